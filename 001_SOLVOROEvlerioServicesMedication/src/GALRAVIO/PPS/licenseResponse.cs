@@ -1,0 +1,32 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Schema;
+using System.Xml.Serialization;
+
+#pragma warning disable 1591
+
+namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.GALRAVIO.PPS
+{
+    [GeneratedCodeAttribute("System.Xml", "4.8.9032.0")]
+    [SerializableAttribute()]
+    [DebuggerStepThroughAttribute()]
+    [DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(Namespace="http://galravio.de/mpipro")]
+    public class licenseResponse : baseResponse {
+        
+        private LICENSE licenseField;
+        
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified, Order=0)]
+        public LICENSE license {
+            get {
+                return this.licenseField;
+            }
+            set {
+                this.licenseField = value;
+                RaisePropertyChanged("license");
+            }
+        }
+    }
+}

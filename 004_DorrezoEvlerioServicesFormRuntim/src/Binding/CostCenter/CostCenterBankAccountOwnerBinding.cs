@@ -1,0 +1,28 @@
+using Dorrezo.Evlerio.Security;
+using Dorrezo.Fxr.Foundation;
+
+namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostCenter
+{
+	public class CostCenterBankAccountOwnerBinding : BindingBase
+	{
+		public const string BindingKey = "/CostCenter/BankAccountOwner";
+
+		public CostCenterBankAccountOwnerBinding()
+			: base("/CostCenter/BankAccountOwner")
+		{
+		}
+
+		/// <summary>
+		/// Reads the account owner of the partner bank account, and applies nothing when any part
+		/// is missing.
+		/// </summary>
+		protected override void OnBind(IBindable instance, BindingContext context)
+		{
+			CostCenterBase costCenterBase = context.Get<CostCenterBase>();
+			if (costCenterBase != null && costCenterBase.GetBankAccount(AccountingMode.Partner) != null && !string.IsNullOrEmpty(costCenterBase.GetBankAccount(AccountingMode.Partner).AccountOwner))
+			{
+				instance.Apply(costCenterBase.GetBankAccount(AccountingMode.Partner).AccountOwner);
+			}
+		}
+	}
+}

@@ -1,0 +1,45 @@
+using System.Text.RegularExpressions;
+using Dorrezo.Evlerio.Security;
+using Dorrezo.Fxr.Foundation;
+
+namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostCenter
+{
+	public class CostCenterFaxNumberBinding : BindingBase
+	{
+		public const string BindingKey = "/CostCenter/FaxNumber";
+
+		public CostCenterFaxNumberBinding()
+			: base("/CostCenter/FaxNumber")
+		{
+		}
+
+		/// <summary>
+		/// Always applies, so a fax without a separator clears the field with an empty string.
+		/// </summary>
+		protected override void OnBind(IBindable instance, BindingContext context)
+		{
+			CostCenterBase costCenterBase = context.Get<CostCenterBase>();
+			if (costCenterBase != null)
+			{
+				instance.Apply(GetBindingResult(costCenterBase));
+			}
+		}
+
+		/// <summary>
+		/// Returns the part from the last separator on, trimmed. Example: "030 12345" gives
+		/// "12345", and "030/12345" gives "/12345" because Trim keeps the slash.
+		/// </summary>
+		private static string GetBindingResult(CostCenterBase costCenter)
+		{
+			string text = string.Empty;
+			string fax = costCenter.Fax;
+			Regex regex = new Regex("[0-9][\\s:/\\-]{1}[0-9]", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+			if (regex.Match(fax).Success)
+			{
+				int num = fax.LastIndexOfAny(new char[5] { ' ', ':', '/', '\\', '-' });
+				text = fax.Substring(num).Trim();
+			}
+			return text;
+		}
+	}
+}

@@ -1,0 +1,57 @@
+namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates.BkkIxdalinFaBw
+{
+	partial class InitialPackageControl
+	{
+		/// <summary> 
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		/// <summary> 
+		/// Clean up any resources being used.
+		/// </summary>
+		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		#region Component Designer generated code
+
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(InitialPackageControl));
+			this.SuspendLayout();
+			// 
+			// label1
+			// 
+			resources.ApplyResources(this.label1, "label1");
+			// 
+			// labelText
+			// 
+			resources.ApplyResources(this.labelText, "labelText");
+			this.labelText.Tag = "";
+			// 
+			// label2
+			// 
+			resources.ApplyResources(this.label2, "label2");
+			// 
+			// InitialPackageControl
+			//
+			resources.ApplyResources(this, "$this");
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Name = "InitialPackageControl";
+			this.ResumeLayout(false);
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,29 @@
+namespace Dorrezo.Evlerio.Services.FormRuntime.Entity.Contract.FormEntityClient
+{
+    using System;
+    using System.ComponentModel;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class LoadRecordByIdentityCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
+    {
+        
+        private object[] results;
+
+        internal LoadRecordByIdentityCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
+        
+        public LoadRecordByIdentityResponse Result
+        {
+            get
+            {
+                this.RaiseExceptionIfNecessary();
+                return ((LoadRecordByIdentityResponse)(this.results[0]));
+            }
+        }
+    }
+}

@@ -1,0 +1,5 @@
+namespace Dorrezo.Evlerio.Services.FormRuntime.Entity.Contract.FormTemplateClient
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
+    public delegate void ListAllFormsForVersionCompletedEventHandler(object sender, ListAllFormsForVersionCompletedEventArgs e);
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe;
+
+namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
+{
+    internal static class LeistungHelper
+    {
+        /// <summary>
+        /// Never returns 0, so equal ids are treated as greater. Sort does not promise that equal
+        /// items keep their order, and the comparer is not symmetric for equal ids.
+        /// </summary>
+        internal static int CompareLeistungByID(Leistung x, Leistung y)
+        {
+            if (x.LeistungId < y.LeistungId) return -1;
+            return 1;
+        }
+
+        /// <summary>
+        /// Same as CompareLeistungByID: equal visit ids never compare as equal.
+        /// </summary>
+        internal static int CompareLeistungByPatientVisitId(Leistung x, Leistung y)
+        {
+            if (x.PatientVisitId < y.PatientVisitId) return -1;
+            return 1;
+        }
+
+        /// <summary>
+        /// sucht in der Leistungsliste eine Leistung der id
+        /// </summary>
+        internal static bool ContainsLeistungId(List<Leistung> leistungList, long leistungId)
+        {
+            Predicate<Leistung> match = delegate(Leistung item) { return item.LeistungId == leistungId; };
+            return leistungList.Exists(match);
+        }
+        
+        /// <summary>
+        /// Returns the first match, or null when no item has that id.
+        /// </summary>
+        internal static Leistung GetLeistungById(List<Leistung> leistungList, long leistungId)
+        {
+            Predicate<Leistung> match = delegate(Leistung item) { return item.LeistungId == leistungId; };
+            return leistungList.Find(match);
+        }
+        
+        /// <summary>
+        /// Returns -1 when no item has the id.
+        /// </summary>
+        internal static int GetIndexOfLeistung(List<Leistung> leistungList, long leistungId)
+        {
+            Predicate<Leistung> match = delegate(Leistung item) { return item.LeistungId == leistungId; };
+            return leistungList.FindIndex(match);
+        }
+
+        internal static void DeleteZusatz(Leistung leistung, Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.GnrZusatzangabe zusType)
+        {
+            // The manager is disposed right after deleting the items of that type.
+            using (LeistungsZusatzManager zManager = new LeistungsZusatzManager(leistung))
+            {
+                zManager.DeleteItemsWith(zusType);
+            }
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using System.ComponentModel;
+
+using Dorrezo.Evlerio.Win;
+
+namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
+{
+    /// <summary>
+    /// Kept out of the designer toolbox because the control is created in code.
+    /// </summary>
+    [ToolboxItem(false)]
+    public class LeistungSearchInputControlLeistungskette : SearchInputControl
+    {
+        private System.ComponentModel.IContainer components;
+
+        #region Constructor and Initialization
+
+        public LeistungSearchInputControlLeistungskette()
+        {
+            InitializeComponent();
+            // Registers this control's only search input under the key "surgerySearch", captioned
+            // SR.Surgery and backed by the Leistungskette simple input control.
+            base.AddSearchInput("surgerySearch", SR.Surgery, typeof(LeistungSearchCatalogSimpleInputControlLeistungskette));
+        }
+        #endregion
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LeistungSearchInputControlLeistungskette));
+            ((System.ComponentModel.ISupportInitialize)(this.ultraTabControlSearchInput)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraToolbarsManager)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // ultraTabControlSearchInput
+            // 
+            this.ultraTabControlSearchInput.TabPageMargins.ForceSerialization = true;
+            // 
+            // ultraToolbarsManager
+            // 
+            this.ultraToolbarsManager.MenuSettings.ForceSerialization = true;
+            this.ultraToolbarsManager.ToolbarSettings.ForceSerialization = true;
+            // 
+            // $this
+            // 
+            resources.ApplyResources(this, "$this");
+            this.Name = "LeistungSearchInputControlLeistungskette";
+            ((System.ComponentModel.ISupportInitialize)(this.ultraTabControlSearchInput)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraToolbarsManager)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,7 @@
+namespace Dorrezo.Evlerio.CmdLTran.Message
+{
+	/// <summary>
+	/// No parameters and no return value.
+	/// </summary>
+	public delegate void GdtMessageDelegate();
+}

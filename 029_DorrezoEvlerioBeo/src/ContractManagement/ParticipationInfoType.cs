@@ -1,0 +1,40 @@
+using Dorrezo.Evlerio.Beo.Forms;
+
+namespace Dorrezo.Evlerio.Beo.ContractManagement
+{
+  /// <summary>
+  /// In der einwilligung vorhandene Informationsarten
+  /// </summary>
+  public enum ParticipationInfoType
+  {
+    /// <summary>
+    /// Keine Information
+    /// </summary>
+    [DisplayText("")]
+    None,
+
+    /// <summary>
+    /// Patienteninformation
+    /// </summary>
+    [DisplayText("Patient")]
+    Patient,
+
+    /// <summary>
+    /// Behandlerinformation
+    /// </summary>
+    [DisplayText("Behandler")]
+    CareProvider,
+
+    /// <summary>
+    /// Vertretungsinformation
+    /// </summary>
+    [DisplayText("Behandlung im Vertretung")]
+    PseudoParticipation,
+
+    /// <summary>
+    /// Behandlerinformation
+    /// </summary>
+    [DisplayText("Arztwechsel beantragt")]
+    PhysicianAlternation
+  }
+}

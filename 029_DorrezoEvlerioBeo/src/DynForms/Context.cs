@@ -1,0 +1,17 @@
+namespace Dorrezo.Evlerio.Beo.DynForms
+{
+  /// <summary>
+  /// Context definitions for dynamic forms
+  /// </summary>
+  public enum Context
+  {
+    /// <summary>
+    /// Applicationcontext related to active patient
+    /// </summary>
+    ActivePatient,
+    /// <summary>
+    /// No specific context
+    /// </summary>
+    Default
+  }
+}

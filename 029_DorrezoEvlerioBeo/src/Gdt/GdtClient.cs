@@ -1,0 +1,38 @@
+namespace Dorrezo.Evlerio.Beo.Gdt
+{
+  /// <summary>
+  /// Aufgezählter Typ der unterstützten GDT-Clients
+  /// </summary>
+  public enum GdtClient
+  {
+    /// <summary>
+    /// Albis GdtClient
+    /// </summary>
+    Albis,
+
+    /// <summary>
+    /// TurboMed GdtClient
+    /// </summary>
+    TurboMed,
+
+    /// <summary>
+    /// Quincy GdtClient
+    /// </summary>
+    Quincy,
+
+    /// <summary>
+    /// Medical-Center-Software GdtClient
+    /// </summary>
+    MCS,
+
+    /// <summary>
+    /// Medistar GdtClient
+    /// </summary>
+    Medistar,
+
+    /// <summary>
+    /// Erweiterter Client für weitere GDT-Clients
+    /// </summary>
+    ExtendedGdtClient
+  }
+}

@@ -1,0 +1,27 @@
+using Dorrezo.Evlerio.Beo.Forms;
+using System.Xml.Serialization;
+
+namespace Dorrezo.Evlerio.Beo.HausarztPlus
+{
+  /// <summary>
+  /// ABrechnungsinhalt
+  /// Siehe RZ-Anforderung-291
+  /// </summary>
+  public enum AccountContent
+  {
+    /// <summary>
+    /// Enum - Unspezifiziert
+    /// </summary>
+    Unspecified,
+    
+    /// <summary>
+    /// Enum - Leistungen
+    /// </summary>
+    Leistungen,
+
+    /// <summary>
+    /// Enum - Verordnungen
+    /// </summary>
+    Verordnungen
+  }
+}

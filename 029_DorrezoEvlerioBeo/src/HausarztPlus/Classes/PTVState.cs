@@ -1,0 +1,13 @@
+namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes
+{
+    /// <summary>
+    /// Undefined takes the implicit value 0, so a default-initialised field reads as Undefined.
+    /// </summary>
+    public enum PTVState
+    {
+        Undefined,
+        Normal,
+        Notfound,
+        Special
+    }
+}

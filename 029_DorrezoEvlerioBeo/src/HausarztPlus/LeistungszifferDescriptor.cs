@@ -1,0 +1,38 @@
+namespace Dorrezo.Evlerio.Beo.HausarztPlus
+{
+  /// <summary>
+  /// Kennzeichnung einer Leistungsziffer
+  /// </summary>
+  public enum LeistungszifferDescriptor
+  {
+    /// <summary>
+    /// Keine Kennzeichnung
+    /// </summary>
+    None = 0,
+
+    /// <summary>
+    /// Behandlerwechsel
+    /// </summary>
+    CareProviderSwap = 1,
+
+    /// <summary>
+    /// Pseudoziffer
+    /// </summary>
+    Pseudo = 2,
+
+    /// <summary>
+    /// DMP
+    /// </summary>
+    DMP = 3,
+
+    /// <summary>
+    /// Blanko
+    /// </summary>
+    Blanko = 4,
+
+    /// <summary>
+    /// Leistung vor der Einschreibung
+    /// </summary>
+    VorEinschreibeLeistung = 5
+  }
+}

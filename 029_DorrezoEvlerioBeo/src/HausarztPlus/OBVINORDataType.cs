@@ -1,0 +1,40 @@
+using Dorrezo.Evlerio.Beo.Forms;
+
+namespace Dorrezo.Evlerio.Beo.HausarztPlus
+{
+  /// <summary>
+  /// Dokumentarten
+  /// </summary>
+  public enum OBVINORDataType
+  {
+    /// <summary>
+    /// unbekannt
+    /// </summary>
+    [DisplayText("Unbekannt")]
+    Undefined = 0,
+
+    /// <summary>
+    /// eArbeitsunfähigkeit
+    /// </summary>
+    [DisplayText("eAU")]
+    eAU = 1,
+
+    /// <summary>
+    /// eArztbrief
+    /// </summary>
+    [DisplayText("eArztbrief")]
+    eAB = 2,
+
+    /// <summary>
+    /// Einweisungsbrief
+    /// </summary>
+    [DisplayText("Einweisungsbrief")]
+    EB = 3,
+
+    /// <summary>
+    /// Eingehender Arztbrief empfangen
+    /// </summary>
+    [DisplayText("eEmpfangenerArztbrief")]
+    eEAB = 5
+  }
+}

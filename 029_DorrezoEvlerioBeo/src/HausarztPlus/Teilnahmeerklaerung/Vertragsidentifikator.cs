@@ -1,0 +1,75 @@
+namespace Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung
+{
+    /// <summary>
+    /// Values are fixed explicitly and do not follow the order of the members, so sorting or
+    /// inserting members leaves them unchanged. A new entry needs a number that no other member
+    /// uses. KeineAngabe is 0 and is the default of an unset field.
+    /// </summary>
+    [System.Serializable]
+    public enum Vertragsidentifikator
+    {
+        KeineAngabe = 0,
+        VALRODEX_FA_GASTRO_BW = 10,
+        VALRODEX_FA_KARDIO_BW = 11,
+        VALRODEX_FA_NEPHRO_BW = 37,
+        VALRODEX_FA_NPPP_BW = 7,
+        VALRODEX_FA_OC_BW = 12,
+        VALRODEX_FA_PNEUMO_BW = 43,
+        VALRODEX_FA_URO_BW = 18,
+        VALRODEX_HE_HZV = 30,
+        VALRODEX_HH_HZV = 31,
+        VALRODEX_IKK_BLN_HZV = 45,
+        VALRODEX_NO_HZV = 32,
+        VALRODEX_PLUS_HZV = 40,
+        VALRODEX_RP_HZV = 39,
+        VALRODEX_SH_HZV = 46,
+        VALRODEX_SL_HZV = 61,
+        VALRODEX_WL_HZV = 33,
+        AWH_01 = 1,
+
+        BKK_BAHN_HZV = 63,
+        BKK_IXDALIN_BW = 5,
+        BKK_IXDALIN_FA_BW = 14,
+        BKK_BW_HZV = 22,
+        BKK_BY_HZV = 26,
+        BKK_FA_GASTRO_BW = 15,
+        BKK_FA_KARDIO_BW = 16,
+        BKK_FA_OC_BW = 17,
+        BKK_FA_PNEUMO_BW = 44,
+        BKK_FA_URO_BW = 19,
+        BKK_GWQ_HZV = 9,
+        BKK_SPECTRUM_HZV = 13,
+        BKK_VAG_BW = 4,
+        BKK_VAG_HE = 23,
+        BKK_NO_HZV = 47,
+        BKK_WL_HZV = 48,
+        DAK_HZV = 60,
+        EK_BLN_HZV = 59,
+        EK_BW_HZV = 25,
+        EK_BY_HZV_S12 = 62,
+        EK_HB_HZV = 52,
+        EK_HE_HZV = 53,
+        EK_HH_HZV = 54,
+        EK_NO_HZV = 58,
+        EK_RLP_HZV = 57,
+        EK_SH_HZV = 55,
+        EK_SL_HZV = 56,
+        EK_SN_HZV = 51,
+        EK_WL_HZV = 50,
+        EK_FA_DIA_BW = 27,
+        HKK_NORD_HZV = 49,
+        IKK_CL_BW_HZV = 6,
+        LKK_BW_HZV = 8,
+        LKK_BY_HZV = 38,
+        LKK_HZV = 42,
+        MEDI_FA_PT_BW = 29,
+        RV_KBS_BW_HZV = 36,
+        RV_KBS_NO_HZV = 34,
+        RV_KBS_WL_HZV = 35,
+        RV_KBS_SN_HZV = 41,
+        SI_IKK_HZV = 28,
+        TK_HZV = 24,
+        VAG_FA_GASTRO_BW = 20,
+        VAG_FA_KARDIO_BW = 21
+    }
+}

@@ -1,0 +1,25 @@
+namespace Dorrezo.Evlerio.Beo.Lab
+{
+	//! <summary>
+	//! Enumeration der unterschiedlichen Labortypen
+	//! </summary>
+	public enum LabType
+	{
+		//! <summary>
+		//! Kein Labortyp
+		//! </summary>
+		None						= 0,
+		//! <summary>
+		//! Labor-Gemeinschaftseinrichtungen.
+		//! </summary>
+		Laborgemeinschaft			= 1,
+		//! <summary>
+		//! Fremdlabore
+		//! </summary>
+		Facharzt					= 2,
+		//! <summary>
+		//! Die Einsendepraxen.
+		//! </summary>
+		SonstigeEinsendepraxis	= 3
+	}
+}

@@ -1,0 +1,13 @@
+namespace Dorrezo.Evlerio.Win
+{
+	/// <summary>
+	/// Backed by byte. Tree is 0, so a default value means Tree, not Undefined.
+	/// </summary>
+	public enum SearchUltraTreeStyle : byte
+	{
+		Tree,
+		Table,
+		List,
+		Undefined
+	}
+}

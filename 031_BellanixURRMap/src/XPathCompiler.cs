@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+
+namespace Bellanix.URRMap
+{
+    /// <summary>
+    /// Summary description for XPathCompiler.
+    /// </summary>
+    public class XPathCompiler
+    {
+        /// <summary>
+        /// Compiles and resolves fragmented xpaths into namespace independent xpaths.
+        /// E.g this path:
+        /// /cda:ClinicalDocument/cda:component/cda:structuredBody
+        /// into:
+        /// /*[name()="ClinicalDocument"]/*[name()="component"]/*[name()="structuredBody"]
+        /// </summary>
+        public static string Compile(string xpath)
+        {
+            string compilation = "/";
+            //Guard against expression such as ((/root/child)/foo[3])/bar/@foo.
+            if (xpath.StartsWith("(("))
+            {
+                // Only leading parentheses are handled here; the matching closing ones come back
+                // as ")" segments further on.
+                compilation = "((" + compilation;
+                xpath = xpath.Remove(0, 2);
+            }
+            else if (xpath.StartsWith("("))
+            {
+                compilation = "(" + compilation;
+                xpath = xpath.Remove(0, 1);
+            }
+            // A '/' inside a predicate would also split the step, so predicates must not contain
+            // paths.
+            string[] node = xpath.Split(new char[] { '/' });
+
+            foreach (string s in node)
+            {
+                //Since the path begins with /, then the first element is null. Thus append /
+                compilation += "/";
+                if (s.Length > 0)
+                {
+                    //Test if the path is the last possible
+                    //ie. /node/@attr. For this case we don't wanna create expression: *[name()='@attr']
+                    if (s.StartsWith("@"))
+                    {
+                        compilation += s;
+                    }
+                    else
+                    {
+                        //Pick Xpath expression out of the node path string
+                        int foo = s.IndexOf('[');
+                        // Any namespace prefix is kept in the name, so "cda:component" matches
+                        // only nodes whose qualified name is exactly that.
+                        string name = (foo >= 0) ? s.Substring(0, foo) : s;
+                        string posFilter = (foo >= 0) ? s.Substring(foo) : "";
+                        if (name == "..")
+                        {
+                            compilation += "..";
+                        }
+                        //Grouping expression
+                        else if (name == ")")
+                        {
+                            // Drops the separator just appended so ")" closes the group directly,
+                            // as in ")[3]".
+                            if (compilation.EndsWith("/"))
+                            {
+                                compilation = compilation.Remove(compilation.Length - 1, 1);
+                            }
+                            compilation += ")" + posFilter;
+                        }
+                        else
+                        {
+                            compilation += "*[name()='" + name + "']" + posFilter;
+                        }
+                    }
+                }
+            }
+            return compilation;
+        }
+
+        private XPathCompiler() { }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Dorrezo.Evlerio.Services.Communications
+{
+	public interface IHandlerFactory
+	{
+		IHandler CreateHandler();
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+
+namespace Dorrezo.Fxr.Common.Util
+{
+    /// <summary>
+    /// Pairs a key with a context object; the context is compared by reference.
+    /// </summary>
+    public class ContextualKey<T>
+    {
+        private T _Key;
+        private object _Context;
+
+        public ContextualKey(T key, object context)
+        {
+            Key = key;
+            Context = context;
+        }
+
+        public T Key { get => _Key; set => _Key = value; }
+        public object Context { get => _Context; set => _Context = value; }
+
+        /// <summary>
+        /// Keeps the identity hash, so a hash-based collection needs ContextualKeyEqualityComparer
+        /// to find equal keys.
+        /// </summary>
+        public override int GetHashCode() => base.GetHashCode();
+
+        public override bool Equals(object obj)
+        {
+            var key = obj as ContextualKey<T>;
+            if (key != null)
+            {
+                // A null Key on the argument throws here.
+                return key.Key.Equals(Key) && key.Context == Context;
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+
+namespace Dorrezo.Fxr.Common.Util
+{
+    /// <summary>
+    /// Inverts the wrapped specification; equality rests only on hash codes.
+    /// </summary>
+    public class NotSpecification<T> : ISpecification<T>, IEquatable<ISpecification<T>>
+    {
+        private readonly ISpecification<T> _Specification;
+
+        public NotSpecification(ISpecification<T> specification)
+        {
+            _Specification = specification;
+        }
+
+        public bool IsSatisfiedBy(T candidate)
+        {
+            return !_Specification.IsSatisfiedBy(candidate);
+        }
+
+        public override bool Equals(object obj)
+        {
+            var possibleOrSpecification = obj as NotSpecification<T>;
+
+            // Only another NotSpecification of the same T can be equal; any other object or null
+            // gives false.
+            return possibleOrSpecification != null ? Equals(possibleOrSpecification) : false;
+        }
+
+        public override int GetHashCode()
+        {
+            return _Specification.GetHashCode();
+        }
+
+        public bool Equals(ISpecification<T> other)
+        {
+            // Compares this wrapped specification's hash with the other object's hash, so equal
+            // hashes count as equal.
+            return other != null && _Specification.GetHashCode() == other.GetHashCode();
+        }
+    }
+}

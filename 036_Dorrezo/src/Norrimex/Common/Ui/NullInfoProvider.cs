@@ -1,0 +1,17 @@
+namespace Dorrezo.Norrimex.Common.Ui
+{
+    /// <summary>
+    /// Discards all errors. ValidatingPresenter uses it when no provider is given, so validation
+    /// runs without markers.
+    /// </summary>
+    public class NullInfoProvider : IInfoProvider
+    {
+        public void ClearErrors()
+        {
+        }
+
+        public void SetError(IViewElement element, string errorMessage)
+        {
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+
+namespace Dorrezo.Norrimex.Common.Util
+{
+    public class AndSpecification<T> : ISpecification<T>, IEquatable<ISpecification<T>>
+    {
+        private readonly ISpecification<T> _LeftHand;
+        private readonly ISpecification<T> _RightHand;
+
+        public AndSpecification(ISpecification<T> leftHand, ISpecification<T> rightHand)
+        {
+            _LeftHand = leftHand;
+            _RightHand = rightHand;
+        }
+
+        #region ISpecification<T> Members
+
+        public bool IsSatisfiedBy(T candidate)
+        {
+            return _LeftHand.IsSatisfiedBy(candidate) && _RightHand.IsSatisfiedBy(candidate);
+        }
+
+        public override bool Equals(object obj)
+        {
+            AndSpecification<T> instance = obj as AndSpecification<T>;
+            return instance != null ? Equals(instance) : false;
+        }
+
+        public override int GetHashCode()
+        {
+            return _LeftHand.GetHashCode() + _RightHand.GetHashCode();
+        }
+
+        public bool Equals(ISpecification<T> other)
+        {
+            return other != null && (_LeftHand.GetHashCode() + _RightHand.GetHashCode()) == other.GetHashCode();
+        }
+
+        #endregion
+    }
+
+}

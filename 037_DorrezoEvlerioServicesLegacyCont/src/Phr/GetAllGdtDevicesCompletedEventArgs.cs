@@ -1,0 +1,27 @@
+namespace Dorrezo.Evlerio.Services.Legacy.Contract.Phr {
+    using System;
+    using System.ComponentModel;
+    using Dorrezo.Evlerio.Beo.Phr;
+    using Dorrezo.Common.Collections;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetAllGdtDevicesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private DictionaryWrapper<long, GdtDevice> _returnField;
+        
+        internal GetAllGdtDevicesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this._returnField = ((DictionaryWrapper<long, GdtDevice>)(results[0]));
+        }
+
+        public DictionaryWrapper<long, GdtDevice> Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return this._returnField;
+            }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace Dorrezo.Evlerio.Services.Legacy.Contract.Phr {
+    using System;
+    using System.ComponentModel;
+    using Dorrezo.Evlerio.Beo.MediaImport;
+    using Dorrezo.Common.Collections;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetAllImportDevicesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private DictionaryWrapper<long, ImportDevice> _returnField;
+
+        internal GetAllImportDevicesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this._returnField = ((DictionaryWrapper<long, ImportDevice>)(results[0]));
+        }
+        
+        public DictionaryWrapper<long, ImportDevice> Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return this._returnField;
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Dorrezo.Evlerio.Services.Legacy.Contract.Phr {
+    using Dorrezo.Evlerio.Beo.Phr;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
+    public delegate void GetSimpleTextEntryDetailByIdCompletedEventHandler(object sender, GetSimpleTextEntryDetailByIdCompletedEventArgs e);
+}

@@ -1,0 +1,6 @@
+namespace Dorrezo.Evlerio.Services.Legacy.Contract.Phr {
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
+    public delegate void SavePatientVisitCompletedEventHandler(object sender, SavePatientVisitCompletedEventArgs e);
+}

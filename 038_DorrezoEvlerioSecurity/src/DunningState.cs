@@ -1,0 +1,111 @@
+using System;
+using System.Data;
+
+namespace Dorrezo.Evlerio.Security
+{
+    [Serializable()]
+    public class DunningState : Party
+    {
+
+        #region Private fields
+
+        private CostCenter _CostCenter;
+        private DunningStateData _Data = DunningStateData.Default;
+
+        #endregion
+
+        #region Public Properties
+        public DunningStateData Data
+        {
+            get { return this._Data; }
+            set
+            {
+                // The existing id is kept; invalid data throws before anything is written.
+                value.DunningStateID = this._Data.DunningStateID;
+                value.Validate();
+                World.Dal.UpdateDunningState(value);
+                this._Data = value;
+            }
+        }
+
+        public Int64 DunningStateID
+        {
+            get { return this._Data.DunningStateID; }
+        }
+
+        public Int64 CostCenterID
+        {
+            get { return this._Data.OwnerPartyID; }
+        }
+
+        public Int32 State
+        {
+            get { return this._Data.State; }
+        }
+
+        public string Description
+        {
+            get { return this._Data.Description; }
+        }
+
+        public Int32 PeriodDays
+        {
+            get { return this._Data.PeriodDays; }
+        }
+
+        public double Charge
+        {
+            get { return this._Data.Charge; }
+        }
+
+        /// <summary>
+        /// Requires a cost centre owner; for a state loaded with a care provider, _CostCenter is
+        /// null and this throws.
+        /// </summary>
+        public DocumentText DocumentTexts
+        {
+            get { return _CostCenter.GetDocumentTextByDunningStateId(DunningStateID); }
+        }
+
+        #endregion
+
+        #region Constructors
+
+        internal DunningState(Int64 Id, DunningStateData data)
+            : base(Id)
+        {
+            this._Data = data;
+            this._Data.DunningStateID = Id;
+        }
+
+        /// <summary>
+        /// The base party id is taken from the CostCenterID column; a missing PeriodDays loads as
+        /// 0, which Validate would reject.
+        /// </summary>
+        internal DunningState(DataRow row, Party partyObject)
+            : base(Convert.ToInt64(row["CostCenterID"]))
+        {
+            FromDataSetHelper helper = new FromDataSetHelper(row);
+
+            this._Data = new DunningStateData();
+            this._Data.DunningStateID = helper.ToInt64("DunningStateID", 0);
+            this._Data.State = helper.ToInt32("State", 0);
+            this._Data.Description = helper.ToString("Description", string.Empty);
+            this._Data.PeriodDays = helper.ToInt32("PeriodDays", 0);
+            this._Data.Charge = helper.ToDouble("Charge", 0);
+
+
+            // A care provider owner is accepted but sets neither the owner id nor the cost centre.
+            if (partyObject is CareProvider)
+            {
+            }
+            else if (partyObject is CostCenter)
+            {
+                this._CostCenter = (CostCenter)partyObject;
+                this._Data.OwnerPartyID = partyObject.ID;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dorrezo.Evlerio.Security
+{
+    using System.Xml.Serialization;
+    using Dorrezo.Evlerio.Client;
+    using System.CodeDom.Compiler;
+
+    [GeneratedCode("SOLVORO.WSPG", "1.0.0.0")]
+    public delegate void SaveCareProviderHzVICodesCompletedEventHandler(object sender, SaveCareProviderHzVICodesCompletedEventArgs e);
+}

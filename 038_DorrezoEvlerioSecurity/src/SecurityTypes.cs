@@ -1,0 +1,45 @@
+using System;
+
+namespace Dorrezo.Evlerio.Security {
+
+    [Serializable()]
+    public enum AccountingMode {
+        /// <summary>
+        /// These are single choices, with All as 0, and are not bit values. Use AccountingSet to
+        /// combine kinds.
+        /// </summary>
+        All = 0,
+        Gesetzlich = 1,
+        Privat = 2,
+        BG = 3,
+        IV = 4,
+        IGEL = 5,
+    }
+
+    [Serializable()]
+    [Flags]
+    public enum AccountingSet {
+        /// <summary>
+        /// Powers of two so kinds can be combined. Example: Gesetzlich | Privat = 3.
+        /// </summary>
+        None = 0,
+        Gesetzlich = 1,
+        Privat = 2,
+        BG = 4,
+        IV = 8,
+        IGEL = 16,
+    }
+
+    [Serializable()]
+    public struct ConstantStruct {
+        public long ID;
+        public string value;
+    }
+
+    public enum ContractorType {
+        Undefined = 0,
+        OMS = 1,
+        DMS = 2,
+    }
+
+}   // namespace Dorrezo.Evlerio.Security

@@ -1,0 +1,14 @@
+namespace Dorrezo.Evlerio.Security
+{
+    using System.Xml.Serialization;
+
+    /// <summary>
+    /// The values are explicit and fixed, so other numbers can still appear after a cast.
+    /// </summary>
+    public enum UserTypes
+    {
+        UnDefined = 0,
+        Administrator = 255,
+        DORREZOAdmin = -65536,
+    }
+}

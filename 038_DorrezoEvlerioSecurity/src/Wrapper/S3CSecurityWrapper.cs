@@ -1,0 +1,136 @@
+using System;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Security.S3C;
+
+namespace Dorrezo.Evlerio.Security.Wrapper
+{
+    #region Enums
+
+    public enum ContractType
+    {
+        HzV = 0,
+        FaV = 1,
+        KvV = 2,
+		FaIv = 3,
+		HaIv = 4
+    }
+
+    public enum ParticipationType
+    {
+        WELDELOR = 0,
+        S3C = 1,
+		HAEVGDETE = 2
+    }
+    
+    public enum DispatchType
+    {
+        Online = 0,
+        Offline = 1,
+        Both	= 2
+    }
+
+    /// <summary>
+    /// Flags enum: values combine bitwise, so each new member needs an unused bit; 4 is not
+    /// assigned here.
+    /// </summary>
+    [Flags]
+    public enum CypherType 
+    {
+        Undefined = 0,
+        Leistung = 1,
+        Praxisgebühr = 2,
+        Impfziffer = 8,
+        /// <summary>
+        /// Hex literals keep the bit layout visible: 0x10 is 16, 0x20 is 32.
+        /// </summary>
+        Informationsziffer = 0x10,
+        DMPZiffer = 0x20,
+        Blankoziffer = 0x40,
+        VorEinschreibeLeistung = 0x80
+    }
+
+    public enum CypherParticipationContext 
+    {
+        Undefined = 0,
+        NormalParticipation = 1,
+        ProxyParticipation = 2
+    }
+
+	public enum AttachmentObjectType 
+	{
+		Undefined = 0,
+		Others = 1,
+		ExternalLink = 2,
+		Hint = 3,
+		FactSheet = 4,
+		Document = 5
+	}
+
+	public enum AttachmentType 
+	{
+		Undefined = 0,
+		ContractText = 1,
+		Document = 2,
+		ExternalLink = 3,
+		Formular = 4,
+		Hints = 5
+	}
+
+	public enum MetaInformationType 
+	{
+		Undefined = 0,
+		Arzneimittelmodul = 1,
+		/// <summary>
+		/// Values are not in declaration order; 7 sits between 1 and 2, so pick new numbers by
+		/// value, not by position.
+		/// </summary>
+		KrankheitsbildAuswertung = 7,
+		Teilnahmepruefung = 2,
+		UebermittlungAbrechnungsdaten = 3,
+		UebermittlungArribaDaten = 4,
+		UebermittlungVerordnungsdaten = 5,
+		VersichertenEinschreibungAIS = 6,
+		UebermittlungEDMPDaten = 8,
+		UebermittlungPracManDaten = 9,
+		ITVernetzung = 10,
+		UnterstuetztDETE = 11,
+		Arriba = 12
+	}
+    
+    public enum ContactDataType
+	{
+		undefined = 0,
+		CaseManagement = 1,
+		SupplyControl = 2,
+		TransitionSheet = 3,
+		SocialService = 4,
+		AmbulantSurgery = 5
+	}
+    
+    /// <summary>
+    /// No explicit values, so DXG is 0 and History is 7; reordering members changes every stored
+    /// number.
+    /// </summary>
+    public enum MorbiRSAGroupType
+    {
+        DXG,
+        Hierarchy,
+        HMG,
+        KRH,
+        Ambulant,
+        Stationary,
+        DDD,
+        History
+    }
+		
+	public enum CypherAdditionalInfoType 
+	{
+		Undefined = 0,
+		NursingHomeAddress = 1,
+		BsnrLanr = 2,
+		UnplannedUrgentVisit = 3,
+        AdditionalInformation = 4
+    }
+    
+    #endregion Enums
+}

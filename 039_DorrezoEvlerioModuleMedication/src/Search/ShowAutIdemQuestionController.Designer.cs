@@ -1,0 +1,3 @@
+namespace Dorrezo.Evlerio.Module.Medication.Search
+{
+}

@@ -1,0 +1,45 @@
+using System;
+
+using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
+using Dorrezo.Evlerio.Client.Services.Medication;
+using Dorrezo.Evlerio.Client.AppRuntime;
+using Dorrezo.Evlerio.Client.DocumentView;
+using Dorrezo.Common.Diagnostics;
+using Dorrezo.Common.Services;
+
+namespace Dorrezo.Evlerio.Services.Communications {
+    /// <summary>
+    /// Both checks always answer false, so no prescription or subview is treated as connector
+    /// compatible or electronically writable.
+    /// </summary>
+    internal class PrescriptionServiceFacade : IDisposable {
+
+        readonly Client.Services.Medication.IPrescriptionFormularService _FormularService;
+
+        internal PrescriptionServiceFacade()
+            : this(ServiceManager.GetService<IPrescriptionFormularService>()) {
+        }
+
+        protected PrescriptionServiceFacade(Client.Services.Medication.IPrescriptionFormularService formularService) {
+            // A missing formular service makes construction throw instead of failing later.
+            Guard.ArgumentNotNull(formularService, "formularService");
+            this._FormularService = formularService;
+        }
+
+        internal bool CheckPrescriptionIsConnectorCompatible(Prescription prescription) {
+            return false;
+        }
+
+        internal bool CheckSubViewIsElectronicWritable(SubView subView) {
+            return false;
+        }
+
+        #region IDisposable Members
+
+        public void Dispose() {
+            // Nothing to dispose.
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+namespace Dorrezo.Fxr.Elements
+{
+    /// <summary>
+    /// Drawing style with two options.
+    /// </summary>
+    public enum FlatStyle
+    {
+        Button,
+        Flat
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
+{
+    /// <summary>
+    /// ComparableKVDate
+    /// </summary>
+    internal class ComparableKVDate
+    {
+    }
+}

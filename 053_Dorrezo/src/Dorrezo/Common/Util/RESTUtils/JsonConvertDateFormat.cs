@@ -1,0 +1,17 @@
+namespace Dorrezo.Common.Util.RESTUtils
+{
+    /// <summary>
+    /// Chooses how DateTime values are written when serialising to JSON.
+    /// </summary>
+    public enum JsonConvertDateFormat
+    {
+        /// <summary>
+        /// ISO 8601 date format style
+        /// </summary>
+        ISO_8601,
+        /// <summary>
+        /// Java Script style date and time
+        /// </summary>
+        JavaScriptDateTime
+    }
+}

@@ -1,0 +1,61 @@
+using Dorrezo.Common.Resources;
+using System.Globalization;
+
+namespace Dorrezo.Common.Validation {
+  /// <summary>
+  /// Both bounds are required attributes and are compared as floats before each validation.
+  /// </summary>
+  public abstract class IntervalValidatorBase : FormElementValidatorBase {
+    #region Consts
+    public const string LowerBoundAttributeName = "lowerBound";
+    public const string UpperBoundAttributeName = "upperBound";
+    #endregion
+
+    protected IntervalValidatorBase() {
+      AddAttribute(new ValidatorAttribute(LowerBoundAttributeName, Priority.Required));
+      AddAttribute(new ValidatorAttribute(UpperBoundAttributeName, Priority.Required));
+    }
+
+    #region Overriden BaseClass Members
+    public override void CheckConfiguration() {
+      ThrowExceptionOnUnavailableLowerAndBoundAttribute();
+      ThrowExceptionOnWhenLowerBoundGreaterUpperBound();
+    }
+    #endregion
+
+    #region Throw methods
+   
+    private void ThrowExceptionOnUnavailableLowerAndBoundAttribute() {
+      // The non-short-circuit | evaluates both checks, though the result equals ||.
+      if (!IsLowerBoundAttributeAvailable() | !IsUpperBoundAttributeAvailable())
+        throw new ValidatorAttributeException(AppResources.IntervalValidatorUnavailableLowerBoundUpperBoundAttribute, GetAttributes());
+    }
+
+    private void ThrowExceptionOnWhenLowerBoundGreaterUpperBound() {
+      if (IsLowerBoundAttributeAvailable() && IsUpperBoundAttributeAvailable()) {
+        float lowerBound;
+        // The parse results are ignored, so an unparsable bound is compared with whatever value
+        // TryToGetFloatValue leaves in the out variable.
+        ValidatorHelper.TryToGetFloatValue(GetAttributeValue(LowerBoundAttributeName), out lowerBound);
+        float upperBound;
+        ValidatorHelper.TryToGetFloatValue(GetAttributeValue(UpperBoundAttributeName), out upperBound);
+        // Equal bounds are accepted, for example 5 and 5 pass.
+        if (lowerBound > upperBound) {
+          throw new ValidatorAttributeException(string.Format(CultureInfo.InvariantCulture, AppResources.DateValidatorMinGreaterThanMax, LowerBoundAttributeName, UpperBoundAttributeName), GetAttributes());
+        }
+      }
+    }
+    #endregion
+
+    #region Public Members
+    public bool IsLowerBoundAttributeAvailable() {
+      return !string.IsNullOrEmpty(GetAttributeValue(LowerBoundAttributeName));
+    }
+
+    public bool IsUpperBoundAttributeAvailable() {
+      return !string.IsNullOrEmpty(GetAttributeValue(UpperBoundAttributeName));
+    }
+    #endregion
+
+  }
+}

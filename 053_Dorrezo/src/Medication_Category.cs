@@ -1,0 +1,12 @@
+/// <summary>
+/// Medikamentenkategorien
+/// </summary>
+public enum Medication_Category
+{
+    /// <summary>
+    /// 0 is a real category here, not a not-set value.
+    /// </summary>
+    Arzneimittel = 0,
+    BTM = 1,
+    T_Rezept = 2
+}

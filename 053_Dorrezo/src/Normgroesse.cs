@@ -1,0 +1,14 @@
+public enum Normgroesse
+{
+    /// <summary>
+    /// 0 means not set. Sonstiges is the catch-all.
+    /// </summary>
+    undefined = 0,
+    KA = 1,
+    KTP = 2,
+    N1 = 3,
+    N2 = 4,
+    N3 = 5,
+    NB = 6,
+    Sonstiges = 7
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace CyriVik
+{
+	/// <summary>
+	/// COM-created class bound by this GUID; members are supplied by the component.
+	/// </summary>
+	[System.Runtime.InteropServices.ComImportAttribute()]
+	[System.Runtime.InteropServices.GuidAttribute("DD993DE1-E2E2-4B3D-99DC-6A79ACEA0A84")]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
+	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
+	public class ContainerClass : CyriVik.IContainer, CyriVik.Container
+	{
+		/// <summary>
+		/// Dispatch id 7 must match the type library entry.
+		/// </summary>
+		[System.Runtime.InteropServices.DispId(((System.Int32)(7L)))]
+		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		public virtual extern void Empty();
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace CyriVik
+{
+	/// <summary>
+	/// a prefix (Vorsatz)
+	/// </summary>
+	[ComImport]
+	[Guid("FF1F38FB-9A81-4E17-856C-0CF36BD232D1")]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
+	public interface IPrefix
+	{
+		/// <summary>
+		/// DispId 3 has to stay in step with the component's type library.
+		/// </summary>
+		[DispId(3)]
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		void Empty();
+	}
+
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace CyriVik
+{
+	/// <summary>
+	/// COM coclass wrapper; the Guid identifies the registered class.
+	/// </summary>
+	[ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("0750BB97-E367-4ED2-9F76-5D86D06E73A0"), ClassInterface(ClassInterfaceType.None)]
+	public class PKVClass : IPKV, PKV
+	{
+		/// <summary>
+		/// DispId 18 must match the native dispatch id.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall), DispId(18)]
+		public virtual extern void Empty();
+	}
+}

@@ -1,0 +1,27 @@
+namespace CyriVik;
+
+public enum dorrezoEntryType
+{
+	/// <summary>
+	/// Implicit numbering runs from 1 to 18, so adding a member anywhere but the end changes the
+	/// values that follow.
+	/// </summary>
+	dorrezoEntryType_Document = 1,
+	dorrezoEntryType_Container,
+	dorrezoEntryType_DMPContainer,
+	dorrezoEntryType_Allergy,
+	dorrezoEntryType_BloodPressure,
+	dorrezoEntryType_Diagnosis,
+	dorrezoEntryType_Medication,
+	dorrezoEntryType_RiskFactor,
+	dorrezoEntryType_WeightHeight,
+	dorrezoEntryType_Insurance,
+	dorrezoEntryType_Observation,
+	dorrezoEntryType_ObservationView,
+	dorrezoEntryType_Encounter,
+	dorrezoEntryType_AllergyObservation,
+	dorrezoEntryType_HealthRisk,
+	dorrezoEntryType_CalendarEntry,
+	dorrezoEntryType_VaccinationEntry,
+	dorrezoEntryType_FamilyHistory
+}

@@ -1,0 +1,177 @@
+using System;
+namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
+{
+    /// <summary>
+    ///     Used for getting the correct medication from the package
+    /// </summary>
+    public enum AutIdemBehaviour
+    {
+        /// <summary>
+        ///     No specific standard presets
+        /// </summary>
+        None,
+
+        /// <summary>
+        ///     Choose this to set AutIdem to 'set' each time the prescription is build
+        /// </summary>
+        SetAlways,
+
+        /// <summary>
+        ///     Choose this to set AutIdem to 'set' if the patient is rebated
+        /// </summary>
+        SetRebatedForPatient
+    }
+
+    /// <summary>
+    /// Values are implied by member order; inserting or reordering members changes the stored
+    /// numbers, so new keys go at the end.
+    /// </summary>
+    public enum MetaDataType
+    {
+        None,
+        AutIdem,
+        TakingPlan,
+        TakenFrom,
+        TakenUntil,
+        CommonPatientAge,
+        PackageAmount,
+        RebatesCategory,
+        ReferenceKey,
+        PatientGender,
+        ContractPatientAge,
+        PrescriptionContext,
+        TakingplanDisplayText,
+        TakingplanEnoughUntil,
+        TakingplanEveningAdvice,
+        TakingplanMorningAdvice,
+        TakingplanMealAdvice,
+        TakingplanNightAdvice,
+        TakingplanNoonAdvice,
+        TakingplanMedicationSource,
+        TakingplanMedicationUnit,
+        TakingplanComment,
+        TakingplanRepititionAdvice,
+        Contracts,
+        IK,
+        ContractCareProvider,
+        /// <summary>
+        ///     PatientReconciliationID from DORREZO HealthCard in this case
+        /// </summary>
+        AuxiliaryID,
+        TakingplanWhenNecessaryAdvice,
+        TakingplanReasonForIntake,
+        DiGACacheTimeStamp
+
+    }
+    /// <summary>
+    /// Members after Categorized are not prescriptions; range checks over prescription kinds must
+    /// stop before Takingplan.
+    /// </summary>
+    public enum PrescriptionType
+    {
+        None,
+        Prescription,
+        Continuous,
+        Emergency,
+        Categorized, // == Kat. Prescription
+        // things after this point are not prescriptions
+        Takingplan
+    }
+
+    /// <summary>
+    /// None is the zero default, so an unset result never reads as Succeeded.
+    /// </summary>
+    public enum ResultCode
+    {
+        None,
+        Succeeded,
+        InvalidRequest,
+        UnhandledException,
+        NoResult,
+    }
+
+    public enum PrescriptionContextType
+    {
+        None,
+        Barmer,
+        Hzv,
+        VALRODEX_BW,
+    }
+
+    /// <summary>
+    /// Each member is a single bit, so values combine with bitwise OR, e.g. Chargeable | Noctu is
+    /// 6.
+    /// </summary>
+    [Flags]
+    public enum PrescriptionFormularFlag
+    {
+        None=0,
+        NonChargeable=0b000000000001,
+        Chargeable=0b000000000010,
+        Noctu=0b000000000100,
+        Misc=0b000000001000,
+        BVG=0b000000010000,
+        Additive=0b000000100000,
+        Serum=0b000001000000,
+        ClinicConsumable = 0b000010000000,
+        ReasonRequested = 0b000100000000,
+        PrivateAccident = 0b001000000000,
+        WorkAccident = 0b010000000000,
+        LargeScalePrinting = 0b100000000000
+    }
+
+    public enum PrescriptionFormularType
+    {
+        None,
+        KV,
+        Btm,
+        Private,
+        Green,
+        KvE,
+        PrivateE,
+        SSB,
+        TRecipe,
+        AMTHO,
+    }
+
+    /// <summary>
+    /// Values are explicit and 6 is unused; keep the numbers stable when adding members.
+    /// </summary>
+    public enum PrescriptionPackageType
+    {
+        None=0,//used by medikation.net
+        Medicament=1,
+        MedicamentFreetext=2,
+        Auxiliary =3,
+        Recipe=4,
+        /// <summary>
+        /// Stored numbers are fixed by the explicit values, so a new member needs a new number.
+        /// </summary>
+        AuxiliaryFreetext=5,//maps to Hilfsmittel aus freitext, if used within rekord its a broken auxilairy mapping with falsy transformation 
+        DiGA =7
+        
+    }
+
+    /// <summary>
+    ///     Found in the cs service timing controller
+    /// </summary>
+    public enum TypeOfPrescription
+    {
+        None,
+        Medicament,
+        Aid,
+        DiGa
+    }
+
+    /// <summary>
+    /// Found in the CreatePrescriptionRequest
+    /// </summary>
+    public enum Gender
+    {
+        Unknown,
+        Male,
+        Female,
+        Undefined,
+        Divers
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
+{
+    /// <summary>
+    /// Adds nothing to the shared response base.
+    /// </summary>
+    public class SaveOptionsResponse : MedicamentPrescriptionResponse
+    {
+    }
+}

@@ -1,0 +1,17 @@
+namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
+{
+  
+    /// <summary>
+    /// Adds nothing to the shared response base.
+    /// </summary>
+    public class SetPrescriptionStatusResponse : MedicamentPrescriptionResponse
+    {
+
+        #region constructors
+        public SetPrescriptionStatusResponse()
+        {
+        }
+        #endregion
+
+    }
+}

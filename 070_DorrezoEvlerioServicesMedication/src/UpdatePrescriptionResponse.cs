@@ -1,0 +1,10 @@
+namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
+{
+   
+    /// <summary>
+    /// Adds nothing to the shared response base.
+    /// </summary>
+    public class UpdatePrescriptionResponse : MedicamentPrescriptionResponse
+    {
+    }
+}

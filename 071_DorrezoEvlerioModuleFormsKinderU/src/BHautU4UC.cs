@@ -1,0 +1,21 @@
+using System.Windows.Forms;
+
+
+namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
+{
+	public partial class BHautU4UC : ErrorProviderControl
+	{
+        #region Constructor
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public BHautU4UC() : base()
+        {
+            // This call is required by the Windows Form Designer.
+            InitializeComponent();
+        }
+
+	    #endregion
+	}
+}

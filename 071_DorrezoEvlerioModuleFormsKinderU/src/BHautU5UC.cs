@@ -1,0 +1,14 @@
+namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
+{
+    public partial class BHautU5UC : ErrorProviderControl
+    {
+
+        /// <summary>
+        /// All six boxes bind CheckState to U5BO through bindingSource1.
+        /// </summary>
+        public BHautU5UC()
+        {
+            InitializeComponent();
+        }
+    }
+}

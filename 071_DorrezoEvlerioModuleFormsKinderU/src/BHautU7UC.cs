@@ -1,0 +1,18 @@
+using System.Windows.Forms;
+using Dorrezo.Evlerio.Beo.MutterKindPaket;
+using Dorrezo.Evlerio.Client.Services;
+using Dorrezo.Evlerio.Win.Client;
+
+namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
+{
+    public partial class BHautU7UC : ErrorProviderControl
+    {
+        /// <summary>
+        /// Panel for skin findings, each checkbox bound to a U7BO property.
+        /// </summary>
+        public BHautU7UC()
+        {
+            InitializeComponent();
+        }
+    }
+}

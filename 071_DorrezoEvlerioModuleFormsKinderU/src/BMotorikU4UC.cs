@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
+{
+    public partial class BMotorikU4UC : ErrorProviderControl
+    {
+        /// <summary>
+        /// These six findings have no dependencies; their state lives only in the bindings.
+        /// </summary>
+        public BMotorikU4UC()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,57 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using Dorrezo.Evlerio.Client.Services;
+using Dorrezo.Evlerio.Win;
+
+namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
+{
+    /// <summary>
+    /// Summary description for BMotorikU6UC.
+    /// </summary>
+    public partial class BMotorikU6UC : ErrorProviderControl
+    {
+        #region common components
+
+        /// <summary>
+        /// Holds bindingSource1, which is created with this container so it is disposed with it.
+        /// </summary>
+        System.ComponentModel.IContainer components;
+
+        #endregion
+
+        #region constructors
+
+        /// <summary>
+        /// All nine findings are independent, so the constructor needs no state set-up after
+        /// InitializeComponent.
+        /// </summary>
+        public BMotorikU6UC()
+        {
+            // This call is required by the Windows.Forms UserControl Designer.
+            InitializeComponent();
+        }
+
+        #endregion
+
+        #region UserControl overrrides
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                // components is null only if InitializeComponent did not run or failed early.
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
+{
+    public partial class BOhrenU4UC : ErrorProviderControl
+    {
+        /// <summary>
+        /// There is a single bound checkbox and no enabling rule.
+        /// </summary>
+        public BOhrenU4UC()
+        {
+            InitializeComponent();
+        }
+    }
+}

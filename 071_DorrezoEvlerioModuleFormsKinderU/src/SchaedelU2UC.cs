@@ -1,0 +1,28 @@
+using System.Windows.Forms;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Client.Services;
+using Dorrezo.Evlerio.Win;
+using Dorrezo.Evlerio.Services.Legacy.Contract;
+using Dorrezo.Evlerio.Security;
+using Dorrezo.Evlerio.Beo;
+using Dorrezo.Evlerio.Beo.MutterKindPaket;
+using Dorrezo.Common.UI;
+using Dorrezo.Common;
+
+
+
+namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
+{
+    public partial class SchaedelU2UC : ErrorProviderControl
+    {
+        /// <summary>
+        /// Panel for skull findings; all four checkboxes bind to U2BO through bindingSource1 and
+        /// have no extra logic.
+        /// </summary>
+        public SchaedelU2UC()
+        {
+            InitializeComponent();
+        }
+
+    }
+}

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Properties;
+
+namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
+{
+    /// <summary>
+    /// Prints two strings in one line starting at the given coordinates
+    /// </summary>
+    public class SimplePairTextPrintItem : TextPrintItem
+    {
+        private string _AdditionalString;
+        private StringFormat _FormatSecondString;
+
+        public SimplePairTextPrintItem(KeyValuePair<string, string> textPair, Graphics gfx, Font font)
+            : this(textPair, gfx, font, null)
+        {
+
+        }
+
+        public SimplePairTextPrintItem(KeyValuePair<string, string> textPair,
+                                       Graphics gfx, Font font, StringFormat formatForBothStrings)
+            : base(textPair.Key, gfx, font, formatForBothStrings)
+        { 
+            // The value string is stored separately. The key is printed as the base text in the
+            // first column.
+            _AdditionalString = textPair.Value;        
+        }
+
+        public SimplePairTextPrintItem(KeyValuePair<string, string> textPair,
+                                        Graphics gfx, Font font, StringFormat formatFirstString, StringFormat formatSecondString)
+            : this(textPair, gfx, font, formatFirstString)
+        {
+
+            if (formatSecondString == null)
+                throw new ArgumentNullException("formatSecondString");
+
+            _FormatSecondString = formatSecondString;
+
+        }
+
+        /// <summary>
+        /// Gets or sets the <see cref="StringFormat"/> of the second string
+        /// </summary>
+        public StringFormat FormatSecondString
+        {
+            get { return _FormatSecondString; }
+            set { _FormatSecondString = value; }
+        }
+
+        public string AdditionalString
+        {
+            get { return _AdditionalString; }
+            set { _AdditionalString = value; }
+        }
+
+        public override bool Print(RectangleF printRectangle, out float positionAfterDrawing)
+        {
+            if (Graphics == null)
+                throw new InvalidOperationException(Resources.AbstractPrintItem_GraphicContextNotInitialized);
+
+            positionAfterDrawing = printRectangle.Y;
+
+            // If the key doesn't fit, neither string is printed and the item is retried on the
+            // next page.
+            if (DrawString(Text, Font, printRectangle, out positionAfterDrawing))
+                return true;
+
+            if (!string.IsNullOrEmpty(_AdditionalString))
+            {
+                // The value is drawn at two-thirds of the width, measured from x = 0 and not from
+                // the rectangle's left margin. It uses the first string's Format, so
+                // FormatSecondString is never used here.
+                Graphics.DrawString(_AdditionalString,
+                                    Font,
+                                    Brushes.Black,
+                                    new PointF((2 * printRectangle.Width) / 3, printRectangle.Y),
+                                    Format);
+            }
+
+            // The returned position comes from the key text only. A value that wraps further down
+            // is not counted.
+            return false;
+        }
+    }
+}

@@ -1,0 +1,83 @@
+namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
+{
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Linq;
+
+    using Dorrezo.Common;
+    using Dorrezo.Fxr;
+
+    public class BarcodeField : FormField
+    {
+        public int FieldLength { get; set; }
+
+        public string DateFormatHint { get; set; }
+
+        public string DateOutputFormat { get; set; }
+    }
+
+    /// <summary>
+    /// Barcode fields of one printed page; hides the base field list with its own typed list, so
+    /// entries added here are not in the base Fields.
+    /// </summary>
+    public class BarcodeFields : FormFields, IEnumerable<BarcodeField>
+    {
+        public int PageNumber { get; set; }
+
+        public new List<BarcodeField> Fields { get; set; }
+
+        public BarcodeFields(FormResolutionKey frk, int pageNumber)
+        {
+            this.Fields = new List<BarcodeField>();
+            this.FormKey = frk;
+            this.PageNumber = pageNumber;
+        }
+
+        /// <summary>
+        /// Copies the page number and fields of the source under a new form key; the field objects
+        /// are shared, not cloned.
+        /// </summary>
+        public BarcodeFields(FormResolutionKey frk, BarcodeFields bf)
+            : this(frk, bf.PageNumber)
+        {
+            foreach (BarcodeField field in bf.Fields)
+            {
+                this.Add(field);
+            }
+        }
+
+        /// <summary>
+        /// Duplicates are skipped, judged by the list's default equality, which is reference
+        /// equality unless BarcodeField overrides Equals.
+        /// </summary>
+        public void Add(BarcodeField field)
+        {
+            Guard.ArgumentNotNull(field, "barcodefield");
+            if (!this.Contains(field))
+            {
+                this.Fields.Add(field);
+            }
+        }
+
+        public bool Contains(BarcodeField field)
+        {
+            Guard.ArgumentNotNull(field, "barcodefield");
+            bool ret = this.Fields.Contains(field);
+            return ret;
+        }
+
+        /// <summary>
+        /// Hides the base enumerator so foreach over this type yields barcode fields from the typed
+        /// list.
+        /// </summary>
+        public new IEnumerator<BarcodeField> GetEnumerator()
+        {
+            return (IEnumerator<BarcodeField>)this.Fields.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return this.GetEnumerator();
+        }
+    }
+}

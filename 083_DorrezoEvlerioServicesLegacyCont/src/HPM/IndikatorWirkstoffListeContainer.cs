@@ -1,0 +1,28 @@
+#pragma warning disable 1591
+
+namespace Dorrezo.Evlerio.Services.Legacy.Contract.HPM {
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.9037.0")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://weldelor-rz.de/hpm")]
+    public partial class IndikatorWirkstoffListeContainer : ContainerBasis {
+        
+        private string vertragsIdentifikatorField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string VertragsIdentifikator {
+            get {
+                return this.vertragsIdentifikatorField;
+            }
+            set {
+                this.vertragsIdentifikatorField = value;
+                this.RaisePropertyChanged("VertragsIdentifikator");
+            }
+        }
+    }
+}
+
+#pragma warning restore 1591

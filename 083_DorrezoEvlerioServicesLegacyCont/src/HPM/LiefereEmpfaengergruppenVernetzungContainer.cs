@@ -1,0 +1,51 @@
+namespace Dorrezo.Evlerio.Services.Legacy.Contract.HPM {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.9037.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://weldelor-rz.de/hpm")]
+    public class LiefereEmpfaengergruppenVernetzungContainer : ContainerBsnrBasis {
+        
+        private string lanrField;
+        
+        private bool testuebermittlungField;
+        
+        private KontextType kontextField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string Lanr {
+            get {
+                return this.lanrField;
+            }
+            set {
+                this.lanrField = value;
+                this.RaisePropertyChanged("Lanr");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public bool Testuebermittlung {
+            get {
+                return this.testuebermittlungField;
+            }
+            set {
+                this.testuebermittlungField = value;
+                this.RaisePropertyChanged("Testuebermittlung");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public KontextType Kontext {
+            get {
+                return this.kontextField;
+            }
+            set {
+                this.kontextField = value;
+                this.RaisePropertyChanged("Kontext");
+            }
+        }
+
+        public LiefereEmpfaengergruppenVernetzungContainer() {
+        }
+    }
+}

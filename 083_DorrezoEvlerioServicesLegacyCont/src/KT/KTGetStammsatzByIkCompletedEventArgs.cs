@@ -1,0 +1,42 @@
+namespace Dorrezo.Evlerio.Services.Legacy.Contract.KT
+{
+    using System;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Web.Services;
+    using System.Web.Services.Protocols;
+    using System.Xml.Serialization;
+    using Dorrezo.Evlerio.Beo.KT;
+    using System.CodeDom.Compiler;
+    using System.ServiceModel;
+    using Dorrezo.ApplicationFramework.BusinessObject;
+
+    /// <summary>
+    /// Der Abreuf-Completed für die KTGetStammsatzByIk-Methode
+    /// </summary>
+    [GeneratedCode("icwwsdl", "1.2.0.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    public class KTGetStammsatzByIkCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
+    {
+        private object[] results;
+
+        internal KTGetStammsatzByIkCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
+
+        /// <summary>
+        /// Die Aufrufergebnisse der KTGetStammsatzByIk-Methode
+        /// </summary>
+        public Dorrezo.Evlerio.Beo.KT.KTStammsatz Result
+        {
+            get
+            {
+                base.RaiseExceptionIfNecessary();
+                return ((Dorrezo.Evlerio.Beo.KT.KTStammsatz)(this.results[0]));
+            }
+        }
+    }
+}

@@ -1,0 +1,37 @@
+namespace Dorrezo.Communication.Data
+{
+	/// <summary>
+	/// Health record entry types.
+	/// </summary>
+	public enum HealthRecordEntryType
+	{
+		/// <summary>
+		/// Document and DocumentInfo share the value 0, so they cannot be told apart.
+		/// </summary>
+		Document = 0,
+
+		DocumentInfo = 0,
+
+		Allergy = 1,
+
+		BloodPressure = 2,
+
+		Diagnosis = 3,
+
+		Medication = 4,
+
+		RiskFactor = 5,
+
+		Link = 6,
+
+		WeightHeight = 7,
+
+		Medications = 8,
+
+		AllergyObservation = 9,
+
+		Vaccination = 10,
+
+		Temparature = 11
+	}
+}

@@ -1,0 +1,9 @@
+namespace Dorrezo.Evlerio.Client.Services.Medication
+{
+	/// <summary>
+	/// Event arguments for the event: CreateAMTHOMedicationsResponse
+	/// </summary>
+	public class CreateAMTHOMedicationsResponse : MedicationServiceResponse
+	{
+	}
+}

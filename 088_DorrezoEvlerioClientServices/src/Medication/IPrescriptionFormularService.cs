@@ -1,0 +1,263 @@
+using Dorrezo.Common.Services;
+using System;
+using Dorrezo.Fxr.Foundation;
+
+namespace Dorrezo.Evlerio.Client.Services.Medication
+{
+    /// <summary>Flags to these kind of prescription formulars</summary>
+    [Flags]
+    public enum PrescriptionFormularFlag
+    {
+        /// <summary>
+        /// This enum is a flags set, so values combine bitwise, for example Chargeable | Noctu = 6.
+        /// Zero means no flag, and tests should use HasFlag or a mask rather than equality.
+        /// </summary>
+        None = 0,
+        /// <summary>BMP Bundesmantelvertrag, Rezepte die Patient selber bezahlen muss. Rabattverträge sind hier zu berücksichtigen</summary> 
+        NonChargeable = 1,  // private, non bmv
+        /// <summary>BMP Bundesmantelvertrag, Rezepte die bei einer Krankenkasse abgerechnet werden können. Rabattverträge sind hier zu berücksichtigen</summary>
+        Chargeable = 2,  // kv , bmv
+        /// <summary>Notfallrezept</summary> 
+        Noctu = 4,  // noctu
+        /// <summary>Sonstige, Prozedurs Verordnungung etc</summary>
+        Misc = 8,   // Prozedurs Verordnung
+        /// <summary>Beimengungsverbot, auch abgekürzt BVG</summary>
+        BVG = 16,
+        /// <summary>Hilfsstoffe sind an das Arzneimittelgesetz gebunden</summary>
+        Additive = 32, // Hilfsstoffe
+        /// <summary>Kulturmedium</summary>
+        Serum = 64,    // Seren, Kulturmedium
+        /// <summary>Verbrauchsmittel für die Klinik</summary>
+        ClinicConsumable = 128, // Klinik-Verbrauchsmittel
+        /// <summary>BMP steht für Bundesanhänge, in diesem Fall ist der Grund etc hinzuzufügen </summary>
+        ReasonRequested = (1 << 8), // Grund im BMP wird benoetigt
+        /// <summary>Privatunfall</summary>
+        PrivateAccident = (1 << 9), // Rezept ist für Unfall
+        /// <summary>Arbeitsunfall</summary>
+        WorkAccident = (1 << 10), // Rezept ist für Arbeitsunfall,
+        /// <summary>gross gedrucktes Rezeptformular benutzen</summary>
+        LargeScalePrinting = (1 << 11)
+    }
+
+    /// <summary>
+    /// Identifies the type of prescription
+    /// </summary>
+    public enum PrescriptionFormularType
+    {
+        /// <summary>
+        /// Stored numeric values; append new types instead of renumbering. KvClassic uses 10 even
+        /// though it is related to Kv.
+        /// </summary>
+        None = 0,
+        /// <summary>
+        /// KV Bereich Vordruck, die keine BtM sind
+        /// </summary>
+        Kv = 1,
+        /// <summary>
+        /// KV Bereich e-Vordruck, die keine BtM sind
+        /// </summary>
+        KvE = 2,
+        /// <summary>
+        /// Private Vordruct, die keine BtM sind
+        /// </summary>
+        Private = 3,
+        /// <summary>
+        /// Private e-Vordruck, die keine BtM sind
+        /// </summary>
+        PrivateE = 4,
+        /// <summary>
+        /// Privat und private e-Vordrucke BtM, nein alle vier sind von einem Typ
+        /// </summary>
+        Btm = 5,
+        /// <summary>
+        /// Grüne Rezepte
+        /// </summary>
+        Green = 6,
+
+        /// <summary>
+        /// No description is given here; the value stays at 7 for compatibility with stored data.
+        /// </summary>
+        TRecipe = 7,
+        AMTHO = 8,
+        /// <summary>
+        /// Sprechstundenbedarf
+        /// </summary>
+        SSB = 9,
+        /// <summary>
+        /// Classic KV formular, numbered after SSB so existing values stay where they are.
+        /// </summary>
+        KvClassic = 10,
+    }
+
+    /// <summary>
+    /// Members after None are numbered implicitly from 1, so inserting a member in the middle
+    /// shifts every later value; always append at the end.
+    /// </summary>
+    public enum PrescriptionPackageType
+    {
+        None = 0,
+        Medicament,
+        MedicamentFreetext,
+        Auxiliary,
+        Recipe,
+        AuxiliaryFreetext,
+        ContinuousMedication,
+        DiGA
+    }
+
+    /// <summary>
+    /// Extra action the caller should take after a prescription response; AutIdem is 1 by implicit
+    /// numbering.
+    /// </summary>
+    public enum CreatePrescriptionResponseActionType
+    {
+        None = 0,
+        AutIdem
+    }
+
+    /// <summary>
+    /// Implicitly numbered: Succeeded = 1 through NotSupportedRecipe = 6. Zero means no result was
+    /// set, so callers should test for Succeeded rather than for a non-zero value.
+    /// </summary>
+    public enum ResultCode
+    {
+        None = 0,
+
+        Succeeded,
+        CanceledByUser,
+        UnhandledException,
+        InvalidRequest,
+        ProcessingRebatesFailed,
+        NotSupportedRecipe//used in CreatePrescriptionRequestProcessor while FK 3001=5; not used on software portal
+    }
+
+    /// <summary>
+    /// Kind of prescription request; implicit values 1 to 3 follow declaration order.
+    /// </summary>
+    public enum PrescriptionRequestType
+    {
+        None = 0,
+        PrescriptionFormular,
+        MedicationTakingPlan,
+        AMTHO
+    }
+
+    /// <summary>
+    /// Private API for the opening and resolving of PrescriptionFormulars, called by plugins and the
+    /// QuickPrescriptionDialog etc.
+    /// </summary>
+    public interface IPrescriptionFormularService : IService, ICommonService
+    {
+        /// <summary>
+        /// Saved, edit-cancelled and deleted events are raised through the matching Throw methods
+        /// below.
+        /// </summary>
+        event EventHandler<PrescriptionFormularChangedEventArgs> FormularSaved;
+
+        event EventHandler<PrescriptionFormularChangedEventArgs> FormularEditCanceled;
+
+        event EventHandler<PrescriptionFormularChangedEventArgs> FormularDeleted;
+
+        /// <summary>
+        /// Saved passes the whole formular, while cancel and delete pass only its id, because after
+        /// a delete there is no formular left to send.
+        /// </summary>
+        void ThrowFormularSaved(PrescriptionFormular formular);
+
+        void ThrowFormularEditCanceled(string formularID);
+
+        void ThrowFormularDeleted(string formularID);
+
+        /// <summary>
+        /// open a new btm prescription. Does the rule check for btm and open a new prescription
+        /// </summary>
+        /// <returns>Is a prescription created?</returns>
+        string OpenNewBtmPrescription();
+
+        /// <summary>
+        /// open a new emergency practice fee receipt
+        /// </summary>
+        /// <returns>the key of the view</returns>
+        string OpenNewEmergencyPracticeFeeReceipt();
+
+        /// <summary>
+        /// open a new green prescription
+        /// </summary>
+        /// <returns></returns>
+        string OpenNewGreenPrescription();
+
+
+        /// <summary>
+        /// open a new SSB prescription (Sprechstundenbedarf)
+        /// </summary>
+        /// <returns></returns>
+        string OpenNewSSBPrescription();
+
+        /// <summary>
+        /// Like the other OpenNew methods, this returns the key of the opened view.
+        /// </summary>
+        string OpenNewHospitalization();
+
+        /// <summary>
+        /// create a eKv prescription
+        /// </summary>
+        /// <returns></returns>
+        string OpenNewKvEPrescription();
+
+        /// <summary>
+        /// create a new kv prescription
+        /// </summary>
+        /// <returns>The key to the new subview.</returns>
+        string OpenNewKvPrescription();
+
+        /// <summary>
+        /// create a new kv classic prescription
+        /// </summary>
+        /// <returns>the key to the subview</returns>
+        string OpenNewKvClassicPrescription(DataContext dataContext);
+
+        /// <summary>
+        /// open a new practice fee receipt
+        /// </summary>
+        /// <returns>the key of the view</returns>
+        string OpenNewPracticeFeeReceipt();
+
+        /// <summary>
+        /// create a ePrivate prescription
+        /// </summary>
+        /// <returns></returns>
+        string OpenNewPrivateEPrescription();
+        
+        /// <summary>
+        /// create a new private prescription
+        /// </summary>
+        /// <returns>The key to the new subview.</returns>
+        string OpenNewPrivatePrescription();
+
+        /// <summary>
+        /// Opens the formular type numbered TRecipe = 7.
+        /// </summary>
+        string OpenNewTRecipePrescription();
+
+        string OpenNewReferral();
+
+
+        /// <summary>
+        /// translates the String from the PlugIn into a fixed Shared.PrescriptionFormularType.
+        /// </summary>
+        /// <param name="formularTemplateIdentifier"> the identifier opens this template on PlugIn</param>
+        /// <param name="formularType"> saves the resolved type of a prescription </param>
+        /// <returns>True if the formularIdentifier Value and KV- Bereich are valid</returns>
+        bool TryResolvePrescriptionFormularTypeFromMetaData(string formularTemplateIdentifier, out PrescriptionFormularType formularType);
+
+        /// <summary>
+        /// Translates Type of Prescription a Template and a Form QuickAccess Creation Date.
+        /// </summary>
+        /// <param name="formularType"> resolved type of a prescription </param>
+        /// <param name="formularTemplateIdentifier"> sets the template identifier to this template on PlugIn</param>
+        /// <param name="validFromDate"> sets the forms QuickAccess Creation Date</param>
+        /// <returns>True if the formularType is valid</returns>
+        bool TryResolveFormularType(PrescriptionFormularType formularType, out string formularTemplateIdentifier, out DateTime validFromDate);
+ 
+    }
+}

@@ -1,0 +1,16 @@
+namespace Dorrezo.Evlerio.Client.HealthCardReader
+{
+    /// <summary>
+    /// G0_or_older = 0 makes an uninitialised value mean the oldest generation, not unknown.
+    /// </summary>
+    public enum eGKGeneration
+    {
+        G0_or_older = 0,
+        G1TestCard,
+        G1,
+        G1plus,
+        G2,
+        unknown,
+        eGK_PKV
+    }
+}

@@ -1,0 +1,12 @@
+namespace Dorrezo.Evlerio.Client.Information
+{
+	/// <summary>
+	/// Persistent messages stay until they are removed; Time messages are meant to expire.
+	/// </summary>
+	public enum StatusInformationState
+	{
+		None,
+		Persistent,
+		Time
+	}
+}

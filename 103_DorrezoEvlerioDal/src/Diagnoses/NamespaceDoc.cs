@@ -1,0 +1,15 @@
+namespace Dorrezo.Evlerio.Dal.Diagnoses
+{
+    /// <summary>
+    /// Namespace Doc
+    /// </summary>
+    public class NamespaceDoc
+    {
+        /// <summary>
+        /// Private Constructor
+        /// </summary>
+        private NamespaceDoc()
+        {
+        }
+    }
+}
