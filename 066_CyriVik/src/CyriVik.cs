@@ -240,6 +240,26 @@ namespace CyriVik
             }
         }
 
+        // C# cannot let the add_/remove_ methods above stand as the interface's event accessors
+        // themselves, so the accessors hand on to them.
+        event _IPlatformEvents_OnLogMessageEventHandler _IPlatformEvents_Event.OnLogMessage
+        {
+            add { add_OnLogMessage(value); }
+            remove { remove_OnLogMessage(value); }
+        }
+
+        event _IPlatformEvents_OnConnectionProgressEventHandler _IPlatformEvents_Event.OnConnectionProgress
+        {
+            add { add_OnConnectionProgress(value); }
+            remove { remove_OnConnectionProgress(value); }
+        }
+
+        event _IPlatformEvents_OnConnectorEventEventHandler _IPlatformEvents_Event.OnConnectorEvent
+        {
+            add { add_OnConnectorEvent(value); }
+            remove { remove_OnConnectorEvent(value); }
+        }
+
         /// <summary>
         /// Only suppresses finalization; it neither unadvises sinks nor releases the connection
         /// point.

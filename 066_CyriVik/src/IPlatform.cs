@@ -12,6 +12,22 @@ namespace CyriVik
 	[Guid("477DB853-224B-453A-BA4A-6710340C9312")]
 	public interface IPlatform
 	{
+		// The five properties below were written for this project from their callers (085, 047):
+		// the type library's own ids for them are not in the code, so they take the free ids 1-5
+		// below GetUserManager.
+		[DispId(1)]
+		CyriVik.Configuration Configuration { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		CyriVik.QueryManager QueryManager { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(3)]
+		CyriVik.ContractManager ContractManager { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(4)]
+		CyriVik.RegistrationManager RegistrationManager { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		/// <summary>
+		/// The error of the last failed call, or null.
+		/// </summary>
+		[DispId(5)]
+		CyriVik.SDKErrorObject LastError { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 		/// <summary>
 		/// The login type chooses how the session is opened; user and password are optional, so
 		/// they may be left out when the login type does not need them.

@@ -23,5 +23,10 @@ public enum dorrezoEntryType
 	dorrezoEntryType_HealthRisk,
 	dorrezoEntryType_CalendarEntry,
 	dorrezoEntryType_VaccinationEntry,
-	dorrezoEntryType_FamilyHistory
+	dorrezoEntryType_FamilyHistory,
+	/// <summary>
+	/// No filter: every entry type. Written for this project; FindLinkedEntries names it as its
+	/// default, and the numbering above starts at 1, leaving 0 free.
+	/// </summary>
+	dorrezoEntryAll = 0
 }

@@ -8,5 +8,10 @@ public enum dorrezoLoginType
 	dorrezoLoginType_User_Pwd = 1,
 	dorrezoLoginType_eHC,
 	dorrezoLoginType_HPC,
-	dorrezoLoginType_HPC_eHC
+	dorrezoLoginType_HPC_eHC,
+	/// <summary>
+	/// No login of its own. Written for this project; RegisterProfessional names it as its
+	/// default, and the numbering above starts at 1, leaving 0 free.
+	/// </summary>
+	dorrezoLoginTypeNone = 0
 }
