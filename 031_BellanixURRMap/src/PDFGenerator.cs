@@ -122,10 +122,11 @@ namespace Bellanix.URRMap
                 actPdfReader = new PdfReader(baseFile); // load the page
                 // OpenOrCreate does not truncate, so a longer stale work file can leave trailing
                 // bytes.
-                actPdfStamper = new PdfStamper(actPdfReader, new FileStream(WorkFilename(formPage), FileMode.OpenOrCreate, FileAccess.Write));
+                FileStream workStream = new FileStream(WorkFilename(formPage), FileMode.OpenOrCreate, FileAccess.Write);
+                actPdfStamper = new PdfStamper(actPdfReader, workStream);
                 
                 // 1) process all AcroFields in the page
-                ArrayList keys = new ArrayList( actPdfStamper.AcroFields.Fields.Keys );
+                ArrayList keys = new ArrayList( new List<string>(actPdfStamper.AcroFields.Fields.Keys) );
                 // Fields are filled in numeric id order.
                 keys.Sort(new FormIdComparer());
 
@@ -318,6 +319,7 @@ namespace Bellanix.URRMap
                 // editable form fields.
                 actPdfStamper.FormFlattening = true;
                 actPdfStamper.Close();
+                workStream.Close(); // the package's stamper leaves the stream open
             }
 
             // 2) filter out the resulting pages in correct order
@@ -445,7 +447,8 @@ namespace Bellanix.URRMap
                 // own size before NewPage.
                 Rectangle pageSize = reader.GetCropBox(1); // hier benˆtigt man PageSizeof Document
                 Document document = new Document(pageSize);
-                PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(destinationFile, FileMode.Create));
+                FileStream output = new FileStream(destinationFile, FileMode.Create);
+                PdfWriter writer = PdfWriter.GetInstance(document, output);
 
                 document.Open();
                 PdfContentByte cb = writer.DirectContent;
@@ -483,6 +486,7 @@ namespace Bellanix.URRMap
                     }
                 }
                 document.Close();
+                output.Close(); // the package's writer leaves the stream open
                 reader.Close();
             }
             catch (Exception e)
@@ -506,7 +510,8 @@ namespace Bellanix.URRMap
                 int n = reader.NumberOfPages;
 
                 Document document = new Document(pageSize);
-                PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(destinationFile, FileMode.Create));
+                FileStream output = new FileStream(destinationFile, FileMode.Create);
+                PdfWriter writer = PdfWriter.GetInstance(document, output);
 
                 document.Open();
                 PdfContentByte cb = writer.DirectContent;
@@ -540,6 +545,7 @@ namespace Bellanix.URRMap
                     }
                 }
                 document.Close();
+                output.Close(); // the package's writer leaves the stream open
                 reader.Close();
             }
             catch (Exception e)

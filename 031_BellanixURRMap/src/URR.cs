@@ -15,14 +15,7 @@ namespace Bellanix.URRMap
         NORMAL,
         FIELDS
     }
-    public enum PhysicalPageSize { // for now: determines whether dimensions X90 and Y90 are used
-        A5,
-        A4
-    }
-    public enum PhysicalPageOrientation { // for now: determines whether dimensions X90 and Y90 are used
-        LANDSCAPE,
-        PORTRAIT
-    }
+    // PhysicalPageSize and PhysicalPageOrientation: declared once, in BookLayout.cs.
     #endregion
     #region UPane
     public class UPane {

@@ -80,7 +80,7 @@ namespace Bellanix.Shell
             // last page.
             if (pageRange.To > fr.PageCount) pageRange.To = fr.PageCount;
 
-            MappingMode mode = MappingMode.Normal;
+            MappingMode mode = MappingMode.NORMAL;
             if (Bellanix.Options.IsSet(BellanixOption.MODE)) mode = MappingModeFactory.FromString(Bellanix.Options.Value(BellanixOption.MODE));
 
             // A named page overrides any range given, including the clamp above.
