@@ -1,0 +1,169 @@
+// Stand-in for the Infragistics.Win.UltraWinTabbedMdi assembly: written from this project's callers,
+// runs on plain Windows Forms under Mono.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Infragistics.Shared;
+
+namespace Infragistics.Win.UltraWinTabbedMdi
+{
+    public enum ViewStyle { Standard, Office2003, VisualStudio, VisualStudio2005, Office2007 }
+    public enum MdiTabDragStyle { None, WithinTabGroup, WithinAndAcrossTabGroups }
+    public enum MdiTabNavigationMode { ActivationOrder, VisualOrder }
+
+    /// <summary>The texts the tabbed MDI shows; ResourceCustomizer replaces them.</summary>
+    public static class Resources
+    {
+        public static ResourceCustomizer Customizer { get; } = new ResourceCustomizer();
+    }
+
+    public class MdiTabSettings
+    {
+        public DefaultableBoolean DisplayFormIcon { get; set; }
+        public MdiTabDragStyle AllowDrag { get; set; }
+        public Appearance TabAppearance { get; set; } = new Appearance();
+        public Appearance ActiveTabAppearance { get; set; } = new Appearance();
+        public Appearance SelectedTabAppearance { get; set; } = new Appearance();
+    }
+
+    /// <summary>The tab of one MDI child form.</summary>
+    public class MdiTab : KeyedSubObjectBase
+    {
+        internal MdiTab(Form form) { Form = form; }
+        public Form Form { get; private set; }
+        public string Text { get { return Form.Text; } }
+        public MdiTabSettings Settings { get; } = new MdiTabSettings();
+        public void Activate() { Form.Activate(); }
+        public void Close() { Form.Close(); }
+    }
+
+    public class MdiTabEventArgs : EventArgs
+    {
+        public MdiTabEventArgs(MdiTab tab) { Tab = tab; }
+        public MdiTab Tab { get; private set; }
+    }
+    public class CancelableMdiTabEventArgs : CancelEventArgs
+    {
+        public CancelableMdiTabEventArgs(MdiTab tab) { Tab = tab; }
+        public MdiTab Tab { get; private set; }
+    }
+    public class MdiTabContextMenuEventArgs : CancelEventArgs
+    {
+        public MdiTabContextMenuEventArgs(MdiTab tab, ContextMenu menu) { Tab = tab; ContextMenu = menu; }
+        public MdiTab Tab { get; private set; }
+        public ContextMenu ContextMenu { get; private set; }
+    }
+    public delegate void MdiTabEventHandler(object sender, MdiTabEventArgs e);
+    public delegate void CancelableMdiTabEventHandler(object sender, CancelableMdiTabEventArgs e);
+    public delegate void MdiTabContextMenuEventHandler(object sender, MdiTabContextMenuEventArgs e);
+
+    public class MdiEventManager
+    {
+        public bool AllEventsEnabled { get; set; } = true;
+    }
+
+    /// <summary>Shows the MDI children of a form as tabs above its client area; the tabs switch the active child.</summary>
+    public class UltraTabbedMdiManager : Component
+    {
+        private Form mdiParent;
+        private TabControl strip;
+        private readonly List<MdiTab> tabs = new List<MdiTab>();
+
+        public UltraTabbedMdiManager() { }
+        public UltraTabbedMdiManager(IContainer container) : this() { container?.Add(this); }
+
+        public ViewStyle ViewStyle { get; set; }
+        public MdiTabSettings TabSettings { get; } = new MdiTabSettings();
+        public MdiEventManager EventManager { get; } = new MdiEventManager();
+        public bool AllowHorizontalTabGroups { get; set; }
+        public bool AllowVerticalTabGroups { get; set; }
+        public bool AllowMaximize { get; set; }
+        public MdiTabNavigationMode TabNavigationMode { get; set; }
+        public Appearance Appearance { get; set; } = new Appearance();
+        public object CreationFilter { get; set; }
+        public MdiTab[] Tabs { get { return tabs.ToArray(); } }
+
+        public MdiTab ActiveTab
+        {
+            get { Form active = mdiParent?.ActiveMdiChild; return active == null ? null : TabFromForm(active); }
+        }
+
+        public event CancelableMdiTabEventHandler TabClosing, TabSelecting;
+        public event MdiTabEventHandler TabClosed, TabSelected, InitializedTab;
+        public event MdiTabContextMenuEventHandler InitializeContextMenu;
+
+        public Form MdiParent
+        {
+            get { return mdiParent; }
+            set
+            {
+                if (mdiParent != null) mdiParent.MdiChildActivate -= OnChildActivate;
+                mdiParent = value;
+                if (mdiParent == null) return;
+                mdiParent.IsMdiContainer = true;
+                strip = new TabControl { Dock = DockStyle.Top, Height = 24 };
+                strip.Selecting += (s, e) =>
+                {
+                    MdiTab tab = e.TabPage?.Tag as MdiTab;
+                    if (tab == null) return;
+                    CancelableMdiTabEventArgs args = new CancelableMdiTabEventArgs(tab);
+                    Raise(TabSelecting, args);
+                    if (args.Cancel) e.Cancel = true; else tab.Activate();
+                };
+                strip.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) ShowContextMenu(e.Location); };
+                mdiParent.Controls.Add(strip);
+                mdiParent.MdiChildActivate += OnChildActivate;
+            }
+        }
+
+        public MdiTab TabFromForm(Form form) { return tabs.Find(t => t.Form == form); }
+
+        private void Raise(CancelableMdiTabEventHandler h, CancelableMdiTabEventArgs e) { if (EventManager.AllEventsEnabled) h?.Invoke(this, e); }
+        private void Raise(MdiTabEventHandler h, MdiTabEventArgs e) { if (EventManager.AllEventsEnabled) h?.Invoke(this, e); }
+
+        private void OnChildActivate(object sender, EventArgs e)
+        {
+            Form child = mdiParent.ActiveMdiChild;
+            if (child == null) return;
+            MdiTab tab = TabFromForm(child);
+            if (tab == null)
+            {
+                tab = new MdiTab(child);
+                tabs.Add(tab);
+                TabPage page = new TabPage(child.Text) { Tag = tab };
+                strip.TabPages.Add(page);
+                child.TextChanged += (s, a) => page.Text = child.Text;
+                child.FormClosing += (s, a) =>
+                {
+                    CancelableMdiTabEventArgs args = new CancelableMdiTabEventArgs(tab);
+                    Raise(TabClosing, args);
+                    a.Cancel = args.Cancel;
+                };
+                child.FormClosed += (s, a) =>
+                {
+                    tabs.Remove(tab);
+                    strip.TabPages.Remove(page);
+                    Raise(TabClosed, new MdiTabEventArgs(tab));
+                };
+                Raise(InitializedTab, new MdiTabEventArgs(tab));
+            }
+            foreach (TabPage page in strip.TabPages)
+                if (page.Tag == tab && strip.SelectedTab != page) strip.SelectedTab = page;
+            Raise(TabSelected, new MdiTabEventArgs(tab));
+        }
+
+        private void ShowContextMenu(System.Drawing.Point location)
+        {
+            MdiTab tab = ActiveTab;
+            if (tab == null) return;
+            ContextMenu menu = new ContextMenu();
+            menu.MenuItems.Add(Resources.Customizer.GetString("MenuItemClose", "Cl&ose"), (s, e) => tab.Close());
+            menu.MenuItems.Add("-");
+            menu.MenuItems.Add(Resources.Customizer.GetString("MenuItemCancel", "&Cancel"));
+            MdiTabContextMenuEventArgs args = new MdiTabContextMenuEventArgs(tab, menu);
+            InitializeContextMenu?.Invoke(this, args);
+            if (!args.Cancel) menu.Show(strip, location);
+        }
+    }
+}

@@ -1,0 +1,204 @@
+// Stand-in for the Infragistics.Win.UltraWinToolbars assembly: written from this project's callers,
+// runs on plain Windows Forms under Mono.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Shared;
+using Infragistics.Win;
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+    public enum DockedPosition { Top, Bottom, Left, Right, Floating }
+    public enum ToolbarStyle { Default, Office2000, OfficeXP, Office2003, VisualStudio2005, Office2007, System }
+    public enum ToolDisplayStyle { Default, DefaultForToolType, ImageOnlyOnToolbars, ImageAndText, TextOnlyAlways, TextOnlyInMenus }
+    public enum RibbonToolSize { Default, ImageOnly, Normal, Large }
+    public enum FormDisplayStyle { Default, Standard, RoundedSizable, RoundedFixed }
+    [Flags] public enum RuntimeCustomizationOptions { None = 0, AllowCustomizeDialog = 1, AllowAltClickToolDragging = 2, All = 3 }
+
+    /// <summary>Small or large appearance of a tool.</summary>
+    public class ToolAppearances
+    {
+        public Appearance Appearance { get; set; } = new Appearance();
+        public Appearance HotTrackAppearance { get; set; } = new Appearance();
+        public Appearance PressedAppearance { get; set; } = new Appearance();
+    }
+
+    /// <summary>Properties that every instance of one tool shares.</summary>
+    public class SharedProps : SubObjectBase
+    {
+        private string caption;
+        private bool enabled = true, visible = true;
+        internal readonly List<ToolBase> instances = new List<ToolBase>();
+
+        public string Caption { get { return caption; } set { caption = value; NotifyPropChange("Caption"); } }
+        public bool Enabled { get { return enabled; } set { enabled = value; NotifyPropChange("Enabled"); } }
+        public bool Visible { get { return visible; } set { visible = value; NotifyPropChange("Visible"); } }
+        public string ToolTipText { get; set; }
+        public string ToolTipTitle { get; set; }
+        public string KeyTip { get; set; }
+        public string Category { get; set; }
+        public Shortcut Shortcut { get; set; }
+        public ToolDisplayStyle DisplayStyle { get; set; }
+        public ToolAppearances AppearancesSmall { get; } = new ToolAppearances();
+        public ToolAppearances AppearancesLarge { get; } = new ToolAppearances();
+        public ToolBase[] ToolInstances { get { return instances.ToArray(); } }
+
+        internal void Changed() { NotifyPropChange(null); }
+    }
+
+    /// <summary>Properties of one instance of a tool (on a toolbar, group or menu).</summary>
+    public class InstanceProps : SubObjectBase
+    {
+        public bool IsFirstInGroup { get; set; }
+        public DefaultableBoolean Visible { get; set; }
+        public string Caption { get; set; }
+        public RibbonToolSize MinimumSizeOnRibbon { get; set; }
+        public RibbonToolSize MaximumSizeOnRibbon { get; set; }
+        public RibbonToolSize PreferredSizeOnRibbon { get; set; }
+    }
+
+    /// <summary>A command of the toolbars manager: one root tool, and instances of it on toolbars and groups.</summary>
+    public abstract class ToolBase : KeyedSubObjectBase
+    {
+        protected ToolBase(string key) { Key = key; SharedProps = new SharedProps(); }
+
+        public SharedProps SharedProps { get; private set; }
+        /// <summary>Null on the root tool in the manager's Tools collection.</summary>
+        public InstanceProps InstanceProps { get; private set; }
+        public UltraToolbarsManager ToolbarsManager { get; internal set; }
+        public bool EnabledResolved { get { return SharedProps.Enabled; } }
+        public bool VisibleResolved { get { return SharedProps.Visible && (InstanceProps == null || InstanceProps.Visible != DefaultableBoolean.False); } }
+        public string CaptionResolved { get { return InstanceProps != null && InstanceProps.Caption != null ? InstanceProps.Caption : SharedProps.Caption ?? Key; } }
+
+        /// <summary>A new instance of this tool sharing its SharedProps.</summary>
+        internal ToolBase CreateInstance()
+        {
+            ToolBase copy = (ToolBase)MemberwiseClone();
+            copy.InstanceProps = new InstanceProps();
+            copy.CopyInstanceState(this);
+            SharedProps.instances.Add(copy);
+            return copy;
+        }
+
+        /// <summary>Gives an instance its own copies of the state that is not shared.</summary>
+        protected virtual void CopyInstanceState(ToolBase source) { }
+
+        /// <summary>Raises the manager's ToolClick for this tool, as a click on it does.</summary>
+        public void PerformClick()
+        {
+            if (ToolbarsManager != null && SharedProps.Enabled)
+                ToolbarsManager.RaiseToolClick(this);
+        }
+
+        /// <summary>The text the tool shows, with its image where it has one.</summary>
+        internal Image SmallImage { get { return SharedProps.AppearancesSmall.Appearance.GetImage(); } }
+        internal Image LargeImage { get { return SharedProps.AppearancesLarge.Appearance.GetImage() ?? SmallImage; } }
+    }
+
+    public class ButtonTool : ToolBase { public ButtonTool(string key) : base(key) { } }
+    public class LabelTool : ToolBase { public LabelTool(string key) : base(key) { } }
+
+    public class StateButtonTool : ToolBase
+    {
+        public StateButtonTool(string key) : base(key) { }
+        public bool Checked { get; set; }
+        public string OptionSetKey { get; set; }
+        public StateButtonMenuDisplayStyle MenuDisplayStyle { get; set; }
+    }
+    public enum StateButtonMenuDisplayStyle { DisplayCheckmark, DisplayToolImage }
+
+    public class TextBoxTool : ToolBase
+    {
+        public TextBoxTool(string key) : base(key) { }
+        public string Text { get; set; }
+        public int MaxLength { get; set; }
+    }
+
+    public class ComboBoxTool : ToolBase
+    {
+        public ComboBoxTool(string key) : base(key) { }
+        public ValueList ValueList { get; private set; } = new ValueList();
+        public object Value { get; set; }
+        public string Text { get; set; }
+        public int SelectedIndex
+        {
+            get { return ValueList.ValueListItems.FindIndex(i => Equals(i.DataValue, Value)); }
+            set { Value = value < 0 ? null : ValueList.ValueListItems[value].DataValue; }
+        }
+        public ValueListItem SelectedItem { get { int i = SelectedIndex; return i < 0 ? null : ValueList.ValueListItems[i]; } }
+        protected override void CopyInstanceState(ToolBase source) { }
+    }
+
+    public class ControlContainerTool : ToolBase
+    {
+        public ControlContainerTool(string key) : base(key) { }
+        public Control Control { get; set; }
+    }
+
+    /// <summary>A tool that opens a list of further tools.</summary>
+    public class PopupMenuTool : ToolBase
+    {
+        public PopupMenuTool(string key) : base(key) { }
+        public ToolsCollection Tools { get; private set; }
+        protected override void CopyInstanceState(ToolBase source) { }
+        internal void EnsureTools() { if (Tools == null) Tools = new ToolsCollection(() => ToolbarsManager); }
+    }
+
+    public delegate void ToolClickEventHandler(object sender, ToolClickEventArgs e);
+    public class ToolClickEventArgs : EventArgs
+    {
+        public ToolClickEventArgs(ToolBase tool, object listToolItem) { Tool = tool; ListToolItem = listToolItem; }
+        public ToolBase Tool { get; private set; }
+        public object ListToolItem { get; private set; }
+    }
+
+    public delegate void BeforeToolDropdownEventHandler(object sender, BeforeToolDropdownEventArgs e);
+    public class BeforeToolDropdownEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public BeforeToolDropdownEventArgs(ToolBase tool) { Tool = tool; }
+        public ToolBase Tool { get; private set; }
+    }
+
+    /// <summary>Tool instances on a toolbar, group or menu; AddTool makes an instance of a root tool.</summary>
+    public class ToolsCollection : KeyedList<ToolBase>
+    {
+        private readonly Func<UltraToolbarsManager> manager;
+        internal ToolsCollection(Func<UltraToolbarsManager> manager) : base(t => t.Key) { this.manager = manager; }
+
+        public ToolBase AddTool(string key) { return AddTool(key, false); }
+        public ToolBase AddTool(string key, bool beginGroup)
+        {
+            UltraToolbarsManager m = manager();
+            ToolBase root = m == null ? null : m.Tools[key];
+            if (root == null)
+                throw new ArgumentException("No tool of key '" + key + "' in the manager's Tools.");
+            ToolBase instance = root.CreateInstance();
+            instance.InstanceProps.IsFirstInGroup = beginGroup;
+            Add(instance);
+            return instance;
+        }
+        public void AddTools(string[] keys) { foreach (string key in keys) AddTool(key); }
+        public void InsertTool(int index, string key) { ToolBase t = AddTool(key); items.Remove(t); Insert(index, t); }
+
+        protected override void OnChanged() { UltraToolbarsManager m = manager(); if (m != null) m.Refresh(); }
+    }
+
+    /// <summary>The manager's root tools: each tool is added here once.</summary>
+    public class RootToolsCollection : KeyedList<ToolBase>
+    {
+        private readonly UltraToolbarsManager manager;
+        internal RootToolsCollection(UltraToolbarsManager manager) : base(t => t.Key) { this.manager = manager; }
+
+        public override int Add(ToolBase tool)
+        {
+            if (Exists(tool.Key))
+                throw new ArgumentException("A tool of key '" + tool.Key + "' exists already.");
+            tool.ToolbarsManager = manager;
+            (tool as PopupMenuTool)?.EnsureTools();
+            tool.SharedProps.SubObjectPropChanged += p => manager.Refresh();
+            return base.Add(tool);
+        }
+        protected override void OnChanged() { manager.Refresh(); }
+    }
+}

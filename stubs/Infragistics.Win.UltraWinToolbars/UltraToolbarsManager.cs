@@ -1,0 +1,242 @@
+// Stand-in for the Infragistics.Win.UltraWinToolbars assembly: written from this project's callers,
+// runs on plain Windows Forms under Mono.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Shared;
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+    /// <summary>The texts the toolbars show; ResourceCustomizer replaces them.</summary>
+    public static class Resources
+    {
+        public static ResourceCustomizer Customizer { get; } = new ResourceCustomizer();
+    }
+
+    /// <summary>A toolbar: a row of tools docked on one side.</summary>
+    public class UltraToolbar : KeyedSubObjectBase
+    {
+        internal UltraToolbar(string key, Func<UltraToolbarsManager> manager) { Key = key; Text = key; Tools = new ToolsCollection(manager); }
+        public string Text { get; set; }
+        public bool Visible { get; set; } = true;
+        public bool IsMainMenuBar { get; set; }
+        public DockedPosition DockedPosition { get; set; }
+        public int DockedRow { get; set; }
+        public int DockedColumn { get; set; }
+        public ToolsCollection Tools { get; private set; }
+    }
+
+    public class UltraTaskPaneToolbar : UltraToolbar
+    {
+        internal UltraTaskPaneToolbar(string key, Func<UltraToolbarsManager> manager) : base(key, manager) { }
+    }
+
+    public class UltraToolbarsCollection : KeyedList<UltraToolbar>
+    {
+        private readonly UltraToolbarsManager manager;
+        internal UltraToolbarsCollection(UltraToolbarsManager manager) : base(t => t.Key) { this.manager = manager; }
+        public UltraToolbar AddToolbar(string key) { UltraToolbar t = new UltraToolbar(key, () => manager); Add(t); return t; }
+        public UltraTaskPaneToolbar AddTaskPaneToolbar(string key) { UltraTaskPaneToolbar t = new UltraTaskPaneToolbar(key, () => manager); Add(t); return t; }
+        protected override void OnChanged() { manager.Refresh(); }
+    }
+
+    public class ToolbarSettings
+    {
+        public Appearance Appearance { get; set; } = new Appearance();
+        public DefaultableBoolean AllowHiding { get; set; }
+        public DefaultableBoolean ShowToolTips { get; set; }
+    }
+
+    /// <summary>
+    /// Holds the tools, toolbars and ribbon of a form and shows them above the form's other controls:
+    /// the ribbon as tabs of captioned groups of buttons, each toolbar as a tool strip. A click on a
+    /// tool raises ToolClick with that tool.
+    /// </summary>
+    public class UltraToolbarsManager : Component, ISupportInitialize
+    {
+        private Control container;
+        private Panel host;
+        private TabControl ribbonTabs;
+        private int updating;
+
+        public UltraToolbarsManager() { Tools = new RootToolsCollection(this); Toolbars = new UltraToolbarsCollection(this); Ribbon = new Ribbon(this); }
+        public UltraToolbarsManager(IContainer container) : this() { container?.Add(this); }
+
+        public RootToolsCollection Tools { get; private set; }
+        public UltraToolbarsCollection Toolbars { get; private set; }
+        public Ribbon Ribbon { get; private set; }
+        public ToolbarStyle Style { get; set; }
+        public FormDisplayStyle FormDisplayStyle { get; set; }
+        public RuntimeCustomizationOptions RuntimeCustomizationOptions { get; set; }
+        public ImageList ImageListSmall { get; set; }
+        public ImageList ImageListLarge { get; set; }
+        public ToolbarSettings ToolbarSettings { get; } = new ToolbarSettings();
+        public ToolbarSettings MenuSettings { get; } = new ToolbarSettings();
+        public Appearance Appearance { get; set; } = new Appearance();
+        public int ShowFullMenusDelay { get; set; }
+        public bool ShowShortcutsInToolTips { get; set; }
+        public bool UseAppStyling { get; set; }
+        public Type DockWithinContainerBaseType { get; set; }
+
+        /// <summary>The form or control the tools are shown in.</summary>
+        public Control DockWithinContainer
+        {
+            get { return container; }
+            set { container = value; Refresh(); }
+        }
+
+        public event ToolClickEventHandler ToolClick;
+        public event BeforeToolDropdownEventHandler BeforeToolDropdown;
+
+        internal void RaiseToolClick(ToolBase tool) { OnToolClick(new ToolClickEventArgs(tool, null)); }
+        protected virtual void OnToolClick(ToolClickEventArgs e) { ToolClick?.Invoke(this, e); }
+        protected virtual void OnBeforeToolDropdown(BeforeToolDropdownEventArgs e) { BeforeToolDropdown?.Invoke(this, e); }
+
+        public void BeginInit() { updating++; }
+        public void EndInit() { if (--updating == 0) Refresh(); }
+
+        /// <summary>Shows the tools anew after a change.</summary>
+        public void Refresh()
+        {
+            if (updating > 0 || container == null || container.IsDisposed) return;
+            if (host == null)
+            {
+                host = new Panel { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+                container.Controls.Add(host);
+                host.SendToBack();
+            }
+            host.SuspendLayout();
+            host.Controls.Clear();
+            ribbonTabs = null;
+            for (int i = Toolbars.Count - 1; i >= 0; i--)
+                if (Toolbars[i].Visible) host.Controls.Add(BuildStrip(Toolbars[i]));
+            if (Ribbon.Visible)
+            {
+                ribbonTabs = new TabControl { Dock = DockStyle.Top, Height = 110 };
+                foreach (RibbonTab tab in Ribbon.Tabs)
+                    if (tab.Visible) ribbonTabs.TabPages.Add(BuildTabPage(tab));
+                ribbonTabs.SelectedIndexChanged += (s, e) =>
+                {
+                    RibbonTab selected = ribbonTabs.SelectedTab?.Tag as RibbonTab;
+                    if (selected != null && selected != Ribbon.SelectedTab) Ribbon.SelectedTab = selected;
+                };
+                host.Controls.Add(ribbonTabs);
+                ShowSelectedTab();
+            }
+            host.ResumeLayout();
+        }
+
+        internal void ShowSelectedTab()
+        {
+            if (ribbonTabs == null) return;
+            foreach (TabPage page in ribbonTabs.TabPages)
+                if (page.Tag == Ribbon.SelectedTab) ribbonTabs.SelectedTab = page;
+        }
+
+        private TabPage BuildTabPage(RibbonTab tab)
+        {
+            TabPage page = new TabPage(tab.Caption ?? tab.Key) { Tag = tab };
+            FlowLayoutPanel groups = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
+            foreach (RibbonGroup group in tab.Groups)
+            {
+                if (!group.Visible) continue;
+                GroupBox box = new GroupBox { Text = group.Caption ?? group.Key, Tag = group, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+                FlowLayoutPanel tools = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
+                foreach (ToolBase tool in group.Tools)
+                    if (tool.VisibleResolved) tools.Controls.Add(BuildButton(tool));
+                box.Controls.Add(tools);
+                groups.Controls.Add(box);
+            }
+            page.Controls.Add(groups);
+            return page;
+        }
+
+        private Control BuildButton(ToolBase tool)
+        {
+            bool large = tool.InstanceProps != null && tool.InstanceProps.PreferredSizeOnRibbon == RibbonToolSize.Large;
+            Button button = new Button
+            {
+                Text = tool.CaptionResolved, Tag = tool, Enabled = tool.EnabledResolved, AutoSize = true,
+                Image = large ? tool.LargeImage : tool.SmallImage,
+                TextImageRelation = large ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText
+            };
+            button.Click += (s, e) => ClickTool(tool);
+            return button;
+        }
+
+        private ToolStrip BuildStrip(UltraToolbar toolbar)
+        {
+            ToolStrip strip = toolbar.IsMainMenuBar ? new MenuStrip() : new ToolStrip();
+            strip.Dock = DockStyle.Top;
+            strip.Tag = toolbar;
+            strip.AccessibleName = Resources.Customizer.GetString("AccessibleName_Toolbar", "Toolbar");
+            foreach (ToolBase tool in toolbar.Tools)
+            {
+                if (!tool.VisibleResolved) continue;
+                if (tool.InstanceProps.IsFirstInGroup && strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator());
+                strip.Items.Add(BuildItem(tool));
+            }
+            return strip;
+        }
+
+        private ToolStripItem BuildItem(ToolBase tool)
+        {
+            PopupMenuTool menu = tool as PopupMenuTool;
+            ToolStripItem item = menu != null ? new ToolStripMenuItem(tool.CaptionResolved) : (ToolStripItem)new ToolStripButton(tool.CaptionResolved);
+            item.Tag = tool;
+            item.Enabled = tool.EnabledResolved;
+            item.Image = tool.SmallImage;
+            item.ToolTipText = tool.SharedProps.ToolTipText;
+            if (menu != null)
+            {
+                ToolStripMenuItem menuItem = (ToolStripMenuItem)item;
+                menuItem.DropDownOpening += (s, e) =>
+                {
+                    OnBeforeToolDropdown(new BeforeToolDropdownEventArgs(tool));
+                    menuItem.DropDownItems.Clear();
+                    foreach (ToolBase sub in menu.Tools)
+                        if (sub.VisibleResolved) menuItem.DropDownItems.Add(BuildItem(sub));
+                };
+                menuItem.DropDownItems.Add(new ToolStripSeparator());
+            }
+            else
+                item.Click += (s, e) => ClickTool(tool);
+            return item;
+        }
+
+        private void ClickTool(ToolBase tool)
+        {
+            StateButtonTool state = tool as StateButtonTool;
+            if (state != null) state.Checked = !state.Checked;
+            tool.PerformClick();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && host != null) { host.Dispose(); host = null; }
+            base.Dispose(disposing);
+        }
+    }
+
+    /// <summary>The area on one side of a form where toolbars dock.</summary>
+    public class UltraToolbarsDockArea : Panel
+    {
+        private DockedPosition position;
+        public UltraToolbarsManager ToolbarsManager { get; set; }
+        public DockedPosition DockedPosition
+        {
+            get { return position; }
+            set
+            {
+                position = value;
+                Dock = value == DockedPosition.Top ? DockStyle.Top : value == DockedPosition.Bottom ? DockStyle.Bottom
+                     : value == DockedPosition.Left ? DockStyle.Left : value == DockedPosition.Right ? DockStyle.Right : DockStyle.None;
+                if (Dock == DockStyle.Top || Dock == DockStyle.Bottom) Height = 0; else Width = 0;
+                string key = "AccessibleName_Dock" + value;
+                AccessibleName = Resources.Customizer.GetString(key, "Dock " + value);
+            }
+        }
+        public Control ControlToDockIn { get; set; }
+    }
+}

@@ -1,0 +1,93 @@
+// Stand-in for the Infragistics.Win assembly: written from this project's callers, runs on plain
+// Windows Forms under Mono.
+using System;
+using System.Drawing;
+
+namespace Infragistics.Win
+{
+    public enum DefaultableBoolean { Default, True, False }
+    public enum HAlign { Default, Left, Center, Right }
+    public enum VAlign { Default, Top, Middle, Bottom }
+    public enum GradientStyle { Default, None, Vertical, Horizontal, GlassTop37, GlassTop50, Glass, VerticalBump, HorizontalBump }
+    public enum ImageBackgroundStyle { Default, Centered, Tiled, Stretched }
+    public enum UIElementBorderStyle { Default, None, Solid, Inset, Raised, Rounded1, Rounded4, Etched }
+    public enum UIElementButtonStyle { Default, Flat, Button, Button3D, Office2007RibbonButton, WindowsVistaButton }
+    public enum EmbeddableElementDisplayStyle { Default, Standard, Office2007 }
+    public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+    public enum AutoCompleteMode { Default, None, Suggest, Append, SuggestAppend }
+
+    [Flags]
+    public enum AppearancePropFlags { None = 0, BackColor = 1, BackColor2 = 2, ForeColor = 4, Image = 8, FontData = 16, AllRender = 0xFFFF }
+
+    /// <summary>Font settings of an appearance.</summary>
+    public class FontData
+    {
+        public DefaultableBoolean Bold { get; set; }
+        public DefaultableBoolean Italic { get; set; }
+        public DefaultableBoolean Underline { get; set; }
+        public string Name { get; set; }
+        public float SizeInPoints { get; set; }
+
+        /// <summary>The font these settings make from <paramref name="baseFont"/>.</summary>
+        public Font Apply(Font baseFont)
+        {
+            if (baseFont == null) return null;
+            FontStyle style = baseFont.Style;
+            if (Bold != DefaultableBoolean.Default) style = Bold == DefaultableBoolean.True ? style | FontStyle.Bold : style & ~FontStyle.Bold;
+            if (Italic != DefaultableBoolean.Default) style = Italic == DefaultableBoolean.True ? style | FontStyle.Italic : style & ~FontStyle.Italic;
+            if (Underline != DefaultableBoolean.Default) style = Underline == DefaultableBoolean.True ? style | FontStyle.Underline : style & ~FontStyle.Underline;
+            string name = string.IsNullOrEmpty(Name) ? baseFont.Name : Name;
+            float size = SizeInPoints > 0 ? SizeInPoints : baseFont.SizeInPoints;
+            if (style == baseFont.Style && name == baseFont.Name && size == baseFont.SizeInPoints) return baseFont;
+            return new Font(name, size, style);
+        }
+    }
+
+    /// <summary>Colours, image and font of a control or of a part of one.</summary>
+    public class Appearance
+    {
+        public Appearance() { FontData = new FontData(); }
+        public Appearance(string key) : this() { Key = key; }
+
+        public string Key { get; set; }
+        public Color BackColor { get; set; }
+        public Color BackColor2 { get; set; }
+        public Color BackColorDisabled { get; set; }
+        public Color ForeColor { get; set; }
+        public Color ForeColorDisabled { get; set; }
+        public Color BorderColor { get; set; }
+        public GradientStyle BackGradientStyle { get; set; }
+        public object Image { get; set; }
+        public Image ImageBackground { get; set; }
+        public ImageBackgroundStyle ImageBackgroundStyle { get; set; }
+        public HAlign ImageHAlign { get; set; }
+        public VAlign ImageVAlign { get; set; }
+        public HAlign TextHAlign { get; set; }
+        public VAlign TextVAlign { get; set; }
+        public TextTrimming TextTrimming { get; set; }
+        public FontData FontData { get; private set; }
+        public string Cursor { get; set; }
+
+        /// <summary>Copies the set colours and font onto a plain control.</summary>
+        public void ApplyTo(System.Windows.Forms.Control control)
+        {
+            if (control == null) return;
+            if (!BackColor.IsEmpty) control.BackColor = BackColor;
+            if (!ForeColor.IsEmpty) control.ForeColor = ForeColor;
+            Font font = FontData.Apply(control.Font);
+            if (font != control.Font) control.Font = font;
+        }
+
+        /// <summary>The image, where it is one.</summary>
+        public Image GetImage() { return Image as Image; }
+
+        public void Reset() { BackColor = BackColor2 = ForeColor = BorderColor = Color.Empty; Image = null; FontData = new FontData(); }
+    }
+
+    /// <summary>Named appearances of a control.</summary>
+    public class AppearancesCollection : Infragistics.Shared.KeyedList<Appearance>
+    {
+        public AppearancesCollection() : base(a => a.Key) { }
+        public Appearance Add(string key) { Appearance a = new Appearance(key); Add(a); return a; }
+    }
+}

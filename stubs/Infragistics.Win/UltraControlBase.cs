@@ -1,0 +1,27 @@
+// Stand-in for the Infragistics.Win assembly: written from this project's callers, runs on plain
+// Windows Forms under Mono.
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+    /// <summary>Base of the stand-in controls: a plain control with an appearance.</summary>
+    public class UltraControlBase : UserControl
+    {
+        public UltraControlBase() { Appearance = new Appearance(); }
+
+        public Appearance Appearance { get; set; }
+        public UIElementBorderStyle BorderStyle { get; set; }
+        public bool UseAppStyling { get; set; }
+        public bool UseOsThemes { get; set; }
+        public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
+
+        public void BeginUpdate() { SuspendLayout(); }
+        public void EndUpdate() { ResumeLayout(); Invalidate(); }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            Appearance.ApplyTo(this);
+        }
+    }
+}

@@ -1,0 +1,58 @@
+// Stand-in for the Infragistics.Win assembly: written from this project's callers, runs on plain
+// Windows Forms under Mono.
+using System;
+using System.Collections.Generic;
+
+namespace Infragistics.Win
+{
+    public enum ValueListSortStyle { None, Ascending, Descending }
+
+    /// <summary>One entry of a value list: a value and the text shown for it.</summary>
+    public class ValueListItem
+    {
+        public ValueListItem() { }
+        public ValueListItem(object dataValue) : this(dataValue, dataValue == null ? string.Empty : dataValue.ToString()) { }
+        public ValueListItem(object dataValue, string displayText) { DataValue = dataValue; DisplayText = displayText; }
+
+        public object DataValue { get; set; }
+        public string DisplayText { get; set; }
+        public object Tag { get; set; }
+        public Appearance Appearance { get; } = new Appearance();
+
+        public override string ToString() { return DisplayText ?? string.Empty; }
+    }
+
+    public class ValueListItemsCollection : List<ValueListItem>
+    {
+        public event EventHandler Changed;
+        internal void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
+
+        public new ValueListItem Add(ValueListItem item) { base.Add(item); OnChanged(); return item; }
+        public ValueListItem Add(object dataValue) { return Add(new ValueListItem(dataValue)); }
+        public ValueListItem Add(object dataValue, string displayText) { return Add(new ValueListItem(dataValue, displayText)); }
+        public new void Remove(ValueListItem item) { base.Remove(item); OnChanged(); }
+        public new void Clear() { base.Clear(); OnChanged(); }
+    }
+
+    /// <summary>The items a combo or a grid cell offers.</summary>
+    public class ValueList
+    {
+        public ValueList() { }
+        public ValueList(int key) { Key = key.ToString(); }
+        public string Key { get; set; }
+        public ValueListSortStyle SortStyle { get; set; }
+        public ValueListItemsCollection ValueListItems { get; } = new ValueListItemsCollection();
+
+        /// <summary>The item holding <paramref name="dataValue"/>, or null.</summary>
+        public ValueListItem FindByDataValue(object dataValue)
+        {
+            return ValueListItems.Find(i => Equals(i.DataValue, dataValue));
+        }
+    }
+
+    public class BeforeExitEditModeEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public BeforeExitEditModeEventArgs(bool forceExit) { ForceExit = forceExit; }
+        public bool ForceExit { get; private set; }
+    }
+}
