@@ -1,0 +1,133 @@
+// Stand-in for the Infragistics.Win.UltraWinTabControl assembly: written from this project's callers,
+// runs on plain Windows Forms under Mono.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Infragistics.Shared;
+
+namespace Infragistics.Win.UltraWinTabControl
+{
+    public enum UltraTabControlStyle { Standard, Office2003, VisualStudio2005, Office2007Ribbon, PropertyPage }
+    public enum ViewStyle { Default, Standard, Office2003, VisualStudio2005, Office2007 }
+
+    /// <summary>The page of controls that a tab shows.</summary>
+    public class UltraTabPageControl : Panel
+    {
+        public UltraTab Tab { get; internal set; }
+    }
+
+    /// <summary>Controls that every tab of the control shows.</summary>
+    public class UltraTabSharedControlsPage : Panel { }
+
+    /// <summary>A tab of the control; shows its page when selected.</summary>
+    public class UltraTab : KeyedSubObjectBase
+    {
+        internal readonly TabPage page = new TabPage();
+        private UltraTabPageControl tabPage;
+
+        public UltraTab() { page.Tag = this; TabPage = new UltraTabPageControl(); }
+        public UltraTab(string key, string text) : this() { Key = key; Text = text; }
+
+        public string Text { get { return page.Text; } set { page.Text = value; } }
+        public string ToolTipText { get { return page.ToolTipText; } set { page.ToolTipText = value; } }
+        public bool Visible { get; set; } = true;
+        public bool Enabled { get { return page.Enabled; } set { page.Enabled = value; } }
+        public Appearance Appearance { get; } = new Appearance();
+        public int Index { get { return page.Parent is TabControl c ? c.TabPages.IndexOf(page) : -1; } }
+        public bool Selected { get { return page.Parent is TabControl c && c.SelectedTab == page; } set { if (value && page.Parent is TabControl c) c.SelectedTab = page; } }
+        public bool Active { get { return Selected; } }
+
+        public UltraTabPageControl TabPage
+        {
+            get { return tabPage; }
+            set
+            {
+                if (tabPage != null) page.Controls.Remove(tabPage);
+                tabPage = value;
+                if (value != null) { value.Tab = this; value.Dock = DockStyle.Fill; page.Controls.Add(value); }
+            }
+        }
+    }
+
+    public class UltraTabsCollection : KeyedList<UltraTab>
+    {
+        private readonly UltraTabControl control;
+        internal UltraTabsCollection(UltraTabControl control) : base(t => t.Key) { this.control = control; }
+        public UltraTab Add(string key, string text) { UltraTab t = new UltraTab(key, text); Add(t); return t; }
+        public UltraTab Add(string key) { return Add(key, key); }
+        public override int Add(UltraTab tab) { int i = base.Add(tab); control.View.TabPages.Add(tab.page); return i; }
+        public override void Insert(int index, UltraTab tab) { base.Insert(index, tab); control.View.TabPages.Insert(index, tab.page); }
+        public override void Remove(UltraTab tab) { base.Remove(tab); control.View.TabPages.Remove(tab.page); }
+        public override void Clear() { base.Clear(); control.View.TabPages.Clear(); }
+    }
+
+    public class SelectedTabChangedEventArgs : EventArgs
+    {
+        public SelectedTabChangedEventArgs(UltraTab previous, UltraTab tab) { PreviousSelectedTab = previous; Tab = tab; }
+        public UltraTab PreviousSelectedTab { get; private set; }
+        public UltraTab Tab { get; private set; }
+    }
+    public class SelectedTabChangingEventArgs : CancelEventArgs
+    {
+        public SelectedTabChangingEventArgs(UltraTab tab) { Tab = tab; }
+        public UltraTab Tab { get; private set; }
+    }
+    public class ActiveTabChangedEventArgs : EventArgs
+    {
+        public ActiveTabChangedEventArgs(UltraTab previous, UltraTab tab) { PreviousActiveTab = previous; Tab = tab; }
+        public UltraTab PreviousActiveTab { get; private set; }
+        public UltraTab Tab { get; private set; }
+    }
+    public class ActiveTabChangingEventArgs : CancelEventArgs
+    {
+        public ActiveTabChangingEventArgs(UltraTab tab) { Tab = tab; }
+        public UltraTab Tab { get; private set; }
+    }
+    public delegate void SelectedTabChangedEventHandler(object sender, SelectedTabChangedEventArgs e);
+    public delegate void SelectedTabChangingEventHandler(object sender, SelectedTabChangingEventArgs e);
+    public delegate void ActiveTabChangedEventHandler(object sender, ActiveTabChangedEventArgs e);
+    public delegate void ActiveTabChangingEventHandler(object sender, ActiveTabChangingEventArgs e);
+
+    /// <summary>Tabs on a TabControl: selecting a tab shows its page.</summary>
+    public class UltraTabControl : UltraControlBase
+    {
+        private UltraTab selected;
+
+        public UltraTabControl()
+        {
+            View = new TabControl { Dock = DockStyle.Fill };
+            Controls.Add(View);
+            Tabs = new UltraTabsCollection(this);
+            View.Selecting += (s, e) =>
+            {
+                UltraTab tab = e.TabPage?.Tag as UltraTab;
+                if (tab == null) return;
+                SelectedTabChangingEventArgs a = new SelectedTabChangingEventArgs(tab);
+                SelectedTabChanging?.Invoke(this, a);
+                ActiveTabChangingEventArgs b = new ActiveTabChangingEventArgs(tab);
+                if (!a.Cancel) ActiveTabChanging?.Invoke(this, b);
+                e.Cancel = a.Cancel || b.Cancel;
+            };
+            View.SelectedIndexChanged += (s, e) =>
+            {
+                UltraTab previous = selected;
+                selected = View.SelectedTab?.Tag as UltraTab;
+                SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(previous, selected));
+                ActiveTabChanged?.Invoke(this, new ActiveTabChangedEventArgs(previous, selected));
+            };
+        }
+
+        internal TabControl View { get; private set; }
+        public UltraTabsCollection Tabs { get; private set; }
+        public UltraTabSharedControlsPage SharedControlsPage { get; } = new UltraTabSharedControlsPage();
+        public UltraTabControlStyle Style { get; set; }
+        public ViewStyle ViewStyle { get; set; }
+        public UltraTab SelectedTab { get { return View.SelectedTab?.Tag as UltraTab; } set { if (value != null) View.SelectedTab = value.page; } }
+        public UltraTab ActiveTab { get { return SelectedTab; } set { SelectedTab = value; } }
+
+        public event SelectedTabChangedEventHandler SelectedTabChanged;
+        public event SelectedTabChangingEventHandler SelectedTabChanging;
+        public event ActiveTabChangedEventHandler ActiveTabChanged;
+        public event ActiveTabChangingEventHandler ActiveTabChanging;
+    }
+}
