@@ -22,6 +22,16 @@ namespace Dorrezo.Evlerio.Chat.Common
 
         AddContact=9,//Client Add contact to their contact list
 
+        // The members the chat control (019) sends and handles.
+        Join = 10,//Client announces itself to all clients (meta data: IP:name)
+        GetOnlineClients = 11,//Request and answer of the list of online clients
+        AddToClientlist = 12,//A client joined: add it to the client list
+        RemoveFromClientList = 13,//A client quit: remove it from the client list
+        LoginSuccessed = 14,//Login accepted by the server
+        LoginFailed = 15,//Login refused by the server
+        AllReadyLoggedInFailed = 16,//Login refused: this client is already logged in
+        RequestNewContact = 17,//Request and answer for a new contact
+        UpdateClientStatus = 18,//A client changed its online status
 
     }
 }

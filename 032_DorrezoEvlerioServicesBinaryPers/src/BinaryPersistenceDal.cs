@@ -66,11 +66,11 @@ namespace Dorrezo.Evlerio.Services.BinaryPersistence.Contract
         /// <returns>The full path.</returns>
         private string GetFullPath(long partyId, string path)
         {
-            path = path.Replace('/', '\\').Trim().Trim('\\');
+            path = path.Replace('/', Path.DirectorySeparatorChar).Replace('\\', Path.DirectorySeparatorChar).Trim().Trim(Path.DirectorySeparatorChar);
 
             string fullPath = System.IO.Path.Combine(_RootFolder, partyId.ToString(System.Globalization.CultureInfo.InvariantCulture));
             fullPath = System.IO.Path.GetFullPath(System.IO.Path.Combine(fullPath, path));
-            string rootPrefix = _RootFolder.TrimEnd('\\') + "\\";
+            string rootPrefix = _RootFolder.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
 
             if (string.Equals(fullPath, _RootFolder, StringComparison.OrdinalIgnoreCase) || !fullPath.StartsWith(rootPrefix, StringComparison.OrdinalIgnoreCase))
             {

@@ -1,5 +1,4 @@
 using System;
-using Dorrezo.Common.Services;
 
 namespace Dorrezo.Evlerio.Services.BinaryPersistence.Contract
 {
