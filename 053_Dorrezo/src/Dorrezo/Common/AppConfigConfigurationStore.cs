@@ -1,4 +1,5 @@
 using System.Configuration;
+using Dorrezo.Common.Util;
 
 namespace Dorrezo.Common
 {

@@ -1,3 +1,5 @@
+using Dorrezo.Common.Util;
+
 namespace Dorrezo.Common
 {
     public abstract class BucketReleasePolicy : IBucketReleasePolicy

@@ -1,4 +1,5 @@
 using System;
+using Dorrezo.Common.Util;
 
 namespace Dorrezo.Common
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Dorrezo.Common.Util;
 
 namespace Dorrezo.Common
 {

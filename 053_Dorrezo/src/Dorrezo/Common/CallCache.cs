@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using Dorrezo.Common.Util;
 
 namespace Dorrezo.Common
 {

@@ -3,6 +3,7 @@ using System.IO.IsolatedStorage;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Dorrezo.Common.Diagnostics;
+using Dorrezo.Common.Util;
 namespace Dorrezo.Common
 {
 	 /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using Evnotor.Utilities.UIConverter;
 
 namespace Dorrezo.Common.Util
 {
@@ -15,7 +16,7 @@ namespace Dorrezo.Common.Util
 		/// <param name="text">The text.</param>
 		/// <param name="position">The position.</param>
 		/// <returns>String</returns>
-		public static string CutSafelyAfter(string text, int position)
+		public static string CutSafelyAfter(this string text, int position)
 		{
 			// Null and empty input both give an empty string, so callers never get null back.
 			if (String.IsNullOrEmpty(text)) return "";

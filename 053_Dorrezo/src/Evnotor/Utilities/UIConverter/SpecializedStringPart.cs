@@ -1,3 +1,5 @@
+using Dorrezo.Common.Util;
+
 namespace Evnotor.Utilities.UIConverter
 {
     /// <summary>

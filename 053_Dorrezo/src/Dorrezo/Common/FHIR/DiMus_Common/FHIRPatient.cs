@@ -147,7 +147,7 @@ namespace Dorrezo.Common.FHIR.DiMus_Common
 
                 // Undifferentiated and Divers both map to "other", and the official German code X
                 // or D is carried in an extension. Male and female get no extension.
-                if (Gender != GenderCode.Undefined)
+                if (Gender != GenderCode.NotSet)
                 {
                     string genderCoding = string.Empty;
                     string amtlichCoding = string.Empty;

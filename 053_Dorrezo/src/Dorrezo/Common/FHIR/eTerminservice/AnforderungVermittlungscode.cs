@@ -135,7 +135,7 @@ namespace Dorrezo.Common.FHIR.eTerminservice
         {
 
             FHIRParameter parameter;
-            if (Behandlungsart != PTV11ArtDerBehandlung.unknown)
+            if (Behandlungsart != PTV11ArtDerBehandlung.None)
             {
                 // The age group becomes a suffix on the treatment code, e.g. PT_AKUTBEHANDLUNG for
                 // someone under 18 gives "pt-akutbehandlung-kind".
@@ -167,7 +167,7 @@ namespace Dorrezo.Common.FHIR.eTerminservice
             }
             // Recommended methods are sent only when probatory sessions are requested; with acute
             // treatment alone, Verfahren is ignored.
-            if ((Behandlungsart.HasFlag(PTV11ArtDerBehandlung.PT_PROBATORIK) && Verfahren != PTV11EmpfohleneVerfahren.unknown))
+            if ((Behandlungsart.HasFlag(PTV11ArtDerBehandlung.PT_PROBATORIK) && Verfahren != PTV11EmpfohleneVerfahren.None))
             {
                 // The method codes carry no age suffix and use the probatory services code system.
                 if (Verfahren.HasFlag(PTV11EmpfohleneVerfahren.AnalytischePsychotherapie))

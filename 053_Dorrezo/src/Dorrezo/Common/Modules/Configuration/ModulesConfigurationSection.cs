@@ -48,7 +48,7 @@ namespace Dorrezo.Common.Modules.Configuration
 		/// </summary>
 		/// <param name="config"></param>
 		/// <returns></returns>
-		public static ModulesConfigurationSection GetSection(Configuration config)
+		public static ModulesConfigurationSection GetSection(System.Configuration.Configuration config)
 		{
 			ModulesConfigurationSection section = config.GetSection(SectionName) as ModulesConfigurationSection;
 			if (section == null)

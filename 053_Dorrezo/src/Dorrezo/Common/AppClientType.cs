@@ -1,0 +1,55 @@
+namespace Dorrezo.Common
+{
+    /// <summary>
+    /// The kind of client a licence key is for; AppClientTypeConverter reads it from the key and
+    /// the feature provider decides by it which functions a client has.
+    /// </summary>
+    public enum AppClientType
+    {
+        Undefined,
+        DEMO,
+        Demo,
+        P4M,
+        PNP,
+        IV,
+        CommHaev,
+        Comm,
+        Ivc,
+        Pnp,
+        Praxis4MoreHA,
+        Praxis4MoreIV,
+        Praxis4MorePNP,
+        P4MHzv,
+        P4MPnp,
+        P4mLight,
+        PCD,
+        Pcd,
+        Pvs,
+        GKV,
+        Ambulant,
+        Insured,
+        Mobile,
+        Tablet,
+        Home,
+        Portable,
+        PORTABLE_NPPC,
+        PMS_FOR_COMMUNITY,
+        COMMUNITY_CARE_GIRNE,
+        COMMUNITY_CARE_HAEV,
+        ISSUE_VIEWER,
+        Viewer,
+        InternetViewer,
+        SOLVOROOne,
+        WELDELOR,
+        Weldelor,
+        Evlerio,
+        ADT,
+        AdHoc,
+        COGNITOSERVER,
+        DOCUMENTATION,
+        NOTES,
+        LilyWin,
+        LilyMac,
+        LilyMobile
+    }
+}

@@ -1,0 +1,95 @@
+namespace Dorrezo.Common.Cda
+{
+    /// <summary>
+    /// Use of a CDA address (the "use" attribute).
+    /// </summary>
+    public enum CdaAddressType
+    {
+        HomePrimary,
+        HomeVacation,
+        WorkPlace,
+        Temporary,
+        Business,
+        Primary,
+        office,
+        Arbeitsplatzadresse
+    }
+
+    /// <summary>
+    /// The sections of the CDA documents built here.
+    /// </summary>
+    public enum ComponentType
+    {
+        Accident,
+        Diagnosis,
+        Insurance,
+        TemporaryDisablement,
+        Treatment,
+        eABAnamnese,
+        eABAnrede,
+        eABBefunde,
+        eABBeilagenAnhang,
+        eABBekannteAllergien,
+        eABBemerkungen,
+        eABDiagnosen,
+        eABEpikrise,
+        eABErkrankungen,
+        eABFamilienAnamnese,
+        eABGesundheitsprobleme,
+        eABGrund,
+        eABHeilHilfsMittel,
+        eABImpfungen,
+        eABLaborwerte,
+        eABMassnahmen,
+        eABMedikation,
+        eABTherapie
+    }
+
+    /// <summary>
+    /// HL7 null flavors.
+    /// </summary>
+    public enum NullFlavorType
+    {
+        NA,
+        NAV,
+        UNK,
+        OTH,
+        NASK,
+        ASKU
+    }
+
+    /// <summary>
+    /// Qualifier of a person's title (the "qualifier" attribute of prefix).
+    /// </summary>
+    public enum TitleQualifier
+    {
+        Academic,
+        Nobility
+    }
+
+    /// <summary>
+    /// HL7 administrative gender.
+    /// </summary>
+    public enum administrativeGenderCode
+    {
+        NotSet,
+        Male,
+        Female,
+        Undifferentiated,
+        M,
+        F,
+        UN
+    }
+
+    /// <summary>
+    /// Kind of a document author.
+    /// </summary>
+    public enum AuthorType
+    {
+        Author,
+        Software,
+        Human,
+        Machine,
+        OutCaregiverNotCoveredByVspt
+    }
+}

@@ -1,0 +1,82 @@
+using System.Xml;
+
+namespace Dorrezo.Common.Cda
+{
+    /// <summary>
+    /// An HL7 coded element (CD/CE), by default "code", with code, codeSystem, codeSystemName and
+    /// displayName. Empty attributes are not written.
+    /// </summary>
+    public class CodeElement
+    {
+        public CodeElement(string code, string codeSystem)
+            : this(code, codeSystem, null, null)
+        {
+        }
+
+        public CodeElement(string code, string codeSystem, string displayName)
+            : this(code, codeSystem, null, displayName)
+        {
+        }
+
+        public CodeElement(string code, string codeSystem, string codeSystemName, string displayName)
+        {
+            Code = code;
+            CodeSystem = codeSystem;
+            CodeSystemName = codeSystemName;
+            DisplayName = displayName;
+        }
+
+        public string Code { get; set; }
+
+        public string CodeSystem { get; set; }
+
+        public string CodeSystemName { get; set; }
+
+        public string DisplayName { get; set; }
+
+        public string GetXmlFragment()
+        {
+            return GetXmlFragment("code");
+        }
+
+        public string GetXmlFragment(string nodeName)
+        {
+            return CreateXmlFragment(new XmlDocument(), nodeName).OuterXml;
+        }
+
+        public XmlNode CreateXmlFragment(XmlDocument doc)
+        {
+            return CreateXmlFragment(doc, "code");
+        }
+
+        public XmlNode CreateXmlFragment(XmlDocument doc, string nodeName)
+        {
+            XmlElement element = doc.CreateElement(nodeName, doc.DocumentElement == null ? null : doc.DocumentElement.NamespaceURI);
+            SetAttribute(element, "code", Code);
+            SetAttribute(element, "codeSystem", CodeSystem);
+            SetAttribute(element, "codeSystemName", CodeSystemName);
+            SetAttribute(element, "displayName", DisplayName);
+            return element;
+        }
+
+        public XmlNode AppendXml(XmlDocument doc, XmlNode parent)
+        {
+            return AppendXml("code", doc, parent);
+        }
+
+        public XmlNode AppendXml(string nodeName, XmlDocument doc, XmlNode parent)
+        {
+            XmlNode node = CreateXmlFragment(doc, nodeName);
+            parent.AppendChild(node);
+            return node;
+        }
+
+        private static void SetAttribute(XmlElement element, string name, string value)
+        {
+            if (!string.IsNullOrEmpty(value))
+            {
+                element.SetAttribute(name, value);
+            }
+        }
+    }
+}
