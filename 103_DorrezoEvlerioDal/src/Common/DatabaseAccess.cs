@@ -47,12 +47,9 @@ namespace Dorrezo.Evlerio.Dal.Common
         /// <returns>Rückgabewerte der einzelnen Stored-Procedures</returns>
         protected Object[] ExecuteStoredProcedures(StoredProcedure[] storedProcedures, Boolean transactional)
         {
-            DbTransaction transaction = null;
-
             if (transactional)
             {
-                // Requires the context to hold a transaction; the local transaction variable
-                // itself is never assigned, so the transactional branches below dereference null.
+                // Requires the context to hold a transaction; it is committed or rolled back below.
                 dbContext.CheckRequiredTransaction();
             }
 
@@ -63,14 +60,14 @@ namespace Dorrezo.Evlerio.Dal.Common
 
                 if (transactional)
                 {
-                    transaction.Commit();
+                    dbContext.Commit();
                 }
             }
             catch (Exception ex)
             {
                 if (transactional)
                 {
-                    transaction.Rollback();
+                    dbContext.Rollback();
                 }
 
                 Trace.TraceWarning(ex.Message);
