@@ -1,7 +1,6 @@
 namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
 {
     using System;
-    using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.Legacy;
 
     /// <summary>
     /// Full view of one stored formular prescription, filled by MedicamentPrescriptionConverter.

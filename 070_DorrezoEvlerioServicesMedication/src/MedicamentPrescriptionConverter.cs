@@ -1,6 +1,5 @@
 namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
 {
-    using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.Legacy;
     using Dorrezo.Common;
     using System;
     using System.Collections.Generic;

@@ -52,7 +52,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         /// Flattens the package into metadata pairs; the types and values arrays are matched by
         /// position, so both must be extended in the same order.
         /// </summary>
-        public override MetaData[] GetMetaData()
+        public MetaData[] GetMetaData()
         {
             MetaDataType[] types = new MetaDataType[] { MetaDataType.RebatesCategory, MetaDataType.Contracts, MetaDataType.IK, MetaDataType.ContractPatientAge, MetaDataType.AutIdem, MetaDataType.TakingPlan, MetaDataType.PackageAmount };
             // Contracts is filled from IdentifyingContractName. Numbers and booleans use the

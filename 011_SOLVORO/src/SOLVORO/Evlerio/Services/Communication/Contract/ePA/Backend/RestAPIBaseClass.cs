@@ -1,7 +1,6 @@
 using System.IO;
 using System.Text;
 using Dorrezo.Common.Util;
-using Dorrezo.Common.Util.EndpointUtils;
 using Dorrezo.Common.Util.RESTUtils;
 using System;
 using System.Net.Http;

@@ -4,7 +4,6 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA.easyTI
 {
     using System.Net.Http;
     using System.Net.Http.Headers;
-    using Dorrezo.Common.Util.EndpointUtils;
     using Dorrezo.Common.Util.RESTUtils;
     using Newtonsoft.Json;
 
