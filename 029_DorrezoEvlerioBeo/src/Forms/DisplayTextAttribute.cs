@@ -21,6 +21,15 @@ namespace Dorrezo.Evlerio.Beo.Forms
             _Localize = localize;
         }
 
+        /// <summary>
+        /// Create a new instance of the DisplayTextAttribute whose text is not localized.
+        /// </summary>
+        /// <param name="displayText"></param>
+        public DisplayTextAttribute( string displayText )
+            : this( displayText, false )
+        {
+        }
+
         #endregion
 
         #region Public Properties

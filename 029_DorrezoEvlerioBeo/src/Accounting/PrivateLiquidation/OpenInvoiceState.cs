@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
+{
+    [Serializable]
+    public enum OpenInvoiceState
+    {
+        nichtausgeglichen,
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
+{
+    [Serializable]
+    public enum PLPaymentType
+    {
+        cancellation,
+        payment,
+        prePayment,
+    }
+}

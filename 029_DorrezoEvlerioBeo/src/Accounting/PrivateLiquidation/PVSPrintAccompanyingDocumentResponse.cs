@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
+{
+    [Serializable]
+    public partial class PVSPrintAccompanyingDocumentResponse
+    {
+        public object Data { get; set; }
+        public object FileName { get; set; }
+        public System.DateTime MaxLeistungDate { get; set; }
+        public object MemberShipNo { get; set; }
+        public object VolumneName { get; set; }
+    }
+}

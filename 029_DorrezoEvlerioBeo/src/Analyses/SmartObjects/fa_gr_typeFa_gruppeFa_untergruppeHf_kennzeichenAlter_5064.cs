@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.Analyses.SmartObjects
+{
+    [Serializable]
+    public partial class fa_gr_typeFa_gruppeFa_untergruppeHf_kennzeichenAlter_5064
+    {
+        public decimal V { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.Analyses.SmartObjects
+{
+    [Serializable]
+    public partial class fa_gr_typeFa_gruppeHf_kennzeichenAlter_015
+    {
+        public decimal V { get; set; }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.Appointments
+{
+    [Serializable]
+    public partial class Appointment
+    {
+        public int AppointmentID { get; set; }
+        public Dorrezo.Evlerio.Beo.Appointments.AppointmentsType AppointmentsType { get; set; }
+        public Dorrezo.Evlerio.Beo.Appointments.Appointment Clone() { throw new NotImplementedException(); }
+        public long CostCenterId { get; set; }
+        public string Description { get; set; }
+        public System.DateTime EndDate { get; set; }
+        public object GetFirstWaitingRoom() { throw new NotImplementedException(); }
+        public bool HasWaitingRoom { get; set; }
+        public bool IsSpecial { get; set; }
+        public string ParticipatingPersons { get; set; }
+        public Dorrezo.Evlerio.Beo.PatientManagement.Patient Patient { get; set; }
+        public long PatientID { get; set; }
+        public string Remark { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Appointments.Ressource> Resources { get; set; }
+        public System.DateTime StartDate { get; set; }
+        public Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum State { get; set; }
+    }
+}

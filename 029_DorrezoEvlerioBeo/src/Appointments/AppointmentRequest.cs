@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.Appointments
+{
+    [Serializable]
+    public partial class AppointmentRequest
+    {
+        public object CostCenterId { get; set; }
+        public System.DateTime EndDate { get; set; }
+        public System.DateTime StartDate { get; set; }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.Appointments
+{
+    [Serializable]
+    public partial class Schedule
+    {
+        public int ColumnsPerDay { get; set; }
+        public object CurrentResources { get; set; }
+        public System.DateTime DayEndsAt { get; set; }
+        public System.DateTime DayStartsAt { get; set; }
+        public Dorrezo.Evlerio.Beo.Appointments.AppointmentViewEnum DefaultView { get; set; }
+        public bool HolidayIsVisible { get; set; }
+        public bool NoQuestionWhenMWR { get; set; }
+        public Dorrezo.Evlerio.Beo.Appointments.AppointmentErrorStateEnum OutOfConsultationHours { get; set; }
+        public Dorrezo.Evlerio.Beo.Appointments.AppointmentErrorStateEnum PatientSchedulingConflict { get; set; }
+        public long ScheduleID { get; set; }
+        public Dorrezo.Evlerio.Beo.Appointments.AppointmentErrorStateEnum SchedulingConflict { get; set; }
+        public int TimeSlice { get; set; }
+        public object WorkingHours { get; set; }
+        public bool WriteProtocol { get; set; }
+    }
+}

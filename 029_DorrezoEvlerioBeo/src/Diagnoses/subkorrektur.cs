@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.Diagnoses
+{
+    [Serializable]
+    public partial class subkorrektur
+    {
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.HausarztPlus
+{
+    [Serializable]
+    public partial class Account
+    {
+        public long AccountID { get; set; }
+        public object AccountingErrors { get; set; }
+        public string AccountName { get; set; }
+        public byte[] AccountTransferProtocol { get; set; }
+        public string AttendingFileText { get; set; }
+        public long CareProviderID { get; set; }
+        public Dorrezo.Evlerio.Beo.HausarztPlus.AccountContent Content { get; set; }
+        public long CostCenterID { get; set; }
+        public object DiagnosisEntries { get; set; }
+        public System.DateTime DispatchDate { get; set; }
+        public Dorrezo.Evlerio.Beo.HausarztPlus.DispatchStatus DispatchStatus { get; set; }
+        public Dorrezo.Evlerio.Security.Wrapper.DispatchType DispatchType { get; set; }
+        public object DocumentationCounts { get; set; }
+        public object Entries { get; set; }
+        public static object GetAllEntriesOfAccounts(System.Collections.Generic.List<Dorrezo.Evlerio.Beo.HausarztPlus.Account> p0) { throw new NotImplementedException(); }
+        public bool HasSchemaValidationErrors { get; set; }
+        public string IdentifyingContractName { get; set; }
+        public string LANR { get; set; }
+        public object LastAuditResultLog { get; set; }
+        public object OfflineAccountData { get; set; }
+        public object PrescriptionEntries { get; set; }
+        public byte Quarter { get; set; }
+        public object ReferralEntries { get; set; }
+        public Dorrezo.Evlerio.Beo.HausarztPlus.AccountingState State { get; set; }
+        public object SystemOid { get; set; }
+        public System.DateTime TestingDate { get; set; }
+        public string TransferId { get; set; }
+        public int Year { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.HausarztPlus
+{
+    [Serializable]
+    public partial class Blankoziffer
+    {
+        public bool Accountable { get; set; }
+        public decimal Amount { get; set; }
+        public int BlankoZifferId { get; set; }
+        public long CareProviderId { get; set; }
+        public long CostCenterId { get; set; }
+        public string Description { get; set; }
+        public string IdentifyingName { get; set; }
+        public bool IsBlankoZiffer { get; set; }
+        public long LeistungszifferId { get; set; }
+        public string Name { get; set; }
+        public System.DateTime ValidFrom { get; set; }
+        public System.DateTime ValidUntil { get; set; }
+        public string Ziffer { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.HausarztPlus
+{
+    [Serializable]
+    public partial class CodingAssistanceUrgentDiagnosis
+    {
+        public object ChronicDiagnoses { get; set; }
+        public object DiagnosisCode { get; set; }
+        public string Position4 { get; set; }
+        public string Position5 { get; set; }
+    }
+}

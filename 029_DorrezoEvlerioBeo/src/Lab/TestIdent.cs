@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.Lab
+{
+    [Serializable]
+    public partial class TestIdent
+    {
+        public string Description { get; set; }
+        public object GUID { get; set; }
+        public bool HasChanges { get; set; }
+        public static object HighestNumber { get; set; }
+        public static string HighestNumberFormatted { get; set; }
+        public int Id { get; set; }
+        public bool IsAMTSKreatinin { get; set; }
+        public bool IsDMPGFR { get; set; }
+        public bool IsDMPHBA1 { get; set; }
+        public bool IsDMPKreatinin { get; set; }
+        public bool IsDMPLDL { get; set; }
+        public bool IsEmpty { get; set; }
+        public bool IsValid { get; set; }
+        public string ReferenceRangeLowerBound { get; set; }
+        public string ReferenceRangeUpperBound { get; set; }
+        public void ResetHasChanges() { throw new NotImplementedException(); }
+        public string ResultValue { get; set; }
+        public string Short { get; set; }
+        public long SortOrder { get; set; }
+        public string SortOrderFormatted { get; set; }
+        public string UnitOfMeasure { get; set; }
+    }
+}

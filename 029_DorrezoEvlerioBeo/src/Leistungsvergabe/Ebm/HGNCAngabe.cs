@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
+{
+    [Serializable]
+    public partial class HGNCAngabe
+    {
+        public string ArtDerErkrankung { get; set; }
+        public string GenName { get; set; }
+        public string GenSymbol { get; set; }
+        public bool IsEmpty { get; set; }
+        public bool IsGenSymbolErsatzwert { get; set; }
+    }
+}

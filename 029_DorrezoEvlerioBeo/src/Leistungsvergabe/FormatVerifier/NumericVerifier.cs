@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.FormatVerifier
+{
+    [Serializable]
+    public partial class NumericVerifier
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs
+{
+    [Serializable]
+    public enum AccountingAt
+    {
+        am,
+        Undefined,
+    }
+}

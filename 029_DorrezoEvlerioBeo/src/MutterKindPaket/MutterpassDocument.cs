@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.MutterKindPaket
+{
+    [Serializable]
+    public partial class MutterpassDocument
+    {
+        public object AnamneseAllgemeinInstance { get; set; }
+        public Dorrezo.Evlerio.Beo.MutterKindPaket.AnamneseBeratung AnamneseBeratungInstance { get; set; }
+        public Dorrezo.Evlerio.Beo.MutterKindPaket.AnamneseSozial AnamneseSozialInstance { get; set; }
+        public string AuthorFirstName { get; set; }
+        public string AuthorID_Ext { get; set; }
+        public string AuthorID_Root { get; set; }
+        public string AuthorLastName { get; set; }
+        public string BesonderheitenABKommentar { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Besonderheiten> BesonderheitenList { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> CardiotokographieImages { get; set; }
+        public object CardiotokographieImageToDelete { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Cardiotokographie> CardiotokographieList { get; set; }
+        public System.Xml.XmlDocument CDA { get; set; }
+        public string CDAVersion { get; set; }
+        public object ConsolidatedRiskCodes { get; set; }
+        public string ConsolidatedRiskNumbers { get; set; }
+        public long CostCenterId { get; set; }
+        public System.DateTime DocumentationDate { get; set; }
+        public Dorrezo.Evlerio.Security.User DocumentingDoctor { get; set; }
+        public long DocumentingDoctorId { get; set; }
+        public int DocumentVersion { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.EpikriseAngabenZumKind> EpikriseAngabenZumKindList { get; set; }
+        public object EpikriseGeburtKindList { get; set; }
+        public object EpikriseGeburtMutterInstance { get; set; }
+        public Dorrezo.Evlerio.Beo.MutterKindPaket.EpikriseSchwangerschaft EpikriseSchwangerschaftInstance { get; set; }
+        public object EpikriseWochenbettKindList { get; set; }
+        public object EpikriseWochenbettMutterInstance { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.EpikriseZweiteUntersuchungKind> EpikriseZweiteUntersuchungKindList { get; set; }
+        public Dorrezo.Evlerio.Beo.MutterKindPaket.EpikriseZweiteUntersuchungMutter EpikriseZweiteUntersuchungMutterInstance { get; set; }
+        public int ExtDocId { get; set; }
+        public int ExtPatientId { get; set; }
+        public System.DateTime? GravidogrammHeaderInDerKlinikVorgestellt { get; set; }
+        public System.DateTime? GravidogrammHeaderUntersuchungHepatitisB { get; set; }
+        public System.DateTime? GravidogrammHeaderZweiterAkSuchtest { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> GravidogrammImages { get; set; }
+        public object GravidogrammImagesToDelete { get; set; }
+        public object GravidogrammList { get; set; }
+        public bool HasEpikrise() { throw new NotImplementedException(); }
+        public bool HasGravidogrammHeader() { throw new NotImplementedException(); }
+        public bool HasSerologicalData() { throw new NotImplementedException(); }
+        public bool HasUltraschall() { throw new NotImplementedException(); }
+        public System.DateTime? HeaderAntiDProphylaxe { get; set; }
+        public int? HeaderGravida { get; set; }
+        public int? HeaderPara { get; set; }
+        public long Id { get; set; }
+        public bool IsCheckActive { get; set; }
+        public System.Xml.XmlDocument LocalData { get; set; }
+        public Dorrezo.Evlerio.Beo.MutterKindPaket.ExaminationBO MutterpassAuthor { get; set; }
+        public void NotifyChanged(string p0) { throw new NotImplementedException(); }
+        public string OrgAddress { get; set; }
+        public string OrgCity { get; set; }
+        public string OrgID_Ext { get; set; }
+        public string OrgID_Root { get; set; }
+        public string OrgName { get; set; }
+        public string OrgPhoneNumber { get; set; }
+        public string OrgPostalCode { get; set; }
+        public string P4MId { get; set; }
+        public string ParentDocument { get; set; }
+        public string PatientAddress { get; set; }
+        public string PatientBirthDate { get; set; }
+        public string PatientCity { get; set; }
+        public object PatientCountry { get; set; }
+        public object PatientEmail { get; set; }
+        public string PatientFirstName { get; set; }
+        public int PatientHeight { get; set; }
+        public string PatientHomePhone { get; set; }
+        public long PatientId { get; set; }
+        public string PatientLastName { get; set; }
+        public string PatientNationality { get; set; }
+        public string PatientPlaceOfBirth { get; set; }
+        public string PatientPostalCode { get; set; }
+        public int PatientWeight { get; set; }
+        public string PatientWorkPhone { get; set; }
+        public string ProviderID_Ext { get; set; }
+        public string ProviderID_Root { get; set; }
+        public long ReferencedRecordEntryId { get; set; }
+        public object SerologieAntikoerperList { get; set; }
+        public Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieBlutgruppe SerologieBlutgruppeInstance { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieChlamydia> SerologieChlamydiaList { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieCytomegalie> SerologieCytomegalieList { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieErsttrimester> SerologieErsttrimesterList { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieGlukosetoleranz> SerologieGlukosetoleranzList { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieHepatitis> SerologieHepatitisList { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieHIV> SerologieHivList { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieLues> SerologieLuesList { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieParvovirus> SerologieParvovirusList { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieRoeteln> SerologieRoetelnList { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieStreptokokken> SerologieStreptokokkenList { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieToxoplasmose> SerologieToxoplasmoseList { get; set; }
+        public object SerologieVarizellaList { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.StationaereBehandlung> StationaereBehandlungList { get; set; }
+        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
+        public Dorrezo.Evlerio.Beo.MutterKindPaket.Terminbestimmung TerminbestimmungInstance { get; set; }
+        public string Text { get; set; }
+        public System.DateTime? UebersichtNaechsterTermin { get; set; }
+        public string UebersichtNaechsterTerminUhrzeit { get; set; }
+        public string UebersichtWichtigeDatenAusGraviditaeten { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Ultraschall_1B> Ultraschall_1B_List { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Ultraschall_1C> Ultraschall_1C_List { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Ultraschall_1D> Ultraschall_1D_List { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> UltraschallImages { get; set; }
+        public object UltraschallImagesToDelete { get; set; }
+        public Dorrezo.Evlerio.Beo.MutterKindPaket.UltraschallScreening1 UltraschallS1Instance { get; set; }
+        public Dorrezo.Evlerio.Beo.MutterKindPaket.UltraschallScreening2 UltraschallS2Instance { get; set; }
+        public Dorrezo.Evlerio.Beo.MutterKindPaket.UltraschallScreening3 UltraschallS3Instance { get; set; }
+        public object UltraschallZwischenuntersuchungList { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.VorausgegangeneSchwangerschaft> VorausgegangeneSchwangerschaftList { get; set; }
+        public object Watcher { get; set; }
+    }
+}

@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.MutterKindPaket
+{
+    [Serializable]
+    public partial class U9BO
+    {
+        public string AuthorAddress { get; set; }
+        public string AuthorCity { get; set; }
+        public string AuthorFirstName { get; set; }
+        public string AuthorID_Ext { get; set; }
+        public string AuthorID_Root { get; set; }
+        public string AuthorLastName { get; set; }
+        public string AuthorPhone { get; set; }
+        public string AuthorPostalCode { get; set; }
+        public string AuthorTitle { get; set; }
+        public System.Xml.XmlDocument CDA { get; set; }
+        public string CDAVersion { get; set; }
+        public void CheckU9BOForDefaults() { throw new NotImplementedException(); }
+        public System.DateTime Date { get; set; }
+        public void FillSignature() { throw new NotImplementedException(); }
+        public bool IsCheckActive { get; set; }
+        public object Key { get; set; }
+        public object LocalData { get; set; }
+        public string OrgAddress { get; set; }
+        public string OrgCity { get; set; }
+        public string OrgID_Ext { get; set; }
+        public string OrgID_Root { get; set; }
+        public string OrgName { get; set; }
+        public string OrgPhone { get; set; }
+        public string OrgPostalCode { get; set; }
+        public void SetU9BOUntersuchungsstatusOffen() { throw new NotImplementedException(); }
+        public void SetU9ToDefault() { throw new NotImplementedException(); }
+        public bool U9BodyAbzeichnenGeometrischenFormen { get; set; }
+        public string U9BodyAbzuklaerendeVerdachtsdiagnoseText1 { get; set; }
+        public string U9BodyAbzuklaerendeVerdachtsdiagnoseText2 { get; set; }
+        public string U9BodyAbzuklaerendeVerdachtsdiagnoseText3 { get; set; }
+        public string U9BodyAbzuklaerendeVerdachtsdiagnoseText4 { get; set; }
+        public bool U9BodyAndererPathBefund { get; set; }
+        public bool U9BodyAtemnotInRuheBelastung { get; set; }
+        public bool U9BodyAufaelligerHarnbefund { get; set; }
+        public bool U9BodyAuffaelligeKopfhaltungBeimFixieren { get; set; }
+        public bool U9BodyAuffaelligerStereotest { get; set; }
+        public bool U9BodyAuffaelligkeitenWeiblichenGenitale { get; set; }
+        public bool U9BodyAufklaerungUeberImpfungenErfolgt { get; set; }
+        public bool U9BodyAussprachestoerungen { get; set; }
+        public bool U9BodyBeeintraechtigesHoervermoegen { get; set; }
+        public string U9BodyBeeintraechtigesHoervermoegenRechtsLinks { get; set; }
+        public bool U9BodyBehinderteNasenatmung { get; set; }
+        public string U9BodyBemerkungen { get; set; }
+        public bool U9BodyDyspnoezeichenBeiBelastung { get; set; }
+        public bool U9BodyElternBesorgtUeberEntwicklung { get; set; }
+        public bool U9BodyErnsteVerletzungsfolge { get; set; }
+        public bool U9BodyFehlbildungOderFehlhaltung { get; set; }
+        public bool U9BodyFluoridprophylNichtFortgefuehrt { get; set; }
+        public bool U9BodyFrueherkennungsuntersuchung { get; set; }
+        public bool U9BodyGangasymmetrie { get; set; }
+        public bool U9BodyGehaeufteLaengerDauerndeInfektionen { get; set; }
+        public bool U9BodyGehenAufEinerLinie { get; set; }
+        public bool U9BodyGesamteindruck { get; set; }
+        public string U9BodyGesicherteDiagnose1 { get; set; }
+        public string U9BodyGesicherteDiagnose2 { get; set; }
+        public string U9BodyGesicherteDiagnose3 { get; set; }
+        public string U9BodyGesicherteDiagnose4 { get; set; }
+        public string U9BodyGesicherteDiagnoseText1 { get; set; }
+        public string U9BodyGesicherteDiagnoseText2 { get; set; }
+        public string U9BodyGesicherteDiagnoseText3 { get; set; }
+        public string U9BodyGesicherteDiagnoseText4 { get; set; }
+        public bool U9BodyHaematome { get; set; }
+        public bool U9BodyHautveraenderung { get; set; }
+        public bool U9BodyHernien { get; set; }
+        public bool U9BodyHerzgeraeusch { get; set; }
+        public bool U9BodyHodenhochstand { get; set; }
+        public string U9BodyHodenhochstandRechtsLinks { get; set; }
+        public bool U9BodyHuepfenAufEinemBein { get; set; }
+        public string U9BodyHuepfenAufEinemBeinRechtsLinks { get; set; }
+        public bool U9BodyImpfungenErfolgt { get; set; }
+        public bool U9BodyKaries { get; set; }
+        public bool U9BodyKieferUndOderZahlstellungsanomalie { get; set; }
+        public double? U9BodyKoerpergewichtG { get; set; }
+        public short? U9BodyKoerperlaengeCm { get; set; }
+        public string U9BodyKommentarZuFrueherkennung { get; set; }
+        public short? U9BodyKopfumfangCm { get; set; }
+        public bool U9BodyKrampfanfaelle { get; set; }
+        public bool U9BodyLebervergroesserung { get; set; }
+        public bool U9BodyMalt { get; set; }
+        public bool U9BodyMilzvergroesserung { get; set; }
+        public System.DateTime U9BodyNaechsterImpftermin { get; set; }
+        public bool U9BodyPatellarsehnenreflex { get; set; }
+        public bool U9BodyPathAuskultationsbefund { get; set; }
+        public string U9BodyPathologischeKoerpergroesse { get; set; }
+        public string U9BodyPathologischesKoerpergewicht { get; set; }
+        public bool U9BodyPhimose { get; set; }
+        public bool U9BodyPigmentanomalie { get; set; }
+        public bool U9BodyReduzierteMuskelkraft { get; set; }
+        public string U9BodyReduzierteMuskelkraftArmRechtsLinks { get; set; }
+        public string U9BodyReduzierteMuskelkraftBeinRechtsLinks { get; set; }
+        public bool U9BodyRhythmusstoerungen { get; set; }
+        public bool U9BodySchielen { get; set; }
+        public string U9BodySchielenRechtsLinks { get; set; }
+        public bool U9BodySehschwaeche { get; set; }
+        public string U9BodySehschwaecheRechtsLinks { get; set; }
+        public bool U9BodySprachstoerungen { get; set; }
+        public bool U9BodySprachverstaendnis { get; set; }
+        public bool U9BodyStruma { get; set; }
+        public bool U9BodyUngeschicklichkeit { get; set; }
+        public bool U9BodyVarikozele { get; set; }
+        public string U9BodyVarikozeleRechtsLinks { get; set; }
+        public string U9BodyVerdachtsdiagnose1 { get; set; }
+        public string U9BodyVerdachtsdiagnose2 { get; set; }
+        public string U9BodyVerdachtsdiagnose3 { get; set; }
+        public string U9BodyVerdachtsdiagnose4 { get; set; }
+        public string U9BodyVerdachtsdiagnoseText1 { get; set; }
+        public string U9BodyVerdachtsdiagnoseText2 { get; set; }
+        public string U9BodyVerdachtsdiagnoseText3 { get; set; }
+        public string U9BodyVerdachtsdiagnoseText4 { get; set; }
+        public bool U9BodyVerhaltensauffaelligkeiten { get; set; }
+        public bool U9BodyXBeineOderOBeine { get; set; }
+        public bool U9BOUntersuchungsstatusMit { get; set; }
+        public bool U9BOUntersuchungsstatusOffen { get; set; }
+        public bool U9BOUntersuchungsstatusOhne { get; set; }
+    }
+}

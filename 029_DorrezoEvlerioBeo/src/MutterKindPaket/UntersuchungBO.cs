@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.MutterKindPaket
+{
+    [Serializable]
+    public partial class UntersuchungBO
+    {
+        public string CDAVersion { get; set; }
+    }
+}

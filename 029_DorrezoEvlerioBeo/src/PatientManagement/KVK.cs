@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.PatientManagement
+{
+    [Serializable]
+    public partial class KVK
+    {
+        public virtual string AnschriftZusatz { get; set; }
+        public virtual System.DateTime? ApprovalDate { get; set; }
+        public virtual int BesPersonengruppe { get; set; }
+        public virtual int CardType { get; set; }
+        public virtual string CDMVersion { get; set; }
+        public virtual string City { get; set; }
+        public virtual void CopyPruefungsnachweiseFromOthereGK() { throw new NotImplementedException(); }
+        public virtual long CostCenterId { get; set; }
+        public virtual string Country { get; set; }
+        public virtual string DateOfBirth { get; set; }
+        public virtual string DateOfBirthForADT(bool p0) { throw new NotImplementedException(); }
+        public virtual int DmpKennzeichen { get; set; }
+        public static object EndOfQuarter(System.DateTime p0) { throw new NotImplementedException(); }
+        public virtual string FirstName { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Gender { get; set; }
+        public virtual string GetCityforFormsHeader(bool p0, int? p1) { throw new NotImplementedException(); }
+        public virtual object GetInsuranceType() { throw new NotImplementedException(); }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.InsurantTypes GetInsurantType() { throw new NotImplementedException(); }
+        public virtual object GetKTArt(int p0) { throw new NotImplementedException(); }
+        public static int GetQuarter() { throw new NotImplementedException(); }
+        public virtual bool HaseEB { get; set; }
+        public virtual string Hausnummer { get; set; }
+        public virtual string HistoricalKVKNumber { get; set; }
+        public virtual string IK { get; set; }
+        public virtual object ImportDate { get; set; }
+        public virtual object InsuranceType { get; set; }
+        public virtual int InsurantType { get; set; }
+        public virtual bool IsApproved { get; set; }
+        public virtual bool IsApprovedForQuarter(System.DateTime p0) { throw new NotImplementedException(); }
+        public static bool IseGKMembershipIdValid(string p0) { throw new NotImplementedException(); }
+        public virtual object IsIntercepted { get; set; }
+        public virtual bool IsKVK_of_GKV { get; set; }
+        public static bool IsMembershipIDAnEGKNumber(string p0) { throw new NotImplementedException(); }
+        public virtual bool IsNew { get; set; }
+        public virtual bool IsOffical { get; set; }
+        public virtual bool IsValidDateOfBirth() { throw new NotImplementedException(); }
+        public virtual bool IsValidStatusergaenzung() { throw new NotImplementedException(); }
+        public virtual bool IsValidVersichertenstatus() { throw new NotImplementedException(); }
+        public virtual long KVKID { get; set; }
+        public virtual string KVName { get; set; }
+        public virtual System.DateTime LastRead { get; set; }
+        public virtual string MembershipID { get; set; }
+        public virtual string Name { get; set; }
+        public virtual string NameAffix { get; set; }
+        public virtual string OldVersichertenstatus { get; set; }
+        public virtual string OriginalKVName { get; set; }
+        public virtual long PatientID { get; set; }
+        public virtual string Postfach { get; set; }
+        public virtual string PostfachCity { get; set; }
+        public virtual string PostfachWLC { get; set; }
+        public virtual string PostfachZipCode { get; set; }
+        public virtual System.DateTime Quarter { get; set; }
+        public virtual string ReaderApprovalNumber { get; set; }
+        public virtual void SetKVKData(System.Data.IDataReader p0) { throw new NotImplementedException(); }
+        public static object StartOfQuarter() { throw new NotImplementedException(); }
+        public virtual string Statusergaenzung { get; set; }
+        public virtual string Street { get; set; }
+        public virtual string StreetOhneHN { get; set; }
+        public virtual string Title { get; set; }
+        public virtual Dorrezo.Common.DataContainer.ValidationResultSet Validate(bool p0, System.DateTime p1, bool p2) { throw new NotImplementedException(); }
+        public virtual System.DateTime ValidFrom { get; set; }
+        public virtual System.DateTime ValidUntil { get; set; }
+        public virtual string Versichertenstatus { get; set; }
+        public virtual bool Visible { get; set; }
+        public virtual string VKNR { get; set; }
+        public virtual string Vorsatzwort { get; set; }
+        public virtual System.Collections.Generic.List<Dorrezo.Common.DataContainer.eGKVSDMData> VSDMUpdateData { get; set; }
+        public virtual string WLC { get; set; }
+        public virtual string WOP { get; set; }
+        public virtual string ZipCode { get; set; }
+        public virtual string ZipCodeSubstitute { get; set; }
+        public virtual bool EqualsBasics(Dorrezo.Evlerio.Beo.PatientManagement.KVK p0) { throw new NotImplementedException(); }
+        public virtual bool EqualsMandatory(Dorrezo.Evlerio.Beo.PatientManagement.KVK p0) { throw new NotImplementedException(); }
+        public virtual object IsAnyGenerationOf_eGK { get; set; }
+        public virtual bool IsExpired(System.DateTime p0) { throw new NotImplementedException(); }
+        public virtual bool IsValidReplacement(Dorrezo.Evlerio.Beo.PatientManagement.KVK p0, object p1) { throw new NotImplementedException(); }
+    }
+}

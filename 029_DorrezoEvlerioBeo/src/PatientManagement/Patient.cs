@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.PatientManagement
+{
+    [Serializable]
+    public partial class Patient
+    {
+        public virtual void ActualizeKVK(Dorrezo.Evlerio.Beo.PatientManagement.KVK p0) { throw new NotImplementedException(); }
+        public virtual string Address { get; set; }
+        public virtual string AddressCode { get; set; }
+        public virtual string AltAddressCode { get; set; }
+        public virtual string AltCity { get; set; }
+        public virtual string AltFirstName { get; set; }
+        public virtual string AltHausNummer { get; set; }
+        public virtual string AltName { get; set; }
+        public virtual object AltNameFirstname { get; set; }
+        public virtual string AltStreet { get; set; }
+        public virtual string AltStreetOhneHN { get; set; }
+        public virtual string AltTitleFullName { get; set; }
+        public virtual string AltTitleName { get; set; }
+        public virtual string AltZipCode { get; set; }
+        public virtual string AltZipCodeCity { get; set; }
+        public virtual string AnschriftZusatz { get; set; }
+        public virtual System.DateTime BeginOfCycle { get; set; }
+        public virtual string BirthDate { get; set; }
+        public virtual string BirthDateUltraShortString { get; set; }
+        public virtual System.DateTime? BirthDayAsDateTime { get; set; }
+        public virtual string BirthName { get; set; }
+        public virtual int BloodPressureDiastolic { get; set; }
+        public virtual int BloodPressureSystolic { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.Cave Cave { get; set; }
+        public virtual string City { get; set; }
+        public virtual System.Drawing.Color Color { get; set; }
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Contact> Contacts { get; set; }
+        public virtual long CostCenterId { get; set; }
+        public virtual object CountAvailablePhoneNumbers { get; set; }
+        public virtual string Country { get; set; }
+        public virtual System.DateTime DayOfDelivery { get; set; }
+        public virtual bool Deceased { get; set; }
+        public virtual long DefaultPhoneID { get; set; }
+        public virtual string DefaultPhoneNumber { get; set; }
+        public virtual object DefaultPhoneType { get; set; }
+        public virtual int DistanceToPractice { get; set; }
+        public virtual object EastWest { get; set; }
+        public virtual string EmailPrivate { get; set; }
+        public virtual string EmailWork { get; set; }
+        public virtual object Employments { get; set; }
+        public virtual object Exemption { get; set; }
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Exemption> ExemptionList { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ExternalPatientKeyCollection ExternalPatientKeys { get; set; }
+        public virtual string FaxPrivate { get; set; }
+        public virtual string FaxWork { get; set; }
+        public virtual bool FiktiverPatient { get; set; }
+        public virtual string FirstName { get; set; }
+        public virtual string FormattedBirthDate { get; set; }
+        public virtual string FormattedBirthDateABRG670 { get; set; }
+        public virtual string FormattedBirthDateYY { get; set; }
+        public virtual string FormattedBirthDateYYYYMMDD { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Gender { get; set; }
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation> GetActiveParticipations() { throw new NotImplementedException(); }
+        public virtual int GetAgeAtSpecificDate(System.DateTime p0) { throw new NotImplementedException(); }
+        public virtual object GetAlternateCityforDynforms(bool p0, int p1) { throw new NotImplementedException(); }
+        public virtual string GetAlternativeStreetAddressForDynForms(int p0) { throw new NotImplementedException(); }
+        public virtual object GetCityforDynforms(bool p0, int p1) { throw new NotImplementedException(); }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.Exemption GetExemptionForCostCenter(long p0) { throw new NotImplementedException(); }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.InsuranceTypes GetInsuranceType() { throw new NotImplementedException(); }
+        public virtual object GetInsurantType() { throw new NotImplementedException(); }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetKvk() { throw new NotImplementedException(); }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetKvkById() { throw new NotImplementedException(); }
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.KVK> GetKvks() { throw new NotImplementedException(); }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetLatestKvk() { throw new NotImplementedException(); }
+        public virtual string GetStreetAddressForDynForms(bool p0, int p1) { throw new NotImplementedException(); }
+        public virtual bool HasChronicDisease { get; set; }
+        public virtual bool hasHzvContext { get; set; }
+        public virtual bool hasHzVContextAlreadyChecked { get; set; }
+        public virtual bool HasParticipations { get; set; }
+        public virtual bool hasS3CContext { get; set; }
+        public virtual string HausNummer { get; set; }
+        public virtual int Height { get; set; }
+        public virtual int HipMeasurement { get; set; }
+        public virtual int HzVFAPState { get; set; }
+        public virtual System.DateTime HzVFAPStateChecked { get; set; }
+        public virtual object ImportDate { get; set; }
+        public virtual bool Inactive { get; set; }
+        public virtual bool IsDmpParticipant { get; set; }
+        public virtual bool IsNew { get; set; }
+        public virtual bool IsPrivatePatient { get; set; }
+        public virtual bool IsRefund { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK KVK { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK[] KVKs { get; set; }
+        public virtual int Language { get; set; }
+        public virtual System.DateTime LastSeen { get; set; }
+        public virtual string LetterAddress { get; set; }
+        public virtual string LetterSalutation { get; set; }
+        public virtual string Name { get; set; }
+        public virtual string NameAffix { get; set; }
+        public virtual string NameFirstname { get; set; }
+        public virtual string NameFirstnameBirthDate { get; set; }
+        public virtual object NameFirstnameWOT { get; set; }
+        public virtual char NamePatientNumber(bool p0) { throw new NotImplementedException(); }
+        public virtual int Nationality { get; set; }
+        public virtual string Note { get; set; }
+        public virtual int NumberOfBirths { get; set; }
+        public virtual int NumberOfChildren { get; set; }
+        public virtual int NumberOfPregnancies { get; set; }
+        public virtual bool OBVINORParticipation { get; set; }
+        public virtual System.DateTime OBVINORParticipationChecked { get; set; }
+        public virtual bool OrganDonorCard { get; set; }
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation> Participations { get; set; }
+        public virtual int PatientColor { get; set; }
+        public virtual string PatientGuid { get; set; }
+        public virtual long PatientID { get; set; }
+        public virtual object PatientLinks { get; set; }
+        public virtual long PatientNumber { get; set; }
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry> PatientRecordEntries { get; set; }
+        public virtual bool PatientSignature { get; set; }
+        public virtual System.DateTime PatientSince { get; set; }
+        public virtual bool PatientsProvision { get; set; }
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Diagnoses.PermanentDiagnosis> PermanentDiagnoses { get; set; }
+        public virtual string PhoneMobile { get; set; }
+        public virtual string PhonePrivate { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesMobile { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesPrivate { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesWork { get; set; }
+        public virtual object PhoneWork { get; set; }
+        public virtual byte[] Photo { get; set; }
+        public virtual string PlaceOfBirth { get; set; }
+        public virtual string PostFach { get; set; }
+        public virtual string PostFachCity { get; set; }
+        public virtual string PostFachWLC { get; set; }
+        public virtual string PostFachZipCode { get; set; }
+        public virtual bool Pregnant { get; set; }
+        public virtual string PrivateAccountingInformation { get; set; }
+        public virtual object Relations { get; set; }
+        public virtual string Salutation { get; set; }
+        public virtual double SerumCreatinineLevel { get; set; }
+        public virtual int SerumCreatinineLevelUnit { get; set; }
+        public virtual string SmokerNote { get; set; }
+        public virtual object SmokerStatus { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.SmokingAnamnesis SmokingAnamnesis { get; set; }
+        public virtual bool SMSConfirmation { get; set; }
+        public virtual string Street { get; set; }
+        public virtual string StreetOhneHN { get; set; }
+        public virtual string Tag { get; set; }
+        public virtual string Title { get; set; }
+        public virtual string TitleFirstnameAffixPrefix { get; set; }
+        public virtual char TitleFullName { get; set; }
+        public virtual string TitleName { get; set; }
+        public virtual object ToCDAPatientRole(object p0) { throw new NotImplementedException(); }
+        public virtual string ToCustomString(object p0, object p1) { throw new NotImplementedException(); }
+        public virtual Dorrezo.Common.FHIR.DiMus_Common.FHIRPatient ToFHIRPatient() { throw new NotImplementedException(); }
+        public virtual object TreatmentRelations { get; set; }
+        public virtual int VarianceInDays { get; set; }
+        public virtual bool VIP { get; set; }
+        public virtual string VorsatzWort { get; set; }
+        public virtual int WaistMeasurement { get; set; }
+        public virtual int Weight { get; set; }
+        public virtual string XRayNumber { get; set; }
+        public virtual string ZipCode { get; set; }
+        public virtual string ZipCodeCity { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.PatientManagement
+{
+    public class TextBlockEscapeEventArgs : EventArgs
+    {
+    }
+}

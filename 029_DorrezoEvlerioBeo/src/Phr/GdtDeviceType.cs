@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.Phr
+{
+    [Serializable]
+    public enum GdtDeviceType
+    {
+        Computerprogram,
+        Gerät,
+    }
+}

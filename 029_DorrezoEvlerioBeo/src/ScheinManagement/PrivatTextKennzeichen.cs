@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.ScheinManagement
+{
+    [Serializable]
+    public enum PrivatTextKennzeichen
+    {
+        Ambulant,
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.ScheinManagement
+{
+    [Serializable]
+    public partial class Schein
+    {
+        public virtual bool Accounted { get; set; }
+        public virtual System.DateTime AccountedDate { get; set; }
+        public virtual object AccountedErrorLevel { get; set; }
+        public virtual string AccountedErrorText { get; set; }
+        public virtual System.DateTime BlockDate { get; set; }
+        public virtual bool Blocked { get; set; }
+        public virtual System.Collections.Generic.List<Dorrezo.Common.DataContainer.ErrorMessage> CheckRules(System.DateTime? p0, object p1, object p2) { throw new NotImplementedException(); }
+        public virtual bool Complete { get; set; }
+        public virtual System.DateTime CreationDate { get; set; }
+        public virtual System.DateTime DatumKontaktAufnahmeZALVINIA4115 { get; set; }
+        public virtual bool Deleted { get; set; }
+        public virtual bool DiagnosisError { get; set; }
+        public virtual string DiagnosisErrorText { get; set; }
+        public virtual int FK4101 { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.ScheinManagement.Ktab FK4106 { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung FK4121 { get; set; }
+        public virtual object FK4122 { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.ScheinManagement.PersonenKreis FK4123 { get; set; }
+        public virtual string FK4124 { get; set; }
+        public virtual bool FK4202 { get; set; }
+        public virtual bool FK4204 { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.ScheinManagement.ScheinUntergruppe FK4239 { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType GetScheinType() { throw new NotImplementedException(); }
+        public virtual bool HasHZVContext { get; set; }
+        public virtual string InfoVermittlungsArt4105 { get; set; }
+        public virtual bool InsuranceError { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.ScheinManagement.InsuranceHolder InsuranceHolder { get; set; }
+        public virtual bool IsVaendGCompliant { get; set; }
+        public virtual long KvkId { get; set; }
+        public virtual bool LeistungError { get; set; }
+        public virtual string LeistungErrorText { get; set; }
+        public virtual long PatientId { get; set; }
+        public virtual bool Postpone { get; set; }
+        public virtual bool PrintSkt { get; set; }
+        public virtual bool Recoverable { get; set; }
+        public virtual System.Drawing.Color ScheinColor { get; set; }
+        public virtual long ScheinDetailId { get; set; }
+        public virtual bool ScheinError { get; set; }
+        public virtual long ScheinId { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType ScheinType { get; set; }
+        public virtual long SurgeryId { get; set; }
+        public virtual System.DateTime ValidFrom { get; set; }
+        public virtual System.DateTime ValidUntil { get; set; }
+        public virtual int VermittlungsArt4103 { get; set; }
+        public virtual string VermittlungsCode4114 { get; set; }
+        public virtual bool ZipValid { get; set; }
+        public virtual List<ScheinUntergruppe> GetScheinSubGroups() { return new List<ScheinUntergruppe>(); }
+    }
+}

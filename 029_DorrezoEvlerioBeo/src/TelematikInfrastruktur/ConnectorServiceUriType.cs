@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.TelematikInfrastruktur
+{
+    [Serializable]
+    public enum ConnectorServiceUriType
+    {
+        AuthSigService,
+        CardService,
+        CardSvcInsecure,
+        CardSvcSecure,
+        CertificateService,
+        DPEService,
+        DPESvcInsecure,
+        DPESvcSecure,
+        EventService,
+        EventSvcInsecure,
+        EventSvcSecure,
+        KVKService,
+        KvkSvcInsecure,
+        KvkSvcSecure,
+        NewSignatureSvcInsecure,
+        NewSignatureSvcSecure,
+        NFDService,
+        NFDSvcInsecure,
+        NFDSvcSecure,
+        PHRManagementService,
+        PHRManagementSvcInsecure,
+        PHRManagementSvcSecure,
+        PHRService,
+        PHRSvcInsecure,
+        PHRSvcSecure,
+        RemoteSignatureService,
+        SignatureService,
+        SignatureSvcInsecure,
+        SignatureSvcSecure,
+        TLS_AuthSigService,
+        TLS_CardService,
+        TLS_CertificateService,
+        TLS_DPEService,
+        TLS_EventService,
+        TLS_KVKService,
+        TLS_NFDService,
+        TLS_PHRManagementService,
+        TLS_PHRService,
+        TLS_RemoteSignatureService,
+        TLS_SignatureService,
+        TLS_VSDService,
+        Unknown,
+        VSDService,
+        VsdSvcInsecure,
+        VsdSvcSecure,
+    }
+}

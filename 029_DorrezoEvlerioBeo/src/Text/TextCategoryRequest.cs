@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.Text
+{
+    [Serializable]
+    public partial class TextCategoryRequest
+    {
+        public object CostCenterId { get; set; }
+        public object SearchFor { get; set; }
+        public int TextCategoryId { get; set; }
+        public Dorrezo.Evlerio.Beo.Text.TextType TextType { get; set; }
+        public bool WithData { get; set; }
+    }
+}

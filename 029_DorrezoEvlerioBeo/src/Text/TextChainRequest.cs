@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Beo.Text
+{
+    [Serializable]
+    public partial class TextChainRequest
+    {
+        public object CostCenterId { get; set; }
+        public string SearchFor { get; set; }
+        public int TextChainId { get; set; }
+        public object TextRegion { get; set; }
+        public int TextType { get; set; }
+        public bool WithEntries { get; set; }
+    }
+}

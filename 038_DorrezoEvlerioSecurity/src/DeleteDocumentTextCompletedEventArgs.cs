@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Security
+{
+    public partial class DeleteDocumentTextCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
+    {
+        private object[] results;
+
+        internal DeleteDocumentTextCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+            : base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
+
+        public bool Result
+        {
+            get
+            {
+                this.RaiseExceptionIfNecessary();
+                return ((bool)(this.results[0]));
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Security.S3C
+{
+    [Serializable]
+    public partial class bq_interface_typ : interface_typ
+    {
+    }
+}

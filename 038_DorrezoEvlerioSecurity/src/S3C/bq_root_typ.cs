@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Security.S3C
+{
+    [Serializable]
+    public partial class bq_root_typ
+    {
+        public object body { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Security.S3C
+{
+    [Serializable]
+    public partial class geltungsbereich_kvArzneimittelvereinbarungenImm_liste
+    {
+        public object immliste { get; set; }
+        public string prioritaet { get; set; }
+    }
+}

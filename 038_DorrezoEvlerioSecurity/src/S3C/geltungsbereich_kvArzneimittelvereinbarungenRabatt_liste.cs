@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Security.S3C
+{
+    [Serializable]
+    public partial class geltungsbereich_kvArzneimittelvereinbarungenRabatt_liste
+    {
+        public string prioritaet { get; set; }
+        public object rabattliste { get; set; }
+    }
+}

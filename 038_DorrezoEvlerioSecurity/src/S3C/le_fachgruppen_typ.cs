@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Security.S3C
+{
+    [Serializable]
+    public partial class le_fachgruppen_typ : vergleichswert_typ
+    {
+        public string V { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Security.S3C
+{
+    [Serializable]
+    public partial class medicine_form_imm_type
+    {
+        public string V { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dorrezo.Evlerio.Security.Wrapper
+{
+    [Serializable]
+    public partial class CodingAssistanceDiagnosis
+    {
+        public object ChildDiagnosis { get; set; }
+        public string Code { get; set; }
+        public string Description { get; set; }
+        public string Localisation { get; set; }
+        public object MainDiagnosisCode { get; set; }
+        public string Sureness { get; set; }
+    }
+}
