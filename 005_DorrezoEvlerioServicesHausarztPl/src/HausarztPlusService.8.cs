@@ -3,7 +3,7 @@ using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
 using Dorrezo.Evlerio.Dal;
 using Dorrezo.Evlerio.Dal.HausarztPlus;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.ServiceHostCore;
 using Dorrezo.Evlerio.ServiceHostCore.AIS_Service_Authentication;
 using Dorrezo.Evlerio.Services.FormRuntime.Contract;

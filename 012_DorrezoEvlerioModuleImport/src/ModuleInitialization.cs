@@ -29,7 +29,7 @@ namespace Dorrezo.Evlerio.Module.Import
             UITab communicationTab = uiService.GetTab("ribbon.communication");
             communicationTab.Text = SR.RibbonCommunication;
             // Import
-            UIButtonGroup importGroup = uiService.GetGroup("ribbon.communication.import", "ribbon.communication");
+            UIGroup importGroup = uiService.GetGroup("ribbon.communication.import", "ribbon.communication");
             importGroup.Text = SR.RibbonImport;
             UIButton importPatientButton = uiService.GetButton("ribbon.adt.import.2", "ribbon.communication.import", true);
             importPatientButton.Text = SR.RibbonPatientImport;

@@ -1,4 +1,4 @@
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Services.Import.Contract;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Services.Import.Contract;

@@ -18,7 +18,7 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.ContractManagement;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
 

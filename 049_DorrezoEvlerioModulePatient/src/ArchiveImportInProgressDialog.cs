@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using System.Diagnostics;
 
 

@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 
     using Dorrezo.Evlerio.Beo.PatientManagement;
     using Dorrezo.Evlerio.Client;
-    using Dorrezo.Evlerio.Client.AppRuntime;
+    using static Dorrezo.Evlerio.Client.AppRuntime;
     using Dorrezo.Evlerio.Client.Services;
     using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
     using Dorrezo.Evlerio.Module.Patient.StringResources;

@@ -22,7 +22,7 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.MediaTypeProcessing;
 using Dorrezo.Evlerio.Client.Security.Authorization;
 using Dorrezo.Evlerio.Client.Security.Authorization.Client;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 
 using Dorrezo.Evlerio.DataExchange.Xdt.Gdt;
 using DORREZO.Evlerio.DataExchange.Xdt.Gdt.GdtVers2;

@@ -116,7 +116,7 @@ namespace Dorrezo.Evlerio.Module.Links
         {
             this.UIservice.GetTab("ribbon.website").Text = SR.RibbonWebsite;
 
-            UIButtonGroup btnGrpWebsite = this.UIservice.GetGroup("ribbon.website.links", "ribbon.website");
+            UIGroup btnGrpWebsite = this.UIservice.GetGroup("ribbon.website.links", "ribbon.website");
             btnGrpWebsite.Text = SR.RibbonLinks;
 
             UIPopupMenu knowledgeLinksUiPopupMenu =

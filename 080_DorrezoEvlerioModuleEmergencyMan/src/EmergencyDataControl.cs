@@ -4,7 +4,7 @@ using System.Text;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.UI.Controls;
 using Dorrezo.Evlerio.Client.Resources;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Resources.Services;
 using Dorrezo.Evlerio.Beo.EmergencyManagement;

@@ -6,7 +6,7 @@ using Dorrezo.Evlerio.Beo.EmergencyManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
 using Dorrezo.Evlerio.Beo.Medication;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Common.Services;

@@ -8,7 +8,7 @@ using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.BMP;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 
 namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
 {

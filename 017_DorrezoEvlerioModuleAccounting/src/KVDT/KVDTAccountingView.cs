@@ -1,6 +1,6 @@
 using Dorrezo.Evlerio.Beo.Accounting.KVDT;
 using Dorrezo.Evlerio.Beo.Common;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;

@@ -5,7 +5,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using System.Windows.Forms;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.Context.Model.Person;
 using Dorrezo.Evlerio.Client.Global;
 using Dorrezo.Evlerio.Client.Services;

@@ -7,7 +7,7 @@ using Dorrezo.Evlerio.Beo.Remedy;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.RemedyData;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;

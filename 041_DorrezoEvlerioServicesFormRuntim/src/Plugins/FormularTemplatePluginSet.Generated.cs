@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
     using Dorrezo.Fxr.Extensibility.Dsl;
     using Dorrezo.Fxr.Foundation;
     using Dorrezo.Evlerio.Beo.Text;
-    using Dorrezo.Evlerio.Client.AppRuntime;
+    using static Dorrezo.Evlerio.Client.AppRuntime;
     using Dorrezo.Evlerio.Client.Services;
     using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
     using System;

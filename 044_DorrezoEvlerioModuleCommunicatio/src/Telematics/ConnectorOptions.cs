@@ -1,7 +1,7 @@
 using System;
 using System.Net;
 using System.Net.NetworkInformation;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Common.Diagnostics;

@@ -21,7 +21,7 @@ using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Analyses;
 
 // Verwendung des UI :
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Services;

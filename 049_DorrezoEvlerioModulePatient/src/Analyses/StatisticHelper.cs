@@ -14,7 +14,7 @@ using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Services.Printing.Common;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;

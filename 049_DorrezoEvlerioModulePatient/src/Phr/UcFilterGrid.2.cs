@@ -9,7 +9,7 @@ using Infragistics.Win.UltraWinGrid;
 
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.Help;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UserManagement;

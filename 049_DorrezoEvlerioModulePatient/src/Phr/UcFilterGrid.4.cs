@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.Phr;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Phr;

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Module.Patient.Diagnoses;
 using Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs;

@@ -8,7 +8,7 @@ using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Common;
 
 

@@ -3,7 +3,7 @@ using System.Data;
 using System.Drawing.Imaging;
 using System.IO;
 
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Common;
 using Dorrezo.Common.Print;
 

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-namespace Dorrezo.Evlerio.Client
+namespace Dorrezo.Evlerio.Client.DocumentView
 {
 	/// <summary>
 	/// Application command event arguments.

@@ -1,4 +1,5 @@
 using System;
+using Dorrezo.Evlerio.Client.DocumentView;
 
 namespace Dorrezo.Evlerio.Client
 {

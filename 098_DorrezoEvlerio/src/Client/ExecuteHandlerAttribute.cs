@@ -1,6 +1,6 @@
 using System;
 
-namespace Dorrezo.Evlerio.Client
+namespace Dorrezo.Evlerio.Client.DocumentView
 {
 	[AttributeUsage(AttributeTargets.Method, AllowMultiple=false)]
 	public sealed class ExecuteHandlerAttribute : System.Attribute

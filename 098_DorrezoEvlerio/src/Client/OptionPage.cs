@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
 using Dorrezo.Evlerio.Client.UI;
 
-namespace Dorrezo.Evlerio.Client
+namespace Dorrezo.Evlerio.Client.DocumentView
 {
 	/// <summary>
 	/// Summary description for OptionPage.

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.Services;
 
-namespace Dorrezo.Evlerio.Client
+namespace Dorrezo.Evlerio.Client.DocumentView
 {
 	/// <summary>
 	/// Serves as the description of a new application document and its window.

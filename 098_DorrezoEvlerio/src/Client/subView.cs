@@ -9,7 +9,7 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.Services;
 
-namespace Dorrezo.Evlerio.Client
+namespace Dorrezo.Evlerio.Client.DocumentView
 {
 	/// <summary>
 	/// Summary description for Subview.

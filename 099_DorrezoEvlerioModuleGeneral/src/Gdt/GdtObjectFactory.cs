@@ -25,7 +25,7 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
     using Dorrezo.Evlerio.DataExchange.Xdt.Gdt;
 
     using Dorrezo.Common;
-    using Dorrezo.Evlerio.Client.AppRuntime;
+    using static Dorrezo.Evlerio.Client.AppRuntime;
 
     /// <summary>
     /// Static helpers that turn an external message into import parameters, parsed data, a patient,

@@ -7,7 +7,7 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;

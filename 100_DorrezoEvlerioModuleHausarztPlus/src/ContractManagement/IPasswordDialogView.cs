@@ -12,7 +12,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
     using Dorrezo.Evlerio.Beo.Patient;
     using Dorrezo.Common;
     using Dorrezo.Evlerio.Beo.Common;
-    using Dorrezo.Evlerio.Client.AppRuntime;
+    using static Dorrezo.Evlerio.Client.AppRuntime;
     using Dorrezo.Evlerio.Client.Model.BEO.MetaData;
     using Dorrezo.Evlerio.Client.Model;
 

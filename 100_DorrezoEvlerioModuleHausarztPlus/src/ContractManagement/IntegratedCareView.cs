@@ -11,7 +11,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
 
 using Dorrezo.Evlerio.Beo.ContractManagement;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;

@@ -8,7 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Evlerio.Beo.Forms;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Tools;

@@ -3,7 +3,7 @@ using System;
 using System.Diagnostics;
 using System.Drawing.Printing;
 using Dorrezo.Evlerio.Beo.Common;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.Print;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Core.ServiceLocation;

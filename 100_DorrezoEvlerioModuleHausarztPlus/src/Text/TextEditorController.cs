@@ -7,7 +7,7 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.Text;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;

@@ -1,4 +1,4 @@
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Fxr.Foundation;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Other

@@ -10,7 +10,7 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Module.UserManagement.View.Pages;
 using Dorrezo.Evlerio.Module.UserManagement.WorkflowAssemblies;
 using Dorrezo.Evlerio.Module.UserManagement.Pages;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 
 namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
 {

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Module.UserManagement.View.Base;
 using Dorrezo.Evlerio.Client.Security;
 using Dorrezo.Evlerio.Client.UI;

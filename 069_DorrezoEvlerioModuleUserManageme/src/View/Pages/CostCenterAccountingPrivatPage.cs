@@ -17,7 +17,7 @@ using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Win.Tools.MandatoryFieldExtender;
 using Dorrezo.Evlerio.Win.Tools.SearchResizeGrip;
 using Dorrezo.Evlerio.Module.UserManagement.Utilities;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.ExternalModules;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Shared;

@@ -81,7 +81,7 @@ namespace Dorrezo.Evlerio.Client.Layouts
             {
                 // The property path is per workstation, so each workstation chooses its own tab
                 // position.
-                PropertyContainer container = AppRuntime.PropertyService.GetPropertyContainer(0, "//dbs/Appearance/MainWindow/PatientDocument/" + AppRuntime.GetWorkStationName() + "/", false);
+                IPropertyContainer container = AppRuntime.PropertyService.GetPropertyContainer(0, "//dbs/Appearance/MainWindow/PatientDocument/" + AppRuntime.GetWorkStationName() + "/", false);
                 if (container.GetBoolean("ShowPatientTabsOnTopMargin",false))
                 {
                     ChildTabControl.TabOrientation = TabOrientation.TopLeft;

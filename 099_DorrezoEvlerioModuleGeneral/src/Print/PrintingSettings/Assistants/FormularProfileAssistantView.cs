@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.UI;
 using FI = Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.FormIdentity;
 using FP = Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.FormProfile;

@@ -2,7 +2,7 @@ using System;
 
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 using Dorrezo.Evlerio.Client.Services.Medication;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Common.Diagnostics;
 using Dorrezo.Common.Services;

@@ -16,7 +16,7 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.AppRuntime;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Mutterpass;   
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Win;
