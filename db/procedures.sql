@@ -16,13 +16,13 @@ DELIMITER //
 -- Property service (PropertyDbService: SaveProperties, GetPropertiesWithPath,
 -- GetPropertiesWithKey, GetPropertyTree, DeleteProperties). The server class is missing and
 -- no SQL of it is left; the interface is 007/src/Dorrezo.Evlerio.Services.PropertyService.Common.cs:480,
--- the client proxy 051/src/PropertyDbServiceProxy.cs:52-165, the store that calls it
--- 007/src/PropertyDbStore.cs:45,51,129,146. Parameters as the web methods name them.
+-- the client proxy 051/src/PropertyDbServiceProxy.cs:53-164, the store that calls it
+-- 007/src/PropertyDbStore.cs:42,50,121,145. Parameters as the web methods name them.
 -- Each result row is a Property (PartyId, Path, Key, Value).
 -- ---------------------------------------------------------------------------------------
 
 -- Saves one property, replacing the value stored under the same party, path and key
--- (SaveProperties, once an item; PropertyDbStore.cs:146 sends every entry of a container).
+-- (SaveProperties, once an item; PropertyDbStore.cs:145 sends every entry of a container).
 CREATE PROCEDURE PS_SaveProperty(IN partyId BIGINT, IN path VARCHAR(300), IN `key` VARCHAR(100),
     IN value LONGTEXT)
 BEGIN
@@ -30,7 +30,7 @@ BEGIN
         ON DUPLICATE KEY UPDATE Value = VALUES(Value);
 END //
 
--- The properties stored directly under a path (GetPropertiesWithPath, PropertyDbStore.cs:51).
+-- The properties stored directly under a path (GetPropertiesWithPath, PropertyDbStore.cs:50).
 CREATE PROCEDURE PS_GetPropertiesWithPath(IN partyId BIGINT, IN path VARCHAR(300))
 BEGIN
     SELECT p.PartyId, p.Path, p.`Key`, p.Value FROM Property p
@@ -45,7 +45,7 @@ BEGIN
         WHERE p.PartyId = partyId AND p.Path = path AND p.`Key` = `key`;
 END //
 
--- The properties under a path and all paths below it (GetPropertyTree, PropertyDbStore.cs:45).
+-- The properties under a path and all paths below it (GetPropertyTree, PropertyDbStore.cs:42).
 -- The path is compared as a prefix, not as a LIKE pattern ('_' is common in paths).
 CREATE PROCEDURE PS_GetPropertyTree(IN partyId BIGINT, IN rootPath VARCHAR(300))
 BEGIN
@@ -54,7 +54,7 @@ BEGIN
         ORDER BY p.Path, p.`Key`;
 END //
 
--- Deletes one property (DeleteProperties, once an item; PropertyDbStore.cs:129).
+-- Deletes one property (DeleteProperties, once an item; PropertyDbStore.cs:121).
 CREATE PROCEDURE PS_DeleteProperty(IN partyId BIGINT, IN path VARCHAR(300), IN `key` VARCHAR(100))
 BEGIN
     DELETE p FROM Property p WHERE p.PartyId = partyId AND p.Path = path AND p.`Key` = `key`;
@@ -403,7 +403,7 @@ BEGIN
 END //
 
 -- Remembers the gender given with a first name (DataAccessPatient.cs:1563, after each new
--- patient, :621).
+-- patient, :624).
 CREATE PROCEDURE PM_UpdateFirstNameGenderMatching(IN firstName VARCHAR(100), IN gender INT)
 BEGIN
     INSERT INTO FirstNameGender (firstName, gender) VALUES (firstName, gender)
