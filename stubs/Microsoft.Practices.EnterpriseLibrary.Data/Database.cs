@@ -180,7 +180,27 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             DbConnection connection = CreateConnection();
             connection.Open();
             command.Connection = connection;
+            AddOmittedProcedureParameters(command);
             return connection;
+        }
+
+        /// <summary>
+        /// SQL Server procedures give parameters defaults, MariaDB procedures cannot: each
+        /// parameter the procedure declares and the caller left out is sent as NULL.
+        /// </summary>
+        private static void AddOmittedProcedureParameters(DbCommand command)
+        {
+            if (command.CommandType != CommandType.StoredProcedure) return;
+            MySqlCommand declared = new MySqlCommand(command.CommandText, (MySqlConnection)command.Connection,
+                (MySqlTransaction)command.Transaction) { CommandType = CommandType.StoredProcedure };
+            MySqlCommandBuilder.DeriveParameters(declared);
+            foreach (MySqlParameter parameter in declared.Parameters)
+            {
+                if (parameter.Direction == ParameterDirection.ReturnValue) continue;
+                string name = parameter.ParameterName.TrimStart('@');
+                if (command.Parameters.Contains(name) || command.Parameters.Contains("@" + name)) continue;
+                command.Parameters.Add(new MySqlParameter(name, DBNull.Value) { Direction = parameter.Direction });
+            }
         }
 
         private static void Bind(DbCommand command, DbTransaction transaction)
@@ -188,6 +208,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             if (transaction == null) throw new ArgumentNullException("transaction");
             command.Connection = transaction.Connection;
             command.Transaction = transaction;
+            AddOmittedProcedureParameters(command);
         }
 
         private DataSet Fill(DbCommand command)
