@@ -1,5 +1,5 @@
 using System;
-using System.Configuration;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -7,6 +7,7 @@ using Dorrezo.Common.Modules.Configuration;
 using Dorrezo.Evlerio.ServiceHostCore;
 using Microsoft.Web.Services3;
 using Microsoft.Web.Services3.Addressing;
+using System.Xml;
 
 namespace Dorrezo.Evlerio.Tests.ServiceHost
 {
@@ -23,12 +24,18 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
 
-            ExeConfigurationFileMap map = new ExeConfigurationFileMap();
-            map.ExeConfigFilename = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dorrezo.HausarztPlus.Servicehost.exe.config");
-            System.Configuration.Configuration config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
+            // The module list of the shipped configuration, read as XML: Mono's configuration system
+            // does not bear opening another configuration file while other tests read their own.
+            XmlDocument config = new XmlDocument();
+            config.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dorrezo.HausarztPlus.Servicehost.exe.config"));
+            List<ModuleElement> modules = new List<ModuleElement>();
+            foreach (XmlElement add in config.SelectNodes("/configuration/dorrezo.modules/add"))
+            {
+                modules.Add(new ModuleElement { Name = add.GetAttribute("name"), Type = add.GetAttribute("type") });
+            }
 
             Host = new Dorrezo.Evlerio.ServiceHostCore.ServiceHost("soap.tcp", "127.0.0.1", Port);
-            Host.LoadModules(ModulesConfigurationSection.GetSection(config).Modules);
+            Host.LoadModules(modules);
         }
 
         public int Port { get; private set; }
