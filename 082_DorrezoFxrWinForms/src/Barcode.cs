@@ -65,7 +65,7 @@ namespace Dorrezo.Fxr.WinForms
             // The model holds module width in mils; this converts it to millimeters.
             Barcode.ModuleWidth             = MilsConverter.CovertMilsToMillimeters(_Model.ModuleWidth);
             Barcode.Data                    = _Model.GetData();
-            Barcode.Dpi                     = _Model.Resolution;
+            Barcode.Dpi                     = (float)_Model.Resolution;
             Barcode.QuietZoneBottom         = _Model.QuietBottom;
             Barcode.QuietZoneTop            = _Model.QuietTop;
             Barcode.QuietZoneRight          = _Model.QuietRight;

@@ -1,7 +1,6 @@
 namespace Dorrezo.Fxr.Elements
 {
 using System;
-using Controls;
 using Foundation;
     using Dorrezo.Common.Validation;
     using Dorrezo.Fxr.Common.Extensions;

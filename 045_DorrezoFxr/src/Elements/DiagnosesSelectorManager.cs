@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
-using Dorrezo.Common.Xml;
 using Dorrezo.Fxr.Common.Extensions;
 using Dorrezo.Fxr.Foundation;
 using Dorrezo.Fxr.Presentation;

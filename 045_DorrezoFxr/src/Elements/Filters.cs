@@ -1,4 +1,3 @@
-using Dorrezo.Common.Extensions;
 using Dorrezo.Fxr.Foundation;
 
 namespace Dorrezo.Fxr.Elements

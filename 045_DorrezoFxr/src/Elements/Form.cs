@@ -7,7 +7,7 @@ namespace Dorrezo.Fxr.Elements
     /// Hosts one Document built from an XML template by a shared TModelBuilder; a form loads at
     /// most one model, and most members throw until it is loaded or after disposal.
     /// </summary>
-    public class Form<TModelBuilder> : Component, IForm where TModelBuilder : IModelBuilder<Document>, new()
+    public class Form<TModelBuilder> : Component, IForm, IComposite<Component> where TModelBuilder : IModelBuilder<Document>, new()
     {
         #region Fields
         #region Initialization

@@ -3,7 +3,6 @@ using System.Drawing;
 using Dorrezo.Common;
 using Dorrezo.Fxr.Common.Extensions;
 using Dorrezo.Fxr.Foundation;
-using Dorrezo.Fxr.Data;
 
 namespace Dorrezo.Fxr.Elements
 {

@@ -4,8 +4,6 @@ using Dorrezo.Common;
 using Dorrezo.Fxr.Common;
 using Dorrezo.Fxr.Common.Extensions;
 using Dorrezo.Fxr.Foundation;
-using Dorrezo.Fxr.Data;
-using Dorrezo.Fxr.Elements.ValueObjects;
 
 namespace Dorrezo.Fxr.Elements
 {

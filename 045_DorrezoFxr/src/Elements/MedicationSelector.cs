@@ -1,5 +1,4 @@
 using Dorrezo.Common;
-using Dorrezo.Common.Xml;
 using Dorrezo.Fxr.Common.Extensions;
 using Dorrezo.Fxr.Foundation;
 using Dorrezo.Fxr.Presentation;

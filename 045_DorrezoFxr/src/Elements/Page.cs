@@ -4,7 +4,6 @@ using Dorrezo.Common;
 using Dorrezo.Fxr.Common.Extensions;
 using Dorrezo.Fxr.Extensibility;
 using Dorrezo.Fxr.Foundation;
-using Dorrezo.Fxr.Data;
 using Dorrezo.Fxr.Interception;
 
 namespace Dorrezo.Fxr.Elements

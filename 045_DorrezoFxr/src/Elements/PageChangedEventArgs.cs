@@ -1,7 +1,6 @@
 using Dorrezo.Common;
 using Dorrezo.Fxr.Extensibility;
 using Dorrezo.Fxr.Common.Extensions;
-using Dorrezo.Fxr.TransformationEngine;
 using Dorrezo.Fxr.Presentation;
 
 namespace Dorrezo.Fxr.Elements

@@ -6,7 +6,6 @@ using System.Drawing.Printing;
 using System.Text;
 
 using Dorrezo.Common;
-using Dorrezo.Common.Xml;
 using Dorrezo.Fxr.Common.Extensions;
 using Dorrezo.Fxr.Presentation;
 using Dorrezo.Fxr.Foundation;

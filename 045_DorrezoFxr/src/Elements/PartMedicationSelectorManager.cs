@@ -1,7 +1,5 @@
-using Dorrezo.Evlerio.Services.Printing.Common.Models.File.FixedDocument.Definition;
 using Dorrezo.Common;
 using Dorrezo.Fxr.Common.Extensions;
-using Dorrezo.Fxr.Elements.Extensions;
 using Dorrezo.Fxr.Foundation;
 using System;
 using System.Collections.Generic;

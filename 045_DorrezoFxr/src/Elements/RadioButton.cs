@@ -3,7 +3,6 @@ using System.Text;
 using Dorrezo.Fxr.Common.Util; 
 using System.Drawing;
 using Dorrezo.Common;
-using Dorrezo.Common.Extensions;
 using Dorrezo.Common.Validation;
 using Dorrezo.Fxr.Common.Extensions;
 using Dorrezo.Fxr.Foundation;

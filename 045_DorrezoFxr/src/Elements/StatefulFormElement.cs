@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 
 using Dorrezo.Common;
-using Dorrezo.Common.Extensions;
 using Dorrezo.Common.Validation;
 
 using Dorrezo.Fxr.Extensibility;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Dorrezo.Common;
-using Dorrezo.Fxr.Common.Logging.Logger;
 using Dorrezo.Fxr.Extensibility;
 using Dorrezo.Fxr.Interception;
 

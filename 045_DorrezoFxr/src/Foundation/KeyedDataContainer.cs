@@ -5,7 +5,6 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using Dorrezo.Common;
 using Dorrezo.Fxr.Common.Extensions;
-using Dorrezo.Fxr.Common.Logging.Logger;
 using System;
 
 namespace Dorrezo.Fxr.Foundation

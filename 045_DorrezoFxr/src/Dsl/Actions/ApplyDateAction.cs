@@ -10,7 +10,7 @@ namespace Dorrezo.Fxr.Dsl.Actions {
     /// Defines an action that applies a specified date to the specified <see cref="DateTimePicker"/> element.
     /// </summary>
     [System.Serializable]
-    public class ApplyDateAction : ComponentAction {
+    public class ApplyDateAction : Dsl.ComponentAction {
         /// <param name="date">The <see cref="DateTime"/> to apply.</param>
         /// <param name="idsOfDateTimePicker">Identifiers of the <see cref="DateTimePicker"/> elements to apply the specified date action.</param>
         public ApplyDateAction(DateTime? date, params string[] idsOfDateTimePicker) {

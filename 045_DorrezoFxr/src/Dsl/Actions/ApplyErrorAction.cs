@@ -10,7 +10,7 @@ namespace Dorrezo.Fxr.Dsl.Actions {
     /// Defines an action that applies an error message to the <see cref="StatefulFormElement{T}"/> component.
     /// </summary>
     [System.Serializable]
-    public class ApplyErrorAction : ComponentAction {
+    public class ApplyErrorAction : Dsl.ComponentAction {
         /// <summary>
         /// An empty alias makes the error label fall back to the element id.
         /// </summary>

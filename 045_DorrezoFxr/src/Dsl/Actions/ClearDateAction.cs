@@ -9,7 +9,7 @@ namespace Dorrezo.Fxr.Dsl.Actions {
     /// Defines an action that clears <see cref="DateTimePicker"/> element.
     /// </summary>
     [System.Serializable]
-    public class ClearDateAction : ComponentAction {
+    public class ClearDateAction : Dsl.ComponentAction {
         /// <param name="idsOfDateTimePicker">Identifiers of the <see cref="DateTimePicker"/> elements to be cleared.</param>
         public ClearDateAction(params string[] idsOfDateTimePicker) {
             Guard.ArgumentNotNullOrEmptyStrings(idsOfDateTimePicker, "idsOfDateTimePicker");

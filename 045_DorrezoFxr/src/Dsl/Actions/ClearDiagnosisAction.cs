@@ -9,7 +9,7 @@ namespace Dorrezo.Fxr.Dsl.Actions {
     /// Defines an action that clears <see cref="DiagnosesSelector"/> element.
     /// </summary>
     [System.Serializable]
-    public class ClearDiagnosisAction : ComponentAction {
+    public class ClearDiagnosisAction : Dsl.ComponentAction {
         /// <param name="idsOfDiagnosisSelector">Identifiers of the <see cref="DiagnosesSelector"/> elements to be cleared.</param>
         public ClearDiagnosisAction(params string[] idsOfDiagnosisSelector) {
             Guard.ArgumentNotNullOrEmptyStrings(idsOfDiagnosisSelector, "idsOfDiagnosisSelector");

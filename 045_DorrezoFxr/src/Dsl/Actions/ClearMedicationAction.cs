@@ -9,7 +9,7 @@ namespace Dorrezo.Fxr.Dsl.Actions {
     /// Defines an action that clears <see cref="MedicationSelector"/> element.
     /// </summary>
     [System.Serializable]
-    public class ClearMedicationAction : ComponentAction {
+    public class ClearMedicationAction : Dsl.ComponentAction {
         /// <param name="idsOfMedicationSelectors">Identifiers of the <see cref="MedicationSelector"/> elements to be cleared.</param>
         public ClearMedicationAction(params string[] idsOfMedicationSelectors) {
             Guard.ArgumentNotNullOrEmptyStrings(idsOfMedicationSelectors, "idsOfMedicationSelectors");

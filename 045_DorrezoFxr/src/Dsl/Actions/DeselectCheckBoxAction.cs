@@ -9,7 +9,7 @@ namespace Dorrezo.Fxr.Dsl.Actions {
     /// Defines an action that deselects a checkbox.
     /// </summary>
     [System.Serializable]
-    public class DeselectCheckBoxAction : ComponentAction {
+    public class DeselectCheckBoxAction : Dsl.ComponentAction {
         public DeselectCheckBoxAction(params string[] idsOfCheckBoxes) {
             Guard.ArgumentNotNullOrEmptyStrings(idsOfCheckBoxes, "idsOfCheckBoxes");
             // The specification restricts targets to CheckBox with a listed id, because the action

@@ -10,7 +10,7 @@ namespace Dorrezo.Fxr.Dsl.Actions {
     /// the identifier associated with the action.
     /// </summary>
     [System.Serializable]
-    public class RestoreInitialStateAction : ComponentAction {
+    public class RestoreInitialStateAction : Dsl.ComponentAction {
         /// <param name="idsOfElements">Identifiers of the elements for which an action is created.</param>
         public RestoreInitialStateAction(params string[] idsOfElements) {
             Guard.ArgumentNotNullOrEmptyStrings(idsOfElements, "idsOfElements");

@@ -1,5 +1,4 @@
 using Dorrezo.Common;
-using Dorrezo.Common.Xml;
 using Dorrezo.Fxr.Common.Util;
 using System.Xml.XPath;
 using System.Xml.Serialization;

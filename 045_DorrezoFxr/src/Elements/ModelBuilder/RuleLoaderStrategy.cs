@@ -6,6 +6,7 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
     using System.Xml.XPath;
     using Common.Extensions;
     using Common.Validation;
+    using VerifierCollection = Dorrezo.Norrimex.Common.Validation.VerifierCollection;
     using Foundation;
     using Foundation.ModelBuilder;
     using Interaction;

@@ -306,7 +306,7 @@ namespace Dorrezo.Fxr.Extensibility.Scripting {
             }
 		#endregion
 
-		private static IFormTask CreateFormTask(ComponentAction action) {
+		private static IFormTask CreateFormTask(Fxr.Dsl.ComponentAction action) {
             return new FormTask(action);
             }
 

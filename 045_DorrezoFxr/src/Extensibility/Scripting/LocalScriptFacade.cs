@@ -3,8 +3,6 @@ using System.Globalization;
 using Dorrezo.Common.Validation;
 using Dorrezo.Fxr.Elements;
 using Dorrezo.Fxr.Foundation;
-using Dorrezo.Fxr.Foundation.DesignerSettingEditing;
-using Dorrezo.Fxr.Foundation.Exchange;
 
 
 namespace Dorrezo.Fxr.Extensibility.Scripting

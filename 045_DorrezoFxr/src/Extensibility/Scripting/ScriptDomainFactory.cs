@@ -1,7 +1,6 @@
 using System;
 using System.Security;
 using System.Security.Policy;
-using Dorrezo.Fxr.Common.Security;
 
 
 namespace Dorrezo.Fxr.Extensibility.Scripting

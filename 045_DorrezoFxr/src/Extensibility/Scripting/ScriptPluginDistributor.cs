@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Dorrezo.Fxr.Foundation;
-using Dorrezo.Fxr.Foundation.DesignerSettingEditing;
-using Dorrezo.Fxr.Foundation.Exchange;
 using Dorrezo.Fxr.Interaction;
 
 
