@@ -38,3 +38,162 @@ namespace Infragistics.Win.Misc
         public Appearance Appearance { get; set; } = new Appearance();
     }
 }
+
+namespace Infragistics.Win.Misc
+{
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+
+    public enum GroupBoxViewStyle { Default, Office2003, Office2007, Office, XP, VisualStudio2005 }
+    public enum GroupBoxExpansionIndicator { Default, None, Near, Far }
+    public enum GroupBoxBorderStyle { Default, None, Rectangular, RectangularSolid, Rounded }
+    public enum GroupBoxHeaderPosition { Default, TopInsideBorder, TopOnBorder, LeftInsideBorder, BottomInsideBorder }
+    public enum GroupBoxCaptionAlignment { Default, Near, Center, Far }
+    public enum SplitButtonDisplayStyle { Default, DropDownButtonOnly, SplitButton }
+
+    /// <summary>The panel that holds the controls of an expandable group box.</summary>
+    public class UltraExpandableGroupBoxPanel : Panel { }
+
+    /// <summary>
+    /// A group box whose header button folds it to its header and opens it to ExpandedSize again.
+    /// </summary>
+    public class UltraExpandableGroupBox : GroupBox
+    {
+        private readonly CheckBox header = new CheckBox { Appearance = System.Windows.Forms.Appearance.Button, AutoSize = true, Checked = true, Location = new Point(6, 0) };
+        private bool expanded = true;
+        private Size expandedSize;
+
+        public UltraExpandableGroupBox()
+        {
+            Controls.Add(header);
+            header.Click += (s, e) => Expanded = !expanded;
+        }
+
+        public Appearance HeaderAppearance { get; set; } = new Appearance();
+        public Appearance HeaderHotTrackingAppearance { get; set; } = new Appearance();
+        public GroupBoxViewStyle ViewStyle { get; set; }
+        public GroupBoxExpansionIndicator ExpansionIndicator { get; set; }
+        public GroupBoxHeaderPosition HeaderPosition { get; set; }
+        public GroupBoxBorderStyle BorderStyle { get; set; }
+        public override string Text { get { return header.Text; } set { header.Text = value; } }
+        public Size ExpandedSize { get { return expandedSize.IsEmpty ? Size : expandedSize; } set { expandedSize = value; if (expanded) Size = value; } }
+
+        public bool Expanded
+        {
+            get { return expanded; }
+            set
+            {
+                if (value == expanded) return;
+                CancelEventArgs args = new CancelEventArgs();
+                ExpandedStateChanging?.Invoke(this, args);
+                if (args.Cancel) { header.Checked = expanded; return; }
+                if (expanded) expandedSize = Size;
+                expanded = value;
+                header.Checked = value;
+                foreach (Control c in Controls) if (c != header) c.Visible = value;
+                Size = value ? expandedSize : new Size(Width, header.Height + 4);
+                ExpandedStateChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public event CancelEventHandler ExpandedStateChanging;
+        public event EventHandler ExpandedStateChanged;
+    }
+
+    /// <summary>Shows a control as a drop-down at a point of the screen.</summary>
+    public class UltraPopupControlContainer : Component
+    {
+        private ToolStripDropDown dropDown;
+
+        public UltraPopupControlContainer() { }
+        public UltraPopupControlContainer(IContainer container) : this() { container?.Add(this); }
+
+        public Control PopupControl { get; set; }
+        public bool IsDisplayed { get { return dropDown != null && dropDown.Visible; } }
+
+        public void Show(Point screenPoint)
+        {
+            if (PopupControl == null) return;
+            Close();
+            dropDown = new ToolStripDropDown { AutoClose = true, Padding = Padding.Empty };
+            dropDown.Items.Add(new ToolStripControlHost(PopupControl) { AutoSize = false, Size = PopupControl.Size, Margin = Padding.Empty });
+            dropDown.Show(screenPoint);
+        }
+
+        public void Close()
+        {
+            if (dropDown == null) return;
+            dropDown.Close();
+            ((ToolStripControlHost)dropDown.Items[0]).Control.Parent = null;
+            dropDown.Dispose();
+            dropDown = null;
+        }
+    }
+
+    /// <summary>A button that opens the popup that its provider holds under PopupItemKey.</summary>
+    public class UltraDropDownButton : Button
+    {
+        public Appearance Appearance { get; set; } = new Appearance();
+        public SplitButtonDisplayStyle Style { get; set; }
+        public string PopupItemKey { get; set; }
+        public IPopupItemProvider PopupItemProvider { get; set; }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (PopupItemProvider != null && PopupItemKey != null)
+                PopupItemProvider.ShowPopup(PopupItemKey, this, PointToScreen(new Point(0, Height)));
+        }
+    }
+}
+
+namespace Infragistics.Win.Misc.CommonControls
+{
+    using System;
+    using System.Drawing;
+
+    /// <summary>
+    /// Shows that work goes on: while it plays, a dot circles in the middle (the animation file it
+    /// names is not decoded).
+    /// </summary>
+    public class AnimationControl : Control
+    {
+        private readonly Timer timer = new Timer { Interval = 100 };
+        private int step;
+
+        public AnimationControl()
+        {
+            DoubleBuffered = true;
+            timer.Tick += (s, e) => { step = (step + 1) % 12; Invalidate(); };
+        }
+
+        public string FileName { get; set; }
+        public bool AutoCenter { get; set; }
+        public bool AutoPlay { get; set; }
+        public bool UseTimer { get; set; }
+        public BorderStyle BorderStyle { get; set; }
+        public bool IsPlaying { get { return timer.Enabled; } }
+
+        public void Play() { timer.Start(); }
+        public void Stop() { timer.Stop(); Invalidate(); }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (AutoPlay && Visible && !string.IsNullOrEmpty(FileName)) Play();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (!timer.Enabled) return;
+            int r = Math.Max(2, Math.Min(Width, Height) / 3);
+            double angle = step * Math.PI / 6;
+            int x = Width / 2 + (int)(r * Math.Cos(angle)), y = Height / 2 + (int)(r * Math.Sin(angle));
+            e.Graphics.FillEllipse(SystemBrushes.Highlight, x - 3, y - 3, 6, 6);
+        }
+
+        protected override void Dispose(bool disposing) { if (disposing) timer.Dispose(); base.Dispose(disposing); }
+    }
+}

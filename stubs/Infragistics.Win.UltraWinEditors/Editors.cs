@@ -16,14 +16,69 @@ namespace Infragistics.Win.UltraWinEditors
         }
 
         protected TControl Editor { get; private set; }
-        public bool ReadOnly { get; set; }
+        private bool readOnly;
+        /// <summary>A read-only editor shows its value and takes no input.</summary>
+        public bool ReadOnly
+        {
+            get { return readOnly; }
+            set { readOnly = value; TextBoxBase box = Editor as TextBoxBase; if (box != null) box.ReadOnly = value; else Editor.Enabled = !value; }
+        }
         public event EventHandler ValueChanged;
         protected virtual void OnValueChanged(EventArgs e) { ValueChanged?.Invoke(this, e); }
         public override string Text { get { return Editor.Text; } set { Editor.Text = value; } }
     }
 
+    /// <summary>Base of the editors that edit text in a TextBox.</summary>
+    public abstract class TextEditorControlBase : UltraEditorBase<TextBox> { }
+
+    /// <summary>
+    /// Base of the masked editors: a TextBox that takes, at each place of its input mask, only the
+    /// characters the mask allows there (9 n # digits, a alphanumerics, &amp; C anything;
+    /// {double:i.f} i digits, a decimal separator and f digits).
+    /// </summary>
+    public abstract class UltraWinEditorMaskedControlBase : UltraEditorBase<TextBox>
+    {
+        private string inputMask = string.Empty, pattern = string.Empty;
+
+        protected UltraWinEditorMaskedControlBase()
+        {
+            Editor.TextChanged += (s, e) => { OnTextChanged(e); OnValueChanged(e); };
+            Editor.KeyPress += (s, e) => { if (!char.IsControl(e.KeyChar) && !Allows(Editor.SelectionStart, e.KeyChar)) e.Handled = true; };
+        }
+
+        public string InputMask
+        {
+            get { return inputMask; }
+            set
+            {
+                inputMask = value ?? string.Empty;
+                System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(inputMask, @"^\{double:(\d+)\.(\d+)\}$");
+                pattern = m.Success ? new string('9', int.Parse(m.Groups[1].Value)) + "." + new string('9', int.Parse(m.Groups[2].Value)) : inputMask;
+                Editor.MaxLength = pattern.Length > 0 ? pattern.Length : 32767;
+            }
+        }
+        public char PromptChar { get; set; } = '_';
+        public Infragistics.Win.UltraWinMaskedEdit.MaskMode MaskClipMode { get; set; }
+        public Infragistics.Win.UltraWinMaskedEdit.MaskMode MaskDisplayMode { get; set; }
+        public void SelectAll() { Editor.SelectAll(); }
+
+        private bool Allows(int position, char c)
+        {
+            if (pattern.Length == 0) return true;
+            if (position >= pattern.Length) return false;
+            switch (pattern[position])
+            {
+                case '9': case 'n': case '#': return char.IsDigit(c);
+                case 'a': case 'A': return char.IsLetterOrDigit(c);
+                case '.': case ',': return c == '.' || c == ',';
+                case '&': case 'C': return true;
+                default: return c == pattern[position];
+            }
+        }
+    }
+
     /// <summary>A text editor on a TextBox.</summary>
-    public class UltraTextEditor : UltraEditorBase<TextBox>
+    public class UltraTextEditor : TextEditorControlBase
     {
         public UltraTextEditor() { Editor.TextChanged += (s, e) => { OnTextChanged(e); OnValueChanged(e); }; }
         public object Value { get { return Editor.Text; } set { Editor.Text = Convert.ToString(value); } }

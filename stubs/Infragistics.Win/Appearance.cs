@@ -11,9 +11,10 @@ namespace Infragistics.Win
     public enum GradientStyle { Default, None, Vertical, Horizontal, GlassTop37, GlassTop50, Glass, VerticalBump, HorizontalBump }
     public enum ImageBackgroundStyle { Default, Centered, Tiled, Stretched }
     public enum UIElementBorderStyle { Default, None, Solid, Inset, Raised, Rounded1, Rounded4, Etched }
-    public enum UIElementButtonStyle { Default, Flat, Button, Button3D, Office2007RibbonButton, WindowsVistaButton }
+    public enum UIElementButtonStyle { Default, Flat, Button, Button3D, Office2007RibbonButton, WindowsVistaButton, OfficeXPCaption }
     public enum EmbeddableElementDisplayStyle { Default, Standard, Office2007 }
     public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+    public enum ToolTipImage { Default, None, Info, Warning, Error, Custom }
     public enum AutoCompleteMode { Default, None, Suggest, Append, SuggestAppend }
 
     [Flags]
@@ -56,6 +57,8 @@ namespace Infragistics.Win
         public Color ForeColor { get; set; }
         public Color ForeColorDisabled { get; set; }
         public Color BorderColor { get; set; }
+        public Color BorderColor2 { get; set; }
+        public Color BorderColor3DBase { get; set; }
         public GradientStyle BackGradientStyle { get; set; }
         public object Image { get; set; }
         public Image ImageBackground { get; set; }
@@ -66,7 +69,8 @@ namespace Infragistics.Win
         public VAlign TextVAlign { get; set; }
         public TextTrimming TextTrimming { get; set; }
         public FontData FontData { get; private set; }
-        public string Cursor { get; set; }
+        public System.Windows.Forms.Cursor Cursor { get; set; }
+        public string TextVAlignAsString { get { return TextVAlign.ToString(); } set { TextVAlign = (VAlign)Enum.Parse(typeof(VAlign), value, true); } }
 
         /// <summary>Copies the set colours and font onto a plain control.</summary>
         public void ApplyTo(System.Windows.Forms.Control control)

@@ -12,7 +12,8 @@ namespace Infragistics.Win
         public Appearance Appearance { get; set; }
         public UIElementBorderStyle BorderStyle { get; set; }
         public bool UseAppStyling { get; set; }
-        public bool UseOsThemes { get; set; }
+        public DefaultableBoolean UseOsThemes { get; set; }
+        public DefaultableBoolean UseFlatMode { get; set; }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
 
         public void BeginUpdate() { SuspendLayout(); }

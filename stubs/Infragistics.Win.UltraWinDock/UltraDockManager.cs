@@ -1,0 +1,224 @@
+// Stand-in for the Infragistics.Win.UltraWinDock assembly: written from this project's callers, runs
+// on plain Windows Forms under Mono.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinDock
+{
+    public enum DockedLocation { Floating, DockedLeft, DockedRight, DockedTop, DockedBottom }
+    public enum ChildPaneStyle { HorizontalSplit, VerticalSplit, TabGroup, SlidingGroup }
+    public enum PaneDoubleClickAction { Default, None, ToggleDockedState, ToggleMaximize }
+    public enum AnimationSpeed { Slow, MedSlow, Medium, MedFast, Fast, StepsOf5 }
+    public enum DragWindowStyle { Standard, LayeredWindow, SimplePreview, OutlineWithoutBorder }
+    public enum CaptionStyle { Default, VisualStudio, OfficeXP, Office2003, VisualStudio2005, Office2007 }
+    public enum WindowStyle { Standard, Office2003, Office2007, VisualStudio2005, VisualStudio2008 }
+    public enum PaneButton { Close, Pin, Maximize, Menu }
+
+    /// <summary>What a pane lets the user do.</summary>
+    public class DockablePaneSettings
+    {
+        public DefaultableBoolean AllowFloating { get; set; }
+        public DefaultableBoolean AllowPin { get; set; }
+        public DefaultableBoolean AllowClose { get; set; }
+        public DefaultableBoolean AllowResize { get; set; }
+        public DefaultableBoolean AllowDragging { get; set; }
+        public DefaultableBoolean AllowDockAsTab { get; set; }
+        public DefaultableBoolean AllowDockLeft { get; set; }
+        public DefaultableBoolean AllowDockRight { get; set; }
+        public DefaultableBoolean AllowDockTop { get; set; }
+        public DefaultableBoolean AllowDockBottom { get; set; }
+        public DefaultableBoolean CanDisplayAsMdiChild { get; set; }
+        public DefaultableBoolean ShowCaption { get; set; }
+        public PaneDoubleClickAction DoubleClickAction { get; set; }
+        public Appearance TabAppearance { get; } = new Appearance();
+    }
+
+    /// <summary>A pane of the dock manager.</summary>
+    public abstract class DockablePaneBase
+    {
+        public string Key { get; set; }
+        public string Text { get; set; }
+        public string TextTab { get; set; }
+        public string ToolTipCaption { get; set; }
+        public string ToolTipTab { get; set; }
+        public DockablePaneSettings Settings { get; } = new DockablePaneSettings();
+        public Size MinimumSize { get; set; }
+        public DockAreaPane Parent { get; internal set; }
+        public virtual Size ActualSize { get { return Parent != null ? Parent.Size : Size.Empty; } }
+
+        private bool closed;
+        public bool Closed { get { return closed; } set { closed = value; Parent?.Show(); } }
+        public void Close() { Closed = true; }
+        public void Activate() { Parent?.Activate(this); }
+    }
+
+    /// <summary>A pane that holds a control.</summary>
+    public class DockableControlPane : DockablePaneBase
+    {
+        private bool pinned = true;
+        public Control Control { get; set; }
+        public Size FlyoutSize { get; set; }
+        public Rectangle OriginalControlBounds { get; set; }
+        /// <summary>A pinned pane stays shown; an unpinned one shows while it is active (flown out).</summary>
+        public bool Pinned { get { return pinned; } set { pinned = value; Parent?.Show(); } }
+        public void Pin() { Pinned = true; }
+        public void Unpin() { Pinned = false; }
+    }
+
+    public class DockablePanesCollection : List<DockablePaneBase>
+    {
+        private readonly DockAreaPane area;
+        internal DockablePanesCollection(DockAreaPane area) { this.area = area; }
+        public new void Add(DockablePaneBase pane) { pane.Parent = area; base.Add(pane); area.Show(); }
+        public new void AddRange(IEnumerable<DockablePaneBase> panes) { foreach (DockablePaneBase p in panes) Add(p); }
+        public new void Remove(DockablePaneBase pane) { base.Remove(pane); pane.Parent = null; area.Show(); }
+    }
+
+    /// <summary>An area docked at one side of the host, showing its panes as tabs.</summary>
+    public class DockAreaPane
+    {
+        private readonly Panel panel = new Panel { Visible = false, Width = 250 };
+        private readonly TabControl tabs = new TabControl { Dock = DockStyle.Fill };
+        private DockablePaneBase flownOut;
+        internal UltraDockManager Manager;
+
+        public DockAreaPane(DockedLocation location)
+        {
+            DockedLocation = location;
+            Panes = new DockablePanesCollection(this);
+            panel.Controls.Add(tabs);
+            panel.Dock = location == DockedLocation.DockedLeft ? DockStyle.Left : location == DockedLocation.DockedTop ? DockStyle.Top
+                : location == DockedLocation.DockedBottom ? DockStyle.Bottom : DockStyle.Right;
+        }
+
+        public DockedLocation DockedLocation { get; private set; }
+        public ChildPaneStyle ChildPaneStyle { get; set; }
+        public DockablePanesCollection Panes { get; private set; }
+        public Size Size { get { return panel.Size; } set { panel.Size = value; } }
+
+        internal void Attach(Control host) { if (host != null && panel.Parent != host) { host.Controls.Add(panel); panel.BringToFront(); } Show(); }
+
+        internal void Activate(DockablePaneBase pane)
+        {
+            flownOut = pane;
+            Show();
+            foreach (TabPage page in tabs.TabPages) if (page.Tag == pane) tabs.SelectedTab = page;
+            Manager?.OnPaneDisplayed(pane);
+        }
+
+        internal void FlyIn() { if (flownOut != null) { DockableControlPane p = flownOut as DockableControlPane; flownOut = null; Show(); if (p != null) Manager?.OnAfterHideFlyout(p); } }
+
+        /// <summary>Shows the open panes; the area is visible while one is pinned or flown out.</summary>
+        internal void Show()
+        {
+            tabs.TabPages.Clear();
+            bool visible = false;
+            foreach (DockablePaneBase pane in Panes)
+            {
+                if (pane.Closed) continue;
+                TabPage page = new TabPage(pane.TextTab ?? pane.Text ?? pane.Key) { Tag = pane, ToolTipText = pane.ToolTipTab };
+                DockableControlPane cp = pane as DockableControlPane;
+                if (cp != null && cp.Control != null) { cp.Control.Dock = DockStyle.Fill; page.Controls.Add(cp.Control); }
+                tabs.TabPages.Add(page);
+                if (cp == null || cp.Pinned || pane == flownOut) visible = true;
+                if (cp != null && cp.FlyoutSize.Width > 0) panel.Width = Math.Max(panel.Width, cp.FlyoutSize.Width);
+            }
+            panel.Visible = visible;
+        }
+    }
+
+    public class DockAreasCollection : List<DockAreaPane>
+    {
+        private readonly UltraDockManager manager;
+        internal DockAreasCollection(UltraDockManager manager) { this.manager = manager; }
+        public new void Add(DockAreaPane area) { area.Manager = manager; base.Add(area); area.Attach(manager.HostControl); }
+    }
+
+    public class PaneEventArgs : EventArgs
+    {
+        public PaneEventArgs(DockablePaneBase pane) { Pane = pane; }
+        public DockablePaneBase Pane { get; private set; }
+    }
+    public class PaneButtonEventArgs : PaneEventArgs
+    {
+        public PaneButtonEventArgs(DockablePaneBase pane, PaneButton button) : base(pane) { Button = button; }
+        public PaneButton Button { get; private set; }
+    }
+    public class PaneDisplayedEventArgs : PaneEventArgs { public PaneDisplayedEventArgs(DockablePaneBase pane) : base(pane) { } }
+    public class ControlPaneEventArgs : EventArgs
+    {
+        public ControlPaneEventArgs(DockableControlPane pane) { Pane = pane; }
+        public DockableControlPane Pane { get; private set; }
+    }
+    public class CancelableControlPaneEventArgs : CancelEventArgs
+    {
+        public CancelableControlPaneEventArgs(DockableControlPane pane) { Pane = pane; }
+        public DockableControlPane Pane { get; private set; }
+    }
+    public delegate void PaneEventHandler(object sender, PaneEventArgs e);
+    public delegate void PaneButtonEventHandler(object sender, PaneButtonEventArgs e);
+    public delegate void PaneDisplayedEventHandler(object sender, PaneDisplayedEventArgs e);
+    public delegate void ControlPaneEventHandler(object sender, ControlPaneEventArgs e);
+    public delegate void CancelableControlPaneEventHandler(object sender, CancelableControlPaneEventArgs e);
+
+    /// <summary>Docks panes that hold controls at the sides of its host control.</summary>
+    public class UltraDockManager : Component, ISupportInitialize
+    {
+        private Control host;
+
+        public UltraDockManager() { DockAreas = new DockAreasCollection(this); }
+        public UltraDockManager(IContainer container) : this() { container?.Add(this); }
+
+        public DockAreasCollection DockAreas { get; private set; }
+        public Control HostControl { get { return host; } set { host = value; foreach (DockAreaPane a in DockAreas) a.Attach(value); } }
+        public DockablePaneSettings DefaultPaneSettings { get; } = new DockablePaneSettings();
+        public bool AnimationEnabled { get; set; }
+        public int AutoHideDelay { get; set; }
+        public AnimationSpeed AnimationSpeed { get; set; }
+        public DragWindowStyle DragWindowStyle { get; set; }
+        public UIElementButtonStyle CaptionButtonStyle { get; set; }
+        public CaptionStyle CaptionStyle { get; set; }
+        public WindowStyle WindowStyle { get; set; }
+        public bool ShowMaximizeButton { get; set; }
+        public bool ShowMinimizeButton { get; set; }
+        public DefaultableBoolean ShowMenuButton { get; set; }
+        public bool UseDefaultContextMenus { get; set; }
+        public bool CompressUnpinnedTabs { get; set; }
+
+        public DockablePaneBase PaneFromKey(string key)
+        {
+            foreach (DockAreaPane area in DockAreas) foreach (DockablePaneBase pane in area.Panes) if (pane.Key == key) return pane;
+            return null;
+        }
+
+        /// <summary>Hides the pane that is flown out.</summary>
+        public void FlyIn() { foreach (DockAreaPane area in DockAreas) area.FlyIn(); }
+
+        public void HideAll() { foreach (DockAreaPane area in DockAreas) foreach (DockablePaneBase pane in area.Panes) pane.Closed = true; }
+
+        public event PaneButtonEventHandler AfterPaneButtonClick;
+        public event ControlPaneEventHandler AfterHideFlyout;
+        public event CancelableControlPaneEventHandler BeforeShowFlyout;
+        public event PaneDisplayedEventHandler PaneDisplayed;
+
+        internal void OnPaneDisplayed(DockablePaneBase pane)
+        {
+            DockableControlPane cp = pane as DockableControlPane;
+            if (cp != null && !cp.Pinned) BeforeShowFlyout?.Invoke(this, new CancelableControlPaneEventArgs(cp));
+            PaneDisplayed?.Invoke(this, new PaneDisplayedEventArgs(pane));
+        }
+        internal void OnAfterHideFlyout(DockableControlPane pane) { AfterHideFlyout?.Invoke(this, new ControlPaneEventArgs(pane)); }
+
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+    }
+
+    /// <summary>The controls a dock manager places in its host; each knows its manager.</summary>
+    public class DockableWindow : ContainerControl { public UltraDockManager Owner { get; set; } }
+    public class UnpinnedTabArea : Control { public UltraDockManager Owner { get; set; } }
+    public class WindowDockingArea : Control { public UltraDockManager Owner { get; set; } }
+    public class AutoHideControl : Control { public UltraDockManager Owner { get; set; } }
+}
