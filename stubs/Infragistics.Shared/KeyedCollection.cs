@@ -25,6 +25,8 @@ namespace Infragistics.Shared
         }
         public int IndexOf(T item) { return items.IndexOf(item); }
         public bool Contains(T item) { return items.Contains(item); }
+        public bool Contains(string key) { return Exists(key); }
+        public bool Contains(object item) { return items.Contains(item as T); }
 
         public virtual int Add(T item) { items.Add(item); OnChanged(); return items.Count - 1; }
         public virtual void Insert(int index, T item) { items.Insert(index, item); OnChanged(); }

@@ -38,6 +38,9 @@ namespace Infragistics.Win.UltraWinToolbars
         public string ToolTipTitle { get; set; }
         public string KeyTip { get; set; }
         public string Category { get; set; }
+        public bool ShowInCustomizer { get; set; } = true;
+        public int Width { get; set; }
+        public int MinWidth { get; set; }
         public Shortcut Shortcut { get; set; }
         public ToolDisplayStyle DisplayStyle { get; set; }
         public ToolAppearances AppearancesSmall { get; } = new ToolAppearances();
@@ -64,6 +67,10 @@ namespace Infragistics.Win.UltraWinToolbars
         protected ToolBase(string key) { Key = key; SharedProps = new SharedProps(); }
 
         public SharedProps SharedProps { get; private set; }
+        public SharedProps SharedPropsInternal { get { return SharedProps; } }
+        public string ForceApplyResources { get; set; }
+        public DefaultableBoolean CustomizedVisible { get; set; }
+        public event ToolClickEventHandler ToolClick;
         /// <summary>Null on the root tool in the manager's Tools collection.</summary>
         public InstanceProps InstanceProps { get; private set; }
         public UltraToolbarsManager ToolbarsManager { get; internal set; }
@@ -87,8 +94,10 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <summary>Raises the manager's ToolClick for this tool, as a click on it does.</summary>
         public void PerformClick()
         {
-            if (ToolbarsManager != null && SharedProps.Enabled)
-                ToolbarsManager.RaiseToolClick(this);
+            if (!SharedProps.Enabled) return;
+            ToolBase root = ToolbarsManager?.Tools[Key] ?? this;
+            root.ToolClick?.Invoke(root, new ToolClickEventArgs(this, null));
+            if (ToolbarsManager != null) ToolbarsManager.RaiseToolClick(this);
         }
 
         /// <summary>The text the tool shows, with its image where it has one.</summary>
@@ -99,7 +108,7 @@ namespace Infragistics.Win.UltraWinToolbars
     public class ButtonTool : ToolBase { public ButtonTool(string key) : base(key) { } }
     public class LabelTool : ToolBase { public LabelTool(string key) : base(key) { } }
 
-    public class StateButtonTool : ToolBase
+    public class StateButtonTool : ButtonTool
     {
         public StateButtonTool(string key) : base(key) { }
         public bool Checked { get; set; }
@@ -113,13 +122,21 @@ namespace Infragistics.Win.UltraWinToolbars
         public TextBoxTool(string key) : base(key) { }
         public string Text { get; set; }
         public int MaxLength { get; set; }
+        public bool IsInEditMode { get; set; }
+        public Appearance EditAppearance { get; } = new Appearance();
+        public event ToolKeyEventHandler ToolKeyDown;
+        internal void OnToolKeyDown(System.Windows.Forms.Keys keys) { ToolKeyDown?.Invoke(this, new ToolKeyEventArgs(this, keys)); }
     }
 
     public class ComboBoxTool : ToolBase
     {
         public ComboBoxTool(string key) : base(key) { }
         public ValueList ValueList { get; private set; } = new ValueList();
-        public object Value { get; set; }
+        private object value;
+        public object Value { get { return value; } set { if (Equals(this.value, value)) return; this.value = value; ToolValueChanged?.Invoke(this, new ToolEventArgs(this)); } }
+        public Appearance EditAppearance { get; } = new Appearance();
+        public int WidthResolved { get { return SharedProps.Width > 0 ? SharedProps.Width : 100; } }
+        public event ToolEventHandler ToolValueChanged;
         public string Text { get; set; }
         public int SelectedIndex
         {
@@ -141,6 +158,10 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         public PopupMenuTool(string key) : base(key) { }
         public ToolsCollection Tools { get; private set; }
+        public DropDownArrowStyle DropDownArrowStyle { get; set; }
+        public UltraToolbarSettings Settings { get; } = new UltraToolbarSettings();
+        public event BeforeToolDropdownEventHandler BeforeToolDropdown;
+        internal void OnBeforeToolDropdown(BeforeToolDropdownEventArgs e) { (ToolbarsManager?.Tools[Key] as PopupMenuTool ?? this).BeforeToolDropdown?.Invoke(this, e); }
         protected override void CopyInstanceState(ToolBase source) { }
         internal void EnsureTools() { if (Tools == null) Tools = new ToolsCollection(() => ToolbarsManager); }
     }
@@ -181,7 +202,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public void AddTools(string[] keys) { foreach (string key in keys) AddTool(key); }
         public void InsertTool(int index, string key) { ToolBase t = AddTool(key); items.Remove(t); Insert(index, t); }
 
-        protected override void OnChanged() { UltraToolbarsManager m = manager(); if (m != null) m.Refresh(); }
+        protected override void OnChanged() { UltraToolbarsManager m = manager(); if (m != null) { m.Refresh(); m.Toolbars.OnToolsChanged(); } }
     }
 
     /// <summary>The manager's root tools: each tool is added here once.</summary>

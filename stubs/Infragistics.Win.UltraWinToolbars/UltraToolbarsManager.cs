@@ -17,7 +17,10 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>A toolbar: a row of tools docked on one side.</summary>
     public class UltraToolbar : KeyedSubObjectBase
     {
-        internal UltraToolbar(string key, Func<UltraToolbarsManager> manager) { Key = key; Text = key; Tools = new ToolsCollection(manager); }
+        public UltraToolbar(string key) { Key = key; Text = key; Tools = new ToolsCollection(() => Manager); }
+        internal UltraToolbarsManager Manager;
+        public UltraToolbarSettings Settings { get; } = new UltraToolbarSettings();
+        public bool ShowInToolbarList { get; set; } = true;
         public string Text { get; set; }
         public bool Visible { get; set; } = true;
         public bool IsMainMenuBar { get; set; }
@@ -29,16 +32,27 @@ namespace Infragistics.Win.UltraWinToolbars
 
     public class UltraTaskPaneToolbar : UltraToolbar
     {
-        internal UltraTaskPaneToolbar(string key, Func<UltraToolbarsManager> manager) : base(key, manager) { }
+        public UltraTaskPaneToolbar(string key) : base(key) { }
+        public int DockedContentExtent { get; set; }
+        public int DockedContentExtentMin { get; set; }
+        public int DockedContentExtentMax { get; set; }
+        public bool ShowHomeButton { get; set; }
+        public DefaultableBoolean AllowNavigationViaMenu { get; set; }
+        public NavigationButtonStyle NavigationButtonStyle { get; set; }
+        /// <summary>The tool whose pane the toolbar shows.</summary>
+        public ToolBase SelectedTaskPaneTool { get; set; }
     }
 
     public class UltraToolbarsCollection : KeyedList<UltraToolbar>
     {
         private readonly UltraToolbarsManager manager;
         internal UltraToolbarsCollection(UltraToolbarsManager manager) : base(t => t.Key) { this.manager = manager; }
-        public UltraToolbar AddToolbar(string key) { UltraToolbar t = new UltraToolbar(key, () => manager); Add(t); return t; }
-        public UltraTaskPaneToolbar AddTaskPaneToolbar(string key) { UltraTaskPaneToolbar t = new UltraTaskPaneToolbar(key, () => manager); Add(t); return t; }
-        protected override void OnChanged() { manager.Refresh(); }
+        public UltraToolbar AddToolbar(string key) { UltraToolbar t = new UltraToolbar(key); Add(t); return t; }
+        public UltraTaskPaneToolbar AddTaskPaneToolbar(string key) { UltraTaskPaneToolbar t = new UltraTaskPaneToolbar(key); Add(t); return t; }
+        public override int Add(UltraToolbar toolbar) { toolbar.Manager = manager; return base.Add(toolbar); }
+        public event SubObjectPropChangeEventHandler SubObjectPropChanged;
+        protected override void OnChanged() { manager.Refresh(); SubObjectPropChanged?.Invoke(new PropChangeInfo(this, PropertyIds.Toolbars, null)); }
+        internal void OnToolsChanged() { SubObjectPropChanged?.Invoke(new PropChangeInfo(this, PropertyIds.Tools, null)); }
     }
 
     public class ToolbarSettings
@@ -46,6 +60,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public Appearance Appearance { get; set; } = new Appearance();
         public DefaultableBoolean AllowHiding { get; set; }
         public DefaultableBoolean ShowToolTips { get; set; }
+        public bool ForceSerialization { get; set; }
     }
 
     /// <summary>
@@ -53,7 +68,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// the ribbon as tabs of captioned groups of buttons, each toolbar as a tool strip. A click on a
     /// tool raises ToolClick with that tool.
     /// </summary>
-    public class UltraToolbarsManager : Component, ISupportInitialize
+    public class UltraToolbarsManager : Component, ISupportInitialize, IPopupItemProvider
     {
         private Control container;
         private Panel host;
@@ -78,6 +93,47 @@ namespace Infragistics.Win.UltraWinToolbars
         public bool ShowShortcutsInToolTips { get; set; }
         public bool UseAppStyling { get; set; }
         public Type DockWithinContainerBaseType { get; set; }
+        public OptionSetsCollection OptionSets { get; } = new OptionSetsCollection();
+        public IUIElementCreationFilter CreationFilter { get; set; }
+        public int DesignerFlags { get; set; }
+        public bool Office2007UICompatibility { get; set; }
+        public bool IsGlassSupported { get; set; }
+        public bool AutoGenerateKeyTips { get; set; }
+        public bool Visible { get { return host == null || host.Visible; } set { if (host != null) host.Visible = value; visible = value; } }
+        private bool visible = true;
+        private readonly System.Collections.Generic.Dictionary<Control, string> contextMenus = new System.Collections.Generic.Dictionary<Control, string>();
+
+        /// <summary>The key of the popup menu tool that a right click on <paramref name="control"/> opens.</summary>
+        public string GetContextMenuUltra(Control control) { string key; return contextMenus.TryGetValue(control, out key) ? key : null; }
+        public void SetContextMenuUltra(Control control, string key)
+        {
+            if (!contextMenus.ContainsKey(control))
+                control.MouseUp += (s, e) => { string k = GetContextMenuUltra(control); if (e.Button == MouseButtons.Right && k != null) ShowPopup(k, control, control.PointToScreen(e.Location)); };
+            if (key == null) contextMenus.Remove(control); else contextMenus[control] = key;
+        }
+
+        /// <summary>Opens the popup menu tool of <paramref name="key"/> as a context menu.</summary>
+        public void ShowPopup(string key, Control owner, Point screenPoint)
+        {
+            PopupMenuTool menu = Tools[key] as PopupMenuTool;
+            if (menu == null) return;
+            BeforeToolDropdownEventArgs args = new BeforeToolDropdownEventArgs(menu);
+            OnBeforeToolDropdown(args);
+            menu.OnBeforeToolDropdown(args);
+            if (args.Cancel) return;
+            ContextMenuStrip strip = new ContextMenuStrip();
+            foreach (ToolBase sub in menu.Tools) if (sub.VisibleResolved) strip.Items.Add(BuildItem(sub));
+            strip.Show(screenPoint);
+        }
+
+        /// <summary>The colours of the dock area at <paramref name="position"/>: the toolbar settings' appearance, else the control colour.</summary>
+        public void ResolveDockAreaAppearance(DockedPosition position, ref AppearanceData data, ref AppearancePropFlags flags)
+        {
+            Appearance a = ToolbarSettings.Appearance;
+            if ((flags & AppearancePropFlags.BackColor) != 0) data.BackColor = a.BackColor.IsEmpty ? SystemColors.Control : a.BackColor;
+            if ((flags & AppearancePropFlags.BackColor2) != 0) data.BackColor2 = a.BackColor2.IsEmpty ? SystemColors.Control : a.BackColor2;
+            if ((flags & AppearancePropFlags.ForeColor) != 0) data.ForeColor = a.ForeColor.IsEmpty ? SystemColors.ControlText : a.ForeColor;
+        }
 
         /// <summary>The form or control the tools are shown in.</summary>
         public Control DockWithinContainer
@@ -88,6 +144,10 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public event ToolClickEventHandler ToolClick;
         public event BeforeToolDropdownEventHandler BeforeToolDropdown;
+        public event BeforeRibbonTabSelectedEventHandler BeforeRibbonTabSelected;
+        public event RibbonTabEventHandler AfterRibbonTabSelected;
+        internal bool OnBeforeRibbonTabSelected(RibbonTab tab) { BeforeRibbonTabSelectedEventArgs e = new BeforeRibbonTabSelectedEventArgs(tab); BeforeRibbonTabSelected?.Invoke(this, e); return !e.Cancel; }
+        internal void OnAfterRibbonTabSelected(RibbonTab tab) { AfterRibbonTabSelected?.Invoke(this, new RibbonTabEventArgs(tab)); }
 
         internal void RaiseToolClick(ToolBase tool) { OnToolClick(new ToolClickEventArgs(tool, null)); }
         protected virtual void OnToolClick(ToolClickEventArgs e) { ToolClick?.Invoke(this, e); }
@@ -102,7 +162,7 @@ namespace Infragistics.Win.UltraWinToolbars
             if (updating > 0 || container == null || container.IsDisposed) return;
             if (host == null)
             {
-                host = new Panel { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+                host = new Panel { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Visible = visible };
                 container.Controls.Add(host);
                 host.SendToBack();
             }
@@ -193,7 +253,9 @@ namespace Infragistics.Win.UltraWinToolbars
                 ToolStripMenuItem menuItem = (ToolStripMenuItem)item;
                 menuItem.DropDownOpening += (s, e) =>
                 {
-                    OnBeforeToolDropdown(new BeforeToolDropdownEventArgs(tool));
+                    BeforeToolDropdownEventArgs args = new BeforeToolDropdownEventArgs(tool);
+                    OnBeforeToolDropdown(args);
+                    menu.OnBeforeToolDropdown(args);
                     menuItem.DropDownItems.Clear();
                     foreach (ToolBase sub in menu.Tools)
                         if (sub.VisibleResolved) menuItem.DropDownItems.Add(BuildItem(sub));
@@ -238,5 +300,6 @@ namespace Infragistics.Win.UltraWinToolbars
             }
         }
         public Control ControlToDockIn { get; set; }
+        public int InitialResizeAreaExtent { get; set; }
     }
 }

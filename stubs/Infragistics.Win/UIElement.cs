@@ -142,3 +142,9 @@ namespace Infragistics.Win
         void ShowPopup(string key, System.Windows.Forms.Control owner, Point screenPoint);
     }
 }
+
+namespace Infragistics.Win
+{
+    /// <summary>The properties a sub object reports as changed (PropChangeInfo.PropId).</summary>
+    public enum PropertyIds { Text, Tools, Toolbars, Location }
+}
