@@ -11,7 +11,6 @@ namespace Dorrezo.Evlerio.DataExchange
 	using Dorrezo.Evlerio.Beo.PatientManagement;
 	using SubPackageData = Dorrezo.Evlerio.DataExchange.Xdt.SubPackageData;
 	using PackageData = Dorrezo.Evlerio.DataExchange.Xdt.PackageData;
-	using SubPackageStringData = Dorrezo.Evlerio.DataExchange.Xdt.SubPackageStringData;
 	using FieldKey = Dorrezo.Evlerio.DataExchange.Xdt.Enums.FieldKey;
 	using FieldType = Dorrezo.Evlerio.DataExchange.Xdt.Enums.FieldType;
 	using PackageDataType = Dorrezo.Evlerio.DataExchange.Xdt.Enums.PackageDataType;

@@ -75,7 +75,7 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt
 			int dataLength;
 			int packageContentLengthFieldPosition;
 			string packageContentLength;
-			FieldKeyData fieldData;
+			string fieldData;
 			StringBuilder tempContentBuilder = new StringBuilder();
 
 			LinkedListNode<SubPackageData> subPackageNode = package.SubPackages.First;

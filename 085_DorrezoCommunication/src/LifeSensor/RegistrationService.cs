@@ -3,6 +3,8 @@ using Dorrezo.Communication.Sdk;
 using Dorrezo.Common;
 using System;
 using CyriVik;
+using ProfessionalRegistration = Dorrezo.Communication.Data.ProfessionalRegistration;
+using NonProfessionalRegistration = Dorrezo.Communication.Data.NonProfessionalRegistration;
 
 
 namespace Dorrezo.Communication.LifeSensor

@@ -7,7 +7,6 @@ using System.Text;
 using Dorrezo.Common;
 using Dorrezo.Common.Cda;
 using Dorrezo.Common.Diagnostics;
-using Dorrezo.Common.Security;
 using Dorrezo.Communication.Data;
 using Dorrezo.Communication.LifeSensor;
 using Microsoft.Win32;

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Runtime.Serialization;
-using Dorrezo.Evlerio.Security.Logging;
 
 namespace Dorrezo.Evlerio.DataExchange.Xdt.Exceptions
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Dorrezo.Evlerio.Security.Logging;
 
 namespace Dorrezo.Evlerio.DataExchange.Xdt.Exceptions
 {

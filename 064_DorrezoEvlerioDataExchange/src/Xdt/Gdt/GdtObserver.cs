@@ -1,5 +1,3 @@
-using Dorrezo.Evlerio.DataExchange.Xdt.AbstractConverter;
-using Dorrezo.Evlerio.DataExchange.Xdt.SchemaMapping;
 
 namespace Dorrezo.Evlerio.DataExchange.Xdt.Gdt
 {

@@ -2,30 +2,10 @@ using System;
 using System.IO;
 using System.Text;
 using Dorrezo.Evlerio.Beo.Gdt;
-using Dorrezo.Evlerio.DataExchange.Xdt.AbstractConverter;
-using Dorrezo.Evlerio.DataExchange.Xdt.SchemaMapping;
 
 namespace Dorrezo.Evlerio.DataExchange.Xdt.Gdt
 {
-	/// <summary>
-	/// When files have to be deleted explicitly this can fail for different reasons.
-	/// All three know cases are reported as this structure has been created and can be forwarded.
-	/// </summary>
-	public enum GdtFileOperationErrorType
-	{
-		/// <summary>
-		/// A part of the path to the source does not exist.
-		/// </summary>
-		DirectoryNotFound,
-		/// <summary>
-		/// The path is too long.
-		/// </summary>
-		PathTooLongException,
-		/// <summary>
-		/// The file is locked by another process.
-		/// </summary>
-		FileInUse
-	}
+	// GdtFileOperationErrorType is declared once, in IGdtService.cs.
 
 	/// <summary>
 	/// Offers all neccessary methods to deal with gdt files.

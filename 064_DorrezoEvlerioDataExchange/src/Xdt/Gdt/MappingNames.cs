@@ -1,6 +1,5 @@
 using System;
 using Dorrezo.Evlerio.DataExchange.Xdt.Exceptions;
-using Dorrezo.Evlerio.Security.Logging;
 
 namespace Dorrezo.Evlerio.DataExchange.Xdt.Gdt
 {

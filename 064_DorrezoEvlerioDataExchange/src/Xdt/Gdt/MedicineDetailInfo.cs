@@ -1,4 +1,3 @@
-using Dorrezo.Evlerio.Security.Logging;
 
 namespace Dorrezo.Evlerio.DataExchange.Xdt.Gdt
 {

@@ -1,8 +1,6 @@
 using System.Xml.Serialization;
 
 using Dorrezo.Evlerio.Beo.Lab;
-using Dorrezo.Evlerio.Client.ClientTransport;
-using Dorrezo.Evlerio.Client.LogWriting;
 
 namespace Dorrezo.Evlerio.DataExchange.Xdt.Ldt
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Threading;
-using Dorrezo.Evlerio.DataExchange.Xdt.AbstractConverter;
-using Dorrezo.Evlerio.DataExchange.Xdt.SchemaMapping;
 
 namespace Dorrezo.Evlerio.DataExchange.Xdt.Ldt
 {

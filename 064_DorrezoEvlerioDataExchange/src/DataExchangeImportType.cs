@@ -1,0 +1,12 @@
+namespace Dorrezo.Evlerio.DataExchange
+{
+	/// <summary>
+	/// Which import produced a DataExchangeImportRecord.
+	/// </summary>
+	public enum DataExchangeImportType
+	{
+		Undefined,
+		Lab,
+		DataExchangeManager,
+	}
+}
