@@ -103,6 +103,8 @@ namespace Dorrezo.Evlerio.Services.PropertyService.Common
                 case WellKnownPropertyStore.Undefined:
                     return null;                    
                 case WellKnownPropertyStore.Dbs:
+                case WellKnownPropertyStore.EvlerioProperties:
+                case WellKnownPropertyStore.PatientModule:
                     return _Dbs;
                 case WellKnownPropertyStore.Fis:
                     return _Fis;
@@ -396,7 +398,11 @@ namespace Dorrezo.Evlerio.Services.PropertyService.Common
         string Identifier { get; }
     }
 
-    public enum WellKnownPropertyStore { Undefined, Dbs, Fis, Sys };
+    /// <summary>
+    /// The property stores. EvlerioProperties (the store used by all evlerio applications) and
+    /// PatientModule are kept in the database store.
+    /// </summary>
+    public enum WellKnownPropertyStore { Undefined, Dbs, Fis, Sys, EvlerioProperties, PatientModule };
 
     public interface IPropertyService
     {
