@@ -35,7 +35,7 @@ namespace Dorrezo.Fxr.Common.Validation
 
         public EmailAddressValidator()
         {
-            AddAttribute(new ValidatorAttribute(PatternAttributeName, Priority.MEDIUM));
+            AddAttribute(new ValidatorAttribute(PatternAttributeName, Priority.Optional));
             // Lenient is the default, so a validator with no pattern configured still checks
             // addresses.
             UpdateAttribute(PatternAttributeName, LenientPatternIdentifier);

@@ -5,7 +5,7 @@ namespace Dorrezo.Fxr.Common.Validation
 	/// <summary>
 	///   A Validator target object specified for sync form elements of type string
 	/// </summary>
-	public sealed class ValidatorTarget : ValidatorTargetBase<string>
+	public sealed class ValidatorTarget : ValidatorTargetBase<string>, IFDValidatorTarget
 	{
 		/// <summary>
 		///   Constructor of a ValidatorTarget with a specified id

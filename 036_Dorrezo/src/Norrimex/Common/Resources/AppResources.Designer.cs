@@ -1,4 +1,4 @@
-namespace Dorrezo.Norrimex.Common.Resources {
+namespace Dorrezo.Fxr.Common.Resources {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>

@@ -1,4 +1,4 @@
-namespace Dorrezo.Norrimex.Common.Ui
+namespace Dorrezo.Fxr.Common.Ui
 {
     partial class DialogBase
     {

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace Dorrezo.Norrimex.Common.Ui
+namespace Dorrezo.Fxr.Common.Ui
 {
     public class GenericAdapter<TControl> : ControlAdapter where TControl : Control
     {

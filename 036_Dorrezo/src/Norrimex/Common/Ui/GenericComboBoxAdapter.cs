@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace Dorrezo.Norrimex.Common.Ui
+namespace Dorrezo.Fxr.Common.Ui
 {
     public class GenericComboBoxAdapter<TItem> : GenericAdapter<ComboBox>, IListElement<TItem> where TItem : class
     {

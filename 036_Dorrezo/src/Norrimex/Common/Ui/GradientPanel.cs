@@ -1,7 +1,7 @@
 using System.Windows.Forms;
-using Dorrezo.Norrimex.Common.Resources;
+using Dorrezo.Fxr.Common.Resources;
 
-namespace Dorrezo.Norrimex.Common.Ui
+namespace Dorrezo.Fxr.Common.Ui
 {
     using System;
     using System.Drawing;

@@ -6,10 +6,10 @@ using System.Drawing.Imaging;
 using System.Globalization;
 using System.Windows.Forms;
 using Dorrezo.Common;
-using Dorrezo.Norrimex.Common.Extensions;
-using Dorrezo.Norrimex.Common.Resources;
+using Dorrezo.Fxr.Common.Extensions;
+using Dorrezo.Fxr.Common.Resources;
 
-namespace Dorrezo.Norrimex.Common.Ui
+namespace Dorrezo.Fxr.Common.Ui
 {
     public partial class ImageSelectionEditor : DialogBase, IImageSelectionEditor
     {

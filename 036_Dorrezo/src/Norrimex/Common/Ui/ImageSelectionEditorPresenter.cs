@@ -5,10 +5,10 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using Dorrezo.Common;
-using Dorrezo.Norrimex.Common.Extensions;
-using Dorrezo.Norrimex.Common.Resources;
+using Dorrezo.Fxr.Common.Extensions;
+using Dorrezo.Fxr.Common.Resources;
 
-namespace Dorrezo.Norrimex.Common.Ui
+namespace Dorrezo.Fxr.Common.Ui
 {
     /// <summary>
     /// Presenter for the image picker: builds a drive, folder and image tree, loads the chosen file

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace Dorrezo.Norrimex.Common.Ui
+namespace Dorrezo.Fxr.Common.Ui
 {
     public class MaskedTextBoxAdapter : GenericAdapter<MaskedTextBox>, IMaskedTextBoxElement
     {

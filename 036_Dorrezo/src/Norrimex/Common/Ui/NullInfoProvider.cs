@@ -1,4 +1,4 @@
-namespace Dorrezo.Norrimex.Common.Ui
+namespace Dorrezo.Fxr.Common.Ui
 {
     /// <summary>
     /// Discards all errors. ValidatingPresenter uses it when no provider is given, so validation

@@ -1,10 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Dorrezo.Norrimex.Common.Extensions;
-using Dorrezo.Norrimex.Common.Util;
+using Dorrezo.Fxr.Common.Extensions;
+using Dorrezo.Fxr.Common.Util;
 
-namespace Dorrezo.Norrimex.Common.Ui
+namespace Dorrezo.Fxr.Common.Ui
 {
     /// <summary>
     /// Rich text box that cannot be edited, selected or tabbed into; focus is passed on.

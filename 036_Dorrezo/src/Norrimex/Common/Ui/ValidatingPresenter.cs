@@ -1,6 +1,6 @@
 using System;
 
-namespace Dorrezo.Norrimex.Common.Ui
+namespace Dorrezo.Fxr.Common.Ui
 {
     public abstract class ValidatingPresenter<TView>
     {

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Dorrezo.Norrimex.Common.Ui
+namespace Dorrezo.Fxr.Common.Ui
 {
     /// <summary>
     /// Read-only label that renders XHTML by translating it to RTF.

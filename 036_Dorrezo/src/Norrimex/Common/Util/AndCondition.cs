@@ -1,7 +1,7 @@
 using System;
 using Dorrezo.Common;
 
-namespace  Dorrezo.Norrimex.Common.Util
+namespace  Dorrezo.Fxr.Common.Util
 {
     [Serializable]
     public class AndCondition<T> : ICondition<T>

@@ -1,6 +1,6 @@
 using System;
 
-namespace Dorrezo.Norrimex.Common.Util
+namespace Dorrezo.Fxr.Common.Util
 {
     public class AndSpecification<T> : ISpecification<T>, IEquatable<ISpecification<T>>
     {

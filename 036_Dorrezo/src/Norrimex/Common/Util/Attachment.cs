@@ -1,4 +1,4 @@
-namespace Dorrezo.Norrimex.Common.Util
+namespace Dorrezo.Fxr.Common.Util
 {
     public class Attachment : IAttachment
     {

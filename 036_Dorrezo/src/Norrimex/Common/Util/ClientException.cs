@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace Dorrezo.Norrimex.Common.Util
+namespace Dorrezo.Fxr.Common.Util
 {
     [Serializable]
     public class ClientException : Exception

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Dorrezo.Common;
 
-namespace Dorrezo.Norrimex.Common.Util
+namespace Dorrezo.Fxr.Common.Util
 {
 	/// <summary>
 	/// Specialized <see cref="ComponentCollection"/> class providing generics type support.

@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
 using Dorrezo.Common;
-using Dorrezo.Norrimex.Common.Extensions;
+using Dorrezo.Fxr.Common.Extensions;
 
-namespace Dorrezo.Norrimex.Common.Util
+namespace Dorrezo.Fxr.Common.Util
 {
 	public class ComponentFilter<ComponentType> : IComponentFilter
 	{

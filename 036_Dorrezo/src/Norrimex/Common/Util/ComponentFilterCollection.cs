@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Dorrezo.Common;
 
-namespace Dorrezo.Norrimex.Common.Util
+namespace Dorrezo.Fxr.Common.Util
 {
     public class ComponentFilterCollection : IComponentFilter, IEnumerable<IComponentFilter>
     {

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using Dorrezo.Common;
 
-namespace Dorrezo.Norrimex.Common.Util
+namespace Dorrezo.Fxr.Common.Util
 {
 	public class ComponentInstanceSpecification : ISpecification<System.ComponentModel.IComponent>
 	{

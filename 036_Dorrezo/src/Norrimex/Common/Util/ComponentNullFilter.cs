@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace Dorrezo.Norrimex.Common.Util
+namespace Dorrezo.Fxr.Common.Util
 {
 	public class ComponentNullFilter : IComponentFilter
 	{

@@ -1,8 +1,8 @@
 using System;
 using Dorrezo.Common;
-using Dorrezo.Norrimex.Common.Util;
+using Dorrezo.Fxr.Common.Util;
 
-namespace Dorrezo.Norrimex.Common.Util
+namespace Dorrezo.Fxr.Common.Util
 {
 	public class ComponentTypeSpecification<ComponentType> : ISpecification<System.ComponentModel.IComponent>
 	{

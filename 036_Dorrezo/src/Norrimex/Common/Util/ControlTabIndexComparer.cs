@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Dorrezo.Common;
 
-namespace Dorrezo.Norrimex.Common.Util
+namespace Dorrezo.Fxr.Common.Util
 {  
     public sealed class ControlTabIndexComparer : IComparer, IComparer<Control>
     {

@@ -2,9 +2,9 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
-using Dorrezo.Norrimex.Common.Resources;
+using Dorrezo.Fxr.Common.Resources;
 
-namespace Dorrezo.Norrimex.Common.Util
+namespace Dorrezo.Fxr.Common.Util
 {
     public class FileOpener
     {

@@ -2,9 +2,9 @@ using System.ComponentModel;
 using System.Drawing;
 using Dorrezo.Common;
 using Dorrezo.Common.Validation;
-using Dorrezo.Norrimex.Common.Extensions;
+using Dorrezo.Fxr.Common.Extensions;
 
-namespace Dorrezo.Norrimex.Common.Util
+namespace Dorrezo.Fxr.Common.Util
 {
 	public class FontConverter : System.Drawing.FontConverter
 	{

@@ -3,14 +3,14 @@ using System.Collections;
 using System.Collections.Generic;
 using Dorrezo.Common;
 using Dorrezo.Common.Validation;
-using Dorrezo.Norrimex.Common.Extensions;
+using Dorrezo.Fxr.Common.Extensions;
 
-namespace Dorrezo.Norrimex.Common.Validation
+namespace Dorrezo.Fxr.Common.Validation
 {
     /// <summary>
     /// A wrapper class for <see cref="FDVerifierBase{T}"/>
     /// </summary>
-    public sealed class Verifier : FDVerifierBase<IFDValidatorTarget>
+    public sealed class Verifier : FDVerifierBase<IFDValidatorTarget>, IFDVerifier
     {
         private string _Alias;
         private bool _IsActivated = true;

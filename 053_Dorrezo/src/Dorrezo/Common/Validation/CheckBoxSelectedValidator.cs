@@ -1,6 +1,7 @@
 using System;
 using System.Security.Permissions;
 using Dorrezo.Common.Resources;
+using Dorrezo.Fxr.Common.Validation;
 
 namespace Dorrezo.Common.Validation
 {

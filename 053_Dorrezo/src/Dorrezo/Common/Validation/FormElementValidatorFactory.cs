@@ -1,3 +1,5 @@
+using Dorrezo.Fxr.Common.Validation;
+
 namespace Dorrezo.Common.Validation {
   public sealed class FormElementValidatorFactory : FDValidatorFactory<string, IFDValidatorTarget> {
     /// <summary>

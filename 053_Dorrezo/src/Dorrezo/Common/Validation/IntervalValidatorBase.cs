@@ -1,5 +1,6 @@
 using Dorrezo.Common.Resources;
 using System.Globalization;
+using Dorrezo.Fxr.Common.Validation;
 
 namespace Dorrezo.Common.Validation {
   /// <summary>

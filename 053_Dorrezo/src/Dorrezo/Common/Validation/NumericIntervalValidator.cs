@@ -1,5 +1,6 @@
 using System.Globalization;
 using Dorrezo.Common.Resources;
+using Dorrezo.Fxr.Common.Validation;
 
 namespace Dorrezo.Common.Validation
 {
