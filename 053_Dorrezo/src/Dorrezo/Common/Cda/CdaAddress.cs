@@ -34,6 +34,9 @@ namespace Dorrezo.Common.Cda
                         xw.WriteAttributeString("use", "HV");
                         break;
                     case CdaAddressType.WorkPlace:
+                    case CdaAddressType.Business:
+                    case CdaAddressType.office:
+                    case CdaAddressType.Arbeitsplatzadresse:
                         xw.WriteAttributeString("use", "WP");
                         break;
                     case CdaAddressType.Temporary:
@@ -93,6 +96,9 @@ namespace Dorrezo.Common.Cda
                     add.SetAttribute("use", "HV");
                     break;
                 case CdaAddressType.WorkPlace:
+                case CdaAddressType.Business:
+                case CdaAddressType.office:
+                case CdaAddressType.Arbeitsplatzadresse:
                     add.SetAttribute("use", "WP");
                     break;
                 case CdaAddressType.Temporary:

@@ -12,7 +12,8 @@ namespace Dorrezo.Common.Cda
         Business,
         Primary,
         office,
-        Arbeitsplatzadresse
+        Arbeitsplatzadresse,
+        @private
     }
 
     /// <summary>
@@ -82,14 +83,15 @@ namespace Dorrezo.Common.Cda
     }
 
     /// <summary>
-    /// Kind of a document author.
+    /// Kind of a document author: a person (Author) or the producing software (Software). The
+    /// other names stand for one of the two, as the author writer knows only these.
     /// </summary>
     public enum AuthorType
     {
         Author,
         Software,
-        Human,
-        Machine,
-        OutCaregiverNotCoveredByVspt
+        Human = Author,
+        Machine = Software,
+        OutCaregiverNotCoveredByVspt = Author
     }
 }

@@ -131,6 +131,14 @@ namespace Dorrezo.Common.Cda
         }
 
         /// <summary>
+        /// An OID given as its text, e.g. (ObjectIdentifier)"1.2.276.0.76.4.16".
+        /// </summary>
+        public static implicit operator ObjectIdentifier(string oid)
+        {
+            return new ObjectIdentifier(oid);
+        }
+
+        /// <summary>
         /// The OID extended by one more arc: "1.2.3" appended by "4" is "1.2.3.4".
         /// </summary>
         public ObjectIdentifier Append(string arc)

@@ -15,11 +15,21 @@ namespace Dorrezo.Common.FHIR
 
         public FHIRMeta Meta { get; set; }
 
+        /// <summary>
+        /// Rules the resource was made under (implicitRules); written after meta when set.
+        /// </summary>
+        public string ImplicitRules { get; set; }
+
+        /// <summary>
+        /// Language of the resource (language); written after implicitRules when set.
+        /// </summary>
+        public string Language { get; set; }
+
         public abstract string GetXmlFragment();
 
         /// <summary>
         /// Opens the resource wrapper and the resource element (in the FHIR namespace) and writes
-        /// its id and meta; the resource closes both elements after its content.
+        /// its id, meta, implicitRules and language; the resource closes both elements after its content.
         /// </summary>
         protected void WriteRessourceHeader(ref XmlTextWriter xmlWriter)
         {
@@ -34,6 +44,18 @@ namespace Dorrezo.Common.FHIR
             if (Meta != null)
             {
                 xmlWriter.WriteRaw(Meta.GetXmlFragment());
+            }
+            if (!string.IsNullOrEmpty(ImplicitRules))
+            {
+                xmlWriter.WriteStartElement("implicitRules");
+                xmlWriter.WriteAttributeString("value", ImplicitRules);
+                xmlWriter.WriteEndElement();
+            }
+            if (!string.IsNullOrEmpty(Language))
+            {
+                xmlWriter.WriteStartElement("language");
+                xmlWriter.WriteAttributeString("value", Language);
+                xmlWriter.WriteEndElement();
             }
         }
     }

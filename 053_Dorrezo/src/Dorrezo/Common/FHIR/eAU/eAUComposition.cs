@@ -3,11 +3,10 @@ using System.IO;
 using System.Text;
 using System.Xml;
 
-using Dorrezo.Common.DataObjects;
 using Dorrezo.Common.FHIR;
 using Dorrezo.Common.Util;
 
-using Logger = Dorrezo.Common.Logger;
+using Logger = Dorrezo.Common.Diagnostics;
 
 namespace Dorrezo.Common.FHIR.eAU {
     /// <summary>

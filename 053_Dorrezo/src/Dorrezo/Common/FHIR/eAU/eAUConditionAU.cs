@@ -203,9 +203,9 @@ namespace Dorrezo.Common.FHIR.eAU
 
                 #region codeableCoding ClinicalStatus
 
-                // "undefiniert" means not set and suppresses the element; any other value is
+                // "Undefined" means not set and suppresses the element; any other value is
                 // written under its enum name.
-                if (ClinicalStatus != ConditionClinicalStatus.undefiniert)
+                if (ClinicalStatus != ConditionClinicalStatus.Undefined)
                 {
                     FHIRCoding FC_Clinical = new FHIRCoding() { System = "http://terminology.hl7.org/CodeSystem/condition-clinical", Code = ClinicalStatus.ToString() };
 
@@ -222,7 +222,7 @@ namespace Dorrezo.Common.FHIR.eAU
                 #endregion
                 #region codeableCoding VerificationStatus
 
-                if (VerificationStatus != ConditionVerificationStatus.undefiniert)
+                if (VerificationStatus != ConditionVerificationStatus.Undefined)
                 {
                     FHIRCoding FC_Verification = new FHIRCoding() { System = "http://terminology.hl7.org/CodeSystem/condition-ver-status", Code = VerificationStatus.ToString() };
 

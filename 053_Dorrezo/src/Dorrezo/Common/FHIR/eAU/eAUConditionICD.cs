@@ -187,7 +187,7 @@ namespace Dorrezo.Common.FHIR.eAU
                 #endregion
 
                 #region codeableCoding ClinicalStatus
-                if (ClinicalStatus != ConditionClinicalStatus.undefiniert)
+                if (ClinicalStatus != ConditionClinicalStatus.Undefined)
                 {
                     FHIRCoding FC_Clinical = new FHIRCoding() { System = "http://terminology.hl7.org/CodeSystem/condition-clinical", Code = ClinicalStatus.ToString() };
 
@@ -204,7 +204,7 @@ namespace Dorrezo.Common.FHIR.eAU
 
                 #region codeableCoding VerificationStatus
 
-                if (VerificationStatus != ConditionVerificationStatus.undefiniert)
+                if (VerificationStatus != ConditionVerificationStatus.Undefined)
                 {
                     FHIRCoding FC_Verification = new FHIRCoding() { System = "http://terminology.hl7.org/CodeSystem/condition-ver-status", Code = VerificationStatus.ToString() };
 

@@ -60,7 +60,7 @@ namespace Dorrezo.Common.FHIR.eAU
                 #endregion
 
                 #region codeableCoding VerificationStatus
-                if (VerificationStatus != ConditionVerificationStatus.undefiniert)
+                if (VerificationStatus != ConditionVerificationStatus.Undefined)
                 {
                     FHIRCoding FC_Verification = new FHIRCoding() { System = "http://terminology.hl7.org/CodeSystem/condition-ver-status", Code = VerificationStatus.ToString() };
 

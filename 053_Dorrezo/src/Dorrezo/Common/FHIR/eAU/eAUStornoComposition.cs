@@ -2,10 +2,9 @@ using System.IO;
 using System.Text;
 using System.Xml;
 
-using Dorrezo.Common.DataObjects;
 using Dorrezo.Common.FHIR;
 
-using Logger = Dorrezo.Common.Logger;
+using Logger = Dorrezo.Common.Diagnostics;
 
 namespace Dorrezo.Common.FHIR.eAU {
     /// <summary>

@@ -1,6 +1,6 @@
 using Dorrezo.Common.FHIR.DiMus_Common;
 using Dorrezo.Common.FHIR.V30;
-using Dorrezo.Common.Util.Logging;
+using Dorrezo.Common.Diagnostics;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -49,7 +49,7 @@ public class eRPMedicationIngredient : eRPMedicationBase
             // vaccination
             WriteXmlFragmentForImpfstoff(ref xtw);
             // normgroesse
-            if (Packungsgroesse != Normgroesse.NONE && Packungsgroesse != Normgroesse.KA)
+            if (Packungsgroesse != Normgroesse.undefined && Packungsgroesse != Normgroesse.KA)
             {
                 FHIRExtension
                     normGroeExt = new FHIRExtension()

@@ -65,7 +65,7 @@ public class eRPMedicationPZN : eRPMedicationBase
             // vaccination
             WriteXmlFragmentForImpfstoff(ref xtw);
             // normgroesse
-            if(Packungsgroesse != Normgroesse.NONE && Packungsgroesse != Normgroesse.KA)
+            if(Packungsgroesse != Normgroesse.undefined && Packungsgroesse != Normgroesse.KA)
             {
                 FHIRExtension
                     normGroeExt = new FHIRExtension()

@@ -3,9 +3,8 @@ using System.IO;
 using System.Text;
 using System.Xml;
 
-using Dorrezo.Common.DataObjects;
 using Dorrezo.Common.FHIR;
-using Logger = Dorrezo.Common.Logger;
+using Logger = Dorrezo.Common.Diagnostics;
 
 namespace Dorrezo.Common.FHIR.eRP {
     /// <summary>
@@ -219,7 +218,7 @@ namespace Dorrezo.Common.FHIR.eRP {
                 }
 
                 // manual unfallkennzeichen extension
-                if(this.Unfallkennzeichen != Accident_Type.Unknown) {
+                if(this.Unfallkennzeichen != Accident_Type.undefined) {
                     writer.WriteStartElement("extension");
                         writer.WriteAttributeString("url", "https://fhir.kbv.de/StructureDefinition/KBV_EX_FOR_Accident");
 
