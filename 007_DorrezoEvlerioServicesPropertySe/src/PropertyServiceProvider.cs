@@ -46,14 +46,21 @@ namespace Dorrezo.Evlerio.Services.PropertyService.Common
                 Directory.CreateDirectory( path );
 
                 // enable access for all users on the terminal using this application.
-                DirectorySecurity sec = Directory.GetAccessControl( path );
-                sec.AddAccessRule( new FileSystemAccessRule(
-                    new SecurityIdentifier( WellKnownSidType.AuthenticatedUserSid , null ) ,
-                    FileSystemRights.FullControl ,
-                    InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit ,
-                    PropagationFlags.InheritOnly ,
-                    AccessControlType.Allow ) );
-                Directory.SetAccessControl( path , sec );
+                try
+                {
+                    DirectorySecurity sec = Directory.GetAccessControl( path );
+                    sec.AddAccessRule( new FileSystemAccessRule(
+                        new SecurityIdentifier( WellKnownSidType.AuthenticatedUserSid , null ) ,
+                        FileSystemRights.FullControl ,
+                        InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit ,
+                        PropagationFlags.InheritOnly ,
+                        AccessControlType.Allow ) );
+                    Directory.SetAccessControl( path , sec );
+                }
+                catch( PlatformNotSupportedException )
+                {
+                    // Folder access rules exist only on Windows (Mono has none).
+                }
             }
 
             // Reads the file at once; a broken file makes this type initializer throw, and the
