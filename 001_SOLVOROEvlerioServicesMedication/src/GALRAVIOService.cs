@@ -1401,7 +1401,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
 
                 foreach(roteHandBrief roteHBrief in bResp.@return.rote_hand_briefe) {
                     BlaueRoteHandBrief brief = new BlaueRoteHandBrief();
-                    brief.BriefTyp = BriefType.rot;
+                    brief.BriefTyp = BriefType.RoteHand;
 
                     brief.ProductId = roteHBrief.productid;
                     brief.UuId = roteHBrief.uuid;
@@ -1430,7 +1430,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
             if(bbResp != null && bbResp.@return != null && bbResp.@return.blaue_hand_briefe != null && bbResp.@return.blaue_hand_briefe.Length > 0) {
                 foreach(blaueHandBrief blaueHBrief in bbResp.@return.blaue_hand_briefe) {
                     BlaueRoteHandBrief brief = new BlaueRoteHandBrief();
-                    brief.BriefTyp = BriefType.blau;
+                    brief.BriefTyp = BriefType.BlaueHand;
 
                     brief.ProductId = blaueHBrief.productid;
                     brief.UuId = blaueHBrief.uuid;
@@ -1450,7 +1450,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
         public byte[] GetBHRHBriefDocument(string UuId, BriefType TypeOfBrief) {
             byte[] retVal = null;
             // Any letter type other than blau is fetched from the red-hand endpoint.
-            string methodName = TypeOfBrief == BriefType.blau ? "blaue-hand-briefe" : "rote-hand-briefe";
+            string methodName = TypeOfBrief == BriefType.BlaueHand ? "blaue-hand-briefe" : "rote-hand-briefe";
             // Forms the path {method}/{key}/{user}/file/{uuid}; any HTTP error gives null.
             string parameters = "file/" + UuId;
             retVal = this.getBinaryDataFromRest(methodName, parameters, false);
@@ -2265,7 +2265,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
 
             if(r.HasFilterData) {
                 foreach(SearchFilterItem sfi in r.Filter.Items.Items) {
-                    if(sfi.Operator == SearchFilterItemOperator.And) {
+                    if(sfi.Operator == SearchFilterItemOperator.AND) {
                         PackagaDataRequestType currentType = r.GetRequestType(sfi.Type);
                         if(currentType != r.RequestType) {
                             switch(currentType) {
@@ -2307,7 +2307,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
                 }
                 if(possibleMatch) {
                     foreach(SearchFilterItem sfi in r.Filter.Items.Items) {
-                        if(sfi.Operator == SearchFilterItemOperator.Or) {
+                        if(sfi.Operator == SearchFilterItemOperator.OR) {
                             PackagaDataRequestType currentType = r.GetRequestType(sfi.Type);
                             if(currentType != r.RequestType) {
                                 switch(currentType) {

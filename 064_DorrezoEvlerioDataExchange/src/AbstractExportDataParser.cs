@@ -74,7 +74,7 @@ namespace Dorrezo.Evlerio.DataExchange
 		{
 			// A null customFieldName marks a default field, while any non-null name, even an empty
 			// one, makes it a custom field.
-			return new SubPackageData {Field = fieldKey, Value = value, Type = customFieldName == null ? FieldType.Default : FieldType.Custom, CustomFieldName = customFieldName};
+			return new SubPackageData {Field = fieldKey, Value = value, Type = customFieldName == null ? FieldType.Normal : FieldType.Custom, CustomFieldName = customFieldName};
 		}
 
 		/// <summary>
@@ -85,7 +85,7 @@ namespace Dorrezo.Evlerio.DataExchange
 		/// <returns></returns>
 		protected static SubPackageData GetFieldPackage(FieldKey fieldKey, string value)
 		{
-			// Passing null selects FieldType.Default in the overload above.
+			// Passing null selects FieldType.Normal in the overload above.
 			return GetFieldPackage(fieldKey, value, null);
 		}
 	}

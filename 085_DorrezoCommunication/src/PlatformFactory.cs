@@ -40,7 +40,7 @@ namespace Dorrezo.Communication
             // throwing.
             switch (type)
             {
-                case PlatformType.Sdk:
+                case PlatformType.DorrezoSdk:
                     // The configuration is handed on unchecked; each platform constructor decides
                     // whether null is allowed.
                     return new Dorrezo.Communication.Sdk.Platform(config);

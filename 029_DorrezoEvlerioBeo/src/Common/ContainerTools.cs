@@ -661,6 +661,11 @@ namespace Dorrezo.Evlerio.Beo.Common
             return GetDisplayText(objectToDisplay, resourceManager, System.Threading.Thread.CurrentThread.CurrentUICulture);
         }
 
+        public static string GetDisplayText(object objectToDisplay)
+        {
+            return GetDisplayText(objectToDisplay, null, null);
+        }
+
         /// <summary>
         /// The fill combo box enum.
         /// </summary>

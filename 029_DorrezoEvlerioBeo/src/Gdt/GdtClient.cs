@@ -31,6 +31,11 @@ namespace Dorrezo.Evlerio.Beo.Gdt
     Medistar,
 
     /// <summary>
+    /// Dent-3 GdtClient: carries the probe time in field 6227 instead of 8432.
+    /// </summary>
+    Dent3,
+
+    /// <summary>
     /// Erweiterter Client für weitere GDT-Clients
     /// </summary>
     ExtendedGdtClient

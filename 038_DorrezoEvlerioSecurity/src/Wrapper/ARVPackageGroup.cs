@@ -1,12 +1,18 @@
 using System;
 using System.Collections.Generic;
+using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 
 namespace Dorrezo.Evlerio.Security.Wrapper
 {
     [Serializable]
     public partial class ARVPackageGroup
     {
-        public bool HasPackages { get; set; }
-        public object Packages { get; set; }
+        public ARVPackageGroup()
+        {
+            Packages = new List<ARVPackage>();
+        }
+
+        public bool HasPackages { get { return Packages != null && Packages.Count > 0; } }
+        public List<ARVPackage> Packages { get; set; }
     }
 }

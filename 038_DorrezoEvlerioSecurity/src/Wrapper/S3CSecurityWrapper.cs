@@ -19,7 +19,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
     {
         WELDELOR = 0,
         S3C = 1,
-		HAEVGDETE = 2
+		HAEVGDETE = 2,
+        Undefined = -1
     }
     
     public enum DispatchType

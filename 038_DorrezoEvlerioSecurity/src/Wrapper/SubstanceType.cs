@@ -1,20 +1,23 @@
 using System;
-using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Security.Wrapper
 {
+    /// <summary>
+    /// Role of a substance in a composition (CompositionEntry.SubstanceType, read from the
+    /// catalogue's one-letter code).
+    /// </summary>
     [Serializable]
-    public partial class SubstanceType
+    public enum SubstanceType
     {
-        public Dorrezo.Evlerio.Security.Wrapper.SubstanceType Additive { get; set; }
-        public Dorrezo.Evlerio.Security.Wrapper.SubstanceType Agent { get; set; }
-        public Dorrezo.Evlerio.Security.Wrapper.SubstanceType BE { get; set; }
-        public Dorrezo.Evlerio.Security.Wrapper.SubstanceType Color { get; set; }
-        public Dorrezo.Evlerio.Security.Wrapper.SubstanceType Equivalence { get; set; }
-        public Dorrezo.Evlerio.Security.Wrapper.SubstanceType Excipient { get; set; }
-        public Dorrezo.Evlerio.Security.Wrapper.SubstanceType ExtractingAgent { get; set; }
-        public Dorrezo.Evlerio.Security.Wrapper.SubstanceType None { get; set; }
-        public Dorrezo.Evlerio.Security.Wrapper.SubstanceType Preservative { get; set; }
-        public Dorrezo.Evlerio.Security.Wrapper.SubstanceType Similar { get; set; }
+        None,
+        Agent,
+        BE,
+        Color,
+        Equivalence,
+        Excipient,
+        Additive,
+        Preservative,
+        Similar,
+        ExtractingAgent
     }
 }

@@ -63,10 +63,10 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
         {
             string searchTerm = GetSearchInput();
             bool searchForAll = this.rbSearchAll.Checked;
-            SearchFilterItemOperator operatorToUse = SearchFilterItemOperator.Or;
+            SearchFilterItemOperator operatorToUse = SearchFilterItemOperator.OR;
             if (this.rbAND.Checked)
             {
-                operatorToUse = SearchFilterItemOperator.And;
+                operatorToUse = SearchFilterItemOperator.AND;
             }
             if (searchForAll || this.cbPZN.Checked)
             {

@@ -133,7 +133,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 
 					var size = simpleSearch.GetSelectedPackageSize();
 					if (!string.IsNullOrEmpty(size))
-						request.Filter.Items.Add(SearchFilterItemOperator.And, SearchFilterItemType.PackageSize, size);
+						request.Filter.Items.Add(SearchFilterItemOperator.AND, SearchFilterItemType.PackageSize, size);
 					request.RebatesAllowed = (simpleSearch).GetRebatesAllowed();
 					request.IncludeDoctorsSamples = (simpleSearch).GetIncludeDoctorsSample();
 					if ((simpleSearch).SearchTag != null &&

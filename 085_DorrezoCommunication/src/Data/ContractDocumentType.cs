@@ -6,6 +6,7 @@ namespace Dorrezo.Communication.Data
 	public enum ContractDocumentType
 	{
 		Pdf,
-		Text
+		Text,
+		BrowserContent
 	}
 }

@@ -5,6 +5,7 @@ namespace Dorrezo.Communication.Data
     using Dorrezo.Common.Util;
     using Dorrezo.Communication;
     using Dorrezo.Communication.Sdk;
+    using SR = Dorrezo.Communication.SR;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;

@@ -32,6 +32,10 @@ namespace Dorrezo.Communication.Data
 
 		Vaccination = 10,
 
-		Temparature = 11
+		Temparature = 11,
+
+		Unknown = 12,
+
+		Any = 13
 	}
 }

@@ -9,5 +9,6 @@ namespace Dorrezo.Communication.Data
 		/// Medikamenten-Rezept
 		/// </summary>
 		PrescriptionDrugs = 0,
+		Remded = 1,
 	}
 }

@@ -2247,7 +2247,7 @@ namespace Dorrezo.Communication.Sdk
         {
             destination.Name = source.Name;
 
-            if (source.Type == OrganisationType.EinzelPraxis)
+            if (source.Type == OrganisationType.Einzelpraxis)
             {
                 destination.Type.Value = "single_practice";
             }

@@ -75,6 +75,12 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Enums
 		[PackageAttribute(PackageDataType.Packageadt0, PackageDataType.Package0022,
 			PackageDataType.Package0022, "0104", "0104", "0104", 0, -1)]
 		Package0104,
+		[PackageAttribute(PackageDataType.Packageadt0, PackageDataType.Package0022,
+			PackageDataType.Package0022, "01160", "01160", "01160", 0, -1)]
+		GeraetePackage01160,
+		[PackageAttribute(PackageDataType.Packageadt0, PackageDataType.Package0022,
+			PackageDataType.Package0022, "01161", "01161", "01161", 0, -1)]
+		GeraetePackage01161,
 		/// <summary>
 		/// The 0109 package.
 		/// Kasse
@@ -138,6 +144,10 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Enums
 		[PackageAttribute(PackageDataType.None, "6302", 0, -1)]
 		[Description("neue Untersuchung anfordern (6302)")]
 		Package6302,
+		[PackageAttribute(PackageDataType.None, "6303", 0, -1)]
+		Package6303,
+		[PackageAttribute(PackageDataType.None, "6304", 0, -1)]
+		Package6304,
 		/// <summary>
 		/// The 6310 package.
 		/// Untersuchungsergebnisse
@@ -152,6 +162,12 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Enums
 		[PackageAttribute(PackageDataType.None, "6311", 0, -1)]
 		[Description("Untersuchung anzeigen (6311)")]
 		Package6311,
+		[PackageAttribute(PackageDataType.None, "8301", 0, -1)]
+		Package8301,
+		[PackageAttribute(PackageDataType.None, "8302", 0, -1)]
+		Package8302,
+		[PackageAttribute(PackageDataType.None, "8310", 0, -1)]
+		Package8310,
 		/// <summary>
 		/// The 8201 package.
 		/// Nachricht

@@ -182,7 +182,7 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Gdt
 			{
 				if (GdtFileOperationError != null)
 				{
-					GdtFileOperationError(null, new GdtFileOperationErrorEventArgs(GdtFileOperationErrorType.PathTooLongException, exportFile));
+					GdtFileOperationError(null, new GdtFileOperationErrorEventArgs(GdtFileOperationErrorType.PathTooLong, exportFile));
 					// There is possibly a catch-all-Exception-handling outside, therefore we stop here to report the error.
 					return;
 				}

@@ -26,7 +26,7 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Gdt
 		/// <summary>
 		/// Path is too long
 		/// </summary>
-		PathTooLongException = 3,
+		PathTooLong = 3,
 	}
 
 	/// <summary>

@@ -276,7 +276,7 @@ namespace Dorrezo.Communication.LifeSensor.Mockup
 				IOException io_ex = inner_exception as IOException;
 				return new BackendException(
 					string.Format( 
-						Dorrezo.Communication.LifeSensor.Mockup.SR.MockupService_Exception_IOException,
+						Dorrezo.Communication.LifeSensor.SR.MockupService_Exception_IOException,
 						msg, io_ex.Message
 					),
 					io_ex
@@ -287,7 +287,7 @@ namespace Dorrezo.Communication.LifeSensor.Mockup
 				InvalidOperationException iv_ex = inner_exception as InvalidOperationException;
 				return new BackendException(
 					string.Format( 
-						Dorrezo.Communication.LifeSensor.Mockup.SR.MockupService_Exception_InvalidOperationException,
+						Dorrezo.Communication.LifeSensor.SR.MockupService_Exception_InvalidOperationException,
 						msg, iv_ex.Message
 					),
 					iv_ex
@@ -297,7 +297,7 @@ namespace Dorrezo.Communication.LifeSensor.Mockup
 			{
 				return new MiddlewareException(
 					string.Format(
-						Dorrezo.Communication.LifeSensor.Mockup.SR.MockupService_Exception_GenericException,
+						Dorrezo.Communication.LifeSensor.SR.MockupService_Exception_GenericException,
 						msg,
 						inner_exception.Message
 					),

@@ -1,10 +1,10 @@
-using SOLVORO.Evlerio.Services.Medication.Catalogs.Wsdl;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Xml.Serialization;
 using Dorrezo.Common.FHIRSerializable;
 using Dorrezo.Common.Util;
+using Dorrezo.Evlerio.Security.Wrapper;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.Classes;
 using Dorrezo.Common.FHIRSerializable.DiGa;
 using System.Diagnostics;

@@ -1,4 +1,5 @@
 using Dorrezo.Evlerio.Beo.Medication;
+using Dorrezo.Evlerio.Security.Wrapper;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -114,7 +114,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
                 switch (ParticipationType)
                 {
                     case ParticipationType.Undefined:
-                    case ParticipationType.Weldelor:
+                    case ParticipationType.WELDELOR:
                         sortedData.Sort((pd1, pd2) => pd1.WeldelorSortOrder.CompareTo(pd2.WeldelorSortOrder));
                         break;
                     case ParticipationType.S3C:

@@ -1,0 +1,7 @@
+/// <summary>
+/// Class of a medical product.
+/// </summary>
+public enum MedizinprodukteKlasse
+{
+	NoClass
+}

@@ -1,0 +1,56 @@
+namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
+{
+    /// <summary>
+    /// What a search filter item's value stands for.
+    /// </summary>
+    public enum SearchFilterItemType
+    {
+        PCN,
+        Pcn,
+        PackageName,
+        PackageSize,
+        Name,
+        Medicament,
+        AgentName,
+        Agent,
+        SearchAgent,
+        IngredientFilterItem,
+        ProducerName,
+        Producer,
+        CompanyName,
+        ATC,
+        AtcDescription,
+        AtcLevel4Description,
+        ATCDescription,
+        ATCLevel4Description,
+        ByAtcCode,
+        ByIndication,
+        ByPharmaCentralNumber,
+        ByPharmaceuticalSubstanceAgent,
+        ICD,
+        ICD10,
+        ICDCode,
+        ICDName,
+        ICDBezeichnung,
+        FreeICD10,
+        SoftDocumentsDiagnosisCodesOnly,
+        SoftDocumentsDiagnosisTextOnly,
+        FullTextSearch,
+        SimpleInput,
+        SearchHinweise,
+        NoteAvailable,
+        FormPackage,
+        AgeGroup,
+        AgeRange,
+        PriceLowerBound,
+        PriceUpperBound,
+        WertGrenzeMin,
+        WertGrenzeMax,
+        SozialkodexPflicht,
+        HasZulassungbuchung,
+        licenceNumberAvailable,
+        DiGaStatusNeu,
+        WassJetztDa,
+        ServerTimestamp
+    }
+}
