@@ -19,5 +19,10 @@ namespace CyriVik
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(6)]
         public extern virtual void Empty();
+
+        [DispId(1)]
+        public virtual extern CyriVik.ProfessionalContact DiagnosedBy { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(2)]
+        public virtual extern CyriVik.PartialDate FirstDiagnoseDate { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 }

@@ -64,5 +64,8 @@ namespace CyriVik
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(5)]
         public extern virtual bool Add([MarshalAs(UnmanagedType.Interface)] AllergyDiagnostic pIAllergyDiagnostic);
+
+        [DispId(1)]
+        public virtual extern int Count { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

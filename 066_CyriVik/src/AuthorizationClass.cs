@@ -19,5 +19,12 @@ namespace CyriVik
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(7)]
         public extern virtual void Empty();
+
+        [DispId(1)]
+        public virtual extern System.DateTime EndDate { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(2)]
+        public virtual extern CyriVik.EnumValue Profile { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(3)]
+        public virtual extern System.DateTime StartDate { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
 
 namespace CyriVik
 {
@@ -19,5 +20,10 @@ namespace CyriVik
 		[System.Runtime.InteropServices.DispId(((System.Int32)(3L)))]
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern void Empty();
+
+		[DispId(1)]
+		public virtual extern CyriVik.EnumValue Barzahlung { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		public virtual extern bool IsEmpty { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
 
 namespace CyriVik
 {
@@ -18,5 +19,8 @@ namespace CyriVik
 		[System.Runtime.InteropServices.DispId(((System.Int32)(6L)))]
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern void Empty();
+
+		[DispId(1)]
+		public virtual extern string ChangerId { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
 	}
 }

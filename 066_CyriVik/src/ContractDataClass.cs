@@ -16,5 +16,12 @@ namespace CyriVik
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(10)]
         public virtual extern void Empty();
+
+        [DispId(1)]
+        public virtual extern CyriVik.EnumValue CardSpecification { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(2)]
+        public virtual extern string CardTerminalId { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(3)]
+        public virtual extern CyriVik.Patient Patient { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 }

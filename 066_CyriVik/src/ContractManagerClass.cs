@@ -35,5 +35,8 @@ namespace CyriVik
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(5)]
         public virtual extern void FillInsurance([MarshalAs(UnmanagedType.Interface), In] Insurance pdispInsurance, [MarshalAs(UnmanagedType.Interface), In] ContractData pdispContractData);
+
+        [DispId(2)]
+        public virtual extern CyriVik.ContractData ContractData { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 }

@@ -310,6 +310,9 @@ namespace CyriVik {
     [Guid("5F3E73C0-9CD7-4A8C-BFFB-859B072A1058")]
     [TypeLibType(4160)]
     public interface IChangeHistory {
+        [DispId(1)]
+        string ChangerId { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(6)]
         void Empty();
@@ -328,6 +331,13 @@ namespace CyriVik {
     [Guid("1F4842D0-FA79-4F92-B178-8277CFE9D16F")]
     [TypeLibType(4160)]
     public interface ICode {
+        [DispId(1)]
+        string Code { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(2)]
+        string System { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(3)]
+        string SystemName { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(6)]
         void Empty();
@@ -481,6 +491,13 @@ namespace CyriVik {
     [Guid("9CC5EC06-3C1E-481E-86D5-59AA913E0C9F")]
     [TypeLibType(4160)]
     public interface IContractData {
+        [DispId(1)]
+        CyriVik.EnumValue CardSpecification { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(2)]
+        string CardTerminalId { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(3)]
+        CyriVik.Patient Patient { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(10)]
         void Empty();
@@ -513,6 +530,9 @@ namespace CyriVik {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(5)]
         void FillInsurance([In()] [MarshalAs(UnmanagedType.Interface)] Insurance pdispInsurance, [In()] [MarshalAs(UnmanagedType.Interface)] ContractData pdispContractData);
+
+        [DispId(2)]
+        CyriVik.ContractData ContractData { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
     
     [ComImport()]

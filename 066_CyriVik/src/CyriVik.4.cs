@@ -17,6 +17,9 @@ namespace CyriVik
 	[TypeLibType(4160)]
 	public interface IInstanceIdentifiers : IEnumerable
 	{
+		[DispId(1)]
+		int Count { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
 		/// <summary>
 		/// DispId 0 is the default member, which pairs with DefaultMember("Item") so late-bound
 		/// callers can index the collection directly; vtIndex travels as a VARIANT, so the accepted
@@ -124,6 +127,13 @@ namespace CyriVik
 	[TypeLibType(4160)]
 	public interface IInsurantStatus
 	{
+		[DispId(1)]
+		object BisDatumderGueltigkeit { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get; }
+		[DispId(2)]
+		CyriVik.EnumValue Gebuehrenpflichtig { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(3)]
+		CyriVik.EnumValue Versichertenstatus { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
 		[DispId(5)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void Empty();
@@ -181,6 +191,17 @@ namespace CyriVik
 	[TypeLibType(4160)]
 	public interface IManufactoredProduct
 	{
+		[DispId(1)]
+		CyriVik.Code Code { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		string CodeValue { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(3)]
+		string LotNumber { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(4)]
+		string ManufactoredOrganization { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(5)]
+		string Name { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
 		[DispId(20)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void Empty();
@@ -249,6 +270,37 @@ namespace CyriVik
 		[DispId(7)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void Empty();
+
+		[DispId(4)]
+		string Amount { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(5)]
+		string Code { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(6)]
+		string Directions { [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(8)]
+		bool Emergency { [DispId(8)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(8)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(9)]
+		CyriVik.PartialDate IntakeEndDate { [DispId(9)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(10)]
+		bool LongTerm { [DispId(10)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(10)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(11)]
+		string ManufacturedOrganisation { [DispId(11)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(11)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(12)]
+		string MedicationName { [DispId(12)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(12)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(13)]
+		string Note { [DispId(13)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(13)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(14)]
+		CyriVik.PartialDate PartialDate { [DispId(14)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(15)]
+		CyriVik.ProfessionalContact PrescribedBy { [DispId(15)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(16)]
+		string Reason { [DispId(16)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(16)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(17)]
+		bool SelfMedication { [DispId(17)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(17)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(18)]
+		CyriVik.EnumValue Source { [DispId(18)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(19)]
+		CyriVik.EnumValue State { [DispId(19)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
 
 	[Guid("A91CACAA-FB8C-4159-88BE-E05CE269FA12")]
@@ -256,6 +308,13 @@ namespace CyriVik
 	[TypeLibType(4160)]
 	public interface IMedikation
 	{
+		[DispId(1)]
+		string ID { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(2)]
+		CyriVik.MedikationMengen Mengen { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(3)]
+		string Name { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(7)]
 		void Empty();
@@ -300,6 +359,11 @@ namespace CyriVik
 	[TypeLibType(4160)]
 	public interface IMenge
 	{
+		[DispId(1)]
+		CyriVik.EnumValue Einheit { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		double Value { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
 		[DispId(5)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void Empty();
@@ -310,6 +374,29 @@ namespace CyriVik
 	[TypeLibType(4160)]
 	public interface INonProfessionalRegistration
 	{
+		[DispId(1)]
+		CyriVik.dorrezoDocRecvChannel ContractRecvChannel { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(2)]
+		string InsuranceNumber { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(3)]
+		CyriVik.EnumValue InsuranceState { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(4)]
+		string InsurantNumber { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(5)]
+		CyriVik.EnumValue Language { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(6)]
+		CyriVik.RegistrationPerson LegalGuardian { [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(7)]
+		string LicenseKey { [DispId(7)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(7)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(8)]
+		CyriVik.NonProfessionalRegistrationMaintainers Maintainers { [DispId(8)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(9)]
+		CyriVik.InstanceIdentifier ProvisionerId { [DispId(9)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(10)]
+		string RegistrationCode { [DispId(10)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(10)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(11)]
+		CyriVik.RegistrationPerson RegistrationPerson { [DispId(11)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
 		[DispId(16)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void Empty();
@@ -320,6 +407,13 @@ namespace CyriVik
 	[TypeLibType(4160)]
 	public interface INonProfessionalRegistrationMaintainer
 	{
+		[DispId(1)]
+		CyriVik.EnumValue Profile { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		string UserIdentifier { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(3)]
+		CyriVik.EnumValue UserIdentifierType { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(8)]
 		void Empty();
@@ -374,9 +468,25 @@ namespace CyriVik
 	[TypeLibType(4160)]
 	public interface IObservation : IEntry
 	{
+		[DispId(4)]
+		string Text { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(5)]
+		CyriVik.EnumValue Type { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(6)]
+		double Value { [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(7)]
 		void Empty();
+
+		[DispId(8)]
+		CyriVik.EnumValue Localization { [DispId(8)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(9)]
+		CyriVik.PartialDate ObservationDate { [DispId(9)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(10)]
+		CyriVik.ProfessionalContact ObservedBy { [DispId(10)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(11)]
+		CyriVik.EnumValue Source { [DispId(11)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
 
 	[Guid("AE5C5FC1-BB1E-433A-B07B-E503E581AE85")]
@@ -384,6 +494,9 @@ namespace CyriVik
 	[TypeLibType(4160)]
 	public interface IObservationView : IEntry
 	{
+		[DispId(4)]
+		CyriVik.ObservationViewObservations Observations { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(7)]
 		void Empty();
@@ -411,6 +524,15 @@ namespace CyriVik
 	[TypeLibType(4160)]
 	public interface IOrganisation
 	{
+		[DispId(1)]
+		CyriVik.Address Address { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		string Name { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(3)]
+		CyriVik.OrganisationTelecoms Telecoms { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(4)]
+		CyriVik.EnumValue Type { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
 		[DispId(8)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void Empty();
@@ -455,6 +577,17 @@ namespace CyriVik
 	[TypeLibType(4160)]
 	public interface IPKV
 	{
+		[DispId(1)]
+		bool IsEmpty { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+		[DispId(2)]
+		string Katasternummer { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(3)]
+		string Kostentraegerbezeichnung { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(4)]
+		string Regulierungsstelle { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(5)]
+		string VersichertennummerStr { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
 		[DispId(18)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void Empty();
@@ -475,6 +608,17 @@ namespace CyriVik
 	[TypeLibType(4160)]
 	public interface IPartialDate
 	{
+		[DispId(1)]
+		int Day { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(2)]
+		int Hour { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+		[DispId(3)]
+		int Minutes { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+		[DispId(4)]
+		int Month { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(5)]
+		int Year { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(13)]
 		void Empty();
@@ -485,6 +629,21 @@ namespace CyriVik
 	[TypeLibType(4160)]
 	public interface IPatient
 	{
+		[DispId(1)]
+		CyriVik.Bar Bar { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		System.DateTime BirthDate { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(3)]
+		CyriVik.GKV GKV { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(4)]
+		CyriVik.EnumValue Gender { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(5)]
+		CyriVik.PKV PKV { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(6)]
+		CyriVik.Person Person { [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(7)]
+		CyriVik.UV UV { [DispId(7)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(10)]
 		void Empty();
@@ -505,6 +664,17 @@ namespace CyriVik
 	[TypeLibType(4160)]
 	public interface IPerson
 	{
+		[DispId(1)]
+		CyriVik.Address Address { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		string IDExtension { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(3)]
+		string IDRoot { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(4)]
+		CyriVik.PersonName PersonName { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(5)]
+		CyriVik.IPersonTelecoms Telecoms { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(8)]
 		void Empty();
@@ -515,6 +685,15 @@ namespace CyriVik
 	[ComImport]
 	public interface IPersonName
 	{
+		[DispId(1)]
+		CyriVik.IPersonNameAcademicPfxs AcademicPfxs { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		string FamName { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(3)]
+		string GivName { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(4)]
+		CyriVik.IPersonNameNobilityPfxs NobilityPfxs { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(8)]
 		void Empty();

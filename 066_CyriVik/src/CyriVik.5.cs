@@ -69,6 +69,31 @@ public interface IRoles : IEnumerable {
 [Guid("0A2D32FD-4E0F-4DC8-8415-1A1303DE18EF")]
 [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 public interface ISDKErrorObject {
+    [DispId(1)]
+    string Component { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(2)]
+    string ComponentVersion { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(3)]
+    string CustomErrorString { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(4)]
+    string Details { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(5)]
+    bool Error { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+    [DispId(6)]
+    int ErrorCode { [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+    [DispId(7)]
+    string ErrorCodeDescription { [DispId(7)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(8)]
+    string ErrorString { [DispId(8)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(9)]
+    string Originator { [DispId(9)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(10)]
+    CyriVik.dorrezoErrorSeverity Severity { [DispId(10)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+    [DispId(11)]
+    string System { [DispId(11)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(12)]
+    int UniqueCode { [DispId(12)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
 
 
     /// Resets the error object
@@ -229,6 +254,13 @@ public interface ISupplementContactPerson {
 [Guid("9AADF43B-3789-4317-8C9B-E4AC4252DA1B")]
 [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 public interface ITelecom {
+    [DispId(1)]
+    bool Primary { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+    [DispId(2)]
+    CyriVik.EnumValue USE { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+    [DispId(3)]
+    string Value { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
 
 
     /// Removes any information
@@ -243,6 +275,15 @@ public interface ITelecom {
 [Guid("18EA5713-EA6E-48AA-9979-A7CDEC83576C")]
 [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 public interface IUV {
+    [DispId(1)]
+    string Aktenzeichen { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(2)]
+    string Institutionskennzeichen { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(3)]
+    bool IsEmpty { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+    [DispId(4)]
+    string Kostentraegerbezeichnung { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
 
 
     /// Removes any information
@@ -261,6 +302,23 @@ public interface IUV {
 [Guid("C518C01A-59D7-44D8-91CB-E3AEAB783819")]
 [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 public interface IUser {
+    [DispId(1)]
+    CyriVik.Address Address { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+    [DispId(2)]
+    System.DateTime DateOfBirth { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+    [DispId(3)]
+    CyriVik.EnumValue Gender { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+    [DispId(4)]
+    string ID { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(5)]
+    string Occupation { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(6)]
+    CyriVik.PersonName Person { [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+    [DispId(7)]
+    string PlaceOfBirth { [DispId(7)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(8)]
+    CyriVik.UserTelecoms Telecoms { [DispId(8)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
 
 
     /// Removes any information
@@ -346,6 +404,9 @@ public interface IUserManager {
     [DispId(10)]
     [return: MarshalAs(UnmanagedType.Interface)]
     InstanceIdentifiers GetExternalUserMappings([In][MarshalAs(UnmanagedType.Interface)] User pdispUser);
+
+    [DispId(6)]
+    CyriVik.User CurrentUser { [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 }
 
 
@@ -408,6 +469,23 @@ public interface IVaccinationEntry : IEntry {
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(7)]
     void Empty();
+
+    [DispId(4)]
+    string AdverseReaction { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+    [DispId(5)]
+    CyriVik.EnumValue Confidentiality { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+    [DispId(6)]
+    CyriVik.PartialDate Date { [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+    [DispId(8)]
+    string Note { [DispId(8)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(8)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+    [DispId(9)]
+    CyriVik.ProfessionalContact PerformedBy { [DispId(9)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+    [DispId(10)]
+    CyriVik.ManufactoredProduct Product { [DispId(10)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+    [DispId(11)]
+    CyriVik.EnumValue Source { [DispId(11)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+    [DispId(12)]
+    CyriVik.VaccinationTypes Types { [DispId(12)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 }
 
 
@@ -419,6 +497,11 @@ public interface IVaccinationEntry : IEntry {
 [Guid("9403BAB8-F7F4-41D3-B140-358B3109B3AD")]
 [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 public interface IVaccinationType {
+    [DispId(1)]
+    CyriVik.EnumValue Code { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+    [DispId(2)]
+    string Description { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
 
 
     /// Removes any entry
@@ -491,6 +574,17 @@ public interface IVerlinkung {
 [Guid("BA02FA51-89BE-4DB2-B6C9-63FCCDBBF59D")]
 [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 public interface IWebServiceInfo {
+    [DispId(1)]
+    string Description { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(2)]
+    string IDExtension { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(3)]
+    string IDRoot { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(4)]
+    string Version { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+    [DispId(5)]
+    string WSDLLocation { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
 
 
     /// Removes any information
@@ -548,6 +642,11 @@ public class InstanceIdentifierClass : IInstanceIdentifier, InstanceIdentifier {
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(4)]
     public virtual extern void Empty();
+
+    [DispId(1)]
+    public virtual extern string IDExtension { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+    [DispId(2)]
+    public virtual extern string IDRoot { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
 }
 
 
@@ -587,6 +686,9 @@ public class InstanceIdentifiersClass : IInstanceIdentifiers, InstanceIdentifier
     [DispId(5)]
     [MethodImpl(MethodImplOptions.InternalCall)]
     public virtual extern bool Add([MarshalAs(UnmanagedType.Interface)] InstanceIdentifier pIInstanceIdentifier);
+
+    [DispId(1)]
+    public virtual extern int Count { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
 }
 
 
@@ -598,4 +700,11 @@ public class InsuranceClass : IInsurance, Insurance {
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(7)]
     public virtual extern void Empty();
+
+    [DispId(1)]
+    public virtual extern CyriVik.ChangeHistory ChangeHistory { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+    [DispId(2)]
+    public virtual extern string EntryId { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+    [DispId(3)]
+    public virtual extern string VersionId { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
 }

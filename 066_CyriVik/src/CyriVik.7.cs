@@ -72,6 +72,32 @@ namespace CyriVik
 		/// </summary>
 		[DispId(7), MethodImpl(MethodImplOptions.InternalCall)]
 		extern public virtual void Empty();
+
+		[DispId(4)]
+		public virtual extern CyriVik.PartialDate BeginDate { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(5)]
+		public virtual extern CyriVik.PartialDate EndDate { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(6)]
+		public virtual extern CyriVik.EnumValue Quantity { [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(8)]
+		public virtual extern CyriVik.Person Relationship { [DispId(8)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(9)]
+		public virtual extern CyriVik.EnumValue RelationshipKind { [DispId(9)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(10)]
+		public virtual extern CyriVik.EnumValue RiskSubType { [DispId(10)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(11)]
+		public virtual extern string RiskSubTypeText { [DispId(11)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(11)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(12)]
+		public virtual extern CyriVik.EnumValue RiskType { [DispId(12)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(13)]
+		public virtual extern string RiskTypeText { [DispId(13)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(13)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
+		[DispId(1)]
+		public virtual extern CyriVik.ChangeHistory ChangeHistory { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		public virtual extern string EntryId { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(3)]
+		public virtual extern string VersionId { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
 	}
 
 	/// <summary>
@@ -134,6 +160,31 @@ namespace CyriVik
 		/// </summary>
 		[DispId(14), MethodImpl(MethodImplOptions.InternalCall)]
 		extern public virtual void Reset();
+
+		[DispId(1)]
+		public virtual extern string Component { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(2)]
+		public virtual extern string ComponentVersion { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(3)]
+		public virtual extern string CustomErrorString { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(4)]
+		public virtual extern string Details { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(5)]
+		public virtual extern bool Error { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+		[DispId(6)]
+		public virtual extern int ErrorCode { [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+		[DispId(7)]
+		public virtual extern string ErrorCodeDescription { [DispId(7)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(8)]
+		public virtual extern string ErrorString { [DispId(8)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(9)]
+		public virtual extern string Originator { [DispId(9)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(10)]
+		public virtual extern CyriVik.dorrezoErrorSeverity Severity { [DispId(10)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+		[DispId(11)]
+		public virtual extern string System { [DispId(11)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(12)]
+		public virtual extern int UniqueCode { [DispId(12)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
 	}
 
 	/// <summary>
@@ -239,6 +290,13 @@ namespace CyriVik
 	{
 		[DispId(5), MethodImpl(MethodImplOptions.InternalCall)]
 		extern public virtual void Empty();
+
+		[DispId(1)]
+		public virtual extern bool Primary { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(2)]
+		public virtual extern CyriVik.EnumValue USE { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(3)]
+		public virtual extern string Value { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
 	}
 
 	/// <summary>
@@ -250,6 +308,15 @@ namespace CyriVik
 	{
 		[DispId(5), MethodImpl(MethodImplOptions.InternalCall)]
 		extern public virtual void Empty();
+
+		[DispId(1)]
+		public virtual extern string Aktenzeichen { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(2)]
+		public virtual extern string Institutionskennzeichen { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(3)]
+		public virtual extern bool IsEmpty { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+		[DispId(4)]
+		public virtual extern string Kostentraegerbezeichnung { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
 	}
 
 	/// <summary>
@@ -261,6 +328,23 @@ namespace CyriVik
 	{
 		[DispId(12), MethodImpl(MethodImplOptions.InternalCall)]
 		extern public virtual void Empty();
+
+		[DispId(1)]
+		public virtual extern CyriVik.Address Address { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		public virtual extern System.DateTime DateOfBirth { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+		[DispId(3)]
+		public virtual extern CyriVik.EnumValue Gender { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(4)]
+		public virtual extern string ID { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(5)]
+		public virtual extern string Occupation { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(6)]
+		public virtual extern CyriVik.PersonName Person { [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(7)]
+		public virtual extern string PlaceOfBirth { [DispId(7)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(8)]
+		public virtual extern CyriVik.UserTelecoms Telecoms { [DispId(8)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
 
 	/// <summary>
@@ -311,6 +395,9 @@ namespace CyriVik
 		[DispId(10), MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		extern public virtual InstanceIdentifiers GetExternalUserMappings([In, MarshalAs(UnmanagedType.Interface)] User pdispUser);
+
+		[DispId(6)]
+		public virtual extern CyriVik.User CurrentUser { [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
 
 	/// <summary>
@@ -362,6 +449,30 @@ namespace CyriVik
 	{
 		[DispId(7), MethodImpl(MethodImplOptions.InternalCall)]
 		extern public virtual void Empty();
+
+		[DispId(4)]
+		public virtual extern string AdverseReaction { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(5)]
+		public virtual extern CyriVik.EnumValue Confidentiality { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(6)]
+		public virtual extern CyriVik.PartialDate Date { [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(8)]
+		public virtual extern string Note { [DispId(8)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(8)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(9)]
+		public virtual extern CyriVik.ProfessionalContact PerformedBy { [DispId(9)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(10)]
+		public virtual extern CyriVik.ManufactoredProduct Product { [DispId(10)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(11)]
+		public virtual extern CyriVik.EnumValue Source { [DispId(11)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(12)]
+		public virtual extern CyriVik.VaccinationTypes Types { [DispId(12)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+		[DispId(1)]
+		public virtual extern CyriVik.ChangeHistory ChangeHistory { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		public virtual extern string EntryId { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(3)]
+		public virtual extern string VersionId { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
 	}
 
 	/// <summary>
@@ -373,6 +484,11 @@ namespace CyriVik
 	{
 		[DispId(6), MethodImpl(MethodImplOptions.InternalCall)]
 		extern public virtual void Empty();
+
+		[DispId(1)]
+		public virtual extern CyriVik.EnumValue Code { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		public virtual extern string Description { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
 	}
 
 	/// <summary>
@@ -428,6 +544,17 @@ namespace CyriVik
 	{
 		[DispId(8), MethodImpl(MethodImplOptions.InternalCall)]
 		extern public virtual void Empty();
+
+		[DispId(1)]
+		public virtual extern string Description { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(2)]
+		public virtual extern string IDExtension { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(3)]
+		public virtual extern string IDRoot { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(4)]
+		public virtual extern string Version { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(5)]
+		public virtual extern string WSDLLocation { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
 	}
 
 	/// <summary>
@@ -439,5 +566,12 @@ namespace CyriVik
 	{
 		[DispId(7), MethodImpl(MethodImplOptions.InternalCall)]
 		extern public virtual void Empty();
+
+		[DispId(1)]
+		public virtual extern CyriVik.ChangeHistory ChangeHistory { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		public virtual extern string EntryId { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(3)]
+		public virtual extern string VersionId { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
 	}
 }

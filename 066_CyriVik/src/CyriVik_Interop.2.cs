@@ -3,6 +3,7 @@ namespace CyriVik
     using System;
     using System.Reflection;
     using System.Runtime.InteropServices;
+    using System.Runtime.CompilerServices;
     using System.Collections;
 
     /// <summary>
@@ -199,11 +200,21 @@ namespace CyriVik
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         [DispId(-4)]
         new IEnumerator GetEnumerator();
+
+        [DispId(1)]
+        int Count { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 
     [ComImport, Guid("49DD5473-91C9-484E-8E6E-7A00F820CAF5"), TypeLibType((short)(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)), InterfaceType(ComInterfaceType.InterfaceIsDual)]
     public interface IEntry
     {
+        [DispId(1)]
+        CyriVik.ChangeHistory ChangeHistory { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(2)]
+        string EntryId { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(3)]
+        string VersionId { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
         [DispId(7)]
         void Empty();
     }
@@ -211,6 +222,12 @@ namespace CyriVik
     [ComImport, Guid("79DF77D7-E5AF-48CC-816E-BADE7B604925"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType((short)(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual))]
     public interface IEnumValue
     {
+        [DispId(1)]
+        object Value { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.Struct)] set; }
+        [DispId(2), MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string get_DisplayName([In, MarshalAs(UnmanagedType.BStr)] string lang);
+
         /// <summary>
         /// Returns the subset of values that depend on the given criteria; the Criteria object is
         /// passed as an interface pointer and must be a server-side object.

@@ -1,3 +1,5 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 namespace CyriVik
 {
 
@@ -72,6 +74,13 @@ namespace CyriVik
         [System.Runtime.InteropServices.DispId(7)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void Empty();
+
+        [DispId(1)]
+        public virtual extern CyriVik.ChangeHistory ChangeHistory { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(2)]
+        public virtual extern string EntryId { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(3)]
+        public virtual extern string VersionId { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
     }
 
     /// <summary>
@@ -507,6 +516,49 @@ namespace CyriVik
         [System.Runtime.InteropServices.DispId(27)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void Empty();
+
+        [DispId(1)]
+        public virtual extern string AbrechnenderKostentraegerKennung { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(2)]
+        public virtual extern string AbrechnenderKostentraegerName { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(3)]
+        public virtual extern System.DateTime BeginnVersicherungsschutz { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(4)]
+        public virtual extern System.DateTime BisDatumderGueltigkeit { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(5)]
+        public virtual extern CyriVik.EnumValue DMPKennzeichnung { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(6)]
+        public virtual extern CyriVik.EnumValue Gebuehrenpflichtig { [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(7)]
+        public virtual extern string Institutionskennzeichen { [DispId(7)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(7)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(8)]
+        public virtual extern bool IsEmpty { [DispId(8)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(9)]
+        public virtual extern CyriVik.EnumValue KVBereich { [DispId(9)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(10)]
+        public virtual extern CyriVik.EnumValue KostentraegerAbrechnungsbereich { [DispId(10)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(11)]
+        public virtual extern string KostentraegerLaendercode { [DispId(11)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(12)]
+        public virtual extern string Kostentraegerbezeichnung { [DispId(12)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(13)]
+        public virtual extern CyriVik.EnumValue Personengruppe { [DispId(13)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(14)]
+        public virtual extern CyriVik.EnumValue Rechtskreis { [DispId(14)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(15)]
+        public virtual extern string SKTZusatzangabe { [DispId(15)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(16)]
+        public virtual extern CyriVik.EnumValue Stichprobenzuordnung { [DispId(16)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(17)]
+        public virtual extern string VKNR { [DispId(17)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(18)]
+        public virtual extern string Versichertennummer { [DispId(18)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(19)]
+        public virtual extern CyriVik.EnumValue Versichertenstatus { [DispId(19)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(20)]
+        public virtual extern CyriVik.EnumValue WohnortPrinzip { [DispId(20)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(21)]
+        public virtual extern System.DateTime eGKEinlesedatum { [DispId(21)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 
     /// <summary>
@@ -524,6 +576,11 @@ namespace CyriVik
         [System.Runtime.InteropServices.DispId(4)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void Empty();
+
+        [DispId(1)]
+        public virtual extern CyriVik.Authorization Authorization { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(2)]
+        public virtual extern CyriVik.User User { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 
     /// <summary>
@@ -623,5 +680,16 @@ namespace CyriVik
         [System.Runtime.InteropServices.DispId(9)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void Empty();
+
+        [DispId(1)]
+        public virtual extern CyriVik.Document Contract { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(2)]
+        public virtual extern string ContractText { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(3)]
+        public virtual extern string HealthRecordId { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(4)]
+        public virtual extern CyriVik.Document PinLetter { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(5)]
+        public virtual extern string PinLetterText { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
     }
 }

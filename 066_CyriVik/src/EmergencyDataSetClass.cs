@@ -14,5 +14,8 @@ namespace CyriVik
         /// </summary>
         [DispId(5), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Empty();
+
+        [DispId(1)]
+        public virtual extern string Content { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
     }
 }

@@ -16,5 +16,11 @@ namespace CyriVik
         [DispId(4), MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern EnumValueItems GetDependantPossibleValues([In, MarshalAs(UnmanagedType.Interface)] Criteria dispCriteria);
+
+        [DispId(1)]
+        public virtual extern object Value { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.Struct)] set; }
+        [DispId(2), MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        public virtual extern string get_DisplayName([In, MarshalAs(UnmanagedType.BStr)] string lang);
     }
 }

@@ -1,3 +1,5 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 namespace CyriVik
 {
     /// <summary>
@@ -8,6 +10,9 @@ namespace CyriVik
     [global::System.Runtime.InteropServices.ComImport()]
     public interface IEmergencyDataSet : CyriVik.ISingleEntry
     {
+        [DispId(1)]
+        string Content { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
         /// <summary>
         /// The "new" modifier hides ISingleEntry.Empty; DispId 5 must match the component's type
         /// library.

@@ -15,6 +15,9 @@ namespace CyriVik
 	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
 	public interface IPersonNameAcademicPfxs : IEnumerable
 	{
+		[DispId(1)]
+		int Count { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
 		/// <summary>
 		/// DispId 0 makes Item the default member, so late-bound callers can index the collection
 		/// directly; the index is passed as a VARIANT, so any boxed value is accepted here.

@@ -15,6 +15,9 @@ namespace CyriVik
 	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
 	public interface IPersonNameNobilityPfxs : IEnumerable
 	{
+		[DispId(1)]
+		int Count { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
 		/// <summary>
 		/// DispId 0 makes Item the default member; the index travels as a VARIANT, so any boxed
 		/// value is passed through unchanged.

@@ -12,6 +12,9 @@ namespace CyriVik
 	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
 	public interface IPrefix
 	{
+		[DispId(1)]
+		string Value { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
 		/// <summary>
 		/// DispId 3 has to stay in step with the component's type library.
 		/// </summary>

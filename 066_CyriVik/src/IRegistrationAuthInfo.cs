@@ -10,6 +10,11 @@ namespace CyriVik {
    Guid("BD89849E-9D13-411E-878E-AF877E970B18"),
    TypeLibType(4160)]
   public interface IRegistrationAuthInfo {
+    [DispId(1)]
+    string Password { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+    [DispId(2)]
+    string Username { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
     /// <summary>
     /// Clears the stored authentication info.
     /// </summary>

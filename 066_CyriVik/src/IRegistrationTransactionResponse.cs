@@ -10,6 +10,9 @@ namespace CyriVik {
    Guid("9209876E-991E-4587-AFA4-17D0AE3D19B1"),
    TypeLibType(4160)]
   public interface IRegistrationTransactionResponse {
+    [DispId(1)]
+    bool IsRegistered { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
     /// <summary>
     /// Clears the transaction response on the COM side.
     /// </summary>

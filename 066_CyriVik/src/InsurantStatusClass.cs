@@ -15,5 +15,12 @@ namespace CyriVik
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(5)]
 		public virtual extern void Empty();
+
+		[DispId(1)]
+		public virtual extern object BisDatumderGueltigkeit { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get; }
+		[DispId(2)]
+		public virtual extern CyriVik.EnumValue Gebuehrenpflichtig { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(3)]
+		public virtual extern CyriVik.EnumValue Versichertenstatus { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
 }

@@ -15,5 +15,12 @@ namespace CyriVik
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(7)]
 		public virtual extern void Empty();
+
+		[DispId(1)]
+		public virtual extern string ID { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(2)]
+		public virtual extern CyriVik.MedikationMengen Mengen { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(3)]
+		public virtual extern string Name { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
 	}
 }

@@ -15,5 +15,10 @@ namespace CyriVik
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(5)]
 		public virtual extern void Empty();
+
+		[DispId(1)]
+		public virtual extern CyriVik.EnumValue Einheit { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		public virtual extern double Value { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
 	}
 }

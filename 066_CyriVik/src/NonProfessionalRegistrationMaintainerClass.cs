@@ -15,5 +15,12 @@ namespace CyriVik
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(8)]
 		public virtual extern void Empty();
+
+		[DispId(1)]
+		public virtual extern CyriVik.EnumValue Profile { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(2)]
+		public virtual extern string UserIdentifier { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+		[DispId(3)]
+		public virtual extern CyriVik.EnumValue UserIdentifierType { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
 }

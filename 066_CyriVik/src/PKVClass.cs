@@ -15,5 +15,16 @@ namespace CyriVik
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(18)]
 		public virtual extern void Empty();
+
+		[DispId(1)]
+		public virtual extern bool IsEmpty { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+		[DispId(2)]
+		public virtual extern string Katasternummer { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(3)]
+		public virtual extern string Kostentraegerbezeichnung { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(4)]
+		public virtual extern string Regulierungsstelle { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(5)]
+		public virtual extern string VersichertennummerStr { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
 	}
 }

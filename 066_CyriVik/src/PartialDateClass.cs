@@ -15,5 +15,16 @@ namespace CyriVik
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(13)]
 		public virtual extern void Empty();
+
+		[DispId(1)]
+		public virtual extern int Day { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(2)]
+		public virtual extern int Hour { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+		[DispId(3)]
+		public virtual extern int Minutes { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+		[DispId(4)]
+		public virtual extern int Month { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+		[DispId(5)]
+		public virtual extern int Year { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] get; [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
 	}
 }

@@ -3,6 +3,8 @@
 namespace CyriVik
 {
     using System = global::System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
 
     /// <summary>
     /// Diese Schnittstelle dient der Verwaltung von Fitness-Tagebucheintragegungen eines icomedRecords.
@@ -368,6 +370,49 @@ namespace CyriVik
     [global::System.Runtime.InteropServices.TypeLibType(((System.Int16)(4160)))]
     public interface IGKV
     {
+        [DispId(1)]
+        string AbrechnenderKostentraegerKennung { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(2)]
+        string AbrechnenderKostentraegerName { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(3)]
+        System.DateTime BeginnVersicherungsschutz { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(4)]
+        System.DateTime BisDatumderGueltigkeit { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(5)]
+        CyriVik.EnumValue DMPKennzeichnung { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(6)]
+        CyriVik.EnumValue Gebuehrenpflichtig { [DispId(6)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(7)]
+        string Institutionskennzeichen { [DispId(7)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(7)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(8)]
+        bool IsEmpty { [DispId(8)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(9)]
+        CyriVik.EnumValue KVBereich { [DispId(9)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(10)]
+        CyriVik.EnumValue KostentraegerAbrechnungsbereich { [DispId(10)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(11)]
+        string KostentraegerLaendercode { [DispId(11)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(12)]
+        string Kostentraegerbezeichnung { [DispId(12)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(13)]
+        CyriVik.EnumValue Personengruppe { [DispId(13)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(14)]
+        CyriVik.EnumValue Rechtskreis { [DispId(14)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(15)]
+        string SKTZusatzangabe { [DispId(15)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(16)]
+        CyriVik.EnumValue Stichprobenzuordnung { [DispId(16)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(17)]
+        string VKNR { [DispId(17)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(18)]
+        string Versichertennummer { [DispId(18)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(19)]
+        CyriVik.EnumValue Versichertenstatus { [DispId(19)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(20)]
+        CyriVik.EnumValue WohnortPrinzip { [DispId(20)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(21)]
+        System.DateTime eGKEinlesedatum { [DispId(21)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
 
         /// <summary>
         /// Weist allen Strings eine leere Zeichenfolge zu, allen Objekten Nichts und setzt Zahlen auf 0.
@@ -386,6 +431,11 @@ namespace CyriVik
     [global::System.Runtime.InteropServices.TypeLibType(((System.Int16)(4160)))]
     public interface IGrantedAuthorization
     {
+        [DispId(1)]
+        CyriVik.Authorization Authorization { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(2)]
+        CyriVik.User User { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
 
         /// <summary>
         /// Weist allen Strings eine leere Zeichenfolge zu, allen Objekten Nothing und setzt aktuell
@@ -519,6 +569,17 @@ namespace CyriVik
     [global::System.Runtime.InteropServices.TypeLibType(((System.Int16)(4160)))]
     public interface IHealthRecordContract
     {
+        [DispId(1)]
+        CyriVik.Document Contract { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(2)]
+        string ContractText { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(3)]
+        string HealthRecordId { [DispId(3)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(4)]
+        CyriVik.Document PinLetter { [DispId(4)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(5)]
+        string PinLetterText { [DispId(5)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
 
         /// <summary>
         /// Methode zum leeren der Properties
@@ -536,6 +597,9 @@ namespace CyriVik
     [global::System.Runtime.InteropServices.TypeLibType(((System.Int16)(4160)))]
     public interface IHealthRecordManager
     {
+        [DispId(1)]
+        CyriVik.User HealthRecordOwner { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
 
         /// <summary>
         /// Methode zum erstellen von Gesundheitsdokumenten vom Typ Document, Prescription, 
@@ -768,6 +832,11 @@ namespace CyriVik
     [global::System.Runtime.InteropServices.TypeLibType(((System.Int16)(4160)))]
     public interface IInstanceIdentifier
     {
+        [DispId(1)]
+        string IDExtension { [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(1)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(2)]
+        string IDRoot { [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(2)] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
 
         /// <summary>
         /// Informationen des instaniierten Objektes werden gelöscht.

@@ -31,5 +31,11 @@ public enum dorrezoConnectionStatus
 	dorrezoConnectionStatus_CookieSent = 320,
 	dorrezoConnectionStatus_CookieRecieved = 321,
 	dorrezoConnectionStatus_P3pHeader = 325,
-	dorrezoConnectionStatus_CookieHistory = 327
+	dorrezoConnectionStatus_CookieHistory = 327,
+	/// <summary>
+	/// Named as the callers in 047/085 name them; none of the values above means the same.
+	/// Numbered on from 328.
+	/// </summary>
+	dorrezoConnectionStarted = 328,
+	dorrezoHTTPHandshakeOK = 329
 }

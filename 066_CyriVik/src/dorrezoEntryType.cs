@@ -28,5 +28,16 @@ public enum dorrezoEntryType
 	/// No filter: every entry type. Written for this project; FindLinkedEntries names it as its
 	/// default, and the numbering above starts at 1, leaving 0 free.
 	/// </summary>
-	dorrezoEntryAll = 0
+	dorrezoEntryAll = 0,
+	/// <summary>
+	/// Named as the callers in 047/085 name them; none of the values above means the same.
+	/// Numbered on from 19.
+	/// </summary>
+	et_ROOT = 19,
+	ENTRY_MEDICALDIARY = 20,
+	ENTRY_MEDICALHISTORY = 21,
+	ENTRY_ANAMNESIS = 22,
+	ENTRY_STUDY = 23,
+	ENTRY_TREATMENT = 24,
+	dorrezoTypeSocialHistory = 25
 }

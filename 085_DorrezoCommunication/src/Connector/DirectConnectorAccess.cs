@@ -111,7 +111,7 @@ namespace Dorrezo.Communication.Connector
             directAccessManager.Login(CyriVik.dorrezoLoginType.dorrezoLoginTypeSDK, locator, DorrezoSdkAccessCode, string.Empty, string.Empty);
             
             // The response is only logged. XmlResponse is never assigned here, so it stays null.
-            string retVal = directAccessManager.SendGenericRequest(DorrezoSdkAccessCode, CyriVik.dorrezoMethod.dorrezoMethodPost, target, string.Empty, RequestContext.ToString());
+            string retVal = directAccessManager.SendGenericRequest(DorrezoSdkAccessCode, CyriVik.dorrezoMethod.dorrezoMethod_POST, target, string.Empty, RequestContext.ToString());
             
             log.Debug("RetVal\r\n" + retVal);
         }

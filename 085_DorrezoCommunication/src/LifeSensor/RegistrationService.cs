@@ -62,12 +62,12 @@ namespace Dorrezo.Communication.LifeSensor
                 // registration object is the same in both cases.
                 if (!reg.UseHpc)
                 {
-                    regResp = regManager.RegisterProfessional(professionalRegistration, dorrezoLoginType.Password);
+                    regResp = regManager.RegisterProfessional(professionalRegistration, dorrezoLoginType.dorrezoLoginType_User_Pwd);
                 }
 
                 else
                 {
-                    regResp = regManager.RegisterProfessional(professionalRegistration, dorrezoLoginType.HealthProfessionalCard);
+                    regResp = regManager.RegisterProfessional(professionalRegistration, dorrezoLoginType.dorrezoLoginType_HPC);
                 }
 
                 ObjectMapping.MapObject(regResp, result);
@@ -112,7 +112,7 @@ namespace Dorrezo.Communication.LifeSensor
                 {
                     try
                     {
-                        regResp = regManager.RegisterNonProfessional(nonProfessionalRegistration, dorrezoLoginType.Token, user, password);
+                        regResp = regManager.RegisterNonProfessional(nonProfessionalRegistration, dorrezoLoginType.dorrezoLoginType_User_Pwd, user, password);
                     }
                     catch
                     { }
@@ -120,7 +120,7 @@ namespace Dorrezo.Communication.LifeSensor
                 }
                 else
                 {
-                    regResp = regManager.RegisterNonProfessional(nonProfessionalRegistration, dorrezoLoginType.HealthProfessionalCard, "", "");
+                    regResp = regManager.RegisterNonProfessional(nonProfessionalRegistration, dorrezoLoginType.dorrezoLoginType_HPC, "", "");
                 }
                 ObjectMapping.MapObject(regResp, result);
                 // UserId is cleared here. It may be set only from the status check below, never
@@ -182,7 +182,7 @@ namespace Dorrezo.Communication.LifeSensor
                 // through to null.
                 if (checkResponse.IsRegistered)
                 {
-                    string cloudAccountId = regManager.GetRegisteredUserId(checkResponse, dorrezoLoginType.Token, user, password);
+                    string cloudAccountId = regManager.GetRegisteredUserId(checkResponse, dorrezoLoginType.dorrezoLoginType_User_Pwd, user, password);
                     if (!string.IsNullOrEmpty(cloudAccountId))
                     {
                         return cloudAccountId;

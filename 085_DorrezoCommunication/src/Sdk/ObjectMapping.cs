@@ -644,22 +644,22 @@ namespace Dorrezo.Communication.Sdk
             switch (type)
             {
                 case HealthRecordEntryType.Allergy:
-                    return CyriVik.dorrezoEntryType.ICWentAllergy;
+                    return CyriVik.dorrezoEntryType.dorrezoEntryType_Allergy;
 
                 case HealthRecordEntryType.BloodPressure:
-                    return CyriVik.dorrezoEntryType.ICWentBloodPressure;
+                    return CyriVik.dorrezoEntryType.dorrezoEntryType_BloodPressure;
 
                 case HealthRecordEntryType.Diagnosis:
-                    return CyriVik.dorrezoEntryType.ICWentDiagnosis;
+                    return CyriVik.dorrezoEntryType.dorrezoEntryType_Diagnosis;
 
                 case HealthRecordEntryType.Document:
-                    return CyriVik.dorrezoEntryType.ICWentDocument;
+                    return CyriVik.dorrezoEntryType.dorrezoEntryType_Document;
 
                 case HealthRecordEntryType.Medication:
-                    return CyriVik.dorrezoEntryType.ICWentMedication;
+                    return CyriVik.dorrezoEntryType.dorrezoEntryType_Medication;
 
                 case HealthRecordEntryType.RiskFactor:
-                    return CyriVik.dorrezoEntryType.ICWentRiskFactor;
+                    return CyriVik.dorrezoEntryType.dorrezoEntryType_RiskFactor;
 
                 // Entry types without an SDK counterpart throw instead of falling back to a
                 // default.
@@ -679,9 +679,9 @@ namespace Dorrezo.Communication.Sdk
             switch (channel)
             {
                 case DocumentChannel.Email:
-                    return CyriVik.dorrezoDocRecvChannel.EMail;
+                    return CyriVik.dorrezoDocRecvChannel.dorrezoDocRecvChannel_EMail;
                 case DocumentChannel.Print:
-                    return CyriVik.dorrezoDocRecvChannel.EMail;
+                    return CyriVik.dorrezoDocRecvChannel.dorrezoDocRecvChannel_EMail;
                 case DocumentChannel.PostalMail:
                     return CyriVik.dorrezoDocRecvChannel.Post;
                 default:
@@ -699,11 +699,11 @@ namespace Dorrezo.Communication.Sdk
             switch (type)
             {
                 case ContractDocumentType.Pdf:
-                    return CyriVik.dorrezoResponseDocType.IRDT_Pdf;
+                    return CyriVik.dorrezoResponseDocType.dorrezoResponseDocType_PDF;
                 case ContractDocumentType.Text:
-                    return CyriVik.dorrezoResponseDocType.IRDT_Text;
+                    return CyriVik.dorrezoResponseDocType.dorrezoResponseDocType_TXT;
                 default:
-                    return CyriVik.dorrezoResponseDocType.IRDT_Text;
+                    return CyriVik.dorrezoResponseDocType.dorrezoResponseDocType_TXT;
             }
         }
 
@@ -716,12 +716,12 @@ namespace Dorrezo.Communication.Sdk
         {
             if (country == Country.Austria)
             {
-                return CyriVik.dorrezoCountry.OS_AUSTRIA;
+                return CyriVik.dorrezoCountry.dorrezoCountry_AT;
             }
 
             if (country == Country.Germany)
             {
-                return CyriVik.dorrezoCountry.OS_GERMANY;
+                return CyriVik.dorrezoCountry.dorrezoCountry_DE;
             }
 
             // Countries other than Austria and Germany have no SDK value, so -1 is returned.
@@ -1185,10 +1185,10 @@ namespace Dorrezo.Communication.Sdk
             {
                 case DocumentChannel.PostalMail:
                 case DocumentChannel.PostalMailAlt:
-                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.PReturnToSender;
+                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.dorrezoDocRecvChannel_PReturnToSender;
                     break;
                 case DocumentChannel.Email:
-                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.SendToEmail;
+                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.dorrezoDocRecvChannel_SendToEmail;
                     break;
             }
 
@@ -1255,25 +1255,25 @@ namespace Dorrezo.Communication.Sdk
             switch (source.ContractRecvChannel)
             {
                 case DocumentRegChannel.AReturnToSender:
-                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.AReturnToSender;
+                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.dorrezoDocRecvChannel_AReturnToSender;
                     break;
                 case DocumentRegChannel.DisplayAndPrint:
-                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.DisplayAndPrint;
+                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.dorrezoDocRecvChannel_DisplayAndPrint;
                     break;
                 case DocumentRegChannel.EMail:
-                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.EMail;
+                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.dorrezoDocRecvChannel_EMail;
                     break;
                 case DocumentRegChannel.NoContract:
-                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.NoContract;
+                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.dorrezoDocRecvChannel_NoContract;
                     break;
                 case DocumentRegChannel.PReturnToSender:
-                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.PReturnToSender;
+                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.dorrezoDocRecvChannel_PReturnToSender;
                     break;
                 case DocumentRegChannel.SendToEmail:
-                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.SendToEmail;
+                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.dorrezoDocRecvChannel_SendToEmail;
                     break;
                 case DocumentRegChannel.SReturnToSender:
-                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.SReturnToSender;
+                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.dorrezoDocRecvChannel_SReturnToSender;
                     break;
                 // Unlisted channels fall back to Post.
                 default:
@@ -2205,15 +2205,15 @@ namespace Dorrezo.Communication.Sdk
         internal static CyriVik.dorrezoHPCMode MapObjectHpcMode(HpcMode hpcmode)
         {
             // Every HPC mode other than None maps to the default mode.
-            CyriVik.dorrezoHPCMode reval = CyriVik.dorrezoHPCMode.SHPCMODE_YES_PDARM;
+            CyriVik.dorrezoHPCMode reval = CyriVik.dorrezoHPCMode.dorrezoHPCMode_Default;
 
             if (hpcmode == HpcMode.Default)
             {
-                reval = CyriVik.dorrezoHPCMode.SHPCMODE_YES_PDARM;
+                reval = CyriVik.dorrezoHPCMode.dorrezoHPCMode_Default;
             }
             else if (hpcmode == HpcMode.None)
             {
-                reval = CyriVik.dorrezoHPCMode.SHPCMODE_NO;
+                reval = CyriVik.dorrezoHPCMode.dorrezoHPCMode_None;
             }
 
             return reval;
@@ -2228,11 +2228,11 @@ namespace Dorrezo.Communication.Sdk
         internal static CyriVik.dorrezoPrescriptionKind MapObjectPrescriptionKind(PrescriptionKind pkind)
         {
             // Every prescription kind currently maps to the same SDK value.
-            CyriVik.dorrezoPrescriptionKind reval = CyriVik.dorrezoPrescriptionKind.SHPCPRESKIND_REMDED;
+            CyriVik.dorrezoPrescriptionKind reval = CyriVik.dorrezoPrescriptionKind.dorrezoPrescriptionKind_Drugs;
 
             if (pkind == PrescriptionKind.Remded)
             {
-                reval = CyriVik.dorrezoPrescriptionKind.SHPCPRESKIND_REMDED;
+                reval = CyriVik.dorrezoPrescriptionKind.dorrezoPrescriptionKind_Drugs;
             }
 
             return reval;
@@ -2471,7 +2471,7 @@ namespace Dorrezo.Communication.Sdk
         internal static void MapObject(CyriVik.ArbeitsUnfall destination, PrescriptionOccupationalAccident source)
         {
             destination.Arbeitgebernummer = source.Arbeitgebernummer;
-            destination.Unfallbetrieb = source.Unfallbetrieb;
+            destination.UnfallBetrieb = source.Unfallbetrieb;
             destination.Unfalltag = source.Unfalltag;
         }
 

@@ -22,7 +22,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         public CyriVik.IEntry[] Map(Dorrezo.Communication.BaseHealthRecordEntry From)
         {
             // The cast relies on NewEntry returning an AllergyObservation for this entry type.
-            SdkAllergyObservation[] result = new SdkAllergyObservation[] { (SdkAllergyObservation)HealthRecordManager.NewEntry(CyriVik.dorrezoEntryType.dorrezoEntryAllergyObservation) };
+            SdkAllergyObservation[] result = new SdkAllergyObservation[] { (SdkAllergyObservation)HealthRecordManager.NewEntry(CyriVik.dorrezoEntryType.dorrezoEntryType_AllergyObservation) };
             FillAllergyObservation(TeleCont,From, result[0]);
             return result;
         }

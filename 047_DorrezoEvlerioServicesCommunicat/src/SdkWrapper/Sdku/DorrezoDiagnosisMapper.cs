@@ -19,7 +19,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         public CyriVik.IEntry[] Map(Dorrezo.Communication.BaseHealthRecordEntry From)
         {
             // The cast relies on NewEntry returning a Diagnosis for this entry type.
-            CyriVik.Diagnosis[] result = new CyriVik.Diagnosis[] { (CyriVik.Diagnosis)HealthRecordManager.NewEntry(CyriVik.dorrezoEntryType.dorrezoEntryDiagnosis) };
+            CyriVik.Diagnosis[] result = new CyriVik.Diagnosis[] { (CyriVik.Diagnosis)HealthRecordManager.NewEntry(CyriVik.dorrezoEntryType.dorrezoEntryType_Diagnosis) };
             FillDiagnosis(TeleCont,From, result[0]);
             return result;
         }

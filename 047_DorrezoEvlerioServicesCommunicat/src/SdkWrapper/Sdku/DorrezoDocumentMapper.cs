@@ -87,7 +87,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                 }
 
                 // ROOT - NODE
-                SdkDocument sdkDoc = (SdkDocument)HealthRecordManager.NewEntry(CyriVik.dorrezoEntryType.dorrezoEntryDocument);
+                SdkDocument sdkDoc = (SdkDocument)HealthRecordManager.NewEntry(CyriVik.dorrezoEntryType.dorrezoEntryType_Document);
                 // The root is added before any child, so index 0 is always the root when anything
                 // is returned.
                 ObjectMapping.MapObject(doc, sdkDoc);
@@ -102,7 +102,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                         // of children is mapped.
                         if (child is Dorrezo.Communication.Data.Document) // the child is type of a "Document"
                         {
-                            SdkDocument childDoc = (SdkDocument)HealthRecordManager.NewEntry(CyriVik.dorrezoEntryType.dorrezoEntryDocument);
+                            SdkDocument childDoc = (SdkDocument)HealthRecordManager.NewEntry(CyriVik.dorrezoEntryType.dorrezoEntryType_Document);
                             ObjectMapping.MapObject((DorrezoDocument)child, childDoc);
                             sdkDocs.Add(childDoc);
                         }

@@ -15,7 +15,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         public CyriVik.IEntry[] Map(Dorrezo.Communication.BaseHealthRecordEntry from)
         {
             // The cast relies on NewEntry returning a Medication for this entry type.
-            CyriVik.Medication[] result = new CyriVik.Medication[] { (CyriVik.Medication)HealthRecordManager.NewEntry(CyriVik.dorrezoEntryType.dorrezoEntryMedication) };
+            CyriVik.Medication[] result = new CyriVik.Medication[] { (CyriVik.Medication)HealthRecordManager.NewEntry(CyriVik.dorrezoEntryType.dorrezoEntryType_Medication) };
             FillMedication(TeleCont,from, result[0]);
             return result;
         }

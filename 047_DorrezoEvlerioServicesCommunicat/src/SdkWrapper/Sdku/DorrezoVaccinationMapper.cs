@@ -24,7 +24,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         {
             // The cast relies on NewEntry returning a VaccinationEntry for this entry type and
             // throws InvalidCastException otherwise. HealthRecordManager must be set first.
-            SdkVaccination[] result = new SdkVaccination[] { (SdkVaccination)HealthRecordManager.NewEntry(CyriVik.dorrezoEntryType.dorrezoEntryVaccination) };
+            SdkVaccination[] result = new SdkVaccination[] { (SdkVaccination)HealthRecordManager.NewEntry(CyriVik.dorrezoEntryType.dorrezoEntryType_VaccinationEntry) };
             FillVaccination(from, result[0]);
             return result;
         }

@@ -60,7 +60,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                     // reaches the NotImplementedException below.
                     PlatformUser user = (PlatformUser)Credential;
                     this._HealthRecordManager = this._Platform.GetHealthRecordManager(
-                        dorrezoLoginType.Login_PlatformUser,
+                        dorrezoLoginType.dorrezoLoginType_User_Pwd,
                         user.Id,
                         user.Password,
                         Usermap.Root,
@@ -285,7 +285,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                 // et_ROOT is searched as an observation with no clause.
                 if (sdk_entryType == dorrezoEntryType.et_ROOT)
                 {
-                    sdk_entryType = dorrezoEntryType.et_OBSERVATION;
+                    sdk_entryType = dorrezoEntryType.dorrezoEntryType_Observation;
                     switch (What)
                     {
                         case HealthRecordEntryType.BloodPressure:
@@ -311,7 +311,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                 if (sdkEntries.Count > 0)
                 {
                     // Convert dorrezo.Sdku.Entries to Collection<IHealthRecordEntry>
-                    if (sdk_entryType == dorrezoEntryType.et_DIAGNOSIS)
+                    if (sdk_entryType == dorrezoEntryType.dorrezoEntryType_Diagnosis)
                     {
                         foreach (CyriVik.Diagnosis sdkEntry in sdkEntries)
                         {
@@ -320,7 +320,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                             list.Add(heEntry);
                         }
                     }
-                    else if (sdk_entryType == dorrezoEntryType.et_VACCINATION)
+                    else if (sdk_entryType == dorrezoEntryType.dorrezoEntryType_VaccinationEntry)
                     {
                         foreach (VaccinationEntry sdkEntry in sdkEntries)
                         {
@@ -329,7 +329,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                             list.Add(heEntry);
                         }
                     }
-                    else if (sdk_entryType == dorrezoEntryType.et_ALLERGYOBSERVATION)
+                    else if (sdk_entryType == dorrezoEntryType.dorrezoEntryType_AllergyObservation)
                     {
                         foreach (CyriVik.AllergyObservation sdkEntry in sdkEntries)
                         {
@@ -338,7 +338,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                             list.Add(heEntry);
                         }
                     }
-                    else if (sdk_entryType == dorrezoEntryType.et_ALLERGY)
+                    else if (sdk_entryType == dorrezoEntryType.dorrezoEntryType_Allergy)
                     {
                         foreach (CyriVik.Allergy sdkEntry in sdkEntries)
                         {
@@ -347,7 +347,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                             list.Add(heEntry);
                         }
                     }
-                    else if (sdk_entryType == dorrezoEntryType.et_DOCUMENTINFO)
+                    else if (sdk_entryType == dorrezoEntryType.dorrezoEntryType_Document)
                     {
                         foreach (CyriVik.DocumentInfo sdkEntry in sdkEntries)
                         {
@@ -356,7 +356,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                             list.Add(heEntry);
                         }
                     }
-                    else if (sdk_entryType == dorrezoEntryType.et_MEDICATION)
+                    else if (sdk_entryType == dorrezoEntryType.dorrezoEntryType_Medication)
                     {
                         foreach (CyriVik.Medication sdkEntry in sdkEntries)
                         {
@@ -365,7 +365,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                             list.Add(heEntry);
                         }
                     }
-                    else if (sdk_entryType == dorrezoEntryType.et_RISKFACTOR)
+                    else if (sdk_entryType == dorrezoEntryType.dorrezoEntryType_RiskFactor)
                     {
                         foreach (CyriVik.RiskFactor sdkEntry in sdkEntries)
                         {
@@ -421,7 +421,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         public byte[] LoadDocumentBinaryData(string EntryId)
         {
             // load latest version of document
-            Document sdkEntry = (Document)_HealthRecordManager.LoadLatest(EntryId, dorrezoEntryType.et_DOCUMENT);
+            Document sdkEntry = (Document)_HealthRecordManager.LoadLatest(EntryId, dorrezoEntryType.dorrezoEntryType_Document);
 
             // A random file name keeps concurrent loads from writing to the same temp file.
             string tempFileName = Path.GetTempPath() + SR.ObjectMapping_MapObjectBinary_BinaryDataDocument_BaseFileName + Path.GetRandomFileName();

@@ -32,7 +32,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                 if (Credential is Dorrezo.Communication.PlatformUser)
                 {
                     Dorrezo.Communication.PlatformUser pu = (Dorrezo.Communication.PlatformUser)Credential;
-                    _UserManager = _Platform.GetUserManager(dorrezoLoginType.dorrezoLoginUser, pu.Id, pu.Password);
+                    _UserManager = _Platform.GetUserManager(dorrezoLoginType.dorrezoLoginType_User_Pwd, pu.Id, pu.Password);
                 }
                 else
                 {

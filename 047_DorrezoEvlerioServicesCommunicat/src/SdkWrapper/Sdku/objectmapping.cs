@@ -156,7 +156,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                 pi.SetPropertyFromEnum(Dorrezo.Communication.Data.InsurancePropertyDE.InsurantStatus, source.GKV.Versichertenstatus.Value, 0);
                 // The German display name is read from the same coded value whose Value was stored
                 // on the line above.
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsurantStatusDescription, source.GKV.Versichertenstatus.DisplayName["de"]);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsurantStatusDescription, source.GKV.Versichertenstatus.get_DisplayName("de"));
                 pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Vknr, source.GKV.VKNR);
                 // WohnortPrinzip is optional on the card. When it is absent, an empty string is
                 // stored so the property always exists.
@@ -724,13 +724,13 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                     return CyriVik.dorrezoEntryType.ENTRY_MEDICALDIARY;
 
                 case HealthRecordEntryType.Medication:
-                    return CyriVik.dorrezoEntryType.ENTRY_PHARMACY;
+                    return CyriVik.dorrezoEntryType.dorrezoEntryType_Medication;
 
                 case HealthRecordEntryType.Allergy:
-                    return CyriVik.dorrezoEntryType.ENTRY_ALLERG;
+                    return CyriVik.dorrezoEntryType.dorrezoEntryType_Allergy;
 
                 case HealthRecordEntryType.Vaccination:
-                    return CyriVik.dorrezoEntryType.ENTRY_IMMUNIZATION;
+                    return CyriVik.dorrezoEntryType.dorrezoEntryType_VaccinationEntry;
 
                 case HealthRecordEntryType.VitalSigns:
                     return CyriVik.dorrezoEntryType.ENTRY_MEDICALHISTORY;
@@ -761,10 +761,10 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             switch (channel)
             {
                 case Dorrezo.Communication.Data.DocumentChannel.Eml:
-                    return CyriVik.dorrezoDocRecvChannel.DOCRECVCHANNEL_RESPONSE_EML;
+                    return CyriVik.dorrezoDocRecvChannel.dorrezoDocRecvChannel_EMail;
 
                 case Dorrezo.Communication.Data.DocumentChannel.Both:
-                    return CyriVik.dorrezoDocRecvChannel.DOCRECVCHANNEL_RESPONSE_EML;
+                    return CyriVik.dorrezoDocRecvChannel.dorrezoDocRecvChannel_EMail;
 
                 case Dorrezo.Communication.Data.DocumentChannel.ChipCard:
                     return CyriVik.dorrezoDocRecvChannel.DOCRECVCHANNEL_CARD_ONLY;
@@ -779,7 +779,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             switch (type)
             {
                 case Dorrezo.Communication.Data.ContractDocumentType.Pdf:
-                    return CyriVik.dorrezoResponseDocType.RESPONSE_DOCTYPE_PDF;
+                    return CyriVik.dorrezoResponseDocType.dorrezoResponseDocType_PDF;
 
                 case Dorrezo.Communication.Data.ContractDocumentType.Xml:
                     return CyriVik.dorrezoResponseDocType.RESPONSE_DOCTYPE_XML;
@@ -793,14 +793,14 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         {
             if (country == Dorrezo.Communication.Data.Country.Austria)
             {
-                return CyriVik.dorrezoCountry.DORREZO_COUNTRY_AT;
+                return CyriVik.dorrezoCountry.dorrezoCountry_AT;
             }
             if (country == Dorrezo.Communication.Data.Country.Germany)
             {
-                return CyriVik.dorrezoCountry.DORREZO_COUNTRY_DE;
+                return CyriVik.dorrezoCountry.dorrezoCountry_DE;
             }
 
-            return CyriVik.dorrezoCountry.DORREZO_COUNTRY_UNKNOWN;
+            return CyriVik.dorrezoCountry.dorrezoCountry_Unknown;
         }
 
         /// <summary>
@@ -1247,7 +1247,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                     destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.DOCRECVCHANNEL_EML_AND_CARD;
                     break;
                 case DocumentRegChannel.MailAndPrint:
-                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.DOCRECVCHANNEL_RESPONSE_EML;
+                    destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.dorrezoDocRecvChannel_EMail;
                     break;
                 case DocumentRegChannel.MailAndPrintAndhaMed:
                     destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.DOCRECVCHANNEL_RESPONSE_EML_LIEFERMEDS;
@@ -1979,7 +1979,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             // text. Without this line, the description would belong to whatever code was resolved
             // before.
             source.CodeSystemResolver.Value = source.Code.Code;
-            destination.Description = source.CodeSystemResolver.DisplayName["DE"];
+            destination.Description = source.CodeSystemResolver.get_DisplayName("DE");
             MapObject(source.FirstObservedDate, destination.FirstObservedDate);
             if (destination.FirstObservedDate.DefinedYear)
             {
@@ -2416,11 +2416,11 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         /// </summary>
         internal static CyriVik.dorrezoPrescriptionKind MapObjectPrescriptionKind(Dorrezo.Communication.Data.PrescriptionKind pkind)
         {
-            CyriVik.dorrezoPrescriptionKind InternPkind = CyriVik.dorrezoPrescriptionKind.ePRESCRIPTIONKIND_SINGLE;
+            CyriVik.dorrezoPrescriptionKind InternPkind = CyriVik.dorrezoPrescriptionKind.dorrezoPrescriptionKind_Drugs;
 
             if (pkind == PrescriptionKind.Single)
             {
-                InternPkind = CyriVik.dorrezoPrescriptionKind.ePRESCRIPTIONKIND_SINGLE;
+                InternPkind = CyriVik.dorrezoPrescriptionKind.dorrezoPrescriptionKind_Drugs;
             }
 
             return InternPkind;
@@ -2729,9 +2729,9 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         {
             destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.ValidTo, source.BisDatumderGueltigkeit);
             destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.FeePayer, source.Gebuehrenpflichtig.Value);
-            destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.FeePayerDescription, source.Gebuehrenpflichtig.DisplayName["de"]);
+            destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.FeePayerDescription, source.Gebuehrenpflichtig.get_DisplayName("de"));
             destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsurantStatus, source.Versichertenstatus.Value);
-            destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsurantStatusDescription, source.Versichertenstatus.DisplayName["de"]);
+            destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsurantStatusDescription, source.Versichertenstatus.get_DisplayName("de"));
         }
 
         #endregion

@@ -118,7 +118,7 @@ namespace Dorrezo.Communication.LifeSensor.Phr6
 
                     try
                     {
-                        _HealthRecordManager = platform.GetHealthRecordManager(dorrezoLoginType.dorrezoLoginUSER, platformUser.Name,
+                        _HealthRecordManager = platform.GetHealthRecordManager(dorrezoLoginType.dorrezoLoginType_User_Pwd, platformUser.Name,
                                                           platformUser.Password,
                                                           userMapping.Root,
                                                           userMapping.Id);
@@ -154,7 +154,7 @@ namespace Dorrezo.Communication.LifeSensor.Phr6
                     if ((Credential is Dorrezo.Communication.Data.HpcUser) && (Identifier is UserMapping))
                     {
                         UserMapping userMapping = (UserMapping) Identifier;
-                        _HealthRecordManager = platform.GetHealthRecordManager(dorrezoLoginType.dorrezoLoginHPC,
+                        _HealthRecordManager = platform.GetHealthRecordManager(dorrezoLoginType.dorrezoLoginType_HPC,
                             string.Empty, 
                             string.Empty, 
                             userMapping.Root, 
@@ -163,7 +163,7 @@ namespace Dorrezo.Communication.LifeSensor.Phr6
                     }
                     else if ((Credential is Dorrezo.Communication.Data.HpcUser) && (Identifier is Dorrezo.Communication.Data.EhcUser))
                     {
-                        _HealthRecordManager = platform.GetHealthRecordManager(dorrezoLoginType.dorrezoLoginHPCOnBehalfOfEHC,
+                        _HealthRecordManager = platform.GetHealthRecordManager(dorrezoLoginType.dorrezoLoginType_HPC_eHC,
                             string.Empty, 
                             string.Empty,
                             string.Empty,
@@ -171,7 +171,7 @@ namespace Dorrezo.Communication.LifeSensor.Phr6
                     }
                     else if (Credential is Dorrezo.Communication.Data.EhcUser)
                     {
-                        _HealthRecordManager = platform.GetHealthRecordManager(dorrezoLoginType.dorrezoLoginEHC,
+                        _HealthRecordManager = platform.GetHealthRecordManager(dorrezoLoginType.dorrezoLoginType_eHC,
                             string.Empty, 
                             string.Empty,
                             string.Empty,
@@ -209,7 +209,7 @@ namespace Dorrezo.Communication.LifeSensor.Phr6
             {
                 // Only the latest single entry of this type is loaded; earlier writes stay on the
                 // platform but are not returned.
-                global::CyriVik.EmergencyDataSet eds = (global::CyriVik.EmergencyDataSet)_HealthRecordManager.LoadLatestSingle(dorrezoSingleEntryType.dorrezoSingleTypeEmergencyDataSet);
+                global::CyriVik.EmergencyDataSet eds = (global::CyriVik.EmergencyDataSet)_HealthRecordManager.LoadLatestSingle(dorrezoSingleEntryType.dorrezoSingleEntryType_EmergencyDataSet);
                 Data.EmergencyDataSet returnValue = new EmergencyDataSet();
 
                 // When the platform returns no set, an empty EmergencyDataSet is returned, not
@@ -264,7 +264,7 @@ namespace Dorrezo.Communication.LifeSensor.Phr6
             {
                 // Every write creates a new single entry, and saving it makes it the latest one.
                 // No existing entry is edited in place.
-                emergDataSet = (global::CyriVik.EmergencyDataSet)_HealthRecordManager.NewSingleEntry(dorrezoSingleEntryType.dorrezoSingleTypeEmergencyDataSet);
+                emergDataSet = (global::CyriVik.EmergencyDataSet)_HealthRecordManager.NewSingleEntry(dorrezoSingleEntryType.dorrezoSingleEntryType_EmergencyDataSet);
                 emergDataSet.Content = eds.Xml;
 
                 _HealthRecordManager.SaveSingle(emergDataSet);
@@ -366,7 +366,7 @@ namespace Dorrezo.Communication.LifeSensor.Phr6
             // Other types return an empty collection even when the platform found entries.
             if (icwentries.Count > 0)
             {
-                if (icwentry == dorrezoEntryType.dorrezoTypeDiagnosis)
+                if (icwentry == dorrezoEntryType.dorrezoEntryType_Diagnosis)
                 {
                     foreach (global::CyriVik.Diagnosis icwdiag in (global::CyriVik.IEntries)icwentries)
                     {
@@ -376,7 +376,7 @@ namespace Dorrezo.Communication.LifeSensor.Phr6
                     }
 
                 }
-                else if (icwentry == dorrezoEntryType.dorrezoTypeAllergy)
+                else if (icwentry == dorrezoEntryType.dorrezoEntryType_Allergy)
                 {
                     foreach (global::CyriVik.Allergy icwallergy in (global::CyriVik.IEntries)icwentries)
                     {
@@ -385,7 +385,7 @@ namespace Dorrezo.Communication.LifeSensor.Phr6
                         results.Add(allergy);
                     }
                 }
-                else if (icwentry == dorrezoEntryType.dorrezoTypeDocument)
+                else if (icwentry == dorrezoEntryType.dorrezoEntryType_Document)
                 {
                     // A document search yields DocumentInfo objects, not full Document objects.
                     // Use Get to load the content.
@@ -396,7 +396,7 @@ namespace Dorrezo.Communication.LifeSensor.Phr6
                         results.Add(docinfo);
                     }
                 }
-                else if (icwentry == dorrezoEntryType.dorrezoTypeMedication)
+                else if (icwentry == dorrezoEntryType.dorrezoEntryType_Medication)
                 {
                     foreach (global::CyriVik.Medication icwmed in (global::CyriVik.IEntries)icwentries)
                     {
@@ -536,7 +536,7 @@ namespace Dorrezo.Communication.LifeSensor.Phr6
                         Document child = info as Document;
                         if (child != null)
                         {
-                            dorrezoEntryType icwentry = dorrezoEntryType.dorrezoTypeDocument;                            
+                            dorrezoEntryType icwentry = dorrezoEntryType.dorrezoEntryType_Document;                            
                             global::CyriVik.Document dorrezoChildDoc = (global::CyriVik.Document)HealthRecordManager.NewEntry(icwentry);
                             dorrezoChildDoc.RootEntryID = rootEntryID;
 

@@ -483,11 +483,11 @@ namespace Dorrezo.Communication.LifeSensor.Phr6 {
             try {
                 if (this.credential is PlatformUser) {
                     PlatformUser pu = (PlatformUser)this.credential;
-                    um = p.GetUserManager(dorrezoLoginType.dorrezoLoginUsername, pu.Name, pu.Password);
+                    um = p.GetUserManager(dorrezoLoginType.dorrezoLoginType_User_Pwd, pu.Name, pu.Password);
                 } else if (this.credential is Data.EhcUser) {
-                    um = p.GetUserManager(dorrezoLoginType.dorrezoLoginEhcUser, "", "");
+                    um = p.GetUserManager(dorrezoLoginType.dorrezoLoginType_eHC, "", "");
                 } else if (this.credential is Data.HpcUser) {
-                    um = p.GetUserManager(dorrezoLoginType.dorrezoLoginHpcUser, "", "");
+                    um = p.GetUserManager(dorrezoLoginType.dorrezoLoginType_HPC, "", "");
                 }
             } catch (Exception ex) {
                 throw SdkExceptionFactory.CreateException(p.LastError, ex);
