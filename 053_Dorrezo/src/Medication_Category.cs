@@ -8,5 +8,9 @@ public enum Medication_Category
     /// </summary>
     Arzneimittel = 0,
     BTM = 1,
-    T_Rezept = 2
+    T_Rezept = 2,
+    /// <summary>
+    /// No category given: sent as the default category 00.
+    /// </summary>
+    Ohne_Angabe = Arzneimittel
 }

@@ -10,5 +10,9 @@ public enum Normgroesse
     N2 = 4,
     N3 = 5,
     NB = 6,
-    Sonstiges = 7
+    Sonstiges = 7,
+    /// <summary>
+    /// No norm size known (none found in the package name); written as not set.
+    /// </summary>
+    Ohne = undefined
 }

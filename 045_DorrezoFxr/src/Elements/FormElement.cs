@@ -314,11 +314,11 @@ namespace Dorrezo.Fxr.Elements
             OnPropertyChanged(_NotificationsPropertyName);
         }
 
-        public void AddErrors(NotificationCollection notifications)
+        public void AddErrors(IEnumerable<Notification> notifications)
         {
             if (notifications == null)
                 return;
-            foreach (var notification in notifications.Errors)
+            foreach (var notification in notifications)
                 _Notifications.AddError(notification);
             OnPropertyChanged(_NotificationsPropertyName);
         }
@@ -383,8 +383,15 @@ namespace Dorrezo.Fxr.Elements
             Guard.ArgumentNotNull(gfx, nameof(gfx));
             Guard.ArgumentNotNull(settings, nameof(settings));
 
+            Scale = settings.Scale;
             OnPrinting(gfx, PrintingHelper.DetermineTargetRectangle(this, settings));
         }
+
+        /// <summary>
+        /// Gets the scale of the print in progress (printer units per 96-DPI unit); line widths
+        /// drawn in OnPrinting are multiplied by it.
+        /// </summary>
+        protected float Scale { get; private set; } = 1;
 
         protected virtual void OnPrinting(Graphics gfx, RectangleF targetRectangle)
         {

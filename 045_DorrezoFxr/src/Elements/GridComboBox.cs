@@ -36,5 +36,31 @@ namespace Dorrezo.Fxr.Elements
                 return column ?? (_Columns.Count > 0 ? _Columns[0] : null);
             }
         }
+
+        /// <summary>
+        /// Gets the selected row's value in the display column, or an empty string.
+        /// </summary>
+        public string SelectedDisplayValue
+        {
+            get
+            {
+                var column = DisplayColumn;
+                if (SelectedItem == null)
+                    return string.Empty;
+                int index = column == null ? 0 : (column.BindingIndex >= 0 ? column.BindingIndex : _Columns.IndexOf(column));
+                return SelectedItem.GetDisplayValue(index);
+            }
+        }
+
+        /// <summary>
+        /// Adds a row for each array of values (one value a column).
+        /// </summary>
+        public void AddRange(string[][] matrix)
+        {
+            if (matrix == null)
+                return;
+            foreach (var values in matrix)
+                AddItem(new GridComboBoxItem { ItemValues = new List<string>(values) });
+        }
     }
 }

@@ -11,6 +11,10 @@ namespace Dorrezo.Fxr.Elements
         Recipe,
         Auxiliary,
         AuxiliaryFreetext,
-        DiGA=7
+        DiGA=7,
+        /// <summary>
+        /// No type; never stored.
+        /// </summary>
+        None = -1
     }
 }

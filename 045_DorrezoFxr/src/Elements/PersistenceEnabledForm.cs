@@ -6,6 +6,7 @@ namespace Dorrezo.Fxr.Elements
     using Foundation.ModelBuilder;
     using Dorrezo.Evlerio.Services.Printing.Common.PrintDocumentObjects;
     using Dorrezo.Common;
+    using SR = Dorrezo.Fxr.SR;
     using Dorrezo.Common.Validation;
     using Dorrezo.Fxr.Common.Extensions;
     using System.Xml;

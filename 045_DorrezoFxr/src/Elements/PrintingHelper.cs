@@ -115,7 +115,7 @@ namespace Dorrezo.Fxr.Elements
 
                             // PZN numbers of length 5-8 are printed on the prescription with their characters separated by blanks,
                             // e.g. "9246832" is printed as "9 2 4 6 8 3 2".
-                            if (!linesOfMedication.IsNullOrEmpty() && linesOfMedication[0].Length > 4 && linesOfMedication[0].Length < 9) // Note: small PZN numbers are not affected by this
+                            if (!Dorrezo.Common.Util.EnumerableExtensions.IsNullOrEmpty(linesOfMedication) && linesOfMedication[0].Length > 4 && linesOfMedication[0].Length < 9) // Note: small PZN numbers are not affected by this
                             {
                                 // Only first lines of 5 to 8 characters are spaced out; shorter or
                                 // longer values are printed as they are.

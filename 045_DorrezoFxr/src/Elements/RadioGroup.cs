@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Dorrezo.Common.Validation;
 using Dorrezo.Fxr.Common.Extensions;
+using Dorrezo.Fxr.Common.Validation;
 using Dorrezo.Fxr.Foundation;
 
 namespace Dorrezo.Fxr.Elements

@@ -8,6 +8,7 @@ using Dorrezo.Fxr.Extensibility;
 using Dorrezo.Fxr.Foundation;
 using Dorrezo.Fxr.Interception;
 using Dorrezo.Fxr.Common.Extensions;
+using Dorrezo.Fxr.Common.Validation;
 
 namespace Dorrezo.Fxr.Elements
 {

@@ -1,6 +1,7 @@
 namespace Dorrezo.Fxr.Dsl.Conditions {
     using System.Windows.Forms;
     using Dorrezo.Common;
+    using SR = Dorrezo.Fxr.SR;
     using Dorrezo.Fxr.Common.Extensions;
     using Dorrezo.Fxr.Elements;
     using Dorrezo.Fxr.Foundation;

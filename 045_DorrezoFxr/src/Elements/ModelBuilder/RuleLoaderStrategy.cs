@@ -6,7 +6,7 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
     using System.Xml.XPath;
     using Common.Extensions;
     using Common.Validation;
-    using VerifierCollection = Dorrezo.Norrimex.Common.Validation.VerifierCollection;
+    using VerifierCollection = Dorrezo.Fxr.Common.Validation.VerifierCollection;
     using Foundation;
     using Foundation.ModelBuilder;
     using Interaction;

@@ -3,7 +3,7 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
     using System;
     using System.Xml.XPath;
     using Common.Validation;
-    using VerifierCollection = Dorrezo.Norrimex.Common.Validation.VerifierCollection;
+    using VerifierCollection = Dorrezo.Fxr.Common.Validation.VerifierCollection;
     using Dorrezo.Common.Validation;
     using Foundation.ModelBuilder;
 

@@ -17,7 +17,7 @@ namespace Dorrezo.Fxr.Extensibility.Dsl {
         /// plugin.
         /// </summary>
         protected static ComponentExpression<Args> CreatExpression<ComponentType, Args>(string hostId, string pluginPoint) where Args : PluginArgs {
-            return new ComponentExpression<Args>() {Specification = new ComponentTypeSpecification<ComponentType>().And(new ComponentIdSpecification(hostId)),
+            return new ComponentExpression<Args>() {Specification = new Dorrezo.Fxr.Util.ComponentTypeSpecification<ComponentType>().And(new ComponentIdSpecification(hostId)),
                 PluginPointIdentifier = pluginPoint};
             }
         }

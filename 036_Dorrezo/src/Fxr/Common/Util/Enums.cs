@@ -17,7 +17,8 @@ namespace Dorrezo.Fxr.Common.Util
 	public enum Unit
 	{
 		Millimeters,
-		Pixels
+		Pixel,
+		OneHundredOfInch
 	}
 
 	/// <summary>

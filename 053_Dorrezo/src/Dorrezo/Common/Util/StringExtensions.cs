@@ -63,7 +63,7 @@ namespace Dorrezo.Common.Util
 		/// <param name="keepBrackets">Regard and keep some brackets "()[]&lt;&lt;&gt;&gt;{}" and do not break within of them.
 		/// if a opening bracket is in the truncated line but the closing one isnt, the chunk will be end before bracket</param>
 		/// <returns></returns>
-		public static List<string> ChunkString(string input, int chunkLength, bool keepBrackets = false)
+		public static List<string> ChunkString(this string input, int chunkLength, bool keepBrackets = false)
 		{
 			var listOfChunks = new List<string>();
 			if (!String.IsNullOrEmpty(input))
