@@ -73,17 +73,17 @@ namespace Dorrezo.Fxr.WinForms
             }
         }
         
-        public Elements.FlatStyle Style
+        public System.Windows.Forms.FlatStyle Style
         {
             get => _Model.Style;
             set
             {
                 switch (value)
                 {
-                    case Elements.FlatStyle.Standard:
+                    case System.Windows.Forms.FlatStyle.Standard:
                         FlatStyle = FlatStyle.Standard;
                         break;
-                    case Elements.FlatStyle.Flat:
+                    case System.Windows.Forms.FlatStyle.Flat:
                         FlatStyle = FlatStyle.Flat;
                         FlatAppearance.MouseDownBackColor = _Model.BackColor;
                         FlatAppearance.MouseOverBackColor = _Model.BackColor;

@@ -3,6 +3,7 @@ using global::System.Windows.Forms;
 using global::System.Drawing;
 using global::System.Drawing.Drawing2D;
 using global::System.ComponentModel;
+using Dorrezo.Fxr.Common.Ui;
 
 namespace Dorrezo.Fxr.WinForms
 {

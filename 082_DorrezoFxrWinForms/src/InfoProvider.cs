@@ -101,7 +101,7 @@ namespace Dorrezo.Fxr.WinForms
                 _Model.Style = value;
                 switch (value)
                 {
-                    case Elements.InfoProviderStyle.Standard:
+                    case Elements.InfoProviderStyle.Button:
                         FlatStyle = FlatStyle.Standard;
                         break;
                     case Elements.InfoProviderStyle.Flat:

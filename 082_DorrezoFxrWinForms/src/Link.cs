@@ -76,7 +76,7 @@ namespace Dorrezo.Fxr.WinForms
             ImageAlign = _Model.ImageAlign;
             // The model layout is turned into text and parsed by name, so every member name it can
             // hold must exist in ImageLayout or the parse throws.
-            BackgroundImageLayout = (ImageLayout)System.Enum.Parse(typeof(ImageLayout), _Model.BackgroundImageLayout.ToString());
+            BackgroundImageLayout = (System.Windows.Forms.ImageLayout)System.Enum.Parse(typeof(System.Windows.Forms.ImageLayout), _Model.BackgroundImageLayout.ToString());
             BackgroundImage = _Model.BackgroundImage;
             VisitedLinkColor = _Model.VisitedLinkColor;
             LinkBehavior = _Model.LinkBehavior;

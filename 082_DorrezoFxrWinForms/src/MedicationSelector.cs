@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Dorrezo.Fxr.Common.Extensions;
-using Dorrezo.Fxr.Common.Patient;
 using Dorrezo.Fxr.Elements;
 using Dorrezo.Fxr.Foundation;
 using Dorrezo.Common.Validation;
@@ -28,7 +27,7 @@ namespace Dorrezo.Fxr.WinForms {
 		{
 			// Every other member dereferences _Model, so Initialize must run before the widget is
 			// used, and the element must be a medication selector.
-			_Model = modelElement.TryDownCast<Dorrezo.Fxr.Elements.MedicationSelector>();
+			_Model = Shared.TryDownCast<Dorrezo.Fxr.Elements.MedicationSelector>(modelElement);
 			_NotificationProvider = notificationProvider;
 			_ToolTip.AutoPopDelay = Shared.TooltipAutoPopDelay;
 			_ToolTip.ShowAlways = true;

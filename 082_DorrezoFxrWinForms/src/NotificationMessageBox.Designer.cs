@@ -26,9 +26,9 @@ namespace Dorrezo.Fxr.WinForms
 
 		private UltraExplorerBar _NotificationsExplorerBar;
 
-		private Label _LabelHeader;
+		private System.Windows.Forms.Label _LabelHeader;
 
-		private Button _BtnOk;
+		private System.Windows.Forms.Button _BtnOk;
 
 		private FlowLayoutPanel flowLayoutPanel1;
 

@@ -16,7 +16,7 @@ namespace Dorrezo.Fxr.WinForms
 
 		public Part():base()
 		{
-			BackgroundImageLayout = ImageLayout.None;
+			BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
 			DoubleBuffered = true;
 			AutoScaleMode = AutoScaleMode.None;
 			AutoSize = false;

@@ -9,7 +9,7 @@ namespace Dorrezo.Fxr.WinForms
     /// The widget factories of the Windows Forms widget set, one per model element type; a part's
     /// factory asks here for the factory of each element it holds.
     /// </summary>
-    internal static class WidgetFactories
+    internal static partial class WidgetFactories
     {
         private static readonly Dictionary<Type, IWidgetFactory> _Factories = new Dictionary<Type, IWidgetFactory>();
 
@@ -22,9 +22,7 @@ namespace Dorrezo.Fxr.WinForms
             Add(new StaticWidgetFactory<ComboBox, Elements.ComboBox>());
             Add(new StaticWidgetFactory<ListBox, Elements.ListBox>());
             Add(new StaticWidgetFactory<Label, Elements.Label>());
-            Add(new StaticWidgetFactory<DateTimePicker, Elements.DateTimePicker>());
-            Add(new StaticWidgetFactory<GridComboBox, Elements.GridComboBox>());
-            Add(new StaticWidgetFactory<DiagnosesSelector, Elements.DiagnosesSelector>());
+            AddInfragisticsWidgets();
             Add(new StaticWidgetFactory<DataGrid, Elements.DataGrid>());
             Add(new StaticWidgetFactory<Link, Elements.Link>());
             Add(new StaticWidgetFactory<Barcode, Elements.Barcode>());
@@ -32,6 +30,12 @@ namespace Dorrezo.Fxr.WinForms
             Add(new StaticWidgetFactory<CodesystemTreeSelector, Elements.CodesystemTreeSelector>());
             Add(new StaticWidgetFactory<InfoProvider, Elements.InfoProvider>());
         }
+
+        /// <summary>
+        /// Registers the widgets on Infragistics editors (date picker, grid combo box, diagnoses
+        /// selector); see WidgetFactories.Infragistics.cs.
+        /// </summary>
+        static partial void AddInfragisticsWidgets();
 
         private static void Add(IWidgetFactory factory)
         {

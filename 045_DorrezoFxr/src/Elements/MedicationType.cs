@@ -15,6 +15,14 @@ namespace Dorrezo.Fxr.Elements
         /// <summary>
         /// No type; never stored.
         /// </summary>
-        None = -1
+        None = -1,
+        /// <summary>
+        /// The names the widget set and the form runtime give the same values: a medication
+        /// (usual or from a package) is a medicament, an advice (usual or not) is text.
+        /// </summary>
+        Medication = Medicament,
+        UsualMedication = Medicament,
+        Advice = Text,
+        UsualAdvice = Text
     }
 }

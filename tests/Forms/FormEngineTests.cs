@@ -1,0 +1,128 @@
+using System;
+using System.Windows.Forms;
+using Dorrezo.Fxr.Elements;
+using Dorrezo.Fxr.Elements.ModelBuilder;
+using Dorrezo.Fxr.Extensibility.Dsl;
+using Dorrezo.Fxr.Foundation;
+using Dorrezo.Fxr.Presentation;
+using Dorrezo.Fxr.WinForms;
+using Xunit;
+using CheckBox = Dorrezo.Fxr.Elements.CheckBox;
+using Label = Dorrezo.Fxr.Elements.Label;
+
+namespace Dorrezo.Evlerio.Tests.Forms
+{
+    /// <summary>
+    /// The form engine (045) and its Windows Forms widget set (082): a form built from an XML
+    /// definition by the document model builder, a rule on a value change, the page shown.
+    /// </summary>
+    public class FormEngineTests
+    {
+        private const string Template = @"<FormDocument>
+  <Name>Consent</Name>
+  <DisplayName>Einverständnis</DisplayName>
+  <Description>Test form</Description>
+  <ValidFrom>2020-01-01</ValidFrom>
+  <ValidTo>2099-12-31</ValidTo>
+  <IPage>
+    <IPart>
+      <Name>Part1</Name>
+      <Size>400, 200</Size>
+      <ICheckbox>
+        <Name>Agree</Name>
+        <Size>150, 20</Size>
+        <Location>10, 10</Location>
+        <Text>Einverstanden</Text>
+      </ICheckbox>
+      <ILabel>
+        <Name>Note</Name>
+        <Size>200, 20</Size>
+        <Location>10, 40</Location>
+        <Text>Bitte ankreuzen</Text>
+        <Enabled>false</Enabled>
+      </ILabel>
+    </IPart>
+  </IPage>
+</FormDocument>";
+
+        [Fact]
+        public void ModelBuilderBuildsTheFormFromItsDefinition()
+        {
+            using (var form = new Form<DocumentModelBuilder>())
+            {
+                form.LoadModelByString(Template);
+
+                var agree = form.FindByIdAndCast<CheckBox>("Agree");
+                var note = form.FindByIdAndCast<Label>("Note");
+                Assert.Equal("Einverstanden", agree.Text);
+                Assert.Equal(new System.Drawing.Point(10, 10), agree.Location);
+                Assert.False(agree.Checked);
+                Assert.Equal("Bitte ankreuzen", note.Text);
+                Assert.False(note.Enabled);
+            }
+        }
+
+        [Fact]
+        public void StateChangeRuleFiresWhenTheValueChanges()
+        {
+            using (var form = new Form<DocumentModelBuilder>())
+            {
+                form.LoadModelByString(Template);
+                form.Install(At.StateChangedPluginPoint()
+                    .OnCheckbox("Agree")
+                    .Plugin(args => args.FindByIdAndCast<Label>("Note").Enabled = args.NewValue));
+
+                var agree = form.FindByIdAndCast<CheckBox>("Agree");
+                var note = form.FindByIdAndCast<Label>("Note");
+
+                agree.Checked = true;
+                Assert.True(note.Enabled);
+
+                agree.Checked = false;
+                Assert.False(note.Enabled);
+            }
+        }
+
+        [Fact]
+        public void WinFormsRuntimeShowsThePageWithItsWidgets()
+        {
+            using (var clientForm = WinFormsRuntime.CreateForm(new NoStore(), new ServiceContainer(), new object()))
+            {
+                clientForm.LoadModelByString(Template);
+                clientForm.PerformViewOperation(ViewOperation.DisplayFirstPage);
+
+                Control view = clientForm.ActiveView;
+                var agree = (System.Windows.Forms.CheckBox)view.Controls.Find("Agree", true)[0];
+                var note = view.Controls.Find("Note", true)[0];
+                Assert.Equal("Einverstanden", agree.Text);
+                Assert.False(note.Enabled);
+
+                // The model's state reaches the widget, and the widget's state (set as a click sets
+                // it) reaches the model.
+                clientForm.FindByIdAndCast<CheckBox>("Agree").Checked = true;
+                Assert.True(agree.Checked);
+                agree.CheckState = CheckState.Unchecked;
+                Assert.False(clientForm.FindByIdAndCast<CheckBox>("Agree").Checked);
+            }
+        }
+
+        /// <summary>Entity service of a form that is never saved or loaded.</summary>
+        private sealed class NoStore : IFormEntityService<long>
+        {
+            public long Persist(long identity, DataContext dataContext, OperationParameters parameters)
+            {
+                throw new NotSupportedException();
+            }
+
+            public void Delete(long identity, bool force)
+            {
+                throw new NotSupportedException();
+            }
+
+            public LoadByIdentityResponse LoadByIdentity(long identity)
+            {
+                throw new NotSupportedException();
+            }
+        }
+    }
+}
