@@ -165,9 +165,10 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt
         {
           if (c.Equals(_CR))
           {
-            // An LF after a CR is kept in the line, so the strict check can see the CR LF ending.
-            // TrimEnd later removes both from the value. A bare LF ends the line without being
-            // kept.
+            // The CR and an LF after it are kept in the line, so the length check counts them and
+            // the strict check can see the CR LF ending. TrimEnd later removes both from the
+            // value. A bare LF ends the line without being kept.
+            line.Append(c);
             if (((char)_Source.Peek()).Equals(_LF))
             {
               line.Append((char)_Source.Read());
