@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using SOLVORO.Evlerio.Medication.Objects.Kernel;
-using SOLVORO.Evlerio.Medication.Objects.GALRAVIO;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.Classes;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Core.GALRAVIO.PPS;

@@ -14,7 +14,6 @@ using SOLVORO.Evlerio.Services.Medication.Catalogs.Core.GALRAVIO.AMTS;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Core.GALRAVIO.PPS;
 using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.BMP;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
-using Dorrezo.Evlerio.Services.Medication.TakingPlan.Core;
 using Dorrezo.Evlerio.ServiceHostCore;
 using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Evlerio.Security;

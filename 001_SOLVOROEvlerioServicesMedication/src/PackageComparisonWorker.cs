@@ -1,7 +1,6 @@
 namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 {
     using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
-    using Dorrezo.Evlerio.Services.Medication.MedicationStatistics.Core;
     using System;
     using System.Collections.Generic;
     using System.Text;

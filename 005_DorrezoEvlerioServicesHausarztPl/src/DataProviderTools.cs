@@ -8,7 +8,6 @@ using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Dal.HausarztPlus;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.Wrapper;
-using Dorrezo.Evlerio.Services.FormRuntime.Contract;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;

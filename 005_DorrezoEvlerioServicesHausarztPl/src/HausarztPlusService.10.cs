@@ -15,20 +15,15 @@ using Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Beo;
-using Dorrezo.Common.Localisation;
 using Dorrezo.Evlerio.Beo.Accounting;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
 using System.Text;
-using Dorrezo.Evlerio.Beo.Adt;
-using Dorrezo.Evlerio.Services.Adt.Contract;
 using Dorrezo.Evlerio.Beo.HAContract;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Phr;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
-using Dorrezo.Evlerio.Beo.HausarztPlus.FormPrefillAntragUntersuchung;
 using System.Linq.Expressions;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Social;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 {

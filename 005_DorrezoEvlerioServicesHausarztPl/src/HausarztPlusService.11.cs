@@ -24,8 +24,6 @@ using Microsoft.Web.Services3;
 using System.Xml;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core {
-    [WebService(Namespace = "http://soap.example/p4m", Name = "HausarztPlusService")]
-    [Policy("ServerPolicy")]
     public partial class HausarztPlusService : IHausarztPlusService, IDisposable {
 
         #region hpm

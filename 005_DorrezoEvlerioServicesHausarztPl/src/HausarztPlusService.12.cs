@@ -1,23 +1,11 @@
 #region Using-Directives
 
 using Dorrezo.Evlerio.Beo.HausarztPlus.Analyses;
-using Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.Params;
-using Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.Self;
-using Dorrezo.Evlerio.Beo.HausarztPlus.Checks.Bokvis;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes;
-using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Binding;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
-using Dorrezo.Evlerio.Beo.HausarztPlus.Kvdt;
-using Dorrezo.Evlerio.Beo.HausarztPlus.Tools;
-using Dorrezo.Evlerio.Dal.BO;
 using Dorrezo.Evlerio.Dal.Common;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Security.Certificate;
-using Dorrezo.Evlerio.Services.FormRuntime.Contract.RuntimeSigning;
-using Dorrezo.Evlerio.Services.Legacy.Abstract;
 using Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
-using Dorrezo.Evlerio.Services.Legacy.Patient.Contract.Expedition;
-using Dorrezo.Common.Util.BoxedValueTypes;
 using Dorrezo.Common.Util.RESTUtils;
 using Microsoft.Web.Services3;
 using System;

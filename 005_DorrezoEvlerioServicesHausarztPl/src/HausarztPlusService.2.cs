@@ -7,16 +7,12 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 
 	using Dorrezo.Evlerio.Beo;
 	using Dorrezo.Evlerio.Beo.Common;
-    using Dorrezo.Evlerio.Beo.Common.Interfaces.DataModelTrees;
     using Dorrezo.Evlerio.Beo.ContractManagement;
 	using Dorrezo.Evlerio.Beo.HausarztPlus;
-	using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Abrechnung;
 	using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
-	using Dorrezo.Evlerio.Beo.HausarztPlus.Extensions;
 	using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 	using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
 	using Dorrezo.Evlerio.Beo.PatientManagement;
-	using Dorrezo.Evlerio.Beo.PatientManagement.PatientenFreigaben.Phrpatienbestaetigungen;
 	using Dorrezo.Evlerio.Beo.ScheinManagement;
 	using Dorrezo.Evlerio.Dal.HausarztPlus;
 	using Dorrezo.Evlerio.Dal.Leistungsvergabe;

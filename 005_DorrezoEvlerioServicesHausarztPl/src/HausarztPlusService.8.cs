@@ -1,4 +1,3 @@
-using ephtmltopdf;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
 using Dorrezo.Evlerio.Dal;
@@ -6,9 +5,7 @@ using Dorrezo.Evlerio.Dal.HausarztPlus;
 using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.ServiceHostCore;
 using Dorrezo.Evlerio.ServiceHostCore.AIS_Service_Authentication;
-using Dorrezo.Evlerio.Services.FormRuntime.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Phr;
-using Dorrezo.Evlerio.Services.Legacy.Database;
 using Dorrezo.Evlerio.Services.Legacy.Patient.Contract;
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
@@ -23,8 +20,6 @@ using Dorrezo.Evlerio.Beo.Analyses;
 using Dorrezo.Evlerio.Dal.Phr;
 using Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
 using Dorrezo.Evlerio.ServiceHostCore.AIS_Service_WebMethods;
-using Dorrezo.Evlerio.Security.Web.Identity;
-using Dorrezo.Evlerio.Services.FormRuntime.Common;
 using Microsoft.Web.Services3;
 using HausarztPlusConstants = Dorrezo.Evlerio.Beo.HausarztPlus.HausarztPlusConstants;
 

@@ -8,7 +8,6 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
     using Beo.HausarztPlus;
     using Beo.HausarztPlus.Classes.Rest;
     using Beo.ScheinManagement;
-    using Common.DataContainer;
     using Security;
     using Security.Wrapper;
     using Legacy.Contract.HausarztPlus;

@@ -1,12 +1,8 @@
-using Dorrezo.Evlerio.DataProvider;
-using Dorrezo.Evlerio.DataProvider.Data;
 using Dorrezo.Evlerio.Dal;
 using Dorrezo.Evlerio.Dal.HausarztPlus;
 using Dorrezo.Evlerio.Security.Wrapper;
-using Dorrezo.Common.ObjectMapping;
 using Dorrezo.Common.Services;
 using Dorrezo.Common;
-using Dorrezo.Common.Log;
 using System;
 using System.Collections.Generic;
 using Dorrezo.Common.Data;

@@ -1,4 +1,3 @@
-using Dorrezo.Evlerio.Services.FormRuntime.Contract;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 {

@@ -2,10 +2,8 @@ using System.IO;
 
 using Dorrezo.Evlerio.ServiceHostCore;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Administration;
 using Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
 using Dorrezo.Common;
-using Dorrezo.Common.Log;
 using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.DataProvider;
@@ -13,42 +11,22 @@ using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.DataProvider.Wrapper;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.BSNR;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Q36;
-using Dorrezo.Evlerio.DataProvider;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Hzv22;
-using Dorrezo.Evlerio.Log;
 using Dorrezo.FormDesigner.FormElements;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 {
     using System.Diagnostics.CodeAnalysis;
 
-    using Dorrezo.Evlerio.Beo.Controler.Model.BillingObjects;
-    using Dorrezo.Evlerio.Beo.Core;
-    using Dorrezo.Evlerio.Beo.Core.ContractManagement;
-    using Dorrezo.Evlerio.Beo.DocumentManagement;
-    using Dorrezo.Evlerio.Beo.FinDoc;
-    using Dorrezo.Evlerio.Beo.Organisation;
-    using Dorrezo.Evlerio.Beo.Priscus;
-    using Dorrezo.Evlerio.Beo.Questionnaire;
     using Dorrezo.Evlerio.Beo.ScheinManagement;
-    using Dorrezo.Evlerio.Beo.SpecialCare;
     using Dorrezo.Evlerio.Beo.Statistic;
-    using Dorrezo.Evlerio.Beo.Systemic;
-    using Dorrezo.Evlerio.Beo.TreatmentInformation;
     using Dorrezo.Evlerio.Client;
     using Dorrezo.Evlerio.Security;
-    using Dorrezo.Evlerio.Services._P4M.Security.CareProvider;
-    using Dorrezo.Evlerio.Services.HausarztPlus._P4M.HAP.Hzv.Arriba.State.Logic;
-    using Dorrezo.Evlerio.Services.HausarztPlus._P4M.Security.HAP.Hzv;
-    using Dorrezo.Evlerio.Services.HausarztPlus._P4M.Security.Medication.Terminology.Arriba.Beo;
     using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Hzv22;
     using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Hzv22.Hookup.Provider;
     using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Hzv22.Logic.Consultation;
-    using Dorrezo.Evlerio.Services.Legacy.Contract.Services.GKV;
-    using Dorrezo.Common.id;
 
     using Microsoft.Web.Services3;
-    using Dorrezo.Common.Diagnosis;
 
     /// <summary>
     /// service module that describes all services provided by the hausarztplus service host

@@ -4,7 +4,6 @@
   using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
   using Dorrezo.Evlerio.Dal.Phr;
   using Dorrezo.Evlerio.Security;
-  using Dorrezo.Evlerio.Services.FormRuntime.Contract;
   using Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting;
   using Dorrezo.Evlerio.Services.Legacy.Contract.HPM;
   using Dorrezo.Common;

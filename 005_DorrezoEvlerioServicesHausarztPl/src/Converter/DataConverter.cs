@@ -1,13 +1,8 @@
 using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
 using Dorrezo.Evlerio.Beo.Common;
-using Dorrezo.Evlerio.Beo.Configuration;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Analyses;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
-using Dorrezo.Evlerio.Beo.HausarztPlus.Database.Analyses;
-using Dorrezo.Evlerio.Beo.Line;
-using Dorrezo.Evlerio.Services.FormRuntime.Common;
-using Dorrezo.Evlerio.Services.FormRuntime.Contract;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Properties;
 using Dorrezo.Evlerio.Services.Legacy.Contract.HPM;
 using Dorrezo.Evlerio.Services.PropertyService.Common;

@@ -7,23 +7,9 @@ using Dorrezo.Common;
 using Dorrezo.Common.Util;
 using Dorrezo.Common.Validation;
 using System.Text.RegularExpressions;
-using Dorrezo.Evlerio.Enitities.BEO.Enums;
-using Dorrezo.Evlerio.Services.Contract.Impl;
-using Dorrezo.Evlerio.Services.Contract.Parameters;
-using Dorrezo.Evlerio.Enitities.Document.Attributes;
 using Dorrezo.FormDesigner.FormElements;
-using Dorrezo.Evlerio.Security.Exceptions;
-using Dorrezo.Evlerio.Document.Entities;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.Wrapper;
-using Dorrezo.Evlerio.Security.BLL;
-using Dorrezo.Evlerio.Enitities.Document.CAPDEF;
-using Dorrezo.Evlerio.BEO.BLL;
-using Dorrezo.Evlerio.Services.Base;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Implementation;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Parameters;
-using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.Implementation;
-using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.Parameters;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core
 {

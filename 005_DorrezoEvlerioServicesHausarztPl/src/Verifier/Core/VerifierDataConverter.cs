@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
-using Dorrezo.Evlerio.Beo.ProjectCommons;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.Wrapper;

@@ -22,7 +22,6 @@ using System.Web;
 using System.IO;
 using System.Web.Services;
 using System.Net.Mail;
-using Dorrezo.Evlerio.Services.Communication.Permanent.Attachments;
 using MailKit.Net.Smtp;
 using MimeKit;
 using MailKit.Security;

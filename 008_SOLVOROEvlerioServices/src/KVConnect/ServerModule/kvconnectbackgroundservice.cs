@@ -12,7 +12,6 @@ using Dorrezo.Evlerio.Dal.KVConnect;
 using System.Xml.XPath;
 using System.Xml;
 
-using SOLVORO.Evlerio.Services.Legacy.Contract;
 using SOLVORO.Evlerio.Services.Communication.Contract;
 using System.Security;
 

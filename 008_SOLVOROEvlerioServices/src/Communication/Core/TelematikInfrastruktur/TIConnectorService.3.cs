@@ -17,11 +17,9 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
     using Dorrezo.Common.Util;
     using Dorrezo.Common.DataContainer;
     using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;
-    using Dorrezo.Common.Tracing;
     using System.ServiceModel.Channels;
     using System.Net.Http;
     using Dorrezo.Common.FHIR.eRP;
-    using Dorrezo.Common.Security;
     using Microsoft.Web.Services3;
     using System.Diagnostics;
     using SOLVORO.Evlerio.Services.Communication.Core.PopulationManager;

@@ -22,7 +22,6 @@ using ws.solralin.de.tel.error.v2._0;
 using System.Net;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
-using Dorrezo.Evlerio.Services.Legacy.Contract.ExtendedClinical;
 using Dorrezo.Common.Services;
 using System.ServiceModel;
 using System.Xml.Schema;

@@ -17,7 +17,6 @@ using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Common.Util;
 using SOLVORO.Evlerio.Services.Communication.Contract.Telematik.Fhir.Ips;
-using Dorrezo.Evlerio.Dal.Servicelogging;
 using Dorrezo.Common.Data;
 namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Contract;
 using Dorrezo.Common;
-using Dorrezo.Common.Useful;
 using Dorrezo.Common.Validation;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Validator

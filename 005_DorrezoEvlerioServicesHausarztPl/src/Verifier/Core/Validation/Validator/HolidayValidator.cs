@@ -28,7 +28,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
         private readonly string _Inclusion = "Inclusion";
 
 
-        protected override Common.Validation.NotificationCollection OnValidate(VerifierLeistung leistung, Common.Validation.ValidationContext context)
+        protected override Dorrezo.Common.Validation.NotificationCollection OnValidate(VerifierLeistung leistung, Dorrezo.Common.Validation.ValidationContext context)
         {
             // Only services dated within the validator's validity window are checked. A ValidUntil
             // of DateTime.MinValue means the window has no end.

@@ -41,7 +41,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
             _NotificationBuilder = builder;
         }
 
-        protected override Common.Validation.NotificationCollection OnValidate(VerifierLeistung leistung, Common.Validation.ValidationContext context)
+        protected override Dorrezo.Common.Validation.NotificationCollection OnValidate(VerifierLeistung leistung, Dorrezo.Common.Validation.ValidationContext context)
         {
             Guard.ArgumentNotNull(leistung, "leistung");
             Guard.ArgumentNotNull(context, "context");

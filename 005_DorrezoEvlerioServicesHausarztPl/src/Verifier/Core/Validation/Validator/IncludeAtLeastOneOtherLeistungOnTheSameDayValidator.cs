@@ -18,7 +18,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
         private readonly string _LeistungsZiffernToInclude = "LeistungsZiffernToInclude";
 
 
-        protected override Common.Validation.NotificationCollection OnValidate(VerifierLeistung leistung, Common.Validation.ValidationContext context)
+        protected override Dorrezo.Common.Validation.NotificationCollection OnValidate(VerifierLeistung leistung, Dorrezo.Common.Validation.ValidationContext context)
         {
             if (ValidatorIdentity.ValidFrom <= leistung.Date)
             {

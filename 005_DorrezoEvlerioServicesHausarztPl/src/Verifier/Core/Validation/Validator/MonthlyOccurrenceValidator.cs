@@ -2,7 +2,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
 {
   using System;
   using System.Collections.Generic;
-  using Common.Validation;
+  using Dorrezo.Common.Validation;
   using Dorrezo.Common;
   using Dorrezo.Common.Util;
   using Contract;

@@ -1,7 +1,7 @@
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Validator
 {
   using System;
-  using Common.Validation;
+  using Dorrezo.Common.Validation;
   using Contract;
 
   /// <summary>Prüft die Teilnahme an der Versorgung für die aktuelle Leistung.</summary>

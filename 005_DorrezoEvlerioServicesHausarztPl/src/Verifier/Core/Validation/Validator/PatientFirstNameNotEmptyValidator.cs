@@ -1,7 +1,7 @@
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Validator
 {
   using System;
-  using Common.Validation;
+  using Dorrezo.Common.Validation;
   using Dorrezo.Common;
   using Contract;
 
