@@ -7,7 +7,6 @@ using System.ComponentModel.Design;
 using Dorrezo.FormDesigner.FormElements.Binding;
 using System.Drawing;
 using System.Windows.Forms;
-using Dorrezo.FormDesigner.FormElements.Support;
 using System.Globalization;
 using System.Drawing.Printing;
 

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using Dorrezo.FormDesigner.Common;
 using Dorrezo.FormDesigner.FormElements.Printing;
 using Dorrezo.FormDesigner.FormElements.Localization;
-using Dorrezo.FormDesigner.FormElements.Support;
 using System.ComponentModel.Design;
 using Dorrezo.FormDesigner.FormElements.Binding;
 using Dorrezo.FormDesigner.FormElements.Serializer;

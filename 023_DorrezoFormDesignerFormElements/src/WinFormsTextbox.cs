@@ -7,10 +7,8 @@ using Dorrezo.FormDesigner.Common;
 using Dorrezo.FormDesigner.FormElements.Serializer;
 using Dorrezo.FormDesigner.FormElements.Binding.Design;
 using Dorrezo.FormDesigner.FormElements.Printing;
-using Dorrezo.FormDesigner.FormElements.Data;
 using Dorrezo.FormDesigner.FormElements.Binding;
 using Dorrezo.FormDesigner.FormElements.Localization;
-using Dorrezo.FormDesigner.FormElements.Validation;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Dorrezo.FormDesigner.FormElements

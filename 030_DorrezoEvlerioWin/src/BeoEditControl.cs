@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Beo.Forms.Paging;
 
 namespace Dorrezo.Evlerio.Win
 {

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Layouts;
-using Dorrezo.Evlerio.Client.SearchHandlingControls;
 
 namespace Dorrezo.Evlerio.Win
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Xml.Serialization;
-using Dorrezo.Common.Logging;
 
 namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
 {

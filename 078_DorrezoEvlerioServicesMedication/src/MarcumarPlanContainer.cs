@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml.Serialization;
-using Dorrezo.Common.Logging;
 
 namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
 {

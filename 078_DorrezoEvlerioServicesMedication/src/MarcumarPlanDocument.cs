@@ -5,7 +5,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 
 using Dorrezo.Common.Print;
-using Dorrezo.Common.Logging;
 using Dorrezo.Common.Resources;
 
 namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract

@@ -1,4 +1,3 @@
-using Dorrezo.Common.EnterpriseObjects;
 
 namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
 {

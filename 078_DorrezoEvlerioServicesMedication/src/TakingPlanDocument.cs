@@ -7,7 +7,6 @@ using System.Text;
 using System.Linq;
 using Font = iTextSharp.text.Font;
 using Dorrezo.Common;
-using Dorrezo.Common.EnterpriseObjects;
 
 namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
 {

@@ -1,5 +1,4 @@
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.Services.DiMusBusiness;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using System.Windows.Forms;
 using Dorrezo.Fxr.Foundation;

@@ -6,7 +6,6 @@ using Dorrezo.Evlerio.Client.DocumentView;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Common;
 using Dorrezo.Common.Services;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Evlerio.Beo.Ops;

@@ -1,5 +1,4 @@
 using Dorrezo.Common.Services;
-using Dorrezo.Evlerio.UI;
 using Dorrezo.Evlerio.Win;
 
 namespace Dorrezo.Evlerio.Client.Services

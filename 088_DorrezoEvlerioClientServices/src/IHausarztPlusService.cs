@@ -3,7 +3,6 @@ using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
-using Dorrezo.Evlerio.Beo.HausarztPlus.HausarztPlusParticipation;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.PatientManagement;

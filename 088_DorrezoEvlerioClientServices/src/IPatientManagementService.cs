@@ -8,7 +8,6 @@ using Dorrezo.Fxr;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Security;
 using System.Data;
-using Dorrezo.Evlerio.Beo.Phr.DocumentStorage;
 using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Evlerio.Beo.HausarztPlus;

@@ -4,10 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.Evlerio.Beo.RepeatPrescriptionsManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Beo.AppointmentManagement;
-using Dorrezo.Evlerio.Beo.LeistungenManagement;
 
 namespace Dorrezo.Evlerio.Client.Services
 {

@@ -6,10 +6,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
 using Dorrezo.FormDesigner.FormElements.Printing;
-using Dorrezo.FormDesigner.FormElements.Support;
 using System.ComponentModel.Design;
 using Dorrezo.FormDesigner.FormElements.Localization;
-using Dorrezo.FormDesigner.FormElements.Resources;
 using Dorrezo.FormDesigner.FormElements.Binding;
 using Dorrezo.FormDesigner.FormElements.Serializer;
 

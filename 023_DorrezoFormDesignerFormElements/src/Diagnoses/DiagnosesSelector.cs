@@ -23,6 +23,7 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
     using Dorrezo.FormDesigner.FormElements.Localization;
     using Dorrezo.FormDesigner.FormElements.Printing;
     using Dorrezo.FormDesigner.FormElements.Serializer;
+    using SR = Dorrezo.FormDesigner.FormElements.SR;
 
     /// <summary>
     /// This form element depicts a dropdown box containing a number of diagnoses for the current patient.

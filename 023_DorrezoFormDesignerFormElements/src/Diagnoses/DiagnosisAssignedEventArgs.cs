@@ -1,6 +1,5 @@
 using System;
 using Dorrezo.FormDesigner.FormElements.Localization;
-using Dorrezo.FormDesigner.FormElements.Data;
 
 namespace Dorrezo.FormDesigner.FormElements.Diagnoses
 {

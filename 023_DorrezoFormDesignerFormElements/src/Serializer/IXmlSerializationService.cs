@@ -3,7 +3,6 @@ using System.Xml;
 using System.ComponentModel.Design.Serialization;
 
 using Microsoft.Practices.ObjectBuilder;
-using Microsoft.Practices.CompositeUI.Configuration;
 
 using Dorrezo.FormDesigner.FormElements.Printing;
 using System.ComponentModel.Design;

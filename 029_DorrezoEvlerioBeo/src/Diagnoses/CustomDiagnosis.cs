@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Dorrezo.Security;
 
 namespace Dorrezo.Evlerio.Beo.Diagnoses
 {

@@ -4,10 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Xml.Serialization;
 using Dorrezo.Evlerio.Beo.Common;
-using Dorrezo.Evlerio.Beo.Data.Forms;
-using Dorrezo.Evlerio.Beo.Forms.Controls;
-using Dorrezo.Evlerio.Beo.Forms.Design;
-using Dorrezo.Evlerio.Beo.Forms.Prescriptions.Kv.Controls;
 using Dorrezo.FormDesigner.FormElements;
 using FormElements = Dorrezo.FormDesigner.FormElements;
 

@@ -9,7 +9,6 @@ using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Security.Common;
 using System.IO;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.Lab;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Dorrezo.Evlerio.Beo.Lab.Rules;
 using Dorrezo.Evlerio.Security;
 using System.Diagnostics;
 using Dorrezo.Evlerio.Beo.PatientManagement;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Dorrezo.Evlerio.Beo.Lab.Rules;
 using System.Xml.Serialization;
 
 namespace Dorrezo.Evlerio.Beo.Lab

@@ -1,4 +1,3 @@
-using Dorrezo.Evlerio.Beo.Patients;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.Phr;
 

@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Dorrezo.Utils.WPF.SmartComponents;
-using Dorrezo.Evlerio.Beo.Resources;
-using Dorrezo.Evlerio.Beo.BusinessApi.BO;
-using Dorrezo.Evlerio.Beo.BusinessApi.Api.BO;
 
 namespace Dorrezo.Evlerio.Beo.MutterKindPaket
 {

@@ -1,7 +1,6 @@
 using System;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.Evlerio.Beo.Cda;
 using System.Xml.Serialization;
 
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Dorrezo.Evlerio.BedrPerBO;
 
 namespace Dorrezo.Evlerio.Beo.MutterKindPaket
 {

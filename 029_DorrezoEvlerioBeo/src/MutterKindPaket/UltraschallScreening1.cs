@@ -1,11 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Dorrezo.Evlerio.BO;
-using Dorrezo.Evlerio.Common.BO;
-using Dorrezo.Evlerio.Common.BOField;
-using Dorrezo.Evlerio.SL;
-using Dorrezo.Evlerio.Utils;
-using Dorrezo.Security;   
 
 namespace Dorrezo.Evlerio.Beo.MutterKindPaket
 {

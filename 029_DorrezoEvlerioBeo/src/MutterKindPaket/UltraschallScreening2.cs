@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Dorrezo.Evlerio.FormDesigner;
 using Dorrezo.Common;
 using SR = Dorrezo.Evlerio.Beo.Properties.Resources;
 

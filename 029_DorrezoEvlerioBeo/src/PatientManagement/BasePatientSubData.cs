@@ -1,6 +1,5 @@
 using System;
 using Dorrezo.Evlerio.Beo.Phr;
-using Dorrezo.Evlerio.Beo.Analyses.Fields;
 namespace Dorrezo.Evlerio.Beo.PatientManagement
 {
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Dorrezo.Common.Util;
-using Dorrezo.Common.Runtime.Services.Diagnostics;
 
 namespace Dorrezo.Evlerio.Beo.PatientManagement
 {

@@ -1,5 +1,4 @@
 using System;
-using Dorrezo.Common.Runtime;
 using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
 
 namespace Dorrezo.Evlerio.Beo.PatientManagement

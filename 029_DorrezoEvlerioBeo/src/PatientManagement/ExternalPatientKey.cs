@@ -1,10 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using Dorrezo.Common.ObjectModel.BinaryRepresentation.Specification;
-using Dorrezo.Common.ObjectModel.BinaryRepresentation;
-using Dorrezo.Common.Runtime.Services.Log;
-using Dorrezo.Common.Runtime.Services.Diagnostics;
 using System.ServiceModel;
 using Dorrezo.Common.Util;
 using System.Drawing.Design;

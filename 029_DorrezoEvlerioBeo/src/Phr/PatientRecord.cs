@@ -7,7 +7,6 @@ using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Common;
 using Dorrezo.Common.Collections;
-using Dorrezo.Evlerio.Beo.Phr.FileRead;
 
 namespace Dorrezo.Evlerio.Beo.Phr
 {

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using Dorrezo.Evlerio.Beo.FormRuntime;
 using Dorrezo.Common;
-using Dorrezo.Common.Logger;
 
 namespace Dorrezo.Evlerio.Beo.Phr
 {

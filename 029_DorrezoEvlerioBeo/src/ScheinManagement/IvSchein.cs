@@ -1,7 +1,4 @@
 using Dorrezo.Evlerio.Beo.ContractManagement;
-using Dorrezo.Evlerio.Beo.Validation.Context;
-using Dorrezo.Evlerio.Beo.Validation.Rules.Schein;
-using Dorrezo.Evlerio.Beo.Validation.Rules.Schein.IvIsr;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Common.DataContainer;

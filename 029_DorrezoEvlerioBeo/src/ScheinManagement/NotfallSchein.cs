@@ -1,5 +1,3 @@
-using Dorrezo.Evlerio.Beo.Validation.Context;
-using Dorrezo.Evlerio.Beo.Validation.Rules.Schein.Notfall;
 using Dorrezo.Common.DataContainer;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using Dorrezo.Common.DataContainer;
 using Dorrezo.Common.Util;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Beo.Properties;
 
 namespace Dorrezo.Evlerio.Beo.ScheinManagement
 {

@@ -1,6 +1,5 @@
 using System;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Application.DataProvider;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq.Expressions;

@@ -1,8 +1,6 @@
 using System;
 using System.Xml;
 using System.Xml.Serialization;
-using Dorrezo.Evlerio.DataModel;
-using Dorrezo.Evlerio.Security.Centric.ServiceClient;
 using Dorrezo.Evlerio.Security.Wrapper;
 
 

@@ -1,5 +1,4 @@
 using System;
-using Dorrezo.Evlerio.Security.Centric.ServiceClient;
 
 namespace Dorrezo.Evlerio.Security.S3C
 {

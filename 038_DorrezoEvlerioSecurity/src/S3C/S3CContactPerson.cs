@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Dorrezo.Evlerio.Security.Centric.ServiceClient;
 
 namespace Dorrezo.Evlerio.Security.S3C
 {

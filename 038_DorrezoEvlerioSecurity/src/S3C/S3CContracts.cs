@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Dorrezo.Evlerio.DataModel;
-using Dorrezo.Evlerio.Security.Centric.ServiceClient;
 using Dorrezo.Evlerio.Security.Wrapper;
 
 namespace Dorrezo.Evlerio.Security.S3C

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq; 
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.S3C;
-using Dorrezo.Evlerio.Application.DataProvider;
 using System.Text;
 using System.Diagnostics;
  

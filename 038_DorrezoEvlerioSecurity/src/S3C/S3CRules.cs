@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Application.DataProvider;
 using System.Diagnostics;
  
 

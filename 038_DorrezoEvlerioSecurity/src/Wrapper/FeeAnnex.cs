@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Diagnostics;
 using System.Collections.Generic;
-using Dorrezo.Evlerio.Client.Imp;
 using Dorrezo.Evlerio.Client;
 
 namespace Dorrezo.Evlerio.Security.Wrapper

@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 
 using Dorrezo.Evlerio.Beo.PatientManagement ;
-using Dorrezo.Evlerio.Beo.PatientManagement.DataContract ;
 
 using Dorrezo.Evlerio.Client ;
 

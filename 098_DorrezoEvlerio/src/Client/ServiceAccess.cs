@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Dorrezo.Common.CommonExceptions;
 using Dorrezo.Evlerio.Client;
 
 namespace Dorrezo.Evlerio.Client {

@@ -11,7 +11,6 @@ using Infragistics.Win.Misc;
 
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Dialogs;
-using Dorrezo.Evlerio.Client.Messaging;
 
 using Dorrezo.FormDesigner.Common;
 

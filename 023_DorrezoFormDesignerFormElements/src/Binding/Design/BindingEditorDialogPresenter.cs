@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Scsf.Infrastructure.Interface;
 using Dorrezo.FormDesigner.Common;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Dorrezo.FormDesigner.FormElements.Binding.Design
 {
-    sealed class BindingEditorDialogPresenter : Presenter<IBindingEditorView>
+    sealed class BindingEditorDialogPresenter : Dorrezo.Common.Presenter<IBindingEditorView>
     {
         #region Data
         

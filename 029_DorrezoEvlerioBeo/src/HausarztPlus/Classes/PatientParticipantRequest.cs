@@ -1,5 +1,4 @@
 using System;
-using Dorrezo.Evlerio.Beo.UmlData.Core;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Analyses;
 

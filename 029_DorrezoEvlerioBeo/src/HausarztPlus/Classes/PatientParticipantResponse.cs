@@ -5,7 +5,6 @@ using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Analyses;
 using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
-using Dorrezo.Evlerio.Beo.UmlData.Core;
 using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
 
 namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes

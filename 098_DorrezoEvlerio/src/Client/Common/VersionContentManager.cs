@@ -13,8 +13,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.Common.Keymaps;
 using Dorrezo.Common;
-using Dorrezo.Common.Configuration;
-using Dorrezo.ViewManagement;
 using Dorrezo.Common.Util;
 
 using SR = Dorrezo.Evlerio.Client.Properties.Resources;

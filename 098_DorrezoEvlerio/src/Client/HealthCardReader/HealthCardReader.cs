@@ -6,7 +6,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Text;
 using System.Xml;
-using Dorrezo.Evlerio.Client.Plugins.Beobilla.Ui;
 using Dorrezo.Common.DataContainer;
 using Subsembly.SmartCard;
 using Subsembly.SmartCard.CtApi;

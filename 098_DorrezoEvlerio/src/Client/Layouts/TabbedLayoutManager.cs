@@ -8,7 +8,6 @@ namespace Dorrezo.Evlerio.Client.Layouts
 
     using Dorrezo.Evlerio.Client.DocumentView;
     using Dorrezo.Evlerio.Client.UI;
-    using Dorrezo.Evlerio.Client.UI.Dialogs;
     using Dorrezo.Evlerio.Services.PropertyService.Common;
     using Dorrezo.Common;
     using Infragistics;

@@ -22,7 +22,6 @@ using Dorrezo.Evlerio.Services.PropertyService.Common;
 
 using Dorrezo.Evlerio.Client.Common;
 using Dorrezo.Evlerio.Client.Information;
-using Dorrezo.Evlerio.Client.TouchView;
 using Dorrezo.Common.Util;
 using Dorrezo.Common.Diagnostics;
 using Dorrezo.Common.Scheduling;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using System.Collections.Specialized;
-using Dorrezo.Evlerio.General;
 
 namespace Dorrezo.Evlerio.Client.UI
 {

@@ -2,7 +2,6 @@ namespace Dorrezo.Evlerio.Client.UI
 {
 	using System;
 	using Dorrezo;
-	using Dorrezo.Evlerio.Client.Controls;
 
 	/// <summary>
 	/// UIAppMenuButton handles the integration between a command object and an

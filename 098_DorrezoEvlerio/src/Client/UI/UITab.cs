@@ -8,7 +8,6 @@ using Dorrezo.Common.EventHelper;
 using System.Reflection;
 
 using Dorrezo.Evlerio.Client.Layouts;
-using Dorrezo.Evlerio.Client.Framework.Ribbon;
 
 #endregion
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using Dorrezo.Evlerio.Beo.Common.Debug;
-using Dorrezo.Evlerio.Client.Networking.Types;
 
 namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest
 {

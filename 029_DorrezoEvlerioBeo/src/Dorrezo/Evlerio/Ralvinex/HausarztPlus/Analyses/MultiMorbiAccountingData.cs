@@ -1,5 +1,4 @@
 using System;
-using Dorrezo.Evlerio.Ralvinex.Common;
 
 namespace Dorrezo.Evlerio.Ralvinex.HausarztPlus.Analyses
 {

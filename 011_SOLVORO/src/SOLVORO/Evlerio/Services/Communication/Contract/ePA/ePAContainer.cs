@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
-using Dorrezo.Evlerio.Beo.Telematik.Messages;
 using Dorrezo.Common.FHIRSerializable;
 using System.Xml;
 using Dorrezo.Evlerio.Beo.Phr;
@@ -20,8 +19,6 @@ using Org.BouncyCastle.OpenSsl;
 using SOLVORO.Evlerio.Services.Communication.Contract.ePA.SMTP;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using Dorrezo.Common.Entities.KVHome;
-using Dorrezo.Evlerio.Beo.Telematik;
 
 namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA
 {

@@ -1,6 +1,6 @@
 using System;
 
-namespace Dorrezo.FormDesigner.Common
+namespace Dorrezo.FormDesigner.FormElements
 {
     /// <summary>
     /// Says whether the designer's toolbox offers a form element type.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Dorrezo.FormDesigner.Common
+namespace Dorrezo.FormDesigner.FormElements
 {
     /// <summary>
     /// An enumerable that holds resources until it is disposed.

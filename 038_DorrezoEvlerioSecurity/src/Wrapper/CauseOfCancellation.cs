@@ -1,0 +1,15 @@
+using System;
+
+namespace Dorrezo.Evlerio.Security.Wrapper
+{
+    /// <summary>
+    /// A reason a care provider's contract participation was cancelled; the lists show
+    /// <see cref="Reason"/>, the data layer stores <see cref="CauseOfCancellationId"/>.
+    /// </summary>
+    [Serializable]
+    public class CauseOfCancellation
+    {
+        public long CauseOfCancellationId { get; set; }
+        public string Reason { get; set; }
+    }
+}
