@@ -14,6 +14,7 @@ using Dorrezo.Common.Services;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Evlerio.Services.SOLVOROBase.Contract;
 using System.Linq;
+using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 
 
 namespace Dorrezo.Evlerio.Client.Services

@@ -31,6 +31,7 @@ using Dorrezo.Evlerio.Services.Medication.Catalogs.Contract;
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 using Dorrezo.Evlerio.Services.Medication.MedicationRebates.Contract;
 using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract;
+using Leistung = Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung;
 
 namespace Dorrezo.Evlerio.Client.Services
 {

@@ -1,5 +1,6 @@
 using Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
+using Dorrezo.Evlerio.Security;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System;

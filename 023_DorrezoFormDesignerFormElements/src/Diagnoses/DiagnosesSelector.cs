@@ -760,10 +760,10 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
         /// <summary>
         /// Gets or sets the selector mode used for this instance of the form element.
         /// </summary>
-        [SRCategory(SR.Category_Behavior)]
-        [SRDisplayName(SR.IDiagnosesSelector_SelectorMode)]
+        [SRCategory(nameof(SR.Category_Behavior))]
+        [SRDisplayName(nameof(SR.IDiagnosesSelector_SelectorMode))]
         [TypeConverter(typeof(SREnumConverter))]
-        [SRDescription(SR.IDiagnosesSelector_SelectorMode_Description)]
+        [SRDescription(nameof(SR.IDiagnosesSelector_SelectorMode_Description))]
         public SelectorMode SelectorType
         {
             get
@@ -793,9 +793,9 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
         }
 
         [Browsable(true)]
-        [SRCategory(SR.Category_Misc)]
-        [SRDisplayName(SR.IFormElement_Name)]
-        [SRDescription(SR.IFormElement_Name_Description)]
+        [SRCategory(nameof(SR.Category_Misc))]
+        [SRDisplayName(nameof(SR.IFormElement_Name))]
+        [SRDescription(nameof(SR.IFormElement_Name_Description))]
         public string Name
         {
             get
@@ -813,9 +813,9 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
         }
 
         [DefaultValue(typeof(System.Drawing.Size), "0,0")]
-        [SRDisplayName(SR.IFormElement_Size)]
+        [SRDisplayName(nameof(SR.IFormElement_Size))]
         [TypeConverter(typeof(SRSizeConverter))]
-        [SRCategory(SR.Category_Layout)]
+        [SRCategory(nameof(SR.Category_Layout))]
         public System.Drawing.Size Size
         {
             get
@@ -829,8 +829,8 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
             }
         }
 
-        [SRDisplayName(SR.IFormElement_Location)]
-        [SRCategory(SR.Category_Layout)]
+        [SRDisplayName(nameof(SR.IFormElement_Location))]
+        [SRCategory(nameof(SR.Category_Layout))]
         public System.Drawing.Point Location
         {
             get
@@ -859,9 +859,9 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
             }
         }
 
-        [SRDescription(SR.IFormElement_TabIndex_Description)]
-        [SRDisplayName(SR.IFormElement_TabIndex)]
-        [SRCategory(SR.Category_Behavior)]
+        [SRDescription(nameof(SR.IFormElement_TabIndex_Description))]
+        [SRDisplayName(nameof(SR.IFormElement_TabIndex))]
+        [SRCategory(nameof(SR.Category_Behavior))]
         public int? TabIndex
         {
             get
@@ -923,9 +923,9 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
             }
         }
 
-        [SRDescription(SR.IFormElement_CustomizedPrinting_Description)]
-        [SRCategory(SR.Category_Print)]
-        [SRDisplayName(SR.IFormElement_CustomizedPrinting)]
+        [SRDescription(nameof(SR.IFormElement_CustomizedPrinting_Description))]
+        [SRCategory(nameof(SR.Category_Print))]
+        [SRDisplayName(nameof(SR.IFormElement_CustomizedPrinting))]
         [TypeConverter(typeof(SRBooleanConverter))]
         public bool CustomizedPrinting
         {
@@ -940,9 +940,9 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
         }
 
         [TypeConverter(typeof(SRSizeConverter))]
-        [SRCategory(SR.Category_Print)]
-        [SRDisplayName(SR.IFormElement_PrintSize)]
-        [SRDescription(SR.IFormElement_PrintSize_Description)]
+        [SRCategory(nameof(SR.Category_Print))]
+        [SRDisplayName(nameof(SR.IFormElement_PrintSize))]
+        [SRDescription(nameof(SR.IFormElement_PrintSize_Description))]
         public System.Drawing.Size PrintSize
         {
             get
@@ -955,9 +955,9 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
             }
         }
 
-        [SRCategory(SR.Category_Print)]
-        [SRDisplayName(SR.IFormElement_PrintLocation)]
-        [SRDescription(SR.IFormElement_PrintLocation_Description)]
+        [SRCategory(nameof(SR.Category_Print))]
+        [SRDisplayName(nameof(SR.IFormElement_PrintLocation))]
+        [SRDescription(nameof(SR.IFormElement_PrintLocation_Description))]
         public System.Drawing.Point PrintLocation
         {
             get
@@ -1064,11 +1064,11 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
             }
         }
 
-        [SRDescription(SR.IFormElement_Font_Description)]
-        [SRDisplayName(SR.IFormElement_Font)]
+        [SRDescription(nameof(SR.IFormElement_Font_Description))]
+        [SRDisplayName(nameof(SR.IFormElement_Font))]
         [XmlPropertyConverter(typeof(XmlFontPropertyConverter))]
         [TypeConverter(typeof(System.Drawing.FontConverter))]
-        [SRCategory(SR.Category_Appearance)]
+        [SRCategory(nameof(SR.Category_Appearance))]
         public new Font Font 
         {
             get

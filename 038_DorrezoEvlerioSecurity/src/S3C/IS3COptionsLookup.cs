@@ -609,19 +609,6 @@ namespace Dorrezo.Evlerio.Security.S3C {
         Both,
     }
     
-    public enum QuarterIndex
-    {
-        Undefined,
-        
-        First,
-        
-        Second,
-        
-        Third,
-        
-        Fourth,
-    }
-    
     public enum S3CAMContext
     {
         MeToo = 1,

@@ -1,3 +1,4 @@
+using Dorrezo.Evlerio.Beo.Common;
 namespace Dorrezo.Evlerio.Security.S3C
 {
     #region Enums

@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.Xml.Serialization;
 using Dorrezo.Evlerio.Security.Wrapper;
+using Dorrezo.Evlerio.Beo.Common;
 
 
 namespace Dorrezo.Evlerio.Security.S3C

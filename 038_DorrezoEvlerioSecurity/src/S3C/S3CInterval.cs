@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using Dorrezo.Evlerio.Beo.Common;
 
 namespace Dorrezo.Evlerio.Security.S3C {
 

@@ -19,6 +19,7 @@ using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
+using Dorrezo.Evlerio.Beo.Common;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C;
 

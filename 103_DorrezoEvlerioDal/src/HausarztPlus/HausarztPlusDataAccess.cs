@@ -21,6 +21,7 @@ using Dorrezo.Evlerio.Security.World;
 using Dorrezo.Common;
 using Dorrezo.Common.Data;
 using Dorrezo.Common.Util;
+using Dorrezo.Evlerio.Beo.Common;
 
 namespace Dorrezo.Evlerio.Dal.HausarztPlus
 {

@@ -8,15 +8,6 @@ using System.Drawing;
 
 namespace Dorrezo.Evlerio.Client.UI
 {
-	/// <summary>
-	/// Determines the dock location for the fly out window.
-	/// </summary>
-	internal enum DockLocation
-	{
-		Left,
-		Right
-	}
-
     /// <summary>
     /// Provide a fly out window manager that pins and auto-hides.
     /// </summary>

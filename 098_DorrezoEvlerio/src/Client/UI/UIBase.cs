@@ -909,8 +909,6 @@ namespace Dorrezo.Evlerio.Client.UI
 		#endregion Overridable Methods
 	}
 
-	public delegate void UIButtonAfterClick(UIButton sender);
-	public delegate void UIButtonBeforeClick(UIButton sender);
 
 	/// <summary>
 	/// Implements IUICommand contract to provide a
