@@ -9,8 +9,6 @@ using System.Xml;
 using Dorrezo.Common.DataContainer;
 using Subsembly.SmartCard;
 using Subsembly.SmartCard.CtApi;
-using Subsembly.SmartCard.WinSCard;
-using Subsembly.SmartCard.WinSCard.Native;
 
 namespace Dorrezo.Evlerio.Client.HealthCardReader
 {
