@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Security;
 
 using System.IO.Compression;
+using WebViewControlErrorStatus = Microsoft.Web.WebView2.Core.CoreWebView2WebErrorStatus;
 
 namespace Dorrezo.Evlerio.Win
 {
