@@ -112,6 +112,21 @@ namespace Dorrezo.Evlerio.Beo.Allergy
             return this.ToPatientRecordString();
         }
 
+        public override void ShowAndEdit()
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
+        public override AbstractPatientRecordEntryDetail ParseText(string text)
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
+        public override bool IsModified
+        {
+            get { return false; }
+        }
+
         #endregion Implementation of IAbstractPatientRecordEntryDetail
     }
 }

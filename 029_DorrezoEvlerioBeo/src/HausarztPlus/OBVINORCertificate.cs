@@ -4,14 +4,11 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.HausarztPlus
 {
     [Serializable]
-    public partial class OBVINORCertificate
+    public partial class OBVINORCertificate : Dorrezo.Evlerio.Beo.Common.OBVINORError
     {
-        public void AddMsg(string p0) { throw new NotImplementedException(); }
         public byte[] Certificate { get; set; }
         public System.DateTime Created { get; set; }
         public System.DateTime Deleted { get; set; }
-        public string ErrorMessage { get; set; }
-        public bool HasErrors { get; set; }
         public long ID { get; set; }
         public Dorrezo.Evlerio.Beo.HausarztPlus.OBVINORCertificateInfo Info { get; set; }
         public bool Ok { get; set; }

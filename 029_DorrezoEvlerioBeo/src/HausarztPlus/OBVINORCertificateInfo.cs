@@ -4,14 +4,11 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.HausarztPlus
 {
     [Serializable]
-    public partial class OBVINORCertificateInfo
+    public partial class OBVINORCertificateInfo : Dorrezo.Evlerio.Beo.Common.OBVINORError
     {
-        public void AddMsg(string p0, object p1) { throw new NotImplementedException(); }
         public string BSNR { get; set; }
         public string Creator { get; set; }
-        public System.Windows.Forms.Control ErrorMessage { get; set; }
         public System.DateTime From { get; set; }
-        public bool HasErrors { get; set; }
         public bool IsCareproviderCertificate { get; set; }
         public string LANR { get; set; }
         public string Owner { get; set; }

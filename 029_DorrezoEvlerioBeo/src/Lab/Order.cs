@@ -231,6 +231,26 @@ namespace Dorrezo.Evlerio.Beo.Lab
 			return _Text;
 		}
 
+		public override void ShowAndEdit()
+		{
+			throw new Exception("The method or operation is not implemented.");
+		}
+
+		public override AbstractPatientRecordEntryDetail ParseText(string text)
+		{
+			throw new Exception("The method or operation is not implemented.");
+		}
+
+		public override bool IsModified
+		{
+			get { return false; }
+		}
+
+		public override bool Editable
+		{
+			get { return false; }
+		}
+
         public void AddFinding(Finding pFinding)
         {
             _FindingList.Add(pFinding);

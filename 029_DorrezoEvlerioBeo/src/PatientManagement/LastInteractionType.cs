@@ -228,47 +228,6 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         }
     }
 
-    /// <summary>
-    /// Holds information of the last DMP Serum Creatinine level (based on the unit of the level).
-    /// </summary>
-    public class LastDMPSerumCreatinine
-    {
-        private Double _LastDMPSerumCreatinineLevel;
-
-        /// <summary>
-        /// Gets or sets the last DMP serum creatinine level.
-        /// </summary>
-        public Double LastDMPSerumCreatinineLevel
-        {
-            get { return _LastDMPSerumCreatinineLevel; }
-            set { _LastDMPSerumCreatinineLevel = value; }
-        }
-
-        private Int32 _LastDMPSerumCreatinineLevelUnit;
-
-        /// <summary>
-        /// Gets or sets the last DMP serum creatinine level unit.
-        /// </summary>
-        public Int32 LastDMPSerumCreatinineLevelUnit
-        {
-            get { return _LastDMPSerumCreatinineLevelUnit; }
-            set { _LastDMPSerumCreatinineLevelUnit = value; }
-        }
-
-        /// <summary>
-        /// Non-nullable, so an unset date reads as DateTime.MinValue rather than null.
-        /// </summary>
-        private DateTime _LastDMPSerumCreatinineLevelDate;
-
-        /// <summary>
-        /// Gets or sets the last DMP serum creatinine level date.
-        /// </summary>
-        public DateTime LastDMPSerumCreatinineLevelDate
-        {
-            get { return _LastDMPSerumCreatinineLevelDate; }
-            set { _LastDMPSerumCreatinineLevelDate = value; }
-        }
-    }
 
     /// <summary>
     /// Holds information of the last DMP HBA1 level (based on the unit of the level).

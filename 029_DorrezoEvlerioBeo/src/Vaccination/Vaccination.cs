@@ -149,5 +149,20 @@ namespace Dorrezo.Evlerio.Beo.Vaccination
 		{
 			return ToPatientRecordString();
 		}
+
+		public override void ShowAndEdit()
+		{
+			throw new Exception("The method or operation is not implemented.");
+		}
+
+		public override AbstractPatientRecordEntryDetail ParseText(string text)
+		{
+			throw new Exception("The method or operation is not implemented.");
+		}
+
+		public override bool IsModified
+		{
+			get { return false; }
+		}
 	}
 }
