@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using Dorrezo.Evlerio.Beo.Common;
+
+namespace Dorrezo.Evlerio.Beo.HausarztPlus
+{
+    /// <summary>
+    /// The log of one audit (check) run of a care provider's contract accounting: who audited,
+    /// when, for which quarter, and the results found.
+    /// </summary>
+    [Serializable]
+    public class AuditResultLog
+    {
+        private List<AuditResult> _AuditResults = new List<AuditResult>();
+
+        public DateTime AuditDateTime { get; set; }
+
+        public string AuditorMemberID { get; set; }
+
+        public string AuditorName { get; set; }
+
+        public long CareProviderID { get; set; }
+
+        public long CostCenterID { get; set; }
+
+        public string ContractIdentifyingName { get; set; }
+
+        public bool HasSchemaValidationErrors { get; set; }
+
+        public QuarterIndex Quarter { get; set; }
+
+        public int Year { get; set; }
+
+        public string SystemOid { get; set; }
+
+        public List<AuditResult> AuditResults
+        {
+            get { return _AuditResults; }
+            set { _AuditResults = value ?? new List<AuditResult>(); }
+        }
+
+        /// <summary>True when the run failed schema validation or found a fatal error.</summary>
+        public bool HasErrors
+        {
+            get { return HasSchemaValidationErrors || _AuditResults.Exists(r => r.ErrorType == AuditErrorType.Fatal); }
+        }
+    }
+}
