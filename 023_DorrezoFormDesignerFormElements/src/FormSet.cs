@@ -31,9 +31,24 @@ namespace Dorrezo.FormDesigner.FormElements
         protected FormSet(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            _FormDefinition = (FormDefinitionDataTable)Tables["FormDefinition"];
-            _FormData = (FormDataDataTable)Tables["FormData"];
-            _FormBinding = (FormBindingDataTable)Tables["FormBinding"];
+            // The base restores plain tables; their rows move into the typed ones.
+            _FormDefinition = Typed(new FormDefinitionDataTable());
+            _FormData = Typed(new FormDataDataTable());
+            _FormBinding = Typed(new FormBindingDataTable());
+        }
+
+        private T Typed<T>(T typed) where T : DataTable
+        {
+            DataTable restored = Tables[typed.TableName];
+            if (restored is T)
+                return (T)restored;
+            if (restored != null)
+            {
+                typed.Merge(restored, false, MissingSchemaAction.Ignore);
+                Tables.Remove(restored);
+            }
+            Tables.Add(typed);
+            return typed;
         }
 
         public FormDefinitionDataTable FormDefinition { get { return _FormDefinition; } }
