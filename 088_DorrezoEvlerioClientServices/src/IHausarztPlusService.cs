@@ -3,7 +3,6 @@ using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
-using Dorrezo.Evlerio.Beo.HausarztPlus.HausarztPlusParticipation;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.PatientManagement;
@@ -32,6 +31,7 @@ using Dorrezo.Evlerio.Services.Medication.Catalogs.Contract;
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 using Dorrezo.Evlerio.Services.Medication.MedicationRebates.Contract;
 using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract;
+using Leistung = Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung;
 
 namespace Dorrezo.Evlerio.Client.Services
 {

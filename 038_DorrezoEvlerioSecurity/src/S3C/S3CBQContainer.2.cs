@@ -1,9 +1,8 @@
 using System;
 using System.Xml;
 using System.Xml.Serialization;
-using Dorrezo.Evlerio.DataModel;
-using Dorrezo.Evlerio.Security.Centric.ServiceClient;
 using Dorrezo.Evlerio.Security.Wrapper;
+using Dorrezo.Evlerio.Beo.Common;
 
 
 namespace Dorrezo.Evlerio.Security.S3C

@@ -6,12 +6,9 @@ using System.IO;
 using System.IO.Compression;
 using System.Text;
 using System.Xml;
-using Dorrezo.Evlerio.Client.Plugins.Beobilla.Ui;
 using Dorrezo.Common.DataContainer;
 using Subsembly.SmartCard;
 using Subsembly.SmartCard.CtApi;
-using Subsembly.SmartCard.WinSCard;
-using Subsembly.SmartCard.WinSCard.Native;
 
 namespace Dorrezo.Evlerio.Client.HealthCardReader
 {
