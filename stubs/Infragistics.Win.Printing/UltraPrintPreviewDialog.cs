@@ -21,6 +21,8 @@ namespace Infragistics.Win.Printing
 
         public PrintDocument Document { get; set; }
         public string Text { get; set; }
+        /// <summary>The look of the dialog's toolbar; the plain dialog has one look.</summary>
+        public Infragistics.Win.UltraWinToolbars.ToolbarStyle Style { get; set; }
 
         public DialogResult ShowDialog() { return ShowDialog(null); }
         public DialogResult ShowDialog(IWin32Window owner)

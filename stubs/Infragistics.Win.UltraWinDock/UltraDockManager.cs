@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinDock
     public enum DragWindowStyle { Standard, LayeredWindow, SimplePreview, OutlineWithoutBorder }
     public enum CaptionStyle { Default, VisualStudio, OfficeXP, Office2003, VisualStudio2005, Office2007 }
     public enum WindowStyle { Standard, Office2003, Office2007, VisualStudio2005, VisualStudio2008 }
-    public enum PaneButton { Close, Pin, Maximize, Menu }
+    public enum PaneButton { Close, Pin, Maximize, Menu, MaximizeOrRestore }
 
     /// <summary>What a pane lets the user do.</summary>
     public class DockablePaneSettings
@@ -47,6 +47,7 @@ namespace Infragistics.Win.UltraWinDock
         public DockablePaneSettings Settings { get; } = new DockablePaneSettings();
         public Size MinimumSize { get; set; }
         public DockAreaPane Parent { get; internal set; }
+        public UltraDockManager Manager { get { return Parent?.Manager; } }
         public virtual Size ActualSize { get { return Parent != null ? Parent.Size : Size.Empty; } }
 
         private bool closed;
@@ -65,6 +66,14 @@ namespace Infragistics.Win.UltraWinDock
         /// <summary>A pinned pane stays shown; an unpinned one shows while it is active (flown out).</summary>
         public bool Pinned { get { return pinned; } set { pinned = value; Parent?.Show(); } }
         public void Pin() { Pinned = true; }
+        /// <summary>The size of the pane's area; a negative part keeps that side as it is.</summary>
+        public Size Size
+        {
+            get { return ActualSize; }
+            set { if (Parent != null) Parent.Size = new Size(value.Width < 0 ? Parent.Size.Width : value.Width, value.Height < 0 ? Parent.Size.Height : value.Height); }
+        }
+        /// <summary>Opens the pane again in its area.</summary>
+        public void Show() { Closed = false; }
         public void Unpin() { Pinned = false; }
     }
 
@@ -121,7 +130,14 @@ namespace Infragistics.Win.UltraWinDock
                 if (pane.Closed) continue;
                 TabPage page = new TabPage(pane.TextTab ?? pane.Text ?? pane.Key) { Tag = pane, ToolTipText = pane.ToolTipTab };
                 DockableControlPane cp = pane as DockableControlPane;
-                if (cp != null && cp.Control != null) { cp.Control.Dock = DockStyle.Fill; page.Controls.Add(cp.Control); }
+                if (cp != null && cp.Control != null)
+                {
+                    DockableWindow window = cp.Control.Parent as DockableWindow;
+                    if (window == null || window.Pane != cp) window = new DockableWindow { Pane = cp, Owner = Manager, Dock = DockStyle.Fill };
+                    cp.Control.Dock = DockStyle.Fill;
+                    if (cp.Control.Parent != window) window.Controls.Add(cp.Control);
+                    page.Controls.Add(window);
+                }
                 tabs.TabPages.Add(page);
                 if (cp == null || cp.Pinned || pane == flownOut) visible = true;
                 if (cp != null && cp.FlyoutSize.Width > 0) panel.Width = Math.Max(panel.Width, cp.FlyoutSize.Width);
@@ -147,12 +163,12 @@ namespace Infragistics.Win.UltraWinDock
         public PaneButtonEventArgs(DockablePaneBase pane, PaneButton button) : base(pane) { Button = button; }
         public PaneButton Button { get; private set; }
     }
-    public class PaneDisplayedEventArgs : PaneEventArgs { public PaneDisplayedEventArgs(DockablePaneBase pane) : base(pane) { } }
     public class ControlPaneEventArgs : EventArgs
     {
         public ControlPaneEventArgs(DockableControlPane pane) { Pane = pane; }
         public DockableControlPane Pane { get; private set; }
     }
+    public class PaneDisplayedEventArgs : ControlPaneEventArgs { public PaneDisplayedEventArgs(DockableControlPane pane) : base(pane) { } }
     public class CancelableControlPaneEventArgs : CancelEventArgs
     {
         public CancelableControlPaneEventArgs(DockableControlPane pane) { Pane = pane; }
@@ -203,12 +219,16 @@ namespace Infragistics.Win.UltraWinDock
         public event ControlPaneEventHandler AfterHideFlyout;
         public event CancelableControlPaneEventHandler BeforeShowFlyout;
         public event PaneDisplayedEventHandler PaneDisplayed;
+        public event ControlPaneEventHandler PaneActivate;
+        public event PaneEventHandler AfterDockChange;
 
         internal void OnPaneDisplayed(DockablePaneBase pane)
         {
             DockableControlPane cp = pane as DockableControlPane;
             if (cp != null && !cp.Pinned) BeforeShowFlyout?.Invoke(this, new CancelableControlPaneEventArgs(cp));
-            PaneDisplayed?.Invoke(this, new PaneDisplayedEventArgs(pane));
+            if (cp == null) return;
+            PaneActivate?.Invoke(this, new ControlPaneEventArgs(cp));
+            PaneDisplayed?.Invoke(this, new PaneDisplayedEventArgs(cp));
         }
         internal void OnAfterHideFlyout(DockableControlPane pane) { AfterHideFlyout?.Invoke(this, new ControlPaneEventArgs(pane)); }
 
@@ -217,7 +237,12 @@ namespace Infragistics.Win.UltraWinDock
     }
 
     /// <summary>The controls a dock manager places in its host; each knows its manager.</summary>
-    public class DockableWindow : ContainerControl { public UltraDockManager Owner { get; set; } }
+    public class DockableWindow : ContainerControl
+    {
+        public UltraDockManager Owner { get; set; }
+        /// <summary>The pane whose control the window holds.</summary>
+        public DockableControlPane Pane { get; set; }
+    }
     public class UnpinnedTabArea : Control { public UltraDockManager Owner { get; set; } }
     public class WindowDockingArea : Control { public UltraDockManager Owner { get; set; } }
     public class AutoHideControl : Control { public UltraDockManager Owner { get; set; } }

@@ -1,6 +1,7 @@
 // Stand-in for the Infragistics.Win.UltraWinEditors assembly: written from this project's callers,
 // runs on plain Windows Forms under Mono.
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinEditors
@@ -106,6 +107,41 @@ namespace Infragistics.Win.UltraWinEditors
             set { Editor.DropDownStyle = value == DropDownStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown; }
         }
         public ValueListSortStyle SortStyle { get { return ValueList.SortStyle; } set { ValueList.SortStyle = value; ShowItems(); } }
+        public ButtonDisplayStyle DropDownButtonDisplayStyle { get; set; }
+        public string DisplayMember { get; set; }
+        public string ValueMember { get; set; }
+        /// <summary>Typing suggests and/or completes from the listed items.</summary>
+        public Infragistics.Win.AutoCompleteMode AutoCompleteMode
+        {
+            get { return autoComplete; }
+            set
+            {
+                autoComplete = value;
+                Editor.AutoCompleteMode = value == Infragistics.Win.AutoCompleteMode.Suggest ? System.Windows.Forms.AutoCompleteMode.Suggest
+                    : value == Infragistics.Win.AutoCompleteMode.Append ? System.Windows.Forms.AutoCompleteMode.Append
+                    : value == Infragistics.Win.AutoCompleteMode.SuggestAppend ? System.Windows.Forms.AutoCompleteMode.SuggestAppend : System.Windows.Forms.AutoCompleteMode.None;
+                Editor.AutoCompleteSource = AutoCompleteSource.ListItems;
+            }
+        }
+        private Infragistics.Win.AutoCompleteMode autoComplete;
+        private object dataSource;
+        /// <summary>The items of a list as the combo's items: the ValueMember field as value, the DisplayMember field as text.</summary>
+        public object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                dataSource = value;
+                ValueList.ValueListItems.Clear();
+                if (value == null) return;
+                CurrencyManager cm = (CurrencyManager)new BindingContext()[value, string.Empty];
+                System.ComponentModel.PropertyDescriptorCollection fields = cm.GetItemProperties();
+                System.ComponentModel.PropertyDescriptor v = string.IsNullOrEmpty(ValueMember) ? null : fields.Find(ValueMember, true);
+                System.ComponentModel.PropertyDescriptor d = string.IsNullOrEmpty(DisplayMember) ? null : fields.Find(DisplayMember, true);
+                foreach (object item in cm.List)
+                    ValueList.ValueListItems.Add(new ValueListItem(v != null ? v.GetValue(item) : item, Convert.ToString(d != null ? d.GetValue(item) : item)));
+            }
+        }
         public event EventHandler SelectionChanged;
         protected virtual void OnSelectionChanged(EventArgs e) { SelectionChanged?.Invoke(this, e); }
 
@@ -134,15 +170,91 @@ namespace Infragistics.Win.UltraWinEditors
 
     public enum DropDownStyle { Default, DropDown, DropDownList }
 
+    /// <summary>Radio buttons, one a value list item; Value is the checked item's data value.</summary>
+    public class UltraOptionSet : UltraControlBase
+    {
+        private readonly FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false };
+        private int checkedIndex = -1;
+
+        public UltraOptionSet()
+        {
+            Controls.Add(panel);
+            Items.Changed += (s, e) => ShowItems();
+        }
+
+        public ValueListItemsCollection Items { get; } = new ValueList().ValueListItems;
+        public int ItemSpacingVertical { get { return panel.Padding.Top; } set { panel.Padding = new Padding(0, value, 0, 0); } }
+        public Appearance ItemAppearance { get; } = new Appearance();
+        public int CheckedIndex
+        {
+            get { return checkedIndex; }
+            set
+            {
+                if (value < -1 || value >= Items.Count || value == checkedIndex) return;
+                checkedIndex = value;
+                for (int i = 0; i < panel.Controls.Count; i++) ((RadioButton)panel.Controls[i]).Checked = i == value;
+                ValueChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+        public ValueListItem CheckedItem { get { return checkedIndex < 0 ? null : Items[checkedIndex]; } set { CheckedIndex = value == null ? -1 : Items.IndexOf(value); } }
+        public object Value { get { return CheckedItem?.DataValue; } set { CheckedIndex = Items.FindIndex(i => Equals(i.DataValue, value)); } }
+        public override string Text { get { return CheckedItem?.DisplayText ?? string.Empty; } set { CheckedIndex = Items.FindIndex(i => i.DisplayText == value); } }
+        public event EventHandler ValueChanged;
+
+        private void ShowItems()
+        {
+            panel.Controls.Clear();
+            for (int i = 0; i < Items.Count; i++)
+            {
+                int index = i;
+                RadioButton b = new RadioButton { Text = Items[i].DisplayText, AutoSize = true, Checked = i == checkedIndex };
+                b.CheckedChanged += (s, e) => { if (b.Checked) CheckedIndex = index; };
+                ItemAppearance.ApplyTo(b);
+                panel.Controls.Add(b);
+            }
+            if (checkedIndex >= Items.Count) checkedIndex = -1;
+        }
+    }
+
     /// <summary>A date editor on a DateTimePicker; Value is null while no date is set.</summary>
     public class UltraDateTimeEditor : UltraEditorBase<DateTimePicker>
     {
         private bool hasValue = true;
+        private string nullText = string.Empty;
         public UltraDateTimeEditor()
         {
             Editor.Format = DateTimePickerFormat.Short;
             Editor.ValueChanged += (s, e) => { hasValue = true; Editor.Format = DateTimePickerFormat.Custom; ApplyFormat(); OnValueChanged(e); };
+            Editor.Enter += (s, e) => { DateTimeEditor.IsInEditMode = true; OnAfterEnterEditMode(e); };
+            Editor.Leave += (s, e) => { OnBeforeExitEditMode(new BeforeExitEditModeEventArgs(false)); DateTimeEditor.IsInEditMode = false; };
+            Editor.DropDown += (s, e) =>
+            {
+                Editor.CalendarForeColor = DropDownAppearance.ForeColor.IsEmpty ? SystemColors.ControlText : DropDownAppearance.ForeColor;
+                OnBeforeDropDown(new System.ComponentModel.CancelEventArgs());
+            };
+            Editor.CloseUp += (s, e) => OnAfterCloseUp(e);
+            DateTimeEditor = new DateTimeEditor(Editor);
         }
+        /// <summary>The editor inside the control: edit state and the typed text.</summary>
+        public DateTimeEditor DateTimeEditor { get; private set; }
+        public DateTime MinDate { get { return Editor.MinDate; } set { Editor.MinDate = value < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : value > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : value; } }
+        public DateTime MaxDate { get { return Editor.MaxDate; } set { Editor.MaxDate = value > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : value < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : value; } }
+        /// <summary>The text shown while no date is set.</summary>
+        public string NullText { get { return nullText; } set { nullText = value ?? string.Empty; if (!hasValue) ShowNull(); } }
+        /// <summary>Whether the value may be empty; otherwise clearing it keeps the date shown.</summary>
+        public bool Nullable { get; set; } = true;
+        public ButtonDisplayStyle DropDownButtonDisplayStyle { get; set; }
+        public ButtonDisplayStyle ButtonDisplayStyle { get; set; }
+        public char PromptChar { get; set; } = '_';
+        public Infragistics.Win.UltraWinMaskedEdit.MaskMode MaskClipMode { get; set; }
+        public Infragistics.Win.UltraWinMaskedEdit.MaskMode MaskDisplayMode { get; set; }
+        public Appearance DropDownAppearance { get; } = new Appearance();
+        public IFormatProvider FormatProvider { get; set; }
+        protected virtual void OnBeforeDropDown(System.ComponentModel.CancelEventArgs args) { }
+        protected virtual void OnAfterCloseUp(EventArgs args) { }
+        protected virtual void OnAfterEnterEditMode(EventArgs args) { }
+        protected virtual void OnBeforeExitEditMode(BeforeExitEditModeEventArgs args) { }
+        private void ShowNull() { Editor.Format = DateTimePickerFormat.Custom; Editor.CustomFormat = nullText.Length == 0 ? " " : "'" + nullText.Replace("'", "''") + "'"; }
         public string FormatString { get; set; }
         public string MaskInput { get; set; }
         public DateTime DateTime { get { return Editor.Value; } set { Value = value; } }
@@ -151,7 +263,7 @@ namespace Infragistics.Win.UltraWinEditors
             get { return hasValue ? (object)Editor.Value : null; }
             set
             {
-                if (value == null || value is DBNull) { hasValue = false; Editor.CustomFormat = " "; Editor.Format = DateTimePickerFormat.Custom; OnValueChanged(EventArgs.Empty); }
+                if (value == null || value is DBNull) { if (!Nullable) return; hasValue = false; ShowNull(); OnValueChanged(EventArgs.Empty); }
                 else { DateTime v = Convert.ToDateTime(value); bool same = hasValue && Editor.Value == v; Editor.Value = v; hasValue = true; ApplyFormat(); if (same) OnValueChanged(EventArgs.Empty); }
             }
         }
@@ -174,5 +286,25 @@ namespace Infragistics.Win.UltraWinEditors
         public object Value { get { return Editor.Value; } set { Editor.Value = Convert.ToDecimal(value); } }
         public object MinValue { get { return Editor.Minimum; } set { Editor.Minimum = Convert.ToDecimal(value); } }
         public object MaxValue { get { return Editor.Maximum; } set { Editor.Maximum = Convert.ToDecimal(value); } }
+    }
+}
+
+namespace Infragistics.Win
+{
+    /// <summary>The date editor inside a date control: whether it is being edited and what is typed.</summary>
+    public class DateTimeEditor
+    {
+        private readonly System.Windows.Forms.DateTimePicker picker;
+        internal DateTimeEditor(System.Windows.Forms.DateTimePicker picker) { this.picker = picker; }
+        public bool IsInEditMode { get; internal set; }
+        /// <summary>The shown text; Raw keeps only its digits.</summary>
+        public string GetText(Infragistics.Win.UltraWinMaskedEdit.MaskMode mode)
+        {
+            string text = picker.Text;
+            if (mode != Infragistics.Win.UltraWinMaskedEdit.MaskMode.Raw) return text;
+            System.Text.StringBuilder raw = new System.Text.StringBuilder();
+            foreach (char c in text) if (char.IsDigit(c)) raw.Append(c);
+            return raw.ToString();
+        }
     }
 }

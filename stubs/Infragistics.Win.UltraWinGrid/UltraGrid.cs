@@ -3,21 +3,46 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Shared;
 
 namespace Infragistics.Win.UltraWinGrid
 {
-    public enum ColumnStyle { Default, Edit, Date, DateTime, CheckBox, DropDown, DropDownList, WrapText, Button }
+    public enum ColumnStyle { Default, Edit, Date, DateTime, DateWithSpin, CheckBox, DropDown, DropDownList, DropDownValidate, DropDownButton, WrapText, Button, Link, URL }
     public enum Activation { AllowEdit, ActivateOnly, NoEdit, Disabled }
     public enum AutoFitStyle { None, ResizeAllColumns, ExtendLastColumn }
     public enum ScrollStyle { Deferred, Immediate }
     public enum ScrollBounds { ScrollToLastItem, ScrollToFill }
+    public enum AllowColMoving { Default, NotAllowed, WithinBand, WithinGroup }
+    public enum ColumnAutoSizeMode { Default, None, VisibleRows, SiblingRowsOnly, AllRowsInBand }
+    public enum PerformAutoSizeType { None, VisibleRows, AllRowsInBand }
+    public enum CellDisplayStyle { Default, FullEditing, FullEditorDisplay, PlainText, FormattedText }
+    public enum CellClickAction { Default, Edit, EditAndSelectText, RowSelect, CellSelect }
+    public enum HeaderClickAction { Default, Select, SortSingle, SortMulti, ExternalSortSingle, ExternalSortMulti }
+    public enum RowSizing { Default, Fixed, Free, Sychronized, AutoFixed, AutoFree }
+    public enum TabNavigation { NextCell, NextControl, NextControlOnLastCell }
 
-    public class ColumnHeader
+    /// <summary>Whether the grid fills its empty space with empty rows.</summary>
+    public class EmptyRowSettings { public bool ShowEmptyRows { get; set; } }
+    public enum TipStyle { Default, Show, Hide }
+    public enum ShowExpansionIndicator { Default, Always, Never, CheckOnDisplay, CheckOnExpand }
+    public enum GridRowType { DataRow, GroupByRow }
+    public enum SortIndicator { None, Ascending, Descending, Disabled }
+
+    /// <summary>The header of a column.</summary>
+    public abstract class HeaderBase
     {
-        internal ColumnHeader(UltraGridColumn column) { Column = column; }
-        public UltraGridColumn Column { get; private set; }
+        public abstract UltraGridColumn Column { get; }
+        public object Tag { get; set; }
+    }
+
+    public class ColumnHeader : HeaderBase
+    {
+        private readonly UltraGridColumn column;
+        internal ColumnHeader(UltraGridColumn column) { this.column = column; }
+        public override UltraGridColumn Column { get { return column; } }
+        public string ToolTipText { get { return Column.GridColumn.ToolTipText; } set { Column.GridColumn.ToolTipText = value; } }
         public string Caption { get { return Column.GridColumn.HeaderText; } set { Column.GridColumn.HeaderText = value; } }
         public int VisiblePosition { get { return Column.GridColumn.DisplayIndex; } set { Column.GridColumn.DisplayIndex = value; } }
         public Appearance Appearance { get; } = new Appearance();
@@ -26,8 +51,35 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>A column of the grid: a field of the data source's rows.</summary>
     public class UltraGridColumn : KeyedSubObjectBase
     {
-        internal UltraGridColumn(DataGridViewColumn column) { GridColumn = column; Key = column.DataPropertyName ?? column.Name; Header = new ColumnHeader(this); }
+        internal UltraGridColumn(DataGridViewColumn column, UltraGridBand band)
+        {
+            GridColumn = column; Band = band;
+            Key = string.IsNullOrEmpty(column.DataPropertyName) ? column.Name : column.DataPropertyName;
+            Header = new ColumnHeader(this);
+        }
         internal DataGridViewColumn GridColumn { get; private set; }
+        public UltraGridBand Band { get; private set; }
+        public Type DataType { get { return GridColumn.ValueType ?? typeof(string); } }
+        public ColumnAutoSizeMode AutoSizeMode { get; set; }
+        public int MaxWidth { get { return maxWidth; } set { maxWidth = value; if (value > 0 && Width > value) Width = value; } }
+        private int maxWidth;
+        public DefaultableBoolean CellMultiLine
+        {
+            get { return GridColumn.DefaultCellStyle.WrapMode == DataGridViewTriState.True ? DefaultableBoolean.True : DefaultableBoolean.Default; }
+            set { GridColumn.DefaultCellStyle.WrapMode = value == DefaultableBoolean.True ? DataGridViewTriState.True : DataGridViewTriState.NotSet; }
+        }
+        public CellDisplayStyle CellDisplayStyle { get; set; }
+        /// <summary>Sizes the column to its header and the cells of the shown (or all) rows, up to MaxWidth.</summary>
+        public void PerformAutoResize(PerformAutoSizeType type) { PerformAutoResize(type, true); }
+        public void PerformAutoResize(PerformAutoSizeType type, bool includeHeader)
+        {
+            if (type == PerformAutoSizeType.None) return;
+            DataGridViewAutoSizeColumnMode mode = type == PerformAutoSizeType.VisibleRows
+                ? (includeHeader ? DataGridViewAutoSizeColumnMode.DisplayedCells : DataGridViewAutoSizeColumnMode.DisplayedCellsExceptHeader)
+                : (includeHeader ? DataGridViewAutoSizeColumnMode.AllCells : DataGridViewAutoSizeColumnMode.AllCellsExceptHeader);
+            int width = GridColumn.GetPreferredWidth(mode, true);
+            Width = maxWidth > 0 ? Math.Min(width, maxWidth) : width;
+        }
         public ColumnHeader Header { get; private set; }
         public int Index { get { return GridColumn.Index; } }
         public bool Hidden { get { return !GridColumn.Visible; } set { GridColumn.Visible = !value; } }
@@ -40,14 +92,33 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class ColumnsCollection : KeyedList<UltraGridColumn>
     {
-        internal ColumnsCollection() : base(c => c.Key) { }
+        private readonly UltraGridBand band;
+        internal ColumnsCollection(UltraGridBand band) : base(c => c.Key) { this.band = band; }
+        /// <summary>Adds an unbound column that the callers fill.</summary>
+        public UltraGridColumn Add(string key, string caption)
+        {
+            DataGridViewTextBoxColumn c = new DataGridViewTextBoxColumn { Name = key, HeaderText = caption };
+            band.Layout.Grid.View.Columns.Add(c);
+            UltraGridColumn column = new UltraGridColumn(c, band);
+            Add(column);
+            return column;
+        }
+        public UltraGridColumn Add(string key) { return Add(key, key); }
     }
 
     public class UltraGridBand : KeyedSubObjectBase
     {
-        internal UltraGridBand(int index) { Index = index; Key = "Band " + index; Columns = new ColumnsCollection(); }
+        internal UltraGridBand(UltraGridLayout layout, int index) { Layout = layout; Index = index; Key = "Band " + index; Columns = new ColumnsCollection(this); }
+        public UltraGridLayout Layout { get; private set; }
         public int Index { get; private set; }
         public ColumnsCollection Columns { get; private set; }
+        public bool ColHeadersVisible { get { return Layout.Grid.View.ColumnHeadersVisible; } set { Layout.Grid.View.ColumnHeadersVisible = value; } }
+        /// <summary>The band's rows of the given type, in the order shown (the grid has data rows only).</summary>
+        public IEnumerable<UltraGridRow> GetRowEnumerator(GridRowType type)
+        {
+            if (type != GridRowType.DataRow) yield break;
+            foreach (UltraGridRow row in Layout.Grid.Rows) yield return row;
+        }
         public UltraGridOverride Override { get; } = new UltraGridOverride();
     }
 
@@ -58,9 +129,52 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class UltraGridOverride
     {
+        internal DataGridView View;
+        public AllowColMoving AllowColMoving
+        {
+            get { return View != null && !View.AllowUserToOrderColumns ? AllowColMoving.NotAllowed : AllowColMoving.Default; }
+            set { if (View != null) View.AllowUserToOrderColumns = value != AllowColMoving.NotAllowed; }
+        }
         public DefaultableBoolean AllowUpdate { get; set; }
         public DefaultableBoolean AllowDelete { get; set; }
-        public Activation CellClickAction { get; set; }
+        /// <summary>What a click on a cell does: edit it, or select the row or the cell.</summary>
+        public CellClickAction CellClickAction
+        {
+            get { return cellClick; }
+            set
+            {
+                cellClick = value;
+                if (View == null) return;
+                View.SelectionMode = value == CellClickAction.CellSelect || value == CellClickAction.Edit || value == CellClickAction.EditAndSelectText ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
+                View.EditMode = value == CellClickAction.Edit || value == CellClickAction.EditAndSelectText ? DataGridViewEditMode.EditOnEnter : DataGridViewEditMode.EditOnKeystrokeOrF2;
+            }
+        }
+        private CellClickAction cellClick;
+        /// <summary>Whether a header click sorts by its column.</summary>
+        public HeaderClickAction HeaderClickAction { get { return headerClick; } set { headerClick = value; Apply(); } }
+        private HeaderClickAction headerClick;
+        public RowSizing RowSizing
+        {
+            get { return rowSizing; }
+            set { rowSizing = value; if (View != null) View.AutoSizeRowsMode = value == RowSizing.AutoFree || value == RowSizing.AutoFixed ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None; }
+        }
+        private RowSizing rowSizing;
+        public DefaultableBoolean RowSelectors { get { return View != null && View.RowHeadersVisible ? DefaultableBoolean.True : DefaultableBoolean.False; } set { if (View != null) View.RowHeadersVisible = value == DefaultableBoolean.True; } }
+        public TipStyle TipStyleCell { get { return View != null && !View.ShowCellToolTips ? TipStyle.Hide : TipStyle.Show; } set { if (View != null) View.ShowCellToolTips = value != TipStyle.Hide; } }
+        public ShowExpansionIndicator ExpansionIndicator { get; set; }
+        public CellDisplayStyle CellDisplayStyle { get; set; }
+        public Appearance CellAppearance { get; } = new Appearance();
+        public Appearance HotTrackRowAppearance { get; } = new Appearance();
+
+        /// <summary>Puts the settings that act on columns onto the grid's columns.</summary>
+        internal void Apply()
+        {
+            if (View == null) return;
+            foreach (DataGridViewColumn c in View.Columns)
+                c.SortMode = headerClick == HeaderClickAction.Select ? DataGridViewColumnSortMode.NotSortable : DataGridViewColumnSortMode.Automatic;
+            if (!CellAppearance.BackColor.IsEmpty) View.DefaultCellStyle.BackColor = CellAppearance.BackColor;
+            if (!CellAppearance.ForeColor.IsEmpty) View.DefaultCellStyle.ForeColor = CellAppearance.ForeColor;
+        }
         public Appearance RowAppearance { get; } = new Appearance();
         public Appearance HeaderAppearance { get; } = new Appearance();
         public Appearance ActiveRowAppearance { get; } = new Appearance();
@@ -70,8 +184,10 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>The layout of the grid: its bands and columns and shared settings.</summary>
     public class UltraGridLayout
     {
-        internal UltraGridLayout(UltraGrid grid) { Grid = grid; }
-        public UltraGrid Grid { get; private set; }
+        internal UltraGridLayout(UltraGridBase grid) { Grid = grid; Override.View = grid.View; }
+        public UltraGridBase Grid { get; private set; }
+        /// <summary>The elements the grid shows now: its headers, rows and cells.</summary>
+        public UltraGridUIElement UIElement { get { return Grid.BuildElements(); } }
         public BandsCollection Bands { get; } = new BandsCollection();
         public UltraGridOverride Override { get; } = new UltraGridOverride();
         public Appearance Appearance { get; } = new Appearance();
@@ -81,6 +197,8 @@ namespace Infragistics.Win.UltraWinGrid
             set { Grid.View.AutoSizeColumnsMode = value == AutoFitStyle.None ? DataGridViewAutoSizeColumnsMode.None : DataGridViewAutoSizeColumnsMode.Fill; }
         }
         public ScrollStyle ScrollStyle { get; set; }
+        public TabNavigation TabNavigation { get { return Grid.View.StandardTab ? TabNavigation.NextControl : TabNavigation.NextCell; } set { Grid.View.StandardTab = value == TabNavigation.NextControl; } }
+        public EmptyRowSettings EmptyRowSettings { get; } = new EmptyRowSettings();
         public ScrollBounds ScrollBounds { get; set; }
         public int MaxColScrollRegions { get; set; }
         public int MaxRowScrollRegions { get; set; }
@@ -98,21 +216,23 @@ namespace Infragistics.Win.UltraWinGrid
         public string ToolTipText { get { return GridCell.ToolTipText; } set { GridCell.ToolTipText = value; } }
         public bool Hidden { get; set; }
         public Appearance Appearance { get; } = new Appearance();
+        public ColumnStyle Style { get; set; }
         public void Activate() { Row.Grid.View.CurrentCell = GridCell; }
     }
 
     public class CellsCollection : KeyedList<UltraGridCell>
     {
         internal CellsCollection() : base(c => c.Column.Key) { }
+        public UltraGridCell this[UltraGridColumn column] { get { return this[column.Key]; } }
     }
 
     /// <summary>A row of the grid: one item of the data source.</summary>
     public class UltraGridRow
     {
         private CellsCollection cells;
-        internal UltraGridRow(UltraGrid grid, DataGridViewRow row) { Grid = grid; GridRow = row; }
-        internal UltraGridRow(UltraGrid grid) { Grid = grid; }
-        public UltraGrid Grid { get; private set; }
+        internal UltraGridRow(UltraGridBase grid, DataGridViewRow row) { Grid = grid; GridRow = row; }
+        internal UltraGridRow(UltraGridBase grid) { Grid = grid; }
+        public UltraGridBase Grid { get; private set; }
         internal DataGridViewRow GridRow { get; private set; }
         public int Index { get { return GridRow.Index; } }
         public int VisibleIndex { get { return GridRow.Index; } }
@@ -142,8 +262,8 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>The grid's rows, in the order the grid shows them.</summary>
     public class RowsCollection : IEnumerable<UltraGridRow>
     {
-        private readonly UltraGrid grid;
-        internal RowsCollection(UltraGrid grid) { this.grid = grid; }
+        private readonly UltraGridBase grid;
+        internal RowsCollection(UltraGridBase grid) { this.grid = grid; }
         public int Count { get { return All.Count; } }
         public UltraGridRow this[int index] { get { return All[index]; } }
         public int IndexOf(UltraGridRow row) { return All.IndexOf(row); }
@@ -164,8 +284,8 @@ namespace Infragistics.Win.UltraWinGrid
     public class SelectedRowsCollection : List<UltraGridRow> { }
     public class Selected
     {
-        internal Selected(UltraGrid grid) { this.grid = grid; }
-        private readonly UltraGrid grid;
+        internal Selected(UltraGridBase grid) { this.grid = grid; }
+        private readonly UltraGridBase grid;
         public SelectedRowsCollection Rows
         {
             get
@@ -205,14 +325,14 @@ namespace Infragistics.Win.UltraWinGrid
     public delegate void DoubleClickRowEventHandler(object sender, DoubleClickRowEventArgs e);
 
     /// <summary>
-    /// A grid on a DataGridView: shows the rows and fields of its data source, one band, and reports
-    /// the active row and cell.
+    /// The grid part of the grid and the combo: a DataGridView that shows the rows and fields of its
+    /// data source, one band, and reports the active row and cell.
     /// </summary>
-    public class UltraGrid : UltraControlBase
+    public abstract class UltraGridBase : UltraControlBase
     {
         private readonly Dictionary<DataGridViewRow, UltraGridRow> rows = new Dictionary<DataGridViewRow, UltraGridRow>();
 
-        public UltraGrid()
+        protected UltraGridBase()
         {
             View = new DataGridView
             {
@@ -225,9 +345,17 @@ namespace Infragistics.Win.UltraWinGrid
             View.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) CellChange?.Invoke(this, new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
             View.CellClick += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) ClickCell?.Invoke(this, new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
             View.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) DoubleClickRow?.Invoke(this, new DoubleClickRowEventArgs(RowFor(View.Rows[e.RowIndex]))); };
-            Controls.Add(View);
+            View.MouseClick += (s, e) =>
+            {
+                Point p = e.Location; p.Offset(View.Location);
+                UIElement element = BuildElements().ElementFromPoint(p);
+                if (element is CheckBoxUIElement) { element.OnClick(); View.Invalidate(); }
+            };
+            View.Paint += (s, e) => PaintCheckBoxes(e.Graphics, BuildElements());
+            View.MouseMove += (s, e) => { Point p = e.Location; p.Offset(View.Location); Hover(BuildElements().ElementFromPoint(p)); };
+            View.MouseLeave += (s, e) => Hover(null);
             DisplayLayout = new UltraGridLayout(this);
-            DisplayLayout.Bands.Add(new UltraGridBand(0));
+            DisplayLayout.Bands.Add(new UltraGridBand(DisplayLayout, 0));
             Rows = new RowsCollection(this);
             Selected = new Selected(this);
         }
@@ -237,6 +365,8 @@ namespace Infragistics.Win.UltraWinGrid
         public RowsCollection Rows { get; private set; }
         public Selected Selected { get; private set; }
         public string DataMember { get { return View.DataMember; } set { View.DataMember = value; } }
+        /// <summary>Lets a caller add to or change the elements of the headers, rows and cells.</summary>
+        public IUIElementCreationFilter CreationFilter { get; set; }
 
         public object DataSource
         {
@@ -262,17 +392,14 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
-        public UltraGridCell ActiveCell
-        {
-            get { DataGridViewCell c = View.CurrentCell; return c == null ? null : RowFor(c.OwningRow).Cells[c.ColumnIndex]; }
-            set { if (value != null) value.Activate(); else View.CurrentCell = null; }
-        }
-
         public event InitializeLayoutEventHandler InitializeLayout;
         public event InitializeRowEventHandler InitializeRow;
         public event EventHandler AfterRowActivate, AfterSelectChange;
         public event CellEventHandler CellChange, ClickCell;
         public event DoubleClickRowEventHandler DoubleClickRow;
+
+        protected virtual void OnInitializeLayout(InitializeLayoutEventArgs e) { InitializeLayout?.Invoke(this, e); }
+        protected virtual void OnInitializeRow(InitializeRowEventArgs e) { InitializeRow?.Invoke(this, e); }
 
         internal UltraGridRow RowFor(DataGridViewRow row)
         {
@@ -290,12 +417,108 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Takes the columns the data source gave, then lets the callers lay out the grid and its rows.</summary>
         private void OnBound()
         {
-            ColumnsCollection columns = DisplayLayout.Bands[0].Columns;
-            columns.Clear();
-            foreach (DataGridViewColumn column in View.Columns) columns.Add(new UltraGridColumn(column));
+            UltraGridBand band = DisplayLayout.Bands[0];
+            band.Columns.Clear();
+            foreach (DataGridViewColumn column in View.Columns) band.Columns.Add(new UltraGridColumn(column, band));
             rows.Clear();
-            InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs(DisplayLayout));
-            foreach (UltraGridRow row in Rows) InitializeRow?.Invoke(this, new InitializeRowEventArgs(row));
+            OnInitializeLayout(new InitializeLayoutEventArgs(DisplayLayout));
+            DisplayLayout.Override.Apply();
+            foreach (UltraGridRow row in Rows) OnInitializeRow(new InitializeRowEventArgs(row));
         }
+
+        /// <summary>The elements of the shown headers, rows and cells, in the grid's coordinates, passed through the creation filter.</summary>
+        internal UltraGridUIElement BuildElements()
+        {
+            UltraGridUIElement root = new UltraGridUIElement(this) { Rect = View.Bounds };
+            UltraGridBand band = DisplayLayout.Bands[0];
+            foreach (UltraGridColumn column in band.Columns)
+            {
+                if (!column.GridColumn.Visible || !View.ColumnHeadersVisible) continue;
+                HeaderUIElement header = new HeaderUIElement(root, column.Header) { Rect = Offset(View.GetCellDisplayRectangle(column.Index, -1, false)) };
+                if (header.Rect.Width == 0) continue;
+                if (CreationFilter != null && CreationFilter.BeforeCreateChildElements(header)) { root.ChildElements.Add(header); continue; }
+                header.ChildElements.Add(new TextUIElement(header, column.Header.Caption) { Rect = header.Rect });
+                CreationFilter?.AfterCreateChildElements(header);
+                root.ChildElements.Add(header);
+            }
+            foreach (DataGridViewRow r in View.Rows)
+            {
+                Rectangle rect = View.GetRowDisplayRectangle(r.Index, false);
+                if (rect.Height == 0 || r.IsNewRow) continue;
+                UltraGridRow row = RowFor(r);
+                RowUIElement element = new RowUIElement(root, row) { Rect = Offset(rect) };
+                foreach (UltraGridColumn column in band.Columns)
+                    if (column.GridColumn.Visible)
+                        element.ChildElements.Add(new CellUIElement(element, row.Cells[column]) { Rect = Offset(View.GetCellDisplayRectangle(column.Index, r.Index, false)) });
+                CreationFilter?.AfterCreateChildElements(element);
+                root.ChildElements.Add(element);
+            }
+            return root;
+        }
+
+        public event UIElementEventHandler MouseEnterElement, MouseLeaveElement;
+        private UIElement hovered;
+        /// <summary>Reports leaving the element the mouse was over and entering the one it is over now (same = same context).</summary>
+        private void Hover(UIElement element)
+        {
+            if (element != null && hovered != null && element.GetType() == hovered.GetType() && element.Rect == hovered.Rect) return;
+            if (hovered != null) MouseLeaveElement?.Invoke(this, new UIElementEventArgs(hovered));
+            hovered = element;
+            if (element != null) MouseEnterElement?.Invoke(this, new UIElementEventArgs(element));
+        }
+
+        private Rectangle Offset(Rectangle r) { r.Offset(View.Location); return r; }
+
+        private void PaintCheckBoxes(System.Drawing.Graphics g, UIElement element)
+        {
+            foreach (UIElement child in element.ChildElements)
+            {
+                CheckBoxUIElement box = child as CheckBoxUIElement;
+                if (box != null)
+                {
+                    Rectangle r = box.Rect; r.Offset(-View.Left, -View.Top);
+                    ControlPaint.DrawCheckBox(g, r, box.CheckState == CheckState.Checked ? ButtonState.Checked : ButtonState.Normal);
+                }
+                PaintCheckBoxes(g, child);
+            }
+        }
+    }
+
+    /// <summary>The grid on the form.</summary>
+    public class UltraGrid : UltraGridBase
+    {
+        public UltraGrid() { Controls.Add(View); }
+
+        public UltraGridCell ActiveCell
+        {
+            get { DataGridViewCell c = View.CurrentCell; return c == null ? null : RowFor(c.OwningRow).Cells[c.ColumnIndex]; }
+            set { if (value != null) value.Activate(); else View.CurrentCell = null; }
+        }
+    }
+
+    /// <summary>The whole grid as an element.</summary>
+    public class UltraGridUIElement : UIElement
+    {
+        internal UltraGridUIElement(UltraGridBase grid) : base(null, grid) { Grid = grid; AddContext(grid); }
+        public UltraGridBase Grid { get; private set; }
+    }
+    /// <summary>A column header; stands for its header.</summary>
+    public class HeaderUIElement : UIElement
+    {
+        internal HeaderUIElement(UIElement parent, HeaderBase header) : base(parent) { Header = header; AddContext(header); AddContext(header.Column); }
+        public HeaderBase Header { get; private set; }
+    }
+    /// <summary>A shown row; stands for its row.</summary>
+    public class RowUIElement : UIElement
+    {
+        internal RowUIElement(UIElement parent, UltraGridRow row) : base(parent) { Row = row; AddContext(row); }
+        public UltraGridRow Row { get; private set; }
+    }
+    /// <summary>A shown cell; stands for its cell and column.</summary>
+    public class CellUIElement : UIElement
+    {
+        internal CellUIElement(UIElement parent, UltraGridCell cell) : base(parent) { Cell = cell; AddContext(cell); AddContext(cell.Column); }
+        public UltraGridCell Cell { get; private set; }
+        public UltraGridColumn Column { get { return Cell.Column; } }
     }
 }

@@ -36,6 +36,9 @@ namespace Infragistics.Win.UltraWinTabControl
         public int Index { get { return page.Parent is TabControl c ? c.TabPages.IndexOf(page) : -1; } }
         public bool Selected { get { return page.Parent is TabControl c && c.SelectedTab == page; } set { if (value && page.Parent is TabControl c) c.SelectedTab = page; } }
         public bool Active { get { return Selected; } }
+        public UltraTabControl TabControl { get { return (page.Parent as TabControl)?.Parent as UltraTabControl; } }
+        /// <summary>Brings the tab into view: the plain tab control then wraps its tabs into rows, so every tab shows.</summary>
+        public void EnsureTabInView() { if (page.Parent is TabControl c) c.Multiline = true; }
 
         public UltraTabPageControl TabPage
         {
@@ -55,17 +58,22 @@ namespace Infragistics.Win.UltraWinTabControl
         internal UltraTabsCollection(UltraTabControl control) : base(t => t.Key) { this.control = control; }
         public UltraTab Add(string key, string text) { UltraTab t = new UltraTab(key, text); Add(t); return t; }
         public UltraTab Add(string key) { return Add(key, key); }
+        public UltraTab Insert(int index, string key, string text) { UltraTab t = new UltraTab(key, text); Insert(index, t); return t; }
         public override int Add(UltraTab tab) { int i = base.Add(tab); control.View.TabPages.Add(tab.page); return i; }
         public override void Insert(int index, UltraTab tab) { base.Insert(index, tab); control.View.TabPages.Insert(index, tab.page); }
         public override void Remove(UltraTab tab) { base.Remove(tab); control.View.TabPages.Remove(tab.page); }
         public override void Clear() { base.Clear(); control.View.TabPages.Clear(); }
     }
 
-    public class SelectedTabChangedEventArgs : EventArgs
+    public class TabEventArgs : EventArgs
     {
-        public SelectedTabChangedEventArgs(UltraTab previous, UltraTab tab) { PreviousSelectedTab = previous; Tab = tab; }
-        public UltraTab PreviousSelectedTab { get; private set; }
+        public TabEventArgs(UltraTab tab) { Tab = tab; }
         public UltraTab Tab { get; private set; }
+    }
+    public class SelectedTabChangedEventArgs : TabEventArgs
+    {
+        public SelectedTabChangedEventArgs(UltraTab previous, UltraTab tab) : base(tab) { PreviousSelectedTab = previous; }
+        public UltraTab PreviousSelectedTab { get; private set; }
     }
     public class SelectedTabChangingEventArgs : CancelEventArgs
     {
@@ -88,9 +96,16 @@ namespace Infragistics.Win.UltraWinTabControl
     public delegate void ActiveTabChangedEventHandler(object sender, ActiveTabChangedEventArgs e);
     public delegate void ActiveTabChangingEventHandler(object sender, ActiveTabChangingEventArgs e);
 
-    /// <summary>Tabs on a TabControl: selecting a tab shows its page.</summary>
-    public class UltraTabControl : UltraControlBase
+    /// <summary>Base of the tab controls.</summary>
+    public abstract class UltraTabControlBase : UltraControlBase
     {
+        public ViewStyle ViewStyle { get; set; }
+    }
+
+    /// <summary>Tabs on a TabControl: selecting a tab shows its page.</summary>
+    public class UltraTabControl : UltraTabControlBase
+    {
+        private UltraTabSharedControlsPage shared = new UltraTabSharedControlsPage();
         private UltraTab selected;
 
         public UltraTabControl()
@@ -119,9 +134,20 @@ namespace Infragistics.Win.UltraWinTabControl
 
         internal TabControl View { get; private set; }
         public UltraTabsCollection Tabs { get; private set; }
-        public UltraTabSharedControlsPage SharedControlsPage { get; } = new UltraTabSharedControlsPage();
+        public UltraTabSharedControlsPage SharedControlsPage { get { return shared; } set { shared = value ?? new UltraTabSharedControlsPage(); } }
         public UltraTabControlStyle Style { get; set; }
-        public ViewStyle ViewStyle { get; set; }
+        /// <summary>Where the tabs stand: above or below (or beside) the pages.</summary>
+        public Infragistics.Win.UltraWinTabs.TabOrientation TabOrientation
+        {
+            get { return orientation; }
+            set
+            {
+                orientation = value;
+                string name = value.ToString();
+                View.Alignment = name.StartsWith("Bottom") ? TabAlignment.Bottom : name.StartsWith("Left") ? TabAlignment.Left : name.StartsWith("Right") ? TabAlignment.Right : TabAlignment.Top;
+            }
+        }
+        private Infragistics.Win.UltraWinTabs.TabOrientation orientation;
         public UltraTab SelectedTab { get { return View.SelectedTab?.Tag as UltraTab; } set { if (value != null) View.SelectedTab = value.page; } }
         public UltraTab ActiveTab { get { return SelectedTab; } set { SelectedTab = value; } }
 

@@ -27,11 +27,40 @@ namespace Infragistics.Win.UltraWinTabbedMdi
         public Appearance SelectedTabAppearance { get; set; } = new Appearance();
     }
 
+    /// <summary>Settings of the tab groups (the one row of tabs).</summary>
+    public class TabGroupSettings
+    {
+        public DefaultableBoolean AllowDrop { get; set; }
+        public Infragistics.Win.UltraWinTabs.TabCloseButtonLocation CloseButtonLocation { get; set; }
+        public UIElementButtonStyle TabButtonStyle { get; set; }
+        public Infragistics.Win.UltraWinTabs.TabStyle TabStyle { get; set; }
+        public Infragistics.Win.UltraWinTabs.TabSizing TabSizing { get; set; }
+    }
+
+    /// <summary>The group of tabs; the manager keeps one.</summary>
+    public class MdiTabGroup
+    {
+        private readonly UltraTabbedMdiManager manager;
+        internal MdiTabGroup(UltraTabbedMdiManager manager) { this.manager = manager; }
+        public MdiTab SelectedTab { get { return manager.ActiveTab; } set { value?.Activate(); } }
+        public MdiTab[] Tabs { get { return manager.Tabs; } }
+    }
+
+    /// <summary>The row of tabs as an element of the tab strip.</summary>
+    internal class TabAreaUIElement : UIElement
+    {
+        internal TabAreaUIElement(Control strip) : base(null, strip) { Rect = strip.ClientRectangle; }
+    }
+
     /// <summary>The tab of one MDI child form.</summary>
     public class MdiTab : KeyedSubObjectBase
     {
-        internal MdiTab(Form form) { Form = form; }
+        internal MdiTab(Form form, UltraTabbedMdiManager manager) { Form = form; Manager = manager; }
+        internal UltraTabbedMdiManager Manager;
         public Form Form { get; private set; }
+        public bool IsSelected { get { return Manager.ActiveTab == this; } }
+        /// <summary>The element that shows the tab in the tab strip, or null while it is not shown.</summary>
+        public UIElement UIElement { get { return Manager.ElementOf(this); } }
         public string Text { get { return Form.Text; } }
         public MdiTabSettings Settings { get; } = new MdiTabSettings();
         public void Activate() { Form.Activate(); }
@@ -83,6 +112,32 @@ namespace Infragistics.Win.UltraWinTabbedMdi
         public Appearance Appearance { get; set; } = new Appearance();
         public object CreationFilter { get; set; }
         public MdiTab[] Tabs { get { return tabs.ToArray(); } }
+        public TabGroupSettings TabGroupSettings { get; } = new TabGroupSettings();
+        public int MaxTabGroups { get; set; }
+        public MdiTabGroup[] TabGroups { get { return new[] { new MdiTabGroup(this) }; } }
+        public event UIElementEventHandler MouseEnterElement, MouseLeaveElement;
+        private UIElement hovered;
+
+        internal UIElement ElementOf(MdiTab tab)
+        {
+            if (strip == null) return null;
+            for (int i = 0; i < strip.TabPages.Count; i++)
+                if (strip.TabPages[i].Tag == tab)
+                {
+                    UIElement row = new UIElement(new TabAreaUIElement(strip)) { Rect = strip.ClientRectangle };
+                    return new Infragistics.Win.UltraWinTabs.TabItemUIElement(row, tab) { Rect = strip.GetTabRect(i) };
+                }
+            return null;
+        }
+
+        /// <summary>Raises MouseEnterElement/MouseLeaveElement as the mouse moves from tab to tab.</summary>
+        private void OnStripMouseMove(System.Drawing.Point point)
+        {
+            MdiTab over = null;
+            for (int i = 0; i < strip.TabPages.Count; i++) if (strip.GetTabRect(i).Contains(point)) over = strip.TabPages[i].Tag as MdiTab;
+            if (hovered != null && (over == null || hovered.GetContext(typeof(MdiTab)) != over)) { MouseLeaveElement?.Invoke(this, new UIElementEventArgs(hovered)); hovered = null; }
+            if (over != null && hovered == null) { hovered = ElementOf(over); MouseEnterElement?.Invoke(this, new UIElementEventArgs(hovered)); }
+        }
 
         public MdiTab ActiveTab
         {
@@ -112,6 +167,8 @@ namespace Infragistics.Win.UltraWinTabbedMdi
                     if (args.Cancel) e.Cancel = true; else tab.Activate();
                 };
                 strip.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) ShowContextMenu(e.Location); };
+                strip.MouseMove += (s, e) => OnStripMouseMove(e.Location);
+                strip.MouseLeave += (s, e) => OnStripMouseMove(new System.Drawing.Point(-1, -1));
                 mdiParent.Controls.Add(strip);
                 mdiParent.MdiChildActivate += OnChildActivate;
             }
@@ -129,7 +186,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
             MdiTab tab = TabFromForm(child);
             if (tab == null)
             {
-                tab = new MdiTab(child);
+                tab = new MdiTab(child, this);
                 tabs.Add(tab);
                 TabPage page = new TabPage(child.Text) { Tag = tab };
                 strip.TabPages.Add(page);

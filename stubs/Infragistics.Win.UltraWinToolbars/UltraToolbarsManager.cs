@@ -36,7 +36,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public int DockedContentExtent { get; set; }
         public int DockedContentExtentMin { get; set; }
         public int DockedContentExtentMax { get; set; }
-        public bool ShowHomeButton { get; set; }
+        public DefaultableBoolean ShowHomeButton { get; set; }
         public DefaultableBoolean AllowNavigationViaMenu { get; set; }
         public NavigationButtonStyle NavigationButtonStyle { get; set; }
         /// <summary>The tool whose pane the toolbar shows.</summary>

@@ -1,6 +1,7 @@
 // Stand-in for the Infragistics.Win.UltraWinTree assembly: written from this project's callers, runs
 // on plain Windows Forms under Mono.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -17,12 +18,34 @@ namespace Infragistics.Win.UltraWinTree
     {
         internal readonly TreeNode node = new TreeNode();
 
-        public UltraTreeNode() { node.Tag = this; Nodes = new TreeNodesCollection(node.Nodes, this); }
+        private string text;
+        private UltraTreeColumnSet columnSet;
+
+        public UltraTreeNode() { node.Tag = this; Nodes = new TreeNodesCollection(node.Nodes, this); Cells = new NodeCellsCollection(this); }
         public UltraTreeNode(string key) : this(key, key) { }
         public UltraTreeNode(string key, string text) : this() { Key = key; Text = text; }
 
         public string Key { get; set; }
-        public string Text { get { return node.Text; } set { node.Text = value; } }
+        public string Text { get { return text ?? node.Text; } set { text = value; node.Text = value; } }
+        public NodeCellsCollection Cells { get; private set; }
+        /// <summary>The columns the node holds cells for: its own set, else its tree's root set.</summary>
+        public UltraTreeColumnSet ColumnSet { get { return columnSet ?? Control?.ColumnSettings.RootColumnSet; } set { columnSet = value; ShowCells(); } }
+        public string BandName { get { return ColumnSet?.Key; } }
+        public bool Disposed { get; private set; }
+        public System.Drawing.Rectangle Bounds { get { return node.Bounds; } }
+        public UltraTreeNode NextVisibleNode { get { return node.NextVisibleNode?.Tag as UltraTreeNode; } }
+        public void SetCellValue(UltraTreeNodeColumn column, object value) { if (columnSet == null && column?.ColumnSet != null && column.ColumnSet != ColumnSet) columnSet = column.ColumnSet; Cells[column].Value = value; }
+        /// <summary>Shows the change of a property: the text is taken again.</summary>
+        public void NotifyPropChange(PropertyIds propId) { if (text != null) node.Text = text; else ShowCells(); }
+
+        /// <summary>A node with no text of its own shows the texts of its visible cells.</summary>
+        internal void ShowCells()
+        {
+            if (text != null || ColumnSet == null) return;
+            List<string> parts = new List<string>();
+            foreach (UltraTreeNodeCell cell in Cells) if (cell.Column.Visible && cell.Text.Length > 0) parts.Add(cell.Text);
+            node.Text = string.Join("  ", parts);
+        }
         public object Tag { get; set; }
         public TreeNodesCollection Nodes { get; private set; }
         public UltraTreeNode Parent { get { return node.Parent?.Tag as UltraTreeNode; } }
@@ -38,22 +61,26 @@ namespace Infragistics.Win.UltraWinTree
             get { return node.TreeView != null && node.TreeView.SelectedNode == node; }
             set { if (value && node.TreeView != null) node.TreeView.SelectedNode = node; }
         }
-        public Appearance Override { get; } = new Appearance();
+        public Override Override { get; } = new Override();
         public void BringIntoView() { node.EnsureVisible(); }
         public void ExpandAll() { node.ExpandAll(); }
         public void Remove() { node.Remove(); }
+        public void Dispose() { node.Remove(); Disposed = true; }
         public override string ToString() { return Text; }
     }
 
-    public class TreeNodesCollection : IEnumerable<UltraTreeNode>
+    public class TreeNodesCollection : NodesCollection { internal TreeNodesCollection(TreeNodeCollection nodes, UltraTreeNode parent) : base(nodes, parent) { } }
+
+    public class NodesCollection : IEnumerable<UltraTreeNode>
     {
-        private readonly TreeNodeCollection nodes;
-        internal TreeNodesCollection(TreeNodeCollection nodes, UltraTreeNode parent) { this.nodes = nodes; ParentNode = parent; }
+        internal readonly TreeNodeCollection nodes;
+        internal NodesCollection(TreeNodeCollection nodes, UltraTreeNode parent) { this.nodes = nodes; ParentNode = parent; }
         public UltraTreeNode ParentNode { get; private set; }
         public int Count { get { return nodes.Count; } }
         public UltraTreeNode this[int index] { get { return (UltraTreeNode)nodes[index].Tag; } }
         public UltraTreeNode this[string key] { get { foreach (UltraTreeNode n in this) if (n.Key == key) return n; return null; } }
-        public UltraTreeNode Add(UltraTreeNode node) { nodes.Add(node.node); return node; }
+        public bool Exists(string key) { return this[key] != null; }
+        public UltraTreeNode Add(UltraTreeNode node) { nodes.Add(node.node); node.ShowCells(); return node; }
         public UltraTreeNode Add(string key) { return Add(new UltraTreeNode(key)); }
         public UltraTreeNode Add(string key, string text) { return Add(new UltraTreeNode(key, text)); }
         public void AddRange(UltraTreeNode[] range) { foreach (UltraTreeNode n in range) Add(n); }
@@ -96,12 +123,19 @@ namespace Infragistics.Win.UltraWinTree
     {
         private readonly TreeView view = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
 
+        private UltraTreeNodeCell activeCell;
+        private object dataSource;
+
         public UltraTree()
         {
             Nodes = new TreeNodesCollection(view.Nodes, null);
+            ColumnSettings = new UltraTreeColumnSettings(this);
             Controls.Add(view);
             view.BeforeSelect += (s, e) =>
             {
+                CancelableNodeEventArgs activate = new CancelableNodeEventArgs((UltraTreeNode)e.Node.Tag);
+                OnBeforeActivate(activate);
+                if (activate.Cancel) { e.Cancel = true; return; }
                 BeforeSelectEventArgs args = new BeforeSelectEventArgs(Selection(e.Node));
                 BeforeSelect?.Invoke(this, args);
                 e.Cancel = args.Cancel;
@@ -128,6 +162,76 @@ namespace Infragistics.Win.UltraWinTree
         }
 
         public TreeNodesCollection Nodes { get; private set; }
+        public UltraTreeColumnSettings ColumnSettings { get; private set; }
+        public Override Override { get; set; } = new Override();
+        public ViewStyle ViewStyle { get; set; }
+        public NodeConnectorStyle NodeConnectorStyle { get { return view.ShowLines ? NodeConnectorStyle.Default : NodeConnectorStyle.None; } set { view.ShowLines = value != NodeConnectorStyle.None; } }
+        public bool ShowLines { get { return view.ShowLines; } set { view.ShowLines = value; } }
+        public bool ShowRootLines { get { return view.ShowRootLines; } set { view.ShowRootLines = value; } }
+        /// <summary>The cell last activated in the active node.</summary>
+        public UltraTreeNodeCell ActiveCell { get { return activeCell != null && activeCell.Node == ActiveNode ? activeCell : null; } }
+        internal void SetActiveCell(UltraTreeNodeCell cell) { activeCell = cell; }
+
+        public event BeforeNodeChangedEventHandler BeforeActivate;
+        public event AfterSortChangeEventHandler AfterSortChange;
+        protected virtual void OnBeforeActivate(CancelableNodeEventArgs e) { BeforeActivate?.Invoke(this, e); }
+
+        /// <summary>The rows of the data source as nodes, one cell a field; without a root column set one is made from the fields.</summary>
+        public object DataSource { get { return dataSource; } set { SetDataBinding(value, null); } }
+        public void SetDataBinding(object source, string member)
+        {
+            dataSource = source;
+            Nodes.Clear();
+            if (source == null) return;
+            CurrencyManager cm = (CurrencyManager)new BindingContext()[source, member ?? string.Empty];
+            PropertyDescriptorCollection fields = cm.GetItemProperties();
+            UltraTreeColumnSet set = ColumnSettings.RootColumnSet;
+            if (set == null)
+            {
+                set = new UltraTreeColumnSet { Key = cm.List is System.Data.DataView v ? v.Table.TableName : "Band 0", IsAutoGenerated = true };
+                foreach (PropertyDescriptor f in fields) if (!typeof(IList).IsAssignableFrom(f.PropertyType)) set.Columns.Add(new UltraTreeNodeColumn { Key = f.Name, Text = f.DisplayName, DataType = f.PropertyType });
+                ColumnSettings.RootColumnSet = set;
+            }
+            foreach (object item in cm.List)
+            {
+                UltraTreeNode n = new UltraTreeNode { Tag = item };
+                Nodes.Add(n);
+                foreach (UltraTreeNodeColumn c in set.Columns) { PropertyDescriptor f = fields.Find(c.Key, true); if (f != null) n.Cells[c].Value = f.GetValue(item); }
+            }
+            set.SortedColumns.RefreshSort(false);
+        }
+
+        /// <summary>Orders the nodes of the set by its sorted columns (cell values, or the column's comparer).</summary>
+        internal void SortNodes(SortedColumnsCollection sorted, bool raiseEvent)
+        {
+            if (sorted.Count > 0)
+            {
+                TreeNode selected = view.SelectedNode;
+                SortLevel(Nodes, sorted);
+                if (selected != null && selected.TreeView == view) view.SelectedNode = selected;
+            }
+            if (raiseEvent) AfterSortChange?.Invoke(this, new AfterSortChangeEventArgs(sorted));
+        }
+        private static void SortLevel(NodesCollection nodes, SortedColumnsCollection sorted)
+        {
+            List<UltraTreeNode> list = new List<UltraTreeNode>(nodes);
+            if (list.Exists(n => n.ColumnSet == sorted.ColumnSet))
+            {
+                list.Sort((a, b) =>
+                {
+                    foreach (UltraTreeNodeColumn c in sorted)
+                    {
+                        UltraTreeNodeCell x = a.Cells[c], y = b.Cells[c];
+                        int r = c.SortComparer != null ? c.SortComparer.Compare(x, y) : Comparer.Default.Compare(x.Value is DBNull ? null : x.Value, y.Value is DBNull ? null : y.Value);
+                        if (r != 0) return c.SortType == SortType.Descending ? -r : r;
+                    }
+                    return 0;
+                });
+                nodes.nodes.Clear();
+                foreach (UltraTreeNode n in list) nodes.nodes.Add(n.node);
+            }
+            foreach (UltraTreeNode n in list) SortLevel(n.Nodes, sorted);
+        }
         public bool HideSelection { get { return view.HideSelection; } set { view.HideSelection = value; } }
         public ImageList ImageList { get { return view.ImageList; } set { view.ImageList = value; } }
         public ScrollBounds ScrollBounds { get; set; }

@@ -16,6 +16,9 @@ namespace Infragistics.Win
     public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
     public enum ToolTipImage { Default, None, Info, Warning, Error, Custom }
     public enum AutoCompleteMode { Default, None, Suggest, Append, SuggestAppend }
+    public enum ButtonDisplayStyle { Default, Always, Never, OnMouseEnter, OnMouseEnterOrFocus }
+    /// <summary>On which side of the kept-clear rectangle a popup opens.</summary>
+    public enum DropDownPosition { Default, Below, Above, Left, Right }
 
     [Flags]
     public enum AppearancePropFlags { None = 0, BackColor = 1, BackColor2 = 2, ForeColor = 4, Image = 8, FontData = 16, AllRender = 0xFFFF }

@@ -16,6 +16,8 @@ namespace Infragistics.Win
         private readonly List<object> contexts = new List<object>();
 
         public UIElement(UIElement parent) { Parent = parent; ChildElements = new UIElementsCollection(); }
+        /// <summary>The top element of <paramref name="control"/>.</summary>
+        protected UIElement(UIElement parent, Control control) : this(parent) { ownControl = control; }
 
         public UIElement Parent { get; private set; }
         public UIElementsCollection ChildElements { get; private set; }
@@ -67,6 +69,9 @@ namespace Infragistics.Win
 
         /// <summary>Raises ElementClick; the control calls it for a click inside the rectangle.</summary>
         public virtual void OnClick() { ElementClick?.Invoke(this, new UIElementEventArgs(this)); }
+
+        /// <summary>Lets go of the element: its children, its handlers and what it stands for.</summary>
+        public virtual void Dispose() { foreach (UIElement child in ChildElements) child.Dispose(); ChildElements.Clear(); contexts.Clear(); ElementClick = null; }
     }
 
     public class UIElementsCollection : List<UIElement> { }
@@ -84,6 +89,8 @@ namespace Infragistics.Win
         public CheckBoxUIElement(UIElement parent) : base(parent) { }
         public CheckState CheckState { get; set; }
         public bool ThreeState { get; set; }
+        /// <summary>The size of the drawn box.</summary>
+        public Size CheckSize { get { return new Size(13, 13); } }
 
         public override void OnClick()
         {
@@ -121,6 +128,12 @@ namespace Infragistics.Win.UltraWinTabs
     public enum TabSizing { Default, AutoSize, Compressed, Fixed, Justified, SizeToFit, TabsPerRow }
     public enum TabOrientation { Default, TopLeft, TopRight, BottomLeft, BottomRight, LeftTop, LeftBottom, RightTop, RightBottom }
     public enum TabCloseButtonLocation { Default, None, HeaderArea, Tab }
+
+    /// <summary>The element of one tab; stands for the tab.</summary>
+    public class TabItemUIElement : UIElement
+    {
+        public TabItemUIElement(UIElement parent, object tab) : base(parent) { AddContext(tab); }
+    }
 }
 
 namespace Infragistics.Win.Layout

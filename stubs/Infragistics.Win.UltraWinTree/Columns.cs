@@ -1,0 +1,197 @@
+// Stand-in for the Infragistics.Win.UltraWinTree assembly (columns, cells, data binding, sorting):
+// written from this project's callers, runs on plain Windows Forms under Mono.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using Infragistics.Shared;
+
+namespace Infragistics.Win.UltraWinTree
+{
+    public enum ViewStyle { Default, Standard, OutlookExpress, Grid, FreeForm }
+    public enum SortType { Default, None, Ascending, Descending }
+    public enum ShowExpansionIndicator { Default, Always, Never, CheckOnDisplay, CheckOnExpand }
+    public enum ColumnAutoSizeMode { Default, None, VisibleNodes, AllNodes, AllNodesWithDescendants }
+    public enum AllowCellEdit { Default, Disabled, ReadOnly, Full, DataMemberDefined, CheckBoxOnly }
+    public enum ButtonDisplayStyle { Default, Always, Never, OnMouseEnter, OnCellActivate }
+    public enum NodeConnectorStyle { Default, None, Dotted, Solid, Dashed, Inset }
+
+    /// <summary>Settings that the tree's nodes share.</summary>
+    public class Override
+    {
+        public NodeDoubleClickAction NodeDoubleClickAction { get; set; }
+        public SelectType SelectionType { get; set; }
+        public ShowExpansionIndicator ShowExpansionIndicator { get; set; }
+        public SortType Sort { get; set; }
+        public IComparer SortComparer { get; set; }
+        public Appearance NodeAppearance { get; set; } = new Appearance();
+    }
+
+    /// <summary>Where a column stands in the node's cell layout.</summary>
+    public class ColumnLayoutInfo
+    {
+        public int OriginX { get; set; }
+        public int OriginY { get; set; }
+        public int SpanX { get; set; }
+        public int SpanY { get; set; }
+        public Size PreferredCellSize { get; set; }
+        public Size PreferredLabelSize { get; set; }
+    }
+
+    /// <summary>A column of a column set: one field that the nodes hold a cell for.</summary>
+    public class UltraTreeNodeColumn : KeyedSubObjectBase
+    {
+        private SortType sortType;
+        public UltraTreeColumnSet ColumnSet { get; internal set; }
+        public string Text { get; set; }
+        public Type DataType { get; set; } = typeof(string);
+        public bool Visible { get; set; } = true;
+        public ColumnLayoutInfo LayoutInfo { get; } = new ColumnLayoutInfo();
+        public ColumnAutoSizeMode AutoSizeMode { get; set; }
+        public AllowCellEdit AllowCellEdit { get; set; }
+        public ButtonDisplayStyle ButtonDisplayStyle { get; set; }
+        public Appearance CellAppearance { get; } = new Appearance();
+        public Appearance HeaderAppearance { get; } = new Appearance();
+        public IComparer SortComparer { get; set; }
+        public int Index { get { return ColumnSet == null ? -1 : ColumnSet.Columns.IndexOf(this); } }
+
+        /// <summary>Sorting by this column: it joins (or leaves) the set's sorted columns and the nodes are sorted again.</summary>
+        public SortType SortType
+        {
+            get { return sortType; }
+            set
+            {
+                sortType = value;
+                if (ColumnSet == null) return;
+                bool sorted = value == SortType.Ascending || value == SortType.Descending;
+                if (sorted && !ColumnSet.SortedColumns.Contains(this)) ColumnSet.SortedColumns.Add(this);
+                else if (!sorted && ColumnSet.SortedColumns.Contains(this)) ColumnSet.SortedColumns.Remove(this);
+                else ColumnSet.SortedColumns.RefreshSort(true);
+            }
+        }
+        public override string ToString() { return Text ?? Key; }
+    }
+
+    public class TreeColumnsCollection : KeyedList<UltraTreeNodeColumn>
+    {
+        private readonly UltraTreeColumnSet set;
+        internal TreeColumnsCollection(UltraTreeColumnSet set) : base(c => c.Key) { this.set = set; }
+        public override int Add(UltraTreeNodeColumn column) { column.ColumnSet = set; return base.Add(column); }
+        public UltraTreeNodeColumn Add(string key) { UltraTreeNodeColumn c = new UltraTreeNodeColumn { Key = key, Text = key }; Add(c); return c; }
+    }
+
+    /// <summary>The columns the tree sorts its nodes by, first one first.</summary>
+    public class SortedColumnsCollection : IEnumerable<UltraTreeNodeColumn>
+    {
+        private readonly List<UltraTreeNodeColumn> columns = new List<UltraTreeNodeColumn>();
+        internal SortedColumnsCollection(UltraTreeColumnSet set) { ColumnSet = set; }
+        public UltraTreeColumnSet ColumnSet { get; private set; }
+        public int Count { get { return columns.Count; } }
+        public UltraTreeNodeColumn this[int index] { get { return columns[index]; } }
+        public bool Contains(UltraTreeNodeColumn column) { return columns.Contains(column); }
+        public void Add(UltraTreeNodeColumn column) { Add(column, column.SortType == SortType.Descending); }
+        public void Add(UltraTreeNodeColumn column, bool descending)
+        {
+            if (!columns.Contains(column)) columns.Add(column);
+            SortType type = descending ? SortType.Descending : SortType.Ascending;
+            if (column.SortType != type) column.SortType = type; else RefreshSort(true);
+        }
+        public void Remove(UltraTreeNodeColumn column) { if (columns.Remove(column)) RefreshSort(true); }
+        public void RemoveAt(int index) { Remove(columns[index]); }
+        public void Clear() { columns.Clear(); }
+        public UltraTreeNodeColumn[] All { get { return columns.ToArray(); } }
+
+        /// <summary>Sorts the tree's nodes again by the sorted columns and reports it.</summary>
+        public void RefreshSort(bool raiseEvent) { ColumnSet.Control?.SortNodes(this, raiseEvent); }
+
+        public IEnumerator<UltraTreeNodeColumn> GetEnumerator() { return columns.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    /// <summary>A set of columns that nodes hold cells for.</summary>
+    public class UltraTreeColumnSet : KeyedSubObjectBase
+    {
+        public UltraTreeColumnSet() { Columns = new TreeColumnsCollection(this); SortedColumns = new SortedColumnsCollection(this); }
+        public TreeColumnsCollection Columns { get; private set; }
+        public SortedColumnsCollection SortedColumns { get; private set; }
+        public bool IsAutoGenerated { get; set; }
+        public UltraTree Control { get; internal set; }
+    }
+
+    public class ColumnSetsCollection : KeyedList<UltraTreeColumnSet>
+    {
+        private readonly UltraTreeColumnSettings settings;
+        internal ColumnSetsCollection(UltraTreeColumnSettings settings) : base(s => s.Key) { this.settings = settings; }
+        public override int Add(UltraTreeColumnSet set) { set.Control = settings.Control; return base.Add(set); }
+        public UltraTreeColumnSet Add(string key) { UltraTreeColumnSet s = new UltraTreeColumnSet { Key = key }; Add(s); return s; }
+    }
+
+    /// <summary>The column sets of a tree; nodes without a set of their own use the root set.</summary>
+    public class UltraTreeColumnSettings
+    {
+        private UltraTreeColumnSet root;
+        internal UltraTreeColumnSettings(UltraTree control) { Control = control; ColumnSets = new ColumnSetsCollection(this); }
+        internal UltraTree Control { get; private set; }
+        public ColumnSetsCollection ColumnSets { get; private set; }
+        public UltraTreeColumnSet RootColumnSet
+        {
+            get { return root; }
+            set { root = value; if (value != null && !ColumnSets.Contains(value)) ColumnSets.Add(value); }
+        }
+        public Infragistics.Win.Layout.GridBagLayoutAllowMoving AllowColMoving { get; set; }
+        public ColumnAutoSizeMode ColumnAutoSizeMode { get; set; }
+        public UIElementBorderStyle BorderStyleColumnHeader { get; set; }
+        public bool AutoFitColumns { get; set; }
+        public DefaultableBoolean AllowSorting { get; set; }
+        public DefaultableBoolean TipStyleCell { get; set; }
+        public void Reset() { ColumnSets.Clear(); root = null; }
+    }
+
+    /// <summary>The value of one column in one node.</summary>
+    public class UltraTreeNodeCell
+    {
+        private object value;
+        internal UltraTreeNodeCell(UltraTreeNode node, UltraTreeNodeColumn column) { Node = node; Column = column; }
+        public UltraTreeNode Node { get; private set; }
+        public UltraTreeNodeColumn Column { get; private set; }
+        public object Value { get { return value; } set { this.value = value; Node.ShowCells(); } }
+        public string Text { get { return value == null || value is DBNull ? string.Empty : Convert.ToString(value); } }
+        public bool IsInEditMode { get { return false; } }
+        public Appearance Appearance { get; } = new Appearance();
+        public void Activate() { Node.Selected = true; Node.Control?.SetActiveCell(this); }
+    }
+
+    public class NodeCellsCollection : IEnumerable<UltraTreeNodeCell>
+    {
+        private readonly UltraTreeNode node;
+        private readonly List<UltraTreeNodeCell> cells = new List<UltraTreeNodeCell>();
+        internal NodeCellsCollection(UltraTreeNode node) { this.node = node; }
+        public bool Exists(string key) { UltraTreeColumnSet set = node.ColumnSet; return set != null && set.Columns.Exists(key); }
+        public UltraTreeNodeCell this[string key] { get { UltraTreeColumnSet set = node.ColumnSet; return set == null ? null : this[set.Columns[key]]; } }
+        public UltraTreeNodeCell this[int index] { get { return this[node.ColumnSet.Columns[index]]; } }
+        public UltraTreeNodeCell this[UltraTreeNodeColumn column]
+        {
+            get
+            {
+                if (column == null) return null;
+                UltraTreeNodeCell cell = cells.Find(c => c.Column == column);
+                if (cell == null) cells.Add(cell = new UltraTreeNodeCell(node, column));
+                return cell;
+            }
+        }
+        public int Count { get { return node.ColumnSet == null ? 0 : node.ColumnSet.Columns.Count; } }
+        public IEnumerator<UltraTreeNodeCell> GetEnumerator()
+        {
+            if (node.ColumnSet != null) foreach (UltraTreeNodeColumn c in node.ColumnSet.Columns) yield return this[c];
+        }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    public class AfterSortChangeEventArgs : EventArgs
+    {
+        public AfterSortChangeEventArgs(SortedColumnsCollection sortedColumns) { OriginalSortedColumns = sortedColumns; }
+        public SortedColumnsCollection OriginalSortedColumns { get; private set; }
+    }
+    public delegate void AfterSortChangeEventHandler(object sender, AfterSortChangeEventArgs e);
+}
