@@ -1,5 +1,6 @@
 // Stand-in for the Infragistics.Win.Misc assembly: written from this project's callers, runs on plain
 // Windows Forms under Mono.
+using System;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.Misc
@@ -7,10 +8,37 @@ namespace Infragistics.Win.Misc
     /// <summary>A label on a plain Label.</summary>
     public class UltraLabel : Label
     {
+        private System.Drawing.Color backColor, foreColor;
         public Appearance Appearance { get; set; } = new Appearance();
+        /// <summary>The appearances the designer keeps for the label.</summary>
+        public AppearancesCollection Appearances { get; } = new AppearancesCollection();
+        /// <summary>Shown while the mouse is over the label, when UseHotTracking is on.</summary>
+        public Appearance HotTrackAppearance { get; set; } = new Appearance();
+        public DefaultableBoolean UseHotTracking { get; set; }
+        /// <summary>The outer border: none, else a plain single line.</summary>
+        public UIElementBorderStyle BorderStyleOuter
+        {
+            get { return outer; }
+            set { outer = value; BorderStyle = value == UIElementBorderStyle.None || value == UIElementBorderStyle.Default ? System.Windows.Forms.BorderStyle.None : value == UIElementBorderStyle.Inset || value == UIElementBorderStyle.Etched ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
+        private UIElementBorderStyle outer;
+        public UIElementBorderStyle BorderStyleInner { get; set; }
         public bool UseAppStyling { get; set; }
         public bool WrapText { get { return !AutoSize; } set { AutoSize = !value; } }
         protected override void OnCreateControl() { base.OnCreateControl(); Appearance.ApplyTo(this); }
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            base.OnMouseEnter(e);
+            if (UseHotTracking != DefaultableBoolean.True) return;
+            backColor = BackColor; foreColor = ForeColor;
+            HotTrackAppearance.ApplyTo(this);
+        }
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            if (UseHotTracking != DefaultableBoolean.True || foreColor.IsEmpty) return;
+            BackColor = backColor; ForeColor = foreColor;
+        }
     }
 
     /// <summary>A button on a plain Button.</summary>

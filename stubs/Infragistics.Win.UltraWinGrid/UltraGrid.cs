@@ -61,6 +61,9 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridBand Band { get; private set; }
         public Type DataType { get { return GridColumn.ValueType ?? typeof(string); } }
         public ColumnAutoSizeMode AutoSizeMode { get; set; }
+        /// <summary>How typing in the column's cells completes from its value list.</summary>
+        public AutoCompleteMode AutoCompleteMode { get; set; }
+        public int MinWidth { get { return GridColumn.MinimumWidth; } set { GridColumn.MinimumWidth = Math.Max(2, value); } }
         public int MaxWidth { get { return maxWidth; } set { maxWidth = value; if (value > 0 && Width > value) Width = value; } }
         private int maxWidth;
         public DefaultableBoolean CellMultiLine

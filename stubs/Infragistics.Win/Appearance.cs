@@ -10,7 +10,7 @@ namespace Infragistics.Win
     public enum VAlign { Default, Top, Middle, Bottom }
     public enum GradientStyle { Default, None, Vertical, Horizontal, GlassTop37, GlassTop50, Glass, VerticalBump, HorizontalBump }
     public enum ImageBackgroundStyle { Default, Centered, Tiled, Stretched }
-    public enum UIElementBorderStyle { Default, None, Solid, Inset, Raised, Rounded1, Rounded4, Etched }
+    public enum UIElementBorderStyle { Default, None, Solid, Inset, Raised, Rounded1, Rounded4, Etched, Rounded, Dotted, Dashed }
     public enum UIElementButtonStyle { Default, Flat, Button, Button3D, Office2007RibbonButton, WindowsVistaButton, OfficeXPCaption }
     public enum EmbeddableElementDisplayStyle { Default, Standard, Office2007 }
     public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
@@ -73,6 +73,9 @@ namespace Infragistics.Win
         public TextTrimming TextTrimming { get; set; }
         public FontData FontData { get; private set; }
         public System.Windows.Forms.Cursor Cursor { get; set; }
+        public string TextHAlignAsString { get { return TextHAlign.ToString(); } set { TextHAlign = (HAlign)Enum.Parse(typeof(HAlign), value, true); } }
+        /// <summary>The sub objects whose localized resources the designer applies ("FontData", ...).</summary>
+        public string ForceApplyResources { get; set; }
         public string TextVAlignAsString { get { return TextVAlign.ToString(); } set { TextVAlign = (VAlign)Enum.Parse(typeof(VAlign), value, true); } }
 
         /// <summary>Copies the set colours and font onto a plain control.</summary>

@@ -17,6 +17,7 @@ namespace Infragistics.Win
         public object DataValue { get; set; }
         public string DisplayText { get; set; }
         public object Tag { get; set; }
+        public string ForceApplyResources { get; set; }
         public Appearance Appearance { get; } = new Appearance();
 
         public override string ToString() { return DisplayText ?? string.Empty; }
