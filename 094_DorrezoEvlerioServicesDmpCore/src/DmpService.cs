@@ -20,7 +20,7 @@ using Dorrezo.Evlerio.Services.Dmp.Contract.Exception;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Export;
 using Attributes = Dorrezo.Evlerio.Services.Dmp.Contract.Xml.Attributes;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Xml.Data;
-using Dorrezo.Evlerio.Services.Dmp.Contract.Xml.Data.HeaderElement;
+using static Dorrezo.Evlerio.Services.Dmp.Contract.Xml.Data.HeaderElement;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Xml.Processing;
 
 using Dorrezo.Evlerio.Services.Dmp.Core.DMP;
