@@ -12,6 +12,7 @@ using Dorrezo.Common.DataContainer;
 
 namespace Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
 public delegate void GetTop10DiagnosesByUserCompletedEventHandler(object sender, GetTop10DiagnosesByUserCompletedEventArgs e);
 [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]

@@ -13,6 +13,7 @@ using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;
 using Dorrezo.Common.DataContainer;
 
 namespace Dorrezo.Evlerio.Services.Legacy.Contract.Patients {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     [System.Web.Services.WebServiceBindingAttribute(Name = "PatientManagementServiceBinding", Namespace = "http://dorrezo.de/p4m", ConformsTo = System.Web.Services.WsiProfiles.BasicProfile1_1, EmitConformanceClaims = true)]
     public interface IPatientManagementService : System.IDisposable {
         [System.Web.Services.WebMethodAttribute()]

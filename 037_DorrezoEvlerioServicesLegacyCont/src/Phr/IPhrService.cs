@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Phr
     using Dorrezo.Common.Collections;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
-    public interface IPhrService
+    public interface IPhrService : System.IDisposable
     {
         void DeleteEntry(long patientRecordEntryId);
 

@@ -9,6 +9,7 @@ using WsiProfiles = System.Web.Services.WsiProfiles;
 
 namespace Dorrezo.Evlerio.Services.Legacy.Contract.Communication
 {
+    using Medication = Dorrezo.Communication.Data.Medication;
     /// <summary>
     /// All three bindings share one namespace, so the binding name alone tells them apart in the
     /// WSDL.

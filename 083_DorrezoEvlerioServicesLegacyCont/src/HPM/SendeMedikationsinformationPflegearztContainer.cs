@@ -1,4 +1,5 @@
 namespace Dorrezo.Evlerio.Services.Legacy.Contract.HPM {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.9037.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

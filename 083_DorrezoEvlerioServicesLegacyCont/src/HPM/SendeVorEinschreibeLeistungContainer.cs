@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 namespace Dorrezo.Evlerio.Services.Legacy.Contract.HPM {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <remarks/>
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 
 namespace Dorrezo.Evlerio.Services.Legacy.Contract.HPM
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     [GeneratedCodeAttribute("System.Xml", "4.8.9037.0")]
     [SerializableAttribute()]
     [DebuggerStepThroughAttribute()]

@@ -27,6 +27,7 @@ using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
 
 namespace Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus
 {  
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// ConformsTo is None because the overloaded ProcessAudit, ProcessAccount, SaveAccount,
     /// GetAccountingStateForLeistung and MergePDFwithTemplatePDF methods do not meet the WS-I Basic

@@ -1,0 +1,5 @@
+namespace Dorrezo.Evlerio.Services.Legacy.Contract.Accounting {
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
+    public delegate void GetAccountingDataCompletedEventHandler(object sender, GetAccountingDataCompletedEventArgs e);
+}

@@ -1,0 +1,28 @@
+namespace Dorrezo.Evlerio.Services.Legacy.Contract.Accounting {
+    using System;
+    using System.Web.Services;
+    using System.Web.Services.Protocols;
+    using System.Xml.Serialization;
+    using Dorrezo.Evlerio.Beo.Accounting.KVDT;
+
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetAccountingStatusCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetAccountingStatusCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public Dorrezo.Evlerio.Beo.Accounting.KVDT.AccountingStatus Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((Dorrezo.Evlerio.Beo.Accounting.KVDT.AccountingStatus)(this.results[0]));
+            }
+        }
+    }
+}

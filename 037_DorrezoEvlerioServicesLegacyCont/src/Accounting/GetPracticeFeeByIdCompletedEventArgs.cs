@@ -1,0 +1,30 @@
+namespace Dorrezo.Evlerio.Services.Legacy.Contract.Accounting {
+    using System;
+    using System.Web.Services;
+    using System.Web.Services.Protocols;
+    using System.Xml.Serialization;
+    using Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement;
+    using Dorrezo.Evlerio.Beo.PatientManagement;
+    using Dorrezo.Evlerio.Beo.Accounting;
+
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetPracticeFeeByIdCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetPracticeFeeByIdCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public PracticeFee Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((PracticeFee)(this.results[0]));
+            }
+        }
+    }
+}

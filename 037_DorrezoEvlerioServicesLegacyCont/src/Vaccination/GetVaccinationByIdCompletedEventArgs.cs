@@ -1,0 +1,23 @@
+namespace Dorrezo.Evlerio.Services.Legacy.Contract.Vaccination {
+
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetVaccinationByIdCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetVaccinationByIdCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public Dorrezo.Evlerio.Beo.Vaccination.Vaccination Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((Dorrezo.Evlerio.Beo.Vaccination.Vaccination)(this.results[0]));
+            }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace Dorrezo.Evlerio.Services.Legacy.Contract.Vaccination {
+
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class UpdateVaccinationCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal UpdateVaccinationCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry)(this.results[0]));
+            }
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace Dorrezo.Evlerio.Services.Legacy.Contract.HypertoniaDocumentation {
+    using System;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Web.Services;
+    using System.Web.Services.Protocols;
+    using System.Xml.Serialization;
+    using Dorrezo.Evlerio.Client;
+    using Dorrezo.Evlerio.Beo.HypertoniaDocumentation;
+    using Dorrezo.Evlerio.Beo.Phr;
+
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class UpdateDocumentationCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal UpdateDocumentationCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public PatientRecordEntry Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((PatientRecordEntry)(this.results[0]));
+            }
+        }
+    }
+}
