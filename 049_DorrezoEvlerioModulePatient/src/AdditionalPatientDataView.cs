@@ -1,7 +1,6 @@
 #region Usings
 using SOLVORO.Evlerio.Services.Communication.Contract;
 using Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement;
-using Dorrezo.Evlerio.Beo.Baseline.InternalMessages;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
@@ -16,8 +15,7 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
-using Dorrezo.Evlerio.Module.Patient.PatientMerge;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Appointments;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;

@@ -30,7 +30,7 @@ using Dorrezo.Common;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Common.EventHelper;
 
-using Dorrezo.Evlerio.Module.Patient.StringResources;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 
 namespace Dorrezo.Evlerio.Module.Patient
 {

@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Module.Patient
     using static Dorrezo.Evlerio.Client.AppRuntime;
     using Dorrezo.Evlerio.Client.Services;
     using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
-    using Dorrezo.Evlerio.Module.Patient.StringResources;
+    using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
     using Dorrezo.Evlerio.Security;
     using Dorrezo.Common;
 

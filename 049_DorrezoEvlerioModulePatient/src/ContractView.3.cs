@@ -11,7 +11,6 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.Patient.Legacy;
-using Dorrezo.Evlerio.Client.Services.CoreUI;
 using Infragistics.Win.UltraWinGrid;
 using StringResources = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 

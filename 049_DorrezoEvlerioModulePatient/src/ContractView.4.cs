@@ -9,17 +9,12 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services.Common;
 using Dorrezo.Evlerio.FormRecognition;
-using Dorrezo.Evlerio.FormRecognition.Results;
 using Dorrezo.Evlerio.Module.Patient.HausarztPlus;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Security.DataBases;
 using Dorrezo.Evlerio.Security.S3C;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Evlerio.Services.Printing.Contract;
-using Dorrezo.Evlerio.Services.Printing.Contract.Enumerations;
-using Dorrezo.Evlerio.Services.PropertyService.Common.Enum;
-using Dorrezo.Evlerio.Services.PropertyService.Common.WebProperties;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Fxr;
 

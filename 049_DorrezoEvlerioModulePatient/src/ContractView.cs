@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.Module.Patient
   using Dorrezo.Evlerio.Client.DocumentView;
   using Dorrezo.Evlerio.Client.Services;
   using Dorrezo.Evlerio.Module.Patient.HausarztPlus;
-  using Dorrezo.Evlerio.Module.Patient.StringResources;
+  using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
   using Dorrezo.Evlerio.Services.PropertyService.Common;
   using Security;
   using Security.Wrapper;

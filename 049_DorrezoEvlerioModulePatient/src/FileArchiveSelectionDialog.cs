@@ -9,7 +9,7 @@ using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.Forms;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.Client;
 using System.Diagnostics;

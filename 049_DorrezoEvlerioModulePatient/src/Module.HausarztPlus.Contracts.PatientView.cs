@@ -17,7 +17,7 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Services.LeistungService;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Patient.HausarztPlus;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.S3C;
 using Dorrezo.Evlerio.Security.Wrapper;

@@ -28,7 +28,6 @@ using Dorrezo.Evlerio.Client.UI;
 
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.Diagnoses;
-using Dorrezo.Evlerio.Beo.EasyForms;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
@@ -36,23 +35,20 @@ using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;
 using Dorrezo.Evlerio.Beo.Text;
 
 using Dorrezo.Evlerio.Module.Patient.AdditionalPatientInformations.Search;
-using Dorrezo.Evlerio.Module.Patient.Aids.Search;
 using Dorrezo.Evlerio.Module.Patient.Analyses;
 using Dorrezo.Evlerio.Module.Patient.DataExchange;
 using Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs;
 using Dorrezo.Evlerio.Module.Patient.Diagnoses.Search;
 using Dorrezo.Evlerio.Module.Patient.Formulars.Search;
-using Dorrezo.Evlerio.Module.Patient.Medications.Search;
 using Dorrezo.Evlerio.Module.Patient.MedicalMessaging;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
-using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library.Resources;
+using SR = Dorrezo.Evlerio.Module.Patient.PatientManagement.Library.Resources.SR;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Telematik;
 using Dorrezo.Evlerio.Module.Patient.Phr;
 using Dorrezo.Evlerio.Module.Patient.Phr.Dialogs;
 using Dorrezo.Evlerio.Module.Patient.PD;
-using Dorrezo.Evlerio.Module.Patient.Taking;
 using Dorrezo.Evlerio.Module.Patient.Vaccination;
 using Dorrezo.Evlerio.Module.Patient.EasyForms;
 

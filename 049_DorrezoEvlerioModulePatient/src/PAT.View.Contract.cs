@@ -16,22 +16,12 @@ using Dorrezo.Evlerio.Client;
 using Infragistics.Win.UltraWinEditors;
 using Dorrezo.Evlerio.Module.Patient.HausarztPlus;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Module.Patient.HausarztPlus.ContractView;
-using Dorrezo.Evlerio.Module.Patient.HausarztPlus.ContractView.DETE;
-using Dorrezo.Evlerio.Module.Patient.ContractCommon;
 using Dorrezo.Evlerio.Security.S3C;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
-using Dorrezo.Evlerio.Module.Patient.HausarztPlus.ContractMatching;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Security.Wrapper;
-using Dorrezo.Evlerio.Module.Patient.HausarztPlus.ContractApplicationView;
 using System.Web.Services.Protocols;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
-using Dorrezo.Evlerio.Module.Patient.ModelCare.Fanchise;
-using Dorrezo.Evlerio.Module.Patient.ModelCare.Fanchise.Data;
-using Dorrezo.Evlerio.Module.Patient.ModelCare.Applications.View;
-using Dorrezo.Evlerio.Module.Patient.ModelCare;
-using Dorrezo.Evlerio.Module.Patient.ModelCare.Applications;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 
 
 

@@ -15,14 +15,12 @@ using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
-using Dorrezo.Evlerio.Module.Patient.PatientManagement.Export;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Evlerio.Module.Patient.Common;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Common;
 using Infragistics.Win.Misc;
-using Dorrezo.Evlerio.Beo.SDKT;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Infragistics.Win.UltraWinEditors;
 

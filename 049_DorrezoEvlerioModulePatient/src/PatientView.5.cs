@@ -15,10 +15,8 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
-using Dorrezo.Evlerio.Beo.Scheinmanagement;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 
-using Dorrezo.HookRegistry;
 
 namespace Dorrezo.Evlerio.Module.Patient
 {

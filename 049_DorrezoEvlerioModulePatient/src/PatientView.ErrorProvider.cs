@@ -5,7 +5,7 @@ namespace Dorrezo.Evlerio.Module.Patient
     using System.ComponentModel;
     using System.Text;
     using System.Windows.Forms;
-    using Dorrezo.Evlerio.Module.Patient.StringResources;
+    using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
     using Dorrezo.Evlerio.Client.UI;
 
     partial class PatientView

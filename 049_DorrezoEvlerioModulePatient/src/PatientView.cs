@@ -3,25 +3,16 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using SOLVORO.Evlerio.Services.Communications.Contracts;
 
-using Dorrezo.Evlerio.Beo.Pxs.Catalog;
 using Dorrezo.Evlerio.Beo.Catalogs;
-using Dorrezo.Evlerio.Beo.P4M;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.Evlerio.Beo.PatientManagement.PatientApp;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Beo.ScheinManagement.Hzv;
 using Dorrezo.Evlerio.Beo.UserManagement;
 
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Client.DataManagement;
 using Dorrezo.Evlerio.Client.Information;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.MediaTypeProcessing;
-using Dorrezo.Evlerio.Client.Security.Authorization;
-using Dorrezo.Evlerio.Client.Security.Authorization.Client;
 using static Dorrezo.Evlerio.Client.AppRuntime;
 
 using Dorrezo.Evlerio.DataExchange.Xdt.Gdt;
@@ -31,19 +22,13 @@ using DORREZO.Evlerio.DataExchange.Xdt.Gdt.GdtVers2.M_MedikamentenLeistungsliste
 
 using Dorrezo.Evlerio.Module.Patient.PatientManagement;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
-using Dorrezo.Evlerio.Module.Patient.PatientManagement.P4M;
 
 using Dorrezo.Evlerio.Services.PropertyService.Common;
-using Dorrezo.Evlerio.Services.PropertyService.Common.Client;
-using Dorrezo.Evlerio.Services.PropertyService.Controls.CustomProperties.Client;
 using Dorrezo.Common;
 using Dorrezo.Common.Extensions;
-using Dorrezo.Common.String;
-using Dorrezo.Common.Regex;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Common.IO;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
-using Dorrezo.Evlerio.Module.Patient.P4M;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 
 namespace Dorrezo.Evlerio.Module.Patient {
 	[ToolboxItem(false)]

@@ -5,7 +5,7 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 using Dorrezo.Common.Services;

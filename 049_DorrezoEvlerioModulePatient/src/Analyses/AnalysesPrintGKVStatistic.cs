@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
-using Dorrezo.Evlerio.Beo.Overview;
 using Dorrezo.Common.Print;
 using iTextSharp.text;
 using Dorrezo.Evlerio.Security;

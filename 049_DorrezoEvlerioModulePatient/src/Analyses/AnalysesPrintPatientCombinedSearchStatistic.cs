@@ -5,7 +5,6 @@ using System.Diagnostics;
 using Dorrezo.Evlerio.Beo.Analyses;
 using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
 using Dorrezo.Evlerio.Beo.Common;
-using Dorrezo.Evlerio.Beo.Overview;
 using Dorrezo.Common.Print;
 using iTextSharp.text;
 using Dorrezo.Evlerio.Security;

@@ -2,7 +2,6 @@ using Dorrezo.Evlerio.Beo.Analyses;
 using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Module.Patient.AnalysesService;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Common.Print;
 using iTextSharp.text;

@@ -1,6 +1,5 @@
 using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Module.Patient.AnalysesService;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Common.Print;
 using iTextSharp.text;

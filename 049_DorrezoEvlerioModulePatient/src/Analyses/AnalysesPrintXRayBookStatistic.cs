@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Dorrezo.Evlerio.Beo.Overview;
 using Dorrezo.Common.Print;
 using iTextSharp.text;
 using Dorrezo.Evlerio.Security;

@@ -26,9 +26,7 @@ using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.PatientAccount.Services;
 using Dorrezo.Evlerio.Win;
-using Dorrezo.Evlerio.Win.PatientAccount;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.DataExchange;
 

@@ -33,8 +33,6 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
     using Dorrezo.Evlerio.Services.Catalogs.Contract;
     using Dorrezo.Evlerio.Services.Printing.Contract;
     using Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings;
-    using Dorrezo.Evlerio.Client.Services.Catalogs.Contract;
-    using Dorrezo.Evlerio.Services.Legacy.Contract.Phr.Logic;
     #endregion Using
 
     /// <summary>

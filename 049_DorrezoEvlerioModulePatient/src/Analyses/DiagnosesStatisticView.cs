@@ -8,14 +8,11 @@ using Infragistics.Win.UltraWinGrid;
 
 using Dorrezo.Evlerio.Beo.Analyses;
 using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
-using Dorrezo.Evlerio.Beo.Analyses.Tools;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.Communication;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.DataExchange;
-using Dorrezo.Evlerio.Infrastructure;
-using Dorrezo.Evlerio.Infrastructure.DataAccessHelper;
 using Dorrezo.Evlerio.Module.Patient.Communication;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.Client;

@@ -15,7 +15,6 @@ using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.Phr;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Catalog;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Beo.Forms;

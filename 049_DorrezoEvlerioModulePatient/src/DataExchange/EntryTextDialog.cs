@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Dorrezo.Evlerio.Module.Patient.DataExchange.Properties;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Dialogs;

@@ -6,7 +6,7 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.DataExchange;
 using Dorrezo.Evlerio.Module.Patient.DataExchange.TurboMed;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Evlerio.Services.Legacy.Contract.DataExchange;
 
 namespace Dorrezo.Evlerio.Module.Patient.DataExchange

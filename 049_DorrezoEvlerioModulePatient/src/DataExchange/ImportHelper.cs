@@ -6,7 +6,7 @@ using Dorrezo.Evlerio.DataExchange;
 using Dorrezo.Evlerio.Services.Legacy.Contract.DataExchange;
 using Dorrezo.Evlerio.Module.Patient.DataExchange.TurboMed;
 using Dorrezo.Common.Services;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Evlerio.DataExchange.Xdt.TurboMed;
 using Dorrezo.Evlerio.Module.Patient.DataExchange.Xdt;
 

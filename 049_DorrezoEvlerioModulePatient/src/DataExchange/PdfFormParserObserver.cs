@@ -11,8 +11,6 @@ namespace Dorrezo.Evlerio.Module.Patient.DataExchange
     using Dorrezo.Evlerio.Beo;
     using Dorrezo.Evlerio.Beo.Diagnoses;
     using Dorrezo.Evlerio.DataExchange;
-    using Dorrezo.Evlerio.Services.FormRuntime.UI.Common.Data;
-    using Dorrezo.Evlerio.Services.FormRuntime.UI.Common.Events;
     using Dorrezo.Evlerio.Services.Legacy.Contract;
     using Dorrezo.Common.Services;
     using Dorrezo.FormDesigner.FormElements;

@@ -5,8 +5,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.Diagnoses;
-using Dorrezo.Evlerio.Beo.FormRuntime.Runtime.FormProcessing;
-using Dorrezo.Evlerio.Beo.FormRuntime.UI;
 using Dorrezo.Evlerio.Beo.Ops;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.PatientManagement;

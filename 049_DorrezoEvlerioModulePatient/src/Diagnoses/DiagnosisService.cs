@@ -9,8 +9,6 @@ using Dorrezo.Evlerio.Module.Patient.Diagnoses.Search;
 using Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs;
 
 using KrwRequest=Dorrezo.Evlerio.Beo.Diagnoses.KRW;
-using PatientManagement = Dorrezo.Evlerio.Beo.PatientManagement;
-using ScheinManagement = Dorrezo.Evlerio.Beo.ScheinManagement;
 using CommonServiceManager = Dorrezo.Common.Services.ServiceManager;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client;
@@ -28,6 +26,8 @@ using Dorrezo.Evlerio.Beo.Phr;
 
 namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 {
+    using PatientManagement = Dorrezo.Evlerio.Beo.PatientManagement;
+    using ScheinManagement = Dorrezo.Evlerio.Beo.ScheinManagement;
     /// <summary>
     /// Service/Interface for diagnosis search and validation
     /// </summary>

@@ -5,7 +5,6 @@ using System.Linq;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Analyses;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.Evlerio.Beo.PatientManagement.Information;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
@@ -21,9 +20,6 @@ using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using Dorrezo.Evlerio.Services.Printing.Common;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
 using System.Xml;
-using Dorrezo.Evlerio.Beo.CrossModules.PersonalAccount;
-using Dorrezo.Evlerio.Beo.CaseManagement;
-using Dorrezo.Evlerio.Client.ItApplicationsView.Actions;
 
 namespace Dorrezo.Evlerio.Module.Patient.EasyForms
 {

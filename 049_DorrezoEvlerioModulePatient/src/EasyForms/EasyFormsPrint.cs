@@ -10,7 +10,6 @@ using Dorrezo.Evlerio.Services.Printing.Common;
 
 namespace Dorrezo.Evlerio.Module.Patient.EasyForms
 {
-    using Dorrezo.Base.Extensions;
     using Dorrezo.Common.Print;
 
     using iTextSharp.text;

@@ -12,7 +12,6 @@ using Dorrezo.FormDesigner.FormElements;
 using System.ComponentModel;
 using System.Drawing;
 
-using Dorrezo.Evlerio.Module.Patient.Base;
 
 namespace Dorrezo.Evlerio.Module.Patient.EasyForms
 {

@@ -10,8 +10,6 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Layouts;
-using Dorrezo.Evlerio.Beo.Application;
-using Dorrezo.Evlerio.Beo.Framework.Communications;
 using Dorrezo.Evlerio.Client.Utilities;
 using Dorrezo.Evlerio.Beo.Patient;
 using Dorrezo.Evlerio.Services.Legacy.Patient;

@@ -5,7 +5,7 @@ using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Security.Wrapper;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Evlerio.Security.Wrapper;
 
 namespace Dorrezo.Evlerio.Module.Patient.HausarztPlus

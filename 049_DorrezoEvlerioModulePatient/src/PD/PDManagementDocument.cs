@@ -8,7 +8,6 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Common;
 using Dorrezo.Evlerio.Beo.PD;
-using Dorrezo.Evlerio.Module.Patient.Navigation;
 using Dorrezo.Evlerio.Security;
 
 namespace Dorrezo.Evlerio.Module.Patient.PD

@@ -12,7 +12,7 @@ using Dorrezo.Evlerio.Security;
 
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Common.Util;
 
 namespace Dorrezo.Evlerio.Module.Patient.PatientManagement

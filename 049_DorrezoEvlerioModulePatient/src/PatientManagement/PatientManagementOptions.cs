@@ -10,7 +10,6 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Client.ShellCtrl;
 
 namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 {

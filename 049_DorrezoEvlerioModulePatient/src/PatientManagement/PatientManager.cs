@@ -16,7 +16,7 @@ using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Beo.ContractManagement;
 
-using Dorrezo.Evlerio.Module.Patient.StringResources;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Dorrezo.Common;
 using Dorrezo.Common.DataContainer;

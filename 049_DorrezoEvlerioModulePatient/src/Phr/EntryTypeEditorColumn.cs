@@ -1,5 +1,4 @@
 using Infragistics.Win;
-using Infragistics.Win.UltraDataGridView;
 using Dorrezo.Evlerio.Beo.Phr;
 using System.Collections.Generic;
 

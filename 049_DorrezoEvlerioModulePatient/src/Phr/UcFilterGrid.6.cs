@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.Phr;
-using Dorrezo.Evlerio.Client.DataProcess;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Common;
 using Dorrezo.Evlerio.Common.CustomException;
@@ -15,15 +14,11 @@ using Dorrezo.Evlerio.DataExchange;
 using Dorrezo.Evlerio.FormRecognition;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;
-using Dorrezo.Evlerio.Services.Legacy.Patient.Contract.Config;
-using Dorrezo.Evlerio.Services.Legacy.Patient.Contract.EntryFilter;
-using Dorrezo.Evlerio.Services.Legacy.PatientRecord.GUI.Contract.Settings;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Common;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Dorrezo.Evlerio.Module.Patient.Phr.Dialogs;
-using Dorrezo.Evlerio.DataReceiver;
 
 namespace Dorrezo.Evlerio.Module.Patient.Phr
 {

@@ -1,7 +1,7 @@
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Evlerio.Security;
 using System;
 using System.Collections.Generic;

@@ -7,11 +7,8 @@ using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Patient.Addin;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Services.Catalogs.Contract.Catalogues.Access;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Vaccination;
-using Dorrezo.Evlerio.Uai;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Common;
 using System;
@@ -23,12 +20,6 @@ using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings;
 using Dorrezo.Evlerio.Services.Printing.Common;
-using Dorrezo.Evlerio.Services.Printing.Common.PrintTemplate;
-using Dorrezo.Evlerio.Services.Printing.Common.PrintDataObjectTree;
-using Dorrezo.Evlerio.Services.Printing.Common.PrintContentSwitch;
-using Dorrezo.Evlerio.Services.Printing.Common.PrintObject;
-using Dorrezo.Evlerio.Services.Printing.Common.PrintId;
-using Dorrezo.Evlerio.Client.UI.Toolbar;
 
 namespace Dorrezo.Evlerio.Module.Patient.Vaccination
 {

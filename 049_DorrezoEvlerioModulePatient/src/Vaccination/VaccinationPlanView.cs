@@ -6,12 +6,10 @@ using Infragistics.Win.UltraWinGrid;
 
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.ProjectUI;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Common.Print;
-using Dorrezo.Evlerio.Client.CentralPrintSupport;
 
 namespace Dorrezo.Evlerio.Module.Patient.Vaccination
 {

@@ -1,4 +1,3 @@
-using Dorrezo.Evlerio.Beo.ContactFilter;
 using Dorrezo.Evlerio.Beo.Forms;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.Phr;

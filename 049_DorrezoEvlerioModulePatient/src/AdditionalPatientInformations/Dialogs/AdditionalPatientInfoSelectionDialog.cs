@@ -10,8 +10,6 @@ using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
 using Dorrezo.Common;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Beo.Analyses.SODeletion;
-using Dorrezo.Evlerio.Client.Services.DataObjects;
 
 namespace Dorrezo.Evlerio.Module.Patient.AdditionalPatientInformations.Dialogs
 {

@@ -10,7 +10,6 @@ using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
 using Dorrezo.Common;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Beo.Accounting.Cypher;
 using Dorrezo.Evlerio.Beo.Accounting;
 
 namespace Dorrezo.Evlerio.Module.Patient.AdditionalPatientInformations.Dialogs

@@ -10,7 +10,6 @@ using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Client.Dialogs;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using Dorrezo.Evlerio.Security.Print;
 
 namespace Dorrezo.Evlerio.Module.Patient.AdditionalPatientInformations.Search
 {

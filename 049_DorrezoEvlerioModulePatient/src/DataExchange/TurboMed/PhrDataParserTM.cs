@@ -15,7 +15,6 @@ using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.DataExchange;
-using Dorrezo.Evlerio.DataExchange.Forms.Exchange;
 using Dorrezo.Evlerio.DataExchange.Xdt;
 using Dorrezo.Evlerio.DataExchange.Xdt.Enums;
 using Dorrezo.Evlerio.DataExchange.Xdt.TurboMed;

@@ -8,9 +8,7 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Win;
-using Dorrezo.Evlerio.Module.Patient.Diagnoses.Details;
 using Dorrezo.Evlerio.Services.Legacy.Patient.Contract;
-using Dorrezo.Evlerio.Services.Legacy.Patient.Contract.Diagnoses;
 
 
 namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search

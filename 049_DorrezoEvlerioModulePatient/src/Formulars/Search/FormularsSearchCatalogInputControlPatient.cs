@@ -12,11 +12,9 @@ using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using Dorrezo.Common.Resources;
 using Dorrezo.Evlerio.Beo.Text;
 using Dorrezo.Evlerio.Services.Printing.Common;
-using Dorrezo.Evlerio.Beo.Phr.Formular;
 using Dorrezo.Evlerio.Services.FormRuntime.UI;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Evlerio.Win.Utilities;
-using Dorrezo.Evlerio.Services.FormRuntime.Engine;
 #endregion using directives
 
 namespace Dorrezo.Evlerio.Module.Patient.Formulars.Search

@@ -1,7 +1,6 @@
 #region using directives
 using Dorrezo.Evlerio.Win.Utilities;
 using Dorrezo.Evlerio.Win;
-using Dorrezo.Core.Localization;
 using Dorrezo.Evlerio.Client.Services;
 using System;
 using System.Collections.Generic;
@@ -15,7 +14,6 @@ using Dorrezo.Evlerio.Beo.Phr;
 using Infragistics.Win;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Common.Resources;
-using Dorrezo.Evlerio.Beo.Phr.Formular;
 using Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 using Dorrezo.Evlerio.Services.Printing.Common;
 using Dorrezo.Evlerio.Services.Printing.Contract;

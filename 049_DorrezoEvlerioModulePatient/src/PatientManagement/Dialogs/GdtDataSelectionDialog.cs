@@ -3,14 +3,12 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Services.Gdt;
-using Dorrezo.Evlerio.Client.Services.Laboratory;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Utils;
 using Dorrezo.Evlerio.Common;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Catalogs;
-using Dorrezo.Evlerio.Services.ConfigurationService.Client;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Dorrezo.Evlerio.Services.PropertyService;
 using Dorrezo.Evlerio.Win;
@@ -22,7 +20,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Services.Catalogs.Manager;
 using Dorrezo.Evlerio.Beo.Common;
 
 namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs

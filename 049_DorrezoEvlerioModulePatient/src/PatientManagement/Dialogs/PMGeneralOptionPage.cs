@@ -11,22 +11,15 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Client.DataConversion;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Resources;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.UserInterface;
-using Dorrezo.Evlerio.Client.UserInterface.Common;
-using Dorrezo.Evlerio.Client.UserInterface.Common.DataPresentation;
-using Dorrezo.Evlerio.Client.View;
-using Dorrezo.Evlerio.Client.View.Events;
 using Dorrezo.Evlerio.Client.Win;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
-using Dorrezo.Evlerio.Client.UserInterface.FormRuntime;
 using Dorrezo.Evlerio.Services.Prg.Common;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 

@@ -1,14 +1,13 @@
 using System;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.Evlerio.Module.Patient.PatientManagement.Controls;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Evlerio.Client.Services;
 
 namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs

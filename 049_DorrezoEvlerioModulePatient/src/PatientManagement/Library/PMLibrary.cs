@@ -1,23 +1,15 @@
 using SOLVORO.Evlerio.Services.Communication.Contract;
 
-using Dorrezo.CommonObjectModel;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.Evlerio.Beo.PatientManagement.BasePatientHandling;
-using Dorrezo.Evlerio.Beo.PatientManagement.CareProvider;
-using Dorrezo.Evlerio.Beo.PatientManagement.GeneralPatientHandling;
-using Dorrezo.Evlerio.Beo.PatientManagement.OutPatientHandling;
 using Dorrezo.Evlerio.Services.Legacy.Patient.Contract;
-using Dorrezo.Evlerio.Services.Medication.TakingPlan.Common;
 using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using PatientAppointment = Dorrezo.Evlerio.Beo.PatientManagement.GeneralPatientHandling.PatientAppointment;
 
 
-using Dorrezo.Evlerio.Beo.PatientManagement.PatientTallySheet;
 using Dorrezo.Fxr;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Common;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Core;
-using Dorrezo.Evlerio.Security.Compatibility;
 
 namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Library
 {

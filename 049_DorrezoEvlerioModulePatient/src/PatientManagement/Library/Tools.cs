@@ -10,12 +10,11 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
 using Dorrezo.Evlerio.Beo.PatientManagement.Links;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Client.Globalization;
 using Dorrezo.Evlerio.Client.HealthCardReader;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
-using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library.Resources;
+using SR = Dorrezo.Evlerio.Module.Patient.PatientManagement.Library.Resources.SR;
 using Dorrezo.Evlerio.Security;
 
 using Dorrezo.Common;

@@ -7,7 +7,7 @@ using TallComponents.PDF.ReaderControls;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Module.Patient.StringResources;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Evlerio.Win.Tools;
 using Dorrezo.Common;
 using DorrezoCommon = Dorrezo.Common;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Dorrezo.Common.Services;
-using Dorrezo.Evlerio.Module.Patient.Helper;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Client.Services;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Beo.CodeObjectFramework;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Win.Tools.MandatoryFieldExtender;

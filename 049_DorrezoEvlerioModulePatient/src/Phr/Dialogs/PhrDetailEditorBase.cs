@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using SOLVORO.Evlerio.Common;
 using Dorrezo.Common;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Client.UI;
@@ -13,7 +12,6 @@ using Dorrezo.Evlerio.Client.Common;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using SOLVORO.Evlerio.Services.Communication.Contract;
-using SOLVORO.Evlerio.Services.Communication.Contract.Beo;
 using Dorrezo.Evlerio.Services.Communication.Contract.Beo;
 using Infragistics.Win.UltraWinEditors;
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using SOLVORO.Evlerio.Common;
 using Dorrezo.Common;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Client.UI;
