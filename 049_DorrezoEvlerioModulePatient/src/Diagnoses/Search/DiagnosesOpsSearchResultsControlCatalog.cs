@@ -7,7 +7,7 @@ using Dorrezo.Evlerio.Beo.Diagnoses.KRW;
 using Dorrezo.Evlerio.Beo.Ops;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Client.AppRuntime.LayoutManager;
+using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs;

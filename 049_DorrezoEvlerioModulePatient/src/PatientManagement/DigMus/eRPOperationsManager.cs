@@ -769,7 +769,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                         // Accident markers V and H make the frame count as a BG case for the
                         // coverage.
                         eRPDocument eRP_Frame = build_eRPFrame(tempDt, cardHolderIKToUseEffective, 
-                            (genData.Unfallkennzeichen == Accident_Type.V || genData.Unfallkennzeichen == Accident_Type.H));
+                            (genData.Unfallkennzeichen == Accident_Type.Arbeitsunfall || genData.Unfallkennzeichen == Accident_Type.Berufskrankheit));
 
                         // A medication with a valid PZN becomes a PZN prescription. Without one,
                         // its display text becomes a freetext prescription.
@@ -1156,7 +1156,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 if (ft != null && !string.IsNullOrEmpty(ft.Text))
                 {
                     eRPDocument eRP_Frame = build_eRPFrame(tempDt, cardHolderIKToUseEffective, 
-                        (genData.Unfallkennzeichen == Accident_Type.V || genData.Unfallkennzeichen == Accident_Type.H));
+                        (genData.Unfallkennzeichen == Accident_Type.Arbeitsunfall || genData.Unfallkennzeichen == Accident_Type.Berufskrankheit));
                     eRPMedicationFreetext eRPFree = new eRPMedicationFreetext();
                     eRPFree.Freitextverordnung = ft.Text;
 
@@ -1224,7 +1224,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 // Eine Rezeptur
                 // **************************
                 eRPDocument eRP_Frame = build_eRPFrame(tempDt, cardHolderIKToUseEffective, 
-                    (genData.Unfallkennzeichen == Accident_Type.V || genData.Unfallkennzeichen == Accident_Type.H));
+                    (genData.Unfallkennzeichen == Accident_Type.Arbeitsunfall || genData.Unfallkennzeichen == Accident_Type.Berufskrankheit));
 
                 eRPMedicationCompounding eRPComp = new eRPMedicationCompounding();
 
@@ -1508,12 +1508,12 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 }
                 catch
                 {
-                    eRP_Med.Unfallkennzeichen = Accident_Type.N;
+                    eRP_Med.Unfallkennzeichen = Accident_Type.undefined;
                 }
             }
             else
             {
-                eRP_Med.Unfallkennzeichen = Accident_Type.N;
+                eRP_Med.Unfallkennzeichen = Accident_Type.undefined;
             }
 
             // Zuzahlung
@@ -1823,7 +1823,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 case PackageNormsize.Plusgroesse:
                     return Normgroesse.KTP;
                 default:
-                    return Normgroesse.N;
+                    return Normgroesse.Ohne;
             }
         }
 
@@ -2340,7 +2340,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
             string medNameString = displayText;
 
             StringBuilder Punktsachen = new StringBuilder();
-            Normgroesse nGroesse = Normgroesse.N;
+            Normgroesse nGroesse = Normgroesse.Ohne;
             // isHilfsmittel is never set to true in this method, so the package-amount and
             // norm-size branches always run when package data is present.
             bool isHilfsmittel = false; // Normgröße gibt es nur bei Medikamenten
@@ -2398,8 +2398,8 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
             SpecializedStringPart eGroesseAndHersteller = null;
             if (!isHilfsmittel)
             {
-                // Normgroesse.N and KA are not printed.
-                if (nGroesse != Normgroesse.N && nGroesse != Normgroesse.KA)
+                // Normgroesse.Ohne and KA are not printed.
+                if (nGroesse != Normgroesse.Ohne && nGroesse != Normgroesse.KA)
                 {
                     eGroesseAndHersteller = new SpecializedStringPart { StringValue = nGroesse.ToString(), SeparatorBefore = " ", Priority = SpecializedStringPartPriority.ReleveantDetail, IsLineEnd = true, Bold = true};
                 }
