@@ -90,14 +90,14 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
         }
         #endregion
 
-        private Common.Data.DbContext _DbContext;
+        private Dorrezo.Common.Data.DbContext _DbContext;
 
         #region Constructor
         /// <summary>
         /// Initializes a new instance of the <see cref="PrescriptionDataProvider"/> class.
         /// </summary>
         /// <param name="context">Database context object</param>
-        public PrescriptionDataProvider(Common.Data.DbContext context)
+        public PrescriptionDataProvider(Dorrezo.Common.Data.DbContext context)
         {
             _DbContext = context;
         }
@@ -120,7 +120,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 
                 using (IDataReader reader = this._DbContext.ExecuteReader (wrapper))
                 {
-                    Common.Data.DataReaderHelper drh = new Common.Data.DataReaderHelper(reader);
+                    Dorrezo.Common.Data.DataReaderHelper drh = new Dorrezo.Common.Data.DataReaderHelper(reader);
 
                     while (reader.Read())
                     {
@@ -206,7 +206,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 
             // Contract and KVK lookups run on their own context. That context is disposed before
             // the insert, which runs on _DbContext.
-            using (var ctx = new Common.Data.DbContext())
+            using (var ctx = new Dorrezo.Common.Data.DbContext())
             {
                 PatientParticipation patientParticipation;
                 ContractDataAccess ca = new ContractDataAccess(ctx);
@@ -2069,7 +2069,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
         /// <summary>
         /// A null name is rejected here before any command is created.
         /// </summary>
-        private Common.Data.DBCommandWrapper CreateSpWrapper (string storedProcedureName)
+        private Dorrezo.Common.Data.DBCommandWrapper CreateSpWrapper (string storedProcedureName)
         {
             if (storedProcedureName == null)
                 throw new ArgumentNullException("storedProcedureName");
@@ -2278,11 +2278,11 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
             }
         }
 
-        private Prescription GetPrescriptionDataFromDb(Common.Data.DbContext context, Common.Data.DBCommandWrapper wrapper)
+        private Prescription GetPrescriptionDataFromDb(Dorrezo.Common.Data.DbContext context, Dorrezo.Common.Data.DBCommandWrapper wrapper)
         {
             using (IDataReader reader = context.ExecuteReader(wrapper))
             {
-                Common.Data.DataReaderHelper drh = new Common.Data.DataReaderHelper(reader);
+                Dorrezo.Common.Data.DataReaderHelper drh = new Dorrezo.Common.Data.DataReaderHelper(reader);
                 Prescription prescription = null;
                 List<PrescriptionMedication> medicaments = new List<PrescriptionMedication>();
 
@@ -2297,7 +2297,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 // repeat on each row.
                 if (reader.NextResult())
                 {
-                    Common.Data.DataReaderHelper drhAutIdem = new Common.Data.DataReaderHelper(reader);
+                    Dorrezo.Common.Data.DataReaderHelper drhAutIdem = new Dorrezo.Common.Data.DataReaderHelper(reader);
 
                     while (reader.Read())
                     {

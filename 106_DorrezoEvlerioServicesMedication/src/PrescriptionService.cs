@@ -31,6 +31,7 @@ using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract;
 using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.BMP;
+using Package = Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.Package;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 
 using Fxr = Dorrezo.Fxr;

@@ -1,5 +1,4 @@
 using System;
-using SOLVORO.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 
 namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 {

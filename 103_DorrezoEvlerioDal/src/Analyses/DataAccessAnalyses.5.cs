@@ -6,16 +6,10 @@ using Dorrezo.Evlerio.Beo;
 using Dorrezo.Common.Data;
 using Dorrezo.Evlerio.Beo.Analyses;
 using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
-using Dorrezo.Evlerio.Beo.Catalogs.SmartObjects;
-using Dorrezo.Evlerio.Beo.Interview.Diagnoses;
-using Dorrezo.Evlerio.Beo.Interview.Diagnoses.SmartObjects;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
-using Dorrezo.Evlerio.Beo.Leistungsvergabe.Schein.SmartObjects;
-using Dorrezo.Evlerio.Beo.Leistungsvergabe.SmartObjects;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 using Dorrezo.Evlerio.Dal.Common;
-using Dorrezo.Evlerio.Dal.Patient;
 using Dorrezo.Evlerio.Dal.Leistungsvergabe;
 
 namespace Dorrezo.Evlerio.Dal.Analyses

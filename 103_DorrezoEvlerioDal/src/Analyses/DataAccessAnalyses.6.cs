@@ -1,5 +1,6 @@
 using Dorrezo.Evlerio.Beo.Analyses;
 using Dorrezo.Evlerio.Beo.Analyses.Rgv;
+using SmartObjects = Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
 using Dorrezo.Common.Data;
 using System;
 using System.Collections.Generic;

@@ -9,18 +9,10 @@ using System.Diagnostics;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Dorrezo.Common.Data;
-using Dorrezo.Evlerio.Beo.QueryObjects.Client.Proxies;
-using Dorrezo.Evlerio.Beo.QueryObjects.Server;
-using Dorrezo.Evlerio.Beo.QueryObjects.Server.Extensions;
 using Dorrezo.Evlerio.Dal.PatientManagement;
 
-using Dorrezo.Evlerio.Beo.Workflow.GeneralFiles;
-using Dorrezo.Evlerio.Beo.Workflow.Awaybacksystem;
-using Dorrezo.Evlerio.Beo.Workflow.RessourceMovements;
-using Dorrezo.Evlerio.Beo.DataModel.Security;
 using Dorrezo.Evlerio.Beo.Appointments;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.DataModel.Security;
 
 
 namespace Dorrezo.Evlerio.Dal.Appointments

@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Linq;
 using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Evlerio.Dal;
-using Dorrezo.Evlerio.Dal.Contract;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Common.Data;

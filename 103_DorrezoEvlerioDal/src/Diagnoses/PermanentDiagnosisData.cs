@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Text;
 using Dorrezo.Common.Data;
-using Dorrezo.Evlerio.Security.Remoting.Core;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Dal;

@@ -6,8 +6,6 @@ using System.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Dorrezo.Common.Data;
 using Dorrezo.Common.Tracing;
-using Dorrezo.Diagnostics;
-using Dorrezo.Evlerio.Dal.BaseClasses;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.KT;
 using Dorrezo.Evlerio.Beo.Common;

@@ -1,4 +1,3 @@
-using Dorrezo.Evlerio.Beo.Pdca;
 using Dorrezo.Evlerio.Dal;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Common;

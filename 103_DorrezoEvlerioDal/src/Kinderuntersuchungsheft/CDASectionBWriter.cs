@@ -4,7 +4,6 @@ namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 
   using System.Xml;
 
-  using Dorrezo.Evlerio.Beo.Kinderuntersuchungsheft;
   using Dorrezo.Evlerio.Dal.MutterKindPaket;
 
   #endregion using Statements

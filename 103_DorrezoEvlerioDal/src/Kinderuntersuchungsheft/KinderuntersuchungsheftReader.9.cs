@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using Dorrezo.Evlerio.BusinessRoot;
 using Dorrezo.Evlerio.Beo.Base;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Dal.MutterKindPaket;

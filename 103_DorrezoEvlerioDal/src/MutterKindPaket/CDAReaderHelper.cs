@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Xml;
-using Dorrezo.CDA.Utilities;
 
 namespace Dorrezo.Evlerio.Dal.MutterKindPaket
 {

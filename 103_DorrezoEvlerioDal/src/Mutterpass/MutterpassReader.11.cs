@@ -2,16 +2,11 @@ using System;
 using System.Xml;
 using System.Collections;
 using System.Collections.Generic;
-using LibForeignTypeDtaDatacontainer;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Beo;
-using Dorrezo.Evlerio.Beo.FallAkte;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Evlerio.Beo.dgModul;
 using Dorrezo.Evlerio.Dal.MutterKindPaket;
 using SOLVORO.Evlerio.Services.Communication.Contract;
-using Dorrezo.Evlerio.Security.v50.BO;
-using Dorrezo.Evlerio.Dal.AAltDaten;
 
 
 namespace Dorrezo.Evlerio.Dal.Mutterpass   

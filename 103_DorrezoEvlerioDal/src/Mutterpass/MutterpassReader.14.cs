@@ -3,10 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Evlerio.Dal.DALUtilities;
 using Dorrezo.Evlerio.Dal.MutterKindPaket;
-using Dorrezo.Evlerio.Dal.MutterpassAktualisieren;
-using Dorrezo.Evlerio.Services.BinaryPersistence.Contract.Datatypes;
 
 namespace Dorrezo.Evlerio.Dal.Mutterpass
 {

@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 {
     public partial class MutterpassReader
     {
-        private Common.Data.DbContext _Context = new Common.Data.DbContext();
+        private Dorrezo.Common.Data.DbContext _Context = new Dorrezo.Common.Data.DbContext();
 
         #region Section 1, Organizer 1, Observation
 

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Schema;
-using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.DataContracts;
-using Dorrezo.Evlerio.Beo.LaborbefundPaket;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Dal.MutterKindPaket;
 using Dorrezo.Common;

@@ -4,24 +4,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
 using Dorrezo.Evlerio.Beo.Common;
-using Dorrezo.Evlerio.Beo.Displayable;
-using Dorrezo.Evlerio.Beo.FallPaket;
-using Dorrezo.Evlerio.Beo.Medical;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Evlerio.Beo.PersoenlicheDaten;
 using Dorrezo.Evlerio.Common;
-using Dorrezo.Evlerio.Common.Core.ExceptionHandling;
-using Dorrezo.Evlerio.Dal.EvlerioDataService;
 using Dorrezo.Evlerio.Dal.MutterKindPaket;
-using Dorrezo.Evlerio.Dal.MutterKindPaket.ExaminationReader.ExaminationDateGetter;
-using Dorrezo.Evlerio.Dal.MutterKindPaket.ExaminationReader.IndicationReaders;
-using Dorrezo.Evlerio.Dal.MutterKindPaket.ExaminationReader.IndicationReaders.KonsilReaders;
-using Dorrezo.Evlerio.Dal.MutterKindPaket.ExaminationReader.UltraschallReaders;
-using Dorrezo.Evlerio.Dal.MutterKindPaket.ExaminationReader;
-using Dorrezo.Evlerio.Dal.MutterKindPaket.ExaminationReader.NotfallReaders;
-using Dorrezo.Evlerio.Dal.MutterKindPaket.ExaminationReader.RoutineReaders;
 using Dorrezo.Evlerio.Security;
-using MutterKind = Dorrezo.Evlerio.Beo.Common.MutterKind;
 
 namespace Dorrezo.Evlerio.Dal.Mutterpass
 {

@@ -4,7 +4,7 @@ using Dorrezo.Evlerio.Dal.MutterKindPaket;
 
 namespace Dorrezo.Evlerio.Dal.Mutterpass
 {
-    internal static class SonographyWriter
+    internal static partial class SonographyWriter
     {
         /// <summary>
         /// Builds one encounter for the first ultrasound screening and appends it to pSection.

@@ -4,8 +4,6 @@ using Dorrezo.Common;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Dal.MutterKindPaket;
-using Dorrezo.Evlerio.Security.Foundation;
-using Dorrezo.Evlerio.Security.Beo;
 
 namespace Dorrezo.Evlerio.Dal.Mutterpass
 {

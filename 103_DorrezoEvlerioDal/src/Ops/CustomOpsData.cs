@@ -5,7 +5,7 @@ using Dorrezo.Common.Data;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.Ops;
 using System.Data.SqlClient;
-using Dorrezo.Evlerio.Beo.Diagnoses.CustomBase;
+using static Dorrezo.Evlerio.Beo.Diagnoses.CustomBase;
 using Dorrezo.Evlerio.Beo.Common;
 
 namespace Dorrezo.Evlerio.Dal.Ops

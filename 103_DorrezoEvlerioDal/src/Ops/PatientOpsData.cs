@@ -4,7 +4,6 @@ using System.Data;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.Ops;
 using Dorrezo.Common.Data;
-using Dorrezo.Common.ErrorManagement;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Dal.Phr;
 using Dorrezo.Evlerio.Dal.Ops;

@@ -12,7 +12,6 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Dal.ContractManagement;
 using Dorrezo.Evlerio.Dal.Diagnoses;
-using Dorrezo.Evlerio.Dal.DynamicTextFragments;
 using Dorrezo.Evlerio.Dal.ScheinManagement;
 using Dorrezo.Evlerio.Dal.Leistungsvergabe;
 using Dorrezo.Evlerio.Dal.HausarztPlus;

@@ -7,31 +7,19 @@ using System.Text;
 
 using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
 using Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation;
-using Dorrezo.Evlerio.Beo.ClinicPartner;
 using Dorrezo.Evlerio.Beo.Diagnoses;
-using Dorrezo.Evlerio.Beo.FolderServices;
-using Dorrezo.Evlerio.Beo.ErrorManagement;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
-using Dorrezo.Evlerio.Beo.Medication.MedicamentPrescription;
-using Dorrezo.Evlerio.Beo.Medication.MedicationPlan;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Beo.SystemData;
-using Dorrezo.Evlerio.Beo.U11;
-using Dorrezo.Evlerio.Dal.Folder;
-using Dorrezo.Evlerio.Dal.Gebuehrenordnung;
 using Dorrezo.Evlerio.Dal.Leistungsvergabe;
-using Dorrezo.Evlerio.Dal.Medication.MedicamentPrescription;
-using Dorrezo.Evlerio.Dal.Medication.MedicationPlan;
 using Dorrezo.Evlerio.Dal.PatientManagement;
 using Dorrezo.Evlerio.Dal.ScheinManagement;
 using Dorrezo.Evlerio.Dal.HausarztPlus;
 using Dorrezo.Common;
 using Dorrezo.Common.Data;
 using Dorrezo.Common.DataContainer;
-using Dorrezo.Common.Client.Data;
 
 namespace Dorrezo.Evlerio.Dal.Accounting.PrivateLiquidation
 {
