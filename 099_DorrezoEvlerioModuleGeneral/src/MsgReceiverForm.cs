@@ -137,10 +137,9 @@ namespace Dorrezo.Evlerio.Module.General
                     string newCmd;
                     unsafe
                     {
-                        // cbData counts bytes of UTF-16 text including the terminating null. For
-                        // example, "ab" sent as 6 bytes gives 6/2 - 1 = 2 chars. A cbData below 2
-                        // yields a negative length, which the string constructor rejects.
-                        newCmd = new string((char*) ms.lpData, 0, ms.cbData/2 - 1);
+                        // cbData counts bytes of UTF-16 text without a terminating null (027
+                        // sends twice the character count), e.g. "ab" as 4 bytes gives 2 chars.
+                        newCmd = new string((char*) ms.lpData, 0, ms.cbData/2);
                     }
 
                     // The result is set before subscribers run.

@@ -5,6 +5,7 @@ using Dorrezo.Evlerio.Client.Services.Gdt;
 
 namespace Dorrezo.Evlerio.Module.General
 {
+	using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 	/// <summary>
 	/// Summary description for PatientRecordServiceCall.
 	/// </summary>

@@ -36,7 +36,7 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
         /// </summary>
         private Guid _ObjectId;
 
-        private ExternalMsgService.ExternalMsgCallbackDelegate _Callback = null;
+        private Client.Services.ExternalMsgService.ExternalMsgCallbackDelegate _Callback = null;
 
         private GdtProcedureType _ProcedureType = null;
 
@@ -48,7 +48,7 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
         /// <param name="type">Type of current gdt procedure.</param>
         /// <param name="objectId">Objeckt id of message (to identify it later).</param>
         /// <param name="callback">Delegate for callback.</param>
-        public GdtImportParameter(string inputFile, string outputFile, GdtProcedureType type, Guid objectId, ExternalMsgService.ExternalMsgCallbackDelegate callback)
+        public GdtImportParameter(string inputFile, string outputFile, GdtProcedureType type, Guid objectId, Client.Services.ExternalMsgService.ExternalMsgCallbackDelegate callback)
         {
             this._InputFile = inputFile;
             this._OutputFile = outputFile;
@@ -107,7 +107,7 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
             }
         }
 
-        public ExternalMsgService.ExternalMsgCallbackDelegate Callback
+        public Client.Services.ExternalMsgService.ExternalMsgCallbackDelegate Callback
         {
             get
             {

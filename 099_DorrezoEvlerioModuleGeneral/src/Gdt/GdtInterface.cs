@@ -8,6 +8,7 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 
 namespace Dorrezo.Evlerio.Module.General.Gdt
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// One device exchange, with its patient, cost center and permanent diagnoses.
     /// </summary>

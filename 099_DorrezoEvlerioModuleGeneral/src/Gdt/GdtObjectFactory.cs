@@ -60,7 +60,7 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
         /// </summary>
         /// <param name="arg"></param>
         /// <returns></returns>
-        public static GdtImportParameter CreateGdtImportParameter(ExternalMsgService.ExternalMsgEventArgs arg)
+        public static GdtImportParameter CreateGdtImportParameter(Client.Services.ExternalMsgService.ExternalMsgEventArgs arg)
         {
             // Returns null when the input file does not exist, after showing an error box, so
             // callers must handle a null result.

@@ -13,6 +13,7 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 
 namespace Dorrezo.Evlerio.Module.General.Gdt
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Implements a converter from a GDT package type 6301 to a <see cref="Patient"/> object.
     /// </summary>

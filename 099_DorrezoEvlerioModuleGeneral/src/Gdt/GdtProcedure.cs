@@ -13,6 +13,7 @@ using Dorrezo.Evlerio.Beo.Gdt;
 
 namespace Dorrezo.Evlerio.Module.General.Gdt
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// The concrete implementation of a GDT procedure.
     /// </summary>

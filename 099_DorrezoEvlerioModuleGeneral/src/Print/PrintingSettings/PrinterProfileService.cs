@@ -23,6 +23,7 @@ using FORPROF = Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.FormPr
 
 namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     public class PrinterProfileService : Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintingSettingsService
     {
         /// <summary>

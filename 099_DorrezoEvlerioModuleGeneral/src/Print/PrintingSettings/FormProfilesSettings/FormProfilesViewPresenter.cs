@@ -13,7 +13,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.FormProfilesSett
     /// <summary>
     /// Presenter Klasse für das FormProfilesView
     /// </summary>
-    public class FormProfilesViewPresenter : Presenter<IFormProfilesView>, IFormProfilesViewCommandTrigger
+    public class FormProfilesViewPresenter : Dorrezo.Evlerio.Gui.Presenter<IFormProfilesView>, IFormProfilesViewCommandTrigger
     {
         #region Felder
 

@@ -13,7 +13,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
   /// <summary>
   /// Defines a presenter to handle view interaction with the printer profile details.
   /// </summary>
-  public class PrinterProfileDetailsAreaPresenter : Presenter<IPrinterProfileDetailsArea>
+  public class PrinterProfileDetailsAreaPresenter : Dorrezo.Evlerio.Gui.Presenter<IPrinterProfileDetailsArea>
   {
     #region Fields
 

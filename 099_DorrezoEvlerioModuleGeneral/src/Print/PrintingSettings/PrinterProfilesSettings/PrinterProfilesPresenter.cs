@@ -15,7 +15,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
     /// <summary>
     /// Presenter for printer profiles.
     /// </summary>
-    public class PrinterProfilesPresenter : Presenter<IPrinterProfilesView>
+    public class PrinterProfilesPresenter : Dorrezo.Evlerio.Gui.Presenter<IPrinterProfilesView>
     {
         /// <summary>
         /// Set once in the constructor and never reassigned, so every save, delete and lookup goes

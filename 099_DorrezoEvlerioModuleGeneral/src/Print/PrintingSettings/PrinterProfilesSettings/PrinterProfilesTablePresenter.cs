@@ -17,7 +17,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
     /// <summary>
     /// Controller der PrintingPrinterProfileTable Benutzeroberfläche
     /// </summary>
-    public class PrinterProfilesTablePresenter : Presenter<IPrinterProfilesTable>
+    public class PrinterProfilesTablePresenter : Dorrezo.Evlerio.Gui.Presenter<IPrinterProfilesTable>
     {
         /// <summary>
         /// Initialisiert eine neue Instanz der <see cref="PrinterProfilesTablePresenter"/>-Klasse
