@@ -7,15 +7,12 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using System.Reflection;
 using Dorrezo.Evlerio.Client.Layouts;
-using Dorrezo.Evlerio.Client.Navigation;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Client.HelpSystem;
 using Dorrezo.Evlerio.Module.Accounting.PracticeFeeStatus;
 using Dorrezo.Evlerio.Module.Accounting.CodingRules;
 using Dorrezo.Evlerio.Module.Accounting.GUI;
 using Dorrezo.Evlerio.Module.Accounting.KVDT;
 using Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation;
-using Dorrezo.Evlerio.Module.Accounting.GKV;
 
 namespace Dorrezo.Evlerio.Module.Accounting
 {

@@ -4,12 +4,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.BG
     using System.Windows.Forms;
     using Dorrezo.Evlerio.Beo;
     using Dorrezo.Evlerio.Client;
-    using Dorrezo.Evlerio.Client.Controls;
     using Dorrezo.Evlerio.Client.DocumentView;
     using Dorrezo.Evlerio.Client.Layouts;
     using Dorrezo.Evlerio.Client.Services;
     using Dorrezo.Evlerio.Client.UI;
-    using Dorrezo.Evlerio.Module.Accounting.ScheinService;
     using Dorrezo.Evlerio.Security;
     internal class BGDocument    : Document
     {

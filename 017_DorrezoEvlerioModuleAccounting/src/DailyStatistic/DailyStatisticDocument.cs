@@ -30,7 +30,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
         /// <summary>
         /// the statistics (all) view
         /// </summary>
-        StatisticsView _StatisticMainView;
+        DailyStatisticView _StatisticMainView;
 
         /// <summary>
         /// the missing diagnoses view
@@ -305,7 +305,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                 }
             else
                 {
-                _StatisticMainView = new StatisticsView();
+                _StatisticMainView = new DailyStatisticView();
                 childWindow.AddSubView(SR.ViewAll, _StatisticMainView, SR.ViewAll);
                 _StatisticMainView.InitializeControls();
 

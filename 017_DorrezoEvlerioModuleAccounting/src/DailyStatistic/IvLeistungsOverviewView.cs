@@ -13,20 +13,15 @@ using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Accounting.DailyStatistic.Events;
-using Dorrezo.Evlerio.Module.Accounting.DailyStatistic.Print;
-using Dorrezo.Evlerio.Module.Patient.ScheinManagement;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
-using Dorrezo.Evlerio.Services.PropertyService.WebService;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Win.Print;
 using System.Windows.Forms.VisualStyles;
 using Dorrezo.Common.Print;
-using Dorrezo.Evlerio.Beo.Patient;
 using Dorrezo.Evlerio.Services.Printing.Common;
 using MimeKit;
 using MimeKit.Cryptography;
-using Dorrezo.Evlerio.Module.Patient.Leistungsvergabe;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Leistungsvergabe;
 
 

@@ -14,7 +14,6 @@ using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.Accounting.DailyStatistics;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
-using Dorrezo.Common.Sorting;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Client;

@@ -9,7 +9,6 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Win;
 
-using Dorrezo.Evlerio.Module.Accounting.DailyStatistic.Data;
 using Dorrezo.Evlerio.Module.Accounting.DailyStatistic.Events;
 
 namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic

@@ -1110,7 +1110,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
             switch (_DisplayType)
             {
                 case DisplayType.All:
-                    parentView = this.Parent.Parent as StatisticsView;
+                    parentView = this.Parent.Parent as DailyStatisticView;
                     break;
                 case DisplayType.DiagnosisErrors:
                     parentView = this.Parent.Parent as MissingDiagnosesView;

@@ -4,8 +4,6 @@ using Dorrezo.Evlerio.Beo.Accounting.KVDT;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Beo.Accounting.BillingMatrix;
-using Dorrezo.Evlerio.Services.Legacy.BillingMatrix;
 using Dorrezo.Common;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 

@@ -1,22 +1,11 @@
-using Dorrezo.Evlerio.Beo.AgreementManagement;
-using Dorrezo.Evlerio.Beo.Basis;
-using Dorrezo.Evlerio.Beo.Cache;
-using Dorrezo.Evlerio.Beo.Documentation;
-using Dorrezo.Evlerio.Beo.Documentation.Kurve;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.Evlerio.Beo.Queries;
-using Dorrezo.Evlerio.Beo.Queries.Parameters;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Beo.Tools;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Module.Patient.Common;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
-using Dorrezo.Evlerio.Services.PropertyService.UI.Contract;
-using Dorrezo.Fxr.Runtime.Manager.CSharp;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 {

@@ -1,5 +1,4 @@
 using System.Drawing;
-using Dorrezo.Evlerio.Module.Patient.GUI;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PracticeFeeStatus
 {

@@ -1,6 +1,5 @@
 using System.Drawing;
 using Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement;
-using Dorrezo.Evlerio.Module.Patient.GUI;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PracticeFeeStatus
 {

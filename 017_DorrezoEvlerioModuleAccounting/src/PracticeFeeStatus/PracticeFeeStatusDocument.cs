@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Client.Backstage.Toolbar.Item;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.Services;

@@ -5,7 +5,6 @@ using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Win.Controls.Help;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Dorrezo.Evlerio.Security;

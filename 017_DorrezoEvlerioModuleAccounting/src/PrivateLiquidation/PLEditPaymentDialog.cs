@@ -13,8 +13,6 @@ using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.Print;
-using Dorrezo.Evlerio.Client.Services.Pager;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.Accounting;

@@ -2,15 +2,11 @@ using System.Windows.Forms;
 using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.Reporting;
-using Dorrezo.Evlerio.Client.Reporting.ReportControl;
 using Dorrezo.Evlerio.Beo.Accounting;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Beo.Patient;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Security.PrivateLiquidation;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Infragistics.Win.UltraWinGrid;
 

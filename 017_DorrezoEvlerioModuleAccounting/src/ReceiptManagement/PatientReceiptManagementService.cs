@@ -8,12 +8,8 @@ using System.Text;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Client.UI.MasterData;
-using Dorrezo.Evlerio.Client.UI.Person;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Security.Services;
 using LegacyAccounting = Dorrezo.Evlerio.Services.Legacy.Contract.Accounting;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Patient;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using Dorrezo.Evlerio.Services.Printing.Common;
@@ -26,7 +22,6 @@ using Dorrezo.Common;
 using PrintService = Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Beo.Device;
 
 namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
 {

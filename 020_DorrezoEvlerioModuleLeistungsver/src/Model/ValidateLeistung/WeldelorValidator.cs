@@ -5,7 +5,6 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Beo.Base;
 using Dorrezo.Common.Services;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model.ValidateLeistung

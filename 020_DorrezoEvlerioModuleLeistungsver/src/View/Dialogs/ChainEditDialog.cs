@@ -7,7 +7,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
-using Dorrezo.Evlerio.Module.Leistungsvergabe.Properties;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 {
