@@ -16,6 +16,7 @@ using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.ContractManagement
 {
+	using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 	/// <summary>
 	/// This service provides methods for the participation logic.
 	/// For example you can create a new CareProviderParticipation or set the cancellation date for a specified PatientParticipation.

@@ -22,6 +22,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus
 {
+	using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 	public partial class HausarztPlusService : ContractManagementService, IHausarztPlusService
 	{
 		/// <summary>

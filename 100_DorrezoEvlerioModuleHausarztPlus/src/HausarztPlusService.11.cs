@@ -10,10 +10,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
   using Client;
   using Client.UI;
   using Security;
-  using Security.Constants;
   using Beo.HausarztPlus;
   using Client.Services;
-  using Windows.Controls.List;
   using Beo;
   using Beo.HausarztPlus.Teilnahmeerklaerung;
   using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
@@ -23,19 +21,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
   using LegacyHausarztPlus = Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
   using Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement;
   using Dorrezo.Evlerio.Client.Tools;
-  using Dorrezo.Evlerio.Module.ContractManagement.Dialog.Report.HausarztPlus;
-  using Client.Controls.DataProcessing;
-  using static Dorrezo.Evlerio.Module.ContractManagement.FormRuntimeModelHelper;
   using Security.Wrapper;
   using Dorrezo.Evlerio.Beo.FormRuntime;
-  using Module.ContractManagement.Dialog;
-  using Module.ContractManagement.Dialog.Preferences;
-  using Module.ContractManagement.Dialog.Report;
-  using Vintasoft.Imaging;
-  using Vintasoft.Imaging.ImageProcessing.Filters;
-  using Vintasoft.Imaging.BarCodeRecognition;
-  using Vintasoft.Imaging.Codecs.Encoders;
-  using Vintasoft.Imaging.Codecs.Formats;
 
   using Beo.ContractManagement;
 

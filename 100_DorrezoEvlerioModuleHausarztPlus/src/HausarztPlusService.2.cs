@@ -6,15 +6,11 @@ using System.Diagnostics.CodeAnalysis;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Common.Localization;
-using Dorrezo.Evlerio.Client.SystemManagement.DTO;
 using Dorrezo.Evlerio.Module.ContractManagement;
 using Dorrezo.Common.Services;
-using Dorrezo.Evlerio.Beo.Abrechnung;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.Evlerio.Client.Services.DTO;
 using Dorrezo.Evlerio.Module.HausarztPlus.Accounting;
 using IHausarztPlusService = Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus.IHausarztPlusService;
 using ServiceManager = Dorrezo.Common.Services.ServiceManager;
@@ -24,24 +20,14 @@ using SW=Dorrezo.Evlerio.Beo.Plugin.SituationswirksamerWert;
 using System.Diagnostics;
 using System.Linq;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
-using Dorrezo.Evlerio.Client.SystemManagement.Services;
-using Dorrezo.Evlerio.Client.SystemManagement.SystemSettings;
-using Dorrezo.Evlerio.Common.Structure;
 using BeoCommon = Dorrezo.Evlerio.Beo.Common;
-using Dorrezo.Evlerio.Common.Structure.Constants;
-using Dorrezo.Evlerio.Security.Legacy.Utility;
-using Dorrezo.Evlerio.Services.Launch.Contract;
-using Dorrezo.Evlerio.Services.Printing.Common.DTO;
-using Dorrezo.Evlerio.Services.Printing.Common.DTO.Flags.Printer;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
-using Mvp.Xml.Common.XPath;
-using Dorrezo.Evlerio.Services.Printing.UI.Contract.Interface.DefaultFormRuntime;
 using Microsoft.Win32;
-using Dorrezo.Evlerio.Beo.Plugin.PatientRecordDiagnosisComment;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     public partial class HausarztPlusService : ContractManagementService, Dorrezo.Evlerio.Client.Services.IHausarztPlusService, IPrintClientService
     {
         #region Accounting

@@ -10,7 +10,6 @@ using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.HausarztPlus.Accounting;
-using Dorrezo.Evlerio.Module.HausarztPlus.Editor;
 using Dorrezo.Evlerio.Module.HausarztPlus.Print;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.Wrapper;

@@ -21,7 +21,8 @@ using Dorrezo.Fxr.Foundation;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus
 {
-    public partial class HausarztPlusService : ContractManagement.ContractManagementService, IHausarztPlusService, IPrintClientService
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+    public partial class HausarztPlusService : Dorrezo.Evlerio.Module.ContractManagement.ContractManagementService, IHausarztPlusService, IPrintClientService
     {
         /// <summary>
         /// Opens a window for the participation in 

@@ -11,7 +11,6 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Module.ContractManagement;
 using Dorrezo.Evlerio.Module.HausarztPlus.Text;
-using Dorrezo.Evlerio.Module.HausarztPlus.Text.Controls;
 using Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs;
 using Dorrezo.Evlerio.Module.HausarztPlus.Text.Search;
 using Dorrezo.Evlerio.Security;
@@ -35,6 +34,7 @@ using System.IO;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     using IHausarztPlusService = Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus.IHausarztPlusService;
     using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 

@@ -19,6 +19,7 @@ using System.Xml;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Implementiert die Funktionalität des IHausarztPlusService-Diensts
     /// </summary>

@@ -16,7 +16,7 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Information;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.Services.Contracts;
+using Dorrezo.Evlerio.Module.ContractManagement;
 using Dorrezo.Evlerio.Module.HausarztPlus.Accounting;
 using Dorrezo.Evlerio.Module.HausarztPlus.Controls;
 using Dorrezo.Evlerio.Security;
@@ -25,11 +25,10 @@ using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
-using Dorrezo.Common.Tools;
-using Dorrezo.UI.Util;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     public partial class HausarztPlusService : ContractManagementService, IHausarztPlusService, IPrintClientService
     {
         #region Methods

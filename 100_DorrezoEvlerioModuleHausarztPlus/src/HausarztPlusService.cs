@@ -8,7 +8,6 @@ using Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.Evlerio.Beo.Appointment;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.HausarztPlus.Accounting;
 using Dorrezo.Evlerio.Beo.Common;
@@ -24,6 +23,7 @@ using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     ///  Service class to provide functionality that is used on several dialogs.
     /// </summary>

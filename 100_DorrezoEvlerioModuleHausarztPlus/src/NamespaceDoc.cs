@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 
-[assembly: CLSCompliant(true), InternalsVisibleTo("Dorrezo.Evlerio.Module.HausarztPlus.PluginUnitTests")]
+[assembly: InternalsVisibleTo("Dorrezo.Evlerio.Module.HausarztPlus.PluginUnitTests")]
 
 //
 // Do not change namespace name

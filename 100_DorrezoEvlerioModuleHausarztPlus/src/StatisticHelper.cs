@@ -12,7 +12,6 @@ using Dorrezo.Evlerio.Client;
 using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Client.Wrapper;
 using Dorrezo.Evlerio.Security;
 using Infragistics.Win.UltraWinEditors;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;

@@ -4,7 +4,6 @@ using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.Services;
 using System.Diagnostics;
-using Dorrezo.Evlerio.Module.HausarztPlus.Properties;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Drawing.Printing;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Module.HausarztPlus.Properties;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
 {

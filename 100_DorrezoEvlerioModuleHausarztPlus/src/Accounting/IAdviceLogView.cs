@@ -4,7 +4,6 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
     using System.Collections.Generic;
     using System.Data;
     using Dorrezo.Evlerio.Beo.HausarztPlus;
-    using Dorrezo.Evlerio.Beo.HausarztPlus.Accounting;
     using Dorrezo.Evlerio.Client.DocumentView;
     using Dorrezo.Evlerio.Client.UI;
     using Dorrezo.Evlerio.Security;

@@ -542,7 +542,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
 
         public List<long> LoggedCareProvider { get; set; }
 
-        public Document AccountingDocument => this.Document;
+        public Dorrezo.Evlerio.Client.DocumentView.Document AccountingDocument => this.Document;
 
         #endregion Properties
         #endregion

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
-using Dorrezo.Evlerio.Beo.Legacy.Patient;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.Client.UI;

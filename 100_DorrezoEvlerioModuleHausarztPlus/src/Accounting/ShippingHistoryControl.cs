@@ -14,34 +14,25 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 
 using Dorrezo.Common;
-using Dorrezo.Common.Statistic;
-using Dorrezo.Common.Crypto;
 
 //CORE SERVICES and TOOLS
-using Dorrezo.Evlerio.Client.Services.PatientService;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.Client.Services.LeistungService;
 
 //OTHER BASE SERVICESERVICES and TOOLS
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
-using Dorrezo.Evlerio.Services.FormRuntime.UIContract.Core;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 
 //MODULE SERVICES
 using Dorrezo.Evlerio.Services.Legacy.Patient.Contract;
 
 //EVLERIO MODULE STUFF
-using Dorrezo.Evlerio.Module.Base;
-using Dorrezo.Evlerio.Module.HausarztPlus.Accounting.Print;
 
 using Dorrezo.Evlerio.Win.Print;
 using Dorrezo.Evlerio.Win;
-using Dorrezo.Evlerio.Win.Interfaces;
 
 using Dorrezo.Evlerio.Beo.Common;
-using Dorrezo.Evlerio.Beo.Common.ScheinState;
-using Dorrezo.Evlerio.Beo.Interfaces.Common;
 
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 

@@ -19,8 +19,6 @@ using Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using Dorrezo.Evlerio.Win.Print;
 using Dorrezo.Common;
-using Dorrezo.Common.Codes;
-using Dorrezo.Common.Codes.Helper;
 
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
@@ -305,7 +303,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
         /// <param name="documentName">Name des Dokumentes</param>
         /// <param name="documentId">Id des Dokumentes</param>
         /// <returns>Druckoptionen</returns>
-        internal PrintingSettings.ProfileSettingsResult GetPrintSettings(string documentType, string documentVersion, string documentName, long documentId)
+        internal ProfileSettingsResult GetPrintSettings(string documentType, string documentVersion, string documentName, long documentId)
         {
             IPrintService printService = ServiceManager.GetService<IPrintService>();
             // The item is keyed by the daily-statistic service ID and the given document ID. Type

@@ -1,9 +1,6 @@
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Client.Events;
 using Dorrezo.Evlerio.Client.Layouts;
-using Dorrezo.Evlerio.Utility;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.Office;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Dorrezo.Evlerio.Security.Wrapper;
-using Dorrezo.Evlerio.Beo.Aop;
-using Dorrezo.Evlerio.Client.Aop;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Client;

@@ -77,7 +77,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.LeistungSearch
             InitializeLeistungsZiffer("");
         }
 
-        protected override void OnSearchTermChanged(object sender, SearchTermChangedEventArgs e)
+        protected internal override void OnSearchTermChanged(object sender, SearchTermChangedEventArgs e)
         {
             // InProgress is reset in finally, so it is cleared even when the search throws.
             InProgress = true;

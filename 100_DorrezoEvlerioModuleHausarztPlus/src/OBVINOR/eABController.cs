@@ -29,6 +29,7 @@ using ClientCommon  = Dorrezo.Common;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     internal class eABController : IDisposable
     {
         #region Member/Properties

@@ -5,7 +5,6 @@ using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Client.Objects;
 using System.Windows.Forms;
 using System.IO;
 using Infragistics.Win.UltraWinTree;

@@ -6,13 +6,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 	using System.Data;
 	using System.Drawing;
 	using System.Windows.Forms;
-	using Dorrezo.Evlerio.Beo.DataSheet;
 	using Dorrezo.Evlerio.Beo.HausarztPlus.Classes;
 	using Dorrezo.Evlerio.Client;
 	using Dorrezo.Evlerio.Client.DocumentView;
 	using Dorrezo.Evlerio.Client.Services;
-	using Dorrezo.Evlerio.Client.Split.Docking.Ultra;
-	using Dorrezo.Evlerio.Client.SubViews;
 	using Dorrezo.Evlerio.Client.Tools;
 	using Dorrezo.Evlerio.Client.UI;
 	using Dorrezo.Evlerio.Security;

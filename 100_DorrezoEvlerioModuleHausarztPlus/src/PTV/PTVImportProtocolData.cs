@@ -3,7 +3,6 @@ using System;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes;
 using Dorrezo.Evlerio.Client.UI;
-using Mvp.Xml.Common;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 #endregion
 

@@ -18,6 +18,7 @@ using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Common.Util;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
+using ColumnHeader = System.Windows.Forms.ColumnHeader;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 {

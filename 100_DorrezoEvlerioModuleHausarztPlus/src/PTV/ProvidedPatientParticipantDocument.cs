@@ -4,19 +4,14 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Dorrezo.Beo;
 using Dorrezo.Common;
 
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Client.Document;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.AppMain;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.Spring;
-using Dorrezo.Evlerio.Client.Popups;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using Dorrezo.Evlerio.Module.HausarztPlus;

@@ -14,7 +14,6 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Beo.ContractManagement;
-using Dorrezo.Evlerio.Module.ContractManagement.UI.Views;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Win;
@@ -28,8 +27,6 @@ using Dorrezo.Evlerio.Services;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes;
-using Dorrezo.Evlerio.Beo.HausarztPlus.StatisticParticipant;
-using Dorrezo.Evlerio.Beo.HausarztPlus.StatisticParticipant.Classes;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 using System.Drawing;
 

@@ -3,9 +3,6 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
     using System.Collections.Generic;
 
     using Dorrezo.Evlerio.Beo.HausarztPlus;
-    using Dorrezo.Evlerio.Beo.HausarztPlus.AssessmentRequestDecision;
-    using Dorrezo.Evlerio.Beo.HausarztPlus.Patient;
-    using Dorrezo.Evlerio.Beo.HausarztPlus.PatientContractManagement;
     using Dorrezo.Evlerio.Client.DocumentView;
     using Dorrezo.Evlerio.Client.UI;
     using Dorrezo.Evlerio.Security;

@@ -28,13 +28,13 @@ using Dorrezo.Common;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;
-using Dorrezo.Evlerio.Win.Core;
 using Control = System.Windows.Forms.Control;
 
 #endregion
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Pfad: Eigene HZV-Praxis -> Patientenliste -> rechte Maustaste auf gewählten Pateinten -> Betreuung hzV -> Einschreibung in die HzVs-Verträge
     /// </summary>

@@ -9,7 +9,6 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
-using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.Extensions;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using Dorrezo.Fxr.Foundation;
 

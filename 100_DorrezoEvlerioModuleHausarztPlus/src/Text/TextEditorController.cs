@@ -18,6 +18,7 @@ using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 {
+	using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 	internal class TextEditorController : IDisposable
 	{
 		public event EventHandler<TextEditorSavedEventArgs> EditorSaved;

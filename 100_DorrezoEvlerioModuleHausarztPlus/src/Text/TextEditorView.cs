@@ -7,10 +7,7 @@ using System.IO;
 
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Client.Printing;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.LayoutManager;
-using Dorrezo.Evlerio.Client.ObjectContainer;
 using System.Globalization;
 using Dorrezo.Common.EventHelper;
 using System.Diagnostics;

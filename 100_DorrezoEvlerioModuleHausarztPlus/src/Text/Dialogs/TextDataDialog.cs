@@ -8,7 +8,6 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Dialogs;
-using NTrace = Dorrezo.Common.Trace.NTrace;
 using Dorrezo.Evlerio.Win.Tools.MandatoryFieldExtender;
 using Dorrezo.Evlerio.Beo.Text;
 

@@ -13,17 +13,13 @@ using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.Text;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
-using Dorrezo.Evlerio.Beo.EpisodeManagement;
-using Dorrezo.Evlerio.Beo.LabourOrderManagement;
-using Dorrezo.Evlerio.Beo.Security.Constants;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Security;
-using Dorrezo.Evlerio.Services.Legacy.Contract.TextManagement;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     public partial class TextOptions : DialogBase
     {
         /// <summary>

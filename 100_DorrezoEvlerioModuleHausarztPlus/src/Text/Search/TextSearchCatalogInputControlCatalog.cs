@@ -12,7 +12,6 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.Common;
-using Dorrezo.Evlerio.Beo.Security;
 using Dorrezo.Evlerio.Beo.Text;
 using Dorrezo.Common;
 using Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs;

@@ -22,6 +22,7 @@ using Infragistics.Win.UltraWinToolbars;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     [ToolboxItem(false)]
     public partial class TextSearchChildWindowText : SearchCustomControl
     {

@@ -46,7 +46,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
         /// Splitter checks are handed to the TextSearchWindow. In any other search window nothing
         /// is adjusted.
         /// </summary>
-        protected override void ValidateSplitterDistances(SearchCustomControl activatedControl)
+        protected internal override void ValidateSplitterDistances(SearchCustomControl activatedControl)
         {
             if (SearchChildWindow.SearchWindow is TextSearchWindow)
             {

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.Text;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Infragistics.Shared.Serialization;
 using Dorrezo.Evlerio.Client.Services;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
@@ -26,7 +25,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
         /// Shows the details panel only for a node whose Tag is a TextData. Every other case hides
         /// it, including a host window that is not a TextSearchWindow.
         /// </summary>
-        protected override void OnSelectedSearchResultChanged(object sender, Win.SelectedSearchResultChangedEventArgs e)
+        protected internal override void OnSelectedSearchResultChanged(object sender, Win.SelectedSearchResultChangedEventArgs e)
         {
             // Base-Aufruf
             base.OnSelectedSearchResultChanged(sender, e);

@@ -9,19 +9,17 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Beo.Text;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Module.HausarztPlus.Checkup;
-using Dorrezo.Evlerio.Module.HausarztPlus.Model;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.FormDesigner.FormElements;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
-using Dorrezo.Evlerio.Module.HausarztPlus.Text.Text;
 using Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Summary description for TextSearchResultsControlCatalog.
     /// </summary>
@@ -176,7 +174,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
             base.Dispose(disposing);
         }
 
-        protected override void OnSelectedCatalogItemChanged(
+        protected internal override void OnSelectedCatalogItemChanged(
             object sender, SelectedCatalogItemChangedEventArgs e)
         {
             base.OnSelectedCatalogItemChanged(sender, e);

@@ -10,7 +10,6 @@ using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Beo.Text;
-using Dorrezo.Common.Trace;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
 {

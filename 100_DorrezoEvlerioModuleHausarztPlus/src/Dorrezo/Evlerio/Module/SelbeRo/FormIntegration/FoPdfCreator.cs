@@ -4,7 +4,6 @@ using System.IO;
 using System.Xml;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Client.Mdi;
 using System.Xml.XPath;
 using Dorrezo.Common;
 using System.Collections;
@@ -81,6 +80,7 @@ namespace Dorrezo.Evlerio.Module.SelbeRo.FormIntegration
                 {
                     //1. Dokument im Stream speichern
                     foDocument.Save(fdocstream);
+                    fdocstream.Position = 0;
                     //2. Generieren das Output als PDF
                     doc.generate(fdocstream, null, output, false, userObjects);
                 }

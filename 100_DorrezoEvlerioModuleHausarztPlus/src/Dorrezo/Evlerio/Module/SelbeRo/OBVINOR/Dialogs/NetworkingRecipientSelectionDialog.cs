@@ -7,13 +7,11 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Beo.SelbeRo;
+using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Client.Dialogs;
-using Dorrezo.Evlerio.Client.Mdi;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Legacy.Patient.Contract;
 using Dorrezo.Evlerio.Security;
 using Infragistics.Win.UltraWinGrid;
 
