@@ -1,6 +1,7 @@
 namespace Dorrezo.Evlerio.Services.FormRuntime.Entity.Contract
 {
     using Dorrezo.Common.Data;
+    using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
     using Dorrezo.Fxr;
 
     /// <summary>

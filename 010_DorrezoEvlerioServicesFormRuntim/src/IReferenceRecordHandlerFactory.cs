@@ -1,6 +1,6 @@
 namespace Dorrezo.Evlerio.Services.FormRuntime.Entity.Contract
 {
-    using Dorrezo.Evlerio.Services.FormRuntime.Common;
+    using Dorrezo.Evlerio.Services.FormRuntime.UI.Common;
     using StructureMap;
 
     /// <summary>

@@ -13,6 +13,8 @@ using StructureMap;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 {
+    using Medication = Dorrezo.Fxr.Elements.Medication;
+
     /// <summary>
     /// Base for plug-ins that attach behaviour to form instances. Keeps one container per instance
     /// id and offers static helpers that read or write a field by id, doing nothing (or returning a

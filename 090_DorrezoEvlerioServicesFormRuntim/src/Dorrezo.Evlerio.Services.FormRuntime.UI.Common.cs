@@ -15,6 +15,7 @@ using System.Text;
 using Dorrezo.Fxr.Common.Util;
 using Dorrezo.Fxr;
 using Dorrezo.Fxr.Foundation;
+using BindingContext = Dorrezo.Fxr.Foundation.BindingContext;
 using System.Resources;
 using Dorrezo.Common;
 using System.Text.RegularExpressions;

@@ -1,0 +1,48 @@
+using System;
+using Dorrezo.Evlerio.Services.FormRuntime.UI.Common;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.FormRuntime
+{
+    /// <summary>
+    /// The form runtime's shared types (090): the central-print token with which a saved form is
+    /// sent to the central print and opened again from it (004 creates it, 050's print driver
+    /// parses it), and the ribbon locator of a form template.
+    /// </summary>
+    public class FormRuntimeCommonTests
+    {
+        [Fact]
+        public void CentralPrintTokenOpensTheRecordItNames()
+        {
+            string token = CentralPrintToken.CreateToken(4711, RegistryType.DefaultReferenceRecord, DisplayContext.Dialog);
+
+            FormConfiguration configuration = CentralPrintToken.ParseToken(token);
+
+            Assert.Equal(4711, configuration.RecordId);
+            Assert.Equal(RegistryType.DefaultReferenceRecord, configuration.RegistryType);
+            Assert.Equal(DisplayContext.Dialog, configuration.DisplayAs);
+        }
+
+        [Fact]
+        public void CentralPrintTokenWithoutAStoredRecordIsRefused()
+        {
+            string token = CentralPrintToken.CreateToken(0, RegistryType.Phr, DisplayContext.SubView);
+
+            var error = Assert.Throws<ArgumentException>(() => CentralPrintToken.ParseToken(token));
+            Assert.False(string.IsNullOrEmpty(error.Message));
+        }
+
+        [Fact]
+        public void LocatorTakesTabGroupAndGalleryAndRefusesOtherShapes()
+        {
+            var locator = new Locator("/Eigene Formulare/Eigene Formulare/FormularChart");
+
+            Assert.Equal("Eigene Formulare", locator.Tab);
+            Assert.Equal("Eigene Formulare", locator.Group);
+            Assert.Equal("FormularChart", locator.Chart);
+            Assert.Null(locator.PopUp);
+            Assert.Throws<ArgumentException>(() => new Locator("Tab/Group"));
+            Assert.Throws<ArgumentException>(() => new Locator("/Tab/Gr*up"));
+        }
+    }
+}
