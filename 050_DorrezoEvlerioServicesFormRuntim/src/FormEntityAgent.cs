@@ -6,6 +6,7 @@ using Dorrezo.Common;
 using Dorrezo.Common.Services;
 using Dorrezo.Fxr.Foundation;
 using DataContext = Dorrezo.Fxr.Foundation.DataContext;
+using FormEntityClient = Dorrezo.Evlerio.Services.FormRuntime.Entity.Contract.FormEntityClient;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
 {
@@ -225,16 +226,16 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
 
 		private static FormEntityClient.RegistryTypeDto ConvertRegistryType(RegistryType registryType)
 		{
-			var result = FormEntityClient.RegistryTypeDto.INCIDENT;
-			if (registryType == RegistryType.PATIENT) result = FormEntityClient.RegistryTypeDto.PATIENT;
+			var result = FormEntityClient.RegistryTypeDto.DefaultReferenceRecord;
+			if (registryType == RegistryType.Phr) result = FormEntityClient.RegistryTypeDto.Phr;
 
 			return result;
 		}
 
 		private static RegistryType ConvertRegistryType(FormEntityClient.RegistryTypeDto registryTypeDto)
 		{
-			var result = RegistryType.INCIDENT;
-			if (registryTypeDto == FormEntityClient.RegistryTypeDto.PATIENT) result = RegistryType.PATIENT;
+			var result = RegistryType.DefaultReferenceRecord;
+			if (registryTypeDto == FormEntityClient.RegistryTypeDto.Phr) result = RegistryType.Phr;
 
 			return result;
 		}

@@ -16,6 +16,7 @@ using Dorrezo.Fxr.Elements;
 using Dorrezo.Fxr.Foundation;
 using Dorrezo.Fxr.Presentation;
 using Dorrezo.Fxr.Util;
+using BindingContext = Dorrezo.Fxr.Foundation.BindingContext;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
 {

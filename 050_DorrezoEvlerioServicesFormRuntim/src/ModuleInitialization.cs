@@ -1,6 +1,9 @@
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
+using Dorrezo.Evlerio.Services.FormRuntime.Entity.Contract.AutoComplete;
+using Dorrezo.Evlerio.Services.FormRuntime.Entity.Contract.FormEntityClient;
+using Dorrezo.Evlerio.Services.FormRuntime.Entity.Contract.FormTemplateClient;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using Dorrezo.Common;
@@ -24,6 +27,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
         public void InitializeModule()
         {
             ConfigureStructureMap();
+            RegisterServiceClients();
             StartAsyncOperations();
             ExportModuleServices();
             CreateStatusButtons();
@@ -40,6 +44,17 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
                 StructureMapConfiguration.UseDefaultStructureMapConfigFile = false;
             }
             StructureMapConfiguration.AddRegistry(new DependencyConfiguration());
+        }
+
+        /// <summary>
+        /// The clients of the form services, which the agents take from the service manager; the
+        /// template client answers the start's request for the known templates, so they come first.
+        /// </summary>
+        private static void RegisterServiceClients()
+        {
+            Dorrezo.Common.Services.ServiceManager.AddServiceFactory(new Dorrezo.Common.Services.StaticChannelFactory(typeof(IFormTemplateClient), new FormTemplateServiceProxy()));
+            Dorrezo.Common.Services.ServiceManager.AddServiceFactory(new Dorrezo.Common.Services.StaticChannelFactory(typeof(IFormEntityClient), new FormEntityServiceProxy()));
+            Dorrezo.Common.Services.ServiceManager.AddServiceFactory(new Dorrezo.Common.Services.StaticChannelFactory(typeof(IAutoCompleteEntriesClient), new AutoCompleteEntriesServiceProxy()));
         }
 
         private static void StartAsyncOperations()

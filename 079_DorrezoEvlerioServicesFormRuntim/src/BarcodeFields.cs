@@ -26,6 +26,31 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         public new List<BarcodeField> Fields { get; set; }
 
+        /// <summary>
+        /// One barcode box of a form: its area and place on the page, the template field that
+        /// holds its content and the field it is named by.
+        /// </summary>
+        public BarcodeFields()
+        {
+            this.Fields = new List<BarcodeField>();
+        }
+
+        public string BarcodeArea { get; set; }
+
+        public int BarcodeLeft { get; set; }
+
+        public int BarcodeTop { get; set; }
+
+        public int BarcodeWidth { get; set; }
+
+        public int BarcodeHeight { get; set; }
+
+        public string Templatefield { get; set; }
+
+        public string FieldName { get; set; }
+
+        public string AreaType { get; set; }
+
         public BarcodeFields(FormResolutionKey frk, int pageNumber)
         {
             this.Fields = new List<BarcodeField>();

@@ -137,13 +137,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// </summary>
         public IFormCreationExpression WhenSavedCreatesPhrEntry()
         {
-            _Configuration.RegistryType = RegistryType.PatientHealthRecord;
+            _Configuration.RegistryType = RegistryType.Phr;
             return this;
         }
 
         public IFormCreationExpression WhenSavedCreatesReferenceRecord()
         {
-            _Configuration.RegistryType = RegistryType.ReferenceRecords;
+            _Configuration.RegistryType = RegistryType.DefaultReferenceRecord;
             return this;
         }
 

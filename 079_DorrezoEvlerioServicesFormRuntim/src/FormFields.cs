@@ -63,6 +63,16 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         public FormResolutionKey FormKey { get; set; }
 
+        /// <summary>
+        /// How the form is printed ("PDF", "COUPON", "MANPRINT"; empty when not named).
+        /// </summary>
+        public string PrintArea { get; set; }
+
+        /// <summary>
+        /// The first page of the printed form, as the form definition gives it.
+        /// </summary>
+        public int StartPage { get; set; }
+
         public int Pages { get { return _Pages; } }
 
         public NumerationType Type { get { return _Type; } }

@@ -382,7 +382,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// moved above it, Muster12 would still be null here and the type initializer would throw.
         /// The result is "Muster_12_Rev1".
         /// </summary>
-        public static FormResolutionKey Muster12Rev1 = new FormResolutionKey(FormularDefinitions.Muster12.TemplateName + "_Rev1");
+        public static FormResolutionKey Muster12Rev1 = new FormResolutionKey(FormularDefinitions.Muster12.UniqueName + "_Rev1");
         public static readonly FormFields Muster12Rev1_FormFields = new FormFields
         {
           PrintArea = "PDF",
@@ -392,7 +392,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// Built from the Rev1 name, not the base name, so the key is "Muster_12_Rev1_Rev2".
         /// Muster12Rev1 must be declared above this line.
         /// </summary>
-        public static FormResolutionKey Muster12Rev2 = new FormResolutionKey(FormularDefinitions.Muster12Rev1.TemplateName + "_Rev2");
+        public static FormResolutionKey Muster12Rev2 = new FormResolutionKey(FormularDefinitions.Muster12Rev1.UniqueName + "_Rev2");
         /// <summary>
         /// Unlike most entries, this field is not readonly, so the instance in the validation list
         /// can be replaced at runtime. Replacing it after the list is built leaves the old instance
@@ -406,7 +406,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// <summary>
         /// Depends on Muster12VALRODEX being initialized first and yields "Muster_12_VALRODEX_Rev1".
         /// </summary>
-        public static FormResolutionKey Muster12VALRODEXRev1 = new FormResolutionKey(FormularDefinitions.Muster12VALRODEX.TemplateName + "_Rev1");
+        public static FormResolutionKey Muster12VALRODEXRev1 = new FormResolutionKey(FormularDefinitions.Muster12VALRODEX.UniqueName + "_Rev1");
         public static readonly FormFields Muster12VALRODEXRev1_FormFields = new FormFields
         {
           PrintArea = "PDF",
@@ -416,7 +416,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// Chains on the VALRODEX Rev1 name and gives "Muster_12_VALRODEX_Rev1_Rev2". Keep it below
         /// Muster12VALRODEXRev1.
         /// </summary>
-        public static FormResolutionKey Muster12VALRODEXRev2 = new FormResolutionKey(FormularDefinitions.Muster12VALRODEXRev1.TemplateName + "_Rev2");
+        public static FormResolutionKey Muster12VALRODEXRev2 = new FormResolutionKey(FormularDefinitions.Muster12VALRODEXRev1.UniqueName + "_Rev2");
         public static FormFields Muster12VALRODEXRev2_FormFields = new FormFields
         {
           PrintArea = "PDF",
@@ -426,7 +426,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// Chains on Muster12Rev2, giving "Muster_12_Rev1_Rev2_Rev3". Every link in the chain must
         /// be declared above it.
         /// </summary>
-        public static FormResolutionKey Muster12Rev3 = new FormResolutionKey(FormularDefinitions.Muster12Rev2.TemplateName + "_Rev3");
+        public static FormResolutionKey Muster12Rev3 = new FormResolutionKey(FormularDefinitions.Muster12Rev2.UniqueName + "_Rev3");
         public static FormFields Muster12Rev3_FormFields = new FormFields
         {
           PrintArea = "PDF",
@@ -436,7 +436,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// Gives "Muster_12_Rev1_Rev2_Rev3_Rev4". A change to any earlier name in the chain changes
         /// this key too.
         /// </summary>
-        public static FormResolutionKey Muster12Rev4 = new FormResolutionKey(FormularDefinitions.Muster12Rev3.TemplateName + "_Rev4");
+        public static FormResolutionKey Muster12Rev4 = new FormResolutionKey(FormularDefinitions.Muster12Rev3.UniqueName + "_Rev4");
         public static FormFields Muster12Rev4_FormFields = new FormFields
         {
           PrintArea = "PDF",
@@ -446,7 +446,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// Appends to the Rev3 name and gives "Muster_12_Rev1_Rev2_Rev3_WELDELOR". Renaming
         /// Muster12Rev3 silently renames this key as well.
         /// </summary>
-        public static FormResolutionKey Muster12Rev3_WELDELOR = new FormResolutionKey(FormularDefinitions.Muster12Rev3.TemplateName + "_WELDELOR");
+        public static FormResolutionKey Muster12Rev3_WELDELOR = new FormResolutionKey(FormularDefinitions.Muster12Rev3.UniqueName + "_WELDELOR");
         public static FormFields Muster12Rev3_WELDELOR_FormFields = new FormFields
         {
           PrintArea = "PDF",
@@ -1247,40 +1247,40 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// Appended to the base name, so the key is "VALRODEX_F&amp;A_GASTRO_Antrag_Maviret_Rev1". The
         /// base field must be initialized first.
         /// </summary>
-        public static FormResolutionKey AOKFAGASTRO_MaviretRev1 = new FormResolutionKey(FormularDefinitions.AOKFAGASTRO_Maviret.TemplateName + "_Rev1");
+        public static FormResolutionKey AOKFAGASTRO_MaviretRev1 = new FormResolutionKey(FormularDefinitions.AOKFAGASTRO_Maviret.UniqueName + "_Rev1");
         #endregion
 
         #region AOKFAGASTRO_Epclusa
         public static FormResolutionKey AOKFAGASTRO_Epclusa = new FormResolutionKey("VALRODEX_F&A_GASTRO_Antrag_Epclusa");
-        public static FormResolutionKey AOKFAGASTRO_EpclusaRev1 = new FormResolutionKey(FormularDefinitions.AOKFAGASTRO_Epclusa.TemplateName + "_Rev1");
+        public static FormResolutionKey AOKFAGASTRO_EpclusaRev1 = new FormResolutionKey(FormularDefinitions.AOKFAGASTRO_Epclusa.UniqueName + "_Rev1");
         /// <summary>
         /// Chains on Rev1, so the key is "VALRODEX_F&amp;A_GASTRO_Antrag_Epclusa_Rev1_Rev2", not
         /// "..._Epclusa_Rev2".
         /// </summary>
-        public static FormResolutionKey AOKFAGASTRO_EpclusaRev2 = new FormResolutionKey(FormularDefinitions.AOKFAGASTRO_EpclusaRev1.TemplateName + "_Rev2");
+        public static FormResolutionKey AOKFAGASTRO_EpclusaRev2 = new FormResolutionKey(FormularDefinitions.AOKFAGASTRO_EpclusaRev1.UniqueName + "_Rev2");
         #endregion
 
         #region AOKFAGASTRO_GDK
         public static FormResolutionKey AOKFAGASTRO_GDK = new FormResolutionKey("VALRODEX_F&A_GASTRO_Antrag_Anschlussrehabilitation");
-        public static FormResolutionKey AOKFAGASTRO_GDK_Rev1 = new FormResolutionKey(FormularDefinitions.AOKFAGASTRO_GDK.TemplateName + "_Rev1");
+        public static FormResolutionKey AOKFAGASTRO_GDK_Rev1 = new FormResolutionKey(FormularDefinitions.AOKFAGASTRO_GDK.UniqueName + "_Rev1");
         /// <summary>
         /// Gives "VALRODEX_F&amp;A_GASTRO_Antrag_Anschlussrehabilitation_Rev1_Rev2". Rev3 below extends
         /// it again, so the three declarations must keep this order.
         /// </summary>
-        public static FormResolutionKey AOKFAGASTRO_GDK_Rev2 = new FormResolutionKey(FormularDefinitions.AOKFAGASTRO_GDK_Rev1.TemplateName + "_Rev2");
-        public static FormResolutionKey AOKFAGASTRO_GDK_Rev3 = new FormResolutionKey(FormularDefinitions.AOKFAGASTRO_GDK_Rev2.TemplateName + "_Rev3");
+        public static FormResolutionKey AOKFAGASTRO_GDK_Rev2 = new FormResolutionKey(FormularDefinitions.AOKFAGASTRO_GDK_Rev1.UniqueName + "_Rev2");
+        public static FormResolutionKey AOKFAGASTRO_GDK_Rev3 = new FormResolutionKey(FormularDefinitions.AOKFAGASTRO_GDK_Rev2.UniqueName + "_Rev3");
         #endregion
 
         #region AOKFANPPPAntragsFormular (Super FA Formular)
         public static FormResolutionKey AOKFANPPPAntragsFormular = new FormResolutionKey("VALRODEX_F&A_NPPP_Antragsformular");
-        public static FormResolutionKey AOKFANPPPAntragsFormularRev1 = new FormResolutionKey(FormularDefinitions.AOKFANPPPAntragsFormular.TemplateName + "_Rev1");
+        public static FormResolutionKey AOKFANPPPAntragsFormularRev1 = new FormResolutionKey(FormularDefinitions.AOKFANPPPAntragsFormular.UniqueName + "_Rev1");
         /// <summary>
         /// Each revision appends to the previous one. Rev4 ends up as
         /// "VALRODEX_F&amp;A_NPPP_Antragsformular_Rev1_Rev2_Rev3_Rev4".
         /// </summary>
-        public static FormResolutionKey AOKFANPPPAntragsFormularRev2 = new FormResolutionKey(FormularDefinitions.AOKFANPPPAntragsFormularRev1.TemplateName + "_Rev2");
-        public static FormResolutionKey AOKFANPPPAntragsFormularRev3 = new FormResolutionKey(FormularDefinitions.AOKFANPPPAntragsFormularRev2.TemplateName + "_Rev3");
-        public static FormResolutionKey AOKFANPPPAntragsFormularRev4 = new FormResolutionKey(FormularDefinitions.AOKFANPPPAntragsFormularRev3.TemplateName + "_Rev4");
+        public static FormResolutionKey AOKFANPPPAntragsFormularRev2 = new FormResolutionKey(FormularDefinitions.AOKFANPPPAntragsFormularRev1.UniqueName + "_Rev2");
+        public static FormResolutionKey AOKFANPPPAntragsFormularRev3 = new FormResolutionKey(FormularDefinitions.AOKFANPPPAntragsFormularRev2.UniqueName + "_Rev3");
+        public static FormResolutionKey AOKFANPPPAntragsFormularRev4 = new FormResolutionKey(FormularDefinitions.AOKFANPPPAntragsFormularRev3.UniqueName + "_Rev4");
         #endregion
 
         #region AOKFANPPPKurzInfoSozDienst (Os Patientenbogen)
@@ -1289,13 +1289,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region AOKFANPPPKJPYAntragsFormular (Antrag kjp Antrag)
         public static FormResolutionKey AOKFANPPPKJPYAntragsFormular = new FormResolutionKey("VALRODEX_F&A_NPPP_KJPY_Antragsformular");
-        public static FormResolutionKey AOKFANPPPKJPYAntragsFormularRev1 = new FormResolutionKey(FormularDefinitions.AOKFANPPPKJPYAntragsFormular.TemplateName + "_Rev1");
+        public static FormResolutionKey AOKFANPPPKJPYAntragsFormularRev1 = new FormResolutionKey(FormularDefinitions.AOKFANPPPKJPYAntragsFormular.UniqueName + "_Rev1");
         /// <summary>
         /// Chains on Rev1, and Rev3 on this one. Declaration order is required for the initializers
         /// to see non-null keys.
         /// </summary>
-        public static FormResolutionKey AOKFANPPPKJPYAntragsFormularRev2 = new FormResolutionKey(FormularDefinitions.AOKFANPPPKJPYAntragsFormularRev1.TemplateName + "_Rev2");
-        public static FormResolutionKey AOKFANPPPKJPYAntragsFormularRev3 = new FormResolutionKey(FormularDefinitions.AOKFANPPPKJPYAntragsFormularRev2.TemplateName + "_Rev3");
+        public static FormResolutionKey AOKFANPPPKJPYAntragsFormularRev2 = new FormResolutionKey(FormularDefinitions.AOKFANPPPKJPYAntragsFormularRev1.UniqueName + "_Rev2");
+        public static FormResolutionKey AOKFANPPPKJPYAntragsFormularRev3 = new FormResolutionKey(FormularDefinitions.AOKFANPPPKJPYAntragsFormularRev2.UniqueName + "_Rev3");
         #endregion
 
         #region AOKFAOCBefundBogen_Gelenk 
@@ -1320,14 +1320,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region AOKFAOCUebertragung_Honorar 
         public static FormResolutionKey AOKFAOCUebertragung_Honorar = new FormResolutionKey("VALRODEX_F&A_OC_Honorarbrief_Beurteilung");
-        public static FormResolutionKey AOKFAOCUebertragung_Honorar_Rev1 = new FormResolutionKey(FormularDefinitions.AOKFAOCUebertragung_Honorar.TemplateName + "_Rev1");
+        public static FormResolutionKey AOKFAOCUebertragung_Honorar_Rev1 = new FormResolutionKey(FormularDefinitions.AOKFAOCUebertragung_Honorar.UniqueName + "_Rev1");
         /// <summary>
         /// Chains on Rev1. Rev4 ends up as
         /// "VALRODEX_F&amp;A_OC_Honorarbrief_Beurteilung_Rev1_Rev2_Rev3_Rev4".
         /// </summary>
-        public static FormResolutionKey AOKFAOCUebertragung_Honorar_Rev2 = new FormResolutionKey(FormularDefinitions.AOKFAOCUebertragung_Honorar_Rev1.TemplateName + "_Rev2");
-        public static FormResolutionKey AOKFAOCUebertragung_Honorar_Rev3 = new FormResolutionKey(FormularDefinitions.AOKFAOCUebertragung_Honorar_Rev2.TemplateName + "_Rev3");
-        public static FormResolutionKey AOKFAOCUebertragung_Honorar_Rev4 = new FormResolutionKey(FormularDefinitions.AOKFAOCUebertragung_Honorar_Rev3.TemplateName + "_Rev4");
+        public static FormResolutionKey AOKFAOCUebertragung_Honorar_Rev2 = new FormResolutionKey(FormularDefinitions.AOKFAOCUebertragung_Honorar_Rev1.UniqueName + "_Rev2");
+        public static FormResolutionKey AOKFAOCUebertragung_Honorar_Rev3 = new FormResolutionKey(FormularDefinitions.AOKFAOCUebertragung_Honorar_Rev2.UniqueName + "_Rev3");
+        public static FormResolutionKey AOKFAOCUebertragung_Honorar_Rev4 = new FormResolutionKey(FormularDefinitions.AOKFAOCUebertragung_Honorar_Rev3.UniqueName + "_Rev4");
         #endregion
 
         #region AOKFAUROUebertragung_Honorar
@@ -1409,13 +1409,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region BKKIxdalinFANPPPAntragsFormular (Antragsformular Ixdalin)
         public static FormResolutionKey BKKIxdalinFANPPPAntragsFormular = new FormResolutionKey("BKK_Ixdalin_FA_NPPP_Antragsformular");
-        public static FormResolutionKey BKKIxdalinFANPPPAntragsFormularRev1 = new FormResolutionKey(FormularDefinitions.BKKIxdalinFANPPPAntragsFormular.TemplateName + "_Rev1");
+        public static FormResolutionKey BKKIxdalinFANPPPAntragsFormularRev1 = new FormResolutionKey(FormularDefinitions.BKKIxdalinFANPPPAntragsFormular.UniqueName + "_Rev1");
         /// <summary>
         /// Chains on Rev1, giving "BKK_Ixdalin_FA_NPPP_Antragsformular_Rev1_Rev2". Rev3 appends
         /// "_Rev3" to this.
         /// </summary>
-        public static FormResolutionKey BKKIxdalinFANPPPAntragsFormularRev2 = new FormResolutionKey(FormularDefinitions.BKKIxdalinFANPPPAntragsFormularRev1.TemplateName + "_Rev2");
-        public static FormResolutionKey BKKIxdalinFANPPPAntragsFormularRev3 = new FormResolutionKey(FormularDefinitions.BKKIxdalinFANPPPAntragsFormularRev2.TemplateName + "_Rev3");
+        public static FormResolutionKey BKKIxdalinFANPPPAntragsFormularRev2 = new FormResolutionKey(FormularDefinitions.BKKIxdalinFANPPPAntragsFormularRev1.UniqueName + "_Rev2");
+        public static FormResolutionKey BKKIxdalinFANPPPAntragsFormularRev3 = new FormResolutionKey(FormularDefinitions.BKKIxdalinFANPPPAntragsFormularRev2.UniqueName + "_Rev3");
         #endregion
 
         #region BKKIxdalinFANPPPKurzInfoPatBegleitung
@@ -1528,21 +1528,21 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region BKKFAGASTRO_Maviret
         public static FormResolutionKey BKKFAGASTRO_Maviret = new FormResolutionKey("BKK_F&A_GASTRO_Antrag_Maviret");
-        public static FormResolutionKey BKKFAGASTRO_MaviretRev1 = new FormResolutionKey(FormularDefinitions.BKKFAGASTRO_Maviret.TemplateName + "_Rev1");
+        public static FormResolutionKey BKKFAGASTRO_MaviretRev1 = new FormResolutionKey(FormularDefinitions.BKKFAGASTRO_Maviret.UniqueName + "_Rev1");
         /// <summary>
         /// Gives "BKK_F&amp;A_GASTRO_Antrag_Maviret_Rev1_Rev2". Only Rev1 of the hepatitis form
         /// above is spelled out as a literal.
         /// </summary>
-        public static FormResolutionKey BKKFAGASTRO_MaviretRev2 = new FormResolutionKey(FormularDefinitions.BKKFAGASTRO_MaviretRev1.TemplateName + "_Rev2");
+        public static FormResolutionKey BKKFAGASTRO_MaviretRev2 = new FormResolutionKey(FormularDefinitions.BKKFAGASTRO_MaviretRev1.UniqueName + "_Rev2");
         #endregion
 
         #region BKKFAGASTRO_Epclusa
         public static FormResolutionKey BKKFAGASTRO_Epclusa = new FormResolutionKey("BKK_F&A_GASTRO_Antrag_Epclusa");
-        public static FormResolutionKey BKKFAGASTRO_EpclusaRev1 = new FormResolutionKey(FormularDefinitions.BKKFAGASTRO_Epclusa.TemplateName + "_Rev1");
+        public static FormResolutionKey BKKFAGASTRO_EpclusaRev1 = new FormResolutionKey(FormularDefinitions.BKKFAGASTRO_Epclusa.UniqueName + "_Rev1");
         /// <summary>
         /// Gives "BKK_F&amp;A_GASTRO_Antrag_Epclusa_Rev1_Rev2".
         /// </summary>
-        public static FormResolutionKey BKKFAGASTRO_EpclusaRev2 = new FormResolutionKey(FormularDefinitions.BKKFAGASTRO_EpclusaRev1.TemplateName + "_Rev2");
+        public static FormResolutionKey BKKFAGASTRO_EpclusaRev2 = new FormResolutionKey(FormularDefinitions.BKKFAGASTRO_EpclusaRev1.UniqueName + "_Rev2");
         #endregion
 
         #region VAGFAGASTRO_Hepatitis
@@ -1914,21 +1914,21 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region BG_F1050_A13
         public static FormResolutionKey BG_F1050_A13 = new FormResolutionKey("BG_F1050_A13");
-        public static FormResolutionKey BG_F1050_A13Rev1 = new FormResolutionKey(FormularDefinitions.BG_F1050_A13.TemplateName + "_Rev1");
+        public static FormResolutionKey BG_F1050_A13Rev1 = new FormResolutionKey(FormularDefinitions.BG_F1050_A13.UniqueName + "_Rev1");
         /// <summary>
         /// Built from the base name, giving "BG_F1050_A13_Voll_Rev1". It does not come from
         /// BG_F1050_A13Rev1.
         /// </summary>
-        public static FormResolutionKey BG_F1050_A13_Voll_Rev1 = new FormResolutionKey(FormularDefinitions.BG_F1050_A13.TemplateName + "_Voll_Rev1");
+        public static FormResolutionKey BG_F1050_A13_Voll_Rev1 = new FormResolutionKey(FormularDefinitions.BG_F1050_A13.UniqueName + "_Voll_Rev1");
         /// <summary>
         /// Gives "BG_F1050_A13_Rev1_Rev2".
         /// </summary>
-        public static FormResolutionKey BG_F1050_A13Rev2 = new FormResolutionKey(FormularDefinitions.BG_F1050_A13Rev1.TemplateName + "_Rev2");
+        public static FormResolutionKey BG_F1050_A13Rev2 = new FormResolutionKey(FormularDefinitions.BG_F1050_A13Rev1.UniqueName + "_Rev2");
         /// <summary>
         /// Chains on the Voll Rev1 key and gives "BG_F1050_A13_Voll_Rev1_Rev2". Both Rev1 fields
         /// must be declared above their Rev2.
         /// </summary>
-        public static FormResolutionKey BG_F1050_A13_Voll_Rev2 = new FormResolutionKey(FormularDefinitions.BG_F1050_A13_Voll_Rev1.TemplateName + "_Rev2");
+        public static FormResolutionKey BG_F1050_A13_Voll_Rev2 = new FormResolutionKey(FormularDefinitions.BG_F1050_A13_Voll_Rev1.UniqueName + "_Rev2");
         #endregion
 
         #region BG_F1050
@@ -1982,7 +1982,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// Depends on EinschreibeBelegVarianteA being initialized first and yields
         /// "Einschreibebeleg_Variante_A_Rev1".
         /// </summary>
-        public static FormResolutionKey EinschreibeBelegVarianteARev1 = new FormResolutionKey(FormularDefinitions.EinschreibeBelegVarianteA.TemplateName + "_Rev1");
+        public static FormResolutionKey EinschreibeBelegVarianteARev1 = new FormResolutionKey(FormularDefinitions.EinschreibeBelegVarianteA.UniqueName + "_Rev1");
         #endregion
 
         #region Begleitschreiben_FaV

@@ -31,7 +31,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         {
             // Loads from the patient health record registry; the id must belong to an entry there,
             // not to the reference records registry.
-            return new FormLoadExpression(RegistryType.PatientHealthRecord, id);
+            return new FormLoadExpression(RegistryType.Phr, id);
         }
         /// <summary>
         /// Declare loading an existing <see cref="IForm"/> by the id of a <see cref="Dorrezo.Evlerio.Services.FormRuntime.UI.Common.RegistryEntry"/> in the default reference records registry.
@@ -40,7 +40,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public static IFormLoadExpression DefaultReferenceRecordId(long id)
         {
             // Same as PhrRecordId, but the id is looked up in the reference records registry.
-            return new FormLoadExpression(RegistryType.ReferenceRecords, id);
+            return new FormLoadExpression(RegistryType.DefaultReferenceRecord, id);
         }
     }
 }

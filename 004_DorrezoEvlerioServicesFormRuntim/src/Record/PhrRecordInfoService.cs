@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Contract.Record;
 using Dorrezo.Common;
 using Dorrezo.Fxr;
 using Dorrezo.Fxr.Elements;

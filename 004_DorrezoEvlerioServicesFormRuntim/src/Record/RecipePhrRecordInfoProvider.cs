@@ -8,6 +8,8 @@ using Dorrezo.Fxr.Elements;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
 {
+    using Medication = Dorrezo.Fxr.Elements.Medication;
+
     /// <summary>
     /// A <see cref="RecipePhrRecordInfoProvider"/>.
     /// </summary>

@@ -22,6 +22,8 @@ using StructureMap;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 {
+    using Medication = Dorrezo.Fxr.Elements.Medication;
+
     /// <summary>
     /// Form plugins for the forms in _FormResolutionKeys. They keep a running number per cost
     /// center, enable a row's product selector from its result radio and reason code, and add a

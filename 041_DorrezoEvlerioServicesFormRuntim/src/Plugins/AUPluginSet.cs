@@ -45,6 +45,7 @@ using FormSet = Dorrezo.FormDesigner.FormElements.FormSet;
 using Label = Dorrezo.Fxr.Elements.Label;
 using RadioButton = Dorrezo.Fxr.Elements.RadioButton;
 using TextBox = Dorrezo.Fxr.Elements.TextBox;
+using BindingContext = Dorrezo.Fxr.Foundation.BindingContext;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 {

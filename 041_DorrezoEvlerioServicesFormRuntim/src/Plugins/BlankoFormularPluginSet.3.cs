@@ -1,4 +1,3 @@
-using Dorrezo.Fxr.Foundation.Rules;
 using System;
 using System.Collections.Generic;
 

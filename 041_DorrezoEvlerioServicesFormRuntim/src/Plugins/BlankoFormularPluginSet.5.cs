@@ -2,7 +2,6 @@ using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Fxr;
 using Dorrezo.Fxr.Extensibility;
 using Dorrezo.Fxr.Extensibility.Dsl;
-using Dorrezo.Fxr.Elements.DesignTime;
 using Dorrezo.Fxr.Foundation;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 

@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Text;
 
 using iTextSharp.text.pdf;
+using BarcodePDF417 = iTextSharp.text.pdf.BarcodePdf417;
 
 using Dorrezo.Fxr;
 using Dorrezo.Fxr.Elements;

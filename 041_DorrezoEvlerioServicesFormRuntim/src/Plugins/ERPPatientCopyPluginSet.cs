@@ -9,7 +9,6 @@ using Dorrezo.Fxr;
 using Dorrezo.Fxr.Elements;
 using Dorrezo.Fxr.Extensibility;
 using Dorrezo.Fxr.Foundation;
-using Dorrezo.Fxr.Styling.Theming;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 {

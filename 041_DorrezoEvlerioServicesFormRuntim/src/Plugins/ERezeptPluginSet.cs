@@ -32,6 +32,8 @@ using Dorrezo.Common.Util;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 {
+    using Medication = Dorrezo.Fxr.Elements.Medication;
+
 	/// <summary>
 	/// This is the plug-in set for eRezept.
 	/// </summary>

@@ -6,6 +6,7 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers;
 using Dorrezo.Fxr.Elements;
+using Dorrezo.Fxr;
 using Dorrezo.Fxr.Extensibility;
 
 #endregion using

@@ -10,8 +10,11 @@ using Dorrezo.Common.Services;
 using Dorrezo.Fxr;
 using Dorrezo.Fxr.Elements;
 using Dorrezo.Fxr.Extensibility;
-using Dorrezo.Fxr.Extensibility.DomainLanguage;
 using MedicationType = Dorrezo.Fxr.Elements.MedicationType;
+using Package = Dorrezo.Evlerio.Client.Services.Medication.Package;
+using PrescriptionPackageType = Dorrezo.Evlerio.Client.Services.Medication.PrescriptionPackageType;
+using PrescriptionFormularType = Dorrezo.Evlerio.Client.Services.Medication.PrescriptionFormularType;
+using PrescriptionFormularFlag = Dorrezo.Evlerio.Client.Services.Medication.PrescriptionFormularFlag;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 {

@@ -31,6 +31,8 @@ using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 {
+    using Medication = Dorrezo.Fxr.Elements.Medication;
+
     public class RecipePluginSet : FormPluginSet
     {
         #region Properties

@@ -47,6 +47,8 @@ using TextBox = Dorrezo.Fxr.Elements.TextBox;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 {
+    using Medication = Dorrezo.Fxr.Elements.Medication;
+
     public class RecipePluginSet01102010 : FormPluginSet
     {
         private const string AlternativeHealthInsuranceNumber = "108095250";

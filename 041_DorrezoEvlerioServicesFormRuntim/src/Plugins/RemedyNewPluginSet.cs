@@ -12,7 +12,6 @@ using Dorrezo.Fxr;
 using Dorrezo.Fxr.Elements;
 using Dorrezo.Fxr.Extensibility;
 using Dorrezo.Fxr.Extensibility.Dsl;
-using Dorrezo.Fxr.Selectors;
 using Dorrezo.Fxr.Foundation;
 using Dorrezo.Evlerio.Beo.Remedy;
 using Dorrezo.Evlerio.Beo.PatientManagement;

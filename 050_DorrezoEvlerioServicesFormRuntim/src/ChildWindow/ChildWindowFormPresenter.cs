@@ -7,7 +7,6 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Fxr.Presentation;
 using Infragistics.Win;
-using DORREZO.Client;
 using Infragistics.Win.UltraWinTree;
 using Dorrezo.Common;
 using Dorrezo.Fxr.Common;

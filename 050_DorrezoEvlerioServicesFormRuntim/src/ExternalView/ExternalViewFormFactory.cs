@@ -2,7 +2,6 @@ using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Common;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Contract;
 using Dorrezo.Fxr.Foundation;
-using Dorrezo.Fxr.Tools;
 using StructureMap;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core.ExternalView

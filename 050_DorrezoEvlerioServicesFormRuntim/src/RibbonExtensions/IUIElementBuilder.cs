@@ -1,5 +1,4 @@
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Services.UI.Common;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Common;
 using Infragistics.Win.AppStyling;
 

@@ -1,6 +1,5 @@
 using Dorrezo.Evlerio.Client.UI;
 using StructureMap;
-using Dorrezo.Evlerio.Services.UI.Common;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Common;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core.RibbonExtensions

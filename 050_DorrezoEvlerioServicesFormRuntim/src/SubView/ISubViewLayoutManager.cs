@@ -7,7 +7,6 @@ using Dorrezo.Fxr.Presentation;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Layouts;
 using Infragistics.Win;
-using DORREZO.Client;
 using Infragistics.Win.UltraWinTree;
 using Dorrezo.Evlerio.Client.Catalog;
 using Dorrezo.Evlerio.Client.DataViz;

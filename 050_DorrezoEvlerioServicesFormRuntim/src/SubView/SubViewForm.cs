@@ -13,7 +13,6 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Common;
 using Dorrezo.Common;
 using Dorrezo.Common.Validation;
-using Dorrezo.Fxr.Logic;
 using Dorrezo.Fxr.Elements;
 using Dorrezo.Fxr.Presentation;
 using Dorrezo.Fxr.WinForms;

@@ -3,7 +3,6 @@ using Dorrezo.Evlerio.Services.FormRuntime.UI.Common;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Contract;
 using Dorrezo.Fxr.Foundation;
-using Dorrezo.Fxr.Tools;
 using StructureMap;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core.SubView 

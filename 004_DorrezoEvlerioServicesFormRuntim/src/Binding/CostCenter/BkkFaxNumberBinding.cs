@@ -7,6 +7,8 @@ using Dorrezo.Fxr.Common.Extensions;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostCenter
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+
 	public class BkkFaxNumberBinding : BindingBase
 	{
 		public const string BindingKey = "/CostCenter/BkkFaxNumber";

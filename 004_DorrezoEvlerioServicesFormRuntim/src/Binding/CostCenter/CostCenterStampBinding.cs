@@ -14,6 +14,8 @@ using Dorrezo.Fxr.Common.Extensions;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostCenter
 {
+    using CareProvider = Dorrezo.Evlerio.Security.CareProvider;
+
 	/// <summary>
 	/// Binds the stamp text from care provider or cost center stamp lines with {tag} placeholders
 	/// filled, and refreshes every bound field when the care provider or cost center changes.

@@ -5,7 +5,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Diagn
     using Dorrezo.Evlerio.Beo.Diagnoses;
     using Dorrezo.Common;
     using Dorrezo.Fxr.Elements;
-    using Dorrezo.Fxr.Localization;
+    using Diagnosis = Dorrezo.Fxr.Elements.Diagnosis;
 
     /// <summary>
     /// Marshals form diagnoses 

@@ -8,7 +8,6 @@ using Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Util;
 using Dorrezo.Common.Util;
 using Dorrezo.Fxr.Elements;
 using Dorrezo.Fxr.Interaction;
-using Dorrezo.Fxr.Localization;
 using Component=Dorrezo.Fxr.Foundation.Component;
 using TextBox=Dorrezo.Fxr.Elements.TextBox;
 using RadioButton=Dorrezo.Fxr.Elements.RadioButton;

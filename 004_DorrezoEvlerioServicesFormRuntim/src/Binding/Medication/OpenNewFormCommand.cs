@@ -10,6 +10,7 @@ using Dorrezo.Fxr.Common.Extensions;
 using Dorrezo.Fxr.Elements;
 using Dorrezo.Fxr.Foundation;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Util;
+using BindingContext = Dorrezo.Fxr.Foundation.BindingContext;
 
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Medication

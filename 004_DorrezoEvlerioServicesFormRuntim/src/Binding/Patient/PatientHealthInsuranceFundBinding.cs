@@ -12,6 +12,7 @@ using Dorrezo.Fxr.Foundation;
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patient
 {
     using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+    using IPatientManagementService = Dorrezo.Evlerio.Client.Services.IPatientManagementService;
 
     /// <summary>
     /// Binding for form elemements related to the healt insurance fund of a patient.

@@ -11,6 +11,8 @@ using Dorrezo.Fxr.Foundation;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patient
 {
+    using CareProvider = Dorrezo.Evlerio.Security.CareProvider;
+
 	/// <summary>
 	/// Builds a number from contract number, IK, policy number, LANR and the current time, then
 	/// derives a four-digit code from part of it.
