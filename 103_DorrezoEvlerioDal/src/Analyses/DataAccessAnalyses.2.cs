@@ -24,6 +24,8 @@ using Dorrezo.Common.Util;
 using Dorrezo.FormDesigner.FormElements;
 
 using EntryType = Dorrezo.Evlerio.Beo.Phr.SystemEntryType;
+using Diagnosis = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Diagnosis;
+using PatientRecordEntry = Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry;
 
 #endregion
 

@@ -1,8 +1,6 @@
 using System.Xml.Serialization;
 using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Common.Data;
-using Dorrezo.Common.Objects;
-using Dorrezo.Evlerio.Beo.Base.EvlerioObjects;
 
 namespace Dorrezo.Evlerio.Dal.ContractManagement
 {

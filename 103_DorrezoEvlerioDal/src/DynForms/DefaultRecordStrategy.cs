@@ -7,7 +7,6 @@ using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.DynForms;
 using Dorrezo.Common;
 using Dorrezo.Common.Data;
-using Dorrezo.Common.Objects;
 using Dorrezo.FormDesigner.FormElements;
 using Dorrezo.Evlerio.Dal.Phr;
 

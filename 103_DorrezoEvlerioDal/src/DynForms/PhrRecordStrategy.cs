@@ -4,7 +4,6 @@ using Dorrezo.Common;
 using Dorrezo.Common.Data;
 using Dorrezo.FormDesigner.FormElements;
 using Dorrezo.Evlerio.Beo.Phr;
-using Dorrezo.Common.Objects;
 using Dorrezo.Evlerio.Dal.Phr;
 
 namespace Dorrezo.Evlerio.Dal.DynForms

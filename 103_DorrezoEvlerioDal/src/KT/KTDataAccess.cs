@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Dorrezo.Common.Data;
-using Dorrezo.Common.Tracing;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.KT;
 using Dorrezo.Evlerio.Beo.Common;

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using Dorrezo.Evlerio.Beo.Base;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Dal.MutterKindPaket;
 namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Xml;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Evlerio.Common;
 using Dorrezo.Evlerio.Dal.MutterKindPaket;
 using Dorrezo.Evlerio.Security;
 

@@ -16,6 +16,8 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Common.Data;
 using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+using KVK = Dorrezo.Evlerio.Beo.PatientManagement.KVK;
+using PatientRecordEntry = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.PatientRecordEntry;
 
 namespace Dorrezo.Evlerio.Dal.PatientManagement
 {

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Text;
 
-using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
 using Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
