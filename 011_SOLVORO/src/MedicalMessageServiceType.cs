@@ -1,5 +1,5 @@
 /// <summary>
-/// Values are stored ints; 99 marks undefined apart from the 0 to 33 run.
+/// Values are stored ints; 99 marks undefined apart from the 0 to 35 run.
 /// </summary>
 public enum MedicalMessageServiceType : int
 {
@@ -74,6 +74,10 @@ public enum MedicalMessageServiceType : int
     OneClickKim = 32,
     
     eErsatzbescheinigung = 33,
+    
+    TESTAbrechnung = 34,
+    
+    eTerminservice = 35,
     
     Undefined = 99,
 }

@@ -8,5 +8,10 @@ public enum PractitionerQualification
     Hebamme = 2,
     Arzt_in_Weiterbildung = 3,		//Arzt z.B Assistenzarzt
     Arzt_als_Vertreter = 4,
-    Undefined = 99						// Wert nicht gesetzt
+    Undefined = 99,						// Wert nicht gesetzt
+    // Short names the care provider uses: AZ in training, PA deputising; None gives no
+    // qualification, as Undefined does.
+    AZ = Arzt_in_Weiterbildung,
+    PA = Arzt_als_Vertreter,
+    None = Undefined
 }

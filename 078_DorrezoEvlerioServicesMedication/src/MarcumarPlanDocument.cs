@@ -173,7 +173,7 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
         private void SetupPage()
         {
             // Rotating A4 gives landscape, which leaves room for the twelve columns.
-            this.PageSize = PageSize.A4.Rotate();
+            this.PageSize = iTextSharp.text.PageSize.A4.Rotate();
             HeaderFooterOnFirstPage = true;
         }
         #endregion

@@ -171,7 +171,7 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
 
         void SetupPage()
         {
-            PageSize = PageSize.A4.Rotate();
+            PageSize = iTextSharp.text.PageSize.A4.Rotate();
             HeaderFooterOnFirstPage = true;            
         }
 

@@ -30,6 +30,8 @@ namespace Dorrezo.Communication.Connector
         
         private Dictionary<string, string> _ContextAttribute = new Dictionary<string, string>();
         
+        private Dictionary<string, string> _CommandAttribute = new Dictionary<string, string>();
+        
         private string _Version = "1.0";
         
         internal DirectConnectorAccess(DorrezoPlatformConnection conn)
@@ -66,6 +68,14 @@ namespace Dorrezo.Communication.Connector
             get { return _ContextAttribute; }
         }
         
+        /// <summary>
+        /// Further attributes of the Command element, written after commandId.
+        /// </summary>
+        public Dictionary<string, string> CommandAttribute
+        {
+            get { return _CommandAttribute; }
+        }
+        
         public XmlDocument XmlResponse
         {
             get { return _XmlResponse; }
@@ -92,7 +102,12 @@ namespace Dorrezo.Communication.Connector
             RequestContext.Append(" </Context>" + NewLine);
             
             // Command
-            RequestContext.Append(" <Command applicationId=\"" + _ApplicationId + "\" version=\"" + _Version + "\" commandId=\"" + _CommandId + "\">" + NewLine);
+            RequestContext.Append(" <Command applicationId=\"" + _ApplicationId + "\" version=\"" + _Version + "\" commandId=\"" + _CommandId + "\"");
+            foreach (string key in CommandAttribute.Keys)
+            {
+                RequestContext.Append(" " + key + "=\"" + CommandAttribute[key] + "\"");
+            }
+            RequestContext.Append(">" + NewLine);
             if (!string.IsNullOrEmpty(_InnerXml))
             {
                 RequestContext.Append(InnerXml);
@@ -110,10 +125,25 @@ namespace Dorrezo.Communication.Connector
             // arguments are empty.
             directAccessManager.Login(CyriVik.dorrezoLoginType.dorrezoLoginTypeSDK, locator, DorrezoSdkAccessCode, string.Empty, string.Empty);
             
-            // The response is only logged. XmlResponse is never assigned here, so it stays null.
+            // The response is logged and read into XmlResponse; an empty or non-XML reply leaves it null.
             string retVal = directAccessManager.SendGenericRequest(DorrezoSdkAccessCode, CyriVik.dorrezoMethod.dorrezoMethod_POST, target, string.Empty, RequestContext.ToString());
             
             log.Debug("RetVal\r\n" + retVal);
+
+            _XmlResponse = null;
+            if (!string.IsNullOrEmpty(retVal))
+            {
+                try
+                {
+                    XmlDocument response = new XmlDocument();
+                    response.LoadXml(retVal);
+                    _XmlResponse = response;
+                }
+                catch (XmlException ex)
+                {
+                    log.Warn("Connector reply is no XML: " + ex.Message);
+                }
+            }
         }
     }
 }

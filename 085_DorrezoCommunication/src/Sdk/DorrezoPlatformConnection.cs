@@ -46,6 +46,19 @@ namespace Dorrezo.Communication.Sdk
         #endregion
 
         /// <summary>
+        /// Creates the SDK platform object for one pooled connection and routes its log and
+        /// progress events to this connection.
+        /// </summary>
+        public DorrezoPlatformConnection(int id, SdkConfiguration config)
+        {
+            _Id = id;
+            _Config = config;
+            _Platform = new CyriVik.PlatformClass();
+            _Platform.OnLogMessage += OnLogMessage;
+            _Platform.OnConnectionProgress += OnConnectionProgress;
+        }
+
+        /// <summary>
         /// Progress callback from the SDK: records when a connection starts and logs when the HTTP
         /// handshake arrives more than a minute later.
         /// </summary>

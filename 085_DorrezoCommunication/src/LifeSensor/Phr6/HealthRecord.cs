@@ -14,6 +14,7 @@ using Medication = Dorrezo.Communication.Data.Medication;
 using Link = Dorrezo.Communication.Data.Link;
 using Authorization = Dorrezo.Communication.Data.Authorization;
 using GrantedAuthorization = Dorrezo.Communication.Data.GrantedAuthorization;
+using Platform = CyriVik.Platform;
 
 namespace Dorrezo.Communication.LifeSensor.Phr6
 {
@@ -267,7 +268,7 @@ namespace Dorrezo.Communication.LifeSensor.Phr6
                 emergDataSet = (global::CyriVik.EmergencyDataSet)_HealthRecordManager.NewSingleEntry(dorrezoSingleEntryType.dorrezoSingleEntryType_EmergencyDataSet);
                 emergDataSet.Content = eds.Xml;
 
-                _HealthRecordManager.SaveSingle(emergDataSet);
+                _HealthRecordManager.SaveSingle((global::CyriVik.SingleEntry)emergDataSet);
             }
             catch (Exception sdk)
             {
@@ -509,7 +510,7 @@ namespace Dorrezo.Communication.LifeSensor.Phr6
                 // still processed either way, using the current EntryId as their parent.
                 if (entry.ForceUpdate || string.IsNullOrEmpty(entry.EntryId))
                 {
-                    global::CyriVik.Entry newRootEntry = HealthRecordManager.SaveAs(dorrezo_entry);
+                    global::CyriVik.Entry newRootEntry = HealthRecordManager.SaveAs((global::CyriVik.Entry)dorrezo_entry);
                     if (newRootEntry != null)
                     {
                         entry.EntryId = newRootEntry.EntryId;

@@ -18,8 +18,9 @@ namespace Dorrezo.Common.Validation
 
     /// <summary>
     /// Required comes first and is therefore the default value of an uninitialised Priority field.
+    /// The graded values (VeryHigh to Low) rank optional attributes; Mandatory is Required.
     /// </summary>
-    public enum Priority { Required, Optional };
+    public enum Priority { Required, Optional, VeryHigh, High, Medium, Normal, Low, Mandatory = Required };
 
     /// <summary>
     /// Describes the dependency to a ValidatorTarget of a Validator

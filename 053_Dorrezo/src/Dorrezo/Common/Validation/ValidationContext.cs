@@ -16,6 +16,12 @@ namespace Dorrezo.Common.Validation
         /// </summary>
         public bool VoteForAbortOccured { get; set; }
 
+        /// <summary>
+        /// The notifications the validators of the running verification have given so far, so a
+        /// later validator can act on an earlier one's result.
+        /// </summary>
+        public NotificationCollection ActuallyAppearedErrors { get; } = new NotificationCollection();
+
         public void Add(object item)
         {
             Guard.ArgumentNotNull(item, "item");

@@ -50,10 +50,16 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA
         /// <summary>
         /// Erstellt am
         /// </summary>
-        public DateTime Creation { get; set; }
+        public DateTime? Creation { get; set; }
         /// <summary>
         /// Adresse des Dokuments
         /// </summary>
         public string Url { get; set; }
+        /// <summary>
+        /// Formatcode (Code, Codesystem, Anzeigetext)
+        /// </summary>
+        public string Format_Code { get; set; }
+        public string Format_System { get; set; }
+        public string Format_Display { get; set; }
     }
 }

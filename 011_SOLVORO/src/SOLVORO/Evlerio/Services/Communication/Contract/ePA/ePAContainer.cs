@@ -1,5 +1,4 @@
 using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;
-using Dorrezo.Evlerio.Services.Communication.Contract;
 using System;
 using System.Collections.Generic;
 using System.Linq;

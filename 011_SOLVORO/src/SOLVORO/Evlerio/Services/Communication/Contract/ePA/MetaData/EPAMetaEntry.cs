@@ -19,11 +19,11 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA.MetaData
             this.Oid = oid;
         }
 
-        public ePAMetaEntry(string id, string oid, string displayText)
+        public ePAMetaEntry(string code, string codingSystem, string displayName)
         {
-            this.Id = id;
-            this.Oid = oid;
-            this.DisplayText = displayText;
+            this.Id = code;
+            this.Oid = codingSystem;
+            this.DisplayText = displayName;
         }
 
         public string Id { get; set; }
