@@ -293,7 +293,7 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
         /// Builds a coded condition for a sick note, always marked active and confirmed regardless
         /// of the sureness value carried.
         /// </summary>
-        public Common.FHIR.eAU.eAUConditionICD ToFHIRConditionICD(string Patient_ref_GUID, string Practitioner_ref_GUID)
+        public Dorrezo.Common.FHIR.eAU.eAUConditionICD ToFHIRConditionICD(string Patient_ref_GUID, string Practitioner_ref_GUID)
         {
             // Without a diagnosis date the year of illness falls back to the current local year,
             // for example a dateless record in 2024 yields "2024".
@@ -304,9 +304,9 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
                 YearOfIllness = Date.Value.Year.ToString();
             }
 
-            Common.FHIR.eAU.eAUConditionICD DiagnoseAsICD = new Common.FHIR.eAU.eAUConditionICD(YearOfIllness);
-            DiagnoseAsICD.ClinicalStatus = Common.FHIR.DiMus_Common.ConditionClinicalStatus.active;
-            DiagnoseAsICD.VerificationStatus = Common.FHIR.DiMus_Common.ConditionVerificationStatus.Confirmed;
+            Dorrezo.Common.FHIR.eAU.eAUConditionICD DiagnoseAsICD = new Dorrezo.Common.FHIR.eAU.eAUConditionICD(YearOfIllness);
+            DiagnoseAsICD.ClinicalStatus = Dorrezo.Common.FHIR.DiMus_Common.ConditionClinicalStatus.active;
+            DiagnoseAsICD.VerificationStatus = Dorrezo.Common.FHIR.DiMus_Common.ConditionVerificationStatus.Confirmed;
             DiagnoseAsICD.ICDCode = IcdCode;
             DiagnoseAsICD.Seitenlokalisation = SideLocalization;
             DiagnoseAsICD.Diagnosesicherheit = DiagnosisSureness;

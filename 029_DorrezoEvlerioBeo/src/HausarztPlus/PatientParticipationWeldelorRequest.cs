@@ -7,12 +7,12 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     public partial class PatientParticipationWeldelorRequest
     {
         public long CareProviderId { get; set; }
-        public object ContractIdentifiyingNames { get; set; }
+        public List<string> ContractIdentifiyingNames { get; set; } = new List<string>();
         public long CostCenterId { get; set; }
         public System.DateTime Date { get; set; }
         public string IK { get; set; }
         public string Lanr { get; set; }
         public string MembershipId { get; set; }
-        public object PatientId { get; set; }
+        public long PatientId { get; set; }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Linq;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe.FormatVerifier;
 using Dorrezo.Common.DataContainer;
 
 namespace Dorrezo.Evlerio.Beo.Leistungsvergabe

@@ -17,10 +17,18 @@ namespace Dorrezo.Evlerio.Beo.Medication
         public string Notice { get; set; }
         public long PatientID { get; set; }
         public string PharmaceuticalCentralNumber { get; set; }
-        public object PharmaceuticalOccurence { get; set; }
+        [System.Xml.Serialization.XmlIgnore]
+        public Dorrezo.Evlerio.Beo.Medication.PharmaceuticalOccurence PharmaceuticalOccurence { get; set; }
         public long? PrescribedByID { get; set; }
         public string Reason { get; set; }
-        public string SerializedPharmaceuticalOccurence { get; set; }
+        /// <summary>
+        /// The occurrence as XML, as the database keeps it; null and empty read back as null.
+        /// </summary>
+        public string SerializedPharmaceuticalOccurence
+        {
+            get { return PharmaceuticalOccurence == null ? null : Dorrezo.Evlerio.Beo.Common.ContainerTools.SerializeObjectToXml(PharmaceuticalOccurence); }
+            set { PharmaceuticalOccurence = String.IsNullOrEmpty(value) ? null : Dorrezo.Evlerio.Beo.Common.ContainerTools.DeserializeObjectFromXml<PharmaceuticalOccurence>(value); }
+        }
         public string ToPatientRecordStringShort() { throw new NotImplementedException(); }
     }
 }

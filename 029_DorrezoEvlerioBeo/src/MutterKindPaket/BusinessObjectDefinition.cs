@@ -20,6 +20,13 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         /// <summary>
         /// The rules of this object; a subclass adds its own to those of its base.
         /// </summary>
+        /// <summary>
+        /// The record entry type the object is filed under; a subclass that is a record entry of
+        /// its own fixes it.
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public virtual Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
+
         protected virtual List<Rule> CreateRules()
         {
             return new List<Rule>();

@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
     {
         public virtual string AnschriftZusatz { get; set; }
         public virtual System.DateTime? ApprovalDate { get; set; }
-        public virtual int BesPersonengruppe { get; set; }
+        public virtual BesonderePersonengruppe BesPersonengruppe { get; set; }
         public virtual int CardType { get; set; }
         public virtual string CDMVersion { get; set; }
         public virtual string City { get; set; }
@@ -17,7 +17,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string Country { get; set; }
         public virtual string DateOfBirth { get; set; }
         public virtual string DateOfBirthForADT(bool p0) { throw new NotImplementedException(); }
-        public virtual int DmpKennzeichen { get; set; }
+        public virtual DMPKennzeichen DmpKennzeichen { get; set; }
         public static object EndOfQuarter(System.DateTime p0) { throw new NotImplementedException(); }
         public virtual string FirstName { get; set; }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Gender { get; set; }

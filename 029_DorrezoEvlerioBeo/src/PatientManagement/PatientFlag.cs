@@ -19,7 +19,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public bool KVAccounted { get; set; }
         public Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Patient Patient { get; set; }
         public Dorrezo.Evlerio.Beo.PatientManagement.PatientFlagType PatientFlagType { get; set; }
-        public object PatientFlagTypeText { get; set; }
+        public string PatientFlagTypeText { get { return Dorrezo.Evlerio.Beo.Common.ContainerTools.GetDisplayText(PatientFlagType); } }
         public long PatientId { get; set; }
         public string Short { get; set; }
         public System.DateTime ValidFrom { get; set; }

@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Common.Util;
 using Dorrezo.FormDesigner.FormElements;
-using DE.KBV.HMRM.API;
 
 namespace Dorrezo.Evlerio.Beo.Remedy
 {

@@ -4,6 +4,7 @@ using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Common.Util;
 using System;
+using Dorrezo.Evlerio.Beo.PatientManagement;
 using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.ScheinManagement

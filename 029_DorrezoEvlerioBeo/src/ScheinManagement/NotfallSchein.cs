@@ -1,5 +1,6 @@
 using Dorrezo.Common.DataContainer;
 using System;
+using Dorrezo.Evlerio.Beo.PatientManagement;
 using System.Collections.Generic;
 using System.Drawing;
 

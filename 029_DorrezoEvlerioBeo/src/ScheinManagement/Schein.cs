@@ -12,7 +12,12 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         public virtual string AccountedErrorText { get; set; }
         public virtual System.DateTime BlockDate { get; set; }
         public virtual bool Blocked { get; set; }
-        public virtual System.Collections.Generic.List<Dorrezo.Common.DataContainer.ErrorMessage> CheckRules(System.DateTime? p0, object p1, object p2) { throw new NotImplementedException(); }
+        /// <summary>
+        /// The rule check of a Schein against the card read on fk4109 with its special group of
+        /// persons and DMP mark. The base Schein has no rules of its own; each kind of Schein adds
+        /// its checks to this list.
+        /// </summary>
+        public virtual System.Collections.Generic.List<Dorrezo.Common.DataContainer.ErrorMessage> CheckRules(System.DateTime? fk4109, Dorrezo.Evlerio.Beo.PatientManagement.BesonderePersonengruppe besP, Dorrezo.Evlerio.Beo.PatientManagement.DMPKennzeichen dmp) { return new System.Collections.Generic.List<Dorrezo.Common.DataContainer.ErrorMessage>(); }
         public virtual bool Complete { get; set; }
         public virtual System.DateTime CreationDate { get; set; }
         public virtual System.DateTime DatumKontaktAufnahmeZALVINIA4115 { get; set; }
@@ -22,13 +27,16 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         public virtual int FK4101 { get; set; }
         public virtual Dorrezo.Evlerio.Beo.ScheinManagement.Ktab FK4106 { get; set; }
         public virtual Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung FK4121 { get; set; }
-        public virtual object FK4122 { get; set; }
+        public virtual AbrechnungsGebiet FK4122 { get; set; }
         public virtual Dorrezo.Evlerio.Beo.ScheinManagement.PersonenKreis FK4123 { get; set; }
         public virtual string FK4124 { get; set; }
         public virtual bool FK4202 { get; set; }
         public virtual bool FK4204 { get; set; }
         public virtual Dorrezo.Evlerio.Beo.ScheinManagement.ScheinUntergruppe FK4239 { get; set; }
-        public virtual Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType GetScheinType() { throw new NotImplementedException(); }
+        /// <summary>
+        /// The kind of the Schein; a Schein class that stands for one kind returns it fixed.
+        /// </summary>
+        public virtual Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType GetScheinType() { return ScheinType; }
         public virtual bool HasHZVContext { get; set; }
         public virtual string InfoVermittlungsArt4105 { get; set; }
         public virtual bool InsuranceError { get; set; }

@@ -2,6 +2,7 @@ namespace Dorrezo.Evlerio.Beo.TelematikInfrastruktur
 {
     using System;
     using System.Text;
+    using Dorrezo.Evlerio.Beo.PatientManagement;
 
     /// <summary>
     /// Klasse, die die Metadaten eines signierten Dokumentes und

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
+using Dorrezo.Evlerio.Beo.Lab;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-namespace Dorrezo.Evlerio.Ralvinex.HausarztPlus.Analyses
+namespace Dorrezo.Evlerio.Beo.HausarztPlus.Analyses
 {
 	/// <summary>
 	/// The class ClinicalPicturePatientRequest.

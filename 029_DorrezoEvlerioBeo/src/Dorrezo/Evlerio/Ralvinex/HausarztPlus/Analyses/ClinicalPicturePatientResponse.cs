@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Dorrezo.Evlerio.Ralvinex.HausarztPlus.Analyses
+namespace Dorrezo.Evlerio.Beo.HausarztPlus.Analyses
 {
 	/// <summary>
 	/// Klasse ClinicalPicturePatientResponse

@@ -1,6 +1,6 @@
 using System;
 
-namespace Dorrezo.Evlerio.Ralvinex.HausarztPlus.Analyses
+namespace Dorrezo.Evlerio.Beo.HausarztPlus.Analyses
 {
 	/// <summary>
 	/// Class MultiMorbiAccountingData.

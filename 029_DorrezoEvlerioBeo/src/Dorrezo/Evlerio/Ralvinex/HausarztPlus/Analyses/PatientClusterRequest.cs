@@ -2,7 +2,7 @@ using System.Diagnostics;
 using System.Xml.Serialization;
 using Dorrezo.Evlerio.Security.Wrapper;
 
-namespace Dorrezo.Evlerio.Ralvinex.HausarztPlus.Analyses
+namespace Dorrezo.Evlerio.Beo.HausarztPlus.Analyses
 {
 	/// <summary>
 	/// Klasse PatientClusterRequest

@@ -1,7 +1,7 @@
 using System.Diagnostics;
 using System.Xml.Serialization;
 
-namespace Dorrezo.Evlerio.Ralvinex.HausarztPlus.Analyses
+namespace Dorrezo.Evlerio.Beo.HausarztPlus.Analyses
 {
 	/// <summary>
 	/// Klasse PatientClusterResponse

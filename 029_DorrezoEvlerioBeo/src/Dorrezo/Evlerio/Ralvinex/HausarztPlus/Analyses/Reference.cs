@@ -1,4 +1,4 @@
-namespace Dorrezo.Evlerio.Ralvinex.HausarztPlus.Analyses
+namespace Dorrezo.Evlerio.Beo.HausarztPlus.Analyses
 {
 	/// <summary>
 	/// Klasse Referenz.

@@ -1,4 +1,4 @@
-namespace Dorrezo.Evlerio.Ralvinex.HausarztPlus.Classes
+namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes
 {
 	/// <summary>
 	/// Klasse AbstractRequest.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-namespace Dorrezo.Evlerio.Ralvinex.HausarztPlus.Classes
+namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes
 {
 	/// <summary>
 	/// Class MedicationInformationRequest

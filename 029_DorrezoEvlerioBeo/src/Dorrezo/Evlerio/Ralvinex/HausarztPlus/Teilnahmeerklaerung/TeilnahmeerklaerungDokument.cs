@@ -1,4 +1,4 @@
-namespace Dorrezo.Evlerio.Ralvinex.HausarztPlus.Teilnahmeerklaerung
+namespace Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung
 {
 	/// <summary>
 	/// Class TeilnahmeerklaerungDokument.

@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using Dorrezo.Common.DataContainer;
+using Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation;
+using Dorrezo.Evlerio.Beo.ContractManagement;
+using Dorrezo.Evlerio.Beo.Diagnoses;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe;
+using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Evlerio.Beo.ScheinManagement;
+using Dorrezo.Evlerio.Security.Wrapper;
+
+namespace Dorrezo.Evlerio.Beo.HausarztPlus
+{
+    /// <summary>
+    /// What an accounting run (selective contract or private liquidation) is to cover: the cost
+    /// center and care provider, the period, and the filters of the private liquidation.
+    /// </summary>
+    [Serializable]
+    public class AccountingDataCacheRequest
+    {
+        public AccountingDataCacheRequest()
+        {
+        }
+
+        public AccountingDataCacheRequest(long costCenterId)
+        {
+            CostCenterId = costCenterId;
+        }
+
+        public long CostCenterId { get; set; }
+        public long CareProviderId { get; set; }
+        public long? PatientId { get; set; }
+        public DateTime From { get; set; }
+        public DateTime Until { get; set; }
+        public bool IsPreAccount { get; set; }
+        public bool LaboratoryAccounting { get; set; }
+        public bool SearchForPEDVNumber { get; set; }
+        public string PatientName { get; set; }
+        public string PatientNumber { get; set; }
+        public float MinimumAmount { get; set; }
+        public InvoiceType? InvoiceType { get; set; }
+        public InvoiceAccountingType InvoiceAccountingType { get; set; }
+        public VertragsartPrivat VertragsArt { get; set; }
+        public List<long> ScheinIds { get; set; } = new List<long>();
+        public List<long> LeistungIds { get; set; } = new List<long>();
+        public List<Leistung> Leistungen { get; set; } = new List<Leistung>();
+    }
+
+    /// <summary>
+    /// The data an accounting run works on, loaded once: patients, cards, Scheine, services,
+    /// diagnoses and participations, and what the run found (services and Scheine with errors or
+    /// advices).
+    /// </summary>
+    [Serializable]
+    public class AccountingDataCacheResponse : IDisposable
+    {
+        public long CostCenterId { get; set; }
+        public long? CareProviderId { get; set; }
+        public List<long> CareProviderIDs { get; set; } = new List<long>();
+        public DateTime AccountingDate { get; set; }
+
+        public List<Patient> Patients { get; set; } = new List<Patient>();
+        public List<KVK> KVKs { get; set; } = new List<KVK>();
+        public List<Schein> Scheine { get; set; } = new List<Schein>();
+        public List<Leistung> Leistungen { get; set; } = new List<Leistung>();
+        public List<Leistung> HistoricLeistungen { get; set; } = new List<Leistung>();
+        public List<ScheinDiagnosis> ScheinDiagnosis { get; set; } = new List<ScheinDiagnosis>();
+        public List<PermanentScheinDiagnosis> PermanentDiagnosisData { get; set; } = new List<PermanentScheinDiagnosis>();
+        public List<PatientParticipation> PatientParticipations { get; set; } = new List<PatientParticipation>();
+        public List<CareProviderParticipation> CareProviderParticipations { get; set; } = new List<CareProviderParticipation>();
+
+        public List<LeistungWithError> ErrorLeistungen { get; set; } = new List<LeistungWithError>();
+        public List<ScheinWithError> ScheineWithErrors { get; set; } = new List<ScheinWithError>();
+        public List<ScheinWithAdvice> ScheineWithAdvices { get; set; } = new List<ScheinWithAdvice>();
+
+        /// <summary>True when the run found any Schein.</summary>
+        public bool hasData
+        {
+            get { return Scheine != null && Scheine.Count > 0; }
+        }
+
+        /// <summary>True when a service or a Schein has an error.</summary>
+        public bool hasErrors
+        {
+            get { return (ErrorLeistungen != null && ErrorLeistungen.Count > 0) || (ScheineWithErrors != null && ScheineWithErrors.Count > 0); }
+        }
+
+        /// <summary>True when some service can be accounted: one that has no error.</summary>
+        public bool hasAccountableLeistungen
+        {
+            get
+            {
+                if (Leistungen == null)
+                    return false;
+                foreach (Leistung leistung in Leistungen)
+                {
+                    if (ErrorLeistungen == null || !ErrorLeistungen.Exists(p => p.leistung != null && p.leistung.LeistungId == leistung.LeistungId))
+                        return true;
+                }
+                return false;
+            }
+        }
+
+        public Schein getSchein(long scheinId)
+        {
+            return Scheine == null ? null : Scheine.Find(p => p.ScheinId == scheinId);
+        }
+
+        public Schein getSchein(Leistung leistung)
+        {
+            return leistung == null ? null : getSchein(leistung.ScheinId);
+        }
+
+        /// <summary>The patient of the service's Schein, or null.</summary>
+        public Patient getPatient(Leistung leistung)
+        {
+            Schein schein = getSchein(leistung);
+            return schein == null || Patients == null ? null : Patients.Find(p => p.PatientID == schein.PatientId);
+        }
+
+        /// <summary>Drops the loaded data.</summary>
+        public void Dispose()
+        {
+            Patients?.Clear();
+            KVKs?.Clear();
+            Scheine?.Clear();
+            Leistungen?.Clear();
+            HistoricLeistungen?.Clear();
+            ScheinDiagnosis?.Clear();
+            PermanentDiagnosisData?.Clear();
+            PatientParticipations?.Clear();
+            CareProviderParticipations?.Clear();
+        }
+    }
+
+    /// <summary>A Schein the run found an error on.</summary>
+    [Serializable]
+    public class ScheinWithError
+    {
+        public Schein Schein { get; set; }
+        public ErrorMessage Error { get; set; }
+    }
+
+    /// <summary>A Schein the run has an advice for.</summary>
+    [Serializable]
+    public class ScheinWithAdvice
+    {
+        public Schein Schein { get; set; }
+        public ErrorMessage Error { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
+{
+    /// <summary>
+    /// A fee number of the catalogue with its id and short text only.
+    /// </summary>
+    [Serializable]
+    public struct SimpleZiffer
+    {
+        public Guid Id { get; set; }
+        public string Gebuehrenziffer { get; set; }
+        public string Kurztext { get; set; }
+    }
+}

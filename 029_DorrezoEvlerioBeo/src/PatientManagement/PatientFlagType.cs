@@ -1,0 +1,17 @@
+using System;
+using Dorrezo.Evlerio.Beo.Forms;
+
+namespace Dorrezo.Evlerio.Beo.PatientManagement
+{
+    /// <summary>
+    /// Kind of a patient marker (Merker), stored as its number.
+    /// </summary>
+    [Serializable]
+    public enum PatientFlagType
+    {
+        [DisplayText("Merker")]
+        Merker = 0,
+        [DisplayText("Wiedervorlage")]
+        Wiedervorlage = 1
+    }
+}
