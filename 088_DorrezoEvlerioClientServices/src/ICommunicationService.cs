@@ -7,12 +7,10 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Services.Communication.Contract;
 using Dorrezo.Communication.Data;
 using Dorrezo.Common.Services;
 
 using Dorrezo.Common.DataContainer;
-using Dorrezo.Evlerio.Services.SOLVOROBase.Contract;
 using System.Linq;
 using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 

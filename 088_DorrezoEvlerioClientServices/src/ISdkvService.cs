@@ -3,7 +3,7 @@ namespace Dorrezo.Evlerio.Client.Services
     using System;
 	using System.Collections.Generic;
     using System.Windows.Forms;
-    using DataContainer;
+    using Dorrezo.Common.DataContainer;
     using Dorrezo.Evlerio.Beo.Sdkv;
     using Dorrezo.Common.Services;
     using Dorrezo.Evlerio.Beo.ScheinManagement;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client.Dialogs;
+using Dorrezo.Evlerio.Client.DocumentView;
 
 namespace Dorrezo.Evlerio.Client
 {
