@@ -7,9 +7,8 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Win;
+using Dorrezo.Evlerio.Win.FormControls;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.DataExchange.Nodes;
-using Dorrezo.Evlerio.Client.UI.Adapters;
 
 namespace Dorrezo.Evlerio.Module.Lab{
     /// <summary>

@@ -2,17 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using Dorrezo.Evlerio.Client.Core.Data;
-using Dorrezo.Evlerio.Beo.General;
 using Dorrezo.Evlerio.Beo.Lab;
-using Dorrezo.Evlerio.Client.UI.Core;
-using Dorrezo.Evlerio.Client.Core;
-using Dorrezo.Evlerio.Exceptions.Client.UI;
-using Dorrezo.Evlerio.Services.Base.Exceptions;
-using Dorrezo.Evlerio.Services.Base.Exceptions.Faults.Service;
-using Dorrezo.Evlerio.Client.UI.Core.Exceptions;
-using Dorrezo.Evlerio.Services.Base.Exceptions.Faults.Client;
-using Dorrezo.Evlerio.Exceptions.Client.Exceptions;
 using System.Drawing;
 
 namespace Dorrezo.Evlerio.Module.Lab

@@ -8,7 +8,6 @@ using System;
 using Dorrezo.Evlerio.Security;
 using System.Data;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Client.AppTimer;
 
 
 namespace Dorrezo.Evlerio.Module.Lab

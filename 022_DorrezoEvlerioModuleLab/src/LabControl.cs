@@ -2,33 +2,14 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Beo.General;
 using Dorrezo.Evlerio.Beo.Lab;
-using Dorrezo.Evlerio.Client.UI.Core;
-using Dorrezo.Evlerio.Client.Core;
-using Dorrezo.Evlerio.Exceptions.Client.Exceptions;
-using Dorrezo.Evlerio.Client.UI.Core.Exceptions;
-using Dorrezo.Evlerio.Services.Base.Exceptions.Faults.Client;
-using Dorrezo.Evlerio.Services.Base.Exceptions.Faults.Service;
-using Dorrezo.Evlerio.Services.Base.Exceptions;
-using Dorrezo.Common.Log;
-using Dorrezo.Evlerio.Services.Legacy.Patient.Contracts.BeoConverters;
 using Dorrezo.Evlerio.Client.Common;
-using Dorrezo.Evlerio.Client.Core.Message;
-using Dorrezo.Evlerio.Client.Core.Messages;
-using Dorrezo.Evlerio.Client.Core.Data;
 using Infragistics.Win.UltraWinGrid;
-using Dorrezo.Evlerio.Module.Patient.HISBase;
 using Dorrezo.Common;
-using Dorrezo.Evlerio.Services.Legacy.Patient.Contracts.DataContracts;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
-using Dorrezo.Evlerio.Client.Core.Print;
-using Dorrezo.Evlerio.Common.Print;
 using Dorrezo.Evlerio.Module.Patient;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.DataExchange;
-using Dorrezo.Evlerio.Client.Core.UI;
-using Dorrezo.Evlerio.Services.Legacy.Patient.Contract.Messages;
 
 namespace Dorrezo.Evlerio.Module.Lab
 {

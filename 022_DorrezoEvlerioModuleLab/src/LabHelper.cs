@@ -4,18 +4,13 @@ using System.Text;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.UI.Controls;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Beo.Lab;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Common;
-using Dorrezo.Evlerio.Client.UI.Controls.FeatureSupport;
 using Dorrezo.Evlerio.Module.Patient;
-using Dorrezo.Evlerio.Services.FormRuntime.Application.Contract;
-using Dorrezo.Evlerio.Client.DataExchange;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Client.UI.FormRuntimeCommon.Components;
 
 namespace Dorrezo.Evlerio.Module.Lab
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.Lab;
-using Dorrezo.Evlerio.Beo.Lab.Constants;
 
 
 namespace Dorrezo.Evlerio.Module.Lab

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.Lab;
-using Dorrezo.Evlerio.Beo.Lab.Constants;
 using Dorrezo.Evlerio.Security;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Beo.Lab;
-using Dorrezo.Evlerio.DataExchange.Nodes;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Security;
 

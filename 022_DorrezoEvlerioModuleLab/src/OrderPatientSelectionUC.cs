@@ -18,6 +18,7 @@ using Infragistics.Win.UltraWinEditors;
 
 namespace Dorrezo.Evlerio.Module.Lab
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     [System.ComponentModel.ToolboxItem(false)]
     public partial class OrderPatientSelectionUC : BaseLabControl
     {

@@ -14,7 +14,6 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Appointment.Library;
 using Dorrezo.Evlerio.Module.Patient;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
-using Dorrezo.Evlerio.Security.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Dorrezo.Evlerio.Services.Printing.Common;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;

@@ -12,6 +12,7 @@ using Dorrezo.Fxr.Foundation;
 
 namespace Dorrezo.Evlerio.Module.Appointment
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Prints one appointment slip per patient page, built from the patient's future appointments
     /// and the print settings stored for the selected cost centre.

@@ -10,6 +10,7 @@ using iTextSharp.text.pdf;
 
 namespace Dorrezo.Evlerio.Module.Lab.Phr
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     class PhrLabSlipPrint : ListDocument
     {
         #region Member Constructor

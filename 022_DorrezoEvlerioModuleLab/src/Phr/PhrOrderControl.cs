@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.Lab;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Win;
+using Dorrezo.Evlerio.Win.FormControls;
 using Dorrezo.Common;
 
 namespace Dorrezo.Evlerio.Module.Lab.Phr

@@ -6,7 +6,6 @@ namespace Dorrezo.Evlerio.Module.Appointment.Library
   using Infragistics.Win.UltraWinToolbars;
 
   using Dorrezo.Evlerio.Beo.PatientManagement;
-  using Dorrezo.RuntimeTypes;
 
   /// <summary>
   /// Builds the calendar's right-click menu and fills the waiting-room picker; holds no state, so

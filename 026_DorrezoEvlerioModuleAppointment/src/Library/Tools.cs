@@ -12,7 +12,6 @@ namespace Dorrezo.Evlerio.Module.Appointment.Library
 	using Dorrezo.Evlerio.Client;
 	using Dorrezo.Common;
   using Dorrezo.Common.Util;
-  using Dorrezo.RuntimeTypes;
 
   public static class Tools
 	{

@@ -3,7 +3,6 @@ using System;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.Services.IsdEnum;
 using Dorrezo.Evlerio.Client.Services.Medication;
 using Dorrezo.Evlerio.Module.Medication.Model;
 using Dorrezo.Evlerio.Security;

@@ -1,5 +1,4 @@
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Dtos.Auth;
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 
 namespace Dorrezo.Evlerio.Module.Medication.Presenter

@@ -4,6 +4,7 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 
 namespace Dorrezo.Evlerio.Module.Medication.Presenter
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Disposable context of patient, care provider and options used while prescribing.
     /// </summary>

@@ -15,7 +15,6 @@ using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 using Dorrezo.Evlerio.Services.Medication.MedicationStatistics.Contract;
 using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract;
 
-using Dorrezo.Common.Logging;
 using Dorrezo.Common.Services;
 
 namespace Dorrezo.Evlerio.Module.Medication.Presenter

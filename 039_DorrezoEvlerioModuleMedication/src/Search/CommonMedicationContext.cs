@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
-using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.Exceptions;
 using Dorrezo.Evlerio.Beo.Medication;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client;
@@ -20,6 +19,7 @@ using Dorrezo.Common.Util;
 
 namespace Dorrezo.Evlerio.Module.Medication.Search
 {
+	using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 	/// <summary>
 	/// Per-view cache of lookups started in the background; the getters block on first read until
 	/// the matching task has finished.

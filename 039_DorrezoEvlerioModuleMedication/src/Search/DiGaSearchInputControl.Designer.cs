@@ -1,4 +1,3 @@
-using Dorrezo.Evlerio.Module.Medication.Properties;
 
 namespace Dorrezo.Evlerio.Module.Medication.Search
 {

@@ -6,7 +6,6 @@ using System.Threading;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Win;
 using Infragistics.Win.UltraWinTree;
-using Dorrezo.Evlerio.Module.Medication.Rebates;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;

@@ -21,11 +21,10 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using Dorrezo.Evlerio.Module.Medication.Presenter;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.Models;
-using Dorrezo.Common.Extensions;
 using Dorrezo.Common.Util;
 
 namespace Dorrezo.Evlerio.Module.Medication.Search {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     [ToolboxItem(false)]
     public partial class MedicamentSearchCatalogInputControlPatientHistory :
         SearchCatalogInputControl,

@@ -5,10 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Client.Util;
 using Dorrezo.Evlerio.Module.Medication.Presenter;
 using Dorrezo.Evlerio.Win;
-using Dorrezo.Evlerio.Win.ExtensionMethods;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;
 

@@ -6,15 +6,12 @@ using System.Diagnostics.Contracts;
 using System.Windows.Forms;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 using static Dorrezo.Evlerio.Client.AppRuntime;
-using Dorrezo.Evlerio.Client.Context.Model.Person;
-using Dorrezo.Evlerio.Client.Global;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Services.Medication;
 using Dorrezo.Evlerio.Module.Medication.Facades;
 using Dorrezo.Evlerio.Module.Medication.Presenter;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Evlerio.Win;
-using Dorrezo.Common.Extensions;
 using Dorrezo.Common.Services;
 
 namespace Dorrezo.Evlerio.Module.Medication.Search

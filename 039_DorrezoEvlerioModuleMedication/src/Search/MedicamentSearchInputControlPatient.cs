@@ -4,8 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 using static Dorrezo.Evlerio.Client.AppRuntime;
-using Dorrezo.Evlerio.Client.Context.Model.Person;
-using Dorrezo.Evlerio.Client.Global;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Services.Medication;
 using Dorrezo.Evlerio.Module.Medication.Facades;

@@ -5,7 +5,6 @@ using System.Diagnostics.Contracts;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 using Dorrezo.Evlerio.Beo.Medication;
 using static Dorrezo.Evlerio.Client.AppRuntime;
-using Dorrezo.Evlerio.Client.Context.Model.Person;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Services.Medication;
 using Dorrezo.Evlerio.Module.Medication.Facades;

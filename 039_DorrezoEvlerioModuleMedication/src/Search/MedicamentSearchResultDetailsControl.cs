@@ -20,7 +20,6 @@ using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.Classes;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Module.Medication.Presenter;
-using Dorrezo.Evlerio.Services.Legacy.Contract.PatientManagement;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;
 using Infragistics.Shared;
 

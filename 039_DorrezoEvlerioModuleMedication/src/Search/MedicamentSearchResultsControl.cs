@@ -9,33 +9,23 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
-using SOLVORO.Evlerio.Services.Medication.Contract.Classes.Formulas;
-using SOLVORO.Evlerio.Services.Medication.MedicationRebates.Contract.Classes;
 using Dorrezo.Evlerio.Beo;
-using Dorrezo.Evlerio.Beo.CareProviding;
-using Dorrezo.Evlerio.Beo.ClientManagement;
 using Dorrezo.Evlerio.Beo.Common;
-using Dorrezo.Evlerio.Beo.CommonTypes;
 using Dorrezo.Evlerio.Beo.ContractManagement;
-using Dorrezo.Evlerio.Beo.Editing;
 using Dorrezo.Evlerio.Beo.Medication;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Client.Forms;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.FormRuntime.UI.Core;
 using Dorrezo.Evlerio.Module.Medication.Facades;
-using Dorrezo.Evlerio.Module.Medication.Helper;
 using Dorrezo.Evlerio.Module.Medication.Model;
 using Dorrezo.Evlerio.Module.Medication.Presenter;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.S3C;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Services;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Rtf;
 using Dorrezo.Evlerio.Services.Medication.MedicationRebates.Contract;
 using Dorrezo.Evlerio.Services.Medication.MedicationStatistics.Contract;
 using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract;
@@ -47,12 +37,12 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
 using Dorrezo.Common.Services;
 using Infragistics.Win.UltraWinToolbars;
-using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.Request.KnowledgeBaseQueries;
 using Dorrezo.Common.Util;
 using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.Medication.Search
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     [ToolboxItem(false)]
     public class MedicamentSearchResultsControl
         : SearchResultsControl,

@@ -5,7 +5,6 @@ using Dorrezo.Evlerio.Beo.Lab;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Module.Lab.UI.LDTImport.GridDisplayObjects;
-using Dorrezo.Evlerio.Module.Lab.UI.LDTImport.GridMaintenance;
 using Dorrezo.Evlerio.Security;
 
 namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport

@@ -7,7 +7,6 @@ using Dorrezo.Evlerio.DataExchange;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Beo.Forms;
-using Dorrezo.Evlerio.Legacy.Patient;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport

@@ -10,7 +10,6 @@ using Dorrezo.Evlerio.Beo.Lab;
 using System.Text;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
-using Dorrezo.Evlerio.Module.Lab.UI.FindingNew;
 using Dorrezo.Evlerio.Security;
 
 namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport

@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Module.Lab.GridUtils;
-using Dorrezo.Evlerio.Module.Lab.Controls.GridDisplayObjects;
 using Dorrezo.Evlerio.Beo.Lab;
 
 using Dorrezo.Evlerio.Module.Lab.UI.LDTImport;

@@ -4,9 +4,7 @@ using System.Drawing;
 using Infragistics.Win;
 
 using Dorrezo.Evlerio.Beo.Lab;
-using Dorrezo.Evlerio.Common;
 using Dorrezo.Evlerio.Services.Legacy.Patient.Contract;
-using Dorrezo.Evlerio.Module.Patient.Client.Tools;
 using Dorrezo.Evlerio.Client.Tools;
 
 using Infragistics.Win.Layout;

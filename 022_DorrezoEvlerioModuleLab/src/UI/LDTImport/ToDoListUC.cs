@@ -7,10 +7,8 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Client.AppInterface;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
-using Dorrezo.Evlerio.Client.MenuLib;
 using Dorrezo.Evlerio.Client.Common;
 
 using Dorrezo.Evlerio.Module.Lab.UI.LDTImport.GridDisplayObjects;

@@ -6,7 +6,6 @@ using System.Drawing;
 
 using Dorrezo.Evlerio.Services.Legacy.Patient.Contract;
 
-using Dorrezo.Evlerio.Common;
 using Dorrezo.Evlerio.Beo.Lab;
 
 namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport.GridDisplayObjects
