@@ -198,6 +198,18 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
             get { return this; }
         }
 
+        /// <summary>
+        /// Empties the values Load filled in.
+        /// </summary>
+        public void Clear()
+        {
+            foreach (KeyValuePanel panel in new[] { kvPanelPackageName, kvPanelProducerName, kvPanelAtcName, kvPanelAtcLevel7Name, kvPanelPharmaceuticalForm, kvPanelReimport, kvPanelDivicable, kvPanelPulverizable, kvPanelChangeOfPrice, kvPanelFestbetrag, kvPanelOverpayment, kvPanelDiscount130B })
+            {
+                if (panel != null)
+                    panel.Value = string.Empty;
+            }
+        }
+
         public void Load(PackageData package)
         {
             if (package == null) throw new ArgumentNullException("package");
