@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// AAErfragteBefunde ist ein UserControl zur Erfassung der Untersuchungsbefunde für Abschnitt DA im Formular U2 
 	/// (Kap. 'AAErfragteBefunde')
 	/// </summary>
-	public class AAErfragteBefundeU2UC : ErrorProviderControl
+	public class AAErfragteBefundeU2UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private System.ComponentModel.IContainer components;
 

@@ -1,17 +1,14 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Communication;
-using Dorrezo.Evlerio.Communication.Behaviour;
 
-using Dorrezo.Evlerio.Module.Forms.ComonMutterKindPakete;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
 	/// <summary>
 	/// Summary description for AErfragteBefundeU3UC.
 	/// </summary>
-	public partial class AErfragteBefundeU3UC : ErrorProviderControl
+	public partial class AErfragteBefundeU3UC : Mutterpass.UI.ErrorProviderControl
 	{
         #region constructor & destructor
         public AErfragteBefundeU3UC()

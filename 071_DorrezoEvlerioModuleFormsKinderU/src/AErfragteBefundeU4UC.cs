@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// Checkboxes for reported findings at the U4 stage; each binds its CheckState to the U4BO
 	/// property of the same name without the "_ch" prefix.
 	/// </summary>
-	public class AErfragteBefundeU4UC : ErrorProviderControl
+	public class AErfragteBefundeU4UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.CheckBox _chU4BodyZusammenfuehrenDerHaendeFehlt;

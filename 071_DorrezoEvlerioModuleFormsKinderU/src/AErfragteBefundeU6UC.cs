@@ -1,6 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class AErfragteBefundeU6UC : ErrorProviderControl
+    public partial class AErfragteBefundeU6UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// The constructor never sets bindingSource1's data source; the owner must assign it.

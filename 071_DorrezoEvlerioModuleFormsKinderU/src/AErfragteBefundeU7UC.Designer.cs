@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public class AErfragteBefundeU7UC : ErrorProviderControl
+    public class AErfragteBefundeU7UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// Required designer variable.

@@ -3,7 +3,7 @@ using Dorrezo.Evlerio.Beo.MutterKindPaket;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-	public partial class AErfragteBefundeU8UC : ErrorProviderControl
+	public partial class AErfragteBefundeU8UC : Mutterpass.UI.ErrorProviderControl
 	{
         /// <summary>
         /// The checkboxes bind CheckState to U8BO properties through the internal bindingSource1,

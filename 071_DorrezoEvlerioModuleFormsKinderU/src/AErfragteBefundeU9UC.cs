@@ -1,10 +1,9 @@
 using Dorrezo.Evlerio.Security;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Module.Forms.KinderUHeft.Blankos;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class AErfragteBefundeU9UC : ErrorProviderControl
+    public partial class AErfragteBefundeU9UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// Checklist of parent-reported findings; boxes bind through the designer's binding source.

@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// BAugen ist ein UserControl zur Erfassung der Untersuchungsbefunde Abschnitt B1 (Augen) im Formular U2 
 	/// (Kap. 'BAugen')
 	/// </summary>
-	public class BAugenU2UC : ErrorProviderControl
+	public class BAugenU2UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private System.ComponentModel.IContainer components;
 

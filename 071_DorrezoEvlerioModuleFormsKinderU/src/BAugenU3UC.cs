@@ -1,18 +1,14 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Reflection;
-using Dorrezo.Evlerio.Client.Modules;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Communication.Behaviour;
-using Dorrezo.Evlerio.Communication;
-using Dorrezo.Evlerio.Module.Forms.ComonMutterKindPakete;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
 	/// <summary>
 	/// Summary description for BAugenU3UC.
 	/// </summary>
-	public partial class BAugenU3UC : ErrorProviderControl
+	public partial class BAugenU3UC : Mutterpass.UI.ErrorProviderControl
 	{
         #region constructor & dispose
         public BAugenU3UC()

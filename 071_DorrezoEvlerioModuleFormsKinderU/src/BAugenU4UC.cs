@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// Eye findings at the U4 stage; each checkbox binds its CheckState to the U4BO property of the
 	/// same name without "_ch".
 	/// </summary>
-	public class BAugenU4UC : ErrorProviderControl
+	public class BAugenU4UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.CheckBox _chU4BodyAnomalie;

@@ -1,6 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BAugenU5UC : ErrorProviderControl
+    public partial class BAugenU5UC : Mutterpass.UI.ErrorProviderControl
     {
         public BAugenU5UC()
         {

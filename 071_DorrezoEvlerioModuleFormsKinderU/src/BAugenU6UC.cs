@@ -2,7 +2,7 @@ using System;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BAugenU6UC : ErrorProviderControl
+    public partial class BAugenU6UC : Mutterpass.UI.ErrorProviderControl
     {
         public BAugenU6UC()
         {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public class BAugenU7UC : ErrorProviderControl
+    public class BAugenU7UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// Required designer variable.

@@ -4,7 +4,7 @@ using Dorrezo.Evlerio.Beo.MutterKindPaket;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-	public partial class BAugenU8UC : ErrorProviderControl
+	public partial class BAugenU8UC : Mutterpass.UI.ErrorProviderControl
 	{
         public BAugenU8UC()
         {

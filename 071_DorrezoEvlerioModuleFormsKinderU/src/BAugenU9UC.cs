@@ -1,11 +1,10 @@
 using System;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Module.Forms.KinderUHeft.Blankos;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BAugenU9UC : ErrorProviderControl
+    public partial class BAugenU9UC : Mutterpass.UI.ErrorProviderControl
     {
         public BAugenU9UC()
         {

@@ -11,7 +11,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// BBauchorgane ist ein UserControl zur Erfassung der Untersuchungsbefunde Abschnitt B2 (Bauchorgane) im Formular U2 
 	/// (Kap. 'BBauchorgane')
 	/// </summary>
-	public class BBauchorganeU2UC : ErrorProviderControl
+	public class BBauchorganeU2UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private System.ComponentModel.IContainer components;
 		private CheckBox _chU2BodyMeteorismus;

@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// Abdominal findings at the U4 stage; the right and left hernia boxes are usable only while
 	/// Hernie is checked.
 	/// </summary>
-	public class BBauchorganeU4UC : ErrorProviderControl
+	public class BBauchorganeU4UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.CheckBox _chU4BodyHernieRechts;

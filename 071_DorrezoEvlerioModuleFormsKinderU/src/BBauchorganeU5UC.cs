@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Untersuchung Bauchorgane
     /// </summary>
-    public partial class BBauchorganeU5UC : ErrorProviderControl
+    public partial class BBauchorganeU5UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// C'tor

@@ -9,7 +9,7 @@ using Dorrezo.Evlerio.Win;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public class BBauchorganeU6UC : ErrorProviderControl
+    public class BBauchorganeU6UC : Mutterpass.UI.ErrorProviderControl
     {
         private IContainer components;
         private CheckBox _chU6BodyHernieRechts;

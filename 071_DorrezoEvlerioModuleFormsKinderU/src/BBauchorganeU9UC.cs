@@ -4,7 +4,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// Four abdominal findings; each box's CheckState is bound to the U9BO property named like the
     /// field without its "_ch" prefix.
     /// </summary>
-    public class BBauchorganeU9UC : ErrorProviderControl
+    public class BBauchorganeU9UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary> 
         /// Required designer variable.

@@ -7,14 +7,13 @@ using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Common.UI;
 using Dorrezo.Common;
 
 
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BBrustkorbU2UC : ErrorProviderControl
+    public partial class BBrustkorbU2UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// Panel for the chest findings of the U2 record; every checkbox binds its CheckState to a

@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// Two tick boxes in 17-pixel rows: Fehlhaltung at y 0, Deformierung at y 17. The 34-pixel
 	/// control height fits exactly two rows.
 	/// </summary>
-	public class BBrustkorbU4UC : ErrorProviderControl
+	public class BBrustkorbU4UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private IContainer components;
 

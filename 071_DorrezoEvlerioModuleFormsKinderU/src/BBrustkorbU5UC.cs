@@ -5,7 +5,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Untersuchung Brustkorb
     /// </summary>
-    public partial class BBrustkorbU5UC : ErrorProviderControl
+    public partial class BBrustkorbU5UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// C'tor

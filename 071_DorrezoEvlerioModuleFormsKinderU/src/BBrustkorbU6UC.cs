@@ -12,7 +12,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// Chest and spine panel. The designer gives bindingSource1 only the U6BO type; it is internal
     /// so code in this assembly can set the record.
     /// </summary>
-    public class BBrustkorbU6UC : ErrorProviderControl
+    public class BBrustkorbU6UC : Mutterpass.UI.ErrorProviderControl
     {
         private IContainer components;
         private CheckBox _chU6BodyFehlbildungFehlhaltungBrustkorb;

@@ -1,6 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-	public class BBrustkorbU7UC : Dorrezo.Evlerio.Win.ErrorProviderControl
+	public class BBrustkorbU7UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private System.ComponentModel.IContainer components = null;
 

@@ -3,7 +3,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// One chest finding, bound to U9BodyFehlbildungOderFehlhaltung through bindingSource1.
     /// </summary>
-    public class BBrustkorbU9UC : ErrorProviderControl
+    public class BBrustkorbU9UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary> 
         /// Required designer variable.

@@ -1,17 +1,14 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Reflection;
-using Dorrezo.Evlerio.Client.Modules;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Communication;
-using Dorrezo.Evlerio.Module.Forms.ComonMutterKindPakete;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
 	/// <summary>
 	/// Summary description for BErhobeneBefundeU3UC.
 	/// </summary>
-	public partial class BErhobeneBefundeU3UC : ErrorProviderControl
+	public partial class BErhobeneBefundeU3UC : Mutterpass.UI.ErrorProviderControl
 	{
         #region constructor & dispose
         public BErhobeneBefundeU3UC()

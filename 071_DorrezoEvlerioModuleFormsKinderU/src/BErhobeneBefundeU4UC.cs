@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// Two tick boxes in 17-pixel rows: Untergewicht at y 0, Übergewicht at y 17. The 34-pixel
 	/// height holds exactly these two rows.
 	/// </summary>
-	public class BErhobeneBefundeU4UC : ErrorProviderControl
+	public class BErhobeneBefundeU4UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private IContainer components;
 

@@ -5,7 +5,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Erhobene Befunde im Beo u5
     /// </summary>
-    public partial class BErhobeneBefundeU5UC : ErrorProviderControl
+    public partial class BErhobeneBefundeU5UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// C'tor

@@ -12,7 +12,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// Weight panel. Nothing links the two boxes, so under- and overweight can both be ticked at
     /// once.
     /// </summary>
-    public class BErhobeneBefundeU6UC : ErrorProviderControl
+    public class BErhobeneBefundeU6UC : Mutterpass.UI.ErrorProviderControl
     {
         private IContainer components;
         private CheckBox _chU6BodyUebergewicht;

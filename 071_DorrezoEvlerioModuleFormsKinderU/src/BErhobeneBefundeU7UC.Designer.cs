@@ -1,6 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-	public class BErhobeneBefundeU7UC : Dorrezo.Evlerio.Win.ErrorProviderControl
+	public class BErhobeneBefundeU7UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private System.ComponentModel.IContainer components = null;
 

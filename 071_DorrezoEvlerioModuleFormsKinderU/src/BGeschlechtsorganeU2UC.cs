@@ -2,7 +2,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
     using System;
 
-    public partial class BGeschlechtsorganeU2UC : ErrorProviderControl
+    public partial class BGeschlechtsorganeU2UC : Mutterpass.UI.ErrorProviderControl
     {
         public BGeschlechtsorganeU2UC()
         {

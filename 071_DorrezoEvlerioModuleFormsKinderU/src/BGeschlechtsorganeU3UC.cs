@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// Ticks for the genital findings; each box binds CheckState to a same-named U3BO property
     /// through bindingSource1.
     /// </summary>
-    public class BGeschlechtsorganeU3UC : ErrorProviderControl
+    public class BGeschlechtsorganeU3UC : Mutterpass.UI.ErrorProviderControl
     {
         #region UI components
 

@@ -2,7 +2,7 @@ using System;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BGeschlechtsorganeU5UC : ErrorProviderControl
+    public partial class BGeschlechtsorganeU5UC : Mutterpass.UI.ErrorProviderControl
     {
 
         public BGeschlechtsorganeU5UC()

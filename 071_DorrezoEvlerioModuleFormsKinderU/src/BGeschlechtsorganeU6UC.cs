@@ -1,8 +1,5 @@
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Win.Libraries;
-using Dorrezo.Evlerio.Win.Libraries.Akten.WinControls;
-using Dorrezo.Extensions.TransformExtensions;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -12,7 +9,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// <summary>
 	/// Genital findings for U6; each box binds CheckState to the like-named U6BO property.
 	/// </summary>
-	public class BGeschlechtsorganeU6UC : ErrorProviderControl
+	public class BGeschlechtsorganeU6UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private IContainer components;
 

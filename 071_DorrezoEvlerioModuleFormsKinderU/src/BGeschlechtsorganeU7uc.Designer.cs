@@ -1,6 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-	public class BGeschlechtsorganeU7UC : Dorrezo.Evlerio.Win.ErrorProviderControl
+	public class BGeschlechtsorganeU7UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.CheckBox _chU7BodyHodenhochstandRechts;

@@ -1,6 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-public class BGeschlechtsorganeU8UC : ErrorProviderControl
+public class BGeschlechtsorganeU8UC : Mutterpass.UI.ErrorProviderControl
 {
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.CheckBox _chU8BodyHodenhochstandRechts;

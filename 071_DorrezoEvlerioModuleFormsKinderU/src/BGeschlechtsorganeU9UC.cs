@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public class BGeschlechtsorganeU9UC : ErrorProviderControl
+    public class BGeschlechtsorganeU9UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary> 
         /// Required designer variable.

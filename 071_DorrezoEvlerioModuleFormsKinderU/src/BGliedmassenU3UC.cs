@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// Ticks for limb findings with no dependent options, so there is nothing to enable or disable
     /// here.
     /// </summary>
-    public class BGliedmassenU3UC : ErrorProviderControl
+    public class BGliedmassenU3UC : Mutterpass.UI.ErrorProviderControl
     {
         #region UI components
 

@@ -1,6 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BGliedmassenU5UC : ErrorProviderControl
+    public partial class BGliedmassenU5UC : Mutterpass.UI.ErrorProviderControl
     {
 
         /// <summary>

@@ -1,8 +1,5 @@
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Win.Libraries;
-using Dorrezo.Evlerio.Win.Libraries.Akten.WinControls;
-using Dorrezo.Extensions.TransformExtensions;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -12,7 +9,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// Limb finding for U6: one box bound to U6BodyFehlbildungFehlhaltungGliedmassen on U6BO, with
 	/// no dependent options.
 	/// </summary>
-	public class BGliedmassenU6UC : ErrorProviderControl
+	public class BGliedmassenU6UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private IContainer components;
 

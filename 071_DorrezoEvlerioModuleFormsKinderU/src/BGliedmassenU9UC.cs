@@ -4,7 +4,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// One limb finding. Its label runs over two lines, so the box is 30 pixels high and the
     /// control 32.
     /// </summary>
-    public class BGliedmassenU9UC : ErrorProviderControl
+    public class BGliedmassenU9UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary> 
         /// Required designer variable.

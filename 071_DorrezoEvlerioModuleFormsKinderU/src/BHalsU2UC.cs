@@ -2,7 +2,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
     using System;
 
-    public partial class BHalsU2UC : ErrorProviderControl
+    public partial class BHalsU2UC : Mutterpass.UI.ErrorProviderControl
     {
         public BHalsU2UC()
         {

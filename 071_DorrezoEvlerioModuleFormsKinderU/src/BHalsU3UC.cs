@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// Ticks for neck and heart findings; every box binds CheckState to a U3BO property of the same
     /// name.
     /// </summary>
-    public class BHalsU3UC : ErrorProviderControl
+    public class BHalsU3UC : Mutterpass.UI.ErrorProviderControl
     {
         #region UI components
 

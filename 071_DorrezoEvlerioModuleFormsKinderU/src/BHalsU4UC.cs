@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-	public partial class BHalsU4UC : ErrorProviderControl
+	public partial class BHalsU4UC : Mutterpass.UI.ErrorProviderControl
 	{
         #region Constructor
 

@@ -2,7 +2,7 @@ using System;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BHalsU5UC : ErrorProviderControl
+    public partial class BHalsU5UC : Mutterpass.UI.ErrorProviderControl
     {
 
         public BHalsU5UC()

@@ -1,8 +1,5 @@
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Win.Libraries;
-using Dorrezo.Evlerio.Win.Libraries.Akten.WinControls;
-using Dorrezo.Extensions.TransformExtensions;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -13,7 +10,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// Neck and heart findings for U6. The three rhythm detail boxes are usable only while
 	/// Herzaktion is ticked.
 	/// </summary>
-	public class BHalsU6UC : ErrorProviderControl
+	public class BHalsU6UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private IContainer components;
 

@@ -2,11 +2,10 @@ using System;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Win.Client;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BHalsU7UC : ErrorProviderControl
+    public partial class BHalsU7UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// Panel for neck and heart findings; the three heart action detail boxes are enabled only

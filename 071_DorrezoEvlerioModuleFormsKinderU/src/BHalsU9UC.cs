@@ -4,7 +4,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// Neck and heart findings. Struma sits at y=2, and each box below is 17 pixels further down
     /// (19, 36), inside a 55-pixel-high control.
     /// </summary>
-    public class BHalsU9UC : ErrorProviderControl
+    public class BHalsU9UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary> 
         /// Required designer variable.

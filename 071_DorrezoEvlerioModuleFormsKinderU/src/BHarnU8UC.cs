@@ -11,7 +11,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// Panel with the single urine-finding box. Its CheckState is bound to one property of the U8BO
 	/// examination record.
 	/// </summary>
-	public class BHarnU8UC : Dorrezo.Evlerio.Win.ErrorProviderControl
+	public class BHarnU8UC : Mutterpass.UI.ErrorProviderControl
 	{
 		#region Designer generated code
 

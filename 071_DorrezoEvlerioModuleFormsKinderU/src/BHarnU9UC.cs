@@ -4,7 +4,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// One urine finding, bound to U9BodyAufaelligerHarnbefund; the control is exactly as high as
     /// the box, 17 pixels.
     /// </summary>
-    public class BHarnU9UC : ErrorProviderControl
+    public class BHarnU9UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary> 
         /// Required designer variable.

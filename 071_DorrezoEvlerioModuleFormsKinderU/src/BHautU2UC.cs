@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Summary description for BHautU2UC.
     /// </summary>
-    public partial class BHautU2UC : ErrorProviderControl
+    public partial class BHautU2UC : Mutterpass.UI.ErrorProviderControl
     {
         #region Constructor und Dispose
 

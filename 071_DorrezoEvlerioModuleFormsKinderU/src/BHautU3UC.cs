@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// Ticks for skin findings; all seven are independent and each binds CheckState to its U3BO
     /// property.
     /// </summary>
-    public class BHautU3UC : ErrorProviderControl
+    public class BHautU3UC : Mutterpass.UI.ErrorProviderControl
     {
         #region UI components
 

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-	public partial class BHautU4UC : ErrorProviderControl
+	public partial class BHautU4UC : Mutterpass.UI.ErrorProviderControl
 	{
         #region Constructor
 

@@ -1,6 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BHautU5UC : ErrorProviderControl
+    public partial class BHautU5UC : Mutterpass.UI.ErrorProviderControl
     {
 
         /// <summary>

@@ -1,8 +1,5 @@
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Win.Libraries;
-using Dorrezo.Evlerio.Win.Libraries.Akten.WinControls;
-using Dorrezo.Extensions.TransformExtensions;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -12,7 +9,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// Skin findings for U6: six independent boxes, each binding CheckState to the like-named U6BO
 	/// property, with no enable rules between them.
 	/// </summary>
-	public class BHautU6UC : ErrorProviderControl
+	public class BHautU6UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private IContainer components;
 

@@ -12,7 +12,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// boxes stack down from y=0 in steps of 17 pixels, and tab order follows that stacking rather
 	/// than creation order.
 	/// </summary>
-	public class BHautU8UC : Dorrezo.Evlerio.Win.ErrorProviderControl
+	public class BHautU8UC : Mutterpass.UI.ErrorProviderControl
 	{
 		#region Designer generated code
 

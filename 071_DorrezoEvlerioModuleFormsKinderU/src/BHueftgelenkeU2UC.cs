@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Summary description for BHueftgelenkeU2UC.
     /// </summary>
-    public partial class BHueftgelenkeU2UC : ErrorProviderControl
+    public partial class BHueftgelenkeU2UC : Mutterpass.UI.ErrorProviderControl
     {
         #region Constructor und Dispose
 

@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// Hip finding with right and left sub-boxes. The sub-boxes can be edited only while the main
     /// finding is ticked.
     /// </summary>
-    public class BHueftgelenkeU3UC : Dorrezo.Evlerio.Client.Win.ErrorProviderControl
+    public class BHueftgelenkeU3UC : Mutterpass.UI.ErrorProviderControl
     {
         private System.Windows.Forms.CheckBox _chU3BodyDysplasieOderLuxationszeichenRechts;
         private System.Windows.Forms.CheckBox _chU3BodyDysplasieOderLuxationszeichenLinks;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BHueftgelenkeU4UC : ErrorProviderControl
+    public partial class BHueftgelenkeU4UC : Mutterpass.UI.ErrorProviderControl
     {
         public BHueftgelenkeU4UC()
         {

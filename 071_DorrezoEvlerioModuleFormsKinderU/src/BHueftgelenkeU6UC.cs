@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// <summary>
 	/// Summary description for BHueftgelenkeU6UC.
 	/// </summary>
-	public partial class BHueftgelenkeU6UC : ErrorProviderControl
+	public partial class BHueftgelenkeU6UC : Mutterpass.UI.ErrorProviderControl
 	{
 		#region common components
 

@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Summary description for BLaborU2UC.
     /// </summary>
-    public partial class BLaborU2UC : ErrorProviderControl
+    public partial class BLaborU2UC : Mutterpass.UI.ErrorProviderControl
     {
         #region Constructor und Dispose
 

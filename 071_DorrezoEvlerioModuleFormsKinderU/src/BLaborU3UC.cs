@@ -3,7 +3,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// A single box bound to U3BodyHueftsonographieDurchgefuehrt.
     /// </summary>
-    public class BLaborU3UC : Dorrezo.Evlerio.Client.Win.ErrorProviderControl
+    public class BLaborU3UC : Mutterpass.UI.ErrorProviderControl
     {
         private System.Windows.Forms.CheckBox _chU3BodyHueftsonographieDurchgefuehrt;
         private System.ComponentModel.IContainer components;

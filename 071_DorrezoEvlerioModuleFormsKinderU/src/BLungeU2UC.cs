@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Summary description for BLungeU2UC.
     /// </summary>
-    public partial class BLungeU2UC : ErrorProviderControl
+    public partial class BLungeU2UC : Mutterpass.UI.ErrorProviderControl
     {
         #region Constructor und Dispose
 

@@ -3,7 +3,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Two boxes in 17-pixel rows, so the height of 34 fits exactly two.
     /// </summary>
-    public class BLungeU3UC : Dorrezo.Evlerio.Client.Win.ErrorProviderControl
+    public class BLungeU3UC : Mutterpass.UI.ErrorProviderControl
     {
         private System.Windows.Forms.CheckBox _chU3BodyDyspnoezeichen;
         private System.Windows.Forms.CheckBox _chU3BodyPathAuskultationsbefund;

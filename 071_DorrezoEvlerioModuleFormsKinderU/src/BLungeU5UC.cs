@@ -1,16 +1,14 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Win.BaseClasses;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Common.LoginInformation;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
     /// <summary>
     /// user control for B -Body values of the U5 entity - Lunge.
     /// </summary>
-    public class BLungeU5UC : ErrorProviderControl
+    public class BLungeU5UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// constructor.

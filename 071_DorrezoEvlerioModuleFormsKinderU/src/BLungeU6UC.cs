@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// <summary>
 	/// Summary description for BLungeU6UC.
 	/// </summary>
-	public partial class BLungeU6UC : ErrorProviderControl
+	public partial class BLungeU6UC : Mutterpass.UI.ErrorProviderControl
 	{
 		#region common components
 

@@ -11,7 +11,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// Panel with two lung-finding boxes bound to the U8BO record: auscultation at the top,
 	/// dyspnoea under load below it.
 	/// </summary>
-	public class BLungeU8UC : Dorrezo.Evlerio.Win.ErrorProviderControl
+	public class BLungeU8UC : Mutterpass.UI.ErrorProviderControl
 	{
 		#region Designer generated code
 

@@ -1,18 +1,14 @@
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
-using Dorrezo.Evlerio.Win.Extender;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Common;
-using Dorrezo.Evlerio.Services.Legacy.Contract.CodeTable;
-using Dorrezo.Evlerio.Services.Legacy.Contract.MutterKindPaket;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Win.Exceptions;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BLungeU9UC : ErrorProviderControl
+    public partial class BLungeU9UC : Mutterpass.UI.ErrorProviderControl
     {
 
         /// <summary>

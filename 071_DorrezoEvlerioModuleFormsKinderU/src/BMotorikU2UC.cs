@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// Six motor findings. Each checkbox binds CheckState to the U2BO property named in its binding
 	/// string, so those strings must follow any U2BO rename.
 	/// </summary>
-	public class BMotorikU2UC : ErrorProviderControl
+	public class BMotorikU2UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private System.ComponentModel.IContainer components = null;
 		private CheckBox _chU2BodyHypotonie;

@@ -1,6 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public class BMotorikU3UC : Dorrezo.Evlerio.Client.Win.ErrorProviderControl
+    public class BMotorikU3UC : Mutterpass.UI.ErrorProviderControl
     {
         private System.Windows.Forms.CheckBox _chU3BodyPeriphereLaehmung;
         private System.Windows.Forms.CheckBox _chU3BodyKonstAsymmetrie;

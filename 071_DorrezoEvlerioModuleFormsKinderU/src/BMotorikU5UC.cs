@@ -2,16 +2,14 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Win.BaseClasses;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Common.LoginInformation;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
     /// <summary>
     /// user control for B -Body values of the U5 entity  - Motorik
     /// </summary>
-    public class BMotorikU5UC : ErrorProviderControl
+    public class BMotorikU5UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// constructor

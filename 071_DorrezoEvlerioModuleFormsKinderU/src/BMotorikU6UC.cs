@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Summary description for BMotorikU6UC.
     /// </summary>
-    public partial class BMotorikU6UC : ErrorProviderControl
+    public partial class BMotorikU6UC : Mutterpass.UI.ErrorProviderControl
     {
         #region common components
 

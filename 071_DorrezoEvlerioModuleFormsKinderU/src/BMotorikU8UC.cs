@@ -12,7 +12,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// Panel of motor-skill findings. The left/right boxes for standing on one leg depend on the
 	/// main "under 3 seconds" box.
 	/// </summary>
-	public class BMotorikU8UC : Dorrezo.Evlerio.Win.ErrorProviderControl
+	public class BMotorikU8UC : Mutterpass.UI.ErrorProviderControl
 	{
 		#region Designer generated code
 

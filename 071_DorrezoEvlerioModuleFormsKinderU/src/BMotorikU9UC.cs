@@ -1,19 +1,15 @@
 using System;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
-using Dorrezo.Evlerio.Win.Extender;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Common;
-using Dorrezo.Evlerio.Services.Legacy.Contract.CodeTable;
-using Dorrezo.Evlerio.Services.Legacy.Contract.MutterKindPaket;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Win.Exceptions;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BMotorikU9UC : ErrorProviderControl
+    public partial class BMotorikU9UC : Mutterpass.UI.ErrorProviderControl
     {
         public BMotorikU9UC()
         {

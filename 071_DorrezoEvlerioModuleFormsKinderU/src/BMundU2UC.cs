@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-	public class BMundU2UC : ErrorProviderControl
+	public class BMundU2UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private System.ComponentModel.IContainer components = null;
 		private CheckBox _chU2BodyLippenKieferGaumenspalte;

@@ -3,7 +3,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// A single box bound to U3BodyGrosseZunge. The height of 17 holds its one row.
     /// </summary>
-    public class BMundU3UC : Dorrezo.Evlerio.Client.Win.ErrorProviderControl
+    public class BMundU3UC : Mutterpass.UI.ErrorProviderControl
     {
         private System.Windows.Forms.CheckBox _chU3BodyGrosseZunge;
         private System.ComponentModel.IContainer components;

@@ -1,15 +1,11 @@
 using System.Windows.Forms;
 
-using Dorrezo.Evlerio.Module.Forms.KinderUHeft.Logic;
-using Dorrezo.Evlerio.Module.Forms.KinderUHeft.Main;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Win;
-using Dorrezo.Evlerio.Beo.ResultObjects.Common;
-using Dorrezo.Evlerio.Beo.ResultObjects.Modules.Hospiz;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BMundU7UC : ErrorProviderControl
+    public partial class BMundU7UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// One checkbox bound to U7BodyKaries; nothing else depends on it.

@@ -12,7 +12,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// Panel with two mouth findings bound to the U8BO record: caries at the top, jaw or tooth
 	/// position anomaly below.
 	/// </summary>
-	public class BMundU8UC : Dorrezo.Evlerio.Win.ErrorProviderControl
+	public class BMundU8UC : Mutterpass.UI.ErrorProviderControl
 	{
 		#region Designer generated code
 

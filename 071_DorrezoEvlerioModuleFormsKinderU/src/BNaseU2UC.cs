@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-	public class BNaseU2UC : ErrorProviderControl
+	public class BNaseU2UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private System.ComponentModel.IContainer components = null;
 		private CheckBox _chBNaseNaseUndurchgaengigU2;

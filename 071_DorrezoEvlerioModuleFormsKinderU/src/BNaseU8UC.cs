@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// <summary>
 	/// Panel with the single nose finding, obstructed nasal breathing, bound to the U8BO record.
 	/// </summary>
-	public class BNaseU8UC : Dorrezo.Evlerio.Win.ErrorProviderControl
+	public class BNaseU8UC : Mutterpass.UI.ErrorProviderControl
 	{
 		#region Designer generated code
 

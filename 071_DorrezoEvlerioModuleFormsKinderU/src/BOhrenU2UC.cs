@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// The checkbox binds to U2BodyFehlbildungDesOhres, which does not match its own name, so
 	/// search by the binding string.
 	/// </summary>
-	public class BOhrenU2UC : ErrorProviderControl
+	public class BOhrenU2UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private System.ComponentModel.IContainer components = null;
 		private CheckBox _chU2BodyFehlbildung;

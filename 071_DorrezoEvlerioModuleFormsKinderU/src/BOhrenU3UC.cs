@@ -3,7 +3,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Bound to U3BodyAkustBlinzelreflex. Ticked means the reflex is missing, as the label says.
     /// </summary>
-    public class BOhrenU3UC : Dorrezo.Evlerio.Client.Win.ErrorProviderControl
+    public class BOhrenU3UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// The two-line label makes it 30 high. A 3-pixel margin on each side gives the height of

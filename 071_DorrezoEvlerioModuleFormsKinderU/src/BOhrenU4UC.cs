@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BOhrenU4UC : ErrorProviderControl
+    public partial class BOhrenU4UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// There is a single bound checkbox and no enabling rule.

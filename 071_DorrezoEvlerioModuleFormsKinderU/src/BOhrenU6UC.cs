@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Summary description for BOhrenU6UC.
     /// </summary>
-    public partial class BOhrenU6UC : ErrorProviderControl
+    public partial class BOhrenU6UC : Mutterpass.UI.ErrorProviderControl
     {
         #region common components
 

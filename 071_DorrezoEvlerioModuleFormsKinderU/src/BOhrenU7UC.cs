@@ -1,13 +1,11 @@
 using System;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Evlerio.Module.Forms.KinderUHeft.Logic;
-using Dorrezo.Evlerio.Beo.ResponseBeos;
 using Dorrezo.Evlerio.Win;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BOhrenU7UC : ErrorProviderControl
+    public partial class BOhrenU7UC : Mutterpass.UI.ErrorProviderControl
     {
         public BOhrenU7UC()
         {

@@ -2,7 +2,7 @@ using System;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BOhrenU8UC : ErrorProviderControl
+    public partial class BOhrenU8UC : Mutterpass.UI.ErrorProviderControl
     {
         public BOhrenU8UC()
         {

@@ -2,7 +2,7 @@ using System;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BOhrenU9UC : ErrorProviderControl
+    public partial class BOhrenU9UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// Panel for impaired hearing; the left and right ear boxes are editable only while the

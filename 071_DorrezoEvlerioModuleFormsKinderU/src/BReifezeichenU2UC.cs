@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-	public class BReifezeichenU2UC : ErrorProviderControl
+	public class BReifezeichenU2UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private System.ComponentModel.IContainer components = null;
 		private CheckBox _chU2BodyUnreifezeichen;

@@ -3,7 +3,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Four boxes in 17-pixel rows, so the height is 68 = 4 × 17.
     /// </summary>
-    public class BSchaedelU3UC : Dorrezo.Evlerio.Client.Win.ErrorProviderControl
+    public class BSchaedelU3UC : Mutterpass.UI.ErrorProviderControl
     {
         private System.Windows.Forms.CheckBox _chU3BodyMikrocephalie;
         private System.Windows.Forms.CheckBox _chU3BodyMakrocephalie;

@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// Four tick boxes at y 0, 17, 34 and 51. Height 68 = 4 × 17, so a fifth box needs 17 more
 	/// pixels.
 	/// </summary>
-	public class BSchaedelU4UC : ErrorProviderControl
+	public class BSchaedelU4UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private System.ComponentModel.IContainer components;
 

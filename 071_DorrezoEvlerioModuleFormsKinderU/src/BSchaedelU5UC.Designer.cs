@@ -1,6 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-	partial class BSchaedelU5UC : Dorrezo.Evlerio.Win.Forms.ErrorProviderControl
+	partial class BSchaedelU5UC : Mutterpass.UI.ErrorProviderControl
 	{
 		/// <summary>
 		/// Required designer variable.

@@ -1,6 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-	public partial class BSchaedelU5UC : Dorrezo.Evlerio.Win.Forms.ErrorProviderControl
+	public partial class BSchaedelU5UC : Mutterpass.UI.ErrorProviderControl
 	{
 		#region Konstruktion und Destruktion
 

@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Summary description for BSchaedelU6UC.
     /// </summary>
-    public partial class BSchaedelU6UC : ErrorProviderControl
+    public partial class BSchaedelU6UC : Mutterpass.UI.ErrorProviderControl
     {
         #region common components
 

@@ -1,6 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class BSchaedelU8UC : ErrorProviderControl
+    public partial class BSchaedelU8UC : Mutterpass.UI.ErrorProviderControl
     {
         public BSchaedelU8UC()
         {

@@ -5,7 +5,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Untersuchung Skelettsystem
     /// </summary>
-    public partial class BSkelettsystemU5UC : ErrorProviderControl
+    public partial class BSkelettsystemU5UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// C'tor

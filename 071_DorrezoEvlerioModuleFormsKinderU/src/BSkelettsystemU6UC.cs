@@ -12,7 +12,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// Skeleton panel with a single box. Its bound member is the string U6BodyRachitischezeichen,
     /// so renaming the field leaves the binding untouched.
     /// </summary>
-    public class BSkelettsystemU6UC : ErrorProviderControl
+    public class BSkelettsystemU6UC : Mutterpass.UI.ErrorProviderControl
     {
         private IContainer components;
         private CheckBox _chU6BodyRachitischeZeichen;

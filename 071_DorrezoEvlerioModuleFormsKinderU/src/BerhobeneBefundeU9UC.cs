@@ -4,7 +4,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// Growth and weight findings, each bound to its own U9BO property. The boxes do not exclude
     /// one another, so Untergewicht and Übergewicht can both be ticked.
     /// </summary>
-    public class BerhobeneBefundeU9UC : ErrorProviderControl
+    public class BerhobeneBefundeU9UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary> 
         /// Required designer variable.

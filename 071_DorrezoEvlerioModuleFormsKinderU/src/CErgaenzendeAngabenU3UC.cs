@@ -11,7 +11,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// Four controls bound to U3BO properties; the comment field is editable only while the
 	/// parents-unhappy box is ticked.
 	/// </summary>
-	public class CErgaenzendeAngabenU3UC : ErrorProviderControl
+	public class CErgaenzendeAngabenU3UC : Mutterpass.UI.ErrorProviderControl
 	{
 		private System.Windows.Forms.CheckBox _chU3BodyElternUnzufrieden;
 		private System.Windows.Forms.CheckBox _chU3BodyRachitisFluoridprophyl;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class CErgaenzendeAngabenU4UC : ErrorProviderControl
+    public partial class CErgaenzendeAngabenU4UC : Mutterpass.UI.ErrorProviderControl
     {
         public CErgaenzendeAngabenU4UC()
         {

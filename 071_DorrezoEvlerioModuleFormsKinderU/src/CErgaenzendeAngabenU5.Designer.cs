@@ -1,6 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-	partial class CErgaenzendeAngabenU5 : Dorrezo.Evlerio.Win.Forms.ErrorProviderControl
+	partial class CErgaenzendeAngabenU5 : Mutterpass.UI.ErrorProviderControl
 	{
 		/// <summary>
 		/// Required designer variable.

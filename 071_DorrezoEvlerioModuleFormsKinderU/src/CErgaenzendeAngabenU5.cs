@@ -2,7 +2,7 @@ using System;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-	public partial class CErgaenzendeAngabenU5 : Dorrezo.Evlerio.Win.Forms.ErrorProviderControl
+	public partial class CErgaenzendeAngabenU5 : Mutterpass.UI.ErrorProviderControl
 	{
 		#region Konstruktion und Destruktion
 

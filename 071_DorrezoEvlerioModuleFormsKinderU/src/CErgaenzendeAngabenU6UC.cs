@@ -1,10 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Framework;
-using Dorrezo.Evlerio.Framework.Win;
-using Dorrezo.Evlerio.Common.Logging;
-using Dorrezo.Evlerio.Common.Errors;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 
@@ -13,7 +9,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Supplementary details for the U6 examination.
     /// </summary>
-    public class CErgaenzendeAngabenU6UC : ErrorProviderControl
+    public class CErgaenzendeAngabenU6UC : Mutterpass.UI.ErrorProviderControl
     {
         private System.ComponentModel.IContainer components;
         

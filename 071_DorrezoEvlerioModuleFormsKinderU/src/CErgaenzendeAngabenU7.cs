@@ -2,13 +2,12 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Evlerio.Module.Forms.KinderUHeft.Logic;
 
 
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class CErgaenzendeAngabenU7 : ErrorProviderControl
+    public partial class CErgaenzendeAngabenU7 : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// Runs the enable/disable checks after InitializeComponent, since the controls must exist

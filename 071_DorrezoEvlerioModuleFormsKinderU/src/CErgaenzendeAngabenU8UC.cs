@@ -2,7 +2,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
     using System;
 
-    public partial class CErgaenzendeAngabenU8UC : ErrorProviderControl
+    public partial class CErgaenzendeAngabenU8UC : Mutterpass.UI.ErrorProviderControl
     {
         private void EnableDisableElternUnzufrieden()
         {

@@ -2,7 +2,7 @@ using System;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class CErgaenzendeAngabenU9UC : ErrorProviderControl
+    public partial class CErgaenzendeAngabenU9UC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// Panel for fluoride prophylaxis and illness since the last check-up; the comment is

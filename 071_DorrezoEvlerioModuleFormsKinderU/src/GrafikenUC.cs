@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Client.UI;
 using System.Collections;
+using Dorrezo.Evlerio.Module.Forms.Mutterpass;
+using Dorrezo.Evlerio.Module.Forms.Mutterpass.UI;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {

@@ -6,7 +6,7 @@ using Infragistics.Win;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class U10J1Signatur : ErrorProviderControl
+    public partial class U10J1Signatur : Mutterpass.UI.ErrorProviderControl
     {
         public U10J1Signatur()
         {

@@ -3,12 +3,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.Evlerio.Client.Framework;
 using Dorrezo.Evlerio.Client.UI;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class U10J1UC : ErrorProviderControl
+    public partial class U10J1UC : Mutterpass.UI.ErrorProviderControl
     {
         #region Constructors
 

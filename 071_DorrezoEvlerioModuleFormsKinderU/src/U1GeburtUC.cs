@@ -1,15 +1,11 @@
 using System.Windows.Forms;
 
-using Dorrezo.Evlerio.Client.Services.ObserverPattern;
-using Dorrezo.Evlerio.Module.Forms.KinderUHeft.Normen;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Evlerio.Beo.Entities;
-using Dorrezo.Evlerio.Services.Common.Entities;
 
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class U1GeburtUC : ErrorProviderControl
+    public partial class U1GeburtUC : Mutterpass.UI.ErrorProviderControl
     {
 
         #region Constructors

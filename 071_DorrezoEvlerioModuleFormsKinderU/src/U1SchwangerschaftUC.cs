@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     using System.ComponentModel;
     using System.Drawing;
 
-    public partial class U1SchwangerschaftUC : ErrorProviderControl
+    public partial class U1SchwangerschaftUC : Mutterpass.UI.ErrorProviderControl
     {
         public U1SchwangerschaftUC()
         {

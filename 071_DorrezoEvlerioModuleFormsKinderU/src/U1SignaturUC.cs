@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// <summary>
 	/// Doctor fields are read-only; only the examination date is entered here.
 	/// </summary>
-	public class U1SignaturUC : ErrorProviderControl
+	public class U1SignaturUC : Mutterpass.UI.ErrorProviderControl
 	{    
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.BindingSource bindingSource1;

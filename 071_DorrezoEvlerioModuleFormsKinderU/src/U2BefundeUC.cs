@@ -3,7 +3,7 @@ using Dorrezo.Evlerio.Beo.MutterKindPaket;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class U2BefundeUC : ErrorProviderControl
+    public partial class U2BefundeUC : Mutterpass.UI.ErrorProviderControl
     {
         public U2BefundeUC()
         {

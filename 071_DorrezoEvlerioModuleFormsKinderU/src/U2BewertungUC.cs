@@ -5,13 +5,12 @@ using System.Windows.Forms;
 
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.UI.Controls;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-  public partial class U2BewertungUC : ErrorProviderControl
+  public partial class U2BewertungUC : Mutterpass.UI.ErrorProviderControl
   {
     /// <summary>
     /// Designer-only constructor. Nothing is bound, and the description tooltips and note-field

@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// Signature panel for the U2 examination: shows the doctor's title, first and last name
     /// read-only and lets only the examination date be edited.
     /// </summary>
-    public class U2SignaturUC : ErrorProviderControl
+    public class U2SignaturUC : Mutterpass.UI.ErrorProviderControl
     {
         public U2SignaturUC()
         {

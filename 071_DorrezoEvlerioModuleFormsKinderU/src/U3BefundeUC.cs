@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// U3BefundeUC
     /// </summary>
-    public partial class U3BefundeUC : ErrorProviderControl
+    public partial class U3BefundeUC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// U3Befunde

@@ -7,7 +7,7 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI {
-    public partial class U3BewertungUC : ErrorProviderControl {
+    public partial class U3BewertungUC : Mutterpass.UI.ErrorProviderControl {
         private void _tbU3BodyVerdachtsdiagnose1_Leave(object sender, EventArgs e) {
             if (!_tbU3BodyVerdachtsdiagnose1.Text.Equals(string.Empty)) {
                 _tbU3BodyVerdachtsdiagnoseText1.Text = GetPatientDiagnosis(_tbU3BodyVerdachtsdiagnose1.Text, _tbU3BodyVerdachtsdiagnose1, _tbU3BodyAbzuklaerendeVerdachtsdiagnoseText1);

@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// Signature panel for the U3 hip sonography: doctor's title, first and last name are shown
     /// read-only, and only the examination date is editable.
     /// </summary>
-    public class U3HueftsonoSignatur : ErrorProviderControl
+    public class U3HueftsonoSignatur : Mutterpass.UI.ErrorProviderControl
     {
         public U3HueftsonoSignatur()
         {

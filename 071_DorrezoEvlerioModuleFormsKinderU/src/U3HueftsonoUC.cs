@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// Screen for the hip ultrasound screening at U3; every field binds through bindingSource1 to
     /// the U3HueftsonographieBO instance of the booklet passed in.
     /// </summary>
-    public class U3HueftsonoUC : ErrorProviderControl
+    public class U3HueftsonoUC : Mutterpass.UI.ErrorProviderControl
     {
         private IContainer components;
         private BindingSource bindingSource1;

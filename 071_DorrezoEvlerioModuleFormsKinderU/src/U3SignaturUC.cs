@@ -17,7 +17,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// Panel for the doctor's signature block of one examination stage; the name boxes are
     /// read-only and are filled through the bound object when a date is chosen.
     /// </summary>
-    public class U3SignaturUC : ErrorProviderControl
+    public class U3SignaturUC : Mutterpass.UI.ErrorProviderControl
     {
         private System.ComponentModel.IContainer components = null;
         internal System.Windows.Forms.BindingSource bindingSource1;

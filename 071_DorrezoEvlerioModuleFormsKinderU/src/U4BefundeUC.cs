@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Zusammenfassung für U4BefundeUC.
     /// </summary>
-    public class U4BefundeUC : ErrorProviderControl
+    public class U4BefundeUC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary> 
         /// Erforderliche Designervariable.

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-	public partial class U4BewertungUC : ErrorProviderControl
+	public partial class U4BewertungUC : Mutterpass.UI.ErrorProviderControl
 	{
 		/// <summary>
 		/// This parameterless constructor only builds the controls. No data source is attached and

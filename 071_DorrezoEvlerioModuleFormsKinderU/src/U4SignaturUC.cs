@@ -2,7 +2,7 @@ using Dorrezo.Evlerio.Beo.MutterKindPaket;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class U4SignaturUC : ErrorProviderControl
+    public partial class U4SignaturUC : Mutterpass.UI.ErrorProviderControl
     {
         public U4SignaturUC()
         {

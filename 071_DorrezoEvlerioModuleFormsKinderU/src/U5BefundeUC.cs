@@ -1,11 +1,10 @@
 using System;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Evlerio.Win.Common;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class U5BefundeUC : ErrorProviderControl
+    public partial class U5BefundeUC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// This constructor binds no data, so bindingSource1 keeps only the designer's type as

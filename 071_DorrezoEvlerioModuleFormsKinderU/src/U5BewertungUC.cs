@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// UserControl für die Abbildung des U5-Datensatzes
     /// </summary>
-    public partial class U5BewertungUC : ErrorProviderControl
+    public partial class U5BewertungUC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// Parameterless constructor: only builds the controls, so no data is bound, no tooltips

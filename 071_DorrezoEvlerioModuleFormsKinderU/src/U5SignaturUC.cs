@@ -3,7 +3,7 @@ using Dorrezo.Evlerio.Beo.MutterKindPaket;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class U5SignaturUC : ErrorProviderControl
+    public partial class U5SignaturUC : Mutterpass.UI.ErrorProviderControl
     {
         public U5SignaturUC()
         {

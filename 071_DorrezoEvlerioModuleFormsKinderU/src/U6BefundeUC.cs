@@ -3,7 +3,7 @@ using Dorrezo.Evlerio.Beo.MutterKindPaket;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class U6BefundeUC : ErrorProviderControl
+    public partial class U6BefundeUC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// The parameterless constructor binds no record, so only the designer layout and the

@@ -7,7 +7,7 @@ using Dorrezo.Evlerio.Beo.Diagnoses;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class U6BewertungUC : ErrorProviderControl
+    public partial class U6BewertungUC : Mutterpass.UI.ErrorProviderControl
     {
         #region Construction
         public U6BewertungUC()

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public class U6SignaturUC : ErrorProviderControl
+    public class U6SignaturUC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// Required designer variable.

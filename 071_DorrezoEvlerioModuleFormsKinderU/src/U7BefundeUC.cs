@@ -7,7 +7,7 @@ using System.Reflection;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class U7BefundeUC : ErrorProviderControl
+    public partial class U7BefundeUC : Mutterpass.UI.ErrorProviderControl
     {
         /// <summary>
         /// Parameterless constructor, used by the designer. The binding source keeps the

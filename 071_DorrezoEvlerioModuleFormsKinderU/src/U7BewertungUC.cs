@@ -12,7 +12,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// bindingSource1. Each ICD code box fills a read-only description box beside it. Each
     /// suspected diagnosis also has a free-text box that can only be edited while its code is set.
     /// </summary>
-    public class U7BewertungUC : ErrorProviderControl
+    public class U7BewertungUC : Mutterpass.UI.ErrorProviderControl
     {
         private Label _ulU7BodyKopfumfangCm;
         private TextBox _tbU7BodyKopfumfangCm;

@@ -4,7 +4,7 @@ using Dorrezo.Evlerio.Beo.MutterKindPaket;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class U7SignaturUC : ErrorProviderControl
+    public partial class U7SignaturUC : Mutterpass.UI.ErrorProviderControl
 	{
         public U7SignaturUC()
         {

@@ -11,7 +11,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// <summary>
     /// Panel for one U8 check-up. It has columns A, B and C, with a status bar across the top.
     /// </summary>
-    public class U8BefundeUC : ErrorProviderControl
+    public class U8BefundeUC : Mutterpass.UI.ErrorProviderControl
     {
         private IContainer components;
         private UltraExpandableGroupBox grpU8C;

@@ -11,7 +11,7 @@ using System.Drawing;
  ***************************************************************************************/
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class U8BewertungUC : ErrorProviderControl
+    public partial class U8BewertungUC : Mutterpass.UI.ErrorProviderControl
     {
         public U8BewertungUC()
         {

@@ -2,11 +2,10 @@ using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Security;
 using System;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Module.Forms.KinderUHeft.Blankos;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-    public partial class U8SignaturUC : ErrorProviderControl
+    public partial class U8SignaturUC : Mutterpass.UI.ErrorProviderControl
     {
         public U8SignaturUC()
         {

@@ -20,7 +20,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
     /// 	<br></br>
     /// 	<b>File-Name:</b> 			U9BefundeUC.cs<br></br>
     /// </summary>
-    public class U9BefundeUC : ErrorProviderControl
+    public class U9BefundeUC : Mutterpass.UI.ErrorProviderControl
     {
         #region Konstruktoren
 

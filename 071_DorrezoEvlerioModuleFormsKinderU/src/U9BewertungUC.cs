@@ -9,7 +9,7 @@ using Dorrezo.Evlerio.Client.UI;
 // ReSharper disable once CheckNamespace
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
-  public class U9BewertungUC : ErrorProviderControl
+  public class U9BewertungUC : Mutterpass.UI.ErrorProviderControl
   {
     private IContainer components;
 

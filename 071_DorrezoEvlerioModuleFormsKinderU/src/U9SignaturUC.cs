@@ -3,9 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Evlerio.Security.Authorization;
 using Infragistics.Win.UltraWinEditors;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Dao;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 {
@@ -13,7 +11,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 	/// Shows the doctor's title, first name and surname read-only, bound to the U9 part of the
 	/// booklet, and fills the signature once an examination date is set.
 	/// </summary>
-	public class U9SignaturUC : ErrorProviderControl
+	public class U9SignaturUC : Mutterpass.UI.ErrorProviderControl
 	{
 		#region designer generated code
 

@@ -10,7 +10,6 @@ using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Dmp.DmpDocumentations;
-using Dorrezo.Evlerio.Module.Dmp.Properties;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Dmp.Contract;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;

@@ -9,7 +9,6 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Services.Printing.Common.Dto;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.KT;
@@ -23,6 +22,7 @@ using System.Globalization;
 
 namespace Dorrezo.Evlerio.Module.Dmp
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     public class ModuleInitialization : IModule
     {
         #region Property Fields

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Common.Forms.Toolbase;
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 {

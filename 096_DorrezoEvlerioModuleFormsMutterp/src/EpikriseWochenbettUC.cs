@@ -4,7 +4,6 @@ using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Common;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Framework;
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 {

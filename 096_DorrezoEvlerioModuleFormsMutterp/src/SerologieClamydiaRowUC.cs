@@ -3,10 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Evlerio.ExchangeServer;
-using Dorrezo.Evlerio.GUITools;
-using Dorrezo.Evlerio.Module.Forms.Mutterpass.BusinessLogic;
-using Dorrezo.Evlerio.Win.Controls;
 using Dorrezo.Evlerio.Client;
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms; 
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Beo;
-using Dorrezo.Evlerio.Common;
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 {

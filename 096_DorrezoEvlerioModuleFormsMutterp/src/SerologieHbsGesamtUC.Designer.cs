@@ -31,7 +31,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             this.grpHbs = new System.Windows.Forms.GroupBox();
             this.serologieHbsRowUC1 = new Dorrezo.Evlerio.Module.Forms.Mutterpass.UI.SerologieHbsRowUC();
             this.serologieHbsHeadUC1 = new Dorrezo.Evlerio.Module.Forms.Mutterpass.UI.SerologieHbsHeadUC();
-            this.SerologieHbsTableControlUC = new Dorrezo.Evlerio.Client.UserControls.TableControlUC();
+            this.SerologieHbsTableControlUC = new TableControlUC();
             this.grpHbs.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -97,6 +97,6 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 		private System.Windows.Forms.GroupBox grpHbs;
 		private SerologieHbsRowUC serologieHbsRowUC1;
 		private SerologieHbsHeadUC serologieHbsHeadUC1;
-		public Dorrezo.Evlerio.Client.UserControls.TableControlUC SerologieHbsTableControlUC;
+		public TableControlUC SerologieHbsTableControlUC;
 	}
 }

@@ -1,5 +1,4 @@
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Evlerio.Client.UserControls;
 using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI

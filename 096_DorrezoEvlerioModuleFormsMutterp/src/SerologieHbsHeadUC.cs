@@ -1,4 +1,3 @@
-using Dorrezo.Evlerio.Client.UserControls;
 using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI

@@ -31,7 +31,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             this.grpLaborMuri = new System.Windows.Forms.GroupBox();
             this.serologieOgttRowUC = new Dorrezo.Evlerio.Module.Forms.Mutterpass.UI.SerologieOgttRowUC();
             this.ogttHeadUC1 = new Dorrezo.Evlerio.Module.Forms.Mutterpass.UI.SerologieOgttHeadUC();
-            this.SerologieLaborMuRitableControlUC = new Dorrezo.Evlerio.Win.UserControls.TableControlUC();
+            this.SerologieLaborMuRitableControlUC = new TableControlUC();
             this.grpLaborMuri.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -96,7 +96,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
         #endregion
         
         private System.Windows.Forms.GroupBox grpLaborMuri;
-        public Dorrezo.Evlerio.Win.UserControls.TableControlUC SerologieLaborMuRitableControlUC;
+        public TableControlUC SerologieLaborMuRitableControlUC;
         private SerologieOgttRowUC serologieOgttRowUC;
         private SerologieOgttHeadUC ogttHeadUC1;
     }

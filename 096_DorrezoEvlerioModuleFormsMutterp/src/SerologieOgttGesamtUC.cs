@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Win.UserControls;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Evlerio.Client.Services.Core;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Archive;
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 {

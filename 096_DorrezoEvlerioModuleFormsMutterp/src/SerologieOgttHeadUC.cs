@@ -1,4 +1,3 @@
-using Dorrezo.Evlerio.Win.UserControls;
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 {

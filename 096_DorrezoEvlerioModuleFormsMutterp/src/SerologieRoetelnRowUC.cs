@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
-using Dorrezo.Evlerio.Common;
 using Dorrezo.Evlerio.Win;
-using Dorrezo.Extensions;
-using Dorrezo.Logging;
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 {

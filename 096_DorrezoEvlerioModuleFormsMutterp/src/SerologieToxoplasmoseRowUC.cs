@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Client.Utilities;
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 {

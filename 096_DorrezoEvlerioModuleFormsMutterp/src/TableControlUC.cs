@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.Collections;
 using Dorrezo.Evlerio.Win;
 using System.Collections.Generic;
-using Dorrezo.Evlerio.Beo.MutterKindPaket.Constants;
-using Dorrezo.Evlerio.Module.MutterKindPaket.UI;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Security;
 using Infragistics.Win.UltraWinEditors;

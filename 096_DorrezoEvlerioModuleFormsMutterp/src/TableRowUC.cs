@@ -4,9 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Controls.BaseControls;
-using Dorrezo.Evlerio.Services.Legacy.Code;
-using Dorrezo.Evlerio.Win.Controls;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
@@ -396,6 +393,14 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             }
 
             return _MpControl;
+        }
+
+        /// <summary>
+        /// Binds the row's controls to Data; TableControlUC calls it after setting Data. Each row
+        /// type overrides it for its own record type.
+        /// </summary>
+        public virtual void InitView()
+        {
         }
 
         #region Events

@@ -6,8 +6,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Client.Utils;
-using Dorrezo.Evlerio.UiElements.ValidatingUserControl;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 
 #endregion

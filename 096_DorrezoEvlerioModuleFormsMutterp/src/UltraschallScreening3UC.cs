@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Client.UI.Controls;
-using Dorrezo.Evlerio.Common;
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Win.CommonEditors;
 using Infragistics.Win.Misc;
 
 

@@ -6,7 +6,6 @@ using System.Diagnostics.CodeAnalysis;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Security.Client;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 

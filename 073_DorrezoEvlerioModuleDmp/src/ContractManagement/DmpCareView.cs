@@ -17,8 +17,6 @@ using Dorrezo.Evlerio.Services.Dmp.Contract;
 
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Common;
-using Dorrezo.Common.Logging;
-using Trace = Dorrezo.Common.Logging.Trace;
 
 
 namespace Dorrezo.Evlerio.Module.Dmp.ContractManagement

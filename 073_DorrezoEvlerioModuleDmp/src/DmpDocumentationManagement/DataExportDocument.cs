@@ -3,7 +3,6 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Dto;
-using Dorrezo.Evlerio.Module.Dmp.Common;
 
 namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
 {

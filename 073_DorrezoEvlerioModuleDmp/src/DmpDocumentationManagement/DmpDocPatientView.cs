@@ -22,6 +22,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     [ToolboxItem(false)]
     public class DmpDocPatientView : SubView
     {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Dto;
-using SR = Dorrezo.Evlerio.Module.Dmp.Resources.ResourceManager;
 
 namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 {

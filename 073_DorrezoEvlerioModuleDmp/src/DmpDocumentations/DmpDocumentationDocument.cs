@@ -17,14 +17,12 @@ using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Beo.Sdkv;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.Data;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Layouts;
 
 using Dorrezo.Evlerio.Services.Dmp.Contract;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Dto;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Billing;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 using Dorrezo.Evlerio.Services;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
@@ -33,10 +31,10 @@ using Dorrezo.Evlerio.Services.Dmp.Contract.Xml.Attributes;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Printing.Common;
 
-using Dorrezo.Evlerio.Win.Security.Forms;
 
 namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     public class DmpDocumentationDocument : Document, System.ComponentModel.INotifyPropertyChanged
     {
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;

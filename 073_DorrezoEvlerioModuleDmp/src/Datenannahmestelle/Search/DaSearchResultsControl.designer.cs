@@ -78,7 +78,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.Search
             }
         }
 
-        protected override void OnSearchTermChanged(object sender, Dorrezo.Evlerio.Win.SearchTermChangedEventArgs e)
+        protected internal override void OnSearchTermChanged(object sender, Dorrezo.Evlerio.Win.SearchTermChangedEventArgs e)
         {
             InProgress = true;
             string _sSearchTerm = e.SearchTerm.Trim();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Client.ViewParts;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Services.Dmp.Contract;

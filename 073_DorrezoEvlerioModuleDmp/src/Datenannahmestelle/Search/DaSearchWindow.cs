@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Win;
-using Dorrezo.Common.Logging;
 using Dorrezo.Evlerio.Services.Dmp.Contract;
 
 namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.Search

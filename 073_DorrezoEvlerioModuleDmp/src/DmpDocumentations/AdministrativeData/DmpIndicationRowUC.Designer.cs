@@ -1,4 +1,3 @@
-using Dorrezo.Evlerio.Client.Win;
 
 namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.AdministrativeData
 {

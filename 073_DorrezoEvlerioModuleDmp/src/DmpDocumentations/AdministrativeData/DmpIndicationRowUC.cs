@@ -5,11 +5,9 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Client.Win;
 using Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation;
 using Dorrezo.Evlerio.Services.Dmp.Contract;
 using Dorrezo.Common.Services;
-using Dorrezo.Evlerio.Client.Services.Common;
 
 namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.AdministrativeData
 {

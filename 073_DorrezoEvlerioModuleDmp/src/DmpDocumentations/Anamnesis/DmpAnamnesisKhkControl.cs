@@ -7,7 +7,6 @@ using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 using System.Drawing;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Infragistics.Win;
-using Dorrezo.Evlerio.Presentation;
 using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation;
 

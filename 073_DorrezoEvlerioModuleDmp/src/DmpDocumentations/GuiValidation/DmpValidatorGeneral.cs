@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Services.Dmp.Contract;
 using Dorrezo.Common;
-using Dorrezo.Common.Win32;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Xml;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Xml.Attributes;
 using Dorrezo.Evlerio.Beo.PatientManagement;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Services.Dmp.Contract;
 using Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation;
-using Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.BasicDatas;
 
 namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.BasicDatas;
 using Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation;
 using Dorrezo.Evlerio.Services.Dmp.Contract;
 

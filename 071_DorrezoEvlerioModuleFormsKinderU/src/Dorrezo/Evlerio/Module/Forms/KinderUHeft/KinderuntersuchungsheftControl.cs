@@ -12,7 +12,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
     /// Zoomable host for one booklet record; the record is fixed at construction and the control
     /// never swaps it afterwards.
     /// </summary>
-    public class KinderuntersuchungsheftControl : ZoomableControl
+    public class KinderuntersuchungsheftControl : Dorrezo.Evlerio.Win.FormControls.ZoomableControl
     {
 
         #region members

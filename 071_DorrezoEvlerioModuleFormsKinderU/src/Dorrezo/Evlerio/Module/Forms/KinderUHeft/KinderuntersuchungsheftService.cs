@@ -10,7 +10,6 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Security;
 using IKinderuntersuchungsheftService = Dorrezo.Evlerio.Services.Legacy.Contract.Kinderuntersuchungsheft.IKinderuntersuchungsheftService;
 using ServiceManager = Dorrezo.Common.Services.ServiceManager;
-using SR = Dorrezo.Evlerio.Module.Forms.KinderUHeft.Properties.Resources;
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
 {

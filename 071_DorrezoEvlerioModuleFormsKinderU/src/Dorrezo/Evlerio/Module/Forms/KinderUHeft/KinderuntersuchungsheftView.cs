@@ -21,13 +21,14 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Kinderuntersuchungsheft;
 using Dorrezo.Communication.Data;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.Communication.XDSAccess;
 using System.Linq;
 
 #endregion Using
 
 namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+    using Document = Dorrezo.Communication.Data.Document;
     public class KinderuntersuchungsheftView : SubView
     {
         private KinderuntersuchungsheftControl _KinderuntersuchungsheftControl;

@@ -18,7 +18,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
     /// notationen für die Anzeige findet innerhalb der Kontrollen statt => Trennung der Oberfläche vom BEO
     /// gilt auch für Methoden der Tabellen die nichts mit der oberfläche (Anzeige) zu tun haben
     /// </summary>
-    public class MutterpassControl : ZoomableControl
+    public class MutterpassControl : Dorrezo.Evlerio.Win.FormControls.ZoomableControl
     {
         #region Attribute
         /// <summary>

@@ -15,6 +15,7 @@ using CommonServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Client-side wrapper around the legacy Mutterpass service. Each call gets its own service
     /// instance and disposes it, and most failures are shown to the user instead of being thrown.

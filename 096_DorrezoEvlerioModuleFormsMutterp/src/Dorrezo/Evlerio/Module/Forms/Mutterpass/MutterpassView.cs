@@ -28,6 +28,8 @@ using IMutterpassService = Dorrezo.Evlerio.Services.Legacy.Contract.Mutterpass.I
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+    using Document = Dorrezo.Communication.Data.Document;
     /// <summary>
     /// Summary description for MutterpassView.
     /// </summary>
