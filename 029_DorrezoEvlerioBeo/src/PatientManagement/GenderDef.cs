@@ -1,105 +1,106 @@
 using System;
-using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.PatientManagement
 {
+    /// <summary>
+    /// Gender of a person as the xDT records code it (field 3110: 1 male, 2 female, 3 undetermined, 4 diverse); 0 is unset.
+    /// </summary>
     [Serializable]
-    public partial class GenderDef
+    public enum GenderDef
     {
-        public static object Alien { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef All { get; set; }
-        public static object d { get; set; }
-        public static object div { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Divers { get; set; }
-        public static object divers { get; set; }
-        public static object DIVERS { get; set; }
-        public static object DIVERSE { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Diverse { get; set; }
-        public static object diverse { get; set; }
-        public static object Dominant { get; set; }
-        public static object eFemale { get; set; }
-        public static object eInterSexual { get; set; }
-        public static object eMale { get; set; }
-        public static object Empty { get; set; }
-        public static object FAMALE { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Female { get; set; }
-        public static object female { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef FEMALE { get; set; }
-        public static object FemaleAccountancy { get; set; }
-        public static object FemaleCorrespondingToBirthCertificate { get; set; }
-        public static object Femaleunchecked { get; set; }
-        public static object fraglich { get; set; }
-        public static object frau { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Frau { get; set; }
-        public static object GHD_FEMALE { get; set; }
-        public static object GHD_MALE { get; set; }
-        public bool HasValue { get; set; }
-        public static object Hermaphroditic { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Indefinite { get; set; }
-        public static object Indeterminate { get; set; }
-        public static object Indetermined { get; set; }
-        public static object INDIFFERENT { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Inter { get; set; }
-        public static object Intersex { get; set; }
-        public static object Invalid { get; set; }
-        public static object Keine { get; set; }
-        public static object m { get; set; }
-        public static object Maennlich { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef MALE { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Male { get; set; }
-        public static object male { get; set; }
-        public static object Maleunchecked { get; set; }
-        public static object ManGender { get; set; }
-        public static object mann { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Mann { get; set; }
-        public static object männlich { get; set; }
-        public static object Männlich { get; set; }
-        public static object Mixed { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Neuter { get; set; }
-        public static object Neutral { get; set; }
-        public static object No { get; set; }
-        public static object no_information { get; set; }
-        public static object NoInformation { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef None { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef NONE { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef NonspecificSex { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef NOT_SET { get; set; }
-        public static object NotApplicable { get; set; }
-        public static object NotDefined { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef NotFitting { get; set; }
-        public static object NotKnown { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef NotSet { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef NotSpecified { get; set; }
-        public static object Other { get; set; }
-        public static object Secondary { get; set; }
-        public static object SexNotVisible { get; set; }
-        public static object Transgender { get; set; }
-        public static object TransSexual { get; set; }
-        public static object Unbekannt { get; set; }
-        public static object unbekannt { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Unbest { get; set; }
-        public static object unbestimmt { get; set; }
-        public static object Unbestimmt { get; set; }
-        public static object Undefinable { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Undefined { get; set; }
-        public static object undefined { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef UNDEFINED { get; set; }
-        public static object UndefinedUnknown { get; set; }
-        public static object Undefinied { get; set; }
-        public static object Undetermined { get; set; }
-        public static object UNKNOWN { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Unknown { get; set; }
-        public static object unknown { get; set; }
-        public static object Unknown1 { get; set; }
-        public static object UnknownGender { get; set; }
-        public static object UnknownSearch { get; set; }
-        public static object Unkown { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Unspecified { get; set; }
-        public static object w { get; set; }
-        public static Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Weiblich { get; set; }
-        public static object weiblich { get; set; }
-        public static object WomanGender { get; set; }
-        public static object X { get; set; }
-        public static object Zwischengeschlechtlich { get; set; }
+        Empty = 0,
+        Male = 1,
+        Female = 2,
+        Undefined = 3,
+        Divers = 4,
+        Alien = 5,
+        All = 6,
+        d = 7,
+        div = 8,
+        divers = 9,
+        DIVERS = 10,
+        DIVERSE = 11,
+        Diverse = 12,
+        diverse = 13,
+        Dominant = 14,
+        eFemale = 15,
+        eInterSexual = 16,
+        eMale = 17,
+        FAMALE = 18,
+        female = 19,
+        FEMALE = 20,
+        FemaleAccountancy = 21,
+        FemaleCorrespondingToBirthCertificate = 22,
+        Femaleunchecked = 23,
+        fraglich = 24,
+        frau = 25,
+        Frau = 26,
+        GHD_FEMALE = 27,
+        GHD_MALE = 28,
+        Hermaphroditic = 29,
+        Indefinite = 30,
+        Indeterminate = 31,
+        Indetermined = 32,
+        INDIFFERENT = 33,
+        Inter = 34,
+        Intersex = 35,
+        Invalid = 36,
+        Keine = 37,
+        m = 38,
+        Maennlich = 39,
+        MALE = 40,
+        male = 41,
+        Maleunchecked = 42,
+        ManGender = 43,
+        mann = 44,
+        Mann = 45,
+        männlich = 46,
+        Männlich = 47,
+        Mixed = 48,
+        Neuter = 49,
+        Neutral = 50,
+        No = 51,
+        no_information = 52,
+        NoInformation = 53,
+        None = 54,
+        NONE = 55,
+        NonspecificSex = 56,
+        NOT_SET = 57,
+        NotApplicable = 58,
+        NotDefined = 59,
+        NotFitting = 60,
+        NotKnown = 61,
+        NotSet = 62,
+        NotSpecified = 63,
+        Other = 64,
+        Secondary = 65,
+        SexNotVisible = 66,
+        Transgender = 67,
+        TransSexual = 68,
+        Unbekannt = 69,
+        unbekannt = 70,
+        Unbest = 71,
+        unbestimmt = 72,
+        Unbestimmt = 73,
+        Undefinable = 74,
+        undefined = 75,
+        UNDEFINED = 76,
+        UndefinedUnknown = 77,
+        Undefinied = 78,
+        Undetermined = 79,
+        UNKNOWN = 80,
+        Unknown = 81,
+        unknown = 82,
+        Unknown1 = 83,
+        UnknownGender = 84,
+        UnknownSearch = 85,
+        Unkown = 86,
+        Unspecified = 87,
+        w = 88,
+        Weiblich = 89,
+        weiblich = 90,
+        WomanGender = 91,
+        X = 92,
+        Zwischengeschlechtlich = 93,
     }
 }

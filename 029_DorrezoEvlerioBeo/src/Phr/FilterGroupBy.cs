@@ -1,26 +1,28 @@
 using System;
-using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.Phr
 {
+    /// <summary>
+    /// How the entries of a health record filter are grouped.
+    /// </summary>
     [Serializable]
-    public partial class FilterGroupBy
+    public enum FilterGroupBy
     {
-        public static object CareProvider { get; set; }
-        public static object CareProviderDate { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.FilterGroupBy CaseEntry { get; set; }
-        public static object Date { get; set; }
-        public static object Day { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.FilterGroupBy EntryType { get; set; }
-        public static object ErstelltAm { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.FilterGroupBy Month { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.FilterGroupBy NoEntry { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.FilterGroupBy None { get; set; }
-        public static byte NONE { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.FilterGroupBy Quarter { get; set; }
-        public static object ReferenceScheinDate { get; set; }
-        public static object ServicePerson { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.FilterGroupBy User { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.FilterGroupBy Week { get; set; }
+        None = 0,
+        CareProvider = 1,
+        CareProviderDate = 2,
+        CaseEntry = 3,
+        Date = 4,
+        Day = 5,
+        EntryType = 6,
+        ErstelltAm = 7,
+        Month = 8,
+        NoEntry = 9,
+        NONE = 10,
+        Quarter = 11,
+        ReferenceScheinDate = 12,
+        ServicePerson = 13,
+        User = 14,
+        Week = 15,
     }
 }

@@ -1,22 +1,24 @@
 using System;
-using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.Phr
 {
+    /// <summary>
+    /// How the entries of a health record filter are ordered.
+    /// </summary>
     [Serializable]
-    public partial class FilterOrderBy
+    public enum FilterOrderBy
     {
-        public static Dorrezo.Evlerio.Beo.Phr.FilterOrderBy CaseEntry { get; set; }
-        public static object Chronological { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.FilterOrderBy Date { get; set; }
-        public static object DateDescending { get; set; }
-        public static object EntryDateTimeDescending { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.FilterOrderBy EntryType { get; set; }
-        public static object ErstelltAm { get; set; }
-        public static object InsertedDate { get; set; }
-        public static object LastModifiedDate { get; set; }
-        public static object NonChronological { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.FilterOrderBy None { get; set; }
-        public static byte NONE { get; set; }
+        None = 0,
+        CaseEntry = 1,
+        Chronological = 2,
+        Date = 3,
+        DateDescending = 4,
+        EntryDateTimeDescending = 5,
+        EntryType = 6,
+        ErstelltAm = 7,
+        InsertedDate = 8,
+        LastModifiedDate = 9,
+        NonChronological = 10,
+        NONE = 11,
     }
 }

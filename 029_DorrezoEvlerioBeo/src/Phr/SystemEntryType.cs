@@ -1,905 +1,908 @@
 using System;
-using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.Phr
 {
+    /// <summary>
+    /// Kind of a health record entry as the system knows it; stored as a small integer (SystemType)
+    /// in the record tables. Values the callers name in comments are kept; None is 0.
+    /// </summary>
     [Serializable]
-    public partial class SystemEntryType
+    public enum SystemEntryType
     {
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ABDAArzneimittelpass { get; set; }
-        public static object Abrechnung_IP_Hessen { get; set; }
-        public static object AbrechnungsInfos { get; set; }
-        public static object ACE { get; set; }
-        public static object ActivePermission { get; set; }
-        public static object ActiveSubstance { get; set; }
-        public static object AdmissionAssessment { get; set; }
-        public static object AerzteBericht { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType AerztlicheBescheinigung { get; set; }
-        public static object AgeGroupExamination { get; set; }
-        public static object AgeGroupExaminationChildYouth { get; set; }
-        public static object Allergie { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType Allergy { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ALLERGY { get; set; }
-        public static object AllergyIntolerance { get; set; }
-        public static object AmbulanceTransport { get; set; }
-        public static object AmbulanceTransportBegin { get; set; }
-        public static object AmbulanceTransportEnd { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Anamnese { get; set; }
-        public static object AnamneseArbeitsplatz { get; set; }
-        public static object AnamneseExtern { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Anamnesis { get; set; }
-        public static object ANAMNESIS { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType AnamnesisAndPrescriptionOperationGeneralElements { get; set; }
-        public static object AnamnesisAnswer { get; set; }
-        public static object AnamnesisProtocol { get; set; }
-        public static object AnesthesiaRiskQuestion { get; set; }
-        public static object Anforderung_Kilometer_31051_RLP { get; set; }
-        public static object Anforderung_Unkosten_31052_RLP { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType AngebundeneDiagnosen { get; set; }
-        public static object ANZV_RLP_31060 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ApplMedication { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType AppointmentEntry { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ApptProtocol { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType AptProtocolXml { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Arbeitsunfaehigkeit { get; set; }
-        public static object Arbeitsunfähigkeit { get; set; }
-        public static object ARISystem { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ARRIBA { get; set; }
-        public static object ArztbericWahleingriffe120314 { get; set; }
-        public static object ArztbericWahleingriffe180316 { get; set; }
-        public static object ArztbericWahleingriffe210618 { get; set; }
-        public static object ArztbericWahleingriffe220919 { get; set; }
-        public static object ArztbericWahleingriffe221119 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Arztbrief { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ArztBrief { get; set; }
-        public static object Arztbrief_imp { get; set; }
-        public static object ArztBriefStudio { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType As { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType AskAPersonality { get; set; }
-        public static object AssesmentMDS { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Assistance { get; set; }
-        public static object AsthmaCopdEintrag { get; set; }
-        public static object AtcBedarfsdosis { get; set; }
-        public static object AtcEinnahmezeit { get; set; }
-        public static object AtcEinnahmezeitbasisdosis { get; set; }
-        public static object AtcMedikamentverordnung { get; set; }
-        public static object AtcMedikationsplan { get; set; }
-        public static object AtcNotizMedikationsplan { get; set; }
-        public static object AtcSelbstansetzung { get; set; }
-        public static object AtcZusatzdosis { get; set; }
-        public static object Attachment { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType Attestation { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Au { get; set; }
-        public static object AU_Wegeunfall_Nachricht_Unfallkasse_RLP { get; set; }
-        public static object AudioFile { get; set; }
-        public static object Auftrag { get; set; }
-        public static object BankeinzugsermaechtigungKarteikarte { get; set; }
-        public static object BarthelIndex { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Be { get; set; }
-        public static object Bedarfsbescheid_RLP_14iii_OMI_14v { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Befund { get; set; }
-        public static object BefundAmbulant { get; set; }
-        public static object Befunderhebung { get; set; }
-        public static object BefundUebermittlungDurchgefuehrt { get; set; }
-        public static object BefundUebermittlungFehlerhaft { get; set; }
-        public static object BefundUebermittlungnichtbearbeitbar { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType BEHANDLUNGS_KONTAKT { get; set; }
-        public static object BehandlungspflegerischerSAPV { get; set; }
-        public static object BehandlungStationaer { get; set; }
-        public static object BehandlungStationaerOperation { get; set; }
-        public static object BehandlungStationaerOperationMueller { get; set; }
-        public static object BeratungsprotokollErgotherapie { get; set; }
-        public static object BeratungsprotokollLogopaedie { get; set; }
-        public static object BeratungsprotokollPhysiotherapie { get; set; }
-        public static object Beratungzuergaenzendenschutzimpfungenderstiko { get; set; }
-        public static object Bescheinigung_RLP_31011 { get; set; }
-        public static object BescheinigungInArbeitsunfaehigkeit { get; set; }
-        public static object BestellungKrankenhausbehandlung { get; set; }
-        public static object BHPPlanning { get; set; }
-        public static object Bild { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Bilder { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType BILLING_DOCUMENTATION_BVBLHM_VERORDNUNG { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType BILLING_DOCUMENTATION_ROENTGEN { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType BillingDunning { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType BillingInvoice { get; set; }
-        public static object BLOOD_PRESSURE { get; set; }
-        public static object BLScores { get; set; }
-        public static object BlutdruckKontroller { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType BMP { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType BMPHistory { get; set; }
-        public static object BMPlanEintrag { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Brief { get; set; }
-        public static object BscheinigungErziehungsurlaub { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType BtMRecipe { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType BVBLHMPrescription { get; set; }
-        public static object BVGGutachten { get; set; }
-        public static object BVGWehrdienst { get; set; }
-        public static object BVGZusammenhangsgutachten { get; set; }
-        public static object BVMM_vorstationaere_Therapie_Muster12a { get; set; }
-        public static object CardexProceedings { get; set; }
-        public static long CardioDemo { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType CareManagement { get; set; }
-        public static object CarePeriod { get; set; }
-        public static object CarePeriodDischarge { get; set; }
-        public static object CarePlan { get; set; }
-        public static object CaseAndQualitymanagementCase { get; set; }
-        public static object CaseAndQualitymanagementCovisit { get; set; }
-        public static object CaseAndQualitymanagementDmpQm { get; set; }
-        public static object CaseAndQualitymanagementDocPreventation { get; set; }
-        public static object CaseAndQualitymanagementEMail { get; set; }
-        public static object CaseAndQualitymanagementKvInfoQuality { get; set; }
-        public static object CaseAndQualitymanagementQualifiedPhonecall { get; set; }
-        public static object CaseAndQualitymanagementTelephonecallProtocol { get; set; }
-        public static object CaseAndQualitymanagementTodo { get; set; }
-        public static object Cave { get; set; }
-        public static object CCityEntry { get; set; }
-        public static object CCityProtocol { get; set; }
-        public static object Certificate { get; set; }
-        public static object CertificateEntry { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType CertificateOfDisability { get; set; }
-        public static object Checkup { get; set; }
-        public static object ChronicCondition { get; set; }
-        public static object ClinikReportEntry { get; set; }
-        public static object CommissionerForProvisionOfAssistiveDevicesDescription { get; set; }
-        public static object CommissionerForProvisionOfNursingAidsDescription { get; set; }
-        public static object CompanyDoc { get; set; }
-        public static object Complication { get; set; }
-        public static object ComprehensiveLetter { get; set; }
-        public static object Condition { get; set; }
-        public static object ConnectorEPrescriptionData { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ConstantScheinDiagnosis { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ConsultationNote { get; set; }
-        public static object ContactFreetext { get; set; }
-        public static object ContactTelephone { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ContinousMedicationEntry { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ContinuousMedication { get; set; }
-        public static object ContinuousMedicationLine { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Contract { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType CoverSheetAskAPerson { get; set; }
-        public static object CPlusPlusData { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType CurrentMedication { get; set; }
-        public static object CustomTexteintrag { get; set; }
-        public static object CypherChain { get; set; }
-        public static object DataContainer { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DataDmpDocumentation { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DebtOrder { get; set; }
-        public static object DeclarationOfConsent { get; set; }
-        public static object DermatologicalFinding { get; set; }
-        public static object Desinfektionsmittelliste_Apotheke { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Diagnose { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType diagnosePermanent { get; set; }
-        public static object Diagnoses { get; set; }
-        public static object Diagnoses_with_restrictions { get; set; }
-        public static object DiagnoseSearch { get; set; }
-        public static object DiagnosesOverview { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Diagnosis { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DiagnosisBrowser { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DiagnosisEMP { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DiagnosisHistory { get; set; }
-        public static object DiagnosisMedIndication { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType diagnosisScheine { get; set; }
-        public static object DiagnosisSummary { get; set; }
-        public static object Dialyseverordnung_14p1b_Dialyse_Transport { get; set; }
-        public static object DialysisApproval { get; set; }
-        public static object DialysisApprovalDischarge { get; set; }
-        public static object DisabilityCertificate { get; set; }
-        public static object DischargeLetterFollowUp { get; set; }
-        public static object Dispense { get; set; }
-        public static object DispenseMedication { get; set; }
-        public static object DispenseProtocol { get; set; }
-        public static object DMP_MGV_Arztbrief { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DMPDocumentation { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DMPDocumentationHistory { get; set; }
-        public static object DmpHzValSerives { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DockumentationPrescriptionDiagnosis { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DockumentationPrescriptionDiagnosisHistory { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DockumentationPrescriptionPascription { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DockumentationPrescriptionSymptom { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DockumentationPrescriptionTherapy { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DockumentationPrescriptionTherapyHistory { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DockumentationUVODiagnosisHistory { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DockumentationUVOPrescriptionHistoryTherapy { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DockumentationUVOTherapyHistory { get; set; }
-        public static object DoctorNursingContract { get; set; }
-        public static object DoctorReport { get; set; }
-        public static object Doctorsletter { get; set; }
-        public static object DoctorsLetter { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Document { get; set; }
-        public static object DocumentFile { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Dokument { get; set; }
-        public static object Dokumentationvonaugenproblemenundsehstoerung { get; set; }
-        public static object Dokumentationvonhoerstoerunghoerdefekt { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Dorrezo { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DORREZO_ARZTBRIEF { get; set; }
-        public static object Drittanbieter { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DrugPhotoPrescription { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Drugprescription { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Dunning { get; set; }
-        public static object DynamicFormularTypeContraception { get; set; }
-        public static object DynamicFormularTypeCovidVaccination { get; set; }
-        public static object DynamicFormularTypeVaccination { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynForm { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Dynform { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormAfK { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormAKI { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormAKO { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormAMTHO { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormAnf { get; set; }
-        public static object DynFormAnfCov { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormAnfCOV19 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormAs { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormAUK { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormAw { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormBBM { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormBCE { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormBe { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormBMD { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormBRP { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormBRPV { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormBtmPrescription { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormEEEP { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormElr { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormGreenPrescription { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormGu { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormHe { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormHo { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormHp { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormHs { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormHV { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormKff { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormKfm { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormKUR { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormKvPrescription { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormLue { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormNotf { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormOAV { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormOEGD { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormPrivatePrescription { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynForms { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormSAPV { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormSOZB { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormSSBPrescription { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormUPT { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormVhk { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormVk { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormVmr { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormVSO { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType DynFormWEP { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType eArztbrief { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType EArztbrief { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType EasyForm { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType EasyForms { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType eAU { get; set; }
-        public static object EAU { get; set; }
-        public static object EcgData { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType eEmpfangenerArztBrief { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType EEmpfangenerArztBrief { get; set; }
-        public static object EhicFormularPhr { get; set; }
-        public static object EhrailPhase { get; set; }
-        public static object Eigene_Impfung_Anamnesebogen_1 { get; set; }
-        public static object Eigene_Impfung_Aufklaerung_28 { get; set; }
-        public static object Eigene_Impfung_Patienteninformation_10_2_SGB_V_4_1_PI_StiKo { get; set; }
-        public static object Einweisung { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType Einweisungsbrief { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Einwilligung { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ElectronPrescription { get; set; }
-        public static object Emergency { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType EmergencyData { get; set; }
-        public static object EmergencyRecord { get; set; }
-        public static object EMN { get; set; }
-        public static object EmnOncology { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType EMPPrescriptions { get; set; }
-        public static object Entgeltbeleg { get; set; }
-        public static object EntlassungsBrief { get; set; }
-        public static object Enumerated_Invalid_CodeIsInvalid { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Enumerated_Invalid_CodeIsMissing { get; set; }
-        public static object Envelope { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType EPaAB { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType EPaBB { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType EPaBF { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType EPaDI { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType EPaEB { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType EPaLB { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType EPaMP { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType EPaVD { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType EPaVp { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Epikrise { get; set; }
-        public static object eRezept { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ERezept { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Ergo { get; set; }
-        public static object Ersatzverordnung_RLP_31065 { get; set; }
-        public static object Erstversorgung_Striktes_Kontaktverbot { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Erweiterte_Leistungserbringung_2018 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Examination { get; set; }
-        public static object ExaminationReference { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ExternalDiagnosis { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ExternalMedication { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ExternalPermanentDiagnosis { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ExternalPermanentMedication { get; set; }
-        public static object FamilyNursingContract { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType File { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Finding { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FindingReport { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Form { get; set; }
-        public static object Form_Kindergarten { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FormAntragFerienKur { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FormAttestWunsch { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FormBHMPhysio { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FormErstbegutachtungErweitert { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FormHeilmittelverordnung { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FormHeilmittelverordnungPodologie { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FormLabelGeneration { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FormMusterVordruck08 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FormMusterVordruck08APhysioVerlaengerung { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FormOeGD { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FormOhrenaerztlicheVerordnung { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FormReferralRelated { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FormSichtverordnungKrankenfahrten { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FormStudentenstatus { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Formular { get; set; }
-        public static object Formular_7197_6044 { get; set; }
-        public static object FormularDocument { get; set; }
-        public static object FormularEMutterpass { get; set; }
-        public static object FormularGeMutterpass { get; set; }
-        public static object FormularGruenesRezept { get; set; }
-        public static object FormularKinderuntersuchungsheft { get; set; }
-        public static object FormularKVRezept { get; set; }
-        public static object FormularMuster06 { get; set; }
-        public static object FormularMuster10 { get; set; }
-        public static object FormularMuster10a { get; set; }
-        public static object FormularMuster13Neu { get; set; }
-        public static object FormularMuster13Phys { get; set; }
-        public static object FormularMuster13Podo { get; set; }
-        public static object FormularMuster14Logopaedie { get; set; }
-        public static object FormularMuster18 { get; set; }
-        public static object FormularMuster18Ergo { get; set; }
-        public static object FormularMuster56 { get; set; }
-        public static object FormularMuster6 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FormUpt { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FormVersorgungskrankenhaus { get; set; }
-        public static object FreeDiagnosisEntryDetail { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType FreeText { get; set; }
-        public static object FremdatABZOEInformation { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Fremdbrief { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Gdt { get; set; }
-        public static object GdtExam { get; set; }
-        public static long Geb { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Genehmigungsanforderung { get; set; }
-        public static object GeneralFreetext { get; set; }
-        public static object GenericEformResult { get; set; }
-        public static object GeriatricFormAnswer { get; set; }
-        public static object GeriatricFormProtocol { get; set; }
-        public static object GesetzlicheBetreuung { get; set; }
-        public static object Gestationsdiabetes_Sachsen { get; set; }
-        public static object Gesundheitsakte_Unfaelle { get; set; }
-        public static object GKVInvoice { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType GnrMessages { get; set; }
-        public static long Gop { get; set; }
-        public static object Gravidogram { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType GreenRecipe { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType GuidelineDiagnosis { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType GuidelineDiagnosisArchive { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType GynBefund { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType HA_Contract { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType HAEVGVEL { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType HaFalltrennung { get; set; }
-        public static object HamburgerSkalaSurvey { get; set; }
-        public static object HandoverDoc { get; set; }
-        public static object HAPlusTexteintrag { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType HaVertragS3C { get; set; }
-        public static object HayAssessment { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Header { get; set; }
-        public static object Heilbehandlung_31001_RLP { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Heilmittelverordnung { get; set; }
-        public static object HeilungskostenplanGenehmigung { get; set; }
-        public static object HeilungskostenplanPlan { get; set; }
-        public static object HighriskPregnancy { get; set; }
-        public static object HimmelfarbSkalaSurvey { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType HMV { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType HormonsubstitionIndication { get; set; }
-        public static object HospitalInsMandatoryReport { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Hospitalisation { get; set; }
-        public static object HuavAufklaerungAbzug { get; set; }
-        public static object HuavAufklaerungChroniker { get; set; }
-        public static object HuavAufklaerungDarstellung { get; set; }
-        public static object HuavAufklaerungGesperrt { get; set; }
-        public static object HuavAufklaerungNichtZugelassen { get; set; }
-        public static object HuavAufklaerungZugelassen { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType HypertoniaDocumentation { get; set; }
-        public static object HzVchecklist { get; set; }
-        public static object HzVchecklistExternal { get; set; }
-        public static object HzVMoas { get; set; }
-        public static object HzVProfile { get; set; }
-        public static object IcpVisit { get; set; }
-        public static object IKKFeatureRelevantEntry { get; set; }
-        public static object Image { get; set; }
-        public static object Impella { get; set; }
-        public static object Impfung { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Import { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType IMPORTED_DIAGNOSIS { get; set; }
-        public static object Impuntersuchung { get; set; }
-        public static object Infection { get; set; }
-        public static object InpatientCaseRecord { get; set; }
-        public static object INT_Allgemeine_Mitteilungen { get; set; }
-        public static object INT_Arbeitsfaehigkeitsbescheinigung { get; set; }
-        public static object INT_Auslandsreiseverordnung { get; set; }
-        public static object INT_Benutzerdefinierte_Liste { get; set; }
-        public static object INT_Individuelle_Mitteilung { get; set; }
-        public static object INT_Mitteilung_an_Arbeitgeber { get; set; }
-        public static object INT_Mitteilung_an_Beteiligte { get; set; }
-        public static object INT_Mitteilung_an_Institution { get; set; }
-        public static object INT_Mitteilung_an_Krankenkasse { get; set; }
-        public static object INT_Weiterbeschaeftigung_nach_Unfall_Krankheit { get; set; }
-        public static object InterdisciplinaryCardexProceedings { get; set; }
-        public static object Intolerance { get; set; }
-        public static object InvisibleText { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Invoice { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType INVOICE { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType INVOICE_DUNNING4 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType InvoiceDunning { get; set; }
-        public static object IsSystemKnown { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ITVEEAB { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ITVEEB { get; set; }
-        public static object JugenduntersuchungBewertungsbogenDickinson { get; set; }
-        public static object JugenduntersuchungBewertungsbogenKroger { get; set; }
-        public static object JugenduntersuchungGebaerdentabelle { get; set; }
-        public static object JugenduntersuchungJugenduntersuchung { get; set; }
-        public static object JugenduntersuchungKinderuntersuchung { get; set; }
-        public static object JugenduntersuchungLaborheft { get; set; }
-        public static object JugenduntersuchungSchwangerschaftsvorsorge { get; set; }
-        public static object Keine_Einwilligung_zur_Dokumentation { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Kh { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType KHEAllergyAndObservation { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType KHEVaccination { get; set; }
-        public static object KIMMessage { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType Kinderuntersuchungsheft { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry KindVorsorgeUntersuchungsheft { get; set; }
-        public static object Klinischesbrustuntersuchungaufmalignomezeichenbeiverdachtauf { get; set; }
-        public static object KmpMedication { get; set; }
-        public static object KmpMedicationDischarge { get; set; }
-        public static object KostenuebernahmeAntrag { get; set; }
-        public static object Krebs { get; set; }
-        public static object KV_Genehmigung_Vorlage_Wasserstoffatemtest { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType KvRecipe { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Lab { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType LabClinicalPictureDiagnosis { get; set; }
-        public static object LabEntity { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Labor { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType Laboratory { get; set; }
-        public static object LaboratorySample { get; set; }
-        public static object LaborAuftrag { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType LaborauftragsDetail { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Laborbefund { get; set; }
-        public static object LaborBefundanfordern { get; set; }
-        public static object LaborBefundbearbeitet { get; set; }
-        public static object LabOrder { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType LabOrderResult { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Laborergebnisse { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType LaborFremd { get; set; }
-        public static object Laboridno { get; set; }
-        public static object LatexData { get; set; }
-        public static object LDTSonography { get; set; }
-        public static object LeadMeasurementEntry { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType LEGACY_RECHNUNG { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Leistung { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType leistung { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType LeistungAssignment { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType LeistungOverview { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType LeistungsDetail { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType LeistungVergabe { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Letter { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType LIS { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType LLDauermedikation { get; set; }
-        public static object Lni { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Logo { get; set; }
-        public static object LOSSAssessment { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType LsoLeistung { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Lue { get; set; }
-        public static object MailData { get; set; }
-        public static object Malnutrition { get; set; }
-        public static object MammaFallakteDokumentemappe { get; set; }
-        public static object MammaFallakteDokumentenmappeVerkuerzt { get; set; }
-        public static object MammaFallakteQualitaetsdatenerhebung { get; set; }
-        public static object MammaNachweiskarte { get; set; }
-        public static object MammaNachweiskarte007 { get; set; }
-        public static object MammaNachweiskarte110 { get; set; }
-        public static object MammaNachweiskarte330 { get; set; }
-        public static object ManualVisit { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Map { get; set; }
-        public static object MarcumarPlan { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType MD { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType MdBuyPrescription { get; set; }
-        public static object Measurement { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Media { get; set; }
-        public static object MediAnalytica { get; set; }
-        public static object MediAnalyticaProtocol { get; set; }
-        public static object MEDICAL_DIARY { get; set; }
-        public static object MedicalFindings { get; set; }
-        public static object MedicalProduct { get; set; }
-        public static object MedicalProductDischarge { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType MedicalTreatment { get; set; }
-        public static object MedicamentDocument { get; set; }
-        public static object MedicamentPrescription { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType MEDICATION { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Medication { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType MEDICATION_OWN { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType MEDICATION_PRESCRIPTION { get; set; }
-        public static object MedicationAdministration { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType MedicationContinuousMedication { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType MedicationEntry { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType MedicationList { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType MedicationPlan { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType MedicationPlanHistory { get; set; }
-        public static object MedifoxService { get; set; }
-        public static object Medikamentenabgabe { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Medikationsliste { get; set; }
-        public static object Medikationsplan { get; set; }
-        public static object MedizinischeDaten { get; set; }
-        public static object MedizinischeDocumentation { get; set; }
-        public static object MedVerlegung { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Mep { get; set; }
-        public static object MiscEntry { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType MissingDiagnoses { get; set; }
-        public static object Monitoring { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry MotherpassRecordEntry { get; set; }
-        public static object Mueko_RLP_Nach_70_2_SGBV { get; set; }
-        public static object MUSMeasuref { get; set; }
-        public static object Muster13HzV_SH { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Mutterpass { get; set; }
-        public static object MutterpassDokument { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType MutterPassEntryType { get; set; }
-        public static object NachsorgeUntersuchung { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Nachweis { get; set; }
-        public static object Nachweis_Trennung_36_Ambulante_52_GKV { get; set; }
-        public static object NeedOfCareAssessment { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType None { get; set; }
-        public static short NONE { get; set; }
-        public static object NonPatientLiquidation { get; set; }
-        public static object NonPatientWriting { get; set; }
-        public static object Notaufnahmebrief { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Note { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Notf { get; set; }
-        public static object NotfallDaten { get; set; }
-        public static object Notiz { get; set; }
-        public static object Notizen { get; set; }
-        public static object NursePlanOncology { get; set; }
-        public static object NurseReport { get; set; }
-        public static object OARZBrief { get; set; }
-        public static object ObjectiveFindingsEntry { get; set; }
-        public static object ObservationCondition { get; set; }
-        public static object ObservationGeneric { get; set; }
-        public static object ObservationICF { get; set; }
-        public static object ObservationX12 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType OBVINORDocument { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType OBVINORDocumentAnswer { get; set; }
-        public static object OBVINORScanDocumentBasis { get; set; }
-        public static object OBVINORScanDocumentTermin { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType OestHygiene { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType OestMeasuresImmobility { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType OestPatient { get; set; }
-        public static object OpBericht { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType OpenSchein { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Operation { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType OperationProcedureKey { get; set; }
-        public static object Operationsbedarf_RLP_31045 { get; set; }
-        public static object Operationsbericht { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType OPS { get; set; }
-        public static object optionaleBescheinigungKrankheitKind { get; set; }
-        public static object optionaleBestaetigungSchulausbildung { get; set; }
-        public static object optionaleBestaetigungStudium { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ORDER { get; set; }
-        public static object OrderRecord { get; set; }
-        public static object OrderRecordWithReference { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType Other { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Ovulationserkrankungen { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PaperPrescription { get; set; }
-        public static object Partograph { get; set; }
-        public static object PassivePermission { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PAT_CONDUCT { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PAT_EASYFORM_EFFECTIVE { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PAT_EASYFORM_OBJECTIVES { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType PatientCluster { get; set; }
-        public static object PatientEasyForm { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PatientEasyFormEHC { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PatientEasyFormEHP { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Patienteninformation { get; set; }
-        public static object PatientFreeForm { get; set; }
-        public static object PatientLiquidation { get; set; }
-        public static object PatientOpsErfassung { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PatientParticipationRecord { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType PatientReceipt { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PatientReceiptPrivate { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PatientReceiptRob { get; set; }
-        public static object PatientSurvey { get; set; }
-        public static object PatientWriting { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PD { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PERMANENT_DIAGNOSIS { get; set; }
-        public static object PermanentCoveragePayment { get; set; }
-        public static object PermanentCoveragePaymentDischarge { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PermanentDiagnosis { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PermanentEMPPrescription { get; set; }
-        public static object PermanentMedication { get; set; }
-        public static object PermanentMedicationContinuous { get; set; }
-        public static object PermanentMedicationDischarge { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PermanentMedicationPlan { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PermanentPregnancy { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PermanentSchein { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PermanentScheinDiagnosis { get; set; }
-        public static object PermanentSpecificationOfADiagnosisWorkflow { get; set; }
-        public static object PermissionDischarge { get; set; }
-        public static object PersoenlicheAnamnese { get; set; }
-        public static object PHARMACY_PROFILE { get; set; }
-        public static object PHR_ALLERGY { get; set; }
-        public static object PHR_ALLERGY_OBSERVATION { get; set; }
-        public static object PHR_ALLERGY_OBSERVATION_EMPTY { get; set; }
-        public static object PHR_ALLERGY_OBSERVATION_LEGACY { get; set; }
-        public static object Phrdiagnose { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PhrInfoMaskL { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PhrInfoVrechtB13 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PhrInfoVrechtB20 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PhrInfoVrechtB26 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PhrInfoVrechtB27 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PhrInfoVrechtB39 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PhrInfoVrechtB40 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PhrInfoVrechtB55 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PhrInfoVrechtB63 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PhrInfoVrechtR11 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PhrInfoVrechtR15 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Phys { get; set; }
-        public static object PhysicianDirectory { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType PhysicianLetter { get; set; }
-        public static object PhysicianSevereRisk { get; set; }
-        public static object PhysicianStatement { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PhysiotherapieFormular { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Plan { get; set; }
-        public static object PlanningMDS { get; set; }
-        public static object POC_Test_RH_Erfassung { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Podo { get; set; }
-        public static object PostOpCheckupData { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PracticeFeeReceipt { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PracticeFeeReceiptEmergency { get; set; }
-        public static object PreadmissionCheck { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Pregnancy { get; set; }
-        public static object Preisauskunft_Hessen { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Prescription { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrescriptionFulfilled { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrescriptionHistory { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrescriptionMedication { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrescriptionMedicationDirect { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrescriptionNotFulfilled { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrescriptionPartiallyFulfilled { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrescriptionReceived { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrescriptionRehaBB { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrescriptionRehaBBHistory { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrescriptionU1 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrescriptionU11 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrescriptionU11History { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrescriptionU1History { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrescriptionU41 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrescriptionU41History { get; set; }
-        public static object PreventionAppointment { get; set; }
-        public static object PrimärarztberichtKh { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrintedPrescription { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrivateBilling { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PrivateInvoice { get; set; }
-        public static object Procedere { get; set; }
-        public static object Procedural { get; set; }
-        public static object ProceduralData { get; set; }
-        public static object ProceduralDocuEntry { get; set; }
-        public static object Procedure { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ProcedurePresecription { get; set; }
-        public static object ProtocolCarePlan { get; set; }
-        public static object ProtocolDeleted { get; set; }
-        public static object ProtocolDischargeLetterFollowUp { get; set; }
-        public static object ProtocolDocumenManagement { get; set; }
-        public static object ProtocollDiagnose { get; set; }
-        public static object ProtocollDocument { get; set; }
-        public static object ProtocollPrescription { get; set; }
-        public static object ProtocollProcedural { get; set; }
-        public static object ProtocollVaccine { get; set; }
-        public static object ProvenExposure { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Prozedur { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PsychotherapyDocumentationPrescriptionAp { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PsychotherapyDocumentationPrescriptionBsp { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PsychotherapyDocumentationPrescriptionGa { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PsychotherapyDocumentationPrescriptionGasw { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PsychotherapyDocumentationPrescriptionGatk { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PsychotherapyDocumentationPrescriptionGv { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PsychotherapyDocumentationPrescriptionKe { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PsychotherapyDocumentationPrescriptionKle { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PsychotherapyDocumentationPrescriptionKzt { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PsychotherapyDocumentationPrescriptionKzv { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PsychotherapyDocumentationPrescriptionMbrp { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PXS { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PxsAnamnesis { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PxsDiagnosis { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PxsFinding { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PxsLeistung { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PxsMedication { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PxsOther { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PxsPrescription { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType PxsWoundDocumentation { get; set; }
-        public static object QuarterlyBioStatistics { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType QuarterlyDiagnosis { get; set; }
-        public static object QuestionnaireAnswer { get; set; }
-        public static object QuestionnaireProtocol { get; set; }
-        public static object Quittung { get; set; }
-        public static object Quotation { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Radiologie { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Radiology { get; set; }
-        public static object ReceiptPrint { get; set; }
-        public static object RechtlicheBetreuung { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Referral { get; set; }
-        public static object ReferralPhysician { get; set; }
-        public static object RehaAssessment { get; set; }
-        public static object RehaPlanning { get; set; }
-        public static object RehaProtokol { get; set; }
-        public static object RehaReport { get; set; }
-        public static object RehaSenior { get; set; }
-        public static object RehaSimpleReport { get; set; }
-        public static object RehaStatus { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Remedy { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType RemedyPrescription { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Report { get; set; }
-        public static object ReportMDS { get; set; }
-        public static object Request { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Rezept { get; set; }
-        public static object RISK_FACTOR { get; set; }
-        public static object RiskFactor { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Röntgenbefund { get; set; }
-        public static object Rueckenmarkvorsorgeuntersuchung { get; set; }
-        public static object RZV_Patientenanschreiben { get; set; }
-        public static object RZV_Verordnung_Hilfmittel { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType S3CContract { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType S3CVertrag { get; set; }
-        public static object SapArztbrief { get; set; }
-        public static object ScanResult { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Schein { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType SCHEIN_DIAGNOSIS { get; set; }
-        public static object ScheinBezogenerArztbrief { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ScheinDiagnosis { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ScheinDiagnosisHistory { get; set; }
-        public static object ScheinHaAbrechnung { get; set; }
-        public static object ScheinHaStammdatenScheinAbrechnung { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ScheinVisit { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType SchwangerschaftUVO { get; set; }
-        public static object Screeninguntersuchungenbernahmeneugeborenen { get; set; }
-        public static object Secondary { get; set; }
-        public static object Segeltaucher_Untersuchung { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType SelfDispensation { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType SelfMedication { get; set; }
-        public static object SelfRecorded { get; set; }
-        public static object SensitiveText { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Service { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Shopping { get; set; }
-        public static object SimpleCaption { get; set; }
-        public static object SimpleMarcumarPlanTextEntryDetail { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType SimpleMDTextEntry { get; set; }
-        public static object SimpleMDTextEntryDetail { get; set; }
-        public static object SimpleTakingPlanTextEntryDetail { get; set; }
-        public static object SimpleText { get; set; }
-        public static object SimpleTextEntry { get; set; }
-        public static object SocialAssessment { get; set; }
-        public static object Softfaxberichte { get; set; }
-        public static object Softfaxbrief { get; set; }
-        public static object Softfaxdiagnose { get; set; }
-        public static object Softfaxheilmittel { get; set; }
-        public static object Softfaxlabor { get; set; }
-        public static object Softfaxmedikation { get; set; }
-        public static object Softfaxsonstiges { get; set; }
-        public static object Softfaxverordnung { get; set; }
-        public static object Softfaxverordnungoffen { get; set; }
-        public static object Sonderformulardmpbrustkrebs { get; set; }
-        public static object Sonografiebefund { get; set; }
-        public static object Sonografieberichtdrillsh { get; set; }
-        public static object SonstigesEreignisEntry { get; set; }
-        public static object Sozialanamnese { get; set; }
-        public static object Sozialmed { get; set; }
-        public static object Soziodemografischenrisikofaktoren { get; set; }
-        public static object SpecialDowntime { get; set; }
-        public static object SpecialMark { get; set; }
-        public static object SpecificationOfADiagnosisWorkflow { get; set; }
-        public static object Standarddokumentationfuerhoermittelberatung { get; set; }
-        public static object StatusMDS { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Stimm_Sprech_Schlucktherapie { get; set; }
-        public static object Studie_Patientenuntersuchung { get; set; }
-        public static object Studie_Patientenuntersuchung_Plan { get; set; }
-        public static object SubjectiveFindingsEntry { get; set; }
-        public static object Submitted { get; set; }
-        public static object SupplementaryCoveragePayment { get; set; }
-        public static object SurveyHeader { get; set; }
-        public static object Symptomatik { get; set; }
-        public static object Synopsis { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntry_ContinuousMedication { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemLeistungsFailEntry { get; set; }
-        public static object TakingPlanPermanentEntry { get; set; }
-        public static object TakingPlanPermanentEntryDischarge { get; set; }
-        public static object Tdvkontroll { get; set; }
-        public static object TeamConfigurationLog { get; set; }
-        public static object TEMPERATURE { get; set; }
-        public static object TextNote { get; set; }
-        public static object TherapieplanPT { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Therapy { get; set; }
-        public static object ThirdPartyDrugPermanentEntry { get; set; }
-        public static object ThirdPartyDrugPermanentEntryDischarge { get; set; }
-        public static object TPR { get; set; }
-        public static object Transportverordnung_3b_Formular_6b { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType TreatmentOrder { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType TreatmentPlanSheetS1 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType TreatmentPlanSheetSJZ { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType TreatmentPlanSheetZS { get; set; }
-        public static object Trigger { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType TruecryptEntry { get; set; }
-        public static object TVEDocument { get; set; }
-        public static object TVEDrugTerminalError { get; set; }
-        public static object Überweisungsbrief { get; set; }
-        public static object Ueberweisung { get; set; }
-        public static object UeberweisungErgotherapie { get; set; }
-        public static object UeberweisungGesamtuebersicht { get; set; }
-        public static object UeberweisungLogopaedie { get; set; }
-        public static object UeberweisungPhysiotherapie { get; set; }
-        public static object UeberweisungPodologie { get; set; }
-        public static object UeberweisungZuArzt { get; set; }
-        public static object UeberweisungZuArztEinsehen { get; set; }
-        public static object Ultraschalluntersuchungengem9kvmodified2010documentationv1 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Unknown { get; set; }
-        public static object Untersuchung { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType Vaccination { get; set; }
-        public static object VaccinationAdministration { get; set; }
-        public static object VaccinationAdministrationThirdParty { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Vaccinations { get; set; }
-        public static object Vaccine { get; set; }
-        public static object Variable { get; set; }
-        public static object VeranlassungKernspintomographie { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Verlauf { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Verlegungsbrief { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Verordnung { get; set; }
-        public static object Verordnung_ambulante_Versorgung_KH_RLP_31040 { get; set; }
-        public static object Verordnung_Hilfsmittel_Hessen { get; set; }
-        public static object Verordnung_HKP_5_ESWT { get; set; }
-        public static object Verordnung_HKP_Gruppennr14_RLP_31021 { get; set; }
-        public static object Verordnung_HKP_Gruppennr5_RLP_31020 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Verordnung_mit_Verordnungsmengenregelung_VMR { get; set; }
-        public static object VerordnungArzneimittel { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType VerordnungArzneimittelNichtVerarbeitet { get; set; }
-        public static object VerordnungArzneimittelVerarbeitet { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType VerordnungNichtArzneimittel { get; set; }
-        public static object Versicherter_Erstkontakt_Patientendatenbogen { get; set; }
-        public static object Versiegelung_RLP_31033 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType VersorgungspflegeInfo { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType VersorgungspflegeOrder { get; set; }
-        public static object VersorgungsplanungDirektAufnahmeAbgelehnt { get; set; }
-        public static object VersorgungsplanungDirektAufnahmeErfolgt { get; set; }
-        public static object VersorgungsplanungDirektAufnahmeGeplant { get; set; }
-        public static object VersorgungsplanungDirektAufnahmeZurueckgezogen { get; set; }
-        public static object VersorgungsplanungHaeamulAbrufeinreichen { get; set; }
-        public static object VersorgungsplanungHaeamulVerordnen { get; set; }
-        public static object VersorgungsplanungPflegeerstassessmentabgeschlossen { get; set; }
-        public static object VersorgungsplanungPflegeerstassessmentbeauftrag { get; set; }
-        public static object VersorgungsplanungPflegeerstassessmentbestaetigt { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType Vertrag { get; set; }
-        public static object Vertragsaerztliche_Bescheinigung_RLP_31011 { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Vhk { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType VisibleText { get; set; }
-        public static object VitalSigns { get; set; }
-        public static object VitalSignsGroup { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Vk { get; set; }
-        public static object VocationalDisabilityDeclaration { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Vorsorge { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Vorsorgeuntersuchung { get; set; }
-        public static object VteRiskFactor { get; set; }
-        public static object WarningSign { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType WD { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType WELDELOREntlassmanagement { get; set; }
-        public static object Wound { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType WoundDocumentation { get; set; }
-        public static object WritingMedox { get; set; }
-        public static object Wundversorgungsverordnung_2_3_RLP_31035 { get; set; }
-        public static int XDocument { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType XRayBookEntry { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType XrayBookEntry { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType ZahnarztBefund { get; set; }
-        public static Dorrezo.Evlerio.Beo.Phr.SystemEntryType Zahnbehandlung { get; set; }
-        public static object Zytologie { get; set; }
+        ABDAArzneimittelpass = 1,
+        Abrechnung_IP_Hessen = 2,
+        AbrechnungsInfos = 3,
+        ACE = 4,
+        ActivePermission = 5,
+        ActiveSubstance = 6,
+        AdmissionAssessment = 7,
+        AerzteBericht = 8,
+        AerztlicheBescheinigung = 9,
+        AgeGroupExamination = 10,
+        AgeGroupExaminationChildYouth = 11,
+        Allergie = 12,
+        ALLERGY = 14,
+        Allergy = 15,
+        AllergyIntolerance = 16,
+        AmbulanceTransport = 17,
+        AmbulanceTransportBegin = 18,
+        AmbulanceTransportEnd = 19,
+        Anamnese = 20,
+        AnamneseArbeitsplatz = 21,
+        AnamneseExtern = 22,
+        ANAMNESIS = 23,
+        Anamnesis = 24,
+        AnamnesisAndPrescriptionOperationGeneralElements = 25,
+        AnamnesisAnswer = 26,
+        AnamnesisProtocol = 27,
+        AnesthesiaRiskQuestion = 41,
+        Anforderung_Kilometer_31051_RLP = 28,
+        Anforderung_Unkosten_31052_RLP = 29,
+        AngebundeneDiagnosen = 30,
+        ANZV_RLP_31060 = 31,
+        ApplMedication = 32,
+        AppointmentEntry = 33,
+        ApptProtocol = 34,
+        AptProtocolXml = 35,
+        Arbeitsunfaehigkeit = 36,
+        Arbeitsunfähigkeit = 37,
+        ARISystem = 38,
+        ARRIBA = 39,
+        ArztbericWahleingriffe120314 = 40,
+        ArztbericWahleingriffe180316 = 73,
+        ArztbericWahleingriffe210618 = 42,
+        ArztbericWahleingriffe220919 = 44,
+        ArztbericWahleingriffe221119 = 45,
+        ArztBrief = 46,
+        Arztbrief = 47,
+        Arztbrief_imp = 48,
+        ArztBriefStudio = 49,
+        As = 50,
+        AskAPersonality = 51,
+        AssesmentMDS = 52,
+        Assistance = 53,
+        AsthmaCopdEintrag = 55,
+        AtcBedarfsdosis = 56,
+        AtcEinnahmezeit = 57,
+        AtcEinnahmezeitbasisdosis = 58,
+        AtcMedikamentverordnung = 59,
+        AtcMedikationsplan = 60,
+        AtcNotizMedikationsplan = 61,
+        AtcSelbstansetzung = 62,
+        AtcZusatzdosis = 63,
+        Attachment = 64,
+        Attestation = 65,
+        Au = 66,
+        AU_Wegeunfall_Nachricht_Unfallkasse_RLP = 67,
+        AudioFile = 68,
+        Auftrag = 69,
+        BankeinzugsermaechtigungKarteikarte = 70,
+        BarthelIndex = 89,
+        Be = 71,
+        Bedarfsbescheid_RLP_14iii_OMI_14v = 72,
+        Befund = 74,
+        BefundAmbulant = 75,
+        Befunderhebung = 76,
+        BefundUebermittlungDurchgefuehrt = 79,
+        BefundUebermittlungFehlerhaft = 80,
+        BefundUebermittlungnichtbearbeitbar = 83,
+        BEHANDLUNGS_KONTAKT = 84,
+        BehandlungspflegerischerSAPV = 85,
+        BehandlungStationaer = 94,
+        BehandlungStationaerOperation = 95,
+        BehandlungStationaerOperationMueller = 96,
+        BeratungsprotokollErgotherapie = 98,
+        BeratungsprotokollLogopaedie = 99,
+        BeratungsprotokollPhysiotherapie = 100,
+        Beratungzuergaenzendenschutzimpfungenderstiko = 101,
+        Bescheinigung_RLP_31011 = 102,
+        BescheinigungInArbeitsunfaehigkeit = 103,
+        BestellungKrankenhausbehandlung = 104,
+        BHPPlanning = 105,
+        Bild = 106,
+        Bilder = 107,
+        BILLING_DOCUMENTATION_BVBLHM_VERORDNUNG = 108,
+        BILLING_DOCUMENTATION_ROENTGEN = 109,
+        BillingDunning = 110,
+        BillingInvoice = 111,
+        BLOOD_PRESSURE = 112,
+        BLScores = 113,
+        BlutdruckKontroller = 114,
+        BMP = 115,
+        BMPHistory = 116,
+        BMPlanEintrag = 117,
+        Brief = 118,
+        BscheinigungErziehungsurlaub = 119,
+        BtMRecipe = 120,
+        BVBLHMPrescription = 121,
+        BVGGutachten = 122,
+        BVGWehrdienst = 123,
+        BVGZusammenhangsgutachten = 124,
+        BVMM_vorstationaere_Therapie_Muster12a = 125,
+        CardexProceedings = 126,
+        CardioDemo = 127,
+        CareManagement = 128,
+        CarePeriod = 129,
+        CarePeriodDischarge = 130,
+        CarePlan = 131,
+        CaseAndQualitymanagementCase = 132,
+        CaseAndQualitymanagementCovisit = 133,
+        CaseAndQualitymanagementDmpQm = 134,
+        CaseAndQualitymanagementDocPreventation = 135,
+        CaseAndQualitymanagementEMail = 136,
+        CaseAndQualitymanagementKvInfoQuality = 137,
+        CaseAndQualitymanagementQualifiedPhonecall = 138,
+        CaseAndQualitymanagementTelephonecallProtocol = 139,
+        CaseAndQualitymanagementTodo = 140,
+        Cave = 141,
+        CCityEntry = 142,
+        CCityProtocol = 143,
+        Certificate = 144,
+        CertificateEntry = 145,
+        CertificateOfDisability = 146,
+        Checkup = 147,
+        ChronicCondition = 148,
+        ClinikReportEntry = 149,
+        CommissionerForProvisionOfAssistiveDevicesDescription = 150,
+        CommissionerForProvisionOfNursingAidsDescription = 151,
+        CompanyDoc = 152,
+        Complication = 92,
+        ComprehensiveLetter = 153,
+        Condition = 154,
+        ConnectorEPrescriptionData = 155,
+        ConstantScheinDiagnosis = 156,
+        ConsultationNote = 157,
+        ContactFreetext = 158,
+        ContactTelephone = 159,
+        ContinousMedicationEntry = 160,
+        ContinuousMedication = 161,
+        ContinuousMedicationLine = 162,
+        Contract = 163,
+        CoverSheetAskAPerson = 164,
+        CPlusPlusData = 165,
+        CurrentMedication = 166,
+        CustomTexteintrag = 167,
+        CypherChain = 168,
+        DataContainer = 169,
+        DataDmpDocumentation = 170,
+        DebtOrder = 171,
+        DeclarationOfConsent = 43,
+        DermatologicalFinding = 172,
+        Desinfektionsmittelliste_Apotheke = 173,
+        Diagnose = 174,
+        diagnosePermanent = 175,
+        Diagnoses = 176,
+        Diagnoses_with_restrictions = 177,
+        DiagnoseSearch = 178,
+        DiagnosesOverview = 179,
+        Diagnosis = 180,
+        DiagnosisBrowser = 181,
+        DiagnosisEMP = 182,
+        DiagnosisHistory = 183,
+        DiagnosisMedIndication = 184,
+        diagnosisScheine = 185,
+        DiagnosisSummary = 186,
+        Dialyseverordnung_14p1b_Dialyse_Transport = 187,
+        DialysisApproval = 188,
+        DialysisApprovalDischarge = 189,
+        DisabilityCertificate = 190,
+        DischargeLetterFollowUp = 191,
+        Dispense = 192,
+        DispenseMedication = 193,
+        DispenseProtocol = 194,
+        DMP_MGV_Arztbrief = 195,
+        DMPDocumentation = 196,
+        DMPDocumentationHistory = 197,
+        DmpHzValSerives = 198,
+        DockumentationPrescriptionDiagnosis = 199,
+        DockumentationPrescriptionDiagnosisHistory = 200,
+        DockumentationPrescriptionPascription = 201,
+        DockumentationPrescriptionSymptom = 202,
+        DockumentationPrescriptionTherapy = 203,
+        DockumentationPrescriptionTherapyHistory = 204,
+        DockumentationUVODiagnosisHistory = 205,
+        DockumentationUVOPrescriptionHistoryTherapy = 206,
+        DockumentationUVOTherapyHistory = 207,
+        DoctorNursingContract = 208,
+        DoctorReport = 209,
+        DoctorsLetter = 91,
+        Doctorsletter = 210,
+        Document = 211,
+        DocumentFile = 212,
+        Dokument = 213,
+        Dokumentationvonaugenproblemenundsehstoerung = 214,
+        Dokumentationvonhoerstoerunghoerdefekt = 215,
+        Dorrezo = 216,
+        DORREZO_ARZTBRIEF = 217,
+        Drittanbieter = 218,
+        DrugPhotoPrescription = 219,
+        Drugprescription = 220,
+        Dunning = 221,
+        DynamicFormularTypeContraception = 222,
+        DynamicFormularTypeCovidVaccination = 223,
+        DynamicFormularTypeVaccination = 224,
+        DynForm = 225,
+        Dynform = 226,
+        DynFormAfK = 227,
+        DynFormAKI = 228,
+        DynFormAKO = 229,
+        DynFormAMTHO = 230,
+        DynFormAnf = 231,
+        DynFormAnfCov = 232,
+        DynFormAnfCOV19 = 233,
+        DynFormAs = 234,
+        DynFormAUK = 235,
+        DynFormAw = 236,
+        DynFormBBM = 237,
+        DynFormBCE = 238,
+        DynFormBe = 239,
+        DynFormBMD = 240,
+        DynFormBRP = 241,
+        DynFormBRPV = 242,
+        DynFormBtmPrescription = 243,
+        DynFormEEEP = 244,
+        DynFormElr = 245,
+        DynFormGreenPrescription = 246,
+        DynFormGu = 247,
+        DynFormHe = 248,
+        DynFormHo = 249,
+        DynFormHp = 250,
+        DynFormHs = 251,
+        DynFormHV = 252,
+        DynFormKff = 253,
+        DynFormKfm = 254,
+        DynFormKUR = 255,
+        DynFormKvPrescription = 256,
+        DynFormLue = 257,
+        DynFormNotf = 258,
+        DynFormOAV = 259,
+        DynFormOEGD = 260,
+        DynFormPrivatePrescription = 261,
+        DynForms = 262,
+        DynFormSAPV = 263,
+        DynFormSOZB = 264,
+        DynFormSSBPrescription = 265,
+        DynFormUPT = 266,
+        DynFormVhk = 267,
+        DynFormVk = 268,
+        DynFormVmr = 269,
+        DynFormVSO = 270,
+        DynFormWEP = 271,
+        EArztbrief = 272,
+        eArztbrief = 273,
+        EasyForm = 274,
+        EasyForms = 275,
+        EAU = 276,
+        eAU = 277,
+        EcgData = 278,
+        EEmpfangenerArztBrief = 279,
+        eEmpfangenerArztBrief = 280,
+        EhicFormularPhr = 281,
+        EhrailPhase = 13,
+        Eigene_Impfung_Anamnesebogen_1 = 282,
+        Eigene_Impfung_Aufklaerung_28 = 283,
+        Eigene_Impfung_Patienteninformation_10_2_SGB_V_4_1_PI_StiKo = 284,
+        Einweisung = 285,
+        Einweisungsbrief = 286,
+        Einwilligung = 287,
+        ElectronPrescription = 288,
+        Emergency = 289,
+        EmergencyData = 290,
+        EmergencyRecord = 291,
+        EMN = 292,
+        EmnOncology = 293,
+        EMPPrescriptions = 294,
+        Entgeltbeleg = 295,
+        EntlassungsBrief = 296,
+        Enumerated_Invalid_CodeIsInvalid = 297,
+        Enumerated_Invalid_CodeIsMissing = 298,
+        Envelope = 299,
+        EPaAB = 300,
+        EPaBB = 301,
+        EPaBF = 302,
+        EPaDI = 303,
+        EPaEB = 304,
+        EPaLB = 305,
+        EPaMP = 306,
+        EPaVD = 307,
+        EPaVp = 308,
+        Epikrise = 309,
+        ERezept = 310,
+        eRezept = 311,
+        Ergo = 312,
+        Ersatzverordnung_RLP_31065 = 313,
+        Erstversorgung_Striktes_Kontaktverbot = 314,
+        Erweiterte_Leistungserbringung_2018 = 315,
+        Examination = 316,
+        ExaminationReference = 317,
+        ExternalDiagnosis = 318,
+        ExternalMedication = 319,
+        ExternalPermanentDiagnosis = 320,
+        ExternalPermanentMedication = 321,
+        FamilyNursingContract = 322,
+        File = 323,
+        Finding = 324,
+        FindingReport = 325,
+        Form = 326,
+        Form_Kindergarten = 327,
+        FormAntragFerienKur = 328,
+        FormAttestWunsch = 329,
+        FormBHMPhysio = 330,
+        FormErstbegutachtungErweitert = 331,
+        FormHeilmittelverordnung = 332,
+        FormHeilmittelverordnungPodologie = 333,
+        FormLabelGeneration = 334,
+        FormMusterVordruck08 = 335,
+        FormMusterVordruck08APhysioVerlaengerung = 336,
+        FormOeGD = 337,
+        FormOhrenaerztlicheVerordnung = 338,
+        FormReferralRelated = 339,
+        FormSichtverordnungKrankenfahrten = 340,
+        FormStudentenstatus = 341,
+        Formular = 342,
+        Formular_7197_6044 = 343,
+        FormularDocument = 344,
+        FormularEMutterpass = 345,
+        FormularGeMutterpass = 346,
+        FormularGruenesRezept = 347,
+        FormularKinderuntersuchungsheft = 348,
+        FormularKVRezept = 349,
+        FormularMuster06 = 350,
+        FormularMuster10 = 351,
+        FormularMuster10a = 352,
+        FormularMuster13Neu = 353,
+        FormularMuster13Phys = 354,
+        FormularMuster13Podo = 355,
+        FormularMuster14Logopaedie = 356,
+        FormularMuster18 = 357,
+        FormularMuster18Ergo = 358,
+        FormularMuster56 = 359,
+        FormularMuster6 = 360,
+        FormUpt = 361,
+        FormVersorgungskrankenhaus = 362,
+        FreeDiagnosisEntryDetail = 363,
+        FreeText = 364,
+        FremdatABZOEInformation = 365,
+        Fremdbrief = 366,
+        Gdt = 367,
+        GdtExam = 368,
+        Geb = 369,
+        Genehmigungsanforderung = 370,
+        GeneralFreetext = 371,
+        GenericEformResult = 78,
+        GeriatricFormAnswer = 372,
+        GeriatricFormProtocol = 373,
+        GesetzlicheBetreuung = 374,
+        Gestationsdiabetes_Sachsen = 375,
+        Gesundheitsakte_Unfaelle = 376,
+        GKVInvoice = 377,
+        GnrMessages = 378,
+        Gop = 379,
+        Gravidogram = 380,
+        GreenRecipe = 381,
+        GuidelineDiagnosis = 382,
+        GuidelineDiagnosisArchive = 383,
+        GynBefund = 384,
+        HA_Contract = 385,
+        HAEVGVEL = 386,
+        HaFalltrennung = 387,
+        HamburgerSkalaSurvey = 388,
+        HandoverDoc = 389,
+        HAPlusTexteintrag = 390,
+        HaVertragS3C = 391,
+        HayAssessment = 392,
+        Header = 393,
+        Heilbehandlung_31001_RLP = 394,
+        Heilmittelverordnung = 395,
+        HeilungskostenplanGenehmigung = 396,
+        HeilungskostenplanPlan = 397,
+        HighriskPregnancy = 398,
+        HimmelfarbSkalaSurvey = 399,
+        HMV = 400,
+        HormonsubstitionIndication = 401,
+        HospitalInsMandatoryReport = 402,
+        Hospitalisation = 403,
+        HuavAufklaerungAbzug = 404,
+        HuavAufklaerungChroniker = 405,
+        HuavAufklaerungDarstellung = 406,
+        HuavAufklaerungGesperrt = 407,
+        HuavAufklaerungNichtZugelassen = 408,
+        HuavAufklaerungZugelassen = 409,
+        HypertoniaDocumentation = 410,
+        HzVchecklist = 411,
+        HzVchecklistExternal = 412,
+        HzVMoas = 413,
+        HzVProfile = 414,
+        IcpVisit = 81,
+        IKKFeatureRelevantEntry = 415,
+        Image = 416,
+        Impella = 417,
+        Impfung = 418,
+        Import = 419,
+        IMPORTED_DIAGNOSIS = 420,
+        Impuntersuchung = 421,
+        Infection = 77,
+        InpatientCaseRecord = 422,
+        INT_Allgemeine_Mitteilungen = 423,
+        INT_Arbeitsfaehigkeitsbescheinigung = 424,
+        INT_Auslandsreiseverordnung = 425,
+        INT_Benutzerdefinierte_Liste = 426,
+        INT_Individuelle_Mitteilung = 427,
+        INT_Mitteilung_an_Arbeitgeber = 428,
+        INT_Mitteilung_an_Beteiligte = 429,
+        INT_Mitteilung_an_Institution = 430,
+        INT_Mitteilung_an_Krankenkasse = 431,
+        INT_Weiterbeschaeftigung_nach_Unfall_Krankheit = 432,
+        InterdisciplinaryCardexProceedings = 433,
+        Intolerance = 434,
+        InvisibleText = 435,
+        INVOICE = 436,
+        Invoice = 437,
+        INVOICE_DUNNING4 = 438,
+        InvoiceDunning = 439,
+        IsSystemKnown = 440,
+        ITVEEAB = 441,
+        ITVEEB = 442,
+        JugenduntersuchungBewertungsbogenDickinson = 443,
+        JugenduntersuchungBewertungsbogenKroger = 444,
+        JugenduntersuchungGebaerdentabelle = 445,
+        JugenduntersuchungJugenduntersuchung = 446,
+        JugenduntersuchungKinderuntersuchung = 447,
+        JugenduntersuchungLaborheft = 448,
+        JugenduntersuchungSchwangerschaftsvorsorge = 449,
+        Keine_Einwilligung_zur_Dokumentation = 450,
+        Kh = 451,
+        KHEAllergyAndObservation = 452,
+        KHEVaccination = 453,
+        KIMMessage = 454,
+        Kinderuntersuchungsheft = 455,
+        KindVorsorgeUntersuchungsheft = 456,
+        Klinischesbrustuntersuchungaufmalignomezeichenbeiverdachtauf = 457,
+        KmpMedication = 458,
+        KmpMedicationDischarge = 459,
+        KostenuebernahmeAntrag = 460,
+        Krebs = 461,
+        KV_Genehmigung_Vorlage_Wasserstoffatemtest = 462,
+        KvRecipe = 463,
+        Lab = 464,
+        LabClinicalPictureDiagnosis = 465,
+        LabEntity = 466,
+        Labor = 467,
+        Laboratory = 468,
+        LaboratorySample = 469,
+        LaborAuftrag = 470,
+        LaborauftragsDetail = 471,
+        Laborbefund = 472,
+        LaborBefundanfordern = 473,
+        LaborBefundbearbeitet = 474,
+        LabOrder = 475,
+        LabOrderResult = 476,
+        Laborergebnisse = 477,
+        LaborFremd = 478,
+        Laboridno = 479,
+        LatexData = 87,
+        LDTSonography = 480,
+        LeadMeasurementEntry = 481,
+        LEGACY_RECHNUNG = 482,
+        Leistung = 483,
+        leistung = 484,
+        LeistungAssignment = 485,
+        LeistungOverview = 486,
+        LeistungsDetail = 487,
+        LeistungVergabe = 488,
+        Letter = 489,
+        LIS = 490,
+        LLDauermedikation = 491,
+        Lni = 492,
+        Logo = 493,
+        LOSSAssessment = 494,
+        LsoLeistung = 495,
+        Lue = 496,
+        MailData = 497,
+        Malnutrition = 90,
+        MammaFallakteDokumentemappe = 498,
+        MammaFallakteDokumentenmappeVerkuerzt = 499,
+        MammaFallakteQualitaetsdatenerhebung = 500,
+        MammaNachweiskarte = 501,
+        MammaNachweiskarte007 = 502,
+        MammaNachweiskarte110 = 503,
+        MammaNachweiskarte330 = 504,
+        ManualVisit = 505,
+        Map = 506,
+        MarcumarPlan = 507,
+        MD = 508,
+        MdBuyPrescription = 509,
+        Measurement = 510,
+        Media = 511,
+        MediAnalytica = 512,
+        MediAnalyticaProtocol = 513,
+        MEDICAL_DIARY = 514,
+        MedicalFindings = 515,
+        MedicalProduct = 516,
+        MedicalProductDischarge = 517,
+        MedicalTreatment = 518,
+        MedicamentDocument = 519,
+        MedicamentPrescription = 520,
+        MEDICATION = 521,
+        Medication = 522,
+        MEDICATION_OWN = 523,
+        MEDICATION_PRESCRIPTION = 524,
+        MedicationAdministration = 525,
+        MedicationContinuousMedication = 526,
+        MedicationEntry = 527,
+        MedicationList = 528,
+        MedicationPlan = 529,
+        MedicationPlanHistory = 530,
+        MedifoxService = 531,
+        Medikamentenabgabe = 532,
+        Medikationsliste = 533,
+        Medikationsplan = 534,
+        MedizinischeDaten = 535,
+        MedizinischeDocumentation = 536,
+        MedVerlegung = 537,
+        Mep = 538,
+        MiscEntry = 539,
+        MissingDiagnoses = 540,
+        Monitoring = 541,
+        MotherpassRecordEntry = 542,
+        Mueko_RLP_Nach_70_2_SGBV = 543,
+        MUSMeasuref = 544,
+        Muster13HzV_SH = 545,
+        Mutterpass = 546,
+        MutterpassDokument = 547,
+        MutterPassEntryType = 548,
+        NachsorgeUntersuchung = 549,
+        Nachweis = 550,
+        Nachweis_Trennung_36_Ambulante_52_GKV = 551,
+        NeedOfCareAssessment = 552,
+        NONE = 553,
+        None = 0,
+        NonPatientLiquidation = 554,
+        NonPatientWriting = 555,
+        Notaufnahmebrief = 556,
+        Note = 557,
+        Notf = 558,
+        NotfallDaten = 559,
+        Notiz = 560,
+        Notizen = 561,
+        NursePlanOncology = 562,
+        NurseReport = 563,
+        OARZBrief = 564,
+        ObjectiveFindingsEntry = 565,
+        ObservationCondition = 566,
+        ObservationGeneric = 567,
+        ObservationICF = 568,
+        ObservationX12 = 569,
+        OBVINORDocument = 570,
+        OBVINORDocumentAnswer = 571,
+        OBVINORScanDocumentBasis = 572,
+        OBVINORScanDocumentTermin = 573,
+        OestHygiene = 574,
+        OestMeasuresImmobility = 575,
+        OestPatient = 576,
+        OpBericht = 577,
+        OpenSchein = 578,
+        Operation = 579,
+        OperationProcedureKey = 580,
+        Operationsbedarf_RLP_31045 = 581,
+        Operationsbericht = 582,
+        OPS = 583,
+        optionaleBescheinigungKrankheitKind = 584,
+        optionaleBestaetigungSchulausbildung = 585,
+        optionaleBestaetigungStudium = 586,
+        ORDER = 587,
+        OrderRecord = 588,
+        OrderRecordWithReference = 589,
+        Other = 590,
+        Ovulationserkrankungen = 591,
+        PaperPrescription = 592,
+        Partograph = 593,
+        PassivePermission = 594,
+        PAT_CONDUCT = 595,
+        PAT_EASYFORM_EFFECTIVE = 596,
+        PAT_EASYFORM_OBJECTIVES = 597,
+        PatientCluster = 598,
+        PatientEasyForm = 599,
+        PatientEasyFormEHC = 600,
+        PatientEasyFormEHP = 601,
+        Patienteninformation = 602,
+        PatientFreeForm = 603,
+        PatientLiquidation = 604,
+        PatientOpsErfassung = 605,
+        PatientParticipationRecord = 606,
+        PatientReceipt = 607,
+        PatientReceiptPrivate = 608,
+        PatientReceiptRob = 609,
+        PatientSurvey = 610,
+        PatientWriting = 611,
+        PD = 612,
+        PERMANENT_DIAGNOSIS = 613,
+        PermanentCoveragePayment = 614,
+        PermanentCoveragePaymentDischarge = 615,
+        PermanentDiagnosis = 616,
+        PermanentEMPPrescription = 617,
+        PermanentMedication = 618,
+        PermanentMedicationContinuous = 619,
+        PermanentMedicationDischarge = 620,
+        PermanentMedicationPlan = 621,
+        PermanentPregnancy = 622,
+        PermanentSchein = 623,
+        PermanentScheinDiagnosis = 624,
+        PermanentSpecificationOfADiagnosisWorkflow = 625,
+        PermissionDischarge = 626,
+        PersoenlicheAnamnese = 627,
+        PHARMACY_PROFILE = 628,
+        PHR_ALLERGY = 629,
+        PHR_ALLERGY_OBSERVATION = 630,
+        PHR_ALLERGY_OBSERVATION_EMPTY = 631,
+        PHR_ALLERGY_OBSERVATION_LEGACY = 632,
+        Phrdiagnose = 633,
+        PhrInfoMaskL = 634,
+        PhrInfoVrechtB13 = 635,
+        PhrInfoVrechtB20 = 636,
+        PhrInfoVrechtB26 = 637,
+        PhrInfoVrechtB27 = 638,
+        PhrInfoVrechtB39 = 639,
+        PhrInfoVrechtB40 = 640,
+        PhrInfoVrechtB55 = 641,
+        PhrInfoVrechtB63 = 642,
+        PhrInfoVrechtR11 = 643,
+        PhrInfoVrechtR15 = 644,
+        Phys = 645,
+        PhysicianDirectory = 646,
+        PhysicianLetter = 647,
+        PhysicianSevereRisk = 648,
+        PhysicianStatement = 649,
+        PhysiotherapieFormular = 650,
+        Plan = 651,
+        PlanningMDS = 652,
+        POC_Test_RH_Erfassung = 653,
+        Podo = 654,
+        PostOpCheckupData = 655,
+        PracticeFeeReceipt = 656,
+        PracticeFeeReceiptEmergency = 657,
+        PreadmissionCheck = 658,
+        Pregnancy = 659,
+        Preisauskunft_Hessen = 660,
+        Prescription = 661,
+        PrescriptionFulfilled = 662,
+        PrescriptionHistory = 663,
+        PrescriptionMedication = 664,
+        PrescriptionMedicationDirect = 665,
+        PrescriptionNotFulfilled = 666,
+        PrescriptionPartiallyFulfilled = 667,
+        PrescriptionReceived = 668,
+        PrescriptionRehaBB = 669,
+        PrescriptionRehaBBHistory = 670,
+        PrescriptionU1 = 671,
+        PrescriptionU11 = 672,
+        PrescriptionU11History = 673,
+        PrescriptionU1History = 674,
+        PrescriptionU41 = 675,
+        PrescriptionU41History = 676,
+        PreventionAppointment = 677,
+        PrimärarztberichtKh = 678,
+        PrintedPrescription = 679,
+        PrivateBilling = 680,
+        PrivateInvoice = 681,
+        Procedere = 682,
+        Procedural = 683,
+        ProceduralData = 684,
+        ProceduralDocuEntry = 86,
+        Procedure = 685,
+        ProcedurePresecription = 686,
+        ProtocolCarePlan = 687,
+        ProtocolDeleted = 688,
+        ProtocolDischargeLetterFollowUp = 689,
+        ProtocolDocumenManagement = 690,
+        ProtocollDiagnose = 691,
+        ProtocollDocument = 692,
+        ProtocollPrescription = 693,
+        ProtocollProcedural = 694,
+        ProtocollVaccine = 695,
+        ProvenExposure = 696,
+        Prozedur = 697,
+        PsychotherapyDocumentationPrescriptionAp = 698,
+        PsychotherapyDocumentationPrescriptionBsp = 699,
+        PsychotherapyDocumentationPrescriptionGa = 700,
+        PsychotherapyDocumentationPrescriptionGasw = 701,
+        PsychotherapyDocumentationPrescriptionGatk = 702,
+        PsychotherapyDocumentationPrescriptionGv = 703,
+        PsychotherapyDocumentationPrescriptionKe = 704,
+        PsychotherapyDocumentationPrescriptionKle = 705,
+        PsychotherapyDocumentationPrescriptionKzt = 706,
+        PsychotherapyDocumentationPrescriptionKzv = 707,
+        PsychotherapyDocumentationPrescriptionMbrp = 708,
+        PXS = 709,
+        PxsAnamnesis = 710,
+        PxsDiagnosis = 711,
+        PxsFinding = 712,
+        PxsLeistung = 713,
+        PxsMedication = 714,
+        PxsOther = 715,
+        PxsPrescription = 716,
+        PxsWoundDocumentation = 717,
+        QuarterlyBioStatistics = 718,
+        QuarterlyDiagnosis = 719,
+        QuestionnaireAnswer = 720,
+        QuestionnaireProtocol = 721,
+        Quittung = 722,
+        Quotation = 723,
+        Radiologie = 724,
+        Radiology = 725,
+        ReceiptPrint = 726,
+        RechtlicheBetreuung = 727,
+        Referral = 728,
+        ReferralPhysician = 729,
+        RehaAssessment = 730,
+        RehaPlanning = 731,
+        RehaProtokol = 732,
+        RehaReport = 733,
+        RehaSenior = 734,
+        RehaSimpleReport = 735,
+        RehaStatus = 736,
+        Remedy = 737,
+        RemedyPrescription = 738,
+        Report = 739,
+        ReportMDS = 740,
+        Request = 741,
+        Rezept = 742,
+        RISK_FACTOR = 743,
+        RiskFactor = 54,
+        Rueckenmarkvorsorgeuntersuchung = 744,
+        RZV_Patientenanschreiben = 745,
+        RZV_Verordnung_Hilfmittel = 746,
+        Röntgenbefund = 747,
+        S3CContract = 748,
+        S3CVertrag = 749,
+        SapArztbrief = 750,
+        ScanResult = 82,
+        Schein = 751,
+        SCHEIN_DIAGNOSIS = 752,
+        ScheinBezogenerArztbrief = 753,
+        ScheinDiagnosis = 754,
+        ScheinDiagnosisHistory = 755,
+        ScheinHaAbrechnung = 756,
+        ScheinHaStammdatenScheinAbrechnung = 757,
+        ScheinVisit = 758,
+        SchwangerschaftUVO = 759,
+        Screeninguntersuchungenbernahmeneugeborenen = 760,
+        Secondary = 761,
+        Segeltaucher_Untersuchung = 762,
+        SelfDispensation = 763,
+        SelfMedication = 764,
+        SelfRecorded = 765,
+        SensitiveText = 766,
+        Service = 767,
+        Shopping = 768,
+        SimpleCaption = 769,
+        SimpleMarcumarPlanTextEntryDetail = 770,
+        SimpleMDTextEntry = 771,
+        SimpleMDTextEntryDetail = 772,
+        SimpleTakingPlanTextEntryDetail = 773,
+        SimpleText = 774,
+        SimpleTextEntry = 775,
+        SocialAssessment = 776,
+        Softfaxberichte = 777,
+        Softfaxbrief = 778,
+        Softfaxdiagnose = 779,
+        Softfaxheilmittel = 780,
+        Softfaxlabor = 781,
+        Softfaxmedikation = 782,
+        Softfaxsonstiges = 783,
+        Softfaxverordnung = 784,
+        Softfaxverordnungoffen = 785,
+        Sonderformulardmpbrustkrebs = 786,
+        Sonografiebefund = 787,
+        Sonografieberichtdrillsh = 788,
+        SonstigesEreignisEntry = 789,
+        Sozialanamnese = 790,
+        Sozialmed = 791,
+        Soziodemografischenrisikofaktoren = 792,
+        SpecialDowntime = 793,
+        SpecialMark = 794,
+        SpecificationOfADiagnosisWorkflow = 795,
+        Standarddokumentationfuerhoermittelberatung = 796,
+        StatusMDS = 797,
+        Stimm_Sprech_Schlucktherapie = 798,
+        Studie_Patientenuntersuchung = 799,
+        Studie_Patientenuntersuchung_Plan = 800,
+        SubjectiveFindingsEntry = 801,
+        Submitted = 802,
+        SupplementaryCoveragePayment = 803,
+        SurveyHeader = 804,
+        Symptomatik = 805,
+        Synopsis = 806,
+        SystemEntry_ContinuousMedication = 807,
+        SystemLeistungsFailEntry = 808,
+        TakingPlanPermanentEntry = 809,
+        TakingPlanPermanentEntryDischarge = 810,
+        Tdvkontroll = 811,
+        TeamConfigurationLog = 97,
+        TEMPERATURE = 812,
+        TextNote = 813,
+        TherapieplanPT = 814,
+        Therapy = 815,
+        ThirdPartyDrugPermanentEntry = 816,
+        ThirdPartyDrugPermanentEntryDischarge = 817,
+        TPR = 818,
+        Transportverordnung_3b_Formular_6b = 819,
+        TreatmentOrder = 820,
+        TreatmentPlanSheetS1 = 821,
+        TreatmentPlanSheetSJZ = 822,
+        TreatmentPlanSheetZS = 823,
+        Trigger = 824,
+        TruecryptEntry = 825,
+        TVEDocument = 826,
+        TVEDrugTerminalError = 827,
+        Ueberweisung = 828,
+        UeberweisungErgotherapie = 829,
+        UeberweisungGesamtuebersicht = 830,
+        UeberweisungLogopaedie = 831,
+        UeberweisungPhysiotherapie = 832,
+        UeberweisungPodologie = 833,
+        UeberweisungZuArzt = 834,
+        UeberweisungZuArztEinsehen = 835,
+        Ultraschalluntersuchungengem9kvmodified2010documentationv1 = 836,
+        Unknown = 837,
+        Untersuchung = 838,
+        Vaccination = 839,
+        VaccinationAdministration = 840,
+        VaccinationAdministrationThirdParty = 841,
+        Vaccinations = 842,
+        Vaccine = 843,
+        Variable = 844,
+        VeranlassungKernspintomographie = 845,
+        Verlauf = 846,
+        Verlegungsbrief = 847,
+        Verordnung = 848,
+        Verordnung_ambulante_Versorgung_KH_RLP_31040 = 849,
+        Verordnung_Hilfsmittel_Hessen = 850,
+        Verordnung_HKP_5_ESWT = 851,
+        Verordnung_HKP_Gruppennr14_RLP_31021 = 852,
+        Verordnung_HKP_Gruppennr5_RLP_31020 = 853,
+        Verordnung_mit_Verordnungsmengenregelung_VMR = 854,
+        VerordnungArzneimittel = 855,
+        VerordnungArzneimittelNichtVerarbeitet = 856,
+        VerordnungArzneimittelVerarbeitet = 857,
+        VerordnungNichtArzneimittel = 858,
+        Versicherter_Erstkontakt_Patientendatenbogen = 859,
+        Versiegelung_RLP_31033 = 860,
+        VersorgungspflegeInfo = 861,
+        VersorgungspflegeOrder = 862,
+        VersorgungsplanungDirektAufnahmeAbgelehnt = 863,
+        VersorgungsplanungDirektAufnahmeErfolgt = 864,
+        VersorgungsplanungDirektAufnahmeGeplant = 865,
+        VersorgungsplanungDirektAufnahmeZurueckgezogen = 866,
+        VersorgungsplanungHaeamulAbrufeinreichen = 867,
+        VersorgungsplanungHaeamulVerordnen = 868,
+        VersorgungsplanungPflegeerstassessmentabgeschlossen = 869,
+        VersorgungsplanungPflegeerstassessmentbeauftrag = 870,
+        VersorgungsplanungPflegeerstassessmentbestaetigt = 871,
+        Vertrag = 872,
+        Vertragsaerztliche_Bescheinigung_RLP_31011 = 873,
+        Vhk = 874,
+        VisibleText = 875,
+        VitalSigns = 876,
+        VitalSignsGroup = 877,
+        Vk = 878,
+        VocationalDisabilityDeclaration = 879,
+        Vorsorge = 880,
+        Vorsorgeuntersuchung = 881,
+        VteRiskFactor = 88,
+        WarningSign = 93,
+        WD = 882,
+        WELDELOREntlassmanagement = 883,
+        Wound = 884,
+        WoundDocumentation = 885,
+        WritingMedox = 886,
+        Wundversorgungsverordnung_2_3_RLP_31035 = 887,
+        XDocument = 888,
+        XRayBookEntry = 889,
+        XrayBookEntry = 890,
+        ZahnarztBefund = 891,
+        Zahnbehandlung = 892,
+        Zytologie = 893,
+        Überweisungsbrief = 894,
     }
 }

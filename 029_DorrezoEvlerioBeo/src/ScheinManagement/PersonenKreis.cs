@@ -1,62 +1,62 @@
 using System;
-using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.ScheinManagement
 {
+    /// <summary>
+    /// Group of persons a Schein applies to (KVDT field 4123); 0 is none.
+    /// </summary>
     [Serializable]
-    public partial class PersonenKreis
+    public enum PersonenKreis
     {
-        public static object Alle { get; set; }
-        public static object Beamte { get; set; }
-        public static object Behandlung_Krankengeldberechtigter { get; set; }
-        public static object Default { get; set; }
-        public static object GesetzlKVBeitrZahlende { get; set; }
-        public bool HasValue { get; set; }
-        public static object keine { get; set; }
-        public static object Keine { get; set; }
-        public static object KeineAngabe { get; set; }
-        public static object KeinePersonenkreisKodierung { get; set; }
-        public static object Keiner { get; set; }
-        public static object KeinPersonenkreis { get; set; }
-        public static object Missing { get; set; }
-        public static object Missing_Definition { get; set; }
-        public static object NA { get; set; }
-        public static object Nicht { get; set; }
-        public static object Nicht_Definiert { get; set; }
-        public static object NichtAngegeben { get; set; }
-        public static object nichtGesetzt { get; set; }
-        public static object Nichts { get; set; }
-        public static object NichtZugeordnet { get; set; }
-        public static object nkv { get; set; }
-        public static object None { get; set; }
-        public static object NONE { get; set; }
-        public static object none { get; set; }
-        public static object NoneKtab { get; set; }
-        public static object NotSet { get; set; }
-        public static object NotSpecified { get; set; }
-        public static object Null { get; set; }
-        public static object PatientenKreisUnknown { get; set; }
-        public static object PrivatAngestellteAndereBrad { get; set; }
-        public static object PrivatAngestellteBradPflv { get; set; }
-        public static object PrivatMitimmAB { get; set; }
-        public static object PrivatMitimmABMV { get; set; }
-        public static object PrivatMitimmABV { get; set; }
-        public static object PrivatMitimmABVMV { get; set; }
-        public static object PrivatMitimmAK { get; set; }
-        public static object PrivatMitimmAKV { get; set; }
-        public static object PrivatMitimmRVAK { get; set; }
-        public static object PrivatMitimmRVAKVAV { get; set; }
-        public static object PrivatRVAngestellte { get; set; }
-        public static object Unbekannt { get; set; }
-        public static object Undefined { get; set; }
-        public static object Undefiniert { get; set; }
-        public static Dorrezo.Evlerio.Beo.ScheinManagement.PersonenKreis Ungueltig { get; set; }
-        public static object Unknown { get; set; }
-        public static object unknown { get; set; }
-        public static object unsaved { get; set; }
-        public static object Unspecified { get; set; }
-        public object Value { get; set; }
-        public static object VersichertenkenndatenOhneNormalschein { get; set; }
-        public static object Versicherter { get; set; }
+        None = 0,
+        Alle = 1,
+        Beamte = 2,
+        Behandlung_Krankengeldberechtigter = 3,
+        Default = 4,
+        GesetzlKVBeitrZahlende = 5,
+        keine = 6,
+        Keine = 7,
+        KeineAngabe = 8,
+        KeinePersonenkreisKodierung = 9,
+        Keiner = 10,
+        KeinPersonenkreis = 11,
+        Missing = 12,
+        Missing_Definition = 13,
+        NA = 14,
+        Nicht = 15,
+        Nicht_Definiert = 16,
+        NichtAngegeben = 17,
+        nichtGesetzt = 18,
+        Nichts = 19,
+        NichtZugeordnet = 20,
+        nkv = 21,
+        NONE = 22,
+        none = 23,
+        NoneKtab = 24,
+        NotSet = 25,
+        NotSpecified = 26,
+        Null = 27,
+        PatientenKreisUnknown = 28,
+        PrivatAngestellteAndereBrad = 29,
+        PrivatAngestellteBradPflv = 30,
+        PrivatMitimmAB = 31,
+        PrivatMitimmABMV = 32,
+        PrivatMitimmABV = 33,
+        PrivatMitimmABVMV = 34,
+        PrivatMitimmAK = 35,
+        PrivatMitimmAKV = 36,
+        PrivatMitimmRVAK = 37,
+        PrivatMitimmRVAKVAV = 38,
+        PrivatRVAngestellte = 39,
+        Unbekannt = 40,
+        Undefined = 41,
+        Undefiniert = 42,
+        Ungueltig = 43,
+        Unknown = 44,
+        unknown = 45,
+        unsaved = 46,
+        Unspecified = 47,
+        VersichertenkenndatenOhneNormalschein = 48,
+        Versicherter = 49,
     }
 }

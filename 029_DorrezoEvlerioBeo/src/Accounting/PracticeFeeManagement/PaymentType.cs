@@ -1,25 +1,26 @@
 using System;
-using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement
 {
+    /// <summary>
+    /// How a practice fee was paid.
+    /// </summary>
     [Serializable]
-    public partial class PaymentType
+    public enum PaymentType
     {
-        public static object AndereArt { get; set; }
-        public static object Bankueberweisung { get; set; }
-        public static object Bar { get; set; }
-        public static object BarQAB { get; set; }
-        public static object BefreiungAnderesObj { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PaymentType Cash { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PaymentType DirectDebit { get; set; }
-        public static object Impfung { get; set; }
-        public static object LSV { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PaymentType None { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PaymentType Offen { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PaymentType Other { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PaymentType PrecautionImmunization { get; set; }
-        public object Value { get; set; }
-        public static object Verrechnungsscheck { get; set; }
+        None = 0,
+        AndereArt = 1,
+        Bankueberweisung = 2,
+        Bar = 3,
+        BarQAB = 4,
+        BefreiungAnderesObj = 5,
+        Cash = 6,
+        DirectDebit = 7,
+        Impfung = 8,
+        LSV = 9,
+        Offen = 10,
+        Other = 11,
+        PrecautionImmunization = 12,
+        Verrechnungsscheck = 13,
     }
 }

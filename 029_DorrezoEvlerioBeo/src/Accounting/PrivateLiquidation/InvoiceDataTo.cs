@@ -1,27 +1,28 @@
 using System;
-using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
 {
+    /// <summary>
+    /// Which parts of an invoice are read or written; None reads as All.
+    /// </summary>
+    [Flags]
     [Serializable]
-    public partial class InvoiceDataTo
+    public enum InvoiceDataTo
     {
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceDataTo All { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceDataTo DataPatientScheinVersion { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceDataTo FullDataSingleEntry { get; set; }
-        public bool HasValue { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceDataTo HeaderOnly { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceDataTo InvoiceData { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceDataTo InvoiceEx { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceDataTo InvoicePositions { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceDataTo Main { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceDataTo None { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceDataTo OpenPayments { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceDataTo PayExtractData { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceDataTo Payments { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceDataTo Register { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceDataTo RetriveInvoicePositions { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceDataTo UpdateDetailDataOnly { get; set; }
-        public Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceDataTo Value { get; set; }
+        None = 0,
+        All = 0x7FFFFFFF,
+        DataPatientScheinVersion = 2,
+        FullDataSingleEntry = 4,
+        HeaderOnly = 8,
+        InvoiceData = 16,
+        InvoiceEx = 32,
+        InvoicePositions = 64,
+        Main = 128,
+        OpenPayments = 256,
+        PayExtractData = 512,
+        Payments = 1024,
+        Register = 2048,
+        RetriveInvoicePositions = 4096,
+        UpdateDetailDataOnly = 8192,
     }
 }

@@ -1,24 +1,25 @@
 using System;
-using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
 {
+    /// <summary>
+    /// State of a private invoice.
+    /// </summary>
     [Serializable]
-    public partial class InvoiceState
+    public enum InvoiceState
     {
-        public static object CancelledByFine { get; set; }
-        public static object CancelledForward { get; set; }
-        public static object Created { get; set; }
-        public static object CreditNotePrinted { get; set; }
-        public static object CreditNoteRequested { get; set; }
-        public static object Deleted { get; set; }
-        public static object Dunning { get; set; }
-        public bool HasValue { get; set; }
-        public static object Locked { get; set; }
-        public static object Printed { get; set; }
-        public static object Sended { get; set; }
-        public static object StackPrint { get; set; }
-        public object Value { get; set; }
-        public static object Void { get; set; }
+        NONE = 0,
+        CancelledByFine = 1,
+        CancelledForward = 2,
+        Created = 3,
+        CreditNotePrinted = 4,
+        CreditNoteRequested = 5,
+        Deleted = 6,
+        Dunning = 7,
+        Locked = 8,
+        Printed = 9,
+        Sended = 10,
+        StackPrint = 11,
+        Void = 12,
     }
 }

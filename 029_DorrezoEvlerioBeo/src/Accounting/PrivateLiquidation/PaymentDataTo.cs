@@ -1,22 +1,23 @@
 using System;
-using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
 {
+    /// <summary>
+    /// Which parts of a payment are read or written; None reads as All.
+    /// </summary>
+    [Flags]
     [Serializable]
-    public partial class PaymentDataTo
+    public enum PaymentDataTo
     {
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.PaymentDataTo All { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.PaymentDataTo Detail { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.PaymentDataTo FullDataSingleEntry { get; set; }
-        public bool HasValue { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.PaymentDataTo Invoices { get; set; }
-        public static object invoicing { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.PaymentDataTo Main { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.PaymentDataTo None { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.PaymentDataTo OpenPayments { get; set; }
-        public static object patient { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.PaymentDataTo PaymentDetails { get; set; }
-        public Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.PaymentDataTo Value { get; set; }
+        None = 0,
+        All = 0x7FFFFFFF,
+        Detail = 2,
+        FullDataSingleEntry = 4,
+        Invoices = 8,
+        invoicing = 16,
+        Main = 32,
+        OpenPayments = 64,
+        patient = 128,
+        PaymentDetails = 256,
     }
 }

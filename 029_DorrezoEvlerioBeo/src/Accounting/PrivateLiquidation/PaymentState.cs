@@ -1,17 +1,17 @@
 using System;
-using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
 {
+    /// <summary>
+    /// State of a payment.
+    /// </summary>
     [Serializable]
-    public partial class PaymentState
+    public enum PaymentState
     {
-        public static object booked { get; set; }
-        public static object cancelled { get; set; }
-        public static object created { get; set; }
-        public static object finished { get; set; }
-        public bool HasValue { get; set; }
-        public object Value { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.PaymentState waiting_for_assignment { get; set; }
+        created = 0,
+        booked = 1,
+        cancelled = 2,
+        finished = 3,
+        waiting_for_assignment = 4,
     }
 }

@@ -1,20 +1,22 @@
 using System;
-using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement
 {
+    /// <summary>
+    /// Kind of a receipt.
+    /// </summary>
     [Serializable]
-    public partial class ReceiptType
+    public enum ReceiptType
     {
-        public Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement.ReceiptType Day { get; set; }
-        public static object DayReceipt { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement.ReceiptType General { get; set; }
-        public Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement.ReceiptType Quarter { get; set; }
-        public static object QuarterReceipt { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement.ReceiptType ReceiptPatient { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement.ReceiptType TherapyPeriod { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement.ReceiptType TherapyTime { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement.ReceiptType Ticket { get; set; }
-        public static Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement.ReceiptType TypeUndefined { get; set; }
+        TypeUndefined = 0,
+        DayReceipt = 1,
+        General = 2,
+        QuarterReceipt = 3,
+        ReceiptPatient = 4,
+        TherapyPeriod = 5,
+        TherapyTime = 6,
+        Ticket = 7,
+        Day = 8,
+        Quarter = 9,
     }
 }
