@@ -33,7 +33,7 @@ namespace Dorrezo.FormDesigner.FormElements
         {
             get
             {
-                return base.TabIndex;
+                return ((TextBox)this).TabIndex;
             }
             set
             {

@@ -84,7 +84,7 @@ namespace Dorrezo.Evlerio.Win
 
                 ultraComboEditor.DataSource = autoCompletionSource;
 
-                ultraComboEditor.AutoCompleteMode = AutoCompleteMode.Suggest;
+                ultraComboEditor.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.Suggest;
                 ultraComboEditor.SortStyle = ValueListSortStyle.Ascending;
             }
             catch (Exception ex) { Trace.WriteLine(ex.Message); }

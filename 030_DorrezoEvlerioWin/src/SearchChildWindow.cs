@@ -515,7 +515,7 @@ namespace Dorrezo.Evlerio.Win
 				return;
 
 			var windowsSearch = panelSearchInput.Controls[0] as SearchInputControl;
-			windowsSearch?.ClearInputs(clearHeaderInputs: true, clearInputsExcludedFromReset: true);
+			windowsSearch?.ClearInputs(onlyActive: false, suspendChangedEvents: false);
 		}
 
 		private void OnCatalogInputRefreshRequested(object sender, CatalogInputRefreshRequestedEventArgs e)
@@ -630,7 +630,7 @@ namespace Dorrezo.Evlerio.Win
 		{
 			LayoutManagerBase layoutManager;
 			IChildWindow activeChildWindow;
-			DocumentView.SubView subView; SearchWindow searchWindow;
+			Client.DocumentView.SubView subView; SearchWindow searchWindow;
 			// False as soon as any link from this window to the active child window is missing;
 			// otherwise the two documents are compared.
 			if ((searchWindow = SearchWindow) == null || (subView = searchWindow.ParentSubView) == null ||

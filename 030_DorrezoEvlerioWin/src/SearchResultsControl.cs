@@ -215,6 +215,15 @@ namespace Dorrezo.Evlerio.Win
             }
         }
 
+        /// <summary>
+        /// Sets the node's back colour on its own appearance, as the styling pass does for each
+        /// node while updates are suspended.
+        /// </summary>
+        private static void SetUltraTreeNodeBackColorDirect(UltraTreeNode node, Color color)
+        {
+            node.Override.NodeAppearance.BackColor = color;
+        }
+
         protected internal void StyleUltraTreeNodes(UltraTreeNode node)
         {
             StyleUltraTreeNodes(node, true);

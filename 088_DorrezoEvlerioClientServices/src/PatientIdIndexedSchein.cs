@@ -64,7 +64,7 @@ namespace Dorrezo.Evlerio.Client.Services
                     // smService is used without a null check, so a missing service throws
                     // NullReferenceException after the new value is already stored.
                     if (value == null)
-                        smService.ThrowCurrentScheinChanged(patientID, null, formerId);
+                        smService.ThrowCurrentScheinChanged(patientID, (long?)null, formerId);
                     else
                         smService.ThrowCurrentScheinChanged(patientID, value.ScheinId, formerId);
                 }

@@ -1,4 +1,4 @@
-namespace Dorrezo.FormDesigner
+namespace Dorrezo.FormDesigner.Common
 {
     /// <summary>
     /// The form designer's argument checks: those of Dorrezo.Common.Guard.

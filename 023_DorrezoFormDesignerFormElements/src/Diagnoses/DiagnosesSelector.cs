@@ -430,7 +430,7 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
 
                 cell = row.Cells[SelectorConstants.Date];
                 if (cell != null && cell.Value != null && cell.Value is DateTime)
-                    cell.Style = ColumnStyle.DateWithSpin;
+                    cell.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DateWithSpin;
             }
         }
 

@@ -304,10 +304,10 @@ namespace Dorrezo.Evlerio.Client
         internal static extern IntPtr LoadIcon(IntPtr instance, IntPtr iconName);
 
         [DllImport("gdi32.dll")]
-        internal static extern int GetTextColor(IntPtr hdc);
+        internal static extern uint GetTextColor(IntPtr hdc);
 
         [DllImport("gdi32.dll")]
-        internal static extern int GetBkColor(IntPtr hdc);
+        internal static extern uint GetBkColor(IntPtr hdc);
 
         /// <summary>A COLORREF, 0x00BBGGRR.</summary>
         internal static int RGB(byte r, byte g, byte b)

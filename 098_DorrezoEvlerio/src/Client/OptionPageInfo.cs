@@ -3,6 +3,7 @@ using System.Reflection;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Globalization;
+using Dorrezo.Evlerio.Client.DocumentView;
 
 namespace Dorrezo.Evlerio.Client
 {

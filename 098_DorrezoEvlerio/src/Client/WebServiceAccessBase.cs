@@ -1,3 +1,4 @@
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Web.Services3;
 
@@ -6,9 +7,10 @@ namespace Dorrezo.Evlerio.Client
 	/// <summary>
 	/// Base of the generated service proxies. Setting ServiceName addresses the proxy: the
 	/// ProxyConfiguration points it at urn:ServiceName on the configured server and adds the login
-	/// and client-version assertions.
+	/// and client-version assertions. The calls are open to the client's service tasks
+	/// (IWebServiceClientDecorator).
 	/// </summary>
-	public class WebServiceAccessBase : WebServicesClientProtocol
+	public class WebServiceAccessBase : WebServicesClientProtocol, IWebServiceClientDecorator
 	{
 		private string _ServiceName;
 		private IWin32Window _Owner;
@@ -28,6 +30,21 @@ namespace Dorrezo.Evlerio.Client
 				_ServiceName = value;
 				new ProxyConfiguration().Configure(this);
 			}
+		}
+
+		public new object[] Invoke(string methodName, object[] parameters)
+		{
+			return base.Invoke(methodName, parameters);
+		}
+
+		public new void InvokeAsync(string methodName, object[] parameters, SendOrPostCallback callback, object userState)
+		{
+			base.InvokeAsync(methodName, parameters, callback, userState);
+		}
+
+		public new void CancelAsync(object userState)
+		{
+			base.CancelAsync(userState);
 		}
 
 		/// <summary>

@@ -194,6 +194,15 @@ namespace Dorrezo.Evlerio.Client.DocumentView
 				childWindow.ActivateSubView(0);
 		}
 
+		/// <summary>
+		/// Creates the SubView registered under the key; a document without views of its own
+		/// returns null.
+		/// </summary>
+		protected virtual SubView CreateSubView(string key)
+		{
+			return null;
+		}
+
 		internal SubView CreateSubViewInternal(string key)
 		{
 			return this.CreateSubView(key);

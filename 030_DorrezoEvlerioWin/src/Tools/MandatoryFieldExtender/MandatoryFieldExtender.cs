@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinMaskedEdit;
+using Dorrezo.Evlerio.Beo.Forms;
 
 namespace Dorrezo.Evlerio.Win.Tools.MandatoryFieldExtender
 {

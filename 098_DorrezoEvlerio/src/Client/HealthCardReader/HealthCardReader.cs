@@ -1255,7 +1255,7 @@ namespace Dorrezo.Evlerio.Client.HealthCardReader
             }
             
             // G0- oder G1-Karten werden abgewiesen
-            if (_zusatzDaten.GenerationMarker == eGKGeneration.G0 || _zusatzDaten.GenerationMarker == eGKGeneration.G1)
+            if (_zusatzDaten.GenerationMarker == eGKGeneration.G0_or_older || _zusatzDaten.GenerationMarker == eGKGeneration.G1)
             {
                 WriteToTrace($"HCR.Read_EF_Version: Warnung: Die Dateiversion der eGK ist zu niedrig (G0- oder G1-Karte; v. {(eGKVI.MajorVersion0.ToString())}.{(eGKVI.MinorVersion0.ToString())}.{(eGKVI.Revision0.ToString())})");
                 throw new KvkException(SR.KvkExceptionG0G1CardInvalid);
@@ -1359,7 +1359,7 @@ namespace Dorrezo.Evlerio.Client.HealthCardReader
 
                     // Only G0 is rejected on this path. If the generation cannot be parsed, it
                     // stays unknown and reading continues.
-                    if (eGKGeneration == eGKGeneration.G0)
+                    if (eGKGeneration == eGKGeneration.G0_or_older)
                     {
                         WriteToTrace($"HCR.Read_EF_Version: Warnung: Die Dateiversion (VSD) der eGK ist zu niedrig (G0-Karte; v. {(eGKVI.MajorVersion0.ToString())}.{(eGKVI.MinorVersion0.ToString())}.{(eGKVI.Revision0.ToString())})");
                         throw new KvkException(SR.KvkExceptionG0G1CardInvalid);

@@ -8,6 +8,7 @@ namespace Dorrezo.Evlerio.Client.Layouts
     using Dorrezo.Evlerio.Client.UI;
     using Dorrezo.Evlerio.Services.PropertyService.Common;
     using Infragistics.Win;
+    using SR = Dorrezo.Evlerio.Client.SR;
 
     /// <summary>
     /// Base for layout managers that own one main window. The internal On* methods raise the public

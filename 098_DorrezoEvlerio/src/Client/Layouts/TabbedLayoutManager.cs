@@ -14,6 +14,7 @@ namespace Dorrezo.Evlerio.Client.Layouts
     using Infragistics.Win.UltraWinTabControl;
     using Infragistics.Win.UltraWinToolbars;
     using Infragistics.Win.UltraWinToolTip;
+    using SR = Dorrezo.Evlerio.Client.SR;
 
     /// <summary>
     /// Hosts documents as MDI children of TabbedMainForm, shown as tabs. The number of open

@@ -500,6 +500,15 @@ namespace Dorrezo.Evlerio.Client.Layouts
         }
 
         /// <summary>
+        /// Keyboard shortcuts of the application and of the open modules come before the form's
+        /// own key handling.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            return Common.ShortcutManager.Instance.ProcessKey(keyData) || base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>
         /// The base class handles the message first; AppRuntime.ActivateInstanceMessage
         /// additionally brings this window to the front, restoring it from the tray if needed.
         /// </summary>

@@ -37,7 +37,7 @@ namespace Dorrezo.Evlerio.Client.Services
             // expression.
             if (_AppCommand != null)
             {
-                throw new InvalidOperationException(SR.CannotBindToMultipleCommands);
+                throw new InvalidOperationException(Dorrezo.Evlerio.Client.SR.CannotBindToMultipleCommands);
             }
 
             // The value from the service indexer is stored as it is. If it is null the expression
@@ -142,7 +142,7 @@ namespace Dorrezo.Evlerio.Client.Services
         {
             if (_AppCommand == null)
             {
-                throw new InvalidOperationException(SR.BindToCommandFirst);
+                throw new InvalidOperationException(Dorrezo.Evlerio.Client.SR.BindToCommandFirst);
             }
         }
 
@@ -192,7 +192,7 @@ namespace Dorrezo.Evlerio.Client.Services
 
             if (_Command != null)
             {
-                throw new InvalidOperationException(SR.CannotBindToMultipleCommands);
+                throw new InvalidOperationException(Dorrezo.Evlerio.Client.SR.CannotBindToMultipleCommands);
             }
 
             // A null result leaves the expression unbound, the same as in
@@ -272,7 +272,7 @@ namespace Dorrezo.Evlerio.Client.Services
         {
             if (_Command == null)
             {
-                throw new InvalidOperationException(SR.BindToCommandFirst);
+                throw new InvalidOperationException(Dorrezo.Evlerio.Client.SR.BindToCommandFirst);
             }
         }
 

@@ -168,7 +168,7 @@ namespace Dorrezo.Evlerio.Client.Services
             // can still resolve to null.
             if (!_Map.TryGetValue(guid, out t))
             {
-                throw new ArgumentException(SR.ArgumentExceptionNoMathcingServiceFound, "serviceType");
+                throw new ArgumentException(Dorrezo.Evlerio.Client.SR.ArgumentExceptionNoMathcingServiceFound, "serviceType");
             }
             return GetService(t);
       }

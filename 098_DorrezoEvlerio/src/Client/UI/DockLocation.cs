@@ -8,6 +8,7 @@ namespace Dorrezo.Evlerio.Client.UI
 		Left = 0,
 		Right = 1,
 		Top = 2,
-		Bottom = 3
+		Bottom = 3,
+		TabGroup = 4
 	}
 }

@@ -14,6 +14,11 @@ namespace Dorrezo.Evlerio.Client.UI
 			return DorrezoMessageBox.Show(owner, text, caption, buttons, icon, defaultButton, options, helpFilePath, navigator, param);
 		}
 
+		public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+		{
+			return DorrezoMessageBox.Show(owner, text, caption, buttons, icon);
+		}
+
 		public static void Show(Control owner, string text)
 		{
 			DorrezoMessageBox.Show(owner, text);

@@ -10,6 +10,7 @@ namespace Dorrezo.Evlerio.Client.UI
     using System.Collections.Generic;
     using System.Drawing;
     using System.Windows.Forms;
+    using SR = Dorrezo.Evlerio.Client.SR;
 
     /// <summary>
     /// Ribbon menu wrapping an Infragistics PopupMenuTool. It holds buttons and sub-menus, and when

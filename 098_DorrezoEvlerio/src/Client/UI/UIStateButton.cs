@@ -1,4 +1,5 @@
 using System;
+using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Common;
 using Infragistics.Shared;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Common;
+using SR = Dorrezo.Evlerio.Client.SR;
 
 namespace Dorrezo.Evlerio.Gui.WinForms
 {
