@@ -9,7 +9,6 @@ using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement.SmartObjects;
 using Dorrezo.Evlerio.Common;
-using Dorrezo.Evlerio.Common.Data;
 using Dorrezo.Evlerio.Dal.PatientManagement;
 using Dorrezo.Evlerio.Dal.PatientManagement.Library;
 using Dorrezo.Evlerio.Dal.Phr;
@@ -17,6 +16,8 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Common.Data;
 using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+using KVK = Dorrezo.Evlerio.Beo.PatientManagement.KVK;
+using PatientRecordEntry = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.PatientRecordEntry;
 
 namespace Dorrezo.Evlerio.Dal.PatientManagement
 {
