@@ -365,7 +365,7 @@ namespace SOLVORO.DBAdmin
             // ColorScheme is a static Infragistics setting, so this affects every Infragistics
             // control in the process, not just this form.
             Infragistics.Win.Office2007ColorTable.ColorScheme = Infragistics.Win.Office2007ColorScheme.Custom;
-            this.ultraToolbarsManager1.Ribbon.ApplicationMenuButtonImage = Properties.Resources.ElvoDorOneDBAdmin.ToBitmap();
+            this.ultraToolbarsManager1.Ribbon.ApplicationMenuButtonImage = SR.ElvoDorOneDBAdmin.ToBitmap();
         }
         /// <summary>
         /// Unattended GALRAVIO mode. Chaining sets the catalogue, archive and region values to null, not

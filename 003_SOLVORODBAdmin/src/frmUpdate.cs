@@ -73,7 +73,7 @@ namespace SOLVORO.DBAdmin
             // initialises.
             this.Show();
             this.ctlUpdate1.Dock = DockStyle.Fill;
-            this.ctlUpdate1.Init(_nurEinKatalog, _isPNPEdition, _structureUpdateOnly, _unzipOnlyIfEmpty, _AlternativeZIP, string.Empty);
+            this.ctlUpdate1.Init(_nurEinKatalog, _isPNPEdition, _structureUpdateOnly, _unzipOnlyIfEmpty, _AlternativeZIP, _AddKVRegions);
 
             this.Text = string.Format("Datenbankupdate - DBAdmin Build v {0}", System.Windows.Forms.Application.ProductVersion);
         }

@@ -93,7 +93,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
     }
 
     /// <summary>Shows the MDI children of a form as tabs above its client area; the tabs switch the active child.</summary>
-    public class UltraTabbedMdiManager : Component
+    public class UltraTabbedMdiManager : Component, ISupportInitialize
     {
         private Form mdiParent;
         private TabControl strip;
@@ -101,6 +101,9 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 
         public UltraTabbedMdiManager() { }
         public UltraTabbedMdiManager(IContainer container) : this() { container?.Add(this); }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public ViewStyle ViewStyle { get; set; }
         public MdiTabSettings TabSettings { get; } = new MdiTabSettings();

@@ -69,6 +69,7 @@ namespace Infragistics.Win.UltraWinToolbars
         internal QuickAccessToolbar(Func<UltraToolbarsManager> manager) { Tools = new ToolsCollection(manager); }
         public ToolsCollection Tools { get; private set; }
         public bool Visible { get; set; } = true;
+        public ToolbarSettings Settings { get; } = new ToolbarSettings();
         private QuickAccessToolbarLocation location;
         public QuickAccessToolbarLocation Location { get { return location; } set { location = value; SubObjectPropChanged?.Invoke(new PropChangeInfo(this, PropertyIds.Location, null)); } }
         public event SubObjectPropChangeEventHandler SubObjectPropChanged;
@@ -85,6 +86,8 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         internal ApplicationMenuArea(Func<UltraToolbarsManager> manager) { Tools = new ToolsCollection(manager); }
         public ToolsCollection Tools { get; private set; }
+        /// <summary>The designer's name for the area's own tools.</summary>
+        public ToolsCollection NonInheritedTools { get { return Tools; } }
     }
 
     public class ApplicationMenu
@@ -123,6 +126,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
         internal UltraToolbarsManager Manager { get; private set; }
         public RibbonTabCollection Tabs { get; private set; }
+        /// <summary>The designer's name for the ribbon's own tabs.</summary>
+        public RibbonTabCollection NonInheritedRibbonTabs { get { return Tabs; } }
         public QuickAccessToolbar QuickAccessToolbar { get; private set; }
         public ApplicationMenu ApplicationMenu { get; private set; }
         public string Caption { get; set; }

@@ -10,7 +10,7 @@ using Infragistics.Win;
 namespace Infragistics.Win.UltraWinToolbars
 {
     public enum DockedPosition { Top, Bottom, Left, Right, Floating }
-    public enum ToolbarStyle { Default, Office2000, OfficeXP, Office2003, VisualStudio2005, Office2007, System }
+    public enum ToolbarStyle { Default, Office2000, OfficeXP, Office2003, VisualStudio2005, Office2007, System, Office2010 }
     public enum ToolDisplayStyle { Default, DefaultForToolType, ImageOnlyOnToolbars, ImageAndText, TextOnlyAlways, TextOnlyInMenus }
     public enum RibbonToolSize { Default, ImageOnly, Normal, Large }
     public enum FormDisplayStyle { Default, Standard, RoundedSizable, RoundedFixed }
@@ -111,6 +111,7 @@ namespace Infragistics.Win.UltraWinToolbars
     public class StateButtonTool : ButtonTool
     {
         public StateButtonTool(string key) : base(key) { }
+        public StateButtonTool(string key, string optionSetKey) : base(key) { OptionSetKey = optionSetKey; }
         public bool Checked { get; set; }
         public string OptionSetKey { get; set; }
         public StateButtonMenuDisplayStyle MenuDisplayStyle { get; set; }

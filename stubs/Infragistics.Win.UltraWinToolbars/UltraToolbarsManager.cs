@@ -61,6 +61,17 @@ namespace Infragistics.Win.UltraWinToolbars
         public DefaultableBoolean AllowHiding { get; set; }
         public DefaultableBoolean ShowToolTips { get; set; }
         public bool ForceSerialization { get; set; }
+        public DefaultableBoolean UseLargeImages { get; set; }
+    }
+
+    public enum MenuAnimationStyle { None, Random, Unfold, Slide, Fade, SystemDefault }
+    public enum MiniToolbarAutoShow { Default, Never, OnSelection, OnContextMenu }
+
+    /// <summary>The floating mini toolbar's settings (not shown by the stand-in).</summary>
+    public class MiniToolbar
+    {
+        public MiniToolbarAutoShow AutoShow { get; set; }
+        public ToolbarSettings Settings { get; } = new ToolbarSettings();
     }
 
     /// <summary>
@@ -87,6 +98,9 @@ namespace Infragistics.Win.UltraWinToolbars
         public ImageList ImageListSmall { get; set; }
         public ImageList ImageListLarge { get; set; }
         public ToolbarSettings ToolbarSettings { get; } = new ToolbarSettings();
+        public MiniToolbar MiniToolbar { get; } = new MiniToolbar();
+        public MenuAnimationStyle MenuAnimationStyle { get; set; }
+        public bool UseLargeImagesOnMenu { get; set; }
         public ToolbarSettings MenuSettings { get; } = new ToolbarSettings();
         public Appearance Appearance { get; set; } = new Appearance();
         public int ShowFullMenusDelay { get; set; }

@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace Infragistics.Win
 {
-    public enum Office2007ColorScheme { Blue, Black, Silver }
+    public enum Office2007ColorScheme { Blue, Black, Silver, Custom }
 
     /// <summary>The colour scheme that the Office 2007 styled controls draw with.</summary>
     public static class Office2007ColorTable

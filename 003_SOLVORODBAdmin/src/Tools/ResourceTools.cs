@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Text;
-using SOLVORO.DBAdmin.Exchange;
 
 namespace SOLVORO.DBAdmin.Tools
 {
