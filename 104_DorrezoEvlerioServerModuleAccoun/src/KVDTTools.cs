@@ -14,37 +14,26 @@ using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Serialization;
 
-using Dorrezo.Evlerio.Common;
-using Dorrezo.Evlerio.Common.Exceptions;
 using Dorrezo.Evlerio.Dal;
 using Dorrezo.Evlerio.DataExchange;
 using Dorrezo.Evlerio.DataExchange.Xdt;
-using Dorrezo.Evlerio.Server;
 using Dorrezo.Evlerio.Services;
-using Dorrezo.Evlerio.Services.Core.ServiceManagement;
-using Dorrezo.Evlerio.Services.Legacy.Accounting.KVDT;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;
 using Dorrezo.Evlerio.Services.Legacy.Patient.Contract;
-using Dorrezo.Evlerio.Services.Legacy.PatientManagement.Contract;
-using Dorrezo.Evlerio.Services.Legacy.ScheinManagement.Contract;
-using Dorrezo.Evlerio.Util;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.Accounting;
 using Dorrezo.Evlerio.Beo.Accounting.KVDT;
-using Dorrezo.Evlerio.Beo.Chat;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.Constant;
 using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.Diagnoses.KRW;
-using Dorrezo.Evlerio.Beo.Global;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.Phr;
-using Dorrezo.Evlerio.Beo.Xdt;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 
 using Dorrezo.Evlerio.Dal.ScheinManagement;
@@ -64,7 +53,6 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.S3C;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Beo.Xdt.AccountingQc;
 using System.Transactions;
 
 namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT

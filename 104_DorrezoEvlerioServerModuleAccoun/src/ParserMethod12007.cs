@@ -11,7 +11,6 @@ using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.DataExchange.Xdt;
 using Dorrezo.Evlerio.DataExchange.Xdt.Enums;
-using Dorrezo.Evlerio.Dal.Frm.Worker;
 using Dorrezo.Evlerio.Security;
 
 namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT

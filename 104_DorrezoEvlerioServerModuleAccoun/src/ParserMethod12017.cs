@@ -11,7 +11,6 @@ using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Common;
 using Dorrezo.Evlerio.Dal.RoundRobin;
 using Dorrezo.Evlerio.DataExchange.Xdt;
 using Dorrezo.Evlerio.DataExchange.Xdt.Enums;

@@ -24,7 +24,6 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 {
     using Dorrezo.Evlerio.DataExchange.Xdt;
 
-    using Diagnoses = Dorrezo.Evlerio.Beo.Diagnoses.Diagnoses;
 
     /// <summary>
     /// Abrechnungsversion 2020 Quartal 1

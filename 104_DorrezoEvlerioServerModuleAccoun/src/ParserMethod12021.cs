@@ -17,7 +17,6 @@ using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Services.ClientModules.Common.XdtHelper;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Common.Util;

@@ -7,7 +7,6 @@ using Dorrezo.Evlerio.Beo.Accounting.KVDT;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
-using Dorrezo.Evlerio.Beo.Organisation.FachabteilungManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.ScheinManagement;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using Dorrezo.Evlerio.Beo.Accounting.KVDT;
-using Dorrezo.Evlerio.Beo.Accounting.KVDT.Schein;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
 using Dorrezo.Evlerio.Beo.Phr;

@@ -6,14 +6,12 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Dorrezo.Evlerio.Beo.Accounting.KVDT;
 using Dorrezo.Evlerio.Beo.Diagnoses;
-using Dorrezo.Evlerio.Beo.KVK;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.RoundRobin;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Common;
 using Dorrezo.Evlerio.Dal.RoundRobin;
 using Dorrezo.Evlerio.DataExchange.Xdt;
 using Dorrezo.Evlerio.DataExchange.Xdt.Enums;
@@ -22,6 +20,7 @@ using Dorrezo.Evlerio.Services.Legacy.Patient.Contract;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Common.Data;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
+using PackageData = Dorrezo.Evlerio.DataExchange.Xdt.PackageData;
 
 namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 {

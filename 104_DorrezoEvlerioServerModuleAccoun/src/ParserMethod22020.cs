@@ -18,7 +18,6 @@ using Dorrezo.Evlerio.DataExchange.Xdt;
 using Dorrezo.Evlerio.DataExchange.Xdt.Enums;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
-using Dorrezo.Common.Logger;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Dorrezo.Common.Data;

@@ -20,11 +20,8 @@ using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.Phr;
-using Dorrezo.Common.Util.Logging.Log4Net;
-using Dorrezo.Common.Util.Logging;
 using Dorrezo.Evlerio.Beo.RoundRobin;
 using Dorrezo.Common.Data;
-using Dorrezo.Common.Exceptions;
 
 using Dorrezo.Evlerio.Dal.RoundRobin;
 using Dorrezo.Evlerio.Services.PropertyService;

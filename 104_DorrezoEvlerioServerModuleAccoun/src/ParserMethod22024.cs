@@ -10,7 +10,6 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.RoundRobin;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Common;
 using Dorrezo.Evlerio.DataExchange.Xdt;
 using Dorrezo.Evlerio.DataExchange.Xdt.Enums;
 using Dorrezo.Evlerio.Dal.RoundRobin;

@@ -14,7 +14,6 @@ using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
-using Dorrezo.Evlerio.Beo.Costcenter;
 using Dorrezo.Evlerio.Beo.RoundRobin;
 using Dorrezo.Evlerio.Dal.RoundRobin;
 using Dorrezo.Common.Data;

@@ -6,7 +6,6 @@ using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Beo.Printing;
 using Dorrezo.Evlerio.Beo.Accounting.KVDT;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.ServiceHostCore;

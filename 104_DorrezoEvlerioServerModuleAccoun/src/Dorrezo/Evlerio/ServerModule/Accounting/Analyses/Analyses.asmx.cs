@@ -12,7 +12,6 @@ using Dorrezo.Common.Data;
 
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Printing.Common;
-using Dorrezo.Evlerio.Services.Printing.Core;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.Common;

@@ -8,9 +8,7 @@ using Dorrezo.Evlerio.Dal.Accounting.PrivateLiquidation;
 using Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation;
 using System.Web.Services;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Accounting;
-using ibex35;
 using Microsoft.Web.Services3;
-using Dorrezo.Evlerio.Security.GenericServices.FormDesigner;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Dal.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo;
@@ -18,20 +16,12 @@ using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Dal.PatientManagement;
-using Dorrezo.Evlerio.Beo.Kbv.KBV_PR_ABR_BGSchein.V1_10;
 using Dorrezo.Evlerio.Dal.ScheinManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Beo.Kbv;
 using Dorrezo.Evlerio.Dal.Phr;
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
-using Dorrezo.Evlerio.Beo.Offline;
-using Dorrezo.Evlerio.Beo.Kbv.KBV_PR_ABR_Schein.V1_10;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Patient;
-using Dorrezo.Evlerio.Dal.Async;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
-using Dorrezo.Evlerio.Services.Printing.Core.CentralPrint;
-using Dorrezo.Evlerio.Services.Printing.Core.DynamicForm;
 
 #endregion
 
