@@ -18,8 +18,12 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         private List<Rule> _rules;
 
         /// <summary>
-        /// The rules of this object; a subclass adds its own to those of its base.
+        /// Whether a value was entered since the object was loaded or last reset; each change
+        /// notification sets it, the status methods of a subclass reset or set it.
         /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public bool HasChanges { get; set; }
+
         /// <summary>
         /// The record entry type the object is filed under; a subclass that is a record entry of
         /// its own fixes it.
@@ -27,6 +31,9 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         [System.Xml.Serialization.XmlIgnore]
         public virtual Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
 
+        /// <summary>
+        /// The rules of this object; a subclass adds its own to those of its base.
+        /// </summary>
         protected virtual List<Rule> CreateRules()
         {
             return new List<Rule>();
@@ -34,6 +41,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
 
         public void NotifyChanged(string propertyName)
         {
+            HasChanges = true;
             PropertyChangedEventHandler handler = PropertyChanged;
             if (handler != null)
             {

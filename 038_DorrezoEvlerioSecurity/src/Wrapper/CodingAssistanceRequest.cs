@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         public bool HasOldDiagnoses { get; set; }
         public long KvRegion { get; set; }
         public Dorrezo.Evlerio.Security.Wrapper.MainHealthInsurance MainHI { get; set; }
-        public object NewDiagnosis { get; set; }
+        public Dorrezo.Evlerio.Security.Wrapper.CodingAssistanceDiagnosis NewDiagnosis { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Security.Wrapper.CodingAssistanceDiagnosis> OldDiagnoses { get; set; }
     }
 }
