@@ -18,5 +18,9 @@ public enum AddressType
     /// <summary>
     /// postalisch und physisch
     /// </summary>
-    both = 3
+    both = 3,
+    /// <summary>
+    /// Praxis-/Arbeitsadresse (written as the FHIR address use "work")
+    /// </summary>
+    Work = 4
 }

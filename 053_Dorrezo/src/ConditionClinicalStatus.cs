@@ -1,3 +1,5 @@
+namespace Dorrezo.Common.FHIR.DiMus_Common
+{
 public enum ConditionClinicalStatus
 {
     /// <summary>
@@ -12,4 +14,5 @@ public enum ConditionClinicalStatus
     inactive = 4,       // inactive : the subject is no longer experiencing the symptoms of the condition or there is no longer evidence of the condition.
     remission = 5,      // remission : the subject is no longer experiencing the symptoms of the condition, but there is a risk of the symptoms returning.For example, "Cancer in remission."
     resolved = 6        // resolved : the subject is no longer experiencing the symptoms of the condition and there is no risk of the symptoms returning. This is the termination state for the 'clinicalstatus' axis.
+}
 }

@@ -1,3 +1,5 @@
+namespace Dorrezo.Common.FHIR.DiMus_Common
+{
 public enum ConditionVerificationStatus
 {
     /// <summary>
@@ -10,4 +12,5 @@ public enum ConditionVerificationStatus
     confirmed = 4,
     refuted = 5,
     entered_in_error = 6
+}
 }

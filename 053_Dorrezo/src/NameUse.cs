@@ -31,5 +31,9 @@ public enum NameUse
     /// <summary>
     /// vor Heirat
     /// </summary>
-    maiden = 7 // vor Heirat
+    maiden = 7, // vor Heirat
+    /// <summary>
+    /// Name in der Berufsausübung (Behandler)
+    /// </summary>
+    Professional = 8
 }

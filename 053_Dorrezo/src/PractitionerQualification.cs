@@ -9,9 +9,11 @@ public enum PractitionerQualification
     Arzt_in_Weiterbildung = 3,		//Arzt z.B Assistenzarzt
     Arzt_als_Vertreter = 4,
     Undefined = 99,						// Wert nicht gesetzt
-    // Short names the care provider uses: AZ in training, PA deputising; None gives no
-    // qualification, as Undefined does.
+    // Short names the care provider uses: AZ in training, PA deputising; None, Unknown and
+    // Container give no qualification, as Undefined does.
     AZ = Arzt_in_Weiterbildung,
     PA = Arzt_als_Vertreter,
-    None = Undefined
+    None = Undefined,
+    Unknown = Undefined,
+    Container = Undefined
 }

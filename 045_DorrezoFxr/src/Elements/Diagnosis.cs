@@ -6,6 +6,7 @@ using System.Globalization;
 using Dorrezo.Common;
 using Dorrezo.Common.FHIR;
 using Dorrezo.Common.FHIR.eAU;
+using Dorrezo.Common.FHIR.DiMus_Common;
 
 namespace Dorrezo.Fxr.Elements
 {

@@ -43,7 +43,7 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.BMP
                 // Only the latest card is used. With no card, or an unknown card type,
                 // VersichertenId stays null and "egk" is not written.
                 var lastKvk = patientToUse.GetLatestKvk();
-                if((lastKvk != null) && (lastKvk.CardType != EGKCardType.UnknownCardType))
+                if((lastKvk != null) && (lastKvk.CardType != KVKCardType.Unknown))
                     this.versichertenId     = lastKvk.MembershipID; 
 
                 this.birthDate              = patientToUse.BirthDateUltraShortString; 

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 
 using Dorrezo.Evlerio.Beo.Lab;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
 
 namespace Dorrezo.Evlerio.DataExchange.Xdt.Ldt
 {

@@ -43,7 +43,26 @@ namespace Dorrezo.Common.Cda
         eABLaborwerte,
         eABMassnahmen,
         eABMedikation,
-        eABTherapie
+        eABTherapie,
+        // The sections of the eArztbrief under the names the document builder uses.
+        Anrede = eABAnrede,
+        GrundUeberweisung = eABGrund,
+        Anamnese = eABAnamnese,
+        Diagnosen = eABDiagnosen,
+        Medikation = eABMedikation,
+        Allergien = eABBekannteAllergien,
+        Erkrankungen = eABErkrankungen,
+        Familienanamnese = eABFamilienAnamnese,
+        Befunde = eABBefunde,
+        Laborwerte = eABLaborwerte,
+        Therapie = eABTherapie,
+        HeilHilfsmittel = eABHeilHilfsMittel,
+        Impfungen = eABImpfungen,
+        Gesundheitsprobleme = eABGesundheitsprobleme,
+        Epikrise = eABEpikrise,
+        Maßnahmen = eABMassnahmen,
+        Bemerkung = eABBemerkungen,
+        BeilagenAnhang = eABBeilagenAnhang
     }
 
     /// <summary>

@@ -3,8 +3,8 @@ using System.Xml;
 namespace Dorrezo.Common.Cda
 {
     /// <summary>
-    /// An HL7 coded element (CD/CE), by default "code", with code, codeSystem, codeSystemName and
-    /// displayName. Empty attributes are not written.
+    /// An HL7 coded element (CD/CE), by default "code" (or NodeName where set), with code,
+    /// codeSystem, codeSystemName and displayName. Empty attributes are not written.
     /// </summary>
     public class CodeElement
     {
@@ -34,9 +34,19 @@ namespace Dorrezo.Common.Cda
 
         public string DisplayName { get; set; }
 
+        /// <summary>
+        /// Name of the element when none is given, e.g. "name" and "value" in a qualifier.
+        /// </summary>
+        public string NodeName { get; set; }
+
+        private string DefaultNodeName
+        {
+            get { return string.IsNullOrEmpty(NodeName) ? "code" : NodeName; }
+        }
+
         public string GetXmlFragment()
         {
-            return GetXmlFragment("code");
+            return GetXmlFragment(DefaultNodeName);
         }
 
         public string GetXmlFragment(string nodeName)
@@ -46,22 +56,30 @@ namespace Dorrezo.Common.Cda
 
         public XmlNode CreateXmlFragment(XmlDocument doc)
         {
-            return CreateXmlFragment(doc, "code");
+            return CreateXmlFragment(doc, DefaultNodeName);
         }
 
         public XmlNode CreateXmlFragment(XmlDocument doc, string nodeName)
         {
             XmlElement element = doc.CreateElement(nodeName, doc.DocumentElement == null ? null : doc.DocumentElement.NamespaceURI);
+            WriteAttributes(element);
+            return element;
+        }
+
+        /// <summary>
+        /// Writes the code attributes onto an element, e.g. a "value" of type CD.
+        /// </summary>
+        internal void WriteAttributes(XmlElement element)
+        {
             SetAttribute(element, "code", Code);
             SetAttribute(element, "codeSystem", CodeSystem);
             SetAttribute(element, "codeSystemName", CodeSystemName);
             SetAttribute(element, "displayName", DisplayName);
-            return element;
         }
 
         public XmlNode AppendXml(XmlDocument doc, XmlNode parent)
         {
-            return AppendXml("code", doc, parent);
+            return AppendXml(DefaultNodeName, doc, parent);
         }
 
         public XmlNode AppendXml(string nodeName, XmlDocument doc, XmlNode parent)

@@ -1,13 +1,18 @@
+using System.Collections.Generic;
 using System.Xml;
 
 namespace Dorrezo.Common.Cda
 {
     /// <summary>
-    /// An HL7 "value" element: its xsi:type, value and unit. Empty attributes are not written.
+    /// An HL7 "value" element: its xsi:type, value and unit, the attributes of a coded value
+    /// (Code), two further attributes, embedded content (e.g. a Base64 document) and its
+    /// qualifiers. Empty attributes are not written.
     /// </summary>
     public class ValueElement
     {
         private const string XsiNamespace = "http://www.w3.org/2001/XMLSchema-instance";
+
+        private readonly List<Qualifier> _Qualifiers = new List<Qualifier>();
 
         public ValueElement()
         {
@@ -25,11 +30,24 @@ namespace Dorrezo.Common.Cda
 
         public string Unit { get; set; }
 
-        public string Code { get; set; }
+        /// <summary>
+        /// The code of a coded value (CD/CE); its attributes are written on the value element.
+        /// </summary>
+        public CodeElement Code { get; set; }
 
-        public string CodeSystem { get; set; }
+        public KeyValuePair<string, string> Attribute1 { get; set; }
 
-        public string DisplayName { get; set; }
+        public KeyValuePair<string, string> Attribute2 { get; set; }
+
+        /// <summary>
+        /// Text content of the element, e.g. a Base64 encoded attachment.
+        /// </summary>
+        public string ValueEmbedded { get; set; }
+
+        public List<Qualifier> Qualifiers
+        {
+            get { return _Qualifiers; }
+        }
 
         public string GetXmlFragment()
         {
@@ -50,16 +68,33 @@ namespace Dorrezo.Common.Cda
 
         private XmlElement CreateXmlFragment(XmlDocument doc, string nodeName)
         {
-            XmlElement element = doc.CreateElement(nodeName, doc.DocumentElement == null ? null : doc.DocumentElement.NamespaceURI);
+            string ns = doc.DocumentElement == null ? null : doc.DocumentElement.NamespaceURI;
+            XmlElement element = doc.CreateElement(nodeName, ns);
             if (!string.IsNullOrEmpty(Type))
             {
                 element.SetAttribute("type", XsiNamespace, Type);
             }
             SetAttribute(element, "value", Value);
             SetAttribute(element, "unit", Unit);
-            SetAttribute(element, "code", Code);
-            SetAttribute(element, "codeSystem", CodeSystem);
-            SetAttribute(element, "displayName", DisplayName);
+            if (Code != null)
+            {
+                Code.WriteAttributes(element);
+            }
+            SetAttribute(element, Attribute1.Key, Attribute1.Value);
+            SetAttribute(element, Attribute2.Key, Attribute2.Value);
+            if (!string.IsNullOrEmpty(ValueEmbedded))
+            {
+                element.AppendChild(doc.CreateTextNode(ValueEmbedded));
+            }
+            foreach (Qualifier qualifier in _Qualifiers)
+            {
+                XmlElement qualifierElement = doc.CreateElement("qualifier", ns);
+                foreach (CodeElement item in qualifier.Items)
+                {
+                    qualifierElement.AppendChild(item.CreateXmlFragment(doc));
+                }
+                element.AppendChild(qualifierElement);
+            }
             return element;
         }
 
@@ -75,9 +110,11 @@ namespace Dorrezo.Common.Cda
             Type = NullIfEmpty(ele.GetAttribute("type", XsiNamespace));
             Value = NullIfEmpty(ele.GetAttribute("value"));
             Unit = NullIfEmpty(ele.GetAttribute("unit"));
-            Code = NullIfEmpty(ele.GetAttribute("code"));
-            CodeSystem = NullIfEmpty(ele.GetAttribute("codeSystem"));
-            DisplayName = NullIfEmpty(ele.GetAttribute("displayName"));
+            if (ele.HasAttribute("code"))
+            {
+                Code = new CodeElement(NullIfEmpty(ele.GetAttribute("code")), NullIfEmpty(ele.GetAttribute("codeSystem")),
+                    NullIfEmpty(ele.GetAttribute("codeSystemName")), NullIfEmpty(ele.GetAttribute("displayName")));
+            }
         }
 
         private static string NullIfEmpty(string value)
@@ -87,10 +124,23 @@ namespace Dorrezo.Common.Cda
 
         private static void SetAttribute(XmlElement element, string name, string value)
         {
-            if (!string.IsNullOrEmpty(value))
+            if (!string.IsNullOrEmpty(name) && !string.IsNullOrEmpty(value))
             {
                 element.SetAttribute(name, value);
             }
+        }
+    }
+
+    /// <summary>
+    /// An HL7 "qualifier" of a coded value: its coded items, usually a "name" and a "value".
+    /// </summary>
+    public class Qualifier
+    {
+        private readonly List<CodeElement> _Items = new List<CodeElement>();
+
+        public List<CodeElement> Items
+        {
+            get { return _Items; }
         }
     }
 

@@ -102,25 +102,76 @@ namespace Dorrezo.Common.FHIR
     }
 
     /// <summary>
-    /// A FHIR address; the lines, city, postal code and country written when set.
+    /// A FHIR address: its use or type, the address line with its parts (street name, house
+    /// number as extensions), city, postal code and country, each written when set.
     /// </summary>
     public class FHIRAddress
     {
-        public string Line { get; set; }
+        /// <summary>
+        /// Extension url of the street name part of an address line.
+        /// </summary>
+        public static readonly System.Uri UriForStreetname = new System.Uri("http://hl7.org/fhir/StructureDefinition/iso21090-ADXP-streetName");
+
+        /// <summary>
+        /// Extension url of the house number part of an address line.
+        /// </summary>
+        public static readonly System.Uri UriForHousenumber = new System.Uri("http://hl7.org/fhir/StructureDefinition/iso21090-ADXP-houseNumber");
+
+        private readonly System.Collections.Generic.List<FHIRExtension> _AdressLine1 = new System.Collections.Generic.List<FHIRExtension>();
+
+        /// <summary>
+        /// Work is written as the address use; postal, physical and both as its type.
+        /// </summary>
+        public AddressType AdressTyp { get; set; }
+
+        /// <summary>
+        /// The parts of the (first) address line; the line's value is their values in order.
+        /// </summary>
+        public System.Collections.Generic.List<FHIRExtension> AdressLine1
+        {
+            get { return _AdressLine1; }
+        }
 
         public string City { get; set; }
 
-        public string PostalCode { get; set; }
+        public string ZipCode { get; set; }
 
-        public string Country { get; set; }
+        public System.Globalization.RegionInfo CountryCode { get; set; }
 
         public string GetXmlFragment()
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder("<address>");
-            Append(sb, "line", Line);
+            if (AdressTyp == AddressType.Work)
+            {
+                Append(sb, "use", "work");
+            }
+            else if (AdressTyp != AddressType.Undefined)
+            {
+                Append(sb, "type", AdressTyp.ToString());
+            }
+            System.Collections.Generic.List<string> parts = new System.Collections.Generic.List<string>();
+            foreach (FHIRExtension part in _AdressLine1)
+            {
+                if (!string.IsNullOrEmpty(part.ExtensionValue))
+                {
+                    parts.Add(part.ExtensionValue);
+                }
+            }
+            if (parts.Count > 0)
+            {
+                sb.Append("<line value=\"").Append(System.Security.SecurityElement.Escape(string.Join(" ", parts))).Append("\">");
+                foreach (FHIRExtension part in _AdressLine1)
+                {
+                    if (!string.IsNullOrEmpty(part.ExtensionValue))
+                    {
+                        sb.Append(part.GetXmlFragment());
+                    }
+                }
+                sb.Append("</line>");
+            }
             Append(sb, "city", City);
-            Append(sb, "postalCode", PostalCode);
-            Append(sb, "country", Country);
+            Append(sb, "postalCode", ZipCode);
+            Append(sb, "country", CountryCode == null ? null : CountryCode.TwoLetterISORegionName);
             return sb.Append("</address>").ToString();
         }
 
