@@ -25,7 +25,6 @@ using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.ServiceHostCore;
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Patient.Contract;
-using L_PatientService = Dorrezo.Evlerio.Services.Legacy.Patient.Contract.Patient.PatientService;
 using Dorrezo.Fxr;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core

@@ -22,7 +22,6 @@ using Dorrezo.Common.DataContainer;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Common;
 using Dorrezo.Evlerio.Services.Legacy.Contract.KT;
 
 using IKTService = Dorrezo.Evlerio.Services.Legacy.Contract.KT.IKTService;

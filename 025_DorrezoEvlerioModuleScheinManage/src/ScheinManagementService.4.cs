@@ -10,7 +10,6 @@ using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Client.Services;
 
 using Dorrezo.Evlerio.Services.Legacy.Contract;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Common;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 using Dorrezo.Evlerio.Services.Legacy.Contract.ScheinManagement;
 

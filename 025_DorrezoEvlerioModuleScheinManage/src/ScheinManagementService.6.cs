@@ -14,7 +14,6 @@ using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Services.LeistungService;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Services.Legacy.Contract.CostCenterManagement;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Common;
 using Dorrezo.Common.Error;

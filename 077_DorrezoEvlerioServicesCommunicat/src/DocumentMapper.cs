@@ -5,7 +5,6 @@ using Dorrezo.Evlerio.Services.Communication.Telematics.CodePoints;
 using Dorrezo.Evlerio.Services.Communication.Telematics.CodeTables;
 using Dorrezo.Evlerio.Services.Communication.Telematics.DataMapper;
 using Dorrezo.Evlerio.Services.Communications;
-using Dorrezo.Evlerio.Services.Legacy.Types.Phr;
 using Dorrezo.Evlerio.Services.Medication;
 using Dorrezo.Communication.Data.Documentation;
 using Dorrezo.Communication.Data.Graph;

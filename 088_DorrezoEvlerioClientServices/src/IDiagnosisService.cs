@@ -382,7 +382,7 @@ namespace Dorrezo.Evlerio.Client.Services
         /// </summary>
         /// <param name="date">The date.</param>
         /// <returns></returns>
-        va_stammdaten GetVA(DateTime date);
+        Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses.va_stammdaten GetVA(DateTime date);
 
         /// <summary>
         /// Shows the VA dialog.

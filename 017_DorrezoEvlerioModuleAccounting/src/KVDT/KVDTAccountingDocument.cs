@@ -7,7 +7,6 @@ using System.Resources;
 using System.Globalization;
 using Dorrezo.Common;
 using Dorrezo.Common.Services;
-using Dorrezo.Evlerio.Services.Legacy.BillingMatrix;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.Cag;

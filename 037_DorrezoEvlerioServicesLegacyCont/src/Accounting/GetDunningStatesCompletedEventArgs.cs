@@ -2,6 +2,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Accounting {
     using System.ComponentModel;
     using System.Web.Services;
     using Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation;
+    using Dorrezo.Evlerio.Security;
     using Dorrezo.Evlerio.Beo.HausarztPlus;
     using System;
 

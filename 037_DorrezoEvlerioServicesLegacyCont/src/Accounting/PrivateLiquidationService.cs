@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Web.Services;
 using Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation;
+using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using System;
 

@@ -6,6 +6,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Accounting {
     using System;
     using System.Xml.Serialization;
     using Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation;
+    using Dorrezo.Evlerio.Security;
     using Dorrezo.Evlerio.Beo.HausarztPlus;
     
     

@@ -8,7 +8,6 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.DataExchange {
     using Dorrezo.Common.Collections;
     using Dorrezo.Evlerio.Client;
     using System.Xml.Schema;
-    using Dorrezo.Evlerio.DataExchange.Collections;
     using Dorrezo.Evlerio.DataExchange;
     using Dorrezo.Evlerio.Beo.PatientManagement;
     using Dorrezo.Evlerio.Beo.Diagnoses;

@@ -13,6 +13,8 @@ using Dorrezo.Common.DataContainer;
 namespace Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses
 {
     using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+    using Diagnosis = Dorrezo.Evlerio.Beo.Diagnoses.Diagnosis;
+    using PatientRecordEntry = Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry;
 [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
 public delegate void GetTop10DiagnosesByUserCompletedEventHandler(object sender, GetTop10DiagnosesByUserCompletedEventArgs e);
 [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]
@@ -118,13 +120,13 @@ public interface IDiagnosesService : System.IDisposable
     [System.Web.Services.WebMethodAttribute()]
     EmergencyDiagnosisOps[] GetAllEmergencyDiagnosesOfPatient(long patientId);
     [System.Web.Services.WebMethodAttribute()]
-    Common.DataContainer.ErrorMessage[] CheckDiagnosisRulesOfSchein(long scheinId);
+    Dorrezo.Common.DataContainer.ErrorMessage[] CheckDiagnosisRulesOfSchein(long scheinId);
     [System.Web.Services.WebMethodAttribute()]
-    Common.DataContainer.ErrorMessage[] CheckCodingRulesOfDiagnosis(long scheinId, System.DateTime date, string icdCode, DiagnosticSureness ds, SideLocalization sl);
+    Dorrezo.Common.DataContainer.ErrorMessage[] CheckCodingRulesOfDiagnosis(long scheinId, System.DateTime date, string icdCode, DiagnosticSureness ds, SideLocalization sl);
     [System.Web.Services.WebMethodAttribute()]
-    Common.DataContainer.ErrorMessage[] CheckCodingRulesOfLeistung(long scheinId, System.DateTime date, string leistungsZiffer);
+    Dorrezo.Common.DataContainer.ErrorMessage[] CheckCodingRulesOfLeistung(long scheinId, System.DateTime date, string leistungsZiffer);
     [System.Web.Services.WebMethodAttribute()]
-    Common.DataContainer.ErrorMessage[] CheckCodingRulesOfSchein(long scheinToCheckId, out long scheinId);
+    Dorrezo.Common.DataContainer.ErrorMessage[] CheckCodingRulesOfSchein(long scheinToCheckId, out long scheinId);
     [System.Web.Services.WebMethodAttribute()]
     CodingRuleData[] GetCodingRulesOfAllPatients(long costCenterId, int quarter, string status);
     [System.Web.Services.WebMethodAttribute()]

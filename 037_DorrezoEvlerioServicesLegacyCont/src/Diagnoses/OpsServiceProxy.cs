@@ -6,7 +6,7 @@ using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.Ops;
-using Dorrezo.Evlerio.Beo.Diagnoses.CustomBase;
+using static Dorrezo.Evlerio.Beo.Diagnoses.CustomBase;
 using Dorrezo.Evlerio.Beo.EmergencyManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 

@@ -10,6 +10,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses {
     using Dorrezo.Evlerio.Beo.Phr;
     using Dorrezo.Evlerio.Beo.PatientManagement;
     using Dorrezo.Common.DataContainer;
+    using Diagnosis = Dorrezo.Evlerio.Beo.Diagnoses.Diagnosis;
 
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("icwwsdl", "1.2.0.0")]

@@ -9,7 +9,6 @@ using Dorrezo.Evlerio.Beo.PatientManagement.Interface;
 using Dorrezo.Evlerio.Beo.PatientManagement.MasterData;
 using Dorrezo.Evlerio.Beo.Security;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Common.Exceptions;
 using DataAccessLevel = Dorrezo.Evlerio.Beo.PatientManagement.DataAccessLevel;
 using Dorrezo.Evlerio.Beo.Common.Enum;
 using Dorrezo.Evlerio.Beo.Common.Interface.Enum;

@@ -12,11 +12,6 @@ using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Beo.ConfigurationManagement;
 
 using Dorrezo.Evlerio.Services.Legacy.Contract;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Building;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Building.Get;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Building.Set;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Constants;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Disposable;
 
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Common;
 

@@ -23,6 +23,22 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus
         /// <summary>
         ///     HPMBinding
         /// </summary>
-        HPMBinding
+        HPMBinding,
+
+        // Endpoint configurations of the HPM module that the HausarztPlus services read their
+        // SOAP client and REST addresses from.
+        HAEV,
+        HPM,
+        HPMTest,
+        HPMRestUri,
+        HPMHAEVG3HttpAddress,
+        ServiceBinding,
+        Contracts,
+        ClientCertificateRestUri,
+        PTV,
+        Verordnungen,
+        VZDDialog4M,
+        WELDELOR_Zulassung,
+        medication
     }
 }

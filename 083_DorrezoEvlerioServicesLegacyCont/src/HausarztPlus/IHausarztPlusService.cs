@@ -21,13 +21,13 @@ using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.Text;
 using Dorrezo.Evlerio.Beo.Base;
 using Dorrezo.FormDesigner.FormElements;
-using Dorrezo.Common.Compatibility;
 using System.IO;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
 
 namespace Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus
 {  
     using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+    using Leistung = Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung;
     /// <summary>
     /// ConformsTo is None because the overloaded ProcessAudit, ProcessAccount, SaveAccount,
     /// GetAccountingStateForLeistung and MergePDFwithTemplatePDF methods do not meet the WS-I Basic

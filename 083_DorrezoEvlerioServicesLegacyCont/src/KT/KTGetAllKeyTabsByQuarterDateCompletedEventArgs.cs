@@ -9,7 +9,6 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.KT
     using Dorrezo.Evlerio.Beo.KT;
     using System.CodeDom.Compiler;
     using System.ServiceModel;
-    using Dorrezo.ApplicationFramework.BusinessObject;
 
     /// <summary>
     /// Der Abreuf-Completed für die KTGetAllKeyTabsByQuarterDate-Methode

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using Dorrezo.Common;
 using Dorrezo.Common.Collections;
 using Dorrezo.Common.DataContainer;
-using Dorrezo.Schema;
 using System.Web.Services.Protocols;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm;

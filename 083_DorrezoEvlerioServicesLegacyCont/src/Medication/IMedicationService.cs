@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using System.ServiceModel;
 
 using Dorrezo.Common;
-using Dorrezo.Schema;
 using Dorrezo.Evlerio.Beo.Medication;
 using Dorrezo.Common.Collections;
 using Dorrezo.Evlerio.Beo.Forms;

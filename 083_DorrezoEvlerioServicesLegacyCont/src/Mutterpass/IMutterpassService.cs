@@ -6,11 +6,8 @@ using System.Xml;
 using System.ServiceModel;
 
 using Dorrezo.Common;
-using Dorrezo.Common.DataContainer.Jobs;
-using Dorrezo.Schema;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 
-using DorrezoDataset = Dataset.Xsd.DorrezoDataset;
 using Dorrezo.Evlerio.Beo.Phr;
 
 namespace Dorrezo.Evlerio.Services.Legacy.Contract.Mutterpass

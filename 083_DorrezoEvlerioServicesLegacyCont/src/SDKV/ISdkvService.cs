@@ -2,7 +2,6 @@ using System;
 using System.Web.Services;
 using System.Xml.Serialization;
 using Dorrezo.Common;
-using Dorrezo.Schema;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Common.Collections;
 using System.Web.Services.Protocols;

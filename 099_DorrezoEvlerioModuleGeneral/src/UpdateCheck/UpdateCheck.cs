@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Services.Legacy.Contract.General;
 using Dorrezo.Common.Services;
 
 namespace Dorrezo.Evlerio.Module.General.UpdateCheck

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Win.Tools;
-using Dorrezo.Evlerio.Services.Legacy.Contract.General;
 using Dorrezo.Common.Services;
 using System.Threading;
 

@@ -11,6 +11,7 @@ using Dorrezo.Evlerio.Beo.Common;
 
 using System.Xml;
 using System.Xml.Serialization;
+using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;
 
 namespace Dorrezo.Evlerio.Dal.Diagnoses
 {

@@ -6,6 +6,7 @@ using Dorrezo.Evlerio.Client.Services;
 using System.Text;
 using TXTextControl;
 using Dorrezo.Evlerio.Client.Dialogs;
+using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;
 
 namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
 {    

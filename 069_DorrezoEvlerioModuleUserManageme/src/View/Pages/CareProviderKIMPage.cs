@@ -8,7 +8,6 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;
 using SOLVORO.Evlerio.Services.Communication.Contract;
-using Dorrezo.Evlerio.Services.Legacy.Contract.CareProvider;
 using System.Runtime.CompilerServices;
 using System.Drawing;
 using System.Net;

@@ -20,7 +20,6 @@ using Dorrezo.Evlerio.Module.UserManagement.Utilities;
 using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.ExternalModules;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Shared;
 using Dorrezo.Evlerio.Beo.Forms;
 
 

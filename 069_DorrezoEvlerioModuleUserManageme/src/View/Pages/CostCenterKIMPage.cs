@@ -20,7 +20,6 @@ using SOLVORO.Evlerio.Services.Communication.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Services.Legacy.Common;
 
 namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 {

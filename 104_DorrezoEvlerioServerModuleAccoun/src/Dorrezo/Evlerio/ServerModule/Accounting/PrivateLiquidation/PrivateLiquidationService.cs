@@ -27,7 +27,6 @@ using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
 using Dorrezo.Evlerio.Beo.Offline;
 using Dorrezo.Evlerio.Beo.Kbv.KBV_PR_ABR_Schein.V1_10;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Patient;
 using Dorrezo.Evlerio.Dal.Async;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
 using Dorrezo.Evlerio.Services.Printing.Core.CentralPrint;
