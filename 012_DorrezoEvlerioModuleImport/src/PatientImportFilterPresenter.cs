@@ -20,6 +20,7 @@ using Dorrezo.Common.Util;
 
 namespace Dorrezo.Evlerio.Module.Import
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     public class PatientImportFilterPresenter
     {
         private IPatientImportFilterView _View;

@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 
 namespace Dorrezo.Evlerio.Module.Import
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Structural checks for an imported patient record. Every failure is reported as the same
     /// structure error with code 1, so the response does not say which rule failed.

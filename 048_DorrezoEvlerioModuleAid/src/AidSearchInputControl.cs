@@ -94,7 +94,7 @@ namespace Dorrezo.Evlerio.Module.Aid
             }
         }
 
-        protected override void ProcessSearch(string searchControlKey, object searchObject)
+        protected internal override void ProcessSearch(string searchControlKey, object searchObject)
         {
             // A search passed in from outside always runs in the simple tab, which is selected
             // first.
@@ -102,7 +102,7 @@ namespace Dorrezo.Evlerio.Module.Aid
             _SearchSimpleInputControl.ProcessSearch(searchControlKey, searchObject);
         }
 
-        protected override void ValidateSplitterDistances(SearchCustomControl activatedControl)
+        protected internal override void ValidateSplitterDistances(SearchCustomControl activatedControl)
         {
             // The aid-specific splitter distance is applied after the base validation so it
             // overrides the base value.

@@ -26,6 +26,7 @@ using Dorrezo.Common.Services;
 
 namespace Dorrezo.Evlerio.Module.GDT
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     internal class GDTService : Client.Services.IGDTService
     {
         #region members

@@ -29,6 +29,7 @@ using Dorrezo.Evlerio.Client.UI;
 
 namespace Dorrezo.Evlerio.Module.Forms
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 	public class FormularService : IFormularService, IService, Common.Services.ICommonService, IPrintClientService
 	{
 		public IWin32Window CurrentWindow

@@ -1,5 +1,4 @@
 using Dorrezo.Evlerio.Beo.Forms;
-using Dorrezo.Evlerio.Client.Services.Logging;
 using Dorrezo.Evlerio.Module.Forms.Properties;
 using Dorrezo.Evlerio.Module.Forms.UI;
 namespace Dorrezo.Evlerio.Module.Forms

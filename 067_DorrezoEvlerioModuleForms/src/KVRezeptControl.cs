@@ -8,6 +8,7 @@ using Dorrezo.Evlerio.Module.Forms.UI;
 
 namespace Dorrezo.Evlerio.Module.Forms
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     [ToolboxItem(false)]
     public partial class KVRezeptControl : FormularControl
     {

@@ -9,12 +9,12 @@ using Dorrezo.Evlerio.Beo.Forms;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Module.Medication.UI.MedicationSearchFilling;
 using Dorrezo.Evlerio.Module.Forms.UI;
 using System.Drawing;
 
 namespace Dorrezo.Evlerio.Module.Forms
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Rezept für Privatpatienten
     /// </summary>

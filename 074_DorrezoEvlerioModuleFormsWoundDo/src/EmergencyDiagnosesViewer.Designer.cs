@@ -5,6 +5,7 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client.Services;
 namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 
     /// <summary>
     /// Class to display the ICD-10 Coded Diagnoses of the patient on the documentation

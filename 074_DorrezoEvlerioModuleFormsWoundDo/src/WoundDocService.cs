@@ -12,6 +12,7 @@ using Dorrezo.Common.Services;
 
 namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Business service for working with <see cref="Dorrezo.Evlerio.Beo.WoundDocumentation.WoundDoc"/>.
     /// </summary>

@@ -15,6 +15,7 @@ using Dorrezo.Common;
 
 namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Main user control of the Wound Documentation form.
     /// </summary>

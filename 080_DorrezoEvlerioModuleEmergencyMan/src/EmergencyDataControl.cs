@@ -36,6 +36,7 @@ using Dorrezo.Evlerio.Client.DockWindows;
 
 namespace Dorrezo.Evlerio.Module.EmergencyManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 	/// <summary>
 	/// 
 	/// </summary>

@@ -17,6 +17,7 @@ using Dorrezo.Evlerio.Client.Services;
 
 namespace Dorrezo.Evlerio.Module.EmergencyManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Wraps one EmergencyRecord and the module services it needs. Every read and write of entries
     /// goes through LatestVersion, so all entry helpers work on the same version object once it is

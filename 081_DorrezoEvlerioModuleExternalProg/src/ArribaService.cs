@@ -20,6 +20,7 @@ using Dorrezo.Evlerio.Security.Wrapper;
 
 namespace Dorrezo.Evlerio.Module.ExternalPrograms
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 	/// <summary>
 	/// provides arriba functionality
 	/// </summary>

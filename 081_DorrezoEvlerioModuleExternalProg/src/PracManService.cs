@@ -13,6 +13,7 @@ using Dorrezo.Evlerio.Services.PropertyService.Common;
 
 namespace Dorrezo.Evlerio.Module.ExternalPrograms
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Enables the PracMan patient button and opens the PracMan web app with the current patient's
     /// details as query parameters.

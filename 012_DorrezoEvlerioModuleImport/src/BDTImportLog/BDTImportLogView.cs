@@ -16,6 +16,7 @@ using Dorrezo.Evlerio.Client.Services.BDTImportLog;
 
 namespace Dorrezo.Evlerio.Module.Import.BDTImportLog
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// This control shows the log of the BDT import errors.
     /// </summary>

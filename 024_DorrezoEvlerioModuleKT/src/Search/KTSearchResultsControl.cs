@@ -408,7 +408,7 @@ namespace Dorrezo.Evlerio.Module.KT.Search
 
         #region Event Handler
         //--- Search Term Changed ---
-        protected override void OnSearchTermChanged(
+        protected internal override void OnSearchTermChanged(
             object sender,
             SearchTermChangedEventArgs e)
         {

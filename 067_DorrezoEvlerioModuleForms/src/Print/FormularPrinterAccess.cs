@@ -16,6 +16,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Forms.Print
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Basic access functions for the print manager.
     /// </summary>

@@ -17,6 +17,7 @@ using Infragistics.Win.UltraWinGrid;
 
 namespace Dorrezo.Evlerio.Module.Forms.UI
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
   /// <summary>
   /// Steuerelement zur Auswahl einer Diagnose im Formular
   /// </summary>

@@ -10,6 +10,7 @@ using Dorrezo.Evlerio.Security;
 
 namespace Dorrezo.Evlerio.Module.Forms.UI
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 
     /// <summary>
     /// PatientHeader is the "banner" panel to show to the user on top of patient specific 

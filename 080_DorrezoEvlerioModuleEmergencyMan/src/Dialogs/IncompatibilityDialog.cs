@@ -10,6 +10,7 @@ using Dorrezo.Evlerio.Client.UI;
 
 namespace Dorrezo.Evlerio.Module.EmergencyManagement.Dialogs
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     [System.ComponentModel.ToolboxItem(false)]
     public class IncompatibilityDialog : DialogBase
     {

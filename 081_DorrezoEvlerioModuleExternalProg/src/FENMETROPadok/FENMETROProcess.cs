@@ -12,6 +12,7 @@ using Dorrezo.Evlerio.DataExchange.Xdt.Bdt;
 
 namespace Dorrezo.Evlerio.Module.ExternalPrograms.FENMETROPadok
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Class for execute FENMETRO Padok (BDT will be generated and send to Padok).
     /// </summary>

@@ -8,6 +8,7 @@ using Dorrezo.Common.XmlRpc;
 
 namespace Dorrezo.Evlerio.Module.ExternalPrograms.ImpfdocNE
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Hält die Kommunikation mit dem ImpfdocNE-Client
     /// </summary>

@@ -10,6 +10,7 @@ using System.IO;
 
 namespace Dorrezo.Evlerio.Module.ExternalPrograms.ImpfdocNE
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Holds the ImpfdocNE settings read from the workstation property container and talks to the
     /// client through one proxy that is built on first use.

@@ -7,6 +7,7 @@ using System.Xml;
 
 namespace Dorrezo.Evlerio.Module.ExternalPrograms.ImpfdocNE
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Builds the XML request bodies for the ImpfdocNE client. The client reads the element and
     /// attribute names as field codes, so they stay fixed.
