@@ -3,8 +3,18 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Drawing;
 using System.Globalization;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
+using Dorrezo.Common;
+using Dorrezo.Common.Diagnostics;
+using Dorrezo.Common.Modules.Configuration;
+using StaticChannelFactory = Dorrezo.Common.Services.StaticChannelFactory;
 using Dorrezo.Common.Util;
+using Dorrezo.Evlerio.Client.Services;
+using Dorrezo.Evlerio.Security;
+using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Client.Common;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Information;
@@ -41,6 +51,8 @@ namespace Dorrezo.Evlerio.Client
 		private static OptionsDialogProxy _OptionsDialog;
 		private static int _ModalDialogCount;
 		private static bool _ShowRibbon = true;
+		private static bool _ServicesInitialized;
+		private const string LicenseKeySetting = "LicenseKey";
 		/// <summary>
 		/// The splash window shown while the client starts, until the main window is up.
 		/// </summary>
@@ -74,7 +86,10 @@ namespace Dorrezo.Evlerio.Client
 		}
 
 		/// <summary>
-		/// Sets up the content manager, the feature provider and the layout manager.
+		/// The client's start: runs the login (the ILoginInitialization named by the app setting
+		/// LoginInitializationType) on its own thread, checks the licence, creates the main window
+		/// and loads the modules of the dorrezo.modules section in their order. False when the
+		/// user cancels the login or the client type is undefined; the program then ends.
 		/// </summary>
 		public static bool Initialize(AppRuntimeSetup setup)
 		{
@@ -82,29 +97,166 @@ namespace Dorrezo.Evlerio.Client
 				throw new ArgumentNullException("setup");
 
 			_ContentManager = setup.ContentManager ?? new VersionContentManager(setup.DefaultDebugVersion);
-			_FeatureProvider = new AppFeatureProvider(setup.DefaultDebugVersion, null, null);
+			// The login checks the user against the server's security service.
+			Dorrezo.Common.Services.ServiceManager.AddServiceFactory(
+				new StaticChannelFactory(typeof(IAccessControlStorage), new Dorrezo.Evlerio.Security.Security()));
+
+			ILoginInitialization login = CreateLoginInitialization(GetAppSetting("LoginInitializationType", null));
+			// The login window runs its own message loop; the start goes on once a user is logged
+			// in, and ends when the thread ends without one (Cancel).
+			Thread loginThread = new Thread(login.PerformLogin);
+			loginThread.SetApartmentState(ApartmentState.STA);
+			loginThread.Name = "Login";
+			loginThread.Start();
+			while (Interlocked.Read(ref _CurrentUserID) == 0 && loginThread.IsAlive)
+				Thread.Sleep(50);
+			if (Interlocked.Read(ref _CurrentUserID) == 0)
+				return false;
+
+			AppClientType clientType = GetClientType(setup.DefaultDebugVersion);
+			if (clientType == AppClientType.Undefined)
+			{
+				login.TearDownModule();
+				loginThread.Join();
+				MessageDialog.ShowError(SR.ExcClientTypeUndefiend);
+				return false;
+			}
+			_FeatureProvider = new AppFeatureProvider(clientType, null, null);
+			if (setup.ContentManager == null)
+				_ContentManager = new VersionContentManager(clientType);
+			login.RefreshUI();
+
+			// The modules build the ribbon on the main window, so it exists before they load.
 			_LayoutManager = new TabbedLayoutManager();
+			Form mainWindow = _LayoutManager.CreateMainWindow();
+			_ContentManager.InitializeMainForm(mainWindow);
+			LoadModules(ModulesConfigurationSection.GetSection());
+			ServiceManager.InitializeServices();
+			_ServicesInitialized = true;
+
+			login.TearDownModule();
+			loginThread.Join();
 			return true;
 		}
 
 		/// <summary>
-		/// Creates the main window and runs the message loop until it closes.
+		/// Shows the main window and runs its message loop until it closes.
 		/// </summary>
 		public static void Run()
 		{
-			Form mainWindow = _LayoutManager.CreateMainWindow();
+			Form mainWindow = _LayoutManager.MainWindow;
 			if (BeforeShowMainform != null)
 				BeforeShowMainform(mainWindow, EventArgs.Empty);
 			Application.Run(mainWindow);
 		}
 
+		/// <summary>
+		/// Shuts the client services down and closes the main window.
+		/// </summary>
 		public static void Shutdown()
 		{
+			if (_ServicesInitialized)
+			{
+				_ServicesInitialized = false;
+				ServiceManager.ShutdownServices();
+			}
 			if (_LayoutManager != null)
 			{
 				_LayoutManager.Dispose();
 				_LayoutManager = null;
 			}
+		}
+
+		/// <summary>
+		/// Creates the login of the client from its assembly-qualified type name.
+		/// </summary>
+		internal static ILoginInitialization CreateLoginInitialization(string strLoginInitializationType)
+		{
+			Type loginType = Type.GetType(strLoginInitializationType, true);
+			if (!typeof(ILoginInitialization).IsAssignableFrom(loginType))
+				throw new ClientException(SR.ExcTypeDoesNotImplementILoginInitialization);
+			return (ILoginInitialization) Activator.CreateInstance(loginType);
+		}
+
+		/// <summary>
+		/// Creates and initializes the modules of the section in their order. A module whose
+		/// BeforeInitialize answers false is not loaded; one that fails while loading is reported
+		/// and the others still load.
+		/// </summary>
+		internal static Dictionary<string, ModuleLoadState> LoadModules(ModulesConfigurationSection section)
+		{
+			Dictionary<string, ModuleLoadState> states = new Dictionary<string, ModuleLoadState>();
+			foreach (ModuleElement element in (IEnumerable<ModuleElement>) section.Modules)
+			{
+				ModuleLoadState state = ModuleLoadState.ModuleNotLoaded;
+				try
+				{
+					IModule module = element.CreateModuleInstance();
+					IModuleInitialization initialization = module as IModuleInitialization;
+					if (initialization == null || initialization.BeforeInitialize())
+					{
+						module.InitializeModule();
+						state = ModuleLoadState.ModuleLoaded;
+					}
+				}
+				catch (Exception e)
+				{
+					state = ModuleLoadState.ModuleLoadedWithError;
+					Log.Error("Module " + element.Name + " could not be loaded", e);
+					UnhandledExceptionHandler.Show(e, true);
+				}
+				states[element.Name] = state;
+			}
+			return states;
+		}
+
+		/// <summary>
+		/// The client type from the licence key: the key set at this workstation (app setting
+		/// LicenseKey, see SetLicenseKey), else the key of the logged-in user's organisation.
+		/// Without a key the client type is the setup's default (Undefined unless set).
+		/// </summary>
+		private static AppClientType GetClientType(AppClientType defaultClientType)
+		{
+			string licenceKey = GetAppSetting(LicenseKeySetting, null);
+			if (string.IsNullOrEmpty(licenceKey) && World.Instance != null && World.Instance.CurrentUser != null
+				&& World.Instance.CurrentUser.Organisation != null)
+				licenceKey = World.Instance.CurrentUser.Organisation.LicenceKey;
+			if (string.IsNullOrEmpty(licenceKey))
+				return defaultClientType;
+			return AppClientTypeConverter.GetAppClientTypeFromLicenseKey(licenceKey);
+		}
+
+		/// <summary>
+		/// Writes a new licence key into the client's configuration file; it takes effect at the
+		/// next start.
+		/// </summary>
+		public static void SetLicenseKey(string licenseKey)
+		{
+			System.Configuration.Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+			config.AppSettings.Settings.Remove(LicenseKeySetting);
+			config.AppSettings.Settings.Add(LicenseKeySetting, licenseKey);
+			config.Save(ConfigurationSaveMode.Modified);
+			ConfigurationManager.RefreshSection("appSettings");
+		}
+
+		/// <summary>
+		/// Sets the credentials every proxy sends (user name, the password as MD5 hex) and the
+		/// logged-in user, e.g. after the user changed the own password.
+		/// </summary>
+		public static void SetContextData(string userName, string clearPassword, long userID)
+		{
+			StringBuilder hash = new StringBuilder();
+			using (HashAlgorithm md5 = MD5.Create())
+			{
+				foreach (byte b in md5.ComputeHash(Encoding.UTF8.GetBytes(clearPassword ?? string.Empty)))
+					hash.AppendFormat("{0:x2}", b);
+			}
+			IPropertyContainer pc = PropertyService.GetPropertyContainer(0L,
+				UncPathHelper.BuildSysUncPath(UncPathHelper.ExtractPath(Constants.PropertyLoginUsername)), false);
+			pc.SetProperty(UncPathHelper.ExtractKey(Constants.PropertyLoginUsername), userName);
+			pc.SetProperty(UncPathHelper.ExtractKey(Constants.PropertyLoginPassword), hash.ToString());
+			PropertyService.SaveProperties(pc);
+			Interlocked.Exchange(ref _CurrentUserID, userID);
 		}
 		#endregion
 
