@@ -25,8 +25,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Forms;
-using TallComponents.PDF;
-using TallComponents.PDF.ReaderControls.Controller;
 using Dorrezo.Common.Util;
 using SOLVORO.Evlerio.Services.Communication.Contract.DataContracts;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract.DataContracts;
