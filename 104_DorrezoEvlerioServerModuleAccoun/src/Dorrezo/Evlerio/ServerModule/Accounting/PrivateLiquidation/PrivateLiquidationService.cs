@@ -21,6 +21,7 @@ using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Dal.Phr;
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
 using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Evlerio.Dal.Async;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
 
 #endregion
