@@ -11,6 +11,8 @@ using Dorrezo.Common.Globalization;
 using Dorrezo.Common.Services;
 
 namespace Dorrezo.Evlerio.Module.Communication {
+	using ServiceManager = Dorrezo.Common.Services.ServiceManager;
+	using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 	public class CommunicationExportFactory : CommunicationFactory {
         private TelematicsContainer _TeleCont;
 

@@ -12,6 +12,8 @@ using Dorrezo.Common.Globalization;
 using Dorrezo.Common.Services;
 
 namespace Dorrezo.Evlerio.Module.Communication {
+	using ServiceManager = Dorrezo.Common.Services.ServiceManager;
+	using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 	public  class CommunicationImportFactory : CommunicationFactory {
         TelematicsContainer _TeleCont;
 

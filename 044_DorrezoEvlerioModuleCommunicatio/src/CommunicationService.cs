@@ -30,6 +30,9 @@ using SdkData = Dorrezo.Communication.Data;
 
 namespace Dorrezo.Evlerio.Module.Communication
 {
+	using Organisation = Dorrezo.Communication.Data.Organisation;
+	using ServiceManager = Dorrezo.Common.Services.ServiceManager;
+	using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 	public class CommunicationService : ICommunicationService
 	{
 		private static ILog _Log = LogManager.GetLogger("Dorrezo.Evlerio.Module.Communication.CommunicationService");

@@ -8,6 +8,7 @@ using Dorrezo.Evlerio.Services.Communications;
 using Dorrezo.Common.Services;
 
 namespace Dorrezo.Evlerio.Module.Communication {
+	using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 	public class CommunicationUpdateFactory : CommunicationFactory {
 		public CommunicationUpdateFactory(string communicatorName, string operationName)
 			: base(communicatorName, operationName) {

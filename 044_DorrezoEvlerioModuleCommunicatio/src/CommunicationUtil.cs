@@ -15,6 +15,7 @@ using Dorrezo.Evlerio.Module.Communication.Telematics;
 
 namespace Dorrezo.Evlerio.Module.Communication
 {
+	using Organisation = Dorrezo.Communication.Data.Organisation;
 	/// <summary>
 	/// Provide access to some services.
 	/// </summary>

@@ -28,6 +28,7 @@ using Dorrezo.Evlerio.Services.Communication.Telematics;
 using Dorrezo.Evlerio.Services.Communication.Telematics.LifeSensor;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Communication;
+using Dorrezo.Evlerio.Services.Communications;
 using Dorrezo.Common;
 using Dorrezo.Common.Diagnostics;
 using Dorrezo.Common.EventHelper;
@@ -43,6 +44,7 @@ using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.Communication
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Initializes and uninitializes the Communications module
     /// </summary>

@@ -5,9 +5,11 @@ using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Evlerio.Services.Communications;
 
 namespace Dorrezo.Evlerio.Module.Communication
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Provides concrete implementation of IPatientModuleDependency, used by Patient Module
     /// </summary>

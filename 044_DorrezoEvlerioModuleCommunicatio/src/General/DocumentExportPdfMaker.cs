@@ -25,6 +25,7 @@ using Dorrezo.Common.Diagnostics;
 
 namespace Dorrezo.Evlerio.Module.Communication.General
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Class DocumentExportPdfMaker. Implements the selektion of attachments of medical lifes 
     /// and createion of an overall pdf-ducument.

@@ -20,6 +20,8 @@ using Dorrezo.Evlerio.Services.Legacy.Contract.Communication;
 
 namespace Dorrezo.Evlerio.Module.Communication.Telematics
 {
+    using Organisation = Dorrezo.Communication.Data.Organisation;
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Builds a card prescription from a medication prescription, writes it through the connector,
     /// and checks whether the card still has room for another one.

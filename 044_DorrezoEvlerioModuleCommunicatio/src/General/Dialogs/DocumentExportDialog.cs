@@ -16,6 +16,7 @@ using Dorrezo.Communication.Data;
 
 namespace Dorrezo.Evlerio.Module.Communication.General.Dialogs
 {
+	using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 	public partial class DocumentExportDialog : DialogBase
 	{
 		private Patient _Patient;

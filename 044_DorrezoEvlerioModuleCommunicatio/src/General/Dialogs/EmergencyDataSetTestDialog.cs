@@ -12,6 +12,7 @@ using Dorrezo.Communication.Data;
 
 namespace Dorrezo.Evlerio.Module.Communication.General.Dialogs
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     public partial class EmergencyDataSetTestDialog : DialogBase
     {
         /// <summary>

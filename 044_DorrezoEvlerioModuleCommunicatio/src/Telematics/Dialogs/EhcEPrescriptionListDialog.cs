@@ -10,6 +10,7 @@ using Dorrezo.Communication.Data;
 
 namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Lists the e-prescriptions on the selected patient's card and runs show, signature check,
     /// delete, dispense and orphan cleanup on the card through ConnectorUtil.CardOperation.

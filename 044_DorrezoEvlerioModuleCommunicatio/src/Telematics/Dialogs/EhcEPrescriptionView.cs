@@ -10,6 +10,7 @@ using Dorrezo.Communication.Data;
 
 namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Hidden from the designer toolbox. It is created in code with the patient whose card is read.
     /// </summary>

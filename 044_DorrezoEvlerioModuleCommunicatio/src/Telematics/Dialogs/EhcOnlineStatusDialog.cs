@@ -11,6 +11,7 @@ using Dorrezo.Communication.Data;
 
 namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Reads contract and insurant data from the card at the workplace and shows validity,
     /// chargeability, insurant state and whether the card is up to date.

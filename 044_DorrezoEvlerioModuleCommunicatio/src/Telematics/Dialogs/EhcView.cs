@@ -7,6 +7,7 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 
 namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// EHC Hauptansicht
     /// </summary>

@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.SdkTes
     /// Implements configuration for the SDK wrapper.
     /// This essentially gives Type-Safe access to the Dictionary values inside the SdkuConfugration
     /// </summary>
-    public class SdkTestConfiguration : Dorrezo.Communication.IConfiguration
+    public partial class SdkTestConfiguration : Dorrezo.Communication.IConfiguration
     {
 
         /// <summary>

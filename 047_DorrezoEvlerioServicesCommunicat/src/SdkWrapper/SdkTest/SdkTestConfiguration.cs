@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.SdkTes
 	/// <summary>
 	/// Configuration with no stored values; every read returns null and every write is dropped.
 	/// </summary>
-	class SdkTestConfiguration : Dorrezo.Communication.IConfiguration
+	partial class SdkTestConfiguration : Dorrezo.Communication.IConfiguration
 	{
 		public ICollection<Dorrezo.Communication.IProperty> OnlineReadAccessProperties {
 			get {

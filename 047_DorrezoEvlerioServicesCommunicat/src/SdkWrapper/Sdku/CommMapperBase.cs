@@ -10,14 +10,14 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
     public abstract class CommMapperBase
     {
         private TelematicsContainer _TeleCont;
-        private HealthRecordManager _HealthRecordManager;
+        private CyriVik.HealthRecordManager _HealthRecordManager;
 
         public TelematicsContainer TeleCont
         {
             get { return _TeleCont; }
             set { _TeleCont = value; }
         }
-        public HealthRecordManager HealthRecordManager
+        public CyriVik.HealthRecordManager HealthRecordManager
         {
             get { return _HealthRecordManager; }
             set { _HealthRecordManager = value; }

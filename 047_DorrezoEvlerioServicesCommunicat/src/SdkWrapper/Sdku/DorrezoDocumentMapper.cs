@@ -16,6 +16,7 @@ using Dorrezo.Common.Integration;
 
 namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
 {
+    using DocumentInfo = Dorrezo.Communication.Data.DocumentInfo;
     /// <summary>
     /// Maps a document to an array holding the root document first, followed by its direct Document
     /// children in list order.

@@ -12,7 +12,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
     /// </summary>
     public class EntryBaseToDorrezoMapper : CompositeObjectMapper<Dorrezo.Communication.BaseHealthRecordEntry, CyriVik.IEntry[], Dorrezo.Communication.Data.HealthRecordEntryType>
     {
-        public EntryBaseToDorrezoMapper(TelematicsContainer TeleCont,HealthRecordManager HealthRecordManager)
+        public EntryBaseToDorrezoMapper(TelematicsContainer TeleCont,CyriVik.HealthRecordManager HealthRecordManager)
             : base(delegate(Dorrezo.Communication.BaseHealthRecordEntry x) { return x.EntryType; })
         {
             Add(HealthRecordEntryType.Diagnosis, new DorrezoDiagnosisMapper(TeleCont,HealthRecordManager));

@@ -11,6 +11,7 @@ using Dorrezo.Communication.LifeSensor;
 
 namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
 {
+    using Document = CyriVik.Document;
     /// <summary>
     /// This class implements the IHealthRecordManager interface.
     /// </summary>

@@ -5,6 +5,7 @@ using Dorrezo.Evlerio.Client.Services.Medication;
 using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Common.Diagnostics;
+using Dorrezo.Common;
 using Dorrezo.Common.Services;
 
 namespace Dorrezo.Evlerio.Services.Communications {

@@ -11,6 +11,9 @@ using Dorrezo.Communication.LifeSensor;
 
 namespace Dorrezo.Evlerio.Services.Communication.TelematicSdk.SdkWrapper.Sdku
 {
+	using IUserManager = Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.IUserManager;
+	using IContractManager = Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.IContractManager;
+	using IHealthRecordManager = Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.IHealthRecordManager;
 	/// <summary>
 	/// Wraps the SDK's COM platform object; created once per instance and shared by every manager
 	/// this class hands out.
