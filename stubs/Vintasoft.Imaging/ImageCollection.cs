@@ -1,17 +1,36 @@
-// Stand-in for Vintasoft.Imaging: ImageCollection, the pages a viewer shows. Add reads the whole
-// stream: raster formats that System.Drawing decodes become pages with their bitmap; any other
-// content (a PDF, for one) is kept as one page of raw data without a bitmap, since this stand-in
-// has no PDF renderer.
+// Stand-in for Vintasoft.Imaging: ImageCollection, the pages a viewer shows or a print document
+// prints. Adding a stream or file reads it whole: raster formats that System.Drawing decodes become
+// pages with their bitmap; any other content (a PDF, for one) is kept as one page of raw data
+// without a bitmap, since this stand-in has no PDF renderer.
 using System;
-using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Drawing;
 using System.IO;
+using Vintasoft.Imaging.Codecs.Decoders;
 
 namespace Vintasoft.Imaging
 {
-    public class ImageCollection : List<VintasoftImage>
+    public class ImageCollection : Collection<VintasoftImage>
     {
+        private RenderingSettings _RenderingSettings = new RenderingSettings();
+
         public event EventHandler Changed;
+
+        /// <summary>Sets the resolution at which pages without a raster source are described.</summary>
+        public void SetRenderingSettings(RenderingSettings settings)
+        {
+            _RenderingSettings = settings ?? new RenderingSettings();
+        }
+
+        public void Add(string fileName)
+        {
+            Add(File.ReadAllBytes(fileName));
+        }
+
+        public void Add(Stream stream)
+        {
+            Add(stream, false);
+        }
 
         public void Add(Stream stream, bool closeStreamAfterUse)
         {
@@ -22,52 +41,61 @@ namespace Vintasoft.Imaging
             {
                 stream.Close();
             }
+            Add(data.ToArray());
+        }
 
-            data.Position = 0;
-            Image picture = null;
-            try
+        private void Add(byte[] data)
+        {
+            foreach (VintasoftImage page in VintasoftImage.Decode(data, _RenderingSettings.Resolution))
             {
-                picture = Image.FromStream(data);
+                Add(page);
             }
-            catch (ArgumentException)
-            {
-                // not a raster image
-            }
+        }
 
-            if (picture == null)
+        /// <summary>Removes every page and releases its bitmap.</summary>
+        public void ClearAndDisposeItems()
+        {
+            VintasoftImage[] pages = new VintasoftImage[Count];
+            CopyTo(pages, 0);
+            Clear();
+            foreach (VintasoftImage page in pages)
             {
-                Add(new VintasoftImage(data.ToArray(), null, 0));
+                page.Dispose();
             }
-            else
-            {
-                int pages = picture.GetFrameCount(System.Drawing.Imaging.FrameDimension.Page);
-                for (int i = 0; i < pages; i++)
-                {
-                    picture.SelectActiveFrame(System.Drawing.Imaging.FrameDimension.Page, i);
-                    Add(new VintasoftImage(data.ToArray(), new Bitmap(picture), i));
-                }
-                picture.Dispose();
-            }
+        }
 
+        /// <summary>Drops cached renderings; this stand-in renders nothing ahead, so there is none.</summary>
+        public void ClearCache()
+        {
+        }
+
+        protected override void InsertItem(int index, VintasoftImage item)
+        {
+            base.InsertItem(index, item);
+            OnChanged();
+        }
+
+        protected override void SetItem(int index, VintasoftImage item)
+        {
+            base.SetItem(index, item);
+            OnChanged();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            OnChanged();
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            OnChanged();
+        }
+
+        private void OnChanged()
+        {
             Changed?.Invoke(this, EventArgs.Empty);
         }
-    }
-
-    public class VintasoftImage
-    {
-        internal VintasoftImage(byte[] source, Bitmap bitmap, int pageIndex)
-        {
-            SourceData = source;
-            Bitmap = bitmap;
-            PageIndex = pageIndex;
-        }
-
-        /// <summary>The bytes the page was read from.</summary>
-        public byte[] SourceData { get; }
-
-        /// <summary>The decoded page, or null when the content is no raster image.</summary>
-        public Bitmap Bitmap { get; }
-
-        public int PageIndex { get; }
     }
 }
