@@ -21,7 +21,9 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml;
+using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Leistung = Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest.Leistung;
+using Ueberweisung = Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest.Ueberweisung;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 {

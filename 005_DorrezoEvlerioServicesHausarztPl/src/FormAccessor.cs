@@ -1,3 +1,4 @@
+using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Common;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
@@ -15,7 +16,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             _FormFactoryService = formFactoryService;
         }
 
-        public IServerForm GetFormByEntryId(long entryId)
+        public IClientForm GetFormByEntryId(long entryId)
         {
             // The entry id is passed on as a PHR record id; no other lookup is done.
             return _FormFactoryService.LoadForm(From.PhrRecordId(entryId));

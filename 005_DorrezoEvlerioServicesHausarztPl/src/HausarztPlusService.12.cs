@@ -17,7 +17,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Web;
 using System.Web.Services;
-using Medication = Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.Classes.Medication;
 
 #endregion Using-Directives
 

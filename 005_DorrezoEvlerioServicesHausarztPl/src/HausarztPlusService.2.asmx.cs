@@ -28,6 +28,7 @@ using System.Net;
 using Dorrezo.Evlerio.Beo.Arriba;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Dal.Diagnoses;
+using Leistung = Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung;
 using System.Security.Cryptography;
 using Convert = System.Convert;
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;

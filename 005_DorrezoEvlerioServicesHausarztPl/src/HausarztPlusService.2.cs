@@ -24,6 +24,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 	using Dorrezo.Evlerio.Services.Legacy.Contract;
 	using Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement;
 	using Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
+	using Leistung = Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung;
 	using Dorrezo.Fxr;
 	using Dorrezo.Common;
 	using System.CodeDom;
@@ -914,6 +915,36 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				throw new SoapException(ex.Message, new XmlQualifiedName(ex.GetType().Name));
 			}
 	    }
+
+		public Account GetAccountByID(long accountID, bool deepRequest)
+		{
+			try
+			{
+				using (DbContext dbContext = new DbContext())
+				{
+					return new AccountingDataAccess(dbContext).GetAccountByID(accountID, deepRequest);
+				}
+			}
+			catch (Exception ex)
+			{
+				throw new SoapException(ex.Message, new XmlQualifiedName(ex.GetType().Name));
+			}
+		}
+
+		public AccountFilterData GetShippingControlFilter(AccountFilterRequest req)
+		{
+			try
+			{
+				using (DbContext dbContext = new DbContext())
+				{
+					return new AccountingDataAccess(dbContext).GetShippingControlFilter(req);
+				}
+			}
+			catch (Exception ex)
+			{
+				throw new SoapException(ex.Message, new XmlQualifiedName(ex.GetType().Name));
+			}
+		}
 
         /// <summary>
         /// New simple service method to deaccount by participationID

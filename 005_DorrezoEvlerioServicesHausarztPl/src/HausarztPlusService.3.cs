@@ -22,11 +22,8 @@ using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Dal;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting;
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.XStra;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.Wrapper;
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.Hpm;
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
@@ -41,13 +38,11 @@ using Dorrezo.Fxr;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Microsoft.Web.Services3;
-using FormPrinter = Dorrezo.Evlerio.Services.HausarztPlus.Core.Forms.FormPrinter;
-using PrintControlManager = Dorrezo.Evlerio.Services.HausarztPlus.Core.Forms.PrintControlManager;
-using XmlTransformer = Dorrezo.Evlerio.Services.HausarztPlus.Core.Forms.XmlTransformer;
 using Newtonsoft.Json;
 using System.ServiceModel;
 using System.Security.AccessControl;
 using Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
+using AbstractRequest = Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest.AbstractRequest;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 {

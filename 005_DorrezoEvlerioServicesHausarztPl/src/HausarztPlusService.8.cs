@@ -21,7 +21,7 @@ using Dorrezo.Evlerio.Dal.Phr;
 using Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
 using Dorrezo.Evlerio.ServiceHostCore.AIS_Service_WebMethods;
 using Microsoft.Web.Services3;
-using HausarztPlusConstants = Dorrezo.Evlerio.Beo.HausarztPlus.HausarztPlusConstants;
+using HausarztPlusConstants = Dorrezo.Evlerio.Services.HausarztPlus.Core.HausarztPlusConstants;
 
 using System.Xml;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;

@@ -18,9 +18,6 @@ using Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting;
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.AdhocReporting;
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.HausarztPlusPatientBasis;
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.Migration.Mapper;
 using Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
 using Dorrezo.Evlerio.Services.Legacy.Patient.Contract;
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
@@ -33,6 +30,8 @@ using Microsoft.Web.Services3;
 using Newtonsoft.Json;
 
 using Teilnahmeerklaerung = Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung;
+using Leistung = Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung;
+using Schein = Dorrezo.Evlerio.Beo.ScheinManagement.Schein;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 {

@@ -1,3 +1,5 @@
+using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
+
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 {
@@ -11,6 +13,6 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
         /// </summary>
         /// <param name="entryId">The entry identifier.</param>
         /// <returns>The server form.</returns>
-        IServerForm GetFormByEntryId(long entryId);
+        IClientForm GetFormByEntryId(long entryId);
     }
 }

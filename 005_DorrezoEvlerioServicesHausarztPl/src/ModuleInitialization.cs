@@ -6,12 +6,7 @@ using Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
 using Dorrezo.Common;
 using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core;
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.DataProvider;
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.DataProvider.Wrapper;
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.BSNR;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Q36;
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Hzv22;
 using Dorrezo.FormDesigner.FormElements;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
@@ -22,9 +17,6 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
     using Dorrezo.Evlerio.Beo.Statistic;
     using Dorrezo.Evlerio.Client;
     using Dorrezo.Evlerio.Security;
-    using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Hzv22;
-    using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Hzv22.Hookup.Provider;
-    using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Hzv22.Logic.Consultation;
 
     using Microsoft.Web.Services3;
 

@@ -11,6 +11,9 @@
   using Dorrezo.Common.Data;
   using Dorrezo.Fxr.Elements;
   using Dorrezo.Fxr.Foundation;
+  using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
+  using Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung;
+  using Ueberweisung = Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest.Ueberweisung;
   
   namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
   {
@@ -82,7 +85,7 @@
                   {
                       // Each form is disposed as soon as its record is built, so the factory must
                       // read everything it needs inside this block.
-                      using (IServerForm form = FormAccessor.GetFormByEntryId(pair.Key))
+                      using (IClientForm form = FormAccessor.GetFormByEntryId(pair.Key))
                       {
                           UeberweisungFactory factory = new UeberweisungFactory(form, pair.Value, lanr);
                           CoreUeberweisungWithId coreUb = factory.CreateCoreUeberweisung();
@@ -138,14 +141,14 @@
           private long _CareProviderId;
           private List<string> _Auftraege = new List<string>();
           private List<string> _Diagnosen = new List<string>();
-          private IServerForm _Form;
+          private IClientForm _Form;
           private string _Lanr;
   
           #endregion
   
           #region Ctor + Methods
   
-          public UeberweisungFactory(IServerForm ueberweisungForm, long careProviderId, string lanr)
+          public UeberweisungFactory(IClientForm ueberweisungForm, long careProviderId, string lanr)
           {
               Guard.ArgumentNotNull(ueberweisungForm, "ueberweisungForm");
               Guard.ArgumentNotNull(lanr, "lanr");

@@ -25,6 +25,7 @@ using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Accounting;
 using Leistung = Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung;
+using Ueberweisung = Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest.Ueberweisung;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
 {

@@ -1,4 +1,3 @@
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.IV;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Contract;
 using Dorrezo.Common;
 

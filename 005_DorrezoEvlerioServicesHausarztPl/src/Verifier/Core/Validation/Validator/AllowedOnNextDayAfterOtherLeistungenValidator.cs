@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Contract;
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Common;
 using Dorrezo.Common;
 using Dorrezo.Common.Validation;
 

@@ -1,5 +1,4 @@
 using System;
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.Util;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Contract;
 using Dorrezo.Common;
 using Dorrezo.Common.Validation;

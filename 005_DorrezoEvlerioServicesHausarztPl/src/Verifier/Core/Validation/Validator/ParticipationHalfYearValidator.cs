@@ -1,6 +1,5 @@
 using System;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Contract;
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Common;
 using Dorrezo.Common;
 using Dorrezo.Common.Validation;
 

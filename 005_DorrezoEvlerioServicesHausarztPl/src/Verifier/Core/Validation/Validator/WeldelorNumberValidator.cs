@@ -1,5 +1,4 @@
 using System.Text.RegularExpressions;
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.Util;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Contract;
 using Dorrezo.Common;
 using Dorrezo.Common.Validation;
