@@ -36,10 +36,10 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
         public System.DateTime LastChange { get; set; }
         public bool OK { get; set; }
         public System.DateTime ParticipationDeclined { get; set; }
-        public System.DateTime ParticipationFrom { get; set; }
+        public System.DateTime? ParticipationFrom { get; set; }
         public Dorrezo.Evlerio.Beo.ContractManagement.ParticipationInfoType ParticipationInfo { get; set; }
-        public System.DateTime ParticipationRequested { get; set; }
-        public System.DateTime ParticipationUntil { get; set; }
+        public System.DateTime? ParticipationRequested { get; set; }
+        public System.DateTime? ParticipationUntil { get; set; }
         public bool ParticipationValidAt(System.DateTime p0) { throw new NotImplementedException(); }
         public System.DateTime PatientCancellationDate { get; set; }
         public long PatientId { get; set; }

@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
     {
         public System.Collections.Generic.List<Dorrezo.Common.DataContainer.ErrorMessage> CheckDiagnosisRules(object p0, Dorrezo.Evlerio.Beo.PatientManagement.Patient p1, object p2, object p3, string p4, bool p5) { throw new NotImplementedException(); }
         public Dorrezo.Evlerio.Beo.Diagnoses.CustomBase CustomDiagnosis { get; set; }
-        public System.DateTime Date { get; set; }
+        public System.DateTime? Date { get; set; }
         public Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness FK6003 { get; set; }
         public Dorrezo.Evlerio.Beo.Diagnoses.SideLocalization FK6004 { get; set; }
         public System.Collections.Generic.List<string> FK6006 { get; set; }

@@ -11,7 +11,7 @@ namespace Dorrezo.Evlerio.Beo.Forms
         public System.DateTime CreationDate { get; set; }
         public System.DateTime EgkExportDate { get; set; }
         public string FormularInstanceDescription { get; set; }
-        public long FormularInstanceID { get; set; }
+        public long? FormularInstanceID { get; set; }
         public string FormularInstanceName { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Forms.FormularSheet> FormularSheets { get; set; }
         public Dorrezo.Evlerio.Beo.Forms.FormularSize FormularSize { get; set; }

@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Beo.Medication
     public partial class ContinuousMedication
     {
         public string Amount { get; set; }
-        public long ContinuousMedicationID { get; set; }
+        public long? ContinuousMedicationID { get; set; }
         public string Directions { get; set; }
         public System.DateTime? IntakeEnd { get; set; }
         public System.DateTime IntakeStart { get; set; }

@@ -18,7 +18,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public System.Xml.XmlDocument CDA { get; set; }
         public string CDAVersion { get; set; }
         public void CheckU9BOForDefaults() { throw new NotImplementedException(); }
-        public System.DateTime Date { get; set; }
+        public System.DateTime? Date { get; set; }
         public void FillSignature() { throw new NotImplementedException(); }
         public bool IsCheckActive { get; set; }
         public object Key { get; set; }

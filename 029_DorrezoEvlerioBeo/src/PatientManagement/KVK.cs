@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string AnschriftZusatz { get; set; }
         public virtual System.DateTime? ApprovalDate { get; set; }
         public virtual BesonderePersonengruppe BesPersonengruppe { get; set; }
-        public virtual int CardType { get; set; }
+        public virtual KVKCardType CardType { get; set; }
         public virtual string CDMVersion { get; set; }
         public virtual string City { get; set; }
         public virtual void CopyPruefungsnachweiseFromOthereGK() { throw new NotImplementedException(); }
@@ -22,7 +22,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string FirstName { get; set; }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Gender { get; set; }
         public virtual string GetCityforFormsHeader(bool p0, int? p1) { throw new NotImplementedException(); }
-        public virtual object GetInsuranceType() { throw new NotImplementedException(); }
+        public virtual InsuranceTypes GetInsuranceType() { throw new NotImplementedException(); }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.InsurantTypes GetInsurantType() { throw new NotImplementedException(); }
         public virtual object GetKTArt(int p0) { throw new NotImplementedException(); }
         public static int GetQuarter() { throw new NotImplementedException(); }
@@ -32,7 +32,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string IK { get; set; }
         public virtual object ImportDate { get; set; }
         public virtual object InsuranceType { get; set; }
-        public virtual int InsurantType { get; set; }
+        public virtual InsurantTypes InsurantType { get; set; }
         public virtual bool IsApproved { get; set; }
         public virtual bool IsApprovedForQuarter(System.DateTime p0) { throw new NotImplementedException(); }
         public static bool IseGKMembershipIdValid(string p0) { throw new NotImplementedException(); }
@@ -46,7 +46,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual bool IsValidVersichertenstatus() { throw new NotImplementedException(); }
         public virtual long KVKID { get; set; }
         public virtual string KVName { get; set; }
-        public virtual System.DateTime LastRead { get; set; }
+        public virtual System.DateTime? LastRead { get; set; }
         public virtual string MembershipID { get; set; }
         public virtual string Name { get; set; }
         public virtual string NameAffix { get; set; }
@@ -66,8 +66,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string StreetOhneHN { get; set; }
         public virtual string Title { get; set; }
         public virtual Dorrezo.Common.DataContainer.ValidationResultSet Validate(bool p0, System.DateTime p1, bool p2) { throw new NotImplementedException(); }
-        public virtual System.DateTime ValidFrom { get; set; }
-        public virtual System.DateTime ValidUntil { get; set; }
+        public virtual System.DateTime? ValidFrom { get; set; }
+        public virtual System.DateTime? ValidUntil { get; set; }
         public virtual string Versichertenstatus { get; set; }
         public virtual bool Visible { get; set; }
         public virtual string VKNR { get; set; }

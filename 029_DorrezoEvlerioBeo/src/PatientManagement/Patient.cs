@@ -41,11 +41,11 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual long DefaultPhoneID { get; set; }
         public virtual string DefaultPhoneNumber { get; set; }
         public virtual object DefaultPhoneType { get; set; }
-        public virtual int DistanceToPractice { get; set; }
+        public virtual PracticeDistance DistanceToPractice { get; set; }
         public virtual object EastWest { get; set; }
         public virtual string EmailPrivate { get; set; }
         public virtual string EmailWork { get; set; }
-        public virtual object Employments { get; set; }
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Employment> Employments { get; set; }
         public virtual object Exemption { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Exemption> ExemptionList { get; set; }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.ExternalPatientKeyCollection ExternalPatientKeys { get; set; }
@@ -89,7 +89,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual bool IsRefund { get; set; }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK KVK { get; set; }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK[] KVKs { get; set; }
-        public virtual int Language { get; set; }
+        public virtual Languages Language { get; set; }
         public virtual System.DateTime LastSeen { get; set; }
         public virtual string LetterAddress { get; set; }
         public virtual string LetterSalutation { get; set; }
@@ -99,7 +99,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string NameFirstnameBirthDate { get; set; }
         public virtual object NameFirstnameWOT { get; set; }
         public virtual char NamePatientNumber(bool p0) { throw new NotImplementedException(); }
-        public virtual int Nationality { get; set; }
+        public virtual Nationality Nationality { get; set; }
         public virtual string Note { get; set; }
         public virtual int NumberOfBirths { get; set; }
         public virtual int NumberOfChildren { get; set; }
@@ -115,7 +115,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual long PatientNumber { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry> PatientRecordEntries { get; set; }
         public virtual bool PatientSignature { get; set; }
-        public virtual System.DateTime PatientSince { get; set; }
+        public virtual System.DateTime? PatientSince { get; set; }
         public virtual bool PatientsProvision { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Diagnoses.PermanentDiagnosis> PermanentDiagnoses { get; set; }
         public virtual string PhoneMobile { get; set; }
@@ -150,7 +150,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual object ToCDAPatientRole(object p0) { throw new NotImplementedException(); }
         public virtual string ToCustomString(object p0, object p1) { throw new NotImplementedException(); }
         public virtual Dorrezo.Common.FHIR.DiMus_Common.FHIRPatient ToFHIRPatient() { throw new NotImplementedException(); }
-        public virtual object TreatmentRelations { get; set; }
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.TreatmentRelation> TreatmentRelations { get; set; }
         public virtual int VarianceInDays { get; set; }
         public virtual bool VIP { get; set; }
         public virtual string VorsatzWort { get; set; }

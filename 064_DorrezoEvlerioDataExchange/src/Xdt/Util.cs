@@ -111,23 +111,23 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt
             // exception.
             if ("E".Equals(findingtypeString))
             {
-                return Dorrezo.Evlerio.Beo.Lab.FindingType.REP_TEIL;
+                return Dorrezo.Evlerio.Beo.Lab.FindingType.Endbefund;
             }
             else if ("T".Equals(findingtypeString))
             {
-                return Dorrezo.Evlerio.Beo.Lab.FindingType.REP_FINAL;
+                return Dorrezo.Evlerio.Beo.Lab.FindingType.Teilbefund;
             }
             else if ("V".Equals(findingtypeString))
             {
-                return Dorrezo.Evlerio.Beo.Lab.FindingType.REP_VORLAEUFIG;
+                return Dorrezo.Evlerio.Beo.Lab.FindingType.VorlaeufigerBefund;
             }
             else if ("A".Equals(findingtypeString))
             {
-                return Dorrezo.Evlerio.Beo.Lab.FindingType.REP_ANDERWEITIG;
+                return Dorrezo.Evlerio.Beo.Lab.FindingType.Archivbefund;
             }
             else if ("N".Equals(findingtypeString))
             {
-                return Dorrezo.Evlerio.Beo.Lab.FindingType.REP_NEGATIV;
+                return Dorrezo.Evlerio.Beo.Lab.FindingType.Nachforderung;
             }
             throw new InvalidSourceDataException();
         }
@@ -280,19 +280,19 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt
 
             if ("G".Equals(fieldkey6003, StringComparison.InvariantCultureIgnoreCase) || "gesichert".Equals(fieldkey6003, StringComparison.InvariantCultureIgnoreCase))
             {
-                certaintyFlag = Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.CONFIRMED;
+                certaintyFlag = Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.Assured;
             }
             else if ("Z".Equals(fieldkey6003, StringComparison.InvariantCultureIgnoreCase) || "Z.n.".Equals(fieldkey6003, StringComparison.InvariantCultureIgnoreCase) || "Zustand nach".Equals(fieldkey6003, StringComparison.InvariantCultureIgnoreCase))
             {
-                certaintyFlag = Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.STATE_AFTER_TREATMENT;
+                certaintyFlag = Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.ConditionAfter;
             }
             else if ("A".Equals(fieldkey6003, StringComparison.InvariantCultureIgnoreCase) || "A.v.".Equals(fieldkey6003, StringComparison.InvariantCultureIgnoreCase) || "Aussschluss von".Equals(fieldkey6003, StringComparison.InvariantCultureIgnoreCase))
             {
-                certaintyFlag = Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.EXCLUSION_OF;
+                certaintyFlag = Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.ExclusionOf;
             }
             else if ("V".Equals(fieldkey6003, StringComparison.InvariantCultureIgnoreCase) || "V.a.".Equals(fieldkey6003, StringComparison.InvariantCultureIgnoreCase) || "Verdacht auf".Equals(fieldkey6003, StringComparison.InvariantCultureIgnoreCase))
             {
-                certaintyFlag = Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.SUSPICION_OF;
+                certaintyFlag = Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.SuspicionOf;
             }
 
             return certaintyFlag;
@@ -311,19 +311,19 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt
 
             if ("K".Equals(fieldkey6004, StringComparison.InvariantCultureIgnoreCase) || "keine".Equals(fieldkey6004, StringComparison.InvariantCultureIgnoreCase))
             {
-                sidelocalizationFlag = Dorrezo.Evlerio.Beo.Diagnoses.SideLocalization.UNDEFINED;
+                sidelocalizationFlag = Dorrezo.Evlerio.Beo.Diagnoses.SideLocalization.None;
             }
             else if ("B".Equals(fieldkey6004, StringComparison.InvariantCultureIgnoreCase) || "P".Equals(fieldkey6004, StringComparison.InvariantCultureIgnoreCase) || "beidseits".Equals(fieldkey6004, StringComparison.InvariantCultureIgnoreCase) || "beidseitig".Equals(fieldkey6004, StringComparison.InvariantCultureIgnoreCase))
             {
-                sidelocalizationFlag = Dorrezo.Evlerio.Beo.Diagnoses.SideLocalization.BOTH;
+                sidelocalizationFlag = Dorrezo.Evlerio.Beo.Diagnoses.SideLocalization.BothSides;
             }
             else if ("L".Equals(fieldkey6004, StringComparison.InvariantCultureIgnoreCase) || "links".Equals(fieldkey6004, StringComparison.InvariantCultureIgnoreCase))
             {
-                sidelocalizationFlag = Dorrezo.Evlerio.Beo.Diagnoses.SideLocalization.LEFT;
+                sidelocalizationFlag = Dorrezo.Evlerio.Beo.Diagnoses.SideLocalization.Left;
             }
             else if ("R".Equals(fieldkey6004, StringComparison.InvariantCultureIgnoreCase) || "rechts".Equals(fieldkey6004, StringComparison.InvariantCultureIgnoreCase))
             {
-                sidelocalizationFlag = Dorrezo.Evlerio.Beo.Diagnoses.SideLocalization.RIGHT;
+                sidelocalizationFlag = Dorrezo.Evlerio.Beo.Diagnoses.SideLocalization.Right;
             }
 
             return sidelocalizationFlag;
