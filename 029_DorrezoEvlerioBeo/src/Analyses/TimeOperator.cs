@@ -36,6 +36,8 @@ namespace Dorrezo.Evlerio.Beo.Analyses
     [DisplayText("Jahresanfang (JA)")]
     JA,
     [DisplayText("Jahresende (JE)")]
-    JE
+    JE,
+    [DisplayText("Unendlich")]
+    unendlich
   }
 }

@@ -306,7 +306,7 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
 
             Dorrezo.Common.FHIR.eAU.eAUConditionICD DiagnoseAsICD = new Dorrezo.Common.FHIR.eAU.eAUConditionICD(YearOfIllness);
             DiagnoseAsICD.ClinicalStatus = Dorrezo.Common.FHIR.DiMus_Common.ConditionClinicalStatus.active;
-            DiagnoseAsICD.VerificationStatus = Dorrezo.Common.FHIR.DiMus_Common.ConditionVerificationStatus.Confirmed;
+            DiagnoseAsICD.VerificationStatus = Dorrezo.Common.FHIR.DiMus_Common.ConditionVerificationStatus.confirmed;
             DiagnoseAsICD.ICDCode = IcdCode;
             DiagnoseAsICD.Seitenlokalisation = SideLocalization;
             DiagnoseAsICD.Diagnosesicherheit = DiagnosisSureness;

@@ -13,7 +13,7 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
         public System.Collections.Generic.List<string> FK3676 { get; set; }
         public System.Collections.Generic.List<string> FK3677 { get; set; }
         public bool IsAbrechnungsrelevant { get; set; }
-        public long PermanentDiagnosis { get; set; }
+        public Dorrezo.Evlerio.Beo.Diagnoses.PermanentDiagnosis PermanentDiagnosis { get; set; }
         public long PermanentScheinDiagnosisId { get; set; }
         public long ScheinId { get; set; }
         public Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }

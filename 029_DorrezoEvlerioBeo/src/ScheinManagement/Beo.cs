@@ -36,7 +36,11 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         /// values.
         /// </summary>
         [DisplayText("Kostenerstattung")]
-        DmpKostenerstattung = 11
+        DmpKostenerstattung = 11,
+        [DisplayText("Storno")]
+        StornoSchein = 12,
+        [DisplayText("Präfix")]
+        PraefixSchein = 13
     }
     /// <summary>
     /// The underlying type is byte, so every value must stay within 0 to 255. The numbers are
@@ -91,7 +95,15 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         /// </summary>
         CommunicationSchein = 97,
         PrivatSchein = 98,
-        IGELSchein = 99
+        IGELSchein = 99,
+        ArztAmtGemein = 100,
+        Bundeswehr = 101,
+        GebManager2000 = 102,
+        Polizei = 103,
+        Rehabilitationstraeger = 104,
+        TechnikerKrankenkasseDaten = 105,
+        Igel = 106,
+        Privat = 107
     }
     /// <summary>
     /// None is 0 and the later members take 1 to 4 implicitly, so their order fixes their numbers.
@@ -131,7 +143,12 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         /// The inactive variant invoice recipient will be used
         /// for billing.
         /// </summary>
-        InactiveOnSchein
+        InactiveOnSchein,
+
+        /// <summary>
+        /// The invoice is mailed to the patient.
+        /// </summary>
+        MailToPatient
     }
     /// <summary>
     /// Alle is -1, so the next member, Privat, gets 0 implicitly and each later member is one
@@ -645,7 +662,9 @@ namespace Dorrezo.Evlerio.Beo.Text
         [DisplayText("Bescheinigung")]
         Attestation,
         [DisplayText("Arztbrief")]
-        PhysicianLetter
+        PhysicianLetter,
+        [DisplayText("")]
+        Undefined = -1
     }
     /// <summary>
     /// This enumeration represents the names of group containers

@@ -57,6 +57,13 @@ namespace Dorrezo.Evlerio.Beo.Vaccination
 		/// </summary>
         [DisplayText("Nachholimpfung")]
 		CatchUpVaccination = 4,
+
+		[DisplayText("1. Auffrischimpfung")]
+		FirstBooster = 5,
+		[DisplayText("2. Auffrischimpfung")]
+		SecondBooster = 6,
+		[DisplayText("3. Auffrischimpfung")]
+		ThirdBooster = 7,
 	}
 
 	/// <summary>

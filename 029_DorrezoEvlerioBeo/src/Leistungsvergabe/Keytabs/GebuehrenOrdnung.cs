@@ -57,6 +57,8 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs
         /// Hausarztvertrag
         /// </summary>
         [DisplayText("HzV", false)]
-        WELDELOR = 99
+        WELDELOR = 99,
+        [DisplayText("SwissDRG", false)]
+        SwissDRG = 100
     }
 }
