@@ -150,10 +150,10 @@ namespace Dorrezo.Evlerio.Security.S3C
             // the rule's DS is empty), and SL is equal (or SL is not specified in the rule).
             // Exists uses the same predicate as the FindAll below, so the two must be changed
             // together.
-            if (checkFor == ItemsChoiceType2.eq && this.Diagnoses.Exists(delegate(S3CDiagnosis p) { return ((!isLike && p.ICD.Equals(icd)) || (isLike && p.ICD.StartsWith(icd))) && (string.IsNullOrEmpty(val.icd.DS.ToString()) || p.DS.Equals(val.icd.DS.ToString())) && ((val.icd.SLSpecified && p.SL.Equals(val.icd.SL)) || !val.icd.SLSpecified); }))
+            if (checkFor == ItemsChoiceType2.eq && this.Diagnoses.Exists(delegate(S3CDiagnosis p) { return ((!isLike && p.ICD.Equals(icd)) || (isLike && p.ICD.StartsWith(icd))) && (string.IsNullOrEmpty(val.icd.DS.ToString()) || p.DS.Equals(val.icd.DS.ToString())) && ((val.icd.SLSpecified && p.SL.Equals(val.icd.SL.ToString())) || !val.icd.SLSpecified); }))
             {
                 // heck for the time criterias
-                foreach (S3CDiagnosis currDiag in this.Diagnoses.FindAll(delegate(S3CDiagnosis p) { return ((!isLike && p.ICD.Equals(icd)) || (isLike && p.ICD.StartsWith(icd))) && (string.IsNullOrEmpty(val.icd.DS.ToString()) || p.DS.Equals(val.icd.DS.ToString())) && ((val.icd.SLSpecified && p.SL.Equals(val.icd.SL)) || !val.icd.SLSpecified); }))
+                foreach (S3CDiagnosis currDiag in this.Diagnoses.FindAll(delegate(S3CDiagnosis p) { return ((!isLike && p.ICD.Equals(icd)) || (isLike && p.ICD.StartsWith(icd))) && (string.IsNullOrEmpty(val.icd.DS.ToString()) || p.DS.Equals(val.icd.DS.ToString())) && ((val.icd.SLSpecified && p.SL.Equals(val.icd.SL.ToString())) || !val.icd.SLSpecified); }))
                 {
                     // With a time restriction, each matching diagnosis is tested against the range
                     // using its own date, and the first one that fits wins. Without a restriction,

@@ -1,12 +1,24 @@
 using System;
-using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Security.S3C
 {
+    /// <summary>
+    /// A patient's procedure (fee schedule cypher) as the S3C rules check it.
+    /// </summary>
     [Serializable]
-    public partial class S3CCypher
+    public partial class S3CCypher : S3CBaseInformation
     {
-        public object Cypher { get; set; }
-        public System.DateTime Date { get; set; }
+        public S3CCypher()
+        {
+        }
+
+        public S3CCypher(string id, DateTime date, string cypher)
+        {
+            ID = id;
+            Date = date;
+            Cypher = cypher;
+        }
+
+        public string Cypher { get; set; }
     }
 }

@@ -1,16 +1,28 @@
 using System;
-using System.Collections.Generic;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
 
 namespace Dorrezo.Evlerio.Security.S3C
 {
     [Serializable]
-    public partial class pzn
+    [GeneratedCode("xsd", "4.8.3928.0")]
+    [XmlType(AnonymousType = true, Namespace = "urn:ehd/001")]
+    [XmlRoot(Namespace = "urn:ehd/001", IsNullable = false)]
+    public partial class pzn : medicine_form_imm_type
     {
-        public object autidem { get; set; }
+        [XmlAttribute]
+        public bool autidem { get; set; }
+
+        [XmlIgnore]
         public bool autidemSpecified { get; set; }
+
+        [XmlAttribute]
         public string color { get; set; }
+
+        [XmlAttribute]
         public string prioritaet { get; set; }
-        public object V { get; set; }
+
+        [XmlAttribute]
         public string vertragspreis { get; set; }
     }
 }

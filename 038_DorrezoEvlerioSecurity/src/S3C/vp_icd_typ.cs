@@ -6,6 +6,6 @@ namespace Dorrezo.Evlerio.Security.S3C
     [Serializable]
     public partial class vp_icd_typ : vergleichswert_typ
     {
-        public object icd { get; set; }
+        public diagnose_typ icd { get; set; }
     }
 }

@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
     public partial class ContractDocument
     {
         public bool CareProviderDocument { get; set; }
-        public object CareProviderSortNumber { get; set; }
+        public int CareProviderSortNumber { get; set; }
         public string IcfName { get; set; }
         public System.DateTime IcfValidFrom { get; set; }
         public string IdentifyingName { get; set; }
@@ -15,9 +15,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         public bool IsPdf { get; set; }
         public bool IsURL { get; set; }
         public string Name { get; set; }
-        public int OKV { get; set; }
+        public long OKV { get; set; }
         public bool PatientDocument { get; set; }
-        public object PatientSortNumber { get; set; }
+        public int PatientSortNumber { get; set; }
         public string PDFFileName { get; set; }
         public string Type { get; set; }
         public bool Visible { get; set; }
