@@ -1134,6 +1134,10 @@ namespace Dorrezo.Evlerio.Security
         /// <param name="from">Gültig ab</param>
         /// <param name="until">Gültig bis</param>
         /// <returns>True wenn Vertrag vorhanden, ansonsten False</returns>
+        public static bool ExistsCareProviderParticipation(string identifyingName, long costcenterId, DateTime from)
+        {
+            return ExistsCareProviderParticipation(identifyingName, costcenterId, from, default(DateTime?));
+        }
         public static bool ExistsCareProviderParticipation(string identifyingName, long costcenterId, DateTime from, DateTime? until)
         {
             bool result = false;

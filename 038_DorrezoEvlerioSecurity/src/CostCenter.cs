@@ -1115,12 +1115,12 @@ namespace Dorrezo.Evlerio.Security
             object value = _Row[name];
             return value == null || value is DBNull ? def : Convert.ToInt32(value);
         }
-        public long ToInt64(string name, int def)
+        public long ToInt64(string name, long def = 0)
         {
             object value = _Row[name];
             return value == null || value is DBNull ? def : Convert.ToInt64(value);
         }
-        public string ToString(string name, string def)
+        public string ToString(string name, string def = null)
         {
             object value = _Row[name];
             return value == null || value is DBNull ? def : Convert.ToString(value);

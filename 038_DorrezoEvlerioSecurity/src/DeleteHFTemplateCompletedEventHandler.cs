@@ -11,6 +11,8 @@ namespace Dorrezo.Evlerio.Security
 
     public enum HFType
     {
+        Unknown = 0,
+
         PhysicianLetter = 11,
 
         Attestation,

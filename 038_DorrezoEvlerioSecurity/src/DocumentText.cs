@@ -119,7 +119,7 @@ namespace Dorrezo.Evlerio.Security
             this._Data = new DocumentTextData();
             this._Data.DocumentTextID = helper.ToInt64("DocumentTextID", 0);
             this._Data.DunningStateId = helper.ToInt64("DunningStateID", 0);
-            this._Data.DocType = (Security.TypeOfDocument)helper.ToInt32("DocumentType", (int)Security.TypeOfDocument.Invoice);
+            this._Data.DocType = (TypeOfDocument)helper.ToInt32("DocumentType", (int)TypeOfDocument.Invoice);
             this._Data.Header = helper.ToString("Header", string.Empty);
             this._Data.Salutation = helper.ToString("Salutation", string.Empty);
             this._Data.StartText = helper.ToString("StartText", string.Empty);

@@ -11,5 +11,9 @@ namespace Dorrezo.Evlerio.Security
         CostCenter,
         
         CareProvider,
+
+        Invoice,
+
+        User,
     }
 }

@@ -267,6 +267,10 @@ namespace Dorrezo.Evlerio.Security
         /// </summary>
         /// <param name="message">Exception Message.</param>
         /// <param name="offendingField">FieldInfo of the property from the database object wich is not valid.</param>
+        public ValidationException(String message) : base(message)
+        {
+        }
+
         public ValidationException(String message, FieldInfo offendingField) : base(message)
         {
             _Field = offendingField;

@@ -8,6 +8,7 @@ namespace Dorrezo.Evlerio.Security {
         /// These are single choices, with All as 0, and are not bit values. Use AccountingSet to
         /// combine kinds.
         /// </summary>
+        Unknown = -1,
         All = 0,
         Gesetzlich = 1,
         Privat = 2,

@@ -8,6 +8,7 @@ namespace Dorrezo.Evlerio.Security
     public enum UserTypes
     {
         UnDefined = 0,
+        User = 1,
         Administrator = 255,
         DORREZOAdmin = -65536,
     }

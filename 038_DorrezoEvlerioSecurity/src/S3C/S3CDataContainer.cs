@@ -38,7 +38,7 @@ namespace Dorrezo.Evlerio.Security.S3C
         public System.DateTime GetRegistrationDate(string p0, object p1, bool p2) { throw new NotImplementedException(); }
         public bool HasCareProviderCriterias(object p0, System.DateTime p1) { throw new NotImplementedException(); }
         public bool HasFunction(string p0, System.DateTime p1) { throw new NotImplementedException(); }
-        public bool IsIkOf(object p0, object p1) { throw new NotImplementedException(); }
+        public bool IsIkOf(Dorrezo.Evlerio.Security.CostCenterBase p0, string p1, System.DateTime p2) { throw new NotImplementedException(); }
         public bool IsInRegion(Dorrezo.Evlerio.Security.CostCenterBase p0, System.DateTime p1) { throw new NotImplementedException(); }
         public object VD { get; set; }
     }

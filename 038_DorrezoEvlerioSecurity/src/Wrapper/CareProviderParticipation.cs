@@ -18,9 +18,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         public string IdentifyingContractName { get; set; }
         public bool IsDeleted { get; set; }
         public string LANR { get; set; }
-        public System.DateTime ParticipationFrom { get; set; }
+        public System.DateTime? ParticipationFrom { get; set; }
         public object ParticipationSegmentId { get; set; }
-        public System.DateTime ParticipationUntil { get; set; }
+        public System.DateTime? ParticipationUntil { get; set; }
         public System.DateTime RequestDate { get; set; }
         public object TimeSegment { get; set; }
         public Dorrezo.Evlerio.Security.Wrapper.ParticipationType TypeOfParticipation { get; set; }
