@@ -710,55 +710,55 @@ namespace Dorrezo.Evlerio.Module.Patient
 
         private void additionalPatientData_LinkClicked(object sender, EventArgs e)
         {
-            Dorrezo.Evlerio.Client.DocumentView.PatientDocument.ShowPatient(
+            Dorrezo.Evlerio.Module.Patient.PatientDocument.ShowPatient(
                 _SelectedPatientData.Patient.PatientID,
                 Dorrezo.Evlerio.Module.Patient.PatientManagement.Library.PMSubviewChoice.AdditionalPatientData);
         }
 
         private void pbZusatzdaten_Click(object sender, EventArgs e)
         {
-            Dorrezo.Evlerio.Client.DocumentView.PatientDocument.ShowPatient(
+            Dorrezo.Evlerio.Module.Patient.PatientDocument.ShowPatient(
                 _SelectedPatientData.Patient.PatientID,
                 PMSubviewChoice.AdditionalPatientData);
         }
 
         private void _lSozialAnamnese_Click(object sender, EventArgs e)
         {
-            Dorrezo.Evlerio.Client.DocumentView.PatientDocument.ShowPatient(
+            Dorrezo.Evlerio.Module.Patient.PatientDocument.ShowPatient(
                 _SelectedPatientData.Patient.PatientID,
                 PMSubviewChoice.SocialAnamnesis);
         }
 
         private void _pbSozAnamnese_Click(object sender, EventArgs e)
         {
-            Dorrezo.Evlerio.Client.DocumentView.PatientDocument.ShowPatient(
+            Dorrezo.Evlerio.Module.Patient.PatientDocument.ShowPatient(
                 _SelectedPatientData.Patient.PatientID,
                 PMSubviewChoice.SocialAnamnesis);
         }
 
         private void _lKarteikarte_Click(object sender, EventArgs e)
         {
-            Dorrezo.Evlerio.Client.DocumentView.PatientDocument.ShowPatient(
+            Dorrezo.Evlerio.Module.Patient.PatientDocument.ShowPatient(
                 _SelectedPatientData.Patient.PatientID,
                 PMSubviewChoice.PatientHealthRecord);
         }
 
         private void _pbKarteikarte_Click(object sender, EventArgs e)
         {
-            Dorrezo.Evlerio.Client.DocumentView.PatientDocument.ShowPatient(
+            Dorrezo.Evlerio.Module.Patient.PatientDocument.ShowPatient(
                 _SelectedPatientData.Patient.PatientID,
                 PMSubviewChoice.PatientHealthRecord);
         }
         private void _lStammdaten_Click(object sender, EventArgs e)
         {
-            Dorrezo.Evlerio.Client.DocumentView.PatientDocument.ShowPatient(
+            Dorrezo.Evlerio.Module.Patient.PatientDocument.ShowPatient(
                 _SelectedPatientData.Patient.PatientID,
                 PMSubviewChoice.RootData);
         }
 
         private void _pbStammdaten_Click(object sender, EventArgs e)
         {
-            Dorrezo.Evlerio.Client.DocumentView.PatientDocument.ShowPatient(
+            Dorrezo.Evlerio.Module.Patient.PatientDocument.ShowPatient(
                 _SelectedPatientData.Patient.PatientID,
                 PMSubviewChoice.RootData);
         }
@@ -831,21 +831,21 @@ namespace Dorrezo.Evlerio.Module.Patient
 
         private void _pbVertraege_Click(object sender, EventArgs e)
         {
-            Dorrezo.Evlerio.Client.DocumentView.PatientDocument.ShowPatient(
+            Dorrezo.Evlerio.Module.Patient.PatientDocument.ShowPatient(
                 _SelectedPatientData.Patient.PatientID,
                 PMSubviewChoice.PatientContracts);
         }
 
         private void _lVertraege_Click(object sender, EventArgs e)
         {
-            Dorrezo.Evlerio.Client.DocumentView.PatientDocument.ShowPatient(
+            Dorrezo.Evlerio.Module.Patient.PatientDocument.ShowPatient(
                 _SelectedPatientData.Patient.PatientID,
                 PMSubviewChoice.PatientContracts);
         }
 
         private void _lSchein_Click(object sender, EventArgs e)
         {
-            Dorrezo.Evlerio.Client.DocumentView.PatientDocument.ShowPatient(
+            Dorrezo.Evlerio.Module.Patient.PatientDocument.ShowPatient(
                 _SelectedPatientData.Patient.PatientID,
                 PMSubviewChoice.RootData);
             // The schein management sub-view is added only once per document. If the service

@@ -1,0 +1,388 @@
+using System;
+using System.Windows.Forms;
+using Dorrezo.Evlerio.Beo.Phr;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Client.DocumentView;
+using Dorrezo.Evlerio.Client.Layouts;
+using Dorrezo.Evlerio.Client.Services;
+using Dorrezo.Evlerio.Client.Services.Medication;
+using Dorrezo.Evlerio.Module.Patient.AdditionalPatientInformations.Search;
+using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
+using Dorrezo.Evlerio.Beo.PatientManagement;
+using BeoPatient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
+
+namespace Dorrezo.Evlerio.Module.Patient
+{
+    /// <summary>
+    /// The document of one opened patient: one child window per patient, found again by
+    /// <see cref="GenerateID"/>, with the master data, record (Phr), contract and additional views.
+    /// </summary>
+    public class PatientDocument : Document
+    {
+        public const string KeyPatientView = "PatientMainView";
+        public const string KeyPhr = "KeyPhr";
+        public const string KeyContracts = "PatientContracts";
+        public const string KeyAdditionalData = "AddPMInfo";
+        public const string KeySocialAnamnesis = "SocialAnamnesis";
+        public const string KeyNFDMDPE = "NFDMDPE";
+        public const string KeyRecall = "KeyRecall";
+
+        private readonly BeoPatient _SelectedPatient;
+        private readonly PatientViewMode _ViewMode;
+        private readonly string _ShortTitle;
+        private RecordEntryCallbackDelegate _Callback;
+        private Guid _ServiceCallId;
+
+        public PatientDocument(BeoPatient patient)
+            : this(patient, PatientViewMode.View, null)
+        {
+        }
+
+        public PatientDocument(BeoPatient patient, PatientViewMode viewMode, string shortTitle)
+        {
+            _SelectedPatient = patient;
+            _ViewMode = viewMode;
+            _ShortTitle = shortTitle;
+            IsPatientDocument = true;
+        }
+
+        /// <summary>Raised by views when the patient's data were changed, so the others reload.</summary>
+        public event PMLibrary.PatientDocumentChangedDelegate PatientDataChangedEvent;
+
+        public BeoPatient SelectedPatient
+        {
+            get { return _SelectedPatient; }
+        }
+
+        public PatientViewMode ViewMode
+        {
+            get { return _ViewMode; }
+        }
+
+        /// <summary>Whether opening the document is recorded as "patient opened".</summary>
+        public bool SetPatientOpened { get; set; }
+
+        /// <summary>End of the patient's ePA consent, shown in the status bar by the record view.</summary>
+        public DateTime ePAValidTo { get; set; }
+
+        public static string GenerateID(long patientId)
+        {
+            return typeof(PatientDocument).FullName + patientId;
+        }
+
+        public override string DocumentId
+        {
+            get { return _SelectedPatient == null ? typeof(PatientDocument).FullName : GenerateID(_SelectedPatient.PatientID); }
+        }
+
+        public override string Title
+        {
+            get
+            {
+                if (!String.IsNullOrEmpty(_ShortTitle))
+                    return _ShortTitle;
+                return _SelectedPatient == null ? String.Empty : _SelectedPatient.ToString();
+            }
+        }
+
+        public override string ToString()
+        {
+            return _SelectedPatient == null ? base.ToString() : _SelectedPatient.ToString();
+        }
+
+        #region ShowPatient
+
+        public static PatientDocument ShowPatient(long patientId)
+        {
+            return ShowPatient(patientId, PMSubviewChoice.RootData, true);
+        }
+
+        public static PatientDocument ShowPatient(long patientId, PMSubviewChoice subview)
+        {
+            return ShowPatient(patientId, subview, true);
+        }
+
+        /// <summary>
+        /// Brings the patient's open document to front, or loads the patient and opens a new one,
+        /// then activates the chosen view. Returns null when the patient can't be loaded.
+        /// </summary>
+        public static PatientDocument ShowPatient(long patientId, PMSubviewChoice subview, bool setPatientOpened)
+        {
+            PatientDocument document = AppRuntime.LayoutManager.FindDocument(GenerateID(patientId)) as PatientDocument;
+            if (document == null)
+            {
+                BeoPatient patient = ServiceManager.GetService<IPatientManagementService>().GetPatientByID(patientId, AppRuntime.MainWindow);
+                if (patient == null)
+                    return null;
+                document = new PatientDocument(patient);
+            }
+            document.SetPatientOpened = setPatientOpened;
+            Show(document);
+            document.ActivateSubView(subview);
+            return document;
+        }
+
+        public static PatientDocument ShowPatient(long patientId, PatientSubviewChoice subview, bool setPatientOpened)
+        {
+            return ShowPatient(patientId, ToPMSubview(subview), setPatientOpened);
+        }
+
+        /// <summary>Opens a document for a patient already in hand (new admissions, card reads).</summary>
+        public static PatientDocument ShowPatient(BeoPatient patient, PatientViewMode viewMode, string shortTitle)
+        {
+            PatientDocument document = null;
+            if (patient.PatientID > 0)
+                document = AppRuntime.LayoutManager.FindDocument(GenerateID(patient.PatientID)) as PatientDocument;
+            if (document == null)
+                document = new PatientDocument(patient, viewMode, shortTitle);
+            Show(document);
+            document.ActivateSubView(PMSubviewChoice.RootData);
+            return document;
+        }
+
+        private static void Show(PatientDocument document)
+        {
+            if (document.ChildWindow == null)
+                AppRuntime.LayoutManager.CreateChildWindow(document, document.Title);
+            else
+                document.ChildWindow.BringToFront();
+        }
+
+        private static PMSubviewChoice ToPMSubview(PatientSubviewChoice subview)
+        {
+            switch (subview)
+            {
+                case PatientSubviewChoice.Diagnosis:
+                case PatientSubviewChoice.DiagnosenUndHinweise:
+                case PatientSubviewChoice.Anamnesis_OBVINOR:
+                case PatientSubviewChoice.Anamnesis_WELDELOR:
+                    return PMSubviewChoice.PatientHealthRecord;
+                case PatientSubviewChoice.ParticipationSubview:
+                    return PMSubviewChoice.PatientContracts;
+                case PatientSubviewChoice.Recall:
+                    return PMSubviewChoice.PatientRecall;
+                default:
+                    return PMSubviewChoice.RootData;
+            }
+        }
+
+        private static string KeyOf(PMSubviewChoice subview)
+        {
+            switch (subview)
+            {
+                case PMSubviewChoice.PatientHealthRecord: return KeyPhr;
+                case PMSubviewChoice.AdditionalPatientData: return KeyAdditionalData;
+                case PMSubviewChoice.PatientContracts: return KeyContracts;
+                case PMSubviewChoice.SocialAnamnesis: return KeySocialAnamnesis;
+                case PMSubviewChoice.NFDMDPE: return KeyNFDMDPE;
+                case PMSubviewChoice.PatientRecall: return KeyRecall;
+                default: return KeyPatientView;
+            }
+        }
+
+        private void ActivateSubView(PMSubviewChoice subview)
+        {
+            if (ChildWindow == null)
+                return;
+            string key = KeyOf(subview);
+            if (!SubViewExists(key, ChildWindow))
+            {
+                SubView view = CreateSubView(key);
+                if (view == null)
+                    return;
+                ChildWindow.AddSubView(key, view, TitleOf(key));
+            }
+            ChildWindow.ActivateSubView(key);
+        }
+
+        #endregion
+
+        #region Sub views
+
+        protected override void InitSubViews(IChildWindow childWindow)
+        {
+            base.InitSubViews(childWindow);
+            childWindow.AddSubView(KeyPatientView, CreateSubView(KeyPatientView), TitleOf(KeyPatientView));
+            // A patient not yet saved has no record, contracts or additional data to show.
+            if (_SelectedPatient != null && _SelectedPatient.PatientID > 0)
+            {
+                childWindow.AddSubView(KeyPhr, CreateSubView(KeyPhr), TitleOf(KeyPhr));
+                childWindow.AddSubView(KeyContracts, CreateSubView(KeyContracts), TitleOf(KeyContracts));
+                childWindow.AddSubView(KeyAdditionalData, CreateSubView(KeyAdditionalData), TitleOf(KeyAdditionalData));
+            }
+        }
+
+        protected override SubView CreateSubView(string key)
+        {
+            switch (key)
+            {
+                case KeyPatientView: return new PatientView(this);
+                case KeyPhr: return new PhrView(this);
+                case KeyContracts: return new ContractView(this);
+                case KeyAdditionalData: return new AdditionalPatientDataView(this);
+                case KeySocialAnamnesis: return new SocialAnamnesisView(this);
+                case KeyNFDMDPE: return new NFDMDPEView(this);
+                case KeyRecall: return new RecallListView();
+                default: return base.CreateSubView(key);
+            }
+        }
+
+        private static string TitleOf(string key)
+        {
+            switch (key)
+            {
+                case KeyPhr: return SR.PatientModule_SubViewPhr;
+                case KeyContracts: return SR.PatientModule_Contracts;
+                case KeyAdditionalData: return SR.PatientModule_AdditionalInfoSubViewLabel;
+                case KeyPatientView: return SR.PatientModule_SubViewLabel;
+                default: return key;
+            }
+        }
+
+        /// <summary>Adds the record view when it isn't there yet and returns it.</summary>
+        public SubView LoadPhrView()
+        {
+            ActivateSubView(PMSubviewChoice.PatientHealthRecord);
+            return GetSubViewByKey(KeyPhr);
+        }
+
+        private PhrView Phr
+        {
+            get { return ChildWindow == null ? null : GetSubViewByKey(KeyPhr) as PhrView; }
+        }
+
+        #endregion
+
+        #region Updates
+
+        /// <summary>Tells every view that the patient's data changed.</summary>
+        public void ForceUpdate()
+        {
+            PatientDataChangedEvent?.Invoke();
+        }
+
+        public void ForceUpdatePatientView()
+        {
+            PatientView view = ChildWindow == null ? null : GetSubViewByKey(KeyPatientView) as PatientView;
+            if (view != null)
+                view.ForceUpdate();
+        }
+
+        /// <summary>Reloads the record, with a hint text and daily statistic results where given.</summary>
+        public void ForceUpdatePhr(EntryFilter filter, string hintText, Dorrezo.Evlerio.Beo.Accounting.DailyStatistics.DailyStatisticResult[] results)
+        {
+            PhrView phr = LoadPhrView() as PhrView;
+            if (phr == null)
+                return;
+            phr.HintText = hintText;
+            if (results != null)
+                phr.SetDailyStatisticResult(results);
+            if (filter != null)
+                phr.ForceUpdate(filter);
+            else
+                phr.ForceUpdate();
+        }
+
+        public void ForceUpdatePhrAfterDelete(PatientRecordEntry entry)
+        {
+            PhrView phr = Phr;
+            if (phr != null)
+                phr.UpdateGridAfterDelete(entry);
+        }
+
+        public void SelectEntryInPhr(long entryId)
+        {
+            PhrView phr = LoadPhrView() as PhrView;
+            if (phr != null)
+                phr.SelectEntry(entryId);
+        }
+
+        public void SelectEntryInPhr(PatientRecordEntry entry)
+        {
+            SelectEntryInPhr(entry.IdEntry);
+        }
+
+        public void EditEntryInPhr(PatientRecordEntry entry)
+        {
+            PhrView phr = LoadPhrView() as PhrView;
+            if (phr != null)
+                phr.EditEntry(entry);
+        }
+
+        public void FilterPhrView(string filterName)
+        {
+            PhrView phr = LoadPhrView() as PhrView;
+            if (phr != null)
+                phr.FilterEntries(filterName);
+        }
+
+        #endregion
+
+        #region Callbacks of services
+
+        /// <summary>Keeps the caller's callback until the opened form is saved or cancelled.</summary>
+        public void SetCallBack(RecordEntryCallbackDelegate callback, Guid serviceCallId)
+        {
+            _Callback = callback;
+            _ServiceCallId = serviceCallId;
+        }
+
+        private void Callback(ServiceCallResult result)
+        {
+            RecordEntryCallbackDelegate callback = _Callback;
+            _Callback = null;
+            if (callback != null)
+                callback(new RecordEntryCallbackArgs(result, _ServiceCallId, _SelectedPatient, null));
+        }
+
+        public void OnSaved(object sender, PrescriptionFormularChangedEventArgs e)
+        {
+            Callback(ServiceCallResult.Succeded);
+            ForceUpdatePhr(null, null, null);
+        }
+
+        public void OnCancelled(object sender, PrescriptionFormularChangedEventArgs e)
+        {
+            Callback(ServiceCallResult.Canceled);
+        }
+
+        public void OnWoundDocSaved(object sender, WoundDocCallbackArgs e)
+        {
+            Callback(ServiceCallResult.Succeded);
+            ForceUpdatePhr(null, null, null);
+        }
+
+        public void OnWoundDocCancelled(object sender, EventArgs e)
+        {
+            Callback(ServiceCallResult.Canceled);
+        }
+
+        /// <summary>A GDT exchange started from this patient is dropped: its pending callback ends cancelled.</summary>
+        public void CancelGdtProcess()
+        {
+            Callback(ServiceCallResult.Canceled);
+        }
+
+        #endregion
+    }
+}
+
+namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Library
+{
+    /// <summary>
+    /// Which view of a patient document is brought to front when the document is shown.
+    /// </summary>
+    public enum PMSubviewChoice
+    {
+        RootData,
+        PatientView,
+        ShowPersonalPanel,
+        PatientHealthRecord,
+        AdditionalPatientData,
+        PatientContracts,
+        SocialAnamnesis,
+        NFDMDPE,
+        PatientRecall
+    }
+}
