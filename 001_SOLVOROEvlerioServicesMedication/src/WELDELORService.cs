@@ -14,6 +14,7 @@ using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Packung = Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest.Packung;
 using Substitution = SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.Substitution;
+using Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung;
 
 namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 {

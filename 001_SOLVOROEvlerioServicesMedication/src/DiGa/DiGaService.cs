@@ -17,6 +17,7 @@ using System.IO;
 using System.Text;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.Classes;
 using System.Threading.Tasks;
+using CatalogEntry = Dorrezo.Common.FHIRSerializable.DiGa.CatalogEntry;
 
 namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
 {

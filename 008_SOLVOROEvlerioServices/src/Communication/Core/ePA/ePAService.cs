@@ -18,6 +18,7 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Common.Util;
 using SOLVORO.Evlerio.Services.Communication.Contract.Telematik.Fhir.Ips;
 using Dorrezo.Common.Data;
+using Dorrezo.Evlerio.Dal.Telematik;
 namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
 {
     /// <summary>

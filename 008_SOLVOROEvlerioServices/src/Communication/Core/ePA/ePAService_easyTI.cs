@@ -18,6 +18,7 @@ using Dorrezo.Evlerio.Beo.Phr;
 using System.Web.Services;
 using Microsoft.Web.Services3;
 using Dorrezo.Common.Data;
+using Dorrezo.Evlerio.Dal.Telematik;
 using SOLVORO.Evlerio.Services.Communication.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 using Dorrezo.Common.Services;
