@@ -1,5 +1,6 @@
 namespace Dorrezo.Evlerio.Beo.Allergy
 {
+    using System;
     using Dorrezo.Evlerio.Beo.Phr;
 
     /// <summary>

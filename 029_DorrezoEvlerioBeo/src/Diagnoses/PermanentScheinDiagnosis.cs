@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.Diagnoses
 {
     [Serializable]
-    public partial class PermanentScheinDiagnosis
+    public partial class PermanentScheinDiagnosis : Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail
     {
         public System.Collections.Generic.List<Dorrezo.Common.DataContainer.ErrorMessage> CheckDiagnosisRules(Dorrezo.Evlerio.Beo.PatientManagement.Patient p0, object p1, object p2, string p3, bool p4) { throw new NotImplementedException(); }
         public System.DateTime Date { get; set; }
@@ -16,7 +16,50 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
         public Dorrezo.Evlerio.Beo.Diagnoses.PermanentDiagnosis PermanentDiagnosis { get; set; }
         public long PermanentScheinDiagnosisId { get; set; }
         public long ScheinId { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
-        public string ToPatientRecordString() { throw new NotImplementedException(); }
+
+        /// <summary>
+        /// The record-level detail ID is the PermanentScheinDiagnosisId.
+        /// </summary>
+        public override long IdDetail
+        {
+            get { return PermanentScheinDiagnosisId; }
+            set { PermanentScheinDiagnosisId = value; }
+        }
+
+        // Always the ConstantScheinDiagnosis entry type; the setter ignores assigned values.
+        public override Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType
+        {
+            get { return Dorrezo.Evlerio.Beo.Phr.SystemEntryType.ConstantScheinDiagnosis; }
+            set { }
+        }
+
+        /// <summary>
+        /// ICD code of the permanent diagnosis with sureness and side letters, then its text.
+        /// </summary>
+        public override string ToPatientRecordString()
+        {
+            string text = PermanentDiagnosis == null || PermanentDiagnosis.CustomDiagnosis == null ? string.Empty : PermanentDiagnosis.CustomDiagnosis.CustomText;
+            return (ToPatientRecordStringShort() + " " + text).Trim();
+        }
+
+        public override string ToPatientRecordStringShort()
+        {
+            string code = PermanentDiagnosis == null ? string.Empty : PermanentDiagnosis.FK3673;
+            return (code + " " + Dorrezo.Evlerio.Beo.Common.ContainerTools.GetDisplayText(FK3674) + Dorrezo.Evlerio.Beo.Common.ContainerTools.GetDisplayText(FK3675)).Trim();
+        }
+
+        public override bool IsModified { get { return false; } }
+
+        public override bool Editable { get { return true; } }
+
+        public override void ShowAndEdit()
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
+        public override Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail ParseText(string text)
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
     }
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.Diagnoses
 {
     [Serializable]
-    public partial class ScheinDiagnosis
+    public partial class ScheinDiagnosis : Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail
     {
         public System.Collections.Generic.List<Dorrezo.Common.DataContainer.ErrorMessage> CheckDiagnosisRules(object p0, Dorrezo.Evlerio.Beo.PatientManagement.Patient p1, object p2, object p3, string p4, bool p5) { throw new NotImplementedException(); }
         public Dorrezo.Evlerio.Beo.Diagnoses.CustomBase CustomDiagnosis { get; set; }
@@ -13,14 +13,55 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
         public Dorrezo.Evlerio.Beo.Diagnoses.SideLocalization FK6004 { get; set; }
         public System.Collections.Generic.List<string> FK6006 { get; set; }
         public System.Collections.Generic.List<string> FK6008 { get; set; }
-        public object IdDetail { get; set; }
         public bool IsAbrechnungsrelevant { get; set; }
         public long PatientVisitId { get; set; }
         public bool Permanent { get; set; }
         public long ScheinDiagnosisId { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
-        public string ToPatientRecordString() { throw new NotImplementedException(); }
-        public string ToPatientRecordStringShort() { throw new NotImplementedException(); }
         public long UserId { get; set; }
+
+        /// <summary>
+        /// The record-level detail ID is the ScheinDiagnosisId.
+        /// </summary>
+        public override long IdDetail
+        {
+            get { return ScheinDiagnosisId; }
+            set { ScheinDiagnosisId = value; }
+        }
+
+        // Always the Diagnosis entry type; the setter ignores assigned values.
+        public override Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType
+        {
+            get { return Dorrezo.Evlerio.Beo.Phr.SystemEntryType.Diagnosis; }
+            set { }
+        }
+
+        /// <summary>
+        /// ICD code with sureness and side letters, then the diagnosis text.
+        /// </summary>
+        public override string ToPatientRecordString()
+        {
+            string text = CustomDiagnosis == null ? string.Empty : CustomDiagnosis.CustomText;
+            return (ToPatientRecordStringShort() + " " + text).Trim();
+        }
+
+        public override string ToPatientRecordStringShort()
+        {
+            string code = CustomDiagnosis == null || CustomDiagnosis.Diagnosis == null ? string.Empty : CustomDiagnosis.Diagnosis.FK6001;
+            return (code + " " + Dorrezo.Evlerio.Beo.Common.ContainerTools.GetDisplayText(FK6003) + Dorrezo.Evlerio.Beo.Common.ContainerTools.GetDisplayText(FK6004)).Trim();
+        }
+
+        public override bool IsModified { get { return false; } }
+
+        public override bool Editable { get { return true; } }
+
+        public override void ShowAndEdit()
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
+        public override Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail ParseText(string text)
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
     }
 }

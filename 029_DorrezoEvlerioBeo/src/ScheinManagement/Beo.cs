@@ -26,6 +26,9 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         Kostenerstattung,
         [DisplayText("BG")]
         BGRechnung,
+        // Name used by the schein-type lists and the BG schein class for the same kind.
+        [DisplayText("BG")]
+        BGSchein = BGRechnung,
         [DisplayText("Kommunikationsschein")]
         CommunicationSchein = 9,
         [DisplayText("HÄVG-Schein")]

@@ -1,3 +1,4 @@
+using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using System.Collections.Generic;

@@ -1,0 +1,45 @@
+using System;
+
+namespace Dorrezo.Evlerio.Beo.ScheinManagement
+{
+	/// <summary>
+	/// Billing kind of a BG (Berufsgenossenschaft) case: general (AHB) or special (BHB)
+	/// treatment. The callers name the same two kinds as cases and as outpatient/inpatient.
+	/// </summary>
+	public enum AbrechnungsArt
+	{
+		AHB = 1,
+		BHB = 2,
+		AHB_CASE = AHB,
+		BHB_CASE = BHB,
+		Ambulant = AHB,
+		Stationaer = BHB
+	}
+
+	/// <summary>
+	/// Model class of a BG schein (work accident case billed to a Berufsgenossenschaft).
+	/// </summary>
+	[Serializable]
+	public class BGSchein : Schein
+	{
+		/// <summary>
+		/// Gets or sets the id of the BG schein.
+		/// </summary>
+		public long BGScheinId { get; set; }
+
+		/// <summary>
+		/// Gets or sets the contact id of the Berufsgenossenschaft; negative when none is set.
+		/// </summary>
+		public long BG_ID { get; set; } = -1;
+
+		/// <summary>
+		/// Gets or sets whether the case is billed as general or special treatment.
+		/// </summary>
+		public AbrechnungsArt Abrechnungsart { get; set; } = AbrechnungsArt.AHB;
+
+		public override ScheinType GetScheinType()
+		{
+			return ScheinType.BGSchein;
+		}
+	}
+}
