@@ -57,8 +57,26 @@ namespace Infragistics.Win.UltraWinGrid
             Key = string.IsNullOrEmpty(column.DataPropertyName) ? column.Name : column.DataPropertyName;
             Header = new ColumnHeader(this);
         }
+        /// <summary>A column the designer lays out before the grid has data; it takes the data source's field of that key when the grid binds.</summary>
+        public UltraGridColumn(string key) : this(new DataGridViewTextBoxColumn { Name = key, DataPropertyName = key, HeaderText = key }, null) { }
+        public UltraGridColumn(string key, int position) : this(key) { }
+        public UltraGridColumn(string key, int position, object valueList, int sortPosition, SortIndicator sortIndicator, bool groupBy) : this(key) { SortIndicator = sortIndicator; }
         internal DataGridViewColumn GridColumn { get; private set; }
-        public UltraGridBand Band { get; private set; }
+        public UltraGridBand Band { get; internal set; }
+        public SortIndicator SortIndicator { get; set; }
+        public bool IsGroupByColumn { get; internal set; }
+
+        /// <summary>Moves the designer's settings of this column onto the column the grid made for its field.</summary>
+        internal void Rebind(DataGridViewColumn column)
+        {
+            DataGridViewColumn own = GridColumn;
+            column.Visible = own.Visible; column.Width = own.Width; column.MinimumWidth = own.MinimumWidth;
+            column.HeaderText = own.HeaderText; column.ToolTipText = own.ToolTipText; column.ReadOnly = own.ReadOnly;
+            column.DefaultCellStyle = own.DefaultCellStyle;
+            int position = own.DisplayIndex;
+            GridColumn = column;
+            if (position >= 0 && column.DataGridView != null) column.DisplayIndex = Math.Min(position, column.DataGridView.Columns.Count - 1);
+        }
         public Type DataType { get { return GridColumn.ValueType ?? typeof(string); } }
         public ColumnAutoSizeMode AutoSizeMode { get; set; }
         /// <summary>How typing in the column's cells completes from its value list.</summary>
@@ -101,19 +119,26 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridColumn Add(string key, string caption)
         {
             DataGridViewTextBoxColumn c = new DataGridViewTextBoxColumn { Name = key, HeaderText = caption };
-            band.Layout.Grid.View.Columns.Add(c);
+            if (band.Layout != null) band.Layout.Grid.View.Columns.Add(c);
             UltraGridColumn column = new UltraGridColumn(c, band);
             Add(column);
             return column;
         }
         public UltraGridColumn Add(string key) { return Add(key, key); }
+        /// <summary>The designer's columns of the band.</summary>
+        public void AddRange(object[] columns) { foreach (UltraGridColumn c in columns) { c.Band = band; Add(c); } }
     }
 
     public class UltraGridBand : KeyedSubObjectBase
     {
-        internal UltraGridBand(UltraGridLayout layout, int index) { Layout = layout; Index = index; Key = "Band " + index; Columns = new ColumnsCollection(this); }
-        public UltraGridLayout Layout { get; private set; }
-        public int Index { get; private set; }
+        internal UltraGridBand(UltraGridLayout layout, int index) { Layout = layout; Index = index; Key = "Band " + index; Columns = new ColumnsCollection(this); SortedColumns = new SortedColumnsCollection(this); }
+        /// <summary>A band the designer lays out; parentIndex is the index of the band it is the child of (-1: the top band).</summary>
+        public UltraGridBand(string key, int parentIndex) : this((UltraGridLayout)null, 0) { Key = key; ParentIndex = parentIndex; }
+        internal int ParentIndex { get; private set; } = -1;
+        public UltraGridLayout Layout { get; internal set; }
+        public int Index { get; internal set; }
+        public SortedColumnsCollection SortedColumns { get; private set; }
+        public SummarySettingsCollection Summaries { get; } = new SummarySettingsCollection();
         public ColumnsCollection Columns { get; private set; }
         public bool ColHeadersVisible { get { return Layout.Grid.View.ColumnHeadersVisible; } set { Layout.Grid.View.ColumnHeadersVisible = value; } }
         /// <summary>The band's rows of the given type, in the order shown (the grid has data rows only).</summary>
@@ -128,6 +153,48 @@ namespace Infragistics.Win.UltraWinGrid
     public class BandsCollection : KeyedList<UltraGridBand>
     {
         internal BandsCollection() : base(b => b.Key) { }
+    }
+
+    /// <summary>The bands the designer wrote; the top one takes the place of the grid's first band.</summary>
+    public class BandsSerializer
+    {
+        private readonly UltraGridLayout layout;
+        internal BandsSerializer(UltraGridLayout layout) { this.layout = layout; }
+        public void Add(UltraGridBand band)
+        {
+            band.Layout = layout;
+            if (band.ParentIndex < 0 && layout.Bands.Count > 0) { layout.Bands.RemoveAt(0); layout.Bands.Insert(0, band); band.Index = 0; }
+            else { band.Index = layout.Bands.Count; layout.Bands.Add(band); }
+        }
+    }
+
+    /// <summary>The columns a band is sorted by, first to last; the grid's view sorts by the first.</summary>
+    public class SortedColumnsCollection : List<UltraGridColumn>
+    {
+        private readonly UltraGridBand band;
+        internal SortedColumnsCollection(UltraGridBand band) { this.band = band; }
+        public UltraGridColumn Add(string key) { return Add(key, false); }
+        public UltraGridColumn Add(string key, bool descending) { return Add(key, descending, false); }
+        public UltraGridColumn Add(string key, bool descending, bool groupBy) { return Add(band.Columns[key], descending, groupBy); }
+        public UltraGridColumn Add(UltraGridColumn column, bool descending) { return Add(column, descending, false); }
+        public UltraGridColumn Add(UltraGridColumn column, bool descending, bool groupBy)
+        {
+            if (column == null) return null;
+            column.SortIndicator = descending ? SortIndicator.Descending : SortIndicator.Ascending;
+            column.IsGroupByColumn = groupBy;
+            Remove(column); base.Add(column);
+            RefreshSort(false);
+            return column;
+        }
+        public new void Clear() { foreach (UltraGridColumn c in this) c.SortIndicator = SortIndicator.None; base.Clear(); }
+        /// <summary>Sorts the shown rows by the first sorted column (the view sorts by one column).</summary>
+        public void RefreshSort(bool regroup)
+        {
+            DataGridView view = band.Layout != null && band.Index == 0 ? band.Layout.Grid.View : null;
+            if (Count == 0 || view == null || this[0].GridColumn.DataGridView != view || view.Rows.Count == 0) return;
+            if (view.DataSource != null && !(view.DataSource is System.ComponentModel.IBindingList) && !(view.DataSource is System.ComponentModel.IListSource)) return;
+            view.Sort(this[0].GridColumn, this[0].SortIndicator == SortIndicator.Descending ? ListSortDirection.Descending : ListSortDirection.Ascending);
+        }
     }
 
     public class UltraGridOverride
@@ -192,6 +259,7 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>The elements the grid shows now: its headers, rows and cells.</summary>
         public UltraGridUIElement UIElement { get { return Grid.BuildElements(); } }
         public BandsCollection Bands { get; } = new BandsCollection();
+        public BandsSerializer BandsSerializer { get { return new BandsSerializer(this); } }
         public UltraGridOverride Override { get; } = new UltraGridOverride();
         public Appearance Appearance { get; } = new Appearance();
         public AutoFitStyle AutoFitStyle
@@ -421,8 +489,17 @@ namespace Infragistics.Win.UltraWinGrid
         private void OnBound()
         {
             UltraGridBand band = DisplayLayout.Bands[0];
+            List<UltraGridColumn> designed = new List<UltraGridColumn>(band.Columns);
             band.Columns.Clear();
-            foreach (DataGridViewColumn column in View.Columns) band.Columns.Add(new UltraGridColumn(column, band));
+            foreach (DataGridViewColumn column in View.Columns)
+            {
+                UltraGridColumn own = designed.Find(c => c.GridColumn == column)
+                    ?? designed.Find(c => c.GridColumn.DataGridView == null && string.Equals(c.Key, column.DataPropertyName, StringComparison.OrdinalIgnoreCase));
+                if (own == null) own = new UltraGridColumn(column, band);
+                else if (own.GridColumn != column) own.Rebind(column);
+                band.Columns.Add(own);
+            }
+            band.SortedColumns.RefreshSort(false);
             rows.Clear();
             OnInitializeLayout(new InitializeLayoutEventArgs(DisplayLayout));
             DisplayLayout.Override.Apply();

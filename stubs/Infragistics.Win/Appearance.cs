@@ -52,6 +52,8 @@ namespace Infragistics.Win
     {
         public Appearance() { FontData = new FontData(); }
         public Appearance(string key) : this() { Key = key; }
+        /// <summary>A named appearance as the designer writes it; the number is the designer's own handle.</summary>
+        public Appearance(string key, int handle) : this(key) { }
 
         public string Key { get; set; }
         public Color BackColor { get; set; }
