@@ -49,7 +49,7 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>A column of the grid: a field of the data source's rows.</summary>
-    public class UltraGridColumn : KeyedSubObjectBase
+    public partial class UltraGridColumn : KeyedSubObjectBase
     {
         internal UltraGridColumn(DataGridViewColumn column, UltraGridBand band)
         {
@@ -108,7 +108,7 @@ namespace Infragistics.Win.UltraWinGrid
         public string Format { get { return GridColumn.DefaultCellStyle.Format; } set { GridColumn.DefaultCellStyle.Format = value; } }
         public Activation CellActivation { get { return GridColumn.ReadOnly ? Activation.NoEdit : Activation.AllowEdit; } set { GridColumn.ReadOnly = value != Activation.AllowEdit; } }
         public ColumnStyle Style { get; set; }
-        public Appearance CellAppearance { get; } = new Appearance();
+        public Appearance CellAppearance { get; set; } = new Appearance();
     }
 
     public class ColumnsCollection : KeyedList<UltraGridColumn>
@@ -197,7 +197,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 
-    public class UltraGridOverride
+    public partial class UltraGridOverride
     {
         internal DataGridView View;
         public AllowColMoving AllowColMoving
@@ -233,7 +233,7 @@ namespace Infragistics.Win.UltraWinGrid
         public TipStyle TipStyleCell { get { return View != null && !View.ShowCellToolTips ? TipStyle.Hide : TipStyle.Show; } set { if (View != null) View.ShowCellToolTips = value != TipStyle.Hide; } }
         public ShowExpansionIndicator ExpansionIndicator { get; set; }
         public CellDisplayStyle CellDisplayStyle { get; set; }
-        public Appearance CellAppearance { get; } = new Appearance();
+        public Appearance CellAppearance { get; set; } = new Appearance();
         public Appearance HotTrackRowAppearance { get; } = new Appearance();
 
         /// <summary>Puts the settings that act on columns onto the grid's columns.</summary>
@@ -245,14 +245,14 @@ namespace Infragistics.Win.UltraWinGrid
             if (!CellAppearance.BackColor.IsEmpty) View.DefaultCellStyle.BackColor = CellAppearance.BackColor;
             if (!CellAppearance.ForeColor.IsEmpty) View.DefaultCellStyle.ForeColor = CellAppearance.ForeColor;
         }
-        public Appearance RowAppearance { get; } = new Appearance();
-        public Appearance HeaderAppearance { get; } = new Appearance();
-        public Appearance ActiveRowAppearance { get; } = new Appearance();
+        public Appearance RowAppearance { get; set; } = new Appearance();
+        public Appearance HeaderAppearance { get; set; } = new Appearance();
+        public Appearance ActiveRowAppearance { get; set; } = new Appearance();
         public Appearance SelectedRowAppearance { get; } = new Appearance();
     }
 
     /// <summary>The layout of the grid: its bands and columns and shared settings.</summary>
-    public class UltraGridLayout
+    public partial class UltraGridLayout
     {
         internal UltraGridLayout(UltraGridBase grid) { Grid = grid; Override.View = grid.View; }
         public UltraGridBase Grid { get; private set; }
@@ -261,7 +261,7 @@ namespace Infragistics.Win.UltraWinGrid
         public BandsCollection Bands { get; } = new BandsCollection();
         public BandsSerializer BandsSerializer { get { return new BandsSerializer(this); } }
         public UltraGridOverride Override { get; } = new UltraGridOverride();
-        public Appearance Appearance { get; } = new Appearance();
+        public Appearance Appearance { get; set; } = new Appearance();
         public AutoFitStyle AutoFitStyle
         {
             get { return Grid.View.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill ? AutoFitStyle.ResizeAllColumns : AutoFitStyle.None; }

@@ -10,7 +10,7 @@ namespace Infragistics.Win
     public enum VAlign { Default, Top, Middle, Bottom }
     public enum GradientStyle { Default, None, Vertical, Horizontal, GlassTop37, GlassTop50, Glass, VerticalBump, HorizontalBump }
     public enum ImageBackgroundStyle { Default, Centered, Tiled, Stretched }
-    public enum UIElementBorderStyle { Default, None, Solid, Inset, Raised, Rounded1, Rounded4, Etched, Rounded, Dotted, Dashed }
+    public enum UIElementBorderStyle { Default, None, Solid, Inset, Raised, Rounded1, Rounded4, Etched, Rounded, Dotted, Dashed, RaisedSoft, FloatingSolid, ThickSolid }
     public enum UIElementButtonStyle { Default, Flat, Button, Button3D, Office2007RibbonButton, WindowsVistaButton, OfficeXPCaption }
     public enum EmbeddableElementDisplayStyle { Default, Standard, Office2007 }
     public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
@@ -31,6 +31,9 @@ namespace Infragistics.Win
         public DefaultableBoolean Underline { get; set; }
         public string Name { get; set; }
         public float SizeInPoints { get; set; }
+        public string BoldAsString { get { return Bold.ToString(); } set { Bold = (DefaultableBoolean)Enum.Parse(typeof(DefaultableBoolean), value, true); } }
+        public string ItalicAsString { get { return Italic.ToString(); } set { Italic = (DefaultableBoolean)Enum.Parse(typeof(DefaultableBoolean), value, true); } }
+        public string UnderlineAsString { get { return Underline.ToString(); } set { Underline = (DefaultableBoolean)Enum.Parse(typeof(DefaultableBoolean), value, true); } }
 
         /// <summary>The font these settings make from <paramref name="baseFont"/>.</summary>
         public Font Apply(Font baseFont)
@@ -94,6 +97,12 @@ namespace Infragistics.Win
         public Image GetImage() { return Image as Image; }
 
         public void Reset() { BackColor = BackColor2 = ForeColor = BorderColor = Color.Empty; Image = null; FontData = new FontData(); }
+    }
+
+    /// <summary>An appearance the designer links to a control by its handle number, with no settings of its own.</summary>
+    public class LinkedAppearance : Appearance
+    {
+        public LinkedAppearance(int handle) { }
     }
 
     /// <summary>Named appearances of a control.</summary>
