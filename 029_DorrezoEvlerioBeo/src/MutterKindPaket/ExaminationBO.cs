@@ -35,6 +35,12 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
 
         #region public Properties
 
+        /// <summary>
+        /// Fixed key of the examination kind (e.g. "Hiv"), set in the derived constructor; the
+        /// local data writer files the record under it.
+        /// </summary>
+        public string Code { get; protected set; }
+
         public string AuthorID_Ext
         {
             get { return _AuthorID_Ext; }
@@ -213,6 +219,15 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         /// Static, so one mediator serves every examination in the process.
         /// </summary>
         private static ISignatureMediator _SignatureMediator;
+
+        /// <summary>
+        /// The author OID root: the organisation's root OID with the author suffix, as the
+        /// children's examination booklet sets it.
+        /// </summary>
+        private static string GetAuthorRoot()
+        {
+            return World.Instance.CurrentUser.Organisation.RootOID + CDAOids.AuthorSuffix;
+        }
 
         /// <summary>
         /// Copies the current care provider and cost centre selection into the signature fields.

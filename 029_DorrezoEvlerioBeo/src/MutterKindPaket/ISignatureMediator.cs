@@ -5,7 +5,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
 {
     public interface ISignatureMediator
     {
-         Dorrezo.Evlerio.Security.Party SelectedCareProvider { get; set; }
-         object SelectedCostCenter { get; set; }
+         Dorrezo.Evlerio.Security.CareProvider SelectedCareProvider { get; }
+         Dorrezo.Evlerio.Security.CostCenterBase SelectedCostCenter { get; }
     }
 }

@@ -786,7 +786,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
                     {
                         if (GetBackReference().TerminbestimmungInstance.TerminLetztePeriode.HasValue && Date.HasValue)
                         {
-                            return Utilities.Date.TerminUtil.CalculateSSW(GetBackReference().TerminbestimmungInstance.TerminLetztePeriode.Value, Date.Value);
+                            return TerminUtil.CalculateSSW(GetBackReference().TerminbestimmungInstance.TerminLetztePeriode.Value, Date.Value);
                         }
                     }
                 }
@@ -815,7 +815,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
                     if (Screening3RechnerischeSsw != null)
                     {
                         strWochen = Convert.ToString(Screening3RechnerischeSsw / 7);
-                        strTage = Convert.ToString(Utilities.Date.TerminUtil.CalculateRemainingDays((int)Screening3RechnerischeSsw));
+                        strTage = Convert.ToString(TerminUtil.CalculateRemainingDays((int)Screening3RechnerischeSsw));
                     }
                     return strWochen + "/" + strTage;
                 }

@@ -44,7 +44,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
             PatientRecordEntry entry = new PatientRecordEntry(
                 patientId, entryType, detail, timeInserted, DateTime.Now, 
                 -1, PatientRecordEntry.ColorMarkerDefault, string.Empty, 
-                false, PrgExportStatus.None, -1, -1, AccountingMode.FullAccess);
+                false, PrgExportStatus.None, -1, -1, AccountingMode.All);
 
             return entry;
         }

@@ -20,6 +20,10 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         WELDELOR = 0,
         S3C = 1,
 		HAEVGDETE = 2,
+        // Who the participation entry is for; a contract record entry shows Resident as S3C.
+        CareProvider = 3,
+        Patient = 4,
+        Resident = 5,
         Undefined = -1
     }
     
