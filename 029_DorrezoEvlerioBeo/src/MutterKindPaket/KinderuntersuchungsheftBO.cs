@@ -559,6 +559,15 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
               
             }
         }
+        /// <summary>The booklet's CDA frame document, as the data access writes and reads it.</summary>
+        public System.Xml.XmlDocument CDA { get; set; }
+
+        /// <summary>The booklet's local data document.</summary>
+        public System.Xml.XmlDocument LocalData { get; set; }
+
+        /// <summary>The text of the booklet's patient record entry.</summary>
+        public string Text { get; set; }
+
         #endregion
         #region Serialisierung
         //Jede Untersuchung wird über Strip angewiesen die Daten zu löschen, die nicht mit Serialisiert werden sollen.
