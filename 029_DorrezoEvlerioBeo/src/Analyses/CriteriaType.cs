@@ -1,16 +1,22 @@
 using System;
-using System.Collections.Generic;
+using Dorrezo.Evlerio.Beo.Forms;
 
 namespace Dorrezo.Evlerio.Beo.Analyses
 {
+    /// <summary>
+    /// Kind of a combined-search criterion that is no entry type. Undefined, None and Empty all
+    /// mean "no criterion"; the name is written as the XML element name of the criterion.
+    /// </summary>
     [Serializable]
-    public partial class CriteriaType
+    public enum CriteriaType
     {
-        public static Dorrezo.Evlerio.Beo.Analyses.CriteriaType Empty { get; set; }
-        public string GetDisplayText() { throw new NotImplementedException(); }
-        public object InsuranceIK { get; set; }
-        public static object None { get; set; }
-        public Dorrezo.Evlerio.Beo.Analyses.CriteriaType Undefined { get; set; }
-        public object Zip { get; set; }
+        [DisplayText("(keine)")]
+        Undefined = 0,
+        None = Undefined,
+        Empty = Undefined,
+        [DisplayText("Kassen-IK")]
+        InsuranceIK,
+        [DisplayText("PLZ")]
+        Zip
     }
 }

@@ -1,22 +1,32 @@
 using System;
-using System.Collections.Generic;
+using Dorrezo.Evlerio.Beo.Forms;
 
 namespace Dorrezo.Evlerio.Beo.Analyses
 {
+    /// <summary>
+    /// Compares the number of found entries (Existing) with the criterion's count. Contains,
+    /// NotEqual, Less and Greater are older names of the same comparisons.
+    /// </summary>
     [Serializable]
-    public partial class Operator
+    public enum Operator
     {
-        public static Dorrezo.Evlerio.Beo.Analyses.Operator Contains { get; set; }
-        public static object ExactlyAsCount { get; set; }
-        public string GetDisplayText() { throw new NotImplementedException(); }
-        public static Dorrezo.Evlerio.Beo.Analyses.Operator Greater { get; set; }
-        public Dorrezo.Evlerio.Beo.Analyses.Operator keiner { get; set; }
-        public static Dorrezo.Evlerio.Beo.Analyses.Operator Less { get; set; }
-        public static object Maximum { get; set; }
-        public static object MaximumEqual { get; set; }
-        public static object Minimum { get; set; }
-        public static object MinimumEqual { get; set; }
-        public static Dorrezo.Evlerio.Beo.Analyses.Operator NotEqual { get; set; }
-        public static object NotExisting { get; set; }
+        [DisplayText("")]
+        keiner = 0,
+        [DisplayText("=")]
+        ExactlyAsCount,
+        [DisplayText("<")]
+        Maximum,
+        [DisplayText("<=")]
+        MaximumEqual,
+        [DisplayText(">")]
+        Minimum,
+        [DisplayText(">=")]
+        MinimumEqual,
+        [DisplayText("<>")]
+        NotExisting,
+        Contains = MinimumEqual,
+        NotEqual = NotExisting,
+        Less = Maximum,
+        Greater = Minimum
     }
 }

@@ -8,8 +8,8 @@ namespace Dorrezo.Evlerio.Beo.Analyses
     {
         public object AsText { get; set; }
         public Dorrezo.Evlerio.Beo.Analyses.TimeOperator From { get; set; }
-        public int FromCount { get; set; }
+        public long FromCount { get; set; }
         public Dorrezo.Evlerio.Beo.Analyses.TimeOperator Until { get; set; }
-        public int UntilCount { get; set; }
+        public long UntilCount { get; set; }
     }
 }

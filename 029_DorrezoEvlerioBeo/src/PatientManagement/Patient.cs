@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Dorrezo.Evlerio.Beo.PatientManagement
 {
@@ -145,10 +146,44 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string Tag { get; set; }
         public virtual string Title { get; set; }
         public virtual string TitleFirstnameAffixPrefix { get; set; }
-        public virtual char TitleFullName { get; set; }
+        public virtual string TitleFullName { get; set; }
         public virtual string TitleName { get; set; }
         public virtual object ToCDAPatientRole(object p0) { throw new NotImplementedException(); }
-        public virtual string ToCustomString(object p0, object p1) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Builds a text of the requested parts: the name (Default: "Name, Vorname"; NormalOrder:
+        /// "Vorname Name"), then birth day, street, zip and city, insurer IK and insurance number,
+        /// then the alternative address parts. Empty parts are skipped; parts are joined with ", ".
+        /// </summary>
+        public virtual string ToCustomString(PatientStringParts parts, CustomStringOrder order = CustomStringOrder.Default) {
+            List<string> result = new List<string>();
+            string family = (parts & (PatientStringParts.Name | PatientStringParts.LastName)) != 0 ? this.Name : null;
+            string first = (parts & PatientStringParts.FirstName) != 0 ? this.FirstName : null;
+            if (order == CustomStringOrder.NormalOrder) {
+                string name = string.Join(" ", new[] { first, family }.Where(x => !string.IsNullOrEmpty(x)));
+                result.Add(name);
+            } else {
+                result.Add(family);
+                result.Add(first);
+            }
+            if ((parts & PatientStringParts.Birthday) != 0) result.Add(this.BirthDate);
+            if ((parts & PatientStringParts.Street) != 0) result.Add(this.Street);
+            if ((parts & PatientStringParts.ZipCity) != 0) result.Add(string.Join(" ", new[] { this.ZipCode, this.City }.Where(x => !string.IsNullOrEmpty(x))));
+            KVK kvk = (parts & (PatientStringParts.InsuranceID | PatientStringParts.InsuranceNumber)) != 0 ? this.KVK : null;
+            if (kvk != null && (parts & PatientStringParts.InsuranceID) != 0) result.Add(kvk.IK);
+            if (kvk != null && (parts & PatientStringParts.InsuranceNumber) != 0) result.Add(kvk.MembershipID);
+            string altFamily = (parts & PatientStringParts.AltName) != 0 ? this.AltName : null;
+            string altFirst = (parts & PatientStringParts.AltFirstName) != 0 ? this.AltFirstName : null;
+            if (order == CustomStringOrder.NormalOrder) {
+                result.Add(string.Join(" ", new[] { altFirst, altFamily }.Where(x => !string.IsNullOrEmpty(x))));
+            } else {
+                result.Add(altFamily);
+                result.Add(altFirst);
+            }
+            if ((parts & PatientStringParts.AltStreet) != 0) result.Add(this.AltStreet);
+            if ((parts & PatientStringParts.AltZiPCode) != 0) result.Add(this.AltZipCode);
+            if ((parts & PatientStringParts.AltCity) != 0) result.Add(this.AltCity);
+            return string.Join(", ", result.Where(x => !string.IsNullOrEmpty(x)));
+        }
         public virtual Dorrezo.Common.FHIR.DiMus_Common.FHIRPatient ToFHIRPatient() { throw new NotImplementedException(); }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.TreatmentRelation> TreatmentRelations { get; set; }
         public virtual int VarianceInDays { get; set; }

@@ -338,7 +338,7 @@ namespace Dorrezo.Evlerio.Beo.Text
                                 {
                                     entry = diag.CustomDiagnosis.Diagnosis.FK6001 + " "
                                         + (!string.IsNullOrEmpty(diag.CustomDiagnosis.CustomText) ? diag.CustomDiagnosis.CustomText : diag.CustomDiagnosis.Diagnosis.FK6100)
-                                        + (diag.FK6003 != FK6003.InProgress ? ", " + ContainerTools.GetDisplayText(diag.FK6003) : string.Empty);
+                                        + (diag.FK6003 != DiagnosticSureness.None ? ", " + ContainerTools.GetDisplayText(diag.FK6003) : string.Empty);
                                 }
                                 break;
                             case FieldData.PatientRecordAnamnesis:
@@ -404,7 +404,7 @@ namespace Dorrezo.Evlerio.Beo.Text
                                 {
                                     entry = psd.PermanentDiagnosis.CustomDiagnosis.Diagnosis.FK6001 + " "
                                         + (!String.IsNullOrEmpty(psd.PermanentDiagnosis.CustomDiagnosis.CustomText) ? psd.PermanentDiagnosis.CustomDiagnosis.CustomText : psd.PermanentDiagnosis.CustomDiagnosis.Diagnosis.FK6100)
-                                        + (psd.FK3674 != LocalizationKeys.DK.Undefined ? ", " + ContainerTools.GetDisplayText(psd.FK3674) : string.Empty);
+                                        + (psd.FK3674 != DiagnosticSureness.None ? ", " + ContainerTools.GetDisplayText(psd.FK3674) : string.Empty);
                                 }
                                 break;
                             case FieldData.PatientContinuousMedication:
