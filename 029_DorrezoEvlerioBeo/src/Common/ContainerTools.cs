@@ -78,6 +78,11 @@ namespace Dorrezo.Evlerio.Beo.Common
         /// </returns>
         /// <exception cref="Exception">
         /// </exception>
+        public static string SerializeObjectToXml<T>(T objectToSerialize)
+        {
+            return SerializeObjectToXml((object)objectToSerialize);
+        }
+
         public static string SerializeObjectToXml(object objectToSerialize)
         {
             // Null gives an empty string, and DeserializeObjectFromXml turns an empty string back

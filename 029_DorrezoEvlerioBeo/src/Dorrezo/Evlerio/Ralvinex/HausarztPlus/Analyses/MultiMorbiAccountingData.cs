@@ -1,4 +1,5 @@
 using System;
+using Dorrezo.Evlerio.Beo.Common;
 
 namespace Dorrezo.Evlerio.Beo.HausarztPlus.Analyses
 {
