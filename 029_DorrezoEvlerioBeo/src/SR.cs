@@ -67,6 +67,7 @@ namespace Dorrezo.Evlerio.Beo
         internal static string ErrorDescriptionRule387 { get { return "Error Description Rule387"; } }
         internal static string ErrorDescriptionRule391 { get { return "Error Description Rule391"; } }
         internal static string ErrorDescriptionRule401 { get { return "Error Description Rule401"; } }
+        internal static string ErrorDescriptionRule409 { get { return "Error Description Rule409"; } }
         internal static string ErrorStatusDelimiterAnd { get { return " und "; } }
         internal static string ErrorStatusDelimiterKomma { get { return ", "; } }
         internal static string ErrorStatusEnd { get { return "."; } }

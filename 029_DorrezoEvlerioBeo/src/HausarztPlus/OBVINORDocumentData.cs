@@ -12,11 +12,11 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         public long DetailId { get; set; }
         public long DocumentID { get; set; }
         public long EntryId { get; set; }
-        public object GetDate { get; set; }
+        public System.DateTime GetDate { get; set; }
         public string GetText { get; set; }
         public string GetTextEncoded { get; set; }
         public long ID { get; set; }
-        public object Medication { get; set; }
+        public Dorrezo.Evlerio.Beo.HausarztPlus.OBVINORMedicationPackage Medication { get; set; }
         public Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry RecordEntry { get; set; }
         public string Text { get; set; }
         public System.DateTime Updated { get; set; }

@@ -6,6 +6,21 @@ namespace Dorrezo.Evlerio.Beo.HypertoniaDocumentation
     [Serializable]
     public partial class CarePlan
     {
+        public CarePlan()
+        {
+        }
+
+        public CarePlan(bool maintainAlimentation, bool improveAlimentation, bool maintainMovementactivity, bool improveMovementActivity, bool maintainBloodPressure, bool improveBloodPressure, bool giveUpSmoking)
+        {
+            MaintainAlimentation = maintainAlimentation;
+            ImproveAlimentation = improveAlimentation;
+            MaintainMovementactivity = maintainMovementactivity;
+            ImproveMovementActivity = improveMovementActivity;
+            MaintainBloodPressure = maintainBloodPressure;
+            ImproveBloodPressure = improveBloodPressure;
+            GiveUpSmoking = giveUpSmoking;
+        }
+
         public bool GiveUpSmoking { get; set; }
         public bool ImproveAlimentation { get; set; }
         public bool ImproveBloodPressure { get; set; }

@@ -40,6 +40,21 @@ namespace Dorrezo.Evlerio.Beo.Lab
                 RegisterError(CreateMandatoryFieldErrorMessage(SR.Befundart));
         }
 
+        //rule 409: a finding of record type 8201, 8203 or 8204 must be identifiable, by its
+        //report ident or by the patient's family name, first name and birth date together
+        private void VerifyRule409()
+        {
+            if (Satzart != 8201 && Satzart != 8203 && Satzart != 8204)
+                return;
+
+            bool identified = !string.IsNullOrEmpty(AnforderungsIdent)
+                || (!string.IsNullOrEmpty(PatientFamilyName) && !string.IsNullOrEmpty(PatientFirstName) && !string.IsNullOrEmpty(PatientBirthDate));
+            if (!identified)
+            {
+                RegisterError(CreateContextRuleErrorMessage(SR.AnforderungsIdent, "409", SR.ErrorDescriptionRule409));
+            }
+        }
+
         //rule 401
         private void VerifyRule401()
         {

@@ -60,6 +60,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string FormattedBirthDateYYYYMMDD { get; set; }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Gender { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation> GetActiveParticipations() { throw new NotImplementedException(); }
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation> GetActiveParticipations(long p0) { throw new NotImplementedException(); }
         public virtual int GetAgeAtSpecificDate(System.DateTime p0) { throw new NotImplementedException(); }
         public virtual object GetAlternateCityforDynforms(bool p0, int p1) { throw new NotImplementedException(); }
         public virtual string GetAlternativeStreetAddressForDynForms(int p0) { throw new NotImplementedException(); }
