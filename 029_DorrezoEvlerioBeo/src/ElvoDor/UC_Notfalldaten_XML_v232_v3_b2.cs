@@ -5,6 +5,159 @@
 [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+public class UC_NotfalldatenXML {
+    
+    private string versicherten_IDField;
+    
+    private string nachnameField;
+    
+    private string vornameField;
+    
+    private string geburtsdatumField;
+    
+    private UC_NotfalldatenXMLNotfalldaten notfalldatenField;
+    
+    public string Versicherten_ID {
+        get {
+            return this.versicherten_IDField;
+        }
+        set {
+            this.versicherten_IDField = value;
+        }
+    }
+    
+    public string Nachname {
+        get {
+            return this.nachnameField;
+        }
+        set {
+            this.nachnameField = value;
+        }
+    }
+    
+    public string Vorname {
+        get {
+            return this.vornameField;
+        }
+        set {
+            this.vornameField = value;
+        }
+    }
+    
+    public string Geburtsdatum {
+        get {
+            return this.geburtsdatumField;
+        }
+        set {
+            this.geburtsdatumField = value;
+        }
+    }
+    
+    public UC_NotfalldatenXMLNotfalldaten Notfalldaten {
+        get {
+            return this.notfalldatenField;
+        }
+        set {
+            this.notfalldatenField = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+public class UC_NotfalldatenXMLNotfalldaten {
+    
+    private UC_NotfalldatenXMLNotfalldatenNotfallrelevante_Diagnose_Operation_Prozedur[] notfallrelevante_Diagnose_Operation_ProzedurField;
+    
+    private UC_NotfalldatenXMLNotfalldatenMedikation[] medikationField;
+    
+    private UC_NotfalldatenXMLNotfalldatenAllergie_Unvertraeglichkeit[] allergie_UnvertraeglichkeitField;
+    
+    private UC_NotfalldatenXMLNotfalldatenBehandelnder_Arzt behandelnder_ArztField;
+    
+    private UC_NotfalldatenXMLNotfalldatenZu_benachrichtigende_Person zu_benachrichtigende_PersonField;
+    
+    private UC_NotfalldatenXMLNotfalldatenSonstiger_Hinweis[] sonstiger_HinweisField;
+    
+    private string letzteAktualisierungField;
+    
+    [System.Xml.Serialization.XmlElementAttribute("Notfallrelevante_Diagnose_Operation_Prozedur")]
+    public UC_NotfalldatenXMLNotfalldatenNotfallrelevante_Diagnose_Operation_Prozedur[] Notfallrelevante_Diagnose_Operation_Prozedur {
+        get {
+            return this.notfallrelevante_Diagnose_Operation_ProzedurField;
+        }
+        set {
+            this.notfallrelevante_Diagnose_Operation_ProzedurField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlElementAttribute("Medikation")]
+    public UC_NotfalldatenXMLNotfalldatenMedikation[] Medikation {
+        get {
+            return this.medikationField;
+        }
+        set {
+            this.medikationField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlElementAttribute("Allergie_Unvertraeglichkeit")]
+    public UC_NotfalldatenXMLNotfalldatenAllergie_Unvertraeglichkeit[] Allergie_Unvertraeglichkeit {
+        get {
+            return this.allergie_UnvertraeglichkeitField;
+        }
+        set {
+            this.allergie_UnvertraeglichkeitField = value;
+        }
+    }
+    
+    public UC_NotfalldatenXMLNotfalldatenBehandelnder_Arzt Behandelnder_Arzt {
+        get {
+            return this.behandelnder_ArztField;
+        }
+        set {
+            this.behandelnder_ArztField = value;
+        }
+    }
+    
+    public UC_NotfalldatenXMLNotfalldatenZu_benachrichtigende_Person Zu_benachrichtigende_Person {
+        get {
+            return this.zu_benachrichtigende_PersonField;
+        }
+        set {
+            this.zu_benachrichtigende_PersonField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlElementAttribute("Sonstiger_Hinweis")]
+    public UC_NotfalldatenXMLNotfalldatenSonstiger_Hinweis[] Sonstiger_Hinweis {
+        get {
+            return this.sonstiger_HinweisField;
+        }
+        set {
+            this.sonstiger_HinweisField = value;
+        }
+    }
+    
+    public string LetzteAktualisierung {
+        get {
+            return this.letzteAktualisierungField;
+        }
+        set {
+            this.letzteAktualisierungField = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
 public class UC_NotfalldatenXMLNotfalldatenNotfallrelevante_Diagnose_Operation_Prozedur {
     
     private string gruppe_DOPField;
