@@ -3,9 +3,18 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using Dorrezo.Evlerio.Client;
+using System;
+using System.Collections.Generic;
+using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
+using Dorrezo.Evlerio.Beo.PatientManagement.SmartObjects;
+using Dorrezo.Evlerio.Beo.Phr;
+using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;
+using Dorrezo.Common.DataContainer;
 
 namespace Dorrezo.Evlerio.Services.Legacy.Contract.Patients
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("SOLVORO.WSPG", "1.0.0.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.ComponentModel.ToolboxItemAttribute(false)]
@@ -601,6 +610,1617 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Patients
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 this.GetEmploymentStateOfPatientCompleted(this, new GetEmploymentStateOfPatientCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetPatientList", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public Patient[] GetPatientList() {
+            object[] results = this.Invoke("GetPatientList", new object[0]);
+            return ((Patient[])(results[0]));
+        }
+
+        public void GetPatientListAsync() {
+            this.GetPatientListAsync(null);
+        }
+
+        public void GetPatientListAsync(object userState) {
+            if ((this.GetPatientListOperationCompleted == null)) {
+                this.GetPatientListOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetPatientListOperationCompleted);
+            }
+            this.InvokeAsync("GetPatientList", new object[0], this.GetPatientListOperationCompleted, userState);
+        }
+
+        private void OnGetPatientListOperationCompleted(object arg) {
+            if ((this.GetPatientListCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetPatientListCompleted(this, new GetPatientListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/CreateNewPatient", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public Patient CreateNewPatient(Patient patient) {
+            object[] results = this.Invoke("CreateNewPatient", new object[] {
+                        patient});
+            return ((Patient)(results[0]));
+        }
+
+        public void CreateNewPatientAsync(Patient patient) {
+            this.CreateNewPatientAsync(patient, null);
+        }
+
+        public void CreateNewPatientAsync(Patient patient, object userState) {
+            if ((this.CreateNewPatientOperationCompleted == null)) {
+                this.CreateNewPatientOperationCompleted = new System.Threading.SendOrPostCallback(this.OnCreateNewPatientOperationCompleted);
+            }
+            this.InvokeAsync("CreateNewPatient", new object[] {
+                        patient}, this.CreateNewPatientOperationCompleted, userState);
+        }
+
+        private void OnCreateNewPatientOperationCompleted(object arg) {
+            if ((this.CreateNewPatientCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.CreateNewPatientCompleted(this, new CreateNewPatientCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/UpdatePatientData", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public Patient UpdatePatientData(Patient patient) {
+            object[] results = this.Invoke("UpdatePatientData", new object[] {
+                        patient});
+            return ((Patient)(results[0]));
+        }
+
+        public void UpdatePatientDataAsync(Patient patient) {
+            this.UpdatePatientDataAsync(patient, null);
+        }
+
+        public void UpdatePatientDataAsync(Patient patient, object userState) {
+            if ((this.UpdatePatientDataOperationCompleted == null)) {
+                this.UpdatePatientDataOperationCompleted = new System.Threading.SendOrPostCallback(this.OnUpdatePatientDataOperationCompleted);
+            }
+            this.InvokeAsync("UpdatePatientData", new object[] {
+                        patient}, this.UpdatePatientDataOperationCompleted, userState);
+        }
+
+        private void OnUpdatePatientDataOperationCompleted(object arg) {
+            if ((this.UpdatePatientDataCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.UpdatePatientDataCompleted(this, new UpdatePatientDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/SetHzVFAPState", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void SetHzVFAPState(Patient patient) {
+            object[] results = this.Invoke("SetHzVFAPState", new object[] {
+                        patient});
+        }
+
+        public void SetHzVFAPStateAsync(Patient patient) {
+            this.SetHzVFAPStateAsync(patient, null);
+        }
+
+        public void SetHzVFAPStateAsync(Patient patient, object userState) {
+            if ((this.SetHzVFAPStateOperationCompleted == null)) {
+                this.SetHzVFAPStateOperationCompleted = new System.Threading.SendOrPostCallback(this.OnSetHzVFAPStateOperationCompleted);
+            }
+            this.InvokeAsync("SetHzVFAPState", new object[] {
+                        patient}, this.SetHzVFAPStateOperationCompleted, userState);
+        }
+
+        private void OnSetHzVFAPStateOperationCompleted(object arg) {
+            if ((this.SetHzVFAPStateCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.SetHzVFAPStateCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        public void FindAlternativePatientDataAsync(string altName, string altFirstName, string altAddress, string altAddressCode, string altCity, string altZipCode, int mode) {
+            this.FindAlternativePatientDataAsync(altName, altFirstName, altAddress, altAddressCode, altCity, altZipCode, mode, null);
+        }
+
+        public void FindAlternativePatientDataAsync(string altName, string altFirstName, string altAddress, string altAddressCode, string altCity, string altZipCode, int mode, object userState) {
+            if ((this.FindAlternativePatientDataOperationCompleted == null)) {
+                this.FindAlternativePatientDataOperationCompleted = new System.Threading.SendOrPostCallback(this.OnFindAlternativePatientDataOperationCompleted);
+            }
+            this.InvokeAsync("FindAlternativePatientData", new object[] {
+                        altName,
+                        altFirstName,
+                        altAddress,
+                        altAddressCode,
+                        altCity,
+                        altZipCode,
+                        mode}, this.FindAlternativePatientDataOperationCompleted, userState);
+        }
+
+        private void OnFindAlternativePatientDataOperationCompleted(object arg) {
+            if ((this.FindAlternativePatientDataCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.FindAlternativePatientDataCompleted(this, new FindAlternativePatientDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/FindPatient", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public Patient[] FindPatient(Int64 costCenterId, System.Nullable<Int64> patientId, string patientName, string firstName, string address, System.Nullable<DateTime> lastSeen, System.Nullable<DateTime> patientSince, string country, string city, string zipCode, string emailPrivate, string birthDate, int mode, string versichertenID = null) {
+            object[] results = this.Invoke("FindPatient", new object[] {
+                        costCenterId,
+                        patientId,
+                        patientName,
+                        firstName,
+                        address,
+                        lastSeen,
+                        patientSince,
+                        country,
+                        city,
+                        zipCode,
+                        emailPrivate,
+                        birthDate,
+                        mode,
+                        versichertenID});
+            return ((Patient[])(results[0]));
+        }
+
+        public void FindPatientAsync(Int64 costCenterId, System.Nullable<Int64> patientId, string patientName, string firstName, string address, System.Nullable<DateTime> lastSeen, System.Nullable<DateTime> patientSince, string country, string city, string zipCode, string emailPrivate, string birthDate, int mode, string versichertenID) {
+            this.FindPatientAsync(costCenterId, patientId, patientName, firstName, address, lastSeen, patientSince, country, city, zipCode, emailPrivate, birthDate, mode, versichertenID, null);
+        }
+
+        public void FindPatientAsync(Int64 costCenterId, System.Nullable<Int64> patientId, string patientName, string firstName, string address, System.Nullable<DateTime> lastSeen, System.Nullable<DateTime> patientSince, string country, string city, string zipCode, string emailPrivate, string birthDate, int mode, string versichertenID, object userState) {
+            if ((this.FindPatientOperationCompleted == null)) {
+                this.FindPatientOperationCompleted = new System.Threading.SendOrPostCallback(this.OnFindPatientOperationCompleted);
+            }
+            this.InvokeAsync("FindPatient", new object[] {
+                        costCenterId,
+                        patientId,
+                        patientName,
+                        firstName,
+                        address,
+                        lastSeen,
+                        patientSince,
+                        country,
+                        city,
+                        zipCode,
+                        emailPrivate,
+                        birthDate,
+                        mode,
+                        versichertenID}, this.FindPatientOperationCompleted, userState);
+        }
+
+        private void OnFindPatientOperationCompleted(object arg) {
+            if ((this.FindPatientCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.FindPatientCompleted(this, new FindPatientCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/FindPatientDSLong", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet FindPatientDSLong(long costCenterId, System.Nullable<long> patientId, string patientName, string firstName, string address, System.Nullable<System.DateTime> lastSeen, System.Nullable<System.DateTime> patientSince, string country, string city, string zipCode, string emailPrivate, string birthDate, int mode) {
+            object[] results = this.Invoke("FindPatientDSLong", new object[] {
+                        costCenterId,
+                        patientId,
+                        patientName,
+                        firstName,
+                        address,
+                        lastSeen,
+                        patientSince,
+                        country,
+                        city,
+                        zipCode,
+                        emailPrivate,
+                        birthDate,
+                        mode});
+            return ((System.Data.DataSet)(results[0]));
+        }
+
+        public void FindPatientDSLongAsync(long costCenterId, System.Nullable<long> patientId, string patientName, string firstName, string address, System.Nullable<System.DateTime> lastSeen, System.Nullable<System.DateTime> patientSince, string country, string city, string zipCode, string emailPrivate, string birthDate, int mode) {
+            this.FindPatientDSLongAsync(costCenterId, patientId, patientName, firstName, address, lastSeen, patientSince, country, city, zipCode, emailPrivate, birthDate, mode, null);
+        }
+
+        public void FindPatientDSLongAsync(long costCenterId, System.Nullable<long> patientId, string patientName, string firstName, string address, System.Nullable<System.DateTime> lastSeen, System.Nullable<System.DateTime> patientSince, string country, string city, string zipCode, string emailPrivate, string birthDate, int mode, object userState) {
+            if ((this.FindPatientDSLongOperationCompleted == null)) {
+                this.FindPatientDSLongOperationCompleted = new System.Threading.SendOrPostCallback(this.OnFindPatientDSLongOperationCompleted);
+            }
+            this.InvokeAsync("FindPatientDSLong", new object[] {
+                        costCenterId,
+                        patientId,
+                        patientName,
+                        firstName,
+                        address,
+                        lastSeen,
+                        patientSince,
+                        country,
+                        city,
+                        zipCode,
+                        emailPrivate,
+                        birthDate,
+                        mode}, this.FindPatientDSLongOperationCompleted, userState);
+        }
+
+        private void OnFindPatientDSLongOperationCompleted(object arg) {
+            if ((this.FindPatientDSLongCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.FindPatientDSLongCompleted(this, new FindPatientDSLongCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/FindPatientDS", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet FindPatientDS(long costCenterId, string columnList, string searchExpression) {
+            object[] results = this.Invoke("FindPatientDS", new object[] {
+                        costCenterId,
+                        columnList,
+                        searchExpression});
+            return ((System.Data.DataSet)(results[0]));
+        }
+
+        public void FindPatientDSAsync(long costCenterId, string columnList, string searchExpression) {
+            this.FindPatientDSAsync(costCenterId, columnList, searchExpression, null);
+        }
+
+        public void FindPatientDSAsync(long costCenterId, string columnList, string searchExpression, object userState) {
+            if ((this.FindPatientDSOperationCompleted == null)) {
+                this.FindPatientDSOperationCompleted = new System.Threading.SendOrPostCallback(this.OnFindPatientDSOperationCompleted);
+            }
+            this.InvokeAsync("FindPatientDS", new object[] {
+                        costCenterId,
+                        columnList,
+                        searchExpression}, this.FindPatientDSOperationCompleted, userState);
+        }
+
+        private void OnFindPatientDSOperationCompleted(object arg) {
+            if ((this.FindPatientDSCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.FindPatientDSCompleted(this, new FindPatientDSCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/FindPatientPaging", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet FindPatientPaging(SearchParameter[] Parameters) {
+            object[] results = this.Invoke("FindPatientPaging", new object[] {
+                        Parameters});
+            return ((System.Data.DataSet)(results[0]));
+        }
+
+        public void FindPatientPagingAsync(SearchParameter[] Parameters) {
+            this.FindPatientPagingAsync(Parameters, null);
+        }
+
+        public void FindPatientPagingAsync(SearchParameter[] Parameters, object userState) {
+            if ((this.FindPatientPagingOperationCompleted == null)) {
+                this.FindPatientPagingOperationCompleted = new System.Threading.SendOrPostCallback(this.OnFindPatientPagingOperationCompleted);
+            }
+            this.InvokeAsync("FindPatientPaging", new object[] {
+                        Parameters}, this.FindPatientPagingOperationCompleted, userState);
+        }
+
+        private void OnFindPatientPagingOperationCompleted(object arg) {
+            if ((this.FindPatientPagingCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.FindPatientPagingCompleted(this, new FindPatientPagingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/FindContactPaging", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet FindContactPaging(SearchParameter[] Parameters) {
+            object[] results = this.Invoke("FindContactPaging", new object[] {
+                        Parameters});
+            return ((System.Data.DataSet)(results[0]));
+        }
+
+        public void FindContactPagingAsync(SearchParameter[] Parameters) {
+            this.FindContactPagingAsync(Parameters, null);
+        }
+
+        public void FindContactPagingAsync(SearchParameter[] Parameters, object userState) {
+            if ((this.FindContactPagingOperationCompleted == null)) {
+                this.FindContactPagingOperationCompleted = new System.Threading.SendOrPostCallback(this.OnFindContactPagingOperationCompleted);
+            }
+            this.InvokeAsync("FindContactPaging", new object[] {
+                        Parameters}, this.FindContactPagingOperationCompleted, userState);
+        }
+
+        private void OnFindContactPagingOperationCompleted(object arg) {
+            if ((this.FindContactPagingCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.FindContactPagingCompleted(this, new FindContactPagingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetWaitingRoomChecksum", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public string GetWaitingRoomChecksum() {
+            object[] results = this.Invoke("GetWaitingRoomChecksum", new object[0]);
+            return ((string)(results[0]));
+        }
+
+        public void GetWaitingRoomChecksumAsync() {
+            this.GetWaitingRoomChecksumAsync(null);
+        }
+
+        public void GetWaitingRoomChecksumAsync(object userState) {
+            if ((this.GetWaitingRoomChecksumOperationCompleted == null)) {
+                this.GetWaitingRoomChecksumOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetWaitingRoomChecksumOperationCompleted);
+            }
+            this.InvokeAsync("GetWaitingRoomChecksum", new object[0], this.GetWaitingRoomChecksumOperationCompleted, userState);
+        }
+
+        private void OnGetWaitingRoomChecksumOperationCompleted(object arg) {
+            if ((this.GetWaitingRoomChecksumCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetWaitingRoomChecksumCompleted(this, new GetWaitingRoomChecksumCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetPatientWREntriesCount", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public PatientWaitingRoomDetail GetPatientWREntriesCount(PatientWaitingRoomDetail details) {
+            object[] results = this.Invoke("GetPatientWREntriesCount", new object[] {
+                        details});
+            return ((PatientWaitingRoomDetail)(results[0]));
+        }
+
+        public void GetPatientWREntriesCountAsync(PatientWaitingRoomDetail details) {
+            this.GetPatientWREntriesCountAsync(details, null);
+        }
+
+        public void GetPatientWREntriesCountAsync(PatientWaitingRoomDetail details, object userState) {
+            if ((this.GetPatientWREntriesCountOperationCompleted == null)) {
+                this.GetPatientWREntriesCountOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetPatientWREntriesCountOperationCompleted);
+            }
+            this.InvokeAsync("GetPatientWREntriesCount", new object[] {
+                        details}, this.GetPatientWREntriesCountOperationCompleted, userState);
+        }
+
+        private void OnGetPatientWREntriesCountOperationCompleted(object arg) {
+            if ((this.GetPatientWREntriesCountCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetPatientWREntriesCountCompleted(this, new GetPatientWREntriesCountCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/FindZipCode", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool FindZipCode(string zipCode) {
+            object[] results = this.Invoke("FindZipCode", new object[] {
+                        zipCode});
+            return ((bool)(results[0]));
+        }
+
+        public void FindZipCodeAsync(string zipCode) {
+            this.FindZipCodeAsync(zipCode, null);
+        }
+
+        public void FindZipCodeAsync(string zipCode, object userState) {
+            if ((this.FindZipCodeOperationCompleted == null)) {
+                this.FindZipCodeOperationCompleted = new System.Threading.SendOrPostCallback(this.OnFindZipCodeOperationCompleted);
+            }
+            this.InvokeAsync("FindZipCode", new object[] {
+                        zipCode}, this.FindZipCodeOperationCompleted, userState);
+        }
+
+        private void OnFindZipCodeOperationCompleted(object arg) {
+            if ((this.FindZipCodeCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.FindZipCodeCompleted(this, new FindZipCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetPatientByID", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public Patient GetPatientByID(long patientID) {
+            object[] results = this.Invoke("GetPatientByID", new object[] {
+                        patientID});
+            return ((Patient)(results[0]));
+        }
+
+        public void GetPatientByIDAsync(long patientID) {
+            this.GetPatientByIDAsync(patientID, null);
+        }
+
+        public void GetPatientByIDAsync(long patientID, object userState) {
+            if ((this.GetPatientByIDOperationCompleted == null)) {
+                this.GetPatientByIDOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetPatientByIDOperationCompleted);
+            }
+            this.InvokeAsync("GetPatientByID", new object[] {
+                        patientID}, this.GetPatientByIDOperationCompleted, userState);
+        }
+
+        private void OnGetPatientByIDOperationCompleted(object arg) {
+            if ((this.GetPatientByIDCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetPatientByIDCompleted(this, new GetPatientByIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetFullPatientByID", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public Patient GetFullPatientByID(long patientID) {
+            object[] results = this.Invoke("GetFullPatientByID", new object[] {
+                        patientID});
+            return ((Patient)(results[0]));
+        }
+
+        public void GetFullPatientByIDAsync(long patientID) {
+            this.GetFullPatientByIDAsync(patientID, null);
+        }
+
+        public void GetFullPatientByIDAsync(long patientID, object userState) {
+            if ((this.GetFullPatientByIDOperationCompleted == null)) {
+                this.GetFullPatientByIDOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetFullPatientByIDOperationCompleted);
+            }
+            this.InvokeAsync("GetFullPatientByID", new object[] {
+                        patientID}, this.GetFullPatientByIDOperationCompleted, userState);
+        }
+
+        private void OnGetFullPatientByIDOperationCompleted(object arg) {
+            if ((this.GetFullPatientByIDCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetFullPatientByIDCompleted(this, new GetFullPatientByIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetRelations", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public Relation[] GetRelations(long patientID) {
+            object[] results = this.Invoke("GetRelations", new object[] {
+                        patientID});
+            return ((Relation[])(results[0]));
+        }
+
+        public void GetRelationsAsync(long patientID) {
+            this.GetRelationsAsync(patientID, null);
+        }
+
+        public void GetRelationsAsync(long patientID, object userState) {
+            if ((this.GetRelationsOperationCompleted == null)) {
+                this.GetRelationsOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetRelationsOperationCompleted);
+            }
+            this.InvokeAsync("GetRelations", new object[] {
+                        patientID}, this.GetRelationsOperationCompleted, userState);
+        }
+
+        private void OnGetRelationsOperationCompleted(object arg) {
+            if ((this.GetRelationsCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetRelationsCompleted(this, new GetRelationsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetEmployments", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public Employment[] GetEmployments(long patientID) {
+            object[] results = this.Invoke("GetEmployments", new object[] {
+                        patientID});
+            return ((Employment[])(results[0]));
+        }
+
+        public void GetEmploymentsAsync(long patientID) {
+            this.GetEmploymentsAsync(patientID, null);
+        }
+
+        public void GetEmploymentsAsync(long patientID, object userState) {
+            if ((this.GetEmploymentsOperationCompleted == null)) {
+                this.GetEmploymentsOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetEmploymentsOperationCompleted);
+            }
+            this.InvokeAsync("GetEmployments", new object[] {
+                        patientID}, this.GetEmploymentsOperationCompleted, userState);
+        }
+
+        private void OnGetEmploymentsOperationCompleted(object arg) {
+            if ((this.GetEmploymentsCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetEmploymentsCompleted(this, new GetEmploymentsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetTreatmentRelations", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public TreatmentRelation[] GetTreatmentRelations(long patientID) {
+            object[] results = this.Invoke("GetTreatmentRelations", new object[] {
+                        patientID});
+            return ((TreatmentRelation[])(results[0]));
+        }
+
+        public void GetTreatmentRelationsAsync(long patientID) {
+            this.GetTreatmentRelationsAsync(patientID, null);
+        }
+
+        public void GetTreatmentRelationsAsync(long patientID, object userState) {
+            if ((this.GetTreatmentRelationsOperationCompleted == null)) {
+                this.GetTreatmentRelationsOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetTreatmentRelationsOperationCompleted);
+            }
+            this.InvokeAsync("GetTreatmentRelations", new object[] {
+                        patientID}, this.GetTreatmentRelationsOperationCompleted, userState);
+        }
+
+        private void OnGetTreatmentRelationsOperationCompleted(object arg) {
+            if ((this.GetTreatmentRelationsCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetTreatmentRelationsCompleted(this, new GetTreatmentRelationsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetPatientsByExternalKey", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public Patient[] GetPatientsByExternalKey(long costCenterId, string externalPatientKey) {
+            object[] results = this.Invoke("GetPatientsByExternalKey", new object[] {
+                        costCenterId,
+                        externalPatientKey});
+            return ((Patient[])(results[0]));
+        }
+
+        public void GetPatientsByExternalKeyAsync(long costCenterId, string externalPatientKey) {
+            this.GetPatientsByExternalKeyAsync(costCenterId, externalPatientKey, null);
+        }
+
+        public void GetPatientsByExternalKeyAsync(long costCenterId, string externalPatientKey, object userState) {
+            if ((this.GetPatientsByExternalKeyOperationCompleted == null)) {
+                this.GetPatientsByExternalKeyOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetPatientsByExternalKeyOperationCompleted);
+            }
+            this.InvokeAsync("GetPatientsByExternalKey", new object[] {
+                        costCenterId,
+                        externalPatientKey}, this.GetPatientsByExternalKeyOperationCompleted, userState);
+        }
+
+        private void OnGetPatientsByExternalKeyOperationCompleted(object arg) {
+            if ((this.GetPatientsByExternalKeyCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetPatientsByExternalKeyCompleted(this, new GetPatientsByExternalKeyCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/CreateExternalPatientKey", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void CreateExternalPatientKey(long patientID, ExternalPatientKey externalPatientKey, long? CostCenterID) {
+            object[] results = this.Invoke("CreateExternalPatientKey", new object[] {
+                        patientID,
+                        externalPatientKey,
+                        CostCenterID});
+        }
+
+        public void CreateExternalPatientKeyAsync(long patientID, ExternalPatientKey externalPatientKey, long? CostCenterID) {
+            this.CreateExternalPatientKeyAsync(patientID, externalPatientKey, CostCenterID, null);
+        }
+
+        public void CreateExternalPatientKeyAsync(long patientID, ExternalPatientKey externalPatientKey, long? CostCenterID, object userState) {
+            if ((this.CreateExternalPatientKeyOperationCompleted == null)) {
+                this.CreateExternalPatientKeyOperationCompleted = new System.Threading.SendOrPostCallback(this.OnCreateExternalPatientKeyOperationCompleted);
+            }
+            this.InvokeAsync("CreateExternalPatientKey", new object[] {
+                        patientID,
+                        externalPatientKey,
+                        CostCenterID}, this.CreateExternalPatientKeyOperationCompleted, userState);
+        }
+
+        private void OnCreateExternalPatientKeyOperationCompleted(object arg) {
+            if ((this.CreateExternalPatientKeyCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.CreateExternalPatientKeyCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/DeleteExternalPatientKey", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void DeleteExternalPatientKey(long patientID, ExternalPatientKey externalPatientKey, long? CostCenterID) {
+            object[] results = this.Invoke("DeleteExternalPatientKey", new object[] {
+                        patientID,
+                        externalPatientKey,
+                        CostCenterID});
+        }
+
+        public void DeleteExternalPatientKeyAsync(long patientID, ExternalPatientKey externalPatientKey, long? CostCenterID) {
+            this.DeleteExternalPatientKeyAsync(patientID, externalPatientKey, CostCenterID, null);
+        }
+
+        public void DeleteExternalPatientKeyAsync(long patientID, ExternalPatientKey externalPatientKey, long? CostCenterID, object userState) {
+            if ((this.DeleteExternalPatientKeyOperationCompleted == null)) {
+                this.DeleteExternalPatientKeyOperationCompleted = new System.Threading.SendOrPostCallback(this.OnDeleteExternalPatientKeyOperationCompleted);
+            }
+            this.InvokeAsync("DeleteExternalPatientKey", new object[] {
+                        patientID,
+                        externalPatientKey,
+                        CostCenterID}, this.DeleteExternalPatientKeyOperationCompleted, userState);
+        }
+
+        private void OnDeleteExternalPatientKeyOperationCompleted(object arg) {
+            if ((this.DeleteExternalPatientKeyCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.DeleteExternalPatientKeyCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/CreateExternalPatientKeyIfNecessary", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void CreateExternalPatientKeyIfNecessary(Patient patientToUse, bool ignoreCostCenter) {
+            object[] results = this.Invoke("CreateExternalPatientKeyIfNecessary", new object[] {
+                        patientToUse,
+                        ignoreCostCenter});
+        }
+
+        public void CreateExternalPatientKeyIfNecessaryAsync(Patient patientToUse, bool ignoreCostCenter) {
+            this.CreateExternalPatientKeyIfNecessaryAsync(patientToUse, ignoreCostCenter, null);
+        }
+
+        public void CreateExternalPatientKeyIfNecessaryAsync(Patient patientToUse, bool ignoreCostCenter, object userState) {
+            if ((this.CreateExternalPatientKeyIfNecessaryOperationCompleted == null)) {
+                this.CreateExternalPatientKeyIfNecessaryOperationCompleted = new System.Threading.SendOrPostCallback(this.OnCreateExternalPatientKeyIfNecessaryOperationCompleted);
+            }
+            this.InvokeAsync("CreateExternalPatientKeyIfNecessary", new object[] {
+                        patientToUse,
+                        ignoreCostCenter}, this.CreateExternalPatientKeyIfNecessaryOperationCompleted, userState);
+        }
+
+        private void OnCreateExternalPatientKeyIfNecessaryOperationCompleted(object arg) {
+            if ((this.CreateExternalPatientKeyIfNecessaryCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.CreateExternalPatientKeyIfNecessaryCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/FillUpExternalPatientKeys", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void FillUpExternalPatientKeys(long CostCenterId, bool ignoreCostCenter) {
+            object[] results = this.Invoke("FillUpExternalPatientKeys", new object[] {
+                        CostCenterId,
+                        ignoreCostCenter});
+        }
+
+        public void FillUpExternalPatientKeysAsync(long CostCenterId, bool ignoreCostCenter) {
+            this.FillUpExternalPatientKeysAsync(CostCenterId, ignoreCostCenter, null);
+        }
+
+        public void FillUpExternalPatientKeysAsync(long CostCenterId, bool ignoreCostCenter, object userState) {
+            if ((this.FillUpExternalPatientKeysOperationCompleted == null)) {
+                this.FillUpExternalPatientKeysOperationCompleted = new System.Threading.SendOrPostCallback(this.OnFillUpExternalPatientKeysOperationCompleted);
+            }
+            this.InvokeAsync("FillUpExternalPatientKeys", new object[] {
+                        CostCenterId,
+                        ignoreCostCenter}, this.FillUpExternalPatientKeysOperationCompleted, userState);
+        }
+
+        private void OnFillUpExternalPatientKeysOperationCompleted(object arg) {
+            if ((this.FillUpExternalPatientKeysCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.FillUpExternalPatientKeysCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetGenderFromFirstName", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public GenderDef GetGenderFromFirstName(string firstName) {
+            object[] results = this.Invoke("GetGenderFromFirstName", new object[] {
+                        firstName});
+            return ((GenderDef)(results[0]));
+        }
+
+        public void GetGenderFromFirstNameAsync(string firstName) {
+            this.GetGenderFromFirstNameAsync(firstName, null);
+        }
+
+        public void GetGenderFromFirstNameAsync(string firstName, object userState) {
+            if ((this.GetGenderFromFirstNameOperationCompleted == null)) {
+                this.GetGenderFromFirstNameOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetGenderFromFirstNameOperationCompleted);
+            }
+            this.InvokeAsync("GetGenderFromFirstName", new object[] {
+                        firstName}, this.GetGenderFromFirstNameOperationCompleted, userState);
+        }
+
+        private void OnGetGenderFromFirstNameOperationCompleted(object arg) {
+            if ((this.GetGenderFromFirstNameCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetGenderFromFirstNameCompleted(this, new GetGenderFromFirstNameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetPatientExemptions", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public Exemption[] GetPatientExemptions(long patientId, DateTime date) {
+            object[] results = this.Invoke("GetPatientExemptions", new object[] {
+                        patientId,
+                        date});
+            return ((Exemption[])(results[0]));
+        }
+
+        public void GetPatientExemptionsAsync(long patientId, DateTime date) {
+            this.GetPatientExemptionsAsync(patientId, date, null);
+        }
+
+        public void GetPatientExemptionsAsync(long patientId, DateTime date, object userState) {
+            if ((this.GetPatientExemptionsOperationCompleted == null)) {
+                this.GetPatientExemptionsOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetPatientExemptionsOperationCompleted);
+            }
+            this.InvokeAsync("GetPatientExemptions", new object[] {
+                        patientId,
+                        date}, this.GetPatientExemptionsOperationCompleted, userState);
+        }
+
+        private void OnGetPatientExemptionsOperationCompleted(object arg) {
+            if ((this.GetPatientExemptionsCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetPatientExemptionsCompleted(this, new GetPatientExemptionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetPatientFormulars", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public PatientFormulars GetPatientFormulars(PatientFormularsRequest r) {
+            object[] results = this.Invoke("GetPatientFormulars", new object[] {
+                        r});
+            return ((PatientFormulars)(results[0]));
+        }
+
+        public void GetPatientFormularsAsync(PatientFormularsRequest r) {
+            this.GetPatientFormularsAsync(r, null);
+        }
+
+        public void GetPatientFormularsAsync(PatientFormularsRequest r, object userState) {
+            if ((this.GetPatientFormularsOperationCompleted == null)) {
+                this.GetPatientFormularsOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetPatientFormularsOperationCompleted);
+            }
+            this.InvokeAsync("GetPatientFormulars", new object[] {
+                        r}, this.GetPatientFormularsOperationCompleted, userState);
+        }
+
+        private void OnGetPatientFormularsOperationCompleted(object arg) {
+            if ((this.GetPatientFormularsCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetPatientFormularsCompleted(this, new GetPatientFormularsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetPatientFormularEntryTypes", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public EntryType[] GetPatientFormularEntryTypes(PatientFormularsRequest r) {
+            object[] results = this.Invoke("GetPatientFormularEntryTypes", new object[] {
+                        r});
+            return ((EntryType[])(results[0]));
+        }
+
+        public void GetPatientFormularEntryTypesAsync(PatientFormularsRequest r) {
+            this.GetPatientFormularEntryTypesAsync(r, null);
+        }
+
+        public void GetPatientFormularEntryTypesAsync(PatientFormularsRequest r, object userState) {
+            if ((this.GetPatientFormularEntryTypesOperationCompleted == null)) {
+                this.GetPatientFormularEntryTypesOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetPatientFormularEntryTypesOperationCompleted);
+            }
+            this.InvokeAsync("GetPatientFormularEntryTypes", new object[] {
+                        r}, this.GetPatientFormularEntryTypesOperationCompleted, userState);
+        }
+
+        private void OnGetPatientFormularEntryTypesOperationCompleted(object arg) {
+            if ((this.GetPatientFormularEntryTypesCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetPatientFormularEntryTypesCompleted(this, new GetPatientFormularEntryTypesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetPatientUsedColors", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public int[] GetPatientUsedColors() {
+            object[] results = this.Invoke("GetPatientUsedColors", new object[0]);
+            return ((int[])(results[0]));
+        }
+
+        public void GetPatientUsedColorsAsync() {
+            this.GetPatientUsedColorsAsync(null);
+        }
+
+        public void GetPatientUsedColorsAsync(object userState) {
+            if ((this.GetPatientUsedColorsOperationCompleted == null)) {
+                this.GetPatientUsedColorsOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetPatientUsedColorsOperationCompleted);
+            }
+            this.InvokeAsync("GetPatientUsedColors", new object[0], this.GetPatientUsedColorsOperationCompleted, userState);
+        }
+
+        private void OnGetPatientUsedColorsOperationCompleted(object arg) {
+            if ((this.GetPatientUsedColorsCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetPatientUsedColorsCompleted(this, new GetPatientUsedColorsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/RecallToDB", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public Recall RecallToDB(Recall recall) {
+            object[] results = this.Invoke("RecallToDB", new object[] {
+                        recall});
+            return ((Recall)(results[0]));
+        }
+
+        public void RecallToDBAsync(Recall recall) {
+            this.RecallToDBAsync(recall, null);
+        }
+
+        public void RecallToDBAsync(Recall recall, object userState) {
+            if ((this.RecallToDBOperationCompleted == null)) {
+                this.RecallToDBOperationCompleted = new System.Threading.SendOrPostCallback(this.OnRecallToDBOperationCompleted);
+            }
+            this.InvokeAsync("RecallToDB", new object[] {
+                        recall}, this.RecallToDBOperationCompleted, userState);
+        }
+
+        private void OnRecallToDBOperationCompleted(object arg) {
+            if ((this.RecallToDBCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.RecallToDBCompleted(this, new RecallToDBCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/RecallFromDB", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public Recall RecallFromDB(long recallId) {
+            object[] results = this.Invoke("RecallFromDB", new object[] {
+                        recallId});
+            return ((Recall)(results[0]));
+        }
+
+        public void RecallFromDBAsync(long recallId) {
+            this.RecallFromDBAsync(recallId, null);
+        }
+
+        public void RecallFromDBAsync(long recallId, object userState) {
+            if ((this.RecallFromDBOperationCompleted == null)) {
+                this.RecallFromDBOperationCompleted = new System.Threading.SendOrPostCallback(this.OnRecallFromDBOperationCompleted);
+            }
+            this.InvokeAsync("RecallFromDB", new object[] {
+                        recallId}, this.RecallFromDBOperationCompleted, userState);
+        }
+
+        private void OnRecallFromDBOperationCompleted(object arg) {
+            if ((this.RecallFromDBCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.RecallFromDBCompleted(this, new RecallFromDBCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/RecallGetList", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public RecallResponse RecallGetList(RecallRequest r) {
+            object[] results = this.Invoke("RecallGetList", new object[] {
+                        r});
+            return ((RecallResponse)(results[0]));
+        }
+
+        public void RecallGetListAsync(RecallRequest r) {
+            this.RecallGetListAsync(r, null);
+        }
+
+        public void RecallGetListAsync(RecallRequest r, object userState) {
+            if ((this.RecallGetListOperationCompleted == null)) {
+                this.RecallGetListOperationCompleted = new System.Threading.SendOrPostCallback(this.OnRecallGetListOperationCompleted);
+            }
+            this.InvokeAsync("RecallGetList", new object[] {
+                        r}, this.RecallGetListOperationCompleted, userState);
+        }
+
+        private void OnRecallGetListOperationCompleted(object arg) {
+            if ((this.RecallGetListCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.RecallGetListCompleted(this, new RecallGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/RecallDelete", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void RecallDelete(long recallId) {
+            object[] results = this.Invoke("RecallDelete", new object[] {
+                        recallId});
+        }
+
+        public void RecallDeleteAsync(long recallId) {
+            this.RecallDeleteAsync(recallId, null);
+        }
+
+        public void RecallDeleteAsync(long recallId, object userState) {
+            if ((this.RecallDeleteOperationCompleted == null)) {
+                this.RecallDeleteOperationCompleted = new System.Threading.SendOrPostCallback(this.OnRecallDeleteOperationCompleted);
+            }
+            this.InvokeAsync("RecallDelete", new object[] {
+                        recallId}, this.RecallDeleteOperationCompleted, userState);
+        }
+
+        private void OnRecallDeleteOperationCompleted(object arg) {
+            if ((this.RecallDeleteCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.RecallDeleteCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/RecallPatientState", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public RecallResponse RecallPatientState(long patientId) {
+            object[] results = this.Invoke("RecallPatientState", new object[] {
+                        patientId});
+            return ((RecallResponse)(results[0]));
+        }
+
+        public void RecallPatientStateAsync(long patientId) {
+            this.RecallPatientStateAsync(patientId, null);
+        }
+
+        public void RecallPatientStateAsync(long patientId, object userState) {
+            if ((this.RecallPatientStateOperationCompleted == null)) {
+                this.RecallPatientStateOperationCompleted = new System.Threading.SendOrPostCallback(this.OnRecallPatientStateOperationCompleted);
+            }
+            this.InvokeAsync("RecallPatientState", new object[] {
+                        patientId}, this.RecallPatientStateOperationCompleted, userState);
+        }
+
+        private void OnRecallPatientStateOperationCompleted(object arg) {
+            if ((this.RecallPatientStateCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.RecallPatientStateCompleted(this, new RecallPatientStateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/PatientClusterGetList", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public PatientClusterResponse PatientClusterGetList(PatientClusterRequest r) {
+            object[] results = this.Invoke("PatientClusterGetList", new object[] {
+                        r});
+            return ((PatientClusterResponse)(results[0]));
+        }
+
+        public void PatientClusterGetListAsync(PatientClusterRequest r) {
+            this.PatientClusterGetListAsync(r, null);
+        }
+
+        public void PatientClusterGetListAsync(PatientClusterRequest r, object userState) {
+            if ((this.PatientClusterGetListOperationCompleted == null)) {
+                this.PatientClusterGetListOperationCompleted = new System.Threading.SendOrPostCallback(this.OnPatientClusterGetListOperationCompleted);
+            }
+            this.InvokeAsync("PatientClusterGetList", new object[] {
+                        r}, this.PatientClusterGetListOperationCompleted, userState);
+        }
+
+        private void OnPatientClusterGetListOperationCompleted(object arg) {
+            if ((this.PatientClusterGetListCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.PatientClusterGetListCompleted(this, new PatientClusterGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/PatientEasyFormToDB", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public PatientEasyForm PatientEasyFormToDB(PatientEasyForm patientEasyForm) {
+            object[] results = this.Invoke("PatientEasyFormToDB", new object[] {
+                        patientEasyForm});
+            return ((PatientEasyForm)(results[0]));
+        }
+
+        public void PatientEasyFormToDBAsync(PatientEasyForm patientEasyForm) {
+            this.PatientEasyFormToDBAsync(patientEasyForm, null);
+        }
+
+        public void PatientEasyFormToDBAsync(PatientEasyForm patientEasyForm, object userState) {
+            if ((this.PatientEasyFormToDBOperationCompleted == null)) {
+                this.PatientEasyFormToDBOperationCompleted = new System.Threading.SendOrPostCallback(this.OnPatientEasyFormToDBOperationCompleted);
+            }
+            this.InvokeAsync("PatientEasyFormToDB", new object[] {
+                        patientEasyForm}, this.PatientEasyFormToDBOperationCompleted, userState);
+        }
+
+        private void OnPatientEasyFormToDBOperationCompleted(object arg) {
+            if ((this.PatientEasyFormToDBCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.PatientEasyFormToDBCompleted(this, new PatientEasyFormToDBCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/PatientEasyFormFromDB", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public PatientEasyForm PatientEasyFormFromDB(long easyFormId) {
+            object[] results = this.Invoke("PatientEasyFormFromDB", new object[] {
+                        easyFormId});
+            return ((PatientEasyForm)(results[0]));
+        }
+
+        public void PatientEasyFormFromDBAsync(long easyFormId) {
+            this.PatientEasyFormFromDBAsync(easyFormId, null);
+        }
+
+        public void PatientEasyFormFromDBAsync(long easyFormId, object userState) {
+            if ((this.PatientEasyFormFromDBOperationCompleted == null)) {
+                this.PatientEasyFormFromDBOperationCompleted = new System.Threading.SendOrPostCallback(this.OnPatientEasyFormFromDBOperationCompleted);
+            }
+            this.InvokeAsync("PatientEasyFormFromDB", new object[] {
+                        easyFormId}, this.PatientEasyFormFromDBOperationCompleted, userState);
+        }
+
+        private void OnPatientEasyFormFromDBOperationCompleted(object arg) {
+            if ((this.PatientEasyFormFromDBCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.PatientEasyFormFromDBCompleted(this, new PatientEasyFormFromDBCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/PatientEasyFormGetList", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public PatientEasyFormResponse PatientEasyFormGetList(PatientEasyFormRequest r) {
+            object[] results = this.Invoke("PatientEasyFormGetList", new object[] {
+                        r});
+            return ((PatientEasyFormResponse)(results[0]));
+        }
+
+        public void PatientEasyFormGetListAsync(PatientEasyFormRequest r) {
+            this.PatientEasyFormGetListAsync(r, null);
+        }
+
+        public void PatientEasyFormGetListAsync(PatientEasyFormRequest r, object userState) {
+            if ((this.PatientEasyFormGetListOperationCompleted == null)) {
+                this.PatientEasyFormGetListOperationCompleted = new System.Threading.SendOrPostCallback(this.OnPatientEasyFormGetListOperationCompleted);
+            }
+            this.InvokeAsync("PatientEasyFormGetList", new object[] {
+                        r}, this.PatientEasyFormGetListOperationCompleted, userState);
+        }
+
+        private void OnPatientEasyFormGetListOperationCompleted(object arg) {
+            if ((this.PatientEasyFormGetListCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.PatientEasyFormGetListCompleted(this, new PatientEasyFormGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/PatientEasyFormDelete", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void PatientEasyFormDelete(long easyFormId) {
+            object[] results = this.Invoke("PatientEasyFormDelete", new object[] {
+                        easyFormId});
+        }
+
+        public void PatientEasyFormDeleteAsync(long easyFormId) {
+            this.PatientEasyFormDeleteAsync(easyFormId, null);
+        }
+
+        public void PatientEasyFormDeleteAsync(long easyFormId, object userState) {
+            if ((this.PatientEasyFormDeleteOperationCompleted == null)) {
+                this.PatientEasyFormDeleteOperationCompleted = new System.Threading.SendOrPostCallback(this.OnPatientEasyFormDeleteOperationCompleted);
+            }
+            this.InvokeAsync("PatientEasyFormDelete", new object[] {
+                        easyFormId}, this.PatientEasyFormDeleteOperationCompleted, userState);
+        }
+
+        private void OnPatientEasyFormDeleteOperationCompleted(object arg) {
+            if ((this.PatientEasyFormDeleteCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.PatientEasyFormDeleteCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/PatientFlagToDB", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public PatientFlag PatientFlagToDB(PatientFlag patientFlag) {
+            object[] results = this.Invoke("PatientFlagToDB", new object[] {
+                        patientFlag});
+            return ((PatientFlag)(results[0]));
+        }
+
+        public void PatientFlagToDBAsync(PatientFlag patientFlag) {
+            this.PatientFlagToDBAsync(patientFlag, null);
+        }
+
+        public void PatientFlagToDBAsync(PatientFlag patientFlag, object userState) {
+            if ((this.PatientFlagToDBOperationCompleted == null)) {
+                this.PatientFlagToDBOperationCompleted = new System.Threading.SendOrPostCallback(this.OnPatientFlagToDBOperationCompleted);
+            }
+            this.InvokeAsync("PatientFlagToDB", new object[] {
+                        patientFlag}, this.PatientFlagToDBOperationCompleted, userState);
+        }
+
+        private void OnPatientFlagToDBOperationCompleted(object arg) {
+            if ((this.PatientFlagToDBCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.PatientFlagToDBCompleted(this, new PatientFlagToDBCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/PatientFlagFromDB", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public PatientFlag PatientFlagFromDB(long patientFlagId) {
+            object[] results = this.Invoke("PatientFlagFromDB", new object[] {
+                        patientFlagId});
+            return ((PatientFlag)(results[0]));
+        }
+
+        public void PatientFlagFromDBAsync(long patientFlagId) {
+            this.PatientFlagFromDBAsync(patientFlagId, null);
+        }
+
+        public void PatientFlagFromDBAsync(long patientFlagId, object userState) {
+            if ((this.PatientFlagFromDBOperationCompleted == null)) {
+                this.PatientFlagFromDBOperationCompleted = new System.Threading.SendOrPostCallback(this.OnPatientFlagFromDBOperationCompleted);
+            }
+            this.InvokeAsync("PatientFlagFromDB", new object[] {
+                        patientFlagId}, this.PatientFlagFromDBOperationCompleted, userState);
+        }
+
+        private void OnPatientFlagFromDBOperationCompleted(object arg) {
+            if ((this.PatientFlagFromDBCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.PatientFlagFromDBCompleted(this, new PatientFlagFromDBCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/PatientFlagGetList", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public PatientFlagResponse PatientFlagGetList(PatientFlagRequest r) {
+            object[] results = this.Invoke("PatientFlagGetList", new object[] {
+                        r});
+            return ((PatientFlagResponse)(results[0]));
+        }
+
+        public void PatientFlagGetListAsync(PatientFlagRequest r) {
+            this.PatientFlagGetListAsync(r, null);
+        }
+
+        public void PatientFlagGetListAsync(PatientFlagRequest r, object userState) {
+            if ((this.PatientFlagGetListOperationCompleted == null)) {
+                this.PatientFlagGetListOperationCompleted = new System.Threading.SendOrPostCallback(this.OnPatientFlagGetListOperationCompleted);
+            }
+            this.InvokeAsync("PatientFlagGetList", new object[] {
+                        r}, this.PatientFlagGetListOperationCompleted, userState);
+        }
+
+        private void OnPatientFlagGetListOperationCompleted(object arg) {
+            if ((this.PatientFlagGetListCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.PatientFlagGetListCompleted(this, new PatientFlagGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/PatientFlagDelete", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void PatientFlagDelete(long patientFlagId, string name) {
+            object[] results = this.Invoke("PatientFlagDelete", new object[] {
+                        patientFlagId,
+                        name});
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetCave", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public Cave GetCave(long patientId) {
+            object[] results = this.Invoke("GetCave", new object[] {
+                        patientId});
+            return ((Cave)(results[0]));
+        }
+
+        public void GetCaveAsync(long patientId) {
+            this.GetCaveAsync(patientId, null);
+        }
+
+        public void GetCaveAsync(long patientId, object userState) {
+            if ((this.GetCaveOperationCompleted == null)) {
+                this.GetCaveOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetCaveOperationCompleted);
+            }
+            this.InvokeAsync("GetCave", new object[] {
+                        patientId}, this.GetCaveOperationCompleted, userState);
+        }
+
+        private void OnGetCaveOperationCompleted(object arg) {
+            if ((this.GetCaveCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetCaveCompleted(this, new GetCaveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/DeleteCave", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void DeleteCave(long patientID) {
+            object[] results = this.Invoke("DeleteCave", new object[] {
+                        patientID});
+        }
+
+        public void DeleteCaveAsync(long patientID) {
+            this.DeleteCaveAsync(patientID, null);
+        }
+
+        public void DeleteCaveAsync(long patientID, object userState) {
+            if ((this.DeleteCaveOperationCompleted == null)) {
+                this.DeleteCaveOperationCompleted = new System.Threading.SendOrPostCallback(this.OnDeleteCaveOperationCompleted);
+            }
+            this.InvokeAsync("DeleteCave", new object[] {
+                        patientID}, this.DeleteCaveOperationCompleted, userState);
+        }
+
+        private void OnDeleteCaveOperationCompleted(object arg) {
+            if ((this.DeleteCaveCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.DeleteCaveCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/CreateCave", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public long CreateCave(Cave cave) {
+            object[] results = this.Invoke("CreateCave", new object[] {
+                        cave});
+            return ((long)(results[0]));
+        }
+
+        public void CreateCaveAsync(Cave cave) {
+            this.CreateCaveAsync(cave, null);
+        }
+
+        public void CreateCaveAsync(Cave cave, object userState) {
+            if ((this.CreateCaveOperationCompleted == null)) {
+                this.CreateCaveOperationCompleted = new System.Threading.SendOrPostCallback(this.OnCreateCaveOperationCompleted);
+            }
+            this.InvokeAsync("CreateCave", new object[] {
+                        cave}, this.CreateCaveOperationCompleted, userState);
+        }
+
+        private void OnCreateCaveOperationCompleted(object arg) {
+            if ((this.CreateCaveCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.CreateCaveCompleted(this, new CreateCaveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetPatientDetailInformations", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public PatientData GetPatientDetailInformations(long patientId) {
+            object[] results = this.Invoke("GetPatientDetailInformations", new object[] {
+                        patientId});
+            return ((PatientData)(results[0]));
+        }
+
+        public void GetPatientDetailInformationsAsync(long patientId) {
+            this.GetPatientDetailInformationsAsync(patientId, null);
+        }
+
+        public void GetPatientDetailInformationsAsync(long patientId, object userState) {
+            if ((this.GetPatientDetailInformationsOperationCompleted == null)) {
+                this.GetPatientDetailInformationsOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetPatientDetailInformationsOperationCompleted);
+            }
+            this.InvokeAsync("GetPatientDetailInformations", new object[] {
+                        patientId}, this.GetPatientDetailInformationsOperationCompleted, userState);
+        }
+
+        private void OnGetPatientDetailInformationsOperationCompleted(object arg) {
+            if ((this.GetPatientDetailInformationsCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetPatientDetailInformationsCompleted(this, new GetPatientDetailInformationsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetPruefungsnachweiseForInsuranceNumber", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public eGKVSDMData[] GetPruefungsnachweiseForInsuranceNumber(string MembershipID, DateTime DateInQuarter) {
+            object[] results = this.Invoke("GetPruefungsnachweiseForInsuranceNumber", new object[] {
+                        MembershipID,
+                        DateInQuarter});
+            return ((eGKVSDMData[])(results[0]));
+        }
+
+        public void GetPruefungsnachweiseForInsuranceNumberAsync(string MembershipID, DateTime DateInQuarter) {
+            this.GetPruefungsnachweiseForInsuranceNumberAsync(MembershipID, DateInQuarter, null);
+        }
+
+        public void GetPruefungsnachweiseForInsuranceNumberAsync(string MembershipID, DateTime DateInQuarter, object userState) {
+            if ((this.GetPruefungsnachweiseForInsuranceNumberOperationCompleted == null)) {
+                this.GetPruefungsnachweiseForInsuranceNumberOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetPruefungsnachweiseForInsuranceNumberOperationCompleted);
+            }
+            this.InvokeAsync("GetPruefungsnachweiseForInsuranceNumber", new object[] {
+                        MembershipID,
+                        DateInQuarter}, this.GetPruefungsnachweiseForInsuranceNumberOperationCompleted, userState);
+        }
+
+        private void OnGetPruefungsnachweiseForInsuranceNumberOperationCompleted(object arg) {
+            if ((this.GetPruefungsnachweiseForInsuranceNumberCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetPruefungsnachweiseForInsuranceNumberCompleted(this, new GetPruefungsnachweiseForInsuranceNumberCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetSignedDocuments", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public List<SignedDocumentDTO> GetSignedDocuments(long signedDocumentId, long? DynFormsRowId = null, long? KIMMailId = null, string DocumentIdentifier = null) {
+            object[] results = this.Invoke("GetSignedDocuments", new object[] {
+                        signedDocumentId,
+                        DynFormsRowId,
+                        KIMMailId,
+                        DocumentIdentifier});
+            return ((List<SignedDocumentDTO>)(results[0]));
+        }
+
+        public void GetSignedDocumentsAsync(long signedDocumentId, long? DynFormsRowId, long? KIMMailId, string DocumentIdentifier) {
+            this.GetSignedDocumentsAsync(signedDocumentId, DynFormsRowId, KIMMailId, DocumentIdentifier, null);
+        }
+
+        public void GetSignedDocumentsAsync(long signedDocumentId, long? DynFormsRowId, long? KIMMailId, string DocumentIdentifier, object userState) {
+            if ((this.GetSignedDocumentsOperationCompleted == null)) {
+                this.GetSignedDocumentsOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetSignedDocumentsOperationCompleted);
+            }
+            this.InvokeAsync("GetSignedDocuments", new object[] {
+                        signedDocumentId,
+                        DynFormsRowId,
+                        KIMMailId,
+                        DocumentIdentifier}, this.GetSignedDocumentsOperationCompleted, userState);
+        }
+
+        private void OnGetSignedDocumentsOperationCompleted(object arg) {
+            if ((this.GetSignedDocumentsCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetSignedDocumentsCompleted(this, new GetSignedDocumentsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/SaveSignedDocument", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public long SaveSignedDocument(SignedDocumentDTO saveDocDTO) {
+            object[] results = this.Invoke("SaveSignedDocument", new object[] {
+                        saveDocDTO});
+            return ((long)(results[0]));
+        }
+
+        public void SaveSignedDocumentAsync(SignedDocumentDTO saveDocDTO) {
+            this.SaveSignedDocumentAsync(saveDocDTO, null);
+        }
+
+        public void SaveSignedDocumentAsync(SignedDocumentDTO saveDocDTO, object userState) {
+            if ((this.SaveSignedDocumentOperationCompleted == null)) {
+                this.SaveSignedDocumentOperationCompleted = new System.Threading.SendOrPostCallback(this.OnSaveSignedDocumentOperationCompleted);
+            }
+            this.InvokeAsync("SaveSignedDocument", new object[] {
+                        saveDocDTO}, this.SaveSignedDocumentOperationCompleted, userState);
+        }
+
+        private void OnSaveSignedDocumentOperationCompleted(object arg) {
+            if ((this.SaveSignedDocumentCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.SaveSignedDocumentCompleted(this, new SaveSignedDocumentCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/DeleteSignedDocument", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void DeleteSignedDocument(long SignedDocumentId) {
+            object[] results = this.Invoke("DeleteSignedDocument", new object[] {
+                        SignedDocumentId});
+        }
+
+        public void DeleteSignedDocumentAsync(long SignedDocumentId) {
+            this.DeleteSignedDocumentAsync(SignedDocumentId, null);
+        }
+
+        public void DeleteSignedDocumentAsync(long SignedDocumentId, object userState) {
+            if ((this.DeleteSignedDocumentOperationCompleted == null)) {
+                this.DeleteSignedDocumentOperationCompleted = new System.Threading.SendOrPostCallback(this.OnDeleteSignedDocumentOperationCompleted);
+            }
+            this.InvokeAsync("DeleteSignedDocument", new object[] {
+                        SignedDocumentId}, this.DeleteSignedDocumentOperationCompleted, userState);
+        }
+
+        private void OnDeleteSignedDocumentOperationCompleted(object arg) {
+            if ((this.DeleteSignedDocumentCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.DeleteSignedDocumentCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/Get_AllCardRelations_ForKIMAccount", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public KIMAccountCardRelation[] Get_AllCardRelations_ForKIMAccount(long KIMAccountID, bool IsPraxisAccount) {
+            object[] results = this.Invoke("Get_AllCardRelations_ForKIMAccount", new object[] {
+                        KIMAccountID,
+                        IsPraxisAccount});
+            return ((KIMAccountCardRelation[])(results[0]));
+        }
+
+        public void Get_AllCardRelations_ForKIMAccountAsync(long KIMAccountID, bool IsPraxisAccount) {
+            this.Get_AllCardRelations_ForKIMAccountAsync(KIMAccountID, IsPraxisAccount, null);
+        }
+
+        public void Get_AllCardRelations_ForKIMAccountAsync(long KIMAccountID, bool IsPraxisAccount, object userState) {
+            if ((this.Get_AllCardRelations_ForKIMAccountOperationCompleted == null)) {
+                this.Get_AllCardRelations_ForKIMAccountOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGet_AllCardRelations_ForKIMAccountOperationCompleted);
+            }
+            this.InvokeAsync("Get_AllCardRelations_ForKIMAccount", new object[] {
+                        KIMAccountID,
+                        IsPraxisAccount}, this.Get_AllCardRelations_ForKIMAccountOperationCompleted, userState);
+        }
+
+        private void OnGet_AllCardRelations_ForKIMAccountOperationCompleted(object arg) {
+            if ((this.Get_AllCardRelations_ForKIMAccountCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.Get_AllCardRelations_ForKIMAccountCompleted(this, new Get_AllCardRelations_ForKIMAccountCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/Get_AllCardRelations_ForCard", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public KIMAccountCardRelation[] Get_AllCardRelations_ForCard(string CARDICCSN) {
+            object[] results = this.Invoke("Get_AllCardRelations_ForCard", new object[] {
+                        CARDICCSN});
+            return ((KIMAccountCardRelation[])(results[0]));
+        }
+
+        public void Get_AllCardRelations_ForCardAsync(string CARDICCSN) {
+            this.Get_AllCardRelations_ForCardAsync(CARDICCSN, null);
+        }
+
+        public void Get_AllCardRelations_ForCardAsync(string CARDICCSN, object userState) {
+            if ((this.Get_AllCardRelations_ForCardOperationCompleted == null)) {
+                this.Get_AllCardRelations_ForCardOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGet_AllCardRelations_ForCardOperationCompleted);
+            }
+            this.InvokeAsync("Get_AllCardRelations_ForCard", new object[] {
+                        CARDICCSN}, this.Get_AllCardRelations_ForCardOperationCompleted, userState);
+        }
+
+        private void OnGet_AllCardRelations_ForCardOperationCompleted(object arg) {
+            if ((this.Get_AllCardRelations_ForCardCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.Get_AllCardRelations_ForCardCompleted(this, new Get_AllCardRelations_ForCardCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/SaveKIMAccountCardRelation", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public long SaveKIMAccountCardRelation(KIMAccountCardRelation kacRelation) {
+            object[] results = this.Invoke("SaveKIMAccountCardRelation", new object[] {
+                        kacRelation});
+            return ((long)(results[0]));
+        }
+
+        public void SaveKIMAccountCardRelationAsync(KIMAccountCardRelation kacRelation) {
+            this.SaveKIMAccountCardRelationAsync(kacRelation, null);
+        }
+
+        public void SaveKIMAccountCardRelationAsync(KIMAccountCardRelation kacRelation, object userState) {
+            if ((this.SaveKIMAccountCardRelationOperationCompleted == null)) {
+                this.SaveKIMAccountCardRelationOperationCompleted = new System.Threading.SendOrPostCallback(this.OnSaveKIMAccountCardRelationOperationCompleted);
+            }
+            this.InvokeAsync("SaveKIMAccountCardRelation", new object[] {
+                        kacRelation}, this.SaveKIMAccountCardRelationOperationCompleted, userState);
+        }
+
+        private void OnSaveKIMAccountCardRelationOperationCompleted(object arg) {
+            if ((this.SaveKIMAccountCardRelationRelationCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.SaveKIMAccountCardRelationRelationCompleted(this, new SaveKIMAccountCardRelationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/DeleteKIMAccountCardRelation", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void DeleteKIMAccountCardRelation(long ID) {
+            object[] results = this.Invoke("DeleteKIMAccountCardRelation", new object[] {
+                        ID});
+        }
+
+        public void DeleteKIMAccountCardRelationAsync(long ID) {
+            this.DeleteKIMAccountCardRelationAsync(ID, null);
+        }
+
+        public void DeleteKIMAccountCardRelationAsync(long ID, object userState) {
+            if ((this.DeleteKIMAccountCardRelationOperationCompleted == null)) {
+                this.DeleteKIMAccountCardRelationOperationCompleted = new System.Threading.SendOrPostCallback(this.OnDeleteKIMAccountCardRelationOperationCompleted);
+            }
+            this.InvokeAsync("DeleteKIMAccountCardRelation", new object[] {
+                        ID}, this.DeleteKIMAccountCardRelationOperationCompleted, userState);
+        }
+
+        private void OnDeleteKIMAccountCardRelationOperationCompleted(object arg) {
+            if ((this.DeleteKIMAccountCardRelationCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.DeleteKIMAccountCardRelationCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetComfortSignatureConfigurationForHBA", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public ComfortSignatureConfiguration GetComfortSignatureConfigurationForHBA(string HBA_ICCSN) {
+            object[] results = this.Invoke("GetComfortSignatureConfigurationForHBA", new object[] {
+                        HBA_ICCSN});
+            return ((ComfortSignatureConfiguration)(results[0]));
+        }
+
+        public void GetComfortSignatureConfigurationForHBAAsync(string HBA_ICCSN) {
+            this.GetComfortSignatureConfigurationForHBAAsync(HBA_ICCSN, null);
+        }
+
+        public void GetComfortSignatureConfigurationForHBAAsync(string HBA_ICCSN, object userState) {
+            if ((this.GetComfortSignatureConfigurationForHBAOperationCompleted == null)) {
+                this.GetComfortSignatureConfigurationForHBAOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetComfortSignatureConfigurationForHBAOperationCompleted);
+            }
+            this.InvokeAsync("GetComfortSignatureConfigurationForHBA", new object[] {
+                        HBA_ICCSN}, this.GetComfortSignatureConfigurationForHBAOperationCompleted, userState);
+        }
+
+        private void OnGetComfortSignatureConfigurationForHBAOperationCompleted(object arg) {
+            if ((this.GetComfortSignatureConfigurationForHBACompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetComfortSignatureConfigurationForHBACompleted(this, new GetComfortSignatureConfigurationForHBACompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/SaveComfortSignatureConfiguration", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public long SaveComfortSignatureConfiguration(ComfortSignatureConfiguration config) {
+            object[] results = this.Invoke("SaveComfortSignatureConfiguration", new object[] {
+                        config});
+            return ((long)(results[0]));
+        }
+
+        public void SaveComfortSignatureConfigurationAsync(ComfortSignatureConfiguration config) {
+            this.SaveComfortSignatureConfigurationAsync(config, null);
+        }
+
+        public void SaveComfortSignatureConfigurationAsync(ComfortSignatureConfiguration config, object userState) {
+            if ((this.SaveComfortSignatureConfigurationOperationCompleted == null)) {
+                this.SaveComfortSignatureConfigurationOperationCompleted = new System.Threading.SendOrPostCallback(this.OnSaveComfortSignatureConfigurationOperationCompleted);
+            }
+            this.InvokeAsync("SaveComfortSignatureConfiguration", new object[] {
+                        config}, this.SaveComfortSignatureConfigurationOperationCompleted, userState);
+        }
+
+        private void OnSaveComfortSignatureConfigurationOperationCompleted(object arg) {
+            if ((this.SaveComfortSignatureConfigurationCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.SaveComfortSignatureConfigurationCompleted(this, new SaveComfortSignatureConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/DeleteComfortSignatureConfiguration", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void DeleteComfortSignatureConfiguration(long ID) {
+            object[] results = this.Invoke("DeleteComfortSignatureConfiguration", new object[] {
+                        ID});
+        }
+
+        public void DeleteComfortSignatureConfigurationAsync(long ID) {
+            this.DeleteComfortSignatureConfigurationAsync(ID, null);
+        }
+
+        public void DeleteComfortSignatureConfigurationAsync(long ID, object userState) {
+            if ((this.DeleteComfortSignatureConfigurationOperationCompleted == null)) {
+                this.DeleteComfortSignatureConfigurationOperationCompleted = new System.Threading.SendOrPostCallback(this.OnDeleteComfortSignatureConfigurationOperationCompleted);
+            }
+            this.InvokeAsync("DeleteComfortSignatureConfiguration", new object[] {
+                        ID}, this.DeleteComfortSignatureConfigurationOperationCompleted, userState);
+        }
+
+        private void OnDeleteComfortSignatureConfigurationOperationCompleted(object arg) {
+            if ((this.DeleteComfortSignatureConfigurationCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.DeleteComfortSignatureConfigurationCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetAllComfortSignatureLogEntries", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public ComfortSignatureLogEntry[] GetAllComfortSignatureLogEntries() {
+            object[] results = this.Invoke("GetAllComfortSignatureLogEntries", new object[0]);
+            return ((ComfortSignatureLogEntry[])(results[0]));
+        }
+
+        public void GetAllComfortSignatureLogEntriesAsync() {
+            this.GetAllComfortSignatureLogEntriesAsync(null);
+        }
+
+        public void GetAllComfortSignatureLogEntriesAsync(object userState) {
+            if ((this.GetAllComfortSignatureLogEntriesOperationCompleted == null)) {
+                this.GetAllComfortSignatureLogEntriesOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetAllComfortSignatureLogEntriesOperationCompleted);
+            }
+            this.InvokeAsync("GetAllComfortSignatureLogEntries", new object[0], this.GetAllComfortSignatureLogEntriesOperationCompleted, userState);
+        }
+
+        private void OnGetAllComfortSignatureLogEntriesOperationCompleted(object arg) {
+            if ((this.GetAllComfortSignatureLogEntriesCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetAllComfortSignatureLogEntriesCompleted(this, new GetAllComfortSignatureLogEntriesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetComfortSignatureLogEntriesByFilter", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public ComfortSignatureLogEntry[] GetComfortSignatureLogEntriesByFilter(long? ComfortSignatureLogID = null, string HBA_ICCSN = null, SignedDocumentType documentType = SignedDocumentType.notset) {
+            object[] results = this.Invoke("GetComfortSignatureLogEntriesByFilter", new object[] {
+                        ComfortSignatureLogID,
+                        HBA_ICCSN,
+                        documentType});
+            return ((ComfortSignatureLogEntry[])(results[0]));
+        }
+
+        public void GetComfortSignatureLogEntriesByFilterAsync(long? ComfortSignatureLogID, string HBA_ICCSN, SignedDocumentType documentType) {
+            this.GetComfortSignatureLogEntriesByFilterAsync(ComfortSignatureLogID, HBA_ICCSN, documentType, null);
+        }
+
+        public void GetComfortSignatureLogEntriesByFilterAsync(long? ComfortSignatureLogID, string HBA_ICCSN, SignedDocumentType documentType, object userState) {
+            if ((this.GetComfortSignatureLogEntriesByFilterOperationCompleted == null)) {
+                this.GetComfortSignatureLogEntriesByFilterOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetComfortSignatureLogEntriesByFilterOperationCompleted);
+            }
+            this.InvokeAsync("GetComfortSignatureLogEntriesByFilter", new object[] {
+                        ComfortSignatureLogID,
+                        HBA_ICCSN,
+                        documentType}, this.GetComfortSignatureLogEntriesByFilterOperationCompleted, userState);
+        }
+
+        private void OnGetComfortSignatureLogEntriesByFilterOperationCompleted(object arg) {
+            if ((this.GetComfortSignatureLogEntriesByFilterCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetComfortSignatureLogEntriesByFilterCompleted(this, new GetComfortSignatureLogEntriesByFilterCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/DeleteComfortSignatureLogEntry", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void DeleteComfortSignatureLogEntry(long ID) {
+            object[] results = this.Invoke("DeleteComfortSignatureLogEntry", new object[] {
+                        ID});
+        }
+
+        public void DeleteComfortSignatureLogEntryAsync(long ID) {
+            this.DeleteComfortSignatureLogEntryAsync(ID, null);
+        }
+
+        public void DeleteComfortSignatureLogEntryAsync(long ID, object userState) {
+            if ((this.DeleteComfortSignatureLogEntryOperationCompleted == null)) {
+                this.DeleteComfortSignatureLogEntryOperationCompleted = new System.Threading.SendOrPostCallback(this.OnDeleteComfortSignatureLogEntryOperationCompleted);
+            }
+            this.InvokeAsync("DeleteComfortSignatureLogEntry", new object[] {
+                        ID}, this.DeleteComfortSignatureLogEntryOperationCompleted, userState);
+        }
+
+        private void OnDeleteComfortSignatureLogEntryOperationCompleted(object arg) {
+            if ((this.DeleteComfortSignatureLogEntryCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.DeleteComfortSignatureLogEntryCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/DigMusGetList", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public DigMusResult DigMusGetList(DigMusRequest req) {
+            object[] results = this.Invoke("DigMusGetList", new object[] {
+                        req});
+            return ((DigMusResult)(results[0]));
         }
     }
 }

@@ -102,6 +102,18 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Leistungsvergabe
             Invoke("DeleteLeistungAndPhrEntry", new object[1] {leistungId});
         }
 
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/p4m/InsertLeistung", RequestNamespace = "http://services.example/p4m", ResponseNamespace = "http://services.example/p4m", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void InsertLeistung(Leistung leistung)
+        {
+            Invoke("InsertLeistung", new object[1] {leistung});
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/p4m/DeleteLeistung", RequestNamespace = "http://services.example/p4m", ResponseNamespace = "http://services.example/p4m", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void DeleteLeistung(long leistungId)
+        {
+            Invoke("DeleteLeistung", new object[1] {leistungId});
+        }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/p4m/GetScheinHasAccountableLeistungen", RequestNamespace = "http://services.example/p4m", ResponseNamespace = "http://services.example/p4m", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool GetScheinHasAccountableLeistungen(long scheinId)
         {
