@@ -42,7 +42,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public System.DateTime? GravidogrammHeaderZweiterAkSuchtest { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> GravidogrammImages { get; set; }
         public object GravidogrammImagesToDelete { get; set; }
-        public object GravidogrammList { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Gravidogramm> GravidogrammList { get; set; }
         public bool HasEpikrise() { throw new NotImplementedException(); }
         public bool HasGravidogrammHeader() { throw new NotImplementedException(); }
         public bool HasSerologicalData() { throw new NotImplementedException(); }
