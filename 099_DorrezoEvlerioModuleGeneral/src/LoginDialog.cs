@@ -109,14 +109,14 @@ namespace Dorrezo.Evlerio.Module.General
         /// </summary>
         internal bool TryLogin(string userName, string password)
         {
-            StoreCredentials(userName, HashPassword(password));
+            AppRuntime.StoreLoginCredentials(userName, AppRuntime.HashPassword(password));
             try
             {
                 World.Initialize(Dorrezo.Common.Services.ServiceManager.GetService<IAccessControlStorage>());
                 User user = User.FindByLogin(userName);
                 if (user == null)
                 {
-                    StoreCredentials(userName, string.Empty);
+                    AppRuntime.StoreLoginCredentials(userName, string.Empty);
                     UnhandledExceptionHandler.Show(this, true, UnhandledExceptionType.InvalidCredentials, string.Empty);
                     return false;
                 }
@@ -125,39 +125,15 @@ namespace Dorrezo.Evlerio.Module.General
             }
             catch (Exception e)
             {
-                StoreCredentials(userName, string.Empty);
+                AppRuntime.StoreLoginCredentials(userName, string.Empty);
                 UnhandledExceptionHandler.Show(e, true);
                 return false;
             }
         }
 
-        /// <summary>
-        /// The MD5 hash of the UTF-8 password as lower-case hex, the form the other password
-        /// checks of the client compare against.
-        /// </summary>
-        internal static string HashPassword(string password)
-        {
-            StringBuilder sb = new StringBuilder();
-            using (HashAlgorithm md5 = MD5.Create())
-            {
-                foreach (byte b in md5.ComputeHash(Encoding.UTF8.GetBytes(password ?? string.Empty)))
-                    sb.AppendFormat("{0:x2}", b);
-            }
-            return sb.ToString();
-        }
-
         #endregion Internal Methods
 
         #region Private Methods
-
-        private static void StoreCredentials(string userName, string passwordHash)
-        {
-            IPropertyContainer pc = AppRuntime.PropertyService.GetPropertyContainer(0L,
-                UncPathHelper.BuildSysUncPath(UncPathHelper.ExtractPath(Constants.PropertyLoginUsername)), false);
-            pc.SetProperty(UncPathHelper.ExtractKey(Constants.PropertyLoginUsername), userName);
-            pc.SetProperty(UncPathHelper.ExtractKey(Constants.PropertyLoginPassword), passwordHash);
-            AppRuntime.PropertyService.SaveProperties(pc);
-        }
 
         /// <summary>
         /// The user name 069 stores at this workstation after an administrator's login.

@@ -245,18 +245,36 @@ namespace Dorrezo.Evlerio.Client
 		/// </summary>
 		public static void SetContextData(string userName, string clearPassword, long userID)
 		{
+			StoreLoginCredentials(userName, HashPassword(clearPassword));
+			Interlocked.Exchange(ref _CurrentUserID, userID);
+		}
+
+		/// <summary>
+		/// The MD5 hash of the UTF-8 password as lower-case hex, the form the client's password
+		/// checks compare against.
+		/// </summary>
+		internal static string HashPassword(string password)
+		{
 			StringBuilder hash = new StringBuilder();
 			using (HashAlgorithm md5 = MD5.Create())
 			{
-				foreach (byte b in md5.ComputeHash(Encoding.UTF8.GetBytes(clearPassword ?? string.Empty)))
+				foreach (byte b in md5.ComputeHash(Encoding.UTF8.GetBytes(password ?? string.Empty)))
 					hash.AppendFormat("{0:x2}", b);
 			}
+			return hash.ToString();
+		}
+
+		/// <summary>
+		/// Stores the user name and password hash where ProxyConfiguration reads them
+		/// (System/Temp/LoginUserName, System/Temp/LoginPassword).
+		/// </summary>
+		internal static void StoreLoginCredentials(string userName, string passwordHash)
+		{
 			IPropertyContainer pc = PropertyService.GetPropertyContainer(0L,
 				UncPathHelper.BuildSysUncPath(UncPathHelper.ExtractPath(Constants.PropertyLoginUsername)), false);
 			pc.SetProperty(UncPathHelper.ExtractKey(Constants.PropertyLoginUsername), userName);
-			pc.SetProperty(UncPathHelper.ExtractKey(Constants.PropertyLoginPassword), hash.ToString());
+			pc.SetProperty(UncPathHelper.ExtractKey(Constants.PropertyLoginPassword), passwordHash);
 			PropertyService.SaveProperties(pc);
-			Interlocked.Exchange(ref _CurrentUserID, userID);
 		}
 		#endregion
 
