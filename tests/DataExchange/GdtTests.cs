@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+using Dorrezo.Evlerio.Beo.Gdt;
+using Dorrezo.Evlerio.DataExchange;
+using Dorrezo.Evlerio.DataExchange.Xdt.Gdt;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.DataExchange
+{
+    public class GdtTests
+    {
+        [Fact]
+        public void ResultWrittenAs6310IsReadBackByTheImport()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".gdt");
+            try
+            {
+                GdtService service = new GdtService();
+                service.ExportGdt6310(file, new ExportMessage("4711", "EKG", null,
+                    new DateTime(2026, 3, 5, 9, 30, 0), null, "Sinusrhythmus", (string)null, null, "EVL", "EKG01", null, null), true, GdtClient.Albis);
+
+                long length = new FileInfo(file).Length;
+                StructuredDataCollection package = service.ImportGdt(file).GetFirstChild("Package6310");
+                // Field 8100 carries the record's length in bytes, the file being one record.
+                Assert.Equal(length, long.Parse(package.GetFirstChild("FK8100").Value));
+                Assert.Equal("4711", package.GetFirstChild("FK3000").Value);
+                Assert.Equal("093000", package.GetFirstChild("FK6201").Value);
+                Assert.Equal("Sinusrhythmus", package.GetFirstChild("FK6220").Value);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
