@@ -488,3 +488,38 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Security (038/src/Server: SecurityService.GetWorld and the user name token check).
+-- ---------------------------------------------------------------------------------------
+DELIMITER //
+
+CREATE PROCEDURE SEC_GetOrganisations()
+BEGIN
+    SELECT o.PartyID, o.Name, o.Description, o.Token, o.Street, o.Postcode, o.City, o.RootOID,
+        o.DIMDIRootOID, o.LicenceKey, o.OrganisationType, o.Stamp, o.TaxNumber, o.Code, o.Enabled
+        FROM SecOrganisation o ORDER BY o.PartyID;
+END //
+
+CREATE PROCEDURE SEC_GetRights()
+BEGIN
+    SELECT r.Name, r.Description FROM SecRight r ORDER BY r.Name;
+END //
+
+CREATE PROCEDURE SEC_GetUsers()
+BEGIN
+    SELECT u.PartyID, u.OrganisationID, u.Name, u.Password, u.Type, u.Token, u.FirstName,
+        u.LastName, u.Enabled, u.RightsBitMap FROM SecUser u ORDER BY u.PartyID;
+END //
+
+-- The stored password of an enabled user by login name (case-insensitive), within the
+-- organisation of the given token when one is given.
+CREATE PROCEDURE SEC_GetUserPassword(IN orgToken VARCHAR(50), IN userName VARCHAR(100))
+BEGIN
+    SELECT u.Password FROM SecUser u LEFT JOIN SecOrganisation o ON o.PartyID = u.OrganisationID
+        WHERE LOWER(u.Name) = LOWER(userName) AND u.Enabled
+          AND (orgToken IS NULL OR o.Token = orgToken)
+        ORDER BY u.Type = -65536 DESC, u.PartyID LIMIT 1;
+END //
+
+DELIMITER ;

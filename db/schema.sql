@@ -156,3 +156,43 @@ CREATE TABLE FirstNameGender (
     firstName VARCHAR(100) NOT NULL PRIMARY KEY,
     gender INT NOT NULL
 );
+
+-- The security world the client loads at the login (038 World.InitWorld through the "Security"
+-- service): organisations (Organisation(DataRow)), users (User(DataRow); Password is the MD5 hex
+-- that the login sends as its token, Type -65536 a system administrator) and rights (name,
+-- description). PartyID is the id the client's Party reads.
+CREATE TABLE SecOrganisation (
+    PartyID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Name VARCHAR(100) NOT NULL,
+    Description VARCHAR(255) NULL,
+    Token VARCHAR(50) NOT NULL,
+    Street VARCHAR(100) NULL,
+    Postcode VARCHAR(20) NULL,
+    City VARCHAR(100) NULL,
+    RootOID VARCHAR(100) NULL,
+    DIMDIRootOID VARCHAR(100) NULL,
+    LicenceKey VARCHAR(255) NULL,
+    OrganisationType INT NOT NULL DEFAULT 0,
+    Stamp VARCHAR(1000) NULL,
+    TaxNumber VARCHAR(50) NULL,
+    Code VARCHAR(50) NULL,
+    Enabled BOOLEAN NOT NULL DEFAULT TRUE
+);
+
+CREATE TABLE SecUser (
+    PartyID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    OrganisationID BIGINT NULL,
+    Name VARCHAR(100) NOT NULL,
+    Password VARCHAR(32) NOT NULL,
+    Type INT NOT NULL DEFAULT 0,
+    Token VARCHAR(50) NOT NULL,
+    FirstName VARCHAR(100) NULL,
+    LastName VARCHAR(100) NULL,
+    Enabled BOOLEAN NOT NULL DEFAULT TRUE,
+    RightsBitMap BIGINT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE SecRight (
+    Name VARCHAR(100) NOT NULL PRIMARY KEY,
+    Description VARCHAR(255) NULL
+);

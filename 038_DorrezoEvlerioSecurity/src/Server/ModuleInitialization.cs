@@ -1,0 +1,22 @@
+using Dorrezo.Evlerio.ServiceHostCore;
+using Microsoft.Web.Services3.Security.Tokens;
+
+namespace Dorrezo.Evlerio.Security.Server
+{
+    /// <summary>
+    /// The server module of the security service: the user check behind the "ServerPolicy" of
+    /// every service, and "Security", from which the clients load their World.
+    /// </summary>
+    public class ModuleInitialization : IServiceModule
+    {
+        public void InitializeModule()
+        {
+            UsernameTokenManager.Current = new UserTokenManager();
+        }
+
+        public void RegisterServices(IServices services)
+        {
+            services.Add("Security", typeof(SecurityService));
+        }
+    }
+}

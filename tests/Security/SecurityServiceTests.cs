@@ -1,0 +1,56 @@
+using System.Data;
+using System.Web.Services.Protocols;
+using Dorrezo.Common.Data;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Tests.ServiceHost;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.Security
+{
+    /// <summary>The client's Security proxy against the host: the world it loads and the user check of every call.</summary>
+    public class SecurityServiceTests : IClassFixture<HostFixture>
+    {
+        private readonly HostFixture _Host;
+
+        public SecurityServiceTests(HostFixture host)
+        {
+            _Host = host;
+            using (DbContext context = new DbContext())
+            {
+                Run(context, "DELETE FROM SecUser WHERE Token = 'TEST1'; DELETE FROM SecOrganisation WHERE Token = 'TESTORG'");
+                Run(context, "INSERT INTO SecOrganisation (Name, Token) VALUES ('Testpraxis', 'TESTORG')");
+                // The password as the client sends it: MD5 hex of "geheim".
+                Run(context, "INSERT INTO SecUser (OrganisationID, Name, Password, Token, FirstName, LastName) " +
+                    "SELECT PartyID, 'anna', '" + AppRuntimeHash("geheim") + "', 'TEST1', 'Anna', 'Test' FROM SecOrganisation WHERE Token = 'TESTORG'");
+            }
+        }
+
+        [Fact]
+        public void WorldLoadsForTheUserAndAWrongPasswordIsRefused()
+        {
+            AppRuntime.SetContextData("anna", "geheim", 0);
+            DataSet world = _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security").GetWorld();
+            DataRow organisation = world.Tables[0].Select("Token = 'TESTORG'")[0];
+            Assert.Equal("anna", organisation.GetChildRows("OrganisationUser")[0]["Name"]);
+
+            AppRuntime.SetContextData("anna", "falsch", 0);
+            SoapHeaderException refused = Assert.Throws<SoapHeaderException>(
+                () => _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security").GetWorld());
+            Assert.Equal("FailedAuthentication", refused.Code.Name);
+        }
+
+        private static string AppRuntimeHash(string password)
+        {
+            System.Text.StringBuilder hash = new System.Text.StringBuilder();
+            foreach (byte b in System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes(password)))
+                hash.Append(b.ToString("x2"));
+            return hash.ToString();
+        }
+
+        private static void Run(DbContext context, string sql)
+        {
+            using (DBCommandWrapper cmd = context.GetSqlStringCommandWrapper(sql))
+                context.ExecuteNonQuery(cmd);
+        }
+    }
+}
