@@ -4,6 +4,7 @@ namespace Dorrezo.Evlerio.Services.Heilmittel.Contract {
     using System.Web.Services.Protocols;
     using System.Xml.Serialization;
     using System.ComponentModel;
+    using Dorrezo.Evlerio.Beo.Heilmittel;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("SOLVORO.WSPG", "1.0.0.0")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
