@@ -16,6 +16,14 @@ namespace Dorrezo.Fxr
 
         #endregion fields
 
+        /// <summary>
+        /// A key that names the form alone; it carries no valid-from date (DateTime.MinValue).
+        /// </summary>
+        public FormResolutionKey(string uniqueName)
+            : this(uniqueName, DateTime.MinValue)
+        {
+        }
+
         public FormResolutionKey(string uniqueName, DateTime validFrom)
         {
             Guard.ArgumentNotNullOrEmptyString(uniqueName, "uniqueName");

@@ -159,7 +159,7 @@ namespace Dorrezo.Evlerio.Client.Services
         /// <param name="isOtherZusatzFulfilled"></param>
         /// <param name="allowedOPS"></param>
         /// <returns></returns>
-        bool GetOpsListFromOpsSearchWindow(IWin32Window owner, ref IList<BegruendungOps> existingOpsList, IList<BegruendungOps> pflichtOpsList,bool isOtherZusatzFulfilled,List<Security.Wrapper.OPSAssignment> allowedOPS);
+        bool GetOpsListFromOpsSearchWindow(IWin32Window owner, ref IList<BegruendungOps> existingOpsList, IList<BegruendungOps> pflichtOpsList,bool isOtherZusatzFulfilled,List<Dorrezo.Evlerio.Security.Wrapper.OPSAssignment> allowedOPS);
 
         /// <summary>
         /// Gets the schein diagnosis by schein.
