@@ -15,6 +15,12 @@ namespace Dorrezo.Evlerio.Tests.Security
         public SecurityServiceTests(HostFixture host)
         {
             _Host = host;
+            AddTestUser();
+        }
+
+        /// <summary>The practice "Testpraxis" (TESTORG) with the user anna, password "geheim".</summary>
+        internal static void AddTestUser()
+        {
             using (DbContext context = new DbContext())
             {
                 Run(context, "DELETE FROM SecUser WHERE Token = 'TEST1'; DELETE FROM SecOrganisation WHERE Token = 'TESTORG'");
