@@ -15,6 +15,8 @@ namespace Dorrezo.Evlerio.Security {
         BG = 3,
         IV = 4,
         IGEL = 5,
+        /// <summary>No accounting kind: entries that are not accounted.</summary>
+        None = 6,
     }
 
     [Serializable()]

@@ -53,7 +53,7 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms
 
     #region Public
 
-    public void SetArribaButtonActivity(PatientManagement.Patient patient)
+    public void SetArribaButtonActivity(Patient patient)
     {
       IUIService uiService = ServiceManager.GetService<IUIService>();
       long costCenterId = ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
@@ -89,7 +89,7 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms
       // saving anything.
       IPatientRecordService recordService = ServiceManager.GetService<IPatientRecordService>();
       IUserManagementService userService = ServiceManager.GetService<IUserManagementService>();
-      PatientManagement.Patient patient = recordService.CurrentPatient;
+      Patient patient = recordService.CurrentPatient;
 
       if(patient == null)
             return false;
@@ -273,7 +273,7 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms
     /// </summary>
     /// <param name="patient">Patient</param>
     /// <returns>true if the patient's age is between 30 and 82</returns>
-    private bool HasPatientArribaCompatibleAge(PatientManagement.Patient patient)
+    private bool HasPatientArribaCompatibleAge(Patient patient)
     {
       // An all-zero birth date is rejected here. CalculateAge would otherwise try to build a date
       // in year 0, which throws.
@@ -334,7 +334,7 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms
     /// returning that file's path. If the template is missing, it shows an error and returns null,
     /// with data set to null.
     /// </summary>
-    private string CreateArribaArguments(PatientManagement.Patient patient, string path, out ArribaData data)
+    private string CreateArribaArguments(Patient patient, string path, out ArribaData data)
     {
       string input = Path.Combine(path, @"Arriba\ArribaContainer.xml");
 
@@ -449,7 +449,7 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms
     /// provider are used. Returns an empty LANR and a null cp when the contract service is missing
     /// or no care provider participation is found.
     /// </summary>
-    private string GetCareProviderContractLanr(PatientManagement.Patient patient, long costCenterId, out CareProvider cp)
+    private string GetCareProviderContractLanr(Patient patient, long costCenterId, out CareProvider cp)
     {
       string lanr = string.Empty;
       cp = null;
@@ -488,7 +488,7 @@ namespace Dorrezo.Evlerio.Module.ExternalPrograms
     /// contract offers functionNumber today. An end date of today or earlier excludes it, as does a
     /// missing start date. Returns null when the service is missing or nothing matches.
     /// </summary>
-    private PatientParticipation GetPatientParticipation(PatientManagement.Patient patient, long costCenterId, string functionNumber)
+    private PatientParticipation GetPatientParticipation(Patient patient, long costCenterId, string functionNumber)
     {
       PatientParticipation result = null;
 

@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation {
   /// <summary>
   /// A control containing the hypertonia documentation sections in an expander
   /// </summary>
-  public partial class HypertoniaControl : Win.ZoomableControl {
+  public partial class HypertoniaControl : Win.FormControls.ZoomableControl {
 
     #region Instance Variables
 

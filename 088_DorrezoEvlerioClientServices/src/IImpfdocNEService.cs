@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Client.Services
     /// <summary>
     /// Contract for vaccination status, vaccination record display and the related settings.
     /// </summary>
-    public interface IImpfdocNEService : ICommonService
+    public interface IImpfdocNEService : IService, ICommonService
     {
         /// <summary>
         /// Every per-patient call takes the patient, the care provider and the cost center

@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
     public partial class PatientParticipation
     {
         public long CareProviderId { get; set; }
-        public string CareProviderParticipationID { get; set; }
+        public long CareProviderParticipationID { get; set; }
         public long CostCenterId { get; set; }
         public System.DateTime Deleted { get; set; }
         public System.DateTime DirectActivation { get; set; }

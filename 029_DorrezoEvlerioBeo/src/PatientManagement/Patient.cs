@@ -37,7 +37,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual long CostCenterId { get; set; }
         public virtual object CountAvailablePhoneNumbers { get; set; }
         public virtual string Country { get; set; }
-        public virtual System.DateTime DayOfDelivery { get; set; }
+        public virtual System.DateTime? DayOfDelivery { get; set; }
         public virtual bool Deceased { get; set; }
         public virtual long DefaultPhoneID { get; set; }
         public virtual string DefaultPhoneNumber { get; set; }
@@ -139,7 +139,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual double SerumCreatinineLevel { get; set; }
         public virtual int SerumCreatinineLevelUnit { get; set; }
         public virtual string SmokerNote { get; set; }
-        public virtual object SmokerStatus { get; set; }
+        public virtual SmokerStatus SmokerStatus { get; set; }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.SmokingAnamnesis SmokingAnamnesis { get; set; }
         public virtual bool SMSConfirmation { get; set; }
         public virtual string Street { get; set; }

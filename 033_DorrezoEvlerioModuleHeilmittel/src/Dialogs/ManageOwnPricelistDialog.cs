@@ -1,4 +1,3 @@
-using Dorrezo.Evlerio.Beo.Base.Services.Heilmittel;
 using Dorrezo.Evlerio.Beo.Heilmittel;
 using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Services.PropertyService.Common;

@@ -1,6 +1,5 @@
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Common.Extensions;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;

@@ -419,10 +419,10 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus {
         }
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/p4m/GetLeistungAdditionalData", RequestNamespace="http://services.example/p4m", ResponseNamespace="http://services.example/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public Dorrezo.Evlerio.Beo.HausarztPlus.LeistungAdditionalDataResponse GetLeistungAdditionalData(Dorrezo.Evlerio.Beo.HausarztPlus.LeistungAdditionalDataRequest leistungAdditionalDataRequest) {
+        public Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest.LeistungAdditionalDataResponse GetLeistungAdditionalData(Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest.LeistungAdditionalDataRequest leistungAdditionalDataRequest) {
             object[] results = this.Invoke("GetLeistungAdditionalData", new object[] {
                         leistungAdditionalDataRequest});
-            return ((Dorrezo.Evlerio.Beo.HausarztPlus.LeistungAdditionalDataResponse)(results[0]));
+            return ((Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest.LeistungAdditionalDataResponse)(results[0]));
         }
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/p4m/GetLeistungAdditionalAccountingData", RequestNamespace="http://services.example/p4m", ResponseNamespace="http://services.example/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -571,10 +571,10 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus {
         }
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/p4m/IsControllableAid", RequestNamespace="http://services.example/p4m", ResponseNamespace="http://services.example/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public Dorrezo.Evlerio.Beo.HausarztPlus.ControllableAid IsControllableAid(string positionNumber) {
+        public Dorrezo.Evlerio.Beo.HausarztPlus.Classes.ControllableAid IsControllableAid(string positionNumber) {
             object[] results = this.Invoke("IsControllableAid", new object[] {
                         positionNumber});
-            return ((Dorrezo.Evlerio.Beo.HausarztPlus.ControllableAid)(results[0]));
+            return ((Dorrezo.Evlerio.Beo.HausarztPlus.Classes.ControllableAid)(results[0]));
         }
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/p4m/GetFormData", RequestNamespace="http://services.example/p4m", ResponseNamespace="http://services.example/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -593,11 +593,11 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus {
         }
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/p4m/GetCodingAssistanceDiagnosis", RequestNamespace="http://services.example/p4m", ResponseNamespace="http://services.example/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public Dorrezo.Evlerio.Beo.HausarztPlus.CodingAssistanceDiagnosis[] GetCodingAssistanceDiagnosis(string baseDiagnosisCode, string region) {
+        public Dorrezo.Evlerio.Security.Wrapper.CodingAssistanceDiagnosis[] GetCodingAssistanceDiagnosis(string baseDiagnosisCode, string region) {
             object[] results = this.Invoke("GetCodingAssistanceDiagnosis", new object[] {
                         baseDiagnosisCode,
                         region});
-            return ((Dorrezo.Evlerio.Beo.HausarztPlus.CodingAssistanceDiagnosis[])(results[0]));
+            return ((Dorrezo.Evlerio.Security.Wrapper.CodingAssistanceDiagnosis[])(results[0]));
         }
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/p4m/GetCodingAssistanceUrgentDiagnosis", RequestNamespace="http://services.example/p4m", ResponseNamespace="http://services.example/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -999,14 +999,14 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus {
         }
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/p4m/SearchOBVINORNetworking", RequestNamespace="http://services.example/p4m", ResponseNamespace="http://services.example/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public Dorrezo.Evlerio.Beo.HausarztPlus.OBVINORNetworkingSearchResult[] SearchOBVINORNetworking(Dorrezo.Evlerio.Beo.HausarztPlus.OBVINORNetworkingSearchRequest sr) {
+        public Dorrezo.Evlerio.Beo.HausarztPlus.OBVINORNetworkingSearchResult[] SearchOBVINORNetworking(Dorrezo.Evlerio.Security.OBVINORNetworkingSearchRequest sr) {
             object[] results = this.Invoke("SearchOBVINORNetworking", new object[] {
                         sr});
             return ((Dorrezo.Evlerio.Beo.HausarztPlus.OBVINORNetworkingSearchResult[])(results[0]));
         }
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/p4m/SearchOBVINORRecipientGroups", RequestNamespace="http://services.example/p4m", ResponseNamespace="http://services.example/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public Dorrezo.Evlerio.Beo.HausarztPlus.OBVINORNetworkingSearchResult[] SearchOBVINORRecipientGroups(Dorrezo.Evlerio.Beo.HausarztPlus.OBVINORNetworkingSearchRequest sr) {
+        public Dorrezo.Evlerio.Beo.HausarztPlus.OBVINORNetworkingSearchResult[] SearchOBVINORRecipientGroups(Dorrezo.Evlerio.Security.OBVINORNetworkingSearchRequest sr) {
             object[] results = this.Invoke("SearchOBVINORRecipientGroups", new object[] {
                         sr});
             return ((Dorrezo.Evlerio.Beo.HausarztPlus.OBVINORNetworkingSearchResult[])(results[0]));

@@ -19,7 +19,6 @@ using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.Text;
-using Dorrezo.Evlerio.Beo.Base;
 using Dorrezo.FormDesigner.FormElements;
 using System.IO;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;

@@ -5,6 +5,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Leistungsvergabe
     using System.Web.Services;
     using System.Web.Services.Protocols;
     using System.Web.Services.Description;
+    using Dorrezo.Evlerio.Beo.Leistungsvergabe;
     using Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm;
     using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
 

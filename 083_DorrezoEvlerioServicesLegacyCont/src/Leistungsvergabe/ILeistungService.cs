@@ -7,6 +7,7 @@ using Dorrezo.Common.Collections;
 using Dorrezo.Common.DataContainer;
 using System.Web.Services.Protocols;
 using Dorrezo.Evlerio.Beo.Phr;
+using Category = Dorrezo.Evlerio.Beo.Diagnoses.Category;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;

@@ -9,6 +9,7 @@ using Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Goae;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
 using Dorrezo.Evlerio.Beo.Phr;
+using Category = Dorrezo.Evlerio.Beo.Diagnoses.Category;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Common.Collections;
 using Dorrezo.Common.DataContainer;

@@ -231,10 +231,10 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.SDKV {
             this.results = results;
         }
 
-        public Dorrezo.Evlerio.Beo.Sdkv.AdditionalDataGroup Result {
+        public Dorrezo.Evlerio.Beo.PatientManagement.AdditionalDataGroup Result {
             get {
                 this.RaiseExceptionIfNecessary();
-                return ((Dorrezo.Evlerio.Beo.Sdkv.AdditionalDataGroup)(this.results[0]));
+                return ((Dorrezo.Evlerio.Beo.PatientManagement.AdditionalDataGroup)(this.results[0]));
             }
         }
     }

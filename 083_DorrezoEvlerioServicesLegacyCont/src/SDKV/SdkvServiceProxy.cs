@@ -675,13 +675,13 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.SDKV {
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetAdditionalDataGroupForQuartal", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public Dorrezo.Evlerio.Beo.Sdkv.AdditionalDataGroup GetAdditionalDataGroupForQuartal(string kv, string ktGroup, string ktab, System.DateTime dateInQuartal) {
+        public Dorrezo.Evlerio.Beo.PatientManagement.AdditionalDataGroup GetAdditionalDataGroupForQuartal(string kv, string ktGroup, string ktab, System.DateTime dateInQuartal) {
             object[] results = this.Invoke("GetAdditionalDataGroupForQuartal", new object[] {
                         kv,
                         ktGroup,
                         ktab,
                         dateInQuartal});
-            return ((Dorrezo.Evlerio.Beo.Sdkv.AdditionalDataGroup)(results[0]));
+            return ((Dorrezo.Evlerio.Beo.PatientManagement.AdditionalDataGroup)(results[0]));
         }
         
         public void GetAdditionalDataGroupForQuartalAsync(string kv, string ktGroup, string ktab, System.DateTime dateInQuartal) {
