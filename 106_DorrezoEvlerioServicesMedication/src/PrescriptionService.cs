@@ -21,7 +21,6 @@ using Dorrezo.Evlerio.Dal.PatientManagement;
 using Dorrezo.Evlerio.Dal.ContractManagement;
 
 using Dorrezo.Common;
-using Dorrezo.Common.Configuration;
 using Dorrezo.Common.Data;
 using Dorrezo.Common.Diagnostics;
 using Dorrezo.Common.Services;

@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Beo.Appointments
     [Serializable]
     public partial class AppointmentsType
     {
-        public int AppointmentsTypeID { get; set; }
+        public long AppointmentsTypeID { get; set; }
         public string Description { get; set; }
         public int Duration { get; set; }
         public string Name { get; set; }

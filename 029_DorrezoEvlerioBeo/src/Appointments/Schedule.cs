@@ -18,7 +18,7 @@ namespace Dorrezo.Evlerio.Beo.Appointments
         public long ScheduleID { get; set; }
         public Dorrezo.Evlerio.Beo.Appointments.AppointmentErrorStateEnum SchedulingConflict { get; set; }
         public int TimeSlice { get; set; }
-        public object WorkingHours { get; set; }
+        public List<WorkingHoursSegment> WorkingHours { get; set; } = new List<WorkingHoursSegment>();
         public bool WriteProtocol { get; set; }
     }
 }

@@ -14,21 +14,21 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         public long CareProviderID { get; set; }
         public Dorrezo.Evlerio.Beo.HausarztPlus.AccountContent Content { get; set; }
         public long CostCenterID { get; set; }
-        public object DiagnosisEntries { get; set; }
+        public List<DiagnosisEntry> DiagnosisEntries { get; set; } = new List<DiagnosisEntry>();
         public System.DateTime DispatchDate { get; set; }
         public Dorrezo.Evlerio.Beo.HausarztPlus.DispatchStatus DispatchStatus { get; set; }
         public Dorrezo.Evlerio.Security.Wrapper.DispatchType DispatchType { get; set; }
         public object DocumentationCounts { get; set; }
-        public object Entries { get; set; }
+        public List<AccountEntry> Entries { get; set; } = new List<AccountEntry>();
         public static object GetAllEntriesOfAccounts(System.Collections.Generic.List<Dorrezo.Evlerio.Beo.HausarztPlus.Account> p0) { throw new NotImplementedException(); }
         public bool HasSchemaValidationErrors { get; set; }
         public string IdentifyingContractName { get; set; }
         public string LANR { get; set; }
         public object LastAuditResultLog { get; set; }
         public object OfflineAccountData { get; set; }
-        public object PrescriptionEntries { get; set; }
+        public List<PrescriptionEntry> PrescriptionEntries { get; set; } = new List<PrescriptionEntry>();
         public byte Quarter { get; set; }
-        public object ReferralEntries { get; set; }
+        public List<ReferralEntry> ReferralEntries { get; set; } = new List<ReferralEntry>();
         public Dorrezo.Evlerio.Beo.HausarztPlus.AccountingState State { get; set; }
         public object SystemOid { get; set; }
         public System.DateTime TestingDate { get; set; }

@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
     [Serializable]
     public partial class MutterpassDocument
     {
-        public object AnamneseAllgemeinInstance { get; set; }
+        public AnamneseAllgemein AnamneseAllgemeinInstance { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.AnamneseBeratung AnamneseBeratungInstance { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.AnamneseSozial AnamneseSozialInstance { get; set; }
         public string AuthorFirstName { get; set; }
@@ -28,11 +28,11 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public long DocumentingDoctorId { get; set; }
         public int DocumentVersion { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.EpikriseAngabenZumKind> EpikriseAngabenZumKindList { get; set; }
-        public object EpikriseGeburtKindList { get; set; }
+        public List<EpikriseGeburtKind> EpikriseGeburtKindList { get; set; } = new List<EpikriseGeburtKind>();
         public object EpikriseGeburtMutterInstance { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.EpikriseSchwangerschaft EpikriseSchwangerschaftInstance { get; set; }
-        public object EpikriseWochenbettKindList { get; set; }
-        public object EpikriseWochenbettMutterInstance { get; set; }
+        public List<EpikriseWochenbettKind> EpikriseWochenbettKindList { get; set; } = new List<EpikriseWochenbettKind>();
+        public EpikriseWochenbettMutter EpikriseWochenbettMutterInstance { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.EpikriseZweiteUntersuchungKind> EpikriseZweiteUntersuchungKindList { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.EpikriseZweiteUntersuchungMutter EpikriseZweiteUntersuchungMutterInstance { get; set; }
         public int ExtDocId { get; set; }
@@ -82,7 +82,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public string ProviderID_Ext { get; set; }
         public string ProviderID_Root { get; set; }
         public long ReferencedRecordEntryId { get; set; }
-        public object SerologieAntikoerperList { get; set; }
+        public List<SerologieAntikoerper> SerologieAntikoerperList { get; set; } = new List<SerologieAntikoerper>();
         public Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieBlutgruppe SerologieBlutgruppeInstance { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieChlamydia> SerologieChlamydiaList { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieCytomegalie> SerologieCytomegalieList { get; set; }
@@ -95,7 +95,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieRoeteln> SerologieRoetelnList { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieStreptokokken> SerologieStreptokokkenList { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieToxoplasmose> SerologieToxoplasmoseList { get; set; }
-        public object SerologieVarizellaList { get; set; }
+        public List<SerologieVarizella> SerologieVarizellaList { get; set; } = new List<SerologieVarizella>();
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.StationaereBehandlung> StationaereBehandlungList { get; set; }
         public Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.Terminbestimmung TerminbestimmungInstance { get; set; }
@@ -111,7 +111,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public Dorrezo.Evlerio.Beo.MutterKindPaket.UltraschallScreening1 UltraschallS1Instance { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.UltraschallScreening2 UltraschallS2Instance { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.UltraschallScreening3 UltraschallS3Instance { get; set; }
-        public object UltraschallZwischenuntersuchungList { get; set; }
+        public List<UltraschallZwischenuntersuchung> UltraschallZwischenuntersuchungList { get; set; } = new List<UltraschallZwischenuntersuchung>();
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.VorausgegangeneSchwangerschaft> VorausgegangeneSchwangerschaftList { get; set; }
         public object Watcher { get; set; }
     }

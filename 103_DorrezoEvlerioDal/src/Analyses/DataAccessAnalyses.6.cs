@@ -1,5 +1,4 @@
 using Dorrezo.Evlerio.Beo.Analyses;
-using Dorrezo.Evlerio.Beo.Analyses.Rgv;
 using SmartObjects = Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
 using Dorrezo.Common.Data;
 using System;

@@ -217,7 +217,7 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
         /// <param name="go">Filter der Gebührenordnung der Scheintyp entspricht</param>
         /// <param name="partyId">Id des Scheins, dessen DKTab für die Prüfung der Geschlechtsspezifischen Pauschalen genutzt werden soll</param>
         /// <returns>Arrax von Gebührennummern, wenn bestehende Einträge zu allen Strings der Eingabeliste mit abweichender Gebührenordnung gefunden wurden, null sonst</returns>
-        public Gebuehrennummer[] GetGnrsByNumber(long stammdateiId, Keytabs.GebuehrenOrdnung go, string[] gnrList, long? partyId)
+        public Gebuehrennummer[] GetGnrsByNumber(long stammdateiId, GebuehrenOrdnung go, string[] gnrList, long? partyId)
         {
             // A null list throws. An empty list is still sent, as an empty XML list.
             if (gnrList == null) throw new ArgumentNullException("gnrList");
@@ -292,7 +292,7 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
         /// <param name="gnrList">Liste der Gebuehren</param>
         /// <param name="go">Filter der Gebührenordnung der Scheintyp entspricht</param>
         /// <returns>Arrax von Gebührennummern, wenn bestehende Einträge zu allen Strings der Eingabeliste gefunden wurden, null sonst</returns>
-        public Gebuehrennummer[] GetGnrsForAdt(long stammdateiId, Keytabs.GebuehrenOrdnung go, string[] gnrList)
+        public Gebuehrennummer[] GetGnrsForAdt(long stammdateiId, GebuehrenOrdnung go, string[] gnrList)
         {
             if (gnrList == null) throw new ArgumentNullException("gnrList");
             string gnrListXml = SimpleXmlSerializer.SerializeAsAttribute(gnrList, "GnrList", "Gnr", "value");
@@ -406,7 +406,7 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
         /// <param name="gebuehrenOrdnung">EBM oder GOP</param>
         /// <param name="gnrList">Liste der GNRs</param>
         /// <returns>Arrax von Patientenquittungen</returns>
-        public List<PatientReceiptInfo> GetPatientReceiptInfo(long stammdateiId, Keytabs.GebuehrenOrdnung gebuehrenOrdnung, string[] gnrList)
+        public List<PatientReceiptInfo> GetPatientReceiptInfo(long stammdateiId, GebuehrenOrdnung gebuehrenOrdnung, string[] gnrList)
         {
             if (gnrList == null) throw new ArgumentNullException("gnrList");
 

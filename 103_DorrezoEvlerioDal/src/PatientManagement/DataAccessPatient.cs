@@ -8,7 +8,6 @@ using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement.SmartObjects;
-using Dorrezo.Evlerio.Common;
 using Dorrezo.Evlerio.Dal.PatientManagement;
 using Dorrezo.Evlerio.Dal.PatientManagement.Library;
 using Dorrezo.Evlerio.Dal.Phr;

@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
     [Serializable]
     public partial class InvoiceExtended
     {
-        public void AddInvoicePosition(object p0) { throw new NotImplementedException(); }
+        public void AddInvoicePosition(InvoicePosition position) { Positions.Add(position); }
         public void AddOpenPayment(Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.Payment p0) { throw new NotImplementedException(); }
         public void AddPayment(Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.PaymentDetailExtended p0) { throw new NotImplementedException(); }
         public object Amount { get; set; }
@@ -18,7 +18,7 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
         public long InvoiceID { get; set; }
         public object PatientID { get; set; }
         public object PDFData { get; set; }
-        public object Positions { get; set; }
+        public List<InvoicePosition> Positions { get; set; } = new List<InvoicePosition>();
         public System.DateTime PrintDate { get; set; }
         public long ScheinId { get; set; }
         public object State { get; set; }

@@ -19,6 +19,7 @@ using Dorrezo.Evlerio.Dal.HausarztPlus;
 using Dorrezo.Common;
 using Dorrezo.Common.Data;
 using Dorrezo.Common.DataContainer;
+using DunningState = Dorrezo.Evlerio.Security.DunningState;
 
 namespace Dorrezo.Evlerio.Dal.Accounting.PrivateLiquidation
 {
