@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm;
 using Dorrezo.Common.Data;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;

@@ -1,4 +1,5 @@
 using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;
+using SignedDocumentType = Dorrezo.Evlerio.Beo.PatientManagement.SignedDocumentType;
 using Dorrezo.Common.Data;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using System;
 using Dorrezo.Evlerio.Security;
 
-namespace Dorrezo.Evlerio.Beo.Accounting
+namespace Dorrezo.Evlerio.Beo.HausarztPlus
 {
     /// <summary>
     /// An advice of an accounting run about a patient of a contract whose Schein has no
