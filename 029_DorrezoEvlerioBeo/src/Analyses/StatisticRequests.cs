@@ -129,18 +129,6 @@ namespace Dorrezo.Evlerio.Beo.Analyses
         }
     }
 
-    /// <summary>The KRW (coding guideline) diagnoses list of a period.</summary>
-    [Serializable]
-    public class KRWStatisticRequest : RequestClass
-    {
-        public long CostCenterId { get; set; }
-        public long CareProviderId { get; set; }
-        public long PatientId { get; set; }
-        public long FilterId { get; set; }
-        public string AdditionalCriteria { get; set; }
-        public int ID1 { get; set; }
-    }
-
     /// <summary>The remedy prescriptions (RGV) of the given contracts in a period.</summary>
     [Serializable]
     public class RGVStatisticRequest : RequestClass

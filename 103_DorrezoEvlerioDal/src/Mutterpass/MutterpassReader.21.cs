@@ -17,7 +17,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
         /// </summary>
         private DateTime? GetExaminationDate(XmlNode pOrganiserNode)
         {
-            XmlNode effectiveTimeNode = LocateNodeByName(CDAConstants.EFFECTIVE_TIME, pOrganiserNode);
+            XmlNode effectiveTimeNode = LocateNodeByName(CDAConstants.EFFECTIVETIME, pOrganiserNode);
             return CDAReaderHelper.ToDateTime(effectiveTimeNode.Attributes[CDAConstants.VALUE].Value);
         }
 
@@ -190,10 +190,10 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                     case "immuyn":
                         return GetValue(LocateNodeByName(pDetailContent, entryRelationOrg));
 
-                    case CDAConstants.NODE_NAME_TEXT:
+                    case CDAConstants.TEXT:
                         return GetText(LocateNodeByName(pDetailContent, entryRelationOrg));
 
-                    case CDAConstants.NODE_NAME_VALUE:
+                    case CDAConstants.VALUE:
                         // A value typed "ST" keeps its content as element text; other types carry
                         // it in the value attribute. A value with no type attribute throws and
                         // gives null.
@@ -235,7 +235,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                     case "immuyn":
                         return GetValue(LocateNodeByName(pDetailContent, entryRelationOrg));
 
-                    case CDAConstants.NODE_NAME_CODE:
+                    case CDAConstants.CODE:
                         return GetCodeValue(LocateNodeByName(pDetailContent, entryRelationOrg));
                     default:
                         return null;
@@ -302,7 +302,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
         {
             try
             {
-                XmlNode birthTimeNode = LocateNodeByName(CDAConstants.BIRTH_TIME, LocateSubject("child", pOrganiserNode));
+                XmlNode birthTimeNode = LocateNodeByName(CDAConstants.BIRTHTIME, LocateSubject("child", pOrganiserNode));
                 return int.Parse(birthTimeNode.Attributes["value"].Value, CDAConstants.FIXED_CULTURE);
             }
             catch
@@ -544,7 +544,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                     XmlNode valueNode = LocateSec2Org1Obs(pSubSectionCode, pSubSectionCodeSystem, pOrganizerCode, pOrganizerCodeSystem, pObservationCode, pObservationCodeSystem, pCDA).ParentNode.ParentNode;
                     foreach (XmlNode n in valueNode.ChildNodes)
                     {
-                        if (n.Name.Equals(CDAConstants.NODE_NAME_COMPONENT))
+                        if (n.Name.Equals(CDAConstants.COMPONENT))
                         {
                             foreach (XmlNode n1 in n.ChildNodes)
                             {
@@ -555,17 +555,17 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                         // The attribute named by NODE_NAME_CODE is read for the
                                         // comparison; a code element lacking it or codeSystem
                                         // throws, and the method returns null.
-                                        if (n2.Name.Equals(CDAConstants.NODE_NAME_CODE) && n2.Attributes[CDAConstants.NODE_NAME_CODE].Value.Equals(pObservationCode) && n2.Attributes[CDAConstants.CODE_SYSTEM].Value.Equals(pObservationCodeSystem))
+                                        if (n2.Name.Equals(CDAConstants.CODE) && n2.Attributes[CDAConstants.CODE].Value.Equals(pObservationCode) && n2.Attributes[CDAConstants.CODESYSTEM].Value.Equals(pObservationCodeSystem))
                                         {
                                             // The value elements are taken from the matched
                                             // observation, n1, not from the code node n2.
                                             foreach (XmlNode n3 in n1.ChildNodes)
                                             {
-                                                if (n3.Name.Equals(CDAConstants.VALUE) && n3.Attributes[CDAConstants.NODE_NAME_CODE].Value.Equals(pRiskCode) && n3.Attributes[CDAConstants.CODE_SYSTEM].Value.Equals(pRiskCodeSystem))
+                                                if (n3.Name.Equals(CDAConstants.VALUE) && n3.Attributes[CDAConstants.CODE].Value.Equals(pRiskCode) && n3.Attributes[CDAConstants.CODESYSTEM].Value.Equals(pRiskCodeSystem))
                                                 {
                                                     // The return equals pRiskCode, so a non-null result
                                                     // only confirms that this risk code is present.
-                                                    return n3.Attributes[CDAConstants.NODE_NAME_CODE].Value;
+                                                    return n3.Attributes[CDAConstants.CODE].Value;
                                                 }
                                             }
                                         }
@@ -577,7 +577,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 }else
                 {
                     XmlNode valueNode = LocateValue(LocateSec2Org1Obs(pSubSectionCode, pSubSectionCodeSystem, pOrganizerCode, pOrganizerCodeSystem, pObservationCode, pObservationCodeSystem, pCDA));
-                    return valueNode.Attributes[CDAConstants.NODE_NAME_CODE].Value;
+                    return valueNode.Attributes[CDAConstants.CODE].Value;
                 }
                 
             }

@@ -137,8 +137,8 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             // This expects the section created by CreateSection to already contain the section and
             // text child nodes. If either is missing, the indexer returns null and the first
             // AppendChild below throws.
-            XmlElement level1Section = pSection[CDAConstants.CONST_SECTION_NODE];
-            XmlElement level1Text = level1Section[CDAConstants.CONST_TEXT_NODE];
+            XmlElement level1Section = pSection[CDAConstants.SECTION];
+            XmlElement level1Text = level1Section[CDAConstants.TEXT];
             // A method returns null when it has nothing to show, so a test kind without data adds
             // no empty table.
             XmlElement entry;
@@ -1412,7 +1412,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                                                         pCDA);
             // The protocol number becomes the observation ID under the lab root.
             CDAWriterHelper.AddLabId(CDAWriterHelper.GetLabRoot(), pAkSuchtest.AkSuchtestProtokollNr,
-                CDAConstants.CONST_OBSERVATION_NODE, akSuchtest, pCDA);
+                CDAConstants.OBSERVATION, akSuchtest, pCDA);
 
             XmlElement timeNode = CDAWriterHelper.CreateTimeNode(pAkSuchtest.Date, pCDA);
             // The time node is attached together with CONT_STAT_CODE.
@@ -1488,7 +1488,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                                                     SerologyConstants.CONST_REFER_TYPE_ENTRY,
                                                                     pCDA);
             CDAWriterHelper.AddLabId(CDAWriterHelper.GetLabRoot(), pRoeteln.RoetelnProtokollNr,
-                CDAConstants.CONST_OBSERVATION_NODE, roetln, pCDA);
+                CDAConstants.OBSERVATION, roetln, pCDA);
 
             XmlElement timeNode = CDAWriterHelper.CreateTimeNode(pRoeteln.Date, pCDA);
             CDAWriterHelper.AddNodeToObservation(timeNode, roetln, SerologyConstants.CONT_STAT_CODE);
@@ -1609,7 +1609,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                                                       SerologyConstants.CONST_REFER_TYPE_ENTRY,
                                                                       pCDA);
             CDAWriterHelper.AddLabId(CDAWriterHelper.GetLabRoot(), pClamydia.ChlamydiaProtokollNr,
-                CDAConstants.CONST_OBSERVATION_NODE, clamydia, pCDA);
+                CDAConstants.OBSERVATION, clamydia, pCDA);
 
             XmlElement timeNode = CDAWriterHelper.CreateTimeNode(pClamydia.Date, pCDA);
             CDAWriterHelper.AddNodeToObservation(timeNode, clamydia, SerologyConstants.CONT_STAT_CODE);
@@ -1675,7 +1675,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                                                      SerologyConstants.CONST_REFER_TYPE_ENTRY,
                                                                      pCDA);
             CDAWriterHelper.AddLabId(CDAWriterHelper.GetLabRoot(), pLSR.LuesProtokollNr,
-                CDAConstants.CONST_OBSERVATION_NODE, lsrTest, pCDA);
+                CDAConstants.OBSERVATION, lsrTest, pCDA);
 
             XmlElement timeNode = CDAWriterHelper.CreateTimeNode(pLSR.Date, pCDA);
             CDAWriterHelper.AddNodeToObservation(timeNode, lsrTest, SerologyConstants.CONT_STAT_CODE);
@@ -1723,7 +1723,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                                                         SerologyConstants.CONST_REFER_TYPE_ENTRY,
                                                                         pCDA);
             CDAWriterHelper.AddLabId(CDAWriterHelper.GetLabRoot(), pHBsAntigen.HepatitisProtokollNr,
-                CDAConstants.CONST_OBSERVATION_NODE, hBSAntigen, pCDA);
+                CDAConstants.OBSERVATION, hBSAntigen, pCDA);
 
             XmlElement timeNode = CDAWriterHelper.CreateTimeNode(pHBsAntigen.Date, pCDA);
             CDAWriterHelper.AddNodeToObservation(timeNode, hBSAntigen, SerologyConstants.CONT_STAT_CODE);
@@ -1775,7 +1775,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                                                      SerologyConstants.CONST_REFER_TYPE_ENTRY,
                                                                      pCDA);
             CDAWriterHelper.AddLabId(CDAWriterHelper.GetLabRoot(), pHIV.HivProtokollNr,
-                CDAConstants.CONST_OBSERVATION_NODE, hIVTest, pCDA);
+                CDAConstants.OBSERVATION, hIVTest, pCDA);
 
             XmlElement timeNode = CDAWriterHelper.CreateTimeNode(pHIV.Date, pCDA);
             CDAWriterHelper.AddNodeToObservation(timeNode, hIVTest, SerologyConstants.CONT_STAT_CODE);
@@ -1831,7 +1831,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                                                      SerologyConstants.CONST_REFER_TYPE_ENTRY,
                                                                      pCDA);
             CDAWriterHelper.AddLabId(CDAWriterHelper.GetLabRoot(), pStreptokokken.StreptokokkenProtokollNr,
-                CDAConstants.CONST_OBSERVATION_NODE, strepototTest, pCDA);
+                CDAConstants.OBSERVATION, strepototTest, pCDA);
 
             XmlElement timeNode = CDAWriterHelper.CreateTimeNode(pStreptokokken.Date, pCDA);
             CDAWriterHelper.AddNodeToObservation(timeNode, strepototTest, SerologyConstants.CONT_STAT_CODE);
@@ -1885,7 +1885,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                                                      SerologyConstants.CONST_REFER_TYPE_ENTRY,
                                                                      pCDA);
             CDAWriterHelper.AddLabId(CDAWriterHelper.GetLabRoot(), pToxoplasmose.ToxoplasmoseProtokollNr,
-                CDAConstants.CONST_OBSERVATION_NODE, toxoTest, pCDA);
+                CDAConstants.OBSERVATION, toxoTest, pCDA);
 
             XmlElement timeNode = CDAWriterHelper.CreateTimeNode(pToxoplasmose.Date, pCDA);
             CDAWriterHelper.AddNodeToObservation(timeNode, toxoTest, SerologyConstants.CONT_STAT_CODE);
@@ -1978,7 +1978,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                                                    SerologyConstants.CONST_REFER_TYPE_ENTRY,
                                                                    pCDA);
             CDAWriterHelper.AddLabId(CDAWriterHelper.GetLabRoot(), pCytomegalie.CytomegalieVirusProtokollNr,
-                CDAConstants.CONST_OBSERVATION_NODE, cytomegalieTest, pCDA);
+                CDAConstants.OBSERVATION, cytomegalieTest, pCDA);
 
             XmlElement timeNode = CDAWriterHelper.CreateTimeNode(pCytomegalie.Date, pCDA);
             CDAWriterHelper.AddNodeToObservation(timeNode, cytomegalieTest, SerologyConstants.CONT_STAT_CODE);
@@ -2065,7 +2065,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                                                    SerologyConstants.CONST_REFER_TYPE_ENTRY,
                                                                    pCDA);
             CDAWriterHelper.AddLabId(CDAWriterHelper.GetLabRoot(), pVarizellazoster.VarizellaProtokollNr,
-                CDAConstants.CONST_OBSERVATION_NODE, varizellaTest, pCDA);
+                CDAConstants.OBSERVATION, varizellaTest, pCDA);
 
             XmlElement timeNode = CDAWriterHelper.CreateTimeNode(pVarizellazoster.Date, pCDA);
             CDAWriterHelper.AddNodeToObservation(timeNode, varizellaTest, SerologyConstants.CONT_STAT_CODE);
@@ -2170,7 +2170,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             // The OGTT ID uses CONST_SERVICE_AREA_OID through AddId, whereas the other tests use
             // GetLabRoot through AddLabId.
             CDAWriterHelper.AddId(CDAConstants.CONST_SERVICE_AREA_OID, pOGTT.GlukosetoleranzProtokollNr,
-                CDAConstants.CONST_OBSERVATION_NODE, ogtt, pCDA);
+                CDAConstants.OBSERVATION, ogtt, pCDA);
 
             XmlElement timeNode = CDAWriterHelper.CreateTimeNode(pOGTT.Date, pCDA);
             CDAWriterHelper.AddNodeToObservation(timeNode, ogtt, SerologyConstants.CONT_STAT_CODE);
@@ -2340,7 +2340,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                                                    SerologyConstants.CONST_REFER_TYPE_ENTRY,
                                                                    pCDA);
             CDAWriterHelper.AddLabId(CDAWriterHelper.GetLabRoot(), pParvovirus.ParvovirusProtokollNr,
-                CDAConstants.CONST_OBSERVATION_NODE, parvovirus, pCDA);
+                CDAConstants.OBSERVATION, parvovirus, pCDA);
 
             XmlElement timeNode = CDAWriterHelper.CreateTimeNode(pParvovirus.Date, pCDA);
             CDAWriterHelper.AddNodeToObservation(timeNode, parvovirus, SerologyConstants.CONT_STAT_CODE);
@@ -2449,7 +2449,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             CDAWriterHelper.InsertBLValue(immune, tripleDiagonosti);
 
             CDAWriterHelper.AddLabId(CDAWriterHelper.GetLabRoot(), pTriple.ErsttrimesterProtokollNr,
-                CDAConstants.CONST_OBSERVATION_NODE, tripleDiagonosti, pCDA);
+                CDAConstants.OBSERVATION, tripleDiagonosti, pCDA);
 
             XmlElement timeNode = CDAWriterHelper.CreateTimeNode(pTriple.Date, pCDA);
             CDAWriterHelper.AddNodeToObservation(timeNode, tripleDiagonosti, SerologyConstants.CONT_STAT_CODE);
