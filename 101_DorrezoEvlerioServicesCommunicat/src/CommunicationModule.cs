@@ -1,6 +1,5 @@
 using Dorrezo.Common;
 using Dorrezo.Common.Services;
-using Microsoft.Web.Services3.Addressing;
 using System;
 using Dorrezo.Evlerio.Services.Communications.WebServices;
 
@@ -13,12 +12,9 @@ namespace Dorrezo.Evlerio.Services.Communications.ClientModule
         public void InitializeModule()
         {
             var instance = new CommunicationRepositoryProxy();
-            // The first URI is the logical service address (urn:CommunicationRepository) and the
-            // second is where messages actually travel, so the proxy can reach a fixed local TCP
-            // port under that name.
-            instance.Destination = new EndpointReference(
-                new Uri("urn:CommunicationRepository"), 
-                new Uri("soap.tcp://localhost:7810/"));
+            // The logical service address is urn:CommunicationRepository; ProxyConfiguration
+            // addresses it at the configured server (System/Server/Address and PortNo).
+            instance.ServiceName = "CommunicationRepository";
 
             var repository = new CommunicationRepositoryAgent(instance);
             ServiceManager.AddServiceFactory(new StaticChannelFactory(typeof(ICommunicationRepository), repository));
