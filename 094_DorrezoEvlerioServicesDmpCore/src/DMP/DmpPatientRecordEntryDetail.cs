@@ -5,10 +5,7 @@ using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.MD;
 using Dorrezo.Evlerio.Services.Dmp.Contract;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Dto;
-using Dorrezo.Evlerio.Services.Dmp.Contract.Patient;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Xml.Data;
-using Dorrezo.Evlerio.Services.Dmp.Contract.Xml.FileFormat;
-using Dorrezo.Evlerio.Services.Dmp.Core.Dataset;
 
 namespace Dorrezo.Evlerio.Services.Dmp.Core.DMP
 {

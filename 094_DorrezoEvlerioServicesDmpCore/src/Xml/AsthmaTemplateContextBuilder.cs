@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Text;
 using Dorrezo.Evlerio.Services.Dmp.Contract;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Dto;
-using Dorrezo.Evlerio.Services.Dmp.Contract.Exceptions;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Export;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Xml.Attributes;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Xml.Data;
