@@ -7,7 +7,7 @@ using System.IO;
 using System.Text;
 
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 using Dorrezo.Common;
 
