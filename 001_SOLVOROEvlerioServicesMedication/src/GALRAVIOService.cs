@@ -9,7 +9,6 @@ using System.Text;
 using System.Web;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.Classes;
-using SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DTOWorkarounds;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Core.GALRAVIO.PPS;
 using Dorrezo.Evlerio.ServiceHostCore;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
