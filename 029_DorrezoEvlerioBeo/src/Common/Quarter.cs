@@ -263,6 +263,13 @@ namespace Dorrezo.Evlerio.Beo.Common
             }
         }
 
+        /// <summary>The quarter that lies the given number of quarters before this one.</summary>
+        public static Quarter operator -(Quarter quarter, int quarters)
+        {
+            int index = quarter.Year * 4 + (int)quarter.QuarterIndex - 1 - quarters;
+            return new Quarter((QuarterIndex)(index % 4 + 1), index / 4);
+        }
+
 
     } // class Quarter
 }

@@ -10,8 +10,8 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation
     {
         public bool DatesAreInSameQuarter(DateTime actualDate, DateTime historicDate)
         {
-            int dtActQuarter = WeldelorQuarter.GetQuarterIndex(actualDate);
-            int dtHisQuarter = WeldelorQuarter.GetQuarterIndex(historicDate);
+            int dtActQuarter = (int)WeldelorQuarter.GetQuarterIndex(actualDate);
+            int dtHisQuarter = (int)WeldelorQuarter.GetQuarterIndex(historicDate);
 
             // A quarter index repeats every year, so the year is compared as well.
             return (dtActQuarter == dtHisQuarter) && (actualDate.Year == historicDate.Year);

@@ -133,22 +133,22 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation
                                             // days.
                                             CypherParticipationContext participationContext =
                                                 cypherList.GetParticipationContext(0, null, DateTime.Today);
-                                            // Unknown, Teilnehmend and NichtTeilnehmend become 0,
+                                            // Undefined, NormalParticipation and ProxyParticipation become 0,
                                             // 1 and 2. Any other value leaves ParticipationContext
                                             // at its default.
                                             switch(participationContext)
                                             {
-                                                case CypherParticipationContext.Unknown:
+                                                case CypherParticipationContext.Undefined:
                                                 {
                                                         _NewValidatorSetupDataInstance.ValidatorIdentity.ParticipationContext = 0;
                                                         break;
                                                 }
-                                                case CypherParticipationContext.Teilnehmend:
+                                                case CypherParticipationContext.NormalParticipation:
                                                 {
                                                     _NewValidatorSetupDataInstance.ValidatorIdentity.ParticipationContext = 1;
                                                     break;
                                                 }
-                                                case CypherParticipationContext.NichtTeilnehmend:
+                                                case CypherParticipationContext.ProxyParticipation:
                                                 {
                                                     _NewValidatorSetupDataInstance.ValidatorIdentity.ParticipationContext = 2;
                                                     break;

@@ -76,6 +76,29 @@ namespace Dorrezo.Common.Util
 
 
         /// <summary>
+        /// The named date formats of ConvertString2Date (their numbers are its dateFormat codes).
+        /// </summary>
+        public enum DateFormat
+        {
+            /// <summary>yyyy-MM-dd (493 XML format).</summary>
+            YYYYMMDD = 2,
+            /// <summary>dd.MM.yyyy.</summary>
+            DDMMYYYY = 4
+        }
+
+        /// <summary>ConvertString2Date with a named format.</summary>
+        public static DateTime ConvertString2Date(string datum, DateFormat dateFormat)
+        {
+            return ConvertString2Date(datum, (int)dateFormat);
+        }
+
+        /// <summary>ConvertString2Date for the yyyy-MM-dd format.</summary>
+        public static DateTime ConvertString2Date(string datum)
+        {
+            return ConvertString2Date(datum, DateFormat.YYYYMMDD);
+        }
+
+        /// <summary>
         /// First tries a free-form parse with the current culture for strings longer than 5
         /// characters. Only if that fails is dateFormat used. An unknown format, or one that does
         /// not match, gives MinValue or 1 Jan 0001 with any zero parts adjusted.

@@ -36,13 +36,13 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
             var patient = context.Get<VerifierPatient>();
             if (patient == null)
             {
-              this.ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierPatient).ToString());
+              ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierPatient).ToString());
             }
 
             if (!this.CheckInterval(leistung.Date, patient.Birthdate))
             {
                 this.CheckLeistungBeschreibung(leistung, context.Get<VerifierHistoricData>());
-              this.ValidatorErrorMessageProvider.BuildErrorMessage(this._NotificationCollection, leistung, this.ErrorProperties);
+              ValidatorErrorMessageProvider.BuildErrorMessage(this._NotificationCollection, leistung, this.ErrorProperties);
             }
           }
         }

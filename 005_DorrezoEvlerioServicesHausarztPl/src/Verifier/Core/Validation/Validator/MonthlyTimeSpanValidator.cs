@@ -34,13 +34,13 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
             object patient = context.Get<VerifierPatient>();
             if (patient == null)
             {
-              this.ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierPatient).ToString());
+              ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierPatient).ToString());
             }
 
             VerifierHistoricData historic = context.Get<VerifierHistoricData>();
             if (historic == null)
             {
-              this.ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierHistoricData).ToString());
+              ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierHistoricData).ToString());
             }
 
             // An error is reported when the required span since the last billing has not yet
@@ -48,7 +48,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
             if (!this.ValidTimeSpanExceeded(leistung, historic))
             {
                 this.CheckLeistungBeschreibung(leistung, context.Get<VerifierHistoricData>());
-              this.ValidatorErrorMessageProvider.BuildErrorMessage(this._NotificationCollection, leistung, this.ErrorProperties);
+              ValidatorErrorMessageProvider.BuildErrorMessage(this._NotificationCollection, leistung, this.ErrorProperties);
             }
           }
         }

@@ -22,13 +22,13 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
             VerifierContract contract = context.Get<VerifierContract>();
             if (contract == null)
             {
-              this.ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierContract).ToString());
+              ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierContract).ToString());
             }
 
             VerifierPatient patient = context.Get<VerifierPatient>();
             if (patient == null)
             {
-              this.ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierPatient).ToString());
+              ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierPatient).ToString());
             }
 
             // Here the error case is direct participation, so the service requires a proxy; the
@@ -36,7 +36,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
             if (!patient.PatientParticipations.Find(x => x.ContractIdentifier == contract.IdentifyingName).IsProxyParticipation)
             {
                 this.CheckLeistungBeschreibung(leistung, context.Get<VerifierHistoricData>());
-              this.ValidatorErrorMessageProvider.BuildErrorMessage(this._NotificationCollection, leistung, this.ErrorProperties);
+              ValidatorErrorMessageProvider.BuildErrorMessage(this._NotificationCollection, leistung, this.ErrorProperties);
             }
           }
         }

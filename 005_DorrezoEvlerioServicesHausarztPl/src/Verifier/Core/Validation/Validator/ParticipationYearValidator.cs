@@ -48,18 +48,18 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
 
             if (historic == null)
             {
-              this.ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierHistoricData).ToString());
+              ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierHistoricData).ToString());
             }
 
             if (patient == null)
             {
-              this.ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierPatient).ToString());
+              ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierPatient).ToString());
             }
 
             if (this.AmountOfLeistungenExceedsParticipationYearsLimit(leistung, historic, patient))
             {
               this.CheckLeistungBeschreibung(leistung, context.Get<VerifierHistoricData>());
-              this.ValidatorErrorMessageProvider.BuildErrorMessage(this._NotificationCollection, leistung, this.ErrorProperties);
+              ValidatorErrorMessageProvider.BuildErrorMessage(this._NotificationCollection, leistung, this.ErrorProperties);
             }
           }
         }

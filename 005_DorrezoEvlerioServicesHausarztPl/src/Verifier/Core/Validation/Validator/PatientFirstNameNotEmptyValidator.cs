@@ -26,14 +26,14 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
             object patient = context.Get<VerifierPatient>();
             if (patient == null)
             {
-              this.ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierPatient).ToString());
+              ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierPatient).ToString());
             }
 
             // Only the presence of a first name is checked, not its content.
             if (this.PatientHasInvalidFirstName((VerifierPatient)patient))
             {
                 this.CheckLeistungBeschreibung(leistung, context.Get<VerifierHistoricData>());
-              this.ValidatorErrorMessageProvider.BuildErrorMessage(this._NotificationCollection, leistung, this.ErrorProperties);
+              ValidatorErrorMessageProvider.BuildErrorMessage(this._NotificationCollection, leistung, this.ErrorProperties);
             }
           }
         }
