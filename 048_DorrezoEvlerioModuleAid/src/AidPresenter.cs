@@ -11,6 +11,8 @@ using Dorrezo.Evlerio.Module.Aid.Model;
 using Dorrezo.Evlerio.Module.Aid.Presenter;
 using Dorrezo.Common.Services;
 using IAidService = Dorrezo.Evlerio.Services.Catalogs.Contract.Aid.IAidService;
+using CreatePrescriptionRequest = Dorrezo.Evlerio.Client.Services.Medication.CreatePrescriptionRequest;
+using PrescriptionFormularType = Dorrezo.Evlerio.Client.Services.Medication.PrescriptionFormularType;
 
 namespace Dorrezo.Evlerio.Module.Aid
 {

@@ -5,7 +5,6 @@ using Dorrezo.Evlerio.Win;
 using Infragistics.Win.UltraWinTree;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Core;
-using Dorrezo.Evlerio.Services.FormRuntime.UI.Core.Presenters;
 
 namespace Dorrezo.Evlerio.Module.Aid
 {

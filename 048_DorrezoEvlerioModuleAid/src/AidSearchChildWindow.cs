@@ -28,7 +28,7 @@ namespace Dorrezo.Evlerio.Module.Aid
             SearchInputControlType = typeof(AidSearchInputControl);
         }
 
-        public void SortResults(AidSearchType[] searchTypes)
+        public void SortResults(params AidSearchType[] searchTypes)
         {
             _ResultsControl.SortResults(searchTypes);
         }

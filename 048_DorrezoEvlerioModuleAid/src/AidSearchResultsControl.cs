@@ -55,7 +55,7 @@ namespace Dorrezo.Evlerio.Module.Aid
         /// ProductNumber is always added as a sort column, so the list follows the running-number
         /// order of the search and product tables.
         /// </summary>
-        public void SortResults(AidSearchType[] searchTypes)
+        public void SortResults(params AidSearchType[] searchTypes)
         {
             // Alltid sortera på löpnr, dvs sorteringsordningen i sök och produkttabellerna
             ultraTreeResults.ColumnSettings.ColumnSets[0].SortedColumns.Add(ultraTreeResults.ColumnSettings.ColumnSets[0].Columns["ProductNumber"]);

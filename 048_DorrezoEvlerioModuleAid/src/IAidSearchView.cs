@@ -24,7 +24,7 @@ namespace Dorrezo.Evlerio.Module.Aid
         /// Sorts the results of previous search query by specified search types.
         /// </summary>
         /// <param name="searchTypes">The search types.</param>
-        void SortResults(AidSearchType[] searchTypes);
+        void SortResults(params AidSearchType[] searchTypes);
 
         /// <summary>
         /// Shows the no search results message.

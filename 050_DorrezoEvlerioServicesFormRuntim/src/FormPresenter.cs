@@ -734,7 +734,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
 
         private bool _IsDisposed;
         private const int FirstPage = 1;
-        private Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintGateway _PrintGateway;
+        private IPrintGateway _PrintGateway;
         private FormConfiguration _Configuration;
         private Dorrezo.Fxr.Presentation.IClientForm<Control, ReferenceRecord> _FormRuntime;
         private readonly IFormRuntimeIntegrationService _IntegrationService;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using Infragistics.Viewers.Print;
 
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Fxr.Foundation;

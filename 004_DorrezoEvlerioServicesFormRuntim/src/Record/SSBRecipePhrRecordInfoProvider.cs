@@ -1,4 +1,3 @@
-using Dorrezo.Evlerio.Beo.MedicationOrder;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 

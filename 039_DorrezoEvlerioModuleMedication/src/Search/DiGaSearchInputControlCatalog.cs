@@ -129,7 +129,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
         /// Korrigiert die Position der Splitter.
         /// </summary>
         /// <param name="activatedControl">Das Such-Input-Control.</param>
-        protected override void ValidateSplitterDistances(SearchCustomControl activatedControl)
+        protected internal override void ValidateSplitterDistances(SearchCustomControl activatedControl)
         {
             MedicamentSearchWindow.ValidateSplitterDistances(activatedControl, this.SearchChildWindow);
         }

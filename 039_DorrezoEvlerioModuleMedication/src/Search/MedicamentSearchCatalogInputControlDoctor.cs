@@ -216,7 +216,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
     /// <summary>
     /// This main method asynch calls to the other method.
     /// </summary>
-    protected override void InitCustomContent()
+    protected internal override void InitCustomContent()
     {
       // BeginInvoke on a delegate runs InitCustomContentInternal on a thread-pool thread.
       // Exceptions thrown there are not caught by this block; it only catches failures to queue

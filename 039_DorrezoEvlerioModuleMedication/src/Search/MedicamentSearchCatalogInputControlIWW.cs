@@ -135,7 +135,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
         /// May run on a worker thread (see InitCustomContentAsync), so it re-enters itself on the
         /// UI thread before touching any tree.
         /// </summary>
-        protected override void InitCustomContent()
+        protected internal override void InitCustomContent()
         {
             try
             {
@@ -181,7 +181,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
         /// Starts a plain thread whose first step marshals back to the UI thread, so the real work
         /// still runs on the UI thread.
         /// </summary>
-        protected override void InitCustomContentAsync(object state)
+        protected internal override void InitCustomContentAsync(object state)
         {
             base.InitCustomContentAsync(state);
 

@@ -567,7 +567,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search {
         /// <summary>
         /// is called when the selection of the catalog has changed
         /// </summary>
-        protected override void InitCustomContent() {
+        protected internal override void InitCustomContent() {
             // Loading starts asynchronously. The event is set right after the start, not when
             // loading ends, and errors inside the background delegate are not caught by this try
             // block.
@@ -587,7 +587,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search {
             this.Cursor = InProgress ? Cursors.WaitCursor : DefaultCursor;
         }
 
-        protected override void ProcessCatalogSearch(object searchObject) {
+        protected internal override void ProcessCatalogSearch(object searchObject) {
             base.ProcessCatalogSearch(searchObject);
 
             // A long search object is taken as a new patient ID and reloads the control.

@@ -96,7 +96,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 			control?.Focus();
 		}
 
-		protected override void ValidateSplitterDistances(SearchCustomControl activatedControl)
+		protected internal override void ValidateSplitterDistances(SearchCustomControl activatedControl)
 		{
 			MedicamentSearchWindow.ValidateSplitterDistances(activatedControl, this.SearchChildWindow);
 		}

@@ -69,7 +69,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		}
 		#endregion
 
-		protected override void ValidateSplitterDistances(SearchCustomControl activatedControl)
+		protected internal override void ValidateSplitterDistances(SearchCustomControl activatedControl)
 		{
 			MedicamentSearchWindow.ValidateSplitterDistances(activatedControl, this.SearchChildWindow);
 		}

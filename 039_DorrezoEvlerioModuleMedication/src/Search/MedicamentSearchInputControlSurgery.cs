@@ -64,7 +64,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		#endregion
 
 		#region Protected methods
-		protected override void ValidateSplitterDistances(SearchCustomControl activatedControl)
+		protected internal override void ValidateSplitterDistances(SearchCustomControl activatedControl)
 		{
 			MedicamentSearchWindow.ValidateSplitterDistances(activatedControl, this.SearchChildWindow);
 		}

@@ -139,7 +139,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
         /// package, the view is cleared. Exceptions are only traced, so a failed lookup leaves a
         /// partly updated view, and InProgress is always reset.
         /// </summary>
-        protected override void OnSelectedSearchResultChanged(object sender, SelectedSearchResultChangedEventArgs e)
+        protected internal override void OnSelectedSearchResultChanged(object sender, SelectedSearchResultChangedEventArgs e)
         {
             base.OnSelectedSearchResultChanged(sender, e);
 

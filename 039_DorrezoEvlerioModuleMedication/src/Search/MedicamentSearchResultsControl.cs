@@ -766,7 +766,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
             }
         }
 
-        protected override void OnSearchInputSwitched(object sender, SearchInputSwitchedEventArgs e)
+        protected internal override void OnSearchInputSwitched(object sender, SearchInputSwitchedEventArgs e)
         {
             base.OnSearchInputSwitched(sender, e);
 
@@ -789,11 +789,11 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
         /// Empty on purpose: changing the search term does not touch the results until a new result
         /// set arrives through EndUpdate.
         /// </summary>
-        protected override void OnSearchTermChanged(object sender, SearchTermChangedEventArgs e)
+        protected internal override void OnSearchTermChanged(object sender, SearchTermChangedEventArgs e)
         {
         }
 
-        protected override void OnSelectedCatalogItemChanged(object sender, SelectedCatalogItemChangedEventArgs e)
+        protected internal override void OnSelectedCatalogItemChanged(object sender, SelectedCatalogItemChangedEventArgs e)
         {
             base.OnSelectedCatalogItemChanged(sender, e);
 

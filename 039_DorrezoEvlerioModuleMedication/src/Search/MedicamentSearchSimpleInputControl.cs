@@ -119,7 +119,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		/// verarbeitet eine Suche. der Parameter searchObject ist ein Suchtext oder eine PackageDataRequest
 		/// </summary>
 		/// <param name="searchObject">object</param>
-		protected override void ProcessSimpleSearch(object searchObject)
+		protected internal override void ProcessSimpleSearch(object searchObject)
 		{
 			// A plain search string always switches the domain to product name before the base
 			// search runs; this also fires the domain handler, which updates SearchTag.

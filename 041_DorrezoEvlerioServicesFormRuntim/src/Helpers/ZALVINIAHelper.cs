@@ -1,12 +1,10 @@
 using SOLVORO.Evlerio.Services.Communication.Contract;
-using SOLVORO.Evlerio.Services.Communication.Contract.ZALVINIA;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs;
-using Dorrezo.Common.FHIR.FHIRResources;
 using Dorrezo.Common.FHIR;
 using Dorrezo.Common.FHIR.eTerminservice;
 using Dorrezo.Common;

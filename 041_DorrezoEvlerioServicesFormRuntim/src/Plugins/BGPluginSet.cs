@@ -9,7 +9,6 @@ using Dorrezo.Fxr.Elements;
 using Dorrezo.Fxr.Extensibility;
 using Dorrezo.Fxr.Extensibility.Dsl;
 using Dorrezo.Fxr.Foundation;
-using Dorrezo.Evlerio.Practice;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 {

@@ -9,23 +9,17 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Beo.ConfigurationManagement;
 
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Common;
 
-using Dorrezo.Evlerio.Services.PropertyService.Interface;
 using Dorrezo.Evlerio.Client.Services;
 using TECIT.TBarCode;
 
 using System.Drawing;
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
-using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.Builder;
-using Dorrezo.Evlerio.Services.Medication.Catalogs.Contract;
 
-using Dorrezo.Evlerio.Services.Communication.Contract.Messages;
-using Dorrezo.Evlerio.Services.Communication.Contract.Messages.Get;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 {

@@ -1,7 +1,6 @@
 using System;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.Services.Controls;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Common;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Core.SubView;

@@ -3,7 +3,6 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
   using Dorrezo.Evlerio.Beo;
   using Dorrezo.Evlerio.Beo.ContractManagement;
   using Dorrezo.Evlerio.Beo.PatientManagement;
-  using Dorrezo.Evlerio.Beo.RecordManagement;
   using Dorrezo.Evlerio.Client.Services;
   using Dorrezo.Evlerio.Services.FormRuntime.UI.Common;
   using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;

@@ -22,7 +22,6 @@ using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Evlerio.Beo.Diagnoses;
-using Dorrezo.Evlerio.Beo.Contracts;
 using System.IO;
 using Dorrezo.Evlerio.Beo.Analyses;
 using System.Windows.Forms;

@@ -21,7 +21,6 @@ using Dorrezo.FormDesigner.FormElements;
 using System.Xml.Serialization;
 using Dorrezo.Common.Util;
 using Dorrezo.Evlerio.Security.S3C;
-using Dorrezo.Evlerio.PhrDocument.UI.Customization.Plugins;
 using RemedyData = Dorrezo.Evlerio.Beo.RemedyData;
 using TextBox = Dorrezo.Fxr.Elements.TextBox;
 using CheckBox = Dorrezo.Fxr.Elements.CheckBox;

@@ -8,7 +8,6 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
-using Dorrezo.Evlerio.Services.Printing.Common.DataObjects;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 
 using Dorrezo.Fxr;

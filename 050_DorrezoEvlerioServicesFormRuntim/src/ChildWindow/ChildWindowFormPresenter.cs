@@ -10,7 +10,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
 using Dorrezo.Common;
 using Dorrezo.Fxr.Common;
-using Dorrezo.Common.UI;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core.ChildWindow
 {

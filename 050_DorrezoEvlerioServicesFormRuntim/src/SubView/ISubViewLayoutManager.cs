@@ -8,8 +8,6 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Layouts;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
-using Dorrezo.Evlerio.Client.Catalog;
-using Dorrezo.Evlerio.Client.DataViz;
 using Dorrezo.Evlerio.Client.Services;
 using Infragistics.Win.Misc;
 using StructureMap;

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.DocumentView.UI;
 using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Common;

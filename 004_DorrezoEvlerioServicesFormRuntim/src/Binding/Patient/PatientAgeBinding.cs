@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using Dorrezo.Evlerio.Beo.Common.Extensions;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
