@@ -426,7 +426,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
 
         public void FrameworkTriggeredAbort()
         {
-            // Abort from user code skips closing entirely, SignalAbort closes without asking to
+            // CancelAbort from user code skips closing entirely, DontAskForSaving closes without asking to
             // save, and any other result falls through to the unsaved-data prompt.
             bool abortOperation = false;
             bool signalAbort = false;
@@ -435,12 +435,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Core
                 AbortResult abortResult = EventBeforeAborting();
                 switch (abortResult)
                 {
-                    case AbortResult.Abort:
+                    case AbortResult.CancelAbort:
                         {
                             abortOperation = true;
                             break;
                         }
-                    case AbortResult.SignalAbort:
+                    case AbortResult.DontAskForSaving:
                         {
                             signalAbort = true;
                             break;
