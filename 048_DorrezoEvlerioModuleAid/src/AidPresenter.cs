@@ -195,9 +195,9 @@ namespace Dorrezo.Evlerio.Module.Aid
 
         internal void OnCatalogNodeClicked()
         {
-            // Results are loaded only for a selected node of type ApplianceHelpingMaterial; any
+            // Results are loaded only for a selected node of type ProductType; any
             // other selection, or none, clears the results.
-            if (_View.SelectedAid != null && _View.SelectedAid.Type == AidType.ApplianceHelpingMaterial)
+            if (_View.SelectedAid != null && _View.SelectedAid.Type == AidType.ProductType)
             {
                 AidFilter filter = _View.GetSearchFilter();
                 _SearchResults = AidService.GetAidsByFilter(new GetAidsByFilterRequest(filter));
@@ -304,7 +304,7 @@ namespace Dorrezo.Evlerio.Module.Aid
                                SavePrescriptionContainers = false,
                                SetAutIdem = false,
                                ThrowPackagePrescriptionRequested = true,
-                               Type = PrescriptionRequestType.RegularPrescription,
+                               Type = PrescriptionRequestType.PrescriptionFormular,
                                IsRepeatPrescription = true,
                                SetRecipe7Tag = true
                            };
@@ -326,7 +326,7 @@ namespace Dorrezo.Evlerio.Module.Aid
 
         /// <summary>
         /// Priority: the formular chosen explicitly in the menu, then the open prescription's
-        /// formular when it is allowed for aids, then PrescriptionForm16.
+        /// formular when it is allowed for aids, then Kv (the form 16 prescription).
         /// </summary>
         PrescriptionFormularType GetPrescriptionFormularTypeForAidPackagePrescription()
         {
@@ -346,7 +346,7 @@ namespace Dorrezo.Evlerio.Module.Aid
 
         private PrescriptionFormularType GetDefaultPrescriptionFormularTypeForAidPrescription()
         {
-            return PrescriptionFormularType.PrescriptionForm16;
+            return PrescriptionFormularType.Kv;
         }
 
         private PrescriptionFormularType GetPrescriptionFormularTypeOfCurrentlyOpenPrescription()
@@ -397,7 +397,7 @@ namespace Dorrezo.Evlerio.Module.Aid
 
         internal void OnAddToKvPrescriptionFormular()
         {
-            CreatePrescriptionUsingSpecificTypeOfFormular(PrescriptionFormularType.PrescriptionForm16);
+            CreatePrescriptionUsingSpecificTypeOfFormular(PrescriptionFormularType.Kv);
         }
 
         internal void OnAddToPrivatePrescriptionFormular()

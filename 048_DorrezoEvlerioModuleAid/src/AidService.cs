@@ -254,7 +254,7 @@ namespace Dorrezo.Evlerio.Module.Aid
                         Amount = 3,
                         ID = Guid.NewGuid(),
                         RequestedFormularInstanceID = AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView.Key,
-                        RequestedFormularType = PrescriptionFormularType.DORREZORezeptFormular,
+                        RequestedFormularType = PrescriptionFormularType.Kv,
                         Name = "hilfsmitteltest"
                     }
                 },

@@ -43,7 +43,7 @@ namespace Dorrezo.Evlerio.Module.Aid
             {
                 // The button is added only when both the search menu and the bound command exist;
                 // otherwise nothing is placed in the menu.
-                if ((qatSearchMenu = UIService.GetMenu("ribbon.search_menu.list", "ribbon.defaultgroup", deep: false)) != null)
+                if ((qatSearchMenu = UIService.GetMenu("ribbon.search_menu.list", "ribbon.defaultgroup", false)) != null)
                 {
                     if ((aidSearchFromQATCommand = UIService.BindCommand("Patient.SearchContextMenu.Aid", OpenAidSearchFromQAT)) != null)
                     {

@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.Client.Services
     /// Contract for continuous medication, medication categories, search windows, prescriptions,
     /// package data and substitution.
     /// </summary>
-    public interface IMedicationService : ICommonService
+    public interface IMedicationService : IService
     {
         /// <summary>
         /// The three category events and three continuous medication events map to add, update and

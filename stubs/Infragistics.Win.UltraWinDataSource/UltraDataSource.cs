@@ -8,7 +8,7 @@ using System.ComponentModel;
 
 namespace Infragistics.Win.UltraWinDataSource
 {
-    public class UltraDataSource : Component
+    public class UltraDataSource : Component, IListSource
     {
         public UltraDataSource()
         {
@@ -26,6 +26,32 @@ namespace Infragistics.Win.UltraWinDataSource
 
         /// <summary>The rows of the root band.</summary>
         public UltraDataRowsCollection Rows { get; }
+
+        /// <summary>Whether a bound control lets the user add rows (rows added from code are not affected).</summary>
+        public bool AllowAdd { get; set; } = true;
+
+        /// <summary>Whether a bound control lets the user delete rows.</summary>
+        public bool AllowDelete { get; set; } = true;
+
+        bool IListSource.ContainsListCollection => true;
+
+        /// <summary>
+        /// For binding: the rows of the root band as a table named by the band key, one column a
+        /// band column (a control binds it with the band key as data member).
+        /// </summary>
+        IList IListSource.GetList()
+        {
+            var data = new System.Data.DataSet();
+            var table = data.Tables.Add(Band.Key);
+            foreach (UltraDataColumn column in Band.Columns) table.Columns.Add(column.Key, column.DataType ?? typeof(object));
+            foreach (UltraDataRow row in Rows)
+            {
+                var values = new object[Band.Columns.Count];
+                for (int i = 0; i < values.Length; i++) values[i] = row[i] ?? DBNull.Value;
+                table.Rows.Add(values);
+            }
+            return ((IListSource)data).GetList();
+        }
     }
 
     public class UltraDataBand

@@ -16,6 +16,8 @@ namespace Infragistics.Win.UltraWinTree
     public enum AllowCellEdit { Default, Disabled, ReadOnly, Full, DataMemberDefined, CheckBoxOnly }
     public enum ButtonDisplayStyle { Default, Always, Never, OnMouseEnter, OnCellActivate }
     public enum NodeConnectorStyle { Default, None, Dotted, Solid, Dashed, Inset }
+    public enum AutoFitColumns { Default, None, ResizeAllColumns, ExtendLastColumn }
+    public enum TipStyleCell { Default, Show, Hide }
 
     /// <summary>Settings that the tree's nodes share.</summary>
     public class Override
@@ -142,9 +144,9 @@ namespace Infragistics.Win.UltraWinTree
         public Infragistics.Win.Layout.GridBagLayoutAllowMoving AllowColMoving { get; set; }
         public ColumnAutoSizeMode ColumnAutoSizeMode { get; set; }
         public UIElementBorderStyle BorderStyleColumnHeader { get; set; }
-        public bool AutoFitColumns { get; set; }
+        public AutoFitColumns AutoFitColumns { get; set; }
         public DefaultableBoolean AllowSorting { get; set; }
-        public DefaultableBoolean TipStyleCell { get; set; }
+        public TipStyleCell TipStyleCell { get; set; }
         public void Reset() { ColumnSets.Clear(); root = null; }
     }
 

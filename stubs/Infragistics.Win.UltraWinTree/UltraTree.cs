@@ -86,6 +86,7 @@ namespace Infragistics.Win.UltraWinTree
         public void AddRange(UltraTreeNode[] range) { foreach (UltraTreeNode n in range) Add(n); }
         public void Insert(int index, UltraTreeNode node) { nodes.Insert(index, node.node); }
         public void Remove(UltraTreeNode node) { nodes.Remove(node.node); }
+        public void RemoveAt(int index) { nodes.RemoveAt(index); }
         public void Clear() { nodes.Clear(); }
         public IEnumerator<UltraTreeNode> GetEnumerator() { foreach (TreeNode n in nodes) yield return (UltraTreeNode)n.Tag; }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -177,10 +178,13 @@ namespace Infragistics.Win.UltraWinTree
         protected virtual void OnBeforeActivate(CancelableNodeEventArgs e) { BeforeActivate?.Invoke(this, e); }
 
         /// <summary>The rows of the data source as nodes, one cell a field; without a root column set one is made from the fields.</summary>
-        public object DataSource { get { return dataSource; } set { SetDataBinding(value, null); } }
+        public object DataSource { get { return dataSource; } set { SetDataBinding(value, DataMember); } }
+        /// <summary>The list of the data source the nodes show (a table of a data set, a band of a data source).</summary>
+        public string DataMember { get; set; }
         public void SetDataBinding(object source, string member)
         {
             dataSource = source;
+            DataMember = member;
             Nodes.Clear();
             if (source == null) return;
             CurrencyManager cm = (CurrencyManager)new BindingContext()[source, member ?? string.Empty];
@@ -256,6 +260,9 @@ namespace Infragistics.Win.UltraWinTree
             return null;
         }
         public UltraTreeNode GetNodeFromPoint(System.Drawing.Point point) { return view.GetNodeAt(point)?.Tag as UltraTreeNode; }
+        public UltraTreeNode GetNodeFromPoint(int x, int y) { return GetNodeFromPoint(new System.Drawing.Point(x, y)); }
+        public bool FullRowSelect { get { return view.FullRowSelect; } set { view.FullRowSelect = value; } }
+        public int Indent { get { return view.Indent; } set { view.Indent = value; } }
         public void ExpandAll() { view.ExpandAll(); }
         public void CollapseAll() { view.CollapseAll(); }
 

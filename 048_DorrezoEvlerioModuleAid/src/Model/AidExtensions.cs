@@ -28,8 +28,8 @@ namespace Dorrezo.Evlerio.Module.Aid.Model
                 Amount = 1,
                 Description = !String.IsNullOrEmpty(result.ProductName) ? result.ProductName : result.ProductTypeName,
                 ID = result.Id,
-                Type = !String.IsNullOrEmpty(result.ProductNumber) ? PrescriptionPackageType.Aid : PrescriptionPackageType.AidType,
-                RequestedFormularType = PrescriptionFormularType.Aid,
+                Type = !String.IsNullOrEmpty(result.ProductNumber) ? PrescriptionPackageType.Auxiliary : PrescriptionPackageType.AuxiliaryFreetext,
+                RequestedFormularType = PrescriptionFormularType.AuxiliaryPrescriptionFormular,
                 RebatesCategory = result.ProductNumber,
                 TakingPlan = result.TakingPlan,
                 SetRecipe7Tag = true

@@ -58,7 +58,7 @@ namespace Dorrezo.Evlerio.Module.Aid.Model
             Filter filter = new Filter();
             filter.CostCenterID = GetIdOfCurrentCostCenter();
             // Only aid packages that are not deleted are counted.
-            filter.PackageTypes = new PrescriptionPackageType[] { PrescriptionPackageType.Aid };
+            filter.PackageTypes = new PrescriptionPackageType[] { PrescriptionPackageType.Auxiliary };
             filter.RequestDeleted = false;
             return filter;
         }

@@ -88,7 +88,7 @@ namespace Dorrezo.Evlerio.Module.Aid.Model
 					continue;
 				}
 
-				if ( package.Type != kp.PrescriptionPackageType.List )
+				if ( package.Type != kp.PrescriptionPackageType.Auxiliary )
 				{
 					// only include list packages
 					continue;
@@ -136,7 +136,7 @@ namespace Dorrezo.Evlerio.Module.Aid.Model
 				// null packages and empty IDs are not skipped here.
 				foreach ( var package in prescription.Packages )
 				{
-					if ( package.Type != kp.PrescriptionPackageType.List )
+					if ( package.Type != kp.PrescriptionPackageType.Auxiliary )
 					{
 						continue;
 					}

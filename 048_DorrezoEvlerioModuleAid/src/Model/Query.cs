@@ -44,9 +44,9 @@ namespace Dorrezo.Evlerio.Module.Aid.Model
         /// Throws at once when a service is not registered instead of failing later at the first
         /// call.
         /// </summary>
-        private T GetService<T> ()
+        private T GetService<T> () where T : class
         {
-            T service = ServiceManager.GetService<T>();
+            T service = Dorrezo.Common.Services.ServiceManager.GetService<T>();
             AssertServiceIsValid(service);
             return service;
         }

@@ -13,8 +13,8 @@ namespace Dorrezo.Evlerio.Module.Aid.Presenter
         {
             switch (prescriptionFormularType)
             {
-                case Dorrezo.Evlerio.Client.Services.Medication.PrescriptionFormularType.UndefinedOrUnknown:
-                case PrescriptionFormularType.PrivatPrescriptionFormular:
+                case Dorrezo.Evlerio.Client.Services.Medication.PrescriptionFormularType.None:
+                case PrescriptionFormularType.Private:
                 case PrescriptionFormularType.SUTPrescriptionFormular:
                     return false;
             }

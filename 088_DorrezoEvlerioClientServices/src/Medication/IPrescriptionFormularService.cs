@@ -87,6 +87,14 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         /// Classic KV formular, numbered after SSB so existing values stay where they are.
         /// </summary>
         KvClassic = 10,
+        /// <summary>
+        /// SUT prescription form
+        /// </summary>
+        SUTPrescriptionFormular = 11,
+        /// <summary>
+        /// Aid (Hilfsmittel) prescription form
+        /// </summary>
+        AuxiliaryPrescriptionFormular = 12,
     }
 
     /// <summary>
@@ -102,7 +110,11 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         Recipe,
         AuxiliaryFreetext,
         ContinuousMedication,
-        DiGA
+        DiGA,
+        /// <summary>
+        /// A package type the client does not know (taken over from a stored prescription)
+        /// </summary>
+        AlternativeInformation
     }
 
     /// <summary>
@@ -112,7 +124,15 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
     public enum CreatePrescriptionResponseActionType
     {
         None = 0,
-        AutIdem
+        AutIdem,
+        /// <summary>
+        /// The formular is to be shown
+        /// </summary>
+        DefiniteShowFormular,
+        /// <summary>
+        /// An authorization form may have to be shown
+        /// </summary>
+        IndefiniteShowAuthorizationForm
     }
 
     /// <summary>

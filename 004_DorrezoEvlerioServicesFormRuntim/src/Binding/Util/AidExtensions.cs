@@ -17,7 +17,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Util
             {
                 return null;
             }
-            // The aid ID becomes the Pcn text, and the type is marked AidItem so that later
+            // The aid ID becomes the Pcn text, and the type is marked Auxiliary so that later
             // marshalling keeps it apart from medications.
             return new Package
             {
@@ -26,12 +26,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Util
                 Pcn = aid.ID.ToString(),
                 RequestedFormularInstanceID = aid.RequestedFormularInstanceID,
                 RequestedFormularType = aid.RequestedFormularType.ConvertToMedicationPrescriptionFormularType(),
-                Type = PrescriptionPackageType.AidItem
+                Type = PrescriptionPackageType.Auxiliary
             };
         }
 
         /// <summary>
-        /// Only None and KVFormular have a counterpart; any other aid form type throws
+        /// Only None and Kv have a counterpart; any other aid form type throws
         /// NotImplementedException.
         /// </summary>
         internal static PrescriptionFormularType ConvertToMedicationPrescriptionFormularType(
@@ -41,8 +41,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Util
             {
                 case Aids.PrescriptionFormularType.None:
                     return PrescriptionFormularType.None;
-                case Aids.PrescriptionFormularType.KVFormular:
-                    return PrescriptionFormularType.KVFormular;
+                case Aids.PrescriptionFormularType.Kv:
+                    return PrescriptionFormularType.Kv;
             }
 
             throw new System.NotImplementedException("new type?");

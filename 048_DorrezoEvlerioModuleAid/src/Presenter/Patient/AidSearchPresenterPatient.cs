@@ -179,7 +179,7 @@ namespace Dorrezo.Evlerio.Module.Aid.Presenter.Patient
                         prescriptionPackage.RebatesContractIdentifier = response.Packages[i].RebatesContractIdentifier;
                         prescriptionPackage.RequestedFormularType = Dorrezo.Evlerio.Client.Services.Medication.PrescriptionFormularType.AuxiliaryPrescriptionFormular;
                         prescriptionPackage.TakingPlan = response.Packages[i].TakingPlan;
-                        Dorrezo.Evlerio.Client.Services.Medication.PrescriptionPackageType prescriptionPackageType = Dorrezo.Evlerio.Client.Services.Medication.PrescriptionPackageType.Unknown;
+                        Dorrezo.Evlerio.Client.Services.Medication.PrescriptionPackageType prescriptionPackageType = Dorrezo.Evlerio.Client.Services.Medication.PrescriptionPackageType.None;
                         // The package type is copied by enum name. A name the client enum lacks
                         // becomes AlternativeInformation.
                         if (Enum.TryParse(response.Packages[i].Type.ToString(), out prescriptionPackageType))
@@ -219,7 +219,7 @@ namespace Dorrezo.Evlerio.Module.Aid.Presenter.Patient
                         SavePrescriptionContainers = false,
                         SetAutIdem = true,
                         ThrowPackagePrescriptionRequested = true,
-                        Type = Dorrezo.Evlerio.Client.Services.Medication.PrescriptionRequestType.Prescription,
+                        Type = Dorrezo.Evlerio.Client.Services.Medication.PrescriptionRequestType.PrescriptionFormular,
                         IsRepeatPrescription = true,
                         SetRecipe7Tag = true,
                         Context = ctx
@@ -230,7 +230,7 @@ namespace Dorrezo.Evlerio.Module.Aid.Presenter.Patient
                     {
                         Dorrezo.Evlerio.Client.Services.Medication.CreatePrescriptionResponse createPrescriptionResponse = medicationService.CreatePrescription(createPrescriptionRequest);
                         if (createPrescriptionResponse == null ||
-                            createPrescriptionResponse.State != Dorrezo.Evlerio.Client.Services.Medication.ResultCode.Ok)
+                            createPrescriptionResponse.State != Dorrezo.Evlerio.Client.Services.Medication.ResultCode.Succeeded)
                         {
                             return false;
                         }

@@ -61,7 +61,7 @@ namespace Dorrezo.Evlerio.Module.Aid.View.Surgery
 
         protected AidSearchPresenterSurgery GetSurgeryContextSpecificPresenter()
         {
-            return GetPresenter<AidSearchPresenterSurgery>();
+            return this.GetPresenter<AidSearchPresenterSurgery>();
         }
     }
 }
