@@ -8,6 +8,7 @@ using Dorrezo.Evlerio.Client.UI;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Asks whether a patient's card data is read or entered manually, then stores it. Closes with
     /// OK only after the card is stored and the patient record is updated; every other outcome

@@ -27,6 +27,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
   /// <summary>
   /// Header panel for one voucher's insurance card. Every Kvk assignment snapshots the card as XML
   /// into _UnchangedKvkData. ContainsModifiedKvkData, UndoKvkChanges, CheckKvkData and the Quarter

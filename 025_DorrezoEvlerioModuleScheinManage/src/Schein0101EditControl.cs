@@ -13,6 +13,7 @@ using Dorrezo.Common.DataContainer;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Control with special fields of an instance of <see cref="AmbulanteBehandlung">FK 4101</see>.
     /// </summary>

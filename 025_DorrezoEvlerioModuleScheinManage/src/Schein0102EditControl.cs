@@ -21,6 +21,7 @@ using Dorrezo.Evlerio.Win;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     internal partial class Schein0102EditControl : ScheinEditControl
     {
         private PsychotherapyDialog _Fk4235Control;

@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Beo.SdkManagement;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Client.UI.BehaviorExtensions.MandatoryFieldExtentions;
 using Dorrezo.Evlerio.Client.Services;
 using Infragistics.Win.UltraWinEditors;
 

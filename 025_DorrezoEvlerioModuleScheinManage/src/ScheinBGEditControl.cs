@@ -15,9 +15,11 @@ using Dorrezo.Evlerio.Services.PropertyService.Common;
 using World = Dorrezo.Evlerio.Security.World;
 using System.Diagnostics;
 using System.ComponentModel;
+using IPatientManagementService = Dorrezo.Evlerio.Client.Services.IPatientManagementService;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// KVK Editor
     /// </summary>

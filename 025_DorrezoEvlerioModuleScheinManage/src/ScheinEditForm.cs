@@ -7,15 +7,10 @@ using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.Evlerio.Client.Cache;
 using Dorrezo.Evlerio.Client.Dialogs;
-using Dorrezo.Evlerio.Client.Instance;
-using Dorrezo.Evlerio.Client.Mediation;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Security.Authorization.Client;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
-using Dorrezo.Evlerio.Security.Authorization.Utils;
 using Dorrezo.Common.DataContainer;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement

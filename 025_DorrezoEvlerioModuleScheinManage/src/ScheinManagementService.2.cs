@@ -12,6 +12,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Container for functions of the schein management module.
     /// </summary>

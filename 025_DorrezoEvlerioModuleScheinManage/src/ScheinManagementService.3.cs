@@ -22,7 +22,6 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 	using Dorrezo.Common.Services;
 	using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
-	using SR = Dorrezo.Evlerio.Module.ScheinManagement.Properties.Resources;
 	using Dorrezo.Common;
 
 	/// <summary>

@@ -25,13 +25,13 @@ using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 
-using Dorrezo.Evlerio.Win.EvlerioUtil;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Services.LeistungService;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Summary description for ScheinManagementService.
     /// </summary>

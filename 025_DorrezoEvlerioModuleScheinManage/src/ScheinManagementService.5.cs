@@ -19,6 +19,7 @@ using Dorrezo.Common.DataContainer;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Service class implementing IScheinManagementService in ScheinManagement Module
     /// </summary>

@@ -9,18 +9,16 @@ using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Client.Command;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Services.LeistungService;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Common;
-using Dorrezo.Common.Error;
-using Dorrezo.Common.Forms;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     public partial class ScheinManagementService : IScheinManagementService
     {
         private class ScheinList

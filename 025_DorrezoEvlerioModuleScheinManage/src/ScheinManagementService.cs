@@ -17,6 +17,7 @@ using CommonServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 
     public partial class ScheinManagementService : Dorrezo.Evlerio.Client.Services.IScheinManagementService
     {

@@ -18,6 +18,7 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     #region ScheinManagementView Class
 
     [ToolboxItem(false)]

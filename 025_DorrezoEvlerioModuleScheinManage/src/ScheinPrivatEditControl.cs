@@ -26,6 +26,7 @@ using System.Linq;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     [ToolboxItem(false)]
     public class ScheinPrivatEditControl : UserControl
     {

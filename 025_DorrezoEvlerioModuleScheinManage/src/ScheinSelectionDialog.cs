@@ -24,6 +24,7 @@ using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     public class ScheinSelectionDialog : DialogBase
     {
         private ScheinType _SelectedScheinType;

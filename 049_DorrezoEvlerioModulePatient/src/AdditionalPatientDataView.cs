@@ -4,7 +4,6 @@ using Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
-using Dorrezo.Evlerio.Beo.PatientManagement.Links;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Configuration;
@@ -28,6 +27,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
+using IAppointmentService = Dorrezo.Evlerio.Client.Services.IAppointmentService;
 
 #endregion
 

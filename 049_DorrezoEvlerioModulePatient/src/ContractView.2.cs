@@ -9,7 +9,6 @@ using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Patient.HausarztPlus;
-using Dorrezo.Evlerio.Module.Patient.ScheinManagement;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.Wrapper;

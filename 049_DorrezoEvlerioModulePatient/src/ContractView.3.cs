@@ -10,7 +10,6 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Beo.Common;
-using Dorrezo.Evlerio.Beo.Patient.Legacy;
 using Infragistics.Win.UltraWinGrid;
 using StringResources = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 

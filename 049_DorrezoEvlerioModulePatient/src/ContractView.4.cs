@@ -7,7 +7,6 @@ using Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
 using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.Services.Common;
 using Dorrezo.Evlerio.FormRecognition;
 using Dorrezo.Evlerio.Module.Patient.HausarztPlus;
 using Dorrezo.Evlerio.Security;

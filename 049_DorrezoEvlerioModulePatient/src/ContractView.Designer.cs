@@ -5,18 +5,11 @@ using System.Reflection;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Common.Ex;
-using Dorrezo.Evlerio.Core;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Beo;
-using Dorrezo.Evlerio.Beo.Adt;
 using Infragistics.Win.UltraWinGrid;
-using Dorrezo.Evlerio.Module.Patient.PatientParticipation;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
-using Dorrezo.Common.Extensions;
 using Dorrezo.Evlerio.Services.Legacy.Patient.Contract;
-using Dorrezo.Evlerio.Client.UI.Extensions;
-using PatientParticipation = Dorrezo.Evlerio.Module.Patient.PatientParticipation;
 using Infragistics.Win.Misc;
 
 namespace Dorrezo.Evlerio.Module.Patient

@@ -21,7 +21,6 @@ using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
 using Dorrezo.Evlerio.Services.Prg.Common;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Fxr.Foundation;
-using Dorrezo.Evlerio.Beo.Core.Printing.Params;
 using System.IO.Compression;
 using System.Xml.Serialization;
 using Dorrezo.Evlerio.Beo.Forms;

@@ -16,7 +16,6 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
 using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
-using Dorrezo.Evlerio.Module.Patient.Common;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Common;

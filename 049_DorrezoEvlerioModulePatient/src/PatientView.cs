@@ -4,10 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 
-using Dorrezo.Evlerio.Beo.Catalogs;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
-using Dorrezo.Evlerio.Beo.UserManagement;
 
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Information;
@@ -25,9 +23,7 @@ using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
 
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Common;
-using Dorrezo.Common.Extensions;
 using Dorrezo.Common.DataContainer;
-using Dorrezo.Common.IO;
 using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 
 namespace Dorrezo.Evlerio.Module.Patient {

@@ -24,6 +24,7 @@ using Dorrezo.Common.Util;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using KVKType = Dorrezo.Evlerio.Beo.PatientManagement.InsurantTypes;
+using IPatientManagementService = Dorrezo.Evlerio.Client.Services.IPatientManagementService;
 
 #endregion
 

@@ -6,13 +6,10 @@ using Dorrezo.Evlerio.DataExchange;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
-using Dorrezo.Evlerio.Win.Logistics.UltraWinToolbarsManagerLib;
 using Infragistics.Win.UltraWinListBar;
 using Infragistics.Win;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using Infragistics.Win.Presentation;
-using Dorrezo.Evlerio.Client.Services.DataSource;
 
 namespace Dorrezo.Evlerio.Module.General
 {

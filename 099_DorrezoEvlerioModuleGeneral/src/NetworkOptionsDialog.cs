@@ -8,7 +8,6 @@ using Dorrezo.Evlerio.Client.Security;
 using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.General.Proxies;
-using Dorrezo.Evlerio.Security.Common;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO.Ports;
-using Dorrezo.Evlerio.Win.Windows;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Beo.ExternalDevices;
 using Dorrezo.Evlerio.Module.General.SerialSwitch;

@@ -109,7 +109,7 @@ namespace Dorrezo.Evlerio.Module.General
 
                     if (_Automatic)
                     {
-                        DiscoveryEndPoint[] endPoints = Dorrezo.Evlerio.Client.Services.AutoDiscovery.Discover(5);
+                        DiscoveryEndPoint[] endPoints = AutoDiscovery.Discover(5);
                         
                         if (endPoints == null || endPoints.Length == 0)
                             throw new ApplicationException();

@@ -52,13 +52,28 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public string Key { get; set; }
         public string Text { get; set; }
         public object Tag { get; set; }
+        public string ToolTipText { get; set; }
     }
+
+    public class ItemEventArgs : System.EventArgs
+    {
+        public ItemEventArgs(UltraExplorerBarItem item) { Item = item; }
+        public UltraExplorerBarItem Item { get; }
+    }
+
+    public delegate void ItemAddedEventHandler(object sender, ItemEventArgs e);
 
     public class UltraExplorerBarItemsCollection : List<UltraExplorerBarItem>
     {
         internal UltraExplorerBar Bar;
-        public new void Add(UltraExplorerBarItem item) { base.Add(item); Bar?.ShowGroups(); }
-        public new void AddRange(IEnumerable<UltraExplorerBarItem> items) { base.AddRange(items); Bar?.ShowGroups(); }
+        public new void Add(UltraExplorerBarItem item) { base.Add(item); Bar?.OnItemAdded(item); Bar?.ShowGroups(); }
+        public new void AddRange(IEnumerable<UltraExplorerBarItem> items)
+        {
+            List<UltraExplorerBarItem> added = new List<UltraExplorerBarItem>(items);
+            base.AddRange(added);
+            foreach (UltraExplorerBarItem item in added) Bar?.OnItemAdded(item);
+            Bar?.ShowGroups();
+        }
     }
 
     public class UltraExplorerBarGroup
@@ -82,7 +97,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
     /// <summary>A bar of groups of items on a TreeView: a group is a top node, its items the nodes under it.</summary>
     public class UltraExplorerBar : UltraControlBase, System.ComponentModel.ISupportInitialize
     {
-        private readonly TreeView view = new TreeView { Dock = DockStyle.Fill, ShowLines = false, ShowPlusMinus = false, FullRowSelect = true };
+        private readonly TreeView view = new TreeView { Dock = DockStyle.Fill, ShowLines = false, ShowPlusMinus = false, FullRowSelect = true, ShowNodeToolTips = true };
 
         public UltraExplorerBar() { Groups = new UltraExplorerBarGroupsCollection(this); Controls.Add(view); }
 
@@ -96,6 +111,11 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public UltraExplorerBarStyle Style { get; set; }
         public UltraExplorerBarViewStyle ViewStyle { get; set; }
 
+        /// <summary>Raised for each item added to a group of this bar.</summary>
+        public event ItemAddedEventHandler ItemAdded;
+
+        internal void OnItemAdded(UltraExplorerBarItem item) { ItemAdded?.Invoke(this, new ItemEventArgs(item)); }
+
         internal void ShowGroups()
         {
             view.BeginUpdate();
@@ -106,7 +126,12 @@ namespace Infragistics.Win.UltraWinExplorerBar
                 List<UltraExplorerBarItem> items = new List<UltraExplorerBarItem>(group.Items);
                 if (GroupSettings.ItemSort != ItemSortType.None) items.Sort((a, b) => string.Compare(a.Text, b.Text, System.StringComparison.CurrentCulture));
                 if (GroupSettings.ItemSort == ItemSortType.Descending) items.Reverse();
-                foreach (UltraExplorerBarItem item in items) node.Nodes.Add(item.Text ?? string.Empty).Tag = item;
+                foreach (UltraExplorerBarItem item in items)
+                {
+                    TreeNode itemNode = node.Nodes.Add(item.Text ?? string.Empty);
+                    itemNode.Tag = item;
+                    itemNode.ToolTipText = item.ToolTipText ?? string.Empty;
+                }
                 if (group.Expanded) node.Expand();
             }
             view.EndUpdate();

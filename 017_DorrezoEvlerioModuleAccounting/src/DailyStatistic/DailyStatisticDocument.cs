@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.Accounting.DailyStatistics;
-using Dorrezo.Evlerio.Bops.Accounting.DailyStatistics;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Layouts;

@@ -27,6 +27,7 @@ using System.Diagnostics;
 
 namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     [ToolboxItem(false)]
     public partial class StatisticResultDetailView : UserControl
     {

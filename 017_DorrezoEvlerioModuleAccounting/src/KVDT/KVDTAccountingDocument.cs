@@ -9,32 +9,21 @@ using Dorrezo.Common;
 using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Beo.Diagnoses;
-using Dorrezo.Evlerio.Beo.Cag;
-using Dorrezo.Evlerio.Module.Accounting.Resources;
-using Dorrezo.Evlerio.Beo.Accounting.Bma;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Service;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Beo.Patient;
 using Dorrezo.Evlerio.Beo.Phr;
-using Dorrezo.Evlerio.Beo.Print;
 using Dorrezo.Evlerio.Beo.Diagnoses.KRW;
-using Dorrezo.Evlerio.Beo.Accounting.Kvdt;
-using Dorrezo.Evlerio.Beo.Accounting.Exceptions;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
-using Dorrezo.Evlerio.Beo.Diagnoses.KRW.Errors;
 using Dorrezo.Evlerio.Module.Patient.Diagnoses;
 using Dorrezo.Evlerio.Beo.Constant;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Common.DataContainer;
-using Dorrezo.Evlerio.Beo.Accounting.BillingMatrix;
 using Dorrezo.Evlerio.Beo.Accounting.KVDT;
-using Dorrezo.Evlerio.Security.Authorization.KVDT;
 
 namespace Dorrezo.Evlerio.Module.Accounting.KVDT {
     /// <summary>

@@ -17,7 +17,6 @@ using Dorrezo.Evlerio.Beo.Accounting.KVDT;
 
 
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Win.Utils;
 using Dorrezo.Common.Util;
 using SOLVORO.Evlerio.Services.Communication.Contract;
 using MimeKit;
@@ -34,10 +33,8 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Net.Mime;
 using System.Diagnostics;
-using Dorrezo.Evlerio.Beo.Accounting.KVDT.Legacy;
 using Dorrezo.Evlerio.Beo.Common;
 using Infragistics.Win.UltraWinTree;
-using SOLVORO.Evlerio.Services.Communication.Contract.KIM_KVC_Mails.SupplementaryDataStructures;
 
 #pragma warning disable CS0812
 #pragma warning disable CS0612

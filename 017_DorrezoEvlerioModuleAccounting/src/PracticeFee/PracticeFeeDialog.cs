@@ -8,6 +8,7 @@ using Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement;
 using Dorrezo.Evlerio.Client.Dialogs;
 namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 {
+    using PracticeFee = Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PracticeFee;
     public class PracticeFeeDialog : DialogBase, IPracticeFeeView
     {
 

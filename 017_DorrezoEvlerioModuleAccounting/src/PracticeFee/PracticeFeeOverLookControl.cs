@@ -2,13 +2,13 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Beo.Cache;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 {
+    using PracticeFee = Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PracticeFee;
     /// <summary>
     ///     <para>
     ///         Das OverLook Control zeigt alle Scheine mit der aktuellen Praxisgebuehr des Patienten.

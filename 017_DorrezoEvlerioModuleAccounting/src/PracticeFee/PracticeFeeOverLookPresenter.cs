@@ -1,6 +1,4 @@
 using Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement;
-using Dorrezo.Evlerio.Beo.Basis;
-using Dorrezo.Evlerio.Beo.Cache;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm;
 using Dorrezo.Evlerio.Beo.PatientManagement;
@@ -9,7 +7,6 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
-using Dorrezo.Evlerio.Services.PropertyService.UI.Contract;
 using Dorrezo.Evlerio.Services.Printing.Common;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
 using System;
@@ -20,13 +17,11 @@ using System.Linq;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Services.PropertyService.Printing;
-using Dorrezo.Evlerio.Services.PropertyService.DTO.Printing;
-using Dorrezo.Evlerio.Services.PropertyService.UI.Contract.Printing;
 
 
 namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 {
+    using PracticeFee = Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PracticeFee;
     ///   <summary>
     ///     Presenter des M-V-P für das OverLook.
     ///   </summary>

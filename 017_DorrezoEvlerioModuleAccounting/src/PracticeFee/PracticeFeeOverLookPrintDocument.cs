@@ -6,6 +6,7 @@ using System.Data;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Prints a patient's practice fee overview as a PDF list: a patient block first, then the data
     /// table with a repeating header row.

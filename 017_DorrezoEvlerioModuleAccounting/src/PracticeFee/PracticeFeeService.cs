@@ -18,6 +18,7 @@ using Dorrezo.Evlerio.Client.Services.LeistungService;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     using PracticeFee = Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PracticeFee;
     using IPracticeFeeService = Dorrezo.Evlerio.Services.Legacy.Contract.Accounting.IPracticeFeeService;
     using IPatientManagementService = Dorrezo.Evlerio.Client.Services.IPatientManagementService;

@@ -15,6 +15,7 @@ using System.Linq;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Provides service access for the presenter of the <see cref="IPracticeFeeView"/>.
     /// </summary>

@@ -7,16 +7,15 @@ using Microsoft.Win32;
 using Dorrezo.Evlerio.Module.Accounting.Properties;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Dialogs;
-using Dorrezo.Evlerio.Beo.ScheinManagement.Filtering;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Beo.Common;
-using Dorrezo.Evlerio.Beo.Comparers;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Asks whether the placeholder code from SR.PseudoZiffer80032 should be recorded for the given
     /// Schein; the caller reads the answer from the dialog result.

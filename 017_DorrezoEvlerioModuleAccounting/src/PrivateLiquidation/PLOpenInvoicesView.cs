@@ -23,11 +23,7 @@ using Dorrezo.Evlerio.Client.UI;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using Dorrezo.Evlerio.Beo.Phr;
-using Dorrezo.Evlerio.Client.UI.Interface;
-using Dorrezo.Evlerio.Beo.Accounting.IntegratedReceipts;
 using Dorrezo.Evlerio.Win;
-using Dorrezo.Evlerio.Beo.Common.FormRuntime;
-using Dorrezo.Evlerio.Client.Bar;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 {

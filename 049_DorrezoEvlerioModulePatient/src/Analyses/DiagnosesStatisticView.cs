@@ -15,12 +15,10 @@ using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.DataExchange;
 using Dorrezo.Evlerio.Module.Patient.Communication;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Security.Client;
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Analyses;
-using Dorrezo.Evlerio.Services.Communication.Contract;
 
 using Dorrezo.Evlerio.Client.UI;
 using System.ComponentModel;

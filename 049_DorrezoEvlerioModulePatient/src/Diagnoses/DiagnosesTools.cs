@@ -26,6 +26,7 @@ using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.EmergencyManagement;
 using Dorrezo.Evlerio.Security.S3C;
+using Diagnosis = Dorrezo.Evlerio.Beo.Diagnoses.Diagnosis;
 
 namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 {

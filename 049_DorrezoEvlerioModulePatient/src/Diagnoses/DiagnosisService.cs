@@ -23,6 +23,7 @@ using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Beo.Phr;
+using Diagnosis = Dorrezo.Evlerio.Beo.Diagnoses.Diagnosis;
 
 namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 {

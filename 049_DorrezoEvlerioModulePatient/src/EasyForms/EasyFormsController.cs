@@ -20,6 +20,7 @@ using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using Dorrezo.Evlerio.Services.Printing.Common;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
 using System.Xml;
+using PatientClusterContainer = Dorrezo.Evlerio.Security.Wrapper.PatientClusterContainer;
 
 namespace Dorrezo.Evlerio.Module.Patient.EasyForms
 {

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using Dorrezo.Evlerio.Services.Communication.Contract;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Services.Printing.Common;

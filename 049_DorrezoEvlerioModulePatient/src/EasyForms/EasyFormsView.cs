@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Services.Communication.Contract;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Common;

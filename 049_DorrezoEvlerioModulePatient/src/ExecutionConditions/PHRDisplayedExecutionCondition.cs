@@ -10,10 +10,7 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Layouts;
-using Dorrezo.Evlerio.Client.Utilities;
-using Dorrezo.Evlerio.Beo.Patient;
 using Dorrezo.Evlerio.Services.Legacy.Patient;
-using Dorrezo.Evlerio.Client.Framework;
 
 #endregion
 

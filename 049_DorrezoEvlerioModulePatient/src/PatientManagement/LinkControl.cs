@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Beo.PatientManagement.Links;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs;
 using Dorrezo.Evlerio.Client;

@@ -11,7 +11,6 @@ using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Client;
 using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.Forms.Rtf;
 using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Services.Printing.Contract;

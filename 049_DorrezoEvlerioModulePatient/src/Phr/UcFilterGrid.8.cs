@@ -8,7 +8,6 @@ using System.Diagnostics;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
-using Dorrezo.Evlerio.Beo.Patient;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Security;

@@ -22,8 +22,6 @@ using SOLVORO.Evlerio.Services.Communication.Contract.ePA.easyTI;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.Phr;
-using Dorrezo.Evlerio.Beo.Printing;
-using Dorrezo.Evlerio.Beo.Printing.GDT;
 using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Module.Patient;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client.Dialogs;
-using Dorrezo.Evlerio.Beo.Patient;
 using Dorrezo.Common.Collections;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.UI;

@@ -3,7 +3,6 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
     using Dorrezo.Evlerio.Beo.Gdt;
     using Dorrezo.Evlerio.Client;
     using Dorrezo.Evlerio.Services.PropertyService.Common;
-    using Dorrezo.Evlerio.Services.PropertyService.Common.AponetComponents;
     
     /// <summary>
     /// Reads and writes the GDT client settings under the workstation path /GDTService/GdtClient/.

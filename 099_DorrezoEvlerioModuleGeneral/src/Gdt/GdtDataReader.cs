@@ -3,7 +3,6 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
     using System;
     using System.Reflection;
     using Dorrezo.Evlerio.Client.Services.ExternalMsgService;
-    using Dorrezo.Evlerio.Client.Services.ExternalSystem;
     using Dorrezo.Evlerio.DataExchange;
 
     /// <summary>

@@ -4,14 +4,12 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.IO;
-    using Dorrezo.Evlerio.Beo.AppCode;
     using Dorrezo.Evlerio.Beo.Diagnoses;
     using Dorrezo.Evlerio.Beo.Gdt;
     using Dorrezo.Evlerio.Beo.PatientManagement;
     using Dorrezo.Evlerio.Client;
     using Dorrezo.Evlerio.Client.Services;
     using Dorrezo.Evlerio.Client.Services.ExternalMsgService;
-    using Dorrezo.Evlerio.Client.Services.ExternalSystem;
     using Dorrezo.Evlerio.Client.Services.Gdt;
     using Dorrezo.Evlerio.Client.UI;
     using Dorrezo.Evlerio.DataExchange;
@@ -19,7 +17,6 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
     using Dorrezo.Evlerio.Module.General.ExternalMsgService;
     using Dorrezo.Evlerio.Security;
     using Dorrezo.Evlerio.Services.PropertyService.Common;
-    using Dorrezo.Evlerio.Services.PropertyService.Common.AponetComponents;
     using Dorrezo.Common;
 
     /// <summary>

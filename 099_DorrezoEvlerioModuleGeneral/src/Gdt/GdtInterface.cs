@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Dorrezo.Evlerio.Beo.Gdt;
-using Dorrezo.Evlerio.Client.Services.PatientManagement;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Services.Gdt;
 using Dorrezo.Evlerio.Beo.PatientManagement;

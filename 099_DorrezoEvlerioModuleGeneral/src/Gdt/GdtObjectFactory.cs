@@ -8,13 +8,9 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
     using System.Windows.Forms;
 
     using Dorrezo.Evlerio.Beo;
-    using Dorrezo.Evlerio.Beo.Datastore;
-    using Dorrezo.Evlerio.Beo.Datastore.Persistence;
-    using Dorrezo.Evlerio.Beo.Security;
     using Dorrezo.Evlerio.Beo.Gdt;
     using Dorrezo.Evlerio.Beo.PatientManagement;
     using Dorrezo.Evlerio.Client.Configuration;
-    using Dorrezo.Evlerio.Client.DataStore;
     using Dorrezo.Evlerio.Client.Security;
     using Dorrezo.Evlerio.Client.Services;
     using Dorrezo.Evlerio.Client.Services.Gdt;

@@ -11,11 +11,8 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
     using System.Xml.Schema;
 
     using Dorrezo.Evlerio.Beo.Gdt;
-    using Dorrezo.Evlerio.Beo.MedicalRecord;
     using Dorrezo.Evlerio.Client.UI;
     using Dorrezo.Evlerio.Client.Configuration;
-    using Dorrezo.Evlerio.Client.DataStore;
-    using Dorrezo.Evlerio.Client.Data;
     using Dorrezo.Evlerio.Client.DocumentView;
     using Dorrezo.Evlerio.Client.Security;
     using Dorrezo.Evlerio.Client.Services;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Client.Documents;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.Services;

@@ -1,6 +1,5 @@
 using SOLVORO.Evlerio.GUI.WPF.Dialogs;
 using SOLVORO.Evlerio.Services.Communication.Contract;
-using SOLVORO.Evlerio.Services.Communication.Contract.Custom;
 using SOLVORO.Evlerio.Services.Communication.Contract.Telematik;
 using SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWebServices.Card;
 using SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWebServices.Event;

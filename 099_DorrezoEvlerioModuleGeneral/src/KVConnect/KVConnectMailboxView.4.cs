@@ -1,7 +1,6 @@
 namespace Dorrezo.Evlerio.Module.General.KVConnect
 {
     using Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs;
-    using Dorrezo.Evlerio.Module.Patient.PatientManagement.Sql;
     using Dorrezo.Evlerio.Security;
     using Dorrezo.Evlerio.Services.Legacy.Contract;
     using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;

@@ -3,11 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Dorrezo.NetAdvantage.Resources;
-using Dorrezo.Evlerio.Client.RibbonArea;
-using Dorrezo.Evlerio.Client.RuleArea;
-using Dorrezo.Evlerio.Client.WorkArea;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Module.Patient.Localization;
 
 using Infragistics.Win;
 using Infragistics.Win.Misc;

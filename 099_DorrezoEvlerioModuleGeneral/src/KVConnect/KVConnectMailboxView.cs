@@ -1,11 +1,8 @@
 using SOLVORO.Evlerio.Services.Communication.Contract;
-using SOLVORO.Evlerio.Services.Communication.Contract.Exceptions;
-using Dorrezo.Evlerio.Beo.Util;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Common;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Dorrezo.Evlerio.Security;
@@ -26,23 +23,14 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Forms;
 using Dorrezo.Common.Util;
-using SOLVORO.Evlerio.Services.Communication.Contract.DataContracts;
-using Dorrezo.Evlerio.Services.Printing.UI.Contract.DataContracts;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using Dorrezo.Evlerio.Services.Printing.Common;
-using Dorrezo.Evlerio.Services.Printing.UI.Contract.Classes;
 using Dorrezo.Evlerio.Services.Common;
 using Dorrezo.Evlerio.Beo;
-using Dorrezo.Evlerio.Client.CareDataExchange;
-using Dorrezo.Evlerio.Common.Services;
-using Dorrezo.Evlerio.Common.Utilities;
-using Dorrezo.Evlerio.Module.General.Services;
 using Dorrezo.Common;
-using DataExchangeAdapter.Contract.DataContracts;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Services.Printing.Contract;
 using Dorrezo.Evlerio.Client.Security;
-using Dorrezo.Evlerio.Beo.Util.ExtensionMethods;
 
 namespace Dorrezo.Evlerio.Module.General.KVConnect
 {

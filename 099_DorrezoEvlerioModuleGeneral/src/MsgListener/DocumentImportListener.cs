@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Globalization;
 using Dorrezo.Common;
-using Dorrezo.Common.ExceptionManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Services.ExternalMsgService;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 
 using Dorrezo.Common;
-using Dorrezo.Common.ExceptionManagement;
 using Dorrezo.Evlerio.Client.DocumentView;
 
 namespace Dorrezo.Evlerio.Module.General.Pages

@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Module.General.PrimaryChecks
 	using Dorrezo.Evlerio.Beo.Common;
 	using Dorrezo.Evlerio.Client;
 	using Dorrezo.Evlerio.Client.Dialogs;
-	using Dorrezo.Evlerio.Client.Resources;
+	using Dorrezo.Evlerio.Security;
 	using Dorrezo.Evlerio.Module.General.DbVersion;
 
 	/// <summary>
@@ -108,7 +108,7 @@ namespace Dorrezo.Evlerio.Module.General.PrimaryChecks
             }
 
 			//check user type dependens version data processing
-			if (dbCatData.UMHelper.CurrentUserType != SystemUserType.Unknown)
+			if (dbCatData.UMHelper.CurrentUserType != UserTypes.UnDefined)
 			{
 				// For a known user type, any of these conflicts leaves only Cancel. The unvalid-KV
 				// test here matches the one that later sets BreakWorking, so the button state
@@ -239,7 +239,7 @@ namespace Dorrezo.Evlerio.Module.General.PrimaryChecks
 
                     // Don't allow application state check to update the database. 
                     // Reason: problem is not the related codes, but the invalid contract period for a cost center (applicant organization).
-                    if (dbCatData.UMHelper.CurrentUserType != SystemUserType.Unknown)
+                    if (dbCatData.UMHelper.CurrentUserType != UserTypes.UnDefined)
                     {
                         // This is set after the button check above, so it only affects the
                         // administrator message below and whatever the caller reads from

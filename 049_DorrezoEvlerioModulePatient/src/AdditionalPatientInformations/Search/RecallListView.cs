@@ -33,9 +33,8 @@ using IPatientManagementService = Dorrezo.Evlerio.Client.Services.IPatientManage
 using Dorrezo.Evlerio.Module.Patient.Analyses;
 using System.Diagnostics;
 using Dorrezo.Evlerio.DataExchange;
-using SOLVORO.Evlerio.GUI.WPF.Windows.PrintPreview;
-using Dorrezo.Evlerio.BEO.EDMT.Common.VIEW.Medicament;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
+using PagingControl = Dorrezo.Evlerio.Module.Patient.Controls.PagingControl;
 
 namespace Dorrezo.Evlerio.Module.Patient.AdditionalPatientInformations.Search
 {

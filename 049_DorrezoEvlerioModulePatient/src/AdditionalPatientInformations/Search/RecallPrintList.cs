@@ -4,7 +4,6 @@ using System.Data;
 using Dorrezo.Common.Print;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Services.Communication;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Client.Dialogs;

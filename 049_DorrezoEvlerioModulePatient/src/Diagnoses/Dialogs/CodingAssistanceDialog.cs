@@ -9,7 +9,7 @@ using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Security.Wrapper;
-using CodingAssistanceDiagnosis = Dorrezo.Evlerio.Beo.HausarztPlus.CodingAssistanceDiagnosis;
+using Diagnosis = Dorrezo.Evlerio.Beo.Diagnoses.Diagnosis;
 
 namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
 {

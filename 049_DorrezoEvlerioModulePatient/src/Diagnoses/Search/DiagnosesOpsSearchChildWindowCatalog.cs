@@ -2,7 +2,6 @@ using System;
 using System.Security;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Dorrezo.Evlerio.Client.Forms;
 using Dorrezo.Evlerio.Client.Security;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Services.Legacy.Contract;

@@ -9,7 +9,6 @@ using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
-using Dorrezo.Evlerio.Beo.Patient;
 
 namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
 {

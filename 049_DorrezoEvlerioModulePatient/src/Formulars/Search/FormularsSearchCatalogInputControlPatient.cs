@@ -14,7 +14,6 @@ using Dorrezo.Evlerio.Beo.Text;
 using Dorrezo.Evlerio.Services.Printing.Common;
 using Dorrezo.Evlerio.Services.FormRuntime.UI;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
-using Dorrezo.Evlerio.Win.Utilities;
 #endregion using directives
 
 namespace Dorrezo.Evlerio.Module.Patient.Formulars.Search

@@ -1,5 +1,4 @@
 #region using directives
-using Dorrezo.Evlerio.Win.Utilities;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Client.Services;
 using System;

@@ -17,7 +17,6 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Common;
-using Dorrezo.Evlerio.Beo.PatientManagement.SmartObjects;
 using Dorrezo.Fxr.Foundation;
 using Dorrezo.Fxr.Elements;
 using Dorrezo.FormDesigner.FormElements;

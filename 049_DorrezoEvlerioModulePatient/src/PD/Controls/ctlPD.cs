@@ -8,7 +8,6 @@ using Dorrezo.Common.EventHelper;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 
-using TXTextControl.Proofing;
 
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.PD;

@@ -11,7 +11,6 @@ using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
-using Dorrezo.Evlerio.Service.Patient.PatientManagement.Services.Library;
 using Dorrezo.Evlerio.Services;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Win.Tools.MandatoryFieldExtender;

@@ -23,6 +23,7 @@ using Dorrezo.Evlerio.Win.Tools.MandatoryFieldExtender;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Common.Util;
 using Infragistics.Win.UltraWinGrid;
+using IPatientManagementService = Dorrezo.Evlerio.Client.Services.IPatientManagementService;
 
 namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs;
 

@@ -8,8 +8,6 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Common.Util;
-using ConflictVisualizationData = Dorrezo.Evlerio.Module.Patient.PatientManagement.Library.Dialogs.ConflictVisualizationData;
-using ConflictVisualizationDataCollection = Dorrezo.Evlerio.Module.Patient.PatientManagement.Library.Dialogs.ConflictVisualizationDataCollection;
 using GenderDef = Dorrezo.Evlerio.Beo.PatientManagement.GenderDef;
 using KVK = Dorrezo.Evlerio.Beo.PatientManagement.KVK;
 namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs

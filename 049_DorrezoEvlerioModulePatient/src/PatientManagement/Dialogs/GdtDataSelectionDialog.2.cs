@@ -7,25 +7,19 @@ using System.Diagnostics;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Security;
-using Dorrezo.Evlerio.Client.Util;
 using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Beo.Catalogs;
 using Dorrezo.Evlerio.Services.Catalogs.Contract;
-using Dorrezo.Evlerio.Client.Catalog;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Patient.Contract;
-using Dorrezo.Evlerio.Beo.Patient;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.FormDesigner.FormElements;
 
 using Dorrezo.Evlerio.Module.Patient.PatientManagement;
 using Dorrezo.Evlerio.Beo.Phr;
 using Infragistics.Win.UltraWinGrid;
-using Dorrezo.Evlerio.Beo.Legacy.ARR;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
-using Dorrezo.Evlerio.Client.Catalog.Selector;
 
 
 namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs

@@ -4,8 +4,6 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Services.Gdt;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Client.Utils;
-using Dorrezo.Evlerio.Common;
 using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Catalogs;

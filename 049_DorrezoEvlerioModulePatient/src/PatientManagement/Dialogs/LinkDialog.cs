@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Beo.PatientManagement.Links;
 using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Common.DataContainer;

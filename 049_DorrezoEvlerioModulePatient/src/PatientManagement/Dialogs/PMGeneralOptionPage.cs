@@ -12,9 +12,7 @@ using Infragistics.Win.UltraWinEditors;
 
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.Resources;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.Win;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Dorrezo.Evlerio.Services.PropertyService.Common;

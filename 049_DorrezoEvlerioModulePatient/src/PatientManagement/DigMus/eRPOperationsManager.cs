@@ -7,7 +7,6 @@ using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Core.ERezept;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Telematik;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;

@@ -4,7 +4,6 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Services.Legacy.Patient.Contract;
 using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
-using PatientAppointment = Dorrezo.Evlerio.Beo.PatientManagement.GeneralPatientHandling.PatientAppointment;
 
 
 using Dorrezo.Fxr;

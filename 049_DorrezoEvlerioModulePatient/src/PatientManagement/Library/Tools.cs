@@ -8,7 +8,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
-using Dorrezo.Evlerio.Beo.PatientManagement.Links;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.HealthCardReader;
 using Dorrezo.Evlerio.Client.Services;

@@ -12,7 +12,6 @@ using Dorrezo.Evlerio.Client.Common;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using SOLVORO.Evlerio.Services.Communication.Contract;
-using Dorrezo.Evlerio.Services.Communication.Contract.Beo;
 using Infragistics.Win.UltraWinEditors;
 
 namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs

@@ -1,6 +1,5 @@
 using System.Text;
 using System.Globalization;
-using TXTextControl.Proofing;
 using System.IO;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client;

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.Events;
 
 namespace Dorrezo.Evlerio.Module.General.Print.CentralPrint
 {

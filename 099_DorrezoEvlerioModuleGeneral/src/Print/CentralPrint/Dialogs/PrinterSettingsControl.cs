@@ -10,7 +10,6 @@ using Infragistics.Win.Misc;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.Forms;
-using Dorrezo.Evlerio.Beo.Forms.Win;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
 
 namespace Dorrezo.Evlerio.Module.General.Print.CentralPrint.Dialogs
