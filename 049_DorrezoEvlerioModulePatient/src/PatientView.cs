@@ -14,9 +14,6 @@ using Dorrezo.Evlerio.Client.Services;
 using static Dorrezo.Evlerio.Client.AppRuntime;
 
 using Dorrezo.Evlerio.DataExchange.Xdt.Gdt;
-using DORREZO.Evlerio.DataExchange.Xdt.Gdt.GdtVers2;
-using DORREZO.Evlerio.DataExchange.Xdt.Gdt.GdtVers2.Base;
-using DORREZO.Evlerio.DataExchange.Xdt.Gdt.GdtVers2.M_MedikamentenLeistungsliste;
 
 using Dorrezo.Evlerio.Module.Patient.PatientManagement;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;

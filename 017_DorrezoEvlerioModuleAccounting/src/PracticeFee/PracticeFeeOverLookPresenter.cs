@@ -22,6 +22,7 @@ using Dorrezo.Evlerio.Client;
 namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 {
     using PracticeFee = Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PracticeFee;
+    using PrintingSettings = Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings;
     ///   <summary>
     ///     Presenter des M-V-P für das OverLook.
     ///   </summary>

@@ -14,6 +14,7 @@ using Dorrezo.Evlerio.Services.Printing.Common;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
 using System.IO;
 using Dorrezo.Evlerio.Client.UI;
+using PrintingSettings = Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PracticeFeeStatus
 {    

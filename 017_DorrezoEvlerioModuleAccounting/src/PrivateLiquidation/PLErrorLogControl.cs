@@ -16,6 +16,7 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Common.Util;
 using Dorrezo.Evlerio.Win.Print;
+using Dorrezo.Evlerio.Beo.HausarztPlus;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 {

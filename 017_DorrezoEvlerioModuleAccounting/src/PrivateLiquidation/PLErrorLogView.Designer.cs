@@ -14,6 +14,7 @@ using Dorrezo.Evlerio.Security;
 using System.Data;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using Dorrezo.Evlerio.Win;
+using Dorrezo.Evlerio.Beo.HausarztPlus;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 {

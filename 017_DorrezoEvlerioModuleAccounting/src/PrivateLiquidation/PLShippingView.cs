@@ -28,6 +28,8 @@ using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Print = System.Drawing.Printing;
 using System.Collections;
 using System.Drawing;
+using Dorrezo.Evlerio.Beo.HausarztPlus;
+using Dorrezo.Evlerio.Security.Wrapper;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 {

@@ -9,6 +9,7 @@ using System.Text;
 using System.Windows.Forms;
 using IPrivateLiquidationService = Dorrezo.Evlerio.Services.Legacy.Contract.Accounting.IPrivateLiquidationService;
 using ServiceManager = Dorrezo.Common.Services.ServiceManager;
+using Dorrezo.Evlerio.Security;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 {

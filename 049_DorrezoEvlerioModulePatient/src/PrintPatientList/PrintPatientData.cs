@@ -6,6 +6,7 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
+using Color = iTextSharp.text.BaseColor;
 
 namespace Dorrezo.Evlerio.Module.Patient.PrintPatientList
 {

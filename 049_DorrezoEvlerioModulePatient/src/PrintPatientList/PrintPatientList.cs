@@ -3,6 +3,7 @@ using System;
 using System.Data;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
+using Color = iTextSharp.text.BaseColor;
 
 namespace Dorrezo.Evlerio.Module.Patient.PrintPatientList
 {

@@ -13,7 +13,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
     /// Verwaltung von VPN-Kontexten aus der TI
     /// </summary>
     [ToolboxItem(false)]  // this hides the Toolbox Icon in VS2005
-    public class ConnectorContextOptionPage : DocumentView.OptionPage
+    public class ConnectorContextOptionPage : Dorrezo.Evlerio.Client.DocumentView.OptionPage
     {
         #region Constructor / Destructor
 
