@@ -1,8 +1,6 @@
 using System;
-using Dorrezo.Evlerio.Client.Commands;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Layouts;
-using Dorrezo.Evlerio.Client.Resources;
 
 namespace Dorrezo.Evlerio.Module.Links
 {

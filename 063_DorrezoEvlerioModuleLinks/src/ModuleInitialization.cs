@@ -10,6 +10,7 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Links.Util;
 using Dorrezo.Common;
+using EventHelper = Dorrezo.Common.EventHelper;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Client;

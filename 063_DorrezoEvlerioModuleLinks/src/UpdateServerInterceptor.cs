@@ -1,8 +1,6 @@
 using System;
 
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Client.Framework;
-using Dorrezo.Evlerio.Client.Common.Fields;
 
 namespace Dorrezo.Evlerio.Module.Links
 {

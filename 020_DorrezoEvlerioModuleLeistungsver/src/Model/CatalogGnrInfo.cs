@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
-using Dorrezo.Common.Logging;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Goae;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm;
-using Dorrezo.Common.Logging;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Leistungsvergabe;
 using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Goae;

@@ -1,7 +1,9 @@
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
 {
     /// <summary>
-    /// Outcome of checking a new own Ziffer; undefined is the zero default.
+    /// Outcome of checking a new own Ziffer; undefined is the zero default. The two
+    /// ExistsForOtherFachgruppe values tell whether the user agreed to take over a ziffer that
+    /// already exists for another Fachgruppe (OK) or declined (Break).
     /// </summary>
     internal enum CheckNewZifferResult
     {

@@ -10,21 +10,7 @@ using System.Text.RegularExpressions;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
 {
-    #region enums
-    /// <summary>
-    /// Outcome of CheckNewZiffer. The two ExistsForOtherFachgruppe values tell whether the user
-    /// agreed to take over a ziffer that already exists for another Fachgruppe (OK) or declined
-    /// (Break).
-    /// </summary>
-    internal enum CheckNewZifferResult
-    {
-        OK,
-        AlreadyExists,
-        ExistsForOtherFachgruppeOK,
-        ExistsForOtherFachgruppeBreak
-    }
-    #endregion
-
+    // CheckNewZifferResult, the outcome of CheckNewZiffer, is Model/CheckNewZifferResult.cs.
     /// <summary>
     /// Holds the editing state of one own fee code for the dialog. Details and rules are loaded
     /// lazily from the catalogue on first read, unless the ziffer is new.

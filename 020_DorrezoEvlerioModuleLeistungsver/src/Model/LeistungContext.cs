@@ -10,11 +10,13 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
-using Dorrezo.Evlerio.Beo.KeyTable;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Weldelor;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
 {
+    // Inside Dorrezo.Evlerio.Module the name Patient is the patient module's namespace.
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+
     /// <summary>
     /// Wraps the information and context (e.g. CallingWindow, GO, Schein) from the module
     /// </summary>
@@ -81,7 +83,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         /// <param name="callingWnd">The calling window.</param>
         /// <param name="dateOfPlacing">The date of placing.</param>
         /// <param name="go">The go.</param>
-        public LeistungContext(IWin32Window callingWnd, DateTime dateOfPlacing, GebuehrenOrdnung go = GebuehrenOrdnung.None)
+        public LeistungContext(IWin32Window callingWnd, DateTime dateOfPlacing, GebuehrenOrdnung go = GebuehrenOrdnung.NONE)
             : this(callingWnd, dateOfPlacing, string.Empty, string.Empty)
         {
             // When go is left at None, None replaces both the -1 marker and any schein's FK4121;

@@ -19,14 +19,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
     using Beo.Phr;
     using Beo.ScheinManagement;
     using Client;
-    using Client.DataProvider;
     using Client.Services;
     using Client.UI;
     using Common;
-    using Common.DataProvider;
-    using Common.DataProvider.BeoDataProvider;
-    using Common.DataProvider.BeoDataProvider.Factories;
-    using Common.Logger;
     using Dorrezo.Evlerio.Beo.PatientManagement;
     using Dorrezo.Evlerio.Security;
     using Dorrezo.Evlerio.Security.Wrapper;
@@ -37,9 +32,6 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
     using Module.Leistungsvergabe.Service;
     using Module.Leistungsvergabe.View.Dialogs;
     using Security;
-    using Client.DataProvider.BeoDataProvider.Factories;
-    using Module.Leistungsvergabe.DataProvider;
-    using Beo.VersionInfo;
     using static Client.Services.IPatientRecordService;
     using Services.Legacy.Contract.Leistungsvergabe;
     using Services.Legacy.Contract;
@@ -2133,7 +2125,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                         leistung.Leistungstext = string.Empty;
                     }
                 }
-                else if (labGnr.GebuehrenOrdnungLDT != GebuehrenOrdnung.None &&
+                else if (labGnr.GebuehrenOrdnungLDT != GebuehrenOrdnung.NONE &&
                         labGnr.GebuehrenOrdnungLDT != GebuehrenOrdnung.BG &&
                         labGnr.GebuehrenOrdnungLDT != GebuehrenOrdnung.WeldeLor)
                 {

@@ -4,7 +4,6 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Beo.Common;
-using Dorrezo.Evlerio.Beo.Cryptography;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.KT;
@@ -16,7 +15,6 @@ using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.Wrapper;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Module.Leistungsvergabe.Controls;
 using Dorrezo.Common.DataContainer;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model

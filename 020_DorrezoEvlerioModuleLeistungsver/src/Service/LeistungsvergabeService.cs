@@ -18,7 +18,6 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
     using Dorrezo.Evlerio.Beo.ScheinManagement;
     using Dorrezo.Evlerio.Beo.Text;
     using Dorrezo.Evlerio.Client;
-    using Dorrezo.Evlerio.Client.Commands;
     using Dorrezo.Evlerio.Client.Services;
     using Dorrezo.Evlerio.Client.Services.LeistungService;
     using Dorrezo.Evlerio.Client.UI;

@@ -8,14 +8,12 @@ using Dorrezo.Evlerio.Beo.Leistungsvergabe.Goae;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.Repository;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Leistungsvergabe.Model;
 using Dorrezo.Evlerio.Module.Leistungsvergabe.Model.Comparer;
 using Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Win.ContainerTypes;
 using Dorrezo.Evlerio.Beo.Common;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement

@@ -35,7 +35,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
         /// <summary>
         /// The haus arzt plus service
         /// </summary>
-        private IHausarztPlusService _HaService = Dorrezo.Common.Services.ServiceManager.GetService<IHausarztPlusService>();
+        private Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus.IHausarztPlusService _HaService = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus.IHausarztPlusService>();
 
         /// <summary>
         /// The command fields are assigned in InitUICommands when the screen is shown. Until then

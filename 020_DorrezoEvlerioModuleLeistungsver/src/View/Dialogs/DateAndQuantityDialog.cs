@@ -21,7 +21,6 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
     using Dorrezo.Evlerio.Beo.ScheinManagement;
     using Dorrezo.Evlerio.Client;
     using Dorrezo.Evlerio.Client.Dialogs;
-    using Dorrezo.Evlerio.Client.Extensions;
     using Dorrezo.Evlerio.Client.Services;
     using Dorrezo.Evlerio.Client.UI;
     using Dorrezo.Evlerio.Module.Leistungsvergabe.Model;
@@ -133,7 +132,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                     // The fee schedule comes from the current Schein. Without a Schein this
                     // overload uses None, the Goae overload uses GOAE and the Weldelor overload uses
                     // WELDELOR.
-                    LeistungContext context = new LeistungContext(this, DateTime.Now, localSchein != null ? localSchein.FK4121 : GebuehrenOrdnung.None);
+                    LeistungContext context = new LeistungContext(this, DateTime.Now, localSchein != null ? localSchein.FK4121 : GebuehrenOrdnung.NONE);
                     // create new manager class
                     LeistungsvergabeManager manager = new LeistungsvergabeManager(context);
                     // Create list of GnrAssignemntInfos

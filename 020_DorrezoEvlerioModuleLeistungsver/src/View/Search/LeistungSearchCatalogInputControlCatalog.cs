@@ -46,7 +46,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
         /// Builds the chapter tree only while it is empty; LoadContextData clears the nodes to
         /// force a rebuild.
         /// </summary>
-        protected override void InitCustomContent()
+        protected internal override void InitCustomContent()
         {
             base.InitCustomContent();
 

@@ -23,7 +23,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             InitializeComponent();
         }
 
-        protected override void InitCustomContent()
+        protected internal override void InitCustomContent()
         {
             base.InitCustomContent();
 

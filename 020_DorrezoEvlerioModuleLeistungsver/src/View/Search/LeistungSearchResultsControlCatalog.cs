@@ -67,7 +67,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             base.OnLoad(e);
         }
 
-        protected override void OnSearchTermChanged(object sender, SearchTermChangedEventArgs e)
+        protected internal override void OnSearchTermChanged(object sender, SearchTermChangedEventArgs e)
         {
             // The case is read once before the search runs. The LeistungContext built below for
             // the search is tied to this case.
@@ -244,7 +244,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
         /// Chapter selection replaces the results with the codes stored in the chapter node's tag.
         /// A missing node, or a node without a tag, clears the tree.
         /// </summary>
-        protected override void OnSelectedCatalogItemChanged(object                   sender,
+        protected internal override void OnSelectedCatalogItemChanged(object                   sender,
                                                              SelectedCatalogItemChangedEventArgs e)
         {
             base.OnSelectedCatalogItemChanged(sender, e);

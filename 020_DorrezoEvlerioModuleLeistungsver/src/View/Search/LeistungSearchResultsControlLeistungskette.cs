@@ -7,7 +7,6 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Services.LeistungService;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Core;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
 using Dorrezo.Evlerio.Win;
@@ -19,7 +18,6 @@ using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Beo.Text;
-using Dorrezo.Evlerio.Module.Search;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 {
@@ -30,7 +28,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
     public class LeistungSearchResultsControlLeistungskette : SearchResultsControl
     {
         private IUserManagementService _UMService = ServiceManager.GetService<IUserManagementService>();
-        private IHausarztPlusService _HaService = Dorrezo.Common.Services.ServiceManager.GetService<IHausarztPlusService>();
+        private Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus.IHausarztPlusService _HaService = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus.IHausarztPlusService>();
         // RIS 1-32184
         private GebuehrenOrdnung _GO;
         private ScheinType _ScheinType;
@@ -302,7 +300,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
         /// <summary>
         /// Is called when the search term changes
         /// </summary>
-        protected override void OnSearchTermChanged(object sender, SearchTermChangedEventArgs e)
+        protected internal override void OnSearchTermChanged(object sender, SearchTermChangedEventArgs e)
         {
             this.InProgress = true;
 

@@ -20,7 +20,6 @@ using Dorrezo.Evlerio.Win.Tools;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Infragistics.Win.UltraWinTree;
-using Dorrezo.Evlerio.Win.Utilities;
 using Dorrezo.Common.Util;
 using Dorrezo.Evlerio.Security;
 
@@ -168,7 +167,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 
         #region overrides
 
-        protected override void OnSelectedCatalogItemChanged(object sender,
+        protected internal override void OnSelectedCatalogItemChanged(object sender,
             SelectedCatalogItemChangedEventArgs e)
         {
             base.OnSelectedCatalogItemChanged(sender, e);

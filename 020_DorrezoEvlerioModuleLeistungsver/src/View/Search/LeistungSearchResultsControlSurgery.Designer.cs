@@ -74,7 +74,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             }
         }
 
-        protected override void OnSelectedCatalogItemChanged(object sender, Dorrezo.Evlerio.Win.SelectedCatalogItemChangedEventArgs e)
+        protected internal override void OnSelectedCatalogItemChanged(object sender, Dorrezo.Evlerio.Win.SelectedCatalogItemChangedEventArgs e)
         {
             base.OnSelectedCatalogItemChanged(sender, e);
 

@@ -79,7 +79,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
         /// Fills the catalogue tree on first display, rebuilding the tree builder if the dialog's
         /// fee schedule differs from the one taken from the Schein.
         /// </summary>
-        protected override void InitCustomContent()
+        protected internal override void InitCustomContent()
         {
           base.InitCustomContent();
 

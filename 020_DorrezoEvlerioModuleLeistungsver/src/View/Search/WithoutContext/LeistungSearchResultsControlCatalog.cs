@@ -67,7 +67,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
             return GetLeistungSearchChildWindowCatalog(ctrl.Parent);
         }
 
-        protected override void OnSearchTermChanged(object sender, Dorrezo.Evlerio.Win.SearchTermChangedEventArgs e)
+        protected internal override void OnSearchTermChanged(object sender, Dorrezo.Evlerio.Win.SearchTermChangedEventArgs e)
         {
             EbmCatalogueAccess eBMCat = new EbmCatalogueAccess();
             GoaeCatalogueAccess gOAECat = new GoaeCatalogueAccess();
@@ -185,7 +185,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
             }
         }
 
-        protected override void OnSelectedCatalogItemChanged(object sender, Dorrezo.Evlerio.Win.SelectedCatalogItemChangedEventArgs e)
+        protected internal override void OnSelectedCatalogItemChanged(object sender, Dorrezo.Evlerio.Win.SelectedCatalogItemChangedEventArgs e)
         {
             base.OnSelectedCatalogItemChanged(sender, e);
             if (e.SelectedUltraTreeNode == null)
