@@ -10,7 +10,6 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Common;
 using Dorrezo.Common.Util;
 
-using SOLVORO.Evlerio.Services.Communication.Contract.ServiceException.Common;
 
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Patient = Dorrezo.Evlerio.Services.Legacy.Patient.Contract; 

@@ -2,37 +2,27 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.UI.Controls;
-using Dorrezo.Evlerio.Client.Resources;
 using static Dorrezo.Evlerio.Client.AppRuntime;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.Resources.Services;
 using Dorrezo.Evlerio.Beo.EmergencyManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
 using Dorrezo.Evlerio.Beo.Medication;
-using Dorrezo.Evlerio.Client.Services.Medication.Resources;
-using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinGrid;
 using System.Collections.ObjectModel;
 using Infragistics.Win;
-using Dorrezo.Evlerio.Client.AppRuntime.ServiceImplementations.PatientRecord;
 using System.Diagnostics;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Services.Medication;
-using Dorrezo.Evlerio.Client.DockWindows.NivacMessages;
 using System.Text.RegularExpressions;
-using Dorrezo.Evlerio.Client.Services.PatientManagement;
 using System.Reflection;
 using Dorrezo.Evlerio.Security;
 using System.Windows.Forms;
 using System.Drawing;
-using Dorrezo.Evlerio.Client.DocumentView.Events.Links;
 using System.ComponentModel;
 using Dorrezo.Evlerio.Module.EmergencyManagement.Dialogs;
 using System.Data;
-using Dorrezo.Evlerio.Client.DockWindows;
 
 namespace Dorrezo.Evlerio.Module.EmergencyManagement
 {

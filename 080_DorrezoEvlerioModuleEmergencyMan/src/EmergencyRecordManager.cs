@@ -7,11 +7,9 @@ using System.Xml;
 using System.Xml.Serialization;
 
 using Dorrezo.Evlerio.Beo;
-using Dorrezo.Evlerio.Beo.Schein;
 using Dorrezo.Evlerio.Beo.EmergencyManagement;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.Evlerio.Beo.Diagnosis;
 
 using Dorrezo.Evlerio.Client.Services;
 

@@ -13,17 +13,12 @@ using Dorrezo.Common;
 
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.Common;
-using Dorrezo.Evlerio.Beo.Diagnosis;
 using Dorrezo.Evlerio.Beo.EmergencyManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Client.CommandProcess;
-using Dorrezo.Evlerio.Client.CommandProcess.DataProcessing;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.Input;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.UICommon.InputComponent;
 
 namespace Dorrezo.Evlerio.Module.EmergencyManagement
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client.Dialogs;
-using Dorrezo.Evlerio.Module.UserManagement.CacheControl;
 using Dorrezo.Common;
 using Dorrezo.Common.Services;
 

@@ -11,9 +11,7 @@ using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.Services.EvlerioClient;
 using Dorrezo.Evlerio.Module.UserManagement.Controls;
-using Dorrezo.Evlerio.Module.UserManagement.CacheControl;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Common.Services;
 

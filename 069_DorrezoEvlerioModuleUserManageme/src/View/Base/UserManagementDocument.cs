@@ -4,13 +4,8 @@ using System.Windows.Forms;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Layouts;
-using Dorrezo.Evlerio.Client.MasterDetailView;
-using Dorrezo.Evlerio.Client.DetailView;
-using Dorrezo.Evlerio.Client.SearchView;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.Views;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Client.TabView;
 using Dorrezo.Evlerio.Module.UserManagement.View.Base;
 using Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Base;
 

@@ -8,7 +8,6 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Win;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Module.UserManagement.View.Pages;
-using Dorrezo.Evlerio.Module.UserManagement.WorkflowAssemblies;
 using Dorrezo.Evlerio.Module.UserManagement.Pages;
 using static Dorrezo.Evlerio.Client.AppRuntime;
 

@@ -15,7 +15,6 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Module.UserManagement.Controls;
 using Dorrezo.Evlerio.Module.UserManagement.View.Pages;
 using Dorrezo.Evlerio.Module.UserManagement.View.Base;
-using Dorrezo.Evlerio.Module.UserManagement.View.Interfaces;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Client.UI;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dorrezo.Security.Model;
 using Dorrezo.Evlerio.Module.UserManagement.View.Base;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Client.Security;
@@ -13,7 +12,6 @@ using Dorrezo.Evlerio.Module.UserManagement.Dialogs;
 using Dorrezo.Evlerio.Module.UserManagement.Controls;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
-using Dorrezo.Evlerio.Module.UserManagement.Controls.Certificate;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Win;
 using Infragistics.Win.UltraWinMaskedEdit;

@@ -15,7 +15,6 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
     using SOLVORO.Evlerio.Services.Communication.Contract;
 	using System.Security;
 	using System.Runtime.InteropServices;
-	using SOLVORO.Evlerio.GUI.WPF.Dialogs;
 	using Dorrezo.Evlerio.Client.UI;
 
     /// <summary>

@@ -6,11 +6,9 @@ using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Client.Services.LeistungService;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Module.UserManagement.CacheControl;
 using Dorrezo.Evlerio.Module.UserManagement.View.Base;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Common;
-using Dorrezo.Common.Extensions;
 using Dorrezo.Common.Util;
 using Dorrezo.Common.Services;
 

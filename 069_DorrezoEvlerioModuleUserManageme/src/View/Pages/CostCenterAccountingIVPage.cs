@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Beo.DbsFormat.OasCatalog;
 using Dorrezo.Evlerio.Beo.Forms;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.Sdkv;

@@ -11,7 +11,6 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 	using Dorrezo.Evlerio.Security;
 	using Dorrezo.Evlerio.Beo.Sdkv;
 	using Dorrezo.Evlerio.Module.UserManagement.Controls;
-	using Dorrezo.Evlerio.Module.UserManagement.View.UCFileExchange;
 	using Infragistics.Win.UltraWinMaskedEdit;
 	using Dorrezo.Evlerio.Module.UserManagement.View.Base;
 

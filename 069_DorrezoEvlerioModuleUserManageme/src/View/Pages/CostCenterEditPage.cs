@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Language;
 using Dorrezo.Evlerio.Module.UserManagement.Controls;
 using Dorrezo.Evlerio.Module.UserManagement.View.Base;
 using Dorrezo.Evlerio.Security;

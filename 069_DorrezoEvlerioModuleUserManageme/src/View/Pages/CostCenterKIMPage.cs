@@ -10,12 +10,9 @@ using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Client.Security;
-using Dorrezo.App.Icd;
 using Dorrezo.Evlerio.Beo;
-using Dorrezo.Evlerio.Beo.Security;
 using Dorrezo.Evlerio.Client;
 
-using SOLVORO.External.Common.Services;
 using SOLVORO.Evlerio.Services.Communication.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;

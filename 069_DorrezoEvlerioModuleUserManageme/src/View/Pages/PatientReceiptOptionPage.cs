@@ -10,11 +10,9 @@ using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Client.UserControls;
 using Dorrezo.Evlerio.Module.General.Pages;
 using Dorrezo.Evlerio.Security;
 
-using SR = Dorrezo.Evlerio.Module.General.PropertyTexts.StringResources;
 
 #endregion
 
