@@ -308,3 +308,14 @@ namespace Infragistics.Win
         }
     }
 }
+
+namespace Infragistics.Win.UltraWinEditors
+{
+    /// <summary>A picture box: shows its Image scaled into its bounds; clicks go to Click.</summary>
+    public class UltraPictureBox : UltraEditorBase<PictureBox>
+    {
+        public UltraPictureBox() { Editor.SizeMode = PictureBoxSizeMode.Zoom; Editor.Click += (s, e) => OnClick(e); }
+        public Image Image { get { return Editor.Image; } set { Editor.Image = value; } }
+        public Color BorderShadowColor { get; set; }
+    }
+}

@@ -15,6 +15,7 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Win;
 using Infragistics.Win;
 using Infragistics.Win.FormattedLinkLabel;
+using FormattedLinkLabel = Infragistics.Win.FormattedLinkLabel;
 using Infragistics.Win.UltraWinGrid;
 namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
 {

@@ -9,6 +9,7 @@ using Dorrezo.Evlerio.Module.Lab.UI.LDTImport.GridDisplayObjects;
 using Dorrezo.Evlerio.Security;
 
 using Infragistics.Win.FormattedLinkLabel;
+using LinkClickedEventHandler = Infragistics.Win.FormattedLinkLabel.LinkClickedEventHandler;
 using Infragistics.Win.UltraWinGrid;
 
 namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport

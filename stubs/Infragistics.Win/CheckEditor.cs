@@ -1,0 +1,21 @@
+// Stand-in for the Infragistics.Win assembly: written from this project's callers,
+// runs on plain Windows Forms under Mono.
+using System;
+using System.Drawing;
+
+namespace Infragistics.Win
+{
+    /// <summary>
+    /// The check box editor a grid column edits its cells with. The grid reports each change of a
+    /// cell's check state through AfterCheckStateChanged, the cell being edited in ElementBeingEdited.
+    /// </summary>
+    public class CheckEditor
+    {
+        public delegate void AfterCheckStateChangedHandler(object sender, EventArgs e);
+
+        public event AfterCheckStateChangedHandler AfterCheckStateChanged;
+        public ContentAlignment CheckAlign { get; set; }
+        /// <summary>The element of the cell being edited; its OwnerContext is the cell's element.</summary>
+        public UIElement ElementBeingEdited { get; set; }
+    }
+}
