@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SOLVORO.Evlerio.Module.MediaImport.Forms;
-using SOLVORO.Evlerio.Module.MediaImport.OptionPages;
 using SOLVORO.Evlerio.Module.MediaImport.Videocapture;
 using Dorrezo.Evlerio.Beo.Accounting.DailyStatistics;
 using Dorrezo.Evlerio.Beo.Common;

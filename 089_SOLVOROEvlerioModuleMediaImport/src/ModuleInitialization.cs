@@ -6,7 +6,6 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Module.General.PatientDocuments;
 using Dorrezo.Evlerio.Module.General.SerialSwitch;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement;
 using Dorrezo.Common;

@@ -10,7 +10,6 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Patient;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Common.Util;
-using SOLVORO.Evlerio.Module.MediaImport.Beo;
 using Infragistics.Win.UltraWinToolbars;
 using Dorrezo.Evlerio.Beo.Forms;
 using Dorrezo.Evlerio.Client;
