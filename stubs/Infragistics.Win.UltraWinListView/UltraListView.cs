@@ -1,0 +1,145 @@
+// Stand-in for the Infragistics.Win.UltraWinListView assembly: written from this project's callers,
+// runs on plain Windows Forms under Mono.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinListView
+{
+    public enum UltraListViewStyle { Details, List, Icons, Tiles, Thumbnails }
+    public enum CheckBoxStyle { None, CheckBox, RadioButton }
+    public enum AutoFitColumns { None, ResizeAllColumns }
+
+    public class UltraListViewColumnBase
+    {
+        public string Key { get; set; }
+        public string Text { get; set; }
+        public int Width { get; set; } = 100;
+    }
+    public class UltraListViewMainColumn : UltraListViewColumnBase { }
+    public class UltraListViewSubItemColumn : UltraListViewColumnBase
+    {
+        public UltraListViewSubItemColumn() { }
+        public UltraListViewSubItemColumn(string key) { Key = key; }
+    }
+
+    public class UltraListViewItemSettings
+    {
+        public Image DefaultImage { get; set; }
+    }
+
+    public class UltraListViewDetailsSettings
+    {
+        public bool AllowColumnMoving { get; set; }
+        public AutoFitColumns AutoFitColumns { get; set; }
+        public CheckBoxStyle CheckBoxStyle { get; set; }
+        public Size ColumnHeaderImageSize { get; set; }
+        public bool FullRowSelect { get; set; }
+    }
+
+    /// <summary>An item: its value in the main column, one value a sub-item column, a check state.</summary>
+    public class UltraListViewItem
+    {
+        internal readonly ListViewItem Inner;
+        internal UltraListView Owner;
+
+        public UltraListViewItem(object value, object[] subItemValues)
+        {
+            Inner = new ListViewItem(Convert.ToString(value)) { Tag = this };
+            if (subItemValues != null)
+                foreach (object sub in subItemValues)
+                    Inner.SubItems.Add(Convert.ToString(sub));
+            Value = value;
+        }
+
+        public object Value { get; private set; }
+        public object Tag { get; set; }
+        public Appearance Appearance { get; } = new Appearance();
+        public int Index { get { return Inner.Index; } }
+        public bool Enabled { get; set; } = true;
+
+        public CheckState CheckState
+        {
+            get { return Inner.Checked ? CheckState.Checked : CheckState.Unchecked; }
+            set { Inner.Checked = value == CheckState.Checked; }
+        }
+    }
+
+    public class ItemCheckStateChangedEventArgs : EventArgs
+    {
+        public ItemCheckStateChangedEventArgs(UltraListViewItem item) { Item = item; }
+        public UltraListViewItem Item { get; private set; }
+    }
+    public delegate void ItemCheckStateChangedEventHandler(object sender, ItemCheckStateChangedEventArgs e);
+
+    public class UltraListViewItemsCollection : IEnumerable<UltraListViewItem>
+    {
+        private readonly UltraListView owner;
+        internal UltraListViewItemsCollection(UltraListView owner) { this.owner = owner; }
+
+        public int Count { get { return owner.Inner.Items.Count; } }
+        public UltraListViewItem this[int index] { get { return (UltraListViewItem)owner.Inner.Items[index].Tag; } }
+        public void Add(UltraListViewItem item) { item.Owner = owner; owner.Inner.Items.Add(item.Inner); }
+        public void Clear() { owner.Inner.Items.Clear(); }
+        public IEnumerator<UltraListViewItem> GetEnumerator()
+        {
+            foreach (ListViewItem item in owner.Inner.Items)
+                yield return (UltraListViewItem)item.Tag;
+        }
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    public class UltraListViewSubItemColumnsCollection : List<UltraListViewSubItemColumn> { }
+
+    /// <summary>
+    /// A list view on a Windows Forms ListView in details view: the main column and the sub-item
+    /// columns as its columns, check boxes when the details settings ask for them.
+    /// </summary>
+    public class UltraListView : UltraControlBase, ISupportInitialize
+    {
+        internal readonly ListView Inner = new ListView { Dock = DockStyle.Fill, View = System.Windows.Forms.View.Details, HideSelection = false };
+        private bool initializing;
+
+        public UltraListView()
+        {
+            Items = new UltraListViewItemsCollection(this);
+            Inner.ItemCheck += (s, e) =>
+            {
+                UltraListViewItem item = (UltraListViewItem)Inner.Items[e.Index].Tag;
+                if (!item.Enabled) e.NewValue = e.CurrentValue;
+            };
+            Inner.ItemChecked += (s, e) => ItemCheckStateChanged?.Invoke(this, new ItemCheckStateChangedEventArgs((UltraListViewItem)e.Item.Tag));
+            Controls.Add(Inner);
+        }
+
+        public UltraListViewItemsCollection Items { get; private set; }
+        public UltraListViewMainColumn MainColumn { get; } = new UltraListViewMainColumn();
+        public UltraListViewSubItemColumnsCollection SubItemColumns { get; } = new UltraListViewSubItemColumnsCollection();
+        public UltraListViewItemSettings ItemSettings { get; } = new UltraListViewItemSettings();
+        public UltraListViewDetailsSettings ViewSettingsDetails { get; } = new UltraListViewDetailsSettings();
+        public DefaultableBoolean UseFlatMode { get; set; }
+        public DefaultableBoolean UseOsThemes { get; set; }
+        public UltraListViewStyle View { get; set; }
+        public event ItemCheckStateChangedEventHandler ItemCheckStateChanged;
+
+        public void BeginInit() { initializing = true; }
+
+        /// <summary>Builds the ListView's columns from the main and sub-item columns.</summary>
+        public void EndInit()
+        {
+            if (!initializing) return;
+            initializing = false;
+            Inner.Columns.Clear();
+            Inner.Columns.Add(MainColumn.Text ?? MainColumn.Key, MainColumn.Width);
+            foreach (UltraListViewSubItemColumn column in SubItemColumns)
+                Inner.Columns.Add(column.Text ?? column.Key, column.Width);
+            Inner.CheckBoxes = ViewSettingsDetails.CheckBoxStyle != CheckBoxStyle.None;
+            Inner.FullRowSelect = ViewSettingsDetails.FullRowSelect;
+            Inner.AllowColumnReorder = ViewSettingsDetails.AllowColumnMoving;
+            if (ViewSettingsDetails.AutoFitColumns == AutoFitColumns.ResizeAllColumns)
+                Inner.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
+        }
+    }
+}
