@@ -11,7 +11,7 @@ using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Client;
-using Dorrezo.Evlerio.Client.MfcHelper;
+using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.Wrapper;

@@ -7,7 +7,6 @@ using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Services.Communication.Telematics;
 using Dorrezo.Evlerio.Services.Communications;
-using Dorrezo.Common.Globalization;
 using Dorrezo.Common.Services;
 
 namespace Dorrezo.Evlerio.Module.Communication {

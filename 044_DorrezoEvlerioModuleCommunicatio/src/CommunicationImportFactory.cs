@@ -8,7 +8,6 @@ using Dorrezo.Evlerio.Client.Services.Medication;
 using Dorrezo.Evlerio.Services.Communication.Telematics;
 using Dorrezo.Evlerio.Services.Communications;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Communication;
-using Dorrezo.Common.Globalization;
 using Dorrezo.Common.Services;
 
 namespace Dorrezo.Evlerio.Module.Communication {

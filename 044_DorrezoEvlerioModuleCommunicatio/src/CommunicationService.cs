@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
-using Dorrezo.Evlerio.Beo.Archive;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.Communication;
 using Dorrezo.Evlerio.Beo.PatientManagement;

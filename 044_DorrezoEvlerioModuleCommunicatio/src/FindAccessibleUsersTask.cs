@@ -2,8 +2,6 @@ using System;
 using Dorrezo.Evlerio.Client.ServiceTasks;
 using Dorrezo.Evlerio.Services.Communication.Telematics;
 using Dorrezo.Communication.Data;
-using Dorrezo.Evlerio.Services.Communication.Telematics.Type;
-using Dorrezo.Common.Globalization;
 
 namespace Dorrezo.Evlerio.Module.Communication {
 

@@ -1,16 +1,11 @@
 using System.Linq;
 using Dorrezo.Evlerio.Beo.Vaccination;
-using Dorrezo.Evlerio.Services.Communication.CommunicationService;
 using Dorrezo.Evlerio.Services.Communications;
 using Dorrezo.Common;
 using Dorrezo.Communication;
 using Dorrezo.Common.Diagnostics;
-using Dorrezo.Evlerio.Services.Communication.Telematics.CodeTables;
-using Dorrezo.Evlerio.Services.Communication.Telematics.DataMapper;
 using Dorrezo.Communication.Data;
 using Dorrezo.Communication.Data.AllergyObservation;
-using Dorrezo.Communication.Data.MedicationPrescription;
-using Dorrezo.Communication.Data.PlanOfCare;
 using Dorrezo.Communication.Data.Vaccination;
 using Dorrezo.Evlerio.Beo.Phr;
 

@@ -1,7 +1,6 @@
 using System;
 using Dorrezo.Communication.Data;
 using Dorrezo.Evlerio.Services.Communications;
-using Dorrezo.Communication.Data.LabObservation;
 
 namespace Dorrezo.Evlerio.Services.Communication.Telematics
 {

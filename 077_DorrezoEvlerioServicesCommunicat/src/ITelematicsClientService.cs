@@ -10,6 +10,7 @@ using Dorrezo.Communication.Data;
 
 namespace Dorrezo.Evlerio.Services.Communication.Telematics
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Exports methods for the telematics client
     /// </summary>

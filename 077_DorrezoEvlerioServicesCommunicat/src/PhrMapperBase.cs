@@ -1,4 +1,3 @@
-using Dorrezo.Evlerio.Services.Communication.CommunicationService;
 using Dorrezo.Evlerio.Services.Communications;
 using Dorrezo.Common;
 using Dorrezo.Common.Diagnostics;

@@ -1,7 +1,4 @@
-using Dorrezo.Evlerio.Beo.Legacy.PatientManagement;
 using Dorrezo.Evlerio.Beo.Phr;
-using Dorrezo.Evlerio.Services.FormRuntime.Contract;
-using Dorrezo.Evlerio.Services.FormRuntime.Contract.LayoutControl;
 using Dorrezo.Evlerio.Services.Legacy.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Phr;
 using Dorrezo.Common;

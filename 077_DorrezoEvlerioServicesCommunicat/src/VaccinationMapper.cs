@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using Dorrezo.Evlerio.Beo.Vaccination;
-using Dorrezo.Evlerio.Services.Communication.Telematics.CodePoints;
 using Dorrezo.Evlerio.Services.Communications;
 using Dorrezo.Common;
 using Dorrezo.Common.Diagnostics;
@@ -11,6 +10,7 @@ using Dorrezo.Evlerio.Beo.Phr;
 
 namespace Dorrezo.Evlerio.Services.Communication.Telematics
 {
+    using VaccinationType = Dorrezo.Communication.Data.Vaccination.VaccinationType;
     /// <summary>
     /// Klasse stellt Funktionen zur Umwandlung der DORREZO.Evlerio Datenstruktur Impfung (Vaccination) auf die
     /// Datenstruktur der TDAO Schnittstelle (Vaccination) zur Verfügung.

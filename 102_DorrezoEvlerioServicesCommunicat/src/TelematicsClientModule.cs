@@ -1,8 +1,6 @@
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
-using Dorrezo.Evlerio.Client.EntityCaches;
 using Dorrezo.Evlerio.Client.Layouts;
-using Dorrezo.Evlerio.Client.PatientManagement.Components;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Module.Patient;
 using Dorrezo.Evlerio.Security;

@@ -8,6 +8,7 @@ using Dorrezo.Communication.Data;
 
 namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     class TelematicsClientService : ITelematicsClientService
     {
         #region ITelematicsService Member

@@ -399,7 +399,7 @@ namespace Infragistics.Win.UltraWinGrid
     /// The grid part of the grid and the combo: a DataGridView that shows the rows and fields of its
     /// data source, one band, and reports the active row and cell.
     /// </summary>
-    public abstract class UltraGridBase : UltraControlBase
+    public abstract partial class UltraGridBase : UltraControlBase
     {
         private readonly Dictionary<DataGridViewRow, UltraGridRow> rows = new Dictionary<DataGridViewRow, UltraGridRow>();
 
@@ -412,8 +412,8 @@ namespace Infragistics.Win.UltraWinGrid
             };
             View.DataBindingComplete += (s, e) => OnBound();
             View.CurrentCellChanged += (s, e) => { if (View.CurrentRow != null) AfterRowActivate?.Invoke(this, EventArgs.Empty); };
-            View.SelectionChanged += (s, e) => AfterSelectChange?.Invoke(this, EventArgs.Empty);
-            View.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) CellChange?.Invoke(this, new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
+            View.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) OnCellChange(new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
+            WireGridEvents();
             View.CellClick += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) ClickCell?.Invoke(this, new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
             View.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) DoubleClickRow?.Invoke(this, new DoubleClickRowEventArgs(RowFor(View.Rows[e.RowIndex]))); };
             View.MouseClick += (s, e) =>
@@ -465,7 +465,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         public event InitializeLayoutEventHandler InitializeLayout;
         public event InitializeRowEventHandler InitializeRow;
-        public event EventHandler AfterRowActivate, AfterSelectChange;
+        public event EventHandler AfterRowActivate;
         public event CellEventHandler CellChange, ClickCell;
         public event DoubleClickRowEventHandler DoubleClickRow;
 

@@ -12,7 +12,6 @@ using Dorrezo.Evlerio.Beo.HypertoniaDocumentation;
 using Dorrezo.Evlerio.Beo.Lab;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.Phr;
-using Dorrezo.Evlerio.Beo.Phr.ConsultationNote;
 using Dorrezo.Evlerio.Beo.WoundDocumentation;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;

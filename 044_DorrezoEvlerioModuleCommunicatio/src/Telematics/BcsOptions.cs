@@ -3,8 +3,6 @@ using System.Text;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Common;
-using Dorrezo.Common.TypeSystem;
 using Dorrezo.Common.Diagnostics;
 
 namespace Dorrezo.Evlerio.Module.Communication.Telematics

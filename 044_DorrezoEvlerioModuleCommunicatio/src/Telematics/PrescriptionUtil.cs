@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Dorrezo.Communication.Data;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.Communication;
-using Dorrezo.Evlerio.Beo.Configuration;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Module.Communication;
 using Dorrezo.Evlerio.Module.Communication.Telematics;

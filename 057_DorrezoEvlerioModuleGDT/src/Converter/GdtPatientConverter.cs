@@ -4,11 +4,8 @@ namespace Dorrezo.Evlerio.Module.GDT.Converter
     using System.Linq;
 
     using Dorrezo.Evlerio.Beo.PatientManagement;
-    using Dorrezo.Evlerio.Client.Services.UI;
-    using Dorrezo.Evlerio.Core.Text;
     using Dorrezo.Evlerio.DataExchange;
     using Dorrezo.Evlerio.Module.GDT.Reader;
-    using Dorrezo.Evlerio.Module.GDT.Utils.GDT102.Dlls;
     using Dorrezo.Evlerio.Services.Legacy.Patient.Contract;
     using Dorrezo.Common.Util;
     

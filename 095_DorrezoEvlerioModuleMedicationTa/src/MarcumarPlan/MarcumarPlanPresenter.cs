@@ -5,7 +5,6 @@ using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract;
 using System.Data;
 using Dorrezo.Common.Diagnostics;
 using Dorrezo.Common.Data;
-using Dorrezo.Common.Chart;
 using System.Drawing.Printing;
 using Dorrezo.Evlerio.Client;
 using System.IO;

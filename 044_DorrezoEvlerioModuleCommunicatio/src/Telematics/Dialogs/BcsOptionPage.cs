@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Client.Content;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.UI;
-using Dorrezo.Evlerio.Client.UI.Grid;
-using Dorrezo.Evlerio.Client.UI.ListView;
 
 namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
 {

@@ -3,10 +3,8 @@ using System.Windows.Forms;
 using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Module.Communication;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Communication;
-using Dorrezo.Evlerio.Communication.Sdk;
 using Dorrezo.Communication.Data;
 using Dorrezo.Evlerio.Beo.Communication;
-using Dorrezo.Evlerio.Beo.Configuration;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs;
 

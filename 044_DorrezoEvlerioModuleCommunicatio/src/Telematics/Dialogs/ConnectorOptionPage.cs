@@ -12,7 +12,6 @@ using Dorrezo.Common;
 using Dorrezo.Common.Diagnostics;
 using Dorrezo.Common.Services;
 using Dorrezo.Communication.Data;
-using Dorrezo.Communication.Orion.Service.Contract;
 
 namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
 {

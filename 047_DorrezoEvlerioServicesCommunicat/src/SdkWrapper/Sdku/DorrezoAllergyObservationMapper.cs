@@ -2,13 +2,11 @@ using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Services.Communication.Telematics;
 using Dorrezo.Common;
 using Dorrezo.Communication.Data;
-using Dorrezo.Communication.Data.Metadata;
 using Dorrezo.Communication.Data.AllergyObservation;
 using CyriVik;
 
 using SdkAllergyObservation = CyriVik.AllergyObservation;
 using Dorrezo.Communication;
-using Dorrezo.Common.Integration;
 
 namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
 {

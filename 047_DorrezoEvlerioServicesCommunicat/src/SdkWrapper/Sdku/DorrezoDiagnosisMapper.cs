@@ -1,8 +1,6 @@
 using Dorrezo.Common;
 using Dorrezo.Communication;
 using CyriVik;
-using Dorrezo.Communication.Data.Metadata;
-using Dorrezo.Common.Integration;
 using Dorrezo.Evlerio.Services.Communication.Telematics;
 using Dorrezo.Communication.Data;
 using Dorrezo.Evlerio.Beo.Phr;

@@ -5,14 +5,12 @@ using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Services.Communication.Telematics;
 using Dorrezo.Common;
 using Dorrezo.Communication.Data;
-using Dorrezo.Communication.Data.Metadata;
 using CyriVik;
 
 using DorrezoDocument = Dorrezo.Communication.Data.Document;
 using SdkDocument = CyriVik.Document;
 using System.Security.Cryptography;
 using Dorrezo.Communication;
-using Dorrezo.Common.Integration;
 
 namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
 {

@@ -2,14 +2,12 @@ using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Services.Communication.Telematics;
 using Dorrezo.Common;
 using Dorrezo.Communication.Data;
-using Dorrezo.Communication.Data.Metadata;
 using Dorrezo.Communication.Data.Vaccination;
 using CyriVik;
 
 using DorrezoVaccination = Dorrezo.Communication.Data.Vaccination.Vaccination;
 using SdkVaccination = CyriVik.VaccinationEntry;
 using Dorrezo.Communication;
-using Dorrezo.Common.Integration;
 
 namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
 {

@@ -7,8 +7,6 @@ using CyriVik;
 
 using Dorrezo.Common;
 using Dorrezo.Common.Diagnostics;
-using Dorrezo.Communication.Data.Metadata;
-using Dorrezo.Common.Integration;
 
 namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
 {

@@ -397,7 +397,7 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
         /// How much should the control be enlarged or shrunk (1.0 = 100% = no resizing, 0.5 = 50% = 
         /// half size, 1.25 = 125% = 25% larger)
         /// </param>
-        protected void ChangeControlSizeRelative(double factor)
+        public void ChangeControlSizeRelative(double factor)
         {
             // control may become too big or too small
             if (this._CurrentScaling * (decimal)factor >= 10)
@@ -427,7 +427,7 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
         /// <summary>
         /// Resets the control to original size and restores the original scaling factor.
         /// </summary>
-        private void ResetControlSize()
+        public void ResetControlSize()
         {
             // Throws InvalidOperationException when called before OnLoad, because this control has
             // no recorded state yet.

@@ -1,0 +1,134 @@
+// Stand-in for the Infragistics.Win.UltraWinGrid assembly: the grid's row, selection, sort, edit and
+// delete events, written from this project's callers and raised from the DataGridView beneath.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    public class BandEventArgs : EventArgs
+    {
+        public BandEventArgs(UltraGridBand band) { Band = band; }
+        public UltraGridBand Band { get; private set; }
+    }
+    public class RowEventArgs : EventArgs
+    {
+        public RowEventArgs(UltraGridRow row) { Row = row; }
+        public UltraGridRow Row { get; private set; }
+    }
+    public class AfterSelectChangeEventArgs : EventArgs
+    {
+        public AfterSelectChangeEventArgs(Type type) { Type = type; }
+        /// <summary>The kind of item whose selection changed (rows here).</summary>
+        public Type Type { get; private set; }
+    }
+    public class BeforeSelectChangeEventArgs : CancelEventArgs
+    {
+        public BeforeSelectChangeEventArgs(Type type, Selected newSelections) { Type = type; NewSelections = newSelections; }
+        public Type Type { get; private set; }
+        public Selected NewSelections { get; private set; }
+    }
+    public class BeforeRowsDeletedEventArgs : CancelEventArgs
+    {
+        public BeforeRowsDeletedEventArgs(UltraGridRow[] rows, bool displayPromptMsg) { Rows = rows; DisplayPromptMsg = displayPromptMsg; }
+        public UltraGridRow[] Rows { get; private set; }
+        /// <summary>Whether the grid asks the user before deleting; a handler may switch it off.</summary>
+        public bool DisplayPromptMsg { get; set; }
+    }
+    public class BeforeCellUpdateEventArgs : CancelEventArgs
+    {
+        public BeforeCellUpdateEventArgs(UltraGridCell cell, object newValue) { Cell = cell; NewValue = newValue; }
+        public UltraGridCell Cell { get; private set; }
+        public object NewValue { get; private set; }
+    }
+    public class BeforeExitEditModeEventArgs : CancelEventArgs
+    {
+        public BeforeExitEditModeEventArgs(bool forceExit, bool cancellingEditOperation) { ForceExit = forceExit; CancellingEditOperation = cancellingEditOperation; }
+        public bool ForceExit { get; private set; }
+        public bool CancellingEditOperation { get; private set; }
+    }
+    public class CellDataErrorEventArgs : EventArgs
+    {
+        public CellDataErrorEventArgs(bool forceExit) { ForceExit = forceExit; RaiseErrorEvent = true; RestoreOriginalValue = true; }
+        public bool ForceExit { get; private set; }
+        /// <summary>Whether the grid reports the error to the user.</summary>
+        public bool RaiseErrorEvent { get; set; }
+        public bool RestoreOriginalValue { get; set; }
+        public bool StayInEditMode { get; set; }
+    }
+    public delegate void BandEventHandler(object sender, BandEventArgs e);
+    public delegate void RowEventHandler(object sender, RowEventArgs e);
+    public delegate void AfterSelectChangeEventHandler(object sender, AfterSelectChangeEventArgs e);
+    public delegate void BeforeSelectChangeEventHandler(object sender, BeforeSelectChangeEventArgs e);
+    public delegate void BeforeRowsDeletedEventHandler(object sender, BeforeRowsDeletedEventArgs e);
+    public delegate void BeforeCellUpdateEventHandler(object sender, BeforeCellUpdateEventArgs e);
+    public delegate void BeforeExitEditModeEventHandler(object sender, BeforeExitEditModeEventArgs e);
+    public delegate void CellDataErrorEventHandler(object sender, CellDataErrorEventArgs e);
+
+    public abstract partial class UltraGridBase
+    {
+        public event AfterSelectChangeEventHandler AfterSelectChange;
+        public event BeforeSelectChangeEventHandler BeforeSelectChange;
+        public event BandEventHandler AfterSortChange;
+        public event RowEventHandler AfterRowInsert, BeforeRowActivate;
+        public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
+        public event BeforeCellUpdateEventHandler BeforeCellUpdate;
+        public event BeforeExitEditModeEventHandler BeforeExitEditMode;
+        public event CellDataErrorEventHandler CellDataError;
+        public event CellEventHandler AfterCellUpdate, ClickCellButton;
+        public event EventHandler AfterCellActivate;
+
+        /// <summary>Hooks the events above to the DataGridView's own.</summary>
+        private void WireGridEvents()
+        {
+            View.SelectionChanged += (s, e) =>
+            {
+                BeforeSelectChangeEventArgs before = new BeforeSelectChangeEventArgs(typeof(UltraGridRow), Selected);
+                BeforeSelectChange?.Invoke(this, before);
+                if (!before.Cancel) OnAfterSelectChange(new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
+            };
+            View.CurrentCellChanged += (s, e) => { if (View.CurrentCell != null) OnAfterCellActivate(); };
+            View.Sorted += (s, e) => AfterSortChange?.Invoke(this, new BandEventArgs(DisplayLayout.Bands[0]));
+            View.UserAddedRow += (s, e) => { if (e.Row.Index > 0) AfterRowInsert?.Invoke(this, new RowEventArgs(RowFor(View.Rows[e.Row.Index - 1]))); };
+            View.RowEnter += (s, e) => { if (e.RowIndex >= 0 && e.RowIndex < View.Rows.Count) BeforeRowActivate?.Invoke(this, new RowEventArgs(RowFor(View.Rows[e.RowIndex]))); };
+            View.UserDeletingRow += (s, e) =>
+            {
+                BeforeRowsDeletedEventArgs args = new BeforeRowsDeletedEventArgs(new[] { RowFor(e.Row) }, true);
+                BeforeRowsDeleted?.Invoke(this, args);
+                if (!args.Cancel && args.DisplayPromptMsg)
+                    args.Cancel = MessageBox.Show(this, "Ausgewählte Zeile löschen?", "Löschen", MessageBoxButtons.YesNo) != DialogResult.Yes;
+                e.Cancel = args.Cancel;
+            };
+            View.CellValidating += (s, e) =>
+            {
+                if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+                BeforeExitEditModeEventArgs exit = new BeforeExitEditModeEventArgs(false, false);
+                BeforeExitEditMode?.Invoke(this, exit);
+                if (exit.Cancel) { e.Cancel = true; return; }
+                if (!View.IsCurrentCellDirty) return;
+                BeforeCellUpdateEventArgs update = new BeforeCellUpdateEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex], e.FormattedValue);
+                BeforeCellUpdate?.Invoke(this, update);
+                if (update.Cancel) { View.CancelEdit(); }
+            };
+            View.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) AfterCellUpdate?.Invoke(this, new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
+            View.CellContentClick += (s, e) =>
+            {
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && View.Columns[e.ColumnIndex] is DataGridViewButtonColumn)
+                    ClickCellButton?.Invoke(this, new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex]));
+            };
+            View.DataError += (s, e) =>
+            {
+                CellDataErrorEventArgs args = new CellDataErrorEventArgs(false);
+                CellDataError?.Invoke(this, args);
+                e.ThrowException = false;
+                e.Cancel = args.StayInEditMode;
+                if (args.RestoreOriginalValue && !args.StayInEditMode) View.CancelEdit();
+                if (args.RaiseErrorEvent) MessageBox.Show(this, e.Exception != null ? e.Exception.Message : "Ungültiger Wert", "Fehler");
+            };
+        }
+
+        protected virtual void OnAfterSelectChange(AfterSelectChangeEventArgs e) { AfterSelectChange?.Invoke(this, e); }
+        protected virtual void OnCellChange(CellEventArgs e) { CellChange?.Invoke(this, e); }
+        protected virtual void OnAfterCellActivate() { AfterCellActivate?.Invoke(this, EventArgs.Empty); }
+    }
+}
