@@ -13,6 +13,9 @@ namespace Dorrezo.Evlerio.Module.Import
     {
         public void InitializeModule()
         {
+            // 069 and the import log window fetch the log service from the common service manager.
+            Dorrezo.Common.Services.ServiceManager.AddServiceFactory(new Dorrezo.Common.Services.StaticChannelFactory(
+                typeof(Dorrezo.Evlerio.Client.Services.BDTImportLog.IBDTImportLogClientService), new BDTImportLog.BDTImportLogClientService()));
             // Buttons are registered only if the Commercial license function is present. Without
             // it the module adds nothing.
             if (AppRuntime.FeatureProvider.hasFunction(AppClientLicenseFunction.Commercial))

@@ -26,7 +26,7 @@ namespace Dorrezo.Evlerio.Module.Import
         public ParticipantImportPresenter(IParticipantImportView view)
         {
             this._View = view;
-            this._ImportService = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Import.Contract.IImportService>(new object[0]);
+            this._ImportService = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Import.Contract.IImportService>();
             this._UserService = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUserManagementService>();
         }
 

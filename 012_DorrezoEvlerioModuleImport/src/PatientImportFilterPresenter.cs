@@ -60,7 +60,7 @@ namespace Dorrezo.Evlerio.Module.Import
                     {
                         IntegratedCareContract basesItem =
                             World.Instance.IntegratedCareContracts.getIntegratedCareContract(
-                                participation.CostCenterID.Value, participation.IdentifyingContractName,
+                                participation.CostCenterID, participation.IdentifyingContractName,
                                 DateTime.Today);
 
                         if (basesItem != null)
@@ -650,19 +650,19 @@ namespace Dorrezo.Evlerio.Module.Import
                     switch (sureness)
                     {
                         case "G":
-                            diagnosis.FK3674 = DiagnosticSureness.Gesichert;
+                            diagnosis.FK3674 = DiagnosticSureness.Assured;
                             break;
                         case "V":
-                            diagnosis.FK3674 = DiagnosticSureness.Verdacht;
+                            diagnosis.FK3674 = DiagnosticSureness.SuspicionOf;
                             break;
                         case "A":
-                            diagnosis.FK3674 = DiagnosticSureness.ZumAusschluss;
+                            diagnosis.FK3674 = DiagnosticSureness.ExclusionOf;
                             break;
                         case "Z":
-                            diagnosis.FK3674 = DiagnosticSureness.Zustand;
+                            diagnosis.FK3674 = DiagnosticSureness.ConditionAfter;
                             break;
                         default:
-                            diagnosis.FK3674 = DiagnosticSureness.Undefined;
+                            diagnosis.FK3674 = DiagnosticSureness.None;
                             break;
                     }
 
@@ -675,16 +675,16 @@ namespace Dorrezo.Evlerio.Module.Import
                     switch (localization)
                     {
                         case "B":
-                            diagnosis.FK3675 = SideLocalization.Beideseits;
+                            diagnosis.FK3675 = SideLocalization.BothSides;
                             break;
                         case "L":
-                            diagnosis.FK3675 = SideLocalization.Links;
+                            diagnosis.FK3675 = SideLocalization.Left;
                             break;
                         case "R":
-                            diagnosis.FK3675 = SideLocalization.Rechts;
+                            diagnosis.FK3675 = SideLocalization.Right;
                             break;
                         default:
-                            diagnosis.FK3675 = SideLocalization.Undefined;
+                            diagnosis.FK3675 = SideLocalization.None;
                             break;
                     }
 

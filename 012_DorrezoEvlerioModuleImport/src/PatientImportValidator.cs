@@ -61,7 +61,7 @@ namespace Dorrezo.Evlerio.Module.Import
         {
             // Once a card read is recorded (LastRead set), membership number, validity date,
             // insurance status and status supplement all become mandatory.
-            if (string.IsNullOrEmpty(patient.Name) || string.IsNullOrEmpty(patient.FirstName) || string.IsNullOrEmpty(patient.BirthDate) || (CheckKVK && string.IsNullOrEmpty(patient.ZipCode)) || CheckKVK && patient.KVK.InsurantType.Equals(KVKInsurantType.RKA) || patient.Gender.Equals(GenderDef.Keine) || (CheckKVK && string.IsNullOrEmpty(patient.KVK.IK)) || (CheckKVK && string.IsNullOrEmpty(patient.KVK.VKNR)) || (patient.KVK.LastRead.HasValue && (string.IsNullOrEmpty(patient.KVK.MembershipID) || !patient.KVK.ValidUntil.HasValue || string.IsNullOrEmpty(patient.KVK.Versichertenstatus) || string.IsNullOrEmpty(patient.KVK.Statusergaenzung))))
+            if (string.IsNullOrEmpty(patient.Name) || string.IsNullOrEmpty(patient.FirstName) || string.IsNullOrEmpty(patient.BirthDate) || (CheckKVK && string.IsNullOrEmpty(patient.ZipCode)) || CheckKVK && patient.KVK.InsurantType.Equals(InsurantTypes.KeineAngabe) || patient.Gender.Equals(GenderDef.Keine) || (CheckKVK && string.IsNullOrEmpty(patient.KVK.IK)) || (CheckKVK && string.IsNullOrEmpty(patient.KVK.VKNR)) || (patient.KVK.LastRead.HasValue && (string.IsNullOrEmpty(patient.KVK.MembershipID) || !patient.KVK.ValidUntil.HasValue || string.IsNullOrEmpty(patient.KVK.Versichertenstatus) || string.IsNullOrEmpty(patient.KVK.Statusergaenzung))))
             {
                 response.Errors.Add(new ImportError(SR.Import_StructureFailure, 1));
                 return false;

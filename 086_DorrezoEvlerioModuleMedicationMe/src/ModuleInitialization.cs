@@ -39,7 +39,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
             IUIService service;
             // The button is added only when the license lacks this function and a UI service is
             // available; otherwise the module adds nothing.
-            if (AppRuntime.FeatureProvider.hasFunction(AppClientLicenseFunction.MedicationFavoriteList) || (service = ServiceManager.GetService<IUIService>(new object[0])) == null)
+            if (AppRuntime.FeatureProvider.hasFunction(AppClientLicenseFunction.MedicationFavoriteList) || (service = ServiceManager.GetService<IUIService>()) == null)
             {
                 return;
             }

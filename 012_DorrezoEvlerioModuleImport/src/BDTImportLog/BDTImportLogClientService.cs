@@ -18,7 +18,7 @@ namespace Dorrezo.Evlerio.Module.Import.BDTImportLog
         public BDTImportLogClientService ()
         {
             // The service is resolved once here and used by every call.
-            this.importLogService = Dorrezo.Common.Services.ServiceManager.GetService<IBDTImportLogService>(new object[0]);
+            this.importLogService = Dorrezo.Common.Services.ServiceManager.GetService<IBDTImportLogService>();
         }
 
         public BDTImportLogEntry[] GetImportLog (bool ShowOnlyOpenLogEntries)

@@ -17,6 +17,7 @@ using Dorrezo.Evlerio.Client.Services.BDTImportLog;
 namespace Dorrezo.Evlerio.Module.Import.BDTImportLog
 {
     using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+    using ServiceManager = Dorrezo.Common.Services.ServiceManager;
     /// <summary>
     /// This control shows the log of the BDT import errors.
     /// </summary>
@@ -103,17 +104,17 @@ namespace Dorrezo.Evlerio.Module.Import.BDTImportLog
                 // for PatientNichtErkennbar rows, which fall into the default case.
                 switch (entry.Quelle)
                 {
-                    case ImportFehlerQuelle.PraxisFehler:
+                    case ImportFehlerQuelle.Behandler:
                         {
                             row["EditSource"] = "(Behandler als Admin aufrufen)";
                             break;
                         }
-                    case ImportFehlerQuelle.MandantFehler:
+                    case ImportFehlerQuelle.Mandant:
                         {
                             row["EditSource"] = "(Mandanten als Admin aufrufen)";
                             break;
                         }
-                    case ImportFehlerQuelle.ListenFehler:
+                    case ImportFehlerQuelle.Sonstiges:
                         {
                             row["EditSource"] = "hier klicken";
                             break;
@@ -175,7 +176,7 @@ namespace Dorrezo.Evlerio.Module.Import.BDTImportLog
             try
             {
                 ImportFehlerQuelle? quelle = dgvImportLog.Rows[RowIndex].Cells[2].Value as ImportFehlerQuelle?;
-                if (quelle != null && quelle == ImportFehlerQuelle.PatientNichtErkennbar)
+                if (quelle != null && quelle == ImportFehlerQuelle.Patient)
                 {
                     long? patId2 = dgvImportLog.Rows[RowIndex].Cells[1].Value as long?;
                     if (patId2 != null)

@@ -10,7 +10,6 @@ using Dorrezo.Evlerio.Services.Communication.Telematics;
 using Dorrezo.Evlerio.Services.Communication.TelematicsModule.Gui;
 using Dorrezo.Communication.Data;
 using DateTime = System.DateTime;
-using Dorrezo.Evlerio.Services.Communication.TelematicsModule.Communicator;
 using Dorrezo.Common;
 using Dorrezo.Communication;
 
@@ -22,9 +21,9 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.Medication
     /// </summary>
     internal class MedicationPlugin : Plugin, ICommunicationViewPlugin
     {
-        private readonly Communicator.Storage<Dorrezo.Communication.Data.Medication> _Storage;
+        private readonly Storage<Dorrezo.Communication.Data.Medication> _Storage;
 
-        public MedicationPlugin(Communicator.Storage<Dorrezo.Communication.Data.Medication> storage)
+        public MedicationPlugin(Storage<Dorrezo.Communication.Data.Medication> storage)
         {
             // The storage is required; every member reads from it.
             Guard.ArgumentNotNull(storage, "storage");
