@@ -7,6 +7,7 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Common;
 using Dorrezo.Common.Services;
+using ServiceManager = Dorrezo.Evlerio.Client.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
 {

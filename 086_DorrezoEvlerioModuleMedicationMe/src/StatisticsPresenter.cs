@@ -193,7 +193,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
             
             // Anything other than an Okay state, or a missing package list, leaves the view
             // unchanged.
-            if (response == null || response.State != Dorrezo.Evlerio.Services.Medication.Common.ResponseState.Okay || response.Packages == null)
+            if (response == null || response.State != Dorrezo.Evlerio.Services.Medication.Common.ResponseState.Succeeded || response.Packages == null)
                 return;
 
             // The settings are attached to the packages before binding so that the bound control
@@ -231,7 +231,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
             
             // Same acceptance rule as the expensive packages: only an Okay state with packages is
             // bound.
-            if (response == null || response.State != Dorrezo.Evlerio.Services.Medication.Common.ResponseState.Okay || response.Packages == null)
+            if (response == null || response.State != Dorrezo.Evlerio.Services.Medication.Common.ResponseState.Succeeded || response.Packages == null)
                 return;
 
             response.Packages.Settings = s;

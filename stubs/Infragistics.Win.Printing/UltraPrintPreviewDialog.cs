@@ -13,26 +13,13 @@ namespace Infragistics.Win.Printing
         public static ResourceCustomizer Customizer { get; } = new ResourceCustomizer();
     }
 
-    /// <summary>A print preview of a document, shown in the plain preview dialog.</summary>
-    public class UltraPrintPreviewDialog : Component
+    /// <summary>A print preview of a document: the plain preview dialog, which subclasses may adjust when it loads.</summary>
+    public class UltraPrintPreviewDialog : PrintPreviewDialog
     {
-        public UltraPrintPreviewDialog() { }
+        public UltraPrintPreviewDialog() { Text = Resources.Customizer.GetString("PrintPreview_DialogCaption", "Print Preview"); }
         public UltraPrintPreviewDialog(IContainer container) : this() { container?.Add(this); }
 
-        public PrintDocument Document { get; set; }
-        public string Text { get; set; }
         /// <summary>The look of the dialog's toolbar; the plain dialog has one look.</summary>
         public Infragistics.Win.UltraWinToolbars.ToolbarStyle Style { get; set; }
-
-        public DialogResult ShowDialog() { return ShowDialog(null); }
-        public DialogResult ShowDialog(IWin32Window owner)
-        {
-            using (PrintPreviewDialog dialog = new PrintPreviewDialog())
-            {
-                dialog.Document = Document;
-                dialog.Text = Text ?? Resources.Customizer.GetString("PrintPreview_DialogCaption", "Print Preview");
-                return dialog.ShowDialog(owner);
-            }
-        }
     }
 }

@@ -132,3 +132,31 @@ namespace Infragistics.Win.UltraWinGrid
         protected virtual void OnAfterCellActivate() { AfterCellActivate?.Invoke(this, EventArgs.Empty); }
     }
 }
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    // Elements of the real grid's layout that creation filters look for or add. The plain grid
+    // builds only the grid, header, row and cell elements, so a filter finds none of these.
+    public class DataAreaUIElement : UIElement
+    {
+        public DataAreaUIElement(UIElement parent) : base(parent) { }
+    }
+    public class RowColRegionIntersectionUIElement : UIElement
+    {
+        public RowColRegionIntersectionUIElement(UIElement parent) : base(parent) { }
+    }
+    public class SiblingRowConnectorUIElement : UIElement
+    {
+        public SiblingRowConnectorUIElement(UIElement parent) : base(parent) { }
+    }
+    public class PreRowAreaUIElement : UIElement
+    {
+        public PreRowAreaUIElement(UIElement parent) : base(parent) { }
+    }
+    /// <summary>The footer with the summaries of the given rows.</summary>
+    public class SummaryFooterUIElement : UIElement
+    {
+        public SummaryFooterUIElement(UIElement parent, RowsCollection rows) : base(parent) { Rows = rows; AddContext(rows); }
+        public RowsCollection Rows { get; private set; }
+    }
+}

@@ -72,6 +72,8 @@ namespace Infragistics.Win.UltraWinGrid
 
     public partial class UltraGridOverride
     {
+        /// <summary>Whether a summary footer shows its caption line; the plain grid shows no summary footers.</summary>
+        public DefaultableBoolean SummaryFooterCaptionVisible { get; set; }
         /// <summary>How many rows can be selected: one, or several (the view's multi-select).</summary>
         public SelectType SelectTypeRow { get { return selectTypeRow; } set { selectTypeRow = value; if (View != null) View.MultiSelect = value != SelectType.Single && value != SelectType.SingleAutoDrag && value != SelectType.None; } }
         private SelectType selectTypeRow;

@@ -60,6 +60,8 @@ namespace Infragistics.Win
 
         public string Key { get; set; }
         public Color BackColor { get; set; }
+        /// <summary>Takes the back colour back to unset (Color.Empty), so the default colour shows again.</summary>
+        public void ResetBackColor() { BackColor = Color.Empty; }
         public Color BackColor2 { get; set; }
         public Color BackColorDisabled { get; set; }
         public Color ForeColor { get; set; }

@@ -17,6 +17,7 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
     using Dorrezo.Evlerio.Client.DocumentView;
     using Dorrezo.Evlerio.Client.Services;
     using Dorrezo.Evlerio.Client.UI;
+    using Dorrezo.Evlerio.Module.Medication.Search;
     using Dorrezo.Evlerio.Win;
 
     using Infragistics.Win.UltraWinDock;

@@ -13,7 +13,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics.CALLEZO
     using Infragistics.Win.UltraWinGrid;
 
     [ToolboxItem(false)]
-    public partial class AtcPartsControl : Dorrezo.Evlerio.Module.Medication.MedicationStatistics.CALLEZO.AbstractAtcPartsControl
+    public partial class AtcPartsControl : Dorrezo.Evlerio.Module.Medication.MedicationStatistics.AbstractAtcPartsControl
     {
         #region Members
 

@@ -1,4 +1,3 @@
-using Dorrezo.Common.Model;
 using System.CodeDom.Compiler;
 namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics.CALLEZO
 {
