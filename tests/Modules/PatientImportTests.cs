@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using Dorrezo.Evlerio.Beo.Diagnoses;
+using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Evlerio.Module.Import;
+using Dorrezo.Evlerio.Services.Import.Contract;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.Modules
+{
+    public class PatientImportTests
+    {
+        private static Patient ImportedPatient(string birthDate)
+        {
+            return new Patient
+            {
+                Name = "Muster",
+                FirstName = "Erika",
+                BirthDate = birthDate,
+                Gender = GenderDef.Female,
+                KVK = new KVK(),
+                PermanentDiagnoses = new List<PermanentDiagnosis>()
+            };
+        }
+
+        [Fact]
+        public void PatientOfABdtFileWithoutCardDataIsAccepted()
+        {
+            ImportResponse response = new ImportResponse { Errors = new List<ImportError>() };
+
+            Assert.True(PatientImportValidator.ValidatePatient(ImportedPatient("01011980"), response, false));
+            // A birth date with unknown day and month is a valid BDT value too.
+            Assert.True(PatientImportValidator.ValidatePatient(ImportedPatient("00001980"), response, false));
+            Assert.Empty(response.Errors);
+        }
+
+        [Fact]
+        public void BirthDateInTheFutureOrImpossibleIsAStructureError()
+        {
+            ImportResponse response = new ImportResponse { Errors = new List<ImportError>() };
+            string future = DateTime.Today.AddYears(1).ToString("ddMMyyyy");
+
+            Assert.False(PatientImportValidator.ValidatePatient(ImportedPatient(future), response, false));
+            Assert.False(PatientImportValidator.ValidatePatient(ImportedPatient("31022000"), response, false));
+
+            Assert.Equal(2, response.Errors.Count);
+            Assert.All(response.Errors, e => Assert.Equal((int)ImportErrorType.Error, e.ErrorType));
+            // The message comes from the module's shipped resources.
+            Assert.False(string.IsNullOrEmpty(response.Errors[0].ErrorMessage));
+        }
+
+        [Fact]
+        public void PatientWithoutNameIsRejectedBeforeItsOtherFields()
+        {
+            ImportResponse response = new ImportResponse { Errors = new List<ImportError>() };
+            Patient patient = ImportedPatient("not a date");
+            patient.Name = null;
+
+            Assert.False(PatientImportValidator.ValidatePatient(patient, response, false));
+            Assert.Single(response.Errors);
+        }
+    }
+}
