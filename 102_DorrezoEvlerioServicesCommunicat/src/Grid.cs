@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Services.Communication.TelematicsModule.Gui;
-using Dorrezo.Evlerio.Services.Communication.TelematicsModule.Resources;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 

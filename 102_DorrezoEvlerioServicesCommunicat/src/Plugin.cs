@@ -1,6 +1,5 @@
 using System.Data;
 using Dorrezo.Evlerio.Services.Communication.TelematicsModule.Gui;
-using Dorrezo.Evlerio.Services.Communication.TelematicsModule.Resources;
 
 namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule
 {

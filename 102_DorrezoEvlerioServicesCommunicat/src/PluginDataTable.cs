@@ -1,4 +1,3 @@
-using Dorrezo.Evlerio.Services.Communication.TelematicsModule.Resources;
 
 namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule
 {

@@ -41,12 +41,6 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridCell Cell { get; private set; }
         public object NewValue { get; private set; }
     }
-    public class BeforeExitEditModeEventArgs : CancelEventArgs
-    {
-        public BeforeExitEditModeEventArgs(bool forceExit, bool cancellingEditOperation) { ForceExit = forceExit; CancellingEditOperation = cancellingEditOperation; }
-        public bool ForceExit { get; private set; }
-        public bool CancellingEditOperation { get; private set; }
-    }
     public class CellDataErrorEventArgs : EventArgs
     {
         public CellDataErrorEventArgs(bool forceExit) { ForceExit = forceExit; RaiseErrorEvent = true; RestoreOriginalValue = true; }
@@ -62,7 +56,8 @@ namespace Infragistics.Win.UltraWinGrid
     public delegate void BeforeSelectChangeEventHandler(object sender, BeforeSelectChangeEventArgs e);
     public delegate void BeforeRowsDeletedEventHandler(object sender, BeforeRowsDeletedEventArgs e);
     public delegate void BeforeCellUpdateEventHandler(object sender, BeforeCellUpdateEventArgs e);
-    public delegate void BeforeExitEditModeEventHandler(object sender, BeforeExitEditModeEventArgs e);
+    /// <summary>The grid leaving edit mode; its arguments are the editors' (Infragistics.Win).</summary>
+    public delegate void BeforeExitEditModeEventHandler(object sender, Infragistics.Win.BeforeExitEditModeEventArgs e);
     public delegate void CellDataErrorEventHandler(object sender, CellDataErrorEventArgs e);
 
     public abstract partial class UltraGridBase
@@ -102,7 +97,7 @@ namespace Infragistics.Win.UltraWinGrid
             View.CellValidating += (s, e) =>
             {
                 if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
-                BeforeExitEditModeEventArgs exit = new BeforeExitEditModeEventArgs(false, false);
+                Infragistics.Win.BeforeExitEditModeEventArgs exit = new Infragistics.Win.BeforeExitEditModeEventArgs(false);
                 BeforeExitEditMode?.Invoke(this, exit);
                 if (exit.Cancel) { e.Cancel = true; return; }
                 if (!View.IsCurrentCellDirty) return;
