@@ -1,50 +1,129 @@
-// Stand-in for the Infragistics.Win.UltraWinListView assembly: written from this project's
-// callers, runs on plain Windows Forms under Mono. The list view shows its items in a
-// System.Windows.Forms.ListView; an item carries its value and tag.
+// Stand-in for the Infragistics.Win.UltraWinListView assembly: written from this project's callers,
+// runs on plain Windows Forms under Mono.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinScrollBar;
 
 namespace Infragistics.Win.UltraWinListView
 {
     public enum SelectionType { Default, None, Single, Extended }
     public enum UltraListViewStyle { Details, List, Icons, Tiles, Thumbnails }
+    public enum CheckBoxStyle { None, CheckBox, RadioButton }
+    public enum AutoFitColumns { None, ResizeAllColumns }
 
-    public class UltraListViewItem
+    public class UltraListViewColumnBase
     {
-        public UltraListViewItem() { }
-        public UltraListViewItem(object value) { Value = value; }
-        public object Value { get; set; }
-        public object Tag { get; set; }
         public string Key { get; set; }
-        public string Text { get { return Value == null ? string.Empty : Value.ToString(); } }
-        public override string ToString() { return Text; }
+        public string Text { get; set; }
+        public int Width { get; set; } = 100;
     }
-
-    public class UltraListViewItemsCollection : List<UltraListViewItem>
+    public class UltraListViewMainColumn : UltraListViewColumnBase { }
+    public class UltraListViewSubItemColumn : UltraListViewColumnBase
     {
-        internal UltraListView View;
-        public new UltraListViewItem Add(UltraListViewItem item) { base.Add(item); View?.ShowItems(); return item; }
-        public UltraListViewItem Add(string key, object value) { return Add(new UltraListViewItem(value) { Key = key }); }
-        public new void Clear() { base.Clear(); View?.ShowItems(); }
-        public new void Remove(UltraListViewItem item) { base.Remove(item); View?.ShowItems(); }
-    }
-
-    /// <summary>The selected items; clearing it clears the selection shown.</summary>
-    public class UltraListViewSelectedItemsCollection : List<UltraListViewItem>
-    {
-        internal UltraListView View;
-        public UltraListViewItem First { get { return Count > 0 ? this[0] : null; } }
-        public new void Clear() { base.Clear(); View?.ClearShownSelection(); }
+        public UltraListViewSubItemColumn() { }
+        public UltraListViewSubItemColumn(string key) { Key = key; }
     }
 
     public class UltraListViewItemSettings
     {
+        public Image DefaultImage { get; set; }
         public DefaultableBoolean AllowEdit { get; set; }
         public bool HideSelection { get; set; } = true;
         public SelectionType SelectionType { get; set; }
+    }
+
+    public class UltraListViewDetailsSettings
+    {
+        public bool AllowColumnMoving { get; set; }
+        public AutoFitColumns AutoFitColumns { get; set; }
+        public CheckBoxStyle CheckBoxStyle { get; set; }
+        public Size ColumnHeaderImageSize { get; set; }
+        public bool FullRowSelect { get; set; }
+    }
+
+    /// <summary>An item: its value in the main column, one value a sub-item column, a check state.</summary>
+    public class UltraListViewItem
+    {
+        internal readonly ListViewItem Inner;
+        internal UltraListView Owner;
+
+        public UltraListViewItem() : this(null, null) { }
+        public UltraListViewItem(object value) : this(value, null) { }
+
+        public UltraListViewItem(object value, object[] subItemValues)
+        {
+            Inner = new ListViewItem(Convert.ToString(value)) { Tag = this };
+            if (subItemValues != null)
+                foreach (object sub in subItemValues)
+                    Inner.SubItems.Add(Convert.ToString(sub));
+            Value = value;
+        }
+
+        public object Value
+        {
+            get { return _Value; }
+            set { _Value = value; Inner.Text = Convert.ToString(value); }
+        }
+        private object _Value;
+        public object Tag { get; set; }
+        public string Key { get; set; }
+        public string Text { get { return Value == null ? string.Empty : Value.ToString(); } }
+        public override string ToString() { return Text; }
+        public Appearance Appearance { get; } = new Appearance();
+        public int Index { get { return Inner.Index; } }
+        public bool Enabled { get; set; } = true;
+
+        public CheckState CheckState
+        {
+            get { return Inner.Checked ? CheckState.Checked : CheckState.Unchecked; }
+            set { Inner.Checked = value == CheckState.Checked; }
+        }
+    }
+
+    public class ItemCheckStateChangedEventArgs : EventArgs
+    {
+        public ItemCheckStateChangedEventArgs(UltraListViewItem item) { Item = item; }
+        public UltraListViewItem Item { get; private set; }
+    }
+    public delegate void ItemCheckStateChangedEventHandler(object sender, ItemCheckStateChangedEventArgs e);
+
+    public class UltraListViewItemsCollection : IEnumerable<UltraListViewItem>
+    {
+        private readonly UltraListView owner;
+        internal UltraListViewItemsCollection(UltraListView owner) { this.owner = owner; }
+
+        public int Count { get { return owner.Inner.Items.Count; } }
+        public UltraListViewItem this[int index] { get { return (UltraListViewItem)owner.Inner.Items[index].Tag; } }
+        public UltraListViewItem Add(UltraListViewItem item) { item.Owner = owner; owner.Inner.Items.Add(item.Inner); return item; }
+        public UltraListViewItem Add(string key, object value) { return Add(new UltraListViewItem(value) { Key = key }); }
+        public void Remove(UltraListViewItem item) { owner.Inner.Items.Remove(item.Inner); }
+        public void Clear() { owner.Inner.Items.Clear(); }
+        public IEnumerator<UltraListViewItem> GetEnumerator()
+        {
+            foreach (ListViewItem item in owner.Inner.Items)
+                yield return (UltraListViewItem)item.Tag;
+        }
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    /// <summary>The items selected in the view.</summary>
+    public class UltraListViewSelectedItemsCollection : IEnumerable<UltraListViewItem>
+    {
+        private readonly UltraListView owner;
+        internal UltraListViewSelectedItemsCollection(UltraListView owner) { this.owner = owner; }
+
+        public int Count { get { return owner.Inner.SelectedItems.Count; } }
+        public UltraListViewItem this[int index] { get { return (UltraListViewItem)owner.Inner.SelectedItems[index].Tag; } }
+        public UltraListViewItem First { get { return Count > 0 ? this[0] : null; } }
+        public void Clear() { owner.Inner.SelectedItems.Clear(); }
+        public IEnumerator<UltraListViewItem> GetEnumerator()
+        {
+            foreach (ListViewItem item in owner.Inner.SelectedItems)
+                yield return (UltraListViewItem)item.Tag;
+        }
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class UltraListViewListSettings
@@ -66,66 +145,69 @@ namespace Infragistics.Win.UltraWinListView
 
     public delegate void ItemDoubleClickEventHandler(object sender, ItemDoubleClickEventArgs e);
 
-    public class UltraListView : UltraControlBase, System.ComponentModel.ISupportInitialize
+    public class UltraListViewSubItemColumnsCollection : List<UltraListViewSubItemColumn> { }
+
+    /// <summary>
+    /// A list view on a Windows Forms ListView in details view: the main column and the sub-item
+    /// columns as its columns, check boxes when the details settings ask for them.
+    /// </summary>
+    public class UltraListView : UltraControlBase, ISupportInitialize
     {
-        private readonly ListView view = new ListView { Dock = DockStyle.Fill, View = System.Windows.Forms.View.List, FullRowSelect = true };
-        private bool showing;
+        internal readonly ListView Inner = new ListView { Dock = DockStyle.Fill, View = System.Windows.Forms.View.Details, HideSelection = false };
+        private bool initializing;
 
         public UltraListView()
         {
-            Items = new UltraListViewItemsCollection { View = this };
-            SelectedItems = new UltraListViewSelectedItemsCollection { View = this };
-            view.SelectedIndexChanged += (s, e) => TakeSelection();
-            view.DoubleClick += (s, e) => { OnDoubleClick(e); if (SelectedItems.First != null) ItemDoubleClick?.Invoke(this, new ItemDoubleClickEventArgs(SelectedItems.First)); };
-            view.KeyUp += (s, e) => OnKeyUp(e);
-            Controls.Add(view);
+            Items = new UltraListViewItemsCollection(this);
+            SelectedItems = new UltraListViewSelectedItemsCollection(this);
+            Inner.DoubleClick += (s, e) => { OnDoubleClick(e); if (SelectedItems.First != null) ItemDoubleClick?.Invoke(this, new ItemDoubleClickEventArgs(SelectedItems.First)); };
+            Inner.KeyUp += (s, e) => OnKeyUp(e);
+            Inner.ItemCheck += (s, e) =>
+            {
+                UltraListViewItem item = (UltraListViewItem)Inner.Items[e.Index].Tag;
+                if (!item.Enabled) e.NewValue = e.CurrentValue;
+            };
+            Inner.ItemChecked += (s, e) => ItemCheckStateChanged?.Invoke(this, new ItemCheckStateChangedEventArgs((UltraListViewItem)e.Item.Tag));
+            Controls.Add(Inner);
         }
 
-        public event ItemDoubleClickEventHandler ItemDoubleClick;
-
-        public UltraListViewItemsCollection Items { get; }
-        public UltraListViewSelectedItemsCollection SelectedItems { get; }
-        public UltraListViewItemSettings ItemSettings { get; } = new UltraListViewItemSettings();
+        public UltraListViewItemsCollection Items { get; private set; }
+        public UltraListViewSelectedItemsCollection SelectedItems { get; private set; }
         public UltraListViewListSettings ViewSettingsList { get; } = new UltraListViewListSettings();
         public ScrollBarLook ScrollBarLook { get; } = new ScrollBarLook();
         public DefaultableBoolean GroupHeadersVisible { get; set; }
-
+        public event ItemDoubleClickEventHandler ItemDoubleClick;
+        public UltraListViewMainColumn MainColumn { get; } = new UltraListViewMainColumn();
+        public UltraListViewSubItemColumnsCollection SubItemColumns { get; } = new UltraListViewSubItemColumnsCollection();
+        public UltraListViewItemSettings ItemSettings { get; } = new UltraListViewItemSettings();
+        public UltraListViewDetailsSettings ViewSettingsDetails { get; } = new UltraListViewDetailsSettings();
+        public DefaultableBoolean UseFlatMode { get; set; }
+        public DefaultableBoolean UseOsThemes { get; set; }
         public UltraListViewStyle View
         {
-            get { return view.View == System.Windows.Forms.View.Details ? UltraListViewStyle.Details : UltraListViewStyle.List; }
-            set { view.View = value == UltraListViewStyle.Details ? System.Windows.Forms.View.Details : System.Windows.Forms.View.List; }
+            get { return Inner.View == System.Windows.Forms.View.Details ? UltraListViewStyle.Details : UltraListViewStyle.List; }
+            set { Inner.View = value == UltraListViewStyle.Details ? System.Windows.Forms.View.Details : System.Windows.Forms.View.List; }
         }
+        public event ItemCheckStateChangedEventHandler ItemCheckStateChanged;
 
-        internal void ShowItems()
+        public void BeginInit() { initializing = true; }
+
+        /// <summary>Builds the ListView's columns from the main and sub-item columns.</summary>
+        public void EndInit()
         {
-            showing = true;
-            view.BeginUpdate();
-            view.Items.Clear();
-            foreach (UltraListViewItem item in Items) view.Items.Add(new ListViewItem(item.Text) { Tag = item });
-            view.MultiSelect = ItemSettings.SelectionType == SelectionType.Extended;
-            view.HideSelection = ItemSettings.HideSelection;
-            view.EndUpdate();
-            showing = false;
-            TakeSelection();
+            if (!initializing) return;
+            initializing = false;
+            Inner.Columns.Clear();
+            Inner.Columns.Add(MainColumn.Text ?? MainColumn.Key, MainColumn.Width);
+            foreach (UltraListViewSubItemColumn column in SubItemColumns)
+                Inner.Columns.Add(column.Text ?? column.Key, column.Width);
+            Inner.CheckBoxes = ViewSettingsDetails.CheckBoxStyle != CheckBoxStyle.None;
+            Inner.MultiSelect = ItemSettings.SelectionType == SelectionType.Extended;
+            Inner.HideSelection = ItemSettings.HideSelection;
+            Inner.FullRowSelect = ViewSettingsDetails.FullRowSelect;
+            Inner.AllowColumnReorder = ViewSettingsDetails.AllowColumnMoving;
+            if (ViewSettingsDetails.AutoFitColumns == AutoFitColumns.ResizeAllColumns)
+                Inner.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
         }
-
-        internal void ClearShownSelection()
-        {
-            showing = true;
-            view.SelectedItems.Clear();
-            showing = false;
-        }
-
-        private void TakeSelection()
-        {
-            if (showing) return;
-            List<UltraListViewItem> selected = new List<UltraListViewItem>();
-            foreach (ListViewItem shown in view.SelectedItems) selected.Add((UltraListViewItem)shown.Tag);
-            ((List<UltraListViewItem>)SelectedItems).Clear();
-            SelectedItems.AddRange(selected);
-        }
-
-        void System.ComponentModel.ISupportInitialize.BeginInit() { }
-        void System.ComponentModel.ISupportInitialize.EndInit() { ShowItems(); }
     }
 }
