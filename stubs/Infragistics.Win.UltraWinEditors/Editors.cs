@@ -317,5 +317,6 @@ namespace Infragistics.Win.UltraWinEditors
         public UltraPictureBox() { Editor.SizeMode = PictureBoxSizeMode.Zoom; Editor.Click += (s, e) => OnClick(e); }
         public Image Image { get { return Editor.Image; } set { Editor.Image = value; } }
         public Color BorderShadowColor { get; set; }
+        public Color ImageTransparentColor { get; set; }
     }
 }
