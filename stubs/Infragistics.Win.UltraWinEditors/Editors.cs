@@ -315,7 +315,9 @@ namespace Infragistics.Win.UltraWinEditors
     public class UltraPictureBox : UltraEditorBase<PictureBox>
     {
         public UltraPictureBox() { Editor.SizeMode = PictureBoxSizeMode.Zoom; Editor.Click += (s, e) => OnClick(e); }
-        public Image Image { get { return Editor.Image; } set { Editor.Image = value; } }
+        /// <summary>The image shown; anything that is no Image shows nothing.</summary>
+        public object Image { get { return Editor.Image; } set { Editor.Image = value as Image; } }
         public Color BorderShadowColor { get; set; }
+        public Color ImageTransparentColor { get; set; }
     }
 }

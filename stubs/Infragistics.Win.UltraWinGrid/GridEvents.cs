@@ -43,6 +43,7 @@ namespace Infragistics.Win.UltraWinGrid
     }
     public class CellDataErrorEventArgs : EventArgs
     {
+        public CellDataErrorEventArgs() : this(false) { }
         public CellDataErrorEventArgs(bool forceExit) { ForceExit = forceExit; RaiseErrorEvent = true; RestoreOriginalValue = true; }
         public bool ForceExit { get; private set; }
         /// <summary>Whether the grid reports the error to the user.</summary>

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinScrollBar;
 
 namespace Infragistics.Win.UltraWinListView
 {
