@@ -2,16 +2,9 @@ using System;
 using System.Web;
 using System.Web.Services;
 using Dorrezo.Evlerio.Beo.Common;
-using Dorrezo.Evlerio.Beo.Common.Interface;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
-using Dorrezo.Evlerio.Beo.PatientManagement.Interface;
-using Dorrezo.Evlerio.Beo.PatientManagement.MasterData;
-using Dorrezo.Evlerio.Beo.Security;
 using Dorrezo.Evlerio.Client;
-using DataAccessLevel = Dorrezo.Evlerio.Beo.PatientManagement.DataAccessLevel;
-using Dorrezo.Evlerio.Beo.Common.Enum;
-using Dorrezo.Evlerio.Beo.Common.Interface.Enum;
 using System.Data;
 using System.Web.Services.Protocols;
 

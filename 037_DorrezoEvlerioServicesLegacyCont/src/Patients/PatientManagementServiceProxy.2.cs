@@ -432,7 +432,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Patients {
 		
 		/// <remarks/>
 		[System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/MergeSubtables", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-		public Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus MergeSubtables(long OldPatientId, long NewPatientId) {
+		public Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus MergeSubtables(long OldPatientId, long NewPatientId) {
 			// The IDs travel in the SOAP body under the parameter names OldPatientId and
 			// NewPatientId, so renaming a parameter changes the request the service receives.
 			// Swapping the two arguments reverses which patient counts as the old record and which
@@ -440,7 +440,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Patients {
 			object[] results = this.Invoke("MergeSubtables", new object[] {
 						OldPatientId,
 						NewPatientId});
-			return ((Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus)(results[0]));
+			return ((Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus)(results[0]));
 		}
 		
 		/// <remarks/>
@@ -471,13 +471,13 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Patients {
 		
 		/// <remarks/>
 		[System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/MergeScheine", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-		public Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus MergeScheine(long OldScheinId, long NewScheinId) {
+		public Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus MergeScheine(long OldScheinId, long NewScheinId) {
 			// The same rule applies here. OldScheinId comes first and the parameter names are part
 			// of the message, so swapped arguments merge the two slips in the opposite direction.
 			object[] results = this.Invoke("MergeScheine", new object[] {
 						OldScheinId,
 						NewScheinId});
-			return ((Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus)(results[0]));
+			return ((Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus)(results[0]));
 		}
 		
 		/// <remarks/>
@@ -507,14 +507,14 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Patients {
 		
 		/// <remarks/>
 		[System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/MergePatientTable", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-		public Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus MergePatientTable(long OldPatientId, long NewPatientId) {
+		public Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus MergePatientTable(long OldPatientId, long NewPatientId) {
 			// This call takes the same old/new pair as MergeSubtables but uses a different SOAP
 			// action. Which call runs is fixed by the name passed to Invoke, not by the argument
 			// types.
 			object[] results = this.Invoke("MergePatientTable", new object[] {
 						OldPatientId,
 						NewPatientId});
-			return ((Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus)(results[0]));
+			return ((Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus)(results[0]));
 		}
 		
 		/// <remarks/>
@@ -544,14 +544,14 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Patients {
 		
 		/// <remarks/>
 		[System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/MergeKVKsSameIK", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-		public Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus MergeKVKsSameIK(long OldKVKId, long NewKVKId, System.Nullable<System.DateTime> ValidUntilDate) {
+		public Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus MergeKVKsSameIK(long OldKVKId, long NewKVKId, System.Nullable<System.DateTime> ValidUntilDate) {
 			// ValidUntilDate is passed on without any check, so a null value goes into the request
 			// as it is. The old and new card IDs follow the same order rule as the other merges.
 			object[] results = this.Invoke("MergeKVKsSameIK", new object[] {
 						OldKVKId,
 						NewKVKId,
 						ValidUntilDate});
-			return ((Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus)(results[0]));
+			return ((Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus)(results[0]));
 		}
 		
 		/// <remarks/>
@@ -583,7 +583,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Patients {
 		
 		/// <remarks/>
 		[System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/MergeKVKsDifferentIKs", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-		public Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus MergeKVKsDifferentIKs(long OldKVKId, long NewKVKId, System.Nullable<System.DateTime> BlockDate) {
+		public Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus MergeKVKsDifferentIKs(long OldKVKId, long NewKVKId, System.Nullable<System.DateTime> BlockDate) {
 			// This method has the same signature shape as MergeKVKsSameIK and differs only in its
 			// action name and in the meaning of the date. A call made to the wrong one of the two
 			// cannot be caught on this side.
@@ -591,7 +591,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Patients {
 						OldKVKId,
 						NewKVKId,
 						BlockDate});
-			return ((Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus)(results[0]));
+			return ((Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus)(results[0]));
 		}
 		
 		/// <remarks/>

@@ -713,27 +713,6 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Patients
             }
         }
 
-        public void FindPatientAsync(Int64 costCenterId, System.Nullable<Int64> patientId, string patientName, string firstName, string address, System.Nullable<DateTime> lastSeen, System.Nullable<DateTime> patientSince, string country, string city, string zipCode, string emailPrivate, string birthDate, int mode, string versichertenID, object userState) {
-            if ((this.FindPatientOperationCompleted == null)) {
-                this.FindPatientOperationCompleted = new System.Threading.SendOrPostCallback(this.OnFindPatientOperationCompleted);
-            }
-            this.InvokeAsync("FindPatient", new object[] {
-                        costCenterId,
-                        patientId,
-                        patientName,
-                        firstName,
-                        address,
-                        lastSeen,
-                        patientSince,
-                        country,
-                        city,
-                        zipCode,
-                        emailPrivate,
-                        birthDate,
-                        mode,
-                        versichertenID}, this.FindPatientOperationCompleted, userState);
-        }
-
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/FindContactPaging", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet FindContactPaging(SearchParameter[] Parameters) {
             object[] results = this.Invoke("FindContactPaging", new object[] {

@@ -155,10 +155,10 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Patients {
             this.results = results;
         }
 
-        public Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus Result {
+        public Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus Result {
             get {
                 this.RaiseExceptionIfNecessary();
-                return ((Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus)(this.results[0]));
+                return ((Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus)(this.results[0]));
             }
         }
     }
@@ -174,10 +174,10 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Patients {
             this.results = results;
         }
 
-        public Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus Result {
+        public Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus Result {
             get {
                 this.RaiseExceptionIfNecessary();
-                return ((Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus)(this.results[0]));
+                return ((Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus)(this.results[0]));
             }
         }
     }
@@ -193,10 +193,10 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Patients {
             this.results = results;
         }
 
-        public Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus Result {
+        public Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus Result {
             get {
                 this.RaiseExceptionIfNecessary();
-                return ((Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus)(this.results[0]));
+                return ((Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus)(this.results[0]));
             }
         }
     }
@@ -212,10 +212,10 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Patients {
             this.results = results;
         }
 
-        public Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus Result {
+        public Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus Result {
             get {
                 this.RaiseExceptionIfNecessary();
-                return ((Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus)(this.results[0]));
+                return ((Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus)(this.results[0]));
             }
         }
     }
@@ -231,10 +231,10 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Patients {
             this.results = results;
         }
 
-        public Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus Result {
+        public Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus Result {
             get {
                 this.RaiseExceptionIfNecessary();
-                return ((Dorrezo.Evlerio.Beo.PatientManagement.PatientMergeStatus)(this.results[0]));
+                return ((Dorrezo.Evlerio.Beo.PatientManagement.Contacts.PatientMergeStatus)(this.results[0]));
             }
         }
     }

@@ -4,7 +4,6 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using Dorrezo.Evlerio.Beo.Phr;
-using Dorrezo.Evlerio.Beo.General;
 using Dorrezo.Common.DataContainer;
 
 namespace Dorrezo.Evlerio.Services.Legacy.Contract.Phr {

@@ -1,0 +1,35 @@
+using System;
+
+namespace Dorrezo.Evlerio.Beo.PatientManagement
+{
+    /// <summary>
+    /// One dated entry of a patient's measurements (blood pressure, height, weight, serum creatinine) with notes.
+    /// </summary>
+    [Serializable]
+    public class PatientHistoryEntry
+    {
+        public long PatientHistoryEntryID { get; set; }
+
+        public long PatientID { get; set; }
+
+        public DateTime? Date { get; set; }
+
+        public int? BPDiast { get; set; }
+
+        public int? BPSyst { get; set; }
+
+        public int? Height { get; set; }
+
+        public int? Weight { get; set; }
+
+        public string Note { get; set; }
+
+        public string SmokerStatusNote { get; set; }
+
+        public double? SerumCreatinineLevel { get; set; }
+
+        public int? SerumCreatinineLevelUnit { get; set; }
+
+        public DateTime? LaboratoryDate { get; set; }
+    }
+}
