@@ -22,7 +22,6 @@ using Dorrezo.Common.Print;
 using Dorrezo.Evlerio.Services.Printing.Common;
 using MimeKit;
 using MimeKit.Cryptography;
-using Dorrezo.Evlerio.Services.Legacy.Contract.Leistungsvergabe;
 
 
 namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
