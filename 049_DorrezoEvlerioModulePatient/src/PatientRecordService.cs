@@ -2628,6 +2628,24 @@ namespace Dorrezo.Evlerio.Module.Patient
         }
 
         /// <summary>
+        /// Shows a form view that was created for the active patient (a follow-up prescription):
+        /// it is activated in the patient document's window. Without an open patient window
+        /// nothing happens.
+        /// </summary>
+        /// <param name="formularView">The formular view.</param>
+        public void OpenFormularView(SubView formularView)
+        {
+            if (formularView == null || AppRuntime.LayoutManager.ActiveChildWindow == null)
+                return;
+
+            PatientDocument pd = AppRuntime.LayoutManager.ActiveChildWindow.Document as PatientDocument;
+            if (pd == null || pd.ChildWindow == null)
+                return;
+
+            pd.ChildWindow.ActivateSubView(formularView.Key);
+        }
+
+        /// <summary>
         /// Opens the medication search
         /// </summary>
         public void OpenFormularsSearch()

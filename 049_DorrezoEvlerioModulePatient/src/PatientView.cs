@@ -539,21 +539,6 @@ namespace Dorrezo.Evlerio.Module.Patient {
 
         private bool _Disposed = false;
 
-        /// <summary>
-        /// The _Disposed flag makes repeated Dispose calls skip both the component disposal and the
-        /// base call.
-        /// </summary>
-        protected override void Dispose(bool disposing) {
-            if (!_Disposed) {
-                if (disposing) {
-                    if (components != null) {
-                        components.Dispose();
-                    }
-                }
-                base.Dispose(disposing);
-                _Disposed = true;
-            }
-        }
 
         #endregion
 

@@ -11,6 +11,7 @@ using Dorrezo.Evlerio.Beo.Ops;
 using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Common.Services;
+using Shortcut = Dorrezo.Evlerio.Beo.Diagnoses.Shortcut;
 
 namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
 {

@@ -179,7 +179,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
         /// 5 -> Initiate Operations Catalog Search
         /// </summary>
         /// <param name="searchObject"></param>
-        protected override void ProcessCatalogSearch(object searchObject)
+        protected internal override void ProcessCatalogSearch(object searchObject)
         {
             base.ProcessCatalogSearch(searchObject);
 
@@ -215,7 +215,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
         /// Builds only the top level of the diagnosis tree; groups and diagnoses are added in
         /// BeforeExpand. Does nothing in OPS mode, or once built, until _IsInit is set again.
         /// </summary>
-        protected override void InitCustomContent()
+        protected internal override void InitCustomContent()
         {
             base.InitCustomContent();
 

@@ -29,7 +29,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
 		/// Splitters are adjusted only when the host is a DiagnosesSearchWindow; other hosts leave
 		/// them as they are. SearchChildWindow must already be set.
 		/// </summary>
-		protected override void ValidateSplitterDistances(SearchCustomControl activatedControl)
+		protected internal override void ValidateSplitterDistances(SearchCustomControl activatedControl)
 		{
 			if(SearchChildWindow.SearchWindow is DiagnosesSearchWindow)
 			{

@@ -42,7 +42,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Formulars.Search
         /// The details panel shows only when this child belongs to a FormularsSearchWindow and the
         /// selected node's tag is not a TextBox; in every other case it is hidden.
         /// </summary>
-        protected override void OnSelectedSearchResultChanged(object sender, SelectedSearchResultChangedEventArgs e)
+        protected internal override void OnSelectedSearchResultChanged(object sender, SelectedSearchResultChangedEventArgs e)
         {
             base.OnSelectedSearchResultChanged(sender, e);
 

@@ -13,7 +13,7 @@ using Dorrezo.Evlerio.Beo.Phr;
 using Infragistics.Win;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Common.Resources;
-using Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Services.Printing.Common;
 using Dorrezo.Evlerio.Services.Printing.Contract;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
@@ -295,7 +295,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Formulars.Search
         /// </summary>
         /// <param name="sender">SearchControl</param>
         /// <param name="e">SearchTermChangedEventArgs</param>
-        protected override void OnSearchTermChanged(object sender, SearchTermChangedEventArgs e)
+        protected internal override void OnSearchTermChanged(object sender, SearchTermChangedEventArgs e)
         {
             // Set before the base call and cleared in finally, so an early return or an exception
             // still ends the busy state.

@@ -180,7 +180,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Formulars.Search
         /// The catalog key picks the result set. Current billing case, all forms, or a node whose
         /// Tag is an EntryType each fill the tree. Any other key leaves the tree as it was.
         /// </summary>
-        protected override void OnSelectedCatalogItemChanged(object sender, SelectedCatalogItemChangedEventArgs e)
+        protected internal override void OnSelectedCatalogItemChanged(object sender, SelectedCatalogItemChangedEventArgs e)
         {            
             // Raise base event to update result state
             base.OnSelectedCatalogItemChanged(sender, e);

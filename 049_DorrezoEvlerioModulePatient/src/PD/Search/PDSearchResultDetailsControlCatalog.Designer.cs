@@ -33,7 +33,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PD.Search
         /// </summary>
         /// <param name="sender">Sender of the event.</param>
         /// <param name="e">The arguments for the selected search result changed event.</param>
-        protected override void OnSelectedSearchResultChanged(object sender, Dorrezo.Evlerio.Win.SelectedSearchResultChangedEventArgs e)
+        protected internal override void OnSelectedSearchResultChanged(object sender, Dorrezo.Evlerio.Win.SelectedSearchResultChangedEventArgs e)
         {
             base.OnSelectedSearchResultChanged(sender, e);
 

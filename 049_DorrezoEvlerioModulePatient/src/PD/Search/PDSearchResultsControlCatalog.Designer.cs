@@ -354,7 +354,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PD.Search
         /// </summary>
         /// <param name="sender">The sender of the event.</param>
         /// <param name="e">The new input in a search term changed event argument.</param>
-        protected override void OnSearchTermChanged(object sender, Dorrezo.Evlerio.Win.SearchTermChangedEventArgs e)
+        protected internal override void OnSearchTermChanged(object sender, Dorrezo.Evlerio.Win.SearchTermChangedEventArgs e)
         {
             // sets the results control to "in progress" state (switches on the progress panel)
             base.InProgress = true;
