@@ -5,6 +5,7 @@ using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract;
 using Dorrezo.Evlerio.Module.Medication.Model;
 using System.Collections.Generic;
 using Dorrezo.Common;
+using Package = Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.Package;
 
 namespace Dorrezo.Evlerio.Module.Medication.Facades
 {

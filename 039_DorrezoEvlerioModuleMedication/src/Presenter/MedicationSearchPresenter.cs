@@ -28,6 +28,7 @@ using ResultCode = Dorrezo.Evlerio.Client.Services.Medication.ResultCode;
 using CreatePrescriptionResponseAction = Dorrezo.Evlerio.Client.Services.Medication.CreatePrescriptionResponseAction;
 using CreatePrescriptionResponseActionType = Dorrezo.Evlerio.Client.Services.Medication.CreatePrescriptionResponseActionType;
 using Package = Dorrezo.Evlerio.Client.Services.Medication.Package;
+using PrescriptionFormularType = Dorrezo.Evlerio.Client.Services.Medication.PrescriptionFormularType;
 using Prescription = Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.Prescription;
 using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;

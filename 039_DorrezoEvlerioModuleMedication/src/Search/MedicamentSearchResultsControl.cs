@@ -39,6 +39,7 @@ using Dorrezo.Common.Services;
 using Infragistics.Win.UltraWinToolbars;
 using Dorrezo.Common.Util;
 using ServiceManager = Dorrezo.Common.Services.ServiceManager;
+using Package = Dorrezo.Evlerio.Services.Medication.MedicationStatistics.Contract.Package;
 
 namespace Dorrezo.Evlerio.Module.Medication.Search
 {

@@ -29,6 +29,15 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
     }
 
     /// <summary>
+    /// An editor of one search filter condition.
+    /// </summary>
+    public interface ISearchFilterItemLookup
+    {
+        /// <summary>The condition as currently set in the view.</summary>
+        SearchFilterItem GetFilter();
+    }
+
+    /// <summary>
     /// A view that shows one package.
     /// </summary>
     public interface IPackageDataLookup
