@@ -1,3 +1,5 @@
+using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
+
 namespace Dorrezo.Evlerio.Module.Medication.Presenter
 {
     /// <summary>

@@ -14,6 +14,7 @@ using Dorrezo.Fxr.Extensibility;
 using Dorrezo.Fxr.Extensibility.Dsl;
 using Dorrezo.Fxr.Foundation;
 using Dorrezo.Evlerio.Beo.Remedy;
+using Dorrezo.Evlerio.Beo.Heilmittel;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers;
