@@ -1842,7 +1842,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                                     bvblhmText.Append(@"BVB");
                                                 }
                                                 break;
-                                            case BVBLHMFlags.LHM:
+                                            case BVBLHMFlags.LangfristigeHeilmittelbedarf:
                                                 bvblhmText.Append(@"LHM");
                                                 break;
                                             case BVBLHMFlags.PatientSpecificGForLHM:
@@ -1920,7 +1920,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                 }
                             }
                             break;
-                        case BVBLHMFlags.LHM:
+                        case BVBLHMFlags.LangfristigeHeilmittelbedarf:
                             if (lbxLHM != null)
                             {
                                 lbxLHM.Visible = true;
