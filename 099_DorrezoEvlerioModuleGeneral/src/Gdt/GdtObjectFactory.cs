@@ -14,7 +14,6 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
     using Dorrezo.Evlerio.Client.Security;
     using Dorrezo.Evlerio.Client.Services;
     using Dorrezo.Evlerio.Client.Services.Gdt;
-    using Dorrezo.Evlerio.Module.Patient;
     using Dorrezo.Evlerio.Client.UI;
     using Dorrezo.Evlerio.Client;
     using Dorrezo.Evlerio.DataExchange;
