@@ -23,10 +23,10 @@ namespace Dorrezo.Evlerio.Tests.HausarztPlus
             validator.UpdateAttribute("Include", include ? "true" : "false");
             validator.ValidatorIdentity = new ValidatorIdentity { ValidFrom = new DateTime(2020, 1, 1) };
             validator.ErrorProperties = new VerifierErrorProperties("AGE", "Alter passt nicht zur Leistung.",
-                VerifierErrorType.None, null, false);
+                VerifierErrorType.Fatal, VerifierErrorIdentity.Leistung, false);
 
             ValidationContext context = new ValidationContext();
-            context.Add(new VerifierPatient { Birthdate = "20.05.2000" });
+            context.Add(new VerifierPatient { Birthdate = "2000-05-20" });
             return validator.Validate(new VerifierLeistung("01740", ServiceDate, "Vorsorge", 1), context);
         }
 
