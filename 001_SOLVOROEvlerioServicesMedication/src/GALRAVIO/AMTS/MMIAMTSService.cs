@@ -1,3 +1,4 @@
+// Stand-in for the GALRAVIO AMTS web service client (outside drug-safety service, not reachable here).
 using System.Collections.Generic;
 using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.BMP;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
