@@ -21,7 +21,6 @@ using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Dal.Phr;
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
 using Dorrezo.Evlerio.Beo.PatientManagement;
-using Dorrezo.Evlerio.Dal.Async;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
 
 #endregion
