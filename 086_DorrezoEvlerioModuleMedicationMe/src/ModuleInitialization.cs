@@ -7,6 +7,7 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Common;
 using Dorrezo.Common.Services;
+using ServiceManager = Dorrezo.Evlerio.Client.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
 {
@@ -39,7 +40,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationStatistics
             IUIService service;
             // The button is added only when the license lacks this function and a UI service is
             // available; otherwise the module adds nothing.
-            if (AppRuntime.FeatureProvider.hasFunction(AppClientLicenseFunction.MedicationFavoriteList) || (service = ServiceManager.GetService<IUIService>(new object[0])) == null)
+            if (AppRuntime.FeatureProvider.hasFunction(AppClientLicenseFunction.MedicationFavoriteList) || (service = ServiceManager.GetService<IUIService>()) == null)
             {
                 return;
             }
