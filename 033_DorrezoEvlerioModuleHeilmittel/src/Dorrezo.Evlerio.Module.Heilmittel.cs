@@ -577,7 +577,7 @@ namespace Dorrezo.Evlerio.Module.Heilmittel
             // manager never see an uninitialized instance.
             Client.Services.ServiceManager.AddService<Client.Services.IHeilmittelService>(service);
 
-            Client.AppRuntime.OptionsDialog.RegisterOptionPage(SR.OptionPages_Common, SR.OptionPages_Remedy, typeof(Dialogs.RemedyOptionPage));
+            Client.AppRuntime.OptionsDialog.RegisterOptionPage(SR.OptionPages_Common, SR.OptionPages_Remedy, typeof(RemedyOptionPage));
         }
 
         /// <summary>

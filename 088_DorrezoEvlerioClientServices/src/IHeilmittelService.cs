@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Client.Services
     /// Contract for remedy catalogues, remedy price lists and the practice's own price list; most
     /// lookups take a date, so results depend on the date passed.
     /// </summary>
-    public interface IHeilmittelService : Dorrezo.Common.Services.ICommonService
+    public interface IHeilmittelService : IService, Dorrezo.Common.Services.ICommonService
     {
         string         GetRemedyVersion(string dataType, DateTime date);
         Beo.Remedy.sdhm_stammdaten GetRemedyBaseData(DateTime date);

@@ -20,6 +20,7 @@ namespace Dorrezo.Evlerio.Beo.Heilmittel
     public class HMPreiseHMP
     {
         public string HMP4 { get; set; }
+        public string Heilmittelbereich { get; set; }
         public string Bezeichnung { get; set; }
         public string Hoechstpreis { get; set; }
         public string Gueltig_ab { get; set; }

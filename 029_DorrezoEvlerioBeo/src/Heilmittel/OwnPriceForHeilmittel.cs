@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Beo.Heilmittel
     {
         public bool DoNotDelete { get; set; }
         public System.DateTime Gueltig_ab { get; set; }
-        public float HoechstpreisInCent { get; set; }
+        public int HoechstpreisInCent { get; set; }
         public string RemedyPositionNumber { get; set; }
         public long RemedyPriceID { get; set; }
     }
