@@ -1462,7 +1462,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 // filled in afterwards on the same element.
                 CDAWriterHelper.AddNodeToObservation(akSuchtestTiter, akSuchtest);
                 CDAWriterHelper.AddTextNode(pAkSuchtest.AkSuchtestTiterkommentar,
-                    CDAConstants.CONST_OBSERVATION_NODE_TEXT_NODE, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, akSuchtestTiter, pCDA);
+                    CDAConstants.TEXT, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, akSuchtestTiter, pCDA);
 
                 // The titer is cast to int? before InsertRTOValue.
                 CDAWriterHelper.InsertRTOValue(pAkSuchtest.AkSuchtestTiter != null ? (int?)pAkSuchtest.AkSuchtestTiter : null, akSuchtestTiter);
@@ -1536,7 +1536,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                                                                 pCDA);
                 CDAWriterHelper.AddNodeToObservation(roetlnTiter, roetln);
                 CDAWriterHelper.AddTextNode(pRoeteln.RoetelnTiterKommentar,
-                CDAConstants.CONST_OBSERVATION_NODE_TEXT_NODE, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, roetlnTiter, pCDA);
+                CDAConstants.TEXT, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, roetlnTiter, pCDA);
 
                 CDAWriterHelper.InsertRTOValue(pRoeteln.RoetelnTiter != null ? (int?)pRoeteln.RoetelnTiter : null, roetlnTiter);
             }
@@ -1570,7 +1570,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 CDAWriterHelper.InsertCDValue(CodeTranslator.TranslateSerology(pRoeteln.RoetelnIggAntikoerper), igg);
                 CDAWriterHelper.AddNodeToObservation(igg, roetln);
                 CDAWriterHelper.AddTextNode(pRoeteln.RoetelnKommentarIgg,
-                CDAConstants.CONST_OBSERVATION_NODE_TEXT_NODE, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igg, pCDA);
+                CDAConstants.TEXT, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igg, pCDA);
             }
 
             if (pRoeteln.RoetelnIgmAntikoerper != null)
@@ -1586,7 +1586,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 CDAWriterHelper.InsertCDValue(CodeTranslator.TranslateSerology(pRoeteln.RoetelnIgmAntikoerper), igm);
                 CDAWriterHelper.AddNodeToObservation(igm, roetln);
                 CDAWriterHelper.AddTextNode(pRoeteln.RoetelnKommentarIgm,
-                CDAConstants.CONST_OBSERVATION_NODE_TEXT_NODE, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igm, pCDA);
+                CDAConstants.TEXT, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igm, pCDA);
             }
 
             return roetln;
@@ -1934,7 +1934,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                                                      pCDA);
                 CDAWriterHelper.AddNodeToObservation(igg, toxoTest);
                 CDAWriterHelper.AddTextNode(pToxoplasmose.ToxoplasmoseIggTiterKommentar,
-                    CDAConstants.CONST_OBSERVATION_NODE_TEXT_NODE, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igg, pCDA);
+                    CDAConstants.TEXT, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igg, pCDA);
 
                 // The value is written after the node is attached, so the order of children inside
                 // the element is decided by the helpers.
@@ -1953,7 +1953,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                                                                      pCDA);
                 CDAWriterHelper.AddNodeToObservation(igm, toxoTest);
                 CDAWriterHelper.AddTextNode(pToxoplasmose.ToxoplasmoseIgmTiterKommentar,
-                    CDAConstants.CONST_OBSERVATION_NODE_TEXT_NODE, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igm, pCDA);
+                    CDAConstants.TEXT, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igm, pCDA);
 
                 CDAWriterHelper.InsertCDValue(CodeTranslator.TranslateSerology(pToxoplasmose.ToxoplasmoseIgmTiter), igm);
             }
@@ -2026,7 +2026,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 CDAWriterHelper.InsertCDValue(CodeTranslator.TranslateSerology(pCytomegalie.CytomegalieVirusIgg), igg);
                 CDAWriterHelper.AddNodeToObservation(igg, cytomegalieTest);
                 CDAWriterHelper.AddTextNode(pCytomegalie.CytomegalieVirusIggKommentar,
-                    CDAConstants.CONST_OBSERVATION_NODE_TEXT_NODE, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igg, pCDA);
+                    CDAConstants.TEXT, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igg, pCDA);
             }
 
             if (pCytomegalie.CytomegalieVirusIgm != null)
@@ -2042,7 +2042,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 CDAWriterHelper.InsertCDValue(CodeTranslator.TranslateSerology(pCytomegalie.CytomegalieVirusIgm), igm);
                 CDAWriterHelper.AddNodeToObservation(igm, cytomegalieTest);
                 CDAWriterHelper.AddTextNode(pCytomegalie.CytomegalieVirusIgmKommentar,
-                    CDAConstants.CONST_OBSERVATION_NODE_TEXT_NODE, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igm, pCDA);
+                    CDAConstants.TEXT, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igm, pCDA);
             }
 
             return cytomegalieTest;
@@ -2113,7 +2113,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 CDAWriterHelper.InsertCDValue(CodeTranslator.TranslateSerology(pVarizellazoster.VarizellaIgg), igg);
                 CDAWriterHelper.AddNodeToObservation(igg, varizellaTest);
                 CDAWriterHelper.AddTextNode(pVarizellazoster.VarizellaKommentarIgg,
-                    CDAConstants.CONST_OBSERVATION_NODE_TEXT_NODE, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igg, pCDA);
+                    CDAConstants.TEXT, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igg, pCDA);
             }
 
             if (pVarizellazoster.VarizellaIga != null)
@@ -2129,7 +2129,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 CDAWriterHelper.InsertCDValue(CodeTranslator.TranslateSerology(pVarizellazoster.VarizellaIga), iga);
                 CDAWriterHelper.AddNodeToObservation(iga, varizellaTest);
                 CDAWriterHelper.AddTextNode(pVarizellazoster.VarizellaKommentarIga,
-                    CDAConstants.CONST_OBSERVATION_NODE_TEXT_NODE, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, iga, pCDA);
+                    CDAConstants.TEXT, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, iga, pCDA);
             }
 
             if (pVarizellazoster.VarizellaIgm != null)
@@ -2145,7 +2145,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 CDAWriterHelper.InsertCDValue(CodeTranslator.TranslateSerology(pVarizellazoster.VarizellaIgm), igm);
                 CDAWriterHelper.AddNodeToObservation(igm, varizellaTest);
                 CDAWriterHelper.AddTextNode(pVarizellazoster.VarizellaKommentarIgm,
-                    CDAConstants.CONST_OBSERVATION_NODE_TEXT_NODE, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igm, pCDA);
+                    CDAConstants.TEXT, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igm, pCDA);
             }
 
             return varizellaTest;
@@ -2397,7 +2397,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 }
                 CDAWriterHelper.AddNodeToObservation(igg, parvovirus);
                 CDAWriterHelper.AddTextNode(pParvovirus.ParvovirusKommentarIgg,
-                    CDAConstants.CONST_OBSERVATION_NODE_TEXT_NODE, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igg, pCDA);
+                    CDAConstants.TEXT, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igg, pCDA);
             }
 
             if (pParvovirus.ParvovirusIgm != null)
@@ -2422,7 +2422,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                 }
                 CDAWriterHelper.AddNodeToObservation(igm, parvovirus);
                 CDAWriterHelper.AddTextNode(pParvovirus.ParvovirusKommentarIgm,
-                    CDAConstants.CONST_OBSERVATION_NODE_TEXT_NODE, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igm, pCDA);
+                    CDAConstants.TEXT, SerologyConstants.CONST_REFER_TYPE_OBSERVATION, igm, pCDA);
             }
 
             return parvovirus;
