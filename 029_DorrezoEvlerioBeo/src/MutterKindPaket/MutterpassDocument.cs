@@ -20,7 +20,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Cardiotokographie> CardiotokographieList { get; set; }
         public System.Xml.XmlDocument CDA { get; set; }
         public string CDAVersion { get; set; }
-        public object ConsolidatedRiskCodes { get; set; }
+        public string ConsolidatedRiskCodes { get; set; }
         public string ConsolidatedRiskNumbers { get; set; }
         public long CostCenterId { get; set; }
         public System.DateTime DocumentationDate { get; set; }
@@ -29,14 +29,14 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public int DocumentVersion { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.EpikriseAngabenZumKind> EpikriseAngabenZumKindList { get; set; }
         public List<EpikriseGeburtKind> EpikriseGeburtKindList { get; set; } = new List<EpikriseGeburtKind>();
-        public object EpikriseGeburtMutterInstance { get; set; }
+        public EpikriseGeburtMutter EpikriseGeburtMutterInstance { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.EpikriseSchwangerschaft EpikriseSchwangerschaftInstance { get; set; }
         public List<EpikriseWochenbettKind> EpikriseWochenbettKindList { get; set; } = new List<EpikriseWochenbettKind>();
         public EpikriseWochenbettMutter EpikriseWochenbettMutterInstance { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.EpikriseZweiteUntersuchungKind> EpikriseZweiteUntersuchungKindList { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.EpikriseZweiteUntersuchungMutter EpikriseZweiteUntersuchungMutterInstance { get; set; }
-        public int ExtDocId { get; set; }
-        public int ExtPatientId { get; set; }
+        public long ExtDocId { get; set; }
+        public long ExtPatientId { get; set; }
         public System.DateTime? GravidogrammHeaderInDerKlinikVorgestellt { get; set; }
         public System.DateTime? GravidogrammHeaderUntersuchungHepatitisB { get; set; }
         public System.DateTime? GravidogrammHeaderZweiterAkSuchtest { get; set; }
@@ -50,7 +50,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public System.DateTime? HeaderAntiDProphylaxe { get; set; }
         public int? HeaderGravida { get; set; }
         public int? HeaderPara { get; set; }
-        public long Id { get; set; }
+        public long? Id { get; set; }
         public bool IsCheckActive { get; set; }
         public System.Xml.XmlDocument LocalData { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.ExaminationBO MutterpassAuthor { get; set; }

@@ -318,6 +318,36 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         }
     }
 
+    /// <summary>EpikriseGeburtMutter: the birth data of the mother (epicrisis): pregnancy week at birth, delivery elsewhere.</summary>
+    public class EpikriseGeburtMutter : ExaminationBO, IHasBackReference
+    {
+        public short? GeburtSswWochen { get; set; }
+        public short? GeburtSswTage { get; set; }
+        public bool? GeburtExternEntbunden { get; set; }
+
+        /// <summary>The pregnancy week at birth in days (weeks * 7 + days), as the CDA holds it.</summary>
+        public int? GetGeburtSswCdaValue()
+        {
+            if (GeburtSswWochen != null && GeburtSswTage != null)
+                return GeburtSswWochen * 7 + GeburtSswTage;
+            if (GeburtSswWochen != null)
+                return GeburtSswWochen * 7;
+            return GeburtSswTage;
+        }
+
+        private MutterpassDocument _MutterpassBOInstanz = null;
+
+        public MutterpassDocument GetBackReference()
+        {
+            return _MutterpassBOInstanz;
+        }
+
+        public void SetBackReference(MutterpassDocument pMutterpass)
+        {
+            _MutterpassBOInstanz = pMutterpass;
+        }
+    }
+
     /// <summary>EpikriseGeburtKind: the birth data of a child (epicrisis).</summary>
     public class EpikriseGeburtKind : ExaminationBO, IHasBackReference
     {

@@ -4,12 +4,14 @@ using System;
 using System.Xml;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
 using Dorrezo.Evlerio.Beo;
-using Common = Dorrezo.Evlerio.Dal.MutterKindPaket.CDAWriterHelper;
 
 #endregion
 
 namespace Dorrezo.Evlerio.Dal.Kinderuntersuchungsheft
 {
+    // Inside the namespace, so that Common names this helper and not the Dal.Common namespace.
+    using Common = Dorrezo.Evlerio.Dal.MutterKindPaket.CDAWriterHelper;
+
     /// <summary>
     /// Description:    The semantic translation of the KUH U9 form is represented as a CDA document and this class
     ///                 writes the content of a U9BO to a CDA document.

@@ -32,7 +32,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
         {
             var node = pSection["section"]["text"];
             XmlNode tableNode = CDAWriterHelper.CreateTableNode(pCDA);
-            XmlNode tableBody = CDAWriterHelper.CreateTableBody(pCDA);
+            XmlElement tableBody = CDAWriterHelper.CreateTableBody(pCDA);
 
             // Repeats the caller's check, so this method also writes nothing when called directly
             // with an open status.

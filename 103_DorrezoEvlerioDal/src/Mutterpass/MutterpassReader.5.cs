@@ -1,6 +1,7 @@
 namespace Dorrezo.Evlerio.Dal.Mutterpass
 {
     using System;
+    using System.Collections;
     using System.Collections.Generic;
     using System.Xml;
 
@@ -22,7 +23,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             List<SerologieVarizella> varizellaList = pMutterpass.SerologieVarizellaList;
             SerologieVarizella varizella;
 
-            XmlNodeList nodes;
+            ArrayList nodes;
             XmlNode node;
 
             // Locate the start of examinations and assessments
@@ -33,7 +34,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 
             for (int i = 0; i < nodes.Count; i++)
             {
-                node = nodes[i];
+                node = (XmlNode)nodes[i];
                 varizella = new SerologieVarizella();
 
                 // The overall result is translated separately from the individual antibody values
@@ -89,7 +90,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             List<SerologieCytomegalie> cytomegalieList = pMutterpass.SerologieCytomegalieList;
             SerologieCytomegalie cytomegalie;
 
-            XmlNodeList nodes;
+            ArrayList nodes;
             XmlNode node;
 
             // Locate the start of examinations and assessments
@@ -99,7 +100,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 
             for (int i = 0; i < nodes.Count; i++)
             {
-                node = nodes[i];
+                node = (XmlNode)nodes[i];
                 cytomegalie = new SerologieCytomegalie();
 
                 cytomegalie.CytomegalieVirusErgebnis = CodeTranslator.TranslateSerology(GetSec1ObsCodeValue(node));
@@ -156,7 +157,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             List<SerologieToxoplasmose> toxoList = pMutterpass.SerologieToxoplasmoseList;
             SerologieToxoplasmose toxo;
 
-            XmlNodeList nodes;
+            ArrayList nodes;
             XmlNode node;
 
             // Locate the start of examinations and assessments
@@ -166,7 +167,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 
             for (int i = 0; i < nodes.Count; i++)
             {
-                node = nodes[i];
+                node = (XmlNode)nodes[i];
                 toxo = new SerologieToxoplasmose();
 
                 toxo.ToxoplasmoseErgebnis = CodeTranslator.TranslateSerology(GetSec1ObsCodeValue(node));
@@ -262,7 +263,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             List<SerologieToxoplasmose> toxoList = pMutterpass.SerologieToxoplasmoseList;
             SerologieToxoplasmose toxo;
 
-            XmlNodeList nodes;
+            ArrayList nodes;
             XmlNode node;
 
             // Locate the start of examinations and assessments
@@ -272,7 +273,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 
             for (int i = 0; i < nodes.Count; i++)
             {
-                node = nodes[i];
+                node = (XmlNode)nodes[i];
                 toxo = new SerologieToxoplasmose();
 
                 toxo.ToxoplasmoseErgebnis = CodeTranslator.TranslateSerology(GetSec1ObsCodeValue(node));
@@ -320,7 +321,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
             List<SerologieStreptokokken> strepoList = pMutterpass.SerologieStreptokokkenList;
             SerologieStreptokokken strepo;
 
-            XmlNodeList nodes;
+            ArrayList nodes;
             XmlNode node;
 
             // Locate the start of examinations and assessments
@@ -330,7 +331,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 
             for (int i = 0; i < nodes.Count; i++)
             {
-                node = nodes[i];
+                node = (XmlNode)nodes[i];
                 strepo = new SerologieStreptokokken();
 
                 // This uses a different translator from the serology readers, so the codes for

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 using Dorrezo.Evlerio.Beo.MutterKindPaket;
@@ -20,7 +21,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 			List<SerologieHIV> serologieList = pMutterpass.SerologieHivList;
             SerologieHIV serologie;
 			
-            XmlNodeList nodes;
+            ArrayList nodes;
 			XmlElement el;
 			
             // The code and the OID passed together select which observations are HIV findings. The
@@ -95,7 +96,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 			List<SerologieHepatitis> serologieList = pMutterpass.SerologieHepatitisList;
             SerologieHepatitis serologie;
 			
-            XmlNodeList nodes;
+            ArrayList nodes;
 			XmlElement el;
 			
             nodes = GetSerologieList("HPBTST", "2.16.840.1.113883.3.37.1.9.11.9.1", pCDA);
@@ -147,7 +148,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 			List<SerologieLues> serologieList = pMutterpass.SerologieLuesList;
             SerologieLues serologie;
 			
-            XmlNodeList nodes;
+            ArrayList nodes;
 			XmlElement el;
 			
             nodes = GetSerologieList("LSRTST", "2.16.840.1.113883.3.37.1.9.11.9.1", pCDA);
@@ -195,7 +196,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 			List<SerologieChlamydia> serologieList = pMutterpass.SerologieChlamydiaList;
             SerologieChlamydia serologie;
 			
-            XmlNodeList nodes;
+            ArrayList nodes;
 			XmlElement el;
 			
             nodes = GetSerologieList("CLATST", "2.16.840.1.113883.3.37.1.9.11.9.1", pCDA);
@@ -247,7 +248,7 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
 			// get core data
 			List<SerologieErsttrimester> serologieList = pMutterpass.SerologieErsttrimesterList;
             SerologieErsttrimester serologie;
-			XmlNodeList nodes;
+			ArrayList nodes;
 			XmlElement el;
 			
             nodes = GetSerologieList("TRIDIA", "2.16.840.1.113883.3.37.1.9.11.9.1", pCDA);
