@@ -308,3 +308,16 @@ namespace Infragistics.Win
         }
     }
 }
+
+namespace Infragistics.Win.UltraWinEditors
+{
+    /// <summary>A picture box: shows its Image scaled into its bounds; clicks go to Click.</summary>
+    public class UltraPictureBox : UltraEditorBase<PictureBox>
+    {
+        public UltraPictureBox() { Editor.SizeMode = PictureBoxSizeMode.Zoom; Editor.Click += (s, e) => OnClick(e); }
+        /// <summary>The image shown; anything that is no Image shows nothing.</summary>
+        public object Image { get { return Editor.Image; } set { Editor.Image = value as Image; } }
+        public Color BorderShadowColor { get; set; }
+        public Color ImageTransparentColor { get; set; }
+    }
+}
