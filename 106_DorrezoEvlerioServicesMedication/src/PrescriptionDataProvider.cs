@@ -317,7 +317,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 // The passed prescription is modified in place. The caller sees the user, type,
                 // dates and reference key set here.
                 prescription.UserID = userID;
-                prescription.PrescriptionType = PrescriptionType.TakingPlan;
+                prescription.PrescriptionType = PrescriptionType.Takingplan;
                 prescription.CreatedDate = DateTime.Now;
                 prescription.LastUpdate = DateTime.Now;
                 // Every taking plan prescription is stored with this same fixed reference key.
@@ -1858,7 +1858,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 MetaDataType.AutIdem, MetaDataType.TakingInstruction, MetaDataType.CreateTakingPlan, 
                 MetaDataType.Amount, MetaDataType.RebatesCategory, MetaDataType.ReferenceKey, 
                 MetaDataType.PhysicianCode, MetaDataType.PhysicianName, MetaDataType.PatientContext, 
-                MetaDataType.PatientContracts, MetaDataType.InstitutionCode, MetaDataType.MedicationStatus, 
+                MetaDataType.Contracts, MetaDataType.IK, MetaDataType.MedicationStatus, 
                 MetaDataType.PackageID, MetaDataType.DiGACacheTimeStamp
             };
 
@@ -1951,7 +1951,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
             {
                 type = metaDataTypes[i];
                 // Entries typed Undefined are never written, whatever their value.
-                if (type != MetaDataType.Undefined)
+                if (type != MetaDataType.None)
                 { 
                     xmlElement = this.CreateMetaDataElement(medicamentPrescriptionPackageGuid, type, metaDataValues[i]);
                     if (!string.IsNullOrEmpty(xmlElement))

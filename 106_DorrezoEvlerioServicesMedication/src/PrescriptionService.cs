@@ -31,6 +31,7 @@ using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract;
 using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.BMP;
 using Package = Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.Package;
+using ResultCode = Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.ResultCode;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 
 using Fxr = Dorrezo.Fxr;
@@ -92,17 +93,17 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 // Reached only after all four guards pass, so the internal method can rely on
                 // Context, FormularData and Packages being non-null.
                 CreateFormularPrescriptionInternal(request);
-                resp.State = ResultCode.NoError;
+                resp.State = ResultCode.Succeeded;
             }
             catch (ArgumentException exc)
             {
                 resp.ErrorMessage = exc.Message;
-                resp.State = ResultCode.ArgumentException;
+                resp.State = ResultCode.InvalidRequest;
             }
             catch (Exception exc)
             {
                 resp.ErrorMessage = exc.Message;
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
             }
             return resp;
         }
@@ -146,20 +147,20 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                     resp.HideDate = hideDate;
                     resp.ReferenceKey = request.ReferenceKey;
 
-                    resp.State = ResultCode.NoError;
+                    resp.State = ResultCode.Succeeded;
                 }
                 else
-                    resp.State = ResultCode.EntryNotFound;
+                    resp.State = ResultCode.NoResult;
             }
             catch (ArgumentException exc)
             {
                 resp.ErrorMessage = exc.Message;
-                resp.State = ResultCode.ArgumentException;
+                resp.State = ResultCode.InvalidRequest;
             }
             catch (Exception exc)
             {
                 resp.ErrorMessage = exc.Message;
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
             }
 
             return resp;
@@ -185,17 +186,17 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 // the provider throws.
                 if (_DBContext == null)
                     context.Dispose();
-                resp.State = ResultCode.NoError;
+                resp.State = ResultCode.Succeeded;
             }
             catch (ArgumentException exc)
             {
                 resp.ErrorMessage = exc.Message;
-                resp.State = ResultCode.ArgumentException;
+                resp.State = ResultCode.InvalidRequest;
             }
             catch (Exception exc)
             {
                 resp.ErrorMessage = exc.Message;
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
             }
 
             return resp;
@@ -246,17 +247,17 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 }
 
                 resp.Prescriptions = formPrescriptions.ToArray();
-                resp.State = ResultCode.NoError;
+                resp.State = ResultCode.Succeeded;
             }
             catch (ArgumentException exc)
             {
                 resp.ErrorMessage = exc.Message;
-                resp.State = ResultCode.ArgumentException;
+                resp.State = ResultCode.InvalidRequest;
             }
             catch (Exception exc)
             {
                 resp.ErrorMessage = exc.Message;
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
             }
             return resp;
         }
@@ -306,17 +307,17 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 }
 
                 resp.Prescriptions = formPrescriptions.ToArray();
-                resp.State = ResultCode.NoError;
+                resp.State = ResultCode.Succeeded;
             }
             catch (ArgumentException exc)
             {
                 resp.ErrorMessage = exc.Message;
-                resp.State = ResultCode.ArgumentException;
+                resp.State = ResultCode.InvalidRequest;
             }
             catch (Exception exc)
             {
                 resp.ErrorMessage = exc.Message;
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
             }
             return resp;
         }
@@ -348,17 +349,17 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 
                 if (_DBContext == null)
                     context.Dispose();
-                resp.State = ResultCode.NoError;
+                resp.State = ResultCode.Succeeded;
             }
             catch (ArgumentException exc)
             {
                 resp.ErrorMessage = exc.Message;
-                resp.State = ResultCode.ArgumentException;
+                resp.State = ResultCode.InvalidRequest;
             }
             catch (Exception exc)
             {
                 resp.ErrorMessage = exc.Message;
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
             }
 
             return resp;
@@ -382,11 +383,11 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
             try
             {
                 provider.SetPrescriptionStatus(request);
-                resp.State = ResultCode.NoError;
+                resp.State = ResultCode.Succeeded;
             }
             catch (Exception ex)
             {
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
                 resp.ErrorMessage = ex.Message;
 
                 Log.Error("Unable to set prescription status.", ex);
@@ -414,7 +415,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
             if (request == null)
             {
                 resp.ErrorMessage = "Missing argument: 'request'.";
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
                 return resp;
             }
             // Each missing argument overwrites the message, so when several are missing only the
@@ -436,7 +437,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
             // confirmed non-null.
             if (!string.IsNullOrEmpty(resp.ErrorMessage))
             {
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
                 return resp;
             }
 
@@ -447,7 +448,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
                 {
                     provider.CreatePrescription(request);
-                    resp.State = ResultCode.NoError;
+                    resp.State = ResultCode.Succeeded;
                 }
             }
             catch (Exception ex)
@@ -455,7 +456,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 // Errors are wrapped as insert errors and returned in the response, not thrown.
                 // PrescriptionImport relies on this to stop on the first failed create.
                 Exception exception = PrescriptionUtil.CreateInsertException(ex.Message, ex.InnerException);
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
                 resp.ErrorMessage = exception.Message;
                 Log.Error(exception.Message, exception);
             }
@@ -489,12 +490,12 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
                 {
                     provider.UpdatePrescription(request.Prescription, request.PatientID);
-                    resp.State = ResultCode.NoError;
+                    resp.State = ResultCode.Succeeded;
                 }
             }
             catch (Exception exc)
             {
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
                 resp.ErrorMessage = exc.Message;
                 // Throws a wrapped update exception that keeps the inner exception. The finally
                 // block still disposes a self-created context.
@@ -528,12 +529,12 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                     // The converter's result replaces the response created above, so State is set
                     // on the converted object.
                     resp = MedicamentPrescriptionConverter.ConvertPrescriptionResponse(provider.GetPrescription(request.PrescriptionGuid));
-                    resp.State = ResultCode.NoError;
+                    resp.State = ResultCode.Succeeded;
                 }
             }
             catch (Exception exc)
             {
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
                 resp.ErrorMessage = exc.Message;
                 throw PrescriptionUtil.CreateSelectException(exc.Message, exc.InnerException);
             }
@@ -565,12 +566,12 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
                 {
                     resp = MedicamentPrescriptionConverter.ConvertPrescriptionResponse(provider.GetPrescription(request.PrescriptionType, request.ReferenceKey));
-                    resp.State = ResultCode.NoError;
+                    resp.State = ResultCode.Succeeded;
                 }
             }
             catch (Exception exc)
             {
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
                 resp.ErrorMessage = exc.Message;
                 throw PrescriptionUtil.CreateSelectException(exc.Message, exc.InnerException);
             }
@@ -600,12 +601,12 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
                 {
                     provider.DeletePrescription(request.PrescriptionId);
-                    resp.State = ResultCode.NoError;
+                    resp.State = ResultCode.Succeeded;
                 }
             }
             catch (Exception exc)
             {
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
                 resp.ErrorMessage = exc.Message;
                 throw PrescriptionUtil.CreateDeleteException(exc.Message, exc.InnerException);
             }
@@ -637,12 +638,12 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
                 {
                     provider.DeletePrescription(request.Type, request.Id);
-                    resp.State = ResultCode.NoError;
+                    resp.State = ResultCode.Succeeded;
                 }
             }
             catch (Exception exc)
             {
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
                 resp.ErrorMessage = exc.Message;
                 throw PrescriptionUtil.CreateDeleteException(exc.Message, exc.InnerException);
             }
@@ -825,7 +826,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 prescriptionContext = PrescriptionContextType.Normal;
             }
 
-            resp.State = ResultCode.NoError;
+            resp.State = ResultCode.Succeeded;
             // The taken-from and taken-until values are always null on this path, so they are sent
             // as empty metadata.
             resp.MetaDatas = AssembleMetaData(prescriptionContext, request.RebatesCategory, patientGender, contractPatientAge, commonPatientAge, null, null);
@@ -867,7 +868,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                     // for this entry.
                     if (fsKey == null)
                     {
-                        resp.State = ResultCode.Exception;
+                        resp.State = ResultCode.UnhandledException;
                         resp.ErrorMessage = "unable to determine formular type.";
                         return resp;
                     }
@@ -942,7 +943,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                     #endregion Update Prescription
                 }
             }
-            resp.State = ResultCode.NoError;
+            resp.State = ResultCode.Succeeded;
             return resp;
         }
         /// <summary>
@@ -1065,22 +1066,22 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
             #region add contract patient age
             if (contractPatientAge != null)
             {
-                result.Add(new MetaData(Contract.MetaDataType.ContractPatientsAge, contractPatientAge.Value.ToString()));
+                result.Add(new MetaData(Contract.MetaDataType.ContractPatientAge, contractPatientAge.Value.ToString()));
             }
             else
             {
-                result.Add(new MetaData(Contract.MetaDataType.ContractPatientsAge, string.Empty));
+                result.Add(new MetaData(Contract.MetaDataType.ContractPatientAge, string.Empty));
             }
             #endregion add contract patient age
 
             #region add common patient age
             if (commonPatientAge != null)
             {
-                result.Add(new MetaData(Contract.MetaDataType.CommonPatientsAge, commonPatientAge.Value.ToString()));
+                result.Add(new MetaData(Contract.MetaDataType.CommonPatientAge, commonPatientAge.Value.ToString()));
             }
             else
             {
-                result.Add(new MetaData(Contract.MetaDataType.CommonPatientsAge, string.Empty));
+                result.Add(new MetaData(Contract.MetaDataType.CommonPatientAge, string.Empty));
             }
             #endregion add common patient age
 
@@ -1351,17 +1352,17 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 result.ShowAutIdemQuestion = propertyContainer.GetBoolean("ShowAutIdemQuestion", result.ShowAutIdemQuestion);
 
                 resp.Options = result;
-                resp.State = ResultCode.NoError;
+                resp.State = ResultCode.Succeeded;
             }
             catch (ArgumentException exc)
             {
                 resp.ErrorMessage = exc.Message;
-                resp.State = ResultCode.ArgumentException;
+                resp.State = ResultCode.InvalidRequest;
             }
             catch (Exception exc)
             {
                 resp.ErrorMessage = exc.Message;
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
             }
             return resp;
         }
@@ -1393,11 +1394,11 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 
                 propertyContainer.SetBoolean("ShowAutIdemQuestion", options.ShowAutIdemQuestion);
                 propertyService.SaveProperties(propertyContainer);
-                resp.State = ResultCode.NoError;
+                resp.State = ResultCode.Succeeded;
             }
             catch (Exception exc)
             {
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
                 resp.ErrorMessage = exc.Message;
                 throw new SoapException(exc.Message, new XmlQualifiedName(exc.GetType().Name));
             }
@@ -1420,7 +1421,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                     using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
                     {
                         resp = MedicamentPrescriptionConverter.ConvertFormularPrescriptionResponses(provider.GetPrescriptions(request.Filter));
-                        resp.State = ResultCode.NoError;
+                        resp.State = ResultCode.Succeeded;
                         return resp;
                     }
                 }
@@ -1428,7 +1429,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
             }
             catch (Exception exc)
             {
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
                 resp.ErrorMessage = exc.Message;
                 throw new SoapException(exc.Message, new XmlQualifiedName(exc.GetType().Name));
             }
@@ -1487,7 +1488,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 if (prescriptions[i] != null)
                 {
                     resp = MedicamentPrescriptionConverter.ConvertPrescriptionResponse(prescriptions[i]);
-                    resp.State = ResultCode.NoError;
+                    resp.State = ResultCode.Succeeded;
                     return resp;
                 }
             }
@@ -1510,7 +1511,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                     using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
                     {
                         resp = MedicamentPrescriptionConverter.ConvertTakingPlanPrescriptionResponses(provider.GetTakingPlanPrescriptions(request.Filter));
-                        resp.State = ResultCode.NoError;
+                        resp.State = ResultCode.Succeeded;
                         return resp;
                     }
                 }
@@ -1518,7 +1519,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
             }
             catch (Exception exc)
             {
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
                 resp.ErrorMessage = exc.Message;
                 throw new SoapException(exc.Message, new XmlQualifiedName(exc.GetType().Name));
             }
@@ -1552,7 +1553,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                         {
                             long id = provider.CreateTakingPlanPrescription(request.Prescription, request.UserID);
                             resp.TakingPlanId = id;
-                            resp.State = ResultCode.NoError;
+                            resp.State = ResultCode.Succeeded;
                             return resp;
                         }
                         else
@@ -1565,7 +1566,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                             // that is null, TakingPlanId keeps its default value.
                             if (request.Prescription.PrescriptionID != null)
                                 resp.TakingPlanId = (long)request.Prescription.PrescriptionID;
-                            resp.State = ResultCode.NoError;
+                            resp.State = ResultCode.Succeeded;
                             return resp;
                         }
                     }
@@ -1574,7 +1575,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
             }
             catch (Exception exc)
             {
-                resp.State = ResultCode.Exception;
+                resp.State = ResultCode.UnhandledException;
                 resp.ErrorMessage = exc.Message;
                 if (tpPerscriptionExists)
                     throw PrescriptionUtil.CreateUpdateException(exc.Message, exc.InnerException);
@@ -1748,11 +1749,11 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 TakingPlan = package.TakingPlan,
             };
 
-            resultMedication.AddMetaData(Contract.MetaDataType.CommonPatientsAge,
+            resultMedication.AddMetaData(Contract.MetaDataType.CommonPatientAge,
                                          prescriptionContext.PatientAge.ToString(CultureInfo.InvariantCulture));
             resultMedication.AddMetaData(Contract.MetaDataType.PatientGender, prescriptionContext.PatientGender.ToString("d"));
             package.PatientAgeAtContractStart = prescriptionContext.PatientAgeAtPrescription;
-            resultMedication.AddMetaData(Contract.MetaDataType.ContractPatientsAge,
+            resultMedication.AddMetaData(Contract.MetaDataType.ContractPatientAge,
                                          package.PatientAgeAtContractStart.ToString(CultureInfo.InvariantCulture));
             // A missing care provider gives null metadata, not an empty string.
             resultMedication.AddMetaData(Contract.MetaDataType.ContractCareProvider, prescriptionContext.ContractCareProvider.HasValue ? prescriptionContext.ContractCareProvider.Value.ToString() : null);
@@ -1766,7 +1767,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
             {
                 if (package.DiGACacheTimeStamp != null)
                 {
-                    resultMedication.AddMetaData(Contract.MetaDataType.CacheTimestamp, package.DiGACacheTimeStamp.Value.ToString());
+                    resultMedication.AddMetaData(Contract.MetaDataType.DiGACacheTimeStamp, package.DiGACacheTimeStamp.Value.ToString());
                 }
             }
 
