@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
@@ -38,7 +37,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
         private void LoadRules()
         {
             _RuleList.Items.Clear();
-            IDiagnosisService service = ServiceManager.GetService<IDiagnosisService>();
+            IDiagnosisService service = Dorrezo.Common.Services.ServiceManager.GetService<IDiagnosisService>();
             kodierregel_liste_typ rules = service != null ? service.GetKRW(_DatePicker.Value.Date) : null;
             if (rules == null || rules.kodierregel == null)
                 return;
