@@ -42,12 +42,12 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
     {
         #region  Text
 
-        public Dorrezo.Evlerio.Beo.Text.TextData TextDataFromDB(long textDataId, bool loadDialog = false, string title = "", long costCenterId = 0, long careProviderId = 0, Dorrezo.Evlerio.Beo.Text.TextRegion textRegion = Dorrezo.Evlerio.Beo.Text.TextRegion.undefined, Dorrezo.Evlerio.Beo.Text.TextType textType = default(Dorrezo.Evlerio.Beo.Text.TextType))
+        public Dorrezo.Evlerio.Beo.Text.TextData TextDataFromDB(long textDataId, bool loadDialog = false, string title = "", long costCenterId = 0, long careProviderId = 0, Dorrezo.Evlerio.Beo.Text.TextRegion textRegion = 0, Dorrezo.Evlerio.Beo.Text.TextType textType = default(Dorrezo.Evlerio.Beo.Text.TextType))
         {
             return this.TextDataFromDB(textDataId, loadDialog, title, costCenterId, careProviderId, textRegion, textType, (List<long>)null);
         }
 
-        public Dorrezo.Evlerio.Beo.Text.TextData TextDataFromDB(long textDataId, bool loadDialog = false, string title = "", long costCenterId = 0, long careProviderId = 0, Dorrezo.Evlerio.Beo.Text.TextRegion textRegion = Dorrezo.Evlerio.Beo.Text.TextRegion.undefined, Dorrezo.Evlerio.Beo.Text.TextType textType = default(Dorrezo.Evlerio.Beo.Text.TextType), List<long> patients = null)
+        public Dorrezo.Evlerio.Beo.Text.TextData TextDataFromDB(long textDataId, bool loadDialog = false, string title = "", long costCenterId = 0, long careProviderId = 0, Dorrezo.Evlerio.Beo.Text.TextRegion textRegion = 0, Dorrezo.Evlerio.Beo.Text.TextType textType = default(Dorrezo.Evlerio.Beo.Text.TextType), List<long> patients = null)
         {
             // Each call takes its own service instance and disposes it on return, so no connection
             // is held between calls.
@@ -193,7 +193,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
         public object RegisterTextEditor(TextControl textControl, object spellChecker, GenericEventHandler<TextEditorTextChangedEventArgs> dataChanged, bool templateMode)
         {
-            return this.RegisterTextEditor(textControl, spellChecker, TextRegion.undefined, dataChanged, templateMode);
+            return this.RegisterTextEditor(textControl, spellChecker, 0, dataChanged, templateMode);
         }
 
         public void DeRegisterTextEditor(object textControl, GenericEventHandler<TextEditorTextChangedEventArgs> dataChanged)
