@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinListView
 {
+    public enum SelectionType { Default, None, Single, Extended }
     public enum UltraListViewStyle { Details, List, Icons, Tiles, Thumbnails }
     public enum CheckBoxStyle { None, CheckBox, RadioButton }
     public enum AutoFitColumns { None, ResizeAllColumns }
@@ -28,6 +29,9 @@ namespace Infragistics.Win.UltraWinListView
     public class UltraListViewItemSettings
     {
         public Image DefaultImage { get; set; }
+        public DefaultableBoolean AllowEdit { get; set; }
+        public bool HideSelection { get; set; } = true;
+        public SelectionType SelectionType { get; set; }
     }
 
     public class UltraListViewDetailsSettings
@@ -45,6 +49,9 @@ namespace Infragistics.Win.UltraWinListView
         internal readonly ListViewItem Inner;
         internal UltraListView Owner;
 
+        public UltraListViewItem() : this(null, null) { }
+        public UltraListViewItem(object value) : this(value, null) { }
+
         public UltraListViewItem(object value, object[] subItemValues)
         {
             Inner = new ListViewItem(Convert.ToString(value)) { Tag = this };
@@ -54,8 +61,16 @@ namespace Infragistics.Win.UltraWinListView
             Value = value;
         }
 
-        public object Value { get; private set; }
+        public object Value
+        {
+            get { return _Value; }
+            set { _Value = value; Inner.Text = Convert.ToString(value); }
+        }
+        private object _Value;
         public object Tag { get; set; }
+        public string Key { get; set; }
+        public string Text { get { return Value == null ? string.Empty : Value.ToString(); } }
+        public override string ToString() { return Text; }
         public Appearance Appearance { get; } = new Appearance();
         public int Index { get { return Inner.Index; } }
         public bool Enabled { get; set; } = true;
@@ -81,7 +96,9 @@ namespace Infragistics.Win.UltraWinListView
 
         public int Count { get { return owner.Inner.Items.Count; } }
         public UltraListViewItem this[int index] { get { return (UltraListViewItem)owner.Inner.Items[index].Tag; } }
-        public void Add(UltraListViewItem item) { item.Owner = owner; owner.Inner.Items.Add(item.Inner); }
+        public UltraListViewItem Add(UltraListViewItem item) { item.Owner = owner; owner.Inner.Items.Add(item.Inner); return item; }
+        public UltraListViewItem Add(string key, object value) { return Add(new UltraListViewItem(value) { Key = key }); }
+        public void Remove(UltraListViewItem item) { owner.Inner.Items.Remove(item.Inner); }
         public void Clear() { owner.Inner.Items.Clear(); }
         public IEnumerator<UltraListViewItem> GetEnumerator()
         {
@@ -90,6 +107,43 @@ namespace Infragistics.Win.UltraWinListView
         }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
+
+    /// <summary>The items selected in the view.</summary>
+    public class UltraListViewSelectedItemsCollection : IEnumerable<UltraListViewItem>
+    {
+        private readonly UltraListView owner;
+        internal UltraListViewSelectedItemsCollection(UltraListView owner) { this.owner = owner; }
+
+        public int Count { get { return owner.Inner.SelectedItems.Count; } }
+        public UltraListViewItem this[int index] { get { return (UltraListViewItem)owner.Inner.SelectedItems[index].Tag; } }
+        public UltraListViewItem First { get { return Count > 0 ? this[0] : null; } }
+        public void Clear() { owner.Inner.SelectedItems.Clear(); }
+        public IEnumerator<UltraListViewItem> GetEnumerator()
+        {
+            foreach (ListViewItem item in owner.Inner.SelectedItems)
+                yield return (UltraListViewItem)item.Tag;
+        }
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    public class UltraListViewListSettings
+    {
+        public Size ImageSize { get; set; }
+        public bool MultiColumn { get; set; } = true;
+    }
+
+    public class ItemEventArgs : EventArgs
+    {
+        public ItemEventArgs(UltraListViewItem item) { Item = item; }
+        public UltraListViewItem Item { get; }
+    }
+
+    public class ItemDoubleClickEventArgs : ItemEventArgs
+    {
+        public ItemDoubleClickEventArgs(UltraListViewItem item) : base(item) { }
+    }
+
+    public delegate void ItemDoubleClickEventHandler(object sender, ItemDoubleClickEventArgs e);
 
     public class UltraListViewSubItemColumnsCollection : List<UltraListViewSubItemColumn> { }
 
@@ -105,6 +159,9 @@ namespace Infragistics.Win.UltraWinListView
         public UltraListView()
         {
             Items = new UltraListViewItemsCollection(this);
+            SelectedItems = new UltraListViewSelectedItemsCollection(this);
+            Inner.DoubleClick += (s, e) => { OnDoubleClick(e); if (SelectedItems.First != null) ItemDoubleClick?.Invoke(this, new ItemDoubleClickEventArgs(SelectedItems.First)); };
+            Inner.KeyUp += (s, e) => OnKeyUp(e);
             Inner.ItemCheck += (s, e) =>
             {
                 UltraListViewItem item = (UltraListViewItem)Inner.Items[e.Index].Tag;
@@ -115,13 +172,22 @@ namespace Infragistics.Win.UltraWinListView
         }
 
         public UltraListViewItemsCollection Items { get; private set; }
+        public UltraListViewSelectedItemsCollection SelectedItems { get; private set; }
+        public UltraListViewListSettings ViewSettingsList { get; } = new UltraListViewListSettings();
+        public ScrollBarLook ScrollBarLook { get; } = new ScrollBarLook();
+        public DefaultableBoolean GroupHeadersVisible { get; set; }
+        public event ItemDoubleClickEventHandler ItemDoubleClick;
         public UltraListViewMainColumn MainColumn { get; } = new UltraListViewMainColumn();
         public UltraListViewSubItemColumnsCollection SubItemColumns { get; } = new UltraListViewSubItemColumnsCollection();
         public UltraListViewItemSettings ItemSettings { get; } = new UltraListViewItemSettings();
         public UltraListViewDetailsSettings ViewSettingsDetails { get; } = new UltraListViewDetailsSettings();
         public DefaultableBoolean UseFlatMode { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
-        public UltraListViewStyle View { get; set; }
+        public UltraListViewStyle View
+        {
+            get { return Inner.View == System.Windows.Forms.View.Details ? UltraListViewStyle.Details : UltraListViewStyle.List; }
+            set { Inner.View = value == UltraListViewStyle.Details ? System.Windows.Forms.View.Details : System.Windows.Forms.View.List; }
+        }
         public event ItemCheckStateChangedEventHandler ItemCheckStateChanged;
 
         public void BeginInit() { initializing = true; }
@@ -136,6 +202,8 @@ namespace Infragistics.Win.UltraWinListView
             foreach (UltraListViewSubItemColumn column in SubItemColumns)
                 Inner.Columns.Add(column.Text ?? column.Key, column.Width);
             Inner.CheckBoxes = ViewSettingsDetails.CheckBoxStyle != CheckBoxStyle.None;
+            Inner.MultiSelect = ItemSettings.SelectionType == SelectionType.Extended;
+            Inner.HideSelection = ItemSettings.HideSelection;
             Inner.FullRowSelect = ViewSettingsDetails.FullRowSelect;
             Inner.AllowColumnReorder = ViewSettingsDetails.AllowColumnMoving;
             if (ViewSettingsDetails.AutoFitColumns == AutoFitColumns.ResizeAllColumns)
