@@ -403,7 +403,7 @@ namespace Dorrezo.Evlerio.Module.Communication
             return result;
         }
 
-        protected void InitCommunicationCommands(Document document)
+        protected void InitCommunicationCommands(Dorrezo.Evlerio.Client.DocumentView.Document document)
         {
         }
 

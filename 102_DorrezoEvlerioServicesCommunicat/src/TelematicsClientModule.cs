@@ -97,7 +97,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule
             Storage<Dorrezo.Communication.Data.AllergyObservation.AllergyObservation> allergyStorage = new Storage<Dorrezo.Communication.Data.AllergyObservation.AllergyObservation>(patientId, telematicsContainer, Dorrezo.Communication.Data.HealthRecordEntryType.Allergy);
             Storage<Dorrezo.Communication.Data.DocumentInfo> documentStorage = new Storage<Dorrezo.Communication.Data.DocumentInfo>(patientId, telematicsContainer, Dorrezo.Communication.Data.HealthRecordEntryType.Document);
             Storage<Dorrezo.Communication.Data.BloodPressure> bloodPressureStorage = new Storage<Dorrezo.Communication.Data.BloodPressure>(patientId, telematicsContainer, Dorrezo.Communication.Data.HealthRecordEntryType.BloodPressure);
-            Storage<Dorrezo.Communication.Data.Temperature> temperatureStorage = new Storage<Dorrezo.Communication.Data.Temperature>(patientId, telematicsContainer, Dorrezo.Communication.Data.HealthRecordEntryType.Temperature);
+            Storage<Dorrezo.Communication.Data.Temperature> temperatureStorage = new Storage<Dorrezo.Communication.Data.Temperature>(patientId, telematicsContainer, Dorrezo.Communication.Data.HealthRecordEntryType.Temparature);
 
             // resolver
 

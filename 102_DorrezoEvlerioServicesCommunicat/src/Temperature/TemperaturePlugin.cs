@@ -141,7 +141,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.Temperature
 		{
 			get
 			{
-				return HealthRecordEntryType.Temperature;
+				return HealthRecordEntryType.Temparature;
 			}
 		}
 

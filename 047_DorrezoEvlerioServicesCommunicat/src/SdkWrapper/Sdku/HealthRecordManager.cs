@@ -293,7 +293,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                             clause = _Platform.QueryManager.NewClause(ClauseBloodPressure);
                             break;
 
-                        case HealthRecordEntryType.Temperature:
+                        case HealthRecordEntryType.Temparature:
                             clause = _Platform.QueryManager.NewClause(ClauseTemperature);
                             break;
 
@@ -384,7 +384,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                             list.Add(heEntry);
                         }
                     }
-                    else if (What == HealthRecordEntryType.Temperature)
+                    else if (What == HealthRecordEntryType.Temparature)
                     {
                         foreach (ObservationView sdkEntry in sdkEntries)
                         {
