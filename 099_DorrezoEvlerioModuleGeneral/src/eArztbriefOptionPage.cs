@@ -12,6 +12,7 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Beo.Common;
 using SOLVORO.Evlerio.Services.Communication.Contract;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.General
 {

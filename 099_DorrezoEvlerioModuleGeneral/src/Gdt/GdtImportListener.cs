@@ -18,6 +18,7 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
     using Dorrezo.Evlerio.Security;
     using Dorrezo.Evlerio.Services.PropertyService.Common;
     using Dorrezo.Common;
+    using SR = Dorrezo.Evlerio.Module.General.SR;
 
     /// <summary>
     /// Subscribes to GDT messages under the "Action" key. It handles only one procedure at a time,

@@ -21,6 +21,7 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
 
     using Dorrezo.Common;
     using static Dorrezo.Evlerio.Client.AppRuntime;
+    using SR = Dorrezo.Evlerio.Module.General.SR;
 
     /// <summary>
     /// Static helpers that turn an external message into import parameters, parsed data, a patient,

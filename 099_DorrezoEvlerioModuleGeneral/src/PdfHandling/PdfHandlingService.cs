@@ -20,6 +20,7 @@ using Dorrezo.Common.Services;
 using Dorrezo.Common.Util;
 using Vintasoft.Imaging;
 using Vintasoft.Imaging.Pdf.Print;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.General.PdfHandling
 {

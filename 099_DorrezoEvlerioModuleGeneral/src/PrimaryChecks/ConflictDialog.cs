@@ -12,6 +12,7 @@ namespace Dorrezo.Evlerio.Module.General.PrimaryChecks
 	using Dorrezo.Evlerio.Client.Dialogs;
 	using Dorrezo.Evlerio.Security;
 	using Dorrezo.Evlerio.Module.General.DbVersion;
+	using SR = Dorrezo.Evlerio.Module.General.SR;
 
 	/// <summary>
 	/// Summary description for ConflictDialog.

@@ -9,6 +9,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
   using Dorrezo.Evlerio.Services.Printing.UI.Contract;
   using Dorrezo.Common;
   using Dorrezo.Common.Diagnostics;
+  using SR = Dorrezo.Evlerio.Module.General.SR;
 
   public class PrinterProfilesSettingsService : IPrinterProfilesSettingsService
   {
