@@ -13,6 +13,7 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Security.S3C;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Services.Medication.MedicationRebates.Contract;
+using IPackageDataLookup = Dorrezo.Evlerio.Services.Medication.MedicationRebates.Contract.IPackageDataLookup;
 using Dorrezo.Common.Services;
 using System.Windows.Forms.VisualStyles;
 using Infragistics.Win.UltraWinToolTip;

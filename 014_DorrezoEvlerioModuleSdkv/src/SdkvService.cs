@@ -6,7 +6,6 @@ using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Beo.Sdkv;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using System.Windows.Forms;
-using Dorrezo.Evlerio.Client.Controls;
 using LegacySdkvService = Dorrezo.Evlerio.Services.Legacy.Contract.SDKV.ISdkvService;
 using CommonServiceManager = Dorrezo.Common.Services.ServiceManager;
 
