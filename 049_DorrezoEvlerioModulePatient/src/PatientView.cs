@@ -14,9 +14,6 @@ using Dorrezo.Evlerio.Client.Services;
 using static Dorrezo.Evlerio.Client.AppRuntime;
 
 using Dorrezo.Evlerio.DataExchange.Xdt.Gdt;
-using DORREZO.Evlerio.DataExchange.Xdt.Gdt.GdtVers2;
-using DORREZO.Evlerio.DataExchange.Xdt.Gdt.GdtVers2.Base;
-using DORREZO.Evlerio.DataExchange.Xdt.Gdt.GdtVers2.M_MedikamentenLeistungsliste;
 
 using Dorrezo.Evlerio.Module.Patient.PatientManagement;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
@@ -542,21 +539,6 @@ namespace Dorrezo.Evlerio.Module.Patient {
 
         private bool _Disposed = false;
 
-        /// <summary>
-        /// The _Disposed flag makes repeated Dispose calls skip both the component disposal and the
-        /// base call.
-        /// </summary>
-        protected override void Dispose(bool disposing) {
-            if (!_Disposed) {
-                if (disposing) {
-                    if (components != null) {
-                        components.Dispose();
-                    }
-                }
-                base.Dispose(disposing);
-                _Disposed = true;
-            }
-        }
 
         #endregion
 
