@@ -64,12 +64,12 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation
 
       private void InitDocumentationIntervalOs()
       {
-         this.rbDocIntervalQuartal.Tag = DocumentationInterval.ThreeMonth;
-         this.rbDocIntervalHalfYear.Tag = DocumentationInterval.SixthMonth;
+         this.rbDocIntervalQuartal.Tag = DocumentationInterval.Quartal;
+         this.rbDocIntervalHalfYear.Tag = DocumentationInterval.HalfYear;
 
-         // Any value other than ThreeMonth checks the half-year button. Its handler then stores
-         // SixthMonth, so an unset interval is saved as six months on load.
-         if (_Documentation.DocumentationInterval == DocumentationInterval.ThreeMonth)
+         // Any value other than Quartal checks the half-year button. Its handler then stores
+         // HalfYear, so an unset interval is saved as six months on load.
+         if (_Documentation.DocumentationInterval == DocumentationInterval.Quartal)
          {
             this.rbDocIntervalQuartal.Checked = true;
          }

@@ -102,7 +102,7 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation {
 
             // The active child window serves as the window context; when it is null, the service
             // throws ArgumentNullException.
-            service.ShowNewHypertoniaDocumentation(AppRuntime.LayoutManager.ActiveChildWindow);
+            service.ShowNewHypertoniaDocumentation(AppRuntime.LayoutManager.ActiveChildWindow as System.Windows.Forms.IWin32Window);
         }
         #endregion Command Events
 

@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Client.Services
     /// <summary>
     /// Contract for creating, showing, printing and deleting hypertension documentation records.
     /// </summary>
-    public interface IHypertoniaService : ICommonService
+    public interface IHypertoniaService : IService, ICommonService
     {
         void ShowNewHypertoniaDocumentation(IWin32Window windowContext);
 

@@ -55,6 +55,8 @@ namespace Infragistics.Win.Misc
     {
         public Appearance Appearance { get; set; } = new Appearance();
         public Appearance HeaderAppearance { get; set; } = new Appearance();
+        /// <summary>Whether the box is drawn with the operating system's theme; plain group boxes are.</summary>
+        public bool SupportThemes { get; set; } = true;
         protected override void OnCreateControl() { base.OnCreateControl(); Appearance.ApplyTo(this); }
     }
 

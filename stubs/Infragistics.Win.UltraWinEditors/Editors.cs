@@ -273,10 +273,18 @@ namespace Infragistics.Win.UltraWinEditors
     /// <summary>A check editor on a CheckBox.</summary>
     public class UltraCheckEditor : UltraEditorBase<CheckBox>
     {
-        public UltraCheckEditor() { Editor.CheckedChanged += (s, e) => { CheckedChanged?.Invoke(this, e); OnValueChanged(e); }; }
+        public UltraCheckEditor()
+        {
+            Editor.CheckedChanged += (s, e) => { CheckedChanged?.Invoke(this, e); OnValueChanged(e); };
+            Editor.CheckStateChanged += (s, e) => AfterCheckStateChanged?.Invoke(this, e);
+        }
         public bool Checked { get { return Editor.Checked; } set { Editor.Checked = value; } }
         public CheckState CheckState { get { return Editor.CheckState; } set { Editor.CheckState = value; } }
+        /// <summary>Where the check box stands in the control.</summary>
+        public ContentAlignment CheckAlign { get { return Editor.CheckAlign; } set { Editor.CheckAlign = value; } }
         public event EventHandler CheckedChanged;
+        /// <summary>Raised after the check state changed.</summary>
+        public event Infragistics.Win.CheckEditor.AfterCheckStateChangedHandler AfterCheckStateChanged;
     }
 
     /// <summary>A number editor on a NumericUpDown.</summary>

@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Beo.HypertoniaDocumentation
         {
         }
 
-        public CarePlan(bool maintainAlimentation, bool improveAlimentation, bool maintainMovementactivity, bool improveMovementActivity, bool maintainBloodPressure, bool improveBloodPressure, bool giveUpSmoking)
+        public CarePlan(bool maintainAlimentation, bool improveAlimentation, bool maintainMovementactivity, bool improveMovementActivity, bool maintainBloodPressure, bool improveBloodPressure, bool? giveUpSmoking)
         {
             MaintainAlimentation = maintainAlimentation;
             ImproveAlimentation = improveAlimentation;
@@ -21,7 +21,8 @@ namespace Dorrezo.Evlerio.Beo.HypertoniaDocumentation
             GiveUpSmoking = giveUpSmoking;
         }
 
-        public bool GiveUpSmoking { get; set; }
+        /// <summary>Null while the question is not answered.</summary>
+        public bool? GiveUpSmoking { get; set; }
         public bool ImproveAlimentation { get; set; }
         public bool ImproveBloodPressure { get; set; }
         public bool ImproveMovementActivity { get; set; }
