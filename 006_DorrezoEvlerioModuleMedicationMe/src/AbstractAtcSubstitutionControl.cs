@@ -19,7 +19,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
     /// looks. A double click or Enter on a row accepts its package.
     /// </summary>
     [ToolboxItem(false)]
-    public class AbstractAtcSubstitutionControl : UserControl, ISubstitutionControl, IInitialPackageControl
+    public class AbstractAtcSubstitutionControl : UserControl, ISubstitutionControl, IInitialPackageControl, IEquivalentPackagesControl
     {
         private static readonly string[] OptionalColumns = { "packageamount", "agentamount", "fixedprice", "copayment", "priscuslist" };
 
@@ -84,6 +84,17 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
         public void Load(PackageData initialPackage)
         {
             _InitialPackage = initialPackage;
+        }
+
+        /// <summary>Shows the packages equivalent to the initial one: that substitution alone.</summary>
+        public void Load(Substitution equivalentPackage)
+        {
+            Clear();
+            if (equivalentPackage != null)
+            {
+                Add(equivalentPackage);
+            }
+            DisplayContent();
         }
 
         public void Clear()

@@ -14,6 +14,7 @@ using Dorrezo.Evlerio.Security.S3C;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Services.Medication.MedicationRebates.Contract;
 using IPackageDataLookup = Dorrezo.Evlerio.Services.Medication.MedicationRebates.Contract.IPackageDataLookup;
+using ServiceManager = Dorrezo.Evlerio.Client.Services.ServiceManager;
 using Dorrezo.Common.Services;
 using System.Windows.Forms.VisualStyles;
 using Infragistics.Win.UltraWinToolTip;
@@ -374,7 +375,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
 
         public bool InitContent()
         {
-            return InitContent(ServiceManager.GetService<ICatalogsService>());
+            return InitContent(Dorrezo.Common.Services.ServiceManager.GetService<ICatalogsService>());
         }
 
         /// <summary>

@@ -10,6 +10,7 @@ using Dorrezo.Evlerio.Security.S3C;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Services.Medication.MedicationRebates.Contract;
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
+using ResultCode = Dorrezo.Evlerio.Services.Medication.MedicationRebates.Contract.ResultCode;
 using Dorrezo.Evlerio.Win;
 using Infragistics.Win.Misc.CommonControls;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
