@@ -28,7 +28,6 @@ using Dorrezo.Common;
 using Dorrezo.Common.Collections;
 using Dorrezo.Common.Cryptography;
 using Dorrezo.Common.Services;
-using Dorrezo.Evlerio.Services.Communication.Contract;
 using SOLVORO.Evlerio.Services.Communication.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Phr;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
