@@ -447,13 +447,13 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
             {
                 using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
                 {
-                    // Hzv and Fav enrolments go through the general create call; every other type
+                    // HzV and FaV enrolments go through the general create call; every other type
                     // is stored through the S3C call.
-                    if (participation.TypeOfParticipation == ParticipationType.Hzv || participation.TypeOfParticipation == ParticipationType.Fav)
+                    if (participation.TypeOfParticipation == ParticipationType.HzV || participation.TypeOfParticipation == ParticipationType.FaV)
                     {
                         return service.CreatePatientParticipation(participation);
                     }
-                    // Every type other than Hzv and Fav goes to the S3C create; any exception
+                    // Every type other than HzV and FaV goes to the S3C create; any exception
                     // gives -1.
                     return service.CreateS3CPatientParticipation(participation);
                 }
@@ -473,10 +473,10 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
             {
                 using (Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ContractManagement.IContractManagementService>())
                 {
-                    // Hzv and Fav enrolments use the general update; all other types use the S3C
+                    // HzV and FaV enrolments use the general update; all other types use the S3C
                     // update. Any failure is swallowed, so callers get no sign that the save did
                     // not happen.
-                    if (participation.TypeOfParticipation == ParticipationType.Hzv || participation.TypeOfParticipation == ParticipationType.Fav)
+                    if (participation.TypeOfParticipation == ParticipationType.HzV || participation.TypeOfParticipation == ParticipationType.FaV)
                     {
                         service.UpdatePatientParticipation(participation);
                     }
@@ -614,7 +614,7 @@ namespace Dorrezo.Evlerio.Module.ContractManagement
                 {
                     // The type decides which delete call is used; both record the current time as
                     // the time of deletion.
-                    if (participation.TypeOfParticipation == ParticipationType.Hzv || participation.TypeOfParticipation == ParticipationType.Fav)
+                    if (participation.TypeOfParticipation == ParticipationType.HzV || participation.TypeOfParticipation == ParticipationType.FaV)
                     {
                         service.DeletePatientParticipation(participation.PatientParticipationId, DateTime.Now);
                     }

@@ -6,6 +6,7 @@ namespace Dorrezo.Evlerio.Services.Communications.Pxs.ClientModule {
     using Dorrezo.Common;
     using Dorrezo.Common.Diagnostics;
     using Dorrezo.Common.Services;
+    using ServiceManager = Dorrezo.Common.Services.ServiceManager;
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;

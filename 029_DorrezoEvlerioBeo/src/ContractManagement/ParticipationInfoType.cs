@@ -35,6 +35,18 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
     /// Behandlerinformation
     /// </summary>
     [DisplayText("Arztwechsel beantragt")]
-    PhysicianAlternation
+    PhysicianAlternation,
+
+    /// <summary>
+    /// Beendet durch Kündigung des Behandlers
+    /// </summary>
+    [DisplayText("Kündigung durch Behandler")]
+    CareProviderCancellation,
+
+    /// <summary>
+    /// Beendet durch Kündigung des Patienten
+    /// </summary>
+    [DisplayText("Kündigung durch Patient")]
+    PatientCancellation
   }
 }

@@ -42,6 +42,16 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
     /// <summary>
     /// Anmeldung zur HAP wird storniert
     /// </summary>
-    Cancelled
+    Cancelled,
+
+    /// <summary>
+    /// Einwilligung ist vergangen (nach Datum; Ende vor heute)
+    /// </summary>
+    Past,
+
+    /// <summary>
+    /// Einwilligung ist gegenwärtig (nach Datum; heute zwischen Beginn und Ende)
+    /// </summary>
+    Present
   }
 }

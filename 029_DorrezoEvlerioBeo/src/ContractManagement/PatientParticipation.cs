@@ -40,8 +40,16 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
         public Dorrezo.Evlerio.Beo.ContractManagement.ParticipationInfoType ParticipationInfo { get; set; }
         public System.DateTime? ParticipationRequested { get; set; }
         public System.DateTime? ParticipationUntil { get; set; }
-        public bool ParticipationValidAt(System.DateTime p0) { throw new NotImplementedException(); }
-        public System.DateTime PatientCancellationDate { get; set; }
+        /// <summary>
+        /// Valid on a day from the start day through the end day (both included); without a start
+        /// the enrolment has not begun, without an end it is open.
+        /// </summary>
+        public bool ParticipationValidAt(System.DateTime date)
+        {
+            return ParticipationFrom.HasValue && ParticipationFrom.Value.Date <= date.Date
+                && (!ParticipationUntil.HasValue || ParticipationUntil.Value.Date >= date.Date);
+        }
+        public System.DateTime? PatientCancellationDate { get; set; }
         public long PatientId { get; set; }
         public long PatientParticipationId { get; set; }
         public string PhysicianAlternation { get; set; }

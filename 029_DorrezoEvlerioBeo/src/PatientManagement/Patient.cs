@@ -61,6 +61,16 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Gender { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation> GetActiveParticipations() { throw new NotImplementedException(); }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation> GetActiveParticipations(long p0) { throw new NotImplementedException(); }
+        /// <summary>
+        /// The enrolments the patient holds (Participations) for the cost center that are valid on
+        /// the given day; an empty list when none are loaded.
+        /// </summary>
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation> GetActiveParticipations(long costCenterId, System.DateTime date)
+        {
+            if (Participations == null)
+                return new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation>();
+            return Participations.FindAll(p => p != null && p.CostCenterId == costCenterId && p.ParticipationValidAt(date));
+        }
         public virtual int GetAgeAtSpecificDate(System.DateTime p0) { throw new NotImplementedException(); }
         public virtual object GetAlternateCityforDynforms(bool p0, int p1) { throw new NotImplementedException(); }
         public virtual string GetAlternativeStreetAddressForDynForms(int p0) { throw new NotImplementedException(); }

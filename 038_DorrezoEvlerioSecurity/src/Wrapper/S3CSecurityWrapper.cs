@@ -24,6 +24,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         CareProvider = 3,
         Patient = 4,
         Resident = 5,
+        // Hausarzt- and Facharzt-centred care contracts (as ContractType HzV, FaV).
+        HzV = 6,
+        FaV = 7,
         Undefined = -1
     }
     
