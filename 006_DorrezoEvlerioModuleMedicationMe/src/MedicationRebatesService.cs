@@ -210,11 +210,11 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
                     // delete package from response packages to not to expose selected in MRS (because in cases where Dialog was closed
                     // while session still was active this would cause errors).
                     if (string.IsNullOrEmpty(initialEvlerioPackage.FirstATCCode)) return;
-                    // A cancelled package leaves State as CancelledByUserInteraction. Later
+                    // A cancelled package leaves State as CanceledByUser. Later
                     // packages are still processed, but ProcessRebates turns the whole result into
                     // ServerError, because only Success passes its check.
                     response.Packages.Data[responsePackageIndex] = null;
-                    response.State = ResultCode.CancelledByUserInteraction;
+                    response.State = ResultCode.CanceledByUser;
                 }
             }
         }
@@ -227,7 +227,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
         {
             ProcessRebatesResponse response = new ProcessRebatesResponse();
             response.Packages = request.Packages;
-            response.State = ResultCode.Success;
+            response.State = ResultCode.Succeeded;
 
             for (int i = 0; i < response.Packages.Count; i++)
             {
@@ -253,9 +253,9 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
                 Guard.ArgumentNotNull(serviceContext, "serviceContext");
 
                 ret = ProcessRebatesInternal(request, serviceContext);
-                // Any state other than Success, including CancelledByUserInteraction, is turned
-                // into ServerError by the catch below.
-                if (ret == null || ret.State != ResultCode.Success)
+                // Any state other than Succeeded, including CanceledByUser, is turned
+                // into UnhandledException by the catch below.
+                if (ret == null || ret.State != ResultCode.Succeeded)
                 {
                     throw new InvalidOperationException("error while processing medication rebates");
                 }
@@ -263,12 +263,12 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
             catch (ArgumentException ae)
             {
                 ret.ErrorMessage = ae.Message;
-                ret.State = ResultCode.ApplicationError;
+                ret.State = ResultCode.InvalidRequest;
             }
             catch (Exception e)
             {
                 ret.ErrorMessage = e.Message;
-                ret.State = ResultCode.ServerError;
+                ret.State = ResultCode.UnhandledException;
             }
 
             return ret;
@@ -292,7 +292,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
                 return new ProcessRebatesResponse
                 {
                     Packages = new PackageDataResult(),
-                    State = ResultCode.Success
+                    State = ResultCode.Succeeded
                 };
             }
 
@@ -306,7 +306,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
                 return new ProcessRebatesResponse
                 {
                     Packages = request.Packages,
-                    State = ResultCode.Success
+                    State = ResultCode.Succeeded
                 };
             }
 
@@ -333,7 +333,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
                 return new ProcessRebatesResponse
                 {
                     Packages = request.Packages,
-                    State = ResultCode.Success // => return, no rebated packages ...
+                    State = ResultCode.Succeeded // => return, no rebated packages ...
                 };
             }
 

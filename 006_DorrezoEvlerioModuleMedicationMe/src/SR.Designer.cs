@@ -143,6 +143,16 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap LogoAOKBAWUEHZV {
+            get {
+                object obj = ResourceManager.GetObject("LogoAOKBAWUEHZV", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap Logo_HausarztPLUS {
             get {
                 object obj = ResourceManager.GetObject("Logo_HausarztPLUS", resourceCulture);
@@ -213,6 +223,24 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates {
         internal static string RebatesProgessInfoBelin {
             get {
                 return ResourceManager.GetString("RebatesProgessInfoBelin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to rationale Pharmakotherapie.
+        /// </summary>
+        internal static string RebatesView_Title {
+            get {
+                return ResourceManager.GetString("RebatesView_Title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to AOK Baden-Württemberg Hausarztvertrag.
+        /// </summary>
+        internal static string RebatesView_TitleCalleZo {
+            get {
+                return ResourceManager.GetString("RebatesView_TitleCalleZo", resourceCulture);
             }
         }
         

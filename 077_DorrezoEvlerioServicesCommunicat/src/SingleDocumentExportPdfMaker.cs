@@ -12,6 +12,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Text;
+using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 
 namespace Dorrezo.Evlerio.Services.Communication.Telematics
 {
@@ -154,7 +155,7 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics
             iTextSharp.text.Image img;
             // add logo
             p = new Paragraph();
-            img = iTextSharp.text.Image.GetInstance(IR.DORREZO_Logo_RGB_140, System.Drawing.Imaging.ImageFormat.Jpeg);
+            img = GetPdfImage(IR.DORREZO_Logo_RGB_140, System.Drawing.Imaging.ImageFormat.Jpeg);
             img.Alignment = iTextSharp.text.Element.ALIGN_RIGHT;
             p.Add(img);
             if (this._IncludeDescriptions)
@@ -310,7 +311,7 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics
 
             // The form is disposed right after rendering; the returned images still have to be
             // disposed below.
-            using (IServerForm formFiller = factoryService.LoadForm(From.PhrRecordId(recordEntry.IdEntry)))
+            using (IClientForm formFiller = factoryService.LoadForm(From.PhrRecordId(recordEntry.IdEntry)))
             {
                 images = formFiller.ToImage();
             }
@@ -326,7 +327,7 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics
 
                     System.Drawing.Image netImage = image;
                     iTextSharp.text.Image picture =
-                                    iTextSharp.text.Image.GetInstance(netImage, System.Drawing.Imaging.ImageFormat.Png);
+                                    GetPdfImage(netImage, System.Drawing.Imaging.ImageFormat.Png);
 
                     //show the image on the pdf canvas
 
@@ -578,6 +579,19 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics
             int typeValue = (int)entryType;
             return typeValue == 2 || typeValue == 7 || (typeValue >= 12 && typeValue <= 13) || typeValue == 19
                 || (typeValue >= 41 && typeValue <= 60) || (typeValue >= 69 && typeValue <= 70);
+        }
+
+        /// <summary>
+        /// The PDF library reads images from their encoded bytes: the image is encoded in the given
+        /// format first.
+        /// </summary>
+        private static iTextSharp.text.Image GetPdfImage(System.Drawing.Image image, ImageFormat format)
+        {
+            using (MemoryStream stream = new MemoryStream())
+            {
+                image.Save(stream, format);
+                return iTextSharp.text.Image.GetInstance(stream.ToArray());
+            }
         }
 
     }

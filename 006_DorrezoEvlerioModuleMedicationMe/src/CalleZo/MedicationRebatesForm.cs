@@ -8,6 +8,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates.CalleZo
 	using Dorrezo.Evlerio.Client.UI;
 	using Dorrezo.Evlerio.Services.Medication;
 	using Dorrezo.Evlerio.Client;
+	using SR = Dorrezo.Evlerio.Module.Medication.MedicationRebates.SR;
 
 	/// <summary>
 	/// Implementation of the Medication Rebates Base Form for VALRODEX BW

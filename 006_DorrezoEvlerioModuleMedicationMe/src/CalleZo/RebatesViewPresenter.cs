@@ -6,6 +6,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates.CalleZo
 	using Dorrezo.Evlerio.Client.UI;
 	using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 	using Dorrezo.Evlerio.Services.Medication.MedicationRebates.Contract;
+	using SR = Dorrezo.Evlerio.Module.Medication.MedicationRebates.SR;
 
 	/// <summary>
 	/// Impolementation of the Rebates View Presenter for VALRODEX Baden-Württemberg

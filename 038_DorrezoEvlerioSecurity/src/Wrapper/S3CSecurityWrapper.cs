@@ -27,6 +27,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         // Hausarzt- and Facharzt-centred care contracts (as ContractType HzV, FaV).
         HzV = 6,
         FaV = 7,
+        // Any other contract (the catalogue's default substitution path).
+        OTHER = 8,
         Undefined = -1
     }
     
