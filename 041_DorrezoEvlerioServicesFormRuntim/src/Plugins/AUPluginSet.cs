@@ -1714,7 +1714,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         /// </summary>
         private eAUDocument Build_eAU(IComponentQueryable args, BindingContext bindingContext, SignedDocumentContainer container)
         {
-            AUTypus auTypus = AUTypus.Dummy_NICHT_VERWENDEN;
+            AUTypus auTypus = AUTypus.Undefined;
 
             bool erstbescheinigung = args.FindByIdAndCast<RadioButton>(ErstbescheinigungRadioButtonIdentifier).Checked;
             bool isENDbescheinigung = args.FindByIdAndCast<CheckBox>(EndbescheinigungCheckBoxIdentifier).Checked;
@@ -1724,19 +1724,19 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             {
                 if (isENDbescheinigung)
                 {
-                    auTypus = AUTypus.AU_Erstbescheinigung_Endbescheinigung;
+                    auTypus = AUTypus.ERST_END;
                 }
                 else
                 {
-                    auTypus = AUTypus.AU_Erstbescheinigung;
+                    auTypus = AUTypus.ERST;
                 }
             }
             else if (isENDbescheinigung)
             {
-                auTypus = AUTypus.AU_Endbescheinigung;
+                auTypus = AUTypus.FOLGE_END;
             }
             else {
-                auTypus = AUTypus.AU_Folgebescheinigung;
+                auTypus = AUTypus.FOLGE;
             }
 
             DateTime? Ausstellungsdatum = args.FindByIdAndCast<DateTimePicker>("Datum").SelectedDate;
@@ -1984,7 +1984,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
             if (schein is BGSchein)
             {
-                dimCoverage.VersicherungsArt = PayorType.Unfallkasse;
+                dimCoverage.VersicherungsArt = PayorType.UK;
 
                 var bgSchein = (BGSchein)schein;
                 // A BG schein takes its IK and name from the BG contact, but only when exactly one
@@ -2014,11 +2014,11 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             {
                 switch (kvk?.GetKTArt((int)schein.FK4106) ?? KostentraegerArt.Unbekannt)
                 {
-                    case KostentraegerArt.AllgOrtsKK: dimCoverage.VersicherungsArt = PayorType.Krankenkasse; break;
+                    case KostentraegerArt.AllgOrtsKK: dimCoverage.VersicherungsArt = PayorType.GKV; break;
                     case KostentraegerArt.Ersatzkasse:
-                    case KostentraegerArt.BetriebsKK: dimCoverage.VersicherungsArt = PayorType.Berufsgenossenschaft; break;
+                    case KostentraegerArt.BetriebsKK: dimCoverage.VersicherungsArt = PayorType.BG; break;
                     case KostentraegerArt.InnungsKK: dimCoverage.VersicherungsArt = PayorType.PKV; break;
-                    default: dimCoverage.VersicherungsArt = PayorType.Unbekannt; break;
+                    default: dimCoverage.VersicherungsArt = PayorType.Undefined; break;
                 }
             }
             // The insured status defaults to 1. A non-numeric status makes TryParse set it to 0.

@@ -2000,7 +2000,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                         break;
                     case KostentraegerArt.ARGE:
                     case KostentraegerArt.SKT:
-                        result.VersicherungsArt = PayorType.SK;
+                        result.VersicherungsArt = PayorType.SKT;
                         break;
                     case KostentraegerArt.GKV:
                         result.VersicherungsArt = PayorType.GKV;
