@@ -1,5 +1,6 @@
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 {
+    using SR = Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.SR;
     using Dorrezo.Fxr;
     using Dorrezo.Fxr.Elements;
     using Dorrezo.Fxr.Extensibility;

@@ -1,5 +1,6 @@
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 {
+    using SR = Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.SR;
     using System;
     using System.Globalization;
     using System.IO;
