@@ -1,3 +1,4 @@
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;

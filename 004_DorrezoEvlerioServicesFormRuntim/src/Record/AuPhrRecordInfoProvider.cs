@@ -1,5 +1,6 @@
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
 {
+    using IPatientManagementService = Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService;
     using Dorrezo.Evlerio.Beo.Analyses;
     using Dorrezo.Evlerio.Beo.HausarztPlus;
     using Dorrezo.Evlerio.Beo.Phr;

@@ -4,6 +4,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
     using global::Dorrezo.Common;
     using global::Dorrezo.Fxr;
     using global::Dorrezo.Fxr.Elements;
+    using SR = Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.SR;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;

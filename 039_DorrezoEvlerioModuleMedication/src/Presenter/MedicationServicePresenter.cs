@@ -1,5 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Medication.Presenter
 {
+	using SR = Dorrezo.Evlerio.Module.Medication.SR;
 	using System;
 	using System.Windows.Forms;
 

@@ -1,3 +1,4 @@
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;

@@ -1,5 +1,6 @@
 #region using directives
 
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 using Dorrezo.Evlerio.Beo.Medication;
 using Dorrezo.Evlerio.Client.Services;

@@ -1,3 +1,4 @@
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,3 +1,4 @@
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;

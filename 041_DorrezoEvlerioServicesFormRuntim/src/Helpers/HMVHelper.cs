@@ -1,3 +1,4 @@
+using IPatientManagementService = Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -168,7 +168,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             return barcode;
         }
 
-        private string getPatientDataTyp2(FormEventArgs args, bool WithTab, bool undef, bool dismissSex = false)
+        private string getPatientDataTyp2(FormEventArgs args, bool WithTab, bool undef = false, bool dismissSex = false)
         {
             string barcode = string.Empty;
 
@@ -278,7 +278,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         }
 
         private string getStandardBarcode1(FormEventArgs args, string formularCode, string extension, string version,
-            string dateField, bool withTab, bool longKVKFormat, bool showAnforderungsIdent = false, string anforderungsIdent = "")
+            string dateField, bool withTab, bool longKVKFormat = false, bool showAnforderungsIdent = false, string anforderungsIdent = "")
         {
             string barcode = string.Empty;
             barcode += ConvertField(formularCode, 2, withTab);

@@ -33,6 +33,13 @@ using Dorrezo.Common.Util;
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 {
     using Medication = Dorrezo.Fxr.Elements.Medication;
+    using TextBox = Dorrezo.Fxr.Elements.TextBox;
+    using Label = Dorrezo.Fxr.Elements.Label;
+    using CheckBox = Dorrezo.Fxr.Elements.CheckBox;
+    using RadioButton = Dorrezo.Fxr.Elements.RadioButton;
+    using Button = Dorrezo.Fxr.Elements.Button;
+    using DateTimePicker = Dorrezo.Fxr.Elements.DateTimePicker;
+    using IPatientManagementService = Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService;
 
 	/// <summary>
 	/// This is the plug-in set for eRezept.

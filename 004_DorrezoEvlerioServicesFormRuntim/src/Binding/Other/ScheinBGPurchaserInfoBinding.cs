@@ -1,3 +1,4 @@
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 using System.Collections.Generic;
 
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
