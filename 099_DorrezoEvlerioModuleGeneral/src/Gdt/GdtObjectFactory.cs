@@ -14,7 +14,6 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
     using Dorrezo.Evlerio.Client.Security;
     using Dorrezo.Evlerio.Client.Services;
     using Dorrezo.Evlerio.Client.Services.Gdt;
-    using Dorrezo.Evlerio.Module.Patient;
     using Dorrezo.Evlerio.Client.UI;
     using Dorrezo.Evlerio.Client;
     using Dorrezo.Evlerio.DataExchange;
@@ -22,6 +21,7 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
 
     using Dorrezo.Common;
     using static Dorrezo.Evlerio.Client.AppRuntime;
+    using SR = Dorrezo.Evlerio.Module.General.SR;
 
     /// <summary>
     /// Static helpers that turn an external message into import parameters, parsed data, a patient,
