@@ -1,3 +1,4 @@
+using Dsl = Dorrezo.Fxr.Extensibility.Dsl;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

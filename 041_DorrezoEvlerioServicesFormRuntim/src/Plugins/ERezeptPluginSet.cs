@@ -1,3 +1,4 @@
+using Dsl = Dorrezo.Fxr.Extensibility.Dsl;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
 using Dorrezo.Evlerio.Beo.ScheinManagement;

@@ -1,3 +1,4 @@
+using Dsl = Dorrezo.Fxr.Extensibility.Dsl;
 using System;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
