@@ -18,7 +18,7 @@ using Dorrezo.Common.Diagnostics;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 using LegacyMedication = Dorrezo.Evlerio.Services.Legacy.Contract.Medication;
 using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
-using ServiceManager = Dorrezo.Common.Services.ServiceManager;
+using Dorrezo.Evlerio.Security;
 
 namespace Dorrezo.Evlerio.Client.Services.Medication
 {
@@ -66,12 +66,12 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
 
         private static LegacyMedication.IMedicationService LegacyService
         {
-            get { return ServiceManager.GetService<LegacyMedication.IMedicationService>(); }
+            get { return Dorrezo.Common.Services.ServiceManager.GetService<LegacyMedication.IMedicationService>(); }
         }
 
         private static ICatalogsService CatalogsService
         {
-            get { return ServiceManager.GetService<ICatalogsService>(); }
+            get { return Dorrezo.Common.Services.ServiceManager.GetService<ICatalogsService>(); }
         }
 
         #region Continuous medication
@@ -175,7 +175,7 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
                 response.State = ResultCode.InvalidRequest;
                 return response;
             }
-            response.State = RaisePackagePrescriptionRequested(request.Packages, request.PatientID, PrescriptionRequestType.AmtHo, false)
+            response.State = RaisePackagePrescriptionRequested(request.Packages, request.PatientID, PrescriptionRequestType.AMTHO, false)
                 ? ResultCode.Succeeded : ResultCode.CanceledByUser;
             return response;
         }
@@ -262,7 +262,7 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
 
         public void AddNewSearchWindowToSubView(SubView subView, string key, bool flySearchWindowOut)
         {
-            AddNewSearchWindowToSubView(subView, key, SR.MedicationSearch_Name, SR.MedicationSearch_Name, SR.MedicationSearch_Name, SR.MedicationSearch_Name, flySearchWindowOut);
+            AddNewSearchWindowToSubView(subView, key, Dorrezo.Evlerio.Module.Medication.SR.MedicationSearch_Name, Dorrezo.Evlerio.Module.Medication.SR.MedicationSearch_Name, Dorrezo.Evlerio.Module.Medication.SR.MedicationSearch_Name, Dorrezo.Evlerio.Module.Medication.SR.MedicationSearch_Name, flySearchWindowOut);
         }
 
         /// <summary>
@@ -399,7 +399,7 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
 
         public void HidePrescriptionData(HidePrescriptionDataRequest req)
         {
-            using (IMedicamentPrescriptionService service = ServiceManager.GetService<IMedicamentPrescriptionService>())
+            using (IMedicamentPrescriptionService service = Dorrezo.Common.Services.ServiceManager.GetService<IMedicamentPrescriptionService>())
             {
                 service.HidePrescriptionData(req);
             }
@@ -417,7 +417,7 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
                 return result;
             }
             GetFormularPrescriptionResponse stored;
-            using (IMedicamentPrescriptionService service = ServiceManager.GetService<IMedicamentPrescriptionService>())
+            using (IMedicamentPrescriptionService service = Dorrezo.Common.Services.ServiceManager.GetService<IMedicamentPrescriptionService>())
             {
                 stored = service.GetFormularPrescription(new GetFormularPrescriptionRequest() { ReferenceKey = prescription.FormularInstanceID.Value.ToString() });
             }
@@ -526,7 +526,7 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         {
             get
             {
-                IPatientRecordService phr = ServiceManager.GetService<IPatientRecordService>();
+                IPatientRecordService phr = Dorrezo.Common.Services.ServiceManager.GetService<IPatientRecordService>();
                 return phr != null ? phr.CurrentPatient : null;
             }
         }
@@ -535,7 +535,7 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         {
             get
             {
-                IScheinManagementService scheins = ServiceManager.GetService<IScheinManagementService>();
+                IScheinManagementService scheins = Dorrezo.Common.Services.ServiceManager.GetService<IScheinManagementService>();
                 return scheins != null ? scheins.CurrentSchein : null;
             }
         }
@@ -556,7 +556,7 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
             {
                 request.ScheinId = schein.ScheinId;
             }
-            IUserManagementService users = ServiceManager.GetService<IUserManagementService>();
+            IUserManagementService users = Dorrezo.Common.Services.ServiceManager.GetService<IUserManagementService>();
             if (users != null)
             {
                 CostCenterBase costCenter = users.GetSelectedCostCenter();

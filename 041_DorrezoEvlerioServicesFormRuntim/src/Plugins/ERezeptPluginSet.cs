@@ -34,6 +34,7 @@ using Dorrezo.Common.Util;
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 {
     using Medication = Dorrezo.Fxr.Elements.Medication;
+    using SpecializedStringPart = Evnotor.Utilities.UIConverter.SpecializedStringPart;
     using TextBox = Dorrezo.Fxr.Elements.TextBox;
     using Label = Dorrezo.Fxr.Elements.Label;
     using CheckBox = Dorrezo.Fxr.Elements.CheckBox;
@@ -1323,7 +1324,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                             var allParts = new List<SpecializedStringPart>();
                             // Parts with IsLineEnd force a break after them. The priorities tell
                             // the spreader which parts to keep intact when space runs short.
-                            allParts.Add(new SpecializedStringPart() { StringValue = Menge + arzneimittelName, Priority = SpecializedStringPartPriority.normal, IsLineEnd = false });
+                            allParts.Add(new SpecializedStringPart() { StringValue = Menge + arzneimittelName, Priority = SpecializedStringPartPriority.CanBeShortened, IsLineEnd = false });
 
                             SpecializedStringPart normSizePart = null;
                             switch (normSize)
@@ -1332,7 +1333,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                 case Normgroesse.NA:
                                     break;
                                 default:
-                                    normSizePart = new SpecializedStringPart() { StringValue = normSize.ToString(), SeparatorBefore = " ", Priority = SpecializedStringPartPriority.high, IsLineEnd = true };
+                                    normSizePart = new SpecializedStringPart() { StringValue = normSize.ToString(), SeparatorBefore = " ", Priority = SpecializedStringPartPriority.IsNecessary, IsLineEnd = true };
                                     break;
                             }
 
@@ -1340,7 +1341,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                             {
                                 // The package size ends the line itself only when no norm size
                                 // follows it.
-                                allParts.Add(new SpecializedStringPart() { StringValue = packageSize.ToString(), SeparatorBefore = " / ", Priority = SpecializedStringPartPriority.high, IsLineEnd = normSizePart == null });
+                                allParts.Add(new SpecializedStringPart() { StringValue = packageSize.ToString(), SeparatorBefore = " / ", Priority = SpecializedStringPartPriority.IsNecessary, IsLineEnd = normSizePart == null });
                             }
                             if (normSizePart != null)
                             {
@@ -1348,16 +1349,16 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                             }
                             if (!string.IsNullOrEmpty(Einnahmeplan))
                             {
-                                allParts.Add(new SpecializedStringPart() { StringValue = Einnahmeplan, Priority = SpecializedStringPartPriority.high, IsLineEnd = true });
+                                allParts.Add(new SpecializedStringPart() { StringValue = Einnahmeplan, Priority = SpecializedStringPartPriority.IsNecessary, IsLineEnd = true });
                             }
-                            allParts.Add(new SpecializedStringPart() { StringValue = pznLine.ToString(), Priority = SpecializedStringPartPriority.normal, IsLineEnd = true });
+                            allParts.Add(new SpecializedStringPart() { StringValue = pznLine.ToString(), Priority = SpecializedStringPartPriority.CanBeShortened, IsLineEnd = true });
 
                             var usedFontSize = 22;
                             // The third row may use 7 lines, the others 6.
                             var numberOfLines = i == 3 ? 7 : 6;
                             // Tries the line limits 22, 24 and 27 in turn and reports the limit
                             // used. In the prefixes, 24 maps to "*11*" and 27 to "*10*".
-                            var lines = allParts.SpreadStringPartsDynamicallyOnSeverealLines(22, 24, 27, numberOfLines, ref usedFontSize);
+                            var lines = StringExtensions.SpreadStringPartsDynamicallyOnSeverealLines(allParts, 22, 24, 27, numberOfLines, out usedFontSize);
 
                             var lineName = "lblErsteZeile";
                             var fontSizePrefix = "";
@@ -1383,11 +1384,11 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                             string arzneimittelName = currentMedication.Medication.DisplayText;
 
                             var allParts = new List<SpecializedStringPart>();
-                            allParts.Add(new SpecializedStringPart() { StringValue = "Freitextverordnung", Priority = SpecializedStringPartPriority.normal, IsLineEnd = true });
-                            allParts.Add(new SpecializedStringPart() { StringValue = Menge + arzneimittelName, Priority = SpecializedStringPartPriority.low, IsLineEnd = true });
+                            allParts.Add(new SpecializedStringPart() { StringValue = "Freitextverordnung", Priority = SpecializedStringPartPriority.CanBeShortened, IsLineEnd = true });
+                            allParts.Add(new SpecializedStringPart() { StringValue = Menge + arzneimittelName, Priority = SpecializedStringPartPriority.isOptional, IsLineEnd = true });
 
                             var usedFontSize = 22;
-                            var lines = allParts.SpreadStringPartsDynamicallyOnSeverealLines(22, 24, 27, 6, ref usedFontSize);
+                            var lines = StringExtensions.SpreadStringPartsDynamicallyOnSeverealLines(allParts, 22, 24, 27, 6, out usedFontSize);
 
                             var lineName = "lblErsteZeile";
                             var fontSizePrefix = "";
@@ -1422,11 +1423,11 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 }
 
                 var allParts = new List<SpecializedStringPart>();
-                allParts.Add(new SpecializedStringPart() { StringValue = "Freitextverordnung", Priority = SpecializedStringPartPriority.normal, IsLineEnd = true });
-                allParts.Add(new SpecializedStringPart() { StringValue = "1x " + freeText, Priority = SpecializedStringPartPriority.low, IsLineEnd = true });
+                allParts.Add(new SpecializedStringPart() { StringValue = "Freitextverordnung", Priority = SpecializedStringPartPriority.CanBeShortened, IsLineEnd = true });
+                allParts.Add(new SpecializedStringPart() { StringValue = "1x " + freeText, Priority = SpecializedStringPartPriority.isOptional, IsLineEnd = true });
 
                 var usedFontSize = 22;
-                var lines = allParts.SpreadStringPartsDynamicallyOnSeverealLines(22, 24, 27, 6, ref usedFontSize);
+                var lines = StringExtensions.SpreadStringPartsDynamicallyOnSeverealLines(allParts, 22, 24, 27, 6, out usedFontSize);
 
                 var lineName = "lblErsteZeile";
                 var fontSizePrefix = "";
@@ -1457,19 +1458,19 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 string dosage = GetValueOfTextBox(args, "tbDaFoRezeptur");
 
                 var allParts = new List<SpecializedStringPart>();
-                allParts.Add(new SpecializedStringPart() { StringValue = "Rezeptur", Priority = SpecializedStringPartPriority.normal, IsLineEnd = true });
-                allParts.Add(new SpecializedStringPart() { StringValue = "1x " + rezepturName, Priority = SpecializedStringPartPriority.normal, IsLineEnd = true });
+                allParts.Add(new SpecializedStringPart() { StringValue = "Rezeptur", Priority = SpecializedStringPartPriority.CanBeShortened, IsLineEnd = true });
+                allParts.Add(new SpecializedStringPart() { StringValue = "1x " + rezepturName, Priority = SpecializedStringPartPriority.CanBeShortened, IsLineEnd = true });
                 if (!string.IsNullOrEmpty(amount) && !string.IsNullOrEmpty(unit))
                 {
-                    allParts.Add(new SpecializedStringPart() { StringValue = amount + " " + unit, Priority = SpecializedStringPartPriority.high, IsLineEnd = true });
+                    allParts.Add(new SpecializedStringPart() { StringValue = amount + " " + unit, Priority = SpecializedStringPartPriority.IsNecessary, IsLineEnd = true });
                 }
                 if (!string.IsNullOrEmpty(dosage))
                 {
-                    allParts.Add(new SpecializedStringPart() { StringValue = dosage, Priority = SpecializedStringPartPriority.high, IsLineEnd = true });
+                    allParts.Add(new SpecializedStringPart() { StringValue = dosage, Priority = SpecializedStringPartPriority.IsNecessary, IsLineEnd = true });
                 }
 
                 var usedFontSize = 22;
-                var lines = allParts.SpreadStringPartsDynamicallyOnSeverealLines(22, 24, 27, 6, ref usedFontSize);
+                var lines = StringExtensions.SpreadStringPartsDynamicallyOnSeverealLines(allParts, 22, 24, 27, 6, out usedFontSize);
 
                 var lineName = "lblErsteZeile";
                 var fontSizePrefix = "";
@@ -1545,33 +1546,33 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
             if (!string.IsNullOrEmpty(title))
             {
-                var titeleasPart = new SpecializedStringPart() { StringValue = title, Priority = SpecializedStringPartPriority.high};
+                var titeleasPart = new SpecializedStringPart() { StringValue = title, Priority = SpecializedStringPartPriority.IsNecessary};
                 allParts.Add(titeleasPart);
             }
             if (!string.IsNullOrEmpty(firstName))
             {
-                var firstNameasPart = new SpecializedStringPart() { StringValue = firstName, Priority = SpecializedStringPartPriority.normal, SeparatorBefore = " " };
+                var firstNameasPart = new SpecializedStringPart() { StringValue = firstName, Priority = SpecializedStringPartPriority.CanBeShortened, SeparatorBefore = " " };
                 allParts.Add(firstNameasPart);
             }
             if (!string.IsNullOrEmpty(nameAffix))
             {
-                var nameAffixAsPart = new SpecializedStringPart() { StringValue = nameAffix, Priority = SpecializedStringPartPriority.low, SeparatorBefore = " " };
+                var nameAffixAsPart = new SpecializedStringPart() { StringValue = nameAffix, Priority = SpecializedStringPartPriority.isOptional, SeparatorBefore = " " };
                 allParts.Add(nameAffixAsPart);
             }
             if (!string.IsNullOrEmpty(vorsatzWort))
             {
-                var vorsatzWortAsPart = new SpecializedStringPart() { StringValue = vorsatzWort, Priority = SpecializedStringPartPriority.low, SeparatorBefore = " " };
+                var vorsatzWortAsPart = new SpecializedStringPart() { StringValue = vorsatzWort, Priority = SpecializedStringPartPriority.isOptional, SeparatorBefore = " " };
                 allParts.Add(vorsatzWortAsPart);
             }
 
             if (!string.IsNullOrEmpty(name))
             {
-                var NameAsPart = new SpecializedStringPart() { StringValue = name, Priority = SpecializedStringPartPriority.normal, SeparatorBefore = " ", IsLineEnd = true };
+                var NameAsPart = new SpecializedStringPart() { StringValue = name, Priority = SpecializedStringPartPriority.CanBeShortened, SeparatorBefore = " ", IsLineEnd = true };
                 allParts.Add(NameAsPart);
             }
 
             var usedFontSize = _12pMaxLineLength;
-            var mehrzeiler = allParts.SpreadStringPartsDynamicallyOnSeverealLines(_12pMaxLineLength, _11pMaxLineLength, _10pMaxLineLength, 2, ref usedFontSize);
+            var mehrzeiler = StringExtensions.SpreadStringPartsDynamicallyOnSeverealLines(allParts, _12pMaxLineLength, _11pMaxLineLength, _10pMaxLineLength, 2, out usedFontSize);
 
             var FuerValueBuilder = new StringBuilder();
             if (usedFontSize == _11pMaxLineLength)
