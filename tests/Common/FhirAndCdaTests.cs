@@ -54,6 +54,68 @@ namespace Dorrezo.Evlerio.Tests.Common
         }
 
         [Fact]
+        public void SickNoteBundleReferencesItsCoverageAndConditionAndPaysTheBgWhenItsIkIsKnown()
+        {
+            var patient = new FHIRPatient();
+            var coverage = new FHIRCoverage
+            {
+                IKKrankenkasse = "101575519",
+                IKBG = "120390887",
+                NameKostentraeger = "BG Bau",
+                VersicherungsArt = PayorType.UK,
+                Patient_ref_GUID = patient.Id
+            };
+            var condition = new eAUConditionAU { AUVon = new DateTime(2024, 3, 4), AUBis = new DateTime(2024, 3, 8) };
+            var au = new eAUDocument(AUTypus.ERST, "PRUEF-1")
+            {
+                AUAusstellungsdatum = new DateTime(2024, 3, 4),
+                PatientResource = patient,
+                KVVResource = coverage,
+                ConditionAU = condition
+            };
+            au.DocumentIdentifierValue = "abc";
+
+            XmlDocument doc = au.ToXML();
+            var ns = Fhir(doc);
+
+            Assert.Equal("EEAU0_abc.xml", au.GetFileName(false));
+            Assert.Equal("urn:uuid:abc", doc.SelectSingleNode("/f:Bundle/f:identifier/f:value/@value", ns).Value);
+            XmlNode composition = doc.SelectSingleNode("/f:Bundle/f:entry[1]/f:resource/f:Composition", ns);
+            Assert.Equal("ERST", composition.SelectSingleNode("f:type/f:coding/f:code/@value", ns).Value);
+            Assert.Equal("urn:uuid:" + coverage.Id,
+                composition.SelectSingleNode("f:section[f:code/f:coding/f:code/@value='Coverage']/f:entry/f:reference/@value", ns).Value);
+            Assert.Equal("urn:uuid:" + condition.Id,
+                composition.SelectSingleNode("f:section[f:code/f:coding/f:code/@value='AU_Condition']/f:entry/f:reference/@value", ns).Value);
+
+            XmlNode cover = doc.SelectSingleNode("/f:Bundle/f:entry/f:resource/f:Coverage", ns);
+            Assert.Equal("120390887", cover.SelectSingleNode("f:payor/f:identifier/f:value/@value", ns).Value);
+            Assert.Equal("UK", cover.SelectSingleNode("f:type/f:coding/f:code/@value", ns).Value);
+            Assert.Equal("urn:uuid:" + patient.Id, cover.SelectSingleNode("f:beneficiary/f:reference/@value", ns).Value);
+        }
+
+        [Fact]
+        public void PrescriptionBundleCarriesItsPrescriptionIdAndLinksRequestToMedication()
+        {
+            var medication = new Dorrezo.Common.FHIR.eRP.eRPMedicationPZN();
+            var request = new Dorrezo.Common.FHIR.eRP.eRPMedicationRequest(new DateTime(2024, 3, 4));
+            var erp = new Dorrezo.Common.FHIR.eRP.eRPDocument("160.000.000.000.001.23", "PRUEF-2")
+            {
+                MedicationRessource = medication,
+                VerordnungsRessource = request
+            };
+
+            XmlDocument doc = erp.ToXML();
+            var ns = Fhir(doc);
+
+            Assert.Equal("160.000.000.000.001.23", doc.SelectSingleNode("/f:Bundle/f:identifier/f:value/@value", ns).Value);
+            Assert.Equal("type", doc.SelectSingleNode("/f:Bundle/f:identifier", ns).NextSibling.LocalName);
+            Assert.Equal(medication.Id, request.Medication_ref_GUID);
+            XmlNode composition = doc.SelectSingleNode("/f:Bundle/f:entry[1]/f:resource/f:Composition", ns);
+            Assert.Equal("urn:uuid:" + request.Id,
+                composition.SelectSingleNode("f:section[f:code/f:coding/f:code/@value='Prescription']/f:entry/f:reference/@value", ns).Value);
+        }
+
+        [Fact]
         public void SerializableBundleReadsResourcesByTypeAndSkipsUnknownOnes()
         {
             const string xml =
