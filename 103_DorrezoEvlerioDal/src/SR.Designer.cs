@@ -708,5 +708,53 @@ namespace Dorrezo.Evlerio.Dal {
                 return ResourceManager.GetString("TransactionRequiredException", resourceCulture);
             }
         }
+        
+        internal static string DeleteException_DeleteFailed {
+            get {
+                return ResourceManager.GetString("DeleteException_DeleteFailed", resourceCulture);
+            }
+        }
+        
+        internal static string DeleteException_LaborMandantenZuordnungDeleteFailed {
+            get {
+                return ResourceManager.GetString("DeleteException_LaborMandantenZuordnungDeleteFailed", resourceCulture);
+            }
+        }
+        
+        internal static string InternalException {
+            get {
+                return ResourceManager.GetString("InternalException", resourceCulture);
+            }
+        }
+        
+        internal static string LoadException_SQLException {
+            get {
+                return ResourceManager.GetString("LoadException_SQLException", resourceCulture);
+            }
+        }
+        
+        internal static string SaveException_LaborMandantenZuordnungException {
+            get {
+                return ResourceManager.GetString("SaveException_LaborMandantenZuordnungException", resourceCulture);
+            }
+        }
+        
+        internal static string SaveException_SQLException {
+            get {
+                return ResourceManager.GetString("SaveException_SQLException", resourceCulture);
+            }
+        }
+        
+        internal static string SdkvCatalogNotYetImported {
+            get {
+                return ResourceManager.GetString("SdkvCatalogNotYetImported", resourceCulture);
+            }
+        }
+        
+        internal static string UnknownSatzart {
+            get {
+                return ResourceManager.GetString("UnknownSatzart", resourceCulture);
+            }
+        }
     }
 }

@@ -14,18 +14,18 @@ namespace Dorrezo.Evlerio.Beo.Analyses
         public long CostCenterId { get; set; }
         public object EntryType { get; set; }
         public long FilterId { get; set; }
-        public System.DateTime From { get; set; }
+        public System.DateTime? From { get; set; }
         public object Id { get; set; }
         public int ID1 { get; set; }
         public int ID2 { get; set; }
         public object ID3 { get; set; }
         public string IdentifyingNames { get; set; }
-        public object NumberOfMonth { get; set; }
+        public int NumberOfMonth { get; set; }
         public static int NumberOfMonthStatic { get; set; }
         public int PatientId { get; set; }
         public object PatientMembershipID { get; set; }
         public object SystemEntryType { get; set; }
-        public System.DateTime Until { get; set; }
+        public System.DateTime? Until { get; set; }
         public int UserId { get; set; }
     }
 }
