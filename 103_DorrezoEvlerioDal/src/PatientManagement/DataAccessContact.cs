@@ -7,6 +7,7 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
     using System.Xml;
     using Dorrezo.Common;
     using Dorrezo.Common.Data;
+    using DataReaderHelper = Dorrezo.Evlerio.Dal.DataReaderHelper;
     using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
     using Dorrezo.Evlerio.Beo.PatientManagement;
     using Dorrezo.Evlerio.Beo.Common;

@@ -285,7 +285,7 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                     membIDs[i] = kvks[i].KVKID.ToString();
                 }
 
-                cmd.AddInParameter("KVKIDs", DbType.Xml, SimpleXmlSerializer.SerializeAsAttribute<string>(membIDs, "KVKIDs","KVKID","Id"));
+                cmd.AddInParameter("KVKIDs", DbType.Xml, SimpleXmlSerializer.SerializeAsAttribute(membIDs, "KVKIDs","KVKID","Id"));
                 using (IDataReader rs = _Context.ExecuteReader(cmd))
                 {
                     var dri = new DataReaderHelper(rs);

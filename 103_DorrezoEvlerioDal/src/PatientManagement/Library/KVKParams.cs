@@ -5,6 +5,12 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement.Library
     /// </summary>
     public class KVKParams
     {
+        /// <summary>The search mode passed in the Mode parameter (as its number); DEFAULT is the plain search.</summary>
+        public enum ModeEnum
+        {
+            DEFAULT = 0
+        }
+
         /// <summary>
         /// Mode and IKs are static fields, not constants, so any code can reassign them at run
         /// time. Every procedure call that reads them afterwards then gets the new value.
