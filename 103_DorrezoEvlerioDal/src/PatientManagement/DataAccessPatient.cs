@@ -16,6 +16,7 @@ using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Common.Data;
 using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 using KVK = Dorrezo.Evlerio.Beo.PatientManagement.KVK;
+using EntryFile = Dorrezo.Evlerio.Beo.Phr.EntryFile;
 using PatientRecordEntry = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.PatientRecordEntry;
 
 namespace Dorrezo.Evlerio.Dal.PatientManagement

@@ -7,6 +7,7 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
 
     using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
     using Dorrezo.Evlerio.Beo.PatientManagement;
+    using Patient = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Patient;
     using Dorrezo.Common.Data;
 
     /// <summary>
