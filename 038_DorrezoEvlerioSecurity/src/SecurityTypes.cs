@@ -17,6 +17,10 @@ namespace Dorrezo.Evlerio.Security {
         IGEL = 5,
         /// <summary>No accounting kind: entries that are not accounted.</summary>
         None = 6,
+        /// <summary>The filter default: no accounting kind chosen (the same as None).</summary>
+        NONE = None,
+        /// <summary>A record entry accounted to the practice's billing professional.</summary>
+        BillingProfessional = 7,
     }
 
     [Serializable()]

@@ -30,7 +30,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string Hausnummer { get; set; }
         public virtual string HistoricalKVKNumber { get; set; }
         public virtual string IK { get; set; }
-        public virtual object ImportDate { get; set; }
+        public virtual System.DateTime? ImportDate { get; set; }
         public virtual object InsuranceType { get; set; }
         public virtual InsurantTypes InsurantType { get; set; }
         public virtual bool IsApproved { get; set; }
@@ -60,6 +60,17 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual System.DateTime Quarter { get; set; }
         public virtual string ReaderApprovalNumber { get; set; }
         public virtual void SetKVKData(System.Data.IDataReader p0) { throw new NotImplementedException(); }
+        /// <summary>Reads the KVK from one row of a data set, as from a reader standing on it.</summary>
+        public virtual void SetKVKData(System.Data.DataRow row)
+        {
+            System.Data.DataTable table = row.Table.Clone();
+            table.ImportRow(row);
+            using (System.Data.DataTableReader reader = table.CreateDataReader())
+            {
+                reader.Read();
+                SetKVKData(reader);
+            }
+        }
         public static object StartOfQuarter() { throw new NotImplementedException(); }
         public virtual string Statusergaenzung { get; set; }
         public virtual string Street { get; set; }

@@ -7,6 +7,28 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
     [Serializable]
     public partial class Patient
     {
+        public Patient() { }
+
+        /// <summary>The patient a card was read for: its id, and name, birth day and address as the card holds them.</summary>
+        public Patient(KVK kvk)
+        {
+            PatientID = kvk.PatientID;
+            CostCenterId = kvk.CostCenterId;
+            Title = kvk.Title;
+            Name = kvk.Name;
+            FirstName = kvk.FirstName;
+            NameAffix = kvk.NameAffix;
+            VorsatzWort = kvk.Vorsatzwort;
+            BirthDate = kvk.DateOfBirth;
+            Gender = kvk.Gender;
+            Street = kvk.Street;
+            HausNummer = kvk.Hausnummer;
+            ZipCode = kvk.ZipCode;
+            City = kvk.City;
+            Country = kvk.Country;
+            KVK = kvk;
+        }
+
         public virtual void ActualizeKVK(Dorrezo.Evlerio.Beo.PatientManagement.KVK p0) { throw new NotImplementedException(); }
         public virtual string Address { get; set; }
         public virtual string AddressCode { get; set; }
@@ -41,9 +63,9 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual bool Deceased { get; set; }
         public virtual long DefaultPhoneID { get; set; }
         public virtual string DefaultPhoneNumber { get; set; }
-        public virtual object DefaultPhoneType { get; set; }
+        public virtual DefaultPhoneType DefaultPhoneType { get; set; }
         public virtual PracticeDistance DistanceToPractice { get; set; }
-        public virtual object EastWest { get; set; }
+        public virtual EastWestStatus EastWest { get; set; }
         public virtual string EmailPrivate { get; set; }
         public virtual string EmailWork { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Employment> Employments { get; set; }
@@ -83,7 +105,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual int HipMeasurement { get; set; }
         public virtual int HzVFAPState { get; set; }
         public virtual System.DateTime HzVFAPStateChecked { get; set; }
-        public virtual object ImportDate { get; set; }
+        public virtual System.DateTime? ImportDate { get; set; }
         public virtual bool Inactive { get; set; }
         public virtual bool IsDmpParticipant { get; set; }
         public virtual bool IsNew { get; set; }
@@ -134,7 +156,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string PostFachZipCode { get; set; }
         public virtual bool Pregnant { get; set; }
         public virtual string PrivateAccountingInformation { get; set; }
-        public virtual object Relations { get; set; }
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Relation> Relations { get; set; }
         public virtual string Salutation { get; set; }
         public virtual double SerumCreatinineLevel { get; set; }
         public virtual int SerumCreatinineLevelUnit { get; set; }

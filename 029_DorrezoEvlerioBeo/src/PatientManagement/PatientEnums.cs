@@ -64,4 +64,64 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         Z3 = 3,
         Z4 = 4,
     }
+
+    /// <summary>Ost/West status of a patient (KV region), stored as its number.</summary>
+    [Serializable]
+    public enum EastWestStatus
+    {
+        Undefined,
+        West,
+        East,
+    }
+
+    /// <summary>Which of the patient's numbers is the default phone.</summary>
+    [Serializable]
+    public enum DefaultPhoneType
+    {
+        Undefined,
+        Private,
+        Work,
+        Mobile,
+    }
+
+    /// <summary>State of a recall; Closed and Done end it, RecallMissed when its date passed.</summary>
+    [Serializable]
+    public enum RecallState
+    {
+        Undefined,
+        Open,
+        Reminded,
+        OnHold,
+        Closed,
+        Done,
+        RecallMissed,
+    }
+
+    /// <summary>Kind of a recall; PatientFlag for recalls from a patient flag.</summary>
+    [Serializable]
+    public enum RecallType
+    {
+        Undefined,
+        None,
+        PatientFlag,
+    }
+
+    /// <summary>A patient's recall state as the recall-state query answers it, stored as its number.</summary>
+    [Serializable]
+    public enum RecallPatientState
+    {
+    }
+
+    /// <summary>Physical or mental work (EmploymentType), working standing or sitting (EmploymentCondition).</summary>
+    [Serializable]
+    public enum EmploymentType
+    {
+        NONE,
+        PHYSICAL,
+        MENTAL,
+        WORKING,
+        SITTING,
+        Physical = PHYSICAL,
+        Standing = WORKING,
+    }
 }

@@ -4,7 +4,8 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.PatientManagement
 {
     [Serializable]
-    public partial class PatientHintType
+    /// <summary>Kind of a patient hint, stored as its number.</summary>
+    public enum PatientHintType
     {
     }
 }

@@ -21,6 +21,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public int? Height { get; set; }
 
         public int? Weight { get; set; }
+        public int? HipMeasurement { get; set; }
+        public int? WaistMeasurement { get; set; }
 
         public string Note { get; set; }
 

@@ -16,11 +16,11 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public int NumberOfDays { get; set; }
         public Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Patient Patient { get; set; }
         public long PatientId { get; set; }
-        public int RecallState { get; set; }
+        public RecallState RecallState { get; set; }
         public object RecallStateText { get; set; }
-        public int RecallType { get; set; }
+        public RecallType RecallType { get; set; }
         public object RecallTypeText { get; set; }
-        public System.DateTime Reminded { get; set; }
+        public System.DateTime? Reminded { get; set; }
         public System.DateTime TargetDate { get; set; }
     }
 }

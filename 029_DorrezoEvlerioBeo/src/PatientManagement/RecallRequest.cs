@@ -30,5 +30,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public DateTime? Until { get; set; }
 
         public string Description { get; set; }
+        public RecallType? RecallType { get; set; }
+        public RecallState? RecallState { get; set; }
     }
 }

@@ -21,5 +21,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public RecallResponseType ResponseType { get; set; }
 
         public List<Recall> Data { get; set; }
+        /// <summary>The patient's recall state, as the recall-state query answers it.</summary>
+        public RecallPatientState PatientState { get; set; }
     }
 }

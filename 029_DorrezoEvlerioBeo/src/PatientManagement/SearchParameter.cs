@@ -16,13 +16,13 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public SearchParameter(string key, DbType dbType, object value)
         {
             Key = key;
-            DbType = dbType;
+            Type = dbType;
             Value = value;
         }
 
         public string Key { get; set; }
 
-        public DbType DbType { get; set; }
+        public DbType Type { get; set; }
 
         public object Value { get; set; }
     }

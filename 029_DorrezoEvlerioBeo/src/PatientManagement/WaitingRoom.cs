@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public bool IsCategory { get; set; }
         public bool IsSchedule { get; set; }
         public static long NODATA_LONG { get; set; }
-        public int ParentWaitingRoomID { get; set; }
+        public long ParentWaitingRoomID { get; set; }
         public long PartyID { get; set; }
         public int Sorting { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.WaitingRoomEntry> WaitingRoomEntries { get; set; }

@@ -4,7 +4,8 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.Analyses.SmartObjects
 {
     [Serializable]
-    public partial class DigMusDocumentType
+    /// <summary>Kind of a digital sample document, stored as its number.</summary>
+    public enum DigMusDocumentType
     {
     }
 }

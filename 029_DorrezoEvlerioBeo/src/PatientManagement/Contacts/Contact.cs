@@ -34,7 +34,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
         public string NameAffix { get; set; }
         public string Note { get; set; }
         public Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Contact Parent { get; set; }
-        public int ParentContactId { get; set; }
+        public long ParentContactId { get; set; }
         public bool PatientBound { get; set; }
         public string PostBox { get; set; }
         public string PostBoxZipCode { get; set; }

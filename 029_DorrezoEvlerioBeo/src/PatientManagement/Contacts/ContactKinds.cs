@@ -115,4 +115,35 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
         public bool IsFamilyDoctor { get; set; }
         public DateTime? PatientSince { get; set; }
     }
+
+    /// <summary>A private health insurer (PKV) as a contact.</summary>
+    [Serializable]
+    public partial class PKV : Contact
+    {
+        public PKV() { ContactType = ContactTypes.PKV; }
+
+        public string KatasterNr { get; set; }
+        public string Regulierungsstelle { get; set; }
+    }
+
+    /// <summary>Who receives a patient's invoices, when not the patient.</summary>
+    [Serializable]
+    public partial class InvoiceRecipient : Contact
+    {
+        public InvoiceRecipient() { ContactType = ContactTypes.InvoiceRecipient; }
+    }
+
+    /// <summary>A contact of no other kind.</summary>
+    [Serializable]
+    public partial class OtherContact : Contact
+    {
+        public OtherContact() { ContactType = ContactTypes.OtherContact; }
+    }
+
+    /// <summary>A patient's second residential address.</summary>
+    [Serializable]
+    public partial class SecondaryResidence : Contact
+    {
+        public SecondaryResidence() { ContactType = ContactTypes.SecondaryResidence; }
+    }
 }

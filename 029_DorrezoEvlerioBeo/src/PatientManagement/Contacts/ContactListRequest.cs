@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
 {
@@ -10,7 +11,10 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
     {
         public long ContactId { get; set; }
 
-        public ContactTypes ContactTypes { get; set; }
+        public List<ContactTypes> ContactTypes { get; set; } = new List<ContactTypes>();
+
+        /// <summary>The type filter as numbers, as the contact search procedure takes it.</summary>
+        public List<long> ContactTypesAsLong { get { return ContactTypes.ConvertAll(t => (long)t); } }
 
         public string Name { get; set; }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
 {
@@ -10,6 +11,6 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
     {
         public long ContactId { get; set; }
 
-        public ContactTypes ContactTypes { get; set; }
+        public List<ContactTypes> ContactTypes { get; set; } = new List<ContactTypes>();
     }
 }

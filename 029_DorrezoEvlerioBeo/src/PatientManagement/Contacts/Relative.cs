@@ -4,10 +4,8 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
 {
     [Serializable]
-    public partial class Relative
+    public partial class Relative : Contact
     {
-        public string Name { get; set; }
-        public string Telephone { get; set; }
-        public string Telephone2 { get; set; }
+        public Relative() { ContactType = ContactTypes.Relative; }
     }
 }

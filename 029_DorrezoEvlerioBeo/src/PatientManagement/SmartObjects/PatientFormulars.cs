@@ -8,6 +8,6 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement.SmartObjects
     [Serializable]
     public class PatientFormulars
     {
-        public System.Data.DataTable Data { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry> Data { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry>();
     }
 }
