@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Beo.Appointments
     [Serializable]
     public partial class Appointment
     {
-        public int AppointmentID { get; set; }
+        public long AppointmentID { get; set; }
         public Dorrezo.Evlerio.Beo.Appointments.AppointmentsType AppointmentsType { get; set; }
         public Dorrezo.Evlerio.Beo.Appointments.Appointment Clone() { throw new NotImplementedException(); }
         public long CostCenterId { get; set; }

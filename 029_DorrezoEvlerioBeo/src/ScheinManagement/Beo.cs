@@ -43,7 +43,30 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         [DisplayText("Storno")]
         StornoSchein = 12,
         [DisplayText("Präfix")]
-        PraefixSchein = 13
+        PraefixSchein = 13,
+        /// <summary>Refund receipts (Kostenerstattung Belege).</summary>
+        [DisplayText("Kostenerstattung")]
+        KostenerstattungBelege = 14,
+        /// <summary>Private prescription; stored with the PrivatSchein class.</summary>
+        [DisplayText("Privatrezept")]
+        PrivatRezept = 15,
+        // Names the schein list and data layer use for the same kinds.
+        [DisplayText("Ambulante Behandlung")]
+        Ambulant = AmbulanteBehandlung,
+        [DisplayText("Belegärztliche Behandlung")]
+        Belegaerztlich = BelegaerztlicheBehandlung,
+        [DisplayText("Privat")]
+        Privatschein = Privat,
+        [DisplayText("Privat")]
+        PrivatSchein = Privat,
+        [DisplayText("Notfalldienst/Vertretung/Notfall")]
+        Notfallschein = Notfall,
+        [DisplayText("BG")]
+        BG = BGRechnung,
+        [DisplayText("Kommunikationsschein")]
+        Communication = CommunicationSchein,
+        [DisplayText("HÄVG-Schein")]
+        IV = IvSchein,
     }
     /// <summary>
     /// The underlying type is byte, so every value must stay within 0 to 255. The numbers are

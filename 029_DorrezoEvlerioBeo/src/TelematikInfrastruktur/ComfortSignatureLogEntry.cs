@@ -11,7 +11,7 @@ namespace Dorrezo.Evlerio.Beo.TelematikInfrastruktur
     {
         public long ComfortSignatureLogID { get; set; }
 
-        public long UserId { get; set; }
+        public string UserId { get; set; }
 
         public string HBAICCSN { get; set; }
 

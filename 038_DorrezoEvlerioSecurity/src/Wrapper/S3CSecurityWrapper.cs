@@ -24,6 +24,11 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         CareProvider = 3,
         Patient = 4,
         Resident = 5,
+        // Kinds of a contract participation as the contract data layer stores them.
+        MedicalCare = 6,
+        ContractPartner = 7,
+        DoctorsNurse = 8,
+        FamilyNurse = 9,
         Undefined = -1
     }
     

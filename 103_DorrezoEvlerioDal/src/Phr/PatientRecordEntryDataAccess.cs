@@ -149,7 +149,7 @@ namespace Dorrezo.Evlerio.Dal.Phr
             {
                 // Assembly.GetEntryAssembly() is null when there is no managed entry assembly, for
                 // example in some hosted processes, so relative paths need a regular executable.
-                fileArchiveAbsPath = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), fileArchivePath);
+                fileArchiveAbsPath = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location), fileArchivePath);
             }
 
 

@@ -143,7 +143,7 @@ namespace Dorrezo.Evlerio.Dal.Telematik
                 // The stored int is cast to the enum without a range check, so an unknown value
                 // gives an undefined SignedDocumentType instead of an error.
                 int documentType = helper.GetInt32("DocumentType");
-                document.DocumentType = (SignedDocumentType)documentType;
+                document.DocumentType = (Dorrezo.Evlerio.Beo.PatientManagement.SignedDocumentType)documentType;
                 // The two link ids become null when the column is DBNull. They are the only
                 // nullable ids here.
                 document.DynFormRowId = helper.GetInt64("DynFormsRowId", default(long?));

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
 {
     [Serializable]
-    public partial class InvoiceExtended
+    public partial class InvoiceExtended : Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail
     {
         public void AddInvoicePosition(InvoicePosition position) { Positions.Add(position); }
         public void AddOpenPayment(Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.Payment p0) { throw new NotImplementedException(); }
@@ -22,9 +22,16 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
         public System.DateTime PrintDate { get; set; }
         public long ScheinId { get; set; }
         public object State { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
-        public string ToPatientRecordString() { throw new NotImplementedException(); }
-        public string ToPatientRecordStringShort() { throw new NotImplementedException(); }
+        public override Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
+        public override string ToPatientRecordString() { throw new NotImplementedException(); }
+        public override string ToPatientRecordStringShort() { throw new NotImplementedException(); }
+        /// <summary>The invoice's id.</summary>
+        public override long IdDetail { get { return InvoiceID; } set { InvoiceID = value; } }
+        /// <summary>An invoice opens in the private liquidation, not from its record entry.</summary>
+        public override void ShowAndEdit() { throw new NotSupportedException(); }
+        public override Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail ParseText(string text) { throw new NotSupportedException(); }
+        public override bool IsModified { get { return false; } }
+        public override bool Editable { get { return false; } }
         public object Type { get; set; }
     }
 }

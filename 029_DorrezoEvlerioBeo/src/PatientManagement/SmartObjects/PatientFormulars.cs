@@ -8,6 +8,6 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement.SmartObjects
     [Serializable]
     public class PatientFormulars
     {
-        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry> Data { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry>();
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Analyses.SmartObjects.PatientRecordEntry> Data { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Analyses.SmartObjects.PatientRecordEntry>();
     }
 }
