@@ -16,8 +16,8 @@ namespace Dorrezo.Evlerio.Beo.Analyses
         public long FilterId { get; set; }
         public System.DateTime? From { get; set; }
         public object Id { get; set; }
-        public int ID1 { get; set; }
-        public int ID2 { get; set; }
+        public int? ID1 { get; set; }
+        public int? ID2 { get; set; }
         public object ID3 { get; set; }
         public string IdentifyingNames { get; set; }
         public int NumberOfMonth { get; set; }

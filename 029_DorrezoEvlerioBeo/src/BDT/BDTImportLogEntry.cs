@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Beo.BDT
         public bool Erledigt { get; set; }
         public string FehlerMessage { get; set; }
         public Dorrezo.Evlerio.Beo.BDT.ImportFehlerKategorie Kategorie { get; set; }
-        public int LogID { get; set; }
+        public long LogID { get; set; }
         public long P4MQuellID { get; set; }
         public string PatientString { get; set; }
         public object Quartal { get; set; }

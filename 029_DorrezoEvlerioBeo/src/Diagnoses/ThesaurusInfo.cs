@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
     [Serializable]
     public partial class ThesaurusInfo
     {
-        public object ArztgruppenInfos { get; set; }
+        public System.Collections.Generic.List<ThesaurusArztgruppenInfo> ArztgruppenInfos { get; set; }
         public string CatalogueSource { get; set; }
         public string DescriptionFromThesaurus { get; set; }
     }

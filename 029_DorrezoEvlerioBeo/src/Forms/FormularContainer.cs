@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Beo.Forms
         public string ClassName { get; set; }
         public Dorrezo.Evlerio.Beo.Forms.FormularContainer Clone() { throw new NotImplementedException(); }
         public System.DateTime CreationDate { get; set; }
-        public System.DateTime EgkExportDate { get; set; }
+        public System.DateTime? EgkExportDate { get; set; }
         public string FormularInstanceDescription { get; set; }
         public long? FormularInstanceID { get; set; }
         public string FormularInstanceName { get; set; }
@@ -29,9 +29,9 @@ namespace Dorrezo.Evlerio.Beo.Forms
         public bool IsEPrescription { get; set; }
         public bool IsOriginal { get; set; }
         public System.DateTime? ModificationDate { get; set; }
-        public long OriginalFormularInstanceID { get; set; }
+        public long? OriginalFormularInstanceID { get; set; }
         public long PatientID { get; set; }
-        public System.DateTime PrintDate { get; set; }
+        public System.DateTime? PrintDate { get; set; }
         public Dorrezo.Evlerio.Beo.Forms.FormularPrintSettings PrintSettings { get; set; }
         public override Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
         public override string ToPatientRecordString() { return FormularInstanceName; }

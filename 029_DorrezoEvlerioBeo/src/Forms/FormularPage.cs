@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Beo.Forms
         public System.Drawing.Image BackgroundImage { get; set; }
         public string ControlClassName { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Forms.FormularElement> Elements { get; set; }
-        public long FormularInstancePageID { get; set; }
+        public long? FormularInstancePageID { get; set; }
         public long FormularInstanceSheetID { get; set; }
         public long FormularTemplatePageID { get; set; }
         public long FormularTemplateSheetID { get; set; }

@@ -28,7 +28,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         }
 
         public long CostCenterId { get; set; }
-        public long CareProviderId { get; set; }
+        public long? CareProviderId { get; set; }
         public long? PatientId { get; set; }
         public DateTime From { get; set; }
         public DateTime Until { get; set; }

@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     {
         public bool Accountable { get; set; }
         public decimal Amount { get; set; }
-        public int BlankoZifferId { get; set; }
+        public long BlankoZifferId { get; set; }
         public long CareProviderId { get; set; }
         public long CostCenterId { get; set; }
         public string Description { get; set; }

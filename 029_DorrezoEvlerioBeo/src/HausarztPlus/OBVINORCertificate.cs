@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     {
         public byte[] Certificate { get; set; }
         public System.DateTime Created { get; set; }
-        public System.DateTime Deleted { get; set; }
+        public System.DateTime? Deleted { get; set; }
         public long ID { get; set; }
         public Dorrezo.Evlerio.Beo.HausarztPlus.OBVINORCertificateInfo Info { get; set; }
         public bool Ok { get; set; }

@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     {
         public string BSNR { get; set; }
         public string Creator { get; set; }
-        public System.DateTime From { get; set; }
+        public System.DateTime? From { get; set; }
         public bool IsCareproviderCertificate { get; set; }
         public string LANR { get; set; }
         public string Owner { get; set; }
@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         public string Signator { get; set; }
         public System.DateTime SignaturDate { get; set; }
         public Dorrezo.Evlerio.Beo.HausarztPlus.OBVINORCertificateState State { get; set; }
-        public System.DateTime Until { get; set; }
+        public System.DateTime? Until { get; set; }
         public string CertInfo { get; set; }
     }
 }

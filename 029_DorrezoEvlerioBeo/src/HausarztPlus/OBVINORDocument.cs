@@ -192,7 +192,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
 
         public DateTime Created { get; set; }
 
-        public Nullable<DateTime> Deleted { get; set; }
+        public System.DateTime? Deleted { get; set; }
 
         public Nullable<DateTime> Printed { get; set; }
 

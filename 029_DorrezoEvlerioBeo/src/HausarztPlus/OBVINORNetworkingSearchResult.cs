@@ -17,6 +17,9 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         /// <summary>0 for a practice or hospital, else the id of the recipient group.</summary>
         public long RecipientGroupId { get; set; }
 
+        /// <summary>Id of the document data row the recipient was read from.</summary>
+        public long ID { get; set; }
+
         public string BSNR { get; set; }
 
         public string IK { get; set; }
@@ -44,6 +47,9 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     [Serializable]
     public class OBVINORNetworkingDoctor
     {
+        /// <summary>Id of the document data row the doctor was read from.</summary>
+        public long ID { get; set; }
+
         public string LANR { get; set; }
 
         public string Name { get; set; }

@@ -11,7 +11,7 @@ namespace Dorrezo.Evlerio.Beo.Lab
         public bool HasChanges { get; set; }
         public static object HighestNumber { get; set; }
         public static string HighestNumberFormatted { get; set; }
-        public int Id { get; set; }
+        public long Id { get; set; }
         public bool IsAMTSKreatinin { get; set; }
         public bool IsDMPGFR { get; set; }
         public bool IsDMPHBA1 { get; set; }

@@ -11,7 +11,7 @@ namespace Dorrezo.Evlerio.Beo.MediaImport
         public string DeviceShort { get; set; }
         public object DeviceType { get; set; }
         public string IconName { get; set; }
-        public int IdImportDevice { get; set; }
+        public long IdImportDevice { get; set; }
         public bool IsChanged { get; set; }
         public void Saved() { throw new NotImplementedException(); }
     }

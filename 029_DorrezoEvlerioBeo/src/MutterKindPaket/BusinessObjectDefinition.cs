@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
     /// property and checks the rules a subclass lists in CreateRules.
     /// </summary>
     [Serializable]
-    public abstract class BusinessObject : INotifyPropertyChanged
+    public abstract class BusinessObject : Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail, INotifyPropertyChanged
     {
         [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
@@ -29,7 +29,28 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         /// its own fixes it.
         /// </summary>
         [System.Xml.Serialization.XmlIgnore]
-        public virtual Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
+        public override Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
+
+        /// <summary>The id of the object's row, when it is filed as a record entry detail.</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public override long IdDetail { get { return Id ?? -1; } set { Id = value; } }
+
+        /// <summary>The id of the object's document row; null while it is not saved.</summary>
+        public long? Id { get; set; }
+
+        public override string ToPatientRecordString() { return SystemEntryType.ToString(); }
+
+        public override string ToPatientRecordStringShort() { return ToPatientRecordString(); }
+
+        /// <summary>The Mutterpass and Kinder-U objects open in their own forms, not from the record entry.</summary>
+        public override void ShowAndEdit() { throw new NotSupportedException(); }
+
+        public override Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail ParseText(string text) { throw new NotSupportedException(); }
+
+        /// <summary>Whether a value was entered since loading (HasChanges).</summary>
+        public override bool IsModified { get { return HasChanges; } }
+
+        public override bool Editable { get { return true; } }
 
         /// <summary>
         /// The rules of this object; a subclass adds its own to those of its base.

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.MutterKindPaket
 {
     [Serializable]
-    public partial class MutterpassDocument
+    public partial class MutterpassDocument : Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail
     {
         public AnamneseAllgemein AnamneseAllgemeinInstance { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.AnamneseBeratung AnamneseBeratungInstance { get; set; }
@@ -26,7 +26,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public System.DateTime DocumentationDate { get; set; }
         public Dorrezo.Evlerio.Security.User DocumentingDoctor { get; set; }
         public long DocumentingDoctorId { get; set; }
-        public int DocumentVersion { get; set; }
+        public long DocumentVersion { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.EpikriseAngabenZumKind> EpikriseAngabenZumKindList { get; set; }
         public List<EpikriseGeburtKind> EpikriseGeburtKindList { get; set; } = new List<EpikriseGeburtKind>();
         public EpikriseGeburtMutter EpikriseGeburtMutterInstance { get; set; }
@@ -97,7 +97,16 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.SerologieToxoplasmose> SerologieToxoplasmoseList { get; set; }
         public List<SerologieVarizella> SerologieVarizellaList { get; set; } = new List<SerologieVarizella>();
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.StationaereBehandlung> StationaereBehandlungList { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
+        public override Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
+        /// <summary>The document's id; -1 while it is not saved.</summary>
+        public override long IdDetail { get { return Id ?? -1; } set { Id = value; } }
+        public override string ToPatientRecordString() { return SystemEntryType.ToString(); }
+        public override string ToPatientRecordStringShort() { return ToPatientRecordString(); }
+        /// <summary>The Mutterpass opens in its own form, not from the record entry.</summary>
+        public override void ShowAndEdit() { throw new NotSupportedException(); }
+        public override Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail ParseText(string text) { throw new NotSupportedException(); }
+        public override bool IsModified { get { return false; } }
+        public override bool Editable { get { return true; } }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.Terminbestimmung TerminbestimmungInstance { get; set; }
         public string Text { get; set; }
         public System.DateTime? UebersichtNaechsterTermin { get; set; }

@@ -14,7 +14,7 @@ namespace Dorrezo.Evlerio.Beo.Ops
         public int Level { get; set; }
         public string Name { get; set; }
         public object Official { get; set; }
-        public object Opes { get; set; }
+        public System.Collections.Generic.List<Ops> Opes { get; set; }
         public long OpsID { get; set; }
         public bool SideLocalization { get; set; }
         public bool SubdivisionCharacteristic { get; set; }

@@ -20,7 +20,7 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         public virtual System.Collections.Generic.List<Dorrezo.Common.DataContainer.ErrorMessage> CheckRules(System.DateTime? fk4109, Dorrezo.Evlerio.Beo.PatientManagement.BesonderePersonengruppe besP, Dorrezo.Evlerio.Beo.PatientManagement.DMPKennzeichen dmp) { return new System.Collections.Generic.List<Dorrezo.Common.DataContainer.ErrorMessage>(); }
         public virtual bool Complete { get; set; }
         public virtual System.DateTime CreationDate { get; set; }
-        public virtual System.DateTime DatumKontaktAufnahmeZALVINIA4115 { get; set; }
+        public virtual System.DateTime? DatumKontaktAufnahmeZALVINIA4115 { get; set; }
         public virtual bool Deleted { get; set; }
         public virtual bool DiagnosisError { get; set; }
         public virtual string DiagnosisErrorText { get; set; }
@@ -57,7 +57,7 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         public virtual long SurgeryId { get; set; }
         public virtual System.DateTime ValidFrom { get; set; }
         public virtual System.DateTime ValidUntil { get; set; }
-        public virtual int VermittlungsArt4103 { get; set; }
+        public virtual Scheinvermittlungsart? VermittlungsArt4103 { get; set; }
         public virtual string VermittlungsCode4114 { get; set; }
         public virtual bool ZipValid { get; set; }
         public virtual List<ScheinUntergruppe> GetScheinSubGroups() { return new List<ScheinUntergruppe>(); }

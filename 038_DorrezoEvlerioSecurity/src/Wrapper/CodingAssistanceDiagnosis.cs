@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
     [Serializable]
     public partial class CodingAssistanceDiagnosis
     {
-        public object ChildDiagnosis { get; set; }
+        public System.Collections.Generic.List<CodingAssistanceDiagnosis> ChildDiagnosis { get; set; }
         public string Code { get; set; }
         public string Description { get; set; }
         public string Localisation { get; set; }

@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
     [Serializable]
     public partial class DunningRequest
     {
-        public long CareProviderId { get; set; }
+        public long? CareProviderId { get; set; }
         public object CostCenterId { get; set; }
         public System.DateTime Date { get; set; }
         public int DunningStateId { get; set; }

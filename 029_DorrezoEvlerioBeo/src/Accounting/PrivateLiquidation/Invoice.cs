@@ -7,20 +7,20 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
     public partial class Invoice
     {
         public double Amount { get; set; }
-        public int BankAccountID { get; set; }
+        public long BankAccountID { get; set; }
         public double CancelDebts { get; set; }
         public double Charges { get; set; }
         public Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceExtended CopyTo() { throw new NotImplementedException(); }
         public long CostCenterID { get; set; }
         public string CostCenterName { get; set; }
         public int CountPos { get; set; }
-        public System.DateTime Date { get; set; }
+        public System.DateTime? Date { get; set; }
         public bool Deleted { get; set; }
         public string DueText { get; set; }
-        public System.DateTime DunningDate { get; set; }
+        public System.DateTime? DunningDate { get; set; }
         public object DunningState { get; set; }
         public string DunningStateDescription { get; set; }
-        public int DunningStateID { get; set; }
+        public long DunningStateID { get; set; }
         public string EndText { get; set; }
         public string Footer { get; set; }
         public string Greetings { get; set; }
@@ -34,13 +34,13 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
         public long PatientID { get; set; }
         public double Payed { get; set; }
         public byte[] PDFData { get; set; }
-        public System.DateTime PrintDate { get; set; }
+        public System.DateTime? PrintDate { get; set; }
         public string ReceiverAddress { get; set; }
         public string Salutation { get; set; }
         public long ScheinId { get; set; }
         public string StartText { get; set; }
         public Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceState State { get; set; }
-        public System.DateTime StateChanged { get; set; }
+        public System.DateTime? StateChanged { get; set; }
         public object StateText { get; set; }
         public string Title { get; set; }
         public string ToPatientRecordString() { throw new NotImplementedException(); }

@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
     [Serializable]
     public partial class PVSPrintAccompanyingDocumentResponse
     {
-        public object Data { get; set; }
+        public System.Collections.Generic.List<PVSPrintAccDocRow> Data { get; set; }
         public object FileName { get; set; }
         public System.DateTime MaxLeistungDate { get; set; }
         public object MemberShipNo { get; set; }

@@ -24,9 +24,9 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
         public bool Berichtspflicht { get; set; }
         public bool Genehmigungspflicht { get; set; }
         public Geschlecht Geschlecht { get; set; }
-        public short MinAlter { get; set; }
+        public int? MinAlter { get; set; }
         public Guid MinAlterEinheitId { get; set; }
-        public short MaxAlter { get; set; }
+        public int? MaxAlter { get; set; }
         public Guid MaxAlterEinheitId { get; set; }
         public double Bewertung { get; set; }
         public Bewertungseinheit Bewertungseinheit { get; set; }
