@@ -22,6 +22,7 @@ using Dorrezo.Evlerio.Win;
 using Dorrezo.Common;
 using Dorrezo.Common.DataContainer;
 using System;
+using Dorrezo.Evlerio.Beo.PatientManagement.Links;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;

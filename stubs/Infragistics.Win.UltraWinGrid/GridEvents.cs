@@ -51,6 +51,26 @@ namespace Infragistics.Win.UltraWinGrid
         public bool RestoreOriginalValue { get; set; }
         public bool StayInEditMode { get; set; }
     }
+    public class CancelableCellEventArgs : CancelEventArgs
+    {
+        public CancelableCellEventArgs(UltraGridCell cell) { Cell = cell; }
+        public UltraGridCell Cell { get; private set; }
+    }
+    public class DoubleClickCellEventArgs : EventArgs
+    {
+        public DoubleClickCellEventArgs(UltraGridCell cell) { Cell = cell; }
+        public UltraGridCell Cell { get; private set; }
+    }
+    /// <summary>A user sort about to happen: SortedColumns are the columns the band would be sorted by.</summary>
+    public class BeforeSortChangeEventArgs : CancelEventArgs
+    {
+        public BeforeSortChangeEventArgs(UltraGridBand band, SortedColumnsCollection sortedColumns) { Band = band; SortedColumns = sortedColumns; }
+        public UltraGridBand Band { get; private set; }
+        public SortedColumnsCollection SortedColumns { get; private set; }
+    }
+    public delegate void CancelableCellEventHandler(object sender, CancelableCellEventArgs e);
+    public delegate void DoubleClickCellEventHandler(object sender, DoubleClickCellEventArgs e);
+    public delegate void BeforeSortChangeEventHandler(object sender, BeforeSortChangeEventArgs e);
     public delegate void BandEventHandler(object sender, BandEventArgs e);
     public delegate void RowEventHandler(object sender, RowEventArgs e);
     public delegate void AfterSelectChangeEventHandler(object sender, AfterSelectChangeEventArgs e);
@@ -73,6 +93,9 @@ namespace Infragistics.Win.UltraWinGrid
         public event CellDataErrorEventHandler CellDataError;
         public event CellEventHandler AfterCellUpdate, ClickCellButton;
         public event EventHandler AfterCellActivate;
+        public event CancelableCellEventHandler BeforeCellActivate;
+        public event DoubleClickCellEventHandler DoubleClickCell;
+        public event BeforeSortChangeEventHandler BeforeSortChange;
 
         /// <summary>Hooks the events above to the DataGridView's own.</summary>
         private void WireGridEvents()
@@ -120,6 +143,39 @@ namespace Infragistics.Win.UltraWinGrid
                 e.Cancel = args.StayInEditMode;
                 if (args.RestoreOriginalValue && !args.StayInEditMode) View.CancelEdit();
                 if (args.RaiseErrorEvent) MessageBox.Show(this, e.Exception != null ? e.Exception.Message : "Ungültiger Wert", "Fehler");
+            };
+        }
+
+        /// <summary>Cell activation (a cell entering edit here), cell double clicks and user sorts.</summary>
+        private void WireCellEvents()
+        {
+            View.CellBeginEdit += (s, e) =>
+            {
+                if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+                CancelableCellEventArgs args = new CancelableCellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex]);
+                BeforeCellActivate?.Invoke(this, args);
+                e.Cancel = args.Cancel;
+            };
+            View.CellDoubleClick += (s, e) =>
+            {
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
+                    DoubleClickCell?.Invoke(this, new DoubleClickCellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex]));
+            };
+            // The view sorts on the header click itself; a cancelled change puts the band's
+            // previous sort back, an accepted one becomes the band's sort.
+            View.ColumnHeaderMouseClick += (s, e) =>
+            {
+                if (BeforeSortChange == null || e.ColumnIndex < 0) return;
+                UltraGridBand band = DisplayLayout.Bands[0];
+                UltraGridColumn clicked = null;
+                foreach (UltraGridColumn c in band.Columns) if (c.GridColumn == View.Columns[e.ColumnIndex]) clicked = c;
+                if (clicked == null) return;
+                SortedColumnsCollection sorted = new SortedColumnsCollection(band);
+                sorted.AddWithoutSort(clicked);
+                BeforeSortChangeEventArgs args = new BeforeSortChangeEventArgs(band, sorted);
+                BeforeSortChange(this, args);
+                if (args.Cancel) band.SortedColumns.RefreshSort(false);
+                else { band.SortedColumns.Clear(); band.SortedColumns.AddWithoutSort(clicked); clicked.SortIndicator = View.SortOrder == SortOrder.Descending ? SortIndicator.Descending : SortIndicator.Ascending; }
             };
         }
 

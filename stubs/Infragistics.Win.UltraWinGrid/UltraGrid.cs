@@ -187,6 +187,9 @@ namespace Infragistics.Win.UltraWinGrid
             return column;
         }
         public new void Clear() { foreach (UltraGridColumn c in this) c.SortIndicator = SortIndicator.None; base.Clear(); }
+        /// <summary>The sorted columns as objects, first to last.</summary>
+        public object[] All { get { return ToArray(); } }
+        internal void AddWithoutSort(UltraGridColumn column) { Remove(column); base.Add(column); }
         /// <summary>Sorts the shown rows by the first sorted column (the view sorts by one column).</summary>
         public void RefreshSort(bool regroup)
         {
@@ -414,6 +417,7 @@ namespace Infragistics.Win.UltraWinGrid
             View.CurrentCellChanged += (s, e) => { if (View.CurrentRow != null) AfterRowActivate?.Invoke(this, EventArgs.Empty); };
             View.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) OnCellChange(new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
             WireGridEvents();
+            WireCellEvents();
             View.CellClick += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) ClickCell?.Invoke(this, new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
             View.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) DoubleClickRow?.Invoke(this, new DoubleClickRowEventArgs(RowFor(View.Rows[e.RowIndex]))); };
             View.MouseClick += (s, e) =>

@@ -197,3 +197,27 @@ namespace Infragistics.Win.UltraWinTree
     }
     public delegate void AfterSortChangeEventHandler(object sender, AfterSortChangeEventArgs e);
 }
+
+namespace Infragistics.Win.UltraWinTree
+{
+    /// <summary>The editor value of a cell being edited.</summary>
+    public class CellEditorValue
+    {
+        public CellEditorValue(object value) { Value = value; }
+        public object Value { get; private set; }
+    }
+    /// <summary>A cell's value changed in its editor (Editor.Value is the new one). The plain tree
+    /// shows cells without editors, so it has no editor changes to report.</summary>
+    public class CellValueChangedEventArgs : EventArgs
+    {
+        public CellValueChangedEventArgs(UltraTreeNodeCell cell, object newValue) { Cell = cell; Editor = new CellEditorValue(newValue); }
+        public UltraTreeNodeCell Cell { get; private set; }
+        public CellEditorValue Editor { get; private set; }
+    }
+    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
+
+    public partial class UltraTree
+    {
+        public event CellValueChangedEventHandler CellValueChanged;
+    }
+}

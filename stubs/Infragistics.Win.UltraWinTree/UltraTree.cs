@@ -120,7 +120,7 @@ namespace Infragistics.Win.UltraWinTree
     public delegate void BeforeNodeSelectEventHandler(object sender, BeforeSelectEventArgs e);
 
     /// <summary>A tree on a TreeView: shows its nodes, reports the active and selected node.</summary>
-    public class UltraTree : UltraControlBase
+    public partial class UltraTree : UltraControlBase
     {
         private readonly TreeView view = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
 

@@ -1,4 +1,5 @@
 using System;
+using Dorrezo.Evlerio.Beo.PatientManagement.Links;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;

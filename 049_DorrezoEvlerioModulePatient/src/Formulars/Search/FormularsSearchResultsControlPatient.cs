@@ -1,4 +1,5 @@
 using System;
+using Dorrezo.Evlerio.Beo.PatientManagement.SmartObjects;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;

@@ -1,4 +1,5 @@
 using System;
+using TXTextControl.Proofing;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,5 @@
 using System;
+using Dorrezo.Evlerio.Beo.PatientManagement.Links;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;

@@ -1,3 +1,4 @@
+using TXTextControl.Proofing;
 using System.Text;
 using System.Globalization;
 using System.IO;
