@@ -53,7 +53,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         /// <param name="chapterNumber">Kapitel or interGO-Gruppen-Schlüssel</param>
         /// <param name="context">Leistungscontext - define some parameters</param>
         /// <returns>Returns a list of Gebuehrennummern. If no results are available, the list has count == 0 </returns>
-        Beo.Leistungsvergabe.CatalogueResult GetGnrsByChapter(string chapterNumber, LeistungContext context);
+        EbmCatalogueResult GetGnrsByChapter(string chapterNumber, LeistungContext context);
 
         /// <summary>
         /// Gets the gnrs by chapter.
@@ -62,7 +62,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         /// <param name="stammdateiId">The stammdatei id.</param>
         /// <param name="gebuehrenOrdnung">The gebuehrenordnung.</param>
         /// <returns></returns>
-        Beo.Leistungsvergabe.CatalogueResult GetGnrsByChapter(string chapterNumber, long stammdateiId, GebuehrenOrdnung gebuehrenOrdnung);
+        EbmCatalogueResult GetGnrsByChapter(string chapterNumber, long stammdateiId, GebuehrenOrdnung gebuehrenOrdnung);
 
         /// <summary>
         /// EBM-Search-Functions to find "Gebuehrennummern" directly in the corresponding Genebis Tables
