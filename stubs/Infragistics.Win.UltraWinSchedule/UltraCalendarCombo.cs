@@ -1,0 +1,78 @@
+// Stand-in for the Infragistics.Win.UltraWinSchedule assembly: written from this project's callers,
+// runs on plain Windows Forms under Mono. So far the calendar combo the service dialogs (020) use.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
+{
+    /// <summary>A button of the drop-down calendar (e.g. "today"); the plain picker shows none.</summary>
+    public class DateButton
+    {
+        public string Caption { get; set; }
+    }
+
+    public class DateButtonsCollection : List<DateButton> { }
+}
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+    using Infragistics.Win.UltraWinSchedule.CalendarCombo;
+
+    /// <summary>
+    /// A date box with a drop-down calendar, on a DateTimePicker whose check box says whether a
+    /// date is set. Value is the date, or DBNull when none is set (null, DBNull or an empty text
+    /// clear it); the box shows NullDateLabel while empty.
+    /// </summary>
+    public class UltraCalendarCombo : UltraControlBase
+    {
+        private readonly DateTimePicker picker = new DateTimePicker { Dock = DockStyle.Fill, Format = DateTimePickerFormat.Short, ShowCheckBox = true, Checked = false };
+
+        public UltraCalendarCombo()
+        {
+            Controls.Add(picker);
+            Height = picker.PreferredHeight;
+            picker.ValueChanged += (s, e) => OnValueChanged(e);
+        }
+
+        public DateButtonsCollection DateButtons { get; } = new DateButtonsCollection();
+        public string NullDateLabel { get; set; }
+        public int NonAutoSizeHeight { get; set; }
+        public event EventHandler ValueChanged;
+
+        public object Value
+        {
+            get { return picker.Checked ? (object)picker.Value.Date : DBNull.Value; }
+            set
+            {
+                if (value is DateTime)
+                {
+                    picker.Value = (DateTime)value;
+                    picker.Checked = true;
+                }
+                else
+                {
+                    DateTime date;
+                    string text = value == null || value is DBNull ? null : Convert.ToString(value);
+                    if (!string.IsNullOrEmpty(text) && DateTime.TryParse(text, out date))
+                    {
+                        picker.Value = date;
+                        picker.Checked = true;
+                    }
+                    else
+                    {
+                        picker.Checked = false;
+                    }
+                }
+            }
+        }
+
+        public override string Text
+        {
+            get { return picker.Checked ? picker.Value.ToShortDateString() : (NullDateLabel ?? string.Empty); }
+            set { Value = value; }
+        }
+
+        protected virtual void OnValueChanged(EventArgs e) { ValueChanged?.Invoke(this, e); }
+    }
+}
