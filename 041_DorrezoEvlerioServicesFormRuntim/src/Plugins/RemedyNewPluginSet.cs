@@ -14,6 +14,7 @@ using Dorrezo.Fxr.Extensibility;
 using Dorrezo.Fxr.Extensibility.Dsl;
 using Dorrezo.Fxr.Foundation;
 using Dorrezo.Evlerio.Beo.Remedy;
+using Dorrezo.Evlerio.Beo.Heilmittel;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers;
@@ -1841,7 +1842,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                                     bvblhmText.Append(@"BVB");
                                                 }
                                                 break;
-                                            case BVBLHMFlags.LHM:
+                                            case BVBLHMFlags.LangfristigeHeilmittelbedarf:
                                                 bvblhmText.Append(@"LHM");
                                                 break;
                                             case BVBLHMFlags.PatientSpecificGForLHM:
@@ -1919,7 +1920,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                 }
                             }
                             break;
-                        case BVBLHMFlags.LHM:
+                        case BVBLHMFlags.LangfristigeHeilmittelbedarf:
                             if (lbxLHM != null)
                             {
                                 lbxLHM.Visible = true;
