@@ -11,6 +11,7 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Module.ContractManagement;
 using Dorrezo.Evlerio.Module.HausarztPlus.Text;
+using Dorrezo.Evlerio.Module.HausarztPlus.Text.Controls;
 using Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs;
 using Dorrezo.Evlerio.Module.HausarztPlus.Text.Search;
 using Dorrezo.Evlerio.Security;

@@ -4,6 +4,7 @@ using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.Text;
 using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Module.HausarztPlus.Text.Controls;
 using Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.PropertyService.Common;

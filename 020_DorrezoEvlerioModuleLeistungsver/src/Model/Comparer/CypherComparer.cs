@@ -6,6 +6,7 @@ using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Goae;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe.Weldelor;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model.Comparer

@@ -5,6 +5,7 @@ using Infragistics.Win.UltraWinTree;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using System.Collections.Generic;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Goae;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe.Weldelor;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm;
 using System.Windows.Forms;
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model.Comparer
