@@ -693,7 +693,7 @@ namespace Dorrezo.Evlerio.Module.KT
                 }
             }
 
-            return KTAbrechnungsart.keine;
+            return KTAbrechnungsart.Keine;
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ namespace Dorrezo.Evlerio.Win
 		Tree,
 		Table,
 		List,
-		Undefined
+		Undefined,
+		UseSingleWidthForAllColumns
 	}
 }

@@ -13,7 +13,7 @@ namespace Dorrezo.Evlerio.Client.Services
     /// Contract for insurer lookup, validation and the temporary and private insurer master
     /// records.
     /// </summary>
-    public interface IKTService : ICommonService
+    public interface IKTService : IService, ICommonService
     {
         event EventHandler<KTSearchFlyWindowResultValidatedEventArgs> SearchFlyWindowResultValidated;
         /// <summary>

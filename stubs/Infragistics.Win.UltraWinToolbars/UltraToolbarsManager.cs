@@ -127,6 +127,7 @@ namespace Infragistics.Win.UltraWinToolbars
         }
 
         /// <summary>Opens the popup menu tool of <paramref name="key"/> as a context menu.</summary>
+        public void ShowPopup(string key) { ShowPopup(key, null, System.Windows.Forms.Control.MousePosition); }
         public void ShowPopup(string key, Control owner, Point screenPoint)
         {
             PopupMenuTool menu = Tools[key] as PopupMenuTool;

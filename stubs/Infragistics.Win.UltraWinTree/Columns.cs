@@ -73,6 +73,31 @@ namespace Infragistics.Win.UltraWinTree
             }
         }
         public override string ToString() { return Text ?? Key; }
+
+        /// <summary>Sizes the column to its header and the cell texts of the tree's nodes (visible ones only for VisibleNodes).</summary>
+        public void PerformAutoResize(ColumnAutoSizeMode mode)
+        {
+            Font font = ColumnSet?.Control?.Font ?? System.Windows.Forms.Control.DefaultFont;
+            Size size = System.Windows.Forms.TextRenderer.MeasureText(Text ?? Key ?? string.Empty, font);
+            int width = size.Width;
+            if (ColumnSet?.Control != null && mode != ColumnAutoSizeMode.None)
+                width = Math.Max(width, Widest(ColumnSet.Control.Nodes, mode, font));
+            LayoutInfo.PreferredCellSize = new Size(width, size.Height);
+        }
+
+        private int Widest(NodesCollection nodes, ColumnAutoSizeMode mode, Font font)
+        {
+            int width = 0;
+            foreach (UltraTreeNode n in nodes)
+            {
+                if (mode == ColumnAutoSizeMode.VisibleNodes && !n.Visible) continue;
+                if (n.ColumnSet == ColumnSet)
+                    width = Math.Max(width, System.Windows.Forms.TextRenderer.MeasureText(Convert.ToString(n.Cells[this].Value), font).Width);
+                if (mode == ColumnAutoSizeMode.AllNodesWithDescendants || n.Expanded)
+                    width = Math.Max(width, Widest(n.Nodes, mode, font));
+            }
+            return width;
+        }
     }
 
     public class TreeColumnsCollection : KeyedList<UltraTreeNodeColumn>

@@ -34,6 +34,7 @@ namespace Infragistics.Win.UltraWinTree
         public bool Disposed { get; private set; }
         public System.Drawing.Rectangle Bounds { get { return node.Bounds; } }
         public UltraTreeNode NextVisibleNode { get { return node.NextVisibleNode?.Tag as UltraTreeNode; } }
+        public object GetCellValue(UltraTreeNodeColumn column) { return Cells[column].Value; }
         public void SetCellValue(UltraTreeNodeColumn column, object value) { if (columnSet == null && column?.ColumnSet != null && column.ColumnSet != ColumnSet) columnSet = column.ColumnSet; Cells[column].Value = value; }
         /// <summary>Shows the change of a property: the text is taken again.</summary>
         public void NotifyPropChange(PropertyIds propId) { if (text != null) node.Text = text; else ShowCells(); }
@@ -76,6 +77,17 @@ namespace Infragistics.Win.UltraWinTree
         internal readonly TreeNodeCollection nodes;
         internal NodesCollection(TreeNodeCollection nodes, UltraTreeNode parent) { this.nodes = nodes; ParentNode = parent; }
         public UltraTreeNode ParentNode { get; private set; }
+        internal UltraTree Tree { get; set; }
+        /// <summary>The column set the collection's nodes show: that of its first node, else its tree's root set.</summary>
+        public UltraTreeColumnSet ColumnSetResolved
+        {
+            get
+            {
+                if (Count > 0 && this[0].ColumnSet != null) return this[0].ColumnSet;
+                UltraTree tree = Tree ?? ParentNode?.Control;
+                return tree?.ColumnSettings.RootColumnSet;
+            }
+        }
         public int Count { get { return nodes.Count; } }
         public UltraTreeNode this[int index] { get { return (UltraTreeNode)nodes[index].Tag; } }
         public UltraTreeNode this[string key] { get { foreach (UltraTreeNode n in this) if (n.Key == key) return n; return null; } }
@@ -129,7 +141,7 @@ namespace Infragistics.Win.UltraWinTree
 
         public UltraTree()
         {
-            Nodes = new TreeNodesCollection(view.Nodes, null);
+            Nodes = new TreeNodesCollection(view.Nodes, null) { Tree = this };
             ColumnSettings = new UltraTreeColumnSettings(this);
             Controls.Add(view);
             view.BeforeSelect += (s, e) =>

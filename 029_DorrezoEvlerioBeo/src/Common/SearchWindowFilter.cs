@@ -9,8 +9,13 @@ namespace Dorrezo.Evlerio.Beo.Common
         public bool EditMode { get; set; }
         public System.DateTime ForDate { get; set; }
         public string HaIdentifyingName { get; set; }
-        public static object KTSearchType { get; set; }
+        /// <summary>
+        /// What the insurer search looks for: Standard is the statutory insurer search, Privat and
+        /// KTPrivat the private insurers, KTPrivateCatalog opens with the private catalogue criteria,
+        /// Insurance searches by IK, DailyRegional is the daily statistic's regional search.
+        /// </summary>
+        public enum KTSearchType { Standard, Privat, KTPrivat, KTPrivateCatalog, Insurance, DailyRegional }
         public object OnlyValidResults { get; set; }
-        public object SearchType { get; set; }
+        public KTSearchType SearchType { get; set; }
     }
 }

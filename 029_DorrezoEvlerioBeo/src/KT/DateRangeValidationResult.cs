@@ -13,6 +13,16 @@ namespace Dorrezo.Evlerio.Beo.KT
         NotExists,
         Merged,
         Private,
-        Dummy
+        DummyKT,
+        /// <summary>The range ends within the checked period: still valid, about to be merged.</summary>
+        Dissolving,
+        /// <summary>The range has ended.</summary>
+        Dissolved,
+        /// <summary>No data for the checked value was transferred.</summary>
+        NoTransfer,
+        /// <summary>Known, but its data is not transferred to the EKK.</summary>
+        NotTransferableToEKK,
+        /// <summary>The value is not allowed at all.</summary>
+        Illegal
     }
 }

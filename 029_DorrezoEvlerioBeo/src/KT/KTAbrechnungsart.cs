@@ -6,10 +6,10 @@ namespace Dorrezo.Evlerio.Beo.KT
     public enum KTAbrechnungsart : byte
     {
         /// <summary>
-        /// The byte base type limits values to 0 to 255. None is 0 and shows an empty label.
+        /// The byte base type limits values to 0 to 255. Keine is 0 and shows an empty label.
         /// </summary>
         [Dorrezo.Evlerio.Beo.Forms.DisplayText("", false)]
-        None = 0,
+        Keine = 0,
         [Dorrezo.Evlerio.Beo.Forms.DisplayText("Ersatzkasse", false)]
         EKK = 1,
         [Dorrezo.Evlerio.Beo.Forms.DisplayText("Primärkasse", false)]

@@ -42,6 +42,8 @@ namespace Dorrezo.Evlerio.Client.UI
         /// the user's pin button, and ActivateWindow makes the activated pane match it.
         /// </summary>
         private bool _IsPinned = false;
+        /// <summary>How many PinFlyoutWindow instances are alive.</summary>
+        internal static int PinCount;
         #region Constructors
         /// <summary>
         /// Initializes a new instance of the<see cref="FlyoutWindowManager"/> class.
@@ -477,8 +479,8 @@ namespace Dorrezo.Evlerio.Client.UI
         /// <exception cref="InvalidOperationException">There are no windows added.</exception>
         public void HideAll()
         {
-            // While panes are pinned, nothing is hidden.
-            if (!_IsPinned)
+            // While panes are pinned, or a PinFlyoutWindow is alive, nothing is hidden.
+            if (!_IsPinned && PinCount == 0)
             {
                 _DockManager.HideAll();
                 //We also use the Flyin method to "flyout" the flyout, so that it doesnt process events like closing the flyout
