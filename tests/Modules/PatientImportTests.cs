@@ -59,5 +59,25 @@ namespace Dorrezo.Evlerio.Tests.Modules
             Assert.False(PatientImportValidator.ValidatePatient(patient, response, false));
             Assert.Single(response.Errors);
         }
+
+        [Fact]
+        public void InsuranceStatusMustBeginWithTheDigitOfTheInsurantType()
+        {
+            ImportResponse response = new ImportResponse { Errors = new List<ImportError>() };
+            // The import reads field 3108 "1" as Mitglied and "3" as Angehöriger.
+            Patient member = ImportedPatient("01011980");
+            member.KVK.InsurantType = InsurantTypes.Mitglied;
+            member.KVK.Versichertenstatus = "1000";
+            Patient relative = ImportedPatient("01011980");
+            relative.KVK.InsurantType = InsurantTypes.Angehöriger;
+            relative.KVK.Versichertenstatus = "3000";
+            Assert.True(PatientImportValidator.ValidatePatient(member, response, false));
+            Assert.True(PatientImportValidator.ValidatePatient(relative, response, false));
+            Assert.Empty(response.Errors);
+
+            member.KVK.Versichertenstatus = "5000";
+            Assert.False(PatientImportValidator.ValidatePatient(member, response, false));
+            Assert.Single(response.Errors);
+        }
     }
 }

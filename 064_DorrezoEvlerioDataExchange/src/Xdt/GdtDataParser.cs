@@ -103,6 +103,7 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt
 			{
 				// Any other package type produces no package, so GetDataPackage(1) then fails.
 				case Xdt.Enums.PackageDataType.Package6301:
+				case Xdt.Enums.PackageDataType.Package6302:
 				case Xdt.Enums.PackageDataType.Package8310:
 					this.writeCommonGDTData(false);
 					break;

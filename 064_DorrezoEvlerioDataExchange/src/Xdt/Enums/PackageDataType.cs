@@ -18,6 +18,11 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Enums
 		/// </summary>
 		None,
 		/// <summary>
+		/// Names of the GDT module for "no record type".
+		/// </summary>
+		UNDEFINED = None,
+		Unknown = None,
+		/// <summary>
 		/// The 0010 package.
 		/// Berichtskopf, Datei anhängen
 		/// </summary>
@@ -131,6 +136,11 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Enums
 		[Description("Stammdaten anfordern (6300)")]
 		Package6300,
 		/// <summary>
+		/// The GDT module's name of 6300 (a device asks for a patient's master data).
+		/// </summary>
+		[PackageAttribute(PackageDataType.None, "6300", 0, -1)]
+		MasterDataRequest = Package6300,
+		/// <summary>
 		/// The 6301 package.
 		/// Übermittlung der Stammdaten
 		/// </summary>
@@ -144,6 +154,16 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Enums
 		[PackageAttribute(PackageDataType.None, "6302", 0, -1)]
 		[Description("neue Untersuchung anfordern (6302)")]
 		Package6302,
+		/// <summary>
+		/// The GDT module's names of 6302: a new examination is requested from the device, with or
+		/// without an examination type (8402).
+		/// </summary>
+		[PackageAttribute(PackageDataType.None, "6302", 0, -1)]
+		ExaminationBegin = Package6302,
+		[PackageAttribute(PackageDataType.None, "6302", 0, -1)]
+		ExaminationRequest = Package6302,
+		[PackageAttribute(PackageDataType.None, "6302", 0, -1)]
+		ExaminationRequestWithExaminationType = Package6302,
 		[PackageAttribute(PackageDataType.None, "6303", 0, -1)]
 		Package6303,
 		[PackageAttribute(PackageDataType.None, "6304", 0, -1)]
@@ -156,12 +176,24 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Enums
 		[Description("Befunde übermitteln (6310)")]
 		Package6310,
 		/// <summary>
+		/// The GDT module's names of 6310 (the device sends the examination's results).
+		/// </summary>
+		[PackageAttribute(PackageDataType.None, "6310", 0, -1)]
+		ExaminationResultWithoutReport = Package6310,
+		[PackageAttribute(PackageDataType.None, "6310", 0, -1)]
+		ExaminationEnd = Package6310,
+		/// <summary>
 		/// The 6311 package.
 		/// Untersuchung anzeigen
 		/// </summary>
 		[PackageAttribute(PackageDataType.None, "6311", 0, -1)]
 		[Description("Untersuchung anzeigen (6311)")]
 		Package6311,
+		/// <summary>
+		/// The GDT module's name of 6311 (the device shows the data of an examination).
+		/// </summary>
+		[PackageAttribute(PackageDataType.None, "6311", 0, -1)]
+		RequestHealthSummary = Package6311,
 		[PackageAttribute(PackageDataType.None, "8301", 0, -1)]
 		Package8301,
 		[PackageAttribute(PackageDataType.None, "8302", 0, -1)]
@@ -311,6 +343,10 @@ namespace Dorrezo.Evlerio.DataExchange.Xdt.Enums
 		/// Bericht rvsa (Stammdatenverwaltung)
 		/// </summary>
 		[PackageAttribute(PackageDataType.Packagecon0, "rvsa", 0, -1)]
-		Packagervsa
+		Packagervsa,
+		/// <summary>
+		/// A message record the GDT module receives and skips.
+		/// </summary>
+		RBMMessage
 	}
 }
