@@ -17,6 +17,8 @@ namespace Dorrezo.Evlerio.Security {
         IGEL = 5,
         /// <summary>No accounting kind: entries that are not accounted.</summary>
         None = 6,
+        /// <summary>Entries accounted to the selected care provider (GDT entries written for it).</summary>
+        EmployeeMedicationAccounting = 7,
     }
 
     [Serializable()]

@@ -23,6 +23,7 @@ using Dorrezo.Evlerio.Services.Legacy.Contract.Phr;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Common;
 using Dorrezo.Common.Services;
+using IPatientManagementService = Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService;
 
 namespace Dorrezo.Evlerio.Module.GDT
 {

@@ -168,8 +168,6 @@ namespace Infragistics.Win.UltraWinEditors
         }
     }
 
-    public enum DropDownStyle { Default, DropDown, DropDownList }
-
     /// <summary>Radio buttons, one a value list item; Value is the checked item's data value.</summary>
     public class UltraOptionSet : UltraControlBase
     {
