@@ -15,8 +15,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public string AuthorLastName { get; set; }
         public string BesonderheitenABKommentar { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Besonderheiten> BesonderheitenList { get; set; }
-        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> CardiotokographieImages { get; set; }
-        public object CardiotokographieImageToDelete { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> CardiotokographieImages { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper>();
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> CardiotokographieImageToDelete { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper>();
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Cardiotokographie> CardiotokographieList { get; set; }
         public System.Xml.XmlDocument CDA { get; set; }
         public string CDAVersion { get; set; }
@@ -40,8 +40,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public System.DateTime? GravidogrammHeaderInDerKlinikVorgestellt { get; set; }
         public System.DateTime? GravidogrammHeaderUntersuchungHepatitisB { get; set; }
         public System.DateTime? GravidogrammHeaderZweiterAkSuchtest { get; set; }
-        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> GravidogrammImages { get; set; }
-        public object GravidogrammImagesToDelete { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> GravidogrammImages { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper>();
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> GravidogrammImagesToDelete { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper>();
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Gravidogramm> GravidogrammList { get; set; }
         public bool HasEpikrise() { throw new NotImplementedException(); }
         public bool HasGravidogrammHeader() { throw new NotImplementedException(); }
@@ -106,8 +106,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Ultraschall_1B> Ultraschall_1B_List { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Ultraschall_1C> Ultraschall_1C_List { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Ultraschall_1D> Ultraschall_1D_List { get; set; }
-        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> UltraschallImages { get; set; }
-        public object UltraschallImagesToDelete { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> UltraschallImages { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper>();
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> UltraschallImagesToDelete { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper>();
         public Dorrezo.Evlerio.Beo.MutterKindPaket.UltraschallScreening1 UltraschallS1Instance { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.UltraschallScreening2 UltraschallS2Instance { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.UltraschallScreening3 UltraschallS3Instance { get; set; }
