@@ -81,6 +81,8 @@ namespace Infragistics.Win.UltraWinDataSource
         public string Key { get; set; }
         public Type DataType { get; set; }
         public object DefaultValue { get; set; }
+        /// <summary>Whether the column takes an empty value.</summary>
+        public Infragistics.Win.DefaultableBoolean AllowDBNull { get; set; }
     }
 
     public class UltraDataColumnsCollection : IEnumerable<UltraDataColumn>
@@ -172,6 +174,8 @@ namespace Infragistics.Win.UltraWinDataSource
                 _values[columnKey] = value;
             }
         }
+
+        public void SetCellValue(string columnKey, object value) { this[columnKey] = value; }
 
         public object this[int columnIndex]
         {

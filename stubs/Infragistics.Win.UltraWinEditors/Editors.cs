@@ -87,11 +87,30 @@ namespace Infragistics.Win.UltraWinEditors
         public int MaxLength { get { return Editor.MaxLength; } set { Editor.MaxLength = value; } }
         public char PasswordChar { get { return Editor.PasswordChar; } set { Editor.PasswordChar = value; } }
         public void SelectAll() { Editor.SelectAll(); }
+        /// <summary>The hint the empty editor shows, in grey, while it has no focus.</summary>
+        public string NullText { get { return nullText; } set { nullText = value; Editor.Invalidate(); } }
+        private string nullText;
+        public Appearance NullTextAppearance { get; set; } = new Appearance();
+        public ScrollBars Scrollbars { get { return Editor.ScrollBars; } set { Editor.ScrollBars = value; } }
+        public ImageList ImageList { get; set; }
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (!string.IsNullOrEmpty(nullText) && Editor.TextLength == 0 && !Editor.Focused)
+                TextRenderer.DrawText(e.Graphics, nullText, Font, Editor.Bounds, SystemColors.GrayText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+        }
     }
 
     /// <summary>A combo on a ComboBox: lists the items of its value list; Value is the chosen item's data value.</summary>
     public class UltraComboEditor : UltraEditorBase<ComboBox>
     {
+        /// <summary>Raised when the user picked an item.</summary>
+        public event EventHandler SelectionChangeCommitted
+        {
+            add { Editor.SelectionChangeCommitted += value; }
+            remove { Editor.SelectionChangeCommitted -= value; }
+        }
+
         public UltraComboEditor()
         {
             ValueList.ValueListItems.Changed += (s, e) => ShowItems();

@@ -28,12 +28,21 @@ namespace Infragistics.Win.UltraWinGrid
     public class RowLayoutColumnInfo
     {
         private readonly UltraGridColumn column;
+        private Size preferredCellSize;
         internal RowLayoutColumnInfo(UltraGridColumn column) { this.column = column; }
+        /// <summary>The place of a column or group in a saved row layout of a band.</summary>
+        public RowLayoutColumnInfo(RowLayoutColumnInfoContext context, string key, int bandIndex, DefaultableBoolean hidden)
+        {
+            Context = context; Key = key; Hidden = hidden;
+        }
+        public RowLayoutColumnInfoContext Context { get; private set; }
+        public string Key { get; private set; }
+        public DefaultableBoolean Hidden { get; set; }
         public int OriginX { get; set; }
         public int OriginY { get; set; }
         public int SpanX { get; set; }
         public int SpanY { get; set; }
-        public Size PreferredCellSize { get { return new Size(column.Width, 0); } set { if (value.Width > 0) column.Width = value.Width; } }
+        public Size PreferredCellSize { get { return column == null ? preferredCellSize : new Size(column.Width, 0); } set { if (column == null) preferredCellSize = value; else if (value.Width > 0) column.Width = value.Width; } }
         public Size PreferredLabelSize { get; set; }
         public RowLayoutSizing AllowCellSizing { get; set; }
         public RowLayoutSizing AllowLabelSizing { get; set; }

@@ -37,7 +37,7 @@ namespace Infragistics.Win.UltraWinGrid
         public object Tag { get; set; }
     }
 
-    public class ColumnHeader : HeaderBase
+    public partial class ColumnHeader : HeaderBase
     {
         private readonly UltraGridColumn column;
         internal ColumnHeader(UltraGridColumn column) { this.column = column; }
@@ -129,7 +129,7 @@ namespace Infragistics.Win.UltraWinGrid
         public void AddRange(object[] columns) { foreach (UltraGridColumn c in columns) { c.Band = band; Add(c); } }
     }
 
-    public class UltraGridBand : KeyedSubObjectBase
+    public partial class UltraGridBand : KeyedSubObjectBase
     {
         internal UltraGridBand(UltraGridLayout layout, int index) { Layout = layout; Index = index; Key = "Band " + index; Columns = new ColumnsCollection(this); SortedColumns = new SortedColumnsCollection(this); }
         /// <summary>A band the designer lays out; parentIndex is the index of the band it is the child of (-1: the top band).</summary>
@@ -276,7 +276,7 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>A cell: one field of one row.</summary>
-    public class UltraGridCell
+    public partial class UltraGridCell
     {
         internal UltraGridCell(UltraGridRow row, UltraGridColumn column) { Row = row; Column = column; }
         public UltraGridRow Row { get; private set; }
@@ -298,7 +298,7 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>A row of the grid: one item of the data source.</summary>
-    public class UltraGridRow
+    public partial class UltraGridRow
     {
         private CellsCollection cells;
         internal UltraGridRow(UltraGridBase grid, DataGridViewRow row) { Grid = grid; GridRow = row; }
@@ -331,7 +331,7 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>The grid's rows, in the order the grid shows them.</summary>
-    public class RowsCollection : IEnumerable<UltraGridRow>
+    public partial class RowsCollection : IEnumerable<UltraGridRow>
     {
         private readonly UltraGridBase grid;
         internal RowsCollection(UltraGridBase grid) { this.grid = grid; }
@@ -565,7 +565,7 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>The grid on the form.</summary>
-    public class UltraGrid : UltraGridBase
+    public partial class UltraGrid : UltraGridBase
     {
         public UltraGrid() { Controls.Add(View); }
 

@@ -43,6 +43,9 @@ namespace Infragistics.Win
         public string Key { get; set; }
         public ValueListSortStyle SortStyle { get; set; }
         public ValueListItemsCollection ValueListItems { get; } = new ValueListItemsCollection();
+        /// <summary>The index of the item picked last (-1: none).</summary>
+        public int SelectedItemIndex { get; set; } = -1;
+        public object GetValue(int index) { return ValueListItems[index].DataValue; }
 
         /// <summary>The item holding <paramref name="dataValue"/>, or null.</summary>
         public ValueListItem FindByDataValue(object dataValue)
@@ -55,5 +58,13 @@ namespace Infragistics.Win
     {
         public BeforeExitEditModeEventArgs(bool forceExit) { ForceExit = forceExit; }
         public bool ForceExit { get; private set; }
+    }
+
+    /// <summary>The value lists of a grid's layout, by key.</summary>
+    public class ValueListsCollection : List<ValueList>
+    {
+        public ValueList this[string key] { get { return Find(v => v.Key == key); } }
+        public ValueList Add(string key) { ValueList list = new ValueList { Key = key }; Add(list); return list; }
+        public bool Exists(string key) { return this[key] != null; }
     }
 }
