@@ -23,7 +23,16 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
 		/// <summary>
 		/// EmergencyMedication
 		/// </summary>
-		EmergencyMedication = 3
+		EmergencyMedication = 3,
+
+		/// <summary>Picked from the drug database.</summary>
+		Medicamentendatenbank = 4,
+
+		/// <summary>Picked from the practice's own list (formulary).</summary>
+		LocalDB = 5,
+
+		/// <summary>Entered otherwise.</summary>
+		Sonstiges = 6
 	}
 
 	/// <summary>
@@ -192,6 +201,12 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
 		/// <summary>
 		/// No result returned.
 		/// </summary>
-		NoResult = 4
+		NoResult = 4,
+
+		/// <summary>The user cancelled (the taking plan view's deletion question).</summary>
+		Cancel = 5,
+
+		/// <summary>The user declined; nothing was changed.</summary>
+		Warning = 6
 	}
 }

@@ -21,6 +21,7 @@ using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.BMP;
 using Dorrezo.Common;
 using Dorrezo.Common.Services;
 using Dorrezo.Common.Util;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
 {
@@ -186,10 +187,10 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                     case AdministrativeSex.Female:
                         rbW.Checked = true;
                         break;
-                    case AdministrativeSex.GenderUnknown:
+                    case AdministrativeSex.Undefined:
                         rbX.Checked = true;
                         break;
-                    case AdministrativeSex.Diverse:
+                    case AdministrativeSex.Divers:
                         rbD.Checked = true;
                         break;
                     default:
@@ -297,13 +298,13 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                 result.BmpPatient.Sex = AdministrativeSex.Female;
 
             if (rbX.Checked)
-                result.BmpPatient.Sex = AdministrativeSex.GenderUnknown;
+                result.BmpPatient.Sex = AdministrativeSex.Undefined;
 
             if (rbD.Checked)
-                result.BmpPatient.Sex = AdministrativeSex.Diverse;
+                result.BmpPatient.Sex = AdministrativeSex.Divers;
 
             if (rbNone.Checked)
-                result.BmpPatient.Sex = AdministrativeSex.NullFlavor;
+                result.BmpPatient.Sex = AdministrativeSex.None;
 
             result.OptionaleAngaben = GetOptionaleAngaben();
             int invalidCount = 0;
@@ -703,7 +704,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
         /// <param name="packageResult">Contract for the package to be set</param>
         public void SetSelectedMedication(PackageData packageResult)
         {
-            SetSelectedMedication(packageResult, PrescriptionPackageType.MedicationPackage);
+            SetSelectedMedication(packageResult, PrescriptionPackageType.Medicament);
         }
 
         /// <summary>
@@ -851,7 +852,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                     _tbWeight.Text = (p.Weight / 1000).ToString();
                 // The creatinine value is copied only when the record gives it in mg/dL, the unit
                 // shown next to the field. A value in any other unit leaves the field untouched.
-                if (p.SerumCreatinineLevel > 0 && p.SerumCreatinineLevelUnit == SerumCreatinineLevelUnitUnknown.mg_dL)
+                if (p.SerumCreatinineLevel > 0 && p.SerumCreatinineLevelUnit == 0 /* mg/dl */)
                     _tbCrea.Text = p.SerumCreatinineLevel.ToString();
                 cbSchwanger.Checked = p.Pregnant;
                 switch (p.Gender)

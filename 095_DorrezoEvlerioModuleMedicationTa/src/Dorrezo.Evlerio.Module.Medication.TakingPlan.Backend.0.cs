@@ -17,6 +17,11 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
     [ToolboxItem(false)]
     public class TakingPlanView : SubView, ITakingPlanView, Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.ITakingPlanLookup
     {
+        /// <summary>
+        /// The key under which the view is a sub view of the patient's document.
+        /// </summary>
+        public const string ViewName = "TakingPlanView";
+
         #region Private member variables
 
         private Services.Medication.TakingPlan.Contract.Plan _Plan;
@@ -149,7 +154,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                 var s = row.Cells["UnitColumn"].Text;
                 if (!String.IsNullOrEmpty(s))
                 {
-                    Services.Medication.TakingPlan.Contract.Unit unit = Services.Medication.TakingPlan.Contract.Unit.OTHER;
+                    Services.Medication.TakingPlan.Contract.Unit unit = Services.Medication.TakingPlan.Contract.Unit.None;
                     // If the localized unit text cannot be parsed, package.Unit is left unset. The
                     // OTHER value only seeds the ref argument.
                     if (Services.Medication.TakingPlan.Contract.UnitHelper.TryParseLocalized(s, ref unit))
@@ -299,7 +304,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
             // Row numbers shown to the user start at 1, not at the zero-based index.
             newrow.Cells["NumberColumn"].Value = newrow.Index + 1;
             newrow.Cells["RepetitionColumn"].ValueList = this.TakingPlanUG.DisplayLayout.ValueLists["RepetitionValueList"];
-            newrow.Cells["RepetitionColumn"].Value = Services.Medication.TakingPlan.Contract.RepetitionAdvice.Unvarying;
+            newrow.Cells["RepetitionColumn"].Value = Services.Medication.TakingPlan.Contract.RepetitionAdvice.Empty;
             newrow.Cells["MealColumn"].ValueList = this.TakingPlanUG.DisplayLayout.ValueLists["MealValueList"];
             newrow.Cells["MealColumn"].Value = null;
             newrow.Cells["UnitColumn"].ValueList = this.TakingPlanUG.DisplayLayout.ValueLists["UnitValueList"];
@@ -751,16 +756,16 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                     if (cell.Value != null && !String.IsNullOrEmpty(cell.Value.ToString()) && cell.Column.Key != "NumberColumn")
                     {
                         // Default values that AddNewRow and the value lists put into a fresh row
-                        // do not count as data: Unvarying repetition, OTHER unit and the
+                        // do not count as data: empty repetition, no unit and the
                         // Medicamentendatenbank source.
-                        if (cell.Column.Key == "RepetitionColumn" && cell.Value.ToString() == Services.Medication.TakingPlan.Contract.RepetitionAdviceHelper.Localize(Services.Medication.TakingPlan.Contract.RepetitionAdvice.Unvarying))
+                        if (cell.Column.Key == "RepetitionColumn" && cell.Value.ToString() == Services.Medication.TakingPlan.Contract.RepetitionAdviceHelper.Localize(Services.Medication.TakingPlan.Contract.RepetitionAdvice.Empty))
                             continue;
                         Services.Medication.TakingPlan.Contract.RepetitionAdvice repetitionAdvice;
-                        // The Unvarying check also applies to any column whose text parses to that
+                        // The empty-repetition check also applies to any column whose text parses to that
                         // enum name, not only RepetitionColumn.
-                        if (Enum.TryParse<Services.Medication.TakingPlan.Contract.RepetitionAdvice>(cell.Value.ToString(), out repetitionAdvice) && repetitionAdvice == Services.Medication.TakingPlan.Contract.RepetitionAdvice.Unvarying)
+                        if (Enum.TryParse<Services.Medication.TakingPlan.Contract.RepetitionAdvice>(cell.Value.ToString(), out repetitionAdvice) && repetitionAdvice == Services.Medication.TakingPlan.Contract.RepetitionAdvice.Empty)
                             continue;
-                        if (cell.Column.Key == "UnitColumn" && cell.Value.ToString() == Services.Medication.TakingPlan.Contract.Unit.OTHER.ToString())
+                        if (cell.Column.Key == "UnitColumn" && cell.Value.ToString() == Services.Medication.TakingPlan.Contract.Unit.None.ToString())
                             continue;
                         if (cell.Column.Key == "SourceColumn" && cell.Value.ToString() == Services.Medication.TakingPlan.Contract.Source.Medicamentendatenbank.ToString())
                             continue;
@@ -1033,7 +1038,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
             bool calculateRequired = false;
 
             var takingUnit = e.Cell.Row.Cells["UnitColumn"].Text;
-            Services.Medication.TakingPlan.Contract.Unit unitValue = Services.Medication.TakingPlan.Contract.Unit.OTHER;
+            Services.Medication.TakingPlan.Contract.Unit unitValue = Services.Medication.TakingPlan.Contract.Unit.None;
             bool result = Services.Medication.TakingPlan.Contract.UnitHelper.TryParseLocalized(takingUnit, ref unitValue);
 
             // The "enough until" date is only computed for the piece-based unit ST. Other units
@@ -1163,10 +1168,10 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                 Infragistics.Win.ValueList list = e.Layout.ValueLists.Add("RepetitionValueList");
                 TakingPlanPresenter.PopulateRepetitionValueList(list);
                 rb.Columns["RepetitionColumn"].ValueList = list;
-                // The Unvarying default is set on both the grid column and the data source column,
+                // The empty repetition default is set on both the grid column and the data source column,
                 // so rows created by either one start with it.
-                rb.Columns["RepetitionColumn"].DefaultCellValue = (String)Services.Medication.TakingPlan.Contract.RepetitionAdviceHelper.Localize(Services.Medication.TakingPlan.Contract.RepetitionAdvice.Unvarying);
-                this.takingPlanDataSource.Band.Columns["RepetitionColumn"].DefaultValue = (String)Services.Medication.TakingPlan.Contract.RepetitionAdviceHelper.Localize(Services.Medication.TakingPlan.Contract.RepetitionAdvice.Unvarying);
+                rb.Columns["RepetitionColumn"].DefaultCellValue = (String)Services.Medication.TakingPlan.Contract.RepetitionAdviceHelper.Localize(Services.Medication.TakingPlan.Contract.RepetitionAdvice.Empty);
+                this.takingPlanDataSource.Band.Columns["RepetitionColumn"].DefaultValue = (String)Services.Medication.TakingPlan.Contract.RepetitionAdviceHelper.Localize(Services.Medication.TakingPlan.Contract.RepetitionAdvice.Empty);
             }
 
             if (!e.Layout.ValueLists.Exists("MealValueList"))

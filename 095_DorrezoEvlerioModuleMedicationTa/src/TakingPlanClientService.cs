@@ -14,6 +14,7 @@ using System.Data;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Client.DocumentView;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 
 namespace Dorrezo.Evlerio.Module.Medication.TakingPlan

@@ -304,7 +304,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
             }
 
             // Unknown units are left out entirely rather than rendered.
-            if (packToUse.Unit != Unit.Unknown)
+            if (packToUse.Unit != Unit.None)
             {
                 result.Append(" ");
                 result.Append(Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.UnitHelper.Localize(packToUse.Unit));

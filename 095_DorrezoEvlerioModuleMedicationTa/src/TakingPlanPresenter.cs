@@ -32,6 +32,7 @@ using System.Windows.Forms;
 
 using Package = Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.Package;
 using PrescriptionPackageType = Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionPackageType;
+using ResultCode = Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.ResultCode;
 
 namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
 {
@@ -381,7 +382,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
 
             newPackage.DisplayText = package.Name;
             newPackage.PCN = package.PCN;
-            Unit unit = Unit.Stück;
+            Unit unit = Unit.ST;
             try
             {
                 unit = UnitHelper.ParseAmontUnit((int)(package.AmountUnit));
@@ -459,9 +460,9 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                     }
                     foreach (AbstractMedication abstractMedication in prescription.Medicaments)
                     {
-                        // Individual preparations and Div packages have no catalogue data and are
-                        // left out of the taking plan.
-                        if (abstractMedication.Package != null && (abstractMedication.Package.Type == PrescriptionPackageType.Individuellezubereitung || abstractMedication.Package.Type == PrescriptionPackageType.Div))
+                        // Individual preparations (recipes) and free-text packages have no catalogue
+                        // data and are left out of the taking plan.
+                        if (abstractMedication.Package != null && (abstractMedication.Package.Type == PrescriptionPackageType.Recipe || abstractMedication.Package.Type == PrescriptionPackageType.MedicamentFreetext))
                         {
                             // don't convert, not needed for taking plan
                         }
@@ -526,7 +527,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                                 _PackageResultList.Add(med.PharmaceuticalCentralNumber, data);
                             }
                             Package package = ConvertPackage(data);
-                            package.Source = Source.Continuous;
+                            package.Source = Source.ContinuousMedication;
                             packageList.Add(package);
                         }
                     }
@@ -547,17 +548,17 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
         {
             // The default RepetitionAdvice comes first so the list starts with the unset value.
             valueList.ValueListItems.Add(default(RepetitionAdvice), RepetitionAdviceHelper.Localize(default(RepetitionAdvice)));
-            valueList.ValueListItems.Add(RepetitionAdvice.Tag, RepetitionAdviceHelper.Localize(RepetitionAdvice.Tag));
-            valueList.ValueListItems.Add(RepetitionAdvice.AlleZweiTage, RepetitionAdviceHelper.Localize(RepetitionAdvice.AlleZweiTage));
-            valueList.ValueListItems.Add(RepetitionAdvice.AlleDreiTage, RepetitionAdviceHelper.Localize(RepetitionAdvice.AlleDreiTage));
-            valueList.ValueListItems.Add(RepetitionAdvice.AlleVierTage, RepetitionAdviceHelper.Localize(RepetitionAdvice.AlleVierTage));
-            valueList.ValueListItems.Add(RepetitionAdvice.AlleFünfTage, RepetitionAdviceHelper.Localize(RepetitionAdvice.AlleFünfTage));
-            valueList.ValueListItems.Add(RepetitionAdvice.AlleSechsTage, RepetitionAdviceHelper.Localize(RepetitionAdvice.AlleSechsTage));
-            valueList.ValueListItems.Add(RepetitionAdvice.Wochenmedikation, RepetitionAdviceHelper.Localize(RepetitionAdvice.Wochenmedikation));
-            valueList.ValueListItems.Add(RepetitionAdvice.AlleZweiWochen, RepetitionAdviceHelper.Localize(RepetitionAdvice.AlleZweiWochen));
-            valueList.ValueListItems.Add(RepetitionAdvice.AlleDreiWochen, RepetitionAdviceHelper.Localize(RepetitionAdvice.AlleDreiWochen));
-            valueList.ValueListItems.Add(RepetitionAdvice.Monatsmedikation, RepetitionAdviceHelper.Localize(RepetitionAdvice.Monatsmedikation));
-            valueList.ValueListItems.Add(RepetitionAdvice.Nach_Bedarf, RepetitionAdviceHelper.Localize(RepetitionAdvice.Nach_Bedarf));
+            valueList.ValueListItems.Add(RepetitionAdvice.Daily, RepetitionAdviceHelper.Localize(RepetitionAdvice.Daily));
+            valueList.ValueListItems.Add(RepetitionAdvice.SecondDay, RepetitionAdviceHelper.Localize(RepetitionAdvice.SecondDay));
+            valueList.ValueListItems.Add(RepetitionAdvice.ThirdDay, RepetitionAdviceHelper.Localize(RepetitionAdvice.ThirdDay));
+            valueList.ValueListItems.Add(RepetitionAdvice.FourthDay, RepetitionAdviceHelper.Localize(RepetitionAdvice.FourthDay));
+            valueList.ValueListItems.Add(RepetitionAdvice.FifthDay, RepetitionAdviceHelper.Localize(RepetitionAdvice.FifthDay));
+            valueList.ValueListItems.Add(RepetitionAdvice.SixthDay, RepetitionAdviceHelper.Localize(RepetitionAdvice.SixthDay));
+            valueList.ValueListItems.Add(RepetitionAdvice.Weekly, RepetitionAdviceHelper.Localize(RepetitionAdvice.Weekly));
+            valueList.ValueListItems.Add(RepetitionAdvice.SecondWeek, RepetitionAdviceHelper.Localize(RepetitionAdvice.SecondWeek));
+            valueList.ValueListItems.Add(RepetitionAdvice.ThirdWeek, RepetitionAdviceHelper.Localize(RepetitionAdvice.ThirdWeek));
+            valueList.ValueListItems.Add(RepetitionAdvice.FourthWeek, RepetitionAdviceHelper.Localize(RepetitionAdvice.FourthWeek));
+            valueList.ValueListItems.Add(RepetitionAdvice.WhenNecessary, RepetitionAdviceHelper.Localize(RepetitionAdvice.WhenNecessary));
         }
 
         /// <summary>
@@ -881,7 +882,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                         TakingPlanService.DeleteBMP(takingBMP.BMPId, false);
                         resp = new DeleteTakingPlanResponse();
                         resp.ErrorMessage = null;
-                        resp.State = ResultCode.Successful;
+                        resp.State = ResultCode.Succeeded;
                     }
                     else
                     {
@@ -960,13 +961,13 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                                 DeleteTakingPlanResponse response = AskforDeletion();
                                 switch (response.State)
                                 {
-                                    case ResultCode.Successful:
+                                    case ResultCode.Succeeded:
                                         doNotSavePlanAgain = true;
                                         break;
                                     case ResultCode.Cancel:
                                         dialogResult = DialogResult.Cancel;                             //don't save 
                                         break;
-                                    case ResultCode.Failure:
+                                    case ResultCode.UnhandledException:
                                         throw new Exception(response.ErrorMessage);
                                     case ResultCode.Warning:
                                         dialogResult = DialogResult.No;                                 //save
@@ -1012,13 +1013,13 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                             DeleteTakingPlanResponse response = AskforDeletion();
                             switch (response.State)
                             {
-                                case ResultCode.Successful:
+                                case ResultCode.Succeeded:
                                     doNotSavePlanAgain = true;
                                     break;
                                 case ResultCode.Cancel:
                                     dialogResult = DialogResult.Cancel;
                                     break;
-                                case ResultCode.Failure:
+                                case ResultCode.UnhandledException:
                                     throw new Exception(response.ErrorMessage);
                                 case ResultCode.Warning:
                                     dialogResult = DialogResult.No;
@@ -1177,7 +1178,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
                                 pcns.Add(package.PCN);
                             }
 
-                            if (package.Source == Source.Continuous)
+                            if (package.Source == Source.ContinuousMedication)
                             {
                                 continuous.Add(package);
                             }
@@ -1445,7 +1446,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
             // The prescription answer comes back through PackagePrescriptionRequested, which this
             // presenter subscribes to in its constructor.
             request.ThrowPackagePrescriptionRequested = true;
-            request.Type = Dorrezo.Evlerio.Client.Services.Medication.PrescriptionRequestType.Prescription;
+            request.Type = Dorrezo.Evlerio.Client.Services.Medication.PrescriptionRequestType.PrescriptionFormular;
             request.CreateFormularContainers = true;
 
             _MedService.CreatePrescription(request);
@@ -1458,7 +1459,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan
             // Events from the medication service reach every open presenter; only replies to a
             // taking-plan request for this presenter's patient are handled, so other screens'
             // prescriptions never land in this plan.
-            if (e.Packages == null || e.RequestType != PrescriptionRequestType.TakingPlan || e.PatientID != _PatientID)
+            if (e.Packages == null || e.RequestType != PrescriptionRequestType.MedicationTakingPlan || e.PatientID != _PatientID)
                 return;
 
             List<Dorrezo.Evlerio.Client.Services.Medication.Package> packages = new List<Dorrezo.Evlerio.Client.Services.Medication.Package>(e.Packages);

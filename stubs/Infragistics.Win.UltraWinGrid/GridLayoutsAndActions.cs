@@ -135,6 +135,8 @@ namespace Infragistics.Win.UltraWinGrid
     {
         /// <summary>Sizes the row's height to its content.</summary>
         public void PerformAutoSize() { GridRow.DataGridView?.AutoResizeRow(GridRow.Index); }
+        /// <summary>Deletes the row; the grid asks no question here.</summary>
+        public void Delete(bool displayPrompt) { Delete(); }
     }
 
     public partial class RowsCollection

@@ -114,7 +114,13 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         /// <summary>
         /// A package type the client does not know (taken over from a stored prescription)
         /// </summary>
-        AlternativeInformation
+        AlternativeInformation,
+        /// <summary>Picked from the practice's own list (formulary).</summary>
+        Formulary,
+        /// <summary>Taken on the legal basis of the taking plan (BMP).</summary>
+        LegalBasisTakingPlan,
+        /// <summary>A package exchanged for an equivalent one (aut idem).</summary>
+        AutIdem
     }
 
     /// <summary>

@@ -17,7 +17,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.Controls
         private List<Darreichungsform> darreichungsFormen = null;
         private List<Dosiereinheit> dosierEinheiten = null;
 
-        private ZwischenueberschriftCode ueberschriftenCode = ZwischenueberschriftCode.Kein_Wert;
+        private ZwischenueberschriftCode ueberschriftenCode = ZwischenueberschriftCode.None;
         private string ueberschriftFreitext = null;
 
         private bool blockMayBeUsed = true;
@@ -170,7 +170,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.Controls
         private void LoadMedicationBlock(MedicationBlock blockToLoad)
         {
             // Load Captions
-            if (blockToLoad.CodierteUeberschrift != ZwischenueberschriftCode.Kein_Wert)
+            if (blockToLoad.CodierteUeberschrift != ZwischenueberschriftCode.None)
             {
                 cboBlockCaption.SelectedItem = this.FindComboItem(blockToLoad.CodierteUeberschrift);
             }
@@ -226,7 +226,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.Controls
             // Re-reads the combo first so the heading reflects any typing since the last
             // TextChanged.
             GetUeberschriftCodeFromItem();
-            if (ueberschriftenCode != ZwischenueberschriftCode.Kein_Wert)
+            if (ueberschriftenCode != ZwischenueberschriftCode.None)
             {
                 medicationBlock.CodierteUeberschrift = ueberschriftenCode;
             }
@@ -305,7 +305,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.Controls
             // Kein_Wert is never listed, so it cannot be chosen from the combo.
             foreach (ZwischenueberschriftCode code in Enum.GetValues(typeof(ZwischenueberschriftCode)))
             {
-                if (code != ZwischenueberschriftCode.Kein_Wert)
+                if (code != ZwischenueberschriftCode.None)
                 {
                     cboBlockCaption.Items.Add(CaptionToString(code));
 
@@ -693,7 +693,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.Controls
                 }
                 else     // Falls der Benutzer einen Freitext eingibt
                 {
-                    ueberschriftenCode = ZwischenueberschriftCode.Kein_Wert;
+                    ueberschriftenCode = ZwischenueberschriftCode.None;
                     ueberschriftFreitext = cboBlockCaption.Text;
                 }
             }

@@ -18,6 +18,7 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings;
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 
 namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan

@@ -14,6 +14,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
 using System.Text.RegularExpressions;
 using System.Threading;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
 {
@@ -341,7 +342,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
          // an empty cell resets it to 0.
          if (IsValidTakingAdvice(temp, 99999))
          {
-            plan.Quick = temp.ParseTakingAdviceAmount();
+            plan.Quick = TakingAdvice.ParseTakingAdviceAmount(temp);
          }
          else if (string.IsNullOrEmpty(temp))
          {
@@ -351,7 +352,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
           temp = row.Cells["INRColumn"].Text;
          if (IsValidTakingAdvice(temp, 99999))
          {
-            plan.INR = temp.ParseTakingAdviceAmount();
+            plan.INR = TakingAdvice.ParseTakingAdviceAmount(temp);
          }
          else if (string.IsNullOrEmpty(temp))
          {
@@ -362,7 +363,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
          // A weekday cell that is empty or invalid always becomes null, unlike Quick and INR.
          if (IsValidTakingAdvice(temp, _MaxValue))
          {
-            plan.Monday = temp.ParseTakingAdviceAmount();
+            plan.Monday = TakingAdvice.ParseTakingAdviceAmount(temp);
          }
          else
          {
@@ -372,7 +373,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
          temp = row.Cells["TuesdayColumn"].Text;
          if (IsValidTakingAdvice(temp, _MaxValue))
          {
-            plan.Tuesday = temp.ParseTakingAdviceAmount();
+            plan.Tuesday = TakingAdvice.ParseTakingAdviceAmount(temp);
          }
          else
          {
@@ -382,7 +383,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
          temp = row.Cells["WednesdayColumn"].Text;
          if (IsValidTakingAdvice(temp, _MaxValue))
          {
-            plan.Wednesday = temp.ParseTakingAdviceAmount();
+            plan.Wednesday = TakingAdvice.ParseTakingAdviceAmount(temp);
          }
          else
          {
@@ -392,7 +393,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
          temp = row.Cells["ThursdayColumn"].Text;
          if (IsValidTakingAdvice(temp, _MaxValue))
          {
-            plan.Thursday = temp.ParseTakingAdviceAmount();
+            plan.Thursday = TakingAdvice.ParseTakingAdviceAmount(temp);
          }
          else
          {
@@ -402,7 +403,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
          temp = row.Cells["FridayColumn"].Text;
          if (IsValidTakingAdvice(temp, _MaxValue))
          {
-            plan.Friday = temp.ParseTakingAdviceAmount();
+            plan.Friday = TakingAdvice.ParseTakingAdviceAmount(temp);
          }
          else
          {
@@ -412,7 +413,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
          temp = row.Cells["SaturdayColumn"].Text;
          if (IsValidTakingAdvice(temp, _MaxValue))
          {
-            plan.Saturday = temp.ParseTakingAdviceAmount();
+            plan.Saturday = TakingAdvice.ParseTakingAdviceAmount(temp);
          }
          else
          {
@@ -422,7 +423,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
          temp = row.Cells["SundayColumn"].Text;
          if (IsValidTakingAdvice(temp, _MaxValue))
          {
-            plan.Sunday = temp.ParseTakingAdviceAmount();
+            plan.Sunday = TakingAdvice.ParseTakingAdviceAmount(temp);
          }
          else
          {
@@ -651,7 +652,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
          if (_DailyAdviceRegex.IsMatch(takingAdvice))
          {
             // The parsed amount must also be no more than maxValue, which is 8 by default.
-            if (takingAdvice.ParseTakingAdviceAmount() <= maxValue)
+            if (TakingAdvice.ParseTakingAdviceAmount(takingAdvice) <= maxValue)
             {
                return true;
             }
@@ -861,7 +862,7 @@ namespace Dorrezo.Evlerio.Module.Medication.TakingPlan.MarcumarPlan
                               string temp = cell.Text;
                               if (IsValidTakingAdvice(temp))
                               {
-                                 totalPerDay += temp.ParseTakingAdviceAmount();
+                                 totalPerDay += TakingAdvice.ParseTakingAdviceAmount(temp);
                               }
                            }
                            break;
