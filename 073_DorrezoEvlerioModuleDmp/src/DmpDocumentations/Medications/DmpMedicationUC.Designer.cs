@@ -29,8 +29,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
         private void InitializeComponent()
         {
             this._chkContraIndication = new System.Windows.Forms.CheckBox();
-            this._optNo = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications.DeselectableRadioButton();
-            this._optYes = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications.DeselectableRadioButton();
+            this._optNo = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.DeselectableRadioButton();
+            this._optYes = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.DeselectableRadioButton();
             this._chkAdditionalValue = new System.Windows.Forms.CheckBox();
             this.SuspendLayout();
             // 

@@ -446,11 +446,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
             this._chkDiabeticTraining = new System.Windows.Forms.CheckBox();
             this._gbxTrainingKhk = new System.Windows.Forms.GroupBox();
             this._pnlDiabeticTrainingAdvisedKhk = new System.Windows.Forms.Panel();
-            this._optTrainingAdvisedNo = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings.DeselectableRadioButton();
-            this._optTrainingAdvisedYes = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings.DeselectableRadioButton();
+            this._optTrainingAdvisedNo = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.DeselectableRadioButton();
+            this._optTrainingAdvisedYes = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.DeselectableRadioButton();
             this._pnlTrainingPerceivedBeforeDMP = new System.Windows.Forms.Panel();
-            this._rbTrainingToDMP_No = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings.DeselectableRadioButton();
-            this._rbTrainingToDMP_Yes = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings.DeselectableRadioButton();
+            this._rbTrainingToDMP_No = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.DeselectableRadioButton();
+            this._rbTrainingToDMP_Yes = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.DeselectableRadioButton();
             this._lblTrainingPerceivedBeforeDMP = new System.Windows.Forms.Label();
             this._ucHypertensionTrainingPerceivedKhk = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings.TrainingPerceivedUC();
             this._ucDiabeticTrainingPerceivedKhk = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings.TrainingPerceivedUC();

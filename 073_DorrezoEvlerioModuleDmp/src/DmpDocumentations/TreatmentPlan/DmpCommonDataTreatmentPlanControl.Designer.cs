@@ -34,8 +34,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.TreatmentPlan
             this.components = new System.ComponentModel.Container();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this._dtpNextDocumentationPlanned = new Infragistics.Win.UltraWinEditors.UltraDateTimeEditor();
-            this._optTwoQuarter = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.TreatmentPlan.DeselectableRadioButton();
-            this._optQuarter = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.TreatmentPlan.DeselectableRadioButton();
+            this._optTwoQuarter = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.DeselectableRadioButton();
+            this._optQuarter = new Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.DeselectableRadioButton();
             this._chkWorkout = new System.Windows.Forms.CheckBox();
             this._chkNutritionalAdvice = new System.Windows.Forms.CheckBox();
             this._chkNonSmoking = new System.Windows.Forms.CheckBox();
