@@ -49,7 +49,7 @@ namespace Dorrezo.Evlerio.Services.Communications.Pxs.ClientModule
             {
                 // The first failed communication wins and reports its last message; otherwise the
                 // first one carrying a query count gives success.
-                IList<ICommunication> communications = communicationRepository.GetCommunications(guids.ToArray());
+                IList<ICommunication> communications = new List<ICommunication>(communicationRepository.GetCommunications(guids.ToArray()));
                 foreach (ICommunication comm in communications)
                 {
                     if (comm.State == CommunicationState.Failed)

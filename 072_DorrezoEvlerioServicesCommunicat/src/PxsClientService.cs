@@ -2,6 +2,7 @@ using System;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Services.Communications.Pxs.ClientModule;
 using Dorrezo.Common.Services;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Services.Communications.Pxs.ClientModule
 {
