@@ -50,7 +50,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // serologieHbsRowUC1
             // 
             this.serologieHbsRowUC1.BackColor = System.Drawing.Color.Transparent;
-            this.serologieHbsRowUC1.CurrentViewState = Dorrezo.Evlerio.Client.UserControls.TableRowUC.ViewState.SummaryView;
+            this.serologieHbsRowUC1.CurrentViewState = TableRowUC.ViewState.SummaryView;
             this.serologieHbsRowUC1.Data = null;
             this.serologieHbsRowUC1.Location = new System.Drawing.Point(0, 44);
             this.serologieHbsRowUC1.Name = "serologieHbsRowUC1";

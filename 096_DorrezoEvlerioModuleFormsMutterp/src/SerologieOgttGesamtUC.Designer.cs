@@ -50,7 +50,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // serologieOgttRowUC
             // 
             this.serologieOgttRowUC.BackColor = System.Drawing.Color.Transparent;
-            this.serologieOgttRowUC.CurrentViewState = Dorrezo.Evlerio.Win.UserControls.TableRowUC.ViewState.SummaryView;
+            this.serologieOgttRowUC.CurrentViewState = TableRowUC.ViewState.SummaryView;
             this.serologieOgttRowUC.Data = null;
             this.serologieOgttRowUC.Location = new System.Drawing.Point(0, 45);
             this.serologieOgttRowUC.Name = "serologieOgttRowUC";

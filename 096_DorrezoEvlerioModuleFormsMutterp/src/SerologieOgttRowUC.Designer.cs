@@ -407,7 +407,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             this._ulGlokoseNuechtern.BorderStyleInner = Infragistics.Win.UIElementBorderStyle.Inset;
             this._ulGlokoseNuechtern.BorderStyleOuter = Infragistics.Win.UIElementBorderStyle.FloatingSolid;
             this._ulGlokoseNuechtern.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._bsGlukosetoleranz, "GlukosetoleranzGlukoseNuechtern", true));
-            this._ulGlokoseNuechtern.HotTrackAppearance = ((Infragistics.Win.AppearanceBase)(new Infragistics.Win.LinkedAppearance(1728532)));
+            this._ulGlokoseNuechtern.HotTrackAppearance = new Infragistics.Win.LinkedAppearance(1728532);
             this._ulGlokoseNuechtern.Location = new System.Drawing.Point(226, 2);
             this._ulGlokoseNuechtern.Margin = new System.Windows.Forms.Padding(0);
             this._ulGlokoseNuechtern.Name = "_ulGlokoseNuechtern";
@@ -440,7 +440,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             this._ulOgttNach1h.BorderStyleInner = Infragistics.Win.UIElementBorderStyle.Inset;
             this._ulOgttNach1h.BorderStyleOuter = Infragistics.Win.UIElementBorderStyle.FloatingSolid;
             this._ulOgttNach1h.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._bsGlukosetoleranz, "GlukosetoleranzOgttNach1h", true));
-            this._ulOgttNach1h.HotTrackAppearance = ((Infragistics.Win.AppearanceBase)(new Infragistics.Win.LinkedAppearance(1728532)));
+            this._ulOgttNach1h.HotTrackAppearance = new Infragistics.Win.LinkedAppearance(1728532);
             this._ulOgttNach1h.Location = new System.Drawing.Point(296, 2);
             this._ulOgttNach1h.Margin = new System.Windows.Forms.Padding(0);
             this._ulOgttNach1h.Name = "_ulOgttNach1h";
@@ -463,7 +463,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             this._ulOgttNach2h.BorderStyleInner = Infragistics.Win.UIElementBorderStyle.Inset;
             this._ulOgttNach2h.BorderStyleOuter = Infragistics.Win.UIElementBorderStyle.FloatingSolid;
             this._ulOgttNach2h.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._bsGlukosetoleranz, "GlukosetoleranzOgttNach2h", true));
-            this._ulOgttNach2h.HotTrackAppearance = ((Infragistics.Win.AppearanceBase)(new Infragistics.Win.LinkedAppearance(1728532)));
+            this._ulOgttNach2h.HotTrackAppearance = new Infragistics.Win.LinkedAppearance(1728532);
             this._ulOgttNach2h.Location = new System.Drawing.Point(366, 2);
             this._ulOgttNach2h.Margin = new System.Windows.Forms.Padding(0);
             this._ulOgttNach2h.Name = "_ulOgttNach2h";
@@ -486,7 +486,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             this._ulHbA1cHeader.BorderStyleInner = Infragistics.Win.UIElementBorderStyle.Inset;
             this._ulHbA1cHeader.BorderStyleOuter = Infragistics.Win.UIElementBorderStyle.FloatingSolid;
             this._ulHbA1cHeader.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._bsGlukosetoleranz, "GlukosetoleranzHbA1c", true));
-            this._ulHbA1cHeader.HotTrackAppearance = ((Infragistics.Win.AppearanceBase)(new Infragistics.Win.LinkedAppearance(1728532)));
+            this._ulHbA1cHeader.HotTrackAppearance = new Infragistics.Win.LinkedAppearance(1728532);
             this._ulHbA1cHeader.Location = new System.Drawing.Point(436, 2);
             this._ulHbA1cHeader.Margin = new System.Windows.Forms.Padding(0);
             this._ulHbA1cHeader.Name = "_ulHbA1cHeader";
@@ -509,7 +509,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             this._ulMethode.BorderStyleInner = Infragistics.Win.UIElementBorderStyle.Inset;
             this._ulMethode.BorderStyleOuter = Infragistics.Win.UIElementBorderStyle.FloatingSolid;
             this._ulMethode.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._bsGlukosetoleranz, "GlukosetoleranzMethode", true));
-            this._ulMethode.HotTrackAppearance = ((Infragistics.Win.AppearanceBase)(new Infragistics.Win.LinkedAppearance(1728532)));
+            this._ulMethode.HotTrackAppearance = new Infragistics.Win.LinkedAppearance(1728532);
             this._ulMethode.Location = new System.Drawing.Point(80, 2);
             this._ulMethode.Margin = new System.Windows.Forms.Padding(0);
             this._ulMethode.Name = "_ulMethode";
@@ -532,7 +532,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             this._ulProtokollNr.BorderStyleInner = Infragistics.Win.UIElementBorderStyle.Inset;
             this._ulProtokollNr.BorderStyleOuter = Infragistics.Win.UIElementBorderStyle.FloatingSolid;
             this._ulProtokollNr.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._bsGlukosetoleranz, "GlukosetoleranzProtokollNr", true));
-            this._ulProtokollNr.HotTrackAppearance = ((Infragistics.Win.AppearanceBase)(new Infragistics.Win.LinkedAppearance(1728532)));
+            this._ulProtokollNr.HotTrackAppearance = new Infragistics.Win.LinkedAppearance(1728532);
             this._ulProtokollNr.Location = new System.Drawing.Point(506, 2);
             this._ulProtokollNr.Margin = new System.Windows.Forms.Padding(0);
             this._ulProtokollNr.Name = "_ulProtokollNr";
@@ -555,7 +555,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             this._ulOgttArztOut.BorderStyleInner = Infragistics.Win.UIElementBorderStyle.Inset;
             this._ulOgttArztOut.BorderStyleOuter = Infragistics.Win.UIElementBorderStyle.FloatingSolid;
             this._ulOgttArztOut.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._bsGlukosetoleranz, "AuthorLastName", true));
-            this._ulOgttArztOut.HotTrackAppearance = ((Infragistics.Win.AppearanceBase)(new Infragistics.Win.LinkedAppearance(1728532)));
+            this._ulOgttArztOut.HotTrackAppearance = new Infragistics.Win.LinkedAppearance(1728532);
             this._ulOgttArztOut.Location = new System.Drawing.Point(576, 2);
             this._ulOgttArztOut.Margin = new System.Windows.Forms.Padding(0);
             this._ulOgttArztOut.Name = "_ulOgttArztOut";
@@ -689,7 +689,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             this._ulErgebnis.BorderStyleInner = Infragistics.Win.UIElementBorderStyle.Inset;
             this._ulErgebnis.BorderStyleOuter = Infragistics.Win.UIElementBorderStyle.FloatingSolid;
             this._ulErgebnis.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._bsGlukosetoleranz, "GlukosetoleranzErgebnis", true));
-            this._ulErgebnis.HotTrackAppearance = ((Infragistics.Win.AppearanceBase)(new Infragistics.Win.LinkedAppearance(1728532)));
+            this._ulErgebnis.HotTrackAppearance = new Infragistics.Win.LinkedAppearance(1728532);
             this._ulErgebnis.Location = new System.Drawing.Point(156, 2);
             this._ulErgebnis.Margin = new System.Windows.Forms.Padding(0);
             this._ulErgebnis.Name = "_ulErgebnis";

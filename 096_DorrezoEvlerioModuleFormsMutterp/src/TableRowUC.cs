@@ -7,6 +7,7 @@ using Dorrezo.Evlerio.Client.Services;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
+using Appearance = Infragistics.Win.Appearance;
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 {

@@ -917,7 +917,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
 
 
             // for segmented buttons CommandHandler has to be bound to ribbon.print
-            UIContainer printMenu = _UIService.GetMenu("ribbon.print", "ribbon.defaultgroup");
+            UIPopupMenu printMenu = _UIService.GetMenu("ribbon.print", "ribbon.defaultgroup");
             printMenu.SegmentedMode = DropDownArrowStyle.Segmented;
 
             //bind Command And Handler for delete_details_button
