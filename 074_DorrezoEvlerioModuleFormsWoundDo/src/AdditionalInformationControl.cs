@@ -26,10 +26,10 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
         private KeyValuePair<string, DressingFrequency>[] _DressingFrequencies =
             new KeyValuePair<string, DressingFrequency>[6]
                 {
-                    new KeyValuePair<string, DressingFrequency>(Resources.DressingFrequency_Empty, DressingFrequency.Unknown),
+                    new KeyValuePair<string, DressingFrequency>(Resources.DressingFrequency_Empty, DressingFrequency.Empty),
                     new KeyValuePair<string, DressingFrequency>(
                         Resources.DressingFrequency_EverySecondDayByPatient,
-                        DressingFrequency.EverySecondDay),
+                        DressingFrequency.EverySecondDayByPatient),
                     new KeyValuePair<string, DressingFrequency>(
                         Resources.DressingFrequency_DailyByDoctorOrPatient,
                         DressingFrequency.DailyByDoctorOrPatient),

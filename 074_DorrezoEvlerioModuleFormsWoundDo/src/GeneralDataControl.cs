@@ -24,13 +24,13 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
         /// </summary>
         readonly KeyValuePair<string, Hospitalization>[] _HospitalDetensionItems = new KeyValuePair<string, Hospitalization>[]
         {
-            new KeyValuePair<string, Hospitalization>(Resources.No, Hospitalization.No),
-            new KeyValuePair<string, Hospitalization>(Resources.Yes, Hospitalization.Yes),
+            new KeyValuePair<string, Hospitalization>(Resources.No, Hospitalization.False),
+            new KeyValuePair<string, Hospitalization>(Resources.Yes, Hospitalization.True),
             new KeyValuePair<string, Hospitalization>(Resources.Unknown, Hospitalization.Unknown),
         };
         readonly KeyValuePair<string, ReasonForHospitalization>[] _ReasonForHospitalizationItems = new KeyValuePair<string, ReasonForHospitalization>[] 
         { 
-                new KeyValuePair<string, ReasonForHospitalization>(Resources.GeneralDataControl_BecauseOfWounds, ReasonForHospitalization.BecauseOfWound),
+                new KeyValuePair<string, ReasonForHospitalization>(Resources.GeneralDataControl_BecauseOfWounds, ReasonForHospitalization.BecauseOfWounds),
                 new KeyValuePair<string, ReasonForHospitalization>(Resources.GeneralDataControl_BasicInjury, ReasonForHospitalization.BasicInjury),
                 new KeyValuePair<string, ReasonForHospitalization>(Resources.GeneralDataControl_WoundRelated, ReasonForHospitalization.WoundRelated),
                 new KeyValuePair<string, ReasonForHospitalization>(Resources.GeneralDataControl_Accident, ReasonForHospitalization.Accident),
@@ -229,9 +229,9 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
             bool state = false;
             // The stay fields become editable only when the value is Yes and
             // _LastHospitalizationFlag is No or Unknown.
-            if (_Documentation.Hospitalization == Hospitalization.Yes)
+            if (_Documentation.Hospitalization == Hospitalization.True)
             {
-                if (_LastHospitalizationFlag == Hospitalization.No || _LastHospitalizationFlag == Hospitalization.Unknown)
+                if (_LastHospitalizationFlag == Hospitalization.False || _LastHospitalizationFlag == Hospitalization.Unknown)
                 {
                     state = true;
                 }

@@ -188,13 +188,13 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 		protected override void OnLoad(EventArgs e)
 		{
 			//Nutzer darf, diese nicht aendern
-			tbDocumentingDoctor.SetTextBoxReadOnly(true);
+			ApplicationAppearance.SetTextBoxReadOnly(tbDocumentingDoctor, true);
 			// The initial read-only state follows the stored flags, because CheckedChanged does
 			// not reach the text boxes until the user toggles a checkbox.
-			tbWcMisc.SetTextBoxReadOnly(!_Documentation.WoundCare.Misc);
-			tbAntibiosis.SetTextBoxReadOnly(!_Documentation.Antibiosis);
+			ApplicationAppearance.SetTextBoxReadOnly(tbWcMisc, !_Documentation.WoundCare.Misc);
+			ApplicationAppearance.SetTextBoxReadOnly(tbAntibiosis, !_Documentation.Antibiosis);
 			//Berechnung erfolgt automatisch
-			mtbWoundSurface.SetTextBoxReadOnly(true);
+			ApplicationAppearance.SetTextBoxReadOnly(mtbWoundSurface, true);
 			// This passes the control itself, not a ComboBox, as the sender. It only sets the
 			// read-only state of the dressing text box and never marks the record dirty on load.
 			CbWcDressing_SelectedIndexChanged(this, EventArgs.Empty);
@@ -218,7 +218,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 
 			//Textfeld erst aktivieren wenn CheckBox gecheckt ist
 			if (tb != null)
-				tb.SetTextBoxReadOnly(cb.Checked == false);
+				ApplicationAppearance.SetTextBoxReadOnly(tb, cb.Checked == false);
 
 			//Beim ersten Aufruf gibt es noch keine Binding-Objekte, deshalb kann beim Laden ein Fehler auftreten.
 			if (cb.Focused)
@@ -242,9 +242,9 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 		};
 		private KeyValuePair<string, ConfinementType>[] _ConfinementTypes = new KeyValuePair<string, ConfinementType>[]
 		{
-			new KeyValuePair<string, ConfinementType>(Resources.ConfinementType_Empty, ConfinementType.NotSet),
-			new KeyValuePair<string, ConfinementType>(Resources.ConfinementType_No, ConfinementType.None),
-			new KeyValuePair<string, ConfinementType>(Resources.ConfinementType_BecausOfWounds, ConfinementType.OnAccountOfWounds),
+			new KeyValuePair<string, ConfinementType>(Resources.ConfinementType_Empty, ConfinementType.Empty),
+			new KeyValuePair<string, ConfinementType>(Resources.ConfinementType_No, ConfinementType.No),
+			new KeyValuePair<string, ConfinementType>(Resources.ConfinementType_BecausOfWounds, ConfinementType.BecauseOfWounds),
 			new KeyValuePair<string, ConfinementType>(Resources.ConfinementType_Other, ConfinementType.Other)
 		};
 
@@ -290,7 +290,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 			DressingType dressingType = (DressingType)Enum.Parse(typeof(DressingType), cbWcDressing.SelectedValue.ToString());
 
 			// The dressing text box is writable only when Misc is selected.
-			tbWcDressingMisc.SetTextBoxReadOnly(dressingType != DressingType.Misc);
+			ApplicationAppearance.SetTextBoxReadOnly(tbWcDressingMisc, dressingType != DressingType.Misc);
 
 			var cb = sender as ComboBox;
 			if (cb != null && cb.Focused)

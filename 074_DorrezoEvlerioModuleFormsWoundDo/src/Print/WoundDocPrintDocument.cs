@@ -77,8 +77,8 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
         /// </summary>
         private void FillDictionary()
         {                   
-            _EnumDictionary.Add(Hospitalization.No.ToString(), Resources.No);
-            _EnumDictionary.Add(Hospitalization.Yes.ToString(), Resources.Yes);
+            _EnumDictionary.Add(Hospitalization.False.ToString(), Resources.No);
+            _EnumDictionary.Add(Hospitalization.True.ToString(), Resources.Yes);
             _EnumDictionary.Add(Hospitalization.Unknown.ToString(), Resources.Unknown);
             _EnumDictionary.Add(HospitalizationReason.BecauseOfWounds.ToString(), Resources.GeneralDataControl_BecauseOfWounds);
             _EnumDictionary.Add(HospitalizationReason.Accident.ToString(), Resources.GeneralDataControl_Accident);
@@ -204,7 +204,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
 
                 // Dates, reason and comment are printed only for Yes. Both No and Unknown fall
                 // through to the single "Nein" line.
-                if (_Documentation.Hospitalization == Hospitalization.Yes)
+                if (_Documentation.Hospitalization == Hospitalization.True)
                 {
                     _PrintElements.Add(new SimplePairTextPrintItem(new KeyValuePair<string, string>("Beginn:", _Documentation.HospitalizationInformation.Begin.ToShortDateString()), gfx, _Font));
                     _PrintElements.Add(new SimplePairTextPrintItem(new KeyValuePair<string, string>("Ende:", _Documentation.HospitalizationInformation.End.ToShortDateString()), gfx, _Font));
