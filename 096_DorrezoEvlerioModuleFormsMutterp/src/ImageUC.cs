@@ -9,6 +9,7 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Module.Forms.Mutterpass.Properties;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 {

@@ -25,6 +25,7 @@ using Dorrezo.Communication.Data;
 using Dorrezo.Evlerio.Module.Forms.Mutterpass.Shortcuts;
 using Infragistics.Win.UltraWinToolbars;
 using IMutterpassService = Dorrezo.Evlerio.Services.Legacy.Contract.Mutterpass.IMutterpassService;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
 {

@@ -9,6 +9,7 @@ using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.Services;
 using System.Windows.Forms;
 using System;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 #endregion
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
