@@ -24,6 +24,7 @@ using System.Xml;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Leistung = Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest.Leistung;
 using Ueberweisung = Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest.Ueberweisung;
+using Keytabs = Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 {

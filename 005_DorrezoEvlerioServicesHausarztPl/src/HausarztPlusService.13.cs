@@ -30,7 +30,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             // Dictionary.Add throws ArgumentException if the auth headers already hold this key,
             // so the auth helper must not set the contract-partner header itself.
             dctAddHeaders.Add("X-Vertragspartneridentifikator", vpID);
-            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(ZertifikatsInformationenResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(ZertifikatsInformationenResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             // The cast must name the same type as ReturnTypeToUse; changing one without the other
             // makes the cast fail at runtime.
             return (ZertifikatsInformationenResult)RESTMethods.CallJsonRestEndpoint(request);
@@ -50,7 +50,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append("/api/latest/eav/arbeitsunfaehigkeitsbescheinigungen/validierung");
             Dictionary<string, string> dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", vpID);
-            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(ValidiereeAUResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(ValidiereeAUResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (ValidiereeAUResult)RESTMethods.CallJsonRestEndpoint(request);
         }
         
@@ -68,7 +68,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append("/api/latest/eav/einweisungsbriefe/validierung");
             Dictionary<string, string> dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", vpID);
-            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(ValidiereeEinweisungResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(ValidiereeEinweisungResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (ValidiereeEinweisungResult)RESTMethods.CallJsonRestEndpoint(request);
         }
         
@@ -86,7 +86,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append("/api/latest/api/latest/eav/empfaenger/suche");
             Dictionary<string, string> dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", vpID);
-            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(EmpfaengerVernetzungResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(EmpfaengerVernetzungResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (EmpfaengerVernetzungResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -104,7 +104,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append("/api/latest/api/latest/eav/empfaenger/gruppen");
             Dictionary<string, string> dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", vpID);
-            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(EmpfaengerGruppenVernetzungResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(EmpfaengerGruppenVernetzungResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (EmpfaengerGruppenVernetzungResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -122,7 +122,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append("/api/latest/api/latest/eav/pdferzeugung/cdadokument");
             Dictionary<string, string> dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", vpID);
-            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(PdfAusCdaDokumentResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(PdfAusCdaDokumentResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (PdfAusCdaDokumentResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -140,7 +140,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append("/api/latest/api/latest/eav/signaturen/erzeugung");
             Dictionary<string, string> dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", vpID);
-            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(SigniereCDADokumentResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(SigniereCDADokumentResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (SigniereCDADokumentResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -158,7 +158,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append("/api/latest/api/latest/eav/arztbriefe/versand");
             Dictionary<string, string> dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", vpID);
-            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(SendeeABResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(SendeeABResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (SendeeABResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -176,7 +176,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append("/api/latest/api/latest/eav/dokumente/empfangsstatus");
             Dictionary<string, string> dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", vpID);
-            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(EmpfangsStatusResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(EmpfangsStatusResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (EmpfangsStatusResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -194,7 +194,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append("/api/latest/api/latest/eav/arztbriefe/abruf");
             Dictionary<string, string> dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", vpID);
-            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(ArztbriefAbrufResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(ArztbriefAbrufResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (ArztbriefAbrufResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -212,7 +212,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append("/api/latest/api/latest/eav/eav/arztbriefe/abruf/verfuegbarkeit");
             Dictionary<string, string> dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", vpID);
-            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(ArztbriefVerfuegbarkeitResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(ArztbriefVerfuegbarkeitResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (ArztbriefVerfuegbarkeitResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -230,7 +230,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append("/api/latest/api/latest/eav/dokumente/abrufbestaetigung");
             Dictionary<string, string> dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", vpID);
-            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(AbrufBestaetigungResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(AbrufBestaetigungResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (AbrufBestaetigungResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -248,7 +248,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append("/api/latest/api/latest/eav/signaturen/pruefung");
             Dictionary<string, string> dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", vpID);
-            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(PruefeSignaturResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(PruefeSignaturResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (PruefeSignaturResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -266,7 +266,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append("/api/latest/hzv/versichertenteilnahmen/erklaerungen");
             Dictionary<string, string> dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", vpID);
-            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(VersichertenTeilnahmeErklaerungenResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(VersichertenTeilnahmeErklaerungenResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (VersichertenTeilnahmeErklaerungenResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -284,7 +284,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append("/api/latest/hzv/versichertenteilnahmen/pruefungen");
             Dictionary<string, string> dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", vpID);
-            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(PruefeVersichertenteilnahmeResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(PruefeVersichertenteilnahmeResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (PruefeVersichertenteilnahmeResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -305,7 +305,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             // billing, prescription and consent calls read the contract-partner id from the
             // request object, so it must be filled in before the call.
             keyValuePairs.Add("X-Vertragspartneridentifikator", saReq.vertragspartneridentifikator);
-            var request = new RESTRequest { ParameterRequest = saReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(StarteAbrechnungResult), AdditionalHeaders = keyValuePairs, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = saReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(StarteAbrechnungResult), AdditionalHeaders = keyValuePairs, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (StarteAbrechnungResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -323,7 +323,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append("/api/latest/amm/verordnungen");
             var dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", svReq.vertragspartneridentifikator);
-            var request = new RESTRequest { ParameterRequest = svReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(StarteVerordnungenResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = svReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(StarteVerordnungenResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (StarteVerordnungenResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -341,7 +341,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append("/api/latest/hzv/einwilligungen/vorgaenge");
             var dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", svReq.vertragspartneridentifikator);
-            var request = new RESTRequest { ParameterRequest = svReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(VorgangStartenResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = svReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(VorgangStartenResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (VorgangStartenResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -363,7 +363,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 
             var dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", svReq.vertragspartneridentifikator);
-            var request = new RESTRequest { ParameterRequest = svReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(BelegExemplarResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = svReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(BelegExemplarResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (BelegExemplarResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -383,7 +383,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 
             var dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", svReq.vertragspartneridentifikator);
-            var request = new RESTRequest { ParameterRequest = svReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(BelegExemplarPasswortGeschuetztResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "POST" };
+            var request = new RESTRequest { ParameterRequest = svReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(BelegExemplarPasswortGeschuetztResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
             return (BelegExemplarPasswortGeschuetztResult)RESTMethods.CallJsonRestEndpoint(request);
         }
 
@@ -409,7 +409,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             dctAddHeaders.Add("X-Vertragspartneridentifikator", svReq.vertragspartneridentifikator);
             // This is the only GET call here. No ParameterRequest is set, so nothing is serialised
             // as a body and all input travels in the path and headers.
-            var request = new RESTRequest { JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(ErmittleVorgangStatusResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO, Method = "GET" };
+            var request = new RESTRequest { JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(ErmittleVorgangStatusResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "GET" };
             return (ErmittleVorgangStatusResult)RESTMethods.CallJsonRestEndpoint(request);
         }
     }

@@ -339,7 +339,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 
                 RESTRequest request = new RESTRequest();
                 request.AdditionalHeaders = additionalHeaders;
-                request.DateFormat = JsonConvertDateFormat.Default;
+                request.DateFormat = JsonConvertDateFormat.DefaultFormat;
                 request.FullRequest = sb.ToString();
                 request.Method = "GET";
                 request.ReturnTypeToUse = typeof(TransferResult);

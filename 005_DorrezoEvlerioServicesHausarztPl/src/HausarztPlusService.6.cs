@@ -185,7 +185,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
         }
 
 
-        public Dorrezo.Evlerio.Beo.HausarztPlus.CodingAssistanceDiagnosis[] GetCodingAssistanceDiagnosis(string baseDiagnosisCode, string region)
+        public Dorrezo.Evlerio.Security.Wrapper.CodingAssistanceDiagnosis[] GetCodingAssistanceDiagnosis(string baseDiagnosisCode, string region)
         {
             try
             {

@@ -22,6 +22,7 @@ using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 using Dorrezo.FormDesigner.FormElements;
 using Microsoft.Web.Services3;
 using Color=System.Drawing.Color;
+using OBVINORError = Dorrezo.Evlerio.Beo.Common.OBVINORError;
 
 #endregion
 

@@ -25,6 +25,7 @@ using HausarztPlusConstants = Dorrezo.Evlerio.Services.HausarztPlus.Core.Hausarz
 
 using System.Xml;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;
+using OBVINORError = Dorrezo.Evlerio.Beo.Common.OBVINORError;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 {

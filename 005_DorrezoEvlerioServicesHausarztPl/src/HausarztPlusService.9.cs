@@ -15,6 +15,7 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Common.Data;
 using Dorrezo.Common.Diagnostics;
 using Dorrezo.Common.Services;
+using OBVINORError = Dorrezo.Evlerio.Beo.Common.OBVINORError;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 {

@@ -17,6 +17,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
     using Leistung = Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung;
     using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     using Rest = Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest;
+    using ErrorMessage = Dorrezo.Common.DataContainer.ErrorMessage;
 
     /// <summary>
     /// WebService für die Funktionalität zum Manager.
@@ -93,7 +94,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                             // billed and is kept unless its date is after referenceDate.
                             LeistungAdditionalData leistungAdditionalData = leistungAdditionalAccountingDatas.Find(x => x.LeistungId == leistungenList[i].LeistungId);
                             if (leistungAdditionalData != null) {
-                                leistungIsAccounted = leistungAdditionalData.AccountingState != LeistungAccountingState.NotAccounted;
+                                leistungIsAccounted = leistungAdditionalData.AccountingState != AccountingState.Unaccounted;
                             }
                             // Both the future and the already billed Leistungen are dropped before
                             // grouping, so they never reach an audit log or a container.

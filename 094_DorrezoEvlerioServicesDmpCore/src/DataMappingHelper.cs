@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using System.Data;
 using System.Globalization;
+using System.Linq.Expressions;
 using Dorrezo.Common.Data;
 using Dorrezo.Evlerio.ServiceHostCore.ErrorHandling;
 using Dorrezo.Common.Diagnostics;
@@ -63,6 +64,28 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                     SetProperty(pInfo.Name);
                 }
             }
+        }
+
+        /// <summary>Fills the property the expression names (d => d.Name) from the column of that name.</summary>
+        public void SetProperty<TProperty>(Expression<Func<T, TProperty>> property)
+        {
+            SetProperty(GetPropertyName(property));
+        }
+
+        /// <summary>Fills the property the expression names (d => d.Name) from the given column.</summary>
+        public void SetProperty<TProperty>(Expression<Func<T, TProperty>> property, string columnName)
+        {
+            SetProperty(GetPropertyName(property), columnName);
+        }
+
+        private static string GetPropertyName<TProperty>(Expression<Func<T, TProperty>> property)
+        {
+            Expression body = property.Body;
+            if (body is UnaryExpression)
+            {
+                body = ((UnaryExpression)body).Operand;
+            }
+            return ((MemberExpression)body).Member.Name;
         }
 
         public void SetProperty(string propertyName)

@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     public partial class Account
     {
         public long AccountID { get; set; }
-        public object AccountingErrors { get; set; }
+        public AccountingError[] AccountingErrors { get; set; }
         public string AccountName { get; set; }
         public byte[] AccountTransferProtocol { get; set; }
         public string AttendingFileText { get; set; }
@@ -18,14 +18,14 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         public System.DateTime DispatchDate { get; set; }
         public Dorrezo.Evlerio.Beo.HausarztPlus.DispatchStatus DispatchStatus { get; set; }
         public Dorrezo.Evlerio.Security.Wrapper.DispatchType DispatchType { get; set; }
-        public object DocumentationCounts { get; set; }
+        public AccountingDocumentationCount[] DocumentationCounts { get; set; }
         public List<AccountEntry> Entries { get; set; } = new List<AccountEntry>();
         public static object GetAllEntriesOfAccounts(System.Collections.Generic.List<Dorrezo.Evlerio.Beo.HausarztPlus.Account> p0) { throw new NotImplementedException(); }
         public bool HasSchemaValidationErrors { get; set; }
         public string IdentifyingContractName { get; set; }
         public string LANR { get; set; }
-        public object LastAuditResultLog { get; set; }
-        public object OfflineAccountData { get; set; }
+        public AuditResultLog LastAuditResultLog { get; set; }
+        public AccountVolume OfflineAccountData { get; set; }
         public List<PrescriptionEntry> PrescriptionEntries { get; set; } = new List<PrescriptionEntry>();
         public byte Quarter { get; set; }
         public List<ReferralEntry> ReferralEntries { get; set; } = new List<ReferralEntry>();

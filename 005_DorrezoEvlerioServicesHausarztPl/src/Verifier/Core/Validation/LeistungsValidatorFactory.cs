@@ -80,7 +80,9 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation
             AnnounceValidator("PatientMinAgeValidator", new PatientMinAgeValidator());
             AnnounceValidator("PermanentDiagnosisValidator", new PermanentDiagnosisValidator());
             AnnounceValidator("PlzNotEmptyValidator", new PlzNotEmptyValidator());
-            AnnounceValidator("PrescribedWithinWeekdayIntervalValidator", new PrescribedWithinWeekdayIntervalValidator());
+            // PrescribedWithinWeekdayInterval, PatientSpecificQuarterCompleted and PatientSpecificQuarterBegun
+            // are not registered: no file holds them, and the contract rules (Security.Wrapper.AllValidators)
+            // never name them, so neither their checks nor their parameters are known.
             AnnounceValidator("QuarterlyOccurrenceValidator", new QuarterlyOccurrenceValidator());
             AnnounceValidator("VkNrValidator", new VkNrValidator());
             AnnounceValidator("WeekOfLifeIntervalValidator", new WeekOfLifeIntervalValidator());
@@ -90,8 +92,6 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation
             AnnounceValidator("HasOneOfGivenDiagnosesValidator", new HasOneOfGivenDiagnosesValidator());
             AnnounceValidator("AllowedOnNextDayAfterOtherLeistungenValidator", new AllowedOnNextDayAfterOtherLeistungenValidator());
             AnnounceValidator("CompleteDiagnoseForLeistungValidator", new CompleteDiagnoseForLeistungValidator());
-            AnnounceValidator("PatientSpecificQuarterCompletedValidator", new PatientSpecificQuarterCompletedValidator());
-            AnnounceValidator("PatientSpecificQuarterBegunValidator", new PatientSpecificQuarterBegunValidator());
             AnnounceValidator("HasOneOfGivenDiagnosesWithOtherLeistungenValidator", new HasOneOfGivenDiagnosesWithOtherLeistungenValidator());
             AnnounceValidator("AllowedOccurrencePerSpecifiedQuartersValidator", new AllowedOccurrencePerSpecifiedQuartersValidator());
             AnnounceValidator("ParticipationHalfYearValidator", new ParticipationHalfYearValidator());

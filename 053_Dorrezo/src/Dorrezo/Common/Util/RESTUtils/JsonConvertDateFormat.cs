@@ -12,6 +12,14 @@ namespace Dorrezo.Common.Util.RESTUtils
         /// <summary>
         /// Java Script style date and time
         /// </summary>
-        JavaScriptDateTime
+        JavaScriptDateTime,
+        /// <summary>
+        /// The serializer's own handling of dates
+        /// </summary>
+        DefaultFormat,
+        /// <summary>
+        /// xsd:dateTime text without offset (yyyy-MM-ddTHH:mm:ss)
+        /// </summary>
+        xmlDateTimeString
     }
 }
