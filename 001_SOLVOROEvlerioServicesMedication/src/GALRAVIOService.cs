@@ -2247,7 +2247,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
 
 
             RESTRequest rr = new RESTRequest();
-            rr.DateFormat = JsonConvertDateFormat.Default;
+            rr.DateFormat = JsonConvertDateFormat.DefaultFormat;
             rr.FullRequest = sb.ToString();
             rr.ReturnTypeToUse = ReturnTypeToUse;
 
