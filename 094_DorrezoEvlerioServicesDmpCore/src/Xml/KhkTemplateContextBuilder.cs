@@ -88,10 +88,10 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 var no = Results.No;
             }
 
-            const string administrativeDataParagraph = Paragraphs.AdministrativeData;
+            string administrativeDataParagraph = Paragraphs.AdministrativeData;
             var administrativeDataParameterElement = new SciphoxParagraphElement(administrativeDataParagraph);
 
-            const string registrationCause = Parameters.RegistrationCause;
+            string registrationCause = Parameters.RegistrationCause;
             var registrationCauseElement = new SciphoxParameterElement(registrationCause);
 
             // Lists every registration cause the patient has documented in the same year as
@@ -138,7 +138,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
         protected override SciphoxParagraphElement BuildParagraphAnamnesis()
         {
-            const string anamnesisParagraph = Paragraphs.Anamnese;
+            string anamnesisParagraph = Paragraphs.Anamnese;
             var anamnesisParagraphElement = new SciphoxParagraphElement(anamnesisParagraph);
 
             var obsInCommon = this.BuildCommonDataAnamnesis(this._Documentation.DocumentationGeneral);
@@ -150,7 +150,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 }
             }
 
-            const string anginaPectorisParameter = Parameters.AnginaPectoris;
+            string anginaPectorisParameter = Parameters.AnginaPectoris;
             var anginaPectorisElement = new SciphoxParameterElement(anginaPectorisParameter);
             if (DmpUtilities.IsPreQ32015(this._Documentation.CreatedDate))
             {
@@ -172,7 +172,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             {
                 if (this._Documentation.SerumElectrolyte.HasValue)
                 {
-                    const string serumElectrolytebeParameter = Parameters.SerumElectrolyte;
+                    string serumElectrolytebeParameter = Parameters.SerumElectrolyte;
                     var serumElectrolytebeElement = new SciphoxParameterElement(serumElectrolytebeParameter);
 
                     if (this._Documentation.SerumElectrolyte.Value)
@@ -196,7 +196,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             {
                 if (this._Documentation.LdlNotSpecified.HasValue || this._Documentation.LdlMg.HasValue || this._Documentation.LdlMol.HasValue)
                 {
-                    const string ldlCholesterinParameter = Parameters.LDLCholesterin;
+                    string ldlCholesterinParameter = Parameters.LDLCholesterin;
                     var ldlCholesterinElement = new SciphoxParameterElement(ldlCholesterinParameter);
                     SciphoxResultElement ldlCholesterinValue = null;
 
@@ -234,7 +234,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
         protected override SciphoxParagraphElement BuildParagraphRelevantOccurrences()
         {
-            const string relevantoccurrencesParagraph = Paragraphs.RelevantOccurences;
+            string relevantoccurrencesParagraph = Paragraphs.RelevantOccurences;
             var relevanoccurrencesParagraphElement = new SciphoxParagraphElement(relevantoccurrencesParagraph);
 
             // Before Q3/2015, a single acute coronary syndrome value is written. From Q3/2015 on,
@@ -242,7 +242,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             // out completely when nothing was ticked.
             if (DmpUtilities.IsPreQ32015(this._Documentation.CreatedDate))
             {
-                const string acuteCoronarySyndromeParameter = Parameters.AcuteCoronarySyndrome;
+                string acuteCoronarySyndromeParameter = Parameters.AcuteCoronarySyndrome;
                 var acuteCoronarySyndromeParameterElement = new SciphoxParameterElement(acuteCoronarySyndromeParameter);
                 var relevantOccurencesResult = new SciphoxResultElement(this.ConvertDmpAcuteCoronarySyndrome(this._Documentation.AcuteCoronarySyndrome));
                 acuteCoronarySyndromeParameterElement.AddResultElement(relevantOccurencesResult);
@@ -250,7 +250,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             }
             else
             {
-                const string relevantOccurencesParameter = Parameters.RelevantOccurences;
+                string relevantOccurencesParameter = Parameters.RelevantOccurences;
                 var relevantOccurencesParameterElement = new SciphoxParameterElement(relevantOccurencesParameter);
                 List<SciphoxResultElement> relevantOccurencesResults = this.BuildRelevantOccurences(this._Documentation.RelevantOccurences);
                 if (relevantOccurencesResults.Count > 0)
@@ -265,7 +265,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 }
             }
 
-            const string interventionParameter = Parameters.CoronaryIntervention;
+            string interventionParameter = Parameters.CoronaryIntervention;
             var interventionParameterElement = new SciphoxParameterElement(interventionParameter);
             var interventionResults = this.BuildCoronaryInterventionResults(this._Documentation.CoronaryIntervention);
 
@@ -287,7 +287,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             {
                 if (this._Documentation.RelevantOccurences.HeartAttackWithinLast12Months.HasValue)
                 {
-                    const string parameter = Parameters.KhkHeartAttackWithinLast12Months;
+                    string parameter = Parameters.KhkHeartAttackWithinLast12Months;
                     var parameterElement = new SciphoxParameterElement(parameter);
                     var resultObj = new SciphoxResultElement(this._Documentation.RelevantOccurences.HeartAttackWithinLast12Months.Value ? Results.Yes : Results.No);
                     parameterElement.AddResultElement(resultObj);
@@ -413,10 +413,10 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
         protected override SciphoxParagraphElement BuildParagraphMedication()
         {
-            const string medicationParagraph = Paragraphs.Medication;
+            string medicationParagraph = Paragraphs.Medication;
             var medicationParagraphElement = new SciphoxParagraphElement(medicationParagraph);
 
-            const string plaeteletAggregationInhibitorParameter = Parameters.PlateletAggregationInhibitor;
+            string plaeteletAggregationInhibitorParameter = Parameters.PlateletAggregationInhibitor;
             var plaeteletAggregationInhibitorParameterElement = new SciphoxParameterElement(plaeteletAggregationInhibitorParameter);
             // resultElement is reused for every medication parameter. Each assignment creates a
             // fresh element, and that element is added at once to its own parameter.
@@ -452,7 +452,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
             medicationParagraphElement.AddParameterElement(plaeteletAggregationInhibitorParameterElement);
 
-            const string betaBlockerParameter = Parameters.BetaBlocker;
+            string betaBlockerParameter = Parameters.BetaBlocker;
             var betaBlockerParameterElement = new SciphoxParameterElement(betaBlockerParameter);
             if (this._Documentation.BetaBlocker.Prescribed.HasValue)
             {
@@ -468,7 +468,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
             medicationParagraphElement.AddParameterElement(betaBlockerParameterElement);
 
-            const string aceInhibitorParameter = Parameters.AceInhibitor;
+            string aceInhibitorParameter = Parameters.AceInhibitor;
             var aceInhibitorParameterElement = new SciphoxParameterElement(aceInhibitorParameter);
             if (this._Documentation.AceInhibitor.Prescribed.HasValue)
             {
@@ -503,7 +503,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             // strategy and reason for a low dose.
             if (DmpUtilities.IsDocumentationPreQ22021(this._Documentation))
             {
-                const string hmgCoaReductaseInhibitorParameter = Parameters.HmgCoaReductaseInhibitor;
+                string hmgCoaReductaseInhibitorParameter = Parameters.HmgCoaReductaseInhibitor;
                 var hmgCoaReductaseInhibitorParameterElement = new SciphoxParameterElement(hmgCoaReductaseInhibitorParameter);
                 if (this._Documentation.HmgCoaReductaseInhibitor.Prescribed.HasValue)
                 {
@@ -519,7 +519,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
                 medicationParagraphElement.AddParameterElement(hmgCoaReductaseInhibitorParameterElement);
 
-                const string otherMedicationParameter = Parameters.OtherMedication;
+                string otherMedicationParameter = Parameters.OtherMedication;
                 var otherMedicationParameterElement = new SciphoxParameterElement(otherMedicationParameter);
                 resultElement = new SciphoxResultElement(this.ConvertBoolToString(this._Documentation.OtherMedication));
                 otherMedicationParameterElement.AddResultElement(resultElement);
@@ -527,7 +527,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             }
             else
             {
-                const string statinDosisParameter = Parameters.StatinDosis;
+                string statinDosisParameter = Parameters.StatinDosis;
                 var statinDosisParameterElement = new SciphoxParameterElement(statinDosisParameter);
 
                 // The Empty state suppresses the whole parameter, including the contraindication.
@@ -566,7 +566,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                     medicationParagraphElement.AddParameterElement(statinDosisParameterElement);
                 }
 
-                const string statinStrategieParameter = Parameters.StatinStrategie;
+                string statinStrategieParameter = Parameters.StatinStrategie;
                 var statinStrategyParameterElement = new SciphoxParameterElement(statinStrategieParameter);
 
                 if (this._Documentation.StatinDosierungsStrategie != StatinStrategie.Empty)
@@ -608,12 +608,12 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 SciphoxParameterElement statinBegruendungLowDoseParameterElement;
                 if (DmpUtilities.IsDocumentationPreQ42026(this._Documentation))
                 {
-                    const string statinBegruendungLowDoseParameter = Parameters.StatinBegruendungLowDose;
+                    string statinBegruendungLowDoseParameter = Parameters.StatinBegruendungLowDose;
                     statinBegruendungLowDoseParameterElement = new SciphoxParameterElement(statinBegruendungLowDoseParameter);
                 }
                 else
                 {
-                    const string statinBegruendungLowDoseParameter = Parameters.StatinBegruendungLowDose2026Q4;
+                    string statinBegruendungLowDoseParameter = Parameters.StatinBegruendungLowDose2026Q4;
                     statinBegruendungLowDoseParameterElement = new SciphoxParameterElement(statinBegruendungLowDoseParameter);
                 }
 
@@ -661,7 +661,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
         protected override SciphoxParagraphElement BuildParagraphTraining()
         {
-            const string trainingParagraph = Paragraphs.Training;
+            string trainingParagraph = Paragraphs.Training;
             var trainingParagraphElement = new SciphoxParagraphElement(trainingParagraph);
 
             // Before Q2/2021, the recommended trainings are written as results of the training
@@ -674,7 +674,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 List<SciphoxResultElement> trainingResults = this.BuildTrainingAdvisedResults(this._Documentation.TrainingAdvisedOld);
                 if (trainingResults.Count > 0)
                 {
-                    const string parameter = Parameters.TrainingStatus;
+                    string parameter = Parameters.TrainingStatus;
                     trainingParameterElement = new SciphoxParameterElement(parameter);
 
                     foreach (var item in trainingResults)
@@ -689,7 +689,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 // is set. Each child is included only when its own value is present.
                 if (this._Documentation.DiabeticTraining.HasValue || this._Documentation.HypertensionTraining.HasValue)
                 {
-                    const string parameter = Parameters.TrainingAdvised;
+                    string parameter = Parameters.TrainingAdvised;
                     var statusParameterElement = new SciphoxParameterElement(parameter);
 
                     if (this._Documentation.DiabeticTraining.HasValue)
@@ -719,7 +719,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 {
                     if (this._Documentation.TrainingPerceivedBeforeDMP.HasValue)
                     {
-                        const string parameter = Parameters.TrainingPriorToDMPKhK;
+                        string parameter = Parameters.TrainingPriorToDMPKhK;
                         var perceivedTrainingBeforeDmpParameterElement = new SciphoxParameterElement(parameter);
                         var perceivedTrainingBeforeDmpResultElement = new SciphoxResultElement(this.ConvertBoolToString(this._Documentation.TrainingPerceivedBeforeDMP.Value));
                         perceivedTrainingBeforeDmpParameterElement.AddResultElement(perceivedTrainingBeforeDmpResultElement);
@@ -727,7 +727,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                     }
                 }
 
-                const string trainingStatusParameter = Parameters.TrainingStatus;
+                string trainingStatusParameter = Parameters.TrainingStatus;
                 trainingParameterElement = new SciphoxParameterElement(trainingStatusParameter);
                 var trainingStatusResultElement = default(SciphoxResultElement);
 
@@ -751,7 +751,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 // advised". If only the hypertension state is set, no parameter is added at all.
                 if (this._Documentation.DiabeticTraining.HasValue || this._Documentation.HypertensionTraining.HasValue)
                 {
-                    const string parameter = Parameters.TrainingAdvised;
+                    string parameter = Parameters.TrainingAdvised;
                     trainingParameterElement = new SciphoxParameterElement(parameter);
 
                     if (this._Documentation.DiabeticTraining.HasValue)
@@ -795,7 +795,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
         protected override SciphoxParagraphElement BuildParagraphTreatmentPlan()
         {
-            const string treatmentPlanParagraph = Paragraphs.TreatmentPlan;
+            string treatmentPlanParagraph = Paragraphs.TreatmentPlan;
             var treatmentParagraphElement = new SciphoxParagraphElement(treatmentPlanParagraph);
 
             // The common treatment-plan observations are shared with other DMP programmes and
@@ -836,7 +836,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
                 if (this._Documentation.Confinement.HasValue)
                 {
-                    const string confinementParameter = Parameters.KhkConfinement;
+                    string confinementParameter = Parameters.KhkConfinement;
                     parameterElement = new SciphoxParameterElement(confinementParameter);
                     var resultElement = new SciphoxResultElement(this.ConvertBoolToString(this._Documentation.Confinement));
                     parameterElement.AddResultElement(resultElement);
@@ -860,7 +860,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 // text results are German form labels.
                 if (this._Documentation.RegularSportsTrainingStatus != RegularSportsTraining.None)
                 {
-                    const string regularSportsTrainingParameter = Parameters.RegularSportsTraining;
+                    string regularSportsTrainingParameter = Parameters.RegularSportsTraining;
                     parameterElement = new SciphoxParameterElement(regularSportsTrainingParameter);
 
                     if (this._Documentation.RegularSportsTrainingStatus == RegularSportsTraining.Yes)
@@ -908,7 +908,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 return null;
             }
 
-            const string weightMonitoringParameter = Parameters.WeightMonitoring;
+            string weightMonitoringParameter = Parameters.WeightMonitoring;
             var parameterElement = new SciphoxParameterElement(weightMonitoringParameter);
 
             // "Not necessary" and the advised yes/no answer can both appear as results of the same
