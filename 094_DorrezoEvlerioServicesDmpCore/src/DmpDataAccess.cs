@@ -1181,7 +1181,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                         }
                         else
                         {
-                            dd.StatinDosierung = StatinDosis.Unspecified;
+                            dd.StatinDosierung = StatinDosis.KeineAngabe;
                         }
 
                         // The accepted range here is 0..3, one less than the dose range, so a
@@ -1193,7 +1193,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                         }
                         else
                         {
-                            dd.StatinDosierungsStrategie = StatinStrategie.Unspecified;
+                            dd.StatinDosierungsStrategie = StatinStrategie.KeineAngabe;
                         }
 
                         // The accepted range here is 0..5; anything else, including a missing
@@ -1205,7 +1205,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                         }
                         else
                         {
-                            dd.StatinBegrunedungLowDose = StatinBegruendung.Unspecified;
+                            dd.StatinBegrunedungLowDose = StatinBegruendung.KeineAngabe;
                         }
 
                         if (!(((IDataRecord)khk)["TrainingPerceivedBeforeDMP"] is System.DBNull))
@@ -1226,7 +1226,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                         }
                         else
                         {
-                            dd.RegularSportsTrainingStatus = RegularSportsTraining.Unspecified;
+                            dd.RegularSportsTrainingStatus = RegularSportsTraining.KeineAngabe;
                         }
                         #endregion
                     }
@@ -1333,7 +1333,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                         tmp.FallProphylaxisRecommended = ((IDataRecord)ost)["FallProphylaxisRecommended"] is DBNull ? (bool?)null : Convert.ToBoolean(((IDataRecord)ost)["FallProphylaxisRecommended"]);
                         // A stored code is cast to the enum without a range check, unlike the KHK
                         // mapping.
-                        dd.RegularPhysicalTraining = ((IDataRecord)ost)["RegularPhysicalTraining"] is DBNull ? RegularSportsTraining.Unspecified : (RegularSportsTraining)Convert.ToInt32(((IDataRecord)ost)["RegularPhysicalTraining"]);
+                        dd.RegularPhysicalTraining = ((IDataRecord)ost)["RegularPhysicalTraining"] is DBNull ? RegularSportsTraining.KeineAngabe : (RegularSportsTraining)Convert.ToInt32(((IDataRecord)ost)["RegularPhysicalTraining"]);
                         dd.CurrentOstMedication = ((IDataRecord)ost)["CurrentOstMedication"] is DBNull ? (DmpOstMedication?)null : (DmpOstMedication)Convert.ToInt32(((IDataRecord)ost)["CurrentOstMedication"]);
                         dd.OstMedicationDuration = ((IDataRecord)ost)["OstMedicationDuration"] is DBNull ? (DmpOstMedicationDuration?)null : (DmpOstMedicationDuration)Convert.ToInt32(((IDataRecord)ost)["OstMedicationDuration"]);
                         dd.TrainingPerceivedBeforeDMP = ((IDataRecord)ost)["TrainingPerceivedBeforeDMP"] is DBNull ? (bool?)null : Convert.ToBoolean(((IDataRecord)ost)["TrainingPerceivedBeforeDMP"]);

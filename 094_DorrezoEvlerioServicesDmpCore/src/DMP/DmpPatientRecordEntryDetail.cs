@@ -156,10 +156,10 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.DMP
 			{
 				switch ( _DmpDoc.Status.Value )
 				{
-					case DmpDocumentStatus.Ok:
+					case DmpDocumentStatus.OK:
 						dmpDocumentStatus = SR.OK;
 						break;
-					case DmpDocumentStatus.Erroneous:
+					case DmpDocumentStatus.Incorrect:
 						dmpDocumentStatus = SR.Erronous;
 						break;
 					case DmpDocumentStatus.Exported:

@@ -70,11 +70,11 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             // (_Q) variants are chosen.
             if (this._Documentation.IsFirstDocumentation.HasValue && this._Documentation.IsFirstDocumentation.Value == true)
             {
-                if (this._Documentation.DiabetesType == DmpDiabetesType.Typ1)
+                if (this._Documentation.DiabetesType == DmpDiabetesType.Type1)
                 {
                     return Contract.Xml.Data.DmpDocumentationTypes.M_DIAB1_AERZTL;
                 }
-                if (this._Documentation.DiabetesType == DmpDiabetesType.Typ2)
+                if (this._Documentation.DiabetesType == DmpDiabetesType.Type2)
                 {
                     return Contract.Xml.Data.DmpDocumentationTypes.M_DIAB2_AERZTL;
                 }
@@ -87,11 +87,11 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             }
             else
             {
-                if (this._Documentation.DiabetesType == DmpDiabetesType.Typ1)
+                if (this._Documentation.DiabetesType == DmpDiabetesType.Type1)
                 {
                     return Contract.Xml.Data.DmpDocumentationTypes.M_DIAB1_AERZTL_Q;
                 }
-                if (this._Documentation.DiabetesType == DmpDiabetesType.Typ2)
+                if (this._Documentation.DiabetesType == DmpDiabetesType.Type2)
                 {
                     return Contract.Xml.Data.DmpDocumentationTypes.M_DIAB2_AERZTL_Q;
                 }
@@ -104,11 +104,11 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
         protected override string GetIdentifyingName()
         {
-            if (this._Documentation.DiabetesType == DmpDiabetesType.Typ1)
+            if (this._Documentation.DiabetesType == DmpDiabetesType.Type1)
             {
                 return "DMP_DIA1";
             }
-            else if (this._Documentation.DiabetesType == DmpDiabetesType.Typ2)
+            else if (this._Documentation.DiabetesType == DmpDiabetesType.Type2)
             {
                 return "DMP_DIA2";
             }
@@ -124,9 +124,9 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
         {
             switch (this._Documentation.DiabetesType)
             {
-                case DmpDiabetesType.Typ1:
+                case DmpDiabetesType.Type1:
                     return "Y/104/1907/36/346";
-                case DmpDiabetesType.Typ2:
+                case DmpDiabetesType.Type2:
                     return "Y/100/2201/24/346";
                 // Every type other than Typ1 receives the Typ2 value.
                 default:
@@ -136,7 +136,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
         protected override string GetXpmSoftwareName()
         {
-            if (this._Documentation.DiabetesType == DmpDiabetesType.Typ1)
+            if (this._Documentation.DiabetesType == DmpDiabetesType.Type1)
             {
                 return "XPM_EDM1";
             }
@@ -153,7 +153,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
         protected override string GetXsdSoftwareName()
         {
-            if (this._Documentation.DiabetesType == DmpDiabetesType.Typ1)
+            if (this._Documentation.DiabetesType == DmpDiabetesType.Type1)
             {
                 return "XSD_EDM1";
             }
@@ -316,12 +316,12 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             // 2021. Only type 1 documentations from Q3 2021 on get the albumin-creatinine ratio
             // code.
             bool isType2OrQ32021 = DmpUtilities.IsDocumentationPreQ32021(_Documentation) || 
-                _Documentation.DiabetesType == DmpDiabetesType.Typ2;
+                _Documentation.DiabetesType == DmpDiabetesType.Type2;
 
             // Type 1 always receives the albumin parameter. Type 2 receives it only before Q4
             // 2023.
             if (DmpUtilities.IsDocumentationPreQ42023(_Documentation) || 
-                _Documentation.DiabetesType == DmpDiabetesType.Typ1)
+                _Documentation.DiabetesType == DmpDiabetesType.Type1)
             {
                 // The HbA1c variables are reused here for an unrelated parameter. From this point
                 // on they hold whichever parameter is being built.
@@ -511,7 +511,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 // Injection sites are documented for type 1 always and for type 2 only under
                 // insulin treatment, and only from Q3 2015 on. A null InsulinTreatment counts as
                 // no insulin.
-                if (this._Documentation.DiabetesType == DmpDiabetesType.Typ1 || 
+                if (this._Documentation.DiabetesType == DmpDiabetesType.Type1 || 
                     (this._Documentation.InsulinTreatment != null && this._Documentation.InsulinTreatment == true))
                 {
                     if (this._Documentation.Injektionsstellen != null)
@@ -660,7 +660,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
             // Clinical treatments due to HbA1c exist only for type 1 documentations before Q3
             // 2021.
-            if (DmpUtilities.IsDocumentationPreQ32021(_Documentation) && _Documentation.DiabetesType == DmpDiabetesType.Typ1)
+            if (DmpUtilities.IsDocumentationPreQ32021(_Documentation) && _Documentation.DiabetesType == DmpDiabetesType.Type1)
             {
                 if (this._Documentation.ClinicalTreatmentsHbA1cSinceLastDocumentation != null)
                 {
@@ -757,7 +757,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             SciphoxParameterElement parameterMedication = null;
             SciphoxResultElement resultMedication = null;
 
-            if (this._Documentation.DiabetesType == DmpDiabetesType.Typ2)
+            if (this._Documentation.DiabetesType == DmpDiabetesType.Type2)
             {
                 parameterMedication = new SciphoxParameterElement(Parameters.InsulineTreatment);
                 // Insulin treatment is always written for type 2, even when the value is null.
