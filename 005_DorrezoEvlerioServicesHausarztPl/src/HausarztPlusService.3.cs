@@ -315,7 +315,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                 TestingDate = DateTime.Now,
                 LANR = lanr,
                 HasSchemaValidationErrors = false,
-                Content = AccountContent.Prescription,
+                Content = AccountContent.Verordnungen,
                 SystemOid = container.arztInformationsSystem.systemOid,
                 PrescriptionEntries = Accounting.AccountingDataConverter.ConvertCoreRezepteToPrescriptionEntries(container.dokumentationen, 0),
                 Quarter = container.vertragskontext.abrechnungsQuartal,

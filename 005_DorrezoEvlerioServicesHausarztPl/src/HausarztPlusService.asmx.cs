@@ -227,7 +227,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                     }
                                     if (!valueTypeError) {
                                         //Abrechnungs-Zeug
-                                        auditResultLog.AccountContent = AccountContent.Accounting;
+                                        auditResultLog.AccountContent = AccountContent.Leistungen;
                                         auditResultLog.DiagnosisEntries = AccountingDataConverter.ConvertCoreDiagnosenToDiagnosisEntries(accountingCoreRequestObjects.AbrechnungsContainer.dokumentationen, accountingType);
                                         var ueberweisungEntries = AccountingDataConverter.ConvertCoreUeberweisungenToReferralEntries(accountingContext.CurrentUeberweisungenById, accountingType);
                                         auditResultLog.ReferralEntries = ueberweisungEntries;
@@ -238,7 +238,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                         if (accountingCoreRequestObjects.VerordnungsContainer != null) {
                                             //Hilfs-AudutResultLog zum Rest-Laden erstellen und als 1 Audit hinzufügen
                                             AuditResultLog auditResultLogRestHelper = AccountingDataConverter.CreateAuditResultLogCopy(auditResultLog);
-                                            auditResultLogRestHelper.AccountContent = AccountContent.Prescription;
+                                            auditResultLogRestHelper.AccountContent = AccountContent.Verordnungen;
                                             auditResultLogs.Add(auditResultLogRestHelper, null);
 
                                             //Verordnungs-Zeugs
@@ -294,7 +294,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                         var list = splitList(new List<Rest.AbrechnungDokumentationen>(dok));
                         if (list.Count > 1) {
                             var newLog = AccountingDataConverter.CreateAuditResultLogCopy(auditResult.Key);
-                            newLog.AccountContent = AccountContent.Accounting;
+                            newLog.AccountContent = AccountContent.Leistungen;
                             //update original
                             ((StarteAbrechnungRequest) auditResult.Value).dokumentationen = list[0];
                             //create copy for extra ap
@@ -341,7 +341,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                         // A second array exists only when some patient is listed twice.
                         if (list.Count > 1) {
                             var newLog = AccountingDataConverter.CreateAuditResultLogCopy(auditResult.Key);
-                            newLog.AccountContent = AccountContent.Prescription;
+                            newLog.AccountContent = AccountContent.Verordnungen;
                             //update original
                             var verOriginal = list[0];
                             var verCopy = list[1];

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Dorrezo.Evlerio.Beo.HausarztPlus
 {
@@ -22,6 +23,16 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     {
         public string LeistungsText { get; set; }
         public DateTime LeistungDate { get; set; }
+        public string LeistungsZiffer { get; set; }
+        public long PatientID { get; set; }
+        public string PatientName { get; set; }
+        public string PatientFirstName { get; set; }
+        public string BirthDate { get; set; }
+        public string InsuranceHolderName { get; set; }
+        public string ContractName { get; set; }
+        public long ScheinID { get; set; }
+        public long CareProviderID { get; set; }
+        public string CareProviderName { get; set; }
     }
 
     /// <summary>The CDA document sent for an account entry.</summary>
@@ -89,6 +100,17 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     {
         public Dictionary<long, AuditResultLog> AuditResultLogsByScheinId { get; set; }
         public List<long> ScheinIdsWithoutCachedData { get; set; }
+
+        /// <summary>The cached logs, each once, though several Scheine may share one.</summary>
+        public AuditResultLog[] AuditResultLogs
+        {
+            get { return AuditResultLogsByScheinId == null ? new AuditResultLog[0] : AuditResultLogsByScheinId.Values.Distinct().ToArray(); }
+        }
+
+        public bool HasAuditResultLogs
+        {
+            get { return AuditResultLogsByScheinId != null && AuditResultLogsByScheinId.Count > 0; }
+        }
     }
 
     /// <summary>Which accounts of a cost center the shipping history is to list.</summary>

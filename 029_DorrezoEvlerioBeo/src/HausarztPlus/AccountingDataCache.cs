@@ -29,6 +29,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
 
         public long CostCenterId { get; set; }
         public long CareProviderId { get; set; }
+        /// <summary>The contract the run is restricted to (its identifying name).</summary>
+        public string IdentifyingName { get; set; }
         public long? PatientId { get; set; }
         public DateTime From { get; set; }
         public DateTime Until { get; set; }

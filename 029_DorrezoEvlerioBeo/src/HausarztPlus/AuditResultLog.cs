@@ -33,6 +33,17 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
 
         public string SystemOid { get; set; }
 
+        /// <summary>What the audited accounting carries (services or prescriptions).</summary>
+        public AccountContent AccountContent { get; set; }
+
+        public List<DiagnosisEntry> DiagnosisEntries { get; set; } = new List<DiagnosisEntry>();
+
+        public List<ReferralEntry> ReferralEntries { get; set; } = new List<ReferralEntry>();
+
+        public List<PrescriptionEntry> PrescriptionEntries { get; set; } = new List<PrescriptionEntry>();
+
+        public AccountingDocumentationCount[] DocumentationCounts { get; set; }
+
         public List<AuditResult> AuditResults
         {
             get { return _AuditResults; }

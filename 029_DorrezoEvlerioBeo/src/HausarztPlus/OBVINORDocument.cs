@@ -21,6 +21,10 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
 	public class OBVINORDocument : OBVINORError
 	{
 		private string _OwnIdentificator;
+
+		/// <summary>True once the document was signed and stored without errors.</summary>
+		public bool Ok { get; set; }
+
 		public OBVINORDocument()
 		{
             CDAXMLData = null;
