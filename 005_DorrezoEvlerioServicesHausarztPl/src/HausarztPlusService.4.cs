@@ -737,7 +737,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 
 		public Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry UpdatePhrContractEntry(long participationId, long costCenterId, long careProviderId, long patientId, string identifyingContractName, DateTime revisionDate, Dorrezo.Evlerio.Beo.ContractManagement.ParticipationStatus status, Dorrezo.Evlerio.Security.Wrapper.ParticipationType participationType)
 		{
-			Dorrezo.Evlerio.Beo.ContractManagement.GeneralContractInformation generalContractInformation = null;
+			Dorrezo.Evlerio.Security.Wrapper.GeneralContractInformation generalContractInformation = null;
 			switch (participationType)
 			{
 			case Dorrezo.Evlerio.Security.Wrapper.ParticipationType.S3C:
@@ -745,7 +745,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				Dorrezo.Evlerio.Security.S3C.S3CDataContainer contract = World.Instance.S3CContracts.GetContract(costCenterId, identifyingContractName, revisionDate);
 				if (contract != null)
 				{
-					generalContractInformation = new Dorrezo.Evlerio.Beo.ContractManagement.GeneralContractInformation(contract);
+					generalContractInformation = new Dorrezo.Evlerio.Security.Wrapper.GeneralContractInformation(contract);
 				}
 				break;
 			}
@@ -762,7 +762,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				}
 				if (integratedCareContract != null)
 				{
-					generalContractInformation = new Dorrezo.Evlerio.Beo.ContractManagement.GeneralContractInformation(integratedCareContract);
+					generalContractInformation = new Dorrezo.Evlerio.Security.Wrapper.GeneralContractInformation(integratedCareContract);
 				}
 				break;
 			}
