@@ -45,7 +45,7 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics {
     /// Map still returns that partly filled diagnosis.
     /// </summary>
     private void FillDiagnosis(TelematicsContainer TeleCont, PatientRecordEntry pre, Dorrezo.Communication.Data.Diagnosis diag) {
-      diag.Type = DiagnosisType.Hauptdiagnose;
+      diag.Type = DiagnosisType.Unknown;
 
       Dorrezo.Communication.Data.MedicalProfessional caring = MappingUtils.ConvertCareProvider(TeleCont.System, pre.CareProviderId, pre.CostCenterId);
 
@@ -82,7 +82,7 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics {
         medications = permanentDiagnosis.FK3677;
         customDiagnosis = permanentDiagnosis.PermanentDiagnosis.CustomDiagnosis;
         // Only permanent diagnoses get a state; quarterly ones keep the default.
-        diag.State = DiagnosisState.Remission;
+        diag.State = DiagnosisState.Current;
       } else {
         return;
       }
@@ -100,14 +100,11 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics {
       case SideLocalization.Left:
         diag.Localization = DiagnosisLocalization.Left;
         break;
-      case SideLocalization.LeftCongenital:
-        diag.Localization = DiagnosisLocalization.LeftCongenital;
-        break;
       case SideLocalization.Right:
         diag.Localization = DiagnosisLocalization.Right;
         break;
-      case SideLocalization.RightCongenital:
-        diag.Localization = DiagnosisLocalization.RightCongenital;
+      case SideLocalization.BothSides:
+        diag.Localization = DiagnosisLocalization.Both;
         break;
       // Other side values leave Localization at its default.
       default:
@@ -115,16 +112,16 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics {
       }
 
       switch (diagnosticSureness) {
-      case DiagnosticSureness.ExcludeWithinQuarter:
-        diag.Addendum = DiagnosisAddendum.Exclude;
+      case DiagnosticSureness.ExclusionOf:
+        diag.Addendum = DiagnosisAddendum.Exclusion;
         break;
-      case DiagnosticSureness.AssumeWithinQuarter:
-        diag.Addendum = DiagnosisAddendum.Probable;
+      case DiagnosticSureness.ConditionAfter:
+        diag.Addendum = DiagnosisAddendum.Condition;
         break;
-      case DiagnosticSureness.Secure:
-        diag.Addendum = DiagnosisAddendum.Secure;
+      case DiagnosticSureness.Assured:
+        diag.Addendum = DiagnosisAddendum.Certain;
         break;
-      case DiagnosticSureness.Suspected:
+      case DiagnosticSureness.SuspicionOf:
         diag.Addendum = DiagnosisAddendum.Suspected;
         break;
       // Unlisted sureness values leave Addendum at its default.

@@ -58,7 +58,7 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics {
         }
 
         switch (package.Type) {
-        case PrescriptionPackageType.Compounding: {
+        case PrescriptionPackageType.MedicamentFreetext: {
             medication[i] = new Medication {
               Amount = package.AgentVolume,
               Code = UNIPZN,
@@ -71,7 +71,7 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics {
             };
             break;
           }
-        case PrescriptionPackageType.Preparation: {
+        case PrescriptionPackageType.Recipe: {
             medication[i] = new Medication {
               Amount = package.AgentVolume,
               Code = UNIPZN,
@@ -145,14 +145,14 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics {
       if (service != null) {
         var request = new CheckReferenceKeysContainsPrescriptionDataRequest {
           ReferenceKeys = referenceKeys.ToArray(),
-          Type = PrescriptionType.LocalPrescription
+          Type = PrescriptionType.Prescription
         };
 
         CheckReferenceKeysContainsPrescriptionDataResponse descriptionStatus = service.CheckReferenceKeysContainsPrescriptionData(request);
 
-        // The service answer is used only if it is Ok and has exactly one flag per entry;
+        // The service answer is used only if it is Succeeded and has exactly one flag per entry;
         // otherwise all flags are false.
-        if (descriptionStatus != null && descriptionStatus.State == ResultCode.Ok && descriptionStatus.ContainsData != null && descriptionStatus.ContainsData.Length == count) {
+        if (descriptionStatus != null && descriptionStatus.State == ResultCode.Succeeded && descriptionStatus.ContainsData != null && descriptionStatus.ContainsData.Length == count) {
           return descriptionStatus.ContainsData;
         }
       }
@@ -210,7 +210,7 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics {
     protected GetFormularPrescriptionResponse[] GetFormularPrescriptions(string[] referenceKeys) {
       var filter = new Filter {
         ReferenceKeys = referenceKeys,
-        Type = PrescriptionType.LocalPrescription
+        Type = PrescriptionType.Prescription
       };
 
       var service = ServiceManager.GetService<IMedicamentPrescriptionService>();

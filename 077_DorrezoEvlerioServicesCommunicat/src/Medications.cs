@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics {
     /// Always reported as a medication treatment plan, regardless of its contents.
     /// </summary>
     public override Dorrezo.Communication.Data.HealthRecordEntryType EntryType {
-      get { return Dorrezo.Communication.Data.HealthRecordEntryType.MedicationTreatmentPlan; }
+      get { return Dorrezo.Communication.Data.HealthRecordEntryType.Medications; }
     }
   }
 }
