@@ -24,6 +24,10 @@ namespace Dorrezo.Evlerio.Client.Services
         UseExternalPatientKey = 8,
 
         /// <summary>Use the external flag.</summary>
-        UseExternalFlag = 16
+        UseExternalFlag = 16,
+        UseNameFilter = 32,
+        UseSexFilter = 64,
+        UseDateOfAdmissionFilter = 128,
+        UseDateOfExaminationFilter = 256
     }
 }

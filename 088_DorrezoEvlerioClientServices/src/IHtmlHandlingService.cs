@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Client.Services
 	/// <summary>
 	/// Contract for showing HTML content in a viewer.
 	/// </summary>
-	public interface IHtmlHandlingService : ICommonService
+	public interface IHtmlHandlingService : IService
 	{
 		/// <summary>
 		/// The content is passed as raw bytes, not as a string, together with the viewer caption.

@@ -31,7 +31,7 @@ namespace Dorrezo.Evlerio.Module.General
 
             // Users other than super users are bound to the selected cost center. Super users get
             // an unbound form.
-            if (World.Instance.CurrentUser.Type != UserType.SuperUser)
+            if (World.Instance.CurrentUser.Type != UserTypes.DORREZOAdmin)
                 expression.WithBinding(_UserManagementService.GetSelectedCostCenter());
 
             return _FormFactoryService.CreateForm( expression );

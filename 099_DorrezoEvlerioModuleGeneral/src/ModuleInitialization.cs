@@ -705,7 +705,7 @@ namespace Dorrezo.Evlerio.Module.General
             UIGroup dfltGrp = UI.GetGroup("ribbon.defaultgroup", "ribbon.main");
             dfltGrp.IsStatic = true;
             dfltGrp.Text = SR.RibbonDefaultGroup;
-            dfltGrp.LayoutDirection = LayoutDirection.Vertical;
+            dfltGrp.LayoutDirection = LayoutDirection.vertical;
             dfltGrp.IsStatic = true;
             dfltGrp.ShowGroupLauncher = true;
             dfltGrp.LinkedCommand = UI.BindCommand("ribbon.about", OnGeneralHelpAbout);

@@ -173,16 +173,16 @@ namespace Dorrezo.Evlerio.Module.General
                     {
                         // Timestamp and client-version failures get their own messages. Everything
                         // else goes to the generic exception display.
-                        switch (ex.GetUnhandledExceptionType())
+                        switch (UnhandledExceptionHandler.GetUnhandledExceptionType(ex))
                         {
                             case UnhandledExceptionType.TimestampError:
                                 MessageDialog.ShowError(this, SR.TimestampErrorMsg);
                                 break;
-                            case UnhandledExceptionType.ClientVersionInvalid:
+                            case UnhandledExceptionType.VersionMismatch:
                                 MessageDialog.ShowError(this, SR.NetworkOptionsDialog_ClientVersionError);
                                 break;
                             default:
-                                ex.Show();
+                                UnhandledExceptionHandler.Show(ex);
                                 break;
                         }
                     }

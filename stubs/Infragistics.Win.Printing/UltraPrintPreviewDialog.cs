@@ -21,5 +21,44 @@ namespace Infragistics.Win.Printing
 
         /// <summary>The look of the dialog's toolbar; the plain dialog has one look.</summary>
         public Infragistics.Win.UltraWinToolbars.ToolbarStyle Style { get; set; }
+
+        /// <summary>Raised before the document goes to the printer; Cancel stops the print.</summary>
+        public event PrintingEventHandler Printing;
+
+        /// <summary>Raised after the document went to the printer.</summary>
+        public event System.EventHandler Printed;
+
+        private PrintDocument watched;
+
+        protected override void OnLoad(System.EventArgs e)
+        {
+            base.OnLoad(e);
+            watched = Document;
+            if (watched != null) { watched.BeginPrint += OnBeginPrint; watched.EndPrint += OnEndPrint; }
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (watched != null) { watched.BeginPrint -= OnBeginPrint; watched.EndPrint -= OnEndPrint; watched = null; }
+            base.OnFormClosed(e);
+        }
+
+        // The preview renders the document too; only a print to the printer raises the events.
+        private void OnBeginPrint(object sender, PrintEventArgs e)
+        {
+            if (e.PrintAction != PrintAction.PrintToPrinter) return;
+            PrintingEventArgs args = new PrintingEventArgs();
+            Printing?.Invoke(this, args);
+            e.Cancel = args.Cancel;
+        }
+
+        private void OnEndPrint(object sender, PrintEventArgs e)
+        {
+            if (e.PrintAction == PrintAction.PrintToPrinter && !e.Cancel) Printed?.Invoke(this, System.EventArgs.Empty);
+        }
     }
+
+    public class PrintingEventArgs : CancelEventArgs { }
+
+    public delegate void PrintingEventHandler(object sender, PrintingEventArgs e);
 }

@@ -87,6 +87,11 @@ namespace Infragistics.Win.UltraWinEditors
         public int MaxLength { get { return Editor.MaxLength; } set { Editor.MaxLength = value; } }
         public char PasswordChar { get { return Editor.PasswordChar; } set { Editor.PasswordChar = value; } }
         public void SelectAll() { Editor.SelectAll(); }
+        /// <summary>The hint for an empty editor (shown as its tooltip here).</summary>
+        public string NullText { get { return nullText; } set { nullText = value; toolTip.SetToolTip(Editor, value); } }
+        public Appearance NullTextAppearance { get; set; } = new Appearance();
+        private string nullText;
+        private readonly ToolTip toolTip = new ToolTip();
     }
 
     /// <summary>A combo on a ComboBox: lists the items of its value list; Value is the chosen item's data value.</summary>

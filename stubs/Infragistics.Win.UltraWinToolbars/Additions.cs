@@ -7,7 +7,7 @@ using Infragistics.Shared;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
-    public enum DropDownArrowStyle { Default, None, Standard, Segmented }
+    public enum DropDownArrowStyle { Default, None, Standard, Segmented, SegmentedStateButton }
     public enum RibbonGroupToolLayoutDirection { Default, Horizontal, Vertical }
     public enum QuickAccessToolbarLocation { Default, AboveRibbon, BelowRibbon }
     public enum NavigationButtonStyle { Default, None, ForwardBackButtons, ForwardBackAndHomeButtons }

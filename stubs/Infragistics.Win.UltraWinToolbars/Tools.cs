@@ -118,12 +118,19 @@ namespace Infragistics.Win.UltraWinToolbars
     }
     public enum StateButtonMenuDisplayStyle { DisplayCheckmark, DisplayToolImage }
 
-    public class TextBoxTool : ToolBase
+    /// <summary>A tool holding an editor: whether it has the input focus and is editing.</summary>
+    public abstract class EditorToolBase : ToolBase
+    {
+        protected EditorToolBase(string key) : base(key) { }
+        public bool IsActiveTool { get; set; }
+        public bool IsInEditMode { get; set; }
+    }
+
+    public class TextBoxTool : EditorToolBase
     {
         public TextBoxTool(string key) : base(key) { }
         public string Text { get; set; }
         public int MaxLength { get; set; }
-        public bool IsInEditMode { get; set; }
         public Appearance EditAppearance { get; } = new Appearance();
         public event ToolKeyEventHandler ToolKeyDown;
         internal void OnToolKeyDown(System.Windows.Forms.Keys keys) { ToolKeyDown?.Invoke(this, new ToolKeyEventArgs(this, keys)); }

@@ -127,6 +127,11 @@ namespace Infragistics.Win.UltraWinToolbars
         }
 
         /// <summary>Opens the popup menu tool of <paramref name="key"/> as a context menu.</summary>
+        public void ShowPopup(string key, Control owner) { ShowPopup(key, owner, Control.MousePosition); }
+
+        /// <summary>Whether the manager's toolbars are hidden (only its popup menus are used).</summary>
+        public bool HideToolbars { get; set; }
+
         public void ShowPopup(string key, Control owner, Point screenPoint)
         {
             PopupMenuTool menu = Tools[key] as PopupMenuTool;

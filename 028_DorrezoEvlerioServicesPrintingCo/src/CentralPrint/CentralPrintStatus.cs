@@ -7,6 +7,12 @@ namespace Dorrezo.Evlerio.Services.Printing.Common.CentralPrint
     {
         Undefined   = 0,
         StateOpen       = 1,
-        StateFinished   = 2
+        StateFinished   = 2,
+
+        // The names the General module's central print reads for the states above.
+        INIT            = StateOpen,
+        StackPrint      = StateOpen,
+        PRINTED         = StateFinished,
+        Printed         = StateFinished
     }
 }

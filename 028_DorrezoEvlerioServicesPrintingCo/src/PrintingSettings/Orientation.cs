@@ -20,6 +20,10 @@ namespace Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings
         /// <summary>
         /// Orientation has not been set
         /// </summary>
-        Undefined   = 2
+        Undefined   = 2,
+
+        // The names the General module's printing settings read: no fixed orientation.
+        Default     = Undefined,
+        BestFit     = Undefined
     }
 }

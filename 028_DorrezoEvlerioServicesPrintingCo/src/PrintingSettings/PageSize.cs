@@ -39,6 +39,37 @@ namespace Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings
         /// Sonderhandling. Es wird nur auf die Pagesize geprüft. Das Dokument wird genauso groß
         /// oder klein gedruckt wir es erstellt wurde.
         /// </summary>
-        Automatic   = 99
+        Automatic   = 99,
+
+        /// <summary>
+        /// Legal - 21,6 * 35,6 cm
+        /// </summary>
+        LEGAL       = 6,
+
+        /// <summary>
+        /// Benutzerdefiniertes Format
+        /// </summary>
+        CUSTOM1     = 7,
+
+        /// <summary>
+        /// Bon
+        /// </summary>
+        PageSizeTicket      = 8,
+
+        /// <summary>
+        /// Kurzer Bon
+        /// </summary>
+        PageSizeShortTicket = 9,
+
+        // The names the General module's printing settings read for the sizes above.
+        NotSpecified  = Undefined,
+        notset        = Undefined,
+        PaperSizeA4   = A4,
+        DinA5         = A5,
+        DU            = A6,
+        PaperSizeUser = C6,
+        Pa5           = DL,
+        NoPaperSize   = Automatic,
+        BestFit       = Automatic
     }
 }

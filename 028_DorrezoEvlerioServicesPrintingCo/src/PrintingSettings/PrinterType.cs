@@ -24,6 +24,44 @@ namespace Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings
         /// <summary>
         /// HIF - PrePrint Printer
         /// </summary>
-        HIFPrePrintPrinter  = 3
+        HIFPrePrintPrinter  = 3,
+
+        /// <summary>
+        /// Drucker für normale Dokumente (keine Formulare), z.B. Laserdrucker
+        /// </summary>
+        NormalPrinter       = 4,
+
+        /// <summary>
+        /// Bon-/Etikettendrucker
+        /// </summary>
+        Ticket              = 5,
+
+        /// <summary>
+        /// PDF-Drucker
+        /// </summary>
+        AcroBat             = 6,
+
+        /// <summary>
+        /// Maskendrucker
+        /// </summary>
+        MASK                = 7,
+
+        /// <summary>
+        /// Drucker des Arbeitsplatzes
+        /// </summary>
+        Client              = 8,
+
+        // The names the General module's printing settings read for the kinds above.
+        None                = Undefined,
+        none                = Undefined,
+        Blanko              = BlancoPrinter,
+        FormularPrinter     = BlancoPrinter,
+        FullPrint           = FullPrintPrinter,
+        Monochrome          = FullPrintPrinter,
+        HIF_PrePrint        = HIFPrePrintPrinter,
+        PrePrintPrinter     = HIFPrePrintPrinter,
+        LaserJet            = NormalPrinter,
+        LASER               = NormalPrinter,
+        RECEIPT             = Ticket
     }
 }

@@ -18,6 +18,27 @@ namespace Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings
         /// <summary>
         /// The standard printer with special from paper (e.g. for forms)
         /// </summary>
-        StandardPrinterFormular = 2
+        StandardPrinterFormular = 2,
+
+        /// <summary>
+        /// The printer prints without colour
+        /// </summary>
+        NoColorPrinter          = 4,
+
+        /// <summary>
+        /// The profile of a test print
+        /// </summary>
+        TestPrint               = 8,
+
+        // The names the General module's printing settings read for the kinds above.
+        None                    = Undefined,
+        No                      = Undefined,
+        NoStandardPrinter       = Undefined,
+        NoStandardLaserPrinter  = Undefined,
+        YES                     = StandardPrinter,
+        StandardLaserPrinter    = StandardPrinter,
+        LocalStandardPrinter    = StandardPrinter,
+        StandardFormular        = StandardPrinterFormular,
+        StandardFormularPrinter = StandardPrinterFormular
     }
 }

@@ -9,6 +9,7 @@ namespace Dorrezo.Evlerio.Beo.ExternalDevices
     /// <summary>
     /// A device at a serial port
     /// </summary>
-    SerialDevice
+    SerialDevice,
+    SerialSwitcher
   }
 }

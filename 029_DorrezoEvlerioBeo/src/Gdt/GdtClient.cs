@@ -38,6 +38,9 @@ namespace Dorrezo.Evlerio.Beo.Gdt
     /// <summary>
     /// Erweiterter Client für weitere GDT-Clients
     /// </summary>
-    ExtendedGdtClient
+    ExtendedGdtClient,
+    BDT,
+    Lauer,
+    Evlerio
   }
 }

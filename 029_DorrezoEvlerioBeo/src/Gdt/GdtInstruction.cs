@@ -17,6 +17,11 @@ namespace Dorrezo.Evlerio.Beo.Gdt
     /// <summary>
     /// Akton anzeigen
     /// </summary>
-    ShowProcedure = 2
+    ShowProcedure = 2,
+    ChangeIdentifier = 3,
+    ShowPatient = 4,
+    InsertNewEntry = 5,
+    WriteTakeover = 6,
+    Undefined = None
   }
 }

@@ -346,7 +346,7 @@ namespace SOLVORO.Evlerio.GUI.WPF.eArztbrief
                     }
 
                     //2019-07-05; Dies sind die EINZIGEN Stati, bei denen überhaupt mit KV-Connect eine Nachricht versendet wurde und auch bei KV abliegt!
-                    if (!(status is null) && (status.MailStatus == MailSentStatus.Sent || status.MailStatus == MailSentStatus.Failed))
+                    if (!(status is null) && (status.MailStatus == MailSentStatus.MailSent || status.MailStatus == MailSentStatus.ErrorOnSend))
                     {
                         // Reached only when the status is Sent or Failed; per the comment above,
                         // these are the only states in which the message actually left via
@@ -370,7 +370,7 @@ namespace SOLVORO.Evlerio.GUI.WPF.eArztbrief
                         {
                             amDTO = CommonMessageAttachmentDTO.FromSystemNetMailAttachment(pdfAttachment);
                         }
-                        kvs.Save_eAB_RecordEntry(patientID, careproviderCAS.Value, costCenterID, toStr.ToString(), status.MailStatus == MailSentStatus.Failed, new List<CommonMessageAttachmentDTO>() { amDTO });
+                        kvs.Save_eAB_RecordEntry(patientID, careproviderCAS.Value, costCenterID, toStr.ToString(), status.MailStatus == MailSentStatus.ErrorOnSend, new List<CommonMessageAttachmentDTO>() { amDTO });
                     }
                 }
                 else
@@ -907,7 +907,7 @@ namespace SOLVORO.Evlerio.GUI.WPF.eArztbrief
             {
                 using (IPhrService phrService = ServiceManager.GetService<IPhrService>())
                 {
-                    EntryFileCollection efc = phrService.GetEntryFilesByEntryID(_pre.IdEntry, false, true);
+                    DictionaryWrapper<long, EntryFile> efc = phrService.GetEntryFilesByEntryID(_pre.IdEntry, false, true);
                     foreach (var kvp in efc.DictionaryList)
                     {
                         // Only file references ending in ".pdf", in any case, are treated as

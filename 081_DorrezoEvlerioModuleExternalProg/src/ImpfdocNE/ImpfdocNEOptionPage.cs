@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Microsoft.Win32;
+using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
 
 namespace Dorrezo.Evlerio.Module.ExternalPrograms.ImpfdocNE
 {

@@ -75,7 +75,7 @@ namespace Dorrezo.Evlerio.Module.General.ExternalMsgService
 				IExternalMessage externalMsg = new ExternalMessage(GDT_cmdLine);
 
 				// restrict usage for administrators
-				if (World.Instance.CurrentUser.Type == UserType.SuperUser)
+				if (World.Instance.CurrentUser.Type == UserTypes.DORREZOAdmin)
 				{
 					// allow only opening of an application document without using GDT (vfaPDF or vfaXML)
 					if (cmdLineResolver["document"] != null)

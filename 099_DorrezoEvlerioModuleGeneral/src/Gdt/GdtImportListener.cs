@@ -96,7 +96,7 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
             // The external key filter is added only when the message carries a non-empty default
             // key.
             if(!string.IsNullOrEmpty(externalPatientKey))
-                option |= FindPatientOptions.UseExternalPatientKeyFilter;
+                option |= FindPatientOptions.UseExternalPatientKey;
 
             // A takeover is matched on the date the record was inserted. Every other instruction
             // is matched on the examination date, and dateFilter stays null.
@@ -413,14 +413,14 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
             {
                 // Both success and user cancel export a response, but only for InsertNewEntry.
                 // Other results export nothing.
-                if (args.Result == ServiceCallResult.Succeeded)
+                if (args.Result == ServiceCallResult.Succeded)
                 {
                     if (_LastIncommingCommand.Instruction == GdtInstruction.InsertNewEntry)
                     {
                         ExportGdtFile(args);
                     }
                 }
-                else if (args.Result == ServiceCallResult.CanceledByTheUser)
+                else if (args.Result == ServiceCallResult.Canceled)
                 {
                     //*** Since the gdt and kbv action handling is changed, we can always
                     //*** export a response on this case.

@@ -159,7 +159,7 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
                 returnValue.DisplayName = "Allgemein";
                 returnValue.IdentName = "None";
                 returnValue.IsVisible = false;
-                returnValue.Load = GdtProcedureType.LoadAttribute.System;
+                returnValue.Load = GdtProcedureType.LoadAttribute.isStatic;
                 returnValue.Type = "ALLG00";
             }
 

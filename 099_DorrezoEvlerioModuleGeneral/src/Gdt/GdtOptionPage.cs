@@ -187,7 +187,7 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
                 if (null != row.Cells[0].Value)
                 {
                     GdtProcedureType type = new GdtProcedureType();
-                    type.Load = GdtProcedureType.LoadAttribute.Xml;
+                    type.Load = GdtProcedureType.LoadAttribute.isDynamic;
                     type.Type = row.Cells[0].Value.ToString();
                     type.DisplayName = row.Cells[1].Value.ToString();
                     // Parses the short date string written into the grid with the current culture.

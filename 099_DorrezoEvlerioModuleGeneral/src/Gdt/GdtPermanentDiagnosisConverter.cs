@@ -97,7 +97,7 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
 
         private SideLocalization GetSideLocalization(string sideLocalizationString)
         {
-            // Matching ignores case. Unknown codes map to NoValue, and a null value throws.
+            // Matching ignores case. Unknown codes map to None, and a null value throws.
             switch (sideLocalizationString.ToUpper())
             {
                 case "R":
@@ -105,27 +105,27 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
                 case "L":
                     return SideLocalization.Left;
                 case "B":
-                    return SideLocalization.Both;
+                    return SideLocalization.BothSides;
                 default:
-                    return SideLocalization.NoValue;
+                    return SideLocalization.None;
             }
         }
 
         private DiagnosticSureness GetDiagnosticSureness(string surenessString)
         {
-            // Matching ignores case. Unknown codes map to NoStatement.
+            // Matching ignores case. Unknown codes map to None.
             switch (surenessString.ToUpper())
             {
                 case "V":
-                    return DiagnosticSureness.Excluded;
+                    return DiagnosticSureness.SuspicionOf;
                 case "Z":
-                    return DiagnosticSureness.InTheClinicalHistory;
+                    return DiagnosticSureness.ConditionAfter;
                 case "A":
-                    return DiagnosticSureness.SuspiteOf;
+                    return DiagnosticSureness.ExclusionOf;
                 case "G":
-                    return DiagnosticSureness.Insured;
+                    return DiagnosticSureness.Assured;
                 default:
-                    return DiagnosticSureness.NoStatement;
+                    return DiagnosticSureness.None;
             }
         }
     }

@@ -147,7 +147,7 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
             {
                 // Cancel returns the same value that never enables OK, so callers can treat it as
                 // no choice.
-                return ProcedureType.xHpUndefined;
+                return ProcedureType.None;
             }
         }
         #endregion // Public Method
@@ -160,7 +160,7 @@ namespace Dorrezo.Evlerio.Module.General.Gdt
             if (pair != null)
             {
                 // xHpUndefined cannot be confirmed even when listed.
-                OkButtonEnabled = (pair.Tag != ProcedureType.xHpUndefined);
+                OkButtonEnabled = (pair.Tag != ProcedureType.None);
             }
             else
             {

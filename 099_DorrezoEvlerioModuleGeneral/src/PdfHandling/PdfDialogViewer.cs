@@ -498,7 +498,7 @@ namespace Dorrezo.Evlerio.Module.General.PdfHandling
 
                 if (_PrintManager.IsPrintingStarted == false)
                 {
-                    PrintingSettings.ProfileSettingsResult profileSettings = null;
+                    Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.ProfileSettingsResult profileSettings = null;
 
                     CentralPrintItem item = new CentralPrintItem();
                     item.UserID = Evlerio.Security.World.Instance.CurrentUser.ID;

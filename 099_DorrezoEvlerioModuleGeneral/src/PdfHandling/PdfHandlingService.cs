@@ -327,7 +327,7 @@ namespace Dorrezo.Evlerio.Module.General.PdfHandling
                     // PDFPrintManager receives both the path and the bytes; the public overloads
                     // pass either an empty path with bytes or a path with null bytes, so exactly
                     // one source is normally set.
-                    var printManager = new PDFPrintManager(null, printDocument, null, fileName, file);
+                    var printManager = new PDFPrintManager((ImageCollection)null, printDocument, null, fileName, file);
                     // Get scale mode
                     var scaleMode = AppRuntime.PropertyService.GetPropertyContainer(0, UncPathHelper.BuildDbsUncPath(UncPathHelper.ExtractPath("/System/Printing/")), false).GetBoolean("ScaleMode", true);
                     // Print

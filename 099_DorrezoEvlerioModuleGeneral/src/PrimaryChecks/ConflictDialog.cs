@@ -7,6 +7,7 @@ namespace Dorrezo.Evlerio.Module.General.PrimaryChecks
 	using System.Resources;
 	using System.Windows.Forms;
 
+	using Dorrezo.Common;
 	using Dorrezo.Evlerio.Beo.Common;
 	using Dorrezo.Evlerio.Client;
 	using Dorrezo.Evlerio.Client.Dialogs;

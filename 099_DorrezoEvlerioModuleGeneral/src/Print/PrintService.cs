@@ -333,7 +333,7 @@ namespace Dorrezo.Evlerio.Module.General.Print
 				Guard.ArgumentNotNull(leistungsService, "leistungsService");
 				Guard.ArgumentNotNull(phrService, "phrService");
 
-				PatientRecordEntry phrEntry = phrService.GetPatientRecordEntryById(printDocumentDescriptor.DocumentID);
+				PatientRecordEntry phrEntry = phrService.GetPatientRecordEntryById(printDocumentDescriptor.DocumentID, AppRuntime.MainWindow);
 
 				if (phrEntry != null)
 				{
@@ -355,7 +355,7 @@ namespace Dorrezo.Evlerio.Module.General.Print
 				var phrService = ServiceManager.GetService<IPatientRecordService>();
 				var formService = ServiceManager.GetService<IFormFactoryService>();
 
-				PatientRecordEntry phrEntry = phrService.GetPatientRecordEntryById(printDocumentDescriptor.DocumentID);
+				PatientRecordEntry phrEntry = phrService.GetPatientRecordEntryById(printDocumentDescriptor.DocumentID, AppRuntime.MainWindow);
 
                 IClientForm formular = formService.LoadForm(From.PhrRecordId(phrEntry.IdEntry));
 
@@ -369,14 +369,14 @@ namespace Dorrezo.Evlerio.Module.General.Print
 				    {
 				        ReferenceKey = formular.Identity.DetailId.ToString()
 				    };
-				    if (service.GetFormularPrescription(getFormularPrescription).State == ResultCode.Succeded)
+				    if (service.GetFormularPrescription(getFormularPrescription).State == ResultCode.Succeeded)
 					{
 						medService.SetPrescriptionStatus(new SetPrescriptionStatusRequest
 						{
 							DeletedDate = null,
 							PrintedDate = DateTime.Now,
 							ReferenceKey = formular.Identity.DetailId.ToString(),
-							Type = PrescriptionStatusType.PRINTED,
+							Type = (int)PrescriptionStatusType.PRINTED,
 						});
 					}
 					else
@@ -761,6 +761,81 @@ namespace Dorrezo.Evlerio.Module.General.Print
 		internal static string Put2CentralPrintObjectNULL
 		{
 			get { return ResourceManager.GetString("Put2CentralPrintObjectNULL", resourceCulture); }
+		}
+
+		internal static string AutorefreshNoSet
+		{
+			get { return ResourceManager.GetString("AutorefreshNoSet", resourceCulture); }
+		}
+
+		internal static string CentralPrintTitle
+		{
+			get { return ResourceManager.GetString("CentralPrintTitle", resourceCulture); }
+		}
+
+		internal static string CentralPrint_DataInOtherCCs
+		{
+			get { return ResourceManager.GetString("CentralPrint_DataInOtherCCs", resourceCulture); }
+		}
+
+		internal static string CentralPrint_PrinterObject_NotActualised
+		{
+			get { return ResourceManager.GetString("CentralPrint_PrinterObject_NotActualised", resourceCulture); }
+		}
+
+		internal static string DateOfOrder
+		{
+			get { return ResourceManager.GetString("DateOfOrder", resourceCulture); }
+		}
+
+		internal static string PrescriptionExistInCentralPrint
+		{
+			get { return ResourceManager.GetString("PrescriptionExistInCentralPrint", resourceCulture); }
+		}
+
+		internal static string PrinterFailed
+		{
+			get { return ResourceManager.GetString("PrinterFailed", resourceCulture); }
+		}
+
+		internal static string SearchResultNotFound
+		{
+			get { return ResourceManager.GetString("SearchResultNotFound", resourceCulture); }
+		}
+
+		internal static string Service_Not_Initialise
+		{
+			get { return ResourceManager.GetString("Service_Not_Initialise", resourceCulture); }
+		}
+
+		internal static string StatePrinted
+		{
+			get { return ResourceManager.GetString("StatePrinted", resourceCulture); }
+		}
+
+		internal static string StatusAll
+		{
+			get { return ResourceManager.GetString("StatusAll", resourceCulture); }
+		}
+
+		internal static string StatusFinished
+		{
+			get { return ResourceManager.GetString("StatusFinished", resourceCulture); }
+		}
+
+		internal static string StatusOpen
+		{
+			get { return ResourceManager.GetString("StatusOpen", resourceCulture); }
+		}
+
+		internal static System.Drawing.Bitmap Drucken_16_finished
+		{
+			get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Drucken_16_finished", resourceCulture); }
+		}
+
+		internal static System.Drawing.Bitmap Drucken_16_open
+		{
+			get { return (System.Drawing.Bitmap)ResourceManager.GetObject("Drucken_16_open", resourceCulture); }
 		}
 	}
 }

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Win.Tools;
+using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Common.Services;
 using System.Threading;
 
@@ -150,7 +151,7 @@ namespace Dorrezo.Evlerio.Module.General.UpdateCheck
 					{
 						_updateExists = true;
 						_errorOnUpdateCheck = false;
-						if ((Security.World.Instance.CurrentUser.Type == Dorrezo.Evlerio.Security.UserTypes.aa))
+						if ((Security.World.Instance.CurrentUser.Type == Dorrezo.Evlerio.Security.UserTypes.Administrator))
 						{
 							_UpdateMessage = SR.UpdateCheck_UpdatesExists_Admin; //Server ok, Updates
 						}
@@ -163,7 +164,7 @@ namespace Dorrezo.Evlerio.Module.General.UpdateCheck
 				case 2:
 					_updateExists = true;
 					_errorOnUpdateCheck = false;
-					if ((Security.World.Instance.CurrentUser.Type == Dorrezo.Evlerio.Security.UserTypes.aa))
+					if ((Security.World.Instance.CurrentUser.Type == Dorrezo.Evlerio.Security.UserTypes.Administrator))
 					{
 						_UpdateMessage = SR.UpdateCheck_OldVersionNoUpdates_Admin; //Server-Version älter
 					}
@@ -175,7 +176,7 @@ namespace Dorrezo.Evlerio.Module.General.UpdateCheck
 				default:
 					_updateExists = false;
 					_errorOnUpdateCheck = true;
-					if ((Security.World.Instance.CurrentUser.Type == Dorrezo.Evlerio.Security.UserTypes.aa))
+					if ((Security.World.Instance.CurrentUser.Type == Dorrezo.Evlerio.Security.UserTypes.Administrator))
 					{
 						_UpdateMessage = SR.UpdateCheck_Error_Admin; //Fehler
 					}

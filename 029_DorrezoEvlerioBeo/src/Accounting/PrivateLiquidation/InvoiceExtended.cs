@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
 {
     [Serializable]
-    public partial class InvoiceExtended
+    public partial class InvoiceExtended : Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail
     {
         public void AddInvoicePosition(InvoicePosition position) { Positions.Add(position); }
         public void AddOpenPayment(Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.Payment p0) { throw new NotImplementedException(); }
@@ -21,10 +21,17 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
         public List<InvoicePosition> Positions { get; set; } = new List<InvoicePosition>();
         public System.DateTime PrintDate { get; set; }
         public long ScheinId { get; set; }
-        public object State { get; set; }
-        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
-        public string ToPatientRecordString() { throw new NotImplementedException(); }
-        public string ToPatientRecordStringShort() { throw new NotImplementedException(); }
+        public InvoiceState State { get; set; }
+        public override Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
+        // An invoice in the patient record: its detail id is the invoice id; it is opened and
+        // changed in the private liquidation, not edited as a record entry.
+        public override long IdDetail { get { return InvoiceID; } set { InvoiceID = value; } }
+        public override bool Editable { get { return false; } }
+        public override bool IsModified { get { return false; } }
+        public override void ShowAndEdit() { throw new NotSupportedException("Invoices are edited in the private liquidation."); }
+        public override Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail ParseText(string text) { throw new NotSupportedException("Invoices are not read from record text."); }
+        public override string ToPatientRecordString() { throw new NotImplementedException(); }
+        public override string ToPatientRecordStringShort() { throw new NotImplementedException(); }
         public object Type { get; set; }
     }
 }

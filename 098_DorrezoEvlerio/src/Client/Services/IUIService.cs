@@ -67,6 +67,10 @@ namespace Dorrezo.Evlerio.Client.Services
         /// <returns></returns>
         UIButton GetButton(String name, String group, bool showInRibbon);
         /// <summary>
+        /// GetButton (id, group)
+        /// </summary>
+        UIButton GetButton(String name, String group);
+        /// <summary>
         /// GetStateButton (id);
         /// </summary>
         /// <param name="name"></param>

@@ -157,6 +157,14 @@ namespace Dorrezo.Evlerio.Client.UI
             return UIButton.GetButton(name, group, showInRibbon);
         }//end fct
 
+        /// <summary>
+        /// Gets a UIButton of the given group
+        /// </summary>
+        public UIButton GetButton(string name, string group)
+        {
+            return UIButton.GetButton(name, group);
+        }
+
 
         /// <summary>
         /// Gets a UIButton

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Security;
-using SR = Dorrezo.Evlerio.Module.General.SR;
+using SR = Dorrezo.Evlerio.Module.General.Print.SR;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;

@@ -1100,7 +1100,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings
                 // Temporary profile data replaces the client profile data for the test print only.
                 _Service.SetClientProfileData(data);
 
-                IForm f = formfactorySv.CreateForm(
+                IClientForm f = formfactorySv.CreateForm(
                        From.
                        TemplateIdentifiedBy(fi.UniqueName, fi.ValidFrom).
                        PreventSaveAfterPrint().

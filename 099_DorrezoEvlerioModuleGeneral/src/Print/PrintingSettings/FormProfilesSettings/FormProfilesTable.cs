@@ -333,7 +333,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.FormProfilesSett
             Selected.FalseValue = "false";
             Selected.FillWeight = 20F;
             Selected.Frozen = true;
-            Selected.HeaderText = SR.About_Zulassung;
+            Selected.HeaderText = Dorrezo.Evlerio.Module.General.SR.About_Zulassung;
             Selected.MinimumWidth = 20;
             Selected.Name = "Selected";
             Selected.TrueValue = "true";

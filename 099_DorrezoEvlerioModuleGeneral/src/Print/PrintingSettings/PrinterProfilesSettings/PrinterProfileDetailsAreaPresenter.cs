@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
   using Dorrezo.Common;
   using Dorrezo.Common.Diagnostics;
   using PrinterProfilesSettings.Gui;
-  using SR = Dorrezo.Evlerio.Module.General.SR;
+  using SR = Dorrezo.Evlerio.Module.General.Print.PrintingSettings.SR;
 
   /// <summary>
   /// Defines a presenter to handle view interaction with the printer profile details.

@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
   using Dorrezo.Evlerio.Services.Printing.UI.Contract;
   using Dorrezo.Common;
   using Dorrezo.Common.Diagnostics;
-  using SR = Dorrezo.Evlerio.Module.General.SR;
+  using SR = Dorrezo.Evlerio.Module.General.Print.PrintingSettings.SR;
 
   public class PrinterProfilesSettingsService : IPrinterProfilesSettingsService
   {

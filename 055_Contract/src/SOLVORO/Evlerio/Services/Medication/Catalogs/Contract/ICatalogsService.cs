@@ -8,7 +8,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
 	/// substitution searches, documents, AMTS checks and the VOS online updates. The back end
 	/// implements it (CatalogsService); the client reaches it through CatalogsServiceProxy.
 	/// </summary>
-	public interface ICatalogsService
+	public interface ICatalogsService : System.IDisposable
 	{
 		string GetGALRAVIOVersion();
 
