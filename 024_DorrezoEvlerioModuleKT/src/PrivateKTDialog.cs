@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.KT;
 using Dorrezo.Evlerio.Client.Dialogs;
+using Dorrezo.Evlerio.Client.UI;
 using ServiceManager = Dorrezo.Evlerio.Client.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.KT
