@@ -13,6 +13,7 @@ using Dorrezo.Common;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Common.Services;
 using System.Windows.Forms;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
 {

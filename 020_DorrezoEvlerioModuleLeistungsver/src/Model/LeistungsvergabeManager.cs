@@ -40,6 +40,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
     using static Beo.ScheinManagement.Schein;
     using Gebuehrennummer = Beo.Leistungsvergabe.Ebm.Gebuehrennummer;
     using LabGebuehrennummer = Beo.Lab.Gebuehrennummer;
+    using SR = Dorrezo.Evlerio.Module.Leistungsvergabe.SR;
 
 
     internal sealed class LeistungsvergabeManager

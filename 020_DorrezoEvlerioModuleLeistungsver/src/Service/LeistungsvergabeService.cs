@@ -31,6 +31,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
     using Dorrezo.Evlerio.Services.Legacy.Contract.Leistungsvergabe;
     using Dorrezo.Evlerio.Security.Wrapper;
     using ServiceManager = Dorrezo.Common.Services.ServiceManager;
+    using SR = Dorrezo.Evlerio.Module.Leistungsvergabe.SR;
 
     /// <summary>
     /// Class for Leistungsvergabe Service.

@@ -4,6 +4,7 @@ using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Common.Services;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model.ValidateLeistung
 {

@@ -6,6 +6,7 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Common.Services;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model.ValidateLeistung
 {

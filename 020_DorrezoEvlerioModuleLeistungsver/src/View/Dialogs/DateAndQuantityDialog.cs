@@ -28,6 +28,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
     using Infragistics.Win;
     using Infragistics.Win.UltraWinGrid;
     using Dorrezo.Common.Util;
+    using SR = Dorrezo.Evlerio.Module.Leistungsvergabe.SR;
 
     /// <summary>
     /// Represents the date and quantity dialog class
