@@ -29,6 +29,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         ContractPartner = 7,
         DoctorsNurse = 8,
         FamilyNurse = 9,
+        // Hausarzt- and Facharzt-centred care contracts (as ContractType HzV, FaV).
+        HzV = 10,
+        FaV = 11,
         Undefined = -1
     }
     
