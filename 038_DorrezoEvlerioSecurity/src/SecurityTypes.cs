@@ -21,6 +21,8 @@ namespace Dorrezo.Evlerio.Security {
         NONE = None,
         /// <summary>A record entry accounted to the practice's billing professional.</summary>
         BillingProfessional = 7,
+        /// <summary>Entries accounted to the selected care provider (GDT entries written for it).</summary>
+        EmployeeMedicationAccounting = 8,
     }
 
     [Serializable()]
