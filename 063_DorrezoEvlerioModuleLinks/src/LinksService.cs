@@ -7,6 +7,7 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using Dorrezo.Common;
 using Dorrezo.Common.Services;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.Links
 {

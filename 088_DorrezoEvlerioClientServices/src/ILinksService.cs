@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Client.Services
 	/// <summary>
 	/// Contract for opening links.
 	/// </summary>
-	public interface ILinksService : ICommonService
+	public interface ILinksService : IService, ICommonService
 	{
 		/// <summary>
 		/// Takes a Uri, so the address must already be parsed.

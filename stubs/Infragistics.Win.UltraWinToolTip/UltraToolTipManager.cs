@@ -4,9 +4,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace Infragistics.Win.UltraWinToolTip
+namespace Infragistics.Win
 {
     public enum ToolTipDisplayStyle { Default, Standard, BalloonTip, Office2007, Office }
+}
+
+namespace Infragistics.Win.UltraWinToolTip
+{
 
     /// <summary>The tip of one control: its text, title and image.</summary>
     public class UltraToolTipInfo
