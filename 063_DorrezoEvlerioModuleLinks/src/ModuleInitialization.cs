@@ -82,7 +82,7 @@ namespace Dorrezo.Evlerio.Module.Links
 
             // for "Patient" load start Site from Properties !
 
-            if (World.Instance.CurrentUser.Type != AuthenticationDescriptor.AuthenticationType.Anonymous)
+            if (World.Instance.CurrentUser.Type != UserTypes.UnDefined)
             {
                 InitializeStartWebSite();
             }

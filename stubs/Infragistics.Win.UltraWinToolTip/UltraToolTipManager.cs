@@ -11,6 +11,8 @@ namespace Infragistics.Win
 
 namespace Infragistics.Win.UltraWinToolTip
 {
+    using ToolTip = System.Windows.Forms.ToolTip;
+
 
     /// <summary>The tip of one control: its text, title and image.</summary>
     public class UltraToolTipInfo
