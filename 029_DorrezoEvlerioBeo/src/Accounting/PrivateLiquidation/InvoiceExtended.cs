@@ -21,17 +21,17 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
         public List<InvoicePosition> Positions { get; set; } = new List<InvoicePosition>();
         public System.DateTime PrintDate { get; set; }
         public long ScheinId { get; set; }
-        public object State { get; set; }
+        public InvoiceState State { get; set; }
         public override Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
+        // An invoice in the patient record: its detail id is the invoice id; it is opened and
+        // changed in the private liquidation, not edited as a record entry.
+        public override long IdDetail { get { return InvoiceID; } set { InvoiceID = value; } }
+        public override bool Editable { get { return false; } }
+        public override bool IsModified { get { return false; } }
+        public override void ShowAndEdit() { throw new NotSupportedException("Invoices are edited in the private liquidation."); }
+        public override Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail ParseText(string text) { throw new NotSupportedException("Invoices are not read from record text."); }
         public override string ToPatientRecordString() { throw new NotImplementedException(); }
         public override string ToPatientRecordStringShort() { throw new NotImplementedException(); }
-        /// <summary>The invoice's id.</summary>
-        public override long IdDetail { get { return InvoiceID; } set { InvoiceID = value; } }
-        /// <summary>An invoice opens in the private liquidation, not from its record entry.</summary>
-        public override void ShowAndEdit() { throw new NotSupportedException(); }
-        public override Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail ParseText(string text) { throw new NotSupportedException(); }
-        public override bool IsModified { get { return false; } }
-        public override bool Editable { get { return false; } }
         public object Type { get; set; }
     }
 }
