@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using Dorrezo.Evlerio.Beo.Gdt;
 using Dorrezo.Evlerio.DataExchange;
+using Dorrezo.Evlerio.DataExchange.Xdt.Enums;
 using Dorrezo.Evlerio.DataExchange.Xdt.Gdt;
+using Dorrezo.Evlerio.Module.GDT.Reader;
 using Xunit;
 
 namespace Dorrezo.Evlerio.Tests.DataExchange
@@ -26,6 +28,28 @@ namespace Dorrezo.Evlerio.Tests.DataExchange
                 Assert.Equal("4711", package.GetFirstChild("FK3000").Value);
                 Assert.Equal("093000", package.GetFirstChild("FK6201").Value);
                 Assert.Equal("Sinusrhythmus", package.GetFirstChild("FK6220").Value);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void GdtModuleReadsAnImported6310AsAnExaminationResult()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".gdt");
+            try
+            {
+                GdtService service = new GdtService();
+                service.ExportGdt6310(file, new ExportMessage("4711", "EKG", null,
+                    new DateTime(2026, 3, 5, 9, 30, 0), null, "Sinusrhythmus", (string)null, null, "EVL", "EKG01", null, null), true, GdtClient.Albis);
+
+                // The GDT module dispatches a device's file by its record: 6310 is the result it
+                // stores, 6300 a master data request it answers.
+                GdtDataReader reader = new GdtDataReader(service.ImportGdt(file));
+                Assert.Equal(PackageDataType.ExaminationResultWithoutReport, reader.PackageType);
+                Assert.NotEqual(PackageDataType.MasterDataRequest, reader.PackageType);
             }
             finally
             {
