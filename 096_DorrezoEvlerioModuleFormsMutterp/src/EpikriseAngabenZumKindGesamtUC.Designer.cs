@@ -100,7 +100,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             // EpikriseAngabenZumKindTableControlUC
             // 
             this.EpikriseAngabenZumKindTableControlUC.BackColor = System.Drawing.Color.Transparent;
-            this.EpikriseAngabenZumKindTableControlUC.Data = ((object)(null));
+            this.EpikriseAngabenZumKindTableControlUC.Data = null;
             this.EpikriseAngabenZumKindTableControlUC.HeaderControl = null;
             this.EpikriseAngabenZumKindTableControlUC.Location = new System.Drawing.Point(2, 22);
             this.EpikriseAngabenZumKindTableControlUC.Margin = new System.Windows.Forms.Padding(0);

@@ -24,7 +24,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             DetailView
         }
 
-        protected string AddRecordText = SR.Table_AddRecordText;
+        protected static readonly string AddRecordText = SR.Table_AddRecordText;
         private Guid _Id = Guid.NewGuid();
         private ArrayList _DetailIsOpen;
         private ViewState _CurrentViewState;

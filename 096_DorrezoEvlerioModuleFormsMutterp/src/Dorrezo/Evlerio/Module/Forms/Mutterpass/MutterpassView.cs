@@ -875,7 +875,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
         {
             if (_CallbackHandler != null)
             {
-                _CallbackHandler.SendCallback(ServiceCallResult.Succeeded, args.Id, SystemEntryType.MotherpassRecordEntry);
+                _CallbackHandler.SendCallback(ServiceCallResult.Succeded, args.Id, SystemEntryType.MotherpassRecordEntry);
             }
 
             if (DocumentationSaved != null)
@@ -888,7 +888,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
         {
             if (_CallbackHandler != null)
             {
-                _CallbackHandler.SendCallback(ServiceCallResult.Cancelled);
+                _CallbackHandler.SendCallback(ServiceCallResult.Canceled);
             }
 
             if (DocumentationCancelled != null)
