@@ -179,7 +179,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
             // dirty; values set by data binding or in code change the date without forcing a save
             // on close.
             if(dtp != null)
-                if (dtp.Editor.IsDroppedDown || dtp.Editor.IsInEditMode)
+                if (dtp.DateTimeEditor.IsDroppedDown || dtp.DateTimeEditor.IsInEditMode)
                     _ContainerControl.SetDocumentDirty();
             #endregion
         }

@@ -99,6 +99,15 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 
         #region Methods
 
+		/// <summary>
+		/// Lists the patient's emergency diagnoses.
+		/// </summary>
+		public EmergencyDiagnosesViewer(Patient patient)
+		{
+			InitializeComponent();
+			LoadEmergencyDiagnoses(patient);
+		}
+
 		private void LoadEmergencyDiagnoses(Patient patient)
 		{
 			IDiagnosisService diagService = (IDiagnosisService) ServiceManager.GetService(typeof(IDiagnosisService)); 

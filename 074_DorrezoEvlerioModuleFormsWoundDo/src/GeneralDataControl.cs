@@ -218,7 +218,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 
             // Only user interaction marks the document dirty; changes from binding or from
             // restoring a value above do not.
-            if (dtp.Editor.IsDroppedDown || dtp.Editor.IsInEditMode)
+            if (dtp.DateTimeEditor.IsDroppedDown || dtp.DateTimeEditor.IsInEditMode)
             {
                 _ContainerControl.SetDocumentDirty();
             }

@@ -545,7 +545,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
                         if (uMService.SelectedCareProvider != null)
                         {
                             entry.CareProviderId = uMService.SelectedCareProvider.ID;
-                            entry.AccountingMode = AccountingMode.Receivable;
+                            entry.AccountingMode = AccountingMode.EmployeeMedicationAccounting;
                         }
 
                         entry = service.SaveWoundDocumentation(entry);
@@ -727,6 +727,19 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
         public WoundDoc Documentation
         {
             get { return _WoundDocControl.Documentation; }
+        }
+
+        /// <summary>
+        /// Whether the view shows the given documentation: the same object, or the same stored one.
+        /// </summary>
+        public bool Contains(WoundDoc doc)
+        {
+            WoundDoc own = Documentation;
+            if (own == null || doc == null)
+            {
+                return false;
+            }
+            return ReferenceEquals(own, doc) || (own.IdDetail > 0 && own.IdDetail == doc.IdDetail);
         }
     }
 }

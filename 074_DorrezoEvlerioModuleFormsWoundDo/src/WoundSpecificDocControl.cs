@@ -177,7 +177,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 
 			// The record is marked dirty only while the user is working the editor. Values set by
 			// the designer, by binding or by the reset above do not mark it.
-			if (dtp.Editor.IsDroppedDown || dtp.Editor.IsInEditMode)
+			if (dtp.DateTimeEditor.IsDroppedDown || dtp.DateTimeEditor.IsInEditMode)
 				_ContainerControl.SetDocumentDirty();
 		}
 

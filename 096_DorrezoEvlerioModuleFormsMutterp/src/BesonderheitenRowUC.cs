@@ -185,7 +185,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
         {
             // The designer wires this handler to KeyUp, not KeyDown. The non-short-circuit &
             // always reads IsDroppedDown as well.
-            if ((e.KeyCode == Keys.Right || e.KeyCode == Keys.Down) & _dtpBesonderheitenDate.Editor.IsDroppedDown)
+            if ((e.KeyCode == Keys.Right || e.KeyCode == Keys.Down) & _dtpBesonderheitenDate.DateTimeEditor.IsDroppedDown)
             {
                 // Whole days from the current value up to MaxDate (today). If the value is today,
                 // the difference is 0; if it lies later in the day, the difference is still 0.

@@ -249,7 +249,8 @@ namespace Infragistics.Win.UltraWinEditors
                 Editor.CalendarForeColor = DropDownAppearance.ForeColor.IsEmpty ? SystemColors.ControlText : DropDownAppearance.ForeColor;
                 OnBeforeDropDown(new System.ComponentModel.CancelEventArgs());
             };
-            Editor.CloseUp += (s, e) => OnAfterCloseUp(e);
+            Editor.DropDown += (s, e) => DateTimeEditor.IsDroppedDown = true;
+            Editor.CloseUp += (s, e) => { DateTimeEditor.IsDroppedDown = false; OnAfterCloseUp(e); };
             DateTimeEditor = new DateTimeEditor(Editor);
         }
         /// <summary>The editor inside the control: edit state and the typed text.</summary>
@@ -322,6 +323,8 @@ namespace Infragistics.Win
         private readonly System.Windows.Forms.DateTimePicker picker;
         internal DateTimeEditor(System.Windows.Forms.DateTimePicker picker) { this.picker = picker; }
         public bool IsInEditMode { get; internal set; }
+        /// <summary>Whether the calendar drops down now.</summary>
+        public bool IsDroppedDown { get; internal set; }
         /// <summary>The shown text; Raw keeps only its digits.</summary>
         public string GetText(Infragistics.Win.UltraWinMaskedEdit.MaskMode mode)
         {

@@ -31,7 +31,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string HistoricalKVKNumber { get; set; }
         public virtual string IK { get; set; }
         public virtual System.DateTime? ImportDate { get; set; }
-        public virtual object InsuranceType { get; set; }
+        public virtual InsuranceTypes InsuranceType { get; set; }
         public virtual InsurantTypes InsurantType { get; set; }
         public virtual bool IsApproved { get; set; }
         public virtual bool IsApprovedForQuarter(System.DateTime p0) { throw new NotImplementedException(); }

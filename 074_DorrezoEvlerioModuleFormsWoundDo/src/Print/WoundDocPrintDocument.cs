@@ -83,7 +83,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
             _EnumDictionary.Add(HospitalizationReason.BecauseOfWounds.ToString(), Resources.GeneralDataControl_BecauseOfWounds);
             _EnumDictionary.Add(HospitalizationReason.Accident.ToString(), Resources.GeneralDataControl_Accident);
             _EnumDictionary.Add(HospitalizationReason.BasicInjury.ToString(), Resources.GeneralDataControl_BasicInjury);
-            _EnumDictionary.Add(HospitalizationReason.Miscellaneous.ToString(), Resources.GeneralDataControl_Miscellaneous);
+            _EnumDictionary.Add(HospitalizationReason.Misc.ToString(), Resources.GeneralDataControl_Miscellaneous);
             _EnumDictionary.Add(HospitalizationReason.WoundRelated.ToString(), Resources.GeneralDataControl_WoundRelated);
             _EnumDictionary.Add(DressingFrequency.DailyByDoctor.ToString(), Resources.DressingFrequency_DailyByDoctor);
             _EnumDictionary.Add(DressingFrequency.DailyByDoctorOrCarePersonal.ToString(), Resources.DressingFrequency_DailyByDoctorOrCarePersonal);
@@ -213,7 +213,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation.Print
                     _PrintElements.Add(new SimplePairTextPrintItem(new KeyValuePair<string, string>("Grund:", GetEnumString(_Documentation.HospitalizationInformation.Reason.ToString())), gfx, _Font));
                     // The free text is printed only when the reason is Miscellaneous. It is framed
                     // by blank lines to separate it from the pair rows.
-                    if(_Documentation.HospitalizationInformation.Reason == HospitalizationReason.Miscellaneous)
+                    if(_Documentation.HospitalizationInformation.Reason == HospitalizationReason.Misc)
                     {
                         _PrintElements.Add(new TextPrintItem(string.Empty, gfx, _Font));
                         _PrintElements.Add(new TextPrintItem(_Documentation.HospitalizationInformation.ReasonMiscText, gfx, _Font));
