@@ -728,18 +728,5 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
         {
             get { return _WoundDocControl.Documentation; }
         }
-
-        /// <summary>
-        /// Whether the view shows the given documentation: the same object, or the same stored one.
-        /// </summary>
-        public bool Contains(WoundDoc doc)
-        {
-            WoundDoc own = Documentation;
-            if (own == null || doc == null)
-            {
-                return false;
-            }
-            return ReferenceEquals(own, doc) || (own.IdDetail > 0 && own.IdDetail == doc.IdDetail);
-        }
     }
 }
