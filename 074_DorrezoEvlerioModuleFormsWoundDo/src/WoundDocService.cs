@@ -357,7 +357,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
                 var docs = childWindow.Document.GetAllSubViewsOfType<WoundDocumentationView>();
 
                 // If a view containing this doc already exists then shift focus.
-                foreach (var docView in docs)
+                foreach (WoundDocumentationView docView in docs)
                 {
                     // Containment is checked on each open view, so the same document opened twice
                     // only moves the focus.

@@ -188,7 +188,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
         /// </param>
         private void _tbAkSuchtestDatum_Click(object sender, System.EventArgs e)
         {
-            if (this._ulAkSuchtestDatumOut.Text == TableRowUC.AddRecordText && this.CurrentViewState == ViewState.SummaryView)
+            if (this._ulAkSuchtestDatumOut.Text == AddRecordText && this.CurrentViewState == ViewState.SummaryView)
             {
                 this.CreateNewRow();
             }

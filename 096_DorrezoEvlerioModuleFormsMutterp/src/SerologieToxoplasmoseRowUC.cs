@@ -652,7 +652,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 		{
 			// Clicking the date cell while it shows the add-record placeholder in summary view
 			// starts a new row. Otherwise the click toggles between summary and detail view.
-			if ( (this._ulToxoplasmoseDatumOut.Text == TableRowUC.AddRecordText) && ( this.CurrentViewState == TableRowUC.ViewState.SummaryView ) )
+			if ( (this._ulToxoplasmoseDatumOut.Text == AddRecordText) && ( this.CurrentViewState == TableRowUC.ViewState.SummaryView ) )
 			{
 				this.CreateNewRow();
 			}

@@ -24,7 +24,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
             DetailView
         }
 
-        protected static readonly string AddRecordText = SR.Table_AddRecordText;
+        protected string AddRecordText = SR.Table_AddRecordText;
         private Guid _Id = Guid.NewGuid();
         private ArrayList _DetailIsOpen;
         private ViewState _CurrentViewState;
