@@ -545,7 +545,7 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
                         if (uMService.SelectedCareProvider != null)
                         {
                             entry.CareProviderId = uMService.SelectedCareProvider.ID;
-                            entry.AccountingMode = AccountingMode.Receivable;
+                            entry.AccountingMode = AccountingMode.EmployeeMedicationAccounting;
                         }
 
                         entry = service.SaveWoundDocumentation(entry);
