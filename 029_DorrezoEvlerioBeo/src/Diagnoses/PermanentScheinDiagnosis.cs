@@ -6,6 +6,23 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
     [Serializable]
     public partial class PermanentScheinDiagnosis : Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail
     {
+        public PermanentScheinDiagnosis() { }
+
+        /// <summary>A continuous diagnosis taken into a schein on a date, with the schein's own sureness, side and texts.</summary>
+        public PermanentScheinDiagnosis(long permanentScheinDiagnosisId, PermanentDiagnosis permanentDiagnosis, long scheinId, DateTime date,
+            DiagnosticSureness fk3674, SideLocalization fk3675, List<string> fk3676, List<string> fk3677, bool isAbrechnungsrelevant)
+        {
+            PermanentScheinDiagnosisId = permanentScheinDiagnosisId;
+            PermanentDiagnosis = permanentDiagnosis;
+            ScheinId = scheinId;
+            Date = date;
+            FK3674 = fk3674;
+            FK3675 = fk3675;
+            FK3676 = fk3676;
+            FK3677 = fk3677;
+            IsAbrechnungsrelevant = isAbrechnungsrelevant;
+        }
+
         public System.Collections.Generic.List<Dorrezo.Common.DataContainer.ErrorMessage> CheckDiagnosisRules(Dorrezo.Evlerio.Beo.PatientManagement.Patient p0, object p1, object p2, string p3, bool p4) { throw new NotImplementedException(); }
         public System.DateTime Date { get; set; }
         public Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness FK3674 { get; set; }

@@ -6,6 +6,26 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
     [Serializable]
     public partial class ScheinDiagnosis : Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail
     {
+        public ScheinDiagnosis() { }
+
+        /// <summary>A diagnosis of a schein visit; permanent marks a continuous diagnosis taken into the schein.</summary>
+        public ScheinDiagnosis(long scheinDiagnosisId, DateTime? date, long patientVisitId, long userId, DiagnosticSureness fk6003,
+            SideLocalization fk6004, List<string> fk6006, List<string> fk6008, bool permanent, CustomBase customDiagnosis,
+            bool isAbrechnungsrelevant = true)
+        {
+            ScheinDiagnosisId = scheinDiagnosisId;
+            Date = date;
+            PatientVisitId = patientVisitId;
+            UserId = userId;
+            FK6003 = fk6003;
+            FK6004 = fk6004;
+            FK6006 = fk6006;
+            FK6008 = fk6008;
+            Permanent = permanent;
+            CustomDiagnosis = customDiagnosis;
+            IsAbrechnungsrelevant = isAbrechnungsrelevant;
+        }
+
         public System.Collections.Generic.List<Dorrezo.Common.DataContainer.ErrorMessage> CheckDiagnosisRules(object p0, Dorrezo.Evlerio.Beo.PatientManagement.Patient p1, object p2, object p3, string p4, bool p5) { throw new NotImplementedException(); }
         public Dorrezo.Evlerio.Beo.Diagnoses.CustomBase CustomDiagnosis { get; set; }
         public System.DateTime? Date { get; set; }

@@ -6,12 +6,26 @@ namespace Dorrezo.Evlerio.Beo.Ops
     [Serializable]
     public partial class PatientOps : Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail
     {
+        public PatientOps() { }
+
+        /// <summary>An OPS code documented for a patient on a day, with its side.</summary>
+        public PatientOps(long patientOpsId, long userId, long patientId, System.DateTime date,
+            Dorrezo.Evlerio.Beo.Diagnoses.SideLocalization fk6004, Dorrezo.Evlerio.Beo.Diagnoses.CustomBase customOps)
+        {
+            PatientOpsId = patientOpsId;
+            UserId = userId;
+            PatientId = patientId;
+            Date = date;
+            FK6004 = fk6004;
+            CustomOps = customOps;
+        }
+
         public Dorrezo.Evlerio.Beo.Diagnoses.CustomBase CustomOps { get; set; }
         public System.DateTime Date { get; set; }
         public Dorrezo.Evlerio.Beo.Diagnoses.SideLocalization FK6004 { get; set; }
-        public object PatientId { get; set; }
+        public long PatientId { get; set; }
         public long PatientOpsId { get; set; }
-        public object UserId { get; set; }
+        public long UserId { get; set; }
 
         /// <summary>
         /// The record-level detail ID is the PatientOpsId.

@@ -336,24 +336,24 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
 
             // Both out values start as "none" and keep that value if no token matches, even when
             // no chain is found.
-            fk6003 = DiagnosticSureness.DiagnosticPremiseNone;
-            fk6004 = SideLocalization.SideLocalizationNone;
+            fk6003 = DiagnosticSureness.None;
+            fk6004 = SideLocalization.None;
 
             // Check if sidelocalization is the last string separated by a ',' in the scheindiagnose-text.
             string sixtyfour = numbers[diagnosticChainText.Split(new char[] {','}).Length - 1].Trim().ToUpperInvariant();
             string sixtythree = null;
 
             if (sixtyfour.Equals(SR.ScheinDiagnosisData_BothSides))
-                fk6004 = SideLocalization.SideLocalizationBothSides;
+                fk6004 = SideLocalization.BothSides;
 
             if (sixtyfour.Equals(SR.ScheinDiagnosisData_Left))
-                fk6004 = SideLocalization.SideLocalizationLeft;
+                fk6004 = SideLocalization.Left;
 
             if (sixtyfour.Equals(SR.ScheinDiagnosisData_Right))
-                fk6004 = SideLocalization.SideLocalizationRight;
+                fk6004 = SideLocalization.Right;
 
             // In case there is a text behind that means that sixtyfour (Seitenlokalisation) has been set correctly.
-            if (fk6004 == SideLocalization.SideLocalizationNone && 
+            if (fk6004 == SideLocalization.None && 
                 !sixtyfour.Equals(SR.ScheinDiagnosisData_None))
             {
                 sixtythree = numbers[diagnosticChainText.Split(new char[] {','}).Length - 1].Trim().ToUpperInvariant();
@@ -364,16 +364,16 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
             // The certainty checks are independent ifs; if several resource texts were equal, the
             // last match would win.
             if (sixtythree.Equals(SR.ScheinDiagnosisData_Assured))
-                fk6003 = DiagnosticSureness.DiagnosticPremiseAssured;
+                fk6003 = DiagnosticSureness.Assured;
             
             if (sixtythree.Equals(SR.ScheinDiagnosisData_ConditionAfter))
-                fk6003 = DiagnosticSureness.DiagnosticPremiseConditionAfter;
+                fk6003 = DiagnosticSureness.ConditionAfter;
             
             if (sixtythree.Equals(SR.ScheinDiagnosisData_ExclusionOf))
-                fk6003 = DiagnosticSureness.DiagnosticPremiseExclusionOf;
+                fk6003 = DiagnosticSureness.ExclusionOf;
             
             if (sixtythree.Equals(SR.ScheinDiagnosisData_SuspicionOf))
-                fk6003 = DiagnosticSureness.DiagnosticPremiseSuspicionOf;
+                fk6003 = DiagnosticSureness.SuspicionOf;
                         
             return retVal;
         }

@@ -524,8 +524,8 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
                 date = DateTime.Now;
 
             //Defaultwerte
-            DiagnosticSureness fk3674 = DiagnosticSureness.Keine;
-            SideLocalization fk3675 = SideLocalization.Keine;
+            DiagnosticSureness fk3674 = DiagnosticSureness.None;
+            SideLocalization fk3675 = SideLocalization.None;
 
             //Letzter Eintrag bei Diagnose in X muss Seite sein ( wenn nicht, dann muss im Array X=[3] die Sicherheit sein und X=[2] muss die Seite sein )
             string lastEntryInDiag = diagnosisArray[diagnosisText.Split(',').Length-1].Trim().ToUpperInvariant();
@@ -534,14 +534,14 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
 
             // If no side word matches, the side stays Keine.
             if (lastEntryInDiag.Equals(SR.ScheinDiagnosisData_BothSides))
-                fk3675 = SideLocalization.Beide_Seiten;
+                fk3675 = SideLocalization.BothSides;
             if (lastEntryInDiag.Equals(SR.ScheinDiagnosisData_Left))
-                fk3675 = SideLocalization.Links;
+                fk3675 = SideLocalization.Left;
             if (lastEntryInDiag.Equals(SR.ScheinDiagnosisData_Right))
-                fk3675 = SideLocalization.Rechts;
+                fk3675 = SideLocalization.Right;
 
             // Sind auf der letzten Stelle Seiten Last-Two auf der letzten Stelle Sicherheiten
-            if (fk3675.Equals(SideLocalization.Keine) && (!(lastEntryInDiag.Equals(SR.ScheinDiagnosisData_None))))
+            if (fk3675.Equals(SideLocalization.None) && (!(lastEntryInDiag.Equals(SR.ScheinDiagnosisData_None))))
             {
                 secondLastEntryInDiag = diagnosisArray[diagnosisText.Split(',').Length-1].Trim().ToUpperInvariant();
                 LastTwoIndex = 1;
@@ -554,13 +554,13 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
             
             // If no sureness word matches, the sureness stays Keine.
             if (secondLastEntryInDiag.Equals(SR.ScheinDiagnosisData_Assured))
-                fk3674 = DiagnosticSureness.Gesichert;
+                fk3674 = DiagnosticSureness.Assured;
             if (secondLastEntryInDiag.Equals(SR.ScheinDiagnosisData_ConditionAfter))
-                fk3674 = DiagnosticSureness.Zustand_nach;
+                fk3674 = DiagnosticSureness.ConditionAfter;
             if (secondLastEntryInDiag.Equals(SR.ScheinDiagnosisData_ExclusionOf))
-                fk3674 = DiagnosticSureness.Ausschluss_von;
+                fk3674 = DiagnosticSureness.ExclusionOf;
             if (secondLastEntryInDiag.Equals(SR.ScheinDiagnosisData_SuspicionOf))
-                fk3674 = DiagnosticSureness.Verdacht_auf;
+                fk3674 = DiagnosticSureness.SuspicionOf;
 
 
             //Freitext+ existiert nicht immer, deswegen string=diagnosisArray[2]+diagnosisArray[3]+...

@@ -325,7 +325,7 @@ namespace Dorrezo.Evlerio.Dal.Ops
             }
               
 
-            SideLocalization sideLocalization = SideLocalization.Unknown;
+            SideLocalization sideLocalization = SideLocalization.None;
             // Only the last part is checked for a side code, compared in upper case with the
             // localized strings. A single-part input checks the key itself, which can at most set
             // the side.
@@ -365,7 +365,7 @@ namespace Dorrezo.Evlerio.Dal.Ops
                 (
                     0,
                     customOpsText,
-                    DiagnosticSureness.NONE,
+                    DiagnosticSureness.None,
                     sideLocalization,
                     new List<string>(),
                     new List<string>(),

@@ -9,6 +9,8 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
     public class Gebuehrennummer
     {
         public Guid Id { get; set; }
+        /// <summary>Marks the row for deletion when the catalogue is written back.</summary>
+        public bool Deleted { get; set; }
         public bool IsCustom { get; set; }
         public bool IsAccountable { get; set; }
         public string Kapitelbezeichnung { get; set; }
@@ -18,7 +20,7 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
         public DateTime FachlicheGueltigkeitBis { get; set; }
         public string Kurztext { get; set; }
         public string Quittungstext { get; set; }
-        public double Pruefzeitangabe { get; set; }
+        public double? Pruefzeitangabe { get; set; }
         public Zeiteinheit PruefzeitZeiteinheit { get; set; }
         public Profilart PruefzeitProfilart { get; set; }
         public bool Berichtspflicht { get; set; }
@@ -42,6 +44,8 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
     public class Regel
     {
         public Guid Id { get; set; }
+        /// <summary>Marks the row for deletion when the catalogue is written back.</summary>
+        public bool Deleted { get; set; }
         public short AnzahlBezugsraum { get; set; }
         public Guid BezugsraumId { get; set; }
         public List<RegelZiffer> Ziffern { get; set; } = new List<RegelZiffer>();
@@ -51,6 +55,8 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
     public class RegelZiffer
     {
         public Guid Id { get; set; }
+        /// <summary>Marks the row for deletion when the catalogue is written back.</summary>
+        public bool Deleted { get; set; }
         public Guid RegelId { get; set; }
         public Guid GebuehrenzifferId { get; set; }
         public string Gebuehrenziffer { get; set; }
@@ -61,6 +67,8 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
     public class AnzahlBedingung
     {
         public Guid Id { get; set; }
+        /// <summary>Marks the row for deletion when the catalogue is written back.</summary>
+        public bool Deleted { get; set; }
         public int Anzahl { get; set; }
         public short AnzahlBezugsraum { get; set; }
         public Guid BezugsraumId { get; set; }
@@ -79,6 +87,8 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
     public class Bewertung
     {
         public Guid Id { get; set; }
+        /// <summary>Marks the row for deletion when the catalogue is written back.</summary>
+        public bool Deleted { get; set; }
         public double Wert { get; set; }
         public Guid EinheitId { get; set; }
         public Guid GebuehrenordnungId { get; set; }
@@ -88,6 +98,8 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
     public class Zeitbedarf
     {
         public Guid Id { get; set; }
+        /// <summary>Marks the row for deletion when the catalogue is written back.</summary>
+        public bool Deleted { get; set; }
         public double Zeit { get; set; }
         public Guid EinheitId { get; set; }
     }
