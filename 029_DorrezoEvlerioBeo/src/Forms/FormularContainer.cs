@@ -13,17 +13,55 @@ namespace Dorrezo.Evlerio.Beo.Forms
         public string FormularInstanceDescription { get; set; }
         public long? FormularInstanceID { get; set; }
         public string FormularInstanceName { get; set; }
-        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Forms.FormularSheet> FormularSheets { get; set; }
+        public Dorrezo.Evlerio.Beo.Forms.FormularSheet[] FormularSheets { get; set; }
         public Dorrezo.Evlerio.Beo.Forms.FormularSize FormularSize { get; set; }
         public long FormularTemplateID { get; set; }
         public string FormularTemplateName { get; set; }
         public object FormularType { get; set; }
         public bool FulfilsVaendg { get; set; }
-        public Dorrezo.Evlerio.Beo.Forms.FormularElement[] GetAllElements() { throw new NotImplementedException(); }
-        public Dorrezo.Evlerio.Beo.Forms.FormularElement GetElementByTemplateID(long p0) { throw new NotImplementedException(); }
-        public Dorrezo.Evlerio.Beo.Forms.FormularPage GetPageByTemplateID(long p0) { throw new NotImplementedException(); }
-        public Dorrezo.Evlerio.Beo.Forms.FormularPage[] GetPages() { throw new NotImplementedException(); }
-        public Dorrezo.Evlerio.Beo.Forms.FormularSheet GetSheetByTemplateID() { throw new NotImplementedException(); }
+        /// <summary>The elements of every page of every sheet, front page before back page.</summary>
+        public Dorrezo.Evlerio.Beo.Forms.FormularElement[] GetAllElements()
+        {
+            List<FormularElement> elements = new List<FormularElement>();
+            foreach (FormularPage page in GetPages())
+                if (page.Elements != null) elements.AddRange(page.Elements);
+            return elements.ToArray();
+        }
+        /// <summary>The element made from the given template element; null when there is none.</summary>
+        public Dorrezo.Evlerio.Beo.Forms.FormularElement GetElementByTemplateID(long templateElementId)
+        {
+            foreach (FormularElement element in GetAllElements())
+                if (element != null && element.FormularTemplateElementID == templateElementId) return element;
+            return null;
+        }
+        /// <summary>The page made from the given template page; null when there is none.</summary>
+        public Dorrezo.Evlerio.Beo.Forms.FormularPage GetPageByTemplateID(long templatePageId)
+        {
+            foreach (FormularPage page in GetPages())
+                if (page.FormularTemplatePageID == templatePageId) return page;
+            return null;
+        }
+        /// <summary>The pages of all sheets in sheet order, each sheet's front page before its back page.</summary>
+        public Dorrezo.Evlerio.Beo.Forms.FormularPage[] GetPages()
+        {
+            List<FormularPage> pages = new List<FormularPage>();
+            if (FormularSheets != null)
+                foreach (FormularSheet sheet in FormularSheets)
+                {
+                    if (sheet == null) continue;
+                    if (sheet.FrontPage != null) pages.Add(sheet.FrontPage);
+                    if (sheet.BackPage != null) pages.Add(sheet.BackPage);
+                }
+            return pages.ToArray();
+        }
+        /// <summary>The sheet made from the given template sheet; null when there is none.</summary>
+        public Dorrezo.Evlerio.Beo.Forms.FormularSheet GetSheetByTemplateID(long templateSheetId)
+        {
+            if (FormularSheets != null)
+                foreach (FormularSheet sheet in FormularSheets)
+                    if (sheet != null && sheet.FormularTemplateSheetID == templateSheetId) return sheet;
+            return null;
+        }
         public bool IsAnyPrescription { get; set; }
         public bool IsDeleted { get; set; }
         public bool IsEPrescription { get; set; }

@@ -12,6 +12,9 @@ namespace Dorrezo.Evlerio.Beo.Lab
 
         public long PatientId { get; set; }
 
+        /// <summary>The cost center whose lab slip is read.</summary>
+        public long CostCenterId { get; set; }
+
         public Int64? UserId { get; set; }
 
         protected override int getNumberOfMonth()

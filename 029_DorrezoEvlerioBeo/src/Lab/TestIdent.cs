@@ -6,6 +6,15 @@ namespace Dorrezo.Evlerio.Beo.Lab
     [Serializable]
     public partial class TestIdent
     {
+        public TestIdent() { }
+
+        /// <summary>A lab test known by its short code (LDT test ident) and description.</summary>
+        public TestIdent(string shortName, string description)
+        {
+            Short = shortName;
+            Description = description;
+        }
+
         public string Description { get; set; }
         public object GUID { get; set; }
         public bool HasChanges { get; set; }

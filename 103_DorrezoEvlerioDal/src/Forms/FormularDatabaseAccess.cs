@@ -808,7 +808,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
                 for (int j = 0; j < elements.Length; j++)
                 {
                     if (elements[j] != null && 
-                        elements[j].Type == FormularElementType.MedicamentSelection && 
+                        elements[j].Type == FormularElementType.Medicament && 
                         String.IsNullOrEmpty(elements[j].SerializedData) == false &&
                         (occurs[j] = ContainerTools.DeserializeObjectFromXml<PharmaceuticalOccurence>(elements[j].SerializedData)) != null) {
 
@@ -1224,7 +1224,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
             {
                 // ocs[j] is assigned inside the condition, so after this loop it holds a package
                 // exactly where one was found.
-                if (!(els[j] != null && els[j].Type == FormularElementType.MedicamentSelection && !String.IsNullOrEmpty(els[j].SerializedData) && (ocs[j] = ContainerTools.DeserializeObjectFromXml<PharmaceuticalOccurence>(els[j].SerializedData)) != null))
+                if (!(els[j] != null && els[j].Type == FormularElementType.Medicament && !String.IsNullOrEmpty(els[j].SerializedData) && (ocs[j] = ContainerTools.DeserializeObjectFromXml<PharmaceuticalOccurence>(els[j].SerializedData)) != null))
                 {
                     continue;
                 }
@@ -1268,7 +1268,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
             {
                 // Same counting rule as GetPackagesAndElementIdsFromFormularInstance, but without
                 // the element ids.
-                if (!(els[j] != null && els[j].Type == FormularElementType.MedicamentSelection && !String.IsNullOrEmpty(els[j].SerializedData) && (ocs[j] = ContainerTools.DeserializeObjectFromXml<PharmaceuticalOccurence>(els[j].SerializedData)) != null))
+                if (!(els[j] != null && els[j].Type == FormularElementType.Medicament && !String.IsNullOrEmpty(els[j].SerializedData) && (ocs[j] = ContainerTools.DeserializeObjectFromXml<PharmaceuticalOccurence>(els[j].SerializedData)) != null))
                 {
                     continue;
                 }
@@ -2264,7 +2264,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
             fc.FormularTemplateID = Cast(table.Rows[0], "formtemplateid", -1L);
 			fc.FormularTemplateName = Cast(table.Rows[0], "name", String.Empty);
 			fc.ClassName = Cast(table.Rows[0], "classname", String.Empty);
-			fc.FormularSize = Cast(table.Rows[0], "formsize", FormularSize.A4Portrait);
+			fc.FormularSize = Cast(table.Rows[0], "formsize", FormularSize.A4);
 			fc.IsDeleted = Cast(table.Rows[0], "isdeleted", false);
             fc.FormularType = Cast(table.Rows[0], "formtype", FormularType.Formular);
 		}
@@ -2299,7 +2299,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
             fc.PrintSettings.DiagnosisTextKV = Cast(table.Rows[0], "diagnosistextkv", DiagnosisTextPrinting.NoPrint);
 			fc.PrintSettings.DiagnosisTextBG = Cast(table.Rows[0], "diagnosistextbg", DiagnosisTextPrinting.NoPrint);
             fc.PrintSettings.DiagnosisTextPriv = Cast(table.Rows[0], "diagnosistextpriv", DiagnosisTextPrinting.NoPrint);
-            fc.PrintSettings.StandardOutputDevice = Cast(table.Rows[0], "standardoutputdevice", StandardOutputDevice.Printer);
+            fc.PrintSettings.StandardOutputDevice = Cast(table.Rows[0], "standardoutputdevice", StandardOutputDevice.DefaultPrinter);
 			fc.PrintSettings.PrintStamp = Cast(table.Rows[0], "printstamp", true);
             fc.PrintSettings.PrintDate = Cast(table.Rows[0], "printdate", true);
 		}
@@ -2439,7 +2439,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
 				formularElement.FormularTemplatePageID = Cast(table.Rows[i], "formtemplatepageid", -1L);
 				formularElement.SerializedLocation = Cast<string>(table.Rows[i], "location", null);
 				formularElement.ParentFormularTemplateElementID = Cast<long?>(table.Rows[i], "parentformtemplateelementid", null);
-				formularElement.Type = Cast(table.Rows[i], "type", FormularElementType.Common);
+				formularElement.Type = Cast(table.Rows[i], "type", FormularElementType.Simple);
 
                 // Elements whose page is not part of this template are dropped.
                 if (!dict.ContainsKey(formularElement.FormularTemplatePageID))
@@ -4293,7 +4293,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
                         GetPaperSizeFromPrinter(PaperKind.A4, printerSettings);
 
                     Size originalPaperSizeInMM =
-                        GetPhysicalSizeFromFormularSize(FormularSize.A4Portrait);
+                        GetPhysicalSizeFromFormularSize(FormularSize.A4);
 
                     result.Height = (float)((double)originalPaperSizeInMM.Height / (double)originalPaperSizeInPixel.Height);
                     result.Width = (float)((double)originalPaperSizeInMM.Width / (double)originalPaperSizeInPixel.Width);

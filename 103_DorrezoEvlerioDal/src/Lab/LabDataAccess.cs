@@ -1489,7 +1489,7 @@ namespace Dorrezo.Evlerio.Dal.Lab
                         // details keyed by the finding ID.
                         foreach (String info in pFinding.OrderRelatedInformation)
                         {
-                            LDTDetail detail = new LDTDetail(LDTDetail.Type.OrderInfo, info, pFinding.FindingID.Value);
+                            LDTDetail detail = new LDTDetail(LDTDetail.Type.OrderRelatedInformation, info, pFinding.FindingID.Value);
                             SaveLDTDetail(detail);
                         }
                     }
@@ -1622,7 +1622,7 @@ namespace Dorrezo.Evlerio.Dal.Lab
                     // the result ID as the reference.
                     foreach (String spec in pResult.SampleSpecs)
                     {
-                        LDTDetail detail = new LDTDetail(LDTDetail.Type.SampleSpec, spec, pResult.ResultID.Value);
+                        LDTDetail detail = new LDTDetail(LDTDetail.Type.SampleSpecs, spec, pResult.ResultID.Value);
                         SaveLDTDetail(detail);
                     }
                     foreach (String description in pResult.ResultDescriptions)
@@ -1632,7 +1632,7 @@ namespace Dorrezo.Evlerio.Dal.Lab
                     }
                     foreach (String info in pResult.TestInformation)
                     {
-                        LDTDetail detail = new LDTDetail(LDTDetail.Type.TestInfo, info, pResult.ResultID.Value);
+                        LDTDetail detail = new LDTDetail(LDTDetail.Type.TestInformation, info, pResult.ResultID.Value);
                         SaveLDTDetail(detail);
                     }
                     foreach (String description in pResult.ReferenceValueDescriptions)
@@ -1791,8 +1791,8 @@ namespace Dorrezo.Evlerio.Dal.Lab
                 // and no record entry.
                 if (finding.CurrentMappingState.Equals(MappingState.Unmapped) ||
                     finding.CurrentMappingState.Equals(MappingState.Filed) ||
-                    finding.CurrentMappingState.Equals(MappingState.OrderUnresolved) ||
-                    finding.CurrentMappingState.Equals(MappingState.PatientUnresolved))
+                    finding.CurrentMappingState.Equals(MappingState.UnknownOrder) ||
+                    finding.CurrentMappingState.Equals(MappingState.UnknownPatient))
                 {
                     SaveFinding(finding);
                 }
@@ -2400,7 +2400,7 @@ namespace Dorrezo.Evlerio.Dal.Lab
             }
 
             // FindingID must be set before this, because the details are looked up by it.
-            LoadLDTDetailList(pFinding,LDTDetail.Type.OrderInfo);
+            LoadLDTDetailList(pFinding,LDTDetail.Type.OrderRelatedInformation);
             
             LoadResultList(pFinding);
         }
@@ -2503,9 +2503,9 @@ namespace Dorrezo.Evlerio.Dal.Lab
 
             // Each of the four detail types and the fee codes is loaded with its own query, so
             // every result costs five extra queries.
-            LoadLDTDetailList(pResult,LDTDetail.Type.SampleSpec);
+            LoadLDTDetailList(pResult,LDTDetail.Type.SampleSpecs);
             LoadLDTDetailList(pResult, LDTDetail.Type.ResultDescription);
-            LoadLDTDetailList(pResult, LDTDetail.Type.TestInfo);
+            LoadLDTDetailList(pResult, LDTDetail.Type.TestInformation);
             LoadLDTDetailList(pResult, LDTDetail.Type.ReferenceValueDescription);
             LoadGebuehrennummerList(pResult);            
 
@@ -2569,7 +2569,7 @@ namespace Dorrezo.Evlerio.Dal.Lab
                         // for a finding is ignored.
                         switch (pLDTDetailType)
                         {
-                            case LDTDetail.Type.OrderInfo:
+                            case LDTDetail.Type.OrderRelatedInformation:
                                 pFinding.AddOrderInfo(info);
                                 break;
                         }
@@ -2601,7 +2601,7 @@ namespace Dorrezo.Evlerio.Dal.Lab
                         // listed here is ignored.
                         switch (pLDTDetailType)
                         {
-                            case LDTDetail.Type.SampleSpec:
+                            case LDTDetail.Type.SampleSpecs:
                                 pResult.AddSampleSpec(info);
                                 break;
                             case LDTDetail.Type.ReferenceValueDescription:
@@ -2610,7 +2610,7 @@ namespace Dorrezo.Evlerio.Dal.Lab
                             case LDTDetail.Type.ResultDescription:
                                 pResult.AddResultDescription(info);
                                 break;
-                            case LDTDetail.Type.TestInfo:
+                            case LDTDetail.Type.TestInformation:
                                 pResult.AddTestInfo(info);
                                 break;
                         }
@@ -2947,11 +2947,11 @@ namespace Dorrezo.Evlerio.Dal.Lab
             if (lAuftrag != null)
             {
                 pFinding.Order = lAuftrag;
-                pFinding.CurrentMappingState = MappingState.AutoAssigned;
+                pFinding.CurrentMappingState = MappingState.AutomaticallyMapped;
             }
             else
             {
-                pFinding.CurrentMappingState = MappingState.OrderUnresolved;
+                pFinding.CurrentMappingState = MappingState.UnknownOrder;
             }
         }    
         
@@ -2971,7 +2971,7 @@ namespace Dorrezo.Evlerio.Dal.Lab
             
             // If there was no request code or no unique match, the finding is matched by patient
             // name, birth date and order date.
-            if (!pFinding.CurrentMappingState.Equals(MappingState.AutoAssigned))
+            if (!pFinding.CurrentMappingState.Equals(MappingState.AutomaticallyMapped))
             {            
                 // This cast requires the finding to be a SpecialistFinding, or it throws an
                 // InvalidCastException.
@@ -2985,11 +2985,11 @@ namespace Dorrezo.Evlerio.Dal.Lab
                 if (lAuftrag != null)
                 {
                     lmFinding.Order = lAuftrag;
-                    lmFinding.CurrentMappingState = MappingState.AutoAssigned;
+                    lmFinding.CurrentMappingState = MappingState.AutomaticallyMapped;
                 }
                 else
                 {
-                    lmFinding.CurrentMappingState = MappingState.PatientUnresolved;
+                    lmFinding.CurrentMappingState = MappingState.UnknownPatient;
                 }
             }         
         }
