@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
 {
     [Serializable]
-    public partial class Invoice
+    public partial class Invoice : Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail
     {
         public double Amount { get; set; }
         public long BankAccountID { get; set; }
@@ -30,7 +30,7 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
         public bool IsDeleted { get; set; }
         public System.DateTime LastPayed { get; set; }
         public string Nr { get; set; }
-        public object Patient { get; set; }
+        public AccountingPatient Patient { get; set; }
         public long PatientID { get; set; }
         public double Payed { get; set; }
         public byte[] PDFData { get; set; }
@@ -43,7 +43,17 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
         public System.DateTime? StateChanged { get; set; }
         public object StateText { get; set; }
         public string Title { get; set; }
-        public string ToPatientRecordString() { throw new NotImplementedException(); }
+        public override string ToPatientRecordString() { throw new NotImplementedException(); }
+        public override string ToPatientRecordStringShort() { return ToPatientRecordString(); }
+        /// <summary>The record entry type the invoice is filed under.</summary>
+        public override Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
+        /// <summary>The invoice's id.</summary>
+        public override long IdDetail { get { return InvoiceID; } set { InvoiceID = value; } }
+        /// <summary>An invoice opens in the private liquidation, not from its record entry.</summary>
+        public override void ShowAndEdit() { throw new NotSupportedException(); }
+        public override Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail ParseText(string text) { throw new NotSupportedException(); }
+        public override bool IsModified { get { return false; } }
+        public override bool Editable { get { return false; } }
         public object Type { get; set; }
     }
 }
