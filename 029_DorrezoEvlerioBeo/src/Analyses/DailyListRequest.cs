@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Beo.Analyses
         public Dorrezo.Evlerio.Security.AccountingMode AccountingMode { get; set; }
         public string AdditionalCriteria { get; set; }
         public object AdditionalCriteria1 { get; set; }
-        public bool BOOL1 { get; set; }
+        public bool? BOOL1 { get; set; }
         public int CareProviderId { get; set; }
         public long CostCenterId { get; set; }
         public object EntryType { get; set; }
@@ -18,7 +18,7 @@ namespace Dorrezo.Evlerio.Beo.Analyses
         public object Id { get; set; }
         public int? ID1 { get; set; }
         public int? ID2 { get; set; }
-        public object ID3 { get; set; }
+        public int? ID3 { get; set; }
         public string IdentifyingNames { get; set; }
         public int NumberOfMonth { get; set; }
         public static int NumberOfMonthStatic { get; set; }

@@ -22,6 +22,15 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     {
         public string LeistungsText { get; set; }
         public DateTime LeistungDate { get; set; }
+        public string LeistungsZiffer { get; set; }
+        public string BirthDate { get; set; }
+        public string PatientName { get; set; }
+        public string PatientFirstName { get; set; }
+        public string InsuranceHolderName { get; set; }
+        public string ContractName { get; set; }
+        public long ScheinID { get; set; }
+        public long CareProviderID { get; set; }
+        public string CareProviderName { get; set; }
     }
 
     /// <summary>The CDA document sent for an account entry.</summary>

@@ -72,6 +72,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         public List<LeistungWithError> ErrorLeistungen { get; set; } = new List<LeistungWithError>();
         public List<ScheinWithError> ScheineWithErrors { get; set; } = new List<ScheinWithError>();
         public List<ScheinWithAdvice> ScheineWithAdvices { get; set; } = new List<ScheinWithAdvice>();
+        public List<ErrorMessage> ErrorMessages { get; set; } = new List<ErrorMessage>();
+        public List<DiagnosisCareProvider> DiagnosisCareProvider { get; set; } = new List<DiagnosisCareProvider>();
 
         /// <summary>True when the run found any Schein.</summary>
         public bool hasData

@@ -22,7 +22,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
 
         public string BSNR { get; set; }
 
-        public string IK { get; set; }
+        public int IK { get; set; }
 
         public string Name { get; set; }
 

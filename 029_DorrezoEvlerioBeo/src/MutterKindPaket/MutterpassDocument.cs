@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public string BesonderheitenABKommentar { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Besonderheiten> BesonderheitenList { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> CardiotokographieImages { get; set; }
-        public object CardiotokographieImageToDelete { get; set; }
+        public System.Collections.Generic.IList<ImageWrapper> CardiotokographieImageToDelete { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Cardiotokographie> CardiotokographieList { get; set; }
         public System.Xml.XmlDocument CDA { get; set; }
         public string CDAVersion { get; set; }
@@ -41,7 +41,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public System.DateTime? GravidogrammHeaderUntersuchungHepatitisB { get; set; }
         public System.DateTime? GravidogrammHeaderZweiterAkSuchtest { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> GravidogrammImages { get; set; }
-        public object GravidogrammImagesToDelete { get; set; }
+        public System.Collections.Generic.IList<ImageWrapper> GravidogrammImagesToDelete { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Gravidogramm> GravidogrammList { get; set; }
         public bool HasEpikrise() { throw new NotImplementedException(); }
         public bool HasGravidogrammHeader() { throw new NotImplementedException(); }
@@ -116,7 +116,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Ultraschall_1C> Ultraschall_1C_List { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Ultraschall_1D> Ultraschall_1D_List { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> UltraschallImages { get; set; }
-        public object UltraschallImagesToDelete { get; set; }
+        public System.Collections.Generic.IList<ImageWrapper> UltraschallImagesToDelete { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.UltraschallScreening1 UltraschallS1Instance { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.UltraschallScreening2 UltraschallS2Instance { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.UltraschallScreening3 UltraschallS3Instance { get; set; }

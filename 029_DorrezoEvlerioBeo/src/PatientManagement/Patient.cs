@@ -147,7 +147,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesMobile { get; set; }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesPrivate { get; set; }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesWork { get; set; }
-        public virtual object PhoneWork { get; set; }
+        public virtual string PhoneWork { get; set; }
         public virtual byte[] Photo { get; set; }
         public virtual string PlaceOfBirth { get; set; }
         public virtual string PostFach { get; set; }

@@ -17,7 +17,7 @@ namespace Dorrezo.Evlerio.Beo.Text
         public object SortedTextChainEntries { get; set; }
         public object SortedTextDataEntries { get; set; }
         public long TextCategoryId { get; set; }
-        public object TextChainEntries { get; set; }
+        public System.Collections.Generic.List<TextChain> TextChainEntries { get; set; }
         public object TextDataEntries { get; set; }
         public Dorrezo.Evlerio.Beo.Text.TextType TextType { get; set; }
         public System.DateTime? Updated { get; set; }

@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Beo.Text
     public partial class TextCategoryRequest
     {
         public object CostCenterId { get; set; }
-        public object SearchFor { get; set; }
+        public string SearchFor { get; set; }
         public int TextCategoryId { get; set; }
         public Dorrezo.Evlerio.Beo.Text.TextType TextType { get; set; }
         public bool WithData { get; set; }

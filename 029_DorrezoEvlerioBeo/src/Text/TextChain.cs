@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.Beo.Text
         public string Short { get; set; }
         public object SortedTextChainEntries { get; set; }
         public Dorrezo.Evlerio.Beo.Text.TextCategory TextCategory { get; set; }
-        public object TextChainEntries { get; set; }
+        public System.Collections.Generic.List<TextChainEntry> TextChainEntries { get; set; }
         public long TextChainId { get; set; }
         public Dorrezo.Evlerio.Beo.Text.TextRegion TextRegion { get; set; }
         public Dorrezo.Evlerio.Beo.Text.TextType TextType { get; set; }

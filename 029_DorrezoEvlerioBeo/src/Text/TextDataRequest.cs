@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Beo.Text
         public long CostCenterId { get; set; }
         public bool Exact { get; set; }
         public string SearchFor { get; set; }
-        public object TextCategoryId { get; set; }
+        public long? TextCategoryId { get; set; }
         public long? TextDataId { get; set; }
         public Dorrezo.Evlerio.Beo.Text.TextRegion TextRegion { get; set; }
         public Dorrezo.Evlerio.Beo.Text.TextType TextType { get; set; }

@@ -29,6 +29,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         ContractPartner = 7,
         DoctorsNurse = 8,
         FamilyNurse = 9,
+        // A family doctor (Hausarzt) contract participation, as the denied-contract store keeps it.
+        HA = 10,
         Undefined = -1
     }
     

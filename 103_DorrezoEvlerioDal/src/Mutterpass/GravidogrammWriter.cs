@@ -925,9 +925,9 @@ namespace Dorrezo.Evlerio.Dal.Mutterpass
                     CDAWriterHelper.AddNodeToOrganizer(component, organizer);
                 }
             }
-            if (pGravidogrammEntry.GravidogrammIsthmozervikaleInsuffizienz.HasValue)
+            if (pGravidogrammEntry.GravidogrammIsthmozervikaleInsuffizenz.HasValue)
             {
-                if (pGravidogrammEntry.GravidogrammIsthmozervikaleInsuffizienz.Value)
+                if (pGravidogrammEntry.GravidogrammIsthmozervikaleInsuffizenz.Value)
                 {
                     XmlElement component =
                         CDAWriterHelper.CreateCDObservation("RSKNRB",

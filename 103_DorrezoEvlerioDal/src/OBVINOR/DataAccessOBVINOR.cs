@@ -362,11 +362,11 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                         // Rows of the five recipient types are rebuilt into the document's
                         // recipient properties and are never added to Data. This keeps Data free
                         // of them, so OBVINORDocumentToDB does not save them twice.
-                        if (itemDataSet.DataType != ITVEeDataTypes.RecipientDoctorBase 
-                            && itemDataSet.DataType != ITVEeDataTypes.RecipientBase 
-                            && itemDataSet.DataType != ITVEeDataTypes.SecRecipientDoctorBase 
-                            && itemDataSet.DataType != ITVEeDataTypes.SecRecipientBase 
-                            && itemDataSet.DataType != ITVEeDataTypes.RecipientGroupBase)
+                        if (itemDataSet.DataType != ITVEeDataTypes.RecipientDoctor 
+                            && itemDataSet.DataType != ITVEeDataTypes.Recipient 
+                            && itemDataSet.DataType != ITVEeDataTypes.SecRecipientDoctor 
+                            && itemDataSet.DataType != ITVEeDataTypes.SecRecipient 
+                            && itemDataSet.DataType != ITVEeDataTypes.RecipientGroup)
                             result.Find(p => p.ID.Equals(itemDataSet.DocumentID)).Data.Add(itemDataSet);
                         else
                         {
@@ -385,7 +385,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                     // is a practice (BSNR, Address, Description), 5 parts is a
                                     // payer keyed by IK (IK, Street, ZIP, City, Name). Any other
                                     // count is ignored.
-                                    if (itemDataSet.DataType.Equals(ITVEeDataTypes.RecipientBase) && singleId.Length == 3)
+                                    if (itemDataSet.DataType.Equals(ITVEeDataTypes.Recipient) && singleId.Length == 3)
                                     {
                                         OBVINORNetworkingSearchResult rs = new OBVINORNetworkingSearchResult()
                                         {
@@ -396,7 +396,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                         };
                                         result.Find(p => p.ID.Equals(itemDataSet.DocumentID)).Recipient = rs;
                                     }
-                                    else if (itemDataSet.DataType.Equals(ITVEeDataTypes.RecipientBase) && singleId.Length == 5)
+                                    else if (itemDataSet.DataType.Equals(ITVEeDataTypes.Recipient) && singleId.Length == 5)
                                     {
                                         // A non-numeric IK part leaves ik at 0, because TryParse
                                         // writes 0 on failure.
@@ -413,7 +413,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                         };
                                         result.Find(p => p.ID.Equals(itemDataSet.DocumentID)).Recipient = rs;
                                     }
-                                    else if (itemDataSet.DataType.Equals(ITVEeDataTypes.RecipientDoctorBase))
+                                    else if (itemDataSet.DataType.Equals(ITVEeDataTypes.RecipientDoctor))
                                     {
                                         OBVINORNetworkingDoctor rd = new OBVINORNetworkingDoctor()
                                         {
@@ -424,7 +424,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                         result.Find(p => p.ID.Equals(itemDataSet.DocumentID)).RecipientDoctor = rd;
                                         result.Find(p => p.ID.Equals(itemDataSet.DocumentID)).Recipient.Doctors.Add(rd);
                                     }
-                                    else if (itemDataSet.DataType.Equals(ITVEeDataTypes.SecRecipientBase) && singleId.Length == 3)
+                                    else if (itemDataSet.DataType.Equals(ITVEeDataTypes.SecRecipient) && singleId.Length == 3)
                                     {
                                         OBVINORNetworkingSearchResult rs = new OBVINORNetworkingSearchResult()
                                         {
@@ -435,7 +435,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                         };
                                         result.Find(p => p.ID.Equals(itemDataSet.DocumentID)).SecRecipient = rs;
                                     }
-                                    else if (itemDataSet.DataType.Equals(ITVEeDataTypes.SecRecipientDoctorBase))
+                                    else if (itemDataSet.DataType.Equals(ITVEeDataTypes.SecRecipientDoctor))
                                     {
                                         OBVINORNetworkingDoctor rd = new OBVINORNetworkingDoctor()
                                         {
@@ -446,7 +446,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                         result.Find(p => p.ID.Equals(itemDataSet.DocumentID)).SecRecipientDoctor = rd;
                                         result.Find(p => p.ID.Equals(itemDataSet.DocumentID)).SecRecipient.Doctors.Add(rd);
                                     }
-                                    else if (itemDataSet.DataType.Equals(ITVEeDataTypes.RecipientGroupBase) && singleId.Length == 2)
+                                    else if (itemDataSet.DataType.Equals(ITVEeDataTypes.RecipientGroup) && singleId.Length == 2)
                                     {
                                         long rgId = 0;
                                         // A non-numeric group id leaves rgId at 0.
@@ -744,7 +744,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                 OBVINORDocumentData itemRecipient = new OBVINORDocumentData();
                                 itemRecipient.DocumentID = d.ID;
                                 itemRecipient.Text = d.Recipient.BSNR + "#||#" + d.Recipient.Address + "#||#" + d.Recipient.Description;
-                                itemRecipient.DataType = ITVEeDataTypes.RecipientBase;
+                                itemRecipient.DataType = ITVEeDataTypes.Recipient;
                                 // The recipient's existing ID is reused so the procedure updates
                                 // the stored row rather than adding a new one, and the returned
                                 // key is copied back for the next save.
@@ -771,7 +771,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                 itemRecipient.DocumentID = d.ID;
                                 itemRecipient.Text = d.Recipient.IK.ToString() + "#||#" + d.Recipient.Street + "#||#"
                                     + d.Recipient.ZIP + "#||#" + d.Recipient.City + "#||#" + d.Recipient.Name;
-                                itemRecipient.DataType = ITVEeDataTypes.RecipientBase;
+                                itemRecipient.DataType = ITVEeDataTypes.Recipient;
                                 itemRecipient.ID = d.Recipient.ID;
                                 using (DBCommandWrapper ddWrapper = _Context.GetStoredProcCommandWrapper("OBVINORDocumentData_Save"))
                                 {
@@ -799,7 +799,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                 OBVINORDocumentData itemRecipient = new OBVINORDocumentData();
                                 itemRecipient.DocumentID = d.ID;
                                 itemRecipient.Text = d.RecipientDoctor.LANR + "#||#" + d.RecipientDoctor.Name;
-                                itemRecipient.DataType = ITVEeDataTypes.RecipientDoctorBase;
+                                itemRecipient.DataType = ITVEeDataTypes.RecipientDoctor;
                                 itemRecipient.ID = d.RecipientDoctor.ID;
                                 using (DBCommandWrapper ddWrapper = _Context.GetStoredProcCommandWrapper("OBVINORDocumentData_Save"))
                                 {
@@ -826,7 +826,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                 OBVINORDocumentData itemRecipient = new OBVINORDocumentData();
                                 itemRecipient.DocumentID = d.ID;
                                 itemRecipient.Text = d.SecRecipient.BSNR + "#||#" + d.SecRecipient.Address + "#||#" + d.SecRecipient.Description;
-                                itemRecipient.DataType = ITVEeDataTypes.SecRecipientBase;
+                                itemRecipient.DataType = ITVEeDataTypes.SecRecipient;
                                 itemRecipient.ID = d.SecRecipient.ID;
                                 using (DBCommandWrapper ddWrapper = _Context.GetStoredProcCommandWrapper("OBVINORDocumentData_Save"))
                                 {
@@ -853,7 +853,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                 OBVINORDocumentData itemRecipient = new OBVINORDocumentData();
                                 itemRecipient.DocumentID = d.ID;
                                 itemRecipient.Text = d.SecRecipientDoctor.LANR + "#||#" + d.SecRecipientDoctor.Name;
-                                itemRecipient.DataType = ITVEeDataTypes.SecRecipientDoctorBase;
+                                itemRecipient.DataType = ITVEeDataTypes.SecRecipientDoctor;
                                 itemRecipient.ID = d.SecRecipientDoctor.ID;
                                 using (DBCommandWrapper ddWrapper = _Context.GetStoredProcCommandWrapper("OBVINORDocumentData_Save"))
                                 {
@@ -882,7 +882,7 @@ namespace Dorrezo.Evlerio.Dal.OBVINOR
                                 // Stored as "RecipientGroupId#||#Description", which is read back
                                 // as exactly 2 parts.
                                 itemRecipientGroup.Text = itemGroup.RecipientGroupId + "#||#" + itemGroup.Description;
-                                itemRecipientGroup.DataType = ITVEeDataTypes.RecipientGroupBase;
+                                itemRecipientGroup.DataType = ITVEeDataTypes.RecipientGroup;
                                 itemRecipientGroup.ID = itemGroup.ID;
                                 using (DBCommandWrapper ddWrapper = _Context.GetStoredProcCommandWrapper("OBVINORDocumentData_Save"))
                                 {
