@@ -4,32 +4,10 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.MutterKindPaket
 {
     [Serializable]
-    public partial class U9BO
+    public partial class U9BO : UntersuchungBO
     {
-        public string AuthorAddress { get; set; }
-        public string AuthorCity { get; set; }
-        public string AuthorFirstName { get; set; }
-        public string AuthorID_Ext { get; set; }
-        public string AuthorID_Root { get; set; }
-        public string AuthorLastName { get; set; }
-        public string AuthorPhone { get; set; }
-        public string AuthorPostalCode { get; set; }
-        public string AuthorTitle { get; set; }
-        public System.Xml.XmlDocument CDA { get; set; }
-        public string CDAVersion { get; set; }
         public void CheckU9BOForDefaults() { throw new NotImplementedException(); }
-        public System.DateTime? Date { get; set; }
-        public void FillSignature() { throw new NotImplementedException(); }
         public bool IsCheckActive { get; set; }
-        public object Key { get; set; }
-        public object LocalData { get; set; }
-        public string OrgAddress { get; set; }
-        public string OrgCity { get; set; }
-        public string OrgID_Ext { get; set; }
-        public string OrgID_Root { get; set; }
-        public string OrgName { get; set; }
-        public string OrgPhone { get; set; }
-        public string OrgPostalCode { get; set; }
         public void SetU9BOUntersuchungsstatusOffen() { throw new NotImplementedException(); }
         public void SetU9ToDefault() { throw new NotImplementedException(); }
         public bool U9BodyAbzeichnenGeometrischenFormen { get; set; }

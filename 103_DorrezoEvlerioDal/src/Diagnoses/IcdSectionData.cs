@@ -237,7 +237,7 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
                                         new List<string>(),//empty cause not fetched here
                                         drHelper.GetDateTime("diagnosis_date", null),
                                         0, //not in this dataset
-                                        Beo.Common.ObjSerializer<List<string>>.DeserializeObjectFromXml(drHelper.GetString("AmbulantCodingConventions", null)),
+                                        ObjSerializer<List<string>>.DeserializeObjectFromXml(drHelper.GetString("AmbulantCodingConventions", null)),
                                         drHelper.GetString("EncodingGuideChapters", null)                                        
                                     )
                             );

@@ -219,11 +219,11 @@ namespace Dorrezo.Evlerio.Dal.Diagnoses
                             // stored number with no matching enum member still gives an OpsLevel
                             // value without error.
                             Shortcut shortcut = new Shortcut(readerHelper.GetInt64("shortcut_id"), readerHelper.GetString("shortcut"),
-                                readerHelper.GetInt64("mandator_id"), null, new Ops(readerHelper.GetInt64("ops_id"),
+                                readerHelper.GetInt64("mandator_id"), null, new Dorrezo.Evlerio.Beo.Ops.Ops(readerHelper.GetInt64("ops_id"),
                                 readerHelper.GetString("ops_key"), readerHelper.GetString("ops_name"), (OpsLevel)readerHelper.GetInt32("ops_level"),
                                 readerHelper.GetBoolean("official"), readerHelper.GetString("advice"), readerHelper.GetString("inclusive"),
                                 readerHelper.GetString("exclusive"), readerHelper.GetString("table_entry"), readerHelper.GetBoolean("side_localization"),
-                                readerHelper.GetBoolean("subdivision_characteristic"), new List<Ops>()), isDiagnosis);
+                                readerHelper.GetBoolean("subdivision_characteristic"), new List<Dorrezo.Evlerio.Beo.Ops.Ops>()), isDiagnosis);
                             shortcutsList.Add(shortcut);
                         }
                     }

@@ -749,7 +749,7 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
         /// </summary>
         /// <param name="pDate">Date in format: YYYY MM DD HH MM SS</param>
         /// <returns>Calculated date from the string including the time part - or NULL</returns>
-        internal static DateTime? ToDateTime(string pDate)
+        internal static DateTime? ToDateTime(this string pDate)
         {
             try
             {

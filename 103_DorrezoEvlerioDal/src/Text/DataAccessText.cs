@@ -975,7 +975,7 @@ namespace Dorrezo.Evlerio.Dal.Text
                                     // Only references of type Contact that are not flagged deleted
                                     // trigger a lookup; each one makes a separate database call
                                     // while this reader is still open.
-                                    if (_dac != null && _tmpDR.ReferenceTyp.Equals(DataReferenceType.Contact) && !_tmpDR.IsDeleted)
+                                    if (_dac != null && _tmpDR.ReferenceTyp.Equals(DataReferenceType.TextDataContact) && !_tmpDR.IsDeleted)
                                     {
                                         ContactListRequest _contactRequest = new ContactListRequest();
                                         _contactRequest.ContactId = _tmpDR.ReferenceId;

@@ -368,7 +368,7 @@ namespace Dorrezo.Evlerio.Dal.WoundDocumentation
             }
 
             // Krankenhaus Information: Zeitraum - Beginn
-            if (newDoc.Hospitalization.Equals(Hospitalization.Yes))
+            if (newDoc.Hospitalization.Equals(Hospitalization.True))
             {
                 // Hospital details are read only when Hospitalization is Yes. Stored begin, end,
                 // reason and comment for any other value are ignored on load.
