@@ -29,8 +29,11 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         ContractPartner = 7,
         DoctorsNurse = 8,
         FamilyNurse = 9,
+        // Hausarzt- and Facharzt-centred care contracts (as ContractType HzV, FaV).
+        HzV = 10,
+        FaV = 11,
         // A family doctor (Hausarzt) contract participation, as the denied-contract store keeps it.
-        HA = 10,
+        HA = 12,
         Undefined = -1
     }
     
