@@ -1197,12 +1197,12 @@ namespace Dorrezo.Evlerio.Dal.EmergencyManagement
         if (em.DiaOpsKey.Substring(0, 1).Equals("5"))
         {
           //in case of ops containing surgery
-          em.Type = EmergencyDiagnosisOps.EmergencyDiagnosisOpsType.OpsSurgery;
+          em.Type = EmergencyDiagnosisOps.EmergencyDiagnosisOpsType.Operation;
         }
         else
         {
           // in case of ops containing non surgery
-          em.Type = EmergencyDiagnosisOps.EmergencyDiagnosisOpsType.OpsNonSurgery;
+          em.Type = EmergencyDiagnosisOps.EmergencyDiagnosisOpsType.Procedure;
         }
       }
     }
@@ -1874,7 +1874,7 @@ namespace Dorrezo.Evlerio.Dal.EmergencyManagement
           {
             // The entry's ContentID is the ID of the referenced diagnosis, incompatibility or
             // medication row. Entries of any other type have no referenced row to delete.
-            case EmergencyRecordEntryType.DiagnosisOps:
+            case EmergencyRecordEntryType.Diagnosis:
               this.DeleteEmergencyDiagnosisOps(entry.ContentID);
               break;
             case EmergencyRecordEntryType.Incompatibility:
