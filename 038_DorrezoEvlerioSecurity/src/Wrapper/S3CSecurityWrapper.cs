@@ -34,6 +34,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         FaV = 11,
         // Any other contract (the catalogue's default substitution path).
         OTHER = 12,
+        // A family doctor (Hausarzt) contract participation, as the denied-contract store keeps it.
+        HA = 13,
         Undefined = -1
     }
     

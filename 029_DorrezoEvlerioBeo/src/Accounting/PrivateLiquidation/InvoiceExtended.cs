@@ -4,34 +4,11 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
 {
     [Serializable]
-    public partial class InvoiceExtended : Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail
+    public partial class InvoiceExtended : Invoice
     {
         public void AddInvoicePosition(InvoicePosition position) { Positions.Add(position); }
         public void AddOpenPayment(Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.Payment p0) { throw new NotImplementedException(); }
         public void AddPayment(Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.PaymentDetailExtended p0) { throw new NotImplementedException(); }
-        public object Amount { get; set; }
-        public object Charges { get; set; }
-        public object CostCenterID { get; set; }
-        public object DunningDate { get; set; }
-        public object DunningState { get; set; }
-        public int DunningStateID { get; set; }
-        public long InvoiceID { get; set; }
-        public object PatientID { get; set; }
-        public object PDFData { get; set; }
         public List<InvoicePosition> Positions { get; set; } = new List<InvoicePosition>();
-        public System.DateTime PrintDate { get; set; }
-        public long ScheinId { get; set; }
-        public InvoiceState State { get; set; }
-        public override Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
-        // An invoice in the patient record: its detail id is the invoice id; it is opened and
-        // changed in the private liquidation, not edited as a record entry.
-        public override long IdDetail { get { return InvoiceID; } set { InvoiceID = value; } }
-        public override bool Editable { get { return false; } }
-        public override bool IsModified { get { return false; } }
-        public override void ShowAndEdit() { throw new NotSupportedException("Invoices are edited in the private liquidation."); }
-        public override Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail ParseText(string text) { throw new NotSupportedException("Invoices are not read from record text."); }
-        public override string ToPatientRecordString() { throw new NotImplementedException(); }
-        public override string ToPatientRecordStringShort() { throw new NotImplementedException(); }
-        public object Type { get; set; }
     }
 }
