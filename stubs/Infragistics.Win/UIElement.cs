@@ -139,6 +139,7 @@ namespace Infragistics.Win.UltraWinTabs
 namespace Infragistics.Win.Layout
 {
     public enum GridBagLayoutAllowMoving { Default, None, AllowAll }
+    public enum DefaultableFlowLayoutAlignment { Default, Near, Center, Far }
 }
 
 namespace Infragistics.Win.UltraWinMaskedEdit

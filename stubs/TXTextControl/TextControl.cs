@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace TXTextControl
 {
-    public class TextControl : RichTextBox
+    public partial class TextControl : RichTextBox
     {
     }
 }

@@ -628,7 +628,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void _CountControl_PagingChanged(object sender, PagingChangedEventArgs e)
+        private void _CountControl_PagingChanged(object sender, Dorrezo.Evlerio.Win.PagingChangedEventArgs e)
         {
             KeyValuePair<int,int> pagingMinMax=new KeyValuePair<int,int>(e.PageStartIndex, e.PageEndIndex);
 

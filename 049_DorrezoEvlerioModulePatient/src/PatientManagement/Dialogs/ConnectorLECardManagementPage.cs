@@ -17,6 +17,7 @@ using Dorrezo.Evlerio.Module.Patient.Properties;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Telematik;
 using Dorrezo.Common.Services;
 using Dorrezo.Common.Util;
+using Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers;
 
 namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs;
 
