@@ -1,0 +1,61 @@
+// Stand-in for the Infragistics.Win.UltraWinEditors assembly: the track bar (on the Windows Forms
+// TrackBar) and the color picker (a swatch button opening the color dialog).
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinEditors
+{
+    public enum TrackBarViewStyle { Default, Standard, Office2007 }
+
+    public class UltraTrackBar : UltraEditorBase<TrackBar>
+    {
+        public UltraTrackBar()
+        {
+            Editor.TickStyle = TickStyle.None;
+            Editor.ValueChanged += (s, e) => OnValueChanged(e);
+        }
+
+        public int Value { get { return Editor.Value; } set { Editor.Value = Math.Max(Editor.Minimum, Math.Min(Editor.Maximum, value)); } }
+        public object ValueObject { get { return Value; } set { Value = Convert.ToInt32(value); } }
+        public int MinValue { get { return Editor.Minimum; } set { Editor.Minimum = value; } }
+        public int MaxValue { get { return Editor.Maximum; } set { Editor.Maximum = value; } }
+        public int SmallChange { get { return Editor.SmallChange; } set { Editor.SmallChange = value; } }
+        public int LargeChange { get { return Editor.LargeChange; } set { Editor.LargeChange = value; } }
+        public TrackBarViewStyle ViewStyle { get; set; }
+    }
+
+    public class UltraColorPicker : UltraEditorBase<Button>
+    {
+        private Color color = Color.Empty;
+
+        public UltraColorPicker()
+        {
+            Editor.Click += (s, e) =>
+            {
+                using (ColorDialog dialog = new ColorDialog { Color = color.IsEmpty ? DefaultColor : color })
+                {
+                    if (dialog.ShowDialog(this) == DialogResult.OK) Color = dialog.Color;
+                }
+            };
+        }
+
+        public event EventHandler ColorChanged;
+
+        /// <summary>The chosen color; Color.Empty when none is chosen (the swatch then shows DefaultColor).</summary>
+        public Color Color
+        {
+            get { return color; }
+            set
+            {
+                if (color == value) return;
+                color = value;
+                Editor.BackColor = color.IsEmpty ? DefaultColor : color;
+                ColorChanged?.Invoke(this, EventArgs.Empty);
+                OnValueChanged(EventArgs.Empty);
+            }
+        }
+
+        public Color DefaultColor { get; set; } = Color.White;
+    }
+}

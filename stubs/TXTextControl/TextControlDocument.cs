@@ -1,0 +1,187 @@
+// Stand-in for TXTextControl: the ruler bars, the load/save formats and settings, sections and
+// the font adaption of the text control. The RichTextBox beneath loads and saves plain text and
+// RTF (the internal format is RTF here); other formats are read as plain text.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+
+namespace TXTextControl
+{
+    public enum RulerBarAlignment { Top, Left }
+
+    /// <summary>The ruler shown above (or beside) the text.</summary>
+    public class RulerBar : Control
+    {
+        public RulerBar() { Height = 25; Dock = DockStyle.Top; }
+        private RulerBarAlignment _Alignment;
+        public RulerBarAlignment Alignment
+        {
+            get { return _Alignment; }
+            set { _Alignment = value; Dock = value == RulerBarAlignment.Left ? DockStyle.Left : DockStyle.Top; if (value == RulerBarAlignment.Left) Width = 25; }
+        }
+    }
+
+    public enum ViewMode { Normal = 0, PageView = 2, SimpleControl = 512 }
+    public enum EditMode { Edit, ReadAndSelect, ReadOnly, ReadOnlyMouseSelectionAllowed, UsePassword }
+    public enum MeasuringUnit { Twips, Inch, Millimeter, Point }
+    public enum StringStreamType { PlainText = 1, RichTextFormat = 5, HTMLFormat = 4, InternalUnicodeFormat = 16 }
+    public enum BinaryStreamType { InternalUnicodeFormat = 10, MSWord = 9, WordprocessingML = 13, AdobePDF = 12, AdobePDFA = 14 }
+    public enum StreamType { PlainText = 1, HTMLFormat = 4, RichTextFormat = 5, MSWord = 9, AdobePDF = 12, WordprocessingML = 13 }
+    public enum ImageSaveMode { SaveAsData, ModifiedJpegImages }
+    [Flags]
+    public enum DocumentAccessPermissions { None = 0, AllowAll = 255 }
+
+    /// <summary>Document properties written with a saved document.</summary>
+    public class SaveSettings
+    {
+        public string Author { get; set; }
+        public DateTime CreationDate { get; set; }
+        public DocumentAccessPermissions DocumentAccessPermissions { get; set; }
+        public string DocumentSubject { get; set; }
+        public string DocumentTitle { get; set; }
+        public ImageSaveMode ImageSaveMode { get; set; }
+    }
+
+    public class FontSettings
+    {
+        public bool EmbeddableFontsOnly { get; set; }
+        /// <summary>When set, the control asks through AdaptFont for each font it writes.</summary>
+        public bool AdaptFontEvent { get; set; }
+    }
+
+    public class AdaptFontEventArgs : EventArgs
+    {
+        public AdaptFontEventArgs(string fontName) { FontName = fontName; AdaptedFontName = fontName; }
+        public string FontName { get; private set; }
+        public string AdaptedFontName { get; set; }
+    }
+    public delegate void AdaptFontEventHandler(object sender, AdaptFontEventArgs e);
+
+    /// <summary>The selected text of a text control (the caret position when nothing is selected).</summary>
+    public class Selection
+    {
+        private readonly RichTextBox _Box;
+        internal Selection(RichTextBox box) { _Box = box; }
+        public string Text { get { return _Box.SelectedText; } set { _Box.SelectedText = value ?? string.Empty; } }
+    }
+
+    public class SectionFormat
+    {
+        public SectionFormat(Size pageSize) { PageSize = pageSize; }
+        /// <summary>Page size in the control's page unit multiplied by 100 dpi (A4 here).</summary>
+        public Size PageSize { get; private set; }
+    }
+
+    public class Section
+    {
+        internal Section(SectionFormat format) { Format = format; }
+        public SectionFormat Format { get; private set; }
+    }
+
+    public class SectionCollection : IEnumerable
+    {
+        private readonly List<Section> _Sections = new List<Section> { new Section(new SectionFormat(new Size(827, 1169))) };
+        public Section GetItem() { return _Sections[0]; }
+        public IEnumerator GetEnumerator() { return _Sections.GetEnumerator(); }
+    }
+
+    public partial class TextControl
+    {
+        private readonly SectionCollection _Sections = new SectionCollection();
+        private readonly FontSettings _FontSettings = new FontSettings();
+        private EditMode _EditMode;
+
+        public event AdaptFontEventHandler AdaptFont;
+
+        public bool IsSpellCheckingEnabled { get; set; }
+        public bool IsLanguageDetectionEnabled { get; set; }
+        public Proofing.TXSpellChecker SpellChecker { get; set; }
+        public RulerBar RulerBar { get; set; }
+        public RulerBar VerticalRulerBar { get; set; }
+        public ViewMode ViewMode { get; set; }
+        public MeasuringUnit PageUnit { get; set; }
+        public bool DrawingMarkerLines { get; set; }
+        public bool TextFrameMarkerLines { get; set; }
+        public Color TextBackColor { get { return BackColor; } set { BackColor = value; } }
+        public FontSettings FontSettings { get { return _FontSettings; } }
+        public SectionCollection Sections { get { return _Sections; } }
+        public Selection Selection { get { return new Selection(this); } }
+
+        public EditMode EditMode
+        {
+            get { return _EditMode; }
+            set { _EditMode = value; ReadOnly = value != EditMode.Edit; }
+        }
+
+        /// <summary>Zoom in percent.</summary>
+        public int ZoomFactor
+        {
+            get { return (int)Math.Round(base.ZoomFactor * 100); }
+            set { if (value > 0) base.ZoomFactor = value / 100f; }
+        }
+
+        public void ResetAutoControlSize() { }
+        public void ResetPageSize() { }
+        public void ResetPageMargins() { }
+        public void ResetContents() { Clear(); }
+        public void ResetDisplayColors() { ResetBackColor(); ResetForeColor(); }
+        public void ResetFontSettings() { _FontSettings.EmbeddableFontsOnly = false; _FontSettings.AdaptFontEvent = false; }
+        public void ResetTextBackColor() { ResetBackColor(); }
+
+        public void Load(string text, StringStreamType type)
+        {
+            if (type == StringStreamType.RichTextFormat || type == StringStreamType.InternalUnicodeFormat) LoadRtfOrText(text);
+            else base.Text = text ?? string.Empty;
+        }
+
+        public void Load(byte[] data, BinaryStreamType type)
+        {
+            LoadRtfOrText(data == null ? string.Empty : Encoding.UTF8.GetString(data));
+        }
+
+        /// <summary>Loads a file: RTF and internal files as RTF, any other as text.</summary>
+        public void Load(string path, StreamType type)
+        {
+            string content = File.ReadAllText(path);
+            if (type == StreamType.RichTextFormat) LoadRtfOrText(content);
+            else base.Text = content;
+        }
+
+        public void Save(out string text, StringStreamType type)
+        {
+            text = type == StringStreamType.RichTextFormat || type == StringStreamType.InternalUnicodeFormat ? Rtf : base.Text;
+        }
+
+        public void Save(out byte[] data, BinaryStreamType type)
+        {
+            Save(out data, type, null);
+        }
+
+        /// <summary>Saves the document (RTF here); fonts go through AdaptFont when asked for.</summary>
+        public void Save(out byte[] data, BinaryStreamType type, SaveSettings settings)
+        {
+            if (_FontSettings.AdaptFontEvent && AdaptFont != null)
+            {
+                AdaptFontEventArgs args = new AdaptFontEventArgs(Font.Name);
+                AdaptFont(this, args);
+                if (!string.IsNullOrEmpty(args.AdaptedFontName) && args.AdaptedFontName != Font.Name)
+                {
+                    SelectAll();
+                    SelectionFont = new Font(args.AdaptedFontName, Font.Size);
+                    DeselectAll();
+                }
+            }
+            data = Encoding.UTF8.GetBytes(Rtf);
+        }
+
+        private void LoadRtfOrText(string content)
+        {
+            if (content != null && content.StartsWith(@"{\rtf", StringComparison.Ordinal)) Rtf = content;
+            else base.Text = content ?? string.Empty;
+        }
+    }
+}
