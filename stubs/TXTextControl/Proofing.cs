@@ -40,10 +40,7 @@ namespace TXTextControl.Proofing
             return false;
         }
     }
-}
 
-namespace TXTextControl
-{
     /// <summary>Words the user added, checked beside the main dictionary.</summary>
     public class UserDictionary
     {

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using Dorrezo.Evlerio.Beo.ContractManagement;
+using Dorrezo.Evlerio.Security.Wrapper;
 
 namespace Dorrezo.Evlerio.Module.Patient.HausarztPlus
 {
