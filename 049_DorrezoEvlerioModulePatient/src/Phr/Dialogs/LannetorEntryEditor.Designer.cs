@@ -357,7 +357,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
 
         #endregion
 
-        private Patient.Diagnoses.PhrDetailEditorBase _DetailEditor = null;
+        private PhrDetailEditorBase _DetailEditor = null;
         private bool _IsInit = true;
         private Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry _Entry = null;
         private int _SelectedIndex;
