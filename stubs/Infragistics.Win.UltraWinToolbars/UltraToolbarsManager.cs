@@ -132,6 +132,7 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <summary>Whether the manager's toolbars are hidden (only its popup menus are used).</summary>
         public bool HideToolbars { get; set; }
 
+        public void ShowPopup(string key) { ShowPopup(key, null, System.Windows.Forms.Control.MousePosition); }
         public void ShowPopup(string key, Control owner, Point screenPoint)
         {
             PopupMenuTool menu = Tools[key] as PopupMenuTool;

@@ -21,6 +21,10 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
 	public class OBVINORDocument : OBVINORError
 	{
 		private string _OwnIdentificator;
+
+		/// <summary>True once the document was signed and stored without errors.</summary>
+		public bool Ok { get; set; }
+
 		public OBVINORDocument()
 		{
             CDAXMLData = null;
@@ -192,7 +196,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
 
         public DateTime Created { get; set; }
 
-        public Nullable<DateTime> Deleted { get; set; }
+        public System.DateTime? Deleted { get; set; }
 
         public Nullable<DateTime> Printed { get; set; }
 

@@ -25,6 +25,7 @@ using Dorrezo.Communication.Data;
 using Dorrezo.Evlerio.Module.Forms.Mutterpass.Shortcuts;
 using Infragistics.Win.UltraWinToolbars;
 using IMutterpassService = Dorrezo.Evlerio.Services.Legacy.Contract.Mutterpass.IMutterpassService;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
 {
@@ -917,7 +918,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
 
 
             // for segmented buttons CommandHandler has to be bound to ribbon.print
-            UIContainer printMenu = _UIService.GetMenu("ribbon.print", "ribbon.defaultgroup");
+            UIPopupMenu printMenu = _UIService.GetMenu("ribbon.print", "ribbon.defaultgroup");
             printMenu.SegmentedMode = DropDownArrowStyle.Segmented;
 
             //bind Command And Handler for delete_details_button
