@@ -10,7 +10,6 @@ namespace Dorrezo.Evlerio.Services.Communications.Pxs.ClientModule {
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
     /// <summary>
     /// Client add-in that wires the exchange menu into the ribbon, registers the export and import
