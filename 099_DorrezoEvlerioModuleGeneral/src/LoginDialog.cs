@@ -112,7 +112,13 @@ namespace Dorrezo.Evlerio.Module.General
             AppRuntime.StoreLoginCredentials(userName, AppRuntime.HashPassword(password));
             try
             {
-                World.Initialize(Dorrezo.Common.Services.ServiceManager.GetService<IAccessControlStorage>());
+                IAccessControlStorage storage = Dorrezo.Common.Services.ServiceManager.GetService<IAccessControlStorage>();
+                // The proxy takes the credentials when it is configured: configure it again with
+                // the ones just stored.
+                WebServiceAccessBase proxy = storage as WebServiceAccessBase;
+                if (proxy != null)
+                    proxy.ServiceName = proxy.ServiceName;
+                World.Initialize(storage);
                 User user = User.FindByLogin(userName);
                 if (user == null)
                 {

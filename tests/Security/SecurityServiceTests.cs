@@ -23,11 +23,11 @@ namespace Dorrezo.Evlerio.Tests.Security
         {
             using (DbContext context = new DbContext())
             {
-                Run(context, "DELETE FROM SecUser WHERE Token = 'TEST1'; DELETE FROM SecOrganisation WHERE Token = 'TESTORG'");
-                Run(context, "INSERT INTO SecOrganisation (Name, Token) VALUES ('Testpraxis', 'TESTORG')");
+                Run(context, "DELETE FROM SecUser WHERE Token = 'TST1'; DELETE FROM SecOrganisation WHERE Token = 'TESTORG'");
+                Run(context, "INSERT INTO SecOrganisation (Name, Token, Street, Postcode, City) VALUES ('Testpraxis', 'TESTORG', 'Hauptstr. 1', '10115', 'Berlin')");
                 // The password as the client sends it: MD5 hex of "geheim".
                 Run(context, "INSERT INTO SecUser (OrganisationID, Name, Password, Token, FirstName, LastName) " +
-                    "SELECT PartyID, 'anna', '" + AppRuntimeHash("geheim") + "', 'TEST1', 'Anna', 'Test' FROM SecOrganisation WHERE Token = 'TESTORG'");
+                    "SELECT PartyID, 'anna', '" + AppRuntimeHash("geheim") + "', 'TST1', 'Anna', 'Test' FROM SecOrganisation WHERE Token = 'TESTORG'");
             }
         }
 

@@ -38,13 +38,13 @@ namespace Dorrezo.Common.Util
 		{
 			Point res = new Point();
 
-			// The screen DC is released right after reading; every GetDC here must be paired with
-			// ReleaseDC.
-			IntPtr Screen_dc = GetDC(IntPtr.Zero);
-			res.X = GetDeviceCaps(Screen_dc, LOGPIXELSX);
-			res.Y = GetDeviceCaps(Screen_dc, LOGPIXELSY);
-
-			ReleaseDC(IntPtr.Zero, Screen_dc);
+			// The screen's resolution through GDI+ (the same as the screen DC's LOGPIXELSX/Y), which
+			// also answers where there is no user32 (Mono).
+			using (Graphics screen = Graphics.FromHwnd(IntPtr.Zero))
+			{
+				res.X = (int)screen.DpiX;
+				res.Y = (int)screen.DpiY;
+			}
 
 			return res;
 		}
@@ -107,18 +107,9 @@ namespace Dorrezo.Common.Util
 
 		public static int GetPPI(MeasureDirection direction)
 		{
-			int res;
-			IntPtr Screen_dc = GetDC(IntPtr.Zero);
-
 			// Any value other than Horizontal reads the vertical DPI.
-			if (direction == MeasureDirection.Horizontal)
-				res = GetDeviceCaps(Screen_dc, LOGPIXELSX);
-			else
-				res = GetDeviceCaps(Screen_dc, LOGPIXELSY);
-
-			ReleaseDC(IntPtr.Zero, Screen_dc);
-
-			return res;
+			Point dpi = GetSystemDpi();
+			return direction == MeasureDirection.Horizontal ? dpi.X : dpi.Y;
 		}
 
 		//Kommandos aus dem Unmanaged WIN Bereich:
