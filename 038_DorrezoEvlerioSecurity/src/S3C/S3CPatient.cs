@@ -12,7 +12,15 @@ namespace Dorrezo.Evlerio.Security.S3C
         public object DBase { get; set; }
         public object FhirID { get; set; }
         public object Gender { get; set; }
-        public int GetAgeAtSpecificDate(System.DateTime p0) { throw new NotImplementedException(); }
+        /// <summary>
+        /// The age in whole years at the given date; -1 when the date lies before the birth date.
+        /// </summary>
+        public int GetAgeAtSpecificDate(System.DateTime p0)
+        {
+            if (p0.Date < BirthDate.Date) return -1;
+            int age = p0.Year - BirthDate.Year;
+            return p0.Date.AddYears(-age) < BirthDate.Date ? age - 1 : age;
+        }
         public object Registration { get; set; }
     }
 }
