@@ -37,4 +37,18 @@ public enum CommonMailMetadataType : int
     OneClickLieferungGUID = 12,
     
     OneClickLieferungVersionNumber = 13,
+    
+    OuterMessageId = 14,
+    
+    InnerMessageId = 15,
+    
+    KimMessageType = 16,
+    
+    PraxisName = 17,
+    
+    StatusCode = 18,
+    
+    StatusDescription = 19,
+    
+    OneClickFilename = 20,
 }

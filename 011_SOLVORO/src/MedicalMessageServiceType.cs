@@ -1,5 +1,5 @@
 /// <summary>
-/// Values are stored ints; 99 marks undefined apart from the 0 to 35 run.
+/// Values are stored ints; 99 marks undefined apart from the 0 to 40 run.
 /// </summary>
 public enum MedicalMessageServiceType : int
 {
@@ -78,6 +78,16 @@ public enum MedicalMessageServiceType : int
     TESTAbrechnung = 34,
     
     eTerminservice = 35,
+    
+    Abrechnung = 36,
+    
+    Notfalldaten = 37,
+    
+    KOM_LE = 38,
+    
+    KIM_KONNEKTORSTATUSREPORT = 39,
+    
+    OneClick_UD = 40,
     
     Undefined = 99,
 }

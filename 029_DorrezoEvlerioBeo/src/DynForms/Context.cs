@@ -12,6 +12,10 @@ namespace Dorrezo.Evlerio.Beo.DynForms
     /// <summary>
     /// No specific context
     /// </summary>
-    Default
+    Default,
+    /// <summary>
+    /// Record of the patient health record (PHR)
+    /// </summary>
+    Phr
   }
 }

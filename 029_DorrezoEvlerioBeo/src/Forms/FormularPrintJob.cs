@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Beo.Forms
         public long FormularInstanceID { get; set; }
         public long FormularInstancePrintJobID { get; set; }
         public bool IsDeleted { get; set; }
-        public System.DateTime PrintDate { get; set; }
+        public System.DateTime? PrintDate { get; set; }
         public string PrinterName { get; set; }
         public string PrintJobName { get; set; }
         public Dorrezo.Evlerio.Beo.Forms.PrintJobStatus PrintJobStatus { get; set; }

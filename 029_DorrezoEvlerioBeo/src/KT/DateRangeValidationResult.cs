@@ -23,6 +23,10 @@ namespace Dorrezo.Evlerio.Beo.KT
         /// <summary>Known, but its data is not transferred to the EKK.</summary>
         NotTransferableToEKK,
         /// <summary>The value is not allowed at all.</summary>
-        Illegal
+        Illegal,
+        /// <summary>Pseudo billing IK 0000000/000000000: the health insurer is unknown.</summary>
+        AbrechnungsIkListedDateRangeUnbekannt,
+        /// <summary>Pseudo billing IK 9999999: assigned to no health insurer.</summary>
+        AbrechnungsIkListedDateRangeKeinerKassenZugeordnet
     }
 }

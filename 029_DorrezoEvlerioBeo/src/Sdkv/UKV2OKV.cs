@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Beo.Sdkv
     {
         public string AbrechnungsstelleUkv { get; set; }
         public string KVKennungOkv { get; set; }
-        public int OKV { get; set; }
-        public int UKV { get; set; }
+        public long OKV { get; set; }
+        public long UKV { get; set; }
     }
 }

@@ -21,6 +21,7 @@ using Dorrezo.Common.Services;
 
 using SOLVORO.Evlerio.Services.Communication.Contract;
 using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
+using PrescriptionType = Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionType;
 
 namespace Dorrezo.Evlerio.Dal.Forms
 {
@@ -939,8 +940,8 @@ namespace Dorrezo.Evlerio.Dal.Forms
                     continue;
                 }
 
-                // Only receipt-type prescriptions are brought in step with the form.
-                if (oldPrescriptions[i].PrescriptionType != PrescriptionType.Receipt)
+                // Only prescriptions of type Prescription (Rezept) are brought in step with the form.
+                if (oldPrescriptions[i].PrescriptionType != PrescriptionType.Prescription)
                 {
                     continue;
                 }
@@ -3895,7 +3896,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
             }
 
             // The receipt prescription is addressed by the form instance id as text.
-            DeletePrescriptionResponse deletePrescrResp = MpService.DeletePrescription(new DeletePrescriptionRequest() { Type = PrescriptionType.Receipt, Id = formularInstanceID.ToString() });
+            DeletePrescriptionResponse deletePrescrResp = MpService.DeletePrescription(new DeletePrescriptionRequest() { Type = PrescriptionType.Prescription, Id = formularInstanceID.ToString() });
             if (deletePrescrResp.IsSuccessful == false)
             {
                 throw new Exception(deletePrescrResp.ErrorMessage);

@@ -450,7 +450,7 @@ namespace Dorrezo.Evlerio.Dal.KIM
         mailEntry.MailId = dataReaderHlp.GetInt64("KIMMailID", 0);
         mailEntry.CareProviderId = dataReaderHlp.GetInt64("CareProviderID", 0);
         mailEntry.Timestamp = dataReaderHlp.GetDateTime("MailTimeStamp", null);
-        mailEntry.MailType = (MedicalMessageServiceType)dataReaderHlp.GetInt32("MailType", (int)MedicalMessageServiceType.UNKNOWN);
+        mailEntry.MailType = (MedicalMessageServiceType)dataReaderHlp.GetInt32("MailType", (int)MedicalMessageServiceType.Undefined);
 
         if (!dataReaderHlp.IsDBNull("MailMimeContent", 0))
         {
@@ -462,8 +462,8 @@ namespace Dorrezo.Evlerio.Dal.KIM
                MimeMessage outerMessage =  MimeMessage.Load(memStr);
                
                // The header is only a fallback. A MailType stored in the database takes
-               // precedence, and the header is consulted only when the column gave UNKNOWN.
-               if (mailEntry.MailType == MedicalMessageServiceType.UNKNOWN 
+               // precedence, and the header is consulted only when the column gave Undefined.
+               if (mailEntry.MailType == MedicalMessageServiceType.Undefined 
                  && outerMessage.Headers["X-KIM-Dienstkennung"] != null)
                {
                  mailEntry.MailType = outerMessage.Headers["X-KIM-Dienstkennung"].ParseDienstkennung();
@@ -506,17 +506,17 @@ namespace Dorrezo.Evlerio.Dal.KIM
            }
         }
 
-        int medMailDir = dataReaderHlp.GetInt32("MailDirection", (int)MailDirection.Out);
+        int medMailDir = dataReaderHlp.GetInt32("MailDirection", (int)MailDirection.OutBound);
 
         // A stored 0 means Out, and every other value means In. A missing or null column defaults
         // to Out.
         if ( medMailDir == 0)
         {
-          mailEntry.MedicalMailDirection = MailDirection.Out;
+          mailEntry.MedicalMailDirection = MailDirection.OutBound;
         }
         else
         {
-          mailEntry.MedicalMailDirection = MailDirection.In;
+          mailEntry.MedicalMailDirection = MailDirection.InBound;
         }
             
         mailEntry.MailIsRead = dataReaderHlp.GetBoolean("MailIsRead", false);
@@ -540,7 +540,7 @@ namespace Dorrezo.Evlerio.Dal.KIM
           document.ErrorOnSend = dataReaderHlp.GetDateTime("ErrorOnSendDate", null);
           document.DocumentIdentifier = dataReaderHlp.GetStringSafe("DocumentIdentifier", 0);
           int docType =  dataReaderHlp.GetInt32("DocumentType", 0);
-          document.DocumentType = (Dorrezo.Evlerio.Beo.TelematikInfrastruktur.SignedDocumentType) docType;
+          document.DocumentType = (Dorrezo.Evlerio.Beo.PatientManagement.SignedDocumentType) docType;
           document.DynFormRowId = dataReaderHlp.GetInt64("DynFormsRowId", null);
           document.KIMMailId = dataReaderHlp.GetInt64("KIMMailID", null);
           document.NoNeedToSendegSKT = dataReaderHlp.GetBoolean("NoNeedToSendegSKT",false);
@@ -595,7 +595,7 @@ namespace Dorrezo.Evlerio.Dal.KIM
           {
             var mailBox = toAddress as MailboxAddress;
             CommonMailMetadata receiverInfo = new CommonMailMetadata();
-            receiverInfo.MetadataType = CommonMailMetadataType.ToAddress;
+            receiverInfo.MetadataType = CommonMailMetadataType.To;
             receiverInfo.MetadataValue = mailBox.Address;
             // Recipients that Contains reports as already present are not added a second time.
             if (!currentMetadata.Contains(receiverInfo))
@@ -635,7 +635,7 @@ namespace Dorrezo.Evlerio.Dal.KIM
         if (innerMessage.Attachments != null && innerMessage.Attachments.Count() > 0)
         {
           CommonMailMetadata attachmentCount = new CommonMailMetadata();
-          attachmentCount.MetadataType = CommonMailMetadataType.NumberOfAttachments;
+          attachmentCount.MetadataType = CommonMailMetadataType.AttachmentCount;
           attachmentCount.MetadataValue = innerMessage.Attachments.Count().ToString();
           currentMetadata.Add(attachmentCount);
         }
@@ -718,18 +718,18 @@ namespace Dorrezo.Evlerio.Dal.KIM
                 statusDescription.MetadataValue = parsedInfos[CommonMailMetadataType.OneClickFilename];
                 currentMetadata.Add(statusDescription);
               }
-              if (parsedInfos.ContainsKey(CommonMailMetadataType.OneClickGuid))
+              if (parsedInfos.ContainsKey(CommonMailMetadataType.OneClickLieferungGUID))
               {
                 CommonMailMetadata statusDescription = new CommonMailMetadata();
-                statusDescription.MetadataType = CommonMailMetadataType.OneClickGuid;
-                statusDescription.MetadataValue = parsedInfos[CommonMailMetadataType.OneClickGuid];
+                statusDescription.MetadataType = CommonMailMetadataType.OneClickLieferungGUID;
+                statusDescription.MetadataValue = parsedInfos[CommonMailMetadataType.OneClickLieferungGUID];
                 currentMetadata.Add(statusDescription);
               }
-              if (parsedInfos.ContainsKey(CommonMailMetadataType.OneClickVersion))
+              if (parsedInfos.ContainsKey(CommonMailMetadataType.OneClickLieferungVersionNumber))
               {
                 CommonMailMetadata statusDescription = new CommonMailMetadata();
-                statusDescription.MetadataType = CommonMailMetadataType.OneClickVersion;
-                statusDescription.MetadataValue = parsedInfos[CommonMailMetadataType.OneClickVersion];
+                statusDescription.MetadataType = CommonMailMetadataType.OneClickLieferungVersionNumber;
+                statusDescription.MetadataValue = parsedInfos[CommonMailMetadataType.OneClickLieferungVersionNumber];
                 currentMetadata.Add(statusDescription);
               }
             }
@@ -782,13 +782,13 @@ namespace Dorrezo.Evlerio.Dal.KIM
 
             if (!string.IsNullOrEmpty(oneClickBegleitDataUndXkm.Guid))
             {
-              metaDataDictionary.Add(CommonMailMetadataType.OneClickGuid, oneClickBegleitDataUndXkm.Guid);
+              metaDataDictionary.Add(CommonMailMetadataType.OneClickLieferungGUID, oneClickBegleitDataUndXkm.Guid);
             }
 
             // A version of 0 or less is not recorded.
             if (oneClickBegleitDataUndXkm.Version > 0)
             {
-              metaDataDictionary.Add(CommonMailMetadataType.OneClickVersion, oneClickBegleitDataUndXkm.Version.ToString());
+              metaDataDictionary.Add(CommonMailMetadataType.OneClickLieferungVersionNumber, oneClickBegleitDataUndXkm.Version.ToString());
             }
 
             return metaDataDictionary;

@@ -1067,7 +1067,7 @@ namespace Dorrezo.Evlerio.Dal.KT
                     vrs.KTIkValidationResult.ValidatedDate = currentDate;
 
                     vrs.KTIkValidationResult.AbrechnungsIk = ik_Fk2003;
-                    vrs.KTIkValidationResult.GueltigkeitszeitraumValidationResult = Dorrezo.Evlerio.Beo.KT.DateRangeValidationResult.Undefined;
+                    vrs.KTIkValidationResult.GueltigkeitszeitraumValidationResult = Dorrezo.Evlerio.Beo.KT.DateRangeValidationResult.Unknown;
                 }
                 else
                 {
@@ -1121,7 +1121,7 @@ namespace Dorrezo.Evlerio.Dal.KT
             retVal.AbrechnungsIk = null;
             // These defaults stay in the result only if the IK is missing. Otherwise both are
             // overwritten below.
-            retVal.GueltigkeitszeitraumValidationResult = DateRangeValidationResult.Undefined;
+            retVal.GueltigkeitszeitraumValidationResult = DateRangeValidationResult.Unknown;
 
             if (ktIk != null)
             {
@@ -1158,7 +1158,7 @@ namespace Dorrezo.Evlerio.Dal.KT
                 }
                 else if (currentDate > ktIk.GueltigkeitszeitraumIkEnde.Value)
                 {
-                    return DateRangeValidationResult.Past;
+                    return DateRangeValidationResult.Dissolved;
                 }
             }
 
@@ -1171,7 +1171,7 @@ namespace Dorrezo.Evlerio.Dal.KT
                 }
                 else if (currentDate < ktIk.GueltigkeitszeitraumIkAnfang.Value)
                 {
-                    return DateRangeValidationResult.Future;
+                    return DateRangeValidationResult.NotYetValid;
                 }
             }
 
@@ -1184,16 +1184,16 @@ namespace Dorrezo.Evlerio.Dal.KT
                 }
                 else if (currentDate < ktIk.GueltigkeitszeitraumIkAnfang.Value)
                 {
-                    return DateRangeValidationResult.Future;
+                    return DateRangeValidationResult.NotYetValid;
                 }
                 else if (currentDate > ktIk.GueltigkeitszeitraumIkEnde.Value)
                 {
-                    return DateRangeValidationResult.Past;
+                    return DateRangeValidationResult.Dissolved;
                 }
             }
 
             //anything else will not be processed
-            return DateRangeValidationResult.Undefined;
+            return DateRangeValidationResult.Unknown;
         }
 
         /// <summary>
@@ -1223,7 +1223,7 @@ namespace Dorrezo.Evlerio.Dal.KT
                 // list leaves the result at its default.
                 if (!String.IsNullOrEmpty(ktab))
                 {
-                    vresult.GueltigkeitszeitraumValidationResult = DateRangeValidationResult.InfoErrorValueOfKtAbrechnungsBereichDoesntExist;
+                    vresult.GueltigkeitszeitraumValidationResult = DateRangeValidationResult.NotExists;
                     if (currentKtab.AbrechnungsbereichCode == ktab)
                     {
                         vresult.GueltigkeitszeitraumValidationResult = currentDateRangeValidation;
@@ -1265,7 +1265,7 @@ namespace Dorrezo.Evlerio.Dal.KT
                 }
                 else if (currentDate > ktAbrechnungsbereich.GueltigkeitszeitraumKtabEnde.Value)
                 {
-                    return DateRangeValidationResult.Past;
+                    return DateRangeValidationResult.Dissolved;
                 }
             }
 
@@ -1278,7 +1278,7 @@ namespace Dorrezo.Evlerio.Dal.KT
                 }
                 else if (currentDate < ktAbrechnungsbereich.GueltigkeitszeitraumKtabAnfang.Value)
                 {
-                    return DateRangeValidationResult.Future;
+                    return DateRangeValidationResult.NotYetValid;
                 }
             }
 
@@ -1291,16 +1291,16 @@ namespace Dorrezo.Evlerio.Dal.KT
                 }
                 else if (currentDate < ktAbrechnungsbereich.GueltigkeitszeitraumKtabAnfang.Value)
                 {
-                    return DateRangeValidationResult.Future;
+                    return DateRangeValidationResult.NotYetValid;
                 }
                 else if (currentDate > ktAbrechnungsbereich.GueltigkeitszeitraumKtabEnde.Value)
                 {
-                    return DateRangeValidationResult.Past;
+                    return DateRangeValidationResult.Dissolved;
                 }
             }
 
             //anything else will not be processed
-            return DateRangeValidationResult.Undefined;
+            return DateRangeValidationResult.Unknown;
         }
 
         /// <summary>
@@ -1316,11 +1316,11 @@ namespace Dorrezo.Evlerio.Dal.KT
             
             retVal.GueltigkeitszeitraumValidationResult = this.KTKostentraegerDateRangeValidation(foundKTStammsatz, currentDate);
 
-            // Only InvalidWithAufnehmender sends the check on to the successor chain. Past, Future
-            // and Undefined keep the record that was found. After the chain is followed, the
-            // result still reports InvalidWithAufnehmender, but its IDs, VKNR and codes come from
+            // Only Merged sends the check on to the successor chain. Dissolved, NotYetValid
+            // and Unknown keep the record that was found. After the chain is followed, the
+            // result still reports Merged, but its IDs, VKNR and codes come from
             // the successor that is valid now.
-            if (retVal.GueltigkeitszeitraumValidationResult == DateRangeValidationResult.InvalidWithAufnehmender)
+            if (retVal.GueltigkeitszeitraumValidationResult == DateRangeValidationResult.Merged)
             {
                 foundKTStammsatz = this.KTAufnehmenderKtSearch(foundKTStammsatz.StammdateiId, foundKTStammsatz, currentDate);
             }
@@ -1454,11 +1454,11 @@ namespace Dorrezo.Evlerio.Dal.KT
                 }
                 else if (currentDate > ktStammsatz.GueltigkeitszeitraumVknrEnde.Value && ktStammsatz.AufnehmenderKt == null)
                 {
-                    return DateRangeValidationResult.Past;
+                    return DateRangeValidationResult.Dissolved;
                 }
                 else if (currentDate > ktStammsatz.GueltigkeitszeitraumVknrEnde.Value &&   ktStammsatz.AufnehmenderKt != null)
                 {
-                    return DateRangeValidationResult.InvalidWithAufnehmender;
+                    return DateRangeValidationResult.Merged;
                 }
             }
 
@@ -1471,7 +1471,7 @@ namespace Dorrezo.Evlerio.Dal.KT
                 }
                 else if (currentDate < ktStammsatz.GueltigkeitszeitraumVknrAnfang.Value )
                 {
-                    return DateRangeValidationResult.Future;
+                    return DateRangeValidationResult.NotYetValid;
                 }
             }
             //case default
@@ -1483,21 +1483,21 @@ namespace Dorrezo.Evlerio.Dal.KT
                 }
                 else if (currentDate < ktStammsatz.GueltigkeitszeitraumVknrAnfang.Value)
                 {
-                    return DateRangeValidationResult.Future;
+                    return DateRangeValidationResult.NotYetValid;
                 }
                 else if (currentDate > ktStammsatz.GueltigkeitszeitraumVknrEnde.Value && ktStammsatz.AufnehmenderKt == null)
                 {
-                    return DateRangeValidationResult.Past;
+                    return DateRangeValidationResult.Dissolved;
                 }
                 else if (currentDate > ktStammsatz.GueltigkeitszeitraumVknrEnde.Value && ktStammsatz.AufnehmenderKt != null)
                 {
-                    return DateRangeValidationResult.InvalidWithAufnehmender;
+                    return DateRangeValidationResult.Merged;
                 }
             }
 
 
             //anything else will not be processed
-            return DateRangeValidationResult.Undefined;
+            return DateRangeValidationResult.Unknown;
         }
 
         /// <summary>

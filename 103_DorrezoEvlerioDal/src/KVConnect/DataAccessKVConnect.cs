@@ -75,9 +75,9 @@ namespace Dorrezo.Evlerio.Dal.KVConnect {
                         Int64 CareProdivderId = sqlReader.GetInt64("CareProviderID", 0);
                         DateTime? validUntil = sqlReader.GetDateTime("ValidUntil", null);
 
-                        CSRStatus csrStatus = CSRStatus.NoCsr;
+                        CSRStatus csrStatus = CSRStatus.NotApplicable;
                         // When the stored number does not parse, TryParse leaves the out value at
-                        // the enum's default, not at NoCsr. A number that parses but is not a
+                        // the enum's default, not at NotApplicable. A number that parses but is not a
                         // defined member is kept as it is.
                         Enum.TryParse(csrStatusvalue.ToString(), out csrStatus);
 
@@ -135,7 +135,7 @@ namespace Dorrezo.Evlerio.Dal.KVConnect {
                             string strCSRId = sqlReader.GetString("CsrId", string.Empty);
                             string rsaKeys = sqlReader.GetString("RsaKeys", string.Empty);
                             DateTime? validUntil = sqlReader.GetDateTime("ValidUntil", null);
-                            CSRStatus csrStatus = CSRStatus.NoCsr;
+                            CSRStatus csrStatus = CSRStatus.NotApplicable;
 
                             Enum.TryParse(csrStatusvalue.ToString(), out csrStatus);
 
@@ -941,7 +941,7 @@ namespace Dorrezo.Evlerio.Dal.KVConnect {
                     currentMail.DocumentVersion = sqlReader.GetInt32 ( "Documentversion", 1 );
                     currentMail.MailIsRead = sqlReader.GetBoolean ( "MailIsRead", false );
                     int mailDirection = sqlReader.GetInt32 ( "MailDirection", 0 );
-                    currentMail.Direction = (mailDirection == 0) ? MailDirection.Outbound : MailDirection.Inbound;
+                    currentMail.Direction = (mailDirection == 0) ? MailDirection.OutBound : MailDirection.InBound;
                     string strRawMailHeader = sqlReader.GetString ( "MailHeaders", string.Empty );
                     currentMail.ParseRawHeaderString(strRawMailHeader);
                 }

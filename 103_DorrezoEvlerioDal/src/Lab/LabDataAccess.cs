@@ -2383,7 +2383,7 @@ namespace Dorrezo.Evlerio.Dal.Lab
             pFinding.PatientTitle = pDataRow["PatientTitle"] == DBNull.Value ? string.Empty : (String)pDataRow["PatientTitle"];
 
             // Order info is not copied here. It is added again below from the stored LDT details.
-            pFinding.OrderRelatedInformation = new ArrayList(); // Die Daten kommen aus dem Order, hier muss nix extra geladen werden.
+            pFinding.OrderRelatedInformation = new List<string>(); // Die Daten kommen aus dem Order, hier muss nix extra geladen werden.
 
             // The order is loaded only when asked for. LoadFindingListForOrder passes false to
             // stop the order and its findings from loading each other again and again.
@@ -2782,7 +2782,7 @@ namespace Dorrezo.Evlerio.Dal.Lab
             // Refer to the care provider of the finding line
             lPhrEntry.CareProviderId = careProviderID;
             // Abrechnung des importierten Laborbefundes darf initial nicht auf abgerechnet stehen.
-            lPhrEntry.AccountingMode = AccountingMode.nichtAbgerechnet;
+            lPhrEntry.AccountingMode = AccountingMode.None;
 
             return lPhrEntry;
         }

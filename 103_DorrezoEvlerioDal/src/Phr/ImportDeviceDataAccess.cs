@@ -102,7 +102,7 @@ namespace Dorrezo.Evlerio.Dal.Phr
             switch (importDevice.DeviceType)
             {
                 case ImportDeviceType.SnapScan: DeleteImportDeviceSnapScan(importDevice); break;
-                case ImportDeviceType.WebCam: DeleteImportDeviceVideoCapture(importDevice); break;
+                case ImportDeviceType.VideoCapture: DeleteImportDeviceVideoCapture(importDevice); break;
             }
            
 
@@ -177,7 +177,7 @@ namespace Dorrezo.Evlerio.Dal.Phr
                     switch (importDevice.DeviceType)
                     {
                         case ImportDeviceType.SnapScan: InsertImportDeviceSnapScan(importDevice); break;
-                        case ImportDeviceType.WebCam: InsertImportDeviceVideoCapture(importDevice); break;
+                        case ImportDeviceType.VideoCapture: InsertImportDeviceVideoCapture(importDevice); break;
                     } 
 
                     return lastInsertId;
@@ -220,7 +220,7 @@ namespace Dorrezo.Evlerio.Dal.Phr
                 switch (importDevice.DeviceType)
                 {
                     case ImportDeviceType.SnapScan: UpdateImportDeviceSnapScan(importDevice); break;
-                    case ImportDeviceType.WebCam: UpdateImportDeviceVideoCapture(importDevice); break;
+                    case ImportDeviceType.VideoCapture: UpdateImportDeviceVideoCapture(importDevice); break;
                 }
             }
         }
@@ -249,7 +249,7 @@ namespace Dorrezo.Evlerio.Dal.Phr
                     switch ((ImportDeviceType)dType)
                     {
                         case ImportDeviceType.SnapScan: l_ImportDevice = ExtractImportDeviceSnapScan(reader); break;
-                        case ImportDeviceType.WebCam: l_ImportDevice = ExtractImportDeviceVideoCapture(reader); break;
+                        case ImportDeviceType.VideoCapture: l_ImportDevice = ExtractImportDeviceVideoCapture(reader); break;
                     }
 
                     if (l_ImportDevice != null)

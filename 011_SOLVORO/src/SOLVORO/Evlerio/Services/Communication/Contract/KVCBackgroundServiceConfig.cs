@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace SOLVORO.Evlerio.Services.Communication.Contract
 {
     /// <summary>
@@ -6,5 +8,18 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
     public class KVCBackgroundServiceConfig
     {
         public long ConfigurationID { get; set; }
+        public bool PeriodicPollingEnabled { get; set; }
+        public int PollingIntervalInMinutes { get; set; }
+        public List<KVCBackgroundServiceCredentialsCache> CredentialsCache { get; set; }
+    }
+
+    /// <summary>
+    /// Ein Mandant, für den der KV-Connect-Hintergrunddienst abruft, und wie lange seine PIN gilt
+    /// </summary>
+    public class KVCBackgroundServiceCredentialsCache
+    {
+        public long RelationID { get; set; }
+        public long CareProviderId { get; set; }
+        public int PinLeaseTimeInMinutes { get; set; }
     }
 }

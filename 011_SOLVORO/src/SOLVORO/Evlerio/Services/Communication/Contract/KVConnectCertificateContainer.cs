@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 namespace SOLVORO.Evlerio.Services.Communication.Contract
 {
     /// <summary>
@@ -6,5 +9,11 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
     public class KVConnectCertificateContainer
     {
         public long? CertificateId { get; set; }
+        public long CareProviderId { get; set; }
+        public byte[] CertificatePKCS12 { get; set; }
+        public string LegacyRsaKeys { get; set; }
+        public string CsrIdUri { get; set; }
+        public CSRStatus CsrState { get; set; }
+        public DateTime? ValidUntil { get; set; }
     }
 }
