@@ -12,6 +12,7 @@ namespace Dorrezo.Evlerio.Dal.EmergencyManagement
   using Dorrezo.Evlerio.Dal.Phr;
   using Dorrezo.Evlerio.Security;
   using Dorrezo.Common.Data;
+  using DataReaderHelper = Dorrezo.Evlerio.Dal.DataReaderHelper;
 
   /// <summary>
   /// The EmergencyManagement data access class.
@@ -1418,8 +1419,8 @@ namespace Dorrezo.Evlerio.Dal.EmergencyManagement
       }
 
       incompatibility.IncompatibilityId = drh.GetInt64("IncompatibilityId");
-      // The fallback passed for the code here is 0, while the other string columns fall back to
-      // null.
+      // The code is read from the first column of that name (index 0), while the other string
+      // columns fall back to null.
       incompatibility.WhoDiagnosisCode = drh.GetString("WhoDiagnosisCode", 0);
       incompatibility.IncompatibilityName = drh.GetString("IncompatibilityName", null);
       incompatibility.MedicationName = drh.GetString("MedicationName", null);
@@ -1428,7 +1429,7 @@ namespace Dorrezo.Evlerio.Dal.EmergencyManagement
       incompatibility.ExternalFinding = (bool?)drh.GetValue("ExternalFinding", null);
       incompatibility.Sorting = drh.GetInt32("Sorting", null);
       incompatibility.PatientId = drh.GetInt64("PatientID");
-      // The fallback passed for IsEmergency is 0.
+      // IsEmergency is read from the first column of that name (index 0).
       incompatibility.IsEmergency = drh.GetBoolean("IsEmergency", 0);
     }
 
