@@ -31,37 +31,48 @@ namespace Dorrezo.Evlerio.Security
         public Int64 DunningStateID
         {
             get { return this._Data.DunningStateID; }
+            set { this._Data.DunningStateID = value; }
         }
 
         public Int64 CostCenterID
         {
             get { return this._Data.OwnerPartyID; }
+            set { this._Data.OwnerPartyID = value; }
         }
 
         public Int32 State
         {
             get { return this._Data.State; }
+            set { this._Data.State = value; }
         }
 
         public string Description
         {
             get { return this._Data.Description; }
+            set { this._Data.Description = value; }
         }
 
         public Int32 PeriodDays
         {
             get { return this._Data.PeriodDays; }
+            set { this._Data.PeriodDays = value; }
         }
 
         public double Charge
         {
             get { return this._Data.Charge; }
+            set { this._Data.Charge = value; }
         }
 
         /// <summary>
         /// Requires a cost centre owner; for a state loaded with a care provider, _CostCenter is
         /// null and this throws.
         /// </summary>
+        /// <summary>
+        /// Set when the level is to be deleted on the next save to the database.
+        /// </summary>
+        public bool Deleted { get; set; }
+
         public DocumentText DocumentTexts
         {
             get { return _CostCenter.GetDocumentTextByDunningStateId(DunningStateID); }
@@ -70,6 +81,14 @@ namespace Dorrezo.Evlerio.Security
         #endregion
 
         #region Constructors
+
+        /// <summary>
+        /// An empty level, filled field by field by the data layer.
+        /// </summary>
+        public DunningState()
+            : base(0)
+        {
+        }
 
         internal DunningState(Int64 Id, DunningStateData data)
             : base(Id)

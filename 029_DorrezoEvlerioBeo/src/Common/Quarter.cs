@@ -264,6 +264,16 @@ namespace Dorrezo.Evlerio.Beo.Common
         }
 
         /// <summary>The quarter that lies the given number of quarters before this one.</summary>
+        public static bool operator >=(Quarter left, Quarter right)
+        {
+            return left.CompareTo(right) >= 0;
+        }
+
+        public static bool operator <=(Quarter left, Quarter right)
+        {
+            return left.CompareTo(right) <= 0;
+        }
+
         public static Quarter operator -(Quarter quarter, int quarters)
         {
             int index = quarter.Year * 4 + (int)quarter.QuarterIndex - 1 - quarters;

@@ -76,6 +76,10 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         public List<ScheinWithAdvice> ScheineWithAdvices { get; set; } = new List<ScheinWithAdvice>();
         public List<ErrorMessage> ErrorMessages { get; set; } = new List<ErrorMessage>();
         public List<DiagnosisCareProvider> DiagnosisCareProvider { get; set; } = new List<DiagnosisCareProvider>();
+        /// <summary>Suspected and acute diagnoses of the Scheine (private pre-accounting).</summary>
+        public List<Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Diagnosis> ScheinDiagnoses { get; set; } = new List<Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Diagnosis>();
+        /// <summary>Continuous diagnoses of the Scheine (private pre-accounting).</summary>
+        public List<Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Diagnosis> ScheinContinuousDiagnoses { get; set; } = new List<Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Diagnosis>();
 
         /// <summary>True when the run found any Schein.</summary>
         public bool hasData
@@ -141,15 +145,43 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     [Serializable]
     public class ScheinWithError
     {
+        public ScheinWithError()
+        {
+        }
+
+        public ScheinWithError(Schein schein, AccountingScheinErrorType errorType)
+        {
+            Schein = schein;
+            ErrorType = errorType;
+        }
+
         public Schein Schein { get; set; }
         public ErrorMessage Error { get; set; }
+        public AccountingScheinErrorType ErrorType { get; set; }
+    }
+
+    /// <summary>What the private accounting check found wrong with a Schein (stored as an int).</summary>
+    public enum AccountingScheinErrorType
+    {
+        None = 0
     }
 
     /// <summary>A Schein the run has an advice for.</summary>
     [Serializable]
     public class ScheinWithAdvice
     {
+        public ScheinWithAdvice()
+        {
+        }
+
+        public ScheinWithAdvice(Schein schein, string adviceMessage)
+        {
+            Schein = schein;
+            AdviceMessage = adviceMessage;
+        }
+
         public Schein Schein { get; set; }
         public ErrorMessage Error { get; set; }
+        public string AdviceMessage { get; set; }
     }
 }

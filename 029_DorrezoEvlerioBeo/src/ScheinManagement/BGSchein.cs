@@ -37,6 +37,24 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
 		/// </summary>
 		public AbrechnungsArt Abrechnungsart { get; set; } = AbrechnungsArt.AHB;
 
+		public BehandlungsArt Behandlungsart { get; set; } = BehandlungsArt.NotSet;
+		public long EmployerId { get; set; }
+		public DateTime? EmployedSince { get; set; }
+		public string EmployedAs { get; set; }
+		public string Nationality { get; set; }
+		public DateTime? DayOfAccident { get; set; }
+		public DateTime? TimeOfAccident { get; set; }
+		public DateTime? DayArrivedOn { get; set; }
+		public DateTime? TimeArrivedOn { get; set; }
+		public DateTime? StartWorkingTime { get; set; }
+		public DateTime? StopWorkingTime { get; set; }
+		public string PlaceOfAccident { get; set; }
+		public bool StaffAccident { get; set; }
+		public string ReferenceNumber { get; set; }
+		public long CareProviderId { get; set; } = -1;
+		public RechnungsStellung RechnungsStellung { get; set; } = RechnungsStellung.Rechnung;
+		public string AccountingInformation { get; set; }
+
 		public override ScheinType GetScheinType()
 		{
 			return ScheinType.BGSchein;

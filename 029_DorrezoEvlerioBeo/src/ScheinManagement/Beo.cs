@@ -67,6 +67,8 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         Communication = CommunicationSchein,
         [DisplayText("HÄVG-Schein")]
         IV = IvSchein,
+        // The data layer's name for the IV (selective contract) schein kind.
+        Ambulanteoperation = IvSchein,
     }
     /// <summary>
     /// The underlying type is byte, so every value must stay within 0 to 255. The numbers are

@@ -1,10 +1,13 @@
 using System;
-using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.ScheinManagement
 {
+    /// <summary>
+    /// Reduction mark of a private schein (stored as int in the column AbzugKennzeichen).
+    /// </summary>
     [Serializable]
-    public partial class PrivatAbzugKennzeichen
+    public enum PrivatAbzugKennzeichen
     {
+        Kein = 0
     }
 }

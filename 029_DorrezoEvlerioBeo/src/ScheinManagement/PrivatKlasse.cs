@@ -1,10 +1,13 @@
 using System;
-using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.ScheinManagement
 {
+    /// <summary>
+    /// Ward class of a private inpatient stay (stored as int in the column Klasse).
+    /// </summary>
     [Serializable]
-    public partial class PrivatKlasse
+    public enum PrivatKlasse
     {
+        Keine = 0
     }
 }

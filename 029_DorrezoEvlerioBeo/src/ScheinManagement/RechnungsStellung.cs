@@ -1,17 +1,18 @@
 using System;
-using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.ScheinManagement
 {
+    /// <summary>
+    /// Who bills a private, IGeL or BG schein (stored as int in the column Abrechnung): the
+    /// practice sends its own invoice, or a billing office (PVS) does.
+    /// </summary>
     [Serializable]
-    public partial class RechnungsStellung
+    public enum RechnungsStellung
     {
-        public static Dorrezo.Evlerio.Beo.ScheinManagement.RechnungsStellung Abdruck_und_DTA { get; set; }
-        public static Dorrezo.Evlerio.Beo.ScheinManagement.RechnungsStellung Arzt { get; set; }
-        public static object Credit { get; set; }
-        public static object Invoice { get; set; }
-        public static Dorrezo.Evlerio.Beo.ScheinManagement.RechnungsStellung Patient { get; set; }
-        public static object PVS { get; set; }
-        public Dorrezo.Evlerio.Beo.ScheinManagement.RechnungsStellung Rechnung { get; set; }
+        Rechnung = 0,
+        PVS = 1,
+        Arzt = 2,
+        Patient = 3,
+        Abdruck_und_DTA = 4
     }
 }

@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
     {
         public virtual bool Accounted { get; set; }
         public virtual System.DateTime AccountedDate { get; set; }
-        public virtual object AccountedErrorLevel { get; set; }
+        public virtual ErrorLevel AccountedErrorLevel { get; set; }
         public virtual string AccountedErrorText { get; set; }
         public virtual System.DateTime BlockDate { get; set; }
         public virtual bool Blocked { get; set; }

@@ -78,18 +78,18 @@ namespace Dorrezo.Evlerio.Dal.Analyses
                 if ((GebuehrenOrdnung)helper.GetInt32Safe("FK4121", 0) == GebuehrenOrdnung.BMAE)
                     row.BMAECount += helper.GetInt32Safe("Anzahl", 0);
 
-                // EBM and Sonstiges share one counter, and the three private fee schedules share
+                // EBM and BMÄ share one counter, and the three private fee schedules share
                 // PrivatCount. A fee schedule not listed here changes none of the counts.
                 if ((GebuehrenOrdnung)helper.GetInt32Safe("FK4121", 0) == GebuehrenOrdnung.EBM ||
-                    (GebuehrenOrdnung)helper.GetInt32Safe("FK4121", 0) == GebuehrenOrdnung.Sonstiges)
+                    (GebuehrenOrdnung)helper.GetInt32Safe("FK4121", 0) == GebuehrenOrdnung.BMAE)
                     row.EBMCount += helper.GetInt32Safe("Anzahl", 0);
 
                 if ((GebuehrenOrdnung)helper.GetInt32Safe("FK4121", 0) == GebuehrenOrdnung.EGO)
                     row.EGOCount += helper.GetInt32Safe("Anzahl", 0);
 
-                if ((GebuehrenOrdnung)helper.GetInt32Safe("FK4121", 0) == GebuehrenOrdnung.GebüHinweisPrivatabrechnung ||
-                    (GebuehrenOrdnung)helper.GetInt32Safe("FK4121", 0) == GebuehrenOrdnung.GOÄ ||
-                    (GebuehrenOrdnung)helper.GetInt32Safe("FK4121", 0) == GebuehrenOrdnung.Privatabrechnung)
+                if ((GebuehrenOrdnung)helper.GetInt32Safe("FK4121", 0) == GebuehrenOrdnung.GoaeDkgnt ||
+                    (GebuehrenOrdnung)helper.GetInt32Safe("FK4121", 0) == GebuehrenOrdnung.GOAE ||
+                    (GebuehrenOrdnung)helper.GetInt32Safe("FK4121", 0) == GebuehrenOrdnung.UvGoae)
                     row.PrivatCount += helper.GetInt32Safe("Anzahl", 0);
 
                 if ((GebuehrenOrdnung)helper.GetInt32Safe("FK4121", 0) == GebuehrenOrdnung.WELDELOR)

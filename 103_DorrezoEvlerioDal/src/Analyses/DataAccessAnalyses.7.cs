@@ -141,7 +141,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses
                                 // is still open.
                                 var obviNorDocumentData = GetOBVINORDocumentDataList(data);
 
-                                List<PatientRecordEntry> PatientRecordEntries = new List<PatientRecordEntry>();
+                                List<Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry> PatientRecordEntries = new List<Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry>();
                                 List<long> EntryIds = new List<long>();
                                 foreach (var obviNorDocument in obviNorDocumentData)
                                 {
@@ -181,11 +181,11 @@ namespace Dorrezo.Evlerio.Dal.Analyses
                                             // list. The KBV rows below are instead parsed into
                                             // recipient, doctor and group objects and are never
                                             // added to Data.
-                                            if (dataItem.DataType != ITVEeDataTypes.KBVDoctor
-                                                && dataItem.DataType != ITVEeDataTypes.KBVNetAddress
-                                                && dataItem.DataType != ITVEeDataTypes.KBVSecNetAddress
-                                                && dataItem.DataType != ITVEeDataTypes.KBVSecDoctor
-                                                && dataItem.DataType != ITVEeDataTypes.KBVProcessBGroupId)
+                                            if (dataItem.DataType != ITVEeDataTypes.RecipientDoctor
+                                                && dataItem.DataType != ITVEeDataTypes.Recipient
+                                                && dataItem.DataType != ITVEeDataTypes.SecRecipient
+                                                && dataItem.DataType != ITVEeDataTypes.SecRecipientDoctor
+                                                && dataItem.DataType != ITVEeDataTypes.RecipientGroup)
                                                 DailyListPatientContainerConsiderExistingEntities.Documents.Find(p => p.ID.Equals(dataItem.DocumentID)).Data.Add(dataItem);
                                             else
                                             {
@@ -203,12 +203,12 @@ namespace Dorrezo.Evlerio.Dal.Analyses
                                                         // only by field count: 3 fields are BSNR, address
                                                         // and description; 5 fields are IK, street, ZIP,
                                                         // city and name. Other counts are ignored.
-                                                        if (dataItem.DataType.Equals(ITVEeDataTypes.KBVNetAddress) && splittedKBVData.Length == 3)
+                                                        if (dataItem.DataType.Equals(ITVEeDataTypes.Recipient) && splittedKBVData.Length == 3)
                                                         {
                                                             var recipient = new OBVINORNetworkingSearchResult { ID = dataItem.ID, BSNR = splittedKBVData[0], Address = splittedKBVData[1], Description = splittedKBVData[2] };
                                                             DailyListPatientContainerConsiderExistingEntities.Documents.Find(p => p.ID.Equals(dataItem.DocumentID)).Recipient = recipient;
                                                         }
-                                                        else if (dataItem.DataType.Equals(ITVEeDataTypes.KBVNetAddress) && splittedKBVData.Length == 5)
+                                                        else if (dataItem.DataType.Equals(ITVEeDataTypes.Recipient) && splittedKBVData.Length == 5)
                                                         {
                                                             int tmpIK = 0;
                                                             // An IK that is not numeric becomes 0 and does not
@@ -217,7 +217,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses
                                                             var recipient = new OBVINORNetworkingSearchResult { ID = dataItem.ID, IK = tmpIK, Street = splittedKBVData[1], ZIP = splittedKBVData[2], City = splittedKBVData[3], Name = splittedKBVData[4] };
                                                             DailyListPatientContainerConsiderExistingEntities.Documents.Find(p => p.ID.Equals(dataItem.DocumentID)).Recipient = recipient;
                                                         }
-                                                        else if (dataItem.DataType.Equals(ITVEeDataTypes.KBVDoctor))
+                                                        else if (dataItem.DataType.Equals(ITVEeDataTypes.RecipientDoctor))
                                                         {
                                                             // Doctor rows are not checked for field count: one
                                                             // field throws IndexOutOfRange. The doctor is also
@@ -229,12 +229,12 @@ namespace Dorrezo.Evlerio.Dal.Analyses
                                                             DailyListPatientContainerConsiderExistingEntities.Documents.Find(p => p.ID.Equals(dataItem.DocumentID)).RecipientDoctor = recipientDoctor;
                                                             DailyListPatientContainerConsiderExistingEntities.Documents.Find(p => p.ID.Equals(dataItem.DocumentID)).Recipient.Doctors.Add(recipientDoctor);
                                                         }
-                                                        else if (dataItem.DataType.Equals(ITVEeDataTypes.KBVSecNetAddress) && splittedKBVData.Length == 3)
+                                                        else if (dataItem.DataType.Equals(ITVEeDataTypes.SecRecipient) && splittedKBVData.Length == 3)
                                                         {
                                                             var secRecipient = new OBVINORNetworkingSearchResult { ID = dataItem.ID, BSNR = splittedKBVData[0], Address = splittedKBVData[1], Description = splittedKBVData[2] };
                                                             DailyListPatientContainerConsiderExistingEntities.Documents.Find(p => p.ID.Equals(dataItem.DocumentID)).SecRecipient = secRecipient;
                                                         }
-                                                        else if (dataItem.DataType.Equals(ITVEeDataTypes.KBVSecDoctor))
+                                                        else if (dataItem.DataType.Equals(ITVEeDataTypes.SecRecipientDoctor))
                                                         {
                                                             // Same rules as KBVDoctor, but for SecRecipient: the
                                                             // KBVSecNetAddress row must come first.
@@ -242,7 +242,7 @@ namespace Dorrezo.Evlerio.Dal.Analyses
                                                             DailyListPatientContainerConsiderExistingEntities.Documents.Find(p => p.ID.Equals(dataItem.DocumentID)).SecRecipientDoctor = secRecipientDoctor;
                                                             DailyListPatientContainerConsiderExistingEntities.Documents.Find(p => p.ID.Equals(dataItem.DocumentID)).SecRecipient.Doctors.Add(secRecipientDoctor);
                                                         }
-                                                        else if (dataItem.DataType.Equals(ITVEeDataTypes.KBVProcessBGroupId) && splittedKBVData.Length == 2)
+                                                        else if (dataItem.DataType.Equals(ITVEeDataTypes.RecipientGroup) && splittedKBVData.Length == 2)
                                                         {
                                                             long tmpRecipientGroupId = 0;
                                                             // A group id that is not numeric becomes 0. Each

@@ -272,7 +272,7 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
                         substitution.Gebuehrenziffer = helper.GetStringSafe("FK5001");
                         substitution.Quittungstext = helper.GetStringSafe("Ziffertext");
                         substitution.Bewertung = helper.GetDoubleSafe("Bewertung");
-                        Bewertungseinheit bewertungseinheit = Bewertungseinheit.Taxpunkte;
+                        Bewertungseinheit bewertungseinheit = Bewertungseinheit.Punkte;
                         // The unit is read as Int64 and parsed again through its string form.
                         // Enum.TryParse succeeds for any number, even one not defined in the enum,
                         // so unknown values still get through. If parsing fails, the default set

@@ -290,8 +290,8 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
         }
         wrapper.AddInParameter("@Bedingung_Berichtspflicht", DbType.Boolean, gnr.Berichtspflicht);
         wrapper.AddInParameter("@Bedingung_Genehmigungspflicht", DbType.Boolean, gnr.Genehmigungspflicht);
-        // Unknown and Undefined both mean no sex condition, so the parameter is left out.
-        if (gnr.Geschlecht != Geschlecht.Unknown && gnr.Geschlecht != Geschlecht.Undefined)
+        // unbekannt and undefined both mean no sex condition, so the parameter is left out.
+        if (gnr.Geschlecht != Geschlecht.unbekannt && gnr.Geschlecht != Geschlecht.undefined)
           wrapper.AddInParameter("@Bedingung_GESCHLECHT_Code", DbType.String, ((int)gnr.Geschlecht).ToString());
         // Each age limit goes with its unit id only when the limit has a value.
         if (gnr.MinAlter.HasValue)

@@ -43,10 +43,10 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
 			switch (got)
 			{
 				case GOTyp.GOAE:
-					cy.Type = GebuehrenOrdnung.Goae;
+					cy.Type = GebuehrenOrdnung.GOAE;
 					break;
-				case GOTyp.EBM:
-					cy.Type = GebuehrenOrdnung.Gebef;
+				case GOTyp.BG:
+					cy.Type = GebuehrenOrdnung.UvGoae;
 					break;
 			}
 
@@ -86,12 +86,12 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
 				switch (got)
 				{
 					case GOTyp.GOAE:
-						cy.Type = GebuehrenOrdnung.Goae;
+						cy.Type = GebuehrenOrdnung.GOAE;
 						if (!h.IsDBNull("GOTyp"))
 							cy.Type = (GebuehrenOrdnung)h.GetInt32Safe("GOTyp");
 						break;
-					case GOTyp.EBM:
-						cy.Type = GebuehrenOrdnung.Gebef;
+					case GOTyp.BG:
+						cy.Type = GebuehrenOrdnung.UvGoae;
 						if (!h.IsDBNull("GOTyp"))
 							cy.Type = (GebuehrenOrdnung)h.GetInt32Safe("GOTyp");
 						break;
@@ -350,10 +350,10 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
 			switch (got)
 			{
 				case GOTyp.GOAE:
-					se.Type = GebuehrenOrdnung.Goae;
+					se.Type = GebuehrenOrdnung.GOAE;
 					break;
-				case GOTyp.EBM:
-					se.Type = GebuehrenOrdnung.Gebef;
+				case GOTyp.BG:
+					se.Type = GebuehrenOrdnung.UvGoae;
 					break;
 			}
 
@@ -445,7 +445,7 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
 			GetCyphers(lgc, dr, got);
 			if (dr.NextResult())
 			{
-				if ((gdt & GoaeDataTo.Valuations) == GoaeDataTo.Valuations)
+				if ((gdt & GoaeDataTo.Valuation) == GoaeDataTo.Valuation)
 					GetValuations(lgc, dr);
 			}
 			if (dr.NextResult())
@@ -784,8 +784,8 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
 			GoaeCypher gc = new GoaeCypher();
 
 			// Everything must at least return the cypher itself
-			if (gdt == GoaeDataTo.None) gdt = GoaeDataTo.Complete;
-			gdt |= GoaeDataTo.Cypher;
+			if (gdt == GoaeDataTo.Undefined) gdt = GoaeDataTo.Complete;
+			gdt |= GoaeDataTo.CypherData;
 
 			using (DBCommandWrapper cmd = _Context.GetStoredProcCommandWrapper("C_GOAE_GetCypher"))
 			{
@@ -870,13 +870,13 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
 				cmd.AddInParameter("GOTyp", DbType.Int32, cypher.Type);
 				cmd.AddInParameter("LeistungTyp", DbType.String, cypher.BenefitType);
 				cmd.AddInParameter("ModifyDate", DbType.DateTime, cypher.ModifyDate);
-				cmd.AddInParameter("Cypher", DbType.String, cypher.Gebuehrenziffer);
+				cmd.AddInParameter("Cypher", DbType.String, cypher.Cypher);
 				cmd.AddInParameter("ShortText", DbType.String, cypher.ShortText);
 				cmd.AddInParameter("LongText", DbType.String, cypher.LongText);
 				cmd.AddInParameter("ReportingDuty", DbType.Boolean, cypher.ReportingDuty);
-				// NotSet and All are both stored as 0, so neither can be told apart after a
+				// undefined and unbekannt are both stored as 0, so neither can be told apart after a
 				// reload.
-				if (cypher.Gender != Geschlecht.NotSet && cypher.Gender != Geschlecht.All)
+				if (cypher.Gender != Geschlecht.undefined && cypher.Gender != Geschlecht.unbekannt)
 					cmd.AddInParameter("Gender", DbType.Int32, (int)cypher.Gender);
 				else
 					cmd.AddInParameter("Gender", DbType.Int32, 0);

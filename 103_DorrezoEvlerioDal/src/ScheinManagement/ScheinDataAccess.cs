@@ -1401,7 +1401,7 @@ namespace Dorrezo.Evlerio.Dal.ScheinManagement
 
 			// The zip lookups below run only for an approved card that was never read and has no
 			// Ktab.
-			bool isKvkApprovedAndC0 = kvk.IsApproved && kvk.LastRead == null && scheinToCheck.FK4106 == Ktab.KeinKtab;
+			bool isKvkApprovedAndC0 = kvk.IsApproved && kvk.LastRead == null && scheinToCheck.FK4106 == Ktab.Kein_K_Tab;
 			if (isKvkApprovedAndC0)
 			{
 				bool addValidZipCode = false;
@@ -1522,7 +1522,7 @@ namespace Dorrezo.Evlerio.Dal.ScheinManagement
 				// Leistung rule messages.
 				try
 				{
-					leistungMessages = dataBezifferung.DoRuleCheckForSchein(new long[] { scheinToCheck.ScheinId }, RuleChecks.ALL, scheinToCheck.FK4121);
+					leistungMessages = dataBezifferung.DoRuleCheckForSchein(new long[] { scheinToCheck.ScheinId }, RuleChecks.Alle, scheinToCheck.FK4121);
 				}
 				catch (Exception ex)
 				{
@@ -2385,10 +2385,10 @@ namespace Dorrezo.Evlerio.Dal.ScheinManagement
 			schein.CareProviderSwap = drh.GetBoolean("CareProviderSwap", false);
 			schein.FollowUpExamination = drh.GetBoolean("FollowUpExamination", false);
 			schein.LANR = drh.GetString("LANR");
-			schein.AccidentAttribute = drh.GetBooleanSafe("AccidentAttribute", false);
+			schein.AccidentAttribute = drh.GetBooleanSafe("AccidentAttribute");
 			schein.RefererLANR = drh.GetString("RefererLANr");
 			schein.RefererBSNR = drh.GetString("RefererBSNR");
-			schein.PreventiveTherapy = drh.GetBooleanSafe("PreventiveTherapy", false);
+			schein.PreventiveTherapy = drh.GetBooleanSafe("PreventiveTherapy");
 			return schein;
 		}
 

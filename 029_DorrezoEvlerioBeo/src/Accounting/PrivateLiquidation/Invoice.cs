@@ -18,7 +18,7 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
         public bool Deleted { get; set; }
         public string DueText { get; set; }
         public System.DateTime? DunningDate { get; set; }
-        public object DunningState { get; set; }
+        public Dorrezo.Evlerio.Security.DunningState DunningState { get; set; } = new Dorrezo.Evlerio.Security.DunningState();
         public string DunningStateDescription { get; set; }
         public long DunningStateID { get; set; }
         public string EndText { get; set; }

@@ -6,6 +6,6 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
     [Serializable]
     public partial class InvoiceDunningList : Invoice
     {
-        public object NextDunningState { get; set; }
+        public Dorrezo.Evlerio.Security.DunningState NextDunningState { get; set; } = new Dorrezo.Evlerio.Security.DunningState();
     }
 }

@@ -6,9 +6,9 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
     [Serializable]
     public partial class PVSDataRequest
     {
-        public void AddInvoiceId(long p0) { throw new NotImplementedException(); }
+        public void AddInvoiceId(long invoiceId) { InvoiceIds.Add(invoiceId); }
         public string FileName { get; set; }
-        public object InvoiceIds { get; set; }
+        public List<long> InvoiceIds { get; set; } = new List<long>();
         public string MemberShipNo { get; set; }
         public string VolumeName { get; set; }
     }

@@ -6,6 +6,15 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
     [Serializable]
     public partial class HGNCAngabe
     {
+        public HGNCAngabe()
+        {
+        }
+
+        public HGNCAngabe(string genSymbol)
+        {
+            GenSymbol = genSymbol;
+        }
+
         public string ArtDerErkrankung { get; set; }
         public string GenName { get; set; }
         public string GenSymbol { get; set; }

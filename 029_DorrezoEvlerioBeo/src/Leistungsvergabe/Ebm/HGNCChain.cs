@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
     {
         public int ChainID { get; set; }
         public string ChainName { get; set; }
-        public System.Collections.Generic.List<object> HGNCCodes { get; set; }
+        public System.Collections.Generic.List<string> HGNCCodes { get; set; }
         public bool IsCustomList { get; set; }
     }
 }

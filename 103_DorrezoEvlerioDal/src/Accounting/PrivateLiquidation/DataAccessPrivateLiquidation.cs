@@ -20,6 +20,7 @@ using Dorrezo.Common;
 using Dorrezo.Common.Data;
 using Dorrezo.Common.DataContainer;
 using DunningState = Dorrezo.Evlerio.Security.DunningState;
+using Diagnosis = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Diagnosis;
 
 namespace Dorrezo.Evlerio.Dal.Accounting.PrivateLiquidation
 {
@@ -437,7 +438,7 @@ namespace Dorrezo.Evlerio.Dal.Accounting.PrivateLiquidation
             while (reader.Read())
             {
                 ErrorMessage em = new ErrorMessage();
-                dab.SetErrorMessageProperties(reader, em, GebuehrenOrdnung.DynGebuehrend);
+                dab.SetErrorMessageProperties(reader, em, GebuehrenOrdnung.GOAE);
                 lem.Add(em);
             }
         }
@@ -486,7 +487,7 @@ namespace Dorrezo.Evlerio.Dal.Accounting.PrivateLiquidation
                 // Each Schein is created as the subtype matching its ScheinType. The later detail
                 // result sets find their Schein by type together with ScheinDetailId.
                 if (drh.GetInt32("ScheinType") == (int)Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType.Privat) sch = new PrivatSchein();
-                else if (drh.GetInt32("ScheinType") == (int)Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType.IGEL) sch = new IGELSchein();
+                else if (drh.GetInt32("ScheinType") == (int)Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType.IGel) sch = new IGELSchein();
                 else if (drh.GetInt32("ScheinType") == (int)Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType.BG) sch = new BGSchein();
                 scheinDataAccess.SetScheinParameter(sch, drh);
                 scheine.Add(sch);
@@ -599,7 +600,7 @@ namespace Dorrezo.Evlerio.Dal.Accounting.PrivateLiquidation
         {
             for (int i = 0; i < scheine.Count; i++)
             {
-                if (scheine[i].ScheinDetailId == id && scheine[i].ScheinType == ScheinType.IGEL) return (scheine[i] as IGELSchein);
+                if (scheine[i].ScheinDetailId == id && scheine[i].ScheinType == ScheinType.IGel) return (scheine[i] as IGELSchein);
             }
             IGELSchein i1 = new IGELSchein();
             scheine.Add(i1);
@@ -1336,7 +1337,7 @@ namespace Dorrezo.Evlerio.Dal.Accounting.PrivateLiquidation
                     if (adcr.InvoiceAccountingType.Equals(InvoiceAccountingType.Patient)) r = Dorrezo.Evlerio.Beo.ScheinManagement.RechnungsStellung.Patient;
                     wrapper.AddInParameter("RechnungsStellung", DbType.Int32, r);
                 }
-                if (adcr.VertragsArt != MedientIstAbrechnungsart.UNKNOWN) wrapper.AddInParameter("VertragsArt", DbType.Int32, adcr.VertragsArt);
+                if (adcr.VertragsArt != VertragsartPrivat.Alle) wrapper.AddInParameter("VertragsArt", DbType.Int32, adcr.VertragsArt);
                 // The IDs are sent as XML attributes. For example, {3,7} becomes
                 // <Leistungen><Leistung LeistungId="3"/><Leistung LeistungId="7"/></Leistungen>.
                 if (adcr.LeistungIds.Count > 0) wrapper.AddInParameter("Leistungen", DbType.Xml, SimpleXmlSerializer.SerializeAsAttribute(adcr.LeistungIds.ToArray(), "Leistungen", "Leistung", "LeistungId"));
@@ -1415,7 +1416,7 @@ namespace Dorrezo.Evlerio.Dal.Accounting.PrivateLiquidation
                     {
                         Dorrezo.Evlerio.Beo.Accounting.AccountingPatientFlagAdviceRequest aReq = new Dorrezo.Evlerio.Beo.Accounting.AccountingPatientFlagAdviceRequest();
                         aReq.CostCenterId = adcr.CostCenterId;
-                        aReq.Mode = Dorrezo.Evlerio.Security.AccountingMode.PrivateLiquidation;
+                        aReq.Mode = Dorrezo.Evlerio.Security.AccountingMode.Privat;
                         aReq.From = adcr.From;
                         aReq.Until = adcr.Until;
 
@@ -1462,7 +1463,7 @@ namespace Dorrezo.Evlerio.Dal.Accounting.PrivateLiquidation
                     if (adcr.InvoiceAccountingType.Equals(InvoiceAccountingType.Patient)) r = Dorrezo.Evlerio.Beo.ScheinManagement.RechnungsStellung.Patient;
                     wrapper.AddInParameter("RechnungsStellung", DbType.Int32, r);
                 }
-                if (adcr.VertragsArt != MedientIstAbrechnungsart.UNKNOWN) wrapper.AddInParameter("VertragsArt", DbType.Int32, adcr.VertragsArt);
+                if (adcr.VertragsArt != VertragsartPrivat.Alle) wrapper.AddInParameter("VertragsArt", DbType.Int32, adcr.VertragsArt);
                 if (!string.IsNullOrEmpty(adcr.PatientName)) wrapper.AddInParameter("PatientName", DbType.String, adcr.PatientName);
                 long i = 0;
                 if (!adcr.SearchForPEDVNumber && long.TryParse(adcr.PatientNumber, out i))
@@ -1584,7 +1585,7 @@ namespace Dorrezo.Evlerio.Dal.Accounting.PrivateLiquidation
         public Dorrezo.Evlerio.Beo.HausarztPlus.AccountingState GoaeGetAccountingStateForLeistung(long leistungID)
         {
             //default: noch nicht abgerechnet
-            Dorrezo.Evlerio.Beo.HausarztPlus.AccountingState accountingstate = Dorrezo.Evlerio.Beo.HausarztPlus.AccountingState.NotAccounted;
+            Dorrezo.Evlerio.Beo.HausarztPlus.AccountingState accountingstate = Dorrezo.Evlerio.Beo.HausarztPlus.AccountingState.Unaccounted;
 
             // IDs of zero or below return NotAccounted without a database call.
             if (leistungID > 0)
@@ -1601,7 +1602,7 @@ namespace Dorrezo.Evlerio.Dal.Accounting.PrivateLiquidation
                             long result = Convert.ToInt64(ret, CultureInfo.InvariantCulture);
                             // Any positive scalar counts as accounted. Zero, NULL or no row leaves
                             // NotAccounted.
-                            if (result > 0) accountingstate = Dorrezo.Evlerio.Beo.HausarztPlus.AccountingState.WasAccounted;
+                            if (result > 0) accountingstate = Dorrezo.Evlerio.Beo.HausarztPlus.AccountingState.Accounted;
                         }
                     }
                 }
