@@ -12,7 +12,7 @@ namespace Dorrezo.Evlerio.Beo.Analyses
         public bool? BOOL1 { get; set; }
         public int CareProviderId { get; set; }
         public long CostCenterId { get; set; }
-        public object EntryType { get; set; }
+        public Dorrezo.Evlerio.Beo.Phr.EntryType EntryType { get; set; }
         public long FilterId { get; set; }
         public System.DateTime? From { get; set; }
         public object Id { get; set; }
@@ -24,7 +24,7 @@ namespace Dorrezo.Evlerio.Beo.Analyses
         public static int NumberOfMonthStatic { get; set; }
         public int PatientId { get; set; }
         public object PatientMembershipID { get; set; }
-        public object SystemEntryType { get; set; }
+        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType? SystemEntryType { get; set; }
         public System.DateTime? Until { get; set; }
         public int UserId { get; set; }
     }

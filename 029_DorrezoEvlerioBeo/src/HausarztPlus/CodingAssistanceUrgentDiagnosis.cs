@@ -7,7 +7,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     public partial class CodingAssistanceUrgentDiagnosis
     {
         public System.Collections.Generic.List<CodingAssistanceChronicDiagnosis> ChronicDiagnoses { get; set; }
-        public object DiagnosisCode { get; set; }
+        public long ID { get; set; }
+        public string DiagnosisCode { get; set; }
         public string Position4 { get; set; }
         public string Position5 { get; set; }
     }

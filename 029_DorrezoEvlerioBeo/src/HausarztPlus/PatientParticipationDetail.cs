@@ -37,5 +37,6 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         public string SpecimenCopy { get; set; }
         public int SpecimenCopyHandedOver { get; set; }
         public PatientParticipation Participation { get; set; }
+        public string PatientBirthdate { get; set; }
     }
 }

@@ -6,15 +6,15 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     [Serializable]
     public partial class PatientParticipationDetailRequest
     {
-        public object Active { get; set; }
-        public object Cancelled { get; set; }
-        public object CareProviderID { get; set; }
-        public object CostCenterId { get; set; }
-        public object Declined { get; set; }
-        public object EndDate { get; set; }
-        public object IdentifyingName { get; set; }
-        public object PhysicianAlternationRequested { get; set; }
-        public object Requested { get; set; }
-        public object StartDate { get; set; }
+        public bool Active { get; set; }
+        public bool Cancelled { get; set; }
+        public long CareProviderID { get; set; }
+        public long CostCenterId { get; set; }
+        public bool Declined { get; set; }
+        public DateTime? EndDate { get; set; }
+        public string IdentifyingName { get; set; }
+        public bool PhysicianAlternationRequested { get; set; }
+        public bool Requested { get; set; }
+        public DateTime StartDate { get; set; }
     }
 }

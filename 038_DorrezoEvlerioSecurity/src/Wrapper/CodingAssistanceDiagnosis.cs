@@ -10,7 +10,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         public string Code { get; set; }
         public string Description { get; set; }
         public string Localisation { get; set; }
-        public object MainDiagnosisCode { get; set; }
+        public string MainDiagnosisCode { get; set; }
+        public string MainDiagnosisName { get; set; }
         public string Sureness { get; set; }
     }
 }

@@ -620,7 +620,7 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
                     // order by name and transfer id.
                     switch (accounts[accountID].Content)
                     {
-                        case AccountContent.Financial:
+                        case AccountContent.Leistungen:
                             long accountEntryID = drh.GetInt64("accountEntryID", -1);
                             if (accountEntryID == -1)
                             {
@@ -655,13 +655,13 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
                             }
 
                             break;
-                        case AccountContent.Order:
+                        case AccountContent.Verordnungen:
                             {
                                 try
                                 {
                                     AccountEntry entry = new AccountEntry();
                                     entry.AccountID = accountID;
-                                    entry.AccountingType = AccountingType.Testdata;
+                                    entry.AccountingType = AccountingType.TestRun;
                                     entry.Helper = new AccountEntryHelper();
                                     entry.Helper.LeistungsText = "Verordnungsdaten: " +  drh.GetStringSafe("accountName") + ", " + drh.GetStringSafe("transferID");
                                     entry.Helper.LeistungDate = drh.GetDateTimeSafe("shippingDate");
@@ -774,7 +774,7 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
                         if (leistungen.ContainsKey(entry.LeistungID) && contracts.ContainsKey(account.IdentifyingContractName))
                         {
                             Leistung leistung = leistungen[entry.LeistungID];
-                            IntegratedCareContract contract = contracts[account.IdentifyingContractName];
+                            IntegratedCareContract cachedContract = contracts[account.IdentifyingContractName];
 
                             if (scheine.ContainsKey(leistung.ScheinId))
                             {
@@ -785,7 +785,7 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
                                     Patient patient = patients[schein.PatientId];
 
                                     entry.Helper.BirthDate = patient.FormattedBirthDate;
-                                    entry.Helper.ContractName = contract != null ? contract.Name : string.Empty;
+                                    entry.Helper.ContractName = cachedContract != null ? cachedContract.Name : string.Empty;
                                     entry.Helper.InsuranceHolderName = kvk.KVName;
                                     entry.Helper.LeistungDate = leistung.Date;
                                     entry.Helper.LeistungsText = leistung.Leistungstext;
@@ -1168,7 +1168,7 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
             DataReaderHelper drh = new DataReaderHelper(reader);
             while (reader.Read())
             {
-                diagnoses.Add(accessScheinDiagnose.GetScheinDiagnosisByData(drh, true));
+                diagnoses.Add(accessScheinDiagnose.GetScheinDiagnosisByData(drh, true, 0));
             }
         }
 
@@ -1176,12 +1176,13 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
         {
             for (int i = 0; i < response.Scheine.Count; i++)
             {
-                if (response.Scheine[i].PatientParticipation != null)
+                IvSchein ivSchein = response.Scheine[i] as IvSchein;
+                if (ivSchein != null && ivSchein.PatientParticipation != null)
                 {
-                    PatientParticipation patPart = GetPatientParticipation(response.Scheine[i].PatientParticipation.PatientParticipationId, response);
+                    PatientParticipation patPart = GetPatientParticipation(ivSchein.PatientParticipation.PatientParticipationId, response);
                     if (patPart != null)
                     {
-                        response.Scheine[i].PatientParticipation = patPart;
+                        ivSchein.PatientParticipation = patPart;
                     }
                 }
             }
@@ -1323,7 +1324,7 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
 
         }
 
-        private void ExtractIvScheine(IDataReader reader, ScheinDataAccess scheinDataAccess, List<IvSchein> scheine)
+        private void ExtractIvScheine(IDataReader reader, ScheinDataAccess scheinDataAccess, List<Schein> scheine)
         {
             DataReaderHelper drh = new DataReaderHelper(reader);
 
@@ -1339,12 +1340,12 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
             }
         }
 
-        private IvSchein GetIvScheinById(List<IvSchein> scheine, long id)
+        private IvSchein GetIvScheinById(List<Schein> scheine, long id)
         {
             for (int i = 0; i < scheine.Count; i++)
             {
                 if (scheine[i].ScheinDetailId == id)
-                    return scheine[i];
+                    return (IvSchein)scheine[i];
             }
 
             IvSchein newIvSchein = new IvSchein();
@@ -1352,7 +1353,7 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
             return newIvSchein;
         }
 
-        private void ExtractScheine(IDataReader reader, ScheinDataAccess scheinDataAccess, List<IvSchein> scheine)
+        private void ExtractScheine(IDataReader reader, ScheinDataAccess scheinDataAccess, List<Schein> scheine)
         {
             DataReaderHelper drh = new DataReaderHelper(reader);
 
@@ -1747,7 +1748,7 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
                     }
 
                     // only cache audit results which have an error
-                   if (r.ErrorType != AuditErrorType.Success)
+                   if (r.ErrorType != AuditErrorType.None)
                     {
                         erroneousResultsBySchein[r.ScheinID].Add(r);
                     }

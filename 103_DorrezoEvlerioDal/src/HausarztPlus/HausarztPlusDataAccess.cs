@@ -660,12 +660,12 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
                     break;
             }
 
-            // The entry is always created with status NotParticipating, whatever the
+            // The entry is always created with status None, whatever the
             // participation's actual state.
             ContractRecordEntryDetail entry = new ContractRecordEntryDetail(
                 participationId,
                 contract != null ? contract.ContractName : string.Empty,
-                ParticipationStatus.NotParticipating,
+                ParticipationStatus.None,
                 participationType)
             {
                 SystemEntryType = systemEntryType,
@@ -1416,7 +1416,7 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
                     while (codes.Read())
                     {
                         var helper = new DataReaderHelper(codes);
-                        var diagnosis = new CodingAssistanceChronicDiagnosis()
+                        var chronicDiagnosis = new CodingAssistanceChronicDiagnosis()
                         {
                             ID = helper.GetInt64("ConditionAfterDiagnosisZ_ChronicId"),
                             UDID = helper.GetInt64("ConditionAfterDiagnosisZId"),
@@ -1424,7 +1424,7 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
                             Position4 = helper.GetString("Position4", string.Empty),
                             Position5 = helper.GetString("Position5", string.Empty)
                         };
-                        result.ChronicDiagnoses.Add(diagnosis);
+                        result.ChronicDiagnoses.Add(chronicDiagnosis);
                     }
                 }
             }
