@@ -3,7 +3,7 @@ using System;
 namespace Dorrezo.Evlerio.Beo.ScheinManagement
 {
     /// <summary>
-    /// Kostenträger-Abrechnungsbereich (KTAB, FK 4106) of a Schein, stored as its code 00-09. The
+    /// Kostenträger-Abrechnungsbereich (KTAB, FK 4106) of a Schein, stored as its code (00-09, 15). The
     /// callers name the codes in several ways; each name stands for its code.
     /// </summary>
     [Serializable]
@@ -35,6 +35,8 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         K_Tab_8 = 8,
         Asylbewerberleistungsgesetz = K_Tab_8,
         /// <summary>09: Schwangerschaftsabbrüche</summary>
-        K_Tab_9 = 9
+        K_Tab_9 = 9,
+        /// <summary>15: eDMP; the SDKV lookup adds it for quarters from 2019 on</summary>
+        EdmpKtab = 15
     }
 }

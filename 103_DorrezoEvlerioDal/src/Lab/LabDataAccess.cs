@@ -3055,7 +3055,7 @@ namespace Dorrezo.Evlerio.Dal.Lab
                         // Privatrezept/Sonstige bzw. Individualvertrag
                         if ("P" == pFinding.Abrechnungstyp || "I" == pFinding.Abrechnungstyp)
                         {
-                            if (ScheinType.Privatrezept == schein.ScheinType)
+                            if (ScheinType.PrivatRezept == schein.ScheinType)
                             {
                                 // Schein muss noch nicht abgerechnet worden sein
                                 if (false == schein.Accounted)
