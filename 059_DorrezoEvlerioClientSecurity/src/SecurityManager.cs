@@ -35,10 +35,12 @@ namespace Dorrezo.Evlerio.Client.Security
             else {
                 var principal = new DorrezoPrincipal(new DorrezoIdentity(user));
                 Thread.CurrentPrincipal = principal;
-                // SetThreadPrincipal can be called only once per AppDomain and throws if a default
-                // principal is already set, so a second pass through this branch with a
-                // non-Dorrezo thread principal would fail.
-                AppDomain.CurrentDomain.SetThreadPrincipal(principal);
+                // SetThreadPrincipal can be called only once per AppDomain. Mono already fixes the
+                // domain's default principal at the first read of Thread.CurrentPrincipal (the
+                // licence check reads the current user before the modules load); this thread's
+                // principal is set above either way.
+                try { AppDomain.CurrentDomain.SetThreadPrincipal(principal); }
+                catch (System.Security.Policy.PolicyException) { }
             }
         }
     }

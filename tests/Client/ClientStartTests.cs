@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Dorrezo.Common;
+using Dorrezo.Common.Modules.Configuration;
+using Dorrezo.Common.Services;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Client.Common;
+using Dorrezo.Evlerio.Client.Dialogs;
+using Dorrezo.Evlerio.Client.Layouts;
+using Dorrezo.Evlerio.Module.General;
+using Dorrezo.Evlerio.Security;
+using Dorrezo.Evlerio.Services.PropertyService.Common;
+using Dorrezo.Evlerio.Tests.Security;
+using Dorrezo.Evlerio.Tests.ServiceHost;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.Client
+{
+    /// <summary>
+    /// The client's start after the login and the licence check (AppRuntime.Initialize from the
+    /// main window on): the modules of the program's list load in their order and build the
+    /// main window's ribbon.
+    /// </summary>
+    public class ClientStartTests : IClassFixture<HostFixture>
+    {
+        private const BindingFlags Static = BindingFlags.Static | BindingFlags.NonPublic;
+
+        public ClientStartTests(HostFixture host)
+        {
+            SecurityServiceTests.AddTestUser();
+            IPropertyContainer server = AppRuntime.PropertyService.GetPropertyContainer(0, UncPathHelper.BuildFisUncPath("System/Server"), false);
+            server.SetProperty("PortNo", host.Port.ToString());
+            AppRuntime.PropertyService.SaveProperties(server);
+            ServiceManager.AddServiceFactory(new StaticChannelFactory(typeof(IAccessControlStorage), new Dorrezo.Evlerio.Security.Security()));
+        }
+
+        [Fact]
+        public void TheModulesLoadInTheirOrderAndBuildTheMainWindowsRibbon()
+        {
+            using (LoginDialog login = new LoginDialog(null))
+                Assert.True(login.TryLogin("anna", "geheim"));
+
+            // The licence check: the test user's organisation has no key, so the setup's default.
+            AppClientType clientType = (AppClientType) typeof(AppRuntime).GetMethod("GetClientType", Static)
+                .Invoke(null, new object[] { AppClientType.Demo });
+            Assert.Equal(AppClientType.Demo, clientType);
+            typeof(AppRuntime).GetField("_FeatureProvider", Static).SetValue(null, new AppFeatureProvider(clientType, null, null));
+            VersionContentManager content = new VersionContentManager(clientType);
+            typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, content);
+            TabbedLayoutManager layout = new TabbedLayoutManager();
+            typeof(AppRuntime).GetField("_LayoutManager", Static).SetValue(null, layout);
+            Form mainWindow = layout.CreateMainWindow();
+            content.InitializeMainForm(mainWindow);
+
+            ModulesConfigurationSection section = ReadModuleList();
+            List<string> names = section.Modules.Cast<ModuleElement>().Select(m => m.Name).ToList();
+
+            // A module that fails shows the modal error dialog; close it so the test can't hang.
+            List<string> errorDialogs = new List<string>();
+            using (Timer closer = new Timer { Interval = 200 })
+            {
+                closer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        UnhandledExceptionDialog error = open as UnhandledExceptionDialog;
+                        errorDialogs.Add(error != null && error.DisplayedException != null ? error.DisplayedException.ToString() : open.Text);
+                        open.Close();
+                    }
+                };
+                closer.Start();
+                try
+                {
+                    Dictionary<string, ModuleLoadState> states = AppRuntime.LoadModules(section);
+                    Assert.Equal(names, states.Keys.ToList());
+                    Assert.Empty(errorDialogs);
+                    Assert.All(states, s => Assert.True(s.Value == ModuleLoadState.ModuleLoaded, s.Key + ": " + s.Value));
+
+                    RibbonTab main = ((TabbedMainForm) mainWindow).ToolbarManager.Ribbon.Tabs.FirstOrDefault(t => t.Key == "ribbon.main");
+                    Assert.NotNull(main);
+                    Assert.Equal(Dorrezo.Evlerio.Module.General.SR.RibbonLogin, main.Caption);
+                }
+                finally
+                {
+                    closer.Stop();
+                    layout.Dispose();
+                    typeof(AppRuntime).GetField("_LayoutManager", Static).SetValue(null, null);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The dorrezo.modules section of the program's configuration (065's App.config).
+        /// </summary>
+        private static ModulesConfigurationSection ReadModuleList()
+        {
+            XmlDocument config = new XmlDocument();
+            config.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EvlerioLight.exe.config"));
+            ModulesConfigurationSection section = new ModulesConfigurationSection();
+            using (XmlReader reader = new XmlNodeReader(config.SelectSingleNode("/configuration/dorrezo.modules")))
+            {
+                reader.MoveToContent();
+                typeof(System.Configuration.ConfigurationSection).GetMethod("DeserializeSection", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(section, new object[] { reader });
+            }
+            return section;
+        }
+    }
+}
