@@ -85,6 +85,12 @@ namespace Dorrezo.Evlerio.Tests.Client
                     RibbonTab main = ((TabbedMainForm) mainWindow).ToolbarManager.Ribbon.Tabs.FirstOrDefault(t => t.Key == "ribbon.main");
                     Assert.NotNull(main);
                     Assert.Equal(Dorrezo.Evlerio.Module.General.SR.RibbonLogin, main.Caption);
+
+                    // What AppRuntime.Run then shows: the main window with that ribbon.
+                    mainWindow.Show();
+                    Application.DoEvents();
+                    Assert.True(mainWindow.Visible);
+                    Assert.Empty(errorDialogs);
                 }
                 finally
                 {

@@ -273,13 +273,32 @@ namespace Dorrezo.Evlerio.Client
         [DllImport("user32.dll", EntryPoint = "GetDlgItem")]
         internal static extern IntPtr GetLannetorItem(IntPtr hWnd, int id);
 
-        [DllImport("user32.dll")]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        internal static extern bool GetWindowPlacement(IntPtr hWnd, ref WINDOWPLACEMENT placement);
+        // The window placement of a form (GetWindowPlacement/SetWindowPlacement), read and applied
+        // through Windows Forms, so it also runs where there is no user32 (Mono): the normal bounds
+        // and the show state (SW_SHOWMINIMIZED 2, SW_SHOWMAXIMIZED 3, else normal).
+        internal static bool GetWindowPlacement(IntPtr hWnd, ref WINDOWPLACEMENT placement)
+        {
+            System.Windows.Forms.Form form = System.Windows.Forms.Control.FromHandle(hWnd) as System.Windows.Forms.Form;
+            if (form == null)
+                return false;
+            Rectangle bounds = form.WindowState == System.Windows.Forms.FormWindowState.Normal ? form.Bounds : form.RestoreBounds;
+            placement.rcNormalPosition = new SERIALIZABLE_RECT { left = bounds.Left, top = bounds.Top, right = bounds.Right, bottom = bounds.Bottom };
+            placement.showCmd = form.WindowState == System.Windows.Forms.FormWindowState.Maximized ? 3u
+                : form.WindowState == System.Windows.Forms.FormWindowState.Minimized ? 2u : 1u;
+            return true;
+        }
 
-        [DllImport("user32.dll")]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        internal static extern bool SetWindowPlacement(IntPtr hWnd, ref WINDOWPLACEMENT placement);
+        internal static bool SetWindowPlacement(IntPtr hWnd, ref WINDOWPLACEMENT placement)
+        {
+            System.Windows.Forms.Form form = System.Windows.Forms.Control.FromHandle(hWnd) as System.Windows.Forms.Form;
+            if (form == null)
+                return false;
+            SERIALIZABLE_RECT r = placement.rcNormalPosition;
+            form.Bounds = Rectangle.FromLTRB(r.left, r.top, r.right, r.bottom);
+            form.WindowState = placement.showCmd == 3 ? System.Windows.Forms.FormWindowState.Maximized
+                : placement.showCmd == 2 ? System.Windows.Forms.FormWindowState.Minimized : System.Windows.Forms.FormWindowState.Normal;
+            return true;
+        }
 
         [DllImport("user32.dll")]
         [return: MarshalAs(UnmanagedType.Bool)]
