@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using System.Drawing;
 
 namespace Dorrezo.Common.Util
@@ -16,10 +15,6 @@ namespace Dorrezo.Common.Util
 	/// </summary>
 	public class ScreenSettings
 	{
-		//nur als Konstanten
-		private static readonly int LOGPIXELSX = 88;
-		private static readonly int LOGPIXELSY = 90;
-
 		/// <summary>
 		/// Gibt Auskunft zu dem höchstem eingestellten Skalierungsfaktor des Windows Systems.
         /// Dies ist nicht immer Identisch mit der Skalierung aller Ausgabegeräte.
@@ -38,7 +33,7 @@ namespace Dorrezo.Common.Util
 		{
 			Point res = new Point();
 
-			// The screen's resolution through GDI+ (the same as the screen DC's LOGPIXELSX/Y), which
+			// The screen's resolution through GDI+ (the same as the screen DC's pixels per inch), which
 			// also answers where there is no user32 (Mono).
 			using (Graphics screen = Graphics.FromHwnd(IntPtr.Zero))
 			{
@@ -111,15 +106,5 @@ namespace Dorrezo.Common.Util
 			Point dpi = GetSystemDpi();
 			return direction == MeasureDirection.Horizontal ? dpi.X : dpi.Y;
 		}
-
-		//Kommandos aus dem Unmanaged WIN Bereich:
-		[DllImport("User32.dll")]
-		private static extern IntPtr GetDC(IntPtr hWnd);
-
-		[DllImport("gdi32.dll")]
-		private static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
-
-		[DllImport("User32.dll")]
-		private static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
 	}
 }
