@@ -33,11 +33,7 @@ namespace Dorrezo.Evlerio.Tests.Client
 
         public ClientStartTests(HostFixture host)
         {
-            SecurityServiceTests.AddTestUser();
-            IPropertyContainer server = AppRuntime.PropertyService.GetPropertyContainer(0, UncPathHelper.BuildFisUncPath("System/Server"), false);
-            server.SetProperty("PortNo", host.Port.ToString());
-            AppRuntime.PropertyService.SaveProperties(server);
-            ServiceManager.AddServiceFactory(new StaticChannelFactory(typeof(IAccessControlStorage), new Dorrezo.Evlerio.Security.Security()));
+            LoginTests.ConnectClientToHost(host);
         }
 
         [Fact]

@@ -17,6 +17,12 @@ namespace Dorrezo.Evlerio.Tests.Client
     {
         public LoginTests(HostFixture host)
         {
+            ConnectClientToHost(host);
+        }
+
+        /// <summary>The test user, the host's port in the client's property store, the Security proxy registered.</summary>
+        internal static void ConnectClientToHost(HostFixture host)
+        {
             SecurityServiceTests.AddTestUser();
             IPropertyContainer server = AppRuntime.PropertyService.GetPropertyContainer(0, UncPathHelper.BuildFisUncPath("System/Server"), false);
             server.SetProperty("PortNo", host.Port.ToString());

@@ -27,7 +27,7 @@ namespace Dorrezo.Evlerio.Tests.Security
                 Run(context, "INSERT INTO SecOrganisation (Name, Token, Street, Postcode, City) VALUES ('Testpraxis', 'TESTORG', 'Hauptstr. 1', '10115', 'Berlin')");
                 // The password as the client sends it: MD5 hex of "geheim".
                 Run(context, "INSERT INTO SecUser (OrganisationID, Name, Password, Token, FirstName, LastName) " +
-                    "SELECT PartyID, 'anna', '" + AppRuntimeHash("geheim") + "', 'TST1', 'Anna', 'Test' FROM SecOrganisation WHERE Token = 'TESTORG'");
+                    "SELECT PartyID, 'anna', '" + AppRuntime.HashPassword("geheim") + "', 'TST1', 'Anna', 'Test' FROM SecOrganisation WHERE Token = 'TESTORG'");
             }
         }
 
@@ -43,14 +43,6 @@ namespace Dorrezo.Evlerio.Tests.Security
             SoapHeaderException refused = Assert.Throws<SoapHeaderException>(
                 () => _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security").GetWorld());
             Assert.Equal("FailedAuthentication", refused.Code.Name);
-        }
-
-        private static string AppRuntimeHash(string password)
-        {
-            System.Text.StringBuilder hash = new System.Text.StringBuilder();
-            foreach (byte b in System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes(password)))
-                hash.Append(b.ToString("x2"));
-            return hash.ToString();
         }
 
         private static void Run(DbContext context, string sql)
