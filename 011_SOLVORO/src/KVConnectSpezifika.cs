@@ -6,7 +6,7 @@ using System;
 /// HasFlag.
 /// </summary>
 [System.FlagsAttribute()]
-public enum KVConnectSpezifika : int
+public enum KVConnectSpezifika : long
 {
     
     /// <summary>
@@ -58,4 +58,46 @@ public enum KVConnectSpezifika : int
     AnnahmeDepression = 131072,
     
     AnnahmeRueckenschmerz = 262144,
+    
+    /// <summary>
+    /// Functions ("Fkt 1" to "Fkt 10") and the insurer groups (keys "01" to "09") a data
+    /// acceptance point declares; from bit 2^19 on, past an int, hence the long underlying type.
+    /// </summary>
+    Funktion1 = 524288,
+    
+    Funktion2 = 1048576,
+    
+    Funktion3 = 2097152,
+    
+    Funktion4 = 4194304,
+    
+    Funktion5 = 8388608,
+    
+    Funktion6 = 16777216,
+    
+    Funktion7 = 33554432,
+    
+    Funktion8 = 67108864,
+    
+    Funktion9 = 134217728,
+    
+    Funktion10 = 268435456,
+    
+    PKV = 536870912,
+    
+    BKK = 1073741824,
+    
+    IKK = 2147483648,
+    
+    KNAPPSCHAFT = 4294967296,
+    
+    VALRODEX_PLUS = 8589934592,
+    
+    BKV = 17179869184,
+    
+    IV = 34359738368,
+    
+    SBS = 68719476736,
+    
+    AOKUNABHAENGIG = 137438953472,
 }

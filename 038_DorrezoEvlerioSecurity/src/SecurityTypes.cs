@@ -19,6 +19,8 @@ namespace Dorrezo.Evlerio.Security {
         None = 6,
         /// <summary>The filter default: no accounting kind chosen (the same as None).</summary>
         NONE = None,
+        /// <summary>The prescription service's name for entries that are not accounted (the same as None).</summary>
+        NotAccounted = None,
         /// <summary>A record entry accounted to the practice's billing professional.</summary>
         BillingProfessional = 7,
         /// <summary>Entries accounted to the selected care provider (GDT entries written for it).</summary>

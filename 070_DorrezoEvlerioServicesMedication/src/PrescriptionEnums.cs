@@ -60,8 +60,18 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         AuxiliaryID,
         TakingplanWhenNecessaryAdvice,
         TakingplanReasonForIntake,
-        DiGACacheTimeStamp
-
+        DiGACacheTimeStamp,
+        // Keys the prescription service and its data provider store as well.
+        CreateTakingPlan,
+        PhysicianCode,
+        PhysicianName,
+        MedicationStatus,
+        PackageID,
+        DiGAID,
+        // The data provider's names for keys above (aliases; they take no number of their own).
+        TakingInstruction = TakingPlan,
+        Amount = PackageAmount,
+        PatientContext = PrescriptionContext
     }
     /// <summary>
     /// Members after Categorized are not prescriptions; range checks over prescription kinds must
@@ -75,7 +85,10 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         Emergency,
         Categorized, // == Kat. Prescription
         // things after this point are not prescriptions
-        Takingplan
+        Takingplan,
+        // The prescription service's names for medicament prescriptions (aliases of Prescription).
+        Medicament = Prescription,
+        Medication = Prescription
     }
 
     /// <summary>
@@ -96,6 +109,9 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         Barmer,
         Hzv,
         VALRODEX_BW,
+        AfternoonHelp,
+        /// <summary>No special contract context (alias of None).</summary>
+        Normal = None
     }
 
     /// <summary>
@@ -148,8 +164,10 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         /// Stored numbers are fixed by the explicit values, so a new member needs a new number.
         /// </summary>
         AuxiliaryFreetext=5,//maps to Hilfsmittel aus freitext, if used within rekord its a broken auxilairy mapping with falsy transformation 
-        DiGA =7
-        
+        DiGA =7,
+        /// <summary>The service's names: a package of no known type, and a DiGA prescription.</summary>
+        Undefined = None,
+        DiGAPrescription = DiGA
     }
 
     /// <summary>
@@ -172,6 +190,9 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         Male,
         Female,
         Undefined,
-        Divers
+        Divers,
+        /// <summary>Gender taken from the patient data without a check (GenderDef.Femaleunchecked / Maleunchecked).</summary>
+        Femaleunchecked,
+        Maleunchecked
     }
 }

@@ -24,6 +24,10 @@ namespace Dorrezo.Evlerio.Beo.Forms
     /// Plain text only
     /// </summary>
     [DisplayText("DiagnosisTextPrinting_PLAIN", true)]
-    PlainTextOnly = 3
+    PlainTextOnly = 3,
+    /// <summary>
+    /// No diagnosis text is printed (the data layer's default for a missing setting)
+    /// </summary>
+    NoPrint
   }
 }

@@ -22,6 +22,10 @@ namespace Dorrezo.Evlerio.Beo.Forms
     /// <summary>
     /// Privat- oder Sonstige Formulare
     /// </summary>
-    Private = 2
+    Private = 2,
+    /// <summary>
+    /// Formular ohne Kassen-, BG- oder Privat-Zuordnung (Vorgabe der Datenschicht, wenn keine gespeichert ist)
+    /// </summary>
+    Formular
   }
 }

@@ -46,6 +46,17 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         public List<long> ScheinIds { get; set; } = new List<long>();
         public List<long> LeistungIds { get; set; } = new List<long>();
         public List<Leistung> Leistungen { get; set; } = new List<Leistung>();
+
+        /// <summary>
+        /// The contract whose diagnoses the run loads, as the XML list the accounting procedure
+        /// takes (&lt;IdentifyingNames&gt;&lt;IdentifyingName&gt;..); null when the run covers all contracts.
+        /// </summary>
+        public string GetDiagnoseIdentifyingNames()
+        {
+            if (string.IsNullOrEmpty(IdentifyingName))
+                return null;
+            return "<IdentifyingNames><IdentifyingName>" + System.Security.SecurityElement.Escape(IdentifyingName) + "</IdentifyingName></IdentifyingNames>";
+        }
     }
 
     /// <summary>

@@ -4,8 +4,11 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.Lab
 {
     [Serializable]
-    public partial class DataPackageHeader
+    public partial class DataPackageHeader : IComparer<Finding>
     {
+        /// <summary>Orders the findings of a package as an order does (by order, then finding rank).</summary>
+        public int Compare(Finding x, Finding y) { return new Order().Compare(x, y); }
+
         public void AddFinding(Dorrezo.Evlerio.Beo.Lab.Finding p0) { throw new NotImplementedException(); }
         public void AddInformation(string p0) { throw new NotImplementedException(); }
         public string ArztName { get; set; }

@@ -11,6 +11,15 @@ namespace Dorrezo.Evlerio.Beo.Lab
 		VorlaeufigerBefund	= 2,
 		Endbefund			= 3,
 		Archivbefund		= 4,
-		Nachforderung		= 5
+		Nachforderung		= 5,
+		/// <summary>
+		/// The kinds of report the lab import tells apart: lab findings, microbiology, other
+		/// findings, notifications and status results.
+		/// </summary>
+		LaborFindings,
+		Mikrobiologie,
+		Misc,
+		Notification,
+		LaborStatusResult
 	}
 }

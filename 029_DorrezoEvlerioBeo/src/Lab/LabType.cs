@@ -20,6 +20,13 @@ namespace Dorrezo.Evlerio.Beo.Lab
 		//! <summary>
 		//! Die Einsendepraxen.
 		//! </summary>
-		SonstigeEinsendepraxis	= 3
+		SonstigeEinsendepraxis	= 3,
+		//! <summary>
+		//! The labs the import maps findings to by Satzart: external (8201, 8203; 8202) and the
+		//! practice's own (8204).
+		//! </summary>
+		External_LGPKrebs,
+		External_MB,
+		Internal
 	}
 }

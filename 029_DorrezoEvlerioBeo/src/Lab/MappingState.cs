@@ -28,6 +28,14 @@ namespace Dorrezo.Evlerio.Beo.Lab
         /// <summary>
         /// Die Mappinginformation wurde manuell ermittelt.
         /// </summary>
-        ManuallyMapped = 6
+        ManuallyMapped = 6,
+        /// <summary>
+        /// Der Befund ist (noch) keinem Auftrag zugeordnet.
+        /// </summary>
+        Unmapped,
+        /// <summary>
+        /// Der Befund wurde ohne Zuordnung abgelegt.
+        /// </summary>
+        Filed
     }
 }

@@ -69,6 +69,23 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         IV = IvSchein,
         // The data layer's name for the IV (selective contract) schein kind.
         Ambulanteoperation = IvSchein,
+        // Schein kinds the lab check (LDT billing type K) and the Sdkv export name.
+        [DisplayText("Primärschein")]
+        Primärschein = 16,
+        [DisplayText("Überweisungsschein")]
+        Überweisungsschein = 17,
+        [DisplayText("Privatüberweisungsschein")]
+        Privatüberweisungsschein = 18,
+        [DisplayText("Zukunftsabrechnung")]
+        Zukunftsabrechnung = 19,
+        [DisplayText("Unbewerteter Schein")]
+        UnbewertetSchein = 20,
+        [DisplayText("Normalschein")]
+        Normalschein = 21,
+        [DisplayText("Sonstiger Kostenträger")]
+        SonstigerKostentraeger = 22,
+        [DisplayText("Ermächtigungsschein")]
+        Ermaechtigungsschein = 23,
     }
     /// <summary>
     /// The underlying type is byte, so every value must stay within 0 to 255. The numbers are

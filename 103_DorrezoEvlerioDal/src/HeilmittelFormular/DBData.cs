@@ -14,6 +14,7 @@ namespace Dorrezo.Evlerio.Dal.HeilmittelFormular
         internal const string DeleteOwnPricelistItem = "REM_DeleteOwnPricelistItem";
         internal const string CleanUpOwnPricelist = "REM_CleanUpOwnPricelist";
         internal const string SaveOwnHMVPriceInList = "REM_SaveOwnHMVPriceInList";
+        internal const string GetRemedyHzVData = "REM_GetRemedyHzVData";
         // Paramter
         internal const string Region = "Region";
         /// <summary>

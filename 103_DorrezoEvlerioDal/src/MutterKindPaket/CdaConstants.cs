@@ -391,5 +391,11 @@ namespace Dorrezo.Evlerio.Dal.MutterKindPaket
         internal const string ACT_ENCOUNTER_CODE = "ActEncounterCode";
 
         #endregion 9.2 Encounters
+
+        /// <summary>
+        /// The id root of the protocol numbers the serology writer gives without a lab root (OGTT):
+        /// the Mutterpass code system its sections use.
+        /// </summary>
+        internal const string CONST_SERVICE_AREA_OID = "2.16.840.1.113883.3.37.1.9.10.3.1";
     }
 }

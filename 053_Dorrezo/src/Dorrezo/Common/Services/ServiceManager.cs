@@ -51,5 +51,18 @@ namespace Dorrezo.Common.Services
         {
             return GetService(typeof(T)) as T;
         }
+
+        /// <summary>
+        /// Returns the service registered for T; where its type has a constructor taking the given
+        /// arguments (a server service and the caller's DbContext), a new instance made with them.
+        /// </summary>
+        public static T GetService<T>(params object[] args) where T : class
+        {
+            T service = GetService<T>();
+            if (service == null || args == null || args.Length == 0)
+                return service;
+            Type[] types = Array.ConvertAll(args, a => a == null ? typeof(object) : a.GetType());
+            return service.GetType().GetConstructor(types) == null ? service : (T)Activator.CreateInstance(service.GetType(), args);
+        }
     }
 }

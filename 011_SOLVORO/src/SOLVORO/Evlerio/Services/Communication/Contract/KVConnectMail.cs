@@ -282,8 +282,8 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract {
                 }
                 var m5 = GetNodeFromTagName(o, "spezifikaflags");
                 if (m5 != null) {
-                    int i = 0;
-                    if (int.TryParse((m5.InnerText), out i)) {
+                    long i = 0;
+                    if (long.TryParse((m5.InnerText), out i)) {
                         das.SpezifikaFlags = (KVConnectSpezifika)i;
                     }
                 }
@@ -1501,7 +1501,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract {
                 m4.InnerXml = d.CreateCDataSection(Datenannahmestelle.ServiceVersion).OuterXml;
                 m.AppendChild(m4);
                 XmlNode m5 = d.CreateNode(XmlNodeType.Element, "spezifikaflags", "");
-                m5.InnerXml = d.CreateCDataSection(((int)Datenannahmestelle.SpezifikaFlags).ToString()).OuterXml;
+                m5.InnerXml = d.CreateCDataSection(((long)Datenannahmestelle.SpezifikaFlags).ToString()).OuterXml;
                 m.AppendChild(m5);
 
                 n.AppendChild(m);
