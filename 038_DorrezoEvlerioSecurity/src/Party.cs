@@ -23,6 +23,7 @@ namespace Dorrezo.Evlerio.Security
         /// <summary>
         /// Flag if the organisation is deactivated
         /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
         public bool IsDeactivated
         {
             get

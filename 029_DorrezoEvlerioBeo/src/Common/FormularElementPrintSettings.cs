@@ -7,6 +7,8 @@ namespace Dorrezo.Evlerio.Beo.Common
     public partial class FormularElementPrintSettings
     {
         public System.Drawing.StringAlignment Alignment { get; set; }
+        /// <summary>Not sent over the wire; FontName, FontSize, FontStyle and FontWeight carry it.</summary>
+        [System.Xml.Serialization.XmlIgnore]
         public System.Drawing.Font Font { get; set; }
         public string FontName { get; set; }
         public double FontSize { get; set; }

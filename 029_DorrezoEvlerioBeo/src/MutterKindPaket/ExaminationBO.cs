@@ -39,6 +39,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         /// Fixed key of the examination kind (e.g. "Hiv"), set in the derived constructor; the
         /// local data writer files the record under it.
         /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
         public string Code { get; protected set; }
 
         public string AuthorID_Ext

@@ -24,6 +24,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public string ConsolidatedRiskNumbers { get; set; }
         public long CostCenterId { get; set; }
         public System.DateTime DocumentationDate { get; set; }
+        /// <summary>Not sent over the wire (a World user); DocumentingDoctorId carries it.</summary>
+        [System.Xml.Serialization.XmlIgnore]
         public Dorrezo.Evlerio.Security.User DocumentingDoctor { get; set; }
         public long DocumentingDoctorId { get; set; }
         public long DocumentVersion { get; set; }

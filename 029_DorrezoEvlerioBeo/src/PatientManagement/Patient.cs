@@ -70,7 +70,9 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string EmailWork { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Employment> Employments { get; set; }
         public virtual object Exemption { get; set; }
-        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Exemption> ExemptionList { get; set; }
+        // The data layer fills and saves the phone and exemption lists of every patient it reads or
+        // saves, so each patient starts with them empty.
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Exemption> ExemptionList { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Exemption>();
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.ExternalPatientKeyCollection ExternalPatientKeys { get; set; }
         public virtual string FaxPrivate { get; set; }
         public virtual string FaxWork { get; set; }
@@ -118,7 +120,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual System.DateTime? ImportDate { get; set; }
         public virtual bool Inactive { get; set; }
         public virtual bool IsDmpParticipant { get; set; }
-        public virtual bool IsNew { get; set; }
+        /// <summary>Not stored yet: the patient has no id (the data layer creates it rather than updating it).</summary>
+        public virtual bool IsNew { get { return PatientID <= 0; } }
         public virtual bool IsPrivatePatient { get; set; }
         public virtual bool IsRefund { get; set; }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK KVK { get; set; }
@@ -154,9 +157,9 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Diagnoses.PermanentDiagnosis> PermanentDiagnoses { get; set; }
         public virtual string PhoneMobile { get; set; }
         public virtual string PhonePrivate { get; set; }
-        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesMobile { get; set; }
-        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesPrivate { get; set; }
-        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesWork { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesMobile { get; set; } = new Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection();
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesPrivate { get; set; } = new Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection();
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesWork { get; set; } = new Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection();
         public virtual string PhoneWork { get; set; }
         public virtual byte[] Photo { get; set; }
         public virtual string PlaceOfBirth { get; set; }

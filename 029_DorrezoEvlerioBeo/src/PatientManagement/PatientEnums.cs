@@ -110,6 +110,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
     [Serializable]
     public enum RecallPatientState
     {
+        /// <summary>No state (XML serialization takes no enum without a member).</summary>
+        None = 0
     }
 
     /// <summary>Physical or mental work (EmploymentType), working standing or sitting (EmploymentCondition).</summary>

@@ -7,10 +7,14 @@ namespace Dorrezo.Evlerio.Security.Server
     /// <summary>
     /// Checks the user name token every proxy sends (ProxyConfiguration: the login name and the
     /// password as MD5 hex) against the user's stored password. A name of the form "ORG\name"
-    /// names the organisation by its token, as User.FindByLogin reads it.
+    /// names the organisation by its token, as User.FindByLogin reads it. The call then runs as
+    /// that user of the world (World.Instance.CurrentUser, which the services read), loaded from
+    /// the database where the user is not in it yet.
     /// </summary>
     public class UserTokenManager : UsernameTokenManager
     {
+        private static readonly object _WorldLock = new object();
+
         protected override string AuthenticateToken(UsernameToken token)
         {
             string userName = token.Username;
@@ -25,7 +29,29 @@ namespace Dorrezo.Evlerio.Security.Server
             {
                 cmd.AddInParameter("orgToken", DbType.String, orgToken);
                 cmd.AddInParameter("userName", DbType.String, userName);
-                return context.ExecuteScalar(cmd) as string;
+                string password = context.ExecuteScalar(cmd) as string;
+                User user = password == null ? null : FindUser(token.Username);
+                if (user != null)
+                    token.Principal = new DorrezoPrincipal(new DorrezoIdentity(user));
+                return password;
+            }
+        }
+
+        private static User FindUser(string userName)
+        {
+            lock (_WorldLock)
+            {
+                // A world not read yet is being loaded by a client in this process, through the
+                // very call being checked; that call needs no user of it.
+                if (World.Instance != null && !World.Instance.IsLoaded)
+                    return null;
+                User user = World.Instance == null ? null : User.FindByLogin(userName);
+                if (user == null)
+                {
+                    World.Initialize(ServerAccessControlStorage.Create());
+                    user = User.FindByLogin(userName);
+                }
+                return user;
             }
         }
     }

@@ -1,0 +1,44 @@
+using System;
+using System.Linq;
+using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
+using Dorrezo.Evlerio.Tests.Security;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.ServiceHost
+{
+    /// <summary>037's client proxy against the host's PatientManagementService (105, 103's data layer) and MariaDB, as a logged-in user.</summary>
+    public class PatientManagementServiceTests : IClassFixture<HostFixture>
+    {
+        private readonly HostFixture _Host;
+
+        public PatientManagementServiceTests(HostFixture host)
+        {
+            _Host = host;
+            SecurityServiceTests.AddTestUser();
+            AppRuntime.SetContextData("anna", "geheim", 0);
+        }
+
+        [Fact]
+        public void CreatesSavesFindsAndReadsAPatientThroughTheHost()
+        {
+            string name = "Muster" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (PatientManagementServiceProxy proxy = _Host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+            {
+                Patient created = proxy.CreateNewPatient(new Patient { Name = name, FirstName = "Erika", BirthDate = "01.02.1970", Gender = GenderDef.Female });
+                Assert.True(created.PatientID > 0);
+
+                created.City = "Berlin";
+                proxy.UpdatePatientData(created);
+
+                Patient found = proxy.FindPatient(0, null, name, null, null, null, null, null, null, null, null, null, 0).Single();
+                Assert.Equal(created.PatientID, found.PatientID);
+
+                Patient read = proxy.GetPatientByID(found.PatientID);
+                Assert.Equal(new[] { name, "Erika", "01.02.1970", "Berlin" }, new[] { read.Name, read.FirstName, read.BirthDate, read.City });
+                Assert.Equal(GenderDef.Female, read.Gender);
+            }
+        }
+    }
+}
