@@ -23,6 +23,10 @@ namespace Dorrezo.Evlerio.Security {
         BillingProfessional = 7,
         /// <summary>Entries accounted to the selected care provider (GDT entries written for it).</summary>
         EmployeeMedicationAccounting = 8,
+        /// <summary>The cost center's partner bank account, printed on the forms.</summary>
+        Partner,
+        /// <summary>A care provider's account for bank transfers (the mandator's standard account).</summary>
+        BankTransfer,
     }
 
     [Serializable()]

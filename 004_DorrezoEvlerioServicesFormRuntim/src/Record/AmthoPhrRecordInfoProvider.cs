@@ -43,7 +43,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
             // current local date, e.g. "[Amtho] 17 wurde gedruckt am 05.03.2024".
             StringBuilder text = new StringBuilder(_DisplayName);
 
-            text.Append(this.GetDetailText(form));
+            text.Append(GetDetailText(form));
             text.Append(" wurde gedruckt am ");
             text.Append(DateTime.Now.ToString("dd.MM.yyyy"));
 
@@ -60,7 +60,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
             StringBuilder text = new StringBuilder(_DisplayName);
 
             // Saved entries carry no date, unlike the printed and updated texts.
-            text.Append(this.GetDetailText(form));
+            text.Append(GetDetailText(form));
             text.Append(" wurde gespeichert");
 
             return text.ToString();
@@ -75,7 +75,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
         {
             StringBuilder text = new StringBuilder(_DisplayName);
 
-            text.Append(this.GetDetailText(form));
+            text.Append(GetDetailText(form));
             // The date is taken when the text is built, not when the form was filled in.
             text.Append(" wurde aktualisiert am ");
             text.Append(DateTime.Now.ToString("dd.MM.yyyy"));

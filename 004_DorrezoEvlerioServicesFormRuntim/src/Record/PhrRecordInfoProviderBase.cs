@@ -200,5 +200,22 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
             // null depends on FindByIdAndCast.
             return form.FindByIdAndCast<TElement>(id);
         }
+
+        /// <summary>
+        /// Find all components of a type, in the order the form holds them.
+        /// </summary>
+        /// <typeparam name="TElement">Component type.</typeparam>
+        /// <param name="form">Container, used to find components.</param>
+        /// <returns>The components of that type; empty when there are none.</returns>
+        protected static IList<TElement> FindComponents<TElement>(IForm form)
+            where TElement : FormElement
+        {
+            var elements = new List<TElement>();
+            foreach (var component in form.FindAll(c => c is TElement))
+            {
+                elements.Add((TElement)component);
+            }
+            return elements;
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
         public long CareProviderId { get; set; }
         public long CareProviderParticipationID { get; set; }
         public long CostCenterId { get; set; }
-        public System.DateTime Deleted { get; set; }
+        public System.DateTime? Deleted { get; set; }
         public System.DateTime DirectActivation { get; set; }
         public string DmpFallNummer { get; set; }
         public object DmpFallNummerFixed { get; set; }

@@ -25,6 +25,11 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// <summary>
     /// versandt
     /// </summary>
-    Sent = 4
+    Sent = 4,
+
+    /// <summary>
+    /// Signiert (the name the form runtime's record texts give Signature)
+    /// </summary>
+    Signed = Signature
   }
 }

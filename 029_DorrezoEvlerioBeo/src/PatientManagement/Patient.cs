@@ -37,7 +37,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string AltFirstName { get; set; }
         public virtual string AltHausNummer { get; set; }
         public virtual string AltName { get; set; }
-        public virtual object AltNameFirstname { get; set; }
+        public virtual string AltNameFirstname { get; set; }
         public virtual string AltStreet { get; set; }
         public virtual string AltStreetOhneHN { get; set; }
         public virtual string AltTitleFullName { get; set; }
@@ -94,9 +94,17 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
             return Participations.FindAll(p => p != null && p.CostCenterId == costCenterId && p.ParticipationValidAt(date));
         }
         public virtual int GetAgeAtSpecificDate(System.DateTime p0) { throw new NotImplementedException(); }
-        public virtual object GetAlternateCityforDynforms(bool p0, int p1) { throw new NotImplementedException(); }
-        public virtual string GetAlternativeStreetAddressForDynForms(int p0) { throw new NotImplementedException(); }
-        public virtual object GetCityforDynforms(bool p0, int p1) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Zip code and city of the alternative address, cut to the width of the form field.
+        /// </summary>
+        public virtual string GetAlternateCityforDynforms(bool isUdt, int maxlength) => CutForDynForms(string.Join(" ", new[] { AltZipCode, AltCity }.Where(x => !string.IsNullOrEmpty(x))), maxlength);
+        public virtual string GetAlternateCityforDynforms(int maxLength) => GetAlternateCityforDynforms(false, maxLength);
+        public virtual string GetAlternativeStreetAddressForDynForms(int maxLength) => CutForDynForms(AltStreet, maxLength);
+        /// <summary>
+        /// Zip code and city of the address, cut to the width of the form field.
+        /// </summary>
+        public virtual string GetCityforDynforms(bool isUdt, int maxlength) => CutForDynForms(string.Join(" ", new[] { ZipCode, City }.Where(x => !string.IsNullOrEmpty(x))), maxlength);
+        private static string CutForDynForms(string text, int maxLength) => text == null ? string.Empty : text.Length > maxLength ? text.Substring(0, maxLength) : text;
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.Exemption GetExemptionForCostCenter(long p0) { throw new NotImplementedException(); }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.InsuranceTypes GetInsuranceType() { throw new NotImplementedException(); }
         public virtual object GetInsurantType() { throw new NotImplementedException(); }

@@ -37,6 +37,8 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         /// <summary>09: Schwangerschaftsabbrüche</summary>
         K_Tab_9 = 9,
         /// <summary>15: eDMP; the SDKV lookup adds it for quarters from 2019 on</summary>
-        EdmpKtab = 15
+        EdmpKtab = 15,
+        /// <summary>02 (BVG) as the BVG form binding names it</summary>
+        J = K_Tab_2
     }
 }

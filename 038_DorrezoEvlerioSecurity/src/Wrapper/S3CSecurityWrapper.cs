@@ -43,7 +43,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
     {
         Online = 0,
         Offline = 1,
-        Both	= 2
+        Both	= 2,
+        /// <summary>Participation statements go to the health insurance.</summary>
+        HealthInsurance = 3
     }
 
     /// <summary>

@@ -21,6 +21,16 @@ namespace Dorrezo.Fxr.Elements
         /// (usual or from a package) is a medicament, an advice (usual or not) is text.
         /// </summary>
         Medication = Medicament,
+        /// <summary>
+        /// The names the form runtime's package marshaller gives: every package kind (standard,
+        /// BtM, green, serum) is a medicament, an aid item an aid, free text is text.
+        /// </summary>
+        StandardPackage = Medicament,
+        BtmPackage = Medicament,
+        GreenPackage = Medicament,
+        SerumPackage = Medicament,
+        AidItem = Auxiliary,
+        Freetext = Text,
         UsualMedication = Medicament,
         Advice = Text,
         UsualAdvice = Text

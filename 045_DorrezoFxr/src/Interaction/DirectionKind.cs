@@ -13,6 +13,13 @@ namespace Dorrezo.Fxr.Interaction
 		/// <summary>
 		/// Downwards.
 		/// </summary>
-		Down
+		Down,
+
+		/// <summary>
+		/// The names the form runtime gives the two directions: forward searches down the
+		/// component tree, backward walks up to the parents.
+		/// </summary>
+		Forward = Down,
+		Backward = Up
 	}
 }

@@ -95,6 +95,19 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         /// Aid (Hilfsmittel) prescription form
         /// </summary>
         AuxiliaryPrescriptionFormular = 12,
+        /// <summary>
+        /// Names the form runtime gives the formular types: BtM, green, KV, private and
+        /// Sprechstundenbedarf (institute) prescriptions.
+        /// </summary>
+        BtmPackage = Btm,
+        GreenRecipePackage = Green,
+        KVFormular = Kv,
+        PrivateFormular = Private,
+        InstitutsPackage = SSB,
+        /// <summary>
+        /// KV prescription of a serum (vaccine); it fits only an enabled, empty selector
+        /// </summary>
+        SerumPackage = 13,
     }
 
     /// <summary>
@@ -120,7 +133,18 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         /// <summary>Taken on the legal basis of the taking plan (BMP).</summary>
         LegalBasisTakingPlan,
         /// <summary>A package exchanged for an equivalent one (aut idem).</summary>
-        AutIdem
+        AutIdem,
+        /// <summary>Package kinds the form runtime marshals to the form's medication type.</summary>
+        BtmPackage,
+        GefDesPackage,
+        GreenPackage,
+        SerumPackage,
+        /// <summary>The names the form runtime gives the kinds above.</summary>
+        Medication = Medicament,
+        StandardPackage = Medicament,
+        Freetext = MedicamentFreetext,
+        AidItem = Auxiliary,
+        DiGANewPrescription = DiGA
     }
 
     /// <summary>
@@ -165,7 +189,10 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         None = 0,
         PrescriptionFormular,
         MedicationTakingPlan,
-        AMTHO
+        AMTHO,
+        /// <summary>The names the form runtime's medication binding gives the KV and AMTHO requests.</summary>
+        KVFormular = PrescriptionFormular,
+        AMTHOFormular = AMTHO
     }
 
     /// <summary>

@@ -6,6 +6,7 @@ using Dorrezo.Fxr.Foundation;
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CareProvider
 {
     using Dorrezo.Evlerio.Security;
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 
     public class CareProviderLanrBinding : BindingBase
     {

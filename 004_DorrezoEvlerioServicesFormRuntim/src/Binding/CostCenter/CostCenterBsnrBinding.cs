@@ -8,6 +8,8 @@ using Dorrezo.Fxr.Foundation;
 
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostCenter
 {
+	using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+
 	public class CostCenterBsnrBinding : BindingBase
 	{
 		public const string BindingKey = "/Mandator/CommercialUnitNumber";

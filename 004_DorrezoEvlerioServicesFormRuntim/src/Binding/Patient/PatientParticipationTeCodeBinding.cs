@@ -12,6 +12,7 @@ using Dorrezo.Fxr.Foundation;
 namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patient
 {
     using CareProvider = Dorrezo.Evlerio.Security.CareProvider;
+    using CostCenter = Dorrezo.Evlerio.Security.CostCenter;
 
 	/// <summary>
 	/// Builds a number from contract number, IK, policy number, LANR and the current time, then

@@ -10,6 +10,8 @@ namespace Dorrezo.Evlerio.Client.Dialogs
 		percentage,
 		numeric,
 		multipercentage,
-		password
+		password,
+		/// <summary>The name the form runtime uses for numeric.</summary>
+		Numeric = numeric
 	}
 }
