@@ -23,6 +23,7 @@ namespace Dorrezo.Evlerio.Security {
         BillingProfessional = 7,
         /// <summary>Entries accounted to the selected care provider (GDT entries written for it).</summary>
         EmployeeMedicationAccounting = 8,
+        Externalamts_Schein,
     }
 
     [Serializable()]

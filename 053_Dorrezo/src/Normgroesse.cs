@@ -14,5 +14,8 @@ public enum Normgroesse
     /// <summary>
     /// No norm size known (none found in the package name); written as not set.
     /// </summary>
-    Ohne = undefined
+    Ohne = undefined,
+    Unbekannt = undefined,
+    NA = 8,
+    N4 = 9
 }

@@ -16,6 +16,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract {
                 TherapieDauerProSitzung = 8,
                 HeilmittelMenge = 9,
                 Continuity = 10,
-                Ignore = 11
+                Ignore = 11,
+                SignatureField,
+                HyperTextField
         }
 }

@@ -22,6 +22,19 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract {
                 DiagnosisSelectorList = 14,
                 DiagnosisType = 15,
                 DateTimePickerDateCheck = 16,
-                GridComboBox = 17
+                GridComboBox = 17,
+                // Element kinds of form templates (validation and blank-form plug-ins), numbered after GridComboBox.
+                RadioDiagnosisSelector,
+                CheckLabel,
+                Radio2DateTimePicker,
+                Check2DateTimePicker,
+                DateTimeRangePicker,
+                ListBox,
+                DiagnosesSelector,
+                Constant,
+                GroupValue,
+                RadioButtonGroupValue,
+                CheckBoxValue,
+                Wahlfeld
         }
 }

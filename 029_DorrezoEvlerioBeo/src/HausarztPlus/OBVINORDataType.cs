@@ -35,6 +35,10 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// Eingehender Arztbrief empfangen
     /// </summary>
     [DisplayText("eEmpfangenerArztbrief")]
-    eEAB = 5
+    eEAB = 5,
+    /// <summary>
+    /// eAU as CDA document
+    /// </summary>
+    eAUCDA
   }
 }

@@ -25,6 +25,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// <summary>
     /// versandt
     /// </summary>
-    Sent = 4
+    Sent = 4,
+
+    Printed = 8
   }
 }

@@ -131,7 +131,9 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         Rehabilitationstraeger = 104,
         TechnikerKrankenkasseDaten = 105,
         Igel = 106,
-        Privat = 107
+        Privat = 107,
+        Diagnose,
+        GkvA0280
     }
     /// <summary>
     /// None is 0 and the later members take 1 to 4 implicitly, so their order fixes their numbers.
@@ -235,6 +237,8 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         KbvNt,
         [DisplayText("Standardtarif")]
         Standard,
+        [DisplayText("Notfall")]
+        Notfall,
     }
 #endregion
 }

@@ -37,6 +37,10 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         /// <summary>09: Schwangerschaftsabbrüche</summary>
         K_Tab_9 = 9,
         /// <summary>15: eDMP; the SDKV lookup adds it for quarters from 2019 on</summary>
-        EdmpKtab = 15
+        EdmpKtab = 15,
+        /// <summary>Cost-carrier kinds older recipe plug-ins compare with; no KV table number gives them.</summary>
+        BG,
+        PrivatVersichert,
+        Selbstzahler
     }
 }

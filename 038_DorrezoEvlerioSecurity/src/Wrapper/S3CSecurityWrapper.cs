@@ -63,7 +63,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         Informationsziffer = 0x10,
         DMPZiffer = 0x20,
         Blankoziffer = 0x40,
-        VorEinschreibeLeistung = 0x80
+        VorEinschreibeLeistung = 0x80,
+        PR = 0x100
     }
 
     public enum CypherParticipationContext 
@@ -80,7 +81,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 		ExternalLink = 2,
 		Hint = 3,
 		FactSheet = 4,
-		Document = 5
+		Document = 5,
+		InternalNotification
 	}
 
 	public enum AttachmentType 

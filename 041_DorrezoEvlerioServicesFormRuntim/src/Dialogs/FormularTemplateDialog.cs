@@ -65,8 +65,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs
                     TextDataRequest request = new TextDataRequest(srvUserManagement.GetSelectedCostCenter().ID);
                     request.Exact = true;
                     request.SearchFor = this.tbShort.Text.Trim();
-                    request.TextRegion = TextRegion.Clinic;
-                    request.TextType = TextType.ObjectiveText;
+                    request.TextRegion = TextRegion.General;
+                    request.TextType = TextType.FormularVorlage;
                     request.WithData = true;
 
                     System.Collections.Generic.List<TextData> colTextData = srvHausarzt.GetTextDataList(request);

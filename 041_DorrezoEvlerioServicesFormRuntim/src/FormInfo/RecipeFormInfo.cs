@@ -44,9 +44,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.FormInfo
             ThrowOnFormAlreadyDisposed();
             bool result = false;
             // Only exactly Medication is accepted; other types, even derived ones, give false.
-            if (typeof(T).Equals(typeof(Medication)))
+            if (typeof(T).Equals(typeof(Dorrezo.Fxr.Elements.Medication)))
             {
-                Medication med = value as Medication;
+                var med = value as Dorrezo.Fxr.Elements.Medication;
                 // True as soon as any visible selector accepts the medication. With no visible
                 // selectors the result is false.
                 foreach (MedicationSelector selector in GetMedicationSelectors())

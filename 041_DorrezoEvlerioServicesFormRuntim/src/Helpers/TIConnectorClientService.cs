@@ -410,7 +410,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
             if (String.IsNullOrEmpty(comfortSignatureConfiguration.UserPasswordHash))
                 return false;
 
-            InputDialog lannetor = new InputDialog(DialogInputType.Password, "Eingeschränkter Zugriff", "Signatur-Passwort:");
+            InputDialog lannetor = new InputDialog(DialogInputType.password, "Eingeschränkter Zugriff", "Signatur-Passwort:");
             // Cancelling the dialog counts as a failed verification.
             if (lannetor.ShowDialog(Dorrezo.Evlerio.Client.AppRuntime.MainWindow) == DialogResult.OK)
             {

@@ -151,16 +151,16 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
                 switch (patient.Gender)
                 {
                     case GenderDef.Male:
-                        fhirPatient.Gender = GenderCode.male;
+                        fhirPatient.Gender = GenderCode.Male;
                         break;
                     case GenderDef.Female:
-                        fhirPatient.Gender = GenderCode.female;
+                        fhirPatient.Gender = GenderCode.Female;
                         break;
                     case GenderDef.Unknown:
-                        fhirPatient.Gender = GenderCode.unknown;
+                        fhirPatient.Gender = GenderCode.Undifferentiated;
                         break;
                     case GenderDef.Diverse:
-                        fhirPatient.Gender = GenderCode.diverse;
+                        fhirPatient.Gender = GenderCode.Divers;
                         break;
                 }
 

@@ -80,7 +80,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 		private void RegisterLoadPlugin(IFormFactoryService formService)
 		{
 			var pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.FormLoadedPluginPoint()
-				.Plugin<FormEventArgs>(OnFormularLoaded);
+				.Plugin(OnFormularLoaded);
 
 			foreach (var formResolutionKey in _FormResolutionKeys)
 			{
@@ -95,7 +95,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 			{
 				var pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.StateChangedPluginPoint()
 					.OnMedicationSelector(selectorField)
-					.Plugin<ValueUpdateArgs<Medication>>(OnMedicationSelectorChange);
+					.Plugin(OnMedicationSelectorChange);
 
 				foreach (var formResolutionKey in _FormResolutionKeys)
 				{
@@ -107,7 +107,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 		private void RegisterClosePlugin(IFormFactoryService formService)
 		{
 			var pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.FormDisposingPluginPoint()
-				.Plugin<FormEventArgs>(OnClosed);
+				.Plugin(OnClosed);
 
 			foreach (var formResolutionKey in _FormResolutionKeys)
 			{
@@ -117,7 +117,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
          private void RegisterOnSavedPlugin(IFormFactoryService formService)
         {
-            var pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.FormSavedPluginPoint().Plugin<FormEventArgs>( OnSaved );
+            var pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.FormSavedPluginPoint().Plugin( OnSaved );
 			foreach (var formResolutionKey in _FormResolutionKeys)
 			{
 				formService.CachePlugin(formResolutionKey, pluginContextInstaller);
@@ -131,7 +131,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 			{
 				var pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.StateChangedPluginPoint()
 					.OnRadioButton(rb)
-					.Plugin<ValueUpdateArgs<bool>>(OnRadioButtonStateChange);
+					.Plugin(OnRadioButtonStateChange);
 
 				foreach (var formResolutionKey in _FormResolutionKeys)
 				{
@@ -142,7 +142,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 			{
 				var pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.StateChangedPluginPoint()
 					.OnRadioButton(rb)
-					.Plugin<ValueUpdateArgs<bool>>(OnRadioButtonStateChange);
+					.Plugin(OnRadioButtonStateChange);
 
 				foreach (var formResolutionKey in _FormResolutionKeys)
 				{
@@ -157,7 +157,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 			{
 				var pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.StateChangedPluginPoint()
 					.OnTextBox(tb)
-					.Plugin<ValueUpdateArgs<string>>(OnTextBoxStateChange);
+					.Plugin(OnTextBoxStateChange);
 
 				foreach (var formResolutionKey in _FormResolutionKeys)
 				{

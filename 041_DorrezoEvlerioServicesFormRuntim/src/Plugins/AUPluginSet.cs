@@ -455,7 +455,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
             DocumentToBeSigned docToBeSigned = new DocumentToBeSigned();
 
-            docToBeSigned.DocumentType = DocumentToBeSignedDocumentType.XML_DOC;
+            docToBeSigned.DocumentType = DocumentToBeSignedDocumentType.XML;
             docToBeSigned.DokumentenArtMetaInfo = Dorrezo.Evlerio.Beo.TelematikInfrastruktur.DocumentToBeSignedDokumentenart.Praxiseigene_eAU_Formular_Vorlage;
 
 
@@ -515,7 +515,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 kvkOfSKT = IskvkOfSKT(kvk);
 
                 var utils = new Dorrezo.Common.Util.StyleSheetUtil();
-                docToBeSigned.Stylesheets = utils.Get_eAU_StyleSheets(au.DocumentIdentifierValue, "Barcode_eAU.jpeg", FHIRVersion.Version_14);
+                docToBeSigned.Stylesheets = utils.Get_eAU_StyleSheets(au.DocumentIdentifierValue, "Barcode_eAU.jpeg", FHIRVersion.v140);
                 var documents = new List<DocumentToBeSigned>() { docToBeSigned };
 
                 var patientManagementService = ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IPatientManagementService>();
@@ -881,7 +881,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             // The insurer copy is the only one that gets the barcode and identifier.
             if (printKKVersionAlso | CannotSend)
             {
-                pagesToPrint.Add(styleSheetService.Transform_eAU_To_XHTML(unsignedDocumentContents, eAUEmpfaenger.KV, au.DocumentIdentifierValue, "Barcode_eAU.jpeg", FHIRVersion.Version_14));
+                pagesToPrint.Add(styleSheetService.Transform_eAU_To_XHTML(unsignedDocumentContents, eAUEmpfaenger.Krankenkasse, au.DocumentIdentifierValue, "Barcode_eAU.jpeg", FHIRVersion.v140));
             }
             // "Don't print patient copy" is ignored when sending failed, or when it would leave no
             // page at all. For example, with the checkbox set and no insurer or employer copy, the
@@ -892,22 +892,22 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             }
             if (!dontPrint_bool)
             {
-                pagesToPrint.Add(styleSheetService.Transform_eAU_To_XHTML(unsignedDocumentContents, eAUEmpfaenger.Betreffender, null, null, FHIRVersion.Version_14));
+                pagesToPrint.Add(styleSheetService.Transform_eAU_To_XHTML(unsignedDocumentContents, eAUEmpfaenger.Versicherter, null, null, FHIRVersion.v140));
             }
             // When sending failed, the employer copy is always added, regardless of the checkbox.
             if (printAG_bool || CannotSend)
             {
-                pagesToPrint.Add(styleSheetService.Transform_eAU_To_XHTML(unsignedDocumentContents, eAUEmpfaenger.AG, null, null, FHIRVersion.Version_14));
+                pagesToPrint.Add(styleSheetService.Transform_eAU_To_XHTML(unsignedDocumentContents, eAUEmpfaenger.Arbeitgeber, null, null, FHIRVersion.v140));
             }
 
             // Druck
-            PdfPageSizeShortened PdfPageSize = PdfPageSizeShortened.A4_PORTRAIT;
+            PdfPageSizeShortened PdfPageSize = PdfPageSizeShortened.A4;
             IPropertyContainer propertyPrintingContainer = AppRuntime.PropertyService.GetPropertyContainer(0, UncPathHelper.BuildDbsUncPath(UncPathHelper.ExtractPath(@"/System/Printing/")), false);
             // A5 landscape is used only when the printing setting asks for it; otherwise A4
             // portrait.
             if ((propertyPrintingContainer != null) && propertyPrintingContainer.GetBoolean("PrintKVeAUasA5", false))
             {
-                PdfPageSize = PdfPageSizeShortened.A5_LANDSCAPE;
+                PdfPageSize = PdfPageSizeShortened.A5;
             }
             var pdfContents = Win.Tools.XHTMLToPDFConverter.ConvertHTMLToPDFMultiPage(pagesToPrint, new UTF8Encoding(false), PdfPageSize);
 
@@ -1008,7 +1008,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 }
 
                 sendRequest.ListOfReceivers = receiversDict;
-                sendRequest.MessageServiceType = MedicalMessageServiceType.KIM;
+                sendRequest.MessageServiceType = MedicalMessageServiceType.eAU;
                 // No patient record entry is created by the send; this plugin keeps its own
                 // signed-document record.
                 sendRequest.DontInsertPREAfterSent = true;
@@ -1126,12 +1126,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             List<LDAPSSearchResult> returnList = null;
 
             LDAPSearchRequest lDAPSearchRequest = new LDAPSearchRequest();
-            lDAPSearchRequest.FieldsFilter = LDAPSearchFields.Email;
+            lDAPSearchRequest.FieldsFilter = LDAPSearchFields.MailAddress;
 
             StringBuilder receiversTraceString = new StringBuilder("Suche nach Empfänger-Adressen im VZD...");
             receiversTraceString.AppendLine();
 
-            using (var ktService = Dorrezo.Common.Services.ServiceManager.GetService<IKTService>())
+            using (var ktService = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.KT.IKTService>())
             {
                 if (ktService != null)
                 {
@@ -1291,14 +1291,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 var pagesToPrint = new List<byte[]>();
                 var styleSheetService = new Dorrezo.Common.Util.StyleSheetUtil();
 
-                pagesToPrint.Add(styleSheetService.Transform_eAU_To_XHTML(inXmlData, eAUEmpfaenger.KV, signedAu.DocumentIdentifier, "Barcode_eAU.jpeg", FHIRVersion.Version_10));
+                pagesToPrint.Add(styleSheetService.Transform_eAU_To_XHTML(inXmlData, eAUEmpfaenger.Krankenkasse, signedAu.DocumentIdentifier, "Barcode_eAU.jpeg", FHIRVersion.v102));
                
-                PdfPageSizeShortened PdfPageSize = PdfPageSizeShortened.A4_PORTRAIT;
+                PdfPageSizeShortened PdfPageSize = PdfPageSizeShortened.A4;
 
                 var propertyPrintingContainer = AppRuntime.PropertyService.GetPropertyContainer(0, UncPathHelper.BuildDbsWorkstationUncPath(UncPathHelper.ExtractPath(@"/System/Printing/")), false);
                 if (propertyPrintingContainer != null && propertyPrintingContainer.GetBoolean("PrintKVeAUasA5", false))
                 {
-                    PdfPageSize = PdfPageSizeShortened.A5_LANDSCAPE;
+                    PdfPageSize = PdfPageSizeShortened.A5;
                 }
                 var pdfContents = Win.Tools.XHTMLToPDFConverter.ConvertHTMLToPDFMultiPage(pagesToPrint, new UTF8Encoding(false), PdfPageSize);
                 var pdfService = ServiceManager.GetService<IPdfHandlingService>();
@@ -1362,7 +1362,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 XmlDocument doc = stornoDoc.ToXML();
 
                 DocumentToBeSigned docToBeSigned = new DocumentToBeSigned();
-                docToBeSigned.DocumentType = DocumentToBeSignedDocumentType.XML_DOC;
+                docToBeSigned.DocumentType = DocumentToBeSignedDocumentType.XML;
                 docToBeSigned.DokumentenArtMetaInfo = Dorrezo.Evlerio.Beo.TelematikInfrastruktur.DocumentToBeSignedDokumentenart.Praxiseigene_eAU_Formular_Vorlage;
 
                 docToBeSigned.CareProviderIDIfSignatureByHBA = _currentCareProvider.ID;
@@ -1392,7 +1392,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 var medMsgSrvce = Dorrezo.Common.Services.ServiceManager.GetService<IMedicalMessageService>();
 
                 var styleSheetService = new Dorrezo.Common.Util.StyleSheetUtil();
-                docToBeSigned.Stylesheets = styleSheetService.Get_eAU_Storno_StyleSheets(FHIRVersion.Version_14);
+                docToBeSigned.Stylesheets = styleSheetService.Get_eAU_Storno_StyleSheets(FHIRVersion.v140);
 
 
                 var documents = new List<DocumentToBeSigned>() { docToBeSigned };
@@ -2142,7 +2142,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             if (stornoButton != null)
             {
                 stornoButton.Attachment = null;
-                stornoButton.Attachment = new Attachment() { FileName = args.InstanceId };
+                stornoButton.Attachment = new Dorrezo.Fxr.Elements.Attachment() { FileName = args.InstanceId };
             }
             var auSentStatusLabel = args.FindByIdAndCast<Dorrezo.Fxr.Elements.Label>("lblSentStatus");
             // Controls are shown only after the container has loaded; otherwise they are hidden.
@@ -2359,7 +2359,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         private bool IsFormLoadedFromRibbon()
         {
             IFormInfoService formInfoService = ServiceManager.GetService<Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IFormInfoService>();
-            FormInfo lastFormInfo = formInfoService.LastOpenedForm;
+            Contract.FormInfo lastFormInfo = formInfoService.LastOpenedForm;
             if (lastFormInfo != null)
             {
                 if (lastFormInfo.UniqueName.Equals(Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.FormularDefinitions.Muster01.UniqueName))

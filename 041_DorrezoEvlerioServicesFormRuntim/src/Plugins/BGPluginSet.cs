@@ -112,7 +112,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         private void RegisterAccidentAtWorkRadioButtonStateChangePlugin(IFormFactoryService formService)
         {
             // One plugin instance is built once and shared by every form key below.
-            var pluginSet = At.StateChangedPluginPoint().OnRadioButton(_AccidentAtWorkRadioButtonIdentifier).Plugin<bool>(this.OnAccidentAtWorkRadioButtonChange);
+            var pluginSet = At.StateChangedPluginPoint().OnRadioButton(_AccidentAtWorkRadioButtonIdentifier).Plugin(this.OnAccidentAtWorkRadioButtonChange);
             
             foreach (var key in _FormResolutionKeys)
             {

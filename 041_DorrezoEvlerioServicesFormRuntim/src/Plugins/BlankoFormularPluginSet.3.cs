@@ -123,7 +123,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 {
                     barcode += ConvertField("00", 3, WithTab);
                 }
-                if (kvkObj.DmpKennzeichen != Dorrezo.Evlerio.Beo.PatientManagement.DMPKennzeichen.Ohne)
+                if (kvkObj.DmpKennzeichen != Dorrezo.Evlerio.Beo.PatientManagement.DMPKennzeichen.Keine)
                 {
                     barcode += ConvertField(((int)kvkObj.DmpKennzeichen).ToString("00"), 3, WithTab);
                 }

@@ -124,7 +124,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 					{
 						Bitmap bm = bch.Get_eRP_DataMatrix_Bitmap( currentLabel.Text );
 						smallBc.Image = bm;
-						smallBc.Layout = Dorrezo.Fxr.Elements.ImageLayout.Fit;
+						smallBc.Layout = Dorrezo.Fxr.Elements.ImageLayout.Zoom;
 					}
 				}
 				else
@@ -134,7 +134,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 					{
 						Bitmap bm = bch.Get_eRP_DataMatrix_Bitmap_BigBC( currentLabel.Text );
 						bigBc.Image = bm;
-						bigBc.Layout = Dorrezo.Fxr.Elements.ImageLayout.Fit;
+						bigBc.Layout = Dorrezo.Fxr.Elements.ImageLayout.Zoom;
 					}
 				}
 			}

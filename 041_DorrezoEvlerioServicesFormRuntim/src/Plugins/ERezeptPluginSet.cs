@@ -240,7 +240,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         {
             foreach (var identifier in _MedicationSelectorIdentifier)
             {
-                var plugin = Dsl.At.StateChangedPluginPoint().OnMedicationSelector(identifier).Plugin<ValueUpdateArgs<Medication>>(OnMedicationSelectorChange);
+                var plugin = Dsl.At.StateChangedPluginPoint().OnMedicationSelector(identifier).Plugin(OnMedicationSelectorChange);
                 foreach (var key in _FormResolutionKeys)
                 {
                     formService.CachePlugin(key, plugin);
@@ -254,12 +254,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         /// </summary>
         private void RegisterButtonPlugin(IFormFactoryService formService)
         {
-            var plugin = Dsl.At.MouseClickPluginPoint().OnButton(_btnReprint).Plugin<MouseArgs>(OnButtonClicked);
+            var plugin = Dsl.At.MouseClickPluginPoint().OnButton(_btnReprint).Plugin(OnButtonClicked);
             foreach (var key in _FormResolutionKeys)
             {
                 formService.CachePlugin(key, plugin);
             }
-            plugin = Dsl.At.MouseClickPluginPoint().OnButton(_btnDelete).Plugin<MouseArgs>(OnButtonClicked);
+            plugin = Dsl.At.MouseClickPluginPoint().OnButton(_btnDelete).Plugin(OnButtonClicked);
             foreach (var key in _FormResolutionKeys)
             {
                 formService.CachePlugin(key, plugin);
@@ -267,7 +267,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
             foreach (var identifier in _MehrfachVOButtonsIdentifier)
             {
-                plugin = Dsl.At.MouseClickPluginPoint().OnButton(identifier).Plugin<MouseArgs>(OnMehrfachVOButtonClicked);
+                plugin = Dsl.At.MouseClickPluginPoint().OnButton(identifier).Plugin(OnMehrfachVOButtonClicked);
                 foreach (var key in _FormResolutionKeys)
                 {
                     formService.CachePlugin(key, plugin);
@@ -278,7 +278,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
         private void RegisterAccidentAtWorkRadioButtonStateChangePlugin(IFormFactoryService formService)
         {
-            var plugin = Dsl.At.StateChangedPluginPoint().OnRadioButton(_AccidentAtWorkRadioButtonIdentifier).Plugin<ValueUpdateArgs<bool>>(OnAccidentAtWorkRadioButtonChange);
+            var plugin = Dsl.At.StateChangedPluginPoint().OnRadioButton(_AccidentAtWorkRadioButtonIdentifier).Plugin(OnAccidentAtWorkRadioButtonChange);
             foreach (var key in _FormResolutionKeys)
             {
                 formService.CachePlugin(key, plugin);
@@ -289,7 +289,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         {
             foreach (var identifier in _verordnungsArtRBIdentifier)
             {
-                var plugin = Dsl.At.StateChangedPluginPoint().OnRadioButton(identifier).Plugin<ValueUpdateArgs<bool>>(OnVerordnungssArtChanged);
+                var plugin = Dsl.At.StateChangedPluginPoint().OnRadioButton(identifier).Plugin(OnVerordnungssArtChanged);
                 foreach (var key in _FormResolutionKeys)
                 {
                     formService.CachePlugin(key, plugin);
@@ -301,7 +301,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         {
             foreach (var identifier in _AutIdemIdentifier)
             {
-                var plugin = Dsl.At.StateChangedPluginPoint().OnCheckbox(identifier).Plugin<ValueUpdateArgs<bool>>(OnAutIdemCheckboxChange);
+                var plugin = Dsl.At.StateChangedPluginPoint().OnCheckbox(identifier).Plugin(OnAutIdemCheckboxChange);
                 foreach (var key in _FormResolutionKeys)
                 {
                     formService.CachePlugin(key, plugin);
@@ -313,7 +313,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         {
             foreach (var identifier in _MehrfachVOIdentifier)
             {
-                var plugin = Dsl.At.StateChangedPluginPoint().OnCheckbox(identifier).Plugin<ValueUpdateArgs<bool>>(OnMehrfachVOCheckboxChange);
+                var plugin = Dsl.At.StateChangedPluginPoint().OnCheckbox(identifier).Plugin(OnMehrfachVOCheckboxChange);
                 foreach (var key in _FormResolutionKeys)
                 {
                     formService.CachePlugin(key, plugin);
@@ -326,7 +326,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         {
             foreach (var identifier in _AmountTextBoxIdentifier)
             {
-                var plugin = Dsl.At.StateChangedPluginPoint().OnTextBox(identifier).Plugin<ValueUpdateArgs<string>>(OnAmountTextBoxSelectorChange);
+                var plugin = Dsl.At.StateChangedPluginPoint().OnTextBox(identifier).Plugin(OnAmountTextBoxSelectorChange);
                 foreach (var key in _FormResolutionKeys)
                 {
                     formService.CachePlugin(key, plugin);
@@ -853,7 +853,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 return false;
             }
 
-            var opManager = diMusOperationService.GetOperationsManagerInstance(Client.Services.DiMusType.MP_Services_model, args.Form, pef.BindingContext, pef.Identity.DetailId);
+            var opManager = diMusOperationService.GetOperationsManagerInstance(Client.Services.DiMusType.eRP, args.Form, pef.BindingContext, pef.Identity.DetailId);
 
             List<SignedDocumentDTO> eRps = null;
             List<SignedDocumentDTO> ToDelete = null;
@@ -1720,14 +1720,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                     }
                     catch
                     {
-                        result.Unfallkennzeichen = Accident_Type.kein_Unfall;
+                        result.Unfallkennzeichen = Accident_Type.undefined;
                     }
 
                 }
             }
             else
             {
-                result.Unfallkennzeichen = Accident_Type.kein_Unfall;
+                result.Unfallkennzeichen = Accident_Type.undefined;
             }
 
             // Co-payment: "2" means NichtFreigesetzt, "1" means Freigesetzt, and anything else,
@@ -2274,7 +2274,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         static FormResolutionKey GetFormResolutionKeyOfCurrentRecipe(IComponentQueryable queryable)
         {
             FormResolutionKey key = null;
-            var document = queryable.Find(x => x is Document) as Document;
+            var document = queryable.Find(x => x is Dorrezo.Fxr.Elements.Document) as Dorrezo.Fxr.Elements.Document;
             if (document != null)
             {
                 key = new FormResolutionKey(document.UniqueName, document.ValidFrom);
@@ -2701,7 +2701,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 return;
             }
 
-            var opManager = diMusOperationService.GetOperationsManagerInstance(Client.Services.DiMusType.MP_Services_model, (IClientForm)formInstance, formInstance.BindingContext, formInstance.Identity.DetailId);
+            var opManager = diMusOperationService.GetOperationsManagerInstance(Client.Services.DiMusType.eRP, (IClientForm)formInstance, formInstance.BindingContext, formInstance.Identity.DetailId);
 
             var operationStatus = opManager.CancelDiMus(signed_eRPs);
             if (operationStatus.OutCome != DiMusOperationOutcome.OK)
@@ -2735,7 +2735,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 return;
             }
 
-            var opManager = diMusOperationService.GetOperationsManagerInstance(Client.Services.DiMusType.MP_Services_model, (IClientForm)formInstance, formInstance.BindingContext, formInstance.Identity.DetailId);
+            var opManager = diMusOperationService.GetOperationsManagerInstance(Client.Services.DiMusType.eRP, (IClientForm)formInstance, formInstance.BindingContext, formInstance.Identity.DetailId);
 
             var operationStatus = opManager.PrintDiMus(signed_eRPs);
             if (operationStatus.OutCome != DiMusOperationOutcome.OK)

@@ -176,7 +176,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 					ImageBox imageBox = args.FindByIdAndCast<ImageBox>( "bcQR" + addValue );
 					if ( imageBox != null )
 					{
-						imageBox.Layout = ImageLayout.Loose;
+						imageBox.Layout = ImageLayout.None;
 						imageBox.Image = bitmap;
 					}
 

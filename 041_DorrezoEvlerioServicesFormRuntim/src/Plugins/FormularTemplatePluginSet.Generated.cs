@@ -480,8 +480,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                 Data = templateFormData,
                                 Description = description,
                                 Short = shortDescription,
-                                TextRegion = TextRegion.Global,
-                                TextType = TextType.FormularTemplate
+                                TextRegion = TextRegion.General,
+                                TextType = TextType.FormularVorlage
                             }, false, string.Empty);
                         }
                     }
@@ -518,7 +518,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
                         button.EndInit();
 
-                        button.AddPlugin(FormElementPluginPoints.Click.ToString(), new LamdaPlugin<MouseArgs>(this.OnSaveAsTemplateButtonClicked));
+                        button.AddPlugin(FormElementPluginPoints.MouseClick.ToString(), new LamdaPlugin<MouseArgs>(this.OnSaveAsTemplateButtonClicked));
 
                         // The button goes in two positions before the end of the part's element
                         // list, so it sits ahead of the last two elements. A part with fewer than

@@ -584,7 +584,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 case FormElements.MultiLineTextBox:
                     hasValue = !string.IsNullOrEmpty(FormPluginSet.GetValueOfMultiLineTextBox(args, ff.Name)); break;
                 case FormElements.MedicationSelector:
-                    Medication med = FormPluginSet.GetValueOfMedicationSelector(args, ff.Name);
+                    Dorrezo.Fxr.Elements.Medication med = FormPluginSet.GetValueOfMedicationSelector(args, ff.Name);
 
                     // A medication without display text counts as empty.
                     hasValue = med != null && !string.IsNullOrEmpty(med.DisplayText);

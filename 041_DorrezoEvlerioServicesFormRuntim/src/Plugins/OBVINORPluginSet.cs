@@ -164,7 +164,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         {
             foreach (string buttonId in _ButtonIDs)
             {
-                IPluginContextInstaller pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.MouseClickPluginPoint().OnButton(buttonId).Plugin<MouseArgs>(OnButtonClicked);
+                IPluginContextInstaller pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.MouseClickPluginPoint().OnButton(buttonId).Plugin(OnButtonClicked);
                 foreach (FormResolutionKey formResolution in _FormResolutionKeys)
                 {
                     formService.CachePlugin(formResolution, pluginContextInstaller);
@@ -176,7 +176,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         {
             foreach (string checkboxId in _CheckBoxIDs)
             {
-                IPluginContextInstaller pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.StateChangedPluginPoint().OnCheckbox(checkboxId).Plugin<ValueUpdateArgs<bool>>(OnCheckboxChanged);
+                IPluginContextInstaller pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.StateChangedPluginPoint().OnCheckbox(checkboxId).Plugin(OnCheckboxChanged);
                 foreach (FormResolutionKey formResolution in _FormResolutionKeys)
                 {
                     formService.CachePlugin(formResolution, pluginContextInstaller);
@@ -186,7 +186,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
         private void RegisterClosePlugin(IFormFactoryService formService)
         {
-            IPluginContextInstaller pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.FormDisposingPluginPoint().Plugin<FormEventArgs>(OnFormClosed);
+            IPluginContextInstaller pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.FormDisposingPluginPoint().Plugin(OnFormClosed);
             foreach (FormResolutionKey formResolution in _FormResolutionKeys)
             {
                 formService.CachePlugin(formResolution, pluginContextInstaller);
@@ -199,7 +199,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         /// </summary>
         private void RegisterFormLoadPlugin(IFormFactoryService formService)
         {
-            IPluginContextInstaller pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.FormPageChangedPluginPoint().Plugin<PageChangedEventArgs>(OnLoaded);
+            IPluginContextInstaller pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.FormPageChangedPluginPoint().Plugin(OnLoaded);
             foreach (FormResolutionKey formResolution in _FormResolutionKeys)
             {
                 formService.CachePlugin(formResolution, pluginContextInstaller);
@@ -208,7 +208,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
         private void RegisterFormPrintPlugin(IFormFactoryService formService)
         {
-            IPluginContextInstaller pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.FormPrintingPluginPoint().Plugin<FormEventArgs>(OnPrinting);
+            IPluginContextInstaller pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.FormPrintingPluginPoint().Plugin(OnPrinting);
             foreach (FormResolutionKey formResolution in _FormResolutionKeys)
             {
                 formService.CachePlugin(formResolution, pluginContextInstaller);
@@ -217,7 +217,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
         private void RegisterFormValidating(IFormFactoryService formService)
         {
-            IPluginContextInstaller pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.FormValidatingPluginPoint().Plugin<FormValidatingEventArgs>(OnFormValidating);
+            IPluginContextInstaller pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.FormValidatingPluginPoint().Plugin(OnFormValidating);
             foreach (FormResolutionKey formResolution in _FormResolutionKeys)
             {
                 formService.CachePlugin(formResolution, pluginContextInstaller);
@@ -226,7 +226,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
         private void RegisterSavingPlugin(IFormFactoryService formService)
         {
-            IPluginContextInstaller pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.FormSavingPluginPoint().Plugin<FormSavingEventArgs>(OnSaving);
+            IPluginContextInstaller pluginContextInstaller = Dorrezo.Fxr.Extensibility.Dsl.At.FormSavingPluginPoint().Plugin(OnSaving);
             foreach (FormResolutionKey formResolution in _FormResolutionKeys)
             {
                 formService.CachePlugin(formResolution, pluginContextInstaller);
@@ -454,12 +454,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                     {                       
                         switch (listObvinorDocuments[0].State)
                         {
-                            case OBVINORDocumentState.docPrinted:
+                            case OBVINORDocumentState.Printed:
                                 break;
                             // A signed document locks the form only if the patient's contract has
                             // the software function for the card's IK; without a card an empty IK
                             // is passed.
-                            case OBVINORDocumentState.docSigned:
+                            case OBVINORDocumentState.Signature:
                                 bool isSoftwareActive = false;
                                 if (schein != null && schein.PatientParticipation != null)
                                 {
@@ -480,7 +480,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
                                 DisableAllViewElements();
                                 break;
-                            case OBVINORDocumentState.docSended:
+                            case OBVINORDocumentState.Sent:
                                 active = true;
                                 DisableAllViewElements();
                                 break;
@@ -600,7 +600,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                 obvinorDocument.CostCenterId = costCenter.ID;
                                 obvinorDocument.PatientId = patient.PatientID;
                                 obvinorDocument.RowId = rowId;
-                                obvinorDocument.State = OBVINORDocumentState.docPrinted;
+                                obvinorDocument.State = OBVINORDocumentState.Printed;
                                 obvinorDocument.DataType = OBVINORDataType.eAUCDA;
                                 obvinorDocument.DocumentIdentificator = rowId.ToString();
                             }
@@ -717,7 +717,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                         obvinorDocument.CostCenterId = costCenter.ID;
                         obvinorDocument.PatientId = patient.PatientID;
                         obvinorDocument.RowId = rowId;
-                        obvinorDocument.State = OBVINORDocumentState.docPrinted;
+                        obvinorDocument.State = OBVINORDocumentState.Printed;
                         obvinorDocument.DataType = OBVINORDataType.eAUCDA;
                         obvinorDocument.DocumentIdentificator = string.Empty;
                         obvinorDocument.CDAXMLData = Encoding.Default.GetBytes(cdaXML);
@@ -1281,10 +1281,10 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
                 cdaComponent.Text = text;
 
-                List<Diagnosis> listDiagnosis = new List<Diagnosis>();
+                List<Dorrezo.Fxr.Elements.Diagnosis> listDiagnosis = new List<Dorrezo.Fxr.Elements.Diagnosis>();
                 foreach (string ctrlId in _SelectorIds)
                 {
-                    Diagnosis diagnosis = FormPluginSet.GetValueOfDiagnosisSelector(cont.Args, ctrlId);
+                    var diagnosis = FormPluginSet.GetValueOfDiagnosisSelector(cont.Args, ctrlId);
                     if(diagnosis != null)
                     {
                         // A continuous diagnosis without a date takes the date of its permanent
@@ -1315,7 +1315,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
                 if (listDiagnosis != null && listDiagnosis.Count > 0)
                 {
-                    foreach (Diagnosis diagnosis in listDiagnosis)
+                    foreach (var diagnosis in listDiagnosis)
                     {
                         actEntry = new CdaEntryACT();
                         cdaComponent.Entries.Add(actEntry);
@@ -1606,13 +1606,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                         }
 
                         List<string> modifications = new List<string>();
-                        if (obvinorDoc.State == OBVINORDocumentState.docSended)
+                        if (obvinorDoc.State == OBVINORDocumentState.Sent)
                         {
                             // A docSended state requires a SendDate, and docSigned requires a
                             // SignatureDate; a missing date throws here.
                             modifications.Add(", via OBVINOR gesendet am " + obvinorDoc.SendDate.Value.ToString("dd.MM.yyyy"));
                         }
-                        else if (obvinorDoc.State == OBVINORDocumentState.docSigned)
+                        else if (obvinorDoc.State == OBVINORDocumentState.Signature)
                         {
                             modifications.Add(", signiert am " + obvinorDoc.SignatureDate.Value.ToString("dd.MM.yyyy"));
                         }
@@ -1803,7 +1803,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                     OBVINORDocument obvinorDocReturn = null;
                     // Printed or undefined documents are not written to the database and are
                     // passed through as they are.
-                    if (obvinorDoc.State == OBVINORDocumentState.docPrinted || obvinorDoc.State == OBVINORDocumentState.docNotDefined)
+                    if (obvinorDoc.State == OBVINORDocumentState.Printed || obvinorDoc.State == OBVINORDocumentState.Undefined)
                     {
                         obvinorDocReturn = obvinorDoc;
                     }

@@ -807,7 +807,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
               searchButton.EndInit();
 
               // Add onClick plugin
-              searchButton.AddPlugin(Dorrezo.Fxr.Elements.FormElementPluginPoints.MouseClicked.ToString(),
+              searchButton.AddPlugin(Dorrezo.Fxr.Elements.FormElementPluginPoints.MouseClick.ToString(),
                 new Dorrezo.Fxr.Extensibility.Dsl.LamdaPlugin<Dorrezo.Fxr.Elements.MouseArgs>(OnSearchButtonClicked));
 
               // Insert button at the end of part, prior bargraph, envelope format and formula history button

@@ -111,14 +111,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             // A stored 0, which is also the value used when the property is absent, selects the
             // client setting.
             int iVCode = propertyContainer.GetInt32("TSSVCodePTV11", 0); //Default = 0 = Client-Ressource
-            ZALVINIAGetVermittlungsCodeSetting iRet = ZALVINIAGetVermittlungsCodeSetting.Client;
+            ZALVINIAGetVermittlungsCodeSetting iRet = ZALVINIAGetVermittlungsCodeSetting.Disabled;
             try
             {
                 iRet = (ZALVINIAGetVermittlungsCodeSetting)iVCode;
             }
             catch
             {
-                iRet = ZALVINIAGetVermittlungsCodeSetting.Client;
+                iRet = ZALVINIAGetVermittlungsCodeSetting.Disabled;
             }
             
             
@@ -245,7 +245,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
         private bool PrintZALVINIAVermittlungscode(IComponentQueryable obj)
         {
-            const MedicalMessageServiceType serviceType = MedicalMessageServiceType.RequestVermittlungscodePT;
+            const MedicalMessageServiceType serviceType = MedicalMessageServiceType.TSSVCodeAnforderungPTV11;
             PTV11AdditionalProperties pTV11AdditionalProperties = getAdditionalPTV11Props(obj);
             bool isTest = false;
 
@@ -340,7 +340,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 if(analytischePT) pS.Verfahren |= PTV11EmpfohleneVerfahren.TiefenpsychologischFundiertePsychotherapie;
                 if(tiefenpsy) pS.Verfahren |= PTV11EmpfohleneVerfahren.AnalytischePsychotherapie;
                 if(verhaltenstherapie) pS.Verfahren |= PTV11EmpfohleneVerfahren.Verhaltenstherapie;
-                if(systemischeT) pS.Verfahren |= PTV11EmpfohleneVerfahren.SystemischePsychotherapie;
+                if(systemischeT) pS.Verfahren |= PTV11EmpfohleneVerfahren.SystemischeTherapie;
             }
 
             return pS;

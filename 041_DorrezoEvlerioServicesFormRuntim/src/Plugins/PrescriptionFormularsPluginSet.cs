@@ -119,10 +119,10 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 PrescriptionFormularFlag.BVG,
                 PrescriptionFormularFlag.Obligatory,
                 PrescriptionFormularFlag.OnDemand,
-                PrescriptionFormularFlag.Other,
-                PrescriptionFormularFlag.Night,
+                PrescriptionFormularFlag.Misc,
+                PrescriptionFormularFlag.Noctu,
                 PrescriptionFormularFlag.FreeText,
-                PrescriptionFormularFlag.Accident,
+                PrescriptionFormularFlag.PrivateAccident,
                 PrescriptionFormularFlag.ObligatoryRestricted,
                 PrescriptionFormularFlag.Vaccin, 
                 PrescriptionFormularFlag.WorkAccident
@@ -192,7 +192,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 case MedicationType.KVFormularMedication:
                     return PrescriptionPackageType.KVFormularMedication;
                 case MedicationType.Freitext:
-                    return PrescriptionPackageType.Rezeptur;
+                    return PrescriptionPackageType.Recipe;
                 case MedicationType.LaborwerteFormularMedication:
                     return PrescriptionPackageType.LaborwerteFormularMedication;
                 case MedicationType.FromBlisterWarehouse:
@@ -207,12 +207,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         {
             if (e == null || medSelector == null)
             {
-                return PrescriptionPackageType.NONE;
+                return PrescriptionPackageType.None;
             }
 
             if (!medSelector.Visible)
             {
-                return PrescriptionPackageType.Rezeptur;
+                return PrescriptionPackageType.Recipe;
             }
             return ConvertMedicationSelectorType(medSelector.SelectorType);
         }
@@ -255,7 +255,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             newPackage.PackageName = medication.PackageName;
             newPackage.Pcn = medication.HasValidPcn ? medication.Pcn : string.Empty;
             newPackage.PrescriptionIndex = index;
-            newPackage.RequestedFormularType = PrescriptionFormularType.KV;
+            newPackage.RequestedFormularType = PrescriptionFormularType.Kv;
             newPackage.TakingPlan = medication.TakingPlan;
             newPackage.Type = packageType;
             newPackage.IsBTM = medication.IsBTM;            
@@ -284,9 +284,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                        Pcn = null,
                        PrescriptionIndex = 0,
                        Price = 0,
-                       RequestedFormularType = PrescriptionFormularType.KV,
+                       RequestedFormularType = PrescriptionFormularType.Kv,
                        TakingPlan = null,
-                       Type = PrescriptionPackageType.Rezeptur
+                       Type = PrescriptionPackageType.Recipe
                    };
         }
 
@@ -331,7 +331,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
                         auxiliaryPackage = ConvertMedicationSelectorMedication(selector, selectorIndex, type);
                         break;
-                    case PrescriptionPackageType.Rezeptur:
+                    case PrescriptionPackageType.Recipe:
                         auxiliaryPackage = ExtractRecipePackage(e);
                         break;
                     default:
@@ -343,7 +343,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                     packages.Add(auxiliaryPackage);
                 }
 
-                if (type == PrescriptionPackageType.Rezeptur)
+                if (type == PrescriptionPackageType.Recipe)
                 {
                     break;
                 }
@@ -365,16 +365,16 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         {
             switch (uniqueName)
             {
-                case "DORREZO_DE_RezeptBTM": return PrescriptionFormularType.BTM;
+                case "DORREZO_DE_RezeptBTM": return PrescriptionFormularType.Btm;
                 case "DORREZO_DE_RezeptGruen": return PrescriptionFormularType.Green;
-                case "DORREZO_DE_RezeptKV": return PrescriptionFormularType.KV;
-                case "DORREZO_DE_RezeptPrivat": return PrescriptionFormularType.P;
-                case "CO_DE_RezeptPrivat": return PrescriptionFormularType.P;
+                case "DORREZO_DE_RezeptKV": return PrescriptionFormularType.Kv;
+                case "DORREZO_DE_RezeptPrivat": return PrescriptionFormularType.Private;
+                case "CO_DE_RezeptPrivat": return PrescriptionFormularType.Private;
                 case "CO_DE_RP_SSB_BY": return PrescriptionFormularType.SSB;
-                case "CO_DE_Muster16A_eRP": return PrescriptionFormularType.eRezept;
+                case "CO_DE_Muster16A_eRP": return PrescriptionFormularType.KvE;
 
                 default:
-                    return PrescriptionFormularType.Unknown;
+                    return PrescriptionFormularType.None;
             }
         }
 
@@ -469,20 +469,20 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
         private void RegisterOnPrintPrescriptionPlugin(IFormFactoryService formService)
         {
-            FormularPluginPointExpression exp2 = Dsl.At.FormPrintingPluginPoint();
+            Dsl.FormPluginPointExpression<FormEventArgs> exp2 = Dsl.At.FormPrintingPluginPoint();
             var installer = exp2.Plugin(OnPrintedPlugin);
             CachePlugin(formService, installer);
         }
 
         private void RegisterOnEditCanceledPlugin(IFormFactoryService formService)
         {
-            FormularPluginPointExpression exp2 = Dsl.At.FormAbortedPluginPoint();
+            Dsl.FormPluginPointExpression<FormEventArgs> exp2 = Dsl.At.FormAbortedPluginPoint();
             var installer = exp2.Plugin(OnEditCanceledPlugin);
             CachePlugin(formService, installer);
         }
         private void RegisterOnSavedPlugin(IFormFactoryService formService)
         {
-            FormularPluginPointExpression exp2 = Dsl.At.FormSavedPluginPoint();
+            Dsl.FormPluginPointExpression<FormEventArgs> exp2 = Dsl.At.FormSavedPluginPoint();
             var installer = exp2.Plugin(OnSavedPlugin);
             CachePlugin(formService, installer);
         }

@@ -1349,7 +1349,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         private static FormResolutionKey GetFormResolutionKeyOfCurrentRecipe(IComponentQueryable queryable)
         {
             FormResolutionKey key = null;
-            Document document = queryable.Find(x => x is Document) as Document;
+            var document = queryable.Find(x => x is Dorrezo.Fxr.Elements.Document) as Dorrezo.Fxr.Elements.Document;
             if (document != null)
             {
                 key = new FormResolutionKey(document.UniqueName, document.ValidFrom);
@@ -2057,7 +2057,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         /// </summary>
         private static void ForceFlyoutSearchWindow(bool force)
         {
-            FormInfo actualForm = ServiceManager.GetService<IFormInfoService>().ActiveForm;
+            Contract.FormInfo actualForm = ServiceManager.GetService<IFormInfoService>().ActiveForm;
             if (actualForm != null)
             {
                 if (force)
@@ -2316,7 +2316,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                     {
                         // An interceptor is attached before the revert so that the reset of the
                         // auxiliaries button is not treated as a user change.
-                        rb.AddInterceptor(FormElementInterceptorPoints.User.ToString(), new Interceptor(true, 2));
+                        rb.AddInterceptor(FormElementInterceptorPoints.StateNotification.ToString(), new Interceptor(true, 2));
                         rb.Checked = !rb.Checked;
                     }
                 }

@@ -1653,7 +1653,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         private static FormResolutionKey GetFormResolutionKeyOfCurrentRecipe(IComponentQueryable queryable)
         {
             FormResolutionKey key = null;
-            var document = queryable.Find(x => x is Document) as Document;
+            var document = queryable.Find(x => x is Dorrezo.Fxr.Elements.Document) as Dorrezo.Fxr.Elements.Document;
             if (document != null)
             {
                 key = new FormResolutionKey(document.UniqueName, document.ValidFrom);
@@ -2441,7 +2441,7 @@ private void AddChangeRecipeMedicationTypeButton(FormEventArgs args)
         button.Text = (buttonText
                            ? SR.RecipePluginSet_CreateMedicationButtonText
                            : SR.RecipePluginSet_CreatePrescriptionButtonText);
-        button.AddPlugin(FormElementPluginPoints.OnClick.ToString(),
+        button.AddPlugin(FormElementPluginPoints.MouseClick.ToString(),
                                   new LamdaPlugin<MouseArgs>(OnChangeRecipeMedicationType));
 
         // The type-switch button goes in before the last two elements of the main part, so the
@@ -3281,7 +3281,7 @@ private bool AskUserToAbolishMedications(IComponentQueryable queryable)
             var auxiliariesRadioButton = FindByIdAndCast<RadioButton>(queryable, _AuxiliariesRadioButtonIdentifier);
             if (auxiliariesRadioButton.Checked)
             {
-                auxiliariesRadioButton.AddInterceptor(FormElementInterceptorPoints.OnChecked.ToString(),
+                auxiliariesRadioButton.AddInterceptor(FormElementInterceptorPoints.StateNotification.ToString(),
                                    new Interceptor(true, 2));
                 // Declining reverts the radio button. The interceptor added just before it governs
                 // how the re-check event is handled.

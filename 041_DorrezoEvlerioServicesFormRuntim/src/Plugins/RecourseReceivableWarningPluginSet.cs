@@ -77,7 +77,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             {
                 // A separate plugin instance per form key, all sharing this instance's state
                 // fields.
-                var checkKvk = At.FormPageChangedPluginPoint().Plugin<PageChangedEventArgs>(this.CheckIfProofOfInsuranceExists);
+                var checkKvk = At.FormPageChangedPluginPoint().Plugin(this.CheckIfProofOfInsuranceExists);
                 formService.CachePlugin(key, checkKvk);
             }
         }

@@ -85,7 +85,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
         private void RegisterReferralSavedPlugin(IFormFactoryService formService)
         {
-            var redirect = At.FormSavedPluginPoint().Plugin<FormEventArgs>(OnReferralSaved);
+            var redirect = At.FormSavedPluginPoint().Plugin(OnReferralSaved);
 
             foreach (var key in this._ReferralKeys)
             {
@@ -95,7 +95,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
         private void RegisterReferralSavingPlugin(IFormFactoryService formService)
         {
-            var redirect = At.FormBeforeSavingPluginPoint().Plugin<FormEventArgs>(OnReferralSaving);
+            var redirect = At.FormBeforeSavingPluginPoint().Plugin(OnReferralSaving);
 
             foreach (var key in this._ReferralKeys)
             {
@@ -105,7 +105,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
         private void RegisterZALVINIAButtonClickPlugin(IFormFactoryService formService)
         {
-            var redirect = At.MouseClickPluginPoint().OnButton("zalviniaCodeDetails").Plugin<MouseArgs>(this.OnZalviniaButtonClick);
+            var redirect = At.MouseClickPluginPoint().OnButton("zalviniaCodeDetails").Plugin(this.OnZalviniaButtonClick);
 
             foreach (var key in this._ReferralKeys)
             {
@@ -115,7 +115,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
         private void RegisterFormLoadedPlugin(IFormFactoryService formService)
         {
-            var redirect = At.FormLoadedPluginPoint().Plugin<FormEventArgs>(this.OnFormLoaded);
+            var redirect = At.FormLoadedPluginPoint().Plugin(this.OnFormLoaded);
 
             foreach (var key in this._ReferralKeys)
             {
@@ -125,7 +125,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
         private void RegisterOnPrintPlugin(IFormFactoryService formService)
         {
-            var redirect = At.FormPrintingPluginPoint().Plugin<FormEventArgs>(this.OnFormPrinting);
+            var redirect = At.FormPrintingPluginPoint().Plugin(this.OnFormPrinting);
 
             foreach (var key in this._ReferralKeys)
             {
@@ -154,7 +154,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 var setting = this.getCodeSetting();
 
                 // always call,force the user to input the vermittlungscode
-                if (setting == ZALVINIAGetVermittlungsCodeSetting.Force || (setting == ZALVINIAGetVermittlungsCodeSetting.AutomaticEmergency && isEmergency))
+                if (setting == ZALVINIAGetVermittlungsCodeSetting.Always || (setting == ZALVINIAGetVermittlungsCodeSetting.OnlyWhenUrgent && isEmergency))
                 {
                     this.PrintZALVINIAVermittlungscode(obj);
                 }
@@ -372,7 +372,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 {
                     // Urgency always comes from the form check box, whatever was chosen in the
                     // dialog.
-                    muster6AdditionalProperties.Dringlichkeit = dringend.Checked ? Muster6Dringlichkeit.urgent : Muster6Dringlichkeit.normal;
+                    muster6AdditionalProperties.Dringlichkeit = dringend.Checked ? Muster6Dringlichkeit.urgent : Muster6Dringlichkeit.routine;
                 }
 
                 var isTestSystem = zalviniaDialog.UseTestSystem;
@@ -391,7 +391,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 }
 
                 var handler = new ZALVINIAHelper(ref this.Pin);
-                var response = handler.SendNewTSSVCoderequestAndGetCode(MedicalMessageServiceType.Prescription, arzt, kostentraeger, verbalConsent, patient, muster6AdditionalProperties, null, isTestSystem);
+                var response = handler.SendNewTSSVCoderequestAndGetCode(MedicalMessageServiceType.TSSVCodeAnforderungMuster6, arzt, kostentraeger, verbalConsent, patient, muster6AdditionalProperties, null, isTestSystem);
 
                 if (response == null)
                 {

@@ -767,7 +767,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             button.Size = new Size(167, 26);
             button.PrintIt = false;
             button.EndInit();
-            button.AddPlugin(FormElementPluginPoints.Clicked.ToString(), new LamdaPlugin<MouseArgs>(OnExplanationButtonClicked));
+            button.AddPlugin(FormElementPluginPoints.MouseClick.ToString(), new LamdaPlugin<MouseArgs>(OnExplanationButtonClicked));
 
             // Inserted two places before the end of the part's children, not appended.
             part.Insert(part.Count - 2, button);

@@ -23,6 +23,29 @@ namespace Dorrezo.Fxr.Elements
         Medication = Medicament,
         UsualMedication = Medicament,
         Advice = Text,
-        UsualAdvice = Text
+        UsualAdvice = Text,
+        /// <summary>
+        /// Names older recipe and prescription plug-ins use: no type, the medicament search, the
+        /// aid and free-text selectors, each under the value above it stands for.
+        /// </summary>
+        Undefined = None,
+        Invalid = None,
+        ProductSearch = Medicament,
+        DrugSearch = Medicament,
+        Prescription = Medicament,
+        Hilfsmittel = Auxiliary,
+        Freitext = Text,
+        /// <summary>Selector kinds of the older recipe and prescription plug-ins, numbered after DiGA.</summary>
+        AidType = 8,
+        AidAmendment = 9,
+        NotFree = 10,
+        Zusatzprodukt = 11,
+        IndividualOrder = 12,
+        IndividualOrderFreeText = 13,
+        BTM = 14,
+        GreenFormularMedication = 15,
+        KVFormularMedication = 16,
+        LaborwerteFormularMedication = 17,
+        FromBlisterWarehouse = 18
     }
 }

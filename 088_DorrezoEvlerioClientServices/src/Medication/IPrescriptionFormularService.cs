@@ -36,7 +36,14 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         /// <summary>Arbeitsunfall</summary>
         WorkAccident = (1 << 10), // Rezept ist für Arbeitsunfall,
         /// <summary>gross gedrucktes Rezeptformular benutzen</summary>
-        LargeScalePrinting = (1 << 11)
+        LargeScalePrinting = (1 << 11),
+        /// <summary>Boxes of the paper recipe the older plug-ins read: Hilfsmittel, Gebührenpflicht, Sprechstundenbedarf, gebührenfrei, Begründungspflicht, Impfstoff</summary>
+        Aid = (1 << 12),
+        Obligatory = (1 << 13),
+        OnDemand = (1 << 14),
+        FreeText = (1 << 15),
+        ObligatoryRestricted = (1 << 16),
+        Vaccin = (1 << 17)
     }
 
     /// <summary>
@@ -120,7 +127,13 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         /// <summary>Taken on the legal basis of the taking plan (BMP).</summary>
         LegalBasisTakingPlan,
         /// <summary>A package exchanged for an equivalent one (aut idem).</summary>
-        AutIdem
+        AutIdem,
+        /// <summary>Packages by the selector they were picked in (older prescription plug-ins).</summary>
+        BTM,
+        GreenFormularMedication,
+        KVFormularMedication,
+        LaborwerteFormularMedication,
+        FromBlisterWarehouse
     }
 
     /// <summary>
@@ -165,7 +178,9 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         None = 0,
         PrescriptionFormular,
         MedicationTakingPlan,
-        AMTHO
+        AMTHO,
+        /// <summary>Packages taken over from a medication search window</summary>
+        SearchWindow
     }
 
     /// <summary>

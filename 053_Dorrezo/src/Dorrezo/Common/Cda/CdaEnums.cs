@@ -62,7 +62,13 @@ namespace Dorrezo.Common.Cda
         Epikrise = eABEpikrise,
         Maßnahmen = eABMassnahmen,
         Bemerkung = eABBemerkungen,
-        BeilagenAnhang = eABBeilagenAnhang
+        BeilagenAnhang = eABBeilagenAnhang,
+        // The sections of the eAU document, numbered after the last eArztbrief section.
+        entry = eABTherapie + 1,
+        problem,
+        setting,
+        physicalActivity,
+        isIncapable
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml;
 
 namespace Dorrezo.Common.Cda
@@ -8,6 +9,11 @@ namespace Dorrezo.Common.Cda
     /// </summary>
     public class CodeElement
     {
+        public CodeElement(string code)
+            : this(code, null, null, null)
+        {
+        }
+
         public CodeElement(string code, string codeSystem)
             : this(code, codeSystem, null, null)
         {
@@ -39,6 +45,11 @@ namespace Dorrezo.Common.Cda
         /// </summary>
         public string NodeName { get; set; }
 
+        /// <summary>
+        /// Qualifiers, written as "qualifier" child elements holding their items.
+        /// </summary>
+        public List<Qualifier> Qualifiers { get; } = new List<Qualifier>();
+
         private string DefaultNodeName
         {
             get { return string.IsNullOrEmpty(NodeName) ? "code" : NodeName; }
@@ -63,6 +74,15 @@ namespace Dorrezo.Common.Cda
         {
             XmlElement element = doc.CreateElement(nodeName, doc.DocumentElement == null ? null : doc.DocumentElement.NamespaceURI);
             WriteAttributes(element);
+            foreach (Qualifier qualifier in Qualifiers)
+            {
+                XmlElement qualifierElement = doc.CreateElement("qualifier", element.NamespaceURI);
+                foreach (CodeElement item in qualifier.Items)
+                {
+                    item.AppendXml(doc, qualifierElement);
+                }
+                element.AppendChild(qualifierElement);
+            }
             return element;
         }
 
