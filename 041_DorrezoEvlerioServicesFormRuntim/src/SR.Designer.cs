@@ -758,6 +758,18 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization {
             }
         }
         
+        internal static string PinIstNichtVorhanden {
+            get {
+                return ResourceManager.GetString("PinIstNichtVorhanden", resourceCulture);
+            }
+        }
+        
+        internal static string Caption_Abbrechen {
+            get {
+                return ResourceManager.GetString("Caption_Abbrechen", resourceCulture);
+            }
+        }
+        
         internal static string ZALVINIANoVermittlungsCodeReceived {
             get {
                 return ResourceManager.GetString("ZALVINIANoVermittlungsCodeReceived", resourceCulture);

@@ -90,7 +90,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string ZipCodeSubstitute { get; set; }
         public virtual bool EqualsBasics(Dorrezo.Evlerio.Beo.PatientManagement.KVK p0) { throw new NotImplementedException(); }
         public virtual bool EqualsMandatory(Dorrezo.Evlerio.Beo.PatientManagement.KVK p0) { throw new NotImplementedException(); }
-        public virtual object IsAnyGenerationOf_eGK { get; set; }
+        public virtual bool? IsAnyGenerationOf_eGK { get; set; }
         public virtual bool IsExpired(System.DateTime p0) { throw new NotImplementedException(); }
         public virtual bool IsValidReplacement(Dorrezo.Evlerio.Beo.PatientManagement.KVK p0, object p1) { throw new NotImplementedException(); }
     }

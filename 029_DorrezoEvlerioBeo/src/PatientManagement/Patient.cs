@@ -101,7 +101,15 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.InsuranceTypes GetInsuranceType() { throw new NotImplementedException(); }
         public virtual object GetInsurantType() { throw new NotImplementedException(); }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetKvk() { throw new NotImplementedException(); }
-        public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetKvkById() { throw new NotImplementedException(); }
+        /// <summary>
+        /// The patient's card with that id (the current card or one of KVKs), or null.
+        /// </summary>
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetKvkById(long kvkId)
+        {
+            if (KVK != null && KVK.KVKID == kvkId)
+                return KVK;
+            return KVKs == null ? null : Array.Find(KVKs, k => k != null && k.KVKID == kvkId);
+        }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.KVK> GetKvks() { throw new NotImplementedException(); }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetLatestKvk() { throw new NotImplementedException(); }
         public virtual string GetStreetAddressForDynForms(bool p0, int p1) { throw new NotImplementedException(); }
@@ -114,7 +122,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual int Height { get; set; }
         public virtual int HipMeasurement { get; set; }
         public virtual int HzVFAPState { get; set; }
-        public virtual System.DateTime HzVFAPStateChecked { get; set; }
+        public virtual System.DateTime? HzVFAPStateChecked { get; set; }
         public virtual System.DateTime? ImportDate { get; set; }
         public virtual bool Inactive { get; set; }
         public virtual bool IsDmpParticipant { get; set; }

@@ -6,6 +6,15 @@ namespace Dorrezo.Evlerio.Beo.Text
     [Serializable]
     public partial class TextDataRequest
     {
+        public TextDataRequest()
+        {
+        }
+
+        public TextDataRequest(long costCenterId)
+        {
+            CostCenterId = costCenterId;
+        }
+
         public long CostCenterId { get; set; }
         public bool Exact { get; set; }
         public string SearchFor { get; set; }

@@ -21,6 +21,8 @@ namespace Dorrezo.Evlerio.Security.S3C
         BQ = 2,
         AM = 3,
         IMM = 4,
+        /// <summary>Prefill when a form is loaded</summary>
+        Formular,
     }
 
     public enum S3CAMContextType

@@ -163,7 +163,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
         /// Initialisiert die Konnektor-Verbindungsparameter, wenn sie bislang noch nicht lokal gesetzt sind.
         /// </summary>
         /// <param name="CareProviderID">Behandlungskreis-ID = Betriebsstätte</param>
-        public bool TryToInitializeConfigAndContext(long? CostCenterBaseID, long? CareProviderID, long? userID)
+        public bool TryToInitializeConfigAndContext(long? CostCenterBaseID, long? CareProviderID, long? userID = null)
         {
             // Does nothing and returns true if a complete profile is already set.
             if (ConnectionConfig == null || ConnectionConfig.ConnectorConfig == null || ConnectionConfig.Context == null)

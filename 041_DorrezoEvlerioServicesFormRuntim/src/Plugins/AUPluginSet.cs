@@ -2203,7 +2203,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         {
             // Counts five working days from the send date. For example, a Friday send is
             // cancellable through the following Friday.
-            return sentValue.AddWorkDays(5) >= DateTime.Today.Date;
+            return DateUtils.AddWorkDays(sentValue, 5) >= DateTime.Today.Date;
         }
 
         private List<SignedDocumentDTO> FindSignedDocs(Dorrezo.Fxr.Elements.IForm form)

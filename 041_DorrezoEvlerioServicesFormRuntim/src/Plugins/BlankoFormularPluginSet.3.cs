@@ -621,7 +621,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                 // test uses the first component that reaches it, so one excluded
                                 // field can keep its whole part out.
                                 if (!formFields.Fields.Exists((FormField pp) => { return pp.Name.ToLower().Equals(c.Id.ToLower()); })
-                                    || formFields.Fields.Exists((FormField pp) => { return pp.Name.ToLower().Equals(c.Id.ToLower()) && pp.FieldType != FormFieldType.None; }))
+                                    || formFields.Fields.Exists((FormField pp) => { return pp.Name.ToLower().Equals(c.Id.ToLower()) && pp.FieldType != Contract.FieldType.NoCheck; }))
                                     pageDetails.Add(aPart, new List<Component>());
                             }
                             if (aPart != null && pageDetails.ContainsKey(aPart))
@@ -635,7 +635,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                     foreach (Fxr.Elements.Part p in pageDetails.Keys)
                     {
                         // Parts that do not sit directly on a page are skipped.
-                        Page pageOfPart_p = (p as FormElement).Parent as Page;
+                        Page pageOfPart_p = p.Parent as Page;
                         if (pageOfPart_p != null)
                         {
                             List<Component> listOfComponents_p = pageDetails[p];
@@ -648,7 +648,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                         // Only parts that are printed receive copied values.
                                         if (pn.PrintIt)
                                         {
-                                            Page pageOfPart_pn = (pn as FormElement).Parent as Page;
+                                            Page pageOfPart_pn = pn.Parent as Page;
                                             // Values only flow forward, from a part to parts on
                                             // pages with a higher number, so a later page never
                                             // overwrites an earlier one.
@@ -684,7 +684,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                         string pageSuffix = formFields.getPageSuffix(i);
                         foreach (FormField ff in formFields.Fields)
                         {
-                            if (ff.FieldType != FormFieldType.None)
+                            if (ff.FieldType != Contract.FieldType.NoCheck)
                             {
                                 // A non-empty AlternateName replaces the usual name plus page
                                 // suffix. The same alternate name is then the target on every

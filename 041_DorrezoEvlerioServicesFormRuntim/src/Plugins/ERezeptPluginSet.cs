@@ -909,7 +909,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             List<SignedDocumentDTO> error_free_eRPs = new List<SignedDocumentDTO>();
             // error_free_eRPs is filled by the operations manager. Only the overall outcome
             // decides success here.
-            var operationStatus = opManager.SendDiMus(eRps, ref error_free_eRPs);
+            var operationStatus = opManager.SendDiMus(eRps, out error_free_eRPs);
             if (operationStatus == null || operationStatus.OutCome != DiMusOperationOutcome.OK)
             {
                 // offer printing of Muster 16

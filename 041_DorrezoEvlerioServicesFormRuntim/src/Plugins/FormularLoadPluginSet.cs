@@ -180,7 +180,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                         // revisions keep it editable.
                         if (args.Form.ValidFrom.Equals(new DateTime(2021, 4, 1)))
                         {
-                            string bgNumber = FormPluginSet.GetValueOfDiagnosisSelector(args, "diagnose1");
+                            var bgNumber = FormPluginSet.GetValueOfDiagnosisSelector(args, "diagnose1");
 
                             // Disabled only once the first diagnosis selector already holds a
                             // value. An empty selector stays editable.

@@ -585,8 +585,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
                             DailyListRequest drlr = new DailyListRequest();
                             drlr.CostCenterId = costCenter.ID;
-                            drlr.CareProviderId = careProvider.ID;
-                            drlr.PatientId = patient.PatientID;
+                            drlr.CareProviderId = (int)careProvider.ID;
+                            drlr.PatientId = (int)patient.PatientID;
                             // The row id filter matches the stored document to this record entry;
                             // new forms pass 0, which becomes -1.
                             drlr.FilterId = (rowId > 0) ? rowId : -1;
@@ -681,7 +681,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                         {
                             // Here the signed document is rendered. The plain branch below passes
                             // true for the first flag; nothing else separates the two calls.
-                            obvinorDocument = hausarztPlusService.CreateAUPDF(costCenter.ID, careProvider.ID, obvinorDocument, false, true, true);
+                            obvinorDocument = hausarztPlusService.CreateAUPDF(costCenter.ID, careProvider.ID, obvinorDocument, false, true, true, false);
                             if (obvinorDocument != null)
                             {
                                 obvinorDocContainer.Document = obvinorDocument;
@@ -721,7 +721,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                         obvinorDocument.DataType = OBVINORDataType.eAUCDA;
                         obvinorDocument.DocumentIdentificator = string.Empty;
                         obvinorDocument.CDAXMLData = Encoding.Default.GetBytes(cdaXML);
-                        obvinorDocument = hausarztPlusService.CreateAUPDF(costCenter.ID, careProvider.ID, obvinorDocument, true, true, true);
+                        obvinorDocument = hausarztPlusService.CreateAUPDF(costCenter.ID, careProvider.ID, obvinorDocument, true, true, true, false);
                         if (obvinorDocument != null)
                         {
                             obvinorDocContainer.Document = obvinorDocument;
@@ -1227,7 +1227,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                         ISdkvService sdkvService = ServiceManager.GetService<ISdkvService>();
                         // The first two digits of the BSNR select the KV region. A BSNR shorter
                         // than two characters or not numeric throws.
-                        UKV2OKV ukv2Okv = sdkvService.GetUkv2Okv(Convert.ToInt32(costCenter.BSNR.Substring(0, 2)), DateTime.Today);
+                        UKV2OKV ukv2Okv = sdkvService.GetUkv2Okv(Convert.ToInt32(costCenter.BSNR.Substring(0, 2)), DateTime.Today, AppRuntime.MainWindow);
                         if (ukv2Okv != null)
                         {
                             obsEntry = new CdaEntryOBS() { EntryNodeName = "entryRelationship", EntryTypeCode = "COMP" };

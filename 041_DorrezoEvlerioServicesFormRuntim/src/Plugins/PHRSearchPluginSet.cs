@@ -407,7 +407,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
             // Adapt Id for correct print settings
             var hausarztplusSearch = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IHausarztPlusService>();
-            if (hausarztplusSearch.IsNotNull())
+            if (hausarztplusSearch != null)
                 hausarztplusSearch.AdaptIcfFormForBackgroundPrintSettings(ref uniqueName, ref dateTime);
 
             formService.CreateForm(Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.From.TemplateIdentifiedBy(uniqueName, dateTime).DisplayedAsSubView().WithPrefilledData(dataContext).

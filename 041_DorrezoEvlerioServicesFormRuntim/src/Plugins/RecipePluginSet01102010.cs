@@ -1200,7 +1200,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                 // case the scheine are not examined.
                                 if (recipeDate > DateTime.MinValue)
                                 {
-                                    var scheine = scheinService.GetScheineByPatientID(patient.PatientID, onlyValid: false, scheinDataToLoad: ScheinDataToLoad.ScheinTypesValidDates);
+                                    var scheine = scheinService.GetScheineByPatientID(patient.PatientID, false, ScheinDataToLoad.ScheinTypesValidDates);
                                     if (scheine != null)
                                     {
                                         foreach (var schein in scheine)
