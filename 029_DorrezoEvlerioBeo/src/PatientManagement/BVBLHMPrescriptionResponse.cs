@@ -10,5 +10,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
     public class BVBLHMPrescriptionResponse
     {
         public List<BVBLHMPrescription> Data { get; set; }
+
+        /// <summary>Number of approvals in Data (0 without any).</summary>
+        public int Count => Data == null ? 0 : Data.Count;
     }
 }

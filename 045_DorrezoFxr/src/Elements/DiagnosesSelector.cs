@@ -71,6 +71,26 @@ namespace Dorrezo.Fxr.Elements
         }
 
         /// <summary>
+        /// Offers the diagnoses with one of the given ICD codes (the codes to be given priority)
+        /// first, each group in its former order.
+        /// </summary>
+        public void ApplyVorrangigeDiagnosenListe(IList<string> icdCodes)
+        {
+            Guard.ArgumentNotNull(icdCodes, nameof(icdCodes));
+
+            List<Diagnosis> first = _Items.FindAll(d => d != null && icdCodes.Contains(d.IcdCode));
+            if (first.Count == 0)
+            {
+                return;
+            }
+            List<Diagnosis> rest = _Items.FindAll(d => !first.Contains(d));
+            _Items.Clear();
+            _Items.AddRange(first);
+            _Items.AddRange(rest);
+            OnPropertyChanged(_ItemsPropertyName);
+        }
+
+        /// <summary>
         /// Replaces the offered diagnoses.
         /// </summary>
         public void InitializeDiagnoses(IList<Diagnosis> diagnoses)
