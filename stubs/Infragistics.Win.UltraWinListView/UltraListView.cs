@@ -13,6 +13,7 @@ namespace Infragistics.Win.UltraWinListView
     public enum UltraListViewStyle { Details, List, Icons, Tiles, Thumbnails }
     public enum CheckBoxStyle { None, CheckBox, RadioButton }
     public enum AutoFitColumns { None, ResizeAllColumns }
+    [Flags] public enum ColumnAutoSizeMode { None = 0, Header = 1, VisibleItems = 2, AllItems = 4 }
 
     public class UltraListViewColumnBase
     {
@@ -42,6 +43,39 @@ namespace Infragistics.Win.UltraWinListView
         public CheckBoxStyle CheckBoxStyle { get; set; }
         public Size ColumnHeaderImageSize { get; set; }
         public bool FullRowSelect { get; set; }
+        public ColumnAutoSizeMode ColumnAutoSizeMode { get; set; }
+        public Size ImageSize { get; set; }
+    }
+
+    /// <summary>The value an item shows in one sub-item column, with its own appearance.</summary>
+    public class UltraListViewSubItem
+    {
+        internal UltraListViewSubItem(object value) { Value = value; }
+        public object Value { get; }
+        public Appearance Appearance { get; } = new Appearance();
+    }
+
+    /// <summary>An item's sub-items, by position or by the key of their column.</summary>
+    public class UltraListViewSubItemsCollection
+    {
+        private readonly UltraListViewItem item;
+        internal readonly List<UltraListViewSubItem> List = new List<UltraListViewSubItem>();
+        internal UltraListViewSubItemsCollection(UltraListViewItem item) { this.item = item; }
+
+        public int Count { get { return List.Count; } }
+        public UltraListViewSubItem this[int index] { get { return List[index]; } }
+
+        /// <summary>The sub-item of the owner's sub-item column with that key.</summary>
+        public UltraListViewSubItem this[string columnKey]
+        {
+            get
+            {
+                int index = item.Owner == null ? -1 : item.Owner.SubItemColumns.FindIndex(c => c.Key == columnKey);
+                if (index < 0 || index >= List.Count)
+                    throw new ArgumentException("No sub-item in column " + columnKey, nameof(columnKey));
+                return List[index];
+            }
+        }
     }
 
     /// <summary>An item: its value in the main column, one value a sub-item column, a check state.</summary>
@@ -56,9 +90,13 @@ namespace Infragistics.Win.UltraWinListView
         public UltraListViewItem(object value, object[] subItemValues)
         {
             Inner = new ListViewItem(Convert.ToString(value)) { Tag = this };
+            SubItems = new UltraListViewSubItemsCollection(this);
             if (subItemValues != null)
                 foreach (object sub in subItemValues)
+                {
                     Inner.SubItems.Add(Convert.ToString(sub));
+                    SubItems.List.Add(new UltraListViewSubItem(sub));
+                }
             Value = value;
         }
 
@@ -73,6 +111,8 @@ namespace Infragistics.Win.UltraWinListView
         public string Text { get { return Value == null ? string.Empty : Value.ToString(); } }
         public override string ToString() { return Text; }
         public Appearance Appearance { get; } = new Appearance();
+        public Appearance SelectedAppearance { get; } = new Appearance();
+        public UltraListViewSubItemsCollection SubItems { get; }
         public int Index { get { return Inner.Index; } }
         public bool Enabled { get; set; } = true;
 
@@ -100,6 +140,14 @@ namespace Infragistics.Win.UltraWinListView
         public UltraListViewItem Add(UltraListViewItem item) { item.Owner = owner; owner.Inner.Items.Add(item.Inner); return item; }
         public UltraListViewItem Add(string key, object value) { return Add(new UltraListViewItem(value) { Key = key }); }
         public void Remove(UltraListViewItem item) { owner.Inner.Items.Remove(item.Inner); }
+        /// <summary>Index of the item with that key (or, for items without a key, that text); -1 when none.</summary>
+        public int IndexOf(string key)
+        {
+            for (int i = 0; i < Count; i++)
+                if (this[i].Key != null ? this[i].Key == key : this[i].Text == key)
+                    return i;
+            return -1;
+        }
         public void Clear() { owner.Inner.Items.Clear(); }
         public IEnumerator<UltraListViewItem> GetEnumerator()
         {
@@ -146,7 +194,32 @@ namespace Infragistics.Win.UltraWinListView
 
     public delegate void ItemDoubleClickEventHandler(object sender, ItemDoubleClickEventArgs e);
 
-    public class UltraListViewSubItemColumnsCollection : List<UltraListViewSubItemColumn> { }
+    public class UltraListViewSubItemColumnsCollection : List<UltraListViewSubItemColumn>
+    {
+        /// <summary>Adds a column with that key (and text).</summary>
+        public UltraListViewSubItemColumn Add(string key)
+        {
+            UltraListViewSubItemColumn column = new UltraListViewSubItemColumn(key) { Text = key };
+            Add(column);
+            return column;
+        }
+    }
+
+    /// <summary>The items whose check box is checked.</summary>
+    public class UltraListViewCheckedItemsCollection : IEnumerable<UltraListViewItem>
+    {
+        private readonly UltraListView owner;
+        internal UltraListViewCheckedItemsCollection(UltraListView owner) { this.owner = owner; }
+
+        public int Count { get { return owner.Inner.CheckedItems.Count; } }
+        public UltraListViewItem this[int index] { get { return (UltraListViewItem)owner.Inner.CheckedItems[index].Tag; } }
+        public IEnumerator<UltraListViewItem> GetEnumerator()
+        {
+            foreach (ListViewItem item in owner.Inner.CheckedItems)
+                yield return (UltraListViewItem)item.Tag;
+        }
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
 
     /// <summary>
     /// A list view on a Windows Forms ListView in details view: the main column and the sub-item
@@ -161,6 +234,7 @@ namespace Infragistics.Win.UltraWinListView
         {
             Items = new UltraListViewItemsCollection(this);
             SelectedItems = new UltraListViewSelectedItemsCollection(this);
+            CheckedItems = new UltraListViewCheckedItemsCollection(this);
             Inner.DoubleClick += (s, e) => { OnDoubleClick(e); if (SelectedItems.First != null) ItemDoubleClick?.Invoke(this, new ItemDoubleClickEventArgs(SelectedItems.First)); };
             Inner.KeyUp += (s, e) => OnKeyUp(e);
             Inner.ItemCheck += (s, e) =>
@@ -174,6 +248,7 @@ namespace Infragistics.Win.UltraWinListView
 
         public UltraListViewItemsCollection Items { get; private set; }
         public UltraListViewSelectedItemsCollection SelectedItems { get; private set; }
+        public UltraListViewCheckedItemsCollection CheckedItems { get; private set; }
         public UltraListViewListSettings ViewSettingsList { get; } = new UltraListViewListSettings();
         public ScrollBarLook ScrollBarLook { get; } = new ScrollBarLook();
         public DefaultableBoolean GroupHeadersVisible { get; set; }

@@ -24,7 +24,30 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string GetCityforFormsHeader(bool p0, int? p1) { throw new NotImplementedException(); }
         public virtual InsuranceTypes GetInsuranceType() { throw new NotImplementedException(); }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.InsurantTypes GetInsurantType() { throw new NotImplementedException(); }
-        public virtual object GetKTArt(int p0) { throw new NotImplementedException(); }
+        /// <summary>
+        /// The card's kind of cost carrier for a Schein of that K-Tab (Ktab): private insurance
+        /// gives Privat; a special billing area (K-Tab 1 to 9: BVG, BEG, social welfare ...) gives
+        /// SKT; any other card with a VKNR is statutory (GKV).
+        /// </summary>
+        public virtual KostentraegerArt GetKTArt(int ktab)
+        {
+            switch (InsuranceType)
+            {
+                case InsuranceTypes.P:
+                case InsuranceTypes.PKV:
+                case InsuranceTypes.Privat:
+                case InsuranceTypes.Private:
+                case InsuranceTypes.PRIVATE:
+                case InsuranceTypes.PrivateInsurance:
+                case InsuranceTypes.privateKrankenversicherung:
+                case InsuranceTypes.PrivatePatient:
+                case InsuranceTypes.PrivateTreatment:
+                    return KostentraegerArt.Privat;
+            }
+            if (ktab >= (int)Dorrezo.Evlerio.Beo.ScheinManagement.Ktab.K_Tab_1 && ktab <= (int)Dorrezo.Evlerio.Beo.ScheinManagement.Ktab.K_Tab_9)
+                return KostentraegerArt.SKT;
+            return string.IsNullOrEmpty(VKNR) ? KostentraegerArt.Unbekannt : KostentraegerArt.GKV;
+        }
         public static int GetQuarter() { throw new NotImplementedException(); }
         public virtual bool HaseEB { get; set; }
         public virtual string Hausnummer { get; set; }

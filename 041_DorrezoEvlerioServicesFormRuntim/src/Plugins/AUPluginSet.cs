@@ -814,7 +814,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                             // added to the printout.
                                             var sendStatus = Send_Signed_eAU(signedAU, receiversDict, kimAccount, _currentCareProvider, _currentCostCenter, _currentPatient, au, empfaenger, medMsgSrvce);
 
-                                            if (sendStatus.MailStatus != MailSentStatus.OK)
+                                            if (sendStatus.MailStatus != MailSentStatus.MailSent)
                                             {
                                                 Trace.WriteLine(buildMissingReceiversMessage(au.KVVResource, _currentPatient, "Fehler beim Versand der eAU:\r" + sendStatus.AdditionalInformation + "\rBitte probieren Sie ggf. zu einem späteren Zeitpunkt, ob der Versand möglich ist."));
                                                 signedAU.ErrorOnSend = DateTime.Now;
@@ -1543,7 +1543,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                 sendRequest.MessageSpecificParams = messageSpecific;
 
                                 var messageSentStatus = medMsgSrvce.Send_eMessage(sendRequest, null);
-                                if (messageSentStatus.MailStatus != MailSentStatus.OK)
+                                if (messageSentStatus.MailStatus != MailSentStatus.MailSent)
                                 {
                                     var missingCCMessage = buildMissingReceiversMessage(coverage, _currentPatient, "Fehler beim Versand der Storno-Nachricht:\r" + messageSentStatus.AdditionalInformation + "\rBitte probieren Sie ggf. zu einem späteren Zeitpunkt, ob der Versand möglich ist.", true);
                                     MessageBox.Show(missingCCMessage, "Versand-Abbruch", MessageBoxButtons.OK, MessageBoxIcon.Warning);
