@@ -36,7 +36,14 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         /// <summary>Arbeitsunfall</summary>
         WorkAccident = (1 << 10), // Rezept ist für Arbeitsunfall,
         /// <summary>gross gedrucktes Rezeptformular benutzen</summary>
-        LargeScalePrinting = (1 << 11)
+        LargeScalePrinting = (1 << 11),
+        /// <summary>Boxes of the paper recipe the older plug-ins read: Hilfsmittel, Gebührenpflicht, Sprechstundenbedarf, gebührenfrei, Begründungspflicht, Impfstoff</summary>
+        Aid = (1 << 12),
+        Obligatory = (1 << 13),
+        OnDemand = (1 << 14),
+        FreeText = (1 << 15),
+        ObligatoryRestricted = (1 << 16),
+        Vaccin = (1 << 17)
     }
 
     /// <summary>
@@ -134,6 +141,12 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         LegalBasisTakingPlan,
         /// <summary>A package exchanged for an equivalent one (aut idem).</summary>
         AutIdem,
+        /// <summary>Packages by the selector they were picked in (older prescription plug-ins).</summary>
+        BTM,
+        GreenFormularMedication,
+        KVFormularMedication,
+        LaborwerteFormularMedication,
+        FromBlisterWarehouse,
         /// <summary>Package kinds the form runtime marshals to the form's medication type.</summary>
         BtmPackage,
         GefDesPackage,
@@ -190,6 +203,8 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         PrescriptionFormular,
         MedicationTakingPlan,
         AMTHO,
+        /// <summary>Packages taken over from a medication search window</summary>
+        SearchWindow,
         /// <summary>The names the form runtime's medication binding gives the KV and AMTHO requests.</summary>
         KVFormular = PrescriptionFormular,
         AMTHOFormular = AMTHO
