@@ -7,6 +7,7 @@ using SOLVORO.Evlerio.Services.Medication.Catalogs.Core.GALRAVIO.PPS;
 using Dorrezo.Evlerio.Security.S3C;
 using Dorrezo.Common;
 using Dorrezo.Common.Util;
+using SubstanceType = Dorrezo.Evlerio.Security.Wrapper.SubstanceType;
 
 namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 {
@@ -958,7 +959,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
             // CompositionEntries is not empty whenever AllActiveIngredients has entries.
             if (pd.AllActiveIngredients.Count > 0)
             {
-                CompositionEntry ce = pd.AllActiveIngredients.Find(p => p.SubstanceType.Equals(SubstanceType.Wirkstoff));
+                CompositionEntry ce = pd.AllActiveIngredients.Find(p => p.SubstanceType.Equals(SubstanceType.Agent));
 
                 if (ce == null)
                     ce = pd.CompositionEntries[0];

@@ -1059,7 +1059,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
                 {
                     try
                     {
-                        result.Data = this._GALRAVIOService.getPackages(request: r, addMessage: false, alwaysFetchARVAndAMR: alwaysFetchARVAndAMR);
+                        result.Data = this._GALRAVIOService.getPackages(r, alwaysFetchARVAndAMR: alwaysFetchARVAndAMR);
 
                         // Without a contract name, the plain catalogue result counts as success.
                         if (!string.IsNullOrEmpty(r.IdentifyingName))

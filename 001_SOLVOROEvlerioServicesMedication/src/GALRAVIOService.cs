@@ -124,7 +124,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
             }
         }
 
-        public List<IWWIndication> GetIWWIndicationTree(string bsnr, string atc, int? indicationID, int? moleculeID, bool useWCFService, string[] disabledObjects = default(string[])) {
+        public List<IWWIndication> GetIWWIndicationTree(string bsnr, string atc, int? indicationID, int? moleculeID, bool useWCFService = false, string[] disabledObjects = default(string[])) {
             List<IWWIndication> indications = new List<IWWIndication>();
 
             getARVIndicationTreesRequest itr = new getARVIndicationTreesRequest();
@@ -748,7 +748,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
         /// <summary>
         /// Clears and rebuilds the full ATC cache from the server on every call, then filters it.
         /// </summary>
-        public List<ATCCode> getDrugClassification(string[] codes, List<int> atcLevels = null) {
+        public List<ATCCode> getDrugClassification(string[] codes = null, List<int> atcLevels = null) {
             if(_ATCCodeCache != null) {
                 _ATCCodeCache.Clear();
             } else {

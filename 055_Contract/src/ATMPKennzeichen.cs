@@ -10,5 +10,6 @@ public enum ATMPKennzeichen
 	ja_Tumorimpfstoff = 3,
 	ja_biotechnologisch_bearbeitetes_Gewebeprodukt = 4,
 	ja_kombiniertes_ATMP = 5,
-	ja_sonstiges = 99
+	ja_sonstiges = 99,
+	None
 }

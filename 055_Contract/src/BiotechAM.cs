@@ -6,5 +6,6 @@ public enum BiotechAM
 	Nein,
 	JaBiotechnologischesOriginalArzneimittel,
 	JaBiosimilar,
-	JaBiotechnologischUndIdentischZuWeiteremBiotechAM
+	JaBiotechnologischUndIdentischZuWeiteremBiotechAM,
+	None
 }

@@ -6,5 +6,6 @@ public enum EUNovelFoodVO
 	nicht_betroffen_kein_Lebensmittel,
 	kein_Novel_Food,
 	Betroffenheit_fraglich,
-	ja
+	ja,
+	None
 }

@@ -7,5 +7,6 @@ public enum InVitroDiagnostikaKlasse
 	Klasse_A = 1,
 	Klasse_B = 2,
 	Klasse_C = 3,
-	Klasse_D = 4
+	Klasse_D = 4,
+	NoClass
 }

@@ -618,5 +618,9 @@ namespace Dorrezo.Evlerio.Security.S3C {
         RebateList,
         
         IMM,
+
+        DialogQueryList,
+
+        ArticleManagement,
     }
 }

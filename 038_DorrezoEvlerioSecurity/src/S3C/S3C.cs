@@ -21,6 +21,7 @@ namespace Dorrezo.Evlerio.Security.S3C
         BQ = 2,
         AM = 3,
         IMM = 4,
+        Information,
     }
 
     public enum S3CAMContextType

@@ -12,6 +12,8 @@ namespace Dorrezo.Evlerio.Security.S3C
         public object DBase { get; set; }
         public object FhirID { get; set; }
         public object Gender { get; set; }
+        public string ID { get; set; }
+        public string Name { get; set; }
         /// <summary>
         /// The age in whole years at the given date; -1 when the date lies before the birth date.
         /// </summary>

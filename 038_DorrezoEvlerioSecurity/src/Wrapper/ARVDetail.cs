@@ -3,13 +3,16 @@ using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Security.Wrapper
 {
+    /// <summary>
+    /// The quotas and target price of an ARV entry.
+    /// </summary>
     [Serializable]
     public partial class ARVDetail
     {
-        public Dorrezo.Evlerio.Security.Wrapper.ARVDetail Clone() { throw new NotImplementedException(); }
-        public object DDD { get; set; }
-        public object Gross { get; set; }
-        public object Prescription { get; set; }
-        public object TargetPrice { get; set; }
+        public Dorrezo.Evlerio.Security.Wrapper.ARVDetail Clone() { return (ARVDetail)MemberwiseClone(); }
+        public double DDD { get; set; }
+        public double Gross { get; set; }
+        public double Prescription { get; set; }
+        public double TargetPrice { get; set; }
     }
 }

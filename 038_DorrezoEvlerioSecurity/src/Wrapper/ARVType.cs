@@ -3,12 +3,15 @@ using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Security.Wrapper
 {
+    /// <summary>
+    /// The kind of an ARV entry with its hints for the cases with and without an alternative.
+    /// </summary>
     [Serializable]
     public partial class ARVType
     {
-        public object Alternative { get; set; }
-        public Dorrezo.Evlerio.Security.Wrapper.ARVType Clone() { throw new NotImplementedException(); }
-        public char Name { get; set; }
-        public object NoAlternative { get; set; }
+        public string Alternative { get; set; }
+        public Dorrezo.Evlerio.Security.Wrapper.ARVType Clone() { return (ARVType)MemberwiseClone(); }
+        public string Name { get; set; }
+        public string NoAlternative { get; set; }
     }
 }

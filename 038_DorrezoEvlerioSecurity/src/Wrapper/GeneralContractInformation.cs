@@ -33,6 +33,11 @@ namespace Dorrezo.Evlerio.Security
             get { return _HzVContract != null; }
         }
 
+        public bool IsS3CContract
+        {
+            get { return _S3CContract != null; }
+        }
+
         /// <summary>The integrated-care contract, or null for an S3C contract.</summary>
         public IntegratedCareContract HzVContract
         {

@@ -36,6 +36,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         OTHER = 12,
         // A family doctor (Hausarzt) contract participation, as the denied-contract store keeps it.
         HA = 13,
+        IntegratedCare,
+        SpecializedService,
+        Private,
         Undefined = -1
     }
     

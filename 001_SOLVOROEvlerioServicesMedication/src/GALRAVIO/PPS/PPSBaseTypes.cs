@@ -205,6 +205,97 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.GALRAVIO.PPS
     [XmlTypeAttribute(Namespace="http://galravio.de/mpipro")]
     public partial class handBrief : object, INotifyPropertyChanged {
 
+        private int idField;
+
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified, Order=0)]
+        public int id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+                this.RaisePropertyChanged("id");
+            }
+        }
+
+        private string uuidField;
+
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified, Order=1)]
+        public string uuid {
+            get {
+                return this.uuidField;
+            }
+            set {
+                this.uuidField = value;
+                this.RaisePropertyChanged("uuid");
+            }
+        }
+
+        private string nameField;
+
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified, Order=2)]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+                this.RaisePropertyChanged("name");
+            }
+        }
+
+        private string productidField;
+
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified, Order=3)]
+        public string productid {
+            get {
+                return this.productidField;
+            }
+            set {
+                this.productidField = value;
+                this.RaisePropertyChanged("productid");
+            }
+        }
+
+        private string document_dateField;
+
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified, Order=4)]
+        public string document_date {
+            get {
+                return this.document_dateField;
+            }
+            set {
+                this.document_dateField = value;
+                this.RaisePropertyChanged("document_date");
+            }
+        }
+
+        private string source_nameField;
+
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified, Order=5)]
+        public string source_name {
+            get {
+                return this.source_nameField;
+            }
+            set {
+                this.source_nameField = value;
+                this.RaisePropertyChanged("source_name");
+            }
+        }
+
+        private string target_groupField;
+
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified, Order=6)]
+        public string target_group {
+            get {
+                return this.target_groupField;
+            }
+            set {
+                this.target_groupField = value;
+                this.RaisePropertyChanged("target_group");
+            }
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         protected void RaisePropertyChanged(string propertyName) {

@@ -10,5 +10,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung
         U = 0,
         M = 1,
         W = 2,
+        Unbekannt,
+        Maennlich,
+        Weiblich,
     }
 }

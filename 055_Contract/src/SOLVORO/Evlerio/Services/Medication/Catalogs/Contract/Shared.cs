@@ -1426,7 +1426,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract {
         /// <summary>
         /// Konstruktor
         /// </summary>
-        public CompositionEntry(string amount, string amountBase, string baseUnit, string molecule, string type, string unit, string moleculeId)
+        public CompositionEntry(string amount, string amountBase, string baseUnit, string molecule, string type, string unit, string moleculeId = null)
             : this() {
             // A value that cannot be parsed leaves the field at 0 instead of throwing.
             int lTemp;

@@ -37,7 +37,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.Classes
         /// <summary>
         /// Gets or sets the Produktbeschreibung der DiGA vom FHIR-Server
         /// </summary>
-        public CatalogEntry HealthAppCatalogEntry { get; set; }
+        public Dorrezo.Common.FHIRSerializable.DiGa.CatalogEntry HealthAppCatalogEntry { get; set; }
 
         /// <summary>
         /// Gets or sets the Hersteller der DiGA vom FHIR-Server
