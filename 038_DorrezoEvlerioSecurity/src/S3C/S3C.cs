@@ -17,11 +17,12 @@ namespace Dorrezo.Evlerio.Security.S3C
     public enum S3CContext
     {
         Undefined = 0,
+        // An information lookup (numbered clear of the members after IMM).
+        Information = 6,
         VD = 1,
         BQ = 2,
         AM = 3,
         IMM = 4,
-        Information,
     }
 
     public enum S3CAMContextType

@@ -32,13 +32,14 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         // Hausarzt- and Facharzt-centred care contracts (as ContractType HzV, FaV).
         HzV = 10,
         FaV = 11,
+        // The kinds the catalogue's substitution requests name (numbered clear of the members after Undefined).
+        IntegratedCare = 16,
+        SpecializedService = 17,
+        Private = 18,
         // Any other contract (the catalogue's default substitution path).
         OTHER = 12,
         // A family doctor (Hausarzt) contract participation, as the denied-contract store keeps it.
         HA = 13,
-        IntegratedCare,
-        SpecializedService,
-        Private,
         Undefined = -1
     }
     
