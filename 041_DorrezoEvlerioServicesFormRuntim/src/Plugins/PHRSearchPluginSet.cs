@@ -407,7 +407,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
             // Adapt Id for correct print settings
             var hausarztplusSearch = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IHausarztPlusService>();
-            if (hausarztplusSearch.IsNotNull())
+            if (hausarztplusSearch != null)
                 hausarztplusSearch.AdaptIcfFormForBackgroundPrintSettings(ref uniqueName, ref dateTime);
 
             formService.CreateForm(Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.From.TemplateIdentifiedBy(uniqueName, dateTime).DisplayedAsSubView().WithPrefilledData(dataContext).
@@ -807,7 +807,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
               searchButton.EndInit();
 
               // Add onClick plugin
-              searchButton.AddPlugin(Dorrezo.Fxr.Elements.FormElementPluginPoints.MouseClicked.ToString(),
+              searchButton.AddPlugin(Dorrezo.Fxr.Elements.FormElementPluginPoints.MouseClick.ToString(),
                 new Dorrezo.Fxr.Extensibility.Dsl.LamdaPlugin<Dorrezo.Fxr.Elements.MouseArgs>(OnSearchButtonClicked));
 
               // Insert button at the end of part, prior bargraph, envelope format and formula history button
