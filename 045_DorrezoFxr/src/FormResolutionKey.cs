@@ -20,8 +20,13 @@ namespace Dorrezo.Fxr
         /// A key that names the form alone; it carries no valid-from date (DateTime.MinValue).
         /// </summary>
         public FormResolutionKey(string uniqueName)
-            : this(uniqueName, DateTime.MinValue)
         {
+            // Not through the two-argument constructor: its guard takes DateTime.MinValue (the
+            // default) for a missing date.
+            Guard.ArgumentNotNullOrEmptyString(uniqueName, "uniqueName");
+
+            _UniqueName = uniqueName;
+            _ValidFrom = DateTime.MinValue;
         }
 
         public FormResolutionKey(string uniqueName, DateTime validFrom)
