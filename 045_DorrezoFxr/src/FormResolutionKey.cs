@@ -21,6 +21,8 @@ namespace Dorrezo.Fxr
         /// </summary>
         public FormResolutionKey(string uniqueName)
         {
+            // Not through the two-argument constructor: its guard takes DateTime.MinValue (the
+            // default) for a missing date.
             Guard.ArgumentNotNullOrEmptyString(uniqueName, "uniqueName");
 
             _UniqueName = uniqueName;
