@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Dto;
 
 namespace Dorrezo.Evlerio.Services.Dmp.Contract
@@ -70,5 +71,14 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
         public int? SddaKtGroup { get; set; }
 
         public int? SddaKvArea { get; set; }
+
+        /// <summary>
+        /// The programmes, KV areas and cost carrier groups the office takes documentations for.
+        /// </summary>
+        public List<DmpKbvIdentifier> DmpIdentifiers { get; set; } = new List<DmpKbvIdentifier>();
+
+        public List<DmpKvArea> KvAreas { get; set; } = new List<DmpKvArea>();
+
+        public List<DmpKtGroup> KtGroups { get; set; } = new List<DmpKtGroup>();
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Export;
 
@@ -30,11 +31,11 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
 
         public DmpDocumentationGeneral DocumentationGeneral { get; set; }
 
-        public long CostCenterBaseID { get; set; }
+        public long? CostCenterBaseID { get; set; }
 
-        public long? CareProviderId { get; set; }
+        public long CareProviderId { get; set; }
 
-        public long? CareProviderContractId { get; set; }
+        public long CareProviderContractId { get; set; }
 
         public long? ScheinId { get; set; }
 
@@ -45,6 +46,8 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
         public int? KV { get; set; }
 
         public int? KbvIdentifierDmp { get; set; }
+
+        public int? KTGruppe { get; set; }
 
         public int? SddaKV { get; set; }
 
@@ -70,21 +73,21 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
 
         public bool Deputy { get; set; }
 
-        public DmpDocumentStatus Status { get; set; }
+        public DmpDocumentStatus? Status { get; set; }
 
-        public int DocumentVersion { get; set; }
+        public int? DocumentVersion { get; set; }
 
         /// <summary>
         /// The exports of this documentation, loaded where the query asks for export details.
         /// </summary>
-        public DmpDocumentationExport[] Exports { get; set; }
+        public List<DmpDocumentationExport> Exports { get; set; }
 
         /// <summary>
         /// A documentation exported before is sent again as an amendment.
         /// </summary>
         public bool IsAmendment
         {
-            get { return Exports != null && Exports.Length > 0; }
+            get { return Exports != null && Exports.Count > 0; }
         }
 
         /// <summary>

@@ -8,6 +8,21 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
     /// </summary>
     public class DmpDocumentationSameYear
     {
+        public DmpDocumentationSameYear()
+        {
+        }
+
+        public DmpDocumentationSameYear(string identifyingName, DmpDocumentation documentation)
+        {
+            IdentifyingName = identifyingName;
+            Documentation = documentation;
+        }
+
         public string IdentifyingName { get; set; }
+
+        /// <summary>
+        /// The documentation itself.
+        /// </summary>
+        public DmpDocumentation Documentation { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Services.Dmp.Contract
 {
@@ -73,5 +74,35 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
         public bool MoreThan1DasProvided { get; set; }
 
         public bool DatenannahmestelleManuallySelected { get; set; }
+
+        /// <summary>
+        /// The receiving office the documentation was printed for, and the offices the insurer
+        /// names for it.
+        /// </summary>
+        public DmpDatenannahmestelle Datenannahmestelle { get; set; }
+
+        public List<DmpDatenannahmestelle> DatenannahmestelleCollection { get; set; }
+
+        /// <summary>
+        /// The insurer's name as printed, with its cost carrier complement.
+        /// </summary>
+        public string HealthInsurancePrintable { get; set; }
+
+        /// <summary>
+        /// The quarter of the signature date, "index/year".
+        /// </summary>
+        public string Quarter { get; set; }
+
+        public DateTime? DueDate { get; set; }
+
+        /// <summary>
+        /// The name of the user who exported the documentation.
+        /// </summary>
+        public string ExportedFromUser { get; set; }
+
+        public long? GetExportedUserId()
+        {
+            return ExportedUserId;
+        }
     }
 }

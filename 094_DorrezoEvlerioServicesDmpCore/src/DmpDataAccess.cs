@@ -437,7 +437,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
         {
             Guard.ArgumentNotNull(identifyingName, "identifyingName");
 
-            if (progressionType == DmpDocumentationProgressionType.Unset)
+            if (progressionType == DmpDocumentationProgressionType.None)
             {
                 throw new System.InvalidOperationException("ProgressionType must be set.");
             }
@@ -451,7 +451,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
             foreach (DmpDocumentation documentation in documentations)
             {
                 if(
-                    progressionType == DmpDocumentationProgressionType.FirstDocumentation
+                    progressionType == DmpDocumentationProgressionType.First
                     && documentation.IsFirstDocumentation.HasValue
                     && documentation.IsFirstDocumentation.Value
                 )
@@ -460,13 +460,13 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                     {
                         documentationCount++;
                     }
-                    else if(documentation.Status.HasValue && documentation.Status.Value == DmpDocumentStatus.Delivered)
+                    else if(documentation.Status.HasValue && documentation.Status.Value == DmpDocumentStatus.Exported)
                     {
                         documentationCount++;
                     }
                 }
                 else if( 
-                    progressionType == DmpDocumentationProgressionType.DocumentationControl
+                    progressionType == DmpDocumentationProgressionType.FollowUp
                     && documentation.IsFirstDocumentation.HasValue
                     && !documentation.IsFirstDocumentation.Value
                 )
@@ -475,18 +475,18 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                     {
                         documentationCount++;
                     }
-                    else if (documentation.Status.HasValue && documentation.Status.Value == DmpDocumentStatus.Delivered)
+                    else if (documentation.Status.HasValue && documentation.Status.Value == DmpDocumentStatus.Exported)
                     {
                         documentationCount++;
                     }
                 }
-                else if(progressionType == DmpDocumentationProgressionType.ValidationDocumentation)
+                else if(progressionType == DmpDocumentationProgressionType.Both)
                 {
                     if (!exportedOnly)
                     {
                         documentationCount++;
                     }
-                    else if (documentation.Status.HasValue && documentation.Status.Value == DmpDocumentStatus.Delivered)
+                    else if (documentation.Status.HasValue && documentation.Status.Value == DmpDocumentStatus.Exported)
                     {
                         documentationCount++;
                     }
@@ -3452,16 +3452,16 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
         private void FetchPrintableHealthInsuranceName(ref DmpExportSearchResult searchResult)
         {
             Ktab insuranceComplement = default(Ktab);
-            // Status supplement 6 maps to integrated care, and 7 or 8 map to DMP. Any other value
+            // Status supplement 6 maps to KTAB 02 (BVG), and 7 or 8 map to KTAB 01 (social security agreement). Any other value
             // keeps the enum default.
             switch (searchResult.InsuranceCardStatusergaenzung)
             {
                 case "6":
-                    insuranceComplement = Ktab.IntegratedCare;
+                    insuranceComplement = Ktab.BVG;
                     break;
                 case "7":
                 case "8":
-                    insuranceComplement = Ktab.DMP;
+                    insuranceComplement = Ktab.Sozialversicherungsabkommen;
                     break;
             }
             string insuranceComplementDisplayText = ContainerTools.GetDisplayText(insuranceComplement, (ResourceManager)null);
@@ -3568,10 +3568,10 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                        searchResult.DocumentationInterval.HasValue)
                 {
                     // The due date counts from the signature date. For HKSD/HKSND with
-                    // RoutineInspection it is 24 months; otherwise it is 3 months when the
+                    // the two-year interval it is 24 months; otherwise it is 3 months when the
                     // interval equals the enum default, else 6. For example, signed 15 Jan with
                     // the default interval gives a due date of 15 Apr.
-                    int intervalMonths = (searchResult.IdentifyingName == "HKSD" || searchResult.IdentifyingName == "HKSND") && searchResult.DocumentationInterval == DmpDocumentationInterval.RoutineInspection
+                    int intervalMonths = (searchResult.IdentifyingName == "HKSD" || searchResult.IdentifyingName == "HKSND") && searchResult.DocumentationInterval == DmpDocumentationInterval.EverySecondYear
                                 ? 24
                                 : default(DmpDocumentationInterval).Equals(searchResult.DocumentationInterval) ? 3 : 6;
 
@@ -3665,9 +3665,9 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
 
                 // Each flag set in the status becomes its own Item, so several statuses can be
                 // searched at once. A null status sends a null XML parameter.
-                if ((status.Value & DmpDocumentStatus.Documented) != 0)
+                if ((status.Value & DmpDocumentStatus.NotChecked) != 0)
                 {
-                    sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, xmlElementTemplate, (int)DmpDocumentStatus.Documented);
+                    sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, xmlElementTemplate, (int)DmpDocumentStatus.NotChecked);
                 }
 
                 if ((status.Value & DmpDocumentStatus.Printed) != 0)
@@ -3675,19 +3675,19 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                     sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, xmlElementTemplate, (int)DmpDocumentStatus.Printed);
                 }
 
-                if ((status.Value & DmpDocumentStatus.Signed) != 0)
+                if ((status.Value & DmpDocumentStatus.Incorrect) != 0)
                 {
-                    sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, xmlElementTemplate, (int)DmpDocumentStatus.Signed);
+                    sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, xmlElementTemplate, (int)DmpDocumentStatus.Incorrect);
                 }
 
-                if ((status.Value & DmpDocumentStatus.Verified) != 0)
+                if ((status.Value & DmpDocumentStatus.OK) != 0)
                 {
-                    sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, xmlElementTemplate, (int)DmpDocumentStatus.Verified);
+                    sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, xmlElementTemplate, (int)DmpDocumentStatus.OK);
                 }
 
-                if ((status.Value & DmpDocumentStatus.Delivered) != 0)
+                if ((status.Value & DmpDocumentStatus.Exported) != 0)
                 {
-                    sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, xmlElementTemplate, (int)DmpDocumentStatus.Delivered);
+                    sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, xmlElementTemplate, (int)DmpDocumentStatus.Exported);
                 }
 
                 sb.Append("</Status>");

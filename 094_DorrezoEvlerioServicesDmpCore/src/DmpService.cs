@@ -856,15 +856,15 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
         {
             List<FirstDocumentationPresent> firstDocumentationsFound = new List<FirstDocumentationPresent>();
             List<DmpKbvIdentifier> availableDmpKbvIdentifer = new List<DmpKbvIdentifier>();
-            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.AsthmaKbv);
-            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.DmpDia1Kbv);
-            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.DmpDia2Kbv);
-            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.DmpKhkKbv);
-            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.HksKbv);
-            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.CopdKbv);
-            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.OstKbv);
-            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.M46Kbv);
-            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.Dmp_M46Kbv);
+            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.Asthma);
+            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.DM1);
+            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.DM2);
+            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.KHK);
+            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.HKSAll);
+            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.COPD);
+            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.Osteoporose);
+            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.HKSD);
+            availableDmpKbvIdentifer.Add(DmpKbvIdentifier.HKSND);
 
             using (DbContext dc = new DbContext())
             {
@@ -1256,12 +1256,11 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                     {
                         switch (validationResult.ErrorLevel.Value)
                         {
-                            case XpmErrorLevel.None:
-                            case XpmErrorLevel.Valid:
-                                validationResult.DmpDocContext.DmpDoc.Status = DmpDocumentStatus.Ready_for_export;
+                            case XpmErrorLevel.OK:
+                                validationResult.DmpDocContext.DmpDoc.Status = DmpDocumentStatus.OK;
                                 break;
                             case XpmErrorLevel.Warning:
-                                validationResult.DmpDocContext.DmpDoc.Status = DmpDocumentStatus.Ready_for_export_with_warning;
+                                validationResult.DmpDocContext.DmpDoc.Status = DmpDocumentStatus.OK;
 
                                 // Dokument zurücksetzen.
                                 if (0 < validationResult.DmpDocContext.DmpDoc.DocumentVersion)
@@ -1269,7 +1268,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
 
                                 break;
                             case XpmErrorLevel.Error:
-                                validationResult.DmpDocContext.DmpDoc.Status = DmpDocumentStatus.Ready_for_export_with_error;
+                                validationResult.DmpDocContext.DmpDoc.Status = DmpDocumentStatus.Incorrect;
 
                                 // Dokument zurücksetzen.
                                 if (0 < validationResult.DmpDocContext.DmpDoc.DocumentVersion)
@@ -1322,7 +1321,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                     // A shipment list that fails ends the export before ciphering. The returned
                     // result then holds the validation results but no files and no transport
                     // notes.
-                    if (evlResult.ErrorLevel != EvlErrorLevel.None)
+                    if (evlResult.ErrorLevel != EvlErrorLevel.OK)
                     {
                         return retVal;
                     }
@@ -1342,13 +1341,13 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                 retVal.XkmErrorLevel = xkmCipherResult.ErrorLevel;
                 retVal.ErrorOutput = xkmCipherResult.ErrorOutput;
 
-                if (xkmCipherResult.ErrorLevel != XkmErrorLevel.None)
+                if (xkmCipherResult.ErrorLevel != XkmErrorLevel.OK)
                 {
                     return retVal;
                 }
 
                 // Get sorted XKM cipher files, which are used for export
-                var xkmFiles = xkmCipherResult.SortFiles(PackageSize.CD650);
+                var xkmFiles = xkmCipherResult.SortFiles(PackageSize.CD);
                 retVal.Files = xkmFiles;
 
                 //Do prepequisites for ConductNote
@@ -1360,7 +1359,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                     transportNote.Originator = key.Originator.ToString();
                     transportNote.Recipient = key.Recipient.ToString();
                     transportNote.NumberOfDiscs = xkmFiles.Dictionary[key].Dictionary.Count;
-                    if (key.KbvIdentifier == DmpKbvIdentifier.M46Kbv || key.KbvIdentifier == DmpKbvIdentifier.Dmp_M46Kbv)
+                    if (key.KbvIdentifier == DmpKbvIdentifier.HKSD || key.KbvIdentifier == DmpKbvIdentifier.HKSND)
                     {
                         transportNote.IsHks = true;
                     }
@@ -1501,7 +1500,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
 
 
                 // Update document status on success
-                if (xkmCipherResult.ErrorLevel == XkmErrorLevel.None)
+                if (xkmCipherResult.ErrorLevel == XkmErrorLevel.OK)
                 {
                     foreach (var cipherEntry in xkmCipherResult.ResultEntries)
                     {
@@ -1592,8 +1591,8 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                     // Documents of the M46 and DMP_M46 kinds are exported even when no data
                     // acceptance centre IK is set.
                     var isM46Doc = false;
-                    if (_dmpDocContext.DmpDoc.KbvIdentifierDmp == (int)DmpKbvIdentifier.M46Kbv ||
-                        _dmpDocContext.DmpDoc.KbvIdentifierDmp == (int)DmpKbvIdentifier.Dmp_M46Kbv)
+                    if (_dmpDocContext.DmpDoc.KbvIdentifierDmp == (int)DmpKbvIdentifier.HKSD ||
+                        _dmpDocContext.DmpDoc.KbvIdentifierDmp == (int)DmpKbvIdentifier.HKSND)
                     {
                         isM46Doc = true;
                     }
@@ -1628,7 +1627,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
             DmpExportResult retVal = ExportDmpContext(tmpDMPContexts.ToArray(), packageSize, validateOnly, null, true, exportProperties);
 
             //processing unsuccessful
-            if (retVal.XkmErrorLevel == XkmErrorLevel.FatalError)
+            if (retVal.XkmErrorLevel == XkmErrorLevel.InternalError)
                 return retVal;
 
             //show error message for DmpPrivateInsurantException
@@ -1663,7 +1662,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
 
                         // Update document version for non-validation exports and on valid documents only
                         if (!validateOnly)
-                            if ((vResult.ErrorLevel == XpmErrorLevel.None) || (vResult.ErrorLevel == XpmErrorLevel.Valid))
+                            if (vResult.ErrorLevel == XpmErrorLevel.OK)
                                 dataAccess.UpdateDmpDocumentationVersion(vResult.DmpDocContext.DmpDoc.DmpDocumentationId, vResult.DmpDocContext.DmpDoc.DocumentVersion.HasValue ? vResult.DmpDocContext.DmpDoc.DocumentVersion.Value : 0);
 
                         // Update patient record entry
@@ -1683,7 +1682,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
 
                 // Record the export, on success processing
                 if (!validateOnly)
-                    if ((vResult.ErrorLevel == XpmErrorLevel.None) || (vResult.ErrorLevel == XpmErrorLevel.Valid))
+                    if (vResult.ErrorLevel == XpmErrorLevel.OK)
                     {
                         DmpDocumentationExport tmpExport = tmpSortList[vResult.DmpDocContext.DmpDoc.DmpDocumentationId];
                         InsertDmpDocumentationExport(tmpExport);
@@ -1763,7 +1762,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
             ServiceManager.GetService<Services.Legacy.Contract.ContractManagement.IContractManagementService>();
             // The care-provider participation must have a CostCenterID, because reading .Value on
             // a null throws.
-            return CostCenter.FindByID(Convert.ToInt64(CareProvider.getCareProviderParticipation(careProviderContractId).CostCenterID.Value));
+            return CostCenter.FindByID(Convert.ToInt64(CareProvider.getCareProviderParticipation(careProviderContractId).CostCenterID));
         }
 
         /// <summary>
@@ -1931,7 +1930,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                 context.Versichertennummer = (templateContext.HeaderPreQ42014.Gkv != null)
                                                  ? templateContext.HeaderPreQ42014.Gkv.Versichertennummer
                                                  : string.Empty;
-                Person p = new Person();
+                HeaderElementPreQ42014.Person p = new HeaderElementPreQ42014.Person();
                 p.FirstName = templateContext.HeaderPreQ42014.Provider.FirstName;
                 p.LastName = templateContext.HeaderPreQ42014.Provider.LastName;
                 p.Title = templateContext.HeaderPreQ42014.Provider.Title;
@@ -2146,7 +2145,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
             if (fhrEntry == null)
             {
                 fhrEntry = new PatientRecordEntry();
-                fhrEntry.AccountingMode = AccountingMode.Accountable;
+                fhrEntry.AccountingMode = AccountingMode.Gesetzlich;
                 fhrEntry.EntryType = this.PhrService.GetEntryTypeBySystemEntryType(SystemEntryType.DataDmpDocumentation);
                 fhrEntry.PatientId = dmpDoc.DmpPatientParticipation.PatientId;
             }
@@ -2187,17 +2186,17 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
                 return null;
             }
 
-            DmpIndication indication = DmpIndication.None;
+            DmpIndication indication = DmpIndication.Unknown;
             if (doc is DmpDocumentationDiabetes)
             {
                 // Any diabetes type other than type 1 is treated as type 2.
-                if (((DmpDocumentationDiabetes)doc).DiabetesType == DmpDiabetesType.Diabetes_Type_1)
+                if (((DmpDocumentationDiabetes)doc).DiabetesType == DmpDiabetesType.Type1)
                 {
-                    indication = DmpIndication.Diabetes_Type_1;
+                    indication = DmpIndication.DM1;
                 }
                 else
                 {
-                    indication = DmpIndication.Diabetes_Type_2;
+                    indication = DmpIndication.DM2;
                 }
             }
             else if (doc is DmpDocumentationKhk)
@@ -2206,28 +2205,28 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core
             }
             else if (doc is DmpDocumentationOsteoporose)
             {
-                indication = DmpIndication.Osteoporose;
+                indication = DmpIndication.OST;
             }
             else if (doc is DmpDocumentationAsthma)
             {
-                indication = DmpIndication.Asthma;
+                indication = DmpIndication.ASTHMA;
             }
             else if (doc is DmpDocumentationCopd)
             {
-                indication = DmpIndication.Copd;
+                indication = DmpIndication.COPD;
             }
             else if (doc is DmpDocumentationBrustkrebs)
             {
-                indication = DmpIndication.Brustkrebs;
+                indication = DmpIndication.BRK;
             }
             else if (doc is HksDocumentation)
             {
-                indication = DmpIndication.Herzinsuffizienz;
+                indication = DmpIndication.eHKS;
             }
 
             // A documentation type that matches none of the branches above leads to
             // NotImplementedException.
-            if (indication == DmpIndication.None)
+            if (indication == DmpIndication.Unknown)
             {
                 throw new NotImplementedException(String.Format("DMP Documentation type: '{0}' isn't implemented yet.", doc.GetType().Name));
             }

@@ -97,10 +97,10 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.DMP
 				{
 					switch ( (DmpKbvIdentifier)_DmpDoc.KbvIdentifierDmp )
 					{
-						case DmpKbvIdentifier.HKS_ND:
+						case DmpKbvIdentifier.HKSND:
 							dmpType = "HKSND";
 							break;
-						case DmpKbvIdentifier.HKS_ND_P:
+						case DmpKbvIdentifier.HKSD:
 							dmpType = "HKSD";
 							break;
 						// Other identifiers leave the type empty, so the line starts with "; ".

@@ -97,6 +97,22 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.DMP
         private DmpDocumentationContext[] _DmpContextArr;
         #endregion
 
+        #region Public Methods
+
+        /// <summary>
+        /// Prints the list and moves the running page index on by its pages, so lists printed one
+        /// after the other continue from the index the one before left.
+        /// </summary>
+        public byte[] Print(ref int pressingIndex)
+        {
+            int numberOfPages;
+            byte[] pdf = Print(out numberOfPages);
+            pressingIndex += numberOfPages;
+            return pdf;
+        }
+
+        #endregion Public Methods
+
         #region Protected Methods
 
         /// <summary>

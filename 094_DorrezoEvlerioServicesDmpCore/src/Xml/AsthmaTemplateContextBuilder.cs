@@ -69,18 +69,18 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
         /// </summary>
         protected override DmpDocumentationTypes GetDocumentationType()
         {
-            // A null IsFirstDocumentation counts as a follow-up record (cYear1).
+            // A null IsFirstDocumentation counts as a follow-up record (AbFollowupDocumentation).
             // BuildParagraphRelevantOccurrences treats null the same way, so those two decisions
             // always agree.
             if (((DmpDocumentation)this._Documentation).IsFirstDocumentation.HasValue)
             {
                 if (((DmpDocumentation)this._Documentation).IsFirstDocumentation.Value)
                 {
-                    return DmpDocumentationTypes.cYear0;
+                    return DmpDocumentationTypes.AbFirstDocumentation;
                 }
             }
 
-            return DmpDocumentationTypes.cYear1;
+            return DmpDocumentationTypes.AbFollowupDocumentation;
         }
 
         /// <summary>
@@ -573,7 +573,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                     var flag = this._Documentation.TherapyChange.Value;
                     // The No flag takes precedence: when No is set, any other flags combined with
                     // it are ignored and only the "none" result is sent.
-                    if (flag.HasFlag(DmpTherapyChange.No))
+                    if (flag.HasFlag(DmpTherapyChange.None))
                     {
                         result = new SciphoxResultElement(Results.AsthmaTherapyChangeNone);
                         param.AddResultElement(result);
@@ -588,12 +588,12 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
                         // Increase and Reduction exclude each other here, and Increase wins if
                         // both are set. Improvement can be sent together with either of them.
-                        if (flag.HasFlag(DmpTherapyChange.Increase))
+                        if (flag.HasFlag(DmpTherapyChange.Increasing))
                         {
                             result = new SciphoxResultElement(Results.AsthmaTherapyChangeIncreasing);
                             param.AddResultElement(result);
                         }
-                        else if (flag.HasFlag(DmpTherapyChange.Reduction))
+                        else if (flag.HasFlag(DmpTherapyChange.Reducing))
                         {
                             result = new SciphoxResultElement(Results.AsthmaTherapyChangeReducing);
                             param.AddResultElement(result);

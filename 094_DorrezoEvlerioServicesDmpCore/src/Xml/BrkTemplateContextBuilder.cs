@@ -58,11 +58,11 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             // A missing first-documentation flag is treated as a follow-up documentation.
             if (_Documentation.IsFirstDocumentation.HasValue)
                 if (_Documentation.IsFirstDocumentation.Value)
-                    return DmpDocumentationTypes.FirstBRK;
+                    return DmpDocumentationTypes.BrkFirstDocumentation;
                 else
-                    return DmpDocumentationTypes.RepeatableBRK;
+                    return DmpDocumentationTypes.BrkFollowupDocumentation;
             else
-                return DmpDocumentationTypes.RepeatableBRK;
+                return DmpDocumentationTypes.BrkFollowupDocumentation;
         }
 
         protected override string GetIdentifyingName()
@@ -249,13 +249,13 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 // dropped.
                 switch (_Documentation.EEW_EinschreibungWegen.Value)
                 {
-                    case DmpBK_EEW_EinschreibungWegen.Primaertumor:
+                    case DmpBK_EEW_EinschreibungWegen.Primärtumors:
                         parameter.AddResultElement(new SciphoxResultElement(Results.BrkEEW_EinschreibungWegen_Primaertumor));
                         break;
-                    case DmpBK_EEW_EinschreibungWegen.KontralatBrustkrebs:
+                    case DmpBK_EEW_EinschreibungWegen.KontralateralenBrustkrebses:
                         parameter.AddResultElement(new SciphoxResultElement(Results.BrkEEW_EinschreibungWegen_KontralatBrustkrebs));
                         break;
-                    case DmpBK_EEW_EinschreibungWegen.Lokorezidiv:
+                    case DmpBK_EEW_EinschreibungWegen.LokoregionaerenRezidivs:
                         parameter.AddResultElement(new SciphoxResultElement(Results.BrkEEW_EinschreibungWegen_Lokorezidiv));
                         break;
                     case DmpBK_EEW_EinschreibungWegen.Fernmetastasen:
@@ -434,15 +434,15 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 if (_Documentation.BSP_TNMClassification != null)
                 {
                     parameter = new SciphoxParameterElement(Parameters.BrkBSP_TNMClassification);
-                    if (_Documentation.BSP_TNMClassification.Value == DmpBK_BSP_TNMCLassification.p)
+                    if (_Documentation.BSP_TNMClassification.Value == DmpBK_BSP_TNMCLassification.PathologischPostOp)
                     {
                         parameter.AddResultElement(new SciphoxResultElement(Results.BrkBSP_TNM_p));
                     }
-                    else if (_Documentation.BSP_TNMClassification.Value == DmpBK_BSP_TNMCLassification.c)
+                    else if (_Documentation.BSP_TNMClassification.Value == DmpBK_BSP_TNMCLassification.Klinisch)
                     {
                         parameter.AddResultElement(new SciphoxResultElement(Results.BrkBSP_TNM_c));
                     }
-                    else if (_Documentation.BSP_TNMClassification.Value == DmpBK_BSP_TNMCLassification.yp)
+                    else if (_Documentation.BSP_TNMClassification.Value == DmpBK_BSP_TNMCLassification.PathologischPostOpNeoAdjTherapie)
                     {
                         parameter.AddResultElement(new SciphoxResultElement(Results.BrkBSP_TNM_yp));
                     }
@@ -553,12 +553,12 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             if (_Documentation.BSP_M != null)
             {
                 parameter = new SciphoxParameterElement(Parameters.BrkBSP_M);
-                if(_Documentation.BSP_M.Value == DmpBK_BSP_M.NichtVorhanden) // Nicht Vorhanden
+                if(_Documentation.BSP_M.Value == DmpBK_BSP_M.Null) // Nicht Vorhanden
                 {
                     parameter.AddResultElement(new SciphoxResultElement(Results.BrkBSP_M_0));
                     
                 }
-                else if (_Documentation.BSP_M.Value == DmpBK_BSP_M.Vorhanden) // Vorhanden
+                else if (_Documentation.BSP_M.Value == DmpBK_BSP_M.Eins) // Vorhanden
                 {
                     parameter.AddResultElement(new SciphoxResultElement(Results.BrkBSP_M_1));
                 }
@@ -581,19 +581,19 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 if (_Documentation.BSP_Grading != null)
                 {
                     parameter = new SciphoxParameterElement(Parameters.BrkBSP_Grading);
-                    if (_Documentation.BSP_Grading.Value == DmpBK_BSP_Grading.Low) // 1
+                    if (_Documentation.BSP_Grading.Value == DmpBK_BSP_Grading.Eins) // 1
                     {
                         parameter.AddResultElement(new SciphoxResultElement(Results.BrkBSP_Grading_1));
                     }
-                    else if (_Documentation.BSP_Grading.Value == DmpBK_BSP_Grading.Intermediate) // 2
+                    else if (_Documentation.BSP_Grading.Value == DmpBK_BSP_Grading.Zwei) // 2
                     {
                         parameter.AddResultElement(new SciphoxResultElement(Results.BrkBSP_Grading_2));
                     }
-                    else if (_Documentation.BSP_Grading.Value == DmpBK_BSP_Grading.High) // 3
+                    else if (_Documentation.BSP_Grading.Value == DmpBK_BSP_Grading.Drei) // 3
                     {
                         parameter.AddResultElement(new SciphoxResultElement(Results.BrkBSP_Grading_3));
                     }
-                    else if (_Documentation.BSP_Grading.Value == DmpBK_BSP_Grading.Unknown) // Unbekannt
+                    else if (_Documentation.BSP_Grading.Value == DmpBK_BSP_Grading.Unbekannt) // Unbekannt
                     {
                         parameter.AddResultElement(new SciphoxResultElement(Results.BrkBSP_Grading_Unbekannt));
                     }
@@ -940,13 +940,13 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                     // result codes.
                     switch (_Documentation.BPK_DXABefund.Value)
                     {
-                        case DmpBK_BPK_DXABefund.Conspicuous:
+                        case DmpBK_BPK_DXABefund.Auffaellig:
                             parameter.AddResultElement(new SciphoxResultElement(Results.Conspicuous));
                             break;
-                        case DmpBK_BPK_DXABefund.Inconspicuous:
+                        case DmpBK_BPK_DXABefund.Unauffaellig:
                             parameter.AddResultElement(new SciphoxResultElement(Results.Inconspicuous));
                             break;
-                        case DmpBK_BPK_DXABefund.Unknown:
+                        case DmpBK_BPK_DXABefund.Unbekannt:
                             parameter.AddResultElement(new SciphoxResultElement(Results.Unknown));
                             break;
 
@@ -1118,13 +1118,13 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                     parameter = new SciphoxParameterElement(Parameters.BrkLDE_BioptischeSicherung);
                     switch (_Documentation.LDE_BioptischeSicherungViszMet.Value)
                     {
-                        case BioptischeSicherungViszeralerMetastasen.Yes:
+                        case BioptischeSicherungViszeralerMetastasen.Ja:
                             parameter.AddResultElement(new SciphoxResultElement(Results.Yes));
                             break;
-                        case BioptischeSicherungViszeralerMetastasen.No:
+                        case BioptischeSicherungViszeralerMetastasen.Nein:
                             parameter.AddResultElement(new SciphoxResultElement(Results.No));
                             break;
-                        case BioptischeSicherungViszeralerMetastasen.PlannedLowerCase:
+                        case BioptischeSicherungViszeralerMetastasen.Geplant:
                             parameter.AddResultElement(new SciphoxResultElement(Results.PlannedLowerCase));
                             break;
                     }
@@ -1167,13 +1167,13 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                     parameter = new SciphoxParameterElement(Parameters.BrkLDE_SymptomatischesLymphoedem);
                     switch (_Documentation.SoB_SymptomatischesLymphoedem.Value)
                     {
-                        case SymptomatischesLymphoedem.JaMK:
+                        case SymptomatischesLymphoedem.JaMitKompression:
                             parameter.AddResultElement(new SciphoxResultElement(Results.BrkSoB_SymptomatischesLymphoedem_JaMK));
                             break;
-                        case SymptomatischesLymphoedem.JaKK:
+                        case SymptomatischesLymphoedem.JaKeineKompression:
                             parameter.AddResultElement(new SciphoxResultElement(Results.BrkSoB_SymptomatischesLymphoedem_JaKK));
                             break;
-                        case SymptomatischesLymphoedem.No:
+                        case SymptomatischesLymphoedem.Nein:
                             parameter.AddResultElement(new SciphoxResultElement(Results.No));
                             break;
                     }
@@ -1694,13 +1694,13 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                         parameter = new SciphoxParameterElement(Parameters.BrkSoB_SymptomatischesLymphoedem);
                         switch (_Documentation.SoB_SymptomatischesLymphoedem.Value)
                         {
-                            case SymptomatischesLymphoedem.JaMK:
+                            case SymptomatischesLymphoedem.JaMitKompression:
                                 parameter.AddResultElement(new SciphoxResultElement(Results.BrkSoB_SymptomatischesLymphoedem_JaMK));
                                 break;
-                            case SymptomatischesLymphoedem.JaKK:
+                            case SymptomatischesLymphoedem.JaKeineKompression:
                                 parameter.AddResultElement(new SciphoxResultElement(Results.BrkSoB_SymptomatischesLymphoedem_JaKK));
                                 break;
-                            case SymptomatischesLymphoedem.No:
+                            case SymptomatischesLymphoedem.Nein:
                                 parameter.AddResultElement(new SciphoxResultElement(Results.No));
                                 break;
                         }
@@ -1729,7 +1729,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 }
 
                 // kardiotoxische zn thera
-                if (_Documentation.SoB_ZNBesKardiotoxicTTherapie.HasValue && (_Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.Anthrazykline) || _Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.AntiHER2Substanzen) || _Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.LinksthorakaleBestrahlung) || _Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.No) || _Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.Unknown)))
+                if (_Documentation.SoB_ZNBesKardiotoxicTTherapie.HasValue && (_Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.Anthrazykline) || _Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.Trastuzumab) || _Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.LinksthorakaleBestrahlung) || _Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.Nein) || _Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.Unbekannt)))
                 {
                     parameter = new SciphoxParameterElement(Parameters.BrkSoB_ZNBesKardiotoxicTTherapie);
                     if (_Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.Anthrazykline))
@@ -1737,7 +1737,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                         parameter.AddResultElement(new SciphoxResultElement(Results.BrkSoB_Anthrazykline));
                     }
 
-                    if (_Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.AntiHER2Substanzen))
+                    if (_Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.Trastuzumab))
                     {
                         parameter.AddResultElement(new SciphoxResultElement(Results.BrkSoB_AntiHER2Substanzen));
                     }
@@ -1745,11 +1745,11 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                     {
                         parameter.AddResultElement(new SciphoxResultElement(Results.BrkSoB_LinksthorakaleBestrahlung));
                     }
-                    if (_Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.Unknown))
+                    if (_Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.Unbekannt))
                     {
                         parameter.AddResultElement(new SciphoxResultElement(Results.Unknown));
                     }
-                    if (_Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.No))
+                    if (_Documentation.SoB_ZNBesKardiotoxicTTherapie.Value.HasFlag(ZNBesKardiotoxicTTherapie.Nein))
                     {
                         parameter.AddResultElement(new SciphoxResultElement(Results.No));
                     }
@@ -1767,9 +1767,9 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                     // Before the fourth quarter of 2024 the height is sent as whole centimetres,
                     // padded to three digits. For example, 95 becomes "095" and 172 stays "172".
                     if (DmpUtilities.IsDocumentationPreQ42024(_Documentation))
-                        result = new SciphoxResultElement(ResultValueType.Int, _Documentation.SoB_Koerpergroesse.Value.ToString("000"), "cm");
+                        result = new SciphoxResultElement(ResultValueType.Value, _Documentation.SoB_Koerpergroesse.Value.ToString("000"), "cm");
                     else
-                        result = new SciphoxResultElement(ResultValueType.Int, (((float)_Documentation.SoB_Koerpergroesse.Value) / 100f).ToString("0.00").Replace(",","."), "m");
+                        result = new SciphoxResultElement(ResultValueType.Value, (((float)_Documentation.SoB_Koerpergroesse.Value) / 100f).ToString("0.00").Replace(",","."), "m");
 
                     // This parameter is added without the usual element-count check. That is fine
                     // because it always holds exactly one result at this point.
@@ -1783,7 +1783,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                     parameter = new SciphoxParameterElement(Parameters.BrkSoB_Koerpergewicht);
                     // Body weight is always padded to three digits in kilograms. For example, 68
                     // becomes "068". Values of 1000 or more still print all their digits.
-                    SciphoxResultElement result = new SciphoxResultElement(ResultValueType.Int, _Documentation.SoB_Koerpergewicht.Value.ToString("000"), "kg");
+                    SciphoxResultElement result = new SciphoxResultElement(ResultValueType.Value, _Documentation.SoB_Koerpergewicht.Value.ToString("000"), "kg");
                     parameter.AddResultElement(result);
                     paragraph.AddParameterElement(parameter);
                 }
@@ -1818,7 +1818,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 
                 // Only the TwoAndHalf interval maps to the BRK-specific code. Every other interval
                 // value is exported as yearly.
-                if (_Documentation.DocumentationInterval.Value == DmpDocumentationInterval.TwoAndHalf)
+                if (_Documentation.DocumentationInterval.Value == DmpDocumentationInterval.EverySecondQuarter)
                     parameter.AddResultElement(new SciphoxResultElement(Results.TwoQuarterlyBRK));
                 else
                     parameter.AddResultElement(new SciphoxResultElement(Results.EveryYear));

@@ -40,7 +40,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
     {
       // Only an explicit true makes this a first documentation; null or false yields the follow-up
       // type.
-      return this._Documentation.IsFirstDocumentation.HasValue && this._Documentation.IsFirstDocumentation.Value ? DmpDocumentationTypes.COPD_IndividualFirstDocumentation : DmpDocumentationTypes.COPD_IndividualFollowingDocumentation;
+      return this._Documentation.IsFirstDocumentation.HasValue && this._Documentation.IsFirstDocumentation.Value ? DmpDocumentationTypes.CopdFirstDocumentation : DmpDocumentationTypes.CopdFollowupDocumentation;
     }
 
     protected override string GetIdentifyingName()
@@ -168,13 +168,13 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
         SciphoxParagraphElement paragraphElement = new SciphoxParagraphElement(Paragraphs.RelevantOccurences);
         SciphoxParameterElement parameterElement1 = new SciphoxParameterElement(Parameters.ExacerbationsSinceLastDocumentation);
         // A missing exacerbation count is passed along with 0 as the fallback argument.
-        SciphoxResultElement resultElement = new SciphoxResultElement(this.ConvertInt32ToString(this._Documentation.ExacerbationsSinceLastDocumentation, new int?(0)), Units.Number);
+        SciphoxResultElement resultElement = new SciphoxResultElement(this.ConvertInt32ToString(this._Documentation.ExacerbationsSinceLastDocumentation, 0), Units.Number);
         parameterElement1.AddResultElement(resultElement);
         paragraphElement.AddParameterElement(parameterElement1);
         // Only the parameter name depends on the revision; the value always comes from the
         // clinical treatments field.
         SciphoxParameterElement parameterElement2 = new SciphoxParameterElement(DmpUtilities.IsDocumentationPreQ22024(this._Documentation) ? Parameters.ClinicalTreatmentsCopdSinceLastDocumentation : Parameters.TreatmentsCopdSinceLastDocumentation);
-        resultElement = new SciphoxResultElement(this.ConvertInt32ToString(this._Documentation.ClinicalTreatmentsSinceLastDocumentation, new int?(0)), Units.Number);
+        resultElement = new SciphoxResultElement(this.ConvertInt32ToString(this._Documentation.ClinicalTreatmentsSinceLastDocumentation, 0), Units.Number);
         parameterElement2.AddResultElement(resultElement);
         paragraphElement.AddParameterElement(parameterElement2);
         return paragraphElement;

@@ -72,32 +72,32 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             {
                 if (this._Documentation.DiabetesType == DmpDiabetesType.Type1)
                 {
-                    return Contract.Xml.Data.DmpDocumentationTypes.M_DIAB1_AERZTL;
+                    return Contract.Xml.Data.DmpDocumentationTypes.Dm1FirstDocumentation;
                 }
                 if (this._Documentation.DiabetesType == DmpDiabetesType.Type2)
                 {
-                    return Contract.Xml.Data.DmpDocumentationTypes.M_DIAB2_AERZTL;
+                    return Contract.Xml.Data.DmpDocumentationTypes.Dm2FirstDocumentation;
                 }
                 else
                 {
                     // Any diabetes type other than Typ1 or Typ2 maps to the invalid marker type,
                     // for initial and follow-up documentations alike.
-                    return Contract.Xml.Data.DmpDocumentationTypes.M_BASIC_AERZTL_INVALID;
+                    return Contract.Xml.Data.DmpDocumentationTypes.None;
                 }
             }
             else
             {
                 if (this._Documentation.DiabetesType == DmpDiabetesType.Type1)
                 {
-                    return Contract.Xml.Data.DmpDocumentationTypes.M_DIAB1_AERZTL_Q;
+                    return Contract.Xml.Data.DmpDocumentationTypes.Dm1FollowupDocumentation;
                 }
                 if (this._Documentation.DiabetesType == DmpDiabetesType.Type2)
                 {
-                    return Contract.Xml.Data.DmpDocumentationTypes.M_DIAB2_AERZTL_Q;
+                    return Contract.Xml.Data.DmpDocumentationTypes.Dm2FollowupDocumentation;
                 }
                 else 
                 {
-                    return Contract.Xml.Data.DmpDocumentationTypes.M_BASIC_AERZTL_INVALID;
+                    return Contract.Xml.Data.DmpDocumentationTypes.None;
                 }
             }
         }
@@ -1004,11 +1004,11 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                             result = new SciphoxResultElement(Results.None);
                             parameterTraining.AddResultElement(result);
                             break;
-                        case DMPTrainingPriorToDMP.Diabetes:
+                        case DMPTrainingPriorToDMP.DiabeticTraining:
                             result = new SciphoxResultElement(Results.DiabeticTraining);
                             parameterTraining.AddResultElement(result);
                             break;
-                        case DMPTrainingPriorToDMP.Hypertension:
+                        case DMPTrainingPriorToDMP.HypertonyTraining:
                             result = new SciphoxResultElement(Results.HypertonicTraining);
                             parameterTraining.AddResultElement(result);
                             break;
@@ -1383,7 +1383,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             {
                 switch (status)
                 {
-                    case DmpExaminationStatus.NotEvaluated:
+                    case DmpExaminationStatus.NotExamined:
                         return Results.NotEvaluated;
                     case DmpExaminationStatus.Yes:
                         return Results.Yes;
@@ -1475,9 +1475,9 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             {
                 switch (agreement)
                 {
-                    case DmpTargetAgreementHbA1c.Hold:
+                    case DmpTargetAgreementHbA1c.Maintain:
                         return Results.TargetAgreementHbA1cHold;
-                    case DmpTargetAgreementHbA1c.Increase:
+                    case DmpTargetAgreementHbA1c.Raise:
                         return Results.TargetAgreementHbA1cRaise;
                     case DmpTargetAgreementHbA1c.Reduce:
                         return Results.TargetAgreementHbA1cReduce;
@@ -1493,9 +1493,9 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             {
                 switch (UlkusResult)
                 {
-                    case DmpUlkus.superficially:
+                    case DmpUlkus.Superficial:
                         return Results.superficially;
-                    case DmpUlkus.deep:
+                    case DmpUlkus.Deep:
                         return Results.deep;
                     case DmpUlkus.No:
                         // The No and NotEvaluated codes are lower-cased for the ulcer parameter.
@@ -1517,15 +1517,15 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 {
                     // The annual code is the same before and after Q4 2026. Only the biannual and
                     // quarterly codes changed at that date.
-                    case DmpFootInspectionInterval.annually:
+                    case DmpFootInspectionInterval.Annually:
                         return Results.Annually;
-                    case DmpFootInspectionInterval.biannually:
+                    case DmpFootInspectionInterval.Biannually:
                         if (preQ42026)
                         {
                             return Results.Biannually;
                         }
                         return Results.BiannuallyQ42026;
-                    case DmpFootInspectionInterval.quarterlyOrMore:
+                    case DmpFootInspectionInterval.QuarterlyOrMore:
                         if (preQ42026)
                         {
                             return Results.QuarterlyOrMore;

@@ -223,7 +223,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
             // The cost center comes from the participation of the care provider contract. A
             // missing CostCenterID fails here.
-            long costCenterId = Convert.ToInt64(CareProvider.getCareProviderParticipation(careProviderContractId).CostCenterID.Value);
+            long costCenterId = Convert.ToInt64(CareProvider.getCareProviderParticipation(careProviderContractId).CostCenterID);
 
             _CostCenter = CostCenter.FindByID(costCenterId);
         }
@@ -376,20 +376,20 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 throw new DmpPrivateInsurantException(SR.Msg_DmpPrivateInsurantError);
 
             // Build Ktab
-            var ktab = Ktab.enFieldKtabNichtBekannt;
+            var ktab = Ktab.Kein_K_Tab;
             if ((_KVK != null)
                 && (_KVK.IsValidStatusergaenzung()))
             {
-                // Status supplement "6" maps to invalid care and "7" or "8" to pensioner. Any
+                // Status supplement "6" maps to KTAB 02 (BVG) and "7" or "8" to KTAB 01 (social security agreement). Any
                 // other value, or an invalid supplement, keeps "not known".
                 switch (_KVK.Statusergaenzung)
                 {
                     case "6":
-                        ktab = Ktab.enFieldKtabInvalidenversorgung;
+                        ktab = Ktab.BVG;
                         break;
                     case "7":
                     case "8":
-                        ktab = Ktab.enFieldKtabRentner;
+                        ktab = Ktab.Sozialversicherungsabkommen;
                         break;
                     default:
                         break;
@@ -449,7 +449,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             insurance.AbrechnungsVKNR = _KVK.VKNR == null ? String.Empty : _KVK.VKNR;
 
             insurance.Versichertennummer = _KVK.MembershipID == null ? String.Empty : _KVK.MembershipID;
-            insurance.Versichertenart = ((int)_KVK.InsurantType).ToString();
+            insurance.VersichertenartMFR = ((int)_KVK.InsurantType).ToString();
 
             // A signature before 1 July 2018 writes these two codes unpadded and leaves out
             // undefined values. A later or missing signature date always writes both codes with
@@ -473,8 +473,8 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             }
             
             insurance.VersicherungsschutzBeginn = ConvertToDateString(_KVK.ValidFrom);
-            insurance.VersicherungsschutzEnde = ConvertToDateString(_KVK.ValidUntil);
-            insurance.Einlesedatum = ConvertToDateString(_KVK.LastRead);
+            insurance.BisDatumDerGueltigkeit = ConvertToDateString(_KVK.ValidUntil);
+            insurance.KVKEinlesedatum = ConvertToDateString(_KVK.LastRead);
 
 
             // This left-pads the IK with zeros to nine characters. For example, "12345" becomes
@@ -609,75 +609,75 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
         {
             switch (_DocumentationType)
             {
-                case DmpDocumentationTypes.AsthmaVk:
+                case DmpDocumentationTypes.AbFirstDocumentation:
                     header.DocumentationTypeKey = Keys.KeyAsthmaEE;
                     header.DocumentationTypeText = Keys.TextAsthmaEE;
                     break;
-                case DmpDocumentationTypes.AsthmaFvk:
+                case DmpDocumentationTypes.AbFollowupDocumentation:
                     header.DocumentationTypeKey = Keys.KeyAsthmaEV;
                     header.DocumentationTypeText = Keys.TextAsthmaEV;
                     break;
-                case DmpDocumentationTypes.CopdVk:
+                case DmpDocumentationTypes.CopdFirstDocumentation:
                     header.DocumentationTypeKey = Keys.KeyCopdEE;
                     header.DocumentationTypeText = Keys.TextCopdEE;
                     break;
-                case DmpDocumentationTypes.CopdFvk:
+                case DmpDocumentationTypes.CopdFollowupDocumentation:
                     header.DocumentationTypeKey = Keys.KeyCopdEV;
                     header.DocumentationTypeText = Keys.TextCopdEV;
                     break;
-                case DmpDocumentationTypes.Diabetes1Vk:
+                case DmpDocumentationTypes.Dm1FirstDocumentation:
                     header.DocumentationTypeKey = Keys.KeyDiabetes1EE;
                     header.DocumentationTypeText = Keys.TextDiabetes1EE;
                     break;
-                case DmpDocumentationTypes.Diabetes1Fvk:
+                case DmpDocumentationTypes.Dm1FollowupDocumentation:
                     header.DocumentationTypeKey = Keys.KeyDiabetes1EV;
                     header.DocumentationTypeText = Keys.TextDiabetes1EV;
                     break;
-                case DmpDocumentationTypes.Diabetes2Vk:
+                case DmpDocumentationTypes.Dm2FirstDocumentation:
                     header.DocumentationTypeKey = Keys.KeyDiabetes2EE;
                     header.DocumentationTypeText = Keys.TextDiabetes2EE;
                     break;
-                case DmpDocumentationTypes.Diabetes2Fvk:
+                case DmpDocumentationTypes.Dm2FollowupDocumentation:
                     header.DocumentationTypeKey = Keys.KeyDiabetes2EV;
                     header.DocumentationTypeText = Keys.TextDiabetes2EV;
                     break;
-                case DmpDocumentationTypes.KhkVk:
+                case DmpDocumentationTypes.KhkFirstDocumentation:
                     header.DocumentationTypeKey = Keys.KeyKhkEE;
                     header.DocumentationTypeText = Keys.TextKhkEE;
                     break;
-                case DmpDocumentationTypes.KhkFvk:
+                case DmpDocumentationTypes.KhkFollowupDocumentation:
                     header.DocumentationTypeKey = Keys.KeyKhkEV;
                     header.DocumentationTypeText = Keys.TextKhkEV;
                     break;
-                case DmpDocumentationTypes.OstVk:
+                case DmpDocumentationTypes.OstFirstDocumentation:
                     header.DocumentationTypeKey = Keys.KeyOstEE;
                     header.DocumentationTypeText = Keys.TextOstEE;
                     break;
-                case DmpDocumentationTypes.OstFvk:
+                case DmpDocumentationTypes.OstFollowupDocumentation:
                     header.DocumentationTypeKey = Keys.KeyOstEV;
                     header.DocumentationTypeText = Keys.TextOstEV;
                     break;
-                case DmpDocumentationTypes.BrustkrebsVk:
+                case DmpDocumentationTypes.BrkFirstDocumentation:
                     header.DocumentationTypeKey = Keys.KeyBrustkrebsEE;
                     header.DocumentationTypeText = Keys.TextBrustkrebsEE;
                     break;
-                case DmpDocumentationTypes.BrustkrebsFvk:
+                case DmpDocumentationTypes.BrkFollowupDocumentation:
                     header.DocumentationTypeKey = Keys.KeyBrustkrebsEV;
                     header.DocumentationTypeText = Keys.TextBrustkrebsEV;
                     break;
-                case DmpDocumentationTypes.HksVk:
+                case DmpDocumentationTypes.HKSD:
                     header.DocumentationTypeKey = Keys.KeyHksD;
                     header.DocumentationTypeText = Keys.TextHksD;
                     break;
-                case DmpDocumentationTypes.HksFvk:
+                case DmpDocumentationTypes.HKSDEV:
                     header.DocumentationTypeKey = Keys.KeyHksDEV;
                     header.DocumentationTypeText = Keys.TextHksDEV;
                     break;
-                case DmpDocumentationTypes.HksNVk:
+                case DmpDocumentationTypes.HKSND:
                     header.DocumentationTypeKey = Keys.KeyHksND;
                     header.DocumentationTypeText = Keys.TextHksND;
                     break;
-                case DmpDocumentationTypes.HksNFvk:
+                case DmpDocumentationTypes.HKSNDEV:
                     header.DocumentationTypeKey = Keys.KeyHksNDEV;
                     header.DocumentationTypeText = Keys.TextHksNDEV;
                     break;
@@ -850,7 +850,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 var documentationIntervalParameter = new SciphoxParameterElement(Parameters.DocumentationInterval);
                 // Breast cancer documentations use their own result for the two-quarter interval.
                 var documentationIntervalResult = new SciphoxResultElement(ConvertDmpDocumentationInterval(doc.DocumentationInterval,
-                    _DocumentationType == DmpDocumentationTypes.BrustkrebsVk || _DocumentationType == DmpDocumentationTypes.BrustkrebsFvk));
+                    _DocumentationType == DmpDocumentationTypes.BrkFirstDocumentation || _DocumentationType == DmpDocumentationTypes.BrkFollowupDocumentation));
                 documentationIntervalParameter.AddResultElement(documentationIntervalResult);
                 commonDataTreatment.Add(documentationIntervalParameter);
             }
@@ -862,7 +862,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 {
                     var nextDocumentationPlanned = new SciphoxParameterElement(Parameters.NextDocumentationPlanned);
                     var nextDocumentationPlannedResult = new SciphoxResultElement(
-                        ResultValueType.textAndDate, ConvertToDateString(doc.NextDocumentationPlanned));
+                        ResultValueType.Date, ConvertToDateString(doc.NextDocumentationPlanned), null);
                     nextDocumentationPlanned.AddResultElement(nextDocumentationPlannedResult);
                     commonDataTreatment.Add(nextDocumentationPlanned);
                 }
@@ -1032,7 +1032,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 {
                     case DmpTreamentPlanExcludingTripleValue.Yes:
                         return Results.Yes;
-                    case DmpTreamentPlanExcludingTripleValue.TrainingNotPossible:
+                    case DmpTreamentPlanExcludingTripleValue.CurrentlyNotPossible:
                         return Results.TrainingNotPossible;
                     default:
                         // Every value other than Yes and TrainingNotPossible is written as "No".
@@ -1205,9 +1205,9 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 // Values outside the three known intervals give an empty string.
                 switch (interval)
                 {
-                    case DmpDocumentationInterval.Quarterly:
+                    case DmpDocumentationInterval.Quaterly:
                         return Results.Quarterly;
-                    case DmpDocumentationInterval.TwoQuarterly:
+                    case DmpDocumentationInterval.EverySecondQuarter:
                         return isBRK ? Results.TwoQuarterlyBRK : Results.TwoQuarterly;
                     case DmpDocumentationInterval.EveryYear:
                         return Results.EveryYear;
@@ -1224,11 +1224,11 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             {
                 switch(status)
                 {
-                    case Contract.DmpTrainingStatus.TrainingNotPossible:
+                    case Contract.DmpTrainingStatus.CurrentlyNotPossible:
                         return Results.TrainingNotPossible;
                     case Contract.DmpTrainingStatus.No:
                         return Results.No;
-                    case Contract.DmpTrainingStatus.TrainingNotAdvised:
+                    case Contract.DmpTrainingStatus.NotAdvised:
                         return Results.TrainingNotAdvised;
                     case Contract.DmpTrainingStatus.Yes:
                         return Results.Yes;

@@ -76,11 +76,11 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
         {
             if (this._HzvParticipation)
             {
-                return DmpDocumentationTypes.HKSD_hzv;
+                return DmpDocumentationTypes.HKSDEV;
             }
             else
             {
-                return DmpDocumentationTypes.HKSD_nohzv;
+                return DmpDocumentationTypes.HKSD;
             }
         }
 
@@ -461,16 +461,16 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                         // 1 up to 2, over 2 up to 4, and over 4 mm.
                         switch (this._Documentation.MelanomSize.Value)
                         {
-                            case HksMelanomSize.LE_1_00mm:
+                            case HksMelanomSize.Smaller_1:
                                 resultMelanomSize = new SciphoxResultElement(Results.TumordickeBreslow1);
                                 break;
-                            case HksMelanomSize.GT_1_00mm_LE_2_00mm:
+                            case HksMelanomSize.One_Two:
                                 resultMelanomSize = new SciphoxResultElement(Results.TumordickeBreslow2);
                                 break;
-                            case HksMelanomSize.GT_2_00mm_LE_4_00mm:
+                            case HksMelanomSize.Two_Four:
                                 resultMelanomSize = new SciphoxResultElement(Results.TumordickeBreslow3);
                                 break;
-                            case HksMelanomSize.GT_4_00mm:
+                            case HksMelanomSize.Bigger_4:
                                 resultMelanomSize = new SciphoxResultElement(Results.TumordickeBreslow4);
                                 break;
                             default:
@@ -547,7 +547,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                         // Each grade GX and G1 to G4 maps to its own grading result code.
                         switch (this._Documentation.KarzinomSize.Value)
                         {
-                            case HksKarzinomSize.GX:
+                            case HksKarzinomSize.Gx:
                                 resultKarzinomSize = new SciphoxResultElement(Results.GradingGx);
                                 break;
                             case HksKarzinomSize.G1:

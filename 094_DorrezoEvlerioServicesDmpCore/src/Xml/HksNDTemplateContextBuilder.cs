@@ -68,14 +68,14 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 		/// <summary>
 		///     Returns the document type
 		/// </summary>
-		/// <returns>DmpDocumentationTypes.HksNDP for nondermatologists participating in HZV, otherwise DmpDocumentationTypes.HksND</returns>
+		/// <returns>DmpDocumentationTypes.HKSNDEV for nondermatologists participating in HZV, otherwise DmpDocumentationTypes.HKSND</returns>
 		protected override DmpDocumentationTypes GetDocumentationType()
 		{
 			if ( _HzvParticipation )
 			{
-				return DmpDocumentationTypes.HksNDP;
+				return DmpDocumentationTypes.HKSNDEV;
 			}
-			return DmpDocumentationTypes.HksND;
+			return DmpDocumentationTypes.HKSND;
 		}
 
 		/// <summary>

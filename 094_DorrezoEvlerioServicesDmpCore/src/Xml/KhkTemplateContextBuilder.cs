@@ -43,11 +43,11 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             {
                 if (this._Documentation.IsFirstDocumentation.Value)
                 {
-                    return DmpDocumentationTypes.InitialDocumentation;
+                    return DmpDocumentationTypes.KhkFirstDocumentation;
                 }
             }
 
-            return DmpDocumentationTypes.PeriodicDocumentation;
+            return DmpDocumentationTypes.KhkFollowupDocumentation;
         }
 
         protected override string GetIdentifyingName()
@@ -532,21 +532,21 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
 
                 // The Empty state suppresses the whole parameter, including the contraindication.
                 // A value the switch does not list produces an empty result text.
-                if (this._Documentation.StatinDosierung != StatinDosis.Empty)
+                if (this._Documentation.StatinDosierung != StatinDosis.KeineAngabe)
                 {
                     var statinDosisText = string.Empty;
                     switch (this._Documentation.StatinDosierung)
                     {
-                        case StatinDosis.None:
+                        case StatinDosis.KeinStatin:
                             statinDosisText = "Kein Statin";
                             break;
-                        case StatinDosis.Low:
+                        case StatinDosis.Niedrig:
                             statinDosisText = "Niedrig";
                             break;
-                        case StatinDosis.Moderate:
+                        case StatinDosis.Moderat:
                             statinDosisText = "Moderat";
                             break;
-                        case StatinDosis.High:
+                        case StatinDosis.Hoch:
                             statinDosisText = "Hoch";
                             break;
                     }
@@ -569,18 +569,18 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 string statinStrategieParameter = Parameters.StatinStrategie;
                 var statinStrategyParameterElement = new SciphoxParameterElement(statinStrategieParameter);
 
-                if (this._Documentation.StatinDosierungsStrategie != StatinStrategie.Empty)
+                if (this._Documentation.StatinDosierungsStrategie != StatinStrategie.KeineAngabe)
                 {
                     string statinStrategyText = string.Empty;
                     switch (this._Documentation.StatinDosierungsStrategie)
                     {
-                        case StatinStrategie.None:
+                        case StatinStrategie.KeineStrategie:
                             statinStrategyText = "Keine Strategie vereinbart";
                             break;
-                        case StatinStrategie.Target:
+                        case StatinStrategie.ZielwertStrategie:
                             statinStrategyText = "Zielwert-Strategie";
                             break;
-                        case StatinStrategie.Firm:
+                        case StatinStrategie.HochdosisStrategie:
 
                             // The wording of the fixed-dose strategy changes with the Q4/2026
                             // form. The Firm value is written as high dose only before that form,
@@ -618,18 +618,18 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 }
 
 
-                if (this._Documentation.StatinBegrunedungLowDose != StatinBegruendung.Empty)
+                if (this._Documentation.StatinBegrunedungLowDose != StatinBegruendung.KeineAngabe)
                 {
                     var statinBegruendungLowDoseText = string.Empty;
                     switch (this._Documentation.StatinBegrunedungLowDose)
                     {
-                        case StatinBegruendung.None:
+                        case StatinBegruendung.KeineBegruendung:
                             statinBegruendungLowDoseText = "Keine Begründung";
                             break;
-                        case StatinBegruendung.Patient:
+                        case StatinBegruendung.AblehnungDurchPatienten:
                             statinBegruendungLowDoseText = "Ablehnung durch Patienten";
                             break;
-                        case StatinBegruendung.High:
+                        case StatinBegruendung.KontraindikationGegenHochdosis:
 
                             if (DmpUtilities.IsDocumentationPreQ42026(this._Documentation))
                             {
@@ -641,10 +641,10 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                             }
 
                             break;
-                        case StatinBegruendung.Target:
+                        case StatinBegruendung.LDLZielwertErreicht:
                             statinBegruendungLowDoseText = "LDL-Zielwert erreicht";
                             break;
-                        case StatinBegruendung.Dosing:
+                        case StatinBegruendung.Aufdosierungsphase:
                             statinBegruendungLowDoseText = "Aufdosierungsphase";
                             break;
                     }
@@ -858,27 +858,27 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             {
                 // RegularSportsTraining.None means unanswered and suppresses the parameter. The
                 // text results are German form labels.
-                if (this._Documentation.RegularSportsTrainingStatus != RegularSportsTraining.None)
+                if (this._Documentation.RegularSportsTrainingStatus != RegularSportsTraining.KeineAngabe)
                 {
                     string regularSportsTrainingParameter = Parameters.RegularSportsTraining;
                     parameterElement = new SciphoxParameterElement(regularSportsTrainingParameter);
 
-                    if (this._Documentation.RegularSportsTrainingStatus == RegularSportsTraining.Yes)
+                    if (this._Documentation.RegularSportsTrainingStatus == RegularSportsTraining.Ja)
                     {
                         var regularSportsTrainingString = new SciphoxResultElement("Ja");
                         parameterElement.AddResultElement(regularSportsTrainingString);
                     }
-                    else if (this._Documentation.RegularSportsTrainingStatus == RegularSportsTraining.No)
+                    else if (this._Documentation.RegularSportsTrainingStatus == RegularSportsTraining.Nein)
                     {
                         var regularSportsTrainingString = new SciphoxResultElement("Nein");
                         parameterElement.AddResultElement(regularSportsTrainingString);
                     }
-                    else if (this._Documentation.RegularSportsTrainingStatus == RegularSportsTraining.Impossible)
+                    else if (this._Documentation.RegularSportsTrainingStatus == RegularSportsTraining.NichtMoeglich)
                     {
                         var regularSportsTrainingString = new SciphoxResultElement("Nicht möglich");
                         parameterElement.AddResultElement(regularSportsTrainingString);
                     }
-                    else if (this._Documentation.RegularSportsTrainingStatus == RegularSportsTraining.NoOrImpossible)
+                    else if (this._Documentation.RegularSportsTrainingStatus == RegularSportsTraining.NeinNichtMoeglich)
                     {
                         // The combined state is written as two results, "Nein" and "Nicht
                         // möglich".
@@ -943,13 +943,13 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 // Values outside the listed cases fall through to an empty string, just like null.
                 switch (data)
                 {
-                    case DmpAnginaPectorisQ315.AnginaPectorisCCSI:
+                    case DmpAnginaPectorisQ315.CCSI:
                         return Results.AnginaPectorisCCSI;
-                    case DmpAnginaPectorisQ315.AnginaPectorisCCSII:
+                    case DmpAnginaPectorisQ315.CCSII:
                         return Results.AnginaPectorisCCSII;
-                    case DmpAnginaPectorisQ315.AnginaPectorisCCSIII:
+                    case DmpAnginaPectorisQ315.CCSIII:
                         return Results.AnginaPectorisCCSIII;
-                    case DmpAnginaPectorisQ315.AnginaPectorisCCSIV:
+                    case DmpAnginaPectorisQ315.CCSIV:
                         return Results.AnginaPectorisCCSIV;
                     case DmpAnginaPectorisQ315.No:
                         return Results.No;
@@ -987,7 +987,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                 {
                     case DmpAcuteCoronarySyndrome.HeartAttack:
                         return Results.RelevantOccurrencesHeartAttack;
-                    case DmpAcuteCoronarySyndrome.OtherAcuteCoronarySyndrome:
+                    case DmpAcuteCoronarySyndrome.Other:
                         return Results.OtherAcuteCoronarySyndrome;
                     case DmpAcuteCoronarySyndrome.No:
                         return Results.No;

@@ -41,8 +41,8 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             // A null IsFirstDocumentation counts as false, so an unset flag is exported as a
             // follow-up documentation.
             return _Documentation.IsFirstDocumentation.GetValueOrDefault()
-                    ? DmpDocumentationTypes.Osteoporose_Aufnahme
-                    : DmpDocumentationTypes.Osteoporose_Folge;
+                    ? DmpDocumentationTypes.OstFirstDocumentation
+                    : DmpDocumentationTypes.OstFollowupDocumentation;
         }
 
         protected override string GetIdentifyingName()
@@ -206,7 +206,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
         {
             // Undefined means the question was not answered, so the parameter is omitted entirely
             // instead of being written with an empty result.
-            if (_Documentation.RegularPhysicalTraining == RegularSportsTraining.undefiniert)
+            if (_Documentation.RegularPhysicalTraining == RegularSportsTraining.KeineAngabe)
             {
                 return;
             }
@@ -214,18 +214,18 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
             var parameter = new SciphoxParameterElement(Parameters.OstRegularPhysicalTraining);
             switch (_Documentation.RegularPhysicalTraining)
             {
-                case RegularSportsTraining.ja:
+                case RegularSportsTraining.Ja:
                     parameter.AddResultElement(new SciphoxResultElement(Results.Yes));
                     break;
-                case RegularSportsTraining.nein:
+                case RegularSportsTraining.Nein:
                     parameter.AddResultElement(new SciphoxResultElement(Results.No));
                     break;
-                case RegularSportsTraining.sportlichesTrainingNichtZumutbar:
+                case RegularSportsTraining.NichtMoeglich:
                     parameter.AddResultElement(new SciphoxResultElement(Results.TrainingNotPossible));
                     break;
                 // This combined answer is written as two results under the same parameter, No
                 // followed by TrainingNotPossible, rather than as a single value of its own.
-                case RegularSportsTraining.neinUndSportlichesTrainingNichtZumutbar:
+                case RegularSportsTraining.NeinNichtMoeglich:
                     parameter.AddResultElement(new SciphoxResultElement(Results.No));
                     parameter.AddResultElement(new SciphoxResultElement(Results.TrainingNotPossible));
                     break;
@@ -278,7 +278,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
         {
             switch (medication)
             {
-                case DmpOstMedication.Bisphosphonat:
+                case DmpOstMedication.Bisphosphonate:
                     return Results.OstMedicationBisphosphonate;
                 case DmpOstMedication.Denosumab:
                     return Results.OstMedicationDenosumab;
@@ -286,9 +286,9 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
                     return Results.OstMedicationRaloxifen;
                 case DmpOstMedication.Teriparatid:
                     return Results.OstMedicationTeriparatid;
-                case DmpOstMedication.keine:
+                case DmpOstMedication.None:
                     return Results.OstMedicationNone;
-                case DmpOstMedication.Hormonersatztherapie:
+                case DmpOstMedication.HormoneReplacementTherapy:
                     return Results.OstMedicationHormoneReplacementTherapy;
                 default:
                     // An unmapped medication gives an empty string, which is still written as a
@@ -301,15 +301,15 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml
         {
             switch (duration)
             {
-                case DmpOstMedicationDuration.abgebrochenVor3Jahren:
+                case DmpOstMedicationDuration.AbortedBeforeThreeYears:
                     return Results.OstMedicationDurationAbortedBeforeThreeYears;
-                case DmpOstMedicationDuration.abgeschlossenNach3Jahren:
+                case DmpOstMedicationDuration.CompletedAfterThreeYears:
                     return Results.OstMedicationDurationCompletedAfterThreeYears;
-                case DmpOstMedicationDuration.laufendUnter3Jahren:
+                case DmpOstMedicationDuration.OngoingLessThanThreeYears:
                     return Results.OstMedicationDurationOngoingLessThanThreeYears;
-                case DmpOstMedicationDuration.laufendUeber3Jahre:
+                case DmpOstMedicationDuration.OngoingBeyondThreeYears:
                     return Results.OstMedicationDurationOngoingBeyondThreeYears;
-                case DmpOstMedicationDuration.nichtDurchgeführt:
+                case DmpOstMedicationDuration.NeverPerformed:
                     return Results.OstMedicationDurationNeverPerformed;
                 default:
                     // An unmapped duration gives an empty string, which is still written as a

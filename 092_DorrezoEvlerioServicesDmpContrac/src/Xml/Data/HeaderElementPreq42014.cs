@@ -358,6 +358,24 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract.Xml.Data
 					}
 				}
 			}
+			private string _AnschriftZusatz;
+			public string AnschriftZusatz
+			{
+				get { return _AnschriftZusatz; }
+				set { _AnschriftZusatz = EscapeXML(value); }
+			}
+			private string _PostFach;
+			public string PostFach
+			{
+				get { return _PostFach; }
+				set { _PostFach = EscapeXML(value); }
+			}
+			private string _Vorsatzwort;
+			public string Vorsatzwort
+			{
+				get { return _Vorsatzwort; }
+				set { _Vorsatzwort = EscapeXML(value); }
+			}
 
 		}
 
@@ -451,6 +469,30 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract.Xml.Data
 			{
 				get { return _KVKEinlesedatum; }
 				set { _KVKEinlesedatum = EscapeXML(value); }
+			}
+			private string _WOP;
+			public string WOP
+			{
+				get { return _WOP; }
+				set { _WOP = EscapeXML(value); }
+			}
+			private string _BesPersonengruppe;
+			public string BesPersonengruppe
+			{
+				get { return _BesPersonengruppe; }
+				set { _BesPersonengruppe = EscapeXML(value); }
+			}
+			private string _DMPKennzeichnung;
+			public string DMPKennzeichnung
+			{
+				get { return _DMPKennzeichnung; }
+				set { _DMPKennzeichnung = EscapeXML(value); }
+			}
+			private string _VersicherungsschutzBeginn;
+			public string VersicherungsschutzBeginn
+			{
+				get { return _VersicherungsschutzBeginn; }
+				set { _VersicherungsschutzBeginn = EscapeXML(value); }
 			}
 		}
 

@@ -13,7 +13,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.DMP.Export
     public class XkmCipherResult
     {
         private TimeSpan m_Duration;
-        private XkmErrorLevel m_ErrorLevel = XkmErrorLevel.Unknown;
+        private XkmErrorLevel m_ErrorLevel = XkmErrorLevel.NotSet;
         private string m_ErrorOutput;
         private string m_Output;
         private List<XkmCipherResultEntry> m_ResultList = new List<XkmCipherResultEntry>();

@@ -92,10 +92,10 @@ namespace Dorrezo.Evlerio.Services.Dmp.Core.Xml.Processing
 			{
 				// All skin-screening types share one template, split only by whether the old
 				// header is in use.
-				case DmpDocumentationTypes.HksDerm:
-				case DmpDocumentationTypes.HksDermin:
-				case DmpDocumentationTypes.HksND:
-				case DmpDocumentationTypes.HksNDP:
+				case DmpDocumentationTypes.HKSD:
+				case DmpDocumentationTypes.HKSDEV:
+				case DmpDocumentationTypes.HKSND:
+				case DmpDocumentationTypes.HKSNDEV:
 				if ( !isPreQ42014 )
 						return _TEMPLATE_FILE_HKS;
 
