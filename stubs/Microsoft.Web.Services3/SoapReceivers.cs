@@ -320,7 +320,7 @@ namespace Microsoft.Web.Services3.Messaging
                 if (disposable != null)
                     disposable.Dispose();
             }
-            return WriteEnvelope(writer => operation.WriteResponse(writer, result));
+            return WriteEnvelope(writer => operation.WriteResponse(writer, result, arguments));
         }
 
         internal static byte[] WriteEnvelope(Action<XmlWriter> writeBody)
@@ -355,11 +355,6 @@ namespace Microsoft.Web.Services3.Messaging
 
         public Operation(Type service, MethodInfo method, MethodInfo declaration, SoapDocumentMethodAttribute soap, string ns)
         {
-            foreach (ParameterInfo parameter in method.GetParameters())
-            {
-                if (parameter.ParameterType.IsByRef)
-                    throw new NotSupportedException(method.Name + ": ref and out parameters are not served.");
-            }
             _Service = service;
             Method = method;
             _Declaration = declaration;
@@ -381,14 +376,35 @@ namespace Microsoft.Web.Services3.Messaging
         public object[] ReadRequest(XmlElement call)
         {
             CreateSerializers();
-            object[] arguments = (object[])_Request.Deserialize(new XmlNodeReader(call));
+            object[] read = (object[])_Request.Deserialize(new XmlNodeReader(call));
+
+            // The request holds the in and ref parameters; an out parameter starts as its default.
+            ParameterInfo[] parameters = Method.GetParameters();
+            object[] arguments = new object[parameters.Length];
+            for (int i = 0, j = 0; i < parameters.Length; i++)
+            {
+                if (!parameters[i].IsOut)
+                    arguments[i] = read[j++];
+                else if (parameters[i].ParameterType.GetElementType().IsValueType)
+                    arguments[i] = Activator.CreateInstance(parameters[i].ParameterType.GetElementType());
+            }
             return arguments;
         }
 
-        public void WriteResponse(XmlWriter writer, object result)
+        /// <summary>The response holds the result, then the ref and out parameters as the method left them.</summary>
+        public void WriteResponse(XmlWriter writer, object result, object[] arguments)
         {
             CreateSerializers();
-            _Response.Serialize(writer, Method.ReturnType == typeof(void) ? new object[0] : new object[] { result });
+            List<object> values = new List<object>();
+            if (Method.ReturnType != typeof(void))
+                values.Add(result);
+            ParameterInfo[] parameters = Method.GetParameters();
+            for (int i = 0; i < parameters.Length; i++)
+            {
+                if (parameters[i].ParameterType.IsByRef)
+                    values.Add(arguments[i]);
+            }
+            _Response.Serialize(writer, values.ToArray());
         }
 
         private void CreateSerializers()
@@ -399,18 +415,24 @@ namespace Microsoft.Web.Services3.Messaging
                     return;
                 ParameterInfo[] parameters = Method.GetParameters();
                 ParameterInfo[] declared = _Declaration.GetParameters();
-                XmlReflectionMember[] inputs = new XmlReflectionMember[parameters.Length];
+                List<XmlReflectionMember> inputs = new List<XmlReflectionMember>();
+                List<XmlReflectionMember> outputs = new List<XmlReflectionMember>();
+                if (Method.ReturnType != typeof(void))
+                    outputs.Add(Member(_ResultName, Method.ReturnType, Method.ReturnParameter, _Declaration.ReturnParameter));
                 for (int i = 0; i < parameters.Length; i++)
-                    inputs[i] = Member(parameters[i].Name, parameters[i].ParameterType, parameters[i], declared[i]);
-                XmlReflectionMember[] outputs = Method.ReturnType == typeof(void)
-                    ? new XmlReflectionMember[0]
-                    : new[] { Member(_ResultName, Method.ReturnType, Method.ReturnParameter, _Declaration.ReturnParameter) };
+                {
+                    Type type = parameters[i].ParameterType.IsByRef ? parameters[i].ParameterType.GetElementType() : parameters[i].ParameterType;
+                    if (!parameters[i].IsOut)
+                        inputs.Add(Member(parameters[i].Name, type, parameters[i], declared[i]));
+                    if (parameters[i].ParameterType.IsByRef)
+                        outputs.Add(Member(parameters[i].Name, type, parameters[i], declared[i]));
+                }
 
                 // One serializer a message: Mono refuses two mappings that share a type in one call.
                 XmlSerializer[] serializers = new XmlSerializer[]
                 {
-                    Serializer(RequestName, RequestNamespace, inputs),
-                    Serializer(_ResponseName, _ResponseNamespace, outputs),
+                    Serializer(RequestName, RequestNamespace, inputs.ToArray()),
+                    Serializer(_ResponseName, _ResponseNamespace, outputs.ToArray()),
                 };
                 serializers[0].UnknownElement += (sender, e) => Trace.TraceWarning(string.Format(CultureInfo.InvariantCulture,
                     "SoapReceivers: {0}.{1} has no parameter for the request element {2}.", _Service.Name, Method.Name, e.Element.Name));
@@ -421,7 +443,8 @@ namespace Microsoft.Web.Services3.Messaging
 
         private XmlSerializer Serializer(string elementName, string ns, XmlReflectionMember[] members)
         {
-            XmlReflectionImporter importer = new XmlReflectionImporter();
+            // Types default to the request namespace, as the clients map them (an xsi:type names it).
+            XmlReflectionImporter importer = new XmlReflectionImporter(ns);
             importer.IncludeTypes(_Service);
             importer.IncludeTypes(Method);
             if (_Declaration != Method)
