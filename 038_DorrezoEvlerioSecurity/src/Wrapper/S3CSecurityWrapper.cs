@@ -32,6 +32,10 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         // Hausarzt- and Facharzt-centred care contracts (as ContractType HzV, FaV).
         HzV = 10,
         FaV = 11,
+        // The kinds the catalogue's substitution requests name (numbered clear of the members after Undefined).
+        IntegratedCare = 16,
+        SpecializedService = 17,
+        Private = 18,
         // Any other contract (the catalogue's default substitution path).
         OTHER = 12,
         // A family doctor (Hausarzt) contract participation, as the denied-contract store keeps it.
@@ -63,7 +67,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         Informationsziffer = 0x10,
         DMPZiffer = 0x20,
         Blankoziffer = 0x40,
-        VorEinschreibeLeistung = 0x80
+        VorEinschreibeLeistung = 0x80,
+        PR = 0x100
     }
 
     public enum CypherParticipationContext 
@@ -80,7 +85,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 		ExternalLink = 2,
 		Hint = 3,
 		FactSheet = 4,
-		Document = 5
+		Document = 5,
+		InternalNotification
 	}
 
 	public enum AttachmentType 
