@@ -37,7 +37,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string AltFirstName { get; set; }
         public virtual string AltHausNummer { get; set; }
         public virtual string AltName { get; set; }
-        public virtual object AltNameFirstname { get; set; }
+        public virtual string AltNameFirstname { get; set; }
         public virtual string AltStreet { get; set; }
         public virtual string AltStreetOhneHN { get; set; }
         public virtual string AltTitleFullName { get; set; }
@@ -96,14 +96,30 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
             return Participations.FindAll(p => p != null && p.CostCenterId == costCenterId && p.ParticipationValidAt(date));
         }
         public virtual int GetAgeAtSpecificDate(System.DateTime p0) { throw new NotImplementedException(); }
-        public virtual object GetAlternateCityforDynforms(bool p0, int p1) { throw new NotImplementedException(); }
-        public virtual string GetAlternativeStreetAddressForDynForms(int p0) { throw new NotImplementedException(); }
-        public virtual object GetCityforDynforms(bool p0, int p1) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Zip code and city of the alternative address, cut to the width of the form field.
+        /// </summary>
+        public virtual string GetAlternateCityforDynforms(bool isUdt, int maxlength) => CutForDynForms(string.Join(" ", new[] { AltZipCode, AltCity }.Where(x => !string.IsNullOrEmpty(x))), maxlength);
+        public virtual string GetAlternateCityforDynforms(int maxLength) => GetAlternateCityforDynforms(false, maxLength);
+        public virtual string GetAlternativeStreetAddressForDynForms(int maxLength) => CutForDynForms(AltStreet, maxLength);
+        /// <summary>
+        /// Zip code and city of the address, cut to the width of the form field.
+        /// </summary>
+        public virtual string GetCityforDynforms(bool isUdt, int maxlength) => CutForDynForms(string.Join(" ", new[] { ZipCode, City }.Where(x => !string.IsNullOrEmpty(x))), maxlength);
+        private static string CutForDynForms(string text, int maxLength) => text == null ? string.Empty : text.Length > maxLength ? text.Substring(0, maxLength) : text;
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.Exemption GetExemptionForCostCenter(long p0) { throw new NotImplementedException(); }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.InsuranceTypes GetInsuranceType() { throw new NotImplementedException(); }
         public virtual object GetInsurantType() { throw new NotImplementedException(); }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetKvk() { throw new NotImplementedException(); }
-        public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetKvkById() { throw new NotImplementedException(); }
+        /// <summary>
+        /// The patient's card with that id (the current card or one of KVKs), or null.
+        /// </summary>
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetKvkById(long kvkId)
+        {
+            if (KVK != null && KVK.KVKID == kvkId)
+                return KVK;
+            return KVKs == null ? null : Array.Find(KVKs, k => k != null && k.KVKID == kvkId);
+        }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.KVK> GetKvks() { throw new NotImplementedException(); }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetLatestKvk() { throw new NotImplementedException(); }
         public virtual string GetStreetAddressForDynForms(bool p0, int p1) { throw new NotImplementedException(); }
@@ -116,7 +132,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual int Height { get; set; }
         public virtual int HipMeasurement { get; set; }
         public virtual int HzVFAPState { get; set; }
-        public virtual System.DateTime HzVFAPStateChecked { get; set; }
+        public virtual System.DateTime? HzVFAPStateChecked { get; set; }
         public virtual System.DateTime? ImportDate { get; set; }
         public virtual bool Inactive { get; set; }
         public virtual bool IsDmpParticipant { get; set; }
