@@ -493,6 +493,76 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             return builder.PrepareOneClickMailLegacy(request);
         }
 
+        [WebMethod]
+        public string PrepareToSendDMP(string PathToXKMFile, string PathToiDXFile, long CareProviderId, string Bsnr, bool useTestSystem)
+        {
+            KVConnectMail mail = BuildDataDeliveryMail(MedicalMessageServiceType.eDMP, "eDMP", new[] { PathToXKMFile, PathToiDXFile }, CareProviderId, Bsnr, useTestSystem);
+            mail.Direction = MailDirection.Outgoing;
+            return mail.ToPseudoMimeXml();
+        }
+
+        [WebMethod]
+        public string PrepareToSendDaleUV(string PathToDataFile, string PathToOrderFile, long CareProviderId, string Bsnr, bool useTestSystem)
+        {
+            KVConnectMail mail = BuildDataDeliveryMail(MedicalMessageServiceType.DaleUV, "DALE-UV", new[] { PathToDataFile, PathToOrderFile }, CareProviderId, Bsnr, useTestSystem);
+            mail.Direction = MailDirection.Outgoing;
+            return mail.ToPseudoMimeXml();
+        }
+
+        /// <summary>
+        /// Builds the delivery mail of a data file and its companion file to the office that the
+        /// BSNR resolves for the application, sent as in the 1Click delivery.
+        /// </summary>
+        private KVConnectMail BuildDataDeliveryMail(MedicalMessageServiceType application, string service, string[] filePaths, long CareProviderId, string Bsnr, bool useTestSystem)
+        {
+            KVConnectMail mail = new KVConnectMail();
+            KVConnectUtils utils = new KVConnectUtils(useTestSystem);
+            MedicalMessagingDatenannahmestelle datenannahmestelle = utils.GetDatenannahmestelleByBsnr(Bsnr, application);
+            if (datenannahmestelle == null || string.IsNullOrEmpty(datenannahmestelle.KVConnectMailaddress))
+            {
+                throw new SoapHeaderException("Die Datenannahmestelle konnte nicht ermittelt werden. Bitte spielen Sie ggf. das Quartalsupdate ein (falls noch nicht geschehen).",
+                    new XmlQualifiedName("KvcPrep" + service + "MissingRecipientAddress"));
+            }
+            if (useTestSystem)
+            {
+                datenannahmestelle.SetMailaddressToTestAddress();
+            }
+            mail.To.Add(datenannahmestelle.KVConnectMailaddress);
+            mail.Datenannahmestelle = datenannahmestelle;
+
+            MailAddress sender = utils.GetFromMailAddress(CareProviderId);
+            if (sender == null)
+            {
+                KVConnectManagementService managementService = new KVConnectManagementService();
+                string uid = managementService.GetUIDForLogin(CareProviderId, useTestSystem);
+                string mailAddress = managementService.GetMailAddressForKVConnectAccount(uid, CareProviderId, useTestSystem);
+                if (!string.IsNullOrEmpty(mailAddress))
+                {
+                    sender = new MailAddress(mailAddress);
+                }
+            }
+            if (sender != null)
+            {
+                mail.From = sender;
+            }
+
+            string serviceIdentifier = service + ";Lieferung;" + (string.IsNullOrEmpty(datenannahmestelle.ServiceVersion) ? "V1.0" : datenannahmestelle.ServiceVersion);
+            mail.Subject = service + " (BSNR " + Bsnr + ")";
+            mail.Body = string.Empty;
+            mail.IsBodyHtml = false;
+            mail.Headers.Add("X-KVC-Dienstkennung", serviceIdentifier);
+            mail.Headers.Add("X-KVC-SENDERSYSTEM", GetXKVCSenderSystemValue());
+
+            foreach (string filePath in filePaths)
+            {
+                KVConnectAttachment attachment = new KVConnectAttachment(new MemoryStream(File.ReadAllBytes(filePath)), new ContentType("application/octet-stream"));
+                attachment.TransferEncoding = TransferEncoding.Base64;
+                attachment.ContentDisposition.FileName = Path.GetFileName(filePath);
+                mail.Attachments.Add(attachment);
+            }
+            return mail;
+        }
+
         internal List<string> ProcessIncomingMailsIfNecessary(string[] incomingMails, long careProviderId, string Pin, KVConnectManagementService kvcMs, bool useTestSystem, bool SendMDNs)
         {
             ThrowIfPinIsEmpty(Pin);

@@ -22,17 +22,13 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
     using Dorrezo.Common.FHIR.eRP;
     using Microsoft.Web.Services3;
     using System.Diagnostics;
-    using SOLVORO.Evlerio.Services.Communication.Core.PopulationManager;
     using UserPseudonym = System.String;
     using System.Xml.Linq;
     using SOLVORO.Evlerio.Services.Communication.Contract.AuthSignatureService;
     using SOLVORO.Evlerio.Services.Communication.Contract.CertificateService;
-    using SOLVORO.Evlerio.Services.Communication.Contract.VSDService;
     using SOLVORO.Evlerio.Services.Communication.Contract.SignatureService;
     using SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWebServices.Event;
-    using SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWebServices.Event.Faults;
     using SOLVORO.Evlerio.Services.Communication.Contract.Telematik;
-    using SOLVORO.Evlerio.Services.Communication.Contract.PopulationManager;
 
 #region TiConnectorService
 

@@ -16,7 +16,6 @@ using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Common.Util;
-using SOLVORO.Evlerio.Services.Communication.Contract.Telematik.Fhir.Ips;
 using Dorrezo.Common.Data;
 using Dorrezo.Evlerio.Dal.Telematik;
 namespace SOLVORO.Evlerio.Services.Communication.Core.ePA

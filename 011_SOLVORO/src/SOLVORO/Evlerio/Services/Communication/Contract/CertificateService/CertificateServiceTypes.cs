@@ -24,3 +24,18 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.CertificateService {
         public Error Error { get; set; }
     }
 }
+
+namespace SOLVORO.Evlerio.Services.Communication.Contract.CertificateService {
+
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://ws.solralin.de/conn/CertificateService/v6.0")]
+    public enum ReadCardCertificateCertRef {
+        [System.Xml.Serialization.XmlEnumAttribute("C.AUT")]
+        C_AUT,
+        [System.Xml.Serialization.XmlEnumAttribute("C.ENC")]
+        C_ENC,
+        [System.Xml.Serialization.XmlEnumAttribute("C.SIG")]
+        C_SIG,
+        [System.Xml.Serialization.XmlEnumAttribute("C.QES")]
+        C_QES,
+    }
+}

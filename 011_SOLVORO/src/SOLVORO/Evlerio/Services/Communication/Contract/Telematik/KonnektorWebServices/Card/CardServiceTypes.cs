@@ -21,3 +21,22 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWeb
     // The connector's error fault, as the port type names it in its own namespace.
     public class Error : global::ws.solralin.de.tel.error.v2._0.Error { }
 }
+
+namespace SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWebServices.Card
+{
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://ws.solralin.de/conn/ConnectorContext/v2.0")]
+    public class ContextType
+    {
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://ws.solralin.de/conn/ConnectorCommon/v5.0", Order=0)]
+        public string MandantId { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://ws.solralin.de/conn/ConnectorCommon/v5.0", Order=1)]
+        public string ClientSystemId { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://ws.solralin.de/conn/ConnectorCommon/v5.0", Order=2)]
+        public string WorkplaceId { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://ws.solralin.de/conn/ConnectorCommon/v5.0", Order=3)]
+        public string UserId { get; set; }
+    }
+}
