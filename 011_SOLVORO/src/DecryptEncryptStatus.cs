@@ -20,4 +20,6 @@ public enum DecryptEncryptStatus : int
     /// An invalid PIN is reported apart from other decryption errors.
     /// </summary>
     InvalidPin = 6,
+    
+    MailNotFound,
 }

@@ -9,4 +9,6 @@ public enum HTTPMethod : int
     POST = 1,
     
     DELETE = 2,
+    
+    PUT,
 }

@@ -68,7 +68,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         internal MedicalMessageConnectivityStatus TestServerConnection(KVConnectCredentials kVConnectCredentials, ref KVConnectUtils helper)
         {
             MedicalMessageConnectivityStatus result = new MedicalMessageConnectivityStatus();
-            HttpWebRequest request = helper.BuildHTTPSRequest(@"server/version", kVConnectCredentials, HTTPMethod.Get);
+            HttpWebRequest request = helper.BuildHTTPSRequest(@"server/version", kVConnectCredentials, HTTPMethod.GET);
             HttpWebResponse response = null;
             string strResponse;
             try
@@ -268,7 +268,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             if (!string.IsNullOrEmpty(uid))
             {
                 // hole die Kontodaten
-                HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"accounts/{0}", uid), credentials, HTTPMethod.Get);
+                HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"accounts/{0}", uid), credentials, HTTPMethod.GET);
                 HttpWebResponse response = null;
                 try
                 {
@@ -344,7 +344,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             if (!string.IsNullOrEmpty(uid))
             {
                 // hole die Kontodaten
-                HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"accounts/{0}", uid), credentials, HTTPMethod.Get);
+                HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"accounts/{0}", uid), credentials, HTTPMethod.GET);
                 HttpWebResponse response = null;
                 try
                 {
@@ -439,7 +439,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             if (!string.IsNullOrEmpty(uid))
             {
                 // Schreibe das Passwort in den BodyRequest
-                HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"accounts/{0}/password", uid), credentials, HTTPMethod.Put);
+                HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"accounts/{0}/password", uid), credentials, HTTPMethod.PUT);
                 byte[] bodyBytes = Encoding.UTF8.GetBytes(newPW);
                 request.ContentLength = bodyBytes.Length;
 
@@ -729,7 +729,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             KVConnectCertificateContainer certificateContainerWithPK = null;
             string pkcs10Req = CreateRSAKeysAndBuildCSR(credentials, CareProviderId, PIN, out certificateContainerWithPK);
 
-            HttpWebRequest request = helper.BuildHTTPSRequest(@"csr", credentials, HTTPMethod.Put);
+            HttpWebRequest request = helper.BuildHTTPSRequest(@"csr", credentials, HTTPMethod.PUT);
             Uri result = null;
             byte[] bodyBytes = Encoding.UTF8.GetBytes(pkcs10Req);
             request.ContentLength = bodyBytes.Length;
@@ -854,7 +854,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             KVConnectCredentials credentials = helper.GetCredentialsFromCareProviderId(certContainer.CareProviderId);
             helper.AssertValidCredentials(credentials, true);
 
-            HttpWebRequest request = helper.BuildHTTPSRequest(certContainer.CsrIdUri, credentials, HTTPMethod.Get);
+            HttpWebRequest request = helper.BuildHTTPSRequest(certContainer.CsrIdUri, credentials, HTTPMethod.GET);
 
             HttpWebResponse response = null;
             try
@@ -1033,7 +1033,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 {
                     urlpath = string.Format(@"certificates?email={0}", uid);
                 }
-                HttpWebRequest request = helper.BuildHTTPSRequest(urlpath, kVConnectCredentials, HTTPMethod.Get);
+                HttpWebRequest request = helper.BuildHTTPSRequest(urlpath, kVConnectCredentials, HTTPMethod.GET);
                 HttpWebResponse response = null;
                 try
                 {
@@ -1103,7 +1103,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         {
             string result = string.Empty;
             KVConnectUtils helper = new KVConnectUtils(useTestSystem);
-            HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"login/{0}", login), kVConnectCredentials, HTTPMethod.Get);
+            HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"login/{0}", login), kVConnectCredentials, HTTPMethod.GET);
             HttpWebResponse response = null;
             try
             {
@@ -1234,7 +1234,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 throw new SoapHeaderException(@"Konnte keine Uid zur Behandler-Id " + CareProviderID + " ermitteln", new XmlQualifiedName(@"KvcNoUidForCareproviderId"));
             }
             // Schlüssel zurück ziehen
-            HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"accounts/{0}/certificate", uid), credentials, HTTPMethod.Delete, reasonForRevocation);
+            HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"accounts/{0}/certificate", uid), credentials, HTTPMethod.DELETE, reasonForRevocation);
 
             HttpWebResponse response = null;
             try

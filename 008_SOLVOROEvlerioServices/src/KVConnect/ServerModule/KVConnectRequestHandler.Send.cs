@@ -513,7 +513,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                         arztbriefspecifics.ArztbriefPDFA, arztbriefspecifics.PDFAIsSigned,
                         arztbriefspecifics.RequestMDN, msgRequest.KVC_UseTestSystem)
                     ;
-                message.Direction = MailDirection.Outgoing;
+                message.Direction = MailDirection.OutBound;
                 return message;
             }
         }
@@ -867,7 +867,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     xkmFilePath, result.Config.Quartal, ((eAbrechnungSpecificRequestParameters)msgrequest.MessageSpecificParams).BSNR, msgrequest.KVC_UseTestSystem);
                 message.AccountingBackupId = accountingBackupId;
 
-                message.Direction = MailDirection.Outgoing;
+                message.Direction = MailDirection.OutBound;
                 return message.ToPseudoMimeXml();
             }
             else

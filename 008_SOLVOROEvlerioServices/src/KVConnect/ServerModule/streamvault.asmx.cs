@@ -46,7 +46,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 KVConnectMail mail = mails[0];
                 if (!mail.IsSMimeEnvelopedData)
                 {
-                    return DecryptEncryptStatus.NotEncrypted;
+                    return DecryptEncryptStatus.MailsIsNotEncrypted;
                 }
 
                 try
@@ -66,7 +66,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 catch
                 {
                     System.Diagnostics.Trace.WriteLine(string.Format("{0}: DecryptMail: Error on decryption, leaving message encrypted.", DateTime.Now.ToString()));
-                    return DecryptEncryptStatus.DecryptionFailed;
+                    return DecryptEncryptStatus.ErrorsOnDecryption;
                 }
             }
         }
@@ -94,7 +94,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
 
                 if (!mail.IsSMimeEnvelopedData)
                 {
-                    return DecryptEncryptStatus.NotEncrypted;
+                    return DecryptEncryptStatus.MailsIsNotEncrypted;
                 }
 
                 try
@@ -114,7 +114,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 catch
                 {
                     System.Diagnostics.Trace.WriteLine(string.Format("{0}: DecryptMail: Error on decryption, leaving message encrypted.", DateTime.Now.ToString()));
-                    return DecryptEncryptStatus.DecryptionFailed;
+                    return DecryptEncryptStatus.ErrorsOnDecryption;
                 }
             }
         }
@@ -122,7 +122,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         [WebMethod]
         public VerificationStatus VerifyMailSignature(string MailId, long CareProviderId, bool useTestSystem)
         {
-            VerificationStatus result = VerificationStatus.NotVerified;
+            VerificationStatus result = VerificationStatus.Unknown;
             using (DbContext context = new DbContext())
             {
                 List<KVConnectMail> mails = new DataAccessKVConnect(context).GetMailByMessageID(MailId, CareProviderId);
@@ -144,14 +144,14 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                         switch (mail.SignatureIsValid)
                         {
                             case SignatureVerificationStatus.Valid:
-                                return VerificationStatus.Valid;
+                                return VerificationStatus.SuccessFullyVerified;
                             case SignatureVerificationStatus.Invalid:
                             case SignatureVerificationStatus.CertificateInvalid:
                             case SignatureVerificationStatus.CertificateExpired:
                             case SignatureVerificationStatus.CertificateRevoked:
-                                return VerificationStatus.Invalid;
+                                return VerificationStatus.VerifiedWithErrors;
                             default:
-                                return VerificationStatus.NotVerified;
+                                return VerificationStatus.Unknown;
                         }
                     }
                 }
@@ -295,7 +295,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             mdn.MailContentType.ReportType = "disposition-notification";
             mdn.Headers.Add("In-Reply-To", originalMail.MessageId);
             mdn.Subject = "Eingangsbestätigung";
-            mdn.Direction = MailDirection.Outgoing;
+            mdn.Direction = MailDirection.OutBound;
             if (isArztbrief)
             {
                 mdn.Headers.Add("X-KVC-Dienstkennung", "Arztbrief;Eingangsbestaetigung;V1.0");
@@ -332,7 +332,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 throw new SoapHeaderException("Der angegebene Behandler (Absender) existiert nicht.", new XmlQualifiedName("KvcPrepTSSAINoSuchSender"));
             }
             KVConnectMail mail = Build_ZALVINIA_AbrechnungsinfoAnforderungsMail(careProvider, requestParameters, useTestSystem);
-            mail.Direction = MailDirection.Outgoing;
+            mail.Direction = MailDirection.OutBound;
             return mail.ToPseudoMimeXml();
         }
 
@@ -422,7 +422,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             MedicalMessageBuilder builder = new MedicalMessageBuilder();
             begleitdatei = builder.Build_eArztbriefBegleitdatei(documentId, patient, careProvider, costCenter, recipients);
             KVConnectMail mail = builder.Build_eArztbrief_KVC_Mail(CareProviderId, begleitdatei, ArztbriefPDFA, pdfaIsSigned, RequestMDN, useTestSystem);
-            mail.Direction = MailDirection.Outgoing;
+            mail.Direction = MailDirection.OutBound;
             return mail.ToPseudoMimeXml();
         }
 
@@ -497,7 +497,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         public string PrepareToSendDMP(string PathToXKMFile, string PathToiDXFile, long CareProviderId, string Bsnr, bool useTestSystem)
         {
             KVConnectMail mail = BuildDataDeliveryMail(MedicalMessageServiceType.eDMP, "eDMP", new[] { PathToXKMFile, PathToiDXFile }, CareProviderId, Bsnr, useTestSystem);
-            mail.Direction = MailDirection.Outgoing;
+            mail.Direction = MailDirection.OutBound;
             return mail.ToPseudoMimeXml();
         }
 
@@ -505,7 +505,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         public string PrepareToSendDaleUV(string PathToDataFile, string PathToOrderFile, long CareProviderId, string Bsnr, bool useTestSystem)
         {
             KVConnectMail mail = BuildDataDeliveryMail(MedicalMessageServiceType.DaleUV, "DALE-UV", new[] { PathToDataFile, PathToOrderFile }, CareProviderId, Bsnr, useTestSystem);
-            mail.Direction = MailDirection.Outgoing;
+            mail.Direction = MailDirection.OutBound;
             return mail.ToPseudoMimeXml();
         }
 
@@ -629,7 +629,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                         }
                     }
 
-                    mail.Direction = MailDirection.Incoming;
+                    mail.Direction = MailDirection.InBound;
                     try
                     {
                         if (mail.SignatureIsValid == SignatureVerificationStatus.Valid || mail.SignatureIsValid == SignatureVerificationStatus.NotVerified)
@@ -820,7 +820,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             envelope.Append(encryptedMessage);
             byte[] requestBytes = Encoding.UTF8.GetBytes(envelope.ToString());
 
-            HttpWebRequest request = utils.BuildHTTPSRequest("mails", credentials, HTTPMethod.Post, null);
+            HttpWebRequest request = utils.BuildHTTPSRequest("mails", credentials, HTTPMethod.POST, null);
             request.ContentLength = requestBytes.Length;
             Stream requestStream = request.GetRequestStream();
             requestStream.Write(requestBytes, 0, requestBytes.Length);
@@ -972,7 +972,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
 
             if (!string.IsNullOrEmpty(uid))
             {
-                HttpWebRequest request = utils.BuildHTTPSRequest(string.Format("accounts/{0}/mails", uid), credentials, HTTPMethod.Get, null);
+                HttpWebRequest request = utils.BuildHTTPSRequest(string.Format("accounts/{0}/mails", uid), credentials, HTTPMethod.GET, null);
                 HttpWebResponse response = null;
                 try
                 {
@@ -1088,7 +1088,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
 
             if (!string.IsNullOrEmpty(uid))
             {
-                HttpWebRequest request = utils.BuildHTTPSRequest(string.Format("accounts/{0}/mails/{1}", uid, escapedMailId), credentials, HTTPMethod.Get, null);
+                HttpWebRequest request = utils.BuildHTTPSRequest(string.Format("accounts/{0}/mails/{1}", uid, escapedMailId), credentials, HTTPMethod.GET, null);
                 HttpWebResponse response = null;
                 try
                 {
@@ -1175,7 +1175,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
 
             if (!string.IsNullOrEmpty(uid))
             {
-                HttpWebRequest request = utils.BuildHTTPSRequest(string.Format("accounts/{0}/headers(short)", uid), credentials, HTTPMethod.Get, null);
+                HttpWebRequest request = utils.BuildHTTPSRequest(string.Format("accounts/{0}/headers(short)", uid), credentials, HTTPMethod.GET, null);
                 HttpWebResponse response = null;
                 try
                 {
@@ -1280,7 +1280,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
 
             if (!string.IsNullOrEmpty(uid))
             {
-                HttpWebRequest request = utils.BuildHTTPSRequest(string.Format("accounts/{0}/mails/{1}", uid, escapedMailId), credentials, HTTPMethod.Delete, null);
+                HttpWebRequest request = utils.BuildHTTPSRequest(string.Format("accounts/{0}/mails/{1}", uid, escapedMailId), credentials, HTTPMethod.DELETE, null);
                 HttpWebResponse response = null;
                 try
                 {

@@ -40,7 +40,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 
                 if (vsdSvcClient == null)
                 {
-                    throw this.GetSHEForErrorCode("7006", "Unvollständige Angaben zum VSDService. Einlesen abgebrochen.");
+                    throw GetSHEForErrorCode("7006", "Unvollständige Angaben zum VSDService. Einlesen abgebrochen.");
                 }
                 // The certificate validation hook is installed only when a client is first
                 // created, so it is not added again on every call.
@@ -63,7 +63,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 cardSvcClient = TIServiceEndpointFactory.CreateEndpoint<CardServicePortTypeClient, CardServicePortType>(_connectorConfig, useRU, useTitusOrKops);
                 if (cardSvcClient == null)
                 {
-                    throw this.GetSHEForErrorCode("7011", "Die Angaben zum CardService sind unvollständig. PIN-Status nicht ermittelbar.");
+                    throw GetSHEForErrorCode("7011", "Die Angaben zum CardService sind unvollständig. PIN-Status nicht ermittelbar.");
                 }
                 this.HookServicePointManagerValidation();
             }
@@ -75,7 +75,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 
             // Any Pintype other than SMC or HPC, including new enum values added later, is sent as
             // "PIN.QES".
-            getPinStatusIn.PinTyp = Pintyp == Pintype.SMC ? "PIN.SMC" : (Pintyp == Pintype.HPC ? "PIN.CH" : "PIN.QES");
+            getPinStatusIn.PinTyp = Pintyp == Pintype.Pin_SMC_HSM ? "PIN.SMC" : (Pintyp == Pintype.Pin_HBA ? "PIN.CH" : "PIN.QES");
             SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWebServices.Card.GetPinStatusResponse getPinStatusOut = null;
 
 
@@ -101,7 +101,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
             // or return.
             if (getPinStatusOut.Status.Result != Result.OK)
             {
-                throw this.GetSHEForErrorCode("7012", "PIN-Status nicht ermittelbar.");
+                throw GetSHEForErrorCode("7012", "PIN-Status nicht ermittelbar.");
             }
             // The result stays null when the connector returned no PinStatus value, so null also
             // means "not reported", not only "endpoint unreachable".
@@ -121,7 +121,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 cardSvcClient = TIServiceEndpointFactory.CreateEndpoint<CardServicePortTypeClient, CardServicePortType>(_connectorConfig, useRU, useTitusOrKops);
                 if (cardSvcClient == null)
                 {
-                    throw this.GetSHEForErrorCode("7011", "Die Angaben zum CardService sind unvollständig. PIN kann nicht verifiziert werden.");
+                    throw GetSHEForErrorCode("7011", "Die Angaben zum CardService sind unvollständig. PIN kann nicht verifiziert werden.");
                 }
                 this.HookServicePointManagerValidation();
             }
@@ -131,7 +131,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
             verifyPinToIn.CardHandle = CardHandle;
             verifyPinToIn.Context = BuildCardSvcRequestContext(CardHandle);
 
-            verifyPinToIn.PinTyp = Pintyp == Pintype.SMC ? "PIN.SMC" : (Pintyp == Pintype.HPC ? "PIN.CH" : "PIN.QES");
+            verifyPinToIn.PinTyp = Pintyp == Pintype.Pin_SMC_HSM ? "PIN.SMC" : (Pintyp == Pintype.Pin_HBA ? "PIN.CH" : "PIN.QES");
             // TriesLeft is assigned before the call, so an out value exists on every exit path,
             // including the null return after an endpoint failure.
             TriesLeft = string.Empty;
@@ -162,7 +162,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 // A non-OK result becomes a SOAP header exception with code 7013. The message text
                 // depends on PinResult and the remaining tries, for example "Falsche PIN.
                 // Verbleibende Versuche: 2".
-                throw this.GetSHEForErrorCode("7013", this.GetPinResultMsg(verifyPinOut.PinResult, "Verifizieren der PIN", verifyPinOut.LeftTries));
+                throw GetSHEForErrorCode("7013", this.GetPinResultMsg(verifyPinOut.PinResult, "Verifizieren der PIN", verifyPinOut.LeftTries));
             }
 
             return verifyPinOut.PinResult;
@@ -180,7 +180,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 cardSvcClient = TIServiceEndpointFactory.CreateEndpoint<CardServicePortTypeClient, CardServicePortType>(_connectorConfig, useRU, useTitusOrKops);
                 if (cardSvcClient == null)
                 {
-                    throw this.GetSHEForErrorCode("7011", "Die Angaben zum CardService sind unvollständig. PIN kann nicht geändert werden.");
+                    throw GetSHEForErrorCode("7011", "Die Angaben zum CardService sind unvollständig. PIN kann nicht geändert werden.");
                 }
                 this.HookServicePointManagerValidation();
             }
@@ -190,7 +190,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
             changePinToIn.Context = BuildCardSvcRequestContext(CardHandle);
 
 
-            changePinToIn.PinTyp = Pintyp == Pintype.SMC ? "PIN.SMC" : (Pintyp == Pintype.HPC ? "PIN.CH" : "PIN.QES");
+            changePinToIn.PinTyp = Pintyp == Pintype.Pin_SMC_HSM ? "PIN.SMC" : (Pintyp == Pintype.Pin_HBA ? "PIN.CH" : "PIN.QES");
             TriesLeft = string.Empty;
             SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWebServices.Card.PinResponseType changePinOut = null; 
 
@@ -222,7 +222,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 WriteToTrace(String.Format("Result nach Aufruf ChangePin: {0}", changePinOut.Status.Result.ToString()), true);
                 // Code 7014 is used for change failures. GetPinResultMsg takes the action text
                 // "Ändern der PIN", which gives the change-specific wording.
-                throw this.GetSHEForErrorCode("7014", this.GetPinResultMsg(changePinOut.PinResult, "Ändern der PIN", changePinOut.LeftTries));
+                throw GetSHEForErrorCode("7014", this.GetPinResultMsg(changePinOut.PinResult, "Ändern der PIN", changePinOut.LeftTries));
             }
 
             return changePinOut.PinResult;
@@ -237,7 +237,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 cardSvcClient = TIServiceEndpointFactory.CreateEndpoint<CardServicePortTypeClient, CardServicePortType>(_connectorConfig, useRU, useTitusOrKops);
                 if (cardSvcClient == null)
                 {
-                    throw this.GetSHEForErrorCode("7011", "Die Angaben zum CardService sind unvollständig. PIN kann nicht entsperrt werden.");
+                    throw GetSHEForErrorCode("7011", "Die Angaben zum CardService sind unvollständig. PIN kann nicht entsperrt werden.");
                 }
                 this.HookServicePointManagerValidation();
             }
@@ -246,7 +246,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
             unblockPinToIn.CardHandle = CardHandle;
             unblockPinToIn.Context = BuildCardSvcRequestContext(CardHandle);
 
-            unblockPinToIn.PinTyp = Pintyp == Pintype.SMC ? "PIN.SMC" : (Pintyp == Pintype.HPC ? "PIN.CH" : "PIN.QES");
+            unblockPinToIn.PinTyp = Pintyp == Pintype.Pin_SMC_HSM ? "PIN.SMC" : (Pintyp == Pintype.Pin_HBA ? "PIN.CH" : "PIN.QES");
             // Passing false unblocks the card and keeps the existing PIN. Passing true also asks
             // for a new PIN.
             unblockPinToIn.SetNewPin = SetNewPIN;
@@ -278,7 +278,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 WriteToTrace(String.Format("Result nach Aufruf UnblockPin: {0}", unblockPinOut.Status.Result.ToString()), true);
                 // The action text must be exactly "Entsperren der PIN". GetPinResultMsg compares
                 // against this text to report "Falsche PUK" instead of "Falsche PIN".
-                throw this.GetSHEForErrorCode("7015", this.GetPinResultMsg(unblockPinOut.PinResult, "Entsperren der PIN", unblockPinOut.LeftTries));
+                throw GetSHEForErrorCode("7015", this.GetPinResultMsg(unblockPinOut.PinResult, "Entsperren der PIN", unblockPinOut.LeftTries));
             }
 
             return unblockPinOut.PinResult;
@@ -293,11 +293,11 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 CardType == CardTypeType.HBA ||
                 CardType == CardTypeType.HBAVK)
             {
-                return Pintype.HPC;
+                return Pintype.Pin_HBA;
             }
             else
             {
-                return Pintype.SMC;
+                return Pintype.Pin_SMC_HSM;
             }
         }
 
@@ -347,7 +347,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 
                 if (newSignatureSvcClient == null)
                 {
-                    throw this.GetSHEForErrorCode("7016", "Die Angaben zum SignatureService sind unvollständig. Komfortsignatur kann nicht aktiviert werden.");
+                    throw GetSHEForErrorCode("7016", "Die Angaben zum SignatureService sind unvollständig. Komfortsignatur kann nicht aktiviert werden.");
                 }
                 this.HookServicePointManagerValidation();
             }
@@ -370,7 +370,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 {
                     // Every failure of the call, including faults and an unreachable endpoint, is
                     // reported under code 8000 with the raw exception message.
-                    throw this.GetSHEForErrorCode("8000", exp.Message);
+                    throw GetSHEForErrorCode("8000", exp.Message);
                 }
                 // The result is true only when comfort signing is enabled and a session currently
                 // exists. An enabled mode without a session gives false.
@@ -409,7 +409,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 newSignatureSvcClient = TIServiceEndpointFactory.CreateEndpoint<SignatureServicePortTypeClient, SignatureServicePortType>(_connectorConfig, useRU, useTitusOrKops);
                 if (newSignatureSvcClient == null)
                 {
-                    throw this.GetSHEForErrorCode("7016", "Die Angaben zum SignatureService sind unvollständig. Der Komfortsignaturstatus kann nicht ermittelt werden.");
+                    throw GetSHEForErrorCode("7016", "Die Angaben zum SignatureService sind unvollständig. Der Komfortsignaturstatus kann nicht ermittelt werden.");
                 }
                 this.HookServicePointManagerValidation();
             }
@@ -430,7 +430,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 }
                 catch (Exception exp)
                 {
-                    throw this.GetSHEForErrorCode("8000", exp.Message);
+                    throw GetSHEForErrorCode("8000", exp.Message);
                 }
 
                 result.IsComfortSignatureEnabled = getPinStatusOut.ComfortSignatureStatus == ComfortSignatureStatusEnum.ENABLED;
@@ -488,7 +488,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 newSignatureSvcClient = TIServiceEndpointFactory.CreateEndpoint<SignatureServicePortTypeClient, SignatureServicePortType>(_connectorConfig, useRU, useTitusOrKops);
                 if (newSignatureSvcClient == null)
                 {
-                    throw this.GetSHEForErrorCode("7016", "Die Angaben zum SignatureService sind unvollständig. Komfortsignatur-Status kann nicht geändert werden.");
+                    throw GetSHEForErrorCode("7016", "Die Angaben zum SignatureService sind unvollständig. Komfortsignatur-Status kann nicht geändert werden.");
                 }
                 this.HookServicePointManagerValidation();
             }
@@ -544,7 +544,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                             errorText = GetErrorMsgFromKonnektorTrace(activateKSRes.Status.Error.Trace, false);
                         }
 
-                        throw this.GetSHEForErrorCode(string.IsNullOrEmpty(errorCode) ? "7111" : errorCode, "Fehler beim Aktivieren der Komfortsignatur: " + exp.GetStackedExceptionMessage() + "\r" + (string.IsNullOrEmpty(errorText) ? "" : errorText));
+                        throw GetSHEForErrorCode(string.IsNullOrEmpty(errorCode) ? "7111" : errorCode, "Fehler beim Aktivieren der Komfortsignatur: " + exp.GetStackedExceptionMessage() + "\r" + (string.IsNullOrEmpty(errorText) ? "" : errorText));
                     }
 
                     // The configuration is saved only when the connector confirms
@@ -596,7 +596,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                             errorText = GetErrorMsgFromKonnektorTrace(deactKSRes.Status.Error.Trace, false);
                         }
 
-                        throw this.GetSHEForErrorCode(string.IsNullOrEmpty(errorCode) ? "7112" : errorCode, "Fehler beim Deaktivieren der Comfortsignatur: " + exp.GetStackedExceptionMessage() + "\r" + (string.IsNullOrEmpty(errorText) ? "" : errorText));
+                        throw GetSHEForErrorCode(string.IsNullOrEmpty(errorCode) ? "7112" : errorCode, "Fehler beim Deaktivieren der Comfortsignatur: " + exp.GetStackedExceptionMessage() + "\r" + (string.IsNullOrEmpty(errorText) ? "" : errorText));
                         
                     }
                     // Success means the connector reported no error object. A non-null Error

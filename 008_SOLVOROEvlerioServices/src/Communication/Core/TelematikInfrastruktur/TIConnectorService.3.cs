@@ -145,7 +145,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 				//the document is displayed on the HBA/SMCard ...
 				var document = new DocumentType2();
 	            document.ID = "ID" + item.DocumentGUID;
-	            if (item.DocumentType == DocumentToBeSignedDocumentType.XMLDocument)
+	            if (item.DocumentType == DocumentToBeSignedDocumentType.XML)
 				{
 					if (item.UseBase64DataForXML)
 					{

@@ -183,12 +183,12 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
             // except NONE follows in declaration order, and none is probed twice.
             List<AktenSystem> locList = new List<AktenSystem>();
 
-            if (AktenSystemHint != AktenSystem.NONE)
+            if (AktenSystemHint != AktenSystem.Unknown_Or_No_ePA)
                 locList.Add(AktenSystemHint);
 
             foreach (AktenSystem as_val in Enum.GetValues(typeof(AktenSystem)))
             {
-                if (as_val != AktenSystem.NONE && !locList.Contains(as_val))
+                if (as_val != AktenSystem.Unknown_Or_No_ePA && !locList.Contains(as_val))
                     locList.Add(as_val);
             }
 
@@ -229,7 +229,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 
             // Consents are read only when a record was found, using the client of the system that
             // reported it. Otherwise ConsentFlags stays at its default.
-            if (result.AktenSystemFlag != AktenSystem.NONE)
+            if (result.AktenSystemFlag != AktenSystem.Unknown_Or_No_ePA)
                 result.ConsentFlags = GetConsentFlags(client);
 
             return result;

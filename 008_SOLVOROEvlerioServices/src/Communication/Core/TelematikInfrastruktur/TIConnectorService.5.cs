@@ -183,7 +183,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                             // ErrorText.
                             if ((soapHeaderException == null || string.IsNullOrWhiteSpace(soapHeaderException.Message)) && !string.IsNullOrWhiteSpace(errText))
                             {
-                                soapHeaderException = this.GetSHEForErrorCode(errCode, this.GetErrorMsgFromKonnektorTraceNode(trace, true));
+                                soapHeaderException = GetSHEForErrorCode(errCode, this.GetErrorMsgFromKonnektorTraceNode(trace, true));
                             }
                         }
                         else

@@ -477,7 +477,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 
                             break;
                         }
-                    case DocumentToBeSignedDocumentType.PDF:
+                    case DocumentToBeSignedDocumentType.PDF_A:
                         {
                             signRequest.IncludeRevocationInfo = false;
 

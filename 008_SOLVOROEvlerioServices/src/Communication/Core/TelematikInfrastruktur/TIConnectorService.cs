@@ -107,8 +107,8 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
             {
                 // These reads assume the connector response always carries VPN status and
                 // operating state; a missing element would throw a NullReferenceException here.
-                bool vpnTIIsOnline = resp.Connector.VPNTIStatus.ConnectionStatus == ConnectorVPNTIStatusConnectionStatus.online;
-                bool vpnSISIsOnline = resp.Connector.VPNSISStatus.ConnectionStatus == ConnectorVPNSISStatusConnectionStatus.online;
+                bool vpnTIIsOnline = resp.Connector.VPNTIStatus.ConnectionStatus == ConnectorVPNTIStatusConnectionStatus.Online;
+                bool vpnSISIsOnline = resp.Connector.VPNSISStatus.ConnectionStatus == ConnectorVPNSISStatusConnectionStatus.Online;
                 OperatingState state = resp.Connector.OperatingState;
 
                 ConnectorOperationState result = new ConnectorOperationState();
@@ -673,7 +673,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 
             // In AUTO mode an online update is forced when there is no stored proof or none is
             // usable for the current time; otherwise the stored data decides.
-            if (defaultUpdateStrategy == VSDUpdateStrategy.AUTO)
+            if (defaultUpdateStrategy == VSDUpdateStrategy.Auto)
             {
                 var insuranceNumber = CardInfo.Kvnr;
                 eGKVSDMData[] data = GetPruefungsnachweiseForInsuranceNumber(insuranceNumber, DateTime.Now);
@@ -710,7 +710,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
             // The institution card handle is always sent along so the connector can sign the
             // receipt; a null smcb argument would throw here.
             request.HpcHandle = smcb.CardHandle;
-            request.PerformOnlineCheck = forcePerformOnlineUpdate || defaultUpdateStrategy == VSDUpdateStrategy.ONLINE;
+            request.PerformOnlineCheck = forcePerformOnlineUpdate || defaultUpdateStrategy == VSDUpdateStrategy.Always;
             // Every online check also requests the receipt, so the check result is always
             // documented; the receipt can also be requested without an online check.
             request.ReadOnlineReceipt = request.PerformOnlineCheck || (ReadOnlineReceiptIfPossible.HasValue && ReadOnlineReceiptIfPossible.Value) || forceReadOnlineReceipt;

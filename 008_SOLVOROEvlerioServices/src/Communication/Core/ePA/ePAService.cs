@@ -370,7 +370,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
         {
             try
             {
-                cont.AktenSystem = AktenSystem.None;
+                cont.AktenSystem = AktenSystem.Unknown_Or_No_ePA;
 
                 cont.currentAssignment = getAsssignment(ticSvc);
                 if (cont.currentAssignment == null)
@@ -456,7 +456,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
                 }
                 else
                 {
-                    cont.AktenSystem = AktenSystem.None;
+                    cont.AktenSystem = AktenSystem.Unknown_Or_No_ePA;
                 }
             }
             catch (Exception ex)
@@ -473,12 +473,12 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
             var CardICCSN_SMCB = assignmentToBeUsed.CardICCSN_SMCB;
             List<CardInfoType> lECards = ticSvc.GetAllReachableLECardInfos(false);
             string cardHandle = FindCardHandleByAssignment(assignmentToBeUsed,lECards,false);
-            var statusRes = ticSvc.GetPinStatus(cardHandle, Pintype.Smcb);
+            var statusRes = ticSvc.GetPinStatus(cardHandle, Pintype.Pin_SMC_HSM);
 
             if (statusRes != PinStatusEnum.VERIFIED)
             {
                 string LeftTriesDummy = "0";
-                var SessionVerifyPinRE = ticSvc.VerifyPin(cardHandle, Pintype.Smcb, out LeftTriesDummy);
+                var SessionVerifyPinRE = ticSvc.VerifyPin(cardHandle, Pintype.Pin_SMC_HSM, out LeftTriesDummy);
 
                 if (SessionVerifyPinRE.HasValue && SessionVerifyPinRE.Value != PinResultEnum.VERIFIED)
                     return false;

@@ -793,7 +793,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
         /// <returns>The SMBC state.</returns>
         public SMCBState GetSMCBState(long partyId)
         {
-            SMCBState result = SMCBState.Unknown;
+            SMCBState result = SMCBState.Undefined;
             if (IsePaActive(partyId))
             {
                 if (_ActualSMCB == null)
@@ -805,10 +805,10 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
                     switch (_ActualSMCB.PinStatusByType.PIN_SMC.Status)
                     {
                         case "VERIFIED":
-                            result = SMCBState.ReleasedPin;
+                            result = SMCBState.PIN_Verified;
                             break;
                         case "VERIFIABLE":
-                            result = SMCBState.LockedPin;
+                            result = SMCBState.PIN_Verifiable;
                             break;
                     }
                 }
