@@ -211,7 +211,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         /// the password, and then the activation when checkActivation is set. An empty password
         /// SecureString passes.
         /// </summary>
-        internal void AssertValidCredentials(KVConnectCredentials kVConnectCredentials, bool checkActivation)
+        internal void AssertValidCredentials(KVConnectCredentials kVConnectCredentials, bool checkActivation = false)
         {
             if (kVConnectCredentials == null)
             {

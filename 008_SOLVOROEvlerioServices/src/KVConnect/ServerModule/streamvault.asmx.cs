@@ -132,7 +132,8 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     if (mail.IsPkcsSigned)
                     {
                         byte[] content = null;
-                        byte[] signature = mail.SplitMailContentAndSignatureFromPkcsSignedMultipart(ref content);
+                        byte[] signature;
+                        content = mail.SplitMailContentAndSignatureFromPkcsSignedMultipart(out signature);
                         if (content != null && signature != null)
                         {
                             using (Signing signing = new Signing())
@@ -143,12 +144,11 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
 
                         switch (mail.SignatureIsValid)
                         {
-                            case SignatureVerificationStatus.Valid:
+                            case SignatureVerificationStatus.SignatureAndCertificateChainValid:
                                 return VerificationStatus.SuccessFullyVerified;
-                            case SignatureVerificationStatus.Invalid:
-                            case SignatureVerificationStatus.CertificateInvalid:
-                            case SignatureVerificationStatus.CertificateExpired:
-                            case SignatureVerificationStatus.CertificateRevoked:
+                            case SignatureVerificationStatus.SignatureInvalidCertificateChainValid:
+                            case SignatureVerificationStatus.SignatureValidCertificateChainInvalid:
+                            case SignatureVerificationStatus.SignatureAndCertificateChainInvalid:
                                 return VerificationStatus.VerifiedWithErrors;
                             default:
                                 return VerificationStatus.Unknown;
@@ -236,7 +236,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             body.AppendLine(" wurde am ");
             body.AppendLine(DateTime.Now.ToString());
             body.AppendLine("erfolgreich empfangen.");
-            if (unwrappedMail.SignatureIsValid != SignatureVerificationStatus.Valid && unwrappedMail.SignatureIsValid != SignatureVerificationStatus.NotVerified)
+            if (unwrappedMail.SignatureIsValid != SignatureVerificationStatus.SignatureAndCertificateChainValid && unwrappedMail.SignatureIsValid != SignatureVerificationStatus.Unknown)
             {
                 body.Append("Da jedoch die Signatur ");
                 if (isArztbrief)
@@ -618,7 +618,8 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     if (mail.IsPkcsSigned)
                     {
                         byte[] content = null;
-                        byte[] signature = mail.SplitMailContentAndSignatureFromPkcsSignedMultipart(ref content);
+                        byte[] signature;
+                        content = mail.SplitMailContentAndSignatureFromPkcsSignedMultipart(out signature);
                         if (content != null && signature != null)
                         {
                             using (Signing signing = new Signing())
@@ -632,7 +633,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     mail.Direction = MailDirection.InBound;
                     try
                     {
-                        if (mail.SignatureIsValid == SignatureVerificationStatus.Valid || mail.SignatureIsValid == SignatureVerificationStatus.NotVerified)
+                        if (mail.SignatureIsValid == SignatureVerificationStatus.SignatureAndCertificateChainValid || mail.SignatureIsValid == SignatureVerificationStatus.Unknown)
                         {
                             using (DbContext context = new DbContext())
                             {
@@ -659,7 +660,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                         SendMDN(mail.ToPseudoMimeXml(), careProviderId, Pin, useTestSystem);
                     }
 
-                    if (mail.SignatureIsValid == SignatureVerificationStatus.Valid || mail.SignatureIsValid == SignatureVerificationStatus.NotVerified)
+                    if (mail.SignatureIsValid == SignatureVerificationStatus.SignatureAndCertificateChainValid || mail.SignatureIsValid == SignatureVerificationStatus.Unknown)
                     {
                         processedMails.Add(mail.ToPseudoMimeXml());
                     }

@@ -772,7 +772,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
         /// lookup, so a handle that matches a comfort-signature configuration yields that
         /// configuration's UserGuid.
         /// </summary>
-        private SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWebServices.Event.ContextType BuildEventRequestContext(string cardHandle)
+        private SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWebServices.Event.ContextType BuildEventRequestContext(string cardHandle = null)
         {
             return new SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWebServices.Event.ContextType
             {

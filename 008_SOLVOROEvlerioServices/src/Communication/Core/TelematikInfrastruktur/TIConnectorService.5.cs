@@ -58,7 +58,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 				ClientSystemId = _connectorContext.ClientSystemID,
 				MandantId = _connectorContext.MandantID,
 				WorkplaceId = _connectorContext.WorkplaceID,
-				UserId = GetCurrentUserIdString(hbaHandle: hbaHandle)
+				UserId = GetCurrentUserIdString(hbaCardHandle: hbaHandle)
 			};
 		}
 		/// <summary>

@@ -33,6 +33,7 @@ using eventServices = SOLVORO.Evlerio.Services.Communication.Contract.Telematik.
 using kvkServices = SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWebServices.Kvk;
 using vsdServices = SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWebServices.Vsd;
 using certServices = SOLVORO.Evlerio.Services.Communication.Contract.CertificateService;
+using Error = ws.solralin.de.tel.error.v2._0.Error;
 
 namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 {

@@ -38,8 +38,11 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule.Crypto
             return generator.Generate(new CmsProcessableByteArray(Encoding.UTF8.GetBytes(mimeMessage)), false);
         }
 
-        /// <summary>True when every signer of the detached signature verifies over the content.</summary>
-        public bool VerifySignature(byte[] content, byte[] signature)
+        /// <summary>
+        /// Checks the detached signature over the content: whether every signer's signature
+        /// verifies, and whether the signers' certificates build a valid chain on this machine.
+        /// </summary>
+        public SignatureVerificationStatus VerifySignature(byte[] content, byte[] signature)
         {
             try
             {
@@ -48,21 +51,37 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule.Crypto
                 var signers = signedData.GetSignerInfos().GetSigners().Cast<SignerInformation>().ToList();
                 if (signers.Count == 0)
                 {
-                    return false;
+                    return SignatureVerificationStatus.MailIsNotSigned;
                 }
+                bool signatureValid = true;
+                bool chainValid = true;
                 foreach (SignerInformation signer in signers)
                 {
                     X509Certificate signerCert = certificates.EnumerateMatches(signer.SignerID).FirstOrDefault();
                     if (signerCert == null || !signer.Verify(signerCert))
                     {
-                        return false;
+                        signatureValid = false;
+                    }
+                    if (signerCert == null)
+                    {
+                        chainValid = false;
+                        continue;
+                    }
+                    using (X509Chain chain = new X509Chain())
+                    {
+                        chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+                        chainValid &= chain.Build(new X509Certificate2(signerCert.GetEncoded()));
                     }
                 }
-                return true;
+                if (signatureValid)
+                {
+                    return chainValid ? SignatureVerificationStatus.SignatureAndCertificateChainValid : SignatureVerificationStatus.SignatureValidCertificateChainInvalid;
+                }
+                return chainValid ? SignatureVerificationStatus.SignatureInvalidCertificateChainValid : SignatureVerificationStatus.SignatureAndCertificateChainInvalid;
             }
             catch (CmsException)
             {
-                return false;
+                return SignatureVerificationStatus.Unknown;
             }
         }
 

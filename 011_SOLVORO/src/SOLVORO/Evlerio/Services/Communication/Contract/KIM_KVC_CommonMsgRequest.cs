@@ -22,5 +22,10 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
         public bool UseKIMPraxisAccount { get; set; }
         public bool KVC_UseTestSystem { get; set; }
         public bool DontInsertPREAfterSent { get; set; }
+        public string Subject { get; set; }
+        public string MessageBody { get; set; }
+        public List<CommonMessageAttachmentDTO> AdditionalAttachments { get; set; }
+        public string KvcContainerPin { get; set; }
+        public long? PatientID { get; set; }
     }
 }

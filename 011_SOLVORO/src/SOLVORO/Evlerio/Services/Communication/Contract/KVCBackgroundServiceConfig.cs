@@ -21,5 +21,8 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
         public long RelationID { get; set; }
         public long CareProviderId { get; set; }
         public int PinLeaseTimeInMinutes { get; set; }
+        public string KVConnectAddress { get; set; }
+        public System.Security.SecureString PIN { get; set; }
+        public System.DateTime? TimeOfOriginalPINStoring { get; set; }
     }
 }

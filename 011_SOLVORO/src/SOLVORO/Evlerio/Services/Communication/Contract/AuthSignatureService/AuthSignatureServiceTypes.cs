@@ -12,5 +12,12 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.AuthSignatureService {
     public partial class DocumentBaseType { }
 
     // The connector's error fault, as the port type names it in its own namespace.
-    public class Error : global::ws.solralin.de.tel.error.v2._0.Error { }
+    public class Error : global::ws.solralin.de.tel.error.v2._0.Error
+    {
+        /// <summary>The Trace entries of the error, read from its XML nodes.</summary>
+        public SOLVORO.Evlerio.Services.Communication.Contract.SignatureService.ErrorTrace[] Trace
+        {
+            get { return new SOLVORO.Evlerio.Services.Communication.Contract.SignatureService.Error { Nodes = this.Nodes }.Trace; }
+        }
+    }
 }
