@@ -116,8 +116,8 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     reader.Close();
                     reader.Dispose();
                     request.Abort();
-                    result.ConnectivityOnReceive = ConnectivityStatus.CanBeConnected;
-                    result.ConnectivityOnSend = ConnectivityStatus.CanBeConnected;
+                    result.ConnectivityOnReceive = ConnectivityStatus.ServerReachable;
+                    result.ConnectivityOnSend = ConnectivityStatus.ServerReachable;
 
                     result.ResultDetails = strResponse;
                 }
@@ -131,8 +131,8 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             else
             {
                 request.Abort();
-                result.ConnectivityOnReceive = ConnectivityStatus.CanNotBeConnected;
-                result.ConnectivityOnSend = ConnectivityStatus.CanNotBeConnected;
+                result.ConnectivityOnReceive = ConnectivityStatus.ServerUnreachable;
+                result.ConnectivityOnSend = ConnectivityStatus.ServerUnreachable;
                 result.ResultDetails = null;
             }
 
@@ -151,7 +151,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
 
             if (container == null)
             {
-                return CertificateValidityStatus.NoCertificateFound;
+                return CertificateValidityStatus.UnknownNoCert;
             }
 
             X509Certificate cert = null;
@@ -161,7 +161,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             }
             if (cert == null)
             {
-                return CertificateValidityStatus.NoCertificateFound;
+                return CertificateValidityStatus.UnknownNoCert;
             }
             DateTime today = DateTime.Now.Date;
             if (today < cert.NotBefore.Date)
@@ -170,14 +170,14 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             }
             if (today > cert.NotAfter.Date)
             {
-                return CertificateValidityStatus.Expired;
+                return CertificateValidityStatus.NoMoreValid;
             }
             if (today.AddDays(150) >= cert.NotAfter.Date)
             {
                 DateTime? status;
                 status = null;
 
-                CertificateValidityStatus result = CertificateValidityStatus.Valid_CertWillBecomeInvalidSoon;
+                CertificateValidityStatus result = CertificateValidityStatus.InvalidIn150DaysOrLess;
                 using (CertManager certm = new CertManager())
                 {
                     status = certm.GetTimestamp(CareProviderId, "CertInvalidIn150DaysReminder");
@@ -187,7 +187,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                         if (DateTime.Now.Subtract(status.Value).Days < 7)
                         {
                             // Certificate.Validity.Status.Okay.Warning
-                            result = CertificateValidityStatus.Valid_CertWillBecomeInvalidSoon_Warning;
+                            result = CertificateValidityStatus.InvalidIn150DaysOrLessDoNotShowMessage;
                         }
                         else
                         {
@@ -205,7 +205,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 }
                 return result;
             }
-            return CertificateValidityStatus.Valid;
+            return CertificateValidityStatus.OKStillValid;
         }
 
         [WebMethod]
@@ -786,7 +786,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                         if (certificateContainerWithPK != null)
                         {
                             certificateContainerWithPK.CsrIdUri = result.ToString();
-                            certificateContainerWithPK.CsrState = CSRStatus.AwaitingCertificateProcessing_Code;
+                            certificateContainerWithPK.CsrState = CSRStatus.CSR_Forwarded_To_CA;
                             using (DbContext dbContext = new DbContext())
                             {
                                 DataAccessKVConnect accessProvider = new DataAccessKVConnect(dbContext);
@@ -933,7 +933,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                         }
                         catch
                         {
-                            result.CsrStatus = CSRStatus.Undefined;
+                            result.CsrStatus = CSRStatus.CSR_Status_Unknown;
                         }
 
                         using (DbContext dbContext = new DbContext())
@@ -960,7 +960,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             else
             {
                 request.Abort();
-                result.CsrStatus = CSRStatus.Undefined;
+                result.CsrStatus = CSRStatus.CSR_Status_Unknown;
             }
             return result;
         }
@@ -1004,7 +1004,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                             CertificatePKCS12 = p12,
                             CareProviderId = CareProviderId,
                             CertificateId = -1,
-                            CsrState = CSRStatus.NoCSRRequestSent
+                            CsrState = CSRStatus.CSR_Created
                         };
                     }
                 }

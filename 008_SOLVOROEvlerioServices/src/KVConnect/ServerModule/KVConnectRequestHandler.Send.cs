@@ -33,7 +33,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 case MedicalMessageServiceType.Abrechnung_Test:
                 case MedicalMessageServiceType.Abrechnung:
                     return BuildAbrechnungsMessage(msgRequest);
-                case MedicalMessageServiceType.Arztbrief:
+                case MedicalMessageServiceType.eArztbrief:
                     return BuildeArztbriefMessage(msgRequest);
                 case MedicalMessageServiceType.Arztbrief_ErweiterteAnforderung:
                 case MedicalMessageServiceType.Arztbrief_Zusatzinformation:
@@ -43,11 +43,11 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 case MedicalMessageServiceType.Arztbrief_WeitereZustimmungAnfordern:
                 case MedicalMessageServiceType.Arztbrief_AntwortWeitereZustimmung:
                 case MedicalMessageServiceType.Arztbrief_AnforderungElektArztbrMitZustimmungAerztUPS:
-                case MedicalMessageServiceType.DMP:
+                case MedicalMessageServiceType.eDMP:
                     throw new NotImplementedException($"{msgRequest.MessageServiceType} is not implemented!");
-                case MedicalMessageServiceType.ArztbriefMDN:
+                case MedicalMessageServiceType.eArztbriefMDN:
                     return BuildeArztbriefMDN(msgRequest);
-                case MedicalMessageServiceType.NachrichtMDN:
+                case MedicalMessageServiceType.eNachrichtMDN:
                     return BuildeNachrichtMDN(msgRequest);
                 case MedicalMessageServiceType.Abrechnungsfehlerbericht:
                 case MedicalMessageServiceType.Abrechnungsquittung:
@@ -67,7 +67,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     throw new ArgumentException("not supperted anymore");
                 case MedicalMessageServiceType.eAU:
                     return Build_eAUMessage(msgRequest,false);
-                case MedicalMessageServiceType.eAU_Storno:
+                case MedicalMessageServiceType.eAUStorno:
                     return Build_eAUMessage(msgRequest,true);
                 case MedicalMessageServiceType.eErsatzbescheinigung:
                     return BuildeErsatzbescheinigungMessage(msgRequest);

@@ -119,7 +119,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 }
             }
 
-            if (opStatus.MailStatus == MailSentStatus.success && !msgRequest.DontInsertPREAfterSent) //dann PREEntry für diesen Patienten einfügen
+            if (opStatus.MailStatus == MailSentStatus.MailSent && !msgRequest.DontInsertPREAfterSent) //dann PREEntry für diesen Patienten einfügen
 
                 if (msgRequest.MessageSpecificParams != null && msgRequest.MessageSpecificParams is eArztbriefSpecificRequestParameters)
                 {
@@ -604,12 +604,12 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     else
                     {
                         opStatus = new MedicalMessageTransferOperationStatus();
-                        opStatus.MailStatus = MailSentStatus.unknown;
-                        opStatus.MdnStatus = MDNStatus.unknown;
+                        opStatus.MailStatus = MailSentStatus.UnknownStatus;
+                        opStatus.MdnStatus = MDNStatus.Unknown;
                         opStatus.ResponseStatus = HttpStatusCode.Unused;
                         opStatus.MailCount = 0;
                         opStatus.GetStatus = MailGetStatus.failed_not_authorized;
-                        opStatus.CsrStatus = CSRStatus.csr_Void_invalidInput;
+                        opStatus.CsrStatus = CSRStatus.NotApplicable;
                         opStatus.AdditionalInformation = null;
                         return opStatus;
                     }
@@ -627,12 +627,12 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     else
                     {
                         opStatus = new MedicalMessageTransferOperationStatus();
-                        opStatus.MailStatus = MailSentStatus.unknown;
-                        opStatus.MdnStatus = MDNStatus.unknown;
+                        opStatus.MailStatus = MailSentStatus.UnknownStatus;
+                        opStatus.MdnStatus = MDNStatus.Unknown;
                         opStatus.ResponseStatus = HttpStatusCode.Unused;
                         opStatus.MailCount = 0;
                         opStatus.GetStatus = MailGetStatus.failed_not_authorized;
-                        opStatus.CsrStatus = CSRStatus.csr_Void_invalidInput;
+                        opStatus.CsrStatus = CSRStatus.NotApplicable;
                         opStatus.AdditionalInformation = null;
                         return opStatus;
                     }
@@ -657,12 +657,12 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             else
             {
                 opStatus = new MedicalMessageTransferOperationStatus();
-                opStatus.MailStatus = MailSentStatus.unknown;
-                opStatus.MdnStatus = MDNStatus.unknown;
+                opStatus.MailStatus = MailSentStatus.UnknownStatus;
+                opStatus.MdnStatus = MDNStatus.Unknown;
                 opStatus.ResponseStatus = HttpStatusCode.Unused;
                 opStatus.MailCount = 0;
                 opStatus.GetStatus = MailGetStatus.failed_not_authorized;
-                opStatus.CsrStatus = CSRStatus.csr_Void_invalidInput;
+                opStatus.CsrStatus = CSRStatus.NotApplicable;
                 opStatus.AdditionalInformation = null;
             }
 
@@ -757,7 +757,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 }
                 catch (Exception ex)
                 {
-                    retVal.ConnectivityOnReceive = ConnectivityStatus.degraded;
+                    retVal.ConnectivityOnReceive = ConnectivityStatus.StatusUnknown;
                     retVal.ResultDetails = "POP3: Error: " + ex.Message;
                 }
 
@@ -775,7 +775,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 }
                 catch (Exception ex)
                 {
-                    retVal.ConnectivityOnSend = ConnectivityStatus.degraded;
+                    retVal.ConnectivityOnSend = ConnectivityStatus.StatusUnknown;
                     if (string.IsNullOrEmpty(retVal.ResultDetails))
                         retVal.ResultDetails = "SMTP: Error: " + ex.Message;
                     else
@@ -800,8 +800,8 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             }
             else
             {
-                retVal.ConnectivityOnReceive = ConnectivityStatus.failed;
-                retVal.ConnectivityOnSend = ConnectivityStatus.failed;
+                retVal.ConnectivityOnReceive = ConnectivityStatus.ServerUnreachable;
+                retVal.ConnectivityOnSend = ConnectivityStatus.ServerUnreachable;
                 retVal.ResultDetails = null;
             }
 

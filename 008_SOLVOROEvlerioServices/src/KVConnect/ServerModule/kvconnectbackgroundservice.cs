@@ -28,7 +28,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         /// </summary>
         private Timer backgroundTimer;
         List<string> _last10Messages;
-        BackgroundServiceStatus currentStatus = BackgroundServiceStatus.info_BackgroundServiceInitializing;
+        BackgroundServiceStatus currentStatus = BackgroundServiceStatus.BackgroundServiceNotActive;
         private List<KVCBackgroundServiceCredentialsCache> credentialsCache;
         private KVConnectManagementService kvcMgtService;
         private bool _useTestMode;
@@ -138,7 +138,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             bool AreCredentialsOk = ValidateCredentialsCacheMinimum();
             if (!AreCredentialsOk)
             {
-                this.currentStatus = BackgroundServiceStatus.critical_ConfigurationInvalid;
+                this.currentStatus = BackgroundServiceStatus.KVconnectNotInitialised;
             }
             // Initialization runs only after validation passes, so it never sees a cache with
             // invalid provider IDs.
@@ -241,7 +241,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
 
                         // Wenn kein Pin im Config-Cache steht, muss einer ausserhalb der Service-Konfiguration im Cache stehen .. das wird später überprüft
                         if (cred.PIN == null)
-                            this.currentStatus = BackgroundServiceStatus.info_PinRequired;
+                            this.currentStatus = BackgroundServiceStatus.PinRequiredForAtLeastOneAccount;
                     }
                     else
                     {
@@ -271,7 +271,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             // of throwing.
             if (this.NeedsPin(CareProviderId))
             {
-                currentStatus = BackgroundServiceStatus.info_PinRequired;
+                currentStatus = BackgroundServiceStatus.PinRequiredForAtLeastOneAccount;
                 return null;
             }
             

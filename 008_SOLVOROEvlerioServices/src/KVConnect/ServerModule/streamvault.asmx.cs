@@ -163,11 +163,11 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         public MedicalMessageTransferOperationStatus SendMDN(string OriginalMailMimeContent, long CareProviderId, string Pin, bool useTestSystem)
         {
             ThrowIfPinIsEmpty(Pin);
-            MDNStatus mdnStatus = MDNStatus.None;
+            MDNStatus mdnStatus = MDNStatus.Unknown;
             bool manualMdn = false;
             KVConnectMail originalMail = new KVConnectMail(OriginalMailMimeContent);
             KVConnectMail mdn = BuildMDN(originalMail, CareProviderId, useTestSystem, manualMdn, out mdnStatus);
-            if (mdn == null || mdnStatus != MDNStatus.Created)
+            if (mdn == null || mdnStatus != MDNStatus.ClearToSend)
             {
                 return new MedicalMessageTransferOperationStatus { MdnStatus = mdnStatus };
             }
@@ -179,7 +179,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             KVConnectMail unwrappedMail = originalMail.UnwrapSignedMessage();
             if (!string.IsNullOrEmpty(unwrappedMail.MailContentType.ReportType) && unwrappedMail.MailContentType.ReportType.ToLower() == "disposition-notification")
             {
-                status = MDNStatus.OriginalIsMdn;
+                status = MDNStatus.NotSent_OriginalMailIsAlreadyMDN;
                 return null;
             }
 
@@ -193,7 +193,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             }
             if (string.IsNullOrEmpty(dispositionNotificationTo))
             {
-                status = MDNStatus.NoMdnRequested;
+                status = MDNStatus.NotSent_NoDispositionTo;
                 return null;
             }
             MailAddress mdnReceiver = new MailAddress(dispositionNotificationTo);
@@ -206,14 +206,14 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             }
             if (string.IsNullOrEmpty(returnPath))
             {
-                status = MDNStatus.ReturnPathMissing;
+                status = MDNStatus.WaitForApproval_NoReturnPath;
                 return null;
             }
             MailAddress returnPathAddress = new MailAddress(returnPath);
             if (string.Compare(mdnReceiver.User, returnPathAddress.User, StringComparison.CurrentCulture) != 0
                 || string.Compare(mdnReceiver.Host, returnPathAddress.Host, StringComparison.CurrentCultureIgnoreCase) != 0)
             {
-                status = MDNStatus.ReturnPathMismatch;
+                status = MDNStatus.NotSent_DispositionToDiffersFromReturnPath;
                 return null;
             }
 
@@ -307,7 +307,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             mdn.Headers.Add("X-KVC-SENDERSYSTEM", GetXKVCSenderSystemValue());
             mdn.Body = body.ToString();
             mdn.NotificationBody = notification.ToString();
-            status = MDNStatus.Created;
+            status = MDNStatus.ClearToSend;
             return mdn;
         }
 
@@ -740,7 +740,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             List<X509Certificate> encryptionCerts = GetEncryptionCertsFromReceiverList(receivers, CareProviderId, useTestSystem);
             if (encryptionCerts.Count < receivers.Count)
             {
-                status.MailStatus = MailSentStatus.MissingReceiverCertificates;
+                status.MailStatus = MailSentStatus.MissingCertsForReceivers;
                 status.MailCount = 0;
                 return status;
             }
@@ -852,7 +852,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     throw new SoapHeaderException(ex.Message, new XmlQualifiedName("KvcTrustFailure"));
                 }
                 status.AdditionalInformation = ex.Message;
-                status.MailStatus = MailSentStatus.Error;
+                status.MailStatus = MailSentStatus.ErrorOnSend;
                 if (ex.Response != null && ex.Response is HttpWebResponse && response == null)
                 {
                     response = (HttpWebResponse)ex.Response;
@@ -865,7 +865,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 if (response.StatusCode == HttpStatusCode.OK)
                 {
                     status.MailCount = 1;
-                    status.MailStatus = MailSentStatus.Sent;
+                    status.MailStatus = MailSentStatus.MailSent;
                     StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
                     string responseText = reader.ReadToEnd();
                     response.Close();
@@ -890,11 +890,11 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     response.Close();
                     request.Abort();
                     status.MailCount = 1;
-                    status.MailStatus = MailSentStatus.Sent;
+                    status.MailStatus = MailSentStatus.MailSent;
                 }
                 else if (response.StatusCode == (HttpStatusCode)422)
                 {
-                    status.MailStatus = MailSentStatus.UnknownReceivers;
+                    status.MailStatus = MailSentStatus.UnknownReceiver;
                     if (status.UnknownReceivers == null)
                     {
                         status.UnknownReceivers = new List<string>();

@@ -359,15 +359,15 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 int transactionTimeoutInMinutes = 5;
                 switch (idpType)
                 {
-                    case IdpApplication.ERP:
+                    case IdpApplication.eRezept:
                         cacheKey = "IdpToken";
                         transactionTimeoutInMinutes = 5;
                         break;
-                    case IdpApplication.TelematikServerSkd:
+                    case IdpApplication.ZALVINIAVermittlungsCode:
                         cacheKey = "IdpTokenZALVINIA";
                         transactionTimeoutInMinutes = 1440; // 1440 minutes = 24 hours
                         break;
-                    case IdpApplication.EPA:
+                    case IdpApplication.ePA:
                         cacheKey = "IdpTokenEPA";
                         transactionTimeoutInMinutes = 30;
                         break;

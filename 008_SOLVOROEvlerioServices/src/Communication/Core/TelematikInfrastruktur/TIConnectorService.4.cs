@@ -351,7 +351,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 
                 if (tssrp != null && (tssrp.Muster6Props != null || tssrp.Ptv11Props != null))
                 {
-                    string idptoken = GetIDPToken(Contract.Telematik.IdpApplication.FD_ZALVINIA, null);
+                    string idptoken = GetIDPToken(Contract.Telematik.IdpApplication.ZALVINIAVermittlungsCode, null);
 
                     if (!string.IsNullOrEmpty(idptoken))
                     {
@@ -392,7 +392,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                         theZALVINIAResponse.Request = anforderungVermittlungscode.GetXML();
                         // In the reference environment with useTitusOrKops set, this returns null,
                         // and the trace call below then throws on fachdienstUri.ToString().
-                        Uri fachdienstUri = Get_ZALVINIAFachdienstUri(Contract.Telematik.IdpApplication.FD_ZALVINIA);
+                        Uri fachdienstUri = Get_ZALVINIAFachdienstUri(Contract.Telematik.IdpApplication.ZALVINIAVermittlungsCode);
 
                         Trace.TraceInformation("{0}: GetZALVINIAVermittlungsCode: fachdienstUri: {1}", DateTime.Now.ToShortTimeString(), fachdienstUri.ToString());
                         Trace.TraceInformation("{0}: GetZALVINIAVermittlungsCode: Rufe Vermittlungscode ab...", DateTime.Now.ToShortTimeString());
@@ -573,9 +573,9 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                     return null;     //RU-Kops nur publizierte Umgebungen
                 switch (idpApp)
                 {
-                    case Contract.Telematik.IdpApplication.FD_ZALVINIA:
+                    case Contract.Telematik.IdpApplication.ZALVINIAVermittlungsCode:
                         return new Uri("https://ref1-ets-vermittlungscode-anfordern.kv-telematik.de");
-                    case Contract.Telematik.IdpApplication.FD_BIS:
+                    case Contract.Telematik.IdpApplication.ZALVINIAAbrechnungsInformation:
                         return new Uri("https://ref1-ets-abrechnungsinformation.kv-telematik.de");
                     default:
                         return null;
@@ -585,9 +585,9 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
             {
                 switch (idpApp)
                 {
-                    case Contract.Telematik.IdpApplication.FD_ZALVINIA:
+                    case Contract.Telematik.IdpApplication.ZALVINIAVermittlungsCode:
                         return new Uri("https://vermittlungscode-anfordern.eterminservice.kv-safenet.de");
-                    case Contract.Telematik.IdpApplication.FD_BIS:
+                    case Contract.Telematik.IdpApplication.ZALVINIAAbrechnungsInformation:
                         return new Uri("https://abrechnungsinformation.eterminservice.kv-safenet.de");
                     default:
                         return null;
