@@ -58,4 +58,60 @@ public enum MailGetStatus : int
     /// 25 comes after all combined values.
     /// </summary>
     ErrorOnSave = 25,
+    
+    Error,
+    
+    NoAccount,
+    
+    Success,
+    
+    failed_not_authorized,
+    
+    failed_technical,
+    
+    success_0_new_mails,
+    
+    success_N_new_mails,
+    
+    unknown,
+    
+    failed_not_authorized_plus_failed_technical,
+    
+    failed_not_authorized_plus_success_0_new_mails,
+    
+    failed_not_authorized_plus_success_N_new_mails,
+    
+    failed_not_authorized_plus_unknown,
+    
+    failed_technical_plus_failed_not_authorized,
+    
+    failed_technical_plus_succ_N_new_mails,
+    
+    failed_technical_plus_success_0_new_mails,
+    
+    failed_technical_plus_unknown,
+    
+    success_0_new_mails_plus_failed_not_authorized,
+    
+    success_0_new_mails_plus_failed_technical,
+    
+    success_0_new_mails_plus_success_N_new_mails,
+    
+    success_0_new_mails_plus_unknown,
+    
+    success_N_new_mails_plus_failed_not_authorized,
+    
+    success_N_new_mails_plus_failed_technical,
+    
+    success_N_new_mails_plus_succ_0_new_mails,
+    
+    success_N_new_mails_plus_unknown,
+    
+    unknown_plus_failed_not_authorized,
+    
+    unknown_plus_failed_technical,
+    
+    unknown_plus_success_0_new_mails,
+    
+    unknown_plus_success_N_new_mails,
 }

@@ -90,4 +90,72 @@ public enum MedicalMessageServiceType : int
     OneClick_UD = 40,
     
     Undefined = 99,
+    
+    ASV_Genehmigung,
+    
+    ASV_Kooperation,
+    
+    ASV_Verordnung,
+    
+    AbrBel_Kv,
+    
+    Abrechnungsfehlerbericht,
+    
+    Abrechnungsquittung,
+    
+    ArztbelastbarTest,
+    
+    Arztbrief_AnforderungElektArztbrMitZustimmungAerztUPS,
+    
+    Arztbrief_AnforderungVHitG,
+    
+    Arztbrief_AnforderungVHitG_Initiierung,
+    
+    Arztbrief_AntwortAnforderung,
+    
+    Arztbrief_AntwortAnfrage,
+    
+    Arztbrief_AntwortWeitereZustimmung,
+    
+    Arztbrief_ErweiterteAnforderung,
+    
+    Arztbrief_WeitereZustimmungAnfordern,
+    
+    Arztbrief_Zusatzinformation,
+    
+    BaebAbrechnung,
+    
+    DAV_AufhebungGenehmigung,
+    
+    FMA_Notfallauswertung,
+    
+    Insel_Abrechnung,
+    
+    KIMForMedicalMessage,
+    
+    KIM_QTA1,
+    
+    KIM_QTA2,
+    
+    KIM_QTA3,
+    
+    KIM_QTA4,
+    
+    KIM_QTA8,
+    
+    KIM_TA1,
+    
+    KIM_TA2,
+    
+    KIM_TA3,
+    
+    KIM_TA4,
+    
+    KIM_TA6,
+    
+    KIM_TA8,
+    
+    eAbrechnung,
+    
+    eAbrechnungFehler,
 }

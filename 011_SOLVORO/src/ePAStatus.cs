@@ -11,4 +11,10 @@ public enum ePAStatus : int
     Activated = 2,
     
     Error = 99,
+    
+    Found,
+    
+    NotFound,
+    
+    AlreadyExists,
 }

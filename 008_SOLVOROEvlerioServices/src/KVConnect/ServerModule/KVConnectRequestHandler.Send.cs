@@ -30,7 +30,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         {
             switch (msgRequest.MessageServiceType)
             {
-                case MedicalMessageServiceType.Abrechnung_Test:
+                case MedicalMessageServiceType.TESTAbrechnung:
                 case MedicalMessageServiceType.Abrechnung:
                     return BuildAbrechnungsMessage(msgRequest);
                 case MedicalMessageServiceType.eArztbrief:
@@ -604,7 +604,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     new XmlQualifiedName("KvcKimBuildEAbrechnungMsgMissingParams"));
             }
 
-            if (msgRequest.MessageServiceType == MedicalMessageServiceType.Abrechnung_Test && msgRequest.CareproviderIdFrom <= 0)
+            if (msgRequest.MessageServiceType == MedicalMessageServiceType.TESTAbrechnung && msgRequest.CareproviderIdFrom <= 0)
             {
                 throw new SoapHeaderException(
                     "Die 1Click-Abrechnungs-spezifischen Angaben sind unvollständig: Für KVConnect ist zwingend eine Angabe des Behandlers notwendig!",
@@ -938,7 +938,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             KVConnectMail message = new KVConnectMail();
             KVConnectUtils kvConnectUtils = new KVConnectUtils(useTestSystem);
             MedicalMessagingDatenannahmestelle datenannahmestelle =
-                kvConnectUtils.GetDatenannahmestelleByBsnr(Bsnr, MedicalMessageServiceType.Abrechnung_Test);
+                kvConnectUtils.GetDatenannahmestelleByBsnr(Bsnr, MedicalMessageServiceType.TESTAbrechnung);
             if (datenannahmestelle != null && !string.IsNullOrEmpty(datenannahmestelle.KVConnectMailaddress))
             {
                 if (useTestSystem)

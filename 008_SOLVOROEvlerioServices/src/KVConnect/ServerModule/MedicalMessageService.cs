@@ -921,8 +921,8 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                         throw new ArgumentNullException("RecipientDetails");
                     }
                 }
-                if (msgRequest.MessageServiceType == MedicalMessageServiceType.ZALVINIA_Muster6 ||
-                    msgRequest.MessageServiceType == MedicalMessageServiceType.ZALVINIA_Muster11)
+                if (msgRequest.MessageServiceType == MedicalMessageServiceType.TSSVCodeAnforderungMuster6 ||
+                    msgRequest.MessageServiceType == MedicalMessageServiceType.TSSVCodeAnforderungPTV11)
                 {
                     if (msgRequest.MessageSpecificParams == null)
                     {
@@ -944,13 +944,13 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                         throw new ArgumentNullException("CostCenterId");
                     }
 
-                    if (msgRequest.MessageServiceType == MedicalMessageServiceType.ZALVINIA_Muster6 &&
+                    if (msgRequest.MessageServiceType == MedicalMessageServiceType.TSSVCodeAnforderungMuster6 &&
                         (msgRequest.MessageSpecificParams as ZALVINIASpecificRequestParameters).Muster6Props == null)
                     {
                         throw new ArgumentNullException("Muster6Props");
                     }
 
-                    if (msgRequest.MessageServiceType == MedicalMessageServiceType.ZALVINIA_Muster11 &&
+                    if (msgRequest.MessageServiceType == MedicalMessageServiceType.TSSVCodeAnforderungPTV11 &&
                         (msgRequest.MessageSpecificParams as ZALVINIASpecificRequestParameters).Ptv11Props == null)
                     {
                         throw new ArgumentNullException("Ptv11Props");
