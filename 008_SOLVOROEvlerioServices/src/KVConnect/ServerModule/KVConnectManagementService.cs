@@ -1288,7 +1288,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                             DataAccessKVConnect accessProvider = new DataAccessKVConnect(dbContext);
                             try
                             {
-                                accessProvider.DeleteCertificate(curContainer.CertificateId);
+                                accessProvider.DeleteCertificate(curContainer.CertificateId.Value);
                             }
                             catch (Exception ex)
                             {

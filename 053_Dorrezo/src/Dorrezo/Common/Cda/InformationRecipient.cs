@@ -10,6 +10,11 @@ namespace Dorrezo.Common.Cda
     /// </summary>
     public class InformationRecipient : CdaPerson
     {
+        /// <summary>
+        /// True when the recipient gets the document as a copy (CC) rather than as addressee.
+        /// </summary>
+        public bool IsCC { get; set; }
+
         public string GetXmlFragment()
         {
             using (MemoryStream ms = new MemoryStream())

@@ -85,5 +85,10 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA
         /// Zuerst den Zustand der SMC-B prüfen
         /// </summary>
         public bool CheckSMCBState { get; set; }
+
+        /// <summary>
+        /// Eintrag der Karteikarte, zu dem die Anfrage gehört
+        /// </summary>
+        public long PatientRecordEntryId { get; set; }
     }
 }

@@ -91,6 +91,21 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWeb
         
         /// <remarks/>
         TRANSPORT_PIN,
+        
+        /// <remarks/>
+        VERIFIED,
+        
+        /// <remarks/>
+        FAILURE,
+        
+        /// <remarks/>
+        BLOCKED,
+        
+        /// <remarks/>
+        FAILURE_BLOCKED,
+        
+        /// <remarks/>
+        ERROR_IN_NEWPIN,
     }
     
     /// <remarks/>

@@ -107,5 +107,9 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWeb
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute("SM-B")]
         SMB,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("HBA-VK")]
+        HBAVK,
     }
 }
