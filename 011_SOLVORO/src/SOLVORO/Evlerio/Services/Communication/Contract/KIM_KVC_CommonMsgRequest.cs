@@ -26,6 +26,6 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
         public string MessageBody { get; set; }
         public List<CommonMessageAttachmentDTO> AdditionalAttachments { get; set; }
         public string KvcContainerPin { get; set; }
-        public long? PatientID { get; set; }
+        public long PatientID { get; set; }
     }
 }
