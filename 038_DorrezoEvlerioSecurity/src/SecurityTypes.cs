@@ -26,6 +26,10 @@ namespace Dorrezo.Evlerio.Security {
         /// <summary>Entries accounted to the selected care provider (GDT entries written for it).</summary>
         EmployeeMedicationAccounting = 8,
         Externalamts_Schein,
+        /// <summary>
+        /// The accounting mode currently in effect (as a record entry made by the server takes it).
+        /// </summary>
+        Actual,
     }
 
     [Serializable()]

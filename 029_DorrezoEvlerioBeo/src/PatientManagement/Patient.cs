@@ -189,7 +189,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string TitleFirstnameAffixPrefix { get; set; }
         public virtual string TitleFullName { get; set; }
         public virtual string TitleName { get; set; }
-        public virtual object ToCDAPatientRole(object p0) { throw new NotImplementedException(); }
+        public virtual Dorrezo.Common.Cda.PatientRole ToCDAPatientRole(object p0) { throw new NotImplementedException(); }
         /// <summary>
         /// Builds a text of the requested parts: the name (Default: "Name, Vorname"; NormalOrder:
         /// "Vorname Name"), then birth day, street, zip and city, insurer IK and insurance number,
