@@ -26,6 +26,10 @@ namespace Dorrezo.Evlerio.Security {
         /// <summary>Entries accounted to the selected care provider (GDT entries written for it).</summary>
         EmployeeMedicationAccounting = 8,
         Externalamts_Schein,
+        /// <summary>The cost center's partner bank account, printed on the forms.</summary>
+        Partner,
+        /// <summary>A care provider's account for bank transfers (the mandator's standard account).</summary>
+        BankTransfer,
         /// <summary>
         /// The accounting mode currently in effect (as a record entry made by the server takes it).
         /// </summary>

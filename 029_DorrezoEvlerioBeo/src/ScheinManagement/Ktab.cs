@@ -41,6 +41,8 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         /// <summary>Cost-carrier kinds older recipe plug-ins compare with; no KV table number gives them.</summary>
         BG,
         PrivatVersichert,
-        Selbstzahler
+        Selbstzahler,
+        /// <summary>02 (BVG) as the BVG form binding names it</summary>
+        J = K_Tab_2
     }
 }
