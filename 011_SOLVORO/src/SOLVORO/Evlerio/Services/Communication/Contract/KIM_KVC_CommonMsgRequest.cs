@@ -24,6 +24,8 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
         public bool DontInsertPREAfterSent { get; set; }
         public string Subject { get; set; }
         public string MessageBody { get; set; }
+        public List<CommonMessageAttachmentDTO> AdditionalAttachments { get; set; }
+        public string KvcContainerPin { get; set; }
         public long PatientID { get; set; }
     }
 }
