@@ -24,6 +24,7 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using ToolTip = System.Windows.Forms.ToolTip;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement
 {

@@ -22,6 +22,7 @@ using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
 using Dorrezo.Evlerio.Services.Printing.Common;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using Dorrezo.Fxr;
+using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubviewChoice;
 
 namespace Dorrezo.Evlerio.Module.Appointment
 {

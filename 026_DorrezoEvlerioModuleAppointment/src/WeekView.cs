@@ -21,6 +21,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinSchedule.Resources;
 
 using DayOfWeek = Infragistics.Win.UltraWinSchedule.DayOfWeek;
+using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubviewChoice;
 
 #endregion
 

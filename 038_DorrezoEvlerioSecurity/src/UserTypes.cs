@@ -11,5 +11,10 @@ namespace Dorrezo.Evlerio.Security
         User = 1,
         Administrator = 255,
         DORREZOAdmin = -65536,
+        InternalAutomatic,
+        System,
+        Dummy,
+        Hotline,
+        EPrescriptionReader,
     }
 }

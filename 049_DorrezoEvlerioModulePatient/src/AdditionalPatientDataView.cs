@@ -29,6 +29,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using IAppointmentService = Dorrezo.Evlerio.Client.Services.IAppointmentService;
+using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubviewChoice;
 
 #endregion
 

@@ -31,6 +31,7 @@ using Dorrezo.Common.DataContainer;
 using Dorrezo.Common.EventHelper;
 
 using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
+using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubviewChoice;
 
 namespace Dorrezo.Evlerio.Module.Patient
 {

@@ -1,3 +1,4 @@
+using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubviewChoice;
 namespace Dorrezo.Evlerio.Module.Patient
 {
     using System;

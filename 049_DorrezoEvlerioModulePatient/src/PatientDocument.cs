@@ -11,6 +11,7 @@ using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using BeoPatient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
+using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubviewChoice;
 
 namespace Dorrezo.Evlerio.Module.Patient
 {
@@ -365,24 +366,5 @@ namespace Dorrezo.Evlerio.Module.Patient
         }
 
         #endregion
-    }
-}
-
-namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Library
-{
-    /// <summary>
-    /// Which view of a patient document is brought to front when the document is shown.
-    /// </summary>
-    public enum PMSubviewChoice
-    {
-        RootData,
-        PatientView,
-        ShowPersonalPanel,
-        PatientHealthRecord,
-        AdditionalPatientData,
-        PatientContracts,
-        SocialAnamnesis,
-        NFDMDPE,
-        PatientRecall
     }
 }

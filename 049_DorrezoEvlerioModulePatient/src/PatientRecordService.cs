@@ -45,6 +45,7 @@ using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Beo.Analyses;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;
 using Dorrezo.Evlerio.Beo.Diagnoses;
+using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubviewChoice;
 
 namespace Dorrezo.Evlerio.Module.Patient
 

@@ -25,6 +25,7 @@ using Infragistics.Win;
 using Infragistics.Win.Misc;
 using KVKType = Dorrezo.Evlerio.Beo.PatientManagement.InsurantTypes;
 using IPatientManagementService = Dorrezo.Evlerio.Client.Services.IPatientManagementService;
+using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubviewChoice;
 
 #endregion
 
@@ -713,7 +714,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             Dorrezo.Evlerio.Module.Patient.PatientDocument.ShowPatient(
                 _SelectedPatientData.Patient.PatientID,
-                Dorrezo.Evlerio.Module.Patient.PatientManagement.Library.PMSubviewChoice.AdditionalPatientData);
+                PMSubviewChoice.AdditionalPatientData);
         }
 
         private void pbZusatzdaten_Click(object sender, EventArgs e)

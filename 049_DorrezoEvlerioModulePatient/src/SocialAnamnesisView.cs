@@ -16,6 +16,7 @@ using Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
 using Infragistics.Win.UltraWinEditors;
+using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubviewChoice;
 #endregion
 
 namespace Dorrezo.Evlerio.Module.Patient

@@ -29,7 +29,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement
         }
         public static void SetUserType()
         {
-            if ((World.Instance.CurrentUser.Type == Dorrezo.Evlerio.Security.UserTypes.DORREZO))
+            if ((World.Instance.CurrentUser.Type == Dorrezo.Evlerio.Security.UserTypes.DORREZOAdmin))
             {
                 _UserType = UserTypes.DORREZOAdmin;
                 SetProperties();

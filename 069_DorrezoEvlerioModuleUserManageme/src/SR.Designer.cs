@@ -590,9 +590,10 @@ namespace Dorrezo.Evlerio.Module.UserManagement {
             }
         }
         
-        internal static string Invisible_trans16 {
+        internal static System.Drawing.Bitmap Invisible_trans16 {
             get {
-                return ResourceManager.GetString("Invisible_trans16", resourceCulture);
+                object obj = ResourceManager.GetObject("Invisible_trans16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         

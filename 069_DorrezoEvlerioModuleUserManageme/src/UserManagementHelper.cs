@@ -171,7 +171,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement
             {
                 try
                 {
-                    _IsCurrentUserAdministrator = World.Instance.CurrentUser.Type == UserType.Administrator;
+                    _IsCurrentUserAdministrator = World.Instance.CurrentUser.Type == UserTypes.Administrator;
                     return _IsCurrentUserAdministrator.Value;
                 }
                 catch
@@ -199,7 +199,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement
 
                 Organisation Result = null;
 
-                if (World.Instance.CurrentUser.Type != UserType.EPrescriptionReader)
+                if (World.Instance.CurrentUser.Type != UserTypes.EPrescriptionReader)
                 {
                     Result = World.Instance.CurrentUser.Organisation;
                 }

@@ -13,6 +13,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement
     using Dorrezo.Evlerio.Security;
     using Dorrezo.Evlerio.Win;
     using Dorrezo.Common.Services;
+    using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
     /// <summary>
     /// service for managing user based settings
@@ -563,7 +564,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement
                 }
                 catch
                 {
-                    Dorrezo.Common.Diagnostics.Log.Write(Dorrezo.Common.Diagnostics.LogEventType.CRITICAL, "{0}: CareProviderMapping for Patient {1} not successful", DateTime.Now.ToLongTimeString(), patientID.ToString());
+                    Dorrezo.Common.Diagnostics.Log.Write(Dorrezo.Common.Diagnostics.LogEventType.Fatal, "{0}: CareProviderMapping for Patient {1} not successful", DateTime.Now.ToLongTimeString(), patientID.ToString());
                 }
             });
         }

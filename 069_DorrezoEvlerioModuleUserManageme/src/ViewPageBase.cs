@@ -39,5 +39,13 @@ namespace Dorrezo.Evlerio.Module.UserManagement
 			hasChanged = false;
 			readOnly = true;
 		}
+
+		/// <summary>
+		/// Sets the change flag only; derived pages that notify listeners do so in their own override.
+		/// </summary>
+		protected void SetHasChanged(bool value)
+		{
+			hasChanged = value;
+		}
 	}
 }

@@ -53,6 +53,7 @@ namespace Infragistics.Win.Misc
     /// <summary>A group box on a plain GroupBox.</summary>
     public class UltraGroupBox : GroupBox
     {
+        public GroupBoxBorderStyle BorderStyle { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
         public Appearance HeaderAppearance { get; set; } = new Appearance();
         /// <summary>Whether the box is drawn with the operating system's theme; plain group boxes are.</summary>

@@ -255,6 +255,8 @@ namespace Infragistics.Win.UltraWinEditors
         }
         /// <summary>The editor inside the control: edit state and the typed text.</summary>
         public DateTimeEditor DateTimeEditor { get; private set; }
+        /// <summary>When spin buttons show; the drop-down calendar is kept either way.</summary>
+        public Infragistics.Win.ButtonDisplayStyle SpinButtonDisplayStyle { get; set; }
         public DateTime MinDate { get { return Editor.MinDate; } set { Editor.MinDate = value < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : value > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : value; } }
         public DateTime MaxDate { get { return Editor.MaxDate; } set { Editor.MaxDate = value > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : value < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : value; } }
         /// <summary>The text shown while no date is set.</summary>
@@ -295,7 +297,17 @@ namespace Infragistics.Win.UltraWinEditors
         {
             Editor.CheckedChanged += (s, e) => { CheckedChanged?.Invoke(this, e); OnValueChanged(e); };
             Editor.CheckStateChanged += (s, e) => AfterCheckStateChanged?.Invoke(this, e);
+            // A click first asks BeforeCheckStateChanged; a cancelled change leaves the state as it is.
+            Editor.AutoCheck = false;
+            Editor.Click += (s, e) =>
+            {
+                System.ComponentModel.CancelEventArgs a = new System.ComponentModel.CancelEventArgs();
+                BeforeCheckStateChanged?.Invoke(this, a);
+                if (!a.Cancel) Editor.Checked = !Editor.Checked;
+            };
         }
+        /// <summary>Raised before a click changes the check state; setting Cancel keeps the state.</summary>
+        public event Infragistics.Win.CheckEditor.BeforeCheckStateChangedHandler BeforeCheckStateChanged;
         public bool Checked { get { return Editor.Checked; } set { Editor.Checked = value; } }
         public CheckState CheckState { get { return Editor.CheckState; } set { Editor.CheckState = value; } }
         /// <summary>Where the check box stands in the control.</summary>

@@ -43,6 +43,8 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         public string DisplayMember { get; set; }
+        /// <summary>The check-box column settings of a combo whose rows can be checked.</summary>
+        public CheckedListSettings CheckedListSettings { get; } = new CheckedListSettings();
         public string ValueMember { get; set; }
         public int MaxDropDownItems { get; set; } = 8;
         /// <summary>The width of the opened list; 0 takes the combo's width.</summary>
@@ -136,5 +138,11 @@ namespace Infragistics.Win.UltraWinGrid
             PropertyDescriptor p = TypeDescriptor.GetProperties(item).Find(member, true);
             return p != null ? p.GetValue(item) : null;
         }
+    }
+
+    /// <summary>Names the data member that holds each row's check state ("" for none).</summary>
+    public class CheckedListSettings
+    {
+        public string CheckStateMember { get; set; }
     }
 }

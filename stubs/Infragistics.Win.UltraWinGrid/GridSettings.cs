@@ -17,7 +17,6 @@ namespace Infragistics.Win.UltraWinGrid
     public enum ViewStyleBand { Vertical, Horizontal, OutlookGroupBy }
     public enum RowLayoutSizing { Default, None, Horizontal, Vertical, Both }
     public enum LabelPosition { Default, None, Top, Bottom, Left, Right, LabelOnly }
-    public enum HeaderStyle { Default, Standard, WindowsXPCommand, XPThemed, WindowsVista }
     public enum ColumnSizingArea { Default, HeadersOnly, CellsOnly, EntireColumn }
     public enum RowSizingArea { Default, RowSelectorsOnly, RowBordersOnly, EntireRow }
     public enum Scrollbars { Default, None, Horizontal, Vertical, Both, Automatic }

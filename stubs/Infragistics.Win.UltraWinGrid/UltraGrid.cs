@@ -316,6 +316,7 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Selected { get { return GridRow.Selected; } set { GridRow.Selected = value; } }
         public bool IsDataRow { get { return GridRow != null && !GridRow.IsNewRow; } }
         public Appearance Appearance { get; } = new Appearance();
+        public Appearance CellAppearance { get; } = new Appearance();
         public object Tag { get; set; }
         public CellsCollection Cells
         {

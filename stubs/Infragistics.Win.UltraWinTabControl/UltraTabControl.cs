@@ -108,6 +108,9 @@ namespace Infragistics.Win.UltraWinTabControl
         private UltraTabSharedControlsPage shared = new UltraTabSharedControlsPage();
         private UltraTab selected;
 
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(); }
+
         public UltraTabControl()
         {
             View = new TabControl { Dock = DockStyle.Fill };

@@ -151,7 +151,11 @@ namespace Infragistics.Win.UltraWinToolbars
             get { return ValueList.ValueListItems.FindIndex(i => Equals(i.DataValue, Value)); }
             set { Value = value < 0 ? null : ValueList.ValueListItems[value].DataValue; }
         }
-        public ValueListItem SelectedItem { get { int i = SelectedIndex; return i < 0 ? null : ValueList.ValueListItems[i]; } }
+        public ValueListItem SelectedItem
+        {
+            get { int i = SelectedIndex; return i < 0 ? null : ValueList.ValueListItems[i]; }
+            set { Value = value == null ? null : value.DataValue; }
+        }
         protected override void CopyInstanceState(ToolBase source) { }
     }
 

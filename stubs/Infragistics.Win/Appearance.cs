@@ -8,7 +8,9 @@ namespace Infragistics.Win
     public enum DefaultableBoolean { Default, True, False }
     public enum HAlign { Default, Left, Center, Right }
     public enum VAlign { Default, Top, Middle, Bottom }
-    public enum GradientStyle { Default, None, Vertical, Horizontal, GlassTop37, GlassTop50, Glass, VerticalBump, HorizontalBump }
+    public enum GradientStyle { Default, None, Vertical, Horizontal, GlassTop37, GlassTop50, Glass, VerticalBump, HorizontalBump, Elliptical }
+    public enum HeaderStyle { Default, Standard, WindowsXPCommand, XPThemed, WindowsVista }
+    public enum GradientAlignment { Default, Element, Client, Container, Form }
     public enum ImageBackgroundStyle { Default, Centered, Tiled, Stretched }
     public enum UIElementBorderStyle { Default, None, Solid, Inset, Raised, Rounded1, Rounded4, Etched, Rounded, Dotted, Dashed, RaisedSoft, FloatingSolid, ThickSolid }
     public enum UIElementButtonStyle { Default, Flat, Button, Button3D, Office2007RibbonButton, WindowsVistaButton, OfficeXPCaption }
@@ -71,6 +73,7 @@ namespace Infragistics.Win
         public Color BorderColor2 { get; set; }
         public Color BorderColor3DBase { get; set; }
         public GradientStyle BackGradientStyle { get; set; }
+        public GradientAlignment BackGradientAlignment { get; set; }
         public object Image { get; set; }
         public Image ImageBackground { get; set; }
         public ImageBackgroundStyle ImageBackgroundStyle { get; set; }

@@ -12,6 +12,7 @@ namespace Infragistics.Win
     public class CheckEditor
     {
         public delegate void AfterCheckStateChangedHandler(object sender, EventArgs e);
+        public delegate void BeforeCheckStateChangedHandler(object sender, System.ComponentModel.CancelEventArgs e);
 
         public event AfterCheckStateChangedHandler AfterCheckStateChanged;
         public ContentAlignment CheckAlign { get; set; }

@@ -78,6 +78,10 @@ namespace Dorrezo.Evlerio.Tests.Client
                     Assert.Empty(errorDialogs);
                     Assert.All(states, s => Assert.True(s.Value == ModuleLoadState.ModuleLoaded, s.Key + ": " + s.Value));
 
+                    // The user management registered the service the other modules ask for the
+                    // user's cost centre.
+                    Assert.NotNull(Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUserManagementService>());
+
                     RibbonTab main = ((TabbedMainForm) mainWindow).ToolbarManager.Ribbon.Tabs.FirstOrDefault(t => t.Key == "ribbon.main");
                     Assert.NotNull(main);
                     Assert.Equal(Dorrezo.Evlerio.Module.General.SR.RibbonLogin, main.Caption);

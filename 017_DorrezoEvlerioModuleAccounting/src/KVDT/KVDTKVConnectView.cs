@@ -1841,7 +1841,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
         {
             if (uchk_RefSystem.CheckState == CheckState.Unchecked) // wenn auf KVConnect-Refsys UMGESCHALTET werden soll
             {
-                Dorrezo.Evlerio.Client.Dialogs.InputDialog lannetor = new Dorrezo.Evlerio.Client.Dialogs.InputDialog(Dorrezo.Evlerio.Client.Dialogs.DialogInputType.Password, "Eingeschränkter Zugriff", "Berechtigungspasswort:");
+                Dorrezo.Evlerio.Client.Dialogs.InputDialog lannetor = new Dorrezo.Evlerio.Client.Dialogs.InputDialog(Dorrezo.Evlerio.Client.Dialogs.DialogInputType.password, "Eingeschränkter Zugriff", "Berechtigungspasswort:");
                 if (lannetor.ShowDialog() == DialogResult.OK)
                 {
                     if (lannetor.Value != "<REFSYSTEM_PASSWORD>")

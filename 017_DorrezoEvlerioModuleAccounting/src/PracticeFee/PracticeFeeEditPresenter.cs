@@ -29,6 +29,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Text;
 using System.Windows.Forms;
+using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubviewChoice;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 {

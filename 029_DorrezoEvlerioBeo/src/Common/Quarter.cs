@@ -280,6 +280,22 @@ namespace Dorrezo.Evlerio.Beo.Common
             return new Quarter((QuarterIndex)(index % 4 + 1), index / 4);
         }
 
+        /// <summary>
+        /// The serialized form the string constructor reads: the quarter digit, then the four-digit year.
+        /// </summary>
+        public override string ToString()
+        {
+            return ToString("QYYYY", null);
+        }
+
+        /// <summary>
+        /// "Q" stands for the quarter digit and "YYYY" for the four-digit year, e.g. "Q/YYYY" gives "3/2007".
+        /// </summary>
+        public string ToString(string format, IFormatProvider formatProvider)
+        {
+            return format.Replace("YYYY", Year.ToString("0000", formatProvider)).Replace("Q", ((int)QuarterIndex).ToString(formatProvider));
+        }
+
 
     } // class Quarter
 }

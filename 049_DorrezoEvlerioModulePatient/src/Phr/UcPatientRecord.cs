@@ -34,6 +34,7 @@ using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using SOLVORO.Evlerio.Services.Communication.Contract.ePA;
 using SOLVORO.Evlerio.Services.Communication.Contract.ePA.easyTI;
 using Infragistics.Win.UltraWinEditors;
+using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubviewChoice;
 
 namespace Dorrezo.Evlerio.Module.Patient.Phr
 {
@@ -1980,7 +1981,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 
             if (AppRuntime.FeatureProvider.hasFunction(AppClientLicenseFunction.PatCdManageInsurCompanys))
             {
-                PatientDocument.ShowPatient(this.Patient.PatientID, Module.Patient.PatientManagement.Library.PMSubviewChoice.PatientContracts);
+                PatientDocument.ShowPatient(this.Patient.PatientID, PMSubviewChoice.PatientContracts);
             }
             else
             {

@@ -143,7 +143,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
 			// Today's quarter is compared with the fixed quarter below. Earlier quarters give
 			// false; that quarter and later ones give true.
 			Quarter currentQuarter = new Quarter(System.DateTime.Today);
-			Quarter firstQuarter2011 = new Quarter(QuarterIndex.FirstQuarter, 2011);
+			Quarter firstQuarter2011 = new Quarter(QuarterIndex.First, 2011);
 
 			return (currentQuarter.CompareTo(firstQuarter2011) >= 0);
 		}

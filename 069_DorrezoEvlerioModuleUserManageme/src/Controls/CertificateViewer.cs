@@ -65,7 +65,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
                 Add("Seriennummer", info.SerialNo);
                 Add("BSNR", info.BSNR);
                 Add("LANR", info.LANR);
-                Add("Gültig ab", info.From.ToString("d"));
+                Add("Gültig ab", info.From?.ToString("d"));
                 Add("Erstellt", _HACertificate.Created.ToString("d"));
                 if (_ShowCSRStatus)
                     Add("Status", info.State.ToString());

@@ -160,7 +160,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
             return AnyChecked(ColGesetzlich) || AnyChecked(ColPrivat) || AnyChecked(ColIV) || AnyChecked(ColBG);
         }
 
-        private long[] CheckedIDs(string column)
+        private List<long> CheckedIDs(string column)
         {
             List<long> ids = new List<long>();
             foreach (DataGridViewRow row in dataGridCostCenters.Rows)
@@ -168,11 +168,11 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
                 if (IsChecked(row, ColChoice) && (column == ColChoice || IsChecked(row, column)))
                     ids.Add(((CostCenter)row.Tag).ID);
             }
-            return ids.ToArray();
+            return ids;
         }
 
-        internal long[] GetAllCheckedCostCenterIDs() { return CheckedIDs(ColChoice); }
-        internal long[] GetAllGesetzlichCheckedCostCenterIDs() { return CheckedIDs(ColGesetzlich); }
+        internal List<long> GetAllCheckedCostCenterIDs() { return CheckedIDs(ColChoice); }
+        internal List<long> GetAllGesetzlichCheckedCostCenterIDs() { return CheckedIDs(ColGesetzlich); }
 
         /// <summary>Greys the accounting checks of rows not assigned.</summary>
         internal void SetDataGridViewStyle()

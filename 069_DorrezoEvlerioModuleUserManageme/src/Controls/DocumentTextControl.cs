@@ -192,11 +192,11 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
             _documentText.Columns.Add( new DataColumn( colDocumentType, typeof( Dorrezo.Evlerio.Security.TypeOfDocument ) ) );
             _documentText.Columns.Add( new DataColumn( colDocumentTypeText, typeof( string ) ) );
 
-            // The placeholder row must stay at index 0: ID -1, no text object, type Selection.
+            // The placeholder row must stay at index 0: ID -1, no text object, type Undefined.
             DataRow dr = _documentText.NewRow();
             dr[colDocumentText] = null;
             dr[colDocumentTextID] = -1;
-            dr[colDocumentType] = TypeOfDocument.Selection;
+            dr[colDocumentType] = TypeOfDocument.Undefined;
             dr[colDocumentTypeText] = SR.DocumentTextCtrl_NoSelection;
 
             _documentText.Rows.Add( dr );

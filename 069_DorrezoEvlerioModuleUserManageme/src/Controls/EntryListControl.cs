@@ -241,14 +241,14 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
 
 		private void UpdateEnabled()
 		{
-			btnNew.Enabled = (World.Instance.CurrentUser.Type != User.UserType.Hotline) ||
-				((!_SecurityBusinessObjectType.Name.Equals(_ORGANISATION_TYPE_NAME)) && (World.Instance.CurrentUser.Type != User.UserType.Hotline)) ||
-				(_SecurityBusinessObjectType.Name.Equals(_ORGANISATION_TYPE_NAME) || (World.Instance.CurrentUser.Type == User.UserType.Hotline));
+			btnNew.Enabled = (World.Instance.CurrentUser.Type != UserTypes.Hotline) ||
+				((!_SecurityBusinessObjectType.Name.Equals(_ORGANISATION_TYPE_NAME)) && (World.Instance.CurrentUser.Type != UserTypes.Hotline)) ||
+				(_SecurityBusinessObjectType.Name.Equals(_ORGANISATION_TYPE_NAME) || (World.Instance.CurrentUser.Type == UserTypes.Hotline));
 
 			btnDelete.Enabled = (lvwEntries.SelectedItems.Count > 0) && btnNew.Enabled;
 
 			// Hotline users get an empty name, so their own entry is not matched by name below.
-			string loggedInUserName = World.Instance.CurrentUser.Type != User.UserType.Hotline ? World.Instance.CurrentUser.Name : string.Empty;
+			string loggedInUserName = World.Instance.CurrentUser.Type != UserTypes.Hotline ? World.Instance.CurrentUser.Name : string.Empty;
 			bool isAdministratorSelected = false;
 			bool isAdminGroupOrUser = (loggedInUserName != string.Empty && World.Instance.CurrentUser.Groups.Length == 0)
 				? UserManagementHelper.IsCurrentUserAdministrator

@@ -321,7 +321,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
 								// remove system users from combobox list
 								for (int i = 0; i < _Organisation.Users.Length; i++)
 								{
-									if (_Organisation.Users[i].Type == User.UserType.System)
+									if (_Organisation.Users[i].Type == UserTypes.System)
 									{
 										clbAssignedRelationObjects.Items.Remove(_Organisation.Users[i]);
 									}

@@ -54,7 +54,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
 			{
 				RightSelectionControl.RightValues rv;
 
-				if (groupRights.ContainsKey(rights[i].Name)) rv = groupRights[rights[i].Name];
+				if (groupRights.ContainsKey(rights[i].Name)) rv = (RightSelectionControl.RightValues)groupRights[rights[i].Name];
 				else rv = RightSelectionControl.RightValues.Deny;
 
 				CreateAndAddRightSelectionControl(rights[i], rv);
@@ -128,7 +128,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
                 // throw.
                 if (control.RightValue != RightSelectionControl.RightValues.Undefined)
                 {
-                    rights.Add(control.UserManagementRight.Name, control.RightValue);
+                    rights.Add(control.UserManagementRight.Name, (RightType)control.RightValue);
                 }
             }
 

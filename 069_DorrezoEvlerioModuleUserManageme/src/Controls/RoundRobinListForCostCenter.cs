@@ -134,7 +134,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
                 {
                     if (_CostCenterID > 0)
                     {
-                        DorrezoMessageBox.ShowError("Die notwendigen Stammdaten für die Verwaltung von Zertifikaten konnten nicht ermittelt werden." + Environment.NewLine + "Bitte wenden Sie sich an den Support!");
+                        Dorrezo.Evlerio.Client.DorrezoMessageBox.ShowError("Die notwendigen Stammdaten für die Verwaltung von Zertifikaten konnten nicht ermittelt werden." + Environment.NewLine + "Bitte wenden Sie sich an den Support!");
                     }
                 }
             }

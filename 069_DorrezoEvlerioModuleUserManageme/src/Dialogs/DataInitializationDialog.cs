@@ -123,7 +123,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
                             AbrechnungsInfoData aid = new AbrechnungsInfoData();
                             aid.CostCenterID = c.ID;
                             aid.CareProviderID = cp.ID;
-                            aid.AbrechnungsArt = AccountingMode.Kasse;
+                            aid.AbrechnungsArt = AccountingMode.Gesetzlich;
 
                             // Billing info is only created for a cost center with statutory
                             // accounting. New cost centers always get this flag from
@@ -557,7 +557,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
             // The initial password is derived from the lower-cased user name. For example,
             // "Muster" and "MUSTER" yield the same password. The name must not be null.
             data.Password = UserManagementHelper.GetEncryptedPassword(basicUser.Name.ToLower());
-            data.Type = UserTypes.Staff;
+            data.Type = UserTypes.User;
             return data;
         }
 

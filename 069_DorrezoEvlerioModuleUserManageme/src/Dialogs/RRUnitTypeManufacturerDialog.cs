@@ -182,7 +182,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
 
                 )
             {
-                DorrezoMessageBox.ShowError("Sie müssen sowohl einen Gerätetyp als auch einen Hersteller angeben");
+                Dorrezo.Evlerio.Client.DorrezoMessageBox.ShowError("Sie müssen sowohl einen Gerätetyp als auch einen Hersteller angeben");
                 if (!blnTexist)
                 {
                     this.cmbUnitType.Focus();

@@ -215,8 +215,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
                         if (uiService != null)
                         {
                             StatusInformation info = new StatusInformation();
-                            info.InformationState = StatusInformationState.Warning;
-                            info.InformationType = StatusInformationType.General;
+                            info.InformationState = StatusInformationState.Persistent;
+                            info.InformationType = StatusInformationType.GeneralWarning;
                             info.ShortText = "HPM Testversion";
                             info.Text = SR.Message_HPMIsTestVersion;
                             info.ToolTipText = SR.Message_HPMIsTestVersion;

@@ -85,13 +85,13 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
 							this._SecurityBusinessObject = Dorrezo.Evlerio.Security.World.Instance.CreateOrganisation((Dorrezo.Evlerio.Security.OrganisationData)this._SecurityBusinessObjectData);
 							// The default administrator and the three standard groups are created
 							// only when the current user is the system server.
-							if (Dorrezo.Evlerio.Security.World.Instance.CurrentUser.Type == Dorrezo.Evlerio.Security.UserTypes.SystemServer)
+							if (Dorrezo.Evlerio.Security.World.Instance.CurrentUser.Type == Dorrezo.Evlerio.Security.UserTypes.DORREZOAdmin)
 							{
 								Dorrezo.Evlerio.Security.UserData adminUserData = Dorrezo.Evlerio.Security.UserData.Default;
 								adminUserData.Name = "Administrator";
 								adminUserData.Token = "ADMN";
 								adminUserData.Password = UserManagement.UserManagementHelper.GetEncryptedPassword(UserManagement.UserManagementHelper.OrganizationAdminInitialPassword);
-								adminUserData.Type = Dorrezo.Evlerio.Security.UserTypes.Organization;
+								adminUserData.Type = Dorrezo.Evlerio.Security.UserTypes.Administrator;
 								((Dorrezo.Evlerio.Security.Organisation)this._SecurityBusinessObject).CreateUser(adminUserData);
 
 								Dorrezo.Evlerio.Security.GroupData groupData = Dorrezo.Evlerio.Security.GroupData.Default;
@@ -101,9 +101,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
 								// Administrator gets full rights on all three areas, the doctor
 								// group on the first two, and practice staff full rights only on
 								// Praxis4More.
-								rights.Add("UserManagement", Dorrezo.Evlerio.Security.RightType.DispositionCanDoEverything);
-								rights.Add("Praxis4More", Dorrezo.Evlerio.Security.RightType.DispositionCanDoEverything);
-								rights.Add("Accounting.Kvdt.Admin", Dorrezo.Evlerio.Security.RightType.DispositionCanDoEverything);
+								rights.Add("UserManagement", Dorrezo.Evlerio.Security.RightType.Allow);
+								rights.Add("Praxis4More", Dorrezo.Evlerio.Security.RightType.Allow);
+								rights.Add("Accounting.Kvdt.Admin", Dorrezo.Evlerio.Security.RightType.Allow);
 
 								((Dorrezo.Evlerio.Security.Organisation)this._SecurityBusinessObject).CreateGroup(groupData).Rights = rights;
 
@@ -111,8 +111,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
 								groupData.Name = SR.UM_Group_Standard_Arzt;
 
 								rights.Clear();
-								rights.Add("UserManagement", Dorrezo.Evlerio.Security.RightType.DispositionCanDoEverything);
-								rights.Add("Praxis4More", Dorrezo.Evlerio.Security.RightType.DispositionCanDoEverything);
+								rights.Add("UserManagement", Dorrezo.Evlerio.Security.RightType.Allow);
+								rights.Add("Praxis4More", Dorrezo.Evlerio.Security.RightType.Allow);
 
 								((Dorrezo.Evlerio.Security.Organisation)this._SecurityBusinessObject).CreateGroup(groupData).Rights = rights;
 
@@ -122,8 +122,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
 								rights.Clear();
 								// Staff may read and write user management data but not change its
 								// configuration.
-								rights.Add("UserManagement", Dorrezo.Evlerio.Security.RightType.DispositionCanReadWriteDataNoConfiguration);
-								rights.Add("Praxis4More", Dorrezo.Evlerio.Security.RightType.DispositionCanDoEverything);
+								rights.Add("UserManagement", Dorrezo.Evlerio.Security.RightType.Deny);
+								rights.Add("Praxis4More", Dorrezo.Evlerio.Security.RightType.Allow);
 
 								((Dorrezo.Evlerio.Security.Organisation)this._SecurityBusinessObject).CreateGroup(groupData).Rights = rights;
 							}

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Common;
 using Dorrezo.Common.Services;
+using Dorrezo.Evlerio.Module.UserManagement.CacheControl;
 
 namespace Dorrezo.Evlerio.Module.UserManagement.Dialogs
 {

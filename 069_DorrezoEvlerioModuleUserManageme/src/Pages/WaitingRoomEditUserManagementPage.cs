@@ -85,7 +85,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Pages
             // Without a user, or with security type None, the page stays disabled and the tree is
             // never built. Everything after this point casts CurrentUser.Organisation to Party
             // without further checks.
-            if ((Dorrezo.Evlerio.Security.World.Instance.CurrentUser == null) || (Dorrezo.Evlerio.Security.World.Instance.CurrentUser.Type == SecurityContainerType.None))
+            if ((Dorrezo.Evlerio.Security.World.Instance.CurrentUser == null) || (Dorrezo.Evlerio.Security.World.Instance.CurrentUser.Type == UserTypes.UnDefined))
             {
                 this.Enabled = false;
                 return;

@@ -9,6 +9,7 @@ using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
+using ToolTip = System.Windows.Forms.ToolTip;
 
 namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
 {

@@ -20,6 +20,7 @@ using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Evlerio.Services.Prg.Common;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
+using ToolTip = System.Windows.Forms.ToolTip;
 
 #endregion
 

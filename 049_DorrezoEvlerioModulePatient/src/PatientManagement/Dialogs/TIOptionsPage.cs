@@ -278,7 +278,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
             // nothing is saved.
             if (((Infragistics.Win.UltraWinEditors.UltraCheckEditor)sender).CheckState == CheckState.Unchecked)
             {
-                Client.Dialogs.InputDialog inputDialog = new Client.Dialogs.InputDialog(Client.Dialogs.DialogInputType.PasswordInput, "Eingeschränkter Zugriff", "Berechtigungspasswort:");
+                Client.Dialogs.InputDialog inputDialog = new Client.Dialogs.InputDialog(Client.Dialogs.DialogInputType.password, "Eingeschränkter Zugriff", "Berechtigungspasswort:");
                 if (inputDialog.ShowDialog() == DialogResult.OK)
                 {
                     if (inputDialog.Value != "<PERMISSION_PASSWORD>")

@@ -73,7 +73,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Base
 			treeViewCSM.TreeViewNodeSorter = new NodeSorter();
 			Organisation[] selection = null;
 			TreeNodeCollection treeNodeCollection = null;
-			if (World.Instance.CurrentUser.Type != UserType.GlobalAdmin)
+			if (World.Instance.CurrentUser.Type != UserTypes.DORREZOAdmin)
 			{
 				new TreeNode(World.Instance.CurrentUser.Name);
 				selection = new[] { World.Instance.CurrentUser.Organisation };
@@ -123,7 +123,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Base
 		{
 			// If no cost center exists, then it will be created.
 			if (treeViewCSM.Nodes[SR.UM_CostCenter_Short].Nodes.Count == 0 &&
-				this.RightsForCurrentUser.CanAddData)
+				RightsForCurrentUser.CanAddData)
 			{
 				treeViewCSM.SelectedNode = treeViewCSM.Nodes[SR.UM_CostCenter_Short];
 				AddNewTreeSubItem();
@@ -191,7 +191,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Base
 			AppRuntime.GetApplicationCommand("UserManagement.RootData.New").Enabled = (
 					_NewButtonState ||
 					treeViewCSM.Nodes[0].Nodes.Count == 0) &&
-				this.RightsForCurrentUser.CanAddData
+				RightsForCurrentUser.CanAddData
 			    && OnlyOnePxsServer();
 		}
 

@@ -14,6 +14,7 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Module.UserManagement.Controls;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Common.Services;
+using Dorrezo.Evlerio.Module.UserManagement.CacheControl;
 
 namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
 {
@@ -648,7 +649,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
                         // that case it enables Deactivate and Add, and Reactivate is offered only
                         // for deactivated entries.
                         enableReactivate = !((Party)(Security.User)((TripleOfSBOD)treeNodeTag).SecurityBusinessObject).IsDeactivated;
-                        this.tsiDeActivate.Enabled = (enableReactivate && ((Security.User)((TripleOfSBOD)treeNodeTag).SecurityBusinessObject).Type != UserType.OrganisationAdministrator);
+                        this.tsiDeActivate.Enabled = (enableReactivate && ((Security.User)((TripleOfSBOD)treeNodeTag).SecurityBusinessObject).Type != UserTypes.Administrator);
                         this.tsiAdd.Enabled = (enableReactivate && treeViewUserMan.Nodes[SR.UM_CostCenter_Short].Nodes.Count > 0);
                         this.tsiReActivate.Enabled = !enableReactivate;
                     }
@@ -1589,7 +1590,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
                         SetTreeNodeFontStyle(newSubSubNode, System.Drawing.FontStyle.Bold);
                         newSubTreeNode.Nodes.Add(newSubSubNode);
                     }
-                    if (Security.World.Instance.CurrentUser.Type != UserType.AdminUser)
+                    if (Security.World.Instance.CurrentUser.Type != UserTypes.Administrator)
                     {
                         if (!currentNode.Nodes.ContainsKey(SR.UM_CostCenter_Short))
                         {

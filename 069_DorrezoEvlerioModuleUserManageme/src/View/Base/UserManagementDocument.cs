@@ -87,7 +87,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
                         // The default administrator account and standard groups are added only
                         // when the current user is a super administrator. Other users get a bare
                         // organisation.
-                        if (World.Instance.CurrentUser.Type == UserTypes.SuperAdministrator)
+                        if (World.Instance.CurrentUser.Type == UserTypes.DORREZOAdmin)
                         {
                             // bei einer neuen Organisation immer zusätzlich einen Administrator und die Administratoren-Gruppe anlegen
 
@@ -103,12 +103,12 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
                             GroupData group = GroupData.Default;
                             group.Name = "Administrator";
                             Dictionary<string, RightType> adminArztGroupRights = new Dictionary<string, RightType>();
-                            adminArztGroupRights.Add("UserManagement", RightType.Administrator);
-                            adminArztGroupRights.Add("Praxis4More", RightType.Administrator);
+                            adminArztGroupRights.Add("UserManagement", RightType.Allow);
+                            adminArztGroupRights.Add("Praxis4More", RightType.Allow);
 
                             // Only the Administrator group gets this accounting right. The two
                             // standard groups below do not.
-                            adminArztGroupRights.Add("Accounting.Kvdt.Admin", RightType.Administrator);
+                            adminArztGroupRights.Add("Accounting.Kvdt.Admin", RightType.Allow);
                             ((Organisation)_SecurityBusinessObject).CreateGroup(group).Rights = adminArztGroupRights;
 
                             group = GroupData.Default;
@@ -116,8 +116,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
                             // The same dictionary instance is reused for each group, so it is
                             // emptied before the next set of rights is added.
                             adminArztGroupRights.Clear();
-                            adminArztGroupRights.Add("UserManagement", RightType.Administrator);
-                            adminArztGroupRights.Add("Praxis4More", RightType.Administrator);
+                            adminArztGroupRights.Add("UserManagement", RightType.Allow);
+                            adminArztGroupRights.Add("Praxis4More", RightType.Allow);
                             ((Organisation)_SecurityBusinessObject).CreateGroup(group).Rights = adminArztGroupRights;
 
                             group = GroupData.Default;
@@ -125,8 +125,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
                             adminArztGroupRights.Clear();
                             // Practice staff get only read access to user management but full
                             // rights elsewhere.
-                            adminArztGroupRights.Add("UserManagement", RightType.Read);
-                            adminArztGroupRights.Add("Praxis4More", RightType.Administrator);
+                            adminArztGroupRights.Add("UserManagement", RightType.Deny);
+                            adminArztGroupRights.Add("Praxis4More", RightType.Allow);
                             ((Organisation)_SecurityBusinessObject).CreateGroup(group).Rights = adminArztGroupRights;
                         }
                     }

@@ -11,6 +11,7 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Win.Tools.MandatoryFieldExtender;
 using Dorrezo.Common;
 using Infragistics.Win.UltraWinTabControl;
+using Dorrezo.Evlerio.Module.UserManagement.CacheControl;
 
 namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
 {

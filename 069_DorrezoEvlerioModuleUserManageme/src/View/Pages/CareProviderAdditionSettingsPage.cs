@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
     [ToolboxItem(false)]
     public class CareProviderAdditionSettingsPage : ViewPageUMBase
     {
-        private CareProviderData _CareProviderData = null;
+        private CareProviderData _CareProviderData;
         private CareProvider _CareProvider = null;
         private GroupBox _GroupBoxPraxisStructs;
         private Label _LabelStructInfo;
@@ -72,14 +72,14 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                 {
                     selectedValue = _CareProviderData.PhysicianLetterTemplateFile;
                 }
-                hfpService.GetCareProviderHFTemplate(_cmbPhysicianLetterTemplateFile, Dorrezo.Evlerio.Beo.Text.TextType.D11, 0, _CareProvider.ID, selectedValue);
+                hfpService.GetCareProviderHFTemplate(_cmbPhysicianLetterTemplateFile, Dorrezo.Evlerio.Beo.Text.TextType.Arztbrief, 0, _CareProvider.ID, selectedValue);
 
                 selectedValue = string.Empty;
                 if (_CareProviderData.AttestationTemplateFile != null)
                 {
                     selectedValue = _CareProviderData.AttestationTemplateFile;
                 }
-                hfpService.GetCareProviderHFTemplate(_cmbAttestationTemplateFile, Dorrezo.Evlerio.Beo.Text.TextType.D12, 0, _CareProvider.ID, selectedValue);
+                hfpService.GetCareProviderHFTemplate(_cmbAttestationTemplateFile, Dorrezo.Evlerio.Beo.Text.TextType.Bescheinigung, 0, _CareProvider.ID, selectedValue);
 
             }
 

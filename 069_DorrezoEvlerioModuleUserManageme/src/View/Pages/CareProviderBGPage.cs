@@ -18,7 +18,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
     [ToolboxItem(false)]
     public class CareProviderBGPage : ViewPageUMBase
     {
-        private CareProviderData _CareProviderData = null;
+        private CareProviderData _CareProviderData;
         private CareProvider _CareProvider = null;
         private GroupBox grpBG;
         private Label lblIK;

@@ -180,7 +180,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
             this.dtpHAEVmitgliedSeit.FillUpCenturyNumber = 19;
             this.mandatoryFieldExtender.SetForceInput(this.dtpHAEVmitgliedSeit, true);
             this.mandatoryFieldExtender.SetIsMandatoryField(this.dtpHAEVmitgliedSeit, true);
-            this.dtpHAEVmitgliedSeit.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.Mask;
+            this.dtpHAEVmitgliedSeit.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.MaskEdit;
             this.dtpHAEVmitgliedSeit.Name = "dtpHAEVmitgliedSeit";
             this.dtpHAEVmitgliedSeit.PromptChar = ' ';
             this.dtpHAEVmitgliedSeit.SelectedDate = null;

@@ -18,6 +18,7 @@ using Infragistics.Win.UltraWinMaskedEdit;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Common;
 using Dorrezo.Common.Services;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 using Dorrezo.Evlerio.Services.Prg.Common;
 
 namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
@@ -944,7 +945,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
             // Die Variable cpCertInfo.SerialNo wird immer null, wenann die ID Karte vom Behandler nicht augelesen werden konnte.
             // deshalb wird diese bedingung gebraucht ...
             if ((certInfo.IsCareproviderCertificate && cpCertInfo.SerialNo != certInfo.SerialNo) ||
-                (certInfo.State == OBVINORCertificateState.Invalid))
+                (certInfo.State == OBVINORCertificateState.Locked))
             {
               if (certInfo.IsCareproviderCertificate == true)
               {

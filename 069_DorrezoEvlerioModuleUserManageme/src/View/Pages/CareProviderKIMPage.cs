@@ -325,24 +325,24 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         {
             StringBuilder details = new StringBuilder();
 
-            if (testResult.ConnectivityOnReceive != ConnectivityStatus.OK ||
-                testResult.ConnectivityOnSend != ConnectivityStatus.OK)
+            if (testResult.ConnectivityOnReceive != ConnectivityStatus.ServerReachable ||
+                testResult.ConnectivityOnSend != ConnectivityStatus.ServerReachable)
             {
-                if (testResult.ConnectivityOnReceive == ConnectivityStatus.InputDataMissing
-                    || testResult.ConnectivityOnSend == ConnectivityStatus.InputDataMissing)
+                if (testResult.ConnectivityOnReceive == ConnectivityStatus.MissingParameters
+                    || testResult.ConnectivityOnSend == ConnectivityStatus.MissingParameters)
                 {
                     details.AppendLine("Fehler beim Verbindungsaufbau: Unvollständige Angaben.");
                     details.AppendLine();
                 }
 
-                if (testResult.ConnectivityOnReceive == ConnectivityStatus.Undefined
-                    || testResult.ConnectivityOnSend == ConnectivityStatus.Undefined)
+                if (testResult.ConnectivityOnReceive == ConnectivityStatus.StatusUnknown
+                    || testResult.ConnectivityOnSend == ConnectivityStatus.StatusUnknown)
                 {
                     details.Append("Fehler beim Verbindungsaufbau: Unbekannter Verbindungsstatus.");
                     details.AppendLine();
                 }
 
-                if (testResult.ConnectivityOnReceive == ConnectivityStatus.ConnectionError)
+                if (testResult.ConnectivityOnReceive == ConnectivityStatus.ServerUnreachable)
                 {
                     details.AppendLine("Fehler beim Verbindungstest 'Abrufen'.");
                     details.AppendLine();
@@ -353,7 +353,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                     details.AppendLine();
                 }
 
-                if (testResult.ConnectivityOnSend == ConnectivityStatus.ConnectionError)
+                if (testResult.ConnectivityOnSend == ConnectivityStatus.ServerUnreachable)
                 {
                     details.AppendLine("Fehler beim Verbindungstest 'Senden'.");
                     details.AppendLine();

@@ -16,6 +16,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 	using System.Security;
 	using System.Runtime.InteropServices;
 	using Dorrezo.Evlerio.Client.UI;
+	using SR = Dorrezo.Evlerio.Module.UserManagement.SR;
+	using PinBox = SOLVORO.Evlerio.GUI.WPF.Dialogs.PinBox;
 
     /// <summary>
     /// KVConnect-Seite eines Behandlers
@@ -25,7 +27,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 	{
 		#region Fields
         private IKVConnectManagementService _kvConnectMgntService = Dorrezo.Common.Services.ServiceManager.GetService<IKVConnectManagementService>();
-        private CareProviderData _CareProviderData = null;
+        private CareProviderData _CareProviderData;
 		private CareProvider _CareProvider = null;
 		private KVConnectCredentials kvcCreds = null;
 		/// <summary>
@@ -723,7 +725,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 			// no password.
 			if (uchk_RefSystem.CheckState == CheckState.Unchecked)
 			{
-				using (InputDialog passInputDialog = new InputDialog(DialogInputType.PasswordInput, "Eingeschränkter Zugriff", "Berechtigungspasswort:"))
+				using (InputDialog passInputDialog = new InputDialog(DialogInputType.password, "Eingeschränkter Zugriff", "Berechtigungspasswort:"))
 				{
 					string value = "";
 					if (passInputDialog.ShowDialog() == DialogResult.OK)
@@ -897,7 +899,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 					this.lblCsrStatus.Text = "CSR: " + GetCSRTextForStatus(((int)kvCont.CsrState).ToString());
 					this.lblCsrId.Tag = kvCont.CertificateId;
 					// The CSR refresh link stays enabled only while the CSR is not yet accepted.
-					this.lblCsrId.Enabled = (kvCont.CsrState != KVConnectCsrState.SuccessfullyAccepted) ? true : false;
+					this.lblCsrId.Enabled = (kvCont.CsrState != CSRStatus.CSR_Successfully_Accepted) ? true : false;
 				}
 				this.btnRevokeCertificate.Enabled = (cert != null) ? true : false;
 				this.btnExportCertificateToClientFS.Enabled = (cert != null) ? true : false;
@@ -975,7 +977,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 						sb.Append(certContainer.CertificateId.ToString());
 						sb.Append(" (noch kein Zertifikat vorhanden, bitte überprüfen Sie den Status des CSR!)");
 						node.Text = sb.ToString();
-						CheckCsrState(certContainer.CertificateId, mayAskForPin);
+						CheckCsrState(certContainer.CertificateId.Value, mayAskForPin);
 					}
 				}
 			}

@@ -11,6 +11,7 @@ using Dorrezo.Evlerio.Security;
 using Dorrezo.Common;
 using Dorrezo.Common.Util;
 using Dorrezo.Common.Services;
+using Dorrezo.Evlerio.Module.UserManagement.CacheControl;
 
 
 namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
@@ -690,11 +691,11 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                 string lanr = _LanrTextBox.Text + _LanrCodeTextBox.Text;
                 string validLanrResultMessage;
                 LANRValidationStatus validLanrResult = LANRValidator.ValidateLANR(lanr, out validLanrResultMessage);
-                if (validLanrResult != LANRValidationStatus.LanrIsValid)
+                if (validLanrResult != LANRValidationStatus.LANRValid)
                 {
                     // The status is a flag set. A bad code part moves focus to the code box; any
                     // other failure moves it to the LANR box.
-                    if (validLanrResult.HasFlag(LANRValidationStatus.LanrHasInvalidArztCode))
+                    if (validLanrResult.HasFlag(LANRValidationStatus.LANRValidationInvalidFGCode))
                     {
                         _LanrCodeTextBox.Focus();
                     }

@@ -276,7 +276,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages {
 			// Dunning states are saved only when the bank account save reports success. A missing
 			// private bank account only triggers a warning and does not stop the save.
 			if (bankAccountControl1.Save()) {
-				if (costCenter.GetBankAccount(AccountingMode.Private) == null) {
+				if (costCenter.GetBankAccount(AccountingMode.Privat) == null) {
 					MessageDialog.ShowWarning(SR.CostCenterPrivatePage_EnterBankAccount);
 				}
 

@@ -13,6 +13,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 	using Dorrezo.Evlerio.Module.UserManagement.Controls;
 	using Infragistics.Win.UltraWinMaskedEdit;
 	using Dorrezo.Evlerio.Module.UserManagement.View.Base;
+	using SR = Dorrezo.Evlerio.Module.UserManagement.SR;
 
 	[ToolboxItem(false)]
 	public class CostCenterAnnexEditPage : ViewPageUMBase

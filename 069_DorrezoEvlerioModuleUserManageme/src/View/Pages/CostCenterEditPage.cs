@@ -844,11 +844,11 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                 foreach (AbrechnungsInfo entry in CpAcc.AbrechnungsInfos)
                 {
                     //Abrechnungsarten zu löschen, die keinen Arztzugriff mehr haben, wenn die Option im Register Kostenstelle gezogen wurde
-                    if ( entry.AbrechnungsArt == AccountingMode.Public && _AccState.StateGesetzlich == AbrechnungsArtStatus.Deleted )
+                    if ( entry.AbrechnungsArt == AccountingMode.Gesetzlich && _AccState.StateGesetzlich == AbrechnungsArtStatus.Deleted )
                     {
                         lstList.Add(entry);
                     }
-                    else if ( entry.AbrechnungsArt == AccountingMode.Private && _AccState.StatePrivate == AbrechnungsArtStatus.Deleted )
+                    else if ( entry.AbrechnungsArt == AccountingMode.Privat && _AccState.StatePrivate == AbrechnungsArtStatus.Deleted )
                     {
                         lstList.Add( entry );
                     }
@@ -861,7 +861,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                         lstList.Add(entry);
                     }
                     //BG
-                    if ( entry.AbrechnungsArt == AccountingMode.ARV && _AccState.StateBG == AbrechnungsArtStatus.Deleted )
+                    if ( entry.AbrechnungsArt == AccountingMode.BG && _AccState.StateBG == AbrechnungsArtStatus.Deleted )
                     {
                         lstList.Add( entry );
                     }
@@ -879,7 +879,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                     AbrechnungsInfoData aid = new AbrechnungsInfoData();
                     aid.CostCenterID = _CostCenter.ID;
                     aid.CareProviderID = CPId;
-                    aid.AbrechnungsArt = AccountingMode.Public;
+                    aid.AbrechnungsArt = AccountingMode.Gesetzlich;
                     _CostCenter.CreateAbrechnungsInfo( aid );
                 }
 
@@ -888,7 +888,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                     AbrechnungsInfoData aid = new AbrechnungsInfoData();
                     aid.CostCenterID = _CostCenter.ID;
                     aid.CareProviderID = CPId;
-                    aid.AbrechnungsArt = AccountingMode.Private;
+                    aid.AbrechnungsArt = AccountingMode.Privat;
                     _CostCenter.CreateAbrechnungsInfo( aid );
                 }
 
@@ -915,7 +915,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                     AbrechnungsInfoData aid = new AbrechnungsInfoData();
                     aid.CostCenterID = _CostCenter.ID;
                     aid.CareProviderID = CPId;
-                    aid.AbrechnungsArt = AccountingMode.ARV;
+                    aid.AbrechnungsArt = AccountingMode.BG;
                     _CostCenter.CreateAbrechnungsInfo( aid );
                 }
             }

@@ -17,6 +17,8 @@ using SOLVORO.Evlerio.Services.Communication.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;
 using Dorrezo.Evlerio.Client.Services;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
+using IPatientManagementService = Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService;
 
 namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 {
@@ -322,15 +324,15 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         {
             StringBuilder sbResult = new StringBuilder();
 
-            if (testResult.ConnectivityOnReceive != ConnectivityStatus.VERBUNDEN || testResult.ConnectivityOnSend != ConnectivityStatus.VERBUNDEN)
+            if (testResult.ConnectivityOnReceive != ConnectivityStatus.ServerReachable || testResult.ConnectivityOnSend != ConnectivityStatus.ServerReachable)
             {
-                if (testResult.ConnectivityOnReceive == ConnectivityStatus.UNVOLLSTAENDIG || testResult.ConnectivityOnSend == ConnectivityStatus.UNVOLLSTAENDIG)
+                if (testResult.ConnectivityOnReceive == ConnectivityStatus.MissingParameters || testResult.ConnectivityOnSend == ConnectivityStatus.MissingParameters)
                 {
                     sbResult.AppendLine("Fehler beim Verbindungsaufbau: Unvollständige Angaben.");
                     sbResult.AppendLine();
                 }
 
-                if (testResult.ConnectivityOnReceive == ConnectivityStatus.UNBEKANNT || testResult.ConnectivityOnSend == ConnectivityStatus.UNBEKANNT)
+                if (testResult.ConnectivityOnReceive == ConnectivityStatus.StatusUnknown || testResult.ConnectivityOnSend == ConnectivityStatus.StatusUnknown)
                 {
                     sbResult.Append("Fehler beim Verbindungsaufbau: Unbekannter Verbindungsstatus.");
                     sbResult.AppendLine();
@@ -338,7 +340,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 
                 #region Details Verbindungstest Abrufen
 
-                if (testResult.ConnectivityOnReceive == ConnectivityStatus.GETRENNT)
+                if (testResult.ConnectivityOnReceive == ConnectivityStatus.ServerUnreachable)
                 {
                     sbResult.AppendLine("Fehler beim Verbindungstest 'Abrufen'.");
                     sbResult.AppendLine();
@@ -353,7 +355,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 
                 #region Details Verbindungstest Senden
 
-                if (testResult.ConnectivityOnSend == ConnectivityStatus.GETRENNT)
+                if (testResult.ConnectivityOnSend == ConnectivityStatus.ServerUnreachable)
                 {
                     sbResult.AppendLine("Fehler beim Verbindungstest 'Senden'.");
                     sbResult.AppendLine();

@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
     public class CostCenterReceiptOptionPage : ViewPageUMBase
     {
         private CostCenter _CostCenter = null;
-        private CostCenterData _CostCenterData = null;
+        private CostCenterData _CostCenterData;
 
         internal System.EventHandler HasChanged;
 

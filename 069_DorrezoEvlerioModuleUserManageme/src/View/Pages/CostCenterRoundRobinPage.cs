@@ -10,6 +10,7 @@ using Dorrezo.Evlerio.Module.General;
 
 namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 {
+    using ModulPreferences = Dorrezo.Evlerio.Module.RoundRobin.Model.ModulPreferences;
     /// <summary>
     /// Records a cost center's quality-control round participation, its specimen types and unit
     /// setting, and saves the certificate list.
@@ -145,9 +146,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                 ModulPreferences mp = new ModulPreferences(_CostCenter.ID);
                 if (mp.DoRVParticipation)
                 {
-                    cbMat1.Checked = mp.GetMaterial(ModulPreferences.MaterialType.SE);
-                    cbMat2.Checked = mp.GetMaterial(ModulPreferences.MaterialType.U);
-                    cbMat3.Checked = mp.GetMaterial(ModulPreferences.MaterialType.L);
+                    cbMat1.Checked = mp.GetMaterial(ModulPreferences.MaterialType.mtSePlVb);
+                    cbMat2.Checked = mp.GetMaterial(ModulPreferences.MaterialType.mtUrin);
+                    cbMat3.Checked = mp.GetMaterial(ModulPreferences.MaterialType.mtLiquor);
                     // Inside this branch participation is already true, so this always selects
                     // index 1.
                     cmbParticipation.SelectedIndex = (mp.DoRVParticipation) ? 1 : 0;
@@ -227,9 +228,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                 if (mp.DoRVParticipation)
                 {
                     mp.DoRVUnitUse = (ModulPreferences.UnitUseSD)cmbUnitUse.SelectedIndex;
-                    mp.SetMaterial(ModulPreferences.MaterialType.SE, cbMat1.Checked);
-                    mp.SetMaterial(ModulPreferences.MaterialType.U, cbMat2.Checked);
-                    mp.SetMaterial(ModulPreferences.MaterialType.L, cbMat3.Checked);                    
+                    mp.SetMaterial(ModulPreferences.MaterialType.mtSePlVb, cbMat1.Checked);
+                    mp.SetMaterial(ModulPreferences.MaterialType.mtUrin, cbMat2.Checked);
+                    mp.SetMaterial(ModulPreferences.MaterialType.mtLiquor, cbMat3.Checked);                    
                 }
                 else
                 {

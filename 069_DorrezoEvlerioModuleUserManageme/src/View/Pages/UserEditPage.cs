@@ -95,7 +95,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         {
             List<AccountingMode> c = new List<AccountingMode>();
             if (_CostCenterList.HasOnecheckedGesetzlich())
-                c.Add(AccountingMode.GKV);
+                c.Add(AccountingMode.Gesetzlich);
 
             ((UserEditPage2)Pages[PageKeys.UserEditPage2]).SetGruopBoxEnabled(c);
         }
@@ -177,15 +177,15 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
             // or while the name is still empty (a new user). Editing oneself or signed in as the
             // dummy user: they need CanChangeSelfLoginName or the dummy type, and "Administrator"
             // is never editable.
-            if ((World.Instance.CurrentUser.Type != UserType.Dummy) && (_NameTextBox.Text != World.Instance.CurrentUser.Name))
+            if ((World.Instance.CurrentUser.Type != UserTypes.Dummy) && (_NameTextBox.Text != World.Instance.CurrentUser.Name))
             {
                 _NameTextBox.Enabled = ((RightsForCurrentUser.CanChangeOtherLoginName) || (_NameTextBox.Text == ""));
                 _UserTokenUltraEdit.Enabled = ((RightsForCurrentUser.CanChangeOtherLoginName) || (_NameTextBox.Text == ""));
             }
             else
             {
-                _NameTextBox.Enabled = ((RightsForCurrentUser.CanChangeSelfLoginName) || (World.Instance.CurrentUser.Type == UserType.Dummy)) && (_NameTextBox.Text != "Administrator");
-                _UserTokenUltraEdit.Enabled = ((RightsForCurrentUser.CanChangeSelfLoginName) || (World.Instance.CurrentUser.Type == UserType.Dummy)) && (_NameTextBox.Text != "Administrator"); ;
+                _NameTextBox.Enabled = ((RightsForCurrentUser.CanChangeSelfLoginName) || (World.Instance.CurrentUser.Type == UserTypes.Dummy)) && (_NameTextBox.Text != "Administrator");
+                _UserTokenUltraEdit.Enabled = ((RightsForCurrentUser.CanChangeSelfLoginName) || (World.Instance.CurrentUser.Type == UserTypes.Dummy)) && (_NameTextBox.Text != "Administrator"); ;
             }
             // Exceptions from validation are discarded here. Only the save path in ApplyChanges
             // reports them to the user.
@@ -237,16 +237,16 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         private void EnabledCostCenterListAndPage2()
         {
             // && binds tighter than ||. The list shows for a new user or any non-administrator.
-            _CostCenterList.Visible = _User != null && _User.Type != UserType.Administrator || _User == null;
+            _CostCenterList.Visible = _User != null && _User.Type != UserTypes.Administrator || _User == null;
 
             // Page 2 is enabled for a new user, an active non-administrator, or the signed-in user
             // themself.
-            Pages[1].Parent.Enabled = _User != null && !_User.IsDeactivated && _User.Type != UserType.Administrator || _User == null || _User == World.Instance.CurrentUser;
+            Pages[1].Parent.Enabled = _User != null && !_User.IsDeactivated && _User.Type != UserTypes.Administrator || _User == null || _User == World.Instance.CurrentUser;
 
             if (Pages[1].Parent.Parent == null)
                 return;
             var tabContol = Pages[1].Parent.Parent as UltraTabPageControl;
-            tabContol.Tab.Visible = _User != null && !_User.IsDeactivated && _User.Type != UserType.Administrator || _User == null;
+            tabContol.Tab.Visible = _User != null && !_User.IsDeactivated && _User.Type != UserTypes.Administrator || _User == null;
             if (Parent.Parent != null && Parent.Parent.Enabled && _User != null && _User.IsDeactivated)
             {
                 Parent.Enabled = _User != null && !_User.IsDeactivated || _User == null;
@@ -441,7 +441,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         /// </summary>
         private void ReLoginUser(User user, String clearPassword)
         {
-            if (World.Instance.CurrentUser.Type != UserType.Dummy && World.Instance.CurrentUser.Name.Equals(user.Data.Name))
+            if (World.Instance.CurrentUser.Type != UserTypes.Dummy && World.Instance.CurrentUser.Name.Equals(user.Data.Name))
                 AppRuntime.SetContextData(string.Format(@"{0}\{1}", user.Organisation.Token, user.Name), clearPassword, user.ID);
         }
 
@@ -461,7 +461,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
         private void ChangePassword(Boolean changeOnlyPasswort)
         {
             // Only a warning is shown; the administrator's password can still be changed.
-            if (_User.Type == UserType.Administrator)
+            if (_User.Type == UserTypes.Administrator)
             {
                 MessageDialog.Show(this, SR.UM_Password_WarningAdminPassChanged);
             }

@@ -24,6 +24,15 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
         [XmlIgnore]
         public SecureString Password { get; set; }
         public bool AccountWasActivated { get; set; }
+
+        /// <summary>
+        /// Whether both the user name and the password are given.
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public bool AreCredentialsFilled
+        {
+            get { return !string.IsNullOrEmpty(UserName) && Password != null && Password.Length > 0; }
+        }
         public ConnectivityStatus ConnectivityOnSend { get; set; }
         public ConnectivityStatus ConnectivityOnReceive { get; set; }
         public string ResultDetails { get; set; }

@@ -1,0 +1,92 @@
+using System;
+using System.ComponentModel;
+using Dorrezo.Evlerio.Beo.Diagnoses;
+using Dorrezo.Evlerio.Beo.Ops;
+using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;
+using Dorrezo.Evlerio.Win;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinTree;
+
+namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
+{
+    /// <summary>
+    /// Results of the catalogue search: the ICD codes found for a text (ProcessSearch), or the
+    /// codes under the node chosen in the catalogue tree (ProcessCatalogSerach). Each result node
+    /// carries its Diagnosis or Ops in Tag; the OPS and the patient-assigning controls derive from
+    /// this one and handle the context menu clicks through UltraToolbarsManager_ToolClick.
+    /// </summary>
+    [ToolboxItem(false)]
+    public class DiagnosesSearchResultsControlCatalog : SearchResultsControl
+    {
+        public DiagnosesSearchResultsControlCatalog()
+        {
+            ultraToolbarsManager.ToolClick += (sender, e) => UltraToolbarsManager_ToolClick(sender, e);
+        }
+
+        /// <summary>Shows the ICD codes whose key or text matches the search text.</summary>
+        internal void ProcessSearch(string searchText)
+        {
+            Diagnosis[] found;
+            using (IDiagnosesService service = Dorrezo.Common.Services.ServiceManager.GetService<IDiagnosesService>())
+            {
+                found = service.SearchIcdDiagnosis(searchText);
+            }
+
+            ultraTreeResults.BeginUpdate();
+            try
+            {
+                ultraTreeResults.Nodes.Clear();
+                if (found != null)
+                {
+                    foreach (Diagnosis diagnosis in found)
+                    {
+                        ultraTreeResults.Nodes.Add(string.Format("{0}  - {1}", diagnosis.FK6001, diagnosis.FK6100)).Tag = diagnosis;
+                    }
+                }
+            }
+            finally
+            {
+                ultraTreeResults.EndUpdate();
+            }
+        }
+
+        /// <summary>
+        /// Shows the codes (diagnoses or OPS) of the chosen catalogue node: the node itself when it
+        /// is one, else every code below it. No node shows nothing.
+        /// </summary>
+        internal void ProcessCatalogSerach(UltraTreeNode catalogNode)
+        {
+            ultraTreeResults.BeginUpdate();
+            try
+            {
+                ultraTreeResults.Nodes.Clear();
+                if (catalogNode != null)
+                {
+                    AddCodes(catalogNode);
+                }
+            }
+            finally
+            {
+                ultraTreeResults.EndUpdate();
+            }
+        }
+
+        private void AddCodes(UltraTreeNode node)
+        {
+            if (node.Tag is Diagnosis || node.Tag is Dorrezo.Evlerio.Beo.Ops.Ops)
+            {
+                ultraTreeResults.Nodes.Add(node.Text).Tag = node.Tag;
+                return;
+            }
+            foreach (UltraTreeNode child in node.Nodes)
+            {
+                AddCodes(child);
+            }
+        }
+
+        /// <summary>A click in the results' context menu; the derived controls act on it.</summary>
+        protected virtual void UltraToolbarsManager_ToolClick(object sender, ToolClickEventArgs e)
+        {
+        }
+    }
+}
