@@ -241,10 +241,10 @@ namespace Dorrezo.Evlerio.Module.Accounting
 			// Caption rule for the private group. If the cost centre has both GKV and BG it gets
 			// the combined private/BG caption. If it has BG without GKV it gets the BG caption. In
 			// every other case, including no cost centre, it gets the plain private caption.
-			if (infos != null && infos.Exists(p => p.AbrechnungsArt == AccountingMode.GKV)
+			if (infos != null && infos.Exists(p => p.AbrechnungsArt == AccountingMode.Gesetzlich)
 				&& infos.Exists(p => p.AbrechnungsArt == AccountingMode.BG))
 				captionGroup = SR.RibbonBillingPrivateBG;
-			else if (infos != null && !infos.Exists(p => p.AbrechnungsArt == AccountingMode.GKV)
+			else if (infos != null && !infos.Exists(p => p.AbrechnungsArt == AccountingMode.Gesetzlich)
 				&& infos.Exists(p => p.AbrechnungsArt == AccountingMode.BG))
 				captionGroup = SR.RibbonBillingBG;
 			billingPrivatGroup.Text = captionGroup;
@@ -254,10 +254,10 @@ namespace Dorrezo.Evlerio.Module.Accounting
 			// always agree.
 			UIButton billingPrivatButton = _UserInterfaceService.GetButton("ribbon.billing.privatabrechnung", "ribbon.billing.privat", true);
 			string captionButton = SR.RibbonBillingPrivatabrechnung;
-			if (infos != null && infos.Exists(p => p.AbrechnungsArt == AccountingMode.GKV)
+			if (infos != null && infos.Exists(p => p.AbrechnungsArt == AccountingMode.Gesetzlich)
 				&& infos.Exists(p => p.AbrechnungsArt == AccountingMode.BG))
 				captionButton = SR.RibbonBillingPrivatBGAbrechnung;
-			else if (infos != null && !infos.Exists(p => p.AbrechnungsArt == AccountingMode.GKV)
+			else if (infos != null && !infos.Exists(p => p.AbrechnungsArt == AccountingMode.Gesetzlich)
 				&& infos.Exists(p => p.AbrechnungsArt == AccountingMode.BG))
 				captionButton = SR.RibbonBillingBGAbrechnung;
 

@@ -514,7 +514,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
           }
           // An IGeL type forces proof of insurance on and hides the checkbox. The setter call
           // below can show it again when the card is editable.
-          if (this.Schein.ScheinType == ScheinType.IGeL)
+          if (this.Schein.ScheinType == ScheinType.IGel)
           {
             this.checkBoxProofOfInsurance.Checked = true;
             this.checkBoxProofOfInsurance.Visible = false;
@@ -541,7 +541,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
     private void CheckBoxProofOfInsurance_CheckedChanged(object sender, EventArgs e)
     {
-      if (this.Kvk != null && this.Schein.ScheinType != ScheinType.IGeL)
+      if (this.Kvk != null && this.Schein.ScheinType != ScheinType.IGel)
       {
         if (this.checkBoxProofOfInsurance.Checked)
         {

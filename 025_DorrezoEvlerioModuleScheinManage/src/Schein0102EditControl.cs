@@ -331,7 +331,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         neueDia.FK6003 = DiagnosticSureness.Abklaerung;
                         break;
                     case "g":
-                        neueDia.FK6003 = DiagnosticSureness.Gesichert;
+                        neueDia.FK6003 = DiagnosticSureness.Assured;
                         break;
                     case "v":
                         neueDia.FK6003 = DiagnosticSureness.Verdacht;
@@ -608,7 +608,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             sb.Append(diag.FK6001);
             switch (diag.FK6003)
             {
-                case DiagnosticSureness.Gesichert:
+                case DiagnosticSureness.Assured:
                     sb.Append("G");
                     break;
                 case DiagnosticSureness.ZustandNach:

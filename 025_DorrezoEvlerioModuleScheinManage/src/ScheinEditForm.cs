@@ -459,7 +459,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 retVal._ScheinPrivatEditControl.Dock = DockStyle.Fill;
                 retVal.ContentPanel.Controls.Add(retVal._ScheinPrivatEditControl);
             }
-            else if (scheinType == ScheinType.IGeL)
+            else if (scheinType == ScheinType.IGel)
             {
                 retVal = new ScheinEditForm();
                 retVal._IGeLScheinEditControl = new IGeLScheinEditControl();

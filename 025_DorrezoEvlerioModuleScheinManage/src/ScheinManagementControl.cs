@@ -31,6 +31,7 @@ using Infragistics.Win.UltraWinToolbars;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement
 {
+    using Diagnosis = Dorrezo.Evlerio.Beo.Diagnoses.Diagnosis;
     [System.ComponentModel.ToolboxItem(false)]
     public partial class ScheinManagementControl : System.Windows.Forms.UserControl
     {
@@ -400,9 +401,9 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 case ScheinType.AmbulanteBehandlung:
                 case ScheinType.BelegaerztlicheBehandlung:
                 case ScheinType.Ueberweisung:
-                case ScheinType.NotfallSchein:
+                case ScheinType.Notfall:
                 case ScheinType.Ballungsraumgebuehren:
-                    gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.GKV;
+                    gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.Gesetzlich;
                     break;
                 case ScheinType.HausarztPlusSchein:
                     gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.HEVG;
@@ -411,7 +412,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 case ScheinType.PrivatSchein:
                     gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.Privat;
                     break;
-                case ScheinType.IGELSchein:
+                case ScheinType.IGel:
                     gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.IGEL;
                     break;
                 case ScheinType.BG:
@@ -466,7 +467,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             {
                 switch (gebOrdng)
                 {
-                    case AccountingMode.GKV:
+                    case AccountingMode.Gesetzlich:
                         rbGKV.Enabled = true;
                         iEnabled += 1;
                         break;
@@ -538,7 +539,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                     // Check if the patient has a HEVG participation then set standard filter to HEVG
                     rbWELDELOR.Checked = true;
                 }
-                else if (aGebOrdngs.Contains(AccountingMode.GKV) && type.Equals(InsuranceTypes.GesetzlicheKrankenkasse))
+                else if (aGebOrdngs.Contains(AccountingMode.Gesetzlich) && type.Equals(InsuranceTypes.GesetzlicheKrankenkasse))
                 {
                     rbGKV.Checked = true;
                 }
@@ -1072,7 +1073,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         labelVarContent2.Text = String.Format(SR.ScheinDetailsVarContent0103_4218, oBelegaerzt.FK4218);
                     }
                     break;
-                case ScheinType.NotfallSchein:
+                case ScheinType.Notfall:
                     var oNotfallSchein = oScheinData.Schein as NotfallSchein;
                     if (oNotfallSchein != null)
                     {
@@ -1603,11 +1604,11 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         agree = true;
                     }
                     break;
-                case Dorrezo.Evlerio.Security.AccountingMode.GKV:
+                case Dorrezo.Evlerio.Security.AccountingMode.Gesetzlich:
                     if (schein.ScheinType == ScheinType.AmbulanteBehandlung ||
                         schein.ScheinType == ScheinType.BelegaerztlicheBehandlung ||
                         schein.ScheinType == ScheinType.Ueberweisung ||
-                        schein.ScheinType == ScheinType.NotfallSchein ||
+                        schein.ScheinType == ScheinType.Notfall ||
                         schein.ScheinType == ScheinType.Ballungsraumgebuehren)
                     {
                         agree = true;
@@ -1847,7 +1848,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
             switch (gebOrdngType)
             {
-                case AccountingMode.GKV:
+                case AccountingMode.Gesetzlich:
                 case AccountingMode.HEVG:
                     ultraToolbarsManager1.Tools["buttonToolDeactivateSchein"].SharedProps.Visible = true;
                     break;
@@ -1876,11 +1877,11 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             }
 
             //Aktivieren
-            ultraToolbarsManager1.Tools["buttonToolReactivateSchein"].SharedProps.Visible = (gebOrdngType != AccountingMode.GKV || (selectedSchein != null && selectedSchein.Schein != null && selectedSchein.Schein.ScheinType == ScheinType.Ballungsraumgebuehren));
+            ultraToolbarsManager1.Tools["buttonToolReactivateSchein"].SharedProps.Visible = (gebOrdngType != AccountingMode.Gesetzlich || (selectedSchein != null && selectedSchein.Schein != null && selectedSchein.Schein.ScheinType == ScheinType.Ballungsraumgebuehren));
             ultraToolbarsManager1.Tools["buttonToolReactivateSchein"].SharedProps.Enabled = (selectedSchein != null && selectedSchein.Schein != null && selectedSchein.Schein.Recoverable && (selectedSchein.Schein.Deleted || selectedSchein.Schein.Accounted || selectedSchein.Schein.Postpone));
 
             //Abrechnung zurücknehmen
-            ultraToolbarsManager1.Tools["buttonToolReaccountSchein"].SharedProps.Visible = World.Instance.CurrentUser.Rights.ReaccountSchein && gebOrdngType == AccountingMode.GKV && selectedSchein != null && selectedSchein.Schein != null;
+            ultraToolbarsManager1.Tools["buttonToolReaccountSchein"].SharedProps.Visible = World.Instance.CurrentUser.Rights.ReaccountSchein && gebOrdngType == AccountingMode.Gesetzlich && selectedSchein != null && selectedSchein.Schein != null;
             ultraToolbarsManager1.Tools["buttonToolReaccountSchein"].SharedProps.Enabled = selectedSchein != null && selectedSchein.Schein != null && (!selectedSchein.Schein.Deleted && selectedSchein.Schein.Accounted);
 
             //Beenden (nur Scheine in Beendigung und Wechel anzeigen, Funktion die über beenden bzw. wechsel des IV Vertrages aufgerufen wird.
@@ -1902,7 +1903,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 }
             }
 
-            if (popMgr != null && gebOrdngType == AccountingMode.GKV)
+            if (popMgr != null && gebOrdngType == AccountingMode.Gesetzlich)
             {
                 //Enable the contentMoveTo if the current costcenter is a GKV
                 popMgr.SharedProps.Visible = true;
@@ -2873,7 +2874,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 //Select the toggle state
                 if (rbGKV.Checked)
                 {
-                    gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.GKV;
+                    gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.Gesetzlich;
                     break;
                 }
                 if (rbBG.Checked)
@@ -2908,7 +2909,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                     case Dorrezo.Evlerio.Security.AccountingMode.BG:
                         rbBG.Focus();
                         break;
-                    case Dorrezo.Evlerio.Security.AccountingMode.GKV:
+                    case Dorrezo.Evlerio.Security.AccountingMode.Gesetzlich:
                         rbGKV.Focus();
                         break;
                     case Dorrezo.Evlerio.Security.AccountingMode.HEVG:
@@ -2950,7 +2951,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 //Auswahlbasierende Ansicht auf Liste umstellen
                 switch (oAccMode)
                 {
-                    case Dorrezo.Evlerio.Security.AccountingMode.GKV:
+                    case Dorrezo.Evlerio.Security.AccountingMode.Gesetzlich:
                         rb_AccountedScheine.Text = SR.ScheinManagement_AccountedScheine;
                         rb_DeactivatedScheine.Visible = true;
                         ultraToolbarsManager1.Tools["buttonToolDeactivateSchein"].SharedProps.Caption = SR.ScheinManagement_DeactivateSchein;
@@ -2998,7 +2999,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             {
                 switch (mode)
                 {
-                    case AccountingMode.GKV:
+                    case AccountingMode.Gesetzlich:
                     case AccountingMode.HEVG:
 
                         // Columns 0, 1, 2, 4, 7 and 8 keep their widths and the rest, minus
@@ -3041,7 +3042,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             AccountingMode gebOrdng = this.GetCurrentlySelectedAccMode(false);
 
             switch (gebOrdng) {
-                case AccountingMode.GKV:
+                case AccountingMode.Gesetzlich:
                 case AccountingMode.HEVG:
                     // For GKV and HEVG a privately insured patient with a KVK only gets a notice;
                     // creating continues.
@@ -3053,7 +3054,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
                     // Only GKV runs the FA participation check, and a negative result stops
                     // creation.
-                    if (gebOrdng == AccountingMode.GKV && !this.SmService.CheckBeforeScheinForFATeilnahmeStatus())
+                    if (gebOrdng == AccountingMode.Gesetzlich && !this.SmService.CheckBeforeScheinForFATeilnahmeStatus())
                         return;
 
 
@@ -3089,7 +3090,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                     {
                         // Only vouchers valid today of the type that would be created count as
                         // open duplicates. The user may still go on, and the default answer is No.
-                        if (lstScheine.Exists(p => p.ValidFrom <= DateTime.Today && p.ValidUntil >= DateTime.Today && p.ScheinType == (gebOrdng == AccountingMode.Privat ? ScheinType.PrivateSpecial : ScheinType.IGELSchein)))
+                        if (lstScheine.Exists(p => p.ValidFrom <= DateTime.Today && p.ValidUntil >= DateTime.Today && p.ScheinType == (gebOrdng == AccountingMode.Privat ? ScheinType.PrivateSpecial : ScheinType.IGel)))
                         {
                             i_AbloesenPSch = MessageDialog.YesNo(this, "Es gibt noch einen offenen " + okvName + "chein für diesen Patienten." + Environment.NewLine + "Wollen Sie trotzdem einen neuen Schein anlegen?", MessageBoxDefaultButton.Button2);
                         }
@@ -3098,7 +3099,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                     if (i_AbloesenPSch == DialogResult.Yes)
                     {
                         // Neuschein erzeugen
-                        Schein s1 = SmService.CreateNewSchein(gebOrdng == AccountingMode.Privat ? ScheinType.PrivateSpecial : ScheinType.IGELSchein);
+                        Schein s1 = SmService.CreateNewSchein(gebOrdng == AccountingMode.Privat ? ScheinType.PrivateSpecial : ScheinType.IGel);
                         s1.SurgeryId = this.UmService.GetSelectedCostCenter().ID;
                         s1.FK4101 = this.SmService.GetCurrentQuarter();
 

@@ -945,7 +945,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                     return SR.Notfall_Short;
                 case ScheinType.PrivatSchein:
                     return SR.PrivatSchein_Short;
-                case ScheinType.IGELSchein:
+                case ScheinType.IGel:
                     return SR.IGeLSchein_Short;
                 case ScheinType.Kostenerstattung:
                     return SR.Kostenerstattung_Short;

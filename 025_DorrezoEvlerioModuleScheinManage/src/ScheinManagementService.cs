@@ -17,6 +17,7 @@ using CommonServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.ScheinManagement
 {
+    using Ueberweisung = Dorrezo.Evlerio.Beo.ScheinManagement.Ueberweisung;
     using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 
     public partial class ScheinManagementService : Dorrezo.Evlerio.Client.Services.IScheinManagementService
@@ -302,7 +303,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                             ((PrivatSchein)schein).PrivatScheinId = scheinDetailId;
                             break;
                         }
-                    case ScheinType.IGeL:
+                    case ScheinType.IGel:
                         {
                             ((IGELSchein)schein).IGELScheinId = scheinDetailId;
                             break;
@@ -735,9 +736,9 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                     schein = new PrivatSchein();
                     schein.ScheinType = Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType.Privat;
                     break;
-                case Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType.IGeL:
+                case Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType.IGel:
                     schein = new IGELSchein();
-                    schein.ScheinType = Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType.IGeL;
+                    schein.ScheinType = Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType.IGel;
                     break;
                 case Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType.PrivatNachBema:
                     schein = new PrivatSchein();

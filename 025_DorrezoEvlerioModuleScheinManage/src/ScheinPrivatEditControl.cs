@@ -58,7 +58,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                     {
                         case ScheinType.Privat: return ContainerTools.GetDisplayText(ScheinType.Privat);
                         case ScheinType.IGel: return ContainerTools.GetDisplayText(ScheinType.IGel);
-                        case ScheinType.Kostenersattung: return ContainerTools.GetDisplayText(ScheinType.Kostenersattung);
+                        case ScheinType.Kostenerstattung: return ContainerTools.GetDisplayText(ScheinType.Kostenerstattung);
                     }
                 }
 
@@ -249,7 +249,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
                 // These layout moves are not reverted by this setter, so the instance keeps them
                 // if it is later given a Privat record.
-                if (_Schein.ScheinType == ScheinType.IGel || _Schein.ScheinType == ScheinType.Kostenersattung)
+                if (_Schein.ScheinType == ScheinType.IGel || _Schein.ScheinType == ScheinType.Kostenerstattung)
                 {
                     // IGel & Kostenersstattung <=> Vertragsart = Privat
                     cbVertragsart.Visible = false;
@@ -556,7 +556,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             {
                 case ScheinType.Privat: headerText = SR.ScheinManagement_Private; break;
                 case ScheinType.IGel: headerText = SR.ScheinManagement_IGelSchein; break;
-                case ScheinType.Kostenersattung: headerText = SR.ScheinManagement_Kostenersattung; break;
+                case ScheinType.Kostenerstattung: headerText = SR.ScheinManagement_Kostenersattung; break;
             }
 
             this.BackColor = backColor;

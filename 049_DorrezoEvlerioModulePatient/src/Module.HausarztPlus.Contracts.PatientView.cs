@@ -31,6 +31,7 @@ using Infragistics.Win.UltraWinToolbars;
 
 namespace Dorrezo.Evlerio.Module.Patient
 {
+    using Leistung = Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung;
     /// <summary>
     ///     Uebersicht ueber alle Vertraege (IGV & DMP & COPD & ...), an denen der Patient teilnimmt.
     /// </summary>

@@ -50,6 +50,8 @@ using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubvie
 namespace Dorrezo.Evlerio.Module.Patient
 
 {
+    using IPatientManagementService = Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService;
+    using IWaitingRoomService = Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IWaitingRoomService;
     /// <summary>
     /// Implements IPatientRecordService.
     /// </summary>
@@ -725,7 +727,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     // entry, and the method returns false.
                     if (null == diagnosesSearchPatientDocument.ChildWindow)
                     {
-                        recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntrySucceeded,
+                        recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.Succeded,
                             recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
                         return false;
                     }
@@ -765,7 +767,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     Entry.PatientId = recordServiceCall.ThePatient.PatientID;
                    
                     Entry.ThirdPartyId = GetDefaultExternalPatientKeyFromPatientEPKCollection(recordServiceCall.ThePatient.ExternalPatientKeys);
-                    RecordEntryCallbackArgs diagnosesSearchPatientRecord = new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntrySucceeded, recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, Entry);
+                    RecordEntryCallbackArgs diagnosesSearchPatientRecord = new RecordEntryCallbackArgs(ServiceCallResult.Succeded, recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, Entry);
 
                     recordEntryCallback(diagnosesSearchPatientRecord);
                 }
@@ -916,7 +918,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
             if (null == pd.ChildWindow)
             {
-                recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntrySucceeded,
+                recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.Succeded,
                     recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
                 return false;
             }
@@ -939,7 +941,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             recordEntries.PatientId = recordServiceCall.ThePatient.PatientID;
 
             recordEntries.ThirdPartyId = GetDefaultExternalPatientKeyFromPatientEPKCollection(recordServiceCall.ThePatient.ExternalPatientKeys);
-            RecordEntryCallbackArgs e = new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntrySucceeded, recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, recordEntries);
+            RecordEntryCallbackArgs e = new RecordEntryCallbackArgs(ServiceCallResult.Succeded, recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, recordEntries);
 
             recordEntryCallback(e);
             return true;
@@ -953,7 +955,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
             if (null == pd.ChildWindow)
             {
-                recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntrySucceeded,
+                recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.Succeded,
                     recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
                 return false;
             }
@@ -994,7 +996,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             recordEntries.PatientId = recordServiceCall.ThePatient.PatientID;
 
             recordEntries.ThirdPartyId = GetDefaultExternalPatientKeyFromPatientEPKCollection(recordServiceCall.ThePatient.ExternalPatientKeys);
-            RecordEntryCallbackArgs e = new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntrySucceeded, recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, recordEntries);
+            RecordEntryCallbackArgs e = new RecordEntryCallbackArgs(ServiceCallResult.Succeded, recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, recordEntries);
 
             recordEntryCallback(e);
             return true;
@@ -1127,7 +1129,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     // synchronisation entry so the caller can show the text.
                     if (error == null)
                     {
-                        recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntrySucceeded,
+                        recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.Succeded,
                         recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, synchronisationEntry));
                     }
                     else
@@ -1899,7 +1901,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         /// </summary>
         private static void DoSuccessCallback(IPatientRecordServiceCall recordServiceCall, RecordEntryCallbackDelegate recordEntryCallback)
         {
-            recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntrySucceeded,
+            recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.Succeded,
                 recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
         }
 

@@ -20,6 +20,7 @@ using Infragistics.Win.UltraWinEditors;
 
 namespace Dorrezo.Evlerio.Module.Patient
 {
+    using IPatientManagementService = Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService;
     public partial class PatientView : SubView
     {
         #region Methods

@@ -24,6 +24,7 @@ using System.IO;
 
 namespace Dorrezo.Evlerio.Module.Patient
 {
+    using IWaitingRoomService = Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IWaitingRoomService;
     #region WaitingroomControl
     [ToolboxItem(false)]
     public partial class WaitingroomControl : UserControl

@@ -17,6 +17,10 @@ namespace Dorrezo.Evlerio.Client.Services
         /// The call finished without needing a callback, so callers waiting on one should not block
         /// for it.
         /// </summary>
-        NoCallbackRequired = 3
+        NoCallbackRequired = 3,
+        /// <summary>The record entry to show was not found.</summary>
+        ShowRecordEntryFailed,
+        /// <summary>The record entry was found but could not be shown in its context.</summary>
+        ShowRecordEntryShowInContextFailed
     }
 }

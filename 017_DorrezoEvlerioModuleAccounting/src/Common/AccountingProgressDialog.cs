@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Accounting.Common
 {
+    using SR = Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation.SR;
     /// <summary>
     /// Shows progress of an accounting operation
     /// </summary>

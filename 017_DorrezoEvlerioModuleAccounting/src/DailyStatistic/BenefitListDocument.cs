@@ -15,6 +15,7 @@ using System.Drawing.Printing;
 
 namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     [ToolboxItem(false)]
     public class BenefitListDocument : PdfTextPrintDocument
     {

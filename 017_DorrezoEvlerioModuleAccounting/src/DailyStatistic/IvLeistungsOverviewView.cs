@@ -22,6 +22,7 @@ using Dorrezo.Common.Print;
 using Dorrezo.Evlerio.Services.Printing.Common;
 using MimeKit;
 using MimeKit.Cryptography;
+using AppRuntime = Dorrezo.Evlerio.Client.AppRuntime;
 
 
 namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic

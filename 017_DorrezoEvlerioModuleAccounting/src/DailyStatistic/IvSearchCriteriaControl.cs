@@ -22,6 +22,7 @@ using Infragistics.Win.UltraWinGrid;
 
 namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
 {
+    using IDailyStatisticService = Dorrezo.Evlerio.Services.Legacy.Contract.Accounting.IDailyStatisticService;
     [ToolboxItem(false)]
     public partial class IvSearchCriteriaControl : UserControl
     {

@@ -113,21 +113,21 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
 
               
 
-		        if (kategories.Contains(AccountingMode.GesetzlichGebOrd))
+		        if (kategories.Contains(AccountingMode.Gesetzlich))
 		        {
-		            datasource.Add(new ComboBoxItem(SR.GesetzlichGebuehrenordnung, AccountingMode.GesetzlichGebOrd));
+		            datasource.Add(new ComboBoxItem(SR.GesetzlichGebuehrenordnung, AccountingMode.Gesetzlich));
 		        }
-		        if (kategories.Contains(AccountingMode.PrivatGebOrd))
+		        if (kategories.Contains(AccountingMode.Privat))
 		        {
-		            datasource.Add(new ComboBoxItem(SR.PrivatGebuehrenordnung, AccountingMode.PrivatGebOrd));
+		            datasource.Add(new ComboBoxItem(SR.PrivatGebuehrenordnung, AccountingMode.Privat));
 		        }
-                if (kategories.Contains(AccountingMode.IGeL))
+                if (kategories.Contains(AccountingMode.IGEL))
 		        {
-		            datasource.Add(new ComboBoxItem(SR.IGeLGebuehrenordnung, AccountingMode.IGeL));
+		            datasource.Add(new ComboBoxItem(SR.IGeLGebuehrenordnung, AccountingMode.IGEL));
 		        }
-		        if (kategories.Contains(AccountingMode.BGGebOrd))
+		        if (kategories.Contains(AccountingMode.BG))
 		        {
-		            datasource.Add(new ComboBoxItem(SR.BGGebuehrenordnung, AccountingMode.BGGebOrd));
+		            datasource.Add(new ComboBoxItem(SR.BGGebuehrenordnung, AccountingMode.BG));
 		        }
 
 		        // The "all" entry is offered only when at least two fee schedules are available.
@@ -161,10 +161,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                     {
                         // A provider is listed if any of its accounting infos is BG, statutory,
                         // private or IGeL; the break adds each provider at most once.
-                        if (!(ai.AbrechnungsArt != AccountingMode.BGGebOrd
-                            && ai.AbrechnungsArt != AccountingMode.GesetzlichGebOrd
-                            && ai.AbrechnungsArt != AccountingMode.PrivatGebOrd)
-                            || ai.AbrechnungsArt == AccountingMode.IGeL)
+                        if (!(ai.AbrechnungsArt != AccountingMode.BG
+                            && ai.AbrechnungsArt != AccountingMode.Gesetzlich
+                            && ai.AbrechnungsArt != AccountingMode.Privat)
+                            || ai.AbrechnungsArt == AccountingMode.IGEL)
                         {
                             datasource.Add(new ComboBoxItem(cp.ToString(), cp.ID));
                             break;
@@ -288,25 +288,25 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                 // modes without a case leave types null.
                 switch ((AccountingMode)this._cbGebOrd.SelectedValue)
                 {
-                    case AccountingMode.PrivatGebOrd:
+                    case AccountingMode.Privat:
                         types = new ScheinType[2];
                         types[0] = ScheinType.Privatrechnung;
                         types[1] = ScheinType.Krankenhausbehandlung;
                         break;
-                    case AccountingMode.GesetzlichGebOrd:
+                    case AccountingMode.Gesetzlich:
                         types = new ScheinType[4];
                         types[0] = ScheinType.AmbulanteBehandlung;
                         types[1] = ScheinType.Ueberweisung;
                         types[2] = ScheinType.BelegaerztlicheBehandlung;
                         types[3] = ScheinType.Notfallschein;
                         break;
-                    case AccountingMode.BGGebOrd:
+                    case AccountingMode.BG:
                         types = new ScheinType[1];
                         types[0] = ScheinType.BGSchein;
                         break;
-                    case AccountingMode.IGeL:
+                    case AccountingMode.IGEL:
                         types = new ScheinType[1];
-                        types[0] = ScheinType.IgelSchein;
+                        types[0] = ScheinType.IGel;
                         break;
                     case AccountingMode.Auslagen:
                         types = new ScheinType[1];
@@ -319,7 +319,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                         types[2] = ScheinType.BelegaerztlicheBehandlung;
                         types[3] = ScheinType.Notfallschein;
                         types[4] = ScheinType.Privatrechnung;
-                        types[5] = ScheinType.IgelSchein;
+                        types[5] = ScheinType.IGel;
                         types[6] = ScheinType.Krankenhausbehandlung;
                         types[7] = ScheinType.BGSchein;
                         break;
@@ -456,7 +456,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
 						}
 				    // These form types have no subgroups; the box is only emptied.
 				    case ScheinType.Privatrechnung:
-				    case ScheinType.IgelSchein:
+				    case ScheinType.IGel:
 				    case ScheinType.Krankenhausbehandlung:
 				    case ScheinType.BGSchein:
 				    case ScheinType.Auslagen:

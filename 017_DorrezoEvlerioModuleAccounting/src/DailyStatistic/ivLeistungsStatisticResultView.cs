@@ -18,6 +18,7 @@ using Infragistics.Win.UltraWinGrid;
 
 namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
 {
+    using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
     [ToolboxItem(false)]
     public class IvLeistungsStatisticResultView : UserControl
     {

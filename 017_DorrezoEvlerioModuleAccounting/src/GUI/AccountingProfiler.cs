@@ -7,6 +7,7 @@ using Dorrezo.Common;
 
 namespace Dorrezo.Evlerio.Module.Accounting.GUI
 {
+    using SR = Dorrezo.Evlerio.Module.Accounting.DailyStatistic.SR;
     internal class AccountingProfiler
     {
         private AccountingTypes _AccTypes;

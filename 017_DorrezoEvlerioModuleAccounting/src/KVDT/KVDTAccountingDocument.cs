@@ -26,6 +26,7 @@ using Dorrezo.Common.DataContainer;
 using Dorrezo.Evlerio.Beo.Accounting.KVDT;
 
 namespace Dorrezo.Evlerio.Module.Accounting.KVDT {
+    using ServiceManager = Dorrezo.Common.Services.ServiceManager;
     /// <summary>
     /// Document for the billing of one cost center. It always holds the accounting and error
     /// sub-views, plus the KV-Connect view when that license function is present and the statistics

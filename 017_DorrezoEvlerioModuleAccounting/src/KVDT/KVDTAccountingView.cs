@@ -25,6 +25,7 @@ using System.Web.Services.Protocols;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Win;
 using ServiceManager = Dorrezo.Common.Services.ServiceManager;
+using AppRuntime = Dorrezo.Evlerio.Client.AppRuntime;
 
 namespace Dorrezo.Evlerio.Module.Accounting.KVDT
 {

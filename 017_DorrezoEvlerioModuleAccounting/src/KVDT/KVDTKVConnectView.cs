@@ -42,6 +42,7 @@ using Infragistics.Win.UltraWinTree;
 
 namespace Dorrezo.Evlerio.Module.Accounting.KVDT
 {
+    using SR = Dorrezo.Evlerio.Module.Accounting.KVDT.SR;
 	/// <summary>
 	/// Summary description for KVDTKVConnectView.
 	/// </summary>

@@ -21,6 +21,7 @@ using Dorrezo.Evlerio.Client;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     using PracticeFee = Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PracticeFee;
     using PrintingSettings = Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings;
     ///   <summary>

@@ -18,6 +18,7 @@ using Phr = Dorrezo.Evlerio.Beo.Phr;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 {
+    using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 	[System.ComponentModel.ToolboxItem(false)]
 	public class PLDunningsView : PLInvoicingSubView, IDisposable

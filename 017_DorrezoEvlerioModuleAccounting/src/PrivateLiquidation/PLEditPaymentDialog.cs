@@ -21,6 +21,7 @@ using Dorrezo.Evlerio.Security;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 {
+    using ServiceManager = Dorrezo.Common.Services.ServiceManager;
     public class PLEditPaymentDialog : DialogBase
     {
 

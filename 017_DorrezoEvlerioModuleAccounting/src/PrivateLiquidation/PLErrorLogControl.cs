@@ -20,6 +20,7 @@ using Dorrezo.Evlerio.Beo.HausarztPlus;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     [ToolboxItem(false)]
     public class PLErrorLogControl : UserControl
     {

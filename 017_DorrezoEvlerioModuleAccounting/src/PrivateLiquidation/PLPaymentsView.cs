@@ -20,6 +20,7 @@ using System.IO;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 {
+    using ContainerTools = Dorrezo.Evlerio.Beo.Common.ContainerTools;
     [System.ComponentModel.ToolboxItem(false)]
     public class PLPaymentsView : PLInvoicingSubView, IDisposable
     {

@@ -28,6 +28,8 @@ using Infragistics.Win.UltraWinGrid;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+    using Leistung = Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung;
     [ToolboxItem(false)]
     public class PLPreAccountingView : PLAccountingSubView
     {

@@ -14,6 +14,7 @@ using Dorrezo.Evlerio.Win.Print;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// The Leistungen of a private accounting run ready to be invoiced and sent: one row per
     /// Leistung with patient, Schein quarter, date, code, care provider and the way it is sent.

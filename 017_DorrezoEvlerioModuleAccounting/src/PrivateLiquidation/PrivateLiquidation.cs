@@ -9,6 +9,7 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Infragistics.Win.UltraWinGrid;
+using AppRuntime = Dorrezo.Evlerio.Client.AppRuntime;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 {

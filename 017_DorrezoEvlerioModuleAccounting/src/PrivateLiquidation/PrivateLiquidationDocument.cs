@@ -169,11 +169,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
             // The copy's constructor throws when AbrechnungsInfos is null, so the null checks
             // below never take effect.
             List<AbrechnungsInfo> accountingInfoList = new List<AbrechnungsInfo>(_CostCenter.AbrechnungsInfos);
-            if (accountingInfoList != null && (accountingInfoList.Exists(p => p.AbrechnungsArt == AccountingMode.PrivateBG || p.AbrechnungsArt == AccountingMode.IGeL)) && (accountingInfoList.Exists(p => p.AbrechnungsArt == AccountingMode.Private)))
+            if (accountingInfoList != null && (accountingInfoList.Exists(p => p.AbrechnungsArt == AccountingMode.PrivateBG || p.AbrechnungsArt == AccountingMode.IGEL)) && (accountingInfoList.Exists(p => p.AbrechnungsArt == AccountingMode.Privat)))
             {
                 caption = SR.PLPreAccountingView_Caption_PrivateBG;
             }
-            else if (accountingInfoList != null && !(accountingInfoList.Exists(p => p.AbrechnungsArt == AccountingMode.PrivateBG || p.AbrechnungsArt == AccountingMode.IGeL)) && (accountingInfoList.Exists(p => p.AbrechnungsArt == AccountingMode.Private)))
+            else if (accountingInfoList != null && !(accountingInfoList.Exists(p => p.AbrechnungsArt == AccountingMode.PrivateBG || p.AbrechnungsArt == AccountingMode.IGEL)) && (accountingInfoList.Exists(p => p.AbrechnungsArt == AccountingMode.Privat)))
             {
                 caption = SR.PLPreAccountingView_Caption_BG;
             } 
@@ -190,11 +190,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
             String caption = SR.PrivateLiquidation;
 
             List<AbrechnungsInfo> accountingInfoList = new List<AbrechnungsInfo>(_CostCenter.AbrechnungsInfos);
-            if (accountingInfoList != null && (accountingInfoList.Exists(p => p.AbrechnungsArt == AccountingMode.PrivateBG || p.AbrechnungsArt == AccountingMode.IGeL)) && (accountingInfoList.Exists(p => p.AbrechnungsArt == AccountingMode.Private)))
+            if (accountingInfoList != null && (accountingInfoList.Exists(p => p.AbrechnungsArt == AccountingMode.PrivateBG || p.AbrechnungsArt == AccountingMode.IGEL)) && (accountingInfoList.Exists(p => p.AbrechnungsArt == AccountingMode.Privat)))
             {
                 caption = SR.PrivateBGLiquidation;
             }
-            else if (accountingInfoList != null && !(accountingInfoList.Exists(p => p.AbrechnungsArt == AccountingMode.PrivateBG || p.AbrechnungsArt == AccountingMode.IGeL)) && (accountingInfoList.Exists(p => p.AbrechnungsArt == AccountingMode.Private)))
+            else if (accountingInfoList != null && !(accountingInfoList.Exists(p => p.AbrechnungsArt == AccountingMode.PrivateBG || p.AbrechnungsArt == AccountingMode.IGEL)) && (accountingInfoList.Exists(p => p.AbrechnungsArt == AccountingMode.Privat)))
             {
                 caption = SR.BGLiquidation;
             }

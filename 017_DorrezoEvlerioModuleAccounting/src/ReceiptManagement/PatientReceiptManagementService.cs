@@ -25,6 +25,7 @@ using Dorrezo.Evlerio.Beo.ScheinManagement;
 
 namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
 {
+    using ContainerTools = Dorrezo.Evlerio.Beo.Common.ContainerTools;
     /// <summary>
     /// Defines the patient receipt management service.
     /// </summary>

@@ -69,7 +69,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string EmailPrivate { get; set; }
         public virtual string EmailWork { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Employment> Employments { get; set; }
-        public virtual object Exemption { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.Exemption Exemption { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Exemption> ExemptionList { get; set; }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.ExternalPatientKeyCollection ExternalPatientKeys { get; set; }
         public virtual string FaxPrivate { get; set; }
@@ -97,7 +97,11 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual object GetAlternateCityforDynforms(bool p0, int p1) { throw new NotImplementedException(); }
         public virtual string GetAlternativeStreetAddressForDynForms(int p0) { throw new NotImplementedException(); }
         public virtual object GetCityforDynforms(bool p0, int p1) { throw new NotImplementedException(); }
-        public virtual Dorrezo.Evlerio.Beo.PatientManagement.Exemption GetExemptionForCostCenter(long p0) { throw new NotImplementedException(); }
+        /// <summary>The patient's exemption for the cost center (from ExemptionList), or null.</summary>
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.Exemption GetExemptionForCostCenter(long costCenterId)
+        {
+            return ExemptionList == null ? null : ExemptionList.Find(e => e != null && e.CostCenterID == costCenterId);
+        }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.InsuranceTypes GetInsuranceType() { throw new NotImplementedException(); }
         public virtual object GetInsurantType() { throw new NotImplementedException(); }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetKvk() { throw new NotImplementedException(); }

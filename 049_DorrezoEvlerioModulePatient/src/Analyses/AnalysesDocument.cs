@@ -260,7 +260,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
       }
       // The GKV search, RGV and time profile views need both the ViewerTgo licence function and
       // GKV among the billing modes.
-      if (AppRuntime.FeatureProvider.hasFunction(Common.AppClientLicenseFunction.ViewerTgo)) if (lAbrechnungsarten.Contains(AccountingMode.GKV))
+      if (AppRuntime.FeatureProvider.hasFunction(Common.AppClientLicenseFunction.ViewerTgo)) if (lAbrechnungsarten.Contains(AccountingMode.Gesetzlich))
         {
           _GKVSearchStatisticView = new GKVSearchStatisticView();
           childWindow.AddSubView(GKVSearchStatisticView.DefaultSubViewKey, _GKVSearchStatisticView, SR.GKVSearchStatisticView);

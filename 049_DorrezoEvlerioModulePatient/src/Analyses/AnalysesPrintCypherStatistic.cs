@@ -69,7 +69,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
       cellaligns.Add(0);
       widths.Add(40); // 40%
 
-      if (mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Undefined) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.GKV))
+      if (mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Unknown) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Gesetzlich))
       {
         Table.Columns.Add("qBMAE", typeof(Int32));
         Table.Columns["qBMAE"].Caption = "BMÄ";
@@ -90,7 +90,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         colNum += 4;
       }
 
-      if (mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Undefined) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.IV))
+      if (mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Unknown) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.IV))
       {
         Table.Columns.Add("qWELDELOR", typeof(Int32));
         Table.Columns["qWELDELOR"].Caption = "HÄVG";
@@ -99,7 +99,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         colNum ++;
       }
 
-      if (mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Undefined) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Pkv))
+      if (mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Unknown) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Pkv))
       {
         Table.Columns.Add("qPrivat", typeof(Int32));
         Table.Columns["qPrivat"].Caption = "Privat";
@@ -114,7 +114,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         widths.Add(40f / colNum); // 40%
       }
 
-      if ((mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Undefined) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.GKV)) && World.Instance.CurrentUser.Rights.ShowPricesInStatistic)
+      if ((mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Unknown) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Gesetzlich)) && World.Instance.CurrentUser.Rights.ShowPricesInStatistic)
       {
         Table.Columns.Add("pointvaluation", typeof(Decimal));
         Table.Columns["pointvaluation"].Caption = "Punkte";
@@ -159,7 +159,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
           // 100 * 0.1 = 15. Other modes use EuroValue alone.
           double x = row.EuroValue;
 
-          if (mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Undefined) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.GKV))
+          if (mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Unknown) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Gesetzlich))
           {
             dr["qBMAE"] = row.BMAECount; cBMAE += row.BMAECount;
             dr["qEGO"] = row.EGOCount; cEGO += row.EGOCount;
@@ -174,12 +174,12 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             x += row.PointValue * pointValue;
           }
 
-          if (mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Undefined) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.IV))
+          if (mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Unknown) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.IV))
           {
             dr["qWELDELOR"] = row.WELDELORCount; cWELDELOR += row.WELDELORCount;
           }
 
-          if (mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Undefined) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Pkv))
+          if (mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Unknown) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Pkv))
           {
             dr["qPrivat"] = row.PrivatCount; cPrivat += row.PrivatCount;
           }
@@ -194,7 +194,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
       // their sums are kept.
       dr = Table.NewRow();
       dr["cypher"] = SR.CypherStatisticPrint_Total;
-      if ((mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Undefined) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.GKV)) && World.Instance.CurrentUser.Rights.ShowPricesInStatistic)
+      if ((mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Unknown) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Gesetzlich)) && World.Instance.CurrentUser.Rights.ShowPricesInStatistic)
       {
         dr["pointvaluation"] = (Decimal)cPoints;
       }

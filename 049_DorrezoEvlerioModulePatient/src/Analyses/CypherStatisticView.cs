@@ -224,7 +224,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
               dr["qWELDELOR"] = psl.WELDELORCount;
               }
 
-            if (liModes.Contains( AccountingMode.Private ))
+            if (liModes.Contains( AccountingMode.Privat ))
               {
               dr["qPrivat"] = psl.PrivatCount;
               }
@@ -683,7 +683,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         bhide = !liModes.Contains( AccountingMode.Provider ) || ( (AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.None && (AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.Provider );
         e.Layout.Bands[ 0 ].Columns[ "qWELDELOR" ].Hidden = bhide;
 
-        bhide = !liModes.Contains( AccountingMode.Private ) || ( (AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.None && (AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.Private );
+        bhide = !liModes.Contains( AccountingMode.Privat ) || ( (AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.None && (AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.Privat );
         e.Layout.Bands[ 0 ].Columns[ "qPrivat" ].Hidden = bhide;
 
         e.Layout.Bands[ 0 ].Columns[ "euro" ].Hidden = !World.Instance.CurrentUser.Rights.ShowPricesInStatistic;

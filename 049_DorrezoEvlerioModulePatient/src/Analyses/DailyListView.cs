@@ -1,5 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Patient.Analyses
 {
+    using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
     #region Using
 
     using System;

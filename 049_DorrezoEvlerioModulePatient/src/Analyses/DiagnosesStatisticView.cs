@@ -24,9 +24,11 @@ using Dorrezo.Evlerio.Client.UI;
 using System.ComponentModel;
 using System.IO;
 using System.Web.Services.Protocols;
+using AppRuntime = Dorrezo.Evlerio.Client.AppRuntime;
 
 namespace Dorrezo.Evlerio.Module.Patient.Analyses
 {
+    using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
     #region Classes & Interfaces
 
     #region DiagnosesStatisticView

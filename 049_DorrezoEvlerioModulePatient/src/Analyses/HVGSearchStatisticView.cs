@@ -27,6 +27,8 @@ using Vintasoft.Imaging.Codecs.Decoders;
 
 namespace Dorrezo.Evlerio.Module.Patient.Analyses
 {
+    using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
+    using Diagnosis = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Diagnosis;
     [System.ComponentModel.ToolboxItem(false)]
     public class HVGSearchStatisticView : AnalysesSubView, IDisposable
     {

@@ -29,6 +29,7 @@ using Infragistics.Win.UltraWinGrid;
 
 namespace Dorrezo.Evlerio.Module.Patient.Analyses
 {
+    using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
     [ToolboxItem(false)]
     public class NewFilesView : AnalysesSubView, IDisposable

@@ -35,6 +35,8 @@ using System.IO;
 
 namespace Dorrezo.Evlerio.Module.Patient.Analyses
 {
+    using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
+    using Schein = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Schein;
     [ToolboxItem(false)]
     public partial class PatientCombinedSearchStatisticView : AnalysesSubView, IDisposable
     {

@@ -22,6 +22,7 @@ using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 
 namespace Dorrezo.Evlerio.Module.Patient.Analyses
 {
+    using ContainerTools = Dorrezo.Evlerio.Beo.Common.ContainerTools;
     public static class StatisticHelper
     {
         /// <summary>
@@ -51,33 +52,33 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             // drop-down.
             if (AccountingModeList.Contains(AccountingMode.Gesetzlich))
             {
-                list.Add(new Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.GesetzlichGebuehrenordnung, AccountingMode.Gesetzlich));
+                list.Add(new Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.GesetzlichGebuehrenordnung, AccountingMode.Gesetzlich));
             }
 
             if (AccountingModeList.Contains(AccountingMode.Privat))
             {
-                list.Add(new Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.PrivatGebuehrenordnung, AccountingMode.Privat));
+                list.Add(new Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.PrivatGebuehrenordnung, AccountingMode.Privat));
             }
 
             if (AccountingModeList.Contains(AccountingMode.IGel))
             {
-                list.Add(new Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.IGeLGebuehrenordnung, AccountingMode.IGel));
+                list.Add(new Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.IGeLGebuehrenordnung, AccountingMode.IGel));
             }
 
             if (AccountingModeList.Contains(AccountingMode.BG))
             {
-                list.Add(new Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.BGGebuehrenordnung, AccountingMode.BG));
+                list.Add(new Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.BGGebuehrenordnung, AccountingMode.BG));
             }
 
             if (AccountingModeList.Contains(AccountingMode.IV))
             {
-                list.Add(new Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.IvGebuehrenordnung, AccountingMode.IV));
+                list.Add(new Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.IvGebuehrenordnung, AccountingMode.IV));
             }
 
             // The "all" entry with AccountingMode.None is only offered when there is something to
             // choose between. With a single mode, the box stays disabled on that mode.
             if (list.Count > 1)
-            { list.Insert(0, new Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.AllGebuehrenOrdnung, AccountingMode.None)); }
+            { list.Insert(0, new Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.AllGebuehrenOrdnung, AccountingMode.None)); }
 
             comboBox.DataSource = list;
             comboBox.DisplayMember = "Text";
@@ -128,7 +129,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             // at least two.
             if (withAllEntry)
                 if (cpList.Count > 1)
-                { cpList.Insert(0, new KeyValuePair<long, string>(-1, Dorrezo.Evlerio.Module.Patient.SR.Alle)); }
+                { cpList.Insert(0, new KeyValuePair<long, string>(-1, Dorrezo.Evlerio.Module.Patient.Analyses.SR.Alle)); }
 
             comboBox.DataSource = cpList;
             comboBox.DisplayMember = "Value";
@@ -181,7 +182,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             // An empty key means all contracts. It is also inserted when no contract qualifies, so
             // the box always has an item at index 0.
             if (contracts.Count > 1 || contracts.Count == 0)
-            { contracts.Insert(0, new KeyValuePair<string, string>(string.Empty, Dorrezo.Evlerio.Module.Patient.SR.Alle)); }
+            { contracts.Insert(0, new KeyValuePair<string, string>(string.Empty, Dorrezo.Evlerio.Module.Patient.Analyses.SR.Alle)); }
 
             comboBox.DataSource = contracts;
             comboBox.DisplayMember = "Value";
@@ -344,17 +345,17 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         {
             BindingList<ComboBoxItem> list = new BindingList<ComboBoxItem>();
             //erzeuge neues Item für "Alle"
-            ComboBoxItem item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.Alle, GenderDef.NotSet);
+            ComboBoxItem item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.Alle, GenderDef.NotSet);
             list.Add(item);
-            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.GenderFemale, GenderDef.Female);
+            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.GenderFemale, GenderDef.Female);
             list.Add(item);
-            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.GenderMale, GenderDef.Male);
+            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.GenderMale, GenderDef.Male);
             list.Add(item);
-            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.GenderUndefined, GenderDef.Undefinable);
+            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.GenderUndefined, GenderDef.Undefinable);
             list.Add(item);
-            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.GenderDivers, GenderDef.Divers);
+            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.GenderDivers, GenderDef.Divers);
             list.Add(item);
-            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.GenderUnknown, GenderDef.NotSpecified);
+            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.GenderUnknown, GenderDef.NotSpecified);
             list.Add(item);
 
             comboBox.DataSource = list;
@@ -381,15 +382,15 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         {
             BindingList<ComboBoxItem> list = new BindingList<ComboBoxItem>();
             //erzeuge neues Item für "Alle"
-            ComboBoxItem item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.Alle, InsurantTypes.NotSet);
+            ComboBoxItem item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.Alle, InsurantTypes.NotSet);
             list.Add(item);
-            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.InsurantTypeFamily, InsurantTypes.Family);
+            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.InsurantTypeFamily, InsurantTypes.Family);
             list.Add(item);
-            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.InsurantTypePrimary, InsurantTypes.Primary);
+            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.InsurantTypePrimary, InsurantTypes.Primary);
             list.Add(item);
-            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.InsurantTypePrivate, InsurantTypes.Private);
+            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.InsurantTypePrivate, InsurantTypes.Private);
             list.Add(item);
-            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.InsurantTypeRetiree, InsurantTypes.Retiree);
+            item = new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.InsurantTypeRetiree, InsurantTypes.Retiree);
             list.Add(item);
 
             comboBox.DataSource = list;
@@ -407,7 +408,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         {
             BindingList<ComboBoxItem> list = new BindingList<ComboBoxItem>();
             //erzeuge neues Item für "Alle"
-            list.Add(new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.SR.Alle, null));
+            list.Add(new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.Alle, null));
             list.Add(new ComboBoxItem(ScheinType.KV.GetDisplayText(), ScheinType.KV));
             list.Add(new ComboBoxItem(ScheinType.UV.GetDisplayText(), ScheinType.UV));
             list.Add(new ComboBoxItem(ScheinType.BG.GetDisplayText(), ScheinType.BG));
@@ -431,23 +432,23 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             switch (mode)
             {
                 case AccountingMode.None:
-                    abrStylestring = Dorrezo.Evlerio.Module.Patient.SR.AllGebuehrenOrdnung;
+                    abrStylestring = Dorrezo.Evlerio.Module.Patient.Analyses.SR.AllGebuehrenOrdnung;
                     break;
 
                 case AccountingMode.BG:
-                    abrStylestring = Dorrezo.Evlerio.Module.Patient.SR.BGGebuehrenordnung;
+                    abrStylestring = Dorrezo.Evlerio.Module.Patient.Analyses.SR.BGGebuehrenordnung;
                     break;
 
                 case AccountingMode.Gesetzlich:
-                    abrStylestring = Dorrezo.Evlerio.Module.Patient.SR.GesetzlichGebuehrenordnung;
+                    abrStylestring = Dorrezo.Evlerio.Module.Patient.Analyses.SR.GesetzlichGebuehrenordnung;
                     break;
 
                 case AccountingMode.IV:
-                    abrStylestring = Dorrezo.Evlerio.Module.Patient.SR.IvGebuehrenordnung;
+                    abrStylestring = Dorrezo.Evlerio.Module.Patient.Analyses.SR.IvGebuehrenordnung;
                     break;
 
                 case AccountingMode.Privat:
-                    abrStylestring = Dorrezo.Evlerio.Module.Patient.SR.PrivatGebuehrenordnung;
+                    abrStylestring = Dorrezo.Evlerio.Module.Patient.Analyses.SR.PrivatGebuehrenordnung;
                     break;
             }
 
@@ -619,7 +620,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             {
                 if (startDate.Value == null)
                 {
-                    MessageDialog.ShowInformation(Dorrezo.Evlerio.Module.Patient.SR.DateMissing);
+                    MessageDialog.ShowInformation(Dorrezo.Evlerio.Module.Patient.Analyses.SR.DateMissing);
                     startDate.Value = DateTime.Today;
 
                     // The default start of today cannot come after the current end date.
@@ -630,7 +631,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 else if (startDate.DateTime.Date > DateTime.Today)
                 {
                     startDate.CloseUp();
-                    MessageDialog.ShowWarning(Dorrezo.Evlerio.Module.Patient.SR.SearchCriteriaControlDateForwardError);
+                    MessageDialog.ShowWarning(Dorrezo.Evlerio.Module.Patient.Analyses.SR.SearchCriteriaControlDateForwardError);
                     startDate.Value = DateTime.Today;
                     e.Cancel = true;
                 }
@@ -649,7 +650,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             {
                 if (maxDate.Value == null)
                 {
-                    MessageDialog.ShowWarning(Dorrezo.Evlerio.Module.Patient.SR.DateMissing);
+                    MessageDialog.ShowWarning(Dorrezo.Evlerio.Module.Patient.Analyses.SR.DateMissing);
                     // A missing end date is reset to the start date, which gives an empty but
                     // valid range.
                     maxDate.Value = startDate.Value;
@@ -658,7 +659,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 else if (startDate.Value == null || maxDate.DateTime.Date < startDate.DateTime.Date)
                 {
                     maxDate.CloseUp();
-                    MessageDialog.ShowWarning(Dorrezo.Evlerio.Module.Patient.SR.DateFailure);
+                    MessageDialog.ShowWarning(Dorrezo.Evlerio.Module.Patient.Analyses.SR.DateFailure);
                     // If the end is before the start, or the start is empty, the start moves back
                     // NumberOfMonthStatic months from the end, giving the largest allowed span.
                     startDate.Value = maxDate.DateTime.Date.AddMonths(-DailyListRequest.NumberOfMonthStatic);
@@ -667,7 +668,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 else if (maxDate.DateTime.Date > DateTime.Today)
                 {
                     maxDate.CloseUp();
-                    MessageDialog.ShowWarning(Dorrezo.Evlerio.Module.Patient.SR.SearchCriteriaControlDateForwardError);
+                    MessageDialog.ShowWarning(Dorrezo.Evlerio.Module.Patient.Analyses.SR.SearchCriteriaControlDateForwardError);
                     // An end date in the future is replaced by start plus the allowed span. This
                     // check runs only after the start is known to be set and no later than the
                     // end.
@@ -676,7 +677,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 }
                 else if (startDate.DateTime.Date.AddMonths(DailyListRequest.NumberOfMonthStatic) < maxDate.DateTime.Date)
                 {
-                    MessageDialog.ShowWarning(string.Format(Dorrezo.Evlerio.Module.Patient.SR.Statistic_MoreThanXMonth, DailyListRequest.NumberOfMonthStatic.ToString()));
+                    MessageDialog.ShowWarning(string.Format(Dorrezo.Evlerio.Module.Patient.Analyses.SR.Statistic_MoreThanXMonth, DailyListRequest.NumberOfMonthStatic.ToString()));
                     startDate.Value = maxDate.DateTime.Date.AddMonths(-DailyListRequest.NumberOfMonthStatic);
                 }
             }

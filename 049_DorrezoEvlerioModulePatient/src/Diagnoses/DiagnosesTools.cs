@@ -544,7 +544,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                         if ((isPrivateOrIgel && String.IsNullOrEmpty(permanentDia.FK3673)) || !String.IsNullOrEmpty(permanentDia.FK3673))
                             if (scheinTypes.Contains(s.ScheinType)
                                 && (s.FK4101 == scheinService.GetQuarter(DateTime.Now) || s.ScheinType == ScheinType.IV || s.ScheinType == ScheinType.BGSchein
-                                    || s.ScheinType == ScheinType.PrivatSchein || s.ScheinType == ScheinType.IGELSchein))
+                                    || s.ScheinType == ScheinType.PrivatSchein || s.ScheinType == ScheinType.IGel))
                             {
                                 // A blocked voucher is skipped when it was blocked before the
                                 // diagnosis date.
@@ -681,7 +681,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
         {
             // An empty custom entry with unknown sureness and no side is created for the diagnosis
             // and stored. The stored result is returned.
-            CustomBase result = new CustomBase(0, string.Empty, DiagnosticSureness.Unknown, SideLocalization.NoInformation,
+            CustomBase result = new CustomBase(0, string.Empty, DiagnosticSureness.None, SideLocalization.NoInformation,
                 new List<string>(), new List<string>(), patientId
                 , scheinId, userId, DateTime.Now, dia, null);
             using (IDiagnosesService diaService = Dorrezo.Common.Services.ServiceManager.GetService<IDiagnosesService>())
@@ -696,7 +696,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
         /// </summary>
         public static CustomBase CreateCustomBase(Beo.Ops.Ops ops, long? patientId, long? scheinId, long userId, Control owner)
         {
-            CustomBase result = new CustomBase(0, string.Empty, DiagnosticSureness.Unknown, SideLocalization.NoInformation,
+            CustomBase result = new CustomBase(0, string.Empty, DiagnosticSureness.None, SideLocalization.NoInformation,
                 new List<string>(), new List<string>(), patientId
                 , scheinId, userId, DateTime.Now, null, ops);
             using (IDiagnosesService diaService = Dorrezo.Common.Services.ServiceManager.GetService<IDiagnosesService>())
@@ -807,7 +807,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 
             if (DiagnosesOptions.Emergency)
             {
-                scheinTypeList.Add(ScheinType.NotfallSchein);
+                scheinTypeList.Add(ScheinType.Notfall);
             }
 
             if (DiagnosesOptions.Private)
@@ -1032,7 +1032,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
             // before entering, returns the unchanged diagnosis as the only action.
             if (sc == null)
             {
-                if (req.CheckTime == Dorrezo.Evlerio.Beo.Diagnoses.KRW.KRWCheckTime.BeforeEntering)
+                if (req.CheckTime == Dorrezo.Evlerio.Beo.Diagnoses.KRW.KRWCheckTime.AtCoding)
                     returnList.Add(actionNoChanges);
                 return true;
             }
@@ -1115,14 +1115,14 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                         // After a cancel, the only action returned is the no-change action, and
                         // only when the check runs before entering. The result is still true.
                         returnList = new List<Dorrezo.Evlerio.Beo.Diagnoses.KRW.KRWDoAction>();
-                        if (req.CheckTime == Dorrezo.Evlerio.Beo.Diagnoses.KRW.KRWCheckTime.BeforeEntering)
+                        if (req.CheckTime == Dorrezo.Evlerio.Beo.Diagnoses.KRW.KRWCheckTime.AtCoding)
                             returnList.Add(actionNoChanges);
                         result = true;
                     }
                 }
                 else // Dummy anhängen
                 {
-                    if (req.CheckTime == Dorrezo.Evlerio.Beo.Diagnoses.KRW.KRWCheckTime.BeforeEntering)
+                    if (req.CheckTime == Dorrezo.Evlerio.Beo.Diagnoses.KRW.KRWCheckTime.AtCoding)
                     {
                         // With a stored custom id (greater than 0) this is an edit of an existing
                         // diagnosis. The action carries the id, the permanent flag and the
@@ -1327,7 +1327,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 
                     // For a permanent, confirmed diagnosis, ABRD514 is checked first and ABRD969
                     // is the fallback.
-                    if (permanentDiagnosis && ds.Equals(DiagnosticSureness.Gesichert))
+                    if (permanentDiagnosis && ds.Equals(DiagnosticSureness.Assured))
                     {
                         //VALRODEX-BW
                         string errorMsg = string.Empty;
@@ -1353,7 +1353,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 
                     if (ivContract.hasSoftwareFunction(schein.SurgeryId, "FORM1386", kvk.IK, date)
                         && ivContract.IsVALRODEXSportsDiagnosis(schein.SurgeryId, kvk.IK, diagnosis.FK6001, date)
-                        && ds.Equals(DiagnosticSureness.Gesichert))
+                        && ds.Equals(DiagnosticSureness.Assured))
                     {
 
                         InformationCodingDialogData dRequest = new InformationCodingDialogData();
@@ -1380,7 +1380,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                         oForm.ShowView();
                     }
 
-                    if (ds.Equals(DiagnosticSureness.Gesichert)
+                    if (ds.Equals(DiagnosticSureness.Assured)
                         && ivContract.hasSoftwareFunction(schein.SurgeryId, "FORM813", kvk.IK, date))
                     {
                         // A missing container throws, which stops the remaining checks.
@@ -1540,11 +1540,11 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
         /// </summary>
         internal static DiagnosticSureness ParseDiagnosticSureness(string ds)
         {
-            DiagnosticSureness dsResult = DiagnosticSureness.Unknown;
+            DiagnosticSureness dsResult = DiagnosticSureness.None;
             switch (ds)
             {
                 case "G":
-                    dsResult = DiagnosticSureness.Gesichert;
+                    dsResult = DiagnosticSureness.Assured;
                     break;
                 case "Z":
                     dsResult = DiagnosticSureness.Zustand;
@@ -1556,7 +1556,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                     dsResult = DiagnosticSureness.Vorstellungsanlass;
                     break;
                 default:
-                    dsResult = DiagnosticSureness.Unknown;
+                    dsResult = DiagnosticSureness.None;
                     break;
 
             }

@@ -322,7 +322,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
             // Besides the configured schein types, ambulant, emergency and referral scheins always
             // receive permanent diagnoses. Any other type exits without a dialog.
             scheinTypes.Add(ScheinType.AmbulanteBehandlung);
-            scheinTypes.Add(ScheinType.NotfallSchein);
+            scheinTypes.Add(ScheinType.Notfall);
             scheinTypes.Add(ScheinType.Ueberweisung);
 
             
@@ -378,7 +378,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                         {
                             //check FK3673, only valid diagnosis which are not empty are assigned
                             //special case is private privatrezept => no check
-                            if (!pDia.DiagnoseIstAbgelaufen && pDia.FK3674 != DiagnosticSureness.Unknown && 
+                            if (!pDia.DiagnoseIstAbgelaufen && pDia.FK3674 != DiagnosticSureness.None && 
                                 !string.IsNullOrEmpty(pDia.FK3673) || (checkBW && string.IsNullOrEmpty(pDia.FK3673)))
                             {
                                 IPatientRecordService phrService =

@@ -20,6 +20,7 @@ using Dorrezo.Evlerio.Beo.Phr;
 
 namespace Dorrezo.Evlerio.Module.Patient.MedicalMessaging
 {
+    using ServiceManager = Dorrezo.Common.Services.ServiceManager;
     /// <summary>
     /// KIM-Nachrichten-Dialog
     /// </summary>

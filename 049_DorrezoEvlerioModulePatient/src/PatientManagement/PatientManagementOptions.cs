@@ -13,6 +13,7 @@ using Dorrezo.Evlerio.Client;
 
 namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 {
+    using IPatientManagementService = Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService;
     /// <summary>
     /// Summary description for PMOptions.
     /// </summary>

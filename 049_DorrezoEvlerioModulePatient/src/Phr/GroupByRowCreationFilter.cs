@@ -5,6 +5,7 @@ using Infragistics.Win.UltraWinGrid;
 
 namespace Dorrezo.Evlerio.Module.Patient.Phr
 {
+    using ColumnHeader = Infragistics.Win.UltraWinGrid.ColumnHeader;
     // This adjusts the positioning of the checkbox, so that we
     // can have two separate toggle events. The select-all checkbox of the
     // header is handled in the CheckElem_ElementClick method, the checkbox

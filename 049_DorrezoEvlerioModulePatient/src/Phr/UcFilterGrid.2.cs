@@ -21,6 +21,7 @@ using Dorrezo.Evlerio.Security;
 
 namespace Dorrezo.Evlerio.Module.Patient.Phr
 {
+    using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
     /// <summary>
     /// Filtergrid im Bereich PHR.
     /// </summary>

@@ -38,6 +38,7 @@ using PagingControl = Dorrezo.Evlerio.Module.Patient.Controls.PagingControl;
 
 namespace Dorrezo.Evlerio.Module.Patient.AdditionalPatientInformations.Search
 {
+    using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
     /// <summary>
     /// Subview listing recalls and patient flags
     /// </summary>

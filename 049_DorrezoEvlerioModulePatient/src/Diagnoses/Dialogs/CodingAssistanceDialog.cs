@@ -100,7 +100,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             // unchanged.
             switch (ds)
             {
-                case DiagnosticSureness.Secured:
+                case DiagnosticSureness.Assured:
                     uos_DiagnosticSureness.CheckedIndex = 0;
                     break;
                 case DiagnosticSureness.State:
@@ -213,7 +213,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
                 switch (uos_DiagnosticSureness.CheckedIndex)
                 {
                     case 0:
-                        ds = DiagnosticSureness.Secured;
+                        ds = DiagnosticSureness.Assured;
                         break;
                     case 1:
                         ds = DiagnosticSureness.State;
@@ -340,7 +340,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
         /// </summary>
         private DiagnosticSureness GetSelectedDiagnosticAssureness(string assureness)
         {
-            DiagnosticSureness result = DiagnosticSureness.Secured;
+            DiagnosticSureness result = DiagnosticSureness.Assured;
             foreach (DiagnosticSureness value in Enum.GetValues(typeof(DiagnosticSureness)))
             {
                 if (ContainerTools.GetDisplayText(value, null).Equals(assureness))
@@ -538,7 +538,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
                 {
                     switch (GetSelectedDiagnosticAssureness(listViewChildDiagnosis.SelectedItems[0].SubItems[0].Text))
                     {
-                        case DiagnosticSureness.Secured:
+                        case DiagnosticSureness.Assured:
                             uos_DiagnosticSureness.CheckedIndex = 0;
                             break;
                         case DiagnosticSureness.State:

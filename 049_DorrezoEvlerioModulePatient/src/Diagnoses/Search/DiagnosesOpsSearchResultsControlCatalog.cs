@@ -293,7 +293,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
 					if (!DiagnosesTools.CheckExistingOfDiagnosis(diagnosis.FK6001, date, null))
 					{
 					}
-					else if (!DiagnosesTools.CheckDiagnosisRules(new CustomBase(0, null, default(DiagnosticSureness), default(SideLocalization), new List<string>(), new List<string>(), _Patient.PatientID, schein.ScheinId, _UserId, date, diagnosis, null), DiagnosticSureness.Safe, _Patient, date,
+					else if (!DiagnosesTools.CheckDiagnosisRules(new CustomBase(0, null, default(DiagnosticSureness), default(SideLocalization), new List<string>(), new List<string>(), _Patient.PatientID, schein.ScheinId, _UserId, date, diagnosis, null), DiagnosticSureness.Assured, _Patient, date,
 						DiagnosesTools.GetCostCenter(schein), DiagnosesTools.GetIdentifyingName(schein), true, LayoutManager.ActiveChildWindow.ActiveSubView, null, false))
 					{
 						//show diagnosis search
@@ -328,7 +328,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
 					{
 						if (ServiceManager.GetService<IDiagnosisService>() is IDiagnosisService diagService)
 						{
-							validScheinDiagnoses = diagService.ShowKRWRuleDialog(_Patient, schein, scheinDiagnoses, _UserId, KRWCheckTime.Real);
+							validScheinDiagnoses = diagService.ShowKRWRuleDialog(_Patient, schein, scheinDiagnoses, _UserId, KRWCheckTime.AtCoding);
 						}
 					}
 					else
@@ -478,7 +478,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
 				if (!DiagnosesTools.CheckExistingOfDiagnosis(diagnosis.FK6001, date, null))
 				{
 				}
-				else if (!DiagnosesTools.CheckDiagnosisRules(new CustomBase(0, null, default(DiagnosticSureness), default(SideLocalization), new List<string>(), new List<string>(), _Patient.PatientID, null, _UserId, date, diagnosis, null), DiagnosticSureness.Safe, _Patient, date,
+				else if (!DiagnosesTools.CheckDiagnosisRules(new CustomBase(0, null, default(DiagnosticSureness), default(SideLocalization), new List<string>(), new List<string>(), _Patient.PatientID, null, _UserId, date, diagnosis, null), DiagnosticSureness.Assured, _Patient, date,
 						DiagnosesTools.GetCostCenter(SmService.CurrentSchein), DiagnosesTools.GetIdentifyingName(SmService.CurrentSchein), false, LayoutManager.ActiveChildWindow.ActiveSubView, null, true))
 				{
 					//show diagnosis search

@@ -14,6 +14,7 @@ using System.Linq;
 
 namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
 {
+    using Diagnosis = Dorrezo.Evlerio.Beo.Diagnoses.Diagnosis;
     /// <summary>
     /// Class that implements the Diagnoses search catalog input control
     /// </summary>

@@ -25,6 +25,8 @@ using ToolTip = System.Windows.Forms.ToolTip;
 #endregion
 
 namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs {
+    using IPatientManagementService = Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService;
+    using ServiceManager = Dorrezo.Common.Services.ServiceManager;
     // Ansicht mit allgemeinen Optionen für die Patientenverwaltung
     [ToolboxItem(false)]
     public class PMGeneralOptionPage : OptionPage {

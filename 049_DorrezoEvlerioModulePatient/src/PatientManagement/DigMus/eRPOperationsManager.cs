@@ -17,6 +17,7 @@ using Dorrezo.Common.FHIR;
 using Dorrezo.Common.FHIR.DiMus_Common;
 using Dorrezo.Common.FHIR.eRP;
 using Dorrezo.Common.Util;
+using Evnotor.Utilities.UIConverter;
 using Dorrezo.Fxr.Elements;
 using Dorrezo.Fxr.Foundation;
 using System;
@@ -31,6 +32,7 @@ using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
 
 namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
 {
+    using IPatientManagementService = Dorrezo.Evlerio.Client.Services.IPatientManagementService;
     /// <summary>
     /// Carries out the e-prescription steps for a form: building and registering tasks, signing,
     /// activating, cancelling, and printing patient copies. Each public step shows its own errors

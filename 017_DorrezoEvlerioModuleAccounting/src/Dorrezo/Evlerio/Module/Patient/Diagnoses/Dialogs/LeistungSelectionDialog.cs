@@ -15,6 +15,7 @@ using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
 {
+    using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
     public partial class LeistungSelectionDialog : DialogBase
     {
         private List<Leistung> _ListLeistungen;
