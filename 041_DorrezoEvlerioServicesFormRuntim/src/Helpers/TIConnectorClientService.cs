@@ -163,7 +163,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
         /// Initialisiert die Konnektor-Verbindungsparameter, wenn sie bislang noch nicht lokal gesetzt sind.
         /// </summary>
         /// <param name="CareProviderID">Behandlungskreis-ID = Betriebsstätte</param>
-        public bool TryToInitializeConfigAndContext(long? CostCenterBaseID, long? CareProviderID, long? userID)
+        public bool TryToInitializeConfigAndContext(long? CostCenterBaseID, long? CareProviderID, long? userID = null)
         {
             // Does nothing and returns true if a complete profile is already set.
             if (ConnectionConfig == null || ConnectionConfig.ConnectorConfig == null || ConnectionConfig.Context == null)
@@ -410,7 +410,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
             if (String.IsNullOrEmpty(comfortSignatureConfiguration.UserPasswordHash))
                 return false;
 
-            InputDialog lannetor = new InputDialog(DialogInputType.Password, "Eingeschränkter Zugriff", "Signatur-Passwort:");
+            InputDialog lannetor = new InputDialog(DialogInputType.password, "Eingeschränkter Zugriff", "Signatur-Passwort:");
             // Cancelling the dialog counts as a failed verification.
             if (lannetor.ShowDialog(Dorrezo.Evlerio.Client.AppRuntime.MainWindow) == DialogResult.OK)
             {

@@ -1,65 +1,62 @@
-using System;
+using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Client.Dialogs
 {
-    /// <summary>
-    /// Asks for one value under a caption and a label. A password is typed hidden; the number
-    /// types (numeric, percentage, multipercentage) close with OK only on a number, a percentage
-    /// only on one from 0 to 100.
-    /// </summary>
-    public class InputDialog : Form
-    {
-        private readonly DialogInputType _InputType;
-        private readonly TextBox _TextBox;
+	/// <summary>
+	/// Asks for one value under the given caption and label. A password is masked; a numeric or
+	/// percentage value can be confirmed only while it reads as a number. Value holds what was
+	/// entered once the dialog closes with OK.
+	/// </summary>
+	public class InputDialog : Form
+	{
+		private readonly TextBox _Input;
+		private readonly Button _OkButton;
+		private readonly DialogInputType _Type;
 
-        public InputDialog(DialogInputType inputType, string caption, string label)
-            : this(inputType, caption, label, string.Empty)
-        {
-        }
+		public InputDialog(DialogInputType type, string caption, string label)
+			: this(type, caption, label, string.Empty)
+		{
+		}
 
-        public InputDialog(DialogInputType inputType, string caption, string label, string defaultValue)
-        {
-            _InputType = inputType;
-            Text = caption;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
-            ClientSize = new System.Drawing.Size(320, 96);
+		public InputDialog(DialogInputType type, string caption, string label, string defaultValue)
+		{
+			_Type = type;
+			Text = caption;
+			FormBorderStyle = FormBorderStyle.FixedDialog;
+			StartPosition = FormStartPosition.CenterParent;
+			MaximizeBox = false;
+			MinimizeBox = false;
+			ShowInTaskbar = false;
+			ClientSize = new Size(360, 80);
 
-            Label prompt = new Label { Text = label, Left = 12, Top = 14, Width = 110 };
-            _TextBox = new TextBox { Left = 124, Top = 11, Width = 184, Text = defaultValue ?? string.Empty };
-            _TextBox.UseSystemPasswordChar = inputType == DialogInputType.password;
-            Button ok = new Button { Text = "OK", Left = 152, Top = 58, Width = 75, DialogResult = DialogResult.OK };
-            Button cancel = new Button { Text = "Abbrechen", Left = 233, Top = 58, Width = 75, DialogResult = DialogResult.Cancel };
-            ok.Click += (s, e) => { if (!IsValid(_TextBox.Text)) DialogResult = DialogResult.None; };
-            Controls.AddRange(new Control[] { prompt, _TextBox, ok, cancel });
-            AcceptButton = ok;
-            CancelButton = cancel;
-        }
+			Label inputLabel = new Label { Text = label, Location = new Point(12, 15), AutoSize = true };
+			_Input = new TextBox { Location = new Point(150, 12), Width = 198, Text = defaultValue ?? string.Empty, UseSystemPasswordChar = type == DialogInputType.password };
+			_OkButton = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(192, 45) };
+			Button cancelButton = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Location = new Point(273, 45) };
 
-        /// <summary>The text entered.</summary>
-        public string Value
-        {
-            get { return _TextBox.Text; }
-        }
+			Controls.AddRange(new Control[] { inputLabel, _Input, _OkButton, cancelButton });
+			AcceptButton = _OkButton;
+			CancelButton = cancelButton;
+			_Input.TextChanged += delegate { _OkButton.Enabled = IsValid(); };
+			_OkButton.Enabled = IsValid();
+		}
 
-        private bool IsValid(string text)
-        {
-            decimal number;
-            switch (_InputType)
-            {
-                case DialogInputType.numeric:
-                case DialogInputType.multipercentage:
-                    return decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out number);
-                case DialogInputType.percentage:
-                    return decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out number) && number >= 0 && number <= 100;
-                default:
-                    return true;
-            }
-        }
-    }
+		/// <summary>
+		/// The text entered.
+		/// </summary>
+		public string Value
+		{
+			get { return _Input.Text; }
+		}
+
+		private bool IsValid()
+		{
+			if (_Type != DialogInputType.numeric && _Type != DialogInputType.percentage)
+				return true;
+			double number;
+			return double.TryParse(_Input.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out number);
+		}
+	}
 }
