@@ -89,7 +89,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                 // schein:schein. An empty error list gives an empty result.
                 auditResult.ErrorCode = errorMessage.ErrorCode.ToString();
                 auditResult.ErrorText = errorMessage.Message;
-                auditResult.ErrorType = AuditErrorType.Fehler;
+                auditResult.ErrorType = AuditErrorType.Fatal;
                 auditResult.FieldName = "schein:schein";
                 auditResult.PatientFirstName = patient.FirstName;
                 auditResult.PatientID = errorMessages.Key.PatientId;
@@ -281,7 +281,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                 {
                     if (leistung.Zusatzangaben != null && leistung.Zusatzangaben.Count > 0)
                     {
-                        if (leistung.Zusatzangaben.Exists(p => p.Zusatzangabe == Keytabs.GnrZusatzangabe.LeistungsZusatzOperationsSchluessel))
+                        if (leistung.Zusatzangaben.Exists(p => p.Zusatzangabe == Keytabs.GnrZusatzangabe.OpSchluessel))
                         {
                             List<LeistungsZusatz> operationsDaten = leistung.Zusatzangaben;
                             // This sorts the caller's Zusatzangaben list in place, which changes
@@ -328,15 +328,15 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                     groupCount = zusatzangabe.GroupPosition;
                                 }
 
-                                if (zusatzangabe.Zusatzangabe == Keytabs.GnrZusatzangabe.LeistungsZusatzOperationsSchluessel)
+                                if (zusatzangabe.Zusatzangabe == Keytabs.GnrZusatzangabe.OpSchluessel)
                                 {
                                     operation.operationsSchluessel = zusatzangabe.Zusatztext;
                                 }
-                                else if (zusatzangabe.Zusatzangabe == Keytabs.GnrZusatzangabe.LeistungsZusatzOperationsSeite)
+                                else if (zusatzangabe.Zusatzangabe == Keytabs.GnrZusatzangabe.OpsSeitenlokalisation)
                                 {
                                     operation.seitenlokalisation = zusatzangabe.Zusatztext;
                                 }
-                                else if (zusatzangabe.Zusatzangabe == Keytabs.GnrZusatzangabe.LeistungsZusatzOperationsDatum)
+                                else if (zusatzangabe.Zusatzangabe == Keytabs.GnrZusatzangabe.Operationsdatum)
                                 {
                                     var tmpDate = DateTime.MinValue;
                                     // An unparseable date keeps the service date set when the
@@ -441,7 +441,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                     var audit = ContainerTools.CloneObjectXml<AuditResult>(baseAudit);
                     audit.ErrorCode = err.ErrorCode;
                     audit.ErrorText = err.Message;
-                    audit.ErrorType = err.ErrorType;
+                    audit.ErrorType = (AuditErrorType)err.ErrorType;
                     audit.FieldName = err.Fieldname;
                     result.Add(audit);
                 }
@@ -453,7 +453,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                     var audit = ContainerTools.CloneObjectXml<AuditResult>(baseAudit);
                     audit.ErrorCode = err.ErrorCode;
                     audit.ErrorText = err.Message;
-                    audit.ErrorType = err.ErrorType;
+                    audit.ErrorType = (AuditErrorType)err.ErrorType;
                     audit.FieldName = err.Fieldname;
                     result.Add(audit);
                 }
@@ -465,7 +465,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                     {
                         var audit = ContainerTools.CloneObjectXml<AuditResult>(baseAudit);
                         audit.SubstituteByCypher = substituion.Leistungsziffer;
-                        audit.ErrorType = AuditErrorType.Substituion;
+                        audit.ErrorType = AuditErrorType.CypherSubstituted;
                         result.Add(audit);
                     }
                 }
@@ -476,7 +476,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             {
                 var audit = ContainerTools.CloneObjectXml<AuditResult>(baseAudit);
                 audit.ErrorText = "Das Vergabedatum der Leistung liegt nicht im Gültigkeitsbereich des Scheines.";
-                audit.ErrorType = AuditErrorType.Fehler;
+                audit.ErrorType = AuditErrorType.Fatal;
                 audit.FieldName = string.Format("Leistung:{0}", leistung.leistungsziffer);
                 result.Add(audit);
             }
@@ -539,7 +539,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                 GetFormularPrescriptionsResponse response = service.GetFormularPrescriptions(request);
                 // A non-Ok state or a missing service passes null to the converter instead of
                 // throwing, so the converter has to handle null.
-                if (response.State == ResultCode.Ok)
+                if (response.State == ResultCode.Succeeded)
                 {
                     formularPrescriptionsResponse = response.Prescriptions;
                 }
@@ -569,7 +569,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                 // Care provider ids and contract names go to the service as small XML documents.
                 // Null arrays make the builders throw.
                 GetFormularPrescriptionsResponse response = service.GetNotAccountedFormularPrescriptions(costCenterId, CreateCareProviderXml(careProviderId), patientId, CreateContractsXml(contracts), startDate, endDate);
-                if (response.State == ResultCode.Ok)
+                if (response.State == ResultCode.Succeeded)
                 {
                     formularPrescriptionsResponse = response.Prescriptions;
                 }
@@ -642,14 +642,14 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                 // description is ignored.
                 foreach (LeistungsZusatz leistungsZusatz in leistung.Zusatzangaben)
                 {
-                    if (leistungsZusatz.Zusatzangabe.Equals(Keytabs.GnrZusatzangabe.LeistungsZusatzSachkostenBezeichnung))
+                    if (leistungsZusatz.Zusatzangabe.Equals(Keytabs.GnrZusatzangabe.Sachkostenbezeichnung))
                     {
                         tmpSachkost = new Sachkosten();
                         tmpSachkost.bezeichnungen = new string[] { leistungsZusatz.Zusatztext };
                     }
                     else if (tmpSachkost != null)
                     {
-                        if (leistungsZusatz.Zusatzangabe.Equals(Keytabs.GnrZusatzangabe.LeistungsZusatzSachkostenPreis))
+                        if (leistungsZusatz.Zusatzangabe.Equals(Keytabs.GnrZusatzangabe.Kosten))
                         {
                             long sachkostenPreis = 0;
                             long.TryParse(leistungsZusatz.Zusatztext, out sachkostenPreis);
@@ -678,7 +678,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             {
                 foreach (LeistungsZusatz leistungsZusatz in leistung.Zusatzangaben)
                 {
-                    if (leistungsZusatz.Zusatzangabe.Equals(Keytabs.GnrZusatzangabe.LeistungsZusatzBegruendung))
+                    if (leistungsZusatz.Zusatzangabe.Equals(Keytabs.GnrZusatzangabe.Begruendung))
                     {
                         // Several reasons are joined with ", ": "A" and then "B" give "A, B".
                         abrechnungsbegruengung = abrechnungsbegruengung + (!string.IsNullOrEmpty(abrechnungsbegruengung) ? ", " : "") + leistungsZusatz.Zusatztext;

@@ -132,7 +132,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 												PrgExportStatus.NotReady,
 												pp.CostCenterId,
 												pp.CareProviderId,
-												AccountingMode.NotApplicable);
+												AccountingMode.None);
 
 											patientRecordEntry.IdEntry = new PatientRecordEntryDataAccess(dbContext).SaveEntry(patientRecordEntry)[0];
 										}
@@ -207,7 +207,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 
 				switch (pp.ParticipationInfo)
 				{
-					case ParticipationInfoType.EDstCancelPhysicianRefused:
+					case ParticipationInfoType.CareProviderCancellation:
 						if (pp.HzVState.Equals("Technischer_Fehler_VSW"))
 						{
 							request.ausloeserDesAbbruchs = "Technischer_Fehler_VSW";
@@ -218,11 +218,11 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 						}
 						break;
 
-					case ParticipationInfoType.EDstCancelPatient:
+					case ParticipationInfoType.PatientCancellation:
 						request.ausloeserDesAbbruchs = "Patient";
 						break;
 
-					case ParticipationInfoType.EDstCancelPhysicianChange:
+					case ParticipationInfoType.PhysicianAlternation:
 					case ParticipationInfoType.Plausibility:
 					default:
 						request.ausloeserDesAbbruchs = "Praxis";
@@ -470,7 +470,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 										PatientParticipationId = pp.PatientParticipationId,
 										PatientRecordEntryId = en.IdEntry,
 										SendDate = DateTime.Now,
-										SendState = PatientParticipationSendState.Sent,
+										SendState = PatientParticipationSendState.SuccessfulSent,
 										TEID = rrTID.TEID,
 										Lanr = careProvider.CareProviderNumbers.Items[0]
 									};
@@ -492,7 +492,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 			}
 			else if (pp != null && !string.IsNullOrEmpty(pp.HzVState) && pp.HzVState.IndexOf("TechnischerFehler", StringComparison.InvariantCultureIgnoreCase) >= 0)
 			{
-				pp.ParticipationInfo = ParticipationInfoType.EDstCancelPhysicianRefused;
+				pp.ParticipationInfo = ParticipationInfoType.CareProviderCancellation;
 				pp.HzVState = "Technischer_Fehler_VSW";
 				DETECancelProcess(pp);
 			}

@@ -22,6 +22,7 @@ using System.ServiceModel;
 using System.Web.Services;
 using Microsoft.Web.Services3;
 using System.Xml;
+using TeilnahmeerklaerungPatient = Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung.TeilnahmeerklaerungPatient;
 
 namespace Dorrezo.Evlerio.Services.HausarztPlus.Core {
     public partial class HausarztPlusService : IHausarztPlusService, IDisposable {

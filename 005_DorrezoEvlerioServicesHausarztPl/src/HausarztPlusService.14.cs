@@ -327,7 +327,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             {
                 // IV scheine are only loaded when at least one HAP or integrated-care
                 // participation survives the filter. S3C-only patients skip this block.
-                if (pl.Exists(p => p.TypeOfParticipation == ParticipationType.HAPContract || p.TypeOfParticipation == ParticipationType.IntegratedCareContract))
+                if (pl.Exists(p => p.TypeOfParticipation == ParticipationType.HA || p.TypeOfParticipation == ParticipationType.IntegratedCareContract))
                 {
                     liv.AddRange(sms.GetIvScheineOfPatientAndQuarter(patientId, schein.CreationDate, false, ScheinDataToLoad.BasicDataWithOnlyParticipationAndSchGroups));
                     foreach (IvSchein ivS in liv)
@@ -380,7 +380,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 
                     switch (p.TypeOfParticipation)
                     {
-                        case ParticipationType.HAPContract:
+                        case ParticipationType.HA:
                         case ParticipationType.IntegratedCareContract:
                             {
                                 // HAP and integrated-care participations are resolved by name and
@@ -389,7 +389,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                 contractinfo = new GeneralContractInformation(World.Instance.IntegratedCareContracts.getIntegratedCareContract(costCenterId, p.IdentifyingContractName, p.ParticipationRequested.Value));
                                 break;
                             }
-                        case ParticipationType.SpecialCareAgreementContract:
+                        case ParticipationType.S3C:
                             {
                                 contractinfo = new GeneralContractInformation(World.Instance.S3CContracts.GetContract(costCenterId, p.IdentifyingContractName, p.ParticipationRequested.Value));
                                 break;

@@ -177,7 +177,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                         leistungAdditionalDataRequest.CareProviderId,
                         leistungAdditionalDataRequest.Leistungen,
                         DateTime.Now,
-                        AccountingType.Default,
+                        AccountingType.Accounting,
                         false,
                         string.Empty,
                         accountingContext,
@@ -205,7 +205,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             {
                 using (var dataAccess = new AccountingDataAccess(dbContext))
                 {
-                    result = dataAccess.GetLeistungAdditionalAccountingData(new List<Leistung>(leistungen), AccountingType.Default);
+                    result = dataAccess.GetLeistungAdditionalAccountingData(new List<Leistung>(leistungen), AccountingType.Accounting);
                 }
             }
             return result.ToArray();
@@ -319,7 +319,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                         // are ignored.
                                         foreach (ScheinDiagnosis scheinDiagnosis in scheinDiagnoses)
                                         {
-                                            if (scheinDiagnosis.FK6003.Equals(DiagnosticSureness.Confirmed))
+                                            if (scheinDiagnosis.FK6003.Equals(DiagnosticSureness.Assured))
                                             {
                                                 clinicalPicturePatient.AddDiagnosis(scheinDiagnosis.CustomDiagnosis.Diagnosis.FK6001);
                                             }
@@ -327,7 +327,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 
                                         foreach (PermanentScheinDiagnosis permanentScheinDiagnosis in permanentScheinDiagnoses)
                                         {
-                                            if (permanentScheinDiagnosis.FK3674.Equals(DiagnosticSureness.Confirmed))
+                                            if (permanentScheinDiagnosis.FK3674.Equals(DiagnosticSureness.Assured))
                                             {
                                                 clinicalPicturePatient.AddDiagnosis(permanentScheinDiagnosis.PermanentDiagnosis.CustomDiagnosis.Diagnosis.FK6001);
                                             }
@@ -622,7 +622,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                     hpmInformation = new HpmInformation();
                     hpmInformation.IsTestSystem = hpmInformationResult.IstTestsystem;
                     hpmInformation.IsTestVersion = hpmInformationResult.IstTestversion;
-                    hpmInformation.TransmissionPath = HpmTransmissionPath.Live;
+                    hpmInformation.TransmissionPath = HpmTransmissionPath.Online;
                     hpmInformation.Version = hpmInformationResult.Version;
                 }
             }
@@ -795,7 +795,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                 using (var dbContext = new DbContext())
                 {
                     var dataAccess = new HausarztPlusDataAccess(dbContext);
-                    dataAccess.InsertArribaData(arribaData);
+                    dataAccess.InsertArribaData(arribaData, arribaData.Send);
                 }
             }
             catch (Exception ex)

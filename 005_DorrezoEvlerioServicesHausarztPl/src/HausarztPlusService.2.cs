@@ -290,7 +290,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 							// of passing it silently.
 							leistung.LeistungId = currentDummyId;
 							leistung.Date = schein.CreationDate;
-							leistung.FK4121 = GebuehrenOrdnung.KeineAngabe;
+							leistung.FK4121 = GebuehrenOrdnung.NONE;
 							leistung.FK5001 = SR.Error_DummyLeistung;
 							leistung.IsWeldelor = true;
 							leistung.IsAbrechenbar = false;
@@ -533,11 +533,11 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				account.AttendingFileText = abrechnungsDateiText;
 				account.CareProviderID = careProviderID;
 				account.CostCenterID = costCenterID;
-				account.DispatchStatus = DispatchStatus.NotDispatched;
+				account.DispatchStatus = DispatchStatus.Pending;
 				account.DispatchType = dispatchType;
 				account.Entries = new List<AccountEntry>(1);
 				account.LastAuditResultLog = log;
-				account.State = AccountingState.Compiled;
+				account.State = AccountingState.Checked;
 				account.TestingDate = DateTime.Now;
 				account.LANR = lanr;
 				
@@ -548,7 +548,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				account.ReferralEntries = log.ReferralEntries;
 				account.PrescriptionEntries = log.PrescriptionEntries;
 				account.DiagnosisEntries = log.DiagnosisEntries;
-				account.Quarter = log.Quarter;
+				account.Quarter = (byte)log.Quarter;
 				account.Year = log.Year;
 				account.IdentifyingContractName = log.ContractIdentifyingName;
 				

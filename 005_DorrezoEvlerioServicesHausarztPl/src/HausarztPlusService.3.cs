@@ -308,17 +308,17 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                 AttendingFileText = string.Empty,
                 CareProviderID = careProviderId,
                 CostCenterID = costCenterId,
-                DispatchStatus = DispatchStatus.Yet,
-                DispatchType = DispatchType.Electronic,
+                DispatchStatus = DispatchStatus.Pending,
+                DispatchType = DispatchType.Online,
                 Entries = new List<AccountEntry>(),
-                State = AccountingState.Open,
+                State = AccountingState.Unaccounted,
                 TestingDate = DateTime.Now,
                 LANR = lanr,
                 HasSchemaValidationErrors = false,
                 Content = AccountContent.Verordnungen,
                 SystemOid = container.arztInformationsSystem.systemOid,
                 PrescriptionEntries = Accounting.AccountingDataConverter.ConvertCoreRezepteToPrescriptionEntries(container.dokumentationen, 0),
-                Quarter = container.vertragskontext.abrechnungsQuartal,
+                Quarter = (byte)container.vertragskontext.abrechnungsQuartal,
                 Year = container.vertragskontext.abrechnungsJahr,
                 IdentifyingContractName = identifyingName
             };
@@ -395,7 +395,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                         if (!String.IsNullOrEmpty(resultat.transferId))
                             account.TransferId = resultat.transferId;
                         account.DispatchDate = DateTime.Now;
-                        account.DispatchStatus = DispatchStatus.Transfered;
+                        account.DispatchStatus = DispatchStatus.Sent;
                     }
                 }
             }

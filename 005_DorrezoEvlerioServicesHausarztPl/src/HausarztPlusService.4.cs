@@ -30,7 +30,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				{
 					// Only messages of kind "fehler" become accounting errors; all other messages
 					// are skipped here, although the report still prints them.
-					if (meldung.meldungsart == Meldungsart.fehler)
+					if (meldung.meldungsart == Meldungsart.Fehler)
 					{
 						// PatientID stays null unless the message has a reference of type
 						// "Patient" whose id parses as a long.
@@ -64,6 +64,39 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 			return result;
 		}
 
+		/// <summary>
+		/// Sends the accounting files of the valid accounts to the check module (with the test
+		/// system under a test licence), takes each result over into its account and stores the
+		/// accounts. A real accounting closes the Scheine its sent account fully accounts; a test
+		/// run is sent but not stored. The patient id names the one patient of the run (0 for
+		/// several) and is written to the log.
+		/// </summary>
+		private void SendAccountsToCore(Dictionary<Account, AbstractRequest> accounts, AccountingType accountingType, long costCenterID, long patientId)
+		{
+			CheckForTestLicense(accounts);
+			foreach (KeyValuePair<Account, AbstractRequest> item in accounts)
+			{
+				Account account = item.Key;
+				StarteAbrechnungRequest request = item.Value as StarteAbrechnungRequest;
+				if (request == null || !AccountIsValid(account))
+				{
+					continue;
+				}
+				StarteAbrechnungResult result = StarteAbrechnungRest(GetHPMHttpAddress(Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus.HPMConfigurationName.HPM), request);
+				if (result == null)
+				{
+					result = (StarteAbrechnungResult)AddError(new StarteAbrechnungResult(), "api/latest/hzv/abrechnungen: Vom HÄVG-Prüfmodul wurde kein gültiges Ergebnis zurückgeliefert. Bitte versuchen Sie es später erneut.", "CO00001");
+				}
+				MapAbrechnungsResultatToAccount(account, result);
+				Log.Info(string.Format("Abrechnung {0} (Kostenstelle {1}, Patient {2}): {3}", account.AccountName, costCenterID, patientId, result.status));
+				if (accountingType != AccountingType.TestRun)
+				{
+					Dorrezo.Evlerio.Beo.ScheinManagement.IvSchein[] closedScheine;
+					SaveAccount(account, accountingType == AccountingType.Accounting && account.DispatchStatus == DispatchStatus.Sent, out closedScheine);
+				}
+			}
+		}
+
 		private void MapAbrechnungsResultatToAccount(Account account, StarteAbrechnungResult resultat)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
@@ -89,8 +122,8 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 			// and the offline volume are taken over only when the status is "OK".
 			if ((resultat.status == "OK" || resultat.status == "TeilweiseVerarbeitet"))
 			{
-				account.DispatchDate = new DateTime?(DateTime.Now);
-				account.DispatchStatus = DispatchStatus.Shipped;
+				account.DispatchDate = DateTime.Now;
+				account.DispatchStatus = DispatchStatus.Sent;
 				stringBuilder.AppendLine("Versand wird auf gesendet gesetzt.");
 				if ((resultat.status == "OK"))
 				{
@@ -182,7 +215,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 					AccountingDocumentationCount item = new AccountingDocumentationCount
 					{
 						Count = resultat.abrechnungsAnzahlen.leistungenAnzahl.anzahl,
-						DocumentationType = AccountingDocumentationType.Performance
+						DocumentationType = AccountingDocumentationType.Leistungen
 					};
 					list2.Add(item);
 					if (resultat.abrechnungsAnzahlen.leistungenAnzahl.leistungenAnzahlDetail != null)
@@ -205,7 +238,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 					AccountingDocumentationCount item2 = new AccountingDocumentationCount
 					{
 						Count = resultat.abrechnungsAnzahlen.diagnosenAnzahl.anzahl,
-						DocumentationType = AccountingDocumentationType.Diagnosis
+						DocumentationType = AccountingDocumentationType.Diagnosen
 					};
 					list2.Add(item2);
 					if (resultat.abrechnungsAnzahlen.diagnosenAnzahl.diagnosenAnzahlDetail != null)
@@ -430,7 +463,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				List<Account> accountsByFilter = new AccountingDataAccess(dbContext).GetAccountsByFilter(accountSearchFilter);
 				// Any account linked to the service counts as accounted; the reference date is
 				// passed in but not used in this check.
-				result = ((accountsByFilter == null || accountsByFilter.Count < 1) ? AccountingState.None : AccountingState.Accounted);
+				result = ((accountsByFilter == null || accountsByFilter.Count < 1) ? AccountingState.Unaccounted : AccountingState.Accounted);
 			}
 			catch (Exception ex)
 			{
@@ -685,7 +718,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 			PatientParticipationInfoResponse result;
 			if (service != null)
 			{
-				using (IEnumerator<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation> enumerator = service.GetAllPatientParticipations(new Int64?(infoRequest.PatientId), infoRequest.CareProviderId, infoRequest.CostcenterId).GetEnumerator())
+				using (IEnumerator<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation> enumerator = ((IEnumerable<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation>)service.GetAllPatientParticipations(new Int64?(infoRequest.PatientId), infoRequest.CareProviderId, infoRequest.CostcenterId)).GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{
@@ -737,7 +770,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 
 		public Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry UpdatePhrContractEntry(long participationId, long costCenterId, long careProviderId, long patientId, string identifyingContractName, DateTime revisionDate, Dorrezo.Evlerio.Beo.ContractManagement.ParticipationStatus status, Dorrezo.Evlerio.Security.Wrapper.ParticipationType participationType)
 		{
-			Dorrezo.Evlerio.Security.Wrapper.GeneralContractInformation generalContractInformation = null;
+			Dorrezo.Evlerio.Security.GeneralContractInformation generalContractInformation = null;
 			switch (participationType)
 			{
 			case Dorrezo.Evlerio.Security.Wrapper.ParticipationType.S3C:
@@ -745,12 +778,12 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				Dorrezo.Evlerio.Security.S3C.S3CDataContainer contract = World.Instance.S3CContracts.GetContract(costCenterId, identifyingContractName, revisionDate);
 				if (contract != null)
 				{
-					generalContractInformation = new Dorrezo.Evlerio.Security.Wrapper.GeneralContractInformation(contract);
+					generalContractInformation = new Dorrezo.Evlerio.Security.GeneralContractInformation(contract);
 				}
 				break;
 			}
 			case Dorrezo.Evlerio.Security.Wrapper.ParticipationType.IV:
-			case Dorrezo.Evlerio.Security.Wrapper.ParticipationType.Hausmedizin:
+			case Dorrezo.Evlerio.Security.Wrapper.ParticipationType.HzV:
 			default:
 			{
 				Dorrezo.Evlerio.Security.Wrapper.IntegratedCareContract integratedCareContract = World.Instance.IntegratedCareContracts.getIntegratedCareContract(costCenterId, identifyingContractName, revisionDate);
@@ -762,7 +795,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				}
 				if (integratedCareContract != null)
 				{
-					generalContractInformation = new Dorrezo.Evlerio.Security.Wrapper.GeneralContractInformation(integratedCareContract);
+					generalContractInformation = new Dorrezo.Evlerio.Security.GeneralContractInformation(integratedCareContract);
 				}
 				break;
 			}
@@ -840,7 +873,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				break;
 			case Dorrezo.Evlerio.Security.Wrapper.ParticipationType.IV:
 				break;
-			case Dorrezo.Evlerio.Security.Wrapper.ParticipationType.Hausmedizin:
+			case Dorrezo.Evlerio.Security.Wrapper.ParticipationType.HzV:
 				break;
 			}
 			// Looks the entry up again after each delete and deletes until none with a positive id

@@ -210,7 +210,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                     bool onlyNotRegister = true;
                     foreach (var item in resultRest.meldungen)
                     {
-                        if(item.meldungsart == Meldungsart.FEHLER && item.uebermittlungsStatus == "OK")
+                        if(item.meldungsart == Meldungsart.Fehler && item.uebermittlungsStatus == "OK")
                         {
                             onlyNotRegister = false;
                             break;
@@ -228,7 +228,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                             }
                         }
                         // Hints are always passed on, whatever their transfer status.
-                        if (item.meldungsart == Meldungsart.HINWEIS && !meldungen.ToString().Contains(item.nachricht))
+                        if (item.meldungsart == Meldungsart.Information && !meldungen.ToString().Contains(item.nachricht))
                         {
                             meldungen.AppendLine(item.nachricht);
                         }
@@ -440,7 +440,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                 // written as F, M or U.
                                 if ((int)patient.Gender != (int)patientPr.Gender - 1)
                                 {
-                                    patient.Conflict = patient.Conflict + (!string.IsNullOrEmpty(patient.Conflict) ? Environment.NewLine : string.Empty) + string.Format(SR.PTV_Conflict, "Geschlecht", patient.Gender == Beo.HausarztPlus.Gender.FEMALE ? "F" : patient.Gender == Beo.HausarztPlus.Gender.MALE ? "M" : "U", patientPr.Gender == GenderDef.Female ? "F" : patientPr.Gender == GenderDef.Male ? "M" : "U");
+                                    patient.Conflict = patient.Conflict + (!string.IsNullOrEmpty(patient.Conflict) ? Environment.NewLine : string.Empty) + string.Format(SR.PTV_Conflict, "Geschlecht", patient.Gender == Beo.HausarztPlus.Gender.Female ? "F" : patient.Gender == Beo.HausarztPlus.Gender.Male ? "M" : "U", patientPr.Gender == GenderDef.Female ? "F" : patientPr.Gender == GenderDef.Male ? "M" : "U");
                                 }
 
                             }
@@ -523,11 +523,11 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                                         FirstName = patient.FirstName
                                                     };
                                                     if (patient.Gender == GenderDef.Male)
-                                                        pat.Gender = Beo.HausarztPlus.Gender.MALE;
+                                                        pat.Gender = Beo.HausarztPlus.Gender.Male;
                                                     else if (patient.Gender == GenderDef.Female)
-                                                        pat.Gender = Beo.HausarztPlus.Gender.FEMALE;
+                                                        pat.Gender = Beo.HausarztPlus.Gender.Female;
                                                     else
-                                                        pat.Gender = Beo.HausarztPlus.Gender.UNDEFINIED;
+                                                        pat.Gender = Beo.HausarztPlus.Gender.Undefined;
 
                                                     if (patient.KVK != null)
                                                     {
@@ -547,7 +547,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                                         pat.ParticipationFrom = (DateTime)participation.ParticipationFrom;
                                                         if (participation.ParticipationUntil != null)
                                                             pat.ParticipationUntil = (DateTime)participation.ParticipationUntil;
-                                                        pat.State = ParticipationState.REGISTERED;
+                                                        pat.State = ParticipationState.Active;
                                                     }
                                                     else
                                                     {
@@ -559,7 +559,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                                         if (participation != null)
                                                         {
                                                             pat.ParticipationRequested = participation.PrivacyPolicyAcknowledged;
-                                                            pat.State = ParticipationState.REQUESTED;
+                                                            pat.State = ParticipationState.Requested;
                                                         }
                                                         else
                                                         {
@@ -574,9 +574,9 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                                                 if (participation.ParticipationUntil != null)
                                                                     pat.ParticipationUntil = (DateTime)participation.ParticipationUntil;
                                                                 if (pat.ParticipationUntil > prQuarter.GetStartDate())
-                                                                    pat.State = ParticipationState.REGISTERED;
+                                                                    pat.State = ParticipationState.Active;
                                                                 else
-                                                                    pat.State = ParticipationState.NOTREGISTERED;
+                                                                    pat.State = ParticipationState.Terminated;
                                                             }
                                                         }
                                                     }
@@ -585,7 +585,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                                     // Only registered or requested patients are listed
                                                     // as missing from the remote list. Patients found to
                                                     // be not registered are dropped.
-                                                    if (pat.State != ParticipationState.NOTREGISTERED)
+                                                    if (pat.State != ParticipationState.Terminated)
                                                     {
                                                         result.Patients.PatientListNotInPTV.Add(pat);
                                                     }

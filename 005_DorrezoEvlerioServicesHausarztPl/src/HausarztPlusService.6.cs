@@ -805,8 +805,8 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                 case TextType.EvaluationSheet:
                     tt = TemplateType.StudyResult;
                     break;
-                case TextType.Certificate:
-                    tt = TemplateType.Certificate;
+                case TextType.Bescheinigung:
+                    tt = TemplateType.Attestation;
                     break;
             }
 

@@ -90,7 +90,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                     zert.State = OBVINORCertificateState.Locked;
                                     break;
                                 case "KeineAngabe":
-                                    zert.State = OBVINORCertificateState.Unknown;
+                                    zert.State = OBVINORCertificateState.NoInformation;
                                     break;
                             }
                             // Any certificate type other than exactly "Arztzertifikat" is treated
@@ -257,7 +257,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                 // The state and the signature date are set on the caller's
                                 // instance before it is stored, so the caller's object changes
                                 // even if storing fails.
-                                cdaDocument.State = OBVINORDocumentState.Encrypted;
+                                cdaDocument.State = OBVINORDocumentState.Signature;
                                 cdaDocument.SignatureDate = DateTime.Now;
                                 // A CCP XML document with an ID of zero or less is not written to
                                 // the database. The signed instance is returned as it is.
@@ -448,13 +448,13 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                 // context.
                 switch (sr.Context)
                 {
-                    case OBVINORContext.ArztBrief:
+                    case OBVINORContext.Arztbrief:
                         rq.kontext = "Arztbrief";
                         break;
-                    case OBVINORContext.EinweisungsBrief:
+                    case OBVINORContext.Einweisungsbrief:
                         rq.kontext = "Einweisungsbrief";
                         break;
-                    case OBVINORContext.ScanDerma:
+                    case OBVINORContext.TeleScanDermatologie:
                         rq.kontext = "TeleScanDermatologie";
                         break;
                 }
@@ -537,13 +537,13 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                 // the two searches would query different contexts.
                 switch (sr.Context)
                 {
-                    case OBVINORContext.ArztBrief:
+                    case OBVINORContext.Arztbrief:
                         rq.kontext = "Arztbrief";
                         break;
-                    case OBVINORContext.EinweisungsBrief:
+                    case OBVINORContext.Einweisungsbrief:
                         rq.kontext = "Einweisungsbrief";
                         break;
-                    case OBVINORContext.ScanDerma:
+                    case OBVINORContext.TeleScanDermatologie:
                         rq.kontext = "TeleScanDermatologie";
                         break;
                 }

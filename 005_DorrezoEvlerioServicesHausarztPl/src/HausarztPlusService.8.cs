@@ -262,9 +262,9 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                         //Versanddatum
                                         cdaDocument.SendDate = System.DateTime.Now;
                                         //Versandstatus
-                                        cdaDocument.State = OBVINORDocumentState.sent_awaiting_confirmation;
+                                        cdaDocument.State = OBVINORDocumentState.Sent;
                                         //WELDELOR-Zusatztatus
-                                        cdaDocument.WELDELORState = OBVINORDocumentWELDELORState.in_transfer;
+                                        cdaDocument.WELDELORState = OBVINORDocumentWELDELORState.InDelivery;
 
                                         // Only a real, successful send is saved together with its
                                         // transfer ID, document identifier and send date.
@@ -278,15 +278,15 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                         // sent again later. Only the sent_awaiting_confirmation
                                         // state is reset; any other state stays as it is.
                                         cdaDocument.SendDate = null;
-                                        if (cdaDocument.State == OBVINORDocumentState.sent_awaiting_confirmation)
+                                        if (cdaDocument.State == OBVINORDocumentState.Sent)
                                         {
                                             if (cdaDocument.SignatureDate != null)
                                             {
-                                                cdaDocument.State = OBVINORDocumentState.signed_awaiting_sending;
+                                                cdaDocument.State = OBVINORDocumentState.Signature;
                                             }
                                             else
                                             {
-                                                cdaDocument.State = OBVINORDocumentState.created_awaiting_signature;
+                                                cdaDocument.State = OBVINORDocumentState.Created;
                                             }
                                         }
                                         cdaDocument.ErrorText = cdaDocument.ErrorMessage;
@@ -405,20 +405,20 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                         {
                             foreach (Empfangsstatusdokumente ed in rm.empfangsstatusDokumente)
                             {
-                                OBVINORDocumentWELDELORState hsstate = OBVINORDocumentWELDELORState.none;
+                                OBVINORDocumentWELDELORState hsstate = OBVINORDocumentWELDELORState.Undefined;
                                 switch (ed.empfangsstatusTypDokument)
                                 {
                                     case "Unbekannt":
-                                        hsstate = OBVINORDocumentWELDELORState.none;
+                                        hsstate = OBVINORDocumentWELDELORState.Undefined;
                                         break;
                                     case "InZustellung":
-                                        hsstate = OBVINORDocumentWELDELORState.in_transfer;
+                                        hsstate = OBVINORDocumentWELDELORState.InDelivery;
                                         break;
                                     case "Zugestellt":
-                                        hsstate = OBVINORDocumentWELDELORState.transferred;
+                                        hsstate = OBVINORDocumentWELDELORState.Delivered;
                                         break;
                                     case "NichtZugestellt ":
-                                        hsstate = OBVINORDocumentWELDELORState.not_transferred;
+                                        hsstate = OBVINORDocumentWELDELORState.NotDelivered;
                                         break;
                                 }
 
@@ -426,7 +426,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                 // documents keep their previous WELDELOR state. Status strings that
                                 // match no case leave hsstate at none and are written like
                                 // "Unbekannt".
-                                if (hsstate != OBVINORDocumentWELDELORState.not_transferred)
+                                if (hsstate != OBVINORDocumentWELDELORState.NotDelivered)
                                 {
                                     if (documentList.Exists(p => p.DocumentIdentificator != null && p.DocumentIdentificator.Equals(ed.dokumentIdentifikator)))
                                     {

@@ -124,12 +124,12 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                         temp.CDAXMLData = Convert.FromBase64String(brief.CdaDokument);
                                     }
                                     temp.DataPDF = Convert.FromBase64String(brief.pdfDokument);
-                                    temp.DataType = OBVINORDataType.WELDELOR3;
+                                    temp.DataType = OBVINORDataType.eEAB;
                                     temp.DocumentAccessToken = brief.dokumentZugriffstoken;
                                     temp.DocumentIdentificator = brief.dokumentIdentifikator;
                                     temp.MemberShipId = brief.versichertennummer;
                                     temp.SenderBSNR = brief.absenderBsnr;
-                                    temp.State = OBVINORImportedDocumentState.AviableOnKVHAEVG;
+                                    temp.State = OBVINORImportedDocumentState.Imported;
                                     // The saved record is used from here on, so the assignment
                                     // step works with what the database returned.
                                     temp = this.ImportedDocumentToDB(temp);
@@ -140,7 +140,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                         else
                         {
                             OBVINORDocument newDoc = new OBVINORDocument();
-                            newDoc.DataType = OBVINORDataType.WELDELOR3;
+                            newDoc.DataType = OBVINORDataType.eEAB;
                             // This information entry is never saved and is never confirmed.
                             newDoc.AddMsg("Es sind keine Arztbriefe zum Abrufen vorhanden", OBVINORError.MsgType.Information);
                             listAssignedDocs.Add(newDoc);
@@ -149,7 +149,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                     else
                     {
                         OBVINORDocument newDoc = new OBVINORDocument();
-                        newDoc.DataType = OBVINORDataType.WELDELOR3;
+                        newDoc.DataType = OBVINORDataType.eEAB;
                         newDoc.AddMsg("Beim Abrufen evtl. vorhandener Briefe ist ein Fehler aufgetreten", OBVINORError.MsgType.Error);
                         // Each message from the network is appended with its code in brackets
                         // after the general error line.
@@ -180,7 +180,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                             temp.DocumentIdentificator = importedDoc.DocumentIdentificator;
                             // NewFromKV marks the letter as assigned locally but not yet confirmed
                             // to the network.
-                            temp.WELDELORState = OBVINORDocumentWELDELORState.NewFromKV;
+                            temp.WELDELORState = OBVINORDocumentWELDELORState.Received;
                             temp.PatientId = pats[0].PatientID;
                             temp.MemberShipId = importedDoc.MemberShipId;
                             if (importedDoc.CDAXMLData != null)
@@ -188,14 +188,14 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                 temp.CDAXMLData = importedDoc.CDAXMLData;
                             }
                             OBVINORDocumentData data = new OBVINORDocumentData();
-                            data.DataType = ITVEeDataTypes.WELDELORSenderBSNR;
+                            data.DataType = ITVEeDataTypes.BSNRSender;
                             data.Text = importedDoc.SenderBSNR;
                             // The sender BSNR and the access token are kept as data entries on the
                             // letter because the document has no own fields for them.
                             temp.Data.Add(data);
 
                             data = new OBVINORDocumentData();
-                            data.DataType = ITVEeDataTypes.WELDELORDocumentAccessToken;
+                            data.DataType = ITVEeDataTypes.DocumentAccessToken;
                             data.Text = importedDoc.DocumentAccessToken;
                             temp.Data.Add(data);
 
@@ -203,7 +203,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                             listAssignedDocs.Add(temp);
                             // The imported record is marked as added so its origin stays traceable
                             // alongside the assigned letter.
-                            importedDoc.State = OBVINORImportedDocumentState.AddedToLocalDB;
+                            importedDoc.State = OBVINORImportedDocumentState.Assigned;
                             this.ImportedDocumentToDB(importedDoc);
                         }
                     }
@@ -218,7 +218,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                         {
                             // The access token stored with the letter during assignment is needed
                             // to confirm that letter.
-                            OBVINORDocumentData docData = doc.Data.Find(p => p.DataType == ITVEeDataTypes.WELDELORDocumentAccessToken);
+                            OBVINORDocumentData docData = doc.Data.Find(p => p.DataType == ITVEeDataTypes.DocumentAccessToken);
                             if (docData != null)
                             {
                                 Dokumentidentifikationen binfo = new Dokumentidentifikationen();
@@ -252,11 +252,11 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                 // The state changes to ReceivedOnKVHAEVG only after the network
                                 // has accepted the confirmation and only for letters listed in it.
                                 // Otherwise they stay NewFromKV.
-                                if (listAssignedDocs[i].HasErrors == false && listAssignedDocs[i].ID > 0 && listAssignedDocs[i].WELDELORState == OBVINORDocumentWELDELORState.NewFromKV
+                                if (listAssignedDocs[i].HasErrors == false && listAssignedDocs[i].ID > 0 && listAssignedDocs[i].WELDELORState == OBVINORDocumentWELDELORState.Received
                                     && docs.Exists(p => p.dokumentIdentifikator.Equals(listAssignedDocs[i].DocumentIdentificator)))
                                 {
                                     OBVINORDocument tempDoc = listAssignedDocs[i];
-                                    tempDoc.WELDELORState = OBVINORDocumentWELDELORState.ReceivedOnKVHAEVG;
+                                    tempDoc.WELDELORState = OBVINORDocumentWELDELORState.ReceivedConfirmed;
                                     tempDoc = this.DocumentToDB(tempDoc);
                                     if (tempDoc != null)
                                     {

@@ -173,7 +173,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                 if (quarterKVP.Value.Count > 0) {
                                     participation = accountingContext.GetCareProviderParticipationByLeistung(quarterKVP.Value[0]);
                                 }
-                                DispatchType dispatchType = participation != null ? participation.DefaultDispatchType : DispatchType.NonCarrier;
+                                DispatchType dispatchType = participation != null ? participation.DefaultDispatchType : DispatchType.Offline;
                                 String feeAnnexIdentifyingName = participation != null ? participation.FeeAnnexIdentifyingName : String.Empty;
                                 // Passed as true for every group.
                                 Boolean isConfirmedRequestTblEmpty = true;
@@ -211,7 +211,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 
                                 // Quarter, year and contract name are taken from the built
                                 // container and not from the group key.
-                                auditResultLog.Quarter = accountingCoreRequestObjects.AbrechnungsContainer.vertragskontext.abrechnungsQuartal;
+                                auditResultLog.Quarter = (Dorrezo.Evlerio.Beo.Common.QuarterIndex)accountingCoreRequestObjects.AbrechnungsContainer.vertragskontext.abrechnungsQuartal;
                                 auditResultLog.Year = accountingCoreRequestObjects.AbrechnungsContainer.vertragskontext.abrechnungsJahr;
                                 auditResultLog.ContractIdentifyingName = accountingCoreRequestObjects.AbrechnungsContainer.vertragskontext.vertragsIdentifikator;
                                 if (createCDA) {

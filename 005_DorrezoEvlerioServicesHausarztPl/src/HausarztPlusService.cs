@@ -179,16 +179,16 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                 // Sureness values not listed here leave sicherheit unset.
                                 switch (diagnose.Sureness)
                                 {
-                                    case Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.Guaranteed:
+                                    case Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.Assured:
                                         d.sicherheit = "G";
                                         break;
-                                    case Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.Suspected:
+                                    case Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.SuspicionOf:
                                         d.sicherheit = "Z";
                                         break;
-                                    case Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.Exclusion:
+                                    case Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.ExclusionOf:
                                         d.sicherheit = "A";
                                         break;
-                                    case Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.CompliancwWith:
+                                    case Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.ConditionAfter:
                                         d.sicherheit = "V";
                                         break;
                                 }

@@ -93,11 +93,11 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 							v.Updated = null;
 							if (otherDelete)
 							{
-								v.Error = Beo.Text.ErrorTypes.UpdateFromOtherClientEmpty;
+								v.Error = Beo.Text.ErrorTypes.Deleted;
 							}
 							else
 							{
-								v.Error = Beo.Text.ErrorTypes.UpdateFromOtherClientMerge;
+								v.Error = Beo.Text.ErrorTypes.Changed;
 							}
 							v.ChangedAtByOther = dtClientUpdated;
 
@@ -278,11 +278,11 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 			string formPath = @"c:\rg-form\";
 
 			string fileBegin = string.Empty;
-			if (textType == Beo.Text.TextType.RefereeLetter)
+			if (textType == Beo.Text.TextType.Bescheinigung)
 			{
 				fileBegin = "BEFO-";
 			}
-			else if (textType == Beo.Text.TextType.DischargeSummary)
+			else if (textType == Beo.Text.TextType.Arztbrief)
 			{
 				fileBegin = "ABFO-";
 			}
@@ -465,7 +465,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				// für Dokumente, die versendet werden sollen (das Dokument ist neu und der Typ ist Versand), wird ein PHR-Eintrag angelegt
 				// um dieses Eintrag kann sich der User kümmern (löschen/bearbeiten)... das Dokument braucht der User direkt nicht mehr.
 				// wird das Dokument (das versendet werden soll) nachträglich gelöscht, löschen wir hier auch den PHR-Eintrag
-				bool col = v.ID <= 0 && (v.DataType != OBVINORDataType.Empfang && v.DataType != OBVINORDataType.Undefined);
+				bool col = v.ID <= 0 && (v.DataType != OBVINORDataType.eEAB && v.DataType != OBVINORDataType.Undefined);
 				// A deletion is recognised only on an already stored document whose Deleted stamp
 				// is set.
 				bool isDeleted = v.ID > 0 && v.Deleted != null;

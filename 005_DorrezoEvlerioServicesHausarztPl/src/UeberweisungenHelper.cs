@@ -228,11 +228,11 @@
                       break;
   
                   case "weiblich":
-                      Geschlecht = PatientGeschlecht.Weiblich;
+                      Geschlecht = PatientGeschlecht.W;
                       break;
   
                   case "maennlich":
-                      Geschlecht = PatientGeschlecht.Maennlich;
+                      Geschlecht = PatientGeschlecht.M;
                       break;
   
                   case "ausfuehrungVonAuftragsleistungen":
@@ -294,11 +294,11 @@
                           break;
   
                       case "weiblich":
-                          Geschlecht = PatientGeschlecht.Weiblich;
+                          Geschlecht = PatientGeschlecht.W;
                           break;
   
                       case "maennlich":
-                          Geschlecht = PatientGeschlecht.Maennlich;
+                          Geschlecht = PatientGeschlecht.M;
                           break;
   
                       case "DatumLangFreitext":
@@ -361,7 +361,7 @@
                                               {
                                                   // Only checkboxes reach the checked-value mapping;
                                                   // other unmatched elements are dropped.
-                                                  var result = formElement as Dorrezo.Fxr.Elements.Checkbox;
+                                                  var result = formElement as Dorrezo.Fxr.Elements.CheckBox;
                                                   if (result != null && result.Checked)
                                                   {
                                                       ParseCheckBoxOrRadioButtonValue(fieldName);

@@ -23,6 +23,10 @@ namespace Dorrezo.Evlerio.Security {
         BillingProfessional = 7,
         /// <summary>Entries accounted to the selected care provider (GDT entries written for it).</summary>
         EmployeeMedicationAccounting = 8,
+        Amts,
+        Entry,
+        FormRunner,
+        TravelMedicalService
     }
 
     [Serializable()]

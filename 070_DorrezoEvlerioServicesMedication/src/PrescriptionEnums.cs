@@ -75,7 +75,8 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         Emergency,
         Categorized, // == Kat. Prescription
         // things after this point are not prescriptions
-        Takingplan
+        Takingplan,
+        BtM
     }
 
     /// <summary>
@@ -148,7 +149,9 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         /// Stored numbers are fixed by the explicit values, so a new member needs a new number.
         /// </summary>
         AuxiliaryFreetext=5,//maps to Hilfsmittel aus freitext, if used within rekord its a broken auxilairy mapping with falsy transformation 
-        DiGA =7
+        DiGA =7,
+        Formular,
+        Tip
         
     }
 

@@ -48,11 +48,13 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
 
             for (int i = 0; i < _AccountingDataCacheResponse.Scheine.Count; i++)
             {
-                if (_AccountingDataCacheResponse.Scheine[i].PatientId == patientId)
+                // The cache holds the Scheine of every kind; only IvScheine are taken.
+                IvSchein ivSchein = _AccountingDataCacheResponse.Scheine[i] as IvSchein;
+                if (ivSchein != null && ivSchein.PatientId == patientId)
                 {
-                    if (withAccounted || _AccountingDataCacheResponse.Scheine[i].Accounted == false)
+                    if (withAccounted || ivSchein.Accounted == false)
                     {
-                        scheinList.Add(_AccountingDataCacheResponse.Scheine[i]);
+                        scheinList.Add(ivSchein);
                     }
                 }
             }
@@ -150,7 +152,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
             {
                 if (_AccountingDataCacheResponse.Scheine[i].ScheinId == scheinId)
                 {
-                    return _AccountingDataCacheResponse.Scheine[i];
+                    return _AccountingDataCacheResponse.Scheine[i] as IvSchein;
                 }
             }
 

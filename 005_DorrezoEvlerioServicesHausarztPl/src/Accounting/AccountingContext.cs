@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Dorrezo.Evlerio.Beo;
 using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Evlerio.Beo.Diagnoses;
@@ -508,7 +509,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
       if (careproviderParticipation == null)
         throw new ArgumentNullException("cpParticipation");
 
-      var result = GetIvScheineByParticipationDataFinder(patientParticipation, includeAccounted, _DataCache.CachedData.Scheine);
+      var result = GetIvScheineByParticipationDataFinder(patientParticipation, includeAccounted, _DataCache.CachedData.Scheine.OfType<IvSchein>().ToList());
 
       // The cache is tried first; on a miss the database result is merged into the cache, skipping
       // Scheine already there by ID, then filtered the same way.
@@ -541,7 +542,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
       if (result.Count > 0)
         return result;
 
-      return _ScheinDataAccess.GetAllIvScheineOfPatient(patientID, true) ?? new List<IvSchein>(0);
+      return _ScheinDataAccess.GetAllIvScheineOfPatient(patientID, true, null) ?? new List<IvSchein>(0);
     }
 
     internal Leistung GetLeistungByID(long leistungID)
@@ -678,7 +679,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
         }
 
         // Participations found in the database are memoised per patient, also when empty.
-        _ParticipationsByPatientID[patientID] = _ContractDataAccess.GetAllPatientParticipations(new long?(patientID));
+        _ParticipationsByPatientID[patientID] = _ContractDataAccess.GetAllPatientParticipations(new long?(patientID), null, null);
       }
 
       return _ParticipationsByPatientID[patientID];
@@ -916,7 +917,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
       {
         if (icContract.hasSoftwareFunction(costCenter, "VSST650", patient.KVK.IK) || icContract.hasSoftwareFunction(costCenter, "VSST1548", patient.KVK.IK))
         {
-          if (icContract.hasMetaInformation(costCenter, MetaInformationType.Prescriptions, startDate, true))
+          if (icContract.hasMetaInformation(costCenter, MetaInformationType.UebermittlungVerordnungsdaten, startDate, true))
             result = DataProviderTools.CreateCoreVerordnungen(costCenter.ID, lanr, patient.PatientID, startDate, endDate);
         }
       }

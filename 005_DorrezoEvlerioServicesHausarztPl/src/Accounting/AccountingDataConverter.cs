@@ -97,13 +97,13 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
                     {
                         foreach (Rezept rezepte in doku.verordnungen.rezepte)
                         {
-                            MedicationPrescriptionState mpState = MedicationPrescriptionState.None;
+                            MedicationPrescriptionState mpState = MedicationPrescriptionState.Undefined;
                             // Outcome precedence: a deletion time wins over everything, then the
                             // change time, then the print time, then the creation time. An unset
                             // time is DateTime.MinValue, so "> MinValue" means "has been set".
                             if (rezepte.verordnungsZeitpunkte.geloescht > DateTime.MinValue)
                             {
-                                mpState = MedicationPrescriptionState.Void;
+                                mpState = MedicationPrescriptionState.Deleted;
                             }
                             else if (rezepte.verordnungsZeitpunkte.geaendert > DateTime.MinValue)
                             {
@@ -134,7 +134,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
                                     }
                                     else if (rezepte.verordnungsZeitpunkte.erstellt > DateTime.MinValue)
                                     {
-                                        mpState = MedicationPrescriptionState.Created;
+                                        mpState = MedicationPrescriptionState.Saved;
                                     }
                                 }
                                 else if (rezepte.verordnungsZeitpunkte.gedruckt > DateTime.MinValue)
@@ -143,7 +143,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
                                 }
                                 else if (rezepte.verordnungsZeitpunkte.erstellt > DateTime.MinValue)
                                 {
-                                    mpState = MedicationPrescriptionState.Created;
+                                    mpState = MedicationPrescriptionState.Saved;
                                 }
                             }
                             else if (rezepte.verordnungsZeitpunkte.gedruckt > DateTime.MinValue)
@@ -152,7 +152,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
                             }
                             else if (rezepte.verordnungsZeitpunkte.erstellt > DateTime.MinValue)
                             {
-                                mpState = MedicationPrescriptionState.Created;
+                                mpState = MedicationPrescriptionState.Saved;
                             }
 
                             PrescriptionEntry entry = new PrescriptionEntry()
@@ -689,7 +689,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
                 arztInformationsSystem = softwareInformationAis,
                 dokumentationen = abrechnungsDokumentationen,
                 nurPrueflauf = nurPrueflauf,
-                testuebermittlung = accountingType == AccountingType.Productive ? false : true
+                testuebermittlung = accountingType == AccountingType.Accounting ? false : true
             };
 
             // VPID
@@ -780,7 +780,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
                 arztInformationsSystem = softwareInformationAis,
                 dokumentationen = verordnungsDokumentationen,
                 nurPrueflauf = false,
-                testuebermittlung = accountingType == AccountingType.Productive ? false : true
+                testuebermittlung = accountingType == AccountingType.Accounting ? false : true
             };
 
             // BSNR
@@ -916,16 +916,16 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
             string seitenlokalisation = "U";
             switch (location)
             {
-                case SideLocalization.NONE:
+                case SideLocalization.None:
                     seitenlokalisation = "U";
                     break;
-                case SideLocalization.LEFT:
+                case SideLocalization.Left:
                     seitenlokalisation = "L";
                     break;
-                case SideLocalization.RIGHT:
+                case SideLocalization.Right:
                     seitenlokalisation = "R";
                     break;
-                case SideLocalization.BOTH:
+                case SideLocalization.BothSides:
                     seitenlokalisation = "B";
                     break;
                 default:
@@ -945,16 +945,16 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
             string diagnoseSicherheit = "G";
             switch (sureness)
             {
-                case DiagnosticSureness.IS:
+                case DiagnosticSureness.Assured:
                     diagnoseSicherheit = "G";
                     break;
-                case DiagnosticSureness.EX:
+                case DiagnosticSureness.ConditionAfter:
                     diagnoseSicherheit = "Z";
                     break;
-                case DiagnosticSureness.Rule_Out:
+                case DiagnosticSureness.ExclusionOf:
                     diagnoseSicherheit = "A";
                     break;
-                case DiagnosticSureness.V_State:
+                case DiagnosticSureness.SuspicionOf:
                     diagnoseSicherheit = "V";
                     break;
                 default:

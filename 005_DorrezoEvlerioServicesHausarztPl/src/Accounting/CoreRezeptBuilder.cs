@@ -168,11 +168,11 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
         /// <returns>The <see cref="Arzneimittel"/>.</returns>
         private Arzneimittel ConvertToArzneimittel(PrescriptionPackage package)
         {
-            if (package.Type == PrescriptionPackageType.WELDELOR)
+            if (package.Type == PrescriptionPackageType.Medicament)
             {
                 return CreateWeldelorMedication(package);
             }
-            else if (package.Type == PrescriptionPackageType.FREE_TEXT)
+            else if (package.Type == PrescriptionPackageType.MedicamentFreetext)
             {
                 return CreateArzneimittelFreitext(package);
             }
@@ -230,11 +230,11 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
         private void SetFlags(PrescriptionFormularFlag flags)
         {
             this._Rezept.bvg = (flags & PrescriptionFormularFlag.BVG) == PrescriptionFormularFlag.BVG;
-            this._Rezept.gebuehrenpflichtig = (flags & PrescriptionFormularFlag.KostenpflichtigeVerordnung) == PrescriptionFormularFlag.KostenpflichtigeVerordnung;
-            this._Rezept.notfall = (flags & PrescriptionFormularFlag.Notfall) == PrescriptionFormularFlag.Notfall;
-            this._Rezept.sonstigerKt = (flags & PrescriptionFormularFlag.Ausfallkasse) == PrescriptionFormularFlag.Ausfallkasse;
-            this._Rezept.sprechstundenbedarf = (flags & PrescriptionFormularFlag.Sprechstundenbedarf) == PrescriptionFormularFlag.Sprechstundenbedarf;
-            this._Rezept.unfall = (flags & PrescriptionFormularFlag.Unfall) == PrescriptionFormularFlag.Unfall;
+            this._Rezept.gebuehrenpflichtig = (flags & PrescriptionFormularFlag.Chargeable) == PrescriptionFormularFlag.Chargeable;
+            this._Rezept.notfall = (flags & PrescriptionFormularFlag.Noctu) == PrescriptionFormularFlag.Noctu;
+            this._Rezept.sonstigerKt = (flags & PrescriptionFormularFlag.Misc) == PrescriptionFormularFlag.Misc;
+            this._Rezept.sprechstundenbedarf = (flags & PrescriptionFormularFlag.ClinicConsumable) == PrescriptionFormularFlag.ClinicConsumable;
+            this._Rezept.unfall = (flags & PrescriptionFormularFlag.PrivateAccident) == PrescriptionFormularFlag.PrivateAccident;
         }
 
         /// <summary>
@@ -250,9 +250,9 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
             {
                 var kvDetails = new RezeptKvDetails
                 {
-                    begruendungspflicht = (flags & PrescriptionFormularFlag.Begruendungspflicht) == PrescriptionFormularFlag.Begruendungspflicht,
-                    hilfsmittel = (flags & PrescriptionFormularFlag.Hilfsmittel) == PrescriptionFormularFlag.Hilfsmittel,
-                    impfstoff = (flags & PrescriptionFormularFlag.Impfstoff) == PrescriptionFormularFlag.Impfstoff,
+                    begruendungspflicht = (flags & PrescriptionFormularFlag.ReasonRequested) == PrescriptionFormularFlag.ReasonRequested,
+                    hilfsmittel = (flags & PrescriptionFormularFlag.Additive) == PrescriptionFormularFlag.Additive,
+                    impfstoff = (flags & PrescriptionFormularFlag.Serum) == PrescriptionFormularFlag.Serum,
                 };
 
                 this._Rezept.kvDetails = kvDetails;
@@ -286,7 +286,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
         {
             // In the rezept xml there has to be a arbeitsunfall element
             // if this flag is set.
-            if ((flags & PrescriptionFormularFlag.Arbeitsunfall) == PrescriptionFormularFlag.Arbeitsunfall)
+            if ((flags & PrescriptionFormularFlag.WorkAccident) == PrescriptionFormularFlag.WorkAccident)
             {
                 // With the flag set but no accident date, neither date nor place is written, which
                 // keeps the pair consistent for Validate.

@@ -113,7 +113,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Converter
 			}
 			catch
 			{
-				mes.Category = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.MessageCategory.CategoryNotSpecified;
+				mes.Category = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.MessageCategory.NoInfo;
 			}
 			try
 			{
@@ -121,7 +121,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Converter
 			}
 			catch
 			{
-				mes.TransferState = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.TransferState.StateNotSpecified;
+				mes.TransferState = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.TransferState.NoInfo;
 			}
 			try
 			{
@@ -129,7 +129,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Converter
 			}
 			catch
 			{
-				mes.Type = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.MessageType.TypeNotSpecified;
+				mes.Type = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.MessageType.Undefined;
 			}
 			if (m.Referenzen is object)
 			{
@@ -143,7 +143,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Converter
 					}
 					catch
 					{
-						re.referenceTyp = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.ReferenceType.TypeNotSpecified;
+						re.referenceTyp = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.ReferenceType.NoInfo;
 					}
 					mes.References.Add(re);
 				}
@@ -168,7 +168,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Converter
 			}
 			catch
 			{
-				mes.Category = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.MessageCategory.CategoryNotSpecified;
+				mes.Category = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.MessageCategory.NoInfo;
 			}
 			try
 			{
@@ -179,7 +179,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Converter
 			}
 			catch
 			{
-				mes.TransferState = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.TransferState.StateNotSpecified;
+				mes.TransferState = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.TransferState.NoInfo;
 			}
 			try
 			{
@@ -190,7 +190,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Converter
 			}
 			catch
 			{
-				mes.Type = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.MessageType.TypeNotSpecified;
+				mes.Type = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.MessageType.Undefined;
 			}
 			if (m.referenzen is object)
 			{
@@ -207,7 +207,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Converter
 					}
 					catch
 					{
-						r.referenceTyp = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.ReferenceType.TypeNotSpecified;
+						r.referenceTyp = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.ReferenceType.NoInfo;
 					}
 					mes.References.Add(r);
 				}

@@ -180,23 +180,23 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Converter
 										// The low date goes to a different field per state.
 										// Accepted and revoked both set ParticipationFrom; any
 										// other state leaves the low date unused.
-										if (patient.State == ParticipationState.accepted)
+										if (patient.State == ParticipationState.Active)
 										{
 											patient.ParticipationFrom = XMLHelper.GetAttributeDateTime(XMLHelper.GetElement(participantNode, "low"), "value");
 										}
-										else if (patient.State == ParticipationState.revoked)
+										else if (patient.State == ParticipationState.Terminated)
 										{
 											patient.ParticipationFrom = XMLHelper.GetAttributeDateTime(XMLHelper.GetElement(participantNode, "low"), "value");
 										}
-										else if (patient.State == ParticipationState.rejected)
+										else if (patient.State == ParticipationState.Rejected)
 										{
 											patient.ParticipationRejected = XMLHelper.GetAttributeDateTime(XMLHelper.GetElement(participantNode, "low"), "value");
 										}
-										else if (patient.State == ParticipationState.requested)
+										else if (patient.State == ParticipationState.Requested)
 										{
 											patient.ParticipationRequested = XMLHelper.GetAttributeDateTime(XMLHelper.GetElement(participantNode, "low"), "value");
 										}
-										else if (patient.State == ParticipationState.cancelled)
+										else if (patient.State == ParticipationState.Cancelled)
 										{
 											patient.ParticipationCancelled = XMLHelper.GetAttributeDateTime(XMLHelper.GetElement(participantNode, "low"), "value");
 										}
@@ -296,7 +296,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Converter
 			}
 			catch
 			{
-				mes.Category = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.MessageCategory.CategoryNotSpecified;
+				mes.Category = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.MessageCategory.NoInfo;
 			}
 			try
 			{
@@ -304,7 +304,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Converter
 			}
 			catch
 			{
-				mes.TransferState = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.TransferState.StateNotSpecified;
+				mes.TransferState = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.TransferState.NoInfo;
 			}
 			try
 			{
@@ -312,7 +312,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Converter
 			}
 			catch
 			{
-				mes.Type = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.MessageType.TypeNotSpecified;
+				mes.Type = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.MessageType.Undefined;
 			}
 			if (m.Referenzen is object)
 			{
@@ -326,7 +326,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Converter
 					}
 					catch
 					{
-						re.referenceTyp = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.ReferenceType.TypeNotSpecified;
+						re.referenceTyp = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.ReferenceType.NoInfo;
 					}
 					mes.References.Add(re);
 				}

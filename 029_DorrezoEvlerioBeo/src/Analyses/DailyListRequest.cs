@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Beo.Analyses
         public string AdditionalCriteria { get; set; }
         public object AdditionalCriteria1 { get; set; }
         public bool? BOOL1 { get; set; }
-        public int CareProviderId { get; set; }
+        public long CareProviderId { get; set; }
         public long CostCenterId { get; set; }
         public Dorrezo.Evlerio.Beo.Phr.EntryType EntryType { get; set; }
         public long FilterId { get; set; }

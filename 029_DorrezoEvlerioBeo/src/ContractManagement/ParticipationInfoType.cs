@@ -47,6 +47,7 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
     /// Beendet durch Kündigung des Patienten
     /// </summary>
     [DisplayText("Kündigung durch Patient")]
-    PatientCancellation
+    PatientCancellation,
+    Plausibility
   }
 }

@@ -13,7 +13,7 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
         public System.DateTime DirectActivation { get; set; }
         public string DmpFallNummer { get; set; }
         public object DmpFallNummerFixed { get; set; }
-        public event EventHandler ErrorMessage;
+        public string ErrorMessage { get; set; }
         public string EventTemplateId { get; set; }
         public object EventTemplateType { get; set; }
         public string File3Info { get; set; }

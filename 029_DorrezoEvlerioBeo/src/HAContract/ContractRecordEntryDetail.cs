@@ -27,10 +27,15 @@ namespace Dorrezo.Evlerio.Beo.HAContract
         public ContractRecordEntryDetail()
         { }
 
-        public ContractRecordEntryDetail(long participationId, string contractName, Dorrezo.Evlerio.Beo.ContractManagement.ParticipationStatus status)
+        public ContractRecordEntryDetail(long participationId, string contractName)
         {
             _ParticipationId = participationId;
             _ContractName = contractName;
+        }
+
+        public ContractRecordEntryDetail(long participationId, string contractName, Dorrezo.Evlerio.Beo.ContractManagement.ParticipationStatus status)
+            : this(participationId, contractName)
+        {
             _ParticipationStatus = status;
         }
 

@@ -62,6 +62,9 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         public int DiagnosisObservationType { get; set; }
         public int DiagnosisSideLocationAsInt { get; set; }
         public int DiagnosisSurenessAsInt { get; set; }
+        public string DiagnosisCodeSystemName { get; set; }
+        public string DiagnosisSideLocation { get; set; }
+        public string DiagnosisSureness { get; set; }
     }
 
     /// <summary>A referral (its document) sent with an account.</summary>

@@ -25,6 +25,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// Daher wird der Cypher-Parameter aus dem Cyphersatz herausgenommen 
     /// und an den Laufzeitleistungssatz umgesetzt
     /// </summary>
-    CypherSubstituted = 3
+    CypherSubstituted = 3,
+    FxrError,
+    ValueTypeError
   }
 }

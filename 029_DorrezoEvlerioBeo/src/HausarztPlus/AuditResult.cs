@@ -26,6 +26,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         public string LeistungsZiffer { get; set; }
 
         public string LeistungText { get; set; }
+        public string SubstituteByCypher { get; set; }
 
         public DateTime LeistungDate { get; set; }
 

@@ -18,6 +18,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// <summary>
     /// Beide
     /// </summary>
-    Both = 2
+    Both = 2,
+    Undefined
   }
 }

@@ -31,6 +31,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// <summary>
     /// Zustand des MPF to be changed
     /// </summary>
-    Changed = 8
+    Changed = 8,
+    Reprinted = 16
   }
 }

@@ -35,6 +35,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// Eingehender Arztbrief empfangen
     /// </summary>
     [DisplayText("eEmpfangenerArztbrief")]
-    eEAB = 5
+    eEAB = 5,
+    CDACCPXML
   }
 }

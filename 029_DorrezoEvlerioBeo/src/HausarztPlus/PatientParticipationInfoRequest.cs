@@ -9,6 +9,6 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         public long? CareProviderId { get; set; }
         public long CostcenterId { get; set; }
         public string IdentifiyingName { get; set; }
-        public object PatientId { get; set; }
+        public long PatientId { get; set; }
     }
 }

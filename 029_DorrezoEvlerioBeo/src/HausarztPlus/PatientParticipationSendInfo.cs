@@ -8,6 +8,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     {
         public string BirthDate { get; set; }
         public long CareProviderId { get; set; }
+        public string Lanr { get; set; }
         public string ContractName { get; set; }
         public System.DateTime CreationDate { get; set; }
         public string ErrorText { get; set; }
@@ -21,7 +22,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         public long PatientParticipationId { get; set; }
         public long PatientRecordEntryId { get; set; }
         public System.DateTime SendDate { get; set; }
-        public int SendInfoId { get; set; }
+        public long SendInfoId { get; set; }
         public Dorrezo.Evlerio.Beo.HausarztPlus.PatientParticipationSendState SendState { get; set; }
         public string TECode { get; set; }
         public string TEID { get; set; }

@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe
     [Serializable]
     public partial class Leistung
     {
-        public virtual object AdditionalInfos { get; set; }
+        public virtual LeistungAdditionalInfos AdditionalInfos { get; set; }
         public virtual string ASVNr { get; set; }
         public virtual string Begruendung { get; set; }
         public virtual double? BesondereKosten { get; set; }

@@ -462,6 +462,8 @@ namespace Dorrezo.Evlerio.Beo.Text
         /// </summary>
         [DisplayText("Path")]
         OnlyPath = 5,
+        TherapyPlan,
+        StudyResult
     }
 
     /// <summary>
@@ -737,7 +739,8 @@ namespace Dorrezo.Evlerio.Beo.Text
         PatientWritingContact,
 
         [DisplayText("Datei")]
-        PatientWritingFile
+        PatientWritingFile,
+        RagbDataReference
     }
 
     public enum TextMode

@@ -6,7 +6,8 @@ namespace Dorrezo.Evlerio.Beo.Text
     [Serializable]
     public partial class TemplateFile
     {
-        public object FullName { get; set; }
-        public object Name { get; set; }
+        public string FileName { get; set; }
+        public string FullName { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -76,5 +76,6 @@ namespace Dorrezo.Evlerio.Beo.Text
 
 		[DisplayText("Recall")]
 		Recall = 13,
+		EvaluationSheet
 	}
 }

@@ -55,5 +55,17 @@ namespace Dorrezo.Evlerio.Security
         {
             get { return IsHzVContract ? _HzVContract.Name : _S3CContract.ContractName; }
         }
+
+        /// <summary>The kind of participation: an integrated-care contract, or an S3C contract.</summary>
+        public ParticipationType TypeOfParticipation
+        {
+            get { return IsHzVContract ? ParticipationType.IntegratedCareContract : ParticipationType.S3C; }
+        }
+
+        /// <summary>The patient-record entry type of the contract's entries (as the entries are deleted by).</summary>
+        public Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemType
+        {
+            get { return IsHzVContract ? Dorrezo.Evlerio.Beo.Phr.SystemEntryType.HaFalltrennung : Dorrezo.Evlerio.Beo.Phr.SystemEntryType.HaVertragS3C; }
+        }
     }
 }

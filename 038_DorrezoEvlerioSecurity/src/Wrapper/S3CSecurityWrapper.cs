@@ -36,7 +36,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         OTHER = 12,
         // A family doctor (Hausarzt) contract participation, as the denied-contract store keeps it.
         HA = 13,
-        Undefined = -1
+        Undefined = -1,
+        IntegratedCareContract = 14,
+        IV = 15
     }
     
     public enum DispatchType
@@ -111,7 +113,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 		UebermittlungPracManDaten = 9,
 		ITVernetzung = 10,
 		UnterstuetztDETE = 11,
-		Arriba = 12
+		Arriba = 12,
+		Hzv_Teilnahmekennzeichen = 13
 	}
     
     public enum ContactDataType

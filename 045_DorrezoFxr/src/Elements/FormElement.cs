@@ -57,6 +57,15 @@ namespace Dorrezo.Fxr.Elements
 
         #region Layout
 
+        /// <summary>The element's name in its form: its id.</summary>
+        public string Name => Id;
+
+        /// <summary>The element's value as text: a stateful element's state, empty for any other.</summary>
+        public string Text => StateText;
+
+        /// <summary>The state as text; see <see cref="Text"/>.</summary>
+        protected virtual string StateText => string.Empty;
+
         public Size Size
         {
             get { return _Size; }

@@ -33,6 +33,9 @@ namespace Dorrezo.Fxr.Elements
 			AddInterceptorPoint(new InterceptorPoint(FormElementInterceptorPoints.StateNotification.ToString()));
 		}
 
+		/// <summary>The state as text (empty without a state).</summary>
+		protected override string StateText => State != null ? State.ToString() : string.Empty;
+
 		/// <summary>
 		/// Gets or sets the state.
 		/// </summary>

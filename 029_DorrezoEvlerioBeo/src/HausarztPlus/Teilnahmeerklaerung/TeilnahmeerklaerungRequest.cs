@@ -34,7 +34,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung
     [Serializable]
     public class Teilnahmeerklaerung
     {
-        public string VertragsIdentifikator { get; set; }
+        public Vertragsidentifikator VertragsIdentifikator { get; set; }
         public string VPID { get; set; }
         public string BSNR { get; set; }
         public string LANR { get; set; }
@@ -58,7 +58,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung
         public string Nachname { get; set; }
         public string Vorname { get; set; }
         public string Geburtsdatum { get; set; }
-        public string Geschlecht { get; set; }
+        public Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Geschlecht { get; set; }
         public string Strasse { get; set; }
         public string Hausnummer { get; set; }
         public string Plz { get; set; }
@@ -66,12 +66,14 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung
         public string KassenIk { get; set; }
         public string Versichertennummer { get; set; }
         public DateTime KopfDatum { get; set; }
+        public string BSNR { get; set; }
+        public string LANR { get; set; }
         public bool IstArztwechsel { get; set; }
         public string Arztwechselgrund { get; set; }
         public bool IstEinwilligungTelefonkontaktVorhanden { get; set; }
         public bool CheckForVERE { get; set; }
         public int TherapieVerfahren { get; set; } = -1;
-        public Dorrezo.Evlerio.Beo.Diagnoses.Diagnosis[] Diagnoses { get; set; }
+        public Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Diagnosis[] Diagnoses { get; set; }
         public TeilnahmeerklaerungDokument[] TEDocs { get; set; }
     }
 

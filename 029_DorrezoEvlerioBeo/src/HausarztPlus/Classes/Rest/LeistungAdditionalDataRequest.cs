@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest
     {
         public long CareProviderId { get; set; }
         public long CostCenterId { get; set; }
-        public Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung Leistungen { get; set; }
+        public List<Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung> Leistungen { get; set; }
         public long ScheinId { get; set; }
     }
 }
