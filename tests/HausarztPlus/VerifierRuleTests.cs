@@ -1,50 +1,122 @@
 using System;
+using System.Collections.Generic;
 using Dorrezo.Common.Validation;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Contract;
-using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Validator;
+using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation;
 using Xunit;
 
 namespace Dorrezo.Evlerio.Tests.HausarztPlus
 {
     /// <summary>
-    /// The HausarztPlus verifier's age rule: a service allowed only in given years of life (the
-    /// completed age plus one, both bounds inclusive), or, with Include false, forbidden there.
+    /// The HausarztPlus verifier's rules as the verifier gets them: a rule's setup data (its
+    /// validator name, parameters, validity and error text) built into a validator by the
+    /// validator factory, then run against a service. One test per rule group: the patient's age,
+    /// how often a service may be billed, and services that exclude each other.
     /// </summary>
     public class VerifierRuleTests
     {
-        // Born 20 May 2000: on 10 May 2020 the patient is 19, so in the 20th year of life.
-        private static readonly DateTime ServiceDate = new DateTime(2020, 5, 10);
+        private const string Ziffer = "01740";
 
-        private static NotificationCollection Validate(long min, long max, bool include)
+        /// <summary>The one setup group the factory is given.</summary>
+        private sealed class SetupData : IValidatorSetupDataProvider
         {
-            YearOfLifeIntervalValidator validator = new YearOfLifeIntervalValidator();
-            validator.UpdateAttribute("YearOfLifeMin", min.ToString());
-            validator.UpdateAttribute("YearOfLifeMax", max.ToString());
-            validator.UpdateAttribute("Include", include ? "true" : "false");
-            validator.ValidatorIdentity = new ValidatorIdentity { ValidFrom = new DateTime(2020, 1, 1) };
-            validator.ErrorProperties = new VerifierErrorProperties("AGE", "Alter passt nicht zur Leistung.",
-                VerifierErrorType.Fatal, VerifierErrorIdentity.Leistung, false);
+            private readonly ValidatorSetupData _Data;
 
+            public SetupData(ValidatorSetupData data)
+            {
+                _Data = data;
+            }
+
+            public IList<IList<ValidatorSetupData>> GetSetupDataForAllValidators()
+            {
+                return new List<IList<ValidatorSetupData>> { new List<ValidatorSetupData> { _Data } };
+            }
+        }
+
+        private static IValidator<VerifierLeistung> Rule(string name, params string[] attributes)
+        {
+            ValidatorSetupData data = new ValidatorSetupData
+            {
+                Name = name,
+                ValidatorIdentity = new ValidatorIdentity { ValidFrom = new DateTime(2020, 1, 1) },
+                ErrorProperties = new VerifierErrorProperties("R1", "Regel verletzt.", VerifierErrorType.Fatal, VerifierErrorIdentity.Leistung, false)
+            };
+            for (int i = 0; i < attributes.Length; i += 2)
+            {
+                data.Attributes.Add(new ValidatorSetupAttribute { Name = attributes[i], Value = attributes[i + 1] });
+            }
+            return new LeistungsValidatorFactory(new SetupData(data)).BuildAllValidators()[0][0];
+        }
+
+        private static NotificationCollection Validate(IValidator<VerifierLeistung> rule, VerifierLeistung leistung, params object[] contextData)
+        {
             ValidationContext context = new ValidationContext();
-            context.Add(new VerifierPatient { Birthdate = "2000-05-20" });
-            return validator.Validate(new VerifierLeistung("01740", ServiceDate, "Vorsorge", 1), context);
+            foreach (object item in contextData)
+            {
+                context.Add(item);
+            }
+            return rule.Validate(leistung, context);
+        }
+
+        private static VerifierHistoricData History(params VerifierLeistung[] leistungen)
+        {
+            return new VerifierHistoricData { Leistungen = new List<VerifierLeistung>(leistungen) };
         }
 
         [Fact]
-        public void YearOfLifeBoundsAreInclusiveAndCountTheStartedYear()
+        public void AgeRuleCountsTheStartedYearOfLifeWithInclusiveBoundsAndIncludeFalseForbidsTheRange()
         {
-            Assert.Equal(0, Validate(20, 20, true).CountErrors);
-            Assert.Equal(1, Validate(21, 30, true).CountErrors);
-            Assert.Equal(1, Validate(10, 19, true).CountErrors);
+            // Born 20 May 2000: on 10 May 2020 the patient is 19, so in the 20th year of life.
+            VerifierPatient patient = new VerifierPatient { Birthdate = "2000-05-20" };
+            VerifierLeistung leistung = new VerifierLeistung(Ziffer, new DateTime(2020, 5, 10), "1", "Vorsorge", 1);
+
+            Assert.Equal(0, Validate(Rule("YearOfLifeIntervalValidator", "YearOfLifeMin", "20", "YearOfLifeMax", "20", "Include", "true"), leistung, patient).CountErrors);
+            Assert.Equal(1, Validate(Rule("YearOfLifeIntervalValidator", "YearOfLifeMin", "21", "YearOfLifeMax", "30", "Include", "true"), leistung, patient).CountErrors);
+
+            NotificationCollection forbidden = Validate(Rule("YearOfLifeIntervalValidator", "YearOfLifeMin", "18", "YearOfLifeMax", "20", "Include", "false"), leistung, patient);
+            Assert.Equal(1, forbidden.CountErrors);
+            Assert.Contains("Leistung: " + Ziffer + " - Vorsorge", forbidden.Errors[0].Message);
+            Assert.Equal(0, Validate(Rule("YearOfLifeIntervalValidator", "YearOfLifeMin", "21", "YearOfLifeMax", "30", "Include", "false"), leistung, patient).CountErrors);
         }
 
         [Fact]
-        public void WithIncludeFalseTheIntervalIsForbidden()
+        public void QuarterlyOccurrenceCountsTheQuartersBillingsOfTheCodeAndItsSumCodesButNotTheServiceItself()
         {
-            NotificationCollection inside = Validate(18, 20, false);
-            Assert.Equal(1, inside.CountErrors);
-            Assert.Contains("01740", inside.Errors[0].Message);
-            Assert.Equal(0, Validate(21, 30, false).CountErrors);
+            IValidator<VerifierLeistung> rule = Rule("QuarterlyOccurrenceValidator", "MaxQuarterlyOccurrence", "3", "InSumWithOtherCyphers", "01741;");
+            VerifierLeistung leistung = new VerifierLeistung(Ziffer, new DateTime(2020, 5, 10), "10", "Vorsorge", 1);
+
+            // Two earlier billings in the quarter (one under a sum code), the service itself, one
+            // in the quarter before and another code: the third billing is still allowed.
+            List<VerifierLeistung> history = new List<VerifierLeistung>
+            {
+                new VerifierLeistung(Ziffer, new DateTime(2020, 4, 2), "7", "Vorsorge", 1),
+                new VerifierLeistung("01741", new DateTime(2020, 6, 30), "8", "Vorsorge 2", 1),
+                new VerifierLeistung(Ziffer, new DateTime(2020, 5, 10), "10", "Vorsorge", 1),
+                new VerifierLeistung(Ziffer, new DateTime(2020, 3, 31), "5", "Vorsorge", 1),
+                new VerifierLeistung("03000", new DateTime(2020, 5, 1), "6", "Pauschale", 1)
+            };
+            Assert.Equal(0, Validate(rule, leistung, History(history.ToArray())).CountErrors);
+
+            // A third earlier billing in the quarter makes this the fourth.
+            history.Add(new VerifierLeistung(Ziffer, new DateTime(2020, 5, 2), "9", "Vorsorge", 1));
+            rule = Rule("QuarterlyOccurrenceValidator", "MaxQuarterlyOccurrence", "3", "InSumWithOtherCyphers", "01741;");
+            Assert.Equal(1, Validate(rule, leistung, History(history.ToArray())).CountErrors);
+        }
+
+        [Fact]
+        public void ExclusionOnTheSameDayNamesTheExcludingServiceAndWithWeekdayIgnoresOneOnASunday()
+        {
+            // 10 May 2020 is a Sunday.
+            VerifierLeistung leistung = new VerifierLeistung(Ziffer, new DateTime(2020, 5, 10, 9, 0, 0), "10", "Vorsorge", 1);
+            VerifierHistoricData history = History(
+                new VerifierLeistung(Ziffer, new DateTime(2020, 5, 10, 9, 0, 0), "10", "Vorsorge", 1),
+                new VerifierLeistung("03230", new DateTime(2020, 5, 10, 17, 30, 0), "11", "Gespraech", 1));
+
+            NotificationCollection excluded = Validate(Rule("ExcludeOtherLeistungOnTheSameDayValidator", "LeistungsZifferToExclude", "03230"), leistung, history);
+            Assert.Equal(1, excluded.CountErrors);
+            Assert.Contains("Ausschlußleistung: 03230 - Gespraech", excluded.Errors[0].Message);
+
+            Assert.Equal(0, Validate(Rule("ExcludeOtherLeistungOnTheSameDayValidator", "LeistungsZifferToExclude", "03230", "Weekday", "true"), leistung, history).CountErrors);
         }
     }
 }
