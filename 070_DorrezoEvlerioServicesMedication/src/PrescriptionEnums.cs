@@ -76,7 +76,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         Categorized, // == Kat. Prescription
         // things after this point are not prescriptions
         Takingplan,
-        BtM
+        BtM = 6
     }
 
     /// <summary>
@@ -150,8 +150,8 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         /// </summary>
         AuxiliaryFreetext=5,//maps to Hilfsmittel aus freitext, if used within rekord its a broken auxilairy mapping with falsy transformation 
         DiGA =7,
-        Formular,
-        Tip
+        Formular = 8,
+        Tip = 9
         
     }
 
