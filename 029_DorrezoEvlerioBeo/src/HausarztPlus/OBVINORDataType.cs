@@ -36,6 +36,10 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// </summary>
     [DisplayText("eEmpfangenerArztbrief")]
     eEAB = 5,
+    /// <summary>
+    /// eAU as CDA document
+    /// </summary>
+    eAUCDA,
     CDACCPXML
   }
 }
