@@ -17,6 +17,8 @@ namespace Dorrezo.Evlerio.Security.S3C
     public enum S3CContext
     {
         Undefined = 0,
+        // An information lookup (numbered clear of the members after IMM).
+        Information = 6,
         VD = 1,
         BQ = 2,
         AM = 3,
