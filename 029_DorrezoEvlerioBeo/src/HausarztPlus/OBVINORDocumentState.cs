@@ -27,6 +27,10 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// </summary>
     Sent = 4,
 
-    Printed = 8
+    Printed = 8,
+    /// <summary>
+    /// Signiert (the name the form runtime's record texts give Signature)
+    /// </summary>
+    Signed = Signature
   }
 }

@@ -102,6 +102,19 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         /// Aid (Hilfsmittel) prescription form
         /// </summary>
         AuxiliaryPrescriptionFormular = 12,
+        /// <summary>
+        /// Names the form runtime gives the formular types: BtM, green, KV, private and
+        /// Sprechstundenbedarf (institute) prescriptions.
+        /// </summary>
+        BtmPackage = Btm,
+        GreenRecipePackage = Green,
+        KVFormular = Kv,
+        PrivateFormular = Private,
+        InstitutsPackage = SSB,
+        /// <summary>
+        /// KV prescription of a serum (vaccine); it fits only an enabled, empty selector
+        /// </summary>
+        SerumPackage = 13,
     }
 
     /// <summary>
@@ -133,7 +146,18 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         GreenFormularMedication,
         KVFormularMedication,
         LaborwerteFormularMedication,
-        FromBlisterWarehouse
+        FromBlisterWarehouse,
+        /// <summary>Package kinds the form runtime marshals to the form's medication type.</summary>
+        BtmPackage,
+        GefDesPackage,
+        GreenPackage,
+        SerumPackage,
+        /// <summary>The names the form runtime gives the kinds above.</summary>
+        Medication = Medicament,
+        StandardPackage = Medicament,
+        Freetext = MedicamentFreetext,
+        AidItem = Auxiliary,
+        DiGANewPrescription = DiGA
     }
 
     /// <summary>
@@ -180,7 +204,10 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         MedicationTakingPlan,
         AMTHO,
         /// <summary>Packages taken over from a medication search window</summary>
-        SearchWindow
+        SearchWindow,
+        /// <summary>The names the form runtime's medication binding gives the KV and AMTHO requests.</summary>
+        KVFormular = PrescriptionFormular,
+        AMTHOFormular = AMTHO
     }
 
     /// <summary>
