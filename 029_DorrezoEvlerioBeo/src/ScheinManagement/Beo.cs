@@ -483,6 +483,8 @@ namespace Dorrezo.Evlerio.Beo.Text
         /// </summary>
         [DisplayText("Path")]
         OnlyPath = 5,
+        TherapyPlan,
+        StudyResult
     }
 
     /// <summary>
@@ -758,7 +760,8 @@ namespace Dorrezo.Evlerio.Beo.Text
         PatientWritingContact,
 
         [DisplayText("Datei")]
-        PatientWritingFile
+        PatientWritingFile,
+        RagbDataReference
     }
 
     public enum TextMode
