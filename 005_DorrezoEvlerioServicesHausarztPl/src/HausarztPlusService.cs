@@ -182,13 +182,13 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                     case Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.Assured:
                                         d.sicherheit = "G";
                                         break;
-                                    case Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.SuspicionOf:
+                                    case Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.ConditionAfter:
                                         d.sicherheit = "Z";
                                         break;
                                     case Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.ExclusionOf:
                                         d.sicherheit = "A";
                                         break;
-                                    case Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.ConditionAfter:
+                                    case Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness.SuspicionOf:
                                         d.sicherheit = "V";
                                         break;
                                 }
