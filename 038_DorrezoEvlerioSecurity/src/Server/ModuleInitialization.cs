@@ -12,6 +12,9 @@ namespace Dorrezo.Evlerio.Security.Server
         public void InitializeModule()
         {
             UsernameTokenManager.Current = new UserTokenManager();
+            // The host's World, in which the modules loaded after this one define their rights.
+            if (World.Instance == null)
+                World.Initialize(ServerAccessControlStorage.Create());
         }
 
         public void RegisterServices(IServices services)
