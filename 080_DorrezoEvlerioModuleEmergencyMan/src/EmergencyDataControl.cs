@@ -27,6 +27,7 @@ using System.Data;
 namespace Dorrezo.Evlerio.Module.EmergencyManagement
 {
     using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+    using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 	/// <summary>
 	/// 
 	/// </summary>
@@ -690,9 +691,9 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
             List<EmergencyMedication> unknownMed = null;
             List<Incompatibility> unknownAU = null;
             bool? hasChanged = null;
-            // The three unknown lists and hasChanged are filled by the service through ref
-            // parameters. hasChanged may stay null, and the flag then keeps its default false.
-            EmergencyRecord record = emService.GetActualizedMergedEmergencyRecord(this.patient.PatientID, ref unknownDOP, ref unknownMed, ref unknownAU, this, ref hasChanged);
+            // The three unknown lists are filled by the service through out parameters, and
+            // hasChanged through a ref parameter. hasChanged may stay null, and the flag then keeps its default false.
+            EmergencyRecord record = emService.GetActualizedMergedEmergencyRecord(this.patient.PatientID, out unknownDOP, out unknownMed, out unknownAU, this, ref hasChanged);
             if (hasChanged != null)
             {
                 _HasChanged = (bool)hasChanged;
@@ -1409,7 +1410,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
                         //Aus den Einträgen der Version muss auch was entfernt werden
                         for (int deleteIncompatibilities = this.Manager.LatestVersion.Entries.Count - 1; deleteIncompatibilities >= 0; deleteIncompatibilities--)
                         {
-                            if (this.Manager.LatestVersion.Entries[deleteIncompatibilities].ContentType == EmergencyRecordEntryType.EmergencyDiagnosisOps
+                            if (this.Manager.LatestVersion.Entries[deleteIncompatibilities].ContentType == EmergencyRecordEntryType.Diagnosis
                                 && this.Manager.LatestVersion.Entries[deleteIncompatibilities].ContentID == id)
                             {
                                 this.Manager.LatestVersion.Entries.RemoveAt(deleteIncompatibilities);
@@ -1518,7 +1519,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
                     // write it back.
                     for (int entryIdx = this.Manager.LatestVersion.Entries.Count - 1; entryIdx >= 0; entryIdx--)
                     {
-                        if (this.Manager.LatestVersion.Entries[entryIdx].ContentType == EmergencyRecordEntryType.EmergencyMedication
+                        if (this.Manager.LatestVersion.Entries[entryIdx].ContentType == EmergencyRecordEntryType.Medication
                             && this.Manager.LatestVersion.Entries[entryIdx].ContentID == emergencyMedicationId)
                         {
                             this.Manager.LatestVersion.Entries.RemoveAt(entryIdx);
@@ -1666,7 +1667,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
             // grid is the only source. Rows deleted from the grid disappear from the version here.
             for (int entryIdx = this.Manager.LatestVersion.Entries.Count - 1; entryIdx >= 0; entryIdx--)
             {
-                if (this.Manager.LatestVersion.Entries[entryIdx].ContentType == EmergencyRecordEntryType.EmergencyDiagnosisOps)
+                if (this.Manager.LatestVersion.Entries[entryIdx].ContentType == EmergencyRecordEntryType.Diagnosis)
                 {
                     this.Manager.LatestVersion.Entries.RemoveAt(entryIdx);
                 }
@@ -1728,7 +1729,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
 
                     EmergencyRecordEntry entry1 = new EmergencyRecordEntry();
                     entry1.ContentID = result.EmergencyDiagnosisOpsId;
-                    entry1.ContentType = EmergencyRecordEntryType.EmergencyDiagnosisOps;
+                    entry1.ContentType = EmergencyRecordEntryType.Diagnosis;
                     // The entry carries the object serialized as XML, taken after all fields were
                     // set.
                     entry1.RawContent = ContainerTools.SerializeObjectToXml(result);
@@ -1750,7 +1751,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
 
             for (int entryIdx = this.Manager.LatestVersion.Entries.Count - 1; entryIdx >= 0; entryIdx--)
             {
-                if (this.Manager.LatestVersion.Entries[entryIdx].ContentType == EmergencyRecordEntryType.EmergencyMedication)
+                if (this.Manager.LatestVersion.Entries[entryIdx].ContentType == EmergencyRecordEntryType.Medication)
                 {
                     this.Manager.LatestVersion.Entries.RemoveAt(entryIdx);
                 }
@@ -1802,7 +1803,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
                     //---
 
                     EmergencyRecordEntry entry1 = new EmergencyRecordEntry();
-                    entry1.ContentType = EmergencyRecordEntryType.EmergencyMedication;
+                    entry1.ContentType = EmergencyRecordEntryType.Medication;
                     entry1.ContentID = result.EmergencyMedicationID;
                     entry1.RawContent = ContainerTools.SerializeObjectToXml(result);
 

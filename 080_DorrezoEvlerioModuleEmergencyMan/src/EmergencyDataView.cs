@@ -253,7 +253,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
             if (_CallbackHandler != null)
             {
                 // Send the callback to the host
-                _CallbackHandler.SendCallback(ServiceCallResult.Cancel);
+                _CallbackHandler.SendCallback(ServiceCallResult.Canceled);
             }
 
             // Remove the subview from the view
@@ -287,7 +287,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
                 if (accepted)
                 {
                     long emergencyRecordId = emergencyDataControl.Manager.Record.EmergencyRecordID;
-                    _CallbackHandler.SendCallback(ServiceCallResult.Save, emergencyRecordId, SystemEntryType.EmergencyData);
+                    _CallbackHandler.SendCallback(ServiceCallResult.Succeded, emergencyRecordId, SystemEntryType.EmergencyData);
                 }
             }
 
@@ -399,7 +399,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
             {
                 // Closing counts as cancelling the record entry, so the host is notified before
                 // base closing runs.
-                _CallbackHandler.SendCallback(ServiceCallResult.Cancel);
+                _CallbackHandler.SendCallback(ServiceCallResult.Canceled);
             }
 
             base.OnClosing(e);

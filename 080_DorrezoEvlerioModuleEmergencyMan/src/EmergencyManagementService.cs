@@ -382,7 +382,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
                 // The saved record returned by the service is copied back into the caller's
                 // instance, so the caller sees its new IDs and version without replacing the
                 // reference.
-                Beo.Common.ContainerTools.ClonePropertyValues(newlyInserted, emergencyRecord);
+                Beo.Common.ContainerTools.ClonePropertyValues(newlyInserted, emergencyRecord, null);
             }
         }
 
@@ -652,7 +652,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
             // that RemoveAt does not shift entries that are still to be visited.
             for (int i = evlerioLatestVersion.Entries.Count - 1; i >= 0; --i)
             {
-                if (evlerioLatestVersion.Entries[i].ContentType == EmergencyRecordEntryType.DiagnosisOps)
+                if (evlerioLatestVersion.Entries[i].ContentType == EmergencyRecordEntryType.Diagnosis)
                 {
                     EmergencyDiagnosisOps currentDOP = EmergencyRecordManager.GetContentFromEmergencyRecordEntry<EmergencyDiagnosisOps>(evlerioLatestVersion.Entries[i]);
                     EmergencyDiagnosisOps ehcExistingDop = null;
@@ -692,7 +692,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
             // there can still count as matches here.
             for (int i = ehcLatestVersion.Entries.Count - 1; i >= 0; --i)
             {
-                if (ehcLatestVersion.Entries[i].ContentType == EmergencyRecordEntryType.DiagnosisOps)
+                if (ehcLatestVersion.Entries[i].ContentType == EmergencyRecordEntryType.Diagnosis)
                 {
                     EmergencyDiagnosisOps currentDOP = EmergencyRecordManager.GetContentFromEmergencyRecordEntry<EmergencyDiagnosisOps>(ehcLatestVersion.Entries[i]);
                     EmergencyDiagnosisOps evlerioExistingDop = null;
@@ -733,7 +733,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
                         }
 
                         EmergencyRecordEntry mergedDiagOps = new EmergencyRecordEntry();
-                        mergedDiagOps.ContentType = EmergencyRecordEntryType.DiagnosisOps;
+                        mergedDiagOps.ContentType = EmergencyRecordEntryType.Diagnosis;
                         mergedDiagOps.RawContent = Dorrezo.Evlerio.Beo.Common.ContainerTools.SerializeObjectToXml(currentDOP);
 
                         evlerioLatestVersion.Entries.Add(mergedDiagOps);

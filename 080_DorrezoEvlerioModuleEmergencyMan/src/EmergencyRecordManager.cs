@@ -625,7 +625,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
             List<EmergencyDiagnosisOps> res = new List<EmergencyDiagnosisOps>();
             foreach (var entry in this.LatestVersion.Entries)
             {
-                if (entry.ContentType == EmergencyRecordEntryType.DignosisOps)
+                if (entry.ContentType == EmergencyRecordEntryType.Diagnosis)
                 {
                     EmergencyDiagnosisOps item = ContainerTools.DeserializeObjectFromXml<EmergencyDiagnosisOps>(entry.RawContent);
                     if (item != null)
@@ -681,7 +681,7 @@ namespace Dorrezo.Evlerio.Module.EmergencyManagement
             List<Incompatibility> res = new List<Incompatibility>();
             foreach (var entry in this.LatestVersion.Entries)
             {
-                if (entry.ContentType == EmergencyRecordEntryType.Intolerance)
+                if (entry.ContentType == EmergencyRecordEntryType.Incompatibility)
                 {
                     Incompatibility item = ContainerTools.DeserializeObjectFromXml<Incompatibility>(entry.RawContent);
                     if (item != null)

@@ -11,7 +11,7 @@ namespace Dorrezo.Evlerio.Client.Services
 	/// <summary>
 	/// Contract for maternity records: display, charts, CDA export, images and delete.
 	/// </summary>
-	public interface IMutterpassService : ICommonService
+	public interface IMutterpassService : IService, ICommonService
 	{
         /// <summary>
         /// Öffnet ein neues Mutterpass.

@@ -5,6 +5,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass.UI
 	using Dorrezo.Evlerio.Beo.MutterKindPaket;
 	using Dorrezo.Evlerio.Client.Services;
 	using Dorrezo.Evlerio.Client.UI;
+	// The module's own strings; the client services' SR would hide them here.
+	using SR = Dorrezo.Evlerio.Module.Forms.Mutterpass.SR;
 
 	public partial class EpikriseNachuntersuchungUC : ErrorProviderControl
 	{

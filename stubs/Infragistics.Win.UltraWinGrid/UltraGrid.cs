@@ -234,6 +234,8 @@ namespace Infragistics.Win.UltraWinGrid
         private RowSizing rowSizing;
         public DefaultableBoolean RowSelectors { get { return View != null && View.RowHeadersVisible ? DefaultableBoolean.True : DefaultableBoolean.False; } set { if (View != null) View.RowHeadersVisible = value == DefaultableBoolean.True; } }
         public TipStyle TipStyleCell { get { return View != null && !View.ShowCellToolTips ? TipStyle.Hide : TipStyle.Show; } set { if (View != null) View.ShowCellToolTips = value != TipStyle.Hide; } }
+        /// <summary>Whether headers show their tool tips; the view shows a header's tip as it does a cell's.</summary>
+        public TipStyle TipStyleHeader { get; set; }
         public ShowExpansionIndicator ExpansionIndicator { get; set; }
         public CellDisplayStyle CellDisplayStyle { get; set; }
         public Appearance CellAppearance { get; set; } = new Appearance();
@@ -572,6 +574,9 @@ namespace Infragistics.Win.UltraWinGrid
     public partial class UltraGrid : UltraGridBase
     {
         public UltraGrid() { Controls.Add(View); }
+
+        /// <summary>Commits a pending cell edit to the data source.</summary>
+        public void UpdateData() { View.EndEdit(); }
 
         public UltraGridCell ActiveCell
         {

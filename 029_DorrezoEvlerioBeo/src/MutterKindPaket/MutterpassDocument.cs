@@ -124,6 +124,9 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public Dorrezo.Evlerio.Beo.MutterKindPaket.UltraschallScreening3 UltraschallS3Instance { get; set; }
         public List<UltraschallZwischenuntersuchung> UltraschallZwischenuntersuchungList { get; set; } = new List<UltraschallZwischenuntersuchung>();
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.VorausgegangeneSchwangerschaft> VorausgegangeneSchwangerschaftList { get; set; }
-        public object Watcher { get; set; }
+        /// <summary>Raises the change of the special findings' comment to the control watching their whole list; not stored.</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        [field: NonSerialized]
+        public BesondereBefundeWatcher Watcher { get; set; } = new BesondereBefundeWatcher();
     }
 }

@@ -45,12 +45,39 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public bool AnamneseAllgemeinUntersuchungsstatusOhne { get; set; }
         public bool AnamneseAllgemeinUntersuchungsstatusMit { get; set; }
 
+        /// <summary>While false, CheckAnamneseAllgemeinForDefaults leaves the status flags as they are.</summary>
+        public bool IsCheckActive { get; set; } = true;
+
+        /// <summary>
+        /// "Standardwerte": every finding of catalogue A answered no, the texts empty, and the
+        /// status "without findings".
+        /// </summary>
+        public void SetAnamneseAllgemeinDefaults()
+        {
+            AnamneseFamiliaereBelastung = AnamneseFruehereEigeneErkrankung = AnamneseBlutungThromboseNeigung = false;
+            AnamneseAllergien = AnamneseFruehereBluttransfusion = AnamneseBesonderePsychischeBelastung = false;
+            AnamneseBesondereSozialeBelastung = AnamneseRhesusInkompatibilitaet = AnamneseDiabetesMellitus = false;
+            AnamneseAdipositas = AnamneseKleinwuchs = AnamneseSkelettanomalie = AnamneseSchwangerUnter18Jahre = false;
+            AnamneseSchwangerUeber35Jahre = AnamneseVielgebaehrend = AnamneseSterilitaetsbehandlung = false;
+            AnamneseFruehgeburt = AnamneseMangelgeburt = AnamneseZustandUeber2AbortenAbbrueche = false;
+            AnamneseTotesGeschaedigtesKind = AnamneseKomplikationEntbindung = AnamneseKomplikationenPostPartum = false;
+            AnamneseZustandNachSectio = AnamneseZustandNachUterusoperation = AnamneseRascheSchwangerschaftsfolge = false;
+            AnamneseAndereBesonderheiten = AnamneseSchwangerschaftsrisikoInsgesamt = false;
+            AnamneseAndereFamiliaereBelastung = AnamneseFruehereEigeneErkrankungArt = AnamneseAllergienArt = String.Empty;
+            AnamneseKomplikationEntbindungText = AnamneseKomplikationenPostPartumText = String.Empty;
+            AnamneseZustandNachUterusoperationText = AnamneseAndereBesonderheitenArt = String.Empty;
+            SetAnamneseAllgemeinUntersuchungsstatus(false, true, false);
+            // An empty name tells the bindings that every property changed.
+            NotifyChanged(String.Empty);
+        }
+
         /// <summary>
         /// Sets the examination status from the answers: any finding answered yes gives "with
         /// findings", answers that are all no give "without findings", no answer leaves it open.
         /// </summary>
         public void CheckAnamneseAllgemeinForDefaults()
         {
+            if (!IsCheckActive) return;
             int checksDone = 0;
             bool anyFinding = false;
             if (AnamneseFamiliaereBelastung.HasValue)
@@ -293,6 +320,20 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
             else SetWochenbettBOUntersuchungsstatusOffen();
         }
 
+        /// <summary>
+        /// "Standardwerte": puerperium and gynaecological finding normal, no notes, today's date if
+        /// none is set, and the status "without findings".
+        /// </summary>
+        public void SetWochenbettBODefaults()
+        {
+            if (Date == null) Date = DateTime.Today;
+            WochenbettNormal = true;
+            WochenbettGynBefundNormal = true;
+            WochenbettBesonderheiten = String.Empty;
+            SetWochenbettBOUntersuchungsstatus(false, true, false);
+            NotifyChanged(String.Empty);
+        }
+
         public void SetWochenbettBOUntersuchungsstatusOffen()
         {
             SetWochenbettBOUntersuchungsstatus(true, false, false);
@@ -367,6 +408,15 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public double? GeburtKinderBe { get; set; }
         public bool? GeburtKinderAuffaelligeFehlbildung { get; set; }
         public string GeburtKinderBesonderheiten { get; set; }
+
+        /// <summary>"Standardwerte": a live birth without conspicuous malformation and no notes.</summary>
+        public void SetGeburtKinderBODefaults()
+        {
+            GeburtKinderLebendgeburt = true;
+            GeburtKinderAuffaelligeFehlbildung = false;
+            GeburtKinderBesonderheiten = String.Empty;
+            NotifyChanged(String.Empty);
+        }
 
         private MutterpassDocument _MutterpassBOInstanz = null;
 

@@ -60,6 +60,75 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public string ZwischenuntersuchungBemerkung { get; set; }
         public bool ZwischenuntersuchungInCm { get; set; }
 
+        /// <summary>The millimetre flag: the negation of ZwischenuntersuchungInCm.</summary>
+        public bool ZwischenuntersuchungInMm
+        {
+            get { return !ZwischenuntersuchungInCm; }
+            set { ZwischenuntersuchungInCm = !value; }
+        }
+
+        /// <summary>
+        /// "Standardwerte", as for the screenings: today's date if none is set, one foetus with
+        /// signs of life, no abnormal finding, the texts and first measurements empty.
+        /// </summary>
+        public void SetUltraschallZwischenuntersuchungBODefaults()
+        {
+            if (Date == null) Date = DateTime.Today;
+            ZwischenuntersuchungSswCorrectedWeeks = ZwischenuntersuchungSswCorrectedDays = null;
+            ZwischenuntersuchungEinling = ZwischenuntersuchungLebenszeichen = true;
+            ZwischenuntersuchungPlazentalokation = ZwischenuntersuchungPlazentalokationKommentar = String.Empty;
+            ZwischenuntersuchungZeitgerechteEntwicklung = String.Empty;
+            ZwischenuntersuchungFruchtwassermenge = ZwischenuntersuchungKoerperlicheEntwicklung = ZwischenuntersuchungKoerperumriss = false;
+            ZwischenuntersuchungFetalerStrukturen = ZwischenuntersuchungHerztaetigkeit = ZwischenuntersuchungBewegung = false;
+            ZwischenuntersuchungKonsiliaruntersuchungVeranlasst = false;
+            ZwischenuntersuchungBpd1 = ZwischenuntersuchungFod1 = ZwischenuntersuchungKu1 = ZwischenuntersuchungAtd1 = null;
+            ZwischenuntersuchungApd1 = ZwischenuntersuchungAu1 = ZwischenuntersuchungFl1 = ZwischenuntersuchungHl1 = null;
+            // An empty name tells the bindings that every property changed.
+            NotifyChanged(String.Empty);
+        }
+
+        /// <summary>The pregnancy week (the day count over 7) as the x axis of the growth charts; 0 without a day count.</summary>
+        public float SswForNormkurve
+        {
+            get { return ZwischenuntersuchungSsw.HasValue ? ZwischenuntersuchungSsw.Value / 7f : 0; }
+        }
+
+        /// <summary>A measurement in millimetres: the values hold the unit the form shows.</summary>
+        private double? InMillimetres(double? value)
+        {
+            return ZwischenuntersuchungInCm ? value * 10 : value;
+        }
+
+        public bool Bpd_1_ValueOutOfRange() { return ValueOutOfRange(ZwischenuntersuchungBpd1, 120); }
+        public bool Bpd_2_ValueOutOfRange() { return ValueOutOfRange(ZwischenuntersuchungBpd2, 120); }
+        public bool Bpd_3_ValueOutOfRange() { return ValueOutOfRange(ZwischenuntersuchungBpd3, 120); }
+        public bool Atd_1_ValueOutOfRange() { return ValueOutOfRange(ZwischenuntersuchungAtd1, 130); }
+        public bool Atd_2_ValueOutOfRange() { return ValueOutOfRange(ZwischenuntersuchungAtd2, 130); }
+        public bool Atd_3_ValueOutOfRange() { return ValueOutOfRange(ZwischenuntersuchungAtd3, 130); }
+
+        /// <summary>Chart points {week, millimetres + offSet}; {0, offSet} without a value.</summary>
+        public float[] GetBpd_1_Value(float offSet) { return ChartPoint(ZwischenuntersuchungBpd1, offSet); }
+        public float[] GetBpd_2_Value(float offSet) { return ChartPoint(ZwischenuntersuchungBpd2, offSet); }
+        public float[] GetBpd_3_Value(float offSet) { return ChartPoint(ZwischenuntersuchungBpd3, offSet); }
+        public float[] GetAtd_1_Value(float offSet) { return ChartPoint(ZwischenuntersuchungAtd1, offSet); }
+        public float[] GetAtd_2_Value(float offSet) { return ChartPoint(ZwischenuntersuchungAtd2, offSet); }
+        public float[] GetAtd_3_Value(float offSet) { return ChartPoint(ZwischenuntersuchungAtd3, offSet); }
+
+        private float[] ChartPoint(double? value, float offSet)
+        {
+            return new float[] { value.HasValue ? SswForNormkurve : 0, Convert.ToSingle(InMillimetres(value)) + offSet };
+        }
+
+        /// <summary>
+        /// As for the screenings: a value is out of the chart when the week lies outside 8 to 34
+        /// or the millimetres outside 1 to the upper bound (BPD 120, ATD 130).
+        /// </summary>
+        private bool ValueOutOfRange(double? value, double upperMillimetres)
+        {
+            double? mm = InMillimetres(value);
+            return mm.HasValue && (SswForNormkurve < 8 || SswForNormkurve > 34 || mm < 1 || mm > upperMillimetres);
+        }
+
         /// <summary>The corrected pregnancy week in days (weeks * 7 + days), as the CDA holds it.</summary>
         public int? GetZwischenuntersuchungSswCorrectedForCda()
         {

@@ -12,7 +12,7 @@ namespace Dorrezo.Evlerio.Client.Layouts
     /// <see cref="Document.cs" />
     /// <seealso cref="ViewElement.cs" />
     /// </summary>
-    public interface IChildWindow
+    public interface IChildWindow : IWin32Window
     {
         /// <summary>
         /// Contract for a document window made of an optional fixed view, keyed tab sub-views and a

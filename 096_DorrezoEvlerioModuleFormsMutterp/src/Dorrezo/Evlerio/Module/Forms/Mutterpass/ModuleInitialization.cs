@@ -7,7 +7,6 @@ using Dorrezo.Common;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client;
-using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 #endregion
 

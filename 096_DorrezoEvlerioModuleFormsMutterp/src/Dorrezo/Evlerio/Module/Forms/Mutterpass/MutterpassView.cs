@@ -913,8 +913,8 @@ namespace Dorrezo.Evlerio.Module.Forms.Mutterpass
             cancelButton.LinkedCommand = closeCommand;
 
             //bind Command and activate printing
-            UIButton printButton = _UIService.BindCommand("ribbon.print", "CPV.Print", OnCommandPrintPreview);
-            printButton.Enabled = true;
+            ApplicationCommand printCommand = _UIService.BindCommand("ribbon.print", "CPV.Print", OnCommandPrintPreview);
+            printCommand.Enabled = true;
 
 
             // for segmented buttons CommandHandler has to be bound to ribbon.print
