@@ -30,6 +30,14 @@ namespace Dorrezo.Evlerio.Security {
         Partner,
         /// <summary>A care provider's account for bank transfers (the mandator's standard account).</summary>
         BankTransfer,
+        /// <summary>
+        /// The accounting mode currently in effect (as a record entry made by the server takes it).
+        /// </summary>
+        Actual,
+        Amts,
+        Entry,
+        FormRunner,
+        TravelMedicalService
     }
 
     [Serializable()]

@@ -39,6 +39,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// <summary>
     /// eAU as CDA document
     /// </summary>
-    eAUCDA
+    eAUCDA,
+    CDACCPXML
   }
 }

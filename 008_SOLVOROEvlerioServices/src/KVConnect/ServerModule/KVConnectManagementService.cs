@@ -68,7 +68,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         internal MedicalMessageConnectivityStatus TestServerConnection(KVConnectCredentials kVConnectCredentials, ref KVConnectUtils helper)
         {
             MedicalMessageConnectivityStatus result = new MedicalMessageConnectivityStatus();
-            HttpWebRequest request = helper.BuildHTTPSRequest(@"server/version", kVConnectCredentials, HTTPMethod.Get);
+            HttpWebRequest request = helper.BuildHTTPSRequest(@"server/version", kVConnectCredentials, HTTPMethod.GET);
             HttpWebResponse response = null;
             string strResponse;
             try
@@ -116,8 +116,8 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     reader.Close();
                     reader.Dispose();
                     request.Abort();
-                    result.ConnectivityOnReceive = ConnectivityStatus.CanBeConnected;
-                    result.ConnectivityOnSend = ConnectivityStatus.CanBeConnected;
+                    result.ConnectivityOnReceive = ConnectivityStatus.ServerReachable;
+                    result.ConnectivityOnSend = ConnectivityStatus.ServerReachable;
 
                     result.ResultDetails = strResponse;
                 }
@@ -131,8 +131,8 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             else
             {
                 request.Abort();
-                result.ConnectivityOnReceive = ConnectivityStatus.CanNotBeConnected;
-                result.ConnectivityOnSend = ConnectivityStatus.CanNotBeConnected;
+                result.ConnectivityOnReceive = ConnectivityStatus.ServerUnreachable;
+                result.ConnectivityOnSend = ConnectivityStatus.ServerUnreachable;
                 result.ResultDetails = null;
             }
 
@@ -151,7 +151,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
 
             if (container == null)
             {
-                return CertificateValidityStatus.NoCertificateFound;
+                return CertificateValidityStatus.UnknownNoCert;
             }
 
             X509Certificate cert = null;
@@ -161,7 +161,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             }
             if (cert == null)
             {
-                return CertificateValidityStatus.NoCertificateFound;
+                return CertificateValidityStatus.UnknownNoCert;
             }
             DateTime today = DateTime.Now.Date;
             if (today < cert.NotBefore.Date)
@@ -170,14 +170,14 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             }
             if (today > cert.NotAfter.Date)
             {
-                return CertificateValidityStatus.Expired;
+                return CertificateValidityStatus.NoMoreValid;
             }
             if (today.AddDays(150) >= cert.NotAfter.Date)
             {
                 DateTime? status;
                 status = null;
 
-                CertificateValidityStatus result = CertificateValidityStatus.Valid_CertWillBecomeInvalidSoon;
+                CertificateValidityStatus result = CertificateValidityStatus.InvalidIn150DaysOrLess;
                 using (CertManager certm = new CertManager())
                 {
                     status = certm.GetTimestamp(CareProviderId, "CertInvalidIn150DaysReminder");
@@ -187,7 +187,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                         if (DateTime.Now.Subtract(status.Value).Days < 7)
                         {
                             // Certificate.Validity.Status.Okay.Warning
-                            result = CertificateValidityStatus.Valid_CertWillBecomeInvalidSoon_Warning;
+                            result = CertificateValidityStatus.InvalidIn150DaysOrLessDoNotShowMessage;
                         }
                         else
                         {
@@ -205,7 +205,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 }
                 return result;
             }
-            return CertificateValidityStatus.Valid;
+            return CertificateValidityStatus.OKStillValid;
         }
 
         [WebMethod]
@@ -268,7 +268,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             if (!string.IsNullOrEmpty(uid))
             {
                 // hole die Kontodaten
-                HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"accounts/{0}", uid), credentials, HTTPMethod.Get);
+                HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"accounts/{0}", uid), credentials, HTTPMethod.GET);
                 HttpWebResponse response = null;
                 try
                 {
@@ -344,7 +344,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             if (!string.IsNullOrEmpty(uid))
             {
                 // hole die Kontodaten
-                HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"accounts/{0}", uid), credentials, HTTPMethod.Get);
+                HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"accounts/{0}", uid), credentials, HTTPMethod.GET);
                 HttpWebResponse response = null;
                 try
                 {
@@ -439,7 +439,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             if (!string.IsNullOrEmpty(uid))
             {
                 // Schreibe das Passwort in den BodyRequest
-                HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"accounts/{0}/password", uid), credentials, HTTPMethod.Put);
+                HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"accounts/{0}/password", uid), credentials, HTTPMethod.PUT);
                 byte[] bodyBytes = Encoding.UTF8.GetBytes(newPW);
                 request.ContentLength = bodyBytes.Length;
 
@@ -729,7 +729,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             KVConnectCertificateContainer certificateContainerWithPK = null;
             string pkcs10Req = CreateRSAKeysAndBuildCSR(credentials, CareProviderId, PIN, out certificateContainerWithPK);
 
-            HttpWebRequest request = helper.BuildHTTPSRequest(@"csr", credentials, HTTPMethod.Put);
+            HttpWebRequest request = helper.BuildHTTPSRequest(@"csr", credentials, HTTPMethod.PUT);
             Uri result = null;
             byte[] bodyBytes = Encoding.UTF8.GetBytes(pkcs10Req);
             request.ContentLength = bodyBytes.Length;
@@ -786,7 +786,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                         if (certificateContainerWithPK != null)
                         {
                             certificateContainerWithPK.CsrIdUri = result.ToString();
-                            certificateContainerWithPK.CsrState = CSRStatus.AwaitingCertificateProcessing_Code;
+                            certificateContainerWithPK.CsrState = CSRStatus.CSR_Forwarded_To_CA;
                             using (DbContext dbContext = new DbContext())
                             {
                                 DataAccessKVConnect accessProvider = new DataAccessKVConnect(dbContext);
@@ -854,7 +854,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             KVConnectCredentials credentials = helper.GetCredentialsFromCareProviderId(certContainer.CareProviderId);
             helper.AssertValidCredentials(credentials, true);
 
-            HttpWebRequest request = helper.BuildHTTPSRequest(certContainer.CsrIdUri, credentials, HTTPMethod.Get);
+            HttpWebRequest request = helper.BuildHTTPSRequest(certContainer.CsrIdUri, credentials, HTTPMethod.GET);
 
             HttpWebResponse response = null;
             try
@@ -933,7 +933,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                         }
                         catch
                         {
-                            result.CsrStatus = CSRStatus.Undefined;
+                            result.CsrStatus = CSRStatus.CSR_Status_Unknown;
                         }
 
                         using (DbContext dbContext = new DbContext())
@@ -960,7 +960,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             else
             {
                 request.Abort();
-                result.CsrStatus = CSRStatus.Undefined;
+                result.CsrStatus = CSRStatus.CSR_Status_Unknown;
             }
             return result;
         }
@@ -1004,7 +1004,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                             CertificatePKCS12 = p12,
                             CareProviderId = CareProviderId,
                             CertificateId = -1,
-                            CsrState = CSRStatus.NoCSRRequestSent
+                            CsrState = CSRStatus.CSR_Created
                         };
                     }
                 }
@@ -1033,7 +1033,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 {
                     urlpath = string.Format(@"certificates?email={0}", uid);
                 }
-                HttpWebRequest request = helper.BuildHTTPSRequest(urlpath, kVConnectCredentials, HTTPMethod.Get);
+                HttpWebRequest request = helper.BuildHTTPSRequest(urlpath, kVConnectCredentials, HTTPMethod.GET);
                 HttpWebResponse response = null;
                 try
                 {
@@ -1103,7 +1103,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         {
             string result = string.Empty;
             KVConnectUtils helper = new KVConnectUtils(useTestSystem);
-            HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"login/{0}", login), kVConnectCredentials, HTTPMethod.Get);
+            HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"login/{0}", login), kVConnectCredentials, HTTPMethod.GET);
             HttpWebResponse response = null;
             try
             {
@@ -1234,7 +1234,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 throw new SoapHeaderException(@"Konnte keine Uid zur Behandler-Id " + CareProviderID + " ermitteln", new XmlQualifiedName(@"KvcNoUidForCareproviderId"));
             }
             // Schlüssel zurück ziehen
-            HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"accounts/{0}/certificate", uid), credentials, HTTPMethod.Delete, reasonForRevocation);
+            HttpWebRequest request = helper.BuildHTTPSRequest(string.Format(@"accounts/{0}/certificate", uid), credentials, HTTPMethod.DELETE, reasonForRevocation);
 
             HttpWebResponse response = null;
             try
@@ -1288,7 +1288,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                             DataAccessKVConnect accessProvider = new DataAccessKVConnect(dbContext);
                             try
                             {
-                                accessProvider.DeleteCertificate(curContainer.CertificateId);
+                                accessProvider.DeleteCertificate(curContainer.CertificateId.Value);
                             }
                             catch (Exception ex)
                             {

@@ -20,10 +20,13 @@ using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Evlerio.Services.Prg.Common;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
+using ToolTip = System.Windows.Forms.ToolTip;
 
 #endregion
 
 namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs {
+    using IPatientManagementService = Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService;
+    using ServiceManager = Dorrezo.Common.Services.ServiceManager;
     // Ansicht mit allgemeinen Optionen für die Patientenverwaltung
     [ToolboxItem(false)]
     public class PMGeneralOptionPage : OptionPage {
