@@ -335,6 +335,24 @@ namespace Dorrezo.Evlerio.Dal.Telematik
             Delete(TI_Params.sp_DeleteTIAssignment, TI_Params._tIAssignmentID, TIAssignmentId);
         }
 
+        /// <summary>
+        /// The assignments the filter selects (it carries no criteria, so all of them), each with
+        /// its connector context, read once the assignments are read.
+        /// </summary>
+        public TIAssignment[] GetTIAssignments(TIAssignmentFilters filters)
+        {
+            List<KeyValuePair<TIAssignment, long?>> rows = ReadList(TI_Params.sp_GetTIAssignmentByFilter, null,
+                r => new KeyValuePair<TIAssignment, long?>(ExtractTIAssignment(r), GetLong(r, TI_Params._connectorContextID)));
+            TIAssignment[] result = new TIAssignment[rows.Count];
+            for (int i = 0; i < rows.Count; i++)
+            {
+                result[i] = rows[i].Key;
+                if (rows[i].Value.HasValue)
+                    result[i].Context = GetConnectorContextByID(rows[i].Value.Value);
+            }
+            return result;
+        }
+
         #endregion
 
         #region Extraction
@@ -447,6 +465,23 @@ namespace Dorrezo.Evlerio.Dal.Telematik
             e.TimestampSignature = GetDate(r, TI_Params._cslTimestampSignature) ?? DateTime.MinValue;
             e.UserId = Get<string>(r, TI_Params._cslUserID);
             return e;
+        }
+
+        /// <summary>
+        /// An assignment row holds the columns SaveTIAssignment writes.
+        /// </summary>
+        private TIAssignment ExtractTIAssignment(IDataRecord r)
+        {
+            TIAssignment a = new TIAssignment();
+            a.TIAssignmentID = Convert.ToInt64(r[TI_Params._tIAssignmentID], CultureInfo.InvariantCulture);
+            a.Subject = GetInt(r, TI_Params._tIAssignmentSubject) ?? 0;
+            a.CardICCSN_HBA = Get<string>(r, TI_Params._cardICCSN_HBA);
+            a.CardICCSN_SMCB = Get<string>(r, TI_Params._cardICCSN_SMCB);
+            a.WorkstationName = Get<string>(r, TI_Params._workstationName);
+            a.CareProviderID = GetLong(r, TI_Params._careProviderId) ?? 0;
+            a.CostCenterID = GetLong(r, TI_Params._costCenterId) ?? 0;
+            a.UserID = GetLong(r, TI_Params._userID) ?? 0;
+            return a;
         }
 
         #endregion
