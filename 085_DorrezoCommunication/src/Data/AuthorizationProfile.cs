@@ -13,6 +13,7 @@ namespace Dorrezo.Communication.Data
 		Friend = 3,
 		Own = 4,
 		Emergency = 5,
-		Unknown = 6
+		Unknown = 6,
+		FrdCore = 7
 	}
 }

@@ -9,6 +9,8 @@ namespace Dorrezo.Communication.Data
 		LeftWrist = 1,
 		RightUpperArm = 2,
 		LeftUpperArm = 3,
-		Other = 4
+		Other = 4,
+		RightLowerForeArm = 5,
+		LeftLowerForeArm = 6
 	}
 }

@@ -12,5 +12,7 @@ namespace Dorrezo.Communication.Data
 		eHCSolralin11,
 		eHCSolralin12,
 		eHCSolralin13,
+		ELGK,
+		gGVGBund,
 	}
 }

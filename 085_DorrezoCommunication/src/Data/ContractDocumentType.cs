@@ -7,6 +7,7 @@ namespace Dorrezo.Communication.Data
 	{
 		Pdf,
 		Text,
-		BrowserContent
+		BrowserContent,
+		Xml
 	}
 }

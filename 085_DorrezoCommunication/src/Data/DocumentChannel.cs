@@ -24,5 +24,8 @@ namespace Dorrezo.Communication.Data
 		/// weder Email und noch von uns verschickt
 		/// </summary>
 		PostalMailAlt,
+		ChipCard,
+		Both,
+		All,
 	}
 }

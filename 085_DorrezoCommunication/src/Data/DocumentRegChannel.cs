@@ -14,5 +14,12 @@ namespace Dorrezo.Communication.Data
 		PReturnToSender = 5,
 		SendToEmail = 6,
 		SReturnToSender = 7,
+		DocMorris = 8,
+		MailAndMedication = 9,
+		MailAndPrint = 10,
+		MailAndPrintAndhaMed = 11,
+		MedicationOnly = 12,
+		PrintAndPrint = 13,
+		MedicationAndDocMorris = 14,
 	}
 }

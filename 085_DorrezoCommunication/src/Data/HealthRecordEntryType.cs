@@ -36,6 +36,22 @@ namespace Dorrezo.Communication.Data
 
 		Unknown = 12,
 
-		Any = 13
+		Any = 13,
+
+		VitalSigns = 14,
+
+		Additional = 15,
+
+		Study = 16,
+
+		TreatmentActivity = 17,
+
+		VitalSignRiskFactor = 18,
+
+		Vital = 19,
+
+		Assesment = 20,
+
+		FirstRiskAssessment = 21
 	}
 }

@@ -21,6 +21,8 @@ namespace Dorrezo.Communication.Data
 		/// Only HpcNotPresentException is raised 
 		/// in this mode
 		/// </summary>
-		None = 2
+		None = 2,
+		User = 3,
+		System = 4
 	}
 }

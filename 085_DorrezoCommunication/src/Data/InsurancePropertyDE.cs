@@ -54,7 +54,8 @@ namespace Dorrezo.Communication.Data
 		/// </summary>
 		AbrechnenderKostentraegerKennung,
 		Kostentraegerlaendercode,
-		eGKReaderCertificationId
+		eGKReaderCertificationId,
+		CardTerminalId
 
 		#endregion
 	}

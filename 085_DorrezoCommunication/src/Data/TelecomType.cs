@@ -9,6 +9,7 @@ namespace Dorrezo.Communication.Data
 		Email = 1,
 		Website = 2,
 		Workplace = 3,
-		Fax = 4
+		Fax = 4,
+		Mobile = 5
 	}
 }

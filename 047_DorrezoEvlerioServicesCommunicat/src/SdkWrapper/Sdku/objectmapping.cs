@@ -55,7 +55,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                         break;
                     case (int)Telematics.Credentials.CardSpecification.eGK:
                     case (int)Telematics.Credentials.CardSpecification.GVG:
-                        destination.CardSpecification = Dorrezo.Communication.Data.CardSpecification.eGK;
+                        destination.CardSpecification = Dorrezo.Communication.Data.CardSpecification.eHC;
                         break;
                     case (int)Telematics.Credentials.CardSpecification.G2gGVG:
                         destination.CardSpecification = Dorrezo.Communication.Data.CardSpecification.gGVGBund;
@@ -64,7 +64,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                         destination.CardSpecification = Dorrezo.Communication.Data.CardSpecification.KVK;
                         break;
                     case (int)Telematics.Credentials.CardSpecification.undefined:
-                        destination.CardSpecification = Dorrezo.Communication.Data.CardSpecification.undefined;
+                        destination.CardSpecification = Dorrezo.Communication.Data.CardSpecification.Undefined;
                         break;
                 }
             }
@@ -104,16 +104,16 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
 
             if (!source.GKV.IsEmpty)
             {
-                pi.InsuranceType = Dorrezo.Communication.Data.InsuranceType.Public;
+                pi.InsuranceType = Dorrezo.Communication.Data.InsuranceType.GKV;
 
 
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsurantNumber, source.GKV.Versichertennummer);
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.ValidFrom, source.GKV.BeginnVersicherungsschutz);
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.ValidTo, source.GKV.BisDatumderGueltigkeit);
-                pi.SetPropertyFromEnum(Dorrezo.Communication.Data.InsurancePropertyDE.DmpIndicator, source.GKV.DMPKennzeichnung.Value, 0);
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.LastAuthorizationDate, source.GKV.eGKEinlesedatum);
-                pi.SetPropertyFromEnum(Dorrezo.Communication.Data.InsurancePropertyDE.FeePayer, source.GKV.Gebuehrenpflichtig.Value, 0);
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsuranceDescription, source.GKV.Kostentraegerbezeichnung);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Versichertennummer, source.GKV.Versichertennummer);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.BeginnVersicherungsschutz, source.GKV.BeginnVersicherungsschutz);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.BisDatumDerGueltigkeit, source.GKV.BisDatumderGueltigkeit);
+                pi.SetPropertyFromEnum(Dorrezo.Communication.Data.InsurancePropertyDE.DMPKennzeichnung, source.GKV.DMPKennzeichnung.Value, 0);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.eGKEinlesedatum, source.GKV.eGKEinlesedatum);
+                pi.SetPropertyFromEnum(Dorrezo.Communication.Data.InsurancePropertyDE.Gebuehrenpflichtig, source.GKV.Gebuehrenpflichtig.Value, 0);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Kostentraegerbezeichnung, source.GKV.Kostentraegerbezeichnung);
                 // A 6-character Institutionskennzeichen gets one leading zero, so "123456" becomes
                 // "0123456". A 9-character value is assigned unchanged. Any other length passes
                 // through as it is. Note that this writes back into the SDK source object.
@@ -128,8 +128,8 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                         source.GKV.Institutionskennzeichen = source.GKV.Institutionskennzeichen;
                     }
                 }
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsuranceId, source.GKV.Institutionskennzeichen);
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.BillingInsuranceName, source.GKV.AbrechnenderKostentraegerName);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Institutionskennzeichen, source.GKV.Institutionskennzeichen);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.AbrechnenderKostentraegerName, source.GKV.AbrechnenderKostentraegerName);
                 // The same length rule as the Institutionskennzeichen above applies to the billing
                 // insurer ID: 6 characters get a leading "0", and other lengths are kept.
                 if (source.GKV.AbrechnenderKostentraegerKennung != null)
@@ -143,54 +143,54 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                         source.GKV.AbrechnenderKostentraegerKennung = source.GKV.AbrechnenderKostentraegerKennung;
                     }
                 }
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.BillingInsuranceId, source.GKV.AbrechnenderKostentraegerKennung);
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.CountryCode, source.GKV.KostentraegerLaendercode);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.AbrechnenderKostentraegerKennung, source.GKV.AbrechnenderKostentraegerKennung);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Kostentraegerlaendercode, source.GKV.KostentraegerLaendercode);
                 // The fallback here is the string "00", unlike the numeric 0 used for the other
                 // enum properties.
-                pi.SetPropertyFromEnum(Dorrezo.Communication.Data.InsurancePropertyDE.InsuranceAreaOfBilling, source.GKV.KostentraegerAbrechnungsbereich.Value, "00");
-                pi.SetPropertyFromEnum(Dorrezo.Communication.Data.InsurancePropertyDE.PublicInsuranceArea, source.GKV.KVBereich.Value, "00");
-                pi.SetPropertyFromEnum(Dorrezo.Communication.Data.InsurancePropertyDE.PersonGroup, source.GKV.Personengruppe.Value, 0);
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.LegalArea, source.GKV.Rechtskreis.Value);
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.SkrZA, source.GKV.SKTZusatzangabe);
-                pi.SetPropertyFromEnum(Dorrezo.Communication.Data.InsurancePropertyDE.SampleAssignment, source.GKV.Stichprobenzuordnung.Value, 0);
-                pi.SetPropertyFromEnum(Dorrezo.Communication.Data.InsurancePropertyDE.InsurantStatus, source.GKV.Versichertenstatus.Value, 0);
+                pi.SetPropertyFromEnum(Dorrezo.Communication.Data.InsurancePropertyDE.KostentraegerAbrechnungsbereich, source.GKV.KostentraegerAbrechnungsbereich.Value, "00");
+                pi.SetPropertyFromEnum(Dorrezo.Communication.Data.InsurancePropertyDE.KVBereich, source.GKV.KVBereich.Value, "00");
+                pi.SetPropertyFromEnum(Dorrezo.Communication.Data.InsurancePropertyDE.Personengruppe, source.GKV.Personengruppe.Value, 0);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Rechtskreis, source.GKV.Rechtskreis.Value);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.SKTZusatzangabe, source.GKV.SKTZusatzangabe);
+                pi.SetPropertyFromEnum(Dorrezo.Communication.Data.InsurancePropertyDE.Stichprobenzuordnung, source.GKV.Stichprobenzuordnung.Value, 0);
+                pi.SetPropertyFromEnum(Dorrezo.Communication.Data.InsurancePropertyDE.Versichertenstatus, source.GKV.Versichertenstatus.Value, 0);
                 // The German display name is read from the same coded value whose Value was stored
                 // on the line above.
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsurantStatusDescription, source.GKV.Versichertenstatus.get_DisplayName("de"));
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Vknr, source.GKV.VKNR);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.VersichertenstatusDisplay, source.GKV.Versichertenstatus.get_DisplayName("de"));
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.VKNR, source.GKV.VKNR);
                 // WohnortPrinzip is optional on the card. When it is absent, an empty string is
                 // stored so the property always exists.
                 if (source.GKV.WohnortPrinzip != null)
-                    pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.WohnortPrinzip, source.GKV.WohnortPrinzip.Value);
+                    pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.WOP, source.GKV.WohnortPrinzip.Value);
                 else
-                    pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.WohnortPrinzip, "");
+                    pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.WOP, "");
 
             }
             else if (!source.PKV.IsEmpty)
             {
 
-                pi.InsuranceType = Dorrezo.Communication.Data.InsuranceType.Private;
+                pi.InsuranceType = Dorrezo.Communication.Data.InsuranceType.PKV;
 
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsuranceDescription, source.PKV.Kostentraegerbezeichnung);
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsurantNumber, source.PKV.VersichertennummerStr);
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.TrackNumber, source.PKV.Katasternummer);
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.RegulationPointEntity, source.PKV.Regulierungsstelle);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Kostentraegerbezeichnung, source.PKV.Kostentraegerbezeichnung);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Versichertennummer, source.PKV.VersichertennummerStr);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Katasternummer, source.PKV.Katasternummer);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Regulierungsstelle, source.PKV.Regulierungsstelle);
 
             }
             else if (!source.UV.IsEmpty)
             {
-                pi.InsuranceType = Dorrezo.Communication.Data.InsuranceType.BERUFSGENOSSENSCHAFT;
+                pi.InsuranceType = Dorrezo.Communication.Data.InsuranceType.UV;
 
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.FileNumber, source.UV.Aktenzeichen);
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsuranceId, source.UV.Institutionskennzeichen);
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsuranceDescription, source.UV.Kostentraegerbezeichnung);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Aktenzeichen, source.UV.Aktenzeichen);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Institutionskennzeichen, source.UV.Institutionskennzeichen);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Kostentraegerbezeichnung, source.UV.Kostentraegerbezeichnung);
 
             }
             else if (!source.Bar.IsEmpty)
             {
-                pi.InsuranceType = Dorrezo.Communication.Data.InsuranceType.CASH;
+                pi.InsuranceType = Dorrezo.Communication.Data.InsuranceType.Bar;
 
-                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.PaymentInAdvance, source.Bar.Barzahlung.Value);
+                pi.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Barzahlung, source.Bar.Barzahlung.Value);
 
             }
             else
@@ -501,7 +501,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             foreach (CyriVik.InstanceIdentifier ii in source)
             {
                 CyriVik.InstanceIdentifier iII = ii;
-                Dorrezo.Common.Cda.InstanceIdentifier sII = new Common.Cda.InstanceIdentifier();
+                Dorrezo.Common.Cda.InstanceIdentifier sII = new Dorrezo.Common.Cda.InstanceIdentifier();
                 sII.Root = iII.IDRoot;
                 sII.Extension = iII.IDExtension;
                 destination.Add(sII);
@@ -760,7 +760,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         {
             switch (channel)
             {
-                case Dorrezo.Communication.Data.DocumentChannel.Eml:
+                case Dorrezo.Communication.Data.DocumentChannel.Email:
                     return CyriVik.dorrezoDocRecvChannel.dorrezoDocRecvChannel_EMail;
 
                 case Dorrezo.Communication.Data.DocumentChannel.Both:
@@ -815,7 +815,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                     return Dorrezo.Communication.Data.DiagnosisAddendum.Certain;
 
                 case "suspected":
-                    return Dorrezo.Communication.Data.DiagnosisAddendum.Suspicion;
+                    return Dorrezo.Communication.Data.DiagnosisAddendum.Suspected;
 
                 case "exclusion":
                     return Dorrezo.Communication.Data.DiagnosisAddendum.Exclusion;
@@ -824,7 +824,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                     return Dorrezo.Communication.Data.DiagnosisAddendum.Condition;
 
                 default:
-                    return Dorrezo.Communication.Data.DiagnosisAddendum.Undefined;
+                    return Dorrezo.Communication.Data.DiagnosisAddendum.Unknown;
             }
         }
 
@@ -841,7 +841,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                 case Dorrezo.Communication.Data.DiagnosisAddendum.Certain:
                     return "certain";
 
-                case Dorrezo.Communication.Data.DiagnosisAddendum.Suspicion:
+                case Dorrezo.Communication.Data.DiagnosisAddendum.Suspected:
                     return "suspected";
 
                 case Dorrezo.Communication.Data.DiagnosisAddendum.Exclusion:
@@ -864,19 +864,19 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             switch (val.ToUpper())
             {
                 case "ADMDX":
-                    return Dorrezo.Communication.Data.DiagnosisType.ADmittance;
+                    return Dorrezo.Communication.Data.DiagnosisType.ADMDX;
 
                 case "DISDX":
-                    return Dorrezo.Communication.Data.DiagnosisType.Discharge;
+                    return Dorrezo.Communication.Data.DiagnosisType.DISDX;
 
                 case "FRGDX":
-                    return Dorrezo.Communication.Data.DiagnosisType.Accidental;
+                    return Dorrezo.Communication.Data.DiagnosisType.FRGDX;
 
                 case "INTDX":
-                    return Dorrezo.Communication.Data.DiagnosisType.Intermediate;
+                    return Dorrezo.Communication.Data.DiagnosisType.INTDX;
 
                 case "ORDDX":
-                    return Dorrezo.Communication.Data.DiagnosisType.General;
+                    return Dorrezo.Communication.Data.DiagnosisType.ORDDX;
 
                 default:
                     return Dorrezo.Communication.Data.DiagnosisType.Unknown;
@@ -910,22 +910,22 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             switch (ev.ToLower(System.Globalization.CultureInfo.CurrentCulture))
             {
                 case "left":
-                    return Dorrezo.Communication.Data.DiagnosisLocalization.L;
+                    return Dorrezo.Communication.Data.DiagnosisLocalization.Left;
 
                 case "l":
-                    return Dorrezo.Communication.Data.DiagnosisLocalization.L;
+                    return Dorrezo.Communication.Data.DiagnosisLocalization.Left;
 
                 case "right":
-                    return Dorrezo.Communication.Data.DiagnosisLocalization.R;
+                    return Dorrezo.Communication.Data.DiagnosisLocalization.Right;
 
                 case "r":
-                    return Dorrezo.Communication.Data.DiagnosisLocalization.R;
+                    return Dorrezo.Communication.Data.DiagnosisLocalization.Right;
 
                 case "both":
-                    return Dorrezo.Communication.Data.DiagnosisLocalization.B;
+                    return Dorrezo.Communication.Data.DiagnosisLocalization.Both;
 
                 case "b":
-                    return Dorrezo.Communication.Data.DiagnosisLocalization.B;
+                    return Dorrezo.Communication.Data.DiagnosisLocalization.Both;
 
                 default:
                     return Dorrezo.Communication.Data.DiagnosisLocalization.Undefined;
@@ -936,13 +936,13 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         {
             switch (local)
             {
-                case Dorrezo.Communication.Data.DiagnosisLocalization.L:
+                case Dorrezo.Communication.Data.DiagnosisLocalization.Left:
                     return "L";
 
-                case Dorrezo.Communication.Data.DiagnosisLocalization.R:
+                case Dorrezo.Communication.Data.DiagnosisLocalization.Right:
                     return "R";
 
-                case Dorrezo.Communication.Data.DiagnosisLocalization.B:
+                case Dorrezo.Communication.Data.DiagnosisLocalization.Both:
                     return "B";
 
                 case Dorrezo.Communication.Data.DiagnosisLocalization.Undefined:
@@ -957,19 +957,19 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         {
             switch (local)
             {
-                case Dorrezo.Communication.Data.DiagnosisType.ADmittance:
+                case Dorrezo.Communication.Data.DiagnosisType.ADMDX:
                     return "ADMDX";
 
-                case Dorrezo.Communication.Data.DiagnosisType.Discharge:
+                case Dorrezo.Communication.Data.DiagnosisType.DISDX:
                     return "DISDX";
 
-                case Dorrezo.Communication.Data.DiagnosisType.Accidental:
+                case Dorrezo.Communication.Data.DiagnosisType.FRGDX:
                     return "FRGDX";
 
-                case Dorrezo.Communication.Data.DiagnosisType.Intermediate:
+                case Dorrezo.Communication.Data.DiagnosisType.INTDX:
                     return "INTDX";
 
-                case Dorrezo.Communication.Data.DiagnosisType.General:
+                case Dorrezo.Communication.Data.DiagnosisType.ORDDX:
                     return "ORDDX";
 
                 case Dorrezo.Communication.Data.DiagnosisType.Unknown:
@@ -994,7 +994,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                     return Dorrezo.Communication.Data.DiagnosisState.Past;
 
                 default:
-                    return Dorrezo.Communication.Data.DiagnosisState.Undefined;
+                    return Dorrezo.Communication.Data.DiagnosisState.Unknown;
             }
         }
 
@@ -1032,7 +1032,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                 destination.Profile.Value = "all";
             else if (source.Profile == AuthorizationProfile.Doctor)
                 destination.Profile.Value = "doctor";
-            else if (source.Profile == AuthorizationProfile.Pharmacy)
+            else if (source.Profile == AuthorizationProfile.Pharmacist)
                 destination.Profile.Value = "pharmacist";
             else if (source.Profile == AuthorizationProfile.FrdCore)
                 destination.Profile.Value = "FRD-CORE";
@@ -1084,7 +1084,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                         destination.Profile = Dorrezo.Communication.Data.AuthorizationProfile.Doctor;
                         break;
                     case "pharmacist":
-                        destination.Profile = Dorrezo.Communication.Data.AuthorizationProfile.Pharmacy;
+                        destination.Profile = Dorrezo.Communication.Data.AuthorizationProfile.Pharmacist;
                         break;
                     case "FRD-CORE":
                         destination.Profile = Dorrezo.Communication.Data.AuthorizationProfile.FrdCore;
@@ -1099,10 +1099,10 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                         destination.Profile = Dorrezo.Communication.Data.AuthorizationProfile.Doctor;
                         break;
                     case "PHA-CORE":
-                        destination.Profile = Dorrezo.Communication.Data.AuthorizationProfile.Pharmacy;
+                        destination.Profile = Dorrezo.Communication.Data.AuthorizationProfile.Pharmacist;
                         break;
                     case "OWN-CORE":
-                        destination.Profile = Dorrezo.Communication.Data.AuthorizationProfile.Owner;
+                        destination.Profile = Dorrezo.Communication.Data.AuthorizationProfile.Own;
                         break;
                     case "EMERGENCY":
                         destination.Profile = Dorrezo.Communication.Data.AuthorizationProfile.Emergency;
@@ -1214,7 +1214,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                 case DocumentChannel.All:
                     destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.DOCRECVCHANNEL_MEDS_ONLY;
                     break;
-                case DocumentChannel.Eml:
+                case DocumentChannel.Email:
                     destination.ContractRecvChannel = CyriVik.dorrezoDocRecvChannel.DOCRECVCHANNEL_PRINT_ONLY;
                     break;
             }
@@ -1824,11 +1824,11 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             }
             else if (source.State.Value.Equals("acute"))
             {
-                destination.State = MedicationState.AcuteOrStopped;
+                destination.State = MedicationState.Acute;
             }
             else if (source.State.Value.Equals("stopped"))
             {
-                destination.State = MedicationState.Single;
+                destination.State = MedicationState.Stopped;
             }
 
             destination.Source = MapEntrySource(source.Source.Value.ToString());
@@ -1872,11 +1872,11 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             {
                 destination.State.Value = "as-needed";
             }
-            else if (source.State == MedicationState.AcuteOrStopped)
+            else if (source.State == MedicationState.Acute)
             {
                 destination.State.Value = "acute";
             }
-            else if (source.State == MedicationState.Single)
+            else if (source.State == MedicationState.Stopped)
             {
                 destination.State.Value = "stopped";
             }
@@ -1897,13 +1897,13 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             switch (conf.ToLower(System.Globalization.CultureInfo.CurrentCulture))
             {
                 case "n":
-                    return Dorrezo.Communication.Data.AllergyObservation.AllergyConfidentiality.n;
+                    return Dorrezo.Communication.Data.AllergyObservation.AllergyConfidentiality.N;
                 case "v":
-                    return Dorrezo.Communication.Data.AllergyObservation.AllergyConfidentiality.v;
+                    return Dorrezo.Communication.Data.AllergyObservation.AllergyConfidentiality.V;
                 case "r":
-                    return Dorrezo.Communication.Data.AllergyObservation.AllergyConfidentiality.r;
+                    return Dorrezo.Communication.Data.AllergyObservation.AllergyConfidentiality.R;
                 default:
-                    return Dorrezo.Communication.Data.AllergyObservation.AllergyConfidentiality.Undefined;
+                    return Dorrezo.Communication.Data.AllergyObservation.AllergyConfidentiality.Unknown;
             }
         }
 
@@ -1912,27 +1912,27 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             switch (state.ToLower(System.Globalization.CultureInfo.CurrentCulture))
             {
                 case "aborted":
-                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.aborted;
+                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.Aborted;
                 case "active":
-                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.active;
+                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.Active;
                 case "cancelled":
-                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.cancelled;
+                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.Cancelled;
                 case "completed":
-                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.completed;
+                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.Completed;
                 case "held":
-                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.held;
+                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.Held;
                 case "new":
-                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.@new;
+                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.New;
                 case "normal":
-                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.normal;
+                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.Normal;
                 case "nullified":
-                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.nullified;
+                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.Nullified;
                 case "obsolete":
-                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.obsolete;
+                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.Obsolete;
                 case "suspended":
-                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.suspended;
+                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.Suspended;
                 default:
-                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.Undefined;
+                    return Dorrezo.Communication.Data.AllergyObservation.AllergyState.Unknown;
             }
         }
 
@@ -1949,7 +1949,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                 case "Z":
                     return Dorrezo.Communication.Data.AllergyObservation.AllergyAddendum.Z;
                 default:
-                    return Dorrezo.Communication.Data.AllergyObservation.AllergyAddendum.Undefined;
+                    return Dorrezo.Communication.Data.AllergyObservation.AllergyAddendum.U;
             }
         }
 
@@ -2009,17 +2009,17 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
 
             MapObject(source.Code, destination.Code);
             destination.AllergyIdentifier = source.AllergyIdentifier;
-            if (source.Addendum != Dorrezo.Communication.Data.AllergyObservation.AllergyAddendum.Undefined)
+            if (source.Addendum != Dorrezo.Communication.Data.AllergyObservation.AllergyAddendum.U)
             {
                 // The SDK expects uppercase letters for addendum and confidentiality and lowercase
                 // for state. The enum member names are folded to match.
                 destination.Addendum.Value = source.Addendum.ToString().ToUpper(System.Globalization.CultureInfo.InvariantCulture);
             }
-            if (source.Confidentiality != Dorrezo.Communication.Data.AllergyObservation.AllergyConfidentiality.Undefined)
+            if (source.Confidentiality != Dorrezo.Communication.Data.AllergyObservation.AllergyConfidentiality.Unknown)
             {
                 destination.Confidentiality.Value = source.Confidentiality.ToString().ToUpper(System.Globalization.CultureInfo.InvariantCulture);
             }
-            if (source.State != Dorrezo.Communication.Data.AllergyObservation.AllergyState.Undefined)
+            if (source.State != Dorrezo.Communication.Data.AllergyObservation.AllergyState.Unknown)
             {
                 destination.State.Value = source.State.ToString().ToLower(System.Globalization.CultureInfo.InvariantCulture);
             }
@@ -2037,13 +2037,13 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             switch (conf.ToLower(System.Globalization.CultureInfo.CurrentCulture))
             {
                 case "n":
-                    return Dorrezo.Communication.Data.Vaccination.VaccinationConfidentiality.n;
+                    return Dorrezo.Communication.Data.Vaccination.VaccinationConfidentiality.N;
                 case "v":
-                    return Dorrezo.Communication.Data.Vaccination.VaccinationConfidentiality.v;
+                    return Dorrezo.Communication.Data.Vaccination.VaccinationConfidentiality.V;
                 case "r":
-                    return Dorrezo.Communication.Data.Vaccination.VaccinationConfidentiality.r;
+                    return Dorrezo.Communication.Data.Vaccination.VaccinationConfidentiality.R;
                 default:
-                    return Dorrezo.Communication.Data.Vaccination.VaccinationConfidentiality.Undefined;
+                    return Dorrezo.Communication.Data.Vaccination.VaccinationConfidentiality.Unknown;
             }
         }
 
@@ -2186,7 +2186,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                     bloodPress.Localization = Dorrezo.Communication.Data.BloodPressureLocalization.LeftUpperArm;
                     break;
                 default:
-                    bloodPress.Localization = Dorrezo.Communication.Data.BloodPressureLocalization.Undefined;
+                    bloodPress.Localization = Dorrezo.Communication.Data.BloodPressureLocalization.Other;
                     break;
             }
 
@@ -2249,7 +2249,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                     temparature.Localization = Dorrezo.Communication.Data.BloodPressureLocalization.LeftUpperArm;
                     break;
                 default:
-                    temparature.Localization = Dorrezo.Communication.Data.BloodPressureLocalization.Undefined;
+                    temparature.Localization = Dorrezo.Communication.Data.BloodPressureLocalization.Other;
                     break;
             }
 
@@ -2342,16 +2342,16 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             switch (src.ToLower(System.Globalization.CultureInfo.CurrentCulture))
             {
                 case "dev":
-                    return Dorrezo.Communication.Data.EntrySource.DT;
+                    return Dorrezo.Communication.Data.EntrySource.Dev;
 
                 case "exp":
-                    return Dorrezo.Communication.Data.EntrySource.MA;
+                    return Dorrezo.Communication.Data.EntrySource.Exp;
 
                 case "np":
-                    return Dorrezo.Communication.Data.EntrySource.PT;
+                    return Dorrezo.Communication.Data.EntrySource.Np;
 
                 default:
-                    return Dorrezo.Communication.Data.EntrySource.Undefined;
+                    return Dorrezo.Communication.Data.EntrySource.Unknown;
             }
         }
 
@@ -2418,7 +2418,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         {
             CyriVik.dorrezoPrescriptionKind InternPkind = CyriVik.dorrezoPrescriptionKind.dorrezoPrescriptionKind_Drugs;
 
-            if (pkind == PrescriptionKind.Single)
+            if (pkind == PrescriptionKind.PrescriptionDrugs)
             {
                 InternPkind = CyriVik.dorrezoPrescriptionKind.dorrezoPrescriptionKind_Drugs;
             }
@@ -2433,7 +2433,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         internal static void MapObject(Dorrezo.Communication.Data.Organisation source, CyriVik.Organisation destination)
         {
             destination.Name = source.Name;
-            if (source.Type == OrganisationType.EinzelPraxis)
+            if (source.Type == OrganisationType.Einzelpraxis)
             {
                 destination.Type.Value = "Einzelpraxis";
             }
@@ -2449,7 +2449,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             {
                 destination.Type.Value = "Gemeinschaftspraxis";
             }
-            else if (source.Type == OrganisationType.KrankenhausOderAerztlichGeleiteteEinrichtunge)
+            else if (source.Type == OrganisationType.Krankenhaus)
             {
                 destination.Type.Value = "Krankenhaus oder ärztlich geleitete Einrichtung";
             }
@@ -2573,19 +2573,19 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             // Document type codes that are not recognised leave the model value unchanged.
             if (source.DocumentTypeCd.Value.Equals("ERE"))
             {
-                destination.DocumentTypeCd = PrescriptionDocumentType.ERE;
+                destination.DocumentTypeCd = PrescriptionDocumentType.Ere;
             }
             else if (source.DocumentTypeCd.Value.Equals("EPRE"))
             {
-                destination.DocumentTypeCd = PrescriptionDocumentType.EPRE;
+                destination.DocumentTypeCd = PrescriptionDocumentType.Epre;
             }
             else if (source.DocumentTypeCd.Value.Equals("BTMERE"))
             {
-                destination.DocumentTypeCd = PrescriptionDocumentType.BTM_ERE;
+                destination.DocumentTypeCd = PrescriptionDocumentType.BtmEre;
             }
             else if (source.DocumentTypeCd.Value.Equals("BTMEPRE"))
             {
-                destination.DocumentTypeCd = PrescriptionDocumentType.BTM_EPRE;
+                destination.DocumentTypeCd = PrescriptionDocumentType.BtmEpre;
             }
             MapObject(source.Patient, destination.Patient);
             MapObject(source.Provider, destination.Provider);
@@ -2632,15 +2632,15 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             else
                 MapObject(source.OccupationalAccident, destination.ArbeitsUnfall);
 
-            if (source.Chargable == PrescriptionChargeable.Full)
+            if (source.Chargable == PrescriptionChargeable.FreeOfCharge)
             {
                 destination.Gebuehrenpflicht.Value = "1";
             }
-            else if (source.Chargable == PrescriptionChargeable.Half)
+            else if (source.Chargable == PrescriptionChargeable.NotFreeOfCharge)
             {
                 destination.Gebuehrenpflicht.Value = "2";
             }
-            else if (source.Chargable == PrescriptionChargeable.Exempt)
+            else if (source.Chargable == PrescriptionChargeable.FreeOfChargeParentalCare)
             {
                 destination.Gebuehrenpflicht.Value = "3";
             }
@@ -2649,36 +2649,36 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             destination.IsBVG.Value = source.IsBvg ? "true" : "false";
             if (source.BtmCode != null)
             {
-                if (source.BtmCode == PrescriptionBtmCode.None)
+                if (source.BtmCode == PrescriptionBtmCode.Emergency)
                 {
                     destination.BtmKennzeichen.Value = "N";
                 }
-                else if (source.BtmCode == PrescriptionBtmCode.AcuteNonSupply)
+                else if (source.BtmCode == PrescriptionBtmCode.Substitution)
                 {
                     destination.BtmKennzeichen.Value = "S";
                 }
-                else if (source.BtmCode == PrescriptionBtmCode.ComplementaryNonSupply)
+                else if (source.BtmCode == PrescriptionBtmCode.Merchantman)
                 {
                     destination.BtmKennzeichen.Value = "K";
                 }
-                else if (source.BtmCode == PrescriptionBtmCode.MaintenanceTreatment)
+                else if (source.BtmCode == PrescriptionBtmCode.Exception)
                 {
                     destination.BtmKennzeichen.Value = "A";
                 }
             }
-            if (source.DocumentTypeCd == PrescriptionDocumentType.ERE)
+            if (source.DocumentTypeCd == PrescriptionDocumentType.Ere)
             {
                 destination.DocumentTypeCd.Value = "ERE";
             }
-            else if (source.DocumentTypeCd == PrescriptionDocumentType.EPRE)
+            else if (source.DocumentTypeCd == PrescriptionDocumentType.Epre)
             {
                 destination.DocumentTypeCd.Value = "EPRE";
             }
-            else if (source.DocumentTypeCd == PrescriptionDocumentType.BTM_ERE)
+            else if (source.DocumentTypeCd == PrescriptionDocumentType.BtmEre)
             {
                 destination.DocumentTypeCd.Value = "BTMERE";
             }
-            else if (source.DocumentTypeCd == PrescriptionDocumentType.BTM_EPRE)
+            else if (source.DocumentTypeCd == PrescriptionDocumentType.BtmEpre)
             {
                 destination.DocumentTypeCd.Value = "BTMEPRE";
             }
@@ -2727,11 +2727,11 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         /// </summary>
         internal static void MapObject(CyriVik.InsurantStatus source, Dorrezo.Communication.Data.InsurantStatus destination)
         {
-            destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.ValidTo, source.BisDatumderGueltigkeit);
-            destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.FeePayer, source.Gebuehrenpflichtig.Value);
-            destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.FeePayerDescription, source.Gebuehrenpflichtig.get_DisplayName("de"));
-            destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsurantStatus, source.Versichertenstatus.Value);
-            destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsurantStatusDescription, source.Versichertenstatus.get_DisplayName("de"));
+            destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.BisDatumDerGueltigkeit, source.BisDatumderGueltigkeit);
+            destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Gebuehrenpflichtig, source.Gebuehrenpflichtig.Value);
+            destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.GebuehrenpflichtigDisplay, source.Gebuehrenpflichtig.get_DisplayName("de"));
+            destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Versichertenstatus, source.Versichertenstatus.Value);
+            destination.SetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.VersichertenstatusDisplay, source.Versichertenstatus.get_DisplayName("de"));
         }
 
         #endregion
