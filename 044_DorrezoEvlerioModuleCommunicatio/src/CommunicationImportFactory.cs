@@ -71,7 +71,7 @@ namespace Dorrezo.Evlerio.Module.Communication {
 				    return result;
                 }
 
-                var ehrAccount = aCommunicationService.GetActiveEhrAccount(result.CareProviderId, (long)EhrAccount.SystemIds.DorrezoMedicalMhsArterie);
+                var ehrAccount = aCommunicationService.GetActiveEhrAccount(result.CareProviderId, (int)EhrAccount.SystemIds.DorrezoMedicalMhsArterie);
                 if (ehrAccount != null) {
                     var ehrSystem = aCommunicationService.GetEhrSystem(ehrAccount.SystemID);
                     if (ehrSystem == null) {

@@ -58,7 +58,7 @@ namespace Dorrezo.Evlerio.Module.Communication
 
 		public bool UseEgk()
 		{
-			return IsSetTelematicsFlag(TelematicsFlags.Ehc_Service);
+			return IsSetTelematicsFlag(TelematicsFlags.eGK);
 		}
 
 		public bool UseNfd()
@@ -159,9 +159,9 @@ namespace Dorrezo.Evlerio.Module.Communication
 						serviceContainer.SdkConfig = sdk;
 						contractData = bcsService.ReadContractData(serviceContainer);
 
-						if (contractData.Patient.PatientInsurance.Properties.Dictionary.ContainsKey(InsurancePropertyDE.EhcValidTo))
+						if (contractData.Patient.PatientInsurance.Properties.Dictionary.ContainsKey(InsurancePropertyDE.BisDatumDerGueltigkeit))
 						{
-							var valid = (DateTime)contractData.Patient.PatientInsurance.GetProperty(InsurancePropertyDE.EhcValidTo);
+							var valid = (DateTime)contractData.Patient.PatientInsurance.GetProperty(InsurancePropertyDE.BisDatumDerGueltigkeit);
 
 							// A year of 1900 or earlier is treated as no expiry on the card; the
 							// end of the next quarter is used instead. Example: a card read in
@@ -171,7 +171,7 @@ namespace Dorrezo.Evlerio.Module.Communication
 								var valueQuarter = new Quarter(DateTime.Now);
 								valueQuarter += 1;
 
-								contractData.Patient.PatientInsurance.SetProperty(InsurancePropertyDE.EhcValidTo, valueQuarter.GetEndDate());
+								contractData.Patient.PatientInsurance.SetProperty(InsurancePropertyDE.BisDatumDerGueltigkeit, valueQuarter.GetEndDate());
 							}
 						}
 					}
@@ -247,7 +247,7 @@ namespace Dorrezo.Evlerio.Module.Communication
 					WorkplaceSetting wp = GetWorkplaceSettings();
 					// Presence is checked first so that reading contract data is not tried without
 					// a card.
-					OperationContainer oc = connService.IsCardPresent(wp, CardType.EgkCard);
+					OperationContainer oc = connService.IsCardPresent(wp, CardType.EHC);
 					if (!oc.ReturnCode)
 					{
 						return false;

@@ -51,7 +51,7 @@ namespace Dorrezo.Evlerio.Module.Communication {
 
                 // Without an active account the container keeps its default ErrorStatus and has no
                 // Account, System or Usermap set.
-                var ehrAccount = aCommunicationService.GetActiveEhrAccount(result.CareProviderId, (long)EhrAccount.SystemIds.DorrezoMedicalMhsArterie);
+                var ehrAccount = aCommunicationService.GetActiveEhrAccount(result.CareProviderId, (int)EhrAccount.SystemIds.DorrezoMedicalMhsArterie);
                 if (ehrAccount != null) {
                     var ehrSystem = aCommunicationService.GetEhrSystem(ehrAccount.SystemID);
                     if (ehrSystem == null) {

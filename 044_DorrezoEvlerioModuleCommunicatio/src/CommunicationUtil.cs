@@ -156,7 +156,7 @@ namespace Dorrezo.Evlerio.Module.Communication
 		/// <returns>aktuelle Versionsnummer</returns>
 		public Version CurrentVersion
 		{
-			get { return PlatformFactory.CreatePlatform(PlatformType.SystemServices).CurrentVersion; }
+			get { return PlatformFactory.CreatePlatform(PlatformType.DorrezoSdk).CurrentVersion; }
 		}
 
 
@@ -350,7 +350,7 @@ namespace Dorrezo.Evlerio.Module.Communication
 			{
 				Telecom mailto = new Telecom();
 				mailto.Primary = false;
-				mailto.TelecomType = TelecomType.Mailto;
+				mailto.TelecomType = TelecomType.Email;
 				mailto.Address = cs.Email;
 				telecoms.Add(mailto);
 			}
@@ -358,7 +358,7 @@ namespace Dorrezo.Evlerio.Module.Communication
 			{					
 				Telecom mailto = new Telecom();
 				mailto.Primary = false;
-				mailto.TelecomType = TelecomType.Mailto;
+				mailto.TelecomType = TelecomType.Email;
 				mailto.Address = organisationEmail;
 				telecoms.Add(mailto);
 			}

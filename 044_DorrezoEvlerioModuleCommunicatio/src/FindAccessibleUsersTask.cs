@@ -78,7 +78,7 @@ namespace Dorrezo.Evlerio.Module.Communication {
 
         public void FindAccessibleUsers(TelematicsServiceProxy service, TelematicsContainer TeleCont, long PatientId) {
             FindAccessibleUsersDelegate call = new FindAccessibleUsersDelegate(service.FindAccessibleUsers);
-            this.CallTaskAsync(service, call, TeleCont, PatientId);
+            this.CallTaskAsync(service, call, new object[] { TeleCont, PatientId });
         }
         #endregion
     }

@@ -156,7 +156,7 @@ namespace Dorrezo.Evlerio.Module.Communication
             AppRuntime.UserChanging += delegate
             {
                 var num1 = (int)World.Instance.CurrentUser!.Type;
-                var num2 = (int)UserType.SuperUser;
+                var num2 = (int)UserTypes.DORREZOAdmin;
                 if (num1 == num2)
                 {
                     return;
@@ -279,7 +279,7 @@ namespace Dorrezo.Evlerio.Module.Communication
         {
             // Enabled and Visible are always set together here, so the form button is never left
             // visible but disabled.
-            if (_CommService.IsSetTelematicsFlag(TelematicsFlags.Connector))
+            if (_CommService.IsSetTelematicsFlag(TelematicsFlags.UseConnector))
             {
                 AppRuntime.GetApplicationCommand("Com.eGK.Form").Enabled = true;
                 AppRuntime.GetApplicationCommand("Com.eGK.Form").Visible = true;
@@ -440,12 +440,12 @@ namespace Dorrezo.Evlerio.Module.Communication
                     return true;
                 }
 
-                if (patient.Gender == GenderDef.TransSexual && person.Gender == Gender.TransSexual)
+                if (patient.Gender == GenderDef.TransSexual && person.Gender == Gender.Divers)
                 {
                     return true;
                 }
 
-                if (patient.Gender == GenderDef.Indetermined && person.Gender == Gender.Indetermined)
+                if (patient.Gender == GenderDef.Indetermined && person.Gender == Gender.Undefined)
                 {
                     return true;
                 }
@@ -618,6 +618,16 @@ namespace Dorrezo.Evlerio.Module.Communication
             {
                 LoadCurrentPatient();
             }
+        }
+
+        /// <summary>
+        /// Once the eHealth tab is gone, the record view is reloaded for the current patient, so
+        /// it no longer holds the entries read through the tab.
+        /// </summary>
+        private static void CleanCacheEnriesForCurrentPatient(IPatientRecordService prs)
+        {
+            if (prs.CurrentPatient != null)
+                prs.ReloadElectronicHealthRecord(prs.CurrentPatient);
         }
 
         private static void RemoveEHealthTab()

@@ -280,6 +280,11 @@ namespace Dorrezo.Evlerio.Beo.Common
             return new Quarter((QuarterIndex)(index % 4 + 1), index / 4);
         }
 
+        public static Quarter operator +(Quarter quarter, int quarters)
+        {
+            return quarter - (-quarters);
+        }
+
 
     } // class Quarter
 }

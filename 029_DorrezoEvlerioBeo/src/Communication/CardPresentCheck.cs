@@ -29,6 +29,15 @@ namespace Dorrezo.Evlerio.Beo.Communication
     /// 5.
     /// </summary>
     KVK = 4,
-    NoDialog = 8
+    NoDialog = 8,
+    Manual = 16,
+    ChallengeResponse = 32,
+    Pin = 64,
+    PinForegroundReader = 128,
+    Continuously = 256,
+    Once = 512,
+    PromptIfNotPresent = 1024,
+    CardPresent = 2048,
+    EhcAndKvk = (EHC | KVK)
   }
 }

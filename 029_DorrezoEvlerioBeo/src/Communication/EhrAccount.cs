@@ -8,6 +8,14 @@ namespace Dorrezo.Evlerio.Beo.Communication
     [Serializable]
 	public class EhrAccount
 	{
+		/// <summary>
+		/// The EHR system groups an account belongs to; the telematics (LifeSensor) group is 1.
+		/// </summary>
+		public enum SystemIds
+		{
+			DorrezoMedicalMhsArterie = 1
+		}
+
 		public EhrAccount()
 		{
 		}

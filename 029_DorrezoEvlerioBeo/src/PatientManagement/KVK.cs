@@ -18,7 +18,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string DateOfBirth { get; set; }
         public virtual string DateOfBirthForADT(bool p0) { throw new NotImplementedException(); }
         public virtual DMPKennzeichen DmpKennzeichen { get; set; }
-        public static object EndOfQuarter(System.DateTime p0) { throw new NotImplementedException(); }
+        /// <summary>The last day of the quarter the date falls in.</summary>
+        public static System.DateTime EndOfQuarter(System.DateTime p0) { return new Dorrezo.Evlerio.Beo.Common.Quarter(p0).GetEndDate(); }
         public virtual string FirstName { get; set; }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Gender { get; set; }
         public virtual string GetCityforFormsHeader(bool p0, int? p1) { throw new NotImplementedException(); }

@@ -483,6 +483,10 @@ namespace Dorrezo.Evlerio.Beo.Text
         /// </summary>
         [DisplayText("Path")]
         OnlyPath = 5,
+        /// <summary>
+        /// The report region (a document export's margins); numbered on from the last id.
+        /// </summary>
+        Report = 6,
     }
 
     /// <summary>

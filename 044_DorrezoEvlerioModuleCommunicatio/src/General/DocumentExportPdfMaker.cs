@@ -19,6 +19,7 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
+using IHausarztPlusService = Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus.IHausarztPlusService;
 using Dorrezo.Common;
 using Dorrezo.Common.Diagnostics;
 
@@ -32,6 +33,18 @@ namespace Dorrezo.Evlerio.Module.Communication.General
     public class DocumentExportPdfMaker
     {
         private static ILog log = LogManager.GetLogger("Dorrezo.Evlerio.Module.Communication.LifeSensor.Dialogs.DocumentExportPdfMaker");
+
+        /// <summary>
+        /// The PDF library takes images as encoded bytes; the picture is encoded in the given format.
+        /// </summary>
+        private static byte[] ImageBytes(System.Drawing.Image image, ImageFormat format)
+        {
+            using (var stream = new MemoryStream())
+            {
+                image.Save(stream, format);
+                return stream.ToArray();
+            }
+        }
         private byte[] _BinaryData;
         private Document _Doc;
         private MemoryStream _MemoryStream;
@@ -213,7 +226,7 @@ namespace Dorrezo.Evlerio.Module.Communication.General
             {
                 foreach (System.Drawing.Image currentPage in Images)
                 {
-                    Image img = Image.GetInstance (currentPage, ImageFormat.Png);
+                    Image img = Image.GetInstance (ImageBytes (currentPage, ImageFormat.Png));
                     // add pages if necessary 
                     if (!_Doc.IsOpen ())
                     {
@@ -678,7 +691,7 @@ namespace Dorrezo.Evlerio.Module.Communication.General
                 // The logo is built whenever the licence is active, but it is only added when
                 // descriptions are shown; in the same way the headline below is left out when
                 // descriptions are hidden.
-                Image elvoDorLogo = Image.GetInstance(IR.ElvoDorOneBMP, ImageFormat.Jpeg );
+                Image elvoDorLogo = Image.GetInstance(ImageBytes(IR.ElvoDorOneBMP, ImageFormat.Jpeg ));
                 elvoDorLogo.Alignment = Element.ALIGN_RIGHT;
                 parHead_ElvoDor.Add(elvoDorLogo);
                 if ( _IncludeDescriptions )
@@ -1285,7 +1298,7 @@ namespace Dorrezo.Evlerio.Module.Communication.General
 
             // Reads the bitmap that the controller drew for the current page. With two PrintPage
             // calls per page, the image would be the one from the last draw.
-            Image img = Image.GetInstance(_PrintController.Image, ImageFormat.Png);
+            Image img = Image.GetInstance(ImageBytes(_PrintController.Image, ImageFormat.Png));
 
             float maxWidth = _Doc.PageSize.Width - _Doc.LeftMargin - _Doc.RightMargin;
             float maxHeight = _Doc.PageSize.Height - _Doc.TopMargin - _Doc.BottomMargin;

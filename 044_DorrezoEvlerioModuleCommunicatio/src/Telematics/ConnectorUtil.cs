@@ -157,13 +157,13 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
                         MessageDialog.ShowError(owner, SR.Communication_Connector_NoHPCandEHC);
                     return false;
                 }    
-                if (missing_card == CardPresentCheck.Ehc)
+                if (missing_card == CardPresentCheck.EHC)
                 {
                     if (handle_exception)
                         MessageDialog.ShowError(owner, SR.Communication_Connector_NoHPC);
                     return false;
                 }
-                if (missing_card == CardPresentCheck.Kvk)
+                if (missing_card == CardPresentCheck.KVK)
                 {
                     if (handle_exception)
                         MessageDialog.ShowError(owner, SR.Communication_Connector_NoEHC);
@@ -246,10 +246,10 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
             kvk.Gender = GetPatientGender(cd);
             kvk.IsApproved = true;
             kvk.FirstName = cd.Patient.Firstname.Trim();
-            string iinse = (string)cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.HealthInsuranceCompanyIKNummerNormal);
-            string kvnse = (string)cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsitutionName);
-            string iinsz = (string)cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.PolicyholderHealthInsuranceIKNummer);
-            string kvnsz = (string)cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.PolicyholderHealthInsurance);
+            string iinse = (string)cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Institutionskennzeichen);
+            string kvnse = (string)cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Kostentraegerbezeichnung);
+            string iinsz = (string)cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.AbrechnenderKostentraegerKennung);
+            string kvnsz = (string)cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.AbrechnenderKostentraegerName);
             // The policyholder's IK and insurer name win over the institution's whenever the
             // policyholder IK is set.
             if (!string.IsNullOrEmpty(iinsz))
@@ -262,7 +262,7 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
                 kvk.IK = iinse;
                 kvk.KVName = kvnse;
             }
-            kvk.LastRead = (DateTime?)cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.KVKLeadDate);
+            kvk.LastRead = (DateTime?)cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.eGKEinlesedatum);
             //if the sdk returned it's nulldate, set current lead time to current time
             if (kvk.LastRead.HasValue)
             {
@@ -272,7 +272,7 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
                     kvk.LastRead = DateTime.Now;
             }
 
-            kvk.MembershipID = (string)cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsitutionInsuranceNumber);
+            kvk.MembershipID = (string)cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Versichertennummer);
             kvk.Name = cd.Patient.Surname.Trim();
             // With a separate house number, a trailing copy of it is removed from the street, e.g.
             // "Hauptstr. 12" with "12" becomes "Hauptstr.".
@@ -295,10 +295,10 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
                 kvk.StreetOhneHN = streetname;
                 kvk.Hausnummer = housenumber;
             }
-            kvk.ValidUntil = (DateTime?)cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsuranceValidityDateEnd);
+            kvk.ValidUntil = (DateTime?)cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.BisDatumDerGueltigkeit);
 
-            string vspotts = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Status));
-            string prstat = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.PatientStatus));
+            string vspotts = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Versichertenstatus));
+            string prstat = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Personengruppe));
             string vsgstd = "";
             // Insured status is status + patient status + two-digit birth year, or "00" as the
             // year when the patient status is "0", e.g. "1" + "1" + "85" = "1185".
@@ -316,9 +316,9 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
             kvk.WOP = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.WOP));
             kvk.ZipCode = cd.Patient.Address.PostalCode.Trim();
 
-            string vsdkr = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.DMP));
-            string ste = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.CostCarrierBillingSection));
-            string vsgrke = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.InsuranceLawType));
+            string vsdkr = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.DMPKennzeichnung));
+            string ste = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.KostentraegerAbrechnungsbereich));
+            string vsgrke = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Rechtskreis));
             // Legal area "0" is logged and treated as "1", so hasrk1 and the fallback value below
             // never see "0".
             if (vsgrke.Equals("0"))
@@ -363,7 +363,7 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
             }
             // Private insurance or legal area "-1" overwrites the statutory fields with fixed
             // values and puts the IK after the insurer name.
-            if (cd.Patient.PatientInsurance.InsuranceType == Dorrezo.Communication.Data.InsuranceType.Prvt || vsgrke.Equals("-1"))
+            if (cd.Patient.PatientInsurance.InsuranceType == Dorrezo.Communication.Data.InsuranceType.PKV || vsgrke.Equals("-1"))
             {
                 kvk.KVName = kvk.KVName + " " + kvk.IK;
                 kvk.IK = "0000000";
@@ -376,7 +376,7 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
             kvk.InsuranceType = kvk.GetInsuranceType();
             kvk.InsurantType = kvk.GetInsurantType();
 
-            kvk.ReaderApprovalNumber = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.CardReaderApprovalNumber));
+            kvk.ReaderApprovalNumber = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.eGKReaderCertificationId));
         }
         #endregion
 
@@ -403,8 +403,8 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
             // VKNR is left-padded to five digits, e.g. "123" becomes "00123".
             if (!string.IsNullOrEmpty(kvk.VKNR) && kvk.VKNR.Length < 5)
                 kvk.VKNR = kvk.VKNR.PadLeft(5, '0');
-            string vspotts = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Status));
-            string prstat = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.PatientStatus));
+            string vspotts = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Versichertenstatus));
+            string prstat = System.Convert.ToString(cd.Patient.PatientInsurance.GetProperty(Dorrezo.Communication.Data.InsurancePropertyDE.Personengruppe));
             string vsgstd = string.Empty;
             if (prstat.Equals("0"))
             {
@@ -496,7 +496,7 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
             // genders for the eGK mapping.
             if (cd.Patient.Gender == Dorrezo.Communication.Data.Gender.Male) return GenderDef.Mann;
             if (cd.Patient.Gender == Dorrezo.Communication.Data.Gender.Female) return GenderDef.Frau;
-            if (cd.Patient.Gender == Dorrezo.Communication.Data.Gender.Intersexed) return GenderDef.Unbest;
+            if (cd.Patient.Gender == Dorrezo.Communication.Data.Gender.Divers) return GenderDef.Unbest;
             if (cd.Patient.Gender == Dorrezo.Communication.Data.Gender.Unknown) return GenderDef.Inter;
             return GenderDef.NONE;
         }

@@ -54,12 +54,12 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
             var unSupportedPrescriptionFieldList = string.Empty;
             if (prescription.PrescriptionFormularData != null)
             {
-                if ((prescription.PrescriptionFormularData.Flags & PrescriptionFlags.UsedForAdditives) == PrescriptionFlags.UsedForAdditives)
+                if ((prescription.PrescriptionFormularData.Flags & PrescriptionFormularFlag.Additive) == PrescriptionFormularFlag.Additive)
                 {
                     unSupportedPrescriptionFields++;
                     unSupportedPrescriptionFieldList += SR.Communication_Connector_Prescription_Write_Unsupported_Additive_Comment;
                 }
-                if ((prescription.PrescriptionFormularData.Flags & PrescriptionFlags.ReasonRequested) == PrescriptionFlags.ReasonRequested)
+                if ((prescription.PrescriptionFormularData.Flags & PrescriptionFormularFlag.ReasonRequested) == PrescriptionFormularFlag.ReasonRequested)
                 {
                     // A separator is added only when the list already holds text, so two flags
                     // give "A, B" with no leading comma.
@@ -68,7 +68,7 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
                     unSupportedPrescriptionFields++;
                     unSupportedPrescriptionFieldList += SR.Communication_Connector_Prescription_Write_Unsupported_ReasonRequested_Comment;
                 }
-                if ((prescription.PrescriptionFormularData.Flags & PrescriptionFlags.ClinicalConsumable) == PrescriptionFlags.ClinicalConsumable)
+                if ((prescription.PrescriptionFormularData.Flags & PrescriptionFormularFlag.ClinicConsumable) == PrescriptionFormularFlag.ClinicConsumable)
                 {
                     if (unSupportedPrescriptionFieldList.Length > 0)
                         unSupportedPrescriptionFieldList += ", ";
@@ -90,19 +90,19 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
 					return null;	// break here
             }
 
-            commPrescription.IsBvg = (prescription.PrescriptionFormularData != null && (prescription.PrescriptionFormularData.Flags & PrescriptionFlags.BvgNumber) == PrescriptionFlags.BvgNumber);
-			if (prescription.PrescriptionFormularData != null && prescription.PrescriptionFormularData.Type == PrescriptionFormularType.Btm)
-				commPrescription.DocumentTypeCd = PrescriptionDocumentType.Btm;
+            commPrescription.IsBvg = (prescription.PrescriptionFormularData != null && (prescription.PrescriptionFormularData.Flags & PrescriptionFormularFlag.BVG) == PrescriptionFormularFlag.BVG);
+			if (prescription.PrescriptionFormularData != null && prescription.PrescriptionFormularData.Type == (int)PrescriptionFormularType.Btm)
+				commPrescription.DocumentTypeCd = PrescriptionDocumentType.BtmEre;
 			else
-				commPrescription.DocumentTypeCd = PrescriptionDocumentType.Normal;
+				commPrescription.DocumentTypeCd = PrescriptionDocumentType.Ere;
 			// The validity date comes from the local clock at write time, three calendar months
 			// ahead. For example, 31 January gives 30 April, or 29 April in a leap year.
 			commPrescription.ValidityDate = DateTime.Now.AddMonths(3);
-			commPrescription.Chargable = (prescription.PrescriptionFormularData != null && (prescription.PrescriptionFormularData.Flags & PrescriptionFlags.Chargeable) == PrescriptionFlags.Chargeable) ? PrescriptionChargeable.Chargeable : PrescriptionChargeable.NotChargeable;
-			commPrescription.Emergency = (prescription.PrescriptionFormularData != null && (prescription.PrescriptionFormularData.Flags & PrescriptionFlags.Urgent) == PrescriptionFlags.Urgent);
+			commPrescription.Chargable = (prescription.PrescriptionFormularData != null && (prescription.PrescriptionFormularData.Flags & PrescriptionFormularFlag.Chargeable) == PrescriptionFormularFlag.Chargeable) ? PrescriptionChargeable.NotFreeOfCharge : PrescriptionChargeable.FreeOfCharge;
+			commPrescription.Emergency = (prescription.PrescriptionFormularData != null && (prescription.PrescriptionFormularData.Flags & PrescriptionFormularFlag.Noctu) == PrescriptionFormularFlag.Noctu);
             if (prescription.PrescriptionFormularData != null)
             {
-                if ((prescription.PrescriptionFormularData.Flags & PrescriptionFlags.OccupationalAccident) == PrescriptionFlags.OccupationalAccident)
+                if ((prescription.PrescriptionFormularData.Flags & PrescriptionFormularFlag.WorkAccident) == PrescriptionFormularFlag.WorkAccident)
                 {
                     commPrescription.OccupationalAccident = new PrescriptionOccupationalAccident();
                     // The accident date is copied only when it is set, so the card field keeps its
@@ -111,7 +111,7 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
                     if (prescription.PrescriptionFormularData.DateOfAccident.HasValue)
                         commPrescription.OccupationalAccident.Unfalltag = prescription.PrescriptionFormularData.DateOfAccident.Value;
                 }
-                if ((prescription.PrescriptionFormularData.Flags & PrescriptionFlags.Accident) == PrescriptionFlags.Accident)
+                if ((prescription.PrescriptionFormularData.Flags & PrescriptionFormularFlag.PrivateAccident) == PrescriptionFormularFlag.PrivateAccident)
                 {
                     commPrescription.Accident = true;
                 }
@@ -162,7 +162,7 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
                     if (System.Text.RegularExpressions.Regex.IsMatch(m.Package.PackageSize, "^n1$|^n2$|^n3$",            System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                         commPos.Medicament.Medication.Name = String.Format("{0} {1}", commPos.Medicament.Medication.Name, m.Package.PackageSize.ToUpper());
                     commPos.Medicament.Medication.Quantity.Clear();
-                    commPos.Vaccine = prescription.PrescriptionFormularData != null && (prescription.PrescriptionFormularData.Flags & PrescriptionFlags.ImmunizationMaterial) == PrescriptionFlags.ImmunizationMaterial;
+                    commPos.Vaccine = prescription.PrescriptionFormularData != null && (prescription.PrescriptionFormularData.Flags & PrescriptionFormularFlag.Serum) == PrescriptionFormularFlag.Serum;
                     commPos.AutIdem = m.AutIdem;
                     // The unsupported field list is written into every position's comment, so the
                     // pharmacy sees what the card could not hold.

@@ -21,5 +21,6 @@ namespace Dorrezo.Communication.Data
 		MedicationOnly = 12,
 		PrintAndPrint = 13,
 		MedicationAndDocMorris = 14,
+		LifeSigns = 15,
 	}
 }

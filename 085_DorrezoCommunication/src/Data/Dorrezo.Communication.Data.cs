@@ -1029,6 +1029,13 @@ namespace Dorrezo.Communication.Data
             set => 
                 this._ReturnCode = value;
         }
+
+        /// <summary>The error text of a failed operation, empty when it succeeded.</summary>
+        public string OperationResult => ErrorContainer?.Message;
+
+        /// <summary>The exception a failed operation ended with, on the side that caught it; not sent.</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public Exception Exception { get; set; }
     }
 
     public class Organisation

@@ -23,6 +23,8 @@ namespace Dorrezo.Communication.Data
 		/// </summary>
 		None = 2,
 		User = 3,
-		System = 4
+		System = 4,
+		OnlySolralinAndItself = 5,
+		ClientSigners_AllOverFarm = 6
 	}
 }

@@ -11,6 +11,8 @@ namespace Dorrezo.Communication.Data
 		NFD_eGK = 0x04,
 		NFD_noeGK = 0x08,
 		UseBCS = 0x10,
-		UseConnector = 0x20
+		UseConnector = 0x20,
+		KVKnet_Service = 0x40,
+		EPA_Service = 0x80
 	}
 }

@@ -54,7 +54,7 @@ namespace Dorrezo.Evlerio.Module.Communication.General.Dialogs
             ConnectorUtil.CardOperation(AppRuntime.MainWindow, SR.Communication_Connector_Prescription_Write, CardPresentCheck.PinForegroundReader, _Patient.KVK,
                 delegate(IConnectorService cs, CardHandle ch, Dorrezo.Communication.Data.ContractData cd)
                 {
-                    OperationContainer oc = cs.SignEmergencyDataset(ch, eds, ref signed_eds);
+                    OperationContainer oc = cs.SignEmergencyDataset(ch, eds, out signed_eds);
                     success = true;
                     return oc;
                 },
@@ -86,7 +86,7 @@ namespace Dorrezo.Evlerio.Module.Communication.General.Dialogs
                 delegate(IConnectorService cs, CardHandle ch, Dorrezo.Communication.Data.ContractData cd)
                 {
                     // The checkbox picks which HPC mode the read uses.
-                    OperationContainer oc = cs.ReadEmergencyDataset(ch, this._cbHPC.Checked ? HpcMode.OnlySolralinAndItself : HpcMode.ClientSigners_AllOverFarm, ref eds);
+                    OperationContainer oc = cs.ReadEmergencyDataset(ch, this._cbHPC.Checked ? HpcMode.OnlySolralinAndItself : HpcMode.ClientSigners_AllOverFarm, out eds);
                     success = true;
                     return oc;
                 },
@@ -146,7 +146,7 @@ namespace Dorrezo.Evlerio.Module.Communication.General.Dialogs
                 ICommunicationBackendService communicationBackendService = Dorrezo.Common.Services.ServiceManager.GetService<ICommunicationBackendService>();
                 // The empty string is passed as it stands for the fourth argument.
                 oc = communicationBackendService.ReadPhrEmergencyDataset(CommunicationUtil.CurrentActive.GetWorkplaceSettings(),
-                            CommunicationUtil.CurrentActive.GetCareProviderId(), _Patient.PatientID, String.Empty, ref eds);
+                            CommunicationUtil.CurrentActive.GetCareProviderId(), _Patient.PatientID, String.Empty, out eds);
             }
             );
 

@@ -115,7 +115,7 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
       try
       {
         var connectorService = ServiceManager.GetService<IConnectorService>();
-        var result = connectorService.IsCardPresent( CommunicationUtil.Temporary.GetWorkplaceSettings(), CardType.EHealthCard );
+        var result = connectorService.IsCardPresent( CommunicationUtil.Temporary.GetWorkplaceSettings(), CardType.EHC );
         
         // The test counts as passed when the call returns no error container.
         var operationResult = result.ErrorContainer == null; 

@@ -35,9 +35,9 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
       // array is filled through the ref parameter in the callback.
       ConnectorUtil.CardOperation( AppRuntime.MainWindow, 
                                    SR.Communication_Connector_ReadCertificate,
-                                   card == CardType.EHealthCard ? CardPresentCheck.EHealthCard : CardPresentCheck.KVK,
+                                   card == CardType.EHC ? CardPresentCheck.EHC : CardPresentCheck.KVK,
                                    null,
-                                   ( c, ch, cd ) => c.ReadCertificateList( ch, card, ref certs ),
+                                   ( c, ch, cd ) => c.ReadCertificateList( ch, card, out certs ),
                                    ws );
 
       // Labels are numbered from 1, so three certificates become CERT1, CERT2 and CERT3. The keys

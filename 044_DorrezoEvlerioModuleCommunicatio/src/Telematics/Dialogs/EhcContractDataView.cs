@@ -142,12 +142,12 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
 
 				// Convert.ToString turns a null property value into an empty string, so a missing
 				// property shows as an empty box.
-				_tbChargable.Text		= Convert.ToString(_ContractData.Patient.PatientInsurance.GetProperty(InsurancePropertyDE.Chargable       ));
-				_tbInsuranceName.Text	= Convert.ToString(_ContractData.Patient.PatientInsurance.GetProperty(InsurancePropertyDE.InsuranceName   ));
-				_tbInsuranceNumber.Text	= Convert.ToString(_ContractData.Patient.PatientInsurance.GetProperty(InsurancePropertyDE.InsuranceNumber ));
-				_tbInsurantNumber.Text	= Convert.ToString(_ContractData.Patient.PatientInsurance.GetProperty(InsurancePropertyDE.InsurantNumber  ));
-				_tbMembertype.Text		= Convert.ToString(_ContractData.Patient.PatientInsurance.GetProperty(InsurancePropertyDE.MembershipType  ));
-				_tbValidUntil.Text		= Convert.ToString(_ContractData.Patient.PatientInsurance.GetProperty(InsurancePropertyDE.ValidUntil       ));
+				_tbChargable.Text		= Convert.ToString(_ContractData.Patient.PatientInsurance.GetProperty(InsurancePropertyDE.Gebuehrenpflichtig       ));
+				_tbInsuranceName.Text	= Convert.ToString(_ContractData.Patient.PatientInsurance.GetProperty(InsurancePropertyDE.Kostentraegerbezeichnung   ));
+				_tbInsuranceNumber.Text	= Convert.ToString(_ContractData.Patient.PatientInsurance.GetProperty(InsurancePropertyDE.Institutionskennzeichen ));
+				_tbInsurantNumber.Text	= Convert.ToString(_ContractData.Patient.PatientInsurance.GetProperty(InsurancePropertyDE.Versichertennummer  ));
+				_tbMembertype.Text		= Convert.ToString(_ContractData.Patient.PatientInsurance.GetProperty(InsurancePropertyDE.Versichertenstatus  ));
+				_tbValidUntil.Text		= Convert.ToString(_ContractData.Patient.PatientInsurance.GetProperty(InsurancePropertyDE.BisDatumDerGueltigkeit       ));
 
 				// One row per enum value, whether or not the card holds that property, so the list
 				// also repeats the properties shown above.
@@ -194,11 +194,11 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
 
 			if(success && _InsurantStatus != null)
 			{
-				_tbOnlineCardValid.Text		= Convert.ToString(_InsurantStatus.GetProperty(InsurancePropertyDE.ValidUntil       ));
-				_tbOnlineChargable.Text		= Convert.ToString(_InsurantStatus.GetProperty(InsurancePropertyDE.Chargable       ));
+				_tbOnlineCardValid.Text		= Convert.ToString(_InsurantStatus.GetProperty(InsurancePropertyDE.BisDatumDerGueltigkeit       ));
+				_tbOnlineChargable.Text		= Convert.ToString(_InsurantStatus.GetProperty(InsurancePropertyDE.Gebuehrenpflichtig       ));
 				// The online status box shows the membership type as reported online, next to the
 				// card's own value.
-				_tbOnlineInsurantStatus.Text= Convert.ToString(_InsurantStatus.GetProperty(InsurancePropertyDE.MembershipType  ));
+				_tbOnlineInsurantStatus.Text= Convert.ToString(_InsurantStatus.GetProperty(InsurancePropertyDE.Versichertenstatus  ));
 
 				// Black for an up-to-date card and red otherwise, so an outdated card stands out.
 				if(_IsUpToDate)

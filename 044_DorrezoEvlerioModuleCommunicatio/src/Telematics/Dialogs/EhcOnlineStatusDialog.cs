@@ -55,9 +55,9 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
             {
                 if (_InsurantStatus != null)
                 {
-                    _tbOnlineCardValid.Text = Convert.ToString(_InsurantStatus.GetProperty(InsurancePropertyDE.InsurantCardValidUntil));
-                    _tbOnlineChargable.Text = Convert.ToString(_InsurantStatus.GetProperty(InsurancePropertyDE.Chargable));
-                    _tbOnlineInsurantStatus.Text = Convert.ToString(_InsurantStatus.GetProperty(InsurancePropertyDE.InsurantState));
+                    _tbOnlineCardValid.Text = Convert.ToString(_InsurantStatus.GetProperty(InsurancePropertyDE.BisDatumDerGueltigkeit));
+                    _tbOnlineChargable.Text = Convert.ToString(_InsurantStatus.GetProperty(InsurancePropertyDE.Gebuehrenpflichtig));
+                    _tbOnlineInsurantStatus.Text = Convert.ToString(_InsurantStatus.GetProperty(InsurancePropertyDE.Versichertenstatus));
                 }
 
                 if (_IsUpToDate == null)

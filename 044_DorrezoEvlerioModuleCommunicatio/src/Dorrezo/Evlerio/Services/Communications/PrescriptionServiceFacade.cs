@@ -35,6 +35,17 @@ namespace Dorrezo.Evlerio.Services.Communications {
             return false;
         }
 
+        /// <summary>
+        /// The prescription the active view holds, when that view is one the connector can write
+        /// electronically; null otherwise.
+        /// </summary>
+        internal Prescription GetCurrentlyOpenPrescriptionData() {
+            SubView subView = LayoutManager?.ActiveChildWindow?.ActiveSubView;
+            if (subView == null || !CheckSubViewIsElectronicWritable(subView))
+                return null;
+            return subView.Tag as Prescription;
+        }
+
         #region IDisposable Members
 
         public void Dispose() {
