@@ -88,7 +88,8 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         Takingplan,
         // The prescription service's names for medicament prescriptions (aliases of Prescription).
         Medicament = Prescription,
-        Medication = Prescription
+        Medication = Prescription,
+        BtM = 6
     }
 
     /// <summary>
@@ -167,7 +168,9 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         DiGA =7,
         /// <summary>The service's names: a package of no known type, and a DiGA prescription.</summary>
         Undefined = None,
-        DiGAPrescription = DiGA
+        DiGAPrescription = DiGA,
+        Formular = 8,
+        Tip = 9
     }
 
     /// <summary>

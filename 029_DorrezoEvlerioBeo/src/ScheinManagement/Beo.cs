@@ -483,10 +483,12 @@ namespace Dorrezo.Evlerio.Beo.Text
         /// </summary>
         [DisplayText("Path")]
         OnlyPath = 5,
+        TherapyPlan,
+        StudyResult,
         /// <summary>
         /// The report region (a document export's margins); numbered on from the last id.
         /// </summary>
-        Report = 6,
+        Report
     }
 
     /// <summary>
@@ -762,7 +764,8 @@ namespace Dorrezo.Evlerio.Beo.Text
         PatientWritingContact,
 
         [DisplayText("Datei")]
-        PatientWritingFile
+        PatientWritingFile,
+        RagbDataReference
     }
 
     public enum TextMode

@@ -22,17 +22,13 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
     using Dorrezo.Common.FHIR.eRP;
     using Microsoft.Web.Services3;
     using System.Diagnostics;
-    using SOLVORO.Evlerio.Services.Communication.Core.PopulationManager;
     using UserPseudonym = System.String;
     using System.Xml.Linq;
     using SOLVORO.Evlerio.Services.Communication.Contract.AuthSignatureService;
     using SOLVORO.Evlerio.Services.Communication.Contract.CertificateService;
-    using SOLVORO.Evlerio.Services.Communication.Contract.VSDService;
     using SOLVORO.Evlerio.Services.Communication.Contract.SignatureService;
     using SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWebServices.Event;
-    using SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWebServices.Event.Faults;
     using SOLVORO.Evlerio.Services.Communication.Contract.Telematik;
-    using SOLVORO.Evlerio.Services.Communication.Contract.PopulationManager;
 
 #region TiConnectorService
 
@@ -149,7 +145,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 				//the document is displayed on the HBA/SMCard ...
 				var document = new DocumentType2();
 	            document.ID = "ID" + item.DocumentGUID;
-	            if (item.DocumentType == DocumentToBeSignedDocumentType.XMLDocument)
+	            if (item.DocumentType == DocumentToBeSignedDocumentType.XML)
 				{
 					if (item.UseBase64DataForXML)
 					{
@@ -363,15 +359,15 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 int transactionTimeoutInMinutes = 5;
                 switch (idpType)
                 {
-                    case IdpApplication.ERP:
+                    case IdpApplication.eRezept:
                         cacheKey = "IdpToken";
                         transactionTimeoutInMinutes = 5;
                         break;
-                    case IdpApplication.TelematikServerSkd:
+                    case IdpApplication.ZALVINIAVermittlungsCode:
                         cacheKey = "IdpTokenZALVINIA";
                         transactionTimeoutInMinutes = 1440; // 1440 minutes = 24 hours
                         break;
-                    case IdpApplication.EPA:
+                    case IdpApplication.ePA:
                         cacheKey = "IdpTokenEPA";
                         transactionTimeoutInMinutes = 30;
                         break;
