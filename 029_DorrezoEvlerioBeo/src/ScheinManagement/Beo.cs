@@ -484,7 +484,11 @@ namespace Dorrezo.Evlerio.Beo.Text
         [DisplayText("Path")]
         OnlyPath = 5,
         TherapyPlan,
-        StudyResult
+        StudyResult,
+        /// <summary>
+        /// The report region (a document export's margins); numbered on from the last id.
+        /// </summary>
+        Report
     }
 
     /// <summary>
