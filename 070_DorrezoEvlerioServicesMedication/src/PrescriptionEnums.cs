@@ -148,6 +148,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         SSB,
         TRecipe,
         AMTHO,
+        EPrescription,
     }
 
     /// <summary>
@@ -167,7 +168,28 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         DiGA =7,
         /// <summary>The service's names: a package of no known type, and a DiGA prescription.</summary>
         Undefined = None,
-        DiGAPrescription = DiGA
+        DiGAPrescription = DiGA,
+        /// <summary>The names the medication module gives the kinds above.</summary>
+        MedicamentPackage = Medicament,
+        FreeText = MedicamentFreetext,
+        FormulaText = Recipe,
+        AuxiliaryParagraph33Point0 = Auxiliary,
+        /// <summary>Package kinds the medication module's prescription lists tell apart.</summary>
+        MedicamentPartialPackage = 8,
+        AuxiliaryParagraph36Point5 = 9,
+        ActiveIngredient = 10,
+        BtmPackage = 11,
+        CommonPackage = 12,
+        CombinationPackage = 13,
+        GreenPackage = 14,
+        TakingPlan = 15,
+        Narcotic = 16,
+        TRecipe = 17,
+        ContextFreePackage = 18,
+        MedicamentFromHospitalCatalog = 19,
+        TemporarilyMissingMedicament = 20,
+        DrugWithPrescriptionPackageCode = 21,
+        DrugWithCatalog = 22
     }
 
     /// <summary>
@@ -178,7 +200,12 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         None,
         Medicament,
         Aid,
-        DiGa
+        DiGa,
+        /// <summary>How the medication module's search windows started the prescription: from the original, a drug or an ATC search.</summary>
+        Original,
+        Drug,
+        ATC,
+        Prescription = Medicament
     }
 
     /// <summary>

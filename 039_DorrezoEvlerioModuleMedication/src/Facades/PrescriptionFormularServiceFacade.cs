@@ -145,12 +145,12 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
             PrescriptionFormularType formularType = GetCurrentPrescriptionFormularType();
 
             // None counts as no open prescription, so this is false when no prescription form is
-            // in front; KV, KVE, KVClassic and BTM are the types treated as GKV here.
+            // in front; Kv, KvE, KvClassic and Btm are the types treated as GKV here.
             return formularType != PrescriptionFormularType.None
-                && formularType != PrescriptionFormularType.KV
-                && formularType != PrescriptionFormularType.KVE
-                && formularType != PrescriptionFormularType.KVClassic
-                && formularType != PrescriptionFormularType.BTM;
+                && formularType != PrescriptionFormularType.Kv
+                && formularType != PrescriptionFormularType.KvE
+                && formularType != PrescriptionFormularType.KvClassic
+                && formularType != PrescriptionFormularType.Btm;
         }
 
         /// <summary>
@@ -228,18 +228,18 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
 
         internal SearchFilterContext GetCurrentSearchFilterContext()
         {
-            // Types without a case, including None and TCaseKVE, fall back to the Private search
+            // Types without a case, including None and TRecipe, fall back to the Private search
             // context.
             switch (GetCurrentPrescriptionFormularType())
             {
-                case PrescriptionFormularType.BTM:
+                case PrescriptionFormularType.Btm:
                     return SearchFilterContext.BtmRecipe;
-                case PrescriptionFormularType.TCase:
+                case PrescriptionFormularType.Green:
                     return SearchFilterContext.TCaseRecipe;
-                case PrescriptionFormularType.KV:
-                case PrescriptionFormularType.KVE:
+                case PrescriptionFormularType.Kv:
+                case PrescriptionFormularType.KvE:
                     return SearchFilterContext.KvRecipe;
-                case PrescriptionFormularType.KVClassic:
+                case PrescriptionFormularType.KvClassic:
                     return SearchFilterContext.KvRecipeClassic;
                 case PrescriptionFormularType.Private:
                 case PrescriptionFormularType.PrivateE:
@@ -289,22 +289,22 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
         }
 
         /// <summary>
-        /// Each type opens its own form; TCase opens the green form and TCaseKVE opens the T-recipe
+        /// Each type opens its own form; Green opens the green form and TRecipe opens the T-recipe
         /// form. Types without a case, including None, throw NotSupportedException.
         /// </summary>
         internal string OpenNewPrescription(PrescriptionFormularType type, DataContext dataContext)
         {
             switch (type)
             {
-                case PrescriptionFormularType.BTM:
+                case PrescriptionFormularType.Btm:
                     return _FormularService.OpenNewBtmPrescription();
-                case PrescriptionFormularType.TCase:
+                case PrescriptionFormularType.Green:
                     return _FormularService.OpenNewGreenPrescription();
-                case PrescriptionFormularType.KV:
+                case PrescriptionFormularType.Kv:
                     return _FormularService.OpenNewKvPrescription();
-                case PrescriptionFormularType.KVE:
+                case PrescriptionFormularType.KvE:
                     return _FormularService.OpenNewKvEPrescription();
-                case PrescriptionFormularType.KVClassic:
+                case PrescriptionFormularType.KvClassic:
                     return _FormularService.OpenNewKvClassicPrescription(dataContext);
                 case PrescriptionFormularType.Private:
                     return _FormularService.OpenNewPrivatePrescription();
@@ -312,7 +312,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                     return _FormularService.OpenNewPrivateEPrescription();
                 case PrescriptionFormularType.SSB:
                     return _FormularService.OpenNewSSBPrescription();
-                case PrescriptionFormularType.TCaseKVE:
+                case PrescriptionFormularType.TRecipe:
                     return _FormularService.OpenNewTRecipePrescription();
                 default:
                     throw new NotSupportedException($"formulars of type {type} are currently not supported.");

@@ -218,25 +218,25 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                 case Client.Services.Medication.PrescriptionFormularType.Btm:
                     return PrescriptionFormularType.Btm;
                 case Client.Services.Medication.PrescriptionFormularType.Green:
-                    return PrescriptionFormularType.GreenDischarge;
+                    return PrescriptionFormularType.Green;
                 case Client.Services.Medication.PrescriptionFormularType.Kv:
-                    return PrescriptionFormularType.KvRegular;
+                    return PrescriptionFormularType.KV;
                 case Client.Services.Medication.PrescriptionFormularType.KvE:
-                    return PrescriptionFormularType.KvDispensary;
+                    return PrescriptionFormularType.KvE;
                 case Client.Services.Medication.PrescriptionFormularType.Private:
-                    return PrescriptionFormularType.PrivateRegular;
+                    return PrescriptionFormularType.Private;
                 case Client.Services.Medication.PrescriptionFormularType.PrivateE:
-                    return PrescriptionFormularType.PrivateDispensary;
-                case Client.Services.Medication.PrescriptionFormularType.Ssb:
+                    return PrescriptionFormularType.PrivateE;
+                case Client.Services.Medication.PrescriptionFormularType.SSB:
                     return PrescriptionFormularType.SSB;
-                case Client.Services.Medication.PrescriptionFormularType.TPrescription:
-                    return PrescriptionFormularType.TPrescription;
+                case Client.Services.Medication.PrescriptionFormularType.TRecipe:
+                    return PrescriptionFormularType.TRecipe;
                 case Client.Services.Medication.PrescriptionFormularType.EPrescription:
                     return PrescriptionFormularType.EPrescription;
-                case Client.Services.Medication.PrescriptionFormularType.Unknown:
-                    return PrescriptionFormularType.Unknown;
+                case Client.Services.Medication.PrescriptionFormularType.None:
+                    return PrescriptionFormularType.None;
                 default:
-                    return PrescriptionFormularType.Unknown;
+                    return PrescriptionFormularType.None;
             }
         }
 
@@ -252,22 +252,22 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
             {
                 case PrescriptionFormularType.Btm:
                     return Client.Services.Medication.PrescriptionFormularType.Btm;
-                case PrescriptionFormularType.GreenDischarge:
+                case PrescriptionFormularType.Green:
                     return Client.Services.Medication.PrescriptionFormularType.Green;
-                case PrescriptionFormularType.KvRegular:
+                case PrescriptionFormularType.KV:
                     return Client.Services.Medication.PrescriptionFormularType.Kv;
-                case PrescriptionFormularType.KvDispensary:
+                case PrescriptionFormularType.KvE:
                     return Client.Services.Medication.PrescriptionFormularType.KvE;
-                case PrescriptionFormularType.Unknown:
-                    return Client.Services.Medication.PrescriptionFormularType.Unknown;
-                case PrescriptionFormularType.PrivateRegular:
+                case PrescriptionFormularType.None:
+                    return Client.Services.Medication.PrescriptionFormularType.None;
+                case PrescriptionFormularType.Private:
                     return Client.Services.Medication.PrescriptionFormularType.Private;
-                case PrescriptionFormularType.PrivateDispensary:
+                case PrescriptionFormularType.PrivateE:
                     return Client.Services.Medication.PrescriptionFormularType.PrivateE;
                 case PrescriptionFormularType.SSB:
-                    return Client.Services.Medication.PrescriptionFormularType.Ssb;
-                case PrescriptionFormularType.TPrescription:
-                    return Client.Services.Medication.PrescriptionFormularType.TPrescription;
+                    return Client.Services.Medication.PrescriptionFormularType.SSB;
+                case PrescriptionFormularType.TRecipe:
+                    return Client.Services.Medication.PrescriptionFormularType.TRecipe;
                 case PrescriptionFormularType.EPrescription:
                     return Client.Services.Medication.PrescriptionFormularType.EPrescription;
                 default:
@@ -404,7 +404,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                     return SR.PrescriptionName_Btm;
                 case Client.Services.Medication.PrescriptionFormularType.Green:
                     return SR.PrescriptionName_Green;
-                case Client.Services.Medication.PrescriptionFormularType.Ssb:
+                case Client.Services.Medication.PrescriptionFormularType.SSB:
                     return SR.PrescriptionName_SSB;
                 case Client.Services.Medication.PrescriptionFormularType.Kv:
                     return SR.PrescriptionName_Kv;

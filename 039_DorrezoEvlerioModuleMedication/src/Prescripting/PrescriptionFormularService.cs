@@ -151,7 +151,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Prescripting
             // would use 2010-01-01.
             switch (formularType)
             {
-                case PrescriptionFormularType.BtmFormular:
+                case PrescriptionFormularType.Btm:
                     formularTemplateIdentifier = @"DORREZO_DE_RezeptBTM";
                     // Checks run newest first, so the first date that has passed wins.
                     if (DateTime.Now >= new DateTime(2020, 10, 01))
@@ -167,13 +167,13 @@ namespace Dorrezo.Evlerio.Module.Medication.Prescripting
                         validFromDate = new DateTime(2010, 01, 01);
                     }
                     break;
-                case PrescriptionFormularType.GreenFormular:
+                case PrescriptionFormularType.Green:
                     formularTemplateIdentifier = @"DORREZO_DE_RezeptGruen";
                     validFromDate = new DateTime(2010, 01, 01);
                     break;
-                case PrescriptionFormularType.KvFormular:
-                case PrescriptionFormularType.KvEFormular:
-                    // KvFormular and KvEFormular share this branch; the e-prescription template is
+                case PrescriptionFormularType.Kv:
+                case PrescriptionFormularType.KvE:
+                    // Kv and KvE share this branch; the e-prescription template is
                     // used only when eRPActivated is true for the selected cost center and today
                     // is on or after 2022-01-01.
                     IUserManagementService userService = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>();
@@ -216,7 +216,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Prescripting
                     break;
                 // Always uses the 2020-10-01 KV version, whatever today's date or the
                 // e-prescription setting.
-                case PrescriptionFormularType.KvClassicFormular:
+                case PrescriptionFormularType.KvClassic:
                     formularTemplateIdentifier = @"DORREZO_DE_RezeptKV";
                     validFromDate = new DateTime(2020, 10, 01);
                     break;
@@ -268,7 +268,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Prescripting
                     break;
                 // Uses the same template and dates as the portrait private form; no settings are
                 // read.
-                case PrescriptionFormularType.PrivateEFormular:
+                case PrescriptionFormularType.PrivateE:
                     formularTemplateIdentifier = @"DORREZO_DE_RezeptPrivat";
                     if (DateTime.Now >= new DateTime(2020, 10, 01))
                     {
@@ -279,17 +279,17 @@ namespace Dorrezo.Evlerio.Module.Medication.Prescripting
                         validFromDate = new DateTime(2010, 01, 01);
                     }
                     break;
-                case PrescriptionFormularType.TRecipeFormular:
+                case PrescriptionFormularType.TRecipe:
                     formularTemplateIdentifier = @"CO_DE_TRecipe";
                     validFromDate = new DateTime(2019, 01, 01);
                     break;
                 // Template name and date come from the shared form definitions instead of
                 // literals.
-                case PrescriptionFormularType.VALRODEXBayernAmthoFormular:
+                case PrescriptionFormularType.AMTHO:
                     formularTemplateIdentifier = Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.FormularDefinitions.AOKBYAMTHO.UniqueName;
                     validFromDate = Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.FormularDefinitions.AOKBYAMTHO.ValidFrom;
                     break;
-                case PrescriptionFormularType.SSBFormular:
+                case PrescriptionFormularType.SSB:
                     formularTemplateIdentifier = Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.FormularDefinitions.Rezept_SSB_Rev1.UniqueName;
                     validFromDate = Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.FormularDefinitions.Rezept_SSB_Rev1.ValidFrom;
                     break;
@@ -405,12 +405,12 @@ namespace Dorrezo.Evlerio.Module.Medication.Prescripting
         /// </summary>
         public string OpenNewBtmPrescription()
         {
-            return this.OpenNewFormular(PrescriptionFormularType.BtmFormular, null);
+            return this.OpenNewFormular(PrescriptionFormularType.Btm, null);
         }
 
         public string OpenNewTRecipePrescription()
         {
-            return this.OpenNewFormular(PrescriptionFormularType.TRecipeFormular, null);
+            return this.OpenNewFormular(PrescriptionFormularType.TRecipe, null);
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Prescripting
         /// </summary>
         public string OpenNewGreenPrescription()
         {
-            return this.OpenNewFormular(PrescriptionFormularType.GreenFormular, null);
+            return this.OpenNewFormular(PrescriptionFormularType.Green, null);
         }
 
         /// <summary>
@@ -434,7 +434,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Prescripting
         /// </summary>
         public string OpenNewSSBPrescription()
         {
-            return this.OpenNewFormular(PrescriptionFormularType.SSBFormular, null);
+            return this.OpenNewFormular(PrescriptionFormularType.SSB, null);
         }
 
         /// <summary>
@@ -450,7 +450,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Prescripting
         /// </summary>
         public string OpenNewKvEPrescription()
         {
-            return this.OpenNewFormular(PrescriptionFormularType.KvEFormular, null);
+            return this.OpenNewFormular(PrescriptionFormularType.KvE, null);
         }
 
         /// <summary>
@@ -458,11 +458,11 @@ namespace Dorrezo.Evlerio.Module.Medication.Prescripting
         /// </summary>
         public string OpenNewKvPrescription()
         {
-            return OpenNewFormular(PrescriptionFormularType.KvFormular, null);
+            return OpenNewFormular(PrescriptionFormularType.Kv, null);
         }
         public string OpenNewKvClassicPrescription(DataContext dataContext)
         {
-            return OpenNewFormular(PrescriptionFormularType.KvClassicFormular, dataContext);
+            return OpenNewFormular(PrescriptionFormularType.KvClassic, dataContext);
         }
 
         /// <summary>
@@ -478,7 +478,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Prescripting
         /// </summary>
         public string OpenNewPrivateEPrescription()
         {
-            return this.OpenNewFormular(PrescriptionFormularType.PrivateEFormular, null);
+            return this.OpenNewFormular(PrescriptionFormularType.PrivateE, null);
         }
 
         /// <summary>
@@ -506,18 +506,18 @@ namespace Dorrezo.Evlerio.Module.Medication.Prescripting
         public bool TryResolvePrescriptionFormularTypeFromMetaData(string formularTemplateIdentifier, out PrescriptionFormularType formularType)
         {
             // Reverse of TryResolveFormularType. Several templates map to one type: both private
-            // templates give PrivateFormular, and the e-prescription template gives KvFormular, so
+            // templates give PrivateFormular, and the e-prescription template gives Kv, so
             // a round trip does not always return the type it started from.
             switch (formularTemplateIdentifier)
             {
                 case @"DORREZO_DE_RezeptBTM":
-                    formularType = PrescriptionFormularType.BtmFormular;
+                    formularType = PrescriptionFormularType.Btm;
                     break;
                 case @"DORREZO_DE_RezeptGruen":
-                    formularType = PrescriptionFormularType.GreenFormular;
+                    formularType = PrescriptionFormularType.Green;
                     break;
                 case @"DORREZO_DE_RezeptKV":
-                    formularType = PrescriptionFormularType.KvFormular;
+                    formularType = PrescriptionFormularType.Kv;
                     break;
                 case @"DORREZO_DE_RezeptPrivat":
                     formularType = PrescriptionFormularType.PrivateFormular;
@@ -526,20 +526,20 @@ namespace Dorrezo.Evlerio.Module.Medication.Prescripting
                    formularType = PrescriptionFormularType.PrivateFormular;
                     break;
                 case "CO_DE_Muster16A_eRP":
-                    formularType = PrescriptionFormularType.KvFormular;
+                    formularType = PrescriptionFormularType.Kv;
                     break;
                 // These identifiers are literals here but come from FormularDefinitions in the
                 // forward mapping; both must be kept in step.
                 case "CO_DE_VALRODEX_BY_S15_AMTHO":
-                    formularType = PrescriptionFormularType.VALRODEXBayernAmthoFormular;
+                    formularType = PrescriptionFormularType.AMTHO;
                     break;
                 case "CO_DE_RP_SSB_BY":
-                    formularType = PrescriptionFormularType.SSBFormular;
+                    formularType = PrescriptionFormularType.SSB;
                     break;
                 // Matching is exact and case-sensitive; null or an unknown identifier gives
-                // Invalid and false.
+                // None and false.
                 default:
-                    formularType = PrescriptionFormularType.Invalid;
+                    formularType = PrescriptionFormularType.None;
                     return false;
             }
             return true;

@@ -904,7 +904,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
         protected bool CreatePrescriptions()
         {
-            return CreatePrescriptions(PrescriptionFormularType.Unknown, false);
+            return CreatePrescriptions(PrescriptionFormularType.None, false);
         }
 
         protected bool CreatePrescriptions(PrescriptionFormularType prescriptionFormularType, Package[] packages, bool isRepeatPrescription)
@@ -945,7 +945,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                 CheckCheaperPackagesRequested = !contextIsDiGa && 
                                                 new List<Package>(packages).Find(p => !string.IsNullOrEmpty(p.RebatesContractIdentifier)) == null,
                 CheckClinicSizePackages = !contextIsDiGa,
-                CheckFormularTypes = !contextIsDiGa && prescriptionFormularType != PrescriptionFormularType.EARCH,
+                CheckFormularTypes = !contextIsDiGa && prescriptionFormularType != PrescriptionFormularType.SSB,
                 CheckIsAuxiliaryPrescriptionOpen = !contextIsDiGa,
                 CheckIsRecipePrescriptionOpen = true,
                 CheckLifestyle = !contextIsDiGa,
@@ -958,7 +958,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                 SavePrescriptionContainers = false,
                 SetAutIdem = !contextIsDiGa,
                 ThrowPackagePrescriptionRequested = true,
-                Type = PrescriptionRequestType.Unknown,
+                Type = PrescriptionRequestType.None,
                 IsRepeatPrescription = isRepeatPrescription
             };
 
@@ -1010,7 +1010,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
         protected bool CreatePrescriptions(Package[] packages)
         {
-            return CreatePrescriptions(Client.Services.Medication.PrescriptionFormularType.Unknown, packages, false);
+            return CreatePrescriptions(Client.Services.Medication.PrescriptionFormularType.None, packages, false);
         }
 
         protected bool CreatePrescriptions(PrescriptionFormularType prescriptionFormularType, bool isRepeatPrescription)
@@ -1144,7 +1144,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                 AppRuntime.MainWindow) != DialogResult.No)
             {
                 string windowKey;
-                if ((windowKey = privatePatient ? _PrescriptionFormularService.OpenNewPrescription(PrescriptionFormularType.PR, null) : _PrescriptionFormularService.OpenNewKvPrescription()) != null)
+                if ((windowKey = privatePatient ? _PrescriptionFormularService.OpenNewPrescription(PrescriptionFormularType.Private, null) : _PrescriptionFormularService.OpenNewKvPrescription()) != null)
                 {
                     if (request != null)
                     {
@@ -1192,7 +1192,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
         internal bool CreateBtmPrescriptions()
         {
-            return this.CreatePrescriptions(PrescriptionFormularType.BTM, false);
+            return this.CreatePrescriptions(PrescriptionFormularType.Btm, false);
         }
 
         internal bool CreateContextPrescription()
@@ -1284,7 +1284,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                 SavePrescriptionContainers = false,
                 SetAutIdem = false,
                 ThrowPackagePrescriptionRequested = true,
-                Type = PrescriptionRequestType.AOKR
+                Type = PrescriptionRequestType.AMTHO
             };
 
             var response = _MedTask.CreatePrescription(request);
@@ -1318,17 +1318,17 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
         internal bool CreateGreenPrescriptions()
         {
-            return CreatePrescriptions(Client.Services.Medication.PrescriptionFormularType.GREEN, false);
+            return CreatePrescriptions(Client.Services.Medication.PrescriptionFormularType.Green, false);
         }
 
         internal bool CreateSSBPrescriptions()
         {
-            return CreatePrescriptions(Client.Services.Medication.PrescriptionFormularType.EARCH, false);
+            return CreatePrescriptions(Client.Services.Medication.PrescriptionFormularType.SSB, false);
         }
 
         internal bool CreateKvPrescriptions()
         {
-            return CreatePrescriptions(PrescriptionFormularType.KV, false);
+            return CreatePrescriptions(PrescriptionFormularType.Kv, false);
         }
 
         internal bool CreateMedicationTakingPlanPrescriptions()
@@ -1354,7 +1354,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                 SavePrescriptionContainers = false,
                 SetAutIdem = false,
                 ThrowPackagePrescriptionRequested = true,
-                Type = PrescriptionRequestType.TakingPlan
+                Type = PrescriptionRequestType.MedicationTakingPlan
             };
 
             var response = _MedTask.CreatePrescription(request);
@@ -1363,7 +1363,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
         internal bool CreatePrivatePrescriptions()
         {
-            return CreatePrescriptions(Client.Services.Medication.PrescriptionFormularType.PR, false);
+            return CreatePrescriptions(Client.Services.Medication.PrescriptionFormularType.Private, false);
         }
 
         internal bool CreateRepeatPrescription()
@@ -1532,7 +1532,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                 Packages = new[] { clientPackage },
                 ReferenceDate = DateTime.Now,
                 SavePrescriptionContainers = false,
-                Type = PrescriptionRequestType.Unknown
+                Type = PrescriptionRequestType.None
             };
 
             _MedTask.CreatePrescription(request);

@@ -106,19 +106,19 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 			Guard.ArgumentNotNull(requestedPackage, "requestedPackage");
 			Guard.ArgumentNotNull(serviceContext, "serviceContext");
 
-			// With no catalog data, only insurance decides: PP for private patients, GP otherwise.
+			// With no catalog data, only insurance decides: Private for private patients, Kv otherwise.
 			// An explicit request is kept as it is.
 			if (catalogPackage == null)
 			{
-				if (requestedPackage.RequestedFormularType == PrescriptionFormularType.Undefined)
+				if (requestedPackage.RequestedFormularType == PrescriptionFormularType.None)
 				{
 					if (serviceContext.Patient.IsPrivatePatient)
 					{
-						requestedPackage.RequestedFormularType = PrescriptionFormularType.PP;
+						requestedPackage.RequestedFormularType = PrescriptionFormularType.Private;
 					}
 					else
 					{
-						requestedPackage.RequestedFormularType = PrescriptionFormularType.GP;
+						requestedPackage.RequestedFormularType = PrescriptionFormularType.Kv;
 					}
 				}
 				recommendedPrescriptionFormularType = requestedPackage.RequestedFormularType;
@@ -129,37 +129,37 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 			// result by itself.
 			if (catalogPackage.TRecipe)
 			{
-				recommendedPrescriptionFormularType = PrescriptionFormularType.T;
+				recommendedPrescriptionFormularType = PrescriptionFormularType.TRecipe;
 			}
 
 			#region Prüfung auf BTM-; Formulartyp (Kasse/Privat zu KV/BTM)
 
 				// An undefined request is filled in first, so the BTM and T checks below compare
 				// against a concrete type.
-				if (requestedPackage.RequestedFormularType == PrescriptionFormularType.Undefined)
+				if (requestedPackage.RequestedFormularType == PrescriptionFormularType.None)
 				{
 					if (catalogPackage.IsBTM)
 					{
-						requestedPackage.RequestedFormularType = PrescriptionFormularType.BTM;
+						requestedPackage.RequestedFormularType = PrescriptionFormularType.Btm;
 					}
 					else
 					{
 						if (serviceContext.Patient.IsPrivatePatient)
 						{
-							requestedPackage.RequestedFormularType = PrescriptionFormularType.PP;
+							requestedPackage.RequestedFormularType = PrescriptionFormularType.Private;
 						}
 						else
 						{
-							requestedPackage.RequestedFormularType = PrescriptionFormularType.GP;
+							requestedPackage.RequestedFormularType = PrescriptionFormularType.Kv;
 						}
 					}
 				}
 
 				// Asks the user only when the requested type and the catalog's BTM flag disagree.
-				// A "No" answer aborts with Undefined.
-				if (requestedPackage.RequestedFormularType != PrescriptionFormularType.Undefined
-					&& ((requestedPackage.RequestedFormularType == PrescriptionFormularType.BTM && !catalogPackage.IsBTM)
-				|| (requestedPackage.RequestedFormularType != PrescriptionFormularType.BTM && catalogPackage.IsBTM)))
+				// A "No" answer aborts with None.
+				if (requestedPackage.RequestedFormularType != PrescriptionFormularType.None
+					&& ((requestedPackage.RequestedFormularType == PrescriptionFormularType.Btm && !catalogPackage.IsBTM)
+				|| (requestedPackage.RequestedFormularType != PrescriptionFormularType.Btm && catalogPackage.IsBTM)))
 				{
 					string strMessage = serviceContext.Patient.IsPrivatePatient
 											? SR.
@@ -173,20 +173,20 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 								? SR.CheckPrescriptionFormularType_OpenBtmForBtmRequestWrongContextYesNo
 								: strMessage, MessageBoxIcon.Question) == DialogResult.No)
 					{
-						recommendedPrescriptionFormularType = PrescriptionFormularType.Undefined;
+						recommendedPrescriptionFormularType = PrescriptionFormularType.None;
 						return false;
 					}
 
 					recommendedPrescriptionFormularType =	catalogPackage.IsBTM
-															? PrescriptionFormularType.BTM
+															? PrescriptionFormularType.Btm
 															: serviceContext.Patient.IsPrivatePatient
-																? PrescriptionFormularType.PP
-																: PrescriptionFormularType.GP;
+																? PrescriptionFormularType.Private
+																: PrescriptionFormularType.Kv;
 
 					requestedPackage.RequestedFormularType = recommendedPrescriptionFormularType;
 
 					// A BTM result ends here and skips the T-recipe and statutory checks.
-					if (recommendedPrescriptionFormularType == PrescriptionFormularType.BTM)
+					if (recommendedPrescriptionFormularType == PrescriptionFormularType.Btm)
 					{
 						return true;
 					}
@@ -198,9 +198,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
 				// Runs the same check as the BTM block, this time against the T-recipe flag. A
 				// confirmed T type returns at once.
-				if (requestedPackage.RequestedFormularType != PrescriptionFormularType.Undefined
-					&& ((requestedPackage.RequestedFormularType == PrescriptionFormularType.T && !catalogPackage.TRecipe)
-						|| (requestedPackage.RequestedFormularType != PrescriptionFormularType.T && catalogPackage.TRecipe)))
+				if (requestedPackage.RequestedFormularType != PrescriptionFormularType.None
+					&& ((requestedPackage.RequestedFormularType == PrescriptionFormularType.TRecipe && !catalogPackage.TRecipe)
+						|| (requestedPackage.RequestedFormularType != PrescriptionFormularType.TRecipe && catalogPackage.TRecipe)))
 				{
 					string strMessage = serviceContext.Patient.IsPrivatePatient
 											? SR.
@@ -214,19 +214,19 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 								? SR.CheckPrescriptionFormularType_OpenTRecipeForTRecipeRequestWrongContextYesNo1
 								: strMessage, MessageBoxIcon.Question) == DialogResult.No)
 					{
-						recommendedPrescriptionFormularType = PrescriptionFormularType.Undefined;
+						recommendedPrescriptionFormularType = PrescriptionFormularType.None;
 						return false;
 					}
 
 					recommendedPrescriptionFormularType = catalogPackage.TRecipe
-															? PrescriptionFormularType.T
+															? PrescriptionFormularType.TRecipe
 															: serviceContext.Patient.IsPrivatePatient
-																? PrescriptionFormularType.PP
-																: PrescriptionFormularType.GP;
+																? PrescriptionFormularType.Private
+																: PrescriptionFormularType.Kv;
 
 					requestedPackage.RequestedFormularType = recommendedPrescriptionFormularType;
 
-					if (recommendedPrescriptionFormularType == PrescriptionFormularType.T)
+					if (recommendedPrescriptionFormularType == PrescriptionFormularType.TRecipe)
 					{
 						return true;
 					}
@@ -270,13 +270,13 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 			if (isOtcBasedProduct
 				&& ((age < 12 && !isHkp) || (age < 18 && hasRecipeFreeRelationshipForPatients)))
 			{
-				recommendedPrescriptionFormularType = PrescriptionFormularType.GP;
+				recommendedPrescriptionFormularType = PrescriptionFormularType.Kv;
 				return true;
 			}
 
-			// NormalT counts as a GKV request here, together with GP and Undefined.
-			bool isGkvFormularRequested = requestedPackage.RequestedFormularType == PrescriptionFormularType.GP
-										  || requestedPackage.RequestedFormularType == PrescriptionFormularType.Undefined
+			// NormalT counts as a GKV request here, together with Kv and None.
+			bool isGkvFormularRequested = requestedPackage.RequestedFormularType == PrescriptionFormularType.Kv
+										  || requestedPackage.RequestedFormularType == PrescriptionFormularType.None
 										  || requestedPackage.RequestedFormularType == PrescriptionFormularType.NormalT;
 
 			// The branches are tried in order, so diet products and dressings are decided before
@@ -290,7 +290,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 				}
 				else
 				{
-					recommendedPrescriptionFormularType = PrescriptionFormularType.Undefined;
+					recommendedPrescriptionFormularType = PrescriptionFormularType.None;
 					return false;
 				}
 			}
@@ -320,13 +320,13 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 				}
 				else if (catalogPackage.IsRecipeRequiredLifeStyleWithExceptions)
 				{
-					recommendedPrescriptionFormularType = PrescriptionFormularType.PP;
+					recommendedPrescriptionFormularType = PrescriptionFormularType.Private;
 					view.LoadPackage(catalogPackage, true);
 					view.Load(recommendedPrescriptionFormularType);
 				}
 				else if (catalogPackage.IsRecipeRequiredLifeStyle)
 				{
-					recommendedPrescriptionFormularType = PrescriptionFormularType.OT;
+					recommendedPrescriptionFormularType = PrescriptionFormularType.Green;
 					view.LoadPackage(catalogPackage, true);
 					view.Load(recommendedPrescriptionFormularType);
 				}
@@ -340,7 +340,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 				}
 				else
 				{
-					recommendedPrescriptionFormularType = PrescriptionFormularType.Undefined;
+					recommendedPrescriptionFormularType = PrescriptionFormularType.None;
 					return false;
 				}
 			}
@@ -349,7 +349,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 					 && catalogPackage.PharmacyRequired
 					 && (age < 12 || (age < 18 && hasRecipeFreeRelationshipForPatients)))
 			{
-				recommendedPrescriptionFormularType = PrescriptionFormularType.GP;
+				recommendedPrescriptionFormularType = PrescriptionFormularType.Kv;
 			}
 			else if (isGkvFormularRequested
 					 && !catalogPackage.PharmacyRequired
@@ -357,16 +357,16 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 					 && !catalogPackage.IsRecipeRequiredLifeStyle
 					 && !catalogPackage.Negative)
 			{
-				recommendedPrescriptionFormularType = PrescriptionFormularType.OT;
+				recommendedPrescriptionFormularType = PrescriptionFormularType.Green;
 			}
 			else
 			{
-				recommendedPrescriptionFormularType = PrescriptionFormularType.Undefined;
+				recommendedPrescriptionFormularType = PrescriptionFormularType.None;
 			}
 
 			// When no rule matched, the requested type, possibly set earlier in this method, is
 			// kept.
-			if (recommendedPrescriptionFormularType == PrescriptionFormularType.Undefined)
+			if (recommendedPrescriptionFormularType == PrescriptionFormularType.None)
 			{
 				recommendedPrescriptionFormularType = requestedPackage.RequestedFormularType;
 			}

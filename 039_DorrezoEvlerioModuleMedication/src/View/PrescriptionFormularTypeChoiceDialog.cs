@@ -44,16 +44,16 @@ namespace Dorrezo.Evlerio.Module.Medication.View
             // SetText already have the name inserted.
             this.labelQuestion.Text = string.Format(this.labelQuestion.Text, this.PackageName);
             // IPackageDataLookup.Load and LoadPackage only store the preselection, so it is
-            // applied to the buttons here. With Undefined the default focus is kept.
-            if (preselectedItem != PrescriptionFormularType.Undefined)
+            // applied to the buttons here. With None the default focus is kept.
+            if (preselectedItem != PrescriptionFormularType.None)
             {
                 switch (preselectedItem)
                 {
-                    case PrescriptionFormularType.PrivatPrescription:
-                    case PrescriptionFormularType.PrivatBTMPrescription:
+                    case PrescriptionFormularType.Private:
+                    case PrescriptionFormularType.Btm:
                         this.buttonPrivate.Select();
                         break;
-                    case PrescriptionFormularType.GreenPrescription:
+                    case PrescriptionFormularType.Green:
                         this.buttonGreen.Select();
                         break;
                     default:
@@ -86,19 +86,19 @@ namespace Dorrezo.Evlerio.Module.Medication.View
 
         private void ButtonGreen_Click(object sender, EventArgs e)
         {
-            this.Accept(PrescriptionFormularType.GreenPrescription);
+            this.Accept(PrescriptionFormularType.Green);
         }
 
         private void ButtonKV_Click(object sender, EventArgs e)
         {
-            this.Accept(PrescriptionFormularType.KvPrescription);
+            this.Accept(PrescriptionFormularType.Kv);
         }
 
         private void ButtonPrivate_Click(object sender, EventArgs e)
         {
-            // The private button always yields PrivatPrescription, never PrivatBTMPrescription,
+            // The private button always yields Private, never Btm,
             // even when that was the preselection.
-            this.Accept(PrescriptionFormularType.PrivatPrescription);
+            this.Accept(PrescriptionFormularType.Private);
         }
 
         /// <summary>
@@ -110,11 +110,11 @@ namespace Dorrezo.Evlerio.Module.Medication.View
             this.preselectedItem = item;
             switch (item)
             {
-                case PrescriptionFormularType.PrivatPrescription:
-                case PrescriptionFormularType.PrivatBTMPrescription:
+                case PrescriptionFormularType.Private:
+                case PrescriptionFormularType.Btm:
                     this.buttonPrivate.Select();
                     break;
-                case PrescriptionFormularType.GreenPrescription:
+                case PrescriptionFormularType.Green:
                     this.buttonGreen.Select();
                     break;
                 default:
@@ -153,9 +153,9 @@ namespace Dorrezo.Evlerio.Module.Medication.View
             SetText(package);
 
             if (isOTC)
-                preselectedItem = PrescriptionFormularType.KvPrescription;
+                preselectedItem = PrescriptionFormularType.Kv;
             else
-                preselectedItem = PrescriptionFormularType.PrivatPrescription;
+                preselectedItem = PrescriptionFormularType.Private;
         }
 
         /// <summary>
@@ -170,9 +170,9 @@ namespace Dorrezo.Evlerio.Module.Medication.View
             SetText(package);
 
             if (isOTC)
-                preselectedItem = PrescriptionFormularType.KvPrescription;
+                preselectedItem = PrescriptionFormularType.Kv;
             else
-                preselectedItem = PrescriptionFormularType.PrivatPrescription;
+                preselectedItem = PrescriptionFormularType.Private;
         }
 
         private void SetText(PackageData package)

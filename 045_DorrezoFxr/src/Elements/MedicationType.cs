@@ -56,6 +56,21 @@ namespace Dorrezo.Fxr.Elements
         GreenFormularMedication = 15,
         KVFormularMedication = 16,
         LaborwerteFormularMedication = 17,
-        FromBlisterWarehouse = 18
+        FromBlisterWarehouse = 18,
+        /// <summary>Element kinds the medication module writes: T-recipe, Sprechstundenbedarf and a taking plan's combination agent, numbered after the above.</summary>
+        TRecipe = 19,
+        SSB = 20,
+        CombinationAgent = 21,
+        /// <summary>The medication module's names for the kinds above.</summary>
+        MedicationTypeMedication = Medicament,
+        MedicationTypeRecip = Recipe,
+        MedicationTypeFreeform = Text,
+        MedicationTypeBtm = BTM,
+        MedicationTypeSSB = SSB,
+        MedicationTypeTRecipe = TRecipe,
+        BtmCompliant = BTM,
+        Narcotic = BTM,
+        Common = Medicament,
+        GreenRecipe = GreenFormularMedication
     }
 }

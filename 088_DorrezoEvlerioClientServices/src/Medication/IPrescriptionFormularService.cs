@@ -115,6 +115,13 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         /// KV prescription of a serum (vaccine); it fits only an enabled, empty selector
         /// </summary>
         SerumPackage = 13,
+        /// <summary>E-prescription of no particular kind (the medication module maps it both ways)</summary>
+        EPrescription,
+        /// <summary>Prescription of a digital health application (DiGA)</summary>
+        DiGa,
+        /// <summary>Dressings (Verbandmittel) and a GKV request of a T-recipe product, as the medication module's formular check recommends them</summary>
+        Mull,
+        NormalT,
     }
 
     /// <summary>
@@ -152,12 +159,42 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         GefDesPackage,
         GreenPackage,
         SerumPackage,
+        /// <summary>Package kinds the medication module's search and prescription lists tell apart.</summary>
+        MedicamentPartialPackage,
+        AuxiliaryParagraph36Point5,
+        ActiveIngredient,
+        CombinationPackage,
+        TRecipe,
+        ContextFreePackage,
+        MedicamentFromHospitalCatalog,
+        TemporarilyMissingMedicament,
+        DrugWithPrescriptionPackageCode,
+        DrugWithCatalog,
+        /// <summary>Package kinds by the formular of the form in front (private, T-recipe).</summary>
+        PrivateFormular,
+        TCaseFormular,
         /// <summary>The names the form runtime gives the kinds above.</summary>
         Medication = Medicament,
         StandardPackage = Medicament,
         Freetext = MedicamentFreetext,
         AidItem = Auxiliary,
-        DiGANewPrescription = DiGA
+        DiGANewPrescription = DiGA,
+        /// <summary>The names the medication module gives the kinds above.</summary>
+        Unknown = None,
+        MedicamentPackage = Medicament,
+        CommonPackage = Medicament,
+        FreeText = MedicamentFreetext,
+        FormulaText = Recipe,
+        AuxiliaryParagraph33Point0 = Auxiliary,
+        MedicalAid = Auxiliary,
+        TakingPlan = LegalBasisTakingPlan,
+        Narcotic = BTM,
+        DiGa = DiGA,
+        Digas = DiGA,
+        GkvFormular = KVFormularMedication,
+        AuxiliaryPrescription = Auxiliary,
+        BtmFormular = BtmPackage,
+        GreenFormular = GreenFormularMedication
     }
 
     /// <summary>
