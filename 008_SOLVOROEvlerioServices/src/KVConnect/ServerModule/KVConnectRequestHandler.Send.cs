@@ -30,10 +30,10 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         {
             switch (msgRequest.MessageServiceType)
             {
-                case MedicalMessageServiceType.Abrechnung_Test:
+                case MedicalMessageServiceType.TESTAbrechnung:
                 case MedicalMessageServiceType.Abrechnung:
                     return BuildAbrechnungsMessage(msgRequest);
-                case MedicalMessageServiceType.Arztbrief:
+                case MedicalMessageServiceType.eArztbrief:
                     return BuildeArztbriefMessage(msgRequest);
                 case MedicalMessageServiceType.Arztbrief_ErweiterteAnforderung:
                 case MedicalMessageServiceType.Arztbrief_Zusatzinformation:
@@ -43,11 +43,11 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 case MedicalMessageServiceType.Arztbrief_WeitereZustimmungAnfordern:
                 case MedicalMessageServiceType.Arztbrief_AntwortWeitereZustimmung:
                 case MedicalMessageServiceType.Arztbrief_AnforderungElektArztbrMitZustimmungAerztUPS:
-                case MedicalMessageServiceType.DMP:
+                case MedicalMessageServiceType.eDMP:
                     throw new NotImplementedException($"{msgRequest.MessageServiceType} is not implemented!");
-                case MedicalMessageServiceType.ArztbriefMDN:
+                case MedicalMessageServiceType.eArztbriefMDN:
                     return BuildeArztbriefMDN(msgRequest);
-                case MedicalMessageServiceType.NachrichtMDN:
+                case MedicalMessageServiceType.eNachrichtMDN:
                     return BuildeNachrichtMDN(msgRequest);
                 case MedicalMessageServiceType.Abrechnungsfehlerbericht:
                 case MedicalMessageServiceType.Abrechnungsquittung:
@@ -67,7 +67,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     throw new ArgumentException("not supperted anymore");
                 case MedicalMessageServiceType.eAU:
                     return Build_eAUMessage(msgRequest,false);
-                case MedicalMessageServiceType.eAU_Storno:
+                case MedicalMessageServiceType.eAUStorno:
                     return Build_eAUMessage(msgRequest,true);
                 case MedicalMessageServiceType.eErsatzbescheinigung:
                     return BuildeErsatzbescheinigungMessage(msgRequest);
@@ -513,7 +513,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                         arztbriefspecifics.ArztbriefPDFA, arztbriefspecifics.PDFAIsSigned,
                         arztbriefspecifics.RequestMDN, msgRequest.KVC_UseTestSystem)
                     ;
-                message.Direction = MailDirection.Outgoing;
+                message.Direction = MailDirection.OutBound;
                 return message;
             }
         }
@@ -604,7 +604,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     new XmlQualifiedName("KvcKimBuildEAbrechnungMsgMissingParams"));
             }
 
-            if (msgRequest.MessageServiceType == MedicalMessageServiceType.Abrechnung_Test && msgRequest.CareproviderIdFrom <= 0)
+            if (msgRequest.MessageServiceType == MedicalMessageServiceType.TESTAbrechnung && msgRequest.CareproviderIdFrom <= 0)
             {
                 throw new SoapHeaderException(
                     "Die 1Click-Abrechnungs-spezifischen Angaben sind unvollständig: Für KVConnect ist zwingend eine Angabe des Behandlers notwendig!",
@@ -867,7 +867,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     xkmFilePath, result.Config.Quartal, ((eAbrechnungSpecificRequestParameters)msgrequest.MessageSpecificParams).BSNR, msgrequest.KVC_UseTestSystem);
                 message.AccountingBackupId = accountingBackupId;
 
-                message.Direction = MailDirection.Outgoing;
+                message.Direction = MailDirection.OutBound;
                 return message.ToPseudoMimeXml();
             }
             else
@@ -938,7 +938,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             KVConnectMail message = new KVConnectMail();
             KVConnectUtils kvConnectUtils = new KVConnectUtils(useTestSystem);
             MedicalMessagingDatenannahmestelle datenannahmestelle =
-                kvConnectUtils.GetDatenannahmestelleByBsnr(Bsnr, MedicalMessageServiceType.Abrechnung_Test);
+                kvConnectUtils.GetDatenannahmestelleByBsnr(Bsnr, MedicalMessageServiceType.TESTAbrechnung);
             if (datenannahmestelle != null && !string.IsNullOrEmpty(datenannahmestelle.KVConnectMailaddress))
             {
                 if (useTestSystem)

@@ -58,7 +58,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 				ClientSystemId = _connectorContext.ClientSystemID,
 				MandantId = _connectorContext.MandantID,
 				WorkplaceId = _connectorContext.WorkplaceID,
-				UserId = GetCurrentUserIdString(hbaHandle: hbaHandle)
+				UserId = GetCurrentUserIdString(hbaCardHandle: hbaHandle)
 			};
 		}
 		/// <summary>
@@ -183,7 +183,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                             // ErrorText.
                             if ((soapHeaderException == null || string.IsNullOrWhiteSpace(soapHeaderException.Message)) && !string.IsNullOrWhiteSpace(errText))
                             {
-                                soapHeaderException = this.GetSHEForErrorCode(errCode, this.GetErrorMsgFromKonnektorTraceNode(trace, true));
+                                soapHeaderException = GetSHEForErrorCode(errCode, this.GetErrorMsgFromKonnektorTraceNode(trace, true));
                             }
                         }
                         else
