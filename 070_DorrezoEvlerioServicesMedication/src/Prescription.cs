@@ -235,7 +235,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         /// Results are grouped by the order of types, not the medication order. A type listed twice
         /// adds its medications twice. A null types array gives an empty result.
         /// </summary>
-        public AbstractMedication[] GetMedicationsByPackageTypes(PrescriptionPackageType[] types)
+        public AbstractMedication[] GetMedicationsByPackageTypes(params PrescriptionPackageType[] types)
         {
             int typeCount = types == null ? 0 : types.Length;
             List<AbstractMedication> drugs = new List<AbstractMedication>();

@@ -28,6 +28,11 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicationRebates.Contract
         /// Die Anfrage selbst war von der Implementation her nicht möglich.
         /// </summary>
         InvalidRequest = 4,
+        /// <summary>
+        /// The rebate service could not be initialised, or processing the rebates failed.
+        /// </summary>
+        RebateServiceInitializationFailed = 5,
+        RebatesProcessingFailed = 6,
     }
 
     /// <summary>

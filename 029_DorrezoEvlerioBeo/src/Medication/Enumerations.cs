@@ -55,6 +55,9 @@ namespace Dorrezo.Evlerio.Beo.Medication
 
         // A (general)UserPrescripedListItem was found, and its type is not UserPrescriptedMedication.
         UserPrescriptedNonMedicationResult = 5,
+
+        // An ATC found by a wildcard search; only the packages matching it are taken over.
+        AtcWithPackageAgents = 6,
     }
 
     public enum MedicationCategoryEntryType : byte

@@ -109,7 +109,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         private static string CutForDynForms(string text, int maxLength) => text == null ? string.Empty : text.Length > maxLength ? text.Substring(0, maxLength) : text;
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.Exemption GetExemptionForCostCenter(long p0) { throw new NotImplementedException(); }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.InsuranceTypes GetInsuranceType() { throw new NotImplementedException(); }
-        public virtual object GetInsurantType() { throw new NotImplementedException(); }
+        public virtual InsurantTypes GetInsurantType() { throw new NotImplementedException(); }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetKvk() { throw new NotImplementedException(); }
         /// <summary>
         /// The patient's card with that id (the current card or one of KVKs), or null.

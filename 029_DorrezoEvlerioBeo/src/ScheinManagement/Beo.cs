@@ -86,6 +86,12 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         SonstigerKostentraeger = 22,
         [DisplayText("Ermächtigungsschein")]
         Ermaechtigungsschein = 23,
+        // The medication search's names for the scheins its S3C check covers: a regular treatment,
+        // a referral (Muster 10), a single and a long-term treatment.
+        regular = AmbulanteBehandlung,
+        model10 = Ueberweisung,
+        single = 24,
+        longTerm = 25,
     }
     /// <summary>
     /// The underlying type is byte, so every value must stay within 0 to 255. The numbers are
@@ -785,7 +791,7 @@ namespace Dorrezo.Evlerio.Beo.Text
     }
 
     /// <summary>
-    /// The underlying type is long, and all values are explicit, 0 to 5. General to PhysicianLetter
+    /// The underlying type is long, and all values are explicit, 0 to 6. General to PhysicianLetter
     /// share their numbers and display texts with FieldArea and TemplateType only where the shown
     /// values match.
     /// </summary>
@@ -802,7 +808,9 @@ namespace Dorrezo.Evlerio.Beo.Text
         [DisplayText("Header")]
         Header = 4,
         [DisplayText("Footer")]
-        Footer = 5
+        Footer = 5,
+        // Texts kept per cost center (the medication search's formulas).
+        CostCenter = 6
     }
     #endregion
 }

@@ -76,5 +76,10 @@ namespace Dorrezo.Evlerio.Beo.Text
 
 		[DisplayText("Recall")]
 		Recall = 13,
+
+		/// <summary>
+		/// A formula (Rezeptur) text, searched by the medication module.
+		/// </summary>
+		Formula = 14,
 	}
 }

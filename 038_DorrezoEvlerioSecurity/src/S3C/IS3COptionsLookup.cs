@@ -622,5 +622,12 @@ namespace Dorrezo.Evlerio.Security.S3C {
         DialogQueryList,
 
         ArticleManagement,
+
+        // Bullets of the medication search's details: an ATC, a position package and a partial package.
+        AtcBullet,
+
+        PositionPackageBullet,
+
+        PartialPackageBullet,
     }
 }

@@ -25,6 +25,10 @@ namespace Dorrezo.Evlerio.Security.S3C
         IMM = 4,
         /// <summary>Prefill when a form is loaded</summary>
         Formular,
+        /// <summary>Bullets of the medication search: a package, an ATC, and the inpatient physician's context.</summary>
+        AMBullet = 7,
+        AMAtcBullet,
+        PhysicianInpatientContext,
     }
 
     public enum S3CAMContextType

@@ -40,7 +40,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         OTHER = 12,
         // A family doctor (Hausarzt) contract participation, as the denied-contract store keeps it.
         HA = 13,
-        Undefined = -1
+        Undefined = -1,
+        // The practice's own participation, as the medication search's substitution request names it.
+        Self = 19
     }
     
     public enum DispatchType

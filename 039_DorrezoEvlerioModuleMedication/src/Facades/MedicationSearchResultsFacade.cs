@@ -76,7 +76,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
         {
            
             var pcnCount = medicaments == null ? 0 : medicaments.Length;
-            var service = new MedicationService();
+            var service = new Dorrezo.Evlerio.Client.Services.Medication.MedicationService();
             // The request is built for the current patient at the current time, and the service is
             // only needed to build it, so it is disposed straight away.
             var req = service.GetPackageDataRequestForActualPatient(DateTime.Now);

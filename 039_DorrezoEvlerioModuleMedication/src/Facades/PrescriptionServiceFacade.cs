@@ -185,7 +185,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                 package.SalesPrice = (double)catalogPackage.Price;
                 // A timestamp already on the request wins. The catalog DiGA cache timestamp only
                 // fills an empty value.
-                if (package.Type == PrescriptionPackageType.Digas)
+                if (package.Type == Client.Services.Medication.PrescriptionPackageType.DiGA)
                 {
                     if (!package.DiGACacheTimeStamp.HasValue && catalogPackage.AdditionalDiGaData != null)
                     {
@@ -203,7 +203,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
         protected PrescriptionFormularFlag ConvertPrescriptionFlags(Client.Services.Medication.PrescriptionFormularFlag clientPrescriptionFormularFlags)
         {
             // this conversion is obsolete - please use the client side prescription Formular flags directly instead
-            return clientPrescriptionFormularFlags;
+            return (PrescriptionFormularFlag)clientPrescriptionFormularFlags;
         }
 
         /// <summary>
@@ -498,9 +498,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                 RequestDeleted = false,
                 TypeOfPrescription = TypeOfPrescription.Prescription
             });
-            // A missing response or any state other than Succeed is reported as null, not as an
+            // A missing response or any state other than Succeeded is reported as null, not as an
             // empty array. Callers must handle null.
-            if (prescriptionsResponse == null || prescriptionsResponse.State != ResultCode.Succeed)
+            if (prescriptionsResponse == null || prescriptionsResponse.State != Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.ResultCode.Succeeded)
             {
                 return null;
             }
@@ -534,7 +534,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                                                           ContractCareProvider = serviceContext.ContractCareProviderID,
                                                           CostCenterID = serviceContext.CostCenterID,
                                                           PatientAgeAtPrescription = 0,
-                                                          PatientGender = Gender.NA,
+                                                          PatientGender = Gender.Unknown,
                                                           PatientID = serviceContext.PatientID,
                                                           UserID = serviceContext.UserID
                                                       };
@@ -558,7 +558,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
             string comment = CreatePrescriptionDescription(requestedPackages, catalogPackages, prescriptionFormular);
 
             // Any gender value not listed keeps NA.
-            Gender contextGender = Gender.NA;
+            Gender contextGender = Gender.Unknown;
             switch (serviceContext.Patient.Gender)
             {
                 case GenderDef.Male:
@@ -568,7 +568,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                     contextGender = Gender.Female;
                     break;
                 case GenderDef.Diverse:
-                    contextGender = Gender.Diverse;
+                    contextGender = Gender.Divers;
                     break;
                 case GenderDef.Unknown:
                     contextGender = Gender.Unknown;

@@ -1,6 +1,7 @@
 namespace Dorrezo.Evlerio.Module.Medication.Presenter
 {
 	using System;
+	using SR = Dorrezo.Evlerio.Module.Medication.SR;
 	using System.Windows.Forms;
 
 	using Dorrezo.Evlerio.Client;

@@ -1,3 +1,4 @@
+using AppRuntime = Dorrezo.Evlerio.Client.AppRuntime;
 using System;
 using System.Text;
 using System.Windows.Forms;

@@ -188,7 +188,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 			// A missing response or any state other than Success is reported as null, so callers
 			// use the defaults.
 			if ((response == null) ||
-				(response.State != ResultCode.Success)) {
+				(response.State != Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.ResultCode.Succeeded)) {
 				return null;
 			}
 
@@ -245,7 +245,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
 		protected internal bool CheckHasActiveContracts(string identifyingName, long costCenterID, string aka)
 		{
-			List<CareProviderParticipation> participations = CareProvider.getCareProviderParticipations(identifyingName, costCenterID, DateTime.Today);
+			List<CareProviderParticipation> participations = Dorrezo.Evlerio.Security.CareProvider.getCareProviderParticipations(identifyingName, costCenterID, DateTime.Today);
 			// A null participation list is treated like an empty one, so the method returns false.
 			int num = (participations != null) ? participations.Count : 0;
 

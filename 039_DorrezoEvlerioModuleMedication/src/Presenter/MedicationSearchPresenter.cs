@@ -106,7 +106,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
         protected bool TryGetCurrentPatientID(out long patientID)
         {
-            Patient currentPatient = _PatientRecordTask.CurrentPatient;
+            Dorrezo.Evlerio.Beo.PatientManagement.Patient currentPatient = _PatientRecordTask.CurrentPatient;
             if (currentPatient == null)
             {
                 patientID = 0;
@@ -932,13 +932,13 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
             // A DiGA first package switches the shared input request to DiGA, which stays set on
             // that request after this call and disables the catalog checks below.
             if (packages.Length > 0 &&
-                packages[0].Type == PrescriptionPackageType.DiGa)
+                packages[0].Type == Client.Services.Medication.PrescriptionPackageType.DiGa)
             {
                 medRequest.RequestType = PackagaDataRequestType.DiGa;
             }
             var contextIsDiGa = medRequest.RequestType == PackagaDataRequestType.DiGa;
 
-            var request = new CreatePrescriptionRequest
+            var request = new Dorrezo.Evlerio.Client.Services.Medication.CreatePrescriptionRequest
             {
                 AllowOutOfSale = !contextIsDiGa,
                 AllowRecall = false,
@@ -963,7 +963,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
             };
 
             var response = _MedTask.CreatePrescription(request);
-            if (response == null || response.State != ResultCode.Success)
+            if (response == null || response.State != ResultCode.Succeeded)
             {
                 return false;
             }
@@ -996,7 +996,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                 {
                     case CreatePrescriptionResponseActionType.None:
                         continue;
-                    case CreatePrescriptionResponseActionType.OldPackage:
+                    case CreatePrescriptionResponseActionType.AutIdem:
                         this.ExecuteAutIdemSearch();
                         break;
                     default:
@@ -1100,16 +1100,16 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                     clientPackages[i] = package;
 
                     //special stuff
-                    if (package.Type == PrescriptionPackageType.Unknown)
+                    if (package.Type == Client.Services.Medication.PrescriptionPackageType.Unknown)
                     {
-                        package.Type = isDiGA ? PrescriptionPackageType.DiGa : PrescriptionPackageType.Default;
+                        package.Type = isDiGA ? Client.Services.Medication.PrescriptionPackageType.DiGa : Client.Services.Medication.PrescriptionPackageType.Default;
                         //GALRAVIO can not determine a package prescription type
                         if (this._View != null && this._View.PackageDataRequestView != null
                                && this._View.PackageDataRequestView.Request != null
                                && this._View.PackageDataRequestView.Request.Filter != null
                                && this._View.PackageDataRequestView.Request.Filter.SearchType == SearchType.Formula)
                         {
-                            package.Type = PrescriptionPackageType.Formel;
+                            package.Type = Client.Services.Medication.PrescriptionPackageType.Formel;
                         }
                     }
                 }
@@ -1271,7 +1271,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                 }
             }
 
-            var request = new CreatePrescriptionRequest
+            var request = new Dorrezo.Evlerio.Client.Services.Medication.CreatePrescriptionRequest
             {
                 AllowOutOfSale = false,
                 CheckClinicSizePackages = true,
@@ -1288,12 +1288,12 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
             };
 
             var response = _MedTask.CreatePrescription(request);
-            return response != null && response.State == ResultCode.Success;
+            return response != null && response.State == ResultCode.Succeeded;
         }
 
         internal bool CreateContinuousMedications()
         {
-            Patient patient = _PatientRecordTask.CurrentPatient;
+            Dorrezo.Evlerio.Beo.PatientManagement.Patient patient = _PatientRecordTask.CurrentPatient;
             if (patient == null)
             {
                 return false;
@@ -1313,7 +1313,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
             CreateContinuousMedicationsResponse response = _MedTask.CreateContinuousMedications(request);
 
-            return response != null && response.State == ResultCode.Success;
+            return response != null && response.State == ResultCode.Succeeded;
         }
 
         internal bool CreateGreenPrescriptions()
@@ -1341,7 +1341,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
             Package[] clientPackages = GetSelectedPackages();
 
-            var request = new CreatePrescriptionRequest
+            var request = new Dorrezo.Evlerio.Client.Services.Medication.CreatePrescriptionRequest
             {
                 AllowOutOfSale = false,
                 CheckClinicSizePackages = true,
@@ -1358,7 +1358,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
             };
 
             var response = _MedTask.CreatePrescription(request);
-            return response != null && response.State == ResultCode.Success;
+            return response != null && response.State == ResultCode.Succeeded;
         }
 
         internal bool CreatePrivatePrescriptions()
@@ -1427,7 +1427,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                     {
                         PackageDataRequest packageDataRequest = _MedTask.GetPackageDataRequestForActualPatient(DateTime.Now);
                         packageDataRequest.Pcn = package.Pcn;
-                        if (package.Type == PrescriptionPackageType.DiGa)
+                        if (package.Type == Client.Services.Medication.PrescriptionPackageType.DiGa)
                         {
                             packageDataRequest.RequestType = PackagaDataRequestType.DiGa;
                             package.RequestedFormularType = PrescriptionFormularType.DiGa;
@@ -1524,7 +1524,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
             };
 
 
-            var request = new CreatePrescriptionRequest
+            var request = new Dorrezo.Evlerio.Client.Services.Medication.CreatePrescriptionRequest
             {
                 CheckFormularTypes = true,
                 CheckRebatesCategories = true,

@@ -492,7 +492,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
 					// A failed or missing response is not cached, so every read calls the service
 					// again until one succeeds.
-					if (response == null || response.State != ResultCode.Ok)
+					if (response == null || response.State != ResultCode.Succeeded)
 					{
 						return null;
 					}

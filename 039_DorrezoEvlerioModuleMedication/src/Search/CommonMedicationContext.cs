@@ -386,12 +386,12 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 					{
 						CostCenterID = new long?(currentCostCenter.ID),
 						PatientID = currentPatient.PatientID,
-						PrescriptionType = new PrescriptionType?(PrescriptionType.Current),
+						PrescriptionType = new Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionType?(Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionType.Current),
 						TypeOfPrescription = this.TypeOfPresciption
 					});
 					// A null response or any state other than Ok is logged and treated as "no
 					// prescriptions" rather than thrown.
-					bool flag3 = checkPatientHasPrescriptionsResponse == null || checkPatientHasPrescriptionsResponse.State != ResultCode.Ok;
+					bool flag3 = checkPatientHasPrescriptionsResponse == null || checkPatientHasPrescriptionsResponse.State != ResultCode.Succeeded;
 					if (flag3)
 					{
 						Log.Error("unable to detect whether patient has prescriptions or not. error: " + ((checkPatientHasPrescriptionsResponse == null) ? null : checkPatientHasPrescriptionsResponse.ErrorMessage));

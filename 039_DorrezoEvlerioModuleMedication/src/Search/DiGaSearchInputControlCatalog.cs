@@ -1,6 +1,7 @@
 namespace Dorrezo.Evlerio.Module.Medication.Search
 {
     using System;
+    using SR = Dorrezo.Evlerio.Module.Medication.SR;
     using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
     using Dorrezo.Evlerio.Module.Medication.Facades;
     using Dorrezo.Evlerio.Module.Medication.Presenter;

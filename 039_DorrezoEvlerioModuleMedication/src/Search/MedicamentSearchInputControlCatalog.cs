@@ -1,3 +1,4 @@
+using AppRuntime = Dorrezo.Evlerio.Client.AppRuntime;
 using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,7 @@
 namespace Dorrezo.Evlerio.Module.Medication.Search
 {
     using System;
+    using SR = Dorrezo.Evlerio.Module.Medication.SR;
     using System.ComponentModel;
     using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
     using DiGaSearch = Dorrezo.Evlerio.Module.Medication.Search;

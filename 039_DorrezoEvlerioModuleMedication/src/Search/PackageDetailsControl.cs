@@ -1,3 +1,4 @@
+using CommunicationEntryType = Dorrezo.Evlerio.Security.Wrapper.CommunicationEntryType;
 using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 using System;
 using System.Collections.Generic;

@@ -76,7 +76,10 @@ namespace Dorrezo.Common.Util
     {
         PZN,
         ICDCode,
-        eGK
+        eGK,
+        // The DiGA search's names for the PZN and ICD code expressions.
+        PCN = PZN,
+        ICD10 = ICDCode
     }
 
     /// <summary>
