@@ -14,5 +14,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         Telegram,
         Telex,
         Web,
+        // An entry of no known kind, and an organisation's entry (as the medication module's package details list them).
+        Unknown,
+        Org,
     }
 }

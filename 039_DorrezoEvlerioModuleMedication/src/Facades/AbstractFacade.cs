@@ -13,7 +13,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
         /// </summary>
         /// <typeparam name="T">The type of the task to retrieve.</typeparam>
         /// <returns>The task instance.</returns>
-        protected virtual T GetTask<T>()
+        protected virtual T GetTask<T>() where T : class
         {
             // Lookup goes through the shared service manager, so the service must be registered
             // before any facade method runs.

@@ -38,6 +38,25 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
 
         #endregion //Constructors
 
+        #region Internal methods
+
+        /// <summary>
+        /// The packages of the prescriptions selected in the view, each package once (see
+        /// MergePackages); null when the view gives no prescriptions.
+        /// </summary>
+        internal PackageDataResult GetPackageResults(PackageDataRequest request, IPrescriptionsLookup prescriptionsView)
+        {
+            Guard.ArgumentNotNull(request, "request");
+            Prescription[] selected = prescriptionsView == null ? null : prescriptionsView.GetSelected();
+            if (selected == null || selected.Length == 0)
+            {
+                return null;
+            }
+            return GetPackagesFromPrescription(MergePackages(selected));
+        }
+
+        #endregion Internal methods
+
         #region Protected methods
 
         /// <summary>

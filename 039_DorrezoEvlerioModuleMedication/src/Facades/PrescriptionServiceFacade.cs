@@ -185,7 +185,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                 package.SalesPrice = (double)catalogPackage.Price;
                 // A timestamp already on the request wins. The catalog DiGA cache timestamp only
                 // fills an empty value.
-                if (package.Type == Client.Services.Medication.PrescriptionPackageType.DiGA)
+                if (package.Type == PrescriptionPackageType.DiGA)
                 {
                     if (!package.DiGACacheTimeStamp.HasValue && catalogPackage.AdditionalDiGaData != null)
                     {

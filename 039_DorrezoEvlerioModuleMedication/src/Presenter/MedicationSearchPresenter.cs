@@ -91,7 +91,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
             {
                 // Declining in the dialog suppresses the no-results message, since the user has
                 // already seen and answered the question.
-                if (!view.RequestDecision(pzn, packageSize))
+                if (!((IRemovePackageSizeFilterQuestionView)view).RequestDecision(pzn, packageSize))
                 {
                     request.Filter.SetSuppressNoResultsMessage(true);
                     return false;
@@ -208,7 +208,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
             _View.InProgressView.StartInProgressVerification();
 
             //clear the package result view
-            _View.PackageDataResultView.Clear();
+            ((IClearableView)_View.PackageDataResultView).Clear();
             //clear the selected package view
             _View.SelectedPackageView.Clear();
 
@@ -656,7 +656,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
             VisualizeResults(request, result);
         }
 
-        protected T GetService<T>()
+        protected T GetService<T>() where T : class
         {
             var serviceCache = ServiceManager.GetService<T>();
             if (serviceCache == null)
@@ -1102,14 +1102,14 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                     //special stuff
                     if (package.Type == Client.Services.Medication.PrescriptionPackageType.Unknown)
                     {
-                        package.Type = isDiGA ? Client.Services.Medication.PrescriptionPackageType.DiGa : Client.Services.Medication.PrescriptionPackageType.Default;
+                        package.Type = isDiGA ? Client.Services.Medication.PrescriptionPackageType.DiGa : Client.Services.Medication.PrescriptionPackageType.Medicament;
                         //GALRAVIO can not determine a package prescription type
                         if (this._View != null && this._View.PackageDataRequestView != null
                                && this._View.PackageDataRequestView.Request != null
                                && this._View.PackageDataRequestView.Request.Filter != null
                                && this._View.PackageDataRequestView.Request.Filter.SearchType == SearchType.Formula)
                         {
-                            package.Type = Client.Services.Medication.PrescriptionPackageType.Formel;
+                            package.Type = Client.Services.Medication.PrescriptionPackageType.Recipe;
                         }
                     }
                 }

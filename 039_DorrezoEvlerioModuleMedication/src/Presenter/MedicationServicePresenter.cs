@@ -314,7 +314,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 					|| (catalogPackage.MedicineProduct && !catalogPackage.IsPrescriptionAllowedMedicineProduct)
 					|| catalogPackage.Negative
 					|| catalogPackage.HasAMRVerordnungsausschluss
-					|| catalogPackage.NormSize == PackageNormsize.OtherItem)
+					|| catalogPackage.NormSize == SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.PackageNormsize.OtherItem)
 				{
 					view.LoadPackage(catalogPackage, false);
 				}
@@ -403,7 +403,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 			out PrescriptionFormularType recommendedPrescriptionFormularType)
 		{
 			// The dialog is disposed after the check, whatever the result.
-			using (IPrescriptionFormularTypeChoiceView view = new View.PrescriptionFormularTypeChoiceDialog())
+			using (IPrescriptionFormularTypeChoiceView view = new Dorrezo.Evlerio.Module.Medication.View.PrescriptionFormularTypeChoiceDialog())
 			{
 				return this.CheckPrescriptionFormularType(
 					view, requestedPackage, catalogPackage, serviceContext, out recommendedPrescriptionFormularType);

@@ -362,7 +362,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		/// Never returns null; a missing service throws, and inside a background task that
 		/// exception surfaces from the next EndInvoke.
 		/// </summary>
-		protected virtual T GetService<T>()
+		protected virtual T GetService<T>() where T : class
 		{
 			T result = ServiceManager.GetService<T>(new object[0]);
 			bool flag = result == null;
@@ -386,7 +386,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 					{
 						CostCenterID = new long?(currentCostCenter.ID),
 						PatientID = currentPatient.PatientID,
-						PrescriptionType = new Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionType?(Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionType.Current),
+						PrescriptionType = new Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionType?(Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionType.Prescription),
 						TypeOfPrescription = this.TypeOfPresciption
 					});
 					// A null response or any state other than Ok is logged and treated as "no

@@ -197,6 +197,36 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
         }
 
         /// <summary>
+        /// Shows a request's filter, the reverse of Request: its NoteAvailable and
+        /// licenceNumberAvailable items set the two choices (All when missing), every other item
+        /// fills a row, as many rows as there are such items (at least one, at most 15).
+        /// </summary>
+        public void Load(PackageDataRequest request)
+        {
+            this.rbNBAll.Checked = true;
+            this.rbZulNrAll.Checked = true;
+            var rows = new List<SearchFilterItem>();
+            if (request != null && request.Filter != null && request.Filter.Items != null)
+            {
+                foreach (SearchFilterItem item in request.Filter.Items.Items)
+                {
+                    if (item.Type == SearchFilterItemType.NoteAvailable)
+                        (item.Value == "TRUE" ? this.rbHasNB : this.rbNoNB).Checked = true;
+                    else if (item.Type == SearchFilterItemType.licenceNumberAvailable)
+                        (item.Value == "TRUE" ? this.rbHasZulNr : this.rbNoZulNr).Checked = true;
+                    else
+                        rows.Add(item);
+                }
+            }
+            while (this._EnabledItemControlsCount > Math.Max(1, rows.Count)) this.RemoveItemControl();
+            while (this._EnabledItemControlsCount < Math.Min(15, rows.Count)) this.AddItemControl();
+            for (int i = 0; i < this._EnabledItemControlsCount && i < rows.Count; i++)
+            {
+                this._ItemControls[i].SetFilter(rows[i]);
+            }
+        }
+
+        /// <summary>
         /// Hides Control.Focus to return void. A call through a Control reference runs the base
         /// method instead.
         /// </summary>

@@ -85,6 +85,16 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
             return filter;
         }
 
+        /// <summary>
+        /// Shows a filter item: its operator, type and value (the reverse of GetFilter).
+        /// </summary>
+        public void SetFilter(SearchFilterItem filter)
+        {
+            this.comboBoxOperator.SelectedValue = filter.Operator;
+            this.comboBoxType.SelectedValue = filter.Type;
+            this.textBoxValue.Text = filter.Value;
+        }
+
         #endregion
     }
 }
