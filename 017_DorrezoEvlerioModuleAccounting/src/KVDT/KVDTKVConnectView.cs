@@ -42,6 +42,7 @@ using Infragistics.Win.UltraWinTree;
 
 namespace Dorrezo.Evlerio.Module.Accounting.KVDT
 {
+    using SR = Dorrezo.Evlerio.Module.Accounting.KVDT.SR;
 	/// <summary>
 	/// Summary description for KVDTKVConnectView.
 	/// </summary>
@@ -1841,7 +1842,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
         {
             if (uchk_RefSystem.CheckState == CheckState.Unchecked) // wenn auf KVConnect-Refsys UMGESCHALTET werden soll
             {
-                Dorrezo.Evlerio.Client.Dialogs.InputDialog lannetor = new Dorrezo.Evlerio.Client.Dialogs.InputDialog(Dorrezo.Evlerio.Client.Dialogs.DialogInputType.Password, "Eingeschränkter Zugriff", "Berechtigungspasswort:");
+                Dorrezo.Evlerio.Client.Dialogs.InputDialog lannetor = new Dorrezo.Evlerio.Client.Dialogs.InputDialog(Dorrezo.Evlerio.Client.Dialogs.DialogInputType.password, "Eingeschränkter Zugriff", "Berechtigungspasswort:");
                 if (lannetor.ShowDialog() == DialogResult.OK)
                 {
                     if (lannetor.Value != "<REFSYSTEM_PASSWORD>")

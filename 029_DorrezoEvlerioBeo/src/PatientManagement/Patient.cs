@@ -69,7 +69,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string EmailPrivate { get; set; }
         public virtual string EmailWork { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Employment> Employments { get; set; }
-        public virtual object Exemption { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.Exemption Exemption { get; set; }
         // The data layer fills and saves the phone and exemption lists of every patient it reads or
         // saves, so each patient starts with them empty.
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Exemption> ExemptionList { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Exemption>();
@@ -107,7 +107,11 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         /// </summary>
         public virtual string GetCityforDynforms(bool isUdt, int maxlength) => CutForDynForms(string.Join(" ", new[] { ZipCode, City }.Where(x => !string.IsNullOrEmpty(x))), maxlength);
         private static string CutForDynForms(string text, int maxLength) => text == null ? string.Empty : text.Length > maxLength ? text.Substring(0, maxLength) : text;
-        public virtual Dorrezo.Evlerio.Beo.PatientManagement.Exemption GetExemptionForCostCenter(long p0) { throw new NotImplementedException(); }
+        /// <summary>The patient's exemption for the cost center (from ExemptionList), or null.</summary>
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.Exemption GetExemptionForCostCenter(long costCenterId)
+        {
+            return ExemptionList == null ? null : ExemptionList.Find(e => e != null && e.CostCenterID == costCenterId);
+        }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.InsuranceTypes GetInsuranceType() { throw new NotImplementedException(); }
         public virtual InsurantTypes GetInsurantType() { throw new NotImplementedException(); }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetKvk() { throw new NotImplementedException(); }
