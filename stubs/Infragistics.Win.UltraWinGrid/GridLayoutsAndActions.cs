@@ -141,6 +141,9 @@ namespace Infragistics.Win.UltraWinGrid
 
     public partial class RowsCollection
     {
+        /// <summary>Expands every row (with its descendants when asked); the plain grid shows rows flat, so they are all expanded already.</summary>
+        public void ExpandAll(bool recursive) { }
+
         /// <summary>Shows the row at the given position (the data source keeps its order).</summary>
         public void Move(UltraGridRow row, int index)
         {

@@ -51,7 +51,7 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>The box above the rows for grouping by columns; this grid shows no such box.</summary>
     public class GroupByBox
     {
-        public DefaultableBoolean Hidden { get; set; } = DefaultableBoolean.True;
+        public bool Hidden { get; set; } = true;
         public UIElementBorderStyle BorderStyle { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
         public Appearance BandLabelAppearance { get; set; } = new Appearance();
@@ -82,6 +82,9 @@ namespace Infragistics.Win.UltraWinGrid
     {
         /// <summary>Whether a summary footer shows its caption line; the plain grid shows no summary footers.</summary>
         public DefaultableBoolean SummaryFooterCaptionVisible { get; set; }
+        /// <summary>Whether columns can be moved in a row layout, and the space between cells.</summary>
+        public Infragistics.Win.Layout.GridBagLayoutAllowMoving AllowRowLayoutColMoving { get; set; }
+        public int CellSpacing { get; set; }
         /// <summary>How many rows can be selected: one, or several (the view's multi-select).</summary>
         public SelectType SelectTypeRow { get { return selectTypeRow; } set { selectTypeRow = value; if (View != null) View.MultiSelect = value != SelectType.Single && value != SelectType.SingleAutoDrag && value != SelectType.None; } }
         private SelectType selectTypeRow;

@@ -7,7 +7,8 @@ using Infragistics.Shared;
 
 namespace Infragistics.Win.UltraWinTabControl
 {
-    public enum UltraTabControlStyle { Standard, Office2003, VisualStudio2005, Office2007Ribbon, PropertyPage }
+    public enum UltraTabControlStyle { Standard, Office2003, VisualStudio2005, Office2007Ribbon, PropertyPage, OverlappingTabs }
+    public enum TabLayoutStyle { SingleRowAutoSize, SingleRowCompressed, SingleRowFixed, SingleRowSizeToFit, MultiRowAutoSize, MultiRowSizeToFit, MultiRowTabsPerRow }
     public enum ViewStyle { Default, Standard, Office2003, VisualStudio2005, Office2007 }
 
     /// <summary>The page of controls that a tab shows.</summary>
@@ -139,6 +140,10 @@ namespace Infragistics.Win.UltraWinTabControl
         public UltraTabsCollection Tabs { get; private set; }
         public UltraTabSharedControlsPage SharedControlsPage { get { return shared; } set { shared = value ?? new UltraTabSharedControlsPage(); } }
         public UltraTabControlStyle Style { get; set; }
+        /// <summary>How the tabs are laid out, how many share a row, and how their text runs; the plain tab control keeps its own single row of horizontal tabs.</summary>
+        public TabLayoutStyle TabLayoutStyle { get; set; }
+        public int TabsPerRow { get; set; }
+        public Infragistics.Win.UltraWinTabs.TextOrientation TextOrientation { get; set; }
         /// <summary>Where the tabs stand: above or below (or beside) the pages.</summary>
         public Infragistics.Win.UltraWinTabs.TabOrientation TabOrientation
         {

@@ -21,6 +21,9 @@ namespace Infragistics.Win.UltraWinToolbars
         internal UltraToolbarsManager Manager;
         public UltraToolbarSettings Settings { get; } = new UltraToolbarSettings();
         public bool ShowInToolbarList { get; set; } = true;
+        /// <summary>Where and how large the toolbar stands when it floats.</summary>
+        public System.Drawing.Point FloatingLocation { get; set; }
+        public System.Drawing.Size FloatingSize { get; set; }
         public string Text { get; set; }
         public bool Visible { get; set; } = true;
         public bool IsMainMenuBar { get; set; }

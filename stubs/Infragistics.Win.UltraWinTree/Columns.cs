@@ -31,8 +31,9 @@ namespace Infragistics.Win.UltraWinTree
     }
 
     /// <summary>Where a column stands in the node's cell layout.</summary>
-    public class ColumnLayoutInfo
+    public class UltraTreeNodeLayoutInfo
     {
+        public Size MinimumCellSize { get; set; }
         public int OriginX { get; set; }
         public int OriginY { get; set; }
         public int SpanX { get; set; }
@@ -49,7 +50,8 @@ namespace Infragistics.Win.UltraWinTree
         public string Text { get; set; }
         public Type DataType { get; set; } = typeof(string);
         public bool Visible { get; set; } = true;
-        public ColumnLayoutInfo LayoutInfo { get; } = new ColumnLayoutInfo();
+        public UltraTreeNodeLayoutInfo LayoutInfo { get; } = new UltraTreeNodeLayoutInfo();
+        public DefaultableBoolean AllowSorting { get; set; }
         public ColumnAutoSizeMode AutoSizeMode { get; set; }
         public AllowCellEdit AllowCellEdit { get; set; }
         public ButtonDisplayStyle ButtonDisplayStyle { get; set; }
@@ -186,14 +188,18 @@ namespace Infragistics.Win.UltraWinTree
         public string Text { get { return value == null || value is DBNull ? string.Empty : Convert.ToString(value); } }
         public bool IsInEditMode { get { return false; } }
         public Appearance Appearance { get; } = new Appearance();
+        /// <summary>The key of the cell's column.</summary>
+        public string Key { get { return Column.Key; } }
+        /// <summary>The cell's drawn element: the plain tree shows cells as node text and makes none.</summary>
+        public Infragistics.Win.UIElement UIElement { get { return null; } }
         public void Activate() { Node.Selected = true; Node.Control?.SetActiveCell(this); }
     }
 
-    public class NodeCellsCollection : IEnumerable<UltraTreeNodeCell>
+    public class TreeNodeCellsCollection : IEnumerable<UltraTreeNodeCell>
     {
         private readonly UltraTreeNode node;
         private readonly List<UltraTreeNodeCell> cells = new List<UltraTreeNodeCell>();
-        internal NodeCellsCollection(UltraTreeNode node) { this.node = node; }
+        internal TreeNodeCellsCollection(UltraTreeNode node) { this.node = node; }
         public bool Exists(string key) { UltraTreeColumnSet set = node.ColumnSet; return set != null && set.Columns.Exists(key); }
         public UltraTreeNodeCell this[string key] { get { UltraTreeColumnSet set = node.ColumnSet; return set == null ? null : this[set.Columns[key]]; } }
         public UltraTreeNodeCell this[int index] { get { return this[node.ColumnSet.Columns[index]]; } }

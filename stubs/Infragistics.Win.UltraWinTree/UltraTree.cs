@@ -11,7 +11,7 @@ namespace Infragistics.Win.UltraWinTree
 {
     public enum SelectType { Default, None, Single, SingleAutoDrag, Extended }
     public enum ScrollBounds { ScrollToLastItem, ScrollToFill }
-    public enum NodeDoubleClickAction { Default, None, ToggleExpansion, ToggleExpansionWhenExpansionIndicatorVisible }
+    public enum NodeDoubleClickAction { Default, None, ToggleExpansion, ToggleExpansionWhenExpansionIndicatorVisible, SelectNode }
 
     /// <summary>A node of the tree, shown by a plain TreeNode.</summary>
     public class UltraTreeNode
@@ -21,13 +21,13 @@ namespace Infragistics.Win.UltraWinTree
         private string text;
         private UltraTreeColumnSet columnSet;
 
-        public UltraTreeNode() { node.Tag = this; Nodes = new TreeNodesCollection(node.Nodes, this); Cells = new NodeCellsCollection(this); }
+        public UltraTreeNode() { node.Tag = this; Nodes = new TreeNodesCollection(node.Nodes, this); Cells = new TreeNodeCellsCollection(this); }
         public UltraTreeNode(string key) : this(key, key) { }
         public UltraTreeNode(string key, string text) : this() { Key = key; Text = text; }
 
         public string Key { get; set; }
         public string Text { get { return text ?? node.Text; } set { text = value; node.Text = value; } }
-        public NodeCellsCollection Cells { get; private set; }
+        public TreeNodeCellsCollection Cells { get; private set; }
         /// <summary>The columns the node holds cells for: its own set, else its tree's root set.</summary>
         public UltraTreeColumnSet ColumnSet { get { return columnSet ?? Control?.ColumnSettings.RootColumnSet; } set { columnSet = value; ShowCells(); } }
         public string BandName { get { return ColumnSet?.Key; } }
@@ -64,6 +64,10 @@ namespace Infragistics.Win.UltraWinTree
         }
         public Override Override { get; } = new Override();
         public void BringIntoView() { node.EnsureVisible(); }
+        /// <summary>Scrolls the node into view; the plain tree has no place to prefer for it, so the flag changes nothing.</summary>
+        public void BringIntoView(bool alignWithTop) { node.EnsureVisible(); }
+        /// <summary>Whether the node shows the sign to expand it: it has child nodes.</summary>
+        public bool HasExpansionIndicator { get { return node.Nodes.Count > 0; } }
         public void ExpandAll() { node.ExpandAll(); }
         public void Remove() { node.Remove(); }
         public void Dispose() { node.Remove(); Disposed = true; }
@@ -105,6 +109,15 @@ namespace Infragistics.Win.UltraWinTree
     }
 
     public class SelectedNodesCollection : List<UltraTreeNode> { }
+
+    /// <summary>The elements of the tree's node area, of its column header row and of one column header.</summary>
+    public class NodeClientAreaUIElement : Infragistics.Win.UIElement { public NodeClientAreaUIElement(Infragistics.Win.UIElement parent) : base(parent) { } }
+    public class ColumnHeaderAreaUIElement : Infragistics.Win.UIElement { public ColumnHeaderAreaUIElement(Infragistics.Win.UIElement parent) : base(parent) { } }
+    public class UltraTreeNodeColumnHeaderUIElement : Infragistics.Win.UIElement
+    {
+        public UltraTreeNodeColumnHeaderUIElement(Infragistics.Win.UIElement parent, UltraTreeNodeColumn column) : base(parent) { Column = column; AddContext(column); }
+        public UltraTreeNodeColumn Column { get; private set; }
+    }
 
     public class NodeEventArgs : EventArgs
     {
@@ -277,6 +290,14 @@ namespace Infragistics.Win.UltraWinTree
         public int Indent { get { return view.Indent; } set { view.Indent = value; } }
         public void ExpandAll() { view.ExpandAll(); }
         public void CollapseAll() { view.CollapseAll(); }
+
+        /// <summary>Ends an update; the plain tree draws at once, so the flag to draw now changes nothing.</summary>
+        public void EndUpdate(bool invalidate) { EndUpdate(); }
+        /// <summary>Whether typing selects the next node starting with the typed text.</summary>
+        public bool AllowKeyboardSearch { get; set; } = true;
+        /// <summary>The tree's drawn parts: the plain tree is drawn by its TreeView and makes no elements.</summary>
+        public Infragistics.Win.UIElement UIElement { get { return null; } }
+        public event Infragistics.Win.UIElementEventHandler MouseEnterElement, MouseLeaveElement;
 
         public event BeforeNodeSelectEventHandler BeforeSelect;
         public event AfterNodeSelectEventHandler AfterSelect;

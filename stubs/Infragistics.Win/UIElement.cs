@@ -36,6 +36,11 @@ namespace Infragistics.Win
             return null;
         }
 
+        /// <summary>Whether <paramref name="point"/> lies in the element (with its border).</summary>
+        public bool Contains(Point point, bool ignoreClipping) { return Rect.Contains(point); }
+        public bool PointInElement(Point point) { return Rect.Contains(point); }
+        public Rectangle RectInsideBorders { get { return Rect; } }
+
         public UIElement GetDescendant(Type type)
         {
             foreach (UIElement child in ChildElements)
@@ -128,6 +133,7 @@ namespace Infragistics.Win.UltraWinTabs
     public enum TabSizing { Default, AutoSize, Compressed, Fixed, Justified, SizeToFit, TabsPerRow }
     public enum TabOrientation { Default, TopLeft, TopRight, BottomLeft, BottomRight, LeftTop, LeftBottom, RightTop, RightBottom }
     public enum TabCloseButtonLocation { Default, None, HeaderArea, Tab }
+    public enum TextOrientation { Default, Horizontal, Vertical, VerticalLeftFacing, VerticalRightFacing }
 
     /// <summary>The element of one tab; stands for the tab.</summary>
     public class TabItemUIElement : UIElement
@@ -138,7 +144,7 @@ namespace Infragistics.Win.UltraWinTabs
 
 namespace Infragistics.Win.Layout
 {
-    public enum GridBagLayoutAllowMoving { Default, None, AllowAll }
+    public enum GridBagLayoutAllowMoving { Default, None, AllowAll, AllowMoveable }
     public enum DefaultableFlowLayoutAlignment { Default, Near, Center, Far }
 }
 

@@ -25,7 +25,7 @@ namespace TXTextControl
         }
     }
 
-    public enum ViewMode { Normal = 0, PageView = 2, SimpleControl = 512 }
+    public enum ViewMode { Normal = 0, PageView = 2, SimpleControl = 512, DraftOriginal = 1 }
     public enum EditMode { Edit, ReadAndSelect, ReadOnly, ReadOnlyMouseSelectionAllowed, UsePassword }
     public enum MeasuringUnit { Twips, Inch, Millimeter, Point }
     public enum StringStreamType { PlainText = 1, RichTextFormat = 5, HTMLFormat = 4, InternalUnicodeFormat = 16 }
@@ -67,6 +67,10 @@ namespace TXTextControl
         private readonly RichTextBox _Box;
         internal Selection(RichTextBox box) { _Box = box; }
         public string Text { get { return _Box.SelectedText; } set { _Box.SelectedText = value ?? string.Empty; } }
+        /// <summary>The font of the selection, by name and size in twentieths of a point.</summary>
+        public string FontName { get { return (_Box.SelectionFont ?? _Box.Font).Name; } set { _Box.SelectionFont = new System.Drawing.Font(value, (_Box.SelectionFont ?? _Box.Font).Size); } }
+        public int FontSize { get { return (int)((_Box.SelectionFont ?? _Box.Font).SizeInPoints * 20); } set { _Box.SelectionFont = new System.Drawing.Font((_Box.SelectionFont ?? _Box.Font).FontFamily, value / 20f); } }
+        public int Length { get { return _Box.SelectionLength; } set { _Box.SelectionLength = value; } }
     }
 
     public class SectionFormat

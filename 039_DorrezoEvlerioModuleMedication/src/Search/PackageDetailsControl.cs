@@ -251,7 +251,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 
             this.lblIsInPriscusList.Visible = package.PriscusList;
 
-            MedicamentSearchResultsControl tmp = packageDataControl;
+            IPackageDataResultView tmp = packageDataControl;
             tmp.BeginUpdate();
             tmp.Add(package);
             tmp.EndUpdate();
