@@ -1,0 +1,53 @@
+using System;
+using Dorrezo.Evlerio.Client.Services.Medication;
+using Dorrezo.Evlerio.Module.Medication.Model;
+using Dorrezo.Evlerio.Module.Medication.Prescripting;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.Medication
+{
+    /// <summary>
+    /// The medication module's prescription formular types: the form templates they open, the
+    /// types the templates of open forms give back, and which package kinds share a formular.
+    /// </summary>
+    public class PrescriptionFormularTypeTests
+    {
+        [Fact]
+        public void AFormularTypeOpensItsTemplateAndTheTemplateGivesTheTypeBack()
+        {
+            PrescriptionFormularService service = new PrescriptionFormularService();
+
+            Assert.True(service.TryResolveFormularType(PrescriptionFormularType.Btm, out string template, out DateTime validFrom));
+            Assert.Equal("DORREZO_DE_RezeptBTM", template);
+            Assert.Equal(new DateTime(2020, 10, 01), validFrom);
+            Assert.True(service.TryResolvePrescriptionFormularTypeFromMetaData(template, out PrescriptionFormularType type));
+            Assert.Equal(PrescriptionFormularType.Btm, type);
+
+            // The e-prescription template is a KV formular.
+            Assert.True(service.TryResolvePrescriptionFormularTypeFromMetaData("CO_DE_Muster16A_eRP", out type));
+            Assert.Equal(PrescriptionFormularType.Kv, type);
+        }
+
+        [Fact]
+        public void AnUnknownTypeOrTemplateResolvesToNothing()
+        {
+            PrescriptionFormularService service = new PrescriptionFormularService();
+
+            Assert.False(service.TryResolveFormularType(PrescriptionFormularType.None, out string template, out _));
+            Assert.Null(template);
+            Assert.False(service.TryResolvePrescriptionFormularTypeFromMetaData("dorrezo_de_rezeptbtm", out PrescriptionFormularType type));
+            Assert.Equal(PrescriptionFormularType.None, type);
+        }
+
+        [Fact]
+        public void ATakingPlanJoinsOtherPackagesOnlyAsTheSecondAndGreenPackagesJoinNone()
+        {
+            Assert.True(PrescriptionPackageType.BtmPackage.IsCombinable(PrescriptionPackageType.TakingPlan));
+            Assert.False(PrescriptionPackageType.TakingPlan.IsCombinable(PrescriptionPackageType.BtmPackage));
+            Assert.True(PrescriptionPackageType.CommonPackage.IsCombinable(PrescriptionPackageType.MedicalAid));
+            Assert.False(PrescriptionPackageType.TRecipe.IsCombinable(PrescriptionPackageType.CommonPackage));
+            Assert.False(PrescriptionPackageType.GreenPackage.IsCombinable(PrescriptionPackageType.GreenPackage));
+            Assert.Throws<NotImplementedException>(() => PrescriptionPackageType.DiGA.IsCombinable(PrescriptionPackageType.TakingPlan));
+        }
+    }
+}
