@@ -88,7 +88,8 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         Takingplan,
         // The prescription service's names for medicament prescriptions (aliases of Prescription).
         Medicament = Prescription,
-        Medication = Prescription
+        Medication = Prescription,
+        BtM = 6
     }
 
     /// <summary>
@@ -169,27 +170,29 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         /// <summary>The service's names: a package of no known type, and a DiGA prescription.</summary>
         Undefined = None,
         DiGAPrescription = DiGA,
+        Formular = 8,
+        Tip = 9,
         /// <summary>The names the medication module gives the kinds above.</summary>
         MedicamentPackage = Medicament,
         FreeText = MedicamentFreetext,
         FormulaText = Recipe,
         AuxiliaryParagraph33Point0 = Auxiliary,
         /// <summary>Package kinds the medication module's prescription lists tell apart.</summary>
-        MedicamentPartialPackage = 8,
-        AuxiliaryParagraph36Point5 = 9,
-        ActiveIngredient = 10,
-        BtmPackage = 11,
-        CommonPackage = 12,
-        CombinationPackage = 13,
-        GreenPackage = 14,
-        TakingPlan = 15,
-        Narcotic = 16,
-        TRecipe = 17,
-        ContextFreePackage = 18,
-        MedicamentFromHospitalCatalog = 19,
-        TemporarilyMissingMedicament = 20,
-        DrugWithPrescriptionPackageCode = 21,
-        DrugWithCatalog = 22
+        MedicamentPartialPackage = 10,
+        AuxiliaryParagraph36Point5 = 11,
+        ActiveIngredient = 12,
+        BtmPackage = 13,
+        CommonPackage = 14,
+        CombinationPackage = 15,
+        GreenPackage = 16,
+        TakingPlan = 17,
+        Narcotic = 18,
+        TRecipe = 19,
+        ContextFreePackage = 20,
+        MedicamentFromHospitalCatalog = 21,
+        TemporarilyMissingMedicament = 22,
+        DrugWithPrescriptionPackageCode = 23,
+        DrugWithCatalog = 24
     }
 
     /// <summary>

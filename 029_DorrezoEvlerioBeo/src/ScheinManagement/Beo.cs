@@ -489,6 +489,8 @@ namespace Dorrezo.Evlerio.Beo.Text
         /// </summary>
         [DisplayText("Path")]
         OnlyPath = 5,
+        TherapyPlan,
+        StudyResult
     }
 
     /// <summary>
@@ -764,7 +766,8 @@ namespace Dorrezo.Evlerio.Beo.Text
         PatientWritingContact,
 
         [DisplayText("Datei")]
-        PatientWritingFile
+        PatientWritingFile,
+        RagbDataReference
     }
 
     public enum TextMode

@@ -76,10 +76,11 @@ namespace Dorrezo.Evlerio.Beo.Text
 
 		[DisplayText("Recall")]
 		Recall = 13,
+		EvaluationSheet,
 
 		/// <summary>
 		/// A formula (Rezeptur) text, searched by the medication module.
 		/// </summary>
-		Formula = 14,
+		Formula = 15,
 	}
 }

@@ -41,6 +41,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         // A family doctor (Hausarzt) contract participation, as the denied-contract store keeps it.
         HA = 13,
         Undefined = -1,
+        IntegratedCareContract = 14,
+        IV = 15,
         // The practice's own participation, as the medication search's substitution request names it.
         Self = 19
     }
@@ -121,7 +123,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 		UebermittlungPracManDaten = 9,
 		ITVernetzung = 10,
 		UnterstuetztDETE = 11,
-		Arriba = 12
+		Arriba = 12,
+		Hzv_Teilnahmekennzeichen = 13
 	}
     
     public enum ContactDataType
