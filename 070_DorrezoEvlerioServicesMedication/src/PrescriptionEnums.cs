@@ -149,6 +149,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         SSB,
         TRecipe,
         AMTHO,
+        EPrescription,
     }
 
     /// <summary>
@@ -170,7 +171,28 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         Undefined = None,
         DiGAPrescription = DiGA,
         Formular = 8,
-        Tip = 9
+        Tip = 9,
+        /// <summary>The names the medication module gives the kinds above.</summary>
+        MedicamentPackage = Medicament,
+        FreeText = MedicamentFreetext,
+        FormulaText = Recipe,
+        AuxiliaryParagraph33Point0 = Auxiliary,
+        /// <summary>Package kinds the medication module's prescription lists tell apart.</summary>
+        MedicamentPartialPackage = 10,
+        AuxiliaryParagraph36Point5 = 11,
+        ActiveIngredient = 12,
+        BtmPackage = 13,
+        CommonPackage = 14,
+        CombinationPackage = 15,
+        GreenPackage = 16,
+        TakingPlan = 17,
+        Narcotic = 18,
+        TRecipe = 19,
+        ContextFreePackage = 20,
+        MedicamentFromHospitalCatalog = 21,
+        TemporarilyMissingMedicament = 22,
+        DrugWithPrescriptionPackageCode = 23,
+        DrugWithCatalog = 24
     }
 
     /// <summary>
@@ -181,7 +203,12 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         None,
         Medicament,
         Aid,
-        DiGa
+        DiGa,
+        /// <summary>How the medication module's search windows started the prescription: from the original, a drug or an ATC search.</summary>
+        Original,
+        Drug,
+        ATC,
+        Prescription = Medicament
     }
 
     /// <summary>

@@ -113,7 +113,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
             return ExemptionList == null ? null : ExemptionList.Find(e => e != null && e.CostCenterID == costCenterId);
         }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.InsuranceTypes GetInsuranceType() { throw new NotImplementedException(); }
-        public virtual object GetInsurantType() { throw new NotImplementedException(); }
+        public virtual InsurantTypes GetInsurantType() { throw new NotImplementedException(); }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetKvk() { throw new NotImplementedException(); }
         /// <summary>
         /// The patient's card with that id (the current card or one of KVKs), or null.

@@ -42,7 +42,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         HA = 13,
         Undefined = -1,
         IntegratedCareContract = 14,
-        IV = 15
+        IV = 15,
+        // The practice's own participation, as the medication search's substitution request names it.
+        Self = 19
     }
     
     public enum DispatchType
