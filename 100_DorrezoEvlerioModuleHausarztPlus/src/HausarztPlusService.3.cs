@@ -414,7 +414,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 			}
 		}
 
-		public Dorrezo.Evlerio.Beo.HausarztPlus.ControllableAid IsControllableAid(string positionNumber)
+		public Dorrezo.Evlerio.Beo.HausarztPlus.Classes.ControllableAid IsControllableAid(string positionNumber)
 		{
 			using (IHausarztPlusService service = ServiceManager.GetService<IHausarztPlusService>())
 			{
@@ -438,7 +438,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 			}
 		}
 
-		public Dorrezo.Evlerio.Beo.HausarztPlus.CodingAssistanceDiagnosis[] GetCodingAssistanceDiagnosis(string baseDiagnosisCode, string region)
+		public Dorrezo.Evlerio.Security.Wrapper.CodingAssistanceDiagnosis[] GetCodingAssistanceDiagnosis(string baseDiagnosisCode, string region)
 		{
 			using (IHausarztPlusService service = ServiceManager.GetService<IHausarztPlusService>())
 			{

@@ -759,9 +759,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
         /// <summary>
         /// Perform the private accounting for all given scheins
         /// </summary>
-        public Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.AccountingDataCacheResponse ProcessPrivatAccount(AccountingDataCacheRequest adcr, IWin32Window owner)
+        public Dorrezo.Evlerio.Beo.HausarztPlus.AccountingDataCacheResponse ProcessPrivatAccount(AccountingDataCacheRequest adcr, IWin32Window owner)
         {
-            Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.AccountingDataCacheResponse adc = null;
+            Dorrezo.Evlerio.Beo.HausarztPlus.AccountingDataCacheResponse adc = null;
             try
             {
                 //Call the Service

@@ -187,7 +187,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
         /// <summary>
         /// Trefferliste
         /// </summary>
-        MultiMorbi
+        MultiMorbi,
+        HAUSARZTPLUS_PDF_BQ01,
+        HAUSARZTPLUS_PDF_BQ02
     }
     #endregion
 }

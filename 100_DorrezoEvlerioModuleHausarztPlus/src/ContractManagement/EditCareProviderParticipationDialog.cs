@@ -32,7 +32,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
         private ComboBox _cbLANR;
         private Label _labelLANR;
         private ComboBox _cbFeeAnnex;
-        private ToolTip toolTip1;
+        private System.Windows.Forms.ToolTip toolTip1;
 
         public EditCareProviderParticipationDialog(CareProviderParticipation careProviderParticipation, DateTime? participationMinDate, DateTime? participationMaxDate, bool checkPatientParticipationExistance, CareProvider careProvider, System.Collections.Generic.List<ComboBoxItem> dispatchItems)
         {

@@ -35,7 +35,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
         private PatientParticipantResponse _Data;
         private bool _Initialized;
         private System.ComponentModel.IContainer components;
-        private ToolTip toolTip1;
+        private System.Windows.Forms.ToolTip toolTip1;
         private GroupBox gbSpecialCases;
         private GroupBox groupBox1;
         private Label lblDate;
@@ -974,7 +974,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PTVSpecialCases));
-            this.toolTip1 = new ToolTip(this.components);
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.gbSpecialCases = new GroupBox();
             this.ugData = new UltraGrid();
             this.groupBox1 = new GroupBox();
