@@ -98,7 +98,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 }
               }
               break;
-            case ParticipationType.S3c:
+            case ParticipationType.S3C:
               S3CDataContainer s3cContract = null;
               if (_UserManagementService != null)
                 s3cContract = World.Instance.S3CContracts.GetContract(_UserManagementService.GetSelectedCostCenter(), participationDetail.IdentifyingName, DateTime.Today);
@@ -364,7 +364,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                         effectiveParticipationFrom = metaInfo[0].ValidFrom;
                     }
                     break;
-                  case ParticipationType.S3c:
+                  case ParticipationType.S3C:
                     contractInfo = new GeneralContractInformation(World.Instance.S3CContracts.GetContract(patientParticipationDetails[0].IdentifyingName));
                     break;
                 }
@@ -478,7 +478,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
                 foreach (PatientParticipationDetail ppParts in patientParticipationDetails)
                 {
-                  if (ppParts.TypeOfParticipation == ParticipationType.S3c)
+                  if (ppParts.TypeOfParticipation == ParticipationType.S3C)
                     activationDetailsID.Add(ppParts.PatientParticipationID);
                 }
 

@@ -217,7 +217,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                                                            participation.PatientId,
                                                            participation.IdentifyingContractName,
                                                            participation.ParticipationFrom.Value,
-                                                           ParticipationStatus.Active,
+                                                           ParticipationStatus.Current,
                                                            participation.TypeOfParticipation);
                                 }
                                 else

@@ -113,7 +113,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             {
                 CostCenterId = this._UserManagementService.GetSelectedCostCenter().ID,
                 SearchFor = searchFor,
-                TextType = TextType.TextBlock,
+                TextType = TextType.Textbaustein,
                 TextRegion = textRegion
             });
         }

@@ -104,6 +104,33 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// <summary>
     /// RecipientGroup
     /// </summary>
-    [Dorrezo.Evlerio.Beo.Forms.DisplayText("RecipientGroup")] RecipientGroup
+    [Dorrezo.Evlerio.Beo.Forms.DisplayText("RecipientGroup")] RecipientGroup,
+    AdditionalData,
+    Allergy,
+    Assessment,
+    CurrentMedications,
+    Diagnosis,
+    Doctor,
+    ExamAttachment,
+    FurtherDocumentation,
+    IIK,
+    Immobility,
+    Latency,
+    MICDetection,
+    MedIndication,
+    MedicalMeasures,
+    NursingLevel,
+    OrderInfo,
+    OrganizationalMeasures,
+    OwnMedication,
+    Patient,
+    PatientCare,
+    Perscriptions,
+    ProcedureReportingDischarge,
+    RDoctor,
+    RInstitution,
+    RPerson,
+    ReferralIndication,
+    SignificantParameters
   }
 }

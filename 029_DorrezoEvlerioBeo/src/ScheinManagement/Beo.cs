@@ -794,7 +794,15 @@ namespace Dorrezo.Evlerio.Beo.Text
 
 
         [DisplayText("Einfach Text")]
-        SimpleText
+        SimpleText,
+        Create,
+        Edit,
+        Form,
+        FreeText,
+        Input,
+        PhysicianLetter,
+        TextChain,
+        none
     }
 
     /// <summary>

@@ -82,5 +82,32 @@ namespace Dorrezo.Evlerio.Beo.Text
 		/// A formula (Rezeptur) text, searched by the medication module.
 		/// </summary>
 		Formula = 15,
+		Activity,
+		BarCode,
+		BulkLetter,
+		CommunicationExternal,
+		DoctorLetter,
+		Ecg,
+		Email,
+		EmployerNotice,
+		Fuss,
+		HomecareTreatment,
+		HomecareVisitation,
+		InPatient,
+		Kopf,
+		Letter,
+		LetterDoctor,
+		LetterKV,
+		MedicationPlanTag,
+		PhysicianLetterTag,
+		RecirculatoryRegulationFormular,
+		SelfTestPsycho,
+		SelfTestPsychoArray,
+		TextChain,
+		TextModule,
+		TextTemplate,
+		Textbewegung,
+		TransferToHospital,
+		XLetter
 	}
 }

@@ -36,11 +36,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
         /// colour when the document is of kind AB; the EE list below serves the same purpose for EE
         /// documents.
         /// </summary>
-        private List<Beo.HausarztPlus.ITVEeDataTypes> _MandantoriesAB = new List<Beo.HausarztPlus.ITVEeDataTypes>{Beo.HausarztPlus.ITVEeDataTypes.Diagnoses};
+        private List<Beo.HausarztPlus.ITVEeDataTypes> _MandantoriesAB = new List<Beo.HausarztPlus.ITVEeDataTypes>{Beo.HausarztPlus.ITVEeDataTypes.Diagnosen};
         private List<Beo.HausarztPlus.ITVEeDataTypes> _MandantoriesEE = new List<Beo.HausarztPlus.ITVEeDataTypes>
-        {Beo.HausarztPlus.ITVEeDataTypes.Allergies,
-         Beo.HausarztPlus.ITVEeDataTypes.Diagnoses,
-         Beo.HausarztPlus.ITVEeDataTypes.Therapy,
+        {Beo.HausarztPlus.ITVEeDataTypes.Allergien,
+         Beo.HausarztPlus.ITVEeDataTypes.Diagnosen,
+         Beo.HausarztPlus.ITVEeDataTypes.Therapie,
          Beo.HausarztPlus.ITVEeDataTypes.Perscriptions};
         /// <summary>
         /// The order is fixed: rbKA, rbNB and rbUI pass indices 0, 1 and 2 into
@@ -135,7 +135,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                 case Beo.HausarztPlus.ITVEeDataTypes.Patient:
                 case Beo.HausarztPlus.ITVEeDataTypes.Immobility:
                 case Beo.HausarztPlus.ITVEeDataTypes.MICDetection:
-                case Beo.HausarztPlus.ITVEeDataTypes.Vaccination:
+                case Beo.HausarztPlus.ITVEeDataTypes.Impfungen:
                     btnAdd.Visible = false;
                     btnRemove.Visible = true;
                     btnSelect.Visible = true;
@@ -156,9 +156,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                     splitC.Panel1.Enabled = false;
                     gbPatientData.Visible = false;
                     break;
-                case Beo.HausarztPlus.ITVEeDataTypes.Diagnoses:
+                case Beo.HausarztPlus.ITVEeDataTypes.Diagnosen:
                 case Beo.HausarztPlus.ITVEeDataTypes.Perscriptions:
-                case Beo.HausarztPlus.ITVEeDataTypes.Findings:
+                case Beo.HausarztPlus.ITVEeDataTypes.Befunde:
                 case Beo.HausarztPlus.ITVEeDataTypes.CurrentMedications:
                     btnAdd.Visible = false;
                     btnRemove.Visible = true;
@@ -170,8 +170,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                     gbPatientData.Visible = false;
                     break;
                 case Beo.HausarztPlus.ITVEeDataTypes.PatientCare:
-                case Beo.HausarztPlus.ITVEeDataTypes.Allergies:
-                case Beo.HausarztPlus.ITVEeDataTypes.Therapy:
+                case Beo.HausarztPlus.ITVEeDataTypes.Allergien:
+                case Beo.HausarztPlus.ITVEeDataTypes.Therapie:
                 case Beo.HausarztPlus.ITVEeDataTypes.NursingLevel:
                 case Beo.HausarztPlus.ITVEeDataTypes.ProcedureReportingDischarge:
                 case Beo.HausarztPlus.ITVEeDataTypes.SignificantParameters:
@@ -236,7 +236,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                     case Beo.HausarztPlus.OBVINORDataType.EE:
                         switch (_Type)
                         {
-                            case Beo.HausarztPlus.ITVEeDataTypes.Allergies:
+                            case Beo.HausarztPlus.ITVEeDataTypes.Allergien:
                                 title += "/Einweisung";
                                 break;
                             case Beo.HausarztPlus.ITVEeDataTypes.Patient:
@@ -249,7 +249,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                             case Beo.HausarztPlus.ITVEeDataTypes.ProcedureReportingDischarge:
                                 title = "Prozeduren und Maßnahmen";
                                 break;
-                            case Beo.HausarztPlus.ITVEeDataTypes.Vaccination:
+                            case Beo.HausarztPlus.ITVEeDataTypes.Impfungen:
                                 title = "Angaben zu Impfungen";
                                 break;
                             default:
@@ -284,7 +284,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                         type = d.DataType;
                         // For grid sections the existing rows are cleared first; without this,
                         // each call would add duplicate rows for the same entries.
-                        if (type == Beo.HausarztPlus.ITVEeDataTypes.Diagnoses || type == Beo.HausarztPlus.ITVEeDataTypes.Perscriptions || type == Beo.HausarztPlus.ITVEeDataTypes.Findings || type == Beo.HausarztPlus.ITVEeDataTypes.CurrentMedications || type == Beo.HausarztPlus.ITVEeDataTypes.ExamAttachment)
+                        if (type == Beo.HausarztPlus.ITVEeDataTypes.Diagnosen || type == Beo.HausarztPlus.ITVEeDataTypes.Perscriptions || type == Beo.HausarztPlus.ITVEeDataTypes.Befunde || type == Beo.HausarztPlus.ITVEeDataTypes.CurrentMedications || type == Beo.HausarztPlus.ITVEeDataTypes.ExamAttachment)
                         {
                             DataSet ds = ugFTTTable.DataSource as DataSet;
                             if (ds != null)
@@ -317,11 +317,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                             case Beo.HausarztPlus.ITVEeDataTypes.Patient:
                             case Beo.HausarztPlus.ITVEeDataTypes.NursingLevel:
                             case Beo.HausarztPlus.ITVEeDataTypes.PatientCare:
-                            case Beo.HausarztPlus.ITVEeDataTypes.Therapy:
+                            case Beo.HausarztPlus.ITVEeDataTypes.Therapie:
                             case Beo.HausarztPlus.ITVEeDataTypes.Immobility:
-                            case Beo.HausarztPlus.ITVEeDataTypes.Allergies:
+                            case Beo.HausarztPlus.ITVEeDataTypes.Allergien:
                             case Beo.HausarztPlus.ITVEeDataTypes.MICDetection:
-                            case Beo.HausarztPlus.ITVEeDataTypes.Vaccination:
+                            case Beo.HausarztPlus.ITVEeDataTypes.Impfungen:
                             case Beo.HausarztPlus.ITVEeDataTypes.SignificantParameters:
                             case Beo.HausarztPlus.ITVEeDataTypes.ProcedureReportingDischarge:
                             case Beo.HausarztPlus.ITVEeDataTypes.FurtherDocumentation:
@@ -332,7 +332,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                             case Beo.HausarztPlus.ITVEeDataTypes.ExamAttachment:
                                 AddRow(dd, dd.RecordEntry, dd.DetailId, dd.GetText);
                                 break;
-                            case Beo.HausarztPlus.ITVEeDataTypes.Diagnoses:
+                            case Beo.HausarztPlus.ITVEeDataTypes.Diagnosen:
                             case Beo.HausarztPlus.ITVEeDataTypes.Perscriptions:
                             case Beo.HausarztPlus.ITVEeDataTypes.CurrentMedications:
                                 // EntryId 0 marks the free-text entry of a grid section; entries
@@ -343,7 +343,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                                     tbFTTText.Text += ((!string.IsNullOrEmpty(tbFTTText.Text) ? Environment.NewLine : string.Empty) + dd.Text);
                                 break;
 
-                            case Beo.HausarztPlus.ITVEeDataTypes.Findings:
+                            case Beo.HausarztPlus.ITVEeDataTypes.Befunde:
                                 if (dd.EntryId > 0)
                                 {
                                     // A findings entry linked to a record is shown only if its
@@ -372,14 +372,14 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
             {
                 switch (_Type)
                 {
-                    case Beo.HausarztPlus.ITVEeDataTypes.Allergies:
+                    case Beo.HausarztPlus.ITVEeDataTypes.Allergien:
                     case Beo.HausarztPlus.ITVEeDataTypes.NursingLevel:
                     case Beo.HausarztPlus.ITVEeDataTypes.PatientCare:
-                    case Beo.HausarztPlus.ITVEeDataTypes.Therapy:
+                    case Beo.HausarztPlus.ITVEeDataTypes.Therapie:
                     case Beo.HausarztPlus.ITVEeDataTypes.Immobility:
                     case Beo.HausarztPlus.ITVEeDataTypes.MICDetection:
                     case Beo.HausarztPlus.ITVEeDataTypes.Patient:
-                    case Beo.HausarztPlus.ITVEeDataTypes.Vaccination:
+                    case Beo.HausarztPlus.ITVEeDataTypes.Impfungen:
                     case Beo.HausarztPlus.ITVEeDataTypes.SignificantParameters:
                     case Beo.HausarztPlus.ITVEeDataTypes.ProcedureReportingDischarge:
                     case Beo.HausarztPlus.ITVEeDataTypes.FurtherDocumentation:
@@ -406,8 +406,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                             dd.Deleted = true;
 
                         break;
-                    case Beo.HausarztPlus.ITVEeDataTypes.Findings:
-                    case Beo.HausarztPlus.ITVEeDataTypes.Diagnoses:
+                    case Beo.HausarztPlus.ITVEeDataTypes.Befunde:
+                    case Beo.HausarztPlus.ITVEeDataTypes.Diagnosen:
                     case Beo.HausarztPlus.ITVEeDataTypes.CurrentMedications:
                     case Beo.HausarztPlus.ITVEeDataTypes.ExamAttachment:
                     case Beo.HausarztPlus.ITVEeDataTypes.Perscriptions:
@@ -506,7 +506,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
             dt.Columns.Add("detailid", typeof(long));
             // Diagnoses get four visible columns; every other type gets only "text", so the
             // Diagnoses-only columns must not be touched for other types.
-            if (_Type == Beo.HausarztPlus.ITVEeDataTypes.Diagnoses)
+            if (_Type == Beo.HausarztPlus.ITVEeDataTypes.Diagnosen)
             {
                 dt.Columns.Add("date", typeof(string));
                 dt.Columns.Add("icdcode", typeof(string));
@@ -545,7 +545,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
 
 
 
-            if (_Type == Beo.HausarztPlus.ITVEeDataTypes.Diagnoses)
+            if (_Type == Beo.HausarztPlus.ITVEeDataTypes.Diagnosen)
             {
                 ScheinDiagnosis sd = pre.EntryDetail as ScheinDiagnosis;
                 string date = string.Empty;
@@ -645,7 +645,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                 e.Layout.Bands[0].Columns["container"].Hidden = true;
                 e.Layout.Bands[0].Columns["pre"].Hidden = true;
                 e.Layout.Bands[0].Columns["detailid"].Hidden = true;
-                if (_Type == Beo.HausarztPlus.ITVEeDataTypes.Diagnoses)
+                if (_Type == Beo.HausarztPlus.ITVEeDataTypes.Diagnosen)
                 {
                     e.Layout.Bands[0].Columns["date"].Header.Caption = "Datum";
                     e.Layout.Bands[0].Columns["icdcode"].Header.Caption = "ICD-10 Code";
@@ -657,7 +657,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                     e.Layout.Bands[0].Columns["text"].Header.Caption = "Einträge";
                 }
                 e.Layout.Bands[0].SortedColumns.Clear();
-                if (_Type == Beo.HausarztPlus.ITVEeDataTypes.Diagnoses)
+                if (_Type == Beo.HausarztPlus.ITVEeDataTypes.Diagnosen)
                 {
                     // Diagnoses are sorted by date and then code, but the date is a "dd.MM.yyyy"
                     // string, so the sort is by day first, not by time order.
@@ -701,14 +701,14 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                 case Beo.HausarztPlus.ITVEeDataTypes.MICDetection:
                     list.Add(SystemEntryType.OestHygiene);
                     break;
-                case Beo.HausarztPlus.ITVEeDataTypes.Diagnoses:
+                case Beo.HausarztPlus.ITVEeDataTypes.Diagnosen:
                     list.Add(SystemEntryType.OpenSchein);
                     list.Add(SystemEntryType.PermanentSchein);
                     break;
-                case Beo.HausarztPlus.ITVEeDataTypes.Vaccination:
+                case Beo.HausarztPlus.ITVEeDataTypes.Impfungen:
                     list.Add(SystemEntryType.Vaccination);
                     break;
-                case Beo.HausarztPlus.ITVEeDataTypes.Findings:
+                case Beo.HausarztPlus.ITVEeDataTypes.Befunde:
                     list.Add(SystemEntryType.LabOrderResult);
                     break;
                 case Beo.HausarztPlus.ITVEeDataTypes.CurrentMedications:
@@ -749,14 +749,14 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                                 string freeTextOut = string.Empty;
                                 switch (_Type)
                                 {
-                                    case Beo.HausarztPlus.ITVEeDataTypes.Diagnoses:
+                                    case Beo.HausarztPlus.ITVEeDataTypes.Diagnosen:
                                     case Beo.HausarztPlus.ITVEeDataTypes.CurrentMedications:
                                         AddRow(null, pre, 0, (pre.DetailText));
                                         break;
                                     case Beo.HausarztPlus.ITVEeDataTypes.Perscriptions:
                                         AddRow(null, pre, 0, pre.DetailText);
                                         break;
-                                    case Beo.HausarztPlus.ITVEeDataTypes.Vaccination:
+                                    case Beo.HausarztPlus.ITVEeDataTypes.Impfungen:
                                         Vaccination v = pre.EntryDetail as Vaccination;
                                         if (v != null)
                                             foreach (VaccinationReason c in v.Reasons)
@@ -773,7 +773,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                                         if (te2 != null)
                                             resultOut = te2.Text;
                                         break;
-                                    case Beo.HausarztPlus.ITVEeDataTypes.Findings:
+                                    case Beo.HausarztPlus.ITVEeDataTypes.Befunde:
                                         Order o = pre.EntryDetail as Order;
                                         if (o != null && o.FindingList != null)
                                         {

@@ -68,13 +68,13 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                                 types.Add(ITVEeDataTypes.Patient);
                                 types.Add(ITVEeDataTypes.Doctor);
                                 types.Add(ITVEeDataTypes.Diagnosis);
-                                types.Add(ITVEeDataTypes.Therapy);
-                                types.Add(ITVEeDataTypes.Medication);
+                                types.Add(ITVEeDataTypes.Therapie);
+                                types.Add(ITVEeDataTypes.Medikation);
                                 types.Add(ITVEeDataTypes.OwnMedication);
                                 types.Add(ITVEeDataTypes.Allergy);
                                 types.Add(ITVEeDataTypes.Assessment);
                                 types.Add(ITVEeDataTypes.MedIndication);
-                                types.Add(ITVEeDataTypes.Lab);
+                                types.Add(ITVEeDataTypes.Laborwerte);
                                 types.Add(ITVEeDataTypes.RDoctor);
                                 types.Add(ITVEeDataTypes.RPerson);
                                 types.Add(ITVEeDataTypes.RInstitution);
@@ -89,11 +89,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                                 types.Add(ITVEeDataTypes.Doctor);
                                 types.Add(ITVEeDataTypes.Diagnosis);
                                 types.Add(ITVEeDataTypes.Allergy);
-                                types.Add(ITVEeDataTypes.Medication);
-                                types.Add(ITVEeDataTypes.Therapy);
+                                types.Add(ITVEeDataTypes.Medikation);
+                                types.Add(ITVEeDataTypes.Therapie);
                                 types.Add(ITVEeDataTypes.OwnMedication);
                                 types.Add(ITVEeDataTypes.MedIndication);
-                                types.Add(ITVEeDataTypes.Lab);
+                                types.Add(ITVEeDataTypes.Laborwerte);
                                 types.Add(ITVEeDataTypes.Assessment);
                                 types.Add(ITVEeDataTypes.RDoctor);
                                 types.Add(ITVEeDataTypes.RPerson);
@@ -285,9 +285,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                                                 // All prescriptions are folded into a single Therapy
                                                 // row, one DetailText per line. This is why the row
                                                 // has no RecordEntry or EntryId.
-                                                if (_Document.Data.Exists(p => p.DataType.Equals(ITVEeDataTypes.Therapy)))
+                                                if (_Document.Data.Exists(p => p.DataType.Equals(ITVEeDataTypes.Therapie)))
                                                 {
-                                                    data = _Document.Data.Find(p => p.DataType.Equals(ITVEeDataTypes.Therapy));
+                                                    data = _Document.Data.Find(p => p.DataType.Equals(ITVEeDataTypes.Therapie));
                                                     // A newline goes in only when text already exists,
                                                     // so the first entry does not start with an empty
                                                     // line.
@@ -296,7 +296,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                                                 else
                                                 {
                                                     data = new OBVINORDocumentData();
-                                                    data.DataType = ITVEeDataTypes.Therapy;
+                                                    data.DataType = ITVEeDataTypes.Therapie;
                                                     data.Text = entry.DetailText;
                                                     DocumentDataAdd(data);
                                                 }
@@ -308,7 +308,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                                         case SystemEntryType.IMPORTED_DIAGNOSIS:
                                             {
                                                 OBVINORDocumentData data = new OBVINORDocumentData();
-                                                data.DataType = ITVEeDataTypes.Medication;
+                                                data.DataType = ITVEeDataTypes.Medikation;
                                                 data.RecordEntry = entry;
                                                 data.EntryId = entry.IdEntry;
                                                 DocumentDataAdd(data);
@@ -363,7 +363,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                                                             foreach (Result result in finding.Results)
                                                             {
                                                                 OBVINORDocumentData data = new OBVINORDocumentData();
-                                                                data.DataType = ITVEeDataTypes.Lab;
+                                                                data.DataType = ITVEeDataTypes.Laborwerte;
                                                                 data.RecordEntry = entry;
                                                                 data.EntryId = entry.IdEntry;
                                                                 data.DetailId = result.ResultID.Value;
@@ -683,14 +683,14 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
             List<string> pcns = new List<string>();
             // The package lookup runs only when at least one Medication row exists and the
             // medication table text is not empty.
-            if (_Document.Data.Exists(p => p.DataType.Equals(ITVEeDataTypes.Medication)) && !String.IsNullOrEmpty(_Document.GetReadableTableText(ITVEeDataTypes.Medication)))
+            if (_Document.Data.Exists(p => p.DataType.Equals(ITVEeDataTypes.Medikation)) && !String.IsNullOrEmpty(_Document.GetReadableTableText(ITVEeDataTypes.Medikation)))
             {
                 // A PCN is the first run of eight digits inside square brackets. For example,
                 // "Tablette [01234567]" gives "01234567". Text with no bracketed eight-digit
                 // number gets no package data.
                 Regex patternPcn = new Regex(@"\[\d{8}\]");
                 Regex patternPcnNr = new Regex(@"\d{8}");
-                foreach(OBVINORDocumentData data in _Document.Data.FindAll(p => p.DataType.Equals(ITVEeDataTypes.Medication)))
+                foreach(OBVINORDocumentData data in _Document.Data.FindAll(p => p.DataType.Equals(ITVEeDataTypes.Medikation)))
                 {
                     string text = data.GetText;
                     string pcn = String.Empty;
@@ -718,7 +718,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                         // The PCN is extracted a second time per row, because the first pass only
                         // built the request list. Both passes must use the same patterns, or rows
                         // will not find their package.
-                        foreach (OBVINORDocumentData data in _Document.Data.FindAll(p => p.DataType.Equals(ITVEeDataTypes.Medication)))
+                        foreach (OBVINORDocumentData data in _Document.Data.FindAll(p => p.DataType.Equals(ITVEeDataTypes.Medikation)))
                         {
                             string text = data.GetText;
                             string pcn = String.Empty;

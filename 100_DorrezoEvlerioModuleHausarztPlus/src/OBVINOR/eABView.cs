@@ -90,7 +90,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                             OBVINORSelectControl control = (OBVINORSelectControl)tlpData.Controls[i];
                             if (control != null)
                             {
-                                if (control.DataType == ITVEeDataTypes.Beilagen)
+                                if (control.DataType == ITVEeDataTypes.BeilagenAnhang)
                                 {
                                     foreach (OBVINORDocumentData dataItem in control.Data)
                                     {

@@ -165,7 +165,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                             parse = ParseDate(details[11]);
                             if (parse.HasValue) creator.ParticipationRejected = parse.Value;
                             creator.Reason = details[12];
-                            ParticipationState pState = ParticipationState.None;
+                            ParticipationState pState = ParticipationState.Undefined;
                             // An unknown state text leaves the participant's State unchanged
                             // rather than forcing None.
                             if (Enum.TryParse<ParticipationState>(details[13], out pState)) creator.State = pState;

@@ -1159,7 +1159,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                             // The status is set to Active whenever a match was
                                                                             // found, even if nothing changed. It is only used
                                                                             // when handleData is true.
-                                                                            participationStatus = ParticipationStatus.Active;
+                                                                            participationStatus = ParticipationStatus.Current;
 
                                                                         }
                                                                         break;
@@ -1207,7 +1207,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                                                      );
                                                                         break;
 
-                                                                    case ParticipationState.Declined:
+                                                                    case ParticipationState.Rejected:
                                                                         // A decline matches only a pure pending request:
                                                                         // requested, with no start, no end and no earlier
                                                                         // decline.
@@ -1312,7 +1312,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                             }
                                                                         }
 
-                                                                        participationStatus = ParticipationStatus.Active;
+                                                                        participationStatus = ParticipationStatus.Current;
 
                                                                         break;
 
@@ -1347,7 +1347,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 
                                                                         break;
 
-                                                                    case ParticipationState.Declined:
+                                                                    case ParticipationState.Rejected:
                                                                         handleData = true;
                                                                         changedData = ChangedData.Rejected | ChangedData.State;
 
@@ -1453,7 +1453,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                                     changedData |= ChangedData.Until | ChangedData.State;
                                                                                 }
                                                                             }
-                                                                            participationStatus = ParticipationStatus.Active;
+                                                                            participationStatus = ParticipationStatus.Current;
                                                                             // Changes are written only if at least one flag was
                                                                             // set. Unchanged is the lowest value, so this is the
                                                                             // test for "any change".
@@ -1501,7 +1501,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                             handleData = changedData > ChangedData.Unchanged;
                                                                             break;
 
-                                                                        case ParticipationState.Declined:
+                                                                        case ParticipationState.Rejected:
                                                                             ppas.ParticipationDeclined = pp.ParticipationRejected;
                                                                             changedData |= ChangedData.Rejected | ChangedData.State;
                                                                             if (!string.IsNullOrEmpty(pp.Reason))
@@ -1637,7 +1637,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                             }
                                                                         }
                                                                         handleData = changedData > ChangedData.Unchanged;
-                                                                        participationStatus = ParticipationStatus.Active;
+                                                                        participationStatus = ParticipationStatus.Current;
 
                                                                         break;
 
@@ -1670,7 +1670,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                         handleData = changedData > ChangedData.Unchanged;
                                                                         break;
 
-                                                                    case ParticipationState.Declined:
+                                                                    case ParticipationState.Rejected:
                                                                         changedData = ChangedData.Rejected | ChangedData.State;
 
                                                                         if (pp.PatientId > 0)
@@ -1757,7 +1757,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                             }
                                                                         }
                                                                         handleData = changedData > ChangedData.Unchanged;
-                                                                        participationStatus = ParticipationStatus.Active;
+                                                                        participationStatus = ParticipationStatus.Current;
 
                                                                         break;
                                                                 }
@@ -1796,7 +1796,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 
 
                                                             PTVImportProtocolData data = GetProtocolData(pp);
-                                                            if (pp.State == ParticipationState.Declined)
+                                                            if (pp.State == ParticipationState.Rejected)
                                                             {
                                                                 // For declined entries the protocol shows the period
                                                                 // start as the rejection date, not the date from the
@@ -1992,7 +1992,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                 // not found
                                                 PTVImportProtocolData info = GetProtocolData(pp);
                                                 info.Reason = SR.PrintPTVImportProtocol_NotInVSW;
-                                                if (pp.State == ParticipationState.Declined)
+                                                if (pp.State == ParticipationState.Rejected)
                                                 {
                                                     info.Rejected = _Data.From;
                                                 }
@@ -2011,7 +2011,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                         {
                                             PTVImportProtocolData info = GetProtocolData(pp);
                                             info.Reason = SR.PrintPTVImportProtocol_NotInPTV;
-                                            if (pp.State == ParticipationState.Declined)
+                                            if (pp.State == ParticipationState.Rejected)
                                             {
                                                 info.Rejected = _Data.From;
                                             }

@@ -311,7 +311,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
                 ParticipationStatus enumStatus = (ParticipationStatus)Enum.Parse(typeof(ParticipationStatus), itemRow.Status);
                 switch (enumStatus)
                 {
-                    case ParticipationStatus.Active:
+                    case ParticipationStatus.Current:
                         statusIcon = SR.Status_Present;
                         break;
                     case ParticipationStatus.Requested:
@@ -320,7 +320,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
                     case ParticipationStatus.Inactive:
                         statusIcon = SR.Status_Past;
                         break;
-                    case ParticipationStatus.Canceled:
+                    case ParticipationStatus.Cancelled:
                         statusIcon = SR.Status_Past;
                         break;
                     case ParticipationStatus.Deferred:

@@ -611,7 +611,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
             {
                 // Only entries that are neither Canceled nor Success are saved. This matches
                 // InitializeRow, which locks the signature cells of those rows.
-                if (item.SendState != Beo.HausarztPlus.PatientParticipationSendState.Canceled && item.SendState != Beo.HausarztPlus.PatientParticipationSendState.Success)
+                if (item.SendState != Beo.HausarztPlus.PatientParticipationSendState.Canceled && item.SendState != Beo.HausarztPlus.PatientParticipationSendState.SuccessfulSent)
                     toUpdate.Add(item);
             }
 
@@ -743,14 +743,14 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
                         errorText => sb.AppendLine(errorText));
                     item.ErrorText = sb.ToString();
 
-                    item.SendState = Beo.HausarztPlus.PatientParticipationSendState.Failed;
+                    item.SendState = Beo.HausarztPlus.PatientParticipationSendState.FaultySent;
 
                     allSuccess = false;
                 }
                 else
                 {
                     item.ErrorText = string.Empty;
-                    item.SendState = Beo.HausarztPlus.PatientParticipationSendState.Success;
+                    item.SendState = Beo.HausarztPlus.PatientParticipationSendState.SuccessfulSent;
 
                     if (idSharesTE.ContainsKey(item.PatientRecordEntryId))
                         item.TEID = idSharesTE[item.PatientRecordEntryId];
@@ -777,7 +777,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
 
                     foreach (Beo.HausarztPlus.PatientParticipationSendInfo ppsi in toSend)
                     {
-                        if (ppsi.SendState == Beo.HausarztPlus.PatientParticipationSendState.Success)
+                        if (ppsi.SendState == Beo.HausarztPlus.PatientParticipationSendState.SuccessfulSent)
                         {
                             // Relevante Verträge holen
                             patientManagementService = ServiceManager.GetService<IPatientManagementService>();
@@ -813,7 +813,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
                         // Patienten aktivieren
                         foreach (Beo.HausarztPlus.PatientParticipationSendInfo ppsi in toSend)
                         {
-                            if (ppsi.SendState == Beo.HausarztPlus.PatientParticipationSendState.Success)
+                            if (ppsi.SendState == Beo.HausarztPlus.PatientParticipationSendState.SuccessfulSent)
                             {
                                 bool doActivate = false;
                                 if (activatePatientParticipations.Contains(ppsi.PatientParticipationId))
@@ -862,7 +862,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
         private void UltraGridSendInfos_InitializeRow(object sender, InitializeRowEventArgs e)
         {
             Beo.HausarztPlus.PatientParticipationSendState ppsState = (Beo.HausarztPlus.PatientParticipationSendState)e.Row.Cells["state"].Value;
-            if (ppsState == Beo.HausarztPlus.PatientParticipationSendState.Success || ppsState == Beo.HausarztPlus.PatientParticipationSendState.Canceled)
+            if (ppsState == Beo.HausarztPlus.PatientParticipationSendState.SuccessfulSent || ppsState == Beo.HausarztPlus.PatientParticipationSendState.Canceled)
             {
                 e.Row.Cells["hasFirstSignature"].Activation = Activation.NoEdit;
                 e.Row.Cells["hasSecondSignature"].Activation = Activation.NoEdit;

@@ -421,7 +421,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs
                         case TextType.DoctorLetter:
                             templateFile = cp.PhysicianLetterTemplateFile;
                             break;
-                        case TextType.Attestation:
+                        case TextType.Bescheinigung:
                             templateFile = cp.AttestationTemplateFile;
                             break;
                     }

@@ -133,7 +133,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
                         this.SelectedHFTemplate = this.cmbTemplates.SelectedValue as HeaderFooterTemplate;
                     } 
                     break;
-                case TextType.PhysicianLetter:
+                case TextType.Arztbrief:
                     // Karteikartenordnung PLB/LM etc.
                     foreach (ListViewItem item in lvPatientRecordOrder.Items)
                     {
@@ -292,7 +292,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
         {
             // Set first, because FillTemplateData at the end passes _TextType to the template
             // service.
-            _TextType = TextType.PhysicianLetter;
+            _TextType = TextType.Arztbrief;
 
             // Benutzereinstellungen für Arztbrief
             IPropertyContainer pc = AppRuntime.PropertyService.GetPropertyContainer(World.Instance.CurrentUser.ID,
@@ -480,7 +480,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
         {
             // For a physician letter with no addressee and no copy to the patient, the user is
             // asked first. Yes keeps the dialog open and opens the contact picker.
-            if (_TextType.Equals(TextType.PhysicianLetter) &&
+            if (_TextType.Equals(TextType.Arztbrief) &&
                 tbContacts.Tag == null &&
                 !cbCopyToPatient.Checked)
             {

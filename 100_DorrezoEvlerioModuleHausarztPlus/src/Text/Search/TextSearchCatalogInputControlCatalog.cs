@@ -255,7 +255,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
                     textType = (TextType)ultraTreeCatalog.SelectedNodes[0].Parent.Tag;
                 }
 
-                if (textType != TextType.None && treeNode != null)
+                if (textType != TextType.Undefined && treeNode != null)
                 {
                     TextEnterValue dialog = new TextEnterValue(
                         SR.TextCategoryName_Caption, SR.TextCategoryName_EnterDescription, string.Empty);
@@ -284,7 +284,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
         {
             if (ultraTreeCatalog.SelectedNodes.Count > 0 && 
                 ultraTreeCatalog.SelectedNodes[0].Tag is TextCategory &&
-                (TextType)ultraTreeCatalog.SelectedNodes[0].Parent.Tag != TextType.None)
+                (TextType)ultraTreeCatalog.SelectedNodes[0].Parent.Tag != TextType.Undefined)
             {
                 TextCategory textCategory = ultraTreeCatalog.SelectedNodes[0].Tag as TextCategory;
                 if (textCategory != null)

@@ -663,7 +663,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
             getPhysicianLetterEntryTypes();
             switch (td.TextType)
             {
-                case TextType.Attestation:
+                case TextType.Bescheinigung:
                     // attest
                     if (tm.Equals(TextMode.PatientWriting))
                     {

@@ -61,7 +61,7 @@ namespace Dorrezo.Evlerio.Module.SelbeRo.OBVINOR.Dialogs
                 case OBVINORContext.eRezept:
                     this.Text                 = "Empfängerauswahl";
                     break;
-                case OBVINORContext.Einweisung:
+                case OBVINORContext.Einweisungsbrief:
                     this.Text                 = "Empfängerauswahl eEinweisungsbrief";
                     lblRecipientGroup.Text    = "Institutskennzeichen";
                     rbBSNR.Text               = "Krankenhaus";
@@ -101,7 +101,7 @@ namespace Dorrezo.Evlerio.Module.SelbeRo.OBVINOR.Dialogs
                     // positive groupid as a practice.
                     _dt.Columns.Add("groupid", typeof(Int64));
                     break;
-                case OBVINORContext.Einweisung:
+                case OBVINORContext.Einweisungsbrief:
                     _dt.Columns.Add("ik",typeof(System.Int32));
                     _dt.Columns.Add("name",typeof(String));
                     _dt.Columns.Add("street",typeof(String));
@@ -144,7 +144,7 @@ namespace Dorrezo.Evlerio.Module.SelbeRo.OBVINOR.Dialogs
                                     _dt.Rows.Add(dr);
                                 }
                                 break;
-                            case OBVINORContext.Einweisung:
+                            case OBVINORContext.Einweisungsbrief:
                                 {
                                     DataRow dr = _dt.NewRow();
                                     dr["container"] = ns;
@@ -338,7 +338,7 @@ namespace Dorrezo.Evlerio.Module.SelbeRo.OBVINOR.Dialogs
                         e.Layout.Bands[0].SortedColumns.Add("bsnr", false);
                         e.Layout.Bands[0].SortedColumns.Add("lanr", false);
                         break;
-                    case OBVINORContext.Einweisung:
+                    case OBVINORContext.Einweisungsbrief:
                         e.Layout.Bands[0].Columns["ik"].Header.Caption = "IK";
                         e.Layout.Bands[0].Columns["ik"].MinWidth = 50;
                         e.Layout.Bands[0].Columns["ik"].MaxWidth = 50;
@@ -474,7 +474,7 @@ namespace Dorrezo.Evlerio.Module.SelbeRo.OBVINOR.Dialogs
                             request.RecipientGroupId = rgId;
                         }
                         break;
-                    case OBVINORContext.Einweisung:
+                    case OBVINORContext.Einweisungsbrief:
                         int ik = 0;
                         if (!string.IsNullOrEmpty(tbRecipientGroup.Text) && int.TryParse(tbRecipientGroup.Text, out ik))
                         {
