@@ -297,7 +297,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
                 }
                 // The list is handed over only after all examinations have been checked. Rejected
                 // entries stay in it as {0, 0} pairs.
-                normkurvenUtility.ATDMeasuredValues = _Age_LengthPairs;
+                normkurvenUtility.MessWerte = _Age_LengthPairs;
                 this._DisplayForm = new NormkurvenForm();
                 // The form size and ImageHeight belong together. The image is kept a little
                 // smaller than the form so that it fits inside.
@@ -401,7 +401,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
                 MessageBox.Show(_error, SR.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 _error = null;
             }
-            normkurvenUtility.ATDMeasuredValues = _Age_WeightPairs;
+            normkurvenUtility.MessWerte = _Age_WeightPairs;
             this._DisplayForm = new NormkurvenForm();
             // This taller form has matching ImageHeight and ImageSize values below. They are kept
             // slightly under the form size.
@@ -497,7 +497,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
                 MessageBox.Show(_error, SR.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 _error = null;
             }
-            normkurvenUtility.ATDMeasuredValues = _Age_LengthPairs;
+            normkurvenUtility.MessWerte = _Age_LengthPairs;
             this._DisplayForm = new NormkurvenForm();
             this._DisplayForm.Size = new System.Drawing.Size(531, 715);
             this._DisplayForm.Text = "Perzentilkurven für Körpergrösse";
@@ -573,7 +573,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
                 MessageBox.Show(_error, SR.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 _error = null;
             }
-            normkurvenUtility.ATDMeasuredValues = _FrontoKUGrowthPairs;
+            normkurvenUtility.MessWerte = _FrontoKUGrowthPairs;
             this._DisplayForm = new NormkurvenForm();
             this._DisplayForm.Size = new System.Drawing.Size(545, 415);
             this._DisplayForm.Text = "Frontooccipitaler Kopfumfang (Monate 0 bis 12)";
@@ -619,7 +619,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
                 MessageBox.Show(_error, SR.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 _error = null;
             }
-            normkurvenUtility.ATDMeasuredValues = _FrontoKUGrowthPairs;
+            normkurvenUtility.MessWerte = _FrontoKUGrowthPairs;
             this._DisplayForm = new NormkurvenForm();
             // This chart is narrower, so both the form width and ImageSize are smaller than for
             // the 0 to 12 month chart.

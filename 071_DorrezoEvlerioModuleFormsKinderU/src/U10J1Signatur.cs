@@ -21,7 +21,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
         {
             InitializeComponent();
             bindingSource1.DataSource = doc.U10J1BOInstanz;
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
 
             // MaxDate is set to today before MinDate so that a birth date later than the previous
             // maximum cannot fail against the old range. It is then widened by one hour so that

@@ -31,7 +31,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 
             // The error provider reads from the same binding source, so validation marks appear on
             // the bound controls.
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
 
             untersuchungsstatusUC1._btgbUntersuchungsstatusStandardwerte.Click += _btgbUntersuchungsstatusStandardwerte_Click;
 

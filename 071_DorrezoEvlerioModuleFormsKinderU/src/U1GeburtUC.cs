@@ -21,7 +21,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             bindingSource1.DataSource = doc.U1BOInstanz;
             // The error provider reads validation state from the same binding source, so it must
             // be assigned after the data source is set to the U1 instance.
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
 
             // Birth date and gender are copied once here and are not bound, so later changes to
             // the booklet are not reflected.

@@ -22,7 +22,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             InitializeComponent();
             // Binds every field to the document's U1 object; doc must not be null.
             bindingSource1.DataSource = doc.U1BOInstanz;
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
             // Keeps the mother's birth date from lying in the future.
             _dtpU1BodyGeburtsDatumMutter.MaxDate = DateTime.Today;
         }

@@ -34,7 +34,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 			InitializeComponent();
 
 			bindingSource1.DataSource = doc.U1BOInstanz;
-			_errorProvider1.DataSource = bindingSource1;
+			_errorProvider.DataSource = bindingSource1;
 
 			_dtpU1Datum.MaxDate = DateTime.Today;
 			_dtpU1Datum.ResetDateTime();

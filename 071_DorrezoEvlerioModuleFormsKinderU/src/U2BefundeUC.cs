@@ -23,48 +23,48 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             // Each error provider reads errors through its own binding source, so it is given that
             // source only after the source has its DataSource.
             bindingSource1.DataSource = doc.U2BOInstanz;
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
 
             // Each sub-section has its own binding source and error provider, and each one points
             // at the same instance. A new sub-section needs both lines.
             bAugenU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bAugenU2UC1._errorProvider1.DataSource = bAugenU2UC1.bindingSource1;
+            bAugenU2UC1._errorProvider.DataSource = bAugenU2UC1.bindingSource1;
             bBauchorganeU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bBauchorganeU2UC1._errorProvider1.DataSource = bBauchorganeU2UC1.bindingSource1;
+            bBauchorganeU2UC1._errorProvider.DataSource = bBauchorganeU2UC1.bindingSource1;
             bBrustkorbU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bBrustkorbU2UC1._errorProvider1.DataSource = bBrustkorbU2UC1.bindingSource1;
+            bBrustkorbU2UC1._errorProvider.DataSource = bBrustkorbU2UC1.bindingSource1;
             bErhobeneBefundeU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bErhobeneBefundeU2UC1._errorProvider1.DataSource = bErhobeneBefundeU2UC1.bindingSource1;
+            bErhobeneBefundeU2UC1._errorProvider.DataSource = bErhobeneBefundeU2UC1.bindingSource1;
             bGeschlechtsorganeU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bGeschlechtsorganeU2UC1._errorProvider1.DataSource = bGeschlechtsorganeU2UC1.bindingSource1;
+            bGeschlechtsorganeU2UC1._errorProvider.DataSource = bGeschlechtsorganeU2UC1.bindingSource1;
             bGliedmassenU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bGliedmassenU2UC1._errorProvider1.DataSource = bGliedmassenU2UC1.bindingSource1;
+            bGliedmassenU2UC1._errorProvider.DataSource = bGliedmassenU2UC1.bindingSource1;
             bHalsU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bHalsU2UC1._errorProvider1.DataSource = bHalsU2UC1.bindingSource1;
+            bHalsU2UC1._errorProvider.DataSource = bHalsU2UC1.bindingSource1;
             bHautU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bHautU2UC1._errorProvider1.DataSource = bHautU2UC1.bindingSource1;
+            bHautU2UC1._errorProvider.DataSource = bHautU2UC1.bindingSource1;
             bHueftgelenkeU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bHueftgelenkeU2UC1._errorProvider1.DataSource = bHueftgelenkeU2UC1.bindingSource1;
+            bHueftgelenkeU2UC1._errorProvider.DataSource = bHueftgelenkeU2UC1.bindingSource1;
             bLaborU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bLaborU2UC1._errorProvider1.DataSource = bLaborU2UC1.bindingSource1;
+            bLaborU2UC1._errorProvider.DataSource = bLaborU2UC1.bindingSource1;
             bLungeU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bLungeU2UC1._errorProvider1.DataSource = bLungeU2UC1.bindingSource1;
+            bLungeU2UC1._errorProvider.DataSource = bLungeU2UC1.bindingSource1;
             bMotorikU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bMotorikU2UC1._errorProvider1.DataSource = bMotorikU2UC1.bindingSource1;
+            bMotorikU2UC1._errorProvider.DataSource = bMotorikU2UC1.bindingSource1;
             bMundU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bMundU2UC1._errorProvider1.DataSource = bMundU2UC1.bindingSource1;
+            bMundU2UC1._errorProvider.DataSource = bMundU2UC1.bindingSource1;
             bNaseU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bNaseU2UC1._errorProvider1.DataSource = bNaseU2UC1.bindingSource1;
+            bNaseU2UC1._errorProvider.DataSource = bNaseU2UC1.bindingSource1;
             bOhrenU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bOhrenU2UC1._errorProvider1.DataSource = bOhrenU2UC1.bindingSource1;
+            bOhrenU2UC1._errorProvider.DataSource = bOhrenU2UC1.bindingSource1;
             bReifezeichenU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bReifezeichenU2UC1._errorProvider1.DataSource = bReifezeichenU2UC1.bindingSource1;
+            bReifezeichenU2UC1._errorProvider.DataSource = bReifezeichenU2UC1.bindingSource1;
             bSchaedelU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            bSchaedelU2UC1._errorProvider1.DataSource = bSchaedelU2UC1.bindingSource1;
+            bSchaedelU2UC1._errorProvider.DataSource = bSchaedelU2UC1.bindingSource1;
             aaErfragteBefundeU2UC1.bindingSource1.DataSource = doc.U2BOInstanz;
-            aaErfragteBefundeU2UC1._errorProvider1.DataSource = aaErfragteBefundeU2UC1.bindingSource1;
+            aaErfragteBefundeU2UC1._errorProvider.DataSource = aaErfragteBefundeU2UC1.bindingSource1;
             cErgaenzendeAngabenU2UC2.bindingSource1.DataSource = doc.U2BOInstanz;
-            cErgaenzendeAngabenU2UC2._errorProvider1.DataSource = cErgaenzendeAngabenU2UC2.bindingSource1;
+            cErgaenzendeAngabenU2UC2._errorProvider.DataSource = cErgaenzendeAngabenU2UC2.bindingSource1;
 
             untersuchungsstatusUC1._btgbUntersuchungsstatusStandardwerte.Click += new EventHandler(_btgbUntersuchungsstatusStandardwerte_Click);
             // The status radio buttons are bound to the record directly, not through

@@ -28,7 +28,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
       // The binding source must point at the U2 instance before the error provider is attached, so
       // that the error provider reads errors from the bound object.
       bindingSource1.DataSource = doc.U2BOInstanz;
-      _errorProvider1.DataSource = bindingSource1;
+      _errorProvider.DataSource = bindingSource1;
 
       // Birth date and sex are shown from the booklet itself and are not bound. Their controls are
       // read-only.

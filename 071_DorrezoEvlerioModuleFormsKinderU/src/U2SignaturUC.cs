@@ -26,7 +26,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             // Binds to the booklet's U2 record, replacing the design-time type, so the cast in
             // FillSignature only holds for panels built with this constructor.
             bindingSource1.DataSource = doc.U2BOInstanz;
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
 
             // Caps the editor at today before ResetDateTime, so the reset value cannot lie beyond
             // today.

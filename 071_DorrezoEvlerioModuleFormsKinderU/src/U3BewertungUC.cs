@@ -141,7 +141,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI {
             // The error provider reads from the same binding source, so its validation follows the
             // U3 record that is bound here.
             bindingSource1.DataSource = pKinderuntersuchungsheft.U3BOInstanz;
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
 
             // Birth date and sex come from the booklet, not from the U3 record. They are shown
             // read-only and never written back.

@@ -26,7 +26,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             // Binds to the booklet's hip sonography record in place of the design-time type; the
             // cast in FillSignature depends on this constructor having run.
             bindingSource1.DataSource = doc.U3HueftsonographieBOInstanz;
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
 
             // Caps the editor at today before ResetDateTime, so the reset value cannot lie beyond
             // today.

@@ -81,7 +81,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
         {
             InitializeComponent();
             bindingSource1.DataSource = doc.U3HueftsonographieBOInstanz;
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
             untersuchungsstatusUC1._btgbUntersuchungsstatusStandardwerte.Click += new EventHandler(_btgbUntersuchungsstatusStandardwerte_Click);
             untersuchungsstatusUC1._rbUntersuchungsstatusAuswahlMit.DataBindings.Add("Checked", doc.U3HueftsonographieBOInstanz, "U3SonoUntersuchungsstatusMit");
             untersuchungsstatusUC1._rbUntersuchungsstatusAuswahlOhne.DataBindings.Add("Checked", doc.U3HueftsonographieBOInstanz, "U3SonoUntersuchungsstatusOhne");

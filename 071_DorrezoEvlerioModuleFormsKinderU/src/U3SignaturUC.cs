@@ -41,7 +41,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             // The editor binds to doc.U3BOInstanz, so FillSignature casts the data source back to
             // U3BO; another object type would fail that cast.
             bindingSource1.DataSource = doc.U3BOInstanz;
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
 
             // MaxDate is set to today before the reset so the reset value stays within range
             // before MinDate is raised to the birth date.

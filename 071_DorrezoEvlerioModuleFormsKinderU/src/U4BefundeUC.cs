@@ -53,66 +53,66 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             this.bindingSource1.DataSource = doc.U4BOInstanz;
             // The error provider reads errors from this control's own binding source, so errors
             // raised by the record appear beside the controls bound through it.
-            this._errorProvider1.DataSource = this.bindingSource1;
+            this._errorProvider.DataSource = this.bindingSource1;
 
             // Each child section owns its own binding source and error provider. Both must be set:
             // the binding source carries the values and the error provider shows that section's
             // validation errors.
             this.aErfragteBefundeU4UC1.bindingSource1.DataSource = doc.U4BOInstanz;
-            this.aErfragteBefundeU4UC1._errorProvider1.DataSource =
+            this.aErfragteBefundeU4UC1._errorProvider.DataSource =
                 this.aErfragteBefundeU4UC1.bindingSource1;
 
             this.bAugenU4UC1.bindingSource1.DataSource = doc.U4BOInstanz;
-            this.bAugenU4UC1._errorProvider1.DataSource = this.bAugenU4UC1.bindingSource1;
+            this.bAugenU4UC1._errorProvider.DataSource = this.bAugenU4UC1.bindingSource1;
 
             this.bBauchorganeU4UC1.bindingSource1.DataSource = doc.U4BOInstanz;
-            this.bBauchorganeU4UC1._errorProvider1.DataSource =
+            this.bBauchorganeU4UC1._errorProvider.DataSource =
                 this.bBauchorganeU4UC1.bindingSource1;
 
             this.bBrustkorbU4UC1.bindingSource1.DataSource = doc.U4BOInstanz;
-            this.bBrustkorbU4UC1._errorProvider1.DataSource =
+            this.bBrustkorbU4UC1._errorProvider.DataSource =
                 this.bBrustkorbU4UC1.bindingSource1;
 
             this.bErhobeneBefundeU4UC1.bindingSource1.DataSource = doc.U4BOInstanz;
-            this.bErhobeneBefundeU4UC1._errorProvider1.DataSource =
+            this.bErhobeneBefundeU4UC1._errorProvider.DataSource =
                 this.bErhobeneBefundeU4UC1.bindingSource1;
 
             this.bGeschlechtsorganeU4UC1.bindingSource1.DataSource = doc.U4BOInstanz;
-            this.bGeschlechtsorganeU4UC1._errorProvider1.DataSource =
+            this.bGeschlechtsorganeU4UC1._errorProvider.DataSource =
                 this.bGeschlechtsorganeU4UC1.bindingSource1;
 
             this.bGliedmassenU4UC1.bindingSource1.DataSource = doc.U4BOInstanz;
-            this.bGliedmassenU4UC1._errorProvider1.DataSource =
+            this.bGliedmassenU4UC1._errorProvider.DataSource =
                 this.bGliedmassenU4UC1.bindingSource1;
 
             this.bHalsU4UC1.bindingSource1.DataSource = doc.U4BOInstanz;
-            this.bHalsU4UC1._errorProvider1.DataSource = this.bHalsU4UC1.bindingSource1;
+            this.bHalsU4UC1._errorProvider.DataSource = this.bHalsU4UC1.bindingSource1;
 
             this.bHautU4UC1.bindingSource1.DataSource = doc.U4BOInstanz;
-            this.bHautU4UC1._errorProvider1.DataSource = this.bHautU4UC1.bindingSource1;
+            this.bHautU4UC1._errorProvider.DataSource = this.bHautU4UC1.bindingSource1;
 
             this.bHueftgelenkeU4UC1.bindingSource1.DataSource = doc.U4BOInstanz;
-            this.bHueftgelenkeU4UC1._errorProvider1.DataSource =
+            this.bHueftgelenkeU4UC1._errorProvider.DataSource =
                 this.bHueftgelenkeU4UC1.bindingSource1;
 
             this.bLungeU4UC1.bindingSource1.DataSource = doc.U4BOInstanz;
-            this.bLungeU4UC1._errorProvider1.DataSource = this.bLungeU4UC1.bindingSource1;
+            this.bLungeU4UC1._errorProvider.DataSource = this.bLungeU4UC1.bindingSource1;
 
             this.bMotorikU4UC1.bindingSource1.DataSource = doc.U4BOInstanz;
-            this.bMotorikU4UC1._errorProvider1.DataSource = this.bMotorikU4UC1.bindingSource1;
+            this.bMotorikU4UC1._errorProvider.DataSource = this.bMotorikU4UC1.bindingSource1;
 
             this.bMundU4UC1.bindingSource1.DataSource = doc.U4BOInstanz;
-            this.bMundU4UC1._errorProvider1.DataSource = this.bMundU4UC1.bindingSource1;
+            this.bMundU4UC1._errorProvider.DataSource = this.bMundU4UC1.bindingSource1;
 
             this.bOhrenU4UC1.bindingSource1.DataSource = doc.U4BOInstanz;
-            this.bOhrenU4UC1._errorProvider1.DataSource = this.bOhrenU4UC1.bindingSource1;
+            this.bOhrenU4UC1._errorProvider.DataSource = this.bOhrenU4UC1.bindingSource1;
 
             this.bSchaedelU4UC1.bindingSource1.DataSource = doc.U4BOInstanz;
-            this.bSchaedelU4UC1._errorProvider1.DataSource =
+            this.bSchaedelU4UC1._errorProvider.DataSource =
                 this.bSchaedelU4UC1.bindingSource1;
 
             this.cErgaenzendeAngabenU4UC1.bindingSource1.DataSource = doc.U4BOInstanz;
-            this.cErgaenzendeAngabenU4UC1._errorProvider1.DataSource =
+            this.cErgaenzendeAngabenU4UC1._errorProvider.DataSource =
                 this.cErgaenzendeAngabenU4UC1.bindingSource1;
 
 

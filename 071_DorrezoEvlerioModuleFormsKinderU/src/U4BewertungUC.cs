@@ -28,7 +28,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 			// The data source is set before the error provider is pointed at the binding source,
 			// so the error provider sees the actual U4 instance and not only the designer's type.
 			this.bindingSource1.DataSource = pKinderuntersuchungsheft.U4BOInstanz;
-			this._errorProvider1.DataSource = this.bindingSource1;
+			this._errorProvider.DataSource = this.bindingSource1;
 
 			// Birth date and gender are not bound. They are copied once from the check-up record,
 			// and edits here are never written back.

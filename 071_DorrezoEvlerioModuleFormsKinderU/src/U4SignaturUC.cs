@@ -15,7 +15,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 
             // The error provider reads validation from the same bound U4BO instance.
             bindingSource1.DataSource = doc.U4BOInstanz;
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
 
             // MaxDate is lowered to today before the reset so the reset date never exceeds it,
             // then raised one hour past midnight.

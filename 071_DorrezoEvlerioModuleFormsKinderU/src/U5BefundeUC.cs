@@ -30,55 +30,55 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             // The error provider must point at the binding source after its DataSource is set, so
             // the errors shown belong to this record.
             bindingSource1.DataSource = doc.U5BOInstanz;
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
 
             aErfragteBefundeU5UC1.bindingSource1.DataSource = doc.U5BOInstanz;
-            aErfragteBefundeU5UC1._errorProvider1.DataSource = aErfragteBefundeU5UC1.bindingSource1;
+            aErfragteBefundeU5UC1._errorProvider.DataSource = aErfragteBefundeU5UC1.bindingSource1;
 
             bAugenU5UC1.bindingSource1.DataSource = doc.U5BOInstanz;
-            bAugenU5UC1._errorProvider1.DataSource = bAugenU5UC1.bindingSource1;
+            bAugenU5UC1._errorProvider.DataSource = bAugenU5UC1.bindingSource1;
 
             bBauchorganeU5UC1.bindingSource1.DataSource = doc.U5BOInstanz;
-            bBauchorganeU5UC1._errorProvider1.DataSource = bBauchorganeU5UC1.bindingSource1;
+            bBauchorganeU5UC1._errorProvider.DataSource = bBauchorganeU5UC1.bindingSource1;
 
             bBrustkorbU5UC1.bindingSource1.DataSource = doc.U5BOInstanz;
-            bBrustkorbU5UC1._errorProvider1.DataSource = bBrustkorbU5UC1.bindingSource1;
+            bBrustkorbU5UC1._errorProvider.DataSource = bBrustkorbU5UC1.bindingSource1;
 
             bErhobeneBefundeU5UC1.bindingSource1.DataSource = doc.U5BOInstanz;
-            bErhobeneBefundeU5UC1._errorProvider1.DataSource = bErhobeneBefundeU5UC1.bindingSource1;
+            bErhobeneBefundeU5UC1._errorProvider.DataSource = bErhobeneBefundeU5UC1.bindingSource1;
 
             bGeschlechtsorganeU5UC1.bindingSource1.DataSource = doc.U5BOInstanz;
-            bGeschlechtsorganeU5UC1._errorProvider1.DataSource = bGeschlechtsorganeU5UC1.bindingSource1;
+            bGeschlechtsorganeU5UC1._errorProvider.DataSource = bGeschlechtsorganeU5UC1.bindingSource1;
 
             bGliedmassenU5UC1.bindingSource1.DataSource = doc.U5BOInstanz;
-            bGliedmassenU5UC1._errorProvider1.DataSource = bGliedmassenU5UC1.bindingSource1;
+            bGliedmassenU5UC1._errorProvider.DataSource = bGliedmassenU5UC1.bindingSource1;
 
             bHalsU5UC1.bindingSource1.DataSource = doc.U5BOInstanz;
-            bHalsU5UC1._errorProvider1.DataSource = bHalsU5UC1.bindingSource1;
+            bHalsU5UC1._errorProvider.DataSource = bHalsU5UC1.bindingSource1;
 
             bHautU5UC1.bindingSource1.DataSource = doc.U5BOInstanz;
-            bHautU5UC1._errorProvider1.DataSource = bHautU5UC1.bindingSource1;
+            bHautU5UC1._errorProvider.DataSource = bHautU5UC1.bindingSource1;
 
             bHueftgelenkeU5UC1.bindingSource1.DataSource = doc.U5BOInstanz;
-            bHueftgelenkeU5UC1._errorProvider1.DataSource = bHueftgelenkeU5UC1.bindingSource1;
+            bHueftgelenkeU5UC1._errorProvider.DataSource = bHueftgelenkeU5UC1.bindingSource1;
 
             bLungeU5UC1.bindingSource1.DataSource = doc.U5BOInstanz;
-            bLungeU5UC1._errorProvider1.DataSource = bLungeU5UC1.bindingSource1;
+            bLungeU5UC1._errorProvider.DataSource = bLungeU5UC1.bindingSource1;
 
             bMotorikU5UC1.bindingSource1.DataSource = doc.U5BOInstanz;
-            bMotorikU5UC1._errorProvider1.DataSource = bMotorikU5UC1.bindingSource1;
+            bMotorikU5UC1._errorProvider.DataSource = bMotorikU5UC1.bindingSource1;
 
             bOhrenU5UC1.bindingSource1.DataSource = doc.U5BOInstanz;
-            bOhrenU5UC1._errorProvider1.DataSource = bOhrenU5UC1.bindingSource1;
+            bOhrenU5UC1._errorProvider.DataSource = bOhrenU5UC1.bindingSource1;
 
             bSchaedelU5UC1.bindingSource1.DataSource = doc.U5BOInstanz;
-            bSchaedelU5UC1._errorProvider1.DataSource = bSchaedelU5UC1.bindingSource1;
+            bSchaedelU5UC1._errorProvider.DataSource = bSchaedelU5UC1.bindingSource1;
 
             bSkelettsystemU5UC1.bindingSource1.DataSource = doc.U5BOInstanz;
-            bSkelettsystemU5UC1._errorProvider1.DataSource = bSkelettsystemU5UC1.bindingSource1;
+            bSkelettsystemU5UC1._errorProvider.DataSource = bSkelettsystemU5UC1.bindingSource1;
 
             cErgaenzendeAngabenU51.bindingSource1.DataSource = doc.U5BOInstanz;
-            cErgaenzendeAngabenU51._errorProvider1.DataSource = cErgaenzendeAngabenU51.bindingSource1;
+            cErgaenzendeAngabenU51._errorProvider.DataSource = cErgaenzendeAngabenU51.bindingSource1;
 
             // Standardwert bestimmen, Übernahme in Currentpaket
             untersuchungsstatusUC1._btgbUntersuchungsstatusStandardwerte.Click +=

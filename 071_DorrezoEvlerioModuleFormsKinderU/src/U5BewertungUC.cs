@@ -34,7 +34,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             // The error provider is bound to the same binding source, so its messages follow the
             // data object shown in the fields.
             bindingSource1.DataSource = pKinderuntersuchungsheft.U5BOInstanz;
-            this._errorProvider1.DataSource = bindingSource1;
+            this._errorProvider.DataSource = bindingSource1;
 
             //Kind Geburtsdatum
             this._dtpU5BodyGeburtsdatum.Value = pKinderuntersuchungsheft.PatientBirthDate;

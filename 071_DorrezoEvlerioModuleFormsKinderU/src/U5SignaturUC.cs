@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             // Binds to the document's own U5 instance, and the error provider follows the same
             // source, so errors show against that record.
             bindingSource1.DataSource = doc.U5BOInstanz;
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
             // The date range ends at today plus one hour, e.g. today 00:00 + 1 h = 01:00, so any
             // examination today still fits.
             _dtpU5Datum.MaxDate = DateTime.Today;

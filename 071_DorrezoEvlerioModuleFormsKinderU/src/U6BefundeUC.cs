@@ -29,40 +29,40 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 
             // Each error provider is tied to the binding source in the same control. Its error
             // marks then appear next to that section's own fields.
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
 
             aErfragteBefundeU6UC1.bindingSource1.DataSource = doc.U6BOInstanz;
-            aErfragteBefundeU6UC1._errorProvider1.DataSource = aErfragteBefundeU6UC1.bindingSource1;
+            aErfragteBefundeU6UC1._errorProvider.DataSource = aErfragteBefundeU6UC1.bindingSource1;
             bAugenU6UC1.bindingSource1.DataSource = doc.U6BOInstanz;
-            bAugenU6UC1._errorProvider1.DataSource = bAugenU6UC1.bindingSource1;
+            bAugenU6UC1._errorProvider.DataSource = bAugenU6UC1.bindingSource1;
             bBauchorganeU6UC1.bindingSource1.DataSource = doc.U6BOInstanz;
-            bBauchorganeU6UC1._errorProvider1.DataSource = bBauchorganeU6UC1.bindingSource1;
+            bBauchorganeU6UC1._errorProvider.DataSource = bBauchorganeU6UC1.bindingSource1;
             bBrustkorbU6UC1.bindingSource1.DataSource = doc.U6BOInstanz;
-            bBrustkorbU6UC1._errorProvider1.DataSource = bBrustkorbU6UC1.bindingSource1;
+            bBrustkorbU6UC1._errorProvider.DataSource = bBrustkorbU6UC1.bindingSource1;
             bErhobeneBefundeU6UC1.bindingSource1.DataSource = doc.U6BOInstanz;
-            bErhobeneBefundeU6UC1._errorProvider1.DataSource = bErhobeneBefundeU6UC1.bindingSource1;
+            bErhobeneBefundeU6UC1._errorProvider.DataSource = bErhobeneBefundeU6UC1.bindingSource1;
             bGeschlechtsorganeU6UC1.bindingSource1.DataSource = doc.U6BOInstanz;
-            bGeschlechtsorganeU6UC1._errorProvider1.DataSource = bGeschlechtsorganeU6UC1.bindingSource1;
+            bGeschlechtsorganeU6UC1._errorProvider.DataSource = bGeschlechtsorganeU6UC1.bindingSource1;
             bGliedmassenU6UC1.bindingSource1.DataSource = doc.U6BOInstanz;
-            bGliedmassenU6UC1._errorProvider1.DataSource = bGliedmassenU6UC1.bindingSource1;
+            bGliedmassenU6UC1._errorProvider.DataSource = bGliedmassenU6UC1.bindingSource1;
             bHalsU6UC1.bindingSource1.DataSource = doc.U6BOInstanz;
-            bHalsU6UC1._errorProvider1.DataSource = bHalsU6UC1.bindingSource1;
+            bHalsU6UC1._errorProvider.DataSource = bHalsU6UC1.bindingSource1;
             bHautU6UC1.bindingSource1.DataSource = doc.U6BOInstanz;
-            bHautU6UC1._errorProvider1.DataSource = bHautU6UC1.bindingSource1;
+            bHautU6UC1._errorProvider.DataSource = bHautU6UC1.bindingSource1;
             bHueftgelenkeU6UC1.bindingSource1.DataSource = doc.U6BOInstanz;
-            bHueftgelenkeU6UC1._errorProvider1.DataSource = bHueftgelenkeU6UC1.bindingSource1;
+            bHueftgelenkeU6UC1._errorProvider.DataSource = bHueftgelenkeU6UC1.bindingSource1;
             bLungeU6UC1.bindingSource1.DataSource = doc.U6BOInstanz;
-            bLungeU6UC1._errorProvider1.DataSource = bLungeU6UC1.bindingSource1;
+            bLungeU6UC1._errorProvider.DataSource = bLungeU6UC1.bindingSource1;
             bMotorikU6UC1.bindingSource1.DataSource = doc.U6BOInstanz;
-            bMotorikU6UC1._errorProvider1.DataSource = bMotorikU6UC1.bindingSource1;
+            bMotorikU6UC1._errorProvider.DataSource = bMotorikU6UC1.bindingSource1;
             bOhrenU6UC1.bindingSource1.DataSource = doc.U6BOInstanz;
-            bOhrenU6UC1._errorProvider1.DataSource = bOhrenU6UC1.bindingSource1;
+            bOhrenU6UC1._errorProvider.DataSource = bOhrenU6UC1.bindingSource1;
             bSchaedelU6UC1.bindingSource1.DataSource = doc.U6BOInstanz;
-            bSchaedelU6UC1._errorProvider1.DataSource = bSchaedelU6UC1.bindingSource1;
+            bSchaedelU6UC1._errorProvider.DataSource = bSchaedelU6UC1.bindingSource1;
             bSkelettsystemU6UC1.bindingSource1.DataSource = doc.U6BOInstanz;
-            bSkelettsystemU6UC1._errorProvider1.DataSource = bSkelettsystemU6UC1.bindingSource1;
+            bSkelettsystemU6UC1._errorProvider.DataSource = bSkelettsystemU6UC1.bindingSource1;
             cErgaenzendeAngabenU6UC1.bindingSource1.DataSource = doc.U6BOInstanz;
-            cErgaenzendeAngabenU6UC1._errorProvider1.DataSource = cErgaenzendeAngabenU6UC1.bindingSource1;
+            cErgaenzendeAngabenU6UC1._errorProvider.DataSource = cErgaenzendeAngabenU6UC1.bindingSource1;
 
             untersuchungsstatusUC1._btgbUntersuchungsstatusStandardwerte.Click +=
                 _btgbUntersuchungsstatusStandardwerte_Click;

@@ -21,7 +21,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             // The error provider reads errors through this binding source, so it has to be wired
             // after the data source is set.
             bindingSource1.DataSource = pKinderuntersuchungsheft.U6BOInstanz;
-            this._errorProvider1.DataSource = bindingSource1;
+            this._errorProvider.DataSource = bindingSource1;
 
 
             // Birth date and gender are copied once from the booklet rather than bound, so they do

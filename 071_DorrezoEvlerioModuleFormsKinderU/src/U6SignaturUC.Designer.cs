@@ -27,7 +27,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
         {
             this.InitializeComponent();
             this.bindingSource1.DataSource = doc.U6BOInstanz;
-            this._errorProvider1.DataSource = this.bindingSource1;
+            this._errorProvider.DataSource = this.bindingSource1;
             this._dtpU6Datum.MaxDate = DateTime.Today;
             this._dtpU6Datum.ResetDateTime();
             _dtpU6Datum.MinDate = doc.PatientBirthDate;

@@ -33,57 +33,57 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
         {
             InitializeComponent();
             this.bindingSource1.DataSource = doc.U7BOInstanz;
-            this._errorProvider1.DataSource = bindingSource1;
+            this._errorProvider.DataSource = bindingSource1;
 
             // Each group's error provider is pointed at that group's own binding source, not the
             // form's.
             this.aErfragteBefundeU7UC1.bindingSource1.DataSource = doc.U7BOInstanz;
-            this.aErfragteBefundeU7UC1._errorProvider1.DataSource = aErfragteBefundeU7UC1.bindingSource1;
+            this.aErfragteBefundeU7UC1._errorProvider.DataSource = aErfragteBefundeU7UC1.bindingSource1;
 
             this.bAugenU7UC1.bindingSource1.DataSource = doc.U7BOInstanz;
-            this.bAugenU7UC1._errorProvider1.DataSource = bAugenU7UC1.bindingSource1;
+            this.bAugenU7UC1._errorProvider.DataSource = bAugenU7UC1.bindingSource1;
 
             this.bBauchorganeU7UC1.bindingSource1.DataSource = doc.U7BOInstanz;
-            this.bBauchorganeU7UC1._errorProvider1.DataSource = bBauchorganeU7UC1.bindingSource1;
+            this.bBauchorganeU7UC1._errorProvider.DataSource = bBauchorganeU7UC1.bindingSource1;
 
             this.bBrustkorbU7UC1.bindingSource1.DataSource = doc.U7BOInstanz;
-            this.bBrustkorbU7UC1._errorProvider1.DataSource = bBrustkorbU7UC1.bindingSource1;
+            this.bBrustkorbU7UC1._errorProvider.DataSource = bBrustkorbU7UC1.bindingSource1;
 
             this.bErhobeneBefundeU7UC1.bindingSource1.DataSource = doc.U7BOInstanz;
-            this.bErhobeneBefundeU7UC1._errorProvider1.DataSource = bErhobeneBefundeU7UC1.bindingSource1;
+            this.bErhobeneBefundeU7UC1._errorProvider.DataSource = bErhobeneBefundeU7UC1.bindingSource1;
 
             this.bGeschlechtsorganeU7UC1.bindingSource1.DataSource = doc.U7BOInstanz;
-            this.bGeschlechtsorganeU7UC1._errorProvider1.DataSource = bGeschlechtsorganeU7UC1.bindingSource1;
+            this.bGeschlechtsorganeU7UC1._errorProvider.DataSource = bGeschlechtsorganeU7UC1.bindingSource1;
 
             this.bGliedmassenU7UC1.bindingSource1.DataSource = doc.U7BOInstanz;
-            this.bGliedmassenU7UC1._errorProvider1.DataSource = bGliedmassenU7UC1.bindingSource1;
+            this.bGliedmassenU7UC1._errorProvider.DataSource = bGliedmassenU7UC1.bindingSource1;
 
             this.bHalsU7UC1.bindingSource1.DataSource = doc.U7BOInstanz;
-            this.bHalsU7UC1._errorProvider1.DataSource = bHalsU7UC1.bindingSource1;
+            this.bHalsU7UC1._errorProvider.DataSource = bHalsU7UC1.bindingSource1;
 
             this.bHautU7UC1.bindingSource1.DataSource = doc.U7BOInstanz;
-            this.bHautU7UC1._errorProvider1.DataSource = bHautU7UC1.bindingSource1;
+            this.bHautU7UC1._errorProvider.DataSource = bHautU7UC1.bindingSource1;
 
             this.bLungeU7UC1.bindingSource1.DataSource = doc.U7BOInstanz;
-            this.bLungeU7UC1._errorProvider1.DataSource = bLungeU7UC1.bindingSource1;
+            this.bLungeU7UC1._errorProvider.DataSource = bLungeU7UC1.bindingSource1;
 
             this.bMotorikU7UC1.bindingSource1.DataSource = doc.U7BOInstanz;
-            this.bMotorikU7UC1._errorProvider1.DataSource = bMotorikU7UC1.bindingSource1;
+            this.bMotorikU7UC1._errorProvider.DataSource = bMotorikU7UC1.bindingSource1;
 
             this.bMundU7UC1.bindingSource1.DataSource = doc.U7BOInstanz;
-            this.bMundU7UC1._errorProvider1.DataSource = bMundU7UC1.bindingSource1;
+            this.bMundU7UC1._errorProvider.DataSource = bMundU7UC1.bindingSource1;
 
             this.bNaseU7UC1.bindingSource1.DataSource = doc.U7BOInstanz;
-            this.bNaseU7UC1._errorProvider1.DataSource = bNaseU7UC1.bindingSource1;
+            this.bNaseU7UC1._errorProvider.DataSource = bNaseU7UC1.bindingSource1;
 
             this.bOhrenU7UC1.bindingSource1.DataSource = doc.U7BOInstanz;
-            this.bOhrenU7UC1._errorProvider1.DataSource = bOhrenU7UC1.bindingSource1;
+            this.bOhrenU7UC1._errorProvider.DataSource = bOhrenU7UC1.bindingSource1;
 
             this.bSchaedelU7UC1.bindingSource1.DataSource = doc.U7BOInstanz;
-            this.bSchaedelU7UC1._errorProvider1.DataSource = bSchaedelU7UC1.bindingSource1;
+            this.bSchaedelU7UC1._errorProvider.DataSource = bSchaedelU7UC1.bindingSource1;
 
             this.cErgaenzendeAngabenU71.bindingSource1.DataSource = doc.U7BOInstanz;
-            this.cErgaenzendeAngabenU71._errorProvider1.DataSource = cErgaenzendeAngabenU71.bindingSource1;
+            this.cErgaenzendeAngabenU71._errorProvider.DataSource = cErgaenzendeAngabenU71.bindingSource1;
 
             // This handler casts bindingSource1.DataSource to U7BO, so the data source must
             // already be set to the instance.

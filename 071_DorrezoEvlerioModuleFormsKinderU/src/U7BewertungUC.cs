@@ -90,7 +90,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             bindingSource1.DataSource = pKinderuntersuchungsheft.U7BOInstanz;
             // The error provider watches the same binding source, so validation errors appear next
             // to the bound fields.
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
             // Birth date and gender are shown for reference only. Both controls are read-only and
             // unbound, so nothing here is written back.
             _dtpU7BodyGeburtsdatum.Value = pKinderuntersuchungsheft.PatientBirthDate;

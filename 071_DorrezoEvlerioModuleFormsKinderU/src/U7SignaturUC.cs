@@ -17,7 +17,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 
             // The DataSource must be the U7BO instance, because FillSignatur casts it to U7BO.
             bindingSource1.DataSource = doc.U7BOInstanz;
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
 
             // MaxDate is set before MinDate so that the birth date never lies above the current
             // upper bound.

@@ -92,38 +92,38 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             // validation state from the record rather than from the typeof(U8BO) placeholder set
             // in InitializeComponent.
             bindingSource1.DataSource = doc.U8BOInstanz;
-            _errorProvider1.DataSource = bindingSource1;
+            _errorProvider.DataSource = bindingSource1;
 
             // Every section has its own BindingSource, but all of them point at the same U8BO
             // instance. An edit in any column or section therefore writes to that one record.
             aErfragteBefundeU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
-            aErfragteBefundeU8UC1._errorProvider1.DataSource = aErfragteBefundeU8UC1.bindingSource1;
+            aErfragteBefundeU8UC1._errorProvider.DataSource = aErfragteBefundeU8UC1.bindingSource1;
             bAugenU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
-            bAugenU8UC1._errorProvider1.DataSource = bAugenU8UC1.bindingSource1;
+            bAugenU8UC1._errorProvider.DataSource = bAugenU8UC1.bindingSource1;
             bBauchorganeU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
-            bBauchorganeU8UC1._errorProvider1.DataSource = bBauchorganeU8UC1.bindingSource1;
+            bBauchorganeU8UC1._errorProvider.DataSource = bBauchorganeU8UC1.bindingSource1;
             bBrustkorbU8UC2.bindingSource1.DataSource = doc.U8BOInstanz;
-            bBrustkorbU8UC2._errorProvider1.DataSource = bBrustkorbU8UC2.bindingSource1;
+            bBrustkorbU8UC2._errorProvider.DataSource = bBrustkorbU8UC2.bindingSource1;
             bErhobeneBefundeU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
-            bErhobeneBefundeU8UC1._errorProvider1.DataSource = bErhobeneBefundeU8UC1.bindingSource1;
+            bErhobeneBefundeU8UC1._errorProvider.DataSource = bErhobeneBefundeU8UC1.bindingSource1;
             bGeschlechtsorganeU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
-            bGeschlechtsorganeU8UC1._errorProvider1.DataSource = bGeschlechtsorganeU8UC1.bindingSource1;
+            bGeschlechtsorganeU8UC1._errorProvider.DataSource = bGeschlechtsorganeU8UC1.bindingSource1;
             bGliedmassenU8UC2.bindingSource1.DataSource = doc.U8BOInstanz;
-            bGliedmassenU8UC2._errorProvider1.DataSource = bGliedmassenU8UC2.bindingSource1;
+            bGliedmassenU8UC2._errorProvider.DataSource = bGliedmassenU8UC2.bindingSource1;
             bHalsU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
-            bHalsU8UC1._errorProvider1.DataSource = bHalsU8UC1.bindingSource1;
+            bHalsU8UC1._errorProvider.DataSource = bHalsU8UC1.bindingSource1;
             bHarnU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
-            bHarnU8UC1._errorProvider1.DataSource = bHarnU8UC1.bindingSource1;
+            bHarnU8UC1._errorProvider.DataSource = bHarnU8UC1.bindingSource1;
             bHautU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
-            bHautU8UC1._errorProvider1.DataSource = bHautU8UC1.bindingSource1;
+            bHautU8UC1._errorProvider.DataSource = bHautU8UC1.bindingSource1;
             bLungeU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
-            bLungeU8UC1._errorProvider1.DataSource = bLungeU8UC1.bindingSource1;
+            bLungeU8UC1._errorProvider.DataSource = bLungeU8UC1.bindingSource1;
             bMotorikU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
-            bMotorikU8UC1._errorProvider1.DataSource = bMotorikU8UC1.bindingSource1;
+            bMotorikU8UC1._errorProvider.DataSource = bMotorikU8UC1.bindingSource1;
             bMundU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
-            bMundU8UC1._errorProvider1.DataSource = bMundU8UC1.bindingSource1;
+            bMundU8UC1._errorProvider.DataSource = bMundU8UC1.bindingSource1;
             bNaseU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
-            bNaseU8UC1._errorProvider1.DataSource = bNaseU8UC1.bindingSource1;
+            bNaseU8UC1._errorProvider.DataSource = bNaseU8UC1.bindingSource1;
             bOhrenU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
             bSkelettsystemU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;
             cErgaenzendeAngabenU8UC1.bindingSource1.DataSource = doc.U8BOInstanz;

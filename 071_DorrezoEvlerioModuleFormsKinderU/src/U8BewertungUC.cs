@@ -29,7 +29,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             // source, so that errors are reported against the U8 object itself rather than the
             // design-time type.
             this.bindingSource1.DataSource = pKinderuntersuchungsheft.U8BOInstanz;
-            this._errorProvider1.DataSource = bindingSource1;
+            this._errorProvider.DataSource = bindingSource1;
             // Birth date and gender are copied once from the booklet and are not data-bound. They
             // do not follow later changes to the booklet.
             this._dtpU8BodyGeburtsdatum.Value = pKinderuntersuchungsheft.PatientBirthDate;

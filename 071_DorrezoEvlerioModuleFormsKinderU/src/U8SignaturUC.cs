@@ -17,7 +17,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             InitializeComponent();
             // The document's U8 part is what the designer-bound date and doctor fields edit.
             this.bindingSource1.DataSource = doc.U8BOInstanz;
-            this._errorProvider1.DataSource = this.bindingSource1;
+            this._errorProvider.DataSource = this.bindingSource1;
             // MaxDate is first clamped to today before resetting, so the reset value cannot exceed
             // today.
             this._dtpU8Datum.MaxDate = DateTime.Today;

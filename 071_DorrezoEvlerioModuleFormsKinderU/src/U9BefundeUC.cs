@@ -53,58 +53,58 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
             this.bindingSource1.DataSource = doc.U9BOInstanz;
             // Each error provider reads errors through its own binding source. That is why every
             // section gets its data source set first and its error provider pointed at it second.
-            this._errorProvider1.DataSource = this.bindingSource1;
+            this._errorProvider.DataSource = this.bindingSource1;
 
-            // Each section control has its own bindingSource1 and _errorProvider1. A new section
+            // Each section control has its own bindingSource1 and _errorProvider. A new section
             // added in the designer needs the same pair of lines here, or it shows no data and no
             // errors.
             this.aErfragteBefundeU9UC1.bindingSource1.DataSource = doc.U9BOInstanz;
-            this.aErfragteBefundeU9UC1._errorProvider1.DataSource = this.aErfragteBefundeU9UC1.bindingSource1;
+            this.aErfragteBefundeU9UC1._errorProvider.DataSource = this.aErfragteBefundeU9UC1.bindingSource1;
 
             this.bAugenU9UC1.bindingSource1.DataSource = doc.U9BOInstanz;
-            this.bAugenU9UC1._errorProvider1.DataSource = this.bAugenU9UC1.bindingSource1;
+            this.bAugenU9UC1._errorProvider.DataSource = this.bAugenU9UC1.bindingSource1;
 
             this.bBauchorganeU9UC1.bindingSource1.DataSource = doc.U9BOInstanz;
-            this.bBauchorganeU9UC1._errorProvider1.DataSource = this.bBauchorganeU9UC1.bindingSource1;
+            this.bBauchorganeU9UC1._errorProvider.DataSource = this.bBauchorganeU9UC1.bindingSource1;
 
             this.bBrustkorbU9UC1.bindingSource1.DataSource = doc.U9BOInstanz;
-            this.bBrustkorbU9UC1._errorProvider1.DataSource = this.bBrustkorbU9UC1.bindingSource1;
+            this.bBrustkorbU9UC1._errorProvider.DataSource = this.bBrustkorbU9UC1.bindingSource1;
 
             this.berhobeneBefundeU9UC1.bindingSource1.DataSource = doc.U9BOInstanz;
-            this.berhobeneBefundeU9UC1._errorProvider1.DataSource = this.berhobeneBefundeU9UC1.bindingSource1;
+            this.berhobeneBefundeU9UC1._errorProvider.DataSource = this.berhobeneBefundeU9UC1.bindingSource1;
 
             this.bGeschlechtsorganeU9UC1.bindingSource1.DataSource = doc.U9BOInstanz;
-            this.bGeschlechtsorganeU9UC1._errorProvider1.DataSource = this.bGeschlechtsorganeU9UC1.bindingSource1;
+            this.bGeschlechtsorganeU9UC1._errorProvider.DataSource = this.bGeschlechtsorganeU9UC1.bindingSource1;
 
             this.bGliedmassenU9UC1.bindingSource1.DataSource = doc.U9BOInstanz;
-            this.bGliedmassenU9UC1._errorProvider1.DataSource = this.bGliedmassenU9UC1.bindingSource1;
+            this.bGliedmassenU9UC1._errorProvider.DataSource = this.bGliedmassenU9UC1.bindingSource1;
 
             this.bHalsU9UC1.bindingSource1.DataSource = doc.U9BOInstanz;
-            this.bHalsU9UC1._errorProvider1.DataSource = this.bHalsU9UC1.bindingSource1;
+            this.bHalsU9UC1._errorProvider.DataSource = this.bHalsU9UC1.bindingSource1;
 
             this.bHarnU9UC1.bindingSource1.DataSource = doc.U9BOInstanz;
-            this.bHarnU9UC1._errorProvider1.DataSource = this.bHarnU9UC1.bindingSource1;
+            this.bHarnU9UC1._errorProvider.DataSource = this.bHarnU9UC1.bindingSource1;
 
             this.bHautU9UC1.bindingSource1.DataSource = doc.U9BOInstanz;
-            this.bHautU9UC1._errorProvider1.DataSource = this.bHautU9UC1.bindingSource1;
+            this.bHautU9UC1._errorProvider.DataSource = this.bHautU9UC1.bindingSource1;
 
             this.bLungeU9UC1.bindingSource1.DataSource = doc.U9BOInstanz;
-            this.bLungeU9UC1._errorProvider1.DataSource = this.bLungeU9UC1.bindingSource1;
+            this.bLungeU9UC1._errorProvider.DataSource = this.bLungeU9UC1.bindingSource1;
 
             this.bMotorikU9UC1.bindingSource1.DataSource = doc.U9BOInstanz;
-            this.bMotorikU9UC1._errorProvider1.DataSource = this.bMotorikU9UC1.bindingSource1;
+            this.bMotorikU9UC1._errorProvider.DataSource = this.bMotorikU9UC1.bindingSource1;
 
             this.bMundU9UC1.bindingSource1.DataSource = doc.U9BOInstanz;
-            this.bMundU9UC1._errorProvider1.DataSource = this.bMundU9UC1.bindingSource1;
+            this.bMundU9UC1._errorProvider.DataSource = this.bMundU9UC1.bindingSource1;
 
             this.bNaseU9UC1.bindingSource1.DataSource = doc.U9BOInstanz;
-            this.bNaseU9UC1._errorProvider1.DataSource = this.bNaseU9UC1.bindingSource1;
+            this.bNaseU9UC1._errorProvider.DataSource = this.bNaseU9UC1.bindingSource1;
 
             this.bOhrenU9UC1.bindingSource1.DataSource = doc.U9BOInstanz;
-            this.bOhrenU9UC1._errorProvider1.DataSource = this.bOhrenU9UC1.bindingSource1;
+            this.bOhrenU9UC1._errorProvider.DataSource = this.bOhrenU9UC1.bindingSource1;
 
             this.cErgaenzendeAngabenU9UC1.bindingSource1.DataSource = doc.U9BOInstanz;
-            this.cErgaenzendeAngabenU9UC1._errorProvider1.DataSource = this.cErgaenzendeAngabenU9UC1.bindingSource1;
+            this.cErgaenzendeAngabenU9UC1._errorProvider.DataSource = this.cErgaenzendeAngabenU9UC1.bindingSource1;
 
             // The reset handler is attached before the status radio buttons are bound and before
             // IsCheckActive is set. A click is only handled once the constructor has returned, so

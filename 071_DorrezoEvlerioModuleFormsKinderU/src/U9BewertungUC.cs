@@ -91,7 +91,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 
       // The error provider must point at the same binding source so that validation errors from
       // the U9 object appear next to the bound controls.
-      _errorProvider1.DataSource = bindingSource1;
+      _errorProvider.DataSource = bindingSource1;
 
       // Birth date and gender are not data-bound. They are copied once from the booklet, so later
       // changes to the booklet do not show up here.

@@ -38,7 +38,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft.UI
 		{
 			// The binding source must have its data before the error provider is pointed at it.
 			bindingSource1.DataSource = doc.U9BOInstanz;
-			_errorProvider1.DataSource = bindingSource1;
+			_errorProvider.DataSource = bindingSource1;
 
 			// MaxDate is set to today before the reset, so the reset value cannot lie in the
 			// future.

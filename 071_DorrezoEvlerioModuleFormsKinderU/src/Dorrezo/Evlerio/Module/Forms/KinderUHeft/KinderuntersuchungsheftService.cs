@@ -475,7 +475,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
             {
                 // Scans open booklet views so the same record is not opened twice; the first view
                 // containing it is activated.
-                List <KinderuntersuchungsheftView> views = childwindow.Document.GetAllSubViewsOfType <KinderuntersuchungsheftView>();
+                List <KinderuntersuchungsheftView> views = childwindow.Document.GetAllSubViewsOfType <KinderuntersuchungsheftView>().ConvertAll( v => (KinderuntersuchungsheftView)v );
                 for ( int i = 0; i < views.Count; i++ )
                 {
                     KinderuntersuchungsheftView keview = views[i];

@@ -19,6 +19,8 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Kinderuntersuchungsheft;
+using Dorrezo.Evlerio.Module.Forms.Mutterpass;
+using IKinderuntersuchungsheftService = Dorrezo.Evlerio.Services.Legacy.Contract.Kinderuntersuchungsheft.IKinderuntersuchungsheftService;
 using Dorrezo.Communication.Data;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using System.Linq;
@@ -252,7 +254,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
                             if (lUMService.SelectedCareProvider != null)
                             {
                                 lEntry.CareProviderId = lUMService.SelectedCareProvider.ID;
-                                lEntry.AccountingMode = AccountingMode.Normal;
+                                lEntry.AccountingMode = AccountingMode.None;
                             }
 
                             // The service returns two ids: index 0 is the patient record entry,
@@ -784,7 +786,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
         {
             if (_CallbackHandler != null)
             {
-                _CallbackHandler.SendCallback(ServiceCallResult.DocumentationSaved, args.Id, SystemEntryType.KindVorsorgeUntersuchungsheft);
+                _CallbackHandler.SendCallback(ServiceCallResult.Succeded, args.Id, SystemEntryType.KindVorsorgeUntersuchungsheft);
             }
 
             if (DocumentationSaved != null)
@@ -801,7 +803,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
         {
             if (_CallbackHandler != null)
             {
-                _CallbackHandler.SendCallback(ServiceCallResult.DocumentationCanceled);
+                _CallbackHandler.SendCallback(ServiceCallResult.Canceled);
             }
 
             if (DocumentationCancelled != null)
@@ -957,7 +959,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
                 lATDMeasuredValues.Add(this.ValuePairsFrontoKU12Bis48(diff.Days / 30f, Convert.ToSingle(pKUH.U8BOInstanz.U8BodyKopfumfangCm)));
             }
 
-            NormUtil.ATDMeasuredValues = lATDMeasuredValues;
+            NormUtil.MessWerte = lATDMeasuredValues;
             NormUtil.ImageHeight = 380f;
             NormUtil.ImageSize = 316f;
 
@@ -1006,7 +1008,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
                 lATDMeasuredValues.Add(this.ValuePairsFrontoKU0Bis12(diff.Days / 30f, Convert.ToSingle(pKUH.U6BOInstanz.U6BodyKopfumfangCm)));
             }
 
-            NormUtil.ATDMeasuredValues = lATDMeasuredValues;
+            NormUtil.MessWerte = lATDMeasuredValues;
             NormUtil.ImageHeight = 380f;
             NormUtil.ImageSize = 530f;
 
@@ -1075,7 +1077,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
                 lATDMeasuredValues.Add(this.ValuePairsBMI(diff.Days / 365f, Convert.ToSingle(pKUH.U9BOInstanz.U9BodyKoerpergewichtG), Convert.ToSingle(pKUH.U9BOInstanz.U9BodyKoerperlaengeCm)));
             }
 
-            NormUtil.ATDMeasuredValues = lATDMeasuredValues;
+            NormUtil.MessWerte = lATDMeasuredValues;
 
             // CreateDocument only calls this for male or female patients, so the null branch is
             // not reached from there.
@@ -1155,7 +1157,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
                 lATDMeasuredValues.Add(this.ValuePairsPerzentilkurvenKoerpergroesse(diff.Days / 365f, Convert.ToSingle(pKUH.U9BOInstanz.U9BodyKoerperlaengeCm)));
             }
 
-            NormUtil.ATDMeasuredValues = lATDMeasuredValues;
+            NormUtil.MessWerte = lATDMeasuredValues;
             NormUtil.ImageHeight = 690f;
             NormUtil.ImageSize = 510f;
 
@@ -1235,7 +1237,7 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft
                 lATDMeasuredValues.Add(this.ValuePairsPerzentilkurvenKoerpergewicht(diff.Days / 365f, Convert.ToSingle(pKUH.U9BOInstanz.U9BodyKoerpergewichtG)));
             }
 
-            NormUtil.ATDMeasuredValues = lATDMeasuredValues;
+            NormUtil.MessWerte = lATDMeasuredValues;
             NormUtil.ImageHeight = 700f;
             NormUtil.ImageSize = 505f;
 
