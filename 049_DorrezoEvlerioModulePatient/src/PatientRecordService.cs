@@ -45,10 +45,13 @@ using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Beo.Analyses;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;
 using Dorrezo.Evlerio.Beo.Diagnoses;
+using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubviewChoice;
 
 namespace Dorrezo.Evlerio.Module.Patient
 
 {
+    using IPatientManagementService = Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService;
+    using IWaitingRoomService = Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IWaitingRoomService;
     /// <summary>
     /// Implements IPatientRecordService.
     /// </summary>
@@ -724,7 +727,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     // entry, and the method returns false.
                     if (null == diagnosesSearchPatientDocument.ChildWindow)
                     {
-                        recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntrySucceeded,
+                        recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.Succeded,
                             recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
                         return false;
                     }
@@ -764,7 +767,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     Entry.PatientId = recordServiceCall.ThePatient.PatientID;
                    
                     Entry.ThirdPartyId = GetDefaultExternalPatientKeyFromPatientEPKCollection(recordServiceCall.ThePatient.ExternalPatientKeys);
-                    RecordEntryCallbackArgs diagnosesSearchPatientRecord = new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntrySucceeded, recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, Entry);
+                    RecordEntryCallbackArgs diagnosesSearchPatientRecord = new RecordEntryCallbackArgs(ServiceCallResult.Succeded, recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, Entry);
 
                     recordEntryCallback(diagnosesSearchPatientRecord);
                 }
@@ -915,7 +918,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
             if (null == pd.ChildWindow)
             {
-                recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntrySucceeded,
+                recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.Succeded,
                     recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
                 return false;
             }
@@ -938,7 +941,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             recordEntries.PatientId = recordServiceCall.ThePatient.PatientID;
 
             recordEntries.ThirdPartyId = GetDefaultExternalPatientKeyFromPatientEPKCollection(recordServiceCall.ThePatient.ExternalPatientKeys);
-            RecordEntryCallbackArgs e = new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntrySucceeded, recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, recordEntries);
+            RecordEntryCallbackArgs e = new RecordEntryCallbackArgs(ServiceCallResult.Succeded, recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, recordEntries);
 
             recordEntryCallback(e);
             return true;
@@ -952,7 +955,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
             if (null == pd.ChildWindow)
             {
-                recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntrySucceeded,
+                recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.Succeded,
                     recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
                 return false;
             }
@@ -993,7 +996,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             recordEntries.PatientId = recordServiceCall.ThePatient.PatientID;
 
             recordEntries.ThirdPartyId = GetDefaultExternalPatientKeyFromPatientEPKCollection(recordServiceCall.ThePatient.ExternalPatientKeys);
-            RecordEntryCallbackArgs e = new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntrySucceeded, recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, recordEntries);
+            RecordEntryCallbackArgs e = new RecordEntryCallbackArgs(ServiceCallResult.Succeded, recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, recordEntries);
 
             recordEntryCallback(e);
             return true;
@@ -1126,7 +1129,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     // synchronisation entry so the caller can show the text.
                     if (error == null)
                     {
-                        recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntrySucceeded,
+                        recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.Succeded,
                         recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, synchronisationEntry));
                     }
                     else
@@ -1898,7 +1901,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         /// </summary>
         private static void DoSuccessCallback(IPatientRecordServiceCall recordServiceCall, RecordEntryCallbackDelegate recordEntryCallback)
         {
-            recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntrySucceeded,
+            recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.Succeded,
                 recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
         }
 

@@ -69,8 +69,10 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string EmailPrivate { get; set; }
         public virtual string EmailWork { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Employment> Employments { get; set; }
-        public virtual object Exemption { get; set; }
-        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Exemption> ExemptionList { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.Exemption Exemption { get; set; }
+        // The data layer fills and saves the phone and exemption lists of every patient it reads or
+        // saves, so each patient starts with them empty.
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Exemption> ExemptionList { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Exemption>();
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.ExternalPatientKeyCollection ExternalPatientKeys { get; set; }
         public virtual string FaxPrivate { get; set; }
         public virtual string FaxWork { get; set; }
@@ -105,7 +107,11 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         /// </summary>
         public virtual string GetCityforDynforms(bool isUdt, int maxlength) => CutForDynForms(string.Join(" ", new[] { ZipCode, City }.Where(x => !string.IsNullOrEmpty(x))), maxlength);
         private static string CutForDynForms(string text, int maxLength) => text == null ? string.Empty : text.Length > maxLength ? text.Substring(0, maxLength) : text;
-        public virtual Dorrezo.Evlerio.Beo.PatientManagement.Exemption GetExemptionForCostCenter(long p0) { throw new NotImplementedException(); }
+        /// <summary>The patient's exemption for the cost center (from ExemptionList), or null.</summary>
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.Exemption GetExemptionForCostCenter(long costCenterId)
+        {
+            return ExemptionList == null ? null : ExemptionList.Find(e => e != null && e.CostCenterID == costCenterId);
+        }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.InsuranceTypes GetInsuranceType() { throw new NotImplementedException(); }
         public virtual object GetInsurantType() { throw new NotImplementedException(); }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetKvk() { throw new NotImplementedException(); }
@@ -134,7 +140,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual System.DateTime? ImportDate { get; set; }
         public virtual bool Inactive { get; set; }
         public virtual bool IsDmpParticipant { get; set; }
-        public virtual bool IsNew { get; set; }
+        /// <summary>Not stored yet: the patient has no id (the data layer creates it rather than updating it).</summary>
+        public virtual bool IsNew { get { return PatientID <= 0; } }
         public virtual bool IsPrivatePatient { get; set; }
         public virtual bool IsRefund { get; set; }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK KVK { get; set; }
@@ -170,9 +177,9 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Diagnoses.PermanentDiagnosis> PermanentDiagnoses { get; set; }
         public virtual string PhoneMobile { get; set; }
         public virtual string PhonePrivate { get; set; }
-        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesMobile { get; set; }
-        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesPrivate { get; set; }
-        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesWork { get; set; }
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesMobile { get; set; } = new Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection();
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesPrivate { get; set; } = new Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection();
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesWork { get; set; } = new Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection();
         public virtual string PhoneWork { get; set; }
         public virtual byte[] Photo { get; set; }
         public virtual string PlaceOfBirth { get; set; }
@@ -197,7 +204,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string TitleFirstnameAffixPrefix { get; set; }
         public virtual string TitleFullName { get; set; }
         public virtual string TitleName { get; set; }
-        public virtual object ToCDAPatientRole(object p0) { throw new NotImplementedException(); }
+        public virtual Dorrezo.Common.Cda.PatientRole ToCDAPatientRole(object p0) { throw new NotImplementedException(); }
         /// <summary>
         /// Builds a text of the requested parts: the name (Default: "Name, Vorname"; NormalOrder:
         /// "Vorname Name"), then birth day, street, zip and city, insurer IK and insurance number,

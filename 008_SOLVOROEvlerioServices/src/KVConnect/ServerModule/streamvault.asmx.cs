@@ -46,7 +46,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 KVConnectMail mail = mails[0];
                 if (!mail.IsSMimeEnvelopedData)
                 {
-                    return DecryptEncryptStatus.NotEncrypted;
+                    return DecryptEncryptStatus.MailsIsNotEncrypted;
                 }
 
                 try
@@ -66,7 +66,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 catch
                 {
                     System.Diagnostics.Trace.WriteLine(string.Format("{0}: DecryptMail: Error on decryption, leaving message encrypted.", DateTime.Now.ToString()));
-                    return DecryptEncryptStatus.DecryptionFailed;
+                    return DecryptEncryptStatus.ErrorsOnDecryption;
                 }
             }
         }
@@ -94,7 +94,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
 
                 if (!mail.IsSMimeEnvelopedData)
                 {
-                    return DecryptEncryptStatus.NotEncrypted;
+                    return DecryptEncryptStatus.MailsIsNotEncrypted;
                 }
 
                 try
@@ -114,7 +114,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 catch
                 {
                     System.Diagnostics.Trace.WriteLine(string.Format("{0}: DecryptMail: Error on decryption, leaving message encrypted.", DateTime.Now.ToString()));
-                    return DecryptEncryptStatus.DecryptionFailed;
+                    return DecryptEncryptStatus.ErrorsOnDecryption;
                 }
             }
         }
@@ -122,7 +122,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         [WebMethod]
         public VerificationStatus VerifyMailSignature(string MailId, long CareProviderId, bool useTestSystem)
         {
-            VerificationStatus result = VerificationStatus.NotVerified;
+            VerificationStatus result = VerificationStatus.Unknown;
             using (DbContext context = new DbContext())
             {
                 List<KVConnectMail> mails = new DataAccessKVConnect(context).GetMailByMessageID(MailId, CareProviderId);
@@ -132,7 +132,8 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     if (mail.IsPkcsSigned)
                     {
                         byte[] content = null;
-                        byte[] signature = mail.SplitMailContentAndSignatureFromPkcsSignedMultipart(ref content);
+                        byte[] signature;
+                        content = mail.SplitMailContentAndSignatureFromPkcsSignedMultipart(out signature);
                         if (content != null && signature != null)
                         {
                             using (Signing signing = new Signing())
@@ -143,15 +144,14 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
 
                         switch (mail.SignatureIsValid)
                         {
-                            case SignatureVerificationStatus.Valid:
-                                return VerificationStatus.Valid;
-                            case SignatureVerificationStatus.Invalid:
-                            case SignatureVerificationStatus.CertificateInvalid:
-                            case SignatureVerificationStatus.CertificateExpired:
-                            case SignatureVerificationStatus.CertificateRevoked:
-                                return VerificationStatus.Invalid;
+                            case SignatureVerificationStatus.SignatureAndCertificateChainValid:
+                                return VerificationStatus.SuccessFullyVerified;
+                            case SignatureVerificationStatus.SignatureInvalidCertificateChainValid:
+                            case SignatureVerificationStatus.SignatureValidCertificateChainInvalid:
+                            case SignatureVerificationStatus.SignatureAndCertificateChainInvalid:
+                                return VerificationStatus.VerifiedWithErrors;
                             default:
-                                return VerificationStatus.NotVerified;
+                                return VerificationStatus.Unknown;
                         }
                     }
                 }
@@ -163,11 +163,11 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         public MedicalMessageTransferOperationStatus SendMDN(string OriginalMailMimeContent, long CareProviderId, string Pin, bool useTestSystem)
         {
             ThrowIfPinIsEmpty(Pin);
-            MDNStatus mdnStatus = MDNStatus.None;
+            MDNStatus mdnStatus = MDNStatus.Unknown;
             bool manualMdn = false;
             KVConnectMail originalMail = new KVConnectMail(OriginalMailMimeContent);
             KVConnectMail mdn = BuildMDN(originalMail, CareProviderId, useTestSystem, manualMdn, out mdnStatus);
-            if (mdn == null || mdnStatus != MDNStatus.Created)
+            if (mdn == null || mdnStatus != MDNStatus.ClearToSend)
             {
                 return new MedicalMessageTransferOperationStatus { MdnStatus = mdnStatus };
             }
@@ -179,7 +179,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             KVConnectMail unwrappedMail = originalMail.UnwrapSignedMessage();
             if (!string.IsNullOrEmpty(unwrappedMail.MailContentType.ReportType) && unwrappedMail.MailContentType.ReportType.ToLower() == "disposition-notification")
             {
-                status = MDNStatus.OriginalIsMdn;
+                status = MDNStatus.NotSent_OriginalMailIsAlreadyMDN;
                 return null;
             }
 
@@ -193,7 +193,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             }
             if (string.IsNullOrEmpty(dispositionNotificationTo))
             {
-                status = MDNStatus.NoMdnRequested;
+                status = MDNStatus.NotSent_NoDispositionTo;
                 return null;
             }
             MailAddress mdnReceiver = new MailAddress(dispositionNotificationTo);
@@ -206,14 +206,14 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             }
             if (string.IsNullOrEmpty(returnPath))
             {
-                status = MDNStatus.ReturnPathMissing;
+                status = MDNStatus.WaitForApproval_NoReturnPath;
                 return null;
             }
             MailAddress returnPathAddress = new MailAddress(returnPath);
             if (string.Compare(mdnReceiver.User, returnPathAddress.User, StringComparison.CurrentCulture) != 0
                 || string.Compare(mdnReceiver.Host, returnPathAddress.Host, StringComparison.CurrentCultureIgnoreCase) != 0)
             {
-                status = MDNStatus.ReturnPathMismatch;
+                status = MDNStatus.NotSent_DispositionToDiffersFromReturnPath;
                 return null;
             }
 
@@ -236,7 +236,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             body.AppendLine(" wurde am ");
             body.AppendLine(DateTime.Now.ToString());
             body.AppendLine("erfolgreich empfangen.");
-            if (unwrappedMail.SignatureIsValid != SignatureVerificationStatus.Valid && unwrappedMail.SignatureIsValid != SignatureVerificationStatus.NotVerified)
+            if (unwrappedMail.SignatureIsValid != SignatureVerificationStatus.SignatureAndCertificateChainValid && unwrappedMail.SignatureIsValid != SignatureVerificationStatus.Unknown)
             {
                 body.Append("Da jedoch die Signatur ");
                 if (isArztbrief)
@@ -295,7 +295,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             mdn.MailContentType.ReportType = "disposition-notification";
             mdn.Headers.Add("In-Reply-To", originalMail.MessageId);
             mdn.Subject = "Eingangsbestätigung";
-            mdn.Direction = MailDirection.Outgoing;
+            mdn.Direction = MailDirection.OutBound;
             if (isArztbrief)
             {
                 mdn.Headers.Add("X-KVC-Dienstkennung", "Arztbrief;Eingangsbestaetigung;V1.0");
@@ -307,7 +307,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             mdn.Headers.Add("X-KVC-SENDERSYSTEM", GetXKVCSenderSystemValue());
             mdn.Body = body.ToString();
             mdn.NotificationBody = notification.ToString();
-            status = MDNStatus.Created;
+            status = MDNStatus.ClearToSend;
             return mdn;
         }
 
@@ -332,7 +332,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 throw new SoapHeaderException("Der angegebene Behandler (Absender) existiert nicht.", new XmlQualifiedName("KvcPrepTSSAINoSuchSender"));
             }
             KVConnectMail mail = Build_ZALVINIA_AbrechnungsinfoAnforderungsMail(careProvider, requestParameters, useTestSystem);
-            mail.Direction = MailDirection.Outgoing;
+            mail.Direction = MailDirection.OutBound;
             return mail.ToPseudoMimeXml();
         }
 
@@ -422,7 +422,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             MedicalMessageBuilder builder = new MedicalMessageBuilder();
             begleitdatei = builder.Build_eArztbriefBegleitdatei(documentId, patient, careProvider, costCenter, recipients);
             KVConnectMail mail = builder.Build_eArztbrief_KVC_Mail(CareProviderId, begleitdatei, ArztbriefPDFA, pdfaIsSigned, RequestMDN, useTestSystem);
-            mail.Direction = MailDirection.Outgoing;
+            mail.Direction = MailDirection.OutBound;
             return mail.ToPseudoMimeXml();
         }
 
@@ -493,6 +493,76 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             return builder.PrepareOneClickMailLegacy(request);
         }
 
+        [WebMethod]
+        public string PrepareToSendDMP(string PathToXKMFile, string PathToiDXFile, long CareProviderId, string Bsnr, bool useTestSystem)
+        {
+            KVConnectMail mail = BuildDataDeliveryMail(MedicalMessageServiceType.eDMP, "eDMP", new[] { PathToXKMFile, PathToiDXFile }, CareProviderId, Bsnr, useTestSystem);
+            mail.Direction = MailDirection.OutBound;
+            return mail.ToPseudoMimeXml();
+        }
+
+        [WebMethod]
+        public string PrepareToSendDaleUV(string PathToDataFile, string PathToOrderFile, long CareProviderId, string Bsnr, bool useTestSystem)
+        {
+            KVConnectMail mail = BuildDataDeliveryMail(MedicalMessageServiceType.DaleUV, "DALE-UV", new[] { PathToDataFile, PathToOrderFile }, CareProviderId, Bsnr, useTestSystem);
+            mail.Direction = MailDirection.OutBound;
+            return mail.ToPseudoMimeXml();
+        }
+
+        /// <summary>
+        /// Builds the delivery mail of a data file and its companion file to the office that the
+        /// BSNR resolves for the application, sent as in the 1Click delivery.
+        /// </summary>
+        private KVConnectMail BuildDataDeliveryMail(MedicalMessageServiceType application, string service, string[] filePaths, long CareProviderId, string Bsnr, bool useTestSystem)
+        {
+            KVConnectMail mail = new KVConnectMail();
+            KVConnectUtils utils = new KVConnectUtils(useTestSystem);
+            MedicalMessagingDatenannahmestelle datenannahmestelle = utils.GetDatenannahmestelleByBsnr(Bsnr, application);
+            if (datenannahmestelle == null || string.IsNullOrEmpty(datenannahmestelle.KVConnectMailaddress))
+            {
+                throw new SoapHeaderException("Die Datenannahmestelle konnte nicht ermittelt werden. Bitte spielen Sie ggf. das Quartalsupdate ein (falls noch nicht geschehen).",
+                    new XmlQualifiedName("KvcPrep" + service + "MissingRecipientAddress"));
+            }
+            if (useTestSystem)
+            {
+                datenannahmestelle.SetMailaddressToTestAddress();
+            }
+            mail.To.Add(datenannahmestelle.KVConnectMailaddress);
+            mail.Datenannahmestelle = datenannahmestelle;
+
+            MailAddress sender = utils.GetFromMailAddress(CareProviderId);
+            if (sender == null)
+            {
+                KVConnectManagementService managementService = new KVConnectManagementService();
+                string uid = managementService.GetUIDForLogin(CareProviderId, useTestSystem);
+                string mailAddress = managementService.GetMailAddressForKVConnectAccount(uid, CareProviderId, useTestSystem);
+                if (!string.IsNullOrEmpty(mailAddress))
+                {
+                    sender = new MailAddress(mailAddress);
+                }
+            }
+            if (sender != null)
+            {
+                mail.From = sender;
+            }
+
+            string serviceIdentifier = service + ";Lieferung;" + (string.IsNullOrEmpty(datenannahmestelle.ServiceVersion) ? "V1.0" : datenannahmestelle.ServiceVersion);
+            mail.Subject = service + " (BSNR " + Bsnr + ")";
+            mail.Body = string.Empty;
+            mail.IsBodyHtml = false;
+            mail.Headers.Add("X-KVC-Dienstkennung", serviceIdentifier);
+            mail.Headers.Add("X-KVC-SENDERSYSTEM", GetXKVCSenderSystemValue());
+
+            foreach (string filePath in filePaths)
+            {
+                KVConnectAttachment attachment = new KVConnectAttachment(new MemoryStream(File.ReadAllBytes(filePath)), new ContentType("application/octet-stream"));
+                attachment.TransferEncoding = TransferEncoding.Base64;
+                attachment.ContentDisposition.FileName = Path.GetFileName(filePath);
+                mail.Attachments.Add(attachment);
+            }
+            return mail;
+        }
+
         internal List<string> ProcessIncomingMailsIfNecessary(string[] incomingMails, long careProviderId, string Pin, KVConnectManagementService kvcMs, bool useTestSystem, bool SendMDNs)
         {
             ThrowIfPinIsEmpty(Pin);
@@ -548,7 +618,8 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     if (mail.IsPkcsSigned)
                     {
                         byte[] content = null;
-                        byte[] signature = mail.SplitMailContentAndSignatureFromPkcsSignedMultipart(ref content);
+                        byte[] signature;
+                        content = mail.SplitMailContentAndSignatureFromPkcsSignedMultipart(out signature);
                         if (content != null && signature != null)
                         {
                             using (Signing signing = new Signing())
@@ -559,10 +630,10 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                         }
                     }
 
-                    mail.Direction = MailDirection.Incoming;
+                    mail.Direction = MailDirection.InBound;
                     try
                     {
-                        if (mail.SignatureIsValid == SignatureVerificationStatus.Valid || mail.SignatureIsValid == SignatureVerificationStatus.NotVerified)
+                        if (mail.SignatureIsValid == SignatureVerificationStatus.SignatureAndCertificateChainValid || mail.SignatureIsValid == SignatureVerificationStatus.Unknown)
                         {
                             using (DbContext context = new DbContext())
                             {
@@ -589,7 +660,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                         SendMDN(mail.ToPseudoMimeXml(), careProviderId, Pin, useTestSystem);
                     }
 
-                    if (mail.SignatureIsValid == SignatureVerificationStatus.Valid || mail.SignatureIsValid == SignatureVerificationStatus.NotVerified)
+                    if (mail.SignatureIsValid == SignatureVerificationStatus.SignatureAndCertificateChainValid || mail.SignatureIsValid == SignatureVerificationStatus.Unknown)
                     {
                         processedMails.Add(mail.ToPseudoMimeXml());
                     }
@@ -669,7 +740,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             List<X509Certificate> encryptionCerts = GetEncryptionCertsFromReceiverList(receivers, CareProviderId, useTestSystem);
             if (encryptionCerts.Count < receivers.Count)
             {
-                status.MailStatus = MailSentStatus.MissingReceiverCertificates;
+                status.MailStatus = MailSentStatus.MissingCertsForReceivers;
                 status.MailCount = 0;
                 return status;
             }
@@ -750,7 +821,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             envelope.Append(encryptedMessage);
             byte[] requestBytes = Encoding.UTF8.GetBytes(envelope.ToString());
 
-            HttpWebRequest request = utils.BuildHTTPSRequest("mails", credentials, HTTPMethod.Post, null);
+            HttpWebRequest request = utils.BuildHTTPSRequest("mails", credentials, HTTPMethod.POST, null);
             request.ContentLength = requestBytes.Length;
             Stream requestStream = request.GetRequestStream();
             requestStream.Write(requestBytes, 0, requestBytes.Length);
@@ -781,7 +852,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     throw new SoapHeaderException(ex.Message, new XmlQualifiedName("KvcTrustFailure"));
                 }
                 status.AdditionalInformation = ex.Message;
-                status.MailStatus = MailSentStatus.Error;
+                status.MailStatus = MailSentStatus.ErrorOnSend;
                 if (ex.Response != null && ex.Response is HttpWebResponse && response == null)
                 {
                     response = (HttpWebResponse)ex.Response;
@@ -794,7 +865,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 if (response.StatusCode == HttpStatusCode.OK)
                 {
                     status.MailCount = 1;
-                    status.MailStatus = MailSentStatus.Sent;
+                    status.MailStatus = MailSentStatus.MailSent;
                     StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
                     string responseText = reader.ReadToEnd();
                     response.Close();
@@ -819,11 +890,11 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     response.Close();
                     request.Abort();
                     status.MailCount = 1;
-                    status.MailStatus = MailSentStatus.Sent;
+                    status.MailStatus = MailSentStatus.MailSent;
                 }
                 else if (response.StatusCode == (HttpStatusCode)422)
                 {
-                    status.MailStatus = MailSentStatus.UnknownReceivers;
+                    status.MailStatus = MailSentStatus.UnknownReceiver;
                     if (status.UnknownReceivers == null)
                     {
                         status.UnknownReceivers = new List<string>();
@@ -902,7 +973,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
 
             if (!string.IsNullOrEmpty(uid))
             {
-                HttpWebRequest request = utils.BuildHTTPSRequest(string.Format("accounts/{0}/mails", uid), credentials, HTTPMethod.Get, null);
+                HttpWebRequest request = utils.BuildHTTPSRequest(string.Format("accounts/{0}/mails", uid), credentials, HTTPMethod.GET, null);
                 HttpWebResponse response = null;
                 try
                 {
@@ -1018,7 +1089,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
 
             if (!string.IsNullOrEmpty(uid))
             {
-                HttpWebRequest request = utils.BuildHTTPSRequest(string.Format("accounts/{0}/mails/{1}", uid, escapedMailId), credentials, HTTPMethod.Get, null);
+                HttpWebRequest request = utils.BuildHTTPSRequest(string.Format("accounts/{0}/mails/{1}", uid, escapedMailId), credentials, HTTPMethod.GET, null);
                 HttpWebResponse response = null;
                 try
                 {
@@ -1105,7 +1176,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
 
             if (!string.IsNullOrEmpty(uid))
             {
-                HttpWebRequest request = utils.BuildHTTPSRequest(string.Format("accounts/{0}/headers(short)", uid), credentials, HTTPMethod.Get, null);
+                HttpWebRequest request = utils.BuildHTTPSRequest(string.Format("accounts/{0}/headers(short)", uid), credentials, HTTPMethod.GET, null);
                 HttpWebResponse response = null;
                 try
                 {
@@ -1210,7 +1281,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
 
             if (!string.IsNullOrEmpty(uid))
             {
-                HttpWebRequest request = utils.BuildHTTPSRequest(string.Format("accounts/{0}/mails/{1}", uid, escapedMailId), credentials, HTTPMethod.Delete, null);
+                HttpWebRequest request = utils.BuildHTTPSRequest(string.Format("accounts/{0}/mails/{1}", uid, escapedMailId), credentials, HTTPMethod.DELETE, null);
                 HttpWebResponse response = null;
                 try
                 {
