@@ -11,7 +11,7 @@ namespace Dorrezo.Evlerio.Client.Services
     /// <summary>
     /// Contract for child check-up booklets: display, charts, CDA export and delete.
     /// </summary>
-    public interface IKinderuntersuchungsheftService : ICommonService
+    public interface IKinderuntersuchungsheftService : IService, ICommonService
     {
         /// <summary>
         /// Öffnet ein neues Kinderuntersuchungsheft.

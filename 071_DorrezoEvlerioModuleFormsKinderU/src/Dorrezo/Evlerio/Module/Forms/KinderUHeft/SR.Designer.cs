@@ -128,6 +128,24 @@ namespace Dorrezo.Evlerio.Module.Forms.KinderUHeft {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Legt für den aktuellen Patienten ein neues Kinderuntersuchungsheft an..
+        /// </summary>
+        internal static string KinderUHeftService_NewDocDescLong {
+            get {
+                return ResourceManager.GetString("KinderUHeftService_NewDocDescLong", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Kinder-U-Heft.
+        /// </summary>
+        internal static string KinderUHeftService_NewDocDescShort {
+            get {
+                return ResourceManager.GetString("KinderUHeftService_NewDocDescShort", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Neues Kinderuntersuchungsheft.
         /// </summary>
         internal static string KinderUHeftService_NewDocumentation {
