@@ -34,6 +34,10 @@ namespace Dorrezo.Evlerio.Security {
         /// The accounting mode currently in effect (as a record entry made by the server takes it).
         /// </summary>
         Actual,
+        Amts,
+        Entry,
+        FormRunner,
+        TravelMedicalService
     }
 
     [Serializable()]
