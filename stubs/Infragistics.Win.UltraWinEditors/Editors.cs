@@ -277,7 +277,6 @@ namespace Infragistics.Win.UltraWinEditors
         private void ShowNull() { Editor.Format = DateTimePickerFormat.Custom; Editor.CustomFormat = nullText.Length == 0 ? " " : "'" + nullText.Replace("'", "''") + "'"; }
         public string FormatString { get; set; }
         public string MaskInput { get; set; }
-        public Color ImageTransparentColor { get; set; }
         public DateTime DateTime { get { return Editor.Value; } set { Value = value; } }
         /// <summary>Sets the date back to today, kept within MinDate and MaxDate.</summary>
         public void ResetDateTime() { DateTime today = System.DateTime.Today; Value = today < MinDate ? MinDate : today > MaxDate ? MaxDate : today; }
