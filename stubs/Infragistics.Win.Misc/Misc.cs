@@ -89,8 +89,10 @@ namespace Infragistics.Win.Misc
     /// <summary>
     /// A group box whose header button folds it to its header and opens it to ExpandedSize again.
     /// </summary>
-    public class UltraExpandableGroupBox : GroupBox
+    public class UltraExpandableGroupBox : GroupBox, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         private readonly CheckBox header = new CheckBox { Appearance = System.Windows.Forms.Appearance.Button, AutoSize = true, Checked = true, Location = new Point(6, 0) };
         private bool expanded = true;
         private Size expandedSize;
