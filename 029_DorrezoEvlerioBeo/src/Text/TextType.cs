@@ -76,6 +76,11 @@ namespace Dorrezo.Evlerio.Beo.Text
 
 		[DisplayText("Recall")]
 		Recall = 13,
-		EvaluationSheet
+		EvaluationSheet,
+
+		/// <summary>
+		/// A formula (Rezeptur) text, searched by the medication module.
+		/// </summary>
+		Formula = 15,
 	}
 }

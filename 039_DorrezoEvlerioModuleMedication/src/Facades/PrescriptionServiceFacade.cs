@@ -185,7 +185,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                 package.SalesPrice = (double)catalogPackage.Price;
                 // A timestamp already on the request wins. The catalog DiGA cache timestamp only
                 // fills an empty value.
-                if (package.Type == PrescriptionPackageType.Digas)
+                if (package.Type == PrescriptionPackageType.DiGA)
                 {
                     if (!package.DiGACacheTimeStamp.HasValue && catalogPackage.AdditionalDiGaData != null)
                     {
@@ -203,7 +203,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
         protected PrescriptionFormularFlag ConvertPrescriptionFlags(Client.Services.Medication.PrescriptionFormularFlag clientPrescriptionFormularFlags)
         {
             // this conversion is obsolete - please use the client side prescription Formular flags directly instead
-            return clientPrescriptionFormularFlags;
+            return (PrescriptionFormularFlag)clientPrescriptionFormularFlags;
         }
 
         /// <summary>
@@ -218,25 +218,25 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                 case Client.Services.Medication.PrescriptionFormularType.Btm:
                     return PrescriptionFormularType.Btm;
                 case Client.Services.Medication.PrescriptionFormularType.Green:
-                    return PrescriptionFormularType.GreenDischarge;
+                    return PrescriptionFormularType.Green;
                 case Client.Services.Medication.PrescriptionFormularType.Kv:
-                    return PrescriptionFormularType.KvRegular;
+                    return PrescriptionFormularType.KV;
                 case Client.Services.Medication.PrescriptionFormularType.KvE:
-                    return PrescriptionFormularType.KvDispensary;
+                    return PrescriptionFormularType.KvE;
                 case Client.Services.Medication.PrescriptionFormularType.Private:
-                    return PrescriptionFormularType.PrivateRegular;
+                    return PrescriptionFormularType.Private;
                 case Client.Services.Medication.PrescriptionFormularType.PrivateE:
-                    return PrescriptionFormularType.PrivateDispensary;
-                case Client.Services.Medication.PrescriptionFormularType.Ssb:
+                    return PrescriptionFormularType.PrivateE;
+                case Client.Services.Medication.PrescriptionFormularType.SSB:
                     return PrescriptionFormularType.SSB;
-                case Client.Services.Medication.PrescriptionFormularType.TPrescription:
-                    return PrescriptionFormularType.TPrescription;
+                case Client.Services.Medication.PrescriptionFormularType.TRecipe:
+                    return PrescriptionFormularType.TRecipe;
                 case Client.Services.Medication.PrescriptionFormularType.EPrescription:
                     return PrescriptionFormularType.EPrescription;
-                case Client.Services.Medication.PrescriptionFormularType.Unknown:
-                    return PrescriptionFormularType.Unknown;
+                case Client.Services.Medication.PrescriptionFormularType.None:
+                    return PrescriptionFormularType.None;
                 default:
-                    return PrescriptionFormularType.Unknown;
+                    return PrescriptionFormularType.None;
             }
         }
 
@@ -252,22 +252,22 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
             {
                 case PrescriptionFormularType.Btm:
                     return Client.Services.Medication.PrescriptionFormularType.Btm;
-                case PrescriptionFormularType.GreenDischarge:
+                case PrescriptionFormularType.Green:
                     return Client.Services.Medication.PrescriptionFormularType.Green;
-                case PrescriptionFormularType.KvRegular:
+                case PrescriptionFormularType.KV:
                     return Client.Services.Medication.PrescriptionFormularType.Kv;
-                case PrescriptionFormularType.KvDispensary:
+                case PrescriptionFormularType.KvE:
                     return Client.Services.Medication.PrescriptionFormularType.KvE;
-                case PrescriptionFormularType.Unknown:
-                    return Client.Services.Medication.PrescriptionFormularType.Unknown;
-                case PrescriptionFormularType.PrivateRegular:
+                case PrescriptionFormularType.None:
+                    return Client.Services.Medication.PrescriptionFormularType.None;
+                case PrescriptionFormularType.Private:
                     return Client.Services.Medication.PrescriptionFormularType.Private;
-                case PrescriptionFormularType.PrivateDispensary:
+                case PrescriptionFormularType.PrivateE:
                     return Client.Services.Medication.PrescriptionFormularType.PrivateE;
                 case PrescriptionFormularType.SSB:
-                    return Client.Services.Medication.PrescriptionFormularType.Ssb;
-                case PrescriptionFormularType.TPrescription:
-                    return Client.Services.Medication.PrescriptionFormularType.TPrescription;
+                    return Client.Services.Medication.PrescriptionFormularType.SSB;
+                case PrescriptionFormularType.TRecipe:
+                    return Client.Services.Medication.PrescriptionFormularType.TRecipe;
                 case PrescriptionFormularType.EPrescription:
                     return Client.Services.Medication.PrescriptionFormularType.EPrescription;
                 default:
@@ -404,7 +404,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                     return SR.PrescriptionName_Btm;
                 case Client.Services.Medication.PrescriptionFormularType.Green:
                     return SR.PrescriptionName_Green;
-                case Client.Services.Medication.PrescriptionFormularType.Ssb:
+                case Client.Services.Medication.PrescriptionFormularType.SSB:
                     return SR.PrescriptionName_SSB;
                 case Client.Services.Medication.PrescriptionFormularType.Kv:
                     return SR.PrescriptionName_Kv;
@@ -498,9 +498,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                 RequestDeleted = false,
                 TypeOfPrescription = TypeOfPrescription.Prescription
             });
-            // A missing response or any state other than Succeed is reported as null, not as an
+            // A missing response or any state other than Succeeded is reported as null, not as an
             // empty array. Callers must handle null.
-            if (prescriptionsResponse == null || prescriptionsResponse.State != ResultCode.Succeed)
+            if (prescriptionsResponse == null || prescriptionsResponse.State != Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.ResultCode.Succeeded)
             {
                 return null;
             }
@@ -534,7 +534,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                                                           ContractCareProvider = serviceContext.ContractCareProviderID,
                                                           CostCenterID = serviceContext.CostCenterID,
                                                           PatientAgeAtPrescription = 0,
-                                                          PatientGender = Gender.NA,
+                                                          PatientGender = Gender.Unknown,
                                                           PatientID = serviceContext.PatientID,
                                                           UserID = serviceContext.UserID
                                                       };
@@ -558,7 +558,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
             string comment = CreatePrescriptionDescription(requestedPackages, catalogPackages, prescriptionFormular);
 
             // Any gender value not listed keeps NA.
-            Gender contextGender = Gender.NA;
+            Gender contextGender = Gender.Unknown;
             switch (serviceContext.Patient.Gender)
             {
                 case GenderDef.Male:
@@ -568,7 +568,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                     contextGender = Gender.Female;
                     break;
                 case GenderDef.Diverse:
-                    contextGender = Gender.Diverse;
+                    contextGender = Gender.Divers;
                     break;
                 case GenderDef.Unknown:
                     contextGender = Gender.Unknown;

@@ -91,7 +91,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
             {
                 // Declining in the dialog suppresses the no-results message, since the user has
                 // already seen and answered the question.
-                if (!view.RequestDecision(pzn, packageSize))
+                if (!((IRemovePackageSizeFilterQuestionView)view).RequestDecision(pzn, packageSize))
                 {
                     request.Filter.SetSuppressNoResultsMessage(true);
                     return false;
@@ -106,7 +106,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
         protected bool TryGetCurrentPatientID(out long patientID)
         {
-            Patient currentPatient = _PatientRecordTask.CurrentPatient;
+            Dorrezo.Evlerio.Beo.PatientManagement.Patient currentPatient = _PatientRecordTask.CurrentPatient;
             if (currentPatient == null)
             {
                 patientID = 0;
@@ -208,7 +208,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
             _View.InProgressView.StartInProgressVerification();
 
             //clear the package result view
-            _View.PackageDataResultView.Clear();
+            ((IClearableView)_View.PackageDataResultView).Clear();
             //clear the selected package view
             _View.SelectedPackageView.Clear();
 
@@ -656,7 +656,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
             VisualizeResults(request, result);
         }
 
-        protected T GetService<T>()
+        protected T GetService<T>() where T : class
         {
             var serviceCache = ServiceManager.GetService<T>();
             if (serviceCache == null)
@@ -904,7 +904,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
         protected bool CreatePrescriptions()
         {
-            return CreatePrescriptions(PrescriptionFormularType.Unknown, false);
+            return CreatePrescriptions(PrescriptionFormularType.None, false);
         }
 
         protected bool CreatePrescriptions(PrescriptionFormularType prescriptionFormularType, Package[] packages, bool isRepeatPrescription)
@@ -932,20 +932,20 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
             // A DiGA first package switches the shared input request to DiGA, which stays set on
             // that request after this call and disables the catalog checks below.
             if (packages.Length > 0 &&
-                packages[0].Type == PrescriptionPackageType.DiGa)
+                packages[0].Type == Client.Services.Medication.PrescriptionPackageType.DiGa)
             {
                 medRequest.RequestType = PackagaDataRequestType.DiGa;
             }
             var contextIsDiGa = medRequest.RequestType == PackagaDataRequestType.DiGa;
 
-            var request = new CreatePrescriptionRequest
+            var request = new Dorrezo.Evlerio.Client.Services.Medication.CreatePrescriptionRequest
             {
                 AllowOutOfSale = !contextIsDiGa,
                 AllowRecall = false,
                 CheckCheaperPackagesRequested = !contextIsDiGa && 
                                                 new List<Package>(packages).Find(p => !string.IsNullOrEmpty(p.RebatesContractIdentifier)) == null,
                 CheckClinicSizePackages = !contextIsDiGa,
-                CheckFormularTypes = !contextIsDiGa && prescriptionFormularType != PrescriptionFormularType.EARCH,
+                CheckFormularTypes = !contextIsDiGa && prescriptionFormularType != PrescriptionFormularType.SSB,
                 CheckIsAuxiliaryPrescriptionOpen = !contextIsDiGa,
                 CheckIsRecipePrescriptionOpen = true,
                 CheckLifestyle = !contextIsDiGa,
@@ -958,12 +958,12 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                 SavePrescriptionContainers = false,
                 SetAutIdem = !contextIsDiGa,
                 ThrowPackagePrescriptionRequested = true,
-                Type = PrescriptionRequestType.Unknown,
+                Type = PrescriptionRequestType.None,
                 IsRepeatPrescription = isRepeatPrescription
             };
 
             var response = _MedTask.CreatePrescription(request);
-            if (response == null || response.State != ResultCode.Success)
+            if (response == null || response.State != ResultCode.Succeeded)
             {
                 return false;
             }
@@ -996,7 +996,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                 {
                     case CreatePrescriptionResponseActionType.None:
                         continue;
-                    case CreatePrescriptionResponseActionType.OldPackage:
+                    case CreatePrescriptionResponseActionType.AutIdem:
                         this.ExecuteAutIdemSearch();
                         break;
                     default:
@@ -1010,7 +1010,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
         protected bool CreatePrescriptions(Package[] packages)
         {
-            return CreatePrescriptions(Client.Services.Medication.PrescriptionFormularType.Unknown, packages, false);
+            return CreatePrescriptions(Client.Services.Medication.PrescriptionFormularType.None, packages, false);
         }
 
         protected bool CreatePrescriptions(PrescriptionFormularType prescriptionFormularType, bool isRepeatPrescription)
@@ -1100,16 +1100,16 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                     clientPackages[i] = package;
 
                     //special stuff
-                    if (package.Type == PrescriptionPackageType.Unknown)
+                    if (package.Type == Client.Services.Medication.PrescriptionPackageType.Unknown)
                     {
-                        package.Type = isDiGA ? PrescriptionPackageType.DiGa : PrescriptionPackageType.Default;
+                        package.Type = isDiGA ? Client.Services.Medication.PrescriptionPackageType.DiGa : Client.Services.Medication.PrescriptionPackageType.Medicament;
                         //GALRAVIO can not determine a package prescription type
                         if (this._View != null && this._View.PackageDataRequestView != null
                                && this._View.PackageDataRequestView.Request != null
                                && this._View.PackageDataRequestView.Request.Filter != null
                                && this._View.PackageDataRequestView.Request.Filter.SearchType == SearchType.Formula)
                         {
-                            package.Type = PrescriptionPackageType.Formel;
+                            package.Type = Client.Services.Medication.PrescriptionPackageType.Recipe;
                         }
                     }
                 }
@@ -1144,7 +1144,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                 AppRuntime.MainWindow) != DialogResult.No)
             {
                 string windowKey;
-                if ((windowKey = privatePatient ? _PrescriptionFormularService.OpenNewPrescription(PrescriptionFormularType.PR, null) : _PrescriptionFormularService.OpenNewKvPrescription()) != null)
+                if ((windowKey = privatePatient ? _PrescriptionFormularService.OpenNewPrescription(PrescriptionFormularType.Private, null) : _PrescriptionFormularService.OpenNewKvPrescription()) != null)
                 {
                     if (request != null)
                     {
@@ -1192,7 +1192,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
         internal bool CreateBtmPrescriptions()
         {
-            return this.CreatePrescriptions(PrescriptionFormularType.BTM, false);
+            return this.CreatePrescriptions(PrescriptionFormularType.Btm, false);
         }
 
         internal bool CreateContextPrescription()
@@ -1271,7 +1271,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                 }
             }
 
-            var request = new CreatePrescriptionRequest
+            var request = new Dorrezo.Evlerio.Client.Services.Medication.CreatePrescriptionRequest
             {
                 AllowOutOfSale = false,
                 CheckClinicSizePackages = true,
@@ -1284,16 +1284,16 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                 SavePrescriptionContainers = false,
                 SetAutIdem = false,
                 ThrowPackagePrescriptionRequested = true,
-                Type = PrescriptionRequestType.AOKR
+                Type = PrescriptionRequestType.AMTHO
             };
 
             var response = _MedTask.CreatePrescription(request);
-            return response != null && response.State == ResultCode.Success;
+            return response != null && response.State == ResultCode.Succeeded;
         }
 
         internal bool CreateContinuousMedications()
         {
-            Patient patient = _PatientRecordTask.CurrentPatient;
+            Dorrezo.Evlerio.Beo.PatientManagement.Patient patient = _PatientRecordTask.CurrentPatient;
             if (patient == null)
             {
                 return false;
@@ -1313,22 +1313,22 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
             CreateContinuousMedicationsResponse response = _MedTask.CreateContinuousMedications(request);
 
-            return response != null && response.State == ResultCode.Success;
+            return response != null && response.State == ResultCode.Succeeded;
         }
 
         internal bool CreateGreenPrescriptions()
         {
-            return CreatePrescriptions(Client.Services.Medication.PrescriptionFormularType.GREEN, false);
+            return CreatePrescriptions(Client.Services.Medication.PrescriptionFormularType.Green, false);
         }
 
         internal bool CreateSSBPrescriptions()
         {
-            return CreatePrescriptions(Client.Services.Medication.PrescriptionFormularType.EARCH, false);
+            return CreatePrescriptions(Client.Services.Medication.PrescriptionFormularType.SSB, false);
         }
 
         internal bool CreateKvPrescriptions()
         {
-            return CreatePrescriptions(PrescriptionFormularType.KV, false);
+            return CreatePrescriptions(PrescriptionFormularType.Kv, false);
         }
 
         internal bool CreateMedicationTakingPlanPrescriptions()
@@ -1341,7 +1341,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 
             Package[] clientPackages = GetSelectedPackages();
 
-            var request = new CreatePrescriptionRequest
+            var request = new Dorrezo.Evlerio.Client.Services.Medication.CreatePrescriptionRequest
             {
                 AllowOutOfSale = false,
                 CheckClinicSizePackages = true,
@@ -1354,16 +1354,16 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                 SavePrescriptionContainers = false,
                 SetAutIdem = false,
                 ThrowPackagePrescriptionRequested = true,
-                Type = PrescriptionRequestType.TakingPlan
+                Type = PrescriptionRequestType.MedicationTakingPlan
             };
 
             var response = _MedTask.CreatePrescription(request);
-            return response != null && response.State == ResultCode.Success;
+            return response != null && response.State == ResultCode.Succeeded;
         }
 
         internal bool CreatePrivatePrescriptions()
         {
-            return CreatePrescriptions(Client.Services.Medication.PrescriptionFormularType.PR, false);
+            return CreatePrescriptions(Client.Services.Medication.PrescriptionFormularType.Private, false);
         }
 
         internal bool CreateRepeatPrescription()
@@ -1427,7 +1427,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                     {
                         PackageDataRequest packageDataRequest = _MedTask.GetPackageDataRequestForActualPatient(DateTime.Now);
                         packageDataRequest.Pcn = package.Pcn;
-                        if (package.Type == PrescriptionPackageType.DiGa)
+                        if (package.Type == Client.Services.Medication.PrescriptionPackageType.DiGa)
                         {
                             packageDataRequest.RequestType = PackagaDataRequestType.DiGa;
                             package.RequestedFormularType = PrescriptionFormularType.DiGa;
@@ -1524,7 +1524,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
             };
 
 
-            var request = new CreatePrescriptionRequest
+            var request = new Dorrezo.Evlerio.Client.Services.Medication.CreatePrescriptionRequest
             {
                 CheckFormularTypes = true,
                 CheckRebatesCategories = true,
@@ -1532,7 +1532,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
                 Packages = new[] { clientPackage },
                 ReferenceDate = DateTime.Now,
                 SavePrescriptionContainers = false,
-                Type = PrescriptionRequestType.Unknown
+                Type = PrescriptionRequestType.None
             };
 
             _MedTask.CreatePrescription(request);

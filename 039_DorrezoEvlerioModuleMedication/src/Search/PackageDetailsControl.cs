@@ -1,3 +1,4 @@
+using CommunicationEntryType = Dorrezo.Evlerio.Security.Wrapper.CommunicationEntryType;
 using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 using System;
 using System.Collections.Generic;
@@ -250,7 +251,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 
             this.lblIsInPriscusList.Visible = package.PriscusList;
 
-            MedicamentSearchResultsControl tmp = packageDataControl;
+            IPackageDataResultView tmp = packageDataControl;
             tmp.BeginUpdate();
             tmp.Add(package);
             tmp.EndUpdate();

@@ -21,6 +21,10 @@ namespace Dorrezo.Communication.Data
 		/// Only HpcNotPresentException is raised 
 		/// in this mode
 		/// </summary>
-		None = 2
+		None = 2,
+		User = 3,
+		System = 4,
+		OnlySolralinAndItself = 5,
+		ClientSigners_AllOverFarm = 6
 	}
 }
