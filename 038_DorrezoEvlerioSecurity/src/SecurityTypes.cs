@@ -37,7 +37,8 @@ namespace Dorrezo.Evlerio.Security {
         Amts,
         Entry,
         FormRunner,
-        TravelMedicalService
+        TravelMedicalService,
+        Work
     }
 
     [Serializable()]

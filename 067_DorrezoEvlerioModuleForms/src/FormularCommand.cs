@@ -84,13 +84,13 @@ namespace Dorrezo.Evlerio.Module.Forms
 		/// <summary>
 		/// Casting -1 to StockImage gives a value that stands for no image.
 		/// </summary>
-		internal FormularCommand(string key, string caption, string toolTip, string ribbonDefaultCommand, CommandEventHandler commandHandler, bool hideAfterSubViewClose, params string[] ribbonCommands) : this(key, caption, toolTip, (StockImage)(-1), ribbonDefaultCommand, commandHandler, hideAfterSubViewClose, ribbonCommands) { }
+		internal FormularCommand(string key, string caption, string toolTip, string ribbonDefaultCommand, CommandEventHandler commandHandler, bool hideAfterSubViewClose = false, params string[] ribbonCommands) : this(key, caption, toolTip, (StockImage)(-1), ribbonDefaultCommand, commandHandler, hideAfterSubViewClose, ribbonCommands) { }
 		/// <summary>
 		/// Defaults: category "Formulars", no shortcut, placed last, no neighbour.
 		/// </summary>
-		internal FormularCommand(string key, string caption, string toolTip, StockImage image, string ribbonDefaultCommand, CommandEventHandler commandHandler, bool hideAfterSubViewClose, params string[] ribbonCommands) : this(key, caption, toolTip, "Formulars", Shortcut.None, image, CommandPosition.Last, null, ribbonDefaultCommand, commandHandler, hideAfterSubViewClose, ribbonCommands) { }
+		internal FormularCommand(string key, string caption, string toolTip, StockImage image, string ribbonDefaultCommand, CommandEventHandler commandHandler, bool hideAfterSubViewClose = false, params string[] ribbonCommands) : this(key, caption, toolTip, "Formulars", Shortcut.None, image, CommandPosition.Last, null, ribbonDefaultCommand, commandHandler, hideAfterSubViewClose, ribbonCommands) { }
 
-		internal FormularCommand(string key, string caption, string toolTip, string category, Shortcut shortCut, StockImage image, CommandPosition commandPosition, string neighbourKey, string ribbonDefaultCommand, CommandEventHandler commandHandler, bool hideAfterSubViewClose, params string[] ribbonCommands)
+		internal FormularCommand(string key, string caption, string toolTip, string category, Shortcut shortCut, StockImage image, CommandPosition commandPosition, string neighbourKey, string ribbonDefaultCommand, CommandEventHandler commandHandler, bool hideAfterSubViewClose = false, params string[] ribbonCommands)
 		{
 			// The key is assigned directly here, so the empty check in the Key setter does not
 			// apply in the constructor.

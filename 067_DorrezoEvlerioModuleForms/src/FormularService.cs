@@ -15,6 +15,7 @@ using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
+using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Module.Forms.Print;
 using Dorrezo.Evlerio.Module.Forms.UI;
@@ -126,7 +127,7 @@ namespace Dorrezo.Evlerio.Module.Forms
 
 			// The value is not used, but the call still fails with an exception when no user
 			// management service or cost center is available.
-			int costcenterid = ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
+			long costcenterid = ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
 
 			// Private insurance gets the private prescription template; every other insurance type
 			// gets the KV template.
@@ -1030,21 +1031,21 @@ namespace Dorrezo.Evlerio.Module.Forms
 			#endregion
 
 			// Comparison ignores case here, unlike the case-sensitive template checks elsewhere in
-			// this class. Green and SSB prescriptions map to Undefined.
+			// this class. Green and SSB prescriptions map to None.
 			if (String.Compare(formularContainer.FormularTemplateName, FormularTemplateName.KvPrescription, true) == 0)
 			{
-				return Beo.Medication.PrescriptionType.Kv;
+				return Beo.Medication.PrescriptionType.KV;
 			}
 			if (String.Compare(formularContainer.FormularTemplateName, FormularTemplateName.BtmPrescription, true) == 0)
 			{
-				return Beo.Medication.PrescriptionType.Btm;
+				return Beo.Medication.PrescriptionType.BTM;
 			}
 			if (String.Compare(formularContainer.FormularTemplateName, FormularTemplateName.PrivatePrescription, true) == 0)
 			{
 				return Beo.Medication.PrescriptionType.Private;
 			}
 
-			return Beo.Medication.PrescriptionType.Undefined;
+			return Beo.Medication.PrescriptionType.None;
 		}
 
 
@@ -1349,7 +1350,7 @@ namespace Dorrezo.Evlerio.Module.Forms
 
 					string message = string.Empty;
 
-					formularContainer.PrintSettings.StandardOutputDevice = StandardOutputDevice.Default;
+					formularContainer.PrintSettings.StandardOutputDevice = StandardOutputDevice.DefaultProfile;
 					FormularPrinterAccess.ProcessFormularPrintRequest(formularContainer, World.Instance.CurrentUser.ID, message);
 					printDocument.SuccessfulPrinted = true;
 				}

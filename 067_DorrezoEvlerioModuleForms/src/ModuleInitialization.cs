@@ -31,7 +31,7 @@ namespace Dorrezo.Evlerio.Module.Forms
 			InitRibbonTabSonstigeFormulare();
             InitRibbonTagBGForms();
 
-			_UIService.PatientContextChanged += new EventHelper.GenericEventHandler<object, bool>(OnPatientContextChanged);
+			_UIService.PatientContextChanged += new Dorrezo.Common.EventHelper.GenericEventHandler<object, bool>(OnPatientContextChanged);
 
 			ServiceManager.AddService<IFormularService>(new FormularService());
 

@@ -75,6 +75,8 @@ namespace Infragistics.Win.UltraWinDock
         /// <summary>Opens the pane again in its area.</summary>
         public void Show() { Closed = false; }
         public void Unpin() { Pinned = false; }
+        /// <summary>Slides the pane out: opens it and flies it out in its area (no animation).</summary>
+        public void Flyout(bool activate, bool animate) { Closed = false; Parent?.Activate(this); }
     }
 
     public class DockablePanesCollection : List<DockablePaneBase>

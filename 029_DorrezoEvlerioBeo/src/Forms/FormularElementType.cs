@@ -22,6 +22,14 @@ namespace Dorrezo.Evlerio.Beo.Forms
     /// <summary>
     /// Medicament element
     /// </summary>
-    Medicament
+    Medicament,
+    /// <summary>
+    /// Selection element
+    /// </summary>
+    Selection,
+    /// <summary>
+    /// Electronic medication element
+    /// </summary>
+    ElectronicMedication
   }
 }

@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Beo.Forms
     {
         public System.DateTime ConsultationDate { get; set; }
         public long FormularInstanceID { get; set; }
-        public long FormularInstancePrintJobID { get; set; }
+        public long? FormularInstancePrintJobID { get; set; }
         public bool IsDeleted { get; set; }
         public System.DateTime? PrintDate { get; set; }
         public string PrinterName { get; set; }

@@ -6,10 +6,13 @@ namespace Dorrezo.Evlerio.Beo.Forms
     [Serializable]
     public partial class FormularPrinterSettings
     {
+        public FormularPrinterSettings() { }
+        /// <summary>Settings for the given printer, under its name.</summary>
+        public FormularPrinterSettings(System.Drawing.Printing.PrinterSettings printerSettings) { PrinterName = printerSettings.PrinterName; }
         public object DeviationLeftCorner { get; set; }
         public object DeviationUpCorner { get; set; }
         public long FormularTemplatePrinterSettingsID { get; set; }
-        public long FormularTemplatePrintSettingsID { get; set; }
+        public long? FormularTemplatePrintSettingsID { get; set; }
         public bool IsStationPrinter { get; set; }
         public object LandscapeOrientation { get; set; }
         public object Margins { get; set; }

@@ -430,17 +430,17 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
                     string result = string.Empty;
                     // Without template print settings or for other form types, the diagnosis text
                     // is printed followed by the ICD code.
-                    DiagnosisTextPrinting printing = DiagnosisTextPrinting.IN_DiagCode;
+                    DiagnosisTextPrinting printing = DiagnosisTextPrinting.PlainTextWithIcd;
                     if (formularTemplateData.PrintSettings != null)
                         switch (formularTemplateData.FormularType)
                         {
-                            case FormularType.KbvBg:
+                            case FormularType.BG:
                                 printing = formularTemplateData.PrintSettings.DiagnosisTextBG;
                                 break;
-                            case FormularType.KbvVa:
+                            case FormularType.KV:
                                 printing = formularTemplateData.PrintSettings.DiagnosisTextKV;
                                 break;
-                            case FormularType.KbvVv:
+                            case FormularType.Private:
                                 printing = formularTemplateData.PrintSettings.DiagnosisTextPriv;
                                 break;
                         }
@@ -449,16 +449,16 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
                     // An unlisted printing mode leaves the result empty rather than falling back.
                     switch (printing)
                     {
-                        case DiagnosisTextPrinting.IN_Code:
+                        case DiagnosisTextPrinting.IcdOnly:
                             result = formDiagnosis.IcdCode;
                             break;
-                        case DiagnosisTextPrinting.IN_CodeDiag:
+                        case DiagnosisTextPrinting.IcdWithPlainText:
                             result = $"{formDiagnosis.IcdCode} {formDiagnosis.DiagnosisText}";
                             break;
-                        case DiagnosisTextPrinting.IN_Diag:
+                        case DiagnosisTextPrinting.PlainTextOnly:
                             result = formDiagnosis.DiagnosisText;
                             break;
-                        case DiagnosisTextPrinting.IN_DiagCode:
+                        case DiagnosisTextPrinting.PlainTextWithIcd:
                             result = $"{formDiagnosis.DiagnosisText} {formDiagnosis.IcdCode}";
                             break;
                     }

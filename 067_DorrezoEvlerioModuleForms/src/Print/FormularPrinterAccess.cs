@@ -49,7 +49,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
             FormularPrintJob printJob = new FormularPrintJob();
             // If saving did not assign an ID, the job gets instance ID 0.
             printJob.FormularInstanceID = formularInstanceData.FormularInstanceID.GetValueOrDefault(0);
-            printJob.PrintJobStatus = PrintJobStatus.None;
+            printJob.PrintJobStatus = PrintJobStatus.NotStarted;
             printJob.ConsultationDate = DateTime.Now;
             printJob.PrintJobName = printJobName;
             // An empty printer name leaves the job's printer name unset, which ExecutePrintJob
@@ -95,7 +95,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
             {
                 FormularPrintDocument printDocument = new FormularPrintDocument(formularInstanceData);
 
-                printJob.PrintJobStatus = PrintJobStatus.Print;
+                printJob.PrintJobStatus = PrintJobStatus.InProgress;
 
                 var print = new CentralPrintItem();
                 print.DocumentTypeCaption = formularInstanceData.FormularTemplateName;
@@ -230,7 +230,7 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
                 printerName = FormularPrinterAccess.GetDefaultPrinterName();
             switch (formularInstanceData.PrintSettings.StandardOutputDevice)
             {
-                case StandardOutputDevice.STOP_Testprint:
+                case StandardOutputDevice.DefaultPrinter:
                     //try to get a station printer from the array, fallback gets the default printer
                     string stationPrinterName = null;
                     if (formularInstanceData.PrintSettings.PrinterSettings != null)
@@ -256,19 +256,19 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
                         stationPrinterName = FormularPrinterAccess.GetDefaultPrinterName();
                     printJob = FormularPrinterAccess.CreatePrintJob(formularInstanceData, userID, stationPrinterName, "testprint");
                     break;
-                case StandardOutputDevice.STOP_Preview:
+                case StandardOutputDevice.PageView:
                     bool printRequested = false;
                     FormularPrinterAccess.ShowFormularPreview(formularInstanceData, printerName, out printRequested);
                     if (printRequested)
                     {
                         //switch to testprint
-                        formularInstanceData.PrintSettings.StandardOutputDevice = StandardOutputDevice.STOP_Testprint;
+                        formularInstanceData.PrintSettings.StandardOutputDevice = StandardOutputDevice.DefaultPrinter;
                         printJob = FormularPrinterAccess.CreatePrintJob(formularInstanceData, userID, printerName, "testprint");
                     }
                     else //print stopped
                         return false;
                     break;
-                case StandardOutputDevice.STOP_SelectPrinter:
+                case StandardOutputDevice.PrinterSelection:
                     PrintDialog printDialog = new PrintDialog();
                     // The dialog's printer settings are read for the job name only; the job later
                     // prints through ExecutePrintJob with a fresh document.
@@ -277,11 +277,11 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
                         return false;
                     printJob = FormularPrinterAccess.CreatePrintJob(formularInstanceData, userID, printDialog.PrinterSettings.PrinterName, "print from printer selection");
                     break;
-                case StandardOutputDevice.STOP_Default:
+                case StandardOutputDevice.DefaultProfile:
                     printJob = FormularPrinterAccess.CreatePrintJob(formularInstanceData, userID, printerName, "default profil");
                     showPrintSettings = false;
                     break;
-                case StandardOutputDevice.STOP_DefaultSetting:
+                case StandardOutputDevice.SelectProfile:
                     printJob = FormularPrinterAccess.CreatePrintJob(formularInstanceData, userID, printerName, "default profil");
                     showPrintSettings = true;
                     break;
@@ -291,10 +291,10 @@ namespace Dorrezo.Evlerio.Module.Forms.Print
 
             // Preview without a print request has already returned; any other mode ends here
             // without printing.
-            if ((formularInstanceData.PrintSettings.StandardOutputDevice == StandardOutputDevice.STOP_SelectPrinter) ||
-                (formularInstanceData.PrintSettings.StandardOutputDevice == StandardOutputDevice.STOP_Testprint) ||
-                (formularInstanceData.PrintSettings.StandardOutputDevice == StandardOutputDevice.STOP_Default) ||
-                (formularInstanceData.PrintSettings.StandardOutputDevice == StandardOutputDevice.STOP_DefaultSetting))
+            if ((formularInstanceData.PrintSettings.StandardOutputDevice == StandardOutputDevice.PrinterSelection) ||
+                (formularInstanceData.PrintSettings.StandardOutputDevice == StandardOutputDevice.DefaultPrinter) ||
+                (formularInstanceData.PrintSettings.StandardOutputDevice == StandardOutputDevice.DefaultProfile) ||
+                (formularInstanceData.PrintSettings.StandardOutputDevice == StandardOutputDevice.SelectProfile))
             {
                 // printJob can be null if the form service was missing when creating it.
                 FormularPrinterAccess.ProcessPrintJob(printJob, formularInstanceData, showPrintSettings);

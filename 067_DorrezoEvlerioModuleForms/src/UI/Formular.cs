@@ -1337,7 +1337,7 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
 
             // The output device is set on the print settings before PrintForm, which decides
             // between preview, settings and printer.
-            this._FormularInstanceData.PrintSettings.StandardOutputDevice = StandardOutputDevice.ShellPreview;
+            this._FormularInstanceData.PrintSettings.StandardOutputDevice = StandardOutputDevice.PageView;
             this.PrintForm();
         }
 
@@ -1350,7 +1350,7 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
             // focus here.
             if (!SaveFormular()) return;
 
-            this.FormularInstanceData.PrintSettings.StandardOutputDevice = StandardOutputDevice.ShellSettings;
+            this.FormularInstanceData.PrintSettings.StandardOutputDevice = StandardOutputDevice.SelectProfile;
             this.PrintForm();
         }
 
@@ -1368,7 +1368,7 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
             if (checkKPResult.Value && !this.SaveFormular())
                 return;
 
-            this.FormularInstanceData.PrintSettings.StandardOutputDevice = StandardOutputDevice.Printer;
+            this.FormularInstanceData.PrintSettings.StandardOutputDevice = StandardOutputDevice.DefaultProfile;
             this.PrintForm();
         }
 

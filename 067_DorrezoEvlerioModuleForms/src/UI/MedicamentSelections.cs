@@ -10,6 +10,7 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
     using System.Windows.Forms;
 
     using Dorrezo.Evlerio.Beo.Forms;
+    using SR = Dorrezo.Evlerio.Module.Forms.SR;
     using Dorrezo.Evlerio.Beo.Medication;
     using Dorrezo.Evlerio.Beo.PatientManagement;
     using Dorrezo.Evlerio.Beo.ScheinManagement;

@@ -11,5 +11,7 @@ namespace Dorrezo.Evlerio.Client.Layouts
         /// </summary>
         Before,
         After,
+        Last,
+        General_FirstCommand,
     }
 }

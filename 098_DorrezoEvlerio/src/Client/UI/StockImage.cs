@@ -135,6 +135,21 @@ namespace Dorrezo.Evlerio.Client.UI
         NavigateLeft,
 
         [StockImageAttribute("nav_right_green.png")]
-        NavigateRight
+        NavigateRight,
+
+        [StockImageAttribute("cancel.png")]
+        Cancel,
+
+        [StockImageAttribute("invoice.png")]
+        Invoice,
+
+        [StockImageAttribute("settings.png")]
+        Settings,
+
+        [StockImageAttribute("move_to_first.png")]
+        MoveToFirst,
+
+        [StockImageAttribute("reset.png")]
+        Reset
     }
 }
