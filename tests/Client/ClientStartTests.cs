@@ -81,6 +81,8 @@ namespace Dorrezo.Evlerio.Tests.Client
                     // The user management registered the service the other modules ask for the
                     // user's cost centre.
                     Assert.NotNull(Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUserManagementService>());
+                    // The medication module registered the service Aid's search takes.
+                    Assert.NotNull(Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IMedicationService>());
 
                     RibbonTab main = ((TabbedMainForm) mainWindow).ToolbarManager.Ribbon.Tabs.FirstOrDefault(t => t.Key == "ribbon.main");
                     Assert.NotNull(main);
