@@ -234,8 +234,10 @@ namespace Infragistics.Win.UltraWinEditors
     }
 
     /// <summary>A date editor on a DateTimePicker; Value is null while no date is set.</summary>
-    public class UltraDateTimeEditor : UltraEditorBase<DateTimePicker>
+    public class UltraDateTimeEditor : UltraEditorBase<DateTimePicker>, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
         /// <summary>The colour drawn transparent in the editor's button images (the picker draws its own).</summary>
         public Color ImageTransparentColor { get; set; }
         private bool hasValue = true;
@@ -280,6 +282,8 @@ namespace Infragistics.Win.UltraWinEditors
         public string FormatString { get; set; }
         public string MaskInput { get; set; }
         public DateTime DateTime { get { return Editor.Value; } set { Value = value; } }
+        /// <summary>Sets the date back to today, kept within MinDate and MaxDate.</summary>
+        public void ResetDateTime() { DateTime today = System.DateTime.Today; Value = today < MinDate ? MinDate : today > MaxDate ? MaxDate : today; }
         public object Value
         {
             get { return hasValue ? (object)Editor.Value : null; }
