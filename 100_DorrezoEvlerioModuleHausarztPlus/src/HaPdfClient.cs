@@ -9,6 +9,7 @@ using System.IO;
 using Dorrezo.Common;
 using System.Drawing.Printing;
 using Dorrezo.Evlerio.Client.Services;
+using ServiceManager = Dorrezo.Evlerio.Client.Services.ServiceManager;
 using Dorrezo.Evlerio.Client.Services.Pdf;
 using System.Windows.Forms;
 

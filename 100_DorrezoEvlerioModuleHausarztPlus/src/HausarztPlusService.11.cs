@@ -25,6 +25,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
   using Dorrezo.Evlerio.Beo.FormRuntime;
 
   using Beo.ContractManagement;
+  using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
   /// <summary>
   ///   Service interface for accessing ContractManagement service methods.

@@ -14,6 +14,22 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
         private LeistungSearchValidationInfo _TemporaryLeistungSearchValidationInfo;
 
+        /// <summary>The codes the open Leistung search lists (see ShowLeistungSearchDialog).</summary>
+        private List<Leistungsziffer> _TemporaryLeistungsZiffern;
+
+        private Dorrezo.Evlerio.Module.HausarztPlus.LeistungSearch.LeistungSearchDialog _SearchDialog;
+
+        private IHaPdfClient _PdfClient;
+
+        // The client services the service calls, looked up on each use (as ServiceManager holds them).
+        private Dorrezo.Evlerio.Client.Services.IUserManagementService _UserManagementService => Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUserManagementService>();
+
+        private Dorrezo.Evlerio.Client.Services.IScheinManagementService _ScheinManagementService => Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IScheinManagementService>();
+
+        private Dorrezo.Evlerio.Client.Services.IPatientRecordService _PhrService => Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IPatientRecordService>();
+
+        private Dorrezo.Evlerio.Client.Services.IPatientManagementService _PatientManagementService => Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IPatientManagementService>();
+
         public string TemporarilySelectedIdentifyingName { get; set; }
 
         public CareProvider TemporarilySelectedCareProvider { get; set; }

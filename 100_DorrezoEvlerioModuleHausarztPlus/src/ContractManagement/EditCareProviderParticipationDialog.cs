@@ -10,6 +10,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
     using Infragistics.Win;
     using Infragistics.Win.UltraWinEditors;
     using System;
+    using SR = Dorrezo.Evlerio.Module.HausarztPlus.SR;
     using System.ComponentModel;
     using System.Windows.Forms;
 

@@ -1,6 +1,7 @@
 namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 {
 	using System;
+	using SR = Dorrezo.Evlerio.Module.HausarztPlus.SR;
 	using System.Collections.Generic;
 	using System.ComponentModel;
 	using System.Data;
