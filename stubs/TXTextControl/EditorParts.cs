@@ -86,3 +86,131 @@ namespace TXTextControl.Proofing.TXSpell
     }
     public delegate void UserDictionaryWordAddedHandler(object sender, UserDictionaryWordAddedEventArgs e);
 }
+
+namespace TXTextControl
+{
+    public enum SectionBreakKind { BeginAtNewLine, BeginAtNewPage }
+
+    /// <summary>Page margins in twips.</summary>
+    public class PageMargins
+    {
+        public PageMargins() { }
+        public PageMargins(double left, double top, double right, double bottom)
+        {
+            Left = left; Top = top; Right = right; Bottom = bottom;
+        }
+        public double Left { get; set; }
+        public double Top { get; set; }
+        public double Right { get; set; }
+        public double Bottom { get; set; }
+    }
+
+    /// <summary>The border lines drawn around a section's pages (widths and distances in twips).</summary>
+    public class PageBorder
+    {
+        public int LeftLineWidth { get; set; }
+        public int TopLineWidth { get; set; }
+        public int RightLineWidth { get; set; }
+        public int BottomLineWidth { get; set; }
+        public Color LeftLineColor { get; set; }
+        public Color TopLineColor { get; set; }
+        public Color RightLineColor { get; set; }
+        public Color BottomLineColor { get; set; }
+        public int LeftDistance { get; set; }
+        public int TopDistance { get; set; }
+        public int RightDistance { get; set; }
+        public int BottomDistance { get; set; }
+        public bool FirstPageOnly { get; set; }
+        public bool OmitFirstPage { get; set; }
+        public bool MeasureFromText { get; set; }
+        public bool SurroundHeader { get; set; }
+        public bool SurroundFooter { get; set; }
+    }
+
+    public partial class SectionFormat
+    {
+        private PageBorder _PageBorder = new PageBorder();
+        private PageMargins _PageMargins = new PageMargins();
+        public PageBorder PageBorder { get { return _PageBorder; } set { _PageBorder = value ?? new PageBorder(); } }
+        public PageMargins PageMargins { get { return _PageMargins; } set { _PageMargins = value ?? new PageMargins(); } }
+        public SectionBreakKind BreakKind { get; set; }
+    }
+
+    /// <summary>The headers and footers a section holds, one of each kind at most.</summary>
+    public class HeaderFooterCollection : System.Collections.IEnumerable
+    {
+        private readonly System.Collections.Generic.List<HeaderFooter> _Items = new System.Collections.Generic.List<HeaderFooter>();
+
+        /// <summary>The header or footer of that kind, or null when the section has none.</summary>
+        public HeaderFooter GetItem(HeaderFooterType type)
+        {
+            return _Items.Find(h => h.Type == type);
+        }
+
+        public bool Add(HeaderFooterType type)
+        {
+            if (GetItem(type) != null) return false;
+            _Items.Add(new HeaderFooter(type));
+            return true;
+        }
+
+        public void Remove(HeaderFooterType type)
+        {
+            _Items.RemoveAll(h => h.Type == type);
+        }
+
+        public System.Collections.IEnumerator GetEnumerator() { return _Items.GetEnumerator(); }
+    }
+
+    public partial class Section
+    {
+        private readonly HeaderFooterCollection _HeadersAndFooters = new HeaderFooterCollection();
+        public HeaderFooterCollection HeadersAndFooters { get { return _HeadersAndFooters; } }
+        /// <summary>The section's number in its text, from 1.</summary>
+        public int Number { get; internal set; } = 1;
+    }
+
+    public partial class SectionCollection
+    {
+        /// <summary>Appends a section (A4, as the first) that begins as the break kind says.</summary>
+        public bool Add(SectionBreakKind breakKind)
+        {
+            Section section = new Section(new SectionFormat(new Size(827, 1169)) { BreakKind = breakKind });
+            _Sections.Add(section);
+            section.Number = _Sections.Count;
+            return true;
+        }
+    }
+
+    public partial class Selection
+    {
+        public int Start { get { return _Box.SelectionStart; } set { _Box.SelectionStart = value; } }
+    }
+
+    public partial class TextControl
+    {
+        /// <summary>Raised when the caret moves.</summary>
+        public event EventHandler InputPositionChanged;
+
+        /// <summary>The caret position; setting it moves the caret there and clears the selection.</summary>
+        public InputPosition InputPosition
+        {
+            get
+            {
+                Point p = GetPositionFromCharIndex(SelectionStart);
+                return new InputPosition(SelectionStart, new Point(p.X * 15, p.Y * 15), new Size(15, Font.Height * 15));
+            }
+            set
+            {
+                if (value == null) return;
+                Select(Math.Max(0, Math.Min(value.TextPosition, TextLength)), 0);
+            }
+        }
+
+        protected override void OnSelectionChanged(EventArgs e)
+        {
+            base.OnSelectionChanged(e);
+            InputPositionChanged?.Invoke(this, e);
+        }
+    }
+}

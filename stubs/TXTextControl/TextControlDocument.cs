@@ -62,7 +62,7 @@ namespace TXTextControl
     public delegate void AdaptFontEventHandler(object sender, AdaptFontEventArgs e);
 
     /// <summary>The selected text of a text control (the caret position when nothing is selected).</summary>
-    public class Selection
+    public partial class Selection
     {
         private readonly RichTextBox _Box;
         internal Selection(RichTextBox box) { _Box = box; }
@@ -73,20 +73,20 @@ namespace TXTextControl
         public int Length { get { return _Box.SelectionLength; } set { _Box.SelectionLength = value; } }
     }
 
-    public class SectionFormat
+    public partial class SectionFormat
     {
         public SectionFormat(Size pageSize) { PageSize = pageSize; }
         /// <summary>Page size in the control's page unit multiplied by 100 dpi (A4 here).</summary>
         public Size PageSize { get; private set; }
     }
 
-    public class Section
+    public partial class Section
     {
         internal Section(SectionFormat format) { Format = format; }
         public SectionFormat Format { get; private set; }
     }
 
-    public class SectionCollection : IEnumerable
+    public partial class SectionCollection : IEnumerable
     {
         private readonly List<Section> _Sections = new List<Section> { new Section(new SectionFormat(new Size(827, 1169))) };
         public Section GetItem() { return _Sections[0]; }
