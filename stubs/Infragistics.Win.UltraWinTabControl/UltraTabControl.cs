@@ -104,7 +104,7 @@ namespace Infragistics.Win.UltraWinTabControl
     }
 
     /// <summary>Tabs on a TabControl: selecting a tab shows its page.</summary>
-    public class UltraTabControl : UltraTabControlBase
+    public class UltraTabControl : UltraTabControlBase, ISupportInitialize
     {
         private UltraTabSharedControlsPage shared = new UltraTabSharedControlsPage();
         private UltraTab selected;
