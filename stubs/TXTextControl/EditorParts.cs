@@ -35,6 +35,12 @@ namespace TXTextControl
         public HeaderFooterType Type { get; private set; }
         public Selection Selection { get; private set; }
         public string Text { get { return _Box.Text; } set { _Box.Text = value ?? string.Empty; } }
+
+        /// <summary>Selects the next occurrence from the start index; its index, or -1.</summary>
+        public int Find(string text, int start, FindOptions options)
+        {
+            return TextControl.FindIn(_Box, text, start, options);
+        }
     }
 
     /// <summary>A field of the text: its name and text.</summary>
@@ -90,6 +96,10 @@ namespace TXTextControl.Proofing.TXSpell
 namespace TXTextControl
 {
     public enum SectionBreakKind { BeginAtNewLine, BeginAtNewPage }
+
+    /// <summary>How a text is searched (the same numbers as the box's own find options).</summary>
+    [Flags]
+    public enum FindOptions { None = 0, WholeWord = 2, MatchCase = 4, NoMessageBox = 8, Reverse = 16 }
 
     /// <summary>Page margins in twips.</summary>
     public class PageMargins
@@ -189,6 +199,18 @@ namespace TXTextControl
 
     public partial class TextControl
     {
+        /// <summary>Selects the next occurrence from the start index; its index, or -1.</summary>
+        public int Find(string text, int start, FindOptions options)
+        {
+            return FindIn(this, text, start, options);
+        }
+
+        internal static int FindIn(RichTextBox box, string text, int start, FindOptions options)
+        {
+            if (string.IsNullOrEmpty(text) || start < 0 || start >= box.TextLength) return -1;
+            return box.Find(text, start, (RichTextBoxFinds)(int)(options & ~FindOptions.NoMessageBox));
+        }
+
         /// <summary>Raised when the caret moves.</summary>
         public event EventHandler InputPositionChanged;
 

@@ -459,13 +459,13 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs
                 // from txHiddenControl2 in whatever state it reached.
                 try
                 {
-                    this.txHiddenControl1.Load(template.HeaderFooter, BinaryStreamType.InternalFormat);
+                    this.txHiddenControl1.Load(template.HeaderFooter, BinaryStreamType.InternalUnicodeFormat);
 
                     // The binary InternalFormat is preferred. The HTML text is used only when
                     // DataBin is null or empty.
                     if (dataBin != null && dataBin.Length != 0)
                     {
-                        this.txHiddenControl2.Load(dataBin, BinaryStreamType.InternalFormat);
+                        this.txHiddenControl2.Load(dataBin, BinaryStreamType.InternalUnicodeFormat);
                     }
                     else
                     {
@@ -547,7 +547,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs
                                     byte[] binHF = null;
                                     if (hf.Selection != null)
                                     {
-                                        hf.Selection.Save(out binHF, BinaryStreamType.InternalFormat);
+                                        hf.Selection.Save(out binHF, BinaryStreamType.InternalUnicodeFormat);
                                     }
 
                                     destSection.HeadersAndFooters.Add(hf.Type);
@@ -556,7 +556,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs
                                     {
                                         HeaderFooter destHF = destSection.HeadersAndFooters.GetItem(hf.Type);
                                         destHF.ConnectedToPrevious = hf.ConnectedToPrevious;
-                                        destHF.Selection.Load(binHF, BinaryStreamType.InternalFormat);
+                                        destHF.Selection.Load(binHF, BinaryStreamType.InternalUnicodeFormat);
                                     }
                                 }
                             }
@@ -571,7 +571,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs
             {
                 if (dataBin != null && dataBin.Length != 0)
                 {
-                    this.txHiddenControl2.Load(dataBin, BinaryStreamType.InternalFormat);
+                    this.txHiddenControl2.Load(dataBin, BinaryStreamType.InternalUnicodeFormat);
                 }
                 else
                 {
@@ -592,7 +592,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs
             this.txHiddenControl2.Select(0, 0);
 
             // Brief mit Header/FooterTemplate einbetten in Binärform zurückgeben
-            this.txHiddenControl2.Save(out bin, BinaryStreamType.InternalFormat);
+            this.txHiddenControl2.Save(out bin, BinaryStreamType.InternalUnicodeFormat);
 
             return bin;
         }
