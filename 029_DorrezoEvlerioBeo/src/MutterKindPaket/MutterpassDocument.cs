@@ -4,8 +4,49 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.MutterKindPaket
 {
     [Serializable]
-    public partial class MutterpassDocument : Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail
+    public partial class MutterpassDocument : Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail, System.ComponentModel.INotifyPropertyChanged
     {
+        /// <summary>
+        /// A new document holds all of its sections and empty lists, as the reader and the writers
+        /// fill and walk them without checks; each section knows the document holding it.
+        /// </summary>
+        public MutterpassDocument()
+        {
+            AnamneseAllgemeinInstance = new AnamneseAllgemein(); AnamneseAllgemeinInstance.SetBackReference(this);
+            AnamneseBeratungInstance = new AnamneseBeratung(); AnamneseBeratungInstance.SetBackReference(this);
+            AnamneseSozialInstance = new AnamneseSozial(); AnamneseSozialInstance.SetBackReference(this);
+            EpikriseGeburtMutterInstance = new EpikriseGeburtMutter(); EpikriseGeburtMutterInstance.SetBackReference(this);
+            EpikriseSchwangerschaftInstance = new EpikriseSchwangerschaft(this);
+            EpikriseWochenbettMutterInstance = new EpikriseWochenbettMutter(); EpikriseWochenbettMutterInstance.SetBackReference(this);
+            EpikriseZweiteUntersuchungMutterInstance = new EpikriseZweiteUntersuchungMutter();
+            SerologieBlutgruppeInstance = new SerologieBlutgruppe(); SerologieBlutgruppeInstance.SetBackReference(this);
+            TerminbestimmungInstance = new Terminbestimmung(); TerminbestimmungInstance.SetBackReference(this);
+            UltraschallS1Instance = new UltraschallScreening1(); UltraschallS1Instance.SetBackReference(this);
+            UltraschallS2Instance = new UltraschallScreening2(); UltraschallS2Instance.SetBackReference(this);
+            UltraschallS3Instance = new UltraschallScreening3(); UltraschallS3Instance.SetBackReference(this);
+            BesonderheitenList = new List<Besonderheiten>();
+            CardiotokographieList = new List<Cardiotokographie>();
+            EpikriseAngabenZumKindList = new List<EpikriseAngabenZumKind>();
+            EpikriseZweiteUntersuchungKindList = new List<EpikriseZweiteUntersuchungKind>();
+            GravidogrammList = new List<Gravidogramm>();
+            SerologieChlamydiaList = new List<SerologieChlamydia>();
+            SerologieCytomegalieList = new List<SerologieCytomegalie>();
+            SerologieErsttrimesterList = new List<SerologieErsttrimester>();
+            SerologieGlukosetoleranzList = new List<SerologieGlukosetoleranz>();
+            SerologieHepatitisList = new List<SerologieHepatitis>();
+            SerologieHivList = new List<SerologieHIV>();
+            SerologieLuesList = new List<SerologieLues>();
+            SerologieParvovirusList = new List<SerologieParvovirus>();
+            SerologieRoetelnList = new List<SerologieRoeteln>();
+            SerologieStreptokokkenList = new List<SerologieStreptokokken>();
+            SerologieToxoplasmoseList = new List<SerologieToxoplasmose>();
+            StationaereBehandlungList = new List<StationaereBehandlung>();
+            Ultraschall_1B_List = new List<Ultraschall_1B>();
+            Ultraschall_1C_List = new List<Ultraschall_1C>();
+            Ultraschall_1D_List = new List<Ultraschall_1D>();
+            VorausgegangeneSchwangerschaftList = new List<VorausgegangeneSchwangerschaft>();
+        }
+
         public AnamneseAllgemein AnamneseAllgemeinInstance { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.AnamneseBeratung AnamneseBeratungInstance { get; set; }
         public Dorrezo.Evlerio.Beo.MutterKindPaket.AnamneseSozial AnamneseSozialInstance { get; set; }
@@ -45,18 +86,56 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> GravidogrammImages { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper>();
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper> GravidogrammImagesToDelete { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.ImageWrapper>();
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.MutterKindPaket.Gravidogramm> GravidogrammList { get; set; }
-        public bool HasEpikrise() { throw new NotImplementedException(); }
-        public bool HasGravidogrammHeader() { throw new NotImplementedException(); }
-        public bool HasSerologicalData() { throw new NotImplementedException(); }
-        public bool HasUltraschall() { throw new NotImplementedException(); }
+        /// <summary>Whether anything of the epicrisis (birth, puerperium, second examination, the children) was entered.</summary>
+        public bool HasEpikrise()
+        {
+            return EpikriseSchwangerschaftInstance.HasChanges || EpikriseGeburtMutterInstance.HasChanges || EpikriseWochenbettMutterInstance.HasChanges
+                || EpikriseZweiteUntersuchungMutterInstance.HasChanges || EpikriseAngabenZumKindList.Count > 0 || EpikriseGeburtKindList.Count > 0
+                || EpikriseWochenbettKindList.Count > 0 || EpikriseZweiteUntersuchungKindList.Count > 0;
+        }
+        /// <summary>Whether one of the dates the gravidogram header shows is set.</summary>
+        public bool HasGravidogrammHeader()
+        {
+            return GravidogrammHeaderZweiterAkSuchtest.HasValue || HeaderAntiDProphylaxe.HasValue
+                || GravidogrammHeaderUntersuchungHepatitisB.HasValue || GravidogrammHeaderInDerKlinikVorgestellt.HasValue;
+        }
+        /// <summary>Whether a blood group or any serological examination was entered.</summary>
+        public bool HasSerologicalData()
+        {
+            return SerologieBlutgruppeInstance.HasTestData() || SerologieAntikoerperList.Count > 0 || SerologieChlamydiaList.Count > 0
+                || SerologieCytomegalieList.Count > 0 || SerologieErsttrimesterList.Count > 0 || SerologieGlukosetoleranzList.Count > 0
+                || SerologieHepatitisList.Count > 0 || SerologieHivList.Count > 0 || SerologieLuesList.Count > 0 || SerologieParvovirusList.Count > 0
+                || SerologieRoetelnList.Count > 0 || SerologieStreptokokkenList.Count > 0 || SerologieToxoplasmoseList.Count > 0 || SerologieVarizellaList.Count > 0;
+        }
+        /// <summary>Whether one of the three screenings or any further ultrasound examination was entered.</summary>
+        public bool HasUltraschall()
+        {
+            return UltraschallS1Instance.HasChanges || UltraschallS2Instance.HasChanges || UltraschallS3Instance.HasChanges
+                || UltraschallZwischenuntersuchungList.Count > 0 || Ultraschall_1B_List.Count > 0 || Ultraschall_1C_List.Count > 0 || Ultraschall_1D_List.Count > 0;
+        }
         public System.DateTime? HeaderAntiDProphylaxe { get; set; }
         public int? HeaderGravida { get; set; }
         public int? HeaderPara { get; set; }
         public long? Id { get; set; }
         public bool IsCheckActive { get; set; }
         public System.Xml.XmlDocument LocalData { get; set; }
-        public Dorrezo.Evlerio.Beo.MutterKindPaket.ExaminationBO MutterpassAuthor { get; set; }
-        public void NotifyChanged(string p0) { throw new NotImplementedException(); }
+        /// <summary>The document's own author (the user and organisation the form sets on it), first in the CDA header.</summary>
+        public Dorrezo.Evlerio.Beo.MutterKindPaket.ExaminationBO MutterpassAuthor
+        {
+            get
+            {
+                return new ExaminationBO
+                {
+                    AuthorID_Root = AuthorID_Root, AuthorID_Ext = AuthorID_Ext, AuthorFirstName = AuthorFirstName, AuthorLastName = AuthorLastName,
+                    OrgID_Root = OrgID_Root, OrgID_Ext = OrgID_Ext, OrgName = OrgName, OrgAddress = OrgAddress,
+                    OrgPostalCode = OrgPostalCode, OrgCity = OrgCity, OrgPhone = OrgPhoneNumber
+                };
+            }
+        }
+        /// <summary>Raised by the sections when a value shown on the overview changes (the overview binds to the document).</summary>
+        [field: NonSerialized]
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        public void NotifyChanged(string p0) { PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(p0)); }
         public string OrgAddress { get; set; }
         public string OrgCity { get; set; }
         public string OrgID_Ext { get; set; }
