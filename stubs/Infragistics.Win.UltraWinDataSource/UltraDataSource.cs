@@ -8,8 +8,11 @@ using System.ComponentModel;
 
 namespace Infragistics.Win.UltraWinDataSource
 {
-    public class UltraDataSource : Component, IListSource
+    public class UltraDataSource : Component, IListSource, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         public UltraDataSource()
         {
             Band = new UltraDataBand("Band 0", null);

@@ -5,9 +5,13 @@ using System.Windows.Forms;
 namespace Infragistics.Win
 {
     /// <summary>Base of the stand-in controls: a plain control with an appearance.</summary>
-    public class UltraControlBase : UserControl
+    public class UltraControlBase : UserControl, System.ComponentModel.ISupportInitialize
     {
         public UltraControlBase() { Appearance = new Appearance(); }
+
+        // The designers bracket their setup with BeginInit/EndInit; nothing is deferred here.
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
 
         public Appearance Appearance { get; set; }
         public UIElementBorderStyle BorderStyle { get; set; }
