@@ -234,10 +234,8 @@ namespace Infragistics.Win.UltraWinEditors
     }
 
     /// <summary>A date editor on a DateTimePicker; Value is null while no date is set.</summary>
-    public class UltraDateTimeEditor : UltraEditorBase<DateTimePicker>, System.ComponentModel.ISupportInitialize
+    public class UltraDateTimeEditor : UltraEditorBase<DateTimePicker>
     {
-        void System.ComponentModel.ISupportInitialize.BeginInit() { }
-        void System.ComponentModel.ISupportInitialize.EndInit() { }
         /// <summary>The colour drawn transparent in the editor's button images (the picker draws its own).</summary>
         public Color ImageTransparentColor { get; set; }
         private bool hasValue = true;
