@@ -64,16 +64,41 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>A command of the toolbars manager: one root tool, and instances of it on toolbars and groups.</summary>
     public abstract class ToolBase : KeyedSubObjectBase
     {
-        protected ToolBase(string key) { Key = key; SharedProps = new SharedProps(); }
+        private readonly SharedProps ownSharedProps = new SharedProps();
+        private UltraToolbarsManager manager;
+        private Func<UltraToolbarsManager> placedIn;
 
-        public SharedProps SharedProps { get; private set; }
+        protected ToolBase(string key) { Key = key; }
+
+        /// <summary>
+        /// A tool placed in a group, toolbar or menu shares the properties of the manager's tool of
+        /// its key, once there is one; the manager's tool and a tool not placed keep their own.
+        /// </summary>
+        public SharedProps SharedProps { get { ToolBase root = Root; return root != null ? root.SharedProps : ownSharedProps; } }
         public SharedProps SharedPropsInternal { get { return SharedProps; } }
         public string ForceApplyResources { get; set; }
         public DefaultableBoolean CustomizedVisible { get; set; }
         public event ToolClickEventHandler ToolClick;
         /// <summary>Null on the root tool in the manager's Tools collection.</summary>
         public InstanceProps InstanceProps { get; private set; }
-        public UltraToolbarsManager ToolbarsManager { get; internal set; }
+        public UltraToolbarsManager ToolbarsManager { get { return manager ?? placedIn?.Invoke(); } internal set { manager = value; } }
+
+        /// <summary>The manager's tool of this key, for a tool placed in a group, toolbar or menu.</summary>
+        internal ToolBase Root
+        {
+            get
+            {
+                ToolBase root = placedIn?.Invoke()?.Tools[Key];
+                return root == this ? null : root;
+            }
+        }
+
+        /// <summary>Makes this tool an instance placed in a collection of <paramref name="owner"/>'s tools.</summary>
+        internal void PlaceIn(Func<UltraToolbarsManager> owner)
+        {
+            placedIn = owner;
+            if (InstanceProps == null) InstanceProps = new InstanceProps();
+        }
         public bool EnabledResolved { get { return SharedProps.Enabled; } }
         public bool VisibleResolved { get { return SharedProps.Visible && (InstanceProps == null || InstanceProps.Visible != DefaultableBoolean.False); } }
         public string CaptionResolved { get { return InstanceProps != null && InstanceProps.Caption != null ? InstanceProps.Caption : SharedProps.Caption ?? Key; } }
@@ -169,13 +194,15 @@ namespace Infragistics.Win.UltraWinToolbars
     public class PopupMenuTool : ToolBase
     {
         public PopupMenuTool(string key) : base(key) { }
-        public ToolsCollection Tools { get; private set; }
+        private ToolsCollection tools;
+        /// <summary>The menu's tools; a menu placed in a group, toolbar or menu shows those of the manager's tool.</summary>
+        public ToolsCollection Tools { get { PopupMenuTool root = Root as PopupMenuTool; return root != null ? root.Tools : tools; } }
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
         public UltraToolbarSettings Settings { get; } = new UltraToolbarSettings();
         public event BeforeToolDropdownEventHandler BeforeToolDropdown;
         internal void OnBeforeToolDropdown(BeforeToolDropdownEventArgs e) { (ToolbarsManager?.Tools[Key] as PopupMenuTool ?? this).BeforeToolDropdown?.Invoke(this, e); }
         protected override void CopyInstanceState(ToolBase source) { }
-        internal void EnsureTools() { if (Tools == null) Tools = new ToolsCollection(() => ToolbarsManager); }
+        internal void EnsureTools() { if (tools == null) tools = new ToolsCollection(() => ToolbarsManager); }
     }
 
     public delegate void ToolClickEventHandler(object sender, ToolClickEventArgs e);
@@ -212,6 +239,8 @@ namespace Infragistics.Win.UltraWinToolbars
             return instance;
         }
         public void AddTools(string[] keys) { foreach (string key in keys) AddTool(key); }
+        public override int Add(ToolBase tool) { tool.PlaceIn(manager); return base.Add(tool); }
+        public override void Insert(int index, ToolBase tool) { tool.PlaceIn(manager); base.Insert(index, tool); }
         public void InsertTool(int index, string key) { ToolBase t = AddTool(key); items.Remove(t); Insert(index, t); }
 
         protected override void OnChanged() { UltraToolbarsManager m = manager(); if (m != null) { m.Refresh(); m.Toolbars.OnToolsChanged(); } }

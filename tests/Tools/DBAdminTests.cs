@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using SOLVORO.DBAdmin;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.Tools
+{
+    /// <summary>DBAdmin's main window: its ribbon shows the tools as its designer code sets them.</summary>
+    public class DBAdminTests
+    {
+        private static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+
+        [Fact]
+        public void TheRibbonShowsTheCaptionsTheCodeSetsAndHidesTheHiddenTool()
+        {
+            using (frmMain window = new frmMain(false, null, null, false, null))
+            {
+                List<string> buttons = All(window).OfType<Button>().Select(b => b.Text).ToList();
+                Assert.Contains("Status", buttons);
+                Assert.Contains("P4M Datenbank", buttons);
+                Assert.Contains("Mit Datensicherung", buttons);
+                Assert.DoesNotContain("status", buttons);
+                Assert.DoesNotContain("GALRAVIO Datenbank", buttons);
+                Assert.DoesNotContain("galravio", buttons);
+            }
+        }
+    }
+}
