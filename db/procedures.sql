@@ -523,3 +523,325 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- =======================================================================================
+-- Forms, documentation, contracts, appointments and round robin (issue 23: the server
+-- modules in ServiceHost/Modules).
+-- =======================================================================================
+
+-- ---------------------------------------------------------------------------------------
+-- Round robin (ServiceHost/Modules/RoundRobin over 103 RoundRobin/RoundRobinCatalog.cs).
+-- ---------------------------------------------------------------------------------------
+DELIMITER //
+
+-- The materials of a master file, or all (StammDateiID NULL).
+CREATE PROCEDURE C_RV_MATERIAL_GetAll(IN StammDateiID BIGINT)
+BEGIN
+    SELECT m.M_ID, m.MATERIAL_ID, m.Description FROM C_RV_MATERIAL m
+        WHERE StammDateiID IS NULL OR m.StammDatei_ID = StammDateiID
+        ORDER BY m.M_ID;
+END //
+
+-- Each certificate of the catalogue for the GOP (any, when NULL) on each of the given
+-- materials (<Materials><Material MaterialID=".."/>...), with the cost center's stored
+-- certificate where it has one (valid on Date, when given); the BSNR of the cost center is
+-- not stored here. The reader reads the text columns without a default (none may be NULL).
+CREATE PROCEDURE RVZertifikat_GetAll(IN CostCenterID BIGINT, IN GOP VARCHAR(20),
+    IN Materials LONGTEXT, IN `Date` DATETIME)
+BEGIN
+    SELECT r.RVZertifikat_ID, r.CostCenterID, z.Z_ID, m.M_ID, r.Typ, COALESCE(r.GeraeteTyp, '') AS GeraeteTyp,
+        COALESCE(r.Hersteller, '') AS Hersteller, COALESCE(r.ZertifikatNr, '') AS ZertifikatNr,
+        r.ZertifikatGueltigAb, COALESCE(z.ANALYT_ID, '') AS ANALYT_ID,
+        COALESCE(z.Description, '') AS ZDescription, m.MATERIAL_ID,
+        COALESCE(m.Description, '') AS MDescription, '' AS BSNR, COALESCE(z.GOP, '') AS GOP
+        FROM C_RV_ZERTIFIKAT z
+        JOIN C_RV_ZERTIFIKAT_MATERIAL zm ON zm.Z_ID = z.Z_ID
+        JOIN C_RV_MATERIAL m ON m.M_ID = zm.M_ID
+        LEFT JOIN RVZertifikat r ON r.Z_ID = z.Z_ID AND r.M_ID = m.M_ID
+            AND r.CostCenterID = CostCenterID
+            AND (`Date` IS NULL OR r.ZertifikatGueltigAb IS NULL OR r.ZertifikatGueltigAb <= `Date`)
+        WHERE (GOP IS NULL OR GOP = '' OR z.GOP = GOP)
+          AND FIND_IN_SET(m.MATERIAL_ID,
+              REPLACE(ExtractValue(Materials, '/Materials/Material/@MaterialID'), ' ', ',')) > 0
+        ORDER BY z.GOP, z.ANALYT_ID, m.MATERIAL_ID;
+END //
+
+CREATE PROCEDURE RVZertifikat_GetByID(IN RVZertifikat_ID BIGINT)
+BEGIN
+    SELECT r.RVZertifikat_ID, r.CostCenterID, r.Z_ID, r.M_ID, r.Typ, COALESCE(r.GeraeteTyp, '') AS GeraeteTyp,
+        COALESCE(r.Hersteller, '') AS Hersteller, COALESCE(r.ZertifikatNr, '') AS ZertifikatNr,
+        r.ZertifikatGueltigAb, COALESCE(z.ANALYT_ID, '') AS ANALYT_ID,
+        COALESCE(z.Description, '') AS ZDescription, m.MATERIAL_ID,
+        COALESCE(m.Description, '') AS MDescription, '' AS BSNR, COALESCE(z.GOP, '') AS GOP
+        FROM RVZertifikat r
+        LEFT JOIN C_RV_ZERTIFIKAT z ON z.Z_ID = r.Z_ID
+        LEFT JOIN C_RV_MATERIAL m ON m.M_ID = r.M_ID
+        WHERE r.RVZertifikat_ID = RVZertifikat_ID;
+END //
+
+-- Stores a new certificate, valid from today; returns its id.
+CREATE PROCEDURE RVZertifikate_Insert(IN CostCenterID BIGINT, IN Z_ID BIGINT, IN M_ID BIGINT,
+    IN Typ INT, IN GeraeteTyp VARCHAR(100), IN Hersteller VARCHAR(100), IN ZertifikatNr VARCHAR(100))
+BEGIN
+    INSERT INTO RVZertifikat (CostCenterID, Z_ID, M_ID, Typ, GeraeteTyp, Hersteller, ZertifikatNr,
+        ZertifikatGueltigAb)
+        VALUES (CostCenterID, Z_ID, M_ID, Typ, GeraeteTyp, Hersteller, ZertifikatNr, CURDATE());
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- Changes a stored certificate's fields; returns its id.
+CREATE PROCEDURE RVZertifikate_Update(IN RVZertifikat_ID BIGINT, IN Typ INT,
+    IN GeraeteTyp VARCHAR(100), IN Hersteller VARCHAR(100), IN ZertifikatNr VARCHAR(100))
+BEGIN
+    UPDATE RVZertifikat r SET r.Typ = Typ, r.GeraeteTyp = GeraeteTyp, r.Hersteller = Hersteller,
+        r.ZertifikatNr = ZertifikatNr
+        WHERE r.RVZertifikat_ID = RVZertifikat_ID;
+    SELECT RVZertifikat_ID;
+END //
+
+-- Deletes a certificate; returns the number of rows deleted (1, or 0 where there was none).
+CREATE PROCEDURE RVZertifikate_Delete(IN RVZertifikat_ID BIGINT)
+BEGIN
+    DELETE r FROM RVZertifikat r WHERE r.RVZertifikat_ID = RVZertifikat_ID;
+    SELECT ROW_COUNT();
+END //
+
+DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Emergency data (ServiceHost/Modules/EmergencyManagement over 103
+-- EmergencyManagement/EmDatabaseAccess.cs). Ids come back as signed BIGINT (the data layer
+-- unboxes them as long).
+-- ---------------------------------------------------------------------------------------
+DELIMITER //
+
+CREATE PROCEDURE EM_insertEmergencyRecord(IN PatientID BIGINT, IN EgkAdmissionDate DATETIME,
+    IN EgkAdmissionPhysican VARCHAR(255), IN AttendingPhysicanID BIGINT, IN AttendingPhysican LONGTEXT,
+    IN ContactToNotifyID BIGINT, IN ContactToNotify LONGTEXT, IN Comments LONGTEXT,
+    IN EgkRevocationDate DATETIME)
+BEGIN
+    INSERT INTO EM_EmergencyRecord (PatientID, EgkAdmissionDate, EgkAdmissionPhysican,
+        AttendingPhysicanID, AttendingPhysican, ContactToNotifyID, ContactToNotify, Comments,
+        EgkRevocationDate)
+        VALUES (PatientID, EgkAdmissionDate, EgkAdmissionPhysican, AttendingPhysicanID,
+        AttendingPhysican, ContactToNotifyID, ContactToNotify, Comments, EgkRevocationDate);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE EM_updateEmergencyRecordByID(IN EM_EmergencyRecordID BIGINT, IN PatientID BIGINT,
+    IN EgkAdmissionDate DATETIME, IN EgkAdmissionPhysican VARCHAR(255), IN AttendingPhysicanID BIGINT,
+    IN AttendingPhysican LONGTEXT, IN ContactToNotifyID BIGINT, IN ContactToNotify LONGTEXT,
+    IN Comments LONGTEXT, IN EgkRevocationDate DATETIME)
+BEGIN
+    UPDATE EM_EmergencyRecord r SET r.PatientID = PatientID, r.EgkAdmissionDate = EgkAdmissionDate,
+        r.EgkAdmissionPhysican = EgkAdmissionPhysican, r.AttendingPhysicanID = AttendingPhysicanID,
+        r.AttendingPhysican = AttendingPhysican, r.ContactToNotifyID = ContactToNotifyID,
+        r.ContactToNotify = ContactToNotify, r.Comments = Comments,
+        r.EgkRevocationDate = EgkRevocationDate
+        WHERE r.EM_EmergencyRecordID = EM_EmergencyRecordID;
+END //
+
+CREATE PROCEDURE EM_selectEmergencyRecordByID(IN EM_EmergencyRecordID BIGINT)
+BEGIN
+    SELECT r.* FROM EM_EmergencyRecord r WHERE r.EM_EmergencyRecordID = EM_EmergencyRecordID;
+END //
+
+CREATE PROCEDURE EM_deleteEmergencyRecordByID(IN EM_EmergencyRecordID BIGINT)
+BEGIN
+    DELETE r FROM EM_EmergencyRecord r WHERE r.EM_EmergencyRecordID = EM_EmergencyRecordID;
+END //
+
+CREATE PROCEDURE EM_insertEmergencyRecordVersion(IN EM_EmergencyRecordID BIGINT,
+    IN SignatureDateTime DATETIME, IN SignaturePhysican VARCHAR(255), IN Version INT,
+    IN EgkXmlFile LONGTEXT)
+BEGIN
+    INSERT INTO EM_EmergencyRecordVersion (EM_EmergencyRecordID, SignatureDateTime,
+        SignaturePhysican, Version, EgkXmlFile)
+        VALUES (EM_EmergencyRecordID, SignatureDateTime, SignaturePhysican, Version, EgkXmlFile);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE EM_deleteEmergencyRecordVersionByID(IN EM_EmergencyRecordVersionID BIGINT)
+BEGIN
+    DELETE v FROM EM_EmergencyRecordVersion v
+        WHERE v.EM_EmergencyRecordVersionID = EM_EmergencyRecordVersionID;
+END //
+
+-- The latest (highest) version of the patient's emergency record.
+CREATE PROCEDURE EM_SelectLatestEmergencyRecordVersion(IN PatientID BIGINT)
+BEGIN
+    SELECT v.* FROM EM_EmergencyRecordVersion v
+        JOIN EM_EmergencyRecord r ON r.EM_EmergencyRecordID = v.EM_EmergencyRecordID
+        WHERE r.PatientID = PatientID
+        ORDER BY v.Version DESC, v.EM_EmergencyRecordVersionID DESC LIMIT 1;
+END //
+
+CREATE PROCEDURE EM_insertEmergencyRecordEntry(IN EM_EmergencyRecordVersionID BIGINT,
+    IN ContentID BIGINT, IN ContentType TINYINT UNSIGNED, IN RawContent LONGTEXT)
+BEGIN
+    INSERT INTO EM_EmergencyRecordEntry (EM_EmergencyRecordVersionID, ContentID, ContentType, RawContent)
+        VALUES (EM_EmergencyRecordVersionID, ContentID, ContentType, RawContent);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE EM_deleteEmergencyRecordEntryByID(IN EM_EmergencyRecordEntryID BIGINT)
+BEGIN
+    DELETE e FROM EM_EmergencyRecordEntry e
+        WHERE e.EM_EmergencyRecordEntryID = EM_EmergencyRecordEntryID;
+END //
+
+-- Records with their versions and entries, one row an entry (a version without entries and a
+-- record without versions give one row with the rest NULL), for the criteria of the filter
+-- (EmergencyRecordSearchFilter as XML; a nil criterion matches all).
+CREATE PROCEDURE EM_SelectEmergencyRecordByFilter(IN Filter LONGTEXT)
+BEGIN
+    DECLARE f LONGTEXT DEFAULT SUBSTRING(Filter, LOCATE('<', Filter));
+    DECLARE recordId VARCHAR(20) DEFAULT ExtractValue(f, '/EmergencyRecordSearchFilter/EmergencyRecordID');
+    DECLARE versionId VARCHAR(20) DEFAULT ExtractValue(f, '/EmergencyRecordSearchFilter/EmergencyRecordVersionID');
+    DECLARE entryId VARCHAR(20) DEFAULT ExtractValue(f, '/EmergencyRecordSearchFilter/EmergencyRecordEntryID');
+    DECLARE versionNo VARCHAR(20) DEFAULT ExtractValue(f, '/EmergencyRecordSearchFilter/Version');
+    DECLARE patientId VARCHAR(20) DEFAULT ExtractValue(f, '/EmergencyRecordSearchFilter/PatientID');
+    SELECT r.EM_EmergencyRecordID, r.PatientID, r.EgkAdmissionDate, r.EgkAdmissionPhysican,
+        r.AttendingPhysicanID, r.AttendingPhysican, r.ContactToNotifyID, r.ContactToNotify,
+        r.Comments, r.EgkRevocationDate, v.EM_EmergencyRecordVersionID, v.SignatureDateTime,
+        v.SignaturePhysican, v.Version, v.EgkXmlFile, e.EM_EmergencyRecordEntryID, e.ContentID,
+        e.ContentType, e.RawContent
+        FROM EM_EmergencyRecord r
+        LEFT JOIN EM_EmergencyRecordVersion v ON v.EM_EmergencyRecordID = r.EM_EmergencyRecordID
+            AND (versionNo = '' OR v.Version = versionNo)
+            AND (versionId = '' OR v.EM_EmergencyRecordVersionID = versionId)
+        LEFT JOIN EM_EmergencyRecordEntry e ON e.EM_EmergencyRecordVersionID = v.EM_EmergencyRecordVersionID
+            AND (entryId = '' OR e.EM_EmergencyRecordEntryID = entryId)
+        WHERE (recordId = '' OR r.EM_EmergencyRecordID = recordId)
+          AND (patientId = '' OR r.PatientID = patientId)
+        ORDER BY r.EM_EmergencyRecordID, v.Version, e.EM_EmergencyRecordEntryID;
+END //
+
+CREATE PROCEDURE EM_insertEmergencyMedication(IN PatientID BIGINT,
+    IN PharmaceuticalCentralNumber VARCHAR(20), IN PharmaceuticalData LONGTEXT,
+    IN EmergencyMedicationGroup INT, IN EmergencyMedicationDate VARCHAR(50), IN Sorting INT)
+BEGIN
+    INSERT INTO EM_EmergencyMedication (PatientID, PharmaceuticalCentralNumber, PharmaceuticalData,
+        EmergencyMedicationGroup, EmergencyMedicationDate, Sorting)
+        VALUES (PatientID, PharmaceuticalCentralNumber, PharmaceuticalData,
+        COALESCE(EmergencyMedicationGroup, 0), EmergencyMedicationDate, Sorting);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE EM_selectEmergencyMedicationByID(IN EM_EmergencyMedicationID BIGINT)
+BEGIN
+    SELECT m.* FROM EM_EmergencyMedication m WHERE m.EM_EmergencyMedicationID = EM_EmergencyMedicationID;
+END //
+
+CREATE PROCEDURE EM_deleteEmergencyMedicationByID(IN EM_EmergencyMedicationID BIGINT)
+BEGIN
+    DELETE m FROM EM_EmergencyMedication m WHERE m.EM_EmergencyMedicationID = EM_EmergencyMedicationID;
+END //
+
+-- The patient's emergency medication with the given PZN, if there is one.
+CREATE PROCEDURE EM_CheckEmergencyMedicationExistsForPatientID(IN PatientID BIGINT,
+    IN PharmaceuticalCentralNumber VARCHAR(20))
+BEGIN
+    SELECT m.* FROM EM_EmergencyMedication m
+        WHERE m.PatientID = PatientID AND m.PharmaceuticalCentralNumber = PharmaceuticalCentralNumber
+        ORDER BY m.EM_EmergencyMedicationID LIMIT 1;
+END //
+
+CREATE PROCEDURE EM_SelectEmergencyMedicationByPatientID(IN PatientID BIGINT)
+BEGIN
+    SELECT m.* FROM EM_EmergencyMedication m WHERE m.PatientID = PatientID
+        ORDER BY m.Sorting IS NULL, m.Sorting, m.EM_EmergencyMedicationID;
+END //
+
+CREATE PROCEDURE EM_InsertEmergencyDiagnosisOps(IN DiagnosisOpsGroup INT,
+    IN DiagnosisOpsName VARCHAR(255), IN DiagnosisOpsDate VARCHAR(50), IN ExternalFinding BOOLEAN,
+    IN Sorting INT, IN PatientID BIGINT, IN DiaOpsKey VARCHAR(50), IN DiaOpsName VARCHAR(255),
+    IN FK6003 INT, IN FK6004 INT, IN IsDiagnosis BOOLEAN)
+BEGIN
+    INSERT INTO EM_EmergencyDiagnosisOps (DiagnosisOpsGroup, DiagnosisOpsName, DiagnosisOpsDate,
+        ExternalFinding, Sorting, PatientID, DiaOpsKey, DiaOpsName, FK6003, FK6004, IsDiagnosis)
+        VALUES (DiagnosisOpsGroup, DiagnosisOpsName, DiagnosisOpsDate, ExternalFinding, Sorting,
+        PatientID, DiaOpsKey, DiaOpsName, FK6003, FK6004, IsDiagnosis);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE EM_UpdateEmergencyDiagnosisOpsById(IN EmergencyDiagnosisOpsId BIGINT,
+    IN DiagnosisOpsGroup INT, IN DiagnosisOpsName VARCHAR(255), IN DiagnosisOpsDate VARCHAR(50),
+    IN ExternalFinding BOOLEAN, IN Sorting INT, IN PatientID BIGINT, IN DiaOpsKey VARCHAR(50),
+    IN DiaOpsName VARCHAR(255), IN FK6003 INT, IN FK6004 INT, IN IsDiagnosis BOOLEAN)
+BEGIN
+    UPDATE EM_EmergencyDiagnosisOps d SET d.DiagnosisOpsGroup = DiagnosisOpsGroup,
+        d.DiagnosisOpsName = DiagnosisOpsName, d.DiagnosisOpsDate = DiagnosisOpsDate,
+        d.ExternalFinding = ExternalFinding, d.Sorting = Sorting, d.PatientID = PatientID,
+        d.DiaOpsKey = DiaOpsKey, d.DiaOpsName = DiaOpsName, d.FK6003 = FK6003, d.FK6004 = FK6004,
+        d.IsDiagnosis = IsDiagnosis
+        WHERE d.EmergencyDiagnosisOpsId = EmergencyDiagnosisOpsId;
+END //
+
+CREATE PROCEDURE EM_DeleteEmergencyDiagnosisOpsById(IN EmergencyDiagnosisOpsId BIGINT)
+BEGIN
+    DELETE d FROM EM_EmergencyDiagnosisOps d WHERE d.EmergencyDiagnosisOpsId = EmergencyDiagnosisOpsId;
+END //
+
+CREATE PROCEDURE EM_SelectEmergencyDiagnosisOpsByParientId(IN PatientID BIGINT)
+BEGIN
+    SELECT d.* FROM EM_EmergencyDiagnosisOps d WHERE d.PatientID = PatientID
+        ORDER BY d.Sorting IS NULL, d.Sorting, d.EmergencyDiagnosisOpsId;
+END //
+
+CREATE PROCEDURE EM_SelectEmergencyDiagnosisOpsById(IN EmergencyDiagnosisOpsId BIGINT)
+BEGIN
+    SELECT d.* FROM EM_EmergencyDiagnosisOps d WHERE d.EmergencyDiagnosisOpsId = EmergencyDiagnosisOpsId;
+END //
+
+CREATE PROCEDURE EM_InsertIncompatibility(IN WhoDiagnosisCode VARCHAR(50),
+    IN IncompatibilityName VARCHAR(255), IN MedicationName VARCHAR(255), IN MedicationPZN VARCHAR(20),
+    IN Reaction LONGTEXT, IN ExternalFinding BOOLEAN, IN Sorting INT, IN PatientID BIGINT,
+    IN IsEmergency BOOLEAN)
+BEGIN
+    INSERT INTO EM_Incompatibility (WhoDiagnosisCode, IncompatibilityName, MedicationName,
+        MedicationPZN, Reaction, ExternalFinding, Sorting, PatientID, IsEmergency)
+        VALUES (COALESCE(WhoDiagnosisCode, ''), IncompatibilityName, MedicationName, MedicationPZN, Reaction,
+        ExternalFinding, Sorting, PatientID, COALESCE(IsEmergency, FALSE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- Changes an incompatibility's fields; whether it is part of the emergency data stays.
+CREATE PROCEDURE EM_UpdateIncompatibilityById(IN IncompatibilityId BIGINT,
+    IN WhoDiagnosisCode VARCHAR(50), IN IncompatibilityName VARCHAR(255),
+    IN MedicationName VARCHAR(255), IN MedicationPZN VARCHAR(20), IN Reaction LONGTEXT,
+    IN ExternalFinding BOOLEAN, IN Sorting INT, IN PatientID BIGINT)
+BEGIN
+    UPDATE EM_Incompatibility i SET i.WhoDiagnosisCode = COALESCE(WhoDiagnosisCode, ''),
+        i.IncompatibilityName = IncompatibilityName, i.MedicationName = MedicationName,
+        i.MedicationPZN = MedicationPZN, i.Reaction = Reaction, i.ExternalFinding = ExternalFinding,
+        i.Sorting = Sorting, i.PatientID = PatientID
+        WHERE i.IncompatibilityId = IncompatibilityId;
+END //
+
+CREATE PROCEDURE EM_DeleteIncompatibilityById(IN IncompatibilityId BIGINT)
+BEGIN
+    DELETE i FROM EM_Incompatibility i WHERE i.IncompatibilityId = IncompatibilityId;
+END //
+
+CREATE PROCEDURE EM_SelectIncompatibilitiesByPatientId(IN PatientID BIGINT)
+BEGIN
+    SELECT i.* FROM EM_Incompatibility i WHERE i.PatientID = PatientID
+        ORDER BY i.Sorting IS NULL, i.Sorting, i.IncompatibilityId;
+END //
+
+-- Only those marked as part of the emergency data.
+CREATE PROCEDURE EM_SelectEmergencyIncompatibilitiesByPatientId(IN PatientID BIGINT)
+BEGIN
+    SELECT i.* FROM EM_Incompatibility i WHERE i.PatientID = PatientID AND i.IsEmergency
+        ORDER BY i.Sorting IS NULL, i.Sorting, i.IncompatibilityId;
+END //
+
+-- An incompatibility stored under the WHO diagnosis code, if any.
+CREATE PROCEDURE EM_SelectIncompatibilityByCode(IN Code VARCHAR(50))
+BEGIN
+    SELECT i.* FROM EM_Incompatibility i WHERE i.WhoDiagnosisCode = Code
+        ORDER BY i.IncompatibilityId LIMIT 1;
+END //
+
+DELIMITER ;

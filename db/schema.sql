@@ -196,3 +196,125 @@ CREATE TABLE SecRight (
     Name VARCHAR(100) NOT NULL PRIMARY KEY,
     Description VARCHAR(255) NULL
 );
+
+-- =======================================================================================
+-- Forms, documentation, contracts, appointments and round robin (issue 23: ServiceHost/Modules)
+-- =======================================================================================
+
+-- Round robin (Ringversuch, 103 RoundRobinData): the materials catalogue (C_RV_MATERIAL:
+-- M_ID, MATERIAL_ID, Description, in a master file StammDatei_ID), the certificates an
+-- analyte needs for a GOP (C_RV_ZERTIFIKAT: Z_ID, ANALYT_ID, Description, GOP) on the
+-- materials they are given for (C_RV_ZERTIFIKAT_MATERIAL), and a cost center's certificates
+-- (RVZertifikat: the columns RVZertifikate_Insert/_Update write; ZertifikatGueltigAb the day
+-- it was entered).
+CREATE TABLE C_RV_MATERIAL (
+    M_ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    MATERIAL_ID BIGINT NULL,
+    Description VARCHAR(255) NULL,
+    StammDatei_ID BIGINT NULL
+);
+
+CREATE TABLE C_RV_ZERTIFIKAT (
+    Z_ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ANALYT_ID VARCHAR(20) NULL,
+    Description VARCHAR(255) NULL,
+    GOP VARCHAR(20) NULL,
+    StammDatei_ID BIGINT NULL
+);
+
+CREATE TABLE C_RV_ZERTIFIKAT_MATERIAL (
+    Z_ID BIGINT NOT NULL,
+    M_ID BIGINT NOT NULL,
+    PRIMARY KEY (Z_ID, M_ID)
+);
+
+CREATE TABLE RVZertifikat (
+    RVZertifikat_ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CostCenterID BIGINT NOT NULL,
+    Z_ID BIGINT NOT NULL,
+    M_ID BIGINT NOT NULL,
+    Typ INT NOT NULL DEFAULT 0,
+    GeraeteTyp VARCHAR(100) NULL,
+    Hersteller VARCHAR(100) NULL,
+    ZertifikatNr VARCHAR(100) NULL,
+    ZertifikatGueltigAb DATETIME NULL,
+    KEY IX_RVZertifikat_CostCenter (CostCenterID, Z_ID, M_ID)
+);
+
+-- Emergency data (Notfalldaten, 103 EmDatabaseAccess): a patient's emergency record, its
+-- signed versions and their entries (ContentType: which kind of row ContentID names), and the
+-- medications, diagnoses/operations and incompatibilities that the entries point at (the
+-- reader takes WhoDiagnosisCode as never NULL).
+CREATE TABLE EM_EmergencyRecord (
+    EM_EmergencyRecordID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientID BIGINT NOT NULL,
+    EgkAdmissionDate DATETIME NULL,
+    EgkAdmissionPhysican VARCHAR(255) NULL,
+    AttendingPhysicanID BIGINT NULL,
+    AttendingPhysican LONGTEXT NULL,
+    ContactToNotifyID BIGINT NULL,
+    ContactToNotify LONGTEXT NULL,
+    Comments LONGTEXT NULL,
+    EgkRevocationDate DATETIME NULL,
+    KEY IX_EM_EmergencyRecord_Patient (PatientID)
+);
+
+CREATE TABLE EM_EmergencyRecordVersion (
+    EM_EmergencyRecordVersionID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    EM_EmergencyRecordID BIGINT NOT NULL,
+    SignatureDateTime DATETIME NULL,
+    SignaturePhysican VARCHAR(255) NULL,
+    Version INT NOT NULL,
+    EgkXmlFile LONGTEXT NULL,
+    KEY IX_EM_EmergencyRecordVersion_Record (EM_EmergencyRecordID)
+);
+
+CREATE TABLE EM_EmergencyRecordEntry (
+    EM_EmergencyRecordEntryID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    EM_EmergencyRecordVersionID BIGINT NOT NULL,
+    ContentID BIGINT NULL,
+    ContentType TINYINT UNSIGNED NOT NULL DEFAULT 0,
+    RawContent LONGTEXT NULL,
+    KEY IX_EM_EmergencyRecordEntry_Version (EM_EmergencyRecordVersionID)
+);
+
+CREATE TABLE EM_EmergencyMedication (
+    EM_EmergencyMedicationID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientID BIGINT NOT NULL,
+    PharmaceuticalCentralNumber VARCHAR(20) NULL,
+    PharmaceuticalData LONGTEXT NULL,
+    EmergencyMedicationGroup INT NOT NULL DEFAULT 0,
+    EmergencyMedicationDate VARCHAR(50) NULL,
+    Sorting INT NULL,
+    KEY IX_EM_EmergencyMedication_Patient (PatientID)
+);
+
+CREATE TABLE EM_EmergencyDiagnosisOps (
+    EmergencyDiagnosisOpsId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientID BIGINT NOT NULL,
+    DiagnosisOpsGroup INT NOT NULL DEFAULT 0,
+    DiagnosisOpsName VARCHAR(255) NULL,
+    DiagnosisOpsDate VARCHAR(50) NULL,
+    ExternalFinding BOOLEAN NULL,
+    Sorting INT NULL,
+    DiaOpsKey VARCHAR(50) NULL,
+    DiaOpsName VARCHAR(255) NULL,
+    FK6003 INT NULL,
+    FK6004 INT NULL,
+    IsDiagnosis BOOLEAN NOT NULL DEFAULT TRUE,
+    KEY IX_EM_EmergencyDiagnosisOps_Patient (PatientID)
+);
+
+CREATE TABLE EM_Incompatibility (
+    IncompatibilityId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientID BIGINT NOT NULL,
+    WhoDiagnosisCode VARCHAR(50) NOT NULL DEFAULT '',
+    IncompatibilityName VARCHAR(255) NULL,
+    MedicationName VARCHAR(255) NULL,
+    MedicationPZN VARCHAR(20) NULL,
+    Reaction LONGTEXT NULL,
+    ExternalFinding BOOLEAN NULL,
+    Sorting INT NULL,
+    IsEmergency BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY IX_EM_Incompatibility_Patient (PatientID)
+);
