@@ -522,4 +522,218 @@ BEGIN
         ORDER BY u.Type = -65536 DESC, u.PartyID LIMIT 1;
 END //
 
+-- ---------------------------------------------------------------------------------------
+-- Patient record (Phr, issue 24): ServiceHost/Modules/Phr/PhrService.cs through
+-- 103/src/Phr/EntryTypeDataAccess.cs and PatientRecordEntryDataAccess.cs; the external
+-- devices' serial switchers (ServiceHost/Modules/ExternalDevices, 103/src/ExternalDevices).
+-- ---------------------------------------------------------------------------------------
+
+-- Entry types, all or with their use count (GetAllEntryTypes(checkUsage)), one by id, one by
+-- its SystemEntryType; a new one returns its id; an update leaves system type flags as they are.
+CREATE PROCEDURE sp_getAllEntryTypes()
+BEGIN
+    SELECT t.IdEntryType, t.TypeShort, t.TypeLong, t.Description, t.ColorArgb, t.IconUrl,
+        t.IsCustomType, t.SystemType, t.IsPrgImport, t.IsDetailEditable,
+        COALESCE(t.SortNumber, 99999) AS SortNumber
+        FROM EntryType t ORDER BY COALESCE(t.SortNumber, 99999), t.TypeShort;
+END //
+
+CREATE PROCEDURE sp_GetAllEntryTypesCheckUsage()
+BEGIN
+    SELECT t.IdEntryType, t.TypeShort, t.TypeLong, t.Description, t.ColorArgb, t.IconUrl,
+        t.IsCustomType, t.SystemType, t.IsPrgImport, t.IsDetailEditable,
+        COALESCE(t.SortNumber, 99999) AS SortNumber,
+        (SELECT COUNT(*) FROM PatientRecordEntry e WHERE e.IdEntryType = t.IdEntryType) AS count
+        FROM EntryType t ORDER BY COALESCE(t.SortNumber, 99999), t.TypeShort;
+END //
+
+CREATE PROCEDURE sp_GetEntryTypeById(IN IdEntryType BIGINT)
+BEGIN
+    SELECT t.IdEntryType, t.TypeShort, t.TypeLong, t.Description, t.ColorArgb, t.IconUrl,
+        t.IsCustomType, t.SystemType, t.IsPrgImport, t.IsDetailEditable,
+        COALESCE(t.SortNumber, 99999) AS SortNumber
+        FROM EntryType t WHERE t.IdEntryType = IdEntryType;
+END //
+
+CREATE PROCEDURE sp_GetEntryTypeBySystemEntryType(IN SystemType SMALLINT)
+BEGIN
+    SELECT t.IdEntryType, t.TypeShort, t.TypeLong, t.Description, t.ColorArgb, t.IconUrl,
+        t.IsCustomType, t.SystemType, t.IsPrgImport, t.IsDetailEditable,
+        COALESCE(t.SortNumber, 99999) AS SortNumber
+        FROM EntryType t WHERE t.SystemType = SystemType ORDER BY t.IdEntryType LIMIT 1;
+END //
+
+CREATE PROCEDURE sp_InsertEntryType(IN TypeShort VARCHAR(50), IN TypeLong VARCHAR(255),
+    IN Description VARCHAR(1000), IN ColorArgb INT, IN SystemType SMALLINT,
+    IN IsCustomType BOOLEAN, IN IsDetailEditable BOOLEAN, IN SortNumber INT)
+BEGIN
+    INSERT INTO EntryType (TypeShort, TypeLong, Description, ColorArgb, SystemType, IsCustomType,
+        IsDetailEditable, SortNumber)
+        VALUES (TypeShort, TypeLong, Description, ColorArgb, SystemType, IsCustomType,
+        COALESCE(IsDetailEditable, TRUE), SortNumber);
+    SELECT LAST_INSERT_ID();
+END //
+
+CREATE PROCEDURE sp_UpdateEntryType(IN IdType BIGINT, IN TypeShort VARCHAR(50),
+    IN TypeLong VARCHAR(255), IN Description VARCHAR(1000), IN ColorArgb INT,
+    IN SystemEntryType INT, IN SortNumber INT)
+BEGIN
+    UPDATE EntryType t SET t.TypeShort = TypeShort, t.TypeLong = TypeLong,
+        t.Description = Description, t.ColorArgb = ColorArgb, t.SystemType = SystemEntryType,
+        t.SortNumber = SortNumber
+        WHERE t.IdEntryType = IdType;
+END //
+
+-- A type still used by an entry stays (the type editor offers deletion only for unused types,
+-- GetAllEntryTypes(true)).
+CREATE PROCEDURE sp_DeleteEntryType(IN IdEntryType BIGINT)
+BEGIN
+    DELETE t FROM EntryType t WHERE t.IdEntryType = IdEntryType
+        AND NOT EXISTS (SELECT 1 FROM PatientRecordEntry e WHERE e.IdEntryType = t.IdEntryType);
+END //
+
+-- A new entry returns its id (InsertPatientRecordEntry); TimeUpdated starts as TimeInserted.
+CREATE PROCEDURE sp_InsertPatientRecordEntry(IN PatientID BIGINT, IN IdEntryType BIGINT,
+    IN IdEntryDetail BIGINT, IN IsPrivateEntry BOOLEAN, IN IdUserInserted BIGINT,
+    IN DetailTextShort VARCHAR(1000), IN DetailTextLong LONGTEXT, IN ColorMarker INT,
+    IN ThirdPartyId VARCHAR(100), IN ThirdPartyIdPxs VARCHAR(100), IN IsImportedFromPrg BOOLEAN,
+    IN ExportStatusToPrg INT, IN TimeInserted DATETIME, IN CostCenterId BIGINT,
+    IN CareProviderId BIGINT, IN AbrechnungsArt SMALLINT)
+BEGIN
+    INSERT INTO PatientRecordEntry (PatientID, IdEntryType, IdEntryDetail, IsPrivateEntry,
+        IdUserInserted, UserUpdated, TimeInserted, TimeUpdated, DetailTextShort, DetailTextLong,
+        ColorMarker, ThirdPartyId, ThirdPartyIdPxs, IsImportedFromPrg, ExportStatusToPrg,
+        CostCenterId, CareProviderId, AbrechnungsArt)
+        VALUES (PatientID, IdEntryType, IdEntryDetail, COALESCE(IsPrivateEntry, FALSE),
+        IdUserInserted, IdUserInserted, TimeInserted, TimeInserted, DetailTextShort,
+        DetailTextLong, ColorMarker, ThirdPartyId, ThirdPartyIdPxs,
+        COALESCE(IsImportedFromPrg, FALSE), COALESCE(ExportStatusToPrg, 0), CostCenterId,
+        CareProviderId, COALESCE(AbrechnungsArt, 0));
+    SELECT LAST_INSERT_ID();
+END //
+
+CREATE PROCEDURE sp_UpdatePatientRecordEntry(IN TimeInserted DATETIME, IN IdEntry BIGINT,
+    IN IdEntryType BIGINT, IN IdEntryDetail BIGINT, IN CareProviderId BIGINT,
+    IN UserUpdated BIGINT, IN IsPrivateEntry BOOLEAN, IN DetailTextShort VARCHAR(1000),
+    IN DetailTextLong LONGTEXT, IN ColorMarker INT, IN ThirdPartyId VARCHAR(100),
+    IN ThirdPartyIdPxs VARCHAR(100), IN IsImportedFromPrg BOOLEAN, IN ExportStatusToPrg INT,
+    IN PatientID BIGINT)
+BEGIN
+    UPDATE PatientRecordEntry e SET e.TimeInserted = TimeInserted, e.IdEntryType = IdEntryType,
+        e.IdEntryDetail = IdEntryDetail, e.CareProviderId = CareProviderId,
+        e.UserUpdated = UserUpdated, e.TimeUpdated = NOW(),
+        e.IsPrivateEntry = COALESCE(IsPrivateEntry, FALSE), e.DetailTextShort = DetailTextShort,
+        e.DetailTextLong = DetailTextLong, e.ColorMarker = ColorMarker,
+        e.ThirdPartyId = ThirdPartyId, e.ThirdPartyIdPxs = ThirdPartyIdPxs,
+        e.IsImportedFromPrg = COALESCE(IsImportedFromPrg, FALSE),
+        e.ExportStatusToPrg = COALESCE(ExportStatusToPrg, 0), e.PatientID = PatientID
+        WHERE e.IdEntry = IdEntry;
+END //
+
+-- One entry: its row (GetPatientRecordEntryById reads the type and detail ids too).
+CREATE PROCEDURE sp_GetPatientRecordEntryById(IN IdPatientRecordEntry BIGINT)
+BEGIN
+    SELECT e.* FROM PatientRecordEntry e WHERE e.IdEntry = IdPatientRecordEntry;
+END //
+
+-- The entries of a detail row of a type (GetPatientRecordEntryByIdEntryDetail).
+CREATE PROCEDURE sp_GetPatientRecordEntryByIDEntryDetail(IN IDEntryDetail BIGINT, IN IDEntryType BIGINT)
+BEGIN
+    SELECT e.* FROM PatientRecordEntry e
+        WHERE e.IdEntryDetail = IDEntryDetail AND e.IdEntryType = IDEntryType ORDER BY e.IdEntry;
+END //
+
+-- Deletes an entry with what hangs on it: its files and its diagnosis links.
+CREATE PROCEDURE sp_DeletePatientRecordEntryAndDependents(IN IdEntry BIGINT)
+BEGIN
+    DELETE f FROM PatientRecordEntryFile f WHERE f.IdPatientRecordEntry = IdEntry;
+    DELETE d FROM PatientRecordHasScheinDiagnosis d WHERE d.IdPatientRecordEntry = IdEntry;
+    DELETE e FROM PatientRecordEntry e WHERE e.IdEntry = IdEntry;
+END //
+
+CREATE PROCEDURE sp_InsertSimpleTextEntryDetail(IN Text LONGTEXT, IN DataBin LONGBLOB)
+BEGIN
+    INSERT INTO SimpleTextEntryDetail (Text, DataBin) VALUES (Text, DataBin);
+    SELECT LAST_INSERT_ID();
+END //
+
+CREATE PROCEDURE sp_UpdateSimpleTextEntryDetail(IN IdTextEntry BIGINT, IN Text LONGTEXT, IN DataBin LONGBLOB)
+BEGIN
+    UPDATE SimpleTextEntryDetail d SET d.Text = Text, d.DataBin = DataBin
+        WHERE d.IdEntryDetail = IdTextEntry;
+END //
+
+CREATE PROCEDURE sp_GetSimpleTextEntryDetailById(IN IdDetail BIGINT)
+BEGIN
+    SELECT d.IdEntryDetail, d.Text, d.DataBin FROM SimpleTextEntryDetail d WHERE d.IdEntryDetail = IdDetail;
+END //
+
+CREATE PROCEDURE sp_DeleteSimpleTextEntryDetail(IN IdEntryDetail BIGINT)
+BEGIN
+    DELETE d FROM SimpleTextEntryDetail d WHERE d.IdEntryDetail = IdEntryDetail;
+END //
+
+-- The files of an entry (GetEntryFilesByEntry).
+CREATE PROCEDURE sp_GetEntryFilesByIdEntry(IN IdPatientRecordEntry BIGINT)
+BEGIN
+    SELECT f.IdEntryFile, f.FileUrl, f.FileDescription, f.FileName, f.FileType, f.IsRead,
+        f.ImgThumb, f.FileBlob
+        FROM PatientRecordEntryFile f WHERE f.IdPatientRecordEntry = IdPatientRecordEntry
+        ORDER BY f.IdEntryFile;
+END //
+
+-- The diagnoses attached to an entry, replaced as a whole on each save (SaveAttachedDiagnosis).
+CREATE PROCEDURE sp_DeletePatientRecordHasScheinDiagnosisByEntry(IN IdPatientRecordEntry BIGINT)
+BEGIN
+    DELETE d FROM PatientRecordHasScheinDiagnosis d WHERE d.IdPatientRecordEntry = IdPatientRecordEntry;
+END //
+
+CREATE PROCEDURE sp_InsertPatientRecordHasScheinDiagnosis(IN IdPatientRecordEntry BIGINT, IN IdScheinDiagnosis BIGINT)
+BEGIN
+    INSERT IGNORE INTO PatientRecordHasScheinDiagnosis (IdPatientRecordEntry, IdScheinDiagnosis)
+        VALUES (IdPatientRecordEntry, IdScheinDiagnosis);
+END //
+
+CREATE PROCEDURE sp_GetAllAttachedScheinDiagnosisByEntry(IN IdPatientRecordEntry BIGINT)
+BEGIN
+    SELECT d.IdScheinDiagnosis FROM PatientRecordHasScheinDiagnosis d
+        WHERE d.IdPatientRecordEntry = IdPatientRecordEntry ORDER BY d.IdScheinDiagnosis;
+END //
+
+-- Serial switcher configurations: a DeviceId of 0 or less is a new one; the id comes back.
+CREATE PROCEDURE exdev_SaveSerialConfig(IN DeviceId BIGINT, IN IdentifyingName VARCHAR(255),
+    IN ComPort VARCHAR(50), IN Baudrate INT, IN ParityValue INT, IN DataBits INT, IN StopBits INT,
+    IN ActivatedSwitches INT, IN SwitchesInverted BOOLEAN)
+BEGIN
+    IF DeviceId IS NULL OR DeviceId <= 0 THEN
+        INSERT INTO ExDevSerialConfig (IdentifyingName, ComPort, Baudrate, ParityValue, DataBits,
+            StopBits, ActivatedSwitches, SwitchesInverted)
+            VALUES (IdentifyingName, ComPort, Baudrate, ParityValue, DataBits, StopBits,
+            ActivatedSwitches, SwitchesInverted);
+        SELECT LAST_INSERT_ID();
+    ELSE
+        UPDATE ExDevSerialConfig c SET c.IdentifyingName = IdentifyingName, c.ComPort = ComPort,
+            c.Baudrate = Baudrate, c.ParityValue = ParityValue, c.DataBits = DataBits,
+            c.StopBits = StopBits, c.ActivatedSwitches = ActivatedSwitches,
+            c.SwitchesInverted = SwitchesInverted
+            WHERE c.DeviceId = DeviceId;
+        SELECT DeviceId;
+    END IF;
+END //
+
+CREATE PROCEDURE exdev_GetAllSerialConfigs()
+BEGIN
+    SELECT c.* FROM ExDevSerialConfig c ORDER BY c.IdentifyingName, c.DeviceId;
+END //
+
+CREATE PROCEDURE exdev_GetSerialConfigById(IN DeviceId BIGINT)
+BEGIN
+    SELECT c.* FROM ExDevSerialConfig c WHERE c.DeviceId = DeviceId;
+END //
+
+CREATE PROCEDURE exdev_DeleteSerialConfig(IN DeviceId BIGINT)
+BEGIN
+    DELETE c FROM ExDevSerialConfig c WHERE c.DeviceId = DeviceId;
+END //
+
 DELIMITER ;

@@ -196,3 +196,98 @@ CREATE TABLE SecRight (
     Name VARCHAR(100) NOT NULL PRIMARY KEY,
     Description VARCHAR(255) NULL
 );
+
+-- ---------------------------------------------------------------------------------------
+-- Patient record (Phr, issue 24: ServiceHost/Modules/Phr over 103/src/Phr): entry types,
+-- entries, the plain text detail, entry files and the diagnoses attached to an entry; and the
+-- external devices' serial switcher configurations (ServiceHost/Modules/ExternalDevices over
+-- 103/src/ExternalDevices/DataAccessSerialDevices.cs).
+-- ---------------------------------------------------------------------------------------
+
+-- Entry types (EntryTypeDataAccess: the columns of DBIdentifiers CN2*, IsDetailEditable,
+-- SortNumber). SystemType is the SystemEntryType a program part looks its type up by.
+CREATE TABLE EntryType (
+    IdEntryType BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    TypeShort VARCHAR(50) NULL,
+    TypeLong VARCHAR(255) NULL,
+    Description VARCHAR(1000) NULL,
+    ColorArgb INT NOT NULL DEFAULT -1,
+    IconUrl VARCHAR(255) NULL,
+    IsCustomType BOOLEAN NOT NULL DEFAULT FALSE,
+    SystemType SMALLINT NOT NULL DEFAULT 0,
+    IsPrgImport BOOLEAN NOT NULL DEFAULT FALSE,
+    IsDetailEditable BOOLEAN NOT NULL DEFAULT TRUE,
+    SortNumber INT NULL,
+    KEY (SystemType)
+);
+
+-- Entries of a patient's record (PatientRecordEntryDataAccess: sp_InsertPatientRecordEntry,
+-- sp_UpdatePatientRecordEntry parameters; GetPatientRecordEntryData reads them back).
+-- IdEntryDetail is the row of the entry type's detail table (SimpleTextEntryDetail for types
+-- without their own).
+CREATE TABLE PatientRecordEntry (
+    IdEntry BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientID BIGINT NOT NULL,
+    IdEntryType BIGINT NOT NULL,
+    IdEntryDetail BIGINT NOT NULL,
+    IsPrivateEntry BOOLEAN NOT NULL DEFAULT FALSE,
+    IdUserInserted BIGINT NULL,
+    UserUpdated BIGINT NULL,
+    TimeInserted DATETIME NOT NULL,
+    TimeUpdated DATETIME NULL,
+    DetailTextShort VARCHAR(1000) NULL,
+    DetailTextLong LONGTEXT NULL,
+    ColorMarker INT NULL,
+    ThirdPartyId VARCHAR(100) NULL,
+    ThirdPartyIdPxs VARCHAR(100) NULL,
+    IsImportedFromPrg BOOLEAN NOT NULL DEFAULT FALSE,
+    ExportStatusToPrg INT NOT NULL DEFAULT 0,
+    CostCenterId BIGINT NULL,
+    CareProviderId BIGINT NULL,
+    AbrechnungsArt TINYINT UNSIGNED NOT NULL DEFAULT 0,
+    `ReadOnly` BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (PatientID),
+    KEY (IdEntryType, IdEntryDetail)
+);
+
+-- The plain text detail (sp_*SimpleTextEntryDetail*): the text and an optional image.
+CREATE TABLE SimpleTextEntryDetail (
+    IdEntryDetail BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Text LONGTEXT NULL,
+    DataBin LONGBLOB NULL
+);
+
+-- Files of an entry (sp_GetEntryFilesByIdEntry reads them): a path in the file archive
+-- (FileUrl) or the contents (FileBlob), with a thumbnail.
+CREATE TABLE PatientRecordEntryFile (
+    IdEntryFile BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdPatientRecordEntry BIGINT NOT NULL,
+    FileUrl VARCHAR(1000) NULL,
+    FileDescription VARCHAR(1000) NULL,
+    FileName VARCHAR(255) NULL,
+    FileType VARCHAR(50) NULL,
+    IsRead BOOLEAN NOT NULL DEFAULT FALSE,
+    ImgThumb LONGBLOB NULL,
+    FileBlob LONGBLOB NULL,
+    KEY (IdPatientRecordEntry)
+);
+
+-- The Schein diagnoses attached to an entry (SaveAttachedDiagnosis, FillAttachedScheinDiagnoses).
+CREATE TABLE PatientRecordHasScheinDiagnosis (
+    IdPatientRecordEntry BIGINT NOT NULL,
+    IdScheinDiagnosis BIGINT NOT NULL,
+    PRIMARY KEY (IdPatientRecordEntry, IdScheinDiagnosis)
+);
+
+-- Serial switcher configurations (exdev_*; the columns GetConfigFromDataReader reads).
+CREATE TABLE ExDevSerialConfig (
+    DeviceId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdentifyingName VARCHAR(255) NULL,
+    ComPort VARCHAR(50) NULL,
+    Baudrate INT NOT NULL DEFAULT 9600,
+    ParityValue INT NOT NULL DEFAULT 0,
+    DataBits INT NOT NULL DEFAULT 8,
+    StopBits INT NOT NULL DEFAULT 1,
+    ActivatedSwitches INT NOT NULL DEFAULT 0,
+    SwitchesInverted BOOLEAN NOT NULL DEFAULT FALSE
+);
