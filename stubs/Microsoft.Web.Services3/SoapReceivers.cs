@@ -376,7 +376,19 @@ namespace Microsoft.Web.Services3.Messaging
         public object[] ReadRequest(XmlElement call)
         {
             CreateSerializers();
-            object[] read = (object[])_Request.Deserialize(new XmlNodeReader(call));
+            // Read from the call's text with the namespaces declared around it: through an
+            // XmlNodeReader Mono's serializer does not resolve an xsi:type of the request namespace.
+            XmlDocument own = new XmlDocument();
+            XmlElement copy = (XmlElement)own.ImportNode(call, true);
+            for (XmlNode outer = call.ParentNode; outer is XmlElement; outer = outer.ParentNode)
+            {
+                foreach (XmlAttribute declaration in outer.Attributes)
+                {
+                    if (declaration.NamespaceURI == "http://www.w3.org/2000/xmlns/" && !copy.HasAttribute(declaration.Name))
+                        copy.Attributes.Append((XmlAttribute)own.ImportNode(declaration, true));
+                }
+            }
+            object[] read = (object[])_Request.Deserialize(XmlReader.Create(new StringReader(copy.OuterXml)));
 
             // The request holds the in and ref parameters; an out parameter starts as its default.
             ParameterInfo[] parameters = Method.GetParameters();
