@@ -317,6 +317,8 @@ CREATE TABLE EM_Incompatibility (
     Sorting INT NULL,
     IsEmergency BOOLEAN NOT NULL DEFAULT FALSE,
     KEY IX_EM_Incompatibility_Patient (PatientID)
+);
+
 -- ---------------------------------------------------------------------------------------
 -- Patient record (Phr, issue 24: ServiceHost/Modules/Phr over 103/src/Phr): entry types,
 -- entries, the plain text detail, entry files and the diagnoses attached to an entry; and the
