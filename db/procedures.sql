@@ -522,4 +522,159 @@ BEGIN
         ORDER BY u.Type = -65536 DESC, u.PartyID LIMIT 1;
 END //
 
+-- ---------------------------------------------------------------------------------------
+-- Accounting (104: PracticeFeeService over 103 DataAccessPracticeFee, PrivateLiquidationService
+-- over DataAccessPrivateLiquidation). Tables Praxisgebuehr, PraxisgebuehrLeistung, Invoice,
+-- InvoicePosition (schema.sql, Accounting).
+-- ---------------------------------------------------------------------------------------
+
+-- The columns SetPracticeFeeData reads, for the readers below.
+CREATE PROCEDURE ACC_InsertPraxisgebuehr(IN patient_id BIGINT, IN create_date DATETIME,
+    IN is_precaution_immunization BOOLEAN, IN is_paid BOOLEAN, IN schein_id BIGINT)
+BEGIN
+    INSERT INTO Praxisgebuehr (patient_id, create_date, is_precaution_immunization, is_paid, schein_id)
+        VALUES (patient_id, create_date, is_precaution_immunization, is_paid, schein_id);
+    SELECT LAST_INSERT_ID();
+END //
+
+CREATE PROCEDURE ACC_UpdatePraxisgebuehr(IN practice_fee_id BIGINT, IN is_precaution_immunization BOOLEAN,
+    IN is_paid BOOLEAN, IN paid_sum DECIMAL(10,2), IN paid_date DATETIME, IN paid_type INT,
+    IN is_receipt_printed BOOLEAN, IN receipt_print_date DATETIME, IN payment_demand_print_date DATETIME,
+    IN is_postage_payable BOOLEAN, IN schein_id BIGINT, IN pseudo_ziffer VARCHAR(20))
+BEGIN
+    UPDATE Praxisgebuehr p SET p.is_precaution_immunization = is_precaution_immunization,
+        p.is_paid = is_paid, p.paid_sum = paid_sum, p.paid_date = paid_date, p.paid_type = paid_type,
+        p.is_receipt_printed = is_receipt_printed, p.receipt_print_date = receipt_print_date,
+        p.payment_demand_print_date = payment_demand_print_date, p.is_postage_payable = is_postage_payable,
+        p.schein_id = schein_id, p.pseudo_ziffer = pseudo_ziffer, p.changed_date = NOW()
+        WHERE p.practice_fee_id = practice_fee_id;
+END //
+
+CREATE PROCEDURE ACC_GetPraxisgebuehrById(IN practice_fee_id BIGINT)
+BEGIN
+    SELECT p.* FROM Praxisgebuehr p WHERE p.practice_fee_id = practice_fee_id;
+END //
+
+CREATE PROCEDURE ACC_GetAllPraxisgebuehrenForPatient(IN patient_id BIGINT)
+BEGIN
+    SELECT p.* FROM Praxisgebuehr p WHERE p.patient_id = patient_id ORDER BY p.create_date, p.practice_fee_id;
+END //
+
+-- The fees created in the quarter (1 to 4) of the year.
+CREATE PROCEDURE ACC_GetPraxisgebuehrForPatientAndQuarter(IN patient_id BIGINT, IN quarter INT, IN year INT)
+BEGIN
+    SELECT p.* FROM Praxisgebuehr p
+        WHERE p.patient_id = patient_id AND QUARTER(p.create_date) = quarter AND YEAR(p.create_date) = year
+        ORDER BY p.create_date, p.practice_fee_id;
+END //
+
+CREATE PROCEDURE ACC_GetPraxisgebuehrForSchein(IN schein_id BIGINT)
+BEGIN
+    SELECT p.* FROM Praxisgebuehr p WHERE p.schein_id = schein_id ORDER BY p.practice_fee_id LIMIT 1;
+END //
+
+CREATE PROCEDURE ACC_DeletePraxisgebuehrById(IN practice_fee_id BIGINT)
+BEGIN
+    DELETE l FROM PraxisgebuehrLeistung l WHERE l.practice_fee_id = practice_fee_id;
+    DELETE p FROM Praxisgebuehr p WHERE p.practice_fee_id = practice_fee_id;
+END //
+
+CREATE PROCEDURE ACC_InsertPraxisgebuehrLeistung(IN practice_fee_id BIGINT, IN leistung_id BIGINT)
+BEGIN
+    INSERT IGNORE INTO PraxisgebuehrLeistung (practice_fee_id, leistung_id) VALUES (practice_fee_id, leistung_id);
+END //
+
+CREATE PROCEDURE ACC_DeleteAllPraxisgebuehrLeistungen(IN practice_fee_id BIGINT)
+BEGIN
+    DELETE l FROM PraxisgebuehrLeistung l WHERE l.practice_fee_id = practice_fee_id;
+END //
+
+CREATE PROCEDURE ACC_DeletePraxisgebuehrLeistungByLeistungId(IN leistung_id BIGINT)
+BEGIN
+    DELETE l FROM PraxisgebuehrLeistung l WHERE l.leistung_id = leistung_id;
+END //
+
+-- How many fees a service is linked to (PracticeFeeHasLeistung).
+CREATE PROCEDURE ACC_GetPraxisgebuehrByLeistungId(IN leistung_id BIGINT)
+BEGIN
+    SELECT COUNT(*) FROM PraxisgebuehrLeistung l WHERE l.leistung_id = leistung_id;
+END //
+
+-- Saves an invoice's header (insert without ID, else update); returns its ID.
+CREATE PROCEDURE Invoice_SetValues(IN ID BIGINT, IN InvoiceNr VARCHAR(50), IN InvoiceDate DATETIME,
+    IN InvoiceTitle VARCHAR(255), IN CostCenterID BIGINT, IN PatientID BIGINT, IN ScheinId BIGINT,
+    IN BankAccountId BIGINT, IN State INT, IN StateChanged DATETIME, IN Type INT, IN ReceiverAddress TEXT,
+    IN Header TEXT, IN Salutation VARCHAR(255), IN StartText TEXT, IN DueText TEXT, IN EndText TEXT,
+    IN Greetings TEXT, IN Footer TEXT, IN DunningStateID BIGINT, IN DunningDate DATETIME, IN Charges DOUBLE,
+    IN PrintDate DATETIME, IN Deleted BOOLEAN)
+BEGIN
+    IF ID IS NULL OR ID <= 0 THEN
+        INSERT INTO Invoice (InvoiceNr, InvoiceDate, InvoiceTitle, CostCenterID, PatientID, ScheinId,
+            BankAccountId, State, StateChanged, Type, ReceiverAddress, Header, Salutation, StartText,
+            DueText, EndText, Greetings, Footer, DunningStateID, DunningDate, Charges, PrintDate, Deleted)
+            VALUES (InvoiceNr, COALESCE(InvoiceDate, NOW()), InvoiceTitle, CostCenterID, PatientID, ScheinId,
+            BankAccountId, State, StateChanged, Type, ReceiverAddress, Header, Salutation, StartText,
+            DueText, EndText, Greetings, Footer, DunningStateID, DunningDate, Charges, PrintDate, Deleted);
+        SELECT LAST_INSERT_ID();
+    ELSE
+        UPDATE Invoice i SET i.InvoiceNr = InvoiceNr, i.InvoiceDate = COALESCE(InvoiceDate, i.InvoiceDate),
+            i.InvoiceTitle = InvoiceTitle, i.CostCenterID = CostCenterID, i.PatientID = PatientID,
+            i.ScheinId = ScheinId, i.BankAccountId = BankAccountId, i.State = State,
+            i.StateChanged = StateChanged, i.Type = Type, i.ReceiverAddress = ReceiverAddress,
+            i.Header = Header, i.Salutation = Salutation, i.StartText = StartText, i.DueText = DueText,
+            i.EndText = EndText, i.Greetings = Greetings, i.Footer = Footer,
+            i.DunningStateID = DunningStateID, i.DunningDate = DunningDate, i.Charges = Charges,
+            i.PrintDate = PrintDate, i.Deleted = Deleted
+            WHERE i.InvoiceID = ID;
+        SELECT ID;
+    END IF;
+END //
+
+-- Saves a position of an invoice (insert without ID, else update); returns its ID.
+CREATE PROCEDURE InvoicePosition_SetValues(IN ID BIGINT, IN InvoiceID BIGINT, IN ScheinID BIGINT,
+    IN LeistungID BIGINT, IN VergabeDatum DATETIME, IN Ziffer VARCHAR(20), IN ZifferKurzText VARCHAR(255),
+    IN ZifferLangText TEXT, IN InvoiceText TEXT, IN Quantity INT, IN Amount DOUBLE, IN SpecialCosts DOUBLE,
+    IN Deleted BOOLEAN)
+BEGIN
+    IF ID IS NULL OR ID <= 0 THEN
+        INSERT INTO InvoicePosition (InvoiceID, ScheinID, LeistungID, VergabeDatum, Ziffer, ZifferKurzText,
+            ZifferLangText, InvoiceText, Quantity, Amount, SpecialCosts, Deleted)
+            VALUES (InvoiceID, ScheinID, LeistungID, VergabeDatum, Ziffer, ZifferKurzText,
+            ZifferLangText, InvoiceText, Quantity, Amount, SpecialCosts, Deleted);
+        SELECT LAST_INSERT_ID();
+    ELSE
+        UPDATE InvoicePosition p SET p.InvoiceID = InvoiceID, p.ScheinID = ScheinID, p.LeistungID = LeistungID,
+            p.VergabeDatum = VergabeDatum, p.Ziffer = Ziffer, p.ZifferKurzText = ZifferKurzText,
+            p.ZifferLangText = ZifferLangText, p.InvoiceText = InvoiceText, p.Quantity = Quantity,
+            p.Amount = Amount, p.SpecialCosts = SpecialCosts, p.Deleted = Deleted
+            WHERE p.InvPositionID = ID;
+        SELECT ID;
+    END IF;
+END //
+
+-- An invoice's header (with its patient, position count and amount: the positions' base
+-- amounts times their quantity plus special costs), then its positions.
+CREATE PROCEDURE Invoice_Get(IN InvoiceID BIGINT)
+BEGIN
+    SELECT i.InvoiceID, i.InvoiceNr, i.InvoiceDate, i.InvoiceTitle, i.CostCenterID, i.PatientID, i.ScheinId,
+        i.BankAccountId, i.State, i.StateChanged, i.Type, i.ReceiverAddress, i.Header, i.Salutation,
+        i.StartText, i.DueText, i.EndText, i.Greetings, i.Footer, i.DunningStateID, i.DunningDate,
+        i.Charges, i.PrintDate, i.Deleted, NULL AS CCName, pa.Name, pa.FirstName, pa.Title, pa.NameAffix,
+        pa.Gender, pa.PatientNumber, NULL AS PEDVNr,
+        (SELECT COUNT(*) FROM InvoicePosition p WHERE p.InvoiceID = i.InvoiceID AND NOT p.Deleted) AS CountPos,
+        (SELECT SUM(p.Amount * p.Quantity + COALESCE(p.SpecialCosts, 0)) FROM InvoicePosition p
+            WHERE p.InvoiceID = i.InvoiceID AND NOT p.Deleted) AS Amount,
+        NULL AS Payed, NULL AS LastPayed, NULL AS Cancelled
+        FROM Invoice i LEFT JOIN Patient pa ON pa.PatientID = i.PatientID
+        WHERE i.InvoiceID = InvoiceID;
+    SELECT p.* FROM InvoicePosition p WHERE p.InvoiceID = InvoiceID ORDER BY p.InvPositionID;
+END //
+
+-- Deletes an invoice with its positions (InvoiceDelete).
+CREATE PROCEDURE Invoice_Delete(IN ID BIGINT)
+BEGIN
+    DELETE p FROM InvoicePosition p WHERE p.InvoiceID = ID;
+    DELETE i FROM Invoice i WHERE i.InvoiceID = ID;
+END //
+
 DELIMITER ;

@@ -196,3 +196,85 @@ CREATE TABLE SecRight (
     Name VARCHAR(100) NOT NULL PRIMARY KEY,
     Description VARCHAR(255) NULL
 );
+
+-- ---------------------------------------------------------------------------------------
+-- Accounting (104's services over 103 Dal.Accounting): practice fees and private invoices.
+-- ---------------------------------------------------------------------------------------
+
+-- A practice fee (Praxisgebühr) of a patient, optionally on a Schein (PracticeFeeParams).
+CREATE TABLE Praxisgebuehr (
+    practice_fee_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    patient_id BIGINT NOT NULL,
+    create_date DATETIME NOT NULL,
+    changed_date DATETIME NULL,
+    is_precaution_immunization BOOLEAN NOT NULL DEFAULT FALSE,
+    is_paid BOOLEAN NOT NULL DEFAULT FALSE,
+    paid_sum DECIMAL(10,2) NULL,
+    paid_date DATETIME NULL,
+    paid_type INT NULL,
+    is_receipt_printed BOOLEAN NULL,
+    receipt_print_date DATETIME NULL,
+    payment_demand_print_date DATETIME NULL,
+    is_postage_payable BOOLEAN NULL,
+    schein_id BIGINT NULL,
+    pseudo_ziffer VARCHAR(20) NULL,
+    KEY (patient_id),
+    KEY (schein_id)
+);
+
+-- The services (Leistung) a practice fee is linked to.
+CREATE TABLE PraxisgebuehrLeistung (
+    practice_fee_id BIGINT NOT NULL,
+    leistung_id BIGINT NOT NULL,
+    PRIMARY KEY (practice_fee_id, leistung_id),
+    KEY (leistung_id)
+);
+
+-- A private (GOÄ) invoice (DataAccessPrivateLiquidation SetInvoiceData/GetInvoiceData).
+CREATE TABLE Invoice (
+    InvoiceID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    InvoiceNr VARCHAR(50) NULL,
+    InvoiceDate DATETIME NULL,
+    InvoiceTitle VARCHAR(255) NULL,
+    CostCenterID BIGINT NULL,
+    PatientID BIGINT NULL,
+    ScheinId BIGINT NULL,
+    BankAccountId BIGINT NULL,
+    State INT NOT NULL DEFAULT 0,
+    StateChanged DATETIME NULL,
+    Type INT NOT NULL DEFAULT 0,
+    ReceiverAddress TEXT NULL,
+    Header TEXT NULL,
+    Salutation VARCHAR(255) NULL,
+    StartText TEXT NULL,
+    DueText TEXT NULL,
+    EndText TEXT NULL,
+    Greetings TEXT NULL,
+    Footer TEXT NULL,
+    DunningStateID BIGINT NULL,
+    DunningDate DATETIME NULL,
+    Charges DOUBLE NULL,
+    PrintDate DATETIME NULL,
+    Deleted BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (PatientID)
+);
+
+-- A position of an invoice (SetInvoicePositionData/GetInvoicePositionData); Amount is the base
+-- amount of one unit.
+CREATE TABLE InvoicePosition (
+    InvPositionID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    InvoiceID BIGINT NOT NULL,
+    ScheinID BIGINT NULL,
+    LeistungID BIGINT NULL,
+    VergabeDatum DATETIME NULL,
+    Ziffer VARCHAR(20) NULL,
+    ZifferKurzText VARCHAR(255) NULL,
+    ZifferLangText TEXT NULL,
+    InvoiceText TEXT NULL,
+    Quantity INT NOT NULL DEFAULT 1,
+    Amount DOUBLE NOT NULL DEFAULT 0,
+    Steigerungsfaktor DOUBLE NULL,
+    SpecialCosts DOUBLE NULL,
+    Deleted BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (InvoiceID)
+);

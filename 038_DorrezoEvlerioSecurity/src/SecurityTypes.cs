@@ -38,7 +38,9 @@ namespace Dorrezo.Evlerio.Security {
         Entry,
         FormRunner,
         TravelMedicalService,
-        Work
+        Work,
+        /// <summary>The daily statistic's filter for the GOÄ scheins of the KV kinds (104).</summary>
+        GOAE
     }
 
     [Serializable()]

@@ -116,6 +116,9 @@ namespace Dorrezo.Evlerio.Beo.Analyses
         public EntryType EntryType { get; set; }
         public string EntryText { get; set; }
         public List<PatientCombinedCriteria> Criterias { get; set; } = new List<PatientCombinedCriteria>();
+        /// <summary>The short name and the name of the list, given back with the result.</summary>
+        public string ListShort { get; set; }
+        public string ListName { get; set; }
 
         /// <summary>The request as XML, the criteria the search procedure reads.</summary>
         public string getXML()
@@ -134,7 +137,7 @@ namespace Dorrezo.Evlerio.Beo.Analyses
     public class RGVStatisticRequest : RequestClass
     {
         public long CostCenterId { get; set; }
-        public long CareProviderId { get; set; }
+        public long? CareProviderId { get; set; }
         public Dorrezo.Evlerio.Beo.Forms.FormularType FormularType { get; set; }
         public string IdentifyingNames { get; set; }
     }

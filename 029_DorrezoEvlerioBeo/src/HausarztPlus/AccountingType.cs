@@ -29,6 +29,9 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// <summary>
     /// Enum - TestRun
     /// </summary>
-    TestRun
+    TestRun,
+
+    /// <summary>The audit of the IV daily statistic (104 DailyStatisticService).</summary>
+    Ifl
   }
 }

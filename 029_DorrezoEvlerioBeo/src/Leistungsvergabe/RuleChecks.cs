@@ -105,6 +105,9 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe
         /// <summary>
         /// Alle Regeln überprüfen
         /// </summary>
-        Alle = 2097151
+        Alle = 2097151,
+
+        /// <summary>The checks of the daily statistic's summary (every rule).</summary>
+        AsosSummary = Alle
     }
 }

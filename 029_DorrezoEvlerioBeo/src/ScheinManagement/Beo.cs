@@ -92,6 +92,13 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         model10 = Ueberweisung,
         single = 24,
         longTerm = 25,
+        // The schein kinds the daily statistic (104) keeps under its GOÄ filter, and the fee
+        // schedule schein every other filter leaves out.
+        kvpSchein = 26,
+        gop7Schein = 27,
+        howiSchein = 28,
+        gop97Schein = 29,
+        GebuehrenordnungSchein = 30,
     }
     /// <summary>
     /// The underlying type is byte, so every value must stay within 0 to 255. The numbers are

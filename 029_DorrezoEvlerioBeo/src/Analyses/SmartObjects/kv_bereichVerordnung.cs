@@ -7,5 +7,6 @@ namespace Dorrezo.Evlerio.Beo.Analyses.SmartObjects
     public partial class kv_bereichVerordnung
     {
         public object V { get; set; }
+        public object S { get; set; }
     }
 }

@@ -5,7 +5,9 @@ using Dorrezo.Evlerio.ServiceHostCore;
 using Dorrezo.Evlerio.ServerModule.Accounting.DailyStatistic;
 using Dorrezo.Evlerio.ServerModule.Accounting.PracticeFeeManagement;
 using Dorrezo.Evlerio.ServerModule.Accounting.Analyses;
+#if KVDT_ACCOUNTING
 using Dorrezo.Evlerio.ServerModule.Accounting.KVDT;
+#endif
 using Dorrezo.Evlerio.ServerModule.Accounting.ReceiptManagement;
 using Dorrezo.Evlerio.ServerModule.Accounting.PrivateLiquidation;
 
@@ -28,7 +30,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting
                 throw new InvalidOperationException("World.Instance null");
             }
             // Define module specific rights
-            World.Instance.DefineRight("Accounting.Kvdt.Admin", Rights.KvdtAccountingAdminDescription);
+            World.Instance.DefineRight("Accounting.Kvdt.Admin", Rights.AccountingKvdtAdministrationDescription);
         }
 
         #endregion
@@ -41,7 +43,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting
             // affects every caller that looks a service up by it.
             services.Add("DailyStatisticService", typeof(DailyStatisticService));
             services.Add("PracticeFeeService", typeof(PracticeFeeService));
+#if KVDT_ACCOUNTING // the KVDT export needs the quarter parsers (see the library project)
             services.Add("KVDTService", typeof(KVDTService));
+#endif
             services.Add("PatientReceiptManagementService", typeof(PatientReceiptManagementService));
             services.Add("PrivateLiquidationService", typeof(PrivateLiquidationService));
             services.Add("AnalysesService", typeof(AnalysesService));

@@ -528,7 +528,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.DailyStatistic
 					{
 						// Only audit results of type Error become messages. Results of other types
 						// are dropped.
-						if (auditResult.ErrorType == AuditErrorType.Error)
+						if (auditResult.ErrorType == AuditErrorType.Fatal)
 						{
 							AddErrorMessagesToDictionary(auditResult.ErrorText, auditResult.ScheinID, errorMessagesForSchein);
 						}
@@ -631,7 +631,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.DailyStatistic
 						    scheinesToRemove.Add(schein);
 						}
 						break;
-					case AccountingMode.GOAE_PRIVAT:
+					case AccountingMode.Privat:
 						if (!(schein is PrivatSchein)) 
 						{
 						    scheinesToRemove.Add(schein);
@@ -785,7 +785,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.DailyStatistic
 					accountingState,
 					ascendingSortOrder,
 					filterLeistungen,
-					ref leistungenOfSchein,
+					out leistungenOfSchein,
 					pageSize,
 					pageNum);
 			}

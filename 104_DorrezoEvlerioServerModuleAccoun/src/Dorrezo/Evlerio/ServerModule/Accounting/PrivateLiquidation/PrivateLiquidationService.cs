@@ -22,6 +22,7 @@ using Dorrezo.Evlerio.Dal.Phr;
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
+using Dorrezo.Evlerio.Services.Printing.Contract;
 
 #endregion
 
@@ -430,6 +431,49 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.PrivateLiquidation
             return CreatePDFfromInvoice(context, adapter, invoiceId, CareProviderId, PDFtype, false);
         }
 
+        /// <summary>
+        /// Prints the invoice (or its dunning letter) to a PDF: salutation, recipient, one line a
+        /// position and the sum. An invoice gets its patient record entry (the PDF in its detail);
+        /// with centralPrint the document is queued at the central print too. Null if the invoice
+        /// is not found.
+        /// </summary>
+        private InvoiceExtended CreatePDFfromInvoice(DbContext context, DataAccessPrivateLiquidation adapter, long invoiceId, long? CareProviderId, PDFFromInvoiceType PDFtype, bool centralPrint)
+        {
+            InvoiceExtended invEx = adapter.InvoiceFromDB(invoiceId, InvoiceDataTo.All);
+            if (invEx == null || invEx.InvoiceID != invoiceId)
+                return null;
+            string caption = PDFtype == PDFFromInvoiceType.Dunning && invEx.DunningStateID > 0 && invEx.DunningState != null
+                ? SR.Dunning + ((int)invEx.DunningState.State) : SR.Invoice;
+            using (var stream = new System.IO.MemoryStream())
+            {
+                var document = new iTextSharp.text.Document();
+                iTextSharp.text.pdf.PdfWriter.GetInstance(document, stream);
+                document.Open();
+                document.Add(new iTextSharp.text.Paragraph(ReplaceHTMLTags(invEx.ReceiverAddress)));
+                document.Add(new iTextSharp.text.Paragraph(caption + " " + invEx.Nr + " " + (invEx.Date ?? DateTime.Today).ToShortDateString()));
+                document.Add(new iTextSharp.text.Paragraph(ReplaceHTMLTags(invEx.Salutation)));
+                foreach (InvoicePosition ip in invEx.Positions.Where(p => !p.Deleted))
+                {
+                    document.Add(new iTextSharp.text.Paragraph(string.Format("{0:d} {1} {2} x{3} {4:0.00}", ip.VergabeDatum, ip.Ziffer, ReplaceHTMLTags(ip.InvoiceText ?? ip.ZifferKurzText), ip.Quantity, ip.BaseAmount * ip.Steigerungsfaktor * ip.Quantity + ip.SpecialCosts)));
+                }
+                document.Add(new iTextSharp.text.Paragraph(SR.Sum + " " + invEx.Amount.ToString("0.00")));
+                document.Close();
+                invEx.PDFData = stream.ToArray();
+            }
+            if (PDFtype == PDFFromInvoiceType.Invoice)
+            {
+                Schein sche = new ScheinDataAccess(context).GetScheinById(invEx.ScheinId);
+                PatientRecordEntry entry = CreateInvoicePatientRecordEntry(context, invEx, CareProviderId, sche is IGELSchein ? AccountingMode.IGEL : AccountingMode.Privat);
+                entry.IdEntry = new PatientRecordEntryDataAccess(context).SaveEntry(entry)[0];
+            }
+            ICentralPrintItemService cp = centralPrint ? Dorrezo.Common.Services.ServiceManager.GetService<ICentralPrintItemService>() : null;
+            if (cp != null)
+            {
+                cp.SaveCentralPrintObject(new[] { new CentralPrintItem { CentralPrintState = CentralPrintStatus.StateOpen, PatientID = invEx.PatientID, ScheinId = invEx.ScheinId, CostCenterID = invEx.CostCenterID, DocumentTypeCaption = caption, DocumentName = caption + " " + invEx.Nr } });
+            }
+            return invEx;
+        }
+
         private string ReplaceHTMLTags(string text)
         {
             if (!string.IsNullOrEmpty(text))
@@ -471,7 +515,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.PrivateLiquidation
             {
                 ScheinDataAccess daSchein = new ScheinDataAccess(context);
                 Schein sche = daSchein.GetScheinById(invEx.ScheinId);
-                AccountingMode am = AccountingMode.Private;
+                AccountingMode am = AccountingMode.Privat;
                 // The accounting mode is IGEL only for an IGELSchein; every other Schein,
                 // including a missing one, is private.
                 if (sche is IGELSchein)
@@ -535,7 +579,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.PrivateLiquidation
                     VariantInvoiceRecipientSearchFilter filter = new VariantInvoiceRecipientSearchFilter();
                     filter.ScheinID = ir.ScheinId;
                     filter.PatientID = ir.PatientId;
-                    filter.Usage = VariantInvoiceRecipientUsageType.Invoice;
+                    filter.Usage = VariantInvoiceRecipientUsageType.ActiveOnSchein;
 
                     List<VariantInvoiceRecipient> vIRList = das.GetVariantInvoiceRecipientByFilter(filter);
                     // Only the first variant recipient found for invoices is used. Salutation and
@@ -754,7 +798,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.PrivateLiquidation
         /// </summary>
         private void DeleteCentralPrintItems(Invoice inv,Int64 entryId)
         {
-            CentralPrintService cp = new CentralPrintService(); //Verbindung zum Zentraldrucker
+            ICentralPrintItemService cp = Dorrezo.Common.Services.ServiceManager.GetService<ICentralPrintItemService>(); //Verbindung zum Zentraldrucker
 
             // All central print objects of the organisation that owns the invoice's cost center
             // are loaded and then filtered locally. FindByID must return a CostCenter, or the cast
@@ -785,7 +829,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.PrivateLiquidation
                 // dunning is withdrawn.
                 if (i.CostCenterID.Equals(inv.CostCenterID)) // passende Kostenstelle
 
-                    if (i.CentralPrintState == CentralPrintStatus.NotPrinted)       // nicht ausgedruckt
+                    if (i.CentralPrintState == CentralPrintStatus.StateOpen)       // nicht ausgedruckt
                     {
                         // An item is removed only if all of these hold: it belongs to the given
                         // PHR entry, it comes from the dynamic form print service, and it has the
