@@ -15,6 +15,9 @@ namespace Dorrezo.Evlerio.Security
         #endregion
 
         #region Public Properties
+        // Not on the wire: its setter validates and writes the level; the properties below carry
+        // the same fields.
+        [System.Xml.Serialization.XmlIgnore]
         public DunningStateData Data
         {
             get { return this._Data; }

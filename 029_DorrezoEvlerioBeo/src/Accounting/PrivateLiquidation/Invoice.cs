@@ -30,7 +30,7 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
         public bool IsDeleted { get; set; }
         public System.DateTime LastPayed { get; set; }
         public string Nr { get; set; }
-        public AccountingPatient Patient { get; set; }
+        public AccountingPatient Patient { get; set; } = new AccountingPatient();
         public long PatientID { get; set; }
         public double Payed { get; set; }
         public byte[] PDFData { get; set; }
@@ -54,6 +54,6 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
         public override Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail ParseText(string text) { throw new NotSupportedException(); }
         public override bool IsModified { get { return false; } }
         public override bool Editable { get { return false; } }
-        public object Type { get; set; }
+        public Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceType Type { get; set; }
     }
 }

@@ -29,7 +29,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.Analyses
 {
     [
     WebService(	Name = "AnalysesService",
-        Namespace = "http://dorrezo.de/p4m")]
+        Namespace = "http://dorrezo.example/p4m")]
     [
     Policy("ServerPolicy")]
     public class AnalysesService : IAnalysesService, IDisposable

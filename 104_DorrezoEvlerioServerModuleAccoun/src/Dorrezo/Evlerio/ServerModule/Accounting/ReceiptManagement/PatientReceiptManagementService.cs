@@ -13,7 +13,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.ReceiptManagement
     /// The published service name differs in spelling from the class name and from the name it is
     /// registered under, so clients bind to this name.
     /// </summary>
-    [WebService(Name = "PatientReceiptManagmentService", Namespace = "http://vendor.example/p4m")]
+    [WebService(Name = "PatientReceiptManagmentService", Namespace = "http://dorrezo.de/p4m")]
     [Microsoft.Web.Services3.Policy("ServerPolicy")]
     public class PatientReceiptManagementService : IPatientReceiptManagementService
     {
