@@ -523,3 +523,335 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Medication, remedies, aids, Sdkv (issue 24: the server modules in ServiceHost/Modules).
+-- ---------------------------------------------------------------------------------------
+
+DELIMITER //
+
+-- Medication (MedicationService over 103/src/Medication/MedicationDatabaseAccess.cs).
+CREATE PROCEDURE sp_InsertContinuousMedication(IN PatientID BIGINT,
+    IN PharmaceuticalCentralNumber VARCHAR(20), IN PharmaceuticalData LONGTEXT, IN Notice TEXT,
+    IN UserID BIGINT, IN amount VARCHAR(255), IN directions VARCHAR(1000),
+    IN isEmergencyInfo BOOLEAN, IN intakeStart DATETIME, IN intakeEnd DATETIME,
+    IN intakeState TINYINT UNSIGNED, IN reason VARCHAR(1000), IN isSelfMedication BOOLEAN)
+BEGIN
+    INSERT INTO ContinuousMedication (PatientID, PharmaceuticalCentralNumber, PharmaceuticalData,
+        Notice, UserID, Amount, Directions, IsEmergencyInfo, IntakeStart, IntakeEnd, IntakeState,
+        Reason, IsSelfMedication)
+        VALUES (PatientID, PharmaceuticalCentralNumber, PharmaceuticalData, Notice, UserID, amount,
+        directions, IFNULL(isEmergencyInfo, FALSE), intakeStart, intakeEnd, IFNULL(intakeState, 0),
+        reason, IFNULL(isSelfMedication, FALSE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_UpdateContinuousMedicationByID(IN patientID BIGINT,
+    IN pharmaceuticalCentralNumber VARCHAR(20), IN pharmaceuticalData LONGTEXT, IN notice TEXT,
+    IN continuousMedicationID BIGINT, IN UserID BIGINT, IN amount VARCHAR(255),
+    IN directions VARCHAR(1000), IN isEmergencyInfo BOOLEAN, IN intakeStart DATETIME,
+    IN intakeEnd DATETIME, IN intakeState TINYINT UNSIGNED, IN reason VARCHAR(1000),
+    IN isSelfMedication BOOLEAN)
+BEGIN
+    UPDATE ContinuousMedication m SET m.PatientID = patientID,
+        m.PharmaceuticalCentralNumber = pharmaceuticalCentralNumber,
+        m.PharmaceuticalData = pharmaceuticalData, m.Notice = notice, m.UserID = UserID,
+        m.Amount = amount, m.Directions = directions,
+        m.IsEmergencyInfo = IFNULL(isEmergencyInfo, FALSE), m.IntakeStart = intakeStart,
+        m.IntakeEnd = intakeEnd, m.IntakeState = IFNULL(intakeState, 0), m.Reason = reason,
+        m.IsSelfMedication = IFNULL(isSelfMedication, FALSE)
+        WHERE m.ContinuousMedicationID = continuousMedicationID;
+END //
+
+CREATE PROCEDURE sp_DeleteContinuousMedicationByID(IN ContinuousMedicationID BIGINT)
+BEGIN
+    DELETE m FROM ContinuousMedication m WHERE m.ContinuousMedicationID = ContinuousMedicationID;
+END //
+
+CREATE PROCEDURE sp_GetContinuousMedicationsByPatientID(IN patientID BIGINT)
+BEGIN
+    SELECT m.* FROM ContinuousMedication m WHERE m.PatientID = patientID
+        ORDER BY m.IntakeStart, m.ContinuousMedicationID;
+END //
+
+CREATE PROCEDURE sp_SelectContinuousMedicationByID(IN ContinuousMedicationID BIGINT)
+BEGIN
+    SELECT m.* FROM ContinuousMedication m WHERE m.ContinuousMedicationID = ContinuousMedicationID;
+END //
+
+CREATE PROCEDURE sp_CheckContinuousMedicationExistsForPatient(IN patientID BIGINT,
+    IN pharmaceuticalCentralNumber VARCHAR(20))
+BEGIN
+    SELECT m.* FROM ContinuousMedication m
+        WHERE m.PatientID = patientID AND m.PharmaceuticalCentralNumber = pharmaceuticalCentralNumber
+        ORDER BY m.ContinuousMedicationID LIMIT 1;
+END //
+
+CREATE PROCEDURE sp_GetMedicationCategoriesByUserID(IN UserID BIGINT)
+BEGIN
+    SELECT c.medicationcategoryid, c.parentmedicationcategoryid, c.categoryname, c.userid
+        FROM MedicationCategory c WHERE c.userid = UserID ORDER BY c.categoryname, c.medicationcategoryid;
+END //
+
+CREATE PROCEDURE sp_InsertMedicationCategory(IN parentMedicationCategoryID BIGINT,
+    IN categoryName VARCHAR(255), IN UserID BIGINT)
+BEGIN
+    INSERT INTO MedicationCategory (parentmedicationcategoryid, categoryname, userid)
+        VALUES (parentMedicationCategoryID, categoryName, UserID);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_UpdateMedicationCategoryByID(IN medicationCategoryID BIGINT,
+    IN parentMedicationCategoryID BIGINT, IN categoryName VARCHAR(255), IN UserID BIGINT)
+BEGIN
+    UPDATE MedicationCategory c SET c.parentmedicationcategoryid = parentMedicationCategoryID,
+        c.categoryname = categoryName, c.userid = UserID
+        WHERE c.medicationcategoryid = medicationCategoryID;
+END //
+
+CREATE PROCEDURE sp_DeleteMedicationCategoryByID(IN medicationcategoryid BIGINT)
+BEGIN
+    DELETE c FROM MedicationCategory c WHERE c.medicationcategoryid = medicationcategoryid;
+END //
+
+CREATE PROCEDURE sp_DeleteMedicationCategoryEntriesByCategoryID(IN medicationcategoryid BIGINT)
+BEGIN
+    DELETE e FROM MedicationCategoryEntry e WHERE e.medicationcategoryid = medicationcategoryid;
+END //
+
+-- Inserts an entry and returns its id; with an entry id, updates that entry instead
+-- (UpdateMedicationCategoryEntry calls it so).
+CREATE PROCEDURE sp_insertmedicationcategoryentry(IN medicationCategoryID BIGINT,
+    IN entryData LONGTEXT, IN entryType TINYINT UNSIGNED, IN medicationcategoryentryid BIGINT)
+BEGIN
+    IF medicationcategoryentryid IS NULL THEN
+        INSERT INTO MedicationCategoryEntry (medicationcategoryid, entrytype, entrydata)
+            VALUES (medicationCategoryID, IFNULL(entryType, 0), entryData);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE MedicationCategoryEntry e SET e.medicationcategoryid = medicationCategoryID,
+            e.entrytype = IFNULL(entryType, 0), e.entrydata = entryData
+            WHERE e.medicationcategoryentryid = medicationcategoryentryid;
+    END IF;
+END //
+
+CREATE PROCEDURE sp_GetMedicationCategoryEntriesByCategoryID(IN medicationcategoryid BIGINT)
+BEGIN
+    SELECT e.medicationcategoryentryid, e.medicationcategoryid, e.entrytype, e.entrydata
+        FROM MedicationCategoryEntry e WHERE e.medicationcategoryid = medicationcategoryid
+        ORDER BY e.medicationcategoryentryid;
+END //
+
+CREATE PROCEDURE sp_deletemedicationcategoryentrybyid(IN medicationcategoryentryid BIGINT)
+BEGIN
+    DELETE e FROM MedicationCategoryEntry e WHERE e.medicationcategoryentryid = medicationcategoryentryid;
+END //
+
+-- The entry of a category whose drug (the entry's XML) has the given central number.
+CREATE PROCEDURE sp_SelectMedicationCategoryEntryByCategoryIdAndPcn(IN medicationCategoryID BIGINT,
+    IN pharmaceuticalCentralNumber VARCHAR(20))
+BEGIN
+    SELECT e.medicationcategoryentryid, e.medicationcategoryid, e.entrytype, e.entrydata
+        FROM MedicationCategoryEntry e WHERE e.medicationcategoryid = medicationCategoryID
+          AND ExtractValue(e.entrydata, '/*/PharmaceuticalCentralNumber') = pharmaceuticalCentralNumber
+        ORDER BY e.medicationcategoryentryid LIMIT 1;
+END //
+
+-- Heilmittel (HeilmittelService over 103/src/HeilmittelFormular/HeilmittelData.cs).
+-- The catalogue of a type valid on the date (the latest valid-from not after it), or with
+-- Previous the one before that.
+CREATE PROCEDURE REM_GetRemedyCatalog(IN Type VARCHAR(50), IN Date DATETIME, IN Previous BOOLEAN)
+BEGIN
+    DECLARE skip INT DEFAULT IF(Previous, 1, 0);
+    SELECT c.Version, c.Content FROM RemedyCatalog c
+        WHERE c.Type = Type AND c.ValidFrom <= Date
+        ORDER BY c.ValidFrom DESC LIMIT 1 OFFSET skip;
+END //
+
+CREATE PROCEDURE REM_GetRemedyHzVData(IN Date DATETIME, IN Type VARCHAR(50))
+BEGIN
+    SELECT c.Content FROM RemedyCatalog c WHERE c.Type = Type AND c.ValidFrom <= Date
+        ORDER BY c.ValidFrom DESC LIMIT 1;
+END //
+
+CREATE PROCEDURE REM_GetOwnPricelist(IN OnlyPermanentPrices BOOLEAN)
+BEGIN
+    SELECT p.RemedyPriceID, p.RemedyPositionNumber, p.HoechstpreisInCent, p.Gueltig_ab, p.DoNotDelete
+        FROM RemedyOwnPrice p WHERE NOT OnlyPermanentPrices OR p.DoNotDelete
+        ORDER BY p.RemedyPositionNumber, p.Gueltig_ab;
+END //
+
+CREATE PROCEDURE REM_SaveOwnHMVPriceInList(IN RemedyPositionNumber VARCHAR(20),
+    IN HoechstpreisInCent INT, IN Gueltig_ab DATETIME, IN DoNotDelete BOOLEAN)
+BEGIN
+    INSERT INTO RemedyOwnPrice (RemedyPositionNumber, HoechstpreisInCent, Gueltig_ab, DoNotDelete)
+        VALUES (RemedyPositionNumber, HoechstpreisInCent, Gueltig_ab, IFNULL(DoNotDelete, FALSE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- The number of prices deleted (0 or 1).
+CREATE PROCEDURE REM_DeleteOwnPricelistItem(IN RemedyPriceID BIGINT)
+BEGIN
+    DELETE p FROM RemedyOwnPrice p WHERE p.RemedyPriceID = RemedyPriceID;
+    SELECT ROW_COUNT();
+END //
+
+-- Deletes each price that a later price of its position, valid today, replaced; marks the
+-- prices left to be kept, unless CleanUpAll.
+CREATE PROCEDURE REM_CleanUpOwnPricelist(IN CleanUpAll BOOLEAN, IN Today DATETIME)
+BEGIN
+    DELETE p FROM RemedyOwnPrice p WHERE EXISTS (SELECT 1 FROM (SELECT * FROM RemedyOwnPrice) n
+        WHERE n.RemedyPositionNumber = p.RemedyPositionNumber AND n.Gueltig_ab > p.Gueltig_ab
+          AND n.Gueltig_ab <= Today);
+    UPDATE RemedyOwnPrice p SET p.DoNotDelete = NOT CleanUpAll;
+END //
+
+-- Sdkv (SdkvService over 103/src/Sdkv/DataAccessSdkv.cs and 103/src/KT/Ukv2OkvDataAccess.cs).
+-- The catalogue of a region for the quarter of a date; ErrorMessage is raised where there is none.
+CREATE FUNCTION SDKV_CatalogId(KV VARCHAR(2), DateInQuartal DATETIME, ErrorMessage VARCHAR(255))
+    RETURNS BIGINT READS SQL DATA
+BEGIN
+    DECLARE id BIGINT DEFAULT NULL;
+    SELECT c.KVX0_ID INTO id FROM SdkvCatalog c
+        WHERE c.KV = KV AND c.Quarter <= DateInQuartal AND DateInQuartal < c.Quarter + INTERVAL 3 MONTH
+        LIMIT 1;
+    IF id IS NULL THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = ErrorMessage;
+    END IF;
+    RETURN id;
+END //
+
+CREATE PROCEDURE C_SDKV_CatalogInserted(IN DateInQuartal DATETIME, IN KV VARCHAR(2), OUT KVX0_ID BIGINT)
+BEGIN
+    SELECT c.KVX0_ID INTO KVX0_ID FROM SdkvCatalog c
+        WHERE c.KV = KV AND c.Quarter <= DateInQuartal AND DateInQuartal < c.Quarter + INTERVAL 3 MONTH
+        LIMIT 1;
+END //
+
+CREATE PROCEDURE C_SDKV_TimeStampRequired(IN KV VARCHAR(2), IN DateInQuartal DATETIME, IN ErrorMessage VARCHAR(255))
+BEGIN
+    SELECT c.TimeStampRequired FROM SdkvCatalog c WHERE c.KVX0_ID = SDKV_CatalogId(KV, DateInQuartal, ErrorMessage);
+END //
+
+CREATE PROCEDURE C_SDKV_GetDkmBmaeUsage(IN KV VARCHAR(2), IN DateInQuartal DATETIME, IN ErrorMessage VARCHAR(255))
+BEGIN
+    SELECT c.DkmBmae FROM SdkvCatalog c WHERE c.KVX0_ID = SDKV_CatalogId(KV, DateInQuartal, ErrorMessage);
+END //
+
+CREATE PROCEDURE C_SDKV_GetDkmEgoUsage(IN KV VARCHAR(2), IN DateInQuartal DATETIME, IN ErrorMessage VARCHAR(255))
+BEGIN
+    SELECT c.DkmEgo FROM SdkvCatalog c WHERE c.KVX0_ID = SDKV_CatalogId(KV, DateInQuartal, ErrorMessage);
+END //
+
+CREATE PROCEDURE C_SDKV_UsePseudoGNR(IN KV VARCHAR(2), IN DateInQuartal DATETIME, IN ErrorMessage VARCHAR(255))
+BEGIN
+    SELECT c.UsePseudoGnr FROM SdkvCatalog c
+        WHERE c.KVX0_ID = SDKV_CatalogId(KV, DateInQuartal, ErrorMessage);
+END //
+
+CREATE PROCEDURE C_SDKV_GetPseudoGnrList(IN KV VARCHAR(2), IN DateInQuartal DATETIME, IN ErrorMessage VARCHAR(255))
+BEGIN
+    SELECT e.Code AS Pseudo_GNR, e.Description AS Beschreibung FROM SdkvEntry e
+        WHERE e.KVX0_ID = SDKV_CatalogId(KV, DateInQuartal, ErrorMessage) AND e.Kind = 'PseudoGnr'
+        ORDER BY e.Code;
+END //
+
+CREATE PROCEDURE C_SDKV_GetValidKtabs(IN KV VARCHAR(2), IN DateInQuartal DATETIME, IN ErrorMessage VARCHAR(255))
+BEGIN
+    SELECT e.Code AS KTAB FROM SdkvEntry e
+        WHERE e.KVX0_ID = SDKV_CatalogId(KV, DateInQuartal, ErrorMessage) AND e.Kind = 'Ktab'
+        ORDER BY CAST(e.Code AS UNSIGNED);
+END //
+
+CREATE PROCEDURE C_SDKV_GetValidScheinSubGroups(IN KV VARCHAR(2), IN DateInQuartal DATETIME, IN ErrorMessage VARCHAR(255))
+BEGIN
+    SELECT e.Code AS ScheinUnterGruppe, e.Code2 AS AbrechnungsGebiet FROM SdkvEntry e
+        WHERE e.KVX0_ID = SDKV_CatalogId(KV, DateInQuartal, ErrorMessage) AND e.Kind = 'ScheinSubGroup'
+        ORDER BY e.Code, e.Code2;
+END //
+
+-- The values of a kind for a cost unit group and K-Tab (any K-Tab of the group with IgnoreKtab).
+CREATE PROCEDURE C_SDKV_GetAdditionalData4123(IN KV VARCHAR(2), IN DateInQuartal DATETIME,
+    IN KtGroup VARCHAR(10), IN KTAB VARCHAR(5), IN ErrorMessage VARCHAR(255), IN IgnoreKtab BOOLEAN)
+BEGIN
+    SELECT DISTINCT e.Code AS Zusatz FROM SdkvEntry e
+        WHERE e.KVX0_ID = SDKV_CatalogId(KV, DateInQuartal, ErrorMessage) AND e.Kind = '4123'
+          AND e.KtGroup = KtGroup AND (IgnoreKtab OR e.Ktab = KTAB)
+        ORDER BY e.Code;
+END //
+
+CREATE PROCEDURE C_SDKV_GetAdditionalData4124(IN KV VARCHAR(2), IN DateInQuartal DATETIME,
+    IN KtGroup VARCHAR(10), IN KTAB VARCHAR(5), IN ErrorMessage VARCHAR(255), IN IgnoreKtab BOOLEAN)
+BEGIN
+    SELECT e.Code AS Zusatz FROM SdkvEntry e
+        WHERE e.KVX0_ID = SDKV_CatalogId(KV, DateInQuartal, ErrorMessage) AND e.Kind = '4124'
+          AND e.KtGroup = KtGroup AND (IgnoreKtab OR e.Ktab = KTAB)
+        ORDER BY e.Code LIMIT 1;
+END //
+
+CREATE PROCEDURE C_SDKV_GetAdditionalData4125(IN KV VARCHAR(2), IN DateInQuartal DATETIME,
+    IN KtGroup VARCHAR(10), IN KTAB VARCHAR(5), IN ErrorMessage VARCHAR(255), IN IgnoreKtab BOOLEAN)
+BEGIN
+    SELECT e.Code AS Zusatz FROM SdkvEntry e
+        WHERE e.KVX0_ID = SDKV_CatalogId(KV, DateInQuartal, ErrorMessage) AND e.Kind = '4125'
+          AND e.KtGroup = KtGroup AND (IgnoreKtab OR e.Ktab = KTAB)
+        ORDER BY e.Code LIMIT 1;
+END //
+
+CREATE PROCEDURE C_SDKV_GetNonValidDataPackages(IN KV VARCHAR(2), IN DateInQuartal DATETIME,
+    IN KtGroup VARCHAR(10), IN KTAB VARCHAR(5), IN ErrorMessage VARCHAR(255))
+BEGIN
+    SELECT e.Code AS Zusatz FROM SdkvEntry e
+        WHERE e.KVX0_ID = SDKV_CatalogId(KV, DateInQuartal, ErrorMessage) AND e.Kind = 'DataPackage'
+          AND e.KtGroup = KtGroup AND e.Ktab = KTAB
+        ORDER BY e.Code;
+END //
+
+CREATE PROCEDURE C_SDKV_GetNonValidMfrTypes(IN KV VARCHAR(2), IN DateInQuartal DATETIME,
+    IN KtGroup VARCHAR(10), IN KTAB VARCHAR(5), IN ErrorMessage VARCHAR(255))
+BEGIN
+    SELECT e.Code AS Zusatz FROM SdkvEntry e
+        WHERE e.KVX0_ID = SDKV_CatalogId(KV, DateInQuartal, ErrorMessage) AND e.Kind = 'Mfr'
+          AND e.KtGroup = KtGroup AND e.Ktab = KTAB
+        ORDER BY e.Code;
+END //
+
+CREATE PROCEDURE C_SDKV_GetAllowedKtabs(IN DateInQuartal DATETIME, IN KV VARCHAR(2),
+    IN KtGroup VARCHAR(10), IN Mfr VARCHAR(2), IN scheintype VARCHAR(4), IN ErrorMessage VARCHAR(255))
+BEGIN
+    SELECT e.Code AS KTAB FROM SdkvEntry e
+        WHERE e.KVX0_ID = SDKV_CatalogId(KV, DateInQuartal, ErrorMessage) AND e.Kind = 'AllowedKtab'
+          AND e.KtGroup = KtGroup AND e.Mfr = Mfr AND e.ScheinType = scheintype
+        ORDER BY CAST(e.Code AS UNSIGNED);
+END //
+
+-- The main region of a region (a sub-region, or a main region as its own) valid on the date.
+CREATE PROCEDURE C_UKV2OKV_GetKvForUkv(IN ukv BIGINT, IN DateForKv DATETIME)
+BEGIN
+    SELECT m.Ukv, m.Description_Ukv, m.Okv AS okv, m.Description_Okv FROM UKV2OKV m
+        WHERE m.Ukv = ukv AND m.ValidFrom <= DateForKv AND (m.ValidTo IS NULL OR m.ValidTo >= DateForKv);
+END //
+
+-- The region as a sub-region only (not a main region's own row).
+CREATE PROCEDURE C_UKV2OKV_GetOnlyUkv(IN Ukv BIGINT, IN DateForKv DATETIME)
+BEGIN
+    SELECT m.Ukv, m.Description_Ukv, m.Okv, m.Description_Okv FROM UKV2OKV m
+        WHERE m.Ukv = Ukv AND m.Ukv <> m.Okv
+          AND m.ValidFrom <= DateForKv AND (m.ValidTo IS NULL OR m.ValidTo >= DateForKv);
+END //
+
+-- The regions of a main region (itself among them).
+CREATE PROCEDURE C_UKV2OKV_GetKvForOkv(IN kv BIGINT, IN DateForKv DATETIME)
+BEGIN
+    SELECT m.Ukv, m.Description_Ukv, m.Okv, m.Description_Okv FROM UKV2OKV m
+        WHERE m.Okv = kv AND m.ValidFrom <= DateForKv AND (m.ValidTo IS NULL OR m.ValidTo >= DateForKv)
+        ORDER BY m.Ukv;
+END //
+
+CREATE PROCEDURE C_UKV2OKV_GetKV(IN kvNr INT, IN DateForKv DATETIME)
+BEGIN
+    SELECT m.Ukv, m.Description_Ukv, m.Okv, m.Description_Okv FROM UKV2OKV m
+        WHERE m.Ukv = kvNr AND m.ValidFrom <= DateForKv AND (m.ValidTo IS NULL OR m.ValidTo >= DateForKv);
+END //
+
+DELIMITER ;

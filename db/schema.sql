@@ -196,3 +196,109 @@ CREATE TABLE SecRight (
     Name VARCHAR(100) NOT NULL PRIMARY KEY,
     Description VARCHAR(255) NULL
 );
+
+-- ---------------------------------------------------------------------------------------
+-- Medication, remedies, aids, Sdkv (issue 24: the server modules in ServiceHost/Modules).
+-- ---------------------------------------------------------------------------------------
+
+-- A patient's continuous medication (103 MedicationDatabaseAccess: the parameters of
+-- sp_InsertContinuousMedication / sp_UpdateContinuousMedicationByID, FillContinuousMedication's
+-- columns; PharmaceuticalData is the drug as XML, UserID the prescribing user).
+CREATE TABLE ContinuousMedication (
+    ContinuousMedicationID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientID BIGINT NOT NULL,
+    PharmaceuticalCentralNumber VARCHAR(20) NULL,
+    PharmaceuticalData LONGTEXT NULL,
+    Notice TEXT NULL,
+    UserID BIGINT NULL,
+    Amount VARCHAR(255) NULL,
+    Directions VARCHAR(1000) NULL,
+    IsEmergencyInfo BOOLEAN NOT NULL DEFAULT FALSE,
+    IntakeStart DATETIME NOT NULL,
+    IntakeEnd DATETIME NULL,
+    IntakeState TINYINT UNSIGNED NOT NULL DEFAULT 0,
+    Reason VARCHAR(1000) NULL,
+    IsSelfMedication BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (PatientID)
+);
+
+-- A user's medication categories (a tree by parent id) and their entries (entrydata: the
+-- entry as XML, a PharmaceuticalOccurence for entry type 0).
+CREATE TABLE MedicationCategory (
+    medicationcategoryid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    parentmedicationcategoryid BIGINT NULL,
+    categoryname VARCHAR(255) NOT NULL,
+    userid BIGINT NOT NULL,
+    KEY (userid)
+);
+
+CREATE TABLE MedicationCategoryEntry (
+    medicationcategoryentryid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    medicationcategoryid BIGINT NOT NULL,
+    entrytype TINYINT UNSIGNED NOT NULL DEFAULT 0,
+    entrydata LONGTEXT NULL,
+    FOREIGN KEY (medicationcategoryid) REFERENCES MedicationCategory (medicationcategoryid)
+);
+
+-- The remedy catalogues (Heilmittel: sdhm, sdhma, sdhmbv, SDICD, HMPreise, the HzV catalogues
+-- by their type): one XML document a type and valid-from date, with its version.
+CREATE TABLE RemedyCatalog (
+    Type VARCHAR(50) NOT NULL,
+    ValidFrom DATE NOT NULL,
+    Version VARCHAR(50) NULL,
+    Content LONGTEXT NOT NULL,
+    PRIMARY KEY (Type, ValidFrom)
+);
+
+-- The practice's own remedy prices (OwnPriceForHeilmittel).
+CREATE TABLE RemedyOwnPrice (
+    RemedyPriceID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    RemedyPositionNumber VARCHAR(20) NOT NULL,
+    HoechstpreisInCent INT NOT NULL,
+    Gueltig_ab DATETIME NOT NULL,
+    DoNotDelete BOOLEAN NOT NULL DEFAULT FALSE
+);
+
+-- The SDKV catalogue (Sdkv: 103/src/Sdkv/DataAccessSdkv.cs): one catalogue (KVX0) a KV region
+-- (main region, two digits) and quarter (its first day), with the region's flags, and its
+-- entries by kind: PseudoGnr (Code, Description), Ktab (Code), ScheinSubGroup (Code, Code2 the
+-- accounting area), 4123, 4124, 4125, DataPackage, Mfr (Code the value, for a KtGroup and Ktab)
+-- and AllowedKtab (Code, for a KtGroup, Mfr and ScheinType).
+CREATE TABLE SdkvCatalog (
+    KVX0_ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    KV VARCHAR(2) NOT NULL,
+    Quarter DATE NOT NULL,
+    TimeStampRequired BOOLEAN NOT NULL DEFAULT FALSE,
+    DkmBmae VARCHAR(2) NOT NULL DEFAULT '0',
+    DkmEgo VARCHAR(2) NOT NULL DEFAULT '0',
+    DelNutMed INT NOT NULL DEFAULT 0,
+    -- Pseudo fee numbers are used where both BMAE flags of DelNutMed are set (3).
+    UsePseudoGnr BOOLEAN AS (DelNutMed = 3) VIRTUAL,
+    UNIQUE KEY (KV, Quarter)
+);
+
+CREATE TABLE SdkvEntry (
+    KVX0_ID BIGINT NOT NULL,
+    Kind VARCHAR(20) NOT NULL,
+    KtGroup VARCHAR(10) NULL,
+    Ktab VARCHAR(5) NULL,
+    Mfr VARCHAR(2) NULL,
+    ScheinType VARCHAR(4) NULL,
+    Code VARCHAR(20) NOT NULL,
+    Code2 VARCHAR(20) NULL,
+    Description VARCHAR(255) NULL,
+    KEY (KVX0_ID, Kind),
+    FOREIGN KEY (KVX0_ID) REFERENCES SdkvCatalog (KVX0_ID)
+);
+
+-- KV sub-regions (Ukv) and the main region (Okv) each belongs to, over a time; a main region
+-- stands as its own sub-region too.
+CREATE TABLE UKV2OKV (
+    Ukv BIGINT NOT NULL,
+    Description_Ukv VARCHAR(100) NOT NULL,
+    Okv BIGINT NOT NULL,
+    Description_Okv VARCHAR(100) NOT NULL,
+    ValidFrom DATE NOT NULL,
+    ValidTo DATE NULL,
+    PRIMARY KEY (Ukv, ValidFrom)
+);

@@ -15,6 +15,7 @@ namespace Dorrezo.Evlerio.Dal.HeilmittelFormular
         internal const string CleanUpOwnPricelist = "REM_CleanUpOwnPricelist";
         internal const string SaveOwnHMVPriceInList = "REM_SaveOwnHMVPriceInList";
         internal const string GetRemedyHzVData = "REM_GetRemedyHzVData";
+        internal const string GetRemedyCatalog = "REM_GetRemedyCatalog";
         // Paramter
         internal const string Region = "Region";
         /// <summary>

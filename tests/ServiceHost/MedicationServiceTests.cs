@@ -1,0 +1,65 @@
+using System;
+using System.Linq;
+using System.Web.Services.Protocols;
+using Dorrezo.Evlerio.Beo.Medication;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Services.Legacy.Contract.Medication;
+using Dorrezo.Evlerio.Tests.Security;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.ServiceHost
+{
+    /// <summary>083's medication proxy against the host's Medication service (103's MedicationDatabaseAccess) and MariaDB.</summary>
+    public class MedicationServiceTests : IClassFixture<HostFixture>
+    {
+        private readonly HostFixture _Host;
+
+        public MedicationServiceTests(HostFixture host)
+        {
+            _Host = host;
+            SecurityServiceTests.AddTestUser();
+            AppRuntime.SetContextData("anna", "geheim", 0);
+        }
+
+        private static MedicationCategoryEntry Entry(long categoryID, string pcn)
+        {
+            return new MedicationCategoryEntry { MedicationCategoryID = categoryID, EntryData = new PharmaceuticalOccurence { PharmaceuticalCentralNumber = pcn, LongName = "Mittel " + pcn } };
+        }
+
+        [Fact]
+        public void AUsersCategoryTreeKeepsItsDrugsUntilItIsDeletedDeep()
+        {
+            long userID = 900000000 + new Random().Next(100000000);
+            using (MedicationServiceProxy proxy = _Host.Address(new MedicationServiceProxy(), "Medication"))
+            {
+                MedicationCategory root = proxy.CreateMedicationCategory(new MedicationCategory { CategoryName = "Herz", UserID = userID });
+                MedicationCategory child = proxy.CreateMedicationCategory(new MedicationCategory { CategoryName = "Blutdruck", UserID = userID, ParentMedicationCategory = root });
+                proxy.CreateMedicationCategoryEntry(Entry(child.MedicationCategoryID.Value, "01234567"));
+                proxy.CreateMedicationCategoryEntry(Entry(child.MedicationCategoryID.Value, "07654321"));
+
+                MedicationCategory tree = proxy.FindMedicationCategoriesByEvlerioUserID(userID).Single();
+                Assert.Equal("Herz", tree.CategoryName);
+                Assert.Equal(child.MedicationCategoryID, tree.ChildMedicationCategories.Single().MedicationCategoryID);
+
+                MedicationCategoryEntry[] entries = proxy.FindMedicationCategoryEntriesByCategoryID(child.MedicationCategoryID.Value);
+                Assert.Equal(new[] { "01234567", "07654321" }, entries.Select(e => ((PharmaceuticalOccurence)e.EntryData).PharmaceuticalCentralNumber));
+                Assert.True(proxy.CheckMedicationCategoryEntryExists(child.MedicationCategoryID.Value, "07654321"));
+                Assert.False(proxy.CheckMedicationCategoryEntryExists(root.MedicationCategoryID.Value, "07654321"));
+
+                proxy.DeleteMedicationCategory(tree, true);
+                Assert.Empty(proxy.FindMedicationCategoriesByEvlerioUserID(userID));
+                Assert.Empty(proxy.FindMedicationCategoryEntriesByCategoryID(child.MedicationCategoryID.Value));
+            }
+        }
+
+        [Fact]
+        public void MissingArgumentsComeBackAsFaults()
+        {
+            using (MedicationServiceProxy proxy = _Host.Address(new MedicationServiceProxy(), "Medication"))
+            {
+                Assert.Throws<SoapException>(() => proxy.CheckMedicationCategoryEntryExists(1, null));
+                Assert.Throws<SoapException>(() => proxy.CreateMedicationCategory(null));
+            }
+        }
+    }
+}
