@@ -854,4 +854,36 @@ BEGIN
         WHERE m.Ukv = kvNr AND m.ValidFrom <= DateForKv AND (m.ValidTo IS NULL OR m.ValidTo >= DateForKv);
 END //
 
+-- Aids (AidService, ServiceHost/Modules/Aid): the subgroups with their group and location, and
+-- their types and products, that every given filter matches: a level's ids (comma separated) or
+-- its name pattern (LIKE); a filter on types or products leaves out the rows without one.
+CREATE PROCEDURE AID_GetAidsByFilter(IN GroupIds TEXT, IN GroupText VARCHAR(255),
+    IN LocationIds TEXT, IN LocationText VARCHAR(255), IN SubGroupIds TEXT,
+    IN SubGroupText VARCHAR(255), IN TypeIds TEXT, IN TypeText VARCHAR(255), IN ProductIds TEXT,
+    IN ProductText VARCHAR(255), IN ManufacturerText VARCHAR(255))
+BEGIN
+    SELECT g.Id AS GroupId, g.Number AS GroupNumber, g.Name AS GroupName,
+        l.Id AS LocationId, l.Number AS LocationNumber, l.Name AS LocationName,
+        s.Id AS SubGroupId, s.Number AS SubGroupNumber, s.Name AS SubGroupName,
+        t.Id AS TypeId, t.Number AS TypeNumber, t.Name AS TypeName,
+        p.Id AS ProductId, p.Number AS ProductNumber, p.ConsecutiveNumber, p.Name AS ProductName,
+        p.Manufacturer
+        FROM AidSubGroup s JOIN AidGroup g ON g.Id = s.GroupId
+        LEFT JOIN AidLocation l ON l.Id = s.LocationId
+        LEFT JOIN AidProductType t ON t.SubGroupId = s.Id
+        LEFT JOIN AidProduct p ON p.TypeId = t.Id
+        WHERE (GroupIds IS NULL OR FIND_IN_SET(g.Id, GroupIds))
+          AND (GroupText IS NULL OR g.Name LIKE GroupText)
+          AND (LocationIds IS NULL OR FIND_IN_SET(l.Id, LocationIds))
+          AND (LocationText IS NULL OR l.Name LIKE LocationText)
+          AND (SubGroupIds IS NULL OR FIND_IN_SET(s.Id, SubGroupIds))
+          AND (SubGroupText IS NULL OR s.Name LIKE SubGroupText)
+          AND (TypeIds IS NULL OR FIND_IN_SET(t.Id, TypeIds))
+          AND (TypeText IS NULL OR t.Name LIKE TypeText)
+          AND (ProductIds IS NULL OR FIND_IN_SET(p.Id, ProductIds))
+          AND (ProductText IS NULL OR p.Name LIKE ProductText)
+          AND (ManufacturerText IS NULL OR p.Manufacturer LIKE ManufacturerText)
+        ORDER BY g.Number, s.Number, t.Number, p.Number, p.ConsecutiveNumber;
+END //
+
 DELIMITER ;

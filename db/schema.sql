@@ -302,3 +302,45 @@ CREATE TABLE UKV2OKV (
     ValidTo DATE NULL,
     PRIMARY KEY (Ukv, ValidFrom)
 );
+
+-- The aids directory (AidService): groups, locations (where an aid is used), subgroups (of a
+-- group, at a location), product types (of a subgroup) and products (of a type); ids are GUIDs.
+CREATE TABLE AidGroup (
+    Id CHAR(36) NOT NULL PRIMARY KEY,
+    Number INT NOT NULL,
+    Name VARCHAR(255) NOT NULL
+);
+
+CREATE TABLE AidLocation (
+    Id CHAR(36) NOT NULL PRIMARY KEY,
+    Number INT NOT NULL,
+    Name VARCHAR(255) NOT NULL
+);
+
+CREATE TABLE AidSubGroup (
+    Id CHAR(36) NOT NULL PRIMARY KEY,
+    GroupId CHAR(36) NOT NULL,
+    LocationId CHAR(36) NULL,
+    Number INT NOT NULL,
+    Name VARCHAR(255) NOT NULL,
+    FOREIGN KEY (GroupId) REFERENCES AidGroup (Id),
+    FOREIGN KEY (LocationId) REFERENCES AidLocation (Id)
+);
+
+CREATE TABLE AidProductType (
+    Id CHAR(36) NOT NULL PRIMARY KEY,
+    SubGroupId CHAR(36) NOT NULL,
+    Number INT NOT NULL,
+    Name VARCHAR(255) NOT NULL,
+    FOREIGN KEY (SubGroupId) REFERENCES AidSubGroup (Id)
+);
+
+CREATE TABLE AidProduct (
+    Id CHAR(36) NOT NULL PRIMARY KEY,
+    TypeId CHAR(36) NOT NULL,
+    Number INT NOT NULL,
+    ConsecutiveNumber INT NOT NULL DEFAULT 0,
+    Name VARCHAR(255) NOT NULL,
+    Manufacturer VARCHAR(255) NULL,
+    FOREIGN KEY (TypeId) REFERENCES AidProductType (Id)
+);

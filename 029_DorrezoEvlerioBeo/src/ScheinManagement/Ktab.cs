@@ -4,10 +4,11 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
 {
     /// <summary>
     /// Kostenträger-Abrechnungsbereich (KTAB, FK 4106) of a Schein, stored as its code (00-09, 15). The
-    /// callers name the codes in several ways; each name stands for its code.
+    /// callers name the codes in several ways; each name stands for its code. A byte, as the data
+    /// layer and the KT service read the code.
     /// </summary>
     [Serializable]
-    public enum Ktab
+    public enum Ktab : byte
     {
         /// <summary>00: Primärabrechnung</summary>
         Kein_K_Tab = 0,
