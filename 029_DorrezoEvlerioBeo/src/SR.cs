@@ -88,6 +88,13 @@ namespace Dorrezo.Evlerio.Beo
         internal static string InsuranceErrorLong { get { return "Insurance Error Long"; } }
         internal static string InsuranceErrorShort { get { return "Insurance Error Short"; } }
         internal static string IvSchein { get { return "IV-Schein"; } }
+        internal static string Kvk_Expired { get { return "Die Versichertenkarte ist nur bis {0:d} gültig."; } }
+        internal static string Kvk_InvalidDateOfBirth { get { return "Das Geburtsdatum der Versichertenkarte ist ungültig."; } }
+        internal static string Kvk_InvalidIK { get { return "Das Institutionskennzeichen (IK) muss 7 oder 9 Ziffern haben."; } }
+        internal static string Kvk_InvalidMembershipID { get { return "Die Prüfziffer der Versichertennummer ist falsch."; } }
+        internal static string Kvk_InvalidVKNR { get { return "Die VKNR muss 5 Ziffern haben."; } }
+        internal static string Kvk_NotReadInQuarter { get { return "Die Versichertenkarte wurde in diesem Quartal nicht eingelesen."; } }
+        internal static string Kvk_NotYetValid { get { return "Die Versichertenkarte ist erst ab {0:d} gültig."; } }
         internal static string LeiFail { get { return "Lei Fail"; } }
         internal static string LeiShort { get { return "Lei Short {0}"; } }
         internal static string LeistungErrorShort { get { return "Leistung Error Short"; } }

@@ -29,7 +29,20 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
             KVK = kvk;
         }
 
-        public virtual void ActualizeKVK(Dorrezo.Evlerio.Beo.PatientManagement.KVK p0) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Takes over a changed card: it becomes the current card and replaces the card of the
+        /// same id in KVKs.
+        /// </summary>
+        public virtual void ActualizeKVK(KVK changedCard)
+        {
+            if (changedCard == null)
+                return;
+            KVK = changedCard;
+            if (KVKs != null)
+                for (int i = 0; i < KVKs.Length; i++)
+                    if (KVKs[i] != null && KVKs[i].KVKID == changedCard.KVKID)
+                        KVKs[i] = changedCard;
+        }
         public virtual string Address { get; set; }
         public virtual string AddressCode { get; set; }
         public virtual string AltAddressCode { get; set; }
@@ -83,8 +96,11 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string FormattedBirthDateYY { get; set; }
         public virtual string FormattedBirthDateYYYYMMDD { get; set; }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Gender { get; set; }
-        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation> GetActiveParticipations() { throw new NotImplementedException(); }
-        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation> GetActiveParticipations(long p0) { throw new NotImplementedException(); }
+        /// <summary>The enrolments for the cost center valid today.</summary>
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation> GetActiveParticipations(long costCenterId)
+        {
+            return GetActiveParticipations(costCenterId, System.DateTime.Today);
+        }
         /// <summary>
         /// The enrolments the patient holds (Participations) for the cost center that are valid on
         /// the given day; an empty list when none are loaded.
@@ -95,7 +111,22 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
                 return new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation>();
             return Participations.FindAll(p => p != null && p.CostCenterId == costCenterId && p.ParticipationValidAt(date));
         }
-        public virtual int GetAgeAtSpecificDate(System.DateTime p0) { throw new NotImplementedException(); }
+        /// <summary>
+        /// The age in full years on the date, from BirthDayAsDateTime or else the birth date
+        /// (TTMMJJJJ or TT.MM.JJJJ); -1 where no birth date is known.
+        /// </summary>
+        public virtual int GetAgeAtSpecificDate(System.DateTime date)
+        {
+            System.DateTime birthDay;
+            if (BirthDayAsDateTime.HasValue)
+                birthDay = BirthDayAsDateTime.Value;
+            else if (!System.DateTime.TryParseExact(BirthDate, new[] { "ddMMyyyy", "dd.MM.yyyy" }, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out birthDay))
+                return -1;
+            int age = date.Year - birthDay.Year;
+            if (date.Month < birthDay.Month || (date.Month == birthDay.Month && date.Day < birthDay.Day))
+                age--;
+            return age;
+        }
         /// <summary>
         /// Zip code and city of the alternative address, cut to the width of the form field.
         /// </summary>
@@ -112,9 +143,20 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         {
             return ExemptionList == null ? null : ExemptionList.Find(e => e != null && e.CostCenterID == costCenterId);
         }
-        public virtual Dorrezo.Evlerio.Beo.PatientManagement.InsuranceTypes GetInsuranceType() { throw new NotImplementedException(); }
-        public virtual InsurantTypes GetInsurantType() { throw new NotImplementedException(); }
-        public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetKvk() { throw new NotImplementedException(); }
+        /// <summary>The insurance kind of the patient's card (KVK.GetInsuranceType); NoInformation without a card.</summary>
+        public virtual InsuranceTypes GetInsuranceType()
+        {
+            KVK card = GetKvk();
+            return card == null ? InsuranceTypes.NoInformation : card.GetInsuranceType();
+        }
+        /// <summary>The insurant kind of the patient's card (KVK.GetInsurantType); NotSet without a card.</summary>
+        public virtual InsurantTypes GetInsurantType()
+        {
+            KVK card = GetKvk();
+            return card == null ? InsurantTypes.NotSet : card.GetInsurantType();
+        }
+        /// <summary>The patient's current card, or else the latest of the cards (GetLatestKvk).</summary>
+        public virtual KVK GetKvk() { return KVK ?? GetLatestKvk(); }
         /// <summary>
         /// The patient's card with that id (the current card or one of KVKs), or null.
         /// </summary>
@@ -124,9 +166,21 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
                 return KVK;
             return KVKs == null ? null : Array.Find(KVKs, k => k != null && k.KVKID == kvkId);
         }
-        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.KVK> GetKvks() { throw new NotImplementedException(); }
-        public virtual Dorrezo.Evlerio.Beo.PatientManagement.KVK GetLatestKvk() { throw new NotImplementedException(); }
-        public virtual string GetStreetAddressForDynForms(bool p0, int p1) { throw new NotImplementedException(); }
+        /// <summary>The patient's cards (KVKs) as a new list.</summary>
+        public virtual List<KVK> GetKvks() { return KVKs == null ? new List<KVK>() : new List<KVK>(KVKs); }
+        /// <summary>
+        /// Of the current card and KVKs, the card of today's quarter, or else the newest visible
+        /// one (KVKSorter.GetLatestKVK); null without cards.
+        /// </summary>
+        public virtual KVK GetLatestKvk()
+        {
+            List<KVK> cards = GetKvks();
+            if (KVK != null && !cards.Contains(KVK))
+                cards.Add(KVK);
+            return cards.Count == 0 ? null : KVKSorter.GetLatestKVK(cards);
+        }
+        /// <summary>The street with house number, cut to the width of the form field.</summary>
+        public virtual string GetStreetAddressForDynForms(bool isUdt, int maxLength) => CutForDynForms(Street, maxLength);
         public virtual bool HasChronicDisease { get; set; }
         public virtual bool hasHzvContext { get; set; }
         public virtual bool hasHzVContextAlreadyChecked { get; set; }
@@ -155,7 +209,14 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string NameFirstname { get; set; }
         public virtual string NameFirstnameBirthDate { get; set; }
         public virtual object NameFirstnameWOT { get; set; }
-        public virtual char NamePatientNumber(bool p0) { throw new NotImplementedException(); }
+        /// <summary>"Name, Vorname (Patientennummer)", or the patient number alone where the name is hidden.</summary>
+        public virtual string NamePatientNumber(bool hideName)
+        {
+            if (hideName)
+                return PatientNumber.ToString();
+            string name = string.Join(", ", new[] { Name, FirstName }.Where(x => !string.IsNullOrEmpty(x)));
+            return string.Format("{0} ({1})", name, PatientNumber).Trim();
+        }
         public virtual Nationality Nationality { get; set; }
         public virtual string Note { get; set; }
         public virtual int NumberOfBirths { get; set; }
@@ -204,7 +265,38 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string TitleFirstnameAffixPrefix { get; set; }
         public virtual string TitleFullName { get; set; }
         public virtual string TitleName { get; set; }
-        public virtual Dorrezo.Common.Cda.PatientRole ToCDAPatientRole(object p0) { throw new NotImplementedException(); }
+        /// <summary>
+        /// The patient of a CDA header: the patient number under patientOid, the eGK insurance
+        /// number of the current card, name, title, birth day and gender.
+        /// </summary>
+        public virtual Dorrezo.Common.Cda.PatientRole ToCDAPatientRole(Dorrezo.Common.Cda.ObjectIdentifier patientOid)
+        {
+            Dorrezo.Common.Cda.PatientRole role = new Dorrezo.Common.Cda.PatientRole(patientOid);
+            role.PatientNumber = PatientNumber;
+            KVK card = GetKvk();
+            if (card != null && KVK.IsMembershipIDAnEGKNumber(card.MembershipID))
+                role.eGKId = card.MembershipID;
+            role.Name = Name;
+            role.FirstName = FirstName;
+            role.Title = Title;
+            role.NameAffix = NameAffix;
+            role.BirthDate = GetBirthDay();
+            switch (Gender)
+            {
+                case GenderDef.Male: role.GenderValue = Dorrezo.Common.Cda.administrativeGenderCode.Male; break;
+                case GenderDef.Female: role.GenderValue = Dorrezo.Common.Cda.administrativeGenderCode.Female; break;
+                case GenderDef.Undefined: case GenderDef.Divers: role.GenderValue = Dorrezo.Common.Cda.administrativeGenderCode.Undifferentiated; break;
+            }
+            return role;
+        }
+        /// <summary>BirthDayAsDateTime, or the birth date (TTMMJJJJ or TT.MM.JJJJ) where it is a full date.</summary>
+        private System.DateTime? GetBirthDay()
+        {
+            System.DateTime birthDay;
+            if (BirthDayAsDateTime.HasValue)
+                return BirthDayAsDateTime;
+            return System.DateTime.TryParseExact(BirthDate, new[] { "ddMMyyyy", "dd.MM.yyyy" }, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out birthDay) ? birthDay : (System.DateTime?)null;
+        }
         /// <summary>
         /// Builds a text of the requested parts: the name (Default: "Name, Vorname"; NormalOrder:
         /// "Vorname Name"), then birth day, street, zip and city, insurer IK and insurance number,
@@ -240,7 +332,33 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
             if ((parts & PatientStringParts.AltCity) != 0) result.Add(this.AltCity);
             return string.Join(", ", result.Where(x => !string.IsNullOrEmpty(x)));
         }
-        public virtual Dorrezo.Common.FHIR.DiMus_Common.FHIRPatient ToFHIRPatient() { throw new NotImplementedException(); }
+        /// <summary>
+        /// The patient as a FHIR Patient resource: the insurance number of the current card (an
+        /// eGK number as GKV, a private card as PKV, else as KVK), name, birth day, gender and the
+        /// address (street, house number, zip code, city).
+        /// </summary>
+        public virtual Dorrezo.Common.FHIR.DiMus_Common.FHIRPatient ToFHIRPatient()
+        {
+            Dorrezo.Common.FHIR.DiMus_Common.FHIRPatient patient = new Dorrezo.Common.FHIR.DiMus_Common.FHIRPatient();
+            KVK card = GetKvk();
+            if (card != null && !string.IsNullOrEmpty(card.MembershipID))
+            {
+                patient.VersichertenId = card.MembershipID;
+                patient.IdTyp = card.GetInsuranceType() == InsuranceTypes.PKV ? Dorrezo.Common.FHIR.DiMus_Common.VersichertenIdType.PKV
+                    : KVK.IsMembershipIDAnEGKNumber(card.MembershipID) ? Dorrezo.Common.FHIR.DiMus_Common.VersichertenIdType.GKV
+                    : Dorrezo.Common.FHIR.DiMus_Common.VersichertenIdType.KVK;
+            }
+            patient.Name = new Dorrezo.Common.FHIR.DiMus_Common.FHIRHumanName { Nachname = Name, Vorname = FirstName, Namenszusatz = NameAffix, Vorsatzwort = VorsatzWort, Titel_Prefix = Title };
+            patient.BirthDate = GetBirthDay();
+            patient.Gender = Gender >= GenderDef.Male && Gender <= GenderDef.Divers ? (GenderCode)(int)Gender : GenderCode.NotSet;
+            Dorrezo.Common.FHIR.FHIRAddress address = new Dorrezo.Common.FHIR.FHIRAddress { City = City, ZipCode = ZipCode };
+            if (!string.IsNullOrEmpty(Street))
+                address.AdressLine1.Add(new Dorrezo.Common.FHIR.FHIRExtension { Url = Dorrezo.Common.FHIR.FHIRAddress.UriForStreetname, ExtensionValue = Street });
+            if (!string.IsNullOrEmpty(HausNummer))
+                address.AdressLine1.Add(new Dorrezo.Common.FHIR.FHIRExtension { Url = Dorrezo.Common.FHIR.FHIRAddress.UriForHousenumber, ExtensionValue = HausNummer });
+            patient.Adresse = address;
+            return patient;
+        }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.TreatmentRelation> TreatmentRelations { get; set; }
         public virtual int VarianceInDays { get; set; }
         public virtual bool VIP { get; set; }

@@ -1,0 +1,71 @@
+using System;
+using System.Linq;
+using Dorrezo.Common;
+using Dorrezo.Common.DataContainer;
+using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Evlerio.Module.Communication.Telematics;
+using Xunit;
+using Comm = Dorrezo.Communication.Data;
+
+namespace Dorrezo.Evlerio.Tests.PatientManagement
+{
+    public class InsuranceCardTests
+    {
+        private static Comm.ContractData CardData(Comm.InsuranceType insurance)
+        {
+            Comm.ContractData data = new Comm.ContractData();
+            data.Patient.Surname = "Muster";
+            data.Patient.Firstname = "Erika";
+            data.Patient.Birthdate = new PartialDate(new DateTime(1985, 4, 2));
+            data.Patient.Gender = Comm.Gender.Female;
+            data.Patient.Address = new Comm.Address { Street = "Hauptstr.", HouseNumber = "12", City = "Berlin", PostalCode = "10115", Country = "D" };
+            Comm.PatientInsurance card = data.Patient.PatientInsurance;
+            card.InsuranceType = insurance;
+            card.SetProperty(Comm.InsurancePropertyDE.Institutionskennzeichen, "109500969");
+            card.SetProperty(Comm.InsurancePropertyDE.VKNR, "72101");
+            card.SetProperty(Comm.InsurancePropertyDE.Versichertennummer, "A123456780");
+            card.SetProperty(Comm.InsurancePropertyDE.Versichertenstatus, "1");
+            card.SetProperty(Comm.InsurancePropertyDE.Personengruppe, "0");
+            card.SetProperty(Comm.InsurancePropertyDE.Rechtskreis, "1");
+            return data;
+        }
+
+        [Fact]
+        public void ACardReadAtTheConnectorGetsItsInsuranceAndInsurantType()
+        {
+            KVK statutory = new KVK();
+            ConnectorUtil.CreateKvkFromContractData(CardData(Comm.InsuranceType.GKV), statutory);
+            Assert.Equal(InsuranceTypes.GKV, statutory.InsuranceType);
+            Assert.Equal(InsurantTypes.Mitglied, statutory.InsurantType);
+
+            KVK privateCard = new KVK();
+            ConnectorUtil.CreateKvkFromContractData(CardData(Comm.InsuranceType.PKV), privateCard);
+            Assert.Equal(InsuranceTypes.PKV, privateCard.InsuranceType);
+            Assert.Equal(InsuranceTypes.PKV, new Patient(privateCard).GetInsuranceType());
+        }
+
+        [Fact]
+        public void CardChecksNameExpiredCardsWrongNumbersAndUnreadCards()
+        {
+            DateTime day = new DateTime(2026, 5, 4);
+            KVK card = new KVK { MembershipID = "A123456780", DateOfBirth = "02041985", VKNR = "72101", IK = "109500969", Versichertenstatus = "10000", LastRead = day, ValidUntil = new DateTime(2030, 12, 31) };
+            Assert.True(KVK.IseGKMembershipIdValid(card.MembershipID));
+            Assert.True(card.IsValidVersichertenstatus());
+            Assert.Empty(card.Validate(false, day, true));
+
+            card.ValidUntil = new DateTime(2026, 3, 31);
+            card.VKNR = "7210";
+            card.MembershipID = "A123456781";
+            card.DateOfBirth = "31022000";
+            card.LastRead = new DateTime(2026, 2, 1);
+            ValidationResultSet result = card.Validate(false, day, true);
+            Assert.False(result.IsValid);
+            Assert.Equal(4, result.Count(r => r.Severity == SeverityCode.Error));
+            Assert.Single(result, r => r.Severity == SeverityCode.Warning);
+            Assert.Equal(3, card.Validate(true, day, false).Count);
+
+            card.Versichertenstatus = "2000";
+            Assert.False(card.IsValidVersichertenstatus());
+        }
+    }
+}
