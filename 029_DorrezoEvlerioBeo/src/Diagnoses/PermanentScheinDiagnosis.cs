@@ -23,7 +23,17 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
             IsAbrechnungsrelevant = isAbrechnungsrelevant;
         }
 
-        public System.Collections.Generic.List<Dorrezo.Common.DataContainer.ErrorMessage> CheckDiagnosisRules(Dorrezo.Evlerio.Beo.PatientManagement.Patient p0, object p1, object p2, string p3, bool p4) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Checks the diagnosis rules of the permanent diagnosis's custom diagnosis (as CustomBase) with the
+        /// schein's sureness (FK3674), as a permanent diagnosis; an empty list without one.
+        /// </summary>
+        public List<Dorrezo.Common.DataContainer.ErrorMessage> CheckDiagnosisRules(Dorrezo.Evlerio.Beo.PatientManagement.Patient patient,
+            DateTime date, long costCenterId, string identifyingName, bool useAkr)
+        {
+            if (PermanentDiagnosis == null || PermanentDiagnosis.CustomDiagnosis == null)
+                return new List<Dorrezo.Common.DataContainer.ErrorMessage>();
+            return PermanentDiagnosis.CustomDiagnosis.ConvertToCustomBase().CheckDiagnosisRules(FK3674, patient, date, costCenterId, identifyingName, useAkr, null, true);
+        }
         public System.DateTime Date { get; set; }
         public Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness FK3674 { get; set; }
         public Dorrezo.Evlerio.Beo.Diagnoses.SideLocalization FK3675 { get; set; }

@@ -26,7 +26,18 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
             IsAbrechnungsrelevant = isAbrechnungsrelevant;
         }
 
-        public System.Collections.Generic.List<Dorrezo.Common.DataContainer.ErrorMessage> CheckDiagnosisRules(object p0, Dorrezo.Evlerio.Beo.PatientManagement.Patient p1, object p2, object p3, string p4, bool p5) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Checks the diagnosis rules of the custom diagnosis (CustomBase.CheckDiagnosisRules) for
+        /// the sureness, patient, treatment date, cost center and contract; an empty list without
+        /// a custom diagnosis.
+        /// </summary>
+        public List<Dorrezo.Common.DataContainer.ErrorMessage> CheckDiagnosisRules(DiagnosticSureness sureness, Dorrezo.Evlerio.Beo.PatientManagement.Patient patient,
+            DateTime date, long costCenterId, string identifyingName, bool useAkr)
+        {
+            if (CustomDiagnosis == null)
+                return new List<Dorrezo.Common.DataContainer.ErrorMessage>();
+            return CustomDiagnosis.CheckDiagnosisRules(sureness, patient, date, costCenterId, identifyingName, useAkr);
+        }
         public Dorrezo.Evlerio.Beo.Diagnoses.CustomBase CustomDiagnosis { get; set; }
         public System.DateTime? Date { get; set; }
         public Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness FK6003 { get; set; }
