@@ -8,11 +8,22 @@ namespace Dorrezo.Evlerio.Beo.Appointments
     {
         public long AppointmentID { get; set; }
         public Dorrezo.Evlerio.Beo.Appointments.AppointmentsType AppointmentsType { get; set; }
-        public Dorrezo.Evlerio.Beo.Appointments.Appointment Clone() { throw new NotImplementedException(); }
+        /// <summary>A copy of the appointment with its own resource list.</summary>
+        public Appointment Clone()
+        {
+            Appointment copy = (Appointment)MemberwiseClone();
+            if (Resources != null)
+                copy.Resources = new List<Ressource>(Resources);
+            return copy;
+        }
         public long CostCenterId { get; set; }
         public string Description { get; set; }
         public System.DateTime EndDate { get; set; }
-        public object GetFirstWaitingRoom() { throw new NotImplementedException(); }
+        /// <summary>The first waiting room among the appointment's resources, or null.</summary>
+        public Ressource GetFirstWaitingRoom()
+        {
+            return Resources == null ? null : Resources.Find(r => r != null && r.Type == RessourceTypeEnum.WaitingRoom);
+        }
         public bool HasWaitingRoom { get; set; }
         public bool IsSpecial { get; set; }
         public string ParticipatingPersons { get; set; }

@@ -7,7 +7,8 @@ namespace Dorrezo.Evlerio.Beo.Forms
     public partial class FormularContainer : Dorrezo.Evlerio.Beo.Phr.AbstractPatientRecordEntryDetail
     {
         public string ClassName { get; set; }
-        public Dorrezo.Evlerio.Beo.Forms.FormularContainer Clone() { throw new NotImplementedException(); }
+        /// <summary>A deep copy: edits of the copy do not reach this formular.</summary>
+        public FormularContainer Clone() { return Dorrezo.Evlerio.Beo.Common.ContainerTools.CloneObjectBin<FormularContainer>(this); }
         public System.DateTime CreationDate { get; set; }
         public System.DateTime? EgkExportDate { get; set; }
         public string FormularInstanceDescription { get; set; }

@@ -20,7 +20,16 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         public Dorrezo.Evlerio.Security.Wrapper.DispatchType DispatchType { get; set; }
         public AccountingDocumentationCount[] DocumentationCounts { get; set; }
         public List<AccountEntry> Entries { get; set; } = new List<AccountEntry>();
-        public static object GetAllEntriesOfAccounts(System.Collections.Generic.List<Dorrezo.Evlerio.Beo.HausarztPlus.Account> p0) { throw new NotImplementedException(); }
+        /// <summary>The entries of all the accounts, in their order.</summary>
+        public static List<AccountEntry> GetAllEntriesOfAccounts(List<Account> accounts)
+        {
+            List<AccountEntry> entries = new List<AccountEntry>();
+            if (accounts != null)
+                foreach (Account account in accounts)
+                    if (account != null && account.Entries != null)
+                        entries.AddRange(account.Entries);
+            return entries;
+        }
         public bool HasSchemaValidationErrors { get; set; }
         public string IdentifyingContractName { get; set; }
         public string LANR { get; set; }

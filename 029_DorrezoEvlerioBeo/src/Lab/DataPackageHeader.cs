@@ -9,12 +9,25 @@ namespace Dorrezo.Evlerio.Beo.Lab
         /// <summary>Orders the findings of a package as an order does (by order, then finding rank).</summary>
         public int Compare(Finding x, Finding y) { return new Order().Compare(x, y); }
 
-        public void AddFinding(Dorrezo.Evlerio.Beo.Lab.Finding p0) { throw new NotImplementedException(); }
-        public void AddInformation(string p0) { throw new NotImplementedException(); }
+        public void AddFinding(Finding finding)
+        {
+            if (FindingList == null)
+                FindingList = new List<Finding>();
+            FindingList.Add(finding);
+        }
+        /// <summary>A general information line of the package header (it can occur several times).</summary>
+        public void AddInformation(string information) { Information.Add(information); }
+        public List<string> Information { get; } = new List<string>();
         public string ArztName { get; set; }
         public string ASVTeamnumber { get; set; }
         public string Checksum { get; set; }
-        public void CopyAllFindings() { throw new NotImplementedException(); }
+        /// <summary>Keeps a copy of each finding's mapping (Finding.MakeCopy), so a changed mapping can be reverted.</summary>
+        public void CopyAllFindings()
+        {
+            if (FindingList != null)
+                foreach (Finding finding in FindingList)
+                    finding.MakeCopy();
+        }
         public bool CostCenterForFindingsComplete { get; set; }
         public string CreationDate { get; set; }
         public object CreationDateAsDate { get; set; }
@@ -36,12 +49,26 @@ namespace Dorrezo.Evlerio.Beo.Lab
         public string NbsnrBezeichnung { get; set; }
         public Dorrezo.Evlerio.Beo.Lab.DataPackageFooter PackageFooter { get; set; }
         public int? RecordLengthHeader { get; set; }
-        public void SetCustomerNumberOnFindings() { throw new NotImplementedException(); }
+        /// <summary>Gives each finding the package's customer number.</summary>
+        public void SetCustomerNumberOnFindings()
+        {
+            if (FindingList != null)
+                foreach (Finding finding in FindingList)
+                    finding.CustomerNumber = CustomerNumber;
+        }
         public string SurgeryCity { get; set; }
         public string SurgeryPostalCode { get; set; }
         public string SurgeryStreet { get; set; }
         public object UnmappedFindings { get; set; }
-        public System.Collections.ArrayList Verify(bool p0) { throw new NotImplementedException(); }
+        /// <summary>The rule violations of all findings (Finding.Verify, with their results).</summary>
+        public System.Collections.ArrayList Verify(bool tolerateLDTErrors)
+        {
+            System.Collections.ArrayList errors = new System.Collections.ArrayList();
+            if (FindingList != null)
+                foreach (Finding finding in FindingList)
+                    errors.AddRange(finding.Verify(tolerateLDTErrors));
+            return errors;
+        }
         public string Version { get; set; }
     }
 }

@@ -14,7 +14,16 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe
         public virtual double Bewertung { get; set; }
         public virtual Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.Bewertungseinheit BewertungEinheit { get; set; }
         public virtual long CareProviderId { get; set; }
-        public virtual int CompareTo(Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung p0) { throw new NotImplementedException(); }
+        /// <summary>Orders services by id, then date, then fee number (FK5001); 0 for the same service.</summary>
+        public virtual int CompareTo(Leistung other)
+        {
+            if (other == null)
+                return 1;
+            int result = LeistungId.CompareTo(other.LeistungId);
+            if (result == 0)
+                result = Date.CompareTo(other.Date);
+            return result != 0 ? result : string.CompareOrdinal(FK5001, other.FK5001);
+        }
         public virtual System.DateTime Date { get; set; }
         public virtual bool Deleted { get; set; }
         public virtual Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung FK4121 { get; set; }
@@ -35,6 +44,5 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe
         public virtual long ScheinId { get; set; }
         public virtual double Steigerungsfaktor { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Leistungsvergabe.LeistungsZusatz> Zusatzangaben { get; set; }
-        public virtual Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung[] ToArray() { throw new NotImplementedException(); }
     }
 }

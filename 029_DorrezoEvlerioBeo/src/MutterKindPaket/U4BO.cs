@@ -6,10 +6,38 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
     [Serializable]
     public partial class U4BO : UntersuchungBO
     {
-        public void CheckU4BOForDefaults() { throw new NotImplementedException(); }
+        /// <summary>
+        /// While IsCheckActive: the status is "mit Befund" when a U4 finding differs from its
+        /// default, else "ohne Befund".
+        /// </summary>
+        public void CheckU4BOForDefaults()
+        {
+            if (!IsCheckActive)
+                return;
+            if (UntersuchungBOFindings.HasFindings(this, "U4Body"))
+                SetU4BOUntersuchungsstatus(false, true, false);
+            else
+                SetU4BOUntersuchungsstatus(false, false, true);
+        }
         public bool IsCheckActive { get; set; }
-        public void SetU4BODefaults() { throw new NotImplementedException(); }
-        public void SetU4BOUntersuchungsstatusOffen() { throw new NotImplementedException(); }
+        /// <summary>Sets every U4 finding to its default, which leaves the examination "ohne Befund".</summary>
+        public void SetU4BODefaults()
+        {
+            UntersuchungBOFindings.SetDefaults(this, "U4Body");
+            SetU4BOUntersuchungsstatus(false, false, true);
+        }
+        /// <summary>The examination is open again ("offen"), unchanged since loading.</summary>
+        public void SetU4BOUntersuchungsstatusOffen()
+        {
+            SetU4BOUntersuchungsstatus(true, false, false);
+            HasChanges = false;
+        }
+        private void SetU4BOUntersuchungsstatus(bool open, bool withFindings, bool withoutFindings)
+        {
+            U4BOUntersuchungsstatusOffen = open;
+            U4BOUntersuchungsstatusMit = withFindings;
+            U4BOUntersuchungsstatusOhne = withoutFindings;
+        }
         public bool U4BodyAbnGelenkbeweglichkeit { get; set; }
         public bool U4BodyAbnormeStuehle { get; set; }
         public string U4BodyAbzuklaerendeVerdachtsdiagnoseText1 { get; set; }

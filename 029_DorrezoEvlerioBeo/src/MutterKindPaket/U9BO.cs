@@ -6,10 +6,38 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
     [Serializable]
     public partial class U9BO : UntersuchungBO
     {
-        public void CheckU9BOForDefaults() { throw new NotImplementedException(); }
+        /// <summary>
+        /// While IsCheckActive: the status is "mit Befund" when a U9 finding differs from its
+        /// default, else "ohne Befund".
+        /// </summary>
+        public void CheckU9BOForDefaults()
+        {
+            if (!IsCheckActive)
+                return;
+            if (UntersuchungBOFindings.HasFindings(this, "U9Body"))
+                SetU9BOUntersuchungsstatus(false, true, false);
+            else
+                SetU9BOUntersuchungsstatus(false, false, true);
+        }
         public bool IsCheckActive { get; set; }
-        public void SetU9BOUntersuchungsstatusOffen() { throw new NotImplementedException(); }
-        public void SetU9ToDefault() { throw new NotImplementedException(); }
+        /// <summary>The examination is open again ("offen"), unchanged since loading.</summary>
+        public void SetU9BOUntersuchungsstatusOffen()
+        {
+            SetU9BOUntersuchungsstatus(true, false, false);
+            HasChanges = false;
+        }
+        private void SetU9BOUntersuchungsstatus(bool open, bool withFindings, bool withoutFindings)
+        {
+            U9BOUntersuchungsstatusOffen = open;
+            U9BOUntersuchungsstatusMit = withFindings;
+            U9BOUntersuchungsstatusOhne = withoutFindings;
+        }
+        /// <summary>Sets every U9 finding to its default, which leaves the examination "ohne Befund".</summary>
+        public void SetU9ToDefault()
+        {
+            UntersuchungBOFindings.SetDefaults(this, "U9Body");
+            SetU9BOUntersuchungsstatus(false, false, true);
+        }
         public bool U9BodyAbzeichnenGeometrischenFormen { get; set; }
         public string U9BodyAbzuklaerendeVerdachtsdiagnoseText1 { get; set; }
         public string U9BodyAbzuklaerendeVerdachtsdiagnoseText2 { get; set; }

@@ -6,7 +6,23 @@ namespace Dorrezo.Evlerio.Beo.TelematikInfrastruktur
     [Serializable]
     public partial class TIAssignment
     {
-        public void AssertMinimumInitialisation(bool p0) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Throws an InvalidOperationException naming what the assignment lacks: the workstation,
+        /// the cost center and, where checkContext, a context with its four values
+        /// (ConnectorContext.AssertMinimalSettings).
+        /// </summary>
+        public void AssertMinimumInitialisation(bool checkContext)
+        {
+            List<string> missing = new List<string>();
+            if (string.IsNullOrWhiteSpace(WorkstationName))
+                missing.Add("Arbeitsplatz");
+            if (CostCenterID <= 0)
+                missing.Add("Betriebsstätte");
+            if (checkContext && (Context == null || !Context.AssertMinimalSettings()))
+                missing.Add("Kontext (Name, Mandant, Clientsystem, Arbeitsplatz)");
+            if (missing.Count > 0)
+                throw new InvalidOperationException(string.Join(", ", missing));
+        }
         public string CardICCSN_HBA { get; set; }
         public string CardICCSN_SMCB { get; set; }
         public long CareProviderID { get; set; }

@@ -6,9 +6,28 @@ namespace Dorrezo.Evlerio.Beo.Text
     [Serializable]
     public partial class TextCategory
     {
-        public void AddTextChain(Dorrezo.Evlerio.Beo.Text.TextChain p0) { throw new NotImplementedException(); }
-        public void AddTextData(Dorrezo.Evlerio.Beo.Text.TextData p0) { throw new NotImplementedException(); }
-        public Dorrezo.Evlerio.Beo.Text.TextCategory Clone() { throw new NotImplementedException(); }
+        /// <summary>Adds a text chain of the category and makes the category its own.</summary>
+        public void AddTextChain(TextChain chain)
+        {
+            if (chain == null)
+                return;
+            if (TextChainEntries == null)
+                TextChainEntries = new List<TextChain>();
+            TextChainEntries.Add(chain);
+            chain.TextCategory = this;
+        }
+        /// <summary>Adds a text of the category and makes the category its own.</summary>
+        public void AddTextData(TextData text)
+        {
+            if (text == null)
+                return;
+            if (TextDataEntries == null)
+                TextDataEntries = new List<TextData>();
+            TextDataEntries.Add(text);
+            text.TextCategory = this;
+        }
+        /// <summary>A deep copy of the category with its texts and chains.</summary>
+        public TextCategory Clone() { return Dorrezo.Evlerio.Beo.Common.ContainerTools.CloneObjectBin<TextCategory>(this); }
         public long CostCenterId { get; set; }
         public string CostCenterName { get; set; }
         public System.DateTime Created { get; set; }
@@ -18,7 +37,7 @@ namespace Dorrezo.Evlerio.Beo.Text
         public object SortedTextDataEntries { get; set; }
         public long TextCategoryId { get; set; }
         public System.Collections.Generic.List<TextChain> TextChainEntries { get; set; }
-        public object TextDataEntries { get; set; }
+        public List<TextData> TextDataEntries { get; set; }
         public Dorrezo.Evlerio.Beo.Text.TextType TextType { get; set; }
         public System.DateTime? Updated { get; set; }
         public bool Used { get; set; }

@@ -6,8 +6,18 @@ namespace Dorrezo.Evlerio.Beo.Text
     [Serializable]
     public partial class TextChain
     {
-        public void AddChainEntry(object p0) { throw new NotImplementedException(); }
-        public Dorrezo.Evlerio.Beo.Text.TextChain Clone() { throw new NotImplementedException(); }
+        /// <summary>Adds an entry to the chain and makes the chain its own.</summary>
+        public void AddChainEntry(TextChainEntry entry)
+        {
+            if (entry == null)
+                return;
+            if (TextChainEntries == null)
+                TextChainEntries = new List<TextChainEntry>();
+            TextChainEntries.Add(entry);
+            entry.TextChain = this;
+        }
+        /// <summary>A deep copy of the chain with its entries.</summary>
+        public TextChain Clone() { return Dorrezo.Evlerio.Beo.Common.ContainerTools.CloneObjectBin<TextChain>(this); }
         public long CostCenterId { get; set; }
         public string CostCenterName { get; set; }
         public System.DateTime Created { get; set; }

@@ -6,8 +6,38 @@ namespace Dorrezo.Evlerio.Beo.Text
     [Serializable]
     public partial class TextData
     {
-        public void AddReference(Dorrezo.Evlerio.Beo.Text.DataReference p0) { throw new NotImplementedException(); }
-        public Dorrezo.Evlerio.Beo.Text.PatientWriting CopyToPatientWriting() { throw new NotImplementedException(); }
+        /// <summary>Adds a reference; references are unique by ReferenceId and ReferenceTyp (as PatientWriting.AddReference).</summary>
+        public void AddReference(DataReference reference)
+        {
+            if (reference == null)
+                return;
+            if (References == null)
+                References = new List<DataReference>();
+            if (!References.Exists(p => p.ReferenceId.Equals(reference.ReferenceId) && p.ReferenceTyp.Equals(reference.ReferenceTyp)))
+                References.Add(reference);
+            HasReferences = true;
+        }
+        /// <summary>
+        /// The text as a new patient writing (id 0): its cost center, content, a copy of its binary
+        /// content, description, category, type and references (the inverse of
+        /// PatientWriting.CopyToTextData).
+        /// </summary>
+        public PatientWriting CopyToPatientWriting()
+        {
+            PatientWriting result = new PatientWriting();
+            result.CostCenterId = CostCenterId;
+            result.CostCenterName = CostCenterName;
+            result.Data = Data;
+            if (DataBin != null)
+                result.DataBin = (byte[])DataBin.Clone();
+            result.Description = Description;
+            result.TextCategory = TextCategory == null ? null : TextCategory.Clone();
+            result.TextType = TextType;
+            if (HasReferences && References != null)
+                foreach (DataReference reference in References)
+                    result.AddReference(new DataReference(reference.ReferenceId, reference.ReferenceTyp));
+            return result;
+        }
         public long CostCenterId { get; set; }
         public string CostCenterName { get; set; }
         public System.DateTime Created { get; set; }

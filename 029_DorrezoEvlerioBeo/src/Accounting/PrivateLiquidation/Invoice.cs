@@ -10,7 +10,15 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
         public long BankAccountID { get; set; }
         public double CancelDebts { get; set; }
         public double Charges { get; set; }
-        public Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.InvoiceExtended CopyTo() { throw new NotImplementedException(); }
+        /// <summary>The invoice's data as an InvoiceExtended (no positions or payments), as the service stores it.</summary>
+        public InvoiceExtended CopyTo()
+        {
+            InvoiceExtended copy = new InvoiceExtended();
+            foreach (System.Reflection.PropertyInfo property in typeof(Invoice).GetProperties())
+                if (property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0)
+                    property.SetValue(copy, property.GetValue(this, null), null);
+            return copy;
+        }
         public long CostCenterID { get; set; }
         public string CostCenterName { get; set; }
         public int CountPos { get; set; }
@@ -43,7 +51,11 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
         public System.DateTime? StateChanged { get; set; }
         public object StateText { get; set; }
         public string Title { get; set; }
-        public override string ToPatientRecordString() { throw new NotImplementedException(); }
+        /// <summary>"Rechnung" with the invoice number and date.</summary>
+        public override string ToPatientRecordString()
+        {
+            return string.Format("Rechnung {0} {1:d}", InvoiceNr, Date).Trim();
+        }
         public override string ToPatientRecordStringShort() { return ToPatientRecordString(); }
         /// <summary>The record entry type the invoice is filed under.</summary>
         public override Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }

@@ -7,8 +7,19 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
     public partial class InvoiceExtended : Invoice
     {
         public void AddInvoicePosition(InvoicePosition position) { Positions.Add(position); }
-        public void AddOpenPayment(Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.Payment p0) { throw new NotImplementedException(); }
-        public void AddPayment(Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.PaymentDetailExtended p0) { throw new NotImplementedException(); }
+        /// <summary>An open payment of the invoice's patient; others are ignored (as PaymentExtended.AddOpenPayment).</summary>
+        public void AddOpenPayment(Payment openPayment)
+        {
+            if (openPayment != null && openPayment.PatientID == PatientID)
+                OpenPayments.Add(openPayment);
+        }
+        public void AddPayment(PaymentDetailExtended payment)
+        {
+            if (payment != null)
+                Payments.Add(payment);
+        }
+        public List<Payment> OpenPayments { get; set; } = new List<Payment>();
+        public List<PaymentDetailExtended> Payments { get; set; } = new List<PaymentDetailExtended>();
         public List<InvoicePosition> Positions { get; set; } = new List<InvoicePosition>();
     }
 }

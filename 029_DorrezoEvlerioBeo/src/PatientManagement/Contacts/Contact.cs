@@ -1,12 +1,23 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
 {
     [Serializable]
     public partial class Contact
     {
-        public void AddChild(Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Contact p0) { throw new NotImplementedException(); }
+        /// <summary>Adds a contact below this one (a person of an institution): Children, its Parent, HasChildren.</summary>
+        public void AddChild(Contact child)
+        {
+            if (child == null)
+                return;
+            if (Children == null)
+                Children = new List<Contact>();
+            Children.Add(child);
+            child.Parent = this;
+            HasChildren = true;
+        }
         public string Address { get; set; }
         public string CellPhone { get; set; }
         public string CellPhoneComment { get; set; }
@@ -16,8 +27,35 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
         public Dorrezo.Evlerio.Beo.PatientManagement.Contacts.ContactTypes ContactType { get; set; }
         public string Country { get; set; }
         public object CountryZipCity { get; set; }
-        public string CreateLetterAddress() { throw new NotImplementedException(); }
-        public string CreateLetterSalutation() { throw new NotImplementedException(); }
+        /// <summary>The address of a letter, one line each: salutation, title and name, street, zip code and city.</summary>
+        public string CreateLetterAddress()
+        {
+            string[] lines =
+            {
+                Salutation,
+                Join(" ", Title, FirstName, NameAffix, Name),
+                Street,
+                Join(" ", ZipCode, City),
+            };
+            return string.Join(Environment.NewLine, lines.Where(l => !string.IsNullOrEmpty(l)));
+        }
+        /// <summary>
+        /// "Sehr geehrte Frau ..." or "Sehr geehrter Herr ..." with title and name where the
+        /// salutation names Frau or Herr, else "Sehr geehrte Damen und Herren".
+        /// </summary>
+        public string CreateLetterSalutation()
+        {
+            string salutation = (Salutation ?? string.Empty).Trim();
+            if (salutation.StartsWith("Frau", StringComparison.OrdinalIgnoreCase))
+                return "Sehr geehrte " + Join(" ", "Frau", Title, NameAffix, Name) + ",";
+            if (salutation.StartsWith("Herr", StringComparison.OrdinalIgnoreCase))
+                return "Sehr geehrter " + Join(" ", "Herr", Title, NameAffix, Name) + ",";
+            return "Sehr geehrte Damen und Herren,";
+        }
+        private static string Join(string separator, params string[] parts)
+        {
+            return string.Join(separator, parts.Where(p => !string.IsNullOrEmpty(p)));
+        }
         public string DataCom { get; set; }
         public string Email { get; set; }
         public string EMailComment { get; set; }
@@ -46,7 +84,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
         public string TelephoneComment { get; set; }
         public string Title { get; set; }
         public char TitleName { get; set; }
-        public string ToStringShort() { throw new NotImplementedException(); }
+        /// <summary>Title and name.</summary>
+        public string ToStringShort() { return Join(" ", Title, Name); }
         public string WebSiteURL { get; set; }
         public string ZipCity { get; set; }
         public string ZipCode { get; set; }
