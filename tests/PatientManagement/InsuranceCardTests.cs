@@ -1,8 +1,10 @@
 using System;
+using System.Data;
 using System.Linq;
 using Dorrezo.Common;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Evlerio.Dal.PatientManagement;
 using Dorrezo.Evlerio.Module.Communication.Telematics;
 using Xunit;
 using Comm = Dorrezo.Communication.Data;
@@ -42,6 +44,29 @@ namespace Dorrezo.Evlerio.Tests.PatientManagement
             ConnectorUtil.CreateKvkFromContractData(CardData(Comm.InsuranceType.PKV), privateCard);
             Assert.Equal(InsuranceTypes.PKV, privateCard.InsuranceType);
             Assert.Equal(InsuranceTypes.PKV, new Patient(privateCard).GetInsuranceType());
+        }
+
+        [Fact]
+        public void CardsAreReadBackFromTheColumnsTheirProcedureReturns()
+        {
+            DataTable rows = new DataTable();
+            rows.Columns.Add("KVKID", typeof(long));
+            rows.Columns.Add("PatientID", typeof(long));
+            rows.Columns.Add("MembershipID", typeof(string));
+            rows.Columns.Add("CardType", typeof(short));
+            rows.Columns.Add("ValidUntil", typeof(DateTime));
+            rows.Columns.Add("IsApproved", typeof(bool));
+            rows.Rows.Add(7L, 3L, "A123456780", (short)KVKCardType.EGK, new DateTime(2030, 12, 31), true);
+            rows.Rows.Add(8L, 3L, null, DBNull.Value, DBNull.Value, false);
+
+            KVK[] cards = DataAccessKvk.ExtractKvks(rows.CreateDataReader());
+            Assert.Equal(new[] { 7L, 8L }, cards.Select(c => c.KVKID));
+            Assert.Equal("A123456780", cards[0].MembershipID);
+            Assert.Equal(KVKCardType.EGK, cards[0].CardType);
+            Assert.Equal(new DateTime(2030, 12, 31), cards[0].ValidUntil);
+            Assert.True(cards[0].IsApproved && !cards[0].IsNew);
+            Assert.Null(cards[1].MembershipID);
+            Assert.Null(cards[1].ValidUntil);
         }
 
         [Fact]
