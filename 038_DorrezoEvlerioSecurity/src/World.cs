@@ -77,12 +77,6 @@ namespace Dorrezo.Evlerio.Security
             get { return World._Instance; }
         }
 
-        /// <summary>Whether the world's data is read (false while Initialize still waits for it).</summary>
-        internal bool IsLoaded
-        {
-            get { return _Organisation != null; }
-        }
-
         internal static IAccessControlStorage Dal
         {
             get { return Instance._Dal; }

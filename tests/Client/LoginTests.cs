@@ -2,7 +2,6 @@ using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Module.General;
 using Dorrezo.Evlerio.Security;
-using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Tests.Security;
 using Dorrezo.Evlerio.Tests.ServiceHost;
 using Xunit;
@@ -20,13 +19,13 @@ namespace Dorrezo.Evlerio.Tests.Client
             ConnectClientToHost(host);
         }
 
-        /// <summary>The test user, the host's port in the client's property store, the Security proxy registered.</summary>
+        /// <summary>
+        /// The test user and the Security proxy registered; the client finds the host at the
+        /// address both default to (the machine's client property store is left as it is).
+        /// </summary>
         internal static void ConnectClientToHost(HostFixture host)
         {
             SecurityServiceTests.AddTestUser();
-            IPropertyContainer server = AppRuntime.PropertyService.GetPropertyContainer(0, UncPathHelper.BuildFisUncPath("System/Server"), false);
-            server.SetProperty("PortNo", host.Port.ToString());
-            AppRuntime.PropertyService.SaveProperties(server);
             ServiceManager.AddServiceFactory(new StaticChannelFactory(typeof(IAccessControlStorage), new Dorrezo.Evlerio.Security.Security()));
         }
 

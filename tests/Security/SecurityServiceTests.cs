@@ -18,17 +18,34 @@ namespace Dorrezo.Evlerio.Tests.Security
             AddTestUser();
         }
 
-        /// <summary>The practice "Testpraxis" (TESTORG) with the user anna, password "geheim".</summary>
+        /// <summary>The practice "Testpraxis" (TESTORG) with the user anna, password "geheim", unless there.</summary>
         internal static void AddTestUser()
         {
             using (DbContext context = new DbContext())
             {
-                Run(context, "DELETE FROM SecUser WHERE Token = 'TST1'; DELETE FROM SecOrganisation WHERE Token = 'TESTORG'");
+                using (DBCommandWrapper cmd = context.GetSqlStringCommandWrapper("SELECT COUNT(*) FROM SecUser WHERE Token = 'TST1'"))
+                {
+                    if (System.Convert.ToInt64(context.ExecuteScalar(cmd)) > 0)
+                        return;
+                }
+                RemoveTestUser();
                 Run(context, "INSERT INTO SecOrganisation (Name, Token, Street, Postcode, City) VALUES ('Testpraxis', 'TESTORG', 'Hauptstr. 1', '10115', 'Berlin')");
                 // The password as the client sends it: MD5 hex of "geheim".
                 Run(context, "INSERT INTO SecUser (OrganisationID, Name, Password, Token, FirstName, LastName) " +
                     "SELECT PartyID, 'anna', '" + AppRuntime.HashPassword("geheim") + "', 'TST1', 'Anna', 'Test' FROM SecOrganisation WHERE Token = 'TESTORG'");
             }
+        }
+
+        /// <summary>Takes the test practice out again: with another practice in the database its plain login names would name no user.</summary>
+        internal static void RemoveTestUser()
+        {
+            Execute("DELETE FROM SecUser WHERE Token = 'TST1'; DELETE FROM SecOrganisation WHERE Token = 'TESTORG'");
+        }
+
+        internal static void Execute(string sql)
+        {
+            using (DbContext context = new DbContext())
+                Run(context, sql);
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         [Fact]
         public void SavesGetsAndDeletesThroughTheHost()
         {
-            Assert.Contains("BinaryPersistenceService", _Host.Host.ServiceNames);
+            Assert.Contains("BinaryPersistenceService", _Host.ServiceNames);
             using (BinaryPersistenceAgent agent = new BinaryPersistenceAgent(_Host.Address(new BinaryPersistenceProxy(), "BinaryPersistenceService")))
             {
                 byte[] data = Encoding.UTF8.GetBytes("Befund 4711");

@@ -21,7 +21,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         [Fact]
         public void TheDocumentationsStartThirtyMonthsBackForEveryCostCenter()
         {
-            Assert.Contains("DmpService", _Host.Host.ServiceNames);
+            Assert.Contains("DmpService", _Host.ServiceNames);
             using (DmpServiceProxy proxy = _Host.Address(new DmpServiceProxy(), "DmpService"))
             {
                 DateTime before = DateTime.Now.AddMonths(-30);

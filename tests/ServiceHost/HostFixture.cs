@@ -1,46 +1,79 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using Dorrezo.Common.Modules.Configuration;
-using Dorrezo.Evlerio.ServiceHostCore;
+using System.Text;
+using System.Threading;
+using System.Xml;
+using Dorrezo.Evlerio.Tests.Security;
 using Microsoft.Web.Services3;
 using Microsoft.Web.Services3.Addressing;
-using System.Xml;
 
 namespace Dorrezo.Evlerio.Tests.ServiceHost
 {
     /// <summary>
-    /// The back-end host started in this process as its Main starts it: the server modules of the
-    /// host's shipped configuration, served on 127.0.0.1 at a free port.
+    /// The back-end host as its own process, started under Mono from its built exe with its shipped
+    /// configuration, as the README's command starts it (the port is its System/Server/PortNo), with
+    /// the test user in the database; stopped, and the test user removed, afterwards.
     /// </summary>
     public sealed class HostFixture : IDisposable
     {
+        private const string Exe = "Dorrezo.HausarztPlus.Servicehost.exe";
+        private readonly Process _Process;
+        private readonly StringBuilder _Output = new StringBuilder();
+
         public HostFixture()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-
-            // The module list of the shipped configuration, read as XML: Mono's configuration system
-            // does not bear opening another configuration file while other tests read their own.
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
             XmlDocument config = new XmlDocument();
-            config.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dorrezo.HausarztPlus.Servicehost.exe.config"));
-            List<ModuleElement> modules = new List<ModuleElement>();
-            foreach (XmlElement add in config.SelectNodes("/configuration/dorrezo.modules/add"))
-            {
-                modules.Add(new ModuleElement { Name = add.GetAttribute("name"), Type = add.GetAttribute("type") });
-            }
+            config.Load(Path.Combine(folder, Exe + ".config"));
+            Port = int.Parse(((XmlElement)config.SelectSingleNode("/configuration/appSettings/add[@key='System/Server/PortNo']")).GetAttribute("value"), CultureInfo.InvariantCulture);
 
-            Host = new Dorrezo.Evlerio.ServiceHostCore.ServiceHost("soap.tcp", "127.0.0.1", Port);
-            Host.LoadModules(modules);
+            SecurityServiceTests.AddTestUser();
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, Exe) + "\"")
+            {
+                WorkingDirectory = folder,
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            ManualResetEvent serving = new ManualResetEvent(false);
+            _Process = new Process { StartInfo = start };
+            _Process.OutputDataReceived += (sender, e) =>
+            {
+                if (e.Data != null && e.Data.StartsWith("Serving ", StringComparison.Ordinal))
+                {
+                    ServiceNames = e.Data.Substring(e.Data.IndexOf(": ", StringComparison.Ordinal) + 2).Split(new[] { ", " }, StringSplitOptions.None);
+                    serving.Set();
+                }
+                lock (_Output)
+                    _Output.AppendLine(e.Data);
+            };
+            _Process.ErrorDataReceived += (sender, e) =>
+            {
+                lock (_Output)
+                    _Output.AppendLine(e.Data);
+            };
+            _Process.Start();
+            _Process.BeginOutputReadLine();
+            _Process.BeginErrorReadLine();
+            while (!serving.WaitOne(200))
+            {
+                if (_Process.HasExited || DateTime.Now - _Process.StartTime > TimeSpan.FromMinutes(2))
+                {
+                    Dispose();
+                    lock (_Output)
+                        throw new InvalidOperationException("The host did not start serving:" + Environment.NewLine + _Output);
+                }
+            }
         }
 
         public int Port { get; private set; }
 
-        public Dorrezo.Evlerio.ServiceHostCore.ServiceHost Host { get; private set; }
+        /// <summary>The services the host serves, as it reports them at its start.</summary>
+        public IList<string> ServiceNames { get; private set; }
 
         /// <summary>Points a client proxy at a service of the host, as the client's ProxyConfiguration does.</summary>
         public T Address<T>(T proxy, string serviceName) where T : WebServicesClientProtocol
@@ -49,9 +82,18 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             return proxy;
         }
 
+        /// <summary>Stops the host as a user does (Enter), else ends it.</summary>
         public void Dispose()
         {
-            Host.Dispose();
+            if (!_Process.HasExited)
+            {
+                _Process.StandardInput.WriteLine();
+                if (!_Process.WaitForExit(20000))
+                    _Process.Kill();
+            }
+            _Process.WaitForExit();
+            _Process.Dispose();
+            SecurityServiceTests.RemoveTestUser();
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Web.Services.Protocols;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
@@ -38,6 +39,38 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 Patient read = proxy.GetPatientByID(found.PatientID);
                 Assert.Equal(new[] { name, "Erika", "01.02.1970", "Berlin" }, new[] { read.Name, read.FirstName, read.BirthDate, read.City });
                 Assert.Equal(GenderDef.Female, read.Gender);
+            }
+        }
+    }
+
+    /// <summary>
+    /// A host started with a second practice in the database: a plain login name then names no
+    /// user (038 User.FindByLogin), so the call is refused rather than run without its user; the
+    /// organisation's token names the user.
+    /// </summary>
+    public class SecondPracticeTests
+    {
+        [Fact]
+        public void APlainLoginNameIsRefusedAndTheOrganisationsTokenNamesTheUser()
+        {
+            SecurityServiceTests.Execute("INSERT INTO SecOrganisation (Name, Token, Street, Postcode, City) VALUES ('Zweitpraxis', 'TESTORG2', 'Weg 2', '20095', 'Hamburg')");
+            try
+            {
+                using (HostFixture host = new HostFixture())
+                {
+                    // A proxy takes the credentials stored when it is created.
+                    Patient patient = new Patient { Name = "Lindqvist", FirstName = "Jana", BirthDate = "14.03.1985", Gender = GenderDef.Female };
+                    AppRuntime.SetContextData("anna", "geheim", 0);
+                    using (PatientManagementServiceProxy proxy = host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+                        Assert.Throws<SoapHeaderException>(() => proxy.CreateNewPatient(patient));
+                    AppRuntime.SetContextData("TESTORG\\anna", "geheim", 0);
+                    using (PatientManagementServiceProxy proxy = host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+                        Assert.True(proxy.CreateNewPatient(patient).PatientID > 0);
+                }
+            }
+            finally
+            {
+                SecurityServiceTests.Execute("DELETE FROM SecOrganisation WHERE Token = 'TESTORG2'");
             }
         }
     }

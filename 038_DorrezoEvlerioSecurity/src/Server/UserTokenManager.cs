@@ -9,7 +9,9 @@ namespace Dorrezo.Evlerio.Security.Server
     /// password as MD5 hex) against the user's stored password. A name of the form "ORG\name"
     /// names the organisation by its token, as User.FindByLogin reads it. The call then runs as
     /// that user of the world (World.Instance.CurrentUser, which the services read), loaded from
-    /// the database where the user is not in it yet.
+    /// the database where the user is not in it yet. A name the world finds no user for (with
+    /// several organisations, one without "ORG\", User.FindByLogin) is refused, as no call runs
+    /// without its user.
     /// </summary>
     public class UserTokenManager : UsernameTokenManager
     {
@@ -31,8 +33,9 @@ namespace Dorrezo.Evlerio.Security.Server
                 cmd.AddInParameter("userName", DbType.String, userName);
                 string password = context.ExecuteScalar(cmd) as string;
                 User user = password == null ? null : FindUser(token.Username);
-                if (user != null)
-                    token.Principal = new DorrezoPrincipal(new DorrezoIdentity(user));
+                if (user == null)
+                    return null;
+                token.Principal = new DorrezoPrincipal(new DorrezoIdentity(user));
                 return password;
             }
         }
@@ -41,10 +44,6 @@ namespace Dorrezo.Evlerio.Security.Server
         {
             lock (_WorldLock)
             {
-                // A world not read yet is being loaded by a client in this process, through the
-                // very call being checked; that call needs no user of it.
-                if (World.Instance != null && !World.Instance.IsLoaded)
-                    return null;
                 User user = World.Instance == null ? null : User.FindByLogin(userName);
                 if (user == null)
                 {
