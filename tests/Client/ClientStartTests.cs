@@ -27,9 +27,10 @@ namespace Dorrezo.Evlerio.Tests.Client
     /// main window on): the modules of the program's list load in their order and build the
     /// main window's ribbon.
     /// </summary>
-    public class ClientStartTests : IClassFixture<HostFixture>
+    public class ClientStartTests : IClassFixture<HostFixture>, IDisposable
     {
         private const BindingFlags Static = BindingFlags.Static | BindingFlags.NonPublic;
+        private readonly PropertyFileSnapshot _Properties = new PropertyFileSnapshot();
 
         public ClientStartTests(HostFixture host)
         {
@@ -40,7 +41,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         public void TheModulesLoadInTheirOrderAndBuildTheMainWindowsRibbon()
         {
             using (LoginDialog login = new LoginDialog(null))
-                Assert.True(login.TryLogin("anna", "geheim"));
+                Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
 
             // The licence check: the test user's organisation has no key, so the setup's default.
             AppClientType clientType = (AppClientType) typeof(AppRuntime).GetMethod("GetClientType", Static)
@@ -101,6 +102,11 @@ namespace Dorrezo.Evlerio.Tests.Client
                     typeof(AppRuntime).GetField("_LayoutManager", Static).SetValue(null, null);
                 }
             }
+        }
+
+        public void Dispose()
+        {
+            _Properties.Dispose();
         }
 
         /// <summary>

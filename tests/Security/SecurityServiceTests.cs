@@ -18,6 +18,9 @@ namespace Dorrezo.Evlerio.Tests.Security
             AddTestUser();
         }
 
+        /// <summary>The test user's login: the organisation's token names it also where a practice has its own organisation in the database.</summary>
+        internal const string Login = "TESTORG\\anna";
+
         /// <summary>The practice "Testpraxis" (TESTORG) with the user anna, password "geheim", unless there.</summary>
         internal static void AddTestUser()
         {
@@ -51,12 +54,12 @@ namespace Dorrezo.Evlerio.Tests.Security
         [Fact]
         public void WorldLoadsForTheUserAndAWrongPasswordIsRefused()
         {
-            AppRuntime.SetContextData("anna", "geheim", 0);
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
             DataSet world = _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security").GetWorld();
             DataRow organisation = world.Tables[0].Select("Token = 'TESTORG'")[0];
             Assert.Equal("anna", organisation.GetChildRows("OrganisationUser")[0]["Name"]);
 
-            AppRuntime.SetContextData("anna", "falsch", 0);
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "falsch", 0);
             SoapHeaderException refused = Assert.Throws<SoapHeaderException>(
                 () => _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security").GetWorld());
             Assert.Equal("FailedAuthentication", refused.Code.Name);

@@ -319,8 +319,21 @@ namespace Dorrezo.Evlerio.Client
         [DllImport("user32.dll")]
         internal static extern IntPtr LoadCursor(IntPtr instance, IntPtr cursorName);
 
-        [DllImport("user32.dll")]
-        internal static extern IntPtr LoadIcon(IntPtr instance, IntPtr iconName);
+        // A system icon by its id (LoadIcon without an instance: IDI_HAND 32513, IDI_EXCLAMATION
+        // 32515, else the application's), taken from Windows Forms, so it also loads where there is
+        // no user32 (Mono).
+        internal static IntPtr LoadIcon(IntPtr instance, IntPtr iconName)
+        {
+            switch (iconName.ToInt64())
+            {
+                case 32513:
+                    return System.Drawing.SystemIcons.Hand.Handle;
+                case 32515:
+                    return System.Drawing.SystemIcons.Exclamation.Handle;
+                default:
+                    return System.Drawing.SystemIcons.Application.Handle;
+            }
+        }
 
         [DllImport("gdi32.dll")]
         internal static extern uint GetTextColor(IntPtr hdc);

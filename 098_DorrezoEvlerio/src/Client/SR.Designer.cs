@@ -2167,7 +2167,7 @@ namespace Dorrezo.Evlerio.Client {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to A major error occured: {0} {1}. 
+        ///   Looks up a localized string similar to A major error occured: {0}. 
         ///The application will be terminated. Please contact your support..
         /// </summary>
         internal static string StopErrorMsgFmt {
