@@ -45,6 +45,8 @@ namespace Dorrezo.Evlerio.Tests.Client
         [Fact]
         public void AWrongPasswordShowsTheRefusalTheRightOneLogsInAndTheStartEndsAtTheLicenceCheck()
         {
+            // The program starts with no user logged in (other tests log in through TryLogin).
+            AppRuntime._CurrentUserID = 0;
             List<Form> shown = new List<Form>();
             List<string> texts = new List<string>();
             Exception failure = null;
