@@ -18,12 +18,20 @@ namespace Dorrezo.Evlerio.Tests.Security
             AddTestUser();
         }
 
-        /// <summary>The practice "Testpraxis" (TESTORG) with the user anna, password "geheim".</summary>
+        /// <summary>The test user's login: the organisation's token names it also where a practice has its own organisation in the database.</summary>
+        internal const string Login = "TESTORG\\anna";
+
+        /// <summary>The practice "Testpraxis" (TESTORG) with the user anna, password "geheim", unless there.</summary>
         internal static void AddTestUser()
         {
             using (DbContext context = new DbContext())
             {
-                Run(context, "DELETE FROM SecUser WHERE Token = 'TST1'; DELETE FROM SecOrganisation WHERE Token = 'TESTORG'");
+                using (DBCommandWrapper cmd = context.GetSqlStringCommandWrapper("SELECT COUNT(*) FROM SecUser WHERE Token = 'TST1'"))
+                {
+                    if (System.Convert.ToInt64(context.ExecuteScalar(cmd)) > 0)
+                        return;
+                }
+                RemoveTestUser();
                 Run(context, "INSERT INTO SecOrganisation (Name, Token, Street, Postcode, City) VALUES ('Testpraxis', 'TESTORG', 'Hauptstr. 1', '10115', 'Berlin')");
                 // The password as the client sends it: MD5 hex of "geheim".
                 Run(context, "INSERT INTO SecUser (OrganisationID, Name, Password, Token, FirstName, LastName) " +
@@ -31,15 +39,27 @@ namespace Dorrezo.Evlerio.Tests.Security
             }
         }
 
+        /// <summary>Takes the test practice out again: with another practice in the database its plain login names would name no user.</summary>
+        internal static void RemoveTestUser()
+        {
+            Execute("DELETE FROM SecUser WHERE Token = 'TST1'; DELETE FROM SecOrganisation WHERE Token = 'TESTORG'");
+        }
+
+        internal static void Execute(string sql)
+        {
+            using (DbContext context = new DbContext())
+                Run(context, sql);
+        }
+
         [Fact]
         public void WorldLoadsForTheUserAndAWrongPasswordIsRefused()
         {
-            AppRuntime.SetContextData("anna", "geheim", 0);
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
             DataSet world = _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security").GetWorld();
             DataRow organisation = world.Tables[0].Select("Token = 'TESTORG'")[0];
             Assert.Equal("anna", organisation.GetChildRows("OrganisationUser")[0]["Name"]);
 
-            AppRuntime.SetContextData("anna", "falsch", 0);
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "falsch", 0);
             SoapHeaderException refused = Assert.Throws<SoapHeaderException>(
                 () => _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security").GetWorld());
             Assert.Equal("FailedAuthentication", refused.Code.Name);

@@ -15,13 +15,13 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         {
             _Host = host;
             SecurityServiceTests.AddTestUser();
-            AppRuntime.SetContextData("anna", "geheim", 0);
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
         }
 
         [Fact]
         public void TheDocumentationsStartThirtyMonthsBackForEveryCostCenter()
         {
-            Assert.Contains("DmpService", _Host.Host.ServiceNames);
+            Assert.Contains("DmpService", _Host.ServiceNames);
             using (DmpServiceProxy proxy = _Host.Address(new DmpServiceProxy(), "DmpService"))
             {
                 DateTime before = DateTime.Now.AddMonths(-30);
