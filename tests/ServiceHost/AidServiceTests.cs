@@ -23,7 +23,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         {
             _Host = host;
             SecurityServiceTests.AddTestUser();
-            AppRuntime.SetContextData("anna", "geheim", 0);
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
             Run("INSERT INTO AidGroup (Id, Number, Name) VALUES (@a, 10, 'Gehhilfen Test')", _Group);
             Run("INSERT INTO AidLocation (Id, Number, Name) VALUES (@a, 50, 'Testbereich')", _Location);
             Run("INSERT INTO AidSubGroup (Id, GroupId, LocationId, Number, Name) VALUES (@a, @b, @c, 2, 'Gehgestelle Test')", _SubGroup, _Group, _Location);

@@ -21,7 +21,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         {
             _Host = host;
             SecurityServiceTests.AddTestUser();
-            AppRuntime.SetContextData("anna", "geheim", 0);
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
             Dispose();
             DateTime quarter = new DateTime(DateTime.Today.Year, (DateTime.Today.Month - 1) / 3 * 3 + 1, 1);
             Run("INSERT INTO UKV2OKV (Ukv, Description_Ukv, Okv, Description_Okv, ValidFrom) VALUES (98, 'Testland', 98, 'Testland', '2000-01-01'), (97, 'Testbezirk', 98, 'Testland', '2000-01-01')");
