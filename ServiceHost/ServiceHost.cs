@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Globalization;
 using Dorrezo.Common;
 using Dorrezo.Common.Modules.Configuration;
+using Dorrezo.Common.Services;
 using Microsoft.Web.Services3.Addressing;
 using Microsoft.Web.Services3.Design;
 using Microsoft.Web.Services3.Messaging;
@@ -60,20 +61,21 @@ namespace Dorrezo.Evlerio.ServiceHostCore
         }
 
         /// <summary>
-        /// Creates each module of the list in its order, initializes it and, for a server module,
-        /// serves the services it registers.
+        /// Creates each module of the list in its order and, for a server module, serves the
+        /// services it registers; then initializes it (a module's start may call its own services
+        /// through the ServiceManager, as 005's does).
         /// </summary>
         public void LoadModules(IEnumerable<ModuleElement> modules)
         {
             foreach (ModuleElement element in modules)
             {
                 IModule module = element.CreateModuleInstance();
-                module.InitializeModule();
                 IServiceModule serviceModule = module as IServiceModule;
                 if (serviceModule != null)
                 {
                     serviceModule.RegisterServices(this);
                 }
+                module.InitializeModule();
             }
         }
 
@@ -89,6 +91,25 @@ namespace Dorrezo.Evlerio.ServiceHostCore
 
             SoapReceivers.Add(new EndpointReference(new Uri("urn:" + name), _Via), type);
             _ServiceNames.Add(name);
+            RegisterInProcess(type);
+        }
+
+        /// <summary>
+        /// Registers one instance of the service with Common's ServiceManager under each interface
+        /// of the project it implements, so that the server modules call each other in-process. An
+        /// interface a module registered itself keeps its service.
+        /// </summary>
+        private static void RegisterInProcess(Type type)
+        {
+            object instance = null;
+            foreach (Type contract in type.GetInterfaces())
+            {
+                if (contract.Assembly != type.Assembly || ServiceManager.GetService(contract) != null)
+                    continue;
+                if (instance == null)
+                    instance = Activator.CreateInstance(type);
+                ServiceManager.AddServiceFactory(new StaticChannelFactory(contract, instance));
+            }
         }
 
         /// <summary>Stops serving.</summary>

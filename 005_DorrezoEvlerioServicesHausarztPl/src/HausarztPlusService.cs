@@ -39,7 +39,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
     /// HausarztPlusService Anwendungsdienst
     /// </summary>
     [WebService(Name = "HausarztPlusService",
-        Namespace = "http://dorrezo.de/p4m")]
+        Namespace = "http://services.example/p4m")]
     [global::Microsoft.Web.Services3.Policy("ServerPolicy")]
     public partial class HausarztPlusService : IHausarztPlusService, IDisposable
     {
