@@ -522,4 +522,517 @@ BEGIN
         ORDER BY u.Type = -65536 DESC, u.PartyID LIMIT 1;
 END //
 
+-- =======================================================================================
+-- Scheine, diagnoses, OPS and the other services of the server modules in
+-- ServiceHost/Modules (ScheinManagement, Diagnoses, Ops, ...).
+-- =======================================================================================
+
+-- ---------------------------------------------------------------------------------------
+-- ScheinManagement (ServiceHost/Modules/ScheinManagement over
+-- 103/src/ScheinManagement/ScheinDataAccess.cs). A Schein row and its detail row; the
+-- parameters as GetScheinParameter (:118) adds them: on insert without the ids and with
+-- Recoverable, on update with ScheinId, ScheinDetailId and the detail ids of each type (all
+-- the one detail row here) and without Recoverable.
+-- ---------------------------------------------------------------------------------------
+
+-- New Schein (CreateSchein :88): returns ScheinId, ScheinDetailId.
+CREATE PROCEDURE sp_InsertSchein(
+    IN FK4101 INT, IN FK4106 INT, IN FK4121 INT, IN FK4122 INT, IN FK4123 INT,
+    IN FK4124 VARCHAR(100), IN FK4202 BOOLEAN, IN FK4239 INT, IN ScheinType INT,
+    IN Abgerechnet BOOLEAN, IN AbrechnungDatum DATETIME, IN AbrechnungFehlerLevel INT,
+    IN AbrechnungFehlerText TEXT, IN Geblockt BOOLEAN, IN BlockDatum DATETIME, IN Komplett BOOLEAN,
+    IN deleted BOOLEAN, IN DiagnoseFehler BOOLEAN, IN DiagnoseFehlerText TEXT,
+    IN LeistungFehler BOOLEAN, IN LeistungFehlerText TEXT, IN KvkFehler BOOLEAN,
+    IN Zurueckgestellt BOOLEAN, IN PlzValide BOOLEAN, IN KvkId BIGINT, IN PatientId BIGINT,
+    IN PraxisId BIGINT, IN CreationDate DATETIME, IN ScheinFehler BOOLEAN, IN PrintSkt BOOLEAN,
+    IN ValidFrom DATETIME, IN ValidUntil DATETIME, IN VaendGCompliant BOOLEAN,
+    IN VermittlungsArt4103 INT, IN InfoVermittlungsArt4105 VARCHAR(255),
+    IN VermittlungsCode4114 VARCHAR(100), IN DatumKontaktAufnahmeZALVINIA4115 DATETIME,
+    IN Recoverable BOOLEAN,
+    IN FK4102 DATETIME, IN FK4125Von DATETIME, IN FK4125Bis DATETIME, IN FK4126 VARCHAR(255),
+    IN FK4204 BOOLEAN, IN FK4205 TEXT, IN FK4207 TEXT, IN FK4208 TEXT, IN FK4209 TEXT,
+    IN FK4217 VARCHAR(50), IN FK4218 VARCHAR(50), IN FK4219 VARCHAR(255), IN FK4220 VARCHAR(255),
+    IN FK4221 INT, IN FK4222 INT, IN FK4223 INT, IN FK4225 VARCHAR(50), IN FK4226 VARCHAR(50),
+    IN FK4229 VARCHAR(50), IN FK4233 LONGTEXT, IN FK4234 BOOLEAN, IN FK4235 LONGTEXT,
+    IN FK4236 BOOLEAN, IN FK4241 VARCHAR(50), IN FK4242 VARCHAR(50), IN FK4243 VARCHAR(255),
+    IN FK4248 VARCHAR(50), IN FK4249 VARCHAR(50), IN Vertragsart INT,
+    IN SteigerungsfaktorAerztlich DOUBLE, IN SteigerungsfaktorTechnisch DOUBLE,
+    IN SteigerungsfaktorLabor DOUBLE, IN Ostabschlag BOOLEAN, IN MwstSatz DOUBLE,
+    IN Textkennzeichen INT, IN AbzugKennzeichen INT, IN AufnahmeDatum DATETIME,
+    IN EntlassungsDatum DATETIME, IN Aufenthaltstage INT, IN Klasse INT, IN Abrechnung INT,
+    IN InsuranceHolderId BIGINT, IN CareProviderId BIGINT, IN PostponedDate DATETIME,
+    IN AccountingInformation TEXT, IN LaboratoryAccounting BOOLEAN, IN AbrechnungsArt INT,
+    IN BehandlungsArt INT, IN EmployerId BIGINT, IN BG_ID BIGINT, IN EmployedSince DATE,
+    IN EmployedAs VARCHAR(255), IN Nationality VARCHAR(100), IN DayOfAccident DATETIME,
+    IN TimeOfAccident DATETIME, IN DayArrivedOn DATETIME, IN TimeArrivedOn DATETIME,
+    IN StartWorkingTime DATETIME, IN StopWorkingTime DATETIME, IN PlaceOfAccident VARCHAR(255),
+    IN StaffAccident BOOLEAN, IN ReferenceNumber VARCHAR(100))
+BEGIN
+    DECLARE newDetailId BIGINT;
+    INSERT INTO ScheinDetail (ScheinType, FK4102, FK4125Von, FK4125Bis, FK4126, FK4204, FK4205, FK4207, FK4208, FK4209, FK4217,
+        FK4218, FK4219, FK4220, FK4221, FK4222, FK4223, FK4225, FK4226, FK4229, FK4233, FK4234,
+        FK4235, FK4236, FK4241, FK4242, FK4243, FK4248, FK4249, Vertragsart,
+        SteigerungsfaktorAerztlich, SteigerungsfaktorTechnisch, SteigerungsfaktorLabor,
+        Ostabschlag, MwstSatz, Textkennzeichen, AbzugKennzeichen, AufnahmeDatum, EntlassungsDatum,
+        Aufenthaltstage, Klasse, Abrechnung, InsuranceHolderId, CareProviderId, PostponedDate,
+        AccountingInformation, LaboratoryAccounting, AbrechnungsArt, BehandlungsArt, EmployerId,
+        BG_ID, EmployedSince, EmployedAs, Nationality, DayOfAccident, TimeOfAccident, DayArrivedOn,
+        TimeArrivedOn, StartWorkingTime, StopWorkingTime, PlaceOfAccident, StaffAccident,
+        ReferenceNumber)
+    VALUES (ScheinType, FK4102, FK4125Von, FK4125Bis, FK4126, FK4204, FK4205, FK4207, FK4208, FK4209, FK4217,
+        FK4218, FK4219, FK4220, FK4221, FK4222, FK4223, FK4225, FK4226, FK4229, FK4233, FK4234,
+        FK4235, FK4236, FK4241, FK4242, FK4243, FK4248, FK4249, Vertragsart,
+        SteigerungsfaktorAerztlich, SteigerungsfaktorTechnisch, SteigerungsfaktorLabor,
+        Ostabschlag, MwstSatz, Textkennzeichen, AbzugKennzeichen, AufnahmeDatum, EntlassungsDatum,
+        Aufenthaltstage, Klasse, Abrechnung, InsuranceHolderId, CareProviderId, PostponedDate,
+        AccountingInformation, LaboratoryAccounting, AbrechnungsArt, BehandlungsArt, EmployerId,
+        BG_ID, EmployedSince, EmployedAs, Nationality, DayOfAccident, TimeOfAccident, DayArrivedOn,
+        TimeArrivedOn, StartWorkingTime, StopWorkingTime, PlaceOfAccident, StaffAccident,
+        ReferenceNumber);
+    SET newDetailId = LAST_INSERT_ID();
+    INSERT INTO Schein (ScheinDetailId, Recoverable, FK4101, FK4106, FK4121, FK4122, FK4123, FK4124, FK4202, FK4239, ScheinType, Abgerechnet,
+        AbrechnungDatum, AbrechnungFehlerLevel, AbrechnungFehlerText, Geblockt, BlockDatum,
+        Komplett, deleted, DiagnoseFehler, DiagnoseFehlerText, LeistungFehler, LeistungFehlerText,
+        KvkFehler, Zurueckgestellt, PlzValide, KvkId, PatientId, PraxisId, CreationDate,
+        ScheinFehler, PrintSkt, ValidFrom, ValidUntil, VaendGCompliant, VermittlungsArt4103,
+        InfoVermittlungsArt4105, VermittlungsCode4114, DatumKontaktAufnahmeZALVINIA4115)
+    VALUES (newDetailId, Recoverable, FK4101, FK4106, FK4121, FK4122, FK4123, FK4124, FK4202, FK4239, ScheinType, Abgerechnet,
+        AbrechnungDatum, AbrechnungFehlerLevel, AbrechnungFehlerText, Geblockt, BlockDatum,
+        Komplett, deleted, DiagnoseFehler, DiagnoseFehlerText, LeistungFehler, LeistungFehlerText,
+        KvkFehler, Zurueckgestellt, PlzValide, KvkId, PatientId, PraxisId, CreationDate,
+        ScheinFehler, PrintSkt, ValidFrom, ValidUntil, VaendGCompliant, VermittlungsArt4103,
+        InfoVermittlungsArt4105, VermittlungsCode4114, DatumKontaktAufnahmeZALVINIA4115);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED) AS ScheinId, newDetailId AS ScheinDetailId;
+END //
+
+-- Saves a Schein and its detail row (UpdateSchein :866).
+CREATE PROCEDURE sp_UpdateScheinByID(
+    IN ScheinId BIGINT, IN ScheinDetailId BIGINT,
+    IN FK4101 INT, IN FK4106 INT, IN FK4121 INT, IN FK4122 INT, IN FK4123 INT,
+    IN FK4124 VARCHAR(100), IN FK4202 BOOLEAN, IN FK4239 INT, IN ScheinType INT,
+    IN Abgerechnet BOOLEAN, IN AbrechnungDatum DATETIME, IN AbrechnungFehlerLevel INT,
+    IN AbrechnungFehlerText TEXT, IN Geblockt BOOLEAN, IN BlockDatum DATETIME, IN Komplett BOOLEAN,
+    IN deleted BOOLEAN, IN DiagnoseFehler BOOLEAN, IN DiagnoseFehlerText TEXT,
+    IN LeistungFehler BOOLEAN, IN LeistungFehlerText TEXT, IN KvkFehler BOOLEAN,
+    IN Zurueckgestellt BOOLEAN, IN PlzValide BOOLEAN, IN KvkId BIGINT, IN PatientId BIGINT,
+    IN PraxisId BIGINT, IN CreationDate DATETIME, IN ScheinFehler BOOLEAN, IN PrintSkt BOOLEAN,
+    IN ValidFrom DATETIME, IN ValidUntil DATETIME, IN VaendGCompliant BOOLEAN,
+    IN VermittlungsArt4103 INT, IN InfoVermittlungsArt4105 VARCHAR(255),
+    IN VermittlungsCode4114 VARCHAR(100), IN DatumKontaktAufnahmeZALVINIA4115 DATETIME,
+    IN AmbulanteBehandlungId BIGINT, IN UeberweisungId BIGINT,
+    IN BelegaerztlicheBehandlungId BIGINT, IN NotfallScheinId BIGINT, IN PrivatScheinId BIGINT,
+    IN IGELScheinId BIGINT, IN BGScheinId BIGINT,
+    IN FK4102 DATETIME, IN FK4125Von DATETIME, IN FK4125Bis DATETIME, IN FK4126 VARCHAR(255),
+    IN FK4204 BOOLEAN, IN FK4205 TEXT, IN FK4207 TEXT, IN FK4208 TEXT, IN FK4209 TEXT,
+    IN FK4217 VARCHAR(50), IN FK4218 VARCHAR(50), IN FK4219 VARCHAR(255), IN FK4220 VARCHAR(255),
+    IN FK4221 INT, IN FK4222 INT, IN FK4223 INT, IN FK4225 VARCHAR(50), IN FK4226 VARCHAR(50),
+    IN FK4229 VARCHAR(50), IN FK4233 LONGTEXT, IN FK4234 BOOLEAN, IN FK4235 LONGTEXT,
+    IN FK4236 BOOLEAN, IN FK4241 VARCHAR(50), IN FK4242 VARCHAR(50), IN FK4243 VARCHAR(255),
+    IN FK4248 VARCHAR(50), IN FK4249 VARCHAR(50), IN Vertragsart INT,
+    IN SteigerungsfaktorAerztlich DOUBLE, IN SteigerungsfaktorTechnisch DOUBLE,
+    IN SteigerungsfaktorLabor DOUBLE, IN Ostabschlag BOOLEAN, IN MwstSatz DOUBLE,
+    IN Textkennzeichen INT, IN AbzugKennzeichen INT, IN AufnahmeDatum DATETIME,
+    IN EntlassungsDatum DATETIME, IN Aufenthaltstage INT, IN Klasse INT, IN Abrechnung INT,
+    IN InsuranceHolderId BIGINT, IN CareProviderId BIGINT, IN PostponedDate DATETIME,
+    IN AccountingInformation TEXT, IN LaboratoryAccounting BOOLEAN, IN AbrechnungsArt INT,
+    IN BehandlungsArt INT, IN EmployerId BIGINT, IN BG_ID BIGINT, IN EmployedSince DATE,
+    IN EmployedAs VARCHAR(255), IN Nationality VARCHAR(100), IN DayOfAccident DATETIME,
+    IN TimeOfAccident DATETIME, IN DayArrivedOn DATETIME, IN TimeArrivedOn DATETIME,
+    IN StartWorkingTime DATETIME, IN StopWorkingTime DATETIME, IN PlaceOfAccident VARCHAR(255),
+    IN StaffAccident BOOLEAN, IN ReferenceNumber VARCHAR(100))
+BEGIN
+    UPDATE Schein s SET
+        s.FK4101 = FK4101, s.FK4106 = FK4106, s.FK4121 = FK4121, s.FK4122 = FK4122,
+        s.FK4123 = FK4123, s.FK4124 = FK4124, s.FK4202 = FK4202, s.FK4239 = FK4239,
+        s.ScheinType = ScheinType, s.Abgerechnet = Abgerechnet,
+        s.AbrechnungDatum = AbrechnungDatum, s.AbrechnungFehlerLevel = AbrechnungFehlerLevel,
+        s.AbrechnungFehlerText = AbrechnungFehlerText, s.Geblockt = Geblockt,
+        s.BlockDatum = BlockDatum, s.Komplett = Komplett, s.deleted = deleted,
+        s.DiagnoseFehler = DiagnoseFehler, s.DiagnoseFehlerText = DiagnoseFehlerText,
+        s.LeistungFehler = LeistungFehler, s.LeistungFehlerText = LeistungFehlerText,
+        s.KvkFehler = KvkFehler, s.Zurueckgestellt = Zurueckgestellt, s.PlzValide = PlzValide,
+        s.KvkId = KvkId, s.PatientId = PatientId, s.PraxisId = PraxisId,
+        s.CreationDate = CreationDate, s.ScheinFehler = ScheinFehler, s.PrintSkt = PrintSkt,
+        s.ValidFrom = ValidFrom, s.ValidUntil = ValidUntil, s.VaendGCompliant = VaendGCompliant,
+        s.VermittlungsArt4103 = VermittlungsArt4103,
+        s.InfoVermittlungsArt4105 = InfoVermittlungsArt4105,
+        s.VermittlungsCode4114 = VermittlungsCode4114,
+        s.DatumKontaktAufnahmeZALVINIA4115 = DatumKontaktAufnahmeZALVINIA4115
+        WHERE s.ScheinId = ScheinId;
+    UPDATE ScheinDetail d SET
+        d.FK4102 = FK4102, d.FK4125Von = FK4125Von, d.FK4125Bis = FK4125Bis, d.FK4126 = FK4126,
+        d.FK4204 = FK4204, d.FK4205 = FK4205, d.FK4207 = FK4207, d.FK4208 = FK4208,
+        d.FK4209 = FK4209, d.FK4217 = FK4217, d.FK4218 = FK4218, d.FK4219 = FK4219,
+        d.FK4220 = FK4220, d.FK4221 = FK4221, d.FK4222 = FK4222, d.FK4223 = FK4223,
+        d.FK4225 = FK4225, d.FK4226 = FK4226, d.FK4229 = FK4229, d.FK4233 = FK4233,
+        d.FK4234 = FK4234, d.FK4235 = FK4235, d.FK4236 = FK4236, d.FK4241 = FK4241,
+        d.FK4242 = FK4242, d.FK4243 = FK4243, d.FK4248 = FK4248, d.FK4249 = FK4249,
+        d.Vertragsart = Vertragsart, d.SteigerungsfaktorAerztlich = SteigerungsfaktorAerztlich,
+        d.SteigerungsfaktorTechnisch = SteigerungsfaktorTechnisch,
+        d.SteigerungsfaktorLabor = SteigerungsfaktorLabor, d.Ostabschlag = Ostabschlag,
+        d.MwstSatz = MwstSatz, d.Textkennzeichen = Textkennzeichen,
+        d.AbzugKennzeichen = AbzugKennzeichen, d.AufnahmeDatum = AufnahmeDatum,
+        d.EntlassungsDatum = EntlassungsDatum, d.Aufenthaltstage = Aufenthaltstage,
+        d.Klasse = Klasse, d.Abrechnung = Abrechnung, d.InsuranceHolderId = InsuranceHolderId,
+        d.CareProviderId = CareProviderId, d.PostponedDate = PostponedDate,
+        d.AccountingInformation = AccountingInformation,
+        d.LaboratoryAccounting = LaboratoryAccounting, d.AbrechnungsArt = AbrechnungsArt,
+        d.BehandlungsArt = BehandlungsArt, d.EmployerId = EmployerId, d.BG_ID = BG_ID,
+        d.EmployedSince = EmployedSince, d.EmployedAs = EmployedAs, d.Nationality = Nationality,
+        d.DayOfAccident = DayOfAccident, d.TimeOfAccident = TimeOfAccident,
+        d.DayArrivedOn = DayArrivedOn, d.TimeArrivedOn = TimeArrivedOn,
+        d.StartWorkingTime = StartWorkingTime, d.StopWorkingTime = StopWorkingTime,
+        d.PlaceOfAccident = PlaceOfAccident, d.StaffAccident = StaffAccident,
+        d.ReferenceNumber = ReferenceNumber
+        WHERE d.ScheinDetailId = ScheinDetailId;
+END //
+
+-- One Schein (GetScheinById :974).
+CREATE PROCEDURE sp_GetScheinById(IN ScheinId BIGINT)
+BEGIN
+    SELECT s.* FROM ScheinRow s WHERE s.ScheinId = ScheinId;
+END //
+
+-- A patient's Scheine, the deleted ones too where asked (GetAllScheineByPatient :770).
+CREATE PROCEDURE sp_GetAllScheineOfPatient(IN PatientId BIGINT, IN deleted BOOLEAN)
+BEGIN
+    SELECT s.* FROM ScheinRow s WHERE s.PatientId = PatientId AND (deleted OR NOT s.deleted)
+        ORDER BY s.CreationDate, s.ScheinId;
+END //
+
+-- A patient's Scheine not yet accounted (GetNonAccountedScheineByPatient :895).
+CREATE PROCEDURE sp_GetNonAccountedScheineOfPatient(IN PatientId BIGINT, IN WithAccountingPsych BOOLEAN)
+BEGIN
+    SELECT s.* FROM ScheinRow s WHERE s.PatientId = PatientId AND NOT s.deleted AND NOT s.Abgerechnet
+        ORDER BY s.CreationDate, s.ScheinId;
+END //
+
+-- A patient's Scheine valid at a date (in the quarter of their creation where they name no
+-- validity: none or the smallest date, DateTime.MinValue), of one type; no type or no date: any
+-- (GetScheineByPatientID :1009).
+CREATE PROCEDURE sp_getscheinbypatientid(IN PatientId BIGINT, IN ScheinType INT, IN `Date` DATETIME)
+BEGIN
+    SELECT s.* FROM ScheinRow s WHERE s.PatientId = PatientId AND NOT s.deleted
+        AND (ScheinType IS NULL OR s.ScheinType = ScheinType)
+        AND (`Date` IS NULL
+             OR (s.ValidFrom > '1000-01-01' AND `Date` BETWEEN s.ValidFrom AND IF(s.ValidUntil > '1000-01-01', s.ValidUntil, `Date`))
+             OR (NOT s.ValidFrom > '1000-01-01' AND YEAR(s.CreationDate) = YEAR(`Date`) AND QUARTER(s.CreationDate) = QUARTER(`Date`)))
+        ORDER BY s.CreationDate, s.ScheinId;
+END //
+
+-- A row where the patient has a Schein of the type valid at the date (GetPatientHasScheinOf :1063).
+CREATE PROCEDURE sp_GetPatientHasScheinOf(IN PatientId BIGINT, IN `Date` DATETIME, IN ScheinType BIGINT)
+BEGIN
+    SELECT s.ScheinId FROM ScheinRow s WHERE s.PatientId = PatientId AND NOT s.deleted
+        AND s.ScheinType = ScheinType
+        AND ((s.ValidFrom > '1000-01-01' AND `Date` BETWEEN s.ValidFrom AND IF(s.ValidUntil > '1000-01-01', s.ValidUntil, `Date`))
+             OR (NOT s.ValidFrom > '1000-01-01' AND YEAR(s.CreationDate) = YEAR(`Date`) AND QUARTER(s.CreationDate) = QUARTER(`Date`)))
+        LIMIT 1;
+END //
+
+-- The detail row of a Schein (GetScheinDetails :834).
+CREATE PROCEDURE sp_GetScheinDetails(IN ScheinType INT, IN ScheinDetailId BIGINT)
+BEGIN
+    SELECT d.*
+        FROM ScheinDetailRow d WHERE d.ScheinDetailId = ScheinDetailId;
+END //
+
+-- Marks a Schein deleted, or not any more (DeleteSchein :733, ReactivateSchein :1177).
+CREATE PROCEDURE sp_DeleteSchein(IN ScheinId BIGINT)
+BEGIN
+    UPDATE Schein s SET s.deleted = TRUE WHERE s.ScheinId = ScheinId;
+END //
+
+CREATE PROCEDURE sp_ReactivateSchein(IN ScheinId BIGINT)
+BEGIN
+    UPDATE Schein s SET s.deleted = FALSE WHERE s.ScheinId = ScheinId;
+END //
+
+-- Postpones a Schein (SetScheinPostponed :746).
+CREATE PROCEDURE sp_SetScheinPostponed(IN ScheinId BIGINT)
+BEGIN
+    UPDATE Schein s SET s.Zurueckgestellt = TRUE WHERE s.ScheinId = ScheinId;
+END //
+
+-- The insurance holder of a Schein: saved (replacing the one stored), read, removed
+-- (ScheinDataAccess.cs:1714-1775); the holders of a patient's Scheine that are not deleted (:1781).
+-- Texts are read through 103's DataReaderHelper, which reads no NULL: a missing one comes empty.
+CREATE PROCEDURE create_insurance_holder(IN ScheinId BIGINT, IN Address VARCHAR(255),
+    IN BirthDate VARCHAR(20), IN City VARCHAR(100), IN FirstName VARCHAR(100), IN Name VARCHAR(100),
+    IN NameAffix VARCHAR(50), IN Title VARCHAR(50), IN ZipCode VARCHAR(20))
+BEGIN
+    INSERT INTO InsuranceHolder (ScheinId, Address, BirthDate, City, FirstName, Name, NameAffix, Title, ZipCode)
+        VALUES (ScheinId, Address, BirthDate, City, FirstName, Name, NameAffix, Title, ZipCode)
+        ON DUPLICATE KEY UPDATE Address = VALUES(Address), BirthDate = VALUES(BirthDate),
+            City = VALUES(City), FirstName = VALUES(FirstName), Name = VALUES(Name),
+            NameAffix = VALUES(NameAffix), Title = VALUES(Title), ZipCode = VALUES(ZipCode);
+END //
+
+CREATE PROCEDURE get_insurance_holder(IN ScheinId BIGINT)
+BEGIN
+    SELECT h.InsuranceHolderId, h.ScheinId, COALESCE(h.Name, '') AS Name, COALESCE(h.FirstName, '') AS FirstName,
+        COALESCE(h.Title, '') AS Title, COALESCE(h.NameAffix, '') AS NameAffix, COALESCE(h.BirthDate, '') AS BirthDate,
+        COALESCE(h.Address, '') AS Address, COALESCE(h.City, '') AS City, COALESCE(h.ZipCode, '') AS ZipCode
+        FROM InsuranceHolder h WHERE h.ScheinId = ScheinId;
+END //
+
+CREATE PROCEDURE delete_insurance_holder(IN ScheinId BIGINT)
+BEGIN
+    DELETE h FROM InsuranceHolder h WHERE h.ScheinId = ScheinId;
+END //
+
+CREATE PROCEDURE sp_GetAllActivInsuranceHolderOfPatient(IN PatientId BIGINT)
+BEGIN
+    SELECT h.InsuranceHolderId, h.ScheinId, COALESCE(h.Name, '') AS Name, COALESCE(h.FirstName, '') AS FirstName,
+        COALESCE(h.Title, '') AS Title, COALESCE(h.NameAffix, '') AS NameAffix, COALESCE(h.BirthDate, '') AS BirthDate,
+        COALESCE(h.Address, '') AS Address, COALESCE(h.City, '') AS City, COALESCE(h.ZipCode, '') AS ZipCode
+        FROM InsuranceHolder h JOIN Schein s ON s.ScheinId = h.ScheinId
+        WHERE s.PatientId = PatientId AND NOT s.deleted ORDER BY h.InsuranceHolderId;
+END //
+
+-- Variant invoice recipients (ScheinDataAccess.cs:1833-1955); the search takes the filter as
+-- the XML of a VariantInvoiceRecipientSearchFilter (an element a criterion, empty: any).
+CREATE PROCEDURE SM_SelectVariantInvoiceRecipientByFilter(IN filter LONGTEXT)
+BEGIN
+    DECLARE recipientId BIGINT DEFAULT NULLIF(ExtractValue(filter, '//VariantInvoiceRecipientID'), '');
+    DECLARE patientId BIGINT DEFAULT NULLIF(ExtractValue(filter, '//PatientID'), '');
+    DECLARE scheinId BIGINT DEFAULT NULLIF(ExtractValue(filter, '//ScheinID'), '');
+    DECLARE recipientUsage INT DEFAULT NULLIF(ExtractValue(filter, '//Usage'), '');
+    SELECT r.SM_VariantInvoiceRecipientID, COALESCE(r.Salutation, '') AS Salutation, COALESCE(r.Title, '') AS Title,
+        COALESCE(r.Affix, '') AS Affix, COALESCE(r.Name, '') AS Name, COALESCE(r.FirstName, '') AS FirstName,
+        COALESCE(r.Street, '') AS Street, COALESCE(r.ZIP, '') AS ZIP, COALESCE(r.City, '') AS City, r.PatientID,
+        r.ScheinID, r.`Usage`
+        FROM SM_VariantInvoiceRecipient r
+        WHERE (recipientId IS NULL OR r.SM_VariantInvoiceRecipientID = recipientId)
+          AND (patientId IS NULL OR r.PatientID = patientId)
+          AND (scheinId IS NULL OR r.ScheinID = scheinId)
+          AND (recipientUsage IS NULL OR r.`Usage` = recipientUsage)
+        ORDER BY r.SM_VariantInvoiceRecipientID;
+END //
+
+CREATE PROCEDURE SM_InsertVariantInvoiceRecipient(IN Salutation VARCHAR(50), IN Title VARCHAR(50),
+    IN Affix VARCHAR(50), IN Name VARCHAR(100), IN FirstName VARCHAR(100), IN Street VARCHAR(255),
+    IN ZIP VARCHAR(20), IN City VARCHAR(100), IN PatientID BIGINT, IN ScheinID BIGINT, IN `Usage` TINYINT UNSIGNED)
+BEGIN
+    INSERT INTO SM_VariantInvoiceRecipient (Salutation, Title, Affix, Name, FirstName, Street, ZIP, City, PatientID, ScheinID, `Usage`)
+        VALUES (Salutation, Title, Affix, Name, FirstName, Street, ZIP, City, PatientID, ScheinID, `Usage`);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE SM_UpdateVariantInvoiceRecipientByID(IN SM_VariantInvoiceRecipientID BIGINT,
+    IN Salutation VARCHAR(50), IN Title VARCHAR(50), IN Affix VARCHAR(50), IN Name VARCHAR(100),
+    IN FirstName VARCHAR(100), IN Street VARCHAR(255), IN ZIP VARCHAR(20), IN City VARCHAR(100),
+    IN PatientID BIGINT, IN ScheinID BIGINT, IN `Usage` TINYINT UNSIGNED)
+BEGIN
+    UPDATE SM_VariantInvoiceRecipient r SET r.Salutation = Salutation, r.Title = Title,
+        r.Affix = Affix, r.Name = Name, r.FirstName = FirstName, r.Street = Street, r.ZIP = ZIP,
+        r.City = City, r.PatientID = PatientID, r.ScheinID = ScheinID, r.`Usage` = `Usage`
+        WHERE r.SM_VariantInvoiceRecipientID = SM_VariantInvoiceRecipientID;
+END //
+
+CREATE PROCEDURE SM_DeleteVariantInvoiceRecipientByID(IN SM_VariantInvoiceRecipientID BIGINT)
+BEGIN
+    DELETE r FROM SM_VariantInvoiceRecipient r WHERE r.SM_VariantInvoiceRecipientID = SM_VariantInvoiceRecipientID;
+END //
+
+-- ---------------------------------------------------------------------------------------
+-- Ops (ServiceHost/Modules/Diagnoses/OpsService over 103/src/Ops): the catalogue as its
+-- import writes it (sp_insertOpsChapter, sp_insertOpsGroup, sp_insertOps, each returning the
+-- new id) and as the OPS search reads it (a code as the view OpsCodeRow gives it).
+-- ---------------------------------------------------------------------------------------
+
+CREATE PROCEDURE sp_insertOpsChapter(IN chapter_name VARCHAR(255), IN chapter_number VARCHAR(20))
+BEGIN
+    INSERT INTO OpsChapter (chapter_name, chapter_number) VALUES (chapter_name, chapter_number);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_insertOpsGroup(IN group_key VARCHAR(50), IN official BOOLEAN, IN advice TEXT,
+    IN inclusive TEXT, IN exclusive TEXT, IN table_entry TEXT, IN chapter_id BIGINT)
+BEGIN
+    INSERT INTO OpsGroup (group_key, official, advice, inclusive, exclusive, table_entry, chapter_id)
+        VALUES (group_key, official, advice, inclusive, exclusive, table_entry, chapter_id);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_insertOps(IN ops_key VARCHAR(20), IN ops_name VARCHAR(1000), IN ops_level INT,
+    IN official BOOLEAN, IN advice TEXT, IN inclusive TEXT, IN exclusive TEXT, IN table_entry TEXT,
+    IN group_id BIGINT, IN parent_ops_id BIGINT, IN side_localization BOOLEAN,
+    IN subdivision_characteristic BOOLEAN)
+BEGIN
+    INSERT INTO OpsCode (ops_key, ops_name, ops_level, official, advice, inclusive, exclusive,
+            table_entry, group_id, parent_ops_id, side_localization, subdivision_characteristic)
+        VALUES (ops_key, ops_name, ops_level, official, advice, inclusive, exclusive,
+            table_entry, group_id, parent_ops_id, side_localization, subdivision_characteristic);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- The codes whose key begins with the search key, or whose name holds the search name
+-- (SearchOpsByKey, SearchOpsByName); one code by its key (GetOpsByKey); the codes under a code
+-- (GetOpsByParentOps).
+CREATE PROCEDURE sp_searchOpsByKey(IN searchkey VARCHAR(20))
+BEGIN
+    SELECT o.* FROM OpsCodeRow o WHERE o.ops_key LIKE CONCAT(searchkey, '%') ORDER BY o.ops_key;
+END //
+
+CREATE PROCEDURE sp_searchOpsByName(IN searchname VARCHAR(255))
+BEGIN
+    SELECT o.* FROM OpsCodeRow o WHERE o.ops_name LIKE CONCAT('%', searchname, '%') ORDER BY o.ops_key;
+END //
+
+CREATE PROCEDURE sp_getOpsByKey(IN ops_key VARCHAR(20))
+BEGIN
+    SELECT o.* FROM OpsCodeRow o WHERE o.ops_key = ops_key ORDER BY o.ops_level LIMIT 1;
+END //
+
+CREATE PROCEDURE sp_getChildOps(IN parent_ops_id BIGINT)
+BEGIN
+    SELECT o.* FROM OpsCodeRow o WHERE o.parent_ops_id = parent_ops_id ORDER BY o.ops_key;
+END //
+
+-- The whole catalogue (LoadOpsCatalog, OpsChapterData.cs:181): one row a code with its group
+-- and chapter, in chapter and group order, each code of the fourth level after its parent.
+CREATE PROCEDURE sp_getOpsCatalog()
+BEGIN
+    SELECT c.chapter_id, COALESCE(c.chapter_name, '') AS chapter_name,
+        COALESCE(c.chapter_number, '') AS chapter_number, g.group_id,
+        COALESCE(g.group_key, '') AS group_key, g.official, COALESCE(g.advice, '') AS advice,
+        COALESCE(g.inclusive, '') AS inclusive, COALESCE(g.exclusive, '') AS exclusive,
+        COALESCE(g.table_entry, '') AS table_entry, o.ops_id, o.ops_key, o.ops_name,
+        o.ops_level, o.official AS ops_official, o.advice AS ops_advice,
+        o.inclusive AS ops_inclusive, o.exclusive AS ops_exclusive,
+        o.table_entry AS ops_table_entry, o.side_localization, o.subdivision_characteristic
+        FROM OpsChapter c JOIN OpsGroup g ON g.chapter_id = c.chapter_id
+        JOIN OpsCodeRow o ON o.group_id = g.group_id
+        ORDER BY c.chapter_id, g.group_id, COALESCE(o.parent_ops_id, o.ops_id), o.ops_level, o.ops_key;
+END //
+
+-- ---------------------------------------------------------------------------------------
+-- LabService (ServiceHost/Modules/Lab over 103/src/Lab/LabDataAccess.cs): laboratories,
+-- cooperations, test idents. The texts of a laboratory the writer may leave out are stored
+-- empty, as SetLabDataAttributes casts them (LabDataAccess.cs:2161).
+-- ---------------------------------------------------------------------------------------
+
+CREATE PROCEDURE Lab_LoadLab(IN LabID BIGINT)
+BEGIN
+    SELECT l.* FROM Lab_Laboratory l WHERE l.LabID = LabID;
+END //
+
+-- The laboratories of an organisation (LoadLabList :90), and those a cost center cooperates with
+-- (LoadLabListForCostCenter :130).
+CREATE PROCEDURE Lab_LoadLabList(IN OrganisationID BIGINT)
+BEGIN
+    SELECT l.* FROM Lab_Laboratory l WHERE l.OrganisationID = OrganisationID ORDER BY l.Name, l.LabID;
+END //
+
+CREATE PROCEDURE Lab_LoadLabListForCostCenter(IN CostCenterID BIGINT)
+BEGIN
+    SELECT l.* FROM Lab_Laboratory l
+        WHERE EXISTS (SELECT 1 FROM Lab_LabCostCenterCooperation c
+                      WHERE c.LabID = l.LabID AND c.CostCenterID = CostCenterID AND c.AreCooperating)
+        ORDER BY l.Name, l.LabID;
+END //
+
+-- A new laboratory, returning its id (SaveLab :163), and a stored one changed (UpdateLab :212).
+CREATE PROCEDURE Lab_SaveLab(IN LabType INT, IN OrganisationID BIGINT, IN Name VARCHAR(255),
+    IN ShortKey VARCHAR(50), IN Street VARCHAR(255), IN HouseNumber VARCHAR(20),
+    IN PostalCode VARCHAR(20), IN City VARCHAR(100), IN Phone VARCHAR(50), IN Fax VARCHAR(50),
+    IN EMail VARCHAR(255), IN LdtDirectory VARCHAR(500), IN CurrentDirectory VARCHAR(500),
+    IN TolerateLDTErrors BOOLEAN, IN DontAddEBMCyphers BOOLEAN, IN Internal BOOLEAN)
+BEGIN
+    INSERT INTO Lab_Laboratory (LabType, OrganisationID, Name, ShortKey, Street, HouseNumber,
+            PostalCode, City, Phone, Fax, EMail, LdtDirectory, CurrentDirectory, TolerateLDTErrors,
+            DontAddEBMCyphers, Internal)
+        VALUES (LabType, OrganisationID, COALESCE(Name, ''), COALESCE(ShortKey, ''),
+            COALESCE(Street, ''), COALESCE(HouseNumber, ''), COALESCE(PostalCode, ''),
+            COALESCE(City, ''), Phone, Fax, EMail, LdtDirectory, CurrentDirectory,
+            TolerateLDTErrors, DontAddEBMCyphers, Internal);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE Lab_UpdateLab(IN LabType INT, IN OrganisationID BIGINT, IN Name VARCHAR(255),
+    IN ShortKey VARCHAR(50), IN Street VARCHAR(255), IN HouseNumber VARCHAR(20),
+    IN PostalCode VARCHAR(20), IN City VARCHAR(100), IN Phone VARCHAR(50), IN Fax VARCHAR(50),
+    IN EMail VARCHAR(255), IN LdtDirectory VARCHAR(500), IN CurrentDirectory VARCHAR(500),
+    IN TolerateLDTErrors BOOLEAN, IN DontAddEBMCyphers BOOLEAN, IN Internal BOOLEAN, IN LabID BIGINT)
+BEGIN
+    UPDATE Lab_Laboratory l SET l.LabType = LabType, l.OrganisationID = OrganisationID,
+        l.Name = COALESCE(Name, ''), l.ShortKey = COALESCE(ShortKey, ''),
+        l.Street = COALESCE(Street, ''), l.HouseNumber = COALESCE(HouseNumber, ''),
+        l.PostalCode = COALESCE(PostalCode, ''), l.City = COALESCE(City, ''), l.Phone = Phone,
+        l.Fax = Fax, l.EMail = EMail, l.LdtDirectory = LdtDirectory,
+        l.CurrentDirectory = CurrentDirectory, l.TolerateLDTErrors = TolerateLDTErrors,
+        l.DontAddEBMCyphers = DontAddEBMCyphers, l.Internal = Internal
+        WHERE l.LabID = LabID;
+END //
+
+-- Removes a laboratory and its test idents (DeleteLab :263; its cooperations go first).
+CREATE PROCEDURE Lab_DeleteLab(IN LabID BIGINT)
+BEGIN
+    DELETE t FROM Lab_LaboratoryTestIdent t WHERE t.LabId = LabID;
+    DELETE l FROM Lab_Laboratory l WHERE l.LabID = LabID;
+END //
+
+-- The cooperations of a laboratory (LoadCooperationList :288); one saved, returning its id,
+-- changed, removed (:319-:430).
+CREATE PROCEDURE Lab_LoadCooperationList(IN LabID BIGINT)
+BEGIN
+    SELECT c.* FROM Lab_LabCostCenterCooperation c WHERE c.LabID = LabID
+        ORDER BY c.LabCostCenterCooperationID;
+END //
+
+CREATE PROCEDURE Lab_SaveCooperation(IN LabID BIGINT, IN CostCenterID BIGINT,
+    IN AreCooperating BOOLEAN, IN CustomerNo VARCHAR(50))
+BEGIN
+    INSERT INTO Lab_LabCostCenterCooperation (LabID, CostCenterID, AreCooperating, CustomerNo)
+        VALUES (LabID, CostCenterID, AreCooperating, COALESCE(CustomerNo, ''));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE Lab_UpdateCooperation(IN LabCostCenterCooperationID BIGINT, IN LabID BIGINT,
+    IN CostCenterID BIGINT, IN AreCooperating BOOLEAN, IN CustomerNo VARCHAR(50))
+BEGIN
+    UPDATE Lab_LabCostCenterCooperation c SET c.LabID = LabID, c.CostCenterID = CostCenterID,
+        c.AreCooperating = AreCooperating, c.CustomerNo = COALESCE(CustomerNo, '')
+        WHERE c.LabCostCenterCooperationID = LabCostCenterCooperationID;
+END //
+
+CREATE PROCEDURE Lab_DeleteCooperation(IN LabCostCenterCooperationID BIGINT)
+BEGIN
+    DELETE c FROM Lab_LabCostCenterCooperation c
+        WHERE c.LabCostCenterCooperationID = LabCostCenterCooperationID;
+END //
+
+-- The test idents of a laboratory (LoadLaboratoryTestIdents :2090); one saved, new without Id
+-- (returning its id) or changed by Id (SaveLaboratoryTestIdents :2047); one removed (:2135).
+CREATE PROCEDURE Lab_LoadLaboratoryTestIdents(IN LabId BIGINT)
+BEGIN
+    SELECT t.* FROM Lab_LaboratoryTestIdent t WHERE t.LabId = LabId ORDER BY t.TestIdent, t.Id;
+END //
+
+CREATE PROCEDURE Lab_SaveLaboratoryTestIdents(IN Id BIGINT, IN LabId BIGINT, IN TestIdent VARCHAR(50),
+    IN Testdescription VARCHAR(255), IN UnitOfMeasure VARCHAR(50),
+    IN ReferenceRangeLowerBound VARCHAR(50), IN ReferenceRangeUpperBound VARCHAR(50))
+BEGIN
+    IF Id IS NULL THEN
+        INSERT INTO Lab_LaboratoryTestIdent (LabId, TestIdent, Testdescription, UnitOfMeasure,
+                ReferenceRangeLowerBound, ReferenceRangeUpperBound)
+            VALUES (LabId, TestIdent, Testdescription, UnitOfMeasure, ReferenceRangeLowerBound,
+                ReferenceRangeUpperBound);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE Lab_LaboratoryTestIdent t SET t.LabId = LabId, t.TestIdent = TestIdent,
+            t.Testdescription = Testdescription, t.UnitOfMeasure = UnitOfMeasure,
+            t.ReferenceRangeLowerBound = ReferenceRangeLowerBound,
+            t.ReferenceRangeUpperBound = ReferenceRangeUpperBound
+            WHERE t.Id = Id;
+        SELECT Id;
+    END IF;
+END //
+
+CREATE PROCEDURE Lab_DeleteLaboratoryTestIdents(IN Id BIGINT)
+BEGIN
+    DELETE t FROM Lab_LaboratoryTestIdent t WHERE t.Id = Id;
+END //
+
 DELIMITER ;

@@ -196,3 +196,257 @@ CREATE TABLE SecRight (
     Name VARCHAR(100) NOT NULL PRIMARY KEY,
     Description VARCHAR(255) NULL
 );
+
+-- =======================================================================================
+-- Scheine, diagnoses, OPS and the other services of the server modules in
+-- ServiceHost/Modules (ScheinManagement, Diagnoses, Ops, ...).
+-- =======================================================================================
+
+-- A patient's Schein (treatment case): the columns ScheinDataAccess.GetScheinParameter writes
+-- and SetScheinParameter reads (103/src/ScheinManagement/ScheinDataAccess.cs:118, :443).
+CREATE TABLE Schein (
+    ScheinId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ScheinDetailId BIGINT NULL,
+    FK4101 INT NULL,
+    FK4106 INT NULL,
+    FK4121 INT NULL,
+    FK4122 INT NULL,
+    FK4123 INT NULL,
+    FK4124 VARCHAR(100) NULL,
+    FK4202 BOOLEAN NULL,
+    FK4239 INT NULL,
+    ScheinType INT NOT NULL,
+    Abgerechnet BOOLEAN NOT NULL DEFAULT FALSE,
+    AbrechnungDatum DATETIME NULL,
+    AbrechnungFehlerLevel INT NULL,
+    AbrechnungFehlerText TEXT NULL,
+    Geblockt BOOLEAN NULL,
+    BlockDatum DATETIME NULL,
+    Komplett BOOLEAN NULL,
+    deleted BOOLEAN NOT NULL DEFAULT FALSE,
+    DiagnoseFehler BOOLEAN NULL,
+    DiagnoseFehlerText TEXT NULL,
+    LeistungFehler BOOLEAN NULL,
+    LeistungFehlerText TEXT NULL,
+    KvkFehler BOOLEAN NULL,
+    Zurueckgestellt BOOLEAN NULL,
+    PlzValide BOOLEAN NULL,
+    KvkId BIGINT NULL,
+    PatientId BIGINT NOT NULL,
+    PraxisId BIGINT NULL,
+    CreationDate DATETIME NULL,
+    ScheinFehler BOOLEAN NULL,
+    PrintSkt BOOLEAN NULL,
+    Recoverable BOOLEAN NULL,
+    ValidFrom DATETIME NULL,
+    ValidUntil DATETIME NULL,
+    VaendGCompliant BOOLEAN NULL,
+    VermittlungsArt4103 INT NULL,
+    InfoVermittlungsArt4105 VARCHAR(255) NULL,
+    VermittlungsCode4114 VARCHAR(100) NULL,
+    DatumKontaktAufnahmeZALVINIA4115 DATETIME NULL,
+    KEY IX_Schein_Patient (PatientId)
+);
+
+-- The type-specific part of a Schein (ambulant, referral, in-patient, emergency, private,
+-- IGeL, BG), one row a Schein: the detail columns GetScheinParameter writes and
+-- SetScheinDetailParameter reads (ScheinDataAccess.cs:514).
+CREATE TABLE ScheinDetail (
+    ScheinDetailId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ScheinType INT NOT NULL,
+    FK4102 DATETIME NULL, FK4125Von DATETIME NULL, FK4125Bis DATETIME NULL, FK4126 VARCHAR(255) NULL,
+    FK4204 BOOLEAN NULL, FK4205 TEXT NULL, FK4207 TEXT NULL, FK4208 TEXT NULL, FK4209 TEXT NULL,
+    FK4217 VARCHAR(50) NULL, FK4218 VARCHAR(50) NULL, FK4219 VARCHAR(255) NULL, FK4220 VARCHAR(255) NULL,
+    FK4221 INT NULL, FK4222 INT NULL, FK4223 INT NULL, FK4225 VARCHAR(50) NULL, FK4226 VARCHAR(50) NULL,
+    FK4229 VARCHAR(50) NULL, FK4233 LONGTEXT NULL, FK4234 BOOLEAN NULL, FK4235 LONGTEXT NULL,
+    FK4236 BOOLEAN NULL, FK4241 VARCHAR(50) NULL, FK4242 VARCHAR(50) NULL, FK4243 VARCHAR(255) NULL,
+    FK4248 VARCHAR(50) NULL, FK4249 VARCHAR(50) NULL,
+    Vertragsart INT NULL, SteigerungsfaktorAerztlich DOUBLE NULL, SteigerungsfaktorTechnisch DOUBLE NULL,
+    SteigerungsfaktorLabor DOUBLE NULL, Ostabschlag BOOLEAN NULL, MwstSatz DOUBLE NULL,
+    Textkennzeichen INT NULL, AbzugKennzeichen INT NULL, AufnahmeDatum DATETIME NULL,
+    EntlassungsDatum DATETIME NULL, Aufenthaltstage INT NULL, Klasse INT NULL, Abrechnung INT NULL,
+    InsuranceHolderId BIGINT NULL, CareProviderId BIGINT NULL, PostponedDate DATETIME NULL,
+    AccountingInformation TEXT NULL, LaboratoryAccounting BOOLEAN NULL,
+    AbrechnungsArt INT NULL, BehandlungsArt INT NULL, EmployerId BIGINT NULL, BG_ID BIGINT NULL,
+    EmployedSince DATE NULL, EmployedAs VARCHAR(255) NULL, Nationality VARCHAR(100) NULL,
+    DayOfAccident DATETIME NULL, TimeOfAccident DATETIME NULL, DayArrivedOn DATETIME NULL,
+    TimeArrivedOn DATETIME NULL, StartWorkingTime DATETIME NULL, StopWorkingTime DATETIME NULL,
+    PlaceOfAccident VARCHAR(255) NULL, StaffAccident BOOLEAN NULL, ReferenceNumber VARCHAR(100) NULL
+);
+
+-- The insurance holder named on a Schein, one a Schein (create_insurance_holder,
+-- get_insurance_holder; ScheinDataAccess.cs:1714).
+CREATE TABLE InsuranceHolder (
+    InsuranceHolderId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ScheinId BIGINT NOT NULL UNIQUE,
+    Name VARCHAR(100) NULL,
+    FirstName VARCHAR(100) NULL,
+    Title VARCHAR(50) NULL,
+    NameAffix VARCHAR(50) NULL,
+    BirthDate VARCHAR(20) NULL,
+    Address VARCHAR(255) NULL,
+    City VARCHAR(100) NULL,
+    ZipCode VARCHAR(20) NULL
+);
+
+-- Variant invoice recipients of a patient or a Schein (ScheinDataAccess.cs:1809-1955).
+CREATE TABLE SM_VariantInvoiceRecipient (
+    SM_VariantInvoiceRecipientID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Salutation VARCHAR(50) NULL,
+    Title VARCHAR(50) NULL,
+    Affix VARCHAR(50) NULL,
+    Name VARCHAR(100) NULL,
+    FirstName VARCHAR(100) NULL,
+    Street VARCHAR(255) NULL,
+    ZIP VARCHAR(20) NULL,
+    City VARCHAR(100) NULL,
+    PatientID BIGINT NULL,
+    ScheinID BIGINT NULL,
+    `Usage` TINYINT UNSIGNED NOT NULL DEFAULT 0
+);
+
+-- A Schein row as ScheinDataAccess reads it (through 103's DataReaderHelper, which reads no
+-- NULL where the code gives no default): such a column comes as 0, false, '' or the smallest
+-- date (DateTime.MinValue) where the row holds none.
+CREATE VIEW ScheinRow AS SELECT s.ScheinId, s.ScheinDetailId, s.ScheinType,
+    COALESCE(s.FK4101, 0) AS FK4101, COALESCE(s.FK4106, 0) AS FK4106, COALESCE(s.FK4121, 0) AS FK4121,
+    COALESCE(s.FK4122, 0) AS FK4122, COALESCE(s.FK4123, 0) AS FK4123, COALESCE(s.FK4124, '') AS FK4124,
+    COALESCE(s.FK4202, FALSE) AS FK4202, COALESCE(s.FK4239, 0) AS FK4239, s.Abgerechnet,
+    COALESCE(s.AbrechnungDatum, CAST('0001-01-01' AS DATETIME)) AS AbrechnungDatum,
+    COALESCE(s.AbrechnungFehlerLevel, 0) AS AbrechnungFehlerLevel, COALESCE(s.AbrechnungFehlerText, '') AS AbrechnungFehlerText,
+    COALESCE(s.Geblockt, FALSE) AS Geblockt, COALESCE(s.BlockDatum, CAST('0001-01-01' AS DATETIME)) AS BlockDatum,
+    COALESCE(s.Komplett, FALSE) AS Komplett, s.deleted, COALESCE(s.DiagnoseFehler, FALSE) AS DiagnoseFehler,
+    COALESCE(s.DiagnoseFehlerText, '') AS DiagnoseFehlerText, COALESCE(s.LeistungFehler, FALSE) AS LeistungFehler, COALESCE(s.LeistungFehlerText, '') AS LeistungFehlerText,
+    COALESCE(s.KvkFehler, FALSE) AS KvkFehler, COALESCE(s.Zurueckgestellt, FALSE) AS Zurueckgestellt,
+    COALESCE(s.PlzValide, FALSE) AS PlzValide, COALESCE(s.KvkId, 0) AS KvkId, s.PatientId, s.PraxisId,
+    s.CreationDate, s.ScheinFehler, s.PrintSkt, COALESCE(s.Recoverable, FALSE) AS Recoverable,
+    s.ValidFrom, s.ValidUntil, s.VaendGCompliant, s.VermittlungsArt4103, COALESCE(s.InfoVermittlungsArt4105, '') AS InfoVermittlungsArt4105,
+    COALESCE(s.VermittlungsCode4114, '') AS VermittlungsCode4114, COALESCE(s.DatumKontaktAufnahmeZALVINIA4115, CAST('0001-01-01' AS DATETIME)) AS DatumKontaktAufnahmeZALVINIA4115
+    FROM Schein s;
+
+-- A detail row as SetScheinDetailParameter reads it, under the id name of each type; NULLs as
+-- in ScheinRow.
+CREATE VIEW ScheinDetailRow AS SELECT
+    d.ScheinDetailId, d.ScheinType, COALESCE(d.FK4102, CAST('0001-01-01' AS DATETIME)) AS FK4102,
+    COALESCE(d.FK4125Von, CAST('0001-01-01' AS DATETIME)) AS FK4125Von,
+    COALESCE(d.FK4125Bis, CAST('0001-01-01' AS DATETIME)) AS FK4125Bis,
+    COALESCE(d.FK4126, '') AS FK4126, COALESCE(d.FK4204, FALSE) AS FK4204,
+    COALESCE(d.FK4205, '') AS FK4205, COALESCE(d.FK4207, '') AS FK4207,
+    COALESCE(d.FK4208, '') AS FK4208, COALESCE(d.FK4209, '') AS FK4209,
+    COALESCE(d.FK4217, '') AS FK4217, COALESCE(d.FK4218, '') AS FK4218,
+    COALESCE(d.FK4219, '') AS FK4219, COALESCE(d.FK4220, '') AS FK4220,
+    COALESCE(d.FK4221, 0) AS FK4221, d.FK4222, d.FK4223, COALESCE(d.FK4225, '') AS FK4225,
+    COALESCE(d.FK4226, '') AS FK4226, COALESCE(d.FK4229, '') AS FK4229,
+    COALESCE(d.FK4233, '') AS FK4233, COALESCE(d.FK4234, FALSE) AS FK4234,
+    COALESCE(d.FK4235, '') AS FK4235, COALESCE(d.FK4236, FALSE) AS FK4236,
+    COALESCE(d.FK4241, '') AS FK4241, COALESCE(d.FK4242, '') AS FK4242,
+    COALESCE(d.FK4243, '') AS FK4243, COALESCE(d.FK4248, '') AS FK4248,
+    COALESCE(d.FK4249, '') AS FK4249, COALESCE(d.Vertragsart, 0) AS Vertragsart,
+    d.SteigerungsfaktorAerztlich, d.SteigerungsfaktorTechnisch, d.SteigerungsfaktorLabor,
+    d.Ostabschlag, d.MwstSatz, d.Textkennzeichen, d.AbzugKennzeichen,
+    COALESCE(d.AufnahmeDatum, CAST('0001-01-01' AS DATETIME)) AS AufnahmeDatum,
+    COALESCE(d.EntlassungsDatum, CAST('0001-01-01' AS DATETIME)) AS EntlassungsDatum,
+    d.Aufenthaltstage, d.Klasse, COALESCE(d.Abrechnung, 0) AS Abrechnung, d.InsuranceHolderId,
+    d.CareProviderId, COALESCE(d.PostponedDate, CAST('0001-01-01' AS DATETIME)) AS PostponedDate,
+    COALESCE(d.AccountingInformation, '') AS AccountingInformation, d.LaboratoryAccounting,
+    COALESCE(d.AbrechnungsArt, 0) AS AbrechnungsArt,
+    COALESCE(d.BehandlungsArt, 0) AS BehandlungsArt, d.EmployerId, d.BG_ID,
+    COALESCE(d.EmployedSince, CAST('0001-01-01' AS DATETIME)) AS EmployedSince,
+    COALESCE(d.EmployedAs, '') AS EmployedAs, COALESCE(d.Nationality, '') AS Nationality,
+    COALESCE(d.DayOfAccident, CAST('0001-01-01' AS DATETIME)) AS DayOfAccident,
+    COALESCE(d.TimeOfAccident, CAST('0001-01-01' AS DATETIME)) AS TimeOfAccident,
+    COALESCE(d.DayArrivedOn, CAST('0001-01-01' AS DATETIME)) AS DayArrivedOn,
+    COALESCE(d.TimeArrivedOn, CAST('0001-01-01' AS DATETIME)) AS TimeArrivedOn,
+    COALESCE(d.StartWorkingTime, CAST('0001-01-01' AS DATETIME)) AS StartWorkingTime,
+    COALESCE(d.StopWorkingTime, CAST('0001-01-01' AS DATETIME)) AS StopWorkingTime,
+    COALESCE(d.PlaceOfAccident, '') AS PlaceOfAccident, d.StaffAccident,
+    COALESCE(d.ReferenceNumber, '') AS ReferenceNumber, d.ScheinDetailId AS AmbulanteBehandlungId,
+    d.ScheinDetailId AS UeberweisungId, d.ScheinDetailId AS BelegaerztlicheBehandlungId,
+    d.ScheinDetailId AS NotfallScheinId, d.ScheinDetailId AS PrivatScheinId,
+    d.ScheinDetailId AS IGELScheinId, d.ScheinDetailId AS BGScheinId
+    FROM ScheinDetail d;
+
+-- The OPS catalogue: chapters, groups and the codes of a group, a code of the fourth level
+-- under its parent (103/src/Ops: OpsChapterData, OpsGroupData, OpsData).
+CREATE TABLE OpsChapter (
+    chapter_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    chapter_name VARCHAR(255) NULL,
+    chapter_number VARCHAR(20) NULL
+);
+
+CREATE TABLE OpsGroup (
+    group_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    chapter_id BIGINT NOT NULL,
+    group_key VARCHAR(50) NULL,
+    official BOOLEAN NOT NULL DEFAULT FALSE,
+    advice TEXT NULL,
+    inclusive TEXT NULL,
+    exclusive TEXT NULL,
+    table_entry TEXT NULL
+);
+
+CREATE TABLE OpsCode (
+    ops_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    group_id BIGINT NOT NULL,
+    parent_ops_id BIGINT NULL,
+    ops_key VARCHAR(20) NOT NULL,
+    ops_name VARCHAR(1000) NULL,
+    ops_level INT NOT NULL,
+    official BOOLEAN NOT NULL DEFAULT FALSE,
+    advice TEXT NULL,
+    inclusive TEXT NULL,
+    exclusive TEXT NULL,
+    table_entry TEXT NULL,
+    side_localization BOOLEAN NOT NULL DEFAULT FALSE,
+    subdivision_characteristic BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY IX_OpsCode_Key (ops_key)
+);
+
+-- A code row as OpsData.GetOpsByData reads it: its texts through 103's DataReaderHelper,
+-- which reads no NULL, so a text the catalogue leaves out comes empty.
+CREATE VIEW OpsCodeRow AS SELECT o.ops_id, o.group_id, o.parent_ops_id, o.ops_key,
+    COALESCE(o.ops_name, '') AS ops_name, o.ops_level, o.official, COALESCE(o.advice, '') AS advice,
+    COALESCE(o.inclusive, '') AS inclusive, COALESCE(o.exclusive, '') AS exclusive,
+    COALESCE(o.table_entry, '') AS table_entry, o.side_localization, o.subdivision_characteristic
+    FROM OpsCode o;
+
+-- Laboratories of an organisation, their cooperation with the cost centers (customer number)
+-- and the test idents a laboratory reports (103/src/Lab/LabDataAccess.cs: SetLabDataAttributes,
+-- SetCoopDataAttributes, LoadLaboratoryTestIdents).
+CREATE TABLE Lab_Laboratory (
+    LabID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    OrganisationID BIGINT NOT NULL,
+    LabType BIGINT NOT NULL,
+    Name VARCHAR(255) NOT NULL DEFAULT '',
+    ShortKey VARCHAR(50) NOT NULL DEFAULT '',
+    Street VARCHAR(255) NOT NULL DEFAULT '',
+    HouseNumber VARCHAR(20) NOT NULL DEFAULT '',
+    PostalCode VARCHAR(20) NOT NULL DEFAULT '',
+    City VARCHAR(100) NOT NULL DEFAULT '',
+    Phone VARCHAR(50) NULL,
+    Fax VARCHAR(50) NULL,
+    EMail VARCHAR(255) NULL,
+    LdtDirectory VARCHAR(500) NULL,
+    CurrentDirectory VARCHAR(500) NULL,
+    TolerateLDTErrors BOOLEAN NOT NULL DEFAULT FALSE,
+    DontAddEBMCyphers BOOLEAN NOT NULL DEFAULT FALSE,
+    Internal BOOLEAN NOT NULL DEFAULT FALSE
+);
+
+CREATE TABLE Lab_LabCostCenterCooperation (
+    LabCostCenterCooperationID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    LabID BIGINT NOT NULL,
+    CostCenterID BIGINT NOT NULL,
+    AreCooperating BOOLEAN NOT NULL DEFAULT FALSE,
+    CustomerNo VARCHAR(50) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE Lab_LaboratoryTestIdent (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    LabId BIGINT NOT NULL,
+    TestIdent VARCHAR(50) NULL,
+    Testdescription VARCHAR(255) NULL,
+    UnitOfMeasure VARCHAR(50) NULL,
+    ReferenceRangeLowerBound VARCHAR(50) NULL,
+    ReferenceRangeUpperBound VARCHAR(50) NULL
+);

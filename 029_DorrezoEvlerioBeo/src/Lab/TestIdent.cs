@@ -30,7 +30,7 @@ namespace Dorrezo.Evlerio.Beo.Lab
         public bool IsValid { get; set; }
         public string ReferenceRangeLowerBound { get; set; }
         public string ReferenceRangeUpperBound { get; set; }
-        public void ResetHasChanges() { throw new NotImplementedException(); }
+        public void ResetHasChanges() { HasChanges = false; }
         public string ResultValue { get; set; }
         public string Short { get; set; }
         public long SortOrder { get; set; }

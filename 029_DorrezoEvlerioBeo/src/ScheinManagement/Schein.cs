@@ -3,6 +3,17 @@ using System.Collections.Generic;
 
 namespace Dorrezo.Evlerio.Beo.ScheinManagement
 {
+    // The kinds of Schein a web method takes or returns as a Schein (ScheinManagement's SOAP calls).
+    [System.Xml.Serialization.XmlInclude(typeof(AmbulanteBehandlung))]
+    [System.Xml.Serialization.XmlInclude(typeof(Ueberweisung))]
+    [System.Xml.Serialization.XmlInclude(typeof(BelegaerztlicheBehandlung))]
+    [System.Xml.Serialization.XmlInclude(typeof(NotfallSchein))]
+    [System.Xml.Serialization.XmlInclude(typeof(PrivatSchein))]
+    [System.Xml.Serialization.XmlInclude(typeof(IGELSchein))]
+    [System.Xml.Serialization.XmlInclude(typeof(BGSchein))]
+    [System.Xml.Serialization.XmlInclude(typeof(CommunicationSchein))]
+    [System.Xml.Serialization.XmlInclude(typeof(DmpKostenerstattung))]
+    [System.Xml.Serialization.XmlInclude(typeof(IvSchein))]
     [Serializable]
     public partial class Schein
     {

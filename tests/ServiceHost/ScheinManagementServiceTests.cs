@@ -1,0 +1,77 @@
+using System;
+using System.Linq;
+using System.Web.Services.Protocols;
+using Dorrezo.Common.Data;
+using Dorrezo.Evlerio.Beo.ScheinManagement;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Dal.ScheinManagement;
+using Dorrezo.Evlerio.Services.Legacy.Contract.ScheinManagement;
+using Dorrezo.Evlerio.Tests.Security;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.ServiceHost
+{
+    /// <summary>
+    /// 037's ScheinManagement proxy against the host's ScheinManagementService (103's
+    /// ScheinDataAccess) and MariaDB, over Scheine that 103 stores (a Schein sent to the host as
+    /// its subclass is not read there yet, see README).
+    /// </summary>
+    public class ScheinManagementServiceTests : IClassFixture<HostFixture>
+    {
+        private readonly HostFixture _Host;
+
+        public ScheinManagementServiceTests(HostFixture host)
+        {
+            _Host = host;
+            SecurityServiceTests.AddTestUser();
+            AppRuntime.SetContextData("anna", "geheim", 0);
+        }
+
+        [Fact]
+        public void ListsReadsDeletesAndReactivatesTheScheineOfAPatient()
+        {
+            long patientId = DateTime.Now.Ticks % 1000000000 + 1000000000;
+            DateTime today = DateTime.Today;
+            long ambulantId, referralId, detailId;
+            using (DbContext db = new DbContext())
+            {
+                ScheinDataAccess scheine = new ScheinDataAccess(db);
+                ambulantId = scheine.CreateSchein(new AmbulanteBehandlung { PatientId = patientId, FK4101 = 12024, CreationDate = today, FK4102 = today,
+                    InsuranceHolder = new InsuranceHolder { Name = "Muster", FirstName = "Max", City = "Berlin" } }, out detailId);
+                referralId = scheine.CreateSchein(new Ueberweisung { PatientId = patientId, CreationDate = today, FK4219 = "Röntgen" }, out detailId);
+            }
+
+            using (ScheinManagementServiceProxy proxy = _Host.Address(new ScheinManagementServiceProxy(), "ScheinManagement"))
+            {
+                // The lists without the Scheine's details: 103 reads those while the list's reader
+                // is open, which MariaDB does not allow on one connection (see README).
+                Schein[] all = proxy.GetAllScheineOfPatient(patientId, false, ScheinDataToLoad.InsuranceHolder);
+                Assert.Equal(new[] { ambulantId, referralId }, all.Select(s => s.ScheinId).OrderBy(id => id));
+                Assert.Equal("Muster", all.Single(s => s.ScheinId == ambulantId).InsuranceHolder.Name);
+                Assert.Equal("Röntgen", Assert.IsType<Ueberweisung>(proxy.GetScheinById(referralId)).FK4219);
+
+                AmbulanteBehandlung ambulant = Assert.IsType<AmbulanteBehandlung>(proxy.GetScheinById(ambulantId));
+                Assert.Equal(new[] { "Muster", "Max", "Berlin" }, new[] { ambulant.InsuranceHolder.Name, ambulant.InsuranceHolder.FirstName, ambulant.InsuranceHolder.City });
+                Assert.Equal(new object[] { 12024, today }, new object[] { ambulant.FK4101, ambulant.FK4102 });
+                Assert.True(proxy.GetPatientHasScheinOf(patientId, today, ScheinType.Ueberweisung));
+
+                proxy.DeleteSchein(referralId);
+                Assert.Equal(new[] { ambulantId }, proxy.GetAllScheineOfPatient(patientId, false, ScheinDataToLoad.InsuranceHolder).Select(s => s.ScheinId));
+                Assert.False(proxy.GetPatientHasScheinOf(patientId, today, ScheinType.Ueberweisung));
+                Assert.Equal(2, proxy.GetAllScheineOfPatient(patientId, true, ScheinDataToLoad.InsuranceHolder).Length);
+                proxy.ReactivateSchein(referralId);
+                Assert.True(proxy.GetPatientHasScheinOf(patientId, today, ScheinType.Ueberweisung));
+            }
+        }
+
+        [Fact]
+        public void ASaveWithoutScheinIsRefused()
+        {
+            using (ScheinManagementServiceProxy proxy = _Host.Address(new ScheinManagementServiceProxy(), "ScheinManagement"))
+            {
+                long detailId;
+                Assert.Throws<SoapException>(() => proxy.CreateSchein(null, out detailId));
+            }
+        }
+    }
+}
