@@ -1059,3 +1059,96 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- =======================================================================================
+-- issue 24: communication and telematics: ServiceHost/Modules/Communication through
+-- 103/src/Communication/EhrSystemDataAccess.cs and EhrAccountDataAccess.cs.
+-- =======================================================================================
+DELIMITER //
+
+-- One system (SystemID, LoadEhrSystem) or the systems of a group (SystemGroupID,
+-- LoadEhrSystemList); the other parameter is NULL.
+CREATE PROCEDURE COMM_GetEhrSystem(IN SystemID INT, IN SystemGroupID INT)
+BEGIN
+    SELECT s.SystemID, s.SystemGroupID, s.Name, s.Custom, s.SystemLoginURL, s.SystemAppURL,
+        s.MajorVersion, s.MinorVersion, s.DebugOnly, s.Features, s.RegUrlUsername, s.RegUrlHba
+        FROM CommEhrSystem s
+        WHERE (SystemID IS NULL OR s.SystemID = SystemID)
+          AND (SystemGroupID IS NULL OR s.SystemGroupID = SystemGroupID)
+        ORDER BY s.SystemID;
+END //
+
+-- A new system; returns its id.
+CREATE PROCEDURE COMM_AddEhrSystem(IN SystemGroupID INT, IN Name VARCHAR(255), IN Custom BOOLEAN,
+    IN SystemLoginURL VARCHAR(500), IN SystemAppURL VARCHAR(500), IN MajorVersion INT,
+    IN MinorVersion INT, IN DebugOnly BOOLEAN, IN Features BIGINT, IN RegUrlUsername VARCHAR(500),
+    IN RegUrlHba VARCHAR(500))
+BEGIN
+    INSERT INTO CommEhrSystem (SystemGroupID, Name, Custom, SystemLoginURL, SystemAppURL,
+        MajorVersion, MinorVersion, DebugOnly, Features, RegUrlUsername, RegUrlHba)
+        VALUES (SystemGroupID, Name, Custom, SystemLoginURL, COALESCE(SystemAppURL, ''),
+        MajorVersion, MinorVersion, DebugOnly, Features, RegUrlUsername, RegUrlHba);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE COMM_UpdateEhrSystem(IN SystemID INT, IN SystemGroupID INT, IN Name VARCHAR(255),
+    IN Custom BOOLEAN, IN SystemLoginURL VARCHAR(500), IN SystemAppURL VARCHAR(500),
+    IN MajorVersion INT, IN MinorVersion INT, IN DebugOnly BOOLEAN, IN Features BIGINT,
+    IN RegUrlUsername VARCHAR(500), IN RegUrlHba VARCHAR(500))
+BEGIN
+    UPDATE CommEhrSystem s SET s.SystemGroupID = SystemGroupID, s.Name = Name, s.Custom = Custom,
+        s.SystemLoginURL = SystemLoginURL, s.SystemAppURL = COALESCE(SystemAppURL, ''),
+        s.MajorVersion = MajorVersion, s.MinorVersion = MinorVersion, s.DebugOnly = DebugOnly,
+        s.Features = Features, s.RegUrlUsername = RegUrlUsername, s.RegUrlHba = RegUrlHba
+        WHERE s.SystemID = SystemID;
+END //
+
+-- A system and the accounts on it.
+CREATE PROCEDURE COMM_DeleteEhrSystem(IN SystemID INT)
+BEGIN
+    DELETE a FROM CommEhrAccount a WHERE a.SystemID = SystemID;
+    DELETE s FROM CommEhrSystem s WHERE s.SystemID = SystemID;
+END //
+
+-- Stores a party's account on a system (new or changed). An account made active in its group
+-- leaves the party's other accounts of that group inactive: the group has one active account.
+CREATE PROCEDURE COMM_SetEhrAccount(IN SystemID INT, IN PartyID BIGINT, IN ActiveInGroup BOOLEAN,
+    IN HpcAuthentication BOOLEAN, IN Username VARCHAR(255), IN Password VARCHAR(1000),
+    IN ActionKey VARCHAR(255), IN ActionKeyChild VARCHAR(255), IN Provisioner VARCHAR(255),
+    IN EhrAccountId VARCHAR(255), IN EhrAccountCombinedName VARCHAR(500))
+BEGIN
+    IF ActiveInGroup THEN
+        UPDATE CommEhrAccount a JOIN CommEhrSystem s ON s.SystemID = a.SystemID
+            SET a.ActiveInGroup = FALSE
+            WHERE a.PartyID = PartyID AND a.SystemID <> SystemID
+              AND s.SystemGroupID = (SELECT g.SystemGroupID FROM CommEhrSystem g WHERE g.SystemID = SystemID);
+    END IF;
+    INSERT INTO CommEhrAccount (SystemID, PartyID, ActiveInGroup, HpcAuthentication, Username,
+        Password, ActionKey, ActionKeyChild, Provisioner, EhrAccountId, EhrAccountCombinedName)
+        VALUES (SystemID, PartyID, COALESCE(ActiveInGroup, FALSE), COALESCE(HpcAuthentication, FALSE),
+        Username, Password, ActionKey, ActionKeyChild, Provisioner, EhrAccountId, EhrAccountCombinedName)
+        ON DUPLICATE KEY UPDATE ActiveInGroup = VALUES(ActiveInGroup),
+        HpcAuthentication = VALUES(HpcAuthentication), Username = VALUES(Username),
+        Password = VALUES(Password), ActionKey = VALUES(ActionKey),
+        ActionKeyChild = VALUES(ActionKeyChild), Provisioner = VALUES(Provisioner),
+        EhrAccountId = VALUES(EhrAccountId), EhrAccountCombinedName = VALUES(EhrAccountCombinedName);
+END //
+
+-- A party's account on one system (SystemID given) or on each system (SystemID NULL), with the
+-- system's group.
+CREATE PROCEDURE COMM_GetEhrAccount(IN SystemID INT, IN PartyID BIGINT)
+BEGIN
+    SELECT a.SystemID, a.PartyID, a.ActiveInGroup, a.CreatedDate, a.HpcAuthentication, a.Username,
+        a.Password, a.ActionKey, a.ActionKeyChild, a.Provisioner, a.EhrAccountId,
+        a.EhrAccountCombinedName, s.SystemGroupID
+        FROM CommEhrAccount a JOIN CommEhrSystem s ON s.SystemID = a.SystemID
+        WHERE a.PartyID = PartyID AND (SystemID IS NULL OR a.SystemID = SystemID)
+        ORDER BY a.SystemID;
+END //
+
+CREATE PROCEDURE COMM_DeleteEhrAccount(IN SystemID INT, IN PartyID BIGINT)
+BEGIN
+    DELETE a FROM CommEhrAccount a WHERE a.SystemID = SystemID AND a.PartyID = PartyID;
+END //
+
+DELIMITER ;

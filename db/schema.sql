@@ -413,3 +413,43 @@ CREATE TABLE ExDevSerialConfig (
     ActivatedSwitches INT NOT NULL DEFAULT 0,
     SwitchesInverted BOOLEAN NOT NULL DEFAULT FALSE
 );
+
+-- =======================================================================================
+-- issue 24: communication and telematics (ServiceHost/Modules/Communication over
+-- 103/src/Communication): the health-record systems and the parties' accounts on them.
+-- =======================================================================================
+
+-- Health-record systems (EhrSystemDataAccess: the columns CreateEhrSystem reads, in order).
+CREATE TABLE CommEhrSystem (
+    SystemID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    SystemGroupID INT NOT NULL,
+    Name VARCHAR(255) NOT NULL DEFAULT '',
+    Custom BOOLEAN NOT NULL DEFAULT FALSE,
+    SystemLoginURL VARCHAR(500) NULL,
+    SystemAppURL VARCHAR(500) NOT NULL DEFAULT '',
+    MajorVersion INT NOT NULL DEFAULT 0,
+    MinorVersion INT NOT NULL DEFAULT 0,
+    DebugOnly BOOLEAN NOT NULL DEFAULT FALSE,
+    Features BIGINT NOT NULL DEFAULT 0,
+    RegUrlUsername VARCHAR(500) NULL,
+    RegUrlHba VARCHAR(500) NULL,
+    KEY IX_CommEhrSystem_Group (SystemGroupID)
+);
+
+-- A party's (care provider's) account on a system (EhrAccountDataAccess; the password is
+-- stored encrypted by 103's Cta PasswordHelper).
+CREATE TABLE CommEhrAccount (
+    SystemID INT NOT NULL,
+    PartyID BIGINT NOT NULL,
+    ActiveInGroup BOOLEAN NOT NULL DEFAULT FALSE,
+    CreatedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    HpcAuthentication BOOLEAN NOT NULL DEFAULT FALSE,
+    Username VARCHAR(255) NULL,
+    Password VARCHAR(1000) NULL,
+    ActionKey VARCHAR(255) NULL,
+    ActionKeyChild VARCHAR(255) NULL,
+    Provisioner VARCHAR(255) NULL,
+    EhrAccountId VARCHAR(255) NULL,
+    EhrAccountCombinedName VARCHAR(500) NULL,
+    PRIMARY KEY (PartyID, SystemID)
+);
