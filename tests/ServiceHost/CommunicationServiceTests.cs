@@ -3,7 +3,9 @@ using System.Linq;
 using Dorrezo.Communication.Data;
 using Dorrezo.Evlerio.Beo.Communication;
 using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Communication.LifeSensor;
 using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Services.Communication.Telematics;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Communication;
 using Dorrezo.Evlerio.Tests.Security;
 using Xunit;
@@ -11,7 +13,7 @@ using Xunit;
 namespace Dorrezo.Evlerio.Tests.ServiceHost
 {
     /// <summary>
-    /// 083's CommunicationBackendServiceProxy and ConnectorServiceProxy against the host's
+    /// 083's CommunicationBackendServiceProxy and ConnectorServiceProxy, 077's TelematicsServiceProxy against the host's
     /// communication module, MariaDB and 085's SDK platform (whose native SDK this machine lacks).
     /// </summary>
     public class CommunicationServiceTests : IClassFixture<HostFixture>
@@ -110,6 +112,30 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 Assert.NotNull(init.ErrorContainer);
                 Assert.Equal(CardPresentCheck.None, state);
                 Assert.Null(handle);
+            }
+        }
+
+        [Fact]
+        public void TelematicsServiceOpensTheContainersRecordAndCard()
+        {
+            TelematicsContainer container = new TelematicsContainer
+            {
+                Workplace = new WorkplaceSetting { ConnectorProtocol = "https://", ConnectorHostname = "127.0.0.1", WorkplaceID = "Platz 1" },
+                System = NewSystem((int)EhrAccount.SystemIds.DorrezoMedicalMhsArterie, "Akte"),
+                Account = NewAccount(1, 1, "arzt", "geheim"),
+                Usermap = new UserMapping("0815"),
+            };
+            using (TelematicsServiceProxy proxy = _Host.Address(new TelematicsServiceProxy(), "TelematicsService"))
+            {
+                BinaryDataContainer content = proxy.LoadDocumentBinaryData(container, "4711");
+                Assert.Equal(SimpleErrorCode.PlatformException, content.ErrorContainer.Code);
+                Assert.Null(content.BinaryData);
+
+                ContractData cd;
+                OperationContainer read = proxy.ReadContractData(container, out cd);
+                Assert.False(read.ReturnCode);
+                Assert.NotNull(read.ErrorContainer);
+                Assert.Null(cd);
             }
         }
 

@@ -287,7 +287,7 @@ namespace Dorrezo.Evlerio.ServerModule.Communication
         /// Opens 085's SDK platform for the system and the workplace, logs in with the account and
         /// runs the job; any failure is the operation's error.
         /// </summary>
-        private static OperationContainer OnPlatform(WorkplaceSetting wp, EhrSystem system, EhrAccount account, Action<IPlatform, IHealthRecordService> job)
+        internal static OperationContainer OnPlatform(WorkplaceSetting wp, EhrSystem system, EhrAccount account, Action<IPlatform, IHealthRecordService> job)
         {
             OperationContainer oc = new OperationContainer();
             if (system == null || account == null)

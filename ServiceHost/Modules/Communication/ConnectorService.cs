@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Xml;
+using System.Xml.Xsl;
 using System.Security.Cryptography.X509Certificates;
 using System.Web.Services;
 using Dorrezo.Communication;
@@ -152,10 +155,29 @@ namespace Dorrezo.Evlerio.ServerModule.Communication
             return OnCard(handle, card => card.IsValidSignedPrescription(PrescriptionKind.PrescriptionDrugs, pi));
         }
 
+        /// <summary>The prescription's XML turned into HTML by the stylesheet it was written with.</summary>
         [WebMethod]
         public OperationContainer ReadPrescriptionAsHtml(CardHandle handle, PrescriptionInfo pi, out string html)
         {
-            throw CommunicationBackendService.NotServed();
+            string read = null;
+            OperationContainer oc = OnCard(handle, card =>
+            {
+                Prescription prescription = card.ReadPrescription(PrescriptionKind.PrescriptionDrugs, pi.PrescriptionId, pi.Tan);
+                if (prescription == null || string.IsNullOrEmpty(prescription.XmlUsedStylesheet))
+                    return false;
+                XslCompiledTransform xslt = new XslCompiledTransform();
+                using (XmlReader stylesheet = XmlReader.Create(new StringReader(prescription.XmlUsedStylesheet)))
+                    xslt.Load(stylesheet);
+                using (XmlReader xml = XmlReader.Create(new StringReader(prescription.XmlText)))
+                using (StringWriter output = new StringWriter())
+                {
+                    xslt.Transform(xml, null, output);
+                    read = output.ToString();
+                }
+                return true;
+            });
+            html = read;
+            return oc;
         }
 
         [WebMethod]

@@ -3,8 +3,9 @@ using Dorrezo.Evlerio.ServiceHostCore;
 namespace Dorrezo.Evlerio.ServerModule.Communication
 {
     /// <summary>
-    /// The communication server module: serves the communication back end and the connector
-    /// service under the names 083's CommunicationBackendServiceProxy and ConnectorServiceProxy use.
+    /// The communication server module: serves the communication back end, the connector service
+    /// (083's CommunicationBackendServiceProxy, ConnectorServiceProxy) and the telematics service
+    /// (077's TelematicsServiceProxy) under the names their proxies use.
     /// </summary>
     public class ModuleInitialization : IServiceModule
     {
@@ -16,6 +17,7 @@ namespace Dorrezo.Evlerio.ServerModule.Communication
         {
             services.Add("CommunicationBackendService", typeof(CommunicationBackendService));
             services.Add("ConnectorService", typeof(ConnectorService));
+            services.Add("TelematicsService", typeof(TelematicsService));
         }
     }
 }
