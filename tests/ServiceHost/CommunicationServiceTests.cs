@@ -24,7 +24,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         {
             _Host = host;
             SecurityServiceTests.AddTestUser();
-            AppRuntime.SetContextData("anna", "geheim", 0);
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
         }
 
         [Fact]
