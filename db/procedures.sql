@@ -845,3 +845,302 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Care contracts (ServiceHost/Modules/ContractManagement over 103
+-- ContractManagement/ContractDataAccess.cs). A patient participation row carries the care
+-- provider and cost center of the care provider participation it is under. Lists leave out
+-- deleted rows. The non-nullable dates the data layer sends (DateTime.MinValue where unset)
+-- are stored as NULL. The activate/decline procedures take the ids as
+-- <Participations><Participation Id=".."/>...</Participations>.
+-- ---------------------------------------------------------------------------------------
+DELIMITER //
+
+CREATE FUNCTION CM_Date(d DATETIME) RETURNS DATETIME DETERMINISTIC
+    RETURN IF(d < '1753-01-01', NULL, d) //
+
+-- Whether the id is one of the <Participation Id=".."/> of the list.
+CREATE FUNCTION CM_InIds(id BIGINT, ids LONGTEXT) RETURNS BOOLEAN DETERMINISTIC
+    RETURN FIND_IN_SET(id, REPLACE(ExtractValue(ids, '/Participations/Participation/@Id'), ' ', ',')) > 0 //
+
+CREATE PROCEDURE HA_GetAllCareProviderDocuments(IN CareProviderId BIGINT,
+    IN IdentifyingName VARCHAR(100), IN HA_CareProvider_ContractID BIGINT)
+BEGIN
+    SELECT d.HA_CareProviderDocumentID, d.HA_CareProvider_ContractID,
+        COALESCE(d.CareProviderId, c.CareProviderId) AS CareProviderId,
+        COALESCE(d.IdentifyingName, c.IdentifyingName) AS IdentifyingName,
+        d.IcfName, d.IcfValidFrom, d.DynFormRowID AS DynFormRowId, d.CreationDate
+        FROM HA_CareProviderDocument d
+        LEFT JOIN HA_CareProvider_Contract c ON c.PartyID = d.HA_CareProvider_ContractID
+        WHERE d.Deleted IS NULL
+          AND COALESCE(d.CareProviderId, c.CareProviderId) = CareProviderId
+          AND (IdentifyingName IS NULL OR COALESCE(d.IdentifyingName, c.IdentifyingName) = IdentifyingName)
+          AND (HA_CareProvider_ContractID IS NULL OR d.HA_CareProvider_ContractID = HA_CareProvider_ContractID)
+        ORDER BY d.HA_CareProviderDocumentID;
+END //
+
+CREATE PROCEDURE HA_CreateCareProviderDocument(IN CareProviderId BIGINT, IN DynFormRowID BIGINT,
+    IN IcfName VARCHAR(255), IN IdentifyingName VARCHAR(100), IN CreationDate DATETIME,
+    IN IcfValidFrom DATETIME, IN HA_CareProvider_ContractID BIGINT)
+BEGIN
+    INSERT INTO HA_CareProviderDocument (CareProviderId, DynFormRowID, IcfName, IdentifyingName,
+        CreationDate, IcfValidFrom, HA_CareProvider_ContractID)
+        VALUES (CareProviderId, DynFormRowID, IcfName, IdentifyingName, CreationDate,
+        CM_Date(IcfValidFrom), HA_CareProvider_ContractID);
+END //
+
+-- The document of the participation with the ICF name gets its form row, dates and deletion.
+CREATE PROCEDURE HA_UpdateCareProviderDocument(IN DynFormRowID BIGINT, IN IcfName VARCHAR(255),
+    IN CreationDate DATETIME, IN IcfValidFrom DATETIME, IN HA_CareProvider_ContractID BIGINT,
+    IN Deleted DATETIME)
+BEGIN
+    UPDATE HA_CareProviderDocument d SET d.DynFormRowID = DynFormRowID,
+        d.CreationDate = CreationDate, d.IcfValidFrom = CM_Date(IcfValidFrom), d.Deleted = Deleted
+        WHERE d.HA_CareProvider_ContractID = HA_CareProvider_ContractID AND d.IcfName = IcfName;
+END //
+
+CREATE PROCEDURE HA_DeleteCareProviderDocuments(IN HA_CareProvider_ContractID BIGINT)
+BEGIN
+    DELETE d FROM HA_CareProviderDocument d
+        WHERE d.HA_CareProvider_ContractID = HA_CareProvider_ContractID;
+END //
+
+CREATE PROCEDURE HA_CreateCareProvider_Contract(IN IdentifyingName VARCHAR(100),
+    IN FeeAnnexIdentifyingName VARCHAR(100), IN CareProviderId BIGINT, IN RequestDate DATETIME,
+    IN ParticipationFrom DATETIME, IN ParticipationUntil DATETIME,
+    IN CancellationFormCompleted DATETIME, IN DispatchType VARCHAR(50), IN Deleted DATETIME,
+    IN CostCenterId BIGINT, IN LANR VARCHAR(20), IN CauseOfCancellationID BIGINT)
+BEGIN
+    INSERT INTO HA_CareProvider_Contract (IdentifyingName, FeeAnnexIdentifyingName, CareProviderId,
+        RequestDate, ParticipationFrom, ParticipationUntil, CancellationFormCompleted, DispatchType,
+        Deleted, CostCenterID, LANR, CauseOfCancellationID)
+        VALUES (IdentifyingName, FeeAnnexIdentifyingName, CareProviderId, CM_Date(RequestDate),
+        ParticipationFrom, ParticipationUntil, CancellationFormCompleted, DispatchType, Deleted,
+        CostCenterId, LANR, CauseOfCancellationID);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE HA_UpdateCareProvider_Contract(IN PartyID BIGINT, IN IdentifyingName VARCHAR(100),
+    IN FeeAnnexIdentifyingName VARCHAR(100), IN CareProviderId BIGINT, IN RequestDate DATETIME,
+    IN ParticipationFrom DATETIME, IN ParticipationUntil DATETIME,
+    IN CancellationFormCompleted DATETIME, IN DispatchType VARCHAR(50), IN Deleted DATETIME,
+    IN CostCenterId BIGINT, IN LANR VARCHAR(20), IN CauseOfCancellationID BIGINT)
+BEGIN
+    UPDATE HA_CareProvider_Contract c SET c.IdentifyingName = IdentifyingName,
+        c.FeeAnnexIdentifyingName = FeeAnnexIdentifyingName, c.CareProviderId = CareProviderId,
+        c.RequestDate = CM_Date(RequestDate), c.ParticipationFrom = ParticipationFrom,
+        c.ParticipationUntil = ParticipationUntil,
+        c.CancellationFormCompleted = CancellationFormCompleted, c.DispatchType = DispatchType,
+        c.Deleted = Deleted, c.CostCenterID = CostCenterId, c.LANR = LANR,
+        c.CauseOfCancellationID = CauseOfCancellationID
+        WHERE c.PartyID = PartyID;
+    SELECT PartyID;
+END //
+
+CREATE PROCEDURE HA_CreatePatient_Contract(IN IdentifyingName VARCHAR(100), IN PatientId BIGINT,
+    IN PrivacyPolicyAcknowledged DATETIME, IN ParticipationFrom DATETIME,
+    IN ParticipationUntil DATETIME, IN ParticipationDeclined DATETIME,
+    IN CareProvider_ContractID BIGINT, IN DmpFallNummer VARCHAR(50), IN DmpFallNummerFixed DATETIME,
+    IN ParticipationCancelledBy VARCHAR(50), IN PatientCancellationDate DATETIME,
+    IN ParticipationRequested DATETIME, IN PseudoParticipation BOOLEAN, IN DirectActivation DATETIME,
+    IN HandedOver DATETIME, IN Received DATETIME)
+BEGIN
+    INSERT INTO HA_Patient_Contract (IdentifyingName, PatientId, PrivacyPolicyAcknowledged,
+        ParticipationFrom, ParticipationUntil, ParticipationDeclined, CareProvider_ContractID,
+        DmpFallNummer, DmpFallNummerFixed, ParticipationCancelledBy, PatientCancellationDate,
+        ParticipationRequested, PseudoParticipation, DirectActivation, HandedOver, Received)
+        VALUES (IdentifyingName, PatientId, CM_Date(PrivacyPolicyAcknowledged), ParticipationFrom,
+        ParticipationUntil, CM_Date(ParticipationDeclined), CareProvider_ContractID, DmpFallNummer,
+        DmpFallNummerFixed, ParticipationCancelledBy, PatientCancellationDate,
+        ParticipationRequested, COALESCE(PseudoParticipation, FALSE), CM_Date(DirectActivation),
+        HandedOver, Received);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE HA_UpdatePatient_Contract(IN PartyID BIGINT, IN IdentifyingName VARCHAR(100),
+    IN PatientId BIGINT, IN PrivacyPolicyAcknowledged DATETIME, IN ParticipationFrom DATETIME,
+    IN ParticipationUntil DATETIME, IN ParticipationDeclined DATETIME,
+    IN CareProvider_ContractID BIGINT, IN DmpFallNummer VARCHAR(50), IN DmpFallNummerFixed DATETIME,
+    IN ParticipationCancelledBy VARCHAR(50), IN PatientCancellationDate DATETIME,
+    IN ParticipationRequested DATETIME, IN PseudoParticipation BOOLEAN, IN DirectActivation DATETIME,
+    IN HandedOver DATETIME, IN Received DATETIME)
+BEGIN
+    UPDATE HA_Patient_Contract p SET p.IdentifyingName = IdentifyingName, p.PatientId = PatientId,
+        p.PrivacyPolicyAcknowledged = CM_Date(PrivacyPolicyAcknowledged),
+        p.ParticipationFrom = ParticipationFrom, p.ParticipationUntil = ParticipationUntil,
+        p.ParticipationDeclined = CM_Date(ParticipationDeclined),
+        p.CareProvider_ContractID = CareProvider_ContractID, p.DmpFallNummer = DmpFallNummer,
+        p.DmpFallNummerFixed = DmpFallNummerFixed, p.ParticipationCancelledBy = ParticipationCancelledBy,
+        p.PatientCancellationDate = PatientCancellationDate,
+        p.ParticipationRequested = ParticipationRequested,
+        p.PseudoParticipation = COALESCE(PseudoParticipation, FALSE),
+        p.DirectActivation = CM_Date(DirectActivation), p.HandedOver = HandedOver, p.Received = Received
+        WHERE p.PartyID = PartyID;
+    SELECT PartyID;
+END //
+
+-- Marks the participation deleted (now, where no date is given).
+CREATE PROCEDURE HA_DeletePatient_Contract(IN PartyID BIGINT, IN Deleted DATETIME)
+BEGIN
+    UPDATE HA_Patient_Contract p SET p.Deleted = COALESCE(Deleted, NOW()) WHERE p.PartyID = PartyID;
+END //
+
+CREATE PROCEDURE HA_ActivatePatientParticipations(IN ParticipationIds LONGTEXT,
+    IN ParticipationFrom DATETIME)
+BEGIN
+    UPDATE HA_Patient_Contract p SET p.ParticipationFrom = ParticipationFrom
+        WHERE CM_InIds(p.PartyID, ParticipationIds);
+END //
+
+-- The data layer declines the participations of both kinds through this procedure
+-- (DeclineParticipation and DeclineS3CParticipation), so it sets the date on the rows of
+-- both tables with the given ids.
+CREATE PROCEDURE HA_DeclinePatient_Contract(IN ParticipationIds LONGTEXT,
+    IN ParticipationDeclined DATETIME)
+BEGIN
+    UPDATE HA_Patient_Contract p SET p.ParticipationDeclined = ParticipationDeclined
+        WHERE CM_InIds(p.PartyID, ParticipationIds);
+    UPDATE S3C_Patient_Contract p SET p.ParticipationDeclined = ParticipationDeclined
+        WHERE CM_InIds(p.Id, ParticipationIds);
+END //
+
+CREATE PROCEDURE HA_GetPatient_Contract(IN PartyID BIGINT)
+BEGIN
+    SELECT p.*, c.CareProviderId, c.CostCenterID AS CostCenterId FROM HA_Patient_Contract p
+        LEFT JOIN HA_CareProvider_Contract c ON c.PartyID = p.CareProvider_ContractID
+        WHERE p.PartyID = PartyID;
+END //
+
+-- The patient's (or the care provider participation's) participations for the cost center;
+-- each filter NULL matches all.
+CREATE PROCEDURE HA_GetPatient_AllParticipations(IN PatientId BIGINT,
+    IN CareProvider_ContractID BIGINT, IN CostCenterId BIGINT)
+BEGIN
+    SELECT p.*, c.CareProviderId, c.CostCenterID AS CostCenterId FROM HA_Patient_Contract p
+        LEFT JOIN HA_CareProvider_Contract c ON c.PartyID = p.CareProvider_ContractID
+        WHERE p.Deleted IS NULL
+          AND (PatientId IS NULL OR p.PatientId = PatientId)
+          AND (CareProvider_ContractID IS NULL OR p.CareProvider_ContractID = CareProvider_ContractID)
+          AND (CostCenterId IS NULL OR c.CostCenterID = CostCenterId)
+        ORDER BY p.ParticipationFrom, p.PartyID;
+END //
+
+-- Whether such a participation exists (a BOOLEAN, which the data layer casts to bool).
+CREATE PROCEDURE HA_GetPatient_ExistParticipation(IN PatientId BIGINT,
+    IN CareProvider_ContractID BIGINT, IN CostCenterId BIGINT)
+BEGIN
+    DECLARE found BOOLEAN DEFAULT EXISTS (SELECT 1 FROM HA_Patient_Contract p
+        LEFT JOIN HA_CareProvider_Contract c ON c.PartyID = p.CareProvider_ContractID
+        WHERE p.Deleted IS NULL
+          AND (PatientId IS NULL OR p.PatientId = PatientId)
+          AND (CareProvider_ContractID IS NULL OR p.CareProvider_ContractID = CareProvider_ContractID)
+          AND (CostCenterId IS NULL OR c.CostCenterID = CostCenterId));
+    SELECT found;
+END //
+
+-- Participations valid on the day (from its start day through its end day), neither
+-- declined nor deleted.
+CREATE PROCEDURE HA_GetPatient_ParticipationsActiveAtSpecificTime(IN PatientId BIGINT,
+    IN CostCenterId BIGINT, IN ParticipationDate DATETIME)
+BEGIN
+    SELECT p.*, c.CareProviderId, c.CostCenterID AS CostCenterId FROM HA_Patient_Contract p
+        LEFT JOIN HA_CareProvider_Contract c ON c.PartyID = p.CareProvider_ContractID
+        WHERE p.PatientId = PatientId AND p.Deleted IS NULL AND p.ParticipationDeclined IS NULL
+          AND (CostCenterId IS NULL OR c.CostCenterID = CostCenterId)
+          AND DATE(p.ParticipationFrom) <= DATE(ParticipationDate)
+          AND (p.ParticipationUntil IS NULL OR DATE(p.ParticipationUntil) >= DATE(ParticipationDate))
+        ORDER BY p.ParticipationFrom, p.PartyID;
+END //
+
+CREATE PROCEDURE S3C_CreateCareProvider_Contract(IN CareProviderId BIGINT, IN CostCenterId BIGINT,
+    IN IdentifyingName VARCHAR(100), IN ParticipationFrom DATETIME, IN ParticipationUntil DATETIME,
+    IN RequestDate DATETIME, IN Deleted DATETIME, IN `Group` VARCHAR(100))
+BEGIN
+    INSERT INTO S3C_CareProvider_Contract (CareProviderId, CostCenterId, IdentifyingName,
+        ParticipationFrom, ParticipationUntil, RequestDate, Deleted, `Group`)
+        VALUES (CareProviderId, CostCenterId, IdentifyingName, ParticipationFrom, ParticipationUntil,
+        CM_Date(RequestDate), Deleted, `Group`);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE S3C_UpdateCareProvider_Contract(IN Id BIGINT, IN CareProviderId BIGINT,
+    IN CostCenterId BIGINT, IN IdentifyingName VARCHAR(100), IN ParticipationFrom DATETIME,
+    IN ParticipationUntil DATETIME, IN RequestDate DATETIME, IN Deleted DATETIME,
+    IN `Group` VARCHAR(100))
+BEGIN
+    UPDATE S3C_CareProvider_Contract c SET c.CareProviderId = CareProviderId,
+        c.CostCenterId = CostCenterId, c.IdentifyingName = IdentifyingName,
+        c.ParticipationFrom = ParticipationFrom, c.ParticipationUntil = ParticipationUntil,
+        c.RequestDate = CM_Date(RequestDate), c.Deleted = Deleted, c.`Group` = `Group`
+        WHERE c.Id = Id;
+    SELECT Id;
+END //
+
+CREATE PROCEDURE S3C_CreatePatient_Contract(IN IdentifyingName VARCHAR(100), IN PatientId BIGINT,
+    IN ParticipationFrom DATETIME, IN ParticipationUntil DATETIME, IN CareProvider_ContractID BIGINT,
+    IN ParticipationCancelledBy VARCHAR(50), IN PatientCancellationDate DATETIME,
+    IN ParticipationRequested DATETIME, IN DirectActivation DATETIME)
+BEGIN
+    INSERT INTO S3C_Patient_Contract (IdentifyingName, PatientId, ParticipationFrom,
+        ParticipationUntil, CareProvider_ContractID, ParticipationCancelledBy,
+        PatientCancellationDate, ParticipationRequested, DirectActivation)
+        VALUES (IdentifyingName, PatientId, ParticipationFrom, ParticipationUntil,
+        CareProvider_ContractID, ParticipationCancelledBy, PatientCancellationDate,
+        ParticipationRequested, CM_Date(DirectActivation));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE S3C_UpdatePatient_Contract(IN Id BIGINT, IN IdentifyingName VARCHAR(100),
+    IN PatientId BIGINT, IN ParticipationFrom DATETIME, IN ParticipationUntil DATETIME,
+    IN CareProvider_ContractID BIGINT, IN ParticipationCancelledBy VARCHAR(50),
+    IN PatientCancellationDate DATETIME, IN ParticipationRequested DATETIME,
+    IN DirectActivation DATETIME)
+BEGIN
+    UPDATE S3C_Patient_Contract p SET p.IdentifyingName = IdentifyingName, p.PatientId = PatientId,
+        p.ParticipationFrom = ParticipationFrom, p.ParticipationUntil = ParticipationUntil,
+        p.CareProvider_ContractID = CareProvider_ContractID,
+        p.ParticipationCancelledBy = ParticipationCancelledBy,
+        p.PatientCancellationDate = PatientCancellationDate,
+        p.ParticipationRequested = ParticipationRequested,
+        p.DirectActivation = CM_Date(DirectActivation)
+        WHERE p.Id = Id;
+    SELECT Id;
+END //
+
+CREATE PROCEDURE S3C_DeletePatient_Contract(IN Id BIGINT, IN Deleted DATETIME)
+BEGIN
+    UPDATE S3C_Patient_Contract p SET p.Deleted = COALESCE(Deleted, NOW()) WHERE p.Id = Id;
+END //
+
+CREATE PROCEDURE S3C_ActivatePatientParticipations(IN ParticipationIds LONGTEXT,
+    IN ParticipationFrom DATETIME)
+BEGIN
+    UPDATE S3C_Patient_Contract p SET p.ParticipationFrom = ParticipationFrom
+        WHERE CM_InIds(p.Id, ParticipationIds);
+END //
+
+CREATE PROCEDURE S3C_GetPatient_AllParticipations(IN PatientId BIGINT,
+    IN CareProvider_ContractID BIGINT, IN CostCenterId BIGINT)
+BEGIN
+    SELECT p.*, c.CareProviderId, c.CostCenterId FROM S3C_Patient_Contract p
+        LEFT JOIN S3C_CareProvider_Contract c ON c.Id = p.CareProvider_ContractID
+        WHERE p.Deleted IS NULL
+          AND (PatientId IS NULL OR p.PatientId = PatientId)
+          AND (CareProvider_ContractID IS NULL OR p.CareProvider_ContractID = CareProvider_ContractID)
+          AND (CostCenterId IS NULL OR c.CostCenterId = CostCenterId)
+        ORDER BY p.ParticipationFrom, p.Id;
+END //
+
+CREATE PROCEDURE S3C_GetPatient_ParticipationsActiveAtSpecificTime(IN PatientId BIGINT,
+    IN CostCenterId BIGINT, IN ParticipationDate DATETIME)
+BEGIN
+    SELECT p.*, c.CareProviderId, c.CostCenterId FROM S3C_Patient_Contract p
+        LEFT JOIN S3C_CareProvider_Contract c ON c.Id = p.CareProvider_ContractID
+        WHERE p.PatientId = PatientId AND p.Deleted IS NULL AND p.ParticipationDeclined IS NULL
+          AND (CostCenterId IS NULL OR c.CostCenterId = CostCenterId)
+          AND DATE(p.ParticipationFrom) <= DATE(ParticipationDate)
+          AND (p.ParticipationUntil IS NULL OR DATE(p.ParticipationUntil) >= DATE(ParticipationDate))
+        ORDER BY p.ParticipationFrom, p.Id;
+END //
+
+DELIMITER ;

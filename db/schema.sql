@@ -318,3 +318,91 @@ CREATE TABLE EM_Incompatibility (
     IsEmergency BOOLEAN NOT NULL DEFAULT FALSE,
     KEY IX_EM_Incompatibility_Patient (PatientID)
 );
+
+-- Care contracts (103 ContractDataAccess): a care provider's participation in a contract
+-- (HA_CareProvider_Contract, by the contract's identifying name, for a cost center) and the
+-- patients enrolled under it (HA_Patient_Contract); the same for the S3C contract partners
+-- (S3C_*, keyed by Id); and the documents a care provider's participation holds (the form
+-- row of each contract document, by its ICF name). Deleted marks a row as deleted. The data
+-- layer declines patient participations of both kinds by id through one procedure, so the
+-- S3C ids start where the HA ids do not reach.
+CREATE TABLE HA_CareProvider_Contract (
+    PartyID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdentifyingName VARCHAR(100) NULL,
+    FeeAnnexIdentifyingName VARCHAR(100) NULL,
+    CareProviderId BIGINT NOT NULL,
+    RequestDate DATETIME NULL,
+    ParticipationFrom DATETIME NULL,
+    ParticipationUntil DATETIME NULL,
+    CancellationFormCompleted DATETIME NULL,
+    DispatchType VARCHAR(50) NULL,
+    Deleted DATETIME NULL,
+    CostCenterID BIGINT NULL,
+    LANR VARCHAR(20) NULL,
+    CauseOfCancellationID BIGINT NULL,
+    KEY IX_HA_CareProvider_Contract_CareProvider (CareProviderId)
+);
+
+CREATE TABLE HA_Patient_Contract (
+    PartyID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdentifyingName VARCHAR(100) NULL,
+    PatientId BIGINT NOT NULL,
+    CareProvider_ContractID BIGINT NULL,
+    PrivacyPolicyAcknowledged DATETIME NULL,
+    ParticipationFrom DATETIME NULL,
+    ParticipationUntil DATETIME NULL,
+    ParticipationDeclined DATETIME NULL,
+    DmpFallNummer VARCHAR(50) NULL,
+    DmpFallNummerFixed DATETIME NULL,
+    ParticipationCancelledBy VARCHAR(50) NULL,
+    PatientCancellationDate DATETIME NULL,
+    ParticipationRequested DATETIME NULL,
+    PseudoParticipation BOOLEAN NOT NULL DEFAULT FALSE,
+    DirectActivation DATETIME NULL,
+    HandedOver DATETIME NULL,
+    Received DATETIME NULL,
+    Deleted DATETIME NULL,
+    KEY IX_HA_Patient_Contract_Patient (PatientId),
+    KEY IX_HA_Patient_Contract_CareProvider (CareProvider_ContractID)
+);
+
+CREATE TABLE S3C_CareProvider_Contract (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CareProviderId BIGINT NOT NULL,
+    CostCenterId BIGINT NULL,
+    IdentifyingName VARCHAR(100) NULL,
+    ParticipationFrom DATETIME NULL,
+    ParticipationUntil DATETIME NULL,
+    RequestDate DATETIME NULL,
+    Deleted DATETIME NULL,
+    `Group` VARCHAR(100) NULL
+);
+
+CREATE TABLE S3C_Patient_Contract (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdentifyingName VARCHAR(100) NULL,
+    PatientId BIGINT NOT NULL,
+    CareProvider_ContractID BIGINT NULL,
+    ParticipationFrom DATETIME NULL,
+    ParticipationUntil DATETIME NULL,
+    ParticipationDeclined DATETIME NULL,
+    ParticipationCancelledBy VARCHAR(50) NULL,
+    PatientCancellationDate DATETIME NULL,
+    ParticipationRequested DATETIME NULL,
+    DirectActivation DATETIME NULL,
+    Deleted DATETIME NULL,
+    KEY IX_S3C_Patient_Contract_Patient (PatientId)
+) AUTO_INCREMENT = 1000000001;
+
+CREATE TABLE HA_CareProviderDocument (
+    HA_CareProviderDocumentID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    HA_CareProvider_ContractID BIGINT NULL,
+    CareProviderId BIGINT NULL,
+    IdentifyingName VARCHAR(100) NULL,
+    IcfName VARCHAR(255) NULL,
+    IcfValidFrom DATETIME NULL,
+    DynFormRowID BIGINT NULL,
+    CreationDate DATETIME NULL,
+    Deleted DATETIME NULL,
+    KEY IX_HA_CareProviderDocument_Contract (HA_CareProvider_ContractID)
+);
