@@ -1144,3 +1144,48 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Hypertension documentation (ServiceHost/Modules/HypertoniaDocumentation over 103
+-- HypertoniaDocumentation/HypertoniaDataAccess.cs). Its patient record entry goes through the
+-- patient record's procedures (issue 24).
+-- ---------------------------------------------------------------------------------------
+DELIMITER //
+
+-- The patient's initial (not follow-up) documentation, the latest where there are several.
+CREATE PROCEDURE sp_SelectInitialHypertoniaDocumentation(IN PatientId BIGINT)
+BEGIN
+    SELECT d.DocId, d.PatientId, d.DoctorId, d.IsFollowUpDocumentation, d.Document
+        FROM HypertoniaDocumentation d
+        WHERE d.PatientId = PatientId AND NOT d.IsFollowUpDocumentation
+        ORDER BY d.DocId DESC LIMIT 1;
+END //
+
+CREATE PROCEDURE sp_SelectHypertoniaDocumentation(IN DocId BIGINT)
+BEGIN
+    SELECT d.DocId, d.PatientId, d.DoctorId, d.IsFollowUpDocumentation, d.Document
+        FROM HypertoniaDocumentation d WHERE d.DocId = DocId;
+END //
+
+CREATE PROCEDURE sp_InsertNewHypertoniaDocumentation(IN PatientId BIGINT, IN DoctorId BIGINT,
+    IN IsFollowUpDocumentation BOOLEAN, IN Documentation LONGBLOB)
+BEGIN
+    INSERT INTO HypertoniaDocumentation (PatientId, DoctorId, IsFollowUpDocumentation, Document)
+        VALUES (PatientId, DoctorId, IsFollowUpDocumentation, Documentation);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_UpdateHypertoniaDocumentation(IN DocId BIGINT, IN PatientId BIGINT,
+    IN DoctorId BIGINT, IN IsFollowUpDocumentation BOOLEAN, IN Document LONGBLOB)
+BEGIN
+    UPDATE HypertoniaDocumentation d SET d.PatientId = PatientId, d.DoctorId = DoctorId,
+        d.IsFollowUpDocumentation = IsFollowUpDocumentation, d.Document = Document
+        WHERE d.DocId = DocId;
+END //
+
+CREATE PROCEDURE sp_DeleteHypertoniaDocumentation(IN DocId BIGINT)
+BEGIN
+    DELETE d FROM HypertoniaDocumentation d WHERE d.DocId = DocId;
+END //
+
+DELIMITER ;

@@ -406,3 +406,15 @@ CREATE TABLE HA_CareProviderDocument (
     Deleted DATETIME NULL,
     KEY IX_HA_CareProviderDocument_Contract (HA_CareProvider_ContractID)
 );
+
+-- Hypertension documentation (103 HypertoniaDataAccess): the documentation as the XML the
+-- data layer serializes (Document), its patient and documenting doctor, and whether it is a
+-- follow-up of the patient's initial documentation.
+CREATE TABLE HypertoniaDocumentation (
+    DocId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    DoctorId BIGINT NOT NULL,
+    IsFollowUpDocumentation BOOLEAN NOT NULL DEFAULT FALSE,
+    Document LONGBLOB NOT NULL,
+    KEY IX_HypertoniaDocumentation_Patient (PatientId)
+);
