@@ -1189,3 +1189,207 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Appointment calendar (ServiceHost/Modules/Appointments over 103
+-- Appointments/DataAccessAppointment.cs). The data layer passes an id only when it saves an
+-- existing row (create then updates it). An appointment row carries its patient's name,
+-- birth date, gender, default phone and colour; the patient's phones and insurance cards are
+-- read by the patient data layer (PM_SelectKvk, not in db/ yet). Text columns the reader
+-- reads without a default come back as '' where NULL.
+-- ---------------------------------------------------------------------------------------
+DELIMITER //
+
+CREATE PROCEDURE APP_CreateAppointment(IN AppointmentID BIGINT, IN OrganisationID BIGINT,
+    IN CostCenterId BIGINT, IN AppointmentTypeID BIGINT, IN StartDate DATETIME, IN EndDate DATETIME,
+    IN Remark LONGTEXT, IN Description VARCHAR(500), IN Status INT,
+    IN ParticipatingPersons VARCHAR(500), IN IsSpecial BOOLEAN, IN RessourceID BIGINT,
+    IN RessourceType INT, IN PatientID BIGINT)
+BEGIN
+    IF AppointmentID IS NULL THEN
+        INSERT INTO APP_Appointment (OrganisationID, CostCenterId, AppointmentTypeID, StartDate,
+            EndDate, Remark, Description, Status, ParticipatingPersons, IsSpecial, RessourceID,
+            RessourceType, PatientID)
+            VALUES (OrganisationID, CostCenterId, AppointmentTypeID, StartDate, EndDate, Remark,
+            Description, COALESCE(Status, 0), ParticipatingPersons, COALESCE(IsSpecial, FALSE),
+            RessourceID, RessourceType, PatientID);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE APP_Appointment a SET a.CostCenterId = CostCenterId,
+            a.AppointmentTypeID = AppointmentTypeID, a.StartDate = StartDate, a.EndDate = EndDate,
+            a.Remark = Remark, a.Description = Description, a.Status = COALESCE(Status, 0),
+            a.ParticipatingPersons = ParticipatingPersons, a.IsSpecial = COALESCE(IsSpecial, FALSE),
+            a.RessourceID = RessourceID, a.RessourceType = RessourceType, a.PatientID = PatientID
+            WHERE a.AppointmentID = AppointmentID AND a.OrganisationID = OrganisationID;
+        SELECT AppointmentID;
+    END IF;
+END //
+
+CREATE PROCEDURE APP_DeleteAppointment(IN AppointmentID BIGINT)
+BEGIN
+    DELETE a FROM APP_Appointment a WHERE a.AppointmentID = AppointmentID;
+END //
+
+CREATE PROCEDURE sp_DeleteAppointment(IN AppointmentID BIGINT)
+BEGIN
+    DELETE a FROM APP_Appointment a WHERE a.AppointmentID = AppointmentID;
+END //
+
+-- All appointments of a resource.
+CREATE PROCEDURE APP_GetAppointmentsByWaitingRoom(IN RessourceID BIGINT)
+BEGIN
+    SELECT a.*, p.Name, p.FirstName AS Firstname, p.BirthDate AS Birthdate, p.Gender,
+        p.DefaultPhoneType, p.DefaultPhoneID, p.Color
+        FROM APP_Appointment a LEFT JOIN Patient p ON p.PatientID = a.PatientID
+        WHERE a.RessourceID = RessourceID
+        ORDER BY a.StartDate, a.AppointmentID;
+END //
+
+-- The appointments of a cost center on the days from StartDate through EndDate, of the
+-- resource (all resources where it is -1).
+CREATE PROCEDURE APP_GetAppointmentsByWaitingRoomTime(IN CostCenterId BIGINT, IN RessourceID BIGINT,
+    IN StartDate DATE, IN EndDate DATE)
+BEGIN
+    SELECT a.*, p.Name, p.FirstName AS Firstname, p.BirthDate AS Birthdate, p.Gender,
+        p.DefaultPhoneType, p.DefaultPhoneID, p.Color
+        FROM APP_Appointment a LEFT JOIN Patient p ON p.PatientID = a.PatientID
+        WHERE a.CostCenterId = CostCenterId AND (RessourceID = -1 OR a.RessourceID = RessourceID)
+          AND DATE(a.StartDate) <= EndDate AND DATE(a.EndDate) >= StartDate
+        ORDER BY a.StartDate, a.AppointmentID;
+END //
+
+CREATE PROCEDURE APP_GetAppointmentsByPatientID(IN PatientID BIGINT)
+BEGIN
+    SELECT a.*, p.Name, p.FirstName AS Firstname, p.BirthDate AS Birthdate, p.Gender,
+        p.DefaultPhoneType, p.DefaultPhoneID, p.Color
+        FROM APP_Appointment a LEFT JOIN Patient p ON p.PatientID = a.PatientID
+        WHERE a.PatientID = PatientID
+        ORDER BY a.StartDate, a.AppointmentID;
+END //
+
+-- A user's appointments in the period, then the number of them per appointment type.
+CREATE PROCEDURE APP_GetAppointmentsByUser(IN RessourceID BIGINT, IN `From` DATETIME,
+    IN Until DATETIME)
+BEGIN
+    SELECT a.* FROM APP_Appointment a
+        WHERE a.RessourceID = RessourceID AND a.StartDate < Until AND a.EndDate > `From`
+        ORDER BY a.StartDate, a.AppointmentID;
+    SELECT t.AppointmentTypeID AS AppointmentTypeId, COALESCE(t.ShortName, '') AS ShortName,
+        a.RessourceID, COUNT(*) AS Quantity
+        FROM APP_Appointment a JOIN APP_AppointmentType t ON t.AppointmentTypeID = a.AppointmentTypeID
+        WHERE a.RessourceID = RessourceID AND a.StartDate < Until AND a.EndDate > `From`
+        GROUP BY t.AppointmentTypeID, t.ShortName, a.RessourceID
+        ORDER BY t.AppointmentTypeID;
+END //
+
+CREATE PROCEDURE APP_CreateSpecialAppointment(IN AppointmentSpecialID BIGINT,
+    IN OrganisationID BIGINT, IN CostCenterId BIGINT, IN RessourceID BIGINT,
+    IN Description VARCHAR(500), IN Remark LONGTEXT, IN StartDate DATETIME, IN EndDate DATETIME)
+BEGIN
+    IF AppointmentSpecialID IS NULL THEN
+        INSERT INTO APP_SpecialAppointment (OrganisationID, CostCenterId, RessourceID, Description,
+            Remark, StartDate, EndDate)
+            VALUES (OrganisationID, CostCenterId, RessourceID, Description, Remark, StartDate, EndDate);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE APP_SpecialAppointment s SET s.CostCenterId = CostCenterId, s.RessourceID = RessourceID,
+            s.Description = Description, s.Remark = Remark, s.StartDate = StartDate, s.EndDate = EndDate
+            WHERE s.AppointmentSpecialID = AppointmentSpecialID AND s.OrganisationID = OrganisationID;
+        SELECT AppointmentSpecialID;
+    END IF;
+END //
+
+-- The special appointments of the cost center (of all, where none is given) on the days from
+-- StartDate through EndDate.
+CREATE PROCEDURE APP_GetSpecialAppointmentsByTime(IN CostCenterId BIGINT, IN StartDate DATE,
+    IN EndDate DATE)
+BEGIN
+    SELECT s.* FROM APP_SpecialAppointment s
+        WHERE (CostCenterId IS NULL OR s.CostCenterId = CostCenterId) AND DATE(s.StartDate) <= EndDate AND DATE(s.EndDate) >= StartDate
+        ORDER BY s.StartDate, s.AppointmentSpecialID;
+END //
+
+CREATE PROCEDURE APP_DeleteSpecialAppointment(IN AppointmentSpecialID BIGINT)
+BEGIN
+    DELETE s FROM APP_SpecialAppointment s WHERE s.AppointmentSpecialID = AppointmentSpecialID;
+END //
+
+CREATE PROCEDURE APP_GetAppointmentTypes(IN OrganisationID BIGINT)
+BEGIN
+    SELECT t.AppointmentTypeID, COALESCE(t.Name, '') AS Name, COALESCE(t.ShortName, '') AS ShortName,
+        COALESCE(t.Description, '') AS Description, t.Color, t.Duration
+        FROM APP_AppointmentType t WHERE t.OrganisationID = OrganisationID
+        ORDER BY t.Name, t.AppointmentTypeID;
+END //
+
+CREATE PROCEDURE APP_CreateAppointmentType(IN AppointmentTypeID BIGINT, IN OrganisationID BIGINT,
+    IN Name VARCHAR(100), IN ShortName VARCHAR(20), IN Description VARCHAR(500), IN Color INT,
+    IN Duration INT)
+BEGIN
+    IF AppointmentTypeID IS NULL THEN
+        INSERT INTO APP_AppointmentType (OrganisationID, Name, ShortName, Description, Color, Duration)
+            VALUES (OrganisationID, Name, ShortName, Description, COALESCE(Color, 0), Duration);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE APP_AppointmentType t SET t.Name = Name, t.ShortName = ShortName,
+            t.Description = Description, t.Color = COALESCE(Color, 0), t.Duration = Duration
+            WHERE t.AppointmentTypeID = AppointmentTypeID AND t.OrganisationID = OrganisationID;
+        SELECT AppointmentTypeID;
+    END IF;
+END //
+
+CREATE PROCEDURE APP_DeleteAppointmentType(IN AppointmentTypeID BIGINT)
+BEGIN
+    DELETE t FROM APP_AppointmentType t WHERE t.AppointmentTypeID = AppointmentTypeID;
+END //
+
+-- The user's calendar settings (none: no row).
+CREATE PROCEDURE APP_GetScheduleProperties(IN OrganisationID BIGINT, IN PartyId BIGINT)
+BEGIN
+    SELECT s.* FROM APP_Schedule s WHERE s.OrganisationID = OrganisationID AND s.PartyId = PartyId;
+END //
+
+-- Stores the user's settings (one row a user); returns the schedule's id.
+CREATE PROCEDURE APP_SaveScheduleProperties(IN ScheduleID BIGINT, IN OrganisationID BIGINT,
+    IN PartyId BIGINT, IN DayStartsAt DATETIME, IN DayEndsAt DATETIME,
+    IN ShowDaysWithoutConsultation BOOLEAN, IN TimeSlice INT, IN ColumnsPerDay INT,
+    IN SchedulingConflict INT, IN OutOfConsultationHours INT, IN PatientSchedulingConflict INT,
+    IN DefaultView INT, IN WriteProtocol BOOLEAN, IN NoQuestionWhenMWR BOOLEAN)
+BEGIN
+    INSERT INTO APP_Schedule (OrganisationID, PartyId, DayStartsAt, DayEndsAt,
+        ShowDaysWithoutConsultation, TimeSlice, ColumnsPerDay, SchedulingConflict,
+        OutOfConsultationHours, PatientSchedulingConflict, DefaultView, WriteProtocol, NoQuestionWhenMWR)
+        VALUES (OrganisationID, PartyId, DayStartsAt, DayEndsAt, ShowDaysWithoutConsultation,
+        TimeSlice, ColumnsPerDay, SchedulingConflict, OutOfConsultationHours,
+        PatientSchedulingConflict, DefaultView, WriteProtocol, NoQuestionWhenMWR)
+        ON DUPLICATE KEY UPDATE DayStartsAt = VALUES(DayStartsAt), DayEndsAt = VALUES(DayEndsAt),
+        ShowDaysWithoutConsultation = VALUES(ShowDaysWithoutConsultation),
+        TimeSlice = VALUES(TimeSlice), ColumnsPerDay = VALUES(ColumnsPerDay),
+        SchedulingConflict = VALUES(SchedulingConflict),
+        OutOfConsultationHours = VALUES(OutOfConsultationHours),
+        PatientSchedulingConflict = VALUES(PatientSchedulingConflict),
+        DefaultView = VALUES(DefaultView), WriteProtocol = VALUES(WriteProtocol),
+        NoQuestionWhenMWR = VALUES(NoQuestionWhenMWR);
+    SELECT s.ScheduleID FROM APP_Schedule s WHERE s.OrganisationID = OrganisationID AND s.PartyId = PartyId;
+END //
+
+CREATE PROCEDURE APP_SaveScheduleWorkingHour(IN ScheduleID BIGINT, IN WeekDay INT,
+    IN StartsAt DATETIME, IN EndsAt DATETIME)
+BEGIN
+    INSERT INTO APP_ScheduleWorkingHour (ScheduleID, WeekDay, StartsAt, EndsAt)
+        VALUES (ScheduleID, WeekDay, StartsAt, EndsAt);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE APP_GetScheduleWorkingHours(IN ScheduleID BIGINT)
+BEGIN
+    SELECT w.WeekDay, w.StartsAt, w.EndsAt FROM APP_ScheduleWorkingHour w
+        WHERE w.ScheduleID = ScheduleID ORDER BY w.WeekDay, w.StartsAt;
+END //
+
+CREATE PROCEDURE APP_DeleteScheduleWorkingHours(IN ScheduleID BIGINT)
+BEGIN
+    DELETE w FROM APP_ScheduleWorkingHour w WHERE w.ScheduleID = ScheduleID;
+END //
+
+DELIMITER ;

@@ -418,3 +418,74 @@ CREATE TABLE HypertoniaDocumentation (
     Document LONGBLOB NOT NULL,
     KEY IX_HypertoniaDocumentation_Patient (PatientId)
 );
+
+-- Appointment calendar (103 DataAccessAppointment) of an organisation: appointments of a
+-- resource (a waiting room or a user, RessourceType) with their patient where there is one,
+-- special appointments (days without consultation of a cost center), appointment types, and
+-- each user's (PartyId) calendar settings with the consultation hours per weekday.
+CREATE TABLE APP_Appointment (
+    AppointmentID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    OrganisationID BIGINT NOT NULL,
+    CostCenterId BIGINT NOT NULL,
+    AppointmentTypeID BIGINT NULL,
+    StartDate DATETIME NOT NULL,
+    EndDate DATETIME NOT NULL,
+    Remark LONGTEXT NULL,
+    Description VARCHAR(500) NULL,
+    Status INT NOT NULL DEFAULT 0,
+    ParticipatingPersons VARCHAR(500) NULL,
+    IsSpecial BOOLEAN NOT NULL DEFAULT FALSE,
+    RessourceID BIGINT NULL,
+    RessourceType INT NULL,
+    PatientID BIGINT NULL,
+    KEY IX_APP_Appointment_Ressource (RessourceID, StartDate),
+    KEY IX_APP_Appointment_Patient (PatientID)
+);
+
+CREATE TABLE APP_SpecialAppointment (
+    AppointmentSpecialID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    OrganisationID BIGINT NOT NULL,
+    CostCenterId BIGINT NOT NULL,
+    RessourceID BIGINT NULL,
+    Description VARCHAR(500) NULL,
+    Remark LONGTEXT NULL,
+    StartDate DATETIME NOT NULL,
+    EndDate DATETIME NOT NULL
+);
+
+CREATE TABLE APP_AppointmentType (
+    AppointmentTypeID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    OrganisationID BIGINT NOT NULL,
+    Name VARCHAR(100) NULL,
+    ShortName VARCHAR(20) NULL,
+    Description VARCHAR(500) NULL,
+    Color INT NOT NULL DEFAULT 0,
+    Duration INT NULL
+);
+
+CREATE TABLE APP_Schedule (
+    ScheduleID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    OrganisationID BIGINT NOT NULL,
+    PartyId BIGINT NOT NULL,
+    DayStartsAt DATETIME NOT NULL,
+    DayEndsAt DATETIME NOT NULL,
+    ShowDaysWithoutConsultation BOOLEAN NOT NULL DEFAULT FALSE,
+    TimeSlice INT NOT NULL DEFAULT 0,
+    ColumnsPerDay INT NOT NULL DEFAULT 0,
+    SchedulingConflict INT NOT NULL DEFAULT 0,
+    OutOfConsultationHours INT NOT NULL DEFAULT 0,
+    PatientSchedulingConflict INT NOT NULL DEFAULT 0,
+    DefaultView INT NOT NULL DEFAULT 0,
+    WriteProtocol BOOLEAN NULL,
+    NoQuestionWhenMWR BOOLEAN NULL,
+    UNIQUE KEY UX_APP_Schedule_Party (OrganisationID, PartyId)
+);
+
+CREATE TABLE APP_ScheduleWorkingHour (
+    ScheduleWorkingHourID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ScheduleID BIGINT NOT NULL,
+    WeekDay INT NOT NULL,
+    StartsAt DATETIME NOT NULL,
+    EndsAt DATETIME NOT NULL,
+    KEY IX_APP_ScheduleWorkingHour_Schedule (ScheduleID)
+);

@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Beo.Appointments
     public partial class Appointment
     {
         public long AppointmentID { get; set; }
-        public Dorrezo.Evlerio.Beo.Appointments.AppointmentsType AppointmentsType { get; set; }
+        public Dorrezo.Evlerio.Beo.Appointments.AppointmentsType AppointmentsType { get; set; } = new Dorrezo.Evlerio.Beo.Appointments.AppointmentsType();
         public Dorrezo.Evlerio.Beo.Appointments.Appointment Clone() { throw new NotImplementedException(); }
         public long CostCenterId { get; set; }
         public string Description { get; set; }
@@ -16,10 +16,10 @@ namespace Dorrezo.Evlerio.Beo.Appointments
         public bool HasWaitingRoom { get; set; }
         public bool IsSpecial { get; set; }
         public string ParticipatingPersons { get; set; }
-        public Dorrezo.Evlerio.Beo.PatientManagement.Patient Patient { get; set; }
+        public Dorrezo.Evlerio.Beo.PatientManagement.Patient Patient { get; set; } = new Dorrezo.Evlerio.Beo.PatientManagement.Patient();
         public long PatientID { get; set; }
         public string Remark { get; set; }
-        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Appointments.Ressource> Resources { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Appointments.Ressource> Resources { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Appointments.Ressource>();
         public System.DateTime StartDate { get; set; }
         public Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum State { get; set; }
     }

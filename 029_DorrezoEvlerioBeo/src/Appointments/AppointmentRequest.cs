@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Beo.Appointments
     [Serializable]
     public partial class AppointmentRequest
     {
-        public object CostCenterId { get; set; }
+        public long? CostCenterId { get; set; }
         public System.DateTime EndDate { get; set; }
         public System.DateTime StartDate { get; set; }
     }

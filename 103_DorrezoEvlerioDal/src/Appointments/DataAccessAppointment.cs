@@ -819,10 +819,7 @@ namespace Dorrezo.Evlerio.Dal.Appointments
             using (DBCommandWrapper cmd = _Context.GetStoredProcCommandWrapper(SPDeleteScheduleWorkingHours))
             {
                 cmd.AddInParameter("ScheduleID", DbType.Int64, scheduleID);
-                using (_Context.ExecuteReader(cmd))
-                {
-                    _Context.ExecuteScalar(cmd);
-                }
+                _Context.ExecuteNonQuery(cmd);
             }
         }
 
