@@ -937,3 +937,174 @@ CREATE TABLE CommEhrAccount (
     EhrAccountCombinedName VARCHAR(500) NULL,
     PRIMARY KEY (PartyID, SystemID)
 );
+
+-- Care contracts (103 ContractDataAccess): a care provider's participation in a contract
+-- (HA_CareProvider_Contract, by the contract's identifying name, for a cost center) and the
+-- patients enrolled under it (HA_Patient_Contract); the same for the S3C contract partners
+-- (S3C_*, keyed by Id); and the documents a care provider's participation holds (the form
+-- row of each contract document, by its ICF name). Deleted marks a row as deleted. The data
+-- layer declines patient participations of both kinds by id through one procedure, so the
+-- S3C ids start where the HA ids do not reach.
+CREATE TABLE HA_CareProvider_Contract (
+    PartyID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdentifyingName VARCHAR(100) NULL,
+    FeeAnnexIdentifyingName VARCHAR(100) NULL,
+    CareProviderId BIGINT NOT NULL,
+    RequestDate DATETIME NULL,
+    ParticipationFrom DATETIME NULL,
+    ParticipationUntil DATETIME NULL,
+    CancellationFormCompleted DATETIME NULL,
+    DispatchType VARCHAR(50) NULL,
+    Deleted DATETIME NULL,
+    CostCenterID BIGINT NULL,
+    LANR VARCHAR(20) NULL,
+    CauseOfCancellationID BIGINT NULL,
+    KEY IX_HA_CareProvider_Contract_CareProvider (CareProviderId)
+);
+
+CREATE TABLE HA_Patient_Contract (
+    PartyID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdentifyingName VARCHAR(100) NULL,
+    PatientId BIGINT NOT NULL,
+    CareProvider_ContractID BIGINT NULL,
+    PrivacyPolicyAcknowledged DATETIME NULL,
+    ParticipationFrom DATETIME NULL,
+    ParticipationUntil DATETIME NULL,
+    ParticipationDeclined DATETIME NULL,
+    DmpFallNummer VARCHAR(50) NULL,
+    DmpFallNummerFixed DATETIME NULL,
+    ParticipationCancelledBy VARCHAR(50) NULL,
+    PatientCancellationDate DATETIME NULL,
+    ParticipationRequested DATETIME NULL,
+    PseudoParticipation BOOLEAN NOT NULL DEFAULT FALSE,
+    DirectActivation DATETIME NULL,
+    HandedOver DATETIME NULL,
+    Received DATETIME NULL,
+    Deleted DATETIME NULL,
+    KEY IX_HA_Patient_Contract_Patient (PatientId),
+    KEY IX_HA_Patient_Contract_CareProvider (CareProvider_ContractID)
+);
+
+CREATE TABLE S3C_CareProvider_Contract (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CareProviderId BIGINT NOT NULL,
+    CostCenterId BIGINT NULL,
+    IdentifyingName VARCHAR(100) NULL,
+    ParticipationFrom DATETIME NULL,
+    ParticipationUntil DATETIME NULL,
+    RequestDate DATETIME NULL,
+    Deleted DATETIME NULL,
+    `Group` VARCHAR(100) NULL
+);
+
+CREATE TABLE S3C_Patient_Contract (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdentifyingName VARCHAR(100) NULL,
+    PatientId BIGINT NOT NULL,
+    CareProvider_ContractID BIGINT NULL,
+    ParticipationFrom DATETIME NULL,
+    ParticipationUntil DATETIME NULL,
+    ParticipationDeclined DATETIME NULL,
+    ParticipationCancelledBy VARCHAR(50) NULL,
+    PatientCancellationDate DATETIME NULL,
+    ParticipationRequested DATETIME NULL,
+    DirectActivation DATETIME NULL,
+    Deleted DATETIME NULL,
+    KEY IX_S3C_Patient_Contract_Patient (PatientId)
+) AUTO_INCREMENT = 1000000001;
+
+CREATE TABLE HA_CareProviderDocument (
+    HA_CareProviderDocumentID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    HA_CareProvider_ContractID BIGINT NULL,
+    CareProviderId BIGINT NULL,
+    IdentifyingName VARCHAR(100) NULL,
+    IcfName VARCHAR(255) NULL,
+    IcfValidFrom DATETIME NULL,
+    DynFormRowID BIGINT NULL,
+    CreationDate DATETIME NULL,
+    Deleted DATETIME NULL,
+    KEY IX_HA_CareProviderDocument_Contract (HA_CareProvider_ContractID)
+);
+
+-- Hypertension documentation (103 HypertoniaDataAccess): the documentation as the XML the
+-- data layer serializes (Document), its patient and documenting doctor, and whether it is a
+-- follow-up of the patient's initial documentation.
+CREATE TABLE HypertoniaDocumentation (
+    DocId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    DoctorId BIGINT NOT NULL,
+    IsFollowUpDocumentation BOOLEAN NOT NULL DEFAULT FALSE,
+    Document LONGBLOB NOT NULL,
+    KEY IX_HypertoniaDocumentation_Patient (PatientId)
+);
+
+-- Appointment calendar (103 DataAccessAppointment) of an organisation: appointments of a
+-- resource (a waiting room or a user, RessourceType) with their patient where there is one,
+-- special appointments (days without consultation of a cost center), appointment types, and
+-- each user's (PartyId) calendar settings with the consultation hours per weekday.
+CREATE TABLE APP_Appointment (
+    AppointmentID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    OrganisationID BIGINT NOT NULL,
+    CostCenterId BIGINT NOT NULL,
+    AppointmentTypeID BIGINT NULL,
+    StartDate DATETIME NOT NULL,
+    EndDate DATETIME NOT NULL,
+    Remark LONGTEXT NULL,
+    Description VARCHAR(500) NULL,
+    Status INT NOT NULL DEFAULT 0,
+    ParticipatingPersons VARCHAR(500) NULL,
+    IsSpecial BOOLEAN NOT NULL DEFAULT FALSE,
+    RessourceID BIGINT NULL,
+    RessourceType INT NULL,
+    PatientID BIGINT NULL,
+    KEY IX_APP_Appointment_Ressource (RessourceID, StartDate),
+    KEY IX_APP_Appointment_Patient (PatientID)
+);
+
+CREATE TABLE APP_SpecialAppointment (
+    AppointmentSpecialID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    OrganisationID BIGINT NOT NULL,
+    CostCenterId BIGINT NOT NULL,
+    RessourceID BIGINT NULL,
+    Description VARCHAR(500) NULL,
+    Remark LONGTEXT NULL,
+    StartDate DATETIME NOT NULL,
+    EndDate DATETIME NOT NULL
+);
+
+CREATE TABLE APP_AppointmentType (
+    AppointmentTypeID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    OrganisationID BIGINT NOT NULL,
+    Name VARCHAR(100) NULL,
+    ShortName VARCHAR(20) NULL,
+    Description VARCHAR(500) NULL,
+    Color INT NOT NULL DEFAULT 0,
+    Duration INT NULL
+);
+
+CREATE TABLE APP_Schedule (
+    ScheduleID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    OrganisationID BIGINT NOT NULL,
+    PartyId BIGINT NOT NULL,
+    DayStartsAt DATETIME NOT NULL,
+    DayEndsAt DATETIME NOT NULL,
+    ShowDaysWithoutConsultation BOOLEAN NOT NULL DEFAULT FALSE,
+    TimeSlice INT NOT NULL DEFAULT 0,
+    ColumnsPerDay INT NOT NULL DEFAULT 0,
+    SchedulingConflict INT NOT NULL DEFAULT 0,
+    OutOfConsultationHours INT NOT NULL DEFAULT 0,
+    PatientSchedulingConflict INT NOT NULL DEFAULT 0,
+    DefaultView INT NOT NULL DEFAULT 0,
+    WriteProtocol BOOLEAN NULL,
+    NoQuestionWhenMWR BOOLEAN NULL,
+    UNIQUE KEY UX_APP_Schedule_Party (OrganisationID, PartyId)
+);
+
+CREATE TABLE APP_ScheduleWorkingHour (
+    ScheduleWorkingHourID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ScheduleID BIGINT NOT NULL,
+    WeekDay INT NOT NULL,
+    StartsAt DATETIME NOT NULL,
+    EndsAt DATETIME NOT NULL,
+    KEY IX_APP_ScheduleWorkingHour_Schedule (ScheduleID)
+);

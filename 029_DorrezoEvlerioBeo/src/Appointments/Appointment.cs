@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Beo.Appointments
     public partial class Appointment
     {
         public long AppointmentID { get; set; }
-        public Dorrezo.Evlerio.Beo.Appointments.AppointmentsType AppointmentsType { get; set; }
+        public Dorrezo.Evlerio.Beo.Appointments.AppointmentsType AppointmentsType { get; set; } = new Dorrezo.Evlerio.Beo.Appointments.AppointmentsType();
         /// <summary>A copy of the appointment with its own resource list.</summary>
         public Appointment Clone()
         {
@@ -27,10 +27,10 @@ namespace Dorrezo.Evlerio.Beo.Appointments
         public bool HasWaitingRoom { get; set; }
         public bool IsSpecial { get; set; }
         public string ParticipatingPersons { get; set; }
-        public Dorrezo.Evlerio.Beo.PatientManagement.Patient Patient { get; set; }
+        public Dorrezo.Evlerio.Beo.PatientManagement.Patient Patient { get; set; } = new Dorrezo.Evlerio.Beo.PatientManagement.Patient();
         public long PatientID { get; set; }
         public string Remark { get; set; }
-        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Appointments.Ressource> Resources { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Appointments.Ressource> Resources { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Appointments.Ressource>();
         public System.DateTime StartDate { get; set; }
         public Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum State { get; set; }
     }
