@@ -523,3 +523,170 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Printing (ServiceHost/Modules/Printing/PrintingDataAccess.cs): printer and form profiles
+-- (PRT_*), the central print list (CP_*). A save with an ID of 0 or less inserts; each save
+-- returns the row's id.
+-- ---------------------------------------------------------------------------------------
+
+DELIMITER //
+
+-- The printer profiles of the cost center; of one workstation where clientName is given.
+CREATE PROCEDURE PRT_GetPrinterProfiles(IN CostCenterId BIGINT, IN ClientName VARCHAR(100))
+BEGIN
+    SELECT p.* FROM PrtPrinterProfile p
+        WHERE p.CostCenterId = CostCenterId AND (ClientName IS NULL OR p.ClientName = ClientName)
+        ORDER BY p.ClientName, p.ID;
+END //
+
+CREATE PROCEDURE PRT_GetFormProfiles(IN CostCenterId BIGINT, IN ClientName VARCHAR(100))
+BEGIN
+    SELECT f.* FROM PrtFormProfile f
+        WHERE f.CostCenterId = CostCenterId AND (ClientName IS NULL OR f.ClientName = ClientName)
+        ORDER BY f.ClientName, f.ID;
+END //
+
+CREATE PROCEDURE PRT_SavePrinterProfile(IN ID BIGINT, IN CostCenterId BIGINT, IN ClientName VARCHAR(100),
+    IN PrinterProfileName VARCHAR(255), IN PrinterName VARCHAR(255), IN PaperBin VARCHAR(255),
+    IN PaperBinNumber SMALLINT, IN LeftMargin INT, IN TopMargin INT, IN LeftFormularMargin INT,
+    IN TopFormularMargin INT, IN StandardPrinter INT, IN PrinterType INT, IN PageSize INT,
+    IN Orientation INT, IN Deactivated BOOLEAN)
+BEGIN
+    IF ID > 0 THEN
+        UPDATE PrtPrinterProfile p SET p.CostCenterId = CostCenterId, p.ClientName = ClientName,
+            p.PrinterProfileName = PrinterProfileName, p.PrinterName = PrinterName, p.PaperBin = PaperBin,
+            p.PaperBinNumber = PaperBinNumber, p.LeftMargin = LeftMargin, p.TopMargin = TopMargin,
+            p.LeftFormularMargin = LeftFormularMargin, p.TopFormularMargin = TopFormularMargin,
+            p.StandardPrinter = StandardPrinter, p.PrinterType = PrinterType, p.PageSize = PageSize,
+            p.Orientation = Orientation, p.Deactivated = Deactivated
+            WHERE p.ID = ID;
+        SELECT ID;
+    ELSE
+        INSERT INTO PrtPrinterProfile (CostCenterId, ClientName, PrinterProfileName, PrinterName, PaperBin,
+            PaperBinNumber, LeftMargin, TopMargin, LeftFormularMargin, TopFormularMargin, StandardPrinter,
+            PrinterType, PageSize, Orientation, Deactivated)
+            VALUES (CostCenterId, ClientName, PrinterProfileName, PrinterName, PaperBin, PaperBinNumber,
+            LeftMargin, TopMargin, LeftFormularMargin, TopFormularMargin, StandardPrinter, PrinterType,
+            PageSize, Orientation, Deactivated);
+        SELECT LAST_INSERT_ID();
+    END IF;
+END //
+
+CREATE PROCEDURE PRT_SaveFormProfile(IN ID BIGINT, IN CostCenterId BIGINT, IN ClientName VARCHAR(100),
+    IN PrinterProfileId BIGINT, IN FormUniqueName VARCHAR(255), IN FormValidFrom DATETIME,
+    IN FormularDisplayName VARCHAR(255), IN Landscape BOOLEAN, IN Copies INT, IN LeftMargin INT,
+    IN TopMargin INT, IN IsStandardFormProfile BOOLEAN, IN PrintStamp BOOLEAN, IN PrintBackground BOOLEAN,
+    IN PrintWithoutPracticeDocument BOOLEAN, IN PrintAsBlankoFormular BOOLEAN)
+BEGIN
+    IF ID > 0 THEN
+        UPDATE PrtFormProfile f SET f.CostCenterId = CostCenterId, f.ClientName = ClientName,
+            f.PrinterProfileId = PrinterProfileId, f.FormUniqueName = FormUniqueName,
+            f.FormValidFrom = FormValidFrom, f.FormularDisplayName = FormularDisplayName,
+            f.Landscape = Landscape, f.Copies = Copies, f.LeftMargin = LeftMargin, f.TopMargin = TopMargin,
+            f.IsStandardFormProfile = IsStandardFormProfile, f.PrintStamp = PrintStamp,
+            f.PrintBackground = PrintBackground, f.PrintWithoutPracticeDocument = PrintWithoutPracticeDocument,
+            f.PrintAsBlankoFormular = PrintAsBlankoFormular
+            WHERE f.ID = ID;
+        SELECT ID;
+    ELSE
+        INSERT INTO PrtFormProfile (CostCenterId, ClientName, PrinterProfileId, FormUniqueName, FormValidFrom,
+            FormularDisplayName, Landscape, Copies, LeftMargin, TopMargin, IsStandardFormProfile, PrintStamp,
+            PrintBackground, PrintWithoutPracticeDocument, PrintAsBlankoFormular)
+            VALUES (CostCenterId, ClientName, PrinterProfileId, FormUniqueName, FormValidFrom,
+            FormularDisplayName, Landscape, Copies, LeftMargin, TopMargin, IsStandardFormProfile, PrintStamp,
+            PrintBackground, PrintWithoutPracticeDocument, PrintAsBlankoFormular);
+        SELECT LAST_INSERT_ID();
+    END IF;
+END //
+
+CREATE PROCEDURE PRT_DeletePrinterProfile(IN ID BIGINT)
+BEGIN
+    DELETE FROM PrtPrinterProfile WHERE PrtPrinterProfile.ID = ID;
+END //
+
+CREATE PROCEDURE PRT_DeleteFormProfile(IN ID BIGINT)
+BEGIN
+    DELETE FROM PrtFormProfile WHERE PrtFormProfile.ID = ID;
+END //
+
+-- Moves the form profiles of a form to its new valid-from date; the number of profiles moved.
+CREATE PROCEDURE PRT_UpdateFormValidFrom(IN FormName VARCHAR(255), IN ValidFromOrg DATETIME,
+    IN ValidFromNew DATETIME)
+BEGIN
+    UPDATE PrtFormProfile f SET f.FormValidFrom = ValidFromNew
+        WHERE f.FormUniqueName = FormName AND f.FormValidFrom = ValidFromOrg;
+    SELECT ROW_COUNT();
+END //
+
+-- The central print list of the organisation, or of the patient where patientId is given.
+CREATE PROCEDURE CP_GetCentralPrintItems(IN OrganisationId BIGINT, IN PatientId BIGINT)
+BEGIN
+    SELECT c.ID, c.CentralPrintState, c.ServiceGUID, c.DocumentID, c.DocumentType, c.DocumentName,
+        c.DocumentTypeCaption, c.DocumentVersion, c.PatientID, c.ScheinId, c.CareProviderID,
+        c.CostCenterID, c.UserID, c.OptionalKey, c.SuccessfulPrinted, c.SaveAndCentralPrint,
+        c.PrintProperties, c.RowItem
+        FROM CentralPrintItem c
+        WHERE (OrganisationId IS NULL OR c.OrganisationId = OrganisationId)
+          AND (PatientId IS NULL OR c.PatientID = PatientId)
+        ORDER BY c.ID;
+END //
+
+CREATE PROCEDURE CP_SaveCentralPrintItem(IN ID BIGINT, IN OrganisationId BIGINT, IN CentralPrintState INT,
+    IN ServiceGUID VARCHAR(50), IN DocumentID BIGINT, IN DocumentType VARCHAR(255), IN DocumentName VARCHAR(255),
+    IN DocumentTypeCaption VARCHAR(255), IN DocumentVersion VARCHAR(50), IN PatientID BIGINT, IN ScheinId BIGINT,
+    IN CareProviderID BIGINT, IN CostCenterID BIGINT, IN UserID BIGINT, IN OptionalKey VARCHAR(255),
+    IN SuccessfulPrinted BOOLEAN, IN SaveAndCentralPrint BOOLEAN, IN PrintProperties LONGTEXT, IN RowItem LONGTEXT)
+BEGIN
+    IF ID > 0 THEN
+        UPDATE CentralPrintItem c SET c.CentralPrintState = CentralPrintState, c.ServiceGUID = ServiceGUID,
+            c.DocumentID = DocumentID, c.DocumentType = DocumentType, c.DocumentName = DocumentName,
+            c.DocumentTypeCaption = DocumentTypeCaption, c.DocumentVersion = DocumentVersion,
+            c.PatientID = PatientID, c.ScheinId = ScheinId, c.CareProviderID = CareProviderID,
+            c.CostCenterID = CostCenterID, c.UserID = UserID, c.OptionalKey = OptionalKey,
+            c.SuccessfulPrinted = SuccessfulPrinted, c.SaveAndCentralPrint = SaveAndCentralPrint,
+            c.PrintProperties = PrintProperties, c.RowItem = RowItem
+            WHERE c.ID = ID;
+        SELECT ID;
+    ELSE
+        INSERT INTO CentralPrintItem (OrganisationId, CentralPrintState, ServiceGUID, DocumentID, DocumentType,
+            DocumentName, DocumentTypeCaption, DocumentVersion, PatientID, ScheinId, CareProviderID, CostCenterID,
+            UserID, OptionalKey, SuccessfulPrinted, SaveAndCentralPrint, PrintProperties, RowItem)
+            VALUES (OrganisationId, CentralPrintState, ServiceGUID, DocumentID, DocumentType, DocumentName,
+            DocumentTypeCaption, DocumentVersion, PatientID, ScheinId, CareProviderID, CostCenterID, UserID,
+            OptionalKey, SuccessfulPrinted, SaveAndCentralPrint, PrintProperties, RowItem);
+        SELECT LAST_INSERT_ID();
+    END IF;
+END //
+
+CREATE PROCEDURE CP_DeleteCentralPrintItem(IN ID BIGINT)
+BEGIN
+    DELETE FROM CentralPrintItem WHERE CentralPrintItem.ID = ID;
+END //
+
+CREATE PROCEDURE CP_GetCentralPrintContent(IN ID BIGINT)
+BEGIN
+    SELECT c.Content FROM CentralPrintItem c WHERE c.ID = ID;
+END //
+
+CREATE PROCEDURE CP_SaveCentralPrintContent(IN ID BIGINT, IN Content LONGBLOB)
+BEGIN
+    UPDATE CentralPrintItem c SET c.Content = Content WHERE c.ID = ID;
+END //
+
+CREATE PROCEDURE CP_GetDefaultPrintSettings(IN OrganisationId BIGINT, IN DocumentType VARCHAR(255),
+    IN DocumentVersion VARCHAR(50))
+BEGIN
+    SELECT s.Settings FROM CentralPrintSettings s WHERE s.OrganisationId = OrganisationId
+        AND s.DocumentType = DocumentType AND s.DocumentVersion = DocumentVersion;
+END //
+
+CREATE PROCEDURE CP_SaveDefaultPrintSettings(IN OrganisationId BIGINT, IN DocumentType VARCHAR(255),
+    IN DocumentVersion VARCHAR(50), IN Settings LONGTEXT)
+BEGIN
+    INSERT INTO CentralPrintSettings (OrganisationId, DocumentType, DocumentVersion, Settings)
+        VALUES (OrganisationId, DocumentType, DocumentVersion, Settings)
+        ON DUPLICATE KEY UPDATE Settings = VALUES(Settings);
+END //
+
+DELIMITER ;

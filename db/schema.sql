@@ -196,3 +196,76 @@ CREATE TABLE SecRight (
     Name VARCHAR(100) NOT NULL PRIMARY KEY,
     Description VARCHAR(255) NULL
 );
+
+-- Printing (ServiceHost/Modules/Printing): the printer and form profiles of each workstation
+-- (ClientName) of a cost center, the central print list of an organisation with each item's
+-- document, and the default print settings of a document type (PrintSettingsItem as XML).
+-- Columns as 028's PrinterProfile, FormProfile and CentralPrintItem carry them.
+CREATE TABLE PrtPrinterProfile (
+    ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CostCenterId BIGINT NOT NULL,
+    ClientName VARCHAR(100) NOT NULL,
+    PrinterProfileName VARCHAR(255) NULL,
+    PrinterName VARCHAR(255) NULL,
+    PaperBin VARCHAR(255) NULL,
+    PaperBinNumber SMALLINT NOT NULL DEFAULT 0,
+    LeftMargin INT NOT NULL DEFAULT 0,
+    TopMargin INT NOT NULL DEFAULT 0,
+    LeftFormularMargin INT NOT NULL DEFAULT 0,
+    TopFormularMargin INT NOT NULL DEFAULT 0,
+    StandardPrinter INT NOT NULL DEFAULT 0,
+    PrinterType INT NOT NULL DEFAULT 0,
+    PageSize INT NOT NULL DEFAULT 0,
+    Orientation INT NOT NULL DEFAULT 0,
+    Deactivated BOOLEAN NOT NULL DEFAULT FALSE
+);
+
+CREATE TABLE PrtFormProfile (
+    ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CostCenterId BIGINT NOT NULL,
+    ClientName VARCHAR(100) NOT NULL,
+    PrinterProfileId BIGINT NULL,
+    FormUniqueName VARCHAR(255) NOT NULL,
+    FormValidFrom DATETIME NOT NULL,
+    FormularDisplayName VARCHAR(255) NULL,
+    Landscape BOOLEAN NOT NULL DEFAULT FALSE,
+    Copies INT NOT NULL DEFAULT 0,
+    LeftMargin INT NOT NULL DEFAULT 0,
+    TopMargin INT NOT NULL DEFAULT 0,
+    IsStandardFormProfile BOOLEAN NOT NULL DEFAULT FALSE,
+    PrintStamp BOOLEAN NOT NULL DEFAULT FALSE,
+    PrintBackground BOOLEAN NOT NULL DEFAULT FALSE,
+    PrintWithoutPracticeDocument BOOLEAN NOT NULL DEFAULT FALSE,
+    PrintAsBlankoFormular BOOLEAN NOT NULL DEFAULT FALSE
+);
+
+CREATE TABLE CentralPrintItem (
+    ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    OrganisationId BIGINT NOT NULL,
+    CentralPrintState INT NOT NULL DEFAULT 0,
+    ServiceGUID VARCHAR(50) NULL,
+    DocumentID BIGINT NOT NULL DEFAULT 0,
+    DocumentType VARCHAR(255) NULL,
+    DocumentName VARCHAR(255) NULL,
+    DocumentTypeCaption VARCHAR(255) NULL,
+    DocumentVersion VARCHAR(50) NULL,
+    PatientID BIGINT NOT NULL DEFAULT 0,
+    ScheinId BIGINT NOT NULL DEFAULT 0,
+    CareProviderID BIGINT NOT NULL DEFAULT 0,
+    CostCenterID BIGINT NOT NULL DEFAULT 0,
+    UserID BIGINT NOT NULL DEFAULT 0,
+    OptionalKey VARCHAR(255) NULL,
+    SuccessfulPrinted BOOLEAN NOT NULL DEFAULT FALSE,
+    SaveAndCentralPrint BOOLEAN NOT NULL DEFAULT FALSE,
+    PrintProperties LONGTEXT NULL,
+    RowItem LONGTEXT NULL,
+    Content LONGBLOB NULL
+);
+
+CREATE TABLE CentralPrintSettings (
+    OrganisationId BIGINT NOT NULL,
+    DocumentType VARCHAR(255) NOT NULL,
+    DocumentVersion VARCHAR(50) NOT NULL,
+    Settings LONGTEXT NOT NULL,
+    PRIMARY KEY (OrganisationId, DocumentType, DocumentVersion)
+);

@@ -125,14 +125,7 @@ namespace Dorrezo.Evlerio.Client
 			if (setup.ContentManager == null)
 				_ContentManager = new VersionContentManager(clientType);
 			login.RefreshUI();
-
-			// The modules build the ribbon on the main window, so it exists before they load.
-			_LayoutManager = new TabbedLayoutManager();
-			Form mainWindow = _LayoutManager.CreateMainWindow();
-			_ContentManager.InitializeMainForm(mainWindow);
-			LoadModules(ModulesConfigurationSection.GetSection());
-			ServiceManager.InitializeServices();
-			_ServicesInitialized = true;
+			StartModules(ModulesConfigurationSection.GetSection());
 
 			login.TearDownModule();
 			loginThread.Join();
@@ -164,6 +157,58 @@ namespace Dorrezo.Evlerio.Client
 			{
 				_LayoutManager.Dispose();
 				_LayoutManager = null;
+			}
+		}
+
+		/// <summary>
+		/// The start behind the licence check: registers the service proxies, creates the main
+		/// window, loads the modules of the section and initializes the client services.
+		/// </summary>
+		internal static Dictionary<string, ModuleLoadState> StartModules(ModulesConfigurationSection section)
+		{
+			RegisterServiceProxies();
+			// The modules build the ribbon on the main window, so it exists before they load.
+			_LayoutManager = new TabbedLayoutManager();
+			Form mainWindow = _LayoutManager.CreateMainWindow();
+			_ContentManager.InitializeMainForm(mainWindow);
+			Dictionary<string, ModuleLoadState> states = LoadModules(section);
+			ServiceManager.InitializeServices();
+			_ServicesInitialized = true;
+			return states;
+		}
+
+		/// <summary>
+		/// Registers each service proxy of the library (a WebServiceAccessBase) with Common's
+		/// ServiceManager under the service interfaces of the library it implements. A proxy takes
+		/// the login's credentials when it is made, so this runs after the login; a module that
+		/// registers its own service for an interface replaces the proxy.
+		/// </summary>
+		internal static void RegisterServiceProxies()
+		{
+			Type[] types;
+			try
+			{
+				types = typeof(AppRuntime).Assembly.GetTypes();
+			}
+			catch (System.Reflection.ReflectionTypeLoadException e)
+			{
+				// Mono has no WPF: the types built on it don't load, the others do.
+				types = e.Types;
+			}
+			foreach (Type type in types)
+			{
+				if (type == null || type.IsAbstract || !typeof(WebServiceAccessBase).IsAssignableFrom(type)
+					|| type.GetConstructor(Type.EmptyTypes) == null)
+					continue;
+				object proxy = null;
+				foreach (Type service in type.GetInterfaces())
+				{
+					if (service.Assembly != type.Assembly || service == typeof(IWebServiceClientDecorator))
+						continue;
+					if (proxy == null)
+						proxy = Activator.CreateInstance(type);
+					Dorrezo.Common.Services.ServiceManager.AddServiceFactory(new StaticChannelFactory(service, proxy));
+				}
 			}
 		}
 
