@@ -23,9 +23,9 @@ using Xunit;
 namespace Dorrezo.Evlerio.Tests.Client
 {
     /// <summary>
-    /// The client's start after the login and the licence check (AppRuntime.Initialize from the
-    /// main window on): the modules of the program's list load in their order and build the
-    /// main window's ribbon.
+    /// The client's start after the login and the licence check (AppRuntime.StartModules, as
+    /// Initialize runs it): the modules of the program's list load in their order and build the
+    /// main window's ribbon, and the client services initialize against the host.
     /// </summary>
     public class ClientStartTests : IClassFixture<HostFixture>
     {
@@ -40,7 +40,8 @@ namespace Dorrezo.Evlerio.Tests.Client
         public void TheModulesLoadInTheirOrderAndBuildTheMainWindowsRibbon()
         {
             using (LoginDialog login = new LoginDialog(null))
-                Assert.True(login.TryLogin("anna", "geheim"));
+                // With the organisation's token: the shared database may hold more than one.
+                Assert.True(login.TryLogin("TESTORG\\anna", "geheim"));
 
             // The licence check: the test user's organisation has no key, so the setup's default.
             AppClientType clientType = (AppClientType) typeof(AppRuntime).GetMethod("GetClientType", Static)
@@ -49,11 +50,6 @@ namespace Dorrezo.Evlerio.Tests.Client
             typeof(AppRuntime).GetField("_FeatureProvider", Static).SetValue(null, new AppFeatureProvider(clientType, null, null));
             VersionContentManager content = new VersionContentManager(clientType);
             typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, content);
-            TabbedLayoutManager layout = new TabbedLayoutManager();
-            typeof(AppRuntime).GetField("_LayoutManager", Static).SetValue(null, layout);
-            Form mainWindow = layout.CreateMainWindow();
-            content.InitializeMainForm(mainWindow);
-
             ModulesConfigurationSection section = ReadModuleList();
             List<string> names = section.Modules.Cast<ModuleElement>().Select(m => m.Name).ToList();
 
@@ -73,10 +69,21 @@ namespace Dorrezo.Evlerio.Tests.Client
                 closer.Start();
                 try
                 {
-                    Dictionary<string, ModuleLoadState> states = AppRuntime.LoadModules(section);
+                    // The start behind the licence check: proxies, main window, modules, services.
+                    Dictionary<string, ModuleLoadState> states = AppRuntime.StartModules(section);
+                    Form mainWindow = AppRuntime.MainWindow;
                     Assert.Equal(names, states.Keys.ToList());
-                    Assert.Empty(errorDialogs);
-                    Assert.All(states, s => Assert.True(s.Value == ModuleLoadState.ModuleLoaded, s.Key + ": " + s.Value));
+                    // Hypertonia's gallery goes into the other-forms group that Forms makes only
+                    // under a licence with FORMS; the Demo licence holds none, so it fails alone.
+                    Assert.Equal(ModuleLoadState.ModuleLoadedWithError, states["HypertoniaDocumentation"]);
+                    Assert.All(states.Where(s => s.Key != "HypertoniaDocumentation"), s => Assert.True(s.Value == ModuleLoadState.ModuleLoaded, s.Key + ": " + s.Value));
+
+                    // The client services initialized against the host: General's printing
+                    // settings hold this workstation's profile data from the printing service.
+                    Assert.NotNull(Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.Contract.IPrinterProfileService>());
+                    var costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUserManagementService>().GetSelectedCostCenter();
+                    Assert.NotEmpty(Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrinterProfileDataService>()
+                        .GetClientProfileData(costCenter == null ? 0 : costCenter.ID).PrinterProfiles);
 
                     // The user management registered the service the other modules ask for the
                     // user's cost centre.
@@ -97,8 +104,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                 finally
                 {
                     closer.Stop();
-                    layout.Dispose();
-                    typeof(AppRuntime).GetField("_LayoutManager", Static).SetValue(null, null);
+                    AppRuntime.Shutdown();
                 }
             }
         }

@@ -197,18 +197,29 @@ namespace Dorrezo.Evlerio.Client
 			}
 			foreach (Type type in types)
 			{
-				if (type == null || type.IsAbstract || !typeof(WebServiceAccessBase).IsAssignableFrom(type)
+				// The proxies are top-level classes (nested ones, such as the closures of the WPF
+				// classes, don't load under Mono either).
+				if (type == null || type.IsNested || type.IsAbstract || !typeof(WebServiceAccessBase).IsAssignableFrom(type)
 					|| type.GetConstructor(Type.EmptyTypes) == null)
 					continue;
-				object proxy = null;
-				foreach (Type service in type.GetInterfaces())
+				List<Type> services = new List<Type>(type.GetInterfaces()).FindAll(
+					service => service.Assembly == type.Assembly && service != typeof(IWebServiceClientDecorator));
+				if (services.Count == 0)
+					continue;
+				object proxy;
+				try
 				{
-					if (service.Assembly != type.Assembly || service == typeof(IWebServiceClientDecorator))
-						continue;
-					if (proxy == null)
-						proxy = Activator.CreateInstance(type);
-					Dorrezo.Common.Services.ServiceManager.AddServiceFactory(new StaticChannelFactory(service, proxy));
+					proxy = Activator.CreateInstance(type);
 				}
+				catch (System.Reflection.TargetInvocationException e)
+				{
+					// A proxy whose messages the XML serializer can't map is not made; the
+					// others still are.
+					Log.Error("Service proxy " + type.FullName + " could not be created", e.InnerException);
+					continue;
+				}
+				foreach (Type service in services)
+					Dorrezo.Common.Services.ServiceManager.AddServiceFactory(new StaticChannelFactory(service, proxy));
 			}
 		}
 
