@@ -20,7 +20,8 @@ namespace Infragistics.Win.UltraWinTabControl
     /// <summary>Controls that every tab of the control shows.</summary>
     public class UltraTabSharedControlsPage : Panel { }
 
-    /// <summary>A tab of the control; shows its page when selected.</summary>
+    /// <summary>A tab of the control; shows its page when selected. The page is a child of the tab
+    /// control itself (the designers and callers place it there and walk up to the control).</summary>
     public class UltraTab : KeyedSubObjectBase
     {
         internal readonly TabPage page = new TabPage();
@@ -35,9 +36,10 @@ namespace Infragistics.Win.UltraWinTabControl
         public bool Enabled { get { return page.Enabled; } set { page.Enabled = value; } }
         public Appearance Appearance { get; } = new Appearance();
         public int Index { get { return page.Parent is TabControl c ? c.TabPages.IndexOf(page) : -1; } }
-        public bool Selected { get { return page.Parent is TabControl c && c.SelectedTab == page; } set { if (value && page.Parent is TabControl c) c.SelectedTab = page; } }
+        public bool Selected { get { return page.Parent is TabControl c && c.SelectedTab == page; } set { if (value && page.Parent is TabControl c) { c.SelectedTab = page; control?.PlacePages(); } } }
         public bool Active { get { return Selected; } }
         public UltraTabControl TabControl { get { return (page.Parent as TabControl)?.Parent as UltraTabControl; } }
+        internal UltraTabControl control;
         /// <summary>Brings the tab into view: the plain tab control then wraps its tabs into rows, so every tab shows.</summary>
         public void EnsureTabInView() { if (page.Parent is TabControl c) c.Multiline = true; }
 
@@ -46,9 +48,10 @@ namespace Infragistics.Win.UltraWinTabControl
             get { return tabPage; }
             set
             {
-                if (tabPage != null) page.Controls.Remove(tabPage);
+                if (tabPage != null && control != null && tabPage.Parent == control) control.Controls.Remove(tabPage);
                 tabPage = value;
-                if (value != null) { value.Tab = this; value.Dock = DockStyle.Fill; page.Controls.Add(value); }
+                if (value != null) value.Tab = this;
+                control?.PlacePages();
             }
         }
     }
@@ -60,10 +63,15 @@ namespace Infragistics.Win.UltraWinTabControl
         public UltraTab Add(string key, string text) { UltraTab t = new UltraTab(key, text); Add(t); return t; }
         public UltraTab Add(string key) { return Add(key, key); }
         public UltraTab Insert(int index, string key, string text) { UltraTab t = new UltraTab(key, text); Insert(index, t); return t; }
-        public override int Add(UltraTab tab) { int i = base.Add(tab); control.View.TabPages.Add(tab.page); return i; }
-        public override void Insert(int index, UltraTab tab) { base.Insert(index, tab); control.View.TabPages.Insert(index, tab.page); }
-        public override void Remove(UltraTab tab) { base.Remove(tab); control.View.TabPages.Remove(tab.page); }
-        public override void Clear() { base.Clear(); control.View.TabPages.Clear(); }
+        public override int Add(UltraTab tab) { int i = base.Add(tab); tab.control = control; control.View.TabPages.Add(tab.page); control.PlacePages(); return i; }
+        public override void Insert(int index, UltraTab tab) { base.Insert(index, tab); tab.control = control; control.View.TabPages.Insert(index, tab.page); control.PlacePages(); }
+        public override void Remove(UltraTab tab) { base.Remove(tab); control.View.TabPages.Remove(tab.page); Detach(tab); control.PlacePages(); }
+        public override void Clear() { foreach (UltraTab tab in All) Detach(tab); base.Clear(); control.View.TabPages.Clear(); }
+        private void Detach(UltraTab tab)
+        {
+            if (tab.TabPage != null && tab.TabPage.Parent == control) control.Controls.Remove(tab.TabPage);
+            tab.control = null;
+        }
     }
 
     public class TabEventArgs : EventArgs
@@ -117,6 +125,7 @@ namespace Infragistics.Win.UltraWinTabControl
             View = new TabControl { Dock = DockStyle.Fill };
             Controls.Add(View);
             Tabs = new UltraTabsCollection(this);
+            View.Resize += (s, e) => PlacePages();
             View.Selecting += (s, e) =>
             {
                 UltraTab tab = e.TabPage?.Tag as UltraTab;
@@ -131,12 +140,30 @@ namespace Infragistics.Win.UltraWinTabControl
             {
                 UltraTab previous = selected;
                 selected = View.SelectedTab?.Tag as UltraTab;
+                PlacePages();
                 SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(previous, selected));
                 ActiveTabChanged?.Invoke(this, new ActiveTabChangedEventArgs(previous, selected));
             };
         }
 
         internal TabControl View { get; private set; }
+
+        /// <summary>Lays each tab's page over the page area of the tab strip; the selected tab's page shows.</summary>
+        internal void PlacePages()
+        {
+            System.Drawing.Rectangle area = View.DisplayRectangle;
+            area.Offset(View.Location);
+            foreach (UltraTab tab in Tabs)
+            {
+                UltraTabPageControl p = tab.TabPage;
+                if (p == null) continue;
+                if (p.Parent != this) Controls.Add(p);
+                p.Dock = DockStyle.None;
+                p.Bounds = area;
+                p.Visible = tab.page == View.SelectedTab;
+                p.BringToFront();
+            }
+        }
         public UltraTabsCollection Tabs { get; private set; }
         public UltraTabSharedControlsPage SharedControlsPage { get { return shared; } set { shared = value ?? new UltraTabSharedControlsPage(); } }
         public UltraTabControlStyle Style { get; set; }
@@ -156,7 +183,7 @@ namespace Infragistics.Win.UltraWinTabControl
             }
         }
         private Infragistics.Win.UltraWinTabs.TabOrientation orientation;
-        public UltraTab SelectedTab { get { return View.SelectedTab?.Tag as UltraTab; } set { if (value != null) View.SelectedTab = value.page; } }
+        public UltraTab SelectedTab { get { return View.SelectedTab?.Tag as UltraTab; } set { if (value != null) { View.SelectedTab = value.page; PlacePages(); } } }
         public UltraTab ActiveTab { get { return SelectedTab; } set { SelectedTab = value; } }
 
         public event SelectedTabChangedEventHandler SelectedTabChanged;
