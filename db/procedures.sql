@@ -1578,3 +1578,110 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Medication taking plan (issue 24: Medication.TakingPlanService, ServiceHost/Modules/TakingPlan).
+-- A plan or BMP saved with the id of a stored one replaces it; otherwise a new row is made.
+-- ---------------------------------------------------------------------------------------
+
+DELIMITER //
+
+CREATE PROCEDURE TP_SavePlan(IN planId BIGINT, IN patientId BIGINT, IN careProviderId BIGINT,
+    IN costCenterId BIGINT, IN createdDate DATETIME, IN printDate DATETIME, IN userId BIGINT,
+    IN data LONGTEXT)
+BEGIN
+    IF EXISTS (SELECT 1 FROM TakingPlan t WHERE t.Id = planId) THEN
+        UPDATE TakingPlan t SET t.PatientId = patientId, t.CareProviderId = careProviderId,
+            t.CostCenterId = costCenterId, t.CreatedDate = createdDate, t.PrintDate = printDate,
+            t.UserId = userId, t.Data = data
+            WHERE t.Id = planId;
+        SELECT planId;
+    ELSE
+        INSERT INTO TakingPlan (PatientId, CareProviderId, CostCenterId, CreatedDate, PrintDate,
+            UserId, Data)
+            VALUES (patientId, careProviderId, costCenterId, createdDate, printDate, userId, data);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+CREATE PROCEDURE TP_GetPlan(IN planId BIGINT)
+BEGIN
+    SELECT t.Data FROM TakingPlan t WHERE t.Id = planId;
+END //
+
+-- Answers the number of plans deleted.
+CREATE PROCEDURE TP_DeletePlan(IN planId BIGINT)
+BEGIN
+    DELETE t FROM TakingPlan t WHERE t.Id = planId;
+    SELECT CAST(ROW_COUNT() AS SIGNED);
+END //
+
+-- The patient's latest plan (by creation date), 0 for none.
+CREATE PROCEDURE TP_GetMostRecentPlanId(IN patientId BIGINT)
+BEGIN
+    SELECT IFNULL((SELECT t.Id FROM TakingPlan t WHERE t.PatientId = patientId
+        ORDER BY t.CreatedDate DESC, t.Id DESC LIMIT 1), 0);
+END //
+
+CREATE PROCEDURE TP_SaveBmp(IN bmpId BIGINT, IN patientId BIGINT, IN lastTimeStamp DATETIME,
+    IN carrier LONGTEXT, IN careProviderId BIGINT, IN costCenterBaseId BIGINT, IN deleted BOOLEAN,
+    IN printed DATETIME)
+BEGIN
+    IF EXISTS (SELECT 1 FROM TakingPlanBmp b WHERE b.Id = bmpId) THEN
+        UPDATE TakingPlanBmp b SET b.PatientId = patientId, b.LastTimeStamp = lastTimeStamp,
+            b.Carrier = carrier, b.CareProviderId = careProviderId,
+            b.CostCenterBaseId = costCenterBaseId, b.Deleted = deleted, b.Printed = printed
+            WHERE b.Id = bmpId;
+        SELECT bmpId;
+    ELSE
+        INSERT INTO TakingPlanBmp (PatientId, LastTimeStamp, Carrier, CareProviderId,
+            CostCenterBaseId, Deleted, Printed)
+            VALUES (patientId, lastTimeStamp, carrier, careProviderId, costCenterBaseId, deleted,
+            printed);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+CREATE PROCEDURE TP_GetBmp(IN bmpId BIGINT)
+BEGIN
+    SELECT b.Carrier, b.Printed FROM TakingPlanBmp b WHERE b.Id = bmpId;
+END //
+
+CREATE PROCEDURE TP_GetBmpCarrier(IN bmpId BIGINT)
+BEGIN
+    SELECT b.Carrier FROM TakingPlanBmp b WHERE b.Id = bmpId;
+END //
+
+-- A logical delete keeps the row, marked deleted.
+CREATE PROCEDURE TP_DeleteBmp(IN bmpId BIGINT, IN logicallyOnly BOOLEAN)
+BEGIN
+    IF logicallyOnly THEN
+        UPDATE TakingPlanBmp b SET b.Deleted = TRUE WHERE b.Id = bmpId;
+    ELSE
+        DELETE b FROM TakingPlanBmp b WHERE b.Id = bmpId;
+    END IF;
+END //
+
+-- The patient's latest BMP not deleted, 0 for none.
+CREATE PROCEDURE TP_GetMostRecentBmpId(IN patientId BIGINT)
+BEGIN
+    SELECT IFNULL((SELECT b.Id FROM TakingPlanBmp b WHERE b.PatientId = patientId AND NOT b.Deleted
+        ORDER BY b.LastTimeStamp DESC, b.Id DESC LIMIT 1), 0);
+END //
+
+CREATE PROCEDURE TP_GetOptions(IN userId BIGINT)
+BEGIN
+    SELECT o.AdoptPermanentMedication, o.AdoptPrescriptionMedication
+        FROM TakingPlanOptions o WHERE o.UserId = userId;
+END //
+
+CREATE PROCEDURE TP_SaveOptions(IN userId BIGINT, IN adoptPermanentMedication BOOLEAN,
+    IN adoptPrescriptionMedication BOOLEAN)
+BEGIN
+    INSERT INTO TakingPlanOptions (UserId, AdoptPermanentMedication, AdoptPrescriptionMedication)
+        VALUES (userId, adoptPermanentMedication, adoptPrescriptionMedication)
+        ON DUPLICATE KEY UPDATE AdoptPermanentMedication = VALUES(AdoptPermanentMedication),
+        AdoptPrescriptionMedication = VALUES(AdoptPrescriptionMedication);
+END //
+
+DELIMITER ;

@@ -643,3 +643,41 @@ CREATE TABLE AidProduct (
     Manufacturer VARCHAR(255) NULL,
     FOREIGN KEY (TypeId) REFERENCES AidProductType (Id)
 );
+
+-- ---------------------------------------------------------------------------------------
+-- Medication taking plan (issue 24: Medication.TakingPlanService, ServiceHost/Modules/TakingPlan;
+-- 103 holds no data layer for it).
+-- ---------------------------------------------------------------------------------------
+
+-- A medication plan (MEP): 078's Plan as its XML, with the columns it is found by.
+CREATE TABLE TakingPlan (
+    Id BIGINT AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    CareProviderId BIGINT NOT NULL,
+    CostCenterId BIGINT NOT NULL,
+    CreatedDate DATETIME NOT NULL,
+    PrintDate DATETIME NULL,
+    UserId BIGINT NOT NULL,
+    Data LONGTEXT NOT NULL,
+    INDEX (PatientId)
+);
+
+-- A BMP: its XML carrier (BMPlan.ToXmlCarrier) and what SaveBMP sends beside it.
+CREATE TABLE TakingPlanBmp (
+    Id BIGINT AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    LastTimeStamp DATETIME NOT NULL,
+    Carrier LONGTEXT NOT NULL,
+    CareProviderId BIGINT NOT NULL,
+    CostCenterBaseId BIGINT NOT NULL,
+    Deleted BOOLEAN NOT NULL DEFAULT FALSE,
+    Printed DATETIME NULL,
+    INDEX (PatientId)
+);
+
+-- A user's taking plan options (078 TakingPlanOptions).
+CREATE TABLE TakingPlanOptions (
+    UserId BIGINT PRIMARY KEY,
+    AdoptPermanentMedication BOOLEAN NOT NULL,
+    AdoptPrescriptionMedication BOOLEAN NOT NULL
+);

@@ -1,0 +1,250 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Web.Services;
+using System.Web.Services.Protocols;
+using System.Xml.Serialization;
+
+using Microsoft.Web.Services3;
+
+using Dorrezo.Common.Data;
+using Dorrezo.Evlerio.Security;
+using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract;
+using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.BMP;
+
+namespace Dorrezo.Evlerio.ServerModule.TakingPlan
+{
+    /// <summary>
+    /// The taking plan service (078's MedicationTakingPlanServiceProxy, served as
+    /// "Medication.TakingPlanService"; 095's MedicationTakingPlan module calls it). 103 holds no
+    /// data layer for it, so it keeps its rows itself (procedures TP_*): a medication plan (MEP) as
+    /// the plan's XML with its patient, care provider, cost center and dates (table TakingPlan),
+    /// a BMP as its XML carrier (TakingPlanBmp), and each user's options (TakingPlanOptions). A plan
+    /// or BMP saved with the id of a stored one replaces it. The contract names no web method, so
+    /// the service marks those the client calls. Failures reach the client as SOAP faults.
+    /// </summary>
+    [WebService(Name = "Medication.TakingPlanService", Namespace = "http://dorrezo.de/p4m")]
+    [Policy("ServerPolicy")]
+    public class TakingPlanService : ITakingPlanService
+    {
+        private static readonly XmlSerializer PlanSerializer = new XmlSerializer(typeof(Plan));
+
+        #region Medication plans (MEP)
+
+        [WebMethod]
+        public long SaveTakingPlan(Plan plan, long userID)
+        {
+            if (plan == null)
+                throw new SoapException("plan", SoapException.ClientFaultCode);
+            StringWriter data = new StringWriter();
+            PlanSerializer.Serialize(data, plan);
+            return Call("TP_SavePlan", c =>
+            {
+                c.AddInParameter("planId", DbType.Int64, plan.PlanId);
+                c.AddInParameter("patientId", DbType.Int64, plan.PatientId);
+                c.AddInParameter("careProviderId", DbType.Int64, plan.CareProviderId);
+                c.AddInParameter("costCenterId", DbType.Int64, plan.CostCenterId);
+                c.AddInParameter("createdDate", DbType.DateTime, plan.CreatedDate);
+                c.AddInParameter("printDate", DbType.DateTime, plan.PrintDate);
+                c.AddInParameter("userId", DbType.Int64, userID);
+                c.AddInParameter("data", DbType.String, data.ToString());
+            }, (db, c) => Convert.ToInt64(db.ExecuteScalar(c)));
+        }
+
+        /// <summary>The stored plan under its id, or null.</summary>
+        [WebMethod]
+        public Plan LoadTakingPlan(long planID)
+        {
+            string data = Scalar<string>("TP_GetPlan", "planId", planID);
+            if (data == null)
+                return null;
+            Plan plan = (Plan)PlanSerializer.Deserialize(new StringReader(data));
+            plan.PlanId = planID;
+            return plan;
+        }
+
+        [WebMethod]
+        public DeleteTakingPlanResponse DeleteTakingPlan(DeleteTakingPlanRequest request)
+        {
+            DeleteTakingPlanResponse response = new DeleteTakingPlanResponse { State = ResultCode.InvalidRequest };
+            if (request != null)
+                response.State = Scalar<long>("TP_DeletePlan", "planId", request.TakingPlanId) > 0 ? ResultCode.Succeeded : ResultCode.NoResult;
+            return response;
+        }
+
+        /// <summary>The id of the patient's latest plan, 0 for none.</summary>
+        [WebMethod]
+        public long GetMostRecentMEPForPatient(long PatientID)
+        {
+            return Scalar<long>("TP_GetMostRecentPlanId", "patientId", PatientID);
+        }
+
+        [WebMethod]
+        public long SavePatientRecordEntry(Plan plan)
+        {
+            return SaveTakingPlan(plan, World.Instance.CurrentUser.ID);
+        }
+
+        #endregion
+
+        #region BMP
+
+        [WebMethod]
+        public long SaveBMP(long BMPID, long PatientID, DateTime LastTimeStamp, string BmpFullCarrierXml, long CareProviderId, long CostCenterBaseId, bool deleted, DateTime? wasPrinted)
+        {
+            return Call("TP_SaveBmp", c =>
+            {
+                c.AddInParameter("bmpId", DbType.Int64, BMPID);
+                c.AddInParameter("patientId", DbType.Int64, PatientID);
+                c.AddInParameter("lastTimeStamp", DbType.DateTime, LastTimeStamp);
+                c.AddInParameter("carrier", DbType.String, BmpFullCarrierXml);
+                c.AddInParameter("careProviderId", DbType.Int64, CareProviderId);
+                c.AddInParameter("costCenterBaseId", DbType.Int64, CostCenterBaseId);
+                c.AddInParameter("deleted", DbType.Boolean, deleted);
+                c.AddInParameter("printed", DbType.DateTime, wasPrinted);
+            }, (db, c) => Convert.ToInt64(db.ExecuteScalar(c)));
+        }
+
+        [WebMethod]
+        public long SavePatientRecordEntryForBMP(BMPlan plan, long PatientID, long CareProviderId, long CostCenterBaseId)
+        {
+            return SaveBMP(plan.BMPId, PatientID, DateTime.Now, plan.ToXmlCarrier(), CareProviderId, CostCenterBaseId, false, plan.PrintedDatum);
+        }
+
+        /// <summary>A deleted BMP stays only when deleted logically (it is then no longer the most recent).</summary>
+        [WebMethod]
+        public void DeleteBMP(long BMPID, bool logicallyOnly)
+        {
+            Call("TP_DeleteBmp", c =>
+            {
+                c.AddInParameter("bmpId", DbType.Int64, BMPID);
+                c.AddInParameter("logicallyOnly", DbType.Boolean, logicallyOnly);
+            }, (db, c) => db.ExecuteNonQuery(c));
+        }
+
+        /// <summary>The id of the patient's latest BMP not deleted, 0 for none.</summary>
+        [WebMethod]
+        public long GetMostRecentBMPIdByPatient(long PatientID)
+        {
+            return Scalar<long>("TP_GetMostRecentBmpId", "patientId", PatientID);
+        }
+
+        [WebMethod]
+        public string GetBMPCarrierById(long BMPID)
+        {
+            return Scalar<string>("TP_GetBmpCarrier", "bmpId", BMPID);
+        }
+
+        /// <summary>The BMP read from its carrier, with its id and print date; null for none.</summary>
+        [WebMethod]
+        public BMPlan GetFullBMPByID(long BMPId)
+        {
+            return Call("TP_GetBmp", c => c.AddInParameter("bmpId", DbType.Int64, BMPId), (db, c) =>
+            {
+                using (IDataReader reader = db.ExecuteReader(c))
+                {
+                    if (!reader.Read())
+                        return null;
+                    BMPlan plan = BMPlan.FromXmlCarrier(reader.GetString(0));
+                    if (plan != null)
+                    {
+                        plan.BMPId = BMPId;
+                        plan.PrintedDatum = reader.IsDBNull(1) ? (DateTime?)null : reader.GetDateTime(1);
+                    }
+                    return plan;
+                }
+            });
+        }
+
+        #endregion
+
+        #region Options
+
+        /// <summary>The user's options, the defaults where none are stored.</summary>
+        [WebMethod]
+        public TakingPlanOptions GetOptions(long userID)
+        {
+            return Call("TP_GetOptions", c => c.AddInParameter("userId", DbType.Int64, userID), (db, c) =>
+            {
+                using (IDataReader reader = db.ExecuteReader(c))
+                    return reader.Read() ? new TakingPlanOptions(Convert.ToBoolean(reader[0]), Convert.ToBoolean(reader[1])) : TakingPlanOptions.CreateDefault();
+            });
+        }
+
+        [WebMethod]
+        public void SaveOptions(TakingPlanOptions options, long userID)
+        {
+            Call("TP_SaveOptions", c =>
+            {
+                c.AddInParameter("userId", DbType.Int64, userID);
+                c.AddInParameter("adoptPermanentMedication", DbType.Boolean, options.AdoptPermanentMedication);
+                c.AddInParameter("adoptPrescriptionMedication", DbType.Boolean, options.AdoptPrescriptionMedication);
+            }, (db, c) => db.ExecuteNonQuery(c));
+        }
+
+        #endregion
+
+        #region Not served
+
+        // Marcumar plans, the BMP/MEP print documents and the MEP-to-BMP carrier have no store or
+        // renderer here yet; these members are not web methods.
+
+        public MarcumarPlanContainer SaveMarcumarPlan(MarcumarPlanContainer plan)
+        {
+            throw new NotSupportedException("Marcumar plans are not stored by this host.");
+        }
+
+        public void DeleteMarcumarPlan(long patientId, long id)
+        {
+            throw new NotSupportedException("Marcumar plans are not stored by this host.");
+        }
+
+        public MarcumarPlanContainer LoadMarcumarPlan(MarcumarPlanRequest r)
+        {
+            throw new NotSupportedException("Marcumar plans are not stored by this host.");
+        }
+
+        public byte[] CreateBMPOld(Plan plan)
+        {
+            throw new NotSupportedException("The plan document is not rendered by this host.");
+        }
+
+        public byte[] CreateBMP(BMPlan plan)
+        {
+            throw new NotSupportedException("The plan document is not rendered by this host.");
+        }
+
+        public string GetXMLCarrierFromMEP(long MEPId)
+        {
+            throw new NotSupportedException("A MEP is not converted to a BMP carrier by this host.");
+        }
+
+        #endregion
+
+        private static T Scalar<T>(string procedure, string name, long id)
+        {
+            return Call(procedure, c => c.AddInParameter(name, DbType.Int64, id), (db, c) =>
+            {
+                object value = db.ExecuteScalar(c);
+                return value == null || value is DBNull ? default(T) : (T)Convert.ChangeType(value, typeof(T));
+            });
+        }
+
+        private static T Call<T>(string procedure, Action<DBCommandWrapper> parameters, Func<DbContext, DBCommandWrapper, T> run)
+        {
+            try
+            {
+                using (DbContext db = new DbContext())
+                using (DBCommandWrapper command = db.GetStoredProcCommandWrapper(procedure))
+                {
+                    parameters(command);
+                    return run(db, command);
+                }
+            }
+            catch (Exception exc)
+            {
+                throw new SoapException(exc.Message, SoapException.ClientFaultCode);
+            }
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Linq;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract;
+using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.BMP;
+using Dorrezo.Evlerio.Tests.Security;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.ServiceHost
+{
+    /// <summary>078's taking plan proxy against the host's Medication.TakingPlanService and MariaDB.</summary>
+    public class TakingPlanServiceTests : IClassFixture<HostFixture>
+    {
+        private readonly HostFixture _Host;
+        private readonly long _PatientId = 900000000 + new Random().Next(100000000);
+
+        public TakingPlanServiceTests(HostFixture host)
+        {
+            _Host = host;
+            SecurityServiceTests.AddTestUser();
+            AppRuntime.SetContextData("anna", "geheim", 0);
+        }
+
+        private static Package Package(int number, string pcn, string morning)
+        {
+            return new Package { Number = number, PCN = pcn, DisplayText = "Mittel " + pcn, MorningAdvice = new TakingAdvice(morning, false), Source = Source.Prescription, MealAdvice = "zum Essen" };
+        }
+
+        [Fact]
+        public void APlanWithTwoPackagesIsReadBackReplacedAndDeleted()
+        {
+            using (MedicationTakingPlanServiceProxy proxy = _Host.Address(new MedicationTakingPlanServiceProxy(), "Medication.TakingPlanService"))
+            {
+                Plan plan = new Plan { PatientId = _PatientId, CareProviderId = 2, CostCenterId = 3, Comment = "Hausarzt", Packages = new[] { Package(1, "01234567", "1"), Package(2, "07654321", "1/2") } };
+                long id = proxy.SaveTakingPlan(plan, 1);
+
+                Plan loaded = proxy.LoadTakingPlan(id);
+                Assert.Equal(plan, loaded);
+                Assert.Equal(new object[] { id, "1/2" }, new object[] { loaded.PlanId, loaded.Packages[1].MorningAdvice.DisplayText });
+                Assert.Equal(id, proxy.GetMostRecentMEPForPatient(_PatientId));
+
+                loaded.Packages = loaded.Packages.Take(1).ToArray();
+                Assert.Equal(id, proxy.SaveTakingPlan(loaded, 1));
+                Assert.Single(proxy.LoadTakingPlan(id).Packages);
+
+                Assert.Equal(ResultCode.Succeeded, proxy.DeleteTakingPlan(new DeleteTakingPlanRequest(id)).State);
+                Assert.Null(proxy.LoadTakingPlan(id));
+                Assert.Equal(0, proxy.GetMostRecentMEPForPatient(_PatientId));
+                Assert.Equal(ResultCode.NoResult, proxy.DeleteTakingPlan(new DeleteTakingPlanRequest(id)).State);
+            }
+        }
+
+        [Fact]
+        public void ABmpIsKeptAsItsCarrierUntilDeleted()
+        {
+            using (MedicationTakingPlanServiceProxy proxy = _Host.Address(new MedicationTakingPlanServiceProxy(), "Medication.TakingPlanService"))
+            {
+                string carrier = new BMPlan().ToXmlCarrier();
+                DateTime printed = new DateTime(2026, 3, 1, 10, 0, 0);
+                long id = proxy.SaveBMP(0, _PatientId, DateTime.Now, carrier, 2, 3, false, printed);
+
+                Assert.Equal(id, proxy.GetMostRecentBMPIdByPatient(_PatientId));
+                Assert.Equal(carrier, proxy.GetBMPCarrierById(id));
+                Assert.NotNull(proxy.GetFullBMPByID(id));
+
+                proxy.DeleteBMP(id, true);
+                Assert.Equal(0, proxy.GetMostRecentBMPIdByPatient(_PatientId));
+                proxy.DeleteBMP(id, false);
+                Assert.Null(proxy.GetFullBMPByID(id));
+            }
+        }
+    }
+}
