@@ -1685,3 +1685,51 @@ BEGIN
 END //
 
 DELIMITER ;
+
+DELIMITER //
+
+-- A Marcumar plan entry: a stored id is updated, another makes a new row (Created then).
+CREATE PROCEDURE TP_SaveMarcumarEntry(IN entryId BIGINT, IN patientId BIGINT,
+    IN costCenterId BIGINT, IN rowDate DATETIME, IN quick DOUBLE, IN inr DOUBLE,
+    IN monday DOUBLE, IN tuesday DOUBLE, IN wednesday DOUBLE, IN thursday DOUBLE, IN friday DOUBLE,
+    IN saturday DOUBLE, IN sunday DOUBLE, IN notes TEXT)
+BEGIN
+    IF EXISTS (SELECT 1 FROM MarcumarPlanEntry m WHERE m.Id = entryId) THEN
+        UPDATE MarcumarPlanEntry m SET m.PatientId = patientId, m.CostCenterId = costCenterId,
+            m.Changed = NOW(), m.RowDate = rowDate, m.Quick = quick, m.INR = inr,
+            m.Monday = monday, m.Tuesday = tuesday, m.Wednesday = wednesday,
+            m.Thursday = thursday, m.Friday = friday, m.Saturday = saturday, m.Sunday = sunday,
+            m.Notes = notes
+            WHERE m.Id = entryId;
+        SELECT entryId;
+    ELSE
+        INSERT INTO MarcumarPlanEntry (PatientId, CostCenterId, Created, Changed, RowDate, Quick,
+            INR, Monday, Tuesday, Wednesday, Thursday, Friday, Saturday, Sunday, Notes)
+            VALUES (patientId, costCenterId, NOW(), NOW(), rowDate, quick, inr, monday, tuesday,
+            wednesday, thursday, friday, saturday, sunday, notes);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+CREATE PROCEDURE TP_DeleteMarcumarEntry(IN patientId BIGINT, IN entryId BIGINT)
+BEGIN
+    DELETE m FROM MarcumarPlanEntry m WHERE m.PatientId = patientId AND m.Id = entryId;
+END //
+
+-- The entries a request selects: by id, by ids (comma separated), by patient and rows' dates;
+-- NULL (or 0 for the ids) leaves a filter out.
+CREATE PROCEDURE TP_GetMarcumarEntries(IN entryId BIGINT, IN entryIds TEXT, IN patientId BIGINT,
+    IN fromDate DATETIME, IN untilDate DATETIME)
+BEGIN
+    SELECT m.Id, m.PatientId, m.CostCenterId, m.Created, m.Changed, m.RowDate, m.Quick, m.INR,
+        m.Monday, m.Tuesday, m.Wednesday, m.Thursday, m.Friday, m.Saturday, m.Sunday, m.Notes
+        FROM MarcumarPlanEntry m
+        WHERE (IFNULL(entryId, 0) = 0 OR m.Id = entryId)
+          AND (entryIds IS NULL OR FIND_IN_SET(m.Id, entryIds) > 0)
+          AND (IFNULL(patientId, 0) = 0 OR m.PatientId = patientId)
+          AND (fromDate IS NULL OR m.RowDate >= fromDate)
+          AND (untilDate IS NULL OR m.RowDate <= untilDate)
+        ORDER BY m.RowDate, m.Id;
+END //
+
+DELIMITER ;

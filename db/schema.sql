@@ -681,3 +681,25 @@ CREATE TABLE TakingPlanOptions (
     AdoptPermanentMedication BOOLEAN NOT NULL,
     AdoptPrescriptionMedication BOOLEAN NOT NULL
 );
+
+-- A Marcumar (anticoagulant) plan entry: one row of 078's MarcumarPlan, with the cost center
+-- of the container it was saved in.
+CREATE TABLE MarcumarPlanEntry (
+    Id BIGINT AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    CostCenterId BIGINT NOT NULL,
+    Created DATETIME NOT NULL,
+    Changed DATETIME NOT NULL,
+    RowDate DATETIME NOT NULL,
+    Quick DOUBLE NOT NULL,
+    INR DOUBLE NOT NULL,
+    Monday DOUBLE NULL,
+    Tuesday DOUBLE NULL,
+    Wednesday DOUBLE NULL,
+    Thursday DOUBLE NULL,
+    Friday DOUBLE NULL,
+    Saturday DOUBLE NULL,
+    Sunday DOUBLE NULL,
+    Notes TEXT NULL,
+    INDEX (PatientId)
+);

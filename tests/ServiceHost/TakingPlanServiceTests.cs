@@ -69,5 +69,26 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 Assert.Null(proxy.GetFullBMPByID(id));
             }
         }
+
+        [Fact]
+        public void AMarcumarPlansEntriesAreSavedReadAndDeleted()
+        {
+            using (MedicationTakingPlanServiceProxy proxy = _Host.Address(new MedicationTakingPlanServiceProxy(), "Medication.TakingPlanService"))
+            {
+                MarcumarPlanContainer plan = new MarcumarPlanContainer { PatientId = _PatientId, CostCenterId = 3, Data = new[] {
+                    new MarcumarPlan { RowDate = new DateTime(2026, 3, 2), Quick = 30, INR = 2.5, Monday = 1, Tuesday = 0.5, Notes = "Kontrolle" },
+                    new MarcumarPlan { RowDate = new DateTime(2026, 3, 9), Quick = 25, INR = 2.8, Monday = 0.5 } } };
+                MarcumarPlan[] saved = proxy.SaveMarcumarPlan(plan).Data;
+
+                MarcumarPlanContainer loaded = proxy.LoadMarcumarPlan(new MarcumarPlanRequest { PatientId = _PatientId });
+                Assert.Equal(new object[] { 3L, 2.8, null, "Kontrolle" }, new object[] { loaded.CostCenterId, loaded.Data[1].INR, loaded.Data[1].Tuesday, loaded.Data[0].Notes });
+                Assert.Equal(saved.Select(e => e.Id), loaded.Data.Select(e => e.Id));
+
+                loaded.Data[0].Deleted = true;
+                Assert.Single(proxy.SaveMarcumarPlan(loaded).Data);
+                proxy.DeleteMarcumarPlan(_PatientId, saved[1].Id);
+                Assert.Empty(proxy.LoadMarcumarPlan(new MarcumarPlanRequest { PatientId = _PatientId }).Data);
+            }
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Web.Services;
@@ -19,7 +20,8 @@ namespace Dorrezo.Evlerio.ServerModule.TakingPlan
     /// "Medication.TakingPlanService"; 095's MedicationTakingPlan module calls it). 103 holds no
     /// data layer for it, so it keeps its rows itself (procedures TP_*): a medication plan (MEP) as
     /// the plan's XML with its patient, care provider, cost center and dates (table TakingPlan),
-    /// a BMP as its XML carrier (TakingPlanBmp), and each user's options (TakingPlanOptions). A plan
+    /// a BMP as its XML carrier (TakingPlanBmp), each user's options (TakingPlanOptions) and the
+    /// Marcumar plans' entries (MarcumarPlanEntry). A plan
     /// or BMP saved with the id of a stored one replaces it. The contract names no web method, so
     /// the service marks those the client calls. Failures reach the client as SOAP faults.
     /// </summary>
@@ -184,25 +186,138 @@ namespace Dorrezo.Evlerio.ServerModule.TakingPlan
 
         #endregion
 
-        #region Not served
+        #region Marcumar plans
 
-        // Marcumar plans, the BMP/MEP print documents and the MEP-to-BMP carrier have no store or
-        // renderer here yet; these members are not web methods.
-
+        /// <summary>
+        /// Saves the container's entries in one transaction (table MarcumarPlanEntry): an entry
+        /// marked deleted is removed, the others are stored under the container's patient and cost
+        /// center. Answers the container with the entries kept, each with its id.
+        /// </summary>
+        [WebMethod]
         public MarcumarPlanContainer SaveMarcumarPlan(MarcumarPlanContainer plan)
         {
-            throw new NotSupportedException("Marcumar plans are not stored by this host.");
+            if (plan == null)
+                throw new SoapException("plan", SoapException.ClientFaultCode);
+            using (DbContext db = new DbContext())
+            {
+                try
+                {
+                    db.BeginTransaction();
+                    List<MarcumarPlan> kept = new List<MarcumarPlan>();
+                    foreach (MarcumarPlan entry in plan.Data ?? new MarcumarPlan[0])
+                    {
+                        entry.PatientId = plan.PatientId;
+                        if (entry.Deleted)
+                            DeleteMarcumarEntry(db, plan.PatientId, entry.Id);
+                        else
+                        {
+                            entry.Id = SaveMarcumarEntry(db, plan.CostCenterId, entry);
+                            kept.Add(entry);
+                        }
+                    }
+                    db.Commit();
+                    plan.Data = kept.ToArray();
+                    return plan;
+                }
+                catch (Exception exc)
+                {
+                    if (db.InTransaction)
+                        db.Rollback();
+                    throw new SoapException(exc.Message, SoapException.ClientFaultCode);
+                }
+            }
         }
 
+        [WebMethod]
         public void DeleteMarcumarPlan(long patientId, long id)
         {
-            throw new NotSupportedException("Marcumar plans are not stored by this host.");
+            Call("TP_DeleteMarcumarEntry", c =>
+            {
+                c.AddInParameter("patientId", DbType.Int64, patientId);
+                c.AddInParameter("entryId", DbType.Int64, id);
+            }, (db, c) => db.ExecuteNonQuery(c));
         }
 
+        /// <summary>The entries the request selects (by id, ids, patient, row dates), by row date.</summary>
+        [WebMethod]
         public MarcumarPlanContainer LoadMarcumarPlan(MarcumarPlanRequest r)
         {
-            throw new NotSupportedException("Marcumar plans are not stored by this host.");
+            if (r == null)
+                throw new SoapException("r", SoapException.ClientFaultCode);
+            return Call("TP_GetMarcumarEntries", c =>
+            {
+                c.AddInParameter("entryId", DbType.Int64, r.Id);
+                c.AddInParameter("entryIds", DbType.String, r.Ids == null || r.Ids.Count == 0 ? null : string.Join(",", r.Ids));
+                c.AddInParameter("patientId", DbType.Int64, r.PatientId);
+                c.AddInParameter("fromDate", DbType.DateTime, r.From);
+                c.AddInParameter("untilDate", DbType.DateTime, r.Until);
+            }, (db, c) =>
+            {
+                MarcumarPlanContainer container = new MarcumarPlanContainer { PatientId = r.PatientId };
+                List<MarcumarPlan> entries = new List<MarcumarPlan>();
+                using (IDataReader reader = db.ExecuteReader(c))
+                    while (reader.Read())
+                    {
+                        container.CostCenterId = reader.GetInt64(2);
+                        entries.Add(new MarcumarPlan
+                        {
+                            Id = reader.GetInt64(0), PatientId = reader.GetInt64(1), Created = reader.GetDateTime(3), Changed = reader.GetDateTime(4),
+                            RowDate = reader.GetDateTime(5), Quick = reader.GetDouble(6), INR = reader.GetDouble(7),
+                            Monday = Day(reader, 8), Tuesday = Day(reader, 9), Wednesday = Day(reader, 10), Thursday = Day(reader, 11),
+                            Friday = Day(reader, 12), Saturday = Day(reader, 13), Sunday = Day(reader, 14),
+                            Notes = reader.IsDBNull(15) ? null : reader.GetString(15)
+                        });
+                    }
+                container.Data = entries.ToArray();
+                if (container.PatientId == 0 && entries.Count > 0)
+                    container.PatientId = entries[0].PatientId;
+                return container;
+            });
         }
+
+        private static double? Day(IDataReader reader, int i)
+        {
+            return reader.IsDBNull(i) ? (double?)null : reader.GetDouble(i);
+        }
+
+        private static long SaveMarcumarEntry(DbContext db, long costCenterId, MarcumarPlan entry)
+        {
+            using (DBCommandWrapper c = db.GetStoredProcCommandWrapper("TP_SaveMarcumarEntry"))
+            {
+                c.AddInParameter("entryId", DbType.Int64, entry.Id);
+                c.AddInParameter("patientId", DbType.Int64, entry.PatientId);
+                c.AddInParameter("costCenterId", DbType.Int64, costCenterId);
+                c.AddInParameter("rowDate", DbType.DateTime, entry.RowDate);
+                c.AddInParameter("quick", DbType.Double, entry.Quick);
+                c.AddInParameter("inr", DbType.Double, entry.INR);
+                c.AddInParameter("monday", DbType.Double, entry.Monday);
+                c.AddInParameter("tuesday", DbType.Double, entry.Tuesday);
+                c.AddInParameter("wednesday", DbType.Double, entry.Wednesday);
+                c.AddInParameter("thursday", DbType.Double, entry.Thursday);
+                c.AddInParameter("friday", DbType.Double, entry.Friday);
+                c.AddInParameter("saturday", DbType.Double, entry.Saturday);
+                c.AddInParameter("sunday", DbType.Double, entry.Sunday);
+                c.AddInParameter("notes", DbType.String, entry.Notes);
+                return Convert.ToInt64(db.ExecuteScalar(c));
+            }
+        }
+
+        private static void DeleteMarcumarEntry(DbContext db, long patientId, long id)
+        {
+            using (DBCommandWrapper c = db.GetStoredProcCommandWrapper("TP_DeleteMarcumarEntry"))
+            {
+                c.AddInParameter("patientId", DbType.Int64, patientId);
+                c.AddInParameter("entryId", DbType.Int64, id);
+                db.ExecuteNonQuery(c);
+            }
+        }
+
+        #endregion
+
+        #region Not served
+
+        // The BMP/MEP print documents and the MEP-to-BMP carrier have no renderer or conversion
+        // here yet; these members are not web methods.
 
         public byte[] CreateBMPOld(Plan plan)
         {
