@@ -18,7 +18,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         {
             _Host = host;
             SecurityServiceTests.AddTestUser();
-            AppRuntime.SetContextData("anna", "geheim", 0);
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
         }
 
         private static Package Package(int number, string pcn, string morning)
