@@ -37,36 +37,12 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
             }
         }
 
-        private static T Write<T>(Func<DbContext, T> job)
-        {
-            using (DbContext db = new DbContext())
-            {
-                try
-                {
-                    db.BeginTransaction();
-                    T result = job(db);
-                    db.Commit();
-                    return result;
-                }
-                catch (Exception exc)
-                {
-                    db.Rollback();
-                    throw new SoapException(exc.Message, new System.Xml.XmlQualifiedName(exc.GetType().Name));
-                }
-            }
-        }
-
-        private static void Write(Action<DbContext> job)
-        {
-            Write<object>(db => { job(db); return null; });
-        }
-
         #region Entries
 
         [WebMethod]
         public void DeleteEntry(long patientRecordEntryId)
         {
-            Write(db => new PatientRecordEntryDataAccess(db).DeleteEntry(patientRecordEntryId));
+            ServiceCall.Run(db => new PatientRecordEntryDataAccess(db).DeleteEntry(patientRecordEntryId));
         }
 
         public void DeleteEntry(PatientRecordEntry entry)
@@ -91,7 +67,7 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public long[] SaveEntry(PatientRecordEntry entry)
         {
-            return Write(db => new PatientRecordEntryDataAccess(db).SaveEntry(entry));
+            return ServiceCall.Run(db => new PatientRecordEntryDataAccess(db).SaveEntry(entry));
         }
 
         [WebMethod]
@@ -115,13 +91,13 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public PatientRecordEntry SaveSimpleTextEntryDetail(PatientRecordEntry entry)
         {
-            return Write(db => new PatientRecordEntryDataAccess(db).SaveSimpleTextEntryDetail(entry));
+            return ServiceCall.Run(db => new PatientRecordEntryDataAccess(db).SaveSimpleTextEntryDetail(entry));
         }
 
         [WebMethod]
         public void DeleteSimpleTextEntryDetail(PatientRecordEntry entry)
         {
-            Write(db => new PatientRecordEntryDataAccess(db).DeleteSimpleTextEntryDetail(entry));
+            ServiceCall.Run(db => new PatientRecordEntryDataAccess(db).DeleteSimpleTextEntryDetail(entry));
         }
 
         [WebMethod]
@@ -193,13 +169,13 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public void DeleteEntryType(long entryTypeId)
         {
-            Write(db => new EntryTypeDataAccess(db).DeleteEntryType(entryTypeId));
+            ServiceCall.Run(db => new EntryTypeDataAccess(db).DeleteEntryType(entryTypeId));
         }
 
         [WebMethod]
         public long SaveEntryType(EntryType entryType)
         {
-            return Write(db => new EntryTypeDataAccess(db).SaveEntryType(entryType));
+            return ServiceCall.Run(db => new EntryTypeDataAccess(db).SaveEntryType(entryType));
         }
 
         #endregion
@@ -221,19 +197,19 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public long SavePatientVisit(PatientVisit visit)
         {
-            return Write(db => new PatientVisitDataAccess(db).SavePatientVisit(visit, true));
+            return ServiceCall.Run(db => new PatientVisitDataAccess(db).SavePatientVisit(visit, true));
         }
 
         [WebMethod]
         public long SaveEntryFilter(EntryFilter filter)
         {
-            return Write(db => new FilterDataAccess(db).SaveEntryFilter(filter));
+            return ServiceCall.Run(db => new FilterDataAccess(db).SaveEntryFilter(filter));
         }
 
         [WebMethod]
         public void DeleteEntryFilter(long filterId)
         {
-            Write(db => new FilterDataAccess(db).DeleteEntryFilter(filterId));
+            ServiceCall.Run(db => new FilterDataAccess(db).DeleteEntryFilter(filterId));
         }
 
         [WebMethod]
@@ -249,7 +225,7 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public void SetEntryFileRead(long entryFileId, bool isRead)
         {
-            Write(db => new PatientRecordEntryDataAccess(db).SetEntryFileRead(entryFileId, isRead));
+            ServiceCall.Run(db => new PatientRecordEntryDataAccess(db).SetEntryFileRead(entryFileId, isRead));
         }
 
         [WebMethod]
@@ -285,7 +261,7 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public long SaveEntryFile(EntryFile file)
         {
-            return Write(db => new PatientRecordEntryDataAccess(db).SaveEntryFile(file));
+            return ServiceCall.Run(db => new PatientRecordEntryDataAccess(db).SaveEntryFile(file));
         }
 
         #endregion
@@ -301,13 +277,13 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public void DeleteGdtDevice(long gdtDeviceId)
         {
-            Write(db => new GdtDeviceDataAccess(db).DeleteGdtDevice(gdtDeviceId));
+            ServiceCall.Run(db => new GdtDeviceDataAccess(db).DeleteGdtDevice(gdtDeviceId));
         }
 
         [WebMethod]
         public long SaveGdtDevice(GdtDevice gdtDevice)
         {
-            return Write(db => new GdtDeviceDataAccess(db).SaveGdtDevice(gdtDevice));
+            return ServiceCall.Run(db => new GdtDeviceDataAccess(db).SaveGdtDevice(gdtDevice));
         }
 
         [WebMethod]
@@ -325,13 +301,13 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public void DeleteImportDevice(ImportDevice importDevice)
         {
-            Write(db => new ImportDeviceDataAccess(db).DeleteImportDevice(importDevice));
+            ServiceCall.Run(db => new ImportDeviceDataAccess(db).DeleteImportDevice(importDevice));
         }
 
         [WebMethod]
         public long SaveImportDevice(ImportDevice importDevice)
         {
-            return Write(db => new ImportDeviceDataAccess(db).SaveImportDevice(importDevice));
+            return ServiceCall.Run(db => new ImportDeviceDataAccess(db).SaveImportDevice(importDevice));
         }
 
         [WebMethod]
