@@ -9,51 +9,95 @@ namespace Dorrezo.Evlerio.Security.S3C
     {
         public System.Collections.Generic.List<object> AM { get; set; }
         public System.Collections.Generic.List<object> BQ { get; set; }
-        public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForAge(Dorrezo.Evlerio.Security.S3C.S3CRequest p0)
+        public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForAge(Dorrezo.Evlerio.Security.S3C.S3CRequest request)
         {
             // The Alter indicator marks an age rule; its conditions compare the patient's age.
-            return CheckBQRules(p0, ItemChoiceType1.Alter, item => true);
+            return CheckBQRules(request, ItemChoiceType1.Alter, item => true);
         }
         public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForATC(Dorrezo.Evlerio.Security.S3C.S3CRequest p0) { throw new NotImplementedException(); }
-        public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForDiagnosis(Dorrezo.Evlerio.Security.S3C.S3CRequest p0)
+        public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForDiagnosis(Dorrezo.Evlerio.Security.S3C.S3CRequest request)
         {
-            return CheckBQRules(p0, ItemChoiceType1.icd, item => p0.IndicatorDiagnosis != null && IcdMatches(((diagnose_typ)item).V, p0.IndicatorDiagnosis.ICD));
+            return CheckBQRules(request, ItemChoiceType1.icd, item => request.IndicatorDiagnosis != null && IcdMatches(((diagnose_typ)item).V, request.IndicatorDiagnosis.ICD));
         }
-        public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForFormular(Dorrezo.Evlerio.Security.S3C.S3CRequest p0)
+        public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForFormular(Dorrezo.Evlerio.Security.S3C.S3CRequest request)
         {
-            return CheckBQRules(p0, ItemChoiceType1.kbv_muster, item => string.Equals((string)item, p0.Indicator));
+            return CheckBQRules(request, ItemChoiceType1.kbv_muster, item => string.Equals((string)item, request.Indicator));
         }
         public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForPCN(Dorrezo.Evlerio.Security.S3C.S3CRequest p0) { throw new NotImplementedException(); }
-        public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForRemedy(Dorrezo.Evlerio.Security.S3C.S3CRequest p0)
+        public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForRemedy(Dorrezo.Evlerio.Security.S3C.S3CRequest request)
         {
-            return CheckBQRules(p0, ItemChoiceType1.Heilmittel, item => string.Equals((string)item, p0.Indicator));
+            return CheckBQRules(request, ItemChoiceType1.Heilmittel, item => string.Equals((string)item, request.Indicator));
         }
         public string ContractContent { get; set; }
         public System.DateTime ContractDataValidFrom { get; set; }
         public System.DateTime ContractDataValidUntil { get; set; }
-        public object ContractForCareProvider { get; set; }
+        /// <summary>The contract's care-provider groups (ID and description of each).</summary>
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Security.S3C.S3CCareProvider> ContractForCareProvider { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Security.S3C.S3CPatient> ContractForPatient { get; set; }
-        public bool ContractMatchesToPatient(Dorrezo.Evlerio.Security.CostCenterBase p0, object p1, System.DateTime p2, object p3) { throw new NotImplementedException(); }
+        /// <summary>
+        /// The contract is open to a patient of the cost center whose card carries the IK and who
+        /// has the age at the date: the IK is the contract's in the cost center's region, and the
+        /// formula of each insurant criteria document listing the IK holds for that age.
+        /// </summary>
+        public bool ContractMatchesToPatient(Dorrezo.Evlerio.Security.CostCenterBase cc, string ik, System.DateTime date, int age)
+        {
+            if (!IsIkOf(cc, ik, date)) return false;
+            S3CBQContainer check = new S3CBQContainer { Patient = new S3CPatient { BirthDate = date.Date.AddYears(-age) }, DateToCheck = date, Diagnoses = new List<S3CDiagnosis>(), Cyphers = new List<S3CCypher>() };
+            return InsurantCriteriaOf(ik, date).All(criteria => criteria.formel == null || check.CheckRuleCriterias(new bq_sub_regelung_typ { bedingung = criteria.formel }));
+        }
         public string ContractName { get; set; }
         public string ContractNumber { get; set; }
         public object ContractReference { get; set; }
-        public object ContractRegionNumber { get; set; }
-        public bool ContractRulesRegistration(System.DateTime p0, object p1, object p2) { throw new NotImplementedException(); }
-        public object ContractText(System.DateTime p0, Dorrezo.Evlerio.Security.S3C.enum_dokumentenverweis_typ p1) { throw new NotImplementedException(); }
+        /// <summary>The KV region of the contract (two digits, as a cost center's KV).</summary>
+        public string ContractRegionNumber { get; set; }
         public System.DateTime ContractValidFrom { get; set; }
         public System.DateTime ContractValidUntil { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Security.S3C.S3CCriteriaContainer> CriteriasInsurant { get; set; }
-        public object GetAM(object p0, System.DateTime p1) { throw new NotImplementedException(); }
-        public object GetBQ(object p0, System.DateTime p1) { throw new NotImplementedException(); }
-        public Dorrezo.Evlerio.Security.S3C.kriterien GetCareProviderCriterias(object p0, System.DateTime p1) { throw new NotImplementedException(); }
-        public object GetCareProviderGroup() { throw new NotImplementedException(); }
-        public object GetKVRegion(Dorrezo.Evlerio.Security.CostCenterBase p0) { throw new NotImplementedException(); }
+        /// <summary>The contract's BQ document for the care-provider group at the date (null where there is none).</summary>
+        public S3CBQContainer GetBQ(string careProviderGroup, System.DateTime date)
+        {
+            return BQDocumentsFor(careProviderGroup, date).FirstOrDefault();
+        }
+        /// <summary>The contract's care-provider group of the ID (null where the contract has none of it).</summary>
+        public S3CCareProvider GetCareProviderGroup(string group)
+        {
+            return ContractForCareProvider == null ? null : ContractForCareProvider.Find(p => p.ID == group);
+        }
+        /// <summary>The KV region of the cost center (its KV, from the BSNR); 0 where it has none.</summary>
+        public long GetKVRegion(Dorrezo.Evlerio.Security.CostCenterBase cc)
+        {
+            Dorrezo.Common.Guard.ArgumentNotNull(cc, "CostCenter");
+            long region;
+            long.TryParse(cc.KV, out region);
+            return region;
+        }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Security.S3C.S3CPCN> GetPCNDetails(Dorrezo.Evlerio.Security.S3C.S3CRequest p0) { throw new NotImplementedException(); }
-        public System.DateTime GetRegistrationDate(string p0, object p1, bool p2) { throw new NotImplementedException(); }
-        public bool HasCareProviderCriterias(object p0, System.DateTime p1) { throw new NotImplementedException(); }
-        public bool HasFunction(string p0, System.DateTime p1) { throw new NotImplementedException(); }
-        public bool IsIkOf(Dorrezo.Evlerio.Security.CostCenterBase p0, string p1, System.DateTime p2) { throw new NotImplementedException(); }
-        public bool IsInRegion(Dorrezo.Evlerio.Security.CostCenterBase p0, System.DateTime p1) { throw new NotImplementedException(); }
+        /// <summary>The function (F-AM-22, F-BQ-13, ...) is one of the contract's and valid at the date.</summary>
+        public bool HasFunction(string functionNumber, System.DateTime date)
+        {
+            return Functions != null && Functions.SoftwareContractFunctions.Exists(f => f.Id == functionNumber && f.ValidFrom <= date && (f.ValidUntil == DateTime.MinValue || f.ValidUntil >= date));
+        }
+        /// <summary>
+        /// The IK is one of the contract's insurers: the contract is offered in the cost center's
+        /// region at the date, and an insurant criteria document valid then lists the IK (as its
+        /// insurer or one of the IKs assigned to it).
+        /// </summary>
+        public bool IsIkOf(Dorrezo.Evlerio.Security.CostCenterBase cc, string ik, System.DateTime date)
+        {
+            return !string.IsNullOrEmpty(ik) && IsInRegion(cc, date) && InsurantCriteriaOf(ik, date).Any();
+        }
+        /// <summary>The contract is offered at the date in the KV region of the cost center.</summary>
+        public bool IsInRegion(Dorrezo.Evlerio.Security.CostCenterBase cc, System.DateTime date)
+        {
+            long region;
+            return long.TryParse(ContractRegionNumber, out region) && region == GetKVRegion(cc)
+                && ContractValidFrom <= date && date <= ContractValidUntil;
+        }
+        /// <summary>
+        /// The contract's functions (from its contract data), each with the dates it is valid
+        /// between (ValidUntil MinValue: open).
+        /// </summary>
+        public Dorrezo.Evlerio.Security.Wrapper.SoftwareContractFunctionContainer Functions { get; set; }
         public object VD { get; set; }
 
         /// <summary>
@@ -64,11 +108,8 @@ namespace Dorrezo.Evlerio.Security.S3C
         private S3CResults CheckBQRules(S3CRequest request, ItemChoiceType1 kind, Func<object, bool> indicatorMatches)
         {
             S3CResults results = new S3CResults(ContractName);
-            if (BQ == null) return results;
-            foreach (S3CBQContainer bq in BQ.OfType<S3CBQContainer>())
+            foreach (S3CBQContainer bq in BQDocumentsFor(request.Group, request.Date))
             {
-                if (bq.DocumentLink != null && !S3CTools.DocumentLinkIsMatching(bq.DocumentLink, enum_dokumentenverweis_typ.behandlungsqualitaet, request.Group, request.Date))
-                    continue;
                 bq.Patient = request.Patient;
                 bq.CareProvider = request.CareProvider;
                 bq.Diagnoses = request.Diagnoses;
@@ -89,6 +130,27 @@ namespace Dorrezo.Evlerio.Security.S3C
                 }
             }
             return results;
+        }
+
+        /// <summary>The BQ documents linked for the care-provider group and valid at the date (a document without a link: always).</summary>
+        private IEnumerable<S3CBQContainer> BQDocumentsFor(string careProviderGroup, DateTime date)
+        {
+            if (BQ == null) return Enumerable.Empty<S3CBQContainer>();
+            return BQ.OfType<S3CBQContainer>().Where(bq => bq.DocumentLink == null || S3CTools.DocumentLinkIsMatching(bq.DocumentLink, enum_dokumentenverweis_typ.behandlungsqualitaet, careProviderGroup, date));
+        }
+
+        /// <summary>
+        /// The insurant criteria documents valid at the date (by their link's period) whose insurer
+        /// assignment lists the IK.
+        /// </summary>
+        private IEnumerable<kriterien> InsurantCriteriaOf(string ik, DateTime date)
+        {
+            if (CriteriasInsurant == null) return Enumerable.Empty<kriterien>();
+            return CriteriasInsurant
+                .Where(c => c.Criteria != null && (c.DocumentLink == null || c.DocumentLink.service_tmr == null || S3CTools.DateInRange(c.DocumentLink.service_tmr.V, date)))
+                .Select(c => c.Criteria)
+                .Where(k => k.kassen_ik_zuordung != null && (k.kassen_ik_zuordung.V == ik
+                    || (k.kassen_ik_zuordung.zugeordnete_ik != null && k.kassen_ik_zuordung.zugeordnete_ik.Any(assigned => assigned.V == ik))));
         }
 
         /// <summary>
