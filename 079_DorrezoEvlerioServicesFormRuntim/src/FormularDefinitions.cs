@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// built from them keeps the value seen during type initialization.
         /// </summary>
         public static FormResolutionKey Muster01 = new FormResolutionKey("Muster_01");
-        public static readonly FormFields Muster01_FormFields = new FormFields
+        public static readonly FormFields Muster01_FormFields = new FormFields(Muster01)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -52,7 +52,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
             AreaType = "F,FL"
         };
         public static FormResolutionKey Muster01Rev1 = new FormResolutionKey("Muster_01_Rev1");
-        public static readonly FormFields Muster01Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster01Rev1_FormFields = new FormFields(Muster01Rev1)
         {
             PrintArea = "PDF",
             StartPage = 1
@@ -68,7 +68,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// </summary>
         public static readonly BarcodeFields Muster01Rev1_BarcodeFields1c = Muster01_BarcodeFields1c;
         public static FormResolutionKey Muster01Rev2 = new FormResolutionKey("Muster_01_Rev2");
-        public static readonly FormFields Muster01Rev2_FormFields = new FormFields
+        public static readonly FormFields Muster01Rev2_FormFields = new FormFields(Muster01Rev2)
         {
             PrintArea = "PDF",
             StartPage = 1
@@ -89,7 +89,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
             AreaType = "F,FL"
         };
         public static FormResolutionKey Muster01Rev3 = new FormResolutionKey("Muster_01_Rev3");
-        public static readonly FormFields Muster01Rev3_FormFields = new FormFields
+        public static readonly FormFields Muster01Rev3_FormFields = new FormFields(Muster01Rev3)
         {
             PrintArea = "PDF",
             StartPage = 1
@@ -113,7 +113,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster02
         public static FormResolutionKey Muster02 = new FormResolutionKey("Muster_02");
-        public static readonly FormFields Muster02_FormFields = new FormFields
+        public static readonly FormFields Muster02_FormFields = new FormFields(Muster02)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -125,7 +125,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public static readonly BarcodeFields Muster02_BarcodeFields2a = Muster01_BarcodeFields1a;
         public static readonly BarcodeFields Muster02_BarcodeFields2b = Muster01_BarcodeFields1c;
         public static FormResolutionKey Muster02Rev1 = new FormResolutionKey("Muster_02_Rev1");
-        public static readonly FormFields Muster02Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster02Rev1_FormFields = new FormFields(Muster02Rev1)
         {
             PrintArea = "PDF",
             StartPage = 1
@@ -140,7 +140,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster03
         public static FormResolutionKey Muster03 = new FormResolutionKey("Muster_03");
-        public static readonly FormFields Muster03_FormFields = new FormFields
+        public static readonly FormFields Muster03_FormFields = new FormFields(Muster03)
         {
           PrintArea = "COUPON",
           StartPage = 1
@@ -157,31 +157,31 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// <summary>
         /// Form 4 uses StartPage -1 in every revision.
         /// </summary>
-        public static readonly FormFields Muster04_FormFields = new FormFields
+        public static readonly FormFields Muster04_FormFields = new FormFields(Muster04)
         {
             PrintArea = "PDF",
             StartPage = -1
         };
         public static FormResolutionKey Muster04Rev1 = new FormResolutionKey("Muster_04_Rev1");
-        public static readonly FormFields Muster04Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster04Rev1_FormFields = new FormFields(Muster04Rev1)
         {
             PrintArea = "PDF",
             StartPage = -1
         };
         public static FormResolutionKey Muster04Rev2 = new FormResolutionKey("Muster_04_Rev2");
-        public static readonly FormFields Muster04Rev2_FormFields = new FormFields
+        public static readonly FormFields Muster04Rev2_FormFields = new FormFields(Muster04Rev2)
         {
             PrintArea = "PDF",
             StartPage = -1
         };
         public static FormResolutionKey Muster04Rev3 = new FormResolutionKey("Muster_04_Rev3");
-        public static readonly FormFields Muster04Rev3_FormFields = new FormFields
+        public static readonly FormFields Muster04Rev3_FormFields = new FormFields(Muster04Rev3)
         {
             PrintArea = "PDF",
             StartPage = -1
         };
         public static FormResolutionKey Muster04Rev4 = new FormResolutionKey("Muster_04_Rev4");
-        public static readonly FormFields Muster04Rev4_FormFields = new FormFields
+        public static readonly FormFields Muster04Rev4_FormFields = new FormFields(Muster04Rev4)
         {
             PrintArea = "PDF",
             StartPage = -1
@@ -196,14 +196,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster05
         public static FormResolutionKey Muster0502 = new FormResolutionKey("Muster_05");
-        public static readonly FormFields Muster0502_FormFields = new FormFields
+        public static readonly FormFields Muster0502_FormFields = new FormFields(Muster0502)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster0502Rev1 = new FormResolutionKey("Muster_05_Rev1");
 
-        public static readonly FormFields Muster0502Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster0502Rev1_FormFields = new FormFields(Muster0502Rev1)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -212,7 +212,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster06
         public static FormResolutionKey Muster06 = new FormResolutionKey("Muster_06");
-        public static readonly FormFields Muster06_FormFields = new FormFields
+        public static readonly FormFields Muster06_FormFields = new FormFields(Muster06)
       {
         PrintArea = "PDF",
         StartPage = 1
@@ -223,7 +223,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// </summary>
         public static readonly BarcodeFields Muster06_BarcodeFields =Muster01_BarcodeFields1c;
         public static FormResolutionKey Muster06Rev1 = new FormResolutionKey("Muster_06_Rev1");
-        public static readonly FormFields Muster06Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster06Rev1_FormFields = new FormFields(Muster06Rev1)
       {
         PrintArea = "PDF",
         StartPage = 1
@@ -233,7 +233,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster07
         public static FormResolutionKey Muster07 = new FormResolutionKey("Muster_07");
-        public static readonly FormFields Muster07_FormFields = new FormFields
+        public static readonly FormFields Muster07_FormFields = new FormFields(Muster07)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -242,7 +242,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster08
         public static FormResolutionKey Muster08 = new FormResolutionKey("Muster_08");
-        public static readonly FormFields Muster08_FormFields = new FormFields
+        public static readonly FormFields Muster08_FormFields = new FormFields(Muster08)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -251,7 +251,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
  
         #region Muster08A
         public static FormResolutionKey Muster08A = new FormResolutionKey("Muster_08A");
-        public static readonly FormFields Muster08A_FormFields = new FormFields
+        public static readonly FormFields Muster08A_FormFields = new FormFields(Muster08A)
         {
           PrintArea = "MANPRINT",
           StartPage = -1
@@ -260,14 +260,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster09
         public static FormResolutionKey Muster09 = new FormResolutionKey("Muster_09");
-        public static readonly FormFields Muster09_FormFields = new FormFields
+        public static readonly FormFields Muster09_FormFields = new FormFields(Muster09)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static readonly BarcodeFields Muster09_BarcodeFields = Muster01_BarcodeFields1a;
         public static FormResolutionKey Muster09Rev3 = new FormResolutionKey("Muster_09_Rev3");
-        public static readonly FormFields Muster09Rev3_FormFields = new FormFields
+        public static readonly FormFields Muster09Rev3_FormFields = new FormFields(Muster09Rev3)
         {
             PrintArea = "PDF",
             StartPage = -1
@@ -277,28 +277,28 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster10
         public static FormResolutionKey Muster10 = new FormResolutionKey("Muster_10");
-        public static readonly FormFields Muster10_FormFields = new FormFields
+        public static readonly FormFields Muster10_FormFields = new FormFields(Muster10)
         {
             PrintArea = "PDF",
             StartPage = -1
         };
         public static readonly BarcodeFields Muster10_BarcodeFields = Muster01_BarcodeFields1a;
         public static FormResolutionKey Muster10Rev1 = new FormResolutionKey("Muster_10_Rev1");
-        public static readonly FormFields Muster10Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster10Rev1_FormFields = new FormFields(Muster10Rev1)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static readonly BarcodeFields Muster10Rev1_BarcodeFields = Muster01_BarcodeFields1a;
         public static FormResolutionKey Muster10Rev2 = new FormResolutionKey("Muster_10_Rev2");
-        public static readonly FormFields Muster10Rev2_FormFields = new FormFields
+        public static readonly FormFields Muster10Rev2_FormFields = new FormFields(Muster10Rev2)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static readonly BarcodeFields Muster10Rev2_BarcodeFields = Muster01_BarcodeFields1a;
         public static FormResolutionKey Muster10Rev3 = new FormResolutionKey("Muster_10_Rev3");
-        public static readonly FormFields Muster10Rev3_FormFields = new FormFields
+        public static readonly FormFields Muster10Rev3_FormFields = new FormFields(Muster10Rev3)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -312,14 +312,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// StartPage is 3 here, while most forms use 1 or -1. Any value check in master data has to
         /// accept it.
         /// </summary>
-        public static readonly FormFields Muster10a_FormFields = new FormFields
+        public static readonly FormFields Muster10a_FormFields = new FormFields(Muster10a)
         {
           PrintArea = "PDF",
           StartPage = 3
         };
         public static readonly BarcodeFields Muster10a_BarcodeFields = Muster01_BarcodeFields1c;
         public static FormResolutionKey Muster10aRev1 = new FormResolutionKey("Muster_10A_Rev1");
-        public static readonly FormFields Muster10aRev1_FormFields = new FormFields
+        public static readonly FormFields Muster10aRev1_FormFields = new FormFields(Muster10aRev1)
         {
           PrintArea = "PDF",
           StartPage = 3
@@ -329,13 +329,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster10c
         public static FormResolutionKey Muster10c = new FormResolutionKey("Muster_10C");
-        public static readonly FormFields Muster10c_FormFields = new FormFields
+        public static readonly FormFields Muster10c_FormFields = new FormFields(Muster10c)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster10cRev1 = new FormResolutionKey("Muster_10C_Rev1");
-        public static readonly FormFields Muster10cRev1_FormFields = new FormFields
+        public static readonly FormFields Muster10cRev1_FormFields = new FormFields(Muster10cRev1)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -356,7 +356,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
           StartPage = 1
         };
         public static FormResolutionKey Muster11 = new FormResolutionKey("Muster_11");
-        public static readonly FormFields Muster11_FormFields = new FormFields
+        public static readonly FormFields Muster11_FormFields = new FormFields(Muster11)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -365,13 +365,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster12
         public static FormResolutionKey Muster12 = new FormResolutionKey("Muster_12");
-        public static readonly FormFields Muster12_FormFields = new FormFields
+        public static readonly FormFields Muster12_FormFields = new FormFields(Muster12)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster12VALRODEX = new FormResolutionKey("Muster_12_VALRODEX");
-        public static readonly FormFields Muster12VALRODEX_FormFields = new FormFields
+        public static readonly FormFields Muster12VALRODEX_FormFields = new FormFields(Muster12VALRODEX)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -383,7 +383,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// The result is "Muster_12_Rev1".
         /// </summary>
         public static FormResolutionKey Muster12Rev1 = new FormResolutionKey(FormularDefinitions.Muster12.UniqueName + "_Rev1");
-        public static readonly FormFields Muster12Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster12Rev1_FormFields = new FormFields(Muster12Rev1)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -398,7 +398,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// can be replaced at runtime. Replacing it after the list is built leaves the old instance
         /// in the list.
         /// </summary>
-        public static FormFields Muster12Rev2_FormFields = new FormFields
+        public static FormFields Muster12Rev2_FormFields = new FormFields(Muster12Rev2)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -407,7 +407,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// Depends on Muster12VALRODEX being initialized first and yields "Muster_12_VALRODEX_Rev1".
         /// </summary>
         public static FormResolutionKey Muster12VALRODEXRev1 = new FormResolutionKey(FormularDefinitions.Muster12VALRODEX.UniqueName + "_Rev1");
-        public static readonly FormFields Muster12VALRODEXRev1_FormFields = new FormFields
+        public static readonly FormFields Muster12VALRODEXRev1_FormFields = new FormFields(Muster12VALRODEXRev1)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -417,7 +417,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// Muster12VALRODEXRev1.
         /// </summary>
         public static FormResolutionKey Muster12VALRODEXRev2 = new FormResolutionKey(FormularDefinitions.Muster12VALRODEXRev1.UniqueName + "_Rev2");
-        public static FormFields Muster12VALRODEXRev2_FormFields = new FormFields
+        public static FormFields Muster12VALRODEXRev2_FormFields = new FormFields(Muster12VALRODEXRev2)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -427,7 +427,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// be declared above it.
         /// </summary>
         public static FormResolutionKey Muster12Rev3 = new FormResolutionKey(FormularDefinitions.Muster12Rev2.UniqueName + "_Rev3");
-        public static FormFields Muster12Rev3_FormFields = new FormFields
+        public static FormFields Muster12Rev3_FormFields = new FormFields(Muster12Rev3)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -437,7 +437,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// this key too.
         /// </summary>
         public static FormResolutionKey Muster12Rev4 = new FormResolutionKey(FormularDefinitions.Muster12Rev3.UniqueName + "_Rev4");
-        public static FormFields Muster12Rev4_FormFields = new FormFields
+        public static FormFields Muster12Rev4_FormFields = new FormFields(Muster12Rev4)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -447,7 +447,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// Muster12Rev3 silently renames this key as well.
         /// </summary>
         public static FormResolutionKey Muster12Rev3_WELDELOR = new FormResolutionKey(FormularDefinitions.Muster12Rev3.UniqueName + "_WELDELOR");
-        public static FormFields Muster12Rev3_WELDELOR_FormFields = new FormFields
+        public static FormFields Muster12Rev3_WELDELOR_FormFields = new FormFields(Muster12Rev3_WELDELOR)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -462,38 +462,38 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
           StartPage = 1
         };
         public static FormResolutionKey Muster13 = new FormResolutionKey("Muster_13");
-        public static readonly FormFields Muster13_FormFields = new FormFields
+        public static readonly FormFields Muster13_FormFields = new FormFields(Muster13)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
 
         public static FormResolutionKey Muster13Rev1 = new FormResolutionKey("Muster_13_Rev1");
-        public static readonly FormFields Muster13Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster13Rev1_FormFields = new FormFields(Muster13Rev1)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey Muster13Rev2 = new FormResolutionKey("Muster_13_Rev2");
-        public static readonly FormFields Muster13Rev2_FormFields = new FormFields
+        public static readonly FormFields Muster13Rev2_FormFields = new FormFields(Muster13Rev2)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey Muster13Rev3 = new FormResolutionKey("Muster_13_Rev3");
-        public static readonly FormFields Muster13Rev3_FormFields = new FormFields
+        public static readonly FormFields Muster13Rev3_FormFields = new FormFields(Muster13Rev3)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey Muster13Rev4 = new FormResolutionKey("Muster_13_Rev4");
-        public static readonly FormFields Muster13Rev4_FormFields = new FormFields
+        public static readonly FormFields Muster13Rev4_FormFields = new FormFields(Muster13Rev4)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey Muster13PhH = new FormResolutionKey("Muster_13_PhH");
-        public static readonly FormFields Muster13PhH_FormFields = new FormFields
+        public static readonly FormFields Muster13PhH_FormFields = new FormFields(Muster13PhH)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -504,56 +504,56 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// to be checked on its own.
         /// </summary>
         public static FormResolutionKey Muster13PhHRev1 = new FormResolutionKey("Muster_13_PhH_Rev1");
-        public static readonly FormFields Muster13PhHRev1_FormFields = new FormFields
+        public static readonly FormFields Muster13PhHRev1_FormFields = new FormFields(Muster13PhHRev1)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster13PhHRev2 = new FormResolutionKey("Muster_13_PhH_Rev2");
-        public static readonly FormFields Muster13PhHRev2_FormFields = new FormFields
+        public static readonly FormFields Muster13PhHRev2_FormFields = new FormFields(Muster13PhHRev2)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster13PhHRev3 = new FormResolutionKey("Muster_13_PhH_Rev3");
-        public static readonly FormFields Muster13PhHRev3_FormFields = new FormFields
+        public static readonly FormFields Muster13PhHRev3_FormFields = new FormFields(Muster13PhHRev3)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey Muster13PoH = new FormResolutionKey("Muster_13_PoH");
-        public static readonly FormFields Muster13PoH_FormFields = new FormFields
+        public static readonly FormFields Muster13PoH_FormFields = new FormFields(Muster13PoH)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
 
         public static FormResolutionKey Muster13PoHRev1 = new FormResolutionKey("Muster_13_PoH_Rev1");
-        public static readonly FormFields Muster13PoHRev1_FormFields = new FormFields
+        public static readonly FormFields Muster13PoHRev1_FormFields = new FormFields(Muster13PoHRev1)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey Muster13PoHRev2 = new FormResolutionKey("Muster_13_PoH_Rev2");
-        public static readonly FormFields Muster13PoHRev2_FormFields = new FormFields
+        public static readonly FormFields Muster13PoHRev2_FormFields = new FormFields(Muster13PoHRev2)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey Muster13PoHRev3 = new FormResolutionKey("Muster_13_PoH_Rev3");
-        public static readonly FormFields Muster13PoHRev3_FormFields = new FormFields
+        public static readonly FormFields Muster13PoHRev3_FormFields = new FormFields(Muster13PoHRev3)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey Muster13Phys = new FormResolutionKey("Muster_13_Phys");
-        public static readonly FormFields Muster13Phys_FormFields = new FormFields
+        public static readonly FormFields Muster13Phys_FormFields = new FormFields(Muster13Phys)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey Muster13Podo = new FormResolutionKey("Muster_13_Podo");
-        public static readonly FormFields Muster13Podo_FormFields = new FormFields
+        public static readonly FormFields Muster13Podo_FormFields = new FormFields(Muster13Podo)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -562,61 +562,61 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster14
         public static FormResolutionKey Muster14 = new FormResolutionKey("Muster_14");
-        public static readonly FormFields Muster14_FormFields = new FormFields
+        public static readonly FormFields Muster14_FormFields = new FormFields(Muster14)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster14Rev1 = new FormResolutionKey("Muster_14_Rev1");
-        public static readonly FormFields Muster14Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster14Rev1_FormFields = new FormFields(Muster14Rev1)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster14Rev2 = new FormResolutionKey("Muster_14_Rev2");
-        public static readonly FormFields Muster14Rev2_FormFields = new FormFields
+        public static readonly FormFields Muster14Rev2_FormFields = new FormFields(Muster14Rev2)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster14Rev3 = new FormResolutionKey("Muster_14_Rev3");
-        public static readonly FormFields Muster14Rev3_FormFields = new FormFields
+        public static readonly FormFields Muster14Rev3_FormFields = new FormFields(Muster14Rev3)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster14Rev4 = new FormResolutionKey("Muster_14_Rev4");
-        public static readonly FormFields Muster14Rev4_FormFields = new FormFields
+        public static readonly FormFields Muster14Rev4_FormFields = new FormFields(Muster14Rev4)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster14H = new FormResolutionKey("Muster_14_Heddesdorf");
-        public static readonly FormFields Muster14H_FormFields = new FormFields
+        public static readonly FormFields Muster14H_FormFields = new FormFields(Muster14H)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster14HRev1 = new FormResolutionKey("Muster_14_Heddesdorf_Rev1");
-        public static readonly FormFields Muster14HRev1_FormFields = new FormFields
+        public static readonly FormFields Muster14HRev1_FormFields = new FormFields(Muster14HRev1)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster14HRev2 = new FormResolutionKey("Muster_14_Heddesdorf_Rev2");
-        public static readonly FormFields Muster14HRev2_FormFields = new FormFields
+        public static readonly FormFields Muster14HRev2_FormFields = new FormFields(Muster14HRev2)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster14HRev3 = new FormResolutionKey("Muster_14_Heddesdorf_Rev3");
-        public static readonly FormFields Muster14HRev3_FormFields = new FormFields
+        public static readonly FormFields Muster14HRev3_FormFields = new FormFields(Muster14HRev3)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster14Logo = new FormResolutionKey("Muster_14_Logo");
-        public static readonly FormFields Muster14Logo_FormFields = new FormFields
+        public static readonly FormFields Muster14Logo_FormFields = new FormFields(Muster14Logo)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -626,69 +626,69 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// StartPage is not set here, so it keeps the property's default. Muster81 reuses this
         /// exact instance.
         /// </summary>
-        public static readonly FormFields Muster15_FormFields = new FormFields
+        public static readonly FormFields Muster15_FormFields = new FormFields(Muster15)
         {
           PrintArea = "PDF"
         };
         public static readonly BarcodeFields Muster15_BarcodeFields1a = Muster01_BarcodeFields1a;
         public static FormResolutionKey Muster18 = new FormResolutionKey("Muster_18");
-        public static readonly FormFields Muster18_FormFields = new FormFields
+        public static readonly FormFields Muster18_FormFields = new FormFields(Muster18)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
 
         public static FormResolutionKey Muster18Rev1 = new FormResolutionKey("Muster_18_Rev1");
-        public static readonly FormFields Muster18Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster18Rev1_FormFields = new FormFields(Muster18Rev1)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster18Rev2 = new FormResolutionKey("Muster_18_Rev2");
-        public static readonly FormFields Muster18Rev2_FormFields = new FormFields
+        public static readonly FormFields Muster18Rev2_FormFields = new FormFields(Muster18Rev2)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey Muster18Rev3 = new FormResolutionKey("Muster_18_Rev3");
-        public static readonly FormFields Muster18Rev3_FormFields = new FormFields
+        public static readonly FormFields Muster18Rev3_FormFields = new FormFields(Muster18Rev3)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey Muster18Rev4 = new FormResolutionKey("Muster_18_Rev4");
-        public static readonly FormFields Muster18Rev4_FormFields = new FormFields
+        public static readonly FormFields Muster18Rev4_FormFields = new FormFields(Muster18Rev4)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey Muster18H = new FormResolutionKey("Muster_18_Heddesdorf");
-        public static readonly FormFields Muster18H_FormFields = new FormFields
+        public static readonly FormFields Muster18H_FormFields = new FormFields(Muster18H)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
 
         public static FormResolutionKey Muster18HRev1 = new FormResolutionKey("Muster_18_Heddesdorf_Rev1");
-        public static readonly FormFields Muster18HRev1_FormFields = new FormFields
+        public static readonly FormFields Muster18HRev1_FormFields = new FormFields(Muster18HRev1)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster18HRev2 = new FormResolutionKey("Muster_18_Heddesdorf_Rev2");
-        public static readonly FormFields Muster18HRev2_FormFields = new FormFields
+        public static readonly FormFields Muster18HRev2_FormFields = new FormFields(Muster18HRev2)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster18HRev3 = new FormResolutionKey("Muster_18_Heddesdorf_Rev3");
-        public static readonly FormFields Muster18HRev3_FormFields = new FormFields
+        public static readonly FormFields Muster18HRev3_FormFields = new FormFields(Muster18HRev3)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster18Ergo = new FormResolutionKey("Muster_18_Ergo");
-        public static readonly FormFields Muster18Ergo_FormFields = new FormFields
+        public static readonly FormFields Muster18Ergo_FormFields = new FormFields(Muster18Ergo)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -701,12 +701,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// No print area or start page is set. Both properties keep their defaults, and this
         /// instance still goes into the validation list.
         /// </summary>
-        public static readonly FormFields Muster19_FormFields = new FormFields();
+        public static readonly FormFields Muster19_FormFields = new FormFields(Muster19);
 
         public static readonly BarcodeFields Muster19_BarcodeFields1 = Muster01_BarcodeFields1a;
         public static readonly BarcodeFields Muster19_BarcodeFields2 = Muster01_BarcodeFields1c;
         public static FormResolutionKey Muster19Rev1 = new FormResolutionKey("Muster_19_Rev1");
-        public static readonly FormFields Muster19Rev1_FormFields = new FormFields();
+        public static readonly FormFields Muster19Rev1_FormFields = new FormFields(Muster19Rev1);
 
         /// <summary>
         /// Rev1 takes the Rev3 position of form 1 rather than the base 1a box.
@@ -717,17 +717,17 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster20
         public static FormResolutionKey Muster20 = new FormResolutionKey("Muster_20");
-        public static readonly FormFields Muster20_FormFields = new FormFields{
+        public static readonly FormFields Muster20_FormFields = new FormFields(Muster20){
           PrintArea = "PDF",
           StartPage = 1};
         public static FormResolutionKey Muster20Rev1 = new FormResolutionKey("Muster_20_Rev1");
-        public static readonly FormFields Muster20Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster20Rev1_FormFields = new FormFields(Muster20Rev1)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster20Rev2 = new FormResolutionKey("Muster_20_Rev2");
-        public static readonly FormFields Muster20Rev2_FormFields = new FormFields
+        public static readonly FormFields Muster20Rev2_FormFields = new FormFields(Muster20Rev2)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -736,26 +736,26 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster21
         public static FormResolutionKey Muster21 = new FormResolutionKey("Muster_21");
-        public static readonly FormFields Muster21_FormFields = new FormFields
+        public static readonly FormFields Muster21_FormFields = new FormFields(Muster21)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey Muster21Rev1 = new FormResolutionKey("Muster_21_Rev1");
-        public static readonly FormFields Muster21Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster21Rev1_FormFields = new FormFields(Muster21Rev1)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey Muster21Rev2 = new FormResolutionKey("Muster_21_Rev2");
-        public static readonly FormFields Muster21Rev2_FormFields = new FormFields
+        public static readonly FormFields Muster21Rev2_FormFields = new FormFields(Muster21Rev2)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static readonly BarcodeFields Muster21Rev2_BarcodeFields = Muster01_BarcodeFields1c;
         public static FormResolutionKey Muster21Rev3 = new FormResolutionKey("Muster_21_Rev3");
-        public static readonly FormFields Muster21Rev3_FormFields = new FormFields
+        public static readonly FormFields Muster21Rev3_FormFields = new FormFields(Muster21Rev3)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -765,7 +765,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster22
         public static FormResolutionKey Muster22 = new FormResolutionKey("Muster_22");
-        public static readonly FormFields Muster22_FormFields = new FormFields
+        public static readonly FormFields Muster22_FormFields = new FormFields(Muster22)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -774,14 +774,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster26
         public static FormResolutionKey Muster26 = new FormResolutionKey("Muster_26");
-        public static readonly FormFields Muster26_FormFields = new FormFields
+        public static readonly FormFields Muster26_FormFields = new FormFields(Muster26)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
 
         public static FormResolutionKey Muster26Rev1 = new FormResolutionKey("Muster_26_Rev1");
-        public static readonly FormFields Muster26Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster26Rev1_FormFields = new FormFields(Muster26Rev1)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -790,7 +790,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster27
         public static FormResolutionKey Muster27 = new FormResolutionKey("Muster_27");
-        public static readonly FormFields Muster27_FormFields = new FormFields
+        public static readonly FormFields Muster27_FormFields = new FormFields(Muster27)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -799,13 +799,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster28
         public static FormResolutionKey Muster28 = new FormResolutionKey("Muster_28");
-        public static readonly FormFields Muster28_FormFields = new FormFields
+        public static readonly FormFields Muster28_FormFields = new FormFields(Muster28)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster28Rev1 = new FormResolutionKey("Muster_28_Rev1");
-        public static readonly FormFields Muster28Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster28Rev1_FormFields = new FormFields(Muster28Rev1)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -814,7 +814,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster30
         public static FormResolutionKey Muster30 = new FormResolutionKey("Muster_30");
-        public static readonly FormFields Muster30_FormFields = new FormFields
+        public static readonly FormFields Muster30_FormFields = new FormFields(Muster30)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -824,7 +824,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster36
         public static FormResolutionKey Muster36 = new FormResolutionKey("Muster_36");
-        public static readonly FormFields Muster36_FormFields = new FormFields
+        public static readonly FormFields Muster36_FormFields = new FormFields(Muster36)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -833,7 +833,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster39
         public static FormResolutionKey Muster39 = new FormResolutionKey("Muster_39");
-        public static readonly FormFields Muster39_FormFields = new FormFields
+        public static readonly FormFields Muster39_FormFields = new FormFields(Muster39)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -845,7 +845,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public static readonly BarcodeFields Muster39_BarcodeFieldsd = Muster01_BarcodeFields1c;
         public static readonly BarcodeFields Muster39_BarcodeFieldsb = Muster01_BarcodeFields1c;
         public static FormResolutionKey Muster39Rev2 = new FormResolutionKey("Muster_39_Rev2");
-        public static readonly FormFields Muster39Rev2_FormFields = new FormFields
+        public static readonly FormFields Muster39Rev2_FormFields = new FormFields(Muster39Rev2)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -854,7 +854,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public static readonly BarcodeFields Muster39Rev2_BarcodeFieldsd = Muster01_BarcodeFields1c;
         public static readonly BarcodeFields Muster39Rev2_BarcodeFieldsb = Muster01_BarcodeFields1c;
         public static FormResolutionKey Muster39Rev3 = new FormResolutionKey("Muster_39_Rev3");
-        public static readonly FormFields Muster39Rev3_FormFields = new FormFields
+        public static readonly FormFields Muster39Rev3_FormFields = new FormFields(Muster39Rev3)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -862,14 +862,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public static readonly BarcodeFields Muster39Rev3_BarcodeFieldsd = Muster01_BarcodeFields1c;
         public static readonly BarcodeFields Muster39Rev3_BarcodeFieldsb = Muster01_BarcodeFields1c;
         public static FormResolutionKey Muster39Rev4 = new FormResolutionKey("Muster_39_Rev4");
-        public static readonly FormFields Muster39Rev4_FormFields = new FormFields
+        public static readonly FormFields Muster39Rev4_FormFields = new FormFields(Muster39Rev4)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static readonly BarcodeFields Muster39Rev4_BarcodeFields = Muster01_BarcodeFields1c;
         public static FormResolutionKey Muster39Rev5 = new FormResolutionKey("Muster_39_Rev5");
-        public static readonly FormFields Muster39Rev5_FormFields = new FormFields
+        public static readonly FormFields Muster39Rev5_FormFields = new FormFields(Muster39Rev5)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -881,14 +881,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster40
         public static FormResolutionKey Muster40 = new FormResolutionKey("Muster_40");
-        public static readonly FormFields Muster40_FormFields = new FormFields
+        public static readonly FormFields Muster40_FormFields = new FormFields(Muster40)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
 
         public static FormResolutionKey Muster40Rev1 = new FormResolutionKey("Muster_40_Rev1");
-        public static readonly FormFields Muster40Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster40Rev1_FormFields = new FormFields(Muster40Rev1)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -897,13 +897,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster52
         public static FormResolutionKey Muster52 = new FormResolutionKey("Muster_52");
-        public static readonly FormFields Muster52_FormFields = new FormFields
+        public static readonly FormFields Muster52_FormFields = new FormFields(Muster52)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey Muster52Rev1 = new FormResolutionKey("Muster_52_Rev1");
-        public static readonly FormFields Muster52Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster52Rev1_FormFields = new FormFields(Muster52Rev1)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -913,7 +913,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// <summary>
         /// Only the base HzV key has print settings. The HzV Rev1 key above has none.
         /// </summary>
-        public static readonly FormFields Muster52HzV_FormFields = new FormFields
+        public static readonly FormFields Muster52HzV_FormFields = new FormFields(Muster52HzV)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -925,13 +925,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// <summary>
         /// No StartPage is set for either revision of this form, so the property default applies.
         /// </summary>
-        public static readonly FormFields Muster55_FormFields = new FormFields
+        public static readonly FormFields Muster55_FormFields = new FormFields(Muster55)
         {
           PrintArea = "PDF"
         };
 
         public static FormResolutionKey Muster55Rev1 = new FormResolutionKey("Muster_55_Rev1");
-        public static readonly FormFields Muster55Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster55Rev1_FormFields = new FormFields(Muster55Rev1)
         {
           PrintArea = "PDF"
         };
@@ -943,14 +943,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// An empty string is set as the print area, which is distinct from "PDF" and from not
         /// setting the property at all.
         /// </summary>
-        public static readonly FormFields Muster56_FormFields = new FormFields
+        public static readonly FormFields Muster56_FormFields = new FormFields(Muster56)
         {
           PrintArea = "",
           StartPage = 1
         };
 
         public static FormResolutionKey Muster56Rev1 = new FormResolutionKey("Muster_56_Rev1");
-        public static readonly FormFields Muster56Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster56Rev1_FormFields = new FormFields(Muster56Rev1)
         {
           PrintArea = "",
           StartPage = 1
@@ -959,33 +959,33 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster60
         public static FormResolutionKey Muster60 = new FormResolutionKey("Muster_60");
-        public static readonly FormFields Muster60_FormFields = new FormFields
+        public static readonly FormFields Muster60_FormFields = new FormFields(Muster60)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
 
         public static FormResolutionKey Muster60Rev1 = new FormResolutionKey("Muster_60_Rev1");
-        public static readonly FormFields Muster60Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster60Rev1_FormFields = new FormFields(Muster60Rev1)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
 
         public static FormResolutionKey Muster60Rev2 = new FormResolutionKey("Muster_60_Rev2");
-        public static readonly FormFields Muster60Rev2_FormFields = new FormFields
+        public static readonly FormFields Muster60Rev2_FormFields = new FormFields(Muster60Rev2)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster60Rev3 = new FormResolutionKey("Muster_60_Rev3");
-        public static readonly FormFields Muster60Rev3_FormFields = new FormFields
+        public static readonly FormFields Muster60Rev3_FormFields = new FormFields(Muster60Rev3)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster60Rev4 = new FormResolutionKey("Muster_60_Rev4");
-        public static readonly FormFields Muster60Rev4_FormFields = new FormFields
+        public static readonly FormFields Muster60Rev4_FormFields = new FormFields(Muster60Rev4)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -994,33 +994,33 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster61
         public static FormResolutionKey Muster61 = new FormResolutionKey("Muster_61");
-        public static readonly FormFields Muster61_FormFields = new FormFields
+        public static readonly FormFields Muster61_FormFields = new FormFields(Muster61)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
 
         public static FormResolutionKey Muster61Rev1 = new FormResolutionKey("Muster_61_Rev1");
-        public static readonly FormFields Muster61Rev1_FormFields = new FormFields
+        public static readonly FormFields Muster61Rev1_FormFields = new FormFields(Muster61Rev1)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
 
         public static FormResolutionKey Muster61Rev2 = new FormResolutionKey("Muster_61_Rev2");
-        public static readonly FormFields Muster61Rev2_FormFields = new FormFields
+        public static readonly FormFields Muster61Rev2_FormFields = new FormFields(Muster61Rev2)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
         public static FormResolutionKey Muster61Rev3 = new FormResolutionKey("Muster_61_Rev3");
-        public static readonly FormFields Muster61Rev3_FormFields = new FormFields
+        public static readonly FormFields Muster61Rev3_FormFields = new FormFields(Muster61Rev3)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey Muster61Rev4 = new FormResolutionKey("Muster_61_Rev4");
-        public static readonly FormFields Muster61Rev4_FormFields = new FormFields
+        public static readonly FormFields Muster61Rev4_FormFields = new FormFields(Muster61Rev4)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -1029,21 +1029,21 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster62
         public static FormResolutionKey Muster62A = new FormResolutionKey("Muster_62_A");
-        public static readonly FormFields Muster62A_FormFields = new FormFields
+        public static readonly FormFields Muster62A_FormFields = new FormFields(Muster62A)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
 
         public static FormResolutionKey Muster62B = new FormResolutionKey("Muster_62_B");
-        public static readonly FormFields Muster62B_FormFields = new FormFields
+        public static readonly FormFields Muster62B_FormFields = new FormFields(Muster62B)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
 
         public static FormResolutionKey Muster62C = new FormResolutionKey("Muster_62_C");
-        public static readonly FormFields Muster62C_FormFields = new FormFields
+        public static readonly FormFields Muster62C_FormFields = new FormFields(Muster62C)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -1052,7 +1052,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster63
         public static FormResolutionKey Muster63 = new FormResolutionKey("Muster_63");
-        public static readonly FormFields Muster63_FormFields = new FormFields
+        public static readonly FormFields Muster63_FormFields = new FormFields(Muster63)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -1061,7 +1061,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster64
         public static FormResolutionKey Muster64 = new FormResolutionKey("Muster_64");
-        public static readonly FormFields Muster64_FormFields = new FormFields
+        public static readonly FormFields Muster64_FormFields = new FormFields(Muster64)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -1073,7 +1073,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// <summary>
         /// This is the only entry with StartPage 0.
         /// </summary>
-        public static readonly FormFields Muster65_FormFields = new FormFields
+        public static readonly FormFields Muster65_FormFields = new FormFields(Muster65)
         {
           PrintArea = "PDF",
           StartPage = 0
@@ -1082,7 +1082,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Muster80
         public static FormResolutionKey Muster80 = new FormResolutionKey("Muster_80");
-        public static readonly FormFields Muster80_FormFields = new FormFields
+        public static readonly FormFields Muster80_FormFields = new FormFields(Muster80)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -1103,7 +1103,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         #endregion
         #region MusterVKurA
         public static FormResolutionKey MusterVKurA = new FormResolutionKey("Muster_62kA");
-        public static readonly FormFields MusterVKurA_FormFields = new FormFields
+        public static readonly FormFields MusterVKurA_FormFields = new FormFields(MusterVKurA)
         {
             StartPage = 1,
             PrintArea = "PDF"
@@ -1111,7 +1111,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         #endregion
         #region MusterAFK
         public static FormResolutionKey MusterAFK = new FormResolutionKey("Muster_AFK");
-        public static readonly FormFields MusterAFK_FormFields = new FormFields
+        public static readonly FormFields MusterAFK_FormFields = new FormFields(MusterAFK)
         {
             StartPage = 1,
             PrintArea = "PDF"
@@ -1120,7 +1120,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         #region MusterKVRezept
         public static FormResolutionKey MusterKVRezept = new FormResolutionKey("Muster_KVRezept");
         public static FormResolutionKey MusterKVRezept_Rev1 = new FormResolutionKey("Muster_KVRezept_Rev1");
-        public static readonly FormFields MusterKVRezeptRev1_FormFields = new FormFields
+        public static readonly FormFields MusterKVRezeptRev1_FormFields = new FormFields(MusterKVRezept_Rev1)
         {
             StartPage = 1,
             PrintArea = "PDF"
@@ -1160,7 +1160,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region CALLEZOChildrenReha
         public static FormResolutionKey CALLEZOChildrenReha = new FormResolutionKey("VALRODEX-BW-ChildrenReha");
-        public static FormFields CALLEZOChildrenReha_FormFields = new FormFields
+        public static FormFields CALLEZOChildrenReha_FormFields = new FormFields(CALLEZOChildrenReha)
         {
           PrintArea = "",
           StartPage = 1
@@ -1192,7 +1192,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// Only versions 6 and 7 have print settings. Only version 6 is placed in the validation
         /// list.
         /// </summary>
-        public static FormFields VALRODEXTeilnahmeErklaerungVersicherte6_FormFields = new FormFields
+        public static FormFields VALRODEXTeilnahmeErklaerungVersicherte6_FormFields = new FormFields(VALRODEXTeilnahmeErklaerungVersicherte6)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -1210,27 +1210,27 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public static FormResolutionKey VALRODEX_NPPP_OC_BeratungsBogenSozDienst_Rev2 = new FormResolutionKey("VALRODEX_NPPP_OC_BeratungsBogenSozDienst_Rev2");
         public static FormResolutionKey VALRODEX_NPPP_OC_BeratungsBogenSozDienst_Rev3 = new FormResolutionKey("VALRODEX_NPPP_OC_BeratungsBogenSozDienst_Rev3");
         public static FormResolutionKey VALRODEX_NPPP_OC_BeratungsBogenSozDienst_Rev4 = new FormResolutionKey("VALRODEX_NPPP_OC_BeratungsBogenSozDienst_Rev4");
-        public static FormFields VALRODEX_NPPP_OC_BeratungsBogenSozDienst_FormFields = new FormFields
+        public static FormFields VALRODEX_NPPP_OC_BeratungsBogenSozDienst_FormFields = new FormFields(VALRODEX_NPPP_OC_BeratungsBogenSozDienst)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
-        public static FormFields VALRODEX_NPPP_OC_BeratungsBogenSozDienst_FormFieldsRev1 = new FormFields
+        public static FormFields VALRODEX_NPPP_OC_BeratungsBogenSozDienst_FormFieldsRev1 = new FormFields(VALRODEX_NPPP_OC_BeratungsBogenSozDienst_Rev1)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
-        public static FormFields VALRODEX_NPPP_OC_BeratungsBogenSozDienst_FormFieldsRev2 = new FormFields
+        public static FormFields VALRODEX_NPPP_OC_BeratungsBogenSozDienst_FormFieldsRev2 = new FormFields(VALRODEX_NPPP_OC_BeratungsBogenSozDienst_Rev2)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
-        public static FormFields VALRODEX_NPPP_OC_BeratungsBogenSozDienst_FormFieldsRev3 = new FormFields
+        public static FormFields VALRODEX_NPPP_OC_BeratungsBogenSozDienst_FormFieldsRev3 = new FormFields(VALRODEX_NPPP_OC_BeratungsBogenSozDienst_Rev3)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
-        public static FormFields VALRODEX_NPPP_OC_BeratungsBogenSozDienst_FormFieldsRev4 = new FormFields
+        public static FormFields VALRODEX_NPPP_OC_BeratungsBogenSozDienst_FormFieldsRev4 = new FormFields(VALRODEX_NPPP_OC_BeratungsBogenSozDienst_Rev4)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -1344,12 +1344,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// <summary>
         /// Only the print area is set, so StartPage keeps its default.
         /// </summary>
-        public static FormFields AOKBYAMTHO_FormFields = new FormFields()
+        public static FormFields AOKBYAMTHO_FormFields = new FormFields(AOKBYAMTHO)
         {
           PrintArea = "PDF",
         };
         public static FormResolutionKey AOKBYAMTHO_Voll = new FormResolutionKey("VALRODEX_BY_AMTHO_Voll");
-        public static FormFields AOKBYAMTHO_Voll_FormFields = new FormFields()
+        public static FormFields AOKBYAMTHO_Voll_FormFields = new FormFields(AOKBYAMTHO_Voll)
         {
           PrintArea = "PDF",
         };
@@ -1359,7 +1359,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public static FormResolutionKey AOKHHUeberleitungsbogen = new FormResolutionKey("VALRODEX_HH_Ueberleitungsbogen");
         public static FormResolutionKey AOKHHUeberleitungsbogenRev1 = new FormResolutionKey("VALRODEX_HH_Ueberleitungsbogen_Rev1");
 
-        public static FormFields AOKHHUeberleitungsbogenRev1_FormFields = new FormFields()
+        public static FormFields AOKHHUeberleitungsbogenRev1_FormFields = new FormFields(AOKHHUeberleitungsbogenRev1)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -1368,7 +1368,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public static FormResolutionKey AOKHHUeberleitungsbogen_Voll = new FormResolutionKey("VALRODEX_HH_Ueberleitungsbogen_Voll");
         public static FormResolutionKey AOKHHUeberleitungsbogenRev1_Voll = new FormResolutionKey("VALRODEX_HH_Ueberleitungsbogen_Voll_Rev1");
 
-        public static FormFields AOKHHUeberleitungsbogenRev1_Voll_FormFields = new FormFields
+        public static FormFields AOKHHUeberleitungsbogenRev1_Voll_FormFields = new FormFields(AOKHHUeberleitungsbogenRev1_Voll)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -1379,7 +1379,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public static FormResolutionKey AOKSHUeberleitungsbogen = new FormResolutionKey("VALRODEX_SH_Ueberleitungsbogen");
         public static FormResolutionKey AOKSHUeberleitungsbogenRev1 = new FormResolutionKey("VALRODEX_SH_Ueberleitungsbogen_Rev1");
 
-        public static FormFields AOKSHUeberleitungsbogenRev1_FormFields = new FormFields()
+        public static FormFields AOKSHUeberleitungsbogenRev1_FormFields = new FormFields(AOKSHUeberleitungsbogenRev1)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -1388,7 +1388,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public static FormResolutionKey AOKSHUeberleitungsbogen_Voll = new FormResolutionKey("VALRODEX_SH_Ueberleitungsbogen_Voll");
         public static FormResolutionKey AOKSHUeberleitungsbogen_VollRev1 = new FormResolutionKey("VALRODEX_SH_Ueberleitungsbogen_Voll_Rev1");
 
-        public static FormFields AOKSHUeberleitungsbogen_VollRev1_FormFields = new FormFields
+        public static FormFields AOKSHUeberleitungsbogen_VollRev1_FormFields = new FormFields(AOKSHUeberleitungsbogen_VollRev1)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -1444,7 +1444,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region BKKBYNotfallPlanGeriatrischerPatient
         public static FormResolutionKey BKKBYNotfallPlanGeriatrischerPatient = new FormResolutionKey("BKK_BY_Notfallplan_Geriatrischer_Patient");
-        public static FormFields BKKBYNotfallPlanGeriatrischerPatient_FormFields = new FormFields
+        public static FormFields BKKBYNotfallPlanGeriatrischerPatient_FormFields = new FormFields(BKKBYNotfallPlanGeriatrischerPatient)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -1453,14 +1453,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region BKKBYUeberleitungsbogen
         public static FormResolutionKey BKKBYUeberleitungsbogen = new FormResolutionKey("BKK_BY_Ueberleitungsbogen");
-        public static FormFields BKKBYUeberleitungsbogen_FormFields = new FormFields
+        public static FormFields BKKBYUeberleitungsbogen_FormFields = new FormFields(BKKBYUeberleitungsbogen)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
 
         public static FormResolutionKey BKKBYUeberleitungsbogen_Voll = new FormResolutionKey("BKK_BY_Ueberleitungsbogen_Voll");
-        public static FormFields BKKBYUeberleitungsbogen_Voll_FormFields = new FormFields
+        public static FormFields BKKBYUeberleitungsbogen_Voll_FormFields = new FormFields(BKKBYUeberleitungsbogen_Voll)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -1469,7 +1469,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region AmbulantSurgery
         public static FormResolutionKey AmbulantSurgery = new FormResolutionKey("Ambulant_Surgery");
-        public static FormFields AmbulantSurgery_FormFields = new FormFields
+        public static FormFields AmbulantSurgery_FormFields = new FormFields(AmbulantSurgery)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -1479,42 +1479,42 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region BKK_FAPTBW_BeratungsBogenPatBegleitung
         public static FormResolutionKey BKK_FA_BeratungsBogenPatBegleitung = new FormResolutionKey("BKK_F&A_PT_BW_BeratungsBogenPatBegleitung");
-        public static FormFields BKK_FA_BeratungsBogenPatBegleitung_FormFields = new FormFields
+        public static FormFields BKK_FA_BeratungsBogenPatBegleitung_FormFields = new FormFields(BKK_FA_BeratungsBogenPatBegleitung)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
 
         public static FormResolutionKey BKK_FA_BeratungsBogenPatBegleitungRev1 = new FormResolutionKey("BKK_F&A_PT_BW_BeratungsBogenPatBegleitung_Rev1");
-        public static FormFields BKK_FA_BeratungsBogenPatBegleitungRev1_FormFields = new FormFields
+        public static FormFields BKK_FA_BeratungsBogenPatBegleitungRev1_FormFields = new FormFields(BKK_FA_BeratungsBogenPatBegleitungRev1)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
 
         public static FormResolutionKey BKK_FA_BeratungsBogenPatBegleitungRev2 = new FormResolutionKey("BKK_F&A_PT_BW_BeratungsBogenPatBegleitung_Rev2");
-        public static FormFields BKK_FA_BeratungsBogenPatBegleitungRev2_FormFields = new FormFields
+        public static FormFields BKK_FA_BeratungsBogenPatBegleitungRev2_FormFields = new FormFields(BKK_FA_BeratungsBogenPatBegleitungRev2)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
 
         public static FormResolutionKey BKK_FA_BeratungsBogenPatBegleitungRev3 = new FormResolutionKey("BKK_F&A_PT_BW_BeratungsBogenPatBegleitung_Rev3");
-        public static FormFields BKK_FA_BeratungsBogenPatBegleitungRev3_FormFields = new FormFields
+        public static FormFields BKK_FA_BeratungsBogenPatBegleitungRev3_FormFields = new FormFields(BKK_FA_BeratungsBogenPatBegleitungRev3)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
 
         public static FormResolutionKey BKK_FA_BeratungsBogenPatBegleitungRev4 = new FormResolutionKey("BKK_F&A_PT_BW_BeratungsBogenPatBegleitung_Rev4");
-        public static FormFields BKK_FA_BeratungsBogenPatBegleitungRev4_FormFields = new FormFields
+        public static FormFields BKK_FA_BeratungsBogenPatBegleitungRev4_FormFields = new FormFields(BKK_FA_BeratungsBogenPatBegleitungRev4)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
 
         public static FormResolutionKey BKK_FA_BeratungsBogenPatBegleitungRev5 = new FormResolutionKey("BKK_F&A_PT_BW_BeratungsBogenPatBegleitung_Rev5");
-        public static FormFields BKK_FA_BeratungsBogenPatBegleitungRev5_FormFields = new FormFields
+        public static FormFields BKK_FA_BeratungsBogenPatBegleitungRev5_FormFields = new FormFields(BKK_FA_BeratungsBogenPatBegleitungRev5)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -1551,14 +1551,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region EKBYUeberleitungsbogen
         public static FormResolutionKey EKBYUeberleitungsbogen = new FormResolutionKey("EK_BY_Ueberleitungsbogen");
-        public static FormFields EKBYUeberleitungsbogen_FormFields = new FormFields
+        public static FormFields EKBYUeberleitungsbogen_FormFields = new FormFields(EKBYUeberleitungsbogen)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
 
         public static FormResolutionKey EKBYUeberleitungsbogen_Voll = new FormResolutionKey("EK_BY_Ueberleitungsbogen_Voll");
-        public static FormFields EKBYUeberleitungsbogen_Voll_FormFields = new FormFields
+        public static FormFields EKBYUeberleitungsbogen_Voll_FormFields = new FormFields(EKBYUeberleitungsbogen_Voll)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -1567,14 +1567,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region WLUeberleitungsbogen
         public static FormResolutionKey WLUeberleitungsbogen = new FormResolutionKey("WL_Ueberleitungsbogen");
-        public static FormFields WLUeberleitungsbogen_FormFields = new FormFields
+        public static FormFields WLUeberleitungsbogen_FormFields = new FormFields(WLUeberleitungsbogen)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
 
         public static FormResolutionKey WLUeberleitungsbogen_Voll = new FormResolutionKey("WL_Ueberleitungsbogen_Voll");
-        public static FormFields WLUeberleitungsbogen_Voll_FormFields = new FormFields
+        public static FormFields WLUeberleitungsbogen_Voll_FormFields = new FormFields(WLUeberleitungsbogen_Voll)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -1583,7 +1583,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region NOUeberleitungsbogen
         public static FormResolutionKey NOUeberleitungsbogen = new FormResolutionKey("NO_Ueberleitungsbogen");
-        public static FormFields NOUeberleitungsbogen_FormFields = new FormFields
+        public static FormFields NOUeberleitungsbogen_FormFields = new FormFields(NOUeberleitungsbogen)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -1591,7 +1591,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         // For now, only one format which declares pages by itself
         public static FormResolutionKey NOUeberleitungsbogenRev1 = new FormResolutionKey("NO_Ueberleitungsbogen_Rev1");
-        public static FormFields NOUeberleitungsbogenRev1_FormFields = new FormFields
+        public static FormFields NOUeberleitungsbogenRev1_FormFields = new FormFields(NOUeberleitungsbogenRev1)
         {
           PrintArea = "PDF",
           StartPage = -1,
@@ -1599,28 +1599,28 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         // For now, only one format which declares pages by itself
         public static FormResolutionKey NOUeberleitungsbogenRev2 = new FormResolutionKey("NO_Ueberleitungsbogen_Rev2");
-        public static FormFields NOUeberleitungsbogenRev2_FormFields = new FormFields
+        public static FormFields NOUeberleitungsbogenRev2_FormFields = new FormFields(NOUeberleitungsbogenRev2)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
 
         public static FormResolutionKey NOUeberleitungsbogen_Voll = new FormResolutionKey("NO_Ueberleitungsbogen_Voll");
-        public static FormFields NOUeberleitungsbogen_Voll_FormFields = new FormFields
+        public static FormFields NOUeberleitungsbogen_Voll_FormFields = new FormFields(NOUeberleitungsbogen_Voll)
         {
           PrintArea = "PDF",
           StartPage = 1
         };
 
         public static FormResolutionKey NOUeberleitungsbogenRev1_Voll = new FormResolutionKey("NO_Ueberleitungsbogen_Voll_Rev1");
-        public static FormFields NOUeberleitungsbogenRev1_Voll_FormFields = new FormFields
+        public static FormFields NOUeberleitungsbogenRev1_Voll_FormFields = new FormFields(NOUeberleitungsbogenRev1_Voll)
         {
           PrintArea = "PDF",
           StartPage = 1,
         };
 
         public static FormResolutionKey NOUeberleitungsbogenRev2_Voll = new FormResolutionKey("NO_Ueberleitungsbogen_Voll_Rev2");
-        public static FormFields NOUeberleitungsbogenRev2_Voll_FormFields = new FormFields
+        public static FormFields NOUeberleitungsbogenRev2_Voll_FormFields = new FormFields(NOUeberleitungsbogenRev2_Voll)
         {
           PrintArea = "PDF",
           StartPage = 1,
@@ -1631,7 +1631,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public static FormResolutionKey RVKBSSNUeberleitungsbogen = new FormResolutionKey("RV_KBS_SN_Ueberleitungsbogen");
         public static FormResolutionKey RVKBSSNUeberleitungsbogenRev1 = new FormResolutionKey("RV_KBS_SN_Ueberleitungsbogen_Rev1");
 
-        public static FormFields RVKBSSNUeberleitungsbogenRev1_FormFields = new FormFields()
+        public static FormFields RVKBSSNUeberleitungsbogenRev1_FormFields = new FormFields(RVKBSSNUeberleitungsbogenRev1)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -1642,7 +1642,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public static FormResolutionKey VALRODEX_RV_KBS_NO_WL_HZV_Ueberleitungsbogen = new FormResolutionKey("VALRODEX_RV_KBS_NO_WL_HZV_Ueberleitungsbogen");
         public static FormResolutionKey VALRODEX_RV_KBS_NO_WL_HZV_UeberleitungsbogenRev1 = new FormResolutionKey("VALRODEX_RV_KBS_NO_WL_HZV_Ueberleitungsbogen_Rev1");
 
-        public static FormFields VALRODEX_RV_KBS_NO_WL_HZV_UeberleitungsbogenRev1_FormFields = new FormFields()
+        public static FormFields VALRODEX_RV_KBS_NO_WL_HZV_UeberleitungsbogenRev1_FormFields = new FormFields(VALRODEX_RV_KBS_NO_WL_HZV_UeberleitungsbogenRev1)
         {
           PrintArea = "PDF",
           StartPage = -1
@@ -1651,7 +1651,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         public static FormResolutionKey VALRODEX_RV_KBS_NO_WL_HZV_Ueberleitungsbogen_Voll = new FormResolutionKey("VALRODEX_RV_KBS_NO_WL_HZV_Ueberleitungsbogen_Voll");
         public static FormResolutionKey VALRODEX_RV_KBS_NO_WL_HZV_UeberleitungsbogenRev1_Voll = new FormResolutionKey("VALRODEX_RV_KBS_NO_WL_HZV_Ueberleitungsbogen_Voll_Rev1");
 
-        public static FormFields VALRODEX_RV_KBS_NO_WL_HZV_UeberleitungsbogenRev1_Voll_FormFields = new FormFields
+        public static FormFields VALRODEX_RV_KBS_NO_WL_HZV_UeberleitungsbogenRev1_Voll_FormFields = new FormFields(VALRODEX_RV_KBS_NO_WL_HZV_UeberleitungsbogenRev1_Voll)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -1665,13 +1665,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// </summary>
         public static FormResolutionKey BKK_EK_NO_WL_HZV_Überleitungsbogen = new FormResolutionKey("BKK_EK_NO_WL_HZV_Überleitungsbogen");
 
-        public static FormFields BKK_EK_NO_WL_HZV_Überleitungsbogen_FormFields = new FormFields()
+        public static FormFields BKK_EK_NO_WL_HZV_Überleitungsbogen_FormFields = new FormFields(BKK_EK_NO_WL_HZV_Überleitungsbogen)
         {
           PrintArea = "PDF",
           StartPage = -1
         };
         public static FormResolutionKey BKK_EK_NO_WL_HZV_Überleitungsbogen_voll = new FormResolutionKey("BKK_EK_NO_WL_HZV_Überleitungsbogen_voll");
-        public static FormFields BKK_EK_NO_WL_HZV_Überleitungsbogen_voll_FormFields = new FormFields
+        public static FormFields BKK_EK_NO_WL_HZV_Überleitungsbogen_voll_FormFields = new FormFields(BKK_EK_NO_WL_HZV_Überleitungsbogen_voll)
         {
           PrintArea = "PDF",
           StartPage = 1
@@ -1790,21 +1790,21 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         #endregion
         #region MusterPTV01
         public static FormResolutionKey MusterPTV1 = new FormResolutionKey("Muster_PTV1");
-        public static readonly FormFields MusterPTV1_FormFields = new FormFields
+        public static readonly FormFields MusterPTV1_FormFields = new FormFields(MusterPTV1)
         {
           PrintArea = "PDF",
           StartPage = 1,
         };
 
         public static FormResolutionKey MusterPTV1Rev2 = new FormResolutionKey("Muster_PTV1_Rev2");
-        public static readonly FormFields MusterPTV1Rev2_FormFields = new FormFields
+        public static readonly FormFields MusterPTV1Rev2_FormFields = new FormFields(MusterPTV1Rev2)
         {
           PrintArea = "PDF",
           StartPage = 1,
         };
 
         public static FormResolutionKey MusterPTV1Rev3 = new FormResolutionKey("Muster_PTV1_Rev3");
-         public static readonly FormFields MusterPTV1Rev3_FormFields = new FormFields()
+         public static readonly FormFields MusterPTV1Rev3_FormFields = new FormFields(MusterPTV1Rev3)
         {
         PrintArea = "PDF",
         StartPage = 1
@@ -1814,35 +1814,35 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         #region Muster PTV2
 
         public static FormResolutionKey MusterPTV2 = new FormResolutionKey("Muster_PTV2");
-        public static readonly FormFields MusterPTV2_FormFields = new FormFields
+        public static readonly FormFields MusterPTV2_FormFields = new FormFields(MusterPTV2)
         {
           PrintArea = "PDF",
           StartPage = 1,
         };
 
         public static FormResolutionKey MusterPTV2Rev2 = new FormResolutionKey("Muster_PTV2_Rev2");
-        public static readonly FormFields MusterPTV2Rev2_FormFields = new FormFields()
+        public static readonly FormFields MusterPTV2Rev2_FormFields = new FormFields(MusterPTV2Rev2)
         {
         PrintArea = "PDF",
         StartPage = 1,
         };
 
         public static FormResolutionKey MusterPTV2Rev3 = new FormResolutionKey("Muster_PTV2_Rev3");
-         public static readonly FormFields MusterPTV2Rev3_FormFields = new FormFields
+         public static readonly FormFields MusterPTV2Rev3_FormFields = new FormFields(MusterPTV2Rev3)
         {
           PrintArea = "PDF",
           StartPage = 1,
         };
 
         public static FormResolutionKey MusterPTV2Rev4 = new FormResolutionKey("Muster_PTV2_Rev4");
-         public static readonly FormFields MusterPTV2Rev4_FormFields = new FormFields
+         public static readonly FormFields MusterPTV2Rev4_FormFields = new FormFields(MusterPTV2Rev4)
         {
           PrintArea = "PDF",
           StartPage = 1,
         };
 
         public static FormResolutionKey MusterPTV2Rev5 = new FormResolutionKey("Muster_PTV2_Rev5");
-         public static readonly FormFields MusterPTV2Rev5_FormFields = new FormFields
+         public static readonly FormFields MusterPTV2Rev5_FormFields = new FormFields(MusterPTV2Rev5)
         {
           PrintArea = "PDF",
           StartPage = 1,
@@ -1851,21 +1851,21 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region MusterPTV11
         public static FormResolutionKey MusterPTV11 = new FormResolutionKey("Muster_PTV11");
-        public static readonly FormFields MusterPTV11_FormFields = new FormFields
+        public static readonly FormFields MusterPTV11_FormFields = new FormFields(MusterPTV11)
         {
           PrintArea = "PDF",
           StartPage = 1,
         };
 
         public static FormResolutionKey MusterPTV11Rev2 = new FormResolutionKey("Muster_PTV11_Rev2");
-        public static readonly FormFields MusterPTV11Rev2_FormFields = new FormFields()
+        public static readonly FormFields MusterPTV11Rev2_FormFields = new FormFields(MusterPTV11Rev2)
         {
         PrintArea = "PDF",
         StartPage = 1,
         };
 
         public static FormResolutionKey MusterPTV11Rev3 = new FormResolutionKey("Muster_PTV11_Rev3");
-         public static readonly FormFields MusterPTV11Rev3_FormFields = new FormFields
+         public static readonly FormFields MusterPTV11Rev3_FormFields = new FormFields(MusterPTV11Rev3)
         {
           PrintArea = "PDF",
           StartPage = 1,
@@ -1877,7 +1877,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// in the validation list with the others.
         /// </summary>
         public static FormResolutionKey MusterPTV11Rev4 = new FormResolutionKey("Muster_PTV11_Rev4");
-        public static readonly FormFields MusterPTV11Rev4_FormFields = new FormFields()
+        public static readonly FormFields MusterPTV11Rev4_FormFields = new FormFields(MusterPTV11Rev4)
         {
         PrintArea = "PDF",
         StartPage = 1,
@@ -1886,21 +1886,21 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         #region MusterPTV12
 
         public static FormResolutionKey MusterPTV12 = new FormResolutionKey("Muster_PTV12");
-        public static readonly FormFields MusterPTV12_FormFields = new FormFields
+        public static readonly FormFields MusterPTV12_FormFields = new FormFields(MusterPTV12)
         {
           PrintArea = "PDF",
           StartPage = 1,
         };
 
         public static FormResolutionKey MusterPTV12Rev2 = new FormResolutionKey("Muster_PTV12_Rev2");
-        public static readonly FormFields MusterPTV12Rev2_FormFields = new FormFields()
+        public static readonly FormFields MusterPTV12Rev2_FormFields = new FormFields(MusterPTV12Rev2)
         {
         PrintArea = "PDF",
         StartPage = 1,
         };
 
         public static FormResolutionKey MusterPTV12Rev3 = new FormResolutionKey("Muster_PTV12_Rev3");
-         public static readonly FormFields MusterPTV12Rev3_FormFields = new FormFields
+         public static readonly FormFields MusterPTV12Rev3_FormFields = new FormFields(MusterPTV12Rev3)
         {
           PrintArea = "PDF",
           StartPage = 1,
