@@ -2090,6 +2090,224 @@ BEGIN
     DELETE t FROM Lab_LaboratoryTestIdent t WHERE t.Id = Id;
 END //
 
+-- ---------------------------------------------------------------------------------------
+-- Diagnoses (ServiceHost/Modules/Diagnoses/DiagnosesService over 103/src/Diagnoses): the ICD
+-- catalogue as its import writes it (sp_insertSection, sp_insertGroup, sp_insertDiagnosis,
+-- sp_insertDiagnosisThesaurus, each returning the new id) and as the search, the tree and the
+-- lookups read it (a code as the view IcdDiagnosisRow gives it); the users' shortcuts.
+-- ---------------------------------------------------------------------------------------
+
+CREATE PROCEDURE sp_insertSection(IN fk6112 VARCHAR(500), IN fk6110 VARCHAR(20), IN fk6111 VARCHAR(20))
+BEGIN
+    INSERT INTO IcdSection (fk6110, fk6111, fk6112) VALUES (fk6110, fk6111, fk6112);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_insertGroup(IN fk6115 VARCHAR(500), IN fk6113 VARCHAR(20), IN fk6114 VARCHAR(20),
+    IN section_id BIGINT)
+BEGIN
+    INSERT INTO IcdGroup (section_id, fk6113, fk6114, fk6115) VALUES (section_id, fk6113, fk6114, fk6115);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_insertDiagnosis(IN fk6001 VARCHAR(20), IN fk6100 VARCHAR(500), IN fk6103 VARCHAR(500),
+    IN fk6126 VARCHAR(50), IN fk6127 VARCHAR(50), IN fk6128 VARCHAR(50), IN fk6129 VARCHAR(50),
+    IN fk6130 VARCHAR(50), IN fk6131 VARCHAR(50), IN fk6132 VARCHAR(50), IN fk6133 VARCHAR(50),
+    IN accountable BOOLEAN, IN inappropriateaspermanent BOOLEAN, IN group_id BIGINT,
+    IN EncodingGuideChapters VARCHAR(500))
+BEGIN
+    INSERT INTO IcdDiagnosis (group_id, fk6001, fk6100, fk6103, fk6126, fk6127, fk6128, fk6129,
+            fk6130, fk6131, fk6132, fk6133, accountable_diagnosis, inappropriateaspermanent,
+            EncodingGuideChapters)
+        VALUES (group_id, fk6001, fk6100, fk6103, fk6126, fk6127, fk6128, fk6129, fk6130, fk6131,
+            fk6132, fk6133, accountable, inappropriateaspermanent, EncodingGuideChapters);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_insertDiagnosisThesaurus(IN fk6102 VARCHAR(500), IN diagnosis_id BIGINT)
+BEGIN
+    INSERT INTO IcdDiagnosisThesaurus (diagnosis_id, fk6102) VALUES (diagnosis_id, fk6102);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_insertDiagnosisThesaurus_ArztgruppenInfo(IN thesaurus_id BIGINT,
+    IN arztgruppe_key VARCHAR(20), IN arztgruppe_description VARCHAR(255))
+BEGIN
+    INSERT INTO IcdThesaurusArztgruppe (thesaurus_id, arztgruppe_key, arztgruppe_description)
+        VALUES (thesaurus_id, arztgruppe_key, arztgruppe_description);
+END //
+
+-- The sections (LoadAllSections), a section's groups (GetGroupsBySectionId), and the whole
+-- tree (LoadSectionsForTree: one row a code, ordered by section and group, a group without
+-- codes once with an empty code).
+CREATE PROCEDURE sp_getAllSections()
+BEGIN
+    SELECT s.section_id, COALESCE(s.fk6110, '') AS fk6110, COALESCE(s.fk6111, '') AS fk6111,
+        COALESCE(s.fk6112, '') AS fk6112, s.date
+        FROM IcdSection s ORDER BY s.fk6110, s.section_id;
+END //
+
+CREATE PROCEDURE sp_getGroupsBySectionID(IN section_id BIGINT)
+BEGIN
+    SELECT g.group_id, COALESCE(g.fk6113, '') AS fk6113, COALESCE(g.fk6114, '') AS fk6114,
+        COALESCE(g.fk6115, '') AS fk6115, g.date, g.section_id
+        FROM IcdGroup g WHERE g.section_id = section_id ORDER BY g.fk6113, g.group_id;
+END //
+
+CREATE PROCEDURE sp_getICDCatalog()
+BEGIN
+    SELECT s.section_id, COALESCE(s.fk6110, '') AS fk6110, COALESCE(s.fk6111, '') AS fk6111,
+        COALESCE(s.fk6112, '') AS fk6112, s.date,
+        g.group_id, COALESCE(g.fk6113, '') AS fk6113, COALESCE(g.fk6114, '') AS fk6114,
+        COALESCE(g.fk6115, '') AS fk6115, g.date AS group_date, g.section_id AS group_section_id,
+        d.diagnosis_id, COALESCE(d.fk6001, '') AS fk6001, d.fk6100, d.fk6103, d.fk6126, d.fk6127,
+        d.fk6128, d.fk6129, d.fk6130, d.fk6131, d.fk6132, d.fk6133, d.accountable_diagnosis,
+        d.inappropriateaspermanent, d.group_id AS diagnosis_group_id, d.date AS diagnosis_date,
+        d.AmbulantCodingConventions, d.EncodingGuideChapters
+        FROM IcdSection s JOIN IcdGroup g ON g.section_id = s.section_id
+        LEFT JOIN IcdDiagnosisRow d ON d.group_id = g.group_id
+        ORDER BY s.fk6110, s.section_id, g.fk6113, g.group_id, d.fk6001;
+END //
+
+-- The codes of a group (GetDiagnosesByGroupId), its codes not to be accounted
+-- (GetNonAccountableDiagnosisOfGroup), and the accountable codes of a group under a
+-- three-character code (GetAccountableDiagnosisByNonAccountable).
+CREATE PROCEDURE sp_getDiagnosesByGroupID(IN group_id BIGINT)
+BEGIN
+    SELECT d.* FROM IcdDiagnosisRow d WHERE d.group_id = group_id ORDER BY d.fk6001;
+END //
+
+CREATE PROCEDURE sp_GetNonAccountableDiagnosisOfGroup(IN group_id BIGINT)
+BEGIN
+    SELECT d.* FROM IcdDiagnosisRow d WHERE d.group_id = group_id AND NOT d.accountable_diagnosis
+        ORDER BY d.fk6001;
+END //
+
+CREATE PROCEDURE sp_getAccountableDiagnosisByGroupID(IN group_id BIGINT, IN nonaccountable VARCHAR(20))
+BEGIN
+    SELECT d.* FROM IcdDiagnosisRow d WHERE d.group_id = group_id AND d.accountable_diagnosis
+        AND d.fk6001 LIKE CONCAT(nonaccountable, '%') ORDER BY d.fk6001;
+END //
+
+-- A code by its key (GetDiagnosisByFK6001: the latest catalogue's), by its key as the
+-- catalogue stood on a day (GetDiagnosisByFK6001AndDate), and by a user's shortcut (the
+-- validation of a typed diagnosis).
+CREATE PROCEDURE sp_getDiagnosisByFK6001(IN fk6001 VARCHAR(20))
+BEGIN
+    SELECT d.* FROM IcdDiagnosisRow d WHERE d.fk6001 = fk6001 ORDER BY d.date DESC, d.diagnosis_id DESC LIMIT 1;
+END //
+
+CREATE PROCEDURE sp_getDiagnosisByFK6001AndDate(IN fk6001 VARCHAR(20), IN `date` DATETIME)
+BEGIN
+    SELECT d.* FROM IcdDiagnosisRow d WHERE d.fk6001 = fk6001 AND d.date < `date` + INTERVAL 1 DAY
+        ORDER BY d.date DESC, d.diagnosis_id DESC LIMIT 1;
+END //
+
+CREATE PROCEDURE sp_getDiagnosisByShortcut(IN shortcut VARCHAR(50))
+BEGIN
+    SELECT d.* FROM DiagnosisShortcut s JOIN IcdDiagnosisRow d ON d.fk6001 = s.fk6001
+        WHERE s.shortcut = shortcut AND s.is_diagnosis ORDER BY d.date DESC LIMIT 1;
+END //
+
+-- The codes whose key begins with the search word or whose text holds it (SearchIcdDiagnosis).
+CREATE PROCEDURE sp_searchICDDiagnosis(IN searchword VARCHAR(255))
+BEGIN
+    SELECT d.* FROM IcdDiagnosisRow d
+        WHERE d.fk6001 LIKE CONCAT(searchword, '%') OR d.fk6100 LIKE CONCAT('%', searchword, '%')
+        ORDER BY d.fk6001;
+END //
+
+-- The diagnosis search (SearchDiagnosis): the search words come as an XML string array
+-- (<string>...</string>); a code matches when each word begins its key or stands in its text,
+-- or, with the thesaurus, in one of its thesaurus texts (then one row a matching text, with
+-- fk6102, and its physician group where one is asked for). Sorted by key, else by text.
+CREATE PROCEDURE sp_searchDiagnosis(IN searchword TEXT, IN useThesaurus BOOLEAN,
+    IN CostCenterId BIGINT, IN sorted BOOLEAN, IN arztgruppe_key VARCHAR(20))
+BEGIN
+    DECLARE n INT DEFAULT ExtractValue(searchword, 'count(//string)');
+    DECLARE i INT DEFAULT 1;
+    DECLARE word VARCHAR(255);
+    DROP TEMPORARY TABLE IF EXISTS tmp_search_hit;
+    CREATE TEMPORARY TABLE tmp_search_hit (diagnosis_id BIGINT NOT NULL, thesaurus_id BIGINT NULL);
+    INSERT INTO tmp_search_hit SELECT d.diagnosis_id, NULL FROM IcdDiagnosis d;
+    IF useThesaurus THEN
+        INSERT INTO tmp_search_hit SELECT t.diagnosis_id, t.thesaurus_id FROM IcdDiagnosisThesaurus t;
+    END IF;
+    WHILE i <= n DO
+        SET word = ExtractValue(searchword, CONCAT('//string[', i, ']'));
+        DELETE h FROM tmp_search_hit h JOIN IcdDiagnosis d ON d.diagnosis_id = h.diagnosis_id
+            LEFT JOIN IcdDiagnosisThesaurus t ON t.thesaurus_id = h.thesaurus_id
+            WHERE NOT (d.fk6001 LIKE CONCAT(word, '%')
+                OR COALESCE(t.fk6102, d.fk6100) LIKE CONCAT('%', word, '%'));
+        SET i = i + 1;
+    END WHILE;
+    SELECT d.*, t.fk6102, a.arztgruppe_key, a.arztgruppe_description
+        FROM tmp_search_hit h JOIN IcdDiagnosisRow d ON d.diagnosis_id = h.diagnosis_id
+        LEFT JOIN IcdDiagnosisThesaurus t ON t.thesaurus_id = h.thesaurus_id
+        LEFT JOIN IcdThesaurusArztgruppe a ON a.thesaurus_id = h.thesaurus_id
+            AND a.arztgruppe_key = arztgruppe_key
+        ORDER BY CASE WHEN sorted THEN d.fk6001 ELSE COALESCE(t.fk6102, d.fk6100) END,
+            d.diagnosis_id, h.thesaurus_id IS NOT NULL, t.fk6102;
+    DROP TEMPORARY TABLE tmp_search_hit;
+END //
+
+-- The physician groups of the thesaurus (GetThesaurusArztgruppenliste).
+CREATE PROCEDURE sp_GetICDArztgruppen()
+BEGIN
+    SELECT DISTINCT a.arztgruppe_key, a.arztgruppe_description FROM IcdThesaurusArztgruppe a;
+END //
+
+-- Shortcuts: a new one refused (error_message) where the user holds one of that name and
+-- kind; the diagnosis shortcuts with their code, the OPS shortcuts with their code.
+CREATE PROCEDURE sp_insertShortcut(IN shortcut VARCHAR(50), IN mandator_id BIGINT,
+    IN fk6001 VARCHAR(20), IN ops_key VARCHAR(20), IN is_diagnosis BOOLEAN, IN error_message VARCHAR(500))
+BEGIN
+    DECLARE msg VARCHAR(500) DEFAULT COALESCE(error_message, 'Duplicate shortcut');
+    IF EXISTS (SELECT 1 FROM DiagnosisShortcut s WHERE s.shortcut = shortcut
+            AND s.mandator_id = mandator_id AND s.is_diagnosis = is_diagnosis) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = msg;
+    END IF;
+    INSERT INTO DiagnosisShortcut (shortcut, mandator_id, fk6001, ops_key, is_diagnosis)
+        VALUES (shortcut, mandator_id, fk6001, ops_key, is_diagnosis);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_updateShortcut(IN shortcut_id BIGINT, IN shortcut VARCHAR(50),
+    IN is_diagnosis BOOLEAN, IN error_message VARCHAR(500))
+BEGIN
+    DECLARE msg VARCHAR(500) DEFAULT COALESCE(error_message, 'Duplicate shortcut');
+    IF EXISTS (SELECT 1 FROM DiagnosisShortcut s JOIN DiagnosisShortcut o
+            ON o.mandator_id = s.mandator_id AND o.is_diagnosis = is_diagnosis
+            AND o.shortcut = shortcut AND o.shortcut_id <> s.shortcut_id
+            WHERE s.shortcut_id = shortcut_id) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = msg;
+    END IF;
+    UPDATE DiagnosisShortcut s SET s.shortcut = shortcut, s.is_diagnosis = is_diagnosis
+        WHERE s.shortcut_id = shortcut_id;
+END //
+
+CREATE PROCEDURE sp_deleteShortcut(IN shortcut_id BIGINT)
+BEGIN
+    DELETE s FROM DiagnosisShortcut s WHERE s.shortcut_id = shortcut_id;
+END //
+
+CREATE PROCEDURE sp_getShortcuts()
+BEGIN
+    SELECT s.shortcut_id, s.shortcut, s.mandator_id, d.*
+        FROM DiagnosisShortcut s JOIN IcdDiagnosisRow d ON d.diagnosis_id =
+            (SELECT x.diagnosis_id FROM IcdDiagnosis x WHERE x.fk6001 = s.fk6001
+                ORDER BY x.date DESC, x.diagnosis_id DESC LIMIT 1)
+        WHERE s.is_diagnosis ORDER BY s.shortcut;
+END //
+
+CREATE PROCEDURE sp_getAllOpsShortcuts()
+BEGIN
+    SELECT s.shortcut_id, s.shortcut, s.mandator_id, o.*
+        FROM DiagnosisShortcut s JOIN OpsCodeRow o ON o.ops_id =
+            (SELECT x.ops_id FROM OpsCode x WHERE x.ops_key = s.ops_key ORDER BY x.ops_level LIMIT 1)
+        WHERE NOT s.is_diagnosis ORDER BY s.shortcut;
+END //
+
 DELIMITER ;
 
 -- =======================================================================================

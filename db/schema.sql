@@ -898,6 +898,86 @@ CREATE TABLE Lab_LaboratoryTestIdent (
     ReferenceRangeUpperBound VARCHAR(50) NULL
 );
 
+-- The ICD catalogue (Diagnoses, ServiceHost/Modules/Diagnoses/DiagnosesService over
+-- 103/src/Diagnoses): sections, their groups and the codes of a group (IcdSectionData,
+-- IcdGroupData, DiagnosisData), each code's thesaurus texts with their physician groups, and the
+-- users' shortcuts to a code or an OPS (ShortcutData).
+CREATE TABLE IcdSection (
+    section_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    fk6110 VARCHAR(20) NULL,
+    fk6111 VARCHAR(20) NULL,
+    fk6112 VARCHAR(500) NULL,
+    date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE IcdGroup (
+    group_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    section_id BIGINT NOT NULL,
+    fk6113 VARCHAR(20) NULL,
+    fk6114 VARCHAR(20) NULL,
+    fk6115 VARCHAR(500) NULL,
+    date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE IcdDiagnosis (
+    diagnosis_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    group_id BIGINT NOT NULL,
+    fk6001 VARCHAR(20) NOT NULL,
+    fk6100 VARCHAR(500) NULL,
+    fk6103 VARCHAR(500) NULL,
+    fk6126 VARCHAR(50) NULL,
+    fk6127 VARCHAR(50) NULL,
+    fk6128 VARCHAR(50) NULL,
+    fk6129 VARCHAR(50) NULL,
+    fk6130 VARCHAR(50) NULL,
+    fk6131 VARCHAR(50) NULL,
+    fk6132 VARCHAR(50) NULL,
+    fk6133 VARCHAR(50) NULL,
+    accountable_diagnosis BOOLEAN NOT NULL DEFAULT FALSE,
+    inappropriateaspermanent BOOLEAN NOT NULL DEFAULT FALSE,
+    AmbulantCodingConventions TEXT NULL,
+    EncodingGuideChapters VARCHAR(500) NULL,
+    date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    KEY IX_IcdDiagnosis_Code (fk6001),
+    KEY IX_IcdDiagnosis_Group (group_id)
+);
+
+-- A code as 103's readers read it: its texts through DataReaderHelper, which reads no NULL
+-- where no default is given, so a text the catalogue leaves out comes empty.
+CREATE VIEW IcdDiagnosisRow AS SELECT d.diagnosis_id, d.group_id, d.fk6001,
+    COALESCE(d.fk6100, '') AS fk6100, COALESCE(d.fk6103, '') AS fk6103,
+    COALESCE(d.fk6126, '') AS fk6126, COALESCE(d.fk6127, '') AS fk6127,
+    COALESCE(d.fk6128, '') AS fk6128, COALESCE(d.fk6129, '') AS fk6129,
+    COALESCE(d.fk6130, '') AS fk6130, COALESCE(d.fk6131, '') AS fk6131,
+    COALESCE(d.fk6132, '') AS fk6132, COALESCE(d.fk6133, '') AS fk6133,
+    d.accountable_diagnosis, d.inappropriateaspermanent,
+    COALESCE(d.AmbulantCodingConventions, '') AS AmbulantCodingConventions,
+    COALESCE(d.EncodingGuideChapters, '') AS EncodingGuideChapters, d.date
+    FROM IcdDiagnosis d;
+
+CREATE TABLE IcdDiagnosisThesaurus (
+    thesaurus_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    diagnosis_id BIGINT NOT NULL,
+    fk6102 VARCHAR(500) NULL,
+    KEY IX_IcdDiagnosisThesaurus_Diagnosis (diagnosis_id)
+);
+
+CREATE TABLE IcdThesaurusArztgruppe (
+    thesaurus_id BIGINT NOT NULL,
+    arztgruppe_key VARCHAR(20) NOT NULL,
+    arztgruppe_description VARCHAR(255) NULL,
+    PRIMARY KEY (thesaurus_id, arztgruppe_key)
+);
+
+CREATE TABLE DiagnosisShortcut (
+    shortcut_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    shortcut VARCHAR(50) NOT NULL,
+    mandator_id BIGINT NOT NULL,
+    fk6001 VARCHAR(20) NULL,
+    ops_key VARCHAR(20) NULL,
+    is_diagnosis BOOLEAN NOT NULL
+);
+
 -- =======================================================================================
 -- issue 24: communication and telematics (ServiceHost/Modules/Communication over
 -- 103/src/Communication): the health-record systems and the parties' accounts on them.

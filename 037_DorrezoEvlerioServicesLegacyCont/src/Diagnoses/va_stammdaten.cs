@@ -125,7 +125,13 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses
         [XmlElement("u", typeof(vatextformattedtype))]
         [XmlElement("table", typeof(table))]
         [XmlElement("ul", typeof(bullet))]
+        [XmlChoiceIdentifier("ItemsElementName")]
         public object[] Items { get; set; }
+
+        /// <summary>The element name of each item (b, i and u share one type).</summary>
+        [XmlElement("ItemsElementName")]
+        [XmlIgnore]
+        public va_textItemsChoiceType[] ItemsElementName { get; set; }
 
         [XmlText]
         public string[] Text { get; set; }
@@ -192,9 +198,37 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses
         [XmlElement("b", typeof(vatextformattedtype))]
         [XmlElement("i", typeof(vatextformattedtype))]
         [XmlElement("u", typeof(vatextformattedtype))]
+        [XmlChoiceIdentifier("ItemsElementName")]
         public object[] Items { get; set; }
+
+        /// <summary>The element name of each item.</summary>
+        [XmlElement("ItemsElementName")]
+        [XmlIgnore]
+        public listindexItemsChoiceType[] ItemsElementName { get; set; }
 
         [XmlText]
         public string[] Text { get; set; }
+    }
+
+    /// <summary>The element names of a text block's items.</summary>
+    [Serializable]
+    [XmlType(Namespace = "urn:ehd/va/001", IncludeInSchema = false)]
+    public enum va_textItemsChoiceType
+    {
+        b,
+        i,
+        table,
+        u,
+        ul,
+    }
+
+    /// <summary>The element names of a list entry's items.</summary>
+    [Serializable]
+    [XmlType(Namespace = "urn:ehd/va/001", IncludeInSchema = false)]
+    public enum listindexItemsChoiceType
+    {
+        b,
+        i,
+        u,
     }
 }

@@ -3,8 +3,8 @@ using Dorrezo.Evlerio.ServiceHostCore;
 namespace Dorrezo.Evlerio.ServerModule.Diagnoses
 {
     /// <summary>
-    /// The server module of the contract area Diagnoses (037): serves OpsService under the name
-    /// its client proxy (OpsServiceProxy) calls.
+    /// The server module of the contract area Diagnoses (037): serves DiagnosesService and
+    /// OpsService under the names their client proxies (DiagnosesServiceProxy, OpsServiceProxy) call.
     /// </summary>
     public class ModuleInitialization : IServiceModule
     {
@@ -14,6 +14,7 @@ namespace Dorrezo.Evlerio.ServerModule.Diagnoses
 
         public void RegisterServices(IServices services)
         {
+            services.Add("Diagnoses", typeof(DiagnosesService));
             services.Add("Ops", typeof(OpsService));
         }
     }

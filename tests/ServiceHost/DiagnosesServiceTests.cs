@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Web.Services.Protocols;
+using Dorrezo.Common.Data;
+using Dorrezo.Evlerio.Beo.Diagnoses;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Dal.Diagnoses;
+using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;
+using Dorrezo.Evlerio.Tests.Security;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.ServiceHost
+{
+    /// <summary>037's Diagnoses proxy against the host's DiagnosesService (103's Diagnoses data access) over an ICD section its import writes.</summary>
+    public class DiagnosesServiceTests : IClassFixture<HostFixture>
+    {
+        private readonly HostFixture _Host;
+
+        public DiagnosesServiceTests(HostFixture host)
+        {
+            _Host = host;
+            SecurityServiceTests.AddTestUser();
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
+        }
+
+        private static Diagnosis Code(string key, string text, bool accountable)
+        {
+            return new Diagnosis(0, key, text, null, null, null, null, null, null, null, null, null, accountable, false, 0, new List<string>(), null, 0, null, null);
+        }
+
+        [Fact]
+        public void SearchesTheCatalogueReadsItsTreeAndKeepsShortcuts()
+        {
+            long sectionId = 0;
+            try
+            {
+                using (DbContext db = new DbContext())
+                {
+                    sectionId = new IcdSectionData(db).SaveIcdSection(new IcdSection(0, "X90", "X99", "Testabschnitt", null, new List<IcdGroup>()));
+                    long groupId = new IcdGroupData(db).SaveIcdGroup(new IcdGroup(0, "X90", "X91", "Testgruppe", null, sectionId, new List<Diagnosis>()), sectionId);
+                    DiagnosisData codes = new DiagnosisData(db);
+                    codes.SaveDiagnosis(Code("X90", "Testbronchitis", false), groupId);
+                    codes.SaveDiagnosis(Code("X90.0", "Akute Testbronchitis", true), groupId);
+                    long chronic = codes.SaveDiagnosis(Code("X90.1", "Chronische Testbronchitis", true), groupId);
+                    codes.SaveThesaurus(new ThesaurusInfo { DescriptionFromThesaurus = "Testhusten, dauernd" }, chronic);
+                }
+
+                using (DiagnosesServiceProxy proxy = _Host.Address(new DiagnosesServiceProxy(), "Diagnoses"))
+                {
+                    Assert.Equal(new[] { "X90", "X90.0", "X90.1" }, proxy.SearchIcdDiagnosis("X90").Select(d => d.FK6001));
+                    Assert.Equal(new[] { "X90.0" }, proxy.SearchDiagnosis("akute testbronch", false, 0, true, null).Select(d => d.FK6001));
+                    Diagnosis byThesaurus = proxy.SearchDiagnosis("testhusten", true, 0, true, null).Single();
+                    Assert.Equal("Testhusten, dauernd", byThesaurus.Thesaurus.Single().DescriptionFromThesaurus);
+
+                    Diagnosis unspecific = proxy.GetDiagnosisByFK6001("X90");
+                    Assert.False(unspecific.AccountableDiagnosis);
+                    Assert.Equal(new[] { "X90.0", "X90.1" }, proxy.GetAccountableDiagnosisByNonAccountable(unspecific).Select(d => d.FK6001));
+                    Assert.Null(proxy.GetDiagnosisByFK6001AndDate("X90.0", DateTime.Today.AddYears(-1)));
+
+                    IcdGroup group = proxy.LoadSectionsForTree().Single(s => s.SectionId == sectionId).Groups.Single();
+                    Assert.Equal(new[] { "X90", "X90.0", "X90.1" }, group.Diagnoses.Select(d => d.FK6001));
+                    Assert.Equal(group.GroupId, proxy.GetGroupsBySectionId(sectionId).Single().GroupId);
+
+                    long first = proxy.SaveShortcut(new Shortcut(0, "tbx", 990001, unspecific, null, true));
+                    long second = proxy.SaveShortcut(new Shortcut(0, "tbchron", 990001, proxy.GetDiagnosisByFK6001("X90.1"), null, true));
+                    try
+                    {
+                        Assert.Throws<SoapException>(() => proxy.SaveShortcut(new Shortcut(0, "tbx", 990001, unspecific, null, true)));
+                        Assert.Equal(new[] { "X90.1", "X90" }, proxy.LoadAllShortcuts(true).Where(s => s.UserId == 990001).Select(s => s.Diagnosis.FK6001));
+                    }
+                    finally
+                    {
+                        proxy.DeleteShortcut(new Shortcut { ShortcutId = first });
+                        proxy.DeleteShortcut(new Shortcut { ShortcutId = second });
+                    }
+                    Assert.DoesNotContain(proxy.LoadAllShortcuts(true), s => s.UserId == 990001);
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                {
+                    Run(db, "DELETE t FROM IcdDiagnosisThesaurus t JOIN IcdDiagnosis d ON d.diagnosis_id = t.diagnosis_id JOIN IcdGroup g ON g.group_id = d.group_id WHERE g.section_id = @section", sectionId);
+                    Run(db, "DELETE d FROM IcdDiagnosis d JOIN IcdGroup g ON g.group_id = d.group_id WHERE g.section_id = @section", sectionId);
+                    Run(db, "DELETE FROM IcdGroup WHERE section_id = @section", sectionId);
+                    Run(db, "DELETE FROM IcdSection WHERE section_id = @section", sectionId);
+                }
+            }
+        }
+
+        private static void Run(DbContext db, string sql, long sectionId)
+        {
+            using (DBCommandWrapper cmd = db.GetSqlStringCommandWrapper(sql))
+            {
+                cmd.AddInParameter("@section", DbType.Int64, sectionId);
+                db.ExecuteNonQuery(cmd);
+            }
+        }
+    }
+}
