@@ -23,7 +23,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 			// picked from the list.
 			var known4123EnumValues = new List<PersonenKreis>((PersonenKreis[])System.Enum.GetValues(typeof(PersonenKreis)));
 			known4123EnumValues.Remove(PersonenKreis.Ungueltig);
-			comboBox4123Values.FillComboBoxEnum(known4123EnumValues);
+			ContainerTools.FillComboBoxEnum(comboBox4123Values, known4123EnumValues);
 			Selected4123Value = PersonenKreis.Ungueltig;
 		}
 
@@ -44,7 +44,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 					return;
 				}
 
-				comboBox4123Values.FillComboBoxEnum(_Valid4123ValidValues);
+				ContainerTools.FillComboBoxEnum(comboBox4123Values, _Valid4123ValidValues);
 			}
 		}
 

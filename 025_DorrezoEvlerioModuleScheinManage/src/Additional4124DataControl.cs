@@ -31,7 +31,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 			{
 				// In this mode the combo box replaces the label. Setting Required4124Value later
 				// switches back to the label.
-				cboOptionalDescriptions.FillComboBoxEnum(typeof(AdditionalData4124Spec));
+				ContainerTools.FillComboBoxEnum(cboOptionalDescriptions, typeof(AdditionalData4124Spec));
 				cboOptionalDescriptions.Visible = true;
 				labelInputDescription.Visible = false;
 			}
@@ -81,7 +81,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 					return (AdditionalData4124Spec)((Dorrezo.Evlerio.Beo.Forms.ComboBoxItem)cboOptionalDescriptions.SelectedItem).Tag;
 				}
 
-				return AdditionalData4124Spec.Keine;
+				return AdditionalData4124Spec.None;
 			}
 		}
 
@@ -163,7 +163,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 		{
 			// There is an error only when a value is required and the box is empty. Whitespace
 			// counts as a value.
-			if (_Required4124Value != AdditionalData4124Spec.Keine && string.IsNullOrEmpty(textBoxInput.Text))
+			if (_Required4124Value != AdditionalData4124Spec.None && string.IsNullOrEmpty(textBoxInput.Text))
 			{
 				string displayName = _Required4124Value.GetDisplayText();
 				errorProvider1.SetError(textBoxInput, string.Format("Bitte geben Sie einen Wert für '{0}' ein.", displayName));

@@ -34,7 +34,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 			// be filled.
 			if (initWithOptionalValues)
 			{
-				this.labelInputDescription.Text = ContainerTools.GetDisplayText(AdditionalData4125Spec.Gueltigkeitszeitraum);
+				this.labelInputDescription.Text = ContainerTools.GetDisplayText(AdditionalData4125Spec.Valid);
 				labelInputDescription.Visible = true;
 				label1.Visible = true;
 				label2.Visible = true;
@@ -95,7 +95,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 				// This is derived only when no value is required; otherwise the result is always
 				// Keine. Non-blank FK 4126 text wins over the dates. Both dates must be set, so a
 				// single date gives Keine.
-				if (_Required4125Value == AdditionalData4125Spec.Keine)
+				if (_Required4125Value == AdditionalData4125Spec.None)
 				{
 					if (!string.IsNullOrWhiteSpace(txtFK4126.Text))
 						return AdditionalData4125Spec.BefreiungSV;
@@ -105,11 +105,11 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 					{
 						if ((ultraDateTimeEditor4125From.Value as DateTime?).HasValue)
 						{
-							return AdditionalData4125Spec.Gueltigkeitszeitraum;
+							return AdditionalData4125Spec.Valid;
 						}
 					}
 				}
-				return AdditionalData4125Spec.Keine;
+				return AdditionalData4125Spec.None;
 			}
 		}
 

@@ -792,7 +792,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
       bool flag = false;
       foreach (ValidationResult validationResult in (List<ValidationResult>) result)
       {
-        if (validationResult.Severity == SeverityCode.ERROR)
+        if (validationResult.Severity == SeverityCode.Error)
           flag = true;
       }
       // All results are shown, but only an ERROR cancels.
@@ -814,21 +814,21 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
       {
         switch (((List<ValidationResult>) result)[0].Severity)
         {
-          case SeverityCode.ERROR:
+          case SeverityCode.Error:
             MessageDialog.ShowError((Control) this, ((List<ValidationResult>) result)[0].Message);
             break;
-          case SeverityCode.WARNING:
+          case SeverityCode.Warning:
             MessageDialog.ShowWarning((Control) this, ((List<ValidationResult>) result)[0].Message);
             break;
-          case SeverityCode.OK:
-          case SeverityCode.INFO:
+          case SeverityCode.Undefined:
+          case SeverityCode.Info:
             MessageDialog.Show((Control) this, ((List<ValidationResult>) result)[0].Message);
             break;
         }
       }
-      else if (((List<ValidationResult>) result).Exists((Predicate<ValidationResult>) (r => r.Severity == SeverityCode.ERROR)))
+      else if (((List<ValidationResult>) result).Exists((Predicate<ValidationResult>) (r => r.Severity == SeverityCode.Error)))
         MessageDialog.ShowError((Control) this, result.AllMessages());
-      else if (((List<ValidationResult>) result).Exists((Predicate<ValidationResult>) (r => r.Severity == SeverityCode.WARNING)))
+      else if (((List<ValidationResult>) result).Exists((Predicate<ValidationResult>) (r => r.Severity == SeverityCode.Warning)))
         MessageDialog.ShowWarning((Control) this, result.AllMessages());
       else
         MessageDialog.Show((Control) this, result.AllMessages());
@@ -1060,7 +1060,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
       this.dtpValidUntil.FormatString = "MM/yy";
       componentResourceManager.ApplyResources((object) this.dtpValidUntil, "dtpValidUntil");
       this.dtpValidUntil.MaskInput = "{LOC}mm/yy";
-      this.dtpValidUntil.Mode = CustomDateTimePicker.CustomDateTimeControlMode.Month;
+      this.dtpValidUntil.Mode = CustomDateTimePicker.CustomDateTimeControlMode.MaskEdit;
       this.dtpValidUntil.Name = "dtpValidUntil";
       this.dtpValidUntil.PromptChar = ' ';
       this.dtpValidUntil.SelectedDate = new DateTime?();

@@ -61,7 +61,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             // that comes back as the second result.
             CheckCompleteDelegate del = service.CheckCompleteScheinRules;
 
-            CallTaskAsync(service, del, scheinToCheck);
+            CallTaskAsync(service, del, new object[] { scheinToCheck });
 
         }
     }

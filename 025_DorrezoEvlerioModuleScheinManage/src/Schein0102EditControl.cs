@@ -143,9 +143,9 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             {
                 if (radioButtonKurativ.Checked) { return UeberweisungsArt.Kurativ; }
                 if (radioButtonPraeventiv.Checked) { return UeberweisungsArt.Praeventiv; }
-                if (radioButtonBB.Checked) { return UeberweisungsArt.UeberweisungBB; }
+                if (radioButtonBB.Checked) { return UeberweisungsArt.BelegaerztlicheBehandlung; }
                 if (radioButtonSonstige.Checked) { return UeberweisungsArt.Sonstige; }
-                return UeberweisungsArt.NotAssigned;
+                return UeberweisungsArt.None;
             }
             set
             {
@@ -157,7 +157,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                     case UeberweisungsArt.Praeventiv:
                         radioButtonPraeventiv.Checked = true;
                         break;
-                    case UeberweisungsArt.UeberweisungBB:
+                    case UeberweisungsArt.BelegaerztlicheBehandlung:
                         radioButtonBB.Checked = true;
                         break;
                     case UeberweisungsArt.Sonstige:
@@ -241,7 +241,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             {
                 return;
             }
-            if (Schein.FK4239 == ScheinUntergruppe.SUG21 || Schein.FK4239 == ScheinUntergruppe.SUG27)
+            if (Schein.FK4239 == ScheinUntergruppe.Auftragsleistungen || Schein.FK4239 == ScheinUntergruppe.UeberweisungsAbrechnungsScheinLabor)
             {
                 refreshDiagnosenuebernahmeListe();
             }
@@ -328,19 +328,19 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 switch (treffer.Groups[3].Value.ToLower().Replace(",", "").Trim())
                 {
                     case "a":
-                        neueDia.FK6003 = DiagnosticSureness.Abklaerung;
+                        neueDia.FK6003 = DiagnosticSureness.ExclusionOf;
                         break;
                     case "g":
                         neueDia.FK6003 = DiagnosticSureness.Assured;
                         break;
                     case "v":
-                        neueDia.FK6003 = DiagnosticSureness.Verdacht;
+                        neueDia.FK6003 = DiagnosticSureness.SuspicionOf;
                         break;
                     case "z":
-                        neueDia.FK6003 = DiagnosticSureness.ZustandNach;
+                        neueDia.FK6003 = DiagnosticSureness.ConditionAfter;
                         break;
                     default:
-                        neueDia.FK6003 = DiagnosticSureness.Undefiniert;
+                        neueDia.FK6003 = DiagnosticSureness.None;
                         break;
                 }
             }
@@ -356,7 +356,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             {
                 return;
             }
-            if (Schein.FK4239 == ScheinUntergruppe.SUG21 || Schein.FK4239 == ScheinUntergruppe.SUG27)
+            if (Schein.FK4239 == ScheinUntergruppe.Auftragsleistungen || Schein.FK4239 == ScheinUntergruppe.UeberweisungsAbrechnungsScheinLabor)
             {
                 refreshDiagnosenuebernahmeListe();
             }
@@ -439,7 +439,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             else
             {
                 textBoxReferrers.Text = string.Empty;
-                if (Schein.FK4239 == ScheinUntergruppe.SUG28)
+                if (Schein.FK4239 == ScheinUntergruppe.AnforderungsscheinLaboruntersuchungLaborgemeinschaft)
                 {
                     TriggerSettingsForSUG28();
                 }
@@ -579,8 +579,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         {
             // Only subgroups SUG21 and SUG27 store diagnoses. Lists chosen under another subgroup
             // are not saved.
-            if (Schein.FK4239 == ScheinUntergruppe.SUG21 ||
-                Schein.FK4239 == ScheinUntergruppe.SUG27)
+            if (Schein.FK4239 == ScheinUntergruppe.Auftragsleistungen ||
+                Schein.FK4239 == ScheinUntergruppe.UeberweisungsAbrechnungsScheinLabor)
             {
                 if (NeueCDiagListe != null && NeueCDiagListe.Count > 0)
                 {
@@ -611,13 +611,13 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 case DiagnosticSureness.Assured:
                     sb.Append("G");
                     break;
-                case DiagnosticSureness.ZustandNach:
+                case DiagnosticSureness.ConditionAfter:
                     sb.Append("Z");
                     break;
-                case DiagnosticSureness.Abklaerung:
+                case DiagnosticSureness.ExclusionOf:
                     sb.Append("A");
                     break;
-                case DiagnosticSureness.Verdacht:
+                case DiagnosticSureness.SuspicionOf:
                     sb.Append("V");
                     break;
             }
@@ -667,8 +667,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 }
             }
             // The addressee is not asked for under SUG27 and SUG28.
-            if (string.IsNullOrEmpty(textBoxAddressee.Text) && Schein.FK4239 != ScheinUntergruppe.SUG27
-                                                            && Schein.FK4239 != ScheinUntergruppe.SUG28)
+            if (string.IsNullOrEmpty(textBoxAddressee.Text) && Schein.FK4239 != ScheinUntergruppe.UeberweisungsAbrechnungsScheinLabor
+                                                            && Schein.FK4239 != ScheinUntergruppe.AnforderungsscheinLaboruntersuchungLaborgemeinschaft)
             {
                 if (MessageDialog.YesNo(this, SR.DefValueCheck_FK4220) == DialogResult.Yes)
                 {
@@ -680,7 +680,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                     defaulvalueswanted = true;
                 }
             }
-            if (Schein.FK4239 == ScheinUntergruppe.SUG27 && !string.IsNullOrEmpty(textBoxDocNoFirstReferrer.Text) && string.IsNullOrEmpty(textBoxLanrFirstReferer.Text))
+            if (Schein.FK4239 == ScheinUntergruppe.UeberweisungsAbrechnungsScheinLabor && !string.IsNullOrEmpty(textBoxDocNoFirstReferrer.Text) && string.IsNullOrEmpty(textBoxLanrFirstReferer.Text))
             {
                 if (MessageDialog.YesNo(this, SR.DefValueCheck_FK4241) == DialogResult.Yes)
                 {
@@ -723,13 +723,13 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             label8.Font = new System.Drawing.Font(label8.Font, System.Drawing.FontStyle.Regular);
             label8.ForeColor = System.Drawing.SystemColors.ControlText;
 
-            if (Schein.FK4239 == ScheinUntergruppe.SUG21 ||
-                Schein.FK4239 == ScheinUntergruppe.SUG27 ||
-                Schein.FK4239 == ScheinUntergruppe.SUG28)
+            if (Schein.FK4239 == ScheinUntergruppe.Auftragsleistungen ||
+                Schein.FK4239 == ScheinUntergruppe.UeberweisungsAbrechnungsScheinLabor ||
+                Schein.FK4239 == ScheinUntergruppe.AnforderungsscheinLaboruntersuchungLaborgemeinschaft)
             {
                 string auftragstext = "Auftrag:";
 
-                if (Schein.FK4239 == ScheinUntergruppe.SUG21)
+                if (Schein.FK4239 == ScheinUntergruppe.Auftragsleistungen)
                 {
                     auftragstext = "Bitte hier den originären Auftragstext des überweisenden Gynäkologen (erste Zeile \'Gyn.Diagnose\' im Muster 39) übernehmen!";
                     label8.Font = new System.Drawing.Font(label8.Font, System.Drawing.FontStyle.Bold);
@@ -758,8 +758,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             }
 
 
-            bool isLaborueberweisung = Schein.FK4239 == ScheinUntergruppe.SUG27
-                                    || Schein.FK4239 == ScheinUntergruppe.SUG28;
+            bool isLaborueberweisung = Schein.FK4239 == ScheinUntergruppe.UeberweisungsAbrechnungsScheinLabor
+                                    || Schein.FK4239 == ScheinUntergruppe.AnforderungsscheinLaboruntersuchungLaborgemeinschaft;
 
             // Hier wird das Sichtbarmachen der Oberfläche für bestimmte
             // Ueberweisungstypen gesteuert
@@ -768,13 +768,13 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             if (isLaborueberweisung)
             {
                 // initailisierung 4221
-                if (((Ueberweisung)Schein).FK4221 == UeberweisungsArt.NotAssigned)
+                if (((Ueberweisung)Schein).FK4221 == UeberweisungsArt.None)
                 {
                     ((Ueberweisung)Schein).FK4221 = UeberweisungsArt.Kurativ;
                 }
 
                 // kleiner Hack, der automatisch BSNR und LANR vom Quartalswechsel annimmt, falls im neuen Quartal ausgefüllt wird
-                if (Schein.FK4239 == ScheinUntergruppe.SUG28)
+                if (Schein.FK4239 == ScheinUntergruppe.AnforderungsscheinLaboruntersuchungLaborgemeinschaft)
                 {
                     // For SUG28 in the current quarter, referrer numbers are taken over from the
                     // practice automatically. Older quarters keep what was entered.
@@ -791,17 +791,17 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             else
             {
                 KvkDataControl.ShowSUG27_28_Hinweis(false);
-                ((Ueberweisung)Schein).FK4221 = UeberweisungsArt.NotAssigned;
+                ((Ueberweisung)Schein).FK4221 = UeberweisungsArt.None;
             }
 
             // Bei SUG28 steht das Schaltfläche zur Auswahl von "sonstige Leistungserbringer" nicht zur Verfügung
-            radioButtonReferOther.Enabled = Schein.FK4239 != ScheinUntergruppe.SUG28;
+            radioButtonReferOther.Enabled = Schein.FK4239 != ScheinUntergruppe.AnforderungsscheinLaboruntersuchungLaborgemeinschaft;
 
             // An der Überweisung für SUG 27 muss auch der Ersteinweiser angegeben werden
             labelLanrFirstReferer.Visible = textBoxLanrFirstReferer.Visible =
                                                 labelDocNoFirstReferrer.Visible =
                                                     textBoxDocNoFirstReferrer.Visible =
-                                                        Schein.FK4239 == ScheinUntergruppe.SUG27;
+                                                        Schein.FK4239 == ScheinUntergruppe.UeberweisungsAbrechnungsScheinLabor;
 
             // Sonderregel für die Überweisung für SUG 27-28
             labelExceptionIndication.Visible =
@@ -821,7 +821,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             if (cbo.SelectedValue is int)
             {
                 // "Sonstige" is hidden for quarters up to 42011 and always for SUG28.
-                if ((new QuarterComparer()).Compare(Schein.FK4101, 42011) <= 0 || Schein.FK4239 == ScheinUntergruppe.SUG28)
+                if ((new QuarterComparer()).Compare(Schein.FK4101, 42011) <= 0 || Schein.FK4239 == ScheinUntergruppe.AnforderungsscheinLaboruntersuchungLaborgemeinschaft)
                 {
                     radioButtonSonstige.Visible = false;
                 }

@@ -182,7 +182,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
       {
         // The Auftrag subgroup replaces the single free-text instruction box with separate order,
         // findings and diagnosis fields. All other subgroups show the reverse.
-        if (Schein.FK4239 == ScheinUntergruppe.Auftrag)
+        if (Schein.FK4239 == ScheinUntergruppe.Auftragsleistungen)
         {
           this.label8.Text = "Auftrag:";
           this.textBoxInstruction.Visible = false;

@@ -20,7 +20,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 	{
 		#region Private Datenfelder
 
-		private LeistungAdditionalInfo _Type = LeistungAdditionalInfo.Unknown;
+		private LeistungAdditionalInfo _Type = LeistungAdditionalInfo.Undefined;
 		private bool ABRD1062;
 
         #endregion
@@ -41,9 +41,9 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 			{
 				// Unknown keeps the designer defaults, which are the BSNR/LANR labels and a length
 				// of 9. No input filter is attached.
-				case LeistungAdditionalInfo.Unknown:
+				case LeistungAdditionalInfo.Undefined:
 					break;
-				case LeistungAdditionalInfo.ExternalCareprovider:
+				case LeistungAdditionalInfo.BsnrLanr:
 					_InfoLabel.Text = string.Format(SR.ScheinAdditionalDataEditDialog_InfoText1, leistungName ?? string.Empty);
 					_lblTxt1.Text = SR.ScheinAdditionalDataEditDialog_ExternalCareprovider_BSNR;
 					_lblTxt2.Text = SR.ScheinAdditionalDataEditDialog_ExternalCareprovider_LANR;
@@ -201,7 +201,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 			var errors = new StringBuilder();
 			switch (_Type)
 			{
-				case LeistungAdditionalInfo.ExternalCareprovider:
+				case LeistungAdditionalInfo.BsnrLanr:
 					if (!CheckBesnrLanr(Text1))
 					{
 						e.Cancel = true;

@@ -100,7 +100,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         _Schein.CreationDate = DateTime.Now;
                         _Schein.FK4101 = SmService.GetFK4101Value(DateTime.Now);
                         _Schein.FK4106 = Ktab.None;
-                        _Schein.FK4121 = GebuehrenOrdnung.BG;
+                        _Schein.FK4121 = GebuehrenOrdnung.UvGoae;
                         _Schein.FK4122 = AbrechnungsGebiet.Undefiniert;
                         _Schein.FK4123 = PersonenKreis.Undefiniert;
                         _Schein.FK4202 = false;

@@ -438,7 +438,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             // Exactly one editor field is set per form. Every other method picks its branch by
             // testing which field is non-null, so a second editor would make OnLoad,
             // OnOkButtonClick and OnCancelButtonClick disagree about which voucher is active.
-            if (scheinType == ScheinType.Iv)
+            if (scheinType == ScheinType.IvSchein)
             {
                 retVal = new ScheinEditForm();
                 retVal._IvScheinEditControl = new IvScheinEditControl();

@@ -290,7 +290,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                                                                                                                                            .GetService
                             <Dorrezo.Evlerio.Services.Legacy.Contract.ScheinManagement.IScheinManagementService>())
                         {
-                            item.Tag = oScheinManagementService.GetCompleteScheinData(((ScheinData)item.Tag).Schein);
+                            item.Tag = oScheinManagementService.GetCompleteScheinData(((ScheinData)item.Tag).Schein, null);
                         }
                     }
 
@@ -394,7 +394,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         /// </summary>
         internal void SetSelectedSchein(Schein schein)
         {
-            Dorrezo.Evlerio.Security.AccountingMode gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.Empty;
+            Dorrezo.Evlerio.Security.AccountingMode gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.None;
 
             switch (schein.ScheinType)
             {
@@ -405,8 +405,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 case ScheinType.Ballungsraumgebuehren:
                     gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.Gesetzlich;
                     break;
-                case ScheinType.HausarztPlusSchein:
-                    gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.HEVG;
+                case ScheinType.IvSchein:
+                    gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.IV;
                     break;
                 case ScheinType.PrivateSpecial:
                 case ScheinType.PrivatSchein:
@@ -421,7 +421,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             }
 
             // Voucher types not listed above leave the mode Empty, and nothing is selected.
-            if (gebOrdngType == Dorrezo.Evlerio.Security.AccountingMode.Empty)
+            if (gebOrdngType == Dorrezo.Evlerio.Security.AccountingMode.None)
             {
                 return;
             }
@@ -499,7 +499,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                             rbBG.Enabled = false;
                         }
                         break;
-                    case AccountingMode.HEVG:
+                    case AccountingMode.IV:
                         if (FeatureProvider.hasFunction(AppClientLicenseFunction.HAUSARZTPLUS_WELDELOR_CLIENT))
                         {
                             rbWELDELOR.Enabled = true;
@@ -522,7 +522,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 if (this._Patient.GetKvk() != null)
                     type = this._Patient.GetKvk().InsuranceType;
 
-                if (aGebOrdngs.Contains(AccountingMode.HEVG) && type.Equals(InsuranceTypes.GesetzlicheKrankenkasse))
+                if (aGebOrdngs.Contains(AccountingMode.IV) && type.Equals(InsuranceTypes.GesetzlicheKrankenkasse))
                 {
                     var participationList = this.HaService.GetCurrentPatientParticipations(this._Patient, sgid);
 
@@ -533,7 +533,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 // Order of preference: HEVG with a current participation, then the insurance type
                 // (GKV, BG, private), then the first enabled of GKV, HEVG, Privat. IGEL and BG are
                 // never picked as a fallback.
-                if (FeatureProvider.hasFunction(AppClientLicenseFunction.HAUSARZTPLUS_WELDELOR_CLIENT) && aGebOrdngs.Contains(AccountingMode.HEVG)
+                if (FeatureProvider.hasFunction(AppClientLicenseFunction.HAUSARZTPLUS_WELDELOR_CLIENT) && aGebOrdngs.Contains(AccountingMode.IV)
                     && type.Equals(InsuranceTypes.GesetzlicheKrankenkasse) && hasParticipation)
                 {
                     // Check if the patient has a HEVG participation then set standard filter to HEVG
@@ -1516,7 +1516,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                                                                                                                                 .GetService
                 <Dorrezo.Evlerio.Services.Legacy.Contract.ScheinManagement.IScheinManagementService>())
             {
-                updatedSData = oScheinManagementService.GetCompleteScheinData(e.AddedSchein);
+                updatedSData = oScheinManagementService.GetCompleteScheinData(e.AddedSchein, null);
             }
 
             if (updatedSData != null)
@@ -1545,7 +1545,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
             // With no billing type chosen, SetGebOrdSelection checks one and so starts the search
             // itself.
-            if (this.GetCurrentlySelectedAccMode(false) == Dorrezo.Evlerio.Security.AccountingMode.Empty)
+            if (this.GetCurrentlySelectedAccMode(false) == Dorrezo.Evlerio.Security.AccountingMode.None)
             {
                 this.SetGebOrdSelection();
             }
@@ -1580,7 +1580,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
             switch (this.GetCurrentlySelectedAccMode(false))
             {
-                case Dorrezo.Evlerio.Security.AccountingMode.HEVG:
+                case Dorrezo.Evlerio.Security.AccountingMode.IV:
                     if (schein is IvSchein)
                     {
                         agree = true;
@@ -1614,7 +1614,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         agree = true;
                     }
                     break;
-                case Dorrezo.Evlerio.Security.AccountingMode.Empty:
+                case Dorrezo.Evlerio.Security.AccountingMode.None:
                     break;
                 // Billing types not listed here accept every voucher without checking the status
                 // filter.
@@ -1692,7 +1692,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 selectedSchein = lv_Scheine.SelectedItems[0].Tag as ScheinData;
             }
 
-            if (this.GetCurrentlySelectedAccMode(false) == Dorrezo.Evlerio.Security.AccountingMode.Empty)
+            if (this.GetCurrentlySelectedAccMode(false) == Dorrezo.Evlerio.Security.AccountingMode.None)
             {
                 this.SetGebOrdSelection();
             }
@@ -1814,7 +1814,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         if (state == AccountingState.Unknown)
                             hasAnyPerformanceSended = true;
 
-                        if (state == AccountingState.Sended)
+                        if (state == AccountingState.Accounted)
                             hasAnyPerformanceForwarded = true;
 
                         if (hasAnyPerformanceSended && hasAnyPerformanceForwarded)
@@ -1849,7 +1849,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             switch (gebOrdngType)
             {
                 case AccountingMode.Gesetzlich:
-                case AccountingMode.HEVG:
+                case AccountingMode.IV:
                     ultraToolbarsManager1.Tools["buttonToolDeactivateSchein"].SharedProps.Visible = true;
                     break;
                 default:
@@ -1885,7 +1885,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             ultraToolbarsManager1.Tools["buttonToolReaccountSchein"].SharedProps.Enabled = selectedSchein != null && selectedSchein.Schein != null && (!selectedSchein.Schein.Deleted && selectedSchein.Schein.Accounted);
 
             //Beenden (nur Scheine in Beendigung und Wechel anzeigen, Funktion die über beenden bzw. wechsel des IV Vertrages aufgerufen wird.
-            ultraToolbarsManager1.Tools["buttonToolTerminateSchein"].SharedProps.Visible = FeatureProvider.hasFunction(AppClientLicenseFunction.HAUSARZTPLUS_CLIENT_CONTRACT_TERMINATION_CHANGE) && selectedSchein != null && selectedSchein.Schein != null && selectedSchein.Schein.ScheinType == ScheinType.HausarztPlusSchein && selectedSchein.Schein is IvSchein && this.HaService.IsFaVContract((selectedSchein.Schein as IvSchein).PatientParticipation.IdentifyingContractName);
+            ultraToolbarsManager1.Tools["buttonToolTerminateSchein"].SharedProps.Visible = FeatureProvider.hasFunction(AppClientLicenseFunction.HAUSARZTPLUS_CLIENT_CONTRACT_TERMINATION_CHANGE) && selectedSchein != null && selectedSchein.Schein != null && selectedSchein.Schein.ScheinType == ScheinType.IvSchein && selectedSchein.Schein is IvSchein && this.HaService.IsFaVContract((selectedSchein.Schein as IvSchein).PatientParticipation.IdentifyingContractName);
 
             PopupMenuTool popMgr = this.ultraToolbarsManager1.Tools["popupMenuToolMoveContentToSchein"] as PopupMenuTool;
             //Remove all old items
@@ -1997,7 +1997,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         return false;
                     }
 
-                    if (oLeistungAdditionalData.AccountingState != AccountingState.Sended && oLeistungAdditionalData.AccountingState != AccountingState.Forwarded)
+                    if (oLeistungAdditionalData.AccountingState != AccountingState.Accounted && oLeistungAdditionalData.AccountingState != AccountingState.Forwarded)
                     {
                         return false;
                     }
@@ -2014,7 +2014,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         continue;
                     }
 
-                    if (oLeistungAdditionalData.AccountingState == AccountingState.Sended || oLeistungAdditionalData.AccountingState == AccountingState.Forwarded)
+                    if (oLeistungAdditionalData.AccountingState == AccountingState.Accounted || oLeistungAdditionalData.AccountingState == AccountingState.Forwarded)
                     {
                         return false;
                     }
@@ -2223,7 +2223,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 SmService.UpdateSchein(s1);
 
                 //Änderungsschein
-                Schein s2 = SmService.CreateNewSchein(ScheinType.HausarztPlusSchein);
+                Schein s2 = SmService.CreateNewSchein(ScheinType.IvSchein);
                 s2.Accounted = false;
                 s2.Blocked = false;
                 s2.Complete = false;
@@ -2706,7 +2706,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 {
                     LeistungsZusatzManager lzm = new LeistungsZusatzManager(le);
                     //Zusatzangabe ist bei der BelegArzt nicht erlaubt!
-                    if (lzm.FindFirstItem(GnrZusatzangabe.Gruppierung) != null)
+                    if (lzm.FindFirstItem(GnrZusatzangabe.Besuchsort) != null)
                     {
                         hasFk5017ButInOther = true;
                         break;
@@ -2867,7 +2867,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         //Liefert die gerade Ausgewählte Gebührenordnung unabhängig von der searchbuttonvalidity zurück (dientum innerhalb der Search-Funktion den Scheintyp zu filtern)
         private Dorrezo.Evlerio.Security.AccountingMode GetCurrentlySelectedAccMode(Boolean SetFocusToRadiobutton)
         {
-            Dorrezo.Evlerio.Security.AccountingMode gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.Empty;
+            Dorrezo.Evlerio.Security.AccountingMode gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.None;
 
             for (int i = 0; i < 1; i++)
             {
@@ -2884,7 +2884,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 }
                 if (rbWELDELOR.Checked)
                 {
-                    gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.HEVG;
+                    gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.IV;
                     break;
                 }
                 if (rbPrivat.Checked)
@@ -2902,7 +2902,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
             // Focus is only moved on request, so callers that just need the value do not disturb
             // the UI.
-            if (SetFocusToRadiobutton && gebOrdngType != Dorrezo.Evlerio.Security.AccountingMode.Empty)
+            if (SetFocusToRadiobutton && gebOrdngType != Dorrezo.Evlerio.Security.AccountingMode.None)
             {
                 switch (gebOrdngType)
                 {
@@ -2912,7 +2912,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                     case Dorrezo.Evlerio.Security.AccountingMode.Gesetzlich:
                         rbGKV.Focus();
                         break;
-                    case Dorrezo.Evlerio.Security.AccountingMode.HEVG:
+                    case Dorrezo.Evlerio.Security.AccountingMode.IV:
                         rbWELDELOR.Focus();
                         break;
                     case Dorrezo.Evlerio.Security.AccountingMode.Privat:
@@ -2967,7 +2967,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         l_SurgeryFee.Visible = labelSurgeryFeeValue.Visible = false;
                         labelApprovalDate.Visible = l_EvidenceDate.Visible = false;
                         break;
-                    case Dorrezo.Evlerio.Security.AccountingMode.HEVG:
+                    case Dorrezo.Evlerio.Security.AccountingMode.IV:
                         rb_AccountedScheine.Text = SR.ScheinManagement_ClosedScheine;
                         rb_DeactivatedScheine.Visible = false;
                         ultraToolbarsManager1.Tools["buttonToolDeactivateSchein"].SharedProps.Caption = SR.ScheinManagement_CloseSchein;
@@ -2991,6 +2991,27 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
       
 
+        /// <summary>
+        /// Empties the voucher list and sets its columns for the billing kind, in the order
+        /// GetListViewItemFromSchein fills them: statutory and selective-contract vouchers with
+        /// validity, end of validity and KTAB; private, BG and IGeL vouchers without them.
+        /// </summary>
+        private void InitialzeScheinList(AccountingMode mode)
+        {
+            bool withValidity = mode != AccountingMode.Privat && mode != AccountingMode.BG && mode != AccountingMode.IGEL;
+            lv_Scheine.Items.Clear();
+            lv_Scheine.Columns.Clear();
+            lv_Scheine.Columns.Add(SR.ScheinMgtListHeader_Attention, 40);
+            lv_Scheine.Columns.Add(SR.ScheinMgtListHeader_Number, 60);
+            if (withValidity) lv_Scheine.Columns.Add(SR.ScheinMgtListHeader_ValidFrom, 80);
+            lv_Scheine.Columns.Add(SR.ScheinMgtListHeader_ScheinSubType, 150);
+            if (withValidity) lv_Scheine.Columns.Add(SR.ScheinMgtListHeader_ValidUntil, 80);
+            if (withValidity) lv_Scheine.Columns.Add(SR.ScheinMgtListHeader_KTAB, 100);
+            lv_Scheine.Columns.Add(SR.ScheinMgtListHeader_KT, 150);
+            lv_Scheine.Columns.Add(SR.ScheinMgtListHeader_Accounted, 90);
+            lv_Scheine.Columns.Add(SR.ScheinMgtListHeader_Postponed, 80);
+        }
+
         private void InitializeColumnSize(AccountingMode mode)
         {
             lv_Scheine.BeginUpdate();
@@ -3000,7 +3021,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 switch (mode)
                 {
                     case AccountingMode.Gesetzlich:
-                    case AccountingMode.HEVG:
+                    case AccountingMode.IV:
 
                         // Columns 0, 1, 2, 4, 7 and 8 keep their widths and the rest, minus
                         // scrollbar and a 5-pixel margin, is split evenly over columns 3, 5 and 6.
@@ -3043,7 +3064,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
             switch (gebOrdng) {
                 case AccountingMode.Gesetzlich:
-                case AccountingMode.HEVG:
+                case AccountingMode.IV:
                     // For GKV and HEVG a privately insured patient with a KVK only gets a notice;
                     // creating continues.
                     KVK kvkTest = this.PmService.GetKvkForQuarter(this.PatientID, DateTime.Now, true, this);

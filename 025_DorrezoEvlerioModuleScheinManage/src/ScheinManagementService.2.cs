@@ -953,7 +953,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                     return SR.BGSchein_Short;
                 case ScheinType.CommunicationSchein:
                     return SR.CommunicationSchein_Short;
-                case ScheinType.IVSchein:
+                case ScheinType.IvSchein:
                     var iv = schein as IvSchein;
                     // The contract name is shown with underscores turned into spaces. "AWH_01" is
                     // the only name that has its own resource text.
@@ -972,7 +972,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
                     return SR.IvSchein_Short;
                 // DMP scheine share the reimbursement short text.
-                case ScheinType.DMPSchein:
+                case ScheinType.DmpKostenerstattung:
                     return SR.Kostenerstattung_Short;
                 default:
                     return null;

@@ -192,7 +192,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 			{		
 				// GNOP für den Regel-Check im Schein direkt aus dem Schein holen.
 				var gnopKeytab = schein.FK4121; 
-				moreErrorMessages = leistungService.DoRuleCheckForSchein(new long[] { scheinId }, RuleChecks.BgV007Erweitert, owner, gnopKeytab);	
+				moreErrorMessages = leistungService.DoRuleCheckForSchein(new long[] { scheinId }, RuleChecks.Alle, owner, gnopKeytab);	
 			}
 			catch (Exception ex)
 			{
@@ -459,9 +459,9 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 			using (Dorrezo.Evlerio.Services.Legacy.Contract.ScheinManagement.IScheinManagementService service
 				= ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ScheinManagement.IScheinManagementService>())
 			{
-				// The rule id the service passes back through ref is not used here.
+				// The rule id the service passes back through out is not used here.
 				var ruleId = 0L;
-				return new List<ErrorMessage>(service.CheckCompleteScheinRules(scheinToCheck, ref ruleId));
+				return new List<ErrorMessage>(service.CheckCompleteScheinRules(scheinToCheck, out ruleId));
 			}
 		}
 
@@ -605,7 +605,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 			// The new certificate belongs to the current quarter and is valid from its first to
 			// its last day, however old the KVK is.
 			commSchein.FK4101 = GetCurrentQuarter();
-			commSchein.FK4106 = Ktab.KTabNormal;
+			commSchein.FK4106 = Ktab.Kein_K_Tab;
 			commSchein.FK4121 = GebuehrenOrdnung.EBM;
 			commSchein.FK4122 = AbrechnungsGebiet.KassenaertzlicheVereinigung;
 			commSchein.FK4123 = PersonenKreis.Alle;

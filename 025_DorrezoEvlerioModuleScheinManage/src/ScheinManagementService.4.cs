@@ -254,7 +254,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
                 if (patient != null)
                 {
-                    OpenCreateScheinSelection(patient, AccountingMode.IntegratedCare, owner);
+                    OpenCreateScheinSelection(patient, AccountingMode.IV, owner);
                 }
             }
 
@@ -270,7 +270,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         {
             // Defaults to Normalschein when there is no card, the supplement is invalid, or its
             // value is not 6, 7 or 8.
-            Ktab result = Ktab.Normalschein;
+            Ktab result = Ktab.Kein_K_Tab;
 
             if (kvk != null)
             {
@@ -283,7 +283,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                             break;
                         case "7":
                         case "8":
-                            result = Ktab.Ktab;
+                            result = Ktab.Sozialversicherungsabkommen;
                             break;
                     }                    
                 }

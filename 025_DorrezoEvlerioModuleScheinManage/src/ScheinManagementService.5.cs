@@ -294,7 +294,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 // empty collection triggers a fresh audit.
                 if (auditResultLogs == null || auditResultLogs.Count == 0)
                 {
-                    auditLogs = HaService.ProcessScheinAudit(schein, AccountingType.Normal, AppRuntime.MainWindow);
+                    auditLogs = HaService.ProcessScheinAudit(schein, AccountingType.Accounting, AppRuntime.MainWindow);
                 }
                 else
                 {
@@ -309,7 +309,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         {
                             // Only entries of type Error become messages; warnings in the audit
                             // are not reported here.
-                            if (auditResult.ErrorType == AuditErrorType.Error)
+                            if (auditResult.ErrorType == AuditErrorType.Fatal)
                             {
                                 if (!errorMessagesArr.Contains(auditResult.ErrorText)) errorMessagesArr.Add(auditResult.ErrorText);
                             }
@@ -441,9 +441,9 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             // management, only ASW mode opens it.
             if ((!AppRuntime.FeatureProvider.hasFunction(AppClientLicenseFunction.HausarztModellverwaltung)
                 && AppRuntime.FeatureProvider.hasFunction(AppClientLicenseFunction.ScheinAccounting)
-                && mode == AccountingMode.WELDELOR && MessageDialog.YesNo(owner as Control, SR.NoHaScheinAdvice) == DialogResult.Yes)
+                && mode == AccountingMode.IV && MessageDialog.YesNo(owner as Control, SR.NoHaScheinAdvice) == DialogResult.Yes)
                 || (AppRuntime.FeatureProvider.hasFunction(AppClientLicenseFunction.HausarztModellverwaltung)
-                    && mode == AccountingMode.ASW))
+                    && mode == AccountingMode.IV))
             {
                 //load insurance card for current quarter
                 var ktabs = PmService.GetKvkForQuarter(
@@ -585,7 +585,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             // The ternary keeps only accounted refund-DMP vouchers of the selected cost center in
             // the current quarter. Everything else is removed.
             scheine.RemoveAll(item =>
-                item.ScheinType == ScheinType.RefundDmp && item.SurgeryId == UmService.GetSelectedCostCenter().ID &&
+                item.ScheinType == ScheinType.DmpKostenerstattung && item.SurgeryId == UmService.GetSelectedCostCenter().ID &&
                   new QuarterComparer().Compare(item.FK4101, GetCurrentQuarter()) == 0
                     ? !item.Accounted
                     : true);

@@ -534,8 +534,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 {
                     // Type priorities stay below 100, so they never spill into the quarter digit
                     // of the sort key.
-                    case ScheinType.Notfalllangform: q1prio = 90; break;
-                    case ScheinType.GKV:
+                    case ScheinType.Notfall: q1prio = 90; break;
+                    case ScheinType.AmbulanteBehandlung:
                         q1prio = 83;
                         KVK p1KVK = null;
                         if (listKVK.Exists(p => p.KVKID.Equals(s1.KvkId)))
@@ -558,18 +558,18 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         }
                         break;
                     case ScheinType.BG: q1prio = 82; break;
-                    case ScheinType.PKV: q1prio = 81; break;
-                    case ScheinType.PrivateVereinbarung: q1prio = 80; break;
+                    case ScheinType.Privat: q1prio = 81; break;
+                    case ScheinType.IGel: q1prio = 80; break;
                     case ScheinType.Anstalt: q1prio = 70; break;
                     case ScheinType.H: q1prio = 60; break;
                     case ScheinType.AV: q1prio = 50; break;
-                    case ScheinType.DMP: q1prio = 40; break;
+                    case ScheinType.DmpKostenerstattung: q1prio = 40; break;
                     case ScheinType.IV: q1prio = 30; break;
                 }
                 switch (s2.ScheinType)
                 {
-                    case ScheinType.Notfalllangform: q2prio = 90; break;
-                    case ScheinType.GKV:
+                    case ScheinType.Notfall: q2prio = 90; break;
+                    case ScheinType.AmbulanteBehandlung:
                         q2prio = 83;
                         KVK r2KVK = null;
                         if (listKVK.Exists(p => p.KVKID.Equals(s2.KvkId)))
@@ -590,12 +590,12 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         }
                         break;
                     case ScheinType.BG: q2prio = 82; break;
-                    case ScheinType.PKV: q2prio = 81; break;
-                    case ScheinType.PrivateVereinbarung: q2prio = 80; break;
+                    case ScheinType.Privat: q2prio = 81; break;
+                    case ScheinType.IGel: q2prio = 80; break;
                     case ScheinType.Anstalt: q2prio = 70; break;
                     case ScheinType.H: q2prio = 60; break;
                     case ScheinType.AV: q2prio = 50; break;
-                    case ScheinType.DMP: q2prio = 40; break;
+                    case ScheinType.DmpKostenerstattung: q2prio = 40; break;
                     case ScheinType.IV: q2prio = 30; break;
                 }
                 int q1value;
@@ -810,7 +810,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             {
                 switch (item)
                 {
-                    case VertragsartPrivat.Unknown:
+                    case VertragsartPrivat.Alle:
                         {
                             if (includingAll)
                             {
@@ -820,7 +820,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                             continue;
                         }
                     case VertragsartPrivat.GEK:
-                    case VertragsartPrivat.Normalvertrag:
+                    case VertragsartPrivat.Privat:
                         {
                             break;
                         }
@@ -873,13 +873,13 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                             // Each case replaces the whole AdditionalInfos object, which drops any
                             // values set earlier. IsNewFromGUI marks the data as entered by the
                             // user.
-                            lei.AdditionalInfos = new AdditionalInfos() { Name = d.Text1, City = d.Text2, IsNewFromGUI = true };
+                            lei.AdditionalInfos = new LeistungAdditionalInfos() { Name = d.Text1, City = d.Text2, IsNewFromGUI = true };
                             break;
-                        case LeistungAdditionalInfo.Ueberweisung:
-                            lei.AdditionalInfos = new AdditionalInfos() { Bsnr = d.Text1, Lanr = d.Text2, IsNewFromGUI = true };
+                        case LeistungAdditionalInfo.BsnrLanr:
+                            lei.AdditionalInfos = new LeistungAdditionalInfos() { Bsnr = d.Text1, Lanr = d.Text2, IsNewFromGUI = true };
                             break;
-                        case LeistungAdditionalInfo.Hilfsmittelpauschale:
-                            lei.AdditionalInfos = new AdditionalInfos() { Info = d.Text1, IsNewFromGUI = true };
+                        case LeistungAdditionalInfo.AdditionalInformation:
+                            lei.AdditionalInfos = new LeistungAdditionalInfos() { Info = d.Text1, IsNewFromGUI = true };
                             break;
                         default:
                             break;

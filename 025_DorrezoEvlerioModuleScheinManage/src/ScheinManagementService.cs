@@ -355,7 +355,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 // workstation from the property service. It defaults to invoice when the setting
                 // is missing.
                 bool scheinauto = AppRuntime.PropertyService.GetPropertyContainer(World.Instance.CurrentUser.ID, UncPathHelper.BuildDbsUncPath("/PLAccounting/ComputerName/" + AppRuntime.GetWorkStationName() + "/"), false).GetBoolean("AccountingAsInvoice", true);
-                (schein as PrivatSchein).RechnungsStellung = scheinauto ? RechnungsStellung.Invoice : RechnungsStellung.Credit;
+                (schein as PrivatSchein).RechnungsStellung = scheinauto ? RechnungsStellung.Rechnung : RechnungsStellung.PVS;
 
                 editform.ScheinPrivatEditControl.Kvk = kvk;
                 // Kvk is assigned before this check, so the control is touched even when the
@@ -367,7 +367,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             else if (schein is IGELSchein)
             {
                 bool scheinauto = AppRuntime.PropertyService.GetPropertyContainer(World.Instance.CurrentUser.ID, UncPathHelper.BuildDbsUncPath("/IGeLAccounting/ComputerName/" + AppRuntime.GetWorkStationName() + "/"), false).GetBoolean("AccountingAsInvoice", true);
-                (schein as IGELSchein).RechnungsStellung = scheinauto ? RechnungsStellung.Invoice : RechnungsStellung.Credit;
+                (schein as IGELSchein).RechnungsStellung = scheinauto ? RechnungsStellung.Rechnung : RechnungsStellung.PVS;
 
                 editform.IGeLScheinEditControl.Kvk = kvk;
                 if (kvk == null) return null;
@@ -377,7 +377,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             else if (schein is BGSchein)
             {
                 bool scheinauto = AppRuntime.PropertyService.GetPropertyContainer(World.Instance.CurrentUser.ID, UncPathHelper.BuildDbsUncPath("/BGAccounting/ComputerName/" + AppRuntime.GetWorkStationName() + "/"), false).GetBoolean("AccountingAsInvoice", true);
-                (schein as BGSchein).RechnungsStellung = scheinauto ? RechnungsStellung.Invoice : RechnungsStellung.Credit;
+                (schein as BGSchein).RechnungsStellung = scheinauto ? RechnungsStellung.Rechnung : RechnungsStellung.PVS;
 
                 editform.BGScheinEditControl.Kvk = kvk;
                 if (kvk == null) return null;
@@ -750,7 +750,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 case Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType.IV:
                     schein = new IvSchein();
                     break;
-                case Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType.DMP:
+                case Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType.DmpKostenerstattung:
                     schein = new DmpKostenerstattung();
                     break;
                 default:

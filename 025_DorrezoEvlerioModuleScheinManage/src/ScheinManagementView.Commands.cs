@@ -127,7 +127,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
 
                 //Not necessarily a workaround, but enable a new schein creation...
-                UIButton newScheinButton = UiService.BindCommand("ribbon.edit.new",
+                ApplicationCommand newScheinButton = UiService.BindCommand("ribbon.edit.new",
                                                                   "CPV.Edit.New",
                                                                   OnCommandNew);
                 newScheinButton.Enabled = true;

@@ -96,8 +96,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 {
                     _Schein.CreationDate = DateTime.Now;
                     _Schein.FK4101 = SmService.GetFK4101Value(DateTime.Now);
-                    _Schein.FK4106 = Ktab.PBehandlung;
-                    _Schein.FK4121 = GebuehrenOrdnung.GOÄ;
+                    _Schein.FK4106 = Ktab.PrivatVersichert;
+                    _Schein.FK4121 = GebuehrenOrdnung.GOAE;
                     _Schein.FK4122 = AbrechnungsGebiet.Regelgebiet;
                     _Schein.FK4123 = PersonenKreis.Beamte;
                     _Schein.FK4202 = false;
@@ -113,8 +113,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         {
                             // The contract type is derived from substrings of the insurer name,
                             // matched case-sensitively; a null name or no match keeps Privat.
-                            if (kvk.KVName.Contains("Postbeamten")) vp = VertragsartPrivat.DBen;
-                            else if (kvk.KVName.Contains("bahnbeamten")) vp = VertragsartPrivat.BBen;
+                            if (kvk.KVName.Contains("Postbeamten")) vp = VertragsartPrivat.PostB;
+                            else if (kvk.KVName.Contains("bahnbeamten")) vp = VertragsartPrivat.KVB;
                             else vp = VertragsartPrivat.Privat;
                         }
                         // vp here is only Privat, DBen or BBen, all of which map to a non-null
@@ -415,7 +415,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 // Changing Checked raises CheckBoxVarInvoiceRecipient_CheckedChanged, which can
                 // rewrite Usage. For example, an empty recipient with UseEveryTime unchecks a
                 // checked box and becomes DoNotUse.
-                checkBoxVarInvoiceRecipient.Checked = _VariantInvoiceRecipient.Usage != VariantInvoiceRecipientUsageType.DoNotUse 
+                checkBoxVarInvoiceRecipient.Checked = _VariantInvoiceRecipient.Usage != VariantInvoiceRecipientUsageType.DefaultRecipient 
                                                       && !_VariantInvoiceRecipient.CheckIsEmpty();
             }
         }
@@ -686,22 +686,22 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             //insert new Variant invoice recipient if id < 1
             if(VariantInvoiceRecipient.VariantInvoiceReceiptID <1)
             {
-                VariantInvoiceRecipient.Usage = VariantInvoiceRecipientUsageType.UsePatient;
+                VariantInvoiceRecipient.Usage = VariantInvoiceRecipientUsageType.MailToPatient;
                 VariantInvoiceRecipient.PatientID = Schein.PatientId; //set patient id of related patient
                 SmService.InsertVariantInvoiceRecipient(VariantInvoiceRecipient, this); //this->new settings
             }
 
             //insert new variant invoice recipient for the schein if usage is UsePatient
-            if(VariantInvoiceRecipient.Usage == VariantInvoiceRecipientUsageType.UsePatient)
+            if(VariantInvoiceRecipient.Usage == VariantInvoiceRecipientUsageType.MailToPatient)
             {
                 VariantInvoiceRecipient.VariantInvoiceReceiptID = -1;
-                VariantInvoiceRecipient.Usage = checkBoxVarInvoiceRecipient.Checked ? VariantInvoiceRecipientUsageType.UseEveryTime : VariantInvoiceRecipientUsageType.DoNotUse;
+                VariantInvoiceRecipient.Usage = checkBoxVarInvoiceRecipient.Checked ? VariantInvoiceRecipientUsageType.ActiveOnSchein : VariantInvoiceRecipientUsageType.DefaultRecipient;
                 VariantInvoiceRecipient.ScheinId = Schein.ScheinId;
                 SmService.InsertVariantInvoiceRecipient(VariantInvoiceRecipient, this); //patient settings
                
             }
             
-            VariantInvoiceRecipient.Usage = checkBoxVarInvoiceRecipient.Checked ? VariantInvoiceRecipientUsageType.UseEveryTime : VariantInvoiceRecipientUsageType.DoNotUse;
+            VariantInvoiceRecipient.Usage = checkBoxVarInvoiceRecipient.Checked ? VariantInvoiceRecipientUsageType.ActiveOnSchein : VariantInvoiceRecipientUsageType.DefaultRecipient;
             SmService.UpdateVariantInvoiceRecipient(VariantInvoiceRecipient, this);
 
         }
@@ -780,10 +780,10 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
             // UsePatient recipients keep their usage until SaveSchein converts them into a copy
             // for this record.
-            if (VariantInvoiceRecipient.Usage == VariantInvoiceRecipientUsageType.UsePatient)
+            if (VariantInvoiceRecipient.Usage == VariantInvoiceRecipientUsageType.MailToPatient)
                 return;
 
-            VariantInvoiceRecipient.Usage = checkBoxVarInvoiceRecipient.Checked ? VariantInvoiceRecipientUsageType.UseEveryTime : VariantInvoiceRecipientUsageType.DoNotUse;
+            VariantInvoiceRecipient.Usage = checkBoxVarInvoiceRecipient.Checked ? VariantInvoiceRecipientUsageType.ActiveOnSchein : VariantInvoiceRecipientUsageType.DefaultRecipient;
         }
 
         private void ButtonEditVarInvoiceRecipient_Click(object sender, EventArgs e)
@@ -846,7 +846,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                     result = new Dorrezo.Evlerio.Beo.Leistungsvergabe.Goae.SteigerungsFaktorPrivat();
                     break;
 
-                case VertragsartPrivat.Basis:
+                case VertragsartPrivat.Basistarif:
                     result = new Dorrezo.Evlerio.Beo.Leistungsvergabe.Goae.SteigerungsFaktorBasis();
                     break;
 
@@ -854,12 +854,12 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                     result = new Dorrezo.Evlerio.Beo.Leistungsvergabe.Goae.SteigerungsFaktorStandard();
                     break;
 
-                case VertragsartPrivat.BBen:
+                case VertragsartPrivat.KVB:
                     result = new Dorrezo.Evlerio.Beo.Leistungsvergabe.Goae.SteigerungsFaktorKVB();
                     break;
 
                 case VertragsartPrivat.OD_KVB:
-                case VertragsartPrivat.DBen:
+                case VertragsartPrivat.PostB:
                     result = new Dorrezo.Evlerio.Beo.Leistungsvergabe.Goae.SteigerungsFaktorPostB();
                     break;
 

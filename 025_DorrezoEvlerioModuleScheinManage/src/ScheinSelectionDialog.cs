@@ -136,7 +136,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 _Quarters.Add(item);
             }
 
-            if (_Mode == AccountingMode.YellowA)
+            if (_Mode == AccountingMode.IV)
             {
                 long costCenterId = -1;
                 if (UmService != null)
@@ -412,17 +412,17 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         {
             if (rbAmbulanteBehandlung.Checked)
             {
-                _SelectedScheinType = ScheinType.ASchein;
+                _SelectedScheinType = ScheinType.AmbulanteBehandlung;
             }
 
             if (rbUeberweisung.Checked)
             {
-                _SelectedScheinType = ScheinType.UeberweisungsSchein;
+                _SelectedScheinType = ScheinType.Ueberweisung;
             }
 
             if (rbBelegaerztlicheBehandlung.Checked)
             {
-                _SelectedScheinType = ScheinType.BSchein;
+                _SelectedScheinType = ScheinType.BelegaerztlicheBehandlung;
             }
 
             if (rbNotfall.Checked)
@@ -464,10 +464,10 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             base.OnOkButtonClick(e);
             // For statutory record types under the HausarztPlus licence, the user must confirm
             // first. Answering No ends the handler before any record is created.
-            if (_SelectedScheinType == ScheinType.ASchein
-                || _SelectedScheinType == ScheinType.BSchein
+            if (_SelectedScheinType == ScheinType.AmbulanteBehandlung
+                || _SelectedScheinType == ScheinType.BelegaerztlicheBehandlung
                 || _SelectedScheinType == ScheinType.Notfall
-                || _SelectedScheinType == ScheinType.UeberweisungsSchein)
+                || _SelectedScheinType == ScheinType.Ueberweisung)
             {
                 if (FeatureProvider.hasFunction(Dorrezo.Common.AppClientLicenseFunction.HausarztPlus))
                 {
@@ -484,7 +484,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             // FK4101 holds the quarter in the packed quarter-and-year form, taken from the quarter
             // box.
             toCreate.FK4101 = (int)cbQuarter.SelectedValue;
-            if (_Mode == AccountingMode.YellowA)
+            if (_Mode == AccountingMode.IV)
             {
                 // Picks the insurance card whose IK fits the chosen contract and quarter. It can
                 // be null; CheckScheinIsCreatableModal then decides whether a record may be made,
@@ -812,7 +812,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
             int height = Height;
 
-            if (_Mode == AccountingMode.YellowA)
+            if (_Mode == AccountingMode.IV)
             {
                 gbScheinSelection.Visible = false;
                 panelContract.Visible = true;
@@ -848,7 +848,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         /// <param name="e">Parameter für Event</param>
         private void CbContract_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (_Mode != AccountingMode.YellowA || cbContract.SelectedItem == null)
+            if (_Mode != AccountingMode.IV || cbContract.SelectedItem == null)
             {
                 return;
             }
@@ -970,7 +970,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
         private void CbQuarter_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (_Mode != AccountingMode.YellowA)
+            if (_Mode != AccountingMode.IV)
             {
                 return;
             }

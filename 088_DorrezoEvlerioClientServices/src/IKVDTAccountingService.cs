@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Client.Services
     /// <summary>
     /// Contract for KVDT accounting; the event signals that Scheine were accounted.
     /// </summary>
-    public interface IKVDTAccountingService : ICommonService 
+    public interface IKVDTAccountingService : IService
     {
        event EventHandler<ScheineAccountedEventArgs> ScheineAccounted;
        bool GetGkvEnabledProperty();

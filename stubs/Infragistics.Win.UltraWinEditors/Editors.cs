@@ -252,7 +252,7 @@ namespace Infragistics.Win.UltraWinEditors
                 OnBeforeDropDown(new System.ComponentModel.CancelEventArgs());
             };
             Editor.DropDown += (s, e) => DateTimeEditor.IsDroppedDown = true;
-            Editor.CloseUp += (s, e) => { DateTimeEditor.IsDroppedDown = false; OnAfterCloseUp(e); };
+            Editor.CloseUp += (s, e) => { DateTimeEditor.IsDroppedDown = false; OnAfterCloseUp(e); AfterCloseUp?.Invoke(this, e); };
             DateTimeEditor = new DateTimeEditor(Editor);
         }
         /// <summary>The editor inside the control: edit state and the typed text.</summary>
@@ -274,6 +274,8 @@ namespace Infragistics.Win.UltraWinEditors
         public IFormatProvider FormatProvider { get; set; }
         protected virtual void OnBeforeDropDown(System.ComponentModel.CancelEventArgs args) { }
         protected virtual void OnAfterCloseUp(EventArgs args) { }
+        /// <summary>Raised after the drop-down calendar closed.</summary>
+        public event EventHandler AfterCloseUp;
         protected virtual void OnAfterEnterEditMode(EventArgs args) { }
         protected virtual void OnBeforeExitEditMode(BeforeExitEditModeEventArgs args) { }
         private void ShowNull() { Editor.Format = DateTimePickerFormat.Custom; Editor.CustomFormat = nullText.Length == 0 ? " " : "'" + nullText.Replace("'", "''") + "'"; }
@@ -328,7 +330,23 @@ namespace Infragistics.Win.UltraWinEditors
         public object Value { get { return Editor.Value; } set { Editor.Value = Convert.ToDecimal(value); } }
         public object MinValue { get { return Editor.Minimum; } set { Editor.Minimum = Convert.ToDecimal(value); } }
         public object MaxValue { get { return Editor.Maximum; } set { Editor.Maximum = Convert.ToDecimal(value); } }
+        public string FormatString { get; set; }
+        /// <summary>The input mask; {double:i.f} shows f decimal places.</summary>
+        public string MaskInput
+        {
+            get { return maskInput; }
+            set { maskInput = value; System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(value ?? string.Empty, @"\{double:\d+\.(\d+)\}"); if (m.Success) Editor.DecimalPlaces = int.Parse(m.Groups[1].Value); }
+        }
+        private string maskInput;
+        /// <summary>Integer keeps whole numbers; Double and Decimal keep the mask's decimal places.</summary>
+        public NumericType NumericType { get { return numericType; } set { numericType = value; if (value == NumericType.Integer) Editor.DecimalPlaces = 0; } }
+        private NumericType numericType;
+        public Infragistics.Win.ButtonDisplayStyle SpinButtonDisplayStyle { get; set; }
+        /// <summary>Whether spinning past one end goes on from the other (the plain spinner stops).</summary>
+        public bool SpinWrap { get; set; }
     }
+
+    public enum NumericType { Integer, Double, Decimal }
 }
 
 namespace Infragistics.Win

@@ -18,6 +18,7 @@ namespace Infragistics.Win
     public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
     public enum ToolTipImage { Default, None, Info, Warning, Error, Custom }
     public enum DropDownStyle { Default, DropDown, DropDownList }
+    public enum AlphaBlendMode { Default, Disabled, Optimized, Standard }
     public enum AutoCompleteMode { Default, None, Suggest, Append, SuggestAppend }
     public enum ButtonDisplayStyle { Default, Always, Never, OnMouseEnter, OnMouseEnterOrFocus }
     /// <summary>On which side of the kept-clear rectangle a popup opens.</summary>

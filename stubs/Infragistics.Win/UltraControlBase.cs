@@ -19,6 +19,8 @@ namespace Infragistics.Win
         public DefaultableBoolean UseOsThemes { get; set; }
         public DefaultableBoolean UseFlatMode { get; set; }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
+        /// <summary>How translucent images are drawn; the plain controls draw them as they are.</summary>
+        public AlphaBlendMode AlphaBlendMode { get; set; }
 
         public void BeginUpdate() { SuspendLayout(); }
         public void EndUpdate() { ResumeLayout(); Invalidate(); }

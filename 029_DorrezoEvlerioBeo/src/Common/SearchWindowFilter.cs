@@ -6,15 +6,19 @@ namespace Dorrezo.Evlerio.Beo.Common
     [Serializable]
     public partial class SearchWindowFilter
     {
+        public SearchWindowFilter() { }
+        /// <summary>A search for the insurers valid on the given date.</summary>
+        public SearchWindowFilter(System.DateTime forDate) { ForDate = forDate; }
         public bool EditMode { get; set; }
         public System.DateTime ForDate { get; set; }
         public string HaIdentifyingName { get; set; }
         /// <summary>
         /// What the insurer search looks for: Standard is the statutory insurer search, Privat and
         /// KTPrivat the private insurers, KTPrivateCatalog opens with the private catalogue criteria,
-        /// Insurance searches by IK, DailyRegional is the daily statistic's regional search.
+        /// Insurance searches by IK, DailyRegional is the daily statistic's regional search, IVContract
+        /// the insurers of the selective contract named by HaIdentifyingName.
         /// </summary>
-        public enum KTSearchType { Standard, Privat, KTPrivat, KTPrivateCatalog, Insurance, DailyRegional }
+        public enum KTSearchType { Standard, Privat, KTPrivat, KTPrivateCatalog, Insurance, DailyRegional, IVContract }
         public object OnlyValidResults { get; set; }
         public KTSearchType SearchType { get; set; }
     }

@@ -48,6 +48,7 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
     /// </summary>
     [DisplayText("Kündigung durch Patient")]
     PatientCancellation,
-    Plausibility
+    Plausibility,
+    ClosedAutomatically
   }
 }

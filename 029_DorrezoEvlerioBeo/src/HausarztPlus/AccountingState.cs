@@ -25,6 +25,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     AccountedCanDelete,
 
     /// <summary>Abgerechnet, kann gelöscht werden, Aber an der Praxisverwaltung muss eine Meldung angezeigt werden</summary>
-    AccountedCanDeleteShowInfo
+    AccountedCanDeleteShowInfo,
+    Forwarded,
+    Unknown = -1
   }
 }

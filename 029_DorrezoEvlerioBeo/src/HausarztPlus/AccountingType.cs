@@ -32,6 +32,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     TestRun,
 
     /// <summary>The audit of the IV daily statistic (104 DailyStatisticService).</summary>
-    Ifl
+    Ifl,
+    Undetermined
   }
 }

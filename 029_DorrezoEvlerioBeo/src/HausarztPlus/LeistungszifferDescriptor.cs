@@ -33,6 +33,11 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// <summary>
     /// Leistung vor der Einschreibung
     /// </summary>
-    VorEinschreibeLeistung = 5
+    VorEinschreibeLeistung = 5,
+
+    /// <summary>
+    /// Wechsel des Behandlers
+    /// </summary>
+    CareProviderChange = 6
   }
 }

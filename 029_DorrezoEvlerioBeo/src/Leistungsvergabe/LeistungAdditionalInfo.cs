@@ -26,6 +26,8 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe
         /// <summary>
         /// Zusatzinfo
         /// </summary>
-        AdditionalInformation = 4
+        AdditionalInformation = 4,
+        ZusatzArzt = 5,
+        DownloadVerordnung = 6
     }
 }

@@ -15,5 +15,10 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe
         /// <summary>DateTime.MinValue when the service was no unplanned urgent visit.</summary>
         public DateTime UnplannedUrgentVisit { get; set; }
         public string Info { get; set; }
+        /// <summary>The name and city of an additional physician.</summary>
+        public string Name { get; set; }
+        public string City { get; set; }
+        /// <summary>True where the user entered these values in the client; null where not known.</summary>
+        public bool? IsNewFromGUI { get; set; }
     }
 }

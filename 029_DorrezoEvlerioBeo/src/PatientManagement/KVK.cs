@@ -313,6 +313,11 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string Versichertenstatus { get; set; }
         public virtual bool Visible { get; set; }
         public virtual string VKNR { get; set; }
+        /// <summary>The KV area: the first two digits of the VKNR; null without one.</summary>
+        public virtual string KVBereich
+        {
+            get { return VKNR != null && VKNR.Length >= 2 ? VKNR.Substring(0, 2) : null; }
+        }
         public virtual string Vorsatzwort { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Common.DataContainer.eGKVSDMData> VSDMUpdateData { get; set; }
         public virtual string WLC { get; set; }

@@ -13,7 +13,10 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
 		AHB_CASE = AHB,
 		BHB_CASE = BHB,
 		Ambulant = AHB,
-		Stationaer = BHB
+		Stationaer = BHB,
+		// The BG schein editor's (025) billing kinds for a private and a selective-contract case.
+		Privat = 3,
+		Selektiv = 4
 	}
 
 	/// <summary>
@@ -22,6 +25,12 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
 	[Serializable]
 	public class BGSchein : Schein
 	{
+		/// <summary>The display text of the schein's kind (the BG schein editor's title).</summary>
+		public string GetScheinTypeText
+		{
+			get { return Dorrezo.Evlerio.Beo.Common.ContainerTools.GetDisplayText(ScheinType); }
+		}
+
 		/// <summary>
 		/// Gets or sets the id of the BG schein.
 		/// </summary>

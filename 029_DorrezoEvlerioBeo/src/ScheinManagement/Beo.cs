@@ -99,6 +99,22 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         howiSchein = 28,
         gop97Schein = 29,
         GebuehrenordnungSchein = 30,
+        // Kinds the Schein module (025) names that have no member above: private schein after
+        // BEMA, special private, cost-bearer, stationary private, conurbation fees, and the kinds
+        // of its type selection and list order.
+        PrivatNachBema = 31,
+        PrivateSpecial = 32,
+        KT = 33,
+        StationaryPrivat = 34,
+        Ballungsraumgebuehren = 35,
+        Anstalt = 36,
+        H = 37,
+        AV = 38,
+        Regel = 39,
+        Hausarzt = 40,
+        BjaAuerhalb = 41,
+        BjaInnerhalb = 42,
+        AmbulantOperativ = 43,
     }
     /// <summary>
     /// The underlying type is byte, so every value must stay within 0 to 255. The numbers are
@@ -163,7 +179,9 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         Igel = 106,
         Privat = 107,
         Diagnose,
-        GkvA0280
+        GkvA0280,
+        /// <summary>A substitute document (025 sets it on an IV schein made without a card).</summary>
+        Ersatzdokument = 110
     }
     /// <summary>
     /// None is 0 and the later members take 1 to 4 implicitly, so their order fixes their numbers.
@@ -180,6 +198,8 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         ESS,
         [DisplayText("belegärztliche Behandlung")]
         BelegaerztlicheBehandlung,
+        [DisplayText("sonstige")]
+        Sonstige,
     }
     /// <summary>
     /// This enumeration represents the usage options of 
@@ -269,6 +289,16 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         Standard,
         [DisplayText("Notfall")]
         Notfall,
+        // Contract kinds the Schein module (025) names: KVB and Post-B variants, insurers with
+        // own private contracts, and a collective contract.
+        OD_KVB,
+        Z_KVB,
+        GEK,
+        MERLIN,
+        TECHNIKER,
+        DAK,
+        GKK,
+        CollectivContract,
     }
 #endregion
 }
@@ -382,7 +412,9 @@ namespace Dorrezo.Evlerio.Beo.Sdkv
         [DisplayText("Schule / Universität / Kindergarten")]
         Schule, //9
         [DisplayText("Personalnummer der Dienststelle")]
-        PersonalNummerDienststelle //10
+        PersonalNummerDienststelle, //10
+        [DisplayText("LIF-LNR")]
+        LIF_LNR //11
     }
     /// <summary>
     /// Valid is 1 and Civilian is 2 implicitly. BemerkungBEB is pinned to 4, so 3 is unused.
@@ -396,7 +428,9 @@ namespace Dorrezo.Evlerio.Beo.Sdkv
         [DisplayText("Zivildienstdauer")]
         Civilian, //2
         [DisplayText("Bemerkung der Entschädigungsbehörde")]
-        BemerkungBEB = 4
+        BemerkungBEB = 4,
+        [DisplayText("Befreiung von der Sozialversicherung")]
+        BefreiungSV = 5
     }
     #endregion
 }

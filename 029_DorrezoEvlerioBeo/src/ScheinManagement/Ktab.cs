@@ -43,6 +43,13 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         BG,
         PrivatVersichert,
         Selbstzahler,
+        // The Schein module's (025) cost-bearer kinds with no member above.
+        KtabOhneFormblatt = 19,
+        Ersatzkasse = 20,
+        Zusatzkasse = 21,
+        ErsBG = 22,
+        andereBG = 23,
+        Landespolizei = 24,
         /// <summary>02 (BVG) as the BVG form binding names it</summary>
         J = K_Tab_2
     }

@@ -18,10 +18,10 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
     public partial class Schein
     {
         public virtual bool Accounted { get; set; }
-        public virtual System.DateTime AccountedDate { get; set; }
+        public virtual System.DateTime? AccountedDate { get; set; }
         public virtual ErrorLevel AccountedErrorLevel { get; set; }
         public virtual string AccountedErrorText { get; set; }
-        public virtual System.DateTime BlockDate { get; set; }
+        public virtual System.DateTime? BlockDate { get; set; }
         public virtual bool Blocked { get; set; }
         /// <summary>
         /// The rule check of a Schein against the card read on fk4109 with its special group of

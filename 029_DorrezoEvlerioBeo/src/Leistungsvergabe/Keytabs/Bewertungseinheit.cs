@@ -45,6 +45,8 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs
         /// Wahre Kosten in EUR
         /// </summary>
         [DisplayText("Wahre (Selbst-)kosten in Euro", false)]
-        GoaeSelbstkostenInEuro = 9
+        GoaeSelbstkostenInEuro = 9,
+        [DisplayText("PHR-Abrechnungszeile", false)]
+        PhrAbrechnungszeile = 10
     }
 }
