@@ -13,8 +13,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
 {
     /// <summary>
     /// 037's ScheinManagement proxy against the host's ScheinManagementService (103's
-    /// ScheinDataAccess) and MariaDB, over Scheine that 103 stores (a Schein sent to the host as
-    /// its subclass is not read there yet, see README).
+    /// ScheinDataAccess) and MariaDB, over Scheine that 103 stores.
     /// </summary>
     public class ScheinManagementServiceTests : IClassFixture<HostFixture>
     {
