@@ -2734,6 +2734,513 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
+-- Forms (ServiceHost/Modules/Forms over 103 Forms/FormularDatabaseAccess.cs): templates,
+-- their instances, print jobs and element mappings. Inserts return the new row's id. A
+-- template saved under a name that templates have already keeps them for their instances
+-- but marks them deleted (sp_DeleteObsoleteFormTemplates); a template is found by name as the
+-- newest one not deleted; deleted templates no instance refers to are removed
+-- (sp_RemoveUnusedFormTemplates). A form instance arrives as the XML document
+-- FormularDatabaseAccess.SaveFormularInstances builds (forminstance/sheets/sheet/pages/page/
+-- elements/element, child elements nested in their element); each instance is stored as a
+-- new row with its sheets, pages and elements (a changed form a new version, which names
+-- the original as originalid), and the answer names each instance's hash and new id.
+-- ---------------------------------------------------------------------------------------
+DELIMITER //
+
+CREATE PROCEDURE sp_DeleteObsoleteFormTemplates(IN name VARCHAR(255))
+BEGIN
+    UPDATE FormTemplate t SET t.IsDeleted = TRUE WHERE t.Name = name;
+END //
+
+CREATE PROCEDURE sp_InsertFormTemplate(IN name VARCHAR(255), IN className VARCHAR(500),
+    IN formSize INT, IN isDeleted BOOLEAN, IN formType INT)
+BEGIN
+    INSERT INTO FormTemplate (Name, ClassName, FormSize, IsDeleted, FormType)
+        VALUES (name, className, COALESCE(formSize, 0), COALESCE(isDeleted, FALSE), COALESCE(formType, 0));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_InsertFormTemplatePrintSettings(IN fontName VARCHAR(100), IN fontSize DOUBLE,
+    IN fontWeight VARCHAR(50), IN fontStyle VARCHAR(50), IN printBackgroundImage BOOLEAN,
+    IN formTemplateID BIGINT, IN diagnosisTextKV INT, IN diagnosisTextBG INT,
+    IN diagnosisTextPriv INT, IN standardOutputDevice INT, IN printStamp BOOLEAN, IN printDate BOOLEAN)
+BEGIN
+    INSERT INTO FormTemplatePrintSettings (FontName, FontSize, FontWeight, FontStyle,
+        PrintBackgroundImage, FormTemplateID, DiagnosisTextKV, DiagnosisTextBG, DiagnosisTextPriv,
+        StandardOutputDevice, PrintStamp, PrintDate)
+        VALUES (fontName, fontSize, fontWeight, fontStyle, COALESCE(printBackgroundImage, FALSE),
+            formTemplateID, COALESCE(diagnosisTextKV, 0), COALESCE(diagnosisTextBG, 0),
+            COALESCE(diagnosisTextPriv, 0), COALESCE(standardOutputDevice, 0),
+            COALESCE(printStamp, TRUE), COALESCE(printDate, TRUE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_InsertFormTemplatePrinterSettings(IN formTemplatePrintSettingsID BIGINT,
+    IN deviationLeftCorner INT, IN deviationUpCorner INT, IN margins LONGTEXT,
+    IN printerName VARCHAR(255), IN landscapeOrientation BOOLEAN, IN paperSize LONGTEXT,
+    IN paperSources LONGTEXT, IN paperSource LONGTEXT, IN isStationPrinter BOOLEAN)
+BEGIN
+    INSERT INTO FormTemplatePrinterSettings (FormTemplatePrintSettingsID, DeviationLeftCorner,
+        DeviationUpCorner, Margins, PrinterName, LandscapeOrientation, PaperSize, PaperSources,
+        PaperSource, IsStationPrinter)
+        VALUES (formTemplatePrintSettingsID, COALESCE(deviationLeftCorner, 0),
+            COALESCE(deviationUpCorner, 0), margins, printerName, COALESCE(landscapeOrientation, FALSE),
+            paperSize, paperSources, paperSource, COALESCE(isStationPrinter, FALSE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_InsertFormTemplateSheet(IN formTemplateID BIGINT, IN sheetNumber INT)
+BEGIN
+    INSERT INTO FormTemplateSheet (FormTemplateID, SheetNumber) VALUES (formTemplateID, sheetNumber);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_InsertFormTemplatePage(IN isFrontPage BOOLEAN, IN formTemplateSheetID BIGINT,
+    IN backgroundImage LONGBLOB, IN className VARCHAR(500), IN size LONGTEXT, IN isLandscape BOOLEAN)
+BEGIN
+    INSERT INTO FormTemplatePage (IsFrontPage, FormTemplateSheetID, BackgroundImage, ClassName, Size, IsLandscape)
+        VALUES (COALESCE(isFrontPage, TRUE), formTemplateSheetID, backgroundImage, className, size,
+            COALESCE(isLandscape, FALSE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_InsertFormTemplateElement(IN name VARCHAR(255), IN className VARCHAR(500),
+    IN formTemplatePageID BIGINT, IN location LONGTEXT, IN parentFormTemplateElementID BIGINT, IN type INT)
+BEGIN
+    INSERT INTO FormTemplateElement (Name, ClassName, FormTemplatePageID, Location, ParentFormTemplateElementID, Type)
+        VALUES (name, className, formTemplatePageID, location, parentFormTemplateElementID, COALESCE(type, 0));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_InsertFormTemplateElementPrintSettings(IN location LONGTEXT,
+    IN fontName VARCHAR(100), IN fontSize DOUBLE, IN fontWeight VARCHAR(50), IN fontStyle VARCHAR(50),
+    IN printText BOOLEAN, IN formTemplateElementID BIGINT, IN printArea LONGTEXT, IN alignment INT)
+BEGIN
+    INSERT INTO FormTemplateElementPrintSettings (Location, FontName, FontSize, FontWeight, FontStyle,
+        PrintText, FormTemplateElementID, PrintArea, Alignment)
+        VALUES (location, fontName, fontSize, fontWeight, fontStyle, COALESCE(printText, TRUE),
+            formTemplateElementID, printArea, COALESCE(alignment, 0));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- The template's id under its name: the newest one not deleted.
+CREATE PROCEDURE sp_GetFormTemplateFromTemplateName(IN name VARCHAR(255))
+BEGIN
+    SELECT t.FormTemplateID AS formtemplateid FROM FormTemplate t
+        WHERE t.Name = name AND t.IsDeleted = FALSE ORDER BY t.FormTemplateID DESC LIMIT 1;
+END //
+
+-- The tables of one template in the order FormularDatabaseAccess.GetFormularTemplate reads
+-- them: body; with its full content the print settings (when asked), sheets, pages, elements
+-- and the elements' print settings (when asked). Background images only when asked.
+CREATE PROCEDURE sp_FormTemplateTables(IN templateID BIGINT, IN fullContentRequired BOOLEAN,
+    IN backgroundImageRequired BOOLEAN, IN printSettingsRequired BOOLEAN)
+BEGIN
+    SELECT t.FormTemplateID AS formtemplateid, t.Name AS name, t.ClassName AS classname,
+        t.FormSize AS formsize, t.IsDeleted AS isdeleted, t.FormType AS formtype
+        FROM FormTemplate t WHERE t.FormTemplateID = templateID;
+    IF fullContentRequired THEN
+        IF printSettingsRequired THEN
+            SELECT p.FormTemplatePrintSettingsID AS formtemplateprintsettingsid, p.FontName AS fontname,
+                p.FontSize AS fontsize, p.FontWeight AS fontweight, p.FontStyle AS fontstyle,
+                p.PrintBackgroundImage AS printbackgroundimage, p.FormTemplateID AS formtemplateid,
+                p.DiagnosisTextKV AS diagnosistextkv, p.DiagnosisTextBG AS diagnosistextbg,
+                p.DiagnosisTextPriv AS diagnosistextpriv, p.StandardOutputDevice AS standardoutputdevice,
+                p.PrintStamp AS printstamp, p.PrintDate AS printdate
+                FROM FormTemplatePrintSettings p WHERE p.FormTemplateID = templateID
+                ORDER BY p.FormTemplatePrintSettingsID DESC LIMIT 1;
+        END IF;
+        SELECT s.FormTemplateSheetID AS formtemplatesheetid, s.FormTemplateID AS formtemplateid,
+            s.SheetNumber AS sheetnumber
+            FROM FormTemplateSheet s WHERE s.FormTemplateID = templateID ORDER BY s.SheetNumber, s.FormTemplateSheetID;
+        SELECT g.FormTemplatePageID AS formtemplatepageid, g.IsFrontPage AS isfrontpage,
+            g.FormTemplateSheetID AS formtemplatesheetid,
+            CASE WHEN backgroundImageRequired THEN g.BackgroundImage END AS backgroundimage,
+            g.ClassName AS classname, g.Size AS size, g.IsLandscape AS islandscape
+            FROM FormTemplatePage g JOIN FormTemplateSheet s ON s.FormTemplateSheetID = g.FormTemplateSheetID
+            WHERE s.FormTemplateID = templateID ORDER BY g.FormTemplatePageID;
+        SELECT e.FormTemplateElementID AS formtemplateelementid, e.Name AS name, e.ClassName AS classname,
+            e.FormTemplatePageID AS formtemplatepageid, e.Location AS location,
+            e.ParentFormTemplateElementID AS parentformtemplateelementid, e.Type AS type
+            FROM FormTemplateElement e JOIN FormTemplatePage g ON g.FormTemplatePageID = e.FormTemplatePageID
+            JOIN FormTemplateSheet s ON s.FormTemplateSheetID = g.FormTemplateSheetID
+            WHERE s.FormTemplateID = templateID ORDER BY e.FormTemplateElementID;
+        IF printSettingsRequired THEN
+            SELECT p.FormTemplateElementPrintSettingsID AS formtemplateelementprintsettingsid,
+                p.Location AS location, p.FontName AS fontname, p.FontSize AS fontsize,
+                p.FontWeight AS fontweight, p.FontStyle AS fontstyle, p.PrintText AS printtext,
+                p.FormTemplateElementID AS formtemplateelementid, p.PrintArea AS printarea,
+                p.Alignment AS alignment
+                FROM FormTemplateElementPrintSettings p
+                JOIN FormTemplateElement e ON e.FormTemplateElementID = p.FormTemplateElementID
+                JOIN FormTemplatePage g ON g.FormTemplatePageID = e.FormTemplatePageID
+                JOIN FormTemplateSheet s ON s.FormTemplateSheetID = g.FormTemplateSheetID
+                WHERE s.FormTemplateID = templateID ORDER BY p.FormTemplateElementPrintSettingsID;
+        END IF;
+    END IF;
+END //
+
+-- A template by id, else the newest not deleted of the name.
+CREATE PROCEDURE sp_GetFormTemplate(IN templatename VARCHAR(255), IN templateID BIGINT,
+    IN fullContentRequired BOOLEAN, IN backgroundImageRequired BOOLEAN, IN printSettingsRequired BOOLEAN)
+BEGIN
+    DECLARE id BIGINT DEFAULT templateID;
+    IF id IS NULL THEN
+        SELECT t.FormTemplateID INTO id FROM FormTemplate t
+            WHERE t.Name = templatename AND t.IsDeleted = FALSE ORDER BY t.FormTemplateID DESC LIMIT 1;
+    END IF;
+    CALL sp_FormTemplateTables(id, fullContentRequired, backgroundImageRequired, printSettingsRequired);
+END //
+
+-- An instance: its template's tables (when asked; with the full content always), then the
+-- instance's body and, with its full content, its sheets, pages and elements.
+CREATE PROCEDURE sp_GetFormInstance(IN instanceid BIGINT, IN fullcontentrequired BOOLEAN,
+    IN templatedatarequired BOOLEAN, IN backgroundImageRequired BOOLEAN, IN printsettingsrequired BOOLEAN)
+BEGIN
+    DECLARE templateID BIGINT DEFAULT NULL;
+    SELECT i.FormTemplateID INTO templateID FROM FormInstance i WHERE i.FormInstanceID = instanceid;
+    IF templatedatarequired OR fullcontentrequired THEN
+        CALL sp_FormTemplateTables(templateID, fullcontentrequired, backgroundImageRequired, printsettingsrequired);
+    END IF;
+    SELECT i.FormInstanceID AS forminstanceid, i.FormTemplateID AS formtemplateid,
+        i.OriginalFormInstanceID AS originalforminstanceid, i.CreationDate AS creationdate,
+        i.ModificationDate AS modificationdate, i.Description AS description, i.PatientID AS patientid,
+        i.EgkExportDate AS egkexportdate, i.PrintDate AS printdate, i.FulfilsVaendg AS fulfilsvaendg
+        FROM FormInstance i WHERE i.FormInstanceID = instanceid;
+    IF fullcontentrequired THEN
+        SELECT s.FormInstanceSheetID AS forminstancesheetid, s.FormInstanceID AS forminstanceid,
+            s.FormTemplateSheetID AS formtemplatesheetid, ts.SheetNumber AS sheetnumber
+            FROM FormInstanceSheet s JOIN FormTemplateSheet ts ON ts.FormTemplateSheetID = s.FormTemplateSheetID
+            WHERE s.FormInstanceID = instanceid ORDER BY ts.SheetNumber, s.FormInstanceSheetID;
+        SELECT p.FormInstancePageID AS forminstancepageid, p.FormInstanceSheetID AS forminstancesheetid,
+            p.FormTemplatePageID AS formtemplatepageid, tp.FormTemplateSheetID AS formtemplatesheetid,
+            tp.IsFrontPage AS isfrontpage
+            FROM FormInstancePage p JOIN FormInstanceSheet s ON s.FormInstanceSheetID = p.FormInstanceSheetID
+            JOIN FormTemplatePage tp ON tp.FormTemplatePageID = p.FormTemplatePageID
+            WHERE s.FormInstanceID = instanceid ORDER BY p.FormInstancePageID;
+        SELECT e.FormInstanceElementID AS forminstanceelementid, e.Value AS value,
+            e.FormInstancePageID AS forminstancepageid, e.FormTemplateElementID AS formtemplateelementid,
+            e.ParentFormInstanceElementID AS parentforminstanceelementid, e.Data AS data,
+            te.FormTemplatePageID AS formtemplatepageid
+            FROM FormInstanceElement e JOIN FormInstancePage p ON p.FormInstancePageID = e.FormInstancePageID
+            JOIN FormInstanceSheet s ON s.FormInstanceSheetID = p.FormInstanceSheetID
+            JOIN FormTemplateElement te ON te.FormTemplateElementID = e.FormTemplateElementID
+            WHERE s.FormInstanceID = instanceid ORDER BY e.FormInstanceElementID;
+    END IF;
+END //
+
+-- An attribute of the node at path, NULL where the node lacks it (ExtractValue leaves the
+-- XML writer's character references as they are: they are resolved here).
+CREATE FUNCTION fn_FormXmlAttribute(doc LONGTEXT, path VARCHAR(2000), attribute VARCHAR(50))
+    RETURNS LONGTEXT DETERMINISTIC
+BEGIN
+    IF ExtractValue(doc, CONCAT('count(', path, '/@', attribute, ')')) = 0 THEN
+        RETURN NULL;
+    END IF;
+    RETURN REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(
+        ExtractValue(doc, CONCAT(path, '/@', attribute)),
+        '&lt;', '<'), '&gt;', '>'), '&quot;', '"'), '&apos;', ''''),
+        '&#xA;', CHAR(10)), '&#xD;', CHAR(13)), '&#x9;', CHAR(9)), '&amp;', '&');
+END //
+
+CREATE FUNCTION fn_FormXmlDate(value VARCHAR(50)) RETURNS DATETIME DETERMINISTIC
+BEGIN
+    RETURN STR_TO_DATE(value, '%Y%m%d %H:%i:%s');
+END //
+
+CREATE PROCEDURE sp_SaveFormInstances(IN forminstances LONGTEXT)
+BEGIN
+    DECLARE i, j, k, m, n INT;
+    DECLARE ipath, spath, ppath, epath VARCHAR(2000);
+    DECLARE instanceID, sheetID, pageID, parentID, elementID, queued BIGINT;
+    DECLARE answer LONGTEXT DEFAULT '';
+    CREATE TEMPORARY TABLE IF NOT EXISTS FormElementQueue (
+        QueueID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY, Path VARCHAR(2000) NOT NULL,
+        PageID BIGINT NOT NULL, ParentID BIGINT NULL);
+    DELETE FROM FormElementQueue;
+    SET i = 1;
+    WHILE i <= ExtractValue(forminstances, 'count(/forminstances/forminstance)') DO
+        SET ipath = CONCAT('/forminstances/forminstance[', i, ']');
+        INSERT INTO FormInstance (Name, FormTemplateID, OriginalFormInstanceID, CreationDate,
+            ModificationDate, Description, PatientID, EgkExportDate, PrintDate, FulfilsVaendg)
+            VALUES (fn_FormXmlAttribute(forminstances, ipath, 'name'),
+                fn_FormXmlAttribute(forminstances, ipath, 'templateid'),
+                fn_FormXmlAttribute(forminstances, ipath, 'originalid'),
+                fn_FormXmlDate(fn_FormXmlAttribute(forminstances, ipath, 'creationdate')),
+                fn_FormXmlDate(fn_FormXmlAttribute(forminstances, ipath, 'modificationdate')),
+                fn_FormXmlAttribute(forminstances, ipath, 'description'),
+                fn_FormXmlAttribute(forminstances, ipath, 'patientid'),
+                fn_FormXmlDate(fn_FormXmlAttribute(forminstances, ipath, 'egkexportdate')),
+                fn_FormXmlDate(fn_FormXmlAttribute(forminstances, ipath, 'printdate')),
+                COALESCE(fn_FormXmlAttribute(forminstances, ipath, 'fulfilsvaendg'), '0') = '1');
+        SET instanceID = LAST_INSERT_ID();
+        SET answer = CONCAT(answer, '<forminstance hash="', fn_FormXmlAttribute(forminstances, ipath, 'hash'),
+            '" id="', instanceID, '"/>');
+        SET j = 1;
+        WHILE j <= ExtractValue(forminstances, CONCAT('count(', ipath, '/sheets/sheet)')) DO
+            SET spath = CONCAT(ipath, '/sheets/sheet[', j, ']');
+            INSERT INTO FormInstanceSheet (FormInstanceID, FormTemplateSheetID)
+                VALUES (instanceID, fn_FormXmlAttribute(forminstances, spath, 'templateid'));
+            SET sheetID = LAST_INSERT_ID();
+            SET k = 1;
+            WHILE k <= ExtractValue(forminstances, CONCAT('count(', spath, '/pages/page)')) DO
+                SET ppath = CONCAT(spath, '/pages/page[', k, ']');
+                INSERT INTO FormInstancePage (FormInstanceSheetID, FormTemplatePageID)
+                    VALUES (sheetID, fn_FormXmlAttribute(forminstances, ppath, 'templateid'));
+                INSERT INTO FormElementQueue (Path, PageID, ParentID)
+                    VALUES (CONCAT(ppath, '/elements/element'), LAST_INSERT_ID(), NULL);
+                SET k = k + 1;
+            END WHILE;
+            SET j = j + 1;
+        END WHILE;
+        SET i = i + 1;
+    END WHILE;
+    -- The elements level by level: each queued path names the elements under one page or one
+    -- element; an element's children are queued with its new id as their parent.
+    SET queued = (SELECT MIN(q.QueueID) FROM FormElementQueue q);
+    WHILE queued IS NOT NULL DO
+        SELECT q.Path, q.PageID, q.ParentID INTO epath, pageID, parentID FROM FormElementQueue q WHERE q.QueueID = queued;
+        SET n = ExtractValue(forminstances, CONCAT('count(', epath, ')'));
+        SET m = 1;
+        WHILE m <= n DO
+            INSERT INTO FormInstanceElement (FormInstancePageID, FormTemplateElementID,
+                ParentFormInstanceElementID, Value, Data)
+                VALUES (pageID, fn_FormXmlAttribute(forminstances, CONCAT(epath, '[', m, ']'), 'templateid'), parentID,
+                    fn_FormXmlAttribute(forminstances, CONCAT(epath, '[', m, ']'), 'value'),
+                    fn_FormXmlAttribute(forminstances, CONCAT(epath, '[', m, ']'), 'data'));
+            SET elementID = LAST_INSERT_ID();
+            IF ExtractValue(forminstances, CONCAT('count(', epath, '[', m, ']/elements/element)')) > 0 THEN
+                INSERT INTO FormElementQueue (Path, PageID, ParentID)
+                    VALUES (CONCAT(epath, '[', m, ']/elements/element'), pageID, elementID);
+            END IF;
+            SET m = m + 1;
+        END WHILE;
+        DELETE FROM FormElementQueue WHERE QueueID = queued;
+        SET queued = (SELECT MIN(q.QueueID) FROM FormElementQueue q);
+    END WHILE;
+    SELECT CONCAT('<forminstances>', answer, '</forminstances>');
+END //
+
+CREATE PROCEDURE sp_UpdateFormTemplateByID(IN name VARCHAR(255), IN className VARCHAR(500),
+    IN formSize INT, IN isDeleted BOOLEAN, IN formType INT, IN formTemplateID BIGINT)
+BEGIN
+    UPDATE FormTemplate t SET t.Name = name, t.ClassName = className, t.FormSize = COALESCE(formSize, 0),
+        t.IsDeleted = COALESCE(isDeleted, FALSE), t.FormType = COALESCE(formType, 0)
+        WHERE t.FormTemplateID = formTemplateID;
+END //
+
+CREATE PROCEDURE sp_UpdateFormTemplatePrintSettingsByID(IN fontName VARCHAR(100), IN fontSize DOUBLE,
+    IN fontWeight VARCHAR(50), IN fontStyle VARCHAR(50), IN printBackgroundImage BOOLEAN,
+    IN formTemplateID BIGINT, IN diagnosisTextKV INT, IN diagnosisTextBG INT,
+    IN diagnosisTextPriv INT, IN standardOutputDevice INT, IN printStamp BOOLEAN, IN printDate BOOLEAN,
+    IN formTemplatePrintSettingsID BIGINT)
+BEGIN
+    UPDATE FormTemplatePrintSettings p SET p.FontName = fontName, p.FontSize = fontSize,
+        p.FontWeight = fontWeight, p.FontStyle = fontStyle,
+        p.PrintBackgroundImage = COALESCE(printBackgroundImage, FALSE), p.FormTemplateID = formTemplateID,
+        p.DiagnosisTextKV = COALESCE(diagnosisTextKV, 0), p.DiagnosisTextBG = COALESCE(diagnosisTextBG, 0),
+        p.DiagnosisTextPriv = COALESCE(diagnosisTextPriv, 0),
+        p.StandardOutputDevice = COALESCE(standardOutputDevice, 0),
+        p.PrintStamp = COALESCE(printStamp, TRUE), p.PrintDate = COALESCE(printDate, TRUE)
+        WHERE p.FormTemplatePrintSettingsID = formTemplatePrintSettingsID;
+END //
+
+CREATE PROCEDURE sp_UpdateFormTemplatePrinterSettingsByID(IN formTemplatePrintSettingsID BIGINT,
+    IN deviationLeftCorner INT, IN deviationUpCorner INT, IN margins LONGTEXT,
+    IN printerName VARCHAR(255), IN landscapeOrientation BOOLEAN, IN paperSize LONGTEXT,
+    IN paperSources LONGTEXT, IN paperSource LONGTEXT, IN formTemplatePrinterSettingsID BIGINT,
+    IN isStationPrinter BOOLEAN)
+BEGIN
+    UPDATE FormTemplatePrinterSettings p SET p.FormTemplatePrintSettingsID = formTemplatePrintSettingsID,
+        p.DeviationLeftCorner = COALESCE(deviationLeftCorner, 0), p.DeviationUpCorner = COALESCE(deviationUpCorner, 0),
+        p.Margins = margins, p.PrinterName = printerName,
+        p.LandscapeOrientation = COALESCE(landscapeOrientation, FALSE), p.PaperSize = paperSize,
+        p.PaperSources = paperSources, p.PaperSource = paperSource,
+        p.IsStationPrinter = COALESCE(isStationPrinter, FALSE)
+        WHERE p.FormTemplatePrinterSettingsID = formTemplatePrinterSettingsID;
+END //
+
+CREATE PROCEDURE sp_UpdateFormTemplateSheetByID(IN formID BIGINT, IN sheetNumber INT, IN formTemplateSheetID BIGINT)
+BEGIN
+    UPDATE FormTemplateSheet s SET s.FormTemplateID = formID, s.SheetNumber = sheetNumber
+        WHERE s.FormTemplateSheetID = formTemplateSheetID;
+END //
+
+CREATE PROCEDURE sp_UpdateFormTemplatePageByID(IN isFrontPage BOOLEAN, IN formTemplateSheetID BIGINT,
+    IN backgroundImage LONGBLOB, IN className VARCHAR(500), IN size LONGTEXT, IN isLandscape BOOLEAN,
+    IN formTemplatePageID BIGINT)
+BEGIN
+    UPDATE FormTemplatePage g SET g.IsFrontPage = COALESCE(isFrontPage, TRUE),
+        g.FormTemplateSheetID = formTemplateSheetID, g.BackgroundImage = backgroundImage,
+        g.ClassName = className, g.Size = size, g.IsLandscape = COALESCE(isLandscape, FALSE)
+        WHERE g.FormTemplatePageID = formTemplatePageID;
+END //
+
+CREATE PROCEDURE sp_UpdateFormTemplateElementByID(IN name VARCHAR(255), IN className VARCHAR(500),
+    IN formTemplatePageID BIGINT, IN location LONGTEXT, IN parentFormTemplateElementID BIGINT,
+    IN type INT, IN formTemplateElementID BIGINT)
+BEGIN
+    UPDATE FormTemplateElement e SET e.Name = name, e.ClassName = className,
+        e.FormTemplatePageID = formTemplatePageID, e.Location = location,
+        e.ParentFormTemplateElementID = parentFormTemplateElementID, e.Type = COALESCE(type, 0)
+        WHERE e.FormTemplateElementID = formTemplateElementID;
+END //
+
+CREATE PROCEDURE sp_UpdateFormTemplateElementPrintSettingsByID(IN location LONGTEXT,
+    IN fontName VARCHAR(100), IN fontSize DOUBLE, IN fontWeight VARCHAR(50), IN fontStyle VARCHAR(50),
+    IN printText BOOLEAN, IN formTemplateElementID BIGINT, IN printArea LONGTEXT, IN alignment INT,
+    IN formTemplateElementPrintSettingsID BIGINT)
+BEGIN
+    UPDATE FormTemplateElementPrintSettings p SET p.Location = location, p.FontName = fontName,
+        p.FontSize = fontSize, p.FontWeight = fontWeight, p.FontStyle = fontStyle,
+        p.PrintText = COALESCE(printText, TRUE), p.FormTemplateElementID = formTemplateElementID,
+        p.PrintArea = printArea, p.Alignment = COALESCE(alignment, 0)
+        WHERE p.FormTemplateElementPrintSettingsID = formTemplateElementPrintSettingsID;
+END //
+
+CREATE PROCEDURE sp_UpdateFormInstanceByID(IN name VARCHAR(255), IN formTemplateID BIGINT,
+    IN originalFormInstanceID BIGINT, IN creationDate DATETIME, IN modificationDate DATETIME,
+    IN formInstanceID BIGINT, IN description LONGTEXT, IN PatientID BIGINT,
+    IN EgkExportDate DATETIME, IN PrintDate DATETIME)
+BEGIN
+    UPDATE FormInstance i SET i.Name = name, i.FormTemplateID = formTemplateID,
+        i.OriginalFormInstanceID = originalFormInstanceID, i.CreationDate = creationDate,
+        i.ModificationDate = modificationDate, i.Description = description, i.PatientID = PatientID,
+        i.EgkExportDate = EgkExportDate, i.PrintDate = PrintDate
+        WHERE i.FormInstanceID = formInstanceID;
+END //
+
+CREATE PROCEDURE sp_UpdateFormInstanceSheetByID(IN formInstanceID BIGINT, IN formTemplateSheetID BIGINT,
+    IN formInstanceSheetID BIGINT)
+BEGIN
+    UPDATE FormInstanceSheet s SET s.FormInstanceID = formInstanceID, s.FormTemplateSheetID = formTemplateSheetID
+        WHERE s.FormInstanceSheetID = formInstanceSheetID;
+END //
+
+CREATE PROCEDURE sp_UpdateFormInstancePageByID(IN formInstanceSheetID BIGINT, IN formTemplatePageID BIGINT,
+    IN formInstancePageID BIGINT)
+BEGIN
+    UPDATE FormInstancePage p SET p.FormInstanceSheetID = formInstanceSheetID, p.FormTemplatePageID = formTemplatePageID
+        WHERE p.FormInstancePageID = formInstancePageID;
+END //
+
+CREATE PROCEDURE sp_UpdateFormInstanceElementByID(IN value LONGTEXT, IN formInstancePageID BIGINT,
+    IN formTemplateElementID BIGINT, IN parentFormInstanceElementID BIGINT, IN data LONGTEXT,
+    IN formInstanceElementID BIGINT)
+BEGIN
+    UPDATE FormInstanceElement e SET e.Value = value, e.FormInstancePageID = formInstancePageID,
+        e.FormTemplateElementID = formTemplateElementID,
+        e.ParentFormInstanceElementID = parentFormInstanceElementID, e.Data = data
+        WHERE e.FormInstanceElementID = formInstanceElementID;
+END //
+
+-- An instance with its sheets, pages and elements.
+CREATE PROCEDURE sp_RemoveFormInstanceByID(IN forminstanceid BIGINT)
+BEGIN
+    DELETE e FROM FormInstanceElement e JOIN FormInstancePage p ON p.FormInstancePageID = e.FormInstancePageID
+        JOIN FormInstanceSheet s ON s.FormInstanceSheetID = p.FormInstanceSheetID
+        WHERE s.FormInstanceID = forminstanceid;
+    DELETE p FROM FormInstancePage p JOIN FormInstanceSheet s ON s.FormInstanceSheetID = p.FormInstanceSheetID
+        WHERE s.FormInstanceID = forminstanceid;
+    DELETE s FROM FormInstanceSheet s WHERE s.FormInstanceID = forminstanceid;
+    DELETE i FROM FormInstance i WHERE i.FormInstanceID = forminstanceid;
+END //
+
+-- Deleted templates that no instance refers to, with their settings, sheets, pages and elements.
+CREATE PROCEDURE sp_RemoveUnusedFormTemplates()
+BEGIN
+    CREATE TEMPORARY TABLE IF NOT EXISTS FormTemplateUnused (FormTemplateID BIGINT NOT NULL PRIMARY KEY);
+    DELETE FROM FormTemplateUnused;
+    INSERT INTO FormTemplateUnused SELECT t.FormTemplateID FROM FormTemplate t
+        WHERE t.IsDeleted = TRUE AND NOT EXISTS (SELECT 1 FROM FormInstance i WHERE i.FormTemplateID = t.FormTemplateID);
+    DELETE p FROM FormTemplateElementPrintSettings p
+        JOIN FormTemplateElement e ON e.FormTemplateElementID = p.FormTemplateElementID
+        JOIN FormTemplatePage g ON g.FormTemplatePageID = e.FormTemplatePageID
+        JOIN FormTemplateSheet s ON s.FormTemplateSheetID = g.FormTemplateSheetID
+        JOIN FormTemplateUnused u ON u.FormTemplateID = s.FormTemplateID;
+    DELETE m FROM FormTemplateElementMapping m
+        JOIN FormTemplateElement e ON e.FormTemplateElementID IN (m.SourceFormTemplateElementID, m.DestinationFormTemplateElementID)
+        JOIN FormTemplatePage g ON g.FormTemplatePageID = e.FormTemplatePageID
+        JOIN FormTemplateSheet s ON s.FormTemplateSheetID = g.FormTemplateSheetID
+        JOIN FormTemplateUnused u ON u.FormTemplateID = s.FormTemplateID;
+    DELETE e FROM FormTemplateElement e
+        JOIN FormTemplatePage g ON g.FormTemplatePageID = e.FormTemplatePageID
+        JOIN FormTemplateSheet s ON s.FormTemplateSheetID = g.FormTemplateSheetID
+        JOIN FormTemplateUnused u ON u.FormTemplateID = s.FormTemplateID;
+    DELETE g FROM FormTemplatePage g JOIN FormTemplateSheet s ON s.FormTemplateSheetID = g.FormTemplateSheetID
+        JOIN FormTemplateUnused u ON u.FormTemplateID = s.FormTemplateID;
+    DELETE s FROM FormTemplateSheet s JOIN FormTemplateUnused u ON u.FormTemplateID = s.FormTemplateID;
+    DELETE r FROM FormTemplatePrinterSettings r
+        JOIN FormTemplatePrintSettings p ON p.FormTemplatePrintSettingsID = r.FormTemplatePrintSettingsID
+        JOIN FormTemplateUnused u ON u.FormTemplateID = p.FormTemplateID;
+    DELETE p FROM FormTemplatePrintSettings p JOIN FormTemplateUnused u ON u.FormTemplateID = p.FormTemplateID;
+    DELETE t FROM FormTemplate t JOIN FormTemplateUnused u ON u.FormTemplateID = t.FormTemplateID;
+END //
+
+-- Maps each element of the source template to the destination template's element of the
+-- same name (those not mapped yet).
+CREATE PROCEDURE sp_CreateNameEqualityFormTemplateElementMapping(IN sourceFormTemplateID BIGINT,
+    IN destinationFormTemplateID BIGINT)
+BEGIN
+    INSERT IGNORE INTO FormTemplateElementMapping (SourceFormTemplateElementID, DestinationFormTemplateElementID)
+        SELECT se.FormTemplateElementID, de.FormTemplateElementID
+        FROM FormTemplateElement se
+        JOIN FormTemplatePage sg ON sg.FormTemplatePageID = se.FormTemplatePageID
+        JOIN FormTemplateSheet ss ON ss.FormTemplateSheetID = sg.FormTemplateSheetID
+        JOIN FormTemplateElement de ON de.Name = se.Name
+        JOIN FormTemplatePage dg ON dg.FormTemplatePageID = de.FormTemplatePageID
+        JOIN FormTemplateSheet ds ON ds.FormTemplateSheetID = dg.FormTemplateSheetID
+        WHERE ss.FormTemplateID = sourceFormTemplateID AND ds.FormTemplateID = destinationFormTemplateID;
+END //
+
+CREATE PROCEDURE sp_GetFormTemplateElementMappings(IN sourceFormTemplateID BIGINT,
+    IN destinationFormTemplateID BIGINT)
+BEGIN
+    SELECT m.FormTemplateElementMappingID, m.SourceFormTemplateElementID,
+        m.DestinationFormTemplateElementID, m.TransformationRule
+        FROM FormTemplateElementMapping m
+        JOIN FormTemplateElement se ON se.FormTemplateElementID = m.SourceFormTemplateElementID
+        JOIN FormTemplatePage sg ON sg.FormTemplatePageID = se.FormTemplatePageID
+        JOIN FormTemplateSheet ss ON ss.FormTemplateSheetID = sg.FormTemplateSheetID
+        JOIN FormTemplateElement de ON de.FormTemplateElementID = m.DestinationFormTemplateElementID
+        JOIN FormTemplatePage dg ON dg.FormTemplatePageID = de.FormTemplatePageID
+        JOIN FormTemplateSheet ds ON ds.FormTemplateSheetID = dg.FormTemplateSheetID
+        WHERE ss.FormTemplateID = sourceFormTemplateID AND ds.FormTemplateID = destinationFormTemplateID
+        ORDER BY m.FormTemplateElementMappingID;
+END //
+
+CREATE PROCEDURE sp_InsertFormInstancePrintJob(IN name VARCHAR(255), IN UserID BIGINT,
+    IN isDeleted BOOLEAN, IN printerName VARCHAR(255), IN printStatus INT, IN formInstanceID BIGINT,
+    IN printDate DATETIME, IN consultationDate DATETIME)
+BEGIN
+    INSERT INTO FormInstancePrintJob (Name, UserID, IsDeleted, PrinterName, PrintStatus,
+        FormInstanceID, PrintDate, ConsultationDate)
+        VALUES (name, UserID, COALESCE(isDeleted, FALSE), printerName, COALESCE(printStatus, 0),
+            formInstanceID, printDate, consultationDate);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_UpdateFormInstancePrintJobByID(IN name VARCHAR(255), IN UserID BIGINT,
+    IN isDeleted BOOLEAN, IN printerName VARCHAR(255), IN printStatus INT, IN formInstanceID BIGINT,
+    IN printDate DATETIME, IN consultationDate DATETIME, IN formInstancePrintJobID BIGINT)
+BEGIN
+    UPDATE FormInstancePrintJob j SET j.Name = name, j.UserID = UserID,
+        j.IsDeleted = COALESCE(isDeleted, FALSE), j.PrinterName = printerName,
+        j.PrintStatus = COALESCE(printStatus, 0), j.FormInstanceID = formInstanceID,
+        j.PrintDate = printDate, j.ConsultationDate = consultationDate
+        WHERE j.FormInstancePrintJobID = formInstancePrintJobID;
+END //
+
+CREATE PROCEDURE sp_SelectFormInstancePrintJobByID(IN formInstancePrintJobID BIGINT)
+BEGIN
+    SELECT j.FormInstancePrintJobID, j.Name, j.IsDeleted, j.PrinterName, j.PrintStatus,
+        j.FormInstanceID, j.PrintDate, j.ConsultationDate, j.UserID
+        FROM FormInstancePrintJob j WHERE j.FormInstancePrintJobID = formInstancePrintJobID;
+END //
+
+DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
 -- Printing (ServiceHost/Modules/Printing/PrintingDataAccess.cs): printer and form profiles
 -- (PRT_*), the central print list (CP_*). A save with an ID of 0 or less inserts; each save
 -- returns the row's id.

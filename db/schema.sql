@@ -1109,6 +1109,158 @@ CREATE TABLE APP_ScheduleWorkingHour (
     KEY IX_APP_ScheduleWorkingHour_Schedule (ScheduleID)
 );
 
+-- Forms (103 FormularDatabaseAccess): a form template (its body, print settings with the
+-- printer settings of each printer, sheets, their front and back pages, the pages' elements as
+-- a tree with each element's print settings, and element mappings between two templates'
+-- elements), the instances of a template (a patient's filled-in form: its sheets, pages and
+-- element values, keyed to the template rows they fill) and their print jobs. Types as the
+-- readers cast them (FormularDatabaseAccess.Cast: ids BIGINT, the template's font size a
+-- SMALLINT, an element's a DOUBLE, sizes, locations and areas their XML text).
+CREATE TABLE FormTemplate (
+    FormTemplateID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Name VARCHAR(255) NOT NULL,
+    ClassName VARCHAR(500) NULL,
+    FormSize INT NOT NULL DEFAULT 0,
+    IsDeleted BOOLEAN NOT NULL DEFAULT FALSE,
+    FormType INT NOT NULL DEFAULT 0,
+    KEY IX_FormTemplate_Name (Name)
+);
+
+CREATE TABLE FormTemplatePrintSettings (
+    FormTemplatePrintSettingsID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FormTemplateID BIGINT NOT NULL,
+    FontName VARCHAR(100) NULL,
+    FontSize SMALLINT NULL,
+    FontWeight VARCHAR(50) NULL,
+    FontStyle VARCHAR(50) NULL,
+    PrintBackgroundImage BOOLEAN NOT NULL DEFAULT FALSE,
+    DiagnosisTextKV INT NOT NULL DEFAULT 0,
+    DiagnosisTextBG INT NOT NULL DEFAULT 0,
+    DiagnosisTextPriv INT NOT NULL DEFAULT 0,
+    StandardOutputDevice INT NOT NULL DEFAULT 0,
+    PrintStamp BOOLEAN NOT NULL DEFAULT TRUE,
+    PrintDate BOOLEAN NOT NULL DEFAULT TRUE,
+    KEY IX_FormTemplatePrintSettings_Template (FormTemplateID)
+);
+
+CREATE TABLE FormTemplatePrinterSettings (
+    FormTemplatePrinterSettingsID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FormTemplatePrintSettingsID BIGINT NOT NULL,
+    DeviationLeftCorner INT NOT NULL DEFAULT 0,
+    DeviationUpCorner INT NOT NULL DEFAULT 0,
+    Margins LONGTEXT NULL,
+    PrinterName VARCHAR(255) NULL,
+    LandscapeOrientation BOOLEAN NOT NULL DEFAULT FALSE,
+    PaperSize LONGTEXT NULL,
+    PaperSources LONGTEXT NULL,
+    PaperSource LONGTEXT NULL,
+    IsStationPrinter BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY IX_FormTemplatePrinterSettings_Print (FormTemplatePrintSettingsID)
+);
+
+CREATE TABLE FormTemplateSheet (
+    FormTemplateSheetID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FormTemplateID BIGINT NOT NULL,
+    SheetNumber INT NOT NULL DEFAULT 0,
+    KEY IX_FormTemplateSheet_Template (FormTemplateID)
+);
+
+CREATE TABLE FormTemplatePage (
+    FormTemplatePageID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FormTemplateSheetID BIGINT NOT NULL,
+    IsFrontPage BOOLEAN NOT NULL DEFAULT TRUE,
+    BackgroundImage LONGBLOB NULL,
+    ClassName VARCHAR(500) NULL,
+    Size LONGTEXT NULL,
+    IsLandscape BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY IX_FormTemplatePage_Sheet (FormTemplateSheetID)
+);
+
+CREATE TABLE FormTemplateElement (
+    FormTemplateElementID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FormTemplatePageID BIGINT NOT NULL,
+    ParentFormTemplateElementID BIGINT NULL,
+    Name VARCHAR(255) NULL,
+    ClassName VARCHAR(500) NULL,
+    Location LONGTEXT NULL,
+    Type INT NOT NULL DEFAULT 0,
+    KEY IX_FormTemplateElement_Page (FormTemplatePageID)
+);
+
+CREATE TABLE FormTemplateElementPrintSettings (
+    FormTemplateElementPrintSettingsID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FormTemplateElementID BIGINT NOT NULL,
+    Location LONGTEXT NULL,
+    FontName VARCHAR(100) NULL,
+    FontSize DOUBLE NULL,
+    FontWeight VARCHAR(50) NULL,
+    FontStyle VARCHAR(50) NULL,
+    PrintText BOOLEAN NOT NULL DEFAULT TRUE,
+    PrintArea LONGTEXT NULL,
+    Alignment INT NOT NULL DEFAULT 0,
+    KEY IX_FormTemplateElementPrintSettings_Element (FormTemplateElementID)
+);
+
+CREATE TABLE FormTemplateElementMapping (
+    FormTemplateElementMappingID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    SourceFormTemplateElementID BIGINT NOT NULL,
+    DestinationFormTemplateElementID BIGINT NOT NULL,
+    TransformationRule LONGTEXT NULL,
+    UNIQUE KEY UX_FormTemplateElementMapping (SourceFormTemplateElementID, DestinationFormTemplateElementID)
+);
+
+CREATE TABLE FormInstance (
+    FormInstanceID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FormTemplateID BIGINT NOT NULL,
+    OriginalFormInstanceID BIGINT NULL,
+    Name VARCHAR(255) NULL,
+    CreationDate DATETIME NULL,
+    ModificationDate DATETIME NULL,
+    Description LONGTEXT NULL,
+    PatientID BIGINT NOT NULL,
+    EgkExportDate DATETIME NULL,
+    PrintDate DATETIME NULL,
+    FulfilsVaendg BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY IX_FormInstance_Patient (PatientID)
+);
+
+CREATE TABLE FormInstanceSheet (
+    FormInstanceSheetID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FormInstanceID BIGINT NOT NULL,
+    FormTemplateSheetID BIGINT NOT NULL,
+    KEY IX_FormInstanceSheet_Instance (FormInstanceID)
+);
+
+CREATE TABLE FormInstancePage (
+    FormInstancePageID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FormInstanceSheetID BIGINT NOT NULL,
+    FormTemplatePageID BIGINT NOT NULL,
+    KEY IX_FormInstancePage_Sheet (FormInstanceSheetID)
+);
+
+CREATE TABLE FormInstanceElement (
+    FormInstanceElementID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FormInstancePageID BIGINT NOT NULL,
+    FormTemplateElementID BIGINT NOT NULL,
+    ParentFormInstanceElementID BIGINT NULL,
+    Value LONGTEXT NULL,
+    Data LONGTEXT NULL,
+    KEY IX_FormInstanceElement_Page (FormInstancePageID)
+);
+
+CREATE TABLE FormInstancePrintJob (
+    FormInstancePrintJobID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FormInstanceID BIGINT NOT NULL,
+    UserID BIGINT NULL,
+    Name VARCHAR(255) NULL,
+    IsDeleted BOOLEAN NOT NULL DEFAULT FALSE,
+    PrinterName VARCHAR(255) NULL,
+    PrintStatus INT NOT NULL DEFAULT 0,
+    PrintDate DATETIME NULL,
+    ConsultationDate DATETIME NULL,
+    KEY IX_FormInstancePrintJob_Instance (FormInstanceID)
+);
+
 -- Printing (ServiceHost/Modules/Printing): the printer and form profiles of each workstation
 -- (ClientName) of a cost center, the central print list of an organisation with each item's
 -- document, and the default print settings of a document type (PrintSettingsItem as XML).

@@ -20,13 +20,26 @@ namespace Dorrezo.Evlerio.Beo.Forms
         public string FormularTemplateName { get; set; }
         public object FormularType { get; set; }
         public bool FulfilsVaendg { get; set; }
-        /// <summary>The elements of every page of every sheet, front page before back page.</summary>
+        /// <summary>
+        /// The elements of every page of every sheet, front page before back page, each followed
+        /// by the elements inside it (the data layer finds a child element by its template id and
+        /// gives it its print settings through this list).
+        /// </summary>
         public Dorrezo.Evlerio.Beo.Forms.FormularElement[] GetAllElements()
         {
             List<FormularElement> elements = new List<FormularElement>();
             foreach (FormularPage page in GetPages())
-                if (page.Elements != null) elements.AddRange(page.Elements);
+                AddWithChildren(page.Elements, elements);
             return elements.ToArray();
+        }
+        private static void AddWithChildren(List<FormularElement> source, List<FormularElement> elements)
+        {
+            if (source == null) return;
+            foreach (FormularElement element in source)
+            {
+                elements.Add(element);
+                if (element != null) AddWithChildren(element.ChildElements, elements);
+            }
         }
         /// <summary>The element made from the given template element; null when there is none.</summary>
         public Dorrezo.Evlerio.Beo.Forms.FormularElement GetElementByTemplateID(long templateElementId)
