@@ -928,12 +928,12 @@ namespace Dorrezo.Evlerio.Module.Patient
                 patientReceipt.Date = DateTime.Now;
             }
 
-            // The validation is modal and may show its own dialogs. Any result other than NoError
+            // The validation is modal and may show its own dialogs. Any result other than Ok
             // ends the process with nothing inserted.
-            ValidationResult _ValidationResult = 
+            ReceiptPrintableStatus _ValidationResult = 
                 this.PatientReceiptManagementService.CheckReceiptPrintableModal(patientReceipt, true);
 
-            if (_ValidationResult != ValidationResult.NoError)
+            if (_ValidationResult != ReceiptPrintableStatus.Ok)
             {
                 return;
             }

@@ -35,6 +35,7 @@ using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubvie
 
 namespace Dorrezo.Evlerio.Module.Patient
 {
+    using TIConnectorClientService = Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers.TIConnectorClientService;
     /// <summary>
     /// Dient zum schlanken Aufruf eines Aufnahmeverfahrens
     /// </summary>

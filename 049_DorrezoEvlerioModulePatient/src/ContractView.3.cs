@@ -43,7 +43,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             if (_ugPatientContracts.Selected.Rows.Count == 0 && _ugPatientContracts.ActiveRow == null)
             {
-                MessageDialog.Show(AppRuntime.MainWindow, StringResources.AdditionalPatientDataView_NoPatientContractsAvailable);
+                MessageDialog.Show(AppRuntime.MainWindow, StringResources.SR.AdditionalPatientDataView_NoPatientContractsAvailable);
             }
             else
             {
@@ -296,7 +296,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             if (_ugExistingPatientContracts.Selected.Rows.Count == 0 && _ugExistingPatientContracts.ActiveRow == null)
             {
-                MessageDialog.Show(AppRuntime.MainWindow, StringResources.AdditionalPatientDataView_NoPatientContractsAvailable);
+                MessageDialog.Show(AppRuntime.MainWindow, StringResources.SR.AdditionalPatientDataView_NoPatientContractsAvailable);
             }
             else
             {
@@ -312,7 +312,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             if (_ugExistingPatientContracts.Selected.Rows.Count == 0 && _ugExistingPatientContracts.ActiveRow == null)
             {
-                MessageDialog.Show(AppRuntime.MainWindow, StringResources.AdditionalPatientDataView_NoPatientContractsAvailable);
+                MessageDialog.Show(AppRuntime.MainWindow, StringResources.SR.AdditionalPatientDataView_NoPatientContractsAvailable);
             }
             else
             {

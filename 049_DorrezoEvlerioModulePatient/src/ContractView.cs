@@ -275,7 +275,7 @@ namespace Dorrezo.Evlerio.Module.Patient
               }
             }
             break;
-          case ParticipationType.S3cContract:
+          case ParticipationType.S3C:
             Security.S3C.S3CDataContainer s3c = World.Instance.S3CContracts.GetContract(contractName);
             if ( s3c != null && cp != null )
             {
@@ -304,7 +304,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                   ppd.ContractName = s3c.ContractName;
                   if ( this._UserManagementService.SelectedCareProvider != null )
                     ppd.CareProviderID = this._UserManagementService.SelectedCareProvider.ID;
-                  ppd.TypeOfParticipation = ParticipationType.S3cContract;
+                  ppd.TypeOfParticipation = ParticipationType.S3C;
                   this._PotentialParticipationData.Add(ppd);
                 }
               }
@@ -328,7 +328,7 @@ namespace Dorrezo.Evlerio.Module.Patient
               key = ((int) prg.ContractType).ToString() + p.SortOrderDesc;
             }
             break;
-          case ParticipationType.S3cContract:
+          case ParticipationType.S3C:
             //Relevant sind die zusätzlichen Bezeichnungen in S3C nicht
             break;
         }
@@ -388,7 +388,7 @@ namespace Dorrezo.Evlerio.Module.Patient
               ppd.TypeOfParticipation = ParticipationType.DisDmp;
             }
             break;
-          case ParticipationType.S3cContract:
+          case ParticipationType.S3C:
             Security.S3C.S3CDataContainer data = World.Instance.S3CContracts.GetContract(part.IdentifyingContractName);
             if ( data == null )
             {
@@ -484,7 +484,7 @@ namespace Dorrezo.Evlerio.Module.Patient
               key = ((int) prg.ContractType).ToString() + p.SortOrderDesc;
             }
             break;
-          case ParticipationType.S3cContract:
+          case ParticipationType.S3C:
             //Relevant sind die zusätzlichen Bezeichnungen in S3C nicht
             break;
         }
@@ -568,7 +568,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             if ( icc != null ) _ugDeniedContracts.Rows[i].Cells["Name"].Value = icc.Name;
             else _ugDeniedContracts.Rows[i].Hidden = true;
             break;
-          case ParticipationType.S3cContract:
+          case ParticipationType.S3C:
             Security.S3C.S3CDataContainer s3c = null;
             if ( _UserManagementService != null )
               s3c = World.Instance.S3CContracts.GetContract(this._UserManagementService.GetSelectedCostCenter(), identifierName, DateTime.Today);

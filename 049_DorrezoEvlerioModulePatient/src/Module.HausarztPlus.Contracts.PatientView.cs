@@ -68,7 +68,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             // Types other than integrated care, Wunschtarif and S3 match no case, so they always
             // end with the stop dialog.
             switch (ppd.TypeOfParticipation) {
-                case ParticipationType.IntegrierteVersorgung:
+                case ParticipationType.IntegratedCare:
                 case ParticipationType.Wunschtarif:
                     // Modulvertrag, Vertrag mit Konsultationspflicht, S3C-Vertrag oder Hausarzt+-Vertrag?
                     var consultationContract = World.Instance.IntegratedCareContracts.getModulContract(
@@ -81,7 +81,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     if (consultantContract != null && _CareProviderParticipation != null)
                     {
                         var lstPureParticipation = _CareProviderParticipation
-                            .FindAll(p => p.TypeOfParticipation == ParticipationType.IntegrierteVersorgung);
+                            .FindAll(p => p.TypeOfParticipation == ParticipationType.IntegratedCare);
                         foreach (var item in lstPureParticipation)
                         {
                             // The selected provider participates when a participation carries the
@@ -104,12 +104,12 @@ namespace Dorrezo.Evlerio.Module.Patient
                     }
                     break;
 
-                case ParticipationType.S3:
+                case ParticipationType.S3C:
                     var s3cContract = World.Instance.S3CContracts.GetContract(ppd.IdentifyingContractName);
 
                     if (s3cContract != null && _CareProviderParticipation != null) {
                         var lstS3cParticipation = _CareProviderParticipation
-                            .FindAll(p => p.TypeOfParticipation == ParticipationType.S3);
+                            .FindAll(p => p.TypeOfParticipation == ParticipationType.S3C);
                         foreach (var item in lstS3cParticipation) {
                             // S3 participations are stored under the contract number, not the
                             // identifying name, so the comparison uses ContractNumber.
@@ -180,7 +180,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 
                 GeneralContractInformation contractInformation = null;
                 switch (ppd.TypeOfParticipation) {
-                    case ParticipationType.IntegrierteVersorgung:                       
+                    case ParticipationType.IntegratedCare:                       
                         // Modulvertrag, Vertrag mit Konsultationspflicht, S3C-Vertrag oder Hausarzt+-Vertrag?
                         var consultationContract = World.Instance.IntegratedCareContracts.getIntegratedCareContract(
                             _UserManagementService.GetSelectedCostCenter(), ppd.IdentifyingContractName, DateTime.Today
@@ -250,7 +250,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                             contractInformation = new GeneralContractInformation(consultationContract);
                         }
                         break;
-                    case ParticipationType.S3:
+                    case ParticipationType.S3C:
                         var s3cContract = World.Instance.S3CContracts.GetContract(ppd.IdentifyingContractName);
                         // Wunschtarif has no case of its own here, so its contractInformation
                         // stays null and activation never proceeds.
@@ -361,7 +361,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             bool done = false;
             PatientParticipationDisplay ppd = this.GetSelectedExistingPatientParticipation();
             // Ended participations cannot be changed, and no selection counts as not done.
-            if (ppd != null && ppd.ValidityStatus != ParticipationStatus.Erloschen) {
+            if (ppd != null && ppd.ValidityStatus != ParticipationStatus.Past) {
                 var lstIndex = new List<long>();
 
                 // Ermittle erstes gültiges Quartal und Beitrittszeitpunkt
@@ -427,7 +427,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 var ivScheinCancellationDatum = DateTime.MinValue;
 
                 // Beim Löschen der Teilnahme werden die Idenitfizerdaten der IV-Programm-Teilnahme noch gebraucht
-                if (ppd.TypeOfParticipation == ParticipationType.IntegrierteVersorgung || ppd.TypeOfParticipation == ParticipationType.Wunschtarif)
+                if (ppd.TypeOfParticipation == ParticipationType.IntegratedCare || ppd.TypeOfParticipation == ParticipationType.Wunschtarif)
                 {
                     // Prüfung auf abgerechnete Scheine, bzw. nicht abgerechnete Scheine mit abgerechneten BMP's
                     foreach (var item in _SmService.GetIvScheineOfPatientParticipation(ppd.Participation, true, this, ScheinDataToLoad.All))
@@ -493,7 +493,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                                                       pp.PatientId,
                                                       pp.IdentifyingContractName,
                                                       pp.ParticipationFrom.Value,
-                                                      ParticipationStatus.Erloschen,
+                                                      ParticipationStatus.Past,
                                                       pp.TypeOfParticipation);
 
                     // Schein-Daten löschen
@@ -523,7 +523,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                                                               pp.PatientId,
                                                               pp.IdentifyingContractName,
                                                               pp.ParticipationFrom.Value,
-                                                              ParticipationStatus.Erloschen,
+                                                              ParticipationStatus.Past,
                                                               pp.TypeOfParticipation);
                         }
                     }
@@ -533,7 +533,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 else if (!hasAccountedIvScheine && MessageDialog.YesNo(this, SR.ContractView_DeleteQuestion) == DialogResult.Yes)
                 {
                     // Schein daten löschen
-                    if (ppd.TypeOfParticipation == ParticipationType.IntegrierteVersorgung || ppd.TypeOfParticipation == ParticipationType.Wunschtarif) {
+                    if (ppd.TypeOfParticipation == ParticipationType.IntegratedCare || ppd.TypeOfParticipation == ParticipationType.Wunschtarif) {
                         // Case data is deleted before the participation so the lookup by
                         // participation still works.
                         var deletedCaseNumbers = _SmService.DeleteIvScheinAfterPatientParticipationDeletion(ppd.Participation, this);
@@ -545,7 +545,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     this._HaService.DeletePatientParticipation(ppd.Participation);
                     
 
-                    if (ppd.TypeOfParticipation == ParticipationType.IntegrierteVersorgung || ppd.TypeOfParticipation == ParticipationType.Wunschtarif) {
+                    if (ppd.TypeOfParticipation == ParticipationType.IntegratedCare || ppd.TypeOfParticipation == ParticipationType.Wunschtarif) {
                         // Falls der IT Vertrag Bestandteil eines Rahmenvertrags ist
                         IntegratedCareContract icc = World.Instance.IntegratedCareContracts.getIntegratedCareContract(ppd.Participation.IdentifyingContractName);
                         if (icc != null && icc.HasModulContracts) { 

@@ -62,6 +62,7 @@ using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 
 namespace Dorrezo.Evlerio.Module.Patient
 {
+    using TIConnectorClientService = Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers.TIConnectorClientService;
     /// <summary>
     /// Initialisierung des PatientModules über die Assembly-Produktivitätsplugin-Architektur
     /// </summary>
@@ -355,7 +356,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             if (AppRuntime.LayoutManager.ChildWindows.Count > 1) return;
 
             // Im Adminstrator-Bereich ist entweder der Standby-Modus oder der Systemmanager offen
-            if (World.Instance.CurrentUser.Type == UserType.Administration) return;
+            if (World.Instance.CurrentUser.Type == UserTypes.Administrator) return;
 
             // Button Seitenleiste ändern
             UIMenu menu = _UIService.GetMenu("ribbon.search_menu.list");
@@ -585,7 +586,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             btn.LinkedCommand = _UIService["TI.ComfortSignatureConfiguration.Show"];
             btn.LinkedCommand.CommandHandler = OnClickComfortSignatureConfigButton;
             // Administration users do not see the comfort-signature command.
-            btn.LinkedCommand.Visible = !(World.Instance.CurrentUser.Type == UserType.Administration);
+            btn.LinkedCommand.Visible = !(World.Instance.CurrentUser.Type == UserTypes.Administrator);
             btn.LinkedCommand.Enabled = true;
             btn.DefaultTooltip = StringResources.SR.RibbonComfortSignatureTooltip;
 
@@ -597,7 +598,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             btn.LinkedCommand = _UIService["TI.DigMus.Show"];
             btn.LinkedCommand.CommandHandler = OnClickDigMusButton;
             // Administration users do not see the DiG/MuS command.
-            btn.LinkedCommand.Visible = !(World.Instance.CurrentUser.Type == UserType.Administration);
+            btn.LinkedCommand.Visible = !(World.Instance.CurrentUser.Type == UserTypes.Administrator);
             btn.LinkedCommand.Enabled = true;
             btn.DefaultTooltip = StringResources.SR.RibbonDigForTooltip;
         }
@@ -1121,7 +1122,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             UIGroup group = _UIService.GetGroup("ribbon.analyses", "ribbon.main");
             group.Text = StringResources.SR.RibbonAnalyses;
-            group.Visible = !(World.Instance.CurrentUser.Type == UserType.Administration);
+            group.Visible = !(World.Instance.CurrentUser.Type == UserTypes.Administrator);
 
             UIButton analysesDaily = _UIService.GetButton("ribbon.button.dailylist", "ribbon.analyses", true);
             analysesDaily.Text = StringResources.SR.RibbonAnalysesStatistic;
@@ -1129,7 +1130,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             analysesDaily.SmallImage = StringResources.SR.Tageskontrolllist_small;
             analysesDaily.LargeImage = StringResources.SR.Tageskontrolllist_small;
             ApplicationCommand command = _UIService.BindCommand("ribbon.button.dailylist", "cmd.analyses.dailylist", OnDailyListButton);
-            command.Enabled = !(World.Instance.CurrentUser.Type == UserType.Administration);
+            command.Enabled = !(World.Instance.CurrentUser.Type == UserTypes.Administrator);
 
             // Neue Dokumente holen            
             UIButton analysesButton = _UIService.GetButton("ribbon.button.Analyses.eABGet", "ribbon.analyses", true);
@@ -1158,7 +1159,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 analysesDaily.LinkedCommand = _UIService["cmd.recall.recalllist"];
                 analysesDaily.LinkedCommand.CommandHandler = OnRecallListButton;
                 analysesDaily.LinkedCommand.Visible = true;
-                analysesDaily.LinkedCommand.Enabled = !(World.Instance.CurrentUser.Type == UserType.Administration);
+                analysesDaily.LinkedCommand.Enabled = !(World.Instance.CurrentUser.Type == UserTypes.Administrator);
             }
 
         }
@@ -1498,7 +1499,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             // Without a logged-in user nothing is built, and _DiagnosisContextSearchCommand and
             // _FormularContextSearchCommand stay unset.
-            if (World.Instance.CurrentUser == null || World.Instance.CurrentUser.Type == UserType.None)
+            if (World.Instance.CurrentUser == null || World.Instance.CurrentUser.Type == UserTypes.UnDefined)
                 return;
 
             ApplicationCommand command = _UIService["Patient.SearchContextMenu.Common"];

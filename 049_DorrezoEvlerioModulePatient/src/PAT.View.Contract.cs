@@ -245,10 +245,10 @@ namespace Dorrezo.Evlerio.Module.Patient
                 // Participations:
                 // a) is not DETE, is not in process and has a from date
                 // b) is in process, has an until date and no active participations exist
-                _showCancel = ((_selectedParticipation.TypeOfParticipation != ParticipationType.DETE && _selectedParticipation.ValidityStatus != ParticipationStatus.InProcess && _selectedParticipation.ParticipationFrom.HasValue)
+                _showCancel = ((_selectedParticipation.TypeOfParticipation != ParticipationType.HAEVGDETE && _selectedParticipation.ValidityStatus != ParticipationStatus.InProcess && _selectedParticipation.ParticipationFrom.HasValue)
                                 || (_selectedParticipation.ValidityStatus == ParticipationStatus.InProcess && _selectedParticipation.ParticipationUntil.HasValue && _activeParticipations != null && _activeParticipations.Count == 0));
 
-                if (_selectedParticipation.TypeOfParticipation != ParticipationType.DETE && _selectedParticipation.ParticipationUntil.HasValue)
+                if (_selectedParticipation.TypeOfParticipation != ParticipationType.HAEVGDETE && _selectedParticipation.ParticipationUntil.HasValue)
                 {
                     // A cancellation date is set, so the button now removes that cancellation and
                     // needs contract function "VERT645" on top of the status rule above.
@@ -256,7 +256,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 
                     this._btCancelContract.Text = SR.PatientView_IVScheinRemoveCancellation;
                 }
-                else if (_selectedParticipation.TypeOfParticipation != ParticipationType.DETE)
+                else if (_selectedParticipation.TypeOfParticipation != ParticipationType.HAEVGDETE)
                 {
                     // No cancellation date yet, so the button cancels the participation and needs
                     // contract function "VERT644"; a DETE participation skips both branches and
@@ -267,7 +267,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 
                 _enablePhysicianAlternation = (_selectedParticipation.ValidityStatus == ParticipationStatus.Approved);
 
-                if (_selectedParticipation.TypeOfParticipation == ParticipationType.DETE)
+                if (_selectedParticipation.TypeOfParticipation == ParticipationType.HAEVGDETE)
                 {
                     IntegratedCareContract deteContract = World.Instance.IntegratedCareContracts.getIntegratedCareContract(_selectedParticipation.IdentifyingContractName);
                     if (deteContract != null && deteContract.hasSoftwareFunction(_UserManagementService.GetSelectedCostCenter().ID, "DETE1919"))
@@ -350,7 +350,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                                 btnText = SR.ContractView_btAddContract_Begin;
                             }
                         } break;
-                    case ParticipationType.DETE:
+                    case ParticipationType.HAEVGDETE:
                         {
                             // Without "DETE1920" a DETE contract keeps the begin label and an
                             // empty Tag, while the button may still be enabled.
@@ -515,7 +515,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                         }
                     // DETE participations are never activated here; the button is hidden instead
                     // of only being disabled.
-                    case (ParticipationType.DETE):
+                    case (ParticipationType.HAEVGDETE):
                         {
                             _enable = false;
                             _btActivateContract.Visible = false;
@@ -588,7 +588,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                         enable = (_HaService != null && _HaService.CheckContractSoftwareFunction(patientParticipation.IdentifyingContractName, "VERT646") && enable && patientParticipation.ValidityStatus != ParticipationStatus.InProcess) ||
                             ( (integratedCareContract != null) && (integratedCareContract.Consultant == true)); //Issue1875 Berater Vertrag können nach Kündigung noch gelöscht werden
                         break;
-                    case ParticipationType.DETE:
+                    case ParticipationType.HAEVGDETE:
 
                         IntegratedCareContract deteContract = World.Instance.IntegratedCareContracts.getIntegratedCareContract(patientParticipation.IdentifyingContractName);
                         // A DETE participation is deleted only when the contract grants "DETE1919"
@@ -671,7 +671,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                         // Issue 987 Druck Probleme: Drucken nicht immer möglich
                         enable = false;
                         break;
-                    case ParticipationType.DETE:
+                    case ParticipationType.HAEVGDETE:
                         enable = patientParticipation.Participation.IsPrintableBasedOnState;
                         break;
                 }

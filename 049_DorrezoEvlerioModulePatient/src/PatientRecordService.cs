@@ -1334,13 +1334,13 @@ namespace Dorrezo.Evlerio.Module.Patient
                     switch (data[2])
                     {
                         case "0":
-                            prio = WaitingPriority.Low;
+                            prio = WaitingPriority.NotImportant;
                             break;
                         case "1":
                             prio = WaitingPriority.Normal;
                             break;
                         case "2":
-                            prio = WaitingPriority.High;
+                            prio = WaitingPriority.Important;
                             break;
                         case "3":
                             prio = WaitingPriority.Urgent;

@@ -245,7 +245,7 @@ namespace Infragistics.Win.UltraWinEditors
             Editor.Format = DateTimePickerFormat.Short;
             Editor.ValueChanged += (s, e) => { hasValue = true; Editor.Format = DateTimePickerFormat.Custom; ApplyFormat(); OnValueChanged(e); };
             Editor.Enter += (s, e) => { DateTimeEditor.IsInEditMode = true; OnAfterEnterEditMode(e); };
-            Editor.Leave += (s, e) => { OnBeforeExitEditMode(new BeforeExitEditModeEventArgs(false)); DateTimeEditor.IsInEditMode = false; };
+            Editor.Leave += (s, e) => { BeforeExitEditModeEventArgs args = new BeforeExitEditModeEventArgs(false); OnBeforeExitEditMode(args); BeforeExitEditMode?.Invoke(this, args); DateTimeEditor.IsInEditMode = false; };
             Editor.DropDown += (s, e) =>
             {
                 Editor.CalendarForeColor = DropDownAppearance.ForeColor.IsEmpty ? SystemColors.ControlText : DropDownAppearance.ForeColor;
@@ -276,6 +276,7 @@ namespace Infragistics.Win.UltraWinEditors
         protected virtual void OnAfterCloseUp(EventArgs args) { }
         protected virtual void OnAfterEnterEditMode(EventArgs args) { }
         protected virtual void OnBeforeExitEditMode(BeforeExitEditModeEventArgs args) { }
+        public event BeforeExitEditModeEventHandler BeforeExitEditMode;
         private void ShowNull() { Editor.Format = DateTimePickerFormat.Custom; Editor.CustomFormat = nullText.Length == 0 ? " " : "'" + nullText.Replace("'", "''") + "'"; }
         public string FormatString { get; set; }
         public string MaskInput { get; set; }

@@ -340,7 +340,10 @@ namespace Infragistics.Win.UltraWinGrid
     public partial class RowsCollection : IEnumerable<UltraGridRow>
     {
         private readonly UltraGridBase grid;
+        private readonly List<UltraGridRow> fixedRows;
         internal RowsCollection(UltraGridBase grid) { this.grid = grid; }
+        /// <summary>A fixed set of rows (a group's or a child band's).</summary>
+        internal RowsCollection(UltraGridBase grid, List<UltraGridRow> rows) { this.grid = grid; fixedRows = rows; }
         public int Count { get { return All.Count; } }
         public UltraGridRow this[int index] { get { return All[index]; } }
         public int IndexOf(UltraGridRow row) { return All.IndexOf(row); }
@@ -348,6 +351,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             get
             {
+                if (fixedRows != null) return fixedRows;
                 List<UltraGridRow> list = new List<UltraGridRow>();
                 foreach (DataGridViewRow row in grid.View.Rows)
                     if (!row.IsNewRow) list.Add(grid.RowFor(row));

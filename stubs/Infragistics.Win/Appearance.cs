@@ -54,6 +54,10 @@ namespace Infragistics.Win
     }
 
     /// <summary>Colours, image and font of a control or of a part of one.</summary>
+    /// <summary>How a colour or image of an appearance is blended (drawn opaque here).</summary>
+    public enum Alpha { Default, Opaque, Transparent, UseAlphaLevel }
+    public enum AlphaBlendMode { Default, Standard, Optimized, Disabled }
+
     public class Appearance
     {
         public Appearance() { FontData = new FontData(); }
@@ -65,6 +69,11 @@ namespace Infragistics.Win
         public Color BackColor { get; set; }
         /// <summary>Takes the back colour back to unset (Color.Empty), so the default colour shows again.</summary>
         public void ResetBackColor() { BackColor = Color.Empty; }
+        /// <summary>Takes the fore colour back to unset, so the default colour shows again.</summary>
+        public void ResetForeColor() { ForeColor = Color.Empty; }
+        public Alpha BackColorAlpha { get; set; }
+        public Alpha BorderAlpha { get; set; }
+        public Alpha ThemedElementAlpha { get; set; }
         public Color BackColor2 { get; set; }
         public Color BackColorDisabled { get; set; }
         public Color ForeColor { get; set; }

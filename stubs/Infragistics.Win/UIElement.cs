@@ -52,6 +52,18 @@ namespace Infragistics.Win
             return null;
         }
 
+        /// <summary>The descendant of type <paramref name="type"/> that stands for <paramref name="context"/>.</summary>
+        public UIElement GetDescendant(Type type, object context)
+        {
+            foreach (UIElement child in ChildElements)
+            {
+                if (type.IsInstanceOfType(child) && child.contexts.Contains(context)) return child;
+                UIElement found = child.GetDescendant(type, context);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
         public UIElement GetAncestor(Type type)
         {
             for (UIElement e = Parent; e != null; e = e.Parent) if (type.IsInstanceOfType(e)) return e;
@@ -86,6 +98,26 @@ namespace Infragistics.Win
     {
         public TextUIElement(UIElement parent, string text) : base(parent) { Text = text; }
         public string Text { get; set; }
+    }
+
+    /// <summary>A text whose content comes from the element's context.</summary>
+    public class DependentTextUIElement : TextUIElement
+    {
+        public DependentTextUIElement(UIElement parent) : base(parent, string.Empty) { }
+    }
+
+    /// <summary>An image in an element, its colours mapped as given.</summary>
+    public class ImageUIElement : UIElement
+    {
+        public ImageUIElement(UIElement parent, Image image) : base(parent) { Image = image; }
+        public Image Image { get; set; }
+        public System.Drawing.Imaging.ColorMap[] ColorMaps { get; set; }
+    }
+
+    /// <summary>An image that reports clicks.</summary>
+    public class ClickImageUIElement : ImageUIElement
+    {
+        public ClickImageUIElement(UIElement parent, Image image) : base(parent, image) { }
     }
 
     /// <summary>A check box in an element; a click moves it to its next state.</summary>

@@ -17,6 +17,10 @@ namespace Infragistics.Win
         public object DataValue { get; set; }
         public string DisplayText { get; set; }
         public object Tag { get; set; }
+        /// <summary>The object the item stands for: its data value.</summary>
+        public object ListObject { get { return DataValue; } }
+        /// <summary>The list that holds the item.</summary>
+        public ValueList ValueList { get; internal set; }
         public string ForceApplyResources { get; set; }
         public Appearance Appearance { get; } = new Appearance();
 
@@ -28,7 +32,8 @@ namespace Infragistics.Win
         public event EventHandler Changed;
         internal void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
 
-        public new ValueListItem Add(ValueListItem item) { base.Add(item); OnChanged(); return item; }
+        internal ValueList Owner;
+        public new ValueListItem Add(ValueListItem item) { item.ValueList = Owner; base.Add(item); OnChanged(); return item; }
         public ValueListItem Add(object dataValue) { return Add(new ValueListItem(dataValue)); }
         public ValueListItem Add(object dataValue, string displayText) { return Add(new ValueListItem(dataValue, displayText)); }
         public new void Remove(ValueListItem item) { base.Remove(item); OnChanged(); }
@@ -42,9 +47,12 @@ namespace Infragistics.Win
         public ValueList(int key) { Key = key.ToString(); }
         public string Key { get; set; }
         public ValueListSortStyle SortStyle { get; set; }
-        public ValueListItemsCollection ValueListItems { get; } = new ValueListItemsCollection();
+        public ValueListDisplayStyle DisplayStyle { get; set; }
+        private ValueListItemsCollection items;
+        public ValueListItemsCollection ValueListItems { get { return items ?? (items = new ValueListItemsCollection { Owner = this }); } }
         /// <summary>The index of the item picked last (-1: none).</summary>
         public int SelectedItemIndex { get; set; } = -1;
+        public int SelectedIndex { get { return SelectedItemIndex; } set { SelectedItemIndex = value; } }
         public object GetValue(int index) { return ValueListItems[index].DataValue; }
 
         /// <summary>The item holding <paramref name="dataValue"/>, or null.</summary>
@@ -59,6 +67,8 @@ namespace Infragistics.Win
         public BeforeExitEditModeEventArgs(bool forceExit) { ForceExit = forceExit; }
         public bool ForceExit { get; private set; }
     }
+    public delegate void BeforeExitEditModeEventHandler(object sender, BeforeExitEditModeEventArgs e);
+    public enum ValueListDisplayStyle { Default, DisplayText, DataValue, Picture, DisplayTextAndPicture, DataValueAndPicture }
 
     /// <summary>The value lists of a grid's layout, by key.</summary>
     public class ValueListsCollection : List<ValueList>

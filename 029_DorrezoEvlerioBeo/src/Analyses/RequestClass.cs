@@ -25,7 +25,16 @@ namespace Dorrezo.Evlerio.Beo.Analyses
 
         protected virtual int getNumberOfMonth()
         {
-            return 12;
+            return NumberOfMonthStatic;
+        }
+
+        /// <summary>
+        /// The longest range in months of the requests that keep the default (the statistic views
+        /// cap their period with it before they ask).
+        /// </summary>
+        public static int NumberOfMonthStatic
+        {
+            get { return 12; }
         }
     }
 }

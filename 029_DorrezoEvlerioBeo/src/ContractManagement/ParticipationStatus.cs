@@ -52,6 +52,11 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
     /// <summary>
     /// Einwilligung ist gegenwärtig (nach Datum; heute zwischen Beginn und Ende)
     /// </summary>
-    Present
+    Present,
+
+    /// <summary>
+    /// Anmeldung ist in Bearbeitung (049's contract view offers to cancel it)
+    /// </summary>
+    InProcess
   }
 }

@@ -44,7 +44,13 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         IntegratedCareContract = 14,
         IV = 15,
         // The practice's own participation, as the medication search's substitution request names it.
-        Self = 19
+        Self = 19,
+        // The kinds 049's contract views show besides those above: collective (KV) contracts, single
+        // contracts, DMP participations and tariffs of choice.
+        KVKed = 20,
+        ED = 21,
+        DisDmp = 22,
+        Wunschtarif = 23
     }
     
     public enum DispatchType

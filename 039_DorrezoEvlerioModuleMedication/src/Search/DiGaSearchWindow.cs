@@ -14,6 +14,7 @@ using System.Windows.Forms;
     
 namespace Dorrezo.Evlerio.Module.Medication.Search
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     [ToolboxItem(false)]
     public class DiGaSearchWindow : SearchWindow
     {

@@ -25,6 +25,7 @@ using Infragistics.Shared;
 
 namespace Dorrezo.Evlerio.Module.Medication.Search
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 	/// <summary>
 	/// This control shows the details of a package in a medicament search result treeview.
 	/// </summary>

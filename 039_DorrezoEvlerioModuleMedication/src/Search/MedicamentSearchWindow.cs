@@ -16,6 +16,7 @@ using Dorrezo.Evlerio.Win;
 
 namespace Dorrezo.Evlerio.Module.Medication.Search
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
   /// <summary>
   /// This is the special Search Window we use for all searches for Medication
   /// given that we need to pass a lot more contextual information to the 

@@ -12,6 +12,7 @@ using iTextSharp.text.pdf;
 
 namespace Dorrezo.Evlerio.Module.Patient.Analyses
 {
+    using PatientRecordEntry = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.PatientRecordEntry;
     /// <summary>
     /// Daily list report: one line per patient record entry, printed under a filter summary.
     /// </summary>

@@ -1,5 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Patient.Analyses
 {
+    using PatientRecordEntry = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.PatientRecordEntry;
     using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
     #region Using
 
@@ -99,13 +100,13 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 // filter with key -1.
                 Dictionary<long, EntryFilter> dict = phrService.GetAllFiltersByPatient(-1).Dictionary;       //ALL = -1
 
-                dict.Add(-1, new EntryFilter(-1, SR.PhrView_FilterAll, true, FilterGroupBy.ServicePerson, FilterOrderBy.EntryDateTimeDescending, null, -1, 0, new Dictionary<long, EntryType>())); // Filter.ALL
+                dict.Add(-1, new EntryFilter(-1, StringResources.SR.PhrView_FilterAll, true, FilterGroupBy.ServicePerson, FilterOrderBy.EntryDateTimeDescending, null, -1, 0, new Dictionary<long, EntryType>())); // Filter.ALL
 
                 foreach (EntryFilter filter in dict.Values)
                 {
                     // The "all" filter is matched by its display name and moved to the top, so
                     // SelectedIndex 0 below always selects it.
-                    if (filter.FilterName.Equals(SR.PhrView_FilterAll))
+                    if (filter.FilterName.Equals(StringResources.SR.PhrView_FilterAll))
                         items.Insert(0, new ComboBoxItem(filter.FilterName, filter));
                     else
                         items.Add(new ComboBoxItem(filter.FilterName, filter));

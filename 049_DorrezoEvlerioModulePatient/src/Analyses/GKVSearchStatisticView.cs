@@ -9,6 +9,7 @@ using Dorrezo.Evlerio.Services.Legacy.Contract.Analyses;
 
 namespace Dorrezo.Evlerio.Module.Patient.Analyses
 {
+    using Schein = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Schein;
     /// <summary>
     /// The statutory (GKV) patients of the period with their Scheine (the daily list of the KV
     /// accounting).

@@ -8,6 +8,7 @@ using Dorrezo.Evlerio.Services.Legacy.Contract.Analyses;
 
 namespace Dorrezo.Evlerio.Module.Patient.Analyses
 {
+    using Leistung = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Leistung;
     /// <summary>
     /// The patients with a given service (code) in the period, one row per service given.
     /// </summary>

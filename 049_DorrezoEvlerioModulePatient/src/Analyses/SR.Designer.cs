@@ -2310,5 +2310,86 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses {
                 return ResourceManager.GetString("XRayBookView_NoEntries", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ribbon.print.refresh.
+        /// </summary>
+        internal static string MenuPrintRefreshKey {
+            get {
+                return ResourceManager.GetString("MenuPrintRefreshKey", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ribbon.centralprint.edit.
+        /// </summary>
+        internal static string MenuCentralPrintEditKey {
+            get {
+                return ResourceManager.GetString("MenuCentralPrintEditKey", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to CPV.Print.
+        /// </summary>
+        internal static string CPV_Print {
+            get {
+                return ResourceManager.GetString("CPV_Print", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to CPV.Preview.
+        /// </summary>
+        internal static string CPV_Preview {
+            get {
+                return ResourceManager.GetString("CPV_Preview", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to CPV.Settings.
+        /// </summary>
+        internal static string CPV_Settings {
+            get {
+                return ResourceManager.GetString("CPV_Settings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ribbon.print.
+        /// </summary>
+        internal static string RibbonPrintKey {
+            get {
+                return ResourceManager.GetString("RibbonPrintKey", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ribbon.cpv.printpreview.
+        /// </summary>
+        internal static string RibbonPrintPreviewKey {
+            get {
+                return ResourceManager.GetString("RibbonPrintPreviewKey", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ribbon.cpv.printsettings.
+        /// </summary>
+        internal static string RibbonPrintSettingsKey {
+            get {
+                return ResourceManager.GetString("RibbonPrintSettingsKey", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ribbon.print.centralprint.
+        /// </summary>
+        internal static string RibbonCentralPrintKey {
+            get {
+                return ResourceManager.GetString("RibbonCentralPrintKey", resourceCulture);
+            }
+        }
     }
 }

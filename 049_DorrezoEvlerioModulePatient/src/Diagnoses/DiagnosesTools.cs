@@ -681,7 +681,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
         {
             // An empty custom entry with unknown sureness and no side is created for the diagnosis
             // and stored. The stored result is returned.
-            CustomBase result = new CustomBase(0, string.Empty, DiagnosticSureness.None, SideLocalization.NoInformation,
+            CustomBase result = new CustomBase(0, string.Empty, DiagnosticSureness.None, SideLocalization.None,
                 new List<string>(), new List<string>(), patientId
                 , scheinId, userId, DateTime.Now, dia, null);
             using (IDiagnosesService diaService = Dorrezo.Common.Services.ServiceManager.GetService<IDiagnosesService>())
@@ -696,7 +696,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
         /// </summary>
         public static CustomBase CreateCustomBase(Beo.Ops.Ops ops, long? patientId, long? scheinId, long userId, Control owner)
         {
-            CustomBase result = new CustomBase(0, string.Empty, DiagnosticSureness.None, SideLocalization.NoInformation,
+            CustomBase result = new CustomBase(0, string.Empty, DiagnosticSureness.None, SideLocalization.None,
                 new List<string>(), new List<string>(), patientId
                 , scheinId, userId, DateTime.Now, null, ops);
             using (IDiagnosesService diaService = Dorrezo.Common.Services.ServiceManager.GetService<IDiagnosesService>())

@@ -346,8 +346,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                     if (scheinDiagnosis == null && ((schein != null && (schein.ScheinType == ScheinType.DmpSchein || schein.ScheinType == ScheinType.DurchgangsarztschleifeSchein)) || (schein == null && patient.IsPrivatePatient)) && diag.StartsWith("#") && diag.Length > 1)
                     {
                         Diagnosis newDia = new Diagnosis(0, string.Empty, diag.Substring(1), null, null, null, null, null, null, null, null, null, true, false, 0, new List<string>(), date, 1, new List<string>(), null);
-                        CustomBase newCusDia = new CustomBase(0, diag.Substring(1), DiagnosticSureness.AsGerman, SideLocalization.NotSet, new List<String>(), new List<String>(), patient.PatientID, schein != null ? schein.ScheinId : 0, userId, date, newDia);
-                        scheinDiagnosis = new ScheinDiagnosis(0, date, 0, userId, DiagnosticSureness.AsGerman, SideLocalization.NotSet, new List<string>(), new List<string>(), false, newCusDia);
+                        CustomBase newCusDia = new CustomBase(0, diag.Substring(1), DiagnosticSureness.Assured, SideLocalization.None, new List<String>(), new List<String>(), patient.PatientID, schein != null ? schein.ScheinId : 0, userId, date, newDia);
+                        scheinDiagnosis = new ScheinDiagnosis(0, date, 0, userId, DiagnosticSureness.Assured, SideLocalization.None, new List<string>(), new List<string>(), false, newCusDia);
                     }
 
                     // An unresolved text opens the search window with the part before the first
@@ -415,7 +415,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                         ICollection<ScheinDiagnosis> returnDiaCol = new List<ScheinDiagnosis>();
                         // AsGerman sureness means the user has not chosen a sureness yet. The
                         // DiagnosisDialog lets the user choose one and fills returnDiaCol itself.
-                        if (scheinDiagnosis.FK6003 == DiagnosticSureness.AsGerman)
+                        if (scheinDiagnosis.FK6003 == DiagnosticSureness.Assured)
                         {
                             // Free text entered with '#' on DMP or D-Arzt Scheine skips the dialog
                             // and is taken as it is.
@@ -871,7 +871,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                 // with the given side.
                 if (patientOps.CustomOps.Ops.SideLocalization || patientOps.CustomOps.Ops.SubdivisionCharacteristic)
                 {
-                    if (patientOps.FK6004 == SideLocalization.NotSet || patientOps.CustomOps.Ops.SubdivisionCharacteristic)
+                    if (patientOps.FK6004 == SideLocalization.None || patientOps.CustomOps.Ops.SubdivisionCharacteristic)
                         using (OpsDialog dialog = new OpsDialog(subView, assignedCustomOps, DialogMode.Assign, patient.PatientID, userId))
                         {
                             // An error prepared by the dialog's constructor is shown before the
@@ -955,8 +955,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                     if (permDiagnosis == null && ((schein != null && (schein.ScheinType == ScheinType.DmpSchein || schein.ScheinType == ScheinType.DurchgangsarztschleifeSchein)) || (schein == null && patient.IsPrivatePatient)) && diag.StartsWith("#") && diag.Length > 1)
                     {
                         Diagnosis newDia = new Diagnosis(0, string.Empty, diag.Substring(1), null, null, null, null, null, null, null, null, null, true, false, 0, new List<string>(), date, 1, new List<string>(), null);
-                        CustomDiagnosis newCusDia = new CustomDiagnosis(0, diag.Substring(1), DiagnosticSureness.AsGerman, SideLocalization.NotSet, new List<String>(), new List<String>(), patient.PatientID, schein != null ? schein.ScheinId : 0, userId, date, newDia);
-                        permDiagnosis = new PermanentDiagnosis(0, string.Empty, DiagnosticSureness.AsGerman, SideLocalization.NotSet, new List<String>(), new List<String>(), date, patient.PatientID, newCusDia);
+                        CustomDiagnosis newCusDia = new CustomDiagnosis(0, diag.Substring(1), DiagnosticSureness.Assured, SideLocalization.None, new List<String>(), new List<String>(), patient.PatientID, schein != null ? schein.ScheinId : 0, userId, date, newDia);
+                        permDiagnosis = new PermanentDiagnosis(0, string.Empty, DiagnosticSureness.Assured, SideLocalization.None, new List<String>(), new List<String>(), date, patient.PatientID, newCusDia);
                     }
                     // Here the search window opens even if only a single diagnosis is given.
                     if (permDiagnosis == null && diagnosiss.Length == 1)
@@ -999,7 +999,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                         // The dialog is shown for an AsGerman sureness, except for '#' free text
                         // in the DMP, D-Arzt or private context.
                         if (((schein == null || (schein.ScheinType != ScheinType.DmpSchein && schein.ScheinType != ScheinType.DurchgangsarztschleifeSchein)
-                              && (schein != null || !patient.IsPrivatePatient)) || !diag.StartsWith("#")) && permDiagnosis.FK3674 == DiagnosticSureness.AsGerman)
+                              && (schein != null || !patient.IsPrivatePatient)) || !diag.StartsWith("#")) && permDiagnosis.FK3674 == DiagnosticSureness.Assured)
                         {
                             using (DiagnosisDialog diaDialog = new DiagnosisDialog(subView, permDiagnosis.CustomDiagnosis.Diagnosis, patient, null, userId, DialogMode.ToPermanent))
                             {

@@ -24,6 +24,7 @@ using PatientClusterContainer = Dorrezo.Evlerio.Security.Wrapper.PatientClusterC
 
 namespace Dorrezo.Evlerio.Module.Patient.EasyForms
 {
+    using PatientClusterRequest = Dorrezo.Evlerio.Beo.HausarztPlus.Analyses.PatientClusterRequest;
     using ContainerTools = Dorrezo.Evlerio.Beo.Common.ContainerTools;
     /// <summary>
     /// Der Controller für  DynamicFormular

@@ -657,7 +657,7 @@ namespace Dorrezo.Evlerio.Module.Patient.MedicalMessaging
             var careProviderID = (SelectedCareProvider != null) ? (SelectedCareProvider.ID) : -1;
 
             // prepare signature request...
-            var telematikService = new Dorrezo.Evlerio.Module.Patient.PatientManagement.Telematik.TIConnectorClientService();
+            var telematikService = new Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers.TIConnectorClientService();
             if (!telematikService.TryToInitializeConfigAndContext(costCenterBaseID, careProviderID))
             {
                 // there will be no initialization, if HBA-card doesn't refer to Care-Provider or SMB-card

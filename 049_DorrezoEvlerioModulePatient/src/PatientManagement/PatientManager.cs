@@ -1430,7 +1430,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
             {
                 if (fullOfAge > DateTime.Today)
                 {
-                    saveErrors.Add(string.Format(SR.PatientViewErrorFeeExemptionUntilDateUnder18, fullOfAge.ToShortDateString()));
+                    saveErrors.AddError(string.Format(SR.PatientViewErrorFeeExemptionUntilDateUnder18, fullOfAge.ToShortDateString()));
                     _FeeExemptionIsInvalid = true;
                     return fullOfAge;
                 }
@@ -1450,27 +1450,27 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
             if (CurrentPatient.BirthDayAsDateTime.HasValue && (fullOfAge.Date > DateTime.Today) &&
                 (feeExemptionUntil.HasValue && feeExemptionUntil.Value.Date < fullOfAge.Date))
             {
-                saveErrors.Add(string.Format(SR.PatientViewErrorFeeExemptionUntilDateUnder18, fullOfAge.ToShortDateString()));
+                saveErrors.AddError(string.Format(SR.PatientViewErrorFeeExemptionUntilDateUnder18, fullOfAge.ToShortDateString()));
                 _FeeExemptionIsInvalid = true;
             }
             else
             {
                 if (feeExemptionUntil.HasValue && feeExemptionUntil.Value.Date < DateTime.Now.Date)
                 {
-                    saveErrors.Add(string.Format(SR.PatientViewErrorFeeExemptionUntilDateBeforeActualDay, startOfActualYear.ToShortDateString()));
+                    saveErrors.AddError(string.Format(SR.PatientViewErrorFeeExemptionUntilDateBeforeActualDay, startOfActualYear.ToShortDateString()));
                     _FeeExemptionIsInvalid = true;
                 }
             }
 
             if (feeExemptionUntil.HasValue && feeExemptionUntil.Value.Date > compareMaxDate.Date)
             {
-                saveErrors.Add(string.Format(SR.PatientViewErrorFeeExemptionUntilDateNextYear, compareMaxDate.ToShortDateString()));
+                saveErrors.AddError(string.Format(SR.PatientViewErrorFeeExemptionUntilDateNextYear, compareMaxDate.ToShortDateString()));
                 _FeeExemptionIsInvalid = true;
             }
 
             if (hasFeeExeption && !feeExemptionUntil.HasValue)
             {
-                saveErrors.Add(SR.PatientView_FeeExemptionDate_Empty);
+                saveErrors.AddError(SR.PatientView_FeeExemptionDate_Empty);
                 _FeeExemptionIsInvalid = true;
             }
 
@@ -1535,7 +1535,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
             {
                 if (fullOfAge > DateTime.Today)
                 {
-                    saveErrors.Add(string.Format(SR.PatientViewErrorFeeExemptionUntilDateUnder18, fullOfAge.ToShortDateString()));
+                    saveErrors.AddError(string.Format(SR.PatientViewErrorFeeExemptionUntilDateUnder18, fullOfAge.ToShortDateString()));
                     _FeeExemptionIsInvalid = true;
                     return fullOfAge;
                 }
@@ -1551,27 +1551,27 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 
             if (fullOfAge.Date > DateTime.Today && feeExemptionUntil.Value.Date < fullOfAge.Date)
             {
-                saveErrors.Add(string.Format(SR.PatientViewErrorFeeExemptionUntilDateUnder18, fullOfAge.ToShortDateString()));
+                saveErrors.AddError(string.Format(SR.PatientViewErrorFeeExemptionUntilDateUnder18, fullOfAge.ToShortDateString()));
                 _FeeExemptionIsInvalid = true;
             }
             else
             {
                 if (feeExemptionUntil.Value.Date < DateTime.Now.Date)
                 {
-                    saveErrors.Add(string.Format(SR.PatientViewErrorFeeExemptionUntilDateBeforeActualDay, startOfActualYear.ToShortDateString()));
+                    saveErrors.AddError(string.Format(SR.PatientViewErrorFeeExemptionUntilDateBeforeActualDay, startOfActualYear.ToShortDateString()));
                     _FeeExemptionIsInvalid = true;
                 }
             }
 
             if (feeExemptionUntil.Value.Date > compareMaxDate.Date)
             {
-                saveErrors.Add(string.Format(SR.PatientViewErrorFeeExemptionUntilDateNextYear, compareMaxDate.ToShortDateString()));
+                saveErrors.AddError(string.Format(SR.PatientViewErrorFeeExemptionUntilDateNextYear, compareMaxDate.ToShortDateString()));
                 _FeeExemptionIsInvalid = true;
             }
 
             if (hasFeeExeption && !feeExemptionUntil.HasValue)
             {
-                saveErrors.Add(SR.PatientView_FeeExemptionDate_Empty);
+                saveErrors.AddError(SR.PatientView_FeeExemptionDate_Empty);
                 _FeeExemptionIsInvalid = true;
             }
 
@@ -1653,21 +1653,21 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 
             if (fullOfAgeStartOfQuarter.Date > DateTime.Today && freeOfChargeUntil.Value.Date < fullOfAgeStartOfQuarter.Date)
             {
-                saveErrors.Add(string.Format(SR.PatientViewErrorFreeOfChargeDateUnder18, fullOfAge.ToShortDateString()));
+                saveErrors.AddError(string.Format(SR.PatientViewErrorFreeOfChargeDateUnder18, fullOfAge.ToShortDateString()));
                 _FreeOfChargeIsInvalid = true;
             }
             else
             {
                 if (freeOfChargeUntil.Value.Date < DateTime.Now.Date)
                 {
-                    saveErrors.Add(SR.PatientViewErrorFreeOfChargeDateBeforeActualDay);
+                    saveErrors.AddError(SR.PatientViewErrorFreeOfChargeDateBeforeActualDay);
                     _FreeOfChargeIsInvalid = true;
                 }
                 else
                 {
                     if (freeOfChargeUntil.Value.Date > compareMaxDate.Date)
                     {
-                        saveErrors.Add(SR.PatientViewErrorFreeOfChargeDateNextYear);
+                        saveErrors.AddError(SR.PatientViewErrorFreeOfChargeDateNextYear);
                         _FreeOfChargeIsInvalid = true;
                     }
                 }

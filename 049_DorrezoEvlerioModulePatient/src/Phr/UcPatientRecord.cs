@@ -834,7 +834,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                         // If no Schein management view can be created, nothing is activated.
                         return;
                     }
-                    AppRuntime.LayoutManager.ActiveChildWindow.AddSubView(ScheinService.ScheinManagementSubViewDefaultKey, subView, SR.ScheinManagement_Caption);
+                    AppRuntime.LayoutManager.ActiveChildWindow.AddSubView(ScheinService.ScheinManagementSubViewDefaultKey, subView, StringResources.SR.ScheinManagement_Caption);
                 }
 
                 //Open subview
@@ -1309,7 +1309,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
             {
                 // Double-clicking the filter label resets the view to the "all" filter for this
                 // patient, and other open windows follow.
-                EntryFilter filter = new EntryFilter(-1, SR.PhrView_FilterAll, true, FilterGroupBy.ErstelltAm, FilterOrderBy.ErstelltAm, this._Patient, -1, AccountingMode.Patient, new Dictionary<long, EntryType>());
+                EntryFilter filter = new EntryFilter(-1, StringResources.SR.PhrView_FilterAll, true, FilterGroupBy.ErstelltAm, FilterOrderBy.ErstelltAm, this._Patient, -1, AccountingMode.Patient, new Dictionary<long, EntryType>());
 
                 Filter(filter);
 
@@ -1331,7 +1331,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                                     PhrView phv = subview as PhrView;
 
                                     if (phv != null)
-                                        phv.FilterEntries(SR.PhrView_FilterAll);
+                                        phv.FilterEntries(StringResources.SR.PhrView_FilterAll);
                                 }
                             }
                         }

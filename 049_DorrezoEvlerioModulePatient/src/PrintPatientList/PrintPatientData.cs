@@ -10,6 +10,7 @@ using Color = iTextSharp.text.BaseColor;
 
 namespace Dorrezo.Evlerio.Module.Patient.PrintPatientList
 {
+    using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
     /// <summary>
     /// Builds the PDF layout of one patient's record; SelectedPatient must be set before Content is
     /// first read, and Appointment may be empty.

@@ -143,9 +143,10 @@ namespace Dorrezo.Evlerio.Module.Patient.StringResources {
             }
         }
         
-        internal static string Adressensuche_16x161 {
+        internal static System.Drawing.Bitmap Adressensuche_16x161 {
             get {
-                return ResourceManager.GetString("Adressensuche_16x161", resourceCulture);
+                object obj = ResourceManager.GetObject("Adressensuche_16x161", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -161,9 +162,10 @@ namespace Dorrezo.Evlerio.Module.Patient.StringResources {
             }
         }
         
-        internal static string Barcode_reader16 {
+        internal static System.Drawing.Bitmap Barcode_reader16 {
             get {
-                return ResourceManager.GetString("Barcode_reader16", resourceCulture);
+                object obj = ResourceManager.GetObject("Barcode_reader16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -535,9 +537,10 @@ namespace Dorrezo.Evlerio.Module.Patient.StringResources {
             }
         }
         
-        internal static string Erase {
+        internal static System.Drawing.Bitmap Erase {
             get {
-                return ResourceManager.GetString("Erase", resourceCulture);
+                object obj = ResourceManager.GetObject("Erase", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -2962,9 +2965,10 @@ namespace Dorrezo.Evlerio.Module.Patient.StringResources {
             }
         }
         
-        internal static string patientRoentgen_16x16 {
+        internal static System.Drawing.Bitmap patientRoentgen_16x16 {
             get {
-                return ResourceManager.GetString("patientRoentgen_16x16", resourceCulture);
+                object obj = ResourceManager.GetObject("patientRoentgen_16x16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -2974,9 +2978,10 @@ namespace Dorrezo.Evlerio.Module.Patient.StringResources {
             }
         }
         
-        internal static string pic_anhang_16x16_a {
+        internal static System.Drawing.Bitmap pic_anhang_16x16_a {
             get {
-                return ResourceManager.GetString("pic_anhang_16x16_a", resourceCulture);
+                object obj = ResourceManager.GetObject("pic_anhang_16x16_a", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -2997,6 +3002,177 @@ namespace Dorrezo.Evlerio.Module.Patient.StringResources {
             get {
                 object obj = ResourceManager.GetObject("programmableDocumentation_32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Wohnadresse.
+        /// </summary>
+        internal static string PrintPatientRealAdressTitle {
+            get {
+                return ResourceManager.GetString("PrintPatientRealAdressTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Patient {0}: amtliche Adresse.
+        /// </summary>
+        internal static string PrintPatientAmtAdressTitle {
+            get {
+                return ResourceManager.GetString("PrintPatientAmtAdressTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sonstige Informationen.
+        /// </summary>
+        internal static string PrintPatientSonstInfoTitle {
+            get {
+                return ResourceManager.GetString("PrintPatientSonstInfoTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Name.
+        /// </summary>
+        internal static string PrintPatientName {
+            get {
+                return ResourceManager.GetString("PrintPatientName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Vorname.
+        /// </summary>
+        internal static string PrintPatientFirstname {
+            get {
+                return ResourceManager.GetString("PrintPatientFirstname", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Straße.
+        /// </summary>
+        internal static string PrintPatientStreet {
+            get {
+                return ResourceManager.GetString("PrintPatientStreet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PLZ / Ort.
+        /// </summary>
+        internal static string PrintPatientZIP {
+            get {
+                return ResourceManager.GetString("PrintPatientZIP", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mobil.
+        /// </summary>
+        internal static string PrintPatientMobil {
+            get {
+                return ResourceManager.GetString("PrintPatientMobil", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Entfernung.
+        /// </summary>
+        internal static string PrintPatientDistance {
+            get {
+                return ResourceManager.GetString("PrintPatientDistance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Notfallkontakt.
+        /// </summary>
+        internal static string PrintPatientEmergency {
+            get {
+                return ResourceManager.GetString("PrintPatientEmergency", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Schwanger.
+        /// </summary>
+        internal static string PrintPatientPregnant {
+            get {
+                return ResourceManager.GetString("PrintPatientPregnant", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Entbindungstermin: {0}.
+        /// </summary>
+        internal static string PrintPatientDelivery {
+            get {
+                return ResourceManager.GetString("PrintPatientDelivery", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Notiz.
+        /// </summary>
+        internal static string PrintPatientNotice {
+            get {
+                return ResourceManager.GetString("PrintPatientNotice", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Patientennummer.
+        /// </summary>
+        internal static string PrintPatientNr {
+            get {
+                return ResourceManager.GetString("PrintPatientNr", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Patient seit.
+        /// </summary>
+        internal static string PrintPatientPatientFrom {
+            get {
+                return ResourceManager.GetString("PrintPatientPatientFrom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Geburtsdatum.
+        /// </summary>
+        internal static string PrintPatientBirthdate {
+            get {
+                return ResourceManager.GetString("PrintPatientBirthdate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Nächster Termin.
+        /// </summary>
+        internal static string PrintPatientNextAppointment {
+            get {
+                return ResourceManager.GetString("PrintPatientNextAppointment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PEDV.
+        /// </summary>
+        internal static string PrintPatientPEDV {
+            get {
+                return ResourceManager.GetString("PrintPatientPEDV", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Für den Patienten sind keine Verträge vorhanden..
+        /// </summary>
+        internal static string AdditionalPatientDataView_NoPatientContractsAvailable {
+            get {
+                return ResourceManager.GetString("AdditionalPatientDataView_NoPatientContractsAvailable", resourceCulture);
             }
         }
     }

@@ -236,63 +236,63 @@ namespace Dorrezo.Evlerio.Module.Patient.Vaccination
             }
 
             CatalogueEntryBase diphtheriaTetanousPertussisVaccination = new CatalogueEntryBase();
-            diphtheriaTetanousPertussisVaccination.CatalogType = CatalogType.SOLVORO_Impfkombinationen;
+            diphtheriaTetanousPertussisVaccination.CatalogType = CatalogType.VaccinationCombination;
             diphtheriaTetanousPertussisVaccination.Code = "12;13;11";
             diphtheriaTetanousPertussisVaccination.DisplayValue = "Diphterie - Tetanus - Pertussis";
             values.Insert(0, new ComboBoxItem(diphtheriaTetanousPertussisVaccination.DisplayValue, diphtheriaTetanousPertussisVaccination));
 
             CatalogueEntryBase diphtheriaTetanousPertussisPolioVaccination = new CatalogueEntryBase();
-            diphtheriaTetanousPertussisPolioVaccination.CatalogType = CatalogType.SOLVORO_Impfkombinationen;
+            diphtheriaTetanousPertussisPolioVaccination.CatalogType = CatalogType.VaccinationCombination;
             diphtheriaTetanousPertussisPolioVaccination.Code = "12;13;11;10";
             diphtheriaTetanousPertussisPolioVaccination.DisplayValue = "Diphterie - Tetanus - Pertussis - Polio";
             values.Insert(1, new ComboBoxItem(diphtheriaTetanousPertussisPolioVaccination.DisplayValue, diphtheriaTetanousPertussisPolioVaccination));
 
 
             CatalogueEntryBase masernMumpsRötelnVaccination = new CatalogueEntryBase();
-            masernMumpsRötelnVaccination.CatalogType = CatalogType.SOLVORO_Impfkombinationen;
+            masernMumpsRötelnVaccination.CatalogType = CatalogType.VaccinationCombination;
             masernMumpsRötelnVaccination.Code = "5;7;6";
             masernMumpsRötelnVaccination.DisplayValue = "Masern - Mumps - Röteln";
             values.Insert(2, new ComboBoxItem(masernMumpsRötelnVaccination.DisplayValue, masernMumpsRötelnVaccination));
 
 
             CatalogueEntryBase hepatitisAHepatitisBVaccination = new CatalogueEntryBase();
-            hepatitisAHepatitisBVaccination.CatalogType = CatalogType.SOLVORO_Impfkombinationen;
+            hepatitisAHepatitisBVaccination.CatalogType = CatalogType.VaccinationCombination;
             hepatitisAHepatitisBVaccination.Code = "85;45";
             hepatitisAHepatitisBVaccination.DisplayValue = "Hepatitis A - Hepatitis B";
             values.Insert(3, new ComboBoxItem(hepatitisAHepatitisBVaccination.DisplayValue, hepatitisAHepatitisBVaccination));
 
             CatalogueEntryBase hexaVaccination = new CatalogueEntryBase();
-            hexaVaccination.CatalogType = CatalogType.SOLVORO_Impfkombinationen;
+            hexaVaccination.CatalogType = CatalogType.VaccinationCombination;
             hexaVaccination.Code = "13;12;10;11;17;45";
             hexaVaccination.DisplayValue = "Tetanus - Diphterie - Polio - Pertussis - Haemophilus influenza Typ b (Hib) - Hepatitis B";
             values.Insert(4, new ComboBoxItem(hexaVaccination.DisplayValue, hexaVaccination));
 
             CatalogueEntryBase diphtheriaTetanousPertussisPolioHiBVaccination = new CatalogueEntryBase();
-            diphtheriaTetanousPertussisPolioHiBVaccination.CatalogType = CatalogType.SOLVORO_Impfkombinationen;
+            diphtheriaTetanousPertussisPolioHiBVaccination.CatalogType = CatalogType.VaccinationCombination;
             diphtheriaTetanousPertussisPolioHiBVaccination.Code = "12;13;11;10;17";
             diphtheriaTetanousPertussisPolioHiBVaccination.DisplayValue = "Diphterie - Tetanus - Pertussis - Polio - Hib";
             values.Insert(5, new ComboBoxItem(diphtheriaTetanousPertussisPolioHiBVaccination.DisplayValue, diphtheriaTetanousPertussisPolioHiBVaccination));
 
             CatalogueEntryBase masernMumpsRötelnVaricellenVaccination = new CatalogueEntryBase();
-            masernMumpsRötelnVaricellenVaccination.CatalogType = CatalogType.SOLVORO_Impfkombinationen;
+            masernMumpsRötelnVaricellenVaccination.CatalogType = CatalogType.VaccinationCombination;
             masernMumpsRötelnVaricellenVaccination.Code = "5;7;6;21";
             masernMumpsRötelnVaricellenVaccination.DisplayValue = "Masern - Mumps - Röteln - Varizellen";
             values.Insert(6, new ComboBoxItem(masernMumpsRötelnVaricellenVaccination.DisplayValue, masernMumpsRötelnVaricellenVaccination));
 
             CatalogueEntryBase TetanusDiphteriePolio = new CatalogueEntryBase();
-            TetanusDiphteriePolio.CatalogType = CatalogType.SOLVORO_Impfkombinationen;
+            TetanusDiphteriePolio.CatalogType = CatalogType.VaccinationCombination;
             TetanusDiphteriePolio.Code = "12;13;10";
             TetanusDiphteriePolio.DisplayValue = "Diphterie - Tetanus - Polio";
             values.Insert(7, new ComboBoxItem(TetanusDiphteriePolio.DisplayValue, TetanusDiphteriePolio));
 
             CatalogueEntryBase TetanusDiphterie = new CatalogueEntryBase();
-            TetanusDiphterie.CatalogType = CatalogType.SOLVORO_Impfkombinationen;
+            TetanusDiphterie.CatalogType = CatalogType.VaccinationCombination;
             TetanusDiphterie.Code = "12;13";
             TetanusDiphterie.DisplayValue = "Diphterie - Tetanus";
             values.Insert(8, new ComboBoxItem(TetanusDiphterie.DisplayValue, TetanusDiphterie));
             
             CatalogueEntryBase HepatitisATyphus = new CatalogueEntryBase();
-            HepatitisATyphus.CatalogType = CatalogType.SOLVORO_Impfkombinationen;
+            HepatitisATyphus.CatalogType = CatalogType.VaccinationCombination;
             HepatitisATyphus.Code = "85;91";
             HepatitisATyphus.DisplayValue = "Hepatitis A - Typhus";
             values.Insert(9, new ComboBoxItem(HepatitisATyphus.DisplayValue, HepatitisATyphus));

@@ -17,7 +17,6 @@ using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Patient.Controls;
-using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
@@ -38,6 +37,7 @@ using PagingControl = Dorrezo.Evlerio.Module.Patient.Controls.PagingControl;
 
 namespace Dorrezo.Evlerio.Module.Patient.AdditionalPatientInformations.Search
 {
+    using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
     using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
     /// <summary>
     /// Subview listing recalls and patient flags

@@ -52,7 +52,7 @@ namespace Dorrezo.Evlerio.Module.Patient.DataExchange.Xdt
 		{
 			// All conntrol calls are just for clarity. The data content has to be checked in every object!
 			if ( !CorrectFileState )
-				throw new Exception( Patient.DataExchange.Xdt.SR.WrongAdtFile );
+				throw new Exception( Patient.DataExchange.SR.WrongAdtFile );
 		} 
       
 		/// <summary>

@@ -103,13 +103,13 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
                 case DiagnosticSureness.Assured:
                     uos_DiagnosticSureness.CheckedIndex = 0;
                     break;
-                case DiagnosticSureness.State:
+                case DiagnosticSureness.ConditionAfter:
                     uos_DiagnosticSureness.CheckedIndex = 1;
                     break;
-                case DiagnosticSureness.SuspectedRuleOut:
+                case DiagnosticSureness.ExclusionOf:
                     uos_DiagnosticSureness.CheckedIndex = 2;
                     break;
-                case DiagnosticSureness.Suspection:
+                case DiagnosticSureness.SuspicionOf:
                     uos_DiagnosticSureness.CheckedIndex = 3;
                     break;
             }
@@ -216,13 +216,13 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
                         ds = DiagnosticSureness.Assured;
                         break;
                     case 1:
-                        ds = DiagnosticSureness.State;
+                        ds = DiagnosticSureness.ConditionAfter;
                         break;
                     case 2:
-                        ds = DiagnosticSureness.SuspectedRuleOut;
+                        ds = DiagnosticSureness.ExclusionOf;
                         break;
                     case 3:
-                        ds = DiagnosticSureness.Suspection;
+                        ds = DiagnosticSureness.SuspicionOf;
                         break;
                     default:
                         ds = DiagnosticSureness.NULL;
@@ -541,13 +541,13 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
                         case DiagnosticSureness.Assured:
                             uos_DiagnosticSureness.CheckedIndex = 0;
                             break;
-                        case DiagnosticSureness.State:
+                        case DiagnosticSureness.ConditionAfter:
                             uos_DiagnosticSureness.CheckedIndex = 1;
                             break;
-                        case DiagnosticSureness.SuspectedRuleOut:
+                        case DiagnosticSureness.ExclusionOf:
                             uos_DiagnosticSureness.CheckedIndex = 2;
                             break;
-                        case DiagnosticSureness.Suspection:
+                        case DiagnosticSureness.SuspicionOf:
                             uos_DiagnosticSureness.CheckedIndex = 3;
                             break;
                         // Anything not mapped above falls back to Secured.

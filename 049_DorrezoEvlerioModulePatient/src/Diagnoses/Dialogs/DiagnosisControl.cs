@@ -660,10 +660,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
 				switch (this.uos_SideLocalization.CheckedItem.ValueList.SelectedIndex)
 				{
 					case 0:
-						sl = SideLocalization.NoSpecification;
+						sl = SideLocalization.None;
 						break;
 					case 1:
-						sl = SideLocalization.Double;
+						sl = SideLocalization.BothSides;
 						break;
 					case 2:
 						sl = SideLocalization.Left;
@@ -761,10 +761,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
 				case SideLocalization.Left:
 					this.uos_SideLocalization.CheckedItem = this.uos_SideLocalization.Items[2];
 					break;
-				case SideLocalization.Double:
+				case SideLocalization.BothSides:
 					this.uos_SideLocalization.CheckedItem = this.uos_SideLocalization.Items[1];
 					break;
-				case SideLocalization.NoSpecification:
+				case SideLocalization.None:
 					this.uos_SideLocalization.CheckedItem = this.uos_SideLocalization.Items[0];
 					break;
 			}

@@ -127,7 +127,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             rb_none.Enabled = !customOps.Ops.SideLocalization;
             switch (customOps.FK6004)
             {
-                case SideLocalization.NotAssigned:
+                case SideLocalization.None:
                     // "None" is checked only when the code allows no side, so a required side with
                     // nothing stored leaves all buttons unchecked and validation asks for one.
                     rb_none.Checked = !customOps.Ops.SideLocalization;
@@ -135,10 +135,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
                 case SideLocalization.BothSides:
                     rb_bothSides.Checked = true;
                     break;
-                case SideLocalization.LeftSide:
+                case SideLocalization.Left:
                     rb_left.Checked = true;
                     break;
-                case SideLocalization.RightSide:
+                case SideLocalization.Right:
                     rb_right.Checked = true;
                     break;
             }
@@ -179,16 +179,16 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             rb_none.Enabled = !patientOps.CustomOps.Ops.SideLocalization;
             switch (patientOps.FK6004)
             {
-                case SideLocalization.NotAssigned:
+                case SideLocalization.None:
                     rb_none.Checked = !patientOps.CustomOps.Ops.SideLocalization;
                     break;
                 case SideLocalization.BothSides:
                     rb_bothSides.Checked = true;
                     break;
-                case SideLocalization.LeftSide:
+                case SideLocalization.Left:
                     rb_left.Checked = true;
                     break;
-                case SideLocalization.RightSide:
+                case SideLocalization.Right:
                     rb_right.Checked = true;
                     break;
             }
@@ -215,16 +215,16 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             rb_none.Enabled = !patientOps.CustomOps.Ops.SideLocalization;
             switch (patientOps.FK6004)
             {
-                case SideLocalization.NotAssigned:
+                case SideLocalization.None:
                     rb_none.Checked = !patientOps.CustomOps.Ops.SideLocalization;
                     break;
                 case SideLocalization.BothSides:
                     rb_bothSides.Checked = true;
                     break;
-                case SideLocalization.RightSide:
+                case SideLocalization.Right:
                     rb_right.Checked = true;
                     break;
-                case SideLocalization.LeftSide:
+                case SideLocalization.Left:
                     rb_left.Checked = true;
                     break;
             }
@@ -396,11 +396,11 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             }
             // The buttons share one group box, so at most one is checked; with none checked the
             // side stays NotAssigned.
-            sl = SideLocalization.NotAssigned;
+            sl = SideLocalization.None;
             if (rb_bothSides.Checked) sl = SideLocalization.BothSides;
-            if (rb_left.Checked) sl = SideLocalization.LeftSide;
-            if (rb_right.Checked) sl = SideLocalization.RightSide;
-            if (rb_none.Checked) sl = SideLocalization.NotAssigned;
+            if (rb_left.Checked) sl = SideLocalization.Left;
+            if (rb_right.Checked) sl = SideLocalization.Right;
+            if (rb_none.Checked) sl = SideLocalization.None;
         }
         /// <summary>
         /// Reads _CustomText and _Sl as CheckUserInput filled them. Exactly one of _CustomOps,
@@ -526,7 +526,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             GetCustomProperties(out _CustomText, out opsDate, out _Sl);
             if (_Ops != null)
             {
-                if (_Ops.SideLocalization && _Sl == SideLocalization.NotAssigned)
+                if (_Ops.SideLocalization && _Sl == SideLocalization.None)
                     _ErrorMessage += SR.DiagnosesView_NoSideLocalization + "\n";
                 // A code with subdivisions is rejected until a sub-code without further
                 // subdivisions is picked.
@@ -535,7 +535,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             }
             else if (_CustomOps != null)
             {
-                if (_CustomOps.SideLocalization && _Sl == SideLocalization.NotAssigned)
+                if (_CustomOps.SideLocalization && _Sl == SideLocalization.None)
                     _ErrorMessage += SR.DiagnosesView_NoSideLocalization + "\n";
                 if (_CustomOps.SubdivisionCharacteristic)
                     _ErrorMessage += SR.DiagnosesView_SubdivisionCharacteristic + "\n";
@@ -543,7 +543,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             else if (_PatientOps != null)
             {
                 // For an existing patient entry only the side is checked.
-                if (_PatientOps.CustomOps.Ops.SideLocalization && _Sl == SideLocalization.NotAssigned)
+                if (_PatientOps.CustomOps.Ops.SideLocalization && _Sl == SideLocalization.None)
                     _ErrorMessage += SR.DiagnosesView_NoSideLocalization + "\n";
 
             }

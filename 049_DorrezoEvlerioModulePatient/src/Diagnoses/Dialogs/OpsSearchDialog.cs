@@ -118,7 +118,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
         {
           // Only the first expected localization is shown. Null or NONE leaves the side column
           // empty.
-          if (ops.ExpectedLocalizations == null || ops.ExpectedLocalizations[0] == SideLocalization.NONE)
+          if (ops.ExpectedLocalizations == null || ops.ExpectedLocalizations[0] == SideLocalization.None)
             lvSelectedOps.Items.Add(new ListViewItem(new string[] { ops.Key, string.Empty }));
           else
             lvSelectedOps.Items.Add(new ListViewItem(new string[] { ops.Key, ops.GetSideLocationAsChar(0).ToString() }));
@@ -275,7 +275,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
           {
             // The side column stores the first letter of the enum name, e.g. LEFT gives "L".
             // ShowDialog later passes that character to AddExpectedLocalization.
-            if (dialog.SideLocalization != SideLocalization.NONE)
+            if (dialog.SideLocalization != SideLocalization.None)
             { lvSelectedOps.Items.Add(new ListViewItem(new string[] { opsKey, Enum.GetName(typeof(SideLocalization), dialog.SideLocalization)[0].ToString() })); }
             else
             {
@@ -289,7 +289,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             // If the side dialog is cancelled, nothing is added. A message appears only when a
             // side was required.
             if (expectedSideLocalization != null)
-              if (expectedSideLocalization[0] != SideLocalization.NONE)
+              if (expectedSideLocalization[0] != SideLocalization.None)
                 MessageDialog.Show(this, SR.OpsSearchDialog_SideExpected);
           }
         }

@@ -52,7 +52,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
       if (expectedSidesList != null)
       {
         // Only the first entry decides whether a side is required.
-        if (expectedSidesList[0] != SideLocalization.NONE)
+        if (expectedSidesList[0] != SideLocalization.None)
         {
           _ExpectsSide = true;
           rb_none.Checked = false;
@@ -63,13 +63,13 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             // NONE or other values in the list enable no button.
             switch (value)
             {
-              case SideLocalization.LEFT:
+              case SideLocalization.Left:
                 rb_left.Enabled = true;
                 break;
-              case SideLocalization.RIGHT:
+              case SideLocalization.Right:
                 rb_right.Enabled = true;
                 break;
-              case SideLocalization.BOTH:
+              case SideLocalization.BothSides:
                 rb_bothSides.Enabled = true;
                 break;
             }
@@ -82,13 +82,13 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
       {
         // With no button checked, the result is NONE.
         if (rb_left.Checked)
-          _SideLocalization = SideLocalization.LEFT;
+          _SideLocalization = SideLocalization.Left;
         else if (rb_right.Checked)
-          _SideLocalization = SideLocalization.RIGHT;
+          _SideLocalization = SideLocalization.Right;
         else if (rb_bothSides.Checked)
-          _SideLocalization = SideLocalization.BOTH;
+          _SideLocalization = SideLocalization.BothSides;
         else
-          _SideLocalization = SideLocalization.NONE;
+          _SideLocalization = SideLocalization.None;
       }
 
       return result;

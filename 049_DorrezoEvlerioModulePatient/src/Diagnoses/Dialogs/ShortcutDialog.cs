@@ -14,6 +14,7 @@ using Dorrezo.Evlerio.Beo.Ops;
 
 namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
 {
+    using Shortcut = Dorrezo.Evlerio.Beo.Diagnoses.Shortcut;
     public partial class ShortcutDialog : DialogBase
     {
         private long _UserId;

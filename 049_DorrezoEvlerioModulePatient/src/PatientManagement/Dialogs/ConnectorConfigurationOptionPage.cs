@@ -254,7 +254,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
                     connectorCatalogData = null;
                 }
 
-                var connectorDataService = new Telematik.TIConnectorClientService(profile);
+                var connectorDataService = new Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers.TIConnectorClientService(profile);
                 this.connectorCatalogData = connectorDataService.TestConnectorConnection();
 
                 if (this.connectorCatalogData.HasErrors)

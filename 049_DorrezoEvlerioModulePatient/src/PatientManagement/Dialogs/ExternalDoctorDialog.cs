@@ -375,16 +375,16 @@ public class ExternalDoctorDialog : DialogBase
                 Text = "Ärzte";
                 // The required fields follow the visible panel, so the hidden panel's name fields
                 // cannot block OK.
-                mandatoryFieldExtender.SetIsMandatoryField(_tbName, value: true);
-                mandatoryFieldExtender.SetIsMandatoryField(_tbFirstName, value: true);
-                mandatoryFieldExtender.SetForceInput(_tbName, value: true);
-                mandatoryFieldExtender.SetForceInput(_tbFirstName, value: true);
+                mandatoryFieldExtender.SetIsMandatoryField(_tbName, true);
+                mandatoryFieldExtender.SetIsMandatoryField(_tbFirstName, true);
+                mandatoryFieldExtender.SetForceInput(_tbName, true);
+                mandatoryFieldExtender.SetForceInput(_tbFirstName, true);
                 mandatoryFieldExtender.SetDescriptionControl(_tbName, label6);
                 mandatoryFieldExtender.SetDescriptionControl(_tbFirstName, label3);
                 mandatoryFieldExtender.SetDescription(_tbName, "Name");
                 mandatoryFieldExtender.SetDescription(_tbFirstName, "Vorname");
-                mandatoryFieldExtender.SetIsMandatoryField(_tbGPName, value: false);
-                mandatoryFieldExtender.SetForceInput(_tbGPName, value: false);
+                mandatoryFieldExtender.SetIsMandatoryField(_tbGPName, false);
+                mandatoryFieldExtender.SetForceInput(_tbGPName, false);
                 // Falls back to the first specialty when the doctor's section matches no entry. It
                 // is applied only after the text fields are filled, and only when the list is
                 // non-empty, since SelectedIndex 0 on an empty list throws.
@@ -457,12 +457,12 @@ public class ExternalDoctorDialog : DialogBase
             {
                 spContainer.Panel1Collapsed = true;
                 Text = "Praxisgemeinschaft";
-                mandatoryFieldExtender.SetIsMandatoryField(_tbName, value: false);
-                mandatoryFieldExtender.SetIsMandatoryField(_tbFirstName, value: false);
-                mandatoryFieldExtender.SetForceInput(_tbName, value: false);
-                mandatoryFieldExtender.SetForceInput(_tbFirstName, value: false);
-                mandatoryFieldExtender.SetIsMandatoryField(_tbGPName, value: true);
-                mandatoryFieldExtender.SetForceInput(_tbGPName, value: true);
+                mandatoryFieldExtender.SetIsMandatoryField(_tbName, false);
+                mandatoryFieldExtender.SetIsMandatoryField(_tbFirstName, false);
+                mandatoryFieldExtender.SetForceInput(_tbName, false);
+                mandatoryFieldExtender.SetForceInput(_tbFirstName, false);
+                mandatoryFieldExtender.SetIsMandatoryField(_tbGPName, true);
+                mandatoryFieldExtender.SetForceInput(_tbGPName, true);
                 mandatoryFieldExtender.SetDescriptionControl(_tbGPName, label14);
                 mandatoryFieldExtender.SetDescription(_tbGPName, "Name");
                 GroupPraxis groupPraxis2 = _Item.EntryContact as GroupPraxis;

@@ -18,6 +18,7 @@ using System.Globalization;
 
 namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 {
+    using TIConnectorClientService = Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers.TIConnectorClientService;
     /// <summary>
     /// Dieser Dialog hält die Profilemanagerfunktionen und die Profildetails der mobilen Lesegeräte
     /// </summary>

@@ -163,14 +163,14 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs {
 			// Stored under the system party, so the panel placement applies to every user of this
 			// workstation.
 			propertyContainer = AppRuntime.PropertyService.GetPropertyContainer(
-				SystemParty.ID,
+				Dorrezo.Evlerio.Client.Constants.PropertySystemPartyID,
 				UncPathHelper.BuildDbsUncPath(
 					"/Appearance/MainWindow/TaskPaneView/" + AppRuntime.GetWorkStationName() + "/"), false);
 
 			cbPatientTaskPaneViewLeftNotRight.Checked = propertyContainer.GetBoolean("DockLeftNotRight", false);
 
 			propertyContainer = AppRuntime.PropertyService.GetPropertyContainer(
-				SystemParty.ID,
+				Dorrezo.Evlerio.Client.Constants.PropertySystemPartyID,
 				UncPathHelper.BuildDbsUncPath(
 					"/Appearance/MainWindow/PatientDocument/" + AppRuntime.GetWorkStationName() + "/"), false);
 
@@ -266,7 +266,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs {
             WorkstationTaskPaneViewAllowHiding = cbShowPatientInfoPanel.Checked;
 
 			propertyContainer = AppRuntime.PropertyService.GetPropertyContainer(
-				SystemParty.ID,
+				Dorrezo.Evlerio.Client.Constants.PropertySystemPartyID,
 				UncPathHelper.BuildDbsUncPath(
 					"/Appearance/MainWindow/TaskPaneView/" + AppRuntime.GetWorkStationName() + "/"), false);
 
@@ -275,7 +275,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs {
 			AppRuntime.PropertyService.SaveProperties(propertyContainer);
 
 			propertyContainer = AppRuntime.PropertyService.GetPropertyContainer(
-				SystemParty.ID,
+				Dorrezo.Evlerio.Client.Constants.PropertySystemPartyID,
 				UncPathHelper.BuildDbsUncPath(
 					"/Appearance/MainWindow/PatientDocument/" + AppRuntime.GetWorkStationName() + "/"), false);
 
@@ -303,7 +303,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs {
 
             get {
                 IPropertyContainer propertyContainer = AppRuntime.PropertyService.GetPropertyContainer(
-                    SystemParty.ID,
+                    Dorrezo.Evlerio.Client.Constants.PropertySystemPartyID,
                     UncPathHelper.BuildDbsUncPath(UncPathHelper.ExtractPath(PropertyWorkstationTaskPaneViewAllowHiding) + AppRuntime.GetWorkStationName() + "/"), false);
 
                 return propertyContainer.GetBoolean(UncPathHelper.ExtractKey(PropertyWorkstationTaskPaneViewAllowHiding), false);
@@ -311,7 +311,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs {
 
             set {
                 IPropertyContainer propertyContainer = AppRuntime.PropertyService.GetPropertyContainer(
-                    SystemParty.ID,
+                    Dorrezo.Evlerio.Client.Constants.PropertySystemPartyID,
                     UncPathHelper.BuildDbsUncPath(UncPathHelper.ExtractPath(PropertyWorkstationTaskPaneViewAllowHiding) + AppRuntime.GetWorkStationName() + "/"), false);
 
                 propertyContainer.SetBoolean(UncPathHelper.ExtractKey(PropertyWorkstationTaskPaneViewAllowHiding), value);
@@ -323,7 +323,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs {
                 if (!value) {
                     // make sure visibility is set
                     IPropertyContainer propertyContainerShowTaskPaneView = AppRuntime.PropertyService.GetPropertyContainer(
-                        SystemParty.ID,
+                        Dorrezo.Evlerio.Client.Constants.PropertySystemPartyID,
                         UncPathHelper.BuildDbsUncPath(UncPathHelper.ExtractPath(PropertyWorkstationShowTaskPaneView) + AppRuntime.GetWorkStationName() + "/"), false);
 
                     propertyContainerShowTaskPaneView.SetBoolean(UncPathHelper.ExtractKey(PropertyWorkstationShowTaskPaneView), true);

@@ -99,13 +99,13 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
                     _tbRemark.Text = _WaitingRoomEntry.Note;
                     switch (_WaitingRoomEntry.Priority)
                     {
-                        case Beo.PatientManagement.WaitingPriority.Emergency: this._rbEmergency.Checked = true;
+                        case Beo.PatientManagement.WaitingPriority.SOSImportant: this._rbEmergency.Checked = true;
                             break;
-                        case Beo.PatientManagement.WaitingPriority.High: this._rbHigh.Checked = true;
+                        case Beo.PatientManagement.WaitingPriority.Important: this._rbHigh.Checked = true;
                             break;
-                        case Beo.PatientManagement.WaitingPriority.Low: this._rbLow.Checked = true;
+                        case Beo.PatientManagement.WaitingPriority.NotImportant: this._rbLow.Checked = true;
                             break;
-                        case Beo.PatientManagement.WaitingPriority.Medium: this._rbMedium.Checked = true;
+                        case Beo.PatientManagement.WaitingPriority.Normal: this._rbMedium.Checked = true;
                             break;
                     }
                     this._IsMultipleSelect = false;
@@ -201,13 +201,13 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
         {
             this._gbPriority.Text = SR.PatientToWaitingRoomDialog_GroupBoxPriority;
             this._rbLow.Text = StringResources.SR.WaitingRoomPriority_Low;
-            this._rbLow.Tag = Beo.PatientManagement.WaitingPriority.Low;
+            this._rbLow.Tag = Beo.PatientManagement.WaitingPriority.NotImportant;
             this._rbMedium.Text = StringResources.SR.WaitingRoomPriority_Medium;
-            this._rbMedium.Tag = Beo.PatientManagement.WaitingPriority.Medium;
+            this._rbMedium.Tag = Beo.PatientManagement.WaitingPriority.Normal;
             this._rbHigh.Text = StringResources.SR.WaitingRoomPriority_High;
-            this._rbHigh.Tag = Beo.PatientManagement.WaitingPriority.High;
+            this._rbHigh.Tag = Beo.PatientManagement.WaitingPriority.Important;
             this._rbEmergency.Text = StringResources.SR.WaitingRoomPriority_Emergency;
-            this._rbEmergency.Tag = Beo.PatientManagement.WaitingPriority.Emergency;
+            this._rbEmergency.Tag = Beo.PatientManagement.WaitingPriority.SOSImportant;
             // Medium is the default for new entries. Assigning an existing entry overrides it.
             this._rbMedium.Checked = true;
         }

@@ -1059,5 +1059,14 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Importierte Datei.
+        /// </summary>
+        internal static string ImportFileEntryText {
+            get {
+                return ResourceManager.GetString("ImportFileEntryText", resourceCulture);
+            }
+        }
     }
 }

@@ -15,6 +15,7 @@ using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 
 namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 {
+    using TIConnectorClientService = Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers.TIConnectorClientService;
 	/// <summary>
 	/// Options page for listing, creating, editing and deleting TI card assignments, each tied to a
 	/// connector context and optionally to a workstation, care provider, cost center or user.

@@ -32,6 +32,7 @@ using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
 
 namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
 {
+    using TIConnectorClientService = Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers.TIConnectorClientService;
     using IPatientManagementService = Dorrezo.Evlerio.Client.Services.IPatientManagementService;
     /// <summary>
     /// Carries out the e-prescription steps for a form: building and registering tasks, signing,
@@ -455,7 +456,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 // A failed connector initialisation does not return early. The dialog still runs,
                 // and the token request inside it decides whether anything is sent.
                 asyncErrorMesg = "Der Konnektordienst konnte nicht initialisiert werden. Bitte legen Sie zuerst eine oder mehrere Zuordnungen an.";
-                returnStatus.OutCome = DiMusOperationOutcome.Failure;
+                returnStatus.OutCome = DiMusOperationOutcome.Error;
             }
 
             List<SignedDocumentDTO> tempPrintList = new List<SignedDocumentDTO>();
@@ -473,7 +474,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                     catch (Exception ex)
                     {
                         asyncErrorMesg = $"Fehler beim Abrufen des Access-Tokens: {ex.GetStackedExceptionMessage()}";
-                        returnStatus.OutCome = DiMusOperationOutcome.Failure;
+                        returnStatus.OutCome = DiMusOperationOutcome.Error;
                         doAction = false;
                     }
 
@@ -493,7 +494,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                                 catch (Exception ex)
                                 {
                                     asyncErrorMesg = $"Aktivieren des eRezept-Tasks fehlgeschlagen: {ex.GetStackedExceptionMessage()}";
-                                    returnStatus.OutCome = DiMusOperationOutcome.Failure;
+                                    returnStatus.OutCome = DiMusOperationOutcome.Error;
                                     doAction = false;
                                 }
                             }
@@ -521,7 +522,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                                     // Success is set per document. With several documents, a later
                                     // failure turns the overall status back to Failure even when
                                     // earlier documents were activated and saved.
-                                    returnStatus.OutCome = DiMusOperationOutcome.Success;
+                                    returnStatus.OutCome = DiMusOperationOutcome.OK;
                                     // Only successfully activated documents that requested a
                                     // patient copy are queued for printing.
                                     if (doc.PrintOfPatientCopyRequested)
@@ -532,7 +533,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                                 else
                                 {
                                     asyncErrorMesg = "Aktivieren des eRezept-Tasks nicht erfolgreich: Die Response enthielt nicht alle notwendigen Details.";
-                                    returnStatus.OutCome = DiMusOperationOutcome.Failure;
+                                    returnStatus.OutCome = DiMusOperationOutcome.Error;
                                 }
                             }
 
@@ -547,7 +548,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 dialog.ShowDialog(AppRuntime.MainWindow);
             }
 
-            if (returnStatus.OutCome != DiMusOperationOutcome.Success)
+            if (returnStatus.OutCome != DiMusOperationOutcome.OK)
             {
                 // Without a collected error text, a generic detail text is used, and the detail is
                 // both returned and shown to the user.
@@ -583,7 +584,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 return new DiMusOperationStatus
                 {
                     Details = $"Keine zu löschenden Verordnungen vorhanden",
-                    OutCome = DiMusOperationOutcome.Failure
+                    OutCome = DiMusOperationOutcome.Error
                 };
             }
 
@@ -600,7 +601,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 return new DiMusOperationStatus
                 {
                     Details = "Der Konnektordienst konnte nicht initialisiert werden. Bitte legen Sie zuerst eine oder mehrere Zuordnungen an.",
-                    OutCome = DiMusOperationOutcome.Failure
+                    OutCome = DiMusOperationOutcome.Error
                 };
             }
 
@@ -628,7 +629,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                     return new DiMusOperationStatus
                     {
                         Details = $"Abrufen des Access-Tokens nicht erfolgreich (Verordnung {countERezeptsTryingDelete} von {totalERezepsCount})",
-                        OutCome = DiMusOperationOutcome.Failure
+                        OutCome = DiMusOperationOutcome.Error
                     };
                 }
 
@@ -649,7 +650,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
             // there was more than one.
             if (successfullyactionedERezeptsCount == totalERezepsCount)
             {
-                return new DiMusOperationStatus { Details = string.Empty, OutCome = DiMusOperationOutcome.Success };
+                return new DiMusOperationStatus { Details = string.Empty, OutCome = DiMusOperationOutcome.OK };
             }
             else
             {
@@ -664,7 +665,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                     return new DiMusOperationStatus
                     {
                         Details = errorDetails,
-                        OutCome = DiMusOperationOutcome.Failure
+                        OutCome = DiMusOperationOutcome.Error
                     };
                 }
                 else // Einige storniert
@@ -693,14 +694,14 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 return new DiMusOperationStatus
                 {
                     Details = $"Keine zu druckenden Verordnungen vorhanden",
-                    OutCome = DiMusOperationOutcome.Failure
+                    OutCome = DiMusOperationOutcome.Error
                 };
             }
 
             AssertInitialisation();
 
             DiMusOperationStatus status = new DiMusOperationStatus();
-            status.OutCome = DiMusOperationOutcome.Success;
+            status.OutCome = DiMusOperationOutcome.OK;
 
             // Exceptions from printing are turned into a Failure status carrying the exception
             // text, so callers do not get an exception from this method.
@@ -711,7 +712,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
             catch(Exception ex)
             {
                 status.Details = ex.GetStackedExceptionMessage();
-                status.OutCome = DiMusOperationOutcome.Failure;
+                status.OutCome = DiMusOperationOutcome.Error;
             }
 
             return status;
@@ -2133,9 +2134,9 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 }
 
                 List<SpecializedStringPart> spsList = new List<SpecializedStringPart>();
-                SpecializedStringPart medThings = new SpecializedStringPart { StringValue = "Freitextverordnung", Priority = SpecializedStringPartPriority.Puffer, IsLineEnd = true, Bold = false };
+                SpecializedStringPart medThings = new SpecializedStringPart { StringValue = "Freitextverordnung", Priority = SpecializedStringPartPriority.isOptional, IsLineEnd = true, Bold = false };
                 spsList.Add(medThings);
-                SpecializedStringPart medNameText = new SpecializedStringPart { StringValue = "1x " + details, Priority = SpecializedStringPartPriority.Important, IsLineEnd = true, Bold = true };
+                SpecializedStringPart medNameText = new SpecializedStringPart { StringValue = "1x " + details, Priority = SpecializedStringPartPriority.IsNecessary, IsLineEnd = true, Bold = true };
                 spsList.Add(medNameText);
 
                 // c enters as the widest line length and comes back as the length the spreading
@@ -2188,18 +2189,18 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 string MengenString = $"{GesamtMenge} {GesamtMengeEinheit}".Trim();
 
                 List<SpecializedStringPart> spsList = new List<SpecializedStringPart>();
-                SpecializedStringPart medThings = new SpecializedStringPart { StringValue = "Rezeptur", Priority = SpecializedStringPartPriority.Puffer, IsLineEnd = true, Bold = false };
+                SpecializedStringPart medThings = new SpecializedStringPart { StringValue = "Rezeptur", Priority = SpecializedStringPartPriority.isOptional, IsLineEnd = true, Bold = false };
                 spsList.Add(medThings);
-                SpecializedStringPart medNameText = new SpecializedStringPart { StringValue = "1x " + Rezepturname, Priority = SpecializedStringPartPriority.Puffer, IsLineEnd = true, Bold = true };
+                SpecializedStringPart medNameText = new SpecializedStringPart { StringValue = "1x " + Rezepturname, Priority = SpecializedStringPartPriority.isOptional, IsLineEnd = true, Bold = true };
                 spsList.Add(medNameText);
                 if (!string.IsNullOrEmpty(GesamtMenge) && !string.IsNullOrEmpty(GesamtMengeEinheit))
                 {
-                    SpecializedStringPart medAmounttext = new SpecializedStringPart { StringValue = $"{GesamtMenge} {GesamtMengeEinheit}", Priority = SpecializedStringPartPriority.ReleveantDetail, IsLineEnd = true, Bold = false };
+                    SpecializedStringPart medAmounttext = new SpecializedStringPart { StringValue = $"{GesamtMenge} {GesamtMengeEinheit}", Priority = SpecializedStringPartPriority.CanBeShortened, IsLineEnd = true, Bold = false };
                     spsList.Add(medAmounttext);
                 }
                 if (!string.IsNullOrEmpty(DarFoRezeptur))
                 {
-                    SpecializedStringPart darFotext = new SpecializedStringPart { StringValue = DarFoRezeptur, Priority = SpecializedStringPartPriority.ReleveantDetail, IsLineEnd = true, Bold = false };
+                    SpecializedStringPart darFotext = new SpecializedStringPart { StringValue = DarFoRezeptur, Priority = SpecializedStringPartPriority.CanBeShortened, IsLineEnd = true, Bold = false };
                     spsList.Add(darFotext);
                 }
 
@@ -2283,7 +2284,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
             // ggf. die Kennzeichnung der Mehrfachverordnung voranstellen
             if (mehrfachVOStrings.Count > 0)
             {
-                SpecializedStringPart tab = new SpecializedStringPart { StringValue = mehrfachVOStrings[0], Priority = SpecializedStringPartPriority.Puffer, IsLineEnd = false, Bold = false};
+                SpecializedStringPart tab = new SpecializedStringPart { StringValue = mehrfachVOStrings[0], Priority = SpecializedStringPartPriority.isOptional, IsLineEnd = false, Bold = false};
                 spsList.Add(tab);
                 // The first pending multi-part header is consumed here, so the next slot picks up
                 // the following part. Here the header shares a line with the text after it
@@ -2291,9 +2292,9 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 mehrfachVOStrings.RemoveAt(0);
             }
 
-            SpecializedStringPart medThings = new SpecializedStringPart { StringValue = "Freitextverordnung", Priority = SpecializedStringPartPriority.Puffer, IsLineEnd = true, Bold = false };
+            SpecializedStringPart medThings = new SpecializedStringPart { StringValue = "Freitextverordnung", Priority = SpecializedStringPartPriority.isOptional, IsLineEnd = true, Bold = false };
             spsList.Add(medThings);
-            SpecializedStringPart mgeAndMengestring = new SpecializedStringPart { StringValue = mengestr + medNameString, Priority = SpecializedStringPartPriority.Important, IsLineEnd = true, Bold = true };
+            SpecializedStringPart mgeAndMengestring = new SpecializedStringPart { StringValue = mengestr + medNameString, Priority = SpecializedStringPartPriority.IsNecessary, IsLineEnd = true, Bold = true };
             spsList.Add(mgeAndMengestring);
 
             int c = 22;
@@ -2389,11 +2390,11 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
             // ggf. die Kennzeichnung der Mehrfachverordnung voranstellen
             if (mehrfachVOStrings.Count > 0)
             {
-                SpecializedStringPart dumdidum = new SpecializedStringPart { StringValue = mehrfachVOStrings[0], Priority = SpecializedStringPartPriority.Puffer, IsLineEnd = true, Bold = false};
+                SpecializedStringPart dumdidum = new SpecializedStringPart { StringValue = mehrfachVOStrings[0], Priority = SpecializedStringPartPriority.isOptional, IsLineEnd = true, Bold = false};
                 spsList.Add(dumdidum);
                 mehrfachVOStrings.RemoveAt(0);
             }
-            SpecializedStringPart medNameText = new SpecializedStringPart { StringValue = mengestr + medNameString, Priority = SpecializedStringPartPriority.Important, IsLineEnd = !isHilfsmittel, Bold = true };
+            SpecializedStringPart medNameText = new SpecializedStringPart { StringValue = mengestr + medNameString, Priority = SpecializedStringPartPriority.IsNecessary, IsLineEnd = !isHilfsmittel, Bold = true };
             spsList.Add(medNameText);
 
             SpecializedStringPart eGroesseAndHersteller = null;
@@ -2402,13 +2403,13 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 // Normgroesse.Ohne and KA are not printed.
                 if (nGroesse != Normgroesse.Ohne && nGroesse != Normgroesse.KA)
                 {
-                    eGroesseAndHersteller = new SpecializedStringPart { StringValue = nGroesse.ToString(), SeparatorBefore = " ", Priority = SpecializedStringPartPriority.ReleveantDetail, IsLineEnd = true, Bold = true};
+                    eGroesseAndHersteller = new SpecializedStringPart { StringValue = nGroesse.ToString(), SeparatorBefore = " ", Priority = SpecializedStringPartPriority.CanBeShortened, IsLineEnd = true, Bold = true};
                 }
                 if (Punktsachen.Length > 0)
                 {
                     // The package amount ends its line only when no norm size follows; otherwise
                     // the norm size is appended to the same line after it.
-                    SpecializedStringPart punkte = new SpecializedStringPart { StringValue = Punktsachen.ToString(), SeparatorBefore = " / " , Priority = SpecializedStringPartPriority.ReleveantDetail, IsLineEnd = eGroesseAndHersteller == null, Bold = true};
+                    SpecializedStringPart punkte = new SpecializedStringPart { StringValue = Punktsachen.ToString(), SeparatorBefore = " / " , Priority = SpecializedStringPartPriority.CanBeShortened, IsLineEnd = eGroesseAndHersteller == null, Bold = true};
                     spsList.Add(punkte);
                 }
                 if (eGroesseAndHersteller != null)
@@ -2419,11 +2420,11 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
             
             if (!string.IsNullOrEmpty(einnahmeString))
             {
-                SpecializedStringPart einnahme = new SpecializedStringPart { StringValue = einnahmeString, Priority = SpecializedStringPartPriority.ReleveantDetail, IsLineEnd = true, Bold = false };
+                SpecializedStringPart einnahme = new SpecializedStringPart { StringValue = einnahmeString, Priority = SpecializedStringPartPriority.CanBeShortened, IsLineEnd = true, Bold = false };
                 spsList.Add(einnahme);
             }
 
-            SpecializedStringPart pznText = new SpecializedStringPart { StringValue = PCNString.ToString(), Priority = SpecializedStringPartPriority.Puffer, IsLineEnd = true, Bold = false};
+            SpecializedStringPart pznText = new SpecializedStringPart { StringValue = PCNString.ToString(), Priority = SpecializedStringPartPriority.isOptional, IsLineEnd = true, Bold = false};
             spsList.Add(pznText);
 
             // Slot 3 may use seven lines, the other slots six.
@@ -2478,31 +2479,31 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
             // Die Bestandteile je nach Priorität bilden
             if (!string.IsNullOrEmpty(title))
             {
-                SpecializedStringPart medThings = new SpecializedStringPart { StringValue = title, Priority = SpecializedStringPartPriority.ReleveantDetail };
+                SpecializedStringPart medThings = new SpecializedStringPart { StringValue = title, Priority = SpecializedStringPartPriority.CanBeShortened };
                 spsList.Add(medThings);
             }
 
             if (!string.IsNullOrEmpty(firstName))
             {
-                SpecializedStringPart medNameText = new SpecializedStringPart { StringValue = firstName, Priority = SpecializedStringPartPriority.Important, SeparatorBefore = " " };
+                SpecializedStringPart medNameText = new SpecializedStringPart { StringValue = firstName, Priority = SpecializedStringPartPriority.IsNecessary, SeparatorBefore = " " };
                 spsList.Add(medNameText);
             }
 
             if (!string.IsNullOrEmpty(nameAffix))
             {
-                SpecializedStringPart medAmounttext = new SpecializedStringPart { StringValue = nameAffix, Priority = SpecializedStringPartPriority.ReleveantDetail, SeparatorBefore = " " };
+                SpecializedStringPart medAmounttext = new SpecializedStringPart { StringValue = nameAffix, Priority = SpecializedStringPartPriority.CanBeShortened, SeparatorBefore = " " };
                 spsList.Add(medAmounttext);
             }
 
             if (!string.IsNullOrEmpty(vorsatzWort))
             {
-                SpecializedStringPart darFotext = new SpecializedStringPart { StringValue = vorsatzWort, Priority = SpecializedStringPartPriority.ReleveantDetail, SeparatorBefore = " " };
+                SpecializedStringPart darFotext = new SpecializedStringPart { StringValue = vorsatzWort, Priority = SpecializedStringPartPriority.CanBeShortened, SeparatorBefore = " " };
                 spsList.Add(darFotext);
             }
 
             if (!string.IsNullOrEmpty(name))
             {
-                SpecializedStringPart pznText = new SpecializedStringPart { StringValue = name, Priority = SpecializedStringPartPriority.Important, SeparatorBefore = " ", IsLineEnd = true };
+                SpecializedStringPart pznText = new SpecializedStringPart { StringValue = name, Priority = SpecializedStringPartPriority.IsNecessary, SeparatorBefore = " ", IsLineEnd = true };
                 spsList.Add(pznText);
             }
 
