@@ -51,6 +51,7 @@ using Dorrezo.Evlerio.Module.Patient.Phr.Dialogs;
 using Dorrezo.Evlerio.Module.Patient.PD;
 using Dorrezo.Evlerio.Module.Patient.Vaccination;
 using Dorrezo.Evlerio.Module.Patient.EasyForms;
+using Dorrezo.Evlerio.Module.Patient.ExecutionConditions;
 
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract;
@@ -2152,8 +2153,8 @@ namespace Dorrezo.Evlerio.Module.Patient
                         case SeverityCode.Warning:
                             MessageDialog.ShowWarning(AppRuntime.MainWindow, validationResults[0].Message);
                             break;
-                        case SeverityCode.None:
-                        case SeverityCode.Note:
+                        case SeverityCode.Undefined:
+                        case SeverityCode.Info:
                             MessageDialog.Show(AppRuntime.MainWindow, validationResults[0].Message);
                             break;
                     }

@@ -255,6 +255,42 @@ namespace Dorrezo.Evlerio.Module.Patient
 
         #endregion
 
+        #region ePA and printing
+
+        /// <summary>The client's ePA service (null where none is registered).</summary>
+        public static SOLVORO.Evlerio.Services.Communication.Contract.IePAService ePAService
+        {
+            get { return Dorrezo.Common.Services.ServiceManager.GetService<SOLVORO.Evlerio.Services.Communication.Contract.IePAService>(); }
+        }
+
+        /// <summary>Whether the ePA is switched on for the party (the EasyTI setting the ePA service reads).</summary>
+        public static bool ePAIsActive(long partyId)
+        {
+            return AppRuntime.PropertyService.GetPropertyContainer(partyId,
+                Dorrezo.Evlerio.Services.PropertyService.Common.UncPathHelper.BuildDbsUncPath("/System/EasyTI/"), true).GetBoolean("active", false);
+        }
+
+        /// <summary>Prints the patient's data from one of its views (the print dialog offers the patient alone here).</summary>
+        public void OnPrintDocument(Control view, PMSubviewChoice subview) { PrintPatient(false, false, false); }
+
+        public void OnPrintPreviewDocument(Control view, PMSubviewChoice subview) { PrintPatient(true, false, false); }
+
+        public void OnPrintSettings(Control view, PMSubviewChoice subview) { PrintPatient(false, true, false); }
+
+        public void OnCentralPrint(Control view, PMSubviewChoice subview) { PrintPatient(false, false, true); }
+
+        private void PrintPatient(bool showPreview, bool showSettings, bool printViaCentralPrint)
+        {
+            IUserManagementService userManagement = ServiceManager.GetService<IUserManagementService>();
+            using (var presenter = new PrintPatientList.PatientListPrintDialogPresenter(new PrintPatientList.PatientListPrintDialog(),
+                null, null, SelectedPatient, userManagement == null ? null : userManagement.GetSelectedCostCenter()))
+            {
+                presenter.ShowDialog(showPreview, showSettings, printViaCentralPrint);
+            }
+        }
+
+        #endregion
+
         #region Updates
 
         /// <summary>Tells every view that the patient's data changed.</summary>

@@ -568,7 +568,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             // 
             _dtpFeeExemption.FillUpCenturyNumber = 20;
             resources.ApplyResources(_dtpFeeExemption, "_dtpFeeExemption");
-            _dtpFeeExemption.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.AutoFillUpMissingDate;
+            _dtpFeeExemption.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.MaskEdit;
             _dtpFeeExemption.Name = "_dtpFeeExemption";
             _dtpFeeExemption.PromptChar = ' ';
             _dtpFeeExemption.SelectedDate = null;
@@ -601,7 +601,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             _dtpValidUntil.FormatString = "dd.MM.yyyy";
             resources.ApplyResources(_dtpValidUntil, "_dtpValidUntil");
             _dtpValidUntil.MaskInput = "{date}";
-            _dtpValidUntil.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.AutoFillUpMissingDate;
+            _dtpValidUntil.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.MaskEdit;
             _dtpValidUntil.Name = "_dtpValidUntil";
             _dtpValidUntil.PromptChar = ' ';
             _dtpValidUntil.SelectedDate = null;
@@ -631,7 +631,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             this.errorInformationExtender.SetErrorDescription(_dtpFreeOfCharge, resources.GetString("_dtpFreeOfCharge.ErrorDescription"));
             _dtpFreeOfCharge.FillUpCenturyNumber = 20;
             resources.ApplyResources(_dtpFreeOfCharge, "_dtpFreeOfCharge");
-            _dtpFreeOfCharge.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.AutoFillUpMissingDate;
+            _dtpFreeOfCharge.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.MaskEdit;
             _dtpFreeOfCharge.Name = "_dtpFreeOfCharge";
             _dtpFreeOfCharge.PromptChar = ' ';
             _dtpFreeOfCharge.SelectedDate = null;
@@ -858,7 +858,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             _dtpValidFrom.FormatString = "dd.MM.yyyy";
             resources.ApplyResources(_dtpValidFrom, "_dtpValidFrom");
             _dtpValidFrom.MaskInput = "{date}";
-            _dtpValidFrom.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.AutoFillUpMissingDate;
+            _dtpValidFrom.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.MaskEdit;
             _dtpValidFrom.Name = "_dtpValidFrom";
             _dtpValidFrom.PromptChar = ' ';
             _dtpValidFrom.SelectedDate = null;

@@ -200,7 +200,8 @@ namespace Infragistics.Win.UltraWinEditors
         }
 
         public ValueListItemsCollection Items { get; } = new ValueList().ValueListItems;
-        public int ItemSpacingVertical { get { return panel.Padding.Top; } set { panel.Padding = new Padding(0, value, 0, 0); } }
+        public int ItemSpacingVertical { get { return panel.Padding.Top; } set { panel.Padding = new Padding(panel.Padding.Left, value, 0, 0); } }
+        public int ItemSpacingHorizontal { get { return panel.Padding.Left; } set { panel.Padding = new Padding(value, panel.Padding.Top, 0, 0); } }
         public Appearance ItemAppearance { get; } = new Appearance();
         public int CheckedIndex
         {

@@ -102,6 +102,7 @@ namespace Infragistics.Win.UltraWinGrid
     public class BandHeader
     {
         public string Caption { get; set; }
+        public object Tag { get; set; }
         public Appearance Appearance { get; } = new Appearance();
     }
 

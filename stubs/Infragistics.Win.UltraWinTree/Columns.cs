@@ -28,6 +28,9 @@ namespace Infragistics.Win.UltraWinTree
         public SortType Sort { get; set; }
         public IComparer SortComparer { get; set; }
         public Appearance NodeAppearance { get; set; } = new Appearance();
+        /// <summary>Whether a label wraps onto more lines (the plain tree shows one line).</summary>
+        public DefaultableBoolean Multiline { get; set; }
+        public int MaxLabelWidth { get; set; }
     }
 
     /// <summary>Where a column stands in the node's cell layout.</summary>

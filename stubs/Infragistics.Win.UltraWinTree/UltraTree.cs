@@ -74,7 +74,12 @@ namespace Infragistics.Win.UltraWinTree
         public override string ToString() { return Text; }
     }
 
-    public class TreeNodesCollection : NodesCollection { internal TreeNodesCollection(TreeNodeCollection nodes, UltraTreeNode parent) : base(nodes, parent) { } }
+    public class TreeNodesCollection : NodesCollection
+    {
+        internal TreeNodesCollection(TreeNodeCollection nodes, UltraTreeNode parent) : base(nodes, parent) { }
+        /// <summary>The settings the collection's nodes share.</summary>
+        public Override Override { get; } = new Override();
+    }
 
     public class NodesCollection : IEnumerable<UltraTreeNode>
     {

@@ -15,7 +15,7 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
         public object DmpFallNummerFixed { get; set; }
         public string ErrorMessage { get; set; }
         public string EventTemplateId { get; set; }
-        public object EventTemplateType { get; set; }
+        public string EventTemplateType { get; set; }
         public string File3Info { get; set; }
         public System.DateTime? HandedOver { get; set; }
         public bool HasError { get; set; }
@@ -59,7 +59,7 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
         public string Secret { get; set; }
         public string SpecimenCopy { get; set; }
         public int SpecimenCopyHandedOver { get; set; }
-        public object StateDisplayTime { get; set; }
+        public string StateDisplayTime { get; set; }
         public Dorrezo.Evlerio.Security.Wrapper.ParticipationType TypeOfParticipation { get; set; }
     }
 }

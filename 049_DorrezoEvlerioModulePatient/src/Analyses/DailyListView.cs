@@ -1,5 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Patient.Analyses
 {
+    using ComboBoxItem = Dorrezo.Evlerio.Beo.Forms.ComboBoxItem;
     using PatientRecordEntry = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.PatientRecordEntry;
     using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
     #region Using

@@ -29,7 +29,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             request.From = from;
             request.Until = until;
             DailyList list;
-            using (IAnalysesService service = ServiceManager.GetService<IAnalysesService>())
+            using (IAnalysesService service = Dorrezo.Common.Services.ServiceManager.GetService<IAnalysesService>())
             {
                 list = service.GetDailyList(request);
             }

@@ -435,7 +435,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                             // listed here keep an empty entryArea and so never appear.
                             switch (d.DataType)
                             {
-                                case OBVINORDataType.Document:
+                                case OBVINORDataType.eAB:
                                     // A Document with no SendDate counts as a draft dated by
                                     // creation; once sent, it moves to the exit area dated by the
                                     // send date.
@@ -483,7 +483,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                                     }
                                     errorText = d.ErrorMessage;
                                     break;
-                                case OBVINORDataType.DocumentAnswer:
+                                case OBVINORDataType.eEAB:
                                     date = d.Created;
                                     sender = d.SenderBSNR;
                                     entryArea = "2";
@@ -532,7 +532,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                                 case OBVINORDataType.MRPSaved:
                                 case OBVINORDataType.MMPSaved:
                                     break;
-                                case OBVINORDataType.DocumentAnswer:
+                                case OBVINORDataType.eEAB:
                                     sender = d.SenderBSNR;
                                     break;
                             }
@@ -544,10 +544,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                             r["date"] = d.Created;
                             r["documentidentificator"] = d.DocumentIdentificator;
                             OBVINORImportedDocumentState ss = d.State;
-                            // ReadedError is shown as Loaded, so documents that were opened once
+                            // ImportedAndReaded is shown as Imported, so documents that were opened once
                             // still show the same status text as unread ones.
-                            if (ss == OBVINORImportedDocumentState.ReadedError)
-                                ss = OBVINORImportedDocumentState.Loaded;
+                            if (ss == OBVINORImportedDocumentState.ImportedAndReaded)
+                                ss = OBVINORImportedDocumentState.Imported;
                             r["state"] = ContainerTools.GetDisplayText(ss, null);
                             documents.Rows.Add(r);
                         }
@@ -584,7 +584,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                             date = DateTime.Today;
                             switch (d.DataType)
                             {
-                                case OBVINORDataType.Document:
+                                case OBVINORDataType.eAB:
                                     if (!d.SendDate.HasValue && area == "1")
                                     {
                                         count++;
@@ -594,7 +594,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                                         count++;
                                     }
                                     break;
-                                case OBVINORDataType.DocumentAnswer:
+                                case OBVINORDataType.eEAB:
                                     if (area == "2")
                                         if ((readed && d.Readed) || !readed)
                                             count++;
@@ -611,10 +611,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 {
                     if (_DataImportedDocuments != null)
                     {
-                        if (!readed && _DataImportedDocuments.Exists(p => p.State == OBVINORImportedDocumentState.Loaded || p.State == OBVINORImportedDocumentState.ReadedError))
-                            count = _DataImportedDocuments.FindAll(p => p.State == OBVINORImportedDocumentState.Loaded || p.State == OBVINORImportedDocumentState.ReadedError).Count;
-                        else if (readed && _DataImportedDocuments.Exists(p => p.State == OBVINORImportedDocumentState.ReadedError))
-                            count = _DataImportedDocuments.FindAll(p => p.State == OBVINORImportedDocumentState.ReadedError).Count;
+                        if (!readed && _DataImportedDocuments.Exists(p => p.State == OBVINORImportedDocumentState.Imported || p.State == OBVINORImportedDocumentState.ImportedAndReaded))
+                            count = _DataImportedDocuments.FindAll(p => p.State == OBVINORImportedDocumentState.Imported || p.State == OBVINORImportedDocumentState.ImportedAndReaded).Count;
+                        else if (readed && _DataImportedDocuments.Exists(p => p.State == OBVINORImportedDocumentState.ImportedAndReaded))
+                            count = _DataImportedDocuments.FindAll(p => p.State == OBVINORImportedDocumentState.ImportedAndReaded).Count;
                     }
                 }
             }
@@ -732,9 +732,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 SystemEntryType set = SystemEntryType.OBVINORDocument;
                 switch (doc.DataType)
                 {
-                    case OBVINORDataType.Document:
+                    case OBVINORDataType.eAB:
                         break;
-                    case OBVINORDataType.DocumentAnswer:
+                    case OBVINORDataType.eEAB:
                         set = SystemEntryType.OBVINORDocumentAnswer;
                         break;
                 }
@@ -1334,7 +1334,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                     break;
                 case HVGStatistic_SearchType.eLetters:
                     r.AdditionalCriteria = tbDocumentIdentificator.Text;
-                    r.ID1 = (int)OBVINORDataType.Document;
+                    r.ID1 = (int)OBVINORDataType.eAB;
                     break;
             }
 
@@ -1936,9 +1936,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                         // Opening an imported document moves it from Loaded to ReadedError.
                         // CountEntries counts that state as read, and FillLetters displays it as
                         // Loaded.
-                        if (doc.State == OBVINORImportedDocumentState.Loaded)
+                        if (doc.State == OBVINORImportedDocumentState.Imported)
                         {
-                            doc.State = OBVINORImportedDocumentState.ReadedError;
+                            doc.State = OBVINORImportedDocumentState.ImportedAndReaded;
                             hap.ImportedDocumentToDB(doc);
                             SetEntryCount("3");
                             ugData.ActiveRow.Appearance.FontData.Bold = Infragistics.Win.DefaultableBoolean.False;
@@ -1973,7 +1973,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                         e.Row.Cells["impdocument"].Value is OBVINORImportedDocument)
                     {
                         OBVINORImportedDocument iDoc = e.Row.Cells["impdocument"].Value as OBVINORImportedDocument;
-                        if (iDoc != null && iDoc.State == OBVINORImportedDocumentState.Loaded)
+                        if (iDoc != null && iDoc.State == OBVINORImportedDocumentState.Imported)
                             e.Row.Appearance.FontData.Bold = Infragistics.Win.DefaultableBoolean.True;
                     }
                     else if (e.Row.Cells.Exists("document") &&

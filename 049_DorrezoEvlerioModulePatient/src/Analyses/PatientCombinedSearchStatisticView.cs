@@ -211,7 +211,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
                 if (pfed.ShowDialog(this) == DialogResult.OK)
                 {
-                    using (IPatientManagementService ipms = Common.Services.ServiceManager.GetService<IPatientManagementService>())
+                    using (var ipms = Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
                     {
                         foreach (PatientCombinedSearchContainer pcsc in getMarkedEntries())
                         {
@@ -1010,7 +1010,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             if (ihps != null && iprs != null)
             {
                 ClearGrid();
-                _Criteria = ihps.TextDataFromDB(0, true, SR.PatientCombinedSearchStatisticView_LoadSearchCriteria1, CostCenter.ID, 0, TextRegion.None, TextType.Combined_Search_Criteria);
+                _Criteria = ihps.TextDataFromDB(0, true, SR.PatientCombinedSearchStatisticView_LoadSearchCriteria1, CostCenter.ID, 0, TextRegion.General, TextType.Combined_Search_Criteria);
                 if (_Criteria != null)
                 {
                     Dictionary<long, EntryType> dicET = iprs.GetAllEntryTypes();
@@ -1066,7 +1066,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 _Criteria = new TextData();
                 _Criteria.CostCenterId = r.CostCenterId;
                 _Criteria.TextType = TextType.Combined_Search_Criteria;
-                _Criteria.TextRegion = TextRegion.None;
+                _Criteria.TextRegion = TextRegion.General;
             }
             _Criteria.Data = r.getXML();
             IHausarztPlusService ihps = ServiceManager.GetService<IHausarztPlusService>();

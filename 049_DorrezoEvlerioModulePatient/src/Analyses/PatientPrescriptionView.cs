@@ -231,7 +231,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             List<Dorrezo.Evlerio.Beo.Forms.ComboBoxItem> lst = new List<Dorrezo.Evlerio.Beo.Forms.ComboBoxItem>((Enum.GetValues(typeof(RebateCategories)).Length));
             // The categories are listed in a fixed order with None first, so SelectedIndex 0
             // selects "no category".
-            lst.Add(new Dorrezo.Evlerio.Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Beo.Common.ContainerTools.GetDisplayText(RebateCategories.None), RebateCategories.None));
+            lst.Add(new Dorrezo.Evlerio.Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Beo.Common.ContainerTools.GetDisplayText(RebateCategories.NoRebateCategories), RebateCategories.NoRebateCategories));
             lst.Add(new Dorrezo.Evlerio.Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Beo.Common.ContainerTools.GetDisplayText(RebateCategories.RebateCategory4), RebateCategories.RebateCategory4));
             lst.Add(new Dorrezo.Evlerio.Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Beo.Common.ContainerTools.GetDisplayText(RebateCategories.RebateCategory6), RebateCategories.RebateCategory6));
             lst.Add(new Dorrezo.Evlerio.Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Beo.Common.ContainerTools.GetDisplayText(RebateCategories.RebateCategory7), RebateCategories.RebateCategory7));

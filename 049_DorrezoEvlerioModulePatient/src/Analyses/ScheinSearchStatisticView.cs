@@ -28,7 +28,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             request.From = from;
             request.Until = until;
             ScheinSearchStatistic statistic;
-            using (IAnalysesService service = ServiceManager.GetService<IAnalysesService>())
+            using (IAnalysesService service = Dorrezo.Common.Services.ServiceManager.GetService<IAnalysesService>())
             {
                 statistic = service.GetScheinSearchStatistic(request);
             }

@@ -97,7 +97,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                 {
                     // Prüfung ob die Diagnose am Schein doppelt ist
                     ScheinDiagnosis[] data = null;
-                    diaService.ScheinDiagnosisAlreadyExist(schein.ScheinId, scheinDiaOps.CustomDiagnosis.Diagnosis.FK6001, ref data);
+                    diaService.ScheinDiagnosisAlreadyExist(schein.ScheinId, scheinDiaOps.CustomDiagnosis.Diagnosis.FK6001, out data);
                     List<ScheinDiagnosis> listdata = new List<ScheinDiagnosis>();
                     // If no match is reported, data can stay null and this loop throws inside the
                     // catch block.
@@ -364,7 +364,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                     // diagnosis being edited if its date is unchanged.
                     if (diaService.ScheinDiagnosisAlreadyExist(
                         Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IScheinManagementService>().GetScheinByIdPatientVisit(scheinDia.PatientVisitId, owner).ScheinId
-                        , scheinDia.CustomDiagnosis.Diagnosis.FK6001, ref sDia))
+                        , scheinDia.CustomDiagnosis.Diagnosis.FK6001, out sDia))
                     {
                         if (sDia.Length > 0)
                         {
@@ -427,7 +427,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                     ScheinDiagnosis[] sDia = null;
                     if (diaService.ScheinDiagnosisAlreadyExist(
                         Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IScheinManagementService>().GetScheinByIdPatientVisit(schDia.PatientVisitId, owner).ScheinId
-                        , schDia.CustomDiagnosis.Diagnosis.FK6001, ref sDia))
+                        , schDia.CustomDiagnosis.Diagnosis.FK6001, out sDia))
                     {
                         if (sDia.Length > 0)
                         {

@@ -34,7 +34,7 @@ namespace Dorrezo.Evlerio.Module.Patient.HausarztPlus
 
         public string EventTemplateId { get; set; }
         public string EventTemplateVersionNr { get; set; }
-        public object TemplateType { get; set; }
+        public string TemplateType { get; set; }
 
         /// <summary>
         /// The stored participation; null for a contract the patient may still join.

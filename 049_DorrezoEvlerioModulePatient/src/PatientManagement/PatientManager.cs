@@ -1815,7 +1815,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
                 // get the falltrennung-date (first unaccounted billing day) and check accounting status
                 DateTime falltrennungDate = DateTime.Today;
                 var scheinService = ServiceManager.GetService<IScheinManagementService>();
-                scheine = scheinService.CheckFalltrennungRequired(oldKvk, CurrentPatient.KVK, CurrentKtab, out kvkAccounted, ref falltrennungDate);
+                scheine = scheinService.CheckFalltrennungRequired(oldKvk, CurrentPatient.KVK, CurrentKtab, out kvkAccounted, out falltrennungDate);
 
                 // A split only happens when scheine are affected and the service delivered a real
                 // split date.

@@ -253,18 +253,18 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                 m_EntryBand.Columns["Click"].ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always;
                 // Sorting TimeInserted uses DateComparer and not the default comparison.
                 m_EntryBand.Columns["TimeInserted"].SortComparer = new DateComparer();
-                m_EntryBand.Override.CellButtonAppearance.BackColor = EvlerioColors.BackColorGrid;
-                m_EntryBand.Override.CellButtonAppearance.BorderColor = EvlerioColors.BackColorHeader;
-                m_EntryBand.Override.CellButtonAppearance.BorderColor3DBase = EvlerioColors.BackColorHeader;
+                m_EntryBand.Override.CellButtonAppearance.BackColor = Dorrezo.Evlerio.Client.UI.EvlerioColors.BackColorGrid;
+                m_EntryBand.Override.CellButtonAppearance.BorderColor = Dorrezo.Evlerio.Client.UI.EvlerioColors.BackColorHeader;
+                m_EntryBand.Override.CellButtonAppearance.BorderColor3DBase = Dorrezo.Evlerio.Client.UI.EvlerioColors.BackColorHeader;
                 m_EntryBand.Override.CellButtonAppearance.Image = imageList1.Images["ArrowOpened"];
                 m_EntryBand.Override.CellButtonAppearance.ImageBackground = imageList1.Images["ArrowOpened"];
                 ultraGridPatientRecord.DisplayLayout.Appearance.BackColor = Color.White;
                 ultraGridPatientRecord.DisplayLayout.Appearance.BorderColor = Color.Silver;
                 ultraGridPatientRecord.DisplayLayout.Override.RowAppearance.BorderColor = SystemColors.Control;
                 ultraGridPatientRecord.DisplayLayout.Override.CellAppearance.BorderColor = SystemColors.Control;
-                ultraGridPatientRecord.DisplayLayout.Override.GroupByRowAppearance.ForeColor = EvlerioColors.ForeColorGrid;
-                ultraGridPatientRecord.DisplayLayout.Override.GroupByRowAppearance.BackColor2 = EvlerioColors.BackColorGroup;
-                ultraGridPatientRecord.DisplayLayout.Override.GroupByRowAppearance.BackColor = EvlerioColors.BackColorGroup;
+                ultraGridPatientRecord.DisplayLayout.Override.GroupByRowAppearance.ForeColor = Dorrezo.Evlerio.Client.UI.EvlerioColors.ForeColorGrid;
+                ultraGridPatientRecord.DisplayLayout.Override.GroupByRowAppearance.BackColor2 = Dorrezo.Evlerio.Client.UI.EvlerioColors.BackColorGroup;
+                ultraGridPatientRecord.DisplayLayout.Override.GroupByRowAppearance.BackColor = Dorrezo.Evlerio.Client.UI.EvlerioColors.BackColorGroup;
                 m_EntryBand.Columns["AttachmentMarker"].CellAppearance.ImageVAlign = VAlign.Top;
                 m_EntryBand.Columns["AttachmentMarker"].CellAppearance.ImageHAlign = HAlign.Center;
                 m_EntryBand.Columns["Col"].ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always;

@@ -364,7 +364,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 						
 					case SystemEntryType.VersorgungsplanungHaeamulVerordnen:
 						// Verordnung öffnen
-						using (var service2 = Dorrezo.Common.Services.ServiceManager.GetService<IPatientManagementService>())
+						using (var service2 = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
 						{
 							// The IPatientManagementService is only acquired and disposed here;
 							// the easy form is opened through a new controller, not through that
@@ -377,7 +377,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 
 					case SystemEntryType.VersorgungsplanungHaeamulAbrufeinreichen:
 						// Abrufschein öffnen
-						using (var service3 = Dorrezo.Common.Services.ServiceManager.GetService<IPatientManagementService>())
+						using (var service3 = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
 						{
 							var easyform = (PatientEasyForm)entry.EntryDetail;
 							var ctrlEasyforms = new Dorrezo.Evlerio.Module.Patient.EasyForms.EasyFormsController();

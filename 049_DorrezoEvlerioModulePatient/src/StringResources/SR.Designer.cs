@@ -169,9 +169,10 @@ namespace Dorrezo.Evlerio.Module.Patient.StringResources {
             }
         }
         
-        internal static string Barcode_reader24 {
+        internal static System.Drawing.Bitmap Barcode_reader24 {
             get {
-                return ResourceManager.GetString("Barcode_reader24", resourceCulture);
+                object obj = ResourceManager.GetObject("Barcode_reader24", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -307,9 +308,10 @@ namespace Dorrezo.Evlerio.Module.Patient.StringResources {
             }
         }
         
-        internal static string CommonSearch_AddressListSmall {
+        internal static System.Drawing.Icon CommonSearch_AddressListSmall {
             get {
-                return ResourceManager.GetString("CommonSearch_AddressListSmall", resourceCulture);
+                object obj = ResourceManager.GetObject("CommonSearch_AddressListSmall", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
             }
         }
         
@@ -331,9 +333,10 @@ namespace Dorrezo.Evlerio.Module.Patient.StringResources {
             }
         }
         
-        internal static string CommonSearch_DoctorListSmall {
+        internal static System.Drawing.Icon CommonSearch_DoctorListSmall {
             get {
-                return ResourceManager.GetString("CommonSearch_DoctorListSmall", resourceCulture);
+                object obj = ResourceManager.GetObject("CommonSearch_DoctorListSmall", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
             }
         }
         
@@ -2972,9 +2975,10 @@ namespace Dorrezo.Evlerio.Module.Patient.StringResources {
             }
         }
         
-        internal static string patientRoentgen_32x32 {
+        internal static System.Drawing.Bitmap patientRoentgen_32x32 {
             get {
-                return ResourceManager.GetString("patientRoentgen_32x32", resourceCulture);
+                object obj = ResourceManager.GetObject("patientRoentgen_32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -2985,9 +2989,10 @@ namespace Dorrezo.Evlerio.Module.Patient.StringResources {
             }
         }
         
-        internal static string pic_anhang_32x32_a {
+        internal static System.Drawing.Bitmap pic_anhang_32x32_a {
             get {
-                return ResourceManager.GetString("pic_anhang_32x32_a", resourceCulture);
+                object obj = ResourceManager.GetObject("pic_anhang_32x32_a", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         

@@ -182,7 +182,7 @@ namespace Dorrezo.Evlerio.Module.Patient.DataExchange.TurboMed
 					if( chosenPatient == null || chosenPatient.IsNew )
 						return;
 
-					service.InsertPatientDataFromBdt( data, chosenPatient.PatientID, ref missingFileData, ref idPair );
+					service.InsertPatientDataFromBdt( data, chosenPatient.PatientID, out missingFileData, out idPair );
 				}
 
 				CurrentPatient = patient;

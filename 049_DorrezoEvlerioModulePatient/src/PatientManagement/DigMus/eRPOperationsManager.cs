@@ -2143,7 +2143,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 // settled on. The marker chosen from it is prefixed to every line: 24 selects
                 // "*11*", 27 selects "*10*" and 22 adds nothing.
                 int c = 22;
-                List<string> detailsSplit = StringExtensions.SpreadStringPartsDynamicallyOnSeverealLines(spsList, 22, 24, 27, 6, ref c);
+                List<string> detailsSplit = StringExtensions.SpreadStringPartsDynamicallyOnSeverealLines(spsList, 22, 24, 27, 6, out c);
 
                 // ersten Datensatz, ggf. mit Markierungen
                 string ersteZeile = "lblErsteZeile";
@@ -2205,7 +2205,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 }
 
                 int c = 22;
-                List<string> detailsSplit = StringExtensions.SpreadStringPartsDynamicallyOnSeverealLines(spsList, 22, 24, 27, 6, ref c);
+                List<string> detailsSplit = StringExtensions.SpreadStringPartsDynamicallyOnSeverealLines(spsList, 22, 24, 27, 6, out c);
 
                 // ersten Datensatz, ggf. mit Markierungen
                 string ersteZeile = "lblErsteZeile";
@@ -2298,7 +2298,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
             spsList.Add(mgeAndMengestring);
 
             int c = 22;
-            List<string> detailsSplit = StringExtensions.SpreadStringPartsDynamicallyOnSeverealLines(spsList, 22, 24, 27, 6, ref c);
+            List<string> detailsSplit = StringExtensions.SpreadStringPartsDynamicallyOnSeverealLines(spsList, 22, 24, 27, 6, out c);
 
             // ersten Datensatz, ggf. mit Markierungen
             string ersteZeile = "lblErsteZeile";
@@ -2439,7 +2439,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 numberOflines = 6;
             }
 
-            List<string> detailsSplit = StringExtensions.SpreadStringPartsDynamicallyOnSeverealLines(spsList, 22, 24, 27, numberOflines, ref c);
+            List<string> detailsSplit = StringExtensions.SpreadStringPartsDynamicallyOnSeverealLines(spsList, 22, 24, 27, numberOflines, out c);
 
             // ersten Datensatz, ggf. mit Markierungen
             string ersteZeile = "lblErsteZeile";
@@ -2509,7 +2509,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
 
             int c = _12pMaxLineLength;
 
-            List<string> detailsSplit = StringExtensions.SpreadStringPartsDynamicallyOnSeverealLines(spsList, _12pMaxLineLength, _11pMaxLineLength, _10pMaxLineLength, NumberOfLines, ref c);
+            List<string> detailsSplit = StringExtensions.SpreadStringPartsDynamicallyOnSeverealLines(spsList, _12pMaxLineLength, _11pMaxLineLength, _10pMaxLineLength, NumberOfLines, out c);
 
             // The font marker goes once at the start of the combined string, not on each line.
             StringBuilder result = new StringBuilder();
