@@ -44,7 +44,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 {
                     if (row.Schein == null || row.Patient == null) continue;
                     table.Rows.Add(string.Format("{0}, {1}", row.Patient.Name, row.Patient.FirstName),
-                        row.Patient.BirthDate.ToString("dd.MM.yyyy"), row.Schein.ScheinType.ToString(), row.Schein.FK4101, row.Schein.CreationDate);
+                        row.Patient.BirthDayAsDateTime?.ToString("dd.MM.yyyy"), row.Schein.ScheinType.ToString(), row.Schein.FK4101, row.Schein.CreationDate);
                 }
             }
             return table;

@@ -17,6 +17,16 @@ namespace Dorrezo.Evlerio.Module.Patient.PrintPatientList
     /// </summary>
     public class PrintPatientData : IPrintPatientContent, IDisposable
     {
+        /// <summary>The image's bytes in the given format, as the PDF library reads images.</summary>
+        private static byte[] ImageBytes(System.Drawing.Image image, System.Drawing.Imaging.ImageFormat format)
+        {
+            using (var stream = new System.IO.MemoryStream())
+            {
+                image.Save(stream, format);
+                return stream.ToArray();
+            }
+        }
+
         #region Constructor 
         public PrintPatientData()
         {
@@ -304,27 +314,27 @@ namespace Dorrezo.Evlerio.Module.Patient.PrintPatientList
             if (!SelectedPatient.VIP)
                 return null;
 
-            iTextSharp.text.Image returnPic = iTextSharp.text.Image.GetInstance(IR.VIP, ImageFormat.Png);
+            iTextSharp.text.Image returnPic = iTextSharp.text.Image.GetInstance(ImageBytes(IR.VIP, ImageFormat.Png));
             return returnPic;
         }
         private iTextSharp.text.Image GetPictureOfPatient()
         {
             // Starts with the unknown picture, so a null patient or a gender outside the three
             // handled ones still shows an image.
-            iTextSharp.text.Image returnPic = iTextSharp.text.Image.GetInstance(AppRuntime.ContentManager.ImageUnknown, ImageFormat.Png);
+            iTextSharp.text.Image returnPic = iTextSharp.text.Image.GetInstance(ImageBytes(AppRuntime.ContentManager.ImageUnknown, ImageFormat.Png));
             if (SelectedPatient != null)
             {
                 if (SelectedPatient.Gender == GenderDef.Female)
                 {
-                    returnPic = iTextSharp.text.Image.GetInstance(AppRuntime.ContentManager.ImageFemale, ImageFormat.Png);
+                    returnPic = iTextSharp.text.Image.GetInstance(ImageBytes(AppRuntime.ContentManager.ImageFemale, ImageFormat.Png));
                 }
                 else if (SelectedPatient.Gender == GenderDef.Male)
                 {
-                    returnPic = iTextSharp.text.Image.GetInstance(AppRuntime.ContentManager.ImageMale, ImageFormat.Png);
+                    returnPic = iTextSharp.text.Image.GetInstance(ImageBytes(AppRuntime.ContentManager.ImageMale, ImageFormat.Png));
                 }
                 else if (SelectedPatient.Gender == GenderDef.Unknown)
                 {
-                    returnPic = iTextSharp.text.Image.GetInstance(AppRuntime.ContentManager.ImageDivers, ImageFormat.Png);
+                    returnPic = iTextSharp.text.Image.GetInstance(ImageBytes(AppRuntime.ContentManager.ImageDivers, ImageFormat.Png));
                 }
             }
             // Scaled to 20 percent of the source size, e.g. a 200 px picture prints 40 units wide.

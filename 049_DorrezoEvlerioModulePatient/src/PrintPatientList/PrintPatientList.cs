@@ -12,6 +12,16 @@ namespace Dorrezo.Evlerio.Module.Patient.PrintPatientList
     /// </summary>
     class PrintPatientList : IPrintPatientContent, IDisposable
     {
+        /// <summary>The image's bytes in the given format, as the PDF library reads images.</summary>
+        private static byte[] ImageBytes(System.Drawing.Image image, System.Drawing.Imaging.ImageFormat format)
+        {
+            using (var stream = new System.IO.MemoryStream())
+            {
+                image.Save(stream, format);
+                return stream.ToArray();
+            }
+        }
+
         #region Constructor 
         public PrintPatientList()
         {
@@ -96,7 +106,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PrintPatientList
                         {
                             //Wenn ein Bild vorhanden ist dieses einbinden.
                             System.Drawing.Image img = (System.Drawing.Image)row.ItemArray[u];
-                            iTextSharp.text.Image image1 = iTextSharp.text.Image.GetInstance(img, System.Drawing.Imaging.ImageFormat.Png);
+                            iTextSharp.text.Image image1 = iTextSharp.text.Image.GetInstance(ImageBytes(img, System.Drawing.Imaging.ImageFormat.Png));
                             image1.Alignment = Element.ALIGN_CENTER;
                             // The image is placed at its own width with a 2 unit vertical offset.
                             Chunk chunk = new Chunk(image1, image1.Width, 2, false);

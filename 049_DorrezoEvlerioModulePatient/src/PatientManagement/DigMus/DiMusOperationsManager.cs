@@ -27,6 +27,18 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
         protected CareProvider _currentCareProvider;
         protected Schein _currentSchein;
 
+        /// <summary>The value of the checked one of the form's radio buttons with these ids (null where none is checked).</summary>
+        protected string GetGroupValueOfRadioButton(string[] ids)
+        {
+            foreach (string id in ids)
+            {
+                KeyValuePair<string, string> value = Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.FormPluginSet.GetGroupValueOfRadioButton(_formInstance, id);
+                if (value.Value != null)
+                    return value.Value;
+            }
+            return null;
+        }
+
         protected DiMusOperationsManager()
         {
         }
