@@ -345,6 +345,27 @@ namespace Dorrezo.Evlerio.Client
 			get { return _LayoutManager != null ? _LayoutManager.MainWindow : null; }
 		}
 
+		/// <summary>Shows the ePA access (until when) in the main window's status bar, or clears it.</summary>
+		public static void ShowePAState(bool show, DateTime? expiresAt = null)
+		{
+			Layouts.TabbedMainForm main = MainWindow as Layouts.TabbedMainForm;
+			if (main != null) main.ShowePAState(show, expiresAt);
+		}
+
+		/// <summary>Shows the connector's state in the main window's status bar.</summary>
+		public static void RefreshConnectorStatus(Dorrezo.Common.DataContainer.ConnectorOperationState operationStatus)
+		{
+			Layouts.TabbedMainForm main = MainWindow as Layouts.TabbedMainForm;
+			if (main != null) main.RefreshConnectorStatus(operationStatus);
+		}
+
+		/// <summary>Moves the task pane to the side the workstation's settings name, where it changed.</summary>
+		public static void RearrangeTaskpaneViewIfNecessary()
+		{
+			Layouts.TabbedMainForm main = MainWindow as Layouts.TabbedMainForm;
+			if (main != null) main.RearrangeTaskpaneViewIfNecessary();
+		}
+
 		/// <summary>
 		/// The form that is active now, e.g. an open modal dialog; null when none of this
 		/// application's forms is active.
