@@ -51,6 +51,7 @@ using Dorrezo.Evlerio.Module.Patient.Phr.Dialogs;
 using Dorrezo.Evlerio.Module.Patient.PD;
 using Dorrezo.Evlerio.Module.Patient.Vaccination;
 using Dorrezo.Evlerio.Module.Patient.EasyForms;
+using Dorrezo.Evlerio.Module.Patient.ExecutionConditions;
 
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract;
@@ -62,6 +63,7 @@ using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 
 namespace Dorrezo.Evlerio.Module.Patient
 {
+    using TIConnectorClientService = Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers.TIConnectorClientService;
     /// <summary>
     /// Initialisierung des PatientModules über die Assembly-Produktivitätsplugin-Architektur
     /// </summary>
@@ -355,7 +357,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             if (AppRuntime.LayoutManager.ChildWindows.Count > 1) return;
 
             // Im Adminstrator-Bereich ist entweder der Standby-Modus oder der Systemmanager offen
-            if (World.Instance.CurrentUser.Type == UserType.Administration) return;
+            if (World.Instance.CurrentUser.Type == UserTypes.Administrator) return;
 
             // Button Seitenleiste ändern
             UIMenu menu = _UIService.GetMenu("ribbon.search_menu.list");
@@ -585,7 +587,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             btn.LinkedCommand = _UIService["TI.ComfortSignatureConfiguration.Show"];
             btn.LinkedCommand.CommandHandler = OnClickComfortSignatureConfigButton;
             // Administration users do not see the comfort-signature command.
-            btn.LinkedCommand.Visible = !(World.Instance.CurrentUser.Type == UserType.Administration);
+            btn.LinkedCommand.Visible = !(World.Instance.CurrentUser.Type == UserTypes.Administrator);
             btn.LinkedCommand.Enabled = true;
             btn.DefaultTooltip = StringResources.SR.RibbonComfortSignatureTooltip;
 
@@ -597,7 +599,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             btn.LinkedCommand = _UIService["TI.DigMus.Show"];
             btn.LinkedCommand.CommandHandler = OnClickDigMusButton;
             // Administration users do not see the DiG/MuS command.
-            btn.LinkedCommand.Visible = !(World.Instance.CurrentUser.Type == UserType.Administration);
+            btn.LinkedCommand.Visible = !(World.Instance.CurrentUser.Type == UserTypes.Administrator);
             btn.LinkedCommand.Enabled = true;
             btn.DefaultTooltip = StringResources.SR.RibbonDigForTooltip;
         }
@@ -1121,7 +1123,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             UIGroup group = _UIService.GetGroup("ribbon.analyses", "ribbon.main");
             group.Text = StringResources.SR.RibbonAnalyses;
-            group.Visible = !(World.Instance.CurrentUser.Type == UserType.Administration);
+            group.Visible = !(World.Instance.CurrentUser.Type == UserTypes.Administrator);
 
             UIButton analysesDaily = _UIService.GetButton("ribbon.button.dailylist", "ribbon.analyses", true);
             analysesDaily.Text = StringResources.SR.RibbonAnalysesStatistic;
@@ -1129,7 +1131,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             analysesDaily.SmallImage = StringResources.SR.Tageskontrolllist_small;
             analysesDaily.LargeImage = StringResources.SR.Tageskontrolllist_small;
             ApplicationCommand command = _UIService.BindCommand("ribbon.button.dailylist", "cmd.analyses.dailylist", OnDailyListButton);
-            command.Enabled = !(World.Instance.CurrentUser.Type == UserType.Administration);
+            command.Enabled = !(World.Instance.CurrentUser.Type == UserTypes.Administrator);
 
             // Neue Dokumente holen            
             UIButton analysesButton = _UIService.GetButton("ribbon.button.Analyses.eABGet", "ribbon.analyses", true);
@@ -1158,7 +1160,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 analysesDaily.LinkedCommand = _UIService["cmd.recall.recalllist"];
                 analysesDaily.LinkedCommand.CommandHandler = OnRecallListButton;
                 analysesDaily.LinkedCommand.Visible = true;
-                analysesDaily.LinkedCommand.Enabled = !(World.Instance.CurrentUser.Type == UserType.Administration);
+                analysesDaily.LinkedCommand.Enabled = !(World.Instance.CurrentUser.Type == UserTypes.Administrator);
             }
 
         }
@@ -1498,7 +1500,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             // Without a logged-in user nothing is built, and _DiagnosisContextSearchCommand and
             // _FormularContextSearchCommand stay unset.
-            if (World.Instance.CurrentUser == null || World.Instance.CurrentUser.Type == UserType.None)
+            if (World.Instance.CurrentUser == null || World.Instance.CurrentUser.Type == UserTypes.UnDefined)
                 return;
 
             ApplicationCommand command = _UIService["Patient.SearchContextMenu.Common"];
@@ -2151,8 +2153,8 @@ namespace Dorrezo.Evlerio.Module.Patient
                         case SeverityCode.Warning:
                             MessageDialog.ShowWarning(AppRuntime.MainWindow, validationResults[0].Message);
                             break;
-                        case SeverityCode.None:
-                        case SeverityCode.Note:
+                        case SeverityCode.Undefined:
+                        case SeverityCode.Info:
                             MessageDialog.Show(AppRuntime.MainWindow, validationResults[0].Message);
                             break;
                     }

@@ -200,7 +200,8 @@ namespace Infragistics.Win.UltraWinEditors
         }
 
         public ValueListItemsCollection Items { get; } = new ValueList().ValueListItems;
-        public int ItemSpacingVertical { get { return panel.Padding.Top; } set { panel.Padding = new Padding(0, value, 0, 0); } }
+        public int ItemSpacingVertical { get { return panel.Padding.Top; } set { panel.Padding = new Padding(panel.Padding.Left, value, 0, 0); } }
+        public int ItemSpacingHorizontal { get { return panel.Padding.Left; } set { panel.Padding = new Padding(value, panel.Padding.Top, 0, 0); } }
         public Appearance ItemAppearance { get; } = new Appearance();
         public int CheckedIndex
         {
@@ -245,7 +246,7 @@ namespace Infragistics.Win.UltraWinEditors
             Editor.Format = DateTimePickerFormat.Short;
             Editor.ValueChanged += (s, e) => { hasValue = true; Editor.Format = DateTimePickerFormat.Custom; ApplyFormat(); OnValueChanged(e); };
             Editor.Enter += (s, e) => { DateTimeEditor.IsInEditMode = true; OnAfterEnterEditMode(e); };
-            Editor.Leave += (s, e) => { OnBeforeExitEditMode(new BeforeExitEditModeEventArgs(false)); DateTimeEditor.IsInEditMode = false; };
+            Editor.Leave += (s, e) => { BeforeExitEditModeEventArgs args = new BeforeExitEditModeEventArgs(false); OnBeforeExitEditMode(args); BeforeExitEditMode?.Invoke(this, args); DateTimeEditor.IsInEditMode = false; };
             Editor.DropDown += (s, e) =>
             {
                 Editor.CalendarForeColor = DropDownAppearance.ForeColor.IsEmpty ? SystemColors.ControlText : DropDownAppearance.ForeColor;
@@ -278,6 +279,7 @@ namespace Infragistics.Win.UltraWinEditors
         public event EventHandler AfterCloseUp;
         protected virtual void OnAfterEnterEditMode(EventArgs args) { }
         protected virtual void OnBeforeExitEditMode(BeforeExitEditModeEventArgs args) { }
+        public event BeforeExitEditModeEventHandler BeforeExitEditMode;
         private void ShowNull() { Editor.Format = DateTimePickerFormat.Custom; Editor.CustomFormat = nullText.Length == 0 ? " " : "'" + nullText.Replace("'", "''") + "'"; }
         public string FormatString { get; set; }
         public string MaskInput { get; set; }

@@ -9,6 +9,7 @@ using Dorrezo.Evlerio.Services.Legacy.Contract.Analyses;
 
 namespace Dorrezo.Evlerio.Module.Patient.Analyses
 {
+    using Schein = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Schein;
     /// <summary>
     /// The statutory (GKV) patients of the period with their Scheine (the daily list of the KV
     /// accounting).
@@ -28,7 +29,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             request.From = from;
             request.Until = until;
             DailyList list;
-            using (IAnalysesService service = ServiceManager.GetService<IAnalysesService>())
+            using (IAnalysesService service = Dorrezo.Common.Services.ServiceManager.GetService<IAnalysesService>())
             {
                 list = service.GetDailyList(request);
             }
@@ -45,7 +46,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                     if (container.Patient == null || container.Scheine == null) continue;
                     foreach (Schein schein in container.Scheine)
                         table.Rows.Add(string.Format("{0}, {1}", container.Patient.Name, container.Patient.FirstName),
-                            container.Patient.BirthDate.ToString("dd.MM.yyyy"), schein.ScheinType.ToString(), schein.FK4101, schein.Accounted);
+                            container.Patient.BirthDayAsDateTime?.ToString("dd.MM.yyyy"), schein.ScheinType.ToString(), schein.FK4101, schein.Accounted);
                 }
             }
             return table;

@@ -8,6 +8,7 @@ using Dorrezo.Evlerio.Services.Legacy.Contract.Analyses;
 
 namespace Dorrezo.Evlerio.Module.Patient.Analyses
 {
+    using Leistung = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Leistung;
     /// <summary>
     /// The patients with a given service (code) in the period, one row per service given.
     /// </summary>
@@ -29,7 +30,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             request.From = from;
             request.Until = until;
             PatientListWithSchein list;
-            using (IAnalysesService service = ServiceManager.GetService<IAnalysesService>())
+            using (IAnalysesService service = Dorrezo.Common.Services.ServiceManager.GetService<IAnalysesService>())
             {
                 list = service.GetPatientListByLeistung(request);
             }
@@ -45,7 +46,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                     if (container.Patient == null || container.Leistungen == null) continue;
                     foreach (Leistung leistung in container.Leistungen)
                         table.Rows.Add(string.Format("{0}, {1}", container.Patient.Name, container.Patient.FirstName),
-                            container.Patient.BirthDate.ToString("dd.MM.yyyy"), leistung.Date, leistung.FK5001);
+                            container.Patient.BirthDayAsDateTime?.ToString("dd.MM.yyyy"), leistung.Date, leistung.FK5001);
                 }
             }
             return table;
