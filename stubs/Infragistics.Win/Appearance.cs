@@ -54,11 +54,10 @@ namespace Infragistics.Win
         }
     }
 
-    /// <summary>Colours, image and font of a control or of a part of one.</summary>
     /// <summary>How a colour or image of an appearance is blended (drawn opaque here).</summary>
     public enum Alpha { Default, Opaque, Transparent, UseAlphaLevel }
-    public enum AlphaBlendMode { Default, Standard, Optimized, Disabled }
 
+    /// <summary>Colours, image and font of a control or of a part of one.</summary>
     public class Appearance
     {
         public Appearance() { FontData = new FontData(); }
