@@ -79,6 +79,9 @@ namespace Infragistics.Win.UltraWinTree
         }
         public override string ToString() { return Text ?? Key; }
 
+        /// <summary>Sizes the column to its header and the cell texts of all the tree's nodes.</summary>
+        public void PerformAutoResize() { PerformAutoResize(ColumnAutoSizeMode.AllNodes); }
+
         /// <summary>Sizes the column to its header and the cell texts of the tree's nodes (visible ones only for VisibleNodes).</summary>
         public void PerformAutoResize(ColumnAutoSizeMode mode)
         {

@@ -42,7 +42,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             {
                 _CostCenter = CostCenter.FindByID(_Pcssr.CostCenterId);
                 // A care provider id of zero or less counts as unset, just like null.
-                if (_Pcssr.CareProviderId.HasValue && _Pcssr.CareProviderId.Value > 0) _CareProvider = CareProvider.FindByID(_Pcssr.CareProviderId.Value);
+                if (_Pcssr.CareProviderId > 0) _CareProvider = CareProvider.FindByID(_Pcssr.CareProviderId);
             }
 
             // Only the detail columns add alignments, so this array can be shorter than the width

@@ -1022,7 +1022,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                     r.setFromXML(_Criteria.Data,ets);
                     // A missing or non-positive care provider leaves the current selection
                     // unchanged.
-                    if (r.CareProviderId.HasValue && r.CareProviderId.Value > 0)
+                    if (r.CareProviderId > 0)
                         cmbCareProviders.SelectedValue = r.CareProviderId;
                     cbShowPatientCriteria.Checked = r.ShowDetails;
                     cbCheckPatientOpened.Checked = r.CheckPatientOpened;

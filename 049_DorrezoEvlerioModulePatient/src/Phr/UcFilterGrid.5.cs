@@ -427,7 +427,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 								IScheinManagementService scheinmanagementService = ServiceManager.GetService<IScheinManagementService>();
 								ScheinDiagnosis add = entry.EntryDetail as ScheinDiagnosis;
 
-								Schein AddedDiagnisSchein = scheinmanagementService.GetScheinByIdPatientVisit(add.PatientVisitId);
+								Schein AddedDiagnisSchein = scheinmanagementService.GetScheinByIdPatientVisit(add.PatientVisitId, this);
 								List<ScheinDiagnosis> preSelect = new List<ScheinDiagnosis>();
 								preSelect.Add(add);
 								ICollection<ScheinDiagnosis> preSelectEdited = new List<ScheinDiagnosis>();
@@ -453,7 +453,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 												// The new diagnosis is attached to the last visit
 												// returned for its date. If no visit exists for that
 												// date, visit.Count - 1 is -1 and the index throws.
-												List<PatientVisit> visit = patSrv.GetPatientVisitByDate(AddedDiagnisSchein.ScheinId, (newKRW.Date).Value);
+												List<PatientVisit> visit = patSrv.GetPatientVisitByDate(AddedDiagnisSchein.ScheinId, (newKRW.Date).Value, this);
 
 												newKRW.PatientVisitId = visit[visit.Count - 1].IdPatientVisit;
 												PatientRecordEntry addedEntry;

@@ -542,7 +542,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                             if (!string.IsNullOrEmpty(doc.Text))
                                 entry.Text = doc.Text;
 
-                            Dorrezo.Evlerio.Beo.Phr.EntryType type = PhrService.GetEntryTypeBySystemEntryType(entry.EntryType);
+                            Dorrezo.Evlerio.Beo.Phr.EntryType type = PhrService.GetEntryTypeBySystemEntryType(entry.EntryType, this);
                             PatientRecordEntry pEntry = entry.ToPatientRecordEntry(World.Instance.CurrentUser.ID, _PatientePARequest.PatientId, type);
 
                             SimpleTextEntryDetail detail = new SimpleTextEntryDetail();
@@ -553,7 +553,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                             // The saved entry must have an ID before the file and the protocol
                             // record can refer to it. A null result or ID 0 ends the import here
                             // without a message.
-                            pEntry = PhrService.SaveSimpleTextEntryDetail(pEntry);
+                            pEntry = PhrService.SaveSimpleTextEntryDetail(pEntry, this);
                             if (pEntry != null && pEntry.IdEntry > 0)
                             {
                                 EntryFile file = new EntryFile();
@@ -566,7 +566,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                                 file.File = entry.Container.FileContent;
                                 file.IsBlob = false;
                                 file.MetaData.FileType = EntryFileType.Blob;
-                                file.IdEntryFile = PhrService.SaveEntryFile(file);
+                                file.IdEntryFile = PhrService.SaveEntryFile(file, this);
 
                                 // The protocol record links the ePA document to the new chart
                                 // entry through PatientRecordEntryId, EntryUUID and
@@ -1066,7 +1066,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                                             if (pEntry != null)
                                             {
                                                 pEntry.ExportStatusToPrg = PrgExportStatus.ExportFailed;
-                                                PhrService.SaveEntry(pEntry);
+                                                PhrService.SaveEntry(pEntry, this);
                                             }
                                         }
                                     }//foreach
@@ -1117,7 +1117,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                                                         if (pEntry != null)
                                                         {
                                                             pEntry.ExportStatusToPrg = PrgExportStatus.ExportFailed;
-                                                            PhrService.SaveEntry(pEntry);        
+                                                            PhrService.SaveEntry(pEntry, this);        
                                                         }
                                                     }
                                                 }//foreach

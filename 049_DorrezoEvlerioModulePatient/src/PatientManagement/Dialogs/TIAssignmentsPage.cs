@@ -279,11 +279,11 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 				this.tbICCSN_SMCB.Text = selectedAssignment.CardICCSN_SMCB;
 				this.tbWorkstationName.Text = selectedAssignment.WorkstationName;
 
-				if (selectedAssignment.CareProviderID.HasValue)
+				if (selectedAssignment.CareProviderID > 0)
 				{
 					foreach (object o in this.cboCareProvider.Items)
 					{
-						if (o is CareProvider && ((Party)(CareProvider)o).ID == selectedAssignment.CareProviderID.Value)
+						if (o is CareProvider && ((Party)(CareProvider)o).ID == selectedAssignment.CareProviderID)
 						{
 							this.cboCareProvider.SelectedItem = o;
 							break;
@@ -291,15 +291,15 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 					}
 				}
 
-				if (selectedAssignment.CostCenterID.HasValue)
+				if (selectedAssignment.CostCenterID > 0)
 				{
 					foreach (object o in this.cboCostCenter.Items)
 					{
 						// CostCenterID holds either a cost center's ID or an annex's AnnexID, as
 						// written by AssembleAssignment. The first matching item in combo order is
 						// selected.
-						if ((o is CostCenter && ((CostCenterBase)(CostCenter)o).ID == selectedAssignment.CostCenterID.Value) ||
-							(o is CostCenterAnnex && ((CostCenterAnnex)o).AnnexID == selectedAssignment.CostCenterID.Value))
+						if ((o is CostCenter && ((CostCenterBase)(CostCenter)o).ID == selectedAssignment.CostCenterID) ||
+							(o is CostCenterAnnex && ((CostCenterAnnex)o).AnnexID == selectedAssignment.CostCenterID))
 						{
 							this.cboCostCenter.SelectedItem = o;
 							break;
@@ -307,11 +307,11 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 					}
 				}
 
-				if (selectedAssignment.UserID.HasValue)
+				if (selectedAssignment.UserID > 0)
 				{
 					foreach (object o in this.cboUser.Items)
 					{
-						if (o is User && ((Party)(User)o).ID == selectedAssignment.UserID.Value)
+						if (o is User && ((Party)(User)o).ID == selectedAssignment.UserID)
 						{
 							this.cboUser.SelectedItem = o;
 							break;
