@@ -83,7 +83,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                             participationDetail.TypeOfParticipation = ParticipationType.Prospective;
                             participationDetail.EventTemplateId = selectedParticipationDisplay.EventTemplateId;
                             participationDetail.EventTemplateType = selectedParticipationDisplay.TemplateType;
-                            participationDetail.EventTemplateVersionNr = selectedParticipationDisplay.EventTemplateVersionNr;
+                            participationDetail.EventTemplateVersionNr = Convert.ToInt32(selectedParticipationDisplay.EventTemplateVersionNr);
                             participationDetail.PhysicianAlternation = selectedParticipationDisplay.PhysicianAlternation;
                             DETEStartProcess(participationDetail);
                             RefreshPatientParticipationInformations(true);

@@ -1282,7 +1282,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             }
             else
             {
-                _Document.SelectedPatient.VarianceInDays = Convert.ToInt64(nudVarianceInDays.Value);
+                _Document.SelectedPatient.VarianceInDays = Convert.ToInt32(nudVarianceInDays.Value);
                 if (uDTDayOfDelivery.Value != null)
                     _Document.SelectedPatient.DayOfDelivery = (DateTime)uDTDayOfDelivery.Value;
                 else

@@ -61,7 +61,7 @@ namespace Dorrezo.Evlerio.Module.Patient.ServiceTask
             FindContactPagingDelegate temp = service.FindContactPaging;
             // Starts the call with the parameters array; the outcome comes back as the args built
             // by CreateArgs.
-            CallTaskAsync(service, temp, parameters);
+            CallTaskAsync(service, temp, new object[] { parameters });
         }
 
     }

@@ -62,7 +62,7 @@ namespace Dorrezo.Evlerio.Module.Patient.ServiceTask
             FindPatientPagingDelegate temp = service.FindPatientPaging;
             // Starts the call with the parameters array; the outcome comes back as the args built
             // by CreateArgs.
-            CallTaskAsync(service, temp, parameters);
+            CallTaskAsync(service, temp, new object[] { parameters });
         }
 
     }

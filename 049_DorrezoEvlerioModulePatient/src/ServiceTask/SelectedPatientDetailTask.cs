@@ -60,7 +60,7 @@ namespace Dorrezo.Evlerio.Module.Patient.ServiceTask
             GetPatientDetailInformationsDelegate temp = service.GetPatientDetailInformations;
             // Starts the call for this one patient; the outcome comes back as the args built by
             // CreateArgs.
-            CallTaskAsync(service, temp, patientID);
+            CallTaskAsync(service, temp, new object[] { patientID });
         }
 
     }

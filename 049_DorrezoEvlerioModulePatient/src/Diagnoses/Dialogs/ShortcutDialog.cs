@@ -75,7 +75,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
                 shortcutList = service.LoadAllShortcuts(_IsDiagnosis);
             }
 
-            lv_shortcuts.InitColumns(ListViewCompareType.String, ListViewCompareType.String);
+            lv_shortcuts.InitColumns(new[] { ListViewCompareType.String, ListViewCompareType.String });
             // No sort column is set while items are added. Column 0, the shortcut name, is marked
             // as sorted once they are in.
             lv_shortcuts.LastSortedColumn = -1;
