@@ -79,8 +79,12 @@ namespace Infragistics.Win.UltraWinToolbars
         public string ForceApplyResources { get; set; }
         public DefaultableBoolean CustomizedVisible { get; set; }
         public event ToolClickEventHandler ToolClick;
-        /// <summary>Null on the root tool in the manager's Tools collection.</summary>
-        public InstanceProps InstanceProps { get; private set; }
+        /// <summary>
+        /// The properties of this placement of the tool, made on first use: the designers set them
+        /// on a tool before they place it.
+        /// </summary>
+        public InstanceProps InstanceProps { get { return instanceProps ?? (instanceProps = new InstanceProps()); } private set { instanceProps = value; } }
+        private InstanceProps instanceProps;
         public UltraToolbarsManager ToolbarsManager { get { return manager ?? placedIn?.Invoke(); } internal set { manager = value; } }
 
         /// <summary>The manager's tool of this key, for a tool placed in a group, toolbar or menu.</summary>
@@ -195,8 +199,11 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         public PopupMenuTool(string key) : base(key) { }
         private ToolsCollection tools;
-        /// <summary>The menu's tools; a menu placed in a group, toolbar or menu shows those of the manager's tool.</summary>
-        public ToolsCollection Tools { get { PopupMenuTool root = Root as PopupMenuTool; return root != null ? root.Tools : tools; } }
+        /// <summary>
+        /// The menu's tools; a menu placed in a group, toolbar or menu shows those of the manager's
+        /// tool. The designers fill a menu before they add it to the manager.
+        /// </summary>
+        public ToolsCollection Tools { get { PopupMenuTool root = Root as PopupMenuTool; if (root != null) return root.Tools; EnsureTools(); return tools; } }
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
         public UltraToolbarSettings Settings { get; } = new UltraToolbarSettings();
         public event BeforeToolDropdownEventHandler BeforeToolDropdown;
