@@ -2308,6 +2308,289 @@ BEGIN
         WHERE NOT s.is_diagnosis ORDER BY s.shortcut;
 END //
 
+-- ---------------------------------------------------------------------------------------
+-- KT (ServiceHost/Modules/KT/KTService over 103/src/KT/KTDataAccess): the files of the
+-- cost-bearer master data, a cost bearer and its parts, the searches (a cost bearer with its
+-- IK; OnlyValidResults '1'/'true' keeps those whose VKNR is valid on DateForKtValid; the
+-- search filter's contract name selects nothing here), the temporary cost bearers a user adds,
+-- and the private cost bearers.
+-- ---------------------------------------------------------------------------------------
+
+CREATE PROCEDURE C_KT_GetStammdateien()
+BEGIN
+    SELECT d.* FROM KT_Stammdatei d ORDER BY d.GueltigkeitszeitraumKtdbAnfang DESC;
+END //
+
+CREATE PROCEDURE C_KT_GetStammdatei(IN STAMMDATEI_ID BIGINT)
+BEGIN
+    SELECT d.* FROM KT_Stammdatei d WHERE d.STAMMDATEI_ID = STAMMDATEI_ID;
+END //
+
+-- The file valid on a day (the latest that began by then).
+CREATE PROCEDURE C_KT_GetActiveStammdateiId(IN ActualDate DATETIME)
+BEGIN
+    SELECT d.STAMMDATEI_ID FROM KT_Stammdatei d WHERE d.GueltigkeitszeitraumKtdbAnfang <= ActualDate
+        AND (d.GueltigkeitszeitraumKtdbEnde IS NULL OR d.GueltigkeitszeitraumKtdbEnde >= DATE(ActualDate))
+        ORDER BY d.GueltigkeitszeitraumKtdbAnfang DESC, d.STAMMDATEI_ID DESC LIMIT 1;
+END //
+
+CREATE PROCEDURE C_KT_GetStammsatz(IN STAMMSATZ_GUID CHAR(36))
+BEGIN
+    SELECT r.* FROM KT_StammsatzMainRow r WHERE r.STAMMSATZ_GUID = STAMMSATZ_GUID;
+END //
+
+CREATE PROCEDURE C_KT_GetStammsaetzeByKassensuchname(IN SearchName VARCHAR(255), IN STAMMDATEI_ID BIGINT,
+    IN OKV VARCHAR(10), IN UKV VARCHAR(10), OUT EKK CHAR(36), IN DateForKtValid DATETIME,
+    IN Identifyingname VARCHAR(100), IN OnlyValidResults VARCHAR(10))
+BEGIN
+    SET EKK = NULL;
+    SELECT r.* FROM KT_StammsatzMainRow r WHERE r.STAMMDATEI_ID = STAMMDATEI_ID
+        AND r.Kassensuchname_Fk2013 LIKE CONCAT(SearchName, '%')
+        AND (COALESCE(OnlyValidResults, '') NOT IN ('1', 'true', 'True')
+            OR (COALESCE(r.GueltigkeitszeitraumVknrAnfang_Fk2025, DateForKtValid) <= DateForKtValid
+                AND COALESCE(r.GueltigkeitszeitraumVknrEnde_Fk2026, DateForKtValid) >= DateForKtValid))
+        ORDER BY r.Kassensuchname_Fk2013, r.AbrechnungsVknr_Fk2001;
+END //
+
+CREATE PROCEDURE C_KT_GetStammsaetzeByVknr(IN SearchName VARCHAR(20), IN STAMMDATEI_ID BIGINT,
+    IN DateForKtValid DATETIME, IN Identifyingname VARCHAR(100), IN OnlyValidResults VARCHAR(10))
+BEGIN
+    SELECT r.* FROM KT_StammsatzRow r WHERE r.STAMMDATEI_ID = STAMMDATEI_ID
+        AND r.AbrechnungsVknr_Fk2001 LIKE CONCAT(SearchName, '%')
+        AND (COALESCE(OnlyValidResults, '') NOT IN ('1', 'true', 'True')
+            OR (COALESCE(r.GueltigkeitszeitraumVknrAnfang_Fk2025, DateForKtValid) <= DateForKtValid
+                AND COALESCE(r.GueltigkeitszeitraumVknrEnde_Fk2026, DateForKtValid) >= DateForKtValid))
+        ORDER BY r.AbrechnungsVknr_Fk2001, COALESCE(r.AbrechnungsIk, FALSE) DESC, r.Ik_Fk2003;
+END //
+
+CREATE PROCEDURE C_KT_GetStammsaetzeByIk(IN SearchName VARCHAR(20), IN STAMMDATEI_ID BIGINT,
+    IN DateForKtValid DATETIME, IN Identifyingname VARCHAR(100), IN OnlyValidResults VARCHAR(10))
+BEGIN
+    SELECT r.* FROM KT_StammsatzRow r WHERE r.STAMMDATEI_ID = STAMMDATEI_ID
+        AND r.Ik_Fk2003 LIKE CONCAT(SearchName, '%')
+        AND (COALESCE(OnlyValidResults, '') NOT IN ('1', 'true', 'True')
+            OR (COALESCE(r.GueltigkeitszeitraumIkAnfang_Fk2027, DateForKtValid) <= DateForKtValid
+                AND COALESCE(r.GueltigkeitszeitraumIkEnde_Fk2033, DateForKtValid) >= DateForKtValid))
+        ORDER BY r.Ik_Fk2003, r.Kassensuchname_Fk2013;
+END //
+
+CREATE PROCEDURE C_KT_GetStammsaetzeByOrtssuchname(IN SearchName VARCHAR(255), IN STAMMDATEI_ID BIGINT,
+    IN DateForKtValid DATETIME, IN Identifyingname VARCHAR(100), IN OnlyValidResults VARCHAR(10))
+BEGIN
+    SELECT r.*, o.Ortssuchname_Fk2014 FROM KT_Ortssuchname o
+        JOIN KT_StammsatzMainRow r ON r.STAMMSATZ_GUID = o.STAMMSATZ_GUID
+        WHERE r.STAMMDATEI_ID = STAMMDATEI_ID AND o.Ortssuchname_Fk2014 LIKE CONCAT(SearchName, '%')
+        AND (COALESCE(OnlyValidResults, '') NOT IN ('1', 'true', 'True')
+            OR (COALESCE(r.GueltigkeitszeitraumVknrAnfang_Fk2025, DateForKtValid) <= DateForKtValid
+                AND COALESCE(r.GueltigkeitszeitraumVknrEnde_Fk2026, DateForKtValid) >= DateForKtValid))
+        ORDER BY o.Ortssuchname_Fk2014, r.Kassensuchname_Fk2013;
+END //
+
+-- The cost bearer of a VKNR nearest the patient: its address in the patient's postal code,
+-- else in the practice's postal region (the first two digits).
+CREATE PROCEDURE C_KT_Get_EKRegionalStammsatzByVKNR(IN vknr VARCHAR(20), IN STAMMDATEI_ID BIGINT,
+    IN patient_wlc VARCHAR(10), IN patient_plz VARCHAR(10), IN praxis_plz VARCHAR(10))
+BEGIN
+    SELECT r.* FROM KT_StammsatzMainRow r WHERE r.STAMMDATEI_ID = STAMMDATEI_ID
+        AND r.AbrechnungsVknr_Fk2001 = vknr
+        ORDER BY COALESCE(r.PlzKtAdresse_Fk2034 = patient_plz, FALSE) DESC,
+            COALESCE(LEFT(r.PlzKtAdresse_Fk2034, 2) = LEFT(praxis_plz, 2), FALSE) DESC
+        LIMIT 1;
+END //
+
+CREATE PROCEDURE C_KT_GetIkByStammsatz(IN STAMMSATZ_GUID CHAR(36))
+BEGIN
+    SELECT i.* FROM KT_Ik i WHERE i.STAMMSATZ_GUID = STAMMSATZ_GUID ORDER BY i.Ik_Fk2003;
+END //
+
+CREATE PROCEDURE C_KT_GetIk(IN STAMMDATEI_ID BIGINT, IN Ik_Fk2003 VARCHAR(9))
+BEGIN
+    SELECT i.* FROM KT_Ik i JOIN KT_Stammsatz s ON s.STAMMSATZ_GUID = i.STAMMSATZ_GUID
+        WHERE s.STAMMDATEI_ID = STAMMDATEI_ID AND i.Ik_Fk2003 = Ik_Fk2003
+        ORDER BY COALESCE(i.AbrechnungsIk, FALSE) DESC LIMIT 1;
+END //
+
+CREATE PROCEDURE C_KT_GetAbrechnungsbereiche(IN STAMMSATZ_GUID CHAR(36))
+BEGIN
+    SELECT b.* FROM KT_Abrechnungsbereich b WHERE b.STAMMSATZ_GUID = STAMMSATZ_GUID
+        ORDER BY b.ABRECHNUNGSBEREICH_CODE;
+END //
+
+CREATE PROCEDURE C_KT_GetAdressen(IN STAMMSATZ_GUID CHAR(36))
+BEGIN
+    SELECT a.ADRESSE_GUID, a.STAMMSATZ_GUID, a.StrasseKtAdresse_Fk2004, a.HausnrKtAdresse,
+        a.PlzKtAdresse_Fk2034, a.OrtKtAdresse_Fk2035, a.Postfach_Fk2036, a.PlzPostfach_Fk2037,
+        a.OrtPostfach_Fk2038
+        FROM KT_Adresse a WHERE a.STAMMSATZ_GUID = STAMMSATZ_GUID;
+END //
+
+CREATE PROCEDURE C_KT_GetOrtssuchnamen(IN STAMMSATZ_GUID CHAR(36))
+BEGIN
+    SELECT o.ORTSSUCHNAME_GUID, o.STAMMSATZ_GUID, o.Ortssuchname_Fk2014, o.temporaer
+        FROM KT_Ortssuchname o WHERE o.STAMMSATZ_GUID = STAMMSATZ_GUID ORDER BY o.Ortssuchname_Fk2014;
+END //
+
+CREATE PROCEDURE C_KT_GetUnzulaessigeKvGeltungsbereiche(IN STAMMSATZ_GUID CHAR(36))
+BEGIN
+    SELECT u.UNZULAESSIG_GUID, u.STAMMSATZ_GUID, u.KV_CODE, u.KV_DEFINITION
+        FROM KT_UnzulaessigerKvGeltungsbereich u WHERE u.STAMMSATZ_GUID = STAMMSATZ_GUID;
+END //
+
+-- The KV area of a billing number, from the KV table UKV2OKV (103 names the date parameter
+-- with a trailing blank, so it comes as NULL: then the area's latest entry).
+CREATE PROCEDURE C_KT_GetKvBereich(IN KVAbrechnungsnummer VARCHAR(10), IN DateForKv DATETIME)
+BEGIN
+    SELECT m.Ukv, m.Description_Ukv, m.Okv, m.Description_Okv FROM UKV2OKV m
+        WHERE m.Ukv = KVAbrechnungsnummer
+        AND (DateForKv IS NULL OR (m.ValidFrom <= DateForKv AND (m.ValidTo IS NULL OR m.ValidTo >= DATE(DateForKv))))
+        ORDER BY m.ValidFrom DESC LIMIT 1;
+END //
+
+CREATE PROCEDURE C_KT_GetKeytabsByOid(IN OID VARCHAR(100))
+BEGIN
+    SELECT k.KEYTAB_GUID, k.STAMMDATEI_ID, k.OID, k.CODE, k.DEFINITION FROM KT_Keytab k
+        WHERE k.OID = OID ORDER BY k.CODE;
+END //
+
+CREATE PROCEDURE C_KT_GetAllKeyTabsByQuarterDate(IN `date` DATETIME)
+BEGIN
+    SELECT k.KEYTAB_GUID, k.STAMMDATEI_ID, k.OID, k.CODE, k.DEFINITION FROM KT_Keytab k
+        JOIN KT_Stammdatei d ON d.STAMMDATEI_ID = k.STAMMDATEI_ID
+        WHERE d.STAMMDATEI_ID = (SELECT x.STAMMDATEI_ID FROM KT_Stammdatei x
+            WHERE x.GueltigkeitszeitraumKtdbAnfang <= `date`
+            AND (x.GueltigkeitszeitraumKtdbEnde IS NULL OR x.GueltigkeitszeitraumKtdbEnde >= DATE(`date`))
+            ORDER BY x.GueltigkeitszeitraumKtdbAnfang DESC, x.STAMMDATEI_ID DESC LIMIT 1)
+        ORDER BY k.OID, k.CODE;
+END //
+
+-- A temporary cost bearer a user adds (in the file valid today) with its IK, place search
+-- name and billing area; its change.
+CREATE PROCEDURE C_KT_InsertTempStammsatz(IN Kassensuchname VARCHAR(255), IN Ortssuchname VARCHAR(255),
+    IN KassennameBedruckung VARCHAR(255), IN Ik_Fk2003 VARCHAR(9), IN AbrechnungsVknr VARCHAR(10),
+    IN KTAbrechnungsbereich_Fk2008 VARCHAR(10), IN GEBUEHRENORDNUNG_KEYTAB_Code VARCHAR(10),
+    IN temporaer BOOLEAN)
+BEGIN
+    DECLARE id CHAR(36) DEFAULT UUID();
+    INSERT INTO KT_Stammsatz (STAMMSATZ_GUID, STAMMDATEI_ID, GEBUEHRENORDNUNG_CODE,
+            AbrechnungsVknr_Fk2001, Kassensuchname_Fk2013, temporaer)
+        VALUES (id, (SELECT d.STAMMDATEI_ID FROM KT_Stammdatei d WHERE d.GueltigkeitszeitraumKtdbAnfang <= NOW()
+                ORDER BY d.GueltigkeitszeitraumKtdbAnfang DESC, d.STAMMDATEI_ID DESC LIMIT 1),
+            GEBUEHRENORDNUNG_KEYTAB_Code, AbrechnungsVknr, COALESCE(Kassensuchname, ''), temporaer);
+    INSERT INTO KT_Ik (IK_GUID, STAMMSATZ_GUID, Ik_Fk2003, AbrechnungsIk, temporaer)
+        VALUES (UUID(), id, Ik_Fk2003, TRUE, temporaer);
+    IF Ortssuchname IS NOT NULL AND Ortssuchname <> '' THEN
+        INSERT INTO KT_Ortssuchname (ORTSSUCHNAME_GUID, STAMMSATZ_GUID, Ortssuchname_Fk2014, temporaer)
+            VALUES (UUID(), id, Ortssuchname, temporaer);
+    END IF;
+    INSERT INTO KT_Abrechnungsbereich (ABRECHNUNGSBEREICH_GUID, STAMMSATZ_GUID, ABRECHNUNGSBEREICH_CODE,
+            KassennameBedruckung_Fk2002, temporaer)
+        VALUES (UUID(), id, COALESCE(KTAbrechnungsbereich_Fk2008, '00'), COALESCE(KassennameBedruckung, ''), temporaer);
+END //
+
+CREATE PROCEDURE C_KT_UpdateTempStammsatz(IN StammsatzGUID CHAR(36), IN Kassensuchname VARCHAR(255),
+    IN Ortssuchname VARCHAR(255), IN KassennameBedruckung VARCHAR(255), IN Ik_Fk2003 VARCHAR(9),
+    IN AbrechnungsVknr VARCHAR(10), IN KTAbrechnungsbereich_Fk2008 VARCHAR(10),
+    IN GEBUEHRENORDNUNG_KEYTAB_Code VARCHAR(10), IN temporaer BOOLEAN)
+BEGIN
+    UPDATE KT_Stammsatz s SET s.Kassensuchname_Fk2013 = COALESCE(Kassensuchname, ''),
+        s.AbrechnungsVknr_Fk2001 = AbrechnungsVknr, s.GEBUEHRENORDNUNG_CODE = GEBUEHRENORDNUNG_KEYTAB_Code,
+        s.temporaer = temporaer WHERE s.STAMMSATZ_GUID = StammsatzGUID;
+    UPDATE KT_Ik i SET i.Ik_Fk2003 = Ik_Fk2003, i.temporaer = temporaer
+        WHERE i.STAMMSATZ_GUID = StammsatzGUID;
+    DELETE o FROM KT_Ortssuchname o WHERE o.STAMMSATZ_GUID = StammsatzGUID;
+    IF Ortssuchname IS NOT NULL AND Ortssuchname <> '' THEN
+        INSERT INTO KT_Ortssuchname (ORTSSUCHNAME_GUID, STAMMSATZ_GUID, Ortssuchname_Fk2014, temporaer)
+            VALUES (UUID(), StammsatzGUID, Ortssuchname, temporaer);
+    END IF;
+    UPDATE KT_Abrechnungsbereich b SET b.ABRECHNUNGSBEREICH_CODE = COALESCE(KTAbrechnungsbereich_Fk2008, '00'),
+        b.KassennameBedruckung_Fk2002 = COALESCE(KassennameBedruckung, ''), b.temporaer = temporaer
+        WHERE b.STAMMSATZ_GUID = StammsatzGUID;
+END //
+
+-- Private cost bearers: by name (SearchType 0), short name (1), cadastre (2), company (3) or
+-- settlement number (4), each beginning with the text.
+CREATE PROCEDURE C_KTPrivat_GetStammsaetze(IN SearchType SMALLINT, IN SearchText VARCHAR(255))
+BEGIN
+    SELECT p.* FROM KTPrivat_Stammsatz p WHERE COALESCE(CASE SearchType
+            WHEN 1 THEN p.Kurzbezeichnung WHEN 2 THEN p.KatasterNr WHEN 3 THEN p.UnternehmensNr
+            WHEN 4 THEN p.RegulierungsNr ELSE p.Krankenversicherung END, '') LIKE CONCAT(COALESCE(SearchText, ''), '%')
+        ORDER BY p.Krankenversicherung;
+END //
+
+CREATE PROCEDURE C_KTPrivat_InsertStammsatz(IN Krankenversicherung VARCHAR(255), IN Kurzbezeichnung VARCHAR(100),
+    IN KatasterNr VARCHAR(50), IN RegulierungsNr VARCHAR(50), IN UnternehmensNr VARCHAR(50))
+BEGIN
+    DECLARE id CHAR(36) DEFAULT UUID();
+    INSERT INTO KTPrivat_Stammsatz (STAMMSATZ_GUID, Krankenversicherung, Kurzbezeichnung, KatasterNr,
+            RegulierungsNr, UnternehmensNr)
+        VALUES (id, Krankenversicherung, Kurzbezeichnung, KatasterNr, RegulierungsNr, UnternehmensNr);
+    SELECT id;
+END //
+
+CREATE PROCEDURE C_KTPrivat_UpdateStammsatz(IN STAMMSATZ_GUID CHAR(36), IN Krankenversicherung VARCHAR(255),
+    IN Kurzbezeichnung VARCHAR(100), IN KatasterNr VARCHAR(50), IN RegulierungsNr VARCHAR(50),
+    IN UnternehmensNr VARCHAR(50))
+BEGIN
+    UPDATE KTPrivat_Stammsatz p SET p.Krankenversicherung = Krankenversicherung,
+        p.Kurzbezeichnung = Kurzbezeichnung, p.KatasterNr = KatasterNr,
+        p.RegulierungsNr = RegulierungsNr, p.UnternehmensNr = UnternehmensNr
+        WHERE p.STAMMSATZ_GUID = STAMMSATZ_GUID;
+END //
+
+CREATE PROCEDURE C_KTPrivat_DeleteStammsatzByID(IN STAMMSATZ_GUID CHAR(36))
+BEGIN
+    DELETE p FROM KTPrivat_Stammsatz p WHERE p.STAMMSATZ_GUID = STAMMSATZ_GUID;
+END //
+
+-- ---------------------------------------------------------------------------------------
+-- BDT import log (ServiceHost/Modules/Import/BDTImportLogService over
+-- 103/src/BDT/DataAccessBDTImportLog): an entry with the name, first name, birth date and
+-- number of the patient it is about.
+-- ---------------------------------------------------------------------------------------
+
+CREATE PROCEDURE XDT_InsertImportLog(IN FehlerMessage TEXT, IN FehlerKategorie INT, IN FehlerQuelle INT,
+    IN Quartal INT, IN QuellID BIGINT)
+BEGIN
+    INSERT INTO XDT_ImportLog (QuellID, FehlerQuelle, FehlerKategorie, FehlerMessage, Quartal)
+        VALUES (QuellID, COALESCE(FehlerQuelle, 0), COALESCE(FehlerKategorie, 0), FehlerMessage, Quartal);
+END //
+
+CREATE PROCEDURE XDT_UpdateImportLog(IN ID BIGINT, IN Erledigt BOOLEAN, IN FehlerMessage TEXT,
+    IN FehlerKategorie INT, IN FehlerQuelle INT, IN Quartal INT, IN QuellID BIGINT)
+BEGIN
+    UPDATE XDT_ImportLog l SET l.Erledigt = COALESCE(Erledigt, FALSE), l.FehlerMessage = FehlerMessage,
+        l.FehlerKategorie = COALESCE(FehlerKategorie, 0), l.FehlerQuelle = COALESCE(FehlerQuelle, 0),
+        l.Quartal = Quartal, l.QuellID = QuellID
+        WHERE l.ID = ID;
+END //
+
+CREATE PROCEDURE XDT_UpdateImportLogDoneStatus(IN ID BIGINT, IN Erledigt BOOLEAN)
+BEGIN
+    UPDATE XDT_ImportLog l SET l.Erledigt = COALESCE(Erledigt, FALSE) WHERE l.ID = ID;
+END //
+
+CREATE PROCEDURE XDT_DeleteSingleImportLog(IN ID BIGINT)
+BEGIN
+    DELETE l FROM XDT_ImportLog l WHERE l.ID = ID;
+END //
+
+CREATE PROCEDURE XDT_GetImportLogs(IN FetchOnlyOpenRows BOOLEAN)
+BEGIN
+    SELECT l.ID, COALESCE(l.QuellID, 0) AS QuellID, l.FehlerQuelle, l.FehlerKategorie, l.FehlerMessage,
+        l.Quartal, l.Erledigt, p.Name, p.FirstName, p.BirthDate, COALESCE(p.PatientNumber, 0) AS PatientNumber
+        FROM XDT_ImportLog l LEFT JOIN Patient p ON p.PatientID = l.QuellID
+        WHERE NOT COALESCE(FetchOnlyOpenRows, FALSE) OR NOT l.Erledigt
+        ORDER BY l.ID;
+END //
+
+CREATE PROCEDURE XDT_GetImportLogByID(IN ID BIGINT)
+BEGIN
+    SELECT l.ID, COALESCE(l.QuellID, 0) AS QuellID, l.FehlerQuelle, l.FehlerKategorie, l.FehlerMessage,
+        l.Quartal, l.Erledigt, p.Name, p.FirstName, p.BirthDate, COALESCE(p.PatientNumber, 0) AS PatientNumber
+        FROM XDT_ImportLog l LEFT JOIN Patient p ON p.PatientID = l.QuellID
+        WHERE l.ID = ID;
+END //
+
 DELIMITER ;
 
 -- =======================================================================================

@@ -978,6 +978,137 @@ CREATE TABLE DiagnosisShortcut (
     is_diagnosis BOOLEAN NOT NULL
 );
 
+-- The cost-bearer master file (KT, ServiceHost/Modules/KT/KTService over 103/src/KT/KTDataAccess):
+-- its quarterly files (KT_Stammdatei), each cost bearer of a file (KT_Stammsatz) with its IKs,
+-- billing areas, addresses, place search names and the KVs it may not be billed in, the key
+-- tables of a file, and the practice's own private cost bearers (the KV areas: UKV2OKV). Column names
+-- as 103's KTFieldOrdinals reads them.
+CREATE TABLE KT_Stammdatei (
+    STAMMDATEI_ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    DokumentId VARCHAR(50) NOT NULL DEFAULT '',
+    Versionsnr VARCHAR(20) NOT NULL DEFAULT '',
+    GueltigkeitszeitraumKtdbAnfang DATETIME NOT NULL,
+    GueltigkeitszeitraumKtdbEnde DATETIME NULL,
+    Erstellungsdatum DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE KT_Stammsatz (
+    STAMMSATZ_GUID CHAR(36) NOT NULL PRIMARY KEY,
+    STAMMDATEI_ID BIGINT NULL,
+    GEBUEHRENORDNUNG_CODE VARCHAR(10) NULL,
+    GEBUEHRENORDNUNG_DEFINITION VARCHAR(255) NULL,
+    KOSTENTRAEGERGRUPPE_CODE VARCHAR(10) NULL,
+    KOSTENTRAEGERGRUPPE_DEFINITION VARCHAR(255) NULL,
+    AbrechnungsVknr_Fk2001 VARCHAR(10) NULL,
+    GueltigkeitszeitraumVknrAnfang_Fk2025 DATETIME NULL,
+    GueltigkeitszeitraumVknrEnde_Fk2026 DATETIME NULL,
+    AufnehmenderKt_Fk2028 VARCHAR(10) NULL,
+    Kassensuchname_Fk2013 VARCHAR(255) NOT NULL DEFAULT '',
+    temporaer BOOLEAN NULL,
+    LetztesAbrechnungsQuartal VARCHAR(10) NULL,
+    VertragsKV VARCHAR(10) NULL,
+    Abrechnungsstelle VARCHAR(255) NULL,
+    KEY IX_KT_Stammsatz_Vknr (AbrechnungsVknr_Fk2001)
+);
+
+CREATE TABLE KT_Ik (
+    IK_GUID CHAR(36) NOT NULL PRIMARY KEY,
+    STAMMSATZ_GUID CHAR(36) NOT NULL,
+    Ik_Fk2003 VARCHAR(9) NOT NULL,
+    GueltigkeitszeitraumIkAnfang_Fk2027 DATETIME NULL,
+    GueltigkeitszeitraumIkEnde_Fk2033 DATETIME NULL,
+    AbrechnungsIk BOOLEAN NULL,
+    temporaer BOOLEAN NULL,
+    KEY IX_KT_Ik_Stammsatz (STAMMSATZ_GUID),
+    KEY IX_KT_Ik_Ik (Ik_Fk2003)
+);
+
+CREATE TABLE KT_Abrechnungsbereich (
+    ABRECHNUNGSBEREICH_GUID CHAR(36) NOT NULL PRIMARY KEY,
+    STAMMSATZ_GUID CHAR(36) NOT NULL,
+    ABRECHNUNGSBEREICH_CODE VARCHAR(10) NOT NULL,
+    ABRECHNUNGSBEREICH_DEFINITION VARCHAR(255) NOT NULL DEFAULT '',
+    KassennameBedruckung_Fk2002 VARCHAR(255) NOT NULL DEFAULT '',
+    GueltigkeitszeitraumKtabAnfang_Fk2039 DATETIME NULL,
+    GueltigkeitszeitraumKtabEnde_Fk2040 DATETIME NULL,
+    temporaer BOOLEAN NULL,
+    KEY IX_KT_Abrechnungsbereich_Stammsatz (STAMMSATZ_GUID)
+);
+
+CREATE TABLE KT_Adresse (
+    ADRESSE_GUID CHAR(36) NOT NULL PRIMARY KEY,
+    STAMMSATZ_GUID CHAR(36) NOT NULL,
+    StrasseKtAdresse_Fk2004 VARCHAR(255) NULL,
+    HausnrKtAdresse VARCHAR(20) NULL,
+    PlzKtAdresse_Fk2034 VARCHAR(10) NULL,
+    OrtKtAdresse_Fk2035 VARCHAR(255) NULL,
+    Postfach_Fk2036 VARCHAR(20) NULL,
+    PlzPostfach_Fk2037 VARCHAR(10) NULL,
+    OrtPostfach_Fk2038 VARCHAR(255) NULL,
+    KEY IX_KT_Adresse_Stammsatz (STAMMSATZ_GUID)
+);
+
+CREATE TABLE KT_Ortssuchname (
+    ORTSSUCHNAME_GUID CHAR(36) NOT NULL PRIMARY KEY,
+    STAMMSATZ_GUID CHAR(36) NOT NULL,
+    Ortssuchname_Fk2014 VARCHAR(255) NOT NULL,
+    temporaer BOOLEAN NULL,
+    KEY IX_KT_Ortssuchname_Stammsatz (STAMMSATZ_GUID)
+);
+
+CREATE TABLE KT_UnzulaessigerKvGeltungsbereich (
+    UNZULAESSIG_GUID CHAR(36) NOT NULL PRIMARY KEY,
+    STAMMSATZ_GUID CHAR(36) NOT NULL,
+    KV_CODE VARCHAR(10) NOT NULL,
+    KV_DEFINITION VARCHAR(255) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE KT_Keytab (
+    KEYTAB_GUID CHAR(36) NOT NULL PRIMARY KEY,
+    STAMMDATEI_ID BIGINT NOT NULL,
+    OID VARCHAR(100) NOT NULL,
+    CODE VARCHAR(20) NOT NULL,
+    DEFINITION VARCHAR(255) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE KTPrivat_Stammsatz (
+    STAMMSATZ_GUID CHAR(36) NOT NULL PRIMARY KEY,
+    Krankenversicherung VARCHAR(255) NOT NULL,
+    Kurzbezeichnung VARCHAR(100) NULL,
+    KatasterNr VARCHAR(50) NULL,
+    RegulierungsNr VARCHAR(50) NULL,
+    UnternehmensNr VARCHAR(50) NULL
+);
+
+-- A cost bearer with one of its IKs (the billing IK first) and its first address, as the
+-- searches and the look-ups read it.
+CREATE VIEW KT_StammsatzRow AS SELECT s.*, i.IK_GUID, COALESCE(i.Ik_Fk2003, '') AS Ik_Fk2003,
+    i.AbrechnungsIk, i.GueltigkeitszeitraumIkAnfang_Fk2027, i.GueltigkeitszeitraumIkEnde_Fk2033,
+    a.StrasseKtAdresse_Fk2004, a.HausnrKtAdresse, a.PlzKtAdresse_Fk2034, a.OrtKtAdresse_Fk2035,
+    a.Postfach_Fk2036, a.PlzPostfach_Fk2037, a.OrtPostfach_Fk2038
+    FROM KT_Stammsatz s LEFT JOIN KT_Ik i ON i.STAMMSATZ_GUID = s.STAMMSATZ_GUID
+    LEFT JOIN KT_Adresse a ON a.ADRESSE_GUID = (SELECT x.ADRESSE_GUID FROM KT_Adresse x
+        WHERE x.STAMMSATZ_GUID = s.STAMMSATZ_GUID ORDER BY x.ADRESSE_GUID LIMIT 1);
+
+-- Each cost bearer once, with its billing IK where it has one.
+CREATE VIEW KT_StammsatzMainRow AS SELECT r.* FROM (SELECT v.*, ROW_NUMBER() OVER
+    (PARTITION BY v.STAMMSATZ_GUID ORDER BY COALESCE(v.AbrechnungsIk, FALSE) DESC, v.Ik_Fk2003) AS RowNo
+    FROM KT_StammsatzRow v) r WHERE r.RowNo = 1;
+
+-- The log of the BDT patient import (Import, ServiceHost/Modules/Import/BDTImportLogService over
+-- 103/src/BDT/DataAccessBDTImportLog): an error of an import source and category in a quarter
+-- (quarter * 10000 + year), about a source record (QuellID: the patient imported), open or done.
+CREATE TABLE XDT_ImportLog (
+    ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    QuellID BIGINT NULL,
+    FehlerQuelle INT NOT NULL DEFAULT 0,
+    FehlerKategorie INT NOT NULL DEFAULT 0,
+    FehlerMessage TEXT NULL,
+    Quartal INT NULL,
+    Erledigt BOOLEAN NOT NULL DEFAULT FALSE,
+    CreationDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
 -- =======================================================================================
 -- issue 24: communication and telematics (ServiceHost/Modules/Communication over
 -- 103/src/Communication): the health-record systems and the parties' accounts on them.
