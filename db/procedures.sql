@@ -2308,6 +2308,78 @@ BEGIN
         WHERE NOT s.is_diagnosis ORDER BY s.shortcut;
 END //
 
+-- Diagnostic chains: a new or renamed chain refused (error_message) where the user holds one
+-- of that name, a code assigned twice refused; a chain's codes as the latest catalogue holds
+-- them, in their order; a chain by its name (the validation of a typed chain).
+CREATE PROCEDURE sp_insertDiagnosticChain(IN name VARCHAR(100), IN user_id BIGINT, IN error_message VARCHAR(500))
+BEGIN
+    DECLARE msg VARCHAR(500) DEFAULT COALESCE(error_message, 'Duplicate diagnostic chain');
+    IF EXISTS (SELECT 1 FROM DiagnosticChain c WHERE c.name = name AND c.user_id = user_id) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = msg;
+    END IF;
+    INSERT INTO DiagnosticChain (name, user_id) VALUES (name, user_id);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_updateDiagnosticChain(IN diagnostic_chain_id BIGINT, IN name VARCHAR(100),
+    IN error_message VARCHAR(500))
+BEGIN
+    DECLARE msg VARCHAR(500) DEFAULT COALESCE(error_message, 'Duplicate diagnostic chain');
+    IF EXISTS (SELECT 1 FROM DiagnosticChain c JOIN DiagnosticChain o ON o.user_id = c.user_id
+            AND o.name = name AND o.diagnostic_chain_id <> c.diagnostic_chain_id
+            WHERE c.diagnostic_chain_id = diagnostic_chain_id) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = msg;
+    END IF;
+    UPDATE DiagnosticChain c SET c.name = name WHERE c.diagnostic_chain_id = diagnostic_chain_id;
+END //
+
+CREATE PROCEDURE sp_deleteDiagnosticChain(IN diagnostic_chain_id BIGINT)
+BEGIN
+    DELETE d FROM DiagnosticChainDiagnosis d WHERE d.diagnostic_chain_id = diagnostic_chain_id;
+    DELETE c FROM DiagnosticChain c WHERE c.diagnostic_chain_id = diagnostic_chain_id;
+END //
+
+CREATE PROCEDURE sp_getAllDiagnosticChains()
+BEGIN
+    SELECT c.diagnostic_chain_id, c.name, c.user_id FROM DiagnosticChain c ORDER BY c.name;
+END //
+
+CREATE PROCEDURE sp_getDiagnosticChainByName(IN name VARCHAR(100))
+BEGIN
+    SELECT c.diagnostic_chain_id, c.name, c.user_id FROM DiagnosticChain c WHERE c.name = name
+        ORDER BY c.diagnostic_chain_id LIMIT 1;
+END //
+
+CREATE PROCEDURE sp_assignDiagnosisToDiagnosticChain(IN diagnostic_chain_id BIGINT, IN FK6001 VARCHAR(20),
+    IN error_message VARCHAR(500))
+BEGIN
+    DECLARE msg VARCHAR(500) DEFAULT COALESCE(error_message, 'Duplicate diagnosis in the chain');
+    IF EXISTS (SELECT 1 FROM DiagnosticChainDiagnosis d WHERE d.diagnostic_chain_id = diagnostic_chain_id
+            AND d.FK6001 = FK6001) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = msg;
+    END IF;
+    INSERT INTO DiagnosticChainDiagnosis (diagnostic_chain_id, FK6001) VALUES (diagnostic_chain_id, FK6001);
+END //
+
+CREATE PROCEDURE sp_deleteDiagnosisFromDiagnosticChain(IN diagnostic_chain_id BIGINT, IN FK6001 VARCHAR(20))
+BEGIN
+    DELETE d FROM DiagnosticChainDiagnosis d WHERE d.diagnostic_chain_id = diagnostic_chain_id
+        AND d.FK6001 = FK6001;
+END //
+
+CREATE PROCEDURE sp_deleteAllAssignmentsOfDiagnosticChain(IN diagnostic_chain_id BIGINT)
+BEGIN
+    DELETE d FROM DiagnosticChainDiagnosis d WHERE d.diagnostic_chain_id = diagnostic_chain_id;
+END //
+
+CREATE PROCEDURE sp_getDiagnosesOfDiagnosticChain(IN diagnostic_chain_id BIGINT)
+BEGIN
+    SELECT r.* FROM DiagnosticChainDiagnosis d JOIN IcdDiagnosisRow r ON r.diagnosis_id =
+            (SELECT x.diagnosis_id FROM IcdDiagnosis x WHERE x.fk6001 = d.FK6001
+                ORDER BY x.date DESC, x.diagnosis_id DESC LIMIT 1)
+        WHERE d.diagnostic_chain_id = diagnostic_chain_id ORDER BY d.id;
+END //
+
 -- ---------------------------------------------------------------------------------------
 -- KT (ServiceHost/Modules/KT/KTService over 103/src/KT/KTDataAccess): the files of the
 -- cost-bearer master data, a cost bearer and its parts, the searches (a cost bearer with its

@@ -978,6 +978,21 @@ CREATE TABLE DiagnosisShortcut (
     is_diagnosis BOOLEAN NOT NULL
 );
 
+-- A user's diagnostic chains (DiagnosticChainData): a named list of ICD codes, entered
+-- together; each code in the order it was assigned.
+CREATE TABLE DiagnosticChain (
+    diagnostic_chain_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    name VARCHAR(100) NOT NULL,
+    user_id BIGINT NOT NULL
+);
+
+CREATE TABLE DiagnosticChainDiagnosis (
+    id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    diagnostic_chain_id BIGINT NOT NULL,
+    FK6001 VARCHAR(20) NOT NULL,
+    UNIQUE KEY UX_DiagnosticChainDiagnosis (diagnostic_chain_id, FK6001)
+);
+
 -- The cost-bearer master file (KT, ServiceHost/Modules/KT/KTService over 103/src/KT/KTDataAccess):
 -- its quarterly files (KT_Stammdatei), each cost bearer of a file (KT_Stammsatz) with its IKs,
 -- billing areas, addresses, place search names and the KVs it may not be billed in, the key

@@ -36,16 +36,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             long sectionId = 0;
             try
             {
-                using (DbContext db = new DbContext())
-                {
-                    sectionId = new IcdSectionData(db).SaveIcdSection(new IcdSection(0, "X90", "X99", "Testabschnitt", null, new List<IcdGroup>()));
-                    long groupId = new IcdGroupData(db).SaveIcdGroup(new IcdGroup(0, "X90", "X91", "Testgruppe", null, sectionId, new List<Diagnosis>()), sectionId);
-                    DiagnosisData codes = new DiagnosisData(db);
-                    codes.SaveDiagnosis(Code("X90", "Testbronchitis", false), groupId);
-                    codes.SaveDiagnosis(Code("X90.0", "Akute Testbronchitis", true), groupId);
-                    long chronic = codes.SaveDiagnosis(Code("X90.1", "Chronische Testbronchitis", true), groupId);
-                    codes.SaveThesaurus(new ThesaurusInfo { DescriptionFromThesaurus = "Testhusten, dauernd" }, chronic);
-                }
+                sectionId = SaveTestSection();
 
                 using (DiagnosesServiceProxy proxy = _Host.Address(new DiagnosesServiceProxy(), "Diagnoses"))
                 {
@@ -80,13 +71,71 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
             finally
             {
-                using (DbContext db = new DbContext())
+                DeleteTestSection(sectionId);
+            }
+        }
+
+        [Fact]
+        public void KeepsADiagnosticChainWithItsCodes()
+        {
+            long sectionId = 0;
+            long chainId = 0;
+            using (DiagnosesServiceProxy proxy = _Host.Address(new DiagnosesServiceProxy(), "Diagnoses"))
+            {
+                try
                 {
-                    Run(db, "DELETE t FROM IcdDiagnosisThesaurus t JOIN IcdDiagnosis d ON d.diagnosis_id = t.diagnosis_id JOIN IcdGroup g ON g.group_id = d.group_id WHERE g.section_id = @section", sectionId);
-                    Run(db, "DELETE d FROM IcdDiagnosis d JOIN IcdGroup g ON g.group_id = d.group_id WHERE g.section_id = @section", sectionId);
-                    Run(db, "DELETE FROM IcdGroup WHERE section_id = @section", sectionId);
-                    Run(db, "DELETE FROM IcdSection WHERE section_id = @section", sectionId);
+                    sectionId = SaveTestSection();
+                    Diagnosis acute = proxy.GetDiagnosisByFK6001("X90.0"), chronic = proxy.GetDiagnosisByFK6001("X90.1");
+                    chainId = proxy.SaveDiagnosticChain(new DiagnosticChain(0, "Testkette", 990001, new List<Diagnosis> { chronic, acute }));
+                    // A second chain of that name for the user, or a code twice in one chain, is refused.
+                    Assert.Throws<SoapException>(() => proxy.SaveDiagnosticChain(new DiagnosticChain(0, "Testkette", 990001, new List<Diagnosis>())));
+                    Assert.Throws<SoapException>(() => proxy.UpdateDiagnosticChain(new DiagnosticChain(chainId, "Testkette", 990001, new List<Diagnosis> { acute, acute })));
+
+                    DiagnosticChain chain = proxy.GetAllDiagnosticChains().Single(c => c.DiagnosticChainId == chainId);
+                    Assert.Equal(new[] { "X90.1", "X90.0" }, proxy.GetDiagnosesOfDiagnosticChain(chain).Select(d => d.FK6001));
+                    proxy.UpdateDiagnosticChain(new DiagnosticChain(chainId, "Testkette", 990001, new List<Diagnosis> { acute }));
+                    Assert.Equal(new[] { "X90.0" }, proxy.GetDiagnosesOfDiagnosticChain(chain).Select(d => d.FK6001));
+                    Assert.Equal(chainId, proxy.ValidateDiagnosticChainString("Testkette", out DiagnosticSureness sureness, out SideLocalization side).DiagnosticChainId);
+
+                    Assert.True(proxy.DeleteDiagnosticChain(chain));
+                    Assert.DoesNotContain(proxy.GetAllDiagnosticChains(), c => c.DiagnosticChainId == chainId);
                 }
+                finally
+                {
+                    DeleteTestSection(sectionId);
+                    using (DbContext db = new DbContext())
+                    {
+                        Run(db, "DELETE FROM DiagnosticChainDiagnosis WHERE diagnostic_chain_id = @section", chainId);
+                        Run(db, "DELETE FROM DiagnosticChain WHERE diagnostic_chain_id = @section", chainId);
+                    }
+                }
+            }
+        }
+
+        /// <summary>An ICD section as the catalogue import writes it: one group, three codes, a thesaurus text.</summary>
+        private static long SaveTestSection()
+        {
+            using (DbContext db = new DbContext())
+            {
+                long sectionId = new IcdSectionData(db).SaveIcdSection(new IcdSection(0, "X90", "X99", "Testabschnitt", null, new List<IcdGroup>()));
+                long groupId = new IcdGroupData(db).SaveIcdGroup(new IcdGroup(0, "X90", "X91", "Testgruppe", null, sectionId, new List<Diagnosis>()), sectionId);
+                DiagnosisData codes = new DiagnosisData(db);
+                codes.SaveDiagnosis(Code("X90", "Testbronchitis", false), groupId);
+                codes.SaveDiagnosis(Code("X90.0", "Akute Testbronchitis", true), groupId);
+                long chronic = codes.SaveDiagnosis(Code("X90.1", "Chronische Testbronchitis", true), groupId);
+                codes.SaveThesaurus(new ThesaurusInfo { DescriptionFromThesaurus = "Testhusten, dauernd" }, chronic);
+                return sectionId;
+            }
+        }
+
+        private static void DeleteTestSection(long sectionId)
+        {
+            using (DbContext db = new DbContext())
+            {
+                Run(db, "DELETE t FROM IcdDiagnosisThesaurus t JOIN IcdDiagnosis d ON d.diagnosis_id = t.diagnosis_id JOIN IcdGroup g ON g.group_id = d.group_id WHERE g.section_id = @section", sectionId);
+                Run(db, "DELETE d FROM IcdDiagnosis d JOIN IcdGroup g ON g.group_id = d.group_id WHERE g.section_id = @section", sectionId);
+                Run(db, "DELETE FROM IcdGroup WHERE section_id = @section", sectionId);
+                Run(db, "DELETE FROM IcdSection WHERE section_id = @section", sectionId);
             }
         }
 
