@@ -2380,6 +2380,166 @@ BEGIN
         WHERE d.diagnostic_chain_id = diagnostic_chain_id ORDER BY d.id;
 END //
 
+-- Own diagnoses: a new one (returning its id), its change, the one of a code, user, patient,
+-- Schein and text (the first column its id), by id, those of a category, those whose text
+-- holds a word.
+CREATE PROCEDURE sp_insertCustomDiagnosis(IN custom_diagnosis_text VARCHAR(500), IN FK6003 INT, IN FK6004 INT,
+    IN FK6006 TEXT, IN FK6008 TEXT, IN patient_nr BIGINT, IN schein_id BIGINT, IN mandator_id BIGINT,
+    IN fk6001 VARCHAR(20), IN fk6100 VARCHAR(500), IN fk6103 VARCHAR(500), IN fk6126 VARCHAR(50),
+    IN fk6127 VARCHAR(50), IN fk6128 VARCHAR(50), IN fk6129 VARCHAR(50), IN fk6130 VARCHAR(50),
+    IN fk6131 VARCHAR(50), IN fk6132 VARCHAR(50), IN fk6133 VARCHAR(50), IN accountable_diagnosis VARCHAR(10),
+    IN AmbulantCodingConventions TEXT, IN ops_key VARCHAR(20), IN ops_name VARCHAR(1000), IN ops_advice TEXT,
+    IN ops_sidelocalization BOOLEAN)
+BEGIN
+    INSERT INTO CustomDiagnosis (custom_diagnosis_text, FK6003, FK6004, FK6006, FK6008, patient_nr,
+            schein_id, mandator_id, fk6001, fk6100, fk6103, fk6126, fk6127, fk6128, fk6129, fk6130,
+            fk6131, fk6132, fk6133, accountable_diagnosis, AmbulantCodingConventions, ops_key,
+            ops_name, ops_advice, ops_sidelocalization)
+        VALUES (custom_diagnosis_text, COALESCE(FK6003, 0), COALESCE(FK6004, 0), FK6006, FK6008,
+            NULLIF(patient_nr, 0), NULLIF(schein_id, 0), mandator_id, fk6001, fk6100, fk6103, fk6126,
+            fk6127, fk6128, fk6129, fk6130, fk6131, fk6132, fk6133,
+            COALESCE(accountable_diagnosis IN ('1', 'True', 'true'), FALSE), AmbulantCodingConventions,
+            ops_key, ops_name, ops_advice, ops_sidelocalization);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_updateCustomDiagnosis(IN custom_diagnosis_id BIGINT, IN custom_diagnosis_text VARCHAR(500),
+    IN FK6003 INT, IN FK6004 INT, IN FK6006 TEXT, IN FK6008 TEXT, IN patient_nr BIGINT, IN schein_id BIGINT,
+    IN mandator_id BIGINT, IN fk6001 VARCHAR(20), IN ops_key VARCHAR(20), IN create_date DATETIME)
+BEGIN
+    UPDATE CustomDiagnosis c SET c.custom_diagnosis_text = custom_diagnosis_text,
+        c.FK6003 = COALESCE(FK6003, 0), c.FK6004 = COALESCE(FK6004, 0), c.FK6006 = FK6006, c.FK6008 = FK6008,
+        c.patient_nr = NULLIF(patient_nr, 0), c.schein_id = NULLIF(schein_id, 0), c.mandator_id = mandator_id,
+        c.fk6001 = fk6001, c.ops_key = ops_key
+        WHERE c.custom_diagnosis_id = custom_diagnosis_id;
+END //
+
+CREATE PROCEDURE sp_getCustomDiagnosisByDiagnosisMandatorAndText(IN fk6001 VARCHAR(20), IN patient_nr BIGINT,
+    IN schein_id BIGINT, IN mandator_id BIGINT, IN custom_diagnosis_text VARCHAR(500), IN fk6100 VARCHAR(500),
+    IN fk6103 VARCHAR(500), IN fk6126 VARCHAR(50), IN fk6127 VARCHAR(50), IN fk6128 VARCHAR(50),
+    IN fk6129 VARCHAR(50), IN fk6130 VARCHAR(50), IN fk6131 VARCHAR(50), IN fk6132 VARCHAR(50),
+    IN fk6133 VARCHAR(50), IN accountable_diagnosis BOOLEAN, IN AmbulantCodingConventions TEXT)
+BEGIN
+    SELECT c.custom_diagnosis_id FROM CustomDiagnosis c WHERE c.fk6001 <=> fk6001
+        AND c.mandator_id = mandator_id AND c.patient_nr <=> NULLIF(patient_nr, 0)
+        AND c.schein_id <=> NULLIF(schein_id, 0) AND c.custom_diagnosis_text <=> custom_diagnosis_text
+        ORDER BY c.custom_diagnosis_id LIMIT 1;
+END //
+
+CREATE PROCEDURE sp_getCustomDiagnosisByID(IN custom_diagnosis_id BIGINT)
+BEGIN
+    SELECT c.* FROM CustomDiagnosis c WHERE c.custom_diagnosis_id = custom_diagnosis_id;
+END //
+
+CREATE PROCEDURE sp_getCustomDiagnosesByCategoryID(IN category_id BIGINT)
+BEGIN
+    SELECT c.* FROM DiagnosisCategoryEntry e JOIN CustomDiagnosis c ON c.custom_diagnosis_id = e.custom_diagnosis_id
+        WHERE e.category_id = category_id ORDER BY c.custom_diagnosis_text, c.custom_diagnosis_id;
+END //
+
+CREATE PROCEDURE sp_searchCustomDiagnosisByCustomText(IN searchword VARCHAR(255))
+BEGIN
+    SELECT c.* FROM CustomDiagnosis c WHERE c.custom_diagnosis_text LIKE CONCAT('%', searchword, '%')
+        ORDER BY c.custom_diagnosis_text, c.custom_diagnosis_id;
+END //
+
+-- Categories: a new one or a renamed one refused (error_message) where one of the users named
+-- (<Users><User><User>id</User>...) holds one of that name, kind and parent; a user's top
+-- categories (those of the users named), all top categories, a category's children, a
+-- category's order, the user's highest order, an own diagnosis put in or taken out (twice in
+-- one category refused).
+CREATE PROCEDURE sp_insertCategory(IN name VARCHAR(255), IN category_level INT, IN parent_category_id BIGINT,
+    IN mandator_id BIGINT, IN users TEXT, IN sequence INT, IN is_diagnosis_category BOOLEAN,
+    IN error_message VARCHAR(500))
+BEGIN
+    DECLARE msg VARCHAR(500) DEFAULT COALESCE(error_message, 'Duplicate category');
+    IF EXISTS (SELECT 1 FROM DiagnosisCategory c WHERE c.name = name AND c.is_diagnosis_category = is_diagnosis_category
+            AND c.parent_category_id <=> parent_category_id
+            AND (c.mandator_id <=> mandator_id OR FIND_IN_SET(c.mandator_id,
+                REPLACE(ExtractValue(COALESCE(users, ''), '//User/User'), ' ', ',')) > 0)) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = msg;
+    END IF;
+    INSERT INTO DiagnosisCategory (name, category_level, parent_category_id, mandator_id, sequence, is_diagnosis_category)
+        VALUES (name, COALESCE(category_level, 0), parent_category_id, mandator_id, sequence, is_diagnosis_category);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_updateCategory(IN category_id BIGINT, IN name VARCHAR(255), IN category_level INT,
+    IN parent_category_id BIGINT, IN mandator_id BIGINT, IN users TEXT, IN is_diagnosis_category BOOLEAN,
+    IN error_message VARCHAR(500))
+BEGIN
+    DECLARE msg VARCHAR(500) DEFAULT COALESCE(error_message, 'Duplicate category');
+    IF EXISTS (SELECT 1 FROM DiagnosisCategory c WHERE c.name = name AND c.category_id <> category_id
+            AND c.is_diagnosis_category = is_diagnosis_category AND c.parent_category_id <=> NULLIF(parent_category_id, 0)
+            AND (c.mandator_id <=> mandator_id OR FIND_IN_SET(c.mandator_id,
+                REPLACE(ExtractValue(COALESCE(users, ''), '//User/User'), ' ', ',')) > 0)) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = msg;
+    END IF;
+    UPDATE DiagnosisCategory c SET c.name = name, c.category_level = COALESCE(category_level, 0),
+        c.parent_category_id = NULLIF(parent_category_id, 0), c.mandator_id = mandator_id,
+        c.is_diagnosis_category = is_diagnosis_category
+        WHERE c.category_id = category_id;
+END //
+
+CREATE PROCEDURE sp_deleteCategory(IN category_id BIGINT)
+BEGIN
+    DELETE e FROM DiagnosisCategoryEntry e JOIN DiagnosisCategory c ON c.category_id = e.category_id
+        WHERE c.category_id = category_id OR c.parent_category_id = category_id
+        OR c.parent_category_id IN (SELECT x.category_id FROM DiagnosisCategory x WHERE x.parent_category_id = category_id);
+    DELETE c FROM DiagnosisCategory c WHERE c.parent_category_id IN
+        (SELECT x.category_id FROM (SELECT y.category_id FROM DiagnosisCategory y WHERE y.parent_category_id = category_id) x);
+    DELETE c FROM DiagnosisCategory c WHERE c.parent_category_id = category_id;
+    DELETE c FROM DiagnosisCategory c WHERE c.category_id = category_id;
+END //
+
+CREATE PROCEDURE sp_getAllParentCategoriesByMandator(IN users TEXT, IN is_diagnosis_category BOOLEAN)
+BEGIN
+    SELECT c.* FROM DiagnosisCategory c WHERE c.parent_category_id IS NULL
+        AND c.is_diagnosis_category = is_diagnosis_category
+        AND FIND_IN_SET(c.mandator_id, REPLACE(ExtractValue(COALESCE(users, ''), '//User/User'), ' ', ',')) > 0
+        ORDER BY c.sequence IS NULL, c.sequence, c.name;
+END //
+
+CREATE PROCEDURE sp_getParentCategory(IN is_diagnosis_category BOOLEAN)
+BEGIN
+    SELECT c.* FROM DiagnosisCategory c WHERE c.parent_category_id IS NULL
+        AND c.is_diagnosis_category = is_diagnosis_category
+        ORDER BY c.sequence IS NULL, c.sequence, c.name;
+END //
+
+CREATE PROCEDURE sp_getCategoriesByParent(IN category_id BIGINT)
+BEGIN
+    SELECT c.* FROM DiagnosisCategory c WHERE c.parent_category_id = category_id
+        ORDER BY c.sequence IS NULL, c.sequence, c.name;
+END //
+
+CREATE PROCEDURE sp_insertCategorySequence(IN category_id BIGINT, IN sequence INT)
+BEGIN
+    UPDATE DiagnosisCategory c SET c.sequence = sequence WHERE c.category_id = category_id;
+END //
+
+CREATE PROCEDURE sp_getLatestCategorySequence(IN mandator_id BIGINT)
+BEGIN
+    SELECT MAX(c.sequence) FROM DiagnosisCategory c WHERE c.mandator_id = mandator_id;
+END //
+
+CREATE PROCEDURE sp_assignCustomDiagnosisToCategory(IN category_id BIGINT, IN custom_diagnosis_id BIGINT,
+    IN error_message VARCHAR(500))
+BEGIN
+    DECLARE msg VARCHAR(500) DEFAULT COALESCE(error_message, 'Duplicate category assignment');
+    IF EXISTS (SELECT 1 FROM DiagnosisCategoryEntry e WHERE e.category_id = category_id
+            AND e.custom_diagnosis_id = custom_diagnosis_id) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = msg;
+    END IF;
+    INSERT INTO DiagnosisCategoryEntry (category_id, custom_diagnosis_id) VALUES (category_id, custom_diagnosis_id);
+END //
+
+CREATE PROCEDURE sp_deleteCustomDiagnosisFromCategory(IN category_id BIGINT, IN custom_diagnosis_id BIGINT)
+BEGIN
+    DELETE e FROM DiagnosisCategoryEntry e WHERE e.category_id = category_id
+        AND e.custom_diagnosis_id = custom_diagnosis_id;
+END //
+
 -- ---------------------------------------------------------------------------------------
 -- KT (ServiceHost/Modules/KT/KTService over 103/src/KT/KTDataAccess): the files of the
 -- cost-bearer master data, a cost bearer and its parts, the searches (a cost bearer with its

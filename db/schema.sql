@@ -993,6 +993,57 @@ CREATE TABLE DiagnosticChainDiagnosis (
     UNIQUE KEY UX_DiagnosticChainDiagnosis (diagnostic_chain_id, FK6001)
 );
 
+-- The users' own diagnoses (CustomDiagnosisData: a code with the user's text, sureness, side
+-- and notes, for a patient and Schein or for the user's lists) and their categories
+-- (CategoryData: a tree of three levels of a user, shared with the users named, each holding
+-- own diagnoses).
+CREATE TABLE CustomDiagnosis (
+    custom_diagnosis_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    custom_diagnosis_text VARCHAR(500) NULL,
+    FK6003 INT NOT NULL DEFAULT 0,
+    FK6004 INT NOT NULL DEFAULT 0,
+    FK6006 TEXT NULL,
+    FK6008 TEXT NULL,
+    patient_nr BIGINT NULL,
+    schein_id BIGINT NULL,
+    mandator_id BIGINT NOT NULL,
+    fk6001 VARCHAR(20) NULL,
+    fk6100 VARCHAR(500) NULL,
+    fk6103 VARCHAR(500) NULL,
+    fk6126 VARCHAR(50) NULL,
+    fk6127 VARCHAR(50) NULL,
+    fk6128 VARCHAR(50) NULL,
+    fk6129 VARCHAR(50) NULL,
+    fk6130 VARCHAR(50) NULL,
+    fk6131 VARCHAR(50) NULL,
+    fk6132 VARCHAR(50) NULL,
+    fk6133 VARCHAR(50) NULL,
+    accountable_diagnosis BOOLEAN NOT NULL DEFAULT FALSE,
+    AmbulantCodingConventions TEXT NULL,
+    ops_key VARCHAR(20) NULL,
+    ops_name VARCHAR(1000) NULL,
+    ops_advice TEXT NULL,
+    ops_sidelocalization BOOLEAN NULL,
+    create_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    KEY IX_CustomDiagnosis_Code (fk6001)
+);
+
+CREATE TABLE DiagnosisCategory (
+    category_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    name VARCHAR(255) NOT NULL,
+    category_level INT NOT NULL DEFAULT 0,
+    parent_category_id BIGINT NULL,
+    mandator_id BIGINT NULL,
+    sequence INT NULL,
+    is_diagnosis_category BOOLEAN NOT NULL DEFAULT TRUE
+);
+
+CREATE TABLE DiagnosisCategoryEntry (
+    category_id BIGINT NOT NULL,
+    custom_diagnosis_id BIGINT NOT NULL,
+    PRIMARY KEY (category_id, custom_diagnosis_id)
+);
+
 -- The cost-bearer master file (KT, ServiceHost/Modules/KT/KTService over 103/src/KT/KTDataAccess):
 -- its quarterly files (KT_Stammdatei), each cost bearer of a file (KT_Stammsatz) with its IKs,
 -- billing areas, addresses, place search names and the KVs it may not be billed in, the key

@@ -112,6 +112,59 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        [Fact]
+        public void KeepsOwnDiagnosesInAUsersCategories()
+        {
+            long sectionId = 0;
+            CustomBase.Users users = new CustomBase.Users(new long[] { 990001 });
+            using (DiagnosesServiceProxy proxy = _Host.Address(new DiagnosesServiceProxy(), "Diagnoses"))
+            {
+                try
+                {
+                    sectionId = SaveTestSection();
+                    long parent = proxy.SaveCategory(new Category(0, "Testlunge", 0, null, 990001, 1, new List<CustomBase>(), true, new List<Category>()), users);
+                    Category child = new Category(0, "Testbronchien", 1, parent, 990001, 1, new List<CustomBase>(), true, new List<Category>());
+                    child.CategoryId = proxy.SaveCategory(child, users);
+                    // A second top category of that name for the user is refused.
+                    Assert.Throws<SoapException>(() => proxy.SaveCategory(new Category(0, "Testlunge", 0, null, 990001, 2, new List<CustomBase>(), true, new List<Category>()), users));
+
+                    CustomBase acute = proxy.SaveCustomDiagnosis(Own("Testbronchitis akut", proxy.GetDiagnosisByFK6001("X90.0")));
+                    CustomBase chronic = proxy.SaveCustomDiagnosis(Own("Testbronchitis chronisch", proxy.GetDiagnosisByFK6001("X90.1")));
+                    // The same code and text of the user is kept once.
+                    Assert.Equal(acute.CustomId, proxy.SaveCustomDiagnosis(Own("Testbronchitis akut", proxy.GetDiagnosisByFK6001("X90.0"))).CustomId);
+                    proxy.AssignCustomDiagnosisToCategory(acute, child);
+                    proxy.AssignCustomDiagnosisToCategory(chronic, child);
+                    Assert.Throws<SoapException>(() => proxy.AssignCustomDiagnosisToCategory(acute, child));
+
+                    Category top = proxy.LoadCategoriesOfUser(990001, true, users).Single();
+                    Assert.Equal(new[] { "Testbronchien" }, top.ChildCategories.Select(c => c.CategoryName));
+                    Assert.Equal(new[] { "X90.0", "X90.1" }, proxy.GetCustomDiagnosesByCategoryId(child.CategoryId).Select(c => c.Diagnosis.FK6001));
+                    Assert.Equal(new[] { chronic.CustomId }, proxy.SearchCustomDiagnosisByCustomText("bronchitis chron").Select(c => c.CustomId));
+                    Assert.True(proxy.DeleteCustomDiagnosisFromCategory(acute, child));
+                    Assert.Equal(new[] { "X90.1" }, proxy.GetCustomDiagnosesByCategoryId(child.CategoryId).Select(c => c.Diagnosis.FK6001));
+
+                    Assert.True(proxy.DeleteCategory(top));
+                    Assert.Empty(proxy.LoadCategoriesOfUser(990001, true, users));
+                    Assert.Empty(proxy.GetCustomDiagnosesByCategoryId(child.CategoryId));
+                }
+                finally
+                {
+                    DeleteTestSection(sectionId);
+                    using (DbContext db = new DbContext())
+                    {
+                        Run(db, "DELETE e FROM DiagnosisCategoryEntry e JOIN DiagnosisCategory c ON c.category_id = e.category_id WHERE c.mandator_id = @section", 990001);
+                        Run(db, "DELETE FROM DiagnosisCategory WHERE mandator_id = @section", 990001);
+                        Run(db, "DELETE FROM CustomDiagnosis WHERE mandator_id = @section", 990001);
+                    }
+                }
+            }
+        }
+
+        private static CustomBase Own(string text, Diagnosis diagnosis)
+        {
+            return new CustomBase(0, text, DiagnosticSureness.Assured, SideLocalization.None, new List<string>(), new List<string>(), null, null, 990001, null, diagnosis, null);
+        }
+
         /// <summary>An ICD section as the catalogue import writes it: one group, three codes, a thesaurus text.</summary>
         private static long SaveTestSection()
         {
