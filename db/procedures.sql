@@ -2308,6 +2308,521 @@ BEGIN
         WHERE NOT s.is_diagnosis ORDER BY s.shortcut;
 END //
 
+-- Diagnostic chains: a new or renamed chain refused (error_message) where the user holds one
+-- of that name, a code assigned twice refused; a chain's codes as the latest catalogue holds
+-- them, in their order; a chain by its name (the validation of a typed chain).
+CREATE PROCEDURE sp_insertDiagnosticChain(IN name VARCHAR(100), IN user_id BIGINT, IN error_message VARCHAR(500))
+BEGIN
+    DECLARE msg VARCHAR(500) DEFAULT COALESCE(error_message, 'Duplicate diagnostic chain');
+    IF EXISTS (SELECT 1 FROM DiagnosticChain c WHERE c.name = name AND c.user_id = user_id) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = msg;
+    END IF;
+    INSERT INTO DiagnosticChain (name, user_id) VALUES (name, user_id);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_updateDiagnosticChain(IN diagnostic_chain_id BIGINT, IN name VARCHAR(100),
+    IN error_message VARCHAR(500))
+BEGIN
+    DECLARE msg VARCHAR(500) DEFAULT COALESCE(error_message, 'Duplicate diagnostic chain');
+    IF EXISTS (SELECT 1 FROM DiagnosticChain c JOIN DiagnosticChain o ON o.user_id = c.user_id
+            AND o.name = name AND o.diagnostic_chain_id <> c.diagnostic_chain_id
+            WHERE c.diagnostic_chain_id = diagnostic_chain_id) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = msg;
+    END IF;
+    UPDATE DiagnosticChain c SET c.name = name WHERE c.diagnostic_chain_id = diagnostic_chain_id;
+END //
+
+CREATE PROCEDURE sp_deleteDiagnosticChain(IN diagnostic_chain_id BIGINT)
+BEGIN
+    DELETE d FROM DiagnosticChainDiagnosis d WHERE d.diagnostic_chain_id = diagnostic_chain_id;
+    DELETE c FROM DiagnosticChain c WHERE c.diagnostic_chain_id = diagnostic_chain_id;
+END //
+
+CREATE PROCEDURE sp_getAllDiagnosticChains()
+BEGIN
+    SELECT c.diagnostic_chain_id, c.name, c.user_id FROM DiagnosticChain c ORDER BY c.name;
+END //
+
+CREATE PROCEDURE sp_getDiagnosticChainByName(IN name VARCHAR(100))
+BEGIN
+    SELECT c.diagnostic_chain_id, c.name, c.user_id FROM DiagnosticChain c WHERE c.name = name
+        ORDER BY c.diagnostic_chain_id LIMIT 1;
+END //
+
+CREATE PROCEDURE sp_assignDiagnosisToDiagnosticChain(IN diagnostic_chain_id BIGINT, IN FK6001 VARCHAR(20),
+    IN error_message VARCHAR(500))
+BEGIN
+    DECLARE msg VARCHAR(500) DEFAULT COALESCE(error_message, 'Duplicate diagnosis in the chain');
+    IF EXISTS (SELECT 1 FROM DiagnosticChainDiagnosis d WHERE d.diagnostic_chain_id = diagnostic_chain_id
+            AND d.FK6001 = FK6001) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = msg;
+    END IF;
+    INSERT INTO DiagnosticChainDiagnosis (diagnostic_chain_id, FK6001) VALUES (diagnostic_chain_id, FK6001);
+END //
+
+CREATE PROCEDURE sp_deleteDiagnosisFromDiagnosticChain(IN diagnostic_chain_id BIGINT, IN FK6001 VARCHAR(20))
+BEGIN
+    DELETE d FROM DiagnosticChainDiagnosis d WHERE d.diagnostic_chain_id = diagnostic_chain_id
+        AND d.FK6001 = FK6001;
+END //
+
+CREATE PROCEDURE sp_deleteAllAssignmentsOfDiagnosticChain(IN diagnostic_chain_id BIGINT)
+BEGIN
+    DELETE d FROM DiagnosticChainDiagnosis d WHERE d.diagnostic_chain_id = diagnostic_chain_id;
+END //
+
+CREATE PROCEDURE sp_getDiagnosesOfDiagnosticChain(IN diagnostic_chain_id BIGINT)
+BEGIN
+    SELECT r.* FROM DiagnosticChainDiagnosis d JOIN IcdDiagnosisRow r ON r.diagnosis_id =
+            (SELECT x.diagnosis_id FROM IcdDiagnosis x WHERE x.fk6001 = d.FK6001
+                ORDER BY x.date DESC, x.diagnosis_id DESC LIMIT 1)
+        WHERE d.diagnostic_chain_id = diagnostic_chain_id ORDER BY d.id;
+END //
+
+-- Own diagnoses: a new one (returning its id), its change, the one of a code, user, patient,
+-- Schein and text (the first column its id), by id, those of a category, those whose text
+-- holds a word.
+CREATE PROCEDURE sp_insertCustomDiagnosis(IN custom_diagnosis_text VARCHAR(500), IN FK6003 INT, IN FK6004 INT,
+    IN FK6006 TEXT, IN FK6008 TEXT, IN patient_nr BIGINT, IN schein_id BIGINT, IN mandator_id BIGINT,
+    IN fk6001 VARCHAR(20), IN fk6100 VARCHAR(500), IN fk6103 VARCHAR(500), IN fk6126 VARCHAR(50),
+    IN fk6127 VARCHAR(50), IN fk6128 VARCHAR(50), IN fk6129 VARCHAR(50), IN fk6130 VARCHAR(50),
+    IN fk6131 VARCHAR(50), IN fk6132 VARCHAR(50), IN fk6133 VARCHAR(50), IN accountable_diagnosis VARCHAR(10),
+    IN AmbulantCodingConventions TEXT, IN ops_key VARCHAR(20), IN ops_name VARCHAR(1000), IN ops_advice TEXT,
+    IN ops_sidelocalization BOOLEAN)
+BEGIN
+    INSERT INTO CustomDiagnosis (custom_diagnosis_text, FK6003, FK6004, FK6006, FK6008, patient_nr,
+            schein_id, mandator_id, fk6001, fk6100, fk6103, fk6126, fk6127, fk6128, fk6129, fk6130,
+            fk6131, fk6132, fk6133, accountable_diagnosis, AmbulantCodingConventions, ops_key,
+            ops_name, ops_advice, ops_sidelocalization)
+        VALUES (custom_diagnosis_text, COALESCE(FK6003, 0), COALESCE(FK6004, 0), FK6006, FK6008,
+            NULLIF(patient_nr, 0), NULLIF(schein_id, 0), mandator_id, fk6001, fk6100, fk6103, fk6126,
+            fk6127, fk6128, fk6129, fk6130, fk6131, fk6132, fk6133,
+            COALESCE(accountable_diagnosis IN ('1', 'True', 'true'), FALSE), AmbulantCodingConventions,
+            ops_key, ops_name, ops_advice, ops_sidelocalization);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_updateCustomDiagnosis(IN custom_diagnosis_id BIGINT, IN custom_diagnosis_text VARCHAR(500),
+    IN FK6003 INT, IN FK6004 INT, IN FK6006 TEXT, IN FK6008 TEXT, IN patient_nr BIGINT, IN schein_id BIGINT,
+    IN mandator_id BIGINT, IN fk6001 VARCHAR(20), IN ops_key VARCHAR(20), IN create_date DATETIME)
+BEGIN
+    UPDATE CustomDiagnosis c SET c.custom_diagnosis_text = custom_diagnosis_text,
+        c.FK6003 = COALESCE(FK6003, 0), c.FK6004 = COALESCE(FK6004, 0), c.FK6006 = FK6006, c.FK6008 = FK6008,
+        c.patient_nr = NULLIF(patient_nr, 0), c.schein_id = NULLIF(schein_id, 0), c.mandator_id = mandator_id,
+        c.fk6001 = fk6001, c.ops_key = ops_key
+        WHERE c.custom_diagnosis_id = custom_diagnosis_id;
+END //
+
+CREATE PROCEDURE sp_getCustomDiagnosisByDiagnosisMandatorAndText(IN fk6001 VARCHAR(20), IN patient_nr BIGINT,
+    IN schein_id BIGINT, IN mandator_id BIGINT, IN custom_diagnosis_text VARCHAR(500), IN fk6100 VARCHAR(500),
+    IN fk6103 VARCHAR(500), IN fk6126 VARCHAR(50), IN fk6127 VARCHAR(50), IN fk6128 VARCHAR(50),
+    IN fk6129 VARCHAR(50), IN fk6130 VARCHAR(50), IN fk6131 VARCHAR(50), IN fk6132 VARCHAR(50),
+    IN fk6133 VARCHAR(50), IN accountable_diagnosis BOOLEAN, IN AmbulantCodingConventions TEXT)
+BEGIN
+    SELECT c.custom_diagnosis_id FROM CustomDiagnosis c WHERE c.fk6001 <=> fk6001
+        AND c.mandator_id = mandator_id AND c.patient_nr <=> NULLIF(patient_nr, 0)
+        AND c.schein_id <=> NULLIF(schein_id, 0) AND c.custom_diagnosis_text <=> custom_diagnosis_text
+        ORDER BY c.custom_diagnosis_id LIMIT 1;
+END //
+
+CREATE PROCEDURE sp_getCustomDiagnosisByID(IN custom_diagnosis_id BIGINT)
+BEGIN
+    SELECT c.* FROM CustomDiagnosis c WHERE c.custom_diagnosis_id = custom_diagnosis_id;
+END //
+
+CREATE PROCEDURE sp_getCustomDiagnosesByCategoryID(IN category_id BIGINT)
+BEGIN
+    SELECT c.* FROM DiagnosisCategoryEntry e JOIN CustomDiagnosis c ON c.custom_diagnosis_id = e.custom_diagnosis_id
+        WHERE e.category_id = category_id ORDER BY c.custom_diagnosis_text, c.custom_diagnosis_id;
+END //
+
+CREATE PROCEDURE sp_searchCustomDiagnosisByCustomText(IN searchword VARCHAR(255))
+BEGIN
+    SELECT c.* FROM CustomDiagnosis c WHERE c.custom_diagnosis_text LIKE CONCAT('%', searchword, '%')
+        ORDER BY c.custom_diagnosis_text, c.custom_diagnosis_id;
+END //
+
+-- Categories: a new one or a renamed one refused (error_message) where one of the users named
+-- (<Users><User><User>id</User>...) holds one of that name, kind and parent; a user's top
+-- categories (those of the users named), all top categories, a category's children, a
+-- category's order, the user's highest order, an own diagnosis put in or taken out (twice in
+-- one category refused).
+CREATE PROCEDURE sp_insertCategory(IN name VARCHAR(255), IN category_level INT, IN parent_category_id BIGINT,
+    IN mandator_id BIGINT, IN users TEXT, IN sequence INT, IN is_diagnosis_category BOOLEAN,
+    IN error_message VARCHAR(500))
+BEGIN
+    DECLARE msg VARCHAR(500) DEFAULT COALESCE(error_message, 'Duplicate category');
+    IF EXISTS (SELECT 1 FROM DiagnosisCategory c WHERE c.name = name AND c.is_diagnosis_category = is_diagnosis_category
+            AND c.parent_category_id <=> parent_category_id
+            AND (c.mandator_id <=> mandator_id OR FIND_IN_SET(c.mandator_id,
+                REPLACE(ExtractValue(COALESCE(users, ''), '//User/User'), ' ', ',')) > 0)) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = msg;
+    END IF;
+    INSERT INTO DiagnosisCategory (name, category_level, parent_category_id, mandator_id, sequence, is_diagnosis_category)
+        VALUES (name, COALESCE(category_level, 0), parent_category_id, mandator_id, sequence, is_diagnosis_category);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_updateCategory(IN category_id BIGINT, IN name VARCHAR(255), IN category_level INT,
+    IN parent_category_id BIGINT, IN mandator_id BIGINT, IN users TEXT, IN is_diagnosis_category BOOLEAN,
+    IN error_message VARCHAR(500))
+BEGIN
+    DECLARE msg VARCHAR(500) DEFAULT COALESCE(error_message, 'Duplicate category');
+    IF EXISTS (SELECT 1 FROM DiagnosisCategory c WHERE c.name = name AND c.category_id <> category_id
+            AND c.is_diagnosis_category = is_diagnosis_category AND c.parent_category_id <=> NULLIF(parent_category_id, 0)
+            AND (c.mandator_id <=> mandator_id OR FIND_IN_SET(c.mandator_id,
+                REPLACE(ExtractValue(COALESCE(users, ''), '//User/User'), ' ', ',')) > 0)) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = msg;
+    END IF;
+    UPDATE DiagnosisCategory c SET c.name = name, c.category_level = COALESCE(category_level, 0),
+        c.parent_category_id = NULLIF(parent_category_id, 0), c.mandator_id = mandator_id,
+        c.is_diagnosis_category = is_diagnosis_category
+        WHERE c.category_id = category_id;
+END //
+
+CREATE PROCEDURE sp_deleteCategory(IN category_id BIGINT)
+BEGIN
+    DELETE e FROM DiagnosisCategoryEntry e JOIN DiagnosisCategory c ON c.category_id = e.category_id
+        WHERE c.category_id = category_id OR c.parent_category_id = category_id
+        OR c.parent_category_id IN (SELECT x.category_id FROM DiagnosisCategory x WHERE x.parent_category_id = category_id);
+    DELETE c FROM DiagnosisCategory c WHERE c.parent_category_id IN
+        (SELECT x.category_id FROM (SELECT y.category_id FROM DiagnosisCategory y WHERE y.parent_category_id = category_id) x);
+    DELETE c FROM DiagnosisCategory c WHERE c.parent_category_id = category_id;
+    DELETE c FROM DiagnosisCategory c WHERE c.category_id = category_id;
+END //
+
+CREATE PROCEDURE sp_getAllParentCategoriesByMandator(IN users TEXT, IN is_diagnosis_category BOOLEAN)
+BEGIN
+    SELECT c.* FROM DiagnosisCategory c WHERE c.parent_category_id IS NULL
+        AND c.is_diagnosis_category = is_diagnosis_category
+        AND FIND_IN_SET(c.mandator_id, REPLACE(ExtractValue(COALESCE(users, ''), '//User/User'), ' ', ',')) > 0
+        ORDER BY c.sequence IS NULL, c.sequence, c.name;
+END //
+
+CREATE PROCEDURE sp_getParentCategory(IN is_diagnosis_category BOOLEAN)
+BEGIN
+    SELECT c.* FROM DiagnosisCategory c WHERE c.parent_category_id IS NULL
+        AND c.is_diagnosis_category = is_diagnosis_category
+        ORDER BY c.sequence IS NULL, c.sequence, c.name;
+END //
+
+CREATE PROCEDURE sp_getCategoriesByParent(IN category_id BIGINT)
+BEGIN
+    SELECT c.* FROM DiagnosisCategory c WHERE c.parent_category_id = category_id
+        ORDER BY c.sequence IS NULL, c.sequence, c.name;
+END //
+
+CREATE PROCEDURE sp_insertCategorySequence(IN category_id BIGINT, IN sequence INT)
+BEGIN
+    UPDATE DiagnosisCategory c SET c.sequence = sequence WHERE c.category_id = category_id;
+END //
+
+CREATE PROCEDURE sp_getLatestCategorySequence(IN mandator_id BIGINT)
+BEGIN
+    SELECT MAX(c.sequence) FROM DiagnosisCategory c WHERE c.mandator_id = mandator_id;
+END //
+
+CREATE PROCEDURE sp_assignCustomDiagnosisToCategory(IN category_id BIGINT, IN custom_diagnosis_id BIGINT,
+    IN error_message VARCHAR(500))
+BEGIN
+    DECLARE msg VARCHAR(500) DEFAULT COALESCE(error_message, 'Duplicate category assignment');
+    IF EXISTS (SELECT 1 FROM DiagnosisCategoryEntry e WHERE e.category_id = category_id
+            AND e.custom_diagnosis_id = custom_diagnosis_id) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = msg;
+    END IF;
+    INSERT INTO DiagnosisCategoryEntry (category_id, custom_diagnosis_id) VALUES (category_id, custom_diagnosis_id);
+END //
+
+CREATE PROCEDURE sp_deleteCustomDiagnosisFromCategory(IN category_id BIGINT, IN custom_diagnosis_id BIGINT)
+BEGIN
+    DELETE e FROM DiagnosisCategoryEntry e WHERE e.category_id = category_id
+        AND e.custom_diagnosis_id = custom_diagnosis_id;
+END //
+
+-- ---------------------------------------------------------------------------------------
+-- KT (ServiceHost/Modules/KT/KTService over 103/src/KT/KTDataAccess): the files of the
+-- cost-bearer master data, a cost bearer and its parts, the searches (a cost bearer with its
+-- IK; OnlyValidResults '1'/'true' keeps those whose VKNR is valid on DateForKtValid; the
+-- search filter's contract name selects nothing here), the temporary cost bearers a user adds,
+-- and the private cost bearers.
+-- ---------------------------------------------------------------------------------------
+
+CREATE PROCEDURE C_KT_GetStammdateien()
+BEGIN
+    SELECT d.* FROM KT_Stammdatei d ORDER BY d.GueltigkeitszeitraumKtdbAnfang DESC;
+END //
+
+CREATE PROCEDURE C_KT_GetStammdatei(IN STAMMDATEI_ID BIGINT)
+BEGIN
+    SELECT d.* FROM KT_Stammdatei d WHERE d.STAMMDATEI_ID = STAMMDATEI_ID;
+END //
+
+-- The file valid on a day (the latest that began by then).
+CREATE PROCEDURE C_KT_GetActiveStammdateiId(IN ActualDate DATETIME)
+BEGIN
+    SELECT d.STAMMDATEI_ID FROM KT_Stammdatei d WHERE d.GueltigkeitszeitraumKtdbAnfang <= ActualDate
+        AND (d.GueltigkeitszeitraumKtdbEnde IS NULL OR d.GueltigkeitszeitraumKtdbEnde >= DATE(ActualDate))
+        ORDER BY d.GueltigkeitszeitraumKtdbAnfang DESC, d.STAMMDATEI_ID DESC LIMIT 1;
+END //
+
+CREATE PROCEDURE C_KT_GetStammsatz(IN STAMMSATZ_GUID CHAR(36))
+BEGIN
+    SELECT r.* FROM KT_StammsatzMainRow r WHERE r.STAMMSATZ_GUID = STAMMSATZ_GUID;
+END //
+
+CREATE PROCEDURE C_KT_GetStammsaetzeByKassensuchname(IN SearchName VARCHAR(255), IN STAMMDATEI_ID BIGINT,
+    IN OKV VARCHAR(10), IN UKV VARCHAR(10), OUT EKK CHAR(36), IN DateForKtValid DATETIME,
+    IN Identifyingname VARCHAR(100), IN OnlyValidResults VARCHAR(10))
+BEGIN
+    SET EKK = NULL;
+    SELECT r.* FROM KT_StammsatzMainRow r WHERE r.STAMMDATEI_ID = STAMMDATEI_ID
+        AND r.Kassensuchname_Fk2013 LIKE CONCAT(SearchName, '%')
+        AND (COALESCE(OnlyValidResults, '') NOT IN ('1', 'true', 'True')
+            OR (COALESCE(r.GueltigkeitszeitraumVknrAnfang_Fk2025, DateForKtValid) <= DateForKtValid
+                AND COALESCE(r.GueltigkeitszeitraumVknrEnde_Fk2026, DateForKtValid) >= DateForKtValid))
+        ORDER BY r.Kassensuchname_Fk2013, r.AbrechnungsVknr_Fk2001;
+END //
+
+CREATE PROCEDURE C_KT_GetStammsaetzeByVknr(IN SearchName VARCHAR(20), IN STAMMDATEI_ID BIGINT,
+    IN DateForKtValid DATETIME, IN Identifyingname VARCHAR(100), IN OnlyValidResults VARCHAR(10))
+BEGIN
+    SELECT r.* FROM KT_StammsatzRow r WHERE r.STAMMDATEI_ID = STAMMDATEI_ID
+        AND r.AbrechnungsVknr_Fk2001 LIKE CONCAT(SearchName, '%')
+        AND (COALESCE(OnlyValidResults, '') NOT IN ('1', 'true', 'True')
+            OR (COALESCE(r.GueltigkeitszeitraumVknrAnfang_Fk2025, DateForKtValid) <= DateForKtValid
+                AND COALESCE(r.GueltigkeitszeitraumVknrEnde_Fk2026, DateForKtValid) >= DateForKtValid))
+        ORDER BY r.AbrechnungsVknr_Fk2001, COALESCE(r.AbrechnungsIk, FALSE) DESC, r.Ik_Fk2003;
+END //
+
+CREATE PROCEDURE C_KT_GetStammsaetzeByIk(IN SearchName VARCHAR(20), IN STAMMDATEI_ID BIGINT,
+    IN DateForKtValid DATETIME, IN Identifyingname VARCHAR(100), IN OnlyValidResults VARCHAR(10))
+BEGIN
+    SELECT r.* FROM KT_StammsatzRow r WHERE r.STAMMDATEI_ID = STAMMDATEI_ID
+        AND r.Ik_Fk2003 LIKE CONCAT(SearchName, '%')
+        AND (COALESCE(OnlyValidResults, '') NOT IN ('1', 'true', 'True')
+            OR (COALESCE(r.GueltigkeitszeitraumIkAnfang_Fk2027, DateForKtValid) <= DateForKtValid
+                AND COALESCE(r.GueltigkeitszeitraumIkEnde_Fk2033, DateForKtValid) >= DateForKtValid))
+        ORDER BY r.Ik_Fk2003, r.Kassensuchname_Fk2013;
+END //
+
+CREATE PROCEDURE C_KT_GetStammsaetzeByOrtssuchname(IN SearchName VARCHAR(255), IN STAMMDATEI_ID BIGINT,
+    IN DateForKtValid DATETIME, IN Identifyingname VARCHAR(100), IN OnlyValidResults VARCHAR(10))
+BEGIN
+    SELECT r.*, o.Ortssuchname_Fk2014 FROM KT_Ortssuchname o
+        JOIN KT_StammsatzMainRow r ON r.STAMMSATZ_GUID = o.STAMMSATZ_GUID
+        WHERE r.STAMMDATEI_ID = STAMMDATEI_ID AND o.Ortssuchname_Fk2014 LIKE CONCAT(SearchName, '%')
+        AND (COALESCE(OnlyValidResults, '') NOT IN ('1', 'true', 'True')
+            OR (COALESCE(r.GueltigkeitszeitraumVknrAnfang_Fk2025, DateForKtValid) <= DateForKtValid
+                AND COALESCE(r.GueltigkeitszeitraumVknrEnde_Fk2026, DateForKtValid) >= DateForKtValid))
+        ORDER BY o.Ortssuchname_Fk2014, r.Kassensuchname_Fk2013;
+END //
+
+-- The cost bearer of a VKNR nearest the patient: its address in the patient's postal code,
+-- else in the practice's postal region (the first two digits).
+CREATE PROCEDURE C_KT_Get_EKRegionalStammsatzByVKNR(IN vknr VARCHAR(20), IN STAMMDATEI_ID BIGINT,
+    IN patient_wlc VARCHAR(10), IN patient_plz VARCHAR(10), IN praxis_plz VARCHAR(10))
+BEGIN
+    SELECT r.* FROM KT_StammsatzMainRow r WHERE r.STAMMDATEI_ID = STAMMDATEI_ID
+        AND r.AbrechnungsVknr_Fk2001 = vknr
+        ORDER BY COALESCE(r.PlzKtAdresse_Fk2034 = patient_plz, FALSE) DESC,
+            COALESCE(LEFT(r.PlzKtAdresse_Fk2034, 2) = LEFT(praxis_plz, 2), FALSE) DESC
+        LIMIT 1;
+END //
+
+CREATE PROCEDURE C_KT_GetIkByStammsatz(IN STAMMSATZ_GUID CHAR(36))
+BEGIN
+    SELECT i.* FROM KT_Ik i WHERE i.STAMMSATZ_GUID = STAMMSATZ_GUID ORDER BY i.Ik_Fk2003;
+END //
+
+CREATE PROCEDURE C_KT_GetIk(IN STAMMDATEI_ID BIGINT, IN Ik_Fk2003 VARCHAR(9))
+BEGIN
+    SELECT i.* FROM KT_Ik i JOIN KT_Stammsatz s ON s.STAMMSATZ_GUID = i.STAMMSATZ_GUID
+        WHERE s.STAMMDATEI_ID = STAMMDATEI_ID AND i.Ik_Fk2003 = Ik_Fk2003
+        ORDER BY COALESCE(i.AbrechnungsIk, FALSE) DESC LIMIT 1;
+END //
+
+CREATE PROCEDURE C_KT_GetAbrechnungsbereiche(IN STAMMSATZ_GUID CHAR(36))
+BEGIN
+    SELECT b.* FROM KT_Abrechnungsbereich b WHERE b.STAMMSATZ_GUID = STAMMSATZ_GUID
+        ORDER BY b.ABRECHNUNGSBEREICH_CODE;
+END //
+
+CREATE PROCEDURE C_KT_GetAdressen(IN STAMMSATZ_GUID CHAR(36))
+BEGIN
+    SELECT a.ADRESSE_GUID, a.STAMMSATZ_GUID, a.StrasseKtAdresse_Fk2004, a.HausnrKtAdresse,
+        a.PlzKtAdresse_Fk2034, a.OrtKtAdresse_Fk2035, a.Postfach_Fk2036, a.PlzPostfach_Fk2037,
+        a.OrtPostfach_Fk2038
+        FROM KT_Adresse a WHERE a.STAMMSATZ_GUID = STAMMSATZ_GUID;
+END //
+
+CREATE PROCEDURE C_KT_GetOrtssuchnamen(IN STAMMSATZ_GUID CHAR(36))
+BEGIN
+    SELECT o.ORTSSUCHNAME_GUID, o.STAMMSATZ_GUID, o.Ortssuchname_Fk2014, o.temporaer
+        FROM KT_Ortssuchname o WHERE o.STAMMSATZ_GUID = STAMMSATZ_GUID ORDER BY o.Ortssuchname_Fk2014;
+END //
+
+CREATE PROCEDURE C_KT_GetUnzulaessigeKvGeltungsbereiche(IN STAMMSATZ_GUID CHAR(36))
+BEGIN
+    SELECT u.UNZULAESSIG_GUID, u.STAMMSATZ_GUID, u.KV_CODE, u.KV_DEFINITION
+        FROM KT_UnzulaessigerKvGeltungsbereich u WHERE u.STAMMSATZ_GUID = STAMMSATZ_GUID;
+END //
+
+-- The KV area of a billing number, from the KV table UKV2OKV (103 names the date parameter
+-- with a trailing blank, so it comes as NULL: then the area's latest entry).
+CREATE PROCEDURE C_KT_GetKvBereich(IN KVAbrechnungsnummer VARCHAR(10), IN DateForKv DATETIME)
+BEGIN
+    SELECT m.Ukv, m.Description_Ukv, m.Okv, m.Description_Okv FROM UKV2OKV m
+        WHERE m.Ukv = KVAbrechnungsnummer
+        AND (DateForKv IS NULL OR (m.ValidFrom <= DateForKv AND (m.ValidTo IS NULL OR m.ValidTo >= DATE(DateForKv))))
+        ORDER BY m.ValidFrom DESC LIMIT 1;
+END //
+
+CREATE PROCEDURE C_KT_GetKeytabsByOid(IN OID VARCHAR(100))
+BEGIN
+    SELECT k.KEYTAB_GUID, k.STAMMDATEI_ID, k.OID, k.CODE, k.DEFINITION FROM KT_Keytab k
+        WHERE k.OID = OID ORDER BY k.CODE;
+END //
+
+CREATE PROCEDURE C_KT_GetAllKeyTabsByQuarterDate(IN `date` DATETIME)
+BEGIN
+    SELECT k.KEYTAB_GUID, k.STAMMDATEI_ID, k.OID, k.CODE, k.DEFINITION FROM KT_Keytab k
+        JOIN KT_Stammdatei d ON d.STAMMDATEI_ID = k.STAMMDATEI_ID
+        WHERE d.STAMMDATEI_ID = (SELECT x.STAMMDATEI_ID FROM KT_Stammdatei x
+            WHERE x.GueltigkeitszeitraumKtdbAnfang <= `date`
+            AND (x.GueltigkeitszeitraumKtdbEnde IS NULL OR x.GueltigkeitszeitraumKtdbEnde >= DATE(`date`))
+            ORDER BY x.GueltigkeitszeitraumKtdbAnfang DESC, x.STAMMDATEI_ID DESC LIMIT 1)
+        ORDER BY k.OID, k.CODE;
+END //
+
+-- A temporary cost bearer a user adds (in the file valid today) with its IK, place search
+-- name and billing area; its change.
+CREATE PROCEDURE C_KT_InsertTempStammsatz(IN Kassensuchname VARCHAR(255), IN Ortssuchname VARCHAR(255),
+    IN KassennameBedruckung VARCHAR(255), IN Ik_Fk2003 VARCHAR(9), IN AbrechnungsVknr VARCHAR(10),
+    IN KTAbrechnungsbereich_Fk2008 VARCHAR(10), IN GEBUEHRENORDNUNG_KEYTAB_Code VARCHAR(10),
+    IN temporaer BOOLEAN)
+BEGIN
+    DECLARE id CHAR(36) DEFAULT UUID();
+    INSERT INTO KT_Stammsatz (STAMMSATZ_GUID, STAMMDATEI_ID, GEBUEHRENORDNUNG_CODE,
+            AbrechnungsVknr_Fk2001, Kassensuchname_Fk2013, temporaer)
+        VALUES (id, (SELECT d.STAMMDATEI_ID FROM KT_Stammdatei d WHERE d.GueltigkeitszeitraumKtdbAnfang <= NOW()
+                ORDER BY d.GueltigkeitszeitraumKtdbAnfang DESC, d.STAMMDATEI_ID DESC LIMIT 1),
+            GEBUEHRENORDNUNG_KEYTAB_Code, AbrechnungsVknr, COALESCE(Kassensuchname, ''), temporaer);
+    INSERT INTO KT_Ik (IK_GUID, STAMMSATZ_GUID, Ik_Fk2003, AbrechnungsIk, temporaer)
+        VALUES (UUID(), id, Ik_Fk2003, TRUE, temporaer);
+    IF Ortssuchname IS NOT NULL AND Ortssuchname <> '' THEN
+        INSERT INTO KT_Ortssuchname (ORTSSUCHNAME_GUID, STAMMSATZ_GUID, Ortssuchname_Fk2014, temporaer)
+            VALUES (UUID(), id, Ortssuchname, temporaer);
+    END IF;
+    INSERT INTO KT_Abrechnungsbereich (ABRECHNUNGSBEREICH_GUID, STAMMSATZ_GUID, ABRECHNUNGSBEREICH_CODE,
+            KassennameBedruckung_Fk2002, temporaer)
+        VALUES (UUID(), id, COALESCE(KTAbrechnungsbereich_Fk2008, '00'), COALESCE(KassennameBedruckung, ''), temporaer);
+END //
+
+CREATE PROCEDURE C_KT_UpdateTempStammsatz(IN StammsatzGUID CHAR(36), IN Kassensuchname VARCHAR(255),
+    IN Ortssuchname VARCHAR(255), IN KassennameBedruckung VARCHAR(255), IN Ik_Fk2003 VARCHAR(9),
+    IN AbrechnungsVknr VARCHAR(10), IN KTAbrechnungsbereich_Fk2008 VARCHAR(10),
+    IN GEBUEHRENORDNUNG_KEYTAB_Code VARCHAR(10), IN temporaer BOOLEAN)
+BEGIN
+    UPDATE KT_Stammsatz s SET s.Kassensuchname_Fk2013 = COALESCE(Kassensuchname, ''),
+        s.AbrechnungsVknr_Fk2001 = AbrechnungsVknr, s.GEBUEHRENORDNUNG_CODE = GEBUEHRENORDNUNG_KEYTAB_Code,
+        s.temporaer = temporaer WHERE s.STAMMSATZ_GUID = StammsatzGUID;
+    UPDATE KT_Ik i SET i.Ik_Fk2003 = Ik_Fk2003, i.temporaer = temporaer
+        WHERE i.STAMMSATZ_GUID = StammsatzGUID;
+    DELETE o FROM KT_Ortssuchname o WHERE o.STAMMSATZ_GUID = StammsatzGUID;
+    IF Ortssuchname IS NOT NULL AND Ortssuchname <> '' THEN
+        INSERT INTO KT_Ortssuchname (ORTSSUCHNAME_GUID, STAMMSATZ_GUID, Ortssuchname_Fk2014, temporaer)
+            VALUES (UUID(), StammsatzGUID, Ortssuchname, temporaer);
+    END IF;
+    UPDATE KT_Abrechnungsbereich b SET b.ABRECHNUNGSBEREICH_CODE = COALESCE(KTAbrechnungsbereich_Fk2008, '00'),
+        b.KassennameBedruckung_Fk2002 = COALESCE(KassennameBedruckung, ''), b.temporaer = temporaer
+        WHERE b.STAMMSATZ_GUID = StammsatzGUID;
+END //
+
+-- Private cost bearers: by name (SearchType 0), short name (1), cadastre (2), company (3) or
+-- settlement number (4), each beginning with the text.
+CREATE PROCEDURE C_KTPrivat_GetStammsaetze(IN SearchType SMALLINT, IN SearchText VARCHAR(255))
+BEGIN
+    SELECT p.* FROM KTPrivat_Stammsatz p WHERE COALESCE(CASE SearchType
+            WHEN 1 THEN p.Kurzbezeichnung WHEN 2 THEN p.KatasterNr WHEN 3 THEN p.UnternehmensNr
+            WHEN 4 THEN p.RegulierungsNr ELSE p.Krankenversicherung END, '') LIKE CONCAT(COALESCE(SearchText, ''), '%')
+        ORDER BY p.Krankenversicherung;
+END //
+
+CREATE PROCEDURE C_KTPrivat_InsertStammsatz(IN Krankenversicherung VARCHAR(255), IN Kurzbezeichnung VARCHAR(100),
+    IN KatasterNr VARCHAR(50), IN RegulierungsNr VARCHAR(50), IN UnternehmensNr VARCHAR(50))
+BEGIN
+    DECLARE id CHAR(36) DEFAULT UUID();
+    INSERT INTO KTPrivat_Stammsatz (STAMMSATZ_GUID, Krankenversicherung, Kurzbezeichnung, KatasterNr,
+            RegulierungsNr, UnternehmensNr)
+        VALUES (id, Krankenversicherung, Kurzbezeichnung, KatasterNr, RegulierungsNr, UnternehmensNr);
+    SELECT id;
+END //
+
+CREATE PROCEDURE C_KTPrivat_UpdateStammsatz(IN STAMMSATZ_GUID CHAR(36), IN Krankenversicherung VARCHAR(255),
+    IN Kurzbezeichnung VARCHAR(100), IN KatasterNr VARCHAR(50), IN RegulierungsNr VARCHAR(50),
+    IN UnternehmensNr VARCHAR(50))
+BEGIN
+    UPDATE KTPrivat_Stammsatz p SET p.Krankenversicherung = Krankenversicherung,
+        p.Kurzbezeichnung = Kurzbezeichnung, p.KatasterNr = KatasterNr,
+        p.RegulierungsNr = RegulierungsNr, p.UnternehmensNr = UnternehmensNr
+        WHERE p.STAMMSATZ_GUID = STAMMSATZ_GUID;
+END //
+
+CREATE PROCEDURE C_KTPrivat_DeleteStammsatzByID(IN STAMMSATZ_GUID CHAR(36))
+BEGIN
+    DELETE p FROM KTPrivat_Stammsatz p WHERE p.STAMMSATZ_GUID = STAMMSATZ_GUID;
+END //
+
+-- ---------------------------------------------------------------------------------------
+-- BDT import log (ServiceHost/Modules/Import/BDTImportLogService over
+-- 103/src/BDT/DataAccessBDTImportLog): an entry with the name, first name, birth date and
+-- number of the patient it is about.
+-- ---------------------------------------------------------------------------------------
+
+CREATE PROCEDURE XDT_InsertImportLog(IN FehlerMessage TEXT, IN FehlerKategorie INT, IN FehlerQuelle INT,
+    IN Quartal INT, IN QuellID BIGINT)
+BEGIN
+    INSERT INTO XDT_ImportLog (QuellID, FehlerQuelle, FehlerKategorie, FehlerMessage, Quartal)
+        VALUES (QuellID, COALESCE(FehlerQuelle, 0), COALESCE(FehlerKategorie, 0), FehlerMessage, Quartal);
+END //
+
+CREATE PROCEDURE XDT_UpdateImportLog(IN ID BIGINT, IN Erledigt BOOLEAN, IN FehlerMessage TEXT,
+    IN FehlerKategorie INT, IN FehlerQuelle INT, IN Quartal INT, IN QuellID BIGINT)
+BEGIN
+    UPDATE XDT_ImportLog l SET l.Erledigt = COALESCE(Erledigt, FALSE), l.FehlerMessage = FehlerMessage,
+        l.FehlerKategorie = COALESCE(FehlerKategorie, 0), l.FehlerQuelle = COALESCE(FehlerQuelle, 0),
+        l.Quartal = Quartal, l.QuellID = QuellID
+        WHERE l.ID = ID;
+END //
+
+CREATE PROCEDURE XDT_UpdateImportLogDoneStatus(IN ID BIGINT, IN Erledigt BOOLEAN)
+BEGIN
+    UPDATE XDT_ImportLog l SET l.Erledigt = COALESCE(Erledigt, FALSE) WHERE l.ID = ID;
+END //
+
+CREATE PROCEDURE XDT_DeleteSingleImportLog(IN ID BIGINT)
+BEGIN
+    DELETE l FROM XDT_ImportLog l WHERE l.ID = ID;
+END //
+
+CREATE PROCEDURE XDT_GetImportLogs(IN FetchOnlyOpenRows BOOLEAN)
+BEGIN
+    SELECT l.ID, COALESCE(l.QuellID, 0) AS QuellID, l.FehlerQuelle, l.FehlerKategorie, l.FehlerMessage,
+        l.Quartal, l.Erledigt, p.Name, p.FirstName, p.BirthDate, COALESCE(p.PatientNumber, 0) AS PatientNumber
+        FROM XDT_ImportLog l LEFT JOIN Patient p ON p.PatientID = l.QuellID
+        WHERE NOT COALESCE(FetchOnlyOpenRows, FALSE) OR NOT l.Erledigt
+        ORDER BY l.ID;
+END //
+
+CREATE PROCEDURE XDT_GetImportLogByID(IN ID BIGINT)
+BEGIN
+    SELECT l.ID, COALESCE(l.QuellID, 0) AS QuellID, l.FehlerQuelle, l.FehlerKategorie, l.FehlerMessage,
+        l.Quartal, l.Erledigt, p.Name, p.FirstName, p.BirthDate, COALESCE(p.PatientNumber, 0) AS PatientNumber
+        FROM XDT_ImportLog l LEFT JOIN Patient p ON p.PatientID = l.QuellID
+        WHERE l.ID = ID;
+END //
+
 DELIMITER ;
 
 -- =======================================================================================
