@@ -3053,4 +3053,86 @@ BEGIN
         ORDER BY m.RowDate, m.Id;
 END //
 
+-- ---------------------------------------------------------------------------------------
+-- Record container storage (issue 24: RecordContainerStorageService).
+-- ---------------------------------------------------------------------------------------
+
+-- Stores an entry read from the record: a new entry id, or a new version of a stored one, is
+-- new and unread; the same version again is current and keeps its read mark.
+CREATE PROCEDURE RCS_SaveEntry(IN patientId BIGINT, IN careProviderId BIGINT, IN systemId BIGINT,
+    IN entryType INT, IN entryId VARCHAR(200), IN version VARCHAR(200),
+    IN entryCreationDate DATETIME, IN xmlData LONGTEXT)
+BEGIN
+    INSERT INTO RecordContainerStorage (PatientId, CareProviderID, SystemId, EntryType, EntryId,
+        Version, DateActual, EntryCreationDate, State, XmlData, IsRead)
+        VALUES (patientId, careProviderId, systemId, entryType, entryId, version, NOW(),
+        entryCreationDate, 1, xmlData, FALSE)
+        ON DUPLICATE KEY UPDATE
+            IsRead = IF(RecordContainerStorage.Version <=> VALUES(Version), RecordContainerStorage.IsRead, FALSE),
+            State = IF(RecordContainerStorage.Version <=> VALUES(Version), 2, 1),
+            Version = VALUES(Version), SystemId = VALUES(SystemId), EntryType = VALUES(EntryType),
+            EntryCreationDate = VALUES(EntryCreationDate), XmlData = VALUES(XmlData),
+            DateActual = NOW();
+END //
+
+-- The patient's stored entries not deleted (type, XML, read, loaded), oldest first.
+CREATE PROCEDURE RCS_GetEntries(IN patientId BIGINT, IN careProviderId BIGINT)
+BEGIN
+    SELECT r.EntryType, r.XmlData, r.IsRead, r.DateActual FROM RecordContainerStorage r
+        WHERE r.PatientId = patientId AND r.CareProviderID = careProviderId AND r.State <> 3
+        ORDER BY r.ID;
+END //
+
+CREATE PROCEDURE RCS_SetEntryRead(IN patientId BIGINT, IN careProviderId BIGINT,
+    IN entryId VARCHAR(200))
+BEGIN
+    UPDATE RecordContainerStorage r SET r.IsRead = TRUE
+        WHERE r.PatientId = patientId AND r.CareProviderID = careProviderId AND r.EntryId = entryId;
+END //
+
+CREATE PROCEDURE RCS_DeleteEntries(IN patientId BIGINT, IN careProviderId BIGINT, IN entryType INT)
+BEGIN
+    UPDATE RecordContainerStorage r SET r.State = 3
+        WHERE r.PatientId = patientId AND r.CareProviderID = careProviderId AND r.EntryType = entryType;
+END //
+
+-- ---------------------------------------------------------------------------------------
+-- Medication statistics (issue 24: Medication.MedicationStatistics).
+-- ---------------------------------------------------------------------------------------
+
+-- The prescribed packages of a cost center, a care provider, a patient and a period (NULL
+-- leaves a filter out), with the patient's number and name.
+CREATE PROCEDURE MS_GetPrescriptions(IN costCenterId BIGINT, IN careProviderId BIGINT,
+    IN patientId BIGINT, IN fromDate DATETIME, IN untilDate DATETIME)
+BEGIN
+    SELECT m.CareProviderId, m.CareProviderName, m.CareProviderFirstName, m.CareProviderToken,
+        m.UserId, m.PatientId, m.PrescriptionDate, m.FormularType, m.ContractName, m.IK, m.PCN,
+        m.ShortName, m.Size, m.PackageAmount, m.Amount, m.Price, m.PatientPayment, m.Category,
+        m.AtcCode, p.PatientNumber, p.Name, p.FirstName
+        FROM MedStatPrescription m LEFT JOIN Patient p ON p.PatientID = m.PatientId
+        WHERE (costCenterId IS NULL OR m.CostCenterId = costCenterId)
+          AND (careProviderId IS NULL OR m.CareProviderId = careProviderId)
+          AND (patientId IS NULL OR m.PatientId = patientId)
+          AND (fromDate IS NULL OR m.PrescriptionDate >= DATE(fromDate))
+          AND (untilDate IS NULL OR m.PrescriptionDate <= DATE(untilDate))
+        ORDER BY m.Id;
+END //
+
+CREATE PROCEDURE MS_GetAtcCodes()
+BEGIN
+    SELECT a.Code, a.Description FROM MedStatAtc a;
+END //
+
+CREATE PROCEDURE MS_GetOptions(IN userId BIGINT)
+BEGIN
+    SELECT o.FrequentPackagesCount FROM MedStatOptions o WHERE o.UserId = userId;
+END //
+
+CREATE PROCEDURE MS_SaveOptions(IN userId BIGINT, IN frequentPackagesCount INT)
+BEGIN
+    INSERT INTO MedStatOptions (UserId, FrequentPackagesCount) VALUES (userId, frequentPackagesCount)
+        ON DUPLICATE KEY UPDATE FrequentPackagesCount = VALUES(FrequentPackagesCount);
+END //
+
+
 DELIMITER ;

@@ -1241,3 +1241,73 @@ CREATE TABLE MarcumarPlanEntry (
     Notes TEXT NULL,
     INDEX (PatientId)
 );
+
+-- ---------------------------------------------------------------------------------------
+-- Record container storage (issue 24: RecordContainerStorageService,
+-- ServiceHost/Modules/Communication; 103 holds no data layer for it): the local copy of a
+-- patient's health-record entries per care provider, each entry as its XML (077's
+-- RecordContainerStorage: entry type and id, version, state 1 new / 2 current / 3 deleted, read).
+-- ---------------------------------------------------------------------------------------
+CREATE TABLE RecordContainerStorage (
+    ID BIGINT AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    CareProviderID BIGINT NOT NULL,
+    SystemId BIGINT NOT NULL,
+    EntryType INT NOT NULL,
+    EntryId VARCHAR(200) NOT NULL,
+    Version VARCHAR(200) NULL,
+    DateActual DATETIME NOT NULL,
+    EntryCreationDate DATETIME NULL,
+    State INT NOT NULL,
+    XmlData LONGTEXT NOT NULL,
+    IsRead BOOLEAN NOT NULL,
+    UNIQUE KEY (PatientId, CareProviderID, EntryId)
+);
+
+-- ---------------------------------------------------------------------------------------
+-- Medication statistics (issue 24: Medication.MedicationStatistics,
+-- ServiceHost/Modules/MedicationStatistics; 103 holds no data layer for it).
+-- ---------------------------------------------------------------------------------------
+
+-- A prescribed package of a cost center (076's statistics read them): the care provider (with
+-- the name the statistic shows), the prescribing user, the patient, the day, the form type
+-- (076 FormularTypeInclude), the contract and IK it was prescribed under (NULL for none), the
+-- package (PCN, short name, size, package amount), how many, its price and the patient's
+-- payment in cents, its rebate category under the contract (Gruen, Rot, Blau, Orange) and its
+-- ATC code.
+CREATE TABLE MedStatPrescription (
+    Id BIGINT AUTO_INCREMENT PRIMARY KEY,
+    CostCenterId BIGINT NOT NULL,
+    CareProviderId BIGINT NOT NULL,
+    CareProviderName VARCHAR(100) NULL,
+    CareProviderFirstName VARCHAR(100) NULL,
+    CareProviderToken VARCHAR(20) NULL,
+    UserId BIGINT NOT NULL,
+    PatientId BIGINT NOT NULL,
+    PrescriptionDate DATE NOT NULL,
+    FormularType INT NOT NULL,
+    ContractName VARCHAR(100) NULL,
+    IK VARCHAR(9) NULL,
+    PCN VARCHAR(20) NOT NULL,
+    ShortName VARCHAR(200) NULL,
+    Size VARCHAR(20) NULL,
+    PackageAmount VARCHAR(50) NULL,
+    Amount INT NOT NULL,
+    Price INT NOT NULL,
+    PatientPayment INT NOT NULL,
+    Category VARCHAR(20) NULL,
+    AtcCode VARCHAR(10) NULL,
+    INDEX (CostCenterId, PrescriptionDate)
+);
+
+-- The ATC classification's codes (each level) with their names: master data.
+CREATE TABLE MedStatAtc (
+    Code VARCHAR(10) PRIMARY KEY,
+    Description VARCHAR(300) NULL
+);
+
+-- A user's statistics options (076 StatisticsOptions).
+CREATE TABLE MedStatOptions (
+    UserId BIGINT PRIMARY KEY,
+    FrequentPackagesCount INT NOT NULL
+);

@@ -90,5 +90,32 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 Assert.Empty(proxy.LoadMarcumarPlan(new MarcumarPlanRequest { PatientId = _PatientId }).Data);
             }
         }
+
+        [Fact]
+        public void AMepBecomesABmpCarrierAndPlansArePrintedAsPdf()
+        {
+            using (MedicationTakingPlanServiceProxy proxy = _Host.Address(new MedicationTakingPlanServiceProxy(), "Medication.TakingPlanService"))
+            {
+                Package continuous = Package(2, "07654321", "1/2");
+                continuous.Source = Source.ContinuousMedication;
+                Plan plan = new Plan { CareProviderId = 2, CostCenterId = 3, Packages = new[] { Package(1, "01234567", "1"), continuous, Package(3, "", "2") } };
+                long id = proxy.SaveTakingPlan(plan, 1);
+                try
+                {
+                    BMPlan bmp = BMPlan.FromXmlCarrier(proxy.GetXMLCarrierFromMEP(id));
+                    Assert.Equal(new[] { 0, 412 }, bmp.MedicationBlocks.Select(b => (int)b.CodierteUeberschrift));
+                    MedicationItem[] items = bmp.MedicationBlocks.SelectMany(b => b.BlockItems).Cast<MedicationItem>().ToArray();
+                    Assert.Equal(new object[] { 1234567, "Mittel ", 7654321, "1/2" }, new object[] { items[0].PZN, items[1].HandelsName.Substring(0, 7), items[2].PZN, items[2].MorgenDosis });
+
+                    Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(proxy.CreateBMP(bmp), 0, 4));
+                    Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(proxy.CreateBMPOld(plan), 0, 4));
+                }
+                finally
+                {
+                    proxy.DeleteTakingPlan(new DeleteTakingPlanRequest(id));
+                }
+                Assert.Null(proxy.GetXMLCarrierFromMEP(id));
+            }
+        }
     }
 }

@@ -5,7 +5,8 @@ namespace Dorrezo.Evlerio.ServerModule.Communication
     /// <summary>
     /// The communication server module: serves the communication back end, the connector service
     /// (083's CommunicationBackendServiceProxy, ConnectorServiceProxy) and the telematics service
-    /// (077's TelematicsServiceProxy) under the names their proxies use.
+    /// and the record container storage (077's TelematicsServiceProxy,
+    /// RecordContainerStorageServiceProxy) under the names their proxies use.
     /// </summary>
     public class ModuleInitialization : IServiceModule
     {
@@ -18,6 +19,7 @@ namespace Dorrezo.Evlerio.ServerModule.Communication
             services.Add("CommunicationBackendService", typeof(CommunicationBackendService));
             services.Add("ConnectorService", typeof(ConnectorService));
             services.Add("TelematicsService", typeof(TelematicsService));
+            services.Add("RecordContainerStorageService", typeof(RecordContainerStorageService));
         }
     }
 }

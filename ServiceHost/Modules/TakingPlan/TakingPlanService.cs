@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
@@ -9,6 +10,7 @@ using System.Xml.Serialization;
 using Microsoft.Web.Services3;
 
 using Dorrezo.Common.Data;
+using Dorrezo.Evlerio.Dal.PatientManagement;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract;
 using Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.BMP;
@@ -314,24 +316,63 @@ namespace Dorrezo.Evlerio.ServerModule.TakingPlan
 
         #endregion
 
-        #region Not served
+        #region Plan documents
 
-        // The BMP/MEP print documents and the MEP-to-BMP carrier have no renderer or conversion
-        // here yet; these members are not web methods.
-
-        public byte[] CreateBMPOld(Plan plan)
-        {
-            throw new NotSupportedException("The plan document is not rendered by this host.");
-        }
-
+        /// <summary>The BMP as its print document (PDF, BmpDocument).</summary>
+        [WebMethod]
         public byte[] CreateBMP(BMPlan plan)
         {
-            throw new NotSupportedException("The plan document is not rendered by this host.");
+            if (plan == null)
+                throw new SoapException("plan", SoapException.ClientFaultCode);
+            try
+            {
+                return BmpDocument.Create(plan);
+            }
+            catch (Exception exc)
+            {
+                throw new SoapException(exc.Message, SoapException.ServerFaultCode);
+            }
         }
 
+        /// <summary>A medication plan (MEP) printed as a BMP: the plan as a BMP, then its document.</summary>
+        [WebMethod]
+        public byte[] CreateBMPOld(Plan plan)
+        {
+            if (plan == null)
+                throw new SoapException("plan", SoapException.ClientFaultCode);
+            return CreateBMP(ToBmp(plan));
+        }
+
+        /// <summary>The stored MEP as a BMP's XML carrier; null where no plan is stored under the id.</summary>
+        [WebMethod]
         public string GetXMLCarrierFromMEP(long MEPId)
         {
-            throw new NotSupportedException("A MEP is not converted to a BMP carrier by this host.");
+            Plan plan = LoadTakingPlan(MEPId);
+            return plan == null ? null : ToBmp(plan).ToXmlCarrier();
+        }
+
+        /// <summary>
+        /// A MEP as a BMP, as 095's presenter builds one from packages: its patient, the prescribed
+        /// packages in a block without headline, the continuous medication in a block headed
+        /// Dauermedikation (each package a MedicationItem, named by its text).
+        /// </summary>
+        private static BMPlan ToBmp(Plan plan)
+        {
+            BMPlan bmp = new BMPlan { MedicationBlocks = new List<MedicationBlock>() };
+            if (plan.PatientId > 0)
+                bmp.BmpPatient = new BMPMikroPatient(ServiceCall.Run(db =>
+                    new DataAccessPatient(db, ((Party)World.Instance.CurrentUser.Organisation).ID).GetPatientByID(plan.PatientId)));
+            Package[] packages = plan.Packages ?? new Package[0];
+            foreach (bool continuous in new[] { false, true })
+            {
+                List<object> items = packages.Where(p => (p.Source == Source.ContinuousMedication) == continuous)
+                    .Select(p => (object)new MedicationItem(p) { HandelsName = p.DisplayText }).ToList();
+                if (items.Count > 0)
+                    bmp.MedicationBlocks.Add(continuous
+                        ? new MedicationBlock { BlockItems = items, CodierteUeberschrift = ZwischenueberschriftCode.Dauermedikation }
+                        : new MedicationBlock { BlockItems = items });
+            }
+            return bmp;
         }
 
         #endregion
