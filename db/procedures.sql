@@ -3135,4 +3135,58 @@ BEGIN
 END //
 
 
+-- ---------------------------------------------------------------------------------------
+-- Patient receipts (issue 26: ReceiptDatabaseAccess; a receipt's patient is its Schein's).
+-- ---------------------------------------------------------------------------------------
+
+CREATE PROCEDURE ACC_InsertPatientReceipt(IN scheinID BIGINT, IN isFeesFree BOOLEAN,
+    IN isPostalServiceRequested BOOLEAN, IN printDates LONGTEXT, IN type TINYINT UNSIGNED,
+    IN contentDate DATETIME, IN fileUri VARCHAR(500), IN leistungenChecksum LONGTEXT,
+    IN PrintContent LONGTEXT)
+BEGIN
+    INSERT INTO PatientReceipt (scheinID, isFeesFree, isPostalServiceRequested, printDates, type,
+        contentDate, fileUri, leistungenChecksum, PrintContent)
+        VALUES (scheinID, isFeesFree, isPostalServiceRequested, printDates, type, contentDate,
+        fileUri, leistungenChecksum, PrintContent);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE ACC_UpdatePatientReceiptByID(IN patientReceiptID BIGINT, IN scheinID BIGINT,
+    IN isFeesFree BOOLEAN, IN isPostalServiceRequested BOOLEAN, IN printDates LONGTEXT,
+    IN type TINYINT UNSIGNED, IN contentDate DATETIME, IN fileUri VARCHAR(500),
+    IN leistungenChecksum LONGTEXT, IN PrintContent LONGTEXT)
+BEGIN
+    UPDATE PatientReceipt r SET r.scheinID = scheinID, r.isFeesFree = isFeesFree,
+        r.isPostalServiceRequested = isPostalServiceRequested, r.printDates = printDates,
+        r.type = type, r.contentDate = contentDate, r.fileUri = fileUri,
+        r.leistungenChecksum = leistungenChecksum, r.PrintContent = PrintContent
+        WHERE r.patientReceiptID = patientReceiptID;
+END //
+
+CREATE PROCEDURE ACC_DeletePatientReceiptByID(IN patientReceiptID BIGINT)
+BEGIN
+    DELETE r FROM PatientReceipt r WHERE r.patientReceiptID = patientReceiptID;
+END //
+
+CREATE PROCEDURE ACC_SelectPatientReceiptByID(IN patientReceiptID BIGINT)
+BEGIN
+    SELECT r.* FROM PatientReceiptRow r WHERE r.patientReceiptID = patientReceiptID;
+END //
+
+CREATE PROCEDURE ACC_SelectPatientReceipt()
+BEGIN
+    SELECT r.* FROM PatientReceiptRow r ORDER BY r.patientReceiptID;
+END //
+
+CREATE PROCEDURE ACC_SelectPatientReceiptsByScheinID(IN scheinID BIGINT)
+BEGIN
+    SELECT r.* FROM PatientReceiptRow r WHERE r.scheinID = scheinID ORDER BY r.contentDate, r.patientReceiptID;
+END //
+
+CREATE PROCEDURE ACC_SelectPatientReceiptsByPatientID(IN patientID BIGINT)
+BEGIN
+    SELECT r.* FROM PatientReceiptRow r JOIN Schein s ON s.ScheinId = r.scheinID
+        WHERE s.PatientId = patientID ORDER BY r.contentDate, r.patientReceiptID;
+END //
+
 DELIMITER ;

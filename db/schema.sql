@@ -1311,3 +1311,33 @@ CREATE TABLE MedStatOptions (
     UserId BIGINT PRIMARY KEY,
     FrequentPackagesCount INT NOT NULL
 );
+
+-- ---------------------------------------------------------------------------------------
+-- Patient receipts (issue 26: 104's PatientReceiptManagementService over 103
+-- ReceiptDatabaseAccess): a receipt (Patientenquittung) of a Schein, with its print dates as XML
+-- (ReceiptPrintDates), its type, the day it covers, its file, the checksum naming the services
+-- it lists, and its printed content.
+-- ---------------------------------------------------------------------------------------
+CREATE TABLE PatientReceipt (
+    patientReceiptID BIGINT AUTO_INCREMENT PRIMARY KEY,
+    scheinID BIGINT NOT NULL,
+    isFeesFree BOOLEAN NOT NULL,
+    isPostalServiceRequested BOOLEAN NOT NULL,
+    printDates LONGTEXT NULL,
+    type TINYINT UNSIGNED NOT NULL,
+    contentDate DATETIME NULL,
+    fileUri VARCHAR(500) NULL,
+    leistungenChecksum LONGTEXT NULL,
+    PrintContent LONGTEXT NULL,
+    INDEX (scheinID)
+);
+
+-- A receipt row as FillPatientReceipt reads it (through 103's DataReaderHelper, which reads no
+-- NULL): a text the receipt leaves out comes as '', a missing day as the smallest date.
+CREATE VIEW PatientReceiptRow AS
+    SELECT r.patientReceiptID, r.scheinID, r.isFeesFree, r.isPostalServiceRequested,
+        IFNULL(r.printDates, '') AS printDates, r.type,
+        IFNULL(r.contentDate, CAST('0001-01-01' AS DATETIME)) AS contentDate, IFNULL(r.fileUri, '') AS fileUri,
+        IFNULL(r.leistungenChecksum, '') AS leistungenChecksum,
+        IFNULL(r.PrintContent, '') AS PrintContent
+        FROM PatientReceipt r;

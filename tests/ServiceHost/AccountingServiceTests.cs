@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement;
 using Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation;
+using Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Security;
@@ -88,6 +89,53 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             using (var proxy = _Host.Address(new DailyStatisticServiceProxy(), "DailyStatisticService"))
             {
                 Assert.Empty(proxy.GetDailyStatistic(AccountingMode.All, null, null, new DateTime(2024, 1, 1), new DateTime(2024, 3, 31), "abc", null, null, null, true, null, null, true, false));
+            }
+        }
+
+        [Fact]
+        public void PatientReceiptsOfASchein()
+        {
+            long patientId = 900000000 + new Random().Next(1000000);
+            long scheinId = Convert.ToInt64(Sql("INSERT INTO Schein (ScheinType, PatientId) VALUES (0, @s); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", patientId));
+            // Deleting a receipt looks its record entry up under the practice's entry type "Shopping" (768).
+            long entryType = Convert.ToInt64(Sql("SELECT IF(EXISTS (SELECT 1 FROM EntryType WHERE SystemType = 768), 0, 1)", 0));
+            if (entryType == 1)
+                entryType = Convert.ToInt64(Sql("INSERT INTO EntryType (TypeShort, TypeLong, SystemType) VALUES ('EK', 'Einkauf', 768); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", 0));
+            using (var proxy = _Host.Address(new PatientReceiptManagementServiceProxy(), "PatientReceiptManagementService"))
+            {
+                var day = new PatientReceipt(scheinId, ReceiptType.DayReceipt) { Date = new DateTime(2024, 5, 2), IsFeesFree = true, PrintContent = "Beratung 10,72" };
+                var quarter = new PatientReceipt(scheinId, ReceiptType.QuarterReceipt) { Date = new DateTime(2024, 6, 28), IsPostalServiceRequested = true };
+                day.PrintDates.Add(new DateTime(2024, 5, 2, 10, 0, 0));
+                long dayId = proxy.InsertPatientReceipt(day);
+                long quarterId = proxy.InsertPatientReceipt(quarter);
+                try
+                {
+                    PatientReceipt read = proxy.GetPatientReceiptByID(dayId);
+                    Assert.Equal(new object[] { scheinId, ReceiptType.DayReceipt, true, false, "Beratung 10,72", new DateTime(2024, 5, 2) },
+                        new object[] { read.ScheinID, read.ReceiptType, read.IsFeesFree, read.IsPostalServiceRequested, read.PrintContent, read.Date });
+                    Assert.Equal(new[] { dayId, quarterId }, proxy.GetPatientReceiptsByPatientID(patientId).Select(r => r.PatientReceiptID));
+                    Assert.Equal(new[] { (int)ReceiptType.DayReceipt, (int)ReceiptType.QuarterReceipt }, proxy.GetPatientReceiptsByScheinID(scheinId).Select(r => (int)r.ReceiptType));
+                    Assert.Throws<System.Web.Services.Protocols.SoapException>(() => proxy.InsertPatientReceipt(null));
+                }
+                finally
+                {
+                    proxy.DeletePatientReceipt(dayId);
+                    proxy.DeletePatientReceipt(quarterId);
+                    Sql("DELETE FROM Schein WHERE ScheinId = @s", scheinId);
+                    Sql("DELETE FROM EntryType WHERE IdEntryType = @s", entryType);
+                }
+                Assert.Null(proxy.GetPatientReceiptByID(dayId));
+                Assert.Empty(proxy.GetPatientReceiptsByScheinID(scheinId));
+            }
+        }
+
+        private static object Sql(string sql, long id)
+        {
+            using (var context = new Dorrezo.Common.Data.DbContext())
+            using (var cmd = context.GetSqlStringCommandWrapper(sql))
+            {
+                cmd.AddInParameter("@s", System.Data.DbType.Int64, id);
+                return context.ExecuteScalar(cmd);
             }
         }
     }
