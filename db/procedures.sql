@@ -2823,6 +2823,34 @@ BEGIN
         WHERE l.ID = ID;
 END //
 
+-- ---------------------------------------------------------------------------------------
+-- The files an import has read (ServiceHost/Modules/DataExchange/DataExchangeService; 103 has
+-- no data layer for them): a file's record by its hash, saved again as the import goes on.
+-- ---------------------------------------------------------------------------------------
+
+CREATE PROCEDURE DX_SaveImportRecord(IN HashValue VARCHAR(255), IN CreationDate DATETIME,
+    IN LineNumber BIGINT, IN ImportType INT, IN ObjectReferenceID BIGINT)
+BEGIN
+    INSERT INTO DataExchangeImportRecord (HashValue, CreationDate, LineNumber, ImportType, ObjectReferenceID)
+        VALUES (HashValue, CreationDate, LineNumber, ImportType, ObjectReferenceID)
+        ON DUPLICATE KEY UPDATE CreationDate = VALUES(CreationDate), LineNumber = VALUES(LineNumber),
+            ImportType = VALUES(ImportType), ObjectReferenceID = VALUES(ObjectReferenceID);
+END //
+
+CREATE PROCEDURE DX_GetImportRecordByHashValue(IN HashValue VARCHAR(255))
+BEGIN
+    SELECT r.HashValue, r.CreationDate, r.LineNumber, r.ImportType, r.ObjectReferenceID
+        FROM DataExchangeImportRecord r WHERE r.HashValue = HashValue;
+END //
+
+CREATE PROCEDURE DX_GetImportRecordsByReferenceObject(IN ObjectReferenceID BIGINT, IN ImportType INT)
+BEGIN
+    SELECT r.HashValue, r.CreationDate, r.LineNumber, r.ImportType, r.ObjectReferenceID
+        FROM DataExchangeImportRecord r
+        WHERE r.ObjectReferenceID = ObjectReferenceID AND r.ImportType = ImportType
+        ORDER BY r.CreationDate, r.HashValue;
+END //
+
 DELIMITER ;
 
 -- =======================================================================================

@@ -1175,6 +1175,17 @@ CREATE TABLE XDT_ImportLog (
     CreationDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
+-- The files an import has read (DataExchange, ServiceHost/Modules/DataExchange): one row a file
+-- by its hash (DataExchangeImportRecord), the line an import stopped at (0: read through), the
+-- import (DataExchangeImportType: 1 lab, 2 ADT) and the object it made (022: the laboratory).
+CREATE TABLE DataExchangeImportRecord (
+    HashValue VARCHAR(255) NOT NULL PRIMARY KEY,
+    CreationDate DATETIME NOT NULL,
+    LineNumber BIGINT NOT NULL DEFAULT 0,
+    ImportType INT NOT NULL DEFAULT 0,
+    ObjectReferenceID BIGINT NOT NULL DEFAULT 0
+);
+
 -- =======================================================================================
 -- issue 24: communication and telematics (ServiceHost/Modules/Communication over
 -- 103/src/Communication): the health-record systems and the parties' accounts on them.
