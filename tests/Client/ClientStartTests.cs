@@ -78,9 +78,18 @@ namespace Dorrezo.Evlerio.Tests.Client
                     Assert.Equal(ModuleLoadState.ModuleLoadedWithError, states["HypertoniaDocumentation"]);
                     Assert.All(states.Where(s => s.Key != "HypertoniaDocumentation"), s => Assert.True(s.Value == ModuleLoadState.ModuleLoaded, s.Key + ": " + s.Value));
 
-                    // The client services initialized against the host (InitializeServices threw
-                    // otherwise): the printing service's proxy is registered.
+                    // The client services initialized against the host: General's printing
+                    // settings hold this workstation's profile data from the printing service.
                     Assert.NotNull(Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.Contract.IPrinterProfileService>());
+                    var costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUserManagementService>().GetSelectedCostCenter();
+                    Assert.NotEmpty(Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrinterProfileDataService>()
+                        .GetClientProfileData(costCenter == null ? 0 : costCenter.ID).PrinterProfiles);
+
+                    // The user management registered the service the other modules ask for the
+                    // user's cost centre.
+                    Assert.NotNull(Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUserManagementService>());
+                    // The medication module registered the service Aid's search takes.
+                    Assert.NotNull(Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IMedicationService>());
 
                     RibbonTab main = ((TabbedMainForm) mainWindow).ToolbarManager.Ribbon.Tabs.FirstOrDefault(t => t.Key == "ribbon.main");
                     Assert.NotNull(main);

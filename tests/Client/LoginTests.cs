@@ -42,46 +42,47 @@ namespace Dorrezo.Evlerio.Tests.Client
             ServiceManager.AddServiceFactory(new StaticChannelFactory(typeof(IAccessControlStorage), new Dorrezo.Evlerio.Security.Security()));
         }
 
-        [Fact(Skip = "The licence message box the start ends with is left open at times (a race with its closing thread), which hangs the run; see the closing note.")]
+        [Fact]
         public void AWrongPasswordShowsTheRefusalTheRightOneLogsInAndTheStartEndsAtTheLicenceCheck()
         {
             // The program starts with no user logged in (other tests log in through TryLogin).
             AppRuntime._CurrentUserID = 0;
-            List<Form> shown = new List<Form>();
-            List<string> texts = new List<string>();
-            Exception failure = null;
-            Thread user = new Thread(() =>
+            // Windows of the tests before (e.g. General's command-line receiver) are not the start's.
+            List<Form> before = OpenForms();
+            List<Form> seen = new List<Form>(before);
+            bool started = true;
+            Thread main = new Thread(() => started = AppRuntime.Initialize());
+            main.SetApartmentState(ApartmentState.STA);
+            main.IsBackground = true;
+            main.Start();
+            try
             {
-                try
+                LoginDialog login = (LoginDialog)WaitFor(seen, f => f is LoginDialog);
+                Enter(login, SecurityServiceTests.Login, "falsch");
+                Form refusal = WaitFor(seen, f => true);
+                Assert.IsType<UnhandledExceptionDialog>(refusal);
+                Assert.Equal(Dorrezo.Evlerio.Client.SR.UnhandledExceptionLannetorCaption, refusal.Text);
+                CloseUntilGone(refusal);
+                Enter(login, SecurityServiceTests.Login, "geheim");
+                // After the login the start shows only the licence check's error (ExcClientTypeUndefiend;
+                // Mono's message box draws its text, so its caption is what can be read).
+                Form licence = WaitFor(seen, f => true);
+                Assert.IsNotType<UnhandledExceptionDialog>(licence);
+                Assert.Equal(Dorrezo.Evlerio.Client.SR.MessageDialogErrorCaption, licence.Text);
+            }
+            finally
+            {
+                // The start ends: each window is closed until Initialize returns (a close that
+                // reaches a window before its loop runs is lost, so it is sent again).
+                for (int i = 0; i < 300 && main.IsAlive; i++)
                 {
-                    LoginDialog login = (LoginDialog)WaitFor(shown, f => f is LoginDialog);
-                    Enter(login, SecurityServiceTests.Login, "falsch");
-                    Form refusal = WaitFor(shown, f => f is UnhandledExceptionDialog);
-                    refusal.Invoke((Action)(() => texts.Add(((UnhandledExceptionDialog)refusal).Text)));
-                    refusal.BeginInvoke((Action)refusal.Close);
-                    Enter(login, SecurityServiceTests.Login, "geheim");
-                    Form licence = WaitFor(shown, f => !(f is LoginDialog) && !(f is UnhandledExceptionDialog));
-                    licence.Invoke((Action)(() => texts.Add(licence.Text)));
-                    licence.BeginInvoke((Action)licence.Close);
+                    foreach (Form open in OpenForms().Except(before))
+                        Close(open);
+                    main.Join(200);
                 }
-                catch (Exception e)
-                {
-                    // The start ends: every window closed, the login cancelled.
-                    failure = e;
-                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                        open.BeginInvoke((Action)open.Close);
-                }
-            });
-            user.IsBackground = true;
-            user.Start();
-
-            Assert.False(AppRuntime.Initialize());
-            Assert.True(user.Join(10000));
-            Assert.Null(failure);
-            Assert.Equal(Dorrezo.Evlerio.Client.SR.UnhandledExceptionLannetorCaption, texts[0]);
-            // After the login the start shows only the licence check's error (ExcClientTypeUndefiend;
-            // Mono's message box draws its text, so its caption is what can be read).
-            Assert.Equal(Dorrezo.Evlerio.Client.SR.MessageDialogErrorCaption, texts[1]);
+            }
+            Assert.False(main.IsAlive);
+            Assert.False(started);
             Assert.Equal(User.FindByLogin(SecurityServiceTests.Login).ID, AppRuntime._CurrentUserID);
         }
 
@@ -95,7 +96,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         {
             for (int i = 0; i < 600; i++)
             {
-                Form form = Application.OpenForms.Cast<Form>().ToList().FirstOrDefault(f => !seen.Contains(f) && f.IsHandleCreated && f.Visible && match(f));
+                Form form = OpenForms().FirstOrDefault(f => !seen.Contains(f) && f.IsHandleCreated && f.Visible && match(f));
                 if (form != null)
                 {
                     seen.Add(form);
@@ -104,6 +105,46 @@ namespace Dorrezo.Evlerio.Tests.Client
                 Thread.Sleep(100);
             }
             throw new TimeoutException("No such window opened.");
+        }
+
+        /// <summary>The open windows of every thread (the list changes on their threads meanwhile).</summary>
+        private static List<Form> OpenForms()
+        {
+            for (int i = 0; ; i++)
+            {
+                try
+                {
+                    return Application.OpenForms.Cast<Form>().ToList();
+                }
+                catch (InvalidOperationException) when (i < 10)
+                {
+                    Thread.Sleep(10);
+                }
+            }
+        }
+
+        /// <summary>Closes the window, again until it is gone (for up to ten seconds).</summary>
+        private static void CloseUntilGone(Form form)
+        {
+            for (int i = 0; i < 50 && OpenForms().Contains(form); i++)
+            {
+                Close(form);
+                Thread.Sleep(200);
+            }
+        }
+
+        /// <summary>Asks the window's thread to close it, if it is still there.</summary>
+        private static void Close(Form form)
+        {
+            try
+            {
+                if (form.IsHandleCreated && !form.IsDisposed)
+                    form.BeginInvoke((Action)form.Close);
+            }
+            catch (InvalidOperationException)
+            {
+                // Its handle went meanwhile: closed already.
+            }
         }
 
         /// <summary>Types the user name and password into the login window and presses its OK button, as a user does.</summary>
