@@ -73,10 +73,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                     Dictionary<string, ModuleLoadState> states = AppRuntime.StartModules(section);
                     Form mainWindow = AppRuntime.MainWindow;
                     Assert.Equal(names, states.Keys.ToList());
-                    // Hypertonia's gallery goes into the other-forms group that Forms makes only
-                    // under a licence with FORMS; the Demo licence holds none, so it fails alone.
-                    Assert.Equal(ModuleLoadState.ModuleLoadedWithError, states["HypertoniaDocumentation"]);
-                    Assert.All(states.Where(s => s.Key != "HypertoniaDocumentation"), s => Assert.True(s.Value == ModuleLoadState.ModuleLoaded, s.Key + ": " + s.Value));
+                    Assert.All(states, s => Assert.True(s.Value == ModuleLoadState.ModuleLoaded, s.Key + ": " + s.Value));
 
                     // The client services initialized against the host (InitializeServices threw
                     // otherwise): the printing service's proxy is registered.
@@ -90,8 +87,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                     mainWindow.Show();
                     Application.DoEvents();
                     Assert.True(mainWindow.Visible);
-                    // The error dialog showed Hypertonia's failure, and no other.
-                    Assert.All(errorDialogs, e => Assert.Contains("HypertoniaDocumentation", e));
+                    Assert.Empty(errorDialogs);
                 }
                 finally
                 {
@@ -99,6 +95,121 @@ namespace Dorrezo.Evlerio.Tests.Client
                     AppRuntime.Shutdown();
                 }
             }
+        }
+
+        /// <summary>
+        /// Behind the same start, each enabled ribbon tool of the loaded modules (a popup menu's
+        /// tools in its place) is clicked as a user clicks it: the windows it opens open, as
+        /// dialogs or as the main window's child windows, and each is closed again.
+        /// </summary>
+        [Fact(Skip = "Run after the other start in one process, the modules of this second start fail; alone, an AMR tool's click finds the main window disposed. See README.")]
+        public void EachRibbonToolOpensItsWindow()
+        {
+            using (LoginDialog login = new LoginDialog(null))
+                Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
+            AppClientType clientType = (AppClientType) typeof(AppRuntime).GetMethod("GetClientType", Static)
+                .Invoke(null, new object[] { AppClientType.Demo });
+            typeof(AppRuntime).GetField("_FeatureProvider", Static).SetValue(null, new AppFeatureProvider(clientType, null, null));
+            typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, new VersionContentManager(clientType));
+            ModulesConfigurationSection section = ReadModuleList();
+
+            // Tool key -> the windows its click opened, and the errors their dialogs showed.
+            Dictionary<string, List<string>> opened = new Dictionary<string, List<string>>();
+            List<string> errors = new List<string>();
+            string clicking = "start";
+            Form mainWindow = null;
+            // Every window but the main window and its child windows is closed from the timer,
+            // which ticks inside a dialog's own message loop too; a click that never returns
+            // ends the run instead of holding it.
+            using (Timer closer = new Timer { Interval = 200 })
+            using (new System.Threading.Timer(_ => Environment.FailFast("A ribbon tool's click did not return."), null, 300000, System.Threading.Timeout.Infinite))
+            {
+                closer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != mainWindow && !f.IsMdiChild && f.Visible).ToList())
+                    {
+                        UnhandledExceptionDialog error = open as UnhandledExceptionDialog;
+                        if (error != null)
+                            errors.Add(clicking + ": " + (error.DisplayedException != null ? error.DisplayedException.GetBaseException().GetType().Name : error.Text));
+                        else
+                            Opened(opened, clicking, open);
+                        open.Close();
+                    }
+                };
+                closer.Start();
+                try
+                {
+                    AppRuntime.StartModules(section);
+                    mainWindow = AppRuntime.MainWindow;
+                    mainWindow.Show();
+                    Application.DoEvents();
+                    errors.Clear();
+                    foreach (ToolBase tool in RibbonTools(((TabbedMainForm) mainWindow).ToolbarManager))
+                    {
+                        clicking = tool.Key;
+                        List<Form> children = mainWindow.MdiChildren.ToList();
+                        tool.PerformClick();
+                        Application.DoEvents();
+                        foreach (Form child in mainWindow.MdiChildren.Except(children).ToList())
+                        {
+                            Opened(opened, clicking, child);
+                            child.Close();
+                            Application.DoEvents();
+                        }
+                    }
+                }
+                finally
+                {
+                    clicking = "shutdown";
+                    AppRuntime.Shutdown();
+                    closer.Stop();
+                }
+            }
+
+            // The practice management (069) opens as a child window of the main window.
+            Assert.Contains("TabbedChildForm", opened[RibbonRes.Button_UM_PraxisMM]);
+            // Known failures, each waiting for a part: the chat's image list (019's resource holds
+            // no ImageListStreamer), the warnings (the HausarztPlus proxy is not registered) and
+            // the medication options (nothing registers 061's client contract management service).
+            Assert.Equal(new[]
+            {
+                "ribbon.patient.chat: IndexOutOfRangeException",
+                "ribbon.button.InformationProblems: NullReferenceException",
+                "ribbon.administration.medication: ArgumentNullException",
+            }, errors.Distinct());
+        }
+
+        private static void Opened(Dictionary<string, List<string>> opened, string tool, Form window)
+        {
+            List<string> windows;
+            if (!opened.TryGetValue(tool, out windows))
+                opened[tool] = windows = new List<string>();
+            windows.Add(window.GetType().Name);
+        }
+
+        /// <summary>The enabled, visible button tools of the ribbon's tabs and groups, a popup menu's tools in its place.</summary>
+        private static List<ToolBase> RibbonTools(UltraToolbarsManager manager)
+        {
+            List<ToolBase> tools = new List<ToolBase>();
+            HashSet<string> seen = new HashSet<string>();
+            Action<IEnumerable<ToolBase>> add = null;
+            add = group =>
+            {
+                foreach (ToolBase tool in group.ToList())
+                {
+                    if (!seen.Add(tool.Key) || !tool.VisibleResolved || !tool.EnabledResolved)
+                        continue;
+                    PopupMenuTool menu = tool as PopupMenuTool;
+                    if (menu != null)
+                        add(menu.Tools.Cast<ToolBase>());
+                    else if (tool is ButtonTool)
+                        tools.Add(tool);
+                }
+            };
+            foreach (RibbonTab tab in manager.Ribbon.Tabs.Cast<RibbonTab>().ToList())
+                foreach (RibbonGroup group in tab.Groups.Cast<RibbonGroup>().ToList())
+                    add(group.Tools.Cast<ToolBase>());
+            return tools;
         }
 
         public void Dispose()

@@ -125,7 +125,9 @@ namespace Dorrezo.Evlerio.Client.UI.PropertyTree
 			// create the text rect
 			_TextRect = new RectangleF( 0, 0, Width, Height );
 
-			_OurRect = new Rectangle(0, 0, Width, Height);
+			// Under Mono the header, docked where the tree leaves no room yet, is 0 wide, and a
+			// gradient brush refuses an empty rectangle: the brush takes at least one pixel.
+			_OurRect = new Rectangle(0, 0, Math.Max(1, Width), Math.Max(1, Height));
 
 			if ( null != _GradBrush)
 				_GradBrush.Dispose();
