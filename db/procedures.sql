@@ -2485,6 +2485,45 @@ END //
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
+-- The World's care providers (038 SecurityService.GetWorld; SecCareProvider).
+-- ---------------------------------------------------------------------------------------
+DELIMITER //
+
+CREATE PROCEDURE SEC_GetCareProviders()
+BEGIN
+    SELECT c.* FROM SecCareProvider c ORDER BY c.PartyID;
+END //
+
+DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- A patient's insurance cards (103 DataAccessKvk: GetAllKvkByPatientID, GetKvkByID), which
+-- the appointments of a patient read, and their online check records. The KVK table holds no
+-- deleted flag, so ShowDeleted changes nothing; a card's reader (029 KVK.SetKVKData) takes
+-- the columns there are.
+-- ---------------------------------------------------------------------------------------
+DELIMITER //
+
+CREATE PROCEDURE PM_SelectKvk(IN PatientID BIGINT, IN ShowDeleted BOOLEAN, IN KVKID BIGINT)
+BEGIN
+    SELECT k.* FROM KVK k
+        WHERE (PatientID IS NULL OR k.PatientID = PatientID) AND (KVKID IS NULL OR k.KVKID = KVKID)
+        ORDER BY k.KVKID;
+END //
+
+-- The check records of the cards <KVKIDs><KVKID Id=".."/>...</KVKIDs>.
+CREATE PROCEDURE PM_GetInsuranceCardVSD(IN KVKIDs LONGTEXT)
+BEGIN
+    SELECT v.IC_VSDM_ID, v.KVKID, v.ChecksumVSDUpdate, v.ErrorCodeVSDUpdate, v.StatusVSDUpdate,
+        v.TimestampVSDUpdate
+        FROM InsuranceCardVSD v
+        WHERE FIND_IN_SET(v.KVKID, REPLACE(ExtractValue(KVKIDs, '/KVKIDs/KVKID/@Id'), ' ', ',')) > 0
+        ORDER BY v.KVKID, v.TimestampVSDUpdate DESC;
+END //
+
+DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
 -- Hypertension documentation (ServiceHost/Modules/HypertoniaDocumentation over 103
 -- HypertoniaDocumentation/HypertoniaDataAccess.cs). Its patient record entry goes through the
 -- patient record's procedures (issue 24).

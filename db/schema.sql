@@ -1026,6 +1026,68 @@ CREATE TABLE HA_CareProviderDocument (
     KEY IX_HA_CareProviderDocument_Contract (HA_CareProvider_ContractID)
 );
 
+-- The practice's care providers (doctors) in the security world (038 CareProvider(DataRow)
+-- through SecurityService.GetWorld): the columns the reader reads, in its organisation. The
+-- hypertension and wound documentations take their documenting doctor from them
+-- (CareProvider.FindByID).
+CREATE TABLE SecCareProvider (
+    PartyID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    OrganisationID BIGINT NOT NULL,
+    Name VARCHAR(100) NOT NULL,
+    Token VARCHAR(50) NOT NULL,
+    FirstName VARCHAR(100) NULL,
+    NameAffix VARCHAR(50) NULL,
+    Title VARCHAR(50) NULL,
+    Enabled BOOLEAN NOT NULL DEFAULT TRUE,
+    HAEV_IstMitglied BOOLEAN NOT NULL DEFAULT FALSE,
+    HAEV_MitgliedSeit DATETIME NULL,
+    HAEV_MitgliedBis DATETIME NULL,
+    HAEV_Mitgliedsnummer VARCHAR(50) NULL,
+    HAEV_MediID VARCHAR(50) NULL,
+    VPID_H VARCHAR(50) NULL,
+    VPID_F VARCHAR(50) NULL,
+    HasQualificationSonografie BOOLEAN NOT NULL DEFAULT FALSE,
+    HasQualificationKleinChirurgie BOOLEAN NOT NULL DEFAULT FALSE,
+    HasQualificationPsychoSomatik BOOLEAN NOT NULL DEFAULT FALSE,
+    HasSupportForVERAH BOOLEAN NOT NULL DEFAULT FALSE,
+    PhysicianLetterTemplateFile VARCHAR(500) NULL,
+    AttestationTemplateFile VARCHAR(500) NULL,
+    BG_IK VARCHAR(20) NULL,
+    D_Doctor BOOLEAN NOT NULL DEFAULT FALSE,
+    H_Doctor BOOLEAN NOT NULL DEFAULT FALSE,
+    IDCode VARCHAR(50) NULL,
+    OBVINORParticipation BOOLEAN NOT NULL DEFAULT FALSE,
+    OBVINORDefaulteAU BOOLEAN NOT NULL DEFAULT FALSE,
+    SignaturePreference BOOLEAN NOT NULL DEFAULT FALSE,
+    Berufsbezeichnung VARCHAR(255) NULL,
+    IsArztInWeiterbildung BOOLEAN NOT NULL DEFAULT FALSE,
+    CPID_VerantwortlicherFuerAIW BIGINT NULL,
+    IsArztInVertretung BOOLEAN NOT NULL DEFAULT FALSE,
+    CPID_VerantwortlicherFuerAIV BIGINT NULL,
+    StampLine1 VARCHAR(255) NULL,
+    StampLine2 VARCHAR(255) NULL,
+    StampLine3 VARCHAR(255) NULL,
+    StampLine4 VARCHAR(255) NULL,
+    StampLine5 VARCHAR(255) NULL,
+    StampLine6 VARCHAR(255) NULL,
+    StampLine7 VARCHAR(255) NULL,
+    StampLine8 VARCHAR(255) NULL,
+    StampLine9 VARCHAR(255) NULL,
+    KEY IX_SecCareProvider_Organisation (OrganisationID)
+);
+
+-- The online check records (VSDM) of an insurance card (103 DataAccessKvk.AddVSDMDataToKVKs
+-- reads them with each card of a patient): the columns its reader reads.
+CREATE TABLE InsuranceCardVSD (
+    IC_VSDM_ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    KVKID BIGINT NOT NULL,
+    ChecksumVSDUpdate VARCHAR(255) NULL,
+    ErrorCodeVSDUpdate INT NULL,
+    StatusVSDUpdate INT NULL,
+    TimestampVSDUpdate DATETIME NULL,
+    KEY IX_InsuranceCardVSD_KVK (KVKID)
+);
+
 -- Hypertension documentation (103 HypertoniaDataAccess): the documentation as the XML the
 -- data layer serializes (Document), its patient and documenting doctor, and whether it is a
 -- follow-up of the patient's initial documentation.

@@ -78,6 +78,35 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         [Fact]
+        public void APatientsAppointmentCarriesThePatientsInsuranceCards()
+        {
+            string name = "Termin" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            RoundRobinServiceTests.Run("INSERT INTO Patient (PatientNumber, PatientGuid, OrganisationID, CostCenterId, Name, FirstName, BirthDate, Gender) VALUES (0, UUID(), 0, 0, '" + name + "', 'Hans', '03.04.1955', 1);"
+                + "INSERT INTO KVK (PatientID, MembershipID) SELECT PatientID, 'A123456780' FROM Patient WHERE Name = '" + name + "' UNION ALL SELECT PatientID, 'B123456781' FROM Patient WHERE Name = '" + name + "'");
+            try
+            {
+                long patient;
+                using (Dorrezo.Common.Data.DbContext context = new Dorrezo.Common.Data.DbContext())
+                using (Dorrezo.Common.Data.DBCommandWrapper select = context.GetSqlStringCommandWrapper("SELECT PatientID FROM Patient WHERE Name = '" + name + "'"))
+                    patient = Convert.ToInt64(context.ExecuteScalar(select));
+                using (AppointmentServiceProxy proxy = Proxy())
+                {
+                    Appointment booked = At(DateTime.Today.AddDays(1).AddHours(10), 0, _Room, RessourceTypeEnum.WaitingRoom);
+                    booked.PatientID = patient;
+                    proxy.CreateAppointment_New(booked);
+                    Appointment read = proxy.GetAppointmentsByPatientID(patient).Single();
+                    Assert.Equal(name, read.Patient.Name);
+                    Assert.Equal(new[] { "A123456780", "B123456781" }, read.Patient.KVKs.Select(k => k.MembershipID).OrderBy(m => m).ToArray());
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE FROM APP_Appointment WHERE CostCenterId = " + _CostCenter
+                    + "; DELETE k FROM KVK k JOIN Patient p ON p.PatientID = k.PatientID WHERE p.Name = '" + name + "'; DELETE FROM Patient WHERE Name = '" + name + "'");
+            }
+        }
+
+        [Fact]
         public void DaysWithoutConsultationAndAUsersConsultationHoursAreKept()
         {
             DateTime day = new DateTime(2030, 12, 24);

@@ -8,14 +8,54 @@ using Xunit;
 
 namespace Dorrezo.Evlerio.Tests.ServiceHost
 {
+    /// <summary>
+    /// The host started with a doctor of the test practice in the database, which its World
+    /// loads at start (SecCareProvider).
+    /// </summary>
+    public sealed class DoctorHostFixture : IDisposable
+    {
+        // A care provider's token has at most four characters (038 CareProviderData).
+        private readonly string _Token = "D" + Guid.NewGuid().ToString("N").Substring(0, 3).ToUpperInvariant();
+
+        public DoctorHostFixture()
+        {
+            SecurityServiceTests.AddTestUser();
+            RoundRobinServiceTests.Run("INSERT INTO SecCareProvider (OrganisationID, Name, FirstName, Token) SELECT o.PartyID, 'Hausarzt', 'Hanna', '" + _Token + "' FROM SecOrganisation o WHERE o.Token = 'TESTORG'");
+            using (DbContext context = new DbContext())
+            using (DBCommandWrapper select = context.GetSqlStringCommandWrapper("SELECT PartyID FROM SecCareProvider WHERE Token = '" + _Token + "'"))
+                Doctor = Convert.ToInt64(context.ExecuteScalar(select));
+            try
+            {
+                Host = new HostFixture();
+            }
+            catch
+            {
+                RoundRobinServiceTests.Run("DELETE FROM SecCareProvider WHERE Token = '" + _Token + "'");
+                throw;
+            }
+        }
+
+        public long Doctor { get; private set; }
+
+        public HostFixture Host { get; private set; }
+
+        public void Dispose()
+        {
+            Host.Dispose();
+            RoundRobinServiceTests.Run("DELETE FROM SecCareProvider WHERE Token = '" + _Token + "'");
+        }
+    }
+
     /// <summary>083's proxy against the host's HypertoniaService (103 HypertoniaDataAccess) and MariaDB.</summary>
-    public class HypertoniaServiceTests : IClassFixture<HostFixture>
+    public class HypertoniaServiceTests : IClassFixture<DoctorHostFixture>
     {
         private readonly HostFixture _Host;
+        private readonly long _Doctor;
 
-        public HypertoniaServiceTests(HostFixture host)
+        public HypertoniaServiceTests(DoctorHostFixture fixture)
         {
-            _Host = host;
+            _Host = fixture.Host;
+            _Doctor = fixture.Doctor;
             SecurityServiceTests.AddTestUser();
             AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
         }
@@ -25,24 +65,30 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             return _Host.Address(new HypertoniaServiceProxy(), "HypertoniaService");
         }
 
+        private static long AddPatient(string name)
+        {
+            RoundRobinServiceTests.Run("INSERT INTO Patient (PatientNumber, PatientGuid, OrganisationID, CostCenterId, Name, FirstName, BirthDate, Gender) "
+                + "SELECT 0, UUID(), o.PartyID, 0, '" + name + "', 'Hans', '03041955', 1 FROM SecOrganisation o WHERE o.Token = 'TESTORG'"); // born DDMMYYYY, as the documentation reads it
+            using (DbContext context = new DbContext())
+            using (DBCommandWrapper select = context.GetSqlStringCommandWrapper("SELECT PatientID FROM Patient WHERE Name = '" + name + "'"))
+                return Convert.ToInt64(context.ExecuteScalar(select));
+        }
+
+        /// <summary>
+        /// The doctor of the host's World is known: a documentation for an unknown patient is
+        /// refused for the patient, another doctor for the doctor.
+        /// </summary>
         [Fact]
-        public void ADocumentationIsStartedOnlyForAPatientAndADoctorTheHostKnows()
+        public void ADoctorTheHostDoesNotKnowIsRefused()
         {
             string name = "Hypertonie" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            RoundRobinServiceTests.Run("INSERT INTO Patient (PatientNumber, PatientGuid, OrganisationID, CostCenterId, Name, FirstName, BirthDate, Gender) "
-                + "SELECT 0, UUID(), o.PartyID, 0, '" + name + "', 'Hans', '03.04.1955', 1 FROM SecOrganisation o WHERE o.Token = 'TESTORG'");
+            long patient = AddPatient(name);
             try
             {
-                long patient;
-                using (DbContext context = new DbContext())
-                using (DBCommandWrapper select = context.GetSqlStringCommandWrapper("SELECT PatientID FROM Patient WHERE Name = '" + name + "'"))
-                    patient = Convert.ToInt64(context.ExecuteScalar(select));
-
                 using (HypertoniaServiceProxy proxy = Proxy())
                 {
-                    // The doctor is looked up among the care providers of the host's World.
                     Assert.Contains("doctor", Assert.Throws<SoapException>(() => proxy.CreateDocumentationByIds(patient, -4711)).Message);
-                    Assert.Contains("patientId", Assert.Throws<SoapException>(() => proxy.CreateDocumentationByIds(-4711, -4711)).Message);
+                    Assert.Contains("patientId", Assert.Throws<SoapException>(() => proxy.CreateDocumentationByIds(-4711, _Doctor)).Message);
                 }
             }
             finally

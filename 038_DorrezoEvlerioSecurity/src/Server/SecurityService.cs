@@ -14,8 +14,9 @@ namespace Dorrezo.Evlerio.Security.Server
     /// <summary>
     /// The server side of the "Security" proxy (IAccessControlStorage): the calls with which the
     /// client loads its World at the login. The organisations, users and rights come from the
-    /// database (SEC_GetOrganisations, SEC_GetRights, SEC_GetUsers); the database holds no care
-    /// providers, cost centers, groups, contracts or validators yet, so those answer empty.
+    /// database (SEC_GetOrganisations, SEC_GetRights, SEC_GetUsers, SEC_GetCareProviders); the
+    /// database holds no cost centers, groups, contracts or validators yet, nor the care
+    /// providers' numbers, bank accounts and document texts, so those answer empty.
     /// </summary>
     [WebService(Namespace = "http://dorrezo.de/p4m", Name = "Security")]
     [Policy("ServerPolicy")]
@@ -35,6 +36,7 @@ namespace Dorrezo.Evlerio.Security.Server
                 Fill(context, world, "SEC_GetOrganisations", "Organisation");
                 Fill(context, world, "SEC_GetRights", "Right");
                 Fill(context, world, "SEC_GetUsers", "User");
+                Fill(context, world, "SEC_GetCareProviders", "CareProvider");
             }
             DataTable organisation = world.Tables["Organisation"];
             Child(world, "OrganisationCareprovider", organisation, "CareProvider", "OrganisationID");
@@ -45,6 +47,13 @@ namespace Dorrezo.Evlerio.Security.Server
             Child(world, "OrganisationInsuranceContract", organisation, "InsuranceContract", "OrganisationID");
             Child(world, "OrganisationBankAccount", organisation, "BankAccount", "PartyID");
             Child(world, "UserGroup", world.Tables["User"], "UserGroup", "UserID");
+            DataTable careProvider = world.Tables["CareProvider"];
+            Child(world, "CareProviderZusatzqualifikationen", careProvider, "CareProviderZusatzqualifikation", "CareProviderID");
+            Child(world, "CareProviderBankAccount", careProvider, "BankAccount", "PartyID");
+            Child(world, "CareProviderDocumentText", careProvider, "DocumentText", "PartyID");
+            Child(world, "CarePoviderCarePoviderNumber", careProvider, "CareProviderNumber", "CareProviderID");
+            Child(world, "CareProviderCareProviderASVNumber", careProvider, "CareProviderASVNumber", "CareProviderID");
+            Child(world, "CareProviderCareProviderHzVICode", careProvider, "CareProviderHzVICode", "CareProviderID");
             return world;
         }
 
