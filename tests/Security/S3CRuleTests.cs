@@ -71,5 +71,55 @@ namespace Dorrezo.Evlerio.Tests.Security
             request.Indicator = "13";
             Assert.Empty(request.Contract.CheckRuleForFormular(request).Results);
         }
+        private static S3CRequest AMRequest(S3CGender gender)
+        {
+            // women only: for the me-too PCN 01234567 prescribe 07654321; an info measure on the statins (ATC C10AA05)
+            bedingung_typBedingung women = new bedingung_typBedingung { geschlecht = geschlecht_typ.w, geschlechtSpecified = true, einschluss = true };
+            geltungsbereich_kvArzneimittelvereinbarungen lists = new geltungsbereich_kvArzneimittelvereinbarungen
+            {
+                me_too_liste = new[] { new geltungsbereich_kvArzneimittelvereinbarungenMe_too_liste { prioritaet = "1", me_too_regelung = new[] { new me_too_regelung_typ {
+                    bedingungs_liste = new[] { women },
+                    me_too = new[] { new me_too_regelung_typMe_too { ItemsElementName = new[] { ItemsChoiceType5.pzn }, Items = new medicine_form_imm_type[] { new pzn { V = "01234567", color = "red" } },
+                        text = new text_typ { V = "Me-too", textart = new text_typTextart { V = text_typTextartV.H } },
+                        verordnungsalternative = new[] { new me_too_regelung_typMe_tooVerordnungsalternative { ItemsElementName = new[] { ItemsChoiceType6.pzn }, Items = new object[] { new pzn { V = "07654321" } } } } } } } } } },
+                infomassnahmen_liste = new[] { new geltungsbereich_kvArzneimittelvereinbarungenInfomassnahmen_liste { prioritaet = "2", infomassnahmenregelung = new[] { new verweis_dokument_typ {
+                    service_tmr = new service_tmr_typ { V = "2026-01-01..2026-12-31" },
+                    ItemsElementName = new[] { ItemsChoiceType26.atc5 }, Items = new[] { new verweis_dokument_typArzneimittel { V = "C10AA05", einschluss = true } },
+                    warnhinweis_pvs = new warnhinweis_pvs { V = "Statin", textart = new text_typTextart { V = text_typTextartV.I } } } } } }
+            };
+            S3CDataContainer contract = new S3CDataContainer { ContractName = "AMV", AM = new List<object> { new S3CAMContainer {
+                AM = new Dorrezo.Evlerio.Client.ARV.arv_root_typ { body = new Dorrezo.Evlerio.Client.ARV.arv_root_typBody { geltungsbereich_kv = new geltungsbereich_kv { arzneimittelvereinbarungen = lists } } } } } };
+            return new S3CRequest { Contract = contract, Date = Today, Patient = new S3CPatient { BirthDate = new DateTime(1960, 1, 1), Gender = gender } };
+        }
+
+        [Fact]
+        public void DrugAgreementRulesNameTheirDrugAndHoldForTheirPatients()
+        {
+            S3CRequest request = AMRequest(S3CGender.f);
+            request.AMContext = S3CAMContext.MeToo;
+            request.IndicatorPCN = new S3CPCN("-1", Today, "01234567");
+            request.PCNs.Add(request.IndicatorPCN);
+            S3CResult meToo = Assert.Single(request.Contract.CheckRuleForPCN(request).Results);
+            Assert.Equal("Me-too", Assert.Single(meToo.Texts).Text);
+            Assert.Equal("07654321", Assert.Single(meToo.PCNAlternatives).PCN);
+            S3CPCN details = Assert.Single(request.Contract.GetPCNDetails(request));
+            Assert.True(details.MeToo);
+            Assert.Equal("red", details.Color);
+
+            request.IndicatorPCN = new S3CPCN("-1", Today, "09999999");
+            Assert.Empty(request.Contract.CheckRuleForPCN(request).Results);
+            S3CRequest man = AMRequest(S3CGender.m);
+            man.AMContext = S3CAMContext.MeToo;
+            man.IndicatorPCN = request.PCNs[0];
+            man.PCNs.Add(man.IndicatorPCN);
+            Assert.Empty(man.Contract.CheckRuleForPCN(man).Results);
+
+            request.AMContext = S3CAMContext.InformationList;
+            request.IndicatorATC = new S3CATC("-1", Today, "C10AA05");
+            request.ATCs.Add(request.IndicatorATC);
+            Assert.Equal("Statin", request.Contract.CheckRuleForATC(request).GetAllMessages.Trim());
+            request.Date = new DateTime(2027, 1, 1);
+            Assert.Empty(request.Contract.CheckRuleForATC(request).Results);
+        }
     }
 }

@@ -14,7 +14,11 @@ namespace Dorrezo.Evlerio.Security.S3C
             // The Alter indicator marks an age rule; its conditions compare the patient's age.
             return CheckBQRules(request, ItemChoiceType1.Alter, item => true);
         }
-        public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForATC(Dorrezo.Evlerio.Security.S3C.S3CRequest p0) { throw new NotImplementedException(); }
+        /// <summary>The rules of the request's AM context that name the request's ATC (atc4/atc5) and whose conditions hold.</summary>
+        public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForATC(Dorrezo.Evlerio.Security.S3C.S3CRequest request)
+        {
+            return CheckAMRules(request, request.IndicatorATC, null);
+        }
         public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForDiagnosis(Dorrezo.Evlerio.Security.S3C.S3CRequest request)
         {
             return CheckBQRules(request, ItemChoiceType1.icd, item => request.IndicatorDiagnosis != null && IcdMatches(((diagnose_typ)item).V, request.IndicatorDiagnosis.ICD));
@@ -23,7 +27,11 @@ namespace Dorrezo.Evlerio.Security.S3C
         {
             return CheckBQRules(request, ItemChoiceType1.kbv_muster, item => string.Equals((string)item, request.Indicator));
         }
-        public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForPCN(Dorrezo.Evlerio.Security.S3C.S3CRequest p0) { throw new NotImplementedException(); }
+        /// <summary>The rules of the request's AM context that name the request's PCN and whose conditions hold.</summary>
+        public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForPCN(Dorrezo.Evlerio.Security.S3C.S3CRequest request)
+        {
+            return CheckAMRules(request, null, request.IndicatorPCN);
+        }
         public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForRemedy(Dorrezo.Evlerio.Security.S3C.S3CRequest request)
         {
             return CheckBQRules(request, ItemChoiceType1.Heilmittel, item => string.Equals((string)item, request.Indicator));
@@ -71,7 +79,29 @@ namespace Dorrezo.Evlerio.Security.S3C
             long.TryParse(cc.KV, out region);
             return region;
         }
-        public System.Collections.Generic.List<Dorrezo.Evlerio.Security.S3C.S3CPCN> GetPCNDetails(Dorrezo.Evlerio.Security.S3C.S3CRequest p0) { throw new NotImplementedException(); }
+        /// <summary>
+        /// The contract's details of the request's PCNs: each PCN that a me-too or rebate rule
+        /// valid at the request's date lists, with its colour, price, priority and aut-idem, marked
+        /// me-too or rebated by the list that names it.
+        /// </summary>
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Security.S3C.S3CPCN> GetPCNDetails(Dorrezo.Evlerio.Security.S3C.S3CRequest request)
+        {
+            List<S3CPCN> details = new List<S3CPCN>();
+            if (request.PCNs == null) return details;
+            foreach (S3CAMContainer am in AMDocumentsAt(request.Date))
+            {
+                geltungsbereich_kvArzneimittelvereinbarungen lists = am.AM.body.geltungsbereich_kv.arzneimittelvereinbarungen;
+                foreach (var list in lists.me_too_liste ?? new geltungsbereich_kvArzneimittelvereinbarungenMe_too_liste[0])
+                    foreach (me_too_regelung_typ rule in (list.me_too_regelung ?? new me_too_regelung_typ[0]).Where(r => IsValid(r.service_tmr, request.Date)))
+                        foreach (me_too_regelung_typMe_too drugs in rule.me_too)
+                            AddListedPCNs(details, request.PCNs, drugs.Items, 0, 1);
+                foreach (var list in lists.rabatt_liste ?? new geltungsbereich_kvArzneimittelvereinbarungenRabatt_liste[0])
+                    foreach (rabattlisten_regelung_typ rule in (list.rabattliste ?? new rabattlisten_regelung_typ[0]).Where(r => IsValid(r.service_tmr, request.Date)))
+                        foreach (rabattlisten_regelung_typVerordnungen drugs in rule.verordnungen)
+                            AddListedPCNs(details, request.PCNs, drugs.Items, 1, 0);
+            }
+            return details;
+        }
         /// <summary>The function (F-AM-22, F-BQ-13, ...) is one of the contract's and valid at the date.</summary>
         public bool HasFunction(string functionNumber, System.DateTime date)
         {
@@ -130,6 +160,84 @@ namespace Dorrezo.Evlerio.Security.S3C
                 }
             }
             return results;
+        }
+
+        /// <summary>
+        /// Runs the AM documents' rules of the request's AM context (me-too, info measure, rebate
+        /// and IMM lists, by priority): each rule valid at the request's date that names the ATC or
+        /// PCN and whose conditions hold for the request's patient and diagnoses gives one result.
+        /// A context that no list of the documents holds gives none.
+        /// </summary>
+        private S3CResults CheckAMRules(S3CRequest request, S3CATC atc, S3CPCN pcn)
+        {
+            S3CResults results = new S3CResults(ContractName);
+            foreach (S3CAMContainer am in AMDocumentsAt(request.Date))
+            {
+                am.Patient = request.Patient;
+                am.CareProvider = request.CareProvider;
+                am.Diagnoses = request.Diagnoses ?? new List<S3CDiagnosis>();
+                am.Cyphers = request.Cyphers;
+                am.PCNs = request.PCNs;
+                am.ATCs = request.ATCs;
+                am.DateToCheck = request.Date;
+                am.ATCToCheck = atc;
+                am.PCNToCheck = pcn;
+                if (!am.HasRuleFor(request.AMContext, request.Date)) continue;
+                S3CRules rules = am.GetRulesFor(request.AMContext, request.Date);
+                List<S3CResult> found = new List<S3CResult>();
+                foreach (var list in rules.MTLSortedByPriority)
+                    foreach (me_too_regelung_typ rule in list.me_too_regelung.Where(r => IsValid(r.service_tmr, request.Date) && am.CheckRuleCriterias(r)))
+                        found.AddRange(rule.me_too.Where(d => Names(d.ItemsElementName, d.Items, atc, pcn)).Select(d => am.GetResult(list, d)));
+                foreach (var list in rules.IMLSortedByPriority)
+                    found.AddRange(list.infomassnahmenregelung.Where(r => IsValid(r.service_tmr, request.Date) && am.CheckRuleCriterias(r)).Select(r => am.GetResult(list, r)));
+                foreach (var list in rules.RLSortedByPriority)
+                    foreach (rabattlisten_regelung_typ rule in list.rabattliste.Where(r => IsValid(r.service_tmr, request.Date) && am.CheckRuleCriterias(r)))
+                        found.AddRange(rule.verordnungen.Where(d => Names(d.ItemsElementName, d.Items, atc, pcn)).Select(d => am.GetResult(list, d)));
+                foreach (var list in rules.IMMSortedByPriority)
+                    foreach (imm_regelung_typ rule in list.immliste.Where(r => IsValid(r.service_tmr, request.Date) && am.CheckRuleCriterias(r)))
+                        found.AddRange(rule.verordnungen.Where(d => Names(d.ItemsElementName, d.Items, atc, pcn)).Select(d => am.GetResult(list, d)));
+                foreach (S3CResult result in found)
+                {
+                    result.Contract = this;
+                    results.Results.Add(result);
+                }
+            }
+            return results;
+        }
+
+        /// <summary>The AM documents valid at the date (by their link's period; a document without a link: always).</summary>
+        private IEnumerable<S3CAMContainer> AMDocumentsAt(DateTime date)
+        {
+            if (AM == null) return Enumerable.Empty<S3CAMContainer>();
+            return AM.OfType<S3CAMContainer>().Where(am => am.AM != null && am.AM.body != null && am.AM.body.geltungsbereich_kv != null
+                && am.AM.body.geltungsbereich_kv.arzneimittelvereinbarungen != null
+                && (am.DocumentLink == null || am.DocumentLink.service_tmr == null || S3CTools.DateInRange(am.DocumentLink.service_tmr.V, date)));
+        }
+
+        private static bool IsValid(service_tmr_typ period, DateTime date)
+        {
+            return period == null || S3CTools.DateInRange(period.V, date);
+        }
+
+        /// <summary>The drugs of a rule (element kinds beside their codes) name the PCN (pzn) or the ATC (atc4, atc5) equally.</summary>
+        private static bool Names(Array kinds, medicine_form_imm_type[] drugs, S3CATC atc, S3CPCN pcn)
+        {
+            if (kinds == null || drugs == null) return false;
+            for (int i = 0; i < kinds.Length && i < drugs.Length; i++)
+            {
+                string kind = kinds.GetValue(i).ToString();
+                if (pcn != null && kind == "pzn" && drugs[i].V == pcn.PCN) return true;
+                if (atc != null && (kind == "atc4" || kind == "atc5") && drugs[i].V == atc.ATC) return true;
+            }
+            return false;
+        }
+
+        /// <summary>Adds the details of each pzn of the drugs that is one of the PCNs.</summary>
+        private static void AddListedPCNs(List<S3CPCN> details, List<S3CPCN> pcns, medicine_form_imm_type[] drugs, int rebated, int meToo)
+        {
+            if (drugs == null) return;
+            foreach (pzn listed in drugs.OfType<pzn>().Where(p => pcns.Exists(r => r.PCN == p.V)))
+                S3CTools.AddPCNDetails(details, listed, rebated, meToo);
         }
 
         /// <summary>The BQ documents linked for the care-provider group and valid at the date (a document without a link: always).</summary>

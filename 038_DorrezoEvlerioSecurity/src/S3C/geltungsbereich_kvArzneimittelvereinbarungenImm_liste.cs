@@ -6,7 +6,8 @@ namespace Dorrezo.Evlerio.Security.S3C
     [Serializable]
     public partial class geltungsbereich_kvArzneimittelvereinbarungenImm_liste
     {
-        public object immliste { get; set; }
+        [System.Xml.Serialization.XmlElement("immliste")]
+        public imm_regelung_typ[] immliste { get; set; }
         public string prioritaet { get; set; }
     }
 }

@@ -6,7 +6,8 @@ namespace Dorrezo.Evlerio.Security.S3C
     [Serializable]
     public partial class geltungsbereich_kvArzneimittelvereinbarungenInfomassnahmen_liste
     {
-        public object infomassnahmenregelung { get; set; }
+        [System.Xml.Serialization.XmlElement("infomassnahmenregelung")]
+        public verweis_dokument_typ[] infomassnahmenregelung { get; set; }
         public string prioritaet { get; set; }
     }
 }

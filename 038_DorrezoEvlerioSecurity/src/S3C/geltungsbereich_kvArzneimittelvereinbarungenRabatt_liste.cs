@@ -7,6 +7,7 @@ namespace Dorrezo.Evlerio.Security.S3C
     public partial class geltungsbereich_kvArzneimittelvereinbarungenRabatt_liste
     {
         public string prioritaet { get; set; }
-        public object rabattliste { get; set; }
+        [System.Xml.Serialization.XmlElement("rabattliste")]
+        public rabattlisten_regelung_typ[] rabattliste { get; set; }
     }
 }
