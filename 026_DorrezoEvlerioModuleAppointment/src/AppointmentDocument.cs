@@ -9,6 +9,7 @@ using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Module.Appointment.Library;
 using Dorrezo.Common;
+using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
 
 namespace Dorrezo.Evlerio.Module.Appointment
 {
@@ -79,7 +80,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
             // The schedule's default view is added first, followed by the other two views. The
             // employee view is always last and is added only when licensed. Any other DefaultView
             // value adds no sub views.
-            if (CurrentSchedule.DefaultView == AppointmentViewEnum.DayView)
+            if (CurrentSchedule.DefaultView == AppointmentViewEnum.Day)
             {
                 DayView dv = new DayView(_WaitingRooms, _AppointmentTypes, _WorkingDays);
                 childWindow.AddSubView("DayView", dv, SR.SubView_Day);
@@ -98,7 +99,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                     childWindow.AddSubView("UserView", uv, SR.SubView_Employee);
                 }
             }
-            else if (CurrentSchedule.DefaultView == AppointmentViewEnum.WeekView)
+            else if (CurrentSchedule.DefaultView == AppointmentViewEnum.Week)
             {
                 WeekView wv = new WeekView(_WaitingRooms, _AppointmentTypes, _WorkingDays);
                 childWindow.AddSubView("WeekView", wv, SR.SubView_Week);
@@ -115,7 +116,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                     childWindow.AddSubView("UserView", uv, SR.SubView_Employee);
                 }
             }
-            else if (CurrentSchedule.DefaultView == AppointmentViewEnum.MonthView)
+            else if (CurrentSchedule.DefaultView == AppointmentViewEnum.Month)
             {
                 MonthView mv = new MonthView(_WaitingRooms, _AppointmentTypes, _WorkingDays);
                 childWindow.AddSubView("MonthView", mv, SR.SubView_Month);

@@ -21,6 +21,7 @@ using ILegacyAppointmentService = Dorrezo.Evlerio.Services.Legacy.Contract.Appoi
 namespace Dorrezo.Evlerio.Module.Appointment
 {
     using Appointment = Dorrezo.Evlerio.Beo.Appointments.Appointment;
+    using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
 
     /// <summary>
     /// AppointmentService comprises functions  to maintain the appointment data
@@ -279,10 +280,10 @@ namespace Dorrezo.Evlerio.Module.Appointment
                         case AppointmentStateEnum.Done:
                             text.Text += "(erledigt)";
                             break;
-                        case AppointmentStateEnum.InWaitingRoom:
+                        case AppointmentStateEnum.Kept:
                             text.Text += "(Wartezimmer)";
                             break;
-                        case AppointmentStateEnum.Requested:
+                        case AppointmentStateEnum.New:
                             // A requested appointment with an ID already exists, so it is marked
                             // as changed; a new one gets no state text and the entry ends with ",
                             // ".

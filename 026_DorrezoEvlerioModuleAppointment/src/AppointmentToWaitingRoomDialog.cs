@@ -135,10 +135,10 @@ namespace Dorrezo.Evlerio.Module.Appointment
         /// </summary>
         private void BuildRadioPriority()
         {
-            _rbLow.Tag = WaitingPriority.LOW;
-            _rbMedium.Tag = WaitingPriority.MEDIUM;
-            _rbHigh.Tag = WaitingPriority.HIGH;
-            _rbEmergency.Tag = WaitingPriority.EMERGENCY;
+            _rbLow.Tag = WaitingPriority.NotImportant;
+            _rbMedium.Tag = WaitingPriority.Normal;
+            _rbHigh.Tag = WaitingPriority.Important;
+            _rbEmergency.Tag = WaitingPriority.SOSImportant;
 
             // Medium is the default, so one radio button is always checked and SaveSingleWR always
             // finds a priority.

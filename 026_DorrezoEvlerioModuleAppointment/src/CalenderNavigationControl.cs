@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 
 namespace Dorrezo.Evlerio.Module.Appointment
 {

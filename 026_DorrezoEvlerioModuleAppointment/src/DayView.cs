@@ -23,6 +23,9 @@ using Dorrezo.Evlerio.Services.Printing.Common;
 using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using Dorrezo.Fxr;
 using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubviewChoice;
+using DayOfWeek = System.DayOfWeek;
+using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 
 namespace Dorrezo.Evlerio.Module.Appointment
 {
@@ -746,7 +749,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                     if (toFrm.ShowDialog(AppRuntime.MainWindow) == DialogResult.OK)
 					{
 						// Set Appointment State Home
-						ap.State = AppointmentStateEnum.Approved;
+						ap.State = AppointmentStateEnum.Kept;
 
 						// save
 						_AppService.CreateAppointment(ap, this._CurrentSchedule.WriteProtocol);
@@ -1166,7 +1169,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 				{
 					return this.imageList1.Images[StaticStrings.ImageKeyCancelledAppointment];
 				}
-				else if (state == AppointmentStateEnum.Approved)
+				else if (state == AppointmentStateEnum.Kept)
 				{
 					return this.imageList1.Images[StaticStrings.ImageKeyApprovedAppointment];
 				}
@@ -1393,7 +1396,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 			// The print date is read from the month view's calendar info, which is the same
 			// ultraCalendarInfo1 the day view uses.
 			PrintDayView printObj = new PrintDayView(this.FetchDayViewAppointments(), this.ultraMonthViewMulti1.CalendarInfo.ActiveDay.Date);
-			PrintingSettings.ProfileSettingsResult printSettings = null;
+			Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.ProfileSettingsResult printSettings = null;
 			// The template name serves both as the document name for the print settings and as the
 			// PDF viewer title.
 			const string templateName = "Tagesansicht[DATUM]";

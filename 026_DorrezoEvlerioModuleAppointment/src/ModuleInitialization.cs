@@ -8,6 +8,7 @@ using Dorrezo.Evlerio.Module.Appointment.AppointmentManagement;
 using Dorrezo.Evlerio.Module.Appointment.Library;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Common;
+using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
 
 namespace Dorrezo.Evlerio.Module.Appointment
 {

@@ -27,6 +27,7 @@ using MonthViewSingle = Infragistics.Win.UltraWinSchedule.MonthViewSingle;
 namespace Dorrezo.Evlerio.Module.Appointment
 {
     using Appointment = Infragistics.Win.UltraWinSchedule.Appointment;
+    using Day = Infragistics.Win.UltraWinSchedule.Day;
 
     /// <summary>Monatsansicht Termine.</summary>
     [ToolboxItem(false)]
@@ -506,7 +507,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 
             if (status == AppointmentStateEnum.Cancelled)
                 return imageList1.Images[StaticStrings.ImageKeyCancelledAppointment];
-            if (status == AppointmentStateEnum.Approved)
+            if (status == AppointmentStateEnum.Kept)
                 return imageList1.Images[StaticStrings.ImageKeyApprovedAppointment];
             if (status == AppointmentStateEnum.Done)
                 return imageList1.Images[StaticStrings.ImageKeyDoneAppointment];
@@ -681,7 +682,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                         // The state is set to Approved only after the dialog returns OK, and the
                         // appointment is saved through CreateAppointment, which is also used for
                         // updates here.
-                        app2.State = AppointmentStateEnum.Approved;
+                        app2.State = AppointmentStateEnum.Kept;
                         _AppService.CreateAppointment(app2, _CurrentSchedule.WriteProtocol);
                         RefreshAppointments();
                     }
@@ -1075,7 +1076,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 
         #region Printing
 
-        internal PrintingSettings.ProfileSettingsResult GetPrintSettings(string documentType, string documentVersion, string documentName, long documentId)
+        internal Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.ProfileSettingsResult GetPrintSettings(string documentType, string documentVersion, string documentName, long documentId)
         {
             IPrintService print = ServiceManager.GetService<IPrintService>();
 

@@ -25,6 +25,7 @@ using Dorrezo.Common.Util;
 using System.Windows.Forms;
 using ComboBox = System.Windows.Forms.ComboBox;
 using System.Linq;
+using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
 
 #endregion
 
@@ -196,7 +197,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 			// Assumes a waiting room is selected. With no selection, SelectedItem is null and the
 			// cast fails.
 			ress.RessourceID = Convert.ToInt32( ( (ValueListItem)_cbWaitingRooms.SelectedItem ).DataValue );
-			ress.Type = RessourceTypeEnum.Waiting_Room;
+			ress.Type = RessourceTypeEnum.WaitingRoom;
 
 			thisAppointment.Resources.Clear();
 			thisAppointment.Resources.Add( ress );
@@ -295,7 +296,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 			
 
 			//Check scheduling conflicts
-			if ( _CurrentSchedule.SchedulingConflict != AppointmentErrorStateEnum.No_Check )
+			if ( _CurrentSchedule.SchedulingConflict != AppointmentErrorStateEnum.Nothing )
 			{
 				// Candidate clashes are fetched for the same cost center and waiting room. The
 				// window runs from midnight of the start date to midnight of the next day, so only
@@ -338,7 +339,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 			//Check out of consultation hours
 			conflict = false;
 
-			if ( _CurrentSchedule.OutOfConsultationHours != AppointmentErrorStateEnum.No_Check )
+			if ( _CurrentSchedule.OutOfConsultationHours != AppointmentErrorStateEnum.Nothing )
 			{
 				var _hours = _AppService.GetWorkingHoursOfDay( app.StartDate.DayOfWeek, _CurrentSchedule );
 
@@ -378,7 +379,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 
 			// Only runs for a real patient. PatientID is -1 when no patient is bound and 0 or less
 			// otherwise, which skips the check.
-			if ( patientID > 0 && _CurrentSchedule.PatientSchedulingConflict != AppointmentErrorStateEnum.No_Check )
+			if ( patientID > 0 && _CurrentSchedule.PatientSchedulingConflict != AppointmentErrorStateEnum.Nothing )
 			{
 				var aphs = _AppService.GetAppointmentsByPatientID( patientID );
 
@@ -460,7 +461,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 			_tbFilterTitel.Focus();
 
 			// Appointments in Status4 open with the whole common group box disabled.
-			if ( ( (Dorrezo.Evlerio.Beo.Appointments.Appointment)this.initialAppointment.Tag ).State == AppointmentStateEnum.Status4 )
+			if ( ( (Dorrezo.Evlerio.Beo.Appointments.Appointment)this.initialAppointment.Tag ).State == AppointmentStateEnum.Deleted )
 			{
 				_gbCommon.Enabled = false;
 			}

@@ -9,6 +9,7 @@ using Dorrezo.Evlerio.Beo.Appointments;
 using Dorrezo.Evlerio.Client;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
+using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
 
 namespace Dorrezo.Evlerio.Module.Appointment
 {

@@ -5,6 +5,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule.DayView;
 using Infragistics.Win.UltraWinSchedule;
 using Dorrezo.Evlerio.Beo.Appointments;
+using DayOfWeek = System.DayOfWeek;
 
 namespace Dorrezo.Evlerio.Module.Appointment
 {
@@ -44,7 +45,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                 TimeSlot currentSlot = slotElement.GetContext(typeof(TimeSlot)) as TimeSlot;//discover the timeslot
                 UltraDayView ultraDayView = slotElement.Control as UltraDayView;
 
-                CalendarInfo calInfo = ultraDayView.CalendarInfo;//get the caledarInfo
+                UltraCalendarInfo calInfo = ultraDayView.CalendarInfo;//get the caledarInfo
                 int slotInterval = (int)ultraDayView.TimeSlotInterval; //get the TimeSlotInterval
 
                 TimeSpan slotStart = currentSlot.StartTime.TimeOfDay;

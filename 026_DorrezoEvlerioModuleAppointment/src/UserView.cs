@@ -18,6 +18,8 @@ using Dorrezo.Evlerio.Module.Appointment.Library;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinGrid;
+using DayOfWeek = System.DayOfWeek;
+using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
 namespace Dorrezo.Evlerio.Module.Appointment
 {
     [System.ComponentModel.ToolboxItem(false)]
@@ -264,7 +266,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                             // day; later appointments on the same day are not shown.
                             Dorrezo.Evlerio.Beo.Appointments.Appointment aptDay = colAppoinments.Find(p => p.AppointmentsType != null && appTypes.Contains(p.AppointmentsType.ShortName) && 
                                 p.Resources != null && 
-                                p.Resources.Exists(p1 => p1.Type == RessourceTypeEnum.ResPerson && 
+                                p.Resources.Exists(p1 => p1.Type == RessourceTypeEnum.User && 
                                     p1.RessourceID.Equals(cp.ID) && 
                                     p.StartDate.Date.Equals(new DateTime(date.Year, date.Month, i))));
 
@@ -321,7 +323,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                             Dorrezo.Evlerio.Beo.Appointments.Appointment aptDay = colAppoinments.Find(p => p.AppointmentsType != null && 
                                 appTypes.Contains(p.AppointmentsType.ShortName) &&
                                 p.Resources != null &&
-                                p.Resources.Exists(p1 => p1.Type == RessourceTypeEnum.ResPerson &&
+                                p.Resources.Exists(p1 => p1.Type == RessourceTypeEnum.User &&
                                     p1.RessourceID.Equals(ccu.RelatedUser.ID) &&
                                     p.StartDate.Date.Equals(new DateTime(date.Year, date.Month, i))
                                     )
@@ -518,7 +520,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                                     p.Resources != null &&
                                     p.Resources.Exists(
                                         p1 =>
-                                        p1.Type == RessourceTypeEnum.ResPerson && p1.RessourceID.Equals(partyId) &&
+                                        p1.Type == RessourceTypeEnum.User && p1.RessourceID.Equals(partyId) &&
                                         p.StartDate.Date.Equals(colDate)));
                             // A non-empty cell creates or retypes that day's appointment; an empty
                             // cell deletes the existing one. A cell text that matches no known
@@ -561,9 +563,9 @@ namespace Dorrezo.Evlerio.Module.Appointment
                                         dayApp.EndDate = colDate;
                                         dayApp.Resources = new List<Dorrezo.Evlerio.Beo.Appointments.Ressource>();
                                         dayApp.Resources.Add(new Dorrezo.Evlerio.Beo.Appointments.Ressource(partyId,
-                                            RessourceTypeEnum.ResPerson));
+                                            RessourceTypeEnum.User));
                                         dayApp.StartDate = colDate;
-                                        dayApp.State = AppointmentStateEnum.NotApproved;
+                                        dayApp.State = AppointmentStateEnum.New;
                                     }
                                     if (create)
                                     {

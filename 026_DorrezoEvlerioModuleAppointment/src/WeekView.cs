@@ -22,6 +22,8 @@ using Infragistics.Win.UltraWinSchedule.Resources;
 
 using DayOfWeek = Infragistics.Win.UltraWinSchedule.DayOfWeek;
 using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubviewChoice;
+using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 
 #endregion
 
@@ -643,11 +645,11 @@ namespace Dorrezo.Evlerio.Module.Appointment
                 return imageList1.Images[StaticStrings.ImageKeySpecialAppointment];
 
 
-            if (appState == Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Canceled)
+            if (appState == Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Cancelled)
             {
                 return imageList1.Images[StaticStrings.ImageKeyCancelledAppointment];
             }
-            else if (appState == Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Approved)
+            else if (appState == Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Kept)
             {
                 return imageList1.Images[StaticStrings.ImageKeyApprovedAppointment];
             }
@@ -737,7 +739,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                         ultraToolbarsManager1.Tools[StaticStrings.ContextMenuAppointmentPrintList].SharedProps.Visible = true;
 
                         // make the Cancel-command visible only if the appoiontment is not canceled
-                        if (((Dorrezo.Evlerio.Beo.Appointments.Appointment)clickedApptoolbar.Tag).State != Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Canceled)
+                        if (((Dorrezo.Evlerio.Beo.Appointments.Appointment)clickedApptoolbar.Tag).State != Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Cancelled)
                         {
                             ultraToolbarsManager1.Tools[StaticStrings.ContextMenuAppointmentSetCancelled].SharedProps.Visible = true;
                         }
@@ -758,7 +760,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 
                         // make the SendToWR-command visible only if the appointment belongs to a patient and is not cancled and not yet done
                         if (((Dorrezo.Evlerio.Beo.Appointments.Appointment)clickedApptoolbar.Tag).PatientID > 0
-                            && ((Dorrezo.Evlerio.Beo.Appointments.Appointment)clickedApptoolbar.Tag).State != Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Canceled
+                            && ((Dorrezo.Evlerio.Beo.Appointments.Appointment)clickedApptoolbar.Tag).State != Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Cancelled
                             && ((Dorrezo.Evlerio.Beo.Appointments.Appointment)clickedApptoolbar.Tag).State != Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Done)
                         {
                             ultraToolbarsManager1.Tools[StaticStrings.ContextMenuAppointmentToWR].SharedProps.Visible = true;
@@ -922,7 +924,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                         // and its resources are emptied. Paste adds the current room to it.
                         _CopyAppoinment = oldApp.Clone();
                         _CopyAppoinment.AppointmentID = 0;
-                        _CopyAppoinment.State = Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Default;
+                        _CopyAppoinment.State = Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.New;
                         _CopyAppoinment.Resources.Clear();
                     }
                 }
@@ -986,7 +988,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                     if (notePopupWindow.ShowDialog(AppRuntime.MainWindow) == System.Windows.Forms.DialogResult.OK)
                     {
                         // Setting the appointment state to approved = in WR moves the app to EPL and the E-OP
-                        addApp.State = Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Approved;
+                        addApp.State = Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Kept;
                         _AppService.CreateAppointment(addApp, _CurrentSchedule.WriteProtocol);
 
                         RefreshAppointments(); 
@@ -999,7 +1001,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 
                 if (cancelApp != null)
                 {
-                    cancelApp.State = Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Canceled;
+                    cancelApp.State = Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Cancelled;
                     _AppService.CreateAppointment(cancelApp, _CurrentSchedule.WriteProtocol);
                     RefreshAppointments();
                 }
@@ -1154,7 +1156,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
             // Special blocked times, cancelled appointments and moves onto a locked owner are not
             // saved. The view is reloaded after the drag completes, which shows the stored state
             // again.
-            if ((infraApp.Tag != null && (((Dorrezo.Evlerio.Beo.Appointments.Appointment)infraApp.Tag).IsSpecial || ((Dorrezo.Evlerio.Beo.Appointments.Appointment)infraApp.Tag).State == Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Canceled))
+            if ((infraApp.Tag != null && (((Dorrezo.Evlerio.Beo.Appointments.Appointment)infraApp.Tag).IsSpecial || ((Dorrezo.Evlerio.Beo.Appointments.Appointment)infraApp.Tag).State == Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Cancelled))
                 || (newOwner.Locked == true))
             {
                 // Sonderzeiten dürfen nicht manipuliert werden
@@ -1215,7 +1217,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
             Dorrezo.Evlerio.Beo.Appointments.Appointment tempApp = (Dorrezo.Evlerio.Beo.Appointments.Appointment)e.Appointment.Tag;
 
             // Unsaved entries and cancelled appointments cannot be resized.
-            if (tempApp == null || tempApp.State == Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Canceled)
+            if (tempApp == null || tempApp.State == Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum.Cancelled)
                 e.Cancel = true;
         }
 
@@ -1252,13 +1254,13 @@ namespace Dorrezo.Evlerio.Module.Appointment
 
         #region Helpers
 
-        internal PrintingSettings.ProfileSettingsResult GetPrintSettings(string documentType, string documentVersion, string documentName, long documentId)
+        internal Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.ProfileSettingsResult GetPrintSettings(string documentType, string documentVersion, string documentName, long documentId)
         {
             IPrintService printService = ServiceManager.GetService<IPrintService>();
 
             Guid guid = new Guid();
             CentralPrintItem printItem = new CentralPrintItem(guid.ToString(), documentId, documentName) { DocumentType = documentType, DocumentVersion = documentVersion };
-            PrintingSettings.ProfileSettingsResult printingSettings = printService.CreatePrintSettings(printItem);
+            Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.ProfileSettingsResult printingSettings = printService.CreatePrintSettings(printItem);
             return printingSettings;
         }
         #endregion

@@ -6,6 +6,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 	using Dorrezo.Evlerio.Client.DocumentView;
 	using Dorrezo.Evlerio.Client.Services;
   using Dorrezo.Evlerio.Module.Appointment.Library;
+  using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
 
   /// <summary>
   /// Document hosting AppointmentManagementView under the AppointmentManagementView identifier.

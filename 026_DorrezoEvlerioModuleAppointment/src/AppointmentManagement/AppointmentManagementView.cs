@@ -7,6 +7,7 @@ using Dorrezo.Evlerio.Module.Appointment.Library;
 using Dorrezo.Evlerio.Client.Services;
 using System.ComponentModel;
 using Dorrezo.Evlerio.Client;
+using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
 
 namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 {

@@ -7,6 +7,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
     using Dorrezo.Evlerio.Client.UI;
     using Dorrezo.Evlerio.Services.PropertyService.Common;
     using Dorrezo.Evlerio.Beo;
+    using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
 
     public partial class AppointmentPrintListControl : UserControl
     {

@@ -8,6 +8,7 @@ using System.Drawing;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client;
 using Infragistics.Win.UltraWinEditors;
+using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
 
 namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 {

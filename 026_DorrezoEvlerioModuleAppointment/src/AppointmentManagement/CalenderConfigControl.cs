@@ -5,6 +5,7 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Beo.Appointments;
+using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
 namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 {
 	/// <summary>
@@ -445,7 +446,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 		{
 			Infragistics.Win.ValueListItem val = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Nothing),SR.ErrorAction_Nothing_Text);
 			Infragistics.Win.ValueListItem val_warning = new Infragistics.Win.ValueListItem((int)(AppointmentErrorStateEnum.Warning),SR.ErrorAction_Warning_Text);
-			Infragistics.Win.ValueListItem val_forbid = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Forbid),SR.ErrorAction_Forbid_Text);
+			Infragistics.Win.ValueListItem val_forbid = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Forbidden),SR.ErrorAction_Forbid_Text);
 
 			_ucScheduleConflict.Items.Clear();
 			_ucScheduleConflict.Items.Add(val);
@@ -454,7 +455,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 
 			val = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Nothing),SR.ErrorAction_Nothing_Text);
 			val_warning = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Warning),SR.ErrorAction_Warning_Text); 
-			val_forbid = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Forbid),SR.ErrorAction_Forbid_Text);
+			val_forbid = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Forbidden),SR.ErrorAction_Forbid_Text);
 
 			_ucOutOfBoundsConflict.Items.Clear();
 			_ucOutOfBoundsConflict.Items.Add(val);
@@ -463,7 +464,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 
 			val = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Nothing),SR.ErrorAction_Nothing_Text); 
 			val_warning = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Warning),SR.ErrorAction_Warning_Text); 
-			val_forbid = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Forbid),SR.ErrorAction_Forbid_Text);
+			val_forbid = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Forbidden),SR.ErrorAction_Forbid_Text);
 
 			_ucPatientConflict.Items.Clear();
 			_ucPatientConflict.Items.Add(val);

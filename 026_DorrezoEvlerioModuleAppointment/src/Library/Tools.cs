@@ -12,6 +12,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.Library
 	using Dorrezo.Evlerio.Client;
 	using Dorrezo.Common;
   using Dorrezo.Common.Util;
+  using Appointment = Dorrezo.Evlerio.Beo.Appointments.Appointment;
 
   public static class Tools
 	{

@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Beo.Appointments
     public partial class Schedule
     {
         public int ColumnsPerDay { get; set; }
-        public object CurrentResources { get; set; }
+        public List<Ressource> CurrentResources { get; set; } = new List<Ressource>();
         public System.DateTime DayEndsAt { get; set; }
         public System.DateTime DayStartsAt { get; set; }
         public Dorrezo.Evlerio.Beo.Appointments.AppointmentViewEnum DefaultView { get; set; }

@@ -1,0 +1,217 @@
+// Stand-in for the Infragistics.Win.UltraWinSchedule assembly: written from this project's callers,
+// runs on plain Windows Forms under Mono. The day view: a column per shown day (and per owner within
+// the day), time slot rows and the appointments in them; a click selects a slot or an appointment, a
+// double click opens the appointment's dialog through the calendar.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinSchedule.DayView;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+    public class UltraDayView : UltraScheduleControlBase
+    {
+        private const int LabelWidth = 50, HeaderHeight = 36, RowHeight = 20;
+        private TimeSlotInterval interval = TimeSlotInterval.ThirtyMinutes;
+        private List<TimeSlot> slots;
+        private int firstSlot;
+
+        public UltraDayView()
+        {
+            SelectedTimeSlotRange = new SelectedTimeSlotRange(this);
+            PreferredInViewColumnCount = 1;
+        }
+
+        public TimeSlotInterval TimeSlotInterval
+        {
+            get { return interval; }
+            set { if ((int)value <= 0) return; interval = value; slots = null; firstSlot = 0; Invalidate(); }
+        }
+
+        /// <summary>The slots of one day at the current interval.</summary>
+        public List<TimeSlot> TimeSlots
+        {
+            get
+            {
+                if (slots == null)
+                {
+                    slots = new List<TimeSlot>();
+                    for (DateTime t = DateTime.MinValue; t < DateTime.MinValue.AddDays(1); t = t.AddMinutes((int)interval))
+                        slots.Add(new TimeSlot(t, t.AddMinutes((int)interval).AddSeconds(-1)));
+                }
+                return slots;
+            }
+        }
+
+        public TimeSlot FirstVisibleTimeSlot
+        {
+            get { return TimeSlots[firstSlot]; }
+            set { int i = TimeSlots.IndexOf(value); if (i >= 0) { firstSlot = i; Invalidate(); } }
+        }
+
+        public TimeSlot GetTimeSlotFromTime(DateTime time)
+        {
+            int i = (int)(time.TimeOfDay.TotalMinutes / (int)interval);
+            return TimeSlots[Math.Max(0, Math.Min(TimeSlots.Count - 1, i))];
+        }
+
+        public SelectedTimeSlotRange SelectedTimeSlotRange { get; private set; }
+        public DayViewGroupingStyle GroupingStyle { get; set; }
+        public int PreferredInViewColumnCount { get; set; }
+        public TimeSlotDescriptorLabelStyle TimeSlotDescriptorLabelStyle { get; set; }
+        /// <summary>The owner of the column last clicked.</summary>
+        public Owner ActiveOwner { get; set; }
+
+        public event BeforeAppointmentsMovedEventHandler BeforeAppointmentsMoved;
+        public event BeforeAppointmentToolTipDisplayedEventHandler BeforeAppointmentToolTipDisplayed;
+        public event BeforeAppointmentResizedEventHandler BeforeAppointmentResized;
+        public event BeforeAppointmentEditedEventHandler BeforeAppointmentEdited;
+        public event AppointmentsDragDropHandler AppointmentsDragDrop;
+        public event AppointmentsDragCompleteEventHandler AppointmentsDragComplete;
+        public event AppointmentResizingHandler AppointmentResizing;
+        public event AfterAppointmentResizedEventHandler AfterAppointmentResized;
+
+        /// <summary>The days shown: the selected ones, else the active day.</summary>
+        public List<DateTime> VisibleDates
+        {
+            get
+            {
+                List<DateTime> days = DateRanges.Days;
+                if (days.Count == 0) days.Add(CalendarInfo.ActiveDay.Date);
+                return days;
+            }
+        }
+
+        /// <summary>The owners shown in each day: the visible ones, the unassigned owner first.</summary>
+        private List<Owner> VisibleOwners
+        {
+            get
+            {
+                List<Owner> owners = new List<Owner>();
+                if (CalendarInfo.Owners.UnassignedOwner.Visible) owners.Add(CalendarInfo.Owners.UnassignedOwner);
+                owners.AddRange(CalendarInfo.Owners.FindAll(o => o.Visible));
+                if (owners.Count == 0) owners.Add(CalendarInfo.Owners.UnassignedOwner);
+                return owners;
+            }
+        }
+
+        public Owner GetOwnerAtLogicalColumn(int column)
+        {
+            List<Owner> owners = VisibleOwners;
+            return column >= 0 && column < owners.Count ? owners[column] : null;
+        }
+
+        public Owner GetOwnerFromPoint(int x, int y) { return ContextAt(new Point(x, y), typeof(Owner)) as Owner; }
+        public TimeSlot GetTimeSlotFromPoint(int x, int y) { return ContextAt(new Point(x, y), typeof(TimeSlot)) as TimeSlot; }
+        public VisibleDay GetVisibleDayFromPoint(int x, int y) { Day d = ContextAt(new Point(x, y), typeof(Day)) as Day; return d != null ? new VisibleDay(d.Date) : null; }
+
+        protected override void BuildElements(UIElement root)
+        {
+            List<DateTime> days = VisibleDates;
+            List<Owner> owners = VisibleOwners;
+            int columns = days.Count * owners.Count;
+            int width = Math.Max(1, (ClientSize.Width - LabelWidth) / Math.Max(1, columns));
+            int rows = Math.Max(1, (ClientSize.Height - HeaderHeight) / RowHeight);
+            int last = Math.Min(TimeSlots.Count, firstSlot + rows);
+
+            for (int r = firstSlot; r < last; r++)
+                root.ChildElements.Add(new TextUIElement(root, TimeSlots[r].StartTime.ToString("HH:mm")) { Rect = new Rectangle(0, HeaderHeight + (r - firstSlot) * RowHeight, LabelWidth, RowHeight) });
+
+            int col = 0;
+            foreach (DateTime date in days)
+            {
+                Day day = CalendarInfo.GetDay(date, true);
+                foreach (Owner owner in owners)
+                {
+                    int x = LabelWidth + col++ * width;
+                    DayUIElement dayElement = new DayUIElement(root, day) { Rect = new Rectangle(x, 0, width, ClientSize.Height) };
+                    dayElement.AddContext(owner);
+                    root.ChildElements.Add(dayElement);
+                    string caption = date.ToString("ddd dd.MM.") + (string.IsNullOrEmpty(owner.Name) ? string.Empty : "\n" + owner.Name);
+                    dayElement.ChildElements.Add(new TextUIElement(dayElement, caption) { Rect = new Rectangle(x, 0, width, HeaderHeight) });
+                    for (int r = firstSlot; r < last; r++)
+                    {
+                        TimeSlot slot = TimeSlots[r];
+                        DateTime start = date.Add(slot.StartTime.TimeOfDay);
+                        slot.IsSelected = ActiveOwner == owner && start >= SelectedTimeSlotRange.StartDateTime && start < SelectedTimeSlotRange.EndDateTime;
+                        dayElement.ChildElements.Add(new SlotElement(dayElement, slot) { Rect = new Rectangle(x, HeaderHeight + (r - firstSlot) * RowHeight, width, RowHeight) });
+                    }
+                    AddAppointments(dayElement, date, owner, x, width, last);
+                }
+            }
+        }
+
+        /// <summary>Places the day's appointments of <paramref name="owner"/> side by side where they overlap.</summary>
+        private void AddAppointments(UIElement dayElement, DateTime date, Owner owner, int x, int width, int last)
+        {
+            DateTime viewStart = date.Add(TimeSlots[firstSlot].StartTime.TimeOfDay);
+            DateTime viewEnd = date.AddMinutes(last * (int)interval);
+            List<Appointment> list = CalendarInfo.GetAppointmentsInRange(date, date.AddDays(1)).FindAll(a => a.Owner == owner);
+            List<DateTime> laneEnds = new List<DateTime>();
+            List<KeyValuePair<Appointment, int>> placed = new List<KeyValuePair<Appointment, int>>();
+            foreach (Appointment a in list)
+            {
+                int lane = laneEnds.FindIndex(end => end <= a.StartDateTime);
+                if (lane < 0) { lane = laneEnds.Count; laneEnds.Add(a.EndDateTime); } else laneEnds[lane] = a.EndDateTime;
+                placed.Add(new KeyValuePair<Appointment, int>(a, lane));
+            }
+            int laneWidth = Math.Max(1, (width - 8) / Math.Max(1, laneEnds.Count));
+            foreach (KeyValuePair<Appointment, int> p in placed)
+            {
+                Appointment a = p.Key;
+                if (a.EndDateTime <= viewStart || a.StartDateTime >= viewEnd) continue;
+                DateTime s = a.StartDateTime < viewStart ? viewStart : a.StartDateTime;
+                DateTime e = a.EndDateTime > viewEnd ? viewEnd : a.EndDateTime;
+                int top = HeaderHeight + (int)((s - viewStart).TotalMinutes / (int)interval * RowHeight);
+                int height = Math.Max(RowHeight / 2, (int)((e - s).TotalMinutes / (int)interval * RowHeight));
+                dayElement.ChildElements.Add(new AppointmentUIElement(dayElement, a) { Rect = new Rectangle(x + 4 + p.Value * laneWidth, top, laneWidth, height) });
+            }
+        }
+
+        protected override void DrawBack(UIElement element, Graphics g)
+        {
+            SlotElement slot = element as SlotElement;
+            if (slot != null)
+            {
+                g.FillRectangle(slot.SelectableItem.IsSelected ? SystemBrushes.Highlight : Brushes.White, element.Rect);
+                g.DrawRectangle(Pens.Gainsboro, element.Rect);
+                return;
+            }
+            base.DrawBack(element, g);
+        }
+
+        /// <summary>A click selects the slot under the mouse (shift extends the range) and its owner.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            TimeSlot slot = GetTimeSlotFromPoint(e.X, e.Y);
+            VisibleDay day = GetVisibleDayFromPoint(e.X, e.Y);
+            Owner owner = GetOwnerFromPoint(e.X, e.Y);
+            if (owner != null) ActiveOwner = owner;
+            if (slot != null && day != null && GetAppointmentFromPoint(e.Location) == null)
+            {
+                DateTime start = day.Date.Add(slot.StartTime.TimeOfDay);
+                DateTime end = day.Date.Add(slot.EndTime.TimeOfDay);
+                if ((ModifierKeys & Keys.Shift) != 0 && SelectedTimeSlotRange.StartDateTime.Date == day.Date)
+                {
+                    if (start < SelectedTimeSlotRange.StartDateTime) end = SelectedTimeSlotRange.EndDateTime; else start = SelectedTimeSlotRange.StartDateTime;
+                }
+                SelectedTimeSlotRange.SetRange(start, end);
+            }
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            base.OnMouseWheel(e);
+            firstSlot = Math.Max(0, Math.Min(TimeSlots.Count - 1, firstSlot - Math.Sign(e.Delta) * 2));
+            Invalidate();
+        }
+
+        private sealed class SlotElement : TimeSlotUIElement
+        {
+            public SlotElement(UIElement parent, TimeSlot slot) : base(parent, slot) { }
+        }
+    }
+}
