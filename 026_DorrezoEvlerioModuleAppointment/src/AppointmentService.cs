@@ -295,7 +295,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                             break;
                     }
 
-                    EntryType entryType = phrService.GetEntryTypeBySystemEntryType(SystemEntryType.AppointmentEntry);
+                    EntryType entryType = phrService.GetEntryTypeBySystemEntryType(SystemEntryType.AppointmentEntry, AppRuntime.MainWindow);
                     PatientRecordEntry entry = new PatientRecordEntry(
                         appt.PatientID,
                         entryType,
@@ -307,11 +307,13 @@ namespace Dorrezo.Evlerio.Module.Appointment
                         String.Empty,
                         false,
                         PrgExportStatus.NotExported,
-                        appt.CostCenterId);
+                        appt.CostCenterId,
+                        -1,
+                        AccountingMode.All);
 
                     // SaveEntry returns the IDs of the saved entries; the first belongs to this
                     // single entry.
-                    entry.IdEntry = phrService.SaveEntry(entry)[0];
+                    entry.IdEntry = phrService.SaveEntry(entry, AppRuntime.MainWindow)[0];
                     test = true;
                 }
             }

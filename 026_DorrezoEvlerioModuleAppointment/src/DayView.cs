@@ -1258,6 +1258,14 @@ namespace Dorrezo.Evlerio.Module.Appointment
 		}
 
 		/// <summary>
+		/// The day view shows an appointment's tip itself, with the text of
+		/// BeforeAppointmentToolTipDisplayed; entering any other element changes nothing.
+		/// </summary>
+		private void ultraDayView1_MouseEnterElement(object sender, UIElementEventArgs e)
+		{
+		}
+
+		/// <summary>
 		/// Zeigt den Patienten dann im Tooltipp
 		/// </summary>
 		private void ultraDayView1_BeforeAppointmentToolTipDisplayed(object sender, BeforeAppointmentToolTipDisplayedEventArgs e)

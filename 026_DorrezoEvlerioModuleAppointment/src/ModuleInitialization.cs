@@ -114,7 +114,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 
             bool _enabled = false;
 
-            if (World.Instance.CurrentUser.Type == User.UserType.WebService)
+            if (World.Instance.CurrentUser.Type == UserTypes.WebService)
             {
                 return false;
             }

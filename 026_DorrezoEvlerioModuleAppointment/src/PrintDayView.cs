@@ -30,7 +30,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
             this.DefaultFont.Size -= 3f;
 
             // PDF Document PageSize
-            this.PageSize = PageSize.A4;
+            this.PageSize = iTextSharp.text.PageSize.A4;
 
             // Configuration table cell alignment
             _tableCellAlignment = new int[4] { Element.ALIGN_CENTER, Element.ALIGN_LEFT, Element.ALIGN_LEFT, Element.ALIGN_LEFT };

@@ -20,6 +20,7 @@ using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinGrid;
 using DayOfWeek = System.DayOfWeek;
 using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
+using SelectType = Infragistics.Win.UltraWinGrid.SelectType;
 namespace Dorrezo.Evlerio.Module.Appointment
 {
     [System.ComponentModel.ToolboxItem(false)]

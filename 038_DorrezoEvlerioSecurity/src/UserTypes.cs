@@ -16,5 +16,6 @@ namespace Dorrezo.Evlerio.Security
         Dummy,
         Hotline,
         EPrescriptionReader,
+        WebService,
     }
 }

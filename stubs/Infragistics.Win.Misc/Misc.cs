@@ -10,6 +10,8 @@ namespace Infragistics.Win.Misc
     {
         private System.Drawing.Color backColor, foreColor;
         public Appearance Appearance { get; set; } = new Appearance();
+        /// <summary>The designer's own back colour setting.</summary>
+        public System.Drawing.Color BackColorInternal { get { return BackColor; } set { BackColor = value; } }
         /// <summary>The appearances the designer keeps for the label.</summary>
         public AppearancesCollection Appearances { get; } = new AppearancesCollection();
         /// <summary>Shown while the mouse is over the label, when UseHotTracking is on.</summary>

@@ -93,6 +93,8 @@ namespace Infragistics.Win.UltraWinEditors
         public Appearance NullTextAppearance { get; set; } = new Appearance();
         public ScrollBars Scrollbars { get { return Editor.ScrollBars; } set { Editor.ScrollBars = value; } }
         public ImageList ImageList { get; set; }
+        /// <summary>The editor is a text box that always edits; nothing to switch.</summary>
+        public bool AlwaysInEditMode { get; set; }
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
@@ -127,6 +129,8 @@ namespace Infragistics.Win.UltraWinEditors
         }
         public ValueListSortStyle SortStyle { get { return ValueList.SortStyle; } set { ValueList.SortStyle = value; ShowItems(); } }
         public ButtonDisplayStyle DropDownButtonDisplayStyle { get; set; }
+        /// <summary>Whether the combo may be left without a value.</summary>
+        public bool Nullable { get; set; } = true;
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
         /// <summary>Typing suggests and/or completes from the listed items.</summary>

@@ -35,7 +35,9 @@ namespace Infragistics.Win.UltraWinEditors
             {
                 using (ColorDialog dialog = new ColorDialog { Color = color.IsEmpty ? DefaultColor : color })
                 {
+                    dialog.CustomColors = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(CustomColors, c => c.Color.B << 16 | c.Color.G << 8 | c.Color.R));
                     if (dialog.ShowDialog(this) == DialogResult.OK) Color = dialog.Color;
+                    OnAfterCloseUp(EventArgs.Empty);
                 }
             };
         }
@@ -57,5 +59,17 @@ namespace Infragistics.Win.UltraWinEditors
         }
 
         public Color DefaultColor { get; set; } = Color.White;
+        /// <summary>Whether the picker may be left without a colour.</summary>
+        public bool Nullable { get; set; } = true;
+        /// <summary>The colours the dialog offers as its own (16 slots).</summary>
+        public CustomColor[] CustomColors { get; } = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, 16), i => new CustomColor()));
+        /// <summary>Raised when the colour dialog closes.</summary>
+        public event EventHandler AfterCloseUp;
+        protected virtual void OnAfterCloseUp(EventArgs e) { AfterCloseUp?.Invoke(this, e); }
+    }
+
+    public class CustomColor
+    {
+        public Color Color { get; set; } = Color.White;
     }
 }

@@ -27,8 +27,13 @@ namespace Infragistics.Win.UltraWinGrid
         public RowLayout this[string key] { get { return Find(l => l.Key == key); } }
     }
 
+    public enum FixedHeaderIndicator { Default, None, Button, InSwapDropDown }
+    public enum AllowGroupMoving { Default, NotAllowed, WithinBand }
+
     public class GroupHeader
     {
+        /// <summary>A fixed group's columns stay in view when the grid scrolls sideways.</summary>
+        public bool Fixed { get; set; }
         public string Caption { get; set; }
         public Appearance Appearance { get; } = new Appearance();
     }
@@ -50,11 +55,34 @@ namespace Infragistics.Win.UltraWinGrid
         public string Key { get; set; }
         public GroupHeader Header { get; } = new GroupHeader();
         public RowLayoutGroupInfo RowLayoutGroupInfo { get; } = new RowLayoutGroupInfo();
+        public GroupColumnsCollection Columns { get; private set; }
+        internal void Init() { Columns = new GroupColumnsCollection(this); }
+    }
+
+    /// <summary>The columns of a group; a fixed group's columns are fixed.</summary>
+    public class GroupColumnsCollection : List<UltraGridColumn>
+    {
+        private readonly UltraGridGroup group;
+        internal GroupColumnsCollection(UltraGridGroup group) { this.group = group; }
+        public void Add(UltraGridColumn column, int visiblePosition, int level)
+        {
+            Add(column);
+            if (group.Header.Fixed && column.GridColumn != null) column.GridColumn.Frozen = true;
+        }
     }
 
     public class GroupsCollection : List<UltraGridGroup>
     {
         public UltraGridGroup this[string key] { get { return Find(g => g.Key == key); } }
+        public UltraGridGroup Add(string key) { return Add(key, string.Empty); }
+        public UltraGridGroup Add(string key, string caption)
+        {
+            UltraGridGroup group = new UltraGridGroup(key, Count);
+            group.Init();
+            group.Header.Caption = caption;
+            Add(group);
+            return group;
+        }
     }
 
     public partial class UltraGridBand
@@ -81,6 +109,8 @@ namespace Infragistics.Win.UltraWinGrid
 
     public partial class UltraGridLayout
     {
+        /// <summary>Whether fixed groups and columns stay in view (the columns' own Frozen setting does it).</summary>
+        public bool UseFixedHeaders { get; set; }
         /// <summary>The value lists the grid's columns pick their values from.</summary>
         public ValueListsCollection ValueLists { get; } = new ValueListsCollection();
     }

@@ -80,6 +80,14 @@ namespace Infragistics.Win.UltraWinGrid
 
     public partial class UltraGridOverride
     {
+        public int DefaultColWidth { get { return defaultColWidth; } set { defaultColWidth = value; if (View != null) foreach (DataGridViewColumn c in View.Columns) c.Width = value; } }
+        private int defaultColWidth;
+        public int DefaultRowHeight { get { return View != null ? View.RowTemplate.Height : 0; } set { if (View != null) View.RowTemplate.Height = value; } }
+        public FixedHeaderIndicator FixedHeaderIndicator { get; set; }
+        /// <summary>How many cells may be selected at once (1: one, else any).</summary>
+        public int MaxSelectedCells { get { return View != null && !View.MultiSelect ? 1 : 0; } set { if (View != null) View.MultiSelect = value != 1; } }
+        public AllowGroupMoving AllowGroupMoving { get; set; }
+        public int RowSpacingAfter { get; set; }
         /// <summary>Whether a summary footer shows its caption line; the plain grid shows no summary footers.</summary>
         public DefaultableBoolean SummaryFooterCaptionVisible { get; set; }
         /// <summary>Whether columns can be moved in a row layout, and the space between cells.</summary>

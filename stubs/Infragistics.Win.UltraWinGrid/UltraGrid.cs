@@ -294,6 +294,13 @@ namespace Infragistics.Win.UltraWinGrid
         public Appearance Appearance { get; } = new Appearance();
         public ColumnStyle Style { get; set; }
         public void Activate() { Row.Grid.View.CurrentCell = GridCell; }
+        public bool Selected { get { return GridCell.Selected; } set { GridCell.Selected = value; } }
+        /// <summary>Whether the cell is the grid's current cell; false takes the current cell away.</summary>
+        public bool Activated
+        {
+            get { return Row.Grid.View.CurrentCell == GridCell; }
+            set { if (value) Activate(); else if (Activated) Row.Grid.View.CurrentCell = null; }
+        }
     }
 
     public class CellsCollection : KeyedList<UltraGridCell>
@@ -363,10 +370,27 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     public class SelectedRowsCollection : List<UltraGridRow> { }
+
+    /// <summary>The selected cells; Clear unselects them in the grid.</summary>
+    public class SelectedCellsCollection : List<UltraGridCell>
+    {
+        private readonly UltraGridBase grid;
+        internal SelectedCellsCollection(UltraGridBase grid) { this.grid = grid; }
+        public new void Clear() { base.Clear(); grid.View.ClearSelection(); }
+    }
     public class Selected
     {
         internal Selected(UltraGridBase grid) { this.grid = grid; }
         private readonly UltraGridBase grid;
+        public SelectedCellsCollection Cells
+        {
+            get
+            {
+                SelectedCellsCollection cells = new SelectedCellsCollection(grid);
+                foreach (DataGridViewCell cell in grid.View.SelectedCells) cells.Add(grid.RowFor(cell.OwningRow).Cells[cell.ColumnIndex]);
+                return cells;
+            }
+        }
         public SelectedRowsCollection Rows
         {
             get

@@ -92,6 +92,8 @@ namespace Infragistics.Win.UltraWinSchedule
         }
 
         public UltraCalendarInfo CalendarInfo { get; internal set; }
+        /// <summary>The day the appointment starts on.</summary>
+        public Day Day { get { return (CalendarInfo ?? new UltraCalendarInfo()).GetDay(StartDateTime, true); } }
         public DateTime StartDateTime { get; set; }
         public DateTime EndDateTime { get; set; }
         public TimeSpan Duration { get { return EndDateTime - StartDateTime; } }
@@ -186,10 +188,11 @@ namespace Infragistics.Win.UltraWinSchedule
         public AppointmentResizingEventArgs(Appointment appointment, DateTime newStart, DateTime newEnd, AppointmentResizePhase phase) : base(appointment, newStart, newEnd) { Phase = phase; }
         public AppointmentResizePhase Phase { get; private set; }
     }
-    public class AppointmentsDragDropEventArgs : CancelableAppointmentsEventArgs
+    public class AppointmentsDragDropEventArgs : EventArgs
     {
-        public AppointmentsDragDropEventArgs(IList<Appointment> appointments) : base(appointments) { }
-        public DateTime NewDateTime { get; set; }
+        public AppointmentsDragDropEventArgs(IList<Appointment> appointments, Owner newOwner) { Appointments = new List<Appointment>(appointments); NewOwner = newOwner; }
+        public List<Appointment> Appointments { get; private set; }
+        public Owner NewOwner { get; private set; }
     }
     public class AppointmentsDragCompleteEventArgs : CancelableAppointmentsEventArgs
     {

@@ -191,7 +191,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public bool AllowRecurringAppointments { get; set; }
         public int MaxSelectedDays { get; set; }
         public int MaxAlternateSelectedDays { get; set; }
-        public bool AlternateSelectTypeDay { get; set; }
+        public SelectType AlternateSelectTypeDay { get; set; }
 
         /// <summary>The day that has the focus; today until another is set.</summary>
         public Day ActiveDay

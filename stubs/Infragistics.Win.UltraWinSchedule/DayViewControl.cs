@@ -202,6 +202,23 @@ namespace Infragistics.Win.UltraWinSchedule
             base.OnMouseDown(e);
         }
 
+        private readonly System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
+
+        /// <summary>Over an appointment, shows the tip BeforeAppointmentToolTipDisplayed gives (its subject unless changed).</summary>
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            Appointment before = tipAppointment;
+            base.OnMouseMove(e);
+            tipAppointment = GetAppointmentFromPoint(e.Location);
+            if (tipAppointment == before) return;
+            tip.Hide(this);
+            if (tipAppointment == null) return;
+            BeforeAppointmentToolTipDisplayedEventArgs args = new BeforeAppointmentToolTipDisplayedEventArgs(tipAppointment, tipAppointment.Subject);
+            BeforeAppointmentToolTipDisplayed?.Invoke(this, args);
+            if (!args.Cancel && !string.IsNullOrEmpty(args.ToolTipText)) tip.Show(args.ToolTipText, this, e.X + 12, e.Y + 12, 5000);
+        }
+        private Appointment tipAppointment;
+
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);

@@ -37,6 +37,10 @@ namespace Infragistics.Win.UltraWinSchedule
 
         public DateButtonsCollection DateButtons { get; } = new DateButtonsCollection();
         public string NullDateLabel { get; set; }
+        /// <summary>Whether the box may be left without a date (a check box in front says whether one is set).</summary>
+        public bool AllowNull { get { return picker.ShowCheckBox; } set { picker.ShowCheckBox = value; if (!value) picker.Checked = true; } }
+        /// <summary>The date's display format (a .NET custom format).</summary>
+        public string Format { get { return picker.CustomFormat; } set { picker.CustomFormat = value; picker.Format = string.IsNullOrEmpty(value) ? DateTimePickerFormat.Short : DateTimePickerFormat.Custom; } }
         public int NonAutoSizeHeight { get; set; }
         public event EventHandler ValueChanged;
 

@@ -33,6 +33,7 @@ namespace Infragistics.Win.UltraWinTabControl
         public string Text { get { return page.Text; } set { page.Text = value; } }
         public string ToolTipText { get { return page.ToolTipText; } set { page.ToolTipText = value; } }
         public bool Visible { get; set; } = true;
+        public string ForceApplyResources { get; set; }
         public bool Enabled { get { return page.Enabled; } set { page.Enabled = value; } }
         public Appearance Appearance { get; } = new Appearance();
         public int Index { get { return page.Parent is TabControl c ? c.TabPages.IndexOf(page) : -1; } }

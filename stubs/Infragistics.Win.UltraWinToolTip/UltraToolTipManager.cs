@@ -4,11 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace Infragistics.Win
-{
-    public enum ToolTipDisplayStyle { Default, Standard, BalloonTip, Office2007, Office }
-}
-
 namespace Infragistics.Win.UltraWinToolTip
 {
     using ToolTip = System.Windows.Forms.ToolTip;

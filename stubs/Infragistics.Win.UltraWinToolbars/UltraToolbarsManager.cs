@@ -31,6 +31,8 @@ namespace Infragistics.Win.UltraWinToolbars
         public int DockedRow { get; set; }
         public int DockedColumn { get; set; }
         public ToolsCollection Tools { get; private set; }
+        /// <summary>The tools placed on this toolbar itself (the designer's list): the same as Tools.</summary>
+        public ToolsCollection NonInheritedTools { get { return Tools; } }
     }
 
     public class UltraTaskPaneToolbar : UltraToolbar

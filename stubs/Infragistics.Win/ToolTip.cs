@@ -4,6 +4,8 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
+    public enum ToolTipDisplayStyle { Default, Standard, BalloonTip, Office2007, Office }
+
     /// <summary>A tool tip shown on demand under its control.</summary>
     public class ToolTip
     {
@@ -16,13 +18,22 @@ namespace Infragistics.Win
         }
 
         public string ToolTipText { get; set; }
+        public ToolTipDisplayStyle DisplayStyle { get { return _Tip.IsBalloon ? ToolTipDisplayStyle.BalloonTip : ToolTipDisplayStyle.Standard; } set { _Tip.IsBalloon = value == ToolTipDisplayStyle.BalloonTip; } }
+        /// <summary>How long the tip stays shown, in milliseconds; 0 keeps it until Hide.</summary>
+        public int AutoPopDelay { get; set; } = 5000;
+
+        /// <summary>Takes the tip away.</summary>
+        public void Hide()
+        {
+            if (_Control != null) _Tip.Hide(_Control);
+        }
 
         /// <summary>Shows the text just below the control for a few seconds.</summary>
         public void Show()
         {
             if (_Control == null || string.IsNullOrEmpty(ToolTipText))
                 return;
-            _Tip.Show(ToolTipText, _Control, 0, _Control.Height, 5000);
+            if (AutoPopDelay > 0) _Tip.Show(ToolTipText, _Control, 0, _Control.Height, AutoPopDelay); else _Tip.Show(ToolTipText, _Control, 0, _Control.Height);
         }
     }
 }

@@ -722,7 +722,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 			// _pbDown
 			// 
 			this._pbDown.Cursor = System.Windows.Forms.Cursors.Hand;
-			this._pbDown.Image = global::Dorrezo.Evlerio.Module.Appointment.AppointmentManagement.IR.Down_16;
+			this._pbDown.Image = global::Dorrezo.Evlerio.Module.Appointment.IR.Down_16;
 			resources.ApplyResources(this._pbDown, "_pbDown");
 			this._pbDown.Name = "_pbDown";
 			this._pbDown.TabStop = false;
@@ -731,7 +731,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 			// _pbUp
 			// 
 			this._pbUp.Cursor = System.Windows.Forms.Cursors.Hand;
-			this._pbUp.Image = global::Dorrezo.Evlerio.Module.Appointment.AppointmentManagement.IR.Up_16;
+			this._pbUp.Image = global::Dorrezo.Evlerio.Module.Appointment.IR.Up_16;
 			resources.ApplyResources(this._pbUp, "_pbUp");
 			this._pbUp.Name = "_pbUp";
 			this._pbUp.TabStop = false;

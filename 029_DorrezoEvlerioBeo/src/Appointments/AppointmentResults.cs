@@ -44,6 +44,24 @@ namespace Dorrezo.Evlerio.Beo.Appointments
             get { return AppointmentUserSums.Count > 0; }
         }
 
+        public bool HasAppointments
+        {
+            get { return Appointments.Count > 0; }
+        }
+
+        /// <summary>
+        /// The appointments of the given type (none when type is null) of the user with the given
+        /// party id (0: of every user), by start.
+        /// </summary>
+        public List<Appointment> GetAppointments(long partyId, AppointmentsType type)
+        {
+            if (type == null) return new List<Appointment>();
+            List<Appointment> list = Appointments.FindAll(a => a.AppointmentsType != null && a.AppointmentsType.AppointmentsTypeID == type.AppointmentsTypeID
+                && (partyId == 0 || a.Resources != null && a.Resources.Exists(r => r.Type == RessourceTypeEnum.User && r.RessourceID == partyId)));
+            list.Sort((x, y) => x.StartDate.CompareTo(y.StartDate));
+            return list;
+        }
+
         /// <summary>The sum of the given user and appointment type, or null.</summary>
         public AppointmentUserSum GetSum(long partyId, AppointmentsType type)
         {

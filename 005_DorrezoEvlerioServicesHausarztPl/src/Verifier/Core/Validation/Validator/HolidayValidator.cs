@@ -149,7 +149,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
         /// Fixed-date holidays for the given year, plus the movable ones derived from Easter
         /// Sunday.
         /// </summary>
-        private List<KeyValuePair<string, System.DateTime>> GetHolidays(int year)
+        internal static List<KeyValuePair<string, System.DateTime>> GetHolidays(int year)
         {
             List<KeyValuePair<string, System.DateTime>> holidays = new List<KeyValuePair<string, System.DateTime>>
             {
@@ -186,7 +186,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
         /// Gregorian Easter Sunday by Gauss's rule. For 2024: cycleYear 10, century 20, moonDays 4,
         /// correctedMoonDays 4, weekdayOffset 1 and easterOffset 3, which gives month 3 and day 31.
         /// </summary>
-        private System.DateTime GetOsterSonntag(int year)
+        private static System.DateTime GetOsterSonntag(int year)
         {
             int cycleYear = year % 19;
             int moonDays;
