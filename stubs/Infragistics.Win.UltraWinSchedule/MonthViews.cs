@@ -104,6 +104,7 @@ namespace Infragistics.Win.UltraWinSchedule
             {
                 Week week = CalendarInfo.GetWeek(start.AddDays(w * 7));
                 int y = rect.Y + TitleHeight + w * CellHeight;
+                if (week.FirstDate > month.LastDate) break;
                 if (WeekNumbersVisible)
                 {
                     TextUIElement number = new TextUIElement(monthElement, week.WeekNumber.ToString()) { Rect = new Rectangle(rect.X, y, WeekNumberWidth, CellHeight) };
