@@ -21,6 +21,7 @@ using ILegacyAppointmentService = Dorrezo.Evlerio.Services.Legacy.Contract.Appoi
 namespace Dorrezo.Evlerio.Module.Appointment
 {
     using Appointment = Dorrezo.Evlerio.Beo.Appointments.Appointment;
+    using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
 
     /// <summary>
     /// AppointmentService comprises functions  to maintain the appointment data
@@ -279,10 +280,10 @@ namespace Dorrezo.Evlerio.Module.Appointment
                         case AppointmentStateEnum.Done:
                             text.Text += "(erledigt)";
                             break;
-                        case AppointmentStateEnum.InWaitingRoom:
+                        case AppointmentStateEnum.Kept:
                             text.Text += "(Wartezimmer)";
                             break;
-                        case AppointmentStateEnum.Requested:
+                        case AppointmentStateEnum.New:
                             // A requested appointment with an ID already exists, so it is marked
                             // as changed; a new one gets no state text and the entry ends with ",
                             // ".
@@ -294,7 +295,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                             break;
                     }
 
-                    EntryType entryType = phrService.GetEntryTypeBySystemEntryType(SystemEntryType.AppointmentEntry);
+                    EntryType entryType = phrService.GetEntryTypeBySystemEntryType(SystemEntryType.AppointmentEntry, AppRuntime.MainWindow);
                     PatientRecordEntry entry = new PatientRecordEntry(
                         appt.PatientID,
                         entryType,
@@ -306,11 +307,13 @@ namespace Dorrezo.Evlerio.Module.Appointment
                         String.Empty,
                         false,
                         PrgExportStatus.NotExported,
-                        appt.CostCenterId);
+                        appt.CostCenterId,
+                        -1,
+                        AccountingMode.All);
 
                     // SaveEntry returns the IDs of the saved entries; the first belongs to this
                     // single entry.
-                    entry.IdEntry = phrService.SaveEntry(entry)[0];
+                    entry.IdEntry = phrService.SaveEntry(entry, AppRuntime.MainWindow)[0];
                     test = true;
                 }
             }

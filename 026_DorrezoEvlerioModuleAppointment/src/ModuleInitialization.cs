@@ -8,6 +8,7 @@ using Dorrezo.Evlerio.Module.Appointment.AppointmentManagement;
 using Dorrezo.Evlerio.Module.Appointment.Library;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Common;
+using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
 
 namespace Dorrezo.Evlerio.Module.Appointment
 {
@@ -113,7 +114,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 
             bool _enabled = false;
 
-            if (World.Instance.CurrentUser.Type == User.UserType.WebService)
+            if (World.Instance.CurrentUser.Type == UserTypes.WebService)
             {
                 return false;
             }

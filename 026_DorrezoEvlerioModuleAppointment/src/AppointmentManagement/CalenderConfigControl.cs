@@ -5,6 +5,7 @@ using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Beo.Appointments;
+using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
 namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 {
 	/// <summary>
@@ -445,7 +446,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 		{
 			Infragistics.Win.ValueListItem val = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Nothing),SR.ErrorAction_Nothing_Text);
 			Infragistics.Win.ValueListItem val_warning = new Infragistics.Win.ValueListItem((int)(AppointmentErrorStateEnum.Warning),SR.ErrorAction_Warning_Text);
-			Infragistics.Win.ValueListItem val_forbid = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Forbid),SR.ErrorAction_Forbid_Text);
+			Infragistics.Win.ValueListItem val_forbid = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Forbidden),SR.ErrorAction_Forbid_Text);
 
 			_ucScheduleConflict.Items.Clear();
 			_ucScheduleConflict.Items.Add(val);
@@ -454,7 +455,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 
 			val = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Nothing),SR.ErrorAction_Nothing_Text);
 			val_warning = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Warning),SR.ErrorAction_Warning_Text); 
-			val_forbid = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Forbid),SR.ErrorAction_Forbid_Text);
+			val_forbid = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Forbidden),SR.ErrorAction_Forbid_Text);
 
 			_ucOutOfBoundsConflict.Items.Clear();
 			_ucOutOfBoundsConflict.Items.Add(val);
@@ -463,7 +464,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 
 			val = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Nothing),SR.ErrorAction_Nothing_Text); 
 			val_warning = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Warning),SR.ErrorAction_Warning_Text); 
-			val_forbid = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Forbid),SR.ErrorAction_Forbid_Text);
+			val_forbid = new Infragistics.Win.ValueListItem((int) (AppointmentErrorStateEnum.Forbidden),SR.ErrorAction_Forbid_Text);
 
 			_ucPatientConflict.Items.Clear();
 			_ucPatientConflict.Items.Add(val);
@@ -721,7 +722,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 			// _pbDown
 			// 
 			this._pbDown.Cursor = System.Windows.Forms.Cursors.Hand;
-			this._pbDown.Image = global::Dorrezo.Evlerio.Module.Appointment.AppointmentManagement.IR.Down_16;
+			this._pbDown.Image = global::Dorrezo.Evlerio.Module.Appointment.IR.Down_16;
 			resources.ApplyResources(this._pbDown, "_pbDown");
 			this._pbDown.Name = "_pbDown";
 			this._pbDown.TabStop = false;
@@ -730,7 +731,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 			// _pbUp
 			// 
 			this._pbUp.Cursor = System.Windows.Forms.Cursors.Hand;
-			this._pbUp.Image = global::Dorrezo.Evlerio.Module.Appointment.AppointmentManagement.IR.Up_16;
+			this._pbUp.Image = global::Dorrezo.Evlerio.Module.Appointment.IR.Up_16;
 			resources.ApplyResources(this._pbUp, "_pbUp");
 			this._pbUp.Name = "_pbUp";
 			this._pbUp.TabStop = false;
