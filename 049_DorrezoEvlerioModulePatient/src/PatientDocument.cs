@@ -293,6 +293,30 @@ namespace Dorrezo.Evlerio.Module.Patient
 
         #region Updates
 
+        /// <summary>
+        /// Set by the patient view when the insurer or the insurance evidence was changed; cleared
+        /// once the patient is saved.
+        /// </summary>
+        public bool InsuranceInformationChanged { get; set; }
+
+        /// <summary>
+        /// Saves the patient the view's manager holds. A patient saved for the first time gets the
+        /// record, contract and additional views, which a new patient's window leaves out.
+        /// </summary>
+        internal void SavePatient(PatientManagement.PatientManager manager)
+        {
+            bool wasNew = manager.CurrentPatient.PatientID <= 0;
+            manager.SaveChanges();
+            InsuranceInformationChanged = false;
+            if (wasNew && ChildWindow != null && manager.CurrentPatient.PatientID > 0)
+            {
+                foreach (string key in new[] { KeyPhr, KeyContracts, KeyAdditionalData })
+                    if (!SubViewExists(key, ChildWindow))
+                        ChildWindow.AddSubView(key, CreateSubView(key), TitleOf(key));
+                OnTitleChanged(EventArgs.Empty);
+            }
+        }
+
         /// <summary>Tells every view that the patient's data changed.</summary>
         public void ForceUpdate()
         {

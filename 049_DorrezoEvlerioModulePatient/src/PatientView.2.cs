@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Evlerio.Beo.SDKT;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;

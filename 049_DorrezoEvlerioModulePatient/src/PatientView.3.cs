@@ -22,6 +22,7 @@ using Dorrezo.Common;
 using Infragistics.Win.Misc;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Infragistics.Win.UltraWinEditors;
+using Dorrezo.Evlerio.Beo.SDKT;
 using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubviewChoice;
 
 namespace Dorrezo.Evlerio.Module.Patient

@@ -547,6 +547,39 @@ namespace Dorrezo.Evlerio.Module.Patient
 
 
         /// <summary>
+        /// Shows the labels of the given mandatory fields in red while none of their controls is
+        /// filled (with highlight off, or once one is filled, in the normal colour); a label's
+        /// controls count as one group, as in <see cref="CheckMandantoryFields"/>.
+        /// </summary>
+        private void HighlightMandatoryFields(Dictionary<Infragistics.Win.Misc.UltraLabel, Control[]> mandatoryFields, bool highlight)
+        {
+            foreach (KeyValuePair<Infragistics.Win.Misc.UltraLabel, Control[]> field in mandatoryFields)
+            {
+                bool filled = field.Value == null || field.Value.Any(IsMandatoryFieldFilled);
+                field.Key.ForeColor = highlight && !filled ? System.Drawing.Color.Red : System.Drawing.SystemColors.ControlText;
+            }
+        }
+
+        private static bool IsMandatoryFieldFilled(Control c)
+        {
+            if (c is TextBoxBase)
+                return !string.IsNullOrEmpty(c.Text) || (c.Tag is TextBox && !string.IsNullOrEmpty(((TextBox)c.Tag).Text));
+            if (c is RadioButton)
+                return ((RadioButton)c).Checked;
+            if (c is Infragistics.Win.UltraWinEditors.UltraOptionSet)
+                return ((Infragistics.Win.UltraWinEditors.UltraOptionSet)c).CheckedItem != null;
+            if (c is Dorrezo.Evlerio.Win.CustomDateTimePicker)
+                return !string.IsNullOrEmpty(((Dorrezo.Evlerio.Win.CustomDateTimePicker)c).SelectedDateString);
+            return false;
+        }
+
+        /// <summary>Writes the status digit of the chosen insurant kind (1, 3, 5) into the status field.</summary>
+        private void ApplyStatus(Dorrezo.Evlerio.Beo.PatientManagement.InsurantTypes insurantType)
+        {
+            SetStatus(((int)insurantType).ToString());
+        }
+
+        /// <summary>
         /// Returns false and shows the list of missing fields if any mandatory field is empty.
         /// Fields are collected from both dictionaries without duplicates.
         /// </summary>

@@ -296,6 +296,14 @@ namespace Infragistics.Win.UltraWinEditors
             }
         }
         private void ApplyFormat() { Editor.Format = DateTimePickerFormat.Custom; Editor.CustomFormat = string.IsNullOrEmpty(FormatString) ? "dd.MM.yyyy" : FormatString; }
+        /// <summary>Removes the lower limit (the earliest date the picker takes).</summary>
+        public void ResetMinDate() { MinDate = DateTimePicker.MinimumDateTime; }
+        /// <summary>Removes the upper limit (the latest date the picker takes).</summary>
+        public void ResetMaxDate() { MaxDate = DateTimePicker.MaximumDateTime; }
+        /// <summary>Whether the editor holds a date, or is empty where empty is allowed (the picker takes no other input).</summary>
+        public bool IsDateValid { get { return hasValue || Nullable; } }
+        /// <summary>Selects the editor for new input (the picker's date parts are chosen as a whole).</summary>
+        public void SelectAll() { Editor.Select(); }
     }
 
     /// <summary>A check editor on a CheckBox.</summary>

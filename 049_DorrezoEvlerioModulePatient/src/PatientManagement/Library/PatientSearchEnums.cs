@@ -73,7 +73,10 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Library
         Ersatzverfahren,
         Disabled
     }
+}
 
+namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
+{
     /// <summary>
     /// Body mass index categories (see Tools.GetBMICategoryForBMIValue).
     /// </summary>
