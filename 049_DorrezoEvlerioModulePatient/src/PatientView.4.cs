@@ -11,6 +11,8 @@ using System.Linq;
 using System.Collections;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
 using Dorrezo.Evlerio.Client.Services;
+using DMPKennzeichen = Dorrezo.Evlerio.Beo.PatientManagement.DMPKennzeichen;
+using BesonderePersonengruppe = Dorrezo.Evlerio.Beo.PatientManagement.BesonderePersonengruppe;
 
 namespace Dorrezo.Evlerio.Module.Patient
 {

@@ -49,6 +49,19 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
     [DisplayText("Kündigung durch Patient")]
     PatientCancellation,
     Plausibility,
-    ClosedAutomatically
+    ClosedAutomatically,
+
+    // Names the patient module's contract views use for the same kinds (the contract list shows
+    // cancelled by patient / by care provider, by proxy and physician change under them).
+    [DisplayText("")]
+    Undefined = None,
+    [DisplayText("Kündigung durch Patient")]
+    ParticipationEndByPatient = PatientCancellation,
+    [DisplayText("Kündigung durch Behandler")]
+    UserCancellation = CareProviderCancellation,
+    [DisplayText("Behandlung im Vertretung")]
+    ProxyAction = PseudoParticipation,
+    [DisplayText("Arztwechsel beantragt")]
+    TeamphysicianAlternation = PhysicianAlternation
   }
 }

@@ -38,6 +38,32 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
     /// Stammdatenfelder: FK6003
     /// </summary>
     [DisplayText("V")]
-    SuspicionOf
+    SuspicionOf,
+
+    // Names the patient module's diagnosis dialogs, contract forms and coding checks use for the
+    // same kinds (its option set lists G, A, V, Z; the FK6003 letters map as below). Each carries
+    // its kind's display text, so a value shows the same letter under whichever name it prints.
+    [DisplayText("")]
+    NULL = None,
+    [DisplayText("")]
+    NoSpecification = None,
+    [DisplayText("")]
+    NotAssigned = None,
+    [DisplayText("G")]
+    Secure = Assured,
+    [DisplayText("G")]
+    Found = Assured,
+    [DisplayText("Z")]
+    Zustand = ConditionAfter,
+    [DisplayText("Z")]
+    TransInventione = ConditionAfter,
+    [DisplayText("A")]
+    Excluded = ExclusionOf,
+    [DisplayText("A")]
+    Ausschluss = ExclusionOf,
+    [DisplayText("V")]
+    NotExcluded = SuspicionOf,
+    [DisplayText("V")]
+    Vorstellungsanlass = SuspicionOf
   }
 }

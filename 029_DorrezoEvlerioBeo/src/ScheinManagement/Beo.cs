@@ -115,6 +115,19 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         BjaAuerhalb = 41,
         BjaInnerhalb = 42,
         AmbulantOperativ = 43,
+        // The patient module's names for kinds above (its record's schein labels and permanent
+        // diagnosis settings): ambulant treatment, communication, accident (BG), IV and DMP
+        // reimbursement.
+        [DisplayText("Ambulante Behandlung")]
+        AmbulaneBehandlung = AmbulanteBehandlung,
+        [DisplayText("Kommunikationsschein")]
+        Kommunikation = CommunicationSchein,
+        [DisplayText("BG")]
+        Unfall = BGRechnung,
+        [DisplayText("HÄVG-Schein")]
+        Iv = IvSchein,
+        [DisplayText("Kostenerstattung")]
+        Dmp = DmpKostenerstattung,
     }
     /// <summary>
     /// The underlying type is byte, so every value must stay within 0 to 255. The numbers are
@@ -899,6 +912,10 @@ namespace Dorrezo.Evlerio.Beo.TelematikInfrastruktur
     {
         Auto = 0,
         Always = 1,
-        Never = 2
+        Never = 2,
+        // The card reader profile dialog's names for the same strategies.
+        auto = Auto,
+        always = Always,
+        never = Never
     }
 }

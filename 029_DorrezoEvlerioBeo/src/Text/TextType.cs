@@ -63,6 +63,9 @@ namespace Dorrezo.Evlerio.Beo.Text
 		/// </summary>
 		[DisplayText("Kombinierte Patientensuche")]
 		PatientCombinedSearch = 10,
+		// The combined patient search's name for its saved search criteria.
+		[DisplayText("Kombinierte Patientensuche")]
+		Combined_Search_Criteria = PatientCombinedSearch,
 
 		/// <summary>
 		/// This label and the next one show the identifier text as it stands, not a spaced German

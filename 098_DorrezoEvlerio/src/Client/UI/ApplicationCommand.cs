@@ -64,6 +64,12 @@ namespace Dorrezo.Evlerio.Client.UI
 			get { return _Key; }
 		}
 
+		/// <summary>The command's key, under the name the patient module binds commands by.</summary>
+		public string Name
+		{
+			get { return _Key; }
+		}
+
 		public bool Enabled
 		{
 			get { return _Enabled; }
