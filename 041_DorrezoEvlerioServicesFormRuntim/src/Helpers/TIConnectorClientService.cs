@@ -374,6 +374,88 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
 
         }
 
+        /// <summary>Verifies (unlocks) the card's PIN at the card terminal; null after a connector fault, which is shown.</summary>
+        public PinResultEnum? VerifyPin(string CardHandle, Pintype Pintyp, out string TriesLeft)
+        {
+            AssertMinimumInitialisation();
+            TriesLeft = null;
+            try
+            {
+                return _connectorSvcInstance.VerifyPin(CardHandle, Pintyp, out TriesLeft);
+            }
+            catch (SoapHeaderException sh)
+            {
+                ParseAndShowError(sh);
+                return null;
+            }
+        }
+
+        /// <summary>Changes (or first sets) the card's PIN at the card terminal; null after a connector fault, which is shown.</summary>
+        public PinResultEnum? ChangePin(string CardHandle, Pintype Pintyp, out string TriesLeft)
+        {
+            AssertMinimumInitialisation();
+            TriesLeft = null;
+            try
+            {
+                return _connectorSvcInstance.ChangePin(CardHandle, Pintyp, out TriesLeft);
+            }
+            catch (SoapHeaderException sh)
+            {
+                ParseAndShowError(sh);
+                return null;
+            }
+        }
+
+        /// <summary>Unblocks the card's PIN with its PUK, setting a new PIN where asked; null after a connector fault, which is shown.</summary>
+        public PinResultEnum? UnblockPin(string CardHandle, Pintype Pintyp, bool SetNewPIN, out string TriesLeft)
+        {
+            AssertMinimumInitialisation();
+            TriesLeft = null;
+            try
+            {
+                return _connectorSvcInstance.UnblockPin(CardHandle, Pintyp, SetNewPIN, out TriesLeft);
+            }
+            catch (SoapHeaderException sh)
+            {
+                ParseAndShowError(sh);
+                return null;
+            }
+        }
+
+        //
+        //**************** Signing ****************
+        //
+
+        /// <summary>Signs the request's documents qualified (QES, with the doctor's card); null after a connector fault, which is shown.</summary>
+        public List<DocumentToBeSigned> SignDocumentsQES(SignRequestDTO signRequest)
+        {
+            AssertMinimumInitialisation();
+            try
+            {
+                return _connectorSvcInstance.SignDocumentsQES(signRequest);
+            }
+            catch (SoapHeaderException sh)
+            {
+                ParseAndShowError(sh);
+                return null;
+            }
+        }
+
+        /// <summary>Signs the request's documents non-qualified (with the practice card); null after a connector fault, which is shown.</summary>
+        public List<DocumentToBeSigned> SignDocuments_NonQES(SignRequestDTO signRequest)
+        {
+            AssertMinimumInitialisation();
+            try
+            {
+                return _connectorSvcInstance.SignDocuments_NonQES(signRequest);
+            }
+            catch (SoapHeaderException sh)
+            {
+                ParseAndShowError(sh);
+                return null;
+            }
+        }
+
         //
         //**************** KSIG -- Komfortsignatur ****************
         //
