@@ -4293,4 +4293,69 @@ BEGIN
         ORDER BY m.RowDate, m.Id;
 END //
 
+-- ---------------------------------------------------------------------------------------
+-- Leistungsvergabe (issue 21: LeistungService in ServiceHost/Modules/Leistung over
+-- 103/src/Leistungsvergabe/DataAccessBezifferung.cs). A Leistung keeps the id of the record
+-- entry saved with it (PatientRecordEntryId). Reads return the Leistungen, then their
+-- Zusatzangaben as a second result set.
+-- ---------------------------------------------------------------------------------------
+
+CREATE PROCEDURE sp_InsertLeistung(IN ScheinId BIGINT, IN PatientVisitId BIGINT,
+    IN CareProviderId BIGINT, IN VergabeDatum DATETIME, IN FK4121 INT, IN FK5001 VARCHAR(20),
+    IN Anzahl INT, IN Leistungstext VARCHAR(1000), IN Bewertung DOUBLE, IN BewertungEinheit INT,
+    IN BesondereKosten DOUBLE, IN BesondereKostenEinheit INT, IN Steigerungsfaktor DOUBLE,
+    IN Begruendung VARCHAR(1000), IN ReasonIsDuty BOOLEAN, IN Lanr VARCHAR(20),
+    IN NBSNR VARCHAR(20), IN ASVNr VARCHAR(20), IN PseudoLANRHospital VARCHAR(20),
+    IN IKNrASVHospital VARCHAR(20), IN IsAbrechenbar BOOLEAN)
+BEGIN
+    INSERT INTO Leistung (ScheinId, PatientVisitId, CareProviderId, VergabeDatum, FK4121, FK5001,
+        Anzahl, Leistungstext, Bewertung, BewertungEinheit, BesondereKosten,
+        BesondereKostenEinheit, Steigerungsfaktor, Begruendung, ReasonIsDuty, Lanr, NBSNR, ASVNr,
+        PseudoLANRHospital, IKNrASVHospital, IsAbrechenbar)
+        VALUES (ScheinId, PatientVisitId, CareProviderId, VergabeDatum, FK4121, FK5001,
+        Anzahl, Leistungstext, Bewertung, BewertungEinheit, BesondereKosten,
+        BesondereKostenEinheit, Steigerungsfaktor, Begruendung, COALESCE(ReasonIsDuty, FALSE),
+        Lanr, NBSNR, ASVNr, PseudoLANRHospital, IKNrASVHospital, COALESCE(IsAbrechenbar, TRUE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_InsertLeistungsZusatz(IN LeistungId BIGINT, IN Zusatzangabe INT,
+    IN Zusatztext VARCHAR(1000), IN GroupPosition INT)
+BEGIN
+    INSERT INTO LeistungsZusatz (LeistungId, Zusatzangabe, Zusatztext, GroupPosition)
+        VALUES (LeistungId, Zusatzangabe, Zusatztext, COALESCE(GroupPosition, 0));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_GetLeistungById(IN LeistungId BIGINT)
+BEGIN
+    SELECT l.* FROM Leistung l WHERE l.LeistungId = LeistungId;
+    SELECT z.* FROM LeistungsZusatz z WHERE z.LeistungId = LeistungId ORDER BY z.GroupPosition, z.LeistungsZusatzId;
+END //
+
+CREATE PROCEDURE sp_GetLeistungenByScheinId(IN ScheinId BIGINT)
+BEGIN
+    SELECT l.* FROM Leistung l WHERE l.ScheinId = ScheinId AND l.Deleted = FALSE
+        ORDER BY l.VergabeDatum, l.LeistungId;
+    SELECT z.* FROM LeistungsZusatz z JOIN Leistung l ON l.LeistungId = z.LeistungId
+        WHERE l.ScheinId = ScheinId AND l.Deleted = FALSE ORDER BY z.LeistungId, z.GroupPosition, z.LeistungsZusatzId;
+END //
+
+CREATE PROCEDURE sp_SetLeistungPatientRecordEntry(IN LeistungId BIGINT, IN PatientRecordEntryId BIGINT)
+BEGIN
+    UPDATE Leistung l SET l.PatientRecordEntryId = PatientRecordEntryId WHERE l.LeistungId = LeistungId;
+END //
+
+CREATE PROCEDURE sp_DeleteLeistung(IN LeistungId BIGINT)
+BEGIN
+    DELETE z FROM LeistungsZusatz z WHERE z.LeistungId = LeistungId;
+    DELETE l FROM Leistung l WHERE l.LeistungId = LeistungId;
+END //
+
+CREATE PROCEDURE sp_MoveLeistungenToSchein(IN SourceScheinId BIGINT, IN DestinationScheinId BIGINT)
+BEGIN
+    UPDATE Leistung l SET l.ScheinId = DestinationScheinId WHERE l.ScheinId = SourceScheinId;
+END //
+
+
 DELIMITER ;

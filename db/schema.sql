@@ -1670,3 +1670,49 @@ CREATE TABLE MarcumarPlanEntry (
     Notes TEXT NULL,
     INDEX (PatientId)
 );
+
+-- ---------------------------------------------------------------------------------------
+-- Leistungsvergabe (issue 21: ServiceHost/Modules/Leistung over
+-- 103/src/Leistungsvergabe/DataAccessBezifferung.cs): the services (Leistungen) given on a
+-- Schein, with their additional entries (Zusatzangaben). Columns as SetLeistungProperties and
+-- SetLeistungsZusatzProperties read them and sp_InsertLeistung* write them.
+-- ---------------------------------------------------------------------------------------
+
+CREATE TABLE Leistung (
+    LeistungId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ScheinId BIGINT NOT NULL,
+    PatientVisitId BIGINT NULL,
+    PatientRecordEntryId BIGINT NULL,
+    CareProviderId BIGINT NULL,
+    VergabeDatum DATETIME NOT NULL,
+    FK4121 INT NOT NULL DEFAULT 0,
+    FK5001 VARCHAR(20) NOT NULL,
+    Anzahl INT NOT NULL DEFAULT 1,
+    Leistungstext VARCHAR(1000) NULL,
+    Bewertung DOUBLE NULL,
+    BewertungEinheit INT NULL,
+    BesondereKosten DOUBLE NULL,
+    BesondereKostenEinheit INT NULL,
+    Steigerungsfaktor DOUBLE NULL,
+    Begruendung VARCHAR(1000) NULL,
+    ReasonIsDuty BOOLEAN NOT NULL DEFAULT FALSE,
+    Lanr VARCHAR(20) NULL,
+    NBSNR VARCHAR(20) NULL,
+    ASVNr VARCHAR(20) NULL,
+    PseudoLANRHospital VARCHAR(20) NULL,
+    IKNrASVHospital VARCHAR(20) NULL,
+    IsAbrechenbar BOOLEAN NOT NULL DEFAULT TRUE,
+    IsTagtrennungsLeistung BOOLEAN NOT NULL DEFAULT FALSE,
+    IsWeldelor BOOLEAN NOT NULL DEFAULT FALSE,
+    Deleted BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (ScheinId)
+);
+
+CREATE TABLE LeistungsZusatz (
+    LeistungsZusatzId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    LeistungId BIGINT NOT NULL,
+    Zusatzangabe INT NOT NULL,
+    Zusatztext VARCHAR(1000) NULL,
+    GroupPosition INT NOT NULL DEFAULT 0,
+    KEY (LeistungId)
+);

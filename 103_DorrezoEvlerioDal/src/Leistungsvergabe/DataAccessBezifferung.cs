@@ -26,6 +26,7 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
     private const string _ProcGetLeistungenByScheinId = "sp_GetLeistungenByScheinId";
     private const string _ProcInsertLeistung = "sp_InsertLeistung";
     private const string _ProcInsertLeistungsZusatz = "sp_InsertLeistungsZusatz";
+    private const string _ProcSetLeistungPatientRecordEntry = "sp_SetLeistungPatientRecordEntry";
     private const string _ProcDeleteLeistung = "sp_DeleteLeistung";
     private const string _ProcMoveLeistungenToSchein = "sp_MoveLeistungenToSchein";
     private const string _ProcRuleCheckForSchein = "sp_DoRuleCheckForSchein";
@@ -264,6 +265,7 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
         wrapper.AddInParameter("@ASVNr", DbType.String, leistung.ASVNr);
         wrapper.AddInParameter("@PseudoLANRHospital", DbType.String, leistung.PseudoLANRHospital);
         wrapper.AddInParameter("@IKNrASVHospital", DbType.String, leistung.IKNrASVHospital);
+        wrapper.AddInParameter("@IsAbrechenbar", DbType.Boolean, leistung.IsAbrechenbar);
 
         leistung.LeistungId = Convert.ToInt64(_Context.ExecuteScalar(wrapper), CultureInfo.InvariantCulture);
       }
@@ -290,6 +292,15 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
       entry.IdEntry = ids[0];
       leistung.PatientRecordEntryId = entry.IdEntry;
 
+      // The entry's type is the one the caller chose (020 files them as Service or as treatment
+      // contact), so the Leistung keeps its entry's id.
+      using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper(_ProcSetLeistungPatientRecordEntry))
+      {
+        wrapper.AddInParameter("@LeistungId", DbType.Int64, leistung.LeistungId);
+        wrapper.AddInParameter("@PatientRecordEntryId", DbType.Int64, entry.IdEntry);
+        _Context.ExecuteNonQuery(wrapper);
+      }
+
       return entry;
     }
 
@@ -300,7 +311,9 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
     {
       _Context.CheckRequiredTransaction();
 
-      new PatientRecordEntryDataAccess(_Context).DeleteEntryByDetailId(leistungId, SystemEntryType.Leistung);
+      Leistung leistung = GetLeistungById(leistungId);
+      if (leistung != null && leistung.PatientRecordEntryId > 0)
+        new PatientRecordEntryDataAccess(_Context).DeleteEntry(leistung.PatientRecordEntryId);
 
       using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper(_ProcDeleteLeistung))
       {

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web.Services.Protocols;
+using Dorrezo.Common.Data;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
+using Dorrezo.Evlerio.Beo.Phr;
+using Dorrezo.Evlerio.Beo.ScheinManagement;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Dal.ScheinManagement;
+using Dorrezo.Evlerio.Services.Legacy.Contract.Leistungsvergabe;
+using Dorrezo.Evlerio.Tests.Security;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.ServiceHost
+{
+    /// <summary>
+    /// 083's LeistungServiceProxy against the host's LeistungService (103's DataAccessBezifferung)
+    /// and MariaDB: the services given on a patient's Schein, each with its record entry.
+    /// </summary>
+    public class LeistungServiceTests : IClassFixture<HostFixture>
+    {
+        private readonly HostFixture _Host;
+
+        public LeistungServiceTests(HostFixture host)
+        {
+            _Host = host;
+            SecurityServiceTests.AddTestUser();
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
+        }
+
+        [Fact]
+        public void SavesTheServicesOfAScheinWithTheirEntriesReadsAndDeletesThem()
+        {
+            long patientId = DateTime.Now.Ticks % 1000000000 + 1000000000;
+            DateTime today = DateTime.Today;
+            long scheinId, detailId;
+            using (DbContext db = new DbContext())
+                scheinId = new ScheinDataAccess(db).CreateSchein(new AmbulanteBehandlung { PatientId = patientId, CreationDate = today, FK4102 = today }, out detailId);
+            EntryType type = new EntryType { IdEntryType = 1, SystemEntryType = SystemEntryType.Service };
+
+            using (LeistungServiceProxy proxy = _Host.Address(new LeistungServiceProxy(), "LeistungService"))
+            {
+                Leistung visit = new Leistung { ScheinId = scheinId, Date = today, FK4121 = GebuehrenOrdnung.EBM, FK5001 = "03230", Quantity = 2, Leistungstext = "Gespräch", IsAbrechenbar = false };
+                visit.Zusatzangaben = new List<LeistungsZusatz> { new LeistungsZusatz(0, GnrZusatzangabe.Uhrzeit, "1015", 0), new LeistungsZusatz(0, GnrZusatzangabe.Begruendung, "Notfall", 1) };
+                PatientRecordEntry visitEntry = proxy.InsertLeistungAndPhrEntry(NewEntry(patientId, type, visit));
+                PatientRecordEntry flatEntry = proxy.InsertLeistungAndPhrEntry(NewEntry(patientId, type,
+                    new Leistung { ScheinId = scheinId, Date = today, FK4121 = GebuehrenOrdnung.EBM, FK5001 = "03000", Quantity = 1, IsAbrechenbar = true }));
+                long visitId = ((LeistungRecordEntryDetail)visitEntry.EntryDetail).AssignedLeistung.LeistungId;
+                Assert.True(visitEntry.IdEntry > 0 && visitId > 0);
+
+                Leistung[] read = proxy.GetLeistungByScheinId(scheinId);
+                Assert.Equal(new[] { "03230", "03000" }, read.Select(l => l.FK5001));
+                Leistung readVisit = read[0];
+                Assert.Equal(new object[] { visitId, visitEntry.IdEntry, 2, "Gespräch", false }, new object[] { readVisit.LeistungId, readVisit.PatientRecordEntryId, readVisit.Quantity, readVisit.Leistungstext, readVisit.IsAbrechenbar });
+                Assert.Equal(new[] { "1015", "Notfall" }, readVisit.Zusatzangaben.Select(z => z.Zusatztext));
+                Assert.Equal(GnrZusatzangabe.Begruendung, readVisit.Zusatzangaben[1].Zusatzangabe);
+                Assert.True(read[1].IsAbrechenbar);
+
+                proxy.DeleteLeistungAndPhrEntry(visitId);
+                Assert.Equal(new[] { "03000" }, proxy.GetLeistungByScheinId(scheinId).Select(l => l.FK5001));
+                Assert.Null(proxy.GetLeistungById(visitId));
+                Assert.Equal(flatEntry.IdEntry, proxy.GetLeistungById(((LeistungRecordEntryDetail)flatEntry.EntryDetail).AssignedLeistung.LeistungId).PatientRecordEntryId);
+            }
+            using (DbContext db = new DbContext())
+            using (DBCommandWrapper count = db.GetSqlStringCommandWrapper("SELECT COUNT(*) FROM PatientRecordEntry WHERE PatientID = @patientId"))
+            {
+                count.AddInParameter("@patientId", System.Data.DbType.Int64, patientId);
+                Assert.Equal(1L, Convert.ToInt64(db.ExecuteScalar(count)));
+            }
+        }
+
+        [Fact]
+        public void AnEntryWithoutAServiceIsRefused()
+        {
+            using (LeistungServiceProxy proxy = _Host.Address(new LeistungServiceProxy(), "LeistungService"))
+                Assert.Throws<SoapException>(() => proxy.InsertLeistungAndPhrEntry(null));
+        }
+
+        private static PatientRecordEntry NewEntry(long patientId, EntryType type, Leistung leistung)
+        {
+            return new PatientRecordEntry { IdEntry = -1, PatientId = patientId, EntryType = type, TimeInserted = DateTime.Now, CostCenterId = 1, UserId = 1,
+                EntryDetail = new LeistungRecordEntryDetail { AssignedLeistung = leistung } };
+        }
+    }
+}
