@@ -4357,5 +4357,50 @@ BEGIN
     UPDATE Leistung l SET l.ScheinId = DestinationScheinId WHERE l.ScheinId = SourceScheinId;
 END //
 
+-- The EBM master file valid on a day for a KV area (one of that area before one for all areas);
+-- -1 when there is none.
+CREATE PROCEDURE C_EBM_GetStammdateiIDByDate(IN `date` DATE, IN kv VARCHAR(2))
+BEGIN
+    SELECT COALESCE((SELECT s.Stammdatei_ID FROM EBM_Stammdatei s
+        WHERE `date` BETWEEN s.Gueltig_Von AND s.Gueltig_Bis AND (s.KV_Bereich = kv OR s.KV_Bereich IS NULL)
+        ORDER BY s.KV_Bereich IS NULL, s.Gueltig_Von DESC LIMIT 1), -1);
+END //
+
+-- The newest master file of the KV area begun by the day: its id, release date, last valid day
+-- and deployment (CheckStammdatei tells a missing, special or elapsed file from them).
+CREATE PROCEDURE C_EBM_CheckStammdatei(IN `date` DATE, IN kv VARCHAR(2))
+BEGIN
+    SELECT s.Stammdatei_ID, s.Erstellungsdatum, s.Gueltig_Bis, s.Deployment FROM EBM_Stammdatei s
+        WHERE s.Gueltig_Von <= `date` AND (s.KV_Bereich = kv OR s.KV_Bereich IS NULL)
+        ORDER BY s.Gueltig_Von DESC, s.KV_Bereich IS NULL LIMIT 1;
+END //
+
+-- The fee numbers of a file named in the list (<GnrList><Gnr value=".."/>..</GnrList>; a fee
+-- number holds no blank) of the fee schedule (any schedule for NONE, -1).
+CREATE PROCEDURE C_EBM_GetGnrsByNumber(IN stammdateiId BIGINT, IN gebuehrenOrdnung VARCHAR(10),
+    IN gnrList LONGTEXT, IN PartyId BIGINT)
+BEGIN
+    DECLARE numbers LONGTEXT DEFAULT REPLACE(ExtractValue(gnrList, '//Gnr/@value'), ' ', ',');
+    SELECT g.* FROM EBM_Gebuehrennummer g
+        WHERE g.Stammdatei_ID = stammdateiId
+          AND (gebuehrenOrdnung IS NULL OR gebuehrenOrdnung = '-1' OR g.Gebuehrenordnung = CAST(gebuehrenOrdnung AS SIGNED))
+          AND FIND_IN_SET(g.Gebuehrenziffer, numbers) > 0
+        ORDER BY g.Gebuehrenziffer;
+END //
+
+-- The fee numbers of a file whose number begins with the term or whose heading holds it (fuzzy:
+-- or sounds like it), of the fee schedule (any for NONE, -1).
+CREATE PROCEDURE C_EBM_SearchGnrs(IN Stammdatei_ID BIGINT, IN Searchterm VARCHAR(255),
+    IN Fuzzy BOOLEAN, IN Fachgruppen LONGTEXT, IN Gebuehrenordnung VARCHAR(10), IN PartyId BIGINT)
+BEGIN
+    SELECT g.* FROM EBM_Gebuehrennummer g
+        WHERE g.Stammdatei_ID = Stammdatei_ID
+          AND (Gebuehrenordnung IS NULL OR Gebuehrenordnung = '-1' OR g.Gebuehrenordnung = CAST(Gebuehrenordnung AS SIGNED))
+          AND (Searchterm IS NULL OR Searchterm = ''
+               OR g.Gebuehrenziffer LIKE CONCAT(Searchterm, '%')
+               OR INSTR(g.Legende_Ueberschrift, Searchterm) > 0
+               OR (Fuzzy AND g.Legende_Ueberschrift SOUNDS LIKE Searchterm))
+        ORDER BY g.Gebuehrenziffer;
+END //
 
 DELIMITER ;

@@ -1716,3 +1716,31 @@ CREATE TABLE LeistungsZusatz (
     GroupPosition INT NOT NULL DEFAULT 0,
     KEY (LeistungId)
 );
+
+-- The EBM master files (Stammdatei) of a KV area and period, and their fee numbers
+-- (DataAccessCatalogue: C_EBM_GetStammdateiIDByDate, C_EBM_CheckStammdatei,
+-- C_EBM_GetGnrsByNumber, C_EBM_SearchGnrs; columns as SetGebuehrennummerProperties reads them).
+-- KV_Bereich NULL: a file for every KV area. Bewertungseinheit holds the enum's number as text.
+CREATE TABLE EBM_Stammdatei (
+    Stammdatei_ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    KV_Bereich VARCHAR(2) NULL,
+    Gueltig_Von DATE NOT NULL,
+    Gueltig_Bis DATE NOT NULL,
+    Erstellungsdatum DATE NULL,
+    Deployment VARCHAR(10) NULL
+);
+
+CREATE TABLE EBM_Gebuehrennummer (
+    Gebuehrennummer_GUID CHAR(36) NOT NULL PRIMARY KEY,
+    Stammdatei_ID BIGINT NOT NULL,
+    Gebuehrenordnung INT NOT NULL DEFAULT 0,
+    Gebuehrenziffer VARCHAR(20) NOT NULL,
+    Legende_Ueberschrift VARCHAR(1000) NOT NULL,
+    Legende_Quittungstext VARCHAR(1000) NULL,
+    Kapitelbezeichnung_Nr VARCHAR(20) NULL,
+    Bewertung DOUBLE NULL,
+    Bewertungseinheit VARCHAR(10) NULL,
+    IsAccountable BOOLEAN NOT NULL DEFAULT TRUE,
+    HasSubstitution BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (Stammdatei_ID, Gebuehrenziffer)
+);

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web.Services.Protocols;
 using Dorrezo.Common.Data;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
@@ -64,10 +65,38 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 Assert.Equal(flatEntry.IdEntry, proxy.GetLeistungById(((LeistungRecordEntryDetail)flatEntry.EntryDetail).AssignedLeistung.LeistungId).PatientRecordEntryId);
             }
             using (DbContext db = new DbContext())
-            using (DBCommandWrapper count = db.GetSqlStringCommandWrapper("SELECT COUNT(*) FROM PatientRecordEntry WHERE PatientID = @patientId"))
+                Assert.Equal(1L, Convert.ToInt64(Sql(db, "SELECT COUNT(*) FROM PatientRecordEntry WHERE PatientID = @a", patientId)));
+        }
+
+        [Fact]
+        public void FindsTheMasterFileOfADayAndItsFeeNumbersByNumberAndSearch()
+        {
+            DateTime day = new DateTime(2190, 2, 3);
+            using (DbContext db = new DbContext())
             {
-                count.AddInParameter("@patientId", System.Data.DbType.Int64, patientId);
-                Assert.Equal(1L, Convert.ToInt64(db.ExecuteScalar(count)));
+                long fileId = Convert.ToInt64(Sql(db, "INSERT INTO EBM_Stammdatei (KV_Bereich, Gueltig_Von, Gueltig_Bis) VALUES ('72', @a, @b); SELECT LAST_INSERT_ID()", day.AddDays(-33), day.AddDays(60)));
+                try
+                {
+                    Sql(db, "INSERT INTO EBM_Stammdatei (KV_Bereich, Gueltig_Von, Gueltig_Bis) VALUES (NULL, @a, @b)", day.AddDays(-33), day.AddDays(60));
+                    foreach (string[] gnr in new[] { new[] { "03000", "Versichertenpauschale" }, new[] { "03230", "Problemorientiertes ärztliches Gespräch" }, new[] { "35100", "Differentialdiagnostische Klärung" } })
+                        Sql(db, "INSERT INTO EBM_Gebuehrennummer (Gebuehrennummer_GUID, Stammdatei_ID, Gebuehrenziffer, Legende_Ueberschrift, Bewertung, Bewertungseinheit) VALUES (UUID(), " + fileId + ", @a, @b, 12.5, '1')", gnr[0], gnr[1]);
+
+                    using (LeistungServiceProxy proxy = _Host.Address(new LeistungServiceProxy(), "LeistungService"))
+                    {
+                        Assert.Equal(fileId, proxy.GetStammdateiIDByDate(day, "72"));
+                        Assert.Equal(-1L, proxy.GetStammdateiIDByDate(day.AddYears(1), "72"));
+                        Gebuehrennummer[] found = proxy.GetGnrsByNumber(fileId, GebuehrenOrdnung.EBM, new[] { "03230", "03000", "99999" }, null);
+                        Assert.Equal(new[] { "03000", "03230" }, found.Select(g => g.Gebuehrenziffer));
+                        Assert.Equal(new object[] { "Versichertenpauschale", 12.5, true }, new object[] { found[0].Kurztext, found[0].Bewertung, found[0].IsAccountable });
+                        Assert.Equal(new[] { "03000", "03230" }, proxy.SearchGnrs(fileId, null, GebuehrenOrdnung.EBM, "03", false, null).Select(g => g.Gebuehrenziffer));
+                        Assert.Equal(new[] { "03230" }, proxy.SearchGnrs(fileId, null, GebuehrenOrdnung.EBM, "Gespräch", false, null).Select(g => g.Gebuehrenziffer));
+                        Assert.Empty(proxy.SearchGnrs(fileId, null, GebuehrenOrdnung.BMAE, "03", false, null));
+                    }
+                }
+                finally
+                {
+                    Sql(db, "DELETE FROM EBM_Gebuehrennummer WHERE Stammdatei_ID = " + fileId + "; DELETE FROM EBM_Stammdatei WHERE Gueltig_Von = @a", day.AddDays(-33));
+                }
             }
         }
 
@@ -76,6 +105,16 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         {
             using (LeistungServiceProxy proxy = _Host.Address(new LeistungServiceProxy(), "LeistungService"))
                 Assert.Throws<SoapException>(() => proxy.InsertLeistungAndPhrEntry(null));
+        }
+
+        private static object Sql(DbContext db, string sql, object a, object b = null)
+        {
+            using (DBCommandWrapper command = db.GetSqlStringCommandWrapper(sql))
+            {
+                command.AddInParameter("@a", System.Data.DbType.Object, a);
+                command.AddInParameter("@b", System.Data.DbType.Object, b);
+                return db.ExecuteScalar(command);
+            }
         }
 
         private static PatientRecordEntry NewEntry(long patientId, EntryType type, Leistung leistung)
