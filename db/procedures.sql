@@ -4341,6 +4341,39 @@ BEGIN
         WHERE l.ScheinId = ScheinId AND l.Deleted = FALSE ORDER BY z.LeistungId, z.GroupPosition, z.LeistungsZusatzId;
 END //
 
+-- The Leistungen on the Scheine of a patient, then their Zusatzangaben.
+CREATE PROCEDURE sp_GetLeistungenByPatientId(IN PatientId BIGINT)
+BEGIN
+    SELECT l.* FROM Leistung l JOIN Schein s ON s.ScheinId = l.ScheinId
+        WHERE s.PatientId = PatientId AND l.Deleted = FALSE ORDER BY l.VergabeDatum, l.LeistungId;
+    SELECT z.* FROM LeistungsZusatz z JOIN Leistung l ON l.LeistungId = z.LeistungId JOIN Schein s ON s.ScheinId = l.ScheinId
+        WHERE s.PatientId = PatientId AND l.Deleted = FALSE ORDER BY z.LeistungId, z.GroupPosition, z.LeistungsZusatzId;
+END //
+
+-- Saves a changed Leistung; its Zusatzangaben are dropped, the caller inserts the new ones.
+CREATE PROCEDURE sp_UpdateLeistung(IN LeistungId BIGINT, IN ScheinId BIGINT, IN CareProviderId BIGINT,
+    IN VergabeDatum DATETIME, IN FK5001 VARCHAR(20), IN Anzahl INT, IN Leistungstext VARCHAR(1000),
+    IN Bewertung DOUBLE, IN BesondereKosten DOUBLE, IN Steigerungsfaktor DOUBLE,
+    IN Begruendung VARCHAR(1000), IN ReasonIsDuty BOOLEAN, IN Lanr VARCHAR(20), IN NBSNR VARCHAR(20),
+    IN IsAbrechenbar BOOLEAN)
+BEGIN
+    UPDATE Leistung l SET l.ScheinId = ScheinId, l.CareProviderId = CareProviderId,
+        l.VergabeDatum = VergabeDatum, l.FK5001 = FK5001, l.Anzahl = Anzahl,
+        l.Leistungstext = Leistungstext, l.Bewertung = Bewertung, l.BesondereKosten = BesondereKosten,
+        l.Steigerungsfaktor = Steigerungsfaktor, l.Begruendung = Begruendung,
+        l.ReasonIsDuty = COALESCE(ReasonIsDuty, FALSE), l.Lanr = Lanr, l.NBSNR = NBSNR,
+        l.IsAbrechenbar = COALESCE(IsAbrechenbar, TRUE)
+        WHERE l.LeistungId = LeistungId;
+    DELETE z FROM LeistungsZusatz z WHERE z.LeistungId = LeistungId;
+END //
+
+-- Whether a Schein has an accountable Leistung (103 HausarztPlus AccountingDataAccess).
+CREATE PROCEDURE HA_GetScheinHasAccountableLeistungen(IN ScheinId BIGINT)
+BEGIN
+    SELECT EXISTS (SELECT 1 FROM Leistung l WHERE l.ScheinId = ScheinId AND l.IsAbrechenbar AND l.Deleted = FALSE)
+        AS HasAccountableLeistungen;
+END //
+
 CREATE PROCEDURE sp_SetLeistungPatientRecordEntry(IN LeistungId BIGINT, IN PatientRecordEntryId BIGINT)
 BEGIN
     UPDATE Leistung l SET l.PatientRecordEntryId = PatientRecordEntryId WHERE l.LeistungId = LeistungId;

@@ -59,6 +59,14 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 Assert.Equal(GnrZusatzangabe.Begruendung, readVisit.Zusatzangaben[1].Zusatzangabe);
                 Assert.True(read[1].IsAbrechenbar);
 
+                Assert.True(proxy.GetScheinHasAccountableLeistungen(scheinId));
+                Leistung changed = ((LeistungRecordEntryDetail)visitEntry.EntryDetail).AssignedLeistung;
+                changed.Quantity = 3;
+                changed.Zusatzangaben = new List<LeistungsZusatz> { new LeistungsZusatz(visitId, GnrZusatzangabe.Uhrzeit, "1130", 0) };
+                proxy.UpdateLeistungAndPhrEntry(visitEntry);
+                Leistung readChanged = proxy.GetLeistungByPatientId(patientId).Single(l => l.LeistungId == visitId);
+                Assert.Equal(new object[] { 3, "1130" }, new object[] { readChanged.Quantity, readChanged.Zusatzangaben.Single().Zusatztext });
+
                 proxy.DeleteLeistungAndPhrEntry(visitId);
                 Assert.Equal(new[] { "03000" }, proxy.GetLeistungByScheinId(scheinId).Select(l => l.FK5001));
                 Assert.Null(proxy.GetLeistungById(visitId));

@@ -24,6 +24,8 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
 
     private const string _ProcGetLeistungById = "sp_GetLeistungById";
     private const string _ProcGetLeistungenByScheinId = "sp_GetLeistungenByScheinId";
+    private const string _ProcGetLeistungenByPatientId = "sp_GetLeistungenByPatientId";
+    private const string _ProcUpdateLeistung = "sp_UpdateLeistung";
     private const string _ProcInsertLeistung = "sp_InsertLeistung";
     private const string _ProcInsertLeistungsZusatz = "sp_InsertLeistungsZusatz";
     private const string _ProcSetLeistungPatientRecordEntry = "sp_SetLeistungPatientRecordEntry";
@@ -77,6 +79,27 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
       using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper(_ProcGetLeistungenByScheinId))
       {
         wrapper.AddInParameter("@ScheinId", DbType.Int64, scheinId);
+        using (IDataReader dr = _Context.ExecuteReader(wrapper))
+        {
+          AddLeistungen(dr, result, byId);
+          if (dr.NextResult()) AddZusaetzeToLeistungen(dr, byId);
+        }
+      }
+
+      return result.ToArray();
+    }
+
+    /// <summary>
+    /// Reads all Leistungen on the Scheine of a patient with their Zusatzangaben.
+    /// </summary>
+    public Leistung[] GetLeistungByPatientId(long patientId)
+    {
+      List<Leistung> result = new List<Leistung>();
+      Dictionary<long, Leistung> byId = new Dictionary<long, Leistung>();
+
+      using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper(_ProcGetLeistungenByPatientId))
+      {
+        wrapper.AddInParameter("@PatientId", DbType.Int64, patientId);
         using (IDataReader dr = _Context.ExecuteReader(wrapper))
         {
           AddLeistungen(dr, result, byId);
@@ -302,6 +325,55 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
       }
 
       return entry;
+    }
+
+    /// <summary>
+    /// Saves the changed Leistung of a record entry, its Zusatzangaben replaced by the entry's,
+    /// and then the entry itself.
+    /// </summary>
+    public void UpdateLeistungAndPhrEntry(PatientRecordEntry entry)
+    {
+      if (entry == null)
+        throw new ArgumentNullException("entry");
+
+      _Context.CheckRequiredTransaction();
+
+      Leistung leistung = ((LeistungRecordEntryDetail)entry.EntryDetail).AssignedLeistung;
+
+      using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper(_ProcUpdateLeistung))
+      {
+        wrapper.AddInParameter("@LeistungId", DbType.Int64, leistung.LeistungId);
+        wrapper.AddInParameter("@ScheinId", DbType.Int64, leistung.ScheinId);
+        wrapper.AddInParameter("@CareProviderId", DbType.Int64, leistung.CareProviderId);
+        wrapper.AddInParameter("@VergabeDatum", DbType.DateTime, leistung.Date);
+        wrapper.AddInParameter("@FK5001", DbType.String, leistung.FK5001);
+        wrapper.AddInParameter("@Anzahl", DbType.Int32, leistung.Quantity);
+        wrapper.AddInParameter("@Leistungstext", DbType.String, leistung.Leistungstext);
+        wrapper.AddInParameter("@Bewertung", DbType.Double, leistung.Bewertung);
+        wrapper.AddInParameter("@BesondereKosten", DbType.Double, leistung.BesondereKosten.HasValue ? (object)leistung.BesondereKosten.Value : DBNull.Value);
+        wrapper.AddInParameter("@Steigerungsfaktor", DbType.Double, leistung.Steigerungsfaktor);
+        wrapper.AddInParameter("@Begruendung", DbType.String, leistung.Begruendung);
+        wrapper.AddInParameter("@ReasonIsDuty", DbType.Boolean, leistung.ReasonIsDuty);
+        wrapper.AddInParameter("@Lanr", DbType.String, leistung.Lanr);
+        wrapper.AddInParameter("@NBSNR", DbType.String, leistung.NBSNR);
+        wrapper.AddInParameter("@IsAbrechenbar", DbType.Boolean, leistung.IsAbrechenbar);
+        _Context.ExecuteNonQuery(wrapper);
+      }
+
+      foreach (LeistungsZusatz zusatz in leistung.Zusatzangaben ?? new List<LeistungsZusatz>())
+      {
+        using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper(_ProcInsertLeistungsZusatz))
+        {
+          wrapper.AddInParameter("@LeistungId", DbType.Int64, leistung.LeistungId);
+          wrapper.AddInParameter("@Zusatzangabe", DbType.Int32, (int)zusatz.Zusatzangabe);
+          wrapper.AddInParameter("@Zusatztext", DbType.String, zusatz.Zusatztext);
+          wrapper.AddInParameter("@GroupPosition", DbType.Int32, zusatz.GroupPosition);
+          zusatz.LeistungsZusatzId = Convert.ToInt64(_Context.ExecuteScalar(wrapper), CultureInfo.InvariantCulture);
+        }
+        zusatz.LeistungId = leistung.LeistungId;
+      }
+
+      new PatientRecordEntryDataAccess(_Context).SaveEntry(entry);
     }
 
     /// <summary>

@@ -70,7 +70,10 @@ namespace Dorrezo.Evlerio.ServerModule.Leistungsvergabe
             return Bezifferung(b => b.GetLeistungByScheinId(scheinId));
         }
 
-        public Leistung[] GetLeistungByPatientId(long patientId) { throw NotServed(); }
+        public Leistung[] GetLeistungByPatientId(long patientId)
+        {
+            return Bezifferung(b => b.GetLeistungByPatientId(patientId));
+        }
 
         public ErrorMessage[] DoRuleCheckForLeistung(Leistung[] leistungen, RuleChecks rules, GebuehrenOrdnung go) { throw NotServed(); }
 
@@ -95,14 +98,20 @@ namespace Dorrezo.Evlerio.ServerModule.Leistungsvergabe
             return Bezifferung(b => b.InsertLeistungAndPhrEntry(entry));
         }
 
-        public void UpdateLeistungAndPhrEntry(PatientRecordEntry entry) { throw NotServed(); }
+        public void UpdateLeistungAndPhrEntry(PatientRecordEntry entry)
+        {
+            ServiceCall.Run(db => new DataAccessBezifferung(db).UpdateLeistungAndPhrEntry(entry));
+        }
 
         public void DeleteLeistungAndPhrEntry(long leistungId)
         {
             ServiceCall.Run(db => new DataAccessBezifferung(db).DeleteLeistungAndPhrEntry(leistungId));
         }
 
-        public bool GetScheinHasAccountableLeistungen(long scheinId) { throw NotServed(); }
+        public bool GetScheinHasAccountableLeistungen(long scheinId)
+        {
+            return ServiceCall.Run(db => new Dorrezo.Evlerio.Dal.HausarztPlus.AccountingDataAccess(db).GetScheinHasAccountableLeistungen(scheinId));
+        }
 
         public long InsertCategory(string name, long costCenterID, long? parentCategoryID) { throw NotServed(); }
 
