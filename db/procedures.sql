@@ -4374,6 +4374,29 @@ BEGIN
         AS HasAccountableLeistungen;
 END //
 
+-- The codes given to a patient (GetTopLeistungByPatientId) or in a cost centre (its record
+-- entries') in a quarter given as quarter * 10000 + year (GetSurgeryMostAssignedZiffern): each
+-- code with its total quantity and last date, most given first.
+CREATE PROCEDURE sp_GetTopLeistungenByPatientId(IN PatientId BIGINT)
+BEGIN
+    SELECT l.FK5001, l.FK4121, MAX(l.Leistungstext) AS Leistungstext, SUM(l.Anzahl) AS TotalQuantity,
+           MAX(l.VergabeDatum) AS LastAssignmentDate
+        FROM Leistung l JOIN Schein s ON s.ScheinId = l.ScheinId
+        WHERE s.PatientId = PatientId AND l.Deleted = FALSE
+        GROUP BY l.FK5001, l.FK4121 ORDER BY TotalQuantity DESC, LastAssignmentDate DESC;
+END //
+
+CREATE PROCEDURE sp_GetSurgeryMostAssignedZiffern(IN CostCenterId BIGINT, IN Quarter INT, IN ResultCount SMALLINT)
+BEGIN
+    SELECT l.FK5001, l.FK4121, MAX(l.Leistungstext) AS Leistungstext, SUM(l.Anzahl) AS TotalQuantity,
+           MAX(l.VergabeDatum) AS LastAssignmentDate
+        FROM Leistung l JOIN PatientRecordEntry e ON e.IdEntry = l.PatientRecordEntryId
+        WHERE e.CostCenterId = CostCenterId AND l.Deleted = FALSE
+          AND QUARTER(l.VergabeDatum) * 10000 + YEAR(l.VergabeDatum) = Quarter
+        GROUP BY l.FK5001, l.FK4121 ORDER BY TotalQuantity DESC, LastAssignmentDate DESC
+        LIMIT ResultCount;
+END //
+
 CREATE PROCEDURE sp_SetLeistungPatientRecordEntry(IN LeistungId BIGINT, IN PatientRecordEntryId BIGINT)
 BEGIN
     UPDATE Leistung l SET l.PatientRecordEntryId = PatientRecordEntryId WHERE l.LeistungId = LeistungId;

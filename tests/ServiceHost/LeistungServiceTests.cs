@@ -60,6 +60,8 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 Assert.True(read[1].IsAbrechenbar);
 
                 Assert.True(proxy.GetScheinHasAccountableLeistungen(scheinId));
+                TopLeistung[] top = proxy.GetTopLeistungByPatientId(patientId);
+                Assert.Equal(new object[] { "03230", 2, "03000", 1 }, new object[] { top[0].FK5001, top[0].TotalQuantity, top[1].FK5001, top[1].TotalQuantity });
                 Leistung changed = ((LeistungRecordEntryDetail)visitEntry.EntryDetail).AssignedLeistung;
                 changed.Quantity = 3;
                 changed.Zusatzangaben = new List<LeistungsZusatz> { new LeistungsZusatz(visitId, GnrZusatzangabe.Uhrzeit, "1130", 0) };

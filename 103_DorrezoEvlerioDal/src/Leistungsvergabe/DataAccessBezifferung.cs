@@ -26,6 +26,8 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
     private const string _ProcGetLeistungenByScheinId = "sp_GetLeistungenByScheinId";
     private const string _ProcGetLeistungenByPatientId = "sp_GetLeistungenByPatientId";
     private const string _ProcUpdateLeistung = "sp_UpdateLeistung";
+    private const string _ProcGetTopLeistungenByPatientId = "sp_GetTopLeistungenByPatientId";
+    private const string _ProcGetSurgeryMostAssignedZiffern = "sp_GetSurgeryMostAssignedZiffern";
     private const string _ProcInsertLeistung = "sp_InsertLeistung";
     private const string _ProcInsertLeistungsZusatz = "sp_InsertLeistungsZusatz";
     private const string _ProcSetLeistungPatientRecordEntry = "sp_SetLeistungPatientRecordEntry";
@@ -107,6 +109,52 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
         }
       }
 
+      return result.ToArray();
+    }
+
+    /// <summary>
+    /// The codes given to a patient, each with its total quantity and last date, most given first.
+    /// </summary>
+    public TopLeistung[] GetTopLeistungByPatientId(long patientId)
+    {
+      using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper(_ProcGetTopLeistungenByPatientId))
+      {
+        wrapper.AddInParameter("@PatientId", DbType.Int64, patientId);
+        return ReadTopLeistungen(wrapper);
+      }
+    }
+
+    /// <summary>
+    /// The codes most given in a cost centre in a quarter (quarter * 10000 + year), at most
+    /// resultCount of them.
+    /// </summary>
+    public TopLeistung[] GetSurgeryMostAssignedZiffern(long costCenterId, int quarter, short resultCount)
+    {
+      using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper(_ProcGetSurgeryMostAssignedZiffern))
+      {
+        wrapper.AddInParameter("@CostCenterId", DbType.Int64, costCenterId);
+        wrapper.AddInParameter("@Quarter", DbType.Int32, quarter);
+        wrapper.AddInParameter("@ResultCount", DbType.Int16, resultCount);
+        return ReadTopLeistungen(wrapper);
+      }
+    }
+
+    private TopLeistung[] ReadTopLeistungen(DBCommandWrapper wrapper)
+    {
+      List<TopLeistung> result = new List<TopLeistung>();
+      using (IDataReader dr = _Context.ExecuteReader(wrapper))
+      {
+        DataReaderHelper helper = new DataReaderHelper(dr);
+        while (dr.Read())
+          result.Add(new TopLeistung
+          {
+            FK5001 = helper.GetStringSafe("FK5001"),
+            FK4121 = (GebuehrenOrdnung)helper.GetInt32Safe("FK4121"),
+            Leistungstext = helper.GetStringSafe("Leistungstext"),
+            TotalQuantity = helper.GetInt32Safe("TotalQuantity"),
+            LastAssignmentDate = helper.GetDateTimeSafe("LastAssignmentDate")
+          });
+      }
       return result.ToArray();
     }
 

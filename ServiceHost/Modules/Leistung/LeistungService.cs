@@ -88,9 +88,15 @@ namespace Dorrezo.Evlerio.ServerModule.Leistungsvergabe
 
         public bool IsFirstLeistungOfTTDay(long leistungId) { throw NotServed(); }
 
-        public TopLeistung[] GetSurgeryMostAssignedZiffern(long costCenterId, int quarter, short resultCount) { throw NotServed(); }
+        public TopLeistung[] GetSurgeryMostAssignedZiffern(long costCenterId, int quarter, short resultCount)
+        {
+            return Bezifferung(b => b.GetSurgeryMostAssignedZiffern(costCenterId, quarter, resultCount));
+        }
 
-        public TopLeistung[] GetTopLeistungByPatientId(long patientId) { throw NotServed(); }
+        public TopLeistung[] GetTopLeistungByPatientId(long patientId)
+        {
+            return Bezifferung(b => b.GetTopLeistungByPatientId(patientId));
+        }
 
         /// <summary>Saves the entry's Leistung with its Zusatzangaben and the record entry; returns the entry with both ids.</summary>
         public PatientRecordEntry InsertLeistungAndPhrEntry(PatientRecordEntry entry)
