@@ -72,10 +72,12 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 proxy.DeleteLeistungAndPhrEntry(visitId);
                 Assert.Equal(new[] { "03000" }, proxy.GetLeistungByScheinId(scheinId).Select(l => l.FK5001));
                 Assert.Null(proxy.GetLeistungById(visitId));
-                Assert.Equal(flatEntry.IdEntry, proxy.GetLeistungById(((LeistungRecordEntryDetail)flatEntry.EntryDetail).AssignedLeistung.LeistungId).PatientRecordEntryId);
+                long flatId = ((LeistungRecordEntryDetail)flatEntry.EntryDetail).AssignedLeistung.LeistungId;
+                Assert.Equal(flatEntry.IdEntry, proxy.GetLeistungById(flatId).PatientRecordEntryId);
+                using (DbContext db = new DbContext())
+                    Assert.Equal(1L, Convert.ToInt64(Sql(db, "SELECT COUNT(*) FROM PatientRecordEntry WHERE PatientID = @a", patientId)));
+                proxy.DeleteLeistungAndPhrEntry(flatId);
             }
-            using (DbContext db = new DbContext())
-                Assert.Equal(1L, Convert.ToInt64(Sql(db, "SELECT COUNT(*) FROM PatientRecordEntry WHERE PatientID = @a", patientId)));
         }
 
         [Fact]
