@@ -4496,4 +4496,170 @@ BEGIN
         WHERE s.PatientId = patientID ORDER BY r.contentDate, r.patientReceiptID;
 END //
 
+-- ---------------------------------------------------------------------------------------
+-- Leistungsvergabe (issue 21: LeistungService in ServiceHost/Modules/Leistung over
+-- 103/src/Leistungsvergabe/DataAccessBezifferung.cs). A Leistung keeps the id of the record
+-- entry saved with it (PatientRecordEntryId). Reads return the Leistungen, then their
+-- Zusatzangaben as a second result set.
+-- ---------------------------------------------------------------------------------------
+
+CREATE PROCEDURE sp_InsertLeistung(IN ScheinId BIGINT, IN PatientVisitId BIGINT,
+    IN CareProviderId BIGINT, IN VergabeDatum DATETIME, IN FK4121 INT, IN FK5001 VARCHAR(20),
+    IN Anzahl INT, IN Leistungstext VARCHAR(1000), IN Bewertung DOUBLE, IN BewertungEinheit INT,
+    IN BesondereKosten DOUBLE, IN BesondereKostenEinheit INT, IN Steigerungsfaktor DOUBLE,
+    IN Begruendung VARCHAR(1000), IN ReasonIsDuty BOOLEAN, IN Lanr VARCHAR(20),
+    IN NBSNR VARCHAR(20), IN ASVNr VARCHAR(20), IN PseudoLANRHospital VARCHAR(20),
+    IN IKNrASVHospital VARCHAR(20), IN IsAbrechenbar BOOLEAN)
+BEGIN
+    INSERT INTO Leistung (ScheinId, PatientVisitId, CareProviderId, VergabeDatum, FK4121, FK5001,
+        Anzahl, Leistungstext, Bewertung, BewertungEinheit, BesondereKosten,
+        BesondereKostenEinheit, Steigerungsfaktor, Begruendung, ReasonIsDuty, Lanr, NBSNR, ASVNr,
+        PseudoLANRHospital, IKNrASVHospital, IsAbrechenbar)
+        VALUES (ScheinId, PatientVisitId, CareProviderId, VergabeDatum, FK4121, FK5001,
+        Anzahl, Leistungstext, Bewertung, BewertungEinheit, BesondereKosten,
+        BesondereKostenEinheit, Steigerungsfaktor, Begruendung, COALESCE(ReasonIsDuty, FALSE),
+        Lanr, NBSNR, ASVNr, PseudoLANRHospital, IKNrASVHospital, COALESCE(IsAbrechenbar, TRUE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_InsertLeistungsZusatz(IN LeistungId BIGINT, IN Zusatzangabe INT,
+    IN Zusatztext VARCHAR(1000), IN GroupPosition INT)
+BEGIN
+    INSERT INTO LeistungsZusatz (LeistungId, Zusatzangabe, Zusatztext, GroupPosition)
+        VALUES (LeistungId, Zusatzangabe, Zusatztext, COALESCE(GroupPosition, 0));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_GetLeistungById(IN LeistungId BIGINT)
+BEGIN
+    SELECT l.* FROM Leistung l WHERE l.LeistungId = LeistungId;
+    SELECT z.* FROM LeistungsZusatz z WHERE z.LeistungId = LeistungId ORDER BY z.GroupPosition, z.LeistungsZusatzId;
+END //
+
+CREATE PROCEDURE sp_GetLeistungenByScheinId(IN ScheinId BIGINT)
+BEGIN
+    SELECT l.* FROM Leistung l WHERE l.ScheinId = ScheinId AND l.Deleted = FALSE
+        ORDER BY l.VergabeDatum, l.LeistungId;
+    SELECT z.* FROM LeistungsZusatz z JOIN Leistung l ON l.LeistungId = z.LeistungId
+        WHERE l.ScheinId = ScheinId AND l.Deleted = FALSE ORDER BY z.LeistungId, z.GroupPosition, z.LeistungsZusatzId;
+END //
+
+-- The Leistungen on the Scheine of a patient, then their Zusatzangaben.
+CREATE PROCEDURE sp_GetLeistungenByPatientId(IN PatientId BIGINT)
+BEGIN
+    SELECT l.* FROM Leistung l JOIN Schein s ON s.ScheinId = l.ScheinId
+        WHERE s.PatientId = PatientId AND l.Deleted = FALSE ORDER BY l.VergabeDatum, l.LeistungId;
+    SELECT z.* FROM LeistungsZusatz z JOIN Leistung l ON l.LeistungId = z.LeistungId JOIN Schein s ON s.ScheinId = l.ScheinId
+        WHERE s.PatientId = PatientId AND l.Deleted = FALSE ORDER BY z.LeistungId, z.GroupPosition, z.LeistungsZusatzId;
+END //
+
+-- Saves a changed Leistung; its Zusatzangaben are dropped, the caller inserts the new ones.
+CREATE PROCEDURE sp_UpdateLeistung(IN LeistungId BIGINT, IN ScheinId BIGINT, IN CareProviderId BIGINT,
+    IN VergabeDatum DATETIME, IN FK5001 VARCHAR(20), IN Anzahl INT, IN Leistungstext VARCHAR(1000),
+    IN Bewertung DOUBLE, IN BesondereKosten DOUBLE, IN Steigerungsfaktor DOUBLE,
+    IN Begruendung VARCHAR(1000), IN ReasonIsDuty BOOLEAN, IN Lanr VARCHAR(20), IN NBSNR VARCHAR(20),
+    IN IsAbrechenbar BOOLEAN)
+BEGIN
+    UPDATE Leistung l SET l.ScheinId = ScheinId, l.CareProviderId = CareProviderId,
+        l.VergabeDatum = VergabeDatum, l.FK5001 = FK5001, l.Anzahl = Anzahl,
+        l.Leistungstext = Leistungstext, l.Bewertung = Bewertung, l.BesondereKosten = BesondereKosten,
+        l.Steigerungsfaktor = Steigerungsfaktor, l.Begruendung = Begruendung,
+        l.ReasonIsDuty = COALESCE(ReasonIsDuty, FALSE), l.Lanr = Lanr, l.NBSNR = NBSNR,
+        l.IsAbrechenbar = COALESCE(IsAbrechenbar, TRUE)
+        WHERE l.LeistungId = LeistungId;
+    DELETE z FROM LeistungsZusatz z WHERE z.LeistungId = LeistungId;
+END //
+
+-- Whether a Schein has an accountable Leistung (103 HausarztPlus AccountingDataAccess).
+CREATE PROCEDURE HA_GetScheinHasAccountableLeistungen(IN ScheinId BIGINT)
+BEGIN
+    SELECT EXISTS (SELECT 1 FROM Leistung l WHERE l.ScheinId = ScheinId AND l.IsAbrechenbar AND l.Deleted = FALSE)
+        AS HasAccountableLeistungen;
+END //
+
+-- The codes given to a patient (GetTopLeistungByPatientId) or in a cost centre (its record
+-- entries') in a quarter given as quarter * 10000 + year (GetSurgeryMostAssignedZiffern): each
+-- code with its total quantity and last date, most given first.
+CREATE PROCEDURE sp_GetTopLeistungenByPatientId(IN PatientId BIGINT)
+BEGIN
+    SELECT l.FK5001, l.FK4121, MAX(l.Leistungstext) AS Leistungstext, SUM(l.Anzahl) AS TotalQuantity,
+           MAX(l.VergabeDatum) AS LastAssignmentDate
+        FROM Leistung l JOIN Schein s ON s.ScheinId = l.ScheinId
+        WHERE s.PatientId = PatientId AND l.Deleted = FALSE
+        GROUP BY l.FK5001, l.FK4121 ORDER BY TotalQuantity DESC, LastAssignmentDate DESC;
+END //
+
+CREATE PROCEDURE sp_GetSurgeryMostAssignedZiffern(IN CostCenterId BIGINT, IN Quarter INT, IN ResultCount SMALLINT)
+BEGIN
+    SELECT l.FK5001, l.FK4121, MAX(l.Leistungstext) AS Leistungstext, SUM(l.Anzahl) AS TotalQuantity,
+           MAX(l.VergabeDatum) AS LastAssignmentDate
+        FROM Leistung l JOIN PatientRecordEntry e ON e.IdEntry = l.PatientRecordEntryId
+        WHERE e.CostCenterId = CostCenterId AND l.Deleted = FALSE
+          AND QUARTER(l.VergabeDatum) * 10000 + YEAR(l.VergabeDatum) = Quarter
+        GROUP BY l.FK5001, l.FK4121 ORDER BY TotalQuantity DESC, LastAssignmentDate DESC
+        LIMIT ResultCount;
+END //
+
+CREATE PROCEDURE sp_SetLeistungPatientRecordEntry(IN LeistungId BIGINT, IN PatientRecordEntryId BIGINT)
+BEGIN
+    UPDATE Leistung l SET l.PatientRecordEntryId = PatientRecordEntryId WHERE l.LeistungId = LeistungId;
+END //
+
+CREATE PROCEDURE sp_DeleteLeistung(IN LeistungId BIGINT)
+BEGIN
+    DELETE z FROM LeistungsZusatz z WHERE z.LeistungId = LeistungId;
+    DELETE l FROM Leistung l WHERE l.LeistungId = LeistungId;
+END //
+
+CREATE PROCEDURE sp_MoveLeistungenToSchein(IN SourceScheinId BIGINT, IN DestinationScheinId BIGINT)
+BEGIN
+    UPDATE Leistung l SET l.ScheinId = DestinationScheinId WHERE l.ScheinId = SourceScheinId;
+END //
+
+-- The EBM master file valid on a day for a KV area (one of that area before one for all areas);
+-- -1 when there is none.
+CREATE PROCEDURE C_EBM_GetStammdateiIDByDate(IN `date` DATE, IN kv VARCHAR(2))
+BEGIN
+    SELECT COALESCE((SELECT s.Stammdatei_ID FROM EBM_Stammdatei s
+        WHERE `date` BETWEEN s.Gueltig_Von AND s.Gueltig_Bis AND (s.KV_Bereich = kv OR s.KV_Bereich IS NULL)
+        ORDER BY s.KV_Bereich IS NULL, s.Gueltig_Von DESC LIMIT 1), -1);
+END //
+
+-- The newest master file of the KV area begun by the day: its id, release date, last valid day
+-- and deployment (CheckStammdatei tells a missing, special or elapsed file from them).
+CREATE PROCEDURE C_EBM_CheckStammdatei(IN `date` DATE, IN kv VARCHAR(2))
+BEGIN
+    SELECT s.Stammdatei_ID, s.Erstellungsdatum, s.Gueltig_Bis, s.Deployment FROM EBM_Stammdatei s
+        WHERE s.Gueltig_Von <= `date` AND (s.KV_Bereich = kv OR s.KV_Bereich IS NULL)
+        ORDER BY s.Gueltig_Von DESC, s.KV_Bereich IS NULL LIMIT 1;
+END //
+
+-- The fee numbers of a file named in the list (<GnrList><Gnr value=".."/>..</GnrList>; a fee
+-- number holds no blank) of the fee schedule (any schedule for NONE, -1).
+CREATE PROCEDURE C_EBM_GetGnrsByNumber(IN stammdateiId BIGINT, IN gebuehrenOrdnung VARCHAR(10),
+    IN gnrList LONGTEXT, IN PartyId BIGINT)
+BEGIN
+    DECLARE numbers LONGTEXT DEFAULT REPLACE(ExtractValue(gnrList, '//Gnr/@value'), ' ', ',');
+    SELECT g.* FROM EBM_Gebuehrennummer g
+        WHERE g.Stammdatei_ID = stammdateiId
+          AND (gebuehrenOrdnung IS NULL OR gebuehrenOrdnung = '-1' OR g.Gebuehrenordnung = CAST(gebuehrenOrdnung AS SIGNED))
+          AND FIND_IN_SET(g.Gebuehrenziffer, numbers) > 0
+        ORDER BY g.Gebuehrenziffer;
+END //
+
+-- The fee numbers of a file whose number begins with the term or whose heading holds it (fuzzy:
+-- or sounds like it), of the fee schedule (any for NONE, -1).
+CREATE PROCEDURE C_EBM_SearchGnrs(IN Stammdatei_ID BIGINT, IN Searchterm VARCHAR(255),
+    IN Fuzzy BOOLEAN, IN Fachgruppen LONGTEXT, IN Gebuehrenordnung VARCHAR(10), IN PartyId BIGINT)
+BEGIN
+    SELECT g.* FROM EBM_Gebuehrennummer g
+        WHERE g.Stammdatei_ID = Stammdatei_ID
+          AND (Gebuehrenordnung IS NULL OR Gebuehrenordnung = '-1' OR g.Gebuehrenordnung = CAST(Gebuehrenordnung AS SIGNED))
+          AND (Searchterm IS NULL OR Searchterm = ''
+               OR g.Gebuehrenziffer LIKE CONCAT(Searchterm, '%')
+               OR INSTR(g.Legende_Ueberschrift, Searchterm) > 0
+               OR (Fuzzy AND g.Legende_Ueberschrift SOUNDS LIKE Searchterm))
+        ORDER BY g.Gebuehrenziffer;
+END //
+
 DELIMITER ;

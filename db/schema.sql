@@ -1843,3 +1843,77 @@ CREATE VIEW PatientReceiptRow AS
         IFNULL(r.leistungenChecksum, '') AS leistungenChecksum,
         IFNULL(r.PrintContent, '') AS PrintContent
         FROM PatientReceipt r;
+
+-- ---------------------------------------------------------------------------------------
+-- Leistungsvergabe (issue 21: ServiceHost/Modules/Leistung over
+-- 103/src/Leistungsvergabe/DataAccessBezifferung.cs): the services (Leistungen) given on a
+-- Schein, with their additional entries (Zusatzangaben). Columns as SetLeistungProperties and
+-- SetLeistungsZusatzProperties read them and sp_InsertLeistung* write them.
+-- ---------------------------------------------------------------------------------------
+
+CREATE TABLE Leistung (
+    LeistungId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ScheinId BIGINT NOT NULL,
+    PatientVisitId BIGINT NULL,
+    PatientRecordEntryId BIGINT NULL,
+    CareProviderId BIGINT NULL,
+    VergabeDatum DATETIME NOT NULL,
+    FK4121 INT NOT NULL DEFAULT 0,
+    FK5001 VARCHAR(20) NOT NULL,
+    Anzahl INT NOT NULL DEFAULT 1,
+    Leistungstext VARCHAR(1000) NULL,
+    Bewertung DOUBLE NULL,
+    BewertungEinheit INT NULL,
+    BesondereKosten DOUBLE NULL,
+    BesondereKostenEinheit INT NULL,
+    Steigerungsfaktor DOUBLE NULL,
+    Begruendung VARCHAR(1000) NULL,
+    ReasonIsDuty BOOLEAN NOT NULL DEFAULT FALSE,
+    Lanr VARCHAR(20) NULL,
+    NBSNR VARCHAR(20) NULL,
+    ASVNr VARCHAR(20) NULL,
+    PseudoLANRHospital VARCHAR(20) NULL,
+    IKNrASVHospital VARCHAR(20) NULL,
+    IsAbrechenbar BOOLEAN NOT NULL DEFAULT TRUE,
+    IsTagtrennungsLeistung BOOLEAN NOT NULL DEFAULT FALSE,
+    IsWeldelor BOOLEAN NOT NULL DEFAULT FALSE,
+    Deleted BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (ScheinId)
+);
+
+CREATE TABLE LeistungsZusatz (
+    LeistungsZusatzId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    LeistungId BIGINT NOT NULL,
+    Zusatzangabe INT NOT NULL,
+    Zusatztext VARCHAR(1000) NULL,
+    GroupPosition INT NOT NULL DEFAULT 0,
+    KEY (LeistungId)
+);
+
+-- The EBM master files (Stammdatei) of a KV area and period, and their fee numbers
+-- (DataAccessCatalogue: C_EBM_GetStammdateiIDByDate, C_EBM_CheckStammdatei,
+-- C_EBM_GetGnrsByNumber, C_EBM_SearchGnrs; columns as SetGebuehrennummerProperties reads them).
+-- KV_Bereich NULL: a file for every KV area. Bewertungseinheit holds the enum's number as text.
+CREATE TABLE EBM_Stammdatei (
+    Stammdatei_ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    KV_Bereich VARCHAR(2) NULL,
+    Gueltig_Von DATE NOT NULL,
+    Gueltig_Bis DATE NOT NULL,
+    Erstellungsdatum DATE NULL,
+    Deployment VARCHAR(10) NULL
+);
+
+CREATE TABLE EBM_Gebuehrennummer (
+    Gebuehrennummer_GUID CHAR(36) NOT NULL PRIMARY KEY,
+    Stammdatei_ID BIGINT NOT NULL,
+    Gebuehrenordnung INT NOT NULL DEFAULT 0,
+    Gebuehrenziffer VARCHAR(20) NOT NULL,
+    Legende_Ueberschrift VARCHAR(1000) NOT NULL,
+    Legende_Quittungstext VARCHAR(1000) NULL,
+    Kapitelbezeichnung_Nr VARCHAR(20) NULL,
+    Bewertung DOUBLE NULL,
+    Bewertungseinheit VARCHAR(10) NULL,
+    IsAccountable BOOLEAN NOT NULL DEFAULT TRUE,
+    HasSubstitution BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (Stammdatei_ID, Gebuehrenziffer)
+);

@@ -24,8 +24,13 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
 
     private const string _ProcGetLeistungById = "sp_GetLeistungById";
     private const string _ProcGetLeistungenByScheinId = "sp_GetLeistungenByScheinId";
+    private const string _ProcGetLeistungenByPatientId = "sp_GetLeistungenByPatientId";
+    private const string _ProcUpdateLeistung = "sp_UpdateLeistung";
+    private const string _ProcGetTopLeistungenByPatientId = "sp_GetTopLeistungenByPatientId";
+    private const string _ProcGetSurgeryMostAssignedZiffern = "sp_GetSurgeryMostAssignedZiffern";
     private const string _ProcInsertLeistung = "sp_InsertLeistung";
     private const string _ProcInsertLeistungsZusatz = "sp_InsertLeistungsZusatz";
+    private const string _ProcSetLeistungPatientRecordEntry = "sp_SetLeistungPatientRecordEntry";
     private const string _ProcDeleteLeistung = "sp_DeleteLeistung";
     private const string _ProcMoveLeistungenToSchein = "sp_MoveLeistungenToSchein";
     private const string _ProcRuleCheckForSchein = "sp_DoRuleCheckForSchein";
@@ -83,6 +88,73 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
         }
       }
 
+      return result.ToArray();
+    }
+
+    /// <summary>
+    /// Reads all Leistungen on the Scheine of a patient with their Zusatzangaben.
+    /// </summary>
+    public Leistung[] GetLeistungByPatientId(long patientId)
+    {
+      List<Leistung> result = new List<Leistung>();
+      Dictionary<long, Leistung> byId = new Dictionary<long, Leistung>();
+
+      using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper(_ProcGetLeistungenByPatientId))
+      {
+        wrapper.AddInParameter("@PatientId", DbType.Int64, patientId);
+        using (IDataReader dr = _Context.ExecuteReader(wrapper))
+        {
+          AddLeistungen(dr, result, byId);
+          if (dr.NextResult()) AddZusaetzeToLeistungen(dr, byId);
+        }
+      }
+
+      return result.ToArray();
+    }
+
+    /// <summary>
+    /// The codes given to a patient, each with its total quantity and last date, most given first.
+    /// </summary>
+    public TopLeistung[] GetTopLeistungByPatientId(long patientId)
+    {
+      using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper(_ProcGetTopLeistungenByPatientId))
+      {
+        wrapper.AddInParameter("@PatientId", DbType.Int64, patientId);
+        return ReadTopLeistungen(wrapper);
+      }
+    }
+
+    /// <summary>
+    /// The codes most given in a cost centre in a quarter (quarter * 10000 + year), at most
+    /// resultCount of them.
+    /// </summary>
+    public TopLeistung[] GetSurgeryMostAssignedZiffern(long costCenterId, int quarter, short resultCount)
+    {
+      using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper(_ProcGetSurgeryMostAssignedZiffern))
+      {
+        wrapper.AddInParameter("@CostCenterId", DbType.Int64, costCenterId);
+        wrapper.AddInParameter("@Quarter", DbType.Int32, quarter);
+        wrapper.AddInParameter("@ResultCount", DbType.Int16, resultCount);
+        return ReadTopLeistungen(wrapper);
+      }
+    }
+
+    private TopLeistung[] ReadTopLeistungen(DBCommandWrapper wrapper)
+    {
+      List<TopLeistung> result = new List<TopLeistung>();
+      using (IDataReader dr = _Context.ExecuteReader(wrapper))
+      {
+        DataReaderHelper helper = new DataReaderHelper(dr);
+        while (dr.Read())
+          result.Add(new TopLeistung
+          {
+            FK5001 = helper.GetStringSafe("FK5001"),
+            FK4121 = (GebuehrenOrdnung)helper.GetInt32Safe("FK4121"),
+            Leistungstext = helper.GetStringSafe("Leistungstext"),
+            TotalQuantity = helper.GetInt32Safe("TotalQuantity"),
+            LastAssignmentDate = helper.GetDateTimeSafe("LastAssignmentDate")
+          });
+      }
       return result.ToArray();
     }
 
@@ -264,6 +336,7 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
         wrapper.AddInParameter("@ASVNr", DbType.String, leistung.ASVNr);
         wrapper.AddInParameter("@PseudoLANRHospital", DbType.String, leistung.PseudoLANRHospital);
         wrapper.AddInParameter("@IKNrASVHospital", DbType.String, leistung.IKNrASVHospital);
+        wrapper.AddInParameter("@IsAbrechenbar", DbType.Boolean, leistung.IsAbrechenbar);
 
         leistung.LeistungId = Convert.ToInt64(_Context.ExecuteScalar(wrapper), CultureInfo.InvariantCulture);
       }
@@ -290,7 +363,65 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
       entry.IdEntry = ids[0];
       leistung.PatientRecordEntryId = entry.IdEntry;
 
+      // The entry's type is the one the caller chose (020 files them as Service or as treatment
+      // contact), so the Leistung keeps its entry's id.
+      using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper(_ProcSetLeistungPatientRecordEntry))
+      {
+        wrapper.AddInParameter("@LeistungId", DbType.Int64, leistung.LeistungId);
+        wrapper.AddInParameter("@PatientRecordEntryId", DbType.Int64, entry.IdEntry);
+        _Context.ExecuteNonQuery(wrapper);
+      }
+
       return entry;
+    }
+
+    /// <summary>
+    /// Saves the changed Leistung of a record entry, its Zusatzangaben replaced by the entry's,
+    /// and then the entry itself.
+    /// </summary>
+    public void UpdateLeistungAndPhrEntry(PatientRecordEntry entry)
+    {
+      if (entry == null)
+        throw new ArgumentNullException("entry");
+
+      _Context.CheckRequiredTransaction();
+
+      Leistung leistung = ((LeistungRecordEntryDetail)entry.EntryDetail).AssignedLeistung;
+
+      using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper(_ProcUpdateLeistung))
+      {
+        wrapper.AddInParameter("@LeistungId", DbType.Int64, leistung.LeistungId);
+        wrapper.AddInParameter("@ScheinId", DbType.Int64, leistung.ScheinId);
+        wrapper.AddInParameter("@CareProviderId", DbType.Int64, leistung.CareProviderId);
+        wrapper.AddInParameter("@VergabeDatum", DbType.DateTime, leistung.Date);
+        wrapper.AddInParameter("@FK5001", DbType.String, leistung.FK5001);
+        wrapper.AddInParameter("@Anzahl", DbType.Int32, leistung.Quantity);
+        wrapper.AddInParameter("@Leistungstext", DbType.String, leistung.Leistungstext);
+        wrapper.AddInParameter("@Bewertung", DbType.Double, leistung.Bewertung);
+        wrapper.AddInParameter("@BesondereKosten", DbType.Double, leistung.BesondereKosten.HasValue ? (object)leistung.BesondereKosten.Value : DBNull.Value);
+        wrapper.AddInParameter("@Steigerungsfaktor", DbType.Double, leistung.Steigerungsfaktor);
+        wrapper.AddInParameter("@Begruendung", DbType.String, leistung.Begruendung);
+        wrapper.AddInParameter("@ReasonIsDuty", DbType.Boolean, leistung.ReasonIsDuty);
+        wrapper.AddInParameter("@Lanr", DbType.String, leistung.Lanr);
+        wrapper.AddInParameter("@NBSNR", DbType.String, leistung.NBSNR);
+        wrapper.AddInParameter("@IsAbrechenbar", DbType.Boolean, leistung.IsAbrechenbar);
+        _Context.ExecuteNonQuery(wrapper);
+      }
+
+      foreach (LeistungsZusatz zusatz in leistung.Zusatzangaben ?? new List<LeistungsZusatz>())
+      {
+        using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper(_ProcInsertLeistungsZusatz))
+        {
+          wrapper.AddInParameter("@LeistungId", DbType.Int64, leistung.LeistungId);
+          wrapper.AddInParameter("@Zusatzangabe", DbType.Int32, (int)zusatz.Zusatzangabe);
+          wrapper.AddInParameter("@Zusatztext", DbType.String, zusatz.Zusatztext);
+          wrapper.AddInParameter("@GroupPosition", DbType.Int32, zusatz.GroupPosition);
+          zusatz.LeistungsZusatzId = Convert.ToInt64(_Context.ExecuteScalar(wrapper), CultureInfo.InvariantCulture);
+        }
+        zusatz.LeistungId = leistung.LeistungId;
+      }
+
+      new PatientRecordEntryDataAccess(_Context).SaveEntry(entry);
     }
 
     /// <summary>
@@ -300,7 +431,9 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
     {
       _Context.CheckRequiredTransaction();
 
-      new PatientRecordEntryDataAccess(_Context).DeleteEntryByDetailId(leistungId, SystemEntryType.Leistung);
+      Leistung leistung = GetLeistungById(leistungId);
+      if (leistung != null && leistung.PatientRecordEntryId > 0)
+        new PatientRecordEntryDataAccess(_Context).DeleteEntry(leistung.PatientRecordEntryId);
 
       using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper(_ProcDeleteLeistung))
       {
