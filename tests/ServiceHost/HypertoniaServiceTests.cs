@@ -1,8 +1,11 @@
 using System;
 using System.Web.Services.Protocols;
 using Dorrezo.Common.Data;
+using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract.HypertoniaDocumentation;
+using Dorrezo.Evlerio.Services.Legacy.Contract.Phr;
 using Dorrezo.Evlerio.Tests.Security;
 using Xunit;
 
@@ -93,6 +96,43 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
             finally
             {
+                RoundRobinServiceTests.Run("DELETE FROM Patient WHERE Name = '" + name + "'");
+            }
+        }
+
+        /// <summary>
+        /// A documentation started for a patient and saved as 087 saves it is read back. The
+        /// client reads the doctor from its own World, loaded from the host as its login does.
+        /// </summary>
+        [Fact]
+        public void ASavedDocumentationIsLoaded()
+        {
+            string name = "Hypertonie" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long patient = AddPatient(name);
+            World.Initialize(_Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security"));
+            try
+            {
+                using (HypertoniaServiceProxy proxy = Proxy())
+                using (PhrServiceProxy phr = _Host.Address(new PhrServiceProxy(), "Phr"))
+                {
+                    Beo.HypertoniaDocumentation.HypertoniaDocumentation doc = proxy.CreateDocumentationByIds(patient, _Doctor);
+                    doc.UserId = 1;
+                    PatientRecordEntry entry = new PatientRecordEntry { PatientId = patient, EntryDetail = doc, DetailText = doc.ToPatientRecordString(),
+                        EntryType = phr.GetEntryTypeBySystemEntryType(SystemEntryType.HypertoniaDocumentation), ThirdPartyId = string.Empty,
+                        TimeInserted = DateTime.Now, UserId = 1, CostCenterId = 1 };
+                    long id = ((Beo.HypertoniaDocumentation.HypertoniaDocumentation)proxy.SaveDocumentation(entry).EntryDetail).Id.Value;
+
+                    Beo.HypertoniaDocumentation.HypertoniaDocumentation read = proxy.LoadDocumentation(id, null);
+                    Assert.Equal(id, read.Id);
+                    Assert.Equal(patient, read.PatientContext.Patient.PatientID);
+                    Assert.Equal(_Doctor, read.DoctorId);
+                    proxy.DeleteDocumentation(id);
+                }
+            }
+            finally
+            {
+                World.TearDown();
+                RoundRobinServiceTests.Run("DELETE FROM HypertoniaDocumentation WHERE PatientId IN (SELECT PatientID FROM Patient WHERE Name = '" + name + "')");
                 RoundRobinServiceTests.Run("DELETE FROM Patient WHERE Name = '" + name + "'");
             }
         }
