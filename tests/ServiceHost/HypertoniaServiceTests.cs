@@ -104,7 +104,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         /// A documentation started for a patient and saved as 087 saves it is read back. The
         /// client reads the doctor from its own World, loaded from the host as its login does.
         /// </summary>
-        [Fact(Skip = "Passes alone; in the full run on a clean database the host answers CreateDocumentationByIds with \"The operation requires a running transaction.\" (order-dependent, cause not found yet).")]
+        [Fact]
         public void ASavedDocumentationIsLoaded()
         {
             string name = "Hypertonie" + Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -21,8 +21,7 @@ namespace Dorrezo.Evlerio.ServerModule.HypertoniaDocumentation
     {
         public Beo.HypertoniaDocumentation.HypertoniaDocumentation CreateDocumentationByIds(long patientId, long doctorId)
         {
-            using (DbContext db = new DbContext())
-                return new HypertoniaDataAccess(db).CreateDocumentation(patientId, doctorId);
+            return InTransaction(da => da.CreateDocumentation(patientId, doctorId));
         }
 
         /// <summary>
@@ -31,13 +30,10 @@ namespace Dorrezo.Evlerio.ServerModule.HypertoniaDocumentation
         /// </summary>
         public Beo.HypertoniaDocumentation.HypertoniaDocumentation LoadDocumentation(long id, long? preFrom)
         {
-            using (DbContext db = new DbContext())
-            {
-                Beo.HypertoniaDocumentation.HypertoniaDocumentation doc = new HypertoniaDataAccess(db).LoadDocumentation(id);
-                if (preFrom.HasValue)
-                    doc.ReferencedRecordEntryId = preFrom;
-                return doc;
-            }
+            Beo.HypertoniaDocumentation.HypertoniaDocumentation doc = InTransaction(da => da.LoadDocumentation(id));
+            if (preFrom.HasValue)
+                doc.ReferencedRecordEntryId = preFrom;
+            return doc;
         }
 
         public PatientRecordEntry SaveDocumentation(PatientRecordEntry entry)
@@ -59,7 +55,10 @@ namespace Dorrezo.Evlerio.ServerModule.HypertoniaDocumentation
         {
         }
 
-        /// <summary>The documentation and its record entry are written in one transaction.</summary>
+        /// <summary>
+        /// One transaction a call: the data access creates the practice's Hypertonia entry type on its
+        /// first use, and a documentation and its record entry are written together.
+        /// </summary>
         private static T InTransaction<T>(Func<HypertoniaDataAccess, T> write)
         {
             using (DbContext db = new DbContext())
