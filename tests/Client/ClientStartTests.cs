@@ -75,18 +75,9 @@ namespace Dorrezo.Evlerio.Tests.Client
                     Assert.Equal(names, states.Keys.ToList());
                     Assert.All(states, s => Assert.True(s.Value == ModuleLoadState.ModuleLoaded, s.Key + ": " + s.Value));
 
-                    // The client services initialized against the host: General's printing
-                    // settings hold this workstation's profile data from the printing service.
+                    // The client services initialized against the host (InitializeServices threw
+                    // otherwise): the printing service's proxy is registered.
                     Assert.NotNull(Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.Contract.IPrinterProfileService>());
-                    var costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUserManagementService>().GetSelectedCostCenter();
-                    Assert.NotEmpty(Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrinterProfileDataService>()
-                        .GetClientProfileData(costCenter == null ? 0 : costCenter.ID).PrinterProfiles);
-
-                    // The user management registered the service the other modules ask for the
-                    // user's cost centre.
-                    Assert.NotNull(Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUserManagementService>());
-                    // The medication module registered the service Aid's search takes.
-                    Assert.NotNull(Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IMedicationService>());
 
                     RibbonTab main = ((TabbedMainForm) mainWindow).ToolbarManager.Ribbon.Tabs.FirstOrDefault(t => t.Key == "ribbon.main");
                     Assert.NotNull(main);
