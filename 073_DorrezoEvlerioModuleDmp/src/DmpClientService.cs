@@ -546,7 +546,7 @@ namespace Dorrezo.Evlerio.Module.Dmp
                     this.PdfService.Print(reportData.Value);
                     // The status is updated only after Print returns, so a printing failure leaves
                     // the status unchanged.
-                    DmpService.UpdateDmpDocumentationStatus(printDocument.DocumentID, DmpDocumentStatus.DocumentationPrinted);
+                    DmpService.UpdateDmpDocumentationStatus(printDocument.DocumentID, DmpDocumentStatus.Printed);
                 }
             }
 

@@ -171,7 +171,7 @@ namespace Dorrezo.Evlerio.Module.Dmp
                     {
                         // Documents exported as HealthySocietySection140 get their own success
                         // texts here and below. Error texts do not depend on the export type.
-                        if (exportType == eMDExportType.HealthySocietySection140)
+                        if (exportType == eMDExportType.HKS)
                         {
                             MessageDialog.Show(owner, SR.Msg_SingleValidationSuccessAdviceHks);
                         }
@@ -195,7 +195,7 @@ namespace Dorrezo.Evlerio.Module.Dmp
                         {
                             if (multiplePatients)
                             {
-                                if (exportType == eMDExportType.HealthySocietySection140)
+                                if (exportType == eMDExportType.HKS)
                                 {
                                     MessageDialog.Show(owner, SR.Msg_ValidationSuccessAdviceHks);
                                 }
@@ -207,7 +207,7 @@ namespace Dorrezo.Evlerio.Module.Dmp
                             }
                             else
                             {
-                                if (exportType == eMDExportType.HealthySocietySection140)
+                                if (exportType == eMDExportType.HKS)
                                 {
                                     MessageDialog.Show(owner, SR.Msg_ValidationSuccessAdviceOnePatientHks);
                                 }
@@ -362,10 +362,10 @@ namespace Dorrezo.Evlerio.Module.Dmp
                 StringBuilder missingSigantureDatesStr = new StringBuilder();
                 foreach (DmpDocumentationExport dmpDocumentExport in incorrectSignatureDates)
                 {
-                    // Documents without a usable signature date are set to
-                    // ExportedAndPdfCreationError. Each one is listed on its own line in the
+                    // Documents without a usable signature date are set to Incorrect.
+                    // Each one is listed on its own line in the
                     // message.
-                    dmpService.UpdateDmpDocumentationStatus(dmpDocumentExport.DmpDocumentationId, DmpDocumentStatus.ExportedAndPdfCreationError);
+                    dmpService.UpdateDmpDocumentationStatus(dmpDocumentExport.DmpDocumentationId, DmpDocumentStatus.Incorrect);
                     missingSigantureDatesStr.Append(GetDmpIdString(dmpDocumentExport.DmpDocumentationId, exportSearchResults, showPatientData)).Append(Environment.NewLine);
                 }
 

@@ -328,7 +328,7 @@ namespace Dorrezo.Evlerio.Module.Dmp
                     dmpDocumentation = new DataExportDocument();
                     // The export type must be set before the window is created, since the same
                     // document class serves both exports and the type decides which one runs.
-                    dmpDocumentation.ExportType = eMDExportType.HeartKidney;
+                    dmpDocumentation.ExportType = eMDExportType.HKS;
                     AppRuntime.LayoutManager.CreateChildWindow(dmpDocumentation, DataExportDocument.DocumentKeyHks);
                 }
             }
@@ -383,7 +383,7 @@ namespace Dorrezo.Evlerio.Module.Dmp
                     MessageDialog.ShowInformation(SR.DMP_NoScheinSelected);
                     return;
                 }
-                else if ((scheinManagementService.CurrentSchein != null) && (scheinManagementService.CurrentSchein.ScheinType == ScheinType.Private))
+                else if ((scheinManagementService.CurrentSchein != null) && (scheinManagementService.CurrentSchein.ScheinType == ScheinType.Privat))
                 {
                     MessageDialog.ShowInformation(SR.DMP_PrivateScheinSelected);
                     return;
@@ -509,7 +509,7 @@ namespace Dorrezo.Evlerio.Module.Dmp
                     MessageDialog.ShowInformation(SR.HKS_NoScheinSelected);
                     return;
                 }
-                else if ((scheinManagementService.CurrentSchein != null) && (scheinManagementService.CurrentSchein.ScheinType == ScheinType.Private))
+                else if ((scheinManagementService.CurrentSchein != null) && (scheinManagementService.CurrentSchein.ScheinType == ScheinType.Privat))
                 {
                     MessageDialog.ShowInformation(SR.HKS_PrivateScheinSelected);
                     return;

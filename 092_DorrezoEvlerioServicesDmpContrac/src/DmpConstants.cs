@@ -239,8 +239,8 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract {
     }
     
     /// <summary>
-    /// Keine is a set bit (1), so it can be combined bitwise with other members. A zero value has
-    /// no name.
+    /// Keine is a set bit (1), so it can be combined bitwise with other members. None (0) is no
+    /// answer.
     /// </summary>
     [Flags]
     public enum DmpBK_BPK_AktAdjEndokrineTherapie
@@ -249,7 +249,9 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract {
     	Aromataseinhibitoren = 1 << 1,
     	Tamoxifen = 1 << 2,
     	Andere = 1 << 3,
-    	EndokrineTherapieGeplant = 1 << 4
+    	EndokrineTherapieGeplant = 1 << 4,
+    	// No therapy chosen yet: the value 073 starts from before it adds the checked ones.
+    	None = 0
     }
     
     /// <summary>

@@ -65,11 +65,11 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
 
         public DateTime? ValidationDate { get; set; }
 
-        public bool? IsValid { get; set; }
+        public bool IsValid { get; set; }
 
         public bool? IsFirstDocumentation { get; set; }
 
-        public bool Arztwechsel { get; set; }
+        public bool? Arztwechsel { get; set; }
 
         public bool Deputy { get; set; }
 

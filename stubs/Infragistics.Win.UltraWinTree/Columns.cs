@@ -12,7 +12,7 @@ namespace Infragistics.Win.UltraWinTree
     public enum ViewStyle { Default, Standard, OutlookExpress, Grid, FreeForm }
     public enum SortType { Default, None, Ascending, Descending }
     public enum ShowExpansionIndicator { Default, Always, Never, CheckOnDisplay, CheckOnExpand }
-    public enum ColumnAutoSizeMode { Default, None, VisibleNodes, AllNodes, AllNodesWithDescendants }
+    public enum ColumnAutoSizeMode { Default, None, VisibleNodes, AllNodes, AllNodesWithDescendants, Header }
     public enum AllowCellEdit { Default, Disabled, ReadOnly, Full, DataMemberDefined, CheckBoxOnly }
     public enum ButtonDisplayStyle { Default, Always, Never, OnMouseEnter, OnCellActivate }
     public enum NodeConnectorStyle { Default, None, Dotted, Solid, Dashed, Inset }

@@ -176,7 +176,7 @@ namespace Infragistics.Win.UltraWinTabs
 
 namespace Infragistics.Win.Layout
 {
-    public enum GridBagLayoutAllowMoving { Default, None, AllowAll, AllowMoveable }
+    public enum GridBagLayoutAllowMoving { Default, None, AllowAll, AllowMoveable, OnlyAmongSiblings }
     public enum DefaultableFlowLayoutAlignment { Default, Near, Center, Far }
 }
 

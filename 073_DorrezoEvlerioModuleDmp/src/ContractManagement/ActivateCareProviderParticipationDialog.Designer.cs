@@ -118,7 +118,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.ContractManagement
             // 
             this.dtpParticipationFrom.FillUpCenturyNumber = 20;
             this.dtpParticipationFrom.Location = new System.Drawing.Point(89, 88);
-            this.dtpParticipationFrom.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.DateOnly;
+            this.dtpParticipationFrom.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.DateTimeEditor;
             this.dtpParticipationFrom.Name = "dtpParticipationFrom";
             this.dtpParticipationFrom.NotifyDateAutoChangedMessage = null;
             this.dtpParticipationFrom.PromptChar = ' ';

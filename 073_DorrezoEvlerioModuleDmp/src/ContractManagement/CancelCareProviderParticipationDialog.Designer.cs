@@ -77,7 +77,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.ContractManagement
             // 
             this._dtpParticipationUntil.FillUpCenturyNumber = 20;
             resources.ApplyResources(this._dtpParticipationUntil, "_dtpParticipationUntil");
-            this._dtpParticipationUntil.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.DateOnly;
+            this._dtpParticipationUntil.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.DateTimeEditor;
             this._dtpParticipationUntil.Name = "_dtpParticipationUntil";
             this._dtpParticipationUntil.NotifyDateAutoChangedMessage = null;
             this._dtpParticipationUntil.PromptChar = ' ';

@@ -238,7 +238,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.ContractManagement
             // 
             this.dtpParticipationFrom.FillUpCenturyNumber = 20;
             resources.ApplyResources(this.dtpParticipationFrom, "dtpParticipationFrom");
-            this.dtpParticipationFrom.Mode = CustomDateTimePicker.CustomDateTimeControlMode.Date;
+            this.dtpParticipationFrom.Mode = CustomDateTimePicker.CustomDateTimeControlMode.DateTimeEditor;
             this.dtpParticipationFrom.Name = "dtpParticipationFrom";
             this.dtpParticipationFrom.NotifyDateAutoChangedMessage = null;
             this.dtpParticipationFrom.PromptChar = ' ';
@@ -249,7 +249,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.ContractManagement
             // 
             this.dtpParticipationUntil.FillUpCenturyNumber = 20;
             resources.ApplyResources(this.dtpParticipationUntil, "dtpParticipationUntil");
-            this.dtpParticipationUntil.Mode = CustomDateTimePicker.CustomDateTimeControlMode.Date;
+            this.dtpParticipationUntil.Mode = CustomDateTimePicker.CustomDateTimeControlMode.DateTimeEditor;
             this.dtpParticipationUntil.Name = "dtpParticipationUntil";
             this.dtpParticipationUntil.NotifyDateAutoChangedMessage = null;
             this.dtpParticipationUntil.PromptChar = ' ';

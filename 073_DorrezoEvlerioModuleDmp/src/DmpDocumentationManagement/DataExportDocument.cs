@@ -48,7 +48,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
         /// Defaults to DataMigration, so a document whose type is never set reports the Dmp id and
         /// title.
         /// </summary>
-        private eMDExportType _ExportType = eMDExportType.DataMigration;
+        private eMDExportType _ExportType = eMDExportType.DMP;
         /// <summary>
         /// The export type that this DataExportDocument should use
         /// </summary>

@@ -32,7 +32,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
         SearchDatenstelle _SearchDatenstelle;
         SortedList<long, List<ListViewItem>> _ErrorItems = new SortedList<long, List<ListViewItem>>();
         private ToolTip _ToolTip = new ToolTip();
-        private eMDExportType _ExportType = eMDExportType.MedicalData;
+        private eMDExportType _ExportType = eMDExportType.DMP;
 
         #endregion
 
@@ -94,7 +94,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
 
         public void InitializeData()
         {
-            InitializeData(eMDExportType.MedicalData);
+            InitializeData(eMDExportType.DMP);
         }
 
         public void InitializeData(eMDExportType ExportType)
@@ -107,7 +107,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
             {
                 gbDatenannahmestelle.Visible = false;
             }
-            else if (_ExportType == eMDExportType.MedicalData)
+            else if (_ExportType == eMDExportType.DMP)
             {
                 gbDatenannahmestelle.Visible = true;
             }
@@ -535,7 +535,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
 
             // Each export type keeps its own stored folder key. Any other type saves nothing new,
             // though the container is still saved.
-            if (exportType == eMDExportType.MedicalData)
+            if (exportType == eMDExportType.DMP)
             {
                 propContainer.SetProperty("ExportFolder", folder);
             }
@@ -666,7 +666,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
             // The default is a subfolder of the user's Documents folder. For an export type other
             // than these two the path stays empty, and Directory.Exists/CreateDirectory then fail
             // on it.
-            if (_ExportType == eMDExportType.MedicalData)
+            if (_ExportType == eMDExportType.DMP)
             {
                 exportFolder = propContainer.GetString("ExportFolder", Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "DMP_Datenexport"));
             }

@@ -190,7 +190,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
             this.tbBirthDate.FillUpCenturyNumber = 19;
             this.tbBirthDate.Location = new System.Drawing.Point(104, 26);
             this.tbBirthDate.MinDate = new System.DateTime(1850, 1, 1, 0, 0, 0, 0);
-            this.tbBirthDate.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.Date;
+            this.tbBirthDate.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.DateTimeEditor;
             this.tbBirthDate.Name = "tbBirthDate";
             this.tbBirthDate.NotifyDateAutoChanged = true;
             this.tbBirthDate.NotifyDateAutoChangedMessage = "Das eingegebene Datum ist nicht gültig. Bitte geben Sie ein gültiges Datum ein.";

@@ -154,7 +154,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
             // Case numbers may be 8 characters long when skin cancer screening is involved (HKS or
             // DMP_und_HKS) and 7 for plain DMP. Changing the export type later does not shrink
             // text that was already typed, but RefreshControls clears the box anyway.
-            tbCaseNumber.MaxLength = (_ExportType == eMDExportType.HKS || _ExportType == eMDExportType.DMP_und_HKS) ? 8 : 7;            
+            tbCaseNumber.MaxLength = (_ExportType == eMDExportType.HKS || _ExportType == eMDExportType.All) ? 8 : 7;            
 
             _UMService = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>();
             // The handler subscribes before the null check below, so a missing user management
@@ -219,22 +219,22 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
             {
                 if (cbOk.Checked)
                 {
-                    statusCriterias = SetStatus(statusCriterias, DmpDocumentStatus.Ok);
+                    statusCriterias = SetStatus(statusCriterias, DmpDocumentStatus.OK);
                 }
 
                 if (cbExported.Checked)
                 {
-                    statusCriterias = SetStatus(statusCriterias, DmpDocumentStatus.Exportiert);
+                    statusCriterias = SetStatus(statusCriterias, DmpDocumentStatus.Exported);
                 }
 
                 if (cbIncorrect.Checked)
                 {
-                    statusCriterias = SetStatus(statusCriterias, DmpDocumentStatus.Fehlerhaft);
+                    statusCriterias = SetStatus(statusCriterias, DmpDocumentStatus.Incorrect);
                 }
 
                 if (cbNotChecked.Checked)
                 {
-                    statusCriterias = SetStatus(statusCriterias, DmpDocumentStatus.NichtGeprueft);
+                    statusCriterias = SetStatus(statusCriterias, DmpDocumentStatus.NotChecked);
                 }
             }
 
@@ -246,7 +246,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
                 // index 1 on. In HKS mode there is no "Alle" entry and the single screening
                 // contract sits at index 0. Its identifier has already been rewritten to 997 by
                 // FillIndication.
-                if (((_ExportType == eMDExportType.DMP || _ExportType == eMDExportType.DMP_und_HKS) && _CbIndikation.SelectedIndex > 0 ) || _ExportType == eMDExportType.HKS)
+                if (((_ExportType == eMDExportType.DMP || _ExportType == eMDExportType.All) && _CbIndikation.SelectedIndex > 0 ) || _ExportType == eMDExportType.HKS)
                 {
                     searchCriteria.KbvIdentifierDmp = ((DmpContract)_CbIndikation.SelectedItem).KbvIdentifier;
                 }
@@ -568,12 +568,12 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
         {
             _CbIndikation.Items.Clear();
             
-            if (_ExportType == eMDExportType.DMP || _ExportType == eMDExportType.DMP_und_HKS)
+            if (_ExportType == eMDExportType.DMP || _ExportType == eMDExportType.All)
                 _CbIndikation.Items.Add("Alle");
             bool hskEntryFound = false;
             foreach (var item in _DmpService.GetDmpContracts())
             {
-                if (_ExportType == eMDExportType.HKS || _ExportType == eMDExportType.DMP_und_HKS)
+                if (_ExportType == eMDExportType.HKS || _ExportType == eMDExportType.All)
                 {
                     // Only the first of the two screening contracts is shown in the list. Both are
                     // relabelled, though.
@@ -589,7 +589,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
                     }
 
                 }
-                if (_ExportType == eMDExportType.DMP || _ExportType == eMDExportType.DMP_und_HKS)
+                if (_ExportType == eMDExportType.DMP || _ExportType == eMDExportType.All)
                 {
                     if (item.KbvIdentifier != 998 && item.KbvIdentifier != 999 && item.KbvIdentifier != 997)
                     {
@@ -689,15 +689,15 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
         {
             switch (index)
             {
-                case QuarterIndex.Q1:
+                case QuarterIndex.First:
                     return "1";
-                case QuarterIndex.Q2:
+                case QuarterIndex.Second:
                     return "2";
-                case QuarterIndex.Q3:
+                case QuarterIndex.Third:
                     return "3";
-                case QuarterIndex.Q4:
+                case QuarterIndex.Fourth:
                     return "4";
-                case QuarterIndex.NoIndex:
+                case QuarterIndex.Undefined:
                 default:
                     return "";
             }
@@ -757,7 +757,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
                 lblDA.Visible = false;
                 _CbDa.Visible = false;
             }
-            else if (_ExportType == eMDExportType.DMP || _ExportType == eMDExportType.DMP_und_HKS)
+            else if (_ExportType == eMDExportType.DMP || _ExportType == eMDExportType.All)
             {
                 lblIndication.Text = "Indikation:";
                 lblDA.Visible = true;

@@ -454,7 +454,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
 			_ugSearchResult.DisplayLayout.AutoFitStyle = AutoFitStyle.None;
 
 			// Get data from dmp service
-			_SearchResults = new List<DmpExportSearchResult>(_DmpService.SearchDocumentations(dataExportSearchCriteriaControl.GetDmpExportSearchCriteria(null, DmpDocumentStatus.Proved)));
+			_SearchResults = new List<DmpExportSearchResult>(_DmpService.SearchDocumentations(dataExportSearchCriteriaControl.GetDmpExportSearchCriteria(null, DmpDocumentStatus.Exported)));
 
 			// The navigator takes the whole result list and raises DataRefreshed to show the first
 			// page.

@@ -60,7 +60,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
         /// </summary>
         public static string DefaultSubViewKey { get { return "DMP.Export.Export"; } }
 
-        private eMDExportType _ExportType = eMDExportType.ExportExportdaten;
+        private eMDExportType _ExportType = eMDExportType.DMP;
         /// <summary>
         /// Exporttyp
         /// </summary>
@@ -256,7 +256,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
                 // In Exportdaten mode an export with all offices selected is refused. The command
                 // and checking are turned back on here, because Export is never called and
                 // HandleExportedDmps will not re-enable them.
-                if (this.ExportType == eMDExportType.ExportExportdaten && searchCriteria.Datenannahmestelle == null) {
+                if (this.ExportType == eMDExportType.DMP && searchCriteria.Datenannahmestelle == null) {
                     MessageBox.Show(SR.DataExportView_DoNotExportAllDAs,
                            "Einzelne Annahmestelle wählen",
                            MessageBoxButtons.OK,
@@ -327,7 +327,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
                             statusImg.ToolTipText = SR.Status_NotChecked;
                             dmpDoc.Checked = true;
                             break;
-                        case DmpDocumentStatus.Ok:// = 4,
+                        case DmpDocumentStatus.OK:// = 4,
                             statusImg.Value = SR.OK_16;
                             statusImg.ToolTipText = SR.Status_OK;
                             dmpDoc.Checked = true;
@@ -504,10 +504,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
             //weil dieser call zu lange dauert.
             if (this.canCallExportAsync) {
                 // Aufruf asynchron
-                ((DmpServiceProxy)_DmpService).ExportDmpsAsync(dmpExports, AppRuntime.ContentManager.ApplicationTitle, AppRuntime.ContentManager.ApplicationVersion, PackageSize.S, false, emdExportProperty , "exportdmpsCall");
+                ((DmpServiceProxy)_DmpService).ExportDmpsAsync(dmpExports, AppRuntime.ContentManager.ApplicationTitle, AppRuntime.ContentManager.ApplicationVersion, PackageSize.Disc, false, emdExportProperty , "exportdmpsCall");
             } else {
                 //Aufruf synchron
-                DmpExportResult exportResult = _DmpService.ExportDmps(dmpExports, AppRuntime.ContentManager.ApplicationTitle, AppRuntime.ContentManager.ApplicationVersion, PackageSize.S, false, emdExportProperty);
+                DmpExportResult exportResult = _DmpService.ExportDmps(dmpExports, AppRuntime.ContentManager.ApplicationTitle, AppRuntime.ContentManager.ApplicationVersion, PackageSize.Disc, false, emdExportProperty);
                 HandleExportedDmps(exportResult);
             }
         }
@@ -530,7 +530,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
             dataExportSearchCriteriaControl.ToggleProgressVisibility(false);
 
             // zunächst prüfen, ob die Konfigurationsdateien korrekt sind
-            if (XkmErrorLevel.Error == exportResult.XkmErrorLevel) {
+            if (XkmErrorLevel.ConfigurationError == exportResult.XkmErrorLevel) {
                 // Trailing line breaks are stripped from the error text before it is formatted
                 // into the message.
                 MessageDialog.ShowStop(String.Format(SR.Msg_ExportConfigurationError, exportResult.ErrorOutput.TrimEnd(Environment.NewLine.ToCharArray())));
@@ -541,7 +541,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
                 // ob ein schwerer Fehler beim Exportieren zu melden ist
                 if (!String.IsNullOrEmpty(exportResult.ErrorOutput)) {
                     // es gab Fehler beim Exportieren
-                    if (XkmErrorLevel.Fatal == exportResult.XkmErrorLevel) {
+                    if (XkmErrorLevel.NoFileProcessed == exportResult.XkmErrorLevel) {
                         // Nichts wurde exportiert
                         resultString = SR.Msg_DmpNothingExported + Environment.NewLine + Environment.NewLine;
                         MessageDialog.Show(this, resultString + exportResult.ErrorOutput);
@@ -558,7 +558,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
                 }
 
                 // wenn nix schief gegangen ist
-                if (XkmErrorLevel.Ok == exportResult.XkmErrorLevel && 0 == this.numberOfRemovedWithoutSignatureDate) {
+                if (XkmErrorLevel.OK == exportResult.XkmErrorLevel && 0 == this.numberOfRemovedWithoutSignatureDate) {
                     // Archivieren
                     DmpExportResult.WriteDmpExport(_dataExportResultDetailControl.GetExportFolder(), exportResult, true);
 
@@ -704,7 +704,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
                     } catch { } // sonst meckert irgendeine komponente irgendwo
                 }
 
-                if( this.ExportType == eMDExportType.ExportExportdaten )
+                if( this.ExportType == eMDExportType.DMP )
                     MessageDialog.Show( this, SR.Msg_DmpArchiveAdvice );
             }
         }
@@ -724,7 +724,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
                 emdExportProperty.VersandlisteNeeded = false;
                 // The fifth argument true makes this a validation-only run. No Versandliste is
                 // requested, and the result is not archived or printed.
-                DmpExportResult exportResult = _DmpService.ExportDmps(dmpExports, AppRuntime.ContentManager.ApplicationTitle, AppRuntime.ContentManager.ApplicationVersion, PackageSize.S, true, emdExportProperty);
+                DmpExportResult exportResult = _DmpService.ExportDmps(dmpExports, AppRuntime.ContentManager.ApplicationTitle, AppRuntime.ContentManager.ApplicationVersion, PackageSize.Disc, true, emdExportProperty);
                 if (0 < exportResult.ErronousValidationResults.Count) {
                     _dataExportResultDetailControl.SetValidationErrors(exportResult.ErronousValidationResults);
                 }

@@ -272,7 +272,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
                 p.VersandlisteNeeded = false;
                 // The last argument passes true to ExportDmps. Validation errors come back in the
                 // result and are not thrown.
-                DmpExportResult exresult = _DmpService.ExportDmps(temp, AppRuntime.ContentManager.ApplicationTitle, AppRuntime.ContentManager.ApplicationVersion, PackageSize.InBit_14M, true, p);
+                DmpExportResult exresult = _DmpService.ExportDmps(temp, AppRuntime.ContentManager.ApplicationTitle, AppRuntime.ContentManager.ApplicationVersion, PackageSize.Disc, true, p);
                 if (exresult.ErronousValidationResults.Count > 0)
                 {
                     this.dataExportResultDetailControl.SetValidationErrors(exresult.ErronousValidationResults);
@@ -282,12 +282,12 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
                 {
                     MessageDialog.Show(this, exresult.ErrorOutput);
                 }
-                eMDExportType doctype = eMDExportType.Documentation;
+                eMDExportType doctype = eMDExportType.DMP;
                 // Records with identifier 999 or 998 are reported as subsequent documentation.
                 // Every other identifier is reported as plain documentation.
                 if ((exported.KbvIdentifierDmp == 999) || (exported.KbvIdentifierDmp == 998))
                 {
-                    doctype = eMDExportType.DocumentationSubsequent;
+                    doctype = eMDExportType.HKS;
                 }
                 // Exactly one record is checked, so the valid count is one minus the error count.
                 // With one erroneous result that gives zero valid and one invalid.

@@ -78,7 +78,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
         public DmpCopyOldValuesConfirmationDialog(List<DmpKbvIdentifier> identifiers)
             : this()
         {
-            if (identifiers.Contains(DmpKbvIdentifier.Diabetes2) || identifiers.Contains(DmpKbvIdentifier.Diabetes1))
+            if (identifiers.Contains(DmpKbvIdentifier.DM2) || identifiers.Contains(DmpKbvIdentifier.DM1))
             {
                 _LongtermConsequencesCheckbox.Visible = true;
                 if (DmpUtilities.IsPreQ32017())
@@ -103,7 +103,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
                 _IndicationLabel.Location = new System.Drawing.Point(_IndicationLabel.Location.X + 12, _IndicationLabel.Location.Y);
             }
 
-            if (identifiers.Contains(DmpKbvIdentifier.Copd))
+            if (identifiers.Contains(DmpKbvIdentifier.COPD))
             {
                 // Smoking is hidden only when COPD is the sole indication; with other indications
                 // it stays visible and the label notes that it does not apply to COPD.
@@ -174,22 +174,22 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
             {
                 switch (identifiers[i])
                 {
-                    case DmpKbvIdentifier.Diabetes1:
+                    case DmpKbvIdentifier.DM1:
                         builder.Append(SR.Dmp_IndicationNameDM1);
                         break;
-                    case DmpKbvIdentifier.Diabetes2:
+                    case DmpKbvIdentifier.DM2:
                         builder.Append(SR.Dmp_IndicationNameDM2);
                         break;
-                    case DmpKbvIdentifier.Khk:
+                    case DmpKbvIdentifier.KHK:
                         builder.Append(SR.Dmp_IndicationNameKHK);
                         break;
-                    case DmpKbvIdentifier.Osteo:
+                    case DmpKbvIdentifier.Osteoporose:
                         builder.Append(SR.Dmp_IndicationNameOST);
                         break;
                     case DmpKbvIdentifier.Asthma:
                         builder.Append(SR.Dmp_IndicationNameASTHMA);
                         break;
-                    case DmpKbvIdentifier.Copd:
+                    case DmpKbvIdentifier.COPD:
                         builder.Append(SR.Dmp_IndicationNameCOPD);
                         break;
                 }

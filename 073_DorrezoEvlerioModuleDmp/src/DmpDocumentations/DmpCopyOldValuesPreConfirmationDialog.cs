@@ -26,7 +26,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
 			// The smoker text is marked for COPD whenever COPD is among the indications, but the
 			// box is disabled and cleared only when COPD is the only one.
-			if (indications.Contains(DmpKbvIdentifier.Copd))
+			if (indications.Contains(DmpKbvIdentifier.COPD))
 			{
 				this._SmokerCheckbox.Text += " (nicht bei COPD)";
 				if (indications.Count == 1)
@@ -50,22 +50,22 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 			{
 				switch (identifiers[i])
 				{
-					case DmpKbvIdentifier.DiabetesMellitus1:
+					case DmpKbvIdentifier.DM1:
 						builder.Append(SR.Dmp_IndicationNameDM1);
 						break;
-					case DmpKbvIdentifier.DiabetesMellitus2:
+					case DmpKbvIdentifier.DM2:
 						builder.Append(SR.Dmp_IndicationNameDM2);
 						break;
-					case DmpKbvIdentifier.Hik:
+					case DmpKbvIdentifier.HI:
 						builder.Append(SR.Dmp_IndicationNameKHK);
 						break;
-					case DmpKbvIdentifier.Ost:
+					case DmpKbvIdentifier.Osteoporose:
 						builder.Append(SR.Dmp_IndicationNameOST);
 						break;
 					case DmpKbvIdentifier.Asthma:
 						builder.Append(SR.Dmp_IndicationNameASTHMA);
 						break;
-					case DmpKbvIdentifier.Copd:
+					case DmpKbvIdentifier.COPD:
 						builder.Append(SR.Dmp_IndicationNameCOPD);
 						break;
 				}

@@ -513,28 +513,28 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
                             kbvIdentifiers.Add(DmpKbvIdentifier.Asthma);
                             break;
                         case "DMP_COPD":
-                            kbvIdentifiers.Add(DmpKbvIdentifier.Copd);
+                            kbvIdentifiers.Add(DmpKbvIdentifier.COPD);
                             break;
                         case "DMP_BRK":
-                            kbvIdentifiers.Add(DmpKbvIdentifier.Brk);
+                            kbvIdentifiers.Add(DmpKbvIdentifier.BRK);
                             break;
                         case "DMP_DIA1":
-                            kbvIdentifiers.Add(DmpKbvIdentifier.Dm1);
+                            kbvIdentifiers.Add(DmpKbvIdentifier.DM1);
                             break;
                         case "DMP_DIA2":
-                            kbvIdentifiers.Add(DmpKbvIdentifier.Dm2);
+                            kbvIdentifiers.Add(DmpKbvIdentifier.DM2);
                             break;
                         case "DMP_KHK":
-                            kbvIdentifiers.Add(DmpKbvIdentifier.Khk);
+                            kbvIdentifiers.Add(DmpKbvIdentifier.KHK);
                             break;
                         case "DMP_OST":
-                            kbvIdentifiers.Add(DmpKbvIdentifier.Ost);
+                            kbvIdentifiers.Add(DmpKbvIdentifier.Osteoporose);
                             break;
                         case "HKSD":
-                            kbvIdentifiers.Add(DmpKbvIdentifier.HksD);
+                            kbvIdentifiers.Add(DmpKbvIdentifier.HKSD);
                             break;
                         case "HKSND":
-                            kbvIdentifiers.Add(DmpKbvIdentifier.HksND);
+                            kbvIdentifiers.Add(DmpKbvIdentifier.HKSND);
                             break;
                     }
                 }
@@ -780,11 +780,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
                             if (doc.DocumentationType == "DMP_DIA1")
                             {
-                                newDoc.KbvIdentifierDmp = (int?)DmpKbvIdentifier.Dm1;
+                                newDoc.KbvIdentifierDmp = (int?)DmpKbvIdentifier.DM1;
                             }
                             else
                             {
-                                newDoc.KbvIdentifierDmp = (int?)DmpKbvIdentifier.Dm2;
+                                newDoc.KbvIdentifierDmp = (int?)DmpKbvIdentifier.DM2;
                             }
 
                             // Handlers are attached after the record is complete, so filling the
@@ -821,7 +821,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
                             newDoc = _DocumentationKhk;
 
-                            newDoc.KbvIdentifierDmp = (int?)DmpKbvIdentifier.Khk;
+                            newDoc.KbvIdentifierDmp = (int?)DmpKbvIdentifier.KHK;
 
                             if (DmpUtilities.IsPreQ22018(ParentControl.SignatureDatePicker.Value != null
                                 ? ParentControl.SignatureDatePicker.DateTime
@@ -856,7 +856,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
                             newDoc = _DocumentationOsteoporose;
 
-                            newDoc.KbvIdentifierDmp = (int?)DmpKbvIdentifier.Ost;
+                            newDoc.KbvIdentifierDmp = (int?)DmpKbvIdentifier.Osteoporose;
 
                             break;
                         case "DMP_ASTHMA":
@@ -911,7 +911,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
                             newDoc = _DocumentationCopd;
 
-                            newDoc.KbvIdentifierDmp = (int?)DmpKbvIdentifier.Copd;
+                            newDoc.KbvIdentifierDmp = (int?)DmpKbvIdentifier.COPD;
 
                             if (DmpUtilities.IsPreQ22018(ParentControl.SignatureDatePicker.Value != null
                                 ? ParentControl.SignatureDatePicker.DateTime
@@ -933,7 +933,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
                             newDoc = _DocumentationBrk;
 
-                            newDoc.KbvIdentifierDmp = (int?)DmpKbvIdentifier.Brk;
+                            newDoc.KbvIdentifierDmp = (int?)DmpKbvIdentifier.BRK;
 
                             break;
                         case "HKSD":
@@ -944,7 +944,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
                             _DocumentationHksD.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(_DocumentationHksD_PropertyChanged);
                             
                             newDoc = _DocumentationHksD;
-                            newDoc.KbvIdentifierDmp = (int?)DmpKbvIdentifier.HksD;
+                            newDoc.KbvIdentifierDmp = (int?)DmpKbvIdentifier.HKSD;
 
                             break;
 
@@ -955,7 +955,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
                             _DocumentationHksND.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(_DocumentationHksND_PropertyChanged);
                             
                             newDoc = _DocumentationHksND;
-                            newDoc.KbvIdentifierDmp = (int?)DmpKbvIdentifier.HksND;
+                            newDoc.KbvIdentifierDmp = (int?)DmpKbvIdentifier.HKSND;
 
                             if (DmpUtilities.IsPreQ22018(ParentControl.SignatureDatePicker.Value != null
                                 ? ParentControl.SignatureDatePicker.DateTime
@@ -1385,12 +1385,12 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
             {
                 // Both skin-screening kinds share one class, so the KBV identifier decides which
                 // field gets the record. Any other identifier loads neither.
-                if (d.KbvIdentifierDmp.Value == (int)DmpKbvIdentifier.HksD)
+                if (d.KbvIdentifierDmp.Value == (int)DmpKbvIdentifier.HKSD)
                 {
                     this._DocumentationHksD = d as HksDocumentation;
                     this._DocumentationGeneral = this._DocumentationHksD.DocumentationGeneral;
                 }
-                else if (d.KbvIdentifierDmp.Value == (int)DmpKbvIdentifier.HksND)
+                else if (d.KbvIdentifierDmp.Value == (int)DmpKbvIdentifier.HKSND)
                 {
                     this._DocumentationHksND = d as HksDocumentation;
                     this._DocumentationGeneral = this._DocumentationHksND.DocumentationGeneral;
@@ -1774,7 +1774,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
                     // case.
                     if (this.DocumentationHksD.SignatureDate != null)
                     {
-                        this.DocumentationHksD.DocumentationGeneral.DocumentationInterval = DmpDocumentationInterval.YearlyDocumentation;
+                        this.DocumentationHksD.DocumentationGeneral.DocumentationInterval = DmpDocumentationInterval.EverySecondYear;
                     }
                     
                     this.DocumentationHksD.CostCenterBaseID = costCenterId;
@@ -1804,7 +1804,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
                     this.DocumentationHksND.DocumentationGeneral = commonData;
                     if (this.DocumentationHksND.SignatureDate != null)
                     {
-                        this.DocumentationHksND.DocumentationGeneral.DocumentationInterval = DmpDocumentationInterval.YearlyDocumentation;
+                        this.DocumentationHksND.DocumentationGeneral.DocumentationInterval = DmpDocumentationInterval.EverySecondYear;
                     }
                     this.DocumentationHksND.CostCenterBaseID = costCenterId;
 
@@ -2173,11 +2173,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
                 if (this.DocumentationDiabetes.IsValid)
                 {
-                    this.DocumentationDiabetes.Status = DmpDocumentStatus.Completed;
+                    this.DocumentationDiabetes.Status = DmpDocumentStatus.OK;
                 }
                 else
                 {
-                    this.DocumentationDiabetes.Status = DmpDocumentStatus.Incomplete;
+                    this.DocumentationDiabetes.Status = DmpDocumentStatus.Incorrect;
                 }
             }
 
@@ -2209,11 +2209,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
                 if (this.DocumentationKhk.IsValid)
                 {
-                    this.DocumentationKhk.Status = DmpDocumentStatus.Completed;
+                    this.DocumentationKhk.Status = DmpDocumentStatus.OK;
                 }
                 else
                 {
-                    this.DocumentationKhk.Status = DmpDocumentStatus.Incomplete;
+                    this.DocumentationKhk.Status = DmpDocumentStatus.Incorrect;
                 }
             }
 
@@ -2246,11 +2246,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
                 if (this.DocumentationOsteoporose.IsValid)
                 {
                     
-                    this.DocumentationOsteoporose.Status = DmpDocumentStatus.Completed;
+                    this.DocumentationOsteoporose.Status = DmpDocumentStatus.OK;
                 }
                 else
                 {
-                    this.DocumentationOsteoporose.Status = DmpDocumentStatus.Incomplete;
+                    this.DocumentationOsteoporose.Status = DmpDocumentStatus.Incorrect;
                 }
             }
 
@@ -2282,11 +2282,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
                 if (this.DocumentationAsthma.IsValid)
                 {
-                    this.DocumentationAsthma.Status = DmpDocumentStatus.Completed;
+                    this.DocumentationAsthma.Status = DmpDocumentStatus.OK;
                 }
                 else
                 {
-                    this.DocumentationAsthma.Status = DmpDocumentStatus.Incomplete;
+                    this.DocumentationAsthma.Status = DmpDocumentStatus.Incorrect;
                 }
             }
 
@@ -2318,11 +2318,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
                 if (this.DocumentationCopd.IsValid)
                 {
-                    this.DocumentationCopd.Status = DmpDocumentStatus.Completed;
+                    this.DocumentationCopd.Status = DmpDocumentStatus.OK;
                 }
                 else
                 {
-                    this.DocumentationCopd.Status = DmpDocumentStatus.Incomplete;
+                    this.DocumentationCopd.Status = DmpDocumentStatus.Incorrect;
                 }
             }
 
@@ -2354,11 +2354,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
                 if (this.DocumentationBrk.IsValid)
                 {
-                    this.DocumentationBrk.Status = DmpDocumentStatus.Completed;
+                    this.DocumentationBrk.Status = DmpDocumentStatus.OK;
                 }
                 else
                 {
-                    this.DocumentationBrk.Status = DmpDocumentStatus.Incomplete;
+                    this.DocumentationBrk.Status = DmpDocumentStatus.Incorrect;
                 }
             }
 
@@ -2390,11 +2390,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
                 if (this.DocumentationHksD.IsValid)
                 {
-                    this.DocumentationHksD.Status = DmpDocumentStatus.Completed;
+                    this.DocumentationHksD.Status = DmpDocumentStatus.OK;
                 }
                 else
                 {
-                    this.DocumentationHksD.Status = DmpDocumentStatus.Incomplete;
+                    this.DocumentationHksD.Status = DmpDocumentStatus.Incorrect;
                 }
             }
 
@@ -2426,11 +2426,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
                 if (this.DocumentationHksND.IsValid)
                 {
-                    this.DocumentationHksND.Status = DmpDocumentStatus.Completed;
+                    this.DocumentationHksND.Status = DmpDocumentStatus.OK;
                 }
                 else
                 {
-                    this.DocumentationHksND.Status = DmpDocumentStatus.Incomplete;
+                    this.DocumentationHksND.Status = DmpDocumentStatus.Incorrect;
                 }
             }
 
@@ -3193,20 +3193,20 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
 
             searchCriteria.PatientId = _Patient.PatientID;
-            searchCriteria.Status = DmpDocumentStatus.DocumentationOk;
+            searchCriteria.Status = DmpDocumentStatus.OK;
             // IsHKS is a bool, so one of the first two branches always applies and the combined
             // export type below is never set here.
             if (!IsHKS)
             {
-                searchCriteria.eMDExportType = eMDExportType.DMPExport;
+                searchCriteria.eMDExportType = eMDExportType.DMP;
             }
             else if (IsHKS)
             {
-                searchCriteria.eMDExportType = eMDExportType.HKSExport;
+                searchCriteria.eMDExportType = eMDExportType.HKS;
             }
             else
             {
-                searchCriteria.eMDExportType = eMDExportType.DMPandHKSExport;
+                searchCriteria.eMDExportType = eMDExportType.All;
             }
 
             List<DmpExportSearchResult> exports = new List<DmpExportSearchResult>(this._DmpService.SearchDocumentations(searchCriteria));
@@ -3252,7 +3252,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
                     {
                         // A record is returned only if its own status is still "documentation ok"
                         // and its id is among the exports found.
-                        if (doc.Status.Value == DmpDocumentStatus.DocumentationOk && docsIds.Contains(doc.DmpDocumentationId))
+                        if (doc.Status.Value == DmpDocumentStatus.OK && docsIds.Contains(doc.DmpDocumentationId))
                         {
                             docs.Add(doc);
                         }

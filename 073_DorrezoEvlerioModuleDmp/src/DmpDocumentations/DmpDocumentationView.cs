@@ -218,7 +218,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
                 if (NotValidDoms == 0)
                 {
                     DmpUtilities.ReportDocumentValidationResults(this, TotalSubmitted, ValidDoms, NotValidDoms, false,
-                                                                eMDExportType.MedDocAdult);
+                                                                eMDExportType.DMP);
                 }
             }
 
@@ -246,7 +246,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
                 if (NotValidDoms == 0)
                 {
                     DmpUtilities.ReportDocumentValidationResults(this, TotalSubmitted, ValidDoms, NotValidDoms, false,
-                                                                eMDExportType.MedDocHks);
+                                                                eMDExportType.HKS);
                 }
             }
         }

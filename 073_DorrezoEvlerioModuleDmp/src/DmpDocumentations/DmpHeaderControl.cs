@@ -491,10 +491,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations {
                             DmpDocumentationDiabetes docDiabetes = (DmpDocumentationDiabetes)dmpDocumentation;
                             switch (docDiabetes.DiabetesType)
                             {
-                                case DmpDiabetesType.Typ1:
+                                case DmpDiabetesType.Type1:
                                     documentationName += Dorrezo.Evlerio.Module.Dmp.SR.DmpType1;
                                     break;
-                                case DmpDiabetesType.Typ2:
+                                case DmpDiabetesType.Type2:
                                     documentationName += Dorrezo.Evlerio.Module.Dmp.SR.DmpType2;
                                     break;
                             }

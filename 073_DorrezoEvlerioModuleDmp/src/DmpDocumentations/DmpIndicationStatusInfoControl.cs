@@ -19,8 +19,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
         }
 
         /// <summary>
-        /// Maps a program document status to an icon and tooltip: NotChanged shows "not checked",
-        /// Added shows OK, Error shows incorrect and Refreshed shows exported. The
+        /// Maps a program document status to an icon and tooltip: NotChecked shows "not checked",
+        /// OK, Incorrect and Exported show their own. The
         /// HksDocumentStatus overload uses the same mapping, so change both together.
         /// </summary>
         public void SetStatus(DmpDocumentStatus? status)
@@ -34,19 +34,19 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
             switch (status.Value)
             {
-                case DmpDocumentStatus.NotChanged:
+                case DmpDocumentStatus.NotChecked:
                     _picDisplayedStatus.Image = SR.NotChecked_16;
                     _statusToolTip.SetToolTip(_picDisplayedStatus, SR.Status_NotChecked);
                     break;
-                case DmpDocumentStatus.Added:
+                case DmpDocumentStatus.OK:
                     _picDisplayedStatus.Image = SR.OK_16;
                     _statusToolTip.SetToolTip(_picDisplayedStatus, SR.Status_OK);
                     break;
-                case DmpDocumentStatus.Error:
+                case DmpDocumentStatus.Incorrect:
                     _picDisplayedStatus.Image = SR.Incorrect_16;
                     _statusToolTip.SetToolTip(_picDisplayedStatus, SR.Status_Incorrect);
                     break;
-                case DmpDocumentStatus.Refreshed:
+                case DmpDocumentStatus.Exported:
                     _picDisplayedStatus.Image = SR.Exported_16;
                     _statusToolTip.SetToolTip(_picDisplayedStatus, SR.Status_Exported);
                     break;
@@ -73,19 +73,19 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
 
             switch (status.Value)
             {
-                case HksDocumentStatus.NotChanged:
+                case HksDocumentStatus.NotChecked:
                     _picDisplayedStatus.Image = SR.NotChecked_16;
                     _statusToolTip.SetToolTip(_picDisplayedStatus, SR.Status_NotChecked);
                     break;
-                case HksDocumentStatus.Added:
+                case HksDocumentStatus.OK:
                     _picDisplayedStatus.Image = SR.OK_16;
                     _statusToolTip.SetToolTip(_picDisplayedStatus, SR.Status_OK);
                     break;
-                case HksDocumentStatus.Error:
+                case HksDocumentStatus.Incorrect:
                     _picDisplayedStatus.Image = SR.Incorrect_16;
                     _statusToolTip.SetToolTip(_picDisplayedStatus, SR.Status_Incorrect);
                     break;
-                case HksDocumentStatus.Refreshed:
+                case HksDocumentStatus.Exported:
                     _picDisplayedStatus.Image = SR.Exported_16;
                     _statusToolTip.SetToolTip(_picDisplayedStatus, SR.Status_Exported);
                     break;

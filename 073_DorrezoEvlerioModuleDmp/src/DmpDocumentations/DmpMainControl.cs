@@ -400,7 +400,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations {
                     // The asthma control sizes switch with the documentation version; the older
                     // layout keeps the designer sizes, for example 749 by 75 for the anamnesis,
                     // the newer one needs 1384 by 166 to show the extra fields.
-                    if(DmpUtilities.IsDocumentationPreQ22019(this._Document.DocumentationAsthma)) {
+                    if(Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ22019(this._Document.DocumentationAsthma)) {
                         this._ucAnamnesisAsthma.Size = new Size(749, 75);
                         this._ucTrainingAsthma.Size = new Size(706, 185);
                         this._ucTreatmentPlanAsthma.Size = new Size(743, 76);
@@ -506,7 +506,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations {
                         this.behandlungFlow.Controls.Remove(this._ucBrkBehandFortErkControl);
                         // The local recurrence control exists only for first documentation before
                         // the version cut; otherwise it is removed from the flow panel.
-                        if(DmpUtilities.IsDocumentationPreQ42018(this._Document.DocumentationBrk)) {
+                        if(Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ42018(this._Document.DocumentationBrk)) {
                             this._ucBrkBefuTheraLokoRezControl.Validator = this._GuiValidationTool;
                             this._ucBrkBefuTheraLokoRezControl.Document = this._Document;
                             this._ucBrkBefuTheraLokoRezControl.InitializeControls();
@@ -537,7 +537,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations {
                         // newer version.
                         this.behandlungFlow.Controls.Remove(this._ucBrkBefuTheraLokoRezControl);
                         this.behandlungFlow.Controls.Remove(this._ucBrkBefuTheraFernmControl);
-                        if(DmpUtilities.IsDocumentationPreQ42018(this._Document.DocumentationBrk)) {
+                        if(Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ42018(this._Document.DocumentationBrk)) {
                             this.behandlungFlow.Controls.Remove(_ucBrkSonstigeBefundeControl);
                         } else {
                             this._ucBrkSonstigeBefundeControl.Validator = this._GuiValidationTool;

@@ -282,13 +282,13 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.DAManagement
                 case DmpKbvIdentifier.KHK:
                     localizedIndication = SR.DMP_DA_KHK;
                     break;
-                case DmpKbvIdentifier.OST:
+                case DmpKbvIdentifier.Osteoporose:
                     localizedIndication = SR.DMP_DA_OST;
                     break;
                 case DmpKbvIdentifier.DM1:
                     localizedIndication = SR.DMP_DA_DM1;
                     break;
-                case DmpKbvIdentifier.ASTHMA:
+                case DmpKbvIdentifier.Asthma:
                     localizedIndication = SR.DMP_DA_ASTHMA;
                     break;
                 case DmpKbvIdentifier.COPD:

@@ -112,7 +112,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.DAManagement
             foreach (string ident in test)
             {
                 DmpKbvIdentifier dmpI = (DmpKbvIdentifier)(Enum.Parse(typeof(DmpKbvIdentifier), ident));
-                if (dmpI != DmpKbvIdentifier.NOT_SENT)
+                if (dmpI != DmpKbvIdentifier.None)
                 {
                     CheckBox cb = new CheckBox();
                     cb.CheckedChanged += new EventHandler(IdentifierCb_CheckedChanged);

@@ -48,7 +48,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.Search
             _DatenStellen.AddRange(_DmpService.SearchDatenannahmestelle(System.DateTime.Now, searchWord, mode, kvarea, (int)dmpKbvIdentifier, ktgroup));
 
             this.bsDatenstelle.DataSource = _DatenStellen;
-            StyleUltraTreeResults(Dorrezo.Evlerio.Win.SearchUltraTreeStyle.SingleNonExpandingLevel);
+            StyleUltraTreeResults(Dorrezo.Evlerio.Win.SearchUltraTreeStyle.List);
             StyleUltraTreeNodes(null);
             StyleManuallyArrangedUltraTreeNodes();
         }

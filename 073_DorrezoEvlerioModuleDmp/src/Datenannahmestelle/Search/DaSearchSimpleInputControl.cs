@@ -133,7 +133,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.Search
             {
                 var identifier = (DmpKbvIdentifier)Enum.Parse(typeof(DmpKbvIdentifier), indication);
                 // DEFAULT is never offered as a choice.
-                if (identifier != DmpKbvIdentifier.DEFAULT)
+                if (identifier != DmpKbvIdentifier.None)
                 {
 
                     string indicationName = DAManagementPresenter.LocalizeIndication(identifier);

@@ -16,6 +16,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.AdministrativeData
     using Dorrezo.Evlerio.Services.Dmp.Contract.Dto;
     using Dorrezo.Evlerio.Services.Dmp.Contract.Xml.Attributes;
     using Infragistics.Win.Misc;
+    using SR = Dorrezo.Evlerio.Module.Dmp.SR;
 
     /// <summary>
     /// Zeigte die Administrativen Daten zu einer DMP-Dokumentation
@@ -68,14 +69,14 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.AdministrativeData
             foreach (FirstDocumentationPresent f in firstDocsPresent)
             {
                 if ((documentationType == SR.Dmp_IndicationNameASTHMA && f.KbvIdentifier == DmpKbvIdentifier.Asthma) ||
-                    (documentationType == SR.Dmp_IndicationNameCOPD && f.KbvIdentifier == DmpKbvIdentifier.Copd) ||
-                    (documentationType == SR.Dmp_IndicationNameKHK && f.KbvIdentifier == DmpKbvIdentifier.Khk) ||
+                    (documentationType == SR.Dmp_IndicationNameCOPD && f.KbvIdentifier == DmpKbvIdentifier.COPD) ||
+                    (documentationType == SR.Dmp_IndicationNameKHK && f.KbvIdentifier == DmpKbvIdentifier.KHK) ||
                     (documentationType == SR.Dmp_IndicationNameOST && f.KbvIdentifier == DmpKbvIdentifier.Osteoporose) ||
-                    (documentationType == SR.Dmp_IndicationNameDM2 && f.KbvIdentifier == DmpKbvIdentifier.Dia2) ||
-                    (documentationType == SR.Dmp_IndicationNameBRK && f.KbvIdentifier == DmpKbvIdentifier.Mamma) ||
+                    (documentationType == SR.Dmp_IndicationNameDM2 && f.KbvIdentifier == DmpKbvIdentifier.DM2) ||
+                    (documentationType == SR.Dmp_IndicationNameBRK && f.KbvIdentifier == DmpKbvIdentifier.BRK) ||
                     (documentationType == SR.Hks_IndicationNameDerma && (int)f.KbvIdentifier == 999) ||
                     (documentationType == SR.Hks_IndicationNameNoDerma && (int)f.KbvIdentifier == 998) ||
-                    (documentationType == SR.Dmp_IndicationNameDM1 && f.KbvIdentifier == DmpKbvIdentifier.Dia1))
+                    (documentationType == SR.Dmp_IndicationNameDM1 && f.KbvIdentifier == DmpKbvIdentifier.DM1))
                 {
                     return f;
                 }
@@ -298,7 +299,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.AdministrativeData
 
                     if (doc is DmpDocumentationDiabetes)
                     {
-                        if (((DmpDocumentationDiabetes)doc).DiabetesType == DmpDiabetesType.Dmp2)
+                        if (((DmpDocumentationDiabetes)doc).DiabetesType == DmpDiabetesType.Type2)
                         {
                             doc_select.DocumentationType = "DMP_DIA2";
                             doc_select.DocumentationIndicationName = SR.Dmp_IndicationNameDM2;
@@ -1027,11 +1028,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.AdministrativeData
             // The gender label shows the mandatory colour while no radio is checked.
             if (!this._optGenderFemale.Checked && !this._optGenderMale.Checked && !this._optGenderUndefined.Checked && !this._optGenderDivers.Checked)
             {
-                this._lblGender.ForeColor = DmpUtilities.MANDATORY_COLOR;
+                this._lblGender.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.MANDATORY_COLOR;
             }
             else
             {
-                this._lblGender.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                this._lblGender.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR;
             }
         }
 

@@ -293,7 +293,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.AdministrativeData
 			bool hasPriorFirstDocumentation = DmpService.DmpPatientDocumentationExists(_Data.DocumentationType, DmpDocumentationProgressionType.First, PhrService.CurrentPatient.PatientID, true, out caseNumberFirstDocumentation);
 
 			int caseNumberFollowupDocumentation;
-			bool hasPriorFollowupDocumentation = DmpService.DmpPatientDocumentationExists(_Data.DocumentationType, DmpDocumentationProgressionType.Followup, PhrService.CurrentPatient.PatientID, true, out caseNumberFollowupDocumentation);
+			bool hasPriorFollowupDocumentation = DmpService.DmpPatientDocumentationExists(_Data.DocumentationType, DmpDocumentationProgressionType.FollowUp, PhrService.CurrentPatient.PatientID, true, out caseNumberFollowupDocumentation);
 
 			bool hasPriorDocumentations = false;
 			if (hasPriorFirstDocumentation || hasPriorFollowupDocumentation)

@@ -93,7 +93,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             // A second, separate version test: when it is false, the finer weekly options, the
             // reliever-medication panel, the activity and sleep questions, and the FEV1 labels all
             // apply.
-            var IsDocumentationPreQ22019 = DmpUtilities.IsDocumentationPreQ22019(this._Document.DocumentationAsthma);
+            var IsDocumentationPreQ22019 = Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ22019(this._Document.DocumentationAsthma);
             this._optDaily.Visible = !q22019Active;
             this._optWeekly.Visible = !q22019Active;
             this._optLessThanWeekly.Visible = !q22019Active;
@@ -125,7 +125,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                     case DmpAsthmaSymptomFrequency.LessThanWeekly:
                         _optLessThanWeekly.Checked = true;
                         break;
-                    case DmpAsthmaSymptomFrequency.None:
+                    case DmpAsthmaSymptomFrequency.Never:
                         _optNone.Checked = true;
                         break;
                     case DmpAsthmaSymptomFrequency.MoreThanTwiceWeekly:
@@ -158,7 +158,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                 {
                     switch (_Document.DocumentationAsthma.MedicationFrequency)
                     {
-                        case DmpAsthmaConsumptionMedicationFrequency.None:
+                        case DmpAsthmaConsumptionMedicationFrequency.Never:
                             _optCMNone.Checked = true;
                             break;
                         case DmpAsthmaConsumptionMedicationFrequency.MoreThanTwiceWeekly:
@@ -222,7 +222,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
         private void ValidateMandatoryFields()
         {
             var q22019Active = this._Document.DocumentationAsthma.CreatedDate >= this._Document.DocumentationAsthma.eDmpAsthma30ValidFrom;
-            var IsDocumentationPreQ22019 = DmpUtilities.IsDocumentationPreQ22019(this._Document.DocumentationAsthma);
+            var IsDocumentationPreQ22019 = Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ22019(this._Document.DocumentationAsthma);
 
             //#1544 Symptomfrequenz (ab 2019)
             if ((!q22019Active && (_optDaily.Checked || _optWeekly.Checked || _optLessThanWeekly.Checked))
@@ -232,11 +232,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                      && (_optMoreThanTwiceWeekly.Checked || _optTwiceAWeek.Checked || _optOnceAWeek.Checked || _optLessThanOnceAWeek.Checked))
                     || _optNone.Checked)
                 {
-                _lblSymptomFrequency.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                _lblSymptomFrequency.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR;
             }
             else
             {
-                _lblSymptomFrequency.ForeColor = DmpUtilities.MANDATORY_COLOR;
+                _lblSymptomFrequency.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.MANDATORY_COLOR;
             }
 
             // The medication, activity and sleep questions are only required in the finer version,
@@ -247,29 +247,29 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                     _optCMOnceAWeek.Checked || _optCMLessThanOnceAWeek.Checked
                     || _optCMNone.Checked))
                 {
-                    _lblBedarfsmedikation.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                    _lblBedarfsmedikation.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR;
                 }
                 else
                 {
-                    _lblBedarfsmedikation.ForeColor = DmpUtilities.MANDATORY_COLOR;
+                    _lblBedarfsmedikation.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.MANDATORY_COLOR;
                 }
 
                 if (_optRDANo.Checked || _optRDAYes.Checked)
                 {
-                    _lblRDA.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                    _lblRDA.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR;
                 }
                 else
                 {
-                    _lblRDA.ForeColor = DmpUtilities.MANDATORY_COLOR;
+                    _lblRDA.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.MANDATORY_COLOR;
                 }
 
                 if (_optDSNo.Checked || _optDSYes.Checked)
                 {
-                    _lblDS.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                    _lblDS.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR;
                 }
                 else
                 {
-                    _lblDS.ForeColor = DmpUtilities.MANDATORY_COLOR;
+                    _lblDS.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.MANDATORY_COLOR;
                 }
             }
 
@@ -278,11 +278,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             // the highlight.
             if (_chkPeakFlowAccomplished.Checked || !string.IsNullOrWhiteSpace(_txtPeakFlowValue.Text))
             {
-                _label2.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                _label2.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR;
             }
             else
             {
-                _label2.ForeColor = DmpUtilities.MANDATORY_COLOR;
+                _label2.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.MANDATORY_COLOR;
             }
         }
 
@@ -315,7 +315,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             }
             else if (_optNone.Checked)
             {
-                value = DmpAsthmaSymptomFrequency.None;
+                value = DmpAsthmaSymptomFrequency.Never;
             }
             else if (_optMoreThanTwiceWeekly.Checked)
             {
@@ -351,7 +351,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             DmpAsthmaConsumptionMedicationFrequency? value = null;
             if (_optCMNone.Checked)
             {
-                value = DmpAsthmaConsumptionMedicationFrequency.None;
+                value = DmpAsthmaConsumptionMedicationFrequency.Never;
             }
             else if (_optCMMoreThanTwiceWeekly.Checked)
             {

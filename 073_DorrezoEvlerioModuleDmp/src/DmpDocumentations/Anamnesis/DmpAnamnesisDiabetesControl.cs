@@ -116,7 +116,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             _bsDiabetes.DataSource = _Document.DocumentationDiabetes;
             // The group title follows the diabetes type. Every type other than DM1 gets the DM2
             // caption.
-            grpDiabetes.Text = _Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.DM1 ? SR.DMP_DA_DM1 : SR.DMP_DA_DM2;
+            grpDiabetes.Text = _Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.Type1 ? SR.DMP_DA_DM1 : SR.DMP_DA_DM2;
 
 
             // A null value leaves every option unchecked. An enum value without a case here is
@@ -141,10 +141,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             {
                 switch (_DiabetesDocument.PulseStatus.Value)
                 {
-                    case DmpFootStatus.Inconspicous:
+                    case DmpFootStatus.Inconspicuous:
                         _optPulseStatusInconspicuous.Checked = true;
                         break;
-                    case DmpFootStatus.Conspicous:
+                    case DmpFootStatus.Conspicuous:
                         _optPulseStatusConspicuous.Checked = true;
                         break;
                     case DmpFootStatus.NotEvaluated:
@@ -157,10 +157,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             {
                 switch (_DiabetesDocument.Esthesiometry.Value)
                 {
-                    case DmpFootStatus.Inconspicous:
+                    case DmpFootStatus.Inconspicuous:
                         _optEsthesiometryStatusInconspicuous.Checked = true;
                         break;
-                    case DmpFootStatus.Conspicous:
+                    case DmpFootStatus.Conspicuous:
                         _optEsthesiometryStatusConspicuous.Checked = true;
                         break;
                     case DmpFootStatus.NotEvaluated:
@@ -173,10 +173,10 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             {
                 switch (_DiabetesDocument.FootStatus.Value)
                 {
-                    case DmpFootStatus.Inconspicous:
+                    case DmpFootStatus.Inconspicuous:
                         _optFootStatusInconspicuous.Checked = true;
                         break;
-                    case DmpFootStatus.Conspicous:
+                    case DmpFootStatus.Conspicuous:
                         _optFootStatusConspicuous.Checked = true;
                         break;
                     case DmpFootStatus.NotEvaluated:
@@ -269,13 +269,13 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                 {
                     switch (_DiabetesDocument.Injektionsstellen.Value)
                     {
-                        case DmpInjektionsstellen.Unauffaellig:
+                        case DmpInjektionsstellen.Inconspicuous:
                             _optInjectionSiteInconspicuous.Checked = true;
                             break;
-                        case DmpInjektionsstellen.Auffaellig:
+                        case DmpInjektionsstellen.Conspicuous:
                             _optInjectionSiteConspicuous.Checked = true;
                             break;
-                        case DmpInjektionsstellen.NichtErhoben:
+                        case DmpInjektionsstellen.NotEvaluated:
                             _optInjectionSiteNotEvaluated.Checked = true;
                             break;
                     }
@@ -524,11 +524,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             DmpFootStatus? targetValue = null;
 
             if (_optEsthesiometryStatusConspicuous.Checked) {
-                targetValue = DmpFootStatus.Conspicous;
+                targetValue = DmpFootStatus.Conspicuous;
             }
 
             if (_optEsthesiometryStatusInconspicuous.Checked) {
-                targetValue = DmpFootStatus.Inconspicous;
+                targetValue = DmpFootStatus.Inconspicuous;
             }
 
             if (_optEsthesiometryStatusNotEvaluated.Checked) {
@@ -551,11 +551,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             DmpFootStatus? targetValue = null;
 
             if (_optFootStatusConspicuous.Checked) {
-                targetValue = DmpFootStatus.Conspicous;
+                targetValue = DmpFootStatus.Conspicuous;
             }
 
             if (_optFootStatusInconspicuous.Checked) {
-                targetValue = DmpFootStatus.Inconspicous;
+                targetValue = DmpFootStatus.Inconspicuous;
             }
 
             if (_optFootStatusNotEvaluated.Checked) {
@@ -603,11 +603,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             DmpFootStatus? targetValue = null;
 
             if (_optPulseStatusConspicuous.Checked) {
-                targetValue = DmpFootStatus.Conspicous;
+                targetValue = DmpFootStatus.Conspicuous;
             }
 
             if (_optPulseStatusInconspicuous.Checked) {
-                targetValue = DmpFootStatus.Inconspicous;
+                targetValue = DmpFootStatus.Inconspicuous;
             }
 
             if (_optPulseStatusNotEvaluated.Checked) {
@@ -669,17 +669,17 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
 
             if (_optInjectionSiteConspicuous.Checked)
             {
-                targetValue = DmpInjektionsstellen.Auffaellig;
+                targetValue = DmpInjektionsstellen.Conspicuous;
             }
 
             if (_optInjectionSiteInconspicuous.Checked)
             {
-                targetValue = DmpInjektionsstellen.Unauffaellig;
+                targetValue = DmpInjektionsstellen.Inconspicuous;
             }
 
             if (_optInjectionSiteNotEvaluated.Checked)
             {
-                targetValue = DmpInjektionsstellen.NichtErhoben;
+                targetValue = DmpInjektionsstellen.NotEvaluated;
             }
 
             _DiabetesDocument.Injektionsstellen = targetValue;

@@ -121,7 +121,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                                 _optPathUrinAlbuminExpulsionNo.Checked = true;
                                 break;
                             }
-                        case DmpExaminationStatus.NotEvaluated:
+                        case DmpExaminationStatus.NotExamined:
                             {
                                 _optPathUrinAlbuminExpulsionNotExamined.Checked = true;
                                 break;
@@ -195,7 +195,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                             _optAdditionalRiskForUlcusYes.Checked = true;
                             break;
                         }
-                    case DmpExaminationStatus.NotEvaluated:
+                    case DmpExaminationStatus.NotExamined:
                         {
                             _optAdditionalRiskForUlcusNotEvaluated.Checked = true;
                             break;
@@ -264,7 +264,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                             _optWoundInfectionYes.Checked = true;
                             break;
                         }
-                    case DmpExaminationStatus.NotEvaluated:
+                    case DmpExaminationStatus.NotExamined:
                         {
                             _optWoundInfectionNotEvaluated.Checked = true;
                             break;
@@ -469,7 +469,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             }
             if (_optAdditionalRiskForUlcusNotEvaluated.Checked)
             {
-                additionalRiskForUlcus = DmpExaminationStatus.NotEvaluated;
+                additionalRiskForUlcus = DmpExaminationStatus.NotExamined;
             }
             _DiabetesDocument.AdditionalRiskForUlcus = additionalRiskForUlcus;
             _Validator.ValidateField(_pnlAdditionalRiskForUlcus);
@@ -486,7 +486,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             }
             if (_optPathUrinAlbuminExpulsionNotExamined.Checked)
             {
-                pathUrinAlbuminExpulsion = DmpExaminationStatus.NotEvaluated;
+                pathUrinAlbuminExpulsion = DmpExaminationStatus.NotExamined;
             }
             if (_optPathUrinAlbuminExpulsionYes.Checked)
             {
@@ -960,7 +960,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             }
             if (_optWoundInfectionNotEvaluated.Checked)
             {
-                woundInfectionStatus = DmpExaminationStatus.NotEvaluated;
+                woundInfectionStatus = DmpExaminationStatus.NotExamined;
             }
             _DiabetesDocument.WoundInfection = woundInfectionStatus;
             _Validator.ValidateField(_pnlWoundInfection);

@@ -7,6 +7,7 @@ using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 using System.Drawing;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Infragistics.Win;
+using ToolTip = System.Windows.Forms.ToolTip;
 using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation;
 
@@ -96,15 +97,15 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                 {
                     switch (_KhkDocument.AnginaPectoris.Value)
                     {
-                        case DmpAnginaPectoris.Typisch:
+                        case DmpAnginaPectoris.Typical:
                             _optAnginaPectorisTypical.Checked = true;
                             break;
 
-                        case DmpAnginaPectoris.Atypisch:
+                        case DmpAnginaPectoris.Atypical:
                             _optAnginaPectorisAtypical.Checked = true;
                             break;
 
-                        case DmpAnginaPectoris.Nein:
+                        case DmpAnginaPectoris.No:
                             _optAnginaPectorisNoPreQ32015.Checked = true;
                             break;
                     }
@@ -116,23 +117,23 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
                 {
                     switch (_KhkDocument.AnginaPectorisQ315.Value)
                     {
-                        case DmpAnginaPectorisQ315.Nein:
+                        case DmpAnginaPectorisQ315.No:
                             _optAnginaPectorisNo.Checked = true;
                             break;
 
-                        case DmpAnginaPectorisQ315.CCS1:
+                        case DmpAnginaPectorisQ315.CCSI:
                             _optAnginaPectorisCCSI.Checked = true;
                             break;
 
-                        case DmpAnginaPectorisQ315.CCS2:
+                        case DmpAnginaPectorisQ315.CCSII:
                             _optAnginaPectorisCCSII.Checked = true;
                             break;
 
-                        case DmpAnginaPectorisQ315.CCS3:
+                        case DmpAnginaPectorisQ315.CCSIII:
                             _optAnginaPectorisCCSIII.Checked = true;
                             break;
 
-                        case DmpAnginaPectorisQ315.CCS4:
+                        case DmpAnginaPectorisQ315.CCSIV:
                             _optAnginaPectorisCCSIV.Checked = true;
                             break;
                     }
@@ -385,15 +386,15 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             DmpAnginaPectoris? newValue = null;
             if (_optAnginaPectorisTypical.Checked)
             {
-                newValue = DmpAnginaPectoris.Typisch;
+                newValue = DmpAnginaPectoris.Typical;
             }
             if (_optAnginaPectorisAtypical.Checked)
             {
-                newValue = DmpAnginaPectoris.Atypisch;
+                newValue = DmpAnginaPectoris.Atypical;
             }
             if (_optAnginaPectorisNoPreQ32015.Checked)
             {
-                newValue = DmpAnginaPectoris.Nein;
+                newValue = DmpAnginaPectoris.No;
             }
             _Document.DocumentationKhk.AnginaPectoris = newValue;
             _Validator.ValidateField(_pnlAnginaPectorisPreQ32015);
@@ -408,23 +409,23 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
             DmpAnginaPectorisQ315? newValue = null;
             if (_optAnginaPectorisNo.Checked)
             {
-                newValue = DmpAnginaPectorisQ315.Nein;
+                newValue = DmpAnginaPectorisQ315.No;
             }
             if (_optAnginaPectorisCCSI.Checked)
             {
-                newValue = DmpAnginaPectorisQ315.CCS1;
+                newValue = DmpAnginaPectorisQ315.CCSI;
             }
             if (_optAnginaPectorisCCSII.Checked)
             {
-                newValue = DmpAnginaPectorisQ315.CCS2;
+                newValue = DmpAnginaPectorisQ315.CCSII;
             }
             if (_optAnginaPectorisCCSIII.Checked)
             {
-                newValue = DmpAnginaPectorisQ315.CCS3;
+                newValue = DmpAnginaPectorisQ315.CCSIII;
             }
             if (_optAnginaPectorisCCSIV.Checked)
             {
-                newValue = DmpAnginaPectorisQ315.CCS4;
+                newValue = DmpAnginaPectorisQ315.CCSIV;
             }
 
             _Document.DocumentationKhk.AnginaPectorisQ315 = newValue;

@@ -98,11 +98,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
 			_chkOther.Checked = locations.Other.GetValueOrDefault(false);
 			SetBooleanButtons(_OstDocument.IncreasedFallRiskAge70, _optFallRiskYes, _optFallRiskNo);
 			SetBooleanButtons(_OstDocument.FallProphylaxisRecommended, _optProphylaxisYes, _optProphylaxisNo);
-			_chkTrainingYes.Checked = _OstDocument.RegularPhysicalTraining == RegularSportsTraining.Yes;
+			_chkTrainingYes.Checked = _OstDocument.RegularPhysicalTraining == RegularSportsTraining.Ja;
 			// A stored YesAndNotPossible is shown as both "Nein" and "Nicht möglich" ticked, never
 			// together with "Ja"; _training_CheckedChanged maps that pair back to it.
-			_chkTrainingNo.Checked = _OstDocument.RegularPhysicalTraining == RegularSportsTraining.No || _OstDocument.RegularPhysicalTraining == RegularSportsTraining.YesAndNotPossible;
-			_chkTrainingNotPossible.Checked = _OstDocument.RegularPhysicalTraining == RegularSportsTraining.NotPossible || _OstDocument.RegularPhysicalTraining == RegularSportsTraining.YesAndNotPossible;
+			_chkTrainingNo.Checked = _OstDocument.RegularPhysicalTraining == RegularSportsTraining.Nein || _OstDocument.RegularPhysicalTraining == RegularSportsTraining.NeinNichtMoeglich;
+			_chkTrainingNotPossible.Checked = _OstDocument.RegularPhysicalTraining == RegularSportsTraining.NichtMoeglich || _OstDocument.RegularPhysicalTraining == RegularSportsTraining.NeinNichtMoeglich;
 			// Decided once on load; the fall-risk question can only be answered for patients aged
 			// 70 or older at the compare date.
 			_pnlFallRisk.Enabled = IsPatientAtLeast70();
@@ -210,11 +210,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Anamnesis
 			{
 				if (((CheckBox)sender).Checked) _chkTrainingYes.Checked = false;
 			}
-			if (_chkTrainingYes.Checked) _OstDocument.RegularPhysicalTraining = RegularSportsTraining.Yes;
-			else if (_chkTrainingNo.Checked && _chkTrainingNotPossible.Checked) _OstDocument.RegularPhysicalTraining = RegularSportsTraining.YesAndNotPossible;
-			else if (_chkTrainingNo.Checked) _OstDocument.RegularPhysicalTraining = RegularSportsTraining.No;
-			else if (_chkTrainingNotPossible.Checked) _OstDocument.RegularPhysicalTraining = RegularSportsTraining.NotPossible;
-			else _OstDocument.RegularPhysicalTraining = RegularSportsTraining.Missing;
+			if (_chkTrainingYes.Checked) _OstDocument.RegularPhysicalTraining = RegularSportsTraining.Ja;
+			else if (_chkTrainingNo.Checked && _chkTrainingNotPossible.Checked) _OstDocument.RegularPhysicalTraining = RegularSportsTraining.NeinNichtMoeglich;
+			else if (_chkTrainingNo.Checked) _OstDocument.RegularPhysicalTraining = RegularSportsTraining.Nein;
+			else if (_chkTrainingNotPossible.Checked) _OstDocument.RegularPhysicalTraining = RegularSportsTraining.NichtMoeglich;
+			else _OstDocument.RegularPhysicalTraining = RegularSportsTraining.KeineAngabe;
 			_Initializing = false;
 			Validate(_pnlRegularPhysicalTraining);
 			ValidateMandatoryFields();

@@ -87,11 +87,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 
                 if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.HasValue)
                 {
-                    if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OpGeplant)
+                    if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant)
                     {
                         _optAktBehandStatusOpVorgehen_OpGeplant.Checked = true;
                     }
-                    else if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OpNichtGeplant)
+                    else if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant)
                     {
                         _optAktBehandStatusOpVorgehen_OpNichtGeplant.Checked = true;
                     }
@@ -414,8 +414,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                 {
                     if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen.HasValue)
                     {
-                        if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OpGeplant ||
-                            this._BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OpNichtGeplant)
+                        if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant ||
+                            this._BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant)
                         {
                             isArtOpTherapieMandatory = false;
                         }
@@ -553,11 +553,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
             FieldLogicAktBehandStatusOpVorgehen();
             if (this._optAktBehandStatusOpVorgehen_OpGeplant.Checked)
             {
-                this._BrkDocument.Ana_AktBehandStatusOpVorgehen = DmpBK_Ana_AktBehandStatusOpVorgehen.OpGeplant;
+                this._BrkDocument.Ana_AktBehandStatusOpVorgehen = DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant;
             }
             else if (this._optAktBehandStatusOpVorgehen_OpNichtGeplant.Checked)
             {
-                this._BrkDocument.Ana_AktBehandStatusOpVorgehen = DmpBK_Ana_AktBehandStatusOpVorgehen.OpNichtGeplant;
+                this._BrkDocument.Ana_AktBehandStatusOpVorgehen = DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant;
             }
             else if (this._optAktBehandStatusOpVorgehen_Postoperativ.Checked)
             {

@@ -67,7 +67,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 
 				// This is the same check that _BrkDocument_PropertyChanged calls directly, so both
 				// places always agree on which panels are active.
-				return DmpUtilities.IsDocumentationPreQ42018(this._BrkDocument);
+				return Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ42018(this._BrkDocument);
 			}
 		}
 
@@ -120,15 +120,15 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				// An enum value not covered below leaves all grading options unchecked.
 				if (this._BrkDocument.BSP_Grading.HasValue)
 				{
-					if (this._BrkDocument.BSP_Grading.Value == DmpBK_BSP_Grading.G1)
+					if (this._BrkDocument.BSP_Grading.Value == DmpBK_BSP_Grading.Eins)
 					{
 						this._optGrading_1.Checked = true;
 					}
-					else if (this._BrkDocument.BSP_Grading.Value == DmpBK_BSP_Grading.G2)
+					else if (this._BrkDocument.BSP_Grading.Value == DmpBK_BSP_Grading.Zwei)
 					{
 						this._optGrading_2.Checked = true;
 					}
-					else if (this._BrkDocument.BSP_Grading.Value == DmpBK_BSP_Grading.G3)
+					else if (this._BrkDocument.BSP_Grading.Value == DmpBK_BSP_Grading.Drei)
 					{
 						this._optGrading_3.Checked = true;
 					}
@@ -153,11 +153,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				{
 					// Positive is stored as ANEU and negative as BNEU. Keep this mapping in step
 					// with _optHer2NeuStatus_CheckedChanged.
-					if (this._BrkDocument.BSP_Her2NeuStatus.Value == DmpBK_BSP_Her2NeuStatus.ANEU)
+					if (this._BrkDocument.BSP_Her2NeuStatus.Value == DmpBK_BSP_Her2NeuStatus.Positiv)
 					{
 						this._optHer2NeuStatus_Positiv.Checked = true;
 					}
-					else if (this._BrkDocument.BSP_Her2NeuStatus.Value == DmpBK_BSP_Her2NeuStatus.BNEU)
+					else if (this._BrkDocument.BSP_Her2NeuStatus.Value == DmpBK_BSP_Her2NeuStatus.Negativ)
 					{
 						this._optHer2NeuStatus_Negativ.Checked = true;
 					}
@@ -191,13 +191,13 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				{
 					switch (this._BrkDocument.BSP_TNMClassification.Value)
 					{
-						case DmpBK_BSP_TNMCLassification.p:
+						case DmpBK_BSP_TNMCLassification.PathologischPostOp:
 							this._opt_TNMClassification_p.Checked = true;
 							break;
-						case DmpBK_BSP_TNMCLassification.c:
+						case DmpBK_BSP_TNMCLassification.Klinisch:
 							this._opt_TNMClassification_c.Checked = true;
 							break;
-						case DmpBK_BSP_TNMCLassification.yp:
+						case DmpBK_BSP_TNMCLassification.PathologischPostOpNeoAdjTherapie:
 							this._opt_TNMClassification_yp.Checked = true;
 							break;
 					}
@@ -253,7 +253,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 					case DmpBK_BSP_M.Eins:
 						this._optM_1.Checked = true;
 						break;
-					case DmpBK_BSP_M.x:
+					case DmpBK_BSP_M.X:
 						// In the newer version M = x is not selectable, so a stored x shows no M
 						// option checked. The document value itself stays untouched until an M
 						// option is clicked.
@@ -405,7 +405,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				EnableFields();
 				this.ValidateMandatoryFields();
 
-				if (DmpUtilities.IsDocumentationPreQ42018(_BrkDocument))
+				if (Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ42018(_BrkDocument))
 				{
 					this._Validator.ValidateField(this._pnlPraeNeoTherapie);
 					this._Validator.ValidateField(this._pnlGrading);
@@ -441,7 +441,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				{
 					// Im Standard sind Felder teilweise automatisch ausgefüllt und read-only...
 					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen.HasValue &&
-						this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.ANEU)
+						this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant)
 					{
 						// ... bsp. wenn Operation stattgefunden hat.
 						this._pnlPraeNeoTherapie.Enabled = false;
@@ -461,11 +461,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen.HasValue)
 				{
 					// Nun immer prüfen, da ja nun der Fall eintreten kann, dass bereits eine Operation erfolgt ist.
-					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.ANEU)
+					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant)
 					{
 						this._pnlPraeNeoTherapie.Enabled = false;
 					}
-					else if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.BNEU)
+					else if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.Postoperativ)
 					{
 						this._pnlPraeNeoTherapie.Enabled = true;
 					}
@@ -545,7 +545,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen.HasValue)
 				{
 					// Keine means a screening visit, so here the field is never mandatory.
-					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.Keine)
+					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant)
 					{
 						inValid = false;
 					}
@@ -556,7 +556,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				{
 					// This runs after all the suppressing steps, so BNEU with a missing value
 					// always makes the field mandatory again, even when check 3, 4 or 5 applies.
-					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.BNEU)
+					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.Postoperativ)
 					{
 						if (this._BrkDocument.BSP_PraeNeoTherapie.HasValue == false)
 						{
@@ -569,7 +569,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 			{
 				// In Pnp mode only the operative status counts: BNEU with no value makes the field
 				// mandatory.
-				if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.BNEU)
+				if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.Postoperativ)
 				{
 					if (this._BrkDocument.BSP_PraeNeoTherapie.HasValue == false)
 					{
@@ -628,8 +628,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				{
 					// For T, and likewise for N, M, grading, resection and the receptor statuses,
 					// either Keine or ANEU lifts the requirement.
-					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.Keine ||
-            this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.ANEU)
+					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ||
+            this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant)
 					{
 						inValid = false;
 					}
@@ -694,8 +694,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen.HasValue)
 				{
 					// Pflichtfeld nun nur noch abhängig von der OP/Diagnose-Sicherung
-					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.Keine ||
-            this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.ANEU)
+					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ||
+            this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant)
 					{
 						inValid = false;
 					}
@@ -759,8 +759,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen.HasValue)
 				{
 					// Pflichtfeld nun nur noch abhängig von der OP/Diagnose-Sicherung
-					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.Keine ||
-            this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.ANEU)
+					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ||
+            this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant)
 					{
 						inValid = false;
 					}
@@ -824,8 +824,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen.HasValue)
 				{
 					// Pflichtfeld nun nur noch abhängig von der OP/Diagnose-Sicherung
-					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.Keine ||
-            this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.ANEU)
+					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ||
+            this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant)
 					{
 						inValid = false;
 					}
@@ -889,8 +889,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen.HasValue)
 				{
 					// Pflichtfeld nun nur noch abhängig von der OP/Diagnose-Sicherung
-					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.Keine ||
-            this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.ANEU)
+					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ||
+            this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant)
 					{
 						inValid = false;
 					}
@@ -954,8 +954,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen.HasValue)
 				{
 					// Pflichtfeld nun nur noch abhängig von der OP/Diagnose-Sicherung
-					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.Keine ||
-            this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.ANEU)
+					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ||
+            this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant)
 					{
 						inValid = false;
 					}
@@ -1019,8 +1019,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen.HasValue)
 				{
 					// Pflichtfeld nun nur noch abhängig von der OP/Diagnose-Sicherung
-					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.Keine ||
-            this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.ANEU)
+					if (this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ||
+            this._BrkDocument.Ana_AktBehandStatusOpVorgehen == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant)
 					{
 						inValid = false;
 					}
@@ -1505,7 +1505,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				{
 					if (this._optM_x.Checked)
 					{
-						this._BrkDocument.BSP_M = DmpBK_BSP_M.x;
+						this._BrkDocument.BSP_M = DmpBK_BSP_M.X;
 					}
 					else
 					{
@@ -1526,15 +1526,15 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 		{
 			if (this._optGrading_1.Checked)
 			{
-				this._BrkDocument.BSP_Grading = DmpBK_BSP_Grading.G1;
+				this._BrkDocument.BSP_Grading = DmpBK_BSP_Grading.Eins;
 			}
 			else if (this._optGrading_2.Checked)
 			{
-				this._BrkDocument.BSP_Grading = DmpBK_BSP_Grading.G2;
+				this._BrkDocument.BSP_Grading = DmpBK_BSP_Grading.Zwei;
 			}
 			else if (this._optGrading_3.Checked)
 			{
-				this._BrkDocument.BSP_Grading = DmpBK_BSP_Grading.G3;
+				this._BrkDocument.BSP_Grading = DmpBK_BSP_Grading.Drei;
 			}
 			else if (this._optGrading_Unbekannt.Checked)
 			{
@@ -1591,11 +1591,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 			{
 				// ANEU for positive and BNEU for negative. This must match the loading code in
 				// InitializeControls.
-				this._BrkDocument.BSP_Her2NeuStatus = DmpBK_BSP_Her2NeuStatus.ANEU;
+				this._BrkDocument.BSP_Her2NeuStatus = DmpBK_BSP_Her2NeuStatus.Positiv;
 			}
 			else if (this._optHer2NeuStatus_Negativ.Checked)
 			{
-				this._BrkDocument.BSP_Her2NeuStatus = DmpBK_BSP_Her2NeuStatus.BNEU;
+				this._BrkDocument.BSP_Her2NeuStatus = DmpBK_BSP_Her2NeuStatus.Negativ;
 			}
 			else if (this._optHer2NeuStatus_Unbekannt.Checked)
 			{
@@ -1618,15 +1618,15 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 		{
 			if (this._opt_TNMClassification_c.Checked)
 			{
-				this._BrkDocument.BSP_TNMClassification = DmpBK_BSP_TNMCLassification.c;
+				this._BrkDocument.BSP_TNMClassification = DmpBK_BSP_TNMCLassification.Klinisch;
 			}
 			else if (this._opt_TNMClassification_p.Checked)
 			{
-				this._BrkDocument.BSP_TNMClassification = DmpBK_BSP_TNMCLassification.p;
+				this._BrkDocument.BSP_TNMClassification = DmpBK_BSP_TNMCLassification.PathologischPostOp;
 			}
 			else if (this._opt_TNMClassification_yp.Checked)
 			{
-				this._BrkDocument.BSP_TNMClassification = DmpBK_BSP_TNMCLassification.yp;
+				this._BrkDocument.BSP_TNMClassification = DmpBK_BSP_TNMCLassification.PathologischPostOpNeoAdjTherapie;
 			}
 			else
 			{

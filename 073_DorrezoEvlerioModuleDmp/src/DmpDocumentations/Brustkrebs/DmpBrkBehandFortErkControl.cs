@@ -833,8 +833,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                 // Old version: the current treatment status is required when enrolment was for a
                 // local relapse or distant metastases, or when either manifestation is set with a
                 // date.
-                if (_BrkDocument.EEW_EinschreibungWegen == DmpBK_EEW_EinschreibungWegen.LokoRezidiv
-                    || _BrkDocument.EEW_EinschreibungWegen == DmpBK_EEW_EinschreibungWegen.FernMetastasen
+                if (_BrkDocument.EEW_EinschreibungWegen == DmpBK_EEW_EinschreibungWegen.LokoregionaerenRezidivs
+                    || _BrkDocument.EEW_EinschreibungWegen == DmpBK_EEW_EinschreibungWegen.Fernmetastasen
                     || (_BrkDocument.LDE_ManiLokoRez.IsSet && _BrkDocument.LDE_ManiLokoRez.Datum != null)
                     || (_BrkDocument.LDE_ManiFernMeta.IsSet && _BrkDocument.LDE_ManiFernMeta.Datum != null))
                 {
@@ -850,7 +850,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 
                 // The local-relapse therapy question is required only for local relapse, from
                 // enrolment or from a dated manifestation.
-                if (_BrkDocument.EEW_EinschreibungWegen == DmpBK_EEW_EinschreibungWegen.LokoRezidiv
+                if (_BrkDocument.EEW_EinschreibungWegen == DmpBK_EEW_EinschreibungWegen.LokoregionaerenRezidivs
                     || (_BrkDocument.LDE_ManiLokoRez.IsSet && _BrkDocument.LDE_ManiLokoRez.Datum != null))
                 {
                     if (_BrkDocument.BFE_LetzteDokuAbgTherLR.IsSet)
@@ -865,7 +865,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 
                 // The distant-metastasis therapy question is required only for distant metastases,
                 // from enrolment or from a dated manifestation.
-                if (_BrkDocument.EEW_EinschreibungWegen == DmpBK_EEW_EinschreibungWegen.FernMetastasen
+                if (_BrkDocument.EEW_EinschreibungWegen == DmpBK_EEW_EinschreibungWegen.Fernmetastasen
                     || (_BrkDocument.LDE_ManiFernMeta.IsSet && _BrkDocument.LDE_ManiFernMeta.Datum != null))
                 {
                     if (_BrkDocument.BFE_LetzteDokuAbgTherFern.IsSet)

@@ -97,13 +97,13 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
             // An interval other than HalfYearly or Yearly leaves both buttons as they are.
             if (this._BrkDocument.DocumentationInterval!= null  )
             {
-                if( this._BrkDocument.DocumentationInterval.Value == DmpDocumentationInterval.HalfYearly)
+                if( this._BrkDocument.DocumentationInterval.Value == DmpDocumentationInterval.EverySecondQuarter)
                 {
                     // Setting Checked here raises CheckedChanged, which writes the interval back.
                     // The comparison in SetDocumentationInterval leaves an equal value unassigned.
                     this.rbHalbjaehrlich.Checked = true;
                 }
-                else if (this._BrkDocument.DocumentationInterval.Value == DmpDocumentationInterval.Yearly)
+                else if (this._BrkDocument.DocumentationInterval.Value == DmpDocumentationInterval.EveryYear)
                 {
                     this.rbJaehrlich.Checked = true;
                 }
@@ -139,18 +139,18 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
             {
                 if (this._BrkDocument.IsPnp.Value)
                 {
-                    this.lblDokumentationsintervall.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                    this.lblDokumentationsintervall.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR;
                     return;
                 }
             }
             // The label shows the mandatory colour only while neither button is checked.
             if(!this.rbHalbjaehrlich.Checked && !this.rbJaehrlich.Checked)
             {
-                this.lblDokumentationsintervall.ForeColor = DmpUtilities.MANDATORY_COLOR;
+                this.lblDokumentationsintervall.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.MANDATORY_COLOR;
             }
             else
             {
-                this.lblDokumentationsintervall.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                this.lblDokumentationsintervall.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR;
             }
         }
 
@@ -186,16 +186,16 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
         {
             if (this.rbJaehrlich.Checked)
             {
-                if (this._BrkDocument.DocumentationInterval != DmpDocumentationInterval.Yearly)
+                if (this._BrkDocument.DocumentationInterval != DmpDocumentationInterval.EveryYear)
                 {
-                    this._BrkDocument.DocumentationInterval = DmpDocumentationInterval.Yearly;
+                    this._BrkDocument.DocumentationInterval = DmpDocumentationInterval.EveryYear;
                 }
             }
             else if (this.rbHalbjaehrlich.Checked)
             {
-                if (this._BrkDocument.DocumentationInterval != DmpDocumentationInterval.HalfYearly)
+                if (this._BrkDocument.DocumentationInterval != DmpDocumentationInterval.EverySecondQuarter)
                 {
-                    this._BrkDocument.DocumentationInterval = DmpDocumentationInterval.HalfYearly;
+                    this._BrkDocument.DocumentationInterval = DmpDocumentationInterval.EverySecondQuarter;
                 }
             }
             else

@@ -133,11 +133,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 					{
 						_optStrahlentherapie_Andauernd.Checked = true;
 					}
-					else if (_BrkDocument.BPK_Strahlentherapie.Value == Services.Dmp.Contract.DmpBK_BPK_Strahlentherapie.RegAbgeschlossen)
+					else if (_BrkDocument.BPK_Strahlentherapie.Value == Services.Dmp.Contract.DmpBK_BPK_Strahlentherapie.RegulaerAbgeschlossen)
 					{
 						_optStrahlentherapie_RegAbg.Checked = true;
 					}
-					else if (_BrkDocument.BPK_Strahlentherapie.Value == Services.Dmp.Contract.DmpBK_BPK_Strahlentherapie.VorzBeendet)
+					else if (_BrkDocument.BPK_Strahlentherapie.Value == Services.Dmp.Contract.DmpBK_BPK_Strahlentherapie.VorzeitigBeendet)
 					{
 						_optStrahlentherapie_VorzBeend.Checked = true;
 					}
@@ -156,11 +156,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 					{
 						_optChemotherapie_Andauernd.Checked = true;
 					}
-					else if (_BrkDocument.BPK_Chemotherapie.Value == Services.Dmp.Contract.DmpBK_BPK_Chemotherapie.RegAbgeschlossen)
+					else if (_BrkDocument.BPK_Chemotherapie.Value == Services.Dmp.Contract.DmpBK_BPK_Chemotherapie.RegulaerAbgeschlossen)
 					{
 						_optChemotherapie_RegAbg.Checked = true;
 					}
-					else if (_BrkDocument.BPK_Chemotherapie.Value == Services.Dmp.Contract.DmpBK_BPK_Chemotherapie.VorzBeendet)
+					else if (_BrkDocument.BPK_Chemotherapie.Value == Services.Dmp.Contract.DmpBK_BPK_Chemotherapie.VorzeitigBeendet)
 					{
 						_optChemotherapie_VorzBeend.Checked = true;
 					}
@@ -179,11 +179,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 					{
 						_optEndokrineTherapie_Andauernd.Checked = true;
 					}
-					else if (_BrkDocument.BPK_EndokrineTherapie.Value == Services.Dmp.Contract.DmpBK_BPK_EndokrineTherapie.RegAbgeschlossen)
+					else if (_BrkDocument.BPK_EndokrineTherapie.Value == Services.Dmp.Contract.DmpBK_BPK_EndokrineTherapie.RegulaerAbgeschlossen)
 					{
 						_optEndokrineTherapie_RegAbg.Checked = true;
 					}
-					else if (_BrkDocument.BPK_EndokrineTherapie.Value == Services.Dmp.Contract.DmpBK_BPK_EndokrineTherapie.VorzBeendet)
+					else if (_BrkDocument.BPK_EndokrineTherapie.Value == Services.Dmp.Contract.DmpBK_BPK_EndokrineTherapie.VorzeitigBeendet)
 					{
 						_optEndokrineTherapie_VorzBeend.Checked = true;
 					}
@@ -202,11 +202,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 					{
 						_optAntikTrastuzumab_Andauernd.Checked = true;
 					}
-					else if (_BrkDocument.BPK_AntikTrastuzumab.Value == Services.Dmp.Contract.DmpBK_BPK_AntikTrastuzumab.RegAbgeschlossen)
+					else if (_BrkDocument.BPK_AntikTrastuzumab.Value == Services.Dmp.Contract.DmpBK_BPK_AntikTrastuzumab.RegulaerAbgeschlossen)
 					{
 						_optAntikTrastuzumab_RegAbg.Checked = true;
 					}
-					else if (_BrkDocument.BPK_AntikTrastuzumab.Value == Services.Dmp.Contract.DmpBK_BPK_AntikTrastuzumab.VorzBeendet)
+					else if (_BrkDocument.BPK_AntikTrastuzumab.Value == Services.Dmp.Contract.DmpBK_BPK_AntikTrastuzumab.VorzeitigBeendet)
 					{
 						_optAntikTrastuzumab_VorzBeend.Checked = true;
 					}
@@ -231,7 +231,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				// boxes.
 				if (_BrkDocument.BPK_AktAdjEndokrineTherapie.HasValue)
 				{
-					if (_BrkDocument.BPK_AktAdjEndokrineTherapie.Value.HasFlag(Services.Dmp.Contract.DmpBK_BPK_AktAdjEndokrineTherapie.ATI))
+					if (_BrkDocument.BPK_AktAdjEndokrineTherapie.Value.HasFlag(Services.Dmp.Contract.DmpBK_BPK_AktAdjEndokrineTherapie.Aromataseinhibitoren))
 					{
 						_optBPK_AktAdjEndokrineTherapie_ATI.Checked = true;
 					}
@@ -247,7 +247,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 					{
 						_optBPK_AktAdjEndokrineTherapie_Keine.Checked = true;
 					}
-					if (_BrkDocument.BPK_AktAdjEndokrineTherapie.Value.HasFlag(Services.Dmp.Contract.DmpBK_BPK_AktAdjEndokrineTherapie.Geplant))
+					if (_BrkDocument.BPK_AktAdjEndokrineTherapie.Value.HasFlag(Services.Dmp.Contract.DmpBK_BPK_AktAdjEndokrineTherapie.EndokrineTherapieGeplant))
 					{
 						_optBPK_AktAdjEndokrineTherapie_Geplant.Checked = true;
 					}
@@ -286,19 +286,19 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 						// The "Abgebrochen" button corresponds to the VorAbgeschlosseneun member.
 						// The "_4" and "_5" buttons correspond to SeitWeniger5Jahren and Fuenf.
 						// The handler below must keep the same pairing in the other direction.
-						case Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.VorAbgeschlosseneun:
+						case Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.AbbruchVor5Jahren:
 							_optBPK_FortfAdjEndokrineTherapie_Abgebrochen.Checked = true;
 							break;
-						case Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.RegAbgeschlossen:
+						case Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.AbschlussNach5Jahren:
 							_optBPK_FortfAdjEndokrineTherapie_Abgeschlossen.Checked = true;
 							break;
-						case Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.SeitWeniger5Jahren:
+						case Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.AndauerndUnter5Jahren:
 							_optBPK_FortfAdjEndokrineTherapie_Andauernd_4.Checked = true;
 							break;
-						case Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.Fuenf:
+						case Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.AndauerndUeber5Jahre:
 							_optBPK_FortfAdjEndokrineTherapie_Andauernd_5.Checked = true;
 							break;
-						case Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.Keine:
+						case Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.KeineEndokrineTherapie:
 							_optBPK_FortfAdjEndokrineTherapie_Keine.Checked = true;
 							break;
 					}
@@ -483,23 +483,23 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 		{
 			if (_optBPK_FortfAdjEndokrineTherapie_Abgebrochen.Checked)
 			{
-				_BrkDocument.BPK_FortfAdjEndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.VorAbgeschlosseneun;
+				_BrkDocument.BPK_FortfAdjEndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.AbbruchVor5Jahren;
 			}
 			else if (_optBPK_FortfAdjEndokrineTherapie_Abgeschlossen.Checked)
 			{
-				_BrkDocument.BPK_FortfAdjEndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.RegAbgeschlossen;
+				_BrkDocument.BPK_FortfAdjEndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.AbschlussNach5Jahren;
 			}
 			else if (_optBPK_FortfAdjEndokrineTherapie_Andauernd_4.Checked)
 			{
-				_BrkDocument.BPK_FortfAdjEndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.SeitWeniger5Jahren;
+				_BrkDocument.BPK_FortfAdjEndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.AndauerndUnter5Jahren;
 			}
 			else if (_optBPK_FortfAdjEndokrineTherapie_Andauernd_5.Checked)
 			{
-				_BrkDocument.BPK_FortfAdjEndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.Fuenf;
+				_BrkDocument.BPK_FortfAdjEndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.AndauerndUeber5Jahre;
 			}
 			else if (_optBPK_FortfAdjEndokrineTherapie_Keine.Checked)
 			{
-				_BrkDocument.BPK_FortfAdjEndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.Keine;
+				_BrkDocument.BPK_FortfAdjEndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_FortfAdjEndokrineTherapie.KeineEndokrineTherapie;
 			}
 			else
 			{
@@ -562,7 +562,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				}
 				// Example: with ATI and Keine checked, the result is None | ATI | Keine. No rule
 				// stops "Keine" from being combined with a therapy.
-				_BrkDocument.BPK_AktAdjEndokrineTherapie |= Services.Dmp.Contract.DmpBK_BPK_AktAdjEndokrineTherapie.ATI;
+				_BrkDocument.BPK_AktAdjEndokrineTherapie |= Services.Dmp.Contract.DmpBK_BPK_AktAdjEndokrineTherapie.Aromataseinhibitoren;
 			}
 			if (_optBPK_AktAdjEndokrineTherapie_Tamoxifen.Checked)
 			{
@@ -594,7 +594,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 				{
 					_BrkDocument.BPK_AktAdjEndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_AktAdjEndokrineTherapie.None;
 				}
-				_BrkDocument.BPK_AktAdjEndokrineTherapie |= Services.Dmp.Contract.DmpBK_BPK_AktAdjEndokrineTherapie.Geplant;
+				_BrkDocument.BPK_AktAdjEndokrineTherapie |= Services.Dmp.Contract.DmpBK_BPK_AktAdjEndokrineTherapie.EndokrineTherapieGeplant;
 			}
 
 			ValidateAll();
@@ -743,8 +743,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 							//AnaBehandStatusOpVorgehen = 2 = Anti-HormonTherapie verordnet
 							if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.HasValue)
 							{
-								if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == Services.Dmp.Contract.DmpBK_Ana_AktBehandStatusOpVorgehen.OpVorgehen ||
-									_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == Services.Dmp.Contract.DmpBK_Ana_AktBehandStatusOpVorgehen.AntiHormonTherapieVerordnet)
+								if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == Services.Dmp.Contract.DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ||
+									_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == Services.Dmp.Contract.DmpBK_Ana_AktBehandStatusOpVorgehen.Postoperativ)
 								{
 									if (false == _BrkDocument.BPK_Strahlentherapie.HasValue)
 									{
@@ -835,8 +835,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 							//AnaBehandStatusOpVorgehen = 2 = Anti-HormonTherapie verordnet
 							if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.HasValue)
 							{
-								if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == Services.Dmp.Contract.DmpBK_Ana_AktBehandStatusOpVorgehen.OpVorgehen ||
-									_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == Services.Dmp.Contract.DmpBK_Ana_AktBehandStatusOpVorgehen.AntiHormonTherapieVerordnet)
+								if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == Services.Dmp.Contract.DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ||
+									_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == Services.Dmp.Contract.DmpBK_Ana_AktBehandStatusOpVorgehen.Postoperativ)
 								{
 									if (false == _BrkDocument.BPK_Chemotherapie.HasValue)
 									{
@@ -925,8 +925,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 							//AnaBehandStatusOpVorgehen = 2 = Anti-HormonTherapie verordnet
 							if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.HasValue)
 							{
-								if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == Services.Dmp.Contract.DmpBK_Ana_AktBehandStatusOpVorgehen.OpVorgehen ||
-									_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == Services.Dmp.Contract.DmpBK_Ana_AktBehandStatusOpVorgehen.AntiHormonTherapieVerordnet)
+								if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == Services.Dmp.Contract.DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ||
+									_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == Services.Dmp.Contract.DmpBK_Ana_AktBehandStatusOpVorgehen.Postoperativ)
 								{
 									if (false == _BrkDocument.BPK_EndokrineTherapie.HasValue)
 									{
@@ -1016,8 +1016,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 							//AnaBehandStatusOpVorgehen = 2 = Anti-HormonTherapie verordnet
 							if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.HasValue)
 							{
-								if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == Services.Dmp.Contract.DmpBK_Ana_AktBehandStatusOpVorgehen.OpVorgehen ||
-									_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == Services.Dmp.Contract.DmpBK_Ana_AktBehandStatusOpVorgehen.AntiHormonTherapieVerordnet)
+								if (_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == Services.Dmp.Contract.DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ||
+									_BrkDocument.Ana_AktBehandStatusOpVorgehen.Value == Services.Dmp.Contract.DmpBK_Ana_AktBehandStatusOpVorgehen.Postoperativ)
 								{
 									if (false == _BrkDocument.BPK_AntikTrastuzumab.HasValue)
 									{
@@ -1139,11 +1139,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 			}
 			else if (_optStrahlentherapie_RegAbg.Checked)
 			{
-				_BrkDocument.BPK_Strahlentherapie = Services.Dmp.Contract.DmpBK_BPK_Strahlentherapie.RegAbgeschlossen;
+				_BrkDocument.BPK_Strahlentherapie = Services.Dmp.Contract.DmpBK_BPK_Strahlentherapie.RegulaerAbgeschlossen;
 			}
 			else if (_optStrahlentherapie_VorzBeend.Checked)
 			{
-				_BrkDocument.BPK_Strahlentherapie = Services.Dmp.Contract.DmpBK_BPK_Strahlentherapie.VorzBeendet;
+				_BrkDocument.BPK_Strahlentherapie = Services.Dmp.Contract.DmpBK_BPK_Strahlentherapie.VorzeitigBeendet;
 			}
 			else if (_optStrahlentherapie_Keine.Checked)
 			{
@@ -1175,11 +1175,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 			}
 			else if (_optChemotherapie_RegAbg.Checked)
 			{
-				_BrkDocument.BPK_Chemotherapie = Services.Dmp.Contract.DmpBK_BPK_Chemotherapie.RegAbgeschlossen;
+				_BrkDocument.BPK_Chemotherapie = Services.Dmp.Contract.DmpBK_BPK_Chemotherapie.RegulaerAbgeschlossen;
 			}
 			else if (_optChemotherapie_VorzBeend.Checked)
 			{
-				_BrkDocument.BPK_Chemotherapie = Services.Dmp.Contract.DmpBK_BPK_Chemotherapie.VorzBeendet;
+				_BrkDocument.BPK_Chemotherapie = Services.Dmp.Contract.DmpBK_BPK_Chemotherapie.VorzeitigBeendet;
 			}
 			else if (_optChemotherapie_Keine.Checked)
 			{
@@ -1208,11 +1208,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 			}
 			else if (_optEndokrineTherapie_RegAbg.Checked)
 			{
-				_BrkDocument.BPK_EndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_EndokrineTherapie.RegAbgeschlossen;
+				_BrkDocument.BPK_EndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_EndokrineTherapie.RegulaerAbgeschlossen;
 			}
 			else if (_optEndokrineTherapie_VorzBeend.Checked)
 			{
-				_BrkDocument.BPK_EndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_EndokrineTherapie.VorzBeendet;
+				_BrkDocument.BPK_EndokrineTherapie = Services.Dmp.Contract.DmpBK_BPK_EndokrineTherapie.VorzeitigBeendet;
 			}
 			else if (_optEndokrineTherapie_Keine.Checked)
 			{
@@ -1241,11 +1241,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
 			}
 			else if (_optAntikTrastuzumab_RegAbg.Checked)
 			{
-				_BrkDocument.BPK_AntikTrastuzumab = Services.Dmp.Contract.DmpBK_BPK_AntikTrastuzumab.RegAbgeschlossen;
+				_BrkDocument.BPK_AntikTrastuzumab = Services.Dmp.Contract.DmpBK_BPK_AntikTrastuzumab.RegulaerAbgeschlossen;
 			}
 			else if (_optAntikTrastuzumab_VorzBeend.Checked)
 			{
-				_BrkDocument.BPK_AntikTrastuzumab = Services.Dmp.Contract.DmpBK_BPK_AntikTrastuzumab.VorzBeendet;
+				_BrkDocument.BPK_AntikTrastuzumab = Services.Dmp.Contract.DmpBK_BPK_AntikTrastuzumab.VorzeitigBeendet;
 			}
 			else if (_optAntikTrastuzumab_Keine.Checked)
 			{

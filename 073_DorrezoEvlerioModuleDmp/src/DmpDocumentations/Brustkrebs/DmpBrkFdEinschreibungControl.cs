@@ -51,7 +51,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
         {
             if (_BrkDocument.EEW_EinschreibungWegen.HasValue)
             {
-                if(_BrkDocument.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.Primaertumors)
+                if(_BrkDocument.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.Primärtumors)
                     _optEinschreibungWegen_Primaertumors.Checked = true;
                 else if (_BrkDocument.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.KontralateralenBrustkrebses)
                     _optEinschreibungWegen_KontralateralenBrustkrebses.Checked = true;
@@ -97,9 +97,9 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
         {
             //EEW_EinschreibungWegen
             if (_BrkDocument.EEW_EinschreibungWegen.HasValue)
-                this._lblEEW_EinschreibungWegen.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                this._lblEEW_EinschreibungWegen.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR;
             else
-                this._lblEEW_EinschreibungWegen.ForeColor = DmpUtilities.MANDATORY_COLOR;
+                this._lblEEW_EinschreibungWegen.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.MANDATORY_COLOR;
         }
         #endregion
 
@@ -111,7 +111,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
             // The first checked button wins. With none checked, the stored reason is cleared to
             // null, which marks the field as mandatory again.
             if (this._optEinschreibungWegen_Primaertumors.Checked)
-                _BrkDocument.EEW_EinschreibungWegen = DmpBK_EEW_EinschreibungWegen.Primaertumors;
+                _BrkDocument.EEW_EinschreibungWegen = DmpBK_EEW_EinschreibungWegen.Primärtumors;
             else if (this._optEinschreibungWegen_KontralateralenBrustkrebses.Checked)
                 _BrkDocument.EEW_EinschreibungWegen = DmpBK_EEW_EinschreibungWegen.KontralateralenBrustkrebses;
             else if (this._optEinschreibungWegen_LokoregionaerenRezidivs.Checked)

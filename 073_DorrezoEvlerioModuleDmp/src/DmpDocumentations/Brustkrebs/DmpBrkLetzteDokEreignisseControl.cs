@@ -174,8 +174,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
             {
                 if (_BrkDocument.SoB_SymptomatischesLymphoedem.HasValue)
                 {
-                    _optLymphoedem_Ja_KAST.Checked = (_BrkDocument.SoB_SymptomatischesLymphoedem.Value == SymptomatischesLymphoedem.Ja_KAST);
-                    _optLymphoedem_Ja_Keine_KAST.Checked = (_BrkDocument.SoB_SymptomatischesLymphoedem.Value == SymptomatischesLymphoedem.Ja_KeineKAST);
+                    _optLymphoedem_Ja_KAST.Checked = (_BrkDocument.SoB_SymptomatischesLymphoedem.Value == SymptomatischesLymphoedem.JaMitKompression);
+                    _optLymphoedem_Ja_Keine_KAST.Checked = (_BrkDocument.SoB_SymptomatischesLymphoedem.Value == SymptomatischesLymphoedem.JaKeineKompression);
                     _optLymphoedem_Nein.Checked = (_BrkDocument.SoB_SymptomatischesLymphoedem.Value == SymptomatischesLymphoedem.Nein);
                 }                
 
@@ -190,7 +190,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                         case BioptischeSicherungViszeralerMetastasen.Nein:
                             _optBioptischeSicherung_Nein.Checked = true;
                             break;
-                        case BioptischeSicherungViszeralerMetastasen.BioptischeSicherungGeplant:
+                        case BioptischeSicherungViszeralerMetastasen.Geplant:
                             _optBioptischeSicherung_Geplant.Checked = true;
                             break;
                     }
@@ -290,11 +290,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
             // left as it was.
             if (_optLymphoedem_Ja_KAST.Checked)
             {
-                _BrkDocument.SoB_SymptomatischesLymphoedem = SymptomatischesLymphoedem.Ja_KAST;
+                _BrkDocument.SoB_SymptomatischesLymphoedem = SymptomatischesLymphoedem.JaMitKompression;
             }
             else if (_optLymphoedem_Ja_Keine_KAST.Checked)
             {
-                _BrkDocument.SoB_SymptomatischesLymphoedem = SymptomatischesLymphoedem.Ja_KeineKAST;
+                _BrkDocument.SoB_SymptomatischesLymphoedem = SymptomatischesLymphoedem.JaKeineKompression;
             }
             else if (_optLymphoedem_Nein.Checked)
             {
@@ -329,7 +329,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
             }
             else if (_optBioptischeSicherung_Geplant.Checked)
             {
-                _BrkDocument.LDE_BioptischeSicherungViszMet = BioptischeSicherungViszeralerMetastasen.BioptischeSicherungGeplant;
+                _BrkDocument.LDE_BioptischeSicherungViszMet = BioptischeSicherungViszeralerMetastasen.Geplant;
             }
             else
             {

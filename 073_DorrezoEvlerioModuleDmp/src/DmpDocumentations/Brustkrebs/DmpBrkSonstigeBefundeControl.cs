@@ -113,13 +113,13 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                     {
                         switch (_BrkDocument.SoB_SymptomatischesLymphoedem.Value)
                         {
-                            case SymptomatischesLymphoedem.JA_KAST:
+                            case SymptomatischesLymphoedem.JaMitKompression:
                                 _optLymphoedem_Ja_KAST.Checked = true;
                                 break;
-                            case SymptomatischesLymphoedem.JA_KEINE_KAST:
+                            case SymptomatischesLymphoedem.JaKeineKompression:
                                 _optLymphoedem_Ja_Keine_KAST.Checked = true;
                                 break;
-                            case SymptomatischesLymphoedem.NEIN:
+                            case SymptomatischesLymphoedem.Nein:
                                 _optLymphoedem_Nein.Checked = true;
                                 break;
                             default:
@@ -142,19 +142,19 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                 // flags. The therapy boxes are restored only when neither exclusive flag is set.
                 if (_BrkDocument.SoB_ZNBesKardiotoxicTTherapie.HasValue)
                 {
-                    if ((_BrkDocument.SoB_ZNBesKardiotoxicTTherapie.Value).HasFlag(ZNBesKardiotoxicTTherapie.NEIN))
+                    if ((_BrkDocument.SoB_ZNBesKardiotoxicTTherapie.Value).HasFlag(ZNBesKardiotoxicTTherapie.Nein))
                     {
                         _chkZNBesKardiotoxicTTherapie_Nein.Checked = true;
                     }
-                    else if ((_BrkDocument.SoB_ZNBesKardiotoxicTTherapie.Value).HasFlag(ZNBesKardiotoxicTTherapie.UNBEKANNT))
+                    else if ((_BrkDocument.SoB_ZNBesKardiotoxicTTherapie.Value).HasFlag(ZNBesKardiotoxicTTherapie.Unbekannt))
                     {
                         _chkZNBesKardiotoxicTTherapie_Unknown.Checked = true;
                     }
                     else
                     {
-                        _chkZNBesKardiotoxicTTherapie_Anthra.Checked = (_BrkDocument.SoB_ZNBesKardiotoxicTTherapie.Value).HasFlag(ZNBesKardiotoxicTTherapie.ANTHRAZYKLINE);
-                        _chkZNBesKardiotoxicTTherapie_Trast.Checked = (_BrkDocument.SoB_ZNBesKardiotoxicTTherapie.Value).HasFlag(ZNBesKardiotoxicTTherapie.TRASTUZUMAB);
-                        _chkZNBesKardiotoxicTTherapie_ltBestr.Checked = (_BrkDocument.SoB_ZNBesKardiotoxicTTherapie.Value).HasFlag(ZNBesKardiotoxicTTherapie.LTBESTRAHLUNG);
+                        _chkZNBesKardiotoxicTTherapie_Anthra.Checked = (_BrkDocument.SoB_ZNBesKardiotoxicTTherapie.Value).HasFlag(ZNBesKardiotoxicTTherapie.Anthrazykline);
+                        _chkZNBesKardiotoxicTTherapie_Trast.Checked = (_BrkDocument.SoB_ZNBesKardiotoxicTTherapie.Value).HasFlag(ZNBesKardiotoxicTTherapie.Trastuzumab);
+                        _chkZNBesKardiotoxicTTherapie_ltBestr.Checked = (_BrkDocument.SoB_ZNBesKardiotoxicTTherapie.Value).HasFlag(ZNBesKardiotoxicTTherapie.LinksthorakaleBestrahlung);
                     }
                 }
 
@@ -390,15 +390,15 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
         {
             if (_optLymphoedem_Ja_KAST.Checked)
             {
-                _BrkDocument.SoB_SymptomatischesLymphoedem = SymptomatischesLymphoedem.JA_KAST;
+                _BrkDocument.SoB_SymptomatischesLymphoedem = SymptomatischesLymphoedem.JaMitKompression;
             }
             else if (_optLymphoedem_Ja_Keine_KAST.Checked)
             {
-                _BrkDocument.SoB_SymptomatischesLymphoedem = SymptomatischesLymphoedem.JA_KEINE_KAST;
+                _BrkDocument.SoB_SymptomatischesLymphoedem = SymptomatischesLymphoedem.JaKeineKompression;
             }
             else if (_optLymphoedem_Nein.Checked)
             {
-                _BrkDocument.SoB_SymptomatischesLymphoedem = SymptomatischesLymphoedem.NEIN;
+                _BrkDocument.SoB_SymptomatischesLymphoedem = SymptomatischesLymphoedem.Nein;
             }
             else
             {
@@ -478,12 +478,12 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                 // This default assignment is overwritten on the next line, and only the final flag
                 // value is kept.
                 _BrkDocument.SoB_ZNBesKardiotoxicTTherapie = default(ZNBesKardiotoxicTTherapie);
-                _BrkDocument.SoB_ZNBesKardiotoxicTTherapie = ZNBesKardiotoxicTTherapie.NEIN;
+                _BrkDocument.SoB_ZNBesKardiotoxicTTherapie = ZNBesKardiotoxicTTherapie.Nein;
             }
             if (_chkZNBesKardiotoxicTTherapie_Unknown.Checked)
             {
                 _BrkDocument.SoB_ZNBesKardiotoxicTTherapie = default(ZNBesKardiotoxicTTherapie);
-                _BrkDocument.SoB_ZNBesKardiotoxicTTherapie = ZNBesKardiotoxicTTherapie.UNBEKANNT;
+                _BrkDocument.SoB_ZNBesKardiotoxicTTherapie = ZNBesKardiotoxicTTherapie.Unbekannt;
             }
 
             // The three therapy flags combine with bitwise OR, because several of them can apply
@@ -495,7 +495,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                 {
                     _BrkDocument.SoB_ZNBesKardiotoxicTTherapie = default(ZNBesKardiotoxicTTherapie);
                 }
-                _BrkDocument.SoB_ZNBesKardiotoxicTTherapie = _BrkDocument.SoB_ZNBesKardiotoxicTTherapie | ZNBesKardiotoxicTTherapie.ANTHRAZYKLINE;
+                _BrkDocument.SoB_ZNBesKardiotoxicTTherapie = _BrkDocument.SoB_ZNBesKardiotoxicTTherapie | ZNBesKardiotoxicTTherapie.Anthrazykline;
             }
             if (_chkZNBesKardiotoxicTTherapie_Trast.Checked)
             {
@@ -503,7 +503,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                 {
                     _BrkDocument.SoB_ZNBesKardiotoxicTTherapie = default(ZNBesKardiotoxicTTherapie);
                 }
-                _BrkDocument.SoB_ZNBesKardiotoxicTTherapie = _BrkDocument.SoB_ZNBesKardiotoxicTTherapie | ZNBesKardiotoxicTTherapie.TRASTUZUMAB;
+                _BrkDocument.SoB_ZNBesKardiotoxicTTherapie = _BrkDocument.SoB_ZNBesKardiotoxicTTherapie | ZNBesKardiotoxicTTherapie.Trastuzumab;
             }
             if (_chkZNBesKardiotoxicTTherapie_ltBestr.Checked)
             {
@@ -511,7 +511,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
                 {
                     _BrkDocument.SoB_ZNBesKardiotoxicTTherapie = default(ZNBesKardiotoxicTTherapie);
                 }
-                _BrkDocument.SoB_ZNBesKardiotoxicTTherapie = _BrkDocument.SoB_ZNBesKardiotoxicTTherapie | ZNBesKardiotoxicTTherapie.LTBESTRAHLUNG;
+                _BrkDocument.SoB_ZNBesKardiotoxicTTherapie = _BrkDocument.SoB_ZNBesKardiotoxicTTherapie | ZNBesKardiotoxicTTherapie.LinksthorakaleBestrahlung;
             }
 
             this.Validator.ValidateField(_pnlZNBeskardToxTT);

@@ -69,7 +69,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Brustkrebs
             // reasons give false.
             if (_Doc.EEW_EinschreibungWegen.HasValue)
             {
-                if(_Doc.EEW_EinschreibungWegen == DmpBK_EEW_EinschreibungWegen.Primaertumors || _Doc.EEW_EinschreibungWegen == DmpBK_EEW_EinschreibungWegen.KontralateralenBrustkrebses)
+                if(_Doc.EEW_EinschreibungWegen == DmpBK_EEW_EinschreibungWegen.Primärtumors || _Doc.EEW_EinschreibungWegen == DmpBK_EEW_EinschreibungWegen.KontralateralenBrustkrebses)
                     return true;
             }
             return false;

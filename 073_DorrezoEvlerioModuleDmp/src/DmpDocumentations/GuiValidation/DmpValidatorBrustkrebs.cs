@@ -117,11 +117,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
         {
             if ( _Doc.EEW_EinschreibungWegen.HasValue )
             {
-                if ( _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.PrimaryTumor )
+                if ( _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.Primärtumors )
                 {
                     return true;
                 }
-                if ( _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.NonSpecific )
+                if ( _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.KontralateralenBrustkrebses )
                 {
                     return true;
                 }
@@ -171,7 +171,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             // Documents dated before the fourth quarter of 2018 have different field labels. In
             // this branch a metastasis date only triggers the signature comparison. It is not
             // compared with the primary date.
-            if ( DmpUtilities.IsDocumentationPreQ42018( _Doc ) )
+            if ( Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ42018( _Doc ) )
             {
                 if ( Field10PD.IsDefined )
                 {
@@ -1050,15 +1050,15 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             string res = string.Empty;
             if ( _Doc.IsPnp == false )
             {
-                if ( DmpUtilities.IsDocumentationPreQ42018( _Doc ) == true )
+                if ( Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ42018( _Doc ) == true )
                 {
                     // Before the fourth quarter of 2018, the answer is needed only when no
                     // treatment status is given or the status is neither "not relevant" nor "only
                     // radiological/systemic therapy". HasValue is tested first, so Value is never
                     // read when the status is empty.
                     if ( _Doc.Ana_AktBehandStatusOpVorgehen.HasValue == false ||
-                        ( _Doc.Ana_AktBehandStatusOpVorgehen.Value != DmpBK_Ana_AktBehandStatusOpVorgehen.NotRelevant &&
-                            _Doc.Ana_AktBehandStatusOpVorgehen.Value != DmpBK_Ana_AktBehandStatusOpVorgehen.ExclusiveRadiolSystemicTherapy ) )
+                        ( _Doc.Ana_AktBehandStatusOpVorgehen.Value != DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant &&
+                            _Doc.Ana_AktBehandStatusOpVorgehen.Value != DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant ) )
                     {
                         if ( this.IsStdCheck1() == true )
                         {
@@ -1146,7 +1146,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 // over checks 1 and 2.
                 if ( _Doc.Ana_AktBehandStatusOpVorgehen.HasValue == true )
                 {
-                    if ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.NotRelevant )
+                    if ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant )
                     {
                         res = string.Empty;
                     }
@@ -1154,7 +1154,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
 
                 if ( _Doc.Ana_AktBehandStatusOpVorgehen.HasValue == true )
                 {
-                    if ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.ExclusiveRadiolSystemicTherapy )
+                    if ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant )
                     {
                         res = string.Empty;
                     }
@@ -1164,7 +1164,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 // even when checks 1 and 2 did not fire.
                 if ( _Doc.Ana_AktBehandStatusOpVorgehen.HasValue == true )
                 {
-                    if ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.ReducedTherapyNeeded )
+                    if ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.Postoperativ )
                     {
                         if ( _Doc.BSP_PraeNeoTherapie.HasValue == false )
                         {
@@ -1177,7 +1177,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             {
                 if ( _Doc.Ana_AktBehandStatusOpVorgehen.HasValue == true )
                 {
-                    if ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.ReducedTherapyNeeded )
+                    if ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.Postoperativ )
                     {
                         if ( _Doc.BSP_PraeNeoTherapie.HasValue == false )
                         {
@@ -1199,7 +1199,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             string res = string.Empty;
             if ( _Doc.IsPnp == false )
             {
-                if ( DmpUtilities.IsDocumentationPreQ42018( _Doc ) == true )
+                if ( Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ42018( _Doc ) == true )
                 {
                     if ( this.IsStdCheck1() == true )
                     {
@@ -1217,8 +1217,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                     }
                     if ( _Doc.Ana_AktBehandStatusOpVorgehen.HasValue == true )
                     {
-                        if ( ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.NotRelevant ) ||
-                            ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.ExclusiveRadiolSystemicTherapy ) )
+                        if ( ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ) ||
+                            ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant ) )
                         {
                             res = string.Empty;
                         }
@@ -1254,7 +1254,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             string res = string.Empty;
             if ( _Doc.IsPnp == false )
             {
-                if ( DmpUtilities.IsDocumentationPreQ42018( _Doc ) == true )
+                if ( Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ42018( _Doc ) == true )
                 {
                     if ( this.IsStdCheck1() == true )
                     {
@@ -1272,8 +1272,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                     }
                     if ( _Doc.Ana_AktBehandStatusOpVorgehen.HasValue == true )
                     {
-                        if ( ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.NotRelevant ) ||
-                            ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.ExclusiveRadiolSystemicTherapy ) )
+                        if ( ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ) ||
+                            ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant ) )
                         {
                             res = string.Empty;
                         }
@@ -1309,7 +1309,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             string res = string.Empty;
             if ( _Doc.IsPnp == false )
             {
-                if ( DmpUtilities.IsDocumentationPreQ42018( _Doc ) == true )
+                if ( Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ42018( _Doc ) == true )
                 {
                     if ( this.IsStdCheck1() == true )
                     {
@@ -1327,8 +1327,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                     }
                     if ( _Doc.Ana_AktBehandStatusOpVorgehen.HasValue == true )
                     {
-                        if ( ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.NotRelevant ) ||
-                            ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.ExclusiveRadiolSystemicTherapy ) )
+                        if ( ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ) ||
+                            ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant ) )
                         {
                             res = string.Empty;
                         }
@@ -1381,8 +1381,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 }
                 if ( _Doc.Ana_AktBehandStatusOpVorgehen.HasValue == true )
                 {
-                    if ( ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.NotRelevant ) ||
-                        ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.ExclusiveRadiolSystemicTherapy ) )
+                    if ( ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ) ||
+                        ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant ) )
                     {
                         res = string.Empty;
                     }
@@ -1423,8 +1423,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 }
                 if ( _Doc.Ana_AktBehandStatusOpVorgehen.HasValue == true )
                 {
-                    if ( ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.NotRelevant ) ||
-                        ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.ExclusiveRadiolSystemicTherapy ) )
+                    if ( ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ) ||
+                        ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant ) )
                     {
                         res = string.Empty;
                     }
@@ -1449,7 +1449,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
         {
             string res = string.Empty;
 
-            if ( DmpUtilities.IsDocumentationPreQ42018( _Doc ) == true )
+            if ( Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ42018( _Doc ) == true )
             {
                 if ( _Doc.IsPnp == false )
                 {
@@ -1469,8 +1469,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                     }
                     if ( _Doc.Ana_AktBehandStatusOpVorgehen.HasValue == true )
                     {
-                        if ( ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.NotRelevant ) ||
-                            ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.ExclusiveRadiolSystemicTherapy ) )
+                        if ( ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ) ||
+                            ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant ) )
                         {
                             res = string.Empty;
                         }
@@ -1491,7 +1491,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             // When M is empty, neither rule applies.
             if ( _Doc.BSP_M.HasValue == true )
             {
-                if ( _Doc.BSP_M.Value == DmpBK_BSP_M.NoDistantMetastasesPresent )
+                if ( _Doc.BSP_M.Value == DmpBK_BSP_M.Null )
                 {
                     if ( _Doc.BSP_ImmunhistHormonstatus.HasValue == false )
                     {
@@ -1505,7 +1505,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                         }
                     }
                 }
-                if ( _Doc.BSP_M.Value == DmpBK_BSP_M.DistantMetastasesPresent )
+                if ( _Doc.BSP_M.Value == DmpBK_BSP_M.Eins )
                 {
                     if ( _Doc.BSP_ImmunhistHormonstatus.HasValue == true )
                     {
@@ -1540,8 +1540,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 }
                 if ( _Doc.Ana_AktBehandStatusOpVorgehen.HasValue == true )
                 {
-                    if ( ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.NotRelevant ) ||
-                        ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.ExclusiveRadiolSystemicTherapy ) )
+                    if ( ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPNichtGeplant ) ||
+                        ( _Doc.Ana_AktBehandStatusOpVorgehen.Value == DmpBK_Ana_AktBehandStatusOpVorgehen.OPGeplant ) )
                     {
                         res = string.Empty;
                     }
@@ -1797,7 +1797,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
 
                 // This runs second, so the "no metastases" message replaces the mandatory one when
                 // both fire.
-                if ( DmpUtilities.IsDocumentationPreQ42018( _Doc ) != true )
+                if ( Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ42018( _Doc ) != true )
                 {
                     if ( Field10PD.IsDefined == true || Field11PD.IsDefined == true || Field12PD.IsDefined == true )
                     {
@@ -1837,7 +1837,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             string res = string.Empty;
             if ( _Doc.IsPnp != true )
             {
-                if ( DmpUtilities.IsDocumentationPreQ42018( _Doc ) == true )
+                if ( Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ42018( _Doc ) == true )
                 {
                     if ( Field13PD.IsDefined == true )
                     {
@@ -1961,7 +1961,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
         private string ValidateLDE_ManiFernMeta()
         {
             var res = string.Empty;
-            var isPreQ4_2018 = DmpUtilities.IsDocumentationPreQ42018( _Doc );
+            var isPreQ4_2018 = Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ42018( _Doc );
 
             if ( _Doc.LDE_ManiFernMeta.IsSet == false )
             {
@@ -2000,7 +2000,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
         private string ValidateBFE_AktBehandStatus()
         {
             string res = string.Empty;
-            if ( ( _Doc.EEW_EinschreibungWegen.HasValue && ( _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.LocoregionalRecurrence || _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.DistantMetastasesCount ) ) ||
+            if ( ( _Doc.EEW_EinschreibungWegen.HasValue && ( _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.LokoregionaerenRezidivs || _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.Fernmetastasen ) ) ||
                 ( ( _Doc.LDE_ManiLokoRez.IsSet && _Doc.LDE_ManiLokoRez.Datum.HasValue ) || ( _Doc.LDE_ManiFernMeta.IsSet && _Doc.LDE_ManiFernMeta.Datum.HasValue ) ) )
             {
                 if ( _Doc.BFE_AktBehandStatus.IsSet == false )
@@ -2018,7 +2018,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
         private string ValidateBFE_LetzteDokuAbgTherLR()
         {
             string res = string.Empty;
-            if ( ( _Doc.EEW_EinschreibungWegen.HasValue && _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.LocoregionalRecurrence ) ||
+            if ( ( _Doc.EEW_EinschreibungWegen.HasValue && _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.LokoregionaerenRezidivs ) ||
                 ( _Doc.LDE_ManiLokoRez.IsSet && _Doc.LDE_ManiLokoRez.Datum.HasValue ) )
             {
                 if ( _Doc.BFE_LetzteDokuAbgTherLR.IsSet == false )
@@ -2036,7 +2036,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
         private string ValidateBFE_LetzteDokuAbgTherFern()
         {
             string res = string.Empty;
-            if ( ( _Doc.EEW_EinschreibungWegen.HasValue && _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.DistantMetastasesCount ) ||
+            if ( ( _Doc.EEW_EinschreibungWegen.HasValue && _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.Fernmetastasen ) ||
                 ( _Doc.LDE_ManiFernMeta.IsSet && _Doc.LDE_ManiFernMeta.Datum.HasValue ) )
             {
                 if ( _Doc.BFE_LetzteDokuAbgTherFern.IsSet == false )
@@ -2374,14 +2374,14 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
 
                     // HasFlag together with Equals means that each "no therapy" value must be the
                     // only flag set. Combining it with any other flag is reported.
-                    if ( znTT.HasFlag( ZNBesKardiotoxicTTherapie.NoKardiotoxicCTherapy ) == true &&
-                        znTT.Equals( ZNBesKardiotoxicTTherapie.NoKardiotoxicCTherapy ) == false )
+                    if ( znTT.HasFlag( ZNBesKardiotoxicTTherapie.Nein ) == true &&
+                        znTT.Equals( ZNBesKardiotoxicTTherapie.Nein ) == false )
                     {
                         res = SR.ValMsg_ZNBKTTT_NoOtherValue;
                     }
 
-                    if ( znTT.HasFlag( ZNBesKardiotoxicTTherapie.NoKardiotoxicTherapy ) == true &&
-                        znTT.Equals( ZNBesKardiotoxicTTherapie.NoKardiotoxicTherapy ) == false )
+                    if ( znTT.HasFlag( ZNBesKardiotoxicTTherapie.Unbekannt ) == true &&
+                        znTT.Equals( ZNBesKardiotoxicTTherapie.Unbekannt ) == false )
                     {
                         res = SR.ValMsg_ZNBKTTT_NoOtherValue;
                     }
@@ -2524,7 +2524,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             {
                 if ( _Doc.BPK_AktAdjEndokrineTherapie.HasValue )
                 {
-                    if ( _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.TamoxifenMenopausal ) )
+                    if ( _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Tamoxifen ) )
                     {
                         if ( _Doc.BPK_DXABefund.HasValue == false )
                         {
@@ -2565,14 +2565,14 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 {
                     if ( _Doc.BSP_ImmunhistHormonstatus.HasValue )
                     {
-                        if ( _Doc.BSP_ImmunhistHormonstatus.Value == DmpBK_BSP_ImmunhistHormonstatus.Positive )
+                        if ( _Doc.BSP_ImmunhistHormonstatus.Value == DmpBK_BSP_ImmunhistHormonstatus.Positiv )
                         {
                             if ( _Doc.BPK_FortfAdjEndokrineTherapie.HasValue == false )
                             {
                                 return SR.ValMsg_NotSet;
                             }
                         }
-                        if ( _Doc.BSP_ImmunhistHormonstatus.Value == DmpBK_BSP_ImmunhistHormonstatus.Negative )
+                        if ( _Doc.BSP_ImmunhistHormonstatus.Value == DmpBK_BSP_ImmunhistHormonstatus.Negativ )
                         {
                             if ( _Doc.BPK_FortfAdjEndokrineTherapie.HasValue == true )
                             {
@@ -2599,8 +2599,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                     }
                     if ( _Doc.EEW_EinschreibungWegen.HasValue == true )
                     {
-                        if ( _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.LocoregionalRecurrence ||
-                            _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.DistantMetastasesCount )
+                        if ( _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.LokoregionaerenRezidivs ||
+                            _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.Fernmetastasen )
                         {
                             if ( _Doc.BPK_FortfAdjEndokrineTherapie.HasValue == true )
                             {
@@ -2625,9 +2625,9 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             {
                 if ( _Doc.BPK_AktAdjEndokrineTherapie.HasValue == true )
                 {
-                    if ( _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.TamoxifenMenopausal ) ||
-                        _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.AromataseInhibitorenPostmenopausal ) ||
-                        _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.AromataseInhibitorenPostmenopausalAblatio ) )
+                    if ( _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Tamoxifen ) ||
+                        _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Aromataseinhibitoren ) ||
+                        _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Aromataseinhibitoren ) )
                     {
                         if ( _Doc.BPK_NebenwAktAdjEndokrineTherapie.HasValue == false )
                         {
@@ -2640,8 +2640,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 {
                     if ( _Doc.BPK_AktAdjEndokrineTherapie.HasValue == false ||
                         ( _Doc.BPK_AktAdjEndokrineTherapie.HasValue == true &&
-                            ( _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.NoAdjEndocrineTherapy ) ||
-                                _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.GnRHAnaloguePostmenopausal ) ) ) )
+                            ( _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Keine ) ||
+                                _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Andere ) ) ) )
                     {
                         res = SR.ValMsg_BPKNebenwirkungenAktAdjEndT_ValueNotAllowed;
                     }
@@ -2659,11 +2659,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             var no_HRS_IRS = !_Doc.BPK_AktAdjEndokrineTherapie.HasValue ||
                                 (
                                     _Doc.BPK_AktAdjEndokrineTherapie.HasValue
-                                    && !_Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.NoAdjEndocrineTherapy )
-                                    && !_Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.AromataseInhibitorenPostmenopausal )
-                                    && !_Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.GnRHAnaloguePostmenopausal )
-                                    && !_Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.TamoxifenMenopausal )
-                                    && !_Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.AromataseInhibitorenPostmenopausalAblatio )
+                                    && !_Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Keine )
+                                    && !_Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Aromataseinhibitoren )
+                                    && !_Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Andere )
+                                    && !_Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Tamoxifen )
+                                    && !_Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Aromataseinhibitoren )
                                 );
 
             // Every branch returns at once except the follow-up "required" message. That message
@@ -2674,11 +2674,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 {
                     if ( _Doc.BSP_ImmunhistHormonstatus.HasValue )
                     {
-                        if ( _Doc.BSP_ImmunhistHormonstatus.Value == DmpBK_BSP_ImmunhistHormonstatus.Positive && no_HRS_IRS )
+                        if ( _Doc.BSP_ImmunhistHormonstatus.Value == DmpBK_BSP_ImmunhistHormonstatus.Positiv && no_HRS_IRS )
                         {
                             return SR.ValMsg_NotSet;
                         }
-                        if ( _Doc.BSP_ImmunhistHormonstatus.Value == DmpBK_BSP_ImmunhistHormonstatus.Negative && !no_HRS_IRS )
+                        if ( _Doc.BSP_ImmunhistHormonstatus.Value == DmpBK_BSP_ImmunhistHormonstatus.Negativ && !no_HRS_IRS )
                         {
                             return SR.ValMsg_BPKAktAdjEndT_ValueNotAllowed_HRS_IRS;
                         }
@@ -2695,7 +2695,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 {
                     if ( _Doc.EEW_EinschreibungWegen.HasValue )
                     {
-                        if ( _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.PrimaryTumor || _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.NonSpecific )
+                        if ( _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.Primärtumors || _Doc.EEW_EinschreibungWegen.Value == DmpBK_EEW_EinschreibungWegen.KontralateralenBrustkrebses )
                         {
                             if ( no_HRS_IRS == true )
                             {
@@ -2709,11 +2709,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                     if ( no_HRS_IRS == false )
                     {
                         // "Keine" darf nicht mit anderen Angaben kombiniert werden.
-                        if ( _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.NoAdjEndocrineTherapy ) )
+                        if ( _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Keine ) )
                         {
-                            if ( _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.AromataseInhibitorenPostmenopausal ) ||
-                                _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.AromataseInhibitorenPostmenopausalAblatio ) ||
-                                _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.TamoxifenMenopausal ) )
+                            if ( _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Aromataseinhibitoren ) ||
+                                _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Aromataseinhibitoren ) ||
+                                _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Tamoxifen ) )
                             {
                                 return SR.ValMsg_BPKAktAdjEndT_ValueNotAllowed_FD_Keine;
                             }
@@ -2726,17 +2726,17 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 // not be combined with a postmenopausal aromatase inhibitor.
                 if ( no_HRS_IRS == false )
                 {
-                    if ( ( _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.TamoxifenMenopausal ) ||
-                            _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.AromataseInhibitorenPostmenopausal ) ||
-                            _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.AromataseInhibitorenPostmenopausalAblatio ) ) &&
-                        ( _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.NoAdjEndocrineTherapy ) ||
-                            _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.GnRHAnaloguePostmenopausal ) ) )
+                    if ( ( _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Tamoxifen ) ||
+                            _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Aromataseinhibitoren ) ||
+                            _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Aromataseinhibitoren ) ) &&
+                        ( _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Keine ) ||
+                            _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Andere ) ) )
                     {
                         return SR.ValMsg_BPKAktAdjEndT_ValueNotAllowed_Flags2;
                     }
 
-                    if ( _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.TamoxifenMenopausal ) &&
-                            _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.AromataseInhibitorenPostmenopausal ) )
+                    if ( _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Tamoxifen ) &&
+                            _Doc.BPK_AktAdjEndokrineTherapie.Value.HasFlag( DmpBK_BPK_AktAdjEndokrineTherapie.Aromataseinhibitoren ) )
                     {
                         return SR.ValMsg_BPKAktAdjEndT_ValueNotAllowed_Flags1;
                     }
@@ -2781,7 +2781,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             {
                 if ( _Doc.Ana_ArtOperativeTherapie.OPGeplant == true || _Doc.Ana_ArtOperativeTherapie.KeineOP == true )
                 {
-                    if ( _Doc.BSP_TNMClassification.HasValue && _Doc.BSP_TNMClassification.Value != DmpBK_BSP_TNMCLassification.pTpN )
+                    if ( _Doc.BSP_TNMClassification.HasValue && _Doc.BSP_TNMClassification.Value != DmpBK_BSP_TNMCLassification.PathologischPostOp )
                         return SR.ValMsg_Brk_TNM_ValueNotAllowed_C;
                 }
             }

@@ -14,7 +14,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             this._DmpDocumentation = dmpDocumentation;
             // The diabetes type is captured once here. If it changes on the documentation
             // afterwards, it is not seen by the type-dependent checks.
-            this.isDM1 = dmpDocumentation.DiabetesType == DmpDiabetesType.Typ1;
+            this.isDM1 = dmpDocumentation.DiabetesType == DmpDiabetesType.Type1;
             this._PatientAge = patientAge;
         }
 
@@ -179,7 +179,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 //if "Additional Ulcus Risk" is POSITIV - then at least one Risk Factor must be set
                 if (this._DmpDocumentation.AdditionalRiskForUlcus != null)
                 {
-                    if (this._DmpDocumentation.AdditionalRiskForUlcus == DmpExaminationStatus.Abnormal)
+                    if (this._DmpDocumentation.AdditionalRiskForUlcus == DmpExaminationStatus.Yes)
                     {
                         if (this._DmpDocumentation.UlcusRiscFootDeformity == null && this._DmpDocumentation.UlcusRiscHyperKeratosisWithBleeding == null &&
                             this._DmpDocumentation.UlcusRiscPriorAmputation == null && this._DmpDocumentation.UlcusRiscPriorUlcus == null)
@@ -262,7 +262,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 // foot status is Risk. Any other or missing foot status passes.
                 if (this._DmpDocumentation.FootStatus != null)
                 {
-                    if (this._DmpDocumentation.FootStatus == DmpFootStatus.Risk)
+                    if (this._DmpDocumentation.FootStatus == DmpFootStatus.Conspicuous)
                     {
                         if (!this._DmpDocumentation.WagnerStage.HasValue)
                         {
@@ -282,7 +282,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             {
                 if (this._DmpDocumentation.FootStatus != null)
                 {
-                    if (this._DmpDocumentation.FootStatus == DmpFootStatus.Risk)
+                    if (this._DmpDocumentation.FootStatus == DmpFootStatus.Conspicuous)
                     {
                         if (this._DmpDocumentation.ArmstrongClassification == null)
                         {

@@ -178,7 +178,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
         {
             // Documentations before Q2 2021 use the older checkbox group TrainingAdvisedOld; later
             // ones use the single nullable field.
-            if (DmpUtilities.IsDocumentationPreQ22021(_DmpDocumentation))
+            if (Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ22021(_DmpDocumentation))
             {
                 // Im Gültigkeitszeitraum bis Q2 2021 muss mindestens eine der CheckBoxen aktiviert sein.
                 DmpTrainingAdvised docTrainingAdvised = _DmpDocumentation.TrainingAdvisedOld;
@@ -204,7 +204,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
         private string ValidateHypertensionTraining()
         {
             // Wird nur im Gültigkeitszeitraum bis Q2 2021 und bei Folgedokumentationen geprüft.
-            if (DmpUtilities.IsDocumentationPreQ22021(_DmpDocumentation))
+            if (Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ22021(_DmpDocumentation))
             {
                 if (_DmpDocumentation.IsFirstDocumentation.HasValue == true)
                 {
@@ -495,7 +495,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
         {
             string returnValue = "";
 
-            if (_DmpDocumentation.RegularSportsTrainingStatus == RegularSportsTraining.Unknown)
+            if (_DmpDocumentation.RegularSportsTrainingStatus == RegularSportsTraining.KeineAngabe)
             {
                 returnValue = SR.ValMsg_NotSet;
             }
@@ -537,12 +537,12 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
         {
             StatinDosis dosis = _DmpDocumentation.StatinDosierung;
             // Wenn low dose gewählt wurde, spezifische Prüffunktion
-            if (((dosis == StatinDosis.LowDoseForPatWithRenalFailure) && DmpUtilities.IsDocumentationPreQ42026(_DmpDocumentation)) ||
-                dosis == StatinDosis.LowDoseOtherMedication)
+            if (((dosis == StatinDosis.Niedrig) && Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ42026(_DmpDocumentation)) ||
+                dosis == StatinDosis.Moderat)
             {
-                if (_DmpDocumentation.StatinBegrunedungLowDose == StatinBegruendung.None)
+                if (_DmpDocumentation.StatinBegrunedungLowDose == StatinBegruendung.KeineAngabe)
                 {
-                    if (DmpUtilities.IsDocumentationPreQ42026(_DmpDocumentation))
+                    if (Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ42026(_DmpDocumentation))
                     {
                         return SR.ValMsg_KhkStatinBegruendungMissingVal;
                     }
@@ -553,11 +553,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 }
             }
             // Wenn andere Dosis gewählt  wurde, muss Statin Begruendung leer sein
-            else if (dosis == StatinDosis.HighDose || (dosis == StatinDosis.LowDoseForPatWithRenalFailure && (DmpUtilities.IsDocumentationPreQ42026(_DmpDocumentation) == false)) ||
-                dosis == StatinDosis.NoneInCase ||
+            else if (dosis == StatinDosis.Hoch || (dosis == StatinDosis.Niedrig && (Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ42026(_DmpDocumentation) == false)) ||
+                dosis == StatinDosis.KeinStatin ||
                 _DmpDocumentation.StatinKontraindikation == true)
             {
-                if (_DmpDocumentation.StatinBegrunedungLowDose != StatinBegruendung.None)
+                if (_DmpDocumentation.StatinBegrunedungLowDose != StatinBegruendung.KeineAngabe)
                 {
                     return SR.ValMsg_KhkStatinBegruendungValNotAllowed;
                 }
@@ -574,17 +574,17 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
         {
             StatinDosis dosis = _DmpDocumentation.StatinDosierung;
             // Wenn low oder high dose gewählt wurde, spezifische Prüffunktion
-            if (dosis == StatinDosis.HighDose || dosis == StatinDosis.LowDoseForPatWithRenalFailure || dosis == StatinDosis.LowDoseOtherMedication)
+            if (dosis == StatinDosis.Hoch || dosis == StatinDosis.Niedrig || dosis == StatinDosis.Moderat)
             {
-                if (_DmpDocumentation.StatinDosierungsStrategie == StatinStrategie.None)
+                if (_DmpDocumentation.StatinDosierungsStrategie == StatinStrategie.KeineAngabe)
                 {
                     return SR.ValMsg_KhkStatinStrategieMissingVal;
                 }
             }
             // Wenn andere Dosis gewählt  wurde, muss Statin Strategie leer sein
-            else if (dosis == StatinDosis.NoneInCase || _DmpDocumentation.StatinKontraindikation == true)
+            else if (dosis == StatinDosis.KeinStatin || _DmpDocumentation.StatinKontraindikation == true)
             {
-                if (_DmpDocumentation.StatinDosierungsStrategie != StatinStrategie.None)
+                if (_DmpDocumentation.StatinDosierungsStrategie != StatinStrategie.KeineAngabe)
                 {
                     return SR.ValMsg_KhkStatinStrategieValNotAllowed;
                 }
@@ -601,7 +601,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
         {
             StatinDosis dosis = _DmpDocumentation.StatinDosierung;
             // Sollte am Anfang der Prüfung stehen, da sonst evtl. die Prüffunktionen einen "leeren" Wert nicht berücksichtigen.
-            if (dosis == StatinDosis.None)
+            if (dosis == StatinDosis.KeineAngabe)
             {
                 return SR.ValMsg_NotSet;
             }
@@ -609,7 +609,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             // Wenn Kontraindikation gewählt wurde, muss andere Dosis gewählt sein.
             if (_DmpDocumentation.StatinKontraindikation.HasValue && _DmpDocumentation.StatinKontraindikation.Value == true)
             {
-                if (dosis != StatinDosis.NoneInCase)
+                if (dosis != StatinDosis.KeinStatin)
                 {
                     return SR.ValMsg_KhkStatinDosisKontraindikationWrongCombination;
                 }

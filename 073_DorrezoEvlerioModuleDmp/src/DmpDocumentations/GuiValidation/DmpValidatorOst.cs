@@ -63,7 +63,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                     return ValidateFallProphylaxis();
 
                 case "RegularPhysicalTraining":
-                    return _Doc.RegularPhysicalTraining != RegularSportsTraining.Unknown
+                    return _Doc.RegularPhysicalTraining != RegularSportsTraining.KeineAngabe
                         ? string.Empty
                         : SR.ValMsg_NotSet;
 

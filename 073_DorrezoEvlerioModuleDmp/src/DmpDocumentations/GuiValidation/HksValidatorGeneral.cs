@@ -58,7 +58,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             // Records made before the first quarter of 2019 always require this diagnosis. Later
             // records only require it once a suspected diagnosis was stated on the
             // non-dermatologist form.
-            if (DmpUtilities.IsDocumentationPreQ12019(_Doc))
+            if (Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ12019(_Doc))
             {
                 if (!_Doc.MalignesMelanom.HasValue)
                     ret = SR.ValMsg_NotSet;
@@ -78,7 +78,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
         private string ValidateBasalzellkarzinom()
         {
             string ret = "";
-            if (DmpUtilities.IsDocumentationPreQ12019(_Doc))
+            if (Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ12019(_Doc))
             {
                 if (!_Doc.Basalzellkarzinom.HasValue)
                     ret = SR.ValMsg_NotSet;
@@ -96,7 +96,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
         private string ValidateSpinozellularesKarzinom()
         {
             string ret = "";
-            if (DmpUtilities.IsDocumentationPreQ12019(_Doc))
+            if (Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ12019(_Doc))
             {
                 if (!_Doc.SpinozellulaeresKarzinom.HasValue)
                     ret = SR.ValMsg_NotSet;
@@ -248,7 +248,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
                 // Without a documentation the record is treated as new-format, so no field is
                 // exempted by the old-interface rules.
                 if (_Doc == null) return false;
-                return DmpUtilities.IsDocumentationPreQ12019(_Doc);
+                return Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ12019(_Doc);
             }
         }
 

@@ -429,25 +429,25 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Hks
                         // leaves every button as it was.
                         switch (_DermaDocument.MelanomSize)
                         {
-                            case HksMelanomSize.SmallerOneMm:
+                            case HksMelanomSize.Smaller_1:
                                 _optSmallerOne.Checked = true;
                                 _optOneToTwo.Checked = false;
                                 _optTwoToFour.Checked = false;
                                 _optGreaterFour.Checked = false;
                                 break;
-                            case HksMelanomSize.UpToTwoMm:
+                            case HksMelanomSize.One_Two:
                                 _optSmallerOne.Checked = false;
                                 _optOneToTwo.Checked = true;
                                 _optTwoToFour.Checked = false;
                                 _optGreaterFour.Checked = false;
                                 break;
-                            case HksMelanomSize.UpToFourMm:
+                            case HksMelanomSize.Two_Four:
                                 _optSmallerOne.Checked = false;
                                 _optOneToTwo.Checked = false;
                                 _optTwoToFour.Checked = true;
                                 _optGreaterFour.Checked = false;
                                 break;
-                            case HksMelanomSize.GreaterFourMm:
+                            case HksMelanomSize.Bigger_4:
                                 _optSmallerOne.Checked = false;
                                 _optOneToTwo.Checked = false;
                                 _optTwoToFour.Checked = false;
@@ -528,7 +528,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Hks
                         // to the "Gx" button.
                         switch (_DermaDocument.KarzinomSize)
                         {
-                            case HksKarzinomSize.Unknown:
+                            case HksKarzinomSize.Gx:
                                 _optGx.Checked = true;
                                 _optG1.Checked = false;
                                 _optG2.Checked = false;
@@ -1532,28 +1532,28 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Hks
             // handler again, but the first matching branch makes it store the same value.
             if (_optSmallerOne.Checked)
             {
-                _DermaDocument.MelanomSize = HksMelanomSize.SmallerOneMm;
+                _DermaDocument.MelanomSize = HksMelanomSize.Smaller_1;
                 _optOneToTwo.Checked = false;
                 _optTwoToFour.Checked = false;
                 _optGreaterFour.Checked = false;
             }
             else if (_optOneToTwo.Checked)
             {
-                _DermaDocument.MelanomSize = HksMelanomSize.UpToTwoMm;
+                _DermaDocument.MelanomSize = HksMelanomSize.One_Two;
                 _optSmallerOne.Checked = false;
                 _optTwoToFour.Checked = false;
                 _optGreaterFour.Checked = false;
             }
             else if (_optTwoToFour.Checked)
             {
-                _DermaDocument.MelanomSize = HksMelanomSize.UpToFourMm;
+                _DermaDocument.MelanomSize = HksMelanomSize.Two_Four;
                 _optSmallerOne.Checked = false;
                 _optOneToTwo.Checked = false;
                 _optGreaterFour.Checked = false;
             }
             else if (_optGreaterFour.Checked)
             {
-                _DermaDocument.MelanomSize = HksMelanomSize.GreaterFourMm;
+                _DermaDocument.MelanomSize = HksMelanomSize.Bigger_4;
                 _optSmallerOne.Checked = false;
                 _optOneToTwo.Checked = false;
                 _optTwoToFour.Checked = false;
@@ -1637,7 +1637,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Hks
         {
             if (_optGx.Checked)
             {
-                _DermaDocument.KarzinomSize = HksKarzinomSize.Unknown;
+                _DermaDocument.KarzinomSize = HksKarzinomSize.Gx;
                 _optG1.Checked = false;
                 _optG2.Checked = false;
                 _optG3.Checked = false;

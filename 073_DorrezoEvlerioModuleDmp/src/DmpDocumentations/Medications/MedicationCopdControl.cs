@@ -107,15 +107,15 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
 
             // Setting Checked here raises the same change handlers a user click would, so loading
             // also writes the values back into the document and runs validation.
-            this._optInhalationTechniqueReviewedYes.Checked = DmpUtilities.GetCheckState(this._CopdDocument.InhalationTechniqueReviewed);
+            this._optInhalationTechniqueReviewedYes.Checked = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.GetCheckState(this._CopdDocument.InhalationTechniqueReviewed);
             // No is the inverse of the stored value. When the value is null, both options stay
             // unchecked and the question shows as unanswered.
-            this._optInhalationTechniqueReviewedNo.Checked = DmpUtilities.GetCheckState(
+            this._optInhalationTechniqueReviewedNo.Checked = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.GetCheckState(
                 this._CopdDocument.InhalationTechniqueReviewed == null ? (bool?)null : !this._CopdDocument.InhalationTechniqueReviewed.GetValueOrDefault());
 
             // None is loaded before the single medications. If it is true, its handler has already
             // disabled and cleared the other boxes before their own stored values are applied.
-            this._chkOtherMedicationsNone.Checked = DmpUtilities.GetCheckState(this._CopdDocument.OtherMedicationsNone);
+            this._chkOtherMedicationsNone.Checked = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.GetCheckState(this._CopdDocument.OtherMedicationsNone);
 
             // Theophylline is offered only on documents for which IsDocumentationPreQ22024 is
             // true. On other documents the box is hidden, cleared and disabled, so its handler
@@ -123,7 +123,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
             if (Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ22024(this._CopdDocument))
             {
                 this._chkOtherMedicationsTheophylline.Visible = true;
-                this._chkOtherMedicationsTheophylline.Checked = DmpUtilities.GetCheckState(this._CopdDocument.OtherMedicationsTheophylline);
+                this._chkOtherMedicationsTheophylline.Checked = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.GetCheckState(this._CopdDocument.OtherMedicationsTheophylline);
             }
             else
             {
@@ -132,9 +132,9 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
                 this._chkOtherMedicationsTheophylline.Enabled = false;
             }
 
-            this._chkOtherMedicationsInhalativeGlucocorticoids.Checked = DmpUtilities.GetCheckState(this._CopdDocument.OtherMedicationsInhalativeGlucocorticoids);
-            this._chkOtherMedicationsSystemicGlucocorticoids.Checked = DmpUtilities.GetCheckState(this._CopdDocument.OtherMedicationsSystemicGlucocorticoids);
-            this._chkOtherMedicationsOther.Checked = DmpUtilities.GetCheckState(this._CopdDocument.OtherMedicationsOther);
+            this._chkOtherMedicationsInhalativeGlucocorticoids.Checked = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.GetCheckState(this._CopdDocument.OtherMedicationsInhalativeGlucocorticoids);
+            this._chkOtherMedicationsSystemicGlucocorticoids.Checked = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.GetCheckState(this._CopdDocument.OtherMedicationsSystemicGlucocorticoids);
+            this._chkOtherMedicationsOther.Checked = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.GetCheckState(this._CopdDocument.OtherMedicationsOther);
 
             this.ValidateMandatoryFields();
         }
@@ -146,29 +146,29 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
         {
             if (this._ucShortTimeSympathomimetics.NothingChecked())
             {
-                this._lblShortTimeSympathomimetics.ForeColor = DmpUtilities.MANDATORY_COLOR;
+                this._lblShortTimeSympathomimetics.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.MANDATORY_COLOR;
             }
             else
             {
-                this._lblShortTimeSympathomimetics.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                this._lblShortTimeSympathomimetics.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR;
             }
 
             if (this._ucLongTimeSympathomimetics.NothingChecked())
             {
-                this._lblLongTimeSympathomimetics.ForeColor = DmpUtilities.MANDATORY_COLOR;
+                this._lblLongTimeSympathomimetics.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.MANDATORY_COLOR;
             }
             else
             {
-                this._lblLongTimeSympathomimetics.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                this._lblLongTimeSympathomimetics.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR;
             }
 
             if (this._ucLongTimeAnticholinergics.NothingChecked())
             {
-                this._lblLongTimeAnticholinergics.ForeColor = DmpUtilities.MANDATORY_COLOR;
+                this._lblLongTimeAnticholinergics.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.MANDATORY_COLOR;
             }
             else
             {
-                this._lblLongTimeAnticholinergics.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                this._lblLongTimeAnticholinergics.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR;
             }
 
             // On newer documents theophylline counts as answered. Without this, an unchecked,
@@ -187,22 +187,22 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
                 !this._chkOtherMedicationsSystemicGlucocorticoids.Checked &&
                 !this._chkOtherMedicationsOther.Checked)
             {
-                this._lblOtherMedications.ForeColor = DmpUtilities.MANDATORY_COLOR;
+                this._lblOtherMedications.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.MANDATORY_COLOR;
             }
             else
             {
-                this._lblOtherMedications.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                this._lblOtherMedications.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR;
             }
 
             // Either option counts as an answer. Only null, with neither option checked, is
             // marked.
             if (!this._optInhalationTechniqueReviewedNo.Checked && !this._optInhalationTechniqueReviewedYes.Checked)
             {
-                this._lblInhalationTechniqueReviewed.ForeColor = DmpUtilities.MANDATORY_COLOR;
+                this._lblInhalationTechniqueReviewed.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.MANDATORY_COLOR;
             }
             else
             {
-                this._lblInhalationTechniqueReviewed.ForeColor = DmpUtilities.NON_MANDATORY_COLOR;
+                this._lblInhalationTechniqueReviewed.ForeColor = Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR;
             }
         }
 

@@ -55,7 +55,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
             if (this._Document == null)
                 return;
    
-            if (_Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.DM2)
+            if (_Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.Type2)
             {
                 _gbxMedicationDiabetes.Text = SR.DMP_DA_DM2;
 
@@ -173,7 +173,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
         private void ValidateMandatoryFields()
         {
             //Första frågan
-            if (_Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.DM2)
+            if (_Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.Type2)
             {
                 // A yes/no pair counts as answered when either button is checked. With both
                 // cleared, the label is marked.

@@ -95,7 +95,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
                 _pnlStatin.Visible = true;
                 switch (_KhkDocument.StatinDosierung)
                 {
-                    case StatinDosis.Kein:
+                    case StatinDosis.KeinStatin:
                         _rbStatinDosisKein.Checked = true;
                         break;
                     case StatinDosis.Niedrig:
@@ -115,28 +115,28 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
                 }
                 switch (_KhkDocument.StatinDosierungsStrategie)
                 {
-                    case StatinStrategie.Keine:
+                    case StatinStrategie.KeineStrategie:
                         _rbStatinStrategieKeine.Checked = true;
                         break;
-                    case StatinStrategie.Zielwert:
+                    case StatinStrategie.ZielwertStrategie:
                         _rbStatinStrategieZielwert.Checked = true;
                         break;
-                    case StatinStrategie.Hochdosis:
+                    case StatinStrategie.HochdosisStrategie:
                         _rbStatinStrategieHochdosis.Checked = true;
                         break;
                 }
                 switch (_KhkDocument.StatinBegrunedungLowDose)
                 {
-                    case StatinBegruendung.Keine_Begruendung:
+                    case StatinBegruendung.KeineBegruendung:
                         _rbKeineBegruendung.Checked = true;
                         break;
-                    case StatinBegruendung.Ablehnung_Durch_Patienten:
+                    case StatinBegruendung.AblehnungDurchPatienten:
                         _rbAblehnungDurchPatienten.Checked = true;
                         break;
-                    case StatinBegruendung.Kontraindikation_Hochdosis:
+                    case StatinBegruendung.KontraindikationGegenHochdosis:
                         _rbKontraindikationHochdosis.Checked = true;
                         break;
-                    case StatinBegruendung.LDL_Zielwert_erreicht:
+                    case StatinBegruendung.LDLZielwertErreicht:
                         _rbLDLZielwertErreicht.Checked = true;
                         break;
                     case StatinBegruendung.Aufdosierungsphase:
@@ -316,7 +316,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
             else if (_rbStatinDosisNiedrig.Checked)
                 _KhkDocument.StatinDosierung = StatinDosis.Niedrig;
             else if (_rbStatinDosisKein.Checked)
-                _KhkDocument.StatinDosierung = StatinDosis.Kein;
+                _KhkDocument.StatinDosierung = StatinDosis.KeinStatin;
 
             if (_cbStatinKontraindikation.Checked)
                 _KhkDocument.StatinKontraindikation = true;
@@ -338,7 +338,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
             _rbStatinStrategieHochdosis.Checked = false;
             _rbStatinStrategieZielwert.Checked = false;
             _rbStatinStrategieKeine.Checked = false;
-            _KhkDocument.StatinDosierungsStrategie = StatinStrategie.None;
+            _KhkDocument.StatinDosierungsStrategie = StatinStrategie.KeineAngabe;
         }
         /// <summary>
         /// The same pattern applies to the reasons: the buttons are cleared, then the stored value
@@ -351,7 +351,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
             _rbKeineBegruendung.Checked = false;
             _rbAblehnungDurchPatienten.Checked = false;
             _rbKontraindikationHochdosis.Checked = false;
-            _KhkDocument.StatinBegrunedungLowDose = StatinBegruendung.None;
+            _KhkDocument.StatinBegrunedungLowDose = StatinBegruendung.KeineAngabe;
         }
 
         private void _cbStatinKontraindikation_CheckedChanged(object sender, EventArgs e)
@@ -421,11 +421,11 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
 
             //Setzen der radiobuttons
             if (_rbStatinStrategieHochdosis.Checked)
-                _KhkDocument.StatinDosierungsStrategie = StatinStrategie.Hochdosis;
+                _KhkDocument.StatinDosierungsStrategie = StatinStrategie.HochdosisStrategie;
             else if (_rbStatinStrategieZielwert.Checked)
-                _KhkDocument.StatinDosierungsStrategie = StatinStrategie.Zielwert;
+                _KhkDocument.StatinDosierungsStrategie = StatinStrategie.ZielwertStrategie;
             else if (_rbStatinStrategieKeine.Checked)
-                _KhkDocument.StatinDosierungsStrategie = StatinStrategie.Keine;
+                _KhkDocument.StatinDosierungsStrategie = StatinStrategie.KeineStrategie;
 
             Validator.ValidateField(_pnlStatinStrategie);
             ValidateMandatoryFields();
@@ -447,13 +447,13 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
             if (_rbAufdosierungsphase.Checked)
                 _KhkDocument.StatinBegrunedungLowDose = StatinBegruendung.Aufdosierungsphase;
             else if (_rbLDLZielwertErreicht.Checked)
-                _KhkDocument.StatinBegrunedungLowDose = StatinBegruendung.LDL_Zielwert_erreicht;
+                _KhkDocument.StatinBegrunedungLowDose = StatinBegruendung.LDLZielwertErreicht;
             else if (_rbKontraindikationHochdosis.Checked)
-                _KhkDocument.StatinBegrunedungLowDose = StatinBegruendung.Kontraindikation_Hochdosis;
+                _KhkDocument.StatinBegrunedungLowDose = StatinBegruendung.KontraindikationGegenHochdosis;
             else if (_rbAblehnungDurchPatienten.Checked)
-                _KhkDocument.StatinBegrunedungLowDose = StatinBegruendung.Ablehnung_Durch_Patienten;
+                _KhkDocument.StatinBegrunedungLowDose = StatinBegruendung.AblehnungDurchPatienten;
             else if (_rbKeineBegruendung.Checked)
-                _KhkDocument.StatinBegrunedungLowDose = StatinBegruendung.Keine_Begruendung;
+                _KhkDocument.StatinBegrunedungLowDose = StatinBegruendung.KeineBegruendung;
 
             Validator.ValidateField(_pnlStatinBegruendung);
             ValidateMandatoryFields();

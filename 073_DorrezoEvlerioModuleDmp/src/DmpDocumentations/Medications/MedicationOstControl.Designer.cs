@@ -29,14 +29,14 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
             this._pnlCurrentMedication.Controls.Add(CreateRadio("Denosumab", DmpOstMedication.Denosumab, this._currentMedication_CheckedChanged));
             this._pnlCurrentMedication.Controls.Add(CreateRadio("Raloxifen", DmpOstMedication.Raloxifen, this._currentMedication_CheckedChanged));
             this._pnlCurrentMedication.Controls.Add(CreateRadio("Teriparatid", DmpOstMedication.Teriparatid, this._currentMedication_CheckedChanged));
-            this._pnlCurrentMedication.Controls.Add(CreateRadio("Keine osteoporosespezifische Medikation", DmpOstMedication.Keine, this._currentMedication_CheckedChanged));
-            this._pnlCurrentMedication.Controls.Add(CreateRadio("Patientin mit Hormonersatztherapie", DmpOstMedication.Hormonersatztherapie, this._currentMedication_CheckedChanged));
+            this._pnlCurrentMedication.Controls.Add(CreateRadio("Keine osteoporosespezifische Medikation", DmpOstMedication.None, this._currentMedication_CheckedChanged));
+            this._pnlCurrentMedication.Controls.Add(CreateRadio("Patientin mit Hormonersatztherapie", DmpOstMedication.HormoneReplacementTherapy, this._currentMedication_CheckedChanged));
 
-            this._pnlMedicationDuration.Controls.Add(CreateRadio("Vor dem abgeschlossenen 3. Jahr abgebrochen", DmpOstMedicationDuration.VorDemDrittenJahrAbgebrochen, this._medicationDuration_CheckedChanged));
-            this._pnlMedicationDuration.Controls.Add(CreateRadio("Nach drei Jahren abgeschlossen", DmpOstMedicationDuration.NachDreiJahrenAbgeschlossen, this._medicationDuration_CheckedChanged));
-            this._pnlMedicationDuration.Controls.Add(CreateRadio("Aktuell andauernd, seit weniger als drei Jahren", DmpOstMedicationDuration.AndauerndWenigerAlsDreiJahre, this._medicationDuration_CheckedChanged));
-            this._pnlMedicationDuration.Controls.Add(CreateRadio("Aktuell andauernd, Fortführung über drei Jahre hinaus", DmpOstMedicationDuration.AndauerndUeberDreiJahre, this._medicationDuration_CheckedChanged));
-            this._pnlMedicationDuration.Controls.Add(CreateRadio("Keine osteoporosespezifische Medikation durchgeführt", DmpOstMedicationDuration.Keine, this._medicationDuration_CheckedChanged));
+            this._pnlMedicationDuration.Controls.Add(CreateRadio("Vor dem abgeschlossenen 3. Jahr abgebrochen", DmpOstMedicationDuration.AbortedBeforeThreeYears, this._medicationDuration_CheckedChanged));
+            this._pnlMedicationDuration.Controls.Add(CreateRadio("Nach drei Jahren abgeschlossen", DmpOstMedicationDuration.CompletedAfterThreeYears, this._medicationDuration_CheckedChanged));
+            this._pnlMedicationDuration.Controls.Add(CreateRadio("Aktuell andauernd, seit weniger als drei Jahren", DmpOstMedicationDuration.OngoingLessThanThreeYears, this._medicationDuration_CheckedChanged));
+            this._pnlMedicationDuration.Controls.Add(CreateRadio("Aktuell andauernd, Fortführung über drei Jahre hinaus", DmpOstMedicationDuration.OngoingBeyondThreeYears, this._medicationDuration_CheckedChanged));
+            this._pnlMedicationDuration.Controls.Add(CreateRadio("Keine osteoporosespezifische Medikation durchgeführt", DmpOstMedicationDuration.NeverPerformed, this._medicationDuration_CheckedChanged));
 
             this._layout.ColumnCount = 2;
             this._layout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 310F));

@@ -120,12 +120,12 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Medications
         private void ValidateMandatoryFields()
         {
             _lblCurrentMedication.ForeColor = _OstDocument != null && _OstDocument.CurrentOstMedication.HasValue
-                                                  ? DmpUtilities.NON_MANDATORY_COLOR
-                                                  : DmpUtilities.MANDATORY_COLOR;
+                                                  ? Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR
+                                                  : Dorrezo.Evlerio.Module.Dmp.DmpUtilities.MANDATORY_COLOR;
 
             _lblMedicationDuration.ForeColor = _OstDocument != null && _OstDocument.OstMedicationDuration.HasValue
-                                                   ? DmpUtilities.NON_MANDATORY_COLOR
-                                                   : DmpUtilities.MANDATORY_COLOR;
+                                                   ? Dorrezo.Evlerio.Module.Dmp.DmpUtilities.NON_MANDATORY_COLOR
+                                                   : Dorrezo.Evlerio.Module.Dmp.DmpUtilities.MANDATORY_COLOR;
         }
 
         /// <summary>

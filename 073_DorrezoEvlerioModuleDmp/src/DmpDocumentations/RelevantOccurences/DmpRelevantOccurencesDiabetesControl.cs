@@ -54,7 +54,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.RelevantOccurences
 
             if (this._Document != null && this._Document.DocumentationDiabetes != null)
             {
-                tmpIsType1 = this._Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.Diabetes_TypeI;
+                tmpIsType1 = this._Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.Type1;
                 // The HbA1c treatment count is shown only for type 1 documentations that fall
                 // before Q3-2021.
                 tmpShowHba1c = tmpIsType1 && Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ32021(this._Document.DocumentationDiabetes);
@@ -224,7 +224,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.RelevantOccurences
                 }
                 // For type 2 the HbA1c label colour is left unchanged, so it keeps whatever colour
                 // it had before.
-                if (this._Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.Diabetes_TypeI)
+                if (this._Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.Type1)
                 {
                     // Mandatory only if TypeI
                     if (string.IsNullOrEmpty(this._txtClinicalTreatmentsHbA1cSinceLastDocumentation.Text))
@@ -349,7 +349,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.RelevantOccurences
         {
             // The HbA1c count is validated only for type 1, matching the rule in
             // ValidateMandatoryFields that makes it mandatory only for that type.
-            if (this._Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.Diabetes_TypeI)
+            if (this._Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.Type1)
             {
                 Validator.ValidateField(this._txtClinicalTreatmentsHbA1cSinceLastDocumentation);
                 ValidateMandatoryFields();

@@ -219,7 +219,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.RelevantOccurences
                     // Any enum value other than the three listed leaves all options unchecked.
                     switch (_Document.DocumentationKhk.AcuteCoronarySyndrome.Value)
                     {
-                        case DmpAcuteCoronarySyndrome.ACS:
+                        case DmpAcuteCoronarySyndrome.HeartAttack:
                             _optAcuteCoronarySyndrome.Checked = true;
                             break;
                         case DmpAcuteCoronarySyndrome.No:
@@ -517,7 +517,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.RelevantOccurences
         {
             DmpAcuteCoronarySyndrome? acuteCoronarySyndrom = null;
 
-            if (_optAcuteCoronarySyndrome.Checked) acuteCoronarySyndrom = DmpAcuteCoronarySyndrome.ACS;
+            if (_optAcuteCoronarySyndrome.Checked) acuteCoronarySyndrom = DmpAcuteCoronarySyndrome.HeartAttack;
 
             if (_optOtherCoronarySyndroms.Checked) acuteCoronarySyndrom = DmpAcuteCoronarySyndrome.Other;
 

@@ -97,7 +97,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
             ///Ab dem Release der Q4-Pflichtkontakte am 22.01.19 ist eine weitere Abfrage im Gui enthalten
             ///Daher wird hier eine Unterscheidung zwischen aktuellen Dokumenten ab dem QIV 2018 
             ///und vor dem QIV 2018 eingebaut
-            if (!DmpUtilities.IsDocumentationPreQ22019(this._AsthmaDocument))
+            if (!Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ22019(this._AsthmaDocument))
             {
                 // Older records keep the generic label text from the designer.
                 this._lblAsthmaTrainingPerceived.Text = "Empfohlene Asthma-Schulung wahrgenommen:";
@@ -196,7 +196,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
 
             // Same version check as during loading, so a hidden question is never coloured as
             // missing.
-            if (!DmpUtilities.IsDocumentationPreQ22019(this._Document.DocumentationAsthma))
+            if (!Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ22019(this._Document.DocumentationAsthma))
             {
                 ///Feld wird erst ab 02.19 angezeigt, daher nur hier abfragen
 

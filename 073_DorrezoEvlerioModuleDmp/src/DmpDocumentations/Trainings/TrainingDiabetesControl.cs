@@ -40,7 +40,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
                 // right away.
                 _Document = value;
                 _DiabetesDocument = _Document.DocumentationDiabetes;
-                _gbxTrainingDiabetes.Text = _Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.DM1 ? SR.DMP_DA_DM1 : SR.DMP_DA_DM2;
+                _gbxTrainingDiabetes.Text = _Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.Type1 ? SR.DMP_DA_DM1 : SR.DMP_DA_DM2;
             }
         }
 
@@ -74,16 +74,16 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
                 {
                     switch (_Document.DocumentationDiabetes.TrainingPriorToDMP)
                     {
-                        case DMPTrainingPriorToDMP.NONE:
+                        case DMPTrainingPriorToDMP.None:
                             _chkNonePriorToDMP.Checked = true;
                             break;
-                        case DMPTrainingPriorToDMP.DIABETIC:
+                        case DMPTrainingPriorToDMP.DiabeticTraining:
                             _chkDiabeticTrainingPriorToDMP.Checked = true;
                             break;
-                        case DMPTrainingPriorToDMP.HYPERTENSIVE:
+                        case DMPTrainingPriorToDMP.HypertonyTraining:
                             _chkHypertensionTrainingPriorToDMP.Checked = true;
                             break;
-                        case DMPTrainingPriorToDMP.DIABETIC_HYPERTENSIVE:
+                        case DMPTrainingPriorToDMP.Both:
                             _chkDiabeticTrainingPriorToDMP.Checked = true;
                             _chkHypertensionTrainingPriorToDMP.Checked = true;
                             break;
@@ -263,12 +263,12 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
                 {
                     _chkDiabeticTrainingPriorToDMP.Checked = false;
                     _chkHypertensionTrainingPriorToDMP.Checked = false;
-                    trainingPrio = DMPTrainingPriorToDMP.NONE;
+                    trainingPrio = DMPTrainingPriorToDMP.None;
                 }
                 else if (_chkDiabeticTrainingPriorToDMP.Checked && _chkHypertensionTrainingPriorToDMP.Checked)
                 {
                     _chkNonePriorToDMP.Checked = false;
-                    trainingPrio = DMPTrainingPriorToDMP.DIABETIC_HYPERTENSIVE;
+                    trainingPrio = DMPTrainingPriorToDMP.Both;
                 }
                 else
                 {
@@ -277,12 +277,12 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
                     if (_chkDiabeticTrainingPriorToDMP.Checked)
                     {
                         _chkNonePriorToDMP.Checked = false;
-                        trainingPrio = DMPTrainingPriorToDMP.DIABETIC;
+                        trainingPrio = DMPTrainingPriorToDMP.DiabeticTraining;
                     }
                     if (_chkHypertensionTrainingPriorToDMP.Checked)
                     {
                         _chkNonePriorToDMP.Checked = false;
-                        trainingPrio = DMPTrainingPriorToDMP.HYPERTENSIVE;
+                        trainingPrio = DMPTrainingPriorToDMP.HypertonyTraining;
                     }
                 }
                 // Null is stored whenever no box is checked, which marks the field as empty for

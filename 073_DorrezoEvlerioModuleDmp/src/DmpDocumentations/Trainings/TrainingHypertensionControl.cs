@@ -108,7 +108,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
 
             // Older records show the label with the training name in lower case; newer records
             // keep the name as it is and also get the before-enrolment question.
-            if (DmpUtilities.IsDocumentationPreQ22019(this._HypertensionDocument))
+            if (Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ22019(this._HypertensionDocument))
             {
                 this._lblHypertensionTrainingPerceived.Text = String.Format("Empfohlene {0}-Schulung wahrgenommen:", DmpUtilities.SCHULUNG_BEIM_HA.ToLower());
             }
@@ -216,7 +216,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
             }
 
 
-            if (!DmpUtilities.IsDocumentationPreQ22019(this._Document.DocumentationHypertension))
+            if (!Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ22019(this._Document.DocumentationHypertension))
             {
                 ///Feld wird erst ab 02.19 angezeigt, daher nur hier abfragen
 

@@ -182,9 +182,9 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
       this._optAdvisedNo = CreateRadio("Nein", null, _trainingAdvised_CheckedChanged);
       this._pnlTrainingAdvised.Controls.AddRange(new Control[] { _optAdvisedYes, _optAdvisedNo });
 
-      this._pnlTrainingPerceived.Controls.Add(CreateRadio("Ja", DmpTrainingStatus.Perceived, _trainingPerceived_CheckedChanged));
-      this._pnlTrainingPerceived.Controls.Add(CreateRadio("Nein", DmpTrainingStatus.Denied, _trainingPerceived_CheckedChanged));
-      this._pnlTrainingPerceived.Controls.Add(CreateRadio("Aktuell nicht möglich", DmpTrainingStatus.NotPossibleAtTheMoment, _trainingPerceived_CheckedChanged));
+      this._pnlTrainingPerceived.Controls.Add(CreateRadio("Ja", DmpTrainingStatus.Yes, _trainingPerceived_CheckedChanged));
+      this._pnlTrainingPerceived.Controls.Add(CreateRadio("Nein", DmpTrainingStatus.No, _trainingPerceived_CheckedChanged));
+      this._pnlTrainingPerceived.Controls.Add(CreateRadio("Aktuell nicht möglich", DmpTrainingStatus.CurrentlyNotPossible, _trainingPerceived_CheckedChanged));
       this._pnlTrainingPerceived.Controls.Add(CreateRadio("Nicht empfohlen", DmpTrainingStatus.NotAdvised, _trainingPerceived_CheckedChanged));
 
       this._layout.ColumnCount = 2;

@@ -50,7 +50,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
 
             switch (_TrainingPerceived)
             {
-                case DmpTrainingStatus.TrainingCurrentlyNotPossible:
+                case DmpTrainingStatus.CurrentlyNotPossible:
                     this._optTrainingCurrentlyNotPossible.Checked = true;
                     break;
                 case DmpTrainingStatus.No:
@@ -99,7 +99,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.Trainings
             if (this._optTrainingNo.Checked)
                 this._TrainingPerceived = DmpTrainingStatus.No;
             if (this._optTrainingCurrentlyNotPossible.Checked)
-                this._TrainingPerceived = DmpTrainingStatus.TrainingCurrentlyNotPossible;
+                this._TrainingPerceived = DmpTrainingStatus.CurrentlyNotPossible;
             if (this._optTrainingNotAdvised.Checked)
                 this._TrainingPerceived = DmpTrainingStatus.NotAdvised;
 

@@ -76,7 +76,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.TreatmentPlan
             if (_GeneralDocument.DocumentationInterval != null)
             {
                 // Any stored value other than Quarerly selects the two-quarter option.
-                if (_GeneralDocument.DocumentationInterval.Value == DmpDocumentationInterval.Quarerly)
+                if (_GeneralDocument.DocumentationInterval.Value == DmpDocumentationInterval.Quaterly)
                 {
                     // Setting Checked here raises _opt_CheckedChanged, which writes the same
                     // interval back and calls Validator. So Validator must already be set when a
@@ -127,12 +127,12 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.TreatmentPlan
 
             if (_optQuarter.Checked)
             {
-                interval = DmpDocumentationInterval.Quarerly;
+                interval = DmpDocumentationInterval.Quaterly;
             }
 
             if (_optTwoQuarter.Checked)
             {
-                interval = DmpDocumentationInterval.EveryTwoQuarter;
+                interval = DmpDocumentationInterval.EverySecondQuarter;
             }
 
             // Both radio buttons share this handler, so it runs for the button being unchecked and

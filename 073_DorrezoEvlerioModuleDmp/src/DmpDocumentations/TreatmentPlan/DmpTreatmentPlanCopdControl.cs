@@ -393,7 +393,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.TreatmentPlan
                 }
                 else if (_rbQuitSmokingProgrammeVisitedNotPossible.Checked)
                 {
-                    _CopdDocument.QuitSmokingProgrammeVisited = DmpTreamentPlanExcludingTripleValue.NotPossible;
+                    _CopdDocument.QuitSmokingProgrammeVisited = DmpTreamentPlanExcludingTripleValue.CurrentlyNotPossible;
                 }
                 else
                 {

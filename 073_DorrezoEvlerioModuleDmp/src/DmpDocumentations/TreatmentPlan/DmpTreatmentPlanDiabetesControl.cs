@@ -81,7 +81,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.TreatmentPlan
 				// document must carry a diabetes part.
 				_DiabetesDocument = _Document.DocumentationDiabetes;
 				// The group title follows the diabetes type and replaces the designer default.
-				groupBox1.Text = _Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.DM1 ? SR.DMP_DA_DM1 : SR.DMP_DA_DM2;
+				groupBox1.Text = _Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.Type1 ? SR.DMP_DA_DM1 : SR.DMP_DA_DM2;
 			}
 			get
 			{
@@ -362,7 +362,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.TreatmentPlan
 
                 // The hint applies to every DM2 patient, but to DM1 patients only from age 10,
                 // with the age measured at lastChange rather than at today's date.
-                if (Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.DM2 || (Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.DM1 && Document.CurrentPatient.GetAgeAtSpecificDate(lastChange) >= 10))
+                if (Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.Type2 || (Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.Type1 && Document.CurrentPatient.GetAgeAtSpecificDate(lastChange) >= 10))
                 {
                     // The history is only examined when "nicht durchgeführt" is ticked, and this
                     // method is also only called from that box's handler.
@@ -424,7 +424,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.TreatmentPlan
                         // it never appears on its own.
                         if (ophtaMsg.Length > 0)
                         {
-                            if (Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.DM1)
+                            if (Document.DocumentationDiabetes.DiabetesType == DmpDiabetesType.Type1)
                             {
                                 ophtaMsg.Append(SR.MsgOphtaZusatzDM1);
                             }

@@ -59,7 +59,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.TreatmentPlan
             // Only one layout is visible: the referral, confinement and weight section for
             // documentation before Q2 2021, otherwise only the sports training row.
             // ValidateMandatoryFields relies on this flag.
-            isPreQ22021 = DmpUtilities.IsDocumentationPreQ22021(_Document.DocumentationKhk);
+            isPreQ22021 = Dorrezo.Evlerio.Services.Dmp.Contract.DmpUtilities.IsDocumentationPreQ22021(_Document.DocumentationKhk);
 
             if (isPreQ22021)
             {
@@ -111,19 +111,19 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.TreatmentPlan
                 #region RegularSportsTrainingStatus
                 switch (_KhkDocument.RegularSportsTrainingStatus)
                 {
-                    case RegularSportsTraining.Yes:
+                    case RegularSportsTraining.Ja:
                         _rbSportsYes.Checked = true;
                         break;
                     
-                    case RegularSportsTraining.No:
+                    case RegularSportsTraining.Nein:
                         _rbSportsNo.Checked = true;
                         break;
 
-                    case RegularSportsTraining.NotPossible:
+                    case RegularSportsTraining.NichtMoeglich:
                         _cbSportsNotPossible.Checked = true;
                         break;
 
-                    case RegularSportsTraining.NoAndNotPossible:
+                    case RegularSportsTraining.NeinNichtMoeglich:
                         _rbSportsNo.Checked = true;
                         _cbSportsNotPossible.Checked = true;
                         break;
@@ -293,17 +293,17 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.TreatmentPlan
             if (_rbSportsYes.Checked)
             {
                 _cbSportsNotPossible.Checked = false;
-                _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.Yes;
+                _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.Ja;
             }else if (_rbSportsNo.Checked)
             {
                 if (_cbSportsNotPossible.Checked)
-                    _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.NoAndNotPossible;
+                    _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.NeinNichtMoeglich;
                 else
-                    _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.No;
+                    _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.Nein;
             }else if (_cbSportsNotPossible.Checked)
-                _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.NotPossible;
+                _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.NichtMoeglich;
             else
-                _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.None;
+                _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.KeineAngabe;
 
             Validator.ValidateField(_pnlRegularSportsTrainingStatus);
             ValidateMandatoryFields();
@@ -318,20 +318,20 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.TreatmentPlan
             if (_rbSportsNo.Checked)
             {
                 if (_cbSportsNotPossible.Checked)
-                    _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.NoAndNotPossible;
+                    _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.NeinNichtMoeglich;
                 else
-                    _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.No;
+                    _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.Nein;
             }else
             {
                 if (_cbSportsNotPossible.Checked)
                 {
                     if (_rbSportsYes.Checked)
                         _rbSportsYes.Checked = false;
-                    _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.NotPossible;
+                    _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.NichtMoeglich;
                 }else if (_rbSportsYes.Checked)
-                    _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.Yes;
+                    _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.Ja;
                 else
-                    _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.None;
+                    _KhkDocument.RegularSportsTrainingStatus = RegularSportsTraining.KeineAngabe;
             }
 
             Validator.ValidateField(_pnlRegularSportsTrainingStatus);
