@@ -4663,3 +4663,103 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- =======================================================================================
+-- issue 25: DMP documentations: 094's DmpService through DmpDataAccess (create and read a
+-- documentation; the osteoporosis part).
+-- =======================================================================================
+DELIMITER //
+
+-- A new documentation: its participation in the programme (made when it has none yet) and its
+-- administrative data; answers the two ids.
+CREATE PROCEDURE HA_CreateDmpDocumentation(IN OrganizationIK VARCHAR(20), IN KV INT,
+    IN KbvIdentifierDmp INT, IN CareProviderId BIGINT, IN ScheinId BIGINT, IN PrintedDate DATETIME,
+    IN ValidationDate DATETIME, IN Valid BOOLEAN, IN IdentifyingName VARCHAR(50),
+    IN RevisionValidFrom DATETIME, IN FirstDocumentation BOOLEAN, IN CreatedDate DATETIME,
+    IN SignatureDate DATETIME, IN Status INT, IN Arztwechsel BOOLEAN,
+    IN DmpPatientParticipationId BIGINT, IN PatientId BIGINT, IN DmpFallnummer VARCHAR(50),
+    IN DmpFallnummerFixed DATETIME, IN DocumentationInterval INT, IN NextDocumentationPlanned DATETIME,
+    IN UpdatedDate DATETIME, IN Deputy BOOLEAN, IN LANR VARCHAR(20), IN DocumentVersion INT,
+    IN vknr VARCHAR(10), IN CostCenterId BIGINT, IN CostCenterBaseID BIGINT)
+BEGIN
+    DECLARE participationId BIGINT DEFAULT DmpPatientParticipationId;
+    IF participationId IS NULL OR participationId <= 0 THEN
+        INSERT INTO DmpPatientParticipation (PatientId, IdentifyingName, RevisionValidFrom, DmpFallNummer, DmpFallNummerFixed)
+            VALUES (PatientId, IdentifyingName, RevisionValidFrom, DmpFallnummer, DmpFallnummerFixed);
+        SET participationId = LAST_INSERT_ID();
+    END IF;
+    INSERT INTO DmpDocumentation (DmpPatientParticipationId, OrganizationIK, KV, KbvIdentifierDmp,
+        CareProviderId, ScheinId, PrintedDate, ValidationDate, Valid, FirstDocumentation, CreatedDate,
+        SignatureDate, Status, Arztwechsel, DocumentationInterval, NextDocumentationPlanned,
+        UpdatedDate, Deputy, LANR, DocumentVersion, VKNR, CostCenterId, CostCenterBaseID)
+        VALUES (participationId, OrganizationIK, KV, KbvIdentifierDmp, CareProviderId, ScheinId,
+        PrintedDate, ValidationDate, Valid, FirstDocumentation, CreatedDate, SignatureDate, Status,
+        Arztwechsel, DocumentationInterval, NextDocumentationPlanned, UpdatedDate, Deputy, LANR,
+        DocumentVersion, vknr, CostCenterId, CostCenterBaseID);
+    SELECT LAST_INSERT_ID() AS DmpDocumentationId, participationId AS DmpPatientParticipationId;
+END //
+
+-- The general findings of a new osteoporosis documentation and its own part.
+CREATE PROCEDURE HA_CreateDmpDocumentationOst(IN DmpDocumentationId BIGINT, IN BodyHeight DECIMAL(6,2),
+    IN Weight INT, IN BloodPressureSystolic INT, IN BloodPressureDiastolic INT, IN IsSmoker BOOLEAN,
+    IN SecondaryDisorderNotSpecified BOOLEAN, IN SecondaryDisorderArterialHypertension BOOLEAN,
+    IN SecondaryDisorderLipometabolicDisorder BOOLEAN, IN SecondaryDisorderDiabetesMellitus BOOLEAN,
+    IN SecondaryDisorderKhk BOOLEAN, IN SecondaryDisorderAvk BOOLEAN, IN SecondaryDisorderStroke BOOLEAN,
+    IN SecondaryDisorderChronCardiacInsufficiency BOOLEAN, IN SecondaryDisorderAsthmaBronchiale BOOLEAN,
+    IN SecondaryDisorderCopd BOOLEAN, IN SerumCreatinineMol INT, IN SerumCreatinineMg DECIMAL(6,2),
+    IN SerumCreatinineNotSpecified BOOLEAN, IN InformationNonSmoking BOOLEAN,
+    IN InformationNutritionalAdvice BOOLEAN, IN InformationWorkout BOOLEAN,
+    IN FractureLast12Months BOOLEAN, IN NewFractureSinceLastDocumentation BOOLEAN,
+    IN FractureProximalFemur BOOLEAN, IN FractureSingularVertebral BOOLEAN,
+    IN FractureMultipleVertebral BOOLEAN, IN FracturePelvis BOOLEAN, IN FractureHumerus BOOLEAN,
+    IN FractureRadius BOOLEAN, IN FractureOther BOOLEAN, IN FallsLast6Months INT,
+    IN FallsSinceLastDocumentation INT, IN IncreasedFallRiskAge70 BOOLEAN,
+    IN FallProphylaxisRecommended BOOLEAN, IN RegularPhysicalTraining INT, IN CurrentOstMedication INT,
+    IN OstMedicationDuration INT, IN TrainingPerceivedBeforeDMP BOOLEAN, IN TrainingAdvised BOOLEAN,
+    IN TrainingPerceived INT)
+BEGIN
+    UPDATE DmpDocumentation d SET d.BodyHeight = BodyHeight, d.Weight = Weight,
+        d.BloodPressureSystolic = BloodPressureSystolic, d.BloodPressureDiastolic = BloodPressureDiastolic,
+        d.IsSmoker = IsSmoker, d.SecondaryDisorderNotSpecified = SecondaryDisorderNotSpecified,
+        d.SecondaryDisorderArterialHypertension = SecondaryDisorderArterialHypertension,
+        d.SecondaryDisorderLipometabolicDisorder = SecondaryDisorderLipometabolicDisorder,
+        d.SecondaryDisorderDiabetesMellitus = SecondaryDisorderDiabetesMellitus,
+        d.SecondaryDisorderKhk = SecondaryDisorderKhk, d.SecondaryDisorderAvk = SecondaryDisorderAvk,
+        d.SecondaryDisorderStroke = SecondaryDisorderStroke,
+        d.SecondaryDisorderChronCardiacInsufficiency = SecondaryDisorderChronCardiacInsufficiency,
+        d.SecondaryDisorderAsthmaBronchiale = SecondaryDisorderAsthmaBronchiale,
+        d.SecondaryDisorderCopd = SecondaryDisorderCopd, d.SerumCreatinineMol = SerumCreatinineMol,
+        d.SerumCreatinineMg = SerumCreatinineMg, d.SerumCreatinineNotSpecified = SerumCreatinineNotSpecified,
+        d.InformationNonSmoking = InformationNonSmoking, d.InformationNutritionalAdvice = InformationNutritionalAdvice,
+        d.InformationWorkout = InformationWorkout
+        WHERE d.DmpDocumentationId = DmpDocumentationId;
+    INSERT INTO DmpDocumentationOst (DmpDocumentationId, FractureLast12Months,
+        NewFractureSinceLastDocumentation, FractureProximalFemur, FractureSingularVertebral,
+        FractureMultipleVertebral, FracturePelvis, FractureHumerus, FractureRadius, FractureOther,
+        FallsLast6Months, FallsSinceLastDocumentation, IncreasedFallRiskAge70,
+        FallProphylaxisRecommended, RegularPhysicalTraining, CurrentOstMedication,
+        OstMedicationDuration, TrainingPerceivedBeforeDMP, TrainingAdvised, TrainingPerceived)
+        VALUES (DmpDocumentationId, FractureLast12Months, NewFractureSinceLastDocumentation,
+        FractureProximalFemur, FractureSingularVertebral, FractureMultipleVertebral, FracturePelvis,
+        FractureHumerus, FractureRadius, FractureOther, FallsLast6Months, FallsSinceLastDocumentation,
+        IncreasedFallRiskAge70, FallProphylaxisRecommended, RegularPhysicalTraining,
+        CurrentOstMedication, OstMedicationDuration, TrainingPerceivedBeforeDMP, TrainingAdvised,
+        TrainingPerceived);
+END //
+
+-- A documentation with its participation (the programme's part is read by its own procedure);
+-- no export rows are kept yet, so the second result (the exports) is empty.
+CREATE PROCEDURE HA_GetDmpDocumentation(IN DmpDocumentationId BIGINT, IN IncludeExportDetails BOOLEAN)
+BEGIN
+    SELECT d.*, p.PatientId, p.IdentifyingName, p.RevisionValidFrom, p.DmpFallNummer, p.DmpFallNummerFixed
+        FROM DmpDocumentation d JOIN DmpPatientParticipation p ON p.DmpPatientParticipationId = d.DmpPatientParticipationId
+        WHERE d.DmpDocumentationId = DmpDocumentationId;
+END //
+
+-- The osteoporosis part of a documentation.
+CREATE PROCEDURE HA_GetDmpDocumentationOst(IN DmpDocumentationId BIGINT)
+BEGIN
+    SELECT o.* FROM DmpDocumentationOst o WHERE o.DmpDocumentationId = DmpDocumentationId;
+END //
+
+DELIMITER ;

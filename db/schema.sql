@@ -1917,3 +1917,88 @@ CREATE TABLE EBM_Gebuehrennummer (
     HasSubstitution BOOLEAN NOT NULL DEFAULT FALSE,
     KEY (Stammdatei_ID, Gebuehrenziffer)
 );
+
+-- issue 25: DMP documentations (094's DmpService through DmpDataAccess): the patient's
+-- participation in a programme (case number), the documentation's administrative and general
+-- data, and the osteoporosis part. Columns as the procedures' parameters name them.
+CREATE TABLE DmpPatientParticipation (
+    DmpPatientParticipationId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    IdentifyingName VARCHAR(50) NOT NULL,
+    RevisionValidFrom DATETIME NULL,
+    DmpFallNummer VARCHAR(50) NULL,
+    DmpFallNummerFixed DATETIME NULL,
+    KEY (PatientId)
+);
+
+CREATE TABLE DmpDocumentation (
+    DmpDocumentationId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    DmpPatientParticipationId BIGINT NOT NULL,
+    OrganizationIK VARCHAR(20) NULL,
+    KV INT NULL,
+    KbvIdentifierDmp INT NULL,
+    CareProviderId BIGINT NULL,
+    ScheinId BIGINT NULL,
+    PrintedDate DATETIME NULL,
+    ValidationDate DATETIME NULL,
+    Valid BOOLEAN NULL,
+    FirstDocumentation BOOLEAN NULL,
+    CreatedDate DATETIME NULL,
+    SignatureDate DATETIME NULL,
+    Status INT NULL,
+    Arztwechsel BOOLEAN NULL,
+    DocumentationInterval INT NULL,
+    NextDocumentationPlanned DATETIME NULL,
+    UpdatedDate DATETIME NULL,
+    Deputy BOOLEAN NULL,
+    LANR VARCHAR(20) NULL,
+    DocumentVersion INT NULL,
+    VKNR VARCHAR(10) NULL,
+    CostCenterId BIGINT NULL,
+    CostCenterBaseID BIGINT NULL,
+    BodyHeight DECIMAL(6,2) NULL,
+    Weight INT NULL,
+    BloodPressureSystolic INT NULL,
+    BloodPressureDiastolic INT NULL,
+    IsSmoker BOOLEAN NULL,
+    SecondaryDisorderNotSpecified BOOLEAN NULL,
+    SecondaryDisorderArterialHypertension BOOLEAN NULL,
+    SecondaryDisorderLipometabolicDisorder BOOLEAN NULL,
+    SecondaryDisorderDiabetesMellitus BOOLEAN NULL,
+    SecondaryDisorderKhk BOOLEAN NULL,
+    SecondaryDisorderAvk BOOLEAN NULL,
+    SecondaryDisorderStroke BOOLEAN NULL,
+    SecondaryDisorderChronCardiacInsufficiency BOOLEAN NULL,
+    SecondaryDisorderAsthmaBronchiale BOOLEAN NULL,
+    SecondaryDisorderCopd BOOLEAN NULL,
+    SerumCreatinineMol INT NULL,
+    SerumCreatinineMg DECIMAL(6,2) NULL,
+    SerumCreatinineNotSpecified BOOLEAN NULL,
+    InformationNonSmoking BOOLEAN NULL,
+    InformationNutritionalAdvice BOOLEAN NULL,
+    InformationWorkout BOOLEAN NULL,
+    KEY (DmpPatientParticipationId)
+);
+
+CREATE TABLE DmpDocumentationOst (
+    DmpDocumentationId BIGINT NOT NULL PRIMARY KEY,
+    FractureLast12Months BOOLEAN NULL,
+    NewFractureSinceLastDocumentation BOOLEAN NULL,
+    FractureProximalFemur BOOLEAN NULL,
+    FractureSingularVertebral BOOLEAN NULL,
+    FractureMultipleVertebral BOOLEAN NULL,
+    FracturePelvis BOOLEAN NULL,
+    FractureHumerus BOOLEAN NULL,
+    FractureRadius BOOLEAN NULL,
+    FractureOther BOOLEAN NULL,
+    FallsLast6Months INT NULL,
+    FallsSinceLastDocumentation INT NULL,
+    IncreasedFallRiskAge70 BOOLEAN NULL,
+    FallProphylaxisRecommended BOOLEAN NULL,
+    RegularPhysicalTraining INT NULL,
+    CurrentOstMedication INT NULL,
+    OstMedicationDuration INT NULL,
+    TrainingPerceivedBeforeDMP BOOLEAN NULL,
+    TrainingAdvised BOOLEAN NULL,
+    TrainingPerceived INT NULL
+);

@@ -1,6 +1,7 @@
 using System;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Layouts;
+using Dorrezo.Evlerio.Module.Dmp.ContractManagement;
 
 namespace Dorrezo.Evlerio.Module.Dmp
 {

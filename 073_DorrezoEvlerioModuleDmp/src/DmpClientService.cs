@@ -105,7 +105,7 @@ namespace Dorrezo.Evlerio.Module.Dmp
         /// </summary>
         /// <param name="documentationId">The documentation id.</param>
         /// <returns>view key</returns>
-        public static string GetViewKey(long? documentationId)
+        public static string GetViewKey(long? documentationId = null)
         {
             string viewKey;
             if (documentationId != null)
@@ -252,27 +252,27 @@ namespace Dorrezo.Evlerio.Module.Dmp
                         costCenter.AbrechnungsArtGesetzlich && World.Instance.S3CContracts.ExistsContract(costCenter, DateTime.Today);
 
                     // Show new IV contract management
-                    (this.UiService["Hausarztplus.ContractManagement.IntegratedCare"] as UIButton).Visible = costCenter.AbrechnungsArtIV;
+                    (this.UiService.GetUIBase("Hausarztplus.ContractManagement.IntegratedCare") as UIButton).Visible = costCenter.AbrechnungsArtIV;
 
                     // Enable DMP contract management
-                    (this.UiService["dmp.contractmanagement"] as UIButton).Enabled = costCenter.AbrechnungsArtGesetzlich;
+                    (this.UiService.GetUIBase("dmp.contractmanagement") as UIButton).Enabled = costCenter.AbrechnungsArtGesetzlich;
                 }
                 else
                 {
-                    (this.UiService["dmp.contractmanagement"] as UIButton).Visible = costCenter.AbrechnungsArtGesetzlich;
+                    (this.UiService.GetUIBase("dmp.contractmanagement") as UIButton).Visible = costCenter.AbrechnungsArtGesetzlich;
                 }
 
                 // Show new S3C contract management
-                (this.UiService["S3C.ContractManagement.IntegratedCare"] as UIButton).Visible =
+                (this.UiService.GetUIBase("S3C.ContractManagement.IntegratedCare") as UIButton).Visible =
                     costCenter.AbrechnungsArtGesetzlich && World.Instance.S3CContracts.ExistsContract(costCenter, DateTime.Today);
 
                 // Show new contract management
-                (this.UiService["dmp.contractmanagement"] as UIButton).Enabled = World.Instance.CurrentUser.Rights.DMPManagement;
+                (this.UiService.GetUIBase("dmp.contractmanagement") as UIButton).Enabled = World.Instance.CurrentUser.Rights.DMPManagement;
 
                 // Show new special tab
                 (this.UiService.GetGroup("ribbon.billing.dmp", "ribbon.billing") as UIGroup).Visible = true;
-                (this.UiService["dmp.search.casenumber"] as UIButton).Enabled = true;
-                (this.UiService["dmp.search.casenumber"] as UIButton).Visible = true;
+                (this.UiService.GetUIBase("dmp.search.casenumber") as UIButton).Enabled = true;
+                (this.UiService.GetUIBase("dmp.search.casenumber") as UIButton).Visible = true;
 
                 //Synchronize print buttons
                 this.SynchronizeDmpPrintButtons();

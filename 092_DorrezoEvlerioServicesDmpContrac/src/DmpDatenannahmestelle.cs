@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Dto;
 
 namespace Dorrezo.Evlerio.Services.Dmp.Contract
@@ -80,5 +81,33 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
         public List<DmpKvArea> KvAreas { get; set; } = new List<DmpKvArea>();
 
         public List<DmpKtGroup> KtGroups { get; set; } = new List<DmpKtGroup>();
+
+        /// <summary>
+        /// The office's address as stamp lines: name (and affix), street and number, ZIP and city.
+        /// </summary>
+        public string StampLines
+        {
+            get
+            {
+                var lines = new List<string>();
+                lines.Add(string.Join(" ", new[] { Name, NameAffix }.Where(t => !string.IsNullOrEmpty(t))));
+                lines.Add(string.Join(" ", new[] { Street, HouseNumber }.Where(t => !string.IsNullOrEmpty(t))));
+                lines.Add(string.Join(" ", new[] { ZIP, City }.Where(t => !string.IsNullOrEmpty(t))));
+                return string.Join(Environment.NewLine, lines.Where(l => l.Length > 0));
+            }
+        }
+
+        /// <summary>
+        /// Whether the office has a KV-Connect mail address that is valid today.
+        /// </summary>
+        public bool HasValidKVCMailAddress
+        {
+            get
+            {
+                return !string.IsNullOrEmpty(KVCMailAddress)
+                    && (!KVCMailAddressValidFrom.HasValue || KVCMailAddressValidFrom.Value.Date <= DateTime.Today)
+                    && (!KVCMailAddressValidUntil.HasValue || KVCMailAddressValidUntil.Value.Date >= DateTime.Today);
+            }
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Xml.Serialization;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Export;
 
 namespace Dorrezo.Evlerio.Services.Dmp.Contract
@@ -8,8 +9,13 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
     /// <summary>
     /// Base of every DMP documentation: the administrative data all programmes share (participation,
     /// dates, status, version, care provider, receiving office) and the general findings. Each
-    /// programme names its DocumentationType.
+    /// programme names its DocumentationType. The service's calls carry the programmes' types
+    /// under this base, so the XML serializer is told of each.
     /// </summary>
+    [XmlInclude(typeof(DmpDocumentationDiabetes)), XmlInclude(typeof(DmpDocumentationKhk)),
+     XmlInclude(typeof(DmpDocumentationOsteoporose)), XmlInclude(typeof(DmpDocumentationAsthma)),
+     XmlInclude(typeof(DmpDocumentationCopd)), XmlInclude(typeof(DmpDocumentationBrustkrebs)),
+     XmlInclude(typeof(HksDocumentation))]
     public abstract class DmpDocumentation : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;

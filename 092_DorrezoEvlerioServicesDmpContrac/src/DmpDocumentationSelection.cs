@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Collections.Generic;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Dmp;
 using Dorrezo.Evlerio.Services.Dmp.Contract.Export;
@@ -10,8 +11,19 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
     /// documentation is due, the case numbers at hand and the one selected, and the
     /// documentation of each programme loaded for it.
     /// </summary>
-    public class DmpDocumentationSelection
+    public class DmpDocumentationSelection : INotifyPropertyChanged
     {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void OnPropertyChanged(string propertyName)
+        {
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null)
+            {
+                handler(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
         public string DocumentationType { get; set; }
 
         public string DocumentationIndicationName { get; set; }
@@ -20,9 +32,21 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
 
         public DmpDocumentStatus Status { get; set; }
 
-        public bool FirstDocumentation { get; set; }
+        private bool _FirstDocumentation;
 
-        public bool FollowupDocumentation { get; set; }
+        public bool FirstDocumentation
+        {
+            get { return _FirstDocumentation; }
+            set { _FirstDocumentation = value; OnPropertyChanged("FirstDocumentation"); }
+        }
+
+        private bool _FollowupDocumentation;
+
+        public bool FollowupDocumentation
+        {
+            get { return _FollowupDocumentation; }
+            set { _FollowupDocumentation = value; OnPropertyChanged("FollowupDocumentation"); }
+        }
 
         public bool HasFollowupDocumentation { get; set; }
 
@@ -36,7 +60,13 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
 
         public bool Deputy { get; set; }
 
-        public string SelectedDmpFallnummer { get; set; }
+        private string _SelectedDmpFallnummer;
+
+        public string SelectedDmpFallnummer
+        {
+            get { return _SelectedDmpFallnummer; }
+            set { _SelectedDmpFallnummer = value; OnPropertyChanged("SelectedDmpFallnummer"); }
+        }
 
         public List<string> DmpFallnummern { get; set; }
 

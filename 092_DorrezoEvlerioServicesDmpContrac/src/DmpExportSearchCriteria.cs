@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
 
         public string PatientSearchText { get; set; }
 
-        public DateTime? PatientBirhDate { get; set; }
+        public string PatientBirhDate { get; set; }
 
         public string Gender { get; set; }
 

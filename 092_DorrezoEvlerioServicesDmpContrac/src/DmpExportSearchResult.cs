@@ -100,6 +100,56 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
         /// </summary>
         public string ExportedFromUser { get; set; }
 
+        /// <summary>
+        /// Whether the row is checked in the client's result grid (for printing or export).
+        /// </summary>
+        public bool Checked { get; set; }
+
+        public DateTime? PatientBirthDayAsDateTime
+        {
+            get { return PatientBirhDate; }
+        }
+
+        /// <summary>
+        /// The programme's short name: the identifying name without its "DMP_" prefix (DM2, KHK,
+        /// HKSD ...).
+        /// </summary>
+        public string IndicationShort
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(IdentifyingName))
+                {
+                    return string.Empty;
+                }
+                return IdentifyingName.StartsWith("DMP_", StringComparison.Ordinal) ? IdentifyingName.Substring(4) : IdentifyingName;
+            }
+        }
+
+        /// <summary>
+        /// The programme's full name, by its KBV identifier (the short name where none is known).
+        /// </summary>
+        public string Indication
+        {
+            get
+            {
+                switch ((Dto.DmpKbvIdentifier)KbvIdentifierDmp.GetValueOrDefault())
+                {
+                    case Dto.DmpKbvIdentifier.DM1: return "Diabetes mellitus Typ 1";
+                    case Dto.DmpKbvIdentifier.DM2: return "Diabetes mellitus Typ 2";
+                    case Dto.DmpKbvIdentifier.BRK: return "Brustkrebs";
+                    case Dto.DmpKbvIdentifier.KHK: return "Koronare Herzkrankheit";
+                    case Dto.DmpKbvIdentifier.Asthma: return "Asthma bronchiale";
+                    case Dto.DmpKbvIdentifier.COPD: return "COPD";
+                    case Dto.DmpKbvIdentifier.HI: return "Herzinsuffizienz";
+                    case Dto.DmpKbvIdentifier.Osteoporose: return "Osteoporose";
+                    case Dto.DmpKbvIdentifier.HKSD: return "Hautkrebs-Screening (Dermatologe)";
+                    case Dto.DmpKbvIdentifier.HKSND: return "Hautkrebs-Screening";
+                    default: return IndicationShort;
+                }
+            }
+        }
+
         public long? GetExportedUserId()
         {
             return ExportedUserId;

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 
 namespace Dorrezo.Evlerio.Services.Dmp.Contract
 {
@@ -7,13 +8,42 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
     /// optional extra choice some lines carry (named by AdditionalValueName, keyed by
     /// AdditionalValueIdentifier). Null means not answered.
     /// </summary>
-    public class DmpMedicationStatus
+    public class DmpMedicationStatus : INotifyPropertyChanged
     {
-        public bool? Prescribed { get; set; }
+        public event PropertyChangedEventHandler PropertyChanged;
 
-        public bool? ContraIndication { get; set; }
+        protected void OnPropertyChanged(string propertyName)
+        {
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null)
+            {
+                handler(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
 
-        public bool? AdditionalValue { get; set; }
+        private bool? _Prescribed;
+
+        public bool? Prescribed
+        {
+            get { return _Prescribed; }
+            set { _Prescribed = value; OnPropertyChanged("Prescribed"); }
+        }
+
+        private bool? _ContraIndication;
+
+        public bool? ContraIndication
+        {
+            get { return _ContraIndication; }
+            set { _ContraIndication = value; OnPropertyChanged("ContraIndication"); }
+        }
+
+        private bool? _AdditionalValue;
+
+        public bool? AdditionalValue
+        {
+            get { return _AdditionalValue; }
+            set { _AdditionalValue = value; OnPropertyChanged("AdditionalValue"); }
+        }
 
         public string AdditionalValueName { get; set; }
 

@@ -257,5 +257,39 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
             get { return _HistoAndereNRHautveraenderung; }
             set { _HistoAndereNRHautveraenderung = value; OnPropertyChanged("HistoAndereNRHautveraenderung"); }
         }
+
+        /// <summary>
+        /// Whether a suspected skin cancer is answered yes in the screening part (melanoma, basal
+        /// cell or squamous cell carcinoma, other skin cancer).
+        /// </summary>
+        public bool HasVerdachtsdiagnoseNoDerma
+        {
+            get
+            {
+                return MalignesMelanom == true || Basalzellkarzinom == true || SpinozellulaeresKarzinom == true
+                    || VerdachtAndererHautkrebs == true;
+            }
+        }
+
+        /// <summary>
+        /// The referring doctor's suspected diagnoses, which the dermatologist's form shows from
+        /// the screening part.
+        /// </summary>
+        public bool HasVerdachtsdiagnoseUeberweiser
+        {
+            get { return HasVerdachtsdiagnoseNoDerma; }
+        }
+
+        /// <summary>
+        /// Whether the dermatologist answers a suspected skin cancer yes.
+        /// </summary>
+        public bool HasVerdachtsdiagnoseDerma
+        {
+            get
+            {
+                return MalignesMelanomDerma == true || BasalzellkarzinomDerma == true
+                    || SpinozellulaeresKarzinomDerma == true || VDAndererHautkrebsDerma == true;
+            }
+        }
     }
 }

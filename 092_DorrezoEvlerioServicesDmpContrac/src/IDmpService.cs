@@ -41,7 +41,7 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract
         /// <param name="kvarea">search KVBereich</param>
         /// <param name="dmpKbvIdentifier">search kbv Identifier</param>
         /// <param name="ktgroup">KV Gruppe</param>
-        DmpDatenannahmestelle[] SearchDatenannahmestelle(DateTime date, string searchWord, int mode, long? kvarea, int? dmpKbvIdentifier, int? ktgroup);
+        DmpDatenannahmestelle[] SearchDatenannahmestelle(DateTime date, string searchWord, int mode, long? kvarea = null, int? dmpKbvIdentifier = null, int? ktgroup = null);
 
         /// <summary>
         /// Liefert die Zusammenfassung der Datenstellenliste.

@@ -34,6 +34,12 @@ namespace Infragistics.Win.FormattedLinkLabel
         }
 
         public TreatValueAs TreatValueAs { get; set; }
+        /// <summary>When the scroll bars show.</summary>
+        public Infragistics.Win.UltraWinScrollBar.ScrollBarDisplayStyle ScrollBarDisplayStyle
+        {
+            get { return box.ScrollBars == RichTextBoxScrollBars.None ? Infragistics.Win.UltraWinScrollBar.ScrollBarDisplayStyle.Never : Infragistics.Win.UltraWinScrollBar.ScrollBarDisplayStyle.Automatic; }
+            set { box.ScrollBars = value == Infragistics.Win.UltraWinScrollBar.ScrollBarDisplayStyle.Never ? RichTextBoxScrollBars.None : RichTextBoxScrollBars.Both; }
+        }
         public bool ReadOnly { get { return box.ReadOnly; } set { box.ReadOnly = value; } }
         public bool WrapText { get { return box.WordWrap; } set { box.WordWrap = value; } }
         public event LinkClickedEventHandler LinkClicked;

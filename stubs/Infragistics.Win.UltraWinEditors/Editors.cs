@@ -243,6 +243,8 @@ namespace Infragistics.Win.UltraWinEditors
     {
         /// <summary>The colour drawn transparent in the editor's button images (the picker draws its own).</summary>
         public Color ImageTransparentColor { get; set; }
+        /// <summary>Whether spinning past one end of a date part goes on from the other (kept; the picker wraps on its own).</summary>
+        public bool SpinWrap { get; set; }
         private bool hasValue = true;
         private string nullText = string.Empty;
         public UltraDateTimeEditor()

@@ -129,6 +129,8 @@ namespace Infragistics.Win.UltraWinGrid
     {
         /// <summary>A fixed column stays in view when the grid scrolls sideways.</summary>
         public bool Fixed { get { return Column.GridColumn.Frozen; } set { Column.GridColumn.Frozen = value; } }
+        /// <summary>How the header offers fixing the column (kept, not drawn).</summary>
+        public FixedHeaderIndicator FixedHeaderIndicator { get; set; }
     }
 
     public partial class UltraGridCell
@@ -159,6 +161,8 @@ namespace Infragistics.Win.UltraWinGrid
         public bool SupportsSelectableText { get { return Box != null; } }
         public int SelectionStart { get { return Box != null ? Box.SelectionStart : 0; } set { if (Box != null) Box.SelectionStart = value; } }
         public int SelectionLength { get { return Box != null ? Box.SelectionLength : 0; } set { if (Box != null) Box.SelectionLength = value; } }
+        /// <summary>A check box cell's editor is its column's check editor.</summary>
+        public static explicit operator CheckEditor(CellEditor editor) { return editor.cell.Column.Editor; }
     }
 
     public partial class UltraGridRow

@@ -77,7 +77,12 @@ namespace Infragistics.Win.UltraWinGrid
             GridColumn = column;
             if (position >= 0 && column.DataGridView != null) column.DisplayIndex = Math.Min(position, column.DataGridView.Columns.Count - 1);
         }
-        public Type DataType { get { return GridColumn.ValueType ?? typeof(string); } }
+        public Type DataType { get { return GridColumn.ValueType ?? typeof(string); } set { GridColumn.ValueType = value; } }
+        /// <summary>The look of the column's cell buttons and whether they offer ink input (kept, not drawn).</summary>
+        public Appearance CellButtonAppearance { get; set; } = new Appearance();
+        public ShowInkButton ShowInkButton { get; set; }
+        /// <summary>Whether rows can be grouped by the column (the flat grid does not group by dragging).</summary>
+        public DefaultableBoolean AllowGroupBy { get; set; }
         public ColumnAutoSizeMode AutoSizeMode { get; set; }
         /// <summary>How typing in the column's cells completes from its value list.</summary>
         public AutoCompleteMode AutoCompleteMode { get; set; }
@@ -140,6 +145,8 @@ namespace Infragistics.Win.UltraWinGrid
         public SortedColumnsCollection SortedColumns { get; private set; }
         public SummarySettingsCollection Summaries { get; } = new SummarySettingsCollection();
         public ColumnsCollection Columns { get; private set; }
+        /// <summary>Whether the band is hidden; the flat grid shows the top band's rows only, so a child band is never shown.</summary>
+        public bool Hidden { get; set; }
         public bool ColHeadersVisible { get { return Layout.Grid.View.ColumnHeadersVisible; } set { Layout.Grid.View.ColumnHeadersVisible = value; } }
         /// <summary>The band's rows of the given type, in the order shown (the grid has data rows only).</summary>
         public IEnumerable<UltraGridRow> GetRowEnumerator(GridRowType type)
@@ -619,6 +626,8 @@ namespace Infragistics.Win.UltraWinGrid
     {
         internal UltraGridUIElement(UltraGridBase grid) : base(null, grid) { Grid = grid; AddContext(grid); }
         public UltraGridBase Grid { get; private set; }
+        /// <summary>Whether the grid's elements react to the mouse (hover effects; kept, not drawn).</summary>
+        public bool Enabled { get; set; } = true;
     }
     /// <summary>A column header; stands for its header.</summary>
     public class HeaderUIElement : UIElement

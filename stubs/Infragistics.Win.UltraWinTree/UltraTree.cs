@@ -48,6 +48,8 @@ namespace Infragistics.Win.UltraWinTree
             node.Text = string.Join("  ", parts);
         }
         public object Tag { get; set; }
+        /// <summary>The data source's item the node shows (null for a node added by hand).</summary>
+        public object ListObject { get; internal set; }
         public TreeNodesCollection Nodes { get; private set; }
         public UltraTreeNode Parent { get { return node.Parent?.Tag as UltraTreeNode; } }
         public UltraTree Control { get { return node.TreeView?.Parent as UltraTree; } }
@@ -101,6 +103,8 @@ namespace Infragistics.Win.UltraWinTree
         public UltraTreeNode this[int index] { get { return (UltraTreeNode)nodes[index].Tag; } }
         public UltraTreeNode this[string key] { get { foreach (UltraTreeNode n in this) if (n.Key == key) return n; return null; } }
         public bool Exists(string key) { return this[key] != null; }
+        /// <summary>The index of the node with the key, or -1.</summary>
+        public int IndexOf(string key) { UltraTreeNode n = this[key]; return n == null ? -1 : n.Index; }
         public UltraTreeNode Add(UltraTreeNode node) { nodes.Add(node.node); node.ShowCells(); return node; }
         public UltraTreeNode Add(string key) { return Add(new UltraTreeNode(key)); }
         public UltraTreeNode Add(string key, string text) { return Add(new UltraTreeNode(key, text)); }
@@ -118,6 +122,13 @@ namespace Infragistics.Win.UltraWinTree
     /// <summary>The elements of the tree's node area, of its column header row and of one column header.</summary>
     public class NodeClientAreaUIElement : Infragistics.Win.UIElement { public NodeClientAreaUIElement(Infragistics.Win.UIElement parent) : base(parent) { } }
     public class ColumnHeaderAreaUIElement : Infragistics.Win.UIElement { public ColumnHeaderAreaUIElement(Infragistics.Win.UIElement parent) : base(parent) { } }
+    /// <summary>The element of one cell of a node.</summary>
+    public class UltraTreeNodeCellUIElement : Infragistics.Win.UIElement
+    {
+        public UltraTreeNodeCellUIElement(Infragistics.Win.UIElement parent, UltraTreeNodeCell cell) : base(parent) { Cell = cell; AddContext(cell); }
+        public UltraTreeNodeCell Cell { get; private set; }
+    }
+
     public class UltraTreeNodeColumnHeaderUIElement : Infragistics.Win.UIElement
     {
         public UltraTreeNodeColumnHeaderUIElement(Infragistics.Win.UIElement parent, UltraTreeNodeColumn column) : base(parent) { Column = column; AddContext(column); }
@@ -228,7 +239,7 @@ namespace Infragistics.Win.UltraWinTree
             }
             foreach (object item in cm.List)
             {
-                UltraTreeNode n = new UltraTreeNode { Tag = item };
+                UltraTreeNode n = new UltraTreeNode { Tag = item, ListObject = item };
                 Nodes.Add(n);
                 foreach (UltraTreeNodeColumn c in set.Columns) { PropertyDescriptor f = fields.Find(c.Key, true); if (f != null) n.Cells[c].Value = f.GetValue(item); }
             }

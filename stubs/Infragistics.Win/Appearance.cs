@@ -58,6 +58,10 @@ namespace Infragistics.Win
     public enum Alpha { Default, Opaque, Transparent, UseAlphaLevel }
 
     /// <summary>Colours, image and font of a control or of a part of one.</summary>
+    public enum ImageBackgroundOrigin { Container, Form, Item }
+    public enum BackHatchStyle { Default, None }
+    public enum ShowInkButton { Default, Never, Always, WhenInkAvailable }
+
     public class Appearance
     {
         public Appearance() { FontData = new FontData(); }
@@ -86,6 +90,10 @@ namespace Infragistics.Win
         public object Image { get; set; }
         public Image ImageBackground { get; set; }
         public ImageBackgroundStyle ImageBackgroundStyle { get; set; }
+        /// <summary>Where the background image is laid from (kept, not drawn).</summary>
+        public ImageBackgroundOrigin ImageBackgroundOrigin { get; set; }
+        /// <summary>The hatch of the background (kept, not drawn).</summary>
+        public BackHatchStyle BackHatchStyle { get; set; }
         public HAlign ImageHAlign { get; set; }
         public VAlign ImageVAlign { get; set; }
         public HAlign TextHAlign { get; set; }

@@ -3,6 +3,7 @@
 namespace Infragistics.Win.UltraWinScrollBar
 {
     public enum ScrollBarViewStyle { Default, Standard, Office2007, Office2010, Office2013 }
+    public enum ScrollBarDisplayStyle { Automatic, Always, Never }
 
     public class ScrollBarLook
     {

@@ -9,6 +9,12 @@ namespace Dorrezo.Evlerio.Beo.Common
         public SearchWindowFilter() { }
         /// <summary>A search for the insurers valid on the given date.</summary>
         public SearchWindowFilter(System.DateTime forDate) { ForDate = forDate; }
+        /// <summary>A search for the insurers valid on the given date, in edit mode or not, for valid results only or not.</summary>
+        public SearchWindowFilter(System.DateTime forDate, bool editMode, bool onlyValidResults) : this(forDate)
+        {
+            EditMode = editMode;
+            OnlyValidResults = onlyValidResults;
+        }
         public bool EditMode { get; set; }
         public System.DateTime ForDate { get; set; }
         public string HaIdentifyingName { get; set; }

@@ -21,7 +21,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         public System.DateTime? ParticipationFrom { get; set; }
         public object ParticipationSegmentId { get; set; }
         public System.DateTime? ParticipationUntil { get; set; }
-        public System.DateTime RequestDate { get; set; }
+        public System.DateTime? RequestDate { get; set; }
         public object TimeSegment { get; set; }
         public Dorrezo.Evlerio.Security.Wrapper.ParticipationType TypeOfParticipation { get; set; }
     }

@@ -224,8 +224,8 @@ namespace Dorrezo.Evlerio.Module.Dmp.ContractManagement
 
             using (ActivateCareProviderParticipationDialog _Dialog = new ActivateCareProviderParticipationDialog(_Contract.Name,
                 minDate,
-                _Contract.ContractOfferStart,
-                _Contract.ContractOfferEnd,
+                _Contract.ContractOfferStart.GetValueOrDefault(),
+                _Contract.ContractOfferEnd.GetValueOrDefault(DateTime.Now.AddYears(10)),
                 this._CurrentCareProvider.ToString()))
             {
                 if (_Dialog.ShowDialog() == DialogResult.OK)

@@ -193,7 +193,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
         /// <summary>
         /// GetDmpExportSearchCriteria
         /// </summary>
-        public DmpExportSearchCriteria GetDmpExportSearchCriteria(long? patientId, DmpDocumentStatus? status)
+        public DmpExportSearchCriteria GetDmpExportSearchCriteria(long? patientId, DmpDocumentStatus? status = null)
         {
             DmpExportSearchCriteria searchCriteria = new DmpExportSearchCriteria();
             searchCriteria.eMDExportType = _ExportType;

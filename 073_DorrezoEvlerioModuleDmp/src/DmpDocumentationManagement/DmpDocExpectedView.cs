@@ -286,7 +286,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
             _ugSearchResult.DisplayLayout.AutoFitStyle = AutoFitStyle.None;
 
             DmpExportSearchCriteria currentSearchCriteria = this.dataExportSearchCriteriaControl.GetDmpExportSearchCriteria(
-                PatientID: null, statusToSearch: DmpDocumentStatus.Exported);
+                patientId: null, status: DmpDocumentStatus.Exported);
 
             
             // The user's date range is saved here, before the criteria are overwritten below. The
@@ -488,7 +488,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
 
             #region Falldaten für Kopf holen
             DmpExportSearchCriteria currentSearchCriteria = this.dataExportSearchCriteriaControl.GetDmpExportSearchCriteria(
-              PatientID: null, statusToSearch: DmpDocumentStatus.Exported);
+              patientId: null, status: DmpDocumentStatus.Exported);
 
 
             #endregion

@@ -8,6 +8,15 @@ namespace Dorrezo.Evlerio.Services.Dmp.Contract.Export
     /// </summary>
     public class DmpDocumentationExport
     {
+        public DmpDocumentationExport()
+        {
+        }
+
+        public DmpDocumentationExport(long dmpDocumentationId)
+        {
+            DmpDocumentationId = dmpDocumentationId;
+        }
+
         public long DmpDocumentationId { get; set; }
 
         public Guid DatenannahmestellenId { get; set; }

@@ -158,7 +158,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.DAManagement
                         int kvNodeIndex = this.DetailsTree.Nodes.IndexOf(kv.KvCode.ToString());
 
                         if (kvNodeIndex == -1)
-                            kvNodeIndex = this.DetailsTree.Nodes.Add(kvNode);
+                            kvNodeIndex = this.DetailsTree.Nodes.Add(kvNode).Index;
 
                         foreach (DmpKtIdentifier dmpId in kv.KTs)
                         {
@@ -177,7 +177,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.Datenannahmestelle.DAManagement
                             int dmpIdNodeIndex = this.DetailsTree.Nodes[kvNodeIndex].Nodes.IndexOf(dmpIdNodeKey);
 
                             if (dmpIdNodeIndex == -1)
-                                dmpIdNodeIndex = this.DetailsTree.Nodes[kvNodeIndex].Nodes.Add(dmpIdNode);
+                                dmpIdNodeIndex = this.DetailsTree.Nodes[kvNodeIndex].Nodes.Add(dmpIdNode).Index;
 
                             foreach (DmpKtGroup ktGroup in dmpId.KtGroups)
                             {

@@ -8,6 +8,7 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation;
 using Dorrezo.Evlerio.Services.Dmp.Contract;
 using Dorrezo.Common.Services;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.AdministrativeData
 {
