@@ -20,8 +20,9 @@ namespace Dorrezo.Evlerio.Beo.Common
             error = Error,
         }
 
-        /// <summary>One reported message with its kind.</summary>
+        /// <summary>One reported message with its kind (its XML name is not the analyses' Message).</summary>
         [Serializable]
+        [System.Xml.Serialization.XmlType("OBVINORMessage")]
         public class Message
         {
             public MsgType Type { get; set; }

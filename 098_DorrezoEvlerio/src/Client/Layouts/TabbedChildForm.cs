@@ -501,11 +501,12 @@ namespace Dorrezo.Evlerio.Client.Layouts
         }
 
         /// <summary>
-        /// Handles the ChildForms closure event
+        /// Handles the ChildForms closure event (Closed: Mono disposes an MDI child while it
+        /// raises Closed, before FormClosed)
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void TabbedChildForm_FormClosed(object sender, FormClosedEventArgs e)
+        private void TabbedChildForm_FormClosed(object sender, EventArgs e)
         {
             // The layout manager is told before the document gets OnClosedInternal.
             if (_Document != null)
@@ -1375,7 +1376,7 @@ namespace Dorrezo.Evlerio.Client.Layouts
             this.Controls.Add(this.TabbedChildForm_Fill_Panel);
             this.Name = "TabbedChildForm";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TabbedChildForm_FormClosing);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.TabbedChildForm_FormClosed);
+            this.Closed += new System.EventHandler(this.TabbedChildForm_FormClosed);
             this.TabbedChildForm_Fill_Panel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.ChildTabControl)).EndInit();
             this.ChildTabControl.ResumeLayout(false);

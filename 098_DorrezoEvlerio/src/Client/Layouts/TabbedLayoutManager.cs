@@ -109,9 +109,9 @@ namespace Dorrezo.Evlerio.Client.Layouts
                 return;
 
             TabbedChildForm child = new TabbedChildForm();
-            // FormClosed is hooked first so the TitleChanged subscription below is removed when
-            // the tab closes.
-            child.FormClosed += new FormClosedEventHandler(TabbedChildForm_FormClosed);
+            // Closed is hooked first so the TitleChanged subscription below is removed when
+            // the tab closes (before Mono disposes the MDI child, which it does in Closed).
+            child.Closed += new EventHandler(TabbedChildForm_FormClosed);
 
             // connect document to form first
             ((IChildWindow)child).Document = document;
@@ -250,7 +250,7 @@ namespace Dorrezo.Evlerio.Client.Layouts
 
         #region Events
 
-        private void TabbedChildForm_FormClosed(object sender, FormClosedEventArgs e)
+        private void TabbedChildForm_FormClosed(object sender, EventArgs e)
         {
             DecrementOpenTabs();
 
