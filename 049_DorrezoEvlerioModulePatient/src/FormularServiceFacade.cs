@@ -161,6 +161,27 @@ namespace Dorrezo.Evlerio.Module.Patient
         /// <summary>
         /// Occurs when [formular edit canceled] [the specified]
         /// </summary>
+        /// <summary>
+        /// Opens a stored form: the form factory loads it by its id in the patient's record registry
+        /// and shows it.
+        /// </summary>
+        /// <returns>the form's identifier</returns>
+        internal string OpenFormular(string formularId)
+        {
+            IClientForm form = _FormularFactoryService.LoadForm(From.PhrRecordId(long.Parse(formularId, System.Globalization.CultureInfo.InvariantCulture)));
+            form.ShowView();
+            return formularId;
+        }
+
+        /// <summary>
+        /// Tells the listeners of the formular service (the open prescription views) that a form was
+        /// deleted.
+        /// </summary>
+        internal void ThrowFormularDeletedEvent(string formularId)
+        {
+            _FormularService.ThrowFormularDeleted(formularId);
+        }
+
         internal event EventHandler<PrescriptionFormularChangedEventArgs> FormularEditCanceled;
         
         /// <summary>

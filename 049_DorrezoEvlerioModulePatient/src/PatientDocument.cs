@@ -204,6 +204,8 @@ namespace Dorrezo.Evlerio.Module.Patient
         protected override void InitSubViews(IChildWindow childWindow)
         {
             base.InitSubViews(childWindow);
+            if (childWindow.TaskPaneView == null)
+                childWindow.AddTaskPaneView(new PatientTaskPaneView(this), ToString());
             childWindow.AddSubView(KeyPatientView, CreateSubView(KeyPatientView), TitleOf(KeyPatientView));
             // A patient not yet saved has no record, contracts or additional data to show.
             if (_SelectedPatient != null && _SelectedPatient.PatientID > 0)
@@ -251,6 +253,55 @@ namespace Dorrezo.Evlerio.Module.Patient
         private PhrView Phr
         {
             get { return ChildWindow == null ? null : GetSubViewByKey(KeyPhr) as PhrView; }
+        }
+
+        private PatientTaskPaneView TaskPane
+        {
+            get { return ChildWindow == null ? null : ChildWindow.TaskPaneView as PatientTaskPaneView; }
+        }
+
+        /// <summary>Lists the patient's contract participations in the task pane again (after one changed).</summary>
+        public void CreateContractUI()
+        {
+            PatientTaskPaneView pane = TaskPane;
+            if (pane != null)
+                pane.CreateContractUI();
+        }
+
+        /// <summary>Shows the patient's participation state in the task pane again.</summary>
+        public void ForceIconUpdate()
+        {
+            PatientTaskPaneView pane = TaskPane;
+            if (pane != null)
+                pane.CheckTeilnahmeState();
+        }
+
+        private bool _InitialMessageShown;
+
+        /// <summary>
+        /// Shows the patient's note once per opened window, when the first of its views is shown;
+        /// the views call this each time they are shown.
+        /// </summary>
+        public void ShowInitialMessageDialog()
+        {
+            if (_InitialMessageShown || _SelectedPatient == null || _SelectedPatient.IsNew)
+                return;
+            _InitialMessageShown = true;
+            if (!string.IsNullOrEmpty(_SelectedPatient.Note))
+                Dorrezo.Evlerio.Client.UI.MessageDialog.ShowInformation(_SelectedPatient.Note);
+        }
+
+        /// <summary>
+        /// A record entry of the patient was saved for the given day: the patient was seen then, and
+        /// the master data view shows it.
+        /// </summary>
+        public void PatientVisitSaved(DateTime visitDate, object sender)
+        {
+            if (_SelectedPatient == null || visitDate <= _SelectedPatient.LastSeen)
+                return;
+            _SelectedPatient.LastSeen = visitDate;
+            if (!(sender is PatientView))
+                ForceUpdatePatientView();
         }
 
         #endregion

@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Client.Services
     /// <summary>
     /// Contract for laboratories, lab orders, lab slips and findings.
     /// </summary>
-    public interface ILabService : ICommonService
+    public interface ILabService : IService, ICommonService
     {
         void OpenSubViewForLab(Order order);
         void OpenSubViewForLab(Int64 orderId);

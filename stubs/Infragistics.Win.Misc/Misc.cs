@@ -62,6 +62,7 @@ namespace Infragistics.Win.Misc
         public Appearance HeaderAppearance { get; set; } = new Appearance();
         /// <summary>Whether the box is drawn with the operating system's theme; plain group boxes are.</summary>
         public bool SupportThemes { get; set; } = true;
+        public GroupBoxViewStyle ViewStyle { get; set; }
         protected override void OnCreateControl() { base.OnCreateControl(); Appearance.ApplyTo(this); }
     }
 
@@ -110,6 +111,17 @@ namespace Infragistics.Win.Misc
         public Appearance HeaderAppearance { get; set; } = new Appearance();
         public Appearance HeaderHotTrackingAppearance { get; set; } = new Appearance();
         public GroupBoxViewStyle ViewStyle { get; set; }
+        /// <summary>Where the header text stands: near (left), in the centre or far (right).</summary>
+        public GroupBoxCaptionAlignment CaptionAlignment
+        {
+            get { return captionAlignment; }
+            set
+            {
+                captionAlignment = value;
+                header.Left = value == GroupBoxCaptionAlignment.Center ? Math.Max(6, (Width - header.Width) / 2) : value == GroupBoxCaptionAlignment.Far ? Math.Max(6, Width - header.Width - 6) : 6;
+            }
+        }
+        private GroupBoxCaptionAlignment captionAlignment;
         public GroupBoxExpansionIndicator ExpansionIndicator { get; set; }
         public GroupBoxHeaderPosition HeaderPosition { get; set; }
         public GroupBoxBorderStyle BorderStyle { get; set; }

@@ -129,6 +129,8 @@ namespace Infragistics.Win.UltraWinEditors
         }
         public ValueListSortStyle SortStyle { get { return ValueList.SortStyle; } set { ValueList.SortStyle = value; ShowItems(); } }
         public ButtonDisplayStyle DropDownButtonDisplayStyle { get; set; }
+        /// <summary>The longest text the combo's text box takes (0: no limit).</summary>
+        public int MaxLength { get { return Editor.MaxLength; } set { Editor.MaxLength = value; } }
         /// <summary>Whether the combo may be left without a value.</summary>
         public bool Nullable { get; set; } = true;
         public string DisplayMember { get; set; }
@@ -206,7 +208,8 @@ namespace Infragistics.Win.UltraWinEditors
         public ValueListItemsCollection Items { get; } = new ValueList().ValueListItems;
         public int ItemSpacingVertical { get { return panel.Padding.Top; } set { panel.Padding = new Padding(panel.Padding.Left, value, 0, 0); } }
         public int ItemSpacingHorizontal { get { return panel.Padding.Left; } set { panel.Padding = new Padding(value, panel.Padding.Top, 0, 0); } }
-        public Appearance ItemAppearance { get; } = new Appearance();
+        private Appearance itemAppearance = new Appearance();
+        public Appearance ItemAppearance { get { return itemAppearance; } set { itemAppearance = value ?? new Appearance(); ShowItems(); } }
         public int CheckedIndex
         {
             get { return checkedIndex; }
@@ -279,6 +282,8 @@ namespace Infragistics.Win.UltraWinEditors
         public IFormatProvider FormatProvider { get; set; }
         protected virtual void OnBeforeDropDown(System.ComponentModel.CancelEventArgs args) { }
         protected virtual void OnAfterCloseUp(EventArgs args) { }
+        /// <summary>Closes the drop-down calendar where it is open (taking the picker's input away closes it).</summary>
+        public void CloseUp() { if (DateTimeEditor.IsDroppedDown) { Editor.Enabled = false; Editor.Enabled = true; } }
         /// <summary>Raised after the drop-down calendar closed.</summary>
         public event EventHandler AfterCloseUp;
         protected virtual void OnAfterEnterEditMode(EventArgs args) { }
@@ -394,6 +399,7 @@ namespace Infragistics.Win.UltraWinEditors
         /// <summary>The image shown; anything that is no Image shows nothing.</summary>
         public object Image { get { return Editor.Image; } set { Editor.Image = value as Image; } }
         public Color BorderShadowColor { get; set; }
+        public byte BorderShadowDepth { get; set; }
         public Color ImageTransparentColor { get; set; }
     }
 }

@@ -101,6 +101,9 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class BandHeader
     {
+        internal UltraGridBand Band { get; set; }
+        /// <summary>The height of the band's column headers (the grid shows the headers of its first band).</summary>
+        public int Height { get { return Band != null && Band.Index == 0 && Band.Layout != null && Band.Layout.Grid.View.ColumnHeadersVisible ? Band.Layout.Grid.View.ColumnHeadersHeight : 0; } }
         public string Caption { get; set; }
         public object Tag { get; set; }
         public Appearance Appearance { get; } = new Appearance();
@@ -118,7 +121,8 @@ namespace Infragistics.Win.UltraWinGrid
         private ColumnFiltersCollection columnFilters;
         public ColumnFiltersCollection ColumnFilters { get { return columnFilters ?? (columnFilters = new ColumnFiltersCollection(this)); } }
         public string SummaryFooterCaption { get; set; }
-        public BandHeader Header { get; } = new BandHeader();
+        private BandHeader header;
+        public BandHeader Header { get { return header ?? (header = new BandHeader { Band = this }); } }
         public CardSettings CardSettings { get; } = new CardSettings();
 
         /// <summary>Hides the rows whose cells do not meet the column filters, shows the others.</summary>
@@ -227,15 +231,20 @@ namespace Infragistics.Win.UltraWinGrid
 
     public partial class UltraGridColumn
     {
-        private CheckEditor checkEditor;
-        /// <summary>The editor of a check box column (null for the others, which edit in a text box).</summary>
-        public CheckEditor Editor
+        private EmbeddableEditorBase editor, checkEditor, comboEditor, textEditor;
+        /// <summary>The editor the column's cells edit with: the one set, else a check box for a check
+        /// column, a combo for a column with a value list or drop-down style, else a text box.</summary>
+        public EmbeddableEditorBase Editor
         {
             get
             {
                 bool check = Style == ColumnStyle.CheckBox || GridColumn is DataGridViewCheckBoxColumn || GridColumn.ValueType == typeof(bool);
-                return check ? (checkEditor ?? (checkEditor = new CheckEditor())) : null;
+                bool combo = ValueList != null || Style == ColumnStyle.DropDown || Style == ColumnStyle.DropDownList || Style == ColumnStyle.DropDownValidate;
+                if (editor != null) return editor;
+                if (check) return checkEditor ?? (checkEditor = new CheckEditor());
+                return combo ? (comboEditor ?? (comboEditor = new EditorWithCombo())) : (textEditor ?? (textEditor = new EditorWithText()));
             }
+            set { editor = value; }
         }
         public GroupByMode GroupByMode { get; set; }
         public UltraGridLayout Layout { get { return Band.Layout; } }

@@ -449,7 +449,7 @@ namespace Infragistics.Win.UltraWinGrid
             View.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) OnCellChange(new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
             WireGridEvents();
             WireCellEvents();
-            View.CellClick += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) ClickCell?.Invoke(this, new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
+            View.CellClick += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) ClickCell?.Invoke(this, new ClickCellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
             View.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) DoubleClickRow?.Invoke(this, new DoubleClickRowEventArgs(RowFor(View.Rows[e.RowIndex]))); };
             View.MouseClick += (s, e) =>
             {
@@ -501,7 +501,8 @@ namespace Infragistics.Win.UltraWinGrid
         public event InitializeLayoutEventHandler InitializeLayout;
         public event InitializeRowEventHandler InitializeRow;
         public event EventHandler AfterRowActivate;
-        public event CellEventHandler CellChange, ClickCell;
+        public event CellEventHandler CellChange;
+        public event ClickCellEventHandler ClickCell;
         public event DoubleClickRowEventHandler DoubleClickRow;
 
         protected virtual void OnInitializeLayout(InitializeLayoutEventArgs e) { InitializeLayout?.Invoke(this, e); }
@@ -615,7 +616,7 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>The whole grid as an element.</summary>
-    public class UltraGridUIElement : UIElement
+    public partial class UltraGridUIElement : UIElement
     {
         internal UltraGridUIElement(UltraGridBase grid) : base(null, grid) { Grid = grid; AddContext(grid); }
         public UltraGridBase Grid { get; private set; }
@@ -638,5 +639,6 @@ namespace Infragistics.Win.UltraWinGrid
         internal CellUIElement(UIElement parent, UltraGridCell cell) : base(parent) { Cell = cell; AddContext(cell); AddContext(cell.Column); }
         public UltraGridCell Cell { get; private set; }
         public UltraGridColumn Column { get { return Cell.Column; } }
+        public UltraGridRow Row { get { return Cell.Row; } }
     }
 }

@@ -60,7 +60,14 @@ namespace Infragistics.Win.UltraWinToolbars
         internal void OnToolsChanged() { SubObjectPropChanged?.Invoke(new PropChangeInfo(this, PropertyIds.Tools, null)); }
     }
 
-    public class ToolbarSettings
+    /// <summary>The base of the manager's settings objects.</summary>
+    public abstract class SettingsBase
+    {
+        /// <summary>Whether the designer writes the settings even where they keep their defaults.</summary>
+        public bool ForceSerialization { get; set; }
+    }
+
+    public class ToolbarSettings : SettingsBase
     {
         public Appearance Appearance { get; set; } = new Appearance();
         public DefaultableBoolean AllowHiding { get; set; }

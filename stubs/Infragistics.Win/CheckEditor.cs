@@ -9,7 +9,19 @@ namespace Infragistics.Win
     /// The check box editor a grid column edits its cells with. The grid reports each change of a
     /// cell's check state through AfterCheckStateChanged, the cell being edited in ElementBeingEdited.
     /// </summary>
-    public class CheckEditor
+    /// <summary>An editor a grid column edits its cells with.</summary>
+    public abstract class EmbeddableEditorBase { }
+
+    /// <summary>The text box editor of a column.</summary>
+    public class EditorWithText : EmbeddableEditorBase { }
+
+    /// <summary>The editor of a column with a value list: a text box with a drop-down button.</summary>
+    public class EditorWithCombo : EditorWithText
+    {
+        public ButtonDisplayStyle ButtonDisplayStyle { get; set; }
+    }
+
+    public class CheckEditor : EmbeddableEditorBase
     {
         public delegate void AfterCheckStateChangedHandler(object sender, EventArgs e);
         public delegate void BeforeCheckStateChangedHandler(object sender, System.ComponentModel.CancelEventArgs e);

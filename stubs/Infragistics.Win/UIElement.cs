@@ -29,6 +29,14 @@ namespace Infragistics.Win
         public void AddContext(object context) { if (context != null) contexts.Add(context); }
 
         /// <summary>The object of type <paramref name="type"/> this element or an ancestor stands for.</summary>
+        /// <summary>The context of the type this element stands for; with checkParents, also its ancestors' contexts.</summary>
+        public object GetContext(Type type, bool checkParents)
+        {
+            if (checkParents) return GetContext(type);
+            foreach (object c in contexts) if (type.IsInstanceOfType(c)) return c;
+            return null;
+        }
+
         public object GetContext(Type type)
         {
             for (UIElement e = this; e != null; e = e.Parent)
@@ -85,7 +93,8 @@ namespace Infragistics.Win
         public event UIElementEventHandler ElementClick;
 
         /// <summary>Raises ElementClick; the control calls it for a click inside the rectangle.</summary>
-        public virtual void OnClick() { ElementClick?.Invoke(this, new UIElementEventArgs(this)); }
+        public virtual void OnClick() { RaiseElementClick(); }
+        protected void RaiseElementClick() { ElementClick?.Invoke(this, new UIElementEventArgs(this)); }
 
         /// <summary>Lets go of the element: its children, its handlers and what it stands for.</summary>
         public virtual void Dispose() { foreach (UIElement child in ChildElements) child.Dispose(); ChildElements.Clear(); contexts.Clear(); ElementClick = null; }
@@ -128,6 +137,8 @@ namespace Infragistics.Win
         public bool ThreeState { get; set; }
         /// <summary>The size of the drawn box.</summary>
         public Size CheckSize { get { return new Size(13, 13); } }
+        /// <summary>Tells the click handlers of the box with its state as it is (a mouse click toggles it first).</summary>
+        public void PerformClick() { RaiseElementClick(); }
 
         public override void OnClick()
         {

@@ -295,7 +295,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 
                 // Hidden columns are stored per user and per workstation, so the same user can
                 // have different layouts on different machines.
-                IPropertyContainer m_Container = FeatureProvider.PropertyService.GetPropertyContainer(((Party)World.Instance.CurrentUser).ID, UncPathHelper.BuildDbsUncPath("/PhrView/ComputerName/" + FeatureProvider.GetWorkStationName() + "/"), false); 
+                IPropertyContainer m_Container = AppRuntime.PropertyService.GetPropertyContainer(((Party)World.Instance.CurrentUser).ID, UncPathHelper.BuildDbsUncPath("/PhrView/ComputerName/" + AppRuntime.GetWorkStationName() + "/"), false); 
                 // "<notset>" is the default value and marks a workstation where nothing has been
                 // stored yet. Only in that case are the defaults below applied.
                 List<string> m_HiddenColumns = new List<string>(m_Container.GetString(SR.UcFilterGrid_HiddenColumns_Key, "<notset>").Split(';'));
@@ -364,7 +364,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
         private void ShowSpecialRowInformation()
         {            
             UltraGridBand m_EntryBand = this.ultraGridPatientRecord.DisplayLayout.Bands["Table"];
-            IPropertyContainer container = FeatureProvider.PropertyService.GetPropertyContainer(((Party)World.Instance.CurrentUser).ID, UncPathHelper.BuildDbsUncPath("/PhrView/ComputerName/" + FeatureProvider.GetWorkStationName() + "/"), false);
+            IPropertyContainer container = AppRuntime.PropertyService.GetPropertyContainer(((Party)World.Instance.CurrentUser).ID, UncPathHelper.BuildDbsUncPath("/PhrView/ComputerName/" + AppRuntime.GetWorkStationName() + "/"), false);
          
             //Read the configuration for PHR
             bool groupDDiaEntries = container.GetBoolean("GroupDDiaEntries", false);

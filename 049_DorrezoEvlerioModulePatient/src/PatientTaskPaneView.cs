@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
+using Dorrezo.Evlerio.Beo.ContractManagement;
+using Dorrezo.Evlerio.Beo.Diagnoses;
+using Dorrezo.Evlerio.Client.DocumentView;
+using Dorrezo.Evlerio.Client.Services;
+using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;
+
+namespace Dorrezo.Evlerio.Module.Patient
+{
+    /// <summary>
+    /// The task pane of a patient's window: the patient's contract participations (HzV and other
+    /// contracts, with their state) above the CAVE box with the permanent diagnoses. The document
+    /// refreshes it when a participation changes (CreateContractUI, ForceIconUpdate); the
+    /// diagnosis search refreshes its permanent diagnoses.
+    /// </summary>
+    public class PatientTaskPaneView : TaskPaneView
+    {
+        private readonly PatientDocument _Document;
+        private readonly ListBox _Contracts = new ListBox();
+        private readonly Label _ParticipationState = new Label();
+        private readonly CollapsibleCAVE _Cave = new CollapsibleCAVE();
+
+        public PatientTaskPaneView(PatientDocument document)
+        {
+            _Document = document;
+            Name = "PatientTaskPaneView";
+
+            _Cave.Dock = DockStyle.Fill;
+            _Contracts.Dock = DockStyle.Top;
+            _Contracts.Height = 60;
+            _Contracts.IntegralHeight = false;
+            _ParticipationState.Dock = DockStyle.Top;
+            _ParticipationState.AutoSize = false;
+            _ParticipationState.Height = 20;
+            Controls.Add(_Cave);
+            Controls.Add(_Contracts);
+            Controls.Add(_ParticipationState);
+
+            if (document != null && document.SelectedPatient != null && document.SelectedPatient.PatientID > 0)
+            {
+                CreateContractUI();
+                InitPermanentDiagnosis();
+            }
+        }
+
+        /// <summary>The participations active in the selected cost centre (none when no cost centre is selected).</summary>
+        private List<PatientParticipation> ActiveParticipations
+        {
+            get
+            {
+                IUserManagementService users = ServiceManager.GetService<IUserManagementService>();
+                if (_Document == null || _Document.SelectedPatient == null || users == null || users.GetSelectedCostCenter() == null)
+                    return new List<PatientParticipation>();
+                return _Document.SelectedPatient.GetActiveParticipations(users.GetSelectedCostCenter().ID) ?? new List<PatientParticipation>();
+            }
+        }
+
+        /// <summary>Lists the patient's active contract participations again.</summary>
+        internal void CreateContractUI()
+        {
+            _Contracts.BeginUpdate();
+            _Contracts.Items.Clear();
+            foreach (PatientParticipation participation in ActiveParticipations)
+                _Contracts.Items.Add(string.IsNullOrEmpty(participation.HPMAnzeigeName) ? participation.IdentifyingContractName : participation.HPMAnzeigeName);
+            _Contracts.EndUpdate();
+            CheckTeilnahmeState();
+        }
+
+        /// <summary>Shows whether the patient takes part in a contract now (the participation state).</summary>
+        internal void CheckTeilnahmeState()
+        {
+            int count = ActiveParticipations.Count;
+            _ParticipationState.Text = count > 0 ? string.Format("Verträge: {0}", count) : "Keine Vertragsteilnahme";
+        }
+
+        /// <summary>Loads the patient's permanent diagnoses into the CAVE box again.</summary>
+        internal void InitPermanentDiagnosis()
+        {
+            if (_Document == null || _Document.SelectedPatient == null || _Document.SelectedPatient.PatientID <= 0)
+                return;
+            try
+            {
+                using (IDiagnosesService service = Dorrezo.Common.Services.ServiceManager.GetService<IDiagnosesService>())
+                {
+                    PermanentDiagnosis[] diagnoses = service.GetPermanentDiagnosisByPatient(_Document.SelectedPatient.PatientID);
+                    _Cave.FillPermanentDiagnosis((diagnoses ?? new PermanentDiagnosis[0]).ToList());
+                }
+            }
+            catch (Exception ex)
+            {
+                Trace.WriteLine(ex.Message);
+            }
+        }
+
+        /// <summary>Puts the focus on the pane's first control (the CAVE box hands Tab on to it).</summary>
+        internal void ActivateFirstControl()
+        {
+            SelectNextControl(null, true, true, true, true);
+        }
+    }
+}

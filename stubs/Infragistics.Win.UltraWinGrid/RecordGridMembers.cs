@@ -1,0 +1,107 @@
+// Stand-in for the Infragistics.Win.UltraWinGrid assembly (continued): members 049's patient record
+// grid (UcFilterGrid) calls, written from its callers and carried out on the DataGridView beneath.
+using System;
+using System.Collections;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    public enum RefreshRow { None, FireInitializeRow, ReloadData, RefreshDisplay }
+
+    /// <summary>The expansion indicator of a group-by row; the flat grid makes no group-by rows.</summary>
+    public class GroupByRowExpansionIndicatorUIElement : UIElement
+    {
+        public GroupByRowExpansionIndicatorUIElement(UIElement parent) : base(parent) { }
+    }
+
+    /// <summary>The region the grid's rows scroll in.</summary>
+    public class RowScrollRegion
+    {
+        private readonly UltraGridBase grid;
+        internal RowScrollRegion(UltraGridBase grid) { this.grid = grid; }
+
+        /// <summary>Scrolls the row into view when it is not shown.</summary>
+        public void ScrollRowIntoView(UltraGridRow row)
+        {
+            DataGridView view = grid.View;
+            if (row == null || row.GridRow == null || row.GridRow.DataGridView != view || !row.GridRow.Visible) return;
+            if (!row.GridRow.Displayed) view.FirstDisplayedScrollingRowIndex = row.GridRow.Index;
+        }
+    }
+
+    public partial class UltraGridBand
+    {
+        /// <summary>Whether the band's rows are hidden (the grid shows its first band only).</summary>
+        public bool Hidden { get; set; }
+        /// <summary>How far the band's rows are indented below their parent rows.</summary>
+        public int Indentation { get; set; }
+    }
+
+    public partial class UltraGridLayout
+    {
+        public int InterBandSpacing { get; set; }
+    }
+
+    public partial class UltraGridColumn
+    {
+        /// <summary>Compares two rows' values when the band is grouped by the column.</summary>
+        public IComparer GroupByComparer { get; set; }
+        public MergedCellStyle MergedCellStyle { get; set; }
+    }
+
+    public partial class UltraGridOverride
+    {
+        public ColumnAutoSizeMode ColumnAutoSizeMode { get; set; }
+        public DefaultableBoolean GroupByColumnsHidden { get; set; }
+        public TipStyle TipStyleScroll { get; set; }
+    }
+
+    public partial class UltraGridRow
+    {
+        public bool IsExpanded { get { return Expanded; } }
+
+        /// <summary>Whether the row is the grid's active row; false takes the activation away.</summary>
+        public bool Activated
+        {
+            get { return Grid.ActiveRow == this; }
+            set { if (value) Activate(); else if (Activated) Grid.View.CurrentCell = null; }
+        }
+
+        /// <summary>Puts the row where the band's sort places it.</summary>
+        public void RefreshSortPosition() { Band.SortedColumns.RefreshSort(false); }
+
+        /// <summary>Expands the rows this one stands under.</summary>
+        public void ExpandAncestors() { for (UltraGridRow r = ParentRow; r != null; r = r.ParentRow) r.Expanded = true; }
+
+        public void ResetToolTipText() { ToolTipText = null; }
+    }
+
+    public partial class RowsCollection
+    {
+        /// <summary>Lets the callers initialize the rows again (FireInitializeRow), reads them again or draws them again.</summary>
+        public void Refresh(RefreshRow action, bool recursive)
+        {
+            if (action == RefreshRow.FireInitializeRow) foreach (UltraGridRow row in this) grid.RaiseInitializeRow(row);
+            else if (action == RefreshRow.ReloadData) grid.View.Refresh();
+            else if (action == RefreshRow.RefreshDisplay) grid.View.Invalidate();
+        }
+    }
+
+    public abstract partial class UltraGridBase
+    {
+        internal void RaiseInitializeRow(UltraGridRow row) { OnInitializeRow(new InitializeRowEventArgs(row)); }
+        internal UIElement LastHovered { get { return hovered; } }
+    }
+
+    public partial class UltraGrid
+    {
+        private RowScrollRegion rowScrollRegion;
+        public RowScrollRegion ActiveRowScrollRegion { get { return rowScrollRegion ?? (rowScrollRegion = new RowScrollRegion(this)); } }
+    }
+
+    public partial class UltraGridUIElement
+    {
+        /// <summary>The element the mouse entered last (null: none).</summary>
+        public UIElement LastElementEntered { get { return Grid.LastHovered; } }
+    }
+}
