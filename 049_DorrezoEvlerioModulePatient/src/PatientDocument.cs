@@ -304,6 +304,12 @@ namespace Dorrezo.Evlerio.Module.Patient
                 ForceUpdatePatientView();
         }
 
+        /// <summary>Copies a file of the patient's archive to the target path (an existing file there is not overwritten).</summary>
+        public void CopyFile(string sourcePath, string targetPath)
+        {
+            System.IO.File.Copy(sourcePath, targetPath);
+        }
+
         #endregion
 
         #region ePA and printing

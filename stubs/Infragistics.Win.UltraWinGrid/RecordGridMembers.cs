@@ -89,6 +89,37 @@ namespace Infragistics.Win.UltraWinGrid
 
     public abstract partial class UltraGridBase
     {
+        /// <summary>
+        /// Bound to a table of a data set, the first band takes the table's name and each relation
+        /// to a child table (at any depth) becomes a band of that relation's name with the child
+        /// table's columns. The grid shows the first band's rows only.
+        /// </summary>
+        private void AddDataBands()
+        {
+            System.Data.DataSet set = View.DataSource as System.Data.DataSet;
+            if (set == null || string.IsNullOrEmpty(View.DataMember) || !set.Tables.Contains(View.DataMember)) return;
+            UltraGridBand top = DisplayLayout.Bands[0];
+            if (top.Key == "Band 0") top.Key = View.DataMember;
+            AddChildBands(set.Tables[View.DataMember], top.Index);
+        }
+
+        private void AddChildBands(System.Data.DataTable table, int parentIndex)
+        {
+            foreach (System.Data.DataRelation relation in table.ChildRelations)
+            {
+                UltraGridBand band = DisplayLayout.Bands[relation.RelationName];
+                if (band == null)
+                {
+                    band = new UltraGridBand(relation.RelationName, parentIndex);
+                    DisplayLayout.BandsSerializer.Add(band);
+                }
+                foreach (System.Data.DataColumn column in relation.ChildTable.Columns)
+                    if (!band.Columns.Exists(column.ColumnName))
+                        band.Columns.AddRange(new object[] { new UltraGridColumn(column.ColumnName) });
+                AddChildBands(relation.ChildTable, band.Index);
+            }
+        }
+
         internal void RaiseInitializeRow(UltraGridRow row) { OnInitializeRow(new InitializeRowEventArgs(row)); }
         internal UIElement LastHovered { get { return hovered; } }
     }

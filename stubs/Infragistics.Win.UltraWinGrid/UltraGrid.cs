@@ -9,7 +9,7 @@ using Infragistics.Shared;
 
 namespace Infragistics.Win.UltraWinGrid
 {
-    public enum ColumnStyle { Default, Edit, Date, DateTime, DateWithSpin, CheckBox, DropDown, DropDownList, DropDownValidate, DropDownButton, WrapText, Button, Link, URL }
+    public enum ColumnStyle { Default, Edit, Date, DateTime, DateWithSpin, CheckBox, DropDown, DropDownList, DropDownValidate, DropDownButton, WrapText, Button, Link, URL, CheckBoxWithText, TextArea, TextWithHyperLinks }
     public enum Activation { AllowEdit, ActivateOnly, NoEdit, Disabled }
     public enum AutoFitStyle { None, ResizeAllColumns, ExtendLastColumn }
     public enum ScrollStyle { Deferred, Immediate }
@@ -536,6 +536,7 @@ namespace Infragistics.Win.UltraWinGrid
                 band.Columns.Add(own);
             }
             band.SortedColumns.RefreshSort(false);
+            AddDataBands();
             rows.Clear();
             OnInitializeLayout(new InitializeLayoutEventArgs(DisplayLayout));
             DisplayLayout.Override.Apply();

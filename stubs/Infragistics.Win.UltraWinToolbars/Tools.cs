@@ -59,6 +59,8 @@ namespace Infragistics.Win.UltraWinToolbars
         public RibbonToolSize MinimumSizeOnRibbon { get; set; }
         public RibbonToolSize MaximumSizeOnRibbon { get; set; }
         public RibbonToolSize PreferredSizeOnRibbon { get; set; }
+        /// <summary>How this placement shows the tool (image, text or both); Default takes the tool's.</summary>
+        public ToolDisplayStyle DisplayStyle { get; set; }
     }
 
     /// <summary>A command of the toolbars manager: one root tool, and instances of it on toolbars and groups.</summary>
@@ -86,6 +88,8 @@ namespace Infragistics.Win.UltraWinToolbars
         public InstanceProps InstanceProps { get { return instanceProps ?? (instanceProps = new InstanceProps()); } private set { instanceProps = value; } }
         private InstanceProps instanceProps;
         public UltraToolbarsManager ToolbarsManager { get { return manager ?? placedIn?.Invoke(); } internal set { manager = value; } }
+        /// <summary>The menu this instance of the tool stands in (null: a toolbar, group or the manager's tools).</summary>
+        public PopupMenuTool OwningMenu { get; internal set; }
 
         /// <summary>The manager's tool of this key, for a tool placed in a group, toolbar or menu.</summary>
         internal ToolBase Root
@@ -209,7 +213,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public event BeforeToolDropdownEventHandler BeforeToolDropdown;
         internal void OnBeforeToolDropdown(BeforeToolDropdownEventArgs e) { (ToolbarsManager?.Tools[Key] as PopupMenuTool ?? this).BeforeToolDropdown?.Invoke(this, e); }
         protected override void CopyInstanceState(ToolBase source) { }
-        internal void EnsureTools() { if (tools == null) tools = new ToolsCollection(() => ToolbarsManager); }
+        internal void EnsureTools() { if (tools == null) tools = new ToolsCollection(() => ToolbarsManager) { Menu = this }; }
     }
 
     public delegate void ToolClickEventHandler(object sender, ToolClickEventArgs e);
@@ -246,8 +250,10 @@ namespace Infragistics.Win.UltraWinToolbars
             return instance;
         }
         public void AddTools(string[] keys) { foreach (string key in keys) AddTool(key); }
-        public override int Add(ToolBase tool) { tool.PlaceIn(manager); return base.Add(tool); }
-        public override void Insert(int index, ToolBase tool) { tool.PlaceIn(manager); base.Insert(index, tool); }
+        /// <summary>The menu whose tools these are (null for a toolbar's or group's).</summary>
+        internal PopupMenuTool Menu { get; set; }
+        public override int Add(ToolBase tool) { tool.PlaceIn(manager); tool.OwningMenu = Menu; return base.Add(tool); }
+        public override void Insert(int index, ToolBase tool) { tool.PlaceIn(manager); tool.OwningMenu = Menu; base.Insert(index, tool); }
         public void InsertTool(int index, string key) { ToolBase t = AddTool(key); items.Remove(t); Insert(index, t); }
 
         protected override void OnChanged() { UltraToolbarsManager m = manager(); if (m != null) { m.Refresh(); m.Toolbars.OnToolsChanged(); } }

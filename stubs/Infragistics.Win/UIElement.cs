@@ -187,7 +187,7 @@ namespace Infragistics.Win.UltraWinTabs
 
 namespace Infragistics.Win.Layout
 {
-    public enum GridBagLayoutAllowMoving { Default, None, AllowAll, AllowMoveable }
+    public enum GridBagLayoutAllowMoving { Default, None, AllowAll, AllowMoveable, WithinGroup, AllowDockingAndMixed }
     public enum DefaultableFlowLayoutAlignment { Default, Near, Center, Far }
 }
 

@@ -25,7 +25,7 @@ namespace TXTextControl
         }
     }
 
-    public enum ViewMode { Normal = 0, PageView = 2, SimpleControl = 512, DraftOriginal = 1 }
+    public enum ViewMode { Normal = 0, PageView = 2, SimpleControl = 512, DraftOriginal = 1, WebBrowserLikeView = 4 }
     public enum EditMode { Edit, ReadAndSelect, ReadOnly, ReadOnlyMouseSelectionAllowed, UsePassword }
     public enum MeasuringUnit { Twips, Inch, Millimeter, Point }
     public enum StringStreamType { PlainText = 1, RichTextFormat = 5, HTMLFormat = 4, InternalUnicodeFormat = 16 }
