@@ -37,7 +37,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             // The VEL and eAU layouts are wide, so they print landscape. eAU widths add up to 520
             // against VERAH's 170; widths are proportional.
             if (statisticType == HVGStatistic_SearchType.VEL || statisticType == HVGStatistic_SearchType.eAU)
-                this.PageSize = PageSize.A4.Rotate();
+                this.PageSize = iTextSharp.text.PageSize.A4.Rotate();
             _CostCenter = cc;
             _CareProvider = cp;
             _Data = data;

@@ -41,7 +41,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             this.TableHeaderFont.Size = this.TableHeaderFont.Size - 4;
             this.DefaultFont.Size = this.DefaultFont.Size - 2;
             // Rotate swaps the A4 width and height, giving landscape.
-            this.PageSize = PageSize.A4.Rotate();
+            this.PageSize = iTextSharp.text.PageSize.A4.Rotate();
 
             this._CostCenter = cc;
             this._CareProvider = cp;

@@ -201,7 +201,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
             if (row == null || !row.Cells.Exists("IsExpanded") || !row.Cells.Exists("Display"))
                 return;
 
-            int state = Convert.ToInt32(row.Cells["IsExpanded"].Value, CultureInfo.InvariantCulture);
+            object value = row.Cells["IsExpanded"].Value;
+            int state = value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value, CultureInfo.InvariantCulture);
             if (state == 2 || state == 3)
                 return;
 

@@ -111,7 +111,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PrintPatientList
                 return;
             }
             Rectangle pageSize = document.PageSize;
-            cb.SetRGBColorFill(100, 100, 100);
+            cb.SetRgbColorFill(100, 100, 100);
 
             cb.BeginText();
             cb.SetFontAndSize(this.FooterFont.BaseFont, 8);

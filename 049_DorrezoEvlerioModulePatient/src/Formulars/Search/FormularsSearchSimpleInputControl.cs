@@ -52,7 +52,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Formulars.Search
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormularsSearchSimpleInputControl));
-            ((System.ComponentModel.ISupportInitialize)(((Dorrezo.Evlerio.Win.SearchCustomControl)(this)).ultraToolbarsManager)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraToolbarsManager)).BeginInit();
             this.SuspendLayout();
             // 
             // ultraToolbarsManager
@@ -64,7 +64,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Formulars.Search
             // 
             resources.ApplyResources(this, "$this");
             this.Name = "PhrSearchSimpleInputControl";
-            ((System.ComponentModel.ISupportInitialize)(((Dorrezo.Evlerio.Win.SearchCustomControl)(this)).ultraToolbarsManager)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraToolbarsManager)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 

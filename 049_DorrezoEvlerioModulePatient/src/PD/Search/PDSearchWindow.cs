@@ -14,6 +14,9 @@ namespace Dorrezo.Evlerio.Module.Patient.PD.Search
     {
         private DateTime? _Date;
 
+        /// <summary>The user the found texts are entered for (the record view sets the current user).</summary>
+        public long UserId { get; set; }
+
         /// <summary>
         /// A set date, else the selected date of the active patient record view, else now.
         /// </summary>
