@@ -9,7 +9,7 @@ using Infragistics.Shared;
 
 namespace Infragistics.Win.UltraWinGrid
 {
-    public enum ColumnStyle { Default, Edit, Date, DateTime, DateWithSpin, CheckBox, DropDown, DropDownList, DropDownValidate, DropDownButton, WrapText, Button, Link, URL }
+    public enum ColumnStyle { Default, Edit, Date, DateTime, DateWithSpin, CheckBox, DropDown, DropDownList, DropDownValidate, DropDownButton, WrapText, Button, Link, URL, CheckBoxWithText, TextArea, TextWithHyperLinks }
     public enum Activation { AllowEdit, ActivateOnly, NoEdit, Disabled }
     public enum AutoFitStyle { None, ResizeAllColumns, ExtendLastColumn }
     public enum ScrollStyle { Deferred, Immediate }
@@ -456,7 +456,7 @@ namespace Infragistics.Win.UltraWinGrid
             View.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) OnCellChange(new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
             WireGridEvents();
             WireCellEvents();
-            View.CellClick += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) ClickCell?.Invoke(this, new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
+            View.CellClick += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) ClickCell?.Invoke(this, new ClickCellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
             View.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) DoubleClickRow?.Invoke(this, new DoubleClickRowEventArgs(RowFor(View.Rows[e.RowIndex]))); };
             View.MouseClick += (s, e) =>
             {
@@ -508,7 +508,8 @@ namespace Infragistics.Win.UltraWinGrid
         public event InitializeLayoutEventHandler InitializeLayout;
         public event InitializeRowEventHandler InitializeRow;
         public event EventHandler AfterRowActivate;
-        public event CellEventHandler CellChange, ClickCell;
+        public event CellEventHandler CellChange;
+        public event ClickCellEventHandler ClickCell;
         public event DoubleClickRowEventHandler DoubleClickRow;
 
         protected virtual void OnInitializeLayout(InitializeLayoutEventArgs e) { InitializeLayout?.Invoke(this, e); }
@@ -542,6 +543,7 @@ namespace Infragistics.Win.UltraWinGrid
                 band.Columns.Add(own);
             }
             band.SortedColumns.RefreshSort(false);
+            AddDataBands();
             rows.Clear();
             OnInitializeLayout(new InitializeLayoutEventArgs(DisplayLayout));
             DisplayLayout.Override.Apply();
@@ -622,7 +624,7 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>The whole grid as an element.</summary>
-    public class UltraGridUIElement : UIElement
+    public partial class UltraGridUIElement : UIElement
     {
         internal UltraGridUIElement(UltraGridBase grid) : base(null, grid) { Grid = grid; AddContext(grid); }
         public UltraGridBase Grid { get; private set; }
@@ -647,5 +649,6 @@ namespace Infragistics.Win.UltraWinGrid
         internal CellUIElement(UIElement parent, UltraGridCell cell) : base(parent) { Cell = cell; AddContext(cell); AddContext(cell.Column); }
         public UltraGridCell Cell { get; private set; }
         public UltraGridColumn Column { get { return Cell.Column; } }
+        public UltraGridRow Row { get { return Cell.Row; } }
     }
 }
