@@ -36,8 +36,14 @@ namespace Dorrezo.Evlerio.Win
         public enum CustomDateTimeControlMode
         {
             DateTimeEditor,
-            MaskEdit
+            MaskEdit,
+            // MaskEdit whose two-digit year takes the latest century that puts it no later
+            // than this year (the birth date: 85 is 1985, 05 is 2005).
+            AutoFillUpMissingYear
         }
+
+        // The modes that parse their typed text themselves.
+        private bool IsMaskMode { get { return Mode == CustomDateTimeControlMode.MaskEdit || Mode == CustomDateTimeControlMode.AutoFillUpMissingYear; } }
         public CustomDateTimeControlMode Mode
         {
             get
@@ -60,6 +66,7 @@ namespace Dorrezo.Evlerio.Win
                 switch (_Mode)
                 {
                     case CustomDateTimeControlMode.MaskEdit:
+                    case CustomDateTimeControlMode.AutoFillUpMissingYear:
                         this.DropDownButtonDisplayStyle = ButtonDisplayStyle.Never;
                         break;
                     case CustomDateTimeControlMode.DateTimeEditor:
@@ -255,7 +262,7 @@ namespace Dorrezo.Evlerio.Win
 
                 // Only MaskEdit mode validates manually, so every branch below runs only in that
                 // mode.
-                if (Mode != CustomDateTimeControlMode.MaskEdit)
+                if (!IsMaskMode)
                     return;
                 try
                 {
@@ -300,7 +307,12 @@ namespace Dorrezo.Evlerio.Win
 
                 // Years from 1 to 99 get the century prefix. A negative FillUpCenturyNumber turns
                 // this off.
-                if (year > 0 && year < 100 && FillUpCenturyNumber >= 0)
+                if (year > 0 && year < 100 && Mode == CustomDateTimeControlMode.AutoFillUpMissingYear)
+                {
+                    int century = DateTime.Today.Year / 100 * 100;
+                    year = century + year > DateTime.Today.Year ? century - 100 + year : century + year;
+                }
+                else if (year > 0 && year < 100 && FillUpCenturyNumber >= 0)
                 {
                     year = year + FillUpCenturyNumber * 100;
                 }
@@ -481,7 +493,7 @@ namespace Dorrezo.Evlerio.Win
         {
             // During base validation in MaskEdit mode, any value change is reset to the last
             // normalized text.
-            if (_IsOnValidatingRunning && Mode == CustomDateTimeControlMode.MaskEdit)
+            if (_IsOnValidatingRunning && IsMaskMode)
             {
                 Text = _InputText = _LastDateTimeString;
             }

@@ -670,14 +670,14 @@ namespace Dorrezo.Evlerio.Module.Patient
             this._CheckBoxInactive.Checked = this._Document.SelectedPatient.Inactive;
 
             // The private accounting field is shown only with the CashInCenterSystemUsage license
-            // and a cost center that has an AccountingMode.P billing entry. Otherwise the text is
+            // and a cost center that has an AccountingMode.Privat billing entry. Otherwise the text is
             // cleared, so a hidden value is not written back on save.
             if (AppRuntime.FeatureProvider.hasFunction(AppClientLicenseFunction.CashInCenterSystemUsage))
             {
                 bool isPrivateCostCenter = false;
                 foreach (var abrechnungsInfo in UserManagementService.GetSelectedCostCenter().AbrechnungsInfos)
                 {
-                    if (abrechnungsInfo.AbrechnungsArt == AccountingMode.P)
+                    if (abrechnungsInfo.AbrechnungsArt == AccountingMode.Privat)
                     {
                         isPrivateCostCenter = true;
                         break;

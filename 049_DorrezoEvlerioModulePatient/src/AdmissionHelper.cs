@@ -1296,17 +1296,17 @@ namespace Dorrezo.Evlerio.Module.Patient
                 switch (dosage)
                 {
                     case "1":
-                        package.Unit = Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.Unit.Stk;
+                        package.Unit = Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.Unit.ST;
                         break;
                     case "2":
-                        package.Unit = Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.Unit.ml;
+                        package.Unit = Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.Unit.ML;
                         break;
                     case "8":
                         package.Unit = Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.Unit.MRE;
                         break;
                     case "m":
                     case "p":
-                        package.Unit = Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.Unit.g;
+                        package.Unit = Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.Unit.G;
                         break;
                     case "q":
                         package.Unit = Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.Unit.FTA;
@@ -1327,12 +1327,12 @@ namespace Dorrezo.Evlerio.Module.Patient
                         package.Unit = Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.Unit.PER;
                         break;
                     default:
-                        package.Unit = Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.Unit.n_a;
+                        package.Unit = Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.Unit.None;
                         break;
                 }
             } else if (!string.IsNullOrEmpty(repetitionAdviceLocalized))
             {
-                package.Unit = Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.Unit.n_a;
+                package.Unit = Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract.Unit.None;
             }
 
             #endregion

@@ -1079,7 +1079,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                                     scheine.Find(sc =>
                                         {
                                             return (
-                                                (sc.GetScheinType() == ScheinType.Kvschein || sc.GetScheinType() == ScheinType.KvBar ||
+                                                (sc.GetScheinType() == ScheinType.AmbulanteBehandlung || sc.GetScheinType() == ScheinType.KvBar ||
                                                 sc.GetScheinType() == ScheinType.KvBVG || sc.GetScheinType() == ScheinType.Kvlke)
                                                 && sc.ValidFrom >= currentQuarter.GetStartDate() && sc.ValidUntil <= currentQuarter.GetEndDate()
                                                 );

@@ -54,6 +54,8 @@ namespace Dorrezo.Evlerio.Module.Patient
         public BeoPatient SelectedPatient
         {
             get { return _SelectedPatient; }
+            // The patient view puts the patient an admission created in place of the entered one.
+            set { _SelectedPatient = value; }
         }
 
         public PatientViewMode ViewMode

@@ -857,7 +857,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 
                     pd.ChildWindow.ActivateSubView(scheinManagementService.ScheinManagementSubViewDefaultKey);
                     //Confirmation for new schein. Will not be displayed if an finished open Schein exists (Ticket 2077)
-                    newScheinOpened = scheinManagementService.OpenCreateScheinSelection(serviceCall.ThePatient, AccountingMode.HAAccount, AppRuntime.MainWindow);
+                    newScheinOpened = scheinManagementService.OpenCreateScheinSelection(serviceCall.ThePatient, AccountingMode.IV, AppRuntime.MainWindow);
                     break;
 
                 //Open closed Schein maintenance
@@ -1609,7 +1609,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 // physician client in ambulatory accounting.
                 EntryFilter ef = new EntryFilter("CustomFilter", false,
                     FilterGroupBy.Date,
-                    FilterOrderBy.Date, recordServiceCall.ThePatient, (int)ClientType.Arzt, AccountingMode.AmbAccount, new Dictionary<long, EntryType>());
+                    FilterOrderBy.Date, recordServiceCall.ThePatient, (int)ClientType.Arzt, AccountingMode.Gesetzlich, new Dictionary<long, EntryType>());
 
                 ((PhrView)pd.ActiveSubView).ForceUpdate(ef);
                 DoSuccessCallback(recordServiceCall, recordEntryCallback);
@@ -1837,7 +1837,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 
                         EntryFilter ef = new EntryFilter("CustomFilter", false,
                             FilterGroupBy.Date,
-                            FilterOrderBy.Date, recordServieCall.ThePatient, (int)ClientType.Arzt, AccountingMode.AmbAccount, new Dictionary<long, EntryType>());
+                            FilterOrderBy.Date, recordServieCall.ThePatient, (int)ClientType.Arzt, AccountingMode.Gesetzlich, new Dictionary<long, EntryType>());
 
                         ((PhrView)pd.ActiveSubView).ForceUpdate(ef);
                         DoSuccessCallback(recordServieCall, recordEntryCallback);
@@ -2712,7 +2712,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 Dorrezo.Evlerio.Beo.Text.TextDataRequest request = new Dorrezo.Evlerio.Beo.Text.TextDataRequest(ums.GetSelectedCostCenter().ID);
                 request.Exact = true;
                 request.SearchFor = formularShort;
-                request.TextType = Dorrezo.Evlerio.Beo.Text.TextType.Formular;
+                request.TextType = Dorrezo.Evlerio.Beo.Text.TextType.FormularVorlage;
                 request.TextRegion = TextRegion.Custom;
                 request.WithData = true;
 

@@ -680,7 +680,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             SearchWindowFilter filter =
              new SearchWindowFilter(_rbPrivate.Checked ?
-             SearchWindowFilter.KTSearchType.Private : SearchWindowFilter.KTSearchType.GKV);
+             SearchWindowFilter.KTSearchType.Privat : SearchWindowFilter.KTSearchType.Standard);
 
             IKTService kvService = ServiceManager.GetService<IKTService>();
             kvService.ShowSearchFlyWindow(filter, activateFlyoutWindow);

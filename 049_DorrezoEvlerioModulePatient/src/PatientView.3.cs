@@ -549,10 +549,10 @@ namespace Dorrezo.Evlerio.Module.Patient
             // Nur Normalscheine, Blankoscheine und Krankenhaus abrechnen bleiben übrig
             scheine.RemoveAll(delegate(Schein item)
             {
-                return item.ScheinType != ScheinType.Kvk &&
-                    item.ScheinType != ScheinType.Überleitung &&
-                    item.ScheinType != ScheinType.ambulantesOP &&
-                    item.ScheinType != ScheinType.belegKrankenhaus;
+                return item.ScheinType != ScheinType.AmbulanteBehandlung &&
+                    item.ScheinType != ScheinType.Ueberweisung &&
+                    item.ScheinType != ScheinType.AmbulantOperativ &&
+                    item.ScheinType != ScheinType.BelegaerztlicheBehandlung;
             });
             if (scheine.Count > 0)
             {

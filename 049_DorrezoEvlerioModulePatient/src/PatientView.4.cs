@@ -848,7 +848,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             if (_Document.SelectedPatient.IsNew)
                 return false;
 
-            return SmService.GetPatientHasScheinOf(_Document.SelectedPatient.PatientID, DateTime.Now, Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType.G);
+            return SmService.GetPatientHasScheinOf(_Document.SelectedPatient.PatientID, DateTime.Now, Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType.Ueberweisung);
         }
 
     }

@@ -22,6 +22,7 @@ using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Common;
 using Dorrezo.Common.DataContainer;
 using SR = Dorrezo.Evlerio.Module.Patient.StringResources.SR;
+using CardType = Dorrezo.Evlerio.Beo.PatientManagement.KVKCardType;
 
 namespace Dorrezo.Evlerio.Module.Patient {
 	[ToolboxItem(false)]

@@ -404,7 +404,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 
                     request = new TextDataRequest(userManagementService.GetSelectedCostCenter().ID);
                     request.Exact = false;
-                    request.TextType = TextType.Template;
+                    request.TextType = TextType.TextTemplate;
                     request.TextRegion = TextRegion.Practice;
                     request.WithData = false;
                     texts = hausarztPlusService.GetTextDataList(request);

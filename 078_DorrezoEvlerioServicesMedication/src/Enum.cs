@@ -105,6 +105,16 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
 		/// Unit value is "E"
 		/// </summary>
 		IE = 12,
+
+		// Package units the patient module's medication import maps its "du" codes to, which no
+		// unit above names.
+		MRE = 13,
+		FTA = 14,
+		AET = 15,
+		MTK = 16,
+		MHE = 17,
+		SHT = 18,
+		PER = 19,
 	}
 
 	/// <summary>

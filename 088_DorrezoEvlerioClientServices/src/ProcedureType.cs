@@ -138,6 +138,27 @@ namespace Dorrezo.Evlerio.Client.Services
         /// <summary>
         ///  Hp Add new waitingroom
         /// </summary>
-        xHpAddWaitingRoom = 45
+        xHpAddWaitingRoom = 45,
+
+        // The record entry types the patient record service opens by name (their IdentName is
+        // the member's name): the patient's data, contract participation, services, KV and BTM
+        // prescriptions, PACS images, care record, permanent diagnoses and the waiting room.
+        ShowNewPatient = 46,
+        ShowFullNewPatient = 47,
+        ShowPatientMainData = 48,
+        ShowFullPatientMainData = 49,
+        ShowPatient = 50,
+        Vertragsteinahme = 51,
+        HaLeistungsverwaltung = 52,
+        KVEPrescription = 53,
+        BtmPrescription = 54,
+        RequestAllPacsImages = 55,
+        RequestAllPacsImagesStudy = 56,
+        VersorgungRecord = 57,
+        LongTermDiagnosis = 58,
+        FullLongTermDiagnosis = 59,
+        PermanentDiagnosis = 60,
+        FullPermanentDiagnosis = 61,
+        WaitingRoom = 62
     }
 }

@@ -27,6 +27,9 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// <summary>Abgerechnet, kann gelöscht werden, Aber an der Praxisverwaltung muss eine Meldung angezeigt werden</summary>
     AccountedCanDeleteShowInfo,
     Forwarded,
-    Unknown = -1
+    Unknown = -1,
+
+    /// <summary>Teilweise abgerechnet (the patient view's contract check reads it beside Accounted)</summary>
+    PartiallyAccounted = 8
   }
 }

@@ -46,5 +46,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         Versicherungsschein,
         unbekannt,
         undefined,
+        // The patient view's name for the private patient card.
+        PrivatePatientCard = PKV,
     }
 }

@@ -128,6 +128,19 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         Iv = IvSchein,
         [DisplayText("Kostenerstattung")]
         Dmp = DmpKostenerstattung,
+        // Kinds the patient module names that have no member above: commissioned services, the
+        // statistic's accident insurance (listed beside BG), the KV cost-bearer kinds its
+        // quarter billing looks for, other integrated care, IGeL emergency, and the offset schein.
+        [DisplayText("Auftragsleistung")]
+        Auftragsleistung = 44,
+        [DisplayText("UV")]
+        UV = 45,
+        KvBar = 46,
+        KvBVG = 47,
+        Kvlke = 48,
+        IndeterminedOtherIntegratedCare = 49,
+        IGELSchein_Notfall = 50,
+        Versatz = 51,
     }
     /// <summary>
     /// The underlying type is byte, so every value must stay within 0 to 255. The numbers are
@@ -879,7 +892,20 @@ namespace Dorrezo.Evlerio.Beo.Text
         [DisplayText("Footer")]
         Footer = 5,
         // Texts kept per cost center (the medication search's formulas).
-        CostCenter = 6
+        CostCenter = 6,
+        // Regions the patient module keeps its texts in: the recall list's internal notes, the
+        // combined search, form plus, data visualization, the documentation catalog, own forms,
+        // the record's simple-text templates and structured texts, patient and practice letters.
+        Intern = 7,
+        PatientCombinedSearch = 8,
+        FormularPlus = 9,
+        DataVisualization = 10,
+        Catalog = 11,
+        Custom = 12,
+        SimpleTextPhrTextTemplateEntry = 13,
+        StructuredText = 14,
+        Patient = 15,
+        Practice = 16
     }
     #endregion
 }

@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Beo.Text
         public string SearchFor { get; set; }
         public int TextChainId { get; set; }
         public object TextRegion { get; set; }
-        public int TextType { get; set; }
+        public TextType TextType { get; set; }
         public bool WithEntries { get; set; }
     }
 }

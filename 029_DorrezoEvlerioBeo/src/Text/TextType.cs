@@ -111,6 +111,15 @@ namespace Dorrezo.Evlerio.Beo.Text
 		TextTemplate,
 		Textbewegung,
 		TransferToHospital,
-		XLetter
+		XLetter,
+		// Kinds the patient module stores and reads its texts under: saved search files, form
+		// plus templates, cypher chains, text control documents, patient texts and the physician
+		// entry register.
+		File,
+		FormPlus,
+		CypherChain,
+		TXTextControl,
+		PatientText,
+		RegisterForPhysicianEntry
 	}
 }

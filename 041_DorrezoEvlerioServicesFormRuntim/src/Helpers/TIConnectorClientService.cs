@@ -422,9 +422,64 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
             }
         }
 
+        /// <summary>The PIN a card type unlocks with (the connector service's rule).</summary>
+        public static Pintype GetPinTypeFromCardType(CardTypeType cardType)
+        {
+            return SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur.TIConnectorService.GetPinTypeFromCardType(cardType);
+        }
+
+        /// <summary>The message for a PIN action's result (the connector service's texts).</summary>
+        public string GetPinResultMsg(PinResultEnum resultValue, string pinAction, string triesLeft)
+        {
+            return SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur.TIConnectorService.GetPinResultMsg(resultValue, pinAction, triesLeft);
+        }
+
         //
         //**************** Signing ****************
         //
+
+        /// <summary>
+        /// Builds the sign request for the documents with the card of the TI assignment that suits
+        /// this workstation, user, and the first document's care provider and cost center best: the
+        /// care provider's HBA where the document names one and it is reachable, else the SMC-B.
+        /// Null when no such card is reachable (the user is told), as the callers read a cancel.
+        /// </summary>
+        public SignRequestDTO PrepareSigning(List<DocumentToBeSigned> documentsToBeSigned)
+        {
+            if (documentsToBeSigned.IsNullOrEmpty() || !InitServerInstanceIfNecessary(true))
+                return null;
+
+            DocumentToBeSigned first = documentsToBeSigned[0];
+            List<TIAssignment> assignments = GetAssignmentsByFilter(new TIAssignmentFilters());
+            TIAssignment best = assignments.IsNullOrEmpty() ? null
+                : TIAssignmentUtil.GetBestSuitedAssignment(AppRuntime.GetWorkStationName(), World.Instance.CurrentUser.ID,
+                    first.CareProviderIDIfSignatureByHBA > 0 ? first.CareProviderIDIfSignatureByHBA : -1,
+                    first.CostCenterBaseIDIfSignatureBySMCB > 0 ? first.CostCenterBaseIDIfSignatureBySMCB : -1, assignments);
+            List<CardInfoType> cards = best == null ? null : GetAllReachableLECardInfos(false);
+
+            CardInfoType card = null;
+            if (cards != null && first.CareProviderIDIfSignatureByHBA > 0 && !string.IsNullOrEmpty(best.CardICCSN_HBA))
+                card = cards.Find(c => c.Iccsn == best.CardICCSN_HBA);
+            bool isHba = card != null;
+            if (card == null && cards != null && !string.IsNullOrEmpty(best.CardICCSN_SMCB))
+                card = cards.Find(c => c.Iccsn == best.CardICCSN_SMCB);
+            if (card == null)
+            {
+                MessageBox.Show("Es ist keine Karte (HBA oder SMC-B) für die Signatur erreichbar. Bitte prüfen Sie die TI-Zuordnungen und die Kartenterminals.",
+                    "Signatur", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return null;
+            }
+
+            return new SignRequestDTO
+            {
+                Jobnumber = _connectorSvcInstance.GetJobnumber(),
+                CardHandleHBAorSMCB = card.CardHandle,
+                CardHandleIsHBA = isHba,
+                DocumentsToBeSignedList = documentsToBeSigned,
+                UserPseudonym = "0",
+                Context = best.Context,
+            };
+        }
 
         /// <summary>Signs the request's documents qualified (QES, with the doctor's card); null after a connector fault, which is shown.</summary>
         public List<DocumentToBeSigned> SignDocumentsQES(SignRequestDTO signRequest)

@@ -412,7 +412,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Allergy
                                 ThirdPartyId = string.Empty,
                                 CostCenterId = allergy.CostCenterId,
                                 CareProviderId = allergy.CareProviderId,
-                                AccountingMode = AccountingMode.Normal_Accounting_Mode
+                                AccountingMode = AccountingMode.All
                             };
             return entry;
         }

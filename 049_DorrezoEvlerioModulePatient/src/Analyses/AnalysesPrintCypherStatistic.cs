@@ -99,7 +99,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         colNum ++;
       }
 
-      if (mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Unknown) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Pkv))
+      if (mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Unknown) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Privat))
       {
         Table.Columns.Add("qPrivat", typeof(Int32));
         Table.Columns["qPrivat"].Caption = "Privat";
@@ -179,7 +179,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             dr["qWELDELOR"] = row.WELDELORCount; cWELDELOR += row.WELDELORCount;
           }
 
-          if (mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Unknown) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Pkv))
+          if (mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Unknown) || mode.Equals(Dorrezo.Evlerio.Security.AccountingMode.Privat))
           {
             dr["qPrivat"] = row.PrivatCount; cPrivat += row.PrivatCount;
           }

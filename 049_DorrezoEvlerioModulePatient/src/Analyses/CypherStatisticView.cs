@@ -209,7 +209,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             double value = psl.EuroValue;
             // Columns of an accounting mode the cost center does not use stay DBNull.
             // GridInitializeLayout hides those columns by the same mode list.
-            if (liModes.Contains( AccountingMode.Cyphers ))
+            if (liModes.Contains( AccountingMode.Gesetzlich ))
               {
               dr["qBMAE"] = psl.BMAECount;
               dr["qEGO"] = psl.EGOCount;
@@ -219,7 +219,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
               value += psl.PointValue * _PatientReceiptOptions.GetValidPointValue(DateTime.Now);
               }
 
-            if (liModes.Contains( AccountingMode.Provider ))
+            if (liModes.Contains( AccountingMode.IV ))
               { 
               dr["qWELDELOR"] = psl.WELDELORCount;
               }
@@ -672,7 +672,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
         // The mode columns are hidden when the cost center lacks the mode, or when a different
         // specific mode is selected. None shows every mode the cost center has.
-        bool bhide = !liModes.Contains( AccountingMode.Cyphers ) || ( (AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.None && (AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.Cyphers );
+        bool bhide = !liModes.Contains( AccountingMode.Gesetzlich ) || ( (AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.None && (AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.Gesetzlich );
         e.Layout.Bands[ 0 ].Columns[ "qBMAE" ].Hidden = bhide;
         e.Layout.Bands[ 0 ].Columns[ "qEGO" ].Hidden = bhide;
         e.Layout.Bands[ 0 ].Columns[ "qSKT" ].Hidden = bhide;
@@ -680,7 +680,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         // Points also count as prices, so they follow the same right as the euro column.
         e.Layout.Bands[ 0 ].Columns[ "pointvaluation" ].Hidden = bhide || !World.Instance.CurrentUser.Rights.ShowPricesInStatistic;
 
-        bhide = !liModes.Contains( AccountingMode.Provider ) || ( (AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.None && (AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.Provider );
+        bhide = !liModes.Contains( AccountingMode.IV ) || ( (AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.None && (AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.IV );
         e.Layout.Bands[ 0 ].Columns[ "qWELDELOR" ].Hidden = bhide;
 
         bhide = !liModes.Contains( AccountingMode.Privat ) || ( (AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.None && (AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.Privat );

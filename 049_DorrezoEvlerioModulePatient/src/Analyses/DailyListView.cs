@@ -778,7 +778,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
             // NotCharged is treated as "no accounting mode filter" and leaves the request's
             // default unchanged.
-            if ((AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.NotCharged) dlr.AccountingMode = (AccountingMode)cbAccountingMode.SelectedValue;
+            if ((AccountingMode)cbAccountingMode.SelectedValue != AccountingMode.None) dlr.AccountingMode = (AccountingMode)cbAccountingMode.SelectedValue;
 
             //filter
             EntryFilter ef = cbFilter.SelectedValue as EntryFilter;

@@ -60,9 +60,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 list.Add(new Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.PrivatGebuehrenordnung, AccountingMode.Privat));
             }
 
-            if (AccountingModeList.Contains(AccountingMode.IGel))
+            if (AccountingModeList.Contains(AccountingMode.IGEL))
             {
-                list.Add(new Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.IGeLGebuehrenordnung, AccountingMode.IGel));
+                list.Add(new Beo.Forms.ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.IGeLGebuehrenordnung, AccountingMode.IGEL));
             }
 
             if (AccountingModeList.Contains(AccountingMode.BG))
@@ -409,10 +409,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             BindingList<ComboBoxItem> list = new BindingList<ComboBoxItem>();
             //erzeuge neues Item für "Alle"
             list.Add(new ComboBoxItem(Dorrezo.Evlerio.Module.Patient.Analyses.SR.Alle, null));
-            list.Add(new ComboBoxItem(ScheinType.KV.GetDisplayText(), ScheinType.KV));
+            list.Add(new ComboBoxItem(ScheinType.AmbulanteBehandlung.GetDisplayText(), ScheinType.AmbulanteBehandlung));
             list.Add(new ComboBoxItem(ScheinType.UV.GetDisplayText(), ScheinType.UV));
             list.Add(new ComboBoxItem(ScheinType.BG.GetDisplayText(), ScheinType.BG));
-            list.Add(new ComboBoxItem(ScheinType.Selektiv.GetDisplayText(), ScheinType.Selektiv));
+            list.Add(new ComboBoxItem(ScheinType.IvSchein.GetDisplayText(), ScheinType.IvSchein));
 
             comboBox.DataSource = list;
             comboBox.DisplayMember = "Text";

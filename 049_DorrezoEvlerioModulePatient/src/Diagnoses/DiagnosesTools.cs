@@ -72,7 +72,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                     if (umService.SelectedCareProvider != null)
                     {
                         phrEntry.CareProviderId = umService.SelectedCareProvider.ID;
-                        phrEntry.AccountingMode = AccountingMode.AuthorIsCareProvider;
+                        phrEntry.AccountingMode = AccountingMode.EmployeeMedicationAccounting;
                     }
 
                     // The saved entry replaces the local one so that the detail id assigned by the
@@ -578,7 +578,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                                 if (umService.SelectedCareProvider != null)
                                 {
                                     entry.CareProviderId = umService.SelectedCareProvider.ID;
-                                    entry.AccountingMode = AccountingMode.AuthorIsCareProvider;
+                                    entry.AccountingMode = AccountingMode.EmployeeMedicationAccounting;
                                 }
 
                                 // Each voucher gets its own entry. The service result is the one
@@ -894,7 +894,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                 if (umService.SelectedCareProvider != null)
                 {
                     phrEntry.CareProviderId = umService.SelectedCareProvider.ID;
-                    phrEntry.AccountingMode = AccountingMode.AuthorIsCareProvider;
+                    phrEntry.AccountingMode = AccountingMode.EmployeeMedicationAccounting;
                 }
 
                 phrEntry = diaService.SavePatientOpsAndPhrEntry(phrEntry);

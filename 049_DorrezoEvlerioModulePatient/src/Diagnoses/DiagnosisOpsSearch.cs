@@ -343,7 +343,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                     scheinDiagnosis = diagnosesService.ValidateScheinDiagnosisString(diag, patient, schein == null ? 0 : schein.ScheinId, userId, date);
 
                     //Special case with sex related check!
-                    if (scheinDiagnosis == null && ((schein != null && (schein.ScheinType == ScheinType.DmpSchein || schein.ScheinType == ScheinType.DurchgangsarztschleifeSchein)) || (schein == null && patient.IsPrivatePatient)) && diag.StartsWith("#") && diag.Length > 1)
+                    if (scheinDiagnosis == null && ((schein != null && (schein.ScheinType == ScheinType.DmpKostenerstattung || schein.ScheinType == ScheinType.BGRechnung)) || (schein == null && patient.IsPrivatePatient)) && diag.StartsWith("#") && diag.Length > 1)
                     {
                         Diagnosis newDia = new Diagnosis(0, string.Empty, diag.Substring(1), null, null, null, null, null, null, null, null, null, true, false, 0, new List<string>(), date, 1, new List<string>(), null);
                         CustomBase newCusDia = new CustomBase(0, diag.Substring(1), DiagnosticSureness.Assured, SideLocalization.None, new List<String>(), new List<String>(), patient.PatientID, schein != null ? schein.ScheinId : 0, userId, date, newDia);
@@ -419,7 +419,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                         {
                             // Free text entered with '#' on DMP or D-Arzt Scheine skips the dialog
                             // and is taken as it is.
-                            if ((schein.ScheinType == ScheinType.DmpSchein || schein.ScheinType == ScheinType.DurchgangsarztschleifeSchein) && diag.StartsWith("#"))
+                            if ((schein.ScheinType == ScheinType.DmpKostenerstattung || schein.ScheinType == ScheinType.BGRechnung) && diag.StartsWith("#"))
                             {
                                 //Special case with sex related check!
                                 returnDiaCol.Add(scheinDiagnosis);
@@ -952,7 +952,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                     }
 
                     //Special case with sex related check!
-                    if (permDiagnosis == null && ((schein != null && (schein.ScheinType == ScheinType.DmpSchein || schein.ScheinType == ScheinType.DurchgangsarztschleifeSchein)) || (schein == null && patient.IsPrivatePatient)) && diag.StartsWith("#") && diag.Length > 1)
+                    if (permDiagnosis == null && ((schein != null && (schein.ScheinType == ScheinType.DmpKostenerstattung || schein.ScheinType == ScheinType.BGRechnung)) || (schein == null && patient.IsPrivatePatient)) && diag.StartsWith("#") && diag.Length > 1)
                     {
                         Diagnosis newDia = new Diagnosis(0, string.Empty, diag.Substring(1), null, null, null, null, null, null, null, null, null, true, false, 0, new List<string>(), date, 1, new List<string>(), null);
                         CustomDiagnosis newCusDia = new CustomDiagnosis(0, diag.Substring(1), DiagnosticSureness.Assured, SideLocalization.None, new List<String>(), new List<String>(), patient.PatientID, schein != null ? schein.ScheinId : 0, userId, date, newDia);
@@ -978,7 +978,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                             break;
                         }
 
-                        if ((schein != null && (schein.ScheinType == ScheinType.DmpSchein || schein.ScheinType == ScheinType.DurchgangsarztschleifeSchein)
+                        if ((schein != null && (schein.ScheinType == ScheinType.DmpKostenerstattung || schein.ScheinType == ScheinType.BGRechnung)
                               || (schein == null && patient.IsPrivatePatient)) && diag.StartsWith("#"))
                         {
                             //Special case with sex related check!
@@ -998,7 +998,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                         bool cancel = false;
                         // The dialog is shown for an AsGerman sureness, except for '#' free text
                         // in the DMP, D-Arzt or private context.
-                        if (((schein == null || (schein.ScheinType != ScheinType.DmpSchein && schein.ScheinType != ScheinType.DurchgangsarztschleifeSchein)
+                        if (((schein == null || (schein.ScheinType != ScheinType.DmpKostenerstattung && schein.ScheinType != ScheinType.BGRechnung)
                               && (schein != null || !patient.IsPrivatePatient)) || !diag.StartsWith("#")) && permDiagnosis.FK3674 == DiagnosticSureness.Assured)
                         {
                             using (DiagnosisDialog diaDialog = new DiagnosisDialog(subView, permDiagnosis.CustomDiagnosis.Diagnosis, patient, null, userId, DialogMode.ToPermanent))

@@ -1331,7 +1331,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 
             // (v2.2) Bug 4856: neue Schein-Gebührenordnung berücksichtigen
             List<Beo.ScheinManagement.ScheinType> scheinArten = new List<Beo.ScheinManagement.ScheinType>();
-            if (CurrentSchein.HasValue && (CurrentSchein.Value == ScheinType.Hauptschein
+            if (CurrentSchein.HasValue && (CurrentSchein.Value == ScheinType.AmbulanteBehandlung
                 || CurrentSchein.Value == ScheinType.Ueberweisung
                 || CurrentSchein.Value == ScheinType.Notfallschein
                 || CurrentSchein.Value == ScheinType.Auftragsleistung))
@@ -1346,7 +1346,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
                 {
                     foreach (Beo.ScheinManagement.Schein schein in nonAccountedScheine)
                     {
-                        if (schein.ScheinType == ScheinType.Hauptschein
+                        if (schein.ScheinType == ScheinType.AmbulanteBehandlung
                                 || schein.ScheinType == ScheinType.Ueberweisung
                                 || schein.ScheinType == ScheinType.Notfallschein
                                 || schein.ScheinType == ScheinType.Auftragsleistung)

@@ -617,9 +617,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 
 
             ultraGridPatientRecord.DisplayLayout.Bands["Table"].ColumnFilters["AbrechnungsArt"].FilterConditions.Clear();
-            // For AccountingMode.Das no condition is added, so entries of every billing type are
+            // For AccountingMode.All no condition is added, so entries of every billing type are
             // shown.
-            if (accountingMode != Dorrezo.Evlerio.Security.AccountingMode.Das)
+            if (accountingMode != Dorrezo.Evlerio.Security.AccountingMode.All)
                 ultraGridPatientRecord.DisplayLayout.Bands["Table"].ColumnFilters["AbrechnungsArt"].FilterConditions.Add(
                     FilterComparisionOperator.Equals,
                     accountingMode);

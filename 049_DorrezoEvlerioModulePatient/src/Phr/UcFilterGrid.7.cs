@@ -117,18 +117,18 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                         // optional ABRD1008 notice.
                         AccountingState state = HaService.GetAccountingStateForLeistung(leistung.LeistungId, this);
 
-                        if (state == AccountingState.LeistungIsAlreadyAccounted)
+                        if (state == AccountingState.Accounted)
                         {
                             var accountingState = HaService.CanFavLeistungDeleteWithInfo(leistung.ScheinId, leistung.Date, state);
                             switch (accountingState)
                             {
-                                case AccountingState.LeistungIsAlreadyAccounted:
+                                case AccountingState.Accounted:
                                     accountedIvLeistungen.Add(leistung);
                                     delete = false;
                                     break;
-                                case AccountingState.IsAccountable:
+                                case AccountingState.AccountedCanDelete:
                                     break;
-                                case AccountingState.CanBeAccountable:
+                                case AccountingState.AccountedCanDeleteShowInfo:
                                     // haveIvWarning makes sure the notice is shown at most once
                                     // per delete run, even when many entries reach this case.
                                     if (!haveIvWarning)
@@ -214,7 +214,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                         IPrivateLiquidationService liquidationService = ServiceManager.GetService<IPrivateLiquidationService>();
 
                         Leistung leistung = ((LeistungRecordEntryDetail)entry.EntryDetail).AssignedLeistung;
-                        if (liquidationService.GoaeGetAccountingStateForLeistung(leistung.LeistungId, this) == AccountingState.LeistungIsAlreadyAccounted)
+                        if (liquidationService.GoaeGetAccountingStateForLeistung(leistung.LeistungId, this) == AccountingState.Accounted)
                         {
                             accountedIvLeistungen.Add(leistung);
                         }
@@ -228,7 +228,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                         IPrivateLiquidationService liquidationService = ServiceManager.GetService<IPrivateLiquidationService>();
 
                         Leistung leistung = ((LeistungRecordEntryDetail)entry.EntryDetail).AssignedLeistung;
-                        if (liquidationService.GoaeGetAccountingStateForLeistung(leistung.LeistungId, this) == AccountingState.LeistungIsAlreadyAccounted)
+                        if (liquidationService.GoaeGetAccountingStateForLeistung(leistung.LeistungId, this) == AccountingState.Accounted)
                         {
                             accountedIvLeistungen.Add(leistung);
                         }

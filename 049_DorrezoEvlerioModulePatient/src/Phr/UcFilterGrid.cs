@@ -555,7 +555,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                 newEntry.CareProviderId = UmService.SelectedCareProvider.ID;
                 // Active-membership accounting is set only when a care provider is selected;
                 // otherwise the factory default stays.
-                newEntry.AccountingMode = AccountingMode.ActiveMembership;
+                newEntry.AccountingMode = AccountingMode.EmployeeMedicationAccounting;
             }
 
             this.EditEntry(newEntry, true);
@@ -621,7 +621,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                         if (UmService.SelectedCareProvider != null)
                         {
                             newEntry.CareProviderId = UmService.SelectedCareProvider.ID;
-                            newEntry.AccountingMode = AccountingMode.ActiveMembership;
+                            newEntry.AccountingMode = AccountingMode.EmployeeMedicationAccounting;
                         }
 
                         // Attachments einbinden

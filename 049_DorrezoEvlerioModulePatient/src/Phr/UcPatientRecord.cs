@@ -476,7 +476,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                             if (userManagementService.SelectedCareProvider != null)
                             {
                                 pre.CareProviderId = userManagementService.SelectedCareProvider.ID;
-                                pre.AccountingMode = Dorrezo.Evlerio.Security.AccountingMode.Patient;
+                                pre.AccountingMode = Dorrezo.Evlerio.Security.AccountingMode.EmployeeMedicationAccounting;
                             }
                             _FilterGrid.EditEntry(pre, true);
                             break;
@@ -992,7 +992,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
             if (UmService.SelectedCareProvider != null)
             {
                 pre.CareProviderId = UmService.SelectedCareProvider.ID;
-                pre.AccountingMode = Dorrezo.Evlerio.Security.AccountingMode.Patient;
+                pre.AccountingMode = Dorrezo.Evlerio.Security.AccountingMode.EmployeeMedicationAccounting;
             }
 
 
@@ -1309,7 +1309,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
             {
                 // Double-clicking the filter label resets the view to the "all" filter for this
                 // patient, and other open windows follow.
-                EntryFilter filter = new EntryFilter(-1, StringResources.SR.PhrView_FilterAll, true, FilterGroupBy.ErstelltAm, FilterOrderBy.ErstelltAm, this._Patient, -1, AccountingMode.Patient, new Dictionary<long, EntryType>());
+                EntryFilter filter = new EntryFilter(-1, StringResources.SR.PhrView_FilterAll, true, FilterGroupBy.ErstelltAm, FilterOrderBy.ErstelltAm, this._Patient, -1, AccountingMode.All, new Dictionary<long, EntryType>());
 
                 Filter(filter);
 

@@ -517,7 +517,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Vaccination
                 ThirdPartyId = string.Empty,
                 CostCenterId = vaccination.CostCenterId,
                 CareProviderId = vaccination.CareProviderId,
-                AccountingMode = Security.AccountingMode.NotDefined
+                AccountingMode = Security.AccountingMode.None
             };
             return personalRecordEntry;
         }

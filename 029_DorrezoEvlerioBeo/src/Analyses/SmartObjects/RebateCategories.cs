@@ -27,5 +27,20 @@ namespace Dorrezo.Evlerio.Beo.Analyses.SmartObjects
     Red = 5,
     [DisplayText("Blau")]
     Blue = 6,
+    // The numbered rebate categories the prescription statistic lists (it sends the display text).
+    [DisplayText("Rabattkategorie 4")]
+    RebateCategory4 = 7,
+    [DisplayText("Rabattkategorie 6")]
+    RebateCategory6 = 8,
+    [DisplayText("Rabattkategorie 7")]
+    RebateCategory7 = 9,
+    [DisplayText("Rabattkategorie 8")]
+    RebateCategory8 = 10,
+    [DisplayText("Rabattkategorie 9")]
+    RebateCategory9 = 11,
+    [DisplayText("Rabattkategorie 10")]
+    RebateCategory10 = 12,
+    [DisplayText("Rabattkategorie 11")]
+    RebateCategory11 = 13,
   }
 }

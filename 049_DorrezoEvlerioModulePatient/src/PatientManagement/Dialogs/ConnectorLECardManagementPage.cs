@@ -195,7 +195,7 @@ public class ConnectorLECardManagementPage : OptionPage
             {
                 // The signature PIN is queried separately. When it is blocked, only unblocking is
                 // offered and changing is disabled.
-                PinStatusEnum? qesPinStatus = pinSvc.GetPinStatus(cardinfo.CardHandle, Pintype.SIG);
+                PinStatusEnum? qesPinStatus = pinSvc.GetPinStatus(cardinfo.CardHandle, Pintype.Pin_QES);
                 if (qesPinStatus.HasValue)
                 {
                     switch (qesPinStatus.Value)
@@ -343,7 +343,7 @@ public class ConnectorLECardManagementPage : OptionPage
                 {
                     // The QES button always works on the signature PIN, whatever PIN type the card
                     // itself uses.
-                    pt = Pintype.SIG;
+                    pt = Pintype.Pin_QES;
                 }
 
                 if (pt.HasValue)
@@ -754,7 +754,7 @@ public class ConnectorLECardManagementPage : OptionPage
                 // Unlike the card-PIN unblock, no question is asked here. setNewPin is always
                 // false.
                 PinResultEnum? pincresult =
-                    tiService.UnblockPin(this.lblCardhandle.Text, Pintype.SIG, setNewPin, out message);
+                    tiService.UnblockPin(this.lblCardhandle.Text, Pintype.Pin_QES, setNewPin, out message);
                 if (pincresult.HasValue)
                 {
                     string resultmsg = tiService.GetPinResultMsg(pincresult.Value, "Entsperrung", message);

@@ -606,7 +606,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
 			_IsInit = true;
 			// The new filter is built with a 0-month range, standard accounting, no grouping or
 			// ordering, and no categories.
-			_Filter = new EntryFilter(SR.LannetorFilterEditor_NewFilter, true, FilterGroupBy.None, FilterOrderBy.None, null, 0, AccountingMode.Standard, new Dictionary<long, EntryType>());
+			_Filter = new EntryFilter(SR.LannetorFilterEditor_NewFilter, true, FilterGroupBy.None, FilterOrderBy.None, null, 0, AccountingMode.All, new Dictionary<long, EntryType>());
 			lbFilters.Items.Add(_Filter);
 			// This raises LbFilters_SelectedIndexChanged. Because _IsInit is set, the handler
 			// takes its snap-back branch and does not rebind, so BindData is called explicitly

@@ -625,6 +625,12 @@ namespace Dorrezo.Evlerio.Client.UI
 			return;
 		}
 
+		/// <summary>The date editor is a masked editor as well (049's patient view locks its date fields so).</summary>
+		public static void SetTextBoxReadOnly(UltraDateTimeEditor tb, bool readOnly)
+		{
+			SetDateTimeEditorReadOnly(tb, readOnly);
+		}
+
 		public static void SetUpDownControlReadOnly( UpDownBase downUp, bool readOnly )
 		{
 			if ( downUp == null )

@@ -162,7 +162,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 // A non-OK result becomes a SOAP header exception with code 7013. The message text
                 // depends on PinResult and the remaining tries, for example "Falsche PIN.
                 // Verbleibende Versuche: 2".
-                throw GetSHEForErrorCode("7013", this.GetPinResultMsg(verifyPinOut.PinResult, "Verifizieren der PIN", verifyPinOut.LeftTries));
+                throw GetSHEForErrorCode("7013", GetPinResultMsg(verifyPinOut.PinResult, "Verifizieren der PIN", verifyPinOut.LeftTries));
             }
 
             return verifyPinOut.PinResult;
@@ -222,7 +222,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 WriteToTrace(String.Format("Result nach Aufruf ChangePin: {0}", changePinOut.Status.Result.ToString()), true);
                 // Code 7014 is used for change failures. GetPinResultMsg takes the action text
                 // "Ändern der PIN", which gives the change-specific wording.
-                throw GetSHEForErrorCode("7014", this.GetPinResultMsg(changePinOut.PinResult, "Ändern der PIN", changePinOut.LeftTries));
+                throw GetSHEForErrorCode("7014", GetPinResultMsg(changePinOut.PinResult, "Ändern der PIN", changePinOut.LeftTries));
             }
 
             return changePinOut.PinResult;
@@ -278,7 +278,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 WriteToTrace(String.Format("Result nach Aufruf UnblockPin: {0}", unblockPinOut.Status.Result.ToString()), true);
                 // The action text must be exactly "Entsperren der PIN". GetPinResultMsg compares
                 // against this text to report "Falsche PUK" instead of "Falsche PIN".
-                throw GetSHEForErrorCode("7015", this.GetPinResultMsg(unblockPinOut.PinResult, "Entsperren der PIN", unblockPinOut.LeftTries));
+                throw GetSHEForErrorCode("7015", GetPinResultMsg(unblockPinOut.PinResult, "Entsperren der PIN", unblockPinOut.LeftTries));
             }
 
             return unblockPinOut.PinResult;
@@ -287,7 +287,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
         /// <summary>
         /// SMC-B, HBA and HBAVK cards use the PIN.CH path. Every other card type falls back to SMC.
         /// </summary>
-        private static Pintype GetPinTypeFromCardType(CardTypeType CardType)
+        internal static Pintype GetPinTypeFromCardType(CardTypeType CardType)
         {
             if (CardType == CardTypeType.SMCB ||
                 CardType == CardTypeType.HBA ||
@@ -301,7 +301,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
             }
         }
 
-        private string GetPinResultMsg(PinResultEnum resultValue, string PinAction, string TriesLeft)
+        internal static string GetPinResultMsg(PinResultEnum resultValue, string PinAction, string TriesLeft)
         {
             // The tries suffix is added only when the connector reported a count, for example ".
             // Verbleibende Versuche: 3". An empty or null count adds nothing.
