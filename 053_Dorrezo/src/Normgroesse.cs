@@ -17,5 +17,7 @@ public enum Normgroesse
     Ohne = undefined,
     Unbekannt = undefined,
     NA = 8,
-    N4 = 9
+    N4 = 9,
+    /// <summary>The eRezept's size of a discounted package, which no size above names.</summary>
+    DARRNM = 10
 }

@@ -9,6 +9,8 @@ namespace Dorrezo.Evlerio.Beo.Common
         public SearchWindowFilter() { }
         /// <summary>A search for the insurers valid on the given date.</summary>
         public SearchWindowFilter(System.DateTime forDate) { ForDate = forDate; }
+        /// <summary>A search of the given kind (the patient view's statutory or private insurers).</summary>
+        public SearchWindowFilter(KTSearchType searchType) { SearchType = searchType; }
         public bool EditMode { get; set; }
         public System.DateTime ForDate { get; set; }
         public string HaIdentifyingName { get; set; }

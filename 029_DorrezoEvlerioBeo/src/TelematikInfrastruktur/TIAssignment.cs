@@ -28,9 +28,21 @@ namespace Dorrezo.Evlerio.Beo.TelematikInfrastruktur
         public long CareProviderID { get; set; }
         public Dorrezo.Evlerio.Beo.TelematikInfrastruktur.ConnectorContext Context { get; set; }
         public long CostCenterID { get; set; }
-        public object Subject { get; set; }
-        public object TIAssignmentID { get; set; }
+        public TIAssignmentSubject Subject { get; set; }
+        public long TIAssignmentID { get; set; }
         public long UserID { get; set; }
         public string WorkstationName { get; set; }
+    }
+
+    /// <summary>
+    /// What a TI assignment is made for, in the order the assignments page lists them: in
+    /// general (the user), a workstation, a care provider, a cost center.
+    /// </summary>
+    public enum TIAssignmentSubject
+    {
+        General = 0,
+        Workstation = 1,
+        CareProvider = 2,
+        CostCenter = 3
     }
 }

@@ -673,7 +673,7 @@ namespace Dorrezo.Evlerio.Module.Patient.MedicalMessaging
             // Build a content object
             var docsToBeSigned = new List<DocumentToBeSigned>();
             var doc = new DocumentToBeSigned();
-            doc.DocumentType = Beo.TelematikInfrastruktur.DocumentToBeSignedDocumentType.PDF;
+            doc.DocumentType = Beo.TelematikInfrastruktur.DocumentToBeSignedDocumentType.PDF_A;
             doc.DokumentenArtMetaInfo = DocumentToBeSignedDokumentenart.eArztbrief;
             // Both IDs go into the request. Which card actually signs is decided by PrepareSigning
             // and reported back through CardHandleIsHBA.

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Telematik;
+using TIConnectorClientService = Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers.TIConnectorClientService;
 using Dorrezo.Common.Util;
 using SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWebServices.Event;
 

@@ -15,6 +15,7 @@ using Dorrezo.Evlerio.Client.Services.Medication;
 using Dorrezo.Evlerio.Client.Tools;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Telematik;
+using TIConnectorClientService = Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers.TIConnectorClientService;
 using Dorrezo.Evlerio.Module.Patient.Phr.Dialogs;
 using System.Diagnostics;
 using SOLVORO.Evlerio.Services.Communication.Contract.ePA;

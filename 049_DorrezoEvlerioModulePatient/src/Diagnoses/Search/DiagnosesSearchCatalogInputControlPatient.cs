@@ -126,11 +126,11 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
                     bool isOpsProcedure = false;
                     foreach (EmergencyDiagnosisOps ops in opsList)
                     {
-                        if (ops.Type == EmergencyDiagnosisOps.EmergencyDiagnosisOpsType.Ops)
+                        if (ops.Type == EmergencyDiagnosisOps.EmergencyDiagnosisOpsType.Operation)
                         {
                             isOperation = true;
                         }
-                        else if (ops.Type == EmergencyDiagnosisOps.EmergencyDiagnosisOpsType.Opp)
+                        else if (ops.Type == EmergencyDiagnosisOps.EmergencyDiagnosisOpsType.Procedure)
                         {
                             isOpsProcedure = true;
                         }

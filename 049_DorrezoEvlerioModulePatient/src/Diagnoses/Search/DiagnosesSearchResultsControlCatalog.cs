@@ -23,6 +23,20 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
             ultraToolbarsManager.ToolClick += (sender, e) => UltraToolbarsManager_ToolClick(sender, e);
         }
 
+        /// <summary>Whether the last search found anything.</summary>
+        public bool SearchResultsAvailable
+        {
+            get { return ultraTreeResults.Nodes.Count > 0; }
+        }
+
+        /// <summary>Puts the focus into the results, the first one selected.</summary>
+        internal void SelectUltraTree()
+        {
+            ultraTreeResults.Focus();
+            if (ultraTreeResults.Nodes.Count > 0 && ultraTreeResults.SelectedNodes.Count == 0)
+                ultraTreeResults.Nodes[0].Selected = true;
+        }
+
         /// <summary>Shows the ICD codes whose key or text matches the search text.</summary>
         internal void ProcessSearch(string searchText)
         {

@@ -17,11 +17,11 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
         {
             switch (typeForOpMan)
             {
-                case DiMusType.Erezept:
+                case DiMusType.eRP:
                     {
                         return new eRPOperationsManager(formInstance, bindingCtx, dynFormRowID);
                     }
-                case DiMusType.Eau:
+                case DiMusType.eAU:
                     {
                         return new eAUOperationsManager(formInstance, bindingCtx, dynFormRowID);
                     }
@@ -39,11 +39,11 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
         {
             switch (typeForOpMan)
             {
-                case DiMusType.Erezept:
+                case DiMusType.eRP:
                     {
                         return new eRPOperationsManager(dmRow);
                     }
-                case DiMusType.Eau:
+                case DiMusType.eAU:
                     {
                         return new eAUOperationsManager(dmRow);
                     }

@@ -83,7 +83,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
             // returns a ProcessErrors status even when the manager is not initialised.
             if (documentsToCancel.IsNullOrEmpty())
             {
-                return new DiMusOperationStatus() { Details = "Keine zu löschenden Verordnungen vorhanden", OutCome = DiMusOperationOutcome.ProcessErrors };
+                return new DiMusOperationStatus() { Details = "Keine zu löschenden Verordnungen vorhanden", OutCome = DiMusOperationOutcome.Error };
             }
 
             AssertInitialisation();
@@ -95,13 +95,13 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
         {
             if (documentsToPrint.IsNullOrEmpty())
             {
-                return new DiMusOperationStatus() { Details = "Keine zu druckenden Verordnungen vorhanden", OutCome = DiMusOperationOutcome.ProcessErrors };
+                return new DiMusOperationStatus() { Details = "Keine zu druckenden Verordnungen vorhanden", OutCome = DiMusOperationOutcome.Error };
             }
 
             AssertInitialisation();
             DiMusOperationStatus toReturn = new DiMusOperationStatus();
             // Any non-empty list is reported as ProcessDone; nothing is printed in this method.
-            toReturn.OutCome = DiMusOperationOutcome.ProcessDone;
+            toReturn.OutCome = DiMusOperationOutcome.OK;
             return toReturn;
         }
     }

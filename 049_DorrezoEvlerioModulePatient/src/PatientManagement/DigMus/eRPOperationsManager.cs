@@ -145,7 +145,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                     int tempCounter = 0;
                     StyleSheetUtil styUtil = new StyleSheetUtil();
                     // The stylesheet is loaded once and shared by all documents of the batch.
-                    List<XSLTStylesheetDTO> stylesheets = new List<XSLTStylesheetDTO> { styUtil.Get_eRP_StyleSheet(Dorrezo.Common.Util.FHIRVersion.V140) };
+                    List<XSLTStylesheetDTO> stylesheets = new List<XSLTStylesheetDTO> { styUtil.Get_eRP_StyleSheet(Dorrezo.Common.Util.FHIRVersion.v140) };
 
                     foreach (eRPDocument erp in eRPs)
                     {
@@ -174,7 +174,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                             var signmeDoc = new DocumentToBeSigned();
                             signmeDoc.PrintPatientCopyRequested = printPatientCopyRequested;
                             signmeDoc.DocumentGUID = erp.PrescriptionId;
-                            signmeDoc.DokumentenArtMetaInfo = DocumentToBeSignedDokumentenart.Erezept;
+                            signmeDoc.DokumentenArtMetaInfo = DocumentToBeSignedDokumentenart.MedicationRequest;
                             signmeDoc.CareProviderIDIfSignatureByHBA = _currentCareProvider.ID;
                             signmeDoc.CostCenterBaseIDIfSignatureBySMCB = _currentCostCenter is CostCenterAnnex annex ? annex.AnnexID : _currentCostCenter.ID;
                             signmeDoc.TaskID = responseTask.TaskId;
@@ -673,7 +673,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                     return new DiMusOperationStatus
                     {
                         Details = errorDetails,
-                        OutCome = DiMusOperationOutcome.PartiallySuccessful
+                        OutCome = DiMusOperationOutcome.Warning
                     };
                 }
             }
@@ -1607,7 +1607,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
             // BG oder Kostenträgerart des Scheins
             if (_currentSchein is BGSchein && isBG)
             {
-                coverage.VersicherungsArt = PayorType.BGUK;
+                coverage.VersicherungsArt = PayorType.BG;
                 BGSchein tempBGschein = (BGSchein)_currentSchein;
 
                 using (var contactService = Dorrezo.Common.Services.ServiceManager.GetService<IContactService>())
@@ -1639,20 +1639,20 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                 // Cost carrier types not listed here leave VersicherungsArt at its default.
                 switch (kvk.GetKTArt((int)tempK))
                 {
-                    case KostentraegerArt.erstkasse:
-                    case KostentraegerArt.uebrige:
+                    case KostentraegerArt.Ersatzkasse:
+                    case KostentraegerArt.GKV:
                         {
                             coverage.VersicherungsArt = PayorType.GKV;
                             break;
                         }
-                    case KostentraegerArt.privat:
+                    case KostentraegerArt.Privat:
                         {
-                            coverage.VersicherungsArt = PayorType.PKV_UVE_PrivKasse;
+                            coverage.VersicherungsArt = PayorType.PKV;
                             break;
                         }
-                    case KostentraegerArt.sonderKT:
+                    case KostentraegerArt.SKT:
                         {
-                            coverage.VersicherungsArt = PayorType.SOZ_SVT;
+                            coverage.VersicherungsArt = PayorType.SKT;
                             break;
                         }
                 }

@@ -465,7 +465,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Telematik
             {
                 switch (doc2BSigned.DocumentType)
                 {
-                    case DocumentToBeSignedDocumentType.GenericXML:
+                    case DocumentToBeSignedDocumentType.XML:
                     {
                         System.Diagnostics.Trace.WriteLine("SignDocumentPreview: Previewing generic XML in WebView2....");
                         mvwPreview.NavigateToHTML(doc2BSigned.DocumentContent);
@@ -473,20 +473,20 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Telematik
                         break;
                     }
 
-                    case DocumentToBeSignedDocumentType.PDF:
+                    case DocumentToBeSignedDocumentType.PDF_A:
                     {
                         System.Diagnostics.Trace.WriteLine("SignDocumentPreview: Previewing PDF/A in WebView2....");
                         mvwPreview.NavigateToPDF(doc2BSigned.DocumentContent);
                         break;
                     }
-                    case DocumentToBeSignedDocumentType.PlainText:
+                    case DocumentToBeSignedDocumentType.Text:
                     {
                         System.Diagnostics.Trace.WriteLine("SignDocumentPreview: Previewing plain text in WebView2....");
                         GenerateHTMLViewForText(doc2BSigned.DocumentContent);
 
                         break;
                     }
-                    case DocumentToBeSignedDocumentType.TIFF:
+                    case DocumentToBeSignedDocumentType.TIFF_Image:
                     {
                         System.Diagnostics.Trace.WriteLine("SignDocumentPreview: Previewing TIFF in WebView2....");
                         GenerateHTMLViewForImage(doc2BSigned.DocumentContent);
