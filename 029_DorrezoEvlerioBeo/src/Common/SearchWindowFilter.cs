@@ -15,6 +15,8 @@ namespace Dorrezo.Evlerio.Beo.Common
             EditMode = editMode;
             OnlyValidResults = onlyValidResults;
         }
+        /// <summary>A search of the given kind (the patient view's statutory or private insurers).</summary>
+        public SearchWindowFilter(KTSearchType searchType) { SearchType = searchType; }
         public bool EditMode { get; set; }
         public System.DateTime ForDate { get; set; }
         public string HaIdentifyingName { get; set; }
