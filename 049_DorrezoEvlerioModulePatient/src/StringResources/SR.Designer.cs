@@ -1291,6 +1291,18 @@ namespace Dorrezo.Evlerio.Module.Patient.StringResources {
             }
         }
         
+        internal static string PatientManagementService_ServiceNeedsNormalParticipation {
+            get {
+                return ResourceManager.GetString("PatientManagementService_ServiceNeedsNormalParticipation", resourceCulture);
+            }
+        }
+        
+        internal static string PatientManagementService_ServiceNeedsProxyParticipation {
+            get {
+                return ResourceManager.GetString("PatientManagementService_ServiceNeedsProxyParticipation", resourceCulture);
+            }
+        }
+        
         internal static string PatientModule_AdditionalInfoSubViewLabel {
             get {
                 return ResourceManager.GetString("PatientModule_AdditionalInfoSubViewLabel", resourceCulture);

@@ -346,7 +346,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                     if (doAction)
                     {
                         signed_eRPs = new List<SignedDocumentDTO>();
-                        var _ServerPmService = Dorrezo.Common.Services.ServiceManager.GetService<IPatientManagementService>();
+                        var _ServerPmService = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>();
                         foreach (DocumentToBeSigned doc in signed_eRPs_toBeFurtherProcessed)
                         {
                             SignedDocumentDTO signedErp = new SignedDocumentDTO();
@@ -446,7 +446,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
             }
 
             DiMusOperationStatus returnStatus = new DiMusOperationStatus();
-            var _ServerPmService = Dorrezo.Common.Services.ServiceManager.GetService<IPatientManagementService>();
+            var _ServerPmService = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>();
 
             var connSrvce = new TIConnectorClientService();
             var success = connSrvce.TryToInitializeConfigAndContext(
@@ -590,7 +590,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
 
             AssertInitialisation();
 
-            var _ServerPmService = Dorrezo.Common.Services.ServiceManager.GetService<IPatientManagementService>();
+            var _ServerPmService = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>();
             long careCostCenterToUse = _currentCostCenter is CostCenterAnnex anex ? anex.AnnexID : _currentCostCenter.ID;
 
             var connSrvce = new TIConnectorClientService();
