@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Client.Services
   /// <summary>
   /// Represents the service for importing from external digital devices into the evlerio
   /// </summary>
-  public interface IImportDeviceService : ICommonService
+  public interface IImportDeviceService : IService, ICommonService
 	{
         /// <summary>
         /// Exposes the device list and icon dictionaries in two sizes, keyed by string.

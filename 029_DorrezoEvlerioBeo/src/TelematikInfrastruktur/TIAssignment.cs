@@ -28,8 +28,8 @@ namespace Dorrezo.Evlerio.Beo.TelematikInfrastruktur
         public long CareProviderID { get; set; }
         public Dorrezo.Evlerio.Beo.TelematikInfrastruktur.ConnectorContext Context { get; set; }
         public long CostCenterID { get; set; }
-        public object Subject { get; set; }
-        public object TIAssignmentID { get; set; }
+        public TIAssignmentSubject Subject { get; set; }
+        public long TIAssignmentID { get; set; }
         public long UserID { get; set; }
         public string WorkstationName { get; set; }
     }

@@ -474,7 +474,7 @@ namespace Dorrezo.Evlerio.Dal.Telematik
         {
             TIAssignment a = new TIAssignment();
             a.TIAssignmentID = Convert.ToInt64(r[TI_Params._tIAssignmentID], CultureInfo.InvariantCulture);
-            a.Subject = GetInt(r, TI_Params._tIAssignmentSubject) ?? 0;
+            a.Subject = (TIAssignmentSubject)(GetInt(r, TI_Params._tIAssignmentSubject) ?? 0);
             a.CardICCSN_HBA = Get<string>(r, TI_Params._cardICCSN_HBA);
             a.CardICCSN_SMCB = Get<string>(r, TI_Params._cardICCSN_SMCB);
             a.WorkstationName = Get<string>(r, TI_Params._workstationName);

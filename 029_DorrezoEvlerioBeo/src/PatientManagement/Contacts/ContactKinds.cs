@@ -48,11 +48,6 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
         public string Section { get; set; }
         public bool IsClinician { get; set; }
         public string KVNr { get; set; }
-        /// <summary>Title, first name and name, each where given.</summary>
-        public string TitleFullName
-        {
-            get { return string.Join(" ", System.Array.FindAll(new[] { Title, FirstName, Name }, s => !string.IsNullOrEmpty(s))); }
-        }
         public string LANR { get; set; }
         public string BSNR { get; set; }
         public string ConsultationHours { get; set; }

@@ -53,11 +53,11 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 
                 foreach (Dorrezo.Evlerio.Beo.PatientManagement.PatientHistoryEntry phe in this._HistoryEntries)
                 {
-                    if (phe.Date < this._MinDate) this._MinDate = phe.Date;
-                    if (phe.Date > this._MaxDate) this._MaxDate = phe.Date;
+                    if (phe.Date < this._MinDate) this._MinDate = phe.Date.GetValueOrDefault();
+                    if (phe.Date > this._MaxDate) this._MaxDate = phe.Date.GetValueOrDefault();
 
                     System.Windows.Forms.ListViewItem lvi = new System.Windows.Forms.ListViewItem();
-                    lvi.Text = phe.Date.ToShortDateString();
+                    lvi.Text = phe.Date.GetValueOrDefault().ToShortDateString();
                     lvi.Tag = phe;
                     this._DatesListView.Items.Add(lvi);
                 }
@@ -102,7 +102,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 
                 // Create GraphItem
                 GraphItem item = new GraphItem(values);
-                data.Add(phe.Date, item);
+                data.Add(phe.Date.GetValueOrDefault(), item);
             }
 
             System.Collections.Generic.Dictionary<string, System.Drawing.Color> colorDefinition = new System.Collections.Generic.Dictionary<string, System.Drawing.Color>();
@@ -122,7 +122,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
             this._FromDate = new Infragistics.Win.UltraWinEditors.UltraDateTimeEditor();
             this._DatesListView = new System.Windows.Forms.ListView();
             this._CurveGroupBox = new System.Windows.Forms.GroupBox();
-            this._ChartControl = new Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs.ChartControl();
+            this._ChartControl = new Dorrezo.Evlerio.Module.Patient.PatientManagement.ChartControl();
             this._PrintButton = new System.Windows.Forms.Button();
             this._CloseButton = new System.Windows.Forms.Button();
             this._RefreshButton = new System.Windows.Forms.Button();

@@ -476,7 +476,7 @@ public class ExternalDoctorDialog : DialogBase
                 _tbGPFaxComment.Text = groupPraxis2.FaxComment;
                 _tbGPGreetings.Text = groupPraxis2.Greetings;
                 _tbGPName.Text = groupPraxis2.Name;
-                _tbGPName1.Text = groupPraxis2.Name1;
+                _tbGPName1.Text = groupPraxis2.FirstName;
                 _tbGPSalutation.Text = groupPraxis2.LetterSalutation;
                 _tbGPTelephone.Text = groupPraxis2.Telephone;
                 _tbGPTelephoneComment.Text = groupPraxis2.TelephoneComment;

@@ -105,7 +105,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Telematik
             // 
             this.btnPrevious.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnPrevious.Enabled = false;
-            this.btnPrevious.Image = global::IR.Back_16;
+            this.btnPrevious.Image = global::Dorrezo.Evlerio.Module.Patient.IR.Back_16;
             this.btnPrevious.Location = new System.Drawing.Point(729, 23);
             this.btnPrevious.Name = "btnPrevious";
             this.btnPrevious.Size = new System.Drawing.Size(20, 21);
@@ -117,7 +117,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Telematik
             // 
             this.btnNext.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnNext.Enabled = false;
-            this.btnNext.Image = global::IR.Forward_16;
+            this.btnNext.Image = global::Dorrezo.Evlerio.Module.Patient.IR.Forward_16;
             this.btnNext.Location = new System.Drawing.Point(858, 23);
             this.btnNext.Name = "btnNext";
             this.btnNext.Size = new System.Drawing.Size(20, 21);

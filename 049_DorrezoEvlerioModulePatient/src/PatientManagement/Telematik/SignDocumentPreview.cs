@@ -557,6 +557,46 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Telematik
             }
         }
 
+        /// <summary>Shows a plain-text document (UTF-8) as preformatted text.</summary>
+        private void GenerateHTMLViewForText(byte[] content)
+        {
+            string text = content == null ? string.Empty : Encoding.UTF8.GetString(content);
+            StringBuilder sb = new StringBuilder("<!DOCTYPE html><html><head><meta charset=\"utf-8\"/></head><body><pre>");
+            sb.Append(System.Net.WebUtility.HtmlEncode(text));
+            sb.Append("</pre></body></html>");
+            mvwPreview.NavigateToHTMLString(sb.ToString());
+        }
+
+        /// <summary>Shows an image document (TIFF), each page as a PNG one below the other.</summary>
+        private void GenerateHTMLViewForImage(byte[] content)
+        {
+            StringBuilder sb = new StringBuilder("<!DOCTYPE html><html><head><meta charset=\"utf-8\"/></head><body>");
+            using (MemoryStream input = new MemoryStream(content))
+            using (System.Drawing.Image image = System.Drawing.Image.FromStream(input))
+            {
+                int pages = image.GetFrameCount(System.Drawing.Imaging.FrameDimension.Page);
+                for (int page = 0; page < pages; page++)
+                {
+                    image.SelectActiveFrame(System.Drawing.Imaging.FrameDimension.Page, page);
+                    using (MemoryStream png = new MemoryStream())
+                    {
+                        image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                        sb.Append("<p><img style=\"max-width:100%\" src=\"data:image/png;base64,");
+                        sb.Append(Convert.ToBase64String(png.ToArray()));
+                        sb.Append("\"/></p>");
+                    }
+                }
+            }
+            sb.Append("</body></html>");
+            mvwPreview.NavigateToHTMLString(sb.ToString());
+        }
+
+        /// <summary>The error page for a document of a kind the preview cannot show.</summary>
+        private void GenerateAndShowErrorPageForUnknownContent()
+        {
+            GenerateAndShowGenericErrorPage("Unbekannter Dokumenttyp.");
+        }
+
         /// <summary>
         /// message is appended into the page markup as it stands.
         /// </summary>

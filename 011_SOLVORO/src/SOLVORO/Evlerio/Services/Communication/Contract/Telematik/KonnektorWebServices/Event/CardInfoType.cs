@@ -56,5 +56,10 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWeb
 
         [System.Xml.Serialization.XmlElementAttribute(Order=4)]
         public bool Connected { get; set; }
+
+        /// <summary>The workplaces the terminal is assigned to.</summary>
+        [System.Xml.Serialization.XmlArrayAttribute(Order=5)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("WorkplaceId", IsNullable=false)]
+        public string[] WorkplaceIds { get; set; } = new string[0];
     }
 }
