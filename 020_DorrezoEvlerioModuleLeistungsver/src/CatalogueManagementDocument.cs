@@ -38,12 +38,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe
             _EbmView = new EbmView();
             childWindow.AddSubView(typeof(EbmView).FullName, _EbmView, SR.CatalogueManagementEbmTitle);
 
-            _GoaeView = new GoaeView(Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.GOÄ);
+            _GoaeView = new GoaeView(Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.GOAE);
             childWindow.AddSubView(typeof(GoaeView).FullName, _GoaeView, SR.CatalogueManagementGoaeTitle);
 
             if (AppRuntime.FeatureProvider.hasFunction(AppClientLicenseFunction.Kv_UvGOAE_Katalog))
             {
-                _GoaeView = new GoaeView(Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.GOÄ_UV);
+                _GoaeView = new GoaeView(Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.UvGoae);
                 // The "UV" suffix keeps this tab's key apart from the plain GOÄ tab.
                 // OpenCatalogueManagement activates it under the same suffixed key.
                 childWindow.AddSubView(typeof(GoaeView).FullName + "UV", _GoaeView, SR.CatalogueManagementUvGoaeTitle);

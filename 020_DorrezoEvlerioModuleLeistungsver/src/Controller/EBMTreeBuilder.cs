@@ -214,14 +214,14 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
             switch(gebuehrenordnung)
             {
                 case GebuehrenOrdnung.EBM:
-                case GebuehrenOrdnung.KCH:
-                case GebuehrenOrdnung.EBMKapitel35exexInkl:
-                case GebuehrenOrdnung.EBMAnhang40_4:
+                case GebuehrenOrdnung.BMAE:
+                case GebuehrenOrdnung.EGO:
+                case GebuehrenOrdnung.EBMOst:
                     return SR.ValueTypeEbm;
                 case GebuehrenOrdnung.GOAE:
-                case GebuehrenOrdnung.GOAEAnhang40_4:
+                case GebuehrenOrdnung.GoaeDkgnt:
                     return SR.ValueTypeGoae;
-                case GebuehrenOrdnung.BGV:
+                case GebuehrenOrdnung.UvGoae:
                     return SR.ValueTypeBG;
                 case GebuehrenOrdnung.WELDELOR:
                     return SR.ValueTypeWELDELOR;
@@ -319,8 +319,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
 
                 // Only EBM-family GO entries are shown; others are skipped without taking a row
                 // slot.
-                if (!(topLeistungList[i].FK4121.Equals(GebuehrenOrdnung.EBM) || topLeistungList[i].FK4121.Equals(GebuehrenOrdnung.KCH)
-                    || topLeistungList[i].FK4121.Equals(GebuehrenOrdnung.EBMAnhang40_4) || topLeistungList[i].FK4121.Equals(GebuehrenOrdnung.EBMKapitel35exexInkl)))
+                if (!(topLeistungList[i].FK4121.Equals(GebuehrenOrdnung.EBM) || topLeistungList[i].FK4121.Equals(GebuehrenOrdnung.BMAE)
+                    || topLeistungList[i].FK4121.Equals(GebuehrenOrdnung.EBMOst) || topLeistungList[i].FK4121.Equals(GebuehrenOrdnung.EGO)))
                     continue;
 
                 DataRow rowTemp = newTopLeistungResultsTable.NewRow();

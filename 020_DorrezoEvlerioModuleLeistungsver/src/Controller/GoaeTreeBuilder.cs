@@ -23,7 +23,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
     public class GoaeTreeBuilder : ITreeBuilder
     {
         #region Attributes
-        private GebuehrenOrdnung _GO = GebuehrenOrdnung.Undefined;
+        private GebuehrenOrdnung _GO = GebuehrenOrdnung.NONE;
         #endregion
 
         #region Constructor
@@ -189,19 +189,19 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
             // and any unlisted value show the empty value.
             switch (gebuehrenordnung)
             {
-                case GebuehrenOrdnung.Ebm:
-                case GebuehrenOrdnung.EbmSpecial:
-                case GebuehrenOrdnung.EbmBreakingApart:
-                case GebuehrenOrdnung.BefreieteLeistung:
+                case GebuehrenOrdnung.EBM:
+                case GebuehrenOrdnung.BMAE:
+                case GebuehrenOrdnung.EGO:
+                case GebuehrenOrdnung.EBMOst:
                     return SR.ValueTypeEbm;
-                case GebuehrenOrdnung.Goae:
-                case GebuehrenOrdnung.Goaeritem:
+                case GebuehrenOrdnung.GOAE:
+                case GebuehrenOrdnung.GoaeDkgnt:
                     return SR.ValueTypeGoae;
-                case GebuehrenOrdnung.BG:
+                case GebuehrenOrdnung.UvGoae:
                     return SR.ValueTypeBG;
-                case GebuehrenOrdnung.Weldelor:
+                case GebuehrenOrdnung.WELDELOR:
                     return SR.ValueTypeWELDELOR;
-                default: // GebuehrenOrdnung.Undefined
+                default: // GebuehrenOrdnung.NONE
                     return SR.ValueEmpty;
             }
         }
@@ -295,8 +295,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
                 }
                 // Services of the GOÄ item variant are shown under both the private and the
                 // accident-insurance schedule; any other _GO value shows nothing.
-                if (_GO == GebuehrenOrdnung.Goae && (topLeistungList[n].FK4121.Equals (GebuehrenOrdnung.Goae) || topLeistungList[n].FK4121.Equals (GebuehrenOrdnung.Goaeritem)) ||
-                   _GO == GebuehrenOrdnung.BG && (topLeistungList[n].FK4121.Equals (GebuehrenOrdnung.BG) || topLeistungList[n].FK4121.Equals (GebuehrenOrdnung.Goaeritem)))
+                if (_GO == GebuehrenOrdnung.GOAE && (topLeistungList[n].FK4121.Equals (GebuehrenOrdnung.GOAE) || topLeistungList[n].FK4121.Equals (GebuehrenOrdnung.GoaeDkgnt)) ||
+                   _GO == GebuehrenOrdnung.UvGoae && (topLeistungList[n].FK4121.Equals (GebuehrenOrdnung.UvGoae) || topLeistungList[n].FK4121.Equals (GebuehrenOrdnung.GoaeDkgnt)))
                 {
                     DataRow nextRow = dt.NewRow ();
                     // The row id is the index in the full source list, not the row position, so
@@ -355,15 +355,15 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
                     // Other fee-schedule types leave the Value cell empty.
                     switch (cypherType)
                     {
-                        case GebuehrenOrdnung.Goae:
-                        case GebuehrenOrdnung.Goaeritem:
+                        case GebuehrenOrdnung.GOAE:
+                        case GebuehrenOrdnung.GoaeDkgnt:
                             if (cypher.hasValuations ())
                             {
                                 row[SR.ColValue] = BuildValuationString (cypher.GetValuation (Bewertungseinheit.Euro), Bewertungseinheit.Euro);
                             }
                             break;
 
-                        case GebuehrenOrdnung.BG:
+                        case GebuehrenOrdnung.UvGoae:
                             {
                                 var bgschein = scheinManagementSchein as BGSchein;
                                 if (bgschein != null)

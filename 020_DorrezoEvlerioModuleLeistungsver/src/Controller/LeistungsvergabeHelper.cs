@@ -151,8 +151,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
                     case AccountingMode.DiaPsy:
                     case AccountingMode.Dialyse:
                         if (goSchein == GebuehrenOrdnung.GOAE ||
-                            goSchein == GebuehrenOrdnung.Mischform || 
-                            goSchein == GebuehrenOrdnung.EBM_RP)
+                            goSchein == GebuehrenOrdnung.UvGoae || 
+                            goSchein == GebuehrenOrdnung.GoaeDkgnt)
                         {
                             result.Add(abrechnungsInfo);
                         }
@@ -162,7 +162,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
                         if (goSchein == GebuehrenOrdnung.EBM
                             || goSchein == GebuehrenOrdnung.BMAE
                             || goSchein == GebuehrenOrdnung.EGO
-                            || goSchein == GebuehrenOrdnung.HzV)
+                            || goSchein == GebuehrenOrdnung.EBMOst)
                         {
                             result.Add(abrechnungsInfo);
                         }
@@ -171,7 +171,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
                     // The GOAE_GOÄ accounting mode is matched against the Privat schedule only,
                     // not against GOAE.
                     case AccountingMode.GOAE_GOÄ:
-                        if (goSchein == GebuehrenOrdnung.Privat)
+                        if (goSchein == GebuehrenOrdnung.GOAE)
                         {
                             result.Add(abrechnungsInfo);
                         }
@@ -243,8 +243,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
                     // The GOÄ catalogue is only required for these schedules; -1 means no
                     // stammdatei is valid for today.
                     if (scheinService.CurrentSchein.FK4121 == GebuehrenOrdnung.GOAE ||
-                        scheinService.CurrentSchein.FK4121 == GebuehrenOrdnung.Mischform ||
-                        scheinService.CurrentSchein.FK4121 == GebuehrenOrdnung.EBM_RP)
+                        scheinService.CurrentSchein.FK4121 == GebuehrenOrdnung.UvGoae ||
+                        scheinService.CurrentSchein.FK4121 == GebuehrenOrdnung.GoaeDkgnt)
                     {
                         GoaeCatalogueAccess gca = new GoaeCatalogueAccess();
                         if (gca.GetStammdateiID(DateTime.Now) == -1)

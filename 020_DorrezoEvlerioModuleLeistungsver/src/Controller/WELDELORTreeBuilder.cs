@@ -156,7 +156,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
             {
                 // Services from other fee schedules are left out of both the table and the
                 // mapping.
-                if (row.FK4121.Equals (GebuehrenOrdnung.Weldelor))
+                if (row.FK4121.Equals (GebuehrenOrdnung.WELDELOR))
                 {
                     DataRow nextRow = dt.NewRow ();
                     nextRow[SR.ColId] = row.LeistungId;
@@ -208,7 +208,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
                 {
                     break;
                 }
-                if (topLeistungList[n].FK4121.Equals (GebuehrenOrdnung.Weldelor))
+                if (topLeistungList[n].FK4121.Equals (GebuehrenOrdnung.WELDELOR))
                 {
                     DataRow nextRow = dt.NewRow ();
                     // The id is the index in the source list and also the mapping key, so the ids

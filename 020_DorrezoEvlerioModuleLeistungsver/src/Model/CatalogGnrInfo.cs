@@ -183,7 +183,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                             else
                                 return 0;
 
-                        case GebuehrenOrdnung.UVGO:
+                        case GebuehrenOrdnung.UvGoae:
                             // Accident-insurance cases price by the BG billing type. A case of
                             // another kind falls back to the cypher's euro valuation.
                             if (_Context.GetCurrentSelectedSchein() is BGSchein)
@@ -209,7 +209,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                                     return 0;
                             }
 
-                        case GebuehrenOrdnung.UVGO_AMBULATORIUM:
+                        case GebuehrenOrdnung.GoaeDkgnt:
                             {
                                 if (_Context.GetCurrentSelectedSchein() is BGSchein)
                                 {
@@ -265,8 +265,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                     switch (_Cypher.Type)
                     {
                         case GebuehrenOrdnung.GOAE:
-                        case GebuehrenOrdnung.UVGO:
-                        case GebuehrenOrdnung.UVGO_AMBULATORIUM:
+                        case GebuehrenOrdnung.UvGoae:
+                        case GebuehrenOrdnung.GoaeDkgnt:
                             return _Cypher.SpecialCost;
                         default:
                             return 0;
@@ -441,8 +441,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                     // entry this object wraps. A GOAE-family schedule with an EBM entry leaves
                     // _Cypher null here.
                     if (_Context.GetGebuehrenordnung() == GebuehrenOrdnung.GOAE ||
-                        _Context.GetGebuehrenordnung() == GebuehrenOrdnung.UVGO ||
-                        _Context.GetGebuehrenordnung() == GebuehrenOrdnung.UVGO_AMBULATORIUM)
+                        _Context.GetGebuehrenordnung() == GebuehrenOrdnung.UvGoae ||
+                        _Context.GetGebuehrenordnung() == GebuehrenOrdnung.GoaeDkgnt)
                     {
                         GoaeCatalogueAccess access = new GoaeCatalogueAccess();
                         _PflichtItems = GoaeCatalogueAccess.ConvertTo(_Cypher.Accountings);
@@ -485,8 +485,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             if (_ReasonItems.Count == 0)
             {
                 if (_Context.GetGebuehrenordnung() == GebuehrenOrdnung.GOAE ||
-                    _Context.GetGebuehrenordnung() == GebuehrenOrdnung.UVGO ||
-                    _Context.GetGebuehrenordnung() == GebuehrenOrdnung.UVGO_AMBULATORIUM)
+                    _Context.GetGebuehrenordnung() == GebuehrenOrdnung.UvGoae ||
+                    _Context.GetGebuehrenordnung() == GebuehrenOrdnung.GoaeDkgnt)
                 {
                     GoaeCatalogueAccess access = new GoaeCatalogueAccess();
                     _ReasonItems = GoaeCatalogueAccess.ConvertTo(_Cypher.AdditionalInformations);

@@ -200,7 +200,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         {
             // Without a selected Schein the fee schedule stays NotDefinedYet instead of being read
             // from the context.
-            GebuehrenOrdnung gebuehrenordnung = GebuehrenOrdnung.NotDefinedYet;
+            GebuehrenOrdnung gebuehrenordnung = GebuehrenOrdnung.NONE;
             if (context.GetCurrentSelectedSchein() != null)
             {
                 gebuehrenordnung = context.GetGebuehrenordnung();
@@ -301,7 +301,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         {
             // Checks against the catalogue for today's date using a fresh context with an
             // undefined fee schedule, whatever context the caller has.
-            List<Gebuehrennummer> result = GetGnrsByNumber(new LeistungContext(callingWnd, DateTime.Now, GebuehrenOrdnung.NotDefinedYet), ziffern.ToArray());
+            List<Gebuehrennummer> result = GetGnrsByNumber(new LeistungContext(callingWnd, DateTime.Now, GebuehrenOrdnung.NONE), ziffern.ToArray());
             invalidZiffern = new List<string>();
             // Compares counts only. If the service returns duplicates, result.Count can reach
             // ziffern.Count even when some numbers are missing, and then true is returned.

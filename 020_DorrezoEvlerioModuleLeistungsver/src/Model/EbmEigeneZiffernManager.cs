@@ -318,14 +318,14 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         {
             errorMessage = string.Empty;
             // First a search over all Fachgruppen (null). No hit means the ziffer is free.
-            List<Gebuehrennummer> gnrs = _Catalog.SearchGnrs(_Context.CallingWindow, _Context.StammdateiID, GebuehrenOrdnung.OEM, null, ziffer, false);
+            List<Gebuehrennummer> gnrs = _Catalog.SearchGnrs(_Context.CallingWindow, _Context.StammdateiID, GebuehrenOrdnung.NONE, null, ziffer, false);
             if (gnrs.Count == 0)
             {
                 return CheckNewZifferResult.OK;
             }
             // There is a hit overall but none for this manager's Fachgruppen, so the ziffer exists
             // only for other Fachgruppen and the user is asked whether to take it over.
-            if (_Catalog.SearchGnrs(_Context.CallingWindow, _Context.StammdateiID, GebuehrenOrdnung.OEM, _FachgruppenListe, ziffer, false).Count == 0)
+            if (_Catalog.SearchGnrs(_Context.CallingWindow, _Context.StammdateiID, GebuehrenOrdnung.NONE, _FachgruppenListe, ziffer, false).Count == 0)
             {
                 if (MessageDialog.YesNo(_Context.CallingWindow as Control, SR.MakeZifferAvailableForFachgebietRequest) == DialogResult.Yes)
                 {

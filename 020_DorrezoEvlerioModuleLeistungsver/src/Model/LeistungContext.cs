@@ -374,12 +374,13 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             GebuehrenOrdnung go = GetGebuehrenordnung();
             switch (go)
             {
-                case GebuehrenOrdnung.POLGOAE:
+                case GebuehrenOrdnung.GOAE:
+                case GebuehrenOrdnung.GoaeDkgnt:
                     return GOTyp.GOAE;
                 default:
-                    // Every fee schedule except POLGOAE, including GOAE, PKVGOAE and WELDELOR, maps
-                    // to the EBM main type.
-                    return GOTyp.EBM;   // Field.POLKVDT_EBM_GEBUEHRENORDNUNG = 01 ist EBM
+                    // The other schedules search the GOÄ catalogue's BG part (GOTyp 1, as the
+                    // GOÄ data access reads UvGoae cyphers).
+                    return GOTyp.BG;   // Field.POLKVDT_EBM_GEBUEHRENORDNUNG = 01 ist EBM
             }
         }
 
@@ -449,7 +450,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         {
             // Each comparison calls GetGebuehrenordnung again; with an unresolved schedule and no
             // schein the first call already throws.
-            get { return ((this.GetGebuehrenordnung() == GebuehrenOrdnung.GOAE) || (this.GetGebuehrenordnung() == GebuehrenOrdnung.PKVGOAE) || (this.GetGebuehrenordnung() == GebuehrenOrdnung.POLGOAE)); }
+            get { return ((this.GetGebuehrenordnung() == GebuehrenOrdnung.GOAE) || (this.GetGebuehrenordnung() == GebuehrenOrdnung.UvGoae) || (this.GetGebuehrenordnung() == GebuehrenOrdnung.GoaeDkgnt)); }
         }
 
         /// <summary>
@@ -480,8 +481,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             switch (GetGebuehrenordnung())
             {
                 case GebuehrenOrdnung.GOAE:
-                case GebuehrenOrdnung.POLGOAE:
-                case GebuehrenOrdnung.PKVGOAE:
+                case GebuehrenOrdnung.GoaeDkgnt:
+                case GebuehrenOrdnung.UvGoae:
                     // The three GOÄ variants share the GOÄ catalogue; WELDELOR has no Stammdatei and
                     // gets 0, everything else uses the EBM catalogue.
                     _StammdateiID = new GoaeCatalogueAccess().GetStammdateiID(date);

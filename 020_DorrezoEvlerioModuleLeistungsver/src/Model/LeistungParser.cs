@@ -237,9 +237,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                     // For these fee schedules a '+' marks a dummy entry: the typed token becomes
                     // the text, the code stays empty, and a numeric token later sets the amount
                     // instead of a factor.
-                    if (go == GebuehrenOrdnung.LaborKlausel ||
-                        go == GebuehrenOrdnung.Investitionsplan ||
-                        go == GebuehrenOrdnung.LbsKkVertragsleistung)
+                    if (go == GebuehrenOrdnung.GOAE ||
+                        go == GebuehrenOrdnung.UvGoae ||
+                        go == GebuehrenOrdnung.GoaeDkgnt)
                     {
                         if (dummyCypher)
                         {
@@ -266,9 +266,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                         // amount, so it is never read as a quantity or an extra. A '.' is accepted
                         // by rewriting it to the culture decimal separator, e.g. "2.3" becomes
                         // "2,3" under a German culture.
-                        if ((go == GebuehrenOrdnung.LaborKlausel || 
-                             go == GebuehrenOrdnung.Investitionsplan || 
-                             go == GebuehrenOrdnung.LbsKkVertragsleistung) &&
+                        if ((go == GebuehrenOrdnung.GOAE || 
+                             go == GebuehrenOrdnung.UvGoae || 
+                             go == GebuehrenOrdnung.GoaeDkgnt) &&
                              char.IsDigit(aSingleZusatz[0]))
                         {
                             // The separator is inserted into the pattern unescaped, and IsMatch is

@@ -226,8 +226,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             // expected to hold one schedule.
             DialogResult result = DialogResult.Cancel;
             List<Leistung> savedLeistungen = new List<Leistung>();
-            if (leistungenWithZusatzRequired.Count > 0 && (leistungenWithZusatzRequired[0].FK4121.Equals(GebuehrenOrdnung.Privat) || leistungenWithZusatzRequired[0].FK4121.Equals(GebuehrenOrdnung.IGEL) ||
-                leistungenWithZusatzRequired[0].FK4121.Equals(GebuehrenOrdnung.BG)))
+            if (leistungenWithZusatzRequired.Count > 0 && (leistungenWithZusatzRequired[0].FK4121.Equals(GebuehrenOrdnung.GOAE) || leistungenWithZusatzRequired[0].FK4121.Equals(GebuehrenOrdnung.GoaeDkgnt) ||
+                leistungenWithZusatzRequired[0].FK4121.Equals(GebuehrenOrdnung.UvGoae)))
             {
                 ZusatzangabenDialogGOAE lannetor = new ZusatzangabenDialogGOAE();
                 result = lannetor.ShowDialog(_Context.CallingWindow, new ZusatzInfo(leistungenWithZusatzRequired, gnrInfo), _Context, new List<Leistung>());
@@ -235,7 +235,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             }
             else
             {
-                if (leistungenWithZusatzRequired.Count > 0 && leistungenWithZusatzRequired[0].FK4121.Equals(GebuehrenOrdnung.WeldeLor))
+                if (leistungenWithZusatzRequired.Count > 0 && leistungenWithZusatzRequired[0].FK4121.Equals(GebuehrenOrdnung.WELDELOR))
                 {
                     ZusatzangabenDialogWELDELOR lannetor = new ZusatzangabenDialogWELDELOR();
                     result = lannetor.ShowDialog(_Context.CallingWindow, new ZusatzInfo(leistungenWithZusatzRequired, gnrInfo), _Context, new List<Leistung>());
@@ -431,9 +431,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             // Private, IGeL and BG Schein types are accepted in any quarter inside their validity
             // range; every other type must also start in the quarter of the booking date.
             if (selectedSchein != null &&
-                (selectedSchein.FK4121.Equals(GebuehrenOrdnung.BG) ||
-                selectedSchein.FK4121.Equals(GebuehrenOrdnung.IGEL) ||
-                selectedSchein.FK4121.Equals(GebuehrenOrdnung.Privat) ||
+                (selectedSchein.FK4121.Equals(GebuehrenOrdnung.UvGoae) ||
+                selectedSchein.FK4121.Equals(GebuehrenOrdnung.GoaeDkgnt) ||
+                selectedSchein.FK4121.Equals(GebuehrenOrdnung.GOAE) ||
                 applyingQuarter.CompareTo(new Quarter(selectedSchein.ValidFrom)) == 0) &&
                 !(selectedSchein.ValidUntil < applyingDate.Date) &&
                 !(selectedSchein.ValidFrom.Date > applyingDate.Date))
@@ -524,7 +524,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                 // The increase factor depends on the service kind: medical, lab and technical
                 // services take the matching factor from the Schein; additional and refund
                 // services, and every non-private schedule, use 1.
-                if (currentSchein.FK4121 == GebuehrenOrdnung.IGEL || currentSchein.FK4121 == GebuehrenOrdnung.Privat)
+                if (currentSchein.FK4121 == GebuehrenOrdnung.GoaeDkgnt || currentSchein.FK4121 == GebuehrenOrdnung.GOAE)
                 {
                     if (currentSchein is PrivatSchein || currentSchein is IGELSchein)
                     {
@@ -628,7 +628,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
 
             leistung.FK4121 = currentSchein.FK4121;
             leistung.FK5001 = gnrInfo.FK5001;
-            leistung.IsWeldelor = currentSchein.FK4121.Equals(GebuehrenOrdnung.WeldeLor);
+            leistung.IsWeldelor = currentSchein.FK4121.Equals(GebuehrenOrdnung.WELDELOR);
             leistung.Leistungstext = gnrInfo.GnrText;
             leistung.ScheinId = currentSchein.ScheinId;
             //add nbsnr
@@ -1029,14 +1029,14 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                         gc.Leistungstyp = LeistungsTyp.KeinePrimärziffer;
                         gc.LongText = gnr.GnrText;
                         gc.ShortText = gnr.GnrText;
-                        if (gc.Type == GebuehrenOrdnung.Privat || gc.Type == GebuehrenOrdnung.IGEL)
+                        if (gc.Type == GebuehrenOrdnung.GOAE || gc.Type == GebuehrenOrdnung.GoaeDkgnt)
                         {
                             // Private and IGeL dummies carry their euro value as a valuation; a
                             // missing value becomes 0 rather than leaving the valuation out.
                             gc.Valuations.Add(new GoaeCypherValuation(Bewertungseinheit.EURO, gnr.Value.HasValue ? gnr.Value.Value : 0));
                         }
 
-                        if (gc.Type == GebuehrenOrdnung.BG)
+                        if (gc.Type == GebuehrenOrdnung.UvGoae)
                         {
                             BGSchein bgSchein = currentSchein as BGSchein;
                             if (bgSchein != null)
@@ -1094,7 +1094,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                     }
                     // A reason and an increase factor from the parsed input apply only under the
                     // private, IGeL and BG fee schedules; under all others they are ignored.
-                    if (leistung.FK4121.Equals(GebuehrenOrdnung.IGEL) || leistung.FK4121.Equals(GebuehrenOrdnung.Privat) || leistung.FK4121.Equals(GebuehrenOrdnung.BG))
+                    if (leistung.FK4121.Equals(GebuehrenOrdnung.GoaeDkgnt) || leistung.FK4121.Equals(GebuehrenOrdnung.GOAE) || leistung.FK4121.Equals(GebuehrenOrdnung.UvGoae))
                     {
                         if (!String.IsNullOrEmpty(parsedGnr.Begruendung))
                             leistung.Begruendung = parsedGnr.Begruendung;
@@ -1534,7 +1534,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
 
                 // WeldeLor services are saved by the service with its own checks and are not written
                 // through CreateLeistungWithPhr; the Schein is then announced as changed once.
-                if (gop == GebuehrenOrdnung.WeldeLor)
+                if (gop == GebuehrenOrdnung.WELDELOR)
                 {
                     //update schein-ASV-Regeln
                     LeistungsvergabeService service = new LeistungsvergabeService();
@@ -1976,7 +1976,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                 {
                     GebuehrenOrdnung gop = l.FK4121;
 
-                    if (gop == GebuehrenOrdnung.WeldeLor)
+                    if (gop == GebuehrenOrdnung.WELDELOR)
                     {
                         //update schein-ASV-Regeln
                         LeistungsvergabeService service = new LeistungsvergabeService();
@@ -2085,8 +2085,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
 
                 // GOÄ lab numbers are priced only on a Schein of the matching type; a private lab
                 // number on a statutory Schein keeps only its cost from the lab file.
-                if ((labGnr.GebuehrenOrdnungLDT == GebuehrenOrdnung.Privat && (schein is PrivatSchein || schein is IGELSchein)) ||
-                    (labGnr.GebuehrenOrdnungLDT == GebuehrenOrdnung.BG && schein is BGSchein))
+                if ((labGnr.GebuehrenOrdnungLDT == GebuehrenOrdnung.GOAE && (schein is PrivatSchein || schein is IGELSchein)) ||
+                    (labGnr.GebuehrenOrdnungLDT == GebuehrenOrdnung.UvGoae && schein is BGSchein))
                 {
                     //labor und laborleistungen nur wenn es sich um einen Schein des gleichen Typs handelt!
                     if (goaeGnrList.ContainsKey(labGnr.GNR.Trim()))
@@ -2127,8 +2127,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                     }
                 }
                 else if (labGnr.GebuehrenOrdnungLDT != GebuehrenOrdnung.NONE &&
-                        labGnr.GebuehrenOrdnungLDT != GebuehrenOrdnung.BG &&
-                        labGnr.GebuehrenOrdnungLDT != GebuehrenOrdnung.WeldeLor)
+                        labGnr.GebuehrenOrdnungLDT != GebuehrenOrdnung.UvGoae &&
+                        labGnr.GebuehrenOrdnungLDT != GebuehrenOrdnung.WELDELOR)
                 {
                     //EBM EBM_Arzt
 

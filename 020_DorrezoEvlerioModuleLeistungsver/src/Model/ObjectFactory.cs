@@ -239,8 +239,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             switch (context.GO)
             {
                 case GebuehrenOrdnung.GOAE:
-                case GebuehrenOrdnung.POLGOAE:
-                case GebuehrenOrdnung.PKVGOAE:
+                case GebuehrenOrdnung.GoaeDkgnt:
+                case GebuehrenOrdnung.UvGoae:
                     List<GoaeCypher> nsGoaeCyphers = CreateGoaeCypherFromCypherString(context, gnrStringList);
                     foreach (GoaeCypher goaeCypher in nsGoaeCyphers)
                     {

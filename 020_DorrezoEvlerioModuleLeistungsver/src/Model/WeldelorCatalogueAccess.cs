@@ -126,7 +126,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                 Result.ShortText = lz.Name;
                 // Every code built here is marked as customized, whatever fee schedule it came
                 // from.
-                Result.Type = GebuehrenOrdnung.Customized;
+                Result.Type = GebuehrenOrdnung.WELDELOR;
                 Result.Value = (double)lz.Amount;
             }
             catch

@@ -190,7 +190,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                 // relies on schein being set.
                 if (schein == null) {
                     context = new LeistungContext(callingWnd, date,
-                        GebuehrenOrdnung.UNDEFINED);
+                        GebuehrenOrdnung.NONE);
                     schein = context.GetCurrentSelectedSchein();
                 } else {
                     context = new LeistungContext(callingWnd, date, schein, careProvider);
@@ -201,8 +201,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                 // the EBM catalogue. If the lookup returns -1, the call fails with
                 // CatalogueMissing.
                 if (schein.FK4121 == GebuehrenOrdnung.GOAE
-                    || schein.FK4121 == GebuehrenOrdnung.HYBRID_GOAE
-                    || schein.FK4121 == GebuehrenOrdnung.BG) {
+                    || schein.FK4121 == GebuehrenOrdnung.GoaeDkgnt
+                    || schein.FK4121 == GebuehrenOrdnung.UvGoae) {
                     GoaeCatalogueAccess goae = new GoaeCatalogueAccess();
                     if (goae.GetStammdateiID(date) == -1)
                         throw new LeistungsvergabeException(SR.CatalogueMissing);
@@ -458,7 +458,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
             EbmCatalogueAccess ebm = new EbmCatalogueAccess();
             // The catalogue and the context are taken for the current time, not for the dates of
             // the checked Scheine.
-            LeistungContext context = new LeistungContext(callingWnd, DateTime.Now, GebuehrenOrdnung.UNDEFINED);
+            LeistungContext context = new LeistungContext(callingWnd, DateTime.Now, GebuehrenOrdnung.NONE);
             if (ebm.GetStammdateiID(DateTime.Now) == -1)
                 throw new LeistungsvergabeException(SR.CatalogueMissingNoRuleCheck);
 
@@ -585,7 +585,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
         public long CreatePhrLeistungForHaev(Leistung leistung, Schein schein, IList<AuditResultLog> auditResultLogs) {
             // The context is built with an undefined fee order and the Leistung's own date, and
             // the manager does the actual insert. It returns the new LeistungId.
-            LeistungsvergabeManager man = new LeistungsvergabeManager(new LeistungContext(AppRuntime.LayoutManager.MainWindow, leistung.Date, GebuehrenOrdnung.UNDEFINED));
+            LeistungsvergabeManager man = new LeistungsvergabeManager(new LeistungContext(AppRuntime.LayoutManager.MainWindow, leistung.Date, GebuehrenOrdnung.NONE));
             return man.CreateLeistungForHaev(leistung, schein, auditResultLogs);
         }
 
@@ -1060,8 +1060,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
             // The dialog is chosen by fee order. GOÄ, hybrid GOÄ and BG get the GOÄ dialog, and
             // WELDELOR gets its own dialog. Every other order uses the default dialog.
             if (schein.FK4121.Equals(GebuehrenOrdnung.GOAE)
-                || schein.FK4121.Equals(GebuehrenOrdnung.HYBRID_GOAE)
-                || schein.FK4121.Equals(GebuehrenOrdnung.BG)) {
+                || schein.FK4121.Equals(GebuehrenOrdnung.GoaeDkgnt)
+                || schein.FK4121.Equals(GebuehrenOrdnung.UvGoae)) {
                 ZusatzangabenDialogGOAE zusa =
                     new ZusatzangabenDialogGOAE();
                 dres = zusa.ShowDialog(callingWindow, info, con, new List<Leistung>());
@@ -1133,38 +1133,37 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                             // empty string without showing a dialog.
                             switch (schein.FK4121) {
                                 case GebuehrenOrdnung.EBM:
-                                case GebuehrenOrdnung.HYBRID_EBM:
-                                case GebuehrenOrdnung.KVT2000:
-                                case GebuehrenOrdnung.KBV:
+                                case GebuehrenOrdnung.BMAE:
+                                case GebuehrenOrdnung.EGO:
+                                case GebuehrenOrdnung.EBMOst:
                                     currentEntry = chain.TextChainEntries.Find(
                                         delegate (TextChainEntry p) {
                                             return p.TextChainEntryType.Equals(
-                                                TextChainEntryType.QUARTAL_LEISTUNG);
+                                                TextChainEntryType.EBM);
                                         });
                                     break;
                                 case GebuehrenOrdnung.GOAE:
                                     currentEntry = chain.TextChainEntries.Find(
                                         delegate (TextChainEntry p) {
                                             return p.TextChainEntryType.Equals(
-                                                TextChainEntryType.PRIVATE_LEISTUNG);
+                                                TextChainEntryType.GOAE);
                                         });
                                     break;
-                                case GebuehrenOrdnung.BG:
+                                case GebuehrenOrdnung.UvGoae:
                                     currentEntry = chain.TextChainEntries.Find(
                                         delegate (TextChainEntry p) {
                                             return p.TextChainEntryType.Equals(
-                                                TextChainEntryType.BG_LEISTUNG);
+                                                TextChainEntryType.BG);
                                         });
                                     break;
                                 case GebuehrenOrdnung.WELDELOR:
                                     currentEntry = chain.TextChainEntries.Find(
                                         delegate (TextChainEntry p) {
                                             return p.TextChainEntryType.Equals(
-                                                TextChainEntryType.INTEGRIERTE_VERSORGUNG_LEISTUNG);
+                                                TextChainEntryType.WELDELOR);
                                         });
                                     break;
-                                case GebuehrenOrdnung.HYBRID_GOAE:
-                                case GebuehrenOrdnung.IGELL:
+                                case GebuehrenOrdnung.GoaeDkgnt:
                                     break;
                             }
 
@@ -1191,9 +1190,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
 
                                         switch (schein.FK4121) {
                                             case GebuehrenOrdnung.EBM:
-                                            case GebuehrenOrdnung.HYBRID_EBM:
-                                            case GebuehrenOrdnung.KVT2000:
-                                            case GebuehrenOrdnung.KBV:
+                                            case GebuehrenOrdnung.BMAE:
+                                            case GebuehrenOrdnung.EGO:
+                                            case GebuehrenOrdnung.EBMOst:
                                                 EbmCatalogueAccess cataEbm = new EbmCatalogueAccess();
                                                 List<Gebuehrennummer> gnrsEbm = cataEbm.GetGnrsByNumber(con, gnrList.ToArray());
                                                 if (gnrsEbm != null) {
@@ -1205,7 +1204,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                                                 }
                                                 break;
                                             case GebuehrenOrdnung.GOAE:
-                                            case GebuehrenOrdnung.BG:
+                                            case GebuehrenOrdnung.UvGoae:
                                                 GoaeCatalogueAccess cataGoae = new GoaeCatalogueAccess();
                                                 List<GoaeCypher> gnrsGoae = cataGoae.GetCyphersByNumber(con, gnrList.ToArray());
                                                 if (gnrsGoae != null) {
@@ -1279,7 +1278,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                                                     }
                                                 }
                                                 break;
-                                            case GebuehrenOrdnung.IGELL:
+                                            case GebuehrenOrdnung.GoaeDkgnt:
                                                 break;
                                             case GebuehrenOrdnung.WELDELOR:
                                                 WeldelorCatalogueAccess cataWeldelor = new WeldelorCatalogueAccess();
@@ -1291,8 +1290,6 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                                                         }
                                                     }
                                                 }
-                                                break;
-                                            case GebuehrenOrdnung.HYBRID_GOAE:
                                                 break;
                                         }
 

@@ -352,12 +352,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
             foreach (var entry in chainList)
             {
                 // Get all needed values
-                var weldelor = entry.TextChainEntries.Find(p => p.TextChainEntryType.Equals(TextChainEntryType.WeldelorSection)) ?.AdditionalText ?? string.Empty;
+                var weldelor = entry.TextChainEntries.Find(p => p.TextChainEntryType.Equals(TextChainEntryType.WELDELOR)) ?.AdditionalText ?? string.Empty;
                 // Find returns null when a chain has no section of that type, so the cell shows an
                 // empty string instead of throwing.
-                var ebm = entry.TextChainEntries.Find(p => p.TextChainEntryType.Equals(TextChainEntryType.EBMSection)) ?.AdditionalText ?? string.Empty;
-                var goae = entry.TextChainEntries.Find(p => p.TextChainEntryType.Equals(TextChainEntryType.GOAESection)) ?.AdditionalText ?? string.Empty;
-                var bg = entry.TextChainEntries.Find(p => p.TextChainEntryType.Equals(TextChainEntryType.BgSection)) ?.AdditionalText ?? string.Empty;
+                var ebm = entry.TextChainEntries.Find(p => p.TextChainEntryType.Equals(TextChainEntryType.EBM)) ?.AdditionalText ?? string.Empty;
+                var goae = entry.TextChainEntries.Find(p => p.TextChainEntryType.Equals(TextChainEntryType.GOAE)) ?.AdditionalText ?? string.Empty;
+                var bg = entry.TextChainEntries.Find(p => p.TextChainEntryType.Equals(TextChainEntryType.BG)) ?.AdditionalText ?? string.Empty;
 
                 // Create aufeinander folgende ListViewItem-Objekte
                 ListViewItem item = new ListViewItem(new string[] {

@@ -191,7 +191,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			}
 
 			// EBM-String validieren
-			if (!string.IsNullOrEmpty(tbEBM.Text) && !parser.ParseText(tbEBM.Text, GebuehrenOrdnung.Einheitlicher_Bewertungsmassstab))
+			if (!string.IsNullOrEmpty(tbEBM.Text) && !parser.ParseText(tbEBM.Text, GebuehrenOrdnung.EBM))
 			{
 				MessageDialog.ShowError(string.Format(SR.TextChain_ErrorParsingChainDefinition, "EBM", parser.LastParsedErrorDescription));
 				this.DialogResult = DialogResult.None;
@@ -199,7 +199,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			}
 
 			// GOÄ-String validieren
-			if (!string.IsNullOrEmpty(tbGOAE.Text) && !parser.ParseText(tbGOAE.Text, GebuehrenOrdnung.Gebuehren_Ordnung_für_Aerzte))
+			if (!string.IsNullOrEmpty(tbGOAE.Text) && !parser.ParseText(tbGOAE.Text, GebuehrenOrdnung.GOAE))
 			{
 				MessageDialog.ShowError(string.Format(SR.TextChain_ErrorParsingChainDefinition, "GOÄ", parser.LastParsedErrorDescription));
 				this.DialogResult = DialogResult.None;
@@ -207,7 +207,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			}
 
 			// BG-String validieren
-			if (!string.IsNullOrEmpty(tbBG.Text) && !parser.ParseText(tbBG.Text, GebuehrenOrdnung.BG_Regel))
+			if (!string.IsNullOrEmpty(tbBG.Text) && !parser.ParseText(tbBG.Text, GebuehrenOrdnung.UvGoae))
 			{
 				MessageDialog.ShowError(string.Format(SR.TextChain_ErrorParsingChainDefinition, "BG", parser.LastParsedErrorDescription));
 				this.DialogResult = DialogResult.None;
@@ -215,7 +215,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			}
 
 			// HÄVG-String validieren
-			if (!string.IsNullOrEmpty(tbWELDELOR.Text) && !parser.ParseText(tbWELDELOR.Text, GebuehrenOrdnung.HÄVG))
+			if (!string.IsNullOrEmpty(tbWELDELOR.Text) && !parser.ParseText(tbWELDELOR.Text, GebuehrenOrdnung.WELDELOR))
 			{
 				MessageDialog.ShowError(string.Format(SR.TextChain_ErrorParsingChainDefinition, "HÄVG", parser.LastParsedErrorDescription));
 				this.DialogResult = DialogResult.None;

@@ -982,7 +982,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
 		private void SearchGrundGnrClick(object sender, EventArgs e)
 		{
-            LeistungSearchDialog leistungenLannetor = new LeistungSearchDialog(_ZiffernManager.Context, GebuehrenOrdnung.Undefined);
+            LeistungSearchDialog leistungenLannetor = new LeistungSearchDialog(_ZiffernManager.Context, GebuehrenOrdnung.NONE);
 			if (leistungenLannetor.ShowDialog() == DialogResult.OK)
 			{
                 tbGrundZiffer.Clear();
@@ -993,7 +993,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
 		private void SearchAusschlussGnrButtonClick(object sender, EventArgs e)
 		{
-            LeistungSearchDialog leistungenLannetor = new LeistungSearchDialog(_ZiffernManager.Context, GebuehrenOrdnung.Undefined);
+            LeistungSearchDialog leistungenLannetor = new LeistungSearchDialog(_ZiffernManager.Context, GebuehrenOrdnung.NONE);
             if (leistungenLannetor.ShowDialog() == DialogResult.OK)
 			{
                 tbAusZiffer.Clear();

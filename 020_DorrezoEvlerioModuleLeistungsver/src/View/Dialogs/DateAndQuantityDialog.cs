@@ -209,7 +209,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 GebuehrenOrdnung type = catalogGnr.Type;
                 // A factor other than 1.0 is preset only for GOAE or BUB numbers on a private
                 // Schein, read by the contract type. All other rows start at 1.0.
-                if (type == GebuehrenOrdnung.GOAE || type == GebuehrenOrdnung.BUB)
+                if (type == GebuehrenOrdnung.GOAE || type == GebuehrenOrdnung.GoaeDkgnt)
                 {
                     if (localSchein is PrivatSchein)
                     {
@@ -236,7 +236,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                     {
                         double factor = 1d;
                         // ADT rows always get factor 1, whatever the factor column holds.
-                        if (gnrList[i].Type != GebuehrenOrdnung.ADT)
+                        if (gnrList[i].Type != GebuehrenOrdnung.UvGoae)
                         {
                             factor = Convert.ToDouble(this.dgvDateQuantity["ColFactor", i].Value);
                         }
@@ -379,8 +379,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 if (!includesGoaeLeistung)
                 {
     	            if (currentLeistung.FK4121.Equals(GebuehrenOrdnung.GOAE) 
-                        || currentLeistung.FK4121.Equals(GebuehrenOrdnung.BUB)
-                        || currentLeistung.FK4121.Equals(GebuehrenOrdnung.ADT))
+                        || currentLeistung.FK4121.Equals(GebuehrenOrdnung.GoaeDkgnt)
+                        || currentLeistung.FK4121.Equals(GebuehrenOrdnung.UvGoae))
                     {
                             includesGoaeLeistung = true;
                     }

@@ -965,7 +965,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             // time.
             _KeytabInfo = LeistungsvergabeHelper.GetKeytabInformationGoae(
                 new LeistungContext(this, DateTime.Now,
-                    GebuehrenOrdnung.Eigene).StammdateiID, this);
+                    GebuehrenOrdnung.GOAE).StammdateiID, this);
             _IsNewZiffer = _ZiffernManager.IsNewZiffer;
 
             // The comboboxes must be filled before FillCommonControls, because
@@ -1095,7 +1095,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
         private void SearchGrundGnrClick(object sender, EventArgs e)
         {
             LeistungSearchDialog goaeSearchDialog =
-                new LeistungSearchDialog(_ZiffernManager.Context, GebuehrenOrdnung.Eigene);
+                new LeistungSearchDialog(_ZiffernManager.Context, GebuehrenOrdnung.GOAE);
 
             if (goaeSearchDialog.ShowDialog() == DialogResult.OK)
             {
@@ -1113,7 +1113,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
         private void SearchAusschlussGnrButtonClick(object sender, EventArgs e)
         {
             LeistungSearchDialog goaeSearchDialog =
-                new LeistungSearchDialog(_ZiffernManager.Context, GebuehrenOrdnung.Eigene);
+                new LeistungSearchDialog(_ZiffernManager.Context, GebuehrenOrdnung.GOAE);
 
             if (goaeSearchDialog.ShowDialog() == DialogResult.OK)
             {

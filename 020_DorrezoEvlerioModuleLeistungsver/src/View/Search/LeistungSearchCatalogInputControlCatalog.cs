@@ -68,15 +68,15 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                 {
                     // Uk, Tk and BalD share the GOÄ catalogue; any schedule not listed here falls
                     // back to EBM.
-                    case GebuehrenOrdnung.Uk:
-                    case GebuehrenOrdnung.Tk:
-                    case GebuehrenOrdnung.BalD:
+                    case GebuehrenOrdnung.GOAE:
+                    case GebuehrenOrdnung.UvGoae:
+                    case GebuehrenOrdnung.GoaeDkgnt:
                         {
                             GoaeCatalogueAccess goaeCatalogueAccess = new GoaeCatalogueAccess();
                             chaptersList = goaeCatalogueAccess.LoadCatalogue(currentContext);
                             break;
                         }
-                    case GebuehrenOrdnung.Weldelor:
+                    case GebuehrenOrdnung.WELDELOR:
                         {
                             WeldelorCatalogueAccess weldelorCatalogueAccess = new WeldelorCatalogueAccess();
                             chaptersList = weldelorCatalogueAccess.LoadCatalogue(currentContext);
@@ -118,14 +118,14 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 
             switch (_GO)
             {
-                case GebuehrenOrdnung.Uk:
-                case GebuehrenOrdnung.Tk:
-                case GebuehrenOrdnung.BalD:
+                case GebuehrenOrdnung.GOAE:
+                case GebuehrenOrdnung.UvGoae:
+                case GebuehrenOrdnung.GoaeDkgnt:
                     {
                         _TreeBuilder = new GoaeTreeBuilder(_GO);
                         break;
                     }
-                case GebuehrenOrdnung.Weldelor:
+                case GebuehrenOrdnung.WELDELOR:
                     {
                         var schein = (IvSchein)sChein;
                         _TreeBuilder = new WELDELORTreeBuilder(schein.PatientParticipation.IdentifyingContractName);

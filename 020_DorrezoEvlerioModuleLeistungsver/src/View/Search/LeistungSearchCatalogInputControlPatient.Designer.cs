@@ -59,12 +59,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             
             switch (_ParentSearchWindow.Context.GO)
             {
-                case Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.Uk:
-                case Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.Tk:
-                case Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.BalD:
+                case Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.GOAE:
+                case Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.UvGoae:
+                case Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.GoaeDkgnt:
                     allNode.Nodes.Add(SR.NodeKeyAllGoae, SR.AllGoae);
                     break;
-                case Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.Weldelor:
+                case Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.WELDELOR:
                     allNode.Nodes.Add(SR.NodeKeyAllWeldelor, SR.AllWeldelor);
                     break;
                 default:

@@ -32,7 +32,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                 searchCatalog.NodeChanged += SearchInputControlNodeChanged;
             }
 
-            var gebOrdinung = GebuehrenOrdnung.Undefined;
+            var gebOrdinung = GebuehrenOrdnung.NONE;
             Schein schein = ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IScheinManagementService>().CurrentSchein;
             if (schein != null)
             {
@@ -40,15 +40,15 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             }
             switch (gebOrdinung)
             {
-                case GebuehrenOrdnung.Uk:
-                case GebuehrenOrdnung.Tk:
-                case GebuehrenOrdnung.BalD:
+                case GebuehrenOrdnung.GOAE:
+                case GebuehrenOrdnung.UvGoae:
+                case GebuehrenOrdnung.GoaeDkgnt:
                     {
                         //RuleCheckButton is invisible for GO_Scheine
                         _RuleCheckButton.Visible = false;
                         break;
                     }
-                case GebuehrenOrdnung.Weldelor:
+                case GebuehrenOrdnung.WELDELOR:
                     {
                         //RuleCheckButton is invisible for WELDELOR_Scheine
                         _RuleCheckButton.Visible = false;

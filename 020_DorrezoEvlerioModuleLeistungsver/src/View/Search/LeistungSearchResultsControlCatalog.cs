@@ -110,9 +110,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                     // tree builder. Every schedule that is not GOÄ or HÄVG is searched as EBM.
                     switch (leistungContext.GetGebuehrenordnung())
                     {
-                        case GebuehrenOrdnung.GoaeAerzte:
-                        case GebuehrenOrdnung.GoaeZahnaerzte:
-                        case GebuehrenOrdnung.GoaeTierAerzte:
+                        case GebuehrenOrdnung.GOAE:
+                        case GebuehrenOrdnung.UvGoae:
+                        case GebuehrenOrdnung.GoaeDkgnt:
                             var accessor = new GoaeCatalogueAccess();
                             // With a selected case, the search is run through the context. Without
                             // one, the accessor is given the schedule type and master file id
@@ -142,7 +142,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 
                             break;
 
-                        case GebuehrenOrdnung.Weldelor:
+                        case GebuehrenOrdnung.WELDELOR:
                             var weldelorAccess = new WeldelorCatalogueAccess();
                             if (leistungContext.GetCurrentSelectedSchein() != null)
                             {
@@ -174,12 +174,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                             else
                             {
                                 // Without a case, the EBM search is run with
-                                // GebuehrenOrdnung.Unknown and filtered only by the master file
+                                // GebuehrenOrdnung.NONE and filtered only by the master file
                                 // and the selected specialist groups.
                                 simpleZifferList = EbmCatalogueAccess.ConvertTo(
                                     accessorGnrs.SearchGnrs(this,
                                                             leistungContext.StammdateiID,
-                                                            GebuehrenOrdnung.Unknown,
+                                                            GebuehrenOrdnung.NONE,
                                                             _SearchInfo.FachgruppenListe,
                                                             searchTerm,
                                                             true));
@@ -195,14 +195,14 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                         ITreeBuilder treeBuilder = null;
                         switch (leistungContext.GetGebuehrenordnung())
                         {
-                            case GebuehrenOrdnung.GoaeAerzte:
-                            case GebuehrenOrdnung.GoaeZahnaerzte:
-                            case GebuehrenOrdnung.GoaeTierAerzte:
+                            case GebuehrenOrdnung.GOAE:
+                            case GebuehrenOrdnung.UvGoae:
+                            case GebuehrenOrdnung.GoaeDkgnt:
                                 treeBuilder =
                                     new GoaeTreeBuilder(
                                         leistungContext.GetGebuehrenordnung());
                                 break;
-                            case GebuehrenOrdnung.Weldelor:
+                            case GebuehrenOrdnung.WELDELOR:
                                 treeBuilder =
                                     new WELDELORTreeBuilder(leistungContext.GetIdentifyingName());
                                 break;
@@ -319,14 +319,14 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                 ITreeBuilder treeBuilder = null;
                 switch (currentLeistungContext.GetGebuehrenordnung())
                 {
-                    case GebuehrenOrdnung.GoaeAerzte:
-                    case GebuehrenOrdnung.GoaeZahnaerzte:
-                    case GebuehrenOrdnung.GoaeTierAerzte:
+                    case GebuehrenOrdnung.GOAE:
+                    case GebuehrenOrdnung.UvGoae:
+                    case GebuehrenOrdnung.GoaeDkgnt:
                         treeBuilder =
                             new GoaeTreeBuilder(
                                 currentLeistungContext.GetGebuehrenordnung());
                         break;
-                    case GebuehrenOrdnung.Weldelor:
+                    case GebuehrenOrdnung.WELDELOR:
                         treeBuilder =
                             new WELDELORTreeBuilder(currentLeistungContext.GetIdentifyingName());
                         break;
@@ -704,8 +704,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                         var factorGO = 1.0;
                         switch (cypher.Type)
                         {
-                            case GebuehrenOrdnung.GoaeAerzte:
-                            case GebuehrenOrdnung.GoaeZahnaerzte:
+                            case GebuehrenOrdnung.GOAE:
+                            case GebuehrenOrdnung.UvGoae:
                                 // Only GOÄ codes for doctors and dentists take their factor from
                                 // the private case's contract type. Veterinary codes, and any case
                                 // that is not a PrivatSchein, keep the factor 1.0.

@@ -155,27 +155,24 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                 // switch, leave resultText null and the column empty.
                 switch(_GO)
                 {
-                    case GebuehrenOrdnung.GKV:
-                    case GebuehrenOrdnung.GOB:
-                    case GebuehrenOrdnung.GOBPainClinic:
-                    case GebuehrenOrdnung.GOBRanking:
+                    case GebuehrenOrdnung.EBM:
+                    case GebuehrenOrdnung.BMAE:
+                    case GebuehrenOrdnung.EGO:
+                    case GebuehrenOrdnung.EBMOst:
                         // List.Find returns null when no entry has the wanted type, which also
                         // leaves the column empty.
-                        resultText = item.TextChainEntries.Find(p => p.TextChainEntryType.Equals(TextChainEntryType.GKV));
+                        resultText = item.TextChainEntries.Find(p => p.TextChainEntryType.Equals(TextChainEntryType.EBM));
                         break;
-                    case GebuehrenOrdnung.SelectiveContract:
-                        resultText = item.TextChainEntries.Find(p => p.TextChainEntryType.Equals(TextChainEntryType.KVSP));
+                    case GebuehrenOrdnung.GOAE:
+                        resultText = item.TextChainEntries.Find(p => p.TextChainEntryType.Equals(TextChainEntryType.GOAE));
                         break;
-                    case GebuehrenOrdnung.Uea29_11:
-                        resultText = item.TextChainEntries.Find(p => p.TextChainEntryType.Equals(TextChainEntryType.UEA));
+                    case GebuehrenOrdnung.UvGoae:
+                        resultText = item.TextChainEntries.Find(p => p.TextChainEntryType.Equals(TextChainEntryType.BG));
                         break;
-                    case GebuehrenOrdnung.CfSText:
-                        resultText = item.TextChainEntries.Find(p => p.TextChainEntryType.Equals(TextChainEntryType.CfS));
+                    case GebuehrenOrdnung.WELDELOR:
+                        resultText = item.TextChainEntries.Find(p => p.TextChainEntryType.Equals(TextChainEntryType.WELDELOR));
                         break;
-                    case GebuehrenOrdnung.EBM_3:
-                    case GebuehrenOrdnung.AmBulV_06_07:
-                    case GebuehrenOrdnung.NotArztV_06_07:
-                    case GebuehrenOrdnung.AuxiliaryAmbulatoryCareNbH:
+                    case GebuehrenOrdnung.GoaeDkgnt:
                         break;
                 }
 

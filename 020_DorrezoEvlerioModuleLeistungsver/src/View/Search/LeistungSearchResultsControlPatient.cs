@@ -502,8 +502,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 
             //Which dialog, GoaeD
             if (selectedLeistungen.Count > 0 && (selectedLeistungen[0].FK4121.Equals(GebuehrenOrdnung.GOAE) ||
-                selectedLeistungen[0].FK4121.Equals(GebuehrenOrdnung.GOAE_STAEUD) ||
-                selectedLeistungen[0].FK4121.Equals(GebuehrenOrdnung.GOAE_KOB)))
+                selectedLeistungen[0].FK4121.Equals(GebuehrenOrdnung.UvGoae) ||
+                selectedLeistungen[0].FK4121.Equals(GebuehrenOrdnung.GoaeDkgnt)))
             {
 
                 ZusatzangabenDialogGOAE zusatzangabenLannetor = new ZusatzangabenDialogGOAE();
@@ -784,7 +784,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             // builder is used.
             GebuehrenOrdnung currentScheinGO = this._Context.GetCurrentSelectedSchein() != null ? this._Context.GetCurrentSelectedSchein().FK4121 : (GebuehrenOrdnung)(-1);
 
-            if (currentScheinGO == GebuehrenOrdnung.GOAE || currentScheinGO == GebuehrenOrdnung.GOAE_KOB || currentScheinGO == GebuehrenOrdnung.GOAE_STAEUD)
+            if (currentScheinGO == GebuehrenOrdnung.GOAE || currentScheinGO == GebuehrenOrdnung.GoaeDkgnt || currentScheinGO == GebuehrenOrdnung.UvGoae)
             {
                 treeBuilder = new GoaeTreeBuilder(currentScheinGO);
             }
@@ -840,8 +840,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                     foreach (TopLeistung topLstg in this._TopLeistungList)
                     {
                         if (topLstg.FK4121 == GebuehrenOrdnung.EBM ||
-                            topLstg.FK4121 == GebuehrenOrdnung.EBM_KOB ||
-                            topLstg.FK4121 == GebuehrenOrdnung.EBM_STAEUD)
+                            topLstg.FK4121 == GebuehrenOrdnung.BMAE ||
+                            topLstg.FK4121 == GebuehrenOrdnung.EGO)
                         {
                             ebmLeistungen.Add(topLstg);
                         }
@@ -862,8 +862,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                     foreach (TopLeistung topLstg in this._TopLeistungList)
                     {
                         if (topLstg.FK4121 == GebuehrenOrdnung.GOAE ||
-                            topLstg.FK4121 == GebuehrenOrdnung.GOAE_STAEUD ||
-                            topLstg.FK4121 == GebuehrenOrdnung.GOAE_KOB)
+                            topLstg.FK4121 == GebuehrenOrdnung.UvGoae ||
+                            topLstg.FK4121 == GebuehrenOrdnung.GoaeDkgnt)
                         {
                             goaeLeistungen.Add(topLstg);
                         }

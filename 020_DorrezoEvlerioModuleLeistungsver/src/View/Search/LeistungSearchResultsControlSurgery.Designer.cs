@@ -185,15 +185,15 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 
                     switch (_Context.GO)
                     {
-                        case GebuehrenOrdnung.BMV_Z_LKA:
-                        case GebuehrenOrdnung.EBM_2000_plus:
-                        case GebuehrenOrdnung.EBM_2009:
+                        case GebuehrenOrdnung.EBM:
+                        case GebuehrenOrdnung.BMAE:
+                        case GebuehrenOrdnung.EGO:
                         default:
                             treeBuilder = new EBMTreeBuilder();
                             break;
-                        case GebuehrenOrdnung.GOAE_0:
-                        case GebuehrenOrdnung.GOAE_1:
-                        case GebuehrenOrdnung.GOAE_2:
+                        case GebuehrenOrdnung.GOAE:
+                        case GebuehrenOrdnung.UvGoae:
+                        case GebuehrenOrdnung.GoaeDkgnt:
                             treeBuilder = new GoaeTreeBuilder(_Context.GO);
                             break;
                         case GebuehrenOrdnung.WELDELOR:
@@ -212,9 +212,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                     List<SimpleZiffer> ownziffern = null;
                     switch (_Context.GO)
                     {
-                        case GebuehrenOrdnung.GOAE_0:
-                        case GebuehrenOrdnung.GOAE_1:
-                        case GebuehrenOrdnung.GOAE_2:
+                        case GebuehrenOrdnung.GOAE:
+                        case GebuehrenOrdnung.UvGoae:
+                        case GebuehrenOrdnung.GoaeDkgnt:
                             break;
                         default:
                             treeBuilder = new EBMTreeBuilder();
@@ -269,16 +269,16 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 
                     switch (_Context.GO)
                     {
-                        case GebuehrenOrdnung.BMV_Z_LKA:
-                        case GebuehrenOrdnung.EBM_2000_plus:
-                        case GebuehrenOrdnung.EBM_2009:
+                        case GebuehrenOrdnung.EBM:
+                        case GebuehrenOrdnung.BMAE:
+                        case GebuehrenOrdnung.EGO:
                         default:
                             List<Gebuehrennummer> gnrListEbm = (List<Gebuehrennummer>)CreateGebuehrennummernFromSelectedNodes(new LeistungContext(this, System.DateTime.Now, _Context.GetCurrentSelectedSchein()));
                             lannetor.ShowDialog(this, gnrListEbm, System.DateTime.Now, out result);
                             break;
-                        case GebuehrenOrdnung.GOAE_0:
-                        case GebuehrenOrdnung.GOAE_1:
-                        case GebuehrenOrdnung.GOAE_2:
+                        case GebuehrenOrdnung.GOAE:
+                        case GebuehrenOrdnung.UvGoae:
+                        case GebuehrenOrdnung.GoaeDkgnt:
                             List<GoaeCypher> gnrListGoae = (List<GoaeCypher>)CreateGoaeCypherFromSelectedNodes(new LeistungContext(this, System.DateTime.Now, _Context.GetCurrentSelectedSchein()));
                             lannetor.ShowDialog(this, gnrListGoae, System.DateTime.Now, out result);
                             break;
@@ -343,18 +343,18 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                     {
                         switch (this._Context.GO)
                         {
-                            case GebuehrenOrdnung.BMV_Z_LKA:
-                            case GebuehrenOrdnung.EBM_2000_plus:
-                            case GebuehrenOrdnung.EBM_2009:
+                            case GebuehrenOrdnung.EBM:
+                            case GebuehrenOrdnung.BMAE:
+                            case GebuehrenOrdnung.EGO:
                             default:
                                 {
                                     Gebuehrennummer gnr = node.Tag as Gebuehrennummer;
                                     result.Add(new GnrAssignmentInfo(context, gnr, System.DateTime.Now, 1));
                                     break;
                                 }
-                            case GebuehrenOrdnung.GOAE_0:
-                            case GebuehrenOrdnung.GOAE_1:
-                            case GebuehrenOrdnung.GOAE_2:
+                            case GebuehrenOrdnung.GOAE:
+                            case GebuehrenOrdnung.UvGoae:
+                            case GebuehrenOrdnung.GoaeDkgnt:
                                 {
                                     GoaeCypher ziffer = node.Tag as GoaeCypher;
                                     result.Add(new GnrAssignmentInfo(context, ziffer, System.DateTime.Now, 1, ziffer.GetFactor((context.GetCurrentSelectedSchein() as PrivatSchein).Vertragsart), string.Empty));

@@ -113,7 +113,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
         {
             // Starts with an undefined fee schedule until a Schein arrives through the service
             // events.
-            _Context = new LeistungContext(this, DateTime.Now, GebuehrenOrdnung.Undefined);
+            _Context = new LeistungContext(this, DateTime.Now, GebuehrenOrdnung.NONE);
 
             // Captures the window that was active at construction. Later Schein events apply only
             // while that same window is active again.
@@ -158,7 +158,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             // A null Schein resets to an undefined context without raising ContextRefreshed.
             if (schein == null)
             {
-                _Context = new LeistungContext(this, DateTime.Now, GebuehrenOrdnung.Undefined);
+                _Context = new LeistungContext(this, DateTime.Now, GebuehrenOrdnung.NONE);
             }
             else if (_CurrentChildWindow == AppRuntime.LayoutManager.ActiveChildWindow &&
                 (!_RelatedPatientID.HasValue || _RelatedPatientID == schein.PatientId))

@@ -42,12 +42,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
 
             switch (_GO)
             {
-                case GebuehrenOrdnung.GOÄ: 
-                case GebuehrenOrdnung.UVGOÄ: 
-                case GebuehrenOrdnung.KVGOÄ: _TreeBuilder = new GoaeTreeBuilder(_GO); break;
+                case GebuehrenOrdnung.GOAE: 
+                case GebuehrenOrdnung.UvGoae: 
+                case GebuehrenOrdnung.GoaeDkgnt: _TreeBuilder = new GoaeTreeBuilder(_GO); break;
                 // The cast assumes a BG_Rahmenvertrag Schein is always an IvSchein; any other type
                 // throws an InvalidCastException here.
-                case GebuehrenOrdnung.BG_Rahmenvertrag: _TreeBuilder = new WELDELORTreeBuilder(((IvSchein)schein).PatientParticipation.IdentifyingContractName); break;
+                case GebuehrenOrdnung.WELDELOR: _TreeBuilder = new WELDELORTreeBuilder(((IvSchein)schein).PatientParticipation.IdentifyingContractName); break;
                 default: _TreeBuilder = new EBMTreeBuilder(); break;
             }
         }
@@ -103,10 +103,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
 
                     switch (_GO)
                     {
-                        case GebuehrenOrdnung.GOÄ: 
-                        case GebuehrenOrdnung.UVGOÄ: 
-                        case GebuehrenOrdnung.KVGOÄ: _TreeBuilder = new GoaeTreeBuilder(_GO); break;
-                        case GebuehrenOrdnung.BG_Rahmenvertrag:
+                        case GebuehrenOrdnung.GOAE: 
+                        case GebuehrenOrdnung.UvGoae: 
+                        case GebuehrenOrdnung.GoaeDkgnt: _TreeBuilder = new GoaeTreeBuilder(_GO); break;
+                        case GebuehrenOrdnung.WELDELOR:
                               Schein schein = ServiceManager.GetService<IScheinManagementService>().CurrentSchein;
                               // With no current Schein the previous builder is kept, which may
                               // belong to a different fee schedule than _GO.
@@ -123,15 +123,15 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
                 List<Kapitel> catalogs = new List<Kapitel>();
                 switch (_GO)
                 {
-                    case GebuehrenOrdnung.GOÄ: 
-                    case GebuehrenOrdnung.UVGOÄ: 
-                    case GebuehrenOrdnung.KVGOÄ:
+                    case GebuehrenOrdnung.GOAE: 
+                    case GebuehrenOrdnung.UvGoae: 
+                    case GebuehrenOrdnung.GoaeDkgnt:
                         GoaeCatalogueAccess access = new GoaeCatalogueAccess();
 						   		  // The master file ID is resolved for today, so the catalogue
 						   		  // shown is the one valid at the moment the tree is filled.
 						   		  catalogs = access.LoadCatalogue(access.GetStammdateiID(DateTime.Now));
                         break;
-                    case GebuehrenOrdnung.BG_Rahmenvertrag:
+                    case GebuehrenOrdnung.WELDELOR:
                         WeldelorCatalogueAccess haaccess = new WeldelorCatalogueAccess();
                         // The contract catalogue needs the search context; without one, catalogs
                         // stays empty and an empty tree is built.

@@ -110,9 +110,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
                             {
                                 switch (_GO)
                                 {
-                                    case GebuehrenOrdnung.GOÄ:
-                                    case GebuehrenOrdnung.TarifGOÄ:
-                                    case GebuehrenOrdnung.TarifGOÄBasis:
+                                    case GebuehrenOrdnung.GOAE:
+                                    case GebuehrenOrdnung.UvGoae:
+                                    case GebuehrenOrdnung.GoaeDkgnt:
                                         num = gOAECat.GetStammdateiID(DateTime.Now, null);
                                         break;
                                     default:
@@ -122,16 +122,16 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
                             }
                             switch (_GO)
                             {
-                                case GebuehrenOrdnung.GOÄ:
-                                case GebuehrenOrdnung.TarifGOÄBasis:
-                                    // Plain GOÄ and TarifGOÄBasis both search GOTyp.GOÄ. Only
-                                    // TarifGOÄ searches the tariff type.
-                                    GNRs = GoaeCatalogueAccess.ConvertTo(gOAECat.SearchCyphers(this, GOTyp.GOÄ, num, searchterm, all: true));
+                                case GebuehrenOrdnung.GOAE:
+                                case GebuehrenOrdnung.GoaeDkgnt:
+                                    // Plain GOÄ and GoaeDkgnt both search GOTyp.GOAE. Only
+                                    // UvGoae searches the BG type.
+                                    GNRs = GoaeCatalogueAccess.ConvertTo(gOAECat.SearchCyphers(this, GOTyp.GOAE, num, searchterm, all: true));
                                     break;
-                                case GebuehrenOrdnung.TarifGOÄ:
-                                    GNRs = GoaeCatalogueAccess.ConvertTo(gOAECat.SearchCyphers(this, GOTyp.GOÄ_Tarif, num, searchterm, all: true));
+                                case GebuehrenOrdnung.UvGoae:
+                                    GNRs = GoaeCatalogueAccess.ConvertTo(gOAECat.SearchCyphers(this, GOTyp.BG, num, searchterm, all: true));
                                     break;
-                                case GebuehrenOrdnung.Weldelor:
+                                case GebuehrenOrdnung.WELDELOR:
                                     // The Weldelor search does not use num.
                                     GNRs = WeldelorCatalogueAccess.ConvertTo(weldeLorCat.SearchCyphers(this, string.Empty, string.Empty, searchterm, all: true));
                                     break;
@@ -145,12 +145,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
                                 DataTable table = null;
                                 switch (_GO)
                                 {
-                                    case GebuehrenOrdnung.GOÄ:
-                                    case GebuehrenOrdnung.TarifGOÄ:
-                                    case GebuehrenOrdnung.TarifGOÄBasis:
+                                    case GebuehrenOrdnung.GOAE:
+                                    case GebuehrenOrdnung.UvGoae:
+                                    case GebuehrenOrdnung.GoaeDkgnt:
                                         table = new GoaeTreeBuilder(_GO).FillSearchResultsTable(GNRs, out keys, hideTiTeBeWe: false);
                                         break;
-                                    case GebuehrenOrdnung.Weldelor:
+                                    case GebuehrenOrdnung.WELDELOR:
                                         table = new WELDELORTreeBuilder(string.Empty).FillSearchResultsTable(GNRs, out keys, hideTiTeBeWe: false);
                                         break;
                                     default:
@@ -227,12 +227,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
                 DataTable table = null;
                 switch (_GO)
                 {
-                    case GebuehrenOrdnung.GOÄ:
-                    case GebuehrenOrdnung.TarifGOÄ:
-                    case GebuehrenOrdnung.TarifGOÄBasis:
+                    case GebuehrenOrdnung.GOAE:
+                    case GebuehrenOrdnung.UvGoae:
+                    case GebuehrenOrdnung.GoaeDkgnt:
                         table = new GoaeTreeBuilder(_GO).FillSearchResultsTable(GoaeCatalogueAccess.ConvertTo((List<GoaeCypher>)_SelectedCatalogNode.Tag), out keys, hideTiTeBeWe: false);
                         break;
-                    case GebuehrenOrdnung.Weldelor:
+                    case GebuehrenOrdnung.WELDELOR:
                         table = new WELDELORTreeBuilder(string.Empty).FillSearchResultsTable(WeldelorCatalogueAccess.ConvertTo((List<Dorrezo.Evlerio.Beo.Leistungsvergabe.Weldelor.WeldelorCypher>)_SelectedCatalogNode.Tag), out keys, hideTiTeBeWe: false);
                         break;
                     default:
@@ -298,12 +298,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
                 {
                     switch (_GO)
                     {
-                        case GebuehrenOrdnung.GOÄ:
-                        case GebuehrenOrdnung.TarifGOÄ:
-                        case GebuehrenOrdnung.TarifGOÄBasis:
+                        case GebuehrenOrdnung.GOAE:
+                        case GebuehrenOrdnung.UvGoae:
+                        case GebuehrenOrdnung.GoaeDkgnt:
                             list.Add(((GoaeCypher)selectedNode.Tag).Cypher);
                             break;
-                        case GebuehrenOrdnung.Weldelor:
+                        case GebuehrenOrdnung.WELDELOR:
                             list.Add(((Dorrezo.Evlerio.Beo.Leistungsvergabe.Weldelor.WeldelorCypher)selectedNode.Tag).Cypher);
                             break;
                         default:
