@@ -162,7 +162,7 @@ namespace Infragistics.Win.UltraWinGrid
         public int SelectionStart { get { return Box != null ? Box.SelectionStart : 0; } set { if (Box != null) Box.SelectionStart = value; } }
         public int SelectionLength { get { return Box != null ? Box.SelectionLength : 0; } set { if (Box != null) Box.SelectionLength = value; } }
         /// <summary>A check box cell's editor is its column's check editor.</summary>
-        public static explicit operator CheckEditor(CellEditor editor) { return editor.cell.Column.Editor; }
+        public static explicit operator CheckEditor(CellEditor editor) { return (CheckEditor)editor.cell.Column.Editor; }
     }
 
     public partial class UltraGridRow

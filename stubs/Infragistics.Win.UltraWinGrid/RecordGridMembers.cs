@@ -31,8 +31,6 @@ namespace Infragistics.Win.UltraWinGrid
 
     public partial class UltraGridBand
     {
-        /// <summary>Whether the band's rows are hidden (the grid shows its first band only).</summary>
-        public bool Hidden { get; set; }
         /// <summary>How far the band's rows are indented below their parent rows.</summary>
         public int Indentation { get; set; }
     }

@@ -261,24 +261,3 @@ namespace Infragistics.Win.UltraWinTree
         public event CellValueChangedEventHandler CellValueChanged;
     }
 }
-
-namespace Infragistics.Win.UltraWinTree
-{
-    using System;
-
-    public partial class UltraTree
-    {
-        private EventHandler selectionDragStart;
-        private bool selectionDragWired;
-        /// <summary>Raised when the user starts to drag the selected nodes.</summary>
-        public event EventHandler SelectionDragStart
-        {
-            add
-            {
-                if (!selectionDragWired) { selectionDragWired = true; view.ItemDrag += (s, e) => selectionDragStart?.Invoke(this, EventArgs.Empty); }
-                selectionDragStart += value;
-            }
-            remove { selectionDragStart -= value; }
-        }
-    }
-}
