@@ -13,7 +13,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 {
     /// <summary>
     /// The task pane of a patient's window: the patient's contract participations (HzV and other
-    /// contracts, with their state) above the CAVE box with the permanent diagnoses. The document
+    /// contracts, with their state) above the CAVE box (read-only) with the permanent diagnoses. The document
     /// refreshes it when a participation changes (CreateContractUI, ForceIconUpdate); the
     /// diagnosis search refreshes its permanent diagnoses.
     /// </summary>
@@ -39,6 +39,13 @@ namespace Dorrezo.Evlerio.Module.Patient
             Controls.Add(_Cave);
             Controls.Add(_Contracts);
             Controls.Add(_ParticipationState);
+
+            _Cave.ReadOnly = true;
+            if (document != null && document.SelectedPatient != null && document.SelectedPatient.Cave != null)
+            {
+                _Cave.CaveText = document.SelectedPatient.Cave.Text;
+                _Cave.CaveTextSensitive = document.SelectedPatient.Cave.SensitiveText;
+            }
 
             if (document != null && document.SelectedPatient != null && document.SelectedPatient.PatientID > 0)
             {

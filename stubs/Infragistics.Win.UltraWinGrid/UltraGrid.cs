@@ -625,13 +625,13 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>A column header; stands for its header.</summary>
     public class HeaderUIElement : UIElement
     {
-        internal HeaderUIElement(UIElement parent, HeaderBase header) : base(parent) { Header = header; AddContext(header); AddContext(header.Column); }
+        internal HeaderUIElement(UIElement parent, HeaderBase header) : base(parent) { Header = header; AddContext(header); AddContext(header.Column); AddContext(header.Column != null ? header.Column.Band : null); }
         public HeaderBase Header { get; private set; }
     }
     /// <summary>A shown row; stands for its row.</summary>
     public class RowUIElement : UIElement
     {
-        internal RowUIElement(UIElement parent, UltraGridRow row) : base(parent) { Row = row; AddContext(row); }
+        internal RowUIElement(UIElement parent, UltraGridRow row) : base(parent) { Row = row; AddContext(row); AddContext(row.Band); }
         public UltraGridRow Row { get; private set; }
     }
     /// <summary>A shown cell; stands for its cell and column.</summary>

@@ -30,9 +30,13 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
         public string HPMUnterschriftenLeistung { get; set; }
         public string HzVState { get; set; }
         public string IdentifyingContractName { get; set; }
+        public bool IsCancellableBasedOnState { get; set; }
         public bool IsDeleteableBasedOnState { get; set; }
         public bool IsDETE { get; set; }
         public bool IsParticipationByProxy { get; set; }
+        public bool IsPrintableBasedOnState { get; set; }
+        public bool IsRefreshableBasedOnState { get; set; }
+        public bool IsSendableBasedOnState { get; set; }
         public System.DateTime LastChange { get; set; }
         public bool OK { get; set; }
         public System.DateTime ParticipationDeclined { get; set; }
