@@ -503,19 +503,19 @@ namespace Dorrezo.Evlerio.Module.Patient
                 {
                     switch (fullPlanWithoutPages.BmpPatient.Sex)
                     {
-                        case AdministrativeSex.M:
+                        case AdministrativeSex.Male:
                             gender = Dorrezo.Evlerio.Beo.PatientManagement.GenderDef.Male;
                             break;
 
-                        case AdministrativeSex.W:
+                        case AdministrativeSex.Female:
                             gender = Dorrezo.Evlerio.Beo.PatientManagement.GenderDef.Female;
                             break;
 
-                        case AdministrativeSex.X:
+                        case AdministrativeSex.Undefined:
                             gender = Dorrezo.Evlerio.Beo.PatientManagement.GenderDef.Indefinite;
                             break;
 
-                        case AdministrativeSex.D:
+                        case AdministrativeSex.Divers:
                             gender = Dorrezo.Evlerio.Beo.PatientManagement.GenderDef.Divers;
                             break;
                     }
@@ -1474,7 +1474,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             string path = kex.TempDataFilePath;
             // The offer to open the temp card data file is made only for a known failure reason
             // and a file that exists. It opens with the shell's default program.
-            if (kex.ReasonForException != KvkExceptionReason.Unknown && !string.IsNullOrWhiteSpace(path))
+            if (kex.ReasonForException != KvkExceptionReason.NoSpecificReason && !string.IsNullOrWhiteSpace(path))
             {
                 if (File.Exists(path))
                 {
@@ -1777,6 +1777,31 @@ namespace Dorrezo.Evlerio.Module.Patient
                     IHausarztPlusService hausarztService = ServiceManager.GetService<IHausarztPlusService>();
                     hausarztService.ShowPatientContractParticipationInformationDialog(patient, null);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Whether the card's special person group fixes the cost carrier billing area (KTAB) of
+        /// its scheins: group 6 the BVG, 7 and 8 the social security agreements, 9 the asylum
+        /// seekers' benefits act. Otherwise no KTAB (and false).
+        /// </summary>
+        public static bool HasPredefinedKtab(Dorrezo.Evlerio.Beo.PatientManagement.KVK kvk, out Ktab ktab)
+        {
+            switch (kvk == null ? 0 : (int)kvk.BesPersonengruppe)
+            {
+                case 6:
+                    ktab = Ktab.BVG;
+                    return true;
+                case 7:
+                case 8:
+                    ktab = Ktab.Sozialversicherungsabkommen;
+                    return true;
+                case 9:
+                    ktab = Ktab.Asylbewerberleistungsgesetz;
+                    return true;
+                default:
+                    ktab = Ktab.Kein_K_Tab;
+                    return false;
             }
         }
 

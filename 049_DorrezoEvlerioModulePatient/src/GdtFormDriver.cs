@@ -65,7 +65,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             IPluginContextInstaller aborted = At.FormAbortedPluginPoint().
                                                      Plugin( delegate( FormEventArgs eventArgs )
                                                                  {
-                                                                     callbackHandler.SendCallback( ServiceCallResult.Aborted );
+                                                                     callbackHandler.SendCallback( ServiceCallResult.Canceled );
                                                                  });
 
             IPluginContextInstaller saved = At.FormSavedPluginPoint().
@@ -79,7 +79,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                                                                    // The device client is read when the form is saved,
                                                                    // not when it is opened, so a changed setting takes
                                                                    // effect for forms already open.
-                                                                   callbackHandler.SendCallbackFromDynForms(ServiceCallResult.Success, eventArgs, image.Id, GetGdtClient() );
+                                                                   callbackHandler.SendCallbackFromDynForms(ServiceCallResult.Succeded, eventArgs, image.Id, GetGdtClient() );
                                                                });
 
             // Both plugins are cached under the same name and validity date that CreateForm uses

@@ -277,7 +277,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                         Quarter quarter = new Quarter(DateTime.Now);
                         var ppCreationAllowedFrom = DateTime.MaxValue;
 
-                        var minValidFrom = new Quarter(QuarterIndex.Vierte, 2008);
+                        var minValidFrom = new Quarter(QuarterIndex.Fourth, 2008);
                         // ppCreationAllowedFrom is DateTime.MaxValue, so this condition always
                         // holds and minValidFrom is replaced by the quarter of MaxValue.
                         if (ppCreationAllowedFrom > (DateTime)minValidFrom.GetStartDate())
@@ -369,7 +369,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 var ppCreationAllowedFrom = DateTime.MaxValue;
                 // As in activation, these quarter values are computed but unused; the condition
                 // always holds because of DateTime.MaxValue.
-                var minValidFrom = new Quarter(QuarterIndex.Vierte, 2008);
+                var minValidFrom = new Quarter(QuarterIndex.Fourth, 2008);
                 if (ppCreationAllowedFrom > (DateTime) minValidFrom.GetStartDate()) {
                     minValidFrom = new Quarter(ppCreationAllowedFrom);
                 }

@@ -29,7 +29,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         public const string KeyNFDMDPE = "NFDMDPE";
         public const string KeyRecall = "KeyRecall";
 
-        private readonly BeoPatient _SelectedPatient;
+        private BeoPatient _SelectedPatient;
         private readonly PatientViewMode _ViewMode;
         private readonly string _ShortTitle;
         private RecordEntryCallbackDelegate _Callback;

@@ -32,7 +32,10 @@ namespace Dorrezo.Evlerio.Services.Medication.TakingPlan.Contract
 		LocalDB = 5,
 
 		/// <summary>Entered otherwise.</summary>
-		Sonstiges = 6
+		Sonstiges = 6,
+
+		/// <summary>From the system protocol (the patient module's plan import, field 412).</summary>
+		Systemprotokol = 7
 	}
 
 	/// <summary>

@@ -12,6 +12,9 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         [DisplayText("Merker")]
         Merker = 0,
         [DisplayText("Wiedervorlage")]
-        Wiedervorlage = 1
+        Wiedervorlage = 1,
+        // No kind chosen yet (the marker dialog's start value).
+        [DisplayText("")]
+        undefined = -1
     }
 }

@@ -202,7 +202,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Allergy
         private CatalogueEntryBase[] GetAllergyCatalogueEntries()
         {
             var catalogService = CommonServiceManager.GetService<ICatalogueService>();
-            var entries = catalogService.GetPossibleCatalogueValues(new CatalogueCodeParams() { CatalogueType = CatalogType.Allergy });
+            var entries = catalogService.GetPossibleCatalogueValues(new CatalogueCodeParams() { CatalogueType = CatalogType.AllergyObservation });
             return entries;
         }
 

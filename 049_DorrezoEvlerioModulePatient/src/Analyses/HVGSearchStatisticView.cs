@@ -1919,7 +1919,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                                 List<OBVINORImportedDocument> lDoc = hap.ImportedDocumentFromDB(r);
                                 if (lDoc != null && lDoc.Count == 1)
                                 {
-                                    lDoc[0].State = OBVINORImportedDocumentState.ReadedOk;
+                                    lDoc[0].State = OBVINORImportedDocumentState.ImportedAndReaded;
                                     hap.ImportedDocumentToDB(lDoc[0]);
                                     doc.Readed = true;
                                     SetEntryCount("2");

@@ -1359,7 +1359,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                         InformationCodingDialogData dRequest = new InformationCodingDialogData();
                         dRequest.Contract = new GeneralContractInformation(ivContract);
                         dRequest.DialogTitle = SR.DiagnosisCheck_FORM13861_Caption;
-                        dRequest.DialogType = InformationCodingDialogType.Urgent;
+                        dRequest.DialogType = InformationCodingDialogType.VALRODEXSportsFlyer;
                         dRequest.Entries.Add(new InformationCodingDataEntry() { ControlText = SR.DiagnosisCheck_FORM1386, ControlType = InformationCodingDialogControlType.TextBox });
                         dRequest.Entries.Add(new InformationCodingDataEntry() { ControlText = "VALRODEX-Sports Flyer", ControlType = InformationCodingDialogControlType.PDFInternal, FileName = "Flyer_VALRODEX_Sports" });
                         dRequest.Entries.Add(new InformationCodingDataEntry() { ControlText = "Antrag VALRODEX-Sports", ControlType = InformationCodingDialogControlType.PDFInternal, FileName = "Antrag_VALRODEX_Sports" });
@@ -1440,7 +1440,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                 // PREFILL FM1v0, F-BQ-4
                 S3CRequest s3cReq = hService.PreFillS3CRequestObject(patient, new S3CPrefillParameters
                 {
-                    Context = S3CContext.Consultation,
+                    Context = S3CContext.BQ,
                     Function = "F-BQ-4",
                     CostCenterId = lib.GetSelectedCostCenter().ID,
                     CareProviderId = lib.SelectedCareProvider.ID,

@@ -496,7 +496,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                             IDiagnosisService diaService = ServiceManager.GetService<IDiagnosisService>();
                             if (diaService != null)
                             {
-                                showErrors = diaService.ShowKRWRuleDialog(patient, schein, returnDiaCol, userId, KRWCheckTime.Diagnosis);
+                                showErrors = diaService.ShowKRWRuleDialog(patient, schein, returnDiaCol, userId, KRWCheckTime.AtCoding);
                             }
                         }
                         else
@@ -734,7 +734,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 
             switch (sl)
             {
-                case SideLocalization.Bilateral:
+                case SideLocalization.BothSides:
                     diag.SideLocalization = SR.DiagnosesView_BothSides;
                     break;
                 case SideLocalization.Left:
@@ -809,10 +809,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
             SexRelative sex = cusDia.CheckSexRelative(patient.Gender);
             switch (sex)
             {
-                case SexRelative.MmFrauenDiag:
+                case SexRelative.Mm:
                     MessageDialog.Show(subview, SR.DiagnosesView_SexPurchase_Mm);
                     return true;
-                case SexRelative.WmManDiag:
+                case SexRelative.Wm:
                     MessageDialog.Show(subview, SR.DiagnosesView_SexPurchase_Wm);
                     return true;
             }
@@ -1087,7 +1087,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                                 IDiagnosisService diaService = ServiceManager.GetService<IDiagnosisService>();
                                 if (diaService != null)
                                 {
-                                    returnDiaCol = diaService.ShowKRWRuleDialog(patient, schein, date, permDiagnosis, userId, KRWCheckTime.Diagnosis);
+                                    returnDiaCol = diaService.ShowKRWRuleDialog(patient, schein, date, permDiagnosis, userId, KRWCheckTime.AtCoding);
                                 }
                             }
                             else

@@ -401,7 +401,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                                                                                                                date,
                                                                                                                pDia,
                                                                                                                World.Instance.CurrentUser.ID,
-                                                                                                               KRWCheckTime.PermanentDiagnosis);
+                                                                                                               KRWCheckTime.AtCoding);
                                         //save if the krw rule was selected
                                         foreach (PermanentDiagnosis permanentDiagnosis in permanentDiagnosesFromCatalogueToAssign)
                                             if (permanentDiagnosis.PermanentDiagnosisId.Equals(0))

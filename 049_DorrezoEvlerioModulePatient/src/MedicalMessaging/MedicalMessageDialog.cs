@@ -111,7 +111,7 @@ namespace Dorrezo.Evlerio.Module.Patient.MedicalMessaging
         private void MedicalMessageDialog_Load(object sender, EventArgs e)
         {
             cboAbsender.Items.Clear();
-            var allKIMAccounts = _medMsgService.GetAllAccountInfosForTransportMethod(MedicalMessageTransportMethod.KIMMail);
+            var allKIMAccounts = _medMsgService.GetAllAccountInfosForTransportMethod(MedicalMessageTransportMethod.KIM);
             var userMgmtSvc = ServiceManager.GetService<IUserManagementService>();
             // The dialog keeps this cost center for findReceivers, which passes its plain ID, not
             // the annex ID.
@@ -521,7 +521,7 @@ namespace Dorrezo.Evlerio.Module.Patient.MedicalMessaging
                 {
                     request.ListOfReceivers = receivers;
                     // only 2 options - decide what type to pass...
-                    request.MessageServiceType = rb_eNachricht.Checked ? MedicalMessageServiceType.eNA : MedicalMessageServiceType.eAB;
+                    request.MessageServiceType = rb_eNachricht.Checked ? MedicalMessageServiceType.eNachricht : MedicalMessageServiceType.eArztbrief;
                     request.PreferKIMIfAvailable = true;
                     request.Subject = tbSubject.Text;
                     request.MessageBody = tbNachricht.Text;
@@ -606,7 +606,7 @@ namespace Dorrezo.Evlerio.Module.Patient.MedicalMessaging
                     // Only a Sent status closes the dialog with OK. Any other status shows the
                     // service's information and keeps all inputs for another attempt.
                     var sentResult = _medMsgService.Send_eMessage(request, null);
-                    if (sentResult.MailStatus == MailSentStatus.Sent)
+                    if (sentResult.MailStatus == MailSentStatus.MailSent)
                     {
                         MessageBox.Show("Nachricht erfolgreich versandt.", "OK", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         this.DialogResult = System.Windows.Forms.DialogResult.OK;

@@ -1410,14 +1410,14 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
 		{
 			switch (custom.CheckSexRelative(this._Patient.Gender))
 			{
-				case (SexRelative.WomenOlnyCustom):
+				case (SexRelative.Mm):
 					MessageDialog.Show(this, SR.DiagnosesView_SexPurchase_Mm);
 					if (this._Tb_fk6008 == null)
 					{
 						this.ExtendDialog();
 					}
 					return true;
-				case (SexRelative.MenOnly):
+				case (SexRelative.Wm):
 					MessageDialog.Show(this, SR.DiagnosesView_SexPurchase_Wm);
 					if (this._Tb_fk6008 == null)
 					{

@@ -142,7 +142,7 @@ public class ConnectorLECardManagementPage : OptionPage
 
         // HBAx and HPC count as HBA for the QES and comfort-signature buttons.
         // GetAndShowComfortPinStatus also queries SMCB cards.
-        bool isHBA = cardinfo.CardType == CardTypeType.HBAx || cardinfo.CardType == CardTypeType.HPC;
+        bool isHBA = cardinfo.CardType == CardTypeType.HBAx || cardinfo.CardType == CardTypeType.HBA;
         btnOpenComfortSignatureDialog.Enabled = isHBA;
         btnChangeQESPin.Enabled = isHBA;
 
@@ -164,7 +164,7 @@ public class ConnectorLECardManagementPage : OptionPage
                         this.lblPinStatus.Text = "PIN eingegeben und OK";
                         this.btnChangePin.Enabled = true;
                         break;
-                    case PinStatusEnum.EMPTY:
+                    case PinStatusEnum.EMPTY_PIN:
                     case PinStatusEnum.TRANSPORT_PIN:
                         this.lblPinStatus.Text = "Karte/Modul muss initialisiert werden (Transport-PIN/leere PIN)";
                         this.btnInitPin.Enabled = true;
@@ -225,7 +225,7 @@ public class ConnectorLECardManagementPage : OptionPage
 
     private void GetAndShowComfortPinStatus(CardInfoType cardinfo, TIConnectorClientService pinSvc)
     {
-        if (cardinfo.CardType is CardTypeType.HBAx or CardTypeType.SMCB or CardTypeType.HPC)
+        if (cardinfo.CardType is CardTypeType.HBAx or CardTypeType.SMCB or CardTypeType.HBA)
         {
             ComfortSignatureStatus status = pinSvc.GetComfortSignatureStatus(cardinfo);
             if (status != null)

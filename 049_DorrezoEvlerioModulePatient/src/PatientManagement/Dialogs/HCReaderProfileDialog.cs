@@ -337,14 +337,14 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 						break;
 					}
 
-					case Terminalstatus.Ok:
+					case Terminalstatus.OK:
 					{
 						MessageBox.Show(string.Format("Test des Kartenlesers erfolgreich.\r{0}", terminalInfos.ToString()), 
 							"Test erfolgreich", MessageBoxButtons.OK, MessageBoxIcon.Information);
 						break;
 					}
 
-					case Terminalstatus.CommandNotSupported:
+					case Terminalstatus.Warning_GetStatus_NotSupported:
 					{
 						if (terminalInfo.IsMobileTerminal)
 						{

@@ -934,10 +934,10 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Library
             case eGKGeneration.KVK_joker_unbedruckt_auf_EGK_Format:
               kvk.CardType = KVKCardType.Jocker;
               break;
-            case eGKGeneration.eGK_1_Generation:
+            case eGKGeneration.G1:
               kvk.CardType = KVKCardType.Old_eGK1;
               break;
-            case eGKGeneration.eGK_2_Generation:
+            case eGKGeneration.G2:
               kvk.CardType = KVKCardType.New_eGK2;
               break;
             default:

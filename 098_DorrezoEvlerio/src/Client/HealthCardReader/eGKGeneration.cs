@@ -11,6 +11,10 @@ namespace Dorrezo.Evlerio.Client.HealthCardReader
         G1plus,
         G2,
         unknown,
-        eGK_PKV
+        eGK_PKV,
+        // Joker cards (a KVK in the eGK format, printed or not), which the patient module's card
+        // reading maps to its joker card type.
+        KVK_joker_bedruckt_auf_EGK_Format,
+        KVK_joker_unbedruckt_auf_EGK_Format
     }
 }
