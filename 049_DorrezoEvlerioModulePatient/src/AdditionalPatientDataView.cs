@@ -322,7 +322,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             // AddExternalDoctorEntry reads it while the doctor list is filled.
             this._FachgruppenDictionary =
                 ServiceManager.GetService<ILeistungsvergabeService>().GetFachgruppenInfo(
-                    FachgruppenOrderColumn.Bezeichnung);
+                    FachgruppenOrderColumn.Definition);
 
             // The ribbon commands are fetched before the controls are filled. InitControls ends in
             // SetDataChanged, which can enable these commands.

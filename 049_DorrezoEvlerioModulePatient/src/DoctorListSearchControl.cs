@@ -120,7 +120,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     _SmService = ServiceManager.GetService<IScheinManagementService>();
                     _HaService = ServiceManager.GetService<IHausarztPlusService>();
                     _FormService = ServiceManager.GetService<IFormFactoryService>();
-                    Dictionary<string, string> fachgruppen = ServiceManager.GetService<ILeistungsvergabeService>().GetFachgruppenInfo(FachgruppenOrderColumn.Schluessel);
+                    Dictionary<string, string> fachgruppen = ServiceManager.GetService<ILeistungsvergabeService>().GetFachgruppenInfo(FachgruppenOrderColumn.Code);
 
                     _FachgruppenDictionary = new Dictionary<string, string>();
 

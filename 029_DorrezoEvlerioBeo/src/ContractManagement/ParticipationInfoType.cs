@@ -62,6 +62,10 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
     [DisplayText("Behandlung im Vertretung")]
     ProxyAction = PseudoParticipation,
     [DisplayText("Arztwechsel beantragt")]
-    TeamphysicianAlternation = PhysicianAlternation
+    TeamphysicianAlternation = PhysicianAlternation,
+
+    // Ended because the patient's main insurer changed (the patient module's case split).
+    [DisplayText("Teilnahmewechsel")]
+    ParticipationChange = 9
   }
 }

@@ -114,7 +114,7 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
         /// </summary>
         public CustomBase(long customId, string customText, DiagnosticSureness fk6003, SideLocalization fk6004,
                   List<string> fk6006, List<string> fk6008, long? patientId, long? scheinId, long userId,
-                  DateTime? createDate, Diagnosis diagnosis, Dorrezo.Evlerio.Beo.Ops.Ops ops)
+                  DateTime? createDate, Diagnosis diagnosis, Dorrezo.Evlerio.Beo.Ops.Ops ops = null)
         {
             _CustomId = customId;
             _CustomText = customText;

@@ -10,7 +10,7 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
 
         /// <summary>A continuous diagnosis taken into a schein on a date, with the schein's own sureness, side and texts.</summary>
         public PermanentScheinDiagnosis(long permanentScheinDiagnosisId, PermanentDiagnosis permanentDiagnosis, long scheinId, DateTime date,
-            DiagnosticSureness fk3674, SideLocalization fk3675, List<string> fk3676, List<string> fk3677, bool isAbrechnungsrelevant)
+            DiagnosticSureness fk3674, SideLocalization fk3675, List<string> fk3676, List<string> fk3677, bool isAbrechnungsrelevant = true)
         {
             PermanentScheinDiagnosisId = permanentScheinDiagnosisId;
             PermanentDiagnosis = permanentDiagnosis;

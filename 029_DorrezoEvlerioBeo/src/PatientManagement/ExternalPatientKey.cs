@@ -14,6 +14,16 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
     [Serializable]
     public class ExternalPatientKey
     {
+        /// <summary>
+        /// The values of the user's patient number option (user management's patient search
+        /// flag): 0 the patient number with the external (PEDV) number, 1 the patient number only.
+        /// </summary>
+        public enum ExternalPatientKeySearchTypeEnum
+        {
+            NewPatientIDAndPEDVNumber = 0,
+            NewPatientID = 1
+        }
+
         #region Member Variables
 
         private string _externalPatientKeyValue;

@@ -229,7 +229,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual int PatientColor { get; set; }
         public virtual string PatientGuid { get; set; }
         public virtual long PatientID { get; set; }
-        public virtual object PatientLinks { get; set; }
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Links.PatientLink> PatientLinks { get; set; }
         public virtual long PatientNumber { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry> PatientRecordEntries { get; set; }
         public virtual bool PatientSignature { get; set; }

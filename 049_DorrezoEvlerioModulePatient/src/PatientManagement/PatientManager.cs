@@ -265,7 +265,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 			var needsSecondUpdate = false;
 			var feeExemptionNeedsReset = false;
 
-			if (_Patient.KVK != null && _Patient.Exemption != null && _Patient.KVK.InsurantType != Beo.PatientManagement.InsurantType.NotSet)
+			if (_Patient.KVK != null && _Patient.Exemption != null && _Patient.KVK.InsurantType != Beo.PatientManagement.InsurantTypes.NotSet)
 			{
 				if (_Patient.BirthDayAsDateTime.HasValue)
 				{
@@ -1255,7 +1255,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
             // so all errors are collected.
             returnValue = returnValue & CheckPatientKVK(p, saveErrors);
 
-            if (p.GetInsurantType() != InsurantType.NotSet)
+            if (p.GetInsurantType() != InsurantTypes.NotSet)
             {
                 bool substituteUsed = false;
                 if (CurrentKtab.HasValue && CurrentKtab.Value == Ktab.Behz && !string.IsNullOrEmpty(p.KVK.WLC) && (!string.IsNullOrEmpty(p.ZipCode) || !string.IsNullOrEmpty(p.KVK.ZipCodeSubstitute)))
@@ -1765,7 +1765,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
                         case SeverityCode.Warning:
                             MessageDialog.ShowWarning(theView, _Validation[0].Message);
                             break;
-                        case SeverityCode.Information:
+                        case SeverityCode.Info:
                         case SeverityCode.Undefined:
                             MessageDialog.Show(theView, _Validation[0].Message);
                             break;

@@ -352,6 +352,28 @@ namespace Dorrezo.Evlerio.Client
 			if (main != null) main.ShowePAState(show, expiresAt);
 		}
 
+		/// <summary>
+		/// Reads the health card in the card terminal of the given profile (its CT-API, port and
+		/// terminal number), with the wait cursor over the owner; a failed read throws its error.
+		/// </summary>
+		public static HealthCardReader.HealthCardReader ReadHealthCard(IWin32Window owner, HealthCardReader.CardTerminalConfig config)
+		{
+			HealthCardReader.HealthCardReader reader = new HealthCardReader.HealthCardReader(config.Port, config.CTAPI, config.Beep, config.CTN);
+			Control control = owner as Control;
+			Cursor cursor = control != null ? control.Cursor : null;
+			if (control != null) control.Cursor = Cursors.WaitCursor;
+			try
+			{
+				if (!reader.Read())
+					throw reader.LastException ?? new KvkException(SR.KvkExceptionResetFailed);
+			}
+			finally
+			{
+				if (control != null) control.Cursor = cursor;
+			}
+			return reader;
+		}
+
 		/// <summary>Shows the connector's state in the main window's status bar.</summary>
 		public static void RefreshConnectorStatus(Dorrezo.Common.DataContainer.ConnectorOperationState operationStatus)
 		{

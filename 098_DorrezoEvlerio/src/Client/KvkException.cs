@@ -23,5 +23,11 @@ namespace Dorrezo.Evlerio.Client
             : base(info, context)
         {
         }
+
+        /// <summary>Why the card could not be taken (none named: NoSpecificReason).</summary>
+        public KvkExceptionReason ReasonForException { get; set; }
+
+        /// <summary>The temporary file the card's data were written to, where one was.</summary>
+        public string TempDataFilePath { get; set; }
     }
 }

@@ -264,7 +264,7 @@ public class ExternalDoctorDialog : DialogBase
         InitializeComponent();
         // Keys are section codes, matched against ExternalDoctor.Section and stored back into it.
         // Values are the display texts used in the combo and grid.
-        _FachgruppenDictionary = ServiceManager.GetService<ILeistungsvergabeService>().GetFachgruppenInfo(FachgruppenOrderColumn.Schlüsselnummer);
+        _FachgruppenDictionary = ServiceManager.GetService<ILeistungsvergabeService>().GetFachgruppenInfo(FachgruppenOrderColumn.Code);
         _AllowedContactTypes = new List<ContactTypes>();
         _AllowedContactTypes.Add(ContactTypes.ExternalDoctor);
         _AllowedContactTypes.Add(ContactTypes.GroupPraxis);

@@ -91,3 +91,17 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
         AdiposityStage3
     }
 }
+
+namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Library
+{
+    /// <summary>
+    /// The user's patient number option (user management's patient search flag): 0 shows and
+    /// searches the external (PEDV) number, as every caller of the flag reads it; 1 the patient
+    /// number only.
+    /// </summary>
+    public static class PatientSearchFlag
+    {
+        public const int PedvNummer = 0;
+        public const int PatientNumber = 1;
+    }
+}

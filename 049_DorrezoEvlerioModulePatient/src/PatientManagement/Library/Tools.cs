@@ -945,7 +945,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Library
               break;
           }
 
-          kvk.Gender = eGKData.Gender;
+          kvk.Gender = (Dorrezo.Evlerio.Beo.PatientManagement.GenderDef)eGKData.Gender;
           kvk.CDMVersion = eGKData.CDMVersion;
           kvk.ValidFrom = ConvertValidityStringToDateTime(eGKData.ValidFrom);
           kvk.Vorsatzwort = eGKData.VorsatzWort;
