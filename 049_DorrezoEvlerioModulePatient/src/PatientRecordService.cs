@@ -1343,7 +1343,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                             prio = WaitingPriority.Important;
                             break;
                         case "3":
-                            prio = WaitingPriority.Urgent;
+                            prio = WaitingPriority.SOSImportant;
                             break;
                         default:
                             prio = WaitingPriority.Normal;

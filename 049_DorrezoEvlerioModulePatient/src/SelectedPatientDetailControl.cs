@@ -486,7 +486,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     {
                         // The room name comes from a resource of type Praxisraum whose ID matches
                         // an active waiting room. With several matches, the last one wins.
-                        if (ress.Type == RessourceTypeEnum.Praxisraum)
+                        if (ress.Type == RessourceTypeEnum.WaitingRoom)
                             if (waitingRoomDict.ContainsKey(ress.RessourceID))
                                 waitingroomName = waitingRoomDict[ress.RessourceID].WaitingRoomName;
                     }

@@ -216,7 +216,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Vaccination
 
             CatalogueEntryBase[] values = catalogueService.GetPossibleCatalogueValues(new CatalogueCodeParams()
             {
-                CatalogueType = CatalogType.SOLVORO_Impfungen
+                CatalogueType = CatalogType.Vaccination
             });
             return values;
         }

@@ -142,7 +142,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Vaccination
                         break;
 
                     // Combination Vaccination
-                    case Dorrezo.Evlerio.Services.Catalogs.Contract.Catalogues.CatalogType.CombinationVaccination:
+                    case Dorrezo.Evlerio.Services.Catalogs.Contract.Catalogues.CatalogType.VaccinationCombination:
 
                         // A combination code lists its part codes separated by ';'. For example
                         // "A;B;;C" gives A, B and C. Each code must resolve to a catalogue entry,

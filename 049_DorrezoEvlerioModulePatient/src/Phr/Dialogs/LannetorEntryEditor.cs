@@ -505,8 +505,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
             }
 
             // Text für SimpleTextEditor muss dynamisch geladen werden
-            if ( _DetailEditor is Diagnoses.PhrDetailEditorSimpleText )
-                ( (Diagnoses.PhrDetailEditorSimpleText)_DetailEditor ).LoadText();
+            if ( _DetailEditor is PhrDetailEditorSimpleText )
+                ( (PhrDetailEditorSimpleText)_DetailEditor ).LoadText();
         }
 
         private void UltraGridUnAttachedDiagnoses_Resize(object sender, EventArgs e)
