@@ -1456,7 +1456,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                     pp.IsSerum = pd.Serum;
                     pp.Price = pd.Price;
                     pp.Pcn = pd.PCN;
-                    pp.Type = PrescriptionPackageType.Package;
+                    pp.Type = PrescriptionPackageType.Medicament;
                     pp.IsBTM = pd.IsBTM;
                     packages.Add(pp);
                 }

@@ -191,7 +191,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Formulars.Search
         {
             InitializeComponent();
 
-            base.StyleUltraTreeResults(SearchUltraTreeStyle.NoLines);
+            base.StyleUltraTreeResults(SearchUltraTreeStyle.List);
             // Loaded once per control instance; a search reloads it only if it is still null.
             _EntryTypes = PhrService.GetAllEntryTypes();
         }
@@ -408,7 +408,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Formulars.Search
 
                 // Styling runs after binding and column setup so it reaches the nodes just
                 // created.
-                StyleUltraTreeResults(SearchUltraTreeStyle.Default);
+                StyleUltraTreeResults(SearchUltraTreeStyle.Undefined);
                 StyleUltraTreeNodes(null);
 
                 // Column 1 is Type because of the order the columns were added in; reordering them

@@ -787,7 +787,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Formulars.Search
 
             int colPosInsert = 0;
 
-            StyleUltraTreeResults(SearchUltraTreeStyle.TreeHierarchical);
+            StyleUltraTreeResults(SearchUltraTreeStyle.Tree);
 
             StyleUltraTreeNodes(null);
             // Turns off sorting on the first column, index 0.

@@ -25,7 +25,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PD.Search
         {
             InitializeComponent();
             // sets style Description instead of Style2
-            StyleUltraTreeResults(SearchUltraTreeStyle.DescriptionOnly);
+            StyleUltraTreeResults(SearchUltraTreeStyle.List);
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PD.Search
                 }
 
                 // results style normal
-                StyleUltraTreeResults(SearchUltraTreeStyle.Normal);
+                StyleUltraTreeResults(SearchUltraTreeStyle.Undefined);
                 // set style of the resulting nodes (mouse over, background color)
                 StyleUltraTreeNodes(null);
 

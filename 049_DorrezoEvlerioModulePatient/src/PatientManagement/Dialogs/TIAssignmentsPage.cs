@@ -117,7 +117,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 			foreach (User user in users)
 			{
 				// Ignore technical users
-				if (user.Type ==  UserTypes.Standard)
+				if (user.Type ==  UserTypes.User)
 				{
 					this.cboUser.Items.Add(user);
 				}
