@@ -1765,7 +1765,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
                         case SeverityCode.Warning:
                             MessageDialog.ShowWarning(theView, _Validation[0].Message);
                             break;
-                        case SeverityCode.Information:
+                        case SeverityCode.Info:
                         case SeverityCode.Undefined:
                             MessageDialog.Show(theView, _Validation[0].Message);
                             break;
