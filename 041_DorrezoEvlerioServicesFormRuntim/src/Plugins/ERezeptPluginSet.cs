@@ -1925,7 +1925,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         /// later checks override earlier ones: asvk gives 1, elmK 4, zalviniaK 7. For example asvk and
         /// zalviniaK together give "07".
         /// </summary>
-        string GetEGKStatus(bool asvk, bool elmK, bool evoK, bool zalviniaK)
+        internal static string GetEGKStatus(bool asvk, bool elmK, bool evoK, bool zalviniaK)
         {
             var first = evoK ? "1" : "0";
             var second = "0";

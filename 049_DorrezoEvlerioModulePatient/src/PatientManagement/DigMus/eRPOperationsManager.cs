@@ -1447,7 +1447,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
             }
 
             // Statuskennzeichen
-            eRP.EgKStatusKennzeichen = GetEGKStatus(!string.IsNullOrEmpty(eRP.ASVTeamnummer), false, false, false);
+            eRP.EgKStatusKennzeichen = Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins.ERezeptPluginSet.GetEGKStatus(!string.IsNullOrEmpty(eRP.ASVTeamnummer), false, false, false);
 
             // Die Versicherung
             Beo.PatientManagement.KVK kvk = null;
