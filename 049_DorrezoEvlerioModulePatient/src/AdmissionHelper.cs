@@ -1781,6 +1781,33 @@ namespace Dorrezo.Evlerio.Module.Patient
         }
 
         /// <summary>
+        /// The billing area (KTAB) the card itself fixes through its special person group:
+        /// Bundesversorgungsgesetz (06), Sozialversicherungsabkommen (07, 08) and
+        /// Asylbewerberleistungsgesetz (09). Other cards fix none (primary billing, false).
+        /// </summary>
+        internal static bool HasPredefinedKtab(Dorrezo.Evlerio.Beo.PatientManagement.KVK kvk, out Ktab ktab)
+        {
+            ktab = Ktab.Kein_K_Tab;
+            if (kvk == null)
+                return false;
+            switch (kvk.BesPersonengruppe)
+            {
+                case BesonderePersonengruppe.BVG:
+                    ktab = Ktab.BVG;
+                    return true;
+                case BesonderePersonengruppe.SVA1:
+                case BesonderePersonengruppe.SVA2:
+                    ktab = Ktab.Sozialversicherungsabkommen;
+                    return true;
+                case BesonderePersonengruppe.Privat:
+                    ktab = Ktab.Asylbewerberleistungsgesetz;
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>
         /// Durchfuehrung der SDKT-Pruefung als Pruefschritt der kvk-Aufnahme
         /// </summary>
         /// <param name="kvk">kvk</param>
