@@ -87,7 +87,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 			clbKarten.Items.Clear();
 			// Cards are fetched on Load, synchronously on the UI thread, each time the list is
 			// filled.
-			TIConnectorClientService service = new TIConnectorClientService(_context, (ConnectorConfiguration)null);
+			Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers.TIConnectorClientService service = new Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers.TIConnectorClientService(_context, (ConnectorConfiguration)null);
 			List<CardInfoType> allCards = service.GetAllReachableLECardInfos(false);
 			List<CardInfoType> shownCards = new List<CardInfoType>();
 
