@@ -176,7 +176,7 @@ namespace Infragistics.Win.UltraWinTabs
 
 namespace Infragistics.Win.Layout
 {
-    public enum GridBagLayoutAllowMoving { Default, None, AllowAll, AllowMoveable }
+    public enum GridBagLayoutAllowMoving { Default, None, AllowAll, AllowMoveable, HeadersOnly, WithinGroup }
     public enum DefaultableFlowLayoutAlignment { Default, Near, Center, Far }
 }
 

@@ -224,7 +224,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.CodingRules
                 case ScheinType.PrivatSchein:
                     scheinType = SR.PrivatSchein_Short;
                     break;
-                case ScheinType.IGelSchein:
+                case ScheinType.IGel:
                     scheinType = SR.IGelSchein_Short;
                     break;
                 case ScheinType.Kostenerstattung:
@@ -236,10 +236,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.CodingRules
                 case ScheinType.CommunicationSchein:
                     scheinType = SR.CommunicationSchein_Short;
                     break;
-                case ScheinType.HzvSchein:
+                case ScheinType.IvSchein:
                     scheinType = SR.HzvSchein;
                     break;
-                case ScheinType.PrivatassekuranzSchein:
+                case ScheinType.Privat:
                     // This type is shown with the same short text as Kostenerstattung.
                     scheinType = SR.Kostenerstattung_Short;
                     break;

@@ -20,6 +20,7 @@ using Dorrezo.Evlerio.Beo.ScheinManagement;
 
 namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
 {
+    using IDailyStatisticService = Dorrezo.Evlerio.Services.Legacy.Contract.Accounting.IDailyStatisticService;
 	[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 	[ToolboxItem(false)]
     public partial class SearchCriteriaControl : System.Windows.Forms.UserControl
@@ -290,7 +291,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                 {
                     case AccountingMode.Privat:
                         types = new ScheinType[2];
-                        types[0] = ScheinType.Privatrechnung;
+                        types[0] = ScheinType.Privat;
                         types[1] = ScheinType.Krankenhausbehandlung;
                         break;
                     case AccountingMode.Gesetzlich:
@@ -318,7 +319,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                         types[1] = ScheinType.Ueberweisung;
                         types[2] = ScheinType.BelegaerztlicheBehandlung;
                         types[3] = ScheinType.Notfallschein;
-                        types[4] = ScheinType.Privatrechnung;
+                        types[4] = ScheinType.Privat;
                         types[5] = ScheinType.IGel;
                         types[6] = ScheinType.Krankenhausbehandlung;
                         types[7] = ScheinType.BGSchein;
@@ -455,7 +456,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
 							break;
 						}
 				    // These form types have no subgroups; the box is only emptied.
-				    case ScheinType.Privatrechnung:
+				    case ScheinType.Privat:
 				    case ScheinType.IGel:
 				    case ScheinType.Krankenhausbehandlung:
 				    case ScheinType.BGSchein:

@@ -117,7 +117,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.GUI
         {
             // With either communication license the tab follows the saved CommunicationTabVisible
             // setting, which defaults to false; without either license the tab is always shown.
-            if (FeatureProvider.hasFunction(Common.AppClientLicenseFunction.CommunicationDocumentation) || FeatureProvider.hasFunction(Common.AppClientLicenseFunction.CommunicationEPos))
+            if (FeatureProvider.hasFunction(Dorrezo.Common.AppClientLicenseFunction.CommunicationDocumentation) || FeatureProvider.hasFunction(Dorrezo.Common.AppClientLicenseFunction.CommunicationEPos))
             {
                 IPropertyContainer container = PropertyService.GetPropertyContainer(0, UncPathHelper.BuildDbsUncPath("System/Settings/"), false);
 

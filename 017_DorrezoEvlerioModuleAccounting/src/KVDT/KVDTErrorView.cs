@@ -420,16 +420,16 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                 // Schein types not listed here give an empty second line.
                 switch (schein.ScheinType)
                 {
-                    case ScheinType.Amulante:
+                    case ScheinType.AmbulanteBehandlung:
                         return string.Format(System.Globalization.CultureInfo.CurrentUICulture, "{0} [{1}]",
                             SR.AmulanteBehandlung, schein.ScheinId);
-                    case ScheinType.BelegÄ:
+                    case ScheinType.BelegaerztlicheBehandlung:
                         return string.Format(System.Globalization.CultureInfo.CurrentUICulture, "{0} [{1}]",
                             SR.BelegaerztlicheBehandlung, schein.ScheinId);
                     case ScheinType.Notfall:
                         return string.Format(System.Globalization.CultureInfo.CurrentUICulture, "{0} [{1}]",
                             SR.Notfall, schein.ScheinId);
-                    case ScheinType.Überweisung:
+                    case ScheinType.Ueberweisung:
                         return string.Format(System.Globalization.CultureInfo.CurrentUICulture, "{0} [{1}]",
                             SR.Ueberweisung, schein.ScheinId);
                     default:
@@ -1108,16 +1108,16 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
         {
             switch (schein.ScheinType)
             {
-                case ScheinType.Amulante:
+                case ScheinType.AmbulanteBehandlung:
                     return string.Format(System.Globalization.CultureInfo.CurrentUICulture, "{0} [{1}]",
                         SR.AmulanteBehandlung, schein.ScheinId);
-                case ScheinType.BelegÄ:
+                case ScheinType.BelegaerztlicheBehandlung:
                     return string.Format(System.Globalization.CultureInfo.CurrentUICulture, "{0} [{1}]",
                         SR.BelegaerztlicheBehandlung, schein.ScheinId);
                 case ScheinType.Notfall:
                     return string.Format(System.Globalization.CultureInfo.CurrentUICulture, "{0} [{1}]",
                         SR.Notfall, schein.ScheinId);
-                case ScheinType.Überweisung:
+                case ScheinType.Ueberweisung:
                     return string.Format(System.Globalization.CultureInfo.CurrentUICulture, "{0} [{1}]",
                         SR.Ueberweisung, schein.ScheinId);
                 default:

@@ -33,6 +33,7 @@ using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubvie
 
 namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 {
+    using IPatientManagementService = Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService;
     /// <summary>
     /// Dieser Presenter kann einen 
     /// practice-fee bearbeiten.
@@ -223,7 +224,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                     Schein schein = _ServiceFacade.GetScheinById(_PracticeFee.ScheinId.Value);
                     // The cast to IvSchein relies on every schein of type Hausarztvertrag being an
                     // IvSchein.
-                    if (schein != null && schein.ScheinType == ScheinType.Hausarztvertrag
+                    if (schein != null && schein.ScheinType == ScheinType.IvSchein
                         && PracticeFeeHelper.IsIvSchein((IvSchein)schein))
                     {
                         // Only the Hzv path adds a treatment contact here; the EBM path instead
@@ -663,7 +664,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
             // The cast relies on Hausarztvertrag scheine being IvSchein; scheine of any other type
             // print nothing and return false.
             if (schein.ScheinType == ScheinType.PatientClassic
-                || ((schein.ScheinType == ScheinType.Hausarztvertrag) && (PracticeFeeHelper.IsIvSchein((IvSchein)schein))))
+                || ((schein.ScheinType == ScheinType.IvSchein) && (PracticeFeeHelper.IsIvSchein((IvSchein)schein))))
             {
                 IFormFactoryService formFactory = ServiceManager.GetService<IFormFactoryService>();
 
@@ -840,8 +841,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 
                 // The confirmation dialog is shown only for non-Hzv scheine, so for Hzv scheine
                 // phrPseudozifferDialog stays false and no service is created.
-                if (schein != null && (schein.ScheinType != ScheinType.Hausarztvertrag
-                    || (schein.ScheinType == ScheinType.Hausarztvertrag && !PracticeFeeHelper.IsIvSchein((IvSchein)schein))))
+                if (schein != null && (schein.ScheinType != ScheinType.IvSchein
+                    || (schein.ScheinType == ScheinType.IvSchein && !PracticeFeeHelper.IsIvSchein((IvSchein)schein))))
                 {
                     phrPseudozifferDialog = _ServiceFacade.GetPseudozifferDialog(
                         gebuehrenNummer.Gebuehrenziffer, gebuehrenNummer.Kurztext, schein);
@@ -1004,7 +1005,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                     {
                         // Non-Hzv services are deleted only after the user agrees; Hzv services
                         // are deleted without asking.
-                        if (schein.ScheinType != ScheinType.Hausarztvertrag || (schein.ScheinType == ScheinType.Hausarztvertrag
+                        if (schein.ScheinType != ScheinType.IvSchein || (schein.ScheinType == ScheinType.IvSchein
                             && !PracticeFeeHelper.IsIvSchein((IvSchein)schein)))
                         {
                             dialogResult = _View.ShowResultDialog(string.Format(SR.PracticeFeeEditControl_MessageDeleteLeistung,
@@ -1017,7 +1018,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                                 wasDeleted = true;
                             }
                         }
-                        else if (schein.ScheinType == ScheinType.Hausarztvertrag && PracticeFeeHelper.IsIvSchein((IvSchein)schein))
+                        else if (schein.ScheinType == ScheinType.IvSchein && PracticeFeeHelper.IsIvSchein((IvSchein)schein))
                         {
                             _ServiceFacade.DeletePracticeFeeLeistungByLeistungId(l.LeistungId);
                             _ServiceFacade.DeleteLeistungAndPhrEntry(l.LeistungId, schein);
@@ -1057,7 +1058,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                 {
                     // The schein is fetched again for each matching service.
                     Schein schein = _ServiceFacade.GetScheinById(_PracticeFee.ScheinId.Value);
-                    if (schein.ScheinType != ScheinType.Hausarztvertrag || (schein.ScheinType == ScheinType.Hausarztvertrag &&
+                    if (schein.ScheinType != ScheinType.IvSchein || (schein.ScheinType == ScheinType.IvSchein &&
                         !PracticeFeeHelper.IsIvSchein((IvSchein)schein)))
                     {
                         DialogResult dialogResult = _View.ShowResultDialog(string.Format(SR.PracticeFeeEditControl_MessageDeleteLeistung,
@@ -1070,7 +1071,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                             wasDeleted = true;
                         }
                     }
-                    else if (schein.ScheinType == ScheinType.Hausarztvertrag && PracticeFeeHelper.IsIvSchein((IvSchein)schein))
+                    else if (schein.ScheinType == ScheinType.IvSchein && PracticeFeeHelper.IsIvSchein((IvSchein)schein))
                     {
                         _ServiceFacade.DeletePracticeFeeLeistungByLeistungId(l.LeistungId);
                         _ServiceFacade.DeleteLeistungAndPhrEntry(l.LeistungId, schein);
@@ -1470,7 +1471,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
         private void SetCheckBoxPortoKosten()
         {
             Schein schein = _ServiceFacade.GetScheinById(_PracticeFee.ScheinId.Value);
-            if (schein.ScheinType == ScheinType.Hausarztvertrag && PracticeFeeHelper.IsIvSchein((IvSchein)schein))
+            if (schein.ScheinType == ScheinType.IvSchein && PracticeFeeHelper.IsIvSchein((IvSchein)schein))
             {
                 _View.CheckBoxPortoKostenVisible = false;
                 _View.CheckBoxPortoKostenChecked = false;
@@ -1530,7 +1531,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
             Schein schein = _ServiceFacade.GetScheinById(_PracticeFee.ScheinId.Value);
             // 80047 is refused for Hzv scheine in quarters after 42008; the user is told and the
             // selection goes back to the empty entry.
-            if (schein != null && schein.ScheinType == ScheinType.Hausarztvertrag && PracticeFeeHelper.IsIvSchein((IvSchein)schein)
+            if (schein != null && schein.ScheinType == ScheinType.IvSchein && PracticeFeeHelper.IsIvSchein((IvSchein)schein)
                 && pseudoZiffer.Equals("80047") && new QuarterComparer().Compare(schein.FK4101, 42008) > 0)
             {
                 _View.ShowInformationDialog(SR.PracticeFeeEditControl_Show80047Warning);

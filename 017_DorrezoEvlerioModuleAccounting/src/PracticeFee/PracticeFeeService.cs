@@ -192,8 +192,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
             // Only Konsiliar, Überweisung and extended Konsiliar scheine get a practice fee on
             // creation. All other types leave at once.
             if (e.AddedSchein.ScheinType != ScheinType.Konsiliarschein
-                && e.AddedSchein.ScheinType != ScheinType.Ueberweisungsschein
-                && e.AddedSchein.ScheinType != ScheinType.Konsiliarscheinerweitert)
+                && e.AddedSchein.ScheinType != ScheinType.Ueberweisung
+                && e.AddedSchein.ScheinType != ScheinType.IvSchein)
                 return;
 
             // An IV schein continues only if PracticeFeeHelper accepts it. The ivChanged flag then
@@ -775,7 +775,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                 for (var i = scheinList.Count - 1; i >= 0; i--)
                 {
                     if (scheinList[i].ScheinType == ScheinType.Konsiliarschein ||
-                        scheinList[i].ScheinType == ScheinType.Ueberweisungsschein ||
+                        scheinList[i].ScheinType == ScheinType.Ueberweisung ||
                         scheinList[i] is IvSchein && ((IvSchein)scheinList[i]).PatientParticipation != null
                         && PracticeFeeHelper.IsIvSchein((IvSchein)scheinList[i]))
                     {
@@ -1262,14 +1262,14 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                     toolTip = SR.PracticeFeeTooltip_NotNeededGkv;
                     enablePracticeFee = false;
                 }
-                else if (schein.ScheinType == ScheinType.Konsiliarscheinerweitert && !PracticeFeeHelper.IsIvSchein((IvSchein)schein))
+                else if (schein.ScheinType == ScheinType.IvSchein && !PracticeFeeHelper.IsIvSchein((IvSchein)schein))
                 {
                     color = System.Drawing.Color.FromArgb(0, 128, 0);
                     state = SR.PracticeFeeState_NotNeeded;
                     toolTip = SR.PracticeFeeTooltip_NotNeededWeldelor;
                     enablePracticeFee = false;
                 }
-                else if (schein.ScheinType == ScheinType.IKE)
+                else if (schein.ScheinType == ScheinType.Kostenerstattung)
                 {
                     color = System.Drawing.Color.FromArgb(0, 128, 0);
                     state = SR.PracticeFeeState_NotNeeded;
@@ -1281,10 +1281,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                     // These schein types never need a practice fee. Any remaining type is shown as
                     // open.
                     if (schein.ScheinType == ScheinType.Notfallschein ||
-                        schein.ScheinType == ScheinType.Durchgangsarztschein ||
+                        schein.ScheinType == ScheinType.BGRechnung ||
                         schein.ScheinType == ScheinType.Bundeswehrschein ||
-                        schein.ScheinType == ScheinType.Berufsgenossenschaftsschein ||
-                        schein.ScheinType == ScheinType.Sonstigerkostentraegerschein)
+                        schein.ScheinType == ScheinType.BGSchein ||
+                        schein.ScheinType == ScheinType.SonstigerKostentraeger)
                     {
                         color = System.Drawing.Color.FromArgb(0, 128, 0);
                         state = SR.PracticeFeeState_NotNeeded;

@@ -101,7 +101,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFeeStatus
 
             // The logo is added only with the 2010 print forms license; without it the header
             // holds the text table alone.
-            if (AppRuntime.FeatureProvider.hasFunction(Common.AppClientLicenseFunction.UsePrintforms2010))
+            if (AppRuntime.FeatureProvider.hasFunction(Dorrezo.Common.AppClientLicenseFunction.UsePrintforms2010))
             {
                 // add image for 2010 print forms
                 MemoryStream imgStream = new MemoryStream();

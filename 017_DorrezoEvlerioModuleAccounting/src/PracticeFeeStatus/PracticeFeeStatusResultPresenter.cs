@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement;
 using Dorrezo.Evlerio.Client.Services;
@@ -14,8 +13,6 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFeeStatus
     {
         private IPracticeFeeStatusResultView _View;
         private PracticeFeeStatusServiceFacade _Facade;
-        // One (blank) image a state, made on first use.
-        private Dictionary<string, Image> _StateIcons = new Dictionary<string, Image>();
 
         public PracticeFeeStatusResultPresenter(IPracticeFeeStatusResultView view)
         {
@@ -49,14 +46,25 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFeeStatus
 
         public Image GetIconFromState(string state)
         {
-            string key = state ?? string.Empty;
-            Image icon;
-            if (!_StateIcons.TryGetValue(key, out icon))
+            // The same icons as the printed list (PracticeFeeStatusPrintDocument).
+            switch (state)
             {
-                icon = new Bitmap(16, 16);
-                _StateIcons[key] = icon;
+                case "Open":
+                case "DemandBillExpired":
+                case "DemandNotExpired":
+                case "DemandBillNotExperid":
+                case "DemandBillNotDeliverable":
+                    return SR.rot_ausrufezeichen;
+                case "PaidCash":
+                    return SR.Status_Present;
+                case "PaidRemittance":
+                    return SR.praxisgb_ueberweisung;
+                case "NotApplicable":
+                case "Exempt":
+                    return SR.praxisgb_entfaellt;
+                default:
+                    return SR.gelb_fragezeichen;
             }
-            return icon;
         }
 
         public string GetTooltipFromState(string state)

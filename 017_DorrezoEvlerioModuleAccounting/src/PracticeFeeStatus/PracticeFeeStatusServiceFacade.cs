@@ -6,6 +6,8 @@ using Dorrezo.Evlerio.Beo.Common;
 
 namespace Dorrezo.Evlerio.Module.Accounting.PracticeFeeStatus
 {
+    using PracticeFee = Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PracticeFee;
+
     public class PracticeFeeStatusServiceFacade
     {
         #region private variables

@@ -153,17 +153,17 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFeeStatus
             // throws IndexOutOfRangeException.
             switch ((ScheinType)scheinTypes.GetValue(scheinTypeId))
             {
-                case ScheinType.AMBULANTE_BEHANDLUNG:
+                case ScheinType.AmbulanteBehandlung:
                     return SR.ShortDescriptionAmbulanteBehandlung;
-                case ScheinType.UEBERWEISUNG:
+                case ScheinType.Ueberweisung:
                     return SR.ShortDescriptionUeberweisung;
-                case ScheinType.BELEGARZTLICHEBEHANDLUNG:
+                case ScheinType.BelegaerztlicheBehandlung:
                     return SR.ShortDescriptionBelegaerztlicheBehandlung;
-                case ScheinType.NOTFALL:
+                case ScheinType.Notfall:
                     return SR.ShortDescriptionNotfall;
-                case ScheinType.IVSCHEIN:
+                case ScheinType.IvSchein:
                     return SR.ShortDescriptionIvSchein;
-                case ScheinType.KostenerstattungsSchein:
+                case ScheinType.Kostenerstattung:
                     return SR.ShortDescriptionKostenerstattung;
             }
             return string.Empty;

@@ -145,7 +145,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
         {
             // A missing value, or zero in EU or undefined units, shows the empty marker instead of
             // "0".
-            if (!bewertung.HasValue || (bewertung == 0 && (einheit == Bewertungseinheit.EU || einheit == Bewertungseinheit.undefined)))
+            if (!bewertung.HasValue || (bewertung == 0 && (einheit == Bewertungseinheit.Punkte || einheit == Bewertungseinheit.Undefined)))
                 return SR.ValueEmpty;
 
             // Uses the current culture, so the separator may be a comma or a dot; both are split

@@ -123,7 +123,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
         /// <param name="einheit"></param>
         private string BuildValuationString (double? bewertung, Bewertungseinheit einheit)
         {
-            const Bewertungseinheit BEWERTUNGSEINHEIT_ITEM = Bewertungseinheit.Item;
+            const Bewertungseinheit BEWERTUNGSEINHEIT_ITEM = Bewertungseinheit.Punkte;
             const Bewertungseinheit BEWERTUNGSEINHEIT_UNDEFINED = Bewertungseinheit.Undefined;
 
             // && binds tighter than ||, so null always gives the empty value, while zero gives it
@@ -359,7 +359,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
                         case GebuehrenOrdnung.GoaeDkgnt:
                             if (cypher.hasValuations ())
                             {
-                                row[SR.ColValue] = BuildValuationString (cypher.GetValuation (Bewertungseinheit.Euro), Bewertungseinheit.Euro);
+                                row[SR.ColValue] = BuildValuationString (cypher.GetValuation (Bewertungseinheit.Euro).Value, Bewertungseinheit.Euro);
                             }
                             break;
 

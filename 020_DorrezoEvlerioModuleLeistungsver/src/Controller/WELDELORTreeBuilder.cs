@@ -67,7 +67,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
         /// <param name="einheit"></param>
         private string BuildValuationString (double? bewertung, Bewertungseinheit einheit)
         {
-            const Bewertungseinheit BEWERTUNGSEINHEIT_ITEM = Bewertungseinheit.Item;
+            const Bewertungseinheit BEWERTUNGSEINHEIT_ITEM = Bewertungseinheit.Punkte;
             const Bewertungseinheit BEWERTUNGSEINHEIT_UNDEFINED = Bewertungseinheit.Undefined;
 
             // && binds tighter than ||: null always gives the empty value; zero gives it only for

@@ -94,7 +94,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                 if (_Cypher == null)
                     return false;
 
-                return _Cypher.Leistungstyp.Equals(LeistungsTyp.MEDINISCHE_LEISTUNGEN);
+                return _Cypher.Leistungstyp.Equals(LeistungsTyp.MedizinischeLeistung);
             }
         }
 
@@ -105,7 +105,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                 if (_Cypher == null)
                     return false;
 
-                return _Cypher.Leistungstyp.Equals(LeistungsTyp.LABORLEISTUNGEN);
+                return _Cypher.Leistungstyp.Equals(LeistungsTyp.LaborLeistung);
             }
         }
 
@@ -116,7 +116,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                 if (_Cypher == null)
                     return false;
 
-                return _Cypher.Leistungstyp.Equals(LeistungsTyp.TECHNISCHE_LEISTUNGEN);
+                return _Cypher.Leistungstyp.Equals(LeistungsTyp.TechnischeLeistung);
             }
         }
 
@@ -127,7 +127,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                 if (_Cypher == null)
                     return false;
 
-                return _Cypher.Leistungstyp.Equals(LeistungsTyp.ALLGEMEINE_UND_BESONDERE_LEISTUNGEN);
+                return _Cypher.Leistungstyp.Equals(LeistungsTyp.Zusatzleistung);
             }
         }
 
@@ -138,7 +138,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                 if (_Cypher == null)
                     return false;
 
-                return _Cypher.Leistungstyp.Equals(LeistungsTyp.KOSTENERSTATTUNG);
+                return _Cypher.Leistungstyp.Equals(LeistungsTyp.KELeistung);
             }
         }
 
@@ -179,7 +179,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                     {
                         case GebuehrenOrdnung.GOAE:
                             if (_Cypher.hasValuations())
-                                return _Cypher.GetValuation(Bewertungseinheit.EURO).Value;
+                                return _Cypher.GetValuation(Bewertungseinheit.Euro).Value;
                             else
                                 return 0;
 
@@ -204,7 +204,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                             else
                             {
                                 if (_Cypher.hasValuations())
-                                    return _Cypher.GetValuation(Bewertungseinheit.EURO).Value;
+                                    return _Cypher.GetValuation(Bewertungseinheit.Euro).Value;
                                 else
                                     return 0;
                             }
@@ -247,7 +247,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                 // Cypher-based entries are always priced in euros; only EBM entries carry their
                 // own unit.
                 if (_Cypher != null || _WeldelorCypher != null)
-                    return Bewertungseinheit.EURO;
+                    return Bewertungseinheit.Euro;
 
                 return _Gnr.Bewertungseinheit;
             }
@@ -286,7 +286,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             get
             {
                 if (_WeldelorCypher != null)
-                    return Bewertungseinheit.EURO;
+                    return Bewertungseinheit.Euro;
 
                 if (_Cypher != null)
                     return (Bewertungseinheit)_Cypher.SpecialCostUnit;

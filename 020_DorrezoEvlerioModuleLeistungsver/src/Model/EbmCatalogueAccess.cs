@@ -412,7 +412,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             using (ILeistungService service = ServiceManager.GetService<ILeistungService>())
             {
                 // Specialty info is requested in number order.
-                return service.GetFachbereichsInfo(stammdateiId, FachgruppenOrderColumn.Nummer).Dictionary;
+                return service.GetFachbereichsInfo(stammdateiId, FachgruppenOrderColumn.Code).Dictionary;
             }
         }
 

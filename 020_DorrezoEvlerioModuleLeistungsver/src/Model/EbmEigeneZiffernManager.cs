@@ -232,7 +232,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         {
             switch (type)
             {
-                case RegelType.Ausschliessende: return _AusschlussList;
+                case RegelType.Ausschluss: return _AusschlussList;
                 case RegelType.Grundleistung: return _GrundleistungList;
                 // Any other RegelType gives null, and callers that go on to iterate the result
                 // would throw.
@@ -398,7 +398,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             {
                 if (_IsCatalogZiffer)
                 {
-                    if (type == RegelType.Ausschliessende)
+                    if (type == RegelType.Ausschluss)
                         _AusschlussList.Remove(regelContainer);
                     else
                         _GrundleistungList.Remove(regelContainer);

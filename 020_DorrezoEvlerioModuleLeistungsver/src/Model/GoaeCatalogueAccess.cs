@@ -52,7 +52,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             if (cyphers == null)
                 return result;
             foreach (GoaeCypher cypher in cyphers)
-                result.Add(new SimpleZiffer { Gebuehrenziffer = cypher.Cypher, Kurztext = cypher.ShortText });
+                result.Add(cypher);
             return result;
         }
 

@@ -718,7 +718,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                 entry.CareProviderId = leistung.CareProviderId;
             else if (UmService.SelectedCareProvider != null)
                 entry.CareProviderId = UmService.SelectedCareProvider.ID;
-            entry.AccountingMode = AccountingMode.Standard_accounting;
+            entry.AccountingMode = AccountingMode.All;
             return entry;
         }
 
@@ -794,8 +794,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                         Schein selectedSchein = _Context.GetCurrentSelectedSchein();
                         if (selectedSchein is Ueberweisung &&
                             (selectedSchein.FK4239 == ScheinUntergruppe.Auftragsleistungen ||
-                            selectedSchein.FK4239 == ScheinUntergruppe.LaborAuftragsleistungen ||
-                            selectedSchein.FK4239 == ScheinUntergruppe.Laborgemeinschaft))
+                            selectedSchein.FK4239 == ScheinUntergruppe.UeberweisungsAbrechnungsScheinLabor ||
+                            selectedSchein.FK4239 == ScheinUntergruppe.AnforderungsscheinLaboruntersuchungLaborgemeinschaft))
                         {
                             LeistungsZusatz zusatz = leistung.Zusatzangaben.Find(item => (int)item.Zusatzangabe == 4214);
                             if (zusatz == null || String.IsNullOrEmpty(zusatz.Zusatztext))
@@ -844,8 +844,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                         if (selectedSchein is Ueberweisung)
                         {
                             if (selectedSchein.FK4239 == ScheinUntergruppe.Auftragsleistungen ||
-                                selectedSchein.FK4239 == ScheinUntergruppe.LaborAuftragsleistungen ||
-                                selectedSchein.FK4239 == ScheinUntergruppe.Laborgemeinschaft)
+                                selectedSchein.FK4239 == ScheinUntergruppe.UeberweisungsAbrechnungsScheinLabor ||
+                                selectedSchein.FK4239 == ScheinUntergruppe.AnforderungsscheinLaboruntersuchungLaborgemeinschaft)
                             {
                                 LeistungsZusatz zusatz = leistung.Zusatzangaben.Find(item => (int)item.Zusatzangabe == 4214);
                                 if (zusatz == null || String.IsNullOrEmpty(zusatz.Zusatztext))
@@ -1033,7 +1033,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                         {
                             // Private and IGeL dummies carry their euro value as a valuation; a
                             // missing value becomes 0 rather than leaving the valuation out.
-                            gc.Valuations.Add(new GoaeCypherValuation(Bewertungseinheit.EURO, gnr.Value.HasValue ? gnr.Value.Value : 0));
+                            gc.Valuations.Add(new GoaeCypherValuation(Bewertungseinheit.Euro, gnr.Value.HasValue ? gnr.Value.Value : 0));
                         }
 
                         if (gc.Type == GebuehrenOrdnung.UvGoae)
@@ -2080,7 +2080,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                 if (hasCosts)
                 {
                     leistung.Bewertung = huDbl / 100;
-                    leistung.BewertungEinheit = Bewertungseinheit.EURO;
+                    leistung.BewertungEinheit = Bewertungseinheit.Euro;
                 }
 
                 // GOÄ lab numbers are priced only on a Schein of the matching type; a private lab
@@ -2093,13 +2093,13 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                     {
                         GoaeCypher gnr = goaeGnrList[labGnr.GNR.Trim()];
 
-                        if (gnr.GetValuation(Bewertungseinheit.EURO) != null)
-                            leistung.Bewertung = gnr.GetValuation(Bewertungseinheit.EURO).Value;
+                        if (gnr.GetValuation(Bewertungseinheit.Euro) != null)
+                            leistung.Bewertung = gnr.GetValuation(Bewertungseinheit.Euro).Value;
                         else
                             leistung.Bewertung = huDbl / 100;
 
 
-                        leistung.BewertungEinheit = Bewertungseinheit.EURO;
+                        leistung.BewertungEinheit = Bewertungseinheit.Euro;
 
 
 
@@ -2183,12 +2183,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
 
                 zustManager = new LeistungsZusatzManager(leistung);
                 if (!String.IsNullOrEmpty(labGnr.ExplanatoryStatement))
-                    zustManager.AddItem(GnrZusatzangabe.ZusatzangabeErlaeuterung, labGnr.ExplanatoryStatement);
+                    zustManager.AddItem(GnrZusatzangabe.Begruendung, labGnr.ExplanatoryStatement);
 
                 //change: 9287
                 //Der GO-PATH INFO aus LDT wird in Kennzeichen Anwendungsschlüssel übertragen
                 if (!String.IsNullOrEmpty(labGnr.TestType))
-                    zustManager.AddItem(GnrZusatzangabe.OviPriv, labGnr.TestType);
+                    zustManager.AddItem(GnrZusatzangabe.Untersuchungsart, labGnr.TestType);
 
                 //Multiplicator wird direkt in Quantität gesetzt, das passt ja
 

@@ -30,18 +30,18 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         /// <param name="error">The error.</param>
         public static RuleChecks GetRuleCheckCategory(ErrorMessage error)
         {
-            RuleChecks checkCategory = RuleChecks.None;
+            RuleChecks checkCategory = RuleChecks.Undefined;
             if (error.AdditionalInfos.Count > 1)
             {
                 try
                 {
                     // Enum.Parse also accepts numeric strings and comma lists; any value it
-                    // rejects becomes RuleChecks.None.
+                    // rejects becomes RuleChecks.Undefined.
                     checkCategory = (RuleChecks)Enum.Parse(typeof(RuleChecks), error.AdditionalInfos[1]);
                 }
                 catch (Exception)
                 {
-                    checkCategory = RuleChecks.None;
+                    checkCategory = RuleChecks.Undefined;
                 }
             }
             return checkCategory;

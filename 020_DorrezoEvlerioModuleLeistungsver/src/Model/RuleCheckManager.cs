@@ -82,7 +82,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             // Preferences are reloaded on every call, so changed settings apply without building a
             // new manager.
             prefer.Initialize();
-            RuleChecks doCheck = RuleChecks.None;
+            RuleChecks doCheck = RuleChecks.Undefined;
 
             if (prefer.DoRuleCheckFachgruppe)
             {
@@ -106,11 +106,11 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             }
             if (prefer.DoRuleCheckAusschluesse)
             {
-                doCheck = doCheck | RuleChecks.Ausschluss;
+                doCheck = doCheck | RuleChecks.Ausschluesse;
             }
             if (prefer.DoRuleCheckBerichtspflicht)
             {
-                doCheck = doCheck | RuleChecks.Berichtspflicht;
+                doCheck = doCheck | RuleChecks.Berichtsflicht;
             }
             if (prefer.DoRuleCheckGenehmigungspflicht)
             {
@@ -122,13 +122,13 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             }
             if (prefer.DoRuleCheckBedingungICD)
             {
-                doCheck = doCheck | RuleChecks.BedingungICDBezug;
+                doCheck = doCheck | RuleChecks.Bedingung_ICD;
             }
             //GNR Zusatzangaben sind immer zu pruefen, egal welche Persmissions
-            doCheck = doCheck | RuleChecks.ZusatzangabePflicht;
-            // Because these two flags are always set, the result is never None and the None checks
+            doCheck = doCheck | RuleChecks.Zusatzangaben;
+            // Because these two flags are always set, the result is never Undefined and the None checks
             // in callers never return early.
-            doCheck = doCheck | RuleChecks.Pflichtangaben;
+            doCheck = doCheck | RuleChecks.OMIM;
 
             return doCheck;
         }
@@ -243,7 +243,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             }
 
             RuleChecks doCheck = GetRulesToCheck(_Prefer);
-            if (doCheck == RuleChecks.None)
+            if (doCheck == RuleChecks.Undefined)
             {
                 return true;
             }
@@ -359,7 +359,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         {
             // Checks the whole Schein, ignoring the master DoRuleCheck switch.
             RuleChecks doCheck = GetRulesToCheck(_Prefer);
-            if (doCheck == RuleChecks.None)
+            if (doCheck == RuleChecks.Undefined)
             {
                 MessageDialog.Show(AppRuntime.MainWindow, SR.RuleCheckNoRulesCheckedEx);
                 return;
@@ -400,7 +400,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         internal void DoRuleChecksForUpdate(LeistungContext _Context)
         {
             RuleChecks doCheck = GetRulesToCheck(this._Prefer);
-            if (doCheck == RuleChecks.None)
+            if (doCheck == RuleChecks.Undefined)
             {
                 return;
             }

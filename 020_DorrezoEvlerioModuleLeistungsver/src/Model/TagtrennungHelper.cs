@@ -138,9 +138,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             {
                 LeistungsZusatzManager zm = new LeistungsZusatzManager(leistung);
                 // Uses the first entry only; null is returned when the service has no such entry.
-                if (zm.FindFirstItem(GnrZusatzangabe.UmUhrzeit) != null)
+                if (zm.FindFirstItem(GnrZusatzangabe.Uhrzeit) != null)
                 {
-                    return CreateDateTimeFromTimeString(zm.FindFirstItem(GnrZusatzangabe.UmUhrzeit).Zusatztext);
+                    return CreateDateTimeFromTimeString(zm.FindFirstItem(GnrZusatzangabe.Uhrzeit).Zusatztext);
                 }
                 else
                 {

@@ -321,7 +321,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                     var leistung = new Leistung();
                     leistung.Bewertung = 0d;
                     leistung.Lanr = CareProvider.getCareProviderParticipation(schein.PatientParticipation.CareProviderParticipationID).LANR;
-                    leistung.BewertungEinheit = Bewertungseinheit.KosteninGrosCent;
+                    leistung.BewertungEinheit = Bewertungseinheit.Euro;
                     leistung.CareProviderId = schein.PatientParticipation.CareProviderId;
                     leistung.Date = schein.ValidUntil.Date >= DateTime.Today ? DateTime.Today : schein.ValidUntil;
                     leistung.FK5001 = "999999";
@@ -495,7 +495,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
         }
 
         public Dictionary<string, string> GetFachgruppenInfo(IWin32Window callingWindow) {
-            return GetFachgruppenInfo(FachgruppenOrderColumn.NAME);
+            return GetFachgruppenInfo(FachgruppenOrderColumn.Definition);
         }
 
         public Dictionary<string, string> GetFachgruppenInfo(FachgruppenOrderColumn fachgruppenOrderColumn) {
@@ -561,10 +561,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
 
         public long CreatePhrLeistungForHaev(Leistungsziffer ziffer, IvSchein schein, DateTime leistungsDate) {
             Leistung leistung = new Leistung();
-            // The amount is converted to double and stored in the KosteninGrosCent unit. Every
+            // The amount is converted to double and stored in the Euro unit. Every
             // Leistung built here gets quantity 1 and the WELDELOR fee order.
             leistung.Bewertung = Convert.ToDouble(ziffer.Amount);
-            leistung.BewertungEinheit = Bewertungseinheit.KosteninGrosCent;
+            leistung.BewertungEinheit = Bewertungseinheit.Euro;
             leistung.CareProviderId = schein.PatientParticipation.CareProviderId;
             leistung.Date = leistungsDate;
             leistung.FK5001 = ziffer.Ziffer;
@@ -679,13 +679,13 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                     // "CanBeAssignedToShein…" lead to a yes/no question. Results with no field
                     // name are ignored.
                     if (auditResult.FieldName.StartsWith("Leistung")) {
-                        if (auditResult.ErrorType == AuditErrorType.Failure) {
+                        if (auditResult.ErrorType == AuditErrorType.Fatal) {
                             errorBuilder.AppendLine(auditResult.ErrorText);
-                        } else if (auditResult.ErrorType == AuditErrorType.Valid) {
+                        } else if (auditResult.ErrorType == AuditErrorType.None) {
                             infoBuilder.AppendLine(auditResult.ErrorText);
                         }
                     } else if (auditResult.FieldName.StartsWith("CanBeAssignedToShein")) {
-                        if (auditResult.ErrorType == AuditErrorType.Failure) {
+                        if (auditResult.ErrorType == AuditErrorType.Fatal) {
                             failureBuilder.AppendLine(auditResult.ErrorText);
                             // If several failures match, only the Leistung text of the last one
                             // appears in the assignment question.
@@ -700,8 +700,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                 // For each alternative-cypher failure that names a substitute, FK5001 is replaced
                 // by that substitute. The amount and text come from the first catalogue match for
                 // the current FK5001, or from the code already in hand when there is no match.
-                if (filteredResults.Exists(p => p.ErrorType == AuditErrorType.Failure_Alternative_Cypher)) {
-                    foreach (AuditResult auditResult in filteredResults.FindAll(p => p.ErrorType == AuditErrorType.Failure_Alternative_Cypher)) {
+                if (filteredResults.Exists(p => p.ErrorType == AuditErrorType.CypherSubstituted)) {
+                    foreach (AuditResult auditResult in filteredResults.FindAll(p => p.ErrorType == AuditErrorType.CypherSubstituted)) {
                         if (!string.IsNullOrEmpty(auditResult.SubstituteByCypher)) {
                             if (World.Instance.IntegratedCareContracts.getIntegratedCareContract(schein.PatientParticipation.IdentifyingContractName) != null) {
                                 var cypherRequest = new CypherRequest();
@@ -792,7 +792,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
             }
 
             lei.Bewertung = Convert.ToDouble(ziffer.Amount);
-            lei.BewertungEinheit = Bewertungseinheit.KosteninGrosCent;
+            lei.BewertungEinheit = Bewertungseinheit.Euro;
             lei.CareProviderId = careProviderId;
             lei.Date = date;
             lei.FK5001 = ziffer.Ziffer;
@@ -853,7 +853,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                 careProviderId,
                 new[] { schein.ScheinId },
                 leistungen.ToArray(),
-                AccountingType.EBM,
+                AccountingType.Accounting,
                 owner);
             // The caller's dictionary is emptied here and rebuilt only from the audit logs
             // returned by this call. Results from earlier calls do not survive.
@@ -935,7 +935,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                         if (permanentDiagnoses != null) {
                             foreach (PermanentScheinDiagnosis permScheinDiag in permanentDiagnoses) {
                                 if (permScheinDiag.PermanentDiagnosis.CustomDiagnosis.AccountableDiagnosis) {
-                                    if (permScheinDiag.FK3674.Equals(DiagnosticSureness.GESICHERT)) {
+                                    if (permScheinDiag.FK3674.Equals(DiagnosticSureness.Assured)) {
                                         completed = true;
                                         break;
                                     }
@@ -1022,7 +1022,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
             foreach (Leistung lei in leistungsList) {
                 LeistungsZusatzManager man =
                     new LeistungsZusatzManager(lei);
-                man.DeleteItemsWith(GnrZusatzangabe.AMPULLENBEZEICHNUNG);
+                man.DeleteItemsWith(GnrZusatzangabe.Chargennummer);
             }
 
             LeistungsvergabeManager manager =
@@ -1102,7 +1102,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                 TextChainRequest request =
                     new TextChainRequest
                     (UmService.GetSelectedCostCenter().ID);
-                request.TextType = TextType.PERM_TEXT;
+                request.TextType = TextType.TextChain;
                 request.SearchFor = chainShort;
                 request.WithEntries = true;
 
@@ -1258,10 +1258,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                                                             }
                                                             if (gc.Valuations != null) {
                                                                 // The value is taken only from a valuation in the
-                                                                // KosteninGrosCent unit. Other valuation types leave
+                                                                // Euro unit. Other valuation types leave
                                                                 // the parsed value unchanged.
-                                                                if (gc.Valuations.Exists(delegate (GoaeCypherValuation p) { return p.ValuationTyp == Bewertungseinheit.KosteninGrosCent; })) {
-                                                                    GoaeCypherValuation val = gc.Valuations.Find(delegate (GoaeCypherValuation p) { return p.ValuationTyp == Bewertungseinheit.KosteninGrosCent; });
+                                                                if (gc.Valuations.Exists(delegate (GoaeCypherValuation p) { return p.ValuationTyp == Bewertungseinheit.Euro; })) {
+                                                                    GoaeCypherValuation val = gc.Valuations.Find(delegate (GoaeCypherValuation p) { return p.ValuationTyp == Bewertungseinheit.Euro; });
                                                                     if (val != null) {
                                                                         pg.Value = val.Value;
                                                                     }
@@ -1436,7 +1436,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
             entry.EntryDetail = leistungDetail;
             entry.CostCenterId = CostCenterId;
             entry.CareProviderId = currentCareProvider.ID;
-            entry.AccountingMode = Dorrezo.Evlerio.Security.AccountingMode.CareProvider;
+            entry.AccountingMode = Dorrezo.Evlerio.Security.AccountingMode.All;
 
             using (ILeistungService service = ServiceManager.GetService<ILeistungService>()) {
                 // The service returns the stored entry, and its id is copied back onto the

@@ -38,6 +38,22 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// <summary>
     /// Wechsel des Behandlers
     /// </summary>
-    CareProviderChange = 6
+    CareProviderChange = 6,
+
+    // Flat rates that 020's contract catalogue does not offer for selection.
+    /// <summary>
+    /// Wegeentfernungspauschale
+    /// </summary>
+    WegeentfernungsPauschale = 7,
+
+    /// <summary>
+    /// Besuchspauschale
+    /// </summary>
+    BesuchsPauschale = 8,
+
+    /// <summary>
+    /// weitere Besuchspauschale
+    /// </summary>
+    AdditionalBesuchsPauschale = 9
   }
 }

@@ -57,11 +57,11 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model.ValidateLeistung
                 Beo.Common.Quarter scheinValidFromQuarter = new Beo.Common.Quarter(schein.ValidUntil);
                 Beo.Common.Quarter leistungDateQuarter = new Beo.Common.Quarter(leistung.Date);
 
-                // The quarter check does not apply to schein under the official tariff, the
-                // substitute-fund tariff or the private insurance tariff.
-                if (!schein.FK4121.Equals(Keytabs.GebuehrenOrdnung.Amtlicher_Tarif) &&
-                    !schein.FK4121.Equals(Keytabs.GebuehrenOrdnung.Ersatzkassentarif) &&
-                    !schein.FK4121.Equals(Keytabs.GebuehrenOrdnung.Privat_Krankenversicherung_Tarif))
+                // The quarter check does not apply to scheins of the GOÄ family (GOAE, UvGoae,
+                // GoaeDkgnt).
+                if (!schein.FK4121.Equals(Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.GOAE) &&
+                    !schein.FK4121.Equals(Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.UvGoae) &&
+                    !schein.FK4121.Equals(Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.GoaeDkgnt))
                 {
                     if (Beo.Common.Quarter.Compare(scheinValidFromQuarter, leistungDateQuarter) != 0)
                     {
@@ -84,7 +84,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model.ValidateLeistung
                 // additional data asks for it.
                 if (fk4125From.HasValue && fk4125Until.HasValue)
                 {
-                    if (GetAdditionalData(schein) == AdditionalData4125Spec.YtoQuarterFrom4125)
+                    if (GetAdditionalData(schein) == AdditionalData4125Spec.Valid)
                     {
                         // The upper bound is extended to 23:59:59 of the until day so the whole
                         // last day counts. The lower bound keeps its time of day.
@@ -100,7 +100,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model.ValidateLeistung
                     Ueberweisung ueberweisung = schein as Ueberweisung;
                     // The LANR check applies only to emergency-doctor referrals that carry a
                     // non-empty FK4242.
-                    if (ueberweisung != null && (ueberweisung.FK4239 == ScheinUntergruppe.Notarzt && ueberweisung.FK4242.Length > 0) &&
+                    if (ueberweisung != null && (ueberweisung.FK4239 == ScheinUntergruppe.NotarztRettungswagen && ueberweisung.FK4242.Length > 0) &&
                         !ueberweisung.FK4242.Equals(leistung.Lanr))
                     {
                         errorMessages.Add(ErrorMessageFactory.CreateErrorMsg(ValidatingErrors.ScheinLANRNotLeistungsLANR,
@@ -156,9 +156,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model.ValidateLeistung
                 KVK kvk = ClientServiceProviderFactory.ServiceProvider.PatientService.GetKvkByKvkID(schein.KvkId);
                 Beo.KT.KTValidationResult validationResult = ktService.KTIkValidation(kvk.IK);
 
-                // NA stays the result when the IK validation gives no cost-bearer result or no
+                // None stays the result when the IK validation gives no cost-bearer result or no
                 // cost-bearer group code.
-                AdditionalData4125Spec result = AdditionalData4125Spec.NA;
+                AdditionalData4125Spec result = AdditionalData4125Spec.None;
 
                 if (validationResult != null
                     && validationResult.KTKostentraegerValidationResult != null)

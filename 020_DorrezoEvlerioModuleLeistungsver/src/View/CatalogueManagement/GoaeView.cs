@@ -252,13 +252,13 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
 				// run after OnSearchButtonClicked has stored it.
 				if (_CurrentSearch.IncludeCustomZiffern || !cypher.IsCustom)
 				{
-					GoaeCypherValuation cypherValue = cypher.GetValuation(Bewertungseinheit.Punktzahl);
+					GoaeCypherValuation cypherValue = cypher.GetValuation(Bewertungseinheit.Punkte);
 					string valution;
 					// A null valuation and a point value of 0 are both shown as the empty value
 					// text, so a 0 and a missing value look the same.
 					if (cypherValue != null && cypherValue.Value != 0)
 					{
-						valution = cypherValue.Value + " " + ContainerTools.GetDisplayText(Bewertungseinheit.Punktzahl, null, null);
+						valution = cypherValue.Value + " " + ContainerTools.GetDisplayText(Bewertungseinheit.Punkte, null, null);
 					}
 					else
 					{

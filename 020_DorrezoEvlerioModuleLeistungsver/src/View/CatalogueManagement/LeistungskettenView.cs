@@ -278,7 +278,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
             // The new chain belongs to the cost center selected when it is created, not when it is
             // saved.
             newChain.CostCenterId = _CostCenter.ID;
-            newChain.TextType = TextType.Chain;
+            newChain.TextType = TextType.TextChain;
 
             ChainEditDialog lannetor = new ChainEditDialog(newChain);
 
@@ -602,7 +602,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
             // construction and on the selection-changed event.
             TextChainRequest chainRequest = new TextChainRequest(_CostCenter.ID);
             chainRequest.SearchFor = tbSearch.Text;
-            chainRequest.TextType = TextType.Chain;
+            chainRequest.TextType = TextType.TextChain;
             chainRequest.WithEntries = true;
             var resultList = new List<TextChain>(_HaService.GetTextChainList(chainRequest));
 

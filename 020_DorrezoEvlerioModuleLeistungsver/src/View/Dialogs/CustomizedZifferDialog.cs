@@ -1,5 +1,6 @@
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 {
+    using SR = Dorrezo.Evlerio.Module.Leistungsvergabe.SR;
 	using System;
 	using System.ComponentModel;
 	using System.Text;
@@ -73,10 +74,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			}
             switch (_CurrentGnr.Geschlecht)
             {
-                case Geschlecht.Maennlich:
+                case Geschlecht.maennlich:
                     rbMale.Checked = true;
                     break;
-                case Geschlecht.Weiblich:
+                case Geschlecht.weiblich:
                     rbFemale.Checked = true;
                     break;
                 default:
@@ -350,7 +351,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			// avoid double-insertion
 			CheckForAndRemoveExistingZiffern(listView, zifferList, SR.CustomizedZifferDialogZiffernAlreadyExist);
 			// remove the zer from the opposite list
-			RegelType type = RegelType.Einschluss;
+			RegelType type = RegelType.Grundleistung;
 			if (listView == lvAusschluss)
 			{
 				CheckForAndRemoveExistingZiffern(lvGrundleistung, zifferList, SR.CustomizedZifferDialogZiffernAlreadyExistInGrundleistung);
@@ -563,15 +564,15 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			}
             if (rbFemale.Checked)
             {
-                _CurrentGnr.Geschlecht = Geschlecht.Weiblich;
+                _CurrentGnr.Geschlecht = Geschlecht.weiblich;
             }
             else if (rbMale.Checked)
             {
-                _CurrentGnr.Geschlecht = Geschlecht.Maennlich;
+                _CurrentGnr.Geschlecht = Geschlecht.maennlich;
             }
             else
             {
-                _CurrentGnr.Geschlecht = Geschlecht.Undefined;
+                _CurrentGnr.Geschlecht = Geschlecht.undefined;
             }
 			if (!String.IsNullOrEmpty(tbMinAge.Text))
 			{
@@ -1024,7 +1025,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			    else
 			    {
                     // for ausschluss and grundleistung
-                    RegelType regelType = RegelType.Einschluss;
+                    RegelType regelType = RegelType.Grundleistung;
                     if (lv == lvAusschluss)
                     {
                         regelType = RegelType.Ausschluss;

@@ -661,7 +661,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 LeistungsZusatzManager zm = new LeistungsZusatzManager(leistung);
                 // Quantities above 1 are refused while the Leistung has an Aftergeburtsstunde
                 // entry. The message shows the factor column's value for that row.
-                if ((Convert.ToInt32(input) > 1) && (zm.FindFirstItem(GnrZusatzangabe.Aftergeburtsstunde) != null))
+                if ((Convert.ToInt32(input) > 1) && (zm.FindFirstItem(GnrZusatzangabe.MengeangabeKmAm) != null))
                 {
                     // Only allow single quantity if corresponding field is selected
                     MessageDialog.ShowError(this, string.Format(SR.DateAndQuantityFk5042, this.dgvDateQuantity[2, rowIndex].Value));

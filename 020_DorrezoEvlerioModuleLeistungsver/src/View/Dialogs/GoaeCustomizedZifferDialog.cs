@@ -91,10 +91,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             cbDeactivated.Checked = _CurrentCypher.Deactivated;
             switch (_CurrentCypher.Gender)
             {
-                case Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.Geschlecht.Male:
+                case Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.Geschlecht.maennlich:
                     rbMale.Checked = true;
                     break;
-                case Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.Geschlecht.Female:
+                case Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.Geschlecht.weiblich:
                     rbFemale.Checked = true;
                     break;
                 default:
@@ -134,9 +134,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
             if (_ZiffernManager.Cypher.hasValuations())
             {
-                GoaeCypherValuation cv = _ZiffernManager.Cypher.GetValuation(Bewertungseinheit.Punktzahl);
+                GoaeCypherValuation cv = _ZiffernManager.Cypher.GetValuation(Bewertungseinheit.Punkte);
                 if (cv is null)
-                    cv = _ZiffernManager.Cypher.GetValuation(Bewertungseinheit.Punktzahl);
+                    cv = _ZiffernManager.Cypher.GetValuation(Bewertungseinheit.Punkte);
                 SetBewertungFields(cv);
             }
 
@@ -244,7 +244,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
                 // The reference area is looked up in the keytab list to show its definition text.
                 // If no code matches, referenceArea stays null for that rule.
-                foreach (KeytabEntryGoae kte in _KeytabInfo[KeytabEntryGoaeType.ReferenceArea])
+                foreach (KeytabEntryGoae kte in _KeytabInfo[KeytabEntryGoaeType.Bezugsraum])
                 {
                     if (kte.Code == rule.ReferenceArea.Code)
                     {
@@ -323,24 +323,24 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             // dictionaries stay empty, so no Zusatz can be selected or restored.
             if (_KeytabInfo.Count > 0)
             {
-                cxBewertung.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.ValuationUnit]);
-                cxAbsorbedCostsUnit.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.ValuationUnit]);
-                cxBgAhbCostsUnit.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.ValuationUnit]);
-                cxBgBhbCostsUnit.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.ValuationUnit]);
-                cxGeneralCostsUnit.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.ValuationUnit]);
-                cxKvbAmbulantCostsUnit.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.ValuationUnit]);
-                cxMaterialCostsUnit.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.ValuationUnit]);
-                cxSpecialCostsUnit.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.ValuationUnit]);
-                cxMinAgeUnit.Items.AddRange(GetFilteredZEForAge(_KeytabInfo[KeytabEntryGoaeType.UnitOfTime]));
-                cxMaxAgeUnit.Items.AddRange(GetFilteredZEForAge(_KeytabInfo[KeytabEntryGoaeType.UnitOfTime]));
-                cxAnzahlBezugsraum.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.ReferenceArea]);
-                cxAusBezugraum.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.ReferenceArea]);
-                cxGrundBezugsraum.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.ReferenceArea]);
+                cxBewertung.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.Bewertung]);
+                cxAbsorbedCostsUnit.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.Bewertung]);
+                cxBgAhbCostsUnit.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.Bewertung]);
+                cxBgBhbCostsUnit.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.Bewertung]);
+                cxGeneralCostsUnit.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.Bewertung]);
+                cxKvbAmbulantCostsUnit.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.Bewertung]);
+                cxMaterialCostsUnit.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.Bewertung]);
+                cxSpecialCostsUnit.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.Bewertung]);
+                cxMinAgeUnit.Items.AddRange(GetFilteredZEForAge(_KeytabInfo[KeytabEntryGoaeType.Alter]));
+                cxMaxAgeUnit.Items.AddRange(GetFilteredZEForAge(_KeytabInfo[KeytabEntryGoaeType.Alter]));
+                cxAnzahlBezugsraum.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.Bezugsraum]);
+                cxAusBezugraum.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.Bezugsraum]);
+                cxGrundBezugsraum.Items.AddRange(_KeytabInfo[KeytabEntryGoaeType.Bezugsraum]);
 
                 // Dictionary.Add throws on a duplicate key. InitComboBoxes must therefore run only
                 // once per dialog instance, and the keytab list must not contain the same entry
                 // twice.
-                foreach (KeytabEntryGoae kte in _KeytabInfo[KeytabEntryGoaeType.EbmAdditionalInfot])
+                foreach (KeytabEntryGoae kte in _KeytabInfo[KeytabEntryGoaeType.Zusatzangabe])
                 {
                     _ZusaetzePflicht.Add(kte, false);
                     _ZusaetzeAussetzungsgrund.Add(kte, false);
@@ -399,14 +399,14 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
             // now check if the parsed ziffern already exist
             CheckForAndRemoveExistingZiffern(listView, cyphers, SR.CustomizedZifferDialogZiffernAlreadyExist);
-            RegelType regelType = RegelType.AlternativeBenefit;
+            RegelType regelType = RegelType.Grundleistung;
             // A code may appear in only one of the two lists. Exclusions are checked against the
             // inclusion list and vice versa, and the rule type follows the target list.
             if (listView == lvAusschluss)
             {
                 CheckForAndRemoveExistingZiffern(lvGrundleistung, cyphers,
                                                  SR.CustomizedZifferDialogZiffernAlreadyExistInGrundleistung);
-                regelType = RegelType.Exclusion;
+                regelType = RegelType.Ausschluss;
             }
             else
                 CheckForAndRemoveExistingZiffern(lvAusschluss, cyphers, SR.CustomizedZifferDialogZiffernAlreadyExistInAusschluss);
@@ -686,11 +686,11 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             }
 
             if (rbFemale.Checked)
-                _CurrentCypher.Gender = Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.Geschlecht.Female;
+                _CurrentCypher.Gender = Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.Geschlecht.weiblich;
             else if (rbMale.Checked)
-                _CurrentCypher.Gender = Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.Geschlecht.Male;
+                _CurrentCypher.Gender = Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.Geschlecht.maennlich;
             else
-                _CurrentCypher.Gender = Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.Geschlecht.Undefined;
+                _CurrentCypher.Gender = Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.Geschlecht.undefined;
 
             // Convert.ToInt32 relies on ValidateDialog having already parsed this text.
             // OnOkButtonClick runs the validation first.
@@ -1137,9 +1137,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
             if (lvSelected != null && lvSelected.SelectedItems.Count > 0)
             {
-                RegelType regelType = RegelType.AlternativeBenefit;
+                RegelType regelType = RegelType.Grundleistung;
                 if (lvSelected == lvAusschluss)
-                    regelType = RegelType.Exclusion;
+                    regelType = RegelType.Ausschluss;
                 GoaeRuleCypherReferenceAreaPair p;
 
                 foreach (ListViewItem lvi in lvSelected.SelectedItems)

@@ -59,7 +59,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                                 // token:[text]. The token is always looked up for the GOÄ fee
                                 // schedule.
                                 zusatTxt += (zusatTxt.Length > 0 ? _ZusatzSeparator.ToString() : string.Empty)
-                                    + LeistungsZusatzManager.GetTokenForGnrZusatzangabe(zusatz.Zusatzangabe, Keytabs.GebuehrenOrdnung.Goa)
+                                    + LeistungsZusatzManager.GetTokenForGnrZusatzangabe(zusatz.Zusatzangabe, Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.GOAE)
                                     + _ZusatzTextSeparator + "[" + zusatz.Zusatztext + "]";
                             }
                         }
@@ -114,7 +114,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 foreach (var zusatz in item.ZusatzItems)
                 {
                     zusaetze += (zusaetze.Length > 0 ? _ZusatzSeparator.ToString() : string.Empty)
-                        + LeistungsZusatzManager.GetTokenForGnrZusatzangabe(zusatz.Zusatzangabe, Keytabs.GebuehrenOrdnung.Goa)
+                        + LeistungsZusatzManager.GetTokenForGnrZusatzangabe(zusatz.Zusatzangabe, Beo.Leistungsvergabe.Keytabs.GebuehrenOrdnung.GOAE)
                         + _ZusatzTextSeparator + "[" + zusatz.Zusatztext + "]";
                 }
 

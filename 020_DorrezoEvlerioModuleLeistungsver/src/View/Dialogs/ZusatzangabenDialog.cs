@@ -238,31 +238,31 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             // Gensymbol
             if (reqFlags.HasFlag(HGNCRequirements.HGNCG))
             {
-                if (!this._RequiredZusaetze.Contains(GnrZusatzangabe.Gensymbol_5077))
+                if (!this._RequiredZusaetze.Contains(GnrZusatzangabe.HGNCGensymbol))
                 {
-                    this._RequiredZusaetze.Add(GnrZusatzangabe.Gensymbol_5077);
+                    this._RequiredZusaetze.Add(GnrZusatzangabe.HGNCGensymbol);
                 }
             }
             else
             {
-                if (this._RequiredZusaetze.Contains(GnrZusatzangabe.Gensymbol_5077))
+                if (this._RequiredZusaetze.Contains(GnrZusatzangabe.HGNCGensymbol))
                 {
-                    this._RequiredZusaetze.Remove(GnrZusatzangabe.Gensymbol_5077);
+                    this._RequiredZusaetze.Remove(GnrZusatzangabe.HGNCGensymbol);
                 }
             }
             // Anlass Mitteilung
             if (reqFlags.HasFlag(HGNCRequirements.HGNCP))
             {
-                if (!this._RequiredZusaetze.Contains(GnrZusatzangabe.Anlass_Mitteilung_5079))
+                if (!this._RequiredZusaetze.Contains(GnrZusatzangabe.ArtDerErkrankung))
                 {
-                    this._RequiredZusaetze.Add(GnrZusatzangabe.Anlass_Mitteilung_5079);
+                    this._RequiredZusaetze.Add(GnrZusatzangabe.ArtDerErkrankung);
                 }
             }
             else
             {
-                if (this._RequiredZusaetze.Contains(GnrZusatzangabe.Anlass_Mitteilung_5079))
+                if (this._RequiredZusaetze.Contains(GnrZusatzangabe.ArtDerErkrankung))
                 {
-                    this._RequiredZusaetze.Remove(GnrZusatzangabe.Anlass_Mitteilung_5079);
+                    this._RequiredZusaetze.Remove(GnrZusatzangabe.ArtDerErkrankung);
                 }
             }
 
@@ -291,13 +291,13 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                     {
                         // Find returns null when no IVD item exists, which is treated like an
                         // empty one.
-                        LeistungsZusatz zusatzIVD = currentLeistung.Zusatzangaben.Find(zusatz => zusatz.Zusatzangabe == GnrZusatzangabe.IVD_Datum_4214);
+                        LeistungsZusatz zusatzIVD = currentLeistung.Zusatzangaben.Find(zusatz => zusatz.Zusatzangabe == GnrZusatzangabe.BehandlungstagIVD);
 
                         if (zusatzIVD == null || String.IsNullOrEmpty(zusatzIVD.Zusatztext))
                         {
-                            if (!_RequiredZusaetze.Contains(GnrZusatzangabe.IVD_Datum_4214))
+                            if (!_RequiredZusaetze.Contains(GnrZusatzangabe.BehandlungstagIVD))
                             {
-                                _RequiredZusaetze.Add(GnrZusatzangabe.IVD_Datum_4214);
+                                _RequiredZusaetze.Add(GnrZusatzangabe.BehandlungstagIVD);
                             }
                         }
                     }
@@ -312,12 +312,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             // batch text is stored.
             if(validation.HasValue && validation.Value)
             {
-                LeistungsZusatz impfCharge = currentLeistung.Zusatzangaben.Find(zusatz => zusatz.Zusatzangabe == GnrZusatzangabe.ChargenbezeichnungImpfstoff_GOAE_5010);
+                LeistungsZusatz impfCharge = currentLeistung.Zusatzangaben.Find(zusatz => zusatz.Zusatzangabe == GnrZusatzangabe.Chargennummer);
                 if(impfCharge == null || String.IsNullOrEmpty(impfCharge.Zusatztext))
                 {
-                    if(!_RequiredZusaetze.Contains(GnrZusatzangabe.ChargenbezeichnungImpfstoff_GOAE_5010))
+                    if(!_RequiredZusaetze.Contains(GnrZusatzangabe.Chargennummer))
                     {
-                        _RequiredZusaetze.Add(GnrZusatzangabe.ChargenbezeichnungImpfstoff_GOAE_5010);
+                        _RequiredZusaetze.Add(GnrZusatzangabe.Chargennummer);
                     }
                 }
             }
@@ -339,32 +339,32 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             // 1. Omim G
             if (reqFlags.HasFlag(OMIMRequirements.OMIMG))
             {
-                if (!this._RequiredZusaetze.Contains(GnrZusatzangabe.OMIM_Nr_gene_5070))
+                if (!this._RequiredZusaetze.Contains(GnrZusatzangabe.OMIMGCode))
                 {
-                    this._RequiredZusaetze.Add(GnrZusatzangabe.OMIM_Nr_gene_5070);
+                    this._RequiredZusaetze.Add(GnrZusatzangabe.OMIMGCode);
                 }
             }
             else
             {
-                if (this._RequiredZusaetze.Contains(GnrZusatzangabe.OMIM_Nr_gene_5070))
+                if (this._RequiredZusaetze.Contains(GnrZusatzangabe.OMIMGCode))
                 {
-                    this._RequiredZusaetze.Remove(GnrZusatzangabe.OMIM_Nr_gene_5070);
+                    this._RequiredZusaetze.Remove(GnrZusatzangabe.OMIMGCode);
                 }
             }
 
             //2. Omim P
             if (reqFlags.HasFlag(OMIMRequirements.OMIMP))
             {
-                if (!this._RequiredZusaetze.Contains(GnrZusatzangabe.OMIM_Nr_Erkrankung_5071))
+                if (!this._RequiredZusaetze.Contains(GnrZusatzangabe.OMIMPCode))
                 {
-                    this._RequiredZusaetze.Add(GnrZusatzangabe.OMIM_Nr_Erkrankung_5071);
+                    this._RequiredZusaetze.Add(GnrZusatzangabe.OMIMPCode);
                 }
             }
             else
             {
-                if (this._RequiredZusaetze.Contains(GnrZusatzangabe.OMIM_Nr_Erkrankung_5071))
+                if (this._RequiredZusaetze.Contains(GnrZusatzangabe.OMIMPCode))
                 {
-                    this._RequiredZusaetze.Remove(GnrZusatzangabe.OMIM_Nr_Erkrankung_5071);
+                    this._RequiredZusaetze.Remove(GnrZusatzangabe.OMIMPCode);
                 }
             }
 
@@ -651,7 +651,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                     {
                         // Only the first expected localization is shown. NoSide is shown as an
                         // empty cell.
-                        if (opsKey.ExpectedLocalizations == null || opsKey.ExpectedLocalizations[0] == Dorrezo.Evlerio.Beo.Diagnoses.SideLocalization.NoSide)
+                        if (opsKey.ExpectedLocalizations == null || opsKey.ExpectedLocalizations[0] == Dorrezo.Evlerio.Beo.Diagnoses.SideLocalization.None)
                         {
                             this.dgv5035.Rows.Add(new object[] { opsKey.Key, string.Empty });
                         }
@@ -701,10 +701,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             ctrl.Items.Clear();
             this._RemoveButton.Enabled = false;
 
-            List<LeistungsZusatz> komponentenList = _ZusatzManager.FindAllItems(GnrZusatzangabe.Unterpositionen_5012);
-            List<LeistungsZusatz> herstellerNameList = _ZusatzManager.FindAllItems(GnrZusatzangabe.Herstellername_5074);
-            List<LeistungsZusatz> artikelNummerList = _ZusatzManager.FindAllItems(GnrZusatzangabe.Artikelnummer_5075);
-            List<LeistungsZusatz> rechnungsNummerList = _ZusatzManager.FindAllItems(GnrZusatzangabe.Nummer_einer_angefallenen_Rechnung_5076);
+            List<LeistungsZusatz> komponentenList = _ZusatzManager.FindAllItems(GnrZusatzangabe.Kosten);
+            List<LeistungsZusatz> herstellerNameList = _ZusatzManager.FindAllItems(GnrZusatzangabe.HerstellerName);
+            List<LeistungsZusatz> artikelNummerList = _ZusatzManager.FindAllItems(GnrZusatzangabe.ArtikelNummer);
+            List<LeistungsZusatz> rechnungsNummerList = _ZusatzManager.FindAllItems(GnrZusatzangabe.Rechnungsnummer);
 
             for (int i = 0; i < items.Count; i++)
             {
@@ -737,9 +737,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             ctrl.Items.Clear();
             this._RemoveButton.Enabled = false;
 
-            List<LeistungsZusatz> identifikationsNummer = _ZusatzManager.FindAllItems(GnrZusatzangabe.IdentifikationsNummerPerson_5050);
-            List<LeistungsZusatz> kranhkenkassenNummer = _ZusatzManager.FindAllItems(GnrZusatzangabe.KrankenkassenNummerVersicherter_5051);
-            List<LeistungsZusatz> personenStandeslAllerZeitpunkt = _ZusatzManager.FindAllItems(GnrZusatzangabe.PersonenstandzumZeitpunktDerLeistungserbringung_5052);
+            List<LeistungsZusatz> identifikationsNummer = _ZusatzManager.FindAllItems(GnrZusatzangabe.MeldeID);
+            List<LeistungsZusatz> kranhkenkassenNummer = _ZusatzManager.FindAllItems(GnrZusatzangabe.HashString);
+            List<LeistungsZusatz> personenStandeslAllerZeitpunkt = _ZusatzManager.FindAllItems(GnrZusatzangabe.HashValue);
 
             for (int i = 0; i < items.Count; i++)
             {
@@ -760,7 +760,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
         private void DisplayZusatzOps(DataGridView ctrl, List<LeistungsZusatz> items)
         {
             ctrl.Rows.Clear();
-            List<LeistungsZusatz> sideLocalizations = _ZusatzManager.FindAllItems(GnrZusatzangabe.OPSSeitenlokalisation_5041);
+            List<LeistungsZusatz> sideLocalizations = _ZusatzManager.FindAllItems(GnrZusatzangabe.OpsSeitenlokalisation);
 
             foreach (LeistungsZusatz item in items)
             {
@@ -880,32 +880,32 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             this.IterateControls(RegisterCtrls);
 
             // Since no interface is known yet, workaround follows:
-            _InputControls[GnrZusatzangabe.Sachkosten_5012] = lv5011;
-            _ZusatzLabels[GnrZusatzangabe.Sachkosten_5012] = lb5011;
+            _InputControls[GnrZusatzangabe.Kosten] = lv5011;
+            _ZusatzLabels[GnrZusatzangabe.Kosten] = lb5011;
 
-            _InputControls[GnrZusatzangabe.Herstellername_5074] = lv5011;
-            _ZusatzLabels[GnrZusatzangabe.Herstellername_5074] = lb5011;
+            _InputControls[GnrZusatzangabe.HerstellerName] = lv5011;
+            _ZusatzLabels[GnrZusatzangabe.HerstellerName] = lb5011;
 
-            _InputControls[GnrZusatzangabe.Artikelnummer_5075] = lv5011;
-            _ZusatzLabels[GnrZusatzangabe.Artikelnummer_5075] = lb5011;
+            _InputControls[GnrZusatzangabe.ArtikelNummer] = lv5011;
+            _ZusatzLabels[GnrZusatzangabe.ArtikelNummer] = lb5011;
 
-            _InputControls[GnrZusatzangabe.Nummer_einer_angefallenen_Rechnung_5076] = lv5011;
-            _ZusatzLabels[GnrZusatzangabe.Nummer_einer_angefallenen_Rechnung_5076] = lb5011;
+            _InputControls[GnrZusatzangabe.Rechnungsnummer] = lv5011;
+            _ZusatzLabels[GnrZusatzangabe.Rechnungsnummer] = lb5011;
 
-            _InputControls[GnrZusatzangabe.IdentifikationsNummerPerson_5050] = lv5050;
-            _ZusatzLabels[GnrZusatzangabe.IdentifikationsNummerPerson_5050] = lb5050;
+            _InputControls[GnrZusatzangabe.MeldeID] = lv5050;
+            _ZusatzLabels[GnrZusatzangabe.MeldeID] = lb5050;
 
-            _InputControls[GnrZusatzangabe.KrankenkassenNummerVersicherter_5051] = lv5050;
-            _ZusatzLabels[GnrZusatzangabe.KrankenkassenNummerVersicherter_5051] = lb5050;
+            _InputControls[GnrZusatzangabe.HashString] = lv5050;
+            _ZusatzLabels[GnrZusatzangabe.HashString] = lb5050;
 
-            _InputControls[GnrZusatzangabe.PersonenstandzumZeitpunktDerLeistungserbringung_5052] = lv5050;
-            _ZusatzLabels[GnrZusatzangabe.PersonenstandzumZeitpunktDerLeistungserbringung_5052] = lb5050;
+            _InputControls[GnrZusatzangabe.HashValue] = lv5050;
+            _ZusatzLabels[GnrZusatzangabe.HashValue] = lb5050;
 
-            _InputControls[GnrZusatzangabe.OPSSeitenlokalisation_5041] = dgv5035;
-            _ZusatzLabels[GnrZusatzangabe.OPSSeitenlokalisation_5041] = lb5035;
+            _InputControls[GnrZusatzangabe.OpsSeitenlokalisation] = dgv5035;
+            _ZusatzLabels[GnrZusatzangabe.OpsSeitenlokalisation] = lb5035;
 
             // There is no lb5043 label, so errors for 5043 are shown on the 5042 label.
-            _ZusatzLabels[GnrZusatzangabe.Anzahl_der_Milligramm_Tests_5043] = lb5042;
+            _ZusatzLabels[GnrZusatzangabe.MasseinheitKmAm] = lb5042;
 
             // On a Krankenhausschein, tb5017 stays disabled for the whole dialog.
             if (_Context.GetCurrentSelectedSchein() != null && _Context.GetCurrentSelectedSchein().ScheinType == ScheinType.Krankenhausschein)
@@ -1466,19 +1466,19 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                         // (5070). The same rule picks 5073 over 5071 for the disease.
                         if (!item.IsGCodeErsatzwert)
                         {
-                            _ZusatzManager.AddItem(GnrZusatzangabe.OMIM_Nr_gene_5070, item.OmimGCode);
+                            _ZusatzManager.AddItem(GnrZusatzangabe.OMIMGCode, item.OmimGCode);
                         }
                         else if (!String.IsNullOrEmpty(item.GenName))
                         {
-                            _ZusatzManager.AddItem(GnrZusatzangabe.OMIM_Gen_5072, item.GenName);
+                            _ZusatzManager.AddItem(GnrZusatzangabe.GenName, item.GenName);
                         }
                         if (!item.IsPCodeErsatzwert)
                         {
-                            _ZusatzManager.AddItem(GnrZusatzangabe.OMIM_Nr_Erkrankung_5071, item.OmimPCode);
+                            _ZusatzManager.AddItem(GnrZusatzangabe.OMIMPCode, item.OmimPCode);
                         }
                         else if (!String.IsNullOrEmpty(item.Erkrankungsart))
                         {
-                            _ZusatzManager.AddItem(GnrZusatzangabe.OMIM_Erkrankung_5073, item.Erkrankungsart);
+                            _ZusatzManager.AddItem(GnrZusatzangabe.Erkrankungsart, item.Erkrankungsart);
                         }
                     }
                 }
@@ -1491,15 +1491,15 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                         // symbol (5077).
                         if (!item.IsGenSymbolErsatzwert)
                         {
-                            _ZusatzManager.AddItem(GnrZusatzangabe.Gensymbol_5077, item.GenSymbol);
+                            _ZusatzManager.AddItem(GnrZusatzangabe.HGNCGensymbol, item.GenSymbol);
                         }
                         else if (!String.IsNullOrEmpty(item.GenName))
                         {
-                            _ZusatzManager.AddItem(GnrZusatzangabe.Gensymbol_Vollname_5078, item.GenName);
+                            _ZusatzManager.AddItem(GnrZusatzangabe.HGNCGenName, item.GenName);
                         }
                         if (!String.IsNullOrEmpty(item.ArtDerErkrankung))
                         {
-                            _ZusatzManager.AddItem(GnrZusatzangabe.Anlass_Mitteilung_5079, item.ArtDerErkrankung);
+                            _ZusatzManager.AddItem(GnrZusatzangabe.ArtDerErkrankung, item.ArtDerErkrankung);
                         }
                     }
                 }
@@ -1561,27 +1561,27 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
                 // lv5011 maps to code 5011, but its rows are also saved as 5012, 5074, 5075 and
                 // 5076. Those are cleared too, so that removed rows do not linger.
-                if (enumInSender == GnrZusatzangabe.Sachkosten_5011)
+                if (enumInSender == GnrZusatzangabe.Sachkostenbezeichnung)
                 {
-                    _ZusatzManager.DeleteItemsWith(GnrZusatzangabe.Unterpositionen_5012);
-                    _ZusatzManager.DeleteItemsWith(GnrZusatzangabe.Herstellername_5074);
-                    _ZusatzManager.DeleteItemsWith(GnrZusatzangabe.Artikelnummer_5075);
-                    _ZusatzManager.DeleteItemsWith(GnrZusatzangabe.Nummer_einer_angefallenen_Rechnung_5076);
+                    _ZusatzManager.DeleteItemsWith(GnrZusatzangabe.Kosten);
+                    _ZusatzManager.DeleteItemsWith(GnrZusatzangabe.HerstellerName);
+                    _ZusatzManager.DeleteItemsWith(GnrZusatzangabe.ArtikelNummer);
+                    _ZusatzManager.DeleteItemsWith(GnrZusatzangabe.Rechnungsnummer);
                 }
 
                 // Side localizations belong to the OPS rows of dgv5035 and are rewritten together
                 // with them.
-                if (enumInSender == GnrZusatzangabe.Ergaenzungs_OPS_5035)
+                if (enumInSender == GnrZusatzangabe.OpSchluessel)
                 {
-                    _ZusatzManager.DeleteItemsWith(GnrZusatzangabe.OPSSeitenlokalisation_5041);
+                    _ZusatzManager.DeleteItemsWith(GnrZusatzangabe.OpsSeitenlokalisation);
                 }
 
                 // lv5050 maps to code 5050 by its name, and its columns are also stored as 5051
                 // and 5052.
-                if (enumInSender == GnrZusatzangabe.KomplikationatypischeReaktion_5050)
+                if (enumInSender == GnrZusatzangabe.MeldeID)
                 {
-                    _ZusatzManager.DeleteItemsWith(GnrZusatzangabe.KrankenkassenNummerVersicherter_5051);
-                    _ZusatzManager.DeleteItemsWith(GnrZusatzangabe.PersonenstandzumZeitpunktDerLeistungserbringung_5052);
+                    _ZusatzManager.DeleteItemsWith(GnrZusatzangabe.HashString);
+                    _ZusatzManager.DeleteItemsWith(GnrZusatzangabe.HashValue);
                 }
 
                 this.SaveZusatz(sender);
@@ -1652,12 +1652,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                     // lv5050 == Melde-ID
                     if (!String.IsNullOrEmpty(this.tb5042.Text) && this.cb5043.SelectedIndex != 0)
                     {
-                        this.SetError(GnrZusatzangabe.Anzahl_Einheiten_5042, SR.Zusatz5042MultiplierInvalid);
+                        this.SetError(GnrZusatzangabe.MengeangabeKmAm, SR.Zusatz5042MultiplierInvalid);
                         return false;
                     }
                     else if (!(lv5050.Items == null || lv5050.Items.Count == this._ZusatzManager.ManagedLeistung.Quantity))
                     {
-                        this.SetError(GnrZusatzangabe.IdentifikationsNummerPerson_5050, SR.MeldeIDAnzahlUngleichMupli);
+                        this.SetError(GnrZusatzangabe.MeldeID, SR.MeldeIDAnzahlUngleichMupli);
                         return false;
                     }
                 }
@@ -1667,19 +1667,19 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             // marked.
             if (String.IsNullOrEmpty(this.tb5042.Text) && this.cb5043.SelectedIndex != 0)
             {
-                this.SetError(GnrZusatzangabe.Anzahl_Einheiten_5042, SR.ZusatzMengenangabePairMissing);
+                this.SetError(GnrZusatzangabe.MengeangabeKmAm, SR.ZusatzMengenangabePairMissing);
                 return false;
             }
             else if (!String.IsNullOrEmpty(this.tb5042.Text) && this.cb5043.SelectedIndex == 0)
             {
-                this.SetError(GnrZusatzangabe.Anzahl_der_Milligramm_Tests_5043, SR.ZusatzMengenangabePairMissing);
+                this.SetError(GnrZusatzangabe.MasseinheitKmAm, SR.ZusatzMengenangabePairMissing);
                 return false;
             }
 
             // The three marks are cleared only when every check above passed.
-            this.ResetError(GnrZusatzangabe.Anzahl_Einheiten_5042);
-            this.ResetError(GnrZusatzangabe.Anzahl_der_Milligramm_Tests_5043);
-            this.ResetError(GnrZusatzangabe.IdentifikationsNummerPerson_5050);
+            this.ResetError(GnrZusatzangabe.MengeangabeKmAm);
+            this.ResetError(GnrZusatzangabe.MasseinheitKmAm);
+            this.ResetError(GnrZusatzangabe.MeldeID);
 
             return true;
         }
@@ -1720,10 +1720,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 string errMsg;
                 if (CheckUmuIsValid(currentLeistung, mtb5006.Text, out errMsg))
                 {
-                    ResetError(GnrZusatzangabe.Uhrzeit_Mindestwartezeit_5006);
+                    ResetError(GnrZusatzangabe.Uhrzeit);
                     return true;
                 }
-                SetError(GnrZusatzangabe.Uhrzeit_Mindestwartezeit_5006, errMsg);
+                SetError(GnrZusatzangabe.Uhrzeit, errMsg);
                 return false;
             }
 
@@ -1945,10 +1945,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 // least one row.
                 if (werte.Count > 0)
                 {
-                    ResetError(GnrZusatzangabe.OMIM_Nr_gene_5070);
-                    ResetError(GnrZusatzangabe.OMIM_Nr_Erkrankung_5071);
-                    ResetError(GnrZusatzangabe.OMIM_Gen_5072);
-                    ResetError(GnrZusatzangabe.OMIM_Erkrankung_5073);
+                    ResetError(GnrZusatzangabe.OMIMGCode);
+                    ResetError(GnrZusatzangabe.OMIMPCode);
+                    ResetError(GnrZusatzangabe.GenName);
+                    ResetError(GnrZusatzangabe.Erkrankungsart);
                 }
             }
         }
@@ -1989,9 +1989,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 // least one row.
                 if (werte.Count > 0)
                 {
-                    ResetError(GnrZusatzangabe.Gensymbol_5077);
-                    ResetError(GnrZusatzangabe.Gensymbol_Vollname_5078);
-                    ResetError(GnrZusatzangabe.Anlass_Mitteilung_5079);
+                    ResetError(GnrZusatzangabe.HGNCGensymbol);
+                    ResetError(GnrZusatzangabe.HGNCGenName);
+                    ResetError(GnrZusatzangabe.ArtDerErkrankung);
                 }
             }
         }

@@ -284,7 +284,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             ctrl.Items.Clear();
             _RemoveButton.Enabled = false;
 
-            List<LeistungsZusatz> zusatze = _ZusatzManager.FindAllItems(GnrZusatzangabe.Sachkosten_Material_Kosten);
+            List<LeistungsZusatz> zusatze = _ZusatzManager.FindAllItems(GnrZusatzangabe.Kosten);
 
             for (int i = 0; i < items.Count; i++)
             {
@@ -379,8 +379,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             // display. The Sachkosten cost code has no control of its own, so it is mapped to the
             // ListView and its label by hand.
             IterateControls(this.RegisterCtrls);
-            this._InputControls[GnrZusatzangabe.Sachkosten_Material_Kosten] = this.lv5011;
-            this._ZusatzLabels[GnrZusatzangabe.Sachkosten_Material_Kosten] = this.lb5011;
+            this._InputControls[GnrZusatzangabe.Kosten] = this.lv5011;
+            this._ZusatzLabels[GnrZusatzangabe.Kosten] = this.lb5011;
 
             Fk5001ComboBoxSelectionChangeCommitted(this, new EventArgs());
 
@@ -462,7 +462,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
         {
             GnrZusatzangabe code = GetZusatzangabeFromCtrl(ctrl);
 
-            if (code == GnrZusatzangabe.Nichts)
+            if (code == GnrZusatzangabe.Undefined)
             {
                 return;
             }
@@ -501,12 +501,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 }
                 catch (Exception)
                 {
-                    zusatzId = GnrZusatzangabe.Nichts;
+                    zusatzId = GnrZusatzangabe.Undefined;
                 }
             }
             else
             {
-                return GnrZusatzangabe.Nichts;
+                return GnrZusatzangabe.Undefined;
             }
 
             return zusatzId;
@@ -660,7 +660,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
         {
             GnrZusatzangabe code = GetZusatzangabeFromCtrl(ctrl);
 
-            if (code == GnrZusatzangabe.Nichts)
+            if (code == GnrZusatzangabe.Undefined)
             {
                 return;
             }
@@ -735,7 +735,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
             GnrZusatzangabe code = GetZusatzangabeFromCtrl(ctrl);
 
-            if (code == GnrZusatzangabe.Nichts)
+            if (code == GnrZusatzangabe.Undefined)
             {
                 return;
             }
@@ -818,7 +818,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
             foreach (var verifyResult in verifyResults)
             {
-                if (verifyResult.Zusatzangabe != GnrZusatzangabe.Nichts)
+                if (verifyResult.Zusatzangabe != GnrZusatzangabe.Undefined)
                 {
                     SetError(verifyResult.Zusatzangabe, verifyResult.VerifyHint);
                 }
@@ -843,9 +843,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 // from the ListView.
                 _ZusatzManager.DeleteItemsWith(code);
 
-                if (code == GnrZusatzangabe.Sachkosten_Material)
+                if (code == GnrZusatzangabe.Sachkostenbezeichnung)
                 {
-                    _ZusatzManager.DeleteItemsWith(GnrZusatzangabe.Sachkosten_Material_Kosten);
+                    _ZusatzManager.DeleteItemsWith(GnrZusatzangabe.Kosten);
                 }
 
                 SaveZusatz(sender);
@@ -909,11 +909,11 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
                 if (CheckUmuIsValid(currentLeistung, mtb5006.Text, out errMsg))
                 {
-                    ResetError(GnrZusatzangabe.UmU);
+                    ResetError(GnrZusatzangabe.Uhrzeit);
                     return true;
                 }
 
-                SetError(GnrZusatzangabe.UmU, errMsg);
+                SetError(GnrZusatzangabe.Uhrzeit, errMsg);
                 return false;
             }
 

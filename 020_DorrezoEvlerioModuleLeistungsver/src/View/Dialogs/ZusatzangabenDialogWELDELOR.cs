@@ -458,7 +458,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 		{
 			ctrl.Items.Clear();
 			_RemoveButton.Enabled = false;
-			List<LeistungsZusatz> kosten = _ZusatzManager.FindAllItems(GnrZusatzangabe.FK5012);
+			List<LeistungsZusatz> kosten = _ZusatzManager.FindAllItems(GnrZusatzangabe.Kosten);
 			for (int i = 0; i < items.Count; i++)
 			{
 				// Assumes the cost entries line up one to one with the description entries by
@@ -471,7 +471,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 		private void DisplayZusatzOps(DataGridView ctrl, List<LeistungsZusatz> items)
 		{
 			ctrl.Rows.Clear();
-			List<LeistungsZusatz> localizations = _ZusatzManager.FindAllItems(GnrZusatzangabe.FK5041);
+			List<LeistungsZusatz> localizations = _ZusatzManager.FindAllItems(GnrZusatzangabe.OpsSeitenlokalisation);
 			foreach (LeistungsZusatz item in items)
 			{
 				string localization = null;
@@ -566,10 +566,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			cb5001.SelectedIndex = 0;
 
 			IterateControls(RegisterCtrls);
-			_InputControls[GnrZusatzangabe.FK5012] = lv5011;
-			_ZusatzLabels[GnrZusatzangabe.FK5012] = lb5011;
-			_InputControls[GnrZusatzangabe.FK5041] = dgv5035;
-			_ZusatzLabels[GnrZusatzangabe.FK5041] = lb5035;
+			_InputControls[GnrZusatzangabe.Kosten] = lv5011;
+			_ZusatzLabels[GnrZusatzangabe.Kosten] = lb5011;
+			_InputControls[GnrZusatzangabe.OpsSeitenlokalisation] = dgv5035;
+			_ZusatzLabels[GnrZusatzangabe.OpsSeitenlokalisation] = lb5035;
 
 			Fk5001ComboBoxSelectionChangeCommitted(this, new EventArgs());
 			OkButtonEnabled = true;
@@ -648,7 +648,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 		private void RegisterCtrls(Control ctrl)
 		{
 			GnrZusatzangabe zusatzangabe = GetZusatzangabeFromCtrl(ctrl);
-			if (zusatzangabe == GnrZusatzangabe.None)
+			if (zusatzangabe == GnrZusatzangabe.Undefined)
 			{
 				return;
 			}
@@ -671,7 +671,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			string name = ctrl.Name;
 			if (name.Length <= 5)
 			{
-				return GnrZusatzangabe.None;
+				return GnrZusatzangabe.Undefined;
 			}
 			// Enum.Parse also accepts numeric strings, so a four-digit suffix that is not a
 			// defined member name may still parse to a value.
@@ -682,7 +682,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			}
 			catch (Exception)
 			{
-				return GnrZusatzangabe.None;
+				return GnrZusatzangabe.Undefined;
 			}
 		}
 
@@ -823,7 +823,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 		private void DisplayZusatz(Control ctrl)
 		{
 			GnrZusatzangabe zusatzangabe = GetZusatzangabeFromCtrl(ctrl);
-			if (zusatzangabe == GnrZusatzangabe.None)
+			if (zusatzangabe == GnrZusatzangabe.Undefined)
 			{
 				return;
 			}
@@ -888,7 +888,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 				return;
 			}
 			GnrZusatzangabe zusatzangabe = GetZusatzangabeFromCtrl(ctrl);
-			if (zusatzangabe == GnrZusatzangabe.None)
+			if (zusatzangabe == GnrZusatzangabe.Undefined)
 			{
 				return;
 			}
@@ -981,7 +981,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 		{
 			foreach (VerifierResult result in _ZusatzManager.GetResultsFromLastVerifyCall())
 			{
-				if (result.Zusatzangabe != GnrZusatzangabe.None)
+				if (result.Zusatzangabe != GnrZusatzangabe.Undefined)
 				{
 					SetError(result.Zusatzangabe, result.VerifyHint);
 				}
@@ -1004,9 +1004,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			{
 				GnrZusatzangabe zusatzangabe = GetZusatzangabeFromCtrl(sender);
 				_ZusatzManager.DeleteItemsWith(zusatzangabe);
-				if (zusatzangabe == GnrZusatzangabe.FK5011)
+				if (zusatzangabe == GnrZusatzangabe.Sachkostenbezeichnung)
 				{
-					_ZusatzManager.DeleteItemsWith(GnrZusatzangabe.FK5012);
+					_ZusatzManager.DeleteItemsWith(GnrZusatzangabe.Kosten);
 				}
 				SaveZusatz(sender);
 			}
@@ -1065,10 +1065,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			string errMsg;
 			if (CheckUmuIsValid(leistung, mtb5006.Text, out errMsg))
 			{
-				ResetError(GnrZusatzangabe.FK5006);
+				ResetError(GnrZusatzangabe.Uhrzeit);
 				return true;
 			}
-			SetError(GnrZusatzangabe.FK5006, errMsg);
+			SetError(GnrZusatzangabe.Uhrzeit, errMsg);
 			return false;
 		}
 
@@ -1156,10 +1156,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			string errMsg;
 			if (CheckUmuIsValid(leistung, mtb5006.Text, out errMsg))
 			{
-				ResetError(GnrZusatzangabe.FK5006);
+				ResetError(GnrZusatzangabe.Uhrzeit);
 				return true;
 			}
-			SetError(GnrZusatzangabe.FK5006, errMsg);
+			SetError(GnrZusatzangabe.Uhrzeit, errMsg);
 			return false;
 		}
 

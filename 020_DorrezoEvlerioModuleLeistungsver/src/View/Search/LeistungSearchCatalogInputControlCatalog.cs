@@ -176,7 +176,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
         {
             if (this.ultraTreeCatalog.Nodes.Count != 0 && this.ultraTreeCatalog.SelectedNodes.Count > 0)
             {
-                if (ultraTreeCatalog.SelectedNodes[0]!=null && ultraTreeCatalog.SelectedNodes[0].Key == SR.CustomZifferChapter)
+                if (ultraTreeCatalog.SelectedNodes[0]!=null && ultraTreeCatalog.SelectedNodes[0].Key == Leistungsvergabe.SR.CustomZifferChapter)
                 {
                     var currentContext =
                               LeistungsvergabeHelper.GetLeistungSearchWindow(this).Context;

@@ -92,7 +92,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             }
             else
             {
-                MessageDialog.Show(this, SR.ScheinMissingForRuleCheck);
+                MessageDialog.Show(this, Leistungsvergabe.SR.ScheinMissingForRuleCheck);
             }
         }
 

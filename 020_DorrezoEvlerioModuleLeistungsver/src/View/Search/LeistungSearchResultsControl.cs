@@ -85,7 +85,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 				{
 					// Only the key columns are sized to their content. The other columns keep
 					// their width.
-					if (column.Key.Equals(SR.ColDate) || column.Key.Equals(SR.ColCode) || column.Key.Equals(SR.ColValue) || column.Key.Equals(SR.ColSum) || column.Key.Equals(SR.ColCareProvider))
+					if (column.Key.Equals(Leistungsvergabe.SR.ColDate) || column.Key.Equals(Leistungsvergabe.SR.ColCode) || column.Key.Equals(Leistungsvergabe.SR.ColValue) || column.Key.Equals(Leistungsvergabe.SR.ColSum) || column.Key.Equals(Leistungsvergabe.SR.ColCareProvider))
 					{
 						column.PerformAutoResize();
 					}
@@ -129,11 +129,11 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 				ultraTreeResults.RefreshSort();
 
 				// hide ID column
-				if (ultraTreeResults.Nodes.ColumnSetResolved.Columns.Exists(SR.ColId))
+				if (ultraTreeResults.Nodes.ColumnSetResolved.Columns.Exists(Leistungsvergabe.SR.ColId))
 				{
 					// The ID column stays bound and usable for sorting and lookups but is not
 					// displayed.
-					ultraTreeResults.Nodes.ColumnSetResolved.Columns[SR.ColId].Visible = false;
+					ultraTreeResults.Nodes.ColumnSetResolved.Columns[Leistungsvergabe.SR.ColId].Visible = false;
 				}
 
 				StyleUltraTreeResults(style: SearchUltraTreeStyle.NoButtonsSortable);
@@ -165,41 +165,41 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 			// show results count
 			if (resultCount == 1)
 			{
-				ShowStatusMessage(table.Rows.Count + " " + SR.SearchResultFound, true);
+				ShowStatusMessage(table.Rows.Count + " " + Leistungsvergabe.SR.SearchResultFound, true);
 			}
 			else
 			{
-				ShowStatusMessage(table.Rows.Count + " " + SR.SearchResultsFound, true);
+				ShowStatusMessage(table.Rows.Count + " " + Leistungsvergabe.SR.SearchResultsFound, true);
 			}
 		}
 
 		private void AddSpecialSortComparer()
 		{
-			if (ultraTreeResults.Nodes.ColumnSetResolved.Columns.Exists(SR.ColDate))
+			if (ultraTreeResults.Nodes.ColumnSetResolved.Columns.Exists(Leistungsvergabe.SR.ColDate))
 			{
 				// Only one date column gets the date comparer: ColDate if present, otherwise
 				// ColLastAssignmentDate.
-				ultraTreeResults.Nodes[0].Cells[SR.ColDate].Column.SortComparer = _DateComparer;
+				ultraTreeResults.Nodes[0].Cells[Leistungsvergabe.SR.ColDate].Column.SortComparer = _DateComparer;
 			}
 			else
-				if (ultraTreeResults.Nodes.ColumnSetResolved.Columns.Exists(SR.ColLastAssignmentDate))
+				if (ultraTreeResults.Nodes.ColumnSetResolved.Columns.Exists(Leistungsvergabe.SR.ColLastAssignmentDate))
 				{
-					ultraTreeResults.Nodes[0].Cells[SR.ColLastAssignmentDate].Column.SortComparer = _DateComparer;
+					ultraTreeResults.Nodes[0].Cells[Leistungsvergabe.SR.ColLastAssignmentDate].Column.SortComparer = _DateComparer;
 				}
 
-			if (ultraTreeResults.Nodes.ColumnSetResolved.Columns.Exists(SR.ColValue))
+			if (ultraTreeResults.Nodes.ColumnSetResolved.Columns.Exists(Leistungsvergabe.SR.ColValue))
 			{
-				ultraTreeResults.Nodes[0].Cells[SR.ColValue].Column.SortComparer = _ValueComparer;
+				ultraTreeResults.Nodes[0].Cells[Leistungsvergabe.SR.ColValue].Column.SortComparer = _ValueComparer;
 			}
 
-			if (ultraTreeResults.Nodes.ColumnSetResolved.Columns.Exists(SR.ColCode))
+			if (ultraTreeResults.Nodes.ColumnSetResolved.Columns.Exists(Leistungsvergabe.SR.ColCode))
 			{
-				ultraTreeResults.Nodes[0].Cells[SR.ColCode].Column.SortComparer = _CypherComparer;
+				ultraTreeResults.Nodes[0].Cells[Leistungsvergabe.SR.ColCode].Column.SortComparer = _CypherComparer;
 			}
 
-			if (ultraTreeResults.Nodes.ColumnSetResolved.Columns.Exists(SR.ColPruefzeit))
+			if (ultraTreeResults.Nodes.ColumnSetResolved.Columns.Exists(Leistungsvergabe.SR.ColPruefzeit))
 			{
-				ultraTreeResults.Nodes[0].Cells[SR.ColPruefzeit].Column.SortComparer = _PruefzeitComparer;
+				ultraTreeResults.Nodes[0].Cells[Leistungsvergabe.SR.ColPruefzeit].Column.SortComparer = _PruefzeitComparer;
 			}
 		}
 

@@ -46,7 +46,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             // Results are sorted by code in ascending order until the user picks a different
             // column.
             InitialSortCharacteristic =
-                new SortCharacteristic(SR.ColCode, SortType.Ascending);
+                new SortCharacteristic(Leistungsvergabe.SR.ColCode, SortType.Ascending);
             // Chain, key number, shortcut, category and browser tools are created by the designer
             // but are hidden in this catalogue view.
             ultraToolbarsManager.Tools["btLeistungskette"].SharedProps.Visible = false;
@@ -94,7 +94,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                 if (!LeistungsvergabeHelper.IsSearchtermValid(searchTerm) &&
                     !string.IsNullOrEmpty(searchTerm))
                 {
-                    MessageDialog.Show(this, SR.SearchtermContainsInvalidChars);
+                    MessageDialog.Show(this, Leistungsvergabe.SR.SearchtermContainsInvalidChars);
                     return;
                 }
 
@@ -220,12 +220,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                     else
                     {
                         ultraTreeResults.SetDataBinding(null, null);
-                        MessageDialog.Show(this, SR.SearchNoMatchFound);
+                        MessageDialog.Show(this, Leistungsvergabe.SR.SearchNoMatchFound);
                     }
                 }
                 else
                 {
-                    MessageDialog.Show(this, SR.SearchtermIncorrectLength);
+                    MessageDialog.Show(this, Leistungsvergabe.SR.SearchtermIncorrectLength);
                 }
             }
             catch (Exception ex)
@@ -296,7 +296,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
         {
             if (_SelectedCatalogNode != null)
             {
-                if (_SelectedCatalogNode.Key == SR.CustomZifferChapter)
+                if (_SelectedCatalogNode.Key == Leistungsvergabe.SR.CustomZifferChapter)
                 {
                     if (_SelectedCatalogNode.Tag != null)
                     {
@@ -664,7 +664,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             // any assignment is built.
             if (placingDate > DateTime.Now)
             {
-                throw new LeistungsvergabeException(SR.DateOfPlacingInFuture);
+                throw new LeistungsvergabeException(Leistungsvergabe.SR.DateOfPlacingInFuture);
             }
 
             return placingDate;

@@ -48,7 +48,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
         public LeistungSearchResultsControlLeistungskette()
         {
             InitializeComponent();
-            InitialSortCharacteristic = new SortCharacteristic(SR.ColShort, SortType.Ascending);
+            InitialSortCharacteristic = new SortCharacteristic(Leistungsvergabe.SR.ColShort, SortType.Ascending);
 
             // RIS 1-32184
             var schein = ServiceManager.GetService<IScheinManagementService>().CurrentSchein;
@@ -123,7 +123,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                 ultraTreeResults.SetDataBinding(null, null);
                 // An empty or null result clears the tree and shows a no-match dialog instead of
                 // an empty list.
-                MessageDialog.Show(this, SR.SearchNoMatchFound);
+                MessageDialog.Show(this, Leistungsvergabe.SR.SearchNoMatchFound);
             }
             this.InProgress = false;
         }
@@ -139,15 +139,15 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             DataTable resultsTable = new DataTable();
             toRowMapping = new Dictionary<string, object>();
 
-            resultsTable.Columns.Add(SR.ColShort);
-            resultsTable.Columns.Add(SR.ColDescriptionTextChain);
-            resultsTable.Columns.Add(SR.ColTextChain);
+            resultsTable.Columns.Add(Leistungsvergabe.SR.ColShort);
+            resultsTable.Columns.Add(Leistungsvergabe.SR.ColDescriptionTextChain);
+            resultsTable.Columns.Add(Leistungsvergabe.SR.ColTextChain);
 
             foreach (TextChain item in list)
             {
                 DataRow resultsRow = resultsTable.NewRow();
-                resultsRow[SR.ColShort] = item.Short;
-                resultsRow[SR.ColDescriptionTextChain] = item.Description;
+                resultsRow[Leistungsvergabe.SR.ColShort] = item.Short;
+                resultsRow[Leistungsvergabe.SR.ColDescriptionTextChain] = item.Description;
                 // RIS 1-32184
                 TextChainEntry resultText = null;
                 // The fee schedule of the current Schein picks which entry type feeds the third
@@ -178,7 +178,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 
                 if (resultText != null)
                 {
-                    resultsRow[SR.ColTextChain] = resultText.AdditionalText;
+                    resultsRow[Leistungsvergabe.SR.ColTextChain] = resultText.AdditionalText;
                 }
 
 
@@ -283,11 +283,11 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 
             if (count == 1)
             {
-                ShowStatusMessage(table.Rows.Count + " " + SR.SearchResultFound, true);
+                ShowStatusMessage(table.Rows.Count + " " + Leistungsvergabe.SR.SearchResultFound, true);
             }
             else
             {
-                ShowStatusMessage(table.Rows.Count + " " + SR.SearchResultsFound, true);
+                ShowStatusMessage(table.Rows.Count + " " + Leistungsvergabe.SR.SearchResultsFound, true);
             }
         }
         #endregion
@@ -350,7 +350,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             {
                 // The Short cell is cast to string; a DBNull value from a chain without Short
                 // would make this cast throw.
-                string chainText = (string)ultraTreeResults.SelectedNodes[0].Cells[SR.ColShort].Value;
+                string chainText = (string)ultraTreeResults.SelectedNodes[0].Cells[Leistungsvergabe.SR.ColShort].Value;
                 AssignTextChain(chainText);
             }
         }
@@ -367,7 +367,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             {
                 if (ultraTreeResults.SelectedNodes.Count > 0)
                 {
-                    string chainText = (string)ultraTreeResults.SelectedNodes[0].Cells[SR.ColShort].Value;
+                    string chainText = (string)ultraTreeResults.SelectedNodes[0].Cells[Leistungsvergabe.SR.ColShort].Value;
                     AssignTextChain(chainText);
                 }
             }

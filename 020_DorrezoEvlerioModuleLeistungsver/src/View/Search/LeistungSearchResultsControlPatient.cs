@@ -193,7 +193,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                     this.ultraTreeResults.GetNodeFromPoint(e.Location).Selected = true;
                 }
 
-                this.ultraToolbarsManager.Tools["btTagtrennung"].SharedProps.Caption = SR.MenuItemTagtrennung;
+                this.ultraToolbarsManager.Tools["btTagtrennung"].SharedProps.Caption = Leistungsvergabe.SR.MenuItemTagtrennung;
 
                 //Change CareProvider
 
@@ -267,7 +267,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                         if (leistung.IsTagtrennungsLeistung)
                         {
                             this.ultraToolbarsManager.Tools["btTagtrennung"].SharedProps.Enabled = true;
-                            this.ultraToolbarsManager.Tools["btTagtrennung"].SharedProps.Caption = SR.MenuItemUndoTagtrennung;
+                            this.ultraToolbarsManager.Tools["btTagtrennung"].SharedProps.Caption = Leistungsvergabe.SR.MenuItemUndoTagtrennung;
                         }
                         else if (leistung.LeistungId > TagtrennungHelper.GetLastTagtrennLeistungID(sameDateLeistungen) && leistung.LeistungId != TagtrennungHelper.GetFirstLeistungForPatientVisit(leistung.PatientVisitId, sameDateLeistungen).LeistungId)
                         {
@@ -732,7 +732,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                     selectedLeistung.PatientVisitId = this._EBMCatalogAccess.UndoTagtrennung(this._Context, selectedLeistung.LeistungId);
                     selectedLeistung.IsTagtrennungsLeistung = false;
 
-                    LeistungHelper.DeleteZusatz(selectedLeistung, GnrZusatzangabe.NewMedicoInHospital);
+                    LeistungHelper.DeleteZusatz(selectedLeistung, GnrZusatzangabe.Uhrzeit);
 
                     // If this was the day's only split entry, the day no longer has any split. The
                     // marker on the day's first entry is then removed as well, and both entries
@@ -740,7 +740,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                     if (ttLeistungen.Count == 1)
                     {
                         Leistung firstLeistung = TagtrennungHelper.GetFirstLeistungOfTTDay(tagesLeistungen);
-                        LeistungHelper.DeleteZusatz(firstLeistung, GnrZusatzangabe.NewMedicoInHospital);
+                        LeistungHelper.DeleteZusatz(firstLeistung, GnrZusatzangabe.Uhrzeit);
                         manager.UpdateLeistungen(new Leistung[] { firstLeistung, selectedLeistung }, out rollbackItems);
                     }
                     else
@@ -808,7 +808,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                     {
                         this._LeistungList = new CatalogueAccess().GetLeistungenToCurrentSchein(this._Context);
                     }
-                    this.InitialSortCharacteristic = new SortCharacteristic(SR.ColDate, SortType.Ascending);
+                    this.InitialSortCharacteristic = new SortCharacteristic(Leistungsvergabe.SR.ColDate, SortType.Ascending);
                     dt = treeBuilder.FillPatientResultsTable(this._LeistungList, out contextMenuParameters, false);
                     // Leaving "All" unloaded here makes the next switch to an "All…" item fetch
                     // fresh data.
@@ -823,7 +823,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                         this._TopLeistungList = new CatalogueAccess().GetAllTopLeistungenToPatient(this._Context);
                         this._AllLeistungenLoaded = true;
                     }
-                    this.InitialSortCharacteristic = new SortCharacteristic(SR.ColLastAssignmentDate, SortType.Ascending);
+                    this.InitialSortCharacteristic = new SortCharacteristic(Leistungsvergabe.SR.ColLastAssignmentDate, SortType.Ascending);
                     dt = treeBuilder.FillTopLeistungResultsTable(this._TopLeistungList, out contextMenuParameters, true);
                     break;
 
@@ -847,7 +847,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                         }
                     }
 
-                    this.InitialSortCharacteristic = new SortCharacteristic(SR.ColLastAssignmentDate, SortType.Ascending);
+                    this.InitialSortCharacteristic = new SortCharacteristic(Leistungsvergabe.SR.ColLastAssignmentDate, SortType.Ascending);
                     dt = treeBuilder.FillTopLeistungResultsTable(ebmLeistungen, out contextMenuParameters, false);
                     break;
 
@@ -869,7 +869,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                         }
                     }
 
-                    this.InitialSortCharacteristic = new SortCharacteristic(SR.ColLastAssignmentDate, SortType.Ascending);
+                    this.InitialSortCharacteristic = new SortCharacteristic(Leistungsvergabe.SR.ColLastAssignmentDate, SortType.Ascending);
                     dt = treeBuilder.FillTopLeistungResultsTable(goaeLeistungen, out contextMenuParameters, false);
                     break;
 
@@ -889,12 +889,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                         }
                     }
 
-                    this.InitialSortCharacteristic = new SortCharacteristic(SR.ColLastAssignmentDate, SortType.Ascending);
+                    this.InitialSortCharacteristic = new SortCharacteristic(Leistungsvergabe.SR.ColLastAssignmentDate, SortType.Ascending);
                     dt = treeBuilder.FillTopLeistungResultsTable(weldelorLeistungen, out contextMenuParameters, false);
                     break;
 
                 case "AllBG":
-                    this.InitialSortCharacteristic = new SortCharacteristic(SR.ColLastAssignmentDate, SortType.Ascending);
+                    this.InitialSortCharacteristic = new SortCharacteristic(Leistungsvergabe.SR.ColLastAssignmentDate, SortType.Ascending);
                     break;
 
                 case "Kennziffern":

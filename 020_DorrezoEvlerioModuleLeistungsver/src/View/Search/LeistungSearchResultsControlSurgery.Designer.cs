@@ -181,7 +181,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             {
                 case "MostAssignedLeistungsziffern":
 
-                    InitialSortCharacteristic = new SortCharacteristic(SR.ColTotalQuantity, SortType.Descending);
+                    InitialSortCharacteristic = new SortCharacteristic(Leistungsvergabe.SR.ColTotalQuantity, SortType.Descending);
 
                     switch (_Context.GO)
                     {
@@ -207,7 +207,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                     break;
 
                 case "OwnLeistungsziffern":
-                    InitialSortCharacteristic = new SortCharacteristic(SR.ColCode, SortType.Ascending);
+                    InitialSortCharacteristic = new SortCharacteristic(Leistungsvergabe.SR.ColCode, SortType.Ascending);
 
                     List<SimpleZiffer> ownziffern = null;
                     switch (_Context.GO)

@@ -37,6 +37,19 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
         public LeistungserbringerArt Leistungserbringerart { get; set; }
         public bool HasSubstitution { get; set; }
         public bool IsIVD { get; set; }
+
+        /// <summary>The number and short text as a plain fee number.</summary>
+        public static implicit operator SimpleZiffer(Gebuehrennummer gnr)
+        {
+            return new SimpleZiffer { Id = gnr.Id, Gebuehrenziffer = gnr.Gebuehrenziffer, Kurztext = gnr.Kurztext, Source = gnr };
+        }
+
+        /// <summary>The entry a plain fee number was taken from, or one of its number and short text.</summary>
+        public static explicit operator Gebuehrennummer(SimpleZiffer ziffer)
+        {
+            return ziffer.Source as Gebuehrennummer
+                ?? new Gebuehrennummer { Id = ziffer.Id, Gebuehrenziffer = ziffer.Gebuehrenziffer, Kurztext = ziffer.Kurztext };
+        }
     }
 
     /// <summary>An exclusion or base-service rule: the fee numbers it names within reference periods.</summary>

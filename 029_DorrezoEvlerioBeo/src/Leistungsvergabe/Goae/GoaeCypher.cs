@@ -42,6 +42,15 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Goae
         public KeytabEntryGoae MinAgeUnit { get; set; }
         public int MaxAge { get; set; }
         public KeytabEntryGoae MaxAgeUnit { get; set; }
+
+        /// <summary>The number under the name plain fee numbers give it.</summary>
+        public string Gebuehrenziffer { get { return Cypher; } }
+
+        /// <summary>The number and short text as a plain fee number.</summary>
+        public static implicit operator Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm.SimpleZiffer(GoaeCypherBase cypher)
+        {
+            return new Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm.SimpleZiffer { Gebuehrenziffer = cypher.Cypher, Kurztext = cypher.ShortText, Source = cypher };
+        }
     }
 
     /// <summary>A fee number with its valuations, factors, rules, replacements and analogues.</summary>
@@ -69,6 +78,99 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Goae
         public GoaeCypherCondition GetCondition(long id) { return Conditions.Find(c => c.Id == id); }
         public GoaeRule GetExclusion(long id) { return Exclusions.Find(e => e.Id == id); }
         public GoaeRule GetBenefit(long id) { return Benefits.Find(b => b.Id == id); }
+
+        /// <summary>The cypher a plain fee number was taken from, or one of its number and short text.</summary>
+        public static explicit operator GoaeCypher(Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm.SimpleZiffer ziffer)
+        {
+            return ziffer.Source as GoaeCypher ?? new GoaeCypher { Cypher = ziffer.Gebuehrenziffer, ShortText = ziffer.Kurztext };
+        }
+
+        // What the service entry (020) reads of a fee number. The kind of service is stored as its
+        // code in BenefitType (the catalogue's LeistungTyp column).
+        [System.Xml.Serialization.XmlIgnore]
+        public LeistungsTyp Leistungstyp
+        {
+            get
+            {
+                int code;
+                return int.TryParse(BenefitType, out code) ? (LeistungsTyp)code : LeistungsTyp.MedizinischeLeistung;
+            }
+            set { BenefitType = ((int)value).ToString(); }
+        }
+
+        public bool IsMedizinischeLeistung { get { return Leistungstyp == LeistungsTyp.MedizinischeLeistung; } }
+        public bool IsTechnischeLeistung { get { return Leistungstyp == LeistungsTyp.TechnischeLeistung; } }
+        public bool IsLaborLeistung { get { return Leistungstyp == LeistungsTyp.LaborLeistung; } }
+        public bool IsZusatzLeistung { get { return Leistungstyp == LeistungsTyp.Zusatzleistung; } }
+        public bool IsKostenerstattungLeistung { get { return Leistungstyp == LeistungsTyp.KELeistung; } }
+
+        /// <summary>A fee number of the practice's own catalogue belongs to a party.</summary>
+        public bool IsCustom { get { return PartyId > 0; } }
+
+        /// <summary>Set on a dummy fee number (text and value only) that is accounted as it is.</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public bool IsAccountable { get; set; }
+
+        public string Kurztext { get { return ShortText; } }
+
+        /// <summary>The reasons (additional information) of the fee number's condition.</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public List<GoaeAdditionalInfo> AdditionalInformations
+        {
+            get { return hasConditions() ? Conditions[0].AdditionalInformation : new List<GoaeAdditionalInfo>(); }
+        }
+
+        public bool hasValuations() { return Valuations != null && Valuations.Count > 0; }
+        public bool hasConditions() { return Conditions != null && Conditions.Count > 0; }
+        public bool hasAccountings() { return Accountings != null && Accountings.Count > 0; }
+        public bool hasAdditionalInformations() { return AdditionalInformations.Count > 0; }
+
+        /// <summary>The valuation in the given unit, or null.</summary>
+        public GoaeCypherValuation GetValuation(Bewertungseinheit unit)
+        {
+            return Valuations.Find(v => v.ValuationTyp == unit && !v.Deleted);
+        }
+
+        /// <summary>The factor of the given kind; 1 where the fee number names none.</summary>
+        public double GetFactor(RechnungsfaktorTyp type)
+        {
+            GoaeFactor factor = Factors.Find(f => f.FactorTyp == type && !f.Deleted);
+            return factor != null ? factor.Value : 1d;
+        }
+
+        /// <summary>The factor for a private case's contract kind.</summary>
+        public double GetFactor(Dorrezo.Evlerio.Beo.ScheinManagement.VertragsartPrivat vertragsart)
+        {
+            return GetFactor(GetFactorType(vertragsart));
+        }
+
+        private static RechnungsfaktorTyp GetFactorType(Dorrezo.Evlerio.Beo.ScheinManagement.VertragsartPrivat vertragsart)
+        {
+            switch (vertragsart)
+            {
+                case Dorrezo.Evlerio.Beo.ScheinManagement.VertragsartPrivat.KVB:
+                case Dorrezo.Evlerio.Beo.ScheinManagement.VertragsartPrivat.OD_KVB:
+                case Dorrezo.Evlerio.Beo.ScheinManagement.VertragsartPrivat.Z_KVB:
+                    return RechnungsfaktorTyp.Bahnbeamte;
+                case Dorrezo.Evlerio.Beo.ScheinManagement.VertragsartPrivat.BahnUnfall:
+                    return RechnungsfaktorTyp.BahnbeamteUnfall;
+                case Dorrezo.Evlerio.Beo.ScheinManagement.VertragsartPrivat.PostB:
+                    return RechnungsfaktorTyp.PostbeamteB;
+                case Dorrezo.Evlerio.Beo.ScheinManagement.VertragsartPrivat.PostUnfall:
+                    return RechnungsfaktorTyp.PostbeamteUnfall;
+                case Dorrezo.Evlerio.Beo.ScheinManagement.VertragsartPrivat.BundesKnappschaft:
+                    return RechnungsfaktorTyp.Knappschaft;
+                case Dorrezo.Evlerio.Beo.ScheinManagement.VertragsartPrivat.StudentenDeutsche:
+                case Dorrezo.Evlerio.Beo.ScheinManagement.VertragsartPrivat.StudentenAuslaender:
+                    return RechnungsfaktorTyp.PkvStudent;
+                case Dorrezo.Evlerio.Beo.ScheinManagement.VertragsartPrivat.Basistarif:
+                    return RechnungsfaktorTyp.PkvBasis;
+                case Dorrezo.Evlerio.Beo.ScheinManagement.VertragsartPrivat.Standard:
+                    return RechnungsfaktorTyp.PkvStandard;
+                default:
+                    return RechnungsfaktorTyp.Privatversicherte;
+            }
+        }
     }
 
     /// <summary>A fee number another one refers to (analogue, replacement, rule member).</summary>
@@ -98,6 +200,14 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Goae
     [Serializable]
     public class GoaeCypherRule : GoaeCypherReference
     {
+        public GoaeCypherRule() { }
+
+        public GoaeCypherRule(long cypherId, string cypher)
+        {
+            CypherId = cypherId;
+            Cypher = cypher;
+        }
+
         public long BaseId { get; set; }
         public bool Allowed { get; set; }
         public string Chapter { get; set; }
@@ -166,6 +276,11 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Goae
             ValuationId = id;
             ValuationTyp = type;
             Value = value;
+        }
+
+        public GoaeCypherValuation(Bewertungseinheit type, double value)
+            : this(0, type, value)
+        {
         }
 
         public long ValuationId { get; set; }

@@ -29,6 +29,11 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Goae
         /// Kostenuebernahme (GOÄ)
         /// </summary>
         [Dorrezo.Evlerio.Beo.Forms.DisplayText("Kostenerstattung", false)]
-        KELeistung = 4
+        KELeistung = 4,
+        /// <summary>
+        /// Dummy fee number with text and value only (020 creates it for LDT entries)
+        /// </summary>
+        [Dorrezo.Evlerio.Beo.Forms.DisplayText("keine Primärziffer", false)]
+        KeinePrimärziffer = 5
     }
 }

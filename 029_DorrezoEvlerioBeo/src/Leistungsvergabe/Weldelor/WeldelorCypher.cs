@@ -19,7 +19,7 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Weldelor
         /// <summary>The number and short text as a plain fee number.</summary>
         public static implicit operator SimpleZiffer(WeldelorCypherBase cypher)
         {
-            return new SimpleZiffer { Gebuehrenziffer = cypher.Cypher, Kurztext = cypher.ShortText };
+            return new SimpleZiffer { Gebuehrenziffer = cypher.Cypher, Kurztext = cypher.ShortText, Source = cypher };
         }
     }
 
@@ -44,7 +44,7 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Weldelor
         /// <summary>A plain fee number as an HzV number of that number and short text.</summary>
         public static explicit operator WeldelorCypher(SimpleZiffer ziffer)
         {
-            return new WeldelorCypher { Cypher = ziffer.Gebuehrenziffer, ShortText = ziffer.Kurztext };
+            return ziffer.Source as WeldelorCypher ?? new WeldelorCypher { Cypher = ziffer.Gebuehrenziffer, ShortText = ziffer.Kurztext };
         }
     }
 

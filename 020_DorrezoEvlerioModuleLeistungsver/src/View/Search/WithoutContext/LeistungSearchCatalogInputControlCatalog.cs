@@ -185,7 +185,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
         {
             if (this.ultraTreeCatalog.SelectedNodes.Count > 0
                   && this.ultraTreeCatalog.SelectedNodes[0] != null
-                  && this.ultraTreeCatalog.SelectedNodes[0].Key == SR.CustomZifferChapter)
+                  && this.ultraTreeCatalog.SelectedNodes[0].Key == Leistungsvergabe.SR.CustomZifferChapter)
             {
                 LeistungContext context = getContext();
                 if (context != null)

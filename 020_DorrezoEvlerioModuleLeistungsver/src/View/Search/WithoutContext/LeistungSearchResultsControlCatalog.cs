@@ -25,7 +25,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
         public LeistungSearchResultsControlCatalog()
         {
             InitializeComponent();
-            this.InitialSortCharacteristic = new SortCharacteristic(SR.ColCode, Infragistics.Win.UltraWinTree.SortType.Ascending);
+            this.InitialSortCharacteristic = new SortCharacteristic(Leistungsvergabe.SR.ColCode, Infragistics.Win.UltraWinTree.SortType.Ascending);
             // Hidden from the start. OnLoad hides it again, and no handler here acts on a click on
             // it.
             this.ultraToolbarsManager.Tools["btEbmBrowser"].SharedProps.Visible = false;
@@ -90,7 +90,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
                     // The length check below then reports it as too short.
                     if (!LeistungsvergabeHelper.IsSearchtermValid(searchterm) && !string.IsNullOrEmpty(searchterm))
                     {
-                        MessageDialog.Show(this, SR.SearchtermContainsInvalidChars);
+                        MessageDialog.Show(this, Leistungsvergabe.SR.SearchtermContainsInvalidChars);
                     }
                     else
                     {
@@ -163,12 +163,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
                             else
                             {
                                 base.ultraTreeResults.SetDataBinding(null, null);
-                                MessageDialog.Show(this, SR.SearchNoMatchFound);
+                                MessageDialog.Show(this, Leistungsvergabe.SR.SearchNoMatchFound);
                             }
                         }
                         else
                         {
-                            MessageDialog.Show(this, SR.SearchtermIncorrectLength);
+                            MessageDialog.Show(this, Leistungsvergabe.SR.SearchtermIncorrectLength);
                         }
                     }
                 }
@@ -207,9 +207,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
 
         private void LeistungSearchResultsControlCatalog_VisibleChanged(object sender, EventArgs e)
         {
-            // Only the node keyed SR.CustomZifferChapter is rebuilt on a visibility change. Other
+            // Only the node keyed Leistungsvergabe.SR.CustomZifferChapter is rebuilt on a visibility change. Other
             // chapters keep whatever tree is shown.
-            if (_SelectedCatalogNode != null && _SelectedCatalogNode.Key == SR.CustomZifferChapter && _SelectedCatalogNode.Tag != null)
+            if (_SelectedCatalogNode != null && _SelectedCatalogNode.Key == Leistungsvergabe.SR.CustomZifferChapter && _SelectedCatalogNode.Tag != null)
             {
                 FillResultsTree(((List<Gebuehrennummer>)_SelectedCatalogNode.Tag).Count);
             }
