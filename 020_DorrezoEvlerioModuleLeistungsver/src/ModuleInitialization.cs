@@ -12,6 +12,7 @@ using Dorrezo.Evlerio.Module.Leistungsvergabe.Service;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement;
 using Dorrezo.Common;
+using Dorrezo.Evlerio.Module.Patient.ExecutionConditions;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe
 {
@@ -43,7 +44,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe
             // command stays disabled.
             InitUIControls();
 
-            if (World.Instance.CurrentUser.Type != Security.UserType.Anonymous)
+            if (World.Instance.CurrentUser.Type != UserTypes.UnDefined)
             {
                AppRuntime.LayoutManager.ChildWindowCreated +=
                     new ChildWindowNotifyEventHandler(LayoutManager_ChildWindowCreated);

@@ -274,6 +274,16 @@ namespace Dorrezo.Evlerio.Beo.Common
             return left.CompareTo(right) <= 0;
         }
 
+        public static bool operator <(Quarter left, Quarter right)
+        {
+            return left.CompareTo(right) < 0;
+        }
+
+        public static bool operator >(Quarter left, Quarter right)
+        {
+            return left.CompareTo(right) > 0;
+        }
+
         public static Quarter operator -(Quarter quarter, int quarters)
         {
             int index = quarter.Year * 4 + (int)quarter.QuarterIndex - 1 - quarters;

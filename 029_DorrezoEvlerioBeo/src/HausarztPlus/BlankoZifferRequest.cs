@@ -6,6 +6,14 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     [Serializable]
     public partial class BlankoZifferRequest
     {
+        public BlankoZifferRequest() { }
+
+        /// <summary>A request for the blank cyphers of a cost center.</summary>
+        public BlankoZifferRequest(long costCenterId)
+        {
+            CostCenterId = costCenterId;
+        }
+
         public int BlankoZifferId { get; set; }
         public long CareProviderId { get; set; }
         public object CostCenterId { get; set; }

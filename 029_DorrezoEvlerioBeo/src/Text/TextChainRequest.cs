@@ -6,6 +6,14 @@ namespace Dorrezo.Evlerio.Beo.Text
     [Serializable]
     public partial class TextChainRequest
     {
+        public TextChainRequest() { }
+
+        /// <summary>A request for the text chains of a cost center.</summary>
+        public TextChainRequest(long costCenterId)
+        {
+            CostCenterId = costCenterId;
+        }
+
         public object CostCenterId { get; set; }
         public string SearchFor { get; set; }
         public int TextChainId { get; set; }

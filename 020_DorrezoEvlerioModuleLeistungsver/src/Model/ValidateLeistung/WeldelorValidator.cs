@@ -10,6 +10,7 @@ using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model.ValidateLeistung
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     internal sealed class WeldelorValidator : BaseValidator
     {
         public WeldelorValidator()

@@ -16,6 +16,7 @@ using Dorrezo.Evlerio.Win.Tools;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 {
+    using Dorrezo.Evlerio.Client.UI;
 	public partial class ChangeCareProviderDialog : Dorrezo.Evlerio.Client.Dialogs.DialogBase
 	{
 		private bool supportsBSNRChange = false;

@@ -20,6 +20,7 @@ using Dorrezo.Evlerio.Beo.Common;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 {
+    using Dorrezo.Evlerio.Beo.Leistungsvergabe.FormatVerifier;
     public class ZusatzangabenDialog : DialogBase
     {
         private readonly LeistungsZusatzManager _ZusatzManager = new LeistungsZusatzManager();

@@ -13,6 +13,7 @@ using System.Drawing;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 {
+    using Dorrezo.Evlerio.Beo.Leistungsvergabe.FormatVerifier;
     public partial class ZusatzangabenDialogGOAE : DialogBase
     {
         private IZusatzInfo _ZusatzInfo;

@@ -24,6 +24,7 @@ using Action = System.Action;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 {
+    using Dorrezo.Evlerio.Beo.Leistungsvergabe.FormatVerifier;
 	/// <summary>
 	/// Represents the dialog to manage the additional information linked to one or more leistung all givien.
 	/// </summary>

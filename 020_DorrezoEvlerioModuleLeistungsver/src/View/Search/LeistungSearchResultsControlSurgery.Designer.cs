@@ -21,6 +21,7 @@ using Dorrezo.Evlerio.Win.Tools;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 {
+    using Dorrezo.Evlerio.Client.UI;
     [System.ComponentModel.ToolboxItem(false)]
     public class LeistungSearchResultsControlSurgery : LeistungSearchResultsControl
     {

@@ -17,6 +17,7 @@ using SRQ = Dorrezo.Evlerio.Module.Leistungsvergabe.SR;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
     /// <summary>
     /// Implementiert ein Suchfenster für Leistungsziffern
     /// </summary>

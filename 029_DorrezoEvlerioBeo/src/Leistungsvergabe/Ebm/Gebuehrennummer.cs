@@ -56,6 +56,14 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
     [Serializable]
     public class Regel
     {
+        public Regel() { }
+
+        /// <summary>A new rule for the given reference area.</summary>
+        public Regel(Guid bezugsraumId)
+        {
+            BezugsraumId = bezugsraumId;
+        }
+
         public Guid Id { get; set; }
         /// <summary>Marks the row for deletion when the catalogue is written back.</summary>
         public bool Deleted { get; set; }
@@ -67,6 +75,15 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
     [Serializable]
     public class RegelZiffer
     {
+        public RegelZiffer() { }
+
+        public RegelZiffer(Guid id, Guid gebuehrenzifferId, string gebuehrenziffer)
+        {
+            Id = id;
+            GebuehrenzifferId = gebuehrenzifferId;
+            Gebuehrenziffer = gebuehrenziffer;
+        }
+
         public Guid Id { get; set; }
         /// <summary>Marks the row for deletion when the catalogue is written back.</summary>
         public bool Deleted { get; set; }
@@ -99,6 +116,16 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
     [Serializable]
     public class Bewertung
     {
+        public Bewertung() { }
+
+        /// <summary>A valuation in the given unit; without a fee schedule it holds for all.</summary>
+        public Bewertung(double wert, Guid einheitId, Guid? gebuehrenordnungId)
+        {
+            Wert = wert;
+            EinheitId = einheitId;
+            GebuehrenordnungId = gebuehrenordnungId ?? Guid.Empty;
+        }
+
         public Guid Id { get; set; }
         /// <summary>Marks the row for deletion when the catalogue is written back.</summary>
         public bool Deleted { get; set; }

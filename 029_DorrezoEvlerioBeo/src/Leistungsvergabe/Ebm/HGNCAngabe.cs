@@ -15,6 +15,13 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
             GenSymbol = genSymbol;
         }
 
+        public HGNCAngabe(string genSymbol, string genName, string artDerErkrankung)
+        {
+            GenSymbol = genSymbol;
+            GenName = genName;
+            ArtDerErkrankung = artDerErkrankung;
+        }
+
         public string ArtDerErkrankung { get; set; }
         public string GenName { get; set; }
         public string GenSymbol { get; set; }
