@@ -238,6 +238,9 @@ namespace Infragistics.Win.UltraWinEditors
         }
     }
 
+    /// <summary>What a date editor does with text that is no date when it loses the focus.</summary>
+    public enum InvalidTextBehavior { Default, RevertValue, DisplayErrorMessage, RetainValue }
+
     /// <summary>A date editor on a DateTimePicker; Value is null while no date is set.</summary>
     public class UltraDateTimeEditor : UltraEditorBase<DateTimePicker>
     {
@@ -272,6 +275,10 @@ namespace Infragistics.Win.UltraWinEditors
         public bool Nullable { get; set; } = true;
         public ButtonDisplayStyle DropDownButtonDisplayStyle { get; set; }
         public ButtonDisplayStyle ButtonDisplayStyle { get; set; }
+        /// <summary>Kept for the designers; the picker is always editable.</summary>
+        public bool AlwaysInEditMode { get; set; }
+        /// <summary>What happens to text that is no date; the picker never holds such text.</summary>
+        public InvalidTextBehavior InvalidTextBehavior { get; set; }
         public char PromptChar { get; set; } = '_';
         public Infragistics.Win.UltraWinMaskedEdit.MaskMode MaskClipMode { get; set; }
         public Infragistics.Win.UltraWinMaskedEdit.MaskMode MaskDisplayMode { get; set; }

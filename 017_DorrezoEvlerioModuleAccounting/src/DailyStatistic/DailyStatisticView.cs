@@ -611,7 +611,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
       DialogResult dialogResult = DialogResult.Yes;
       // Only preview and settings ask first, and only when more than one table would open. Each
       // table opens its own viewer or dialog. Plain Print never asks. The default button is No.
-      if ((printType == PrintType.Preview || printType == PrintType.PrintSettings) && dataTableList.Count > 1)
+      if ((printType == PrintType.Preview || printType == PrintType.Settings) && dataTableList.Count > 1)
       {
         dialogResult = MessageBox.Show(
                                       this,
@@ -643,11 +643,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
             case PrintType.Print:
               this.PdfService.Print(bytes, true, false, documentName);
               break;
-            case PrintType.PrintSettings:
+            case PrintType.Settings:
               this.PdfService.Print(bytes, true, true, documentName);
               break;
-            // PrintArchive is accepted but produces no output.
-            case PrintType.PrintArchive:
+            // Central is accepted but produces no output.
+            case PrintType.Central:
               break;
           }
         }
@@ -661,7 +661,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
     /// <param name="e">The <see cref="Dorrezo.Evlerio.Client.DocumentView.CommandEventArgs"/> instance containing the event data.</param>
     internal void OnPrintSettingsClick(object sender, CommandEventArgs e)
     {
-      this.PrintControlList(PrintType.PrintSettings);
+      this.PrintControlList(PrintType.Settings);
     }
 
     /// <summary>

@@ -680,6 +680,18 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
 
                 return new ScheinType[] { item.Type };
             }
+
+            /// <summary>
+            /// Gets the schein subgroups: null for all, otherwise the one chosen.
+            /// </summary>
+            private ScheinUntergruppe[] GetScheinSubTypes()
+            {
+                ScheinSubTypeItem item = _cbScheinUnterGruppe.SelectedItem as ScheinSubTypeItem;
+                if (item == null || item.IsAll)
+                    return null;
+
+                return new ScheinUntergruppe[] { item.SubType };
+            }
             /// <summary>
             /// Gets the patient search string.
             /// </summary>

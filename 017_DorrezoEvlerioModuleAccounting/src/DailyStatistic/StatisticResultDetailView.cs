@@ -282,7 +282,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                                 {
                                     foreach (var zusatz in leistungen[i].Zusatzangaben)
                                     {
-                                        if (zusatz.Zusatzangabe.Equals(Keytabs.GnrZusatzangabe.Z5035) || zusatz.Zusatzangabe.Equals(Keytabs.GnrZusatzangabe.Z5041))
+                                        if (zusatz.Zusatzangabe.Equals(Beo.Leistungsvergabe.Keytabs.GnrZusatzangabe.OpSchluessel) || zusatz.Zusatzangabe.Equals(Beo.Leistungsvergabe.Keytabs.GnrZusatzangabe.OpsSeitenlokalisation))
                                         {
                                             additionals += ", " + LeistungsZusatzManager.GetTokenForGnrZusatzangabe(zusatz.Zusatzangabe, leistungen[i].FK4121) + ": " + zusatz.Zusatztext;
                                         }

@@ -42,7 +42,6 @@ using Infragistics.Win.UltraWinTree;
 
 namespace Dorrezo.Evlerio.Module.Accounting.KVDT
 {
-    using SR = Dorrezo.Evlerio.Module.Accounting.KVDT.SR;
 	/// <summary>
 	/// Summary description for KVDTKVConnectView.
 	/// </summary>
@@ -544,7 +543,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
             if (_usingKim)
             {
                 SOLVORO.Evlerio.Services.Communication.Contract.CommonGetMailsRequest getMailsReq = new CommonGetMailsRequest();
-                getMailsReq.TransportServiceType = MedicalMessageTransportMethod.KIM_IMAPS;
+                getMailsReq.TransportServiceType = MedicalMessageTransportMethod.KIM;
                 getMailsReq.KIM_UseTLS = true;
                 List<CommonMailDTO> commonMailDTO = null;
 
@@ -573,23 +572,23 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                     {
                         // Only these reply types are kept as candidates for matching. Any other
                         // incoming KIM mail is ignored and never appears in the tree.
-                        if (timdto.MailType == MedicalMessageServiceType.MailReceiptResponseMessage ||
-                            timdto.MailType == MedicalMessageServiceType.EAbrechnungAck5207 ||
-                            timdto.MailType == MedicalMessageServiceType.MailReceiptResponseMessage2 ||
-                            timdto.MailType == MedicalMessageServiceType.EAbrechnungMessage5207 ||
-                            timdto.MailType == MedicalMessageServiceType.MedicalProcedureReport)
+                        if (timdto.MailType == MedicalMessageServiceType.OneClick_Pruefprotokoll ||
+                            timdto.MailType == MedicalMessageServiceType.OneClickMDN ||
+                            timdto.MailType == MedicalMessageServiceType.OneClickRueckmeldung ||
+                            timdto.MailType == MedicalMessageServiceType.OneClick ||
+                            timdto.MailType == MedicalMessageServiceType.MDN)
                         {
                             allIncomingMails.Add(timdto);
                         }
                     }
                     else
                     {
-                        if (timdto.MailType == MedicalMessageServiceType.EAbrechnungMessage5207)
+                        if (timdto.MailType == MedicalMessageServiceType.OneClick)
                         {
                             // The database list holds no MIME content, so each outgoing billing
                             // mail is loaded in full. The accompanying file inside it is needed
                             // for the type label and later for the version count in OnShipping.
-                            var fullOutMail = _medMsgService.GetFullMailById(timdto.MailId, MedicalMessageTransportMethod.KIM_IMAPS);
+                            var fullOutMail = _medMsgService.GetFullMailById(timdto.MailId, MedicalMessageTransportMethod.KIM);
                             allOutgoingMails.Add(fullOutMail);
                         }
                     }
@@ -609,9 +608,9 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                     string backupId = utn.Cells["BackupID"].Value.ToString();
 
                     List<SOLVORO.Evlerio.Services.Communication.Contract.CommonMailDTO> ListOfOutgoingMatchingMails =
-                        allOutgoingMails.FindAll(mail => mail.HasMetaData(CommonMailMetadataType.KVC_KIM_AccountingBackupId) && 
-                        mail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.KVC_KIM_AccountingBackupId) != null && 
-                        backupId.Contains(mail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.KVC_KIM_AccountingBackupId)));
+                        allOutgoingMails.FindAll(mail => mail.HasMetaData(CommonMailMetadataType.OneClickBackupID) && 
+                        mail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.OneClickBackupID) != null && 
+                        backupId.Contains(mail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.OneClickBackupID)));
 
                     if (!ListOfOutgoingMatchingMails.IsNullOrEmpty())
                     foreach (CommonMailDTO outMail in ListOfOutgoingMatchingMails)
@@ -680,20 +679,20 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
 
                                 switch (inMatchingOutMail.MailType)
                                 {
-                                    case MedicalMessageServiceType.EAbrechnungMessage5207:
+                                    case MedicalMessageServiceType.OneClick:
                                         msgInType = "Abrechnungsdatei-Lieferung";
                                         break;
 
-                                    case MedicalMessageServiceType.EAbrechnungAck5207:
-                                    case MedicalMessageServiceType.MedicalProcedureReport:
+                                    case MedicalMessageServiceType.OneClickMDN:
+                                    case MedicalMessageServiceType.MDN:
                                         msgInType = "Eingangsbestätigung 1Click-Versand";
                                         break;
 
-                                    case MedicalMessageServiceType.MailReceiptResponseMessage:
+                                    case MedicalMessageServiceType.OneClick_Pruefprotokoll:
                                         msgInType = "Prüfprotokoll 1Click-Versand";
                                         break;
 
-                                    case MedicalMessageServiceType.MailReceiptResponseMessage2:
+                                    case MedicalMessageServiceType.OneClickRueckmeldung:
                                         msgInType = "Fachliche Rückmeldung 1Click-Versand";
                                         break;
 
@@ -775,7 +774,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
 							{
 								// Only outgoing 1Click billing mails are kept. Other outgoing
 								// KVConnect traffic from the same provider is ignored here.
-								if (xmlMail.KVCApplicationType == MedicalMessageServiceType.OneClickAbrechnung)
+								if (xmlMail.KVCApplicationType == MedicalMessageServiceType.OneClick)
 								{
 									outgoingKVConnectMails.Add(xmlMail);
 								}
@@ -849,10 +848,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
 										bool warnFlag = false;
 										switch (inMatchingOutMail.KVCApplicationType)
 										{
-											case MedicalMessageServiceType.OneClickAbrechnung:
+											case MedicalMessageServiceType.OneClick:
 												msgInType = "Abrechnungsdatei-Lieferung";
 												break;
-											case MedicalMessageServiceType.MedicalProcedureReport:
+											case MedicalMessageServiceType.MDN:
 												msgInType = "Eingangsbestätigung 1Click-Versand";
 												// A receipt whose unwrapped signed content has an
 												// empty notification body is shown in red, while
@@ -860,10 +859,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
 												KVConnectMail msg = inMatchingOutMail.UnwrapSignedMessage();
 												if (string.IsNullOrEmpty(msg.NotificationBody)) warnFlag = true;
 												break;
-											case MedicalMessageServiceType.MailReceiptResponseMessage:
+											case MedicalMessageServiceType.OneClick_Pruefprotokoll:
 												msgInType = "Prüfprotokoll 1Click-Versand";
 												break;
-											case MedicalMessageServiceType.MailReceiptResponseMessage2:
+											case MedicalMessageServiceType.OneClickRueckmeldung:
 												msgInType = "Fachliche Rückmeldung 1Click-Versand";
 												break;
 											default:
@@ -915,7 +914,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                 try
                 {
                     SOLVORO.Evlerio.Services.Communication.Contract.CommonGetMailsRequest getMailsReq = new CommonGetMailsRequest();
-                    getMailsReq.TransportServiceType = MedicalMessageTransportMethod.KIM_IMAPS;
+                    getMailsReq.TransportServiceType = MedicalMessageTransportMethod.KIM;
                     getMailsReq.KIM_UseTLS = true;
                     if (rbUsePraxisAccount.Checked == true)
                     {
@@ -1154,7 +1153,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                 // provider and is the only path that honours the test-system flag.
                 if (_usingKim)
                 {
-                    reqMsgDto.MessageServiceType = MedicalMessageServiceType.EAbrechnungMessage5207;
+                    reqMsgDto.MessageServiceType = MedicalMessageServiceType.OneClick;
 
                     if (this.rbUsePraxisAccount.Checked == true)
                     {
@@ -1168,7 +1167,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                 }
                 else
                 {
-                reqMsgDto.MessageServiceType = MedicalMessageServiceType.OneClickAbrechnung;
+                reqMsgDto.MessageServiceType = MedicalMessageServiceType.OneClick;
                 reqMsgDto.KVC_UseTestSystem = _useTestSystem;
                 reqMsgDto.CareproviderIdFrom = GetSelectedCareProviderId();
                 }
@@ -1667,19 +1666,19 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
         /// </summary>
         private void ShowMailContentCompact(CommonMailDTO completeMail)
         {
-            string fromAddr = completeMail.HasMetaData(CommonMailMetadataType.SenderAddress) ? completeMail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.SenderAddress) : null;
+            string fromAddr = completeMail.HasMetaData(CommonMailMetadataType.From) ? completeMail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.From) : null;
 
-            string toAddr = completeMail.HasMetaData(CommonMailMetadataType.TargetAddresses) ? completeMail.GetMetaData(CommonMailMetadataType.TargetAddresses).ToContentString(", ") : null;
+            string toAddr = completeMail.HasMetaData(CommonMailMetadataType.To) ? completeMail.GetMetaData(CommonMailMetadataType.To).ToContentString(", ") : null;
 
             DateTime? mailDate = completeMail.Timestamp;
 
-            string serviceKey = completeMail.HasMetaData(CommonMailMetadataType.KVC_ServiceCallerKey) ? completeMail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.KVC_ServiceCallerKey) : null;
+            string serviceKey = completeMail.HasMetaData(CommonMailMetadataType.XKVCDienstKennung) ? completeMail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.XKVCDienstKennung) : null;
 
             string notificatonBody = String.Empty;
 
             if (completeMail.MailMimeContent.IsNullOrEmpty())
             {
-                completeMail = _medMsgService.GetFullMailById(completeMail.MailId, MedicalMessageTransportMethod.KIM_IMAPS);
+                completeMail = _medMsgService.GetFullMailById(completeMail.MailId, MedicalMessageTransportMethod.KIM);
             }
 
             System.IO.MemoryStream ms = new MemoryStream(completeMail.MailMimeContent);
@@ -1803,12 +1802,12 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
         {
             string origMessageId = originalMail.MimeMsgId;
 
-            string bd1Guid = originalMail.HasMetaData(CommonMailMetadataType.KVC_InitialBundleId) ? originalMail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.KVC_InitialBundleId) : null;
-            string bd2Guid = responseMail.HasMetaData(CommonMailMetadataType.KVC_InitialBundleId) ? responseMail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.KVC_InitialBundleId) : null;
+            string bd1Guid = originalMail.HasMetaData(CommonMailMetadataType.OneClickLieferungGUID) ? originalMail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.OneClickLieferungGUID) : null;
+            string bd2Guid = responseMail.HasMetaData(CommonMailMetadataType.OneClickLieferungGUID) ? responseMail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.OneClickLieferungGUID) : null;
 
 
-            string bd1VN = originalMail.HasMetaData(CommonMailMetadataType.KVC_VersionNoForBundle) ? originalMail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.KVC_VersionNoForBundle) : null;
-            string bd2VN = responseMail.HasMetaData(CommonMailMetadataType.KVC_VersionNoForBundle) ? responseMail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.KVC_VersionNoForBundle) : null;
+            string bd1VN = originalMail.HasMetaData(CommonMailMetadataType.OneClickLieferungVersionNumber) ? originalMail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.OneClickLieferungVersionNumber) : null;
+            string bd2VN = responseMail.HasMetaData(CommonMailMetadataType.OneClickLieferungVersionNumber) ? responseMail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.OneClickLieferungVersionNumber) : null;
             if (!String.IsNullOrEmpty(bd1Guid) && !String.IsNullOrEmpty(bd2Guid) && !String.IsNullOrEmpty(bd1VN) && !String.IsNullOrEmpty(bd2VN))
             {
                 if (String.Compare(bd2Guid, bd1Guid, true) == 0 && String.Compare(bd2VN, bd1VN, true) == 0)
@@ -1817,7 +1816,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                 }
             }
 
-            string replyToMsgId = responseMail.HasMetaData(CommonMailMetadataType.InReplyToAddress) ? responseMail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.InReplyToAddress) : null;
+            string replyToMsgId = responseMail.HasMetaData(CommonMailMetadataType.InReplyTo) ? responseMail.GetSingleOrFirstMetaDataValue(CommonMailMetadataType.InReplyTo) : null;
 
             if (string.IsNullOrEmpty(replyToMsgId))
             {

@@ -799,7 +799,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
         {
             if (paidDate == null)
             {
-                validation.Add(SR.PracticeFeeEditControlErrorDateBarIsNull, SeverityCode.ERROR);
+                validation.Add(SR.PracticeFeeEditControlErrorDateBarIsNull, SeverityCode.Error);
                 _View.DateTimePickerBarFocus();
             }
             else
@@ -811,7 +811,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                     Schein schein = _ServiceFacade.GetScheinById(_PracticeFee.ScheinId.Value);
                     if (((DateTime)paidDate).CompareTo(schein.ValidFrom) < 0)
                     {
-                        validation.Add(SR.PracticeFeeEditControl_SelectedDateBeforeScheinCreationDate, SeverityCode.ERROR);
+                        validation.Add(SR.PracticeFeeEditControl_SelectedDateBeforeScheinCreationDate, SeverityCode.Error);
                         _View.DateTimePickerBarFocus();
                     }
                 }
@@ -819,7 +819,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                 {
                     if (DateTime.Today.CompareTo((DateTime)paidDate) < 0)
                     {
-                        validation.Add(SR.PracticeFeeEditControl_SelectedDateInTheFuture, SeverityCode.ERROR);
+                        validation.Add(SR.PracticeFeeEditControl_SelectedDateInTheFuture, SeverityCode.Error);
                         _View.DateTimePickerBarFocus();
                     }
                 }

@@ -141,7 +141,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
         private void OnPrintSettings(object sender, CommandEventArgs e)
         {
-            PrintErrorList(PrintType.EditWithSettings);
+            PrintErrorList(PrintType.Settings);
         }
 
         private void PrintErrorList(PrintType printType)

@@ -664,7 +664,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
       decimal dutyValue = 0;
       // Point-based fees show their points and are priced at the point value; euro fees show "-"
       // and use their value as the amount directly. A missing catalogue entry gives "-" and 0.00.
-      if (prInfo != null && prInfo.Bewertungseinheit == Keytabs.Bewertungseinheit.Punkte)
+      if (prInfo != null && prInfo.Bewertungseinheit == Beo.Leistungsvergabe.Keytabs.Bewertungseinheit.Punkte)
       {
         pointValueText = prInfo.Bewertung.ToString();
         dutyValue = (decimal)prInfo.Bewertung * (decimal)_PointValue;
@@ -672,7 +672,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
       PatientReceiptPrintElement pointValueLine = new PatientReceiptPrintElement(pointValueText, _PrintFontDefault, _LeistungWidthPoints, StringAlignment.Far);
       leistungenPrintElements.Add(pointValueLine);
 
-      if (prInfo != null && prInfo.Bewertungseinheit == Keytabs.Bewertungseinheit.Euro)
+      if (prInfo != null && prInfo.Bewertungseinheit == Beo.Leistungsvergabe.Keytabs.Bewertungseinheit.Euro)
       {
         //Kein Punktwert
         dutyValue = (decimal)prInfo.Bewertung;

@@ -260,7 +260,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         /// <summary>
         /// Get all GNRs for a number list
         /// </summary>
-        public List<Gebuehrennummer> GetGnrsByNumber(LeistungContext context, string[] gnrList)
+        public List<Gebuehrennummer> GetGnrsByNumber(LeistungContext context, params string[] gnrList)
         {
             using (ILeistungService service = ServiceManager.GetService<ILeistungService>())
             {
@@ -346,8 +346,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             long selectedCostCenterId = ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
             using (ILeistungService service = ServiceManager.GetService<ILeistungService>())
             {
-                List<SimpleZiffer> result = new System.Collections.Generic.List<SimpleZiffer>(
-                      service.GetEigeneLeistungsziffernByStammdatei(stammdateiId, gebuehrenordnung, selectedCostCenterId));
+                List<SimpleZiffer> result = ConvertTo(new System.Collections.Generic.List<Gebuehrennummer>(
+                      service.GetEigeneLeistungsziffernByStammdatei(stammdateiId, gebuehrenordnung, selectedCostCenterId)));
                 return result;
             }
         }

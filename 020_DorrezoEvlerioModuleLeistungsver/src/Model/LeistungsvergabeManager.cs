@@ -1477,7 +1477,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         #endregion
 
         #region public methods
-        internal IList<Leistung> CreateNewLeistungFromCatalog(IList<ICatalogGnrInfo> gnrInfoItems)
+        internal List<Leistung> CreateNewLeistungFromCatalog(IList<ICatalogGnrInfo> gnrInfoItems)
         {
             Schein currentSchein = null;
 

@@ -1102,7 +1102,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                 TextChainRequest request =
                     new TextChainRequest
                     (UmService.GetSelectedCostCenter().ID);
-                request.TextType = TextType.TextChain;
+                request.TextType = (int)TextType.TextChain;
                 request.SearchFor = chainShort;
                 request.WithEntries = true;
 

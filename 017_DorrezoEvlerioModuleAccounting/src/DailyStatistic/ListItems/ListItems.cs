@@ -33,6 +33,33 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic.ListItems
         }
     }
 
+    /// <summary>Combo box entry for a Schein subgroup; the parameterless form is the "all" entry.</summary>
+    public class ScheinSubTypeItem
+    {
+        private readonly string _Text;
+
+        public ScheinSubTypeItem()
+        {
+            IsAll = true;
+            _Text = SR.AllScheinTypes;
+        }
+
+        public ScheinSubTypeItem(ScheinUntergruppe subType, string text)
+        {
+            SubType = subType;
+            _Text = text;
+        }
+
+        public bool IsAll { get; private set; }
+
+        public ScheinUntergruppe SubType { get; private set; }
+
+        public override string ToString()
+        {
+            return _Text;
+        }
+    }
+
     /// <summary>Combo box entry for a gender; the parameterless form is the "all genders" entry.</summary>
     public class GenderItem
     {

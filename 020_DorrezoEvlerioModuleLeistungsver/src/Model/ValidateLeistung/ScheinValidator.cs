@@ -113,7 +113,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model.ValidateLeistung
                 {
                     ClientServices.IDiagnosisService diagnosisService = ClientServices.ServiceManager.GetService<ClientServices.IDiagnosisService>();
                     bool violated = false;
-                    List<Beo.Diagnoses.ScheinDiagnosis> diagnoses = diagnosisService.GetScheinDiagnosisBySchein(schein.ScheinId);
+                    List<Beo.Diagnoses.ScheinDiagnosis> diagnoses = diagnosisService.GetScheinDiagnosisBySchein(schein.ScheinId, null);
                     if (diagnoses == null || diagnoses.Count == 0)
                     {
                         violated = true;

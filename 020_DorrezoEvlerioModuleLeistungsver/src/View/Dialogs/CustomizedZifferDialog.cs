@@ -1199,7 +1199,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 i = 0;
                 if (Int32.TryParse(tbAnzahlBezugsraum.Text, out i))
                 {
-                    ab.AnzahlBezugsraum = i;
+                    ab.AnzahlBezugsraum = (short)i;
                 }
                 KeytabEntry kte = cxAnzahlBezugsRaum.SelectedItem as KeytabEntry;
                 if (kte != null)
@@ -1209,12 +1209,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 i = 0;
                 if (Int32.TryParse(tbMinAlter.Text, out i))
                 {
-                    ab.MinAlter = i;
+                    ab.MinAlter = (short)i;
                 }
                 i = 0;
                 if (Int32.TryParse(tbMaxAlter.Text, out i))
                 {
-                    ab.MaxAlter = i;
+                    ab.MaxAlter = (short)i;
                 }
                 kte = cxMinAlter.SelectedItem as KeytabEntry;
                 if (kte != null)

@@ -15,7 +15,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             AssignmentDate = assignmentDate;
         }
 
-        public List<string> FachgruppenListe { get; private set; }
-        public DateTime AssignmentDate { get; private set; }
+        public List<string> FachgruppenListe { get; internal set; }
+        public DateTime AssignmentDate { get; internal set; }
     }
 }
