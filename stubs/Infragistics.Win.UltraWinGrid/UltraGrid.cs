@@ -141,6 +141,19 @@ namespace Infragistics.Win.UltraWinGrid
         public SummarySettingsCollection Summaries { get; } = new SummarySettingsCollection();
         public ColumnsCollection Columns { get; private set; }
         public bool ColHeadersVisible { get { return Layout.Grid.View.ColumnHeadersVisible; } set { Layout.Grid.View.ColumnHeadersVisible = value; } }
+        private int colHeaderLines = 1;
+        /// <summary>The text lines the column headers are high.</summary>
+        public int ColHeaderLines
+        {
+            get { return colHeaderLines; }
+            set
+            {
+                colHeaderLines = Math.Max(1, value);
+                DataGridView view = Layout.Grid.View;
+                view.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+                view.ColumnHeadersHeight = colHeaderLines * view.Font.Height + 8;
+            }
+        }
         /// <summary>The band's rows of the given type, in the order shown (the grid has data rows only).</summary>
         public IEnumerable<UltraGridRow> GetRowEnumerator(GridRowType type)
         {

@@ -32,6 +32,8 @@ namespace Infragistics.Win.UltraWinToolbars
         internal readonly List<ToolBase> instances = new List<ToolBase>();
 
         public string Caption { get { return caption; } set { caption = value; NotifyPropChange("Caption"); } }
+        /// <summary>The caption in the toolbar customizer (no customizer is shown).</summary>
+        public string CustomizerCaption { get; set; }
         public bool Enabled { get { return enabled; } set { enabled = value; NotifyPropChange("Enabled"); } }
         public bool Visible { get { return visible; } set { visible = value; NotifyPropChange("Visible"); } }
         public string ToolTipText { get; set; }

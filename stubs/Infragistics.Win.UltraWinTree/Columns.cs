@@ -260,5 +260,11 @@ namespace Infragistics.Win.UltraWinTree
     public partial class UltraTree
     {
         public event CellValueChangedEventHandler CellValueChanged;
+
+        /// <summary>Orders the nodes again by the sorted columns of each column set.</summary>
+        public void RefreshSort()
+        {
+            foreach (UltraTreeColumnSet set in ColumnSettings.ColumnSets) set.SortedColumns.RefreshSort(false);
+        }
     }
 }

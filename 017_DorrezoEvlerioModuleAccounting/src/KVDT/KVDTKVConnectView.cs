@@ -365,7 +365,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
             #region mailOut
             UltraTreeColumnSet colMailOut = new Infragistics.Win.UltraWinTree.UltraTreeColumnSet();
             colMailOut.Key = "mailOutColumns";
-            colMailOut.ColumnAutoSizeMode = ColumnAutoSizeMode.CellContent;
+            colMailOut.ColumnAutoSizeMode = ColumnAutoSizeMode.AllNodes;
 
             UltraTreeNodeColumn tncMsgId = colMailOut.Columns.Add("MsgId");
             tncMsgId.AllowMoving = Infragistics.Win.Layout.GridBagLayoutAllowMoving.None;
@@ -410,7 +410,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
             #region mailIn 
             UltraTreeColumnSet colMailIn = new Infragistics.Win.UltraWinTree.UltraTreeColumnSet();
             colMailIn.Key = "mailInColumns";
-            colMailIn.ColumnAutoSizeMode = ColumnAutoSizeMode.CellContent;
+            colMailIn.ColumnAutoSizeMode = ColumnAutoSizeMode.AllNodes;
 
             UltraTreeNodeColumn tncIdIn = colMailIn.Columns.Add("MsgIdIn");
             tncIdIn.AllowMoving = Infragistics.Win.Layout.GridBagLayoutAllowMoving.None;

@@ -58,6 +58,18 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
 
         #endregion
 
+        /// <summary>The Schein selected in the Schein management, or null.</summary>
+        public Dorrezo.Evlerio.Beo.ScheinManagement.Schein GetCurrentSchein()
+        {
+            return Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IScheinManagementService>().CurrentSchein;
+        }
+
+        /// <summary>The id of the GOÄ catalogue valid on date (the window is not needed).</summary>
+        public long GetStammdateiID(DateTime date, IWin32Window callingWnd)
+        {
+            return GetStammdateiID(date);
+        }
+
         /// <summary>The id of the GOÄ catalogue valid on date; -1 when there is none.</summary>
         public long GetStammdateiID(DateTime date)
         {
