@@ -255,7 +255,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT {
                                                 else if (scheinDiagnosis.CustomDiagnosis.CreateDate.HasValue)
                                                     diaDate = scheinDiagnosis.CustomDiagnosis.CreateDate.Value;
 
-                                                Dorrezo.Evlerio.Beo.PatientManagement.Patient patient = patientManagementService.GetPatientByID(schein.PatientId);
+                                                Dorrezo.Evlerio.Beo.PatientManagement.Patient patient = patientManagementService.GetPatientByID(schein.PatientId, null);
                                                 ICollection<ScheinDiagnosis> scheinDiagnoses = new List<ScheinDiagnosis>();
                                                 scheinDiagnoses.Add(scheinDiagnosis);
 
@@ -272,7 +272,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT {
                                                 foreach (ScheinDiagnosis krwScheinDiagnosis in krwScheinDiagnoses) {
                                                     IPatientRecordService patientRecordServicePlugin = ServiceManager.GetService<IPatientRecordService>();
                                                     if (krwScheinDiagnosis.PatientVisitId <= 0) {
-                                                        List<Dorrezo.Evlerio.Beo.Phr.PatientVisit> pv = patientRecordServicePlugin.GetPatientVisitByDate(schein.ScheinId, diaDate);
+                                                        List<Dorrezo.Evlerio.Beo.Phr.PatientVisit> pv = patientRecordServicePlugin.GetPatientVisitByDate(schein.ScheinId, diaDate, null);
                                                         krwScheinDiagnosis.PatientVisitId = pv[pv.Count - 1].IdPatientVisit;
                                                     }
 
@@ -286,7 +286,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT {
                                                     // have a value, and the record is reloaded when
                                                     // entries were created.
                                                     if (krwScheinDiagnosis.ScheinDiagnosisId == 0) {
-                                                        List<Dorrezo.Evlerio.Beo.Phr.PatientVisit> pv = patientRecordServicePlugin.GetPatientVisitByDate(schein.ScheinId, diaDate);
+                                                        List<Dorrezo.Evlerio.Beo.Phr.PatientVisit> pv = patientRecordServicePlugin.GetPatientVisitByDate(schein.ScheinId, diaDate, null);
                                                         krwScheinDiagnosis.PatientVisitId = pv[pv.Count - 1].IdPatientVisit;
                                                         krwScheinDiagnosis.ScheinDiagnosisId = DiagnosesTools.AssignDiagnosisToPatient(krwScheinDiagnosis, patient.PatientID, schein, null, ref prEntry).ScheinDiagnosisId;
                                                         if (krwScheinDiagnosis.Permanent) {
@@ -308,7 +308,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT {
                                             if (diagnosisService != null && patientManagementService != null && patientRecordServicePlugin != null) {
                                                 DateTime diaDate = permanentScheinDiagnosis.Date;
 
-                                                Dorrezo.Evlerio.Beo.PatientManagement.Patient patient = patientManagementService.GetPatientByID(schein.PatientId);
+                                                Dorrezo.Evlerio.Beo.PatientManagement.Patient patient = patientManagementService.GetPatientByID(schein.PatientId, null);
                                                 ICollection<PermanentDiagnosis> permanentScheinDiagnoses =
                                                    diagnosisService.ShowKRWRuleDialog(patient, schein, permanentScheinDiagnosis.Date, permanentScheinDiagnosis.PermanentDiagnosis, World.Instance.CurrentUser.ID, KRWCheckTime.OnUpdateDiagnoses);
 
