@@ -187,7 +187,7 @@ namespace Infragistics.Win.UltraWinTabs
 
 namespace Infragistics.Win.Layout
 {
-    public enum GridBagLayoutAllowMoving { Default, None, AllowAll, AllowMoveable, OnlyAmongSiblings, WithinGroup, AllowDockingAndMixed }
+    public enum GridBagLayoutAllowMoving { Default, None, AllowAll, AllowMoveable, OnlyAmongSiblings, WithinGroup, AllowDockingAndMixed, HeadersOnly }
     public enum DefaultableFlowLayoutAlignment { Default, Near, Center, Far }
 }
 

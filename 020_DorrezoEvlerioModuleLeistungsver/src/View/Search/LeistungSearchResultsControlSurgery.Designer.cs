@@ -21,6 +21,7 @@ using Dorrezo.Evlerio.Win.Tools;
 
 namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 {
+    using Dorrezo.Evlerio.Client.UI;
     [System.ComponentModel.ToolboxItem(false)]
     public class LeistungSearchResultsControlSurgery : LeistungSearchResultsControl
     {
@@ -181,7 +182,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             {
                 case "MostAssignedLeistungsziffern":
 
-                    InitialSortCharacteristic = new SortCharacteristic(SR.ColTotalQuantity, SortType.Descending);
+                    InitialSortCharacteristic = new SortCharacteristic(Leistungsvergabe.SR.ColTotalQuantity, SortType.Descending);
 
                     switch (_Context.GO)
                     {
@@ -207,7 +208,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                     break;
 
                 case "OwnLeistungsziffern":
-                    InitialSortCharacteristic = new SortCharacteristic(SR.ColCode, SortType.Ascending);
+                    InitialSortCharacteristic = new SortCharacteristic(Leistungsvergabe.SR.ColCode, SortType.Ascending);
 
                     List<SimpleZiffer> ownziffern = null;
                     switch (_Context.GO)

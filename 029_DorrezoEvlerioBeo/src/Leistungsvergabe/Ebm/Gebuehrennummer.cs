@@ -37,12 +37,33 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
         public LeistungserbringerArt Leistungserbringerart { get; set; }
         public bool HasSubstitution { get; set; }
         public bool IsIVD { get; set; }
+
+        /// <summary>The number and short text as a plain fee number.</summary>
+        public static implicit operator SimpleZiffer(Gebuehrennummer gnr)
+        {
+            return new SimpleZiffer { Id = gnr.Id, Gebuehrenziffer = gnr.Gebuehrenziffer, Kurztext = gnr.Kurztext, Source = gnr };
+        }
+
+        /// <summary>The entry a plain fee number was taken from, or one of its number and short text.</summary>
+        public static explicit operator Gebuehrennummer(SimpleZiffer ziffer)
+        {
+            return ziffer.Source as Gebuehrennummer
+                ?? new Gebuehrennummer { Id = ziffer.Id, Gebuehrenziffer = ziffer.Gebuehrenziffer, Kurztext = ziffer.Kurztext };
+        }
     }
 
     /// <summary>An exclusion or base-service rule: the fee numbers it names within reference periods.</summary>
     [Serializable]
     public class Regel
     {
+        public Regel() { }
+
+        /// <summary>A new rule for the given reference area.</summary>
+        public Regel(Guid bezugsraumId)
+        {
+            BezugsraumId = bezugsraumId;
+        }
+
         public Guid Id { get; set; }
         /// <summary>Marks the row for deletion when the catalogue is written back.</summary>
         public bool Deleted { get; set; }
@@ -54,6 +75,15 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
     [Serializable]
     public class RegelZiffer
     {
+        public RegelZiffer() { }
+
+        public RegelZiffer(Guid id, Guid gebuehrenzifferId, string gebuehrenziffer)
+        {
+            Id = id;
+            GebuehrenzifferId = gebuehrenzifferId;
+            Gebuehrenziffer = gebuehrenziffer;
+        }
+
         public Guid Id { get; set; }
         /// <summary>Marks the row for deletion when the catalogue is written back.</summary>
         public bool Deleted { get; set; }
@@ -86,6 +116,16 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
     [Serializable]
     public class Bewertung
     {
+        public Bewertung() { }
+
+        /// <summary>A valuation in the given unit; without a fee schedule it holds for all.</summary>
+        public Bewertung(double wert, Guid einheitId, Guid? gebuehrenordnungId)
+        {
+            Wert = wert;
+            EinheitId = einheitId;
+            GebuehrenordnungId = gebuehrenordnungId ?? Guid.Empty;
+        }
+
         public Guid Id { get; set; }
         /// <summary>Marks the row for deletion when the catalogue is written back.</summary>
         public bool Deleted { get; set; }
