@@ -4662,4 +4662,221 @@ BEGIN
         ORDER BY g.Gebuehrenziffer;
 END //
 
+-- ---------------------------------------------------------------------------------------
+-- Wound documentation (issue 23: WoundDocService in ServiceHost/Modules/WoundDocumentation over
+-- 103/src/WoundDocumentation/WoundDocumentationDataAccess.cs). The wound-specific
+-- documentations and the photos come as the XML of 103's XMLParameterBuilder
+-- (<SpecificDocumentations><SpecificDocumentation Attr=".."/>..</SpecificDocumentations>,
+-- <PhotoDocuments><PhotoDocument Date Description Filename/>..</PhotoDocuments>; dates
+-- yyyyMMdd HH:mm:ss, flags True/False).
+-- ---------------------------------------------------------------------------------------
+
+-- Writes a documentation's wound-specific documentations and photos from their XML.
+CREATE PROCEDURE Wound_InsertDetails(IN id BIGINT, IN x LONGTEXT, IN photos LONGTEXT)
+BEGIN
+    DECLARE i INT DEFAULT 1;
+    DECLARE p VARCHAR(100);
+    WHILE i <= ExtractValue(x, 'count(/SpecificDocumentations/SpecificDocumentation)') DO
+        SET p = CONCAT('/SpecificDocumentations/SpecificDocumentation[', i, ']');
+        INSERT INTO WoundSpecificDocumentation (
+            WoundDocumentationID, DocumentationDate, WoundDocumentationType, Localisation,
+            Antibiosis, AntibiosisText, Confinement, WoundLength, WoundWidth, WoundSurface,
+            Dressing, DressingMisc, WoundBorderNekrose, WoundBorderTaschenbildung,
+            WoundBorderMazeration, WoundBorderGranulationsGewebe, WoundBorderIschaemisch,
+            WoundDepthEpidermis, WoundDepthSubcutis, WoundDepthFaszie, WoundDepthMuscle,
+            WoundDepthBones, WoundSurroundingsNekrose, WoundSurroundingsMazeration,
+            WoundSurroundingsIschaemisch, WoundSurroundingsHealthyTissue,
+            WoundSurroundingsHematoma, InfectionDegreeClean, InfectionDegreeFibrinFilm,
+            InfectionDegreeRedWarmSwollen, InfectionDegreeSanies, InfectionDegreeGreenFilm,
+            WoundCareSkinProtection, WoundCareNekroseAbtragung, WoundCareTamponade,
+            WoundCareSmear, WoundCareMisc, WoundCareMiscText)
+            VALUES (id,
+                fn_FormXmlDate(fn_FormXmlAttribute(x, p, 'DocumentationDate')),
+                fn_FormXmlAttribute(x, p, 'WoundDocumentationType'),
+                fn_FormXmlAttribute(x, p, 'Localisation'),
+                fn_FormXmlAttribute(x, p, 'Antibiosis') = 'True',
+                fn_FormXmlAttribute(x, p, 'AntibiosisText'),
+                fn_FormXmlAttribute(x, p, 'Confinement'),
+                fn_FormXmlAttribute(x, p, 'WoundLength'), fn_FormXmlAttribute(x, p, 'WoundWidth'),
+                fn_FormXmlAttribute(x, p, 'WoundSurface'), fn_FormXmlAttribute(x, p, 'Dressing'),
+                fn_FormXmlAttribute(x, p, 'DressingMisc'),
+                fn_FormXmlAttribute(x, p, 'WoundBorderNekrose') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundBorderTaschenbildung') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundBorderMazeration') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundBorderGranulationsGewebe') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundBorderIschaemisch') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundDepthEpidermis') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundDepthSubcutis') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundDepthFaszie') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundDepthMuscle') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundDepthBones') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundSurroundingsNekrose') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundSurroundingsMazeration') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundSurroundingsIschaemisch') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundSurroundingsHealthyTissue') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundSurroundingsHematoma') = 'True',
+                fn_FormXmlAttribute(x, p, 'InfectionDegreeClean') = 'True',
+                fn_FormXmlAttribute(x, p, 'InfectionDegreeFibrinFilm') = 'True',
+                fn_FormXmlAttribute(x, p, 'InfectionDegreeRedWarmSwollen') = 'True',
+                fn_FormXmlAttribute(x, p, 'InfectionDegreeSanies') = 'True',
+                fn_FormXmlAttribute(x, p, 'InfectionDegreeGreenFilm') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundCareSkinProtection') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundCareNekroseAbtragung') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundCareTamponade') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundCareSmear') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundCareMisc') = 'True',
+                fn_FormXmlAttribute(x, p, 'WoundCareMiscText'));
+        SET i = i + 1;
+    END WHILE;
+    SET i = 1;
+    WHILE i <= ExtractValue(photos, 'count(/PhotoDocuments/PhotoDocument)') DO
+        SET p = CONCAT('/PhotoDocuments/PhotoDocument[', i, ']');
+        INSERT INTO WoundPhotoDocument (WoundDocumentID, Date, Description, Filename)
+            VALUES (id, fn_FormXmlDate(fn_FormXmlAttribute(photos, p, 'Date')),
+                fn_FormXmlAttribute(photos, p, 'Description'),
+                COALESCE(fn_FormXmlAttribute(photos, p, 'Filename'), ''));
+        SET i = i + 1;
+    END WHILE;
+END //
+
+-- A new documentation with its details; answers its id.
+CREATE PROCEDURE Wound_InsertNewWoundDocumentation(
+    IN PatientId BIGINT, IN CareProviderID BIGINT, IN UserID BIGINT, IN ExternalDoctorID BIGINT,
+    IN ProtocolNr BIGINT, IN DocumentationDate DATETIME, IN PatientAge VARCHAR(10),
+    IN PatientClubNr VARCHAR(50), IN Text VARCHAR(2000), IN DressingFrequency TINYINT UNSIGNED,
+    IN DressingFrequencyMiscText VARCHAR(500), IN BeginOfDetension DATETIME,
+    IN FurtherArrangementsLymphDrainage BOOLEAN, IN FurtherArrangementsVacuumDrainage BOOLEAN,
+    IN FurtherArrangementsMisc BOOLEAN, IN FurtherArrangementsMiscText VARCHAR(500),
+    IN FurtherArrangementsStorage BOOLEAN, IN FurtherArrangementsCompression BOOLEAN,
+    IN Hospitalization TINYINT UNSIGNED, IN HospitalizationInformationBegin DATETIME,
+    IN HospitalizationInformationEnd DATETIME,
+    IN HospitalizationInformationReason TINYINT UNSIGNED,
+    IN HospitalizationInformationReasonMiscText VARCHAR(500),
+    IN HospitalizationInformationCommentary VARCHAR(2000), IN BasicInjuryArtherioSclerose BOOLEAN,
+    IN BasicInjuryVenousInsuffency BOOLEAN, IN BasicInjuryMisc BOOLEAN,
+    IN BasicInjuryMiscText VARCHAR(500), IN BasicInjuryDiabetes BOOLEAN,
+    IN WoundDiagnosisNeurogenetic BOOLEAN, IN WoundDiagnosisInjuryPostOp BOOLEAN,
+    IN WoundDiagnosisVenous BOOLEAN, IN WoundDiagnosisArterial BOOLEAN,
+    IN WoundDiagnosisMisc BOOLEAN, IN WoundDiagnosisMiscText VARCHAR(500),
+    IN SpecificDocumentation LONGTEXT, IN PhotoDocument LONGTEXT)
+BEGIN
+    DECLARE id BIGINT;
+    INSERT INTO WoundDocumentation (
+        PatientID, CareProviderID, UserID, ExternalDoctorID, ProtocolNr, DocumentationDate,
+        PatientAge, PatientClubNr, Text, DressingFrequency, DressingFrequencyMiscText,
+        BeginOfDetension, FurtherArrangementsLymphDrainage, FurtherArrangementsVacuumDrainage,
+        FurtherArrangementsMisc, FurtherArrangementsMiscText, FurtherArrangementsStorage,
+        FurtherArrangementsCompression, Hospitalization, HospitalizationInformationBegin,
+        HospitalizationInformationEnd, HospitalizationInformationReason,
+        HospitalizationInformationReasonMiscText, HospitalizationInformationCommentary,
+        BasicInjuryArtherioSclerose, BasicInjuryVenousInsuffency, BasicInjuryMisc,
+        BasicInjuryMiscText, BasicInjuryDiabetes, WoundDiagnosisNeurogenetic,
+        WoundDiagnosisInjuryPostOp, WoundDiagnosisVenous, WoundDiagnosisArterial,
+        WoundDiagnosisMisc, WoundDiagnosisMiscText)
+        VALUES (
+        PatientId, CareProviderID, UserID, ExternalDoctorID, ProtocolNr, DocumentationDate,
+        PatientAge, PatientClubNr, Text, DressingFrequency, DressingFrequencyMiscText,
+        BeginOfDetension, FurtherArrangementsLymphDrainage, FurtherArrangementsVacuumDrainage,
+        FurtherArrangementsMisc, FurtherArrangementsMiscText, FurtherArrangementsStorage,
+        FurtherArrangementsCompression, Hospitalization, HospitalizationInformationBegin,
+        HospitalizationInformationEnd, HospitalizationInformationReason,
+        HospitalizationInformationReasonMiscText, HospitalizationInformationCommentary,
+        BasicInjuryArtherioSclerose, BasicInjuryVenousInsuffency, BasicInjuryMisc,
+        BasicInjuryMiscText, BasicInjuryDiabetes, WoundDiagnosisNeurogenetic,
+        WoundDiagnosisInjuryPostOp, WoundDiagnosisVenous, WoundDiagnosisArterial,
+        WoundDiagnosisMisc, WoundDiagnosisMiscText);
+    SET id = LAST_INSERT_ID();
+    CALL Wound_InsertDetails(id, SpecificDocumentation, PhotoDocument);
+    SELECT id;
+END //
+
+-- A stored documentation rewritten: its row, and its details in place of the old ones.
+CREATE PROCEDURE Wound_UpdateWoundDocumentation(IN WoundDocumentationID BIGINT,
+    IN PatientId BIGINT, IN CareProviderID BIGINT, IN UserID BIGINT, IN ExternalDoctorID BIGINT,
+    IN ProtocolNr BIGINT, IN DocumentationDate DATETIME, IN PatientAge VARCHAR(10),
+    IN PatientClubNr VARCHAR(50), IN Text VARCHAR(2000), IN DressingFrequency TINYINT UNSIGNED,
+    IN DressingFrequencyMiscText VARCHAR(500), IN BeginOfDetension DATETIME,
+    IN FurtherArrangementsLymphDrainage BOOLEAN, IN FurtherArrangementsVacuumDrainage BOOLEAN,
+    IN FurtherArrangementsMisc BOOLEAN, IN FurtherArrangementsMiscText VARCHAR(500),
+    IN FurtherArrangementsStorage BOOLEAN, IN FurtherArrangementsCompression BOOLEAN,
+    IN Hospitalization TINYINT UNSIGNED, IN HospitalizationInformationBegin DATETIME,
+    IN HospitalizationInformationEnd DATETIME,
+    IN HospitalizationInformationReason TINYINT UNSIGNED,
+    IN HospitalizationInformationReasonMiscText VARCHAR(500),
+    IN HospitalizationInformationCommentary VARCHAR(2000), IN BasicInjuryArtherioSclerose BOOLEAN,
+    IN BasicInjuryVenousInsuffency BOOLEAN, IN BasicInjuryMisc BOOLEAN,
+    IN BasicInjuryMiscText VARCHAR(500), IN BasicInjuryDiabetes BOOLEAN,
+    IN WoundDiagnosisNeurogenetic BOOLEAN, IN WoundDiagnosisInjuryPostOp BOOLEAN,
+    IN WoundDiagnosisVenous BOOLEAN, IN WoundDiagnosisArterial BOOLEAN,
+    IN WoundDiagnosisMisc BOOLEAN, IN WoundDiagnosisMiscText VARCHAR(500),
+    IN SpecificDocumentation LONGTEXT, IN PhotoDocument LONGTEXT)
+BEGIN
+    UPDATE WoundDocumentation w SET
+        w.PatientID = PatientId, w.CareProviderID = CareProviderID, w.UserID = UserID,
+        w.ExternalDoctorID = ExternalDoctorID, w.ProtocolNr = ProtocolNr,
+        w.DocumentationDate = DocumentationDate, w.PatientAge = PatientAge,
+        w.PatientClubNr = PatientClubNr, w.Text = Text, w.DressingFrequency = DressingFrequency,
+        w.DressingFrequencyMiscText = DressingFrequencyMiscText,
+        w.BeginOfDetension = BeginOfDetension,
+        w.FurtherArrangementsLymphDrainage = FurtherArrangementsLymphDrainage,
+        w.FurtherArrangementsVacuumDrainage = FurtherArrangementsVacuumDrainage,
+        w.FurtherArrangementsMisc = FurtherArrangementsMisc,
+        w.FurtherArrangementsMiscText = FurtherArrangementsMiscText,
+        w.FurtherArrangementsStorage = FurtherArrangementsStorage,
+        w.FurtherArrangementsCompression = FurtherArrangementsCompression,
+        w.Hospitalization = Hospitalization,
+        w.HospitalizationInformationBegin = HospitalizationInformationBegin,
+        w.HospitalizationInformationEnd = HospitalizationInformationEnd,
+        w.HospitalizationInformationReason = HospitalizationInformationReason,
+        w.HospitalizationInformationReasonMiscText = HospitalizationInformationReasonMiscText,
+        w.HospitalizationInformationCommentary = HospitalizationInformationCommentary,
+        w.BasicInjuryArtherioSclerose = BasicInjuryArtherioSclerose,
+        w.BasicInjuryVenousInsuffency = BasicInjuryVenousInsuffency,
+        w.BasicInjuryMisc = BasicInjuryMisc, w.BasicInjuryMiscText = BasicInjuryMiscText,
+        w.BasicInjuryDiabetes = BasicInjuryDiabetes,
+        w.WoundDiagnosisNeurogenetic = WoundDiagnosisNeurogenetic,
+        w.WoundDiagnosisInjuryPostOp = WoundDiagnosisInjuryPostOp,
+        w.WoundDiagnosisVenous = WoundDiagnosisVenous,
+        w.WoundDiagnosisArterial = WoundDiagnosisArterial,
+        w.WoundDiagnosisMisc = WoundDiagnosisMisc,
+        w.WoundDiagnosisMiscText = WoundDiagnosisMiscText
+        WHERE w.WoundDocumentationID = WoundDocumentationID;
+    DELETE FROM WoundSpecificDocumentation WHERE WoundSpecificDocumentation.WoundDocumentationID = WoundDocumentationID;
+    DELETE FROM WoundPhotoDocument WHERE WoundPhotoDocument.WoundDocumentID = WoundDocumentationID;
+    CALL Wound_InsertDetails(WoundDocumentationID, SpecificDocumentation, PhotoDocument);
+END //
+
+-- The documentation, its photos, its wound-specific documentations (ReadDataSet's Table,
+-- Table1, Table2).
+CREATE PROCEDURE Wound_SelectWoundDocumentation(IN id BIGINT)
+BEGIN
+    SELECT w.* FROM WoundDocumentation w WHERE w.WoundDocumentationID = id;
+    SELECT f.WoundDocumentID, f.Date, f.Description, f.Filename FROM WoundPhotoDocument f
+        WHERE f.WoundDocumentID = id ORDER BY f.WoundPhotoDocumentID;
+    SELECT s.* FROM WoundSpecificDocumentation s WHERE s.WoundDocumentationID = id
+        ORDER BY s.WoundSpecificDocumentationID;
+END //
+
+-- The stored file names of a documentation's photos.
+CREATE PROCEDURE COMM_SelectFilenames(IN ID BIGINT)
+BEGIN
+    SELECT f.Filename FROM WoundPhotoDocument f WHERE f.WoundDocumentID = ID;
+END //
+
+-- One photo's row, whose binary was not found.
+CREATE PROCEDURE Wound_DeleteEntryForBinary(IN WoundDocumentId BIGINT, IN Filepath VARCHAR(300))
+BEGIN
+    DELETE FROM WoundPhotoDocument WHERE WoundPhotoDocument.WoundDocumentID = WoundDocumentId
+        AND WoundPhotoDocument.Filename = Filepath;
+END //
+
+-- Deletes a documentation with its details; answers its photos' file names.
+CREATE PROCEDURE Wound_DeleteWoundDocumentation(IN WoundDocumentationID BIGINT)
+BEGIN
+    SELECT f.Filename FROM WoundPhotoDocument f WHERE f.WoundDocumentID = WoundDocumentationID;
+    DELETE FROM WoundPhotoDocument WHERE WoundPhotoDocument.WoundDocumentID = WoundDocumentationID;
+    DELETE FROM WoundSpecificDocumentation WHERE WoundSpecificDocumentation.WoundDocumentationID = WoundDocumentationID;
+    DELETE FROM WoundDocumentation WHERE WoundDocumentation.WoundDocumentationID = WoundDocumentationID;
+END //
+
 DELIMITER ;

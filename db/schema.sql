@@ -118,12 +118,14 @@ CREATE TABLE ExternalPatientKey (
 );
 
 -- Insurance cards of a patient: get_patient_by_id returns them as its second result set and
--- find_patient filters on the card's membership id (InsuranceNo). Only the key columns: the
--- card's other fields come with the jobs that write cards.
+-- find_patient filters on the card's membership id (InsuranceNo). Only the key columns, and
+-- whether the card is shown (KVKSorter passes visible cards only, so a loaded patient without
+-- it had no current card): the card's other fields come with the jobs that write cards.
 CREATE TABLE KVK (
     KVKID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
     PatientID BIGINT NOT NULL,
     MembershipID VARCHAR(20) NULL,
+    Visible BOOLEAN NOT NULL DEFAULT TRUE,
     KEY IX_KVK_Patient (PatientID)
 );
 
@@ -1916,4 +1918,100 @@ CREATE TABLE EBM_Gebuehrennummer (
     IsAccountable BOOLEAN NOT NULL DEFAULT TRUE,
     HasSubstitution BOOLEAN NOT NULL DEFAULT FALSE,
     KEY (Stammdatei_ID, Gebuehrenziffer)
+);
+
+-- Wound documentation (issue 23: WoundDocService; 103 WoundDocumentationDataAccess): the
+-- documentation (Wound_SelectWoundDocumentation's first result, as ReadDataSet reads it), its
+-- photos (the stored file name of the binary persistence service) and its wound-specific
+-- documentations. The enums are stored as TINYINT UNSIGNED, which the data layer reads as byte.
+CREATE TABLE WoundDocumentation (
+    WoundDocumentationID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientID BIGINT NOT NULL,
+    CareProviderID BIGINT NOT NULL,
+    UserID BIGINT NOT NULL,
+    ExternalDoctorID BIGINT NULL,
+    ProtocolNr BIGINT NULL,
+    DocumentationDate DATETIME NULL,
+    PatientAge VARCHAR(10) NULL,
+    PatientClubNr VARCHAR(50) NULL,
+    Text VARCHAR(2000) NULL,
+    DressingFrequency TINYINT UNSIGNED NULL,
+    DressingFrequencyMiscText VARCHAR(500) NULL,
+    BeginOfDetension DATETIME NULL,
+    FurtherArrangementsLymphDrainage BOOLEAN NULL,
+    FurtherArrangementsVacuumDrainage BOOLEAN NULL,
+    FurtherArrangementsMisc BOOLEAN NULL,
+    FurtherArrangementsMiscText VARCHAR(500) NULL,
+    FurtherArrangementsStorage BOOLEAN NULL,
+    FurtherArrangementsCompression BOOLEAN NULL,
+    Hospitalization TINYINT UNSIGNED NULL,
+    HospitalizationInformationBegin DATETIME NULL,
+    HospitalizationInformationEnd DATETIME NULL,
+    HospitalizationInformationReason TINYINT UNSIGNED NULL,
+    HospitalizationInformationReasonMiscText VARCHAR(500) NULL,
+    HospitalizationInformationCommentary VARCHAR(2000) NULL,
+    BasicInjuryArtherioSclerose BOOLEAN NULL,
+    BasicInjuryVenousInsuffency BOOLEAN NULL,
+    BasicInjuryMisc BOOLEAN NULL,
+    BasicInjuryMiscText VARCHAR(500) NULL,
+    BasicInjuryDiabetes BOOLEAN NULL,
+    WoundDiagnosisNeurogenetic BOOLEAN NULL,
+    WoundDiagnosisInjuryPostOp BOOLEAN NULL,
+    WoundDiagnosisVenous BOOLEAN NULL,
+    WoundDiagnosisArterial BOOLEAN NULL,
+    WoundDiagnosisMisc BOOLEAN NULL,
+    WoundDiagnosisMiscText VARCHAR(500) NULL,
+    KEY IX_WoundDocumentation_Patient (PatientID)
+);
+
+CREATE TABLE WoundPhotoDocument (
+    WoundPhotoDocumentID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    WoundDocumentID BIGINT NOT NULL,
+    Date DATETIME NULL,
+    Description VARCHAR(2000) NULL,
+    Filename VARCHAR(300) NOT NULL DEFAULT '',
+    KEY IX_WoundPhotoDocument_Doc (WoundDocumentID)
+);
+
+CREATE TABLE WoundSpecificDocumentation (
+    WoundSpecificDocumentationID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    WoundDocumentationID BIGINT NOT NULL,
+    DocumentationDate DATETIME NULL,
+    WoundDocumentationType TINYINT UNSIGNED NULL,
+    Localisation VARCHAR(500) NULL,
+    Antibiosis BOOLEAN NULL,
+    AntibiosisText VARCHAR(500) NULL,
+    Confinement TINYINT UNSIGNED NULL,
+    WoundLength INT NULL,
+    WoundWidth INT NULL,
+    WoundSurface INT NULL,
+    Dressing TINYINT UNSIGNED NULL,
+    DressingMisc VARCHAR(500) NULL,
+    WoundBorderNekrose BOOLEAN NULL,
+    WoundBorderTaschenbildung BOOLEAN NULL,
+    WoundBorderMazeration BOOLEAN NULL,
+    WoundBorderGranulationsGewebe BOOLEAN NULL,
+    WoundBorderIschaemisch BOOLEAN NULL,
+    WoundDepthEpidermis BOOLEAN NULL,
+    WoundDepthSubcutis BOOLEAN NULL,
+    WoundDepthFaszie BOOLEAN NULL,
+    WoundDepthMuscle BOOLEAN NULL,
+    WoundDepthBones BOOLEAN NULL,
+    WoundSurroundingsNekrose BOOLEAN NULL,
+    WoundSurroundingsMazeration BOOLEAN NULL,
+    WoundSurroundingsIschaemisch BOOLEAN NULL,
+    WoundSurroundingsHealthyTissue BOOLEAN NULL,
+    WoundSurroundingsHematoma BOOLEAN NULL,
+    InfectionDegreeClean BOOLEAN NULL,
+    InfectionDegreeFibrinFilm BOOLEAN NULL,
+    InfectionDegreeRedWarmSwollen BOOLEAN NULL,
+    InfectionDegreeSanies BOOLEAN NULL,
+    InfectionDegreeGreenFilm BOOLEAN NULL,
+    WoundCareSkinProtection BOOLEAN NULL,
+    WoundCareNekroseAbtragung BOOLEAN NULL,
+    WoundCareTamponade BOOLEAN NULL,
+    WoundCareSmear BOOLEAN NULL,
+    WoundCareMisc BOOLEAN NULL,
+    WoundCareMiscText VARCHAR(500) NULL,
+    KEY IX_WoundSpecificDocumentation_Doc (WoundDocumentationID)
 );

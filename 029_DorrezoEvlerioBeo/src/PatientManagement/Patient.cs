@@ -359,7 +359,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
             patient.Adresse = address;
             return patient;
         }
-        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.TreatmentRelation> TreatmentRelations { get; set; }
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.TreatmentRelation> TreatmentRelations { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.TreatmentRelation>();
         public virtual int VarianceInDays { get; set; }
         public virtual bool VIP { get; set; }
         public virtual string VorsatzWort { get; set; }

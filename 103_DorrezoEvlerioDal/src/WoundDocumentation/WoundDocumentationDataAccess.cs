@@ -86,14 +86,14 @@ namespace Dorrezo.Evlerio.Dal.WoundDocumentation
                 // that type must exist before any save. It is created on first use.
                 EntryTypeDataAccess entryTypeDataAccess = new EntryTypeDataAccess(_Context);
                 // For the Wound Documentation exists a special entry type in the PHR.
-                EntryType wdEntryType = entryTypeDataAccess.GetEntryTypeBySystemEntryType(SystemEntryType.WD);
+                EntryType wdEntryType = entryTypeDataAccess.GetEntryTypeBySystemEntryType(SystemEntryType.WoundDocumentation);
                 // If two instances are built at the same time against an empty table, both can see
                 // null here and both can save the type. Nothing in this method prevents that.
                 if (wdEntryType == null)
                 {
                     // The arguments are positional and their meaning is set by the EntryType
                     // constructor. Keep their order in step with that signature.
-                    wdEntryType = new EntryType("WD", "Wunddokumentation", string.Empty, Color.White, false, SystemEntryType.WD, false, BooleanOrUnknown.True, true, 0);
+                    wdEntryType = new EntryType("WD", "Wunddokumentation", string.Empty, Color.White, false, SystemEntryType.WoundDocumentation, false, BooleanOrUnknown.True, true, 0);
                     entryTypeDataAccess.SaveEntryType(wdEntryType);
                 }
 
@@ -926,7 +926,7 @@ namespace Dorrezo.Evlerio.Dal.WoundDocumentation
 
             PatientRecordEntryDataAccess phrDal = new PatientRecordEntryDataAccess(_Context);
             // The PHR entry is found by its detail id and the WD type.
-            PatientRecordEntry entry = phrDal.GetPatientRecordEntryByIdEntryDetail(id, SystemEntryType.WD);
+            PatientRecordEntry entry = phrDal.GetPatientRecordEntryByIdEntryDetail(id, SystemEntryType.WoundDocumentation);
             if (entry != null)
             {
                 // The entry is removed from the PHR before the wound rows.
