@@ -4879,4 +4879,16 @@ BEGIN
     DELETE FROM WoundDocumentation WHERE WoundDocumentation.WoundDocumentationID = WoundDocumentationID;
 END //
 
+-- ---------------------------------------------------------------------------------------
+-- Catalogues (issue 21: CatalogueService in ServiceHost/Modules/Catalogues; 103 holds no data
+-- layer for it).
+-- ---------------------------------------------------------------------------------------
+
+-- The entries of a catalogue type, by code.
+CREATE PROCEDURE CAT_GetCatalogueValues(IN CatalogType INT)
+BEGIN
+    SELECT c.StammdateiID, c.Code, c.DisplayValue, c.CatalogType, c.CatalogSystem
+        FROM CatalogueEntry c WHERE c.CatalogType = CatalogType ORDER BY c.Code;
+END //
+
 DELIMITER ;

@@ -2015,3 +2015,15 @@ CREATE TABLE WoundSpecificDocumentation (
     WoundCareMiscText VARCHAR(500) NULL,
     KEY IX_WoundSpecificDocumentation_Doc (WoundDocumentationID)
 );
+
+-- The practice's code catalogues (issue 21: CatalogueService; 060's CatalogueEntryBase): an
+-- entry's code and display text in a catalogue type (060 CatalogType) and code system.
+CREATE TABLE CatalogueEntry (
+    CatalogueEntryID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    StammdateiID BIGINT NOT NULL DEFAULT 0,
+    CatalogType INT NOT NULL,
+    Code VARCHAR(50) NOT NULL,
+    DisplayValue VARCHAR(500) NOT NULL,
+    CatalogSystem VARCHAR(100) NULL,
+    KEY IX_CatalogueEntry_Type (CatalogType, Code)
+);
