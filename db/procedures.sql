@@ -4879,6 +4879,20 @@ BEGIN
     DELETE FROM WoundDocumentation WHERE WoundDocumentation.WoundDocumentationID = WoundDocumentationID;
 END //
 
+-- A patient's treatment relations (the contacts linked as RelationType.Doctor, 11) with their
+-- link, then the contacts under them, then the contacts above them (103 GetTreatmentRelations).
+CREATE PROCEDURE get_treatment_relations(IN PatientID BIGINT)
+BEGIN
+    SELECT c.*, a.PatientContactAssocID, a.PatientID, a.IsFamilyDoctor, a.PatientSince
+        FROM PatientContactAssoc a JOIN Contact c ON c.ContactID = a.ContactID
+        WHERE a.PatientID = PatientID AND a.RelationType = 11 ORDER BY a.PatientContactAssocID;
+    SELECT ch.* FROM PatientContactAssoc a JOIN Contact ch ON ch.ParentContactId = a.ContactID
+        WHERE a.PatientID = PatientID AND a.RelationType = 11;
+    SELECT p.* FROM PatientContactAssoc a JOIN Contact c ON c.ContactID = a.ContactID
+        JOIN Contact p ON p.ContactID = c.ParentContactId
+        WHERE a.PatientID = PatientID AND a.RelationType = 11;
+END //
+
 -- ---------------------------------------------------------------------------------------
 -- Catalogues (issue 21: CatalogueService in ServiceHost/Modules/Catalogues; 103 holds no data
 -- layer for it).
@@ -4889,6 +4903,27 @@ CREATE PROCEDURE CAT_GetCatalogueValues(IN CatalogType INT)
 BEGIN
     SELECT c.StammdateiID, c.Code, c.DisplayValue, c.CatalogType, c.CatalogSystem
         FROM CatalogueEntry c WHERE c.CatalogType = CatalogType ORDER BY c.Code;
+END //
+
+-- ---------------------------------------------------------------------------------------
+-- Form runtime templates (issue 23: FormTemplateService in ServiceHost/Modules/FormRuntime over
+-- 103/src/DynForms/DynFormsDataAccess.cs; rows as 023's FormSet.FormDefinitionDataTable).
+-- ---------------------------------------------------------------------------------------
+
+-- The forms without their templates: every version, or the newest of each name.
+CREATE PROCEDURE DynForm_GetAllForms(IN AllowDifferentVersions BOOLEAN)
+BEGIN
+    SELECT d.ID, d.Name, d.ValidFrom, d.DisplayName, d.Description FROM DynFormDefinition d
+        WHERE AllowDifferentVersions OR d.ValidFrom = (SELECT MAX(n.ValidFrom)
+            FROM DynFormDefinition n WHERE n.Name = d.Name)
+        ORDER BY d.Name, d.ValidFrom;
+END //
+
+-- One version of a form with its template.
+CREATE PROCEDURE DynForm_GetFormForDesigner(IN FormId INT)
+BEGIN
+    SELECT d.ID, d.Name, d.ValidFrom, d.DisplayName, d.Description, d.FormDef
+        FROM DynFormDefinition d WHERE d.ID = FormId;
 END //
 
 DELIMITER ;

@@ -2016,6 +2016,37 @@ CREATE TABLE WoundSpecificDocumentation (
     KEY IX_WoundSpecificDocumentation_Doc (WoundDocumentationID)
 );
 
+-- A patient's contacts (issue 23: WoundDocService, whose loading reads the patient's treatment
+-- relations through 103's DataAccessContact.GetTreatmentRelations): the contact with the
+-- columns of its kind that SetContactData reads, and its link to a patient
+-- (add_patient_contact_assoc's RelationType: 11 = RelationType.Doctor for a treatment relation).
+CREATE TABLE Contact (
+    ContactID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ContactType INT NOT NULL,
+    ParentContactId BIGINT NULL,
+    PatientBound BOOLEAN NOT NULL DEFAULT FALSE,
+    Salutation VARCHAR(50) NULL,
+    Title VARCHAR(50) NULL,
+    Name VARCHAR(100) NULL,
+    FirstName VARCHAR(100) NULL,
+    Street VARCHAR(100) NULL,
+    ZipCode VARCHAR(10) NULL,
+    City VARCHAR(100) NULL,
+    Telephone VARCHAR(50) NULL,
+    Fax VARCHAR(50) NULL,
+    Email VARCHAR(100) NULL
+);
+
+CREATE TABLE PatientContactAssoc (
+    PatientContactAssocID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientID BIGINT NOT NULL,
+    ContactID BIGINT NOT NULL,
+    RelationType INT NOT NULL,
+    IsFamilyDoctor BOOLEAN NOT NULL DEFAULT FALSE,
+    PatientSince DATETIME NULL,
+    KEY IX_PatientContactAssoc_Patient (PatientID)
+);
+
 -- The practice's code catalogues (issue 21: CatalogueService; 060's CatalogueEntryBase): an
 -- entry's code and display text in a catalogue type (060 CatalogType) and code system.
 CREATE TABLE CatalogueEntry (
@@ -2026,4 +2057,16 @@ CREATE TABLE CatalogueEntry (
     DisplayValue VARCHAR(500) NOT NULL,
     CatalogSystem VARCHAR(100) NULL,
     KEY IX_CatalogueEntry_Type (CatalogType, Code)
+);
+
+-- The stored forms of 103's DynForms (issue 23: FormTemplateService; 023's FormSet
+-- FormDefinition): each version of a form by name and valid-from day, with its template.
+CREATE TABLE DynFormDefinition (
+    ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Name VARCHAR(200) NOT NULL,
+    ValidFrom DATETIME NOT NULL,
+    DisplayName VARCHAR(500) NULL,
+    Description VARCHAR(2000) NULL,
+    FormDef LONGTEXT NULL,
+    UNIQUE KEY UX_DynFormDefinition (Name, ValidFrom)
 );

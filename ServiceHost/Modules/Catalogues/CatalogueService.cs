@@ -18,6 +18,7 @@ namespace Dorrezo.Evlerio.ServerModule.Catalogues
     [Policy("ServerPolicy")]
     public class CatalogueService : ICatalogueService
     {
+        [WebMethod]
         public CatalogueEntryBase[] GetPossibleCatalogueValues(CatalogueCodeParams cCodeparams)
         {
             return ServiceCall.Run(db =>
