@@ -118,12 +118,14 @@ CREATE TABLE ExternalPatientKey (
 );
 
 -- Insurance cards of a patient: get_patient_by_id returns them as its second result set and
--- find_patient filters on the card's membership id (InsuranceNo). Only the key columns: the
--- card's other fields come with the jobs that write cards.
+-- find_patient filters on the card's membership id (InsuranceNo). Only the key columns, and
+-- whether the card is shown (KVKSorter passes visible cards only, so a loaded patient without
+-- it had no current card): the card's other fields come with the jobs that write cards.
 CREATE TABLE KVK (
     KVKID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
     PatientID BIGINT NOT NULL,
     MembershipID VARCHAR(20) NULL,
+    Visible BOOLEAN NOT NULL DEFAULT TRUE,
     KEY IX_KVK_Patient (PatientID)
 );
 
@@ -2001,4 +2003,154 @@ CREATE TABLE DmpDocumentationOst (
     TrainingPerceivedBeforeDMP BOOLEAN NULL,
     TrainingAdvised BOOLEAN NULL,
     TrainingPerceived INT NULL
+
+-- Wound documentation (issue 23: WoundDocService; 103 WoundDocumentationDataAccess): the
+-- documentation (Wound_SelectWoundDocumentation's first result, as ReadDataSet reads it), its
+-- photos (the stored file name of the binary persistence service) and its wound-specific
+-- documentations. The enums are stored as TINYINT UNSIGNED, which the data layer reads as byte.
+CREATE TABLE WoundDocumentation (
+    WoundDocumentationID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientID BIGINT NOT NULL,
+    CareProviderID BIGINT NOT NULL,
+    UserID BIGINT NOT NULL,
+    ExternalDoctorID BIGINT NULL,
+    ProtocolNr BIGINT NULL,
+    DocumentationDate DATETIME NULL,
+    PatientAge VARCHAR(10) NULL,
+    PatientClubNr VARCHAR(50) NULL,
+    Text VARCHAR(2000) NULL,
+    DressingFrequency TINYINT UNSIGNED NULL,
+    DressingFrequencyMiscText VARCHAR(500) NULL,
+    BeginOfDetension DATETIME NULL,
+    FurtherArrangementsLymphDrainage BOOLEAN NULL,
+    FurtherArrangementsVacuumDrainage BOOLEAN NULL,
+    FurtherArrangementsMisc BOOLEAN NULL,
+    FurtherArrangementsMiscText VARCHAR(500) NULL,
+    FurtherArrangementsStorage BOOLEAN NULL,
+    FurtherArrangementsCompression BOOLEAN NULL,
+    Hospitalization TINYINT UNSIGNED NULL,
+    HospitalizationInformationBegin DATETIME NULL,
+    HospitalizationInformationEnd DATETIME NULL,
+    HospitalizationInformationReason TINYINT UNSIGNED NULL,
+    HospitalizationInformationReasonMiscText VARCHAR(500) NULL,
+    HospitalizationInformationCommentary VARCHAR(2000) NULL,
+    BasicInjuryArtherioSclerose BOOLEAN NULL,
+    BasicInjuryVenousInsuffency BOOLEAN NULL,
+    BasicInjuryMisc BOOLEAN NULL,
+    BasicInjuryMiscText VARCHAR(500) NULL,
+    BasicInjuryDiabetes BOOLEAN NULL,
+    WoundDiagnosisNeurogenetic BOOLEAN NULL,
+    WoundDiagnosisInjuryPostOp BOOLEAN NULL,
+    WoundDiagnosisVenous BOOLEAN NULL,
+    WoundDiagnosisArterial BOOLEAN NULL,
+    WoundDiagnosisMisc BOOLEAN NULL,
+    WoundDiagnosisMiscText VARCHAR(500) NULL,
+    KEY IX_WoundDocumentation_Patient (PatientID)
+);
+
+CREATE TABLE WoundPhotoDocument (
+    WoundPhotoDocumentID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    WoundDocumentID BIGINT NOT NULL,
+    Date DATETIME NULL,
+    Description VARCHAR(2000) NULL,
+    Filename VARCHAR(300) NOT NULL DEFAULT '',
+    KEY IX_WoundPhotoDocument_Doc (WoundDocumentID)
+);
+
+CREATE TABLE WoundSpecificDocumentation (
+    WoundSpecificDocumentationID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    WoundDocumentationID BIGINT NOT NULL,
+    DocumentationDate DATETIME NULL,
+    WoundDocumentationType TINYINT UNSIGNED NULL,
+    Localisation VARCHAR(500) NULL,
+    Antibiosis BOOLEAN NULL,
+    AntibiosisText VARCHAR(500) NULL,
+    Confinement TINYINT UNSIGNED NULL,
+    WoundLength INT NULL,
+    WoundWidth INT NULL,
+    WoundSurface INT NULL,
+    Dressing TINYINT UNSIGNED NULL,
+    DressingMisc VARCHAR(500) NULL,
+    WoundBorderNekrose BOOLEAN NULL,
+    WoundBorderTaschenbildung BOOLEAN NULL,
+    WoundBorderMazeration BOOLEAN NULL,
+    WoundBorderGranulationsGewebe BOOLEAN NULL,
+    WoundBorderIschaemisch BOOLEAN NULL,
+    WoundDepthEpidermis BOOLEAN NULL,
+    WoundDepthSubcutis BOOLEAN NULL,
+    WoundDepthFaszie BOOLEAN NULL,
+    WoundDepthMuscle BOOLEAN NULL,
+    WoundDepthBones BOOLEAN NULL,
+    WoundSurroundingsNekrose BOOLEAN NULL,
+    WoundSurroundingsMazeration BOOLEAN NULL,
+    WoundSurroundingsIschaemisch BOOLEAN NULL,
+    WoundSurroundingsHealthyTissue BOOLEAN NULL,
+    WoundSurroundingsHematoma BOOLEAN NULL,
+    InfectionDegreeClean BOOLEAN NULL,
+    InfectionDegreeFibrinFilm BOOLEAN NULL,
+    InfectionDegreeRedWarmSwollen BOOLEAN NULL,
+    InfectionDegreeSanies BOOLEAN NULL,
+    InfectionDegreeGreenFilm BOOLEAN NULL,
+    WoundCareSkinProtection BOOLEAN NULL,
+    WoundCareNekroseAbtragung BOOLEAN NULL,
+    WoundCareTamponade BOOLEAN NULL,
+    WoundCareSmear BOOLEAN NULL,
+    WoundCareMisc BOOLEAN NULL,
+    WoundCareMiscText VARCHAR(500) NULL,
+    KEY IX_WoundSpecificDocumentation_Doc (WoundDocumentationID)
+);
+
+-- A patient's contacts (issue 23: WoundDocService, whose loading reads the patient's treatment
+-- relations through 103's DataAccessContact.GetTreatmentRelations): the contact with the
+-- columns of its kind that SetContactData reads, and its link to a patient
+-- (add_patient_contact_assoc's RelationType: 11 = RelationType.Doctor for a treatment relation).
+CREATE TABLE Contact (
+    ContactID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ContactType INT NOT NULL,
+    ParentContactId BIGINT NULL,
+    PatientBound BOOLEAN NOT NULL DEFAULT FALSE,
+    Salutation VARCHAR(50) NULL,
+    Title VARCHAR(50) NULL,
+    Name VARCHAR(100) NULL,
+    FirstName VARCHAR(100) NULL,
+    Street VARCHAR(100) NULL,
+    ZipCode VARCHAR(10) NULL,
+    City VARCHAR(100) NULL,
+    Telephone VARCHAR(50) NULL,
+    Fax VARCHAR(50) NULL,
+    Email VARCHAR(100) NULL
+);
+
+CREATE TABLE PatientContactAssoc (
+    PatientContactAssocID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientID BIGINT NOT NULL,
+    ContactID BIGINT NOT NULL,
+    RelationType INT NOT NULL,
+    IsFamilyDoctor BOOLEAN NOT NULL DEFAULT FALSE,
+    PatientSince DATETIME NULL,
+    KEY IX_PatientContactAssoc_Patient (PatientID)
+);
+
+-- The practice's code catalogues (issue 21: CatalogueService; 060's CatalogueEntryBase): an
+-- entry's code and display text in a catalogue type (060 CatalogType) and code system.
+CREATE TABLE CatalogueEntry (
+    CatalogueEntryID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    StammdateiID BIGINT NOT NULL DEFAULT 0,
+    CatalogType INT NOT NULL,
+    Code VARCHAR(50) NOT NULL,
+    DisplayValue VARCHAR(500) NOT NULL,
+    CatalogSystem VARCHAR(100) NULL,
+    KEY IX_CatalogueEntry_Type (CatalogType, Code)
+);
+
+-- The stored forms of 103's DynForms (issue 23: FormTemplateService; 023's FormSet
+-- FormDefinition): each version of a form by name and valid-from day, with its template.
+CREATE TABLE DynFormDefinition (
+    ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Name VARCHAR(200) NOT NULL,
+    ValidFrom DATETIME NOT NULL,
+    DisplayName VARCHAR(500) NULL,
+    Description VARCHAR(2000) NULL,
+    FormDef LONGTEXT NULL,
+    UNIQUE KEY UX_DynFormDefinition (Name, ValidFrom)
 );
