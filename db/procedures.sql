@@ -4663,3 +4663,200 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- The daily statistic (issue 26: 104's DailyStatisticService.GetDailyStatistic over 103
+-- DataAccessPatient.FindPatientDailyStatistic, PatientRecordEntryDataAccess.GetScheinEntryMap,
+-- ScheinDiagnosisData, PermanentDiagnosisData; the Scheine, services, cards and exemptions it
+-- reads have their procedures above). The cost centers of the security world (038).
+-- ---------------------------------------------------------------------------------------
+
+DELIMITER //
+
+-- The patients of an organisation seen in a period: with a visit on one of their Scheine, or
+-- with a service given, when UseLeistungInsteadOfPatVisit (default: visits). SearchString,
+-- when given, is the leading part of one of the columns named in ColumnList (Name, FirstName,
+-- BirthName, BirthDate); a care provider is the one of the Schein (visits) or of the service.
+-- The KVK table holds no IK, so IK does not restrict.
+CREATE PROCEDURE sp_GetDailyStatisticPatients(IN StartTime DATETIME, IN EndTime DATETIME,
+    IN SearchString VARCHAR(255), IN ColumnList VARCHAR(255), IN OrganisationID BIGINT,
+    IN CostCenterID BIGINT, IN CareProviderID BIGINT, IN IK VARCHAR(20), IN Gender INT,
+    IN UseLeistungInsteadOfPatVisit BOOLEAN)
+BEGIN
+    SELECT p.PatientID AS PatientId, p.Name, p.FirstName, p.BirthDate, p.PatientSince, p.Gender,
+        p.PatientNumber, p.CostCenterId
+        FROM Patient p
+        WHERE (OrganisationID IS NULL OR p.OrganisationID = OrganisationID)
+          AND (CostCenterID IS NULL OR p.CostCenterId = CostCenterID)
+          AND (Gender IS NULL OR p.Gender = Gender)
+          AND (SearchString IS NULL OR SearchString = ''
+               OR (FIND_IN_SET('Name', ColumnList) > 0 AND p.Name LIKE CONCAT(SearchString, '%'))
+               OR (FIND_IN_SET('FirstName', ColumnList) > 0 AND p.FirstName LIKE CONCAT(SearchString, '%'))
+               OR (FIND_IN_SET('BirthName', ColumnList) > 0 AND p.BirthName LIKE CONCAT(SearchString, '%'))
+               OR (FIND_IN_SET('BirthDate', ColumnList) > 0 AND p.BirthDate LIKE CONCAT(SearchString, '%')))
+          AND (IF(COALESCE(UseLeistungInsteadOfPatVisit, FALSE),
+                EXISTS (SELECT 1 FROM Leistung l JOIN Schein s ON s.ScheinId = l.ScheinId
+                    WHERE s.PatientId = p.PatientID AND l.Deleted = FALSE
+                      AND l.VergabeDatum BETWEEN StartTime AND EndTime
+                      AND (CareProviderID IS NULL OR l.CareProviderId = CareProviderID)),
+                EXISTS (SELECT 1 FROM PatientVisit v JOIN Schein s ON s.ScheinId = v.IdSchein
+                    LEFT JOIN ScheinDetail d ON d.ScheinDetailId = s.ScheinDetailId
+                    WHERE s.PatientId = p.PatientID AND v.StartTime BETWEEN StartTime AND EndTime
+                      AND (CareProviderID IS NULL OR d.CareProviderId = CareProviderID))))
+        ORDER BY p.Name, p.FirstName, p.PatientID;
+END //
+
+-- The visits on a patient's Scheine in a period (PHR_GetPatientVisitsForTimeSpan).
+CREATE PROCEDURE PHR_GetPatientVisitsForTimeSpan(IN IdPatient BIGINT, IN timemin DATETIME, IN timemax DATETIME)
+BEGIN
+    SELECT v.IdPatientVisit, v.IdSchein, v.StartTime FROM PatientVisit v
+        JOIN Schein s ON s.ScheinId = v.IdSchein
+        WHERE s.PatientId = IdPatient AND v.StartTime BETWEEN timemin AND timemax
+        ORDER BY v.StartTime, v.IdPatientVisit;
+END //
+
+-- The diagnoses given at the visits of a Schein, with their own diagnosis (GetScheinDiagnosisByData:
+-- the Schein's sureness, side and notes as schein_*, the own diagnosis' under their names; the
+-- code's texts read without a default come '' where the row has none).
+CREATE PROCEDURE sp_getAllDiagnosisOfSchein(IN schein_id BIGINT)
+BEGIN
+    SELECT sd.schein_diagnosis_id, sd.date AS schein_date, sd.patient_visit_id, sd.mandator_id,
+        sd.FK6003 AS schein_FK6003, sd.FK6004 AS schein_FK6004, sd.FK6006 AS schein_FK6006,
+        sd.FK6008 AS schein_FK6008, sd.continuous, sd.IsRelevant AS schein_IsRelevant,
+        c.custom_diagnosis_id, c.custom_diagnosis_text, c.FK6003, c.FK6004, c.FK6006, c.FK6008,
+        c.patient_nr, c.schein_id, c.create_date, COALESCE(c.fk6001, '') AS fk6001,
+        COALESCE(c.fk6100, '') AS fk6100, COALESCE(c.fk6103, '') AS fk6103,
+        COALESCE(c.fk6126, '') AS fk6126, COALESCE(c.fk6127, '') AS fk6127,
+        COALESCE(c.fk6128, '') AS fk6128, COALESCE(c.fk6129, '') AS fk6129,
+        COALESCE(c.fk6130, '') AS fk6130, COALESCE(c.fk6131, '') AS fk6131,
+        COALESCE(c.fk6132, '') AS fk6132, COALESCE(c.fk6133, '') AS fk6133,
+        c.accountable_diagnosis, COALESCE(c.AmbulantCodingConventions, '') AS AmbulantCodingConventions
+        FROM ScheinDiagnosis sd
+        JOIN PatientVisit v ON v.IdPatientVisit = sd.patient_visit_id
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = sd.custom_diagnosis_id
+        WHERE v.IdSchein = schein_id
+        ORDER BY sd.date, sd.schein_diagnosis_id;
+END //
+
+-- The permanent diagnoses taken onto a Schein (GetPermanentScheinDiagnosisData: the Schein's
+-- reference as ContinuousDiagnosisSchein*, the permanent and the own diagnosis under their names).
+CREATE PROCEDURE sp_getContinuousDiagnosesOfSchein(IN ContinuousDiagnosisScheinScheinId BIGINT)
+BEGIN
+    SELECT cs.ContinuousDiagnosisScheinId, cs.ScheinId AS ContinuousDiagnosisScheinScheinId,
+        cs.Date AS ContinuousDiagnosisScheinDate, cs.FK3674 AS ContinuousDiagnosisScheinFK3674,
+        cs.FK3675 AS ContinuousDiagnosisScheinFK3675, cs.FK3676 AS ContinuousDiagnosisScheinFK3676,
+        cs.FK3677 AS ContinuousDiagnosisScheinFK3677, cs.IsRelevant AS ContinuousDiagnosisScheinIsRelevant,
+        d.continuous_diagnosis_id, d.FK3673, d.FK3674, d.FK3675, d.FK3676, d.FK3677, d.date,
+        d.patient_nr, d.PermanentlyAcctable, c.custom_diagnosis_id, c.custom_diagnosis_text,
+        c.FK6003, c.FK6004, c.FK6006, c.FK6008, c.patient_nr AS custom_patient_nr, c.schein_id,
+        c.mandator_id, c.create_date, c.fk6001, c.fk6100, c.fk6103, c.fk6126, c.fk6127, c.fk6128,
+        c.fk6129, c.fk6130, c.fk6131, c.fk6132, c.fk6133, c.accountable_diagnosis,
+        c.AmbulantCodingConventions
+        FROM ContinuousDiagnosisSchein cs
+        JOIN ContinuousDiagnosis d ON d.continuous_diagnosis_id = cs.continuous_diagnosis_id
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = d.custom_diagnosis_id
+        WHERE cs.ScheinId = ContinuousDiagnosisScheinScheinId
+        ORDER BY cs.Date, cs.ContinuousDiagnosisScheinId;
+END //
+
+-- The cost centers of all organisations (038 SecurityService.GetWorld).
+CREATE PROCEDURE SEC_GetCostCenters()
+BEGIN
+    SELECT c.* FROM SecCostCenter c ORDER BY c.PartyID;
+END //
+
+DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Patient receipts by filter (issue 26: PatientReceiptManagementService.GetPatientReceiptsByFilter,
+-- 103 ReceiptDatabaseAccess): the filter as 029's ReceiptManagementSearchFilter serialises it.
+-- DateFilterType Day (8): receipts of the day of Date; Quarter (9): of its quarter; any other
+-- type: receipts of that type (and of type TypeUndefined when IncludeTypeUndefinedReceipts), of
+-- the day of Date when given. A receipt counts as printed when a print date says so
+-- (ReceiptPrintDates). Each row: the receipt, its patient (as get_patient_by_id), its Schein
+-- (ScheinRow) and the name of the Schein's cost center.
+-- ---------------------------------------------------------------------------------------
+
+DELIMITER //
+
+CREATE PROCEDURE ACC_SelectPatientReceiptsByFilter(IN filter LONGTEXT)
+BEGIN
+    DECLARE dateType INT DEFAULT CAST(NULLIF(ExtractValue(filter, '/*/DateFilterType'), '') AS SIGNED);
+    DECLARE onDay DATE DEFAULT STR_TO_DATE(NULLIF(ExtractValue(filter, '/*/Date'), ''), '%Y%m%d');
+    DECLARE costCenter BIGINT DEFAULT CAST(NULLIF(ExtractValue(filter, '/*/CostCenterID'), '') AS SIGNED);
+    DECLARE nameFragment VARCHAR(255) DEFAULT NULLIF(ExtractValue(filter, '/*/NameFragment'), '');
+    DECLARE printedToo BOOLEAN DEFAULT ExtractValue(filter, '/*/ShowAlsoPrintedReceipts') = 'true';
+    DECLARE patient BIGINT DEFAULT CAST(NULLIF(ExtractValue(filter, '/*/PatientID'), '') AS SIGNED);
+    DECLARE schein BIGINT DEFAULT CAST(NULLIF(ExtractValue(filter, '/*/ScheinID'), '') AS SIGNED);
+    DECLARE undefinedToo BOOLEAN DEFAULT ExtractValue(filter, '/*/IncludeTypeUndefinedReceipts') = 'true';
+    DECLARE checksum VARCHAR(20) DEFAULT NULLIF(ExtractValue(filter, '/*/Checksum'), '');
+    DECLARE deletedToo BOOLEAN DEFAULT ExtractValue(filter, '/*/ShowAlsoDeletedScheine') = 'true';
+
+    SELECT r.*, p.*, k.ExternalPatientKey, k.ExternalPatientKeyID, k.IsDefaultForXDTConnection,
+        s.*, c.Name AS costCenterName
+        FROM PatientReceiptRow r
+        JOIN ScheinRow s ON s.ScheinId = r.scheinID
+        JOIN Patient p ON p.PatientID = s.PatientId
+        LEFT JOIN ExternalPatientKey k ON k.PatientID = p.PatientID
+        LEFT JOIN SecCostCenter c ON c.PartyID = s.PraxisId
+        WHERE (deletedToo OR s.deleted = FALSE)
+          AND (costCenter IS NULL OR costCenter <= 0 OR s.PraxisId = costCenter)
+          AND (nameFragment IS NULL OR p.Name LIKE CONCAT(nameFragment, '%'))
+          AND (patient IS NULL OR p.PatientID = patient)
+          AND (schein IS NULL OR r.scheinID = schein)
+          AND (checksum IS NULL OR ExtractValue(r.leistungenChecksum, '//Hashcode') = checksum)
+          AND (printedToo OR ExtractValue(r.printDates, 'count(//PrintDate[Printed="true"])') = 0)
+          AND (CASE COALESCE(dateType, 0)
+                WHEN 8 THEN DATE(r.contentDate) = onDay
+                WHEN 9 THEN YEAR(r.contentDate) = YEAR(onDay) AND QUARTER(r.contentDate) = QUARTER(onDay)
+                ELSE (r.type = dateType OR (undefinedToo AND r.type = 0))
+                    AND (onDay IS NULL OR DATE(r.contentDate) = onDay) END)
+        ORDER BY r.contentDate, r.patientReceiptID;
+END //
+
+DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Dunning levels and an invoice's dunning (issue 26: PrivateLiquidationService over 103
+-- DataAccessPrivateLiquidation: GetDunningStates, DunningStateToDB, DunningStateDelete,
+-- SetInvoiceDunningState).
+-- ---------------------------------------------------------------------------------------
+
+DELIMITER //
+
+CREATE PROCEDURE C_DunningStates_GetValues()
+BEGIN
+    SELECT d.DunningStateID, d.CostCenterID, d.State, d.Description, d.PeriodDays, d.Charge
+        FROM DunningState d WHERE NOT d.Deleted ORDER BY d.CostCenterID, d.State, d.DunningStateID;
+END //
+
+-- A level without ID is new; returns the level's ID.
+CREATE PROCEDURE C_DunningState_SetValues(IN ID BIGINT, IN CostCenterID BIGINT, IN State INT,
+    IN Description VARCHAR(255), IN PeriodDays INT, IN Charge DOUBLE, IN Deleted BOOLEAN)
+BEGIN
+    IF ID IS NULL THEN
+        INSERT INTO DunningState (CostCenterID, State, Description, PeriodDays, Charge, Deleted)
+            VALUES (CostCenterID, State, Description, PeriodDays, Charge, COALESCE(Deleted, FALSE));
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE DunningState d SET d.CostCenterID = CostCenterID, d.State = State,
+            d.Description = Description, d.PeriodDays = PeriodDays, d.Charge = Charge,
+            d.Deleted = COALESCE(Deleted, FALSE)
+            WHERE d.DunningStateID = ID;
+        SELECT ID;
+    END IF;
+END //
+
+CREATE PROCEDURE C_DunningState_Delete(IN ID BIGINT)
+BEGIN
+    UPDATE DunningState d SET d.Deleted = TRUE WHERE d.DunningStateID = ID;
+END //
+
+CREATE PROCEDURE Invoice_SetDunningState(IN ID BIGINT, IN DunningStateID BIGINT,
+    IN DunningDate DATETIME, IN Charges DOUBLE)
+BEGIN
+    UPDATE Invoice i SET i.DunningStateID = DunningStateID, i.DunningDate = DunningDate,
+        i.Charges = Charges WHERE i.InvoiceID = ID;
+END //
+
+DELIMITER ;

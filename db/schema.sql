@@ -1917,3 +1917,118 @@ CREATE TABLE EBM_Gebuehrennummer (
     HasSubstitution BOOLEAN NOT NULL DEFAULT FALSE,
     KEY (Stammdatei_ID, Gebuehrenziffer)
 );
+
+-- ---------------------------------------------------------------------------------------
+-- The daily statistic (issue 26: 104's DailyStatisticService over 103). A patient's visits
+-- (103 PatientVisitDataAccess: a visit on a Schein at a time; the Schein diagnoses and the
+-- services of a visit name it), the Schein diagnoses (ScheinDiagnosisData: a user's own
+-- diagnosis, CustomDiagnosis, given at a visit, with its sureness, side and notes as XML), the
+-- permanent diagnoses of a patient (PermanentDiagnosisData: FK3673-FK3677) and the Scheine
+-- they are taken onto, and the practice's cost centers in the security world (038
+-- CostCenter(DataRow), which the rule checks of a Schein find by its SurgeryId).
+-- ---------------------------------------------------------------------------------------
+CREATE TABLE PatientVisit (
+    IdPatientVisit BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IdSchein BIGINT NOT NULL,
+    StartTime DATETIME NOT NULL,
+    KEY (IdSchein)
+);
+
+CREATE TABLE ScheinDiagnosis (
+    schein_diagnosis_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    date DATETIME NULL,
+    patient_visit_id BIGINT NOT NULL,
+    mandator_id BIGINT NOT NULL,
+    FK6003 INT NOT NULL DEFAULT 0,
+    FK6004 INT NOT NULL DEFAULT 0,
+    FK6006 TEXT NULL,
+    FK6008 TEXT NULL,
+    custom_diagnosis_id BIGINT NOT NULL,
+    continuous BOOLEAN NOT NULL DEFAULT FALSE,
+    IsRelevant BOOLEAN NOT NULL DEFAULT TRUE,
+    KEY (patient_visit_id)
+);
+
+CREATE TABLE ContinuousDiagnosis (
+    continuous_diagnosis_id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FK3673 VARCHAR(20) NULL,
+    FK3674 INT NOT NULL DEFAULT 0,
+    FK3675 INT NOT NULL DEFAULT 0,
+    FK3676 TEXT NULL,
+    FK3677 TEXT NULL,
+    date DATETIME NULL,
+    patient_nr BIGINT NOT NULL,
+    custom_diagnosis_id BIGINT NOT NULL,
+    PermanentlyAcctable BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (patient_nr)
+);
+
+CREATE TABLE ContinuousDiagnosisSchein (
+    ContinuousDiagnosisScheinId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    continuous_diagnosis_id BIGINT NOT NULL,
+    ScheinId BIGINT NOT NULL,
+    Date DATETIME NOT NULL,
+    FK3674 INT NOT NULL DEFAULT 0,
+    FK3675 INT NOT NULL DEFAULT 0,
+    FK3676 TEXT NULL,
+    FK3677 TEXT NULL,
+    IsRelevant BOOLEAN NOT NULL DEFAULT TRUE,
+    KEY (ScheinId)
+);
+
+-- A cost center (surgery) of an organisation: the columns CostCenter(DataRow) reads. It needs a
+-- name, a phone and at least one billing type (CostCenterData.Validate).
+CREATE TABLE SecCostCenter (
+    PartyID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    OrganisationID BIGINT NOT NULL,
+    Name VARCHAR(60) NOT NULL,
+    Description VARCHAR(60) NULL,
+    StampLine1 VARCHAR(255) NULL, StampLine2 VARCHAR(255) NULL, StampLine3 VARCHAR(255) NULL,
+    StampLine4 VARCHAR(255) NULL, StampLine5 VARCHAR(255) NULL, StampLine6 VARCHAR(255) NULL,
+    StampLine7 VARCHAR(255) NULL, StampLine8 VARCHAR(255) NULL, StampLine9 VARCHAR(255) NULL,
+    BSNR VARCHAR(20) NULL,
+    PraxisGebZahlungsVordruckPfad VARCHAR(500) NULL,
+    KVAbrechnungsnummer VARCHAR(9) NULL,
+    KVAbrechnungsnummerGueltigAb DATETIME NULL,
+    BGAbrechnungsnummer VARCHAR(9) NULL,
+    AbrechnungsArtGesetzlich BOOLEAN NOT NULL DEFAULT FALSE,
+    AbrechnungsArtPrivat BOOLEAN NOT NULL DEFAULT FALSE,
+    AbrechnungsArtBG BOOLEAN NOT NULL DEFAULT FALSE,
+    AbrechnungsArtIV BOOLEAN NOT NULL DEFAULT FALSE,
+    AbrechnungsArtIGEL BOOLEAN NOT NULL DEFAULT FALSE,
+    IKAbrechnungsnummer VARCHAR(9) NULL,
+    InterdisciplinaryGP BOOLEAN NOT NULL DEFAULT FALSE,
+    VersorgungsauftragEBMCode VARCHAR(3) NULL,
+    VersorgungsbereichEBMCode VARCHAR(1) NULL,
+    Abrechnungsstelle VARCHAR(100) NULL,
+    KVBezirk VARCHAR(100) NULL,
+    Phone VARCHAR(60) NOT NULL,
+    Fax VARCHAR(60) NULL,
+    Email VARCHAR(60) NULL,
+    Street VARCHAR(60) NULL,
+    HouseNumber VARCHAR(60) NULL,
+    PostCode VARCHAR(60) NULL,
+    City VARCHAR(60) NULL,
+    PostOfficeBox VARCHAR(60) NULL,
+    Enabled BOOLEAN NOT NULL DEFAULT TRUE,
+    KrankenhausIK VARCHAR(20) NULL,
+    KrankenhausAbteilung VARCHAR(50) NULL,
+    AkrAktiv BOOLEAN NOT NULL DEFAULT FALSE,
+    MakeNewDiagsAcctAble BOOLEAN NOT NULL DEFAULT TRUE,
+    FileArchivePath VARCHAR(500) NULL,
+    KEY (OrganisationID)
+);
+
+-- The dunning levels of a cost center (038 DunningState; 103 DataAccessPrivateLiquidation
+-- GetDunningStateData): level, text, days to pay and charge. A deleted level stays for the
+-- invoices that name it.
+CREATE TABLE DunningState (
+    DunningStateID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CostCenterID BIGINT NULL,
+    State INT NOT NULL DEFAULT 0,
+    Description VARCHAR(255) NULL,
+    PeriodDays INT NULL,
+    Charge DOUBLE NULL,
+    Deleted BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (CostCenterID)
+);

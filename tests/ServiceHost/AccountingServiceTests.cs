@@ -1,25 +1,71 @@
 using System;
 using System.Linq;
+using System.Web.Services.Protocols;
+using Dorrezo.Common.Data;
+using Dorrezo.Evlerio.Beo.Accounting.DailyStatistics;
 using Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement;
 using Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation;
 using Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement;
+using Dorrezo.Evlerio.Beo.Diagnoses;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
 using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Evlerio.Beo.Phr;
+using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Dal.ScheinManagement;
+using DunningState = Dorrezo.Evlerio.Security.DunningState;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Accounting;
+using Dorrezo.Evlerio.Services.Legacy.Contract.Leistungsvergabe;
+using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 using Dorrezo.Evlerio.Tests.Security;
 using Xunit;
 
 namespace Dorrezo.Evlerio.Tests.ServiceHost
 {
     /// <summary>037's accounting proxies against the host's accounting module (104, 103's data layer) and MariaDB.</summary>
-    public class AccountingServiceTests : IClassFixture<HostFixture>
+    public class AccountingServiceTests : IClassFixture<AccountingServiceTests.CostCenterHost>
     {
         private readonly HostFixture _Host;
+        private readonly long _CostCenterId;
 
-        public AccountingServiceTests(HostFixture host)
+        /// <summary>
+        /// The host with a cost center of the test practice in its World, which it loads at its
+        /// start: a Schein's rule check finds its cost center by the Schein's SurgeryId.
+        /// </summary>
+        public sealed class CostCenterHost : IDisposable
         {
-            _Host = host;
+            public readonly long CostCenterId;
+            public readonly HostFixture Host;
+
+            public CostCenterHost()
+            {
+                SecurityServiceTests.AddTestUser();
+                CostCenterId = Convert.ToInt64(Sql("INSERT INTO SecCostCenter (OrganisationID, Name, Phone, AbrechnungsArtGesetzlich, AbrechnungsArtPrivat, IKAbrechnungsnummer) " +
+                    "SELECT PartyID, 'Testpraxis Mitte', '030 123456', TRUE, TRUE, '123456789' FROM SecOrganisation WHERE Token = 'TESTORG'; SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                try
+                {
+                    Host = new HostFixture();
+                }
+                catch
+                {
+                    Sql("DELETE FROM SecCostCenter WHERE PartyID = @p0", CostCenterId);
+                    throw;
+                }
+            }
+
+            public void Dispose()
+            {
+                Host.Dispose();
+                Sql("DELETE FROM SecCostCenter WHERE PartyID = @p0", CostCenterId);
+            }
+        }
+
+        public AccountingServiceTests(CostCenterHost host)
+        {
+            _Host = host.Host;
+            _CostCenterId = host.CostCenterId;
             SecurityServiceTests.AddTestUser();
             AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
         }
@@ -73,6 +119,27 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     Assert.Equal(new[] { "1", "5" }, read.Positions.Select(p => p.Ziffer));
                     Assert.Equal(2, read.CountPos);
                     Assert.Equal(33.43, read.Amount, 2);
+
+                    // The cost center's dunning levels; the invoice is dunned at the second. Dunning
+                    // looks the invoice's record entry up under the practice's entry type INVOICE (436).
+                    long entryType = Convert.ToInt64(Sql("SELECT IF(EXISTS (SELECT 1 FROM EntryType WHERE SystemType = 436), 0, 1)"));
+                    if (entryType == 1)
+                        entryType = Convert.ToInt64(Sql("INSERT INTO EntryType (TypeShort, TypeLong, SystemType) VALUES ('RE', 'Rechnung', 436); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                    DunningState reminder = proxy.DunningStateToDB(new DunningState { CostCenterID = _CostCenterId, State = 1, Description = "Zahlungserinnerung", PeriodDays = 14 });
+                    DunningState dunning = proxy.DunningStateToDB(new DunningState { CostCenterID = _CostCenterId, State = 2, Description = "1. Mahnung", PeriodDays = 14, Charge = 5 });
+                    try
+                    {
+                        Assert.Equal(new[] { "Zahlungserinnerung", "1. Mahnung" }, proxy.GetDunningStates().Where(d => d.CostCenterID == _CostCenterId).Select(d => d.Description));
+                        Assert.True(proxy.SetInvoiceDunningState(saved.InvoiceID, dunning.DunningStateID, new DateTime(2024, 6, 3), 5));
+                        InvoiceExtended dunned = proxy.InvoiceFromDB(saved.InvoiceID, InvoiceDataTo.All);
+                        Assert.Equal(new object[] { dunning.DunningStateID, 5.0 }, new object[] { dunned.DunningStateID, dunned.Charges });
+                        proxy.DunningStateDelete(reminder.DunningStateID);
+                        Assert.Equal(new[] { dunning.DunningStateID }, proxy.GetDunningStates().Where(d => d.CostCenterID == _CostCenterId).Select(d => d.DunningStateID));
+                    }
+                    finally
+                    {
+                        Sql("DELETE FROM DunningState WHERE DunningStateID IN (@p0, @p1); DELETE FROM EntryType WHERE IdEntryType = @p2", reminder.DunningStateID, dunning.DunningStateID, entryType);
+                    }
                 }
                 finally
                 {
@@ -84,23 +151,114 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         [Fact]
-        public void ADailyStatisticByAPatientIdThatIsNoNumberIsEmpty()
+        public void TheDailyStatisticListsEachScheinOfThePeriodWithItsDiagnosesAndServices()
         {
-            using (var proxy = _Host.Address(new DailyStatisticServiceProxy(), "DailyStatisticService"))
+            string name = "Statistik" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            DateTime day = new DateTime(2024, 5, 6, 9, 30, 0);
+            long patientId;
+            using (var patients = _Host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+                patientId = patients.CreateNewPatient(new Patient { Name = name, FirstName = "Erika", BirthDate = "01.02.1970", Gender = GenderDef.Female, CostCenterId = _CostCenterId }).PatientID;
+            long kvkId = Convert.ToInt64(Sql("INSERT INTO KVK (PatientID) VALUES (@p0); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", patientId));
+            long ambulantId, privateId, detailId;
+            using (DbContext db = new DbContext())
             {
-                Assert.Empty(proxy.GetDailyStatistic(AccountingMode.All, null, null, new DateTime(2024, 1, 1), new DateTime(2024, 3, 31), "abc", null, null, null, true, null, null, true, false));
+                ScheinDataAccess scheine = new ScheinDataAccess(db);
+                ambulantId = scheine.CreateSchein(new AmbulanteBehandlung { PatientId = patientId, FK4101 = 22024, CreationDate = day.Date, FK4102 = day.Date, KvkId = kvkId, SurgeryId = _CostCenterId }, out detailId);
+                privateId = scheine.CreateSchein(new PrivatSchein(ScheinType.PrivatSchein) { PatientId = patientId, CreationDate = day.Date.AddDays(3), KvkId = kvkId, SurgeryId = _CostCenterId }, out detailId);
+                // A Schein of the quarter before is left out.
+                scheine.CreateSchein(new AmbulanteBehandlung { PatientId = patientId, FK4101 = 12024, CreationDate = new DateTime(2024, 2, 1), KvkId = kvkId, SurgeryId = _CostCenterId }, out detailId);
+            }
+            // The visit of the day with a diagnosis given at it, and a permanent diagnosis taken onto the Schein.
+            long visitId = Convert.ToInt64(Sql("INSERT INTO PatientVisit (IdSchein, StartTime) VALUES (@p0, @p1); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", ambulantId, day));
+            Sql("INSERT INTO CustomDiagnosis (custom_diagnosis_text, patient_nr, mandator_id, fk6001, accountable_diagnosis) VALUES ('Infekt', @p0, 1, 'J06.9', TRUE); " +
+                "INSERT INTO ScheinDiagnosis (date, patient_visit_id, mandator_id, FK6003, custom_diagnosis_id) VALUES (@p1, @p2, 1, 1, LAST_INSERT_ID()); " +
+                "INSERT INTO CustomDiagnosis (custom_diagnosis_text, patient_nr, mandator_id, fk6001, accountable_diagnosis) VALUES ('Hypertonie', @p0, 1, 'I10.90', TRUE); " +
+                "INSERT INTO ContinuousDiagnosis (FK3673, FK3674, date, patient_nr, custom_diagnosis_id) VALUES ('I10.90', 1, '2020-01-01', @p0, LAST_INSERT_ID()); " +
+                "INSERT INTO ContinuousDiagnosisSchein (continuous_diagnosis_id, ScheinId, Date, FK3674) VALUES (LAST_INSERT_ID(), @p3, @p1, 1)", patientId, day, visitId, ambulantId);
+            var services = _Host.Address(new LeistungServiceProxy(), "LeistungService");
+            long[] leistungen = new[]
+            {
+                new Leistung { ScheinId = ambulantId, PatientVisitId = visitId, Date = day, FK4121 = GebuehrenOrdnung.EBM, FK5001 = "03000", Quantity = 1 },
+                new Leistung { ScheinId = ambulantId, Date = day.AddDays(1), FK4121 = GebuehrenOrdnung.EBM, FK5001 = "03230", Quantity = 1 },
+                new Leistung { ScheinId = privateId, Date = day.AddDays(3), FK4121 = GebuehrenOrdnung.GOAE, FK5001 = "1", Quantity = 1 },
+            }.Select(l => ((LeistungRecordEntryDetail)services.InsertLeistungAndPhrEntry(new PatientRecordEntry { IdEntry = -1, PatientId = patientId, TimeInserted = l.Date, CostCenterId = _CostCenterId, UserId = 1,
+                EntryType = new EntryType { IdEntryType = 1, SystemEntryType = SystemEntryType.Service }, EntryDetail = new LeistungRecordEntryDetail { AssignedLeistung = l } }).EntryDetail).AssignedLeistung.LeistungId).ToArray();
+            try
+            {
+                using (var proxy = _Host.Address(new DailyStatisticServiceProxy(), "DailyStatisticService"))
+                {
+                    DateTime from = new DateTime(2024, 4, 1), until = new DateTime(2024, 6, 30, 23, 59, 59);
+                    DailyStatisticResult[] all = proxy.GetDailyStatistic(AccountingMode.All, null, null, from, until, name, null, null, null, false, null, null, true, false);
+                    Assert.Equal(new[] { ambulantId, privateId }, all.Select(r => r.Schein.ScheinId).OrderBy(id => id));
+                    DailyStatisticResult ambulant = all.Single(r => r.Schein.ScheinId == ambulantId), privat = all.Single(r => r.Schein.ScheinId == privateId);
+                    Assert.All(all, r => Assert.Equal(new object[] { patientId, kvkId, true }, new object[] { r.Patient.PatientID, r.KvkOfSchein.KVKID, r.NewSchein }));
+                    // The Schein's diagnosis, permanent diagnosis and both services; of them, those of the visit.
+                    Assert.Equal(4, ambulant.DetailsOfSchein.Length);
+                    Assert.Equal(new[] { typeof(LeistungRecordEntryDetail), typeof(PermanentScheinDiagnosis), typeof(ScheinDiagnosis) },
+                        ambulant.Details.Select(d => d.GetType()).OrderBy(t => t.Name));
+                    Assert.Equal("1", ((LeistungRecordEntryDetail)privat.DetailsOfSchein.Single()).AssignedLeistung.FK5001);
+                    Assert.Empty(privat.Details);
+
+                    Assert.Equal(new[] { privateId }, proxy.GetDailyStatistic(AccountingMode.Privat, null, null, from, until, name, null, null, null, false, null, null, true, false).Select(r => r.Schein.ScheinId));
+                    Assert.Empty(proxy.GetDailyStatistic(AccountingMode.All, null, null, from, until, name, null, null, null, false, null, "00031970", true, false));
+                }
+            }
+            finally
+            {
+                foreach (long id in leistungen)
+                    services.DeleteLeistungAndPhrEntry(id);
+                services.Dispose();
+                Sql("DELETE d FROM ScheinDiagnosis s JOIN CustomDiagnosis d ON d.custom_diagnosis_id = s.custom_diagnosis_id WHERE s.patient_visit_id = @p0; DELETE FROM ScheinDiagnosis WHERE patient_visit_id = @p0; " +
+                    "DELETE FROM CustomDiagnosis WHERE patient_nr = @p1; DELETE FROM ContinuousDiagnosisSchein WHERE ScheinId = @p2; DELETE FROM ContinuousDiagnosis WHERE patient_nr = @p1; " +
+                    "DELETE FROM PatientVisit WHERE IdPatientVisit = @p0; DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = @p1; " +
+                    "DELETE FROM Schein WHERE PatientId = @p1; DELETE FROM KVK WHERE PatientID = @p1; DELETE FROM Patient WHERE PatientID = @p1", visitId, patientId, ambulantId);
             }
         }
 
         [Fact]
-        public void PatientReceiptsOfASchein()
+        public void RequestsTheServicesRefuseOrAnswerEmpty()
         {
-            long patientId = 900000000 + new Random().Next(1000000);
-            long scheinId = Convert.ToInt64(Sql("INSERT INTO Schein (ScheinType, PatientId) VALUES (0, @s); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", patientId));
+            long patientId;
+            using (var patients = _Host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+                patientId = patients.CreateNewPatient(new Patient { Name = "Statistik" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Erika", BirthDate = "01.02.1970", Gender = GenderDef.Female, CostCenterId = _CostCenterId }).PatientID;
+            long detailId;
+            using (DbContext db = new DbContext())
+                new ScheinDataAccess(db).CreateSchein(new AmbulanteBehandlung { PatientId = patientId, FK4101 = 22024, CreationDate = new DateTime(2024, 5, 6), SurgeryId = _CostCenterId }, out detailId);
+            try
+            {
+                using (var proxy = _Host.Address(new DailyStatisticServiceProxy(), "DailyStatisticService"))
+                {
+                    DateTime from = new DateTime(2024, 4, 1), until = new DateTime(2024, 6, 30);
+                    // A patient id that is no number gives an empty statistic.
+                    Assert.Empty(proxy.GetDailyStatistic(AccountingMode.All, null, null, from, until, "abc", null, null, null, true, null, null, true, false));
+                    // A Schein without an insurance card fails its rule check.
+                    Assert.Throws<SoapException>(() => proxy.GetDailyStatistic(AccountingMode.All, null, null, from, until, patientId.ToString(), null, null, null, true, null, null, true, false));
+                }
+                using (var proxy = _Host.Address(new PatientReceiptManagementServiceProxy(), "PatientReceiptManagementService"))
+                {
+                    Assert.Throws<SoapException>(() => proxy.InsertPatientReceipt(null));
+                    Assert.Throws<SoapException>(() => proxy.UpdatePatientReceipt(null));
+                    Assert.Throws<SoapException>(() => proxy.GetPatientReceiptsByFilter(null));
+                }
+            }
+            finally
+            {
+                Sql("DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = @p0; DELETE FROM Schein WHERE PatientId = @p0; DELETE FROM Patient WHERE PatientID = @p0", patientId);
+            }
+        }
+
+        [Fact]
+        public void PatientReceiptsOfAScheinAreStoredAndFoundByFilter()
+        {
+            string name = "Quittung" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long patientId;
+            using (var patients = _Host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+                patientId = patients.CreateNewPatient(new Patient { Name = name, FirstName = "Max", BirthDate = "03.04.1960", Gender = GenderDef.Male, CostCenterId = _CostCenterId }).PatientID;
+            long scheinId = Convert.ToInt64(Sql("INSERT INTO Schein (ScheinType, PatientId, PraxisId) VALUES (0, @p0, @p1); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", patientId, _CostCenterId));
             // Deleting a receipt looks its record entry up under the practice's entry type "Shopping" (768).
-            long entryType = Convert.ToInt64(Sql("SELECT IF(EXISTS (SELECT 1 FROM EntryType WHERE SystemType = 768), 0, 1)", 0));
+            long entryType = Convert.ToInt64(Sql("SELECT IF(EXISTS (SELECT 1 FROM EntryType WHERE SystemType = 768), 0, 1)"));
             if (entryType == 1)
-                entryType = Convert.ToInt64(Sql("INSERT INTO EntryType (TypeShort, TypeLong, SystemType) VALUES ('EK', 'Einkauf', 768); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", 0));
+                entryType = Convert.ToInt64(Sql("INSERT INTO EntryType (TypeShort, TypeLong, SystemType) VALUES ('EK', 'Einkauf', 768); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
             using (var proxy = _Host.Address(new PatientReceiptManagementServiceProxy(), "PatientReceiptManagementService"))
             {
                 var day = new PatientReceipt(scheinId, ReceiptType.DayReceipt) { Date = new DateTime(2024, 5, 2), IsFeesFree = true, PrintContent = "Beratung 10,72" };
@@ -115,26 +273,36 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                         new object[] { read.ScheinID, read.ReceiptType, read.IsFeesFree, read.IsPostalServiceRequested, read.PrintContent, read.Date });
                     Assert.Equal(new[] { dayId, quarterId }, proxy.GetPatientReceiptsByPatientID(patientId).Select(r => r.PatientReceiptID));
                     Assert.Equal(new[] { (int)ReceiptType.DayReceipt, (int)ReceiptType.QuarterReceipt }, proxy.GetPatientReceiptsByScheinID(scheinId).Select(r => (int)r.ReceiptType));
-                    Assert.Throws<System.Web.Services.Protocols.SoapException>(() => proxy.InsertPatientReceipt(null));
+
+                    // The receipts of the cost center's quarter by the patient's name, printed or not.
+                    ReceiptManagementSearchResult[] found = proxy.GetPatientReceiptsByFilter(new ReceiptManagementSearchFilter { DateFilterType = ReceiptType.Quarter, Date = new DateTime(2024, 4, 1),
+                        CostCenterID = _CostCenterId, NameFragment = name, ShowAlsoPrintedReceipts = true });
+                    Assert.Equal(new[] { dayId, quarterId }, found.Select(r => r.PatientReceipt.PatientReceiptID));
+                    Assert.Equal(new object[] { name, scheinId, "Testpraxis Mitte" }, new object[] { found[0].Patient.Name, found[0].Schein.ScheinId, found[0].CostCenterName });
+                    // The day's receipt is printed; the Schein's quarter receipt is not.
+                    Assert.Empty(proxy.GetPatientReceiptsByFilter(new ReceiptManagementSearchFilter { DateFilterType = ReceiptType.Day, Date = new DateTime(2024, 5, 2), NameFragment = name }));
+                    Assert.Equal(new[] { quarterId }, proxy.GetPatientReceiptsByFilter(new ReceiptManagementSearchFilter { DateFilterType = ReceiptType.QuarterReceipt, ScheinID = scheinId })
+                        .Select(r => r.PatientReceipt.PatientReceiptID));
                 }
                 finally
                 {
                     proxy.DeletePatientReceipt(dayId);
                     proxy.DeletePatientReceipt(quarterId);
-                    Sql("DELETE FROM Schein WHERE ScheinId = @s", scheinId);
-                    Sql("DELETE FROM EntryType WHERE IdEntryType = @s", entryType);
+                    Sql("DELETE FROM Schein WHERE ScheinId = @p0; DELETE FROM Patient WHERE PatientID = @p1", scheinId, patientId);
+                    Sql("DELETE FROM EntryType WHERE IdEntryType = @p0", entryType);
                 }
                 Assert.Null(proxy.GetPatientReceiptByID(dayId));
                 Assert.Empty(proxy.GetPatientReceiptsByScheinID(scheinId));
             }
         }
 
-        private static object Sql(string sql, long id)
+        private static object Sql(string sql, params object[] values)
         {
-            using (var context = new Dorrezo.Common.Data.DbContext())
+            using (var context = new DbContext())
             using (var cmd = context.GetSqlStringCommandWrapper(sql))
             {
-                cmd.AddInParameter("@s", System.Data.DbType.Int64, id);
+                for (int i = 0; i < values.Length; i++)
+                    cmd.AddInParameter("@p" + i, System.Data.DbType.Object, values[i]);
                 return context.ExecuteScalar(cmd);
             }
         }

@@ -14,9 +14,10 @@ namespace Dorrezo.Evlerio.Security.Server
     /// <summary>
     /// The server side of the "Security" proxy (IAccessControlStorage): the calls with which the
     /// client loads its World at the login. The organisations, users and rights come from the
-    /// database (SEC_GetOrganisations, SEC_GetRights, SEC_GetUsers, SEC_GetCareProviders); the
-    /// database holds no cost centers, groups, contracts or validators yet, nor the care
-    /// providers' numbers, bank accounts and document texts, so those answer empty.
+    /// database (SEC_GetOrganisations, SEC_GetRights, SEC_GetUsers, SEC_GetCareProviders,
+    /// SEC_GetCostCenters); the database holds no groups, contracts or validators yet, nor the
+    /// care providers' and cost centers' numbers, bank accounts and document texts, so those
+    /// answer empty.
     /// </summary>
     [WebService(Namespace = "http://dorrezo.de/p4m", Name = "Security")]
     [Policy("ServerPolicy")]
@@ -37,6 +38,7 @@ namespace Dorrezo.Evlerio.Security.Server
                 Fill(context, world, "SEC_GetRights", "Right");
                 Fill(context, world, "SEC_GetUsers", "User");
                 Fill(context, world, "SEC_GetCareProviders", "CareProvider");
+                Fill(context, world, "SEC_GetCostCenters", "CostCenter");
             }
             DataTable organisation = world.Tables["Organisation"];
             Child(world, "OrganisationCareprovider", organisation, "CareProvider", "OrganisationID");
@@ -54,6 +56,13 @@ namespace Dorrezo.Evlerio.Security.Server
             Child(world, "CarePoviderCarePoviderNumber", careProvider, "CareProviderNumber", "CareProviderID");
             Child(world, "CareProviderCareProviderASVNumber", careProvider, "CareProviderASVNumber", "CareProviderID");
             Child(world, "CareProviderCareProviderHzVICode", careProvider, "CareProviderHzVICode", "CareProviderID");
+            DataTable costCenter = world.Tables["CostCenter"];
+            Child(world, "CostCenterAccountInfo", costCenter, "AccountInfo", "CostCenterID");
+            Child(world, "CostCenterUser", costCenter, "CostCenterUser", "CostCenterID");
+            Child(world, "CostCenterBankAccount", costCenter, "BankAccount", "PartyID");
+            Child(world, "CostCenterDunningState", costCenter, "DunningState", "CostCenterID");
+            Child(world, "CostCenterDocumentText", costCenter, "DocumentText", "PartyID");
+            Child(world, "CostCenterHFTemplate", costCenter, "HFTemplate", "CostCenterID");
             return world;
         }
 

@@ -636,11 +636,11 @@ namespace Dorrezo.Evlerio.Dal.ScheinManagement
                         // A missing multiplier is read as 1 and a missing VAT rate as 0. A Schein
                         // without stored factors therefore bills at the plain fee, for example 1.0
                         // × the base amount.
-                        priv.SteigerungsfaktorAerztlich = (float)drh.GetDouble("SteigerungsfaktorAerztlich", 1);
-                        priv.SteigerungsfaktorTechnisch = (float)drh.GetDouble("SteigerungsfaktorTechnisch", 1);
-                        priv.SteigerungsfaktorLabor = (float)drh.GetDouble("SteigerungsfaktorLabor", 1);
+                        priv.SteigerungsfaktorAerztlich = (float)drh.GetDouble("SteigerungsfaktorAerztlich", 1d);
+                        priv.SteigerungsfaktorTechnisch = (float)drh.GetDouble("SteigerungsfaktorTechnisch", 1d);
+                        priv.SteigerungsfaktorLabor = (float)drh.GetDouble("SteigerungsfaktorLabor", 1d);
                         priv.Ostabschlag = drh.GetBoolean("Ostabschlag", false);
-                        priv.MwstSatz = (float)drh.GetDouble("MwstSatz", 0);
+                        priv.MwstSatz = (float)drh.GetDouble("MwstSatz", 0d);
                         priv.Textkennzeichen = (PrivatTextKennzeichen)drh.GetInt32("Textkennzeichen", 0);
                         priv.Abzugskennzeichen = (PrivatAbzugKennzeichen)drh.GetInt32("AbzugKennzeichen", 0);
                         priv.AufnahmeDatum = drh.GetDateTime("AufnahmeDatum");
