@@ -4860,3 +4860,107 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Payments (issue 26: PrivateLiquidationService PaymentToDB, PaymentFromDB, PaymentDelete,
+-- GetPaymentList over 103 DataAccessPrivateLiquidation). Used/UsedAmount: the number and sum
+-- of a payment's parts that are not deleted.
+-- ---------------------------------------------------------------------------------------
+
+DELIMITER //
+
+-- A payment without ID is new; returns the payment's ID.
+CREATE PROCEDURE Payment_SetValues(IN ID BIGINT, IN CostCenterID BIGINT, IN PatientID BIGINT,
+    IN PaymentDate DATETIME, IN State INT, IN StateChanged DATETIME, IN Type INT, IN Amount DOUBLE,
+    IN Notes TEXT, IN Deleted BOOLEAN)
+BEGIN
+    IF ID IS NULL THEN
+        INSERT INTO Payment (CostCenterID, PatientID, PaymentDate, State, StateChanged, Type, Amount, Notes, Deleted)
+            VALUES (CostCenterID, PatientID, PaymentDate, State, StateChanged, Type, Amount, Notes, COALESCE(Deleted, FALSE));
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE Payment p SET p.CostCenterID = CostCenterID, p.PatientID = PatientID,
+            p.PaymentDate = PaymentDate, p.State = State, p.StateChanged = StateChanged, p.Type = Type,
+            p.Amount = Amount, p.Notes = Notes, p.Deleted = COALESCE(Deleted, FALSE)
+            WHERE p.PaymentID = ID;
+        SELECT ID;
+    END IF;
+END //
+
+-- A part without ID is new; returns the part's ID.
+CREATE PROCEDURE PaymentDetail_SetValues(IN ID BIGINT, IN PaymentID BIGINT, IN InvoiceID BIGINT,
+    IN State INT, IN StateChanged DATETIME, IN Amount DOUBLE, IN Deleted BOOLEAN)
+BEGIN
+    IF ID IS NULL THEN
+        INSERT INTO PaymentDetail (PaymentID, InvoiceID, State, StateChanged, Amount, Deleted)
+            VALUES (PaymentID, NULLIF(InvoiceID, 0), State, StateChanged, Amount, COALESCE(Deleted, FALSE));
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE PaymentDetail d SET d.PaymentID = PaymentID, d.InvoiceID = NULLIF(InvoiceID, 0),
+            d.State = State, d.StateChanged = StateChanged, d.Amount = Amount,
+            d.Deleted = COALESCE(Deleted, FALSE)
+            WHERE d.PaymentDetailID = ID;
+        SELECT ID;
+    END IF;
+END //
+
+-- A payment with its cost center's name, its patient and its use; then its parts, the invoices
+-- they pay (as Invoice_Get reads an invoice) and the patient's other payments not used up.
+CREATE PROCEDURE Payment_Get(IN PaymentID BIGINT)
+BEGIN
+    SELECT p.*, c.Name AS CCName, pa.Name, pa.FirstName, pa.Salutation, pa.Title, pa.NameAffix,
+        pa.Gender, pa.PatientNumber, NULL AS PEDVNr,
+        (SELECT COUNT(*) FROM PaymentDetail d WHERE d.PaymentID = p.PaymentID AND NOT d.Deleted) AS Used,
+        (SELECT COALESCE(SUM(d.Amount), 0) FROM PaymentDetail d WHERE d.PaymentID = p.PaymentID AND NOT d.Deleted) AS UsedAmount
+        FROM Payment p LEFT JOIN SecCostCenter c ON c.PartyID = p.CostCenterID
+        LEFT JOIN Patient pa ON pa.PatientID = p.PatientID
+        WHERE p.PaymentID = PaymentID;
+    SELECT d.* FROM PaymentDetail d WHERE d.PaymentID = PaymentID AND NOT d.Deleted ORDER BY d.PaymentDetailID;
+    SELECT i.InvoiceID, i.InvoiceNr, i.InvoiceDate, i.InvoiceTitle, i.CostCenterID, i.PatientID, i.ScheinId,
+        i.BankAccountId, i.State, i.StateChanged, i.Type, i.ReceiverAddress, i.Header, i.Salutation,
+        i.StartText, i.DueText, i.EndText, i.Greetings, i.Footer, i.DunningStateID, i.DunningDate,
+        i.Charges, i.PrintDate, i.Deleted, NULL AS CCName, pa.Name, pa.FirstName, pa.Title, pa.NameAffix,
+        pa.Gender, pa.PatientNumber, NULL AS PEDVNr,
+        (SELECT COUNT(*) FROM InvoicePosition ip WHERE ip.InvoiceID = i.InvoiceID AND NOT ip.Deleted) AS CountPos,
+        (SELECT SUM(ip.Amount * ip.Quantity + COALESCE(ip.SpecialCosts, 0)) FROM InvoicePosition ip
+            WHERE ip.InvoiceID = i.InvoiceID AND NOT ip.Deleted) AS Amount,
+        NULL AS Payed, NULL AS LastPayed, NULL AS Cancelled
+        FROM Invoice i LEFT JOIN Patient pa ON pa.PatientID = i.PatientID
+        WHERE i.InvoiceID IN (SELECT d.InvoiceID FROM PaymentDetail d WHERE d.PaymentID = PaymentID AND NOT d.Deleted)
+        ORDER BY i.InvoiceID;
+    SELECT o.* FROM Payment o JOIN Payment p ON p.PaymentID = PaymentID
+        WHERE o.PatientID = p.PatientID AND o.PaymentID <> p.PaymentID AND NOT o.Deleted
+          AND o.Amount > (SELECT COALESCE(SUM(d.Amount), 0) FROM PaymentDetail d WHERE d.PaymentID = o.PaymentID AND NOT d.Deleted)
+        ORDER BY o.PaymentDate, o.PaymentID;
+END //
+
+CREATE PROCEDURE Payment_Delete(IN ID BIGINT)
+BEGIN
+    DELETE d FROM PaymentDetail d WHERE d.PaymentID = ID;
+    DELETE p FROM Payment p WHERE p.PaymentID = ID;
+END //
+
+-- The payments that are not deleted, filtered by each criterion given (0 or NULL: any); the
+-- invoice number names an invoice one of its parts pays.
+CREATE PROCEDURE Payments_Get(IN PaymentID BIGINT, IN CostCenterID BIGINT, IN PatientID BIGINT,
+    IN Date DATETIME, IN State INT, IN InvoiceNr VARCHAR(50), IN PatientName VARCHAR(100),
+    IN PatientNumber BIGINT)
+BEGIN
+    SELECT p.*,
+        (SELECT COUNT(*) FROM PaymentDetail d WHERE d.PaymentID = p.PaymentID AND NOT d.Deleted) AS Used,
+        (SELECT COALESCE(SUM(d.Amount), 0) FROM PaymentDetail d WHERE d.PaymentID = p.PaymentID AND NOT d.Deleted) AS UsedAmount
+        FROM Payment p LEFT JOIN Patient pa ON pa.PatientID = p.PatientID
+        WHERE NOT p.Deleted
+          AND (COALESCE(PaymentID, 0) = 0 OR p.PaymentID = PaymentID)
+          AND (COALESCE(CostCenterID, 0) = 0 OR p.CostCenterID = CostCenterID)
+          AND (COALESCE(PatientID, 0) = 0 OR p.PatientID = PatientID)
+          AND (Date IS NULL OR DATE(p.PaymentDate) = DATE(Date))
+          AND (COALESCE(State, 0) = 0 OR p.State = State)
+          AND (COALESCE(InvoiceNr, '') = '' OR EXISTS (SELECT 1 FROM PaymentDetail d JOIN Invoice i ON i.InvoiceID = d.InvoiceID
+                WHERE d.PaymentID = p.PaymentID AND NOT d.Deleted AND i.InvoiceNr = InvoiceNr))
+          AND (COALESCE(PatientName, '') = '' OR pa.Name LIKE CONCAT(PatientName, '%'))
+          AND (COALESCE(PatientNumber, 0) = 0 OR pa.PatientNumber = PatientNumber)
+        ORDER BY p.PaymentDate, p.PaymentID;
+END //
+
+DELIMITER ;

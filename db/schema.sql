@@ -2032,3 +2032,31 @@ CREATE TABLE DunningState (
     Deleted BOOLEAN NOT NULL DEFAULT FALSE,
     KEY (CostCenterID)
 );
+
+-- A payment at the cash desk (103 DataAccessPrivateLiquidation SetPaymentData/GetPaymentData)
+-- and its parts, each paying (part of) an invoice (SetPaymentDetailData/GetPaymentDetailData).
+CREATE TABLE Payment (
+    PaymentID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CostCenterID BIGINT NULL,
+    PatientID BIGINT NULL,
+    PaymentDate DATETIME NULL,
+    State INT NOT NULL DEFAULT 0,
+    StateChanged DATETIME NULL,
+    Type INT NOT NULL DEFAULT 0,
+    Amount DOUBLE NOT NULL DEFAULT 0,
+    Notes TEXT NULL,
+    Deleted BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (PatientID)
+);
+
+CREATE TABLE PaymentDetail (
+    PaymentDetailID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PaymentID BIGINT NOT NULL,
+    InvoiceID BIGINT NULL,
+    State INT NOT NULL DEFAULT 0,
+    StateChanged DATETIME NULL,
+    Amount DOUBLE NOT NULL DEFAULT 0,
+    Deleted BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (PaymentID),
+    KEY (InvoiceID)
+);

@@ -135,6 +135,17 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                         Assert.Equal(new object[] { dunning.DunningStateID, 5.0 }, new object[] { dunned.DunningStateID, dunned.Charges });
                         proxy.DunningStateDelete(reminder.DunningStateID);
                         Assert.Equal(new[] { dunning.DunningStateID }, proxy.GetDunningStates().Where(d => d.CostCenterID == _CostCenterId).Select(d => d.DunningStateID));
+
+                        // A payment at the cash desk pays the invoice in part.
+                        var payment = new PaymentExtended { CostCenterID = _CostCenterId, PaymentDate = new DateTime(2024, 6, 10), Amount = 40, Notes = "bar" };
+                        payment.AddDetail(new PaymentDetail { InvoiceID = saved.InvoiceID, Amount = 33.43 });
+                        long paymentId = proxy.PaymentToDB(payment, PaymentDataTo.All).PaymentID;
+                        PaymentExtended paid = proxy.PaymentFromDB(paymentId, PaymentDataTo.All);
+                        Assert.Equal(new object[] { 40.0, 33.43, "Testpraxis Mitte", saved.InvoiceID, saved.InvoiceID },
+                            new object[] { paid.Amount, paid.UsedAmount, paid.CostCenterName, paid.Details.Single().InvoiceID, paid.Invoices.Single().InvoiceID });
+                        Assert.Equal(new[] { paymentId }, proxy.GetPaymentList(null, _CostCenterId, null, new DateTime(2024, 6, 10), null, invoice.Nr, null, null).Select(p => p.PaymentID));
+                        proxy.PaymentDelete(paymentId);
+                        Assert.Empty(proxy.GetPaymentList(paymentId, null, null, null, null, null, null, null));
                     }
                     finally
                     {
