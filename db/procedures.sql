@@ -4663,3 +4663,31 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- HausarztPlus PTV imports (issue 18: HausarztPlusService over
+-- 103/src/HausarztPlus/HausarztPlusDataAccess.cs).
+
+DELIMITER //
+
+-- The PTV imports matching the filters the caller gives (a filter left out is NULL; -1 for the
+-- care provider or cost center is none either); with SpecialCases only those with open special
+-- cases. Newest first.
+CREATE PROCEDURE HA_PTVHistories_Get(IN Id BIGINT, IN UserId BIGINT, IN CareProviderId BIGINT,
+    IN CostCenterId BIGINT, IN LANR VARCHAR(20), IN VPID VARCHAR(50), IN IdentifyingName VARCHAR(100),
+    IN QuarterIndex INT, IN SpecialCases BOOLEAN)
+BEGIN
+    SELECT h.* FROM HA_PTVHistory h
+        WHERE (Id IS NULL OR h.Id = Id)
+          AND (UserId IS NULL OR h.UserId = UserId)
+          AND (CareProviderId IS NULL OR CareProviderId < 0 OR h.CareProviderId = CareProviderId)
+          AND (CostCenterId IS NULL OR CostCenterId < 0 OR h.CostCenterId = CostCenterId)
+          AND (LANR IS NULL OR h.LANR = LANR)
+          AND (VPID IS NULL OR h.VPID = VPID)
+          AND (IdentifyingName IS NULL OR h.IdentifyingName = IdentifyingName)
+          AND (QuarterIndex IS NULL OR h.QuarterIndex = QuarterIndex)
+          AND (NOT SpecialCases OR (h.SpecialCases IS NOT NULL AND h.SpecialCases <> ''))
+        ORDER BY h.Created DESC, h.Id DESC;
+END //
+
+DELIMITER ;

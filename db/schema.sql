@@ -1917,3 +1917,26 @@ CREATE TABLE EBM_Gebuehrennummer (
     HasSubstitution BOOLEAN NOT NULL DEFAULT FALSE,
     KEY (Stammdatei_ID, Gebuehrenziffer)
 );
+
+-- ---------------------------------------------------------------------------------------
+-- HausarztPlus PTV imports (issue 18: HausarztPlusService over
+-- 103/src/HausarztPlus/HausarztPlusDataAccess.cs, the PTV history the warnings read): one row an
+-- import of a participation list (PTV) of a care provider, contract and quarter
+-- (QuarterIndex = quarter * 10000 + year); SpecialCases holds its open special cases.
+CREATE TABLE HA_PTVHistory (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    UserId BIGINT NULL,
+    CareProviderId BIGINT NULL,
+    CostCenterId BIGINT NULL,
+    IdentifyingName VARCHAR(100) NULL,
+    LANR VARCHAR(20) NULL,
+    VPID VARCHAR(50) NULL,
+    QuarterIndex INT NULL,
+    Created DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    TestRunReport LONGBLOB NULL,
+    ImportProtocol LONGBLOB NULL,
+    PTV LONGTEXT NULL,
+    SpecialCases LONGTEXT NULL,
+    FullImport BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY IX_HA_PTVHistory_CareProvider (CareProviderId)
+);

@@ -314,6 +314,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
             }
         }
 
+        [WebMethod]
         public DataSourceInformation GetGALRAVIOMetaData()
         {
             var result = new DataSourceInformation();
@@ -443,6 +444,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
         /// <summary>
         /// Liefert die Metadaten der benutzten Datenquelle zurück.
         /// </summary>
+        [WebMethod]
         public DataSourceInformation GetMMIAMTSMetaData()
         {
             var result = new DataSourceInformation();
@@ -665,6 +667,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
         /// Any key that is missing keeps the value from CreateDefault. Any failure is rethrown as a
         /// SoapException whose fault code is the exception type name; the stack trace is not sent.
         /// </summary>
+        [WebMethod]
         public SearchOptions GetOptions(Int64 userID)
         {
             try
@@ -705,6 +708,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
         /// leads to the InvalidOperationException, so propertyService is non-null when the save
         /// runs.
         /// </summary>
+        [WebMethod]
         public void SaveOptions(SearchOptions options, Int64 userID)
         {
             try

@@ -1327,6 +1327,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
         /// <summary>
         /// Gets the options.
         /// </summary>        
+        [WebMethod]
         public GetPrescriptionOptionsResponse GetOptions(GetPrescriptionOptionsRequest request)
         {
             GetPrescriptionOptionsResponse resp = new GetPrescriptionOptionsResponse();
@@ -1370,6 +1371,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
         /// <summary>
         /// Saves the options for a specified user.
         /// </summary>        
+        [WebMethod]
         public SaveOptionsResponse SaveOptions(SaveOptionsRequest request)
         {
             SaveOptionsResponse resp = new SaveOptionsResponse();

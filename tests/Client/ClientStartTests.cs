@@ -102,7 +102,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         /// tools in its place) is clicked as a user clicks it: the windows it opens open, as
         /// dialogs or as the main window's child windows, and each is closed again.
         /// </summary>
-        [Fact(Skip = "Run after the other start in one process, the modules of this second start fail; alone, an AMR tool's click finds the main window disposed. See README.")]
+        [Fact]
         public void EachRibbonToolOpensItsWindow()
         {
             using (LoginDialog login = new LoginDialog(null))
@@ -166,17 +166,13 @@ namespace Dorrezo.Evlerio.Tests.Client
                 }
             }
 
-            // The practice management (069) opens as a child window of the main window.
+            // None showed an error; the practice management (069) and the medication options (039)
+            // open as child windows of the main window, the chat and the options as dialogs.
+            Assert.Empty(errors);
             Assert.Contains("TabbedChildForm", opened[RibbonRes.Button_UM_PraxisMM]);
-            // Known failures, each waiting for a part: the chat's image list (019's resource holds
-            // no ImageListStreamer), the warnings (the HausarztPlus proxy is not registered) and
-            // the medication options (nothing registers 061's client contract management service).
-            Assert.Equal(new[]
-            {
-                "ribbon.patient.chat: IndexOutOfRangeException",
-                "ribbon.button.InformationProblems: NullReferenceException",
-                "ribbon.administration.medication: ArgumentNullException",
-            }, errors.Distinct());
+            Assert.Contains("TabbedChildForm", opened["ribbon.administration.medication"]);
+            Assert.Contains("ChatDialog", opened["ribbon.patient.chat"]);
+            Assert.Contains("ApplicationOptionsDialog", opened["ribbon.optionsbutton"]);
         }
 
         private static void Opened(Dictionary<string, List<string>> opened, string tool, Form window)

@@ -158,6 +158,12 @@ namespace Dorrezo.Evlerio.Client
 				_LayoutManager.Dispose();
 				_LayoutManager = null;
 			}
+			// The main window's ribbon elements and the option pages the modules registered go
+			// with it.
+			_UIControls.Clear();
+			UITab.ClearTabs();
+			UIGroup.StaticGroups.Clear();
+			_OptionsDialog = null;
 		}
 
 		/// <summary>

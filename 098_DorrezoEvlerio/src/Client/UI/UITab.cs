@@ -27,9 +27,18 @@ namespace Dorrezo.Evlerio.Client.UI
         private static bool _TabSelectedIsInitialized = false;
 
         /// <summary>
-        /// Registry of every UITab constructed. Entries are never removed in this class.
+        /// Registry of every UITab constructed; emptied when the main window closes (ClearTabs).
         /// </summary>
         static List<UITab> _Tabs = new List<UITab>();
+
+        /// <summary>
+        /// Forgets the tabs of a closed main window (AppRuntime.Shutdown).
+        /// </summary>
+        static internal void ClearTabs()
+        {
+            _Tabs.Clear();
+            _TabSelectedIsInitialized = false;
+        }
 
         private String _ContextGroup;
         private bool _Enabled;
