@@ -2003,6 +2003,7 @@ CREATE TABLE DmpDocumentationOst (
     TrainingPerceivedBeforeDMP BOOLEAN NULL,
     TrainingAdvised BOOLEAN NULL,
     TrainingPerceived INT NULL
+);
 
 -- Wound documentation (issue 23: WoundDocService; 103 WoundDocumentationDataAccess): the
 -- documentation (Wound_SelectWoundDocumentation's first result, as ReadDataSet reads it), its
@@ -2153,6 +2154,7 @@ CREATE TABLE DynFormDefinition (
     Description VARCHAR(2000) NULL,
     FormDef LONGTEXT NULL,
     UNIQUE KEY UX_DynFormDefinition (Name, ValidFrom)
+);
 
 -- ---------------------------------------------------------------------------------------
 -- The daily statistic (issue 26: 104's DailyStatisticService over 103). A patient's visits
@@ -2295,6 +2297,7 @@ CREATE TABLE PaymentDetail (
     Deleted BOOLEAN NOT NULL DEFAULT FALSE,
     KEY (PaymentID),
     KEY (InvoiceID)
+);
 
 -- ---------------------------------------------------------------------------------------
 -- HausarztPlus PTV imports (issue 18: HausarztPlusService over
