@@ -118,6 +118,8 @@ namespace Dorrezo.Evlerio.Tests.Client
             List<string> errors = new List<string>();
             string clicking = "start";
             Form mainWindow = null;
+            // Windows of the tests before (e.g. the login test's, on its ended thread) are not this start's.
+            List<Form> before = Application.OpenForms.Cast<Form>().ToList();
             // Every window but the main window and its child windows is closed from the timer,
             // which ticks inside a dialog's own message loop too; a click that never returns
             // ends the run instead of holding it.
@@ -126,7 +128,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             {
                 closer.Tick += delegate
                 {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != mainWindow && !f.IsMdiChild && f.Visible).ToList())
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != mainWindow && !f.IsMdiChild && f.Visible && !before.Contains(f)).ToList())
                     {
                         UnhandledExceptionDialog error = open as UnhandledExceptionDialog;
                         if (error != null)
