@@ -40,7 +40,13 @@ namespace Dorrezo.Evlerio.Security {
         TravelMedicalService,
         Work,
         /// <summary>The daily statistic's filter for the GOÄ scheins of the KV kinds (104).</summary>
-        GOAE
+        GOAE,
+        // Kinds 100's services and statistics filter care providers and scheins by.
+        Accounting,
+        BTag,
+        DMP,
+        DentalDigitalProcedure,
+        HzV
     }
 
     [Serializable()]

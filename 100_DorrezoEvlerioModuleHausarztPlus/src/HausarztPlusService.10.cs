@@ -102,7 +102,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 				// Fallback: the first HZV care provider of the cost center that yields any
 				// contract becomes cp, and its first number and ID replace those of the patient's
 				// selected provider.
-				foreach (var costCenterCp in costCenter.GetCareProviders(AccountingMode.HZV))
+				foreach (var costCenterCp in costCenter.GetCareProviders(AccountingMode.HzV))
 				{
 					foreach (var p in costCenterCp.getCareProviderParticipations(costCenter.ID, DateTime.Today))
 					{
@@ -464,7 +464,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 											ScheinDiagnoses.Exists(
 												p2 =>
 													p2.CustomDiagnosis.Diagnosis.FK6001.Equals(p1.Code) &&
-													p2.FK6003 == DiagnosticSureness.Gesichert);
+													p2.FK6003 == DiagnosticSureness.Assured);
 									}
 									if (!found)
 									{
@@ -472,7 +472,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 											PermDiagnoses.Exists(
 												p2 =>
 													p2.PermanentDiagnosis.CustomDiagnosis.Diagnosis.FK6001.Equals(p1.Code) &&
-													p2.FK3674 == DiagnosticSureness.Gesichert);
+													p2.FK3674 == DiagnosticSureness.Assured);
 									}
 								});
 								if (found)

@@ -443,9 +443,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
           pp.PatientCancellationDate = DateTime.Now;
           // Any other status is replaced by TerminatedByChoice, because only the two terminated
           // states are accepted for a cancellation.
-          if (pp.ParticipationInfo != ParticipationInfoType.TerminatedByChoice && pp.ParticipationInfo != ParticipationInfoType.Terminated)
+          if (pp.ParticipationInfo != ParticipationInfoType.PatientCancellation && pp.ParticipationInfo != ParticipationInfoType.Terminated)
           {
-            pp.ParticipationInfo = ParticipationInfoType.TerminatedByChoice; //in der PPAD nur diese 2 Fälle zulässig
+            pp.ParticipationInfo = ParticipationInfoType.PatientCancellation; //in der PPAD nur diese 2 Fälle zulässig
           }
           ptpaback = serv.DETECancelProcess(pp);
           if(ptpaback != null && ptpaback.HasError)

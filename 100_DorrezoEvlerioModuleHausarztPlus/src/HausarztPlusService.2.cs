@@ -165,14 +165,14 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                         // Only electronic dispatch stamps the dispatch date and status; for other
                         // dispatch types the status stays as supplied, so SaveAccount below runs
                         // only for accounts already marked Dispatched.
-                        if (dispatchType == DispatchType.Electronic)
+                        if (dispatchType == DispatchType.Online)
                         {
                             foreach (Account account in accounts)
                             {
                                 if (ok)
                                 {
                                     account.DispatchDate = DateTime.Now;
-                                    account.DispatchStatus = DispatchStatus.Dispatched;
+                                    account.DispatchStatus = DispatchStatus.Sent;
 
                                     // Nachversand befüllen:
                                     if (account.DispatchType == DispatchType.SamedayDispatch)
@@ -189,11 +189,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
                         // Copies and test runs are never saved to the backend; only direct billing
                         // persists accounts and can close Scheine.
-                        if (accountingType == AccountingType.Direct) // nur bei echten Abrechnungen die Abrechnung ins HausarztPlus-Backend übertragen
+                        if (accountingType == AccountingType.Accounting) // nur bei echten Abrechnungen die Abrechnung ins HausarztPlus-Backend übertragen
                         {
                             foreach (Account account in accounts)
                             {
-                                if (account.DispatchStatus == DispatchStatus.Dispatched)
+                                if (account.DispatchStatus == DispatchStatus.Sent)
                                 {
                                     List<IvSchein> closedScheine;
                                     // Scheine are closed only for outpatient accounts and only
@@ -273,7 +273,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 {
                     // The transfer protocol is shown only for dispatched accounts with a non-empty
                     // protocol whose contract has ABRG933 today; the name match ignores case.
-                    if (acc.DispatchStatus == DispatchStatus.Dispatched && acc.AccountTransferProtocol != null 
+                    if (acc.DispatchStatus == DispatchStatus.Sent && acc.AccountTransferProtocol != null 
                         && acc.AccountTransferProtocol.Length != 0 && integratedCareVertraege != null 
                         && integratedCareVertraege.Exists((p) => p.IdentifyingName.Equals(acc.IdentifyingContractName, StringComparison.InvariantCultureIgnoreCase)))
                     {

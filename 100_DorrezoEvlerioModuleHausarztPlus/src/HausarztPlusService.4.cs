@@ -250,11 +250,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                     //2014-12-18414 - 89/11 Änderung der IIP-Pseudobescheindungsart (SZF: 31408)
                     if (orgpp.IsParticipationByProxy)
                     {
-                      orgpp.ParticipationInfo = ParticipationInfoType.Pseudobescheinigung;
+                      orgpp.ParticipationInfo = ParticipationInfoType.PseudoParticipation;
                     }
                     else
                     {
-                      orgpp.ParticipationInfo = ParticipationInfoType.Normal;
+                      orgpp.ParticipationInfo = ParticipationInfoType.None;
                     }
 
                     if (orgpp.HandedOver != activateLannetor.HandedOver)
@@ -402,7 +402,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                   PatientId = patientParticipationDetails[0].PatientID,
                   PrivacyPolicyAcknowledged = DateTime.Today,
                   IsParticipationByProxy = IsFaVContract(patientParticipationDetails[0].IdentifyingName) || activateLannetor.PseudoParticipation,
-                  ParticipationInfo = IsFaVContract(patientParticipationDetails[0].IdentifyingName) || activateLannetor.PseudoParticipation ? ParticipationInfoType.Pseudobescheinigung : ParticipationInfoType.Normal,
+                  ParticipationInfo = IsFaVContract(patientParticipationDetails[0].IdentifyingName) || activateLannetor.PseudoParticipation ? ParticipationInfoType.PseudoParticipation : ParticipationInfoType.None,
                   HandedOver = pin ? activateLannetor.HandedOver : null,
                   Received = pin ? activateLannetor.Received : null,
                   TypeOfParticipation = patientParticipationDetails[0].TypeOfParticipation
@@ -423,7 +423,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 {
                   // The patient record gets the date from the dialog, which can be earlier than
                   // the adjusted start stored on the participation.
-                  UpdatePhrContractEntry(pId, pp.CostCenterId, pp.CareProviderId, pp.PatientId, pp.IdentifyingContractName, activateLannetor.ParticipationFrom, ParticipationStatus.Participating, pp.TypeOfParticipation);
+                  UpdatePhrContractEntry(pId, pp.CostCenterId, pp.CareProviderId, pp.PatientId, pp.IdentifyingContractName, activateLannetor.ParticipationFrom, ParticipationStatus.Current, pp.TypeOfParticipation);
                   if (pp.TypeOfParticipation == ParticipationType.IntegratedCare && kvk != null && kvk.IsApprovedForQuarter(DateTime.Today))
                   {
 
@@ -487,7 +487,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
                 foreach (PatientParticipationDetail ppParts in patientParticipationDetails)
                 {
-                  UpdatePhrContractEntry(ppParts.PatientParticipationID, ppParts.CostCenterId, ppParts.CareProviderID, ppParts.PatientID, ppParts.IdentifyingName, activateLannetor.ParticipationFrom, ParticipationStatus.Participating, ppParts.TypeOfParticipation); 
+                  UpdatePhrContractEntry(ppParts.PatientParticipationID, ppParts.CostCenterId, ppParts.CareProviderID, ppParts.PatientID, ppParts.IdentifyingName, activateLannetor.ParticipationFrom, ParticipationStatus.Current, ppParts.TypeOfParticipation); 
                 }
                 Quarter selectedDateQuarter = new Quarter(activateLannetor.ParticipationFrom);
                 Quarter currentDateQuarter = new Quarter(DateTime.Now);

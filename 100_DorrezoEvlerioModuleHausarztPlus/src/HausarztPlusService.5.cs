@@ -228,7 +228,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                                                            participation.PatientId,
                                                            participation.IdentifyingContractName,
                                                            participation.ParticipationRequested.Value,
-                                                           ParticipationStatus.Requested,
+                                                           ParticipationStatus.InProcess,
                                                            participation.TypeOfParticipation);
 
                                 }

@@ -225,7 +225,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                     }
 
                     // [MFR1-155328] Teilnahme wurde gekündigt -> Kündigungsgrund ändern.
-                    patientParticipation.ParticipationInfo = ParticipationInfoType.TeilnahmeBeendet;
+                    patientParticipation.ParticipationInfo = ParticipationInfoType.Terminated;
 
                     // The participation info is set to "ended" before the cancel call, so the
                     // cancellation stores that reason.
@@ -256,7 +256,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             switch (patientParticipation.TypeOfParticipation)
             {
                 case ParticipationType.IntegratedCare:
-                case ParticipationType.IntegratedCareInternalContract:
+                case ParticipationType.IntegratedCareContract:
                     // The integrated care lookup uses the current time, while S3C below uses
                     // today's date.
                     var contract = World.Instance.IntegratedCareContracts.getIntegratedCareContract(patientParticipation.CostCenterId, patientParticipation.IdentifyingContractName, DateTime.Now);
@@ -417,7 +417,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                             patientParticipation.ParticipationRequested = DateTime.Now.Date;
                             patientParticipation.PrivacyPolicyAcknowledged = DateTime.Now.Date;
                             patientParticipation.ParticipationUntil = careProviderParticipation.ParticipationUntil;
-                            patientParticipation.ParticipationInfo = ParticipationInfoType.FachaerztewechselAntrag;
+                            patientParticipation.ParticipationInfo = ParticipationInfoType.PhysicianAlternation;
 
                             // [MFR1-154891] PatientParticipationId wird doch benötigt!
                             patientParticipation.PatientParticipationId = CreatePatientParticipation(patientParticipation);
@@ -440,7 +440,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
                             // [MFR1-154891] PHR Update
                             UpdatePhrContractEntry(patientParticipation.PatientParticipationId, applyForPhysicianAlternationInfo.SelectedCostCenterId, patientParticipation.CareProviderId, patientParticipation.PatientId,
-                                patientParticipation.IdentifyingContractName, patientParticipation.ParticipationRequested.Value, ParticipationStatus.AntragGestellt, patientParticipation.TypeOfParticipation);
+                                patientParticipation.IdentifyingContractName, patientParticipation.ParticipationRequested.Value, ParticipationStatus.InProcess, patientParticipation.TypeOfParticipation);
                             
                             return true;
                         }

@@ -52,9 +52,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             // participation for it.
             if (participations != null)
             {
-                if (participations.Exists(p => p.TypeOfParticipation == ParticipationType.Treatment))
+                if (participations.Exists(p => p.TypeOfParticipation == ParticipationType.MedicalCare))
                 {
-                    PatientParticipation participation = participations.Find(p => p.TypeOfParticipation == ParticipationType.Treatment);
+                    PatientParticipation participation = participations.Find(p => p.TypeOfParticipation == ParticipationType.MedicalCare);
 
                     // is participation a continuation contract participation ??
                     if ((participation != null) && (careProvider != null) && (costCenter != null))
@@ -80,7 +80,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                             // Called before the null check on the next line, so a null list from
                             // the lookup fails here; the group is taken from the first remaining
                             // treatment participation.
-                            cp.RemoveAll(p => p.TypeOfParticipation != ParticipationType.Treatment);
+                            cp.RemoveAll(p => p.TypeOfParticipation != ParticipationType.MedicalCare);
 
                             if ((cp != null) && (cp.Count > 0))
                             {
@@ -118,24 +118,24 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                                 switch (patient.Gender)
                                 {
                                     case GenderDef.No://kein prüfen
-                                        returnValue.Patient.Gender = S3CGender.Unknown;
+                                        returnValue.Patient.Gender = S3CGender.u;
                                         break;
                                     case GenderDef.Female://weiblich
-                                        returnValue.Patient.Gender = S3CGender.Female;
+                                        returnValue.Patient.Gender = S3CGender.f;
                                         break;
                                     case GenderDef.Male://male
-                                        returnValue.Patient.Gender = S3CGender.Male;
+                                        returnValue.Patient.Gender = S3CGender.m;
                                         break;
                                     // no_information and any unlisted value both map to Indiffent,
                                     // while No maps to Unknown.
                                     case GenderDef.no_information://kein prüfen
-                                        returnValue.Patient.Gender = S3CGender.Indiffent;
+                                        returnValue.Patient.Gender = S3CGender.x;
                                         break;
                                     case GenderDef.divers://divers
-                                        returnValue.Patient.Gender = S3CGender.Diverse;
+                                        returnValue.Patient.Gender = S3CGender.d;
                                         break;
                                     default://nicht angegeben
-                                        returnValue.Patient.Gender = S3CGender.Indiffent;
+                                        returnValue.Patient.Gender = S3CGender.x;
                                         break;
                                 }
 
@@ -447,14 +447,14 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                         }
                         else
                         {
-                            if (result.Texts.Exists(p => (p.KindOfInfo == S3CKindOfInfo.Information) || (!p.Modal)))
+                            if (result.Texts.Exists(p => (p.KindOfInfo == S3CKindOfInfo.Info) || (!p.Modal)))
                             {
                                 if(uiService != null && phrService != null)
                                 {
                                     // Mutates the caller's result so its first text reads as a
                                     // non-modal information text.
                                     result.Texts[0].Modal = false;
-                                    result.Texts[0].KindOfInfo = S3CKindOfInfo.Information;
+                                    result.Texts[0].KindOfInfo = S3CKindOfInfo.Info;
 
                                     // init status information
                                     StatusInformation si = new StatusInformation();
@@ -465,7 +465,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
                                     // build tooltip text
                                     string ttT = string.Empty;
-                                    foreach (S3CRuleText rt in result.SortedTexts.FindAll(p => (p.KindOfInfo == S3CKindOfInfo.Information) || (!p.Modal)))
+                                    foreach (S3CRuleText rt in result.SortedTexts.FindAll(p => (p.KindOfInfo == S3CKindOfInfo.Info) || (!p.Modal)))
                                     {
                                         if (!string.IsNullOrEmpty(ttT))
                                         {
@@ -488,7 +488,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                                         r = result.Clone();
 
                                         // only leave texts which should've been displayed on the patient screen
-                                        r.Texts.RemoveAll(p => ((p.KindOfInfo != S3CKindOfInfo.Information) && !p.Modal) || (p.Modal));
+                                        r.Texts.RemoveAll(p => ((p.KindOfInfo != S3CKindOfInfo.Info) && !p.Modal) || (p.Modal));
 
                                         // set types in order to display them in the dialog
                                         foreach (S3CRuleText rt in r.Texts)

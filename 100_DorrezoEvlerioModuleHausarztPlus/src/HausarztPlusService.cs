@@ -687,12 +687,12 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 return null;
             }
 
-            if (dispatchType == DispatchType.Electronic)
+            if (dispatchType == DispatchType.Online)
             {
                 var eshipping = new EShippingDialog();
                 eshipping.CareProviderID = careProviderID;
 
-                if (accountingType == Beo.HausarztPlus.AccountingType.TestAccounting)
+                if (accountingType == Beo.HausarztPlus.AccountingType.TestRun)
                     eshipping.SetTestRun();
                 
                 if (eshipping.ShowDialog(owner) != DialogResult.OK)
@@ -784,7 +784,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 List<Dorrezo.Evlerio.Security.AbrechnungsInfo> abrechnungsInfos = new List<Security.AbrechnungsInfo>(_UserManagementService.GetSelectedCostCenter().AbrechnungsInfos);
                 if (abrechnungsInfos != null)
                 {
-                    bool igelAbrAvailable = abrechnungsInfos.Exists(p => p.AbrechnungsArt == Security.AccountingMode.IGeL);
+                    bool igelAbrAvailable = abrechnungsInfos.Exists(p => p.AbrechnungsArt == Security.AccountingMode.IGEL);
                     bool bgrAbrAvailable = abrechnungsInfos.Exists(p => p.AbrechnungsArt == Security.AccountingMode.BG);
                     bool privatAbrAvailable = abrechnungsInfos.Exists(p => p.AbrechnungsArt == Security.AccountingMode.Privat);
 

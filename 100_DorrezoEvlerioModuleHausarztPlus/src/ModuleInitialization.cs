@@ -936,7 +936,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             if (hpService != null)
             {
                 OBVINORDocument newDoc = new OBVINORDocument();
-                newDoc.DataType = OBVINORDataType.Einweisung;
+                newDoc.DataType = OBVINORDataType.EB;
                 hpService.OpenSubViewForHAEVGE(newDoc);
             }
         }

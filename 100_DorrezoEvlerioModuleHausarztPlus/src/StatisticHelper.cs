@@ -66,9 +66,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             }
 
 
-            if (arts.Contains(AccountingMode.GKV))
+            if (arts.Contains(AccountingMode.Gesetzlich))
             {
-                list.Add(new ComboBoxItem(SR.GesetzlichGebuehrenordnung, AccountingMode.GKV));
+                list.Add(new ComboBoxItem(SR.GesetzlichGebuehrenordnung, AccountingMode.Gesetzlich));
             }
 
             if (arts.Contains(AccountingMode.Privat))
@@ -76,9 +76,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 list.Add(new ComboBoxItem(SR.PrivatGebuehrenordnung, AccountingMode.Privat));
             }
 
-            if (arts.Contains(AccountingMode.IGeL))
+            if (arts.Contains(AccountingMode.IGEL))
             {
-                list.Add(new ComboBoxItem(SR.IGeLGebuehrenordnung, AccountingMode.IGeL));
+                list.Add(new ComboBoxItem(SR.IGeLGebuehrenordnung, AccountingMode.IGEL));
             }
 
             if (arts.Contains(AccountingMode.BG))
@@ -95,7 +95,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             // the list stays empty, and setting SelectedIndex to 0 below then throws.
             if (list.Count > 1)
             {
-                list.Insert(0, new ComboBoxItem(SR.AllGebuehrenOrdnung, AccountingMode.Unspecified));
+                list.Insert(0, new ComboBoxItem(SR.AllGebuehrenOrdnung, AccountingMode.All));
             }
 
             comboBox.DataSource = list;
@@ -308,8 +308,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             BindingList<ComboBoxItem> list = new BindingList<ComboBoxItem>();
             // A null tag stands for "all record types".
             list.Add(new ComboBoxItem(SR.Alle, null));
-            list.Add(new ComboBoxItem(ScheinType.AllgemeinerKrankenSchein.GetDisplayText(), ScheinType.AllgemeinerKrankenSchein));
-            list.Add(new ComboBoxItem(ScheinType.UeberweisungSchein.GetDisplayText(), ScheinType.UeberweisungSchein));
+            list.Add(new ComboBoxItem(ScheinType.AmbulanteBehandlung.GetDisplayText(), ScheinType.AmbulanteBehandlung));
+            list.Add(new ComboBoxItem(ScheinType.Ueberweisung.GetDisplayText(), ScheinType.Ueberweisung));
             list.Add(new ComboBoxItem(ScheinType.VorsorgeSchein.GetDisplayText(), ScheinType.VorsorgeSchein));
             list.Add(new ComboBoxItem(ScheinType.ChroniSchein.GetDisplayText(), ScheinType.ChroniSchein));
 
@@ -325,7 +325,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             var result = string.Empty;
             switch (mode)
             {
-                case AccountingMode.Unspecified:
+                case AccountingMode.All:
                 {
                     result = SR.AllGebuehrenOrdnung;
                     break;
@@ -337,7 +337,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                     break;
                 }
 
-                case AccountingMode.GKV:
+                case AccountingMode.Gesetzlich:
                 {
                     result = SR.GesetzlichGebuehrenordnung;
                     break;
@@ -355,7 +355,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                     break;
                 }
 
-                case AccountingMode.IGeL:
+                case AccountingMode.IGEL:
                 {
                     result = SR.IGeLGebuehrenordnung;
                     break;

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace TXTextControl
 {
     /// <summary>A caret position by character index; location and caret size in twips.</summary>
-    public class InputPosition
+    public partial class InputPosition
     {
         public InputPosition(int textPosition) { TextPosition = textPosition; }
         public InputPosition(int textPosition, Point location, Size caretSize) : this(textPosition)
@@ -24,7 +24,7 @@ namespace TXTextControl
     public enum HeaderFooterType { Header = 1, Footer = 2, FirstHeader = 4, FirstFooter = 8, All = Header | Footer | FirstHeader | FirstFooter }
 
     /// <summary>A header or footer of a section: a text of its own with a selection.</summary>
-    public class HeaderFooter
+    public partial class HeaderFooter
     {
         private readonly RichTextBox _Box = new RichTextBox();
         public HeaderFooter(HeaderFooterType type)
@@ -44,7 +44,7 @@ namespace TXTextControl
     }
 
     /// <summary>A field of the text: its name and text.</summary>
-    public class TextField
+    public partial class TextField
     {
         public string Name { get; set; }
         public string Text { get; set; }
@@ -185,7 +185,7 @@ namespace TXTextControl
         /// <summary>Appends a section (A4, as the first) that begins as the break kind says.</summary>
         public bool Add(SectionBreakKind breakKind)
         {
-            Section section = new Section(new SectionFormat(new Size(827, 1169)) { BreakKind = breakKind });
+            Section section = new Section(new SectionFormat(new PageSize(210, 297)) { BreakKind = breakKind });
             _Sections.Add(section);
             section.Number = _Sections.Count;
             return true;
@@ -220,7 +220,12 @@ namespace TXTextControl
             get
             {
                 Point p = GetPositionFromCharIndex(SelectionStart);
-                return new InputPosition(SelectionStart, new Point(p.X * 15, p.Y * 15), new Size(15, Font.Height * 15));
+                int line = GetLineFromCharIndex(SelectionStart);
+                return new InputPosition(SelectionStart, new Point(p.X * 15, p.Y * 15), new Size(15, Font.Height * 15))
+                {
+                    Line = line + 1,
+                    Column = SelectionStart - Math.Max(0, GetFirstCharIndexFromLine(line))
+                };
             }
             set
             {

@@ -9,7 +9,7 @@ using System.IO;
 
 namespace TXTextControl.Proofing
 {
-    public class TXSpellChecker : Component
+    public partial class TXSpellChecker : Component
     {
         private readonly HashSet<string> _Words = new HashSet<string>(StringComparer.CurrentCultureIgnoreCase);
 
@@ -42,9 +42,33 @@ namespace TXTextControl.Proofing
     }
 
     /// <summary>Words the user added, checked beside the main dictionary.</summary>
-    public class UserDictionary
+    public partial class UserDictionary
     {
         private readonly HashSet<string> _Words = new HashSet<string>(StringComparer.CurrentCultureIgnoreCase);
+        public UserDictionary() { }
+        /// <summary>Loads the words of a word-list file (one word a line).</summary>
+        public UserDictionary(string fileName)
+        {
+            Name = Path.GetFileName(fileName);
+            if (File.Exists(fileName))
+                foreach (string word in File.ReadAllLines(fileName))
+                    if (word.Trim().Length > 0) _Words.Add(word.Trim());
+        }
+        public void RemoveWord(string word)
+        {
+            if (word != null) _Words.Remove(word);
+        }
+        public void Save(out string[] words)
+        {
+            words = new string[_Words.Count];
+            _Words.CopyTo(words);
+        }
+        public void Save(string fileName)
+        {
+            string[] words;
+            Save(out words);
+            File.WriteAllLines(fileName, words);
+        }
 
         public string Name { get; set; }
         public bool IsSpellCheckingEnabled { get; set; }

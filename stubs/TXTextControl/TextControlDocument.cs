@@ -31,9 +31,9 @@ namespace TXTextControl
     public enum StringStreamType { PlainText = 1, RichTextFormat = 5, HTMLFormat = 4, InternalUnicodeFormat = 16 }
     public enum BinaryStreamType { InternalUnicodeFormat = 10, MSWord = 9, WordprocessingML = 13, AdobePDF = 12, AdobePDFA = 14 }
     public enum StreamType { PlainText = 1, HTMLFormat = 4, RichTextFormat = 5, MSWord = 9, AdobePDF = 12, WordprocessingML = 13 }
-    public enum ImageSaveMode { SaveAsData, ModifiedJpegImages }
+    public enum ImageSaveMode { SaveAsData, ModifiedJpegImages, JpegCompression }
     [Flags]
-    public enum DocumentAccessPermissions { None = 0, AllowAll = 255 }
+    public enum DocumentAccessPermissions { None = 0, AllowAll = 255, All = AllowAll }
 
     /// <summary>Document properties written with a saved document.</summary>
     public class SaveSettings
@@ -75,9 +75,9 @@ namespace TXTextControl
 
     public partial class SectionFormat
     {
-        public SectionFormat(Size pageSize) { PageSize = pageSize; }
-        /// <summary>Page size in the control's page unit multiplied by 100 dpi (A4 here).</summary>
-        public Size PageSize { get; private set; }
+        public SectionFormat(PageSize pageSize) { PageSize = pageSize; }
+        /// <summary>Page size (A4 in millimetres unless set).</summary>
+        public PageSize PageSize { get; set; }
     }
 
     public partial class Section
@@ -88,7 +88,7 @@ namespace TXTextControl
 
     public partial class SectionCollection : IEnumerable
     {
-        private readonly List<Section> _Sections = new List<Section> { new Section(new SectionFormat(new Size(827, 1169))) };
+        private readonly List<Section> _Sections = new List<Section> { new Section(new SectionFormat(new PageSize(210, 297))) };
         public Section GetItem() { return _Sections[0]; }
         public IEnumerator GetEnumerator() { return _Sections.GetEnumerator(); }
     }
@@ -140,11 +140,13 @@ namespace TXTextControl
         {
             if (type == StringStreamType.RichTextFormat || type == StringStreamType.InternalUnicodeFormat) LoadRtfOrText(text);
             else base.Text = text ?? string.Empty;
+            OnDocumentLoaded();
         }
 
         public void Load(byte[] data, BinaryStreamType type)
         {
             LoadRtfOrText(data == null ? string.Empty : Encoding.UTF8.GetString(data));
+            OnDocumentLoaded();
         }
 
         /// <summary>Loads a file: RTF and internal files as RTF, any other as text.</summary>
@@ -153,6 +155,7 @@ namespace TXTextControl
             string content = File.ReadAllText(path);
             if (type == StreamType.RichTextFormat) LoadRtfOrText(content);
             else base.Text = content;
+            OnDocumentLoaded();
         }
 
         public void Save(out string text, StringStreamType type)

@@ -62,6 +62,13 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
     [DisplayText("Behandlung im Vertretung")]
     ProxyAction = PseudoParticipation,
     [DisplayText("Arztwechsel beantragt")]
-    TeamphysicianAlternation = PhysicianAlternation
+    TeamphysicianAlternation = PhysicianAlternation,
+
+    // Kinds the PTV import and 100's contract service set.
+    Conflict = ClosedAutomatically + 1,
+    Aufhebung,
+    AU,
+    PostDPP,
+    Terminated
   }
 }

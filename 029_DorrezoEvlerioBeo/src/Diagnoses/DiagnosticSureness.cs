@@ -64,6 +64,8 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
     [DisplayText("V")]
     NotExcluded = SuspicionOf,
     [DisplayText("V")]
-    Vorstellungsanlass = SuspicionOf
+    Vorstellungsanlass = SuspicionOf,
+    // The acute diagnosis 100's participation sender sets.
+    Acute = SuspicionOf + 1
   }
 }

@@ -22,6 +22,11 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// <summary>
     /// Enum - Verordnungen
     /// </summary>
-    Verordnungen
+    Verordnungen,
+    // Account contents of 100's shipping: accounting, advance payment, ambulant and stationary.
+    Abrechnung,
+    Abschlag,
+    Ambulant,
+    Stationär
   }
 }

@@ -30,6 +30,11 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     Unknown = -1,
 
     /// <summary>Teilweise abgerechnet (the patient view's contract check reads it beside Accounted)</summary>
-    PartiallyAccounted = 8
+    PartiallyAccounted = 8,
+    // States of 100's accounting checks (on-call service; accounts locked against edits).
+    HinterBD = 9,
+    MitBD = 10,
+    OhneBD = 11,
+    CanNotDeleteOrEdit = 12
   }
 }

@@ -33,6 +33,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
 
     /// <summary>The audit of the IV daily statistic (104 DailyStatisticService).</summary>
     Ifl,
-    Undetermined
+    Undetermined,
+    // The audit of a patient's participation services (100).
+    PatientParticipation
   }
 }

@@ -28,6 +28,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// Fehlerhaft
     /// </summary>
     [DisplayText("Fehler")]
-    Failed
+    Failed,
+    // An account whose dispatch was cancelled (100's shipping).
+    Cancelled
   }
 }

@@ -29,6 +29,18 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// Nicht definiert
     /// </summary>
     [DisplayText("nicht definiert")]
-    Undefined = 99
+    Undefined = 99,
+
+    // Contexts of 100's OBVINOR views and networking dialogs.
+    [DisplayText("eRezept")]
+    eRezept = 3,
+    [DisplayText("KVNO")]
+    KVNO,
+    [DisplayText("Telemedizin")]
+    Telemedizin,
+    [DisplayText("VALRODEX")]
+    VALRODEX,
+    [DisplayText("Vernetzung")]
+    NETWORKING
   }
 }

@@ -40,6 +40,9 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// eAU as CDA document
     /// </summary>
     eAUCDA,
-    CDACCPXML
+    CDACCPXML,
+    // 100's eAB view: any data type, and the radiology report.
+    ALL,
+    ZRAD
   }
 }

@@ -47,6 +47,11 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// Das Dokument wurde noch nicht versandt
     /// </summary>
     [DisplayText("nicht versandt")]
-    NoState = 99
+    NoState = 99,
+    // States 100's eAB view and controller check.
+    SendSigned = 4,
+    IMPORT_PROCESSED = 5,
+    KEINE_KOPIE = 6,
+    RRN_OR_ARZT_IN_PRAXIS_PROZESSIERT = 7
   }
 }

@@ -141,6 +141,11 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         IndeterminedOtherIntegratedCare = 49,
         IGELSchein_Notfall = 50,
         Versatz = 51,
+        // The statistic's (100) preventive and chronic-care schein filters.
+        [DisplayText("Vorsorgeschein")]
+        VorsorgeSchein = 52,
+        [DisplayText("Chronikerschein")]
+        ChroniSchein = 53,
     }
     /// <summary>
     /// The underlying type is byte, so every value must stay within 0 to 255. The numbers are
@@ -774,7 +779,9 @@ namespace Dorrezo.Evlerio.Beo.Text
         CheckBox,
         TextStatic,
         TextDynamic,
-        Position
+        Position,
+        // Any field (100's text editor removes all field descriptors with it).
+        None
     }
     /// <summary>
     /// This enumeration represents the values for textfield
@@ -838,7 +845,10 @@ namespace Dorrezo.Evlerio.Beo.Text
 
         [DisplayText("Datei")]
         PatientWritingFile,
-        RagbDataReference
+        RagbDataReference,
+        // References 100's text views read from a patient writing.
+        PatientRecordEntry,
+        PatientWriting
     }
 
     public enum TextMode

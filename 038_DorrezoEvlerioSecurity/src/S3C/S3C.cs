@@ -114,7 +114,9 @@ namespace Dorrezo.Evlerio.Security.S3C
         /// the two cannot be told apart.
         /// </summary>
         Question = 3,
-        Hint = 4
+        Hint = 4,
+        // The contract-ending notice of 100's contract views.
+        ContractEnding = 5
     }
 
     #endregion Enums

@@ -50,7 +50,11 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         KVKed = 20,
         ED = 21,
         DisDmp = 22,
-        Wunschtarif = 23
+        Wunschtarif = 23,
+        // Kinds 100's contract service sets and checks.
+        AcknowledgeByPatient = 24,
+        DmpHZVTV = 25,
+        ModulAVDialyse = 26
     }
     
     public enum DispatchType
@@ -59,7 +63,12 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         Offline = 1,
         Both	= 2,
         /// <summary>Participation statements go to the health insurance.</summary>
-        HealthInsurance = 3
+        HealthInsurance = 3,
+        // Dispatch kinds of 100's participation and shipping views.
+        WELDELOR = 4,
+        Own = 5,
+        Postparticipation = 6,
+        SamedayDispatch = 7
     }
 
     /// <summary>
@@ -130,7 +139,17 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 		ITVernetzung = 10,
 		UnterstuetztDETE = 11,
 		Arriba = 12,
-		Hzv_Teilnahmekennzeichen = 13
+		Hzv_Teilnahmekennzeichen = 13,
+		// Kinds 100's contract views ask a contract about.
+		BilateralWorks = 14,
+		DB = 15,
+		FromCostCenter = 16,
+		HAEVContractNumber = 17,
+		ModulInformation = 18,
+		Properties = 19,
+		PropertyDefinition = 20,
+		WeldelorT406 = 21,
+		feeannex = 22
 	}
     
     public enum ContactDataType

@@ -390,7 +390,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
                             IntegratedCareContract iCareContract = World.Instance.IntegratedCareContracts.getIntegratedCareContract(_CurrentCostCenter, cpParticipation.IdentifyingContractName, DateTime.Today);
                             // Only contracts with accounting meta information for today are
                             // offered.
-                            if (iCareContract != null && iCareContract.hasMetaInformation(this._CurrentCostCenter, MetaInformationType.Accounting, DateTime.Today))
+                            if (iCareContract != null && iCareContract.hasMetaInformation(this._CurrentCostCenter, MetaInformationType.UebermittlungAbrechnungsdaten, DateTime.Today))
                             {
                                 KeyValuePair<string, string> kvp = new KeyValuePair<string, string>(iCareContract.IdentifyingName, iCareContract.Name);
                                 // A contract shared by several providers is listed once. The pair
@@ -625,7 +625,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
             // checked for errors below.
             foreach (Account account in accounts)
             {
-                if (account.DispatchStatus == DispatchStatus.ReadyForAccounting)
+                if (account.DispatchStatus == DispatchStatus.Pending)
                     HpService.SaveAccount(account, false, this);
             }
 

@@ -218,11 +218,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
                         // have a list to iterate.
                         if (string.IsNullOrEmpty(identifyingContractName))
                         {
-                            auditResultLogs = HpService.ProcessFullAudit(currentCostCenter.ID, careProviderID, BeoPHP.AccountingType.Billing, quarterToUse, this) ?? new List<BeoPHP.AuditResultLog>(0);
+                            auditResultLogs = HpService.ProcessFullAudit(currentCostCenter.ID, careProviderID, BeoPHP.AccountingType.Accounting, quarterToUse, this) ?? new List<BeoPHP.AuditResultLog>(0);
                         }
                         else
                         {
-                            auditResultLogs = HpService.ProcessFullAudit(currentCostCenter.ID, careProviderID, identifyingContractName, BeoPHP.AccountingType.Billing, quarterToUse, this);
+                            auditResultLogs = HpService.ProcessFullAudit(currentCostCenter.ID, careProviderID, identifyingContractName, BeoPHP.AccountingType.Accounting, quarterToUse, this);
                         }
                         // Blocks the worker until all advice fields are non-null. The clinical
                         // picture result is awaited only when it was requested. Each field is set

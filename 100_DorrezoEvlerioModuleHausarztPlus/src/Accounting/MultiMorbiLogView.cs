@@ -336,12 +336,12 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
 
         private void OnPrintPreview(object sender, CommandEventArgs e)
         {
-            this.PrintList(PrintType.PrintPreview);
+            this.PrintList(PrintType.Preview);
         }
 
         private void OnPrintSettings(object sender, CommandEventArgs e)
         {
-            this.PrintList(PrintType.PrintSettings);
+            this.PrintList(PrintType.Settings);
         }
 
         private void PrintList(PrintType printType)
@@ -367,14 +367,14 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
 
             switch (printType)
             {
-                case PrintType.PrintPreview:
+                case PrintType.Preview:
                     _PdfService.ShowPDFInAnyViewer(data, fileName, false);
                     break;
                 case PrintType.Print:
                     _PdfService.Print(data, true, false, fileName);
                     break;
                 // Differs from the plain Print case only in the third argument.
-                case PrintType.PrintSettings:
+                case PrintType.Settings:
                     _PdfService.Print(data, true, true, fileName);
                     break;
                 default:

@@ -207,7 +207,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
                             // Sent accounts show a text that depends on dispatch type: Download
                             // shows "sent", Output shows "file created", and other types show
                             // empty. Unsent accounts show the status enum name.
-                            dr["shippingstate"] = (account.DispatchStatus == Dorrezo.Evlerio.Beo.HausarztPlus.DispatchStatus.Versendet) ? (account.DispatchType == Dorrezo.Evlerio.Security.Wrapper.DispatchType.Download ? SR.ShippingHistoryView_ShippingStatus_Sent : (account.DispatchType == Dorrezo.Evlerio.Security.Wrapper.DispatchType.Output) ? SR.ShippingHistoryView_ShippingStatus_FileCreated : String.Empty) : account.DispatchStatus.ToString("g");
+                            dr["shippingstate"] = (account.DispatchStatus == Dorrezo.Evlerio.Beo.HausarztPlus.DispatchStatus.Sent) ? (account.DispatchType == Dorrezo.Evlerio.Security.Wrapper.DispatchType.Online ? SR.ShippingHistoryView_ShippingStatus_Sent : (account.DispatchType == Dorrezo.Evlerio.Security.Wrapper.DispatchType.Offline) ? SR.ShippingHistoryView_ShippingStatus_FileCreated : String.Empty) : account.DispatchStatus.ToString("g");
 
                             if (account.AccountTransferProtocol != null && account.AccountTransferProtocol.Length > 0)
                                 dr["transferprotocol"] = "anzeigen";

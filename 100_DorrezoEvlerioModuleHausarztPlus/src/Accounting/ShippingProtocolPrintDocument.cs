@@ -350,10 +350,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
 				printElements.Add(new PrintElement(item.LeistungDate.ToString("dd.MM.yyyy"), this.printFontArial10, this._ColumnStyles["leistungdate"].AbsWidth, StringAlignment.Near));
 				printElements.Add(new PrintElement(item.LeistungText, this.printFontArial10, this._ColumnStyles["leistung"].AbsWidth, StringAlignment.Near));
 				// Any type other than Eshipping is shown as print.
-				printElements.Add(new PrintElement(item.DispatchType == DispatchType.Eshipping ? SR.ShippingProtocol_DispatchType_EShipping : SR.ShippingProtocol_DispatchType_Print, this.printFontArial10, this._ColumnStyles["dispatchtype"].AbsWidth, StringAlignment.Near));
+				printElements.Add(new PrintElement(item.DispatchType == DispatchType.Online ? SR.ShippingProtocol_DispatchType_EShipping : SR.ShippingProtocol_DispatchType_Print, this.printFontArial10, this._ColumnStyles["dispatchtype"].AbsWidth, StringAlignment.Near));
 				// Sent plus Print gives "file created", sent plus Eshipping gives "sent", sent
 				// with any other type gives an empty cell; any other state prints its enum name.
-				var dispatchStatus = item.DispatchState == DispatchStatus.Sent ? item.DispatchType == DispatchType.Print ? SR.ShippingHistoryView_ShippingStatus_FileCreated : item.DispatchType == DispatchType.Eshipping ? SR.ShippingHistoryView_ShippingStatus_Sent : string.Empty : item.DispatchState.ToString("g");
+				var dispatchStatus = item.DispatchState == DispatchStatus.Sent ? item.DispatchType == DispatchType.Offline ? SR.ShippingHistoryView_ShippingStatus_FileCreated : item.DispatchType == DispatchType.Online ? SR.ShippingHistoryView_ShippingStatus_Sent : string.Empty : item.DispatchState.ToString("g");
 				printElements.Add(new PrintElement(dispatchStatus, this.printFontArial10, this._ColumnStyles["dispatchstate"].AbsWidth, StringAlignment.Near));
 				// Accounts without a dispatch date get an empty cell.
 				printElements.Add(new PrintElement(item.ShippingDate != null ? item.ShippingDate.Value.ToString("dd.MM.yyyy") : string.Empty, this.printFontArial10, this._ColumnStyles["shippingdate"].AbsWidth, StringAlignment.Near));

@@ -238,7 +238,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
         /// <param name="e">Event-Argumente.</param>
         private void OnPrintPreview(object sender, CommandEventArgs e)
         {
-            this.PrintShippingList(PrintType.PrintPreview);
+            this.PrintShippingList(PrintType.Preview);
         }
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
         /// <param name="e"></param>
         private void OnPrintSettings(object sender, CommandEventArgs e)
         {
-            this.PrintShippingList(PrintType.ChangeSettings);
+            this.PrintShippingList(PrintType.Settings);
         }
 
         /// <summary>
@@ -280,13 +280,13 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
 
             switch (printType)
             {
-                case PrintType.PrintPreview:
+                case PrintType.Preview:
                     this._PdfService.ShowPDFInAnyViewer(buffer, title, false /*no external*/);
                     break;
                 case PrintType.Print:
                     this._PdfService.Print(buffer, true, false, title);
                     break;
-                case PrintType.ChangeSettings:
+                case PrintType.Settings:
                     // Same call as Print, differing only in the third argument.
                     this._PdfService.Print(buffer, true, true, title);
                     break;
@@ -554,7 +554,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
                     // && binds tighter than ||, so in a test run the flag is set for any audit
                     // result, selected or not. Otherwise only a selected electronic entry sets it.
                     if (ar.Selected
-                            && ar.DispatchType == DispatchType.ElectronicTransmission
+                            && ar.DispatchType == DispatchType.Online
                         || testShipping)
                     {
                         hasDispatchTypeElectronicTransmission = true;
@@ -594,7 +594,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
                 // Regular shipping makes two passes, electronic transmission first and then paper.
                 // Test shipping makes one pass with ElectronicTransmission passed as dispatch
                 // type.
-                DispatchType dispatchType = DispatchType.ElectronicTransmission;
+                DispatchType dispatchType = DispatchType.Online;
 
                 bool finished = false;
 
@@ -603,8 +603,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
                     // choose accountingtype
                     AccountingType accountingType =
                             testShipping
-                            ? AccountingType.TEST_SHIPPING
-                            : AccountingType.SHIPPING;
+                            ? AccountingType.TestRun
+                            : AccountingType.Accounting;
 
                     foreach (KeyValuePair<long, List<AuditResult>> kvp in arLists)
                     {
@@ -642,7 +642,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
                             }
 
                             // add to the total list
-                            if (accountingType != AccountingType.TEST_SHIPPING)
+                            if (accountingType != AccountingType.TestRun)
                             {
                                 // Test accounts are not collected, so accList stays empty in a
                                 // test run and the method returns below after showing their
@@ -682,12 +682,12 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
                     {
                         finished = true;
                     }
-                    else if (dispatchType == DispatchType.ElectronicTransmission)
+                    else if (dispatchType == DispatchType.Online)
                     {
                         // send accounts by dispatchtype 'paper'
-                        dispatchType = DispatchType.Paper;
+                        dispatchType = DispatchType.Offline;
                     }
-                    else if (dispatchType == DispatchType.Paper)
+                    else if (dispatchType == DispatchType.Offline)
                     {
                         // set finished because its the end of the round- its time to check the accounting result
                         finished = true;

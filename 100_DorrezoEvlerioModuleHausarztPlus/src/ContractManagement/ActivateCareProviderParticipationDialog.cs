@@ -461,7 +461,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
             // 
             this.dtpParticipationFrom.FillUpCenturyNumber = 20;
             this.dtpParticipationFrom.Location = new System.Drawing.Point(199, 85);
-            this.dtpParticipationFrom.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.Date;
+            this.dtpParticipationFrom.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.DateTimeEditor;
             this.dtpParticipationFrom.Name = "dtpParticipationFrom";
             this.dtpParticipationFrom.NotifyDateAutoChangedMessage = null;
             this.dtpParticipationFrom.PromptChar = ' ';

@@ -107,7 +107,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
             // 
             this.dtpParticipationFrom.FillUpCenturyNumber = 20;
             resources.ApplyResources(this.dtpParticipationFrom, "dtpParticipationFrom");
-            this.dtpParticipationFrom.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.Date;
+            this.dtpParticipationFrom.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.DateTimeEditor;
             this.dtpParticipationFrom.Name = "dtpParticipationFrom";
             this.dtpParticipationFrom.PromptChar = ' ';
             this.dtpParticipationFrom.SelectedDate = null;
@@ -118,7 +118,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
             // 
             this.dtpParticipationUntil.FillUpCenturyNumber = 20;
             resources.ApplyResources(this.dtpParticipationUntil, "dtpParticipationUntil");
-            this.dtpParticipationUntil.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.Date;
+            this.dtpParticipationUntil.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.DateTimeEditor;
             this.dtpParticipationUntil.Name = "dtpParticipationUntil";
             this.dtpParticipationUntil.PromptChar = ' ';
             this.dtpParticipationUntil.SelectedDate = null;

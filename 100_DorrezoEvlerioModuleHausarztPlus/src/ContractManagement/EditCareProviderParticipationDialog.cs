@@ -274,7 +274,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
                     // The online connection is checked only when switching from WELDELOR to an
                     // electronic type. If no IHausarztPlusService is registered, the check counts
                     // as passed.
-                    if (dt == DispatchType.ElectronicOrPaper || dt == DispatchType.ElectronicOnly)
+                    if (dt == DispatchType.Both || dt == DispatchType.Online)
                     {
                         if (this._CareProviderParticipation.DefaultDispatchType == DispatchType.WELDELOR)
                         {

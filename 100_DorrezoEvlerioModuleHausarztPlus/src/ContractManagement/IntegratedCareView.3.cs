@@ -129,11 +129,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
                 DispatchType type = DispatchType.Own;
                 if (World.Instance.IntegratedCareContracts.IsModulContract(activeContract.IdentifyingName))
                 {
-                    type = World.Instance.IntegratedCareContracts.getIntegratedCareContract(activeContract.IdentifyingName).GetDispatchType(_UmService.GetSelectedCostCenter(), MetaInformationType.Participation, DateTime.Today);
+                    type = World.Instance.IntegratedCareContracts.getIntegratedCareContract(activeContract.IdentifyingName).GetDispatchType(_UmService.GetSelectedCostCenter(), MetaInformationType.VersichertenEinschreibungAIS, DateTime.Today);
                 }
                 else
                 {
-                    type = activeContract.GetDispatchType(_UmService.GetSelectedCostCenter(), MetaInformationType.Participation, DateTime.Today);
+                    type = activeContract.GetDispatchType(_UmService.GetSelectedCostCenter(), MetaInformationType.VersichertenEinschreibungAIS, DateTime.Today);
                 }
 
 

@@ -190,7 +190,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C
             // 
             this._dtpParticipationUntil.FillUpCenturyNumber = 20;
             resources.ApplyResources(this._dtpParticipationUntil, "_dtpParticipationUntil");
-            this._dtpParticipationUntil.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.Date;
+            this._dtpParticipationUntil.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.DateTimeEditor;
             this._dtpParticipationUntil.Name = "_dtpParticipationUntil";
             this._dtpParticipationUntil.PromptChar = ' ';
             this._dtpParticipationUntil.SelectedDate = null;

@@ -90,7 +90,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C
             // 
             this.dtpParticipationFrom.FillUpCenturyNumber = 20;
             resources.ApplyResources(this.dtpParticipationFrom, "dtpParticipationFrom");
-            this.dtpParticipationFrom.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.Date;
+            this.dtpParticipationFrom.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.DateTimeEditor;
             this.dtpParticipationFrom.Name = "dtpParticipationFrom";
             this.dtpParticipationFrom.PromptChar = ' ';
             this.dtpParticipationFrom.SelectedDate = null;
@@ -101,7 +101,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C
             // 
             this.dtpParticipationUntil.FillUpCenturyNumber = 20;
             resources.ApplyResources(this.dtpParticipationUntil, "dtpParticipationUntil");
-            this.dtpParticipationUntil.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.Date;
+            this.dtpParticipationUntil.Mode = Dorrezo.Evlerio.Win.CustomDateTimePicker.CustomDateTimeControlMode.DateTimeEditor;
             this.dtpParticipationUntil.Name = "dtpParticipationUntil";
             this.dtpParticipationUntil.PromptChar = ' ';
             this.dtpParticipationUntil.SelectedDate = null;

@@ -547,7 +547,7 @@ public class S3CIntegratedCareView : SubView
                         if (this._Participations.Find(p => p.IdentifyingContractName == contract.ContractNumber
                                          && p.CareProviderId == careProviderId
                                          && p.ParticipationFrom != null
-                                         && p.TypeOfParticipation == ParticipationType.HausarztPlus) != null)
+                                         && p.TypeOfParticipation == ParticipationType.HA) != null)
                         {
                             ret.Add(contract);
                         }
@@ -558,7 +558,7 @@ public class S3CIntegratedCareView : SubView
                                                                                            && p.ParticipationFrom != null
                                                                                            && p.TypeOfParticipation ==
                                                                                            ParticipationType
-                                                                                               .HausarztPlus);
+                                                                                               .HA);
                             if (hlist != null
                                 && hlist.Count > 0)
                             {
@@ -589,7 +589,7 @@ public class S3CIntegratedCareView : SubView
                 .getCareProviderParticipations(this._CurrentCostCenter.ID, DateTime.Today);
         // The list is filtered before the null check below, so a null result would already fail on
         // this line.
-        this._Participations.RemoveAll(p => p.TypeOfParticipation != ParticipationType.HausarztPlus);
+        this._Participations.RemoveAll(p => p.TypeOfParticipation != ParticipationType.HA);
 
         this._ParticipationDict.Clear();
         if (_Participations != null)
@@ -614,7 +614,7 @@ public class S3CIntegratedCareView : SubView
         List<CareProviderParticipation> l_Participations =
             Dorrezo.Evlerio.Security.CareProvider.FindByID(careProviderId)
                 .getCareProviderParticipations(this._CurrentCostCenter.ID);
-        l_Participations.RemoveAll(p => p.TypeOfParticipation != ParticipationType.HausarztPlus);
+        l_Participations.RemoveAll(p => p.TypeOfParticipation != ParticipationType.HA);
 
         this._ParticipationHistoryDict.Clear();
         if (l_Participations != null)

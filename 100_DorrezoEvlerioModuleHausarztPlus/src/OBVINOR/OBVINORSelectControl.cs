@@ -114,9 +114,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
             {
                 switch (_View.DataType)
                 {
-                    case Beo.HausarztPlus.OBVINORDataType.AB:
+                    case Beo.HausarztPlus.OBVINORDataType.eAB:
                         return _MandantoriesAB.Exists(delegate(Beo.HausarztPlus.ITVEeDataTypes p) { return p.Equals(DataType); });
-                    case Beo.HausarztPlus.OBVINORDataType.EE:
+                    case Beo.HausarztPlus.OBVINORDataType.EB:
                         return _MandantoriesEE.Exists(delegate (Beo.HausarztPlus.ITVEeDataTypes p) { return p.Equals(DataType); });
                     default:
                         return false;
@@ -233,7 +233,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
 
                 switch (_View.DataType)
                 {
-                    case Beo.HausarztPlus.OBVINORDataType.EE:
+                    case Beo.HausarztPlus.OBVINORDataType.EB:
                         switch (_Type)
                         {
                             case Beo.HausarztPlus.ITVEeDataTypes.Allergien:
@@ -256,7 +256,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                                 break; //Nothing to do here!
                         }
                         break;
-                    case Beo.HausarztPlus.OBVINORDataType.AB:
+                    case Beo.HausarztPlus.OBVINORDataType.eAB:
                         break; //Nothing to do here!
                 }
 

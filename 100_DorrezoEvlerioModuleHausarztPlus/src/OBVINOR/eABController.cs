@@ -779,7 +779,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
             OBVINORCertificateInfo ci = null;
             // Signature details are fetched only for documents whose WELDELOR state is Send or
             // SendSigned. Otherwise the empty copy has no XML and nothing is shown.
-            if (_Document.WELDELORState == OBVINORDocumentWELDELORState.Send || _Document.WELDELORState == OBVINORDocumentWELDELORState.SendSigned)
+            if (_Document.WELDELORState == OBVINORDocumentWELDELORState.InDelivery || _Document.WELDELORState == OBVINORDocumentWELDELORState.SendSigned)
             {
                 doc.CDAXMLData = _Document.CDAXMLData;
                 doc.CareProviderId = _Document.CareProviderId;
@@ -824,7 +824,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
             OBVINORDocument doc = new OBVINORDocument();
             // Only documents already sent or signed reuse their stored PDF and IDs. Any other
             // state builds a new PDF with the currently selected care provider and cost center.
-            if (_Document.State == OBVINORDocumentState.Send || _Document.State == OBVINORDocumentState.Signed)
+            if (_Document.State == OBVINORDocumentState.Sent || _Document.State == OBVINORDocumentState.Signed)
             {
                 doc.DataPDF = _Document.DataPDF;
                 doc.CareProviderId = _Document.CareProviderId;
@@ -916,7 +916,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
         /// </summary>
         internal OBVINORActionState SendDocument()
         {
-            OBVINORActionState state = OBVINORActionState.Failure;
+            OBVINORActionState state = OBVINORActionState.error;
             try
             {
                 Schein schein = _smService.CurrentSchein;
@@ -935,7 +935,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                         _eABView.SetWaitCursor(false);
                         if (_Document != null && !_Document.HasErrors)
                         {
-                            state = OBVINORActionState.Success;
+                            state = OBVINORActionState.successfull;
                             MessageDialog.ShowInformation("Der " + _Document.DataTypeText + " wurde erfolgreich versendet.");
                         }
                         else if (_Document != null)
@@ -999,7 +999,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                                 _Document.PatientId = _Patient.PatientID;
                                 // State and errors are reset so the document is treated as new
                                 // input for validation and signing.
-                                _Document.State = OBVINORDocumentState.Initial;
+                                _Document.State = OBVINORDocumentState.Created;
                                 _Document.Errors.Clear();
                                 _Document.ErrorText = String.Empty;
                                 // A saved document uses its database ID as identifier. An unsaved
@@ -1040,7 +1040,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                                     // signing continues.
                                     if (transmittedDocument.HasErrors)
                                     {
-                                        return OBVINORActionState.Failure;
+                                        return OBVINORActionState.error;
                                     }
                                 }
                                 //Sign
@@ -1064,7 +1064,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                                         ChangePatientRecordEntryText(_Document);
                                         _eABView.SetWaitCursor(false);
 
-                                        state = OBVINORActionState.Success;
+                                        state = OBVINORActionState.successfull;
                                         MessageDialog.ShowInformation("Der " + _Document.DataTypeText + " wurde erfolgreich versendet.");
                                     }
                                     else
@@ -1097,13 +1097,13 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                         {
                             // This branch is reached when the password dialog gives no password or
                             // no provider.
-                            state = OBVINORActionState.Cancel;
+                            state = OBVINORActionState.cancelled;
                         }
                     }
                 }
                 else
                 {
-                    state = OBVINORActionState.Cancel;
+                    state = OBVINORActionState.cancelled;
                 }
             }
             catch (System.Exception)
@@ -1138,7 +1138,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                         string statetxt = String.Empty;
                         // Sent and signed exclusively add one date suffix, sent taking precedence.
                         // WELDELOR states are added on top, with the copy's state marked "Kopie".
-                        if (obvinorDoc.State == OBVINORDocumentState.Send)
+                        if (obvinorDoc.State == OBVINORDocumentState.Sent)
                         {
                             AddPREChanges(pre, ", gesendet via OBVINOR am " + obvinorDoc.SendDate.Value.ToString("dd.MM.yyyy"));
                         }
@@ -1146,11 +1146,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                         {
                             AddPREChanges(pre, ", signiert am " + obvinorDoc.SignatureDate.Value.ToString("dd.MM.yyyy"));
                         }
-                        if (obvinorDoc.WELDELORState != OBVINORDocumentWELDELORState.Unknown)
+                        if (obvinorDoc.WELDELORState != OBVINORDocumentWELDELORState.Undefined)
                         {
                             AddPREChanges(pre, ", " + Dorrezo.Evlerio.Beo.Common.ContainerTools.GetDisplayText(obvinorDoc.WELDELORState, null));
                         }
-                        if (obvinorDoc.WELDELORState1 != OBVINORDocumentWELDELORState.Unknown)
+                        if (obvinorDoc.WELDELORState1 != OBVINORDocumentWELDELORState.Undefined)
                         {
                             AddPREChanges(pre, ", Kopie: " + Dorrezo.Evlerio.Beo.Common.ContainerTools.GetDisplayText(obvinorDoc.WELDELORState1, null));
                         }

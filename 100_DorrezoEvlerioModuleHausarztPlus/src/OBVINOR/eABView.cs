@@ -158,11 +158,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
 
         public bool IsSigned
         {
-            get { return _Controller.Document.State == OBVINORDocumentState.SIGNED; }
+            get { return _Controller.Document.State == OBVINORDocumentState.Signature; }
         }
         public bool IsSent
         {
-            get { return _Controller.Document.State == OBVINORDocumentState.SENT; }
+            get { return _Controller.Document.State == OBVINORDocumentState.Sent; }
         }
         /// <summary>
         /// A document that is signed or sent can no longer be edited, including its recipients.

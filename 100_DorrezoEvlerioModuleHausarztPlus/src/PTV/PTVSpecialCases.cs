@@ -741,7 +741,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                 {
                                     switch (pp.State)
                                     {
-                                        case ParticipationState.TeilnahmeSeit:
+                                        case ParticipationState.Active:
                                             CareProviderParticipation cpPart = cp.getCareProviderParticipation(pp.Contract,_Data.CostCenterId, pp.ParticipationFrom);
                                             if (cpPart != null)
                                             {
@@ -777,7 +777,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                 }
                                             }
                                             break;
-                                        case ParticipationState.TeilnahmErbeten:
+                                        case ParticipationState.Requested:
                                             CareProviderParticipation cpRPart = cp.getCareProviderParticipation(pp.Contract, _Data.CostCenterId, pp.ParticipationFrom);
                                             if (cpRPart != null)
                                             {
@@ -829,7 +829,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                             }
                                             break;
 
-                                        case ParticipationState.TeilnahmeBeendet:
+                                        case ParticipationState.Terminated:
                                             CareProviderParticipation cpL2Part = cp.getCareProviderParticipation(pp.Contract, _Data.CostCenterId, pp.ParticipationFrom);
                                             if (cpL2Part != null)
                                             {
@@ -882,7 +882,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                     ppart = patientParticipants[0];
                                     switch (pp.State)
                                     {
-                                        case ParticipationState.TeilnahmeSeit:
+                                        case ParticipationState.Active:
                                             ppart.IsParticipationByProxy = false;
                                             ppart.ParticipationInfo = ParticipationInfoType.None;
                                             if (!ppart.ParticipationFrom.HasValue || pp.ParticipationFrom != ppart.ParticipationFrom.Value)
@@ -900,7 +900,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                 }
                                             }
                                             break;
-                                        case ParticipationState.TeilnahmeBeendet:
+                                        case ParticipationState.Terminated:
                                             if (!ppart.ParticipationFrom.HasValue || pp.ParticipationFrom != ppart.ParticipationFrom.Value)
                                             {
                                                 ppart.ParticipationFrom = pp.ParticipationFrom;
@@ -921,7 +921,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                             }
                                             break;
 
-                                        case ParticipationState.TeilnahmErbeten:
+                                        case ParticipationState.Requested:
                                             if ((pp.ParticipationRequested > DateTime.MinValue && !ppart.ParticipationRequested.HasValue) ||
                                                 ppart.ParticipationRequested != pp.ParticipationRequested)
                                             {
@@ -937,7 +937,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                             }
                                             break;
 
-                                        case ParticipationState.TeilnahmeAbgelehnt:
+                                        case ParticipationState.Rejected:
                                             ppart.PatientCancellationDate = DateTime.Today;
                                             if (!string.IsNullOrEmpty(pp.Reason))
                                             {

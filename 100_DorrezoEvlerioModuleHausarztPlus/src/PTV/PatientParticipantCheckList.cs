@@ -166,10 +166,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
             // 6 and 7 are id 3, row 8 is id 4. Adding or reordering a text shifts every index
             // below.
             dtD.Rows[0][2] = _Data.Patients.GetGroupState(PTVState.Normal, PTVGroupState.Unchanged);
-            dtD.Rows[1][2] = _Data.Patients.GetGroupState(PTVState.Normal, PTVGroupState.New);
-            dtD.Rows[2][2] = _Data.Patients.GetGroupState(PTVState.Normal, PTVGroupState.Terminated);
-            dtD.Rows[3][2] = _Data.Patients.GetGroupState(PTVState.Normal, PTVGroupState.InCheck);
-            dtD.Rows[4][2] = _Data.Patients.GetGroupState(PTVState.Normal, PTVGroupState.Denied);
+            dtD.Rows[1][2] = _Data.Patients.GetGroupState(PTVState.Normal, PTVGroupState.NewParticipation);
+            dtD.Rows[2][2] = _Data.Patients.GetGroupState(PTVState.Normal, PTVGroupState.NewlyTerminated);
+            dtD.Rows[3][2] = _Data.Patients.GetGroupState(PTVState.Normal, PTVGroupState.InVerification);
+            dtD.Rows[4][2] = _Data.Patients.GetGroupState(PTVState.Normal, PTVGroupState.NewlyDenied);
             dtD.Rows[5][2] = _Data.Patients.GetGroupState(PTVState.AMSOnly, PTVGroupState.Unchanged);
             dtD.Rows[6][2] = _Data.Patients.PatientInPTVAndNotInSW;
             dtD.Rows[7][2] = _Data.Patients.PatientInSWAndNotInPTV;

@@ -253,11 +253,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                         {
                             infoLetterStateAsInt = 1; //Vorhanden
                         }
-                        else if (act.State == ParticipationState.Ended)
+                        else if (act.State == ParticipationState.Terminated)
                         {
                             infoLetterStateAsInt = 2; //Beendet
                         }
-                        else if (act.State == ParticipationState.Pending)
+                        else if (act.State == ParticipationState.Requested)
                         {
                             infoLetterStateAsInt = 3; //Beantragt
                         }
@@ -265,7 +265,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                         {
                             infoLetterStateAsInt = 4; //Abgelehnt
                         }
-                        else if (act.State == ParticipationState.Inactive)
+                        else if (act.State == ParticipationState.Cancelled)
                         {
                             infoLetterStateAsInt = 5; //storniert
                         }

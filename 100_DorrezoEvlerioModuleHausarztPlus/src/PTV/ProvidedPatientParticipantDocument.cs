@@ -206,10 +206,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                     abrechnungsarten.Add(info.AbrechnungsArt);
             }
 
-            bool isNormalScheinBilling = abrechnungsarten.Contains(AccountingMode.NormalScheinBilling);
+            bool isNormalScheinBilling = abrechnungsarten.Contains(AccountingMode.Gesetzlich);
             bool isHzV = abrechnungsarten.Contains(AccountingMode.HzV);
             bool isBTag = abrechnungsarten.Contains(AccountingMode.BTag);
-            bool isIGV = abrechnungsarten.Contains(AccountingMode.IGV);
+            bool isIGV = abrechnungsarten.Contains(AccountingMode.IV);
 
             // The participant view is added only when IGV is among the billing modes.
             if (isIGV)

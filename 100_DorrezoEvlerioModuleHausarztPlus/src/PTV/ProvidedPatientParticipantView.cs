@@ -1101,7 +1101,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                         // For a new group entry with a real start date, a
                                                                         // pending request (requested but not started) is
                                                                         // taken instead.
-                                                                        if ((ppas == null) && (pp.GroupState == PTVGroupState.New) && (pp.ParticipationFrom != DateTime.MinValue))
+                                                                        if ((ppas == null) && (pp.GroupState == PTVGroupState.NewParticipation) && (pp.ParticipationFrom != DateTime.MinValue))
                                                                         {
                                                                             ppas = pp.Participations.Find(p =>
                                                                                             p.IdentifyingContractName.Equals(pp.Contract) &&
@@ -1236,7 +1236,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                             participationStatus = ParticipationStatus.Declined;
                                                                         }
                                                                         break;
-                                                                    case ParticipationState.Inactive:
+                                                                    case ParticipationState.Cancelled:
                                                                         // Inactive matches any participation that is either
                                                                         // started or requested.
                                                                         ppas = pp.Participations.Find(p =>
@@ -1512,7 +1512,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                             handleData = changedData > ChangedData.Unchanged;
                                                                             break;
 
-                                                                        case ParticipationState.Inactive:
+                                                                        case ParticipationState.Cancelled:
                                                                             ppas.PatientCancellationDate = DateTime.Today;
                                                                             changedData |= ChangedData.State;
                                                                             if (!string.IsNullOrEmpty(pp.Reason))
@@ -1577,7 +1577,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                                                                         handleData = true;
 
                                                                         pp.PTVState = PTVState.Updated;
-                                                                        pp.GroupState = PTVGroupState.Exist;
+                                                                        pp.GroupState = PTVGroupState.Unchanged;
 
 
 

@@ -70,7 +70,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
 
             // Gives focus to the button matching the participation's default dispatch type.
             // Without a participation, print gets focus.
-            if (participation != null && participation.DefaultDispatchType == DispatchType.Electronic)
+            if (participation != null && participation.DefaultDispatchType == DispatchType.Online)
             {
                 _btSendElectronically.Select();
             }
@@ -94,10 +94,10 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
 
             switch (_DispatchType)
             {
-                case DispatchType.Electronic:
+                case DispatchType.Online:
                     this._btPrint.Enabled = false;
                     break;
-                case DispatchType.Manual:
+                case DispatchType.Offline:
                     this._btSendElectronically.Enabled = false;
                     break;
             }
@@ -110,9 +110,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
             this._HaService.ProcessAccount(this._CostCenterId, 
                                            this._CareProviderId,
                                            this._LeistungsIds, 
-                                           DispatchType.Manual,
+                                           DispatchType.Offline,
                                            false, 
-                                           Dorrezo.Evlerio.Beo.HausarztPlus.AccountingType.Electronical,
+                                           Dorrezo.Evlerio.Beo.HausarztPlus.AccountingType.Accounting,
                                            this);                                           
         }
 
@@ -125,9 +125,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
                 this._HaService.ProcessAccount(this._CostCenterId,
                                                this._CareProviderId,
                                                this._LeistungsIds,
-                                               DispatchType.Electronic,
+                                               DispatchType.Online,
                                                false,
-                                               Dorrezo.Evlerio.Beo.HausarztPlus.AccountingType.Electronical,
+                                               Dorrezo.Evlerio.Beo.HausarztPlus.AccountingType.Accounting,
                                                this);
             }
             catch (Exception ex)

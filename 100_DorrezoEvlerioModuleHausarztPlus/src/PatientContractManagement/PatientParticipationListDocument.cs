@@ -314,19 +314,19 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
                     case ParticipationStatus.Current:
                         statusIcon = SR.Status_Present;
                         break;
-                    case ParticipationStatus.Requested:
+                    case ParticipationStatus.InProcess:
                         statusIcon = SR.Status_Future;
                         break;
-                    case ParticipationStatus.Inactive:
+                    case ParticipationStatus.Past:
                         statusIcon = SR.Status_Past;
                         break;
                     case ParticipationStatus.Cancelled:
                         statusIcon = SR.Status_Past;
                         break;
-                    case ParticipationStatus.Deferred:
+                    case ParticipationStatus.Future:
                         statusIcon = SR.Status_Future;
                         break;
-                    case ParticipationStatus.Invalid:
+                    case ParticipationStatus.Declined:
                         statusIcon = SR.Status_Past;
                         break;
                 }	

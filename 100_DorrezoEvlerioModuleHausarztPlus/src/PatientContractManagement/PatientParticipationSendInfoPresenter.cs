@@ -693,13 +693,13 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
 													diagnosis.Sureness = DiagnosticSureness.Acute;
 													break;
 												case "G":
-													diagnosis.Sureness = DiagnosticSureness.Confirmed;
+													diagnosis.Sureness = DiagnosticSureness.Assured;
 													break;
 												case "Z":
-													diagnosis.Sureness = DiagnosticSureness.IsCondition;
+													diagnosis.Sureness = DiagnosticSureness.ConditionAfter;
 													break;
 												case "V":
-													diagnosis.Sureness = DiagnosticSureness.SuspectiveFindingAssertained;
+													diagnosis.Sureness = DiagnosticSureness.SuspicionOf;
 													break;
 												default:
 													diagnosis.Sureness = DiagnosticSureness.None;

@@ -1601,11 +1601,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
             if (_FieldCollection != null && _FieldCollection.Fields.Count > 0)
             {
                 //static fields
-                dataChanged = ParseFields(_FieldCollection.StaticFields, FieldType.StaticText);
+                dataChanged = ParseFields(_FieldCollection.StaticFields, FieldType.TextStatic);
                 //individual static field between dynamic (Diagnose) and static (Kontaktperson) #31365
                 if (ParseFieldsIndividual(_FieldCollection.DynamicFields)) dataChanged = true;
                 //dynamic fields
-                if (ParseFields(_FieldCollection.DynamicFields, FieldType.DynamicText)) dataChanged = true;
+                if (ParseFields(_FieldCollection.DynamicFields, FieldType.TextDynamic)) dataChanged = true;
             }
             return dataChanged;
         }
@@ -1715,7 +1715,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
                 {
                     switch (fieldType)
                     {
-                        case FieldType.StaticText:
+                        case FieldType.TextStatic:
                             if (addressee != null)
                             {
                                 // With an addressee, the static value comes from that Contact or
@@ -1735,7 +1735,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
                                 _TextEditor.Selection.Text = remove ? string.Empty : _FieldCollection.getStaticFieldData(f, false);
                             }
                             break;
-                        case FieldType.DynamicText:
+                        case FieldType.TextDynamic:
                             _TextEditor.Selection.Text = remove ? string.Empty : _FieldCollection.getDynamicFieldData(f, false);
                             break;
                         default:
@@ -1773,7 +1773,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
                     {
                         switch (fieldType)
                         {
-                            case FieldType.StaticText:
+                            case FieldType.TextStatic:
                                 if (addressee != null)
                                 {
                                     if (addressee is Contact)
@@ -1790,7 +1790,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
                                     hf.Selection.Text = remove ? string.Empty : _FieldCollection.getStaticFieldData(f, false);
                                 }
                                 break;
-                            case FieldType.DynamicText:
+                            case FieldType.TextDynamic:
                                 hf.Selection.Text = remove ? string.Empty : _FieldCollection.getDynamicFieldData(f, false);
                                 break;
                             default:
@@ -1838,8 +1838,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
             {
                 bool recalced = false;
 
-                recalced = ParseFields(_FieldCollection.StaticFields, FieldType.StaticText, true);
-                if (ParseFields(_FieldCollection.StaticFieldsAddressee, FieldType.StaticText, true))
+                recalced = ParseFields(_FieldCollection.StaticFields, FieldType.TextStatic, true);
+                if (ParseFields(_FieldCollection.StaticFieldsAddressee, FieldType.TextStatic, true))
                 {
                     recalced = true;
                 }
@@ -1862,8 +1862,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
             {
                 bool recalced = false;
 
-                recalced = ParseFields(_FieldCollection.StaticFields, FieldType.StaticText, false);
-                if (ParseFields(_FieldCollection.StaticFieldsAddressee, FieldType.StaticText, false, addressee, contacts, informationTo))
+                recalced = ParseFields(_FieldCollection.StaticFields, FieldType.TextStatic, false);
+                if (ParseFields(_FieldCollection.StaticFieldsAddressee, FieldType.TextStatic, false, addressee, contacts, informationTo))
                 {
                     recalced = true;
                 }

@@ -739,7 +739,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 									IsNew = true,
 									Id = _PatientWriting.PatientWritingId,
 									ReferenceId = value.IdEntryFile,
-									ReferenceTyp = DataReferenceType.EntryFile
+									ReferenceTyp = DataReferenceType.PatientWritingFile
 								});
 							}
 						}
@@ -754,7 +754,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 					// Contact references whose contact is no longer among the addressees are
 					// flagged deleted; with no addressees, every contact reference is flagged. The
 					// later loops skip flagged references.
-					foreach (DataReference reference in _PatientWriting.GetReferences(DataReferenceType.Contact))
+					foreach (DataReference reference in _PatientWriting.GetReferences(DataReferenceType.PatientWritingContact))
 					{
 						if (_Addressees == null || !_Addressees.Exists((Contact p) => p.ContactID.Equals(reference.ReferenceId)))
 						{
@@ -771,7 +771,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 						List<string> list = new List<string>();
 						if (_PatientWriting.HasReferences)
 						{
-							foreach (DataReference reference2 in _PatientWriting.GetReferences(DataReferenceType.Contact))
+							foreach (DataReference reference2 in _PatientWriting.GetReferences(DataReferenceType.PatientWritingContact))
 							{
 								if (reference2.IsDeleted)
 								{
@@ -800,7 +800,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 						// recipient starts clean. DataBin must be set before this loop.
 						if (_PatientWriting.HasReferences)
 						{
-							foreach (DataReference reference3 in _PatientWriting.GetReferences(DataReferenceType.Contact))
+							foreach (DataReference reference3 in _PatientWriting.GetReferences(DataReferenceType.PatientWritingContact))
 							{
 								if (!reference3.IsDeleted)
 								{

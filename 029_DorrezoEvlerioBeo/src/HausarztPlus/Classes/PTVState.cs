@@ -8,6 +8,10 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes
         Undefined,
         Normal,
         Notfound,
-        Special
+        Special,
+        // States 100's PTV import sets and checks: a test run, AMS-only entries, updated entries.
+        TestRun,
+        AMSOnly,
+        Updated
     }
 }

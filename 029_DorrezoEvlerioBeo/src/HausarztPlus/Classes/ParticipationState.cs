@@ -20,6 +20,10 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes
         [Dorrezo.Evlerio.Beo.Forms.DisplayText("Nicht in VSW", false)]
         NotInVSW,
         [Dorrezo.Evlerio.Beo.Forms.DisplayText("Nicht in PTV", false)]
-        NotInPTV
+        NotInPTV,
+        [Dorrezo.Evlerio.Beo.Forms.DisplayText("Beantragt (90 Tage)", false)]
+        Requested90Days,
+        [Dorrezo.Evlerio.Beo.Forms.DisplayText("Gekündigt", false)]
+        TeilnahmeGekuendigt
     }
 }

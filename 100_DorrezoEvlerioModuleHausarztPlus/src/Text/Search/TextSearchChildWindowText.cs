@@ -509,7 +509,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
                                 {
                                     foreach (EntryFile ef in prEntry.EntryFiles.Values)
                                     {
-                                        _PatientWriting.AddReference(new DataReference() { IsNew = true, Id = _PatientWriting.PatientWritingId, ReferenceId = ef.IdEntryFile, ReferenceTyp = DataReferenceType.EntryFile });
+                                        _PatientWriting.AddReference(new DataReference() { IsNew = true, Id = _PatientWriting.PatientWritingId, ReferenceId = ef.IdEntryFile, ReferenceTyp = DataReferenceType.PatientWritingFile });
                                     }
                                 }
                             }
