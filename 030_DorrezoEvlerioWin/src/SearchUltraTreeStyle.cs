@@ -9,6 +9,9 @@ namespace Dorrezo.Evlerio.Win
 		Table,
 		List,
 		Undefined,
-		UseSingleWidthForAllColumns
+		UseSingleWidthForAllColumns,
+		// Styles of 100's service and text search results.
+		Colorful,
+		Document
 	}
 }

@@ -298,7 +298,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 							var cr = new CypherRequest();
 							cr.CareProviderId = cpp.CareProviderId;
 							cr.CostCenterId = cc.ID;
-							cr.CypherType = CypherType.LEISTUNGSZIFFER;
+							cr.CypherType = CypherType.Leistung;
 							cr.Date = DateTime.Today;
 							cr.FeeAnnexIdentifyingName = cpp.FeeAnnexIdentifyingName;
 							cr.IdentifyingName = icc.IdentifyingName;

@@ -365,7 +365,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 errors.AppendLine();
                 errors.AppendLine(string.Format("Fehlercode: {0}", error.ErrorCode));
 
-                if (error.TransferStatus != AccountingTransferStatus.Unknown)
+                if (error.TransferStatus != AccountingTransferStatus.KeineAngabe)
                 {
                     errors.AppendLine("Fehlerbezeichnung: " + error.TransferStatus.ToString());
                 }
@@ -468,7 +468,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 foreach (AuditResult auditResult in account.LastAuditResultLog.AuditResults)
                 {
                     // add unique error texts
-                    if (auditResult.ErrorType == AuditErrorType.Error && !string.IsNullOrEmpty(auditResult.ErrorText) && errorTexts.Contains(auditResult.ErrorText) == false)
+                    if (auditResult.ErrorType == AuditErrorType.Fatal && !string.IsNullOrEmpty(auditResult.ErrorText) && errorTexts.Contains(auditResult.ErrorText) == false)
                     {
                         errorTexts += "- " + auditResult.ErrorText + Environment.NewLine;
                     }

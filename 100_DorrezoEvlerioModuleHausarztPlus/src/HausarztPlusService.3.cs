@@ -521,7 +521,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 				CypherRequest cypherRequest = new CypherRequest();
 				cypherRequest.CareProviderId = pp.CareProviderId;
 				cypherRequest.CostCenterId = pp.CostCenterId;
-				cypherRequest.CypherType = CypherType.Leistungsziffer;
+				cypherRequest.CypherType = CypherType.Leistung;
 				cypherRequest.Date = date;
 				cypherRequest.ExactSearch = true;
 				cypherRequest.IdentifyingName = pp.IdentifyingContractName;

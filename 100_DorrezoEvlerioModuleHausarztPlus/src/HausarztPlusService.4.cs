@@ -133,7 +133,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
         {
           // Q4 2008 is the lowest start the dialog may offer; a later provider start moves the
           // bound up to that provider's quarter.
-          Quarter minDate = new Quarter(QuarterIndex.Q4, 2008);
+          Quarter minDate = new Quarter(QuarterIndex.Fourth, 2008);
           if (careProviderMinDate > minDate.GetStartDate())
             minDate = new Quarter(careProviderMinDate);
 
@@ -162,7 +162,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                   // Only another participation in the same contract that starts after the chosen
                   // start blocks saving; the participation being edited is excluded by its id, and
                   // entries without a start date never block.
-                  validEnrollment = !patParts.Exists(delegate (PatientParticipation p) { return p.IdentifyingContractName.Equals(patientParticipationDetails[0].IdentifyingName) && patientParticipationDetails[0].PatientParticipationID != p.PatientParticipationId && p.ParticipationFrom.HasValue && p.ParticipationFrom.Value > activateLannetor.ParticipationFrom; });
+                  validEnrollment = !patParts.Exists(delegate (PatientParticipation p) { return p.IdentifyingContractName.Equals(patientParticipationDetails[0].IdentifyingName) && patientParticipationDetails[0].PatientParticipationId != p.PatientParticipationId && p.ParticipationFrom.HasValue && p.ParticipationFrom.Value > activateLannetor.ParticipationFrom; });
                 }
               }
 
@@ -468,7 +468,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 foreach (PatientParticipationDetail ppParts in patientParticipationDetails)
                 {
                   if (ppParts.TypeOfParticipation == ParticipationType.IntegratedCare)
-                    activationDetailsID.Add(ppParts.PatientParticipationID);
+                    activationDetailsID.Add(ppParts.PatientParticipationId);
                 }
 
                 if (activationDetailsID.Count > 0)
@@ -479,7 +479,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 foreach (PatientParticipationDetail ppParts in patientParticipationDetails)
                 {
                   if (ppParts.TypeOfParticipation == ParticipationType.S3C)
-                    activationDetailsID.Add(ppParts.PatientParticipationID);
+                    activationDetailsID.Add(ppParts.PatientParticipationId);
                 }
 
                 if (activationDetailsID.Count > 0)
@@ -487,7 +487,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
                 foreach (PatientParticipationDetail ppParts in patientParticipationDetails)
                 {
-                  UpdatePhrContractEntry(ppParts.PatientParticipationID, ppParts.CostCenterId, ppParts.CareProviderID, ppParts.PatientID, ppParts.IdentifyingName, activateLannetor.ParticipationFrom, ParticipationStatus.Current, ppParts.TypeOfParticipation); 
+                  UpdatePhrContractEntry(ppParts.PatientParticipationId, ppParts.CostCenterId, ppParts.CareProviderID, ppParts.PatientID, ppParts.IdentifyingName, activateLannetor.ParticipationFrom, ParticipationStatus.Current, ppParts.TypeOfParticipation); 
                 }
                 Quarter selectedDateQuarter = new Quarter(activateLannetor.ParticipationFrom);
                 Quarter currentDateQuarter = new Quarter(DateTime.Now);

@@ -313,7 +313,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             // Without a current patient there is no view to refresh.
             if (this._PhrService.CurrentPatient == null)
                 return;
-            AppRuntime.OnRefreshView((object)this, new RefreshViewEventArgs(this._PhrService.CurrentPatient.PatientID, RefreshViewType.DokTeil));
+            AppRuntime.OnRefreshView((object)this, new RefreshViewEventArgs(this._PhrService.CurrentPatient.PatientID, RefreshViewType.PatientPhrView));
         }
 
         private void TextDialog_Disposed(object sender, EventArgs e)

@@ -378,7 +378,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                             {
                                 dialogData = new InformationCodingDialogData();
                                 dialogData.Contract = new GeneralContractInformation(result.Contract);
-                                dialogData.DialogType = InformationCodingDialogType.InformationCoding;
+                                dialogData.DialogType = InformationCodingDialogType.General;
                                 dialogData.DialogTitle = results.DialogTitle;
                             }
 

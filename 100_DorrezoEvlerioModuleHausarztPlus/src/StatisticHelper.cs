@@ -458,7 +458,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
         {
             if (phrService != null && patientId > 0)
             {
-                phrService.OpenPatientDocument(patientId, PatientSubviewChoice.Überblick);
+                phrService.OpenPatientDocument(patientId, PatientSubviewChoice.Default);
             }
         }
 
@@ -467,7 +467,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             // Both services and both positive ids are needed; otherwise nothing opens.
             if (phrService != null && smService != null && patientId > 0 && scheinId > 0)
             {
-                phrService.OpenPatientDocument(patientId, PatientSubviewChoice.Überblick);
+                phrService.OpenPatientDocument(patientId, PatientSubviewChoice.Default);
                 Schein schein = smService.GetScheinByID(scheinId);
                 smService.SelectScheinInView(scheinId, true);
                 // Lets the window process the record selection before the modal edit form is

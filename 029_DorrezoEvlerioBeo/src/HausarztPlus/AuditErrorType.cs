@@ -27,6 +27,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// </summary>
     CypherSubstituted = 3,
     FxrError,
-    ValueTypeError
+    ValueTypeError,
+    // A service billed without its main service (100's shipping check).
+    LeistungOhneHauptLeistung
   }
 }

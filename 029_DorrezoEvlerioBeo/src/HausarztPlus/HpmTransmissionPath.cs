@@ -21,6 +21,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// <summary>
     /// Online, der Versand erfolgt über eine Versorgungsnetz.
     /// </summary>
-    Online = 2
+    Online = 2,
+    // Transmission through the global (practice-wide) path (100's service).
+    Global = 3
   }
 }

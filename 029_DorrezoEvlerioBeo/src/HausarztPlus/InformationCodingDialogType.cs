@@ -13,6 +13,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// <summary>
     /// Allgemein
     /// </summary>
-    General = 2
+    General = 2,
+    // The plain message form of 100's information coding dialog.
+    MessageBox = 3
   }
 }

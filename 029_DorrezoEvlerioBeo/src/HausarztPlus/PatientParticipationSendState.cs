@@ -33,6 +33,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     /// <summary>
     /// Enum - Nicht versendet
     /// </summary>
-    FaultySent
+    FaultySent,
+    // A cancelled sending (100's send info view).
+    Canceled
   }
 }

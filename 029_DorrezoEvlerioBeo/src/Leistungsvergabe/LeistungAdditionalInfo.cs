@@ -28,6 +28,9 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe
         /// </summary>
         AdditionalInformation = 4,
         ZusatzArzt = 5,
-        DownloadVerordnung = 6
+        DownloadVerordnung = 6,
+        // Information 100's cypher check enters.
+        HealthInsuranceNumber = 7,
+        HealthPlanGroup = 8
     }
 }

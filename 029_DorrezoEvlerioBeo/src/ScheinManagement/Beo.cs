@@ -879,7 +879,9 @@ namespace Dorrezo.Evlerio.Beo.Text
         Input,
         PhysicianLetter,
         TextChain,
-        none
+        none,
+        // Texts from a resource (100's text editor).
+        Resource
     }
 
     /// <summary>

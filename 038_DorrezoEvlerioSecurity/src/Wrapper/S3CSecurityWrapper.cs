@@ -12,7 +12,10 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         FaV = 1,
         KvV = 2,
 		FaIv = 3,
-		HaIv = 4
+		HaIv = 4,
+		// Contracts that are both (100's contract service).
+		HzVandFaV = 5,
+		FaVandHzV = 6
     }
 
     public enum ParticipationType
@@ -96,7 +99,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
     {
         Undefined = 0,
         NormalParticipation = 1,
-        ProxyParticipation = 2
+        ProxyParticipation = 2,
+        // The WELDELOR accounting context of 100's cypher requests.
+        WELDELOR_ABRECHNUNG = 3
     }
 
 	public enum AttachmentObjectType 
@@ -184,7 +189,10 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 		NursingHomeAddress = 1,
 		BsnrLanr = 2,
 		UnplannedUrgentVisit = 3,
-        AdditionalInformation = 4
+        AdditionalInformation = 4,
+        // Information 100's cypher check asks for.
+        DRG = 5,
+        HealthInsurance = 6
     }
     
     #endregion Enums

@@ -207,7 +207,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
                     {
                         // Only entries of type Error become rows. All other error types are left
                         // out of the grid.
-                        if (auditResult.ErrorType == AuditErrorType.Error)
+                        if (auditResult.ErrorType == AuditErrorType.Fatal)
                         {
                             DataRow row = dataTable.NewRow();
 
@@ -363,7 +363,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
                 e.Layout.Bands[0].Columns["scheinid"].Hidden = true;
 
                 // show errormessage as link
-                e.Layout.Bands[0].Columns["errormessage"].Style = ColumnStyle.URL;
+                e.Layout.Bands[0].Columns["errormessage"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.URL;
 
                 // every column can be activated
                 foreach (UltraGridColumn column in e.Layout.Bands[0].Columns)

@@ -559,7 +559,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
                 e.Layout.Bands[0].Columns["transferprotocol"].Header.Caption = SR.ShippingHistoryView_HeaderShippingTransferProtocol_Caption;
 
                 // #3556
-                e.Layout.Bands[0].Columns["transferprotocol"].Style = ColumnStyle.Button;
+                e.Layout.Bands[0].Columns["transferprotocol"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
                 e.Layout.Bands[0].Columns["transferprotocol"].CellAppearance.TextHAlign = HAlign.Center;
 
                 // #3550

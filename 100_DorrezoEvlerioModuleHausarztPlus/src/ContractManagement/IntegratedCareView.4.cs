@@ -554,7 +554,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
             e.Layout.Bands[0].Columns["ParticipationUntil"].MinWidth = 100;
 
             // The participation id column is drawn as a button that is always visible.
-            e.Layout.Bands[0].Columns["CareProviderParticipationId"].Style = ColumnStyle.Button;
+            e.Layout.Bands[0].Columns["CareProviderParticipationId"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
             e.Layout.Bands[0].Columns["CareProviderParticipationId"].ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always;
             e.Layout.Bands[0].Columns["CareProviderParticipationId"].CellAppearance.ImageHAlign = HAlign.Center;
             e.Layout.Bands[0].Columns["CareProviderParticipationId"].CellAppearance.ImageVAlign = VAlign.Middle;

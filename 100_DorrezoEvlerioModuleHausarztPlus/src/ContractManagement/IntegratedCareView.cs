@@ -258,7 +258,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 				// other value leaves the label empty and the button as it was.
 				switch (hpmInformation.TransmissionPath)
 				{
-					case Beo.HausarztPlus.HpmTransmissionPath.OffLine:
+					case Beo.HausarztPlus.HpmTransmissionPath.Offline:
 						transmissionPath = SR.IntegratedCareView_Offline;
 						btChangeTransmissionPath.Visible = true;
 						btChangeTransmissionPath.Enabled = true;

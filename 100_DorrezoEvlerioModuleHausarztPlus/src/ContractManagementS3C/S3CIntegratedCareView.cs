@@ -757,13 +757,13 @@ public class S3CIntegratedCareView : SubView
                     string registration = string.Empty;
                     switch (patient.Registration)
                     {
-                        case S3CKindOfRegistration.EinschreibenMitSofortigerWirkung:
+                        case S3CKindOfRegistration.Automatically:
                             registration = "Automatische Einschreibung";
                             break;
-                        case S3CKindOfRegistration.EinschreibenMitBestaetigung:
+                        case S3CKindOfRegistration.WithConfirmation:
                             registration = "Einschreibung mit Bestätigung";
                             break;
-                        case S3CKindOfRegistration.EinschreibenOhneBestaetigung:
+                        case S3CKindOfRegistration.WithoutConfirmation:
                             registration = "Einschreibung ohne Bestätigung";
                             break;
                     }

@@ -2,6 +2,8 @@ using Dorrezo.Evlerio.Beo.Analyses;
 using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.Diagnoses;
+// The diagnoses of the participation statement (with their sureness) are the analyses' ones.
+using Diagnosis = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Diagnosis;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung;
 using Dorrezo.Evlerio.Beo.Phr;
@@ -52,7 +54,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
 						te.PatientRecordEntryId = info.PatientRecordEntryId;
 						te.BSNR = formInfoKeyValuePair.Key;
 						te.LANR = formInfoKeyValuePair.Value;
-						if (te.CheckForVERE1845)
+						if (te.CheckForVERE)
 						{
 							var allDiagnoses = new List<Diagnosis>();
 							if (te.Diagnoses != null && te.Diagnoses.Length > 0)
@@ -279,7 +281,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
 				te.BSNR = formInfoKeyValuePair.Key;
 				te.LANR = formInfoKeyValuePair.Value;
 				var addToResult = true;
-				if (World.Instance.IntegratedCareContracts.hasContractSoftwareFunction(currentContractMember!.ID, info.ContractName, info.CreationDate, "VERE1845") && te.CheckForVERE1845)
+				if (World.Instance.IntegratedCareContracts.hasContractSoftwareFunction(currentContractMember!.ID, info.ContractName, info.CreationDate, "VERE1845") && te.CheckForVERE)
 				{
 					var allDiagnoses = new List<Diagnosis>();
 					if (te.Diagnoses != null && te.Diagnoses.Length > 0)
@@ -637,11 +639,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
 								// revision date require the diagnosis and therapy check.
 								if (validFrom >= FormularDefinitions.BKK_VAG_FA_PT_BW_TE_Rev6.ValidFrom)
 								{
-									teilnahme.CheckForVERE1845 = true;
+									teilnahme.CheckForVERE = true;
 								}
 								else
 								{
-									teilnahme.CheckForVERE1845 = false;
+									teilnahme.CheckForVERE = false;
 								}
 							}
 						}
@@ -651,12 +653,12 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
 							if (iValidFrom >= 0)
 							{
 								var validFrom = (DateTime)fs.FormDefinition.Rows[0].ItemArray[iValidFrom];
-								teilnahme.CheckForVERE1845 = validFrom >= FormularDefinitions.BKK_GWQ_FA_PT_BW_TE_Rev2.ValidFrom;
+								teilnahme.CheckForVERE = validFrom >= FormularDefinitions.BKK_GWQ_FA_PT_BW_TE_Rev2.ValidFrom;
 							}
 						}
 					}
 
-					if (teilnahme.CheckForVERE1845)
+					if (teilnahme.CheckForVERE)
 					{
 						var diagnose = GetFormDataValue(fs, "dsDiagnose1");
 						if (!String.IsNullOrEmpty(diagnose))

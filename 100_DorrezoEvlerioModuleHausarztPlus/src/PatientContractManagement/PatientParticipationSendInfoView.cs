@@ -467,7 +467,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
                 {
                     iColumn.SortIndicator = SortIndicator.Disabled;
                     iColumn.CellClickAction = CellClickAction.Edit;
-                    iColumn.Style = ColumnStyle.CheckBox;
+                    iColumn.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.CheckBox;
                     iColumn.CellActivation = Activation.AllowEdit;
                 }
                 else

@@ -1117,7 +1117,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
                             mi.Tag = f.Descriptor;
                             break;
                         case TextMode.PhysicianLetter:
-                            if (f.Region != FieldRegion.Free)
+                            if (f.Region != FieldRegion.General)
                             {
                                 mi.Tag = _FieldCollection.getStaticFieldData(f, false);
                             }
@@ -2064,15 +2064,15 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
             _FieldCollection = fc;
             _TextMode = tm;
 
-            TextRegion TxReg = TextRegion.Body;
+            TextRegion TxReg = TextRegion.General;
 
             if (fc is FieldCollectionAttestation)
             {
-                TxReg = TextRegion.Certificate;
+                TxReg = TextRegion.Attestation;
             }
             else if(fc is FieldCollectionPhysicianLetter)
             {
-                TxReg = TextRegion.Letter;
+                TxReg = TextRegion.PhysicianLetter;
             }
 
             SetValues(fc, tm, TxReg, text, data, templateMode);

@@ -660,7 +660,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 								TextChainEntry chainentry = new TextChainEntry();
 								chainentry.TextChain = tc;
 								chainentry.AdditionalText = chainLine;
-								chainentry.TextChainEntryType = TextChainEntryType.Plain;
+								chainentry.TextChainEntryType = TextChainEntryType.Undefined;
 								_TextChain.AddChainEntry(chainentry);
 							}
 							_TextChain = hausarztPlusService.TextChainToDB(_TextChain);
@@ -857,7 +857,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 						if (_PatientWriting.HasError)
 						{
 							MessageDialog.ShowError(_PatientWriting.ErrorText);
-							_PatientWriting.Error = ErrorTypes.NONE;
+							_PatientWriting.Error = ErrorTypes.NoError;
 						}
 						// An id of 0 after the call counts as a failed save: Changed stays set and
 						// EditorSaved is not raised.

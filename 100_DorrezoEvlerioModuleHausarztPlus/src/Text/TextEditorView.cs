@@ -209,7 +209,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
                     case FieldRegion.Patient:
                         tsPatient.Tag = fn;
                         break;
-                    case FieldRegion.PHR:
+                    case FieldRegion.PatientRecord:
                         tsPHR.Tag = fn;
                         break;
                     case FieldRegion.Positioning:
@@ -413,7 +413,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 
                 _Controller.TextEditor.SetValues(_Controller.FieldCollection, _Controller.TextMode, String.Empty, mergedData, sendEvent);
                 _Controller.TextEditor.SetMenu(tsGeneral, FieldRegion.General);
-                _Controller.TextEditor.SetMenu(tsPHR, FieldRegion.PHR);
+                _Controller.TextEditor.SetMenu(tsPHR, FieldRegion.PatientRecord);
                 _Controller.TextEditor.SetMenu(tsPatient, FieldRegion.Patient);
                 _Controller.TextEditor.SetMenu(tsAddressee, FieldRegion.Addressee);
                 _Controller.TextEditor.SetMenu(tsPositioning, FieldRegion.Positioning);
@@ -1043,7 +1043,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 
         private void tsPHR_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            MenuClicked(FieldRegion.PHR, tsPHR.Tag);
+            MenuClicked(FieldRegion.PatientRecord, tsPHR.Tag);
         }
 
         private void tsPatient_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)

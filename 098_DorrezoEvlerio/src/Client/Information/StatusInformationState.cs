@@ -7,6 +7,8 @@ namespace Dorrezo.Evlerio.Client.Information
 	{
 		None,
 		Persistent,
-		Time
+		Time,
+		// A new, unread information (100's service).
+		New
 	}
 }

@@ -11,6 +11,8 @@ namespace Dorrezo.Evlerio.Client.Information
 		CareProvider,
 		CostCenter,
 		GeneralWarning,
-		GeneralError
+		GeneralError,
+		// The cross check 100's service reports.
+		HausarztPlusCrossCheck
 	}
 }

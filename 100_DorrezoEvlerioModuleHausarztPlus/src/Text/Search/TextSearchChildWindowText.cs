@@ -436,7 +436,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
                                     TextChainEntry tce = new TextChainEntry();
                                     tce.TextChain = tcNew;
                                     tce.AdditionalText = line;
-                                    tce.TextChainEntryType = TextChainEntryType.none;
+                                    tce.TextChainEntryType = TextChainEntryType.Undefined;
                                     _TextChain.AddChainEntry(tce);
                                 }
                                 _TextChain = client.TextChainToDB(_TextChain);
