@@ -10,6 +10,6 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         public System.DateTime ScheinDate { get; set; }
         public object ScheinValidFrom { get; set; }
         public object ScheinValidUntil { get; set; }
-        public System.DateTime SelectedDate { get; set; }
+        public System.DateTime? SelectedDate { get; set; }
     }
 }

@@ -14,7 +14,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         public string Owner { get; set; }
         public string SerialNo { get; set; }
         public string Signator { get; set; }
-        public System.DateTime SignaturDate { get; set; }
+        public System.DateTime? SignaturDate { get; set; }
         public Dorrezo.Evlerio.Beo.HausarztPlus.OBVINORCertificateState State { get; set; }
         public System.DateTime? Until { get; set; }
         public string CertInfo { get; set; }

@@ -41,7 +41,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C
         {
             get {
                 // Returns null when nothing is selected or the entry is not a ComboBoxItem;
-                // otherwise the Tag, which holds the S3CDoctor ID added in InitializeControls.
+                // otherwise the Tag, which holds the S3CCareProvider ID added in InitializeControls.
                 if (_cbGroup.SelectedValue != null)
                 {
                     if (_cbGroup.SelectedItem is Dorrezo.Evlerio.Beo.Forms.ComboBoxItem)
@@ -116,7 +116,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C
                 _cbGroup.DataSource = null;
                 _cbGroup.Items.Clear();
                 List<Dorrezo.Evlerio.Beo.Forms.ComboBoxItem> items = new List<Dorrezo.Evlerio.Beo.Forms.ComboBoxItem>();
-                foreach (S3CDoctor doc in contract.ContractForCareProvider)
+                foreach (S3CCareProvider doc in contract.ContractForCareProvider)
                 {
                     // Groups are de-duplicated by ID. The first description seen for an ID is the
                     // one shown.

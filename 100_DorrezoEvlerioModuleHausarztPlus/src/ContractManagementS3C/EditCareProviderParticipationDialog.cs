@@ -52,7 +52,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C
                 S3CDataContainer dataContainer = World.Instance.S3CContracts.GetContract(_CareProviderParticipation.IdentifyingContractName);
                 if (dataContainer != null)
                 {
-                    foreach (S3CDoctor doc in dataContainer.ContractForCareProvider)
+                    foreach (S3CCareProvider doc in dataContainer.ContractForCareProvider)
                     {
                         if (!groups.Exists(p => p.Tag.ToString().Equals(doc.ID)))
                         {

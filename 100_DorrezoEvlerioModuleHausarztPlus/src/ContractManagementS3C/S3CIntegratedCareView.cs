@@ -1754,7 +1754,7 @@ public class S3CIntegratedCareView : SubView
     /// </summary>
     private bool CheckCareProviderParticipationPossibility(S3CDataContainer contract)
     {
-        List<S3CDoctor> docs = new List<S3CDoctor>();
+        List<S3CCareProvider> docs = new List<S3CCareProvider>();
 
         if (contract != null)
         {
@@ -1763,7 +1763,7 @@ public class S3CIntegratedCareView : SubView
             if (contract.IsInRegion(_CurrentCostCenter, DateTime.Today) == true)
             {
 
-                foreach (S3CDoctor doc in contract.ContractForCareProvider)
+                foreach (S3CCareProvider doc in contract.ContractForCareProvider)
                 {
                     // Each role starts as not possible, so a role that fails the registration rule
                     // is never added.
