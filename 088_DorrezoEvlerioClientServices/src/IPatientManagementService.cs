@@ -166,9 +166,9 @@ namespace Dorrezo.Evlerio.Client.Services
         /// Returns the patient by id.
         /// </summary>
         /// <param name="patientID">The patient id.</param>
-        /// <param name="owner">The owner of this call.</param>
+        /// <param name="owner">The owner of this call (none for calls without a window).</param>
         /// <returns></returns>
-        Patient GetPatientByID(long patientID, IWin32Window owner);
+        Patient GetPatientByID(long patientID, IWin32Window owner = null);
 
         /// <summary>
         /// Returns the kvk by kvkID.

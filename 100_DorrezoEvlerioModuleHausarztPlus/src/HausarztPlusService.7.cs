@@ -226,7 +226,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
             else
             {
                 activeSubView.ActivateFlyoutWindow(windowKey);
-                searchWindowByKey.ActivateTab(SR.TextView_TabKeyCatalog);
+                searchWindowByKey.ActivateTab(Dorrezo.Evlerio.Module.HausarztPlus.Text.SR.TextView_TabKeyCatalog);
             }
             // Always returns this fixed key regardless of windowKey; FlyoutTextSearch looks the
             // window up by the lowercase key "textsearch".
@@ -332,7 +332,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
         public string AddNewSearchWindowToSubView(SubView view, string windowKey, bool flySearchWindowOut)
         {
-            return this.AddNewSearchWindowToSubView(view, windowKey, SR.TextSearch_Name, SR.TextSearch_Name, SR.TextSearch_Name, SR.TextSearch_Name, flySearchWindowOut);
+            return this.AddNewSearchWindowToSubView(view, windowKey, Dorrezo.Evlerio.Module.HausarztPlus.Text.SR.TextSearch_Name, Dorrezo.Evlerio.Module.HausarztPlus.Text.SR.TextSearch_Name, Dorrezo.Evlerio.Module.HausarztPlus.Text.SR.TextSearch_Name, Dorrezo.Evlerio.Module.HausarztPlus.Text.SR.TextSearch_Name, flySearchWindowOut);
         }
 
         public string AddNewSearchWindowToSubView(SubView view, string windowKey, bool flySearchWindowOut, Dorrezo.Evlerio.Beo.Text.PatientWriting pw)

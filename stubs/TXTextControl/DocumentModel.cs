@@ -193,7 +193,8 @@ namespace TXTextControl
             private readonly TextCharCollection _Chars;
             private int _Number;
             internal TextCharEnumerator(TextCharCollection chars) { _Chars = chars; }
-            public object Current { get { return _Chars[_Number]; } }
+            public TextChar Current { get { return _Chars[_Number]; } }
+            object IEnumerator.Current { get { return Current; } }
             public bool MoveNext() { return ++_Number <= _Chars.Count; }
             public void Reset() { _Number = 0; }
         }

@@ -349,7 +349,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 			_PatientRecordEntries = null;
 			_Medications = null;
 			_PatientWriting = null;
-			_TextMode = TextMode.None;
+			_TextMode = TextMode.none;
 			_TextChain = null;
 			_TextData = null;
 		}

@@ -596,8 +596,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
         /// <param name="e"></param>
         private void pbSearchContact_Click(object sender, EventArgs e)
         {
-            IPatientManagementService ips =
-                ServiceManager.GetService<IPatientManagementService>();
+            Dorrezo.Evlerio.Client.Services.IPatientManagementService ips =
+                ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IPatientManagementService>();
 
             Contact c = ips.SelectContact(_Patient,
                 new List<ContactTypes>(new ContactTypes[]{   
