@@ -141,4 +141,41 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
         }
     }
     #endregion
+
+    #region ShippingHistoryView
+
+    /// <summary>
+    /// The accounting document's shipping history: the shipping history control as a sub view,
+    /// given the accounts of the last shipping run and preselected by its first account.
+    /// </summary>
+    public class ShippingHistoryView : AccountingSubView
+    {
+        private readonly ShippingHistoryControl _ShippingHistoryControl;
+
+        public static string DefaultSubViewKey => "HausarztPlus.Accounting.ShippingHistoryView";
+
+        public static string DefaultSubViewCaption => SR.ShippingHistoryView_Caption;
+
+        public ShippingHistoryView()
+        {
+            _ShippingHistoryControl = new ShippingHistoryControl { Dock = DockStyle.Fill };
+            Controls.Add(_ShippingHistoryControl);
+        }
+
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.HausarztPlus.Account> Accounts
+        {
+            set { _ShippingHistoryControl.Accounts = value; }
+        }
+
+        public void CleanSearchCriterias()
+        {
+            _ShippingHistoryControl.CleanSearchCriterias();
+        }
+
+        public void PreSelectSearchCriteria(long careProviderID, string identifyingContractName, Dorrezo.Evlerio.Beo.HausarztPlus.Account account, bool refreshSearchSelectCriterias, bool processSearch)
+        {
+            _ShippingHistoryControl.PreSelectSearchCriteria(careProviderID, identifyingContractName, account, refreshSearchSelectCriterias, processSearch);
+        }
+    }
+    #endregion
 }

@@ -49,7 +49,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 				if (careProvider.CareProviderNumbers != null && careProvider.CareProviderNumbers.Items != null && careProvider.CareProviderNumbers.Items.Count > 0)
 				{
 					_cbLANR.DataSource = careProvider.CareProviderNumbers.Items;
-					_cbLANR.SelectedIndex = ContractManagement.ContractManagement.GetIndexFromHASectionCode(_cbLANR.Items);
+					_cbLANR.SelectedIndex = ContractManagementS3C.S3CContractManagement.GetIndexFromHASectionCode(_cbLANR.Items);
 					// Only enabled when there is more than one physician number to choose from.
 					_cbLANR.Enabled = _cbLANR.Items.Count > 1;
 				}

@@ -13,6 +13,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+// The cancellation dialog is the S3C contracts' one.
+using CancelCareProviderParticipationDialog = Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C.CancelCareProviderParticipationDialog;
 // The contract password dialog is the S3C contracts' one.
 using PasswordDialog = Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C.PasswordDialog;
 

@@ -24,6 +24,8 @@ using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
 using Dorrezo.Evlerio.Beo.Common;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.PatientManagement.Contacts;
+// The networking recipient dialog of the SelbeRo OBVINOR dialogs.
+using NetworkingRecipientSelectionDialog = Dorrezo.Evlerio.Module.SelbeRo.OBVINOR.Dialogs.NetworkingRecipientSelectionDialog;
 using BeoCommon  = Dorrezo.Evlerio.Beo.Common;
 using ClientCommon  = Dorrezo.Common;
 
@@ -818,7 +820,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
         {
             bool state = false;
             IPdfHandlingService clientPdfService = ServiceManager.GetService<IPdfHandlingService>();
-            Schein schein = _smService.CurrentSchein;
+            Dorrezo.Evlerio.Beo.ScheinManagement.Schein schein = _smService.CurrentSchein;
             CostCenter cc = _umService.GetSelectedCostCenter() as CostCenter; ;
             CareProvider cp = _umService.GetCareProviderSelectionValue(_Patient.PatientID);
             OBVINORDocument doc = new OBVINORDocument();
@@ -919,7 +921,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
             OBVINORActionState state = OBVINORActionState.error;
             try
             {
-                Schein schein = _smService.CurrentSchein;
+                Dorrezo.Evlerio.Beo.ScheinManagement.Schein schein = _smService.CurrentSchein;
                 CostCenter cc = _umService.GetSelectedCostCenter() as CostCenter; ;
                 CareProvider cp = _umService.GetCareProviderSelectionValue(_Patient.PatientID);
                 // Nothing is signed or sent unless the user confirms the PDF preview. Closing it

@@ -524,7 +524,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 
             Font f = new Font(Font.HELVETICA, 10 + _FontAdder);
 
-            Color c = Color.LIGHT_GRAY;
+            BaseColor c = new BaseColor(192, 192, 192); // light gray
             results.SpacingAfter = 20f;
 
             return results;
