@@ -253,7 +253,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
                 if (this.dtpParticipationUntil.Enabled == true && e.Cancel == false)
                 {
                     DateTime? suggestion;
-                    if (ContractManagement.CheckParticipationUntilDate(this.dtpParticipationUntil.Value, this.dtpParticipationFrom.DateTime, this._ParticipationMaxDate, out suggestion, this))
+                    if (ContractManagementS3C.S3CContractManagement.CheckParticipationUntilDate(this.dtpParticipationUntil.Value, this.dtpParticipationFrom.DateTime, this._ParticipationMaxDate, out suggestion, this))
                     {
                         this._CareProviderParticipation.ParticipationUntil = this.dtpParticipationUntil.DateTime.Date;
                     }
