@@ -66,6 +66,13 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
 
     // Ended because the patient's main insurer changed (the patient module's case split).
     [DisplayText("Teilnahmewechsel")]
-    ParticipationChange = 9
+    ParticipationChange = 9,
+
+    // Kinds the PTV import and 100's contract service set.
+    Conflict = ParticipationChange + 1,
+    Aufhebung,
+    AU,
+    PostDPP,
+    Terminated
   }
 }

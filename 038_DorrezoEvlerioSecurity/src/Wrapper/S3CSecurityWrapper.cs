@@ -12,7 +12,10 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         FaV = 1,
         KvV = 2,
 		FaIv = 3,
-		HaIv = 4
+		HaIv = 4,
+		// Contracts that are both (100's contract service).
+		HzVandFaV = 5,
+		FaVandHzV = 6
     }
 
     public enum ParticipationType
@@ -50,7 +53,11 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         KVKed = 20,
         ED = 21,
         DisDmp = 22,
-        Wunschtarif = 23
+        Wunschtarif = 23,
+        // Kinds 100's contract service sets and checks.
+        AcknowledgeByPatient = 24,
+        DmpHZVTV = 25,
+        ModulAVDialyse = 26
     }
     
     public enum DispatchType
@@ -59,7 +66,12 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         Offline = 1,
         Both	= 2,
         /// <summary>Participation statements go to the health insurance.</summary>
-        HealthInsurance = 3
+        HealthInsurance = 3,
+        // Dispatch kinds of 100's participation and shipping views.
+        WELDELOR = 4,
+        Own = 5,
+        Postparticipation = 6,
+        SamedayDispatch = 7
     }
 
     /// <summary>
@@ -87,7 +99,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
     {
         Undefined = 0,
         NormalParticipation = 1,
-        ProxyParticipation = 2
+        ProxyParticipation = 2,
+        // The WELDELOR accounting context of 100's cypher requests.
+        WELDELOR_ABRECHNUNG = 3
     }
 
 	public enum AttachmentObjectType 
@@ -130,7 +144,17 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 		ITVernetzung = 10,
 		UnterstuetztDETE = 11,
 		Arriba = 12,
-		Hzv_Teilnahmekennzeichen = 13
+		Hzv_Teilnahmekennzeichen = 13,
+		// Kinds 100's contract views ask a contract about.
+		BilateralWorks = 14,
+		DB = 15,
+		FromCostCenter = 16,
+		HAEVContractNumber = 17,
+		ModulInformation = 18,
+		Properties = 19,
+		PropertyDefinition = 20,
+		WeldelorT406 = 21,
+		feeannex = 22
 	}
     
     public enum ContactDataType
@@ -165,7 +189,10 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 		NursingHomeAddress = 1,
 		BsnrLanr = 2,
 		UnplannedUrgentVisit = 3,
-        AdditionalInformation = 4
+        AdditionalInformation = 4,
+        // Information 100's cypher check asks for.
+        DRG = 5,
+        HealthInsurance = 6
     }
     
     #endregion Enums

@@ -13,6 +13,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+// The cancellation dialog is the S3C contracts' one.
+using CancelCareProviderParticipationDialog = Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C.CancelCareProviderParticipationDialog;
+// The contract password dialog is the S3C contracts' one.
+using PasswordDialog = Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C.PasswordDialog;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 {
@@ -129,11 +133,11 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
                 DispatchType type = DispatchType.Own;
                 if (World.Instance.IntegratedCareContracts.IsModulContract(activeContract.IdentifyingName))
                 {
-                    type = World.Instance.IntegratedCareContracts.getIntegratedCareContract(activeContract.IdentifyingName).GetDispatchType(_UmService.GetSelectedCostCenter(), MetaInformationType.Participation, DateTime.Today);
+                    type = World.Instance.IntegratedCareContracts.getIntegratedCareContract(activeContract.IdentifyingName).GetDispatchType(_UmService.GetSelectedCostCenter(), MetaInformationType.VersichertenEinschreibungAIS, DateTime.Today);
                 }
                 else
                 {
-                    type = activeContract.GetDispatchType(_UmService.GetSelectedCostCenter(), MetaInformationType.Participation, DateTime.Today);
+                    type = activeContract.GetDispatchType(_UmService.GetSelectedCostCenter(), MetaInformationType.VersichertenEinschreibungAIS, DateTime.Today);
                 }
 
 

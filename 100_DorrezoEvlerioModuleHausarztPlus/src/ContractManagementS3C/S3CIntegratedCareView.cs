@@ -547,7 +547,7 @@ public class S3CIntegratedCareView : SubView
                         if (this._Participations.Find(p => p.IdentifyingContractName == contract.ContractNumber
                                          && p.CareProviderId == careProviderId
                                          && p.ParticipationFrom != null
-                                         && p.TypeOfParticipation == ParticipationType.HausarztPlus) != null)
+                                         && p.TypeOfParticipation == ParticipationType.HA) != null)
                         {
                             ret.Add(contract);
                         }
@@ -558,7 +558,7 @@ public class S3CIntegratedCareView : SubView
                                                                                            && p.ParticipationFrom != null
                                                                                            && p.TypeOfParticipation ==
                                                                                            ParticipationType
-                                                                                               .HausarztPlus);
+                                                                                               .HA);
                             if (hlist != null
                                 && hlist.Count > 0)
                             {
@@ -589,7 +589,7 @@ public class S3CIntegratedCareView : SubView
                 .getCareProviderParticipations(this._CurrentCostCenter.ID, DateTime.Today);
         // The list is filtered before the null check below, so a null result would already fail on
         // this line.
-        this._Participations.RemoveAll(p => p.TypeOfParticipation != ParticipationType.HausarztPlus);
+        this._Participations.RemoveAll(p => p.TypeOfParticipation != ParticipationType.HA);
 
         this._ParticipationDict.Clear();
         if (_Participations != null)
@@ -614,7 +614,7 @@ public class S3CIntegratedCareView : SubView
         List<CareProviderParticipation> l_Participations =
             Dorrezo.Evlerio.Security.CareProvider.FindByID(careProviderId)
                 .getCareProviderParticipations(this._CurrentCostCenter.ID);
-        l_Participations.RemoveAll(p => p.TypeOfParticipation != ParticipationType.HausarztPlus);
+        l_Participations.RemoveAll(p => p.TypeOfParticipation != ParticipationType.HA);
 
         this._ParticipationHistoryDict.Clear();
         if (l_Participations != null)
@@ -757,13 +757,13 @@ public class S3CIntegratedCareView : SubView
                     string registration = string.Empty;
                     switch (patient.Registration)
                     {
-                        case S3CKindOfRegistration.EinschreibenMitSofortigerWirkung:
+                        case S3CKindOfRegistration.Automatically:
                             registration = "Automatische Einschreibung";
                             break;
-                        case S3CKindOfRegistration.EinschreibenMitBestaetigung:
+                        case S3CKindOfRegistration.WithConfirmation:
                             registration = "Einschreibung mit Bestätigung";
                             break;
-                        case S3CKindOfRegistration.EinschreibenOhneBestaetigung:
+                        case S3CKindOfRegistration.WithoutConfirmation:
                             registration = "Einschreibung ohne Bestätigung";
                             break;
                     }
@@ -1754,7 +1754,7 @@ public class S3CIntegratedCareView : SubView
     /// </summary>
     private bool CheckCareProviderParticipationPossibility(S3CDataContainer contract)
     {
-        List<S3CDoctor> docs = new List<S3CDoctor>();
+        List<S3CCareProvider> docs = new List<S3CCareProvider>();
 
         if (contract != null)
         {
@@ -1763,7 +1763,7 @@ public class S3CIntegratedCareView : SubView
             if (contract.IsInRegion(_CurrentCostCenter, DateTime.Today) == true)
             {
 
-                foreach (S3CDoctor doc in contract.ContractForCareProvider)
+                foreach (S3CCareProvider doc in contract.ContractForCareProvider)
                 {
                     // Each role starts as not possible, so a role that fails the registration rule
                     // is never added.

@@ -349,7 +349,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 			_PatientRecordEntries = null;
 			_Medications = null;
 			_PatientWriting = null;
-			_TextMode = TextMode.None;
+			_TextMode = TextMode.none;
 			_TextChain = null;
 			_TextData = null;
 		}
@@ -660,7 +660,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 								TextChainEntry chainentry = new TextChainEntry();
 								chainentry.TextChain = tc;
 								chainentry.AdditionalText = chainLine;
-								chainentry.TextChainEntryType = TextChainEntryType.Plain;
+								chainentry.TextChainEntryType = TextChainEntryType.Undefined;
 								_TextChain.AddChainEntry(chainentry);
 							}
 							_TextChain = hausarztPlusService.TextChainToDB(_TextChain);
@@ -739,7 +739,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 									IsNew = true,
 									Id = _PatientWriting.PatientWritingId,
 									ReferenceId = value.IdEntryFile,
-									ReferenceTyp = DataReferenceType.EntryFile
+									ReferenceTyp = DataReferenceType.PatientWritingFile
 								});
 							}
 						}
@@ -754,7 +754,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 					// Contact references whose contact is no longer among the addressees are
 					// flagged deleted; with no addressees, every contact reference is flagged. The
 					// later loops skip flagged references.
-					foreach (DataReference reference in _PatientWriting.GetReferences(DataReferenceType.Contact))
+					foreach (DataReference reference in _PatientWriting.GetReferences(DataReferenceType.PatientWritingContact))
 					{
 						if (_Addressees == null || !_Addressees.Exists((Contact p) => p.ContactID.Equals(reference.ReferenceId)))
 						{
@@ -771,7 +771,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 						List<string> list = new List<string>();
 						if (_PatientWriting.HasReferences)
 						{
-							foreach (DataReference reference2 in _PatientWriting.GetReferences(DataReferenceType.Contact))
+							foreach (DataReference reference2 in _PatientWriting.GetReferences(DataReferenceType.PatientWritingContact))
 							{
 								if (reference2.IsDeleted)
 								{
@@ -800,7 +800,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 						// recipient starts clean. DataBin must be set before this loop.
 						if (_PatientWriting.HasReferences)
 						{
-							foreach (DataReference reference3 in _PatientWriting.GetReferences(DataReferenceType.Contact))
+							foreach (DataReference reference3 in _PatientWriting.GetReferences(DataReferenceType.PatientWritingContact))
 							{
 								if (!reference3.IsDeleted)
 								{
@@ -857,7 +857,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 						if (_PatientWriting.HasError)
 						{
 							MessageDialog.ShowError(_PatientWriting.ErrorText);
-							_PatientWriting.Error = ErrorTypes.NONE;
+							_PatientWriting.Error = ErrorTypes.NoError;
 						}
 						// An id of 0 after the call counts as a failed save: Changed stays set and
 						// EditorSaved is not raised.

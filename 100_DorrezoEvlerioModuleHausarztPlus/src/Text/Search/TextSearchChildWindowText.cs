@@ -436,7 +436,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
                                     TextChainEntry tce = new TextChainEntry();
                                     tce.TextChain = tcNew;
                                     tce.AdditionalText = line;
-                                    tce.TextChainEntryType = TextChainEntryType.none;
+                                    tce.TextChainEntryType = TextChainEntryType.Undefined;
                                     _TextChain.AddChainEntry(tce);
                                 }
                                 _TextChain = client.TextChainToDB(_TextChain);
@@ -509,7 +509,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
                                 {
                                     foreach (EntryFile ef in prEntry.EntryFiles.Values)
                                     {
-                                        _PatientWriting.AddReference(new DataReference() { IsNew = true, Id = _PatientWriting.PatientWritingId, ReferenceId = ef.IdEntryFile, ReferenceTyp = DataReferenceType.EntryFile });
+                                        _PatientWriting.AddReference(new DataReference() { IsNew = true, Id = _PatientWriting.PatientWritingId, ReferenceId = ef.IdEntryFile, ReferenceTyp = DataReferenceType.PatientWritingFile });
                                     }
                                 }
                             }
