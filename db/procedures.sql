@@ -5355,4 +5355,13 @@ BEGIN
         ORDER BY h.Created DESC, h.Id DESC;
 END //
 
+-- ---------------------------------------------------------------------------------------
+-- Medicament prescriptions (106's PrescriptionService in the host, PrescriptionDataProvider):
+-- deleting a form instance deletes the prescriptions written for it (103
+-- FormularDatabaseAccess.DeleteFormularInstance: the type and the instance id as reference key).
+CREATE PROCEDURE MP_DeleteMedicamentPrescription(IN Type INT, IN ReferenceKey VARCHAR(100))
+BEGIN
+    DELETE m FROM MedicamentPrescription m WHERE m.Type = Type AND m.ReferenceKey = ReferenceKey;
+END //
+
 DELIMITER ;

@@ -2321,3 +2321,12 @@ CREATE TABLE HA_PTVHistory (
     FullImport BOOLEAN NOT NULL DEFAULT FALSE,
     KEY IX_HA_PTVHistory_CareProvider (CareProviderId)
 );
+
+-- Medicament prescriptions (106's PrescriptionDataProvider): a prescription is named by its
+-- GUID and tied to what it was written for by its type and reference key (a form instance id).
+CREATE TABLE MedicamentPrescription (
+    MedicamentPrescriptionGUID CHAR(36) NOT NULL PRIMARY KEY,
+    Type INT NOT NULL,
+    ReferenceKey VARCHAR(100) NULL,
+    KEY IX_MedicamentPrescription_Reference (Type, ReferenceKey)
+);
