@@ -102,7 +102,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         /// tools in its place) is clicked as a user clicks it: the windows it opens open, as
         /// dialogs or as the main window's child windows, and each is closed again.
         /// </summary>
-        [Fact(Skip = "Passes with the client tests alone (the login test first); in the full run the chat and warnings tools meet an empty chat user name (InvalidUserNameException), cause not found yet. See README.")]
+        [Fact]
         public void EachRibbonToolOpensItsWindow()
         {
             using (LoginDialog login = new LoginDialog(null))

@@ -11,8 +11,9 @@ namespace Dorrezo.Evlerio.Tests.Tools
         {
             // A terminal session keeps CmdLTran's folders under the user's LocalApplicationData,
             // which Mono takes from XDG_DATA_HOME: here a fresh temporary folder. UserDirectoryInfo
-            // reads the folder once, on first use.
-            Environment.SetEnvironmentVariable("SESSIONNAME", "nc-vspace#1");
+            // reads the folder once, on first use; the session name is set only while the test
+            // that writes there runs (left set, it made the client's later starts in this process
+            // a terminal session with no chat user).
             string saved = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
             UserDirectoryInfo.GetConfigFileFullName();
@@ -46,6 +47,20 @@ namespace Dorrezo.Evlerio.Tests.Tools
 
         [Fact]
         public void SettingsSavedAreReadBackAndFillWhatTheCommandLineLeavesOut()
+        {
+            string savedSession = Environment.GetEnvironmentVariable("SESSIONNAME");
+            Environment.SetEnvironmentVariable("SESSIONNAME", "nc-vspace#1");
+            try
+            {
+                SaveReadAndMerge();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("SESSIONNAME", savedSession);
+            }
+        }
+
+        private static void SaveReadAndMerge()
         {
             ConfigWriter writer = new ConfigWriter();
             writer.SetCmdLineParameter("ALLG00", "C:\\GDT\\in.gdt", "C:\\GDT\\out.gdt", "C:\\Client\\Client.exe");
