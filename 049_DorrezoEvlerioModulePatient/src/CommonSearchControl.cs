@@ -315,7 +315,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         public bool HA_SetTreeNodeOnSelectedCostCenter()
         {            
             IUserManagementService umService = ServiceManager.GetService<IUserManagementService>();
-            CostCenter cc = umService.GetSelectedCostCenter();
+            CostCenterBase cc = umService.GetSelectedCostCenter();
             long costcenterId = cc.ID;
 
             IHausarztPlusService haService = ServiceManager.GetService<IHausarztPlusService>();

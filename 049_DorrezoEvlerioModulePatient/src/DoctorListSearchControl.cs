@@ -601,6 +601,17 @@ namespace Dorrezo.Evlerio.Module.Patient
             }
         }
 
+        /// <summary>
+        /// The result list's columns all compare as text.
+        /// </summary>
+        void InitColumns()
+        {
+            ListViewCompareType[] types = new ListViewCompareType[_lvSearchResult.Columns.Count];
+            for (int i = 0; i < types.Length; i++)
+                types[i] = ListViewCompareType.String;
+            _lvSearchResult.InitColumns(types);
+        }
+
         void BuildImageList()
         {
         }

@@ -404,6 +404,25 @@ namespace Dorrezo.Evlerio.Module.Patient
                 phr.ForceUpdate();
         }
 
+        /// <summary>Whether the chosen files can be imported as one entry: at least one is given.</summary>
+        public bool ValidateNumberImportFiles(EntryFile[] files, IWin32Window owner)
+        {
+            return files != null && files.Length > 0;
+        }
+
+        /// <summary>
+        /// Imports the files as one record entry of the given type, text and date for this patient
+        /// and reloads an open record.
+        /// </summary>
+        public PatientRecordEntry ImportEntryFiles(EntryType entryType, EntryFile[] files, string entryText, IWin32Window owner, DateTime entryDate)
+        {
+            PatientRecordEntry entry = ServiceManager.GetService<IPatientManagementService>().InsertEntryFilesForPatient(entryType, files, entryText, owner, _SelectedPatient, entryDate);
+            PhrView phr = Phr;
+            if (entry != null && phr != null)
+                phr.ForceUpdate();
+            return entry;
+        }
+
         public void ForceUpdatePhrAfterDelete(PatientRecordEntry entry)
         {
             PhrView phr = Phr;

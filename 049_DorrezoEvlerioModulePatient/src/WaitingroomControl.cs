@@ -455,7 +455,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                         {
                             throw new Exception("print service not found.");
                         }
-                        PrintingSettings.ProfileSettingsResult ps = svc.CreatePrintSettings(descriptor);
+                        var ps = svc.CreatePrintSettings(descriptor);
                         if (showPreview)
                         {
                             pdfViewerService.ShowPDFInAnyViewer(outputFile, true);
@@ -862,6 +862,17 @@ namespace Dorrezo.Evlerio.Module.Patient
         /// result of -1, which means no icon. The contract icons exist only under the matching
         /// license; under the second license only the base contract key is registered.
         /// </summary>
+        /// <summary>
+        /// The result list's columns compare as text; the birth date (11) by _lvSearchResult_ColumnCompare.
+        /// </summary>
+        private void InitColumns()
+        {
+            ListViewCompareType[] types = new ListViewCompareType[_lvSearchResult.Columns.Count];
+            for (int i = 0; i < types.Length; i++)
+                types[i] = i == 11 ? ListViewCompareType.Custom : ListViewCompareType.String;
+            _lvSearchResult.InitColumns(types);
+        }
+
         private void BuildImageList()
         {
             _ilPriority.Images.Add(_ImageKeyVIP, IR.VIP_Partient_16x16);

@@ -18,6 +18,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract {
                 Continuity = 10,
                 Ignore = 11,
                 SignatureField,
-                HyperTextField
+                HyperTextField,
+                // 049's forms search: a button, whose value is never copied.
+                Button
         }
 }

@@ -160,11 +160,18 @@ namespace Infragistics.Win.Misc
 
         public Control PopupControl { get; set; }
         public bool IsDisplayed { get { return dropDown != null && dropDown.Visible; } }
+        /// <summary>Raised before the popup shows; a handler may cancel it.</summary>
+        public event CancelEventHandler Opening;
+        /// <summary>Raised once the popup was closed.</summary>
+        public event EventHandler Closed;
 
         public void Show(Point screenPoint)
         {
             if (PopupControl == null) return;
             Close();
+            CancelEventArgs opening = new CancelEventArgs();
+            Opening?.Invoke(this, opening);
+            if (opening.Cancel) return;
             dropDown = new ToolStripDropDown { AutoClose = true, Padding = Padding.Empty };
             dropDown.Items.Add(new ToolStripControlHost(PopupControl) { AutoSize = false, Size = PopupControl.Size, Margin = Padding.Empty });
             dropDown.Show(screenPoint);
@@ -177,6 +184,7 @@ namespace Infragistics.Win.Misc
             ((ToolStripControlHost)dropDown.Items[0]).Control.Parent = null;
             dropDown.Dispose();
             dropDown = null;
+            Closed?.Invoke(this, EventArgs.Empty);
         }
     }
 

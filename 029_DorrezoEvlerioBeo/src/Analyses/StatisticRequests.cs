@@ -130,6 +130,28 @@ namespace Dorrezo.Evlerio.Beo.Analyses
                 return writer.ToString();
             }
         }
+
+        /// <summary>Takes the request back from the XML getXML wrote; entry types are the given ones of the same id.</summary>
+        public void setFromXML(string xml, List<EntryType> entryTypes)
+        {
+            XmlSerializer serializer = new XmlSerializer(typeof(PatientCombinedSearchStatisticRequest));
+            PatientCombinedSearchStatisticRequest r;
+            using (StringReader reader = new StringReader(xml))
+                r = (PatientCombinedSearchStatisticRequest)serializer.Deserialize(reader);
+            Func<EntryType, EntryType> known = et => et == null ? null : entryTypes.Find(x => x.IdEntryType == et.IdEntryType) ?? et;
+            CostCenterId = r.CostCenterId;
+            CareProviderId = r.CareProviderId;
+            ShowDetails = r.ShowDetails;
+            CheckPatientOpened = r.CheckPatientOpened;
+            CriteriaOrder = r.CriteriaOrder;
+            EntryType = known(r.EntryType);
+            EntryText = r.EntryText;
+            ListShort = r.ListShort;
+            ListName = r.ListName;
+            Criterias = r.Criterias;
+            foreach (PatientCombinedCriteria c in Criterias)
+                c.EntryType = known(c.EntryType);
+        }
     }
 
     /// <summary>The remedy prescriptions (RGV) of the given contracts in a period.</summary>

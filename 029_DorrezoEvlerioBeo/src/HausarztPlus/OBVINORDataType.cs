@@ -43,6 +43,11 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     CDACCPXML,
     // 100's eAB view: any data type, and the radiology report.
     ALL,
-    ZRAD
+    ZRAD,
+    // 049's HVG search: a saved medication plan (MRP, MMP), listed with no sender.
+    [DisplayText("Medikationsplan (MRP)")]
+    MRPSaved,
+    [DisplayText("Medikationsplan (MMP)")]
+    MMPSaved
   }
 }

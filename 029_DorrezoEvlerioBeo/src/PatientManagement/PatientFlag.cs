@@ -4,24 +4,16 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.PatientManagement
 {
     [Serializable]
-    public partial class PatientFlag
+    public partial class PatientFlag : BasePatientSubData
     {
-        public System.DateTime Changed { get; set; }
-        public long CostCenterId { get; set; }
-        public System.DateTime Created { get; set; }
         public string CypherGoae { get; set; }
         public string CypherKv { get; set; }
         public string CypherWeldelor { get; set; }
-        public string Description { get; set; }
         public bool GoaeAccounted { get; set; }
         public bool HasToWait { get; set; }
-        public long Id { get; set; }
         public bool KVAccounted { get; set; }
-        public Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Patient Patient { get; set; }
         public Dorrezo.Evlerio.Beo.PatientManagement.PatientFlagType PatientFlagType { get; set; }
         public string PatientFlagTypeText { get { return Dorrezo.Evlerio.Beo.Common.ContainerTools.GetDisplayText(PatientFlagType); } }
-        public long PatientId { get; set; }
-        public string Short { get; set; }
         public System.DateTime? ValidFrom { get; set; }
         public System.DateTime? ValidUntil { get; set; }
         public bool WeldelorAccounted { get; set; }

@@ -108,7 +108,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                         // outcome. && binds tighter than ||, so each line is one
                         // operator-and-count pair.
                         if (entry.Operator == Operator.Contains && entry.Count == 0 ||
-                            entry.Operator == Operator.Equals && entry.Count == 1 ||
+                            entry.Operator == Operator.ExactlyAsCount && entry.Count == 1 ||
                             entry.Operator == Operator.Greater && entry.Count == 1) continue;
 
                         string t = string.Empty;

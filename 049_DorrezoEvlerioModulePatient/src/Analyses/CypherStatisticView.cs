@@ -118,7 +118,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         // Users are kept unique by ID, because a user can have several relations to the same cost
         // center.
         if (!li.Exists( delegate ( KeyValuePair<long, string> p ) { return p.Key == ccur[i].RelatedUser.ID; } ))
-          if (ccur[i].RelatedUser.Type != PartyType.System && ccur[i].RelatedUser.Type != PartyType.Free)
+          if (ccur[i].RelatedUser.Type != UserTypes.System && ccur[i].RelatedUser.Type != UserTypes.Dummy)
             li.Add( new KeyValuePair<long, string>( ccur[i].RelatedUser.ID, ccur[i].RelatedUser.ToString() ) );
         }
 

@@ -46,7 +46,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                     if (container.Patient == null || container.Scheine == null) continue;
                     foreach (Schein schein in container.Scheine)
                         table.Rows.Add(string.Format("{0}, {1}", container.Patient.Name, container.Patient.FirstName),
-                            container.Patient.BirthDayAsDateTime?.ToString("dd.MM.yyyy"), schein.ScheinType.ToString(), schein.FK4101, schein.Accounted);
+                            container.Patient.BirthDayAsDateTime?.ToString("dd.MM.yyyy"), schein.ScheinType.ToString(), schein.FK4101, schein.Abgerechnet);
                 }
             }
             return table;

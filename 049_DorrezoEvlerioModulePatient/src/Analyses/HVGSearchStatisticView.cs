@@ -506,7 +506,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                                 string val = ContainerTools.GetDisplayText(d.State, null);
                                 // A WELDELOR state, if set, replaces the general document state in
                                 // the status column.
-                                if (d.WELDELORState != WELDELORStateType.None)
+                                if (d.WELDELORState != OBVINORDocumentWELDELORState.NoState)
                                     val = ContainerTools.GetDisplayText(d.WELDELORState, null);
                                 r["state"] = val;
                                 r["error"] = errorText;

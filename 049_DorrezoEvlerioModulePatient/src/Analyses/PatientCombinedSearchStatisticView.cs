@@ -1257,7 +1257,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                     if (ugr.ParentRow != null)
                         parent = ugr.ParentRow.Cells["container"].Value as PatientCombinedSearchContainer;
                     PhrService.OpenPatientDocument(iPat);
-                    Schein s = SmService.GetScheinByID(iSchein);
+                    Dorrezo.Evlerio.Beo.ScheinManagement.Schein s = SmService.GetScheinByID(iSchein);
                     if (s.ScheinType.Equals(ScheinType.Versatz))
                     {
                         SmService.SelectScheinInView(iSchein, true);

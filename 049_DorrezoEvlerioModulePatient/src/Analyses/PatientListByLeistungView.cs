@@ -46,7 +46,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                     if (container.Patient == null || container.Leistungen == null) continue;
                     foreach (Leistung leistung in container.Leistungen)
                         table.Rows.Add(string.Format("{0}, {1}", container.Patient.Name, container.Patient.FirstName),
-                            container.Patient.BirthDayAsDateTime?.ToString("dd.MM.yyyy"), leistung.Date, leistung.FK5001);
+                            container.Patient.BirthDayAsDateTime?.ToString("dd.MM.yyyy"), leistung.VergabeDatum, leistung.FK5001);
                 }
             }
             return table;

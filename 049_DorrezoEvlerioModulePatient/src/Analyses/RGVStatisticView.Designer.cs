@@ -1133,7 +1133,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             try
             {
                 UiService.ShowTab("ribbon.main");
-                ApplicationCommand command = UiService[CommandKey.CommandRefresh];
+                ApplicationCommand command = UiService["General.Analyses.Refresh"];
                 if (command != null)
                 {
                     UiService.GetMenu(SR.MenuPrintRefreshKey, SR.MenuCentralPrintEditKey).LinkedCommand = command;
@@ -1142,8 +1142,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 }
 
                 command = UiService.BindCommand(
-                    MainWindow.CommandKeyCancel,
-                    CommandKey.CommandClose,
+                    "ribbon.cancel",
+                    "Patient.RootData.Cancel",
                     this.CloseDocument);
                 command.Enabled = true;
 
@@ -1495,7 +1495,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             // pbRGVOptions
             // 
             resources.ApplyResources(this.pbRGVOptions, "pbRGVOptions");
-            this.pbRGVOptions.Image = IR.Eintragstypenverwaltung_16;
+            this.pbRGVOptions.Image = global::Dorrezo.Evlerio.Module.Patient.IR.Eintragstypenverwaltung_16;
             this.pbRGVOptions.Name = "pbRGVOptions";
             this.pbRGVOptions.UseVisualStyleBackColor = true;
             this.pbRGVOptions.Click += new System.EventHandler(this.pbRGVOptions_Click);

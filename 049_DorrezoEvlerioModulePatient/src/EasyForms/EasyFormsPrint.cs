@@ -379,7 +379,7 @@ namespace Dorrezo.Evlerio.Module.Patient.EasyForms
             table.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
 
             Font headerFont = new Font(Font.HELVETICA, (10.0f + _FontAdder));
-            Color gray = Color.LIGHT_GRAY;
+            BaseColor gray = BaseColor.LightGray;
 
             List<PdfPCell> tempCells = new List<PdfPCell>();
 

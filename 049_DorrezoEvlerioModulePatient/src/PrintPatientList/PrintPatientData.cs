@@ -303,7 +303,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PrintPatientList
             retValue.BorderWidth = 0;
             retValue.PaddingBottom = 10;
             // A null colour falls back to white.
-            retValue.BackgroundColor = backgroundColor == null ? Color.WHITE : backgroundColor;
+            retValue.BackgroundColor = backgroundColor == null ? Color.White : backgroundColor;
 
             return retValue;
         }

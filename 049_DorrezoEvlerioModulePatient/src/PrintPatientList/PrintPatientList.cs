@@ -30,7 +30,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PrintPatientList
             this.PageSize = iTextSharp.text.PageSize.A4.Rotate();
             this.TableDefaultCellHorizontalAlignment = Element.ALIGN_CENTER;
             this.TableHeaderFont = new Font(this.DefaultContentFont);
-            this.TableHeaderBackgroundColor = Color.LIGHT_GRAY;
+            this.TableHeaderBackgroundColor = Color.LightGray;
         }
         #endregion
 

@@ -452,7 +452,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
                 document.DocumentType = "PDF";
                 document.UserID = Dorrezo.Evlerio.Security.World.Instance.CurrentUser.ID;
                 document.CostCenterID = _UmService.GetSelectedCostCenter().ID;
-                Patient patient = _PatientMgmtService.GetPatientByID(exportSearchResult.PatientId, this);
+                Dorrezo.Evlerio.Beo.PatientManagement.Patient patient = _PatientMgmtService.GetPatientByID(exportSearchResult.PatientId, this);
 
                 // If the patient cannot be loaded, the caption has no name and no PatientID is
                 // set.

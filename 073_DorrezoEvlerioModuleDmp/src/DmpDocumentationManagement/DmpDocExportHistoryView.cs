@@ -596,7 +596,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement
 			if (checkedResults.Count > 0)
 			{
 				CentralPrintItem printDokument = null;
-				Patient patient = null;
+				Dorrezo.Evlerio.Beo.PatientManagement.Patient patient = null;
 				foreach (DmpExportSearchResult result in checkedResults)
 				{
 					// One central print item is queued per checked row, keyed by the client

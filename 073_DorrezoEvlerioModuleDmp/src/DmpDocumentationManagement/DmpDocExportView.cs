@@ -812,7 +812,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentationManagement {
                                                 (List<DmpExportSearchResult>)_bsDataExportResult.DataSource);
             if (0 < tmpDmpDocs.Count) {
                 CentralPrintItem printItem = null;
-                Patient currentPatient = null;
+                Dorrezo.Evlerio.Beo.PatientManagement.Patient currentPatient = null;
                 // One central-print item per selected document. The caption includes the patient
                 // name only when the patient lookup succeeds.
                 foreach (DmpExportSearchResult dmpDoc in tmpDmpDocs) {

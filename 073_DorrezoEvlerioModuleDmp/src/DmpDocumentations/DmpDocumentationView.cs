@@ -426,7 +426,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations
                     nonloaded.UserID = Security.World.Instance.CurrentUser.ID;
                     // The item is tagged with the current user and the selected cost center.
                     nonloaded.CostCenterID = _UmService.GetSelectedCostCenter().ID;
-                    Patient patient = _PRService.CurrentPatient;
+                    Dorrezo.Evlerio.Beo.PatientManagement.Patient patient = _PRService.CurrentPatient;
                     // Without a current patient the caption falls back to the plain title and no
                     // PatientID is set.
                     if (patient != null)

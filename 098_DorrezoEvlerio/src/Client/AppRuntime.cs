@@ -351,6 +351,16 @@ namespace Dorrezo.Evlerio.Client
 			get { return _LayoutManager != null ? _LayoutManager.MainWindow : null; }
 		}
 
+		/// <summary>The main window's popup that shows a patient tab's summary, null without the tabbed main window.</summary>
+		public static Infragistics.Win.Misc.UltraPopupControlContainer MainFormPopupControl
+		{
+			get
+			{
+				Layouts.TabbedMainForm main = MainWindow as Layouts.TabbedMainForm;
+				return main == null ? null : main.PopupControl as Infragistics.Win.Misc.UltraPopupControlContainer;
+			}
+		}
+
 		/// <summary>Shows the ePA access (until when) in the main window's status bar, or clears it.</summary>
 		public static void ShowePAState(bool show, DateTime? expiresAt = null)
 		{

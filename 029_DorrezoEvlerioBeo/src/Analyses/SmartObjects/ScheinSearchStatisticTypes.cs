@@ -17,5 +17,10 @@ namespace Dorrezo.Evlerio.Beo.Analyses.SmartObjects
     /// </summary>
     [DisplayText("Scheine ohne Versicherungsnachweis")]
     ScheineWithoutInsuranceCard = 1,
+    /// <summary>
+    /// Scheine mit Telefonnummer des Patienten
+    /// </summary>
+    [DisplayText("Scheine mit Telefonnummer")]
+    WithPhoneNumber = 2,
   }
 }

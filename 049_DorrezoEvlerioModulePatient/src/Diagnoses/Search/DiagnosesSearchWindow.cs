@@ -429,7 +429,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
                                     contract.IdentifyingName,
                                     userService.GetSelectedCostCenter().ID,
                                     DateTime.Now,
-                                    null
+                                    (DateTime?)null
                                     );
 
                                 if (ivvparticipation != null)

@@ -515,14 +515,14 @@ namespace Dorrezo.Evlerio.Module.Patient.Formulars.Search
                                     }
                                     // A component is copied in two cases. It is unbound (see
                                     // useIt) and its Id is not in the field list, or the field
-                                    // list names it with a FieldType other than Button or None.
-                                    // Both Id checks ignore case. A field listed as Button or None
+                                    // list names it with a FieldType other than Button or NoCheck.
+                                    // Both Id checks ignore case. A field listed as Button or NoCheck
                                     // is never copied, even when unbound. A bound element that the
                                     // list does not name is skipped.
                                     if ((useIt
                                         && !ff.Fields.Exists(p => p.Name.ToLower().Equals(comp.Id.ToLower())))
                                         || ff.Fields.Exists(p => p.Name.ToLower().Equals(comp.Id.ToLower()) && 
-                                        (p.FieldType != FieldType.Button && p.FieldType != FieldType.None) ))
+                                        (p.FieldType != FieldType.Button && p.FieldType != FieldType.NoCheck) ))
                                     {
                                         SetValue(cf, fieldData, fs, ff, comp);
                                     }

@@ -37,7 +37,7 @@ namespace Dorrezo.Evlerio.Module.Dmp.DmpDocumentations.GuiValidation
             string message = string.Empty;
             string blutdruckMsg = SR.ValMsg_NotSet + Environment.NewLine + SR.ValMsg_BloodPressureNotValid;
             IPatientManagementService patientService = ServiceManager.GetService<IPatientManagementService>();
-            Patient patient = patientService.GetPatientByID(_DmpDocumentation.DmpPatientParticipation.PatientId, null);
+            Dorrezo.Evlerio.Beo.PatientManagement.Patient patient = patientService.GetPatientByID(_DmpDocumentation.DmpPatientParticipation.PatientId, null);
 
             // Stays null for every documentation that is not asthma, and also for asthma when the
             // creation date or birth date is missing. In those cases a missing blood pressure is
