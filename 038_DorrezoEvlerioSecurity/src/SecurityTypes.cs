@@ -46,7 +46,11 @@ namespace Dorrezo.Evlerio.Security {
         BTag,
         DMP,
         DentalDigitalProcedure,
-        HzV
+        HzV,
+        // Accounting kinds of the GOÄ-family schedules (020's cost center settings for a schein).
+        Amb,
+        DiaPsy,
+        Dialyse
     }
 
     [Serializable()]

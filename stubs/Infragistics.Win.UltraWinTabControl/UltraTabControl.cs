@@ -106,6 +106,12 @@ namespace Infragistics.Win.UltraWinTabControl
     public delegate void ActiveTabChangedEventHandler(object sender, ActiveTabChangedEventArgs e);
     public delegate void ActiveTabChangingEventHandler(object sender, ActiveTabChangingEventArgs e);
 
+    /// <summary>The space around the tab pages; the plain tab control keeps its own, so only the designer's setting is held.</summary>
+    public class TabPageMargins
+    {
+        public bool ForceSerialization { get; set; }
+    }
+
     /// <summary>Base of the tab controls.</summary>
     public abstract class UltraTabControlBase : UltraControlBase
     {
@@ -166,6 +172,7 @@ namespace Infragistics.Win.UltraWinTabControl
             }
         }
         public UltraTabsCollection Tabs { get; private set; }
+        public TabPageMargins TabPageMargins { get; } = new TabPageMargins();
         public UltraTabSharedControlsPage SharedControlsPage { get { return shared; } set { shared = value ?? new UltraTabSharedControlsPage(); } }
         public UltraTabControlStyle Style { get; set; }
         /// <summary>How the tabs are laid out, how many share a row, and how their text runs; the plain tab control keeps its own single row of horizontal tabs.</summary>

@@ -158,7 +158,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
                         }
                         break;
                     
-                    case AccountingMode.EBM:
+                    case AccountingMode.Gesetzlich:
                         if (goSchein == GebuehrenOrdnung.EBM
                             || goSchein == GebuehrenOrdnung.BMAE
                             || goSchein == GebuehrenOrdnung.EGO
@@ -170,7 +170,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
                     
                     // The GOAE_GOÄ accounting mode is matched against the Privat schedule only,
                     // not against GOAE.
-                    case AccountingMode.GOAE_GOÄ:
+                    case AccountingMode.Privat:
                         if (goSchein == GebuehrenOrdnung.GOAE)
                         {
                             result.Add(abrechnungsInfo);
@@ -367,7 +367,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
         public static bool IsUeberweisungWithUntergruppe28(Schein schein)
         {
             // Null-safe: a null schein is simply not a match.
-            return (schein != null) && (schein.ScheinType == ScheinType.Ueberweisung) && (schein.FK4239 == ScheinUntergruppe.Brillenverordnung);
+            return (schein != null) && (schein.ScheinType == ScheinType.Ueberweisung) && (schein.FK4239 == ScheinUntergruppe.AnforderungsscheinLaboruntersuchungLaborgemeinschaft);
 		}
 
         /// <summary>

@@ -1269,7 +1269,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             {
                 list.Add(labGnr.GNR.Trim());
             }
-            Gebuehrennummer[] gnrs = catalogueAccess.GetGnrsByNumber(_Context , list.ToArray());
+            List<Gebuehrennummer> gnrs = catalogueAccess.GetGnrsByNumber(_Context , list.ToArray());
             foreach (Gebuehrennummer gnr in gnrs)
             {
                 result.Add(((SimpleZiffer)gnr).Gebuehrenziffer, gnr);
@@ -1291,7 +1291,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                 if (!list.Contains(labGnr.GNR.Trim()))
                     list.Add(labGnr.GNR.Trim());
             }
-            GoaeCypher[] gnrs = catalogueAccess.GetCyphersByNumber(_Context, list.ToArray());
+            List<GoaeCypher> gnrs = catalogueAccess.GetCyphersByNumber(_Context, list.ToArray());
             foreach (GoaeCypher gnr in gnrs)
             {
                 if (!result.ContainsKey(((SimpleZiffer)gnr).Gebuehrenziffer))

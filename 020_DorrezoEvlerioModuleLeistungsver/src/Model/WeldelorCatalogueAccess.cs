@@ -374,7 +374,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             if (list != null)
             {
                 IvSchein schein = GetCurrentSchein() as IvSchein;
-                ParticipationInfo patPart = PhrService.CurrentPatient;
+                var patPart = PhrService.CurrentPatient;
 
                 foreach (Leistungsziffer lz in list)
                 {
@@ -404,7 +404,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                         // default.
                         br.Ik = request.Ik;
                         br.OnlyCreatedBlankCyphers = true;
-                        List<Leistungsziffer> blankoList = HaService.GetBlankoZiffernAsLeistungZiffer(br);
+                        List<Blankoziffer> blankoList = HaService.GetBlankoZiffernAsLeistungZiffer(br);
                         foreach (Leistungsziffer lz in blankoList)
                         {
                             Result.Add(ConvertTo(lz, request.IdentifyingName, request.FeeAnnexIdentifyingName));

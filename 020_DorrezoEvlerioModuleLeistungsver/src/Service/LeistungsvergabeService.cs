@@ -787,7 +787,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
         public bool SaveLeistung(Patient patient, IvSchein schein, Leistung lei, List<Leistung> leistungen, List<PatientVisit> patientVisits, Dictionary<long, List<AuditResult>> auditResults, IList<AuditResultLog> auditResultLogs, Leistungsziffer ziffer, DateTime date, long careProviderId, CareProviderParticipation careProviderParticipation, long costCenterId, bool automatically, Control owner) {
             // The participation context is checked first. If it does not match, nothing on the
             // Leistung is changed and false is returned.
-            if (!PmService.CheckParticipationContext(schein.PatientParticipation, ziffer.ParticipationContext, ziffer.Name, owner)) {
+            if (!PmService.CheckParticipationContext(schein.PatientParticipation, (ParticipationContextType)ziffer.ParticipationContext, ziffer.Name, owner)) {
                 return false;
             }
 
@@ -1102,7 +1102,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                 TextChainRequest request =
                     new TextChainRequest
                     (UmService.GetSelectedCostCenter().ID);
-                request.TextType = (int)TextType.TextChain;
+                request.TextType = TextType.TextChain;
                 request.SearchFor = chainShort;
                 request.WithEntries = true;
 

@@ -66,6 +66,8 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
     [DisplayText("V")]
     Vorstellungsanlass = SuspicionOf,
     // The acute diagnosis 100's participation sender sets.
-    Acute = SuspicionOf + 1
+    Acute = SuspicionOf + 1,
+    // A diagnosis for the practice's own use, which 020's OMIM check does not count as coded.
+    Internal
   }
 }

@@ -19,5 +19,11 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         public System.DateTime ValidFrom { get; set; }
         public System.DateTime ValidUntil { get; set; }
         public string Ziffer { get; set; }
+
+        /// <summary>The blank code as a contract service code (as the catalogue lists take it).</summary>
+        public static explicit operator Leistungsziffer(Blankoziffer ziffer)
+        {
+            return new Leistungsziffer { LeistungszifferId = ziffer.LeistungszifferId, Ziffer = ziffer.Ziffer, Name = ziffer.Name, Description = ziffer.Description, Amount = ziffer.Amount, Accountable = ziffer.Accountable, IsBlankoZiffer = true };
+        }
     }
 }

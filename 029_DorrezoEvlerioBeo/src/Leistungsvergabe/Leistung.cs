@@ -11,7 +11,7 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe
         public virtual string Begruendung { get; set; }
         public virtual double? BesondereKosten { get; set; }
         public virtual Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.Bewertungseinheit BesondereKostenEinheit { get; set; }
-        public virtual double Bewertung { get; set; }
+        public virtual double? Bewertung { get; set; }
         public virtual Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs.Bewertungseinheit BewertungEinheit { get; set; }
         public virtual long CareProviderId { get; set; }
         /// <summary>Orders services by id, then date, then fee number (FK5001); 0 for the same service.</summary>
@@ -42,7 +42,7 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe
         public virtual int Quantity { get; set; }
         public virtual bool ReasonIsDuty { get; set; }
         public virtual long ScheinId { get; set; }
-        public virtual double Steigerungsfaktor { get; set; }
+        public virtual double? Steigerungsfaktor { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Leistungsvergabe.LeistungsZusatz> Zusatzangaben { get; set; }
     }
 }

@@ -348,6 +348,11 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe
                     return "GenN";
                 case GnrZusatzangabe.ArtDerErkrankung:
                     return "ErkrArt";
+                // Kinds the parser drops (020's LeistungParser): tokens so it can tell them.
+                case GnrZusatzangabe.Independent:
+                    return "Indep";
+                case GnrZusatzangabe.InvoiceText:
+                    return "RTxt";
 
                 // Reached for an enum value with no case here; the static constructor calls this
                 // for every enum value, so a new value without a case breaks type initialization.

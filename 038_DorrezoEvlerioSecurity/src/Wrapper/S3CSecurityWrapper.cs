@@ -15,7 +15,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 		HaIv = 4,
 		// Contracts that are both (100's contract service).
 		HzVandFaV = 5,
-		FaVandHzV = 6
+		FaVandHzV = 6,
+		// The contract kind whose account entries 020 clears when a service is saved or deleted.
+		ICM = 7
     }
 
     public enum ParticipationType
@@ -92,7 +94,10 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         DMPZiffer = 0x20,
         Blankoziffer = 0x40,
         VorEinschreibeLeistung = 0x80,
-        PR = 0x100
+        PR = 0x100,
+        // Kinds 020's contract code requests ask for: the contract's dummy code and its additional codes.
+        Nonstandard = 0x200,
+        Additional = 0x400
     }
 
     public enum CypherParticipationContext 

@@ -65,6 +65,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
             lbResults.Text = string.Empty;
         }
 
+        /// <summary>The left edge of the search term box, in the view's coordinates.</summary>
+        protected int SearchControlLeftPosition
+        {
+            get { return pnSearch.Left + tbSearchterm.Left; }
+        }
+
         /// <summary>Shows the number of hits of the last search.</summary>
         protected void SetResultsLabel(int count)
         {

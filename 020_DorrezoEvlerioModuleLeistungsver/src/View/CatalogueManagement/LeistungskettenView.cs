@@ -602,7 +602,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
             // construction and on the selection-changed event.
             TextChainRequest chainRequest = new TextChainRequest(_CostCenter.ID);
             chainRequest.SearchFor = tbSearch.Text;
-            chainRequest.TextType = (int)TextType.TextChain;
+            chainRequest.TextType = TextType.TextChain;
             chainRequest.WithEntries = true;
             var resultList = new List<TextChain>(_HaService.GetTextChainList(chainRequest));
 

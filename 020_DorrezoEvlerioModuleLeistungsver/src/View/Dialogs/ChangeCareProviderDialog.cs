@@ -98,7 +98,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
 							if (comboValue is CostCenter)
 							{
-								AdditionalInfos additionalInfos = new AdditionalInfos();
+								LeistungAdditionalInfos additionalInfos = new LeistungAdditionalInfos();
 								var costCenter = comboValue as CostCenter;
 
 								additionalInfos.Lanr = leistungList[i].Lanr;

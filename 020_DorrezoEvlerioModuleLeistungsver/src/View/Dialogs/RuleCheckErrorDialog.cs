@@ -173,7 +173,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 {
                     rowIndex = AddRow(ruleCheckError, messages[0].ErrorMessage, SR.ErrorLannetorCellTextPlacingDone, true);
                 }
-                else if (ruleCheckError.GetAccumulatedSeverity() < RuleCheckErrorSeverity.Blocking)
+                else if (ruleCheckError.GetAccumulatedSeverity() < Dorrezo.Common.DataContainer.ErrorSeverity.Error)
                 {
                     rowIndex = AddRow(ruleCheckError, messages[0].ErrorMessage, SR.ErrorLannetorCellTextPlacingNotPossible, true);
                 }

@@ -284,9 +284,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             // subgroups, for IVD catalog entries, and only while no IVD date is stored.
             if(currentSchein is Ueberweisung)
             {
-                if(((Ueberweisung)currentSchein).FK4239 == ScheinUntergruppe.Stichprobe ||
-                    ((Ueberweisung)currentSchein).FK4239 == ScheinUntergruppe.TATStichprobe  ||
-                    ((Ueberweisung)currentSchein).FK4239 == ScheinUntergruppe.Probe)
+                if(((Ueberweisung)currentSchein).FK4239 == ScheinUntergruppe.Auftragsleistungen ||
+                    ((Ueberweisung)currentSchein).FK4239 == ScheinUntergruppe.UeberweisungsAbrechnungsScheinLabor  ||
+                    ((Ueberweisung)currentSchein).FK4239 == ScheinUntergruppe.AnforderungsscheinLaboruntersuchungLaborgemeinschaft)
                 {
                     if (((CatalogGnrInfo)_ZusatzInfo.GetGnrInfo(currentLeistung.FK5001)).IsIVD)
                     {
@@ -909,7 +909,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             _ZusatzLabels[GnrZusatzangabe.MasseinheitKmAm] = lb5042;
 
             // On a Krankenhausschein, tb5017 stays disabled for the whole dialog.
-            if (_Context.GetCurrentSelectedSchein() != null && _Context.GetCurrentSelectedSchein().ScheinType == ScheinType.Krankenhausschein)
+            if (_Context.GetCurrentSelectedSchein() != null && _Context.GetCurrentSelectedSchein().ScheinType == ScheinType.BelegaerztlicheBehandlung)
             {
                 this.tb5017.Enabled = false;
             }

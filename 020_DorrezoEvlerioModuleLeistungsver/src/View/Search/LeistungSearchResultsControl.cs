@@ -136,7 +136,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 					ultraTreeResults.Nodes.ColumnSetResolved.Columns[Leistungsvergabe.SR.ColId].Visible = false;
 				}
 
-				StyleUltraTreeResults(style: SearchUltraTreeStyle.NoButtonsSortable);
+				StyleUltraTreeResults(SearchUltraTreeStyle.Table);
 				StyleUltraTreeNodes(null);
 
 				if (InitialSortCharacteristic != null)

@@ -105,7 +105,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             if (!isUpdate)
             {
                 TextChainRequest request = new TextChainRequest(_UMService.GetSelectedCostCenter().ID);
-                request.TextType = (int)TextType.TextChain;
+                request.TextType = TextType.TextChain;
                 request.SearchFor = searchTerm;
                 request.WithEntries = true;
                 // The service result is copied into a new List. If the call throws, the exception
@@ -257,7 +257,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                 }
 
                 ultraTreeResults.RefreshSort();
-                StyleUltraTreeResults(SearchUltraTreeStyle.DorrezoClientSingle);
+                StyleUltraTreeResults(SearchUltraTreeStyle.Table);
                 StyleUltraTreeNodes(null);
 
                 // Restlichen InitialSortCharacteristic setzen. 

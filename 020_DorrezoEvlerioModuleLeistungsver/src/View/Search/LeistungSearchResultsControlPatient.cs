@@ -407,7 +407,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                                     case AccountingState.Accounted:
                                         noAccountedLeistung = false;
                                         break;
-                                    case AccountingState.NeedsFreshInformation:
+                                    case AccountingState.AccountedCanDeleteShowInfo:
                                         // The information is shown at most once per delete run,
                                         // even when several entries need fresh information.
                                         if (!infoSuppressed)

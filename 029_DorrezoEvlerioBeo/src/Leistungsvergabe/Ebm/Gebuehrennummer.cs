@@ -30,7 +30,7 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
         public Guid MinAlterEinheitId { get; set; }
         public int? MaxAlter { get; set; }
         public Guid MaxAlterEinheitId { get; set; }
-        public double Bewertung { get; set; }
+        public double? Bewertung { get; set; }
         public Bewertungseinheit Bewertungseinheit { get; set; }
         public bool Arztpraxis { get; set; }
         public bool HasZusatzangaben { get; set; }
@@ -123,7 +123,7 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
         {
             Wert = wert;
             EinheitId = einheitId;
-            GebuehrenordnungId = gebuehrenordnungId ?? Guid.Empty;
+            GebuehrenordnungId = gebuehrenordnungId;
         }
 
         public Guid Id { get; set; }
@@ -131,7 +131,7 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm
         public bool Deleted { get; set; }
         public double Wert { get; set; }
         public Guid EinheitId { get; set; }
-        public Guid GebuehrenordnungId { get; set; }
+        public Guid? GebuehrenordnungId { get; set; }
     }
 
     [Serializable]

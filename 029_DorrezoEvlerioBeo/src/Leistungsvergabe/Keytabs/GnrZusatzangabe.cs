@@ -293,6 +293,13 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs
         /// Steigerungsfaktor
         /// </summary>
         [DisplayText("Steigerungsfaktor", false)]
-        Steigerungsfaktor = 5555
+        Steigerungsfaktor = 5555,
+
+        /// <summary>
+        /// Kinds the service parser of another version read and now drops (020's LeistungParser);
+        /// they have no field of their own, so their numbers follow the pseudo field above.
+        /// </summary>
+        Independent = 5556,
+        InvoiceText = 5557
     }
 }

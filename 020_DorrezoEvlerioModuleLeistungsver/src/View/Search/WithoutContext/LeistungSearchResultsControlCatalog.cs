@@ -133,10 +133,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
                                     break;
                                 case GebuehrenOrdnung.WELDELOR:
                                     // The Weldelor search does not use num.
-                                    GNRs = WeldelorCatalogueAccess.ConvertTo(weldeLorCat.SearchCyphers(this, string.Empty, string.Empty, searchterm, all: true));
+                                    GNRs = WeldelorCatalogueAccess.ConvertTo(weldeLorCat.SearchCyphers(this, string.Empty, string.Empty, searchterm, fuzzy: true));
                                     break;
                                 default:
-                                    GNRs = EbmCatalogueAccess.ConvertTo(eBMCat.SearchGnrs(this, num, GebuehrenOrdnung.EBM, null, searchterm, all: true));
+                                    GNRs = EbmCatalogueAccess.ConvertTo(eBMCat.SearchGnrs(this, num, GebuehrenOrdnung.EBM, null, searchterm, fuzzy: true));
                                     break;
                             }
                             if (GNRs.Count > 0)
@@ -148,14 +148,14 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
                                     case GebuehrenOrdnung.GOAE:
                                     case GebuehrenOrdnung.UvGoae:
                                     case GebuehrenOrdnung.GoaeDkgnt:
-                                        table = new GoaeTreeBuilder(_GO).FillSearchResultsTable(GNRs, out keys, hideTiTeBeWe: false);
+                                        table = new GoaeTreeBuilder(_GO).FillSearchResultsTable(GNRs, out keys, showLockedColumn: false);
                                         break;
                                     case GebuehrenOrdnung.WELDELOR:
-                                        table = new WELDELORTreeBuilder(string.Empty).FillSearchResultsTable(GNRs, out keys, hideTiTeBeWe: false);
+                                        table = new WELDELORTreeBuilder(string.Empty).FillSearchResultsTable(GNRs, out keys, showLockedColumn: false);
                                         break;
                                     default:
                                         // Only the EBM builder hides TiTeBeWe.
-                                        table = new EBMTreeBuilder().FillSearchResultsTable(GNRs, out keys, hideTiTeBeWe: true);
+                                        table = new EBMTreeBuilder().FillSearchResultsTable(GNRs, out keys, showLockedColumn: true);
                                         break;
                                 }
                                 GenerateResultsTree(table, keys);
@@ -230,13 +230,13 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
                     case GebuehrenOrdnung.GOAE:
                     case GebuehrenOrdnung.UvGoae:
                     case GebuehrenOrdnung.GoaeDkgnt:
-                        table = new GoaeTreeBuilder(_GO).FillSearchResultsTable(GoaeCatalogueAccess.ConvertTo((List<GoaeCypher>)_SelectedCatalogNode.Tag), out keys, hideTiTeBeWe: false);
+                        table = new GoaeTreeBuilder(_GO).FillSearchResultsTable(GoaeCatalogueAccess.ConvertTo((List<GoaeCypher>)_SelectedCatalogNode.Tag), out keys, showLockedColumn: false);
                         break;
                     case GebuehrenOrdnung.WELDELOR:
-                        table = new WELDELORTreeBuilder(string.Empty).FillSearchResultsTable(WeldelorCatalogueAccess.ConvertTo((List<Dorrezo.Evlerio.Beo.Leistungsvergabe.Weldelor.WeldelorCypher>)_SelectedCatalogNode.Tag), out keys, hideTiTeBeWe: false);
+                        table = new WELDELORTreeBuilder(string.Empty).FillSearchResultsTable(WeldelorCatalogueAccess.ConvertTo((List<Dorrezo.Evlerio.Beo.Leistungsvergabe.Weldelor.WeldelorCypher>)_SelectedCatalogNode.Tag), out keys, showLockedColumn: false);
                         break;
                     default:
-                        table = new EBMTreeBuilder().FillSearchResultsTable(EbmCatalogueAccess.ConvertTo((List<Gebuehrennummer>)_SelectedCatalogNode.Tag), out keys, hideTiTeBeWe: true);
+                        table = new EBMTreeBuilder().FillSearchResultsTable(EbmCatalogueAccess.ConvertTo((List<Gebuehrennummer>)_SelectedCatalogNode.Tag), out keys, showLockedColumn: true);
                         break;
                 }
                 GenerateResultsTree(table, keys);
