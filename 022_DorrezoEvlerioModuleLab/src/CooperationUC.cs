@@ -52,7 +52,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             // Any other display mode leaves the entries in their current enabled state.
             switch (_Document.CurrentDisplayMode)
             {
-                case LabHelper.DisplayMode.EmptyScreen:
+                case LabHelper.DisplayMode.Read:
                     {
                         foreach (Control control in _pnCooperation.Controls)
                         {
@@ -60,8 +60,8 @@ namespace Dorrezo.Evlerio.Module.Lab
                         }
                         break;
                     }
-                case LabHelper.DisplayMode.ViewMode:
-                case LabHelper.DisplayMode.EditMode:
+                case LabHelper.DisplayMode.New:
+                case LabHelper.DisplayMode.Edit:
                     {
                         foreach (Control control in _pnCooperation.Controls)
                         {
@@ -75,7 +75,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             this._gbCooperation.HeaderAppearance.ResetForeColor();
             // The header colour is reset first so that leaving the empty screen restores the
             // default colour.
-            if (_Document.CurrentDisplayMode == LabHelper.DisplayMode.EmptyScreen)
+            if (_Document.CurrentDisplayMode == LabHelper.DisplayMode.Read)
             {
                 this._gbCooperation.HeaderAppearance.ForeColor = Color.FromArgb(173, 170, 156);
             }

@@ -349,8 +349,8 @@ namespace Dorrezo.Evlerio.Module.Lab
             {
                 // Only mapped findings with at least one fee number whose billing slip is neither
                 // accounted nor deleted are grouped by order.
-                if (f.CurrentMappingState == MappingState.Mapped ||
-                    f.CurrentMappingState == MappingState.CompletlyOrNotMapped)
+                if (f.CurrentMappingState == MappingState.AutomaticallyMapped ||
+                    f.CurrentMappingState == MappingState.ManuallyMapped)
                 {
                     if (f.NumberOfGNR > 0)
                     {

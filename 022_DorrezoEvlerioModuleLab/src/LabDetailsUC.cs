@@ -79,15 +79,15 @@ namespace Dorrezo.Evlerio.Module.Lab
       // Any other display mode changes nothing, so controls keep their current enabled state.
       switch (_Document.CurrentDisplayMode)
       {
-        case LabHelper.DisplayMode.CreateMode:
-        case LabHelper.DisplayMode.EditMode: this.EnableDisableControls(true);
+        case LabHelper.DisplayMode.New:
+        case LabHelper.DisplayMode.Edit: this.EnableDisableControls(true);
           // Labels are only recoloured in create and edit mode; view mode keeps whatever colours
           // were set last.
           this.SetLabelsOfMandatoryFieldsRed();
           this.ActiveControl = _tbLabName;
           _tbLabName.Focus();// beim internen & externen Aufruf fehlt sonst der Fokus
           break;
-        case LabHelper.DisplayMode.ViewMode: EnableDisableControls(false);
+        case LabHelper.DisplayMode.Read: EnableDisableControls(false);
           break;
       }
     }
@@ -113,10 +113,10 @@ namespace Dorrezo.Evlerio.Module.Lab
     private void SetDataSourceForLabType()
     {
       _cbLabType.Items.Clear();
-      _cbLabType.Items.Add(LabType.NotAssigned, SR.CbItemSelectLabType);
-      _cbLabType.Items.Add(LabType.FachArzt, "Facharzt");
-      _cbLabType.Items.Add(LabType.LabGemeinschaft, "Laborgemeinschaft");
-      _cbLabType.Items.Add(LabType.SonstigeEinsendePraxis, "Sonstige Einsendepraxis");
+      _cbLabType.Items.Add(LabType.None, SR.CbItemSelectLabType);
+      _cbLabType.Items.Add(LabType.Facharzt, "Facharzt");
+      _cbLabType.Items.Add(LabType.Laborgemeinschaft, "Laborgemeinschaft");
+      _cbLabType.Items.Add(LabType.SonstigeEinsendepraxis, "Sonstige Einsendepraxis");
     }
 
 
@@ -139,7 +139,7 @@ namespace Dorrezo.Evlerio.Module.Lab
       _ulLabName.ForeColor = (_tbLabName.Text.Trim() == string.Empty) ? Color.Red : Color.Black; // (Nach ÄP)
       // SelectedItem is checked first because typed text that matches no item leaves it null;
       // otherwise Value is compared against NotAssigned by name.
-      _ulLabType.ForeColor = ((_cbLabType.SelectedItem == null) || (_cbLabType.Value.ToString() == LabType.NotAssigned.ToString())) ? Color.Red : Color.Black; // Nach ÄP & DokX (09.04.2009) auch bei den Laborarten
+      _ulLabType.ForeColor = ((_cbLabType.SelectedItem == null) || (_cbLabType.Value.ToString() == LabType.None.ToString())) ? Color.Red : Color.Black; // Nach ÄP & DokX (09.04.2009) auch bei den Laborarten
       _ulLabShortKey.ForeColor = (_tbLabShortKey.Text.Trim() == string.Empty) ? Color.Red : Color.Black;
 
       // laut techn. Beschreibung S. 160 sind alle Felder eines Fremdlabor-Stamms obligatorisch.

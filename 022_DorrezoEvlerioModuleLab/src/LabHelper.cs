@@ -69,7 +69,9 @@ namespace Dorrezo.Evlerio.Module.Lab
         {
             Read,
             Edit,
-            New
+            New,
+            // No mode: the view shows nothing and takes no input (the LDT import's closed state).
+            Undefined
         }
 
         internal enum ViewKind
@@ -443,17 +445,17 @@ namespace Dorrezo.Evlerio.Module.Lab
         {
             switch (pScheinType)
             {
-                case ScheinType.Kuvk:
+                case ScheinType.AmbulanteBehandlung:
                 case ScheinType.Dmp:
                 case ScheinType.Iv:
-                case ScheinType.WohnortArzt:
-                    return AccountingMode.Med;
-                case ScheinType.AKuvk:
-                    return AccountingMode.Emergency;
-                case ScheinType.AbrechnungNachTip:
-                    return AccountingMode.Private;
-                case ScheinType.Bga:
-                    return AccountingMode.Bga;
+                case ScheinType.Ueberweisung:
+                    return AccountingMode.Gesetzlich;
+                case ScheinType.Notfall:
+                    return AccountingMode.Gesetzlich;
+                case ScheinType.Privat:
+                    return AccountingMode.Privat;
+                case ScheinType.BG:
+                    return AccountingMode.BG;
                 default:
                     return AccountingMode.None;
             }
@@ -502,16 +504,16 @@ namespace Dorrezo.Evlerio.Module.Lab
                 value = String.Empty;
                 switch (ft)
                 {
-                    case FindingType.Teil:
+                    case FindingType.Teilbefund:
                         value = (verbose) ? "Teilbefund" : "Teil ";
                         break;
-                    case FindingType.Vor:
+                    case FindingType.VorlaeufigerBefund:
                         value = (verbose) ? "Vorbefund" : "Vor ";
                         break;
-                    case FindingType.End:
+                    case FindingType.Endbefund:
                         value = (verbose) ? "Endbefund" : "End ";
                         break;
-                    case FindingType.Archiv:
+                    case FindingType.Archivbefund:
                         value = (verbose) ? "Archivbefund" : "Archiv ";
                         break;
                     case FindingType.Nachforderung:

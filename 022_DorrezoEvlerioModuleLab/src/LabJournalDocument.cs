@@ -199,7 +199,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             // Layout stays suspended until the view is added, activated and has its controls
             // initialised. This avoids repeated layout passes while the control tree is built.
             labJournalView.SuspendLayout();
-            childWindow.TabStyleSingle = Dorrezo.Evlerio.Client.Layouts.SubViewTabStyle.Always;
+            childWindow.TabStyleSingle = Dorrezo.Evlerio.Client.Layouts.SubViewTabStyle.Visible;
             childWindow.AddSubView(_LabHelper.CreateUniqueViewKey(LabHelper.ViewKind.LabJournalView), labJournalView, SR.OrderOverviewTitle);
             childWindow.ActivateSubView(labJournalView.Key);
             labJournalView.InitializeControls();
@@ -551,7 +551,7 @@ namespace Dorrezo.Evlerio.Module.Lab
 
             // A null id clears the patient. The active order view is refreshed only when a lab is
             // also set.
-            _Order.Patient = (Patient)_PatientService.GetPatientByID((long)pPatientID, AppRuntime.MainWindow);
+            _Order.Patient = (Dorrezo.Evlerio.Beo.PatientManagement.Patient)_PatientService.GetPatientByID((long)pPatientID, AppRuntime.MainWindow);
 
             if (_Order.Lab != null)
             {

@@ -408,7 +408,7 @@ namespace Dorrezo.Evlerio.Module.Lab
                 this._Laboratory = new Laboratory();
                 // With no laboratories, users with management rights start in New mode; all others
                 // get a read-only empty laboratory.
-                this._CurrentDisplayMode = World.Instance.CurrentUser.Rights.LaborManagement ? LabHelper.DisplayMode.New : LabHelper.DisplayMode.ReadOnly;
+                this._CurrentDisplayMode = World.Instance.CurrentUser.Rights.LaborManagement ? LabHelper.DisplayMode.New : LabHelper.DisplayMode.Read;
             }
             else
             {

@@ -309,12 +309,12 @@ namespace Dorrezo.Evlerio.Module.Lab
 
             //Datasource and displaymember are not used due to multiple translations
             //instead items are added manually, this is not nice but works well for now
-            _cbLabType.Items.Add(LabType.Nothing, SR.CbItemSelectLabType);
+            _cbLabType.Items.Add(LabType.None, SR.CbItemSelectLabType);
             // The entries are keyed by LabType, so _cbLabType.Value can be cast straight back to
             // LabType on selection.
-            _cbLabType.Items.Add(LabType.Specialist, "Facharzt");
-            _cbLabType.Items.Add(LabType.LaboratoryCommunity, "Laborgemeinschaft");
-            _cbLabType.Items.Add(LabType.OtherSubmissionPractice, "Sonstige Einsendepraxis");
+            _cbLabType.Items.Add(LabType.Facharzt, "Facharzt");
+            _cbLabType.Items.Add(LabType.Laborgemeinschaft, "Laborgemeinschaft");
+            _cbLabType.Items.Add(LabType.SonstigeEinsendepraxis, "Sonstige Einsendepraxis");
         }
 
 
@@ -340,10 +340,10 @@ namespace Dorrezo.Evlerio.Module.Lab
         {
             //reset label color
             _ulLabName.ForeColor = _tbLabName.Text.Trim() == string.Empty ? Color.Red : Color.Black;
-            // LabType.Nothing is the "select a type" placeholder and counts as missing, just like
+            // LabType.None is the "select a type" placeholder and counts as missing, just like
             // having no selection.
             _ulLabType.ForeColor = _cbLabType.SelectedItem != null && _cbLabType.Value.ToString() !=
-                                   LabType.Nothing.ToString()
+                                   LabType.None.ToString()
                                        ? Color.Black
                                        : Color.Red;
             _ulLabShortKey.ForeColor = _tbLabShortKey.Text.Trim() == string.Empty ? Color.Red : Color.Black;

@@ -334,7 +334,7 @@ namespace Dorrezo.Evlerio.Module.Lab
 
       // Loads the test idents for the currently selected cost centre; the service is disposed
       // right after loading.
-      using (ILabService service = Dorrezo.Common.Services.ServiceManager.GetService<ILabService>())
+      using (Dorrezo.Evlerio.Services.Legacy.Contract.Lab.ILabService service = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Lab.ILabService>())
       {
          _Data = service.LoadAllTestIdents(_UmService.GetSelectedCostCenter().ID);
       }

@@ -846,7 +846,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             //create order/findings dictionary
             foreach (Finding f in pFindingList)
             {
-                if (f.CurrentMappingState == MappingState.DistinctOrderWithSchein || f.CurrentMappingState == MappingState.DistinctOrderWithoutSchein)
+                if (f.CurrentMappingState == MappingState.AutomaticallyMapped || f.CurrentMappingState == MappingState.ManuallyMapped)
                 {
                     //Gebührennummer from ldt-case valid
                     if (f.NumberOfGNR > 0)
@@ -884,7 +884,7 @@ namespace Dorrezo.Evlerio.Module.Lab
                 foreach (Finding f in fl)
                 {
                     // Gebührennummern sind nur bei Selbstzahler und bei Unterauftraggeber von Interesse
-                    if (f.FindingType == FindingType.Type24 || f.FindingType == FindingType.Type26)
+                    if (f.FindingType == FindingType.Selbstzahler || f.FindingType == FindingType.Unterauftrag)
                     {
                         foreach (Result res in f.Results)
                         {
@@ -902,10 +902,10 @@ namespace Dorrezo.Evlerio.Module.Lab
                                     switch (go)
                                     {
                                         case "1": g.GebuehrenOrdnungLDT = GebuehrenOrdnung.EBM; break;
-                                        case "2": g.GebuehrenOrdnungLDT = GebuehrenOrdnung.GebOrdnung85; break;
+                                        case "2": g.GebuehrenOrdnungLDT = GebuehrenOrdnung.EGO; break;
                                         case "3":
-                                        case "5": g.GebuehrenOrdnungLDT = GebuehrenOrdnung.GOAE98; break;
-                                        case "4": g.GebuehrenOrdnungLDT = GebuehrenOrdnung.GOAE82; break;
+                                        case "5": g.GebuehrenOrdnungLDT = GebuehrenOrdnung.GOAE; break;
+                                        case "4": g.GebuehrenOrdnungLDT = GebuehrenOrdnung.UvGoae; break;
                                         default:
                                             {
                                                 if (f.Abrechnungstyp == "K")
@@ -914,11 +914,11 @@ namespace Dorrezo.Evlerio.Module.Lab
                                                 }
                                                 else if (f.Abrechnungstyp == "P" || f.Abrechnungstyp == "I")
                                                 {
-                                                    g.GebuehrenOrdnungLDT = GebuehrenOrdnung.GOAE98;
+                                                    g.GebuehrenOrdnungLDT = GebuehrenOrdnung.GOAE;
                                                 }
                                                 else
                                                 {
-                                                    g.GebuehrenOrdnungLDT = GebuehrenOrdnung.Missing;
+                                                    g.GebuehrenOrdnungLDT = GebuehrenOrdnung.NONE;
                                                 }
                                                 break;
                                             }
@@ -926,8 +926,8 @@ namespace Dorrezo.Evlerio.Module.Lab
 
                                     //add all gnrs if they are not already existing
                                     if (g.GebuehrenOrdnungLDT == GebuehrenOrdnung.EBM
-                                        || g.GebuehrenOrdnungLDT == GebuehrenOrdnung.GebOrdnung85
-                                        || g.GebuehrenOrdnungLDT == GebuehrenOrdnung.NotClear)
+                                        || g.GebuehrenOrdnungLDT == GebuehrenOrdnung.EGO
+                                        || g.GebuehrenOrdnungLDT == GebuehrenOrdnung.BMAE)
                                     {
                                         //gnrs with this gebührenordnung should be in import only if  this lab is not configured not to import them.
                                         if (!f.Laboratory.DontAddEBMCyphers)
@@ -965,12 +965,12 @@ namespace Dorrezo.Evlerio.Module.Lab
                             List<Schein> foundNotAccountedScheine = nonAccountedScheine.FindAll(p =>
                                                                                                     (p.FK4121.Equals(gnrToImport[0].GebuehrenOrdnungLDT)
                                                                                                      || (p.FK4121.Equals(GebuehrenOrdnung.EBM)
-                                                                                                         && gnrToImport[0].GebuehrenOrdnungLDT == GebuehrenOrdnung.GebOrdnung85)
-                                                                                                     || (p.FK4121.Equals(GebuehrenOrdnung.GebOrdnung85)
+                                                                                                         && gnrToImport[0].GebuehrenOrdnungLDT == GebuehrenOrdnung.EGO)
+                                                                                                     || (p.FK4121.Equals(GebuehrenOrdnung.EGO)
                                                                                                          && gnrToImport[0].GebuehrenOrdnungLDT == GebuehrenOrdnung.EBM))
                                                                                                     &&
                                                                                                     p.ScheinType !=
-                                                                                                    ScheinType.NotAccountableSchein);
+                                                                                                    ScheinType.UnbewertetSchein);
 
                             //find last min-quiver or last private schein in this list if there is at least one schein
                             if (foundNotAccountedScheine != null && foundNotAccountedScheine.Count > 0)
@@ -988,19 +988,19 @@ namespace Dorrezo.Evlerio.Module.Lab
                                 }
                                 else
                                 {
-                                    if (gnrToImport[0].GebuehrenOrdnungLDT == GebuehrenOrdnung.GOAE82 &&
-                                        foundNotAccountedScheine.Exists(p => p.ScheinType.Equals(ScheinType.MinimumQuiverProgramSchein)))
+                                    if (gnrToImport[0].GebuehrenOrdnungLDT == GebuehrenOrdnung.UvGoae &&
+                                        foundNotAccountedScheine.Exists(p => p.ScheinType.Equals(ScheinType.BG)))
                                     {
                                         schein =
                                             foundNotAccountedScheine.FindLast(
-                                                                        x => x.ScheinType.Equals(ScheinType.MinimumQuiverProgramSchein));
+                                                                        x => x.ScheinType.Equals(ScheinType.BG));
                                     }
                                     // This is also reached after the GOAE82 branch found nothing,
                                     // so a GOAE82 order with no minimum-quiver Schein falls
                                     // through to the private/first rules.
                                     if (schein == null)
                                     {
-                                        if (foundNotAccountedScheine.Exists(p => p.ScheinType.Equals(ScheinType.PrivateSchein)))
+                                        if (foundNotAccountedScheine.Exists(p => p.ScheinType.Equals(ScheinType.PrivatSchein)))
                                         {
                                             // The cast to PrivatSchein is only evaluated after the
                                             // ScheinType check, because && short-circuits, so
@@ -1008,7 +1008,7 @@ namespace Dorrezo.Evlerio.Module.Lab
                                             schein =
                                                 foundNotAccountedScheine.Find(p => p.ScheinType.Equals(
                                                                                                        ScheinType.
-                                                                                                                 PrivateSchein)
+                                                                                                                 PrivatSchein)
                                                                                    &&
                                                                                    ((PrivatSchein)p).LaboratoryAccounting);
                                             if (schein == null)
@@ -1016,7 +1016,7 @@ namespace Dorrezo.Evlerio.Module.Lab
                                                 schein =
                                                     foundNotAccountedScheine.FindLast(p => p.ScheinType.Equals(
                                                                                                                ScheinType.
-                                                                                                                         PrivateSchein));
+                                                                                                                         PrivatSchein));
                                             }
                                         }
                                         else

@@ -41,11 +41,11 @@ namespace Dorrezo.Evlerio.Module.Lab
         {
             switch (this._Document.CurrentDisplayMode)
             {
-                case LabHelper.DisplayMode.ReadOnly:
+                case LabHelper.DisplayMode.Read:
                     EnableDisableControls(false);
                     break;
-                case LabHelper.DisplayMode.Editable:
-                case LabHelper.DisplayMode.Templ:
+                case LabHelper.DisplayMode.Edit:
+                case LabHelper.DisplayMode.New:
                     EnableDisableControls(true);
                     break;
             }
@@ -65,7 +65,7 @@ namespace Dorrezo.Evlerio.Module.Lab
 
             if ((this._Document.Order != null) && (this._Document.Order.Lab != null))
             {
-                if (LabType.IntraGas == this._Document.Order.Lab.LabType)
+                if (LabType.Internal == this._Document.Order.Lab.LabType)
                 {
                     this._osOrderOptions.Enabled = false;
                     // For IntraGas labs the option is locked to the identifier entry, index 0.

@@ -58,21 +58,21 @@ namespace Dorrezo.Evlerio.Module.Lab
             System.Text.StringBuilder builder = new System.Text.StringBuilder();
             if (this._ckFinalFinding.Checked)
             {
-                builder.Append(Finding.GetFindingTypeMatch(FindingType.ArchiveFinding));
+                builder.Append(Finding.GetFindingTypeMatch(FindingType.Archivbefund));
                 builder.Append(",");
-                builder.Append(Finding.GetFindingTypeMatch(FindingType.FinalFinding));
+                builder.Append(Finding.GetFindingTypeMatch(FindingType.Endbefund));
                 builder.Append(",");
             }
             if (this._ckPartialFinding.Checked)
             {
-                builder.Append(Finding.GetFindingTypeMatch(FindingType.PartialFinding));
+                builder.Append(Finding.GetFindingTypeMatch(FindingType.Teilbefund));
                 builder.Append(",");
-                builder.Append(Finding.GetFindingTypeMatch(FindingType.OldFinding));
+                builder.Append(Finding.GetFindingTypeMatch(FindingType.VorlaeufigerBefund));
                 builder.Append(",");
             }
             if (this._ckSupplementalFinding.Checked)
             {
-                builder.Append(Finding.GetFindingTypeMatch(FindingType.Supplementing));
+                builder.Append(Finding.GetFindingTypeMatch(FindingType.Nachforderung));
             }
             str = builder.ToString();
             // Each checked box appends a trailing comma except the last one, so one trailing comma

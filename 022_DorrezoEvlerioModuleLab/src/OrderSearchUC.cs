@@ -94,7 +94,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             _lvSearchResults.EndUpdate();
             // Sorts by the date column, newest first, after the rows are added; only the rows of
             // the current page are sorted, not the whole result.
-            this._lvSearchResults.SortColumns(1, ListSortDirection.Descending, false);
+            this._lvSearchResults.SortColumn(1, false, false, false);
             // Selecting the first row raises ItemSelectionChanged, which passes that order to the
             // document.
             if (_lvSearchResults.Items.Count > 0)

@@ -212,7 +212,7 @@ namespace Dorrezo.Evlerio.Module.Lab{
             foreach (Finding item in new List<Finding>(_ToDoFindingList))
             {
                 if (item != null)
-                    if (item.CurrentMappingState == MappingState.Mapped || item.CurrentMappingState == MappingState.Deleted)
+                    if (item.CurrentMappingState == MappingState.AutomaticallyMapped || item.CurrentMappingState == MappingState.ManuallyMapped)
                         _ToDoFindingList.Remove(item);
             }
         }    

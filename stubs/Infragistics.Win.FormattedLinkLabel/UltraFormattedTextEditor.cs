@@ -13,6 +13,7 @@ namespace Infragistics.Win.FormattedLinkLabel
         public LinkClickedEventArgs(string linkRef) { LinkRef = linkRef; }
         public string LinkRef { get; private set; }
         public bool OpenLink { get; set; }
+        public bool AddToVisitedLinks { get; set; }
     }
     public delegate void LinkClickedEventHandler(object sender, LinkClickedEventArgs e);
 

@@ -55,8 +55,8 @@ namespace Infragistics.Win.Misc
     /// <summary>A group box on a plain GroupBox.</summary>
     public class UltraGroupBox : GroupBox, System.ComponentModel.ISupportInitialize
     {
-        void System.ComponentModel.ISupportInitialize.BeginInit() { }
-        void System.ComponentModel.ISupportInitialize.EndInit() { }
+        public void BeginInit() { }
+        public void EndInit() { }
         public GroupBoxBorderStyle BorderStyle { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
         public Appearance HeaderAppearance { get; set; } = new Appearance();

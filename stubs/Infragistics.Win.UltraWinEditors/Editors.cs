@@ -129,6 +129,8 @@ namespace Infragistics.Win.UltraWinEditors
         }
         public ValueListSortStyle SortStyle { get { return ValueList.SortStyle; } set { ValueList.SortStyle = value; ShowItems(); } }
         public ButtonDisplayStyle DropDownButtonDisplayStyle { get; set; }
+        /// <summary>How many items the open list shows at once.</summary>
+        public int MaxDropDownItems { get { return Editor.MaxDropDownItems; } set { Editor.MaxDropDownItems = value; } }
         /// <summary>The longest text the combo's text box takes (0: no limit).</summary>
         public int MaxLength { get { return Editor.MaxLength; } set { Editor.MaxLength = value; } }
         /// <summary>Whether the combo may be left without a value.</summary>

@@ -144,7 +144,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
         public bool IsInEditMode { get { return GridCell.IsInEditMode; } }
         /// <summary>The value list of the cell: its column's.</summary>
-        public ValueList ValueList { get { return Column.ValueList; } set { Column.ValueList = value; } }
+        public IValueList ValueList { get { return Column.ValueList; } set { Column.ValueList = (ValueList)value; } }
         public ValueList ValueListResolved { get { return Column.ValueList; } }
         /// <summary>The editor that edits the cell now.</summary>
         public CellEditor EditorResolved { get { return new CellEditor(this); } }

@@ -147,9 +147,9 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>The child bands' rows below a row; the flat grid has none.</summary>
-    public class ChildBand
+    public class UltraGridChildBand
     {
-        internal ChildBand(UltraGridRow parent, string key) { Key = key; Rows = new RowsCollection(parent.Grid, new List<UltraGridRow>()); }
+        internal UltraGridChildBand(UltraGridRow parent, string key) { Key = key; Rows = new RowsCollection(parent.Grid, new List<UltraGridRow>()); }
         public string Key { get; private set; }
         public RowsCollection Rows { get; private set; }
     }
@@ -159,8 +159,8 @@ namespace Infragistics.Win.UltraWinGrid
         private readonly UltraGridRow row;
         internal ChildBandsCollection(UltraGridRow row) { this.row = row; }
         public int Count { get { return 0; } }
-        public ChildBand this[int index] { get { return new ChildBand(row, "Band " + (index + 1)); } }
-        public ChildBand this[string key] { get { return new ChildBand(row, key); } }
+        public UltraGridChildBand this[int index] { get { return new UltraGridChildBand(row, "Band " + (index + 1)); } }
+        public UltraGridChildBand this[string key] { get { return new UltraGridChildBand(row, key); } }
     }
 
     public partial class UltraGridRow

@@ -30,5 +30,7 @@ namespace Infragistics.Win
         public ContentAlignment CheckAlign { get; set; }
         /// <summary>The element of the cell being edited; its OwnerContext is the cell's element.</summary>
         public UIElement ElementBeingEdited { get; set; }
+        /// <summary>The check state the editor shows for the cell being edited.</summary>
+        public System.Windows.Forms.CheckState CheckState { get; set; }
     }
 }

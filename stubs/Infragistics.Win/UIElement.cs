@@ -20,6 +20,8 @@ namespace Infragistics.Win
         protected UIElement(UIElement parent, Control control) : this(parent) { ownControl = control; }
 
         public UIElement Parent { get; private set; }
+        /// <summary>The element that owns this one's content: an editor's element within a grid cell is owned by the cell's element, its parent.</summary>
+        public object OwnerContext { get { return Parent; } }
         public UIElementsCollection ChildElements { get; private set; }
         public Rectangle Rect { get; set; }
         public virtual Control Control { get { return Parent != null ? Parent.Control : ownControl; } }
@@ -210,4 +212,13 @@ namespace Infragistics.Win
 {
     /// <summary>The properties a sub object reports as changed (PropChangeInfo.PropId).</summary>
     public enum PropertyIds { Text, Tools, Toolbars, Location }
+}
+
+namespace Infragistics.Win
+{
+    /// <summary>The expand/collapse sign a row of a hierarchical list shows.</summary>
+    public class ExpansionIndicatorUIElement : UIElement
+    {
+        public ExpansionIndicatorUIElement(UIElement parent) : base(parent) { }
+    }
 }

@@ -10,8 +10,8 @@ namespace Infragistics.Win
         public UltraControlBase() { Appearance = new Appearance(); }
 
         // The designers bracket their setup with BeginInit/EndInit; nothing is deferred here.
-        void System.ComponentModel.ISupportInitialize.BeginInit() { }
-        void System.ComponentModel.ISupportInitialize.EndInit() { }
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public Appearance Appearance { get; set; }
         public UIElementBorderStyle BorderStyle { get; set; }

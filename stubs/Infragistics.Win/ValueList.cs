@@ -41,8 +41,15 @@ namespace Infragistics.Win
         public new void Clear() { base.Clear(); OnChanged(); }
     }
 
+    /// <summary>A list a grid cell picks its value from.</summary>
+    public interface IValueList
+    {
+        int SelectedItemIndex { get; set; }
+        object GetValue(int index);
+    }
+
     /// <summary>The items a combo or a grid cell offers.</summary>
-    public class ValueList
+    public class ValueList : IValueList
     {
         public ValueList() { }
         public ValueList(int key) { Key = key.ToString(); }

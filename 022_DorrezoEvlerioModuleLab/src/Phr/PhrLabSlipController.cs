@@ -322,7 +322,7 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
         /// </summary>
         internal IPrintDocumentDescriptor PrintPhrLabSlip(IPrintDocumentDescriptor descriptor, bool showPreview, bool showSettings)
         {
-            string patientID = descriptor.DocumentID;
+            string patientID = descriptor.DocumentID.ToString();
 
             // Data is reloaded before every print, so the printout reflects the current From and
             // Until rather than what the grid showed earlier.

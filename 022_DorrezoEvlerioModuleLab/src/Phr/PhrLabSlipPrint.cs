@@ -359,7 +359,7 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
                             if (row.ItemArray[colNumber] is StatusImage)
                             {
                                 StatusImage statusImage = (StatusImage)row.ItemArray[colNumber];
-                                iTextSharp.text.Image tempPicture = iTextSharp.text.Image.GetInstance(statusImage.Picture, ImageFormat.Bmp);
+                                iTextSharp.text.Image tempPicture = iTextSharp.text.Image.GetInstance(ImageBytes(statusImage.Picture));
                                 tempPicture.Alignment = iTextSharp.text.Image.ALIGN_MIDDLE;
                                 tempPicture.ScaleToFit(statusImage.Picture.Width, statusImage.Picture.Height);
                                 Chunk chunk = new Chunk(tempPicture, tempPicture.Width / 2, 0, false);
@@ -396,7 +396,7 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
                                 {
                                     if (cellStringValue.Contains("(+") || cellStringValue.Contains("(-"))
                                     {
-                                        pdfCell.BackgroundColor = new iTextSharp.text.Color(254, 214, 220);
+                                        pdfCell.BackgroundColor = new iTextSharp.text.BaseColor(254, 214, 220);
                                     }
                                 }
                             }
@@ -442,7 +442,7 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
             table.DefaultCell.HorizontalAlignment = iTextSharp.text.pdf.PdfPCell.ALIGN_LEFT;
 
             iTextSharp.text.Font boldfont10 = new iTextSharp.text.Font(iTextSharp.text.Font.BOLD, 10 + _FontAdder);
-            iTextSharp.text.Color HEADERBGCOLOR = iTextSharp.text.Color.LIGHT_GRAY;
+            iTextSharp.text.BaseColor HEADERBGCOLOR = iTextSharp.text.BaseColor.LightGray;
 
             List<iTextSharp.text.pdf.PdfPCell> pCells;
             iTextSharp.text.pdf.PdfPCell pCell;
@@ -530,5 +530,14 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
 
 
         #endregion
+        /// <summary>The image as PNG data, the form the PDF library reads images in.</summary>
+        private static byte[] ImageBytes(System.Drawing.Image image)
+        {
+            using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
+            {
+                image.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
+        }
     }
 }

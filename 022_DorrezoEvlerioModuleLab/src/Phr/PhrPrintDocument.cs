@@ -202,7 +202,7 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
                             StatusImage image = (StatusImage)dataRow.ItemArray[numcell];
 
                             // Create image
-                            iTextSharp.text.Image umfeldMessWertImage = iTextSharp.text.Image.GetInstance(image.Picture, ImageFormat.Bmp);
+                            iTextSharp.text.Image umfeldMessWertImage = iTextSharp.text.Image.GetInstance(ImageBytes(image.Picture));
                             umfeldMessWertImage.Alignment = Element.ALIGN_MIDDLE;
                             umfeldMessWertImage.ScaleToFit(image.Picture.Width, image.Picture.Height);
                             // The image is offset by half its width inside the cell.
@@ -237,7 +237,7 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
                             // always does.
                             if(!(String.IsNullOrEmpty(dataRow.ItemArray[5].ToString())))
                             {
-                                umfeldCell.BackgroundColor = new iTextSharp.text.Color(254, 214, 220);
+                                umfeldCell.BackgroundColor = new iTextSharp.text.BaseColor(254, 214, 220);
                             }                            
                         }
 
@@ -324,7 +324,7 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
             table.DefaultCell.HorizontalAlignment = Element.ALIGN_LEFT;
 
             Font f2 = new Font(Font.HELVETICA, 10 + _FontAdder);
-            Color headerColor = Color.LIGHT_GRAY;
+            BaseColor headerColor = BaseColor.LightGray;
 
             PdfPCell cell1 = new PdfPCell(new Phrase("Test-Ident", f2));
             PdfPCell cell2 = new PdfPCell(new Phrase("Beschreibung", f2));
@@ -373,5 +373,14 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
 
 
         #endregion Methods
+        /// <summary>The image as PNG data, the form the PDF library reads images in.</summary>
+        private static byte[] ImageBytes(System.Drawing.Image image)
+        {
+            using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
+            {
+                image.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
+        }
     }
 }

@@ -30,7 +30,15 @@ namespace Dorrezo.Evlerio.Beo.Lab
         }
         public bool CostCenterForFindingsComplete { get; set; }
         public string CreationDate { get; set; }
-        public object CreationDateAsDate { get; set; }
+        /// <summary>CreationDate (LDT form ddMMyyyy) as a date; DateTime.MinValue when it is none.</summary>
+        public DateTime CreationDateAsDate
+        {
+            get
+            {
+                DateTime date;
+                return DateTime.TryParseExact(CreationDate, "ddMMyyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out date) ? date : DateTime.MinValue;
+            }
+        }
         public string CryptoKey { get; set; }
         public string CustomerNumber { get; set; }
         public long? DataPackageID { get; set; }

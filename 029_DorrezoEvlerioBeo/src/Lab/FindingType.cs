@@ -20,6 +20,17 @@ namespace Dorrezo.Evlerio.Beo.Lab
 		Mikrobiologie,
 		Misc,
 		Notification,
-		LaborStatusResult
+		LaborStatusResult,
+		/// <summary>
+		/// The lab module's kinds: radiology, pathology and biology reports (its manual order search),
+		/// the self-payer and sub-contracted findings whose fee numbers are imported, and an
+		/// order-related emergency finding (its lab slip prefers it).
+		/// </summary>
+		Roentgen,
+		Pathologie,
+		Biologie,
+		Selbstzahler,
+		Unterauftrag,
+		OrderRelatedEmergency
 	}
 }

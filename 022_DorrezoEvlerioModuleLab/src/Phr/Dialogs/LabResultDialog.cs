@@ -68,7 +68,7 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr.Dialogs
 				f.CostCenterID = _Order.CostCenterID;
 
 				f.FindingDate = _Order.OrderDate.ToString("ddMMyyyy");
-				f.FindingTypeAsRead = Finding.GetFindingTypeMatch(FindingType.LabMedT);
+				f.FindingTypeAsRead = Finding.GetFindingTypeMatch(FindingType.Endbefund);
 
 				f.Laboratory = _Order.Lab;
 				f.PatientBirthDate = _Order.Patient.BirthDate;
@@ -84,7 +84,7 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr.Dialogs
 				f.PatientTitle = _Order.Patient.Title;
 				f.PatientVorsatzWort = _Order.Patient.VorsatzWort;
 
-				f.CurrentMappingState = MappingState.ValuesMapped;
+				f.CurrentMappingState = MappingState.ManuallyMapped;
 
 				f.Results = new List<Result>();
 
@@ -207,13 +207,13 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr.Dialogs
 			{
 				switch (_Order.Lab.LabType)
 				{
-					case LabType.Blut:
+					case LabType.External_LGPKrebs:
 						_Order.FindingList[0].Satzart = 8201;
 						break;
-					case LabType.Harn:
+					case LabType.External_MB:
 						_Order.FindingList[0].Satzart = 8202;
 						break;
-					case LabType.Sonstiges:
+					case LabType.Internal:
 						_Order.FindingList[0].Satzart = 8204;
 						break;
 					default:

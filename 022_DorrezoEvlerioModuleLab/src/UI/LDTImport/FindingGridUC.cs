@@ -56,7 +56,7 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
       if (this._CurrentContext == FindingGridUC.DisplayContext.ImportProtocol)
         this._grdFindings.ContextMenuStrip = (ContextMenuStrip) null;
       // With an undefined display mode the grid stays empty and no events are registered.
-      if (this._Mediator.CurrentDisplayMode == IntermediateDoc.DisplayMode.Undefined)
+      if (this._Mediator.CurrentDisplayMode == LabHelper.DisplayMode.Undefined)
         return;
       this.FillGridWithData();
       this.RegisterEvents();
@@ -414,15 +414,15 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
       switch (doFindingFromRow.Finding.CurrentMappingState)
       {
         case MappingState.Unmapped:
-        case MappingState.ManualCostCenterMapping:
-        case MappingState.ManualPatientAssignment:
-        case MappingState.ManualOrderSetting:
-        case MappingState.ManualAssignmentAbsentGOT:
+        case MappingState.Undefined:
+        case MappingState.UnknownPatient:
+        case MappingState.UnknownOrder:
+        case MappingState.MappingManuallyRemoved:
           this._discardMapItem.Enabled = false;
           this._manualMapItem.Enabled = true;
           break;
-        case MappingState.AutoPatientAssignment:
-        case MappingState.MatchedAndBilled:
+        case MappingState.AutomaticallyMapped:
+        case MappingState.ManuallyMapped:
           this._discardMapItem.Enabled = true;
           this._manualMapItem.Enabled = false;
           break;

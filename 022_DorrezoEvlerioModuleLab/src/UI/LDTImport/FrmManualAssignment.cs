@@ -203,7 +203,7 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
             _DispFinding.Finding.AnforderungsIdent = order.AnforderungsIdent;
             _DispFinding.Finding.Order = order;
             _DispFinding.Finding.CostCenterID = order.CostCenterID;
-            _DispFinding.Finding.CurrentMappingState = MappingState.ManualMappingDone;
+            _DispFinding.Finding.CurrentMappingState = MappingState.ManuallyMapped;
             _DispFinding.Finding.MappedBy = World.Instance.CurrentUser.ID;
             _DispFinding.Finding.MappingDate = DateTime.Now;
             _DispFinding.SetDataAfterMatching( order, this );

@@ -380,7 +380,7 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
 				bool tmpHide = false;
 				// The GNR caption and accounting rows are shown only for the two private or IGeL
 				// types that also have at least one GNR row.
-				if (pCurrentDispFinding.FindingType != FindingType.IGeLPrivat && pCurrentDispFinding.FindingType != FindingType.PrivateOrIGeL)
+				if (pCurrentDispFinding.FindingType != FindingType.Selbstzahler && pCurrentDispFinding.FindingType != FindingType.Unterauftrag)
 				{
 					tmpHide = true;
 				}

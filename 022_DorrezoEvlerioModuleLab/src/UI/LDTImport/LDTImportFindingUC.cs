@@ -47,10 +47,10 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
         {
             switch (_Document.CurrentDisplayMode)
             {
-                case LabHelper.DisplayMode.ReadOnly:
+                case LabHelper.DisplayMode.Read:
                     this.EnableDisableControls(false);
                     break;
-                case LabHelper.DisplayMode.Create:
+                case LabHelper.DisplayMode.New:
                 case LabHelper.DisplayMode.Edit:
                     this.EnableDisableControls(true);
                     break;

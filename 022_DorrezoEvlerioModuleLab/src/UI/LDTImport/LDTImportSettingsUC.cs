@@ -52,7 +52,7 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
 			_Document = Document as LDTImportDocument;
 			// In Closed mode the combo is not filled, the path is not set and no document handlers
 			// are attached. The controls just end up disabled.
-			if (_Document.CurrentDisplayMode != LabHelper.DisplayMode.Closed)
+			if (_Document.CurrentDisplayMode != LabHelper.DisplayMode.Undefined)
 			{
 				InitCombobox();
 				SetLdtDirectory();
@@ -72,8 +72,8 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
 
 			switch (_Document.CurrentDisplayMode)
 			{
-				case LabHelper.DisplayMode.ReadWrite:
-				case LabHelper.DisplayMode.ReadOnly:
+				case LabHelper.DisplayMode.New:
+				case LabHelper.DisplayMode.Read:
 					enabled = true;
 					break;
 			}

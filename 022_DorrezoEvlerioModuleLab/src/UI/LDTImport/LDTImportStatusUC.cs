@@ -75,11 +75,11 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
 			// Unknown modes are treated like Closed.
 			switch (_Document.CurrentDisplayMode)
 			{
-				case LabHelper.DisplayMode.Closed:
+				case LabHelper.DisplayMode.Undefined:
 					EnableDisableControls(false);
 					break;
-				case LabHelper.DisplayMode.ReadWrite:
-				case LabHelper.DisplayMode.ReadOnly:
+				case LabHelper.DisplayMode.New:
+				case LabHelper.DisplayMode.Read:
 					EnableDisableControls(true);
 					break;
 				default:

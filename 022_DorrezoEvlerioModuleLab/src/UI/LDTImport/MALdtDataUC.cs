@@ -145,7 +145,7 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
             // keep the values taken from the LDT file.
             if (lMA != null && lMA.PatientId > 0)
             {
-                Patient lPat = lMA.PmService.GetPatientByID(lMA.PatientId, this);
+                Dorrezo.Evlerio.Beo.PatientManagement.Patient lPat = lMA.PmService.GetPatientByID(lMA.PatientId, this);
 
                 _ulNameValue.Text = lPat.Name;
                 _ulFirstNameValue.Text = lPat.FirstName;

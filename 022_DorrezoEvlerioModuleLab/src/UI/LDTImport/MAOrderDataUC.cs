@@ -34,6 +34,8 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
         private Order _Order;
         private bool _SearchPatientByNumber;
         private const string SEPARATOR = ",";
+        /// <summary>The columns of the search result list, in the order its designer adds them.</summary>
+        private enum LV_COLUMNS { FindingType, AnforderungsID, Name, FirstName, BirthDate, LabShortKey, OrderDate, CareProvider, AbrechnungsTyp }
 
 		#endregion
 
@@ -253,18 +255,18 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
 			StringBuilder findingTypes = new StringBuilder();
 			if (_ckFinalFinding.Checked)
 			{
-				findingTypes.Append(Finding.GetFindingTypeMatch(FindingType.AllTogethterFinal));
+				findingTypes.Append(Finding.GetFindingTypeMatch(FindingType.Archivbefund));
 				findingTypes.Append(SEPARATOR); 
-				findingTypes.Append(Finding.GetFindingTypeMatch(FindingType.Final));
+				findingTypes.Append(Finding.GetFindingTypeMatch(FindingType.Endbefund));
 				findingTypes.Append(SEPARATOR); 
-				findingTypes.Append(Finding.GetFindingTypeMatch(FindingType.PartialFinalParent));
+				findingTypes.Append(Finding.GetFindingTypeMatch(FindingType.Nachforderung));
 				findingTypes.Append(SEPARATOR); 
 			}
 			if (_ckPartialFinding.Checked)
 			{
-				findingTypes.Append(Finding.GetFindingTypeMatch(FindingType.Partial));
+				findingTypes.Append(Finding.GetFindingTypeMatch(FindingType.Teilbefund));
 				findingTypes.Append(SEPARATOR); 
-				findingTypes.Append(Finding.GetFindingTypeMatch(FindingType.Reaction));
+				findingTypes.Append(Finding.GetFindingTypeMatch(FindingType.VorlaeufigerBefund));
 				findingTypes.Append(SEPARATOR);
 			}
 			string findingTypesStr = findingTypes.ToString();

@@ -259,7 +259,7 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
         /// </summary>
         private void SetColumnWidthOfListView()
         {
-            foreach (ColumnHeader item in _lvPatientSearchResults.Columns)
+            foreach (System.Windows.Forms.ColumnHeader item in _lvPatientSearchResults.Columns)
             {
                 // Every column gets the same share of the list width, using integer division. For
                 // example, a width of 773 across 8 columns gives 96 each; the designer widths are
@@ -345,7 +345,7 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
                 // pathology, in that order. For a pathology finding, biology and microbiology are
                 // appended, giving five entries instead of three.
                 StringBuilder loBuffer = new StringBuilder();
-                loBuffer.Append(Finding.GetFindingTypeMatch(FindingType.Labor));
+                loBuffer.Append(Finding.GetFindingTypeMatch(FindingType.LaborFindings));
                 loBuffer.Append(SEPARATOR);
                 loBuffer.Append(Finding.GetFindingTypeMatch(FindingType.Roentgen));
                 loBuffer.Append(SEPARATOR);

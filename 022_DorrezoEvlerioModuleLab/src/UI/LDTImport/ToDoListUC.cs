@@ -69,7 +69,7 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
                     EnableDisableControls(false);
                     break;
                 case LabHelper.DisplayMode.New:
-                case LabHelper.DisplayMode.Altered:
+                case LabHelper.DisplayMode.Edit:
                     EnableDisableControls(true);
                     break;
                 default:

@@ -58,16 +58,16 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport.GridDisplayObjects
             switch (pFinding.Satzart)
             {
                 case 8201:
-                    satzart = LabType.Klinisch.ToString();
+                    satzart = LabType.External_LGPKrebs.ToString();
                     break;
                 case 8202:
-                    satzart = LabType.Mikrobiologie.ToString();
+                    satzart = LabType.External_MB.ToString();
                     break;
                 case 8203:
                     satzart = "MIKROBIOLOGIE BERICHT";
                     break;
                 case 8204:
-                    satzart = LabType.Hematologie.ToString();
+                    satzart = LabType.Internal.ToString();
                     break;
             }
             _LabShortKey = pFinding.Laboratory == null ?
@@ -257,8 +257,8 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport.GridDisplayObjects
         /// </summary>
         public bool IsMappedAndAccountable(IWin32Window pOwner)
         {
-            bool mapped = _Finding.CurrentMappingState == MappingState.Zugeordnet
-                || _Finding.CurrentMappingState == MappingState.Fallzuordnung;
+            bool mapped = _Finding.CurrentMappingState == MappingState.AutomaticallyMapped
+                || _Finding.CurrentMappingState == MappingState.ManuallyMapped;
 
             bool accountable = false;
 
@@ -363,8 +363,8 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport.GridDisplayObjects
 
             // Patient data comes from the assigned order's patient; otherwise the finding's own
             // fields are used, with the unknown marker for empty values.
-            if ((_Finding.CurrentMappingState == MappingState.Zugeordnet
-                || _Finding.CurrentMappingState == MappingState.Fallzuordnung)
+            if ((_Finding.CurrentMappingState == MappingState.AutomaticallyMapped
+                || _Finding.CurrentMappingState == MappingState.ManuallyMapped)
                 && _Finding.Order != null)
             {
                 _PatientFamilyName = _Finding.Order.Patient.Name;

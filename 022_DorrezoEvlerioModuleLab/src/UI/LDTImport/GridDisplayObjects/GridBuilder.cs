@@ -320,7 +320,7 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport.GridDisplayObjects
         accountingband.Columns["FindingSeqNr"].Hidden = true;
         // ScheinID is the only editable column in this band; its button is always shown so a
         // billing assignment can be chosen.
-        accountingband.Columns["ScheinID"].ButtonDisplayStyle = ButtonDisplayStyle.Always;
+        accountingband.Columns["ScheinID"].ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always;
         accountingband.Columns["AccountingLabel"].Width = 40;
         accountingband.Columns["ScheinID"].Width = 100;
 
@@ -348,7 +348,7 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport.GridDisplayObjects
         careProviderband.Columns["FindingSeqNr"].Hidden = true;
         // CareProvider stays editable and always shows its button, in the same way as ScheinID in
         // the accounting band.
-        careProviderband.Columns["CareProvider"].ButtonDisplayStyle = ButtonDisplayStyle.Always;
+        careProviderband.Columns["CareProvider"].ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always;
         careProviderband.Columns["CareProviderLabel"].Width = 40;
         careProviderband.Columns["CareProvider"].Width = 100;
 
