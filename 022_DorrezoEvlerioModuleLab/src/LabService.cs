@@ -975,8 +975,8 @@ namespace Dorrezo.Evlerio.Module.Lab
                             //find last min-quiver or last private schein in this list if there is at least one schein
                             if (foundNotAccountedScheine != null && foundNotAccountedScheine.Count > 0)
                             {
-                                // Choice among several candidates: for GOAE82 the last
-                                // MinimumQuiverProgramSchein wins. Otherwise the first
+                                // Choice among several candidates: for the BG tariff (UvGoae) the
+                                // last BG Schein wins. Otherwise the first
                                 // PrivateSchein with LaboratoryAccounting is taken, then the last
                                 // PrivateSchein. If there is no private Schein, the first
                                 // candidate is used. Example: with candidates [Private A (no lab
@@ -995,8 +995,8 @@ namespace Dorrezo.Evlerio.Module.Lab
                                             foundNotAccountedScheine.FindLast(
                                                                         x => x.ScheinType.Equals(ScheinType.BG));
                                     }
-                                    // This is also reached after the GOAE82 branch found nothing,
-                                    // so a GOAE82 order with no minimum-quiver Schein falls
+                                    // This is also reached after the BG tariff branch found nothing,
+                                    // so a BG tariff order with no BG Schein falls
                                     // through to the private/first rules.
                                     if (schein == null)
                                     {
