@@ -9,4 +9,7 @@ public enum MedicalMessageTransportMethod : int
     KIM = 1,
     
     Auto = 2,
+
+    // The practice system's own accounts (049 sends a doctor's letter through them).
+    PVS = 3,
 }

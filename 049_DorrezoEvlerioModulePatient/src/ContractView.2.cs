@@ -104,7 +104,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 
                         if (ppd.ParticipationUntil == null)
                         {
-                            _HaService.UpdatePhrContractEntry(ppd.Participation.PatientParticipationId, _UserManagementService.GetSelectedCostCenter().ID, ppd.Participation.CareProviderId, ppd.Participation.PatientId, ppd.Participation.IdentifyingContractName, (DateTime)ppd.Participation.ParticipationFrom, ParticipationStatus.Existing, ppd.TypeOfParticipation);
+                            _HaService.UpdatePhrContractEntry(ppd.Participation.PatientParticipationId, _UserManagementService.GetSelectedCostCenter().ID, ppd.Participation.CareProviderId, ppd.Participation.PatientId, ppd.Participation.IdentifyingContractName, (DateTime)ppd.Participation.ParticipationFrom, ParticipationStatus.Current, ppd.TypeOfParticipation);
                         }
 
                         if (_SmService == null) _SmService = ServiceManager.GetService<IScheinManagementService>();
@@ -199,7 +199,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                         // is marked as cancelled by the doctor.
                         if (cpp.ParticipationUntil != null && cpp.ParticipationUntil.Value.Date <= cancellationDateResult.Value.Date)
                         {
-                            ppToCancel.ParticipationInfo = ParticipationInfoType.PartiallyParticipationCancelledByDoctor;
+                            ppToCancel.ParticipationInfo = ParticipationInfoType.CareProviderCancellation;
                             ppToCancel.ParticipationUntil = cpp.ParticipationUntil;                          
                         }
                         else
@@ -209,11 +209,11 @@ namespace Dorrezo.Evlerio.Module.Patient
                             // types.
                             if (ppd.TypeOfParticipation == ParticipationType.KVKed)
                             {
-                                ppToCancel.ParticipationInfo = ParticipationInfoType.PartiallyParticipationCancelledByDoctor;
+                                ppToCancel.ParticipationInfo = ParticipationInfoType.CareProviderCancellation;
                             }
                             else
                             {
-                                ppToCancel.ParticipationInfo = ParticipationInfoType.PartiallyParticipationCancelledByPatient;
+                                ppToCancel.ParticipationInfo = ParticipationInfoType.PatientCancellation;
                                 ppToCancel.ParticipationUntil = cancellationDateResult;
                             }
                         }

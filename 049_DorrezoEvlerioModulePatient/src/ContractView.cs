@@ -221,7 +221,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     FittinDEvents = icc.EventTemplates.FindAll(
                       delegate(EventTemplate e)
                         {
-                          return (e.EventTo < date && (e.EventFrom == null || e.EventFrom >= this._Document.SelectedPatient.DateOfBirth));
+                          return (e.ValidUntil < date && e.ValidFrom >= this._Document.SelectedPatient.BirthDayAsDateTime);
                         }
                       );
                   }
@@ -276,7 +276,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             }
             break;
           case ParticipationType.S3C:
-            Security.S3C.S3CDataContainer s3c = World.Instance.S3CContracts.GetContract(contractName);
+            Dorrezo.Evlerio.Security.S3C.S3CDataContainer s3c = World.Instance.S3CContracts.GetContract(contractName);
             if ( s3c != null && cp != null )
             {
               CostCenterBase cc = CostCenter.FindByID(costcenter);       
@@ -389,7 +389,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             }
             break;
           case ParticipationType.S3C:
-            Security.S3C.S3CDataContainer data = World.Instance.S3CContracts.GetContract(part.IdentifyingContractName);
+            Dorrezo.Evlerio.Security.S3C.S3CDataContainer data = World.Instance.S3CContracts.GetContract(part.IdentifyingContractName);
             if ( data == null )
             {
               continue;
@@ -569,7 +569,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             else _ugDeniedContracts.Rows[i].Hidden = true;
             break;
           case ParticipationType.S3C:
-            Security.S3C.S3CDataContainer s3c = null;
+            Dorrezo.Evlerio.Security.S3C.S3CDataContainer s3c = null;
             if ( _UserManagementService != null )
               s3c = World.Instance.S3CContracts.GetContract(this._UserManagementService.GetSelectedCostCenter(), identifierName, DateTime.Today);
             if ( s3c != null ) _ugDeniedContracts.Rows[i].Cells["Name"].Value = s3c.ContractName;

@@ -206,7 +206,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                                 blnIsPatientParticipation = true;
                             }
                             else if (ppcr.ContractsParticipating.Exists(p =>
-                                     p.Status == PatientParticipationState.Bestehend && p.MembershipConfirmation == MembershipConfirmation.Afterwards))
+                                     p.Status == ParticipationStatus.Current && p.MembershipConfirmation == MembershipConfirmation.Afterwards))
                             {
                                 // Existing participation with confirmation afterwards: the
                                 // question turns into the immediate billing prompt, and that label
@@ -214,7 +214,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                                 strYesNoLabel = SR.PatientView_IVSchein_Sofortabrechnung;
                             }
                             else if (ppcr.ContractsParticipating.Exists(p =>
-                                     p.Status == PatientParticipationState.Bestehend && p.MembershipConfirmation == MembershipConfirmation.Before))
+                                     p.Status == ParticipationStatus.Current && p.MembershipConfirmation == MembershipConfirmation.Before))
                             {
                                 strYesNoLabel = SR.PatientView_IVSchein_OnlinePatientParticipationPrerequisiteMissing;
                                 // Confirmation required beforehand: activation is refused and the
@@ -396,7 +396,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                         ParticipationFrom = ppd.ParticipationFrom,
                         ParticipationUntil = ppd.ParticipationUntil,
                         PatientID = _Document.SelectedPatient.PatientID,
-                        PatientParticipationID = ppd.PatientParticipationId,
+                        PatientParticipationId = ppd.PatientParticipationId,
                         CareProviderParticipationFrom = cpp.ParticipationFrom.Value,
                         TypeOfParticipation = cpp.TypeOfParticipation
                     };

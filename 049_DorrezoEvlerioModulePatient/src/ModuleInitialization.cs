@@ -360,7 +360,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             if (World.Instance.CurrentUser.Type == UserTypes.Administrator) return;
 
             // Button Seitenleiste ändern
-            UIMenu menu = _UIService.GetMenu("ribbon.search_menu.list");
+            UIPopupMenu menu = _UIService.GetMenu("ribbon.search_menu.list");
             // When the split button still points to a search that needs an open window, it is
             // switched back to the plain patient search.
             if (menu.LinkedCommand.Key.Equals("ribbon.medication.search") ||

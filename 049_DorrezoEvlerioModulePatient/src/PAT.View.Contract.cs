@@ -265,7 +265,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     this._btCancelContract.Text = SR.PatientView_IVScheinCancelParticipation;
                 }
 
-                _enablePhysicianAlternation = (_selectedParticipation.ValidityStatus == ParticipationStatus.Approved);
+                _enablePhysicianAlternation = (_selectedParticipation.ValidityStatus == ParticipationStatus.Current);
 
                 if (_selectedParticipation.TypeOfParticipation == ParticipationType.HAEVGDETE)
                 {

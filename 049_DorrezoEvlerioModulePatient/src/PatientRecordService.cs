@@ -580,7 +580,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 
             // Dispatch depends first on the entry type's Load attribute and then on its IdentName.
             // IdentName is compared ordinally and case-sensitively with the enum names.
-            if (recordServiceCall.EntryType.Load == GdtProcedureType.LoadAttribute.LoadGenericForm)
+            if (recordServiceCall.EntryType.Load == GdtProcedureType.LoadAttribute.isDynamic)
             {
                 if (RequestDynForm(recordServiceCall, recordEntryCallback))
                 {
@@ -589,7 +589,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     GetAndResetCareProvider(selectedCareProvider, selectedCareProviderNumber, ums);
                 }
             }
-            else if (recordServiceCall.EntryType.Load == GdtProcedureType.LoadAttribute.LoadDocument)
+            else if (recordServiceCall.EntryType.Load == GdtProcedureType.LoadAttribute.isStatic)
             {
 
                 // The ePrescription, BTM and green prescription branches only pick a document name
@@ -1609,7 +1609,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 // physician client in ambulatory accounting.
                 EntryFilter ef = new EntryFilter("CustomFilter", false,
                     FilterGroupBy.Date,
-                    FilterOrderBy.Date, recordServiceCall.ThePatient, (int)ClientType.Arzt, AccountingMode.Gesetzlich, new Dictionary<long, EntryType>());
+                    FilterOrderBy.Date, recordServiceCall.ThePatient, (int)PractitionerQualification.Arzt, AccountingMode.Gesetzlich, new Dictionary<long, EntryType>());
 
                 ((PhrView)pd.ActiveSubView).ForceUpdate(ef);
                 DoSuccessCallback(recordServiceCall, recordEntryCallback);
@@ -1837,7 +1837,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 
                         EntryFilter ef = new EntryFilter("CustomFilter", false,
                             FilterGroupBy.Date,
-                            FilterOrderBy.Date, recordServieCall.ThePatient, (int)ClientType.Arzt, AccountingMode.Gesetzlich, new Dictionary<long, EntryType>());
+                            FilterOrderBy.Date, recordServieCall.ThePatient, (int)PractitionerQualification.Arzt, AccountingMode.Gesetzlich, new Dictionary<long, EntryType>());
 
                         ((PhrView)pd.ActiveSubView).ForceUpdate(ef);
                         DoSuccessCallback(recordServieCall, recordEntryCallback);
@@ -2868,7 +2868,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                                     !fFields.Fields.Exists(delegate(FormField p)
                                     { return p.Name.ToLower().Equals(field.ToLower()); }) ||
                                     fFields.Fields.Exists(delegate(FormField p)
-                                    { return p.Name.ToLower().Equals(field.ToLower()) && p.FieldType != FieldType.CatalogSerializedData && p.FieldType != FieldType.CatalogSerializedDataBase; })) &&
+                                    { return p.Name.ToLower().Equals(field.ToLower()) && p.FieldType != Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.FieldType.CatalogSerializedData && p.FieldType != Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.FieldType.CatalogSerializedDataBase; })) &&
                                     !String.IsNullOrEmpty(field) && !String.IsNullOrEmpty(data))
                                     dc.SetData(field, data);
                             }

@@ -132,7 +132,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             bool isCurrentPatient = e.PatientId != 0L && _Document.SelectedPatient != null && _Document.SelectedPatient.PatientID == e.PatientId;
             if (isCurrentPatient || e.PatientId == 0L)
             {
-                if (e.RefreshViewType == RefreshViewType.All || e.RefreshViewType == RefreshViewType.PatientRecord)
+                if (e.RefreshViewType == RefreshViewType.Patient || e.RefreshViewType == RefreshViewType.PatientPhrView)
                     ForceUpdate();
             }
         }

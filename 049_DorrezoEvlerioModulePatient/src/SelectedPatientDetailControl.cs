@@ -479,7 +479,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             {
                 // Only valid appointments from today onward are listed. Past or cancelled ones are
                 // skipped even if they are in the data.
-                if (app.State == AppointmentStateEnum.valid &&
+                if (app.State == AppointmentStateEnum.New &&
                    app.StartDate.Date >= DateTime.Today.Date)
                 {
                     foreach (Ressource ress in app.Resources)

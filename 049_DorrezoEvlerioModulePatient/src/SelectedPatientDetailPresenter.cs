@@ -69,11 +69,11 @@ namespace Dorrezo.Evlerio.Module.Patient
                     }
                 }
 
-                Dorrezo.Evlerio.Beo.System.CostCenter costCenter = this._UserManagementService.GetSelectedCostCenter();
+                Dorrezo.Evlerio.Security.CostCenterBase costCenter = this._UserManagementService.GetSelectedCostCenter();
 
                 long costCenterID = costCenter.ID;
 
-                practiceFeeStatus = this._PracticeFeeService.GetPracticeFeeStatus(practiceFee, patientData.Patient, costCenterID, kvk, schein, ref practiceFeeColor, ref practiceFeeText, ref enableNoPracticeFee);
+                practiceFeeStatus = this._PracticeFeeService.GetPracticeFeeStatus(practiceFee, patientData.Patient, costCenterID, kvk, schein, out practiceFeeColor, out practiceFeeText, out enableNoPracticeFee);
 
                 // The returned status string is used for both the label text and its tooltip.
                 this._View.LabelPracticeFeeText = practiceFeeStatus;

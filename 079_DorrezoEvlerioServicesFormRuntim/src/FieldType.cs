@@ -18,6 +18,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract {
                 Continuity = 10,
                 Ignore = 11,
                 SignatureField,
-                HyperTextField
+                HyperTextField,
+                // Fields holding serialized catalogue data (049's record service does not prefill them).
+                CatalogSerializedData,
+                CatalogSerializedDataBase
         }
 }

@@ -73,6 +73,8 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
     Aufhebung,
     AU,
     PostDPP,
-    Terminated
+    Terminated,
+    // An approved participation (049's contract view skips it when looking for the next start).
+    Approved
   }
 }

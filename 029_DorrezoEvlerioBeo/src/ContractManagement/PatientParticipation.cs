@@ -39,7 +39,7 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
         public bool IsSendableBasedOnState { get; set; }
         public System.DateTime LastChange { get; set; }
         public bool OK { get; set; }
-        public System.DateTime ParticipationDeclined { get; set; }
+        public System.DateTime? ParticipationDeclined { get; set; }
         public System.DateTime? ParticipationFrom { get; set; }
         public Dorrezo.Evlerio.Beo.ContractManagement.ParticipationInfoType ParticipationInfo { get; set; }
         public System.DateTime? ParticipationRequested { get; set; }

@@ -41,6 +41,8 @@ namespace Dorrezo.Evlerio.Beo.Gdt
     ExtendedGdtClient,
     BDT,
     Lauer,
-    Evlerio
+    Evlerio,
+    // No client set: the GDT client is detected (049's form driver default).
+    AutoDetect
   }
 }

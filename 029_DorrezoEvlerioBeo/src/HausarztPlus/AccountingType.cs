@@ -35,6 +35,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     Ifl,
     Undetermined,
     // The audit of a patient's participation services (100).
-    PatientParticipation
+    PatientParticipation,
+    // The settlement (Bereinigung) of services billed in a selective contract (049's contract view).
+    Bereinigung
   }
 }

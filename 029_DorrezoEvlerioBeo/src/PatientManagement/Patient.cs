@@ -58,7 +58,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string AltZipCode { get; set; }
         public virtual string AltZipCodeCity { get; set; }
         public virtual string AnschriftZusatz { get; set; }
-        public virtual System.DateTime BeginOfCycle { get; set; }
+        public virtual System.DateTime? BeginOfCycle { get; set; }
         public virtual string BirthDate { get; set; }
         public virtual string BirthDateUltraShortString { get; set; }
         public virtual System.DateTime? BirthDayAsDateTime { get; set; }

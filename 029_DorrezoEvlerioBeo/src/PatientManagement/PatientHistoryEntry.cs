@@ -8,6 +8,26 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
     [Serializable]
     public class PatientHistoryEntry
     {
+        public PatientHistoryEntry()
+        {
+        }
+
+        /// <summary>
+        /// An entry of the measurements taken on the date (049's social anamnesis saves one).
+        /// </summary>
+        public PatientHistoryEntry(long patientHistoryEntryId, long patientId, DateTime? date, int? weight = null, int? height = null,
+            int? bloodPressureSystolic = null, int? bloodPressureDiastolic = null, string smokerNote = null)
+        {
+            PatientHistoryEntryID = patientHistoryEntryId;
+            PatientID = patientId;
+            Date = date;
+            Weight = weight;
+            Height = height;
+            BPSyst = bloodPressureSystolic;
+            BPDiast = bloodPressureDiastolic;
+            SmokerStatusNote = smokerNote;
+        }
+
         public long PatientHistoryEntryID { get; set; }
 
         public long PatientID { get; set; }

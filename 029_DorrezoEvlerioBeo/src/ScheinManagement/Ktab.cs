@@ -51,6 +51,8 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         andereBG = 23,
         Landespolizei = 24,
         /// <summary>02 (BVG) as the BVG form binding names it</summary>
-        J = K_Tab_2
+        J = K_Tab_2,
+        // The cost-bearer kind 049's patient manager checks the residence country code (WLC) for.
+        Behz = 25
     }
 }

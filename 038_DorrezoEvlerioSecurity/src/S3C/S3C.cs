@@ -101,7 +101,12 @@ namespace Dorrezo.Evlerio.Security.S3C
         WithConfirmation = 1,
         WithLE = 2,
         Automatically = 3,
-        WithoutConfirmation = 4
+        WithoutConfirmation = 4,
+        // Registration states 049's contract views check: the patient takes part, a cancellation
+        // is proposed, the provider takes part for patients in need of care.
+        Participate = 5,
+        CancelProposition = 6,
+        PflegebeduerftigeTeilnehmen = 7
     }
 
     public enum S3CKindOfInfo

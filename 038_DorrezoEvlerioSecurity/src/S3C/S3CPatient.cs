@@ -23,6 +23,6 @@ namespace Dorrezo.Evlerio.Security.S3C
             int age = p0.Year - BirthDate.Year;
             return p0.Date.AddYears(-age) < BirthDate.Date ? age - 1 : age;
         }
-        public object Registration { get; set; }
+        public S3CKindOfRegistration Registration { get; set; }
     }
 }

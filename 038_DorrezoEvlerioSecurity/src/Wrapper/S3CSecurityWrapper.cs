@@ -57,7 +57,11 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         // Kinds 100's contract service sets and checks.
         AcknowledgeByPatient = 24,
         DmpHZVTV = 25,
-        ModulAVDialyse = 26
+        ModulAVDialyse = 26,
+        // A requested participation that starts with the contract's enrolment process (049's contract view).
+        Prospective = 27,
+        // A participation in an S3C contract together with the HzV (049's record service).
+        S3CAndHzv = 28
     }
     
     public enum DispatchType
@@ -92,7 +96,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         DMPZiffer = 0x20,
         Blankoziffer = 0x40,
         VorEinschreibeLeistung = 0x80,
-        PR = 0x100
+        PR = 0x100,
+        // The cyphers that make a medication plan (BMP) billable (049's record asks for them).
+        BillabilityBMP = 0x200
     }
 
     public enum CypherParticipationContext 

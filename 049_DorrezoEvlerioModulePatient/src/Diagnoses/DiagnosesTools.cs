@@ -1164,7 +1164,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                 string keyValue = string.Empty;
                 string diagnosisCode = string.Empty;
                 CodingAssistanceAction codingAssistance = null;
-                Beo.HausarztPlus.CodingAssistanceDiagnosis[] codingAssistanceDiagsCALLEZO = null;
+                Security.Wrapper.CodingAssistanceDiagnosis[] codingAssistanceDiagsCALLEZO = null;
                 CodingAssistanceUrgentDiagnosis urgentDiags = null;
                 CodingAssistanceDialog.CodingAssistanceDialogType type = CodingAssistanceDialog.CodingAssistanceDialogType.Normal;
 

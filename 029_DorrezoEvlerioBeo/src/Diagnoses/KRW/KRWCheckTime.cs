@@ -24,6 +24,10 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses.KRW
     /// <summary>
     /// Wählbar
     /// </summary>
-    Choosable = 4
+    Choosable = 4,
+    /// <summary>
+    /// Prüfung beim Speichern des Scheins (049's record, diagnoses added to a Schein)
+    /// </summary>
+    ScheinSpeichern = 5
   }
 }

@@ -59,6 +59,9 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs
         [DisplayText("HzV", false)]
         WELDELOR = 99,
         [DisplayText("SwissDRG", false)]
-        SwissDRG = 100
+        SwissDRG = 100,
+        // GOÄ services billed after the GOÄ recommendations (049's record checks their private accounting).
+        [DisplayText("GOÄ-Empfehlung", false)]
+        GOAE_RECOMENDATION = 6
     }
 }

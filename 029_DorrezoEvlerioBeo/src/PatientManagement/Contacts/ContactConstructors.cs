@@ -48,6 +48,12 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
             get { return string.Join(" ", Array.FindAll(new[] { Title, FirstName, Name }, s => !string.IsNullOrEmpty(s))); }
         }
 
+        /// <summary>First name and name, each where given (the common name 049's messaging addresses).</summary>
+        public string FullName
+        {
+            get { return string.Join(" ", Array.FindAll(new[] { FirstName, Name }, s => !string.IsNullOrEmpty(s))); }
+        }
+
         /// <summary>Whether the contact stands below another (a doctor of a group practice).</summary>
         public bool HasParent
         {

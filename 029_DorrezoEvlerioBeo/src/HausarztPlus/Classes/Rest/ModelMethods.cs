@@ -2116,7 +2116,27 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest
         /// </summary>
         public bool RegisteredOwnSurgery { get; set; }
 
+        /// <summary>
+        /// The state of the patient's participation in the contract (049's contract view asks for Current).
+        /// </summary>
+        public Dorrezo.Evlerio.Beo.ContractManagement.ParticipationStatus Status { get; set; }
+
+        /// <summary>
+        /// When the insurer's membership confirmation is due: before or after the enrolment.
+        /// </summary>
+        public MembershipConfirmation MembershipConfirmation { get; set; }
+
         public PatientParticipationContract() { }
+    }
+
+    /// <summary>
+    /// When a contract asks for the membership confirmation of the patient's insurer.
+    /// </summary>
+    public enum MembershipConfirmation
+    {
+        None,
+        Before,
+        Afterwards
     }
 
     /// <summary>

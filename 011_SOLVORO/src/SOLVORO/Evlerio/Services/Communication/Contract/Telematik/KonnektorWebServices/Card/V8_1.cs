@@ -128,5 +128,8 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.Telematik.KonnektorWeb
         
         /// <remarks/>
         VERIFIABLE,
+
+        // The PIN can be verified later (049's card management page offers verifying and changing).
+        VERIFIABLE_LATER,
     }
 }
