@@ -21,6 +21,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract {
                 HyperTextField,
                 // Fields holding serialized catalogue data (049's record service does not prefill them).
                 CatalogSerializedData,
-                CatalogSerializedDataBase
+                CatalogSerializedDataBase,
+                // 049's forms search: a button, whose value is never copied.
+                Button
         }
 }
