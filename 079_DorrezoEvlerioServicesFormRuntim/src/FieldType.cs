@@ -19,6 +19,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract {
                 Ignore = 11,
                 SignatureField,
                 HyperTextField,
+                // Fields holding serialized catalogue data (049's record service does not prefill them).
+                CatalogSerializedData,
+                CatalogSerializedDataBase,
                 // 049's forms search: a button, whose value is never copied.
                 Button
         }

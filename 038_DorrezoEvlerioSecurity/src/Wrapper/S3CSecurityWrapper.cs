@@ -59,7 +59,11 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         // Kinds 100's contract service sets and checks.
         AcknowledgeByPatient = 24,
         DmpHZVTV = 25,
-        ModulAVDialyse = 26
+        ModulAVDialyse = 26,
+        // A requested participation that starts with the contract's enrolment process (049's contract view).
+        Prospective = 27,
+        // A participation in an S3C contract together with the HzV (049's record service).
+        S3CAndHzv = 28
     }
     
     public enum DispatchType
@@ -97,7 +101,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         PR = 0x100,
         // Kinds 020's contract code requests ask for: the contract's dummy code and its additional codes.
         Nonstandard = 0x200,
-        Additional = 0x400
+        Additional = 0x400,
+        // The cyphers that make a medication plan (BMP) billable (049's record asks for them).
+        BillabilityBMP = 0x800
     }
 
     public enum CypherParticipationContext 
