@@ -316,6 +316,34 @@ namespace Dorrezo.Evlerio.Win
             }
         }
 
+        public event EventHandler ExpandAll;
+        public event EventHandler CollapseAll;
+
+        private Button _BtnExpandAll;
+        private Button _BtnCollapseAll;
+
+        /// <summary>Shows two buttons beside the pages that raise ExpandAll and CollapseAll (for grids with child rows).</summary>
+        [DefaultValue(false)]
+        public bool ShowExpandCollapse
+        {
+            get { return _BtnExpandAll != null && _BtnExpandAll.Visible; }
+            set
+            {
+                if (value && _BtnExpandAll == null)
+                {
+                    _BtnExpandAll = new Button { Text = "+", Size = new System.Drawing.Size(22, 23), Anchor = AnchorStyles.Top };
+                    _BtnCollapseAll = new Button { Text = "-", Size = new System.Drawing.Size(22, 23), Anchor = AnchorStyles.Top };
+                    _BtnExpandAll.Location = new System.Drawing.Point(btnMoveLast.Right + 6, btnMoveLast.Top);
+                    _BtnCollapseAll.Location = new System.Drawing.Point(_BtnExpandAll.Right + 1, btnMoveLast.Top);
+                    _BtnExpandAll.Click += (s, e) => { if (ExpandAll != null) ExpandAll(this, EventArgs.Empty); };
+                    _BtnCollapseAll.Click += (s, e) => { if (CollapseAll != null) CollapseAll(this, EventArgs.Empty); };
+                    Controls.Add(_BtnExpandAll);
+                    Controls.Add(_BtnCollapseAll);
+                }
+                if (_BtnExpandAll != null) _BtnExpandAll.Visible = _BtnCollapseAll.Visible = value;
+            }
+        }
+
         #endregion
 
         #region Cleanup

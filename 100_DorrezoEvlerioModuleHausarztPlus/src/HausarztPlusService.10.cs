@@ -482,7 +482,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 									// diagnosis matched.
 									if (leistungen != null)
 									{
-										var tempList = new List<Leistung>();
+										var tempList = new List<Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung>();
 										tempList.AddRange(leistungen);
 										// The else branch always holds when reached, so every
 										// non-empty list containing 56565 gives 2.

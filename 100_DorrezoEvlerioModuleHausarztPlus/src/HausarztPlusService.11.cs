@@ -328,7 +328,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
       {
         string strContractIdName = ppd.IdentifyingName;
         long lCostCenter = ppd.CostCenterId;
-        List<CareProviderParticipation> allPartiLst = Security.CareProvider.getCareProviderParticipations(strContractIdName, lCostCenter, DateTime.Now.Date);
+        List<CareProviderParticipation> allPartiLst = Dorrezo.Evlerio.Security.CareProvider.getCareProviderParticipations(strContractIdName, lCostCenter, DateTime.Now.Date);
 
         // Stays 0 when no matching provider participation exists; the request is still sent.
         long lCPPartId = 0;
@@ -372,8 +372,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
           EventTemplateType = ppd.EventTemplateType,
           PhysicianAlternation = strPhysicianAlternation,
           LastChange = ppd.LastChange,
-          HandlingPeriodFrom = ppd.HandlingPeriodFrom,
-          HandlingPeriodUntil = ppd.HandlingPeriodUntil,
+          HPMBearbeitungsZeitRaumVon = ppd.HandlingPeriodFrom.GetValueOrDefault(),
+          HPMBearbeitungsZeitRaumBis = ppd.HandlingPeriodUntil.GetValueOrDefault(),
           SpecimenCopy = ppd.SpecimenCopy,
           SpecimenCopyHandedOver = ppd.SpecimenCopyHandedOver
         };

@@ -134,7 +134,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 {
                     if (!errorDialogShown)
                     {
-                        MessageDialog.Show(owner, SR.Accounting_NoAccountableLeistungenFound, SR.Information);
+                        MessageDialog.Show(owner, SR.Accounting_NoAccountableLeistungenFound, SR.Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     return false;
                 }

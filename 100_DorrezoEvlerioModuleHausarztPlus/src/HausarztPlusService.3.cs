@@ -200,7 +200,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 				// Each call takes a fresh temporary file name, so repeated views do not overwrite
 				// a file a viewer may still hold open.
 				string text = Path.GetTempFileName();
-				PdfService.ShowPDFInAnyViewer(account.AccountTransferProtocol, text, isZippedFile: false);
+				PdfService.ShowPDFInAnyViewer(account.AccountTransferProtocol, text);
 				result = true;
 			}
 			catch
@@ -483,7 +483,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 		public string EditDocumentText(string text, IWin32Window owner)
 		{
 			string result = text;
-			TextEditor textEditor = new TextEditor(text);
+			Text.Dialogs.TextEditorDialog textEditor = new Text.Dialogs.TextEditorDialog(text);
 			if (textEditor.ShowDialog(owner) == DialogResult.OK)
 			{
 				result = textEditor.EditedText;
@@ -498,7 +498,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 		public byte[] EditHeaderFooterText(byte[] headerFooter, IWin32Window owner)
 		{
 			byte[] result = null;
-			HeaderFooterDialog headerFooterDialog = new HeaderFooterDialog(headerFooter);
+			Text.Dialogs.HeaderFooterDialog headerFooterDialog = new Text.Dialogs.HeaderFooterDialog(headerFooter);
 			headerFooterDialog.ShowDialog(owner);
 			if (headerFooterDialog.DialogResult == DialogResult.OK)
 			{

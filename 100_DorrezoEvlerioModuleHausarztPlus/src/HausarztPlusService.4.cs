@@ -46,7 +46,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
         foreach (var participationDetail in patientParticipationDetails)
         {
           if (participationDetail.CareProviderParticipationFrom < careProviderMinDate)
-            careProviderMinDate = participationDetail.CareProviderParticipationFrom;
+            careProviderMinDate = participationDetail.CareProviderParticipationFrom.Value;
 
           switch (participationDetail.TypeOfParticipation)
           {
@@ -107,7 +107,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
               {
                 // For S3C contracts the registration date replaces the running minimum outright
                 // instead of being compared with it.
-                careProviderMinDate = s3cContract.GetRegistrationDate("1", vertragFristen_listeV.Patientenübernahme, true);
+                careProviderMinDate = s3cContract.GetRegistrationDate("1", vertragFristen_listeV.patientenuebernahme, true);
 
                 if (participationDetail.ParticipationRequested == null ||
                     _earliestQuarter.CompareTo(new Quarter(participationDetail.ParticipationRequested.Value)) != 0)
@@ -294,7 +294,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                       {
                         IvSchein resScheinID = null;
                         _ScheinManagementService.GenerateIvScheineForNewPatientParticipation(orgpp, kvk.KVKID, false, null,
-                              null, ref resScheinID);
+                              null, out resScheinID);
                       }
                     }
                   }
@@ -432,7 +432,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                     pp.PatientParticipationId = pId;
                     IvSchein resScheinID = null;
                     _ScheinManagementService.GenerateIvScheineForNewPatientParticipation(pp, kvk.KVKID, false, null,
-                          null, ref resScheinID);
+                          null, out resScheinID);
                   }
                 }
 

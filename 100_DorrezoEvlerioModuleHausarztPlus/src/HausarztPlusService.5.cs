@@ -670,14 +670,14 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                     // listed here get no physician-change data.
                     switch (icfName)
                     {
-                        case FormularDefinitions.CO_DE_BKK_BW_HZV_Teilnahmeerklaerung_Patient.UniqueName:
-                        case FormularDefinitions.CO_DE_BKK_SPECTRUM_HZV_Teilnahmeerklaerung_Patient.UniqueName:
-                        case FormularDefinitions.CO_DE_BKK_VAG_Teilnahmeerklaerung_Patient.UniqueName:
-                        case FormularDefinitions.CO_DE_Ixdalin_BKK_Teilnahmeerklaerung_Patient.UniqueName:
-                        case FormularDefinitions.CO_DE_IKK_CL_BW_HZV_Teilnahmeerklaerung_Patient.UniqueName:
-                        case FormularDefinitions.CO_DE_LKK_BW_HZV_Teilnahmeerklaerung_Patient.UniqueName:
-                        case FormularDefinitions.DORREZO_BBW_Ixdalin_Teilnahmeerklaerung_Patient.UniqueName:
-                        case FormularDefinitions.DORREZO_BBW_VAG_Teilnahmeerklaerung_Patient.UniqueName:
+                        case "CO_DE_BKK_BW_HZV_Teilnahmeerklaerung_Patient":
+                        case "CO_DE_BKK_SPECTRUM_HZV_Teilnahmeerklaerung_Patient":
+                        case "CO_DE_BKK_VAG_Teilnahmeerklaerung_Patient":
+                        case "CO_DE_Ixdalin_BKK_Teilnahmeerklaerung_Patient":
+                        case "CO_DE_IKK_CL_BW_HZV_Teilnahmeerklaerung_Patient":
+                        case "CO_DE_LKK_BW_HZV_Teilnahmeerklaerung_Patient":
+                        case "DORREZO_BBW_Ixdalin_Teilnahmeerklaerung_Patient":
+                        case "DORREZO_BBW_VAG_Teilnahmeerklaerung_Patient":
                         case "CO_DE_EK_BW_HZV_Teilnahmeerklaerung_Patient":
                         case "DORREZO_IKK_CL_BW_HZV_Teilnahmeerklaerung_Patient":
                         case "DORREZO_RV_KBS_BW_HZV_Teilnahmeerklaerung_Patient":
@@ -689,7 +689,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                             dc.SetData("Arztwechsel3", checkPhysicianAlternation.ToString());
                             dc.SetData("Arztwechsel4", checkPhysicianAlternation.ToString());
                             break;
-                        case FormularDefinitions.CO_DE_AWH_01_Teilnahmeerklaerung_Versicherte.UniqueName:
+                        case "CO_DE_AWH_01_Teilnahmeerklaerung_Versicherte":
                             dc.SetData("arztwechsel", checkPhysicianAlternation.ToString());
                             dc.SetData("arztwechsel2", checkPhysicianAlternation.ToString());
                             break;
@@ -701,7 +701,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 if (icc != null)
                 {
                     // 18.02.10, Mail der KV-BW: Vordaten
-                    if (string.Compare(icfName, FormularDefinitions.DORREZO_ABWHV_Teilnahmeerklaerung_Versicherte.UniqueName, StringComparison.InvariantCultureIgnoreCase) == 0)
+                    if (string.Compare(icfName, "DORREZO_ABWHV_Teilnahmeerklaerung_Versicherte", StringComparison.InvariantCultureIgnoreCase) == 0)
                     {
                         // DORREZO_ABWHV Formular
                         dc.SetData("AktuellesDatum", participationDate.ToShortDateString());
@@ -714,7 +714,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                             dc.SetData("Zeitpunkt", "Ersteinschreibung");
 
                     }
-                    else if (string.Compare(icfName, FormularDefinitions.CO_DE_AWH_01_Teilnahmeerklaerung_Versicherte.UniqueName, StringComparison.InvariantCultureIgnoreCase) == 0)
+                    else if (string.Compare(icfName, "CO_DE_AWH_01_Teilnahmeerklaerung_Versicherte", StringComparison.InvariantCultureIgnoreCase) == 0)
                     {
                         dc.SetData("aktDatum1", participationDate.ToShortDateString());
                         dc.SetData("aktDatum2", participationDate.ToShortDateString());

@@ -294,7 +294,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
 
                     contractName = s3Contract.ContractName;
 
-                    if(s3Contract.IsIkOf(patientParticipation.CostCenterId, patient.KVK.IK))
+                    if(s3Contract.IsIkOf((CostCenterBase)CostCenter.FindByID(patientParticipation.CostCenterId), patient.KVK.IK, DateTime.Today))
                     {
                         return true;
                     }

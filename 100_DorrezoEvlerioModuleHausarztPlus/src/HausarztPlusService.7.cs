@@ -479,7 +479,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 comboBoxItemList.Add(new ComboBoxItem("<keine Auswahl>", (object)null));
                 foreach (HeaderFooterTemplate headerFooterTemplate in headerFooterTemplateList)
                 {
-                    if (headerFooterTemplate.HFType == textType)
+                    if ((long)headerFooterTemplate.HFType == (long)textType)
                         comboBoxItemList.Add(new ComboBoxItem(headerFooterTemplate.Short, (object)headerFooterTemplate));
                 }
                 cmb.DataSource = (object)comboBoxItemList;

@@ -113,7 +113,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                                                           BirthDate = patient.BirthDayAsDateTime.Value,
                                                           ContractStart = participation.ParticipationFrom.Value,
                                                           ID = patient.PatientID.ToString(),
-                                                          Name = patient.FullName,
+                                                          Name = patient.TitleFullName,
                                                       };
                                 switch (patient.Gender)
                                 {

@@ -192,7 +192,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                                                                                           date);
                     if (patientParticipations == null || patientParticipations.Count == 0)
                     {
-                        patientParticipations = GetAllPatientParticipations(patient.PatientID, costCenterId);
+                        patientParticipations = GetAllPatientParticipations(patient.PatientID, costCenterId, Dorrezo.Evlerio.Client.AppRuntime.MainWindow);
                         if ((patientParticipations != null && patientParticipations.Count > 0))
                         {
                             patientParticipations.RemoveAll(
@@ -888,6 +888,22 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
         }
 
         #region private methods
+
+        private IPdfHandlingService PdfService
+        {
+            get { return Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IPdfHandlingService>(); }
+        }
+
+        private Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintingSettingsService _PrintingSettingsService
+        {
+            get { return Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrintingSettingsService>(); }
+        }
+
+        /// <summary>The form fields of a record entry that name its medications, in their order.</summary>
+        private readonly string[] _MedicationSelectorIdentifier = new string[] { "medSel1", "medSel2", "medSel3" };
+
+        /// <summary>The organisation licence key that marks a test licence (the first of the back end's test keys).</summary>
+        private const string _TestLicenseKey = "HAP_TEST_KEY";
 
         private bool IsTestLicense()
         {

@@ -853,7 +853,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus
                 {
                     //prüfe ob in onlineModus gewechselt werden kann
                     activate = CareProvider.ExistsCareProviderParticipation(null, costCenter.ID, DateTime.Today);
-                    showParticipation = _HPService.ExistPatientParticipation(null, null, costCenter.ID);
+                    showParticipation = _HPService.ExistPatientParticipation(null, null, costCenter.ID, AppRuntime.MainWindow);
                 }
 
                 ApplicationCommand cmd = _UIservice["Patient.SearchContextMenu.Common2"];

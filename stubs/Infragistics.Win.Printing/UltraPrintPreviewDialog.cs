@@ -58,6 +58,9 @@ namespace Infragistics.Win.Printing
         }
     }
 
+    /// <summary>A print preview of a document inside a form: the plain preview control.</summary>
+    public class UltraPrintPreviewControl : PrintPreviewControl { }
+
     public class PrintingEventArgs : CancelEventArgs { }
 
     public delegate void PrintingEventHandler(object sender, PrintingEventArgs e);

@@ -144,5 +144,9 @@ namespace Infragistics.Win.UltraWinGrid
     public class CheckedListSettings
     {
         public string CheckStateMember { get; set; }
+        /// <summary>Whether the editor's value is the checked items (else the selected one).</summary>
+        public EditorWithComboValueSource EditorValueSource { get; set; }
+        /// <summary>Text between the checked items shown in the edit portion.</summary>
+        public string ListSeparator { get; set; }
     }
 }

@@ -20,6 +20,23 @@ namespace Infragistics.Win.UltraWinGrid
         private readonly UltraGridBase grid;
         internal RowScrollRegion(UltraGridBase grid) { this.grid = grid; }
 
+        /// <summary>The first row shown in the region; setting it scrolls that row to the top.</summary>
+        public UltraGridRow FirstRow
+        {
+            get
+            {
+                DataGridView view = grid.View;
+                int i = view.FirstDisplayedScrollingRowIndex;
+                return i < 0 ? null : grid.RowFor(view.Rows[i]);
+            }
+            set
+            {
+                DataGridView view = grid.View;
+                if (value == null || value.GridRow == null || value.GridRow.DataGridView != view || !value.GridRow.Visible) return;
+                view.FirstDisplayedScrollingRowIndex = value.GridRow.Index;
+            }
+        }
+
         /// <summary>Scrolls the row into view when it is not shown.</summary>
         public void ScrollRowIntoView(UltraGridRow row)
         {
@@ -38,6 +55,8 @@ namespace Infragistics.Win.UltraWinGrid
     public partial class UltraGridLayout
     {
         public int InterBandSpacing { get; set; }
+        /// <summary>Whether the user may open the column chooser (the grid has none).</summary>
+        public DefaultableBoolean ColumnChooserEnabled { get; set; }
     }
 
     public partial class UltraGridColumn
@@ -45,6 +64,10 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Compares two rows' values when the band is grouped by the column.</summary>
         public IComparer GroupByComparer { get; set; }
         public MergedCellStyle MergedCellStyle { get; set; }
+        /// <summary>How many columns the header spans in a row layout (the flat grid lays out one).</summary>
+        public int ColSpan { get; set; }
+        /// <summary>Names the settings the designer applies from resources (the grid reads none).</summary>
+        public string ForceApplyResources { get; set; }
     }
 
     public partial class UltraGridOverride
@@ -52,6 +75,8 @@ namespace Infragistics.Win.UltraWinGrid
         public ColumnAutoSizeMode ColumnAutoSizeMode { get; set; }
         public DefaultableBoolean GroupByColumnsHidden { get; set; }
         public TipStyle TipStyleScroll { get; set; }
+        /// <summary>The least height of a row.</summary>
+        public int MinRowHeight { get; set; }
     }
 
     public partial class UltraGridRow

@@ -24,7 +24,8 @@ namespace Infragistics.Win.UltraWinGrid
     public enum TabNavigation { NextCell, NextControl, NextControlOnLastCell }
 
     /// <summary>Whether the grid fills its empty space with empty rows.</summary>
-    public class EmptyRowSettings { public bool ShowEmptyRows { get; set; } }
+    public class EmptyRowSettings { public bool ShowEmptyRows { get; set; } public EmptyRowStyle Style { get; set; } }
+    public enum EmptyRowStyle { AlignWithDataRows, PrefixWithEmptyCell, HideRowSelector, ExtendFirstCell }
     public enum TipStyle { Default, Show, Hide }
     public enum ShowExpansionIndicator { Default, Always, Never, CheckOnDisplay, CheckOnExpand }
     public enum GridRowType { DataRow, GroupByRow }

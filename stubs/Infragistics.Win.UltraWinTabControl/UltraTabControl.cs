@@ -20,6 +20,15 @@ namespace Infragistics.Win.UltraWinTabControl
     /// <summary>Controls that every tab of the control shows.</summary>
     public class UltraTabSharedControlsPage : Panel { }
 
+    public class TabPageMargins
+    {
+        public bool ForceSerialization { get; set; }
+        public int Left { get; set; }
+        public int Top { get; set; }
+        public int Right { get; set; }
+        public int Bottom { get; set; }
+    }
+
     /// <summary>A tab of the control; shows its page when selected. The page is a child of the tab
     /// control itself (the designers and callers place it there and walk up to the control).</summary>
     public class UltraTab : KeyedSubObjectBase
@@ -167,6 +176,10 @@ namespace Infragistics.Win.UltraWinTabControl
         }
         public UltraTabsCollection Tabs { get; private set; }
         public UltraTabSharedControlsPage SharedControlsPage { get { return shared; } set { shared = value ?? new UltraTabSharedControlsPage(); } }
+        /// <summary>The controls every tab page shows (those of the shared controls page).</summary>
+        public Control.ControlCollection SharedControls { get { return shared.Controls; } }
+        /// <summary>The margins around the tab pages (the pages fill the control).</summary>
+        public TabPageMargins TabPageMargins { get; } = new TabPageMargins();
         public UltraTabControlStyle Style { get; set; }
         /// <summary>How the tabs are laid out, how many share a row, and how their text runs; the plain tab control keeps its own single row of horizontal tabs.</summary>
         public TabLayoutStyle TabLayoutStyle { get; set; }

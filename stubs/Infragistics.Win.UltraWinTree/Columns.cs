@@ -51,6 +51,8 @@ namespace Infragistics.Win.UltraWinTree
         private SortType sortType;
         public UltraTreeColumnSet ColumnSet { get; internal set; }
         public string Text { get; set; }
+        /// <summary>The format string of the column's values.</summary>
+        public string Format { get; set; }
         public Type DataType { get; set; } = typeof(string);
         public bool Visible { get; set; } = true;
         public UltraTreeNodeLayoutInfo LayoutInfo { get; } = new UltraTreeNodeLayoutInfo();

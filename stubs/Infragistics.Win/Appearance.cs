@@ -15,7 +15,7 @@ namespace Infragistics.Win
     public enum UIElementBorderStyle { Default, None, Solid, Inset, Raised, Rounded1, Rounded4, Etched, Rounded, Dotted, Dashed, RaisedSoft, FloatingSolid, ThickSolid }
     public enum UIElementButtonStyle { Default, Flat, Button, Button3D, Office2007RibbonButton, WindowsVistaButton, OfficeXPCaption }
     public enum EmbeddableElementDisplayStyle { Default, Standard, Office2007 }
-    public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+    public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath, EllipsisWordWithLineLimit }
     public enum ToolTipImage { Default, None, Info, Warning, Error, Custom }
     public enum DropDownStyle { Default, DropDown, DropDownList }
     public enum AlphaBlendMode { Default, Disabled, Optimized, Standard }

@@ -2,6 +2,7 @@
 // runs on plain Windows Forms under Mono.
 using System;
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
@@ -30,5 +31,9 @@ namespace Infragistics.Win
         public ContentAlignment CheckAlign { get; set; }
         /// <summary>The element of the cell being edited; its OwnerContext is the cell's element.</summary>
         public UIElement ElementBeingEdited { get; set; }
+        /// <summary>The check state of the cell being edited.</summary>
+        public CheckState CheckState { get; set; }
     }
+
+    public enum EditorWithComboValueSource { Default, SelectedItem, CheckedListItems }
 }

@@ -16,6 +16,8 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
         public string ErrorMessage { get; set; }
         public string EventTemplateId { get; set; }
         public string EventTemplateType { get; set; }
+        /// <summary>The version of the event template (as the participation detail's).</summary>
+        public int EventTemplateVersionNr { get; set; }
         public string File3Info { get; set; }
         public System.DateTime? HandedOver { get; set; }
         public bool HasError { get; set; }
@@ -39,7 +41,7 @@ namespace Dorrezo.Evlerio.Beo.ContractManagement
         public bool IsSendableBasedOnState { get; set; }
         public System.DateTime LastChange { get; set; }
         public bool OK { get; set; }
-        public System.DateTime ParticipationDeclined { get; set; }
+        public System.DateTime? ParticipationDeclined { get; set; }
         public System.DateTime? ParticipationFrom { get; set; }
         public Dorrezo.Evlerio.Beo.ContractManagement.ParticipationInfoType ParticipationInfo { get; set; }
         public System.DateTime? ParticipationRequested { get; set; }

@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     {
         public long AccountID { get; set; }
         public string AccountName { get; set; }
-        public long CareProviderID { get; set; }
+        public long? CareProviderID { get; set; }
         public long CostCenterID { get; set; }
         public bool DeepRequest { get; set; }
         public System.DateTime? DispatchDate { get; set; }

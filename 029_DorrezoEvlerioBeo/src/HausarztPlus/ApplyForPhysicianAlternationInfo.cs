@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     {
         public System.Collections.Generic.List<Dorrezo.Evlerio.Security.Wrapper.CareProviderParticipation> CareProviderParticipations { get; set; }
         public Dorrezo.Evlerio.Beo.PatientManagement.Patient Patient { get; set; }
-        public object PatientParticipations { get; set; }
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation> PatientParticipations { get; set; }
         public Dorrezo.Evlerio.Beo.ScheinManagement.IvSchein Schein { get; set; }
         public long SelectedCareproviderId { get; set; }
         public long SelectedCostCenterId { get; set; }

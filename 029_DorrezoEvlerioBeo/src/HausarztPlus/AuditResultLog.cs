@@ -50,6 +50,27 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
             set { _AuditResults = value ?? new List<AuditResult>(); }
         }
 
+        /// <summary>The results of the run for the service.</summary>
+        public AuditResult[] this[long leistungId]
+        {
+            get { return _AuditResults.FindAll(r => r.LeistungID == leistungId).ToArray(); }
+        }
+
+        /// <summary>The Scheine that a fatal error was found for as a whole.</summary>
+        public List<long> GetAllScheinIdsWithErrors()
+        {
+            List<long> ids = new List<long>();
+            foreach (AuditResult r in _AuditResults)
+                if (r.Type == AuditResultType.Schein && r.ErrorType == AuditErrorType.Fatal && !ids.Contains(r.ScheinID)) ids.Add(r.ScheinID);
+            return ids;
+        }
+
+        /// <summary>True when a fatal error was found for the service.</summary>
+        public bool CheckLeistungHasAnyErrors(long leistungId)
+        {
+            return _AuditResults.Exists(r => r.LeistungID == leistungId && r.ErrorType == AuditErrorType.Fatal);
+        }
+
         /// <summary>True when the run failed schema validation or found a fatal error.</summary>
         public bool HasErrors
         {

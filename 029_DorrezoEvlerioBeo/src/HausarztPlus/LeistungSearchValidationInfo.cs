@@ -8,8 +8,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     {
         public int Quarter { get; set; }
         public System.DateTime ScheinDate { get; set; }
-        public object ScheinValidFrom { get; set; }
-        public object ScheinValidUntil { get; set; }
+        public System.DateTime ScheinValidFrom { get; set; }
+        public System.DateTime ScheinValidUntil { get; set; }
         public System.DateTime? SelectedDate { get; set; }
     }
 }

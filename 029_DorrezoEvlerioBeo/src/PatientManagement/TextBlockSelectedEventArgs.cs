@@ -7,7 +7,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
     {
         public string SelectedText { get; set; }
         public object SelectedTextChainEntry { get; set; }
-        public object SelectedTextData { get; set; }
-        public object UsedTextChain { get; set; }
+        public Dorrezo.Evlerio.Beo.Text.TextData SelectedTextData { get; set; }
+        public Dorrezo.Evlerio.Beo.Text.TextChain UsedTextChain { get; set; }
     }
 }

@@ -743,8 +743,12 @@ namespace Dorrezo.Evlerio.Beo.Text
         [DisplayText("Nachrichtlich")]
         AddresseeForInformation = 51,
         [DisplayText("Empfänger Alle Empfänger")]
-        AddresseeAllAddressees = 52
+        AddresseeAllAddressees = 52,
         #endregion
+        // The patient record entries of the kinds the text asks for, each under its heading
+        // (100's text editor).
+        [DisplayText("Ausgewählte Karteikarteneinträge")]
+        DiagnoseAusgewahlte = 64
     }
     /// <summary>
     /// This enumeration represents the values for textfield

@@ -33,8 +33,32 @@ namespace Dorrezo.Evlerio.Beo.Text
         public System.DateTime Created { get; set; }
         public bool Deleted { get; set; }
         public string Description { get; set; }
-        public object SortedTextChainEntries { get; set; }
-        public object SortedTextDataEntries { get; set; }
+        /// <summary>The category's text chains by their short name.</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public SortedList<string, TextChain> SortedTextChainEntries
+        {
+            get
+            {
+                SortedList<string, TextChain> sorted = new SortedList<string, TextChain>(StringComparer.CurrentCultureIgnoreCase);
+                if (TextChainEntries != null)
+                    for (int i = 0; i < TextChainEntries.Count; i++)
+                        sorted.Add((TextChainEntries[i].Short ?? string.Empty) + "\u0001" + i.ToString("D6"), TextChainEntries[i]);
+                return sorted;
+            }
+        }
+        /// <summary>The category's texts by their short name.</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public SortedList<string, TextData> SortedTextDataEntries
+        {
+            get
+            {
+                SortedList<string, TextData> sorted = new SortedList<string, TextData>(StringComparer.CurrentCultureIgnoreCase);
+                if (TextDataEntries != null)
+                    for (int i = 0; i < TextDataEntries.Count; i++)
+                        sorted.Add((TextDataEntries[i].Short ?? string.Empty) + "\u0001" + i.ToString("D6"), TextDataEntries[i]);
+                return sorted;
+            }
+        }
         public long TextCategoryId { get; set; }
         public System.Collections.Generic.List<TextChain> TextChainEntries { get; set; }
         public List<TextData> TextDataEntries { get; set; }

@@ -6,7 +6,16 @@ namespace Dorrezo.Evlerio.Beo.Text
     [Serializable]
     public partial class TextCategoryRequest
     {
-        public object CostCenterId { get; set; }
+        public TextCategoryRequest()
+        {
+        }
+
+        public TextCategoryRequest(long costCenterId)
+        {
+            CostCenterId = costCenterId;
+        }
+
+        public long CostCenterId { get; set; }
         public string SearchFor { get; set; }
         public int TextCategoryId { get; set; }
         public Dorrezo.Evlerio.Beo.Text.TextType TextType { get; set; }

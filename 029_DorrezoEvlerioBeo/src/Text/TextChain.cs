@@ -24,7 +24,19 @@ namespace Dorrezo.Evlerio.Beo.Text
         public bool Deleted { get; set; }
         public string Description { get; set; }
         public string Short { get; set; }
-        public object SortedTextChainEntries { get; set; }
+        /// <summary>The chain's entries in their order (by order number, then as listed).</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public SortedList<string, TextChainEntry> SortedTextChainEntries
+        {
+            get
+            {
+                SortedList<string, TextChainEntry> sorted = new SortedList<string, TextChainEntry>(StringComparer.Ordinal);
+                if (TextChainEntries != null)
+                    for (int i = 0; i < TextChainEntries.Count; i++)
+                        sorted.Add(TextChainEntries[i].OrderNumber.ToString("D10") + i.ToString("D6"), TextChainEntries[i]);
+                return sorted;
+            }
+        }
         public Dorrezo.Evlerio.Beo.Text.TextCategory TextCategory { get; set; }
         public System.Collections.Generic.List<TextChainEntry> TextChainEntries { get; set; }
         public long TextChainId { get; set; }

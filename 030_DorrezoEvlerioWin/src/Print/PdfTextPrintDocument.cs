@@ -955,7 +955,11 @@ namespace Dorrezo.Evlerio.Win.Print
             /// <summary>
             /// image type
             /// </summary>
-            Image
+            Image,
+            /// <summary>
+            /// separator line (100's participation list stretches it to the row above)
+            /// </summary>
+            Line
 
         }
 

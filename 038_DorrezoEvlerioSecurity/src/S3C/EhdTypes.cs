@@ -81,7 +81,15 @@ namespace Dorrezo.Evlerio.Security.S3C
         sekundaer_tertiaer_praevention_compliance = 39,
         umsetzungsinformation = 40,
         vertragssichtbarkeit = 41,
-        sonstiges = 42
+        sonstiges = 42,
+        // Document kinds of 100's contract view with no counterpart above.
+        ausstiegsanschreiben_kv = 43,
+        ausstiegsanschreiben_arzt = 44,
+        zusatzunterlagen_ausstieg_kv = 45,
+        information_versicherte_erstanschreiben = 46,
+        information_versicherte_stecker = 47,
+        information_versicherte_uebersicht = 48,
+        einschreibebestaetigung = 49
     }
 
     [Serializable]
@@ -470,7 +478,10 @@ namespace Dorrezo.Evlerio.Security.S3C
     {
         arztanmeldung = 0,
         abrechnung = 1,
-        patienteneinschreibung = 2
+        patienteneinschreibung = 2,
+        // Deadlines 100 reads with no counterpart above.
+        stornierung = 3,
+        patientenuebernahme = 4
     }
 
     [Serializable]

@@ -490,6 +490,9 @@ namespace Dorrezo.Evlerio.Security.S3C {
         not,
         
         or,
+
+        // The care provider's own participation (100's role check of a contract's criteria).
+        ichIstTeilnehmer,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]

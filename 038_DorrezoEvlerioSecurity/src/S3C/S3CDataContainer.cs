@@ -7,8 +7,8 @@ namespace Dorrezo.Evlerio.Security.S3C
     [Serializable]
     public partial class S3CDataContainer
     {
-        public System.Collections.Generic.List<object> AM { get; set; }
-        public System.Collections.Generic.List<object> BQ { get; set; }
+        public System.Collections.Generic.List<S3CAMContainer> AM { get; set; }
+        public System.Collections.Generic.List<S3CBQContainer> BQ { get; set; }
         public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForAge(Dorrezo.Evlerio.Security.S3C.S3CRequest request)
         {
             // The Alter indicator marks an age rule; its conditions compare the patient's age.
@@ -61,6 +61,62 @@ namespace Dorrezo.Evlerio.Security.S3C
         public System.DateTime ContractValidFrom { get; set; }
         public System.DateTime ContractValidUntil { get; set; }
         public System.Collections.Generic.List<Dorrezo.Evlerio.Security.S3C.S3CCriteriaContainer> CriteriasInsurant { get; set; }
+        /// <summary>The contract's care-provider criteria documents (each with its document link).</summary>
+        public System.Collections.Generic.List<Dorrezo.Evlerio.Security.S3C.S3CCriteriaContainer> CriteriasCareProvider { get; set; }
+        /// <summary>The documents of the VD's links of the kind valid at the date (each link and document by its period).</summary>
+        public List<dokument_typ> ContractText(System.DateTime date, enum_dokumentenverweis_typ kind)
+        {
+            List<dokument_typ> documents = new List<dokument_typ>();
+            if (VD == null || VD.body == null || VD.body.dokument_verweise == null) return documents;
+            foreach (dokument_verweis_typ link in VD.body.dokument_verweise)
+            {
+                if (link.V != kind || link.dokument_liste == null || (link.service_tmr != null && !S3CTools.DateInRange(link.service_tmr.V, date))) continue;
+                documents.AddRange(link.dokument_liste.Where(d => d.service_tmr == null || S3CTools.DateInRange(d.service_tmr.V, date)));
+            }
+            return documents;
+        }
+        /// <summary>The criteria of the care-provider group valid at the date (null where the contract names none).</summary>
+        public kriterien GetCareProviderCriterias(string careProviderGroup, System.DateTime date)
+        {
+            if (CriteriasCareProvider == null) return null;
+            S3CCriteriaContainer criteria = CriteriasCareProvider.FirstOrDefault(c => c.Criteria != null
+                && (c.DocumentLink == null || S3CTools.DocumentLinkIsMatching(c.DocumentLink, enum_dokumentenverweis_typ.kriterien_leistungserbringer, careProviderGroup, date)));
+            return criteria == null ? null : criteria.Criteria;
+        }
+        public bool HasCareProviderCriterias(string careProviderGroup, System.DateTime date)
+        {
+            return GetCareProviderCriterias(careProviderGroup, date) != null;
+        }
+        /// <summary>The VD's deadline of the kind for the group (one for every group where the group has none of its own) valid at the date.</summary>
+        private vertragsfrist_typ DeadlineOf(string careProviderGroup, vertragFristen_listeV kind, System.DateTime date)
+        {
+            if (VD == null || VD.body == null || VD.body.vertragsfristen == null) return null;
+            IEnumerable<vertragsfrist_typ> deadlines = VD.body.vertragsfristen.Where(f => f.V == kind && (f.service_tmr == null || S3CTools.DateInRange(f.service_tmr.V, date)));
+            return deadlines.FirstOrDefault(f => f.leistungserbringer_gruppe == careProviderGroup)
+                ?? deadlines.FirstOrDefault(f => string.IsNullOrEmpty(f.leistungserbringer_gruppe));
+        }
+        /// <summary>
+        /// The step of the kind (a registration, ...) may be taken for the group at the date: the
+        /// contract is valid then, and where the VD names deadlines of the kind, one holds at the date.
+        /// </summary>
+        public bool ContractRulesRegistration(System.DateTime date, string careProviderGroup, vertragFristen_listeV kind)
+        {
+            if (date < ContractValidFrom || (ContractValidUntil > System.DateTime.MinValue && date > ContractValidUntil)) return false;
+            bool hasDeadlines = VD != null && VD.body != null && VD.body.vertragsfristen != null && VD.body.vertragsfristen.Any(f => f.V == kind);
+            return !hasDeadlines || DeadlineOf(careProviderGroup, kind, date) != null;
+        }
+        /// <summary>
+        /// The first day the step of the kind takes effect for the group: today (or, with
+        /// fromToday false, the contract's start) moved by the deadline's days, never before the
+        /// contract's start.
+        /// </summary>
+        public System.DateTime GetRegistrationDate(string careProviderGroup, vertragFristen_listeV kind, bool fromToday)
+        {
+            System.DateTime reference = fromToday ? System.DateTime.Today : ContractValidFrom.Date;
+            vertragsfrist_typ deadline = DeadlineOf(careProviderGroup, kind, reference);
+            System.DateTime date = deadline == null ? reference : reference.AddDays(deadline.tage);
+            return date < ContractValidFrom.Date ? ContractValidFrom.Date : date;
+        }
         /// <summary>The contract's BQ document for the care-provider group at the date (null where there is none).</summary>
         public S3CBQContainer GetBQ(string careProviderGroup, System.DateTime date)
         {
@@ -128,7 +184,7 @@ namespace Dorrezo.Evlerio.Security.S3C
         /// between (ValidUntil MinValue: open).
         /// </summary>
         public Dorrezo.Evlerio.Security.Wrapper.SoftwareContractFunctionContainer Functions { get; set; }
-        public object VD { get; set; }
+        public vd_root_typ VD { get; set; }
 
         /// <summary>
         /// Runs the rules of the BQ documents that apply to the request's group and date and whose

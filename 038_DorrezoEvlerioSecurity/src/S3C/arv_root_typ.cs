@@ -12,6 +12,9 @@ namespace Dorrezo.Evlerio.Client.ARV
     [XmlRoot("arv", Namespace = "urn:ehd/arv/001", IsNullable = false)]
     public partial class arv_root_typ
     {
+        [XmlElement(Namespace = "urn:ehd/001")]
+        public ehd_header_typ header { get; set; }
+
         public arv_root_typBody body { get; set; }
     }
 

@@ -10,6 +10,9 @@ namespace Dorrezo.Evlerio.Security.S3C
     [XmlRoot("bq", Namespace = "urn:ehd/bq/001", IsNullable = false)]
     public partial class bq_root_typ
     {
+        [XmlElement(Namespace = "urn:ehd/001")]
+        public ehd_header_typ header { get; set; }
+
         public bq_root_typBody body { get; set; }
     }
 

@@ -12,4 +12,14 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         public long CauseOfCancellationId { get; set; }
         public string Reason { get; set; }
     }
+
+    /// <summary>The ids of the cancellation causes that 100's cancellation form preselects a reason for.</summary>
+    public enum CauseOfCancellationType
+    {
+        KuendigungDurchArzt = 1,
+        KuendigungDurchBeirat = 2,
+        RueckgabeKassenzulassung = 3,
+        Ruhestand = 4,
+        Verstorben = 5
+    }
 }

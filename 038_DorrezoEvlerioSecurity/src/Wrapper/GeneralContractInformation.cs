@@ -56,6 +56,12 @@ namespace Dorrezo.Evlerio.Security
             get { return IsHzVContract ? _HzVContract.IdentifyingName : _S3CContract.ContractNumber; }
         }
 
+        /// <summary>The identifying name under the name the contract grids bind their key column to.</summary>
+        public string Key
+        {
+            get { return IdentifyingName; }
+        }
+
         public string ContractName
         {
             get { return IsHzVContract ? _HzVContract.Name : _S3CContract.ContractName; }

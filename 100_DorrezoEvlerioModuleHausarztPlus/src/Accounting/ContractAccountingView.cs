@@ -82,7 +82,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
         protected override void OnShowUI(EventArgs e)
         {
             // Show and bind the message buttons
-            Button btn = UiService.BindCommand(
+            Dorrezo.Evlerio.Client.UI.ApplicationCommand btn = UiService.BindCommand(
                 "ribbon.cancel",
                 "Patient.RootData.Cancel",
                 new Client.DocumentView.CommandEventHandler(CloseDocument));

@@ -408,6 +408,18 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
 			}
 		}
 		
+		/// <summary>Removes the rows of the sent services from the grid.</summary>
+		internal void RemoveLeistungenFromView(List<long> leistungIds)
+		{
+			DataTable dt = this.ultraGridShippingInfo.DataSource as DataTable;
+			if (dt == null || leistungIds == null || leistungIds.Count == 0) return;
+			for (int i = dt.Rows.Count - 1; i >= 0; i--)
+			{
+				if (leistungIds.Contains((long)dt.Rows[i]["leistungid"])) dt.Rows.RemoveAt(i);
+			}
+			dt.AcceptChanges();
+		}
+
 		private void cmbMaxNumberOfLeistungen_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (this.cmbMaxNumberOfLeistungen.SelectedIndex >= 0)

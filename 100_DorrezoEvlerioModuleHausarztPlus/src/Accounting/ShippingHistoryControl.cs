@@ -304,7 +304,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
                 SortedList<int, AccountFilterQuarter> qs = new SortedList<int, AccountFilterQuarter>();
                 foreach (AccountFilterQuarter qrt in afd.Quarters)
                 {
-                    qs.Add(qrt.YearQuarter, qrt);
+                    qs.Add(qrt.QuarterYear, qrt);
                 }
 
                 Dictionary<int, KeyValuePair<int, string>> qks = new Dictionary<int,KeyValuePair<int,string>>();

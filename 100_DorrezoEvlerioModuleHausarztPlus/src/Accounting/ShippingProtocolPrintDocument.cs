@@ -100,7 +100,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
 				this.InsuranceHolder = String.Empty;
 				this.LeistungDate = DateTime.Now;
 				this.ShippingDate = DateTime.Now;
-				this.DispatchType = DispatchType.Eshipping;
+				this.DispatchType = DispatchType.Online;
 				this.DispatchState = DispatchStatus.Sent;
 			}
 		}

@@ -163,7 +163,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Accounting
             {
                 // Failures while binding ribbon commands are only traced, so base.OnShowUI and the
                 // long title below still run.
-                UIButton cancel = this.UiService.BindCommand(
+                ApplicationCommand cancel = this.UiService.BindCommand(
                     "ribbon.cancel",
                     "Patient.RootData.Cancel",
                     new CommandEventHandler(this.CloseDocument));

@@ -98,9 +98,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 		{
 			get
 			{
-				// Falls back to Electronic when no dispatch type is selected.
+				// Falls back to Online (electronic) when no dispatch type is selected.
 				if (_cbDispatchType.SelectedValue != null) return (DispatchType) _cbDispatchType.SelectedValue;
-				return DispatchType.Electronic;
+				return DispatchType.Online;
 			}
 		}
 

@@ -1,4 +1,8 @@
+using System;
 using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Client.Services;
+using Dorrezo.Evlerio.Security;
+using Dorrezo.Evlerio.Security.Wrapper;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 {
@@ -18,6 +22,18 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
             }
             doc = new IntegratedCareDocument();
             AppRuntime.LayoutManager.CreateChildWindow(doc, IntegratedCareDocument.DocumentKey);
+        }
+
+        /// <summary>
+        /// The contract's insured enrolments go online (alone or besides paper) for the selected
+        /// cost center today.
+        /// </summary>
+        public static bool IsAnOnlineContract(string identifyingContractName)
+        {
+            IntegratedCareContract contract = World.Instance.IntegratedCareContracts.getIntegratedCareContract(identifyingContractName);
+            CostCenterBase cc = ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter();
+            return contract != null && cc != null
+                && contract.GetDispatchType(cc, MetaInformationType.VersichertenEinschreibungAIS, DateTime.Today) != DispatchType.Offline;
         }
     }
 }

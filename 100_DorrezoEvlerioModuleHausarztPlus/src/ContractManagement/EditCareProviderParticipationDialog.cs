@@ -269,7 +269,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 
                 if (e.Cancel == false)
                 {
-                    World.Instance.IntegratedCareContracts.getIntegratedCareContract(this._CareProviderParticipation.CostCenterID.Value, this._CareProviderParticipation.IdentifyingContractName, DateTime.Today);
+                    World.Instance.IntegratedCareContracts.getIntegratedCareContract(this._CareProviderParticipation.CostCenterID, this._CareProviderParticipation.IdentifyingContractName, DateTime.Today);
                     DispatchType dt = (DispatchType)this._cbDispatchType.SelectedValue;
                     // The online connection is checked only when switching from WELDELOR to an
                     // electronic type. If no IHausarztPlusService is registered, the check counts

@@ -114,9 +114,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 				// Only Link objects become URL rows. The object's title is preferred, with the
 				// attachment title as fallback. The link is stored in PDFFileName, and
 				// OpenContractDocument starts it as a process.
-				foreach (Attachment a in c.Attachments.Attachments.FindAll(p => p.HasExternalLinks))
+				foreach (Dorrezo.Evlerio.Security.Wrapper.Attachment a in c.Attachments.Attachments.FindAll(p => p.HasExternalLinks))
 				{
-					foreach (AttachmentObject fao in a.AOs.FindAll(p => p.AOType == AttachmentObjectType.Link))
+					foreach (AttachmentObject fao in a.AOs.FindAll(p => p.AOType == AttachmentObjectType.ExternalLink))
 					{
 						ContractDocument doc = new ContractDocument();
 						doc.Type = "URL";

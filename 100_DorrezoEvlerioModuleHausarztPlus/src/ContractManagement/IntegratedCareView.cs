@@ -630,7 +630,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
 			// contract name; a null name would still pass this check.
 			if ((_CurrentCareProvider != null) && (_CurrentCareProvider.ID > 0) && (identifyingCName != String.Empty))
 			{
-				List<CareProviderDocument> cpDocuments = _HpService.GetAllCareProviderDocuments(_CurrentCareProvider.ID, identifyingCName);
+				List<CareProviderDocument> cpDocuments = _HpService.GetAllCareProviderDocuments(_CurrentCareProvider.ID, identifyingCName, null);
 				if (cpDocuments != null)
 				{
 					FillCareProviderDocumentGrid(cpDocuments);

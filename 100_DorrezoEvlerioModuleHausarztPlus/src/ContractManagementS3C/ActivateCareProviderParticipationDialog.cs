@@ -189,7 +189,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C
         {
             S3CDataContainer contract = Dorrezo.Evlerio.Security.World.Instance.S3CContracts.GetContract(_ContractNumber);
             // The contract is looked up again by number on every call.
-            return contract.GetRegistrationDate(group, vertragFristen_listeV.VERTRAGFRIST_STORNIERENZ, true);
+            return contract.GetRegistrationDate(group, vertragFristen_listeV.stornierung, true);
         }
         #endregion
 

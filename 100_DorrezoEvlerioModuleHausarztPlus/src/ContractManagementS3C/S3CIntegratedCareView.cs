@@ -716,12 +716,12 @@ public class S3CIntegratedCareView : SubView
                         vp_alter_typ age = formel.Items[i] as vp_alter_typ;
                         ItemsChoiceType2 format = formel.ItemsElementName[i];
 
-                        if (format == ItemsChoiceType2.groesserGleich
-                            || format == ItemsChoiceType2.kleinerGleich)
+                        if (format == ItemsChoiceType2.ge
+                            || format == ItemsChoiceType2.le)
                         {
                             this.tbPatientAgeFrom.Text = ((vp_alter_typ)age).V;
                         }
-                        else if (format == ItemsChoiceType2.gr || format == ItemsChoiceType2.kl)
+                        else if (format == ItemsChoiceType2.gt || format == ItemsChoiceType2.lt)
                         {
                             this.tbPatientAgeUntil.Text = ((vp_alter_typ)age).V;
                         }
@@ -798,19 +798,19 @@ public class S3CIntegratedCareView : SubView
                 // Documents     
                 List<enum_dokumentenverweis_typ> docType = new List<enum_dokumentenverweis_typ>()
                 {
-                    enum_dokumentenverweis_typ.eantrag, // 3
-                    enum_dokumentenverweis_typ.eausstiegsanschreibenkv, // 24
-                    enum_dokumentenverweis_typ.eausstiegsanschreibenarzt, // 23
-                    enum_dokumentenverweis_typ.ezusatzunterlagenausstiegkv, // 25
-                    enum_dokumentenverweis_typ.evertragsurkunde, // 16
+                    enum_dokumentenverweis_typ.teilnahmeformular_leistungserbringer,
+                    enum_dokumentenverweis_typ.ausstiegsanschreiben_kv,
+                    enum_dokumentenverweis_typ.ausstiegsanschreiben_arzt,
+                    enum_dokumentenverweis_typ.zusatzunterlagen_ausstieg_kv,
+                    enum_dokumentenverweis_typ.vertragstexte,
 
-                    enum_dokumentenverweis_typ.einformationversicherteeinschreibung, // 1
-                    enum_dokumentenverweis_typ.einformationversicherteerstanschreiben, // 0
-                    enum_dokumentenverweis_typ.einformationversichertestecker, //17
-                    enum_dokumentenverweis_typ.einformationversicherteuebersicht, //19
+                    enum_dokumentenverweis_typ.hinweistexte_einschreibung,
+                    enum_dokumentenverweis_typ.information_versicherte_erstanschreiben,
+                    enum_dokumentenverweis_typ.information_versicherte_stecker,
+                    enum_dokumentenverweis_typ.information_versicherte_uebersicht,
                     
-                    enum_dokumentenverweis_typ.einformationarzt, // 40
-                    enum_dokumentenverweis_typ.eeinschreibebestaetigung // 2
+                    enum_dokumentenverweis_typ.umsetzungsinformation,
+                    enum_dokumentenverweis_typ.einschreibebestaetigung
                 };
 
                 // S3C Contract - Documents 
@@ -1769,7 +1769,7 @@ public class S3CIntegratedCareView : SubView
                     // is never added.
                     possible = false;
 
-                    if (contract.ContractRulesRegistration(DateTime.Today, doc.ID, vertragFristen_listeV.S3Cabschluss) == true)
+                    if (contract.ContractRulesRegistration(DateTime.Today, doc.ID, vertragFristen_listeV.arztanmeldung) == true)
                     {
 
 
@@ -1809,7 +1809,7 @@ public class S3CIntegratedCareView : SubView
                                         // A region element for the doctor is compared with the
                                         // enum member name built from the KV region, padded to two
                                         // digits. Example: region 3 gives "Item03".
-                                        if (bereich.personen_art == personen_vergleichswert_typPersonen_art.ich)
+                                        if (bereich.personen_art == personen_vergleichswert_typPersonen_art.LE)
                                         {
                                             if (bereich.V.ToString().Equals("Item" + contract.GetKVRegion(this._CurrentCostCenter).ToString("00")))
                                             {

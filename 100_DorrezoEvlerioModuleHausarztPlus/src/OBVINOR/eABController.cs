@@ -1134,7 +1134,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                             obvinorType = SystemEntryType.ITVEEAB;
                             break;
                     }
-                    PatientRecordEntry pre = phr.GetPatientRecordEntryByIdEntryDetail(obvinorDoc.ID, obvinorType);
+                    PatientRecordEntry pre = phr.GetPatientRecordEntryByIdEntryDetail(obvinorDoc.ID, obvinorType, AppRuntime.MainWindow);
                     if (pre != null)
                     {
                         string statetxt = String.Empty;
@@ -1159,7 +1159,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
 
 
                         // The entry is saved only when a suffix was actually appended.
-                        if (pre.IsChanged) phr.SaveEntry(pre);
+                        if (pre.IsChanged) phr.SaveEntry(pre, AppRuntime.MainWindow);
                     }
                 }
             }

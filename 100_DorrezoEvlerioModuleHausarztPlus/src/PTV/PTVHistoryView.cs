@@ -299,7 +299,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 
 		internal void RefreshGrid()
 		{
-            FillGrid(new KeyValuePair<int, int>(_CountControl.CurrentPageStartIndex, _CountControl.CurrentPageEndIndex));
+            FillGrid(new KeyValuePair<int, int>(_CountControl.PageStartIndex, _CountControl.PageEndIndex));
 			if (this.ugData.Rows.Count > 0)
 			{
 				this.ugData.Rows[0].Selected = true;

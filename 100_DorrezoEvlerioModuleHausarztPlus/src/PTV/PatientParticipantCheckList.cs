@@ -396,7 +396,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
                 return null;
             }
 
-            string documentId = descriptor.DocumentID;
+            string documentId = descriptor.DocumentID.ToString();
 
             try
             {

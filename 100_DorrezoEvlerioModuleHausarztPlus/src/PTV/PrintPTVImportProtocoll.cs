@@ -42,7 +42,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
             DefaultFont.Size -= 2;
 
             // Landscape A4 gives room for the five-column tables.
-            PageSize = PageSize.A4.Rotate();
+            PageSize = iTextSharp.text.PageSize.A4.Rotate();
 
             _CostCenter = cc;
             _Data = data;

@@ -426,7 +426,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
         /// </summary>
         internal void RefreshGrid()
         {
-            FillGrid(new KeyValuePair<int, int>(_CountControl.CurrentPageStartIndex, _CountControl.CurrentPageEndIndex));
+            FillGrid(new KeyValuePair<int, int>(_CountControl.PageStartIndex, _CountControl.PageEndIndex));
 
             // Import PTV: DORREZO #948746
             // Set first Row active and selected

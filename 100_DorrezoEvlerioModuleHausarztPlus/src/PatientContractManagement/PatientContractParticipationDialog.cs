@@ -420,7 +420,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
                         bool doRequest = true;
                         // When the WELDELORDebug property is set, the user is asked before the online
                         // request is sent. On No, the empty default response is evaluated instead.
-                        PropertyContainer container = PropertyServiceProvider.PropertyService.GetPropertyContainer(0, UncPathHelper.BuildDbsUncPath("/System/DebugModus/"), true);
+                        IPropertyContainer container = PropertyServiceProvider.PropertyService.GetPropertyContainer(0, UncPathHelper.BuildDbsUncPath("/System/DebugModus/"), true);
                         if (container.GetBoolean("WELDELORDebug", false) == true)
                         {
                             doRequest = MessageDialog.YesNo(null, "Soll die Onlineprüfung ausgeführt werden?", MessageBoxDefaultButton.Button2) == DialogResult.Yes;

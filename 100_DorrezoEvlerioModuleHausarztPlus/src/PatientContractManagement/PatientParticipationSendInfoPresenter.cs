@@ -794,7 +794,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
 		private void FillTeilnahmeerklaerung(TeilnahmeerklaerungPatient tePatient, PatientParticipationSendInfo sendInfo)
 		{
 			tePatient.PatientenId = sendInfo.PatientParticipationId;
-			tePatient.Geschlecht = MapGenderToPatientGeschlecht(sendInfo.Gender);
+			tePatient.Geschlecht = sendInfo.Gender;
 			if (String.IsNullOrEmpty(tePatient.Geburtsdatum))
 			{
 				tePatient.Geburtsdatum = sendInfo.BirthDate;

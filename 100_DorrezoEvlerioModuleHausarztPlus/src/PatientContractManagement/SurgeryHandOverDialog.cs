@@ -64,7 +64,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
             {
                // One form per patient, bound to the patient, the selected cost center and the
                // patient's care provider selection. The form is not saved after printing.
-               FormItem formObject = formFactoryService.CreateForm(From
+               IClientForm formObject = formFactoryService.CreateForm(From
                  .TemplateIdentifiedBy(templateIdentifier, templateVersion)
                  .WithBinding(patient)
                  .WithBinding(userManagementService.GetSelectedCostCenter())

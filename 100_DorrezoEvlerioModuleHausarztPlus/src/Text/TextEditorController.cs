@@ -384,7 +384,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 			string marginsFile = string.Empty;
 			if (!string.IsNullOrEmpty(marginsFile))
 			{
-				return HpService.GetMarginsFromFile(marginsFile, flipped: false);
+				return HpService.GetMarginsFromFile(marginsFile, false);
 			}
 			Margins margins = new Margins();
 			margins.Top = 10;

@@ -13,5 +13,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung
         Unbekannt,
         Maennlich,
         Weiblich,
+        // Neither male nor female (100's participation send maps such patients to it).
+        Divers,
     }
 }

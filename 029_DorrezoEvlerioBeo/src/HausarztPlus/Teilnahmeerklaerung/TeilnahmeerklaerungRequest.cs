@@ -71,6 +71,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung
         public bool IstArztwechsel { get; set; }
         public string Arztwechselgrund { get; set; }
         public bool IstEinwilligungTelefonkontaktVorhanden { get; set; }
+        /// <summary>The identifier of the participation statement form (read from the form's TE-ID field).</summary>
+        public string TeilnahmeerklaerungIdentifikator { get; set; }
         public bool CheckForVERE { get; set; }
         public int TherapieVerfahren { get; set; } = -1;
         public Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Diagnosis[] Diagnoses { get; set; }

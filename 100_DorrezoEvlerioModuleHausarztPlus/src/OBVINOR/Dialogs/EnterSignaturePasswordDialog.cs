@@ -175,7 +175,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR.Dialogs
                     {
                         if (cp.OBVINORParticipation)
                         {
-                            CareProviderParticipation[] cpps = cp.getCareProviderParticipations(ccSelected.ID, DateTime.Today);
+                            List<CareProviderParticipation> cpps = cp.getCareProviderParticipations(ccSelected.ID, DateTime.Today);
                             foreach (CareProviderParticipation cpp in cpps)
                             {
                                 IntegratedCareContract icc = World.Instance.IntegratedCareContracts.getIntegratedCareContract

@@ -70,8 +70,8 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs
         #region <private members>
 
         #region <private properties>
-        private TextRegion _TextRegion = null;
-        private TextType _TextType = null;
+        private TextRegion _TextRegion;
+        private TextType _TextType;
         private TextData _TextData = null;
         #endregion
 

@@ -305,7 +305,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs
                                     {
                                         throw new Exception("print service not found.");
                                     }
-                                    PrintingSettings.ProfileSettingsResult printSettingsResult = printService.CreatePrintSettings(document);
+                                    var printSettingsResult = printService.CreatePrintSettings(document);
                                     // When the print profile does not allow printing, the letter
                                     // stays saved and no message is shown.
                                     if (printSettingsResult.IsPrintingAllowed)

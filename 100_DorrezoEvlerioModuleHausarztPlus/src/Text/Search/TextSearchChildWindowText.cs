@@ -638,7 +638,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
             cmbCategory.ValueMember = "Tag";
             cmbCategory.SelectedIndex = 0;
 
-            ContainerTools.FillComboBoxEnum(cmbRegion, typeof(TextRegion));
+            Dorrezo.Evlerio.Beo.Common.ContainerTools.FillComboBoxEnum(cmbRegion, typeof(TextRegion));
             // The region can only be edited for recirculatory regulation texts in TextChain mode.
             // SaveData still reads the selected value, so the loaded region is written back
             // unchanged.
@@ -863,7 +863,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
                             throw new Exception("print service not found.");
                         }
 
-                        PrintingSettings.ProfileSettingsResult result = ps.CreatePrintSettings(descriptor);
+                        var result = ps.CreatePrintSettings(descriptor);
 
                         if (showPreview)
                         {

@@ -433,7 +433,7 @@ namespace Dorrezo.Evlerio.Module.SelbeRo.OBVINOR.Dialogs
         private void pbSearch_Click(object sender, EventArgs e)
         {
             List<OBVINORNetworkingSearchResult> list = new List<OBVINORNetworkingSearchResult>();
-            var ths = ServiceManager.GetService<ISelbeRoService>();
+            var ths = ServiceManager.GetService<IHausarztPlusService>();
             var contextService = ServiceManager.GetService<IUserManagementService>();
             var pservice = ServiceManager.GetService<IPatientRecordService>();
             long costCenterId = 0;
