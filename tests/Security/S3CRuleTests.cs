@@ -21,7 +21,7 @@ namespace Dorrezo.Evlerio.Tests.Security
 
         private static S3CRequest Request(DateTime birthDate, params string[] icds)
         {
-            S3CDataContainer contract = new S3CDataContainer { ContractName = "HZV", BQ = new List<S3CBQContainer> { new S3CBQContainer { BQ = new bq_root_typ { body = new bq_root_typBody { bq_regelungen = new bq_root_typBodyBq_regelungen { bq_regelung = new[] {
+            S3CDataContainer contract = new S3CDataContainer { ContractName = "HZV", BQ = new List<object> { new S3CBQContainer { BQ = new bq_root_typ { body = new bq_root_typBody { bq_regelungen = new bq_root_typBodyBq_regelungen { bq_regelung = new[] {
                 // from 60 on
                 Rule(ItemChoiceType1.Alter, new vp_alter_typ { V = "60" }, new bedingung_typ { ItemElementName = ItemChoiceType.and,
                     Item = new logik_typ { ItemsElementName = new[] { ItemsChoiceType2.ge }, Items = new object[] { new vp_alter_typ { V = "60" } } } }, "Impfung"),
@@ -87,7 +87,7 @@ namespace Dorrezo.Evlerio.Tests.Security
                     ItemsElementName = new[] { ItemsChoiceType26.atc5 }, Items = new[] { new verweis_dokument_typArzneimittel { V = "C10AA05", einschluss = true } },
                     warnhinweis_pvs = new warnhinweis_pvs { V = "Statin", textart = new text_typTextart { V = text_typTextartV.I } } } } } }
             };
-            S3CDataContainer contract = new S3CDataContainer { ContractName = "AMV", AM = new List<S3CAMContainer> { new S3CAMContainer {
+            S3CDataContainer contract = new S3CDataContainer { ContractName = "AMV", AM = new List<object> { new S3CAMContainer {
                 AM = new Dorrezo.Evlerio.Client.ARV.arv_root_typ { body = new Dorrezo.Evlerio.Client.ARV.arv_root_typBody { geltungsbereich_kv = new geltungsbereich_kv { arzneimittelvereinbarungen = lists } } } } } };
             return new S3CRequest { Contract = contract, Date = Today, Patient = new S3CPatient { BirthDate = new DateTime(1960, 1, 1), Gender = gender } };
         }

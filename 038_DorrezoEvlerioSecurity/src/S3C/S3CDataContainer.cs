@@ -7,8 +7,8 @@ namespace Dorrezo.Evlerio.Security.S3C
     [Serializable]
     public partial class S3CDataContainer
     {
-        public System.Collections.Generic.List<S3CAMContainer> AM { get; set; }
-        public System.Collections.Generic.List<S3CBQContainer> BQ { get; set; }
+        public System.Collections.Generic.List<object> AM { get; set; }
+        public System.Collections.Generic.List<object> BQ { get; set; }
         public Dorrezo.Evlerio.Security.S3C.S3CResults CheckRuleForAge(Dorrezo.Evlerio.Security.S3C.S3CRequest request)
         {
             // The Alter indicator marks an age rule; its conditions compare the patient's age.

@@ -848,7 +848,7 @@ public class S3CIntegratedCareView : SubView
                 if (item.AM != null
                     && item.AM.Count > 0)
                 {
-                    foreach (var annotationPart in item.AM)
+                    foreach (S3CAMContainer annotationPart in item.AM)
                     {
                          if (annotationPart.AM != null
                     && annotationPart.AM.header != null
@@ -871,7 +871,7 @@ public class S3CIntegratedCareView : SubView
                 if (item.BQ != null
                     && item.BQ.Count > 0)
                 {
-                    foreach( var bqPart in item.BQ)
+                    foreach (S3CBQContainer bqPart in item.BQ)
                     {
                         if (bqPart.BQ != null
                     && bqPart.BQ.header != null
