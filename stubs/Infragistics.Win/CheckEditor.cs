@@ -2,6 +2,7 @@
 // runs on plain Windows Forms under Mono.
 using System;
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
@@ -33,4 +34,6 @@ namespace Infragistics.Win
         /// <summary>The check state the editor shows for the cell being edited.</summary>
         public System.Windows.Forms.CheckState CheckState { get; set; }
     }
+
+    public enum EditorWithComboValueSource { Default, SelectedItem, CheckedListItems }
 }
