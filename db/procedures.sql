@@ -5365,3 +5365,222 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Analyses (issue 26: 104's AnalysesService over 103 DataAccessAnalyses; 049's Analyses views).
+-- Each statistic is of a cost center (a Schein's PraxisId, a record entry's cost center, else
+-- its patient's) in the period From..Until; a care provider left out (NULL) or not above 0
+-- does not restrict. An accounting mode (038 AccountingMode) restricts Scheine by their type:
+-- statutory (1) the ambulant, referral, in-patient and emergency Scheine, private (2) private
+-- Scheine and prescriptions, BG (3), IV (4) the HzV Scheine, IGeL (5); all (0), none (6) and a
+-- mode left out do not restrict. Patient rows carry AnalysesPatientRow's columns, Schein rows
+-- AnalysesScheinRow's; deleted Scheine and services are left out.
+-- ---------------------------------------------------------------------------------------
+
+DELIMITER //
+
+CREATE FUNCTION ANA_ScheinInMode(scheinType INT, mode INT) RETURNS BOOLEAN DETERMINISTIC
+    RETURN CASE COALESCE(mode, 0)
+        WHEN 1 THEN scheinType IN (0, 1, 2, 3)
+        WHEN 2 THEN scheinType IN (4, 15)
+        WHEN 3 THEN scheinType = 7
+        WHEN 4 THEN scheinType = 10
+        WHEN 5 THEN scheinType = 5
+        ELSE TRUE END //
+
+-- Whether a code starts with one of the codes of a list <Diagnoses><Diagnosis Code=".."/>...
+-- (103 SimpleXmlSerializer.SerializeAsAttribute): "I10" takes "I10.90" in.
+CREATE FUNCTION ANA_CodeInList(code VARCHAR(20), codes LONGTEXT) RETURNS BOOLEAN DETERMINISTIC
+BEGIN
+    DECLARE n INT DEFAULT CAST(ExtractValue(codes, 'count(/Diagnoses/Diagnosis)') AS SIGNED);
+    DECLARE i INT DEFAULT 1;
+    WHILE i <= n DO
+        IF code LIKE CONCAT(ExtractValue(codes, CONCAT('/Diagnoses/Diagnosis[', i, ']/@Code')), '%') THEN
+            RETURN TRUE;
+        END IF;
+        SET i = i + 1;
+    END WHILE;
+    RETURN FALSE;
+END //
+
+-- Records an opening of a patient's record (SetPatientOpened).
+CREATE PROCEDURE Patient_SetPatientOpened(IN TypeId INT, IN CostCenterId BIGINT, IN PatientId BIGINT,
+    IN CareProviderId BIGINT, IN UserId BIGINT)
+BEGIN
+    INSERT INTO PatientOpened (TypeId, CostCenterId, PatientId, CareProviderId, UserId, Opened)
+        VALUES (TypeId, CostCenterId, PatientId, CareProviderId, UserId, NOW());
+END //
+
+-- The daily list (GetDailyList): the patients with a record entry inserted in the period (by
+-- the care provider and user when given, of the system type or entry type when given, of the
+-- accounting mode when one restricts: the entry's AbrechnungsArt), then those entries, then the
+-- patients' Scheine of the period in the accounting mode. The entry filters (FilterId) have no
+-- table and do not restrict; AdditionalCriteria (the OBVINOR lists' document id) neither.
+CREATE PROCEDURE DailyList_GetPatients(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN PatientId BIGINT, IN UserId BIGINT, IN `From` DATETIME, IN Until DATETIME,
+    IN AccountingMode INT, IN FilterId BIGINT, IN SystemType SMALLINT, IN IDEntryType BIGINT,
+    IN AdditionalCriteria VARCHAR(255))
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS ana_entries;
+    CREATE TEMPORARY TABLE ana_entries AS
+        SELECT e.PatientID AS PatientId, e.IdEntry AS IDEntry, e.IdEntryDetail AS IDEntryDetail,
+            e.DetailTextLong, e.ColorMarker, e.TimeInserted, e.TimeUpdated, t.IdEntryType AS IDEntryType,
+            t.TypeShort, t.TypeLong, t.Description, t.SystemType, t.ColorArgb AS ColorARGB
+            FROM PatientRecordEntry e
+            JOIN EntryType t ON t.IdEntryType = e.IdEntryType
+            JOIN Patient p ON p.PatientID = e.PatientID
+            WHERE COALESCE(e.CostCenterId, p.CostCenterId) = CostCenterID
+              AND e.TimeInserted BETWEEN `From` AND Until
+              AND (COALESCE(CareProviderId, 0) <= 0 OR e.CareProviderId = CareProviderId)
+              AND (COALESCE(PatientId, 0) <= 0 OR e.PatientID = PatientId)
+              AND (COALESCE(UserId, 0) <= 0 OR e.IdUserInserted = UserId)
+              AND (SystemType IS NULL OR t.SystemType = SystemType)
+              AND (IDEntryType IS NULL OR e.IdEntryType = IDEntryType)
+              AND (COALESCE(AccountingMode, 0) IN (0, 6) OR e.AbrechnungsArt = AccountingMode);
+    SELECT p.* FROM AnalysesPatientRow p
+        WHERE p.PatientId IN (SELECT a.PatientId FROM ana_entries a)
+        ORDER BY p.Name, p.FirstName, p.PatientId;
+    SELECT a.* FROM ana_entries a ORDER BY a.PatientId, a.TimeInserted, a.IDEntry;
+    SELECT s.* FROM AnalysesScheinRow s
+        WHERE s.PatientId IN (SELECT a.PatientId FROM ana_entries a) AND NOT s.deleted
+          AND s.PraxisId = CostCenterID AND s.PeriodStart <= Until AND s.PeriodEnd >= `From`
+          AND ANA_ScheinInMode(s.ScheinType, AccountingMode)
+        ORDER BY s.PatientId, s.PeriodStart, s.ScheinId;
+    DROP TEMPORARY TABLE ana_entries;
+END //
+
+-- The Scheine of the period counted by type (GetScheinListCount); the cards hold no insurant
+-- type, so each count is of InsurantType 0 (no statement).
+CREATE PROCEDURE ScheinList_GetCount(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME, IN AccountingMode INT)
+BEGIN
+    SELECT s.ScheinType, 0 AS InsurantType, CAST(COUNT(*) AS SIGNED) AS Total
+        FROM AnalysesScheinRow s
+        WHERE NOT s.deleted AND s.PraxisId = CostCenterID
+          AND s.PeriodStart <= Until AND s.PeriodEnd >= `From`
+          AND (COALESCE(CareProviderId, 0) <= 0 OR s.CareProviderId = CareProviderId)
+          AND ANA_ScheinInMode(s.ScheinType, AccountingMode)
+        GROUP BY s.ScheinType ORDER BY s.ScheinType;
+END //
+
+-- The patients by a service (GetPatientListByLeistung): the Scheine of the period (of the type
+-- when given) on which the service (FK5001; any, when left out) was given in the period, or,
+-- when Negative, was not; then those Scheine, then their services of the period (all of them
+-- when Negative). The Scheine carry no contract, so IdentifyingName does not restrict.
+CREATE PROCEDURE PatientList_GetByLeistung(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME, IN AccountingMode INT, IN IdentifyingName VARCHAR(100),
+    IN ScheinType INT, IN Leistung VARCHAR(20), IN Negative BOOLEAN)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS ana_scheine;
+    CREATE TEMPORARY TABLE ana_scheine AS
+        SELECT s.ScheinId, s.PatientId FROM AnalysesScheinRow s
+            WHERE NOT s.deleted AND s.PraxisId = CostCenterID
+              AND s.PeriodStart <= Until AND s.PeriodEnd >= `From`
+              AND ANA_ScheinInMode(s.ScheinType, AccountingMode)
+              AND (ScheinType IS NULL OR s.ScheinType = ScheinType)
+              AND COALESCE(Negative, FALSE) <> EXISTS (SELECT 1 FROM Leistung l
+                    WHERE l.ScheinId = s.ScheinId AND NOT l.Deleted
+                      AND l.VergabeDatum BETWEEN `From` AND Until
+                      AND (COALESCE(Leistung, '') = '' OR l.FK5001 = Leistung)
+                      AND (COALESCE(CareProviderId, 0) <= 0 OR l.CareProviderId = CareProviderId));
+    SELECT p.* FROM AnalysesPatientRow p
+        WHERE p.PatientId IN (SELECT a.PatientId FROM ana_scheine a)
+        ORDER BY p.PatientId;
+    SELECT s.* FROM AnalysesScheinRow s JOIN ana_scheine a ON a.ScheinId = s.ScheinId
+        ORDER BY s.PatientId, s.ScheinId;
+    SELECT a.PatientId, l.LeistungId, l.ScheinId, l.CareProviderId, l.FK4121, l.FK5001, l.Anzahl,
+        l.Leistungstext AS ZifferText, l.Bewertung, l.VergabeDatum, l.BesondereKosten, l.BesondereKostenEinheit
+        FROM Leistung l JOIN ana_scheine a ON a.ScheinId = l.ScheinId
+        WHERE NOT l.Deleted AND l.VergabeDatum BETWEEN `From` AND Until
+          AND (COALESCE(Negative, FALSE) OR COALESCE(Leistung, '') = '' OR l.FK5001 = Leistung)
+          AND (COALESCE(CareProviderId, 0) <= 0 OR l.CareProviderId = CareProviderId)
+        ORDER BY a.PatientId, l.VergabeDatum, l.LeistungId;
+    DROP TEMPORARY TABLE ana_scheine;
+END //
+
+-- The services of the period, one row a service (GetCypherStatistic merges them by code and
+-- counts each by its fee schedule): its count and its value (unit value times count), on
+-- Scheine of the accounting mode; of the user who entered it when given.
+CREATE PROCEDURE CypherStatistic_Get(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME, IN AccountingMode INT, IN UserId BIGINT)
+BEGIN
+    SELECT l.FK5001, l.FK4121, l.Anzahl, l.BewertungEinheit, COALESCE(l.Bewertung, 0) * l.Anzahl AS Bewertung
+        FROM Leistung l JOIN Schein s ON s.ScheinId = l.ScheinId
+        LEFT JOIN PatientRecordEntry e ON e.IdEntry = l.PatientRecordEntryId
+        WHERE NOT l.Deleted AND NOT s.deleted AND s.PraxisId = CostCenterID
+          AND l.VergabeDatum BETWEEN `From` AND Until
+          AND (COALESCE(CareProviderId, 0) <= 0 OR l.CareProviderId = CareProviderId)
+          AND (COALESCE(UserId, 0) <= 0 OR e.IdUserInserted = UserId)
+          AND ANA_ScheinInMode(s.ScheinType, AccountingMode)
+        ORDER BY l.FK5001, l.VergabeDatum, l.LeistungId;
+END //
+
+-- Scheine searched by kind (GetScheinSearchStatistic): postponed Scheine (StatisticType 0) or
+-- Scheine without an insurance card (1), of the period, one row a Schein with its patient.
+CREATE PROCEDURE ScheinSearchStatistic_Get(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME, IN AccountingMode INT, IN StatisticType INT)
+BEGIN
+    SELECT p.*, s.* FROM AnalysesScheinRow s JOIN AnalysesPatientRow p ON p.PatientId = s.PatientId
+        WHERE NOT s.deleted AND s.PraxisId = CostCenterID
+          AND s.PeriodStart <= Until AND s.PeriodEnd >= `From`
+          AND (COALESCE(CareProviderId, 0) <= 0 OR s.CareProviderId = CareProviderId)
+          AND ANA_ScheinInMode(s.ScheinType, AccountingMode)
+          AND (CASE StatisticType WHEN 1 THEN s.KVKID IS NULL ELSE COALESCE(s.Zurueckgestellt, FALSE) END)
+        ORDER BY p.Name, p.FirstName, s.PeriodStart, s.ScheinId;
+END //
+
+-- The diagnoses given in the period (GetDiagnosesStatistic), one row a diagnosis with its
+-- patient and Schein: those whose code starts with one of IncludeDiagnoses (all, when none)
+-- and with none of ExcludeDiagnoses, of patients with a permanent diagnosis of
+-- IncludeDDiagnoses (when given) and none of ExcludeDDiagnoses.
+CREATE PROCEDURE DiagnosesStatistic_Get(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME, IN IncludeDiagnoses LONGTEXT, IN ExcludeDiagnoses LONGTEXT,
+    IN IncludeDDiagnoses LONGTEXT, IN ExcludeDDiagnoses LONGTEXT)
+BEGIN
+    SELECT p.*, s.*, sd.date AS DiagnosisDate, c.fk6001 AS DiagnosisCode,
+        COALESCE(c.fk6100, c.custom_diagnosis_text) AS DiagnosisDescription, sd.FK6003 AS DiagnosticSureness
+        FROM ScheinDiagnosis sd
+        JOIN PatientVisit v ON v.IdPatientVisit = sd.patient_visit_id
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = sd.custom_diagnosis_id
+        JOIN AnalysesScheinRow s ON s.ScheinId = v.IdSchein
+        JOIN AnalysesPatientRow p ON p.PatientId = s.PatientId
+        WHERE NOT s.deleted AND s.PraxisId = CostCenterID
+          AND sd.date BETWEEN `From` AND Until
+          AND (COALESCE(CareProviderId, 0) <= 0 OR s.CareProviderId = CareProviderId)
+          AND (IncludeDiagnoses IS NULL OR ANA_CodeInList(c.fk6001, IncludeDiagnoses))
+          AND (ExcludeDiagnoses IS NULL OR NOT ANA_CodeInList(c.fk6001, ExcludeDiagnoses))
+          AND (IncludeDDiagnoses IS NULL OR EXISTS (SELECT 1 FROM ContinuousDiagnosis d
+                WHERE d.patient_nr = p.PatientId AND ANA_CodeInList(d.FK3673, IncludeDDiagnoses)))
+          AND (ExcludeDDiagnoses IS NULL OR NOT EXISTS (SELECT 1 FROM ContinuousDiagnosis d
+                WHERE d.patient_nr = p.PatientId AND ANA_CodeInList(d.FK3673, ExcludeDDiagnoses)))
+        ORDER BY p.Name, p.FirstName, sd.date, sd.schein_diagnosis_id;
+END //
+
+-- The files of the record entries of the period (GetEntryFiles: new files): the patients with
+-- such a file, then the files, unread ones (IsRead false) or read ones; of the entry type when
+-- given; an entry's time is its last change.
+CREATE PROCEDURE NewFiles_GetEntryFiles(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME, IN IsRead BOOLEAN, IN IDEntryType BIGINT)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS ana_files;
+    CREATE TEMPORARY TABLE ana_files AS
+        SELECT f.IdEntryFile AS IDEntryFile, e.PatientID AS PatientId,
+            COALESCE(e.TimeUpdated, e.TimeInserted) AS TimeUpdated, t.TypeLong, e.DetailTextLong,
+            f.FileDescription, f.IsRead
+            FROM PatientRecordEntryFile f
+            JOIN PatientRecordEntry e ON e.IdEntry = f.IdPatientRecordEntry
+            JOIN EntryType t ON t.IdEntryType = e.IdEntryType
+            JOIN Patient p ON p.PatientID = e.PatientID
+            WHERE COALESCE(e.CostCenterId, p.CostCenterId) = CostCenterID
+              AND COALESCE(e.TimeUpdated, e.TimeInserted) BETWEEN `From` AND Until
+              AND (COALESCE(CareProviderId, 0) <= 0 OR e.CareProviderId = CareProviderId)
+              AND f.IsRead = COALESCE(IsRead, FALSE)
+              AND (IDEntryType IS NULL OR e.IdEntryType = IDEntryType);
+    SELECT p.* FROM AnalysesPatientRow p
+        WHERE p.PatientId IN (SELECT a.PatientId FROM ana_files a)
+        ORDER BY p.Name, p.FirstName, p.PatientId;
+    SELECT a.* FROM ana_files a ORDER BY a.PatientId, a.TimeUpdated, a.IDEntryFile;
+    DROP TEMPORARY TABLE ana_files;
+END //
+
+DELIMITER ;

@@ -2330,3 +2330,46 @@ CREATE TABLE MedicamentPrescription (
     ReferenceKey VARCHAR(100) NULL,
     KEY IX_MedicamentPrescription_Reference (Type, ReferenceKey)
 );
+
+-- The openings of a patient's record (issue 26: 104's AnalysesService.SetPatientOpened, 103
+-- DataAccessAnalyses; 049's PatientRecordService records each opening): when, by whom, in which
+-- cost center; the analyses' patient lists show the latest as the patient's Opened.
+CREATE TABLE PatientOpened (
+    PatientOpenedId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    TypeId INT NOT NULL,
+    CostCenterId BIGINT NOT NULL,
+    PatientId BIGINT NOT NULL,
+    CareProviderId BIGINT NULL,
+    UserId BIGINT NULL,
+    Opened DATETIME NOT NULL,
+    KEY IX_PatientOpened_Patient (PatientId)
+);
+
+-- A patient as 103's DataAccessAnalyses.GetPatientData reads it: the latest opening, the first
+-- phone (contact grouping 20) and the latest card's membership id.
+CREATE VIEW AnalysesPatientRow AS SELECT p.PatientID AS PatientId, p.OrganisationID,
+    p.CostCenterId AS PatientCostCenterId, p.PatientNumber, p.Name, p.FirstName, p.NameAffix,
+    p.Vorsatzwort AS VorsatzWort, p.Title, p.BirthDate, p.Deceased, p.Color, p.Tag,
+    (SELECT MAX(o.Opened) FROM PatientOpened o WHERE o.PatientId = p.PatientID) AS Opened,
+    (SELECT c.value FROM ContactData c WHERE c.partyID = p.PatientID AND c.contactMechanismGroupingID = 20
+        ORDER BY c.contactMechanismID, c.sequentialNumberForMultiple LIMIT 1) AS PhoneNumber,
+    (SELECT k.MembershipID FROM KVK k WHERE k.PatientID = p.PatientID ORDER BY k.KVKID DESC LIMIT 1) AS MemberShipId
+    FROM Patient p;
+
+-- A Schein as DataAccessAnalyses.GetScheinData reads it, with its card (GetKVKData: the card
+-- holds no IK or insurant type) and its period: from ValidFrom, else the start of its quarter
+-- (FK4101, QYYYY), else its creation day; until ValidUntil, else the end of that quarter, else
+-- the end of its creation day. A date before 1900 is no date (the code stores DateTime.MinValue).
+CREATE VIEW AnalysesScheinRow AS SELECT s.ScheinId, s.PatientId, s.PraxisId, s.ScheinDetailId,
+    s.FK4101, s.FK4106, s.FK4239, s.FK4121, s.ScheinType, s.CreationDate, s.ValidFrom, s.ValidUntil,
+    s.Abgerechnet, s.AbrechnungDatum, s.deleted, s.Zurueckgestellt, d.CareProviderId,
+    k.KVKID, k.MembershipID AS MembershipId,
+    COALESCE(IF(s.ValidFrom > '1900-01-01', s.ValidFrom, NULL),
+        IF(s.FK4101 >= 10000, MAKEDATE(s.FK4101 MOD 10000, 1) + INTERVAL (s.FK4101 DIV 10000 - 1) QUARTER, NULL),
+        CAST(DATE(s.CreationDate) AS DATETIME)) AS PeriodStart,
+    COALESCE(IF(s.ValidUntil > '1900-01-01', s.ValidUntil, NULL),
+        IF(s.FK4101 >= 10000, MAKEDATE(s.FK4101 MOD 10000, 1) + INTERVAL (s.FK4101 DIV 10000) QUARTER - INTERVAL 1 SECOND, NULL),
+        CAST(DATE(s.CreationDate) AS DATETIME) + INTERVAL 1 DAY - INTERVAL 1 SECOND) AS PeriodEnd
+    FROM Schein s
+    LEFT JOIN ScheinDetail d ON d.ScheinDetailId = s.ScheinDetailId
+    LEFT JOIN KVK k ON k.KVKID = s.KvkId;

@@ -3,6 +3,16 @@ using System.Linq;
 using System.Web.Services.Protocols;
 using Dorrezo.Common.Data;
 using Dorrezo.Evlerio.Beo.Accounting.DailyStatistics;
+using Dorrezo.Evlerio.Beo.Analyses;
+using DailyList = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.DailyList;
+using DailyListPatientContainer = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.DailyListPatientContainer;
+using ScheinListCount = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.ScheinListCount;
+using ScheinSearchStatisticRow = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.ScheinSearchStatisticRow;
+using ScheinSearchStatisticTypes = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.ScheinSearchStatisticTypes;
+using PatientContainer = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.PatientContainer;
+using CypherStatistic = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.CypherStatistic;
+using DiagnosesStatisticRow = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.DiagnosesStatisticRow;
+using NewEntryFilesPatientContainer = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.NewEntryFilesPatientContainer;
 using Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement;
 using Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation;
 using Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement;
@@ -17,6 +27,7 @@ using Dorrezo.Evlerio.Dal.ScheinManagement;
 using DunningState = Dorrezo.Evlerio.Security.DunningState;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Accounting;
+using Dorrezo.Evlerio.Services.Legacy.Contract.Analyses;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Leistungsvergabe;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 using Dorrezo.Evlerio.Tests.Security;
@@ -304,6 +315,137 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 }
                 Assert.Null(proxy.GetPatientReceiptByID(dayId));
                 Assert.Empty(proxy.GetPatientReceiptsByScheinID(scheinId));
+            }
+        }
+
+        /// <summary>
+        /// A patient of the test cost center for the analyses: a card; an ambulant Schein of the
+        /// second quarter of 2024 with it, two services 03000 and one 03230 on 6 May, the visit's
+        /// diagnoses J06.9 and I10.90; a postponed private Schein of 9 May without a card; a
+        /// permanent diagnosis E11.9; a findings entry of 6 May with an unread file.
+        /// </summary>
+        private sealed class AnalysesPatient : IDisposable
+        {
+            public static readonly DateTime Day = new DateTime(2024, 5, 6, 10, 0, 0);
+            public readonly long PatientId, AmbulantId, PrivateId, EntryType;
+
+            public AnalysesPatient(HostFixture host, long costCenterId)
+            {
+                using (var patients = host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+                    PatientId = patients.CreateNewPatient(new Patient { Name = "Analyse" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Erika", BirthDate = "01.02.1970", Gender = GenderDef.Female, CostCenterId = costCenterId }).PatientID;
+                long kvkId = Convert.ToInt64(Sql("INSERT INTO KVK (PatientID, MembershipID) VALUES (@p0, 'A123456789'); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", PatientId));
+                AmbulantId = Convert.ToInt64(Sql("INSERT INTO Schein (ScheinType, PatientId, PraxisId, FK4101, CreationDate, KvkId) VALUES (0, @p0, @p1, 22024, @p2, @p3); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", PatientId, costCenterId, Day.Date, kvkId));
+                PrivateId = Convert.ToInt64(Sql("INSERT INTO Schein (ScheinType, PatientId, PraxisId, CreationDate, Zurueckgestellt) VALUES (4, @p0, @p1, @p2, TRUE); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", PatientId, costCenterId, Day.Date.AddDays(3)));
+                Sql("INSERT INTO Leistung (ScheinId, VergabeDatum, FK4121, FK5001, Anzahl, Bewertung, BewertungEinheit) VALUES (@p0, @p1, 0, '03000', 2, 12.5, 2), (@p0, @p1, 0, '03000', 1, 12.5, 2), (@p0, @p1, 0, '03230', 1, 130, 1)", AmbulantId, Day);
+                long visitId = Convert.ToInt64(Sql("INSERT INTO PatientVisit (IdSchein, StartTime) VALUES (@p0, @p1); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", AmbulantId, Day));
+                foreach (string code in new[] { "J06.9", "I10.90" })
+                    Sql("INSERT INTO CustomDiagnosis (custom_diagnosis_text, patient_nr, mandator_id, fk6001) VALUES (@p0, @p1, 1, @p0); " +
+                        "INSERT INTO ScheinDiagnosis (date, patient_visit_id, mandator_id, FK6003, custom_diagnosis_id) VALUES (@p2, @p3, 1, 1, LAST_INSERT_ID())", code, PatientId, Day, visitId);
+                Sql("INSERT INTO CustomDiagnosis (custom_diagnosis_text, patient_nr, mandator_id, fk6001) VALUES ('Diabetes', @p0, 1, 'E11.9'); " +
+                    "INSERT INTO ContinuousDiagnosis (FK3673, date, patient_nr, custom_diagnosis_id) VALUES ('E11.9', '2020-01-01', @p0, LAST_INSERT_ID())", PatientId);
+                EntryType = Convert.ToInt64(Sql("INSERT INTO EntryType (TypeShort, TypeLong) VALUES ('BEF', 'Befund'); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                Sql("INSERT INTO PatientRecordEntry (PatientID, IdEntryType, IdEntryDetail, TimeInserted, CostCenterId, DetailTextLong, AbrechnungsArt) VALUES (@p0, @p1, 0, @p2, @p3, 'Röntgen Thorax', 1); " +
+                    "INSERT INTO PatientRecordEntryFile (IdPatientRecordEntry, FileDescription) VALUES (LAST_INSERT_ID(), 'Befundbericht')", PatientId, EntryType, Day, costCenterId);
+            }
+
+            public void Dispose()
+            {
+                Sql("DELETE f FROM PatientRecordEntryFile f JOIN PatientRecordEntry e ON e.IdEntry = f.IdPatientRecordEntry WHERE e.PatientID = @p0; DELETE FROM PatientRecordEntry WHERE PatientID = @p0; " +
+                    "DELETE FROM EntryType WHERE IdEntryType = @p2; DELETE FROM PatientOpened WHERE PatientId = @p0; DELETE FROM ContinuousDiagnosis WHERE patient_nr = @p0; " +
+                    "DELETE s FROM ScheinDiagnosis s JOIN PatientVisit v ON v.IdPatientVisit = s.patient_visit_id WHERE v.IdSchein = @p1; DELETE FROM PatientVisit WHERE IdSchein = @p1; " +
+                    "DELETE FROM CustomDiagnosis WHERE patient_nr = @p0; DELETE FROM Leistung WHERE ScheinId = @p1; DELETE FROM Schein WHERE PatientId = @p0; " +
+                    "DELETE FROM KVK WHERE PatientID = @p0; DELETE FROM Patient WHERE PatientID = @p0", PatientId, AmbulantId, EntryType);
+            }
+        }
+
+        [Fact]
+        public void TheDailyListShowsThePatientsWithEntriesOfTheDayWithTheirOpeningAndScheine()
+        {
+            using (var data = new AnalysesPatient(_Host, _CostCenterId))
+            using (var proxy = _Host.Address(new AnalysesServiceProxy(), "AnalysesService"))
+            {
+                proxy.SetPatientOpened(new PatientOpenedValues { CostCenterId = _CostCenterId, PatientId = data.PatientId, UserId = 1 });
+                DailyList list = proxy.GetDailyList(new DailyListRequest { CostCenterId = _CostCenterId, CareProviderId = -1, From = AnalysesPatient.Day.Date, Until = AnalysesPatient.Day.Date });
+                DailyListPatientContainer patient = list.Patients.Single(p => p.Patient.PatientId == data.PatientId);
+                Assert.True(patient.Patient.Opened > DateTime.Now.AddHours(-1));
+                Assert.Equal(new object[] { "Röntgen Thorax", "Befund" }, new object[] { patient.PHR.Single().DetailTextLong, patient.PHR.Single().EntryType.TypeLong });
+                // The private Schein of 9 May lies outside the day.
+                Assert.Equal(new[] { data.AmbulantId }, patient.Scheine.Select(s => s.ScheinId));
+                // The entry is of the statutory accounting, not the private one.
+                Assert.DoesNotContain(proxy.GetDailyList(new DailyListRequest { CostCenterId = _CostCenterId, From = AnalysesPatient.Day.Date, Until = AnalysesPatient.Day.Date, AccountingMode = AccountingMode.Privat })
+                    .Patients, p => p.Patient.PatientId == data.PatientId);
+            }
+        }
+
+        [Fact]
+        public void TheSchemeStatisticsCountSearchAndListTheScheineOfThePeriod()
+        {
+            using (var data = new AnalysesPatient(_Host, _CostCenterId))
+            using (var proxy = _Host.Address(new AnalysesServiceProxy(), "AnalysesService"))
+            {
+                DateTime from = new DateTime(2024, 4, 1), until = new DateTime(2024, 6, 30);
+                ScheinListCount count = proxy.GetScheinListCount(new ScheinListCountRequest { CostCenterId = _CostCenterId, From = from, Until = until });
+                Assert.Equal(new[] { 0, 4 }, count.Scheine.Select(c => (int)c.ScheinType));
+                Assert.Equal(0, (int)proxy.GetScheinListCount(new ScheinListCountRequest { CostCenterId = _CostCenterId, From = from, Until = until, AccountingMode = AccountingMode.Gesetzlich }).Scheine.Single().ScheinType);
+
+                // The postponed Scheine and those without a card: the private one, with its patient.
+                foreach (ScheinSearchStatisticTypes type in new[] { ScheinSearchStatisticTypes.PostPoneScheine, ScheinSearchStatisticTypes.ScheineWithoutInsuranceCard })
+                {
+                    ScheinSearchStatisticRow row = proxy.GetScheinSearchStatistic(new ScheinSearchStatisticRequest { CostCenterId = _CostCenterId, From = from, Until = until, StatisticType = (int)type }).Data.Single();
+                    Assert.Equal(new object[] { data.PrivateId, data.PatientId, "Erika" }, new object[] { row.Schein.ScheinId, row.Patient.PatientId, row.Patient.FirstName });
+                }
+
+                // The patients by a service: with 03000 the ambulant Schein and both its 03000; without 03230 none.
+                PatientContainer byService = proxy.GetPatientListByLeistung(new PatientListByLeistungRequest { CostCenterId = _CostCenterId, From = from, Until = until, Leistung = "03000" }).Patients.Single();
+                Assert.Equal(new object[] { data.PatientId, data.AmbulantId, "A123456789" }, new object[] { byService.Patient.PatientId, byService.Scheine.Single().ScheinId, byService.Scheine.Single().KVK.MemberShipId });
+                Assert.Equal(new[] { "03000", "03000" }, byService.Leistungen.Select(l => l.FK5001));
+                Assert.Equal(new[] { data.PrivateId }, proxy.GetPatientListByLeistung(new PatientListByLeistungRequest { CostCenterId = _CostCenterId, From = from, Until = until, Leistung = "03230", Negative = true })
+                    .Patients.Single().Scheine.Select(s => s.ScheinId));
+            }
+        }
+
+        [Fact]
+        public void TheCypherStatisticSumsEachServiceByCountAndValue()
+        {
+            using (new AnalysesPatient(_Host, _CostCenterId))
+            using (var proxy = _Host.Address(new AnalysesServiceProxy(), "AnalysesService"))
+            {
+                CypherStatistic statistic = proxy.GetCypherStatistic(new CypherStatisticRequest { CostCenterId = _CostCenterId, From = new DateTime(2024, 4, 1), Until = new DateTime(2024, 6, 30) });
+                Assert.Equal(new[] { "03000", "03230" }, statistic.CSL.Select(r => r.FK5001));
+                Assert.Equal(new object[] { 3, 37.5, 0.0 }, new object[] { statistic.CSL[0].EBMCount, statistic.CSL[0].EuroValue, statistic.CSL[0].PointValue });
+                Assert.Equal(130.0, statistic.CSL[1].PointValue);
+                Assert.Empty(proxy.GetCypherStatistic(new CypherStatisticRequest { CostCenterId = _CostCenterId, From = new DateTime(2024, 4, 1), Until = new DateTime(2024, 6, 30), AccountingMode = AccountingMode.Privat }).CSL);
+            }
+        }
+
+        [Fact]
+        public void TheDiagnosesStatisticFiltersByCodesAndPermanentDiagnoses()
+        {
+            using (var data = new AnalysesPatient(_Host, _CostCenterId))
+            using (var proxy = _Host.Address(new AnalysesServiceProxy(), "AnalysesService"))
+            {
+                DateTime from = new DateTime(2024, 4, 1), until = new DateTime(2024, 6, 30);
+                DiagnosesStatisticRow row = proxy.GetDiagnosesStatistic(new DiagnosesStatisticRequest { CostCenterId = _CostCenterId, From = from, Until = until, IncludeDiagnoses = "I10,E11" }).Data.Single();
+                Assert.Equal(new object[] { "I10.90", data.PatientId, data.AmbulantId }, new object[] { row.DiagnosisCode, row.Patient.PatientId, row.Schein.ScheinId });
+                Assert.Equal(new[] { "J06.9" }, proxy.GetDiagnosesStatistic(new DiagnosesStatisticRequest { CostCenterId = _CostCenterId, From = from, Until = until, ExcludeDiagnoses = "I10", IncludePermanentDiagnoses = "E11" }).Data.Select(d => d.DiagnosisCode));
+                Assert.Empty(proxy.GetDiagnosesStatistic(new DiagnosesStatisticRequest { CostCenterId = _CostCenterId, From = from, Until = until, ExcludePermanentDiagnoses = "E11" }).Data);
+            }
+        }
+
+        [Fact]
+        public void TheNewFilesListTheUnreadFilesOfTheEntriesOfThePeriod()
+        {
+            using (var data = new AnalysesPatient(_Host, _CostCenterId))
+            using (var proxy = _Host.Address(new AnalysesServiceProxy(), "AnalysesService"))
+            {
+                var request = new EntryFilesRequest { CostCenterId = _CostCenterId, From = new DateTime(2024, 5, 1), Until = new DateTime(2024, 5, 31) };
+                request.IncludeEntryTypes.Add(data.EntryType);
+                NewEntryFilesPatientContainer patient = proxy.GetEntryFiles(request).Patients.Single();
+                Assert.Equal(new object[] { data.PatientId, "Befundbericht", "Befund", false }, new object[] { patient.Patient.PatientId, patient.EntryFiles.Single().FileDescription, patient.EntryFiles.Single().EntryTypeLong, patient.EntryFiles.Single().IsRead });
+                request.IsRead = true;
+                Assert.Empty(proxy.GetEntryFiles(request).Patients);
+                // Recording an opening without its values is refused.
+                Assert.Throws<SoapException>(() => proxy.SetPatientOpened(null));
             }
         }
 
