@@ -5584,3 +5584,164 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Invoice lists and state changes (issue 26: PrivateLiquidationService GetInvoiceList,
+-- GetInvoiceOPLList, GetInvoiceDunningList, SetInvoiceState(Automatically),
+-- InvoicePositionDelete, SetPaymentState(Automatically),
+-- SetPaymentDetailState, PaymentDetailDelete over 103 DataAccessPrivateLiquidation). Rows are
+-- InvoiceRow's. An invoice is open when it is not deleted, not cancelled, void or a credit note
+-- (InvoiceState 1, 2, 4, 5, 6, 12) and its payments do not cover its amount; an invoice's care
+-- provider is its Schein's.
+-- ---------------------------------------------------------------------------------------
+
+DELIMITER //
+
+CREATE FUNCTION PL_InvoiceIsOpen(state INT, deleted BOOLEAN, amount DOUBLE, payed DOUBLE)
+    RETURNS BOOLEAN DETERMINISTIC
+    RETURN NOT deleted AND state NOT IN (1, 2, 4, 5, 6, 12)
+        AND ROUND(COALESCE(payed, 0), 2) < ROUND(COALESCE(amount, 0), 2) //
+
+CREATE FUNCTION PL_InvoiceOfCareProvider(scheinId BIGINT, careProviderId BIGINT) RETURNS BOOLEAN
+    READS SQL DATA
+    RETURN COALESCE(careProviderId, 0) <= 0 OR EXISTS (SELECT 1 FROM Schein s
+        JOIN ScheinDetail d ON d.ScheinDetailId = s.ScheinDetailId
+        WHERE s.ScheinId = scheinId AND d.CareProviderId = careProviderId) //
+
+-- The invoices by filter (GetInvoiceList): a filter of 0 or NULL does not restrict; the date is
+-- the invoice's day, the name a leading part of the patient's.
+CREATE PROCEDURE Invoices_Get(IN InvoiceID BIGINT, IN CostCenterID BIGINT, IN PatientID BIGINT,
+    IN Date DATETIME, IN DunningStateID BIGINT, IN InvoiceNr VARCHAR(50), IN PatientName VARCHAR(100),
+    IN PatientNumber BIGINT, IN State INT)
+BEGIN
+    SELECT r.* FROM InvoiceRow r
+        WHERE NOT r.Deleted
+          AND (COALESCE(InvoiceID, 0) = 0 OR r.InvoiceID = InvoiceID)
+          AND (COALESCE(CostCenterID, 0) = 0 OR r.CostCenterID = CostCenterID)
+          AND (COALESCE(PatientID, 0) = 0 OR r.PatientID = PatientID)
+          AND (Date IS NULL OR DATE(r.InvoiceDate) = DATE(Date))
+          AND (COALESCE(DunningStateID, 0) = 0 OR r.DunningStateID = DunningStateID)
+          AND (COALESCE(InvoiceNr, '') = '' OR r.InvoiceNr = InvoiceNr)
+          AND (COALESCE(PatientName, '') = '' OR r.Name LIKE CONCAT(PatientName, '%'))
+          AND (COALESCE(PatientNumber, 0) = 0 OR r.PatientNumber = PatientNumber)
+          AND (COALESCE(State, 0) = 0 OR r.State = State)
+        ORDER BY r.InvoiceDate, r.InvoiceID;
+END //
+
+-- The open invoices of a cost center (GetInvoiceOPLList: the list of open items) dated from
+-- StartDate (when given) to MaxDate, whose open amount is at least MinAmount (when given);
+-- the invoice number and the patient's name by their leading part. OpenInvoiceState has the
+-- one state "not balanced" (0).
+CREATE PROCEDURE Invoices_GetOPL(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN InvoiceNr VARCHAR(50), IN MaxDate DATETIME, IN MinAmount DOUBLE, IN PatientId BIGINT,
+    IN PatientName VARCHAR(100), IN PatientNr BIGINT, IN StartDate DATETIME, IN State DOUBLE)
+BEGIN
+    SELECT r.* FROM InvoiceRow r
+        WHERE r.CostCenterID = CostCenterID AND PL_InvoiceIsOpen(r.State, r.Deleted, r.Amount, r.Payed)
+          AND PL_InvoiceOfCareProvider(r.ScheinId, CareProviderId)
+          AND (StartDate IS NULL OR r.InvoiceDate >= StartDate)
+          AND (MaxDate IS NULL OR r.InvoiceDate <= MaxDate)
+          AND (MinAmount IS NULL OR COALESCE(r.Amount, 0) - COALESCE(r.Payed, 0) >= MinAmount)
+          AND (COALESCE(PatientId, 0) = 0 OR r.PatientID = PatientId)
+          AND (COALESCE(InvoiceNr, '') = '' OR r.InvoiceNr LIKE CONCAT(InvoiceNr, '%'))
+          AND (COALESCE(PatientName, '') = '' OR r.Name LIKE CONCAT(PatientName, '%'))
+          AND (COALESCE(PatientNr, 0) = 0 OR r.PatientNumber = PatientNr)
+        ORDER BY r.InvoiceDate, r.InvoiceID;
+END //
+
+-- The level after an invoice's level among its cost center's levels (by State): the first
+-- level for an invoice not dunned yet; NULL after the last.
+CREATE FUNCTION PL_NextDunningState(costCenterId BIGINT, dunningStateId BIGINT) RETURNS BIGINT
+    READS SQL DATA
+    RETURN (SELECT n.DunningStateID FROM DunningState n
+        WHERE n.CostCenterID = costCenterId AND NOT n.Deleted
+          AND n.State > COALESCE((SELECT c.State FROM DunningState c WHERE c.DunningStateID = dunningStateId), -2147483648)
+        ORDER BY n.State, n.DunningStateID LIMIT 1) //
+
+-- The open invoices due for a dunning (GetInvoiceDunningList) on Date (today when left out):
+-- those whose next level is DunningStateID (any, when left out) and whose wait has passed, the
+-- current level's PeriodDays since its dunning, or, not dunned yet, the next level's since the
+-- invoice's date; with their next level as NextDunning*.
+CREATE PROCEDURE Invoices_GetDunningList(IN CostCenterID BIGINT, IN CareProviderID BIGINT,
+    IN Date DATETIME, IN DunningStateID BIGINT, IN MinAmount DOUBLE, IN PatientID BIGINT)
+BEGIN
+    SELECT r.*, n.State AS NextDunningState, n.PeriodDays AS NextDunningPeriodDays,
+        n.Charge AS NextDunningCharge, n.Description AS NextDunningDescription
+        FROM InvoiceRow r
+        JOIN DunningState n ON n.DunningStateID = PL_NextDunningState(r.CostCenterID, r.DunningStateID)
+        WHERE r.CostCenterID = CostCenterID AND PL_InvoiceIsOpen(r.State, r.Deleted, r.Amount, r.Payed)
+          AND PL_InvoiceOfCareProvider(r.ScheinId, CareProviderID)
+          AND (DunningStateID IS NULL OR n.DunningStateID = DunningStateID)
+          AND (MinAmount IS NULL OR COALESCE(r.Amount, 0) - COALESCE(r.Payed, 0) >= MinAmount)
+          AND (COALESCE(PatientID, 0) = 0 OR r.PatientID = PatientID)
+          AND IF(r.DunningStateID IS NULL, r.InvoiceDate + INTERVAL COALESCE(n.PeriodDays, 0) DAY,
+                r.DunningDate + INTERVAL COALESCE(r.DunningPeriodDays, 0) DAY) <= COALESCE(Date, NOW())
+        ORDER BY r.InvoiceDate, r.InvoiceID;
+END //
+
+CREATE PROCEDURE Invoice_SetState(IN ID BIGINT, IN State BIGINT, IN StateChanged DATETIME)
+BEGIN
+    UPDATE Invoice i SET i.State = State, i.StateChanged = StateChanged WHERE i.InvoiceID = ID;
+END //
+
+-- An invoice's state from its data, unless it is cancelled, void, a credit note, deleted or
+-- locked: Dunning when it has a dunning level, Printed when printed, else Created.
+CREATE PROCEDURE Invoice_SetStateAutomatically(IN ID BIGINT)
+BEGIN
+    UPDATE Invoice i SET i.State = CASE WHEN i.DunningStateID IS NOT NULL THEN 7
+            WHEN i.PrintDate IS NOT NULL THEN 9 ELSE 3 END, i.StateChanged = NOW()
+        WHERE i.InvoiceID = ID AND i.State NOT IN (1, 2, 4, 5, 6, 8, 12);
+END //
+
+-- Deletes one position or all of an invoice; Logical marks them deleted.
+CREATE PROCEDURE InvoicePosition_Delete(IN ID BIGINT, IN InvoiceID BIGINT, IN Logical BIGINT)
+BEGIN
+    IF COALESCE(Logical, 0) <> 0 THEN
+        UPDATE InvoicePosition p SET p.Deleted = TRUE
+            WHERE (ID IS NOT NULL OR InvoiceID IS NOT NULL)
+              AND (ID IS NULL OR p.InvPositionID = ID) AND (InvoiceID IS NULL OR p.InvoiceID = InvoiceID);
+    ELSE
+        DELETE p FROM InvoicePosition p
+            WHERE (ID IS NOT NULL OR InvoiceID IS NOT NULL)
+              AND (ID IS NULL OR p.InvPositionID = ID) AND (InvoiceID IS NULL OR p.InvoiceID = InvoiceID);
+    END IF;
+END //
+
+CREATE PROCEDURE Payment_SetState(IN ID BIGINT, IN State BIGINT, IN StateChanged DATETIME)
+BEGIN
+    UPDATE Payment p SET p.State = State, p.StateChanged = StateChanged WHERE p.PaymentID = ID;
+END //
+
+-- A payment's state from its parts, unless cancelled: finished when they use its amount up,
+-- booked when they use a part of it, waiting for assignment when none is left.
+CREATE PROCEDURE Payment_SetStateAutomatically(IN ID BIGINT, IN StateChanged DATETIME)
+BEGIN
+    UPDATE Payment p SET p.State = (SELECT CASE WHEN COUNT(*) = 0 THEN 4
+                WHEN ROUND(SUM(d.Amount), 2) >= ROUND(p.Amount, 2) THEN 3 ELSE 1 END
+            FROM PaymentDetail d WHERE d.PaymentID = p.PaymentID AND NOT d.Deleted),
+        p.StateChanged = StateChanged
+        WHERE p.PaymentID = ID AND p.State <> 2;
+END //
+
+CREATE PROCEDURE PaymentDetail_SetState(IN ID BIGINT, IN State BIGINT, IN StateChanged DATETIME)
+BEGIN
+    UPDATE PaymentDetail d SET d.State = State, d.StateChanged = StateChanged WHERE d.PaymentDetailID = ID;
+END //
+
+-- Deletes one part, the parts of a payment or those paying an invoice; Logical marks them deleted.
+CREATE PROCEDURE PaymentDetail_Delete(IN ID BIGINT, IN PaymentID BIGINT, IN InvoiceID BIGINT, IN Logical BIGINT)
+BEGIN
+    IF COALESCE(Logical, 0) <> 0 THEN
+        UPDATE PaymentDetail d SET d.Deleted = TRUE
+            WHERE (ID IS NOT NULL OR PaymentID IS NOT NULL OR InvoiceID IS NOT NULL)
+              AND (ID IS NULL OR d.PaymentDetailID = ID) AND (PaymentID IS NULL OR d.PaymentID = PaymentID)
+              AND (InvoiceID IS NULL OR d.InvoiceID = InvoiceID);
+    ELSE
+        DELETE d FROM PaymentDetail d
+            WHERE (ID IS NOT NULL OR PaymentID IS NOT NULL OR InvoiceID IS NOT NULL)
+              AND (ID IS NULL OR d.PaymentDetailID = ID) AND (PaymentID IS NULL OR d.PaymentID = PaymentID)
+              AND (InvoiceID IS NULL OR d.InvoiceID = InvoiceID);
+    END IF;
+END //
+
+DELIMITER ;

@@ -2373,3 +2373,25 @@ CREATE VIEW AnalysesScheinRow AS SELECT s.ScheinId, s.PatientId, s.PraxisId, s.S
     FROM Schein s
     LEFT JOIN ScheinDetail d ON d.ScheinDetailId = s.ScheinDetailId
     LEFT JOIN KVK k ON k.KVKID = s.KvkId;
+
+-- An invoice as 103's DataAccessPrivateLiquidation.GetInvoiceData reads it in the invoice lists:
+-- its patient, cost center name, position count and amount (as Invoice_Get), the sum and last
+-- date of the payment parts that pay it (Payed, LastPayed) and its dunning level.
+CREATE VIEW InvoiceRow AS SELECT i.InvoiceID, i.InvoiceNr, i.InvoiceDate, i.InvoiceTitle,
+    i.CostCenterID, i.PatientID, i.ScheinId, i.BankAccountId, i.State, i.StateChanged, i.Type,
+    i.ReceiverAddress, i.Header, i.Salutation, i.StartText, i.DueText, i.EndText, i.Greetings,
+    i.Footer, i.DunningStateID, i.DunningDate, i.Charges, i.PrintDate, i.Deleted, c.Name AS CCName,
+    pa.Name, pa.FirstName, pa.Title, pa.NameAffix, pa.Gender, pa.PatientNumber, NULL AS PEDVNr, NULL AS Cancelled,
+    (SELECT COUNT(*) FROM InvoicePosition p WHERE p.InvoiceID = i.InvoiceID AND NOT p.Deleted) AS CountPos,
+    (SELECT SUM(p.Amount * p.Quantity + COALESCE(p.SpecialCosts, 0)) FROM InvoicePosition p
+        WHERE p.InvoiceID = i.InvoiceID AND NOT p.Deleted) AS Amount,
+    (SELECT SUM(d.Amount) FROM PaymentDetail d JOIN Payment y ON y.PaymentID = d.PaymentID
+        WHERE d.InvoiceID = i.InvoiceID AND NOT d.Deleted AND NOT y.Deleted) AS Payed,
+    (SELECT MAX(y.PaymentDate) FROM PaymentDetail d JOIN Payment y ON y.PaymentID = d.PaymentID
+        WHERE d.InvoiceID = i.InvoiceID AND NOT d.Deleted AND NOT y.Deleted) AS LastPayed,
+    s.State AS DunningState, s.PeriodDays AS DunningPeriodDays, s.Charge AS DunningCharge,
+    s.Description AS DunningDescription
+    FROM Invoice i
+    LEFT JOIN Patient pa ON pa.PatientID = i.PatientID
+    LEFT JOIN SecCostCenter c ON c.PartyID = i.CostCenterID
+    LEFT JOIN DunningState s ON s.DunningStateID = i.DunningStateID;

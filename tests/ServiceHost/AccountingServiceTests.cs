@@ -318,6 +318,74 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        [Fact]
+        public void OpenInvoicesAreListedForTheOpenItemsAndTheDunningsAndTheirStatesChange()
+        {
+            string name = "Rechnung" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long patientId;
+            using (var patients = _Host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+                patientId = patients.CreateNewPatient(new Patient { Name = name, FirstName = "Max", BirthDate = "03.04.1960", Gender = GenderDef.Male, CostCenterId = _CostCenterId }).PatientID;
+            using (var proxy = _Host.Address(new PrivateLiquidationServiceProxy(), "PrivateLiquidationService"))
+            {
+                // A payment or state change refreshes the invoice's record entry under the practice's entry type INVOICE (436).
+                long entryType = Convert.ToInt64(Sql("SELECT IF(EXISTS (SELECT 1 FROM EntryType WHERE SystemType = 436), 0, 1)"));
+                if (entryType == 1)
+                    entryType = Convert.ToInt64(Sql("INSERT INTO EntryType (TypeShort, TypeLong, SystemType) VALUES ('RE', 'Rechnung', 436); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                DateTime day = new DateTime(2024, 5, 2);
+                var invoice = new InvoiceExtended { Nr = "R-" + Guid.NewGuid().ToString("N").Substring(0, 8), Date = day, CostCenterID = _CostCenterId, PatientID = patientId, State = InvoiceState.Printed };
+                invoice.AddInvoicePosition(new InvoicePosition { Ziffer = "1", Quantity = 2, BaseAmount = 5 });
+                invoice.AddInvoicePosition(new InvoicePosition { Ziffer = "5", Quantity = 1, BaseAmount = 10 });
+                InvoiceExtended saved = proxy.InvoiceToDB(invoice, InvoiceDataTo.All);
+                var payment = new PaymentExtended { CostCenterID = _CostCenterId, PaymentDate = day.AddDays(8), Amount = 10 };
+                payment.AddDetail(new PaymentDetail { InvoiceID = saved.InvoiceID, Amount = 5 });
+                long paymentId = proxy.PaymentToDB(payment, PaymentDataTo.All).PaymentID;
+                DunningState reminder = proxy.DunningStateToDB(new DunningState { CostCenterID = _CostCenterId, State = 1, Description = "Zahlungserinnerung", PeriodDays = 14 });
+                DunningState dunning = proxy.DunningStateToDB(new DunningState { CostCenterID = _CostCenterId, State = 2, Description = "1. Mahnung", PeriodDays = 14, Charge = 5 });
+                try
+                {
+                    Invoice listed = proxy.GetInvoiceList(null, _CostCenterId, null, null, null, null, name, null, null).Single();
+                    Assert.Equal(new object[] { saved.InvoiceID, 20.0, 5.0, day.AddDays(8), "Testpraxis Mitte" }, new object[] { listed.InvoiceID, listed.Amount, listed.Payed, listed.LastPayed, listed.CostCenterName });
+                    // Open items: 15 are still open.
+                    Assert.Equal(new[] { saved.InvoiceID }, proxy.GetInvoiceOPLList(new OpenInvoiceRequest { CostCenterId = _CostCenterId, PatientName = name, MaxDate = day.AddDays(1), MinAmount = 15 }).Select(i => i.InvoiceID));
+                    Assert.Empty(proxy.GetInvoiceOPLList(new OpenInvoiceRequest { CostCenterId = _CostCenterId, PatientName = name, MaxDate = day.AddDays(1), MinAmount = 16 }));
+
+                    // Due for the reminder 14 days after the invoice's date; reminded, for the dunning 14 days after that.
+                    Func<DateTime, InvoiceDunningList[]> due = date => proxy.GetInvoiceDunningList(new DunningRequest { CostCenterId = _CostCenterId, Date = date, PatientId = (int)patientId });
+                    Assert.Empty(due(day.AddDays(13)));
+                    Assert.Equal("Zahlungserinnerung", due(day.AddDays(15)).Single().NextDunningState.Description);
+                    Assert.True(proxy.SetInvoiceDunningState(saved.InvoiceID, reminder.DunningStateID, day.AddDays(15), 0));
+                    Assert.Empty(due(day.AddDays(20)));
+                    InvoiceDunningList reminded = due(day.AddDays(30)).Single();
+                    Assert.Equal(new object[] { "Zahlungserinnerung", "1. Mahnung", 5.0 }, new object[] { reminded.DunningState.Description, reminded.NextDunningState.Description, reminded.NextDunningState.Charge });
+
+                    // The invoice's state follows its dunning; void, it is no open item.
+                    Assert.True(proxy.SetInvoiceStateAutomatically(saved.InvoiceID));
+                    Assert.Equal(InvoiceState.Dunning, proxy.InvoiceFromDB(saved.InvoiceID, InvoiceDataTo.All).State);
+                    Assert.True(proxy.SetInvoiceState(saved.InvoiceID, (int)InvoiceState.Void, day.AddDays(31)));
+                    Assert.Empty(proxy.GetInvoiceOPLList(new OpenInvoiceRequest { CostCenterId = _CostCenterId, PatientName = name, MaxDate = day.AddDays(1) }));
+                    proxy.InvoicePositionDelete(proxy.InvoiceFromDB(saved.InvoiceID, InvoiceDataTo.All).Positions[0].InvPositionID, null, true);
+                    Assert.Equal(1, proxy.InvoiceFromDB(saved.InvoiceID, InvoiceDataTo.All).CountPos);
+
+                    // The payment's state follows its parts: half used, then none left; cancelled, it stays so.
+                    Assert.True(proxy.SetPaymentStateAutomatically(paymentId));
+                    Assert.Equal(PaymentState.booked, proxy.PaymentFromDB(paymentId, PaymentDataTo.All).State);
+                    proxy.PaymentDetailDelete(null, paymentId, null, true);
+                    proxy.SetPaymentStateAutomatically(paymentId);
+                    Assert.Equal(PaymentState.waiting_for_assignment, proxy.PaymentFromDB(paymentId, PaymentDataTo.All).State);
+                    proxy.SetPaymentState(paymentId, (int)PaymentState.cancelled, day.AddDays(40));
+                    proxy.SetPaymentStateAutomatically(paymentId);
+                    Assert.Equal(PaymentState.cancelled, proxy.PaymentFromDB(paymentId, PaymentDataTo.All).State);
+                }
+                finally
+                {
+                    proxy.PaymentDelete(paymentId);
+                    proxy.InvoiceDelete(saved.InvoiceID);
+                    Sql("DELETE FROM PaymentDetail WHERE PaymentID = @p0; DELETE FROM Payment WHERE PaymentID = @p0; DELETE FROM DunningState WHERE DunningStateID IN (@p1, @p2); DELETE FROM Patient WHERE PatientID = @p3; DELETE FROM EntryType WHERE IdEntryType = @p4",
+                        paymentId, reminder.DunningStateID, dunning.DunningStateID, patientId, entryType);
+                }
+            }
+        }
+
         /// <summary>
         /// A patient of the test cost center for the analyses: a card; an ambulant Schein of the
         /// second quarter of 2024 with it, two services 03000 and one 03230 on 6 May, the visit's
