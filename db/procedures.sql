@@ -5745,3 +5745,51 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Creating an invoice (issue 26: PrivateLiquidationService.CreateInvoice over 103
+-- DataAccessPrivateLiquidation.CreateInvoice; 017's shipping view bills a Schein's services).
+-- ---------------------------------------------------------------------------------------
+
+DELIMITER //
+
+-- A new invoice (state Created, dated today when no date is given) with the next whole number
+-- of its cost center (InvoiceNr), and one position a service: the given services
+-- (<Leistungen><Leistung LeistungId=".."/>...), else those of the given Scheine
+-- (<Scheine><Schein ScheinId=".."/>...) that no invoice bills yet. A position's amount is the
+-- service's value times its factor (a value in GOÄ points at 5.82873 cent a point), its
+-- special costs the service's. Returns the invoice's id.
+CREATE PROCEDURE PL_CreateInvoice(IN CostCenterId BIGINT, IN PatientId BIGINT, IN ScheinId BIGINT,
+    IN InvoiceDate DATETIME, IN InvoiceTitle VARCHAR(255), OUT InvoiceNr VARCHAR(80),
+    IN Salutation VARCHAR(255), IN StartText TEXT, IN DueText TEXT, IN EndText TEXT,
+    IN Greetings TEXT, IN BankAccountId BIGINT, IN ReceiverAddress TEXT, IN CareProviderId BIGINT,
+    IN Leistungen LONGTEXT, IN Scheine LONGTEXT)
+BEGIN
+    DECLARE newId BIGINT;
+    SET InvoiceNr = (SELECT CAST(COALESCE(MAX(CAST(i.InvoiceNr AS UNSIGNED)), 0) + 1 AS CHAR)
+        FROM Invoice i WHERE i.CostCenterID = CostCenterId AND i.InvoiceNr REGEXP '^[0-9]+$');
+    INSERT INTO Invoice (InvoiceNr, InvoiceDate, InvoiceTitle, CostCenterID, PatientID, ScheinId,
+            BankAccountId, State, StateChanged, ReceiverAddress, Salutation, StartText, DueText,
+            EndText, Greetings)
+        VALUES (InvoiceNr, COALESCE(InvoiceDate, NOW()), InvoiceTitle, CostCenterId, PatientId,
+            NULLIF(ScheinId, 0), NULLIF(BankAccountId, 0), 3, NOW(), ReceiverAddress, Salutation,
+            StartText, DueText, EndText, Greetings);
+    SET newId = LAST_INSERT_ID();
+    INSERT INTO InvoicePosition (InvoiceID, ScheinID, LeistungID, VergabeDatum, Ziffer, ZifferKurzText,
+            Quantity, Amount, Steigerungsfaktor, SpecialCosts)
+        SELECT newId, l.ScheinId, l.LeistungId, l.VergabeDatum, l.FK5001, LEFT(l.Leistungstext, 255),
+            l.Anzahl, ROUND(COALESCE(l.Bewertung, 0) * IF(l.BewertungEinheit = 1, 0.0582873, 1)
+                * COALESCE(NULLIF(l.Steigerungsfaktor, 0), 1), 2), l.Steigerungsfaktor, l.BesondereKosten
+            FROM Leistung l
+            WHERE NOT l.Deleted
+              AND IF(Leistungen IS NOT NULL,
+                    FIND_IN_SET(l.LeistungId, REPLACE(ExtractValue(Leistungen, '/Leistungen/Leistung/@LeistungId'), ' ', ',')) > 0,
+                    Scheine IS NOT NULL
+                    AND FIND_IN_SET(l.ScheinId, REPLACE(ExtractValue(Scheine, '/Scheine/Schein/@ScheinId'), ' ', ',')) > 0
+                    AND NOT EXISTS (SELECT 1 FROM InvoicePosition p JOIN Invoice i ON i.InvoiceID = p.InvoiceID
+                        WHERE p.LeistungID = l.LeistungId AND NOT p.Deleted AND NOT i.Deleted))
+            ORDER BY l.VergabeDatum, l.LeistungId;
+    SELECT newId;
+END //
+
+DELIMITER ;

@@ -386,6 +386,50 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        [Fact]
+        public void AnInvoiceIsCreatedFromTheServicesOfAPrivateScheinWithItsRecordEntry()
+        {
+            long patientId;
+            using (var patients = _Host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+                patientId = patients.CreateNewPatient(new Patient { Name = "Privat" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Max", BirthDate = "03.04.1960", Gender = GenderDef.Male, CostCenterId = _CostCenterId }).PatientID;
+            long scheinId = Convert.ToInt64(Sql("INSERT INTO Schein (ScheinType, PatientId, PraxisId, CreationDate) VALUES (4, @p0, @p1, '2024-05-02'); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", patientId, _CostCenterId));
+            // A consultation of 80 GOÄ points at factor 2.3, and twice 4.66 euro.
+            long consultation = Convert.ToInt64(Sql("INSERT INTO Leistung (ScheinId, VergabeDatum, FK4121, FK5001, Anzahl, Bewertung, BewertungEinheit, Steigerungsfaktor, Leistungstext) VALUES (@p0, '2024-05-02', 3, '1', 1, 80, 1, 2.3, 'Beratung'); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", scheinId));
+            long examination = Convert.ToInt64(Sql("INSERT INTO Leistung (ScheinId, VergabeDatum, FK4121, FK5001, Anzahl, Bewertung, BewertungEinheit, Leistungstext) VALUES (@p0, '2024-05-02', 3, '5', 2, 4.66, 2, 'Untersuchung'); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", scheinId));
+            long entryType = Convert.ToInt64(Sql("SELECT IF(EXISTS (SELECT 1 FROM EntryType WHERE SystemType = 436), 0, 1)"));
+            if (entryType == 1)
+                entryType = Convert.ToInt64(Sql("INSERT INTO EntryType (TypeShort, TypeLong, SystemType) VALUES ('RE', 'Rechnung', 436); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+            var invoiceIds = new System.Collections.Generic.List<long>();
+            using (var proxy = _Host.Address(new PrivateLiquidationServiceProxy(), "PrivateLiquidationService"))
+            {
+                try
+                {
+                    var request = new InvoiceRequest { CostCenterId = _CostCenterId, PatientId = patientId, ScheinId = scheinId, InvoiceTitle = "Rechnung" };
+                    request.Leistungen.AddRange(new[] { consultation, examination });
+                    invoiceIds.Add(proxy.CreateInvoice(request));
+                    InvoiceExtended invoice = proxy.InvoiceFromDB(invoiceIds[0], InvoiceDataTo.All);
+                    Assert.StartsWith("Sehr geehrter Herr ", invoice.Salutation);
+                    Assert.Equal(new object[] { InvoiceState.Created, 2, 20.04, scheinId }, new object[] { invoice.State, invoice.CountPos, invoice.Amount, invoice.ScheinId });
+                    Assert.Equal(new[] { 10.72, 4.66 }, invoice.Positions.Select(p => p.BaseAmount));
+                    Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM PatientRecordEntry WHERE PatientID = @p0 AND IdEntryDetail = @p1", patientId, invoiceIds[0])));
+
+                    // The Schein's services are billed: a second invoice of the Schein has the next number and no position.
+                    var again = new InvoiceRequest { CostCenterId = _CostCenterId, PatientId = patientId, ScheinId = scheinId };
+                    again.Scheine.Add(scheinId);
+                    invoiceIds.Add(proxy.CreateInvoice(again));
+                    InvoiceExtended second = proxy.InvoiceFromDB(invoiceIds[1], InvoiceDataTo.All);
+                    Assert.Equal(new object[] { (long.Parse(invoice.Nr) + 1).ToString(), 0 }, new object[] { second.Nr, second.CountPos });
+                }
+                finally
+                {
+                    foreach (long id in invoiceIds)
+                        proxy.InvoiceDelete(id);
+                    Sql("DELETE FROM PatientRecordEntry WHERE PatientID = @p0; DELETE FROM Leistung WHERE ScheinId = @p1; DELETE FROM Schein WHERE ScheinId = @p1; DELETE FROM Patient WHERE PatientID = @p0; DELETE FROM EntryType WHERE IdEntryType = @p2",
+                        patientId, scheinId, entryType);
+                }
+            }
+        }
+
         /// <summary>
         /// A patient of the test cost center for the analyses: a card; an ambulant Schein of the
         /// second quarter of 2024 with it, two services 03000 and one 03230 on 6 May, the visit's

@@ -57,8 +57,8 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
             return string.Format("Rechnung {0} {1:d}", InvoiceNr, Date).Trim();
         }
         public override string ToPatientRecordStringShort() { return ToPatientRecordString(); }
-        /// <summary>The record entry type the invoice is filed under.</summary>
-        public override Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; }
+        /// <summary>The record entry type the invoice is filed under (INVOICE).</summary>
+        public override Dorrezo.Evlerio.Beo.Phr.SystemEntryType SystemEntryType { get; set; } = Dorrezo.Evlerio.Beo.Phr.SystemEntryType.INVOICE;
         /// <summary>The invoice's id.</summary>
         public override long IdDetail { get { return InvoiceID; } set { InvoiceID = value; } }
         /// <summary>An invoice opens in the private liquidation, not from its record entry.</summary>

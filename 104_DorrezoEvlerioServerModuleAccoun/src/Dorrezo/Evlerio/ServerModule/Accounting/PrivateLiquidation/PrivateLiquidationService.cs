@@ -454,7 +454,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.PrivateLiquidation
                 document.Add(new iTextSharp.text.Paragraph(ReplaceHTMLTags(invEx.Salutation)));
                 foreach (InvoicePosition ip in invEx.Positions.Where(p => !p.Deleted))
                 {
-                    document.Add(new iTextSharp.text.Paragraph(string.Format("{0:d} {1} {2} x{3} {4:0.00}", ip.VergabeDatum, ip.Ziffer, ReplaceHTMLTags(ip.InvoiceText ?? ip.ZifferKurzText), ip.Quantity, ip.BaseAmount * ip.Steigerungsfaktor * ip.Quantity + ip.SpecialCosts)));
+                    document.Add(new iTextSharp.text.Paragraph(string.Format("{0:d} {1} {2} x{3} {4:0.00}", ip.VergabeDatum, ip.Ziffer, ReplaceHTMLTags(ip.InvoiceText ?? ip.ZifferKurzText), ip.Quantity, ip.BaseAmount * ip.Quantity + ip.SpecialCosts)));
                 }
                 document.Add(new iTextSharp.text.Paragraph(SR.Sum + " " + invEx.Amount.ToString("0.00")));
                 document.Close();
