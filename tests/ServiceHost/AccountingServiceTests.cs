@@ -424,7 +424,8 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 {
                     foreach (long id in invoiceIds)
                         proxy.InvoiceDelete(id);
-                    Sql("DELETE FROM PatientRecordEntry WHERE PatientID = @p0; DELETE FROM Leistung WHERE ScheinId = @p1; DELETE FROM Schein WHERE ScheinId = @p1; DELETE FROM Patient WHERE PatientID = @p0; DELETE FROM EntryType WHERE IdEntryType = @p2",
+                    Sql("DELETE p FROM InvoicePosition p JOIN Invoice i ON i.InvoiceID = p.InvoiceID WHERE i.PatientID = @p0; DELETE FROM Invoice WHERE PatientID = @p0; " +
+                        "DELETE FROM PatientRecordEntry WHERE PatientID = @p0; DELETE FROM Leistung WHERE ScheinId = @p1; DELETE FROM Schein WHERE ScheinId = @p1; DELETE FROM Patient WHERE PatientID = @p0; DELETE FROM EntryType WHERE IdEntryType = @p2",
                         patientId, scheinId, entryType);
                 }
             }
