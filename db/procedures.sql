@@ -5365,3 +5365,120 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Filled forms (issue 23: FormEntityService in ServiceHost/Modules/FormRuntime over
+-- 103/src/DynForms/DynFormsDataAccess.cs, DefaultRecordStrategy, PhrRecordStrategy) and the
+-- autocomplete entries (AutoCompleteEntriesService).
+-- ---------------------------------------------------------------------------------------
+
+DELIMITER //
+
+-- Without a row id a new row; with one, that row cleared of its values. Returns the row id.
+CREATE PROCEDURE DynForm_DeleteAndPrepareRow(IN RowID BIGINT)
+BEGIN
+    IF RowID IS NULL THEN
+        INSERT INTO DynFormRow (Printed) VALUES (FALSE);
+        SELECT LAST_INSERT_ID();
+    ELSE
+        DELETE d FROM DynFormData d WHERE d.RowID = RowID;
+        SELECT r.RowID FROM DynFormRow r WHERE r.RowID = RowID;
+    END IF;
+END //
+
+CREATE PROCEDURE DynForm_InsertData(IN Value LONGTEXT, IN FormId INT, IN RowID BIGINT, IN FieldName VARCHAR(255))
+BEGIN
+    INSERT INTO DynFormData (RowID, FieldName, FormId, TextValue) VALUES (RowID, FieldName, FormId, Value);
+    UPDATE DynFormRow r SET r.FormId = FormId WHERE r.RowID = RowID;
+END //
+
+CREATE PROCEDURE DynForm_InsertBinaryData(IN BinaryValue LONGBLOB, IN FormId INT, IN RowID BIGINT, IN FieldName VARCHAR(255))
+BEGIN
+    INSERT INTO DynFormData (RowID, FieldName, FormId, BinaryValue) VALUES (RowID, FieldName, FormId, BinaryValue);
+    UPDATE DynFormRow r SET r.FormId = FormId WHERE r.RowID = RowID;
+END //
+
+-- A row's values, as 023's FormSet.FormData.
+CREATE PROCEDURE DynForm_GetRow(IN RowID INT)
+BEGIN
+    SELECT d.FieldName AS Name, d.TextValue, d.BinaryValue FROM DynFormData d WHERE d.RowID = RowID;
+END //
+
+-- The stored form version a row was filled in, with its template.
+CREATE PROCEDURE DynForm_GetTemplateByRowId(IN RowID INT)
+BEGIN
+    SELECT d.ID, d.Name, d.ValidFrom, d.DisplayName, d.Description, d.FormDef
+        FROM DynFormRow r JOIN DynFormDefinition d ON d.ID = r.FormId WHERE r.RowID = RowID;
+END //
+
+CREATE PROCEDURE DynForm_GetRowMeta(IN RowID BIGINT)
+BEGIN
+    SELECT r.Printed, r.FormId FROM DynFormRow r WHERE r.RowID = RowID;
+END //
+
+CREATE PROCEDURE DynForm_UpdateRowMeta(IN RowID BIGINT, IN Printed BOOLEAN)
+BEGIN
+    UPDATE DynFormRow r SET r.Printed = Printed WHERE r.RowID = RowID;
+END //
+
+-- Deletes a row with its values and the record that refers to it (a plain reference record, or
+-- the patient record entry PhrId of the Form entry type); a printed row only when forced.
+CREATE PROCEDURE DynForm_DeleteRow(IN PhrId BIGINT, IN RowID BIGINT, IN `Force` BOOLEAN)
+BEGIN
+    IF NOT COALESCE(`Force`, FALSE) AND EXISTS (SELECT 1 FROM DynFormRow r WHERE r.RowID = RowID AND r.Printed) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'The form has been printed; it is deleted only when forced.';
+    END IF;
+    DELETE d FROM DynFormData d WHERE d.RowID = RowID;
+    DELETE r FROM DynFormRow r WHERE r.RowID = RowID;
+    DELETE x FROM DynFormDefaultReferenceRecord x WHERE x.RecordId = RowID;
+    DELETE f FROM PatientRecordEntryFile f JOIN PatientRecordEntry e ON e.IdEntry = f.IdPatientRecordEntry
+        JOIN EntryType t ON t.IdEntryType = e.IdEntryType
+        WHERE e.IdEntry = PhrId AND e.IdEntryDetail = RowID AND t.SystemType = 326;
+    DELETE h FROM PatientRecordHasScheinDiagnosis h JOIN PatientRecordEntry e ON e.IdEntry = h.IdPatientRecordEntry
+        JOIN EntryType t ON t.IdEntryType = e.IdEntryType
+        WHERE e.IdEntry = PhrId AND e.IdEntryDetail = RowID AND t.SystemType = 326;
+    DELETE e FROM PatientRecordEntry e JOIN EntryType t ON t.IdEntryType = e.IdEntryType
+        WHERE e.IdEntry = PhrId AND e.IdEntryDetail = RowID AND t.SystemType = 326;
+END //
+
+-- A plain reference record: new without an id, else its user, text and row. Returns its id.
+CREATE PROCEDURE DynForm_StoreDefaultReferenceRecord(IN UserId BIGINT, IN Text LONGTEXT, IN ReferenceId BIGINT, IN Id BIGINT)
+BEGIN
+    IF Id IS NULL THEN
+        INSERT INTO DynFormDefaultReferenceRecord (UserId, Text, RecordId, DateCreated)
+            VALUES (UserId, Text, ReferenceId, NOW());
+        SELECT LAST_INSERT_ID();
+    ELSE
+        UPDATE DynFormDefaultReferenceRecord x SET x.UserId = UserId, x.Text = Text, x.RecordId = ReferenceId
+            WHERE x.Id = Id;
+        SELECT Id;
+    END IF;
+END //
+
+CREATE PROCEDURE DynForm_LoadDefaultReferenceRecord(IN Id BIGINT)
+BEGIN
+    SELECT x.Id, x.UserId, x.Text, x.RecordId, x.DateCreated FROM DynFormDefaultReferenceRecord x WHERE x.Id = Id;
+END //
+
+-- The custom entries of a form version, by field in the order they were added.
+CREATE PROCEDURE DynForm_GetAutoCompleteEntries(IN FormName VARCHAR(200), IN ValidFrom DATE)
+BEGIN
+    SELECT a.FieldName, a.Entry FROM DynFormAutoCompleteEntry a
+        WHERE a.FormName = FormName AND a.ValidFrom = ValidFrom ORDER BY a.FieldName, a.Id;
+END //
+
+-- Adds an entry unless the field has it already (the collation compares without case).
+CREATE PROCEDURE DynForm_AddAutoCompleteEntry(IN FormName VARCHAR(200), IN ValidFrom DATE, IN FieldName VARCHAR(255), IN Entry VARCHAR(1000))
+BEGIN
+    INSERT INTO DynFormAutoCompleteEntry (FormName, ValidFrom, FieldName, Entry)
+        SELECT FormName, ValidFrom, FieldName, Entry FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM DynFormAutoCompleteEntry a
+            WHERE a.FormName = FormName AND a.ValidFrom = ValidFrom AND a.FieldName = FieldName AND a.Entry = Entry);
+END //
+
+CREATE PROCEDURE DynForm_RemoveAutoCompleteEntry(IN FormName VARCHAR(200), IN ValidFrom DATE, IN FieldName VARCHAR(255), IN Entry VARCHAR(1000))
+BEGIN
+    DELETE a FROM DynFormAutoCompleteEntry a
+        WHERE a.FormName = FormName AND a.ValidFrom = ValidFrom AND a.FieldName = FieldName AND a.Entry = Entry;
+END //
+
+DELIMITER ;

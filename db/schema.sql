@@ -2330,3 +2330,44 @@ CREATE TABLE MedicamentPrescription (
     ReferenceKey VARCHAR(100) NULL,
     KEY IX_MedicamentPrescription_Reference (Type, ReferenceKey)
 );
+
+-- The filled forms of the form runtime (issue 23: FormEntityService in ServiceHost/Modules/
+-- FormRuntime over 103/src/DynForms/DynFormsDataAccess.cs and its record strategies): a data
+-- row of a stored form version (its FormId is set by its first value) with its printed flag, the
+-- row's values by field name (text or binary, as 023's FormSet.FormData), and the plain reference
+-- records (registry DefaultReferenceRecord; a Phr record is a PatientRecordEntry of the practice's
+-- Form entry type whose IdEntryDetail is the row).
+CREATE TABLE DynFormRow (
+    RowID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FormId INT NULL,
+    Printed BOOLEAN NOT NULL DEFAULT FALSE
+);
+
+CREATE TABLE DynFormData (
+    RowID BIGINT NOT NULL,
+    FieldName VARCHAR(255) NOT NULL,
+    FormId INT NOT NULL,
+    TextValue LONGTEXT NULL,
+    BinaryValue LONGBLOB NULL,
+    PRIMARY KEY (RowID, FieldName)
+);
+
+CREATE TABLE DynFormDefaultReferenceRecord (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    UserId BIGINT NULL,
+    Text LONGTEXT NULL,
+    RecordId BIGINT NOT NULL,
+    DateCreated DATETIME NOT NULL,
+    KEY IX_DynFormDefaultReferenceRecord_Row (RecordId)
+);
+
+-- The entries users added to a form version's autocomplete text boxes (issue 23:
+-- AutoCompleteEntriesService; 103 holds no data layer for them).
+CREATE TABLE DynFormAutoCompleteEntry (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FormName VARCHAR(200) NOT NULL,
+    ValidFrom DATE NOT NULL,
+    FieldName VARCHAR(255) NOT NULL,
+    Entry VARCHAR(1000) NOT NULL,
+    KEY IX_DynFormAutoCompleteEntry_Form (FormName, ValidFrom)
+);

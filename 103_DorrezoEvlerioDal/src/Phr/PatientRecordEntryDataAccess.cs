@@ -2261,6 +2261,7 @@ namespace Dorrezo.Evlerio.Dal.Phr
                 case SystemEntryType.Formular_7197_6044:
                 case SystemEntryType.Nachweis_Trennung_36_Ambulante_52_GKV:
                 case SystemEntryType.EhicFormularPhr:
+                case SystemEntryType.Form:
                     ret = new Dal.DynForms.DynFormsDataAccess(_Context).GetFormDataMeta(detailId);
                     break;
                 case SystemEntryType.Mutterpass:

@@ -3,7 +3,8 @@ using Dorrezo.Evlerio.ServiceHostCore;
 namespace Dorrezo.Evlerio.ServerModule.FormRuntime
 {
     /// <summary>
-    /// The form runtime's server module: serves 010's template proxy at "FormTemplateService".
+    /// The form runtime's server module: serves 010's proxies at "FormTemplateService",
+    /// "FormEntityService" and "AutoCompleteEntriesService".
     /// </summary>
     public class ModuleInitialization : IServiceModule
     {
@@ -14,6 +15,8 @@ namespace Dorrezo.Evlerio.ServerModule.FormRuntime
         public void RegisterServices(IServices services)
         {
             services.Add("FormTemplateService", typeof(FormTemplateService));
+            services.Add("FormEntityService", typeof(FormEntityService));
+            services.Add("AutoCompleteEntriesService", typeof(AutoCompleteEntriesService));
         }
     }
 }
