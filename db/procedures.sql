@@ -5482,3 +5482,74 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Children's examination booklets (issue 23: KinderuntersuchungsheftService in
+-- ServiceHost/Modules/Kinderuntersuchungsheft over 103's KinderuntersuchungsheftDataAccess).
+-- ---------------------------------------------------------------------------------------
+
+DELIMITER //
+
+CREATE PROCEDURE sp_SelectKinderUHeftDocumentationByID(IN DocId BIGINT)
+BEGIN
+    SELECT k.* FROM KinderUHeftDocumentation k WHERE k.DocId = DocId;
+END //
+
+-- The number of a patient's booklets (read as an INT).
+CREATE PROCEDURE sp_CountKinderUHeftDocumentation(IN PatientID BIGINT)
+BEGIN
+    DECLARE NrOfDoc INT;
+    SELECT COUNT(*) INTO NrOfDoc FROM KinderUHeftDocumentation k WHERE k.PatientId = PatientID;
+    SELECT NrOfDoc AS NrOfDoc;
+END //
+
+-- A new booklet; returns its id.
+CREATE PROCEDURE sp_InsertKinderUHeftDocumentation(IN PatientID BIGINT, IN ExtDocID BIGINT,
+    IN ExtPatientID BIGINT, IN P4MID VARCHAR(100), IN CDAU1Document LONGTEXT, IN CDAU2Document LONGTEXT,
+    IN CDAU3Document LONGTEXT, IN CDAU4Document LONGTEXT, IN CDAU5Document LONGTEXT,
+    IN CDAU6Document LONGTEXT, IN CDAU7Document LONGTEXT, IN CDAU8Document LONGTEXT,
+    IN CDAU9Document LONGTEXT, IN CDAU10J1Document LONGTEXT, IN CDAU3SonoDocument LONGTEXT,
+    IN CDAKUHDocument LONGTEXT, IN LocalDocument LONGTEXT)
+BEGIN
+    INSERT INTO KinderUHeftDocumentation (PatientId, ExtDocID, ExtPatientID, P4MID, CDAKUHDocument,
+        CDAU1Document, CDAU2Document, CDAU3Document, CDAU3SonoDocument, CDAU4Document, CDAU5Document,
+        CDAU6Document, CDAU7Document, CDAU8Document, CDAU9Document, CDAU10J1Document, LocalDocument)
+        VALUES (PatientID, COALESCE(ExtDocID, 0), COALESCE(ExtPatientID, 0), COALESCE(P4MID, ''),
+        CDAKUHDocument, CDAU1Document, CDAU2Document, CDAU3Document, CDAU3SonoDocument, CDAU4Document,
+        CDAU5Document, CDAU6Document, CDAU7Document, CDAU8Document, CDAU9Document, CDAU10J1Document,
+        LocalDocument);
+    SELECT LAST_INSERT_ID();
+END //
+
+-- A booklet's documents; the frame document stays where none is given.
+CREATE PROCEDURE sp_UpdateKinderUHeftDocumentation(IN DocId BIGINT, IN PatientID BIGINT, IN ExtDocID BIGINT,
+    IN ExtPatientID BIGINT, IN P4MID VARCHAR(100), IN CDAU1Document LONGTEXT, IN CDAU2Document LONGTEXT,
+    IN CDAU3Document LONGTEXT, IN CDAU4Document LONGTEXT, IN CDAU5Document LONGTEXT,
+    IN CDAU6Document LONGTEXT, IN CDAU7Document LONGTEXT, IN CDAU8Document LONGTEXT,
+    IN CDAU9Document LONGTEXT, IN CDAU10J1Document LONGTEXT, IN CDAU3SonoDocument LONGTEXT,
+    IN CDAKUHDocument LONGTEXT, IN LocalDocument LONGTEXT)
+BEGIN
+    UPDATE KinderUHeftDocumentation k SET k.PatientId = PatientID, k.ExtDocID = COALESCE(ExtDocID, k.ExtDocID),
+        k.ExtPatientID = COALESCE(ExtPatientID, k.ExtPatientID), k.P4MID = COALESCE(P4MID, k.P4MID),
+        k.CDAKUHDocument = COALESCE(CDAKUHDocument, k.CDAKUHDocument), k.CDAU1Document = CDAU1Document,
+        k.CDAU2Document = CDAU2Document, k.CDAU3Document = CDAU3Document,
+        k.CDAU3SonoDocument = CDAU3SonoDocument, k.CDAU4Document = CDAU4Document,
+        k.CDAU5Document = CDAU5Document, k.CDAU6Document = CDAU6Document, k.CDAU7Document = CDAU7Document,
+        k.CDAU8Document = CDAU8Document, k.CDAU9Document = CDAU9Document,
+        k.CDAU10J1Document = CDAU10J1Document, k.LocalDocument = LocalDocument
+        WHERE k.DocId = DocId;
+END //
+
+-- The frame document and the external id of a new booklet.
+CREATE PROCEDURE sp_UpdateKinderUHeftDocumentationById(IN DocId BIGINT, IN CDAKUHDocument LONGTEXT, IN ExtDocID BIGINT)
+BEGIN
+    UPDATE KinderUHeftDocumentation k SET k.CDAKUHDocument = CDAKUHDocument, k.ExtDocID = ExtDocID
+        WHERE k.DocId = DocId;
+END //
+
+CREATE PROCEDURE sp_DeleteKinderUHeftDocumentation(IN DocId BIGINT)
+BEGIN
+    DELETE k FROM KinderUHeftDocumentation k WHERE k.DocId = DocId;
+END //
+
+DELIMITER ;

@@ -2371,3 +2371,29 @@ CREATE TABLE DynFormAutoCompleteEntry (
     Entry VARCHAR(1000) NOT NULL,
     KEY IX_DynFormAutoCompleteEntry_Form (FormName, ValidFrom)
 );
+
+-- Children's examination booklets (issue 23: KinderuntersuchungsheftService over
+-- 103/src/Kinderuntersuchungsheft/KinderuntersuchungsheftDataAccess.cs): one booklet a patient,
+-- as the CDA documents of its frame and examinations (U1 to U10/J1, the U3 hip sonography) and
+-- its local data document; ExtDocID is the booklet's own id for booklets made here.
+CREATE TABLE KinderUHeftDocumentation (
+    DocId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    ExtDocID BIGINT NOT NULL DEFAULT 0,
+    ExtPatientID BIGINT NOT NULL DEFAULT 0,
+    P4MID VARCHAR(100) NOT NULL DEFAULT '',
+    CDAKUHDocument LONGTEXT NULL,
+    CDAU1Document LONGTEXT NULL,
+    CDAU2Document LONGTEXT NULL,
+    CDAU3Document LONGTEXT NULL,
+    CDAU3SonoDocument LONGTEXT NULL,
+    CDAU4Document LONGTEXT NULL,
+    CDAU5Document LONGTEXT NULL,
+    CDAU6Document LONGTEXT NULL,
+    CDAU7Document LONGTEXT NULL,
+    CDAU8Document LONGTEXT NULL,
+    CDAU9Document LONGTEXT NULL,
+    CDAU10J1Document LONGTEXT NULL,
+    LocalDocument LONGTEXT NOT NULL,
+    KEY IX_KinderUHeftDocumentation_Patient (PatientId)
+);

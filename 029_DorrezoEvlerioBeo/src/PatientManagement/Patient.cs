@@ -61,7 +61,10 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual System.DateTime BeginOfCycle { get; set; }
         public virtual string BirthDate { get; set; }
         public virtual string BirthDateUltraShortString { get; set; }
-        public virtual System.DateTime? BirthDayAsDateTime { get; set; }
+        private System.DateTime? _BirthDayAsDateTime;
+        /// <summary>The birth day as a date: the one set, else the birth date (TTMMJJJJ or TT.MM.JJJJ) where it is a full date.</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public virtual System.DateTime? BirthDayAsDateTime { get { return _BirthDayAsDateTime ?? GetBirthDay(); } set { _BirthDayAsDateTime = value; } }
         public virtual string BirthName { get; set; }
         public virtual int BloodPressureDiastolic { get; set; }
         public virtual int BloodPressureSystolic { get; set; }
@@ -293,8 +296,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         private System.DateTime? GetBirthDay()
         {
             System.DateTime birthDay;
-            if (BirthDayAsDateTime.HasValue)
-                return BirthDayAsDateTime;
+            if (_BirthDayAsDateTime.HasValue)
+                return _BirthDayAsDateTime;
             return System.DateTime.TryParseExact(BirthDate, new[] { "ddMMyyyy", "dd.MM.yyyy" }, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out birthDay) ? birthDay : (System.DateTime?)null;
         }
         /// <summary>
