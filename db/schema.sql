@@ -2395,3 +2395,70 @@ CREATE VIEW InvoiceRow AS SELECT i.InvoiceID, i.InvoiceNr, i.InvoiceDate, i.Invo
     LEFT JOIN Patient pa ON pa.PatientID = i.PatientID
     LEFT JOIN SecCostCenter c ON c.PartyID = i.CostCenterID
     LEFT JOIN DunningState s ON s.DunningStateID = i.DunningStateID;
+
+-- The filled forms of the form runtime (issue 23: FormEntityService in ServiceHost/Modules/
+-- FormRuntime over 103/src/DynForms/DynFormsDataAccess.cs and its record strategies): a data
+-- row of a stored form version (its FormId is set by its first value) with its printed flag, the
+-- row's values by field name (text or binary, as 023's FormSet.FormData), and the plain reference
+-- records (registry DefaultReferenceRecord; a Phr record is a PatientRecordEntry of the practice's
+-- Form entry type whose IdEntryDetail is the row).
+CREATE TABLE DynFormRow (
+    RowID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FormId INT NULL,
+    Printed BOOLEAN NOT NULL DEFAULT FALSE
+);
+
+CREATE TABLE DynFormData (
+    RowID BIGINT NOT NULL,
+    FieldName VARCHAR(255) NOT NULL,
+    FormId INT NOT NULL,
+    TextValue LONGTEXT NULL,
+    BinaryValue LONGBLOB NULL,
+    PRIMARY KEY (RowID, FieldName)
+);
+
+CREATE TABLE DynFormDefaultReferenceRecord (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    UserId BIGINT NULL,
+    Text LONGTEXT NULL,
+    RecordId BIGINT NOT NULL,
+    DateCreated DATETIME NOT NULL,
+    KEY IX_DynFormDefaultReferenceRecord_Row (RecordId)
+);
+
+-- The entries users added to a form version's autocomplete text boxes (issue 23:
+-- AutoCompleteEntriesService; 103 holds no data layer for them).
+CREATE TABLE DynFormAutoCompleteEntry (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FormName VARCHAR(200) NOT NULL,
+    ValidFrom DATE NOT NULL,
+    FieldName VARCHAR(255) NOT NULL,
+    Entry VARCHAR(1000) NOT NULL,
+    KEY IX_DynFormAutoCompleteEntry_Form (FormName, ValidFrom)
+);
+
+-- Children's examination booklets (issue 23: KinderuntersuchungsheftService over
+-- 103/src/Kinderuntersuchungsheft/KinderuntersuchungsheftDataAccess.cs): one booklet a patient,
+-- as the CDA documents of its frame and examinations (U1 to U10/J1, the U3 hip sonography) and
+-- its local data document; ExtDocID is the booklet's own id for booklets made here.
+CREATE TABLE KinderUHeftDocumentation (
+    DocId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    ExtDocID BIGINT NOT NULL DEFAULT 0,
+    ExtPatientID BIGINT NOT NULL DEFAULT 0,
+    P4MID VARCHAR(100) NOT NULL DEFAULT '',
+    CDAKUHDocument LONGTEXT NULL,
+    CDAU1Document LONGTEXT NULL,
+    CDAU2Document LONGTEXT NULL,
+    CDAU3Document LONGTEXT NULL,
+    CDAU3SonoDocument LONGTEXT NULL,
+    CDAU4Document LONGTEXT NULL,
+    CDAU5Document LONGTEXT NULL,
+    CDAU6Document LONGTEXT NULL,
+    CDAU7Document LONGTEXT NULL,
+    CDAU8Document LONGTEXT NULL,
+    CDAU9Document LONGTEXT NULL,
+    CDAU10J1Document LONGTEXT NULL,
+    LocalDocument LONGTEXT NOT NULL,
+    KEY IX_KinderUHeftDocumentation_Patient (PatientId)
+);
