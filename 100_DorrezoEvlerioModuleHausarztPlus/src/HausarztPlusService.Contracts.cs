@@ -11,6 +11,8 @@ using ServiceManager = Dorrezo.Common.Services.ServiceManager;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus
 {
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+
     public partial class HausarztPlusService
     {
         /// <summary>

@@ -25,6 +25,9 @@ using Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus
 {
+    // Beo's Patient: the patient module's namespace Module.Patient would hide it here.
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+
     /// <summary>
     /// ModuleInitialization 
     /// </summary>

@@ -20,15 +20,6 @@ namespace Infragistics.Win.UltraWinTabControl
     /// <summary>Controls that every tab of the control shows.</summary>
     public class UltraTabSharedControlsPage : Panel { }
 
-    public class TabPageMargins
-    {
-        public bool ForceSerialization { get; set; }
-        public int Left { get; set; }
-        public int Top { get; set; }
-        public int Right { get; set; }
-        public int Bottom { get; set; }
-    }
-
     /// <summary>A tab of the control; shows its page when selected. The page is a child of the tab
     /// control itself (the designers and callers place it there and walk up to the control).</summary>
     public class UltraTab : KeyedSubObjectBase
@@ -181,7 +172,6 @@ namespace Infragistics.Win.UltraWinTabControl
             }
         }
         public UltraTabsCollection Tabs { get; private set; }
-        public TabPageMargins TabPageMargins { get; } = new TabPageMargins();
         public UltraTabSharedControlsPage SharedControlsPage { get { return shared; } set { shared = value ?? new UltraTabSharedControlsPage(); } }
         /// <summary>The controls every tab page shows (those of the shared controls page).</summary>
         public Control.ControlCollection SharedControls { get { return shared.Controls; } }

@@ -24,8 +24,6 @@ namespace Infragistics.Win
         public object OwnerContext { get { return Parent; } }
         public UIElementsCollection ChildElements { get; private set; }
         public Rectangle Rect { get; set; }
-        /// <summary>The object the element's owner stands for (an editor's element: the cell's element).</summary>
-        public object OwnerContext { get; set; }
         public virtual Control Control { get { return Parent != null ? Parent.Control : ownControl; } }
         internal Control ownControl;
 

@@ -22,6 +22,9 @@ using ColumnHeader = System.Windows.Forms.ColumnHeader;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 {
+    // Beo's Patient: the patient module's namespace Module.Patient would hide it here.
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+
     /// <summary>
     /// Dialog that lists the exceptions from reconciling the participant directory with the
     /// practice's patients. Staff resolve each row or mark it settled, and the rows still unsolved

@@ -33,6 +33,9 @@ using System.Drawing;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.PTV
 {
+    // Beo's Patient: the patient module's namespace Module.Patient would hide it here.
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+
     /// <summary>
     /// Ansicht des Pationenteilnehmerverzeichnisses
     /// </summary>

@@ -13,6 +13,9 @@ using Infragistics.Win.UltraWinGrid;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
 {
+    // Beo's Patient: the patient module's namespace Module.Patient would hide it here.
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+
     /// <summary>
     /// The selected cost center's patient contract participations: patient, contract, requested,
     /// from, until, declined. The ticked requested participations can be declined; the ticked

@@ -14,6 +14,9 @@ using Dorrezo.Fxr.Foundation;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement
 {
+    // Beo's Patient: the patient module's namespace Module.Patient would hide it here.
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+
    /// <summary>
    /// Dialog für den Druck der Praxisübergabe-Schreiben
    /// </summary>

@@ -26,6 +26,9 @@ using System.Text.RegularExpressions;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 {
+    // Beo's Patient: the patient module's namespace Module.Patient would hide it here.
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+
     /// <summary>
     /// Wraps a TX Text Control with placeholder navigation and text block expansion for "#name",
     /// "[a;b]", "[*]" and "{Sprungmarke}". It also fills data fields and keeps the spell checker's

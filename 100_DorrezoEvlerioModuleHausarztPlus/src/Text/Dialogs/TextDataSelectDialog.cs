@@ -26,6 +26,9 @@ using TXTextControl;
 
 namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Dialogs
 {
+    // Beo's Patient: the patient module's namespace Module.Patient would hide it here.
+    using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+
     /// <summary>
     /// Doppelklickdialog zur Auswahl von Userdata nach Region und letterdata.
     /// </summary>
