@@ -31,6 +31,9 @@ using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubvie
 
 namespace Dorrezo.Evlerio.Module.Patient
 {
+    // Beo's Appointment: the appointment module's namespace Module.Appointment would hide it here.
+    using Appointment = Dorrezo.Evlerio.Beo.Appointments.Appointment;
+
     [ToolboxItem(false)]
     public class SelectedPatientDetailControl : UserControl, ISelectedPatientDetailView
     {
