@@ -213,7 +213,7 @@ namespace Dorrezo.Evlerio.Module.Accounting
 		{
 			// System users keep whatever ribbon state already exists. Nothing below runs for them,
 			// including the caption changes.
-			if (World.Instance.CurrentUser.Type == UserType.System)
+			if (World.Instance.CurrentUser.Type == UserTypes.System)
 				return;
 
 			List<AbrechnungsInfo> infos = null;
@@ -290,7 +290,7 @@ namespace Dorrezo.Evlerio.Module.Accounting
 		private void ServiceManager_InitializationCompleted(object sender, System.EventArgs e)
 		{
 
-			World.Instance.DefineRight("Accounting.Kvdt.Admin", Dorrezo.Evlerio.Beo.Common.Rights.KvdtAccountingAdminDescription);
+			World.Instance.DefineRight("Accounting.Kvdt.Admin", Dorrezo.Evlerio.Security.Rights.AccountingKvdtAdministrationDescription);
 
 			// The user management service is fetched here and not at construction, because it may
 			// not be available until initialization completes. Until then the command handlers

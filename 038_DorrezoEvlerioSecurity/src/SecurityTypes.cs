@@ -50,7 +50,12 @@ namespace Dorrezo.Evlerio.Security {
         // Accounting kinds of the GOÄ-family schedules (020's cost center settings for a schein).
         Amb,
         DiaPsy,
-        Dialyse
+        Dialyse,
+        // The private liquidation's (017) private BG accounting, listed beside BG, and the
+        // expenses of its daily statistic filter.
+        PrivatBG,
+        PrivateBG = PrivatBG,
+        Auslagen
     }
 
     [Serializable()]

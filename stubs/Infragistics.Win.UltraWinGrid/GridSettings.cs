@@ -1,6 +1,7 @@
 // Stand-in for the Infragistics.Win.UltraWinGrid assembly: the display settings of the grid, its
 // bands and columns that the designer files set, written from this project's callers. Settings the
 // plain DataGridView has are passed on to it; the others are kept for the callers that read them.
+using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
@@ -78,6 +79,9 @@ namespace Infragistics.Win.UltraWinGrid
         public bool LockedWidth { get { return GridColumn.Resizable == DataGridViewTriState.False; } set { GridColumn.Resizable = value ? DataGridViewTriState.False : DataGridViewTriState.NotSet; } }
     }
 
+    [Flags]
+    public enum AllowMultiCellOperation { Default = 0, None = 1, Copy = 2, CopyWithHeaders = 4, Cut = 8, Delete = 16, Paste = 32, Undo = 64, Redo = 128, All = 255 }
+
     public partial class UltraGridOverride
     {
         public int DefaultColWidth { get { return defaultColWidth; } set { defaultColWidth = value; if (View != null) foreach (DataGridViewColumn c in View.Columns) c.Width = value; } }
@@ -88,6 +92,11 @@ namespace Infragistics.Win.UltraWinGrid
         public int MaxSelectedCells { get { return View != null && !View.MultiSelect ? 1 : 0; } set { if (View != null) View.MultiSelect = value != 1; } }
         public AllowGroupMoving AllowGroupMoving { get; set; }
         public int RowSpacingAfter { get; set; }
+        public int RowSpacingBefore { get; set; }
+        /// <summary>How many rows may be selected at once (1: one, else any).</summary>
+        public int MaxSelectedRows { get { return MaxSelectedCells; } set { MaxSelectedCells = value; } }
+        /// <summary>The copy/paste/undo operations on selected cells (the plain grid's own copy stays).</summary>
+        public AllowMultiCellOperation AllowMultiCellOperations { get; set; }
         /// <summary>Whether a summary footer shows its caption line; the plain grid shows no summary footers.</summary>
         public DefaultableBoolean SummaryFooterCaptionVisible { get; set; }
         /// <summary>Whether columns can be moved in a row layout, and the space between cells.</summary>

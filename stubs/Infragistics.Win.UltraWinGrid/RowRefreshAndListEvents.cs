@@ -19,6 +19,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         /// <summary>Expands the row with all rows below it.</summary>
         public void ExpandAll() { Expanded = true; }
+        /// <summary>Collapses the row with all rows below it.</summary>
+        public void CollapseAll() { Expanded = false; }
     }
 
     public partial class UltraGridCell

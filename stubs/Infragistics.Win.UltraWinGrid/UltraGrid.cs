@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinGrid
     public enum AllowColMoving { Default, NotAllowed, WithinBand, WithinGroup }
     public enum ColumnAutoSizeMode { Default, None, VisibleRows, SiblingRowsOnly, AllRowsInBand }
     public enum PerformAutoSizeType { None, VisibleRows, AllRowsInBand }
-    public enum CellDisplayStyle { Default, FullEditing, FullEditorDisplay, PlainText, FormattedText }
+    public enum CellDisplayStyle { Default, FullEditing, FullEditorDisplay, PlainText, FormattedText, FullEditor = FullEditorDisplay }
     public enum CellClickAction { Default, Edit, EditAndSelectText, RowSelect, CellSelect }
     public enum HeaderClickAction { Default, Select, SortSingle, SortMulti, ExternalSortSingle, ExternalSortMulti }
     public enum RowSizing { Default, Fixed, Free, Sychronized, AutoFixed, AutoFree }
@@ -36,6 +36,8 @@ namespace Infragistics.Win.UltraWinGrid
     {
         public abstract UltraGridColumn Column { get; }
         public object Tag { get; set; }
+        public string Caption { get { return Column.GridColumn.HeaderText; } set { Column.GridColumn.HeaderText = value; } }
+        public Appearance Appearance { get; } = new Appearance();
     }
 
     public partial class ColumnHeader : HeaderBase
@@ -44,9 +46,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal ColumnHeader(UltraGridColumn column) { this.column = column; }
         public override UltraGridColumn Column { get { return column; } }
         public string ToolTipText { get { return Column.GridColumn.ToolTipText; } set { Column.GridColumn.ToolTipText = value; } }
-        public string Caption { get { return Column.GridColumn.HeaderText; } set { Column.GridColumn.HeaderText = value; } }
         public int VisiblePosition { get { return Column.GridColumn.DisplayIndex; } set { Column.GridColumn.DisplayIndex = value; } }
-        public Appearance Appearance { get; } = new Appearance();
     }
 
     /// <summary>A column of the grid: a field of the data source's rows.</summary>
@@ -591,6 +591,8 @@ namespace Infragistics.Win.UltraWinGrid
                 CreationFilter?.AfterCreateChildElements(element);
                 root.ChildElements.Add(element);
             }
+            foreach (Control bar in View.Controls)
+                if (bar is VScrollBar && bar.Visible) root.ChildElements.Add(new RowScrollbarUIElement(root) { Rect = Offset(bar.Bounds) });
             return root;
         }
 
@@ -652,6 +654,12 @@ namespace Infragistics.Win.UltraWinGrid
         public HeaderBase Header { get; private set; }
     }
     /// <summary>A shown row; stands for its row.</summary>
+    /// <summary>The grid's vertical scroll bar, while it shows.</summary>
+    public class RowScrollbarUIElement : UIElement
+    {
+        public RowScrollbarUIElement(UIElement parent) : base(parent) { }
+    }
+
     public class RowUIElement : UIElement
     {
         internal RowUIElement(UIElement parent, UltraGridRow row) : base(parent) { Row = row; AddContext(row); AddContext(row.Band); }

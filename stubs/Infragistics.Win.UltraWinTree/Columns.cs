@@ -9,11 +9,15 @@ using Infragistics.Shared;
 
 namespace Infragistics.Win.UltraWinTree
 {
-    public enum ViewStyle { Default, Standard, OutlookExpress, Grid, FreeForm }
+    public enum ViewStyle { Default, Standard, OutlookExpress, Grid, FreeForm, Office2007 }
+    public enum HideExpansionIndicators { Default, Never, Always }
+    public enum Scrollbar { Default, None, Horizontal, Vertical, Both }
+    public enum ExpandAllType { Always, OnlyNodesWithChildren }
+    public enum CellClickAction { Default, ActivateCell, EditCell, EditAndSelectText, SelectNodeOnly }
     public enum SortType { Default, None, Ascending, Descending }
     public enum ShowExpansionIndicator { Default, Always, Never, CheckOnDisplay, CheckOnExpand }
     public enum ColumnAutoSizeMode { Default, None, VisibleNodes, AllNodes, AllNodesWithDescendants, Header }
-    public enum AllowCellEdit { Default, Disabled, ReadOnly, Full, DataMemberDefined, CheckBoxOnly }
+    public enum AllowCellEdit { Default, Disabled, ReadOnly, Full, DataMemberDefined, CheckBoxOnly, EnabledOnEditableNodesOnly }
     public enum ButtonDisplayStyle { Default, Always, Never, OnMouseEnter, OnCellActivate }
     public enum NodeConnectorStyle { Default, None, Dotted, Solid, Dashed, Inset }
     public enum AutoFitColumns { Default, None, ResizeAllColumns, ExtendLastColumn }
@@ -31,6 +35,10 @@ namespace Infragistics.Win.UltraWinTree
         /// <summary>Whether a label wraps onto more lines (the plain tree shows one line).</summary>
         public DefaultableBoolean Multiline { get; set; }
         public int MaxLabelWidth { get; set; }
+        /// <summary>What a click on a cell does; the node shows its cells as its text, so a click selects the node.</summary>
+        public CellClickAction CellClickAction { get; set; }
+        /// <summary>The columns the nodes of this override hold cells for.</summary>
+        public UltraTreeColumnSet ColumnSet { get; set; }
     }
 
     /// <summary>Where a column stands in the node's cell layout.</summary>

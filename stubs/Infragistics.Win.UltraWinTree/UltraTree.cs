@@ -28,8 +28,8 @@ namespace Infragistics.Win.UltraWinTree
         public string Key { get; set; }
         public string Text { get { return text ?? node.Text; } set { text = value; node.Text = value; } }
         public TreeNodeCellsCollection Cells { get; private set; }
-        /// <summary>The columns the node holds cells for: its own set, else its tree's root set.</summary>
-        public UltraTreeColumnSet ColumnSet { get { return columnSet ?? Control?.ColumnSettings.RootColumnSet; } set { columnSet = value; ShowCells(); } }
+        /// <summary>The columns the node holds cells for: its own set (or its override's), else the set its parent gives its child nodes, else its tree's root set.</summary>
+        public UltraTreeColumnSet ColumnSet { get { return columnSet ?? Override.ColumnSet ?? Parent?.Nodes.Override.ColumnSet ?? Control?.ColumnSettings.RootColumnSet; } set { columnSet = value; ShowCells(); } }
         public string BandName { get { return ColumnSet?.Key; } }
         public bool Disposed { get; private set; }
         public System.Drawing.Rectangle Bounds { get { return node.Bounds; } }
@@ -71,6 +71,8 @@ namespace Infragistics.Win.UltraWinTree
         /// <summary>Whether the node shows the sign to expand it: it has child nodes.</summary>
         public bool HasExpansionIndicator { get { return node.Nodes.Count > 0; } }
         public void ExpandAll() { node.ExpandAll(); }
+        /// <summary>Expands the node and all nodes below it (the plain tree expands every node alike).</summary>
+        public void ExpandAll(ExpandAllType type) { node.ExpandAll(); }
         public void Remove() { node.Remove(); }
         public void Dispose() { node.Remove(); Disposed = true; }
         public override string ToString() { return Text; }
@@ -211,7 +213,7 @@ namespace Infragistics.Win.UltraWinTree
         public bool ShowLines { get { return view.ShowLines; } set { view.ShowLines = value; } }
         public bool ShowRootLines { get { return view.ShowRootLines; } set { view.ShowRootLines = value; } }
         /// <summary>The cell last activated in the active node.</summary>
-        public UltraTreeNodeCell ActiveCell { get { return activeCell != null && activeCell.Node == ActiveNode ? activeCell : null; } }
+        public UltraTreeNodeCell ActiveCell { get { return activeCell != null && activeCell.Node == ActiveNode ? activeCell : null; } set { activeCell = value; } }
         internal void SetActiveCell(UltraTreeNodeCell cell) { activeCell = cell; }
 
         public event BeforeNodeChangedEventHandler BeforeActivate;
@@ -311,6 +313,14 @@ namespace Infragistics.Win.UltraWinTree
         public void EndUpdate(bool invalidate) { EndUpdate(); }
         /// <summary>Whether typing selects the next node starting with the typed text.</summary>
         public bool AllowKeyboardSearch { get; set; } = true;
+        /// <summary>Whether dragging near an edge scrolls the tree (the tree does not drag nodes).</summary>
+        public bool AllowAutoDragScrolling { get; set; } = true;
+        /// <summary>Which nodes hide the sign to expand them: Always hides it on every node.</summary>
+        public HideExpansionIndicators HideExpansionIndicators { get { return view.ShowPlusMinus ? HideExpansionIndicators.Default : HideExpansionIndicators.Always; } set { view.ShowPlusMinus = value != HideExpansionIndicators.Always; } }
+        public System.Drawing.Color ImageTransparentColor { get; set; }
+        public System.Drawing.Color NodeConnectorColor { get { return view.LineColor; } set { view.LineColor = value; } }
+        /// <summary>Which scroll bars the tree may show (the plain tree shows both or none).</summary>
+        public Scrollbar Scrollable { get { return view.Scrollable ? Scrollbar.Both : Scrollbar.None; } set { view.Scrollable = value != Scrollbar.None; } }
         /// <summary>The tree's drawn parts: the plain tree is drawn by its TreeView and makes no elements.</summary>
         public Infragistics.Win.UIElement UIElement { get { return null; } }
         public event Infragistics.Win.UIElementEventHandler MouseEnterElement, MouseLeaveElement;

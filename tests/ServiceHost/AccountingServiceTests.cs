@@ -410,7 +410,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     InvoiceExtended invoice = proxy.InvoiceFromDB(invoiceIds[0], InvoiceDataTo.All);
                     Assert.StartsWith("Sehr geehrter Herr ", invoice.Salutation);
                     Assert.Equal(new object[] { InvoiceState.Created, 2, 20.04, scheinId }, new object[] { invoice.State, invoice.CountPos, invoice.Amount, invoice.ScheinId });
-                    Assert.Equal(new[] { 10.72, 4.66 }, invoice.Positions.Select(p => p.BaseAmount));
+                    Assert.Equal(new double?[] { 10.72, 4.66 }, invoice.Positions.Select(p => p.BaseAmount));
                     Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM PatientRecordEntry WHERE PatientID = @p0 AND IdEntryDetail = @p1", patientId, invoiceIds[0])));
 
                     // The Schein's services are billed: a second invoice of the Schein has the next number and no position.

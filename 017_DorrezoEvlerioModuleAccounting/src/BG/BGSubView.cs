@@ -44,7 +44,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.BG
             get { return _UmService ?? (_UmService = GetRequiredService<IUserManagementService>()); }
         }
 
-        private static T GetRequiredService<T>() where T : class
+        private static T GetRequiredService<T>() where T : class, IService
         {
             T service = ServiceManager.GetService<T>();
             if (service == null)

@@ -239,7 +239,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.CodingRules
                 case ScheinType.IvSchein:
                     scheinType = SR.HzvSchein;
                     break;
-                case ScheinType.Privat:
+                case ScheinType.DmpKostenerstattung:
                     // This type is shown with the same short text as Kostenerstattung.
                     scheinType = SR.Kostenerstattung_Short;
                     break;

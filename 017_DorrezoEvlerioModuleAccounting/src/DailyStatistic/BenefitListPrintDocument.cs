@@ -37,7 +37,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
             TableContentFont.Size -= 2;
             TableHeaderFont.Size -= 2;
             DefaultFont.Size -= 2;
-            PageSize = PageSize.A4.Rotate();
+            PageSize = iTextSharp.text.PageSize.A4.Rotate();
             // Twelve relative widths, one per column of the bound table; the column count of the
             // data must match this array and TableCellAlignment.
             TableColumnWidths = new float[] { 6f, 4f, 10f, 10f, 10f, 10f, 10f, 9f, 10f, 9f, 6f, 6f };

@@ -37,7 +37,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
             TableContentFont.Size -= 2;
             TableHeaderFont.Size -= 2;
             DefaultFont.Size -= 2;
-            PageSize = PageSize.A4.Rotate();
+            PageSize = iTextSharp.text.PageSize.A4.Rotate();
             // Nine relative widths, one per column of the bound table; the column count of the
             // data must match this array and TableCellAlignment.
             TableColumnWidths = new float[] { 5f, 4f, 10f, 9f, 10f, 10f, 10f, 21f, 21f };

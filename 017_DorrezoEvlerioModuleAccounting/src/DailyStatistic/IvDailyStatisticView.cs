@@ -24,6 +24,8 @@ using Dorrezo.Evlerio.Beo.HausarztPlus;
 
 namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
 {
+    // The module's PracticeFee namespace would hide Beo's PracticeFee.
+    using PracticeFee = Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PracticeFee;
     [System.ComponentModel.ToolboxItem(false)]
     public partial class IvDailyStatisticView : SubView
     {
@@ -456,7 +458,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
             IHausarztPlusService hausarztPlusservice = ServiceManager.GetService<IHausarztPlusService>();
             if (hausarztPlusservice != null)
             {
-                List<AuditResultLog> logs = hausarztPlusservice.ProcessScheinAudit((IvSchein)e.DailyStatisticResult.Schein, AccountingType.DSTat, this);
+                List<AuditResultLog> logs = hausarztPlusservice.ProcessScheinAudit((IvSchein)e.DailyStatisticResult.Schein, AccountingType.Ifl, this);
                 foreach (AuditResultLog log in logs)
                 {
                     if (log.HasErrors)
@@ -853,7 +855,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
         // Print Doc
         internal void OnPrintClick(object sender, CommandEventArgs e)
         {
-            PrintControlList(PrintType.Immediate);
+            PrintControlList(PrintType.Print);
         }
 
         private void PrintControlList(PrintType printType)
@@ -867,7 +869,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
             // When the output would open several documents, the user is asked first. The question
             // names the number of care provider groups, and No is the default. A single group
             // prints without asking.
-            if ((printType == PrintType.RenderedWithPreview || printType == PrintType.ImmediateWithSettings) && ControlList.Count > 1)
+            if ((printType == PrintType.Preview || printType == PrintType.Settings) && ControlList.Count > 1)
             {
 
                 result = MessageBox.Show(this, string.Format(SR.ControlListPreviewQuestion, ControlList.Count), SR.PrintPreviewQuestionCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
@@ -894,24 +896,21 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                     string fileName = PdfTextPrintDocument.CorrectFileName(string.Format("{0}_{1}", SR.ControlList_Caption, key));
                     switch (printType)
                     {
-                        case PrintType.RenderedWithPreview:
+                        case PrintType.Preview:
 
                             PdfService.ShowPDFInAnyViewer(data, fileName, false);
 
                             break;
-                        case PrintType.Immediate:
+                        case PrintType.Print:
 
                             PdfService.Print(data, true, false, fileName);
 
                             break;
-                        case PrintType.ImmediateWithSettings:
+                        case PrintType.Settings:
 
                             PdfService.Print(data, true, true, fileName);
 
                             break;
-                        // Preview is not used by this view's commands, so nothing is produced for
-                        // it.
-                        case PrintType.Preview:
                         default:
                             break;
                     }
@@ -926,12 +925,12 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
 
         internal void OnPrintSettingsClick(object sender, CommandEventArgs e)
         {
-            PrintControlList(PrintType.ImmediateWithSettings);
+            PrintControlList(PrintType.Settings);
         }
 
         internal void OnPrintPreviewClick(object sender, CommandEventArgs e)
         {
-            PrintControlList(PrintType.RenderedWithPreview);
+            PrintControlList(PrintType.Preview);
         }
 
         /// <summary>

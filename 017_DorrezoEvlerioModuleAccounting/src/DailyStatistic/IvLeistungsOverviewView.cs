@@ -395,7 +395,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                 List<Leistung> modifiedLeistungen = this._StatisticResultListView.GetLeistungen();
 
                 IPatientRecordService recordService = ServiceManager.GetService<IPatientRecordService>();
-                using (ILeistungService leistungService = Common.Services.ServiceManager.GetService<ILeistungService>())
+                using (Dorrezo.Evlerio.Services.Legacy.Contract.Leistungsvergabe.ILeistungService leistungService = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Leistungsvergabe.ILeistungService>())
                 {
                     foreach (Leistung leistung in modifiedLeistungen)
                     {

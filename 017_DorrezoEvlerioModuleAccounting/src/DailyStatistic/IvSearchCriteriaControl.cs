@@ -408,7 +408,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                 time = _dateTimePickerPeriodStart.Value;
             }
             SearchWindowFilter searchWindowFilter = new SearchWindowFilter(time);
-            searchWindowFilter.SearchType = SearchWindowFilter.KTSearchType.FolgeSchein;
+            searchWindowFilter.SearchType = SearchWindowFilter.KTSearchType.IVContract;
             searchWindowFilter.EditMode = false;
 
             List<IntegratedCareContract> contracts = new List<IntegratedCareContract>();
@@ -583,7 +583,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                         });
 
                         //nur Leistungsziffern die abrechnungsrelevant sind anzeigen
-                        leistungen.RemoveAll(item => !item.Accountable || item.Descriptor == LeistungszifferDescriptor.Descriptor);
+                        leistungen.RemoveAll(item => !item.Accountable || item.Descriptor == LeistungszifferDescriptor.Pseudo);
 
                         containsZiffer = true;
                         // The duplicate removal runs backwards, so the last occurrence of each
@@ -675,7 +675,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
         /// <param name="sender">Referenz auf die IvDailyStatisticView oder IvLeistungsView Dokumentenansicht</param>
         public void RefreshData(object sender)
         {
-            using (new CursorControl())
+            using (new Dorrezo.Evlerio.Client.Tools.CursorControl())
             {
                 // Wenn die IvDailyStatistic angezeigt wird, wird die StatisticResult-Tabelle gesetzt.
                 if (_DisplayType == DisplayType.IvDailyStatistic)

@@ -292,7 +292,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                     case AccountingMode.Privat:
                         types = new ScheinType[2];
                         types[0] = ScheinType.Privat;
-                        types[1] = ScheinType.Krankenhausbehandlung;
+                        types[1] = ScheinType.StationaryPrivat;
                         break;
                     case AccountingMode.Gesetzlich:
                         types = new ScheinType[4];
@@ -321,7 +321,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                         types[3] = ScheinType.Notfallschein;
                         types[4] = ScheinType.Privat;
                         types[5] = ScheinType.IGel;
-                        types[6] = ScheinType.Krankenhausbehandlung;
+                        types[6] = ScheinType.StationaryPrivat;
                         types[7] = ScheinType.BGSchein;
                         break;
                 }
@@ -458,7 +458,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
 				    // These form types have no subgroups; the box is only emptied.
 				    case ScheinType.Privat:
 				    case ScheinType.IGel:
-				    case ScheinType.Krankenhausbehandlung:
+				    case ScheinType.StationaryPrivat:
 				    case ScheinType.BGSchein:
 				    case ScheinType.Auslagen:
 						{

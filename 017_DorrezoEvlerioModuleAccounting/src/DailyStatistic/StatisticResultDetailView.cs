@@ -530,7 +530,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
             // the case checks below still run.
             try
             {
-                leistungenErrors = ServiceManager.GetService<ILeistungsvergabeService>().DoRuleCheckForSchein(new[] { schein.ScheinId }, Beo.Leistungsvergabe.RuleChecks.FullCheck, this, schein.FK4121);
+                leistungenErrors = ServiceManager.GetService<ILeistungsvergabeService>().DoRuleCheckForSchein(new[] { schein.ScheinId }, Beo.Leistungsvergabe.RuleChecks.Alle, this, schein.FK4121);
             }
             catch (Exception ex)
             {

@@ -158,8 +158,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.GUI
                     // Without a treatment voucher, recipes are enabled only when the patient's
                     // insurance type is not PKV; with a voucher, they are enabled only when its
                     // type is not one of the listed statutory or private voucher types.
-                    var patientHasPkv = !(_SMService.CurrentSchein == null || _SMService.CurrentSchein.ScheinType == Beo.ScheinManagement.ScheinType.KVschein || _SMService.CurrentSchein.ScheinType == Beo.ScheinManagement.ScheinType.PvSchein ||
-                                         _SMService.CurrentSchein.ScheinType == Beo.ScheinManagement.ScheinType.PvReSchein || _SMService.CurrentSchein.ScheinType == Beo.ScheinManagement.ScheinType.KVHausbesuch ||
+                    var patientHasPkv = !(_SMService.CurrentSchein == null || _SMService.CurrentSchein.ScheinType == Beo.ScheinManagement.ScheinType.AmbulanteBehandlung || _SMService.CurrentSchein.ScheinType == Beo.ScheinManagement.ScheinType.Privat ||
+                                         _SMService.CurrentSchein.ScheinType == Beo.ScheinManagement.ScheinType.PrivatRezept || _SMService.CurrentSchein.ScheinType == Beo.ScheinManagement.ScheinType.KVHausbesuch ||
                                          (_SMService.CurrentSchein.ScheinType == Beo.ScheinManagement.ScheinType.KvReSchein))  ||
                                          ((_SMService.CurrentSchein == null) && 
                                           (_PatientRecordService.CurrentPatient != null && _PatientRecordService.CurrentPatient.GetInsuranceType() != InsuranceTypes.PKV));

@@ -261,7 +261,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT {
 
                                                 // die Diagnose ist in der gleichen Arztgruppe. rufe Dialog auf...
                                                 ICollection<ScheinDiagnosis> krwScheinDiagnoses =
-                                                   diagnosisService.ShowKRWRuleDialog(patient, schein, scheinDiagnoses, World.Instance.CurrentUser.ID, KRWCheckTime.OnUpdateDiagnoses);
+                                                   diagnosisService.ShowKRWRuleDialog(patient, schein, scheinDiagnoses, World.Instance.CurrentUser.ID, KRWCheckTime.AtAccounting);
 
                                                 // Each diagnosis returned by the KRW dialog is saved
                                                 // to the patient. A missing visit id is filled in
@@ -277,7 +277,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT {
                                                     }
 
                                                     PatientRecordEntry prEntry = null;
-                                                    krwScheinDiagnosis.ScheinDiagnosisId = DiagnosesTools.AssignDiagnosisToPatient(krwScheinDiagnosis, patient.PatientID, schein, null, ref prEntry).ScheinDiagnosisId;
+                                                    krwScheinDiagnosis.ScheinDiagnosisId = DiagnosesTools.AssignDiagnosisToPatient(krwScheinDiagnosis, patient.PatientID, schein, null, out prEntry).ScheinDiagnosisId;
 
                                                     // An id of 0 means the first assignment did not
                                                     // save. The visit is then looked up again and the
@@ -288,7 +288,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT {
                                                     if (krwScheinDiagnosis.ScheinDiagnosisId == 0) {
                                                         List<Dorrezo.Evlerio.Beo.Phr.PatientVisit> pv = patientRecordServicePlugin.GetPatientVisitByDate(schein.ScheinId, diaDate, null);
                                                         krwScheinDiagnosis.PatientVisitId = pv[pv.Count - 1].IdPatientVisit;
-                                                        krwScheinDiagnosis.ScheinDiagnosisId = DiagnosesTools.AssignDiagnosisToPatient(krwScheinDiagnosis, patient.PatientID, schein, null, ref prEntry).ScheinDiagnosisId;
+                                                        krwScheinDiagnosis.ScheinDiagnosisId = DiagnosesTools.AssignDiagnosisToPatient(krwScheinDiagnosis, patient.PatientID, schein, null, out prEntry).ScheinDiagnosisId;
                                                         if (krwScheinDiagnosis.Permanent) {
                                                             PatientRecordEntry[] prEntriesPermanent = DiagnosesTools.SelectDiagnosisAsPermanent(krwScheinDiagnosis.CustomDiagnosis.ToCustomDiagnosis(), krwScheinDiagnosis.FK6003, krwScheinDiagnosis.FK6004, krwScheinDiagnosis.FK6006, krwScheinDiagnosis.FK6008, krwScheinDiagnosis.Date.Value, patient.PatientID, DiagnosesTools.GetPermanentDiagnosisScheinSettings(), World.Instance.CurrentUser.ID, null);
                                                             if (prEntriesPermanent != null && prEntriesPermanent.Length > 0)
@@ -310,7 +310,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT {
 
                                                 Dorrezo.Evlerio.Beo.PatientManagement.Patient patient = patientManagementService.GetPatientByID(schein.PatientId, null);
                                                 ICollection<PermanentDiagnosis> permanentScheinDiagnoses =
-                                                   diagnosisService.ShowKRWRuleDialog(patient, schein, permanentScheinDiagnosis.Date, permanentScheinDiagnosis.PermanentDiagnosis, World.Instance.CurrentUser.ID, KRWCheckTime.OnUpdateDiagnoses);
+                                                   diagnosisService.ShowKRWRuleDialog(patient, schein, permanentScheinDiagnosis.Date, permanentScheinDiagnosis.PermanentDiagnosis, World.Instance.CurrentUser.ID, KRWCheckTime.AtAccounting);
 
                                                 PatientRecordEntry[] prEntries = null;
                                                 foreach (PermanentDiagnosis krwScheinDiagnosis in permanentScheinDiagnoses) {
@@ -323,7 +323,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT {
                                                         }
                                                         try {
                                                             long newPermanentId = 0;
-                                                            prEntries = DiagnosesTools.SelectDiagnosisAsPermanent(krwScheinDiagnosis.CustomDiagnosis, krwScheinDiagnosis.FK3674, krwScheinDiagnosis.FK3675, krwScheinDiagnosis.FK3676, krwScheinDiagnosis.FK3677, permanentScheinDiagnosis.Date, patient.PatientID, DiagnosesTools.GetPermanentDiagnosisScheinSettings(), World.Instance.CurrentUser.ID, AppRuntime.MainWindow, krwScheinDiagnosis.IsPermanentlyAccountable, ref newPermanentId, true);
+                                                            prEntries = DiagnosesTools.SelectDiagnosisAsPermanent(krwScheinDiagnosis.CustomDiagnosis, krwScheinDiagnosis.FK3674, krwScheinDiagnosis.FK3675, krwScheinDiagnosis.FK3676, krwScheinDiagnosis.FK3677, permanentScheinDiagnosis.Date, patient.PatientID, DiagnosesTools.GetPermanentDiagnosisScheinSettings(), World.Instance.CurrentUser.ID, AppRuntime.MainWindow, krwScheinDiagnosis.IsPermanentlyAccountable, out newPermanentId, true);
                                                             // newPermanentId is stored whether or not an entry
                                                             // came back. The health record is only updated when
                                                             // the first entry carries detail.

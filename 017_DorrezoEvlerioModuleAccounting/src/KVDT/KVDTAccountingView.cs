@@ -567,7 +567,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                 IPatientManagementService patientManagamentService = ServiceManager.GetService<IPatientManagementService>();
                 // Must run before DoAccounting so the connector profiles are updated before the
                 // accounting starts.
-                patientManagamentService.AddCertificateExpiryDateToConnecotrProfilesIfNecessary(addTimElementToKtDir: true);
+                patientManagamentService.AddCertificateExpiryDateToConnecotrProfilesIfNecessary(forceUpdate: true);
                 try
                 {
                     // DoAccounting only returns a process id. Completion is polled below, and the

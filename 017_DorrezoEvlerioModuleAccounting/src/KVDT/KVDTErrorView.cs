@@ -117,7 +117,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                         for (; _MessageIdx < _Messages.Count; _MessageIdx++)
                         {
                             if (_Messages[_MessageIdx].Serverity == ErrorSeverity.Error || _Messages[_MessageIdx].Serverity == ErrorSeverity.MayCorrecte || _Messages[_MessageIdx].Serverity == ErrorSeverity.Hint ||
-                                _Messages[_MessageIdx].MessageType == Constant.ErrorMessageTypes.AdviceMessage)
+                                _Messages[_MessageIdx].MessageType == Beo.Constant.ErrorMessageTypes.AdviceMessage)
                                 return _Messages[_MessageIdx++];
                         }
                         // Wraps the index back to the start of the list after a pass found

@@ -568,7 +568,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
 
                 foreach (CommonMailDTO timdto in commonMailDTO )
                 {
-                    if (timdto.MedicalMailDirection == MailDirection.Incoming)
+                    if (timdto.MedicalMailDirection == MailDirection.InBound)
                     {
                         // Only these reply types are kept as candidates for matching. Any other
                         // incoming KIM mail is ignored and never appears in the tree.
@@ -766,11 +766,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
 						if (string.IsNullOrEmpty(mailByteString) == false)
 						{
 							xmlMail = new KVConnectMail(mailByteString);
-							if (xmlMail.Direction == MailDirection.Incoming)
+							if (xmlMail.Direction == MailDirection.InBound)
 							{
 								incomingKVConnectMails.Add(xmlMail);
 							}
-							else // MailDirection.Outgoing
+							else // MailDirection.OutBound
 							{
 								// Only outgoing 1Click billing mails are kept. Other outgoing
 								// KVConnect traffic from the same provider is ignored here.
@@ -929,7 +929,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
 
                     getResult = new MedicalMessageTransferOperationStatus();
                     getResult.AdditionalInformation = status.AdditionalInformation;
-                    getResult.CsrStatus = CSRStatus.NotChecked;
+                    getResult.CsrStatus = CSRStatus.NotApplicable;
                     getResult.GetStatus = status.GetStatus;
                     getResult.MailCount = status.NewMailsCount;
                     getResult.ResponseStatus = HttpStatusCode.Unused;
@@ -1415,7 +1415,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                 {
                     // On success the history is reloaded first so the new outgoing mail shows up
                     // under its backup, and the message box is shown after that.
-                    if (status.MailStatus == SOLVORO.Evlerio.Services.Communication.Contract.MailSentStatus.Success)
+                    if (status.MailStatus == MailSentStatus.MailSent)
                         {
 						RefreshMailStatus();
 						MessageBox.Show("Abrechnung erfolgreich versandt", "1Click-Abrechnungsversand", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
@@ -1424,16 +1424,16 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                         {
                         switch (status.MailStatus)
                         {
-                            case MailSentStatus.HttpError:
+                            case MailSentStatus.BadRequest:
                                 MessageBox.Show("Fehler: Bad Request", "1Click-Abrechnungsversand", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                                 break;
-                            case MailSentStatus.KVCError:
+                            case MailSentStatus.ErrorOnSend:
                                 MessageBox.Show("Fehler: " + status.AdditionalInformation, "1Click-Abrechnungsversand", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                                 break;
-                            case MailSentStatus.MissingCertificate:
+                            case MailSentStatus.MissingCertsForReceivers:
                                 MessageBox.Show("Fehler: es stehen nicht für alle Empfänger Zertifikate zur Verfügung", "1Click-Abrechnungsversand", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                                 break;
-                            case MailSentStatus.UnknownReceipient:
+                            case MailSentStatus.UnknownReceiver:
                                 System.Text.StringBuilder errRcp = new System.Text.StringBuilder();
                                 // UnknownReceivers lists the recipient addresses the transport
                                 // could not resolve. They are shown one per line.
@@ -1894,7 +1894,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                     CommonMailDTO outMail = node.Tag as CommonMailDTO;
                     if (outMail != null)
                     {
-                        if (outMail.MedicalMailDirection == MailDirection.Outgoing)
+                        if (outMail.MedicalMailDirection == MailDirection.OutBound)
                         {
                             if (!node.HasNodes)
                             {

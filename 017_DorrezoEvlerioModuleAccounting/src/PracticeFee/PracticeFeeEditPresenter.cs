@@ -663,7 +663,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 
             // The cast relies on Hausarztvertrag scheine being IvSchein; scheine of any other type
             // print nothing and return false.
-            if (schein.ScheinType == ScheinType.PatientClassic
+            if (schein.ScheinType == ScheinType.AmbulanteBehandlung
                 || ((schein.ScheinType == ScheinType.IvSchein) && (PracticeFeeHelper.IsIvSchein((IvSchein)schein))))
             {
                 IFormFactoryService formFactory = ServiceManager.GetService<IFormFactoryService>();
@@ -675,7 +675,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 
                 return form.TryPrint();
             }
-            else if (schein.ScheinType == ScheinType.HouseCallBasedOnRequest)
+            else if (schein.ScheinType == ScheinType.KVHausbesuch)
             {
                 IFormFactoryService formFactory = ServiceManager.GetService<IFormFactoryService>();
 
@@ -866,7 +866,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                     if (careProviderNumber.Value.Length > 1)
                         leistung.ASVNr = careProviderNumber.Value[1];
                     leistung.Leistungstext = gebuehrenNummer.Kurztext;
-                    leistung.FK4121 = GebuehrenOrdnung.NichtBestimmt;
+                    leistung.FK4121 = GebuehrenOrdnung.NONE;
                     leistung.PatientVisitId = _ServiceFacade.GetPatientVisit(schein.ScheinId, schein.CreationDate);
                     leistung.Quantity = 1;
                     leistung.ScheinId = schein.ScheinId;
@@ -1145,7 +1145,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
             CypherRequest request = new CypherRequest();
             request.CareProviderId = schein.PatientParticipation.CareProviderId;
             request.CostCenterId = schein.SurgeryId;
-            request.CypherType = CypherType.ScheinCypher;
+            request.CypherType = CypherType.Praxisgebühr;
             request.Date = schein.CreationDate;
             request.IdentifyingName = schein.PatientParticipation.IdentifyingContractName;
 
@@ -1404,7 +1404,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
             if (schein != null)
                 if (schein.HasBKKIxdalinBWContext)
                 {
-                    if ((new Quarter(schein.FK4101)).CompareTo(new Quarter(QuarterIndex.Q2, 2012)) >= 0)
+                    if ((new Quarter(schein.FK4101)).CompareTo(new Quarter(QuarterIndex.Second, 2012)) >= 0)
                     {
                         if (_PracticeFee.Pseudoziffer == null && _View.PseudoZifferCollectionLength > 1)
                         {
@@ -1506,14 +1506,14 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 
             FormularPrintJob job = new FormularPrintJob();
             job.FormularInstanceID = fc.FormularInstanceID.GetValueOrDefault(0);
-            job.PrintJobStatus = PrintJobStatus.InProcessing;
+            job.PrintJobStatus = PrintJobStatus.InProgress;
             job.ConsultationDate = DateTime.Now;
 
             IPrintService ps = ServiceManager.GetService<IPrintService>();
             if (ps != null)
             {
                 PrintDocument pd = fs.GetPrintDocument(fc, false);
-                job.PrintJobStatus = PrintJobStatus.Sent;
+                job.PrintJobStatus = PrintJobStatus.WaitInCentralPrint;
 
                 CentralPrintItem cpi = new CentralPrintItem();
                 cpi.DocumentTypeCaption = fc.FormularTemplateName;

@@ -302,15 +302,15 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                                 status = SR.PracticeFeeOverLookControl_DataGridViewStatusNotApplicable;
                                 reason = SR.PseudozifferDialog_TextBelegarzt;
                                 break;
-                            case ScheinType.IndividuelleAgb:
+                            case ScheinType.IGel:
                                 status = SR.PracticeFeeOverLookControl_DataGridViewStatusNotApplicable;
                                 reason = SR.PseudozifferDialog_TextIndividuell;
                                 break;
-                            case ScheinType.KostenerstattungspflichtigeBehandlung:
+                            case ScheinType.Kostenerstattung:
                                 status = SR.PracticeFeeOverLookControl_DataGridViewStatusNotApplicable;
                                 reason = SR.PseudozifferDialog_TextKostenerstattung;
                                 break;
-                            case ScheinType.PrivatAerztlicheBehandlung:
+                            case ScheinType.Privat:
                                 status = SR.PracticeFeeOverLookControl_DataGridViewStatusNotApplicable;
                                 reason = SR.PseudozifferDialog_TextPrivat;
                                 break;
@@ -536,7 +536,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                     case ScheinType.Notfall:
                         return SR.ScheinTypeShortNotfall;
 
-                    case ScheinType.KostenerstattungspflichtigeBehandlung:
+                    case ScheinType.DmpKostenerstattung:
                         return SR.ScheinTypeShortKostenerstattung;
 
                     case ScheinType.Kostenerstattung:
@@ -594,7 +594,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                    {
                        CareProviderId = schein.PatientParticipation.CareProviderId,
                        CostCenterId = tmpSchein.SurgeryId,
-                       CypherType = CypherType.Pseudoziffer,
+                       CypherType = CypherType.Praxisgebühr,
                        Date = tmpSchein.CreationDate,
                        IdentifyingName = schein.PatientParticipation.IdentifyingContractName
                    };

@@ -29,7 +29,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
             base.TableContentFont.Size = base.TableContentFont.Size - 2;
             base.TableHeaderFont.Size = base.TableHeaderFont.Size - 2;
             base.DefaultFont.Size = base.DefaultFont.Size - 2;
-            base.PageSize = PageSize.A4;
+            base.PageSize = iTextSharp.text.PageSize.A4;
             // Relative weights, not absolute widths: the last column gets 8 of 21 parts, about 38%
             // of the table. The array must have as many entries as the printed table has columns,
             // or setting the widths fails.

@@ -520,7 +520,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
             {
                 var ktSvc = ServiceManager.GetService<IKTService>();
                 KTAbrechnungsart ktAbrechnungsart = ktSvc.GetAbrechnungsart(kvk.IK);
-                if (ktAbrechnungsart == KTAbrechnungsart.ExternerTraeger)
+                if (ktAbrechnungsart == KTAbrechnungsart.SKT)
                     sonstKTraeger = true;
             }
 

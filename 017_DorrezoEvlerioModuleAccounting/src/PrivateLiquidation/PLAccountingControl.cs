@@ -195,7 +195,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
             List<AbrechnungsInfo> infos = new List<AbrechnungsInfo>(selectedCostcenter.AbrechnungsInfos);
             // Invoice types can only be chosen when the cost center has a Liquidation accounting
             // info.
-            bool enableAll = (infos != null) && infos.Exists(p => p.AbrechnungsArt.Equals(AccountingMode.Liquidation));
+            bool enableAll = (infos != null) && infos.Exists(p => p.AbrechnungsArt.Equals(AccountingMode.Privat));
 
             //InvoiceType comboBox
             List<ComboBoxItem> invoiceTypes = new List<ComboBoxItem>();
@@ -214,12 +214,12 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
             _cbInvoiceType.SelectedIndex = 0;
 
             //InvoiceAccountingType combobox
-            _cbInvoiceAccountingType.FillComboBoxEnum(typeof(InvoiceAccountingType));
+            ContainerTools.FillComboBoxEnum(_cbInvoiceAccountingType, typeof(InvoiceAccountingType));
             _cbInvoiceAccountingType.Enabled = _cbInvoiceAccountingType.Items.Count > 1;
             _cbInvoiceAccountingType.SelectedIndex = 0;
 
             // VertragsartPrivat combobox
-            _cbVertragsArt.FillComboBoxEnum(SmService.GetAllValidVertragsArten(true));
+            ContainerTools.FillComboBoxEnum(_cbVertragsArt, SmService.GetAllValidVertragsArten(true));
             _cbVertragsArt.Enabled = _cbVertragsArt.Items.Count > 1;
             _cbVertragsArt.SelectedIndex = 0;
 
@@ -264,7 +264,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
             //nur Abrechnungsart Fach und Haus Arzt (2/5)
             for (int index = result.Count - 1; index >= 0; index--)
             {
-                if (result[index].AbrechnungsArt == AccountingMode.Facharzt || result[index].AbrechnungsArt == AccountingMode.HausArzt)
+                if (result[index].AbrechnungsArt == AccountingMode.Privat || result[index].AbrechnungsArt == AccountingMode.IGEL)
                     continue;
 
                 result.RemoveAt(index);

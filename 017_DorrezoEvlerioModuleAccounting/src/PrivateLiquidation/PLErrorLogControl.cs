@@ -100,10 +100,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
                     }
                     else
                     {
-                        CareProvider zCP = CareProvider.FindByID(Response.CareProviderId);
+                        CareProvider zCP = CareProvider.FindByID(Response.CareProviderId.GetValueOrDefault());
                         if (zCP != null)
                         {
-                            lCareProviderStrings.Add(Response.CareProviderId, zCP.ToString());
+                            lCareProviderStrings.Add(Response.CareProviderId.GetValueOrDefault(), zCP.ToString());
                             zErrorsfuer = zCP.ToString();
                         }
                     }
@@ -146,7 +146,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
                         DataRow zNewRow = zDataTable.NewRow();
                         zNewRow["patient"] = string.Format("{0}, {1}", zPatient.Name, zPatient.FirstName);
-                        zNewRow["birthdate"] = zPatient.BirthDate.FormatDateWithDots();
+                        zNewRow["birthdate"] = ConvertUtil.FormatDateWithDots(zPatient.BirthDate);
                         // Renders as "[ScheinId] Q/Year", with " BG" added when the schein is a
                         // BGSchein. For example, schein 42 in the second quarter of 2023 shows
                         // "[42] 2/2023 BG".
@@ -225,7 +225,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
                     DataRow zNewRow = zDataTable.NewRow();
                     zNewRow["patient"] = string.Format("{0}, {1}", zPatient.Name, zPatient.FirstName);
-                    zNewRow["birthdate"] = zPatient.BirthDate.FormatDateWithDots();
+                    zNewRow["birthdate"] = ConvertUtil.FormatDateWithDots(zPatient.BirthDate);
                     zNewRow["scheinquarter"] = string.Format("[{0}] {1}/{2}", zScheinWithError.Schein.ScheinId,
                         ((int)new Quarter(zScheinWithError.Schein.CreationDate).QuarterIndex).ToString(),
                         zScheinWithError.Schein.CreationDate.Year);
@@ -247,7 +247,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
                     DataRow zNewRow = zDataTable.NewRow();
                     zNewRow["patient"] = string.Format("{0}, {1}", zPatient.Name, zPatient.FirstName);
-                    zNewRow["birthdate"] = zPatient.BirthDate.FormatDateWithDots();
+                    zNewRow["birthdate"] = ConvertUtil.FormatDateWithDots(zPatient.BirthDate);
                     zNewRow["scheinquarter"] = string.Format("[{0}] {1}/{2}", zScheinWithAdvice.Schein.ScheinId,
                         ((int)new Quarter(zScheinWithAdvice.Schein.CreationDate).QuarterIndex).ToString(),
                         zScheinWithAdvice.Schein.CreationDate.Year);

@@ -139,8 +139,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
             //entsprechende abrechnungsarten
             for (int i = list.Count - 1; i >= 0; i--)
             {
-                if (list[i].AbrechnungsArt == AccountingMode.PrivateLiquidation ||
-                    list[i].AbrechnungsArt == AccountingMode.PharmaceuticalProducts)
+                if (list[i].AbrechnungsArt == AccountingMode.Privat ||
+                    list[i].AbrechnungsArt == AccountingMode.IGEL)
                 {
                     continue;
                 }

@@ -29,6 +29,8 @@ using Infragistics.Win.UltraWinGrid;
 namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 {
     using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+    // Schein names the Schein management's Schein here, not the analyses' smart object.
+    using Schein = Dorrezo.Evlerio.Beo.ScheinManagement.Schein;
     using Leistung = Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung;
     [ToolboxItem(false)]
     public class PLPreAccountingView : PLAccountingSubView

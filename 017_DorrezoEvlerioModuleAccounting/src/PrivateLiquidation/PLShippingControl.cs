@@ -81,15 +81,15 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
                     Patient patient = Response.getPatient(leistung);
                     DataRow row = table.NewRow();
                     row["patient"] = patient == null ? string.Empty : string.Format("{0}, {1}", patient.Name, patient.FirstName);
-                    row["birthdate"] = patient == null ? string.Empty : patient.BirthDate.ToString("dd.MM.yyyy");
+                    row["birthdate"] = patient == null || patient.BirthDayAsDateTime == null ? string.Empty : patient.BirthDayAsDateTime.Value.ToString("dd.MM.yyyy");
                     row["contract"] = schein == null ? string.Empty : schein.ScheinType.ToString();
                     row["scheinquarter"] = string.Format("[{0}] {1}/{2}", leistung.ScheinId, (leistung.Date.Month + 2) / 3, leistung.Date.Year);
                     row["leistungdate"] = leistung.Date;
                     row["leistung"] = string.IsNullOrEmpty(leistung.FK5001) ? leistung.Leistungstext : string.Format("{0} - {1}", leistung.FK5001, leistung.Leistungstext);
-                    CareProvider careProvider = CareProvider.FindByID(leistung.CareProviderId);
+                    Dorrezo.Evlerio.Security.CareProvider careProvider = Dorrezo.Evlerio.Security.CareProvider.FindByID(leistung.CareProviderId);
                     row["careprovider"] = careProvider == null ? string.Empty : careProvider.ToString();
                     row["errortext"] = string.Empty;
-                    row["shippingtype"] = DispatchType.PDF.ToString();
+                    row["shippingtype"] = DispatchType.Offline.ToString();
                     row["servererrortext"] = string.Empty;
                     row["leistungid"] = leistung.LeistungId;
                     table.Rows.Add(row);

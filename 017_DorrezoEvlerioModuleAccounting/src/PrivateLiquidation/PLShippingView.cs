@@ -338,7 +338,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
         private void OnPLStart(object sender, CommandEventArgs e)
         {
             // The shipping command always processes invoices with PDF dispatch.
-            ProcessInvoice(DispatchType.PDF);
+            ProcessInvoice(DispatchType.Offline);
         }
         #endregion
 
@@ -460,19 +460,19 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
                                     //2.2.1.1 Abrechung IGeL: immer das BankAccount mit der INTERNAL_ID 5 aus den Praxisdaten nehmen.
                                     invoiceRequest.BankAccountId = 0L;
                                     //BG
-                                    if(schein.Schein is Beo.ScheinManagement.BGSchein && !(_CostCenter.GetBankAccount(AccountingMode.AccountForBGContracts) == null))
+                                    if(schein.Schein is Beo.ScheinManagement.BGSchein && !(_CostCenter.GetBankAccount(AccountingMode.BG) == null))
                                     {
-                                        invoiceRequest.BankAccountId = _CostCenter.GetBankAccount(AccountingMode.AccountForBGContracts).BankAccountID;
+                                        invoiceRequest.BankAccountId = _CostCenter.GetBankAccount(AccountingMode.BG).BankAccountID;
                                     }
                                     //IGeL
-                                    else if (schein.Schein is Beo.ScheinManagement.IGELSchein && _CostCenter.GetBankAccount(AccountingMode.AccountForIGeL) != null)
+                                    else if (schein.Schein is Beo.ScheinManagement.IGELSchein && _CostCenter.GetBankAccount(AccountingMode.IGEL) != null)
                                     { 
-                                        invoiceRequest.BankAccountId = _CostCenter.GetBankAccount(AccountingMode.AccountForIGeL).BankAccountID;                                    
+                                        invoiceRequest.BankAccountId = _CostCenter.GetBankAccount(AccountingMode.IGEL).BankAccountID;                                    
                                     }
                                     //Privat
                                     else if (schein.Schein is Beo.ScheinManagement.PrivatSchein || invoiceRequest.BankAccountId ==0 )
                                     {
-                                        invoiceRequest.BankAccountId = _CostCenter.GetBankAccount(AccountingMode.AccountForPrivateContracts).BankAccountID;
+                                        invoiceRequest.BankAccountId = _CostCenter.GetBankAccount(AccountingMode.Privat).BankAccountID;
                                     }
 
                                     // The same texts checked at the start of the method are copied

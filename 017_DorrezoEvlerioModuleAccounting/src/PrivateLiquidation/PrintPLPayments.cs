@@ -40,7 +40,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 			DefaultFont.Size = DefaultFont.Size - 2.0f;
 
 			// Rotating A4 gives landscape for the wide table.
-			this.PageSize = PageSize.A4.Rotate();
+			this.PageSize = iTextSharp.text.PageSize.A4.Rotate();
 
 			_CostCenter = cc;
 			_CareProvider = cp;

@@ -208,9 +208,9 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
             if (owner == null)
                 throw new ArgumentNullException("owner");
 
-            // The result starts as Error, but it is always overwritten by the server result unless
+            // The result starts as Unknown, but it is always overwritten by the server result unless
             // the call throws.
-            AccountingState ret = AccountingState.Error;
+            AccountingState ret = AccountingState.Unknown;
 
             using (IPrivateLiquidationService s = ServiceManager.GetService<IPrivateLiquidationService>())
             {

@@ -492,10 +492,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             {
                 // To deal with old scheine KVK -->
                 if (this.Schein == null
-                    || (this.Schein.ScheinType != ScheinType.QuartalsSchein
+                    || (this.Schein.ScheinType != ScheinType.AmbulanteBehandlung
                         && this.Schein.ScheinType != ScheinType.Versichtertenschein
                         && this.Schein.ScheinType != ScheinType.Wahlarztschein
-                        && this.Schein.ScheinType != ScheinType.Vorsorgeschein
+                        && this.Schein.ScheinType != ScheinType.VorsorgeSchein
                        )
                    )
                 {

@@ -12,5 +12,11 @@ namespace Dorrezo.Evlerio.Beo.Common
         {
             return ContainerTools.GetDisplayText(value);
         }
+
+        /// <summary>The text of its DisplayTextAttribute, localized through <paramref name="resourceManager"/> where the attribute says so.</summary>
+        public static string GetDisplayText(this Enum value, System.Resources.ResourceManager resourceManager, System.Globalization.CultureInfo cultureInfo)
+        {
+            return ContainerTools.GetDisplayText(value, resourceManager, cultureInfo);
+        }
     }
 }

@@ -120,6 +120,49 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
             }
         }
 
+        /// <summary>The services that can be accounted: those without an error.</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public List<Leistung> AccountableLeistungen
+        {
+            get
+            {
+                if (Leistungen == null)
+                    return new List<Leistung>();
+                return Leistungen.FindAll(leistung => ErrorLeistungen == null || !ErrorLeistungen.Exists(p => p.leistung != null && p.leistung.LeistungId == leistung.LeistungId));
+            }
+        }
+
+        /// <summary>True when services are chosen for the invoices: the accountable services the shipping list shows (017).</summary>
+        public bool hasSelectedLeistungen
+        {
+            get { return hasAccountableLeistungen; }
+        }
+
+        /// <summary>The accountable services by patient and Schein, in the order of the services.</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public List<AccountingDataCachePatient> SelectedLeistungenByPatient
+        {
+            get
+            {
+                List<AccountingDataCachePatient> patients = new List<AccountingDataCachePatient>();
+                foreach (Leistung leistung in AccountableLeistungen)
+                {
+                    Schein schein = getSchein(leistung);
+                    Patient patient = getPatient(leistung);
+                    if (schein == null || patient == null)
+                        continue;
+                    AccountingDataCachePatient entry = patients.Find(p => p.Patient.PatientID == patient.PatientID);
+                    if (entry == null)
+                        patients.Add(entry = new AccountingDataCachePatient { Patient = patient });
+                    AccountingDataCacheSchein scheinEntry = entry.Scheine.Find(p => p.Schein.ScheinId == schein.ScheinId);
+                    if (scheinEntry == null)
+                        entry.Scheine.Add(scheinEntry = new AccountingDataCacheSchein { Schein = schein });
+                    scheinEntry.Leistungen.Add(leistung);
+                }
+                return patients;
+            }
+        }
+
         public Schein getSchein(long scheinId)
         {
             return Scheine == null ? null : Scheine.Find(p => p.ScheinId == scheinId);
@@ -137,6 +180,12 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
             return schein == null || Patients == null ? null : Patients.Find(p => p.PatientID == schein.PatientId);
         }
 
+        /// <summary>The patient of that id, or null.</summary>
+        public Patient getPatient(long patientId)
+        {
+            return Patients == null ? null : Patients.Find(p => p.PatientID == patientId);
+        }
+
         /// <summary>Drops the loaded data.</summary>
         public void Dispose()
         {
@@ -149,6 +198,32 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
             PermanentDiagnosisData?.Clear();
             PatientParticipations?.Clear();
             CareProviderParticipations?.Clear();
+        }
+    }
+
+    /// <summary>A patient with the Scheine of the services chosen for the invoices.</summary>
+    public class AccountingDataCachePatient
+    {
+        public Patient Patient { get; set; }
+        public List<AccountingDataCacheSchein> Scheine { get; } = new List<AccountingDataCacheSchein>();
+    }
+
+    /// <summary>A Schein with the services chosen for its invoice.</summary>
+    public class AccountingDataCacheSchein
+    {
+        public Schein Schein { get; set; }
+        public List<Leistung> Leistungen { get; } = new List<Leistung>();
+        public List<long> LeistungIds { get { return Leistungen.ConvertAll(p => p.LeistungId); } }
+        /// <summary>How the Schein's invoice is made (a private, IGeL or BG Schein's setting; else an invoice).</summary>
+        public RechnungsStellung RechnungsStellung
+        {
+            get
+            {
+                if (Schein is PrivatSchein) return ((PrivatSchein)Schein).RechnungsStellung;
+                if (Schein is IGELSchein) return ((IGELSchein)Schein).RechnungsStellung;
+                if (Schein is BGSchein) return ((BGSchein)Schein).RechnungsStellung;
+                return RechnungsStellung.Rechnung;
+            }
         }
     }
 

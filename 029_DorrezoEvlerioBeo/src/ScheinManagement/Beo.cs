@@ -146,6 +146,19 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         VorsorgeSchein = 52,
         [DisplayText("Chronikerschein")]
         ChroniSchein = 53,
+        // Kinds the accounting module (017) names that have no member above: the KV house call
+        // (on request), the KV prescription schein, the insured person's and elective doctor's
+        // scheins of its patient receipts, the consultation schein, the old doctor's and sickness
+        // scheins, the armed forces schein, and the expenses of its daily statistic filter.
+        KVHausbesuch = 54,
+        KvReSchein = 55,
+        Versichtertenschein = 56,
+        Wahlarztschein = 57,
+        Konsiliarschein = 58,
+        Arztschein = 59,
+        Krankenschein = 60,
+        Bundeswehrschein = 61,
+        Auslagen = 62,
     }
     /// <summary>
     /// The underlying type is byte, so every value must stay within 0 to 255. The numbers are

@@ -7,9 +7,9 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
     public partial class PVSPrintAccompanyingDocumentResponse
     {
         public System.Collections.Generic.List<PVSPrintAccDocRow> Data { get; set; }
-        public object FileName { get; set; }
+        public string FileName { get; set; }
         public System.DateTime MaxLeistungDate { get; set; }
-        public object MemberShipNo { get; set; }
-        public object VolumneName { get; set; }
+        public string MemberShipNo { get; set; }
+        public string VolumneName { get; set; }
     }
 }
