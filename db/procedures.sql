@@ -5981,3 +5981,65 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Practice fee status (017's practice-fee-status screen through 104's PracticeFeeService over
+-- 103 DataAccessPracticeFeeStatus). A fee's status, from its row: NotApplicable (precaution or
+-- immunization), Exempt (exemption, paid type 5), PaidCash (paid types 3, 4, 6), PaidRemittance
+-- (bank transfer or cheque: 2, 13), DebidAdviceOrOthers (direct debit, LSV, other: 1, 7, 9, 11),
+-- else open; an open fee with a printed payment demand is DemandBillNotExperid until the
+-- demand's term of 14 days has passed, then DemandBillExpired. ScheinTyp 'WELDELOR' takes the
+-- fees on selective-contract (IV) Scheine, 'GKV' the others; the cost center is the Schein's
+-- practice. The KV area is part of the call; the status does not depend on it here.
+-- ---------------------------------------------------------------------------------------
+
+DELIMITER //
+
+CREATE FUNCTION ACC_PracticeFeeStatusOf(is_precaution_immunization BOOLEAN, is_paid BOOLEAN,
+    paid_type INT, payment_demand_print_date DATETIME) RETURNS VARCHAR(40) NO SQL
+BEGIN
+    RETURN CASE
+        WHEN is_precaution_immunization OR paid_type IN (8, 12) THEN 'NotApplicable'
+        WHEN paid_type = 5 THEN 'Exempt'
+        WHEN is_paid AND paid_type IN (3, 4, 6) THEN 'PaidCash'
+        WHEN is_paid AND paid_type IN (2, 13) THEN 'PaidRemittance'
+        WHEN is_paid THEN 'DebidAdviceOrOthers'
+        WHEN payment_demand_print_date IS NULL THEN 'Open'
+        WHEN payment_demand_print_date < NOW() - INTERVAL 14 DAY THEN 'DemandBillExpired'
+        ELSE 'DemandBillNotExperid' END;
+END //
+
+CREATE PROCEDURE ACC_PracticeFeeStatus(IN FromDate DATETIME, IN UntilDate DATETIME, IN ScheinTyp VARCHAR(20),
+    IN Status VARCHAR(40), IN KvBereich VARCHAR(10), IN CostCenterId BIGINT)
+BEGIN
+    SELECT f.status, f.StatusDetail, f.PraxisgebuehrId, f.ScheinTyp, f.patientid, f.patientnumber,
+        f.name, f.firstname, f.birthdate
+    FROM (SELECT ACC_PracticeFeeStatusOf(p.is_precaution_immunization, p.is_paid, p.paid_type,
+                p.payment_demand_print_date) AS status,
+            DATE_FORMAT(COALESCE(p.paid_date, p.payment_demand_print_date, p.create_date), '%d.%m.%Y') AS StatusDetail,
+            p.practice_fee_id AS PraxisgebuehrId, s.ScheinType AS ScheinTyp, pa.PatientID AS patientid,
+            pa.PatientNumber AS patientnumber, pa.Name AS name, pa.FirstName AS firstname,
+            REPLACE(COALESCE(pa.BirthDate, ''), '.', '') AS birthdate
+        FROM Praxisgebuehr p
+        JOIN Schein s ON s.ScheinId = p.schein_id
+        JOIN Patient pa ON pa.PatientID = p.patient_id
+        WHERE p.create_date BETWEEN FromDate AND UntilDate AND s.PraxisId = CostCenterId
+            AND (s.ScheinType = 10) = (ScheinTyp = 'WELDELOR')) f
+    WHERE Status = 'All' OR f.status = Status
+    ORDER BY f.name, f.firstname, f.PraxisgebuehrId;
+END //
+
+-- The cash paid on the fees of the period, Schein kind and cost center (whole euros).
+CREATE PROCEDURE ACC_GetPracticeFee_PaidCashAmount(IN FromDate DATETIME, IN UntilDate DATETIME,
+    IN ScheinTyp VARCHAR(20), IN CostCenterId BIGINT)
+BEGIN
+    SELECT CAST(COALESCE(SUM(p.paid_sum), 0) AS SIGNED) AS TotalPaidCashAmount
+        FROM Praxisgebuehr p
+        JOIN Schein s ON s.ScheinId = p.schein_id
+        WHERE p.create_date BETWEEN FromDate AND UntilDate AND s.PraxisId = CostCenterId
+            AND (s.ScheinType = 10) = (ScheinTyp = 'WELDELOR')
+            AND ACC_PracticeFeeStatusOf(p.is_precaution_immunization, p.is_paid, p.paid_type,
+                p.payment_demand_print_date) = 'PaidCash';
+END //
+
+DELIMITER ;

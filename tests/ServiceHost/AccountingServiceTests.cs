@@ -114,6 +114,41 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         [Fact]
+        public void ThePracticeFeeStatusListsTheFeesOfTheCostCenterByKindAndStatusWithTheCashTotal()
+        {
+            string name = "Gebuehr" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long patientId;
+            using (var patients = _Host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+                patientId = patients.CreateNewPatient(new Patient { Name = name, FirstName = "Max", BirthDate = "03.04.1960", Gender = GenderDef.Male, CostCenterId = _CostCenterId }).PatientID;
+            long gkv = Convert.ToInt64(Sql("INSERT INTO Schein (ScheinType, PatientId, PraxisId, CreationDate) VALUES (0, @p0, @p1, '2024-05-02'); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", patientId, _CostCenterId));
+            long iv = Convert.ToInt64(Sql("INSERT INTO Schein (ScheinType, PatientId, PraxisId, CreationDate) VALUES (10, @p0, @p1, '2024-05-02'); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", patientId, _CostCenterId));
+            // Paid in cash; open with a payment demand of long ago; on the IV Schein open; paid in cash after the period.
+            Sql("INSERT INTO Praxisgebuehr (patient_id, create_date, is_paid, paid_sum, paid_type, paid_date, schein_id) VALUES (@p0, '2024-05-02', TRUE, 10, 6, '2024-05-02', @p1); " +
+                "INSERT INTO Praxisgebuehr (patient_id, create_date, payment_demand_print_date, schein_id) VALUES (@p0, '2024-05-03', '2024-05-03', @p1), (@p0, '2024-05-04', NULL, @p2); " +
+                "INSERT INTO Praxisgebuehr (patient_id, create_date, is_paid, paid_sum, paid_type, schein_id) VALUES (@p0, '2024-07-01', TRUE, 10, 6, @p1)", patientId, gkv, iv);
+            DateTime from = new DateTime(2024, 4, 1), until = new DateTime(2024, 6, 30, 23, 59, 59);
+            try
+            {
+                using (var proxy = _Host.Address(new PracticeFeeServiceProxy(), "PracticeFeeService"))
+                {
+                    PracticeFeeStateOverView[] all = proxy.GetPracticeFeeState(from, until, "GKV", "All", "72", _CostCenterId);
+                    Assert.Equal(new[] { "PaidCash", "DemandBillExpired" }, all.Select(s => s.State));
+                    Assert.Equal(new object[] { patientId, name + ", Max", "03041960", "02.05.2024", 0 }, new object[] { all[0].PatientId, all[0].PatientName, all[0].Birthdate, all[0].StateDetail, all[0].ScheinTyp });
+                    Assert.Equal(all[1].PracticeFeeId, proxy.GetPracticeFeeState(from, until, "GKV", "DemandBillExpired", "72", _CostCenterId).Single().PracticeFeeId);
+                    Assert.Equal(new object[] { "Open", 10 }, proxy.GetPracticeFeeState(from, until, "WELDELOR", "All", "72", _CostCenterId).Select(s => new object[] { s.State, s.ScheinTyp }).Single());
+                    Assert.Empty(proxy.GetPracticeFeeState(from, until, "GKV", "All", "72", _CostCenterId + 1));
+
+                    Assert.Equal(10, proxy.GetPracticeFeePaidCash(from, until, "GKV", _CostCenterId));
+                    Assert.Equal(0, proxy.GetPracticeFeePaidCash(from, until, "WELDELOR", _CostCenterId));
+                }
+            }
+            finally
+            {
+                Sql("DELETE FROM Praxisgebuehr WHERE patient_id = @p0; DELETE FROM Schein WHERE PatientId = @p0; DELETE FROM Patient WHERE PatientID = @p0", patientId);
+            }
+        }
+
+        [Fact]
         public void APrivateInvoiceIsSavedWithItsPositionsAndReadBack()
         {
             using (var proxy = _Host.Address(new PrivateLiquidationServiceProxy(), "PrivateLiquidationService"))
