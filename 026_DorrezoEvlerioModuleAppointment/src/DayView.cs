@@ -25,6 +25,7 @@ using Dorrezo.Fxr;
 using PMSubviewChoice = Dorrezo.Evlerio.Module.UserManagement.View.Base.PMSubviewChoice;
 using DayOfWeek = System.DayOfWeek;
 using SR = Dorrezo.Evlerio.Module.Appointment.Library.SR;
+using Tools = Dorrezo.Evlerio.Module.Appointment.Library.Tools;
 using Day = Infragistics.Win.UltraWinSchedule.Day;
 
 namespace Dorrezo.Evlerio.Module.Appointment

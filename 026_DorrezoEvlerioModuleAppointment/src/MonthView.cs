@@ -22,6 +22,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
 using SR=Dorrezo.Evlerio.Module.Appointment.Library.SR;
+using Tools = Dorrezo.Evlerio.Module.Appointment.Library.Tools;
 using MonthViewSingle = Infragistics.Win.UltraWinSchedule.MonthViewSingle;
 
 namespace Dorrezo.Evlerio.Module.Appointment
