@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Dorrezo.Evlerio.Beo.Appointments;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Module.Appointment;
+using Dorrezo.Evlerio.Tests.Client;
+using Dorrezo.Evlerio.Tests.Security;
+using HostFixture = Dorrezo.Evlerio.Tests.ServiceHost.HostFixture;
+using Xunit;
+using IAppointmentService = Dorrezo.Evlerio.Client.Services.IAppointmentService;
+
+namespace Dorrezo.Evlerio.Tests.Modules
+{
+    /// <summary>026's client appointment service, as its module registers it, against the host after the login.</summary>
+    public class AppointmentModuleTests : IClassFixture<HostFixture>, IDisposable
+    {
+        private readonly PropertyFileSnapshot _Properties = new PropertyFileSnapshot();
+        private readonly long _CostCenter = -(600000000 + new Random().Next(1, 99999999));
+
+        public AppointmentModuleTests(HostFixture host)
+        {
+            LoginTests.ConnectClientToHost(host);
+        }
+
+        /// <summary>
+        /// An appointment booked as the new-appointment dialog books it is read back for its day
+        /// as the day and month views load theirs (the schedule's waiting rooms, the cost center),
+        /// and the module's service tells its listeners of the change.
+        /// </summary>
+        [Fact]
+        public void AnAppointmentIsSavedAndReadBackForItsDay()
+        {
+            using (var login = new Dorrezo.Evlerio.Module.General.LoginDialog(null))
+                Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
+            AppRuntime.RegisterServiceProxies();
+            new ModuleInitialization();
+            IAppointmentService views = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IAppointmentService>();
+            List<long> changed = new List<long>();
+            views.AppointmentChanged += (sender, e) => changed.Add(e.PatientId);
+
+            long room = _CostCenter - 1;
+            DateTime start = DateTime.Today.AddDays(1).AddHours(10);
+            Appointment booked = new Appointment { CostCenterId = _CostCenter, PatientID = -1, StartDate = start, EndDate = start.AddMinutes(20), Description = "Kontrolle", AppointmentsType = new AppointmentsType { AppointmentsTypeID = 0 }, Resources = new List<Ressource> { new Ressource(room, RessourceTypeEnum.WaitingRoom) } };
+            try
+            {
+                long id = new AppointmentService().CreateAppointment(booked, false);
+                Assert.True(id > 0);
+                Assert.Equal(new long[] { -1 }, changed);
+
+                Schedule schedule = new Schedule();
+                schedule.CurrentResources.Add(new Ressource(room, RessourceTypeEnum.WaitingRoom));
+                Appointment read = views.GetAppointmentsByScheduleInTimeFrame(_CostCenter, schedule, start.Date, start.Date.AddDays(1)).Single();
+                Assert.Equal(new object[] { id, start, start.AddMinutes(20), "Kontrolle", room }, new object[] { read.AppointmentID, read.StartDate, read.EndDate, read.Description, read.Resources[0].RessourceID });
+                Assert.Empty(views.GetAppointmentsByScheduleInTimeFrame(_CostCenter, schedule, start.Date.AddDays(1), start.Date.AddDays(2)));
+            }
+            finally
+            {
+                Dorrezo.Evlerio.Tests.ServiceHost.RoundRobinServiceTests.Run("DELETE FROM APP_Appointment WHERE CostCenterId = " + _CostCenter);
+            }
+        }
+
+        public void Dispose()
+        {
+            _Properties.Dispose();
+        }
+    }
+}
