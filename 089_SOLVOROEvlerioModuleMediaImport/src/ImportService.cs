@@ -96,7 +96,7 @@ namespace SOLVORO.Evlerio.Module.MediaImport
                 // Only ScanSnap profiles that are allowed on this workstation and not already
                 // watched get a watcher. Matching is by device name for the allowed list and by Id
                 // for duplicates.
-                if (dev.DeviceType == ImportDeviceType.ScanSnapDevice &&
+                if (dev.DeviceType == ImportDeviceType.SnapScan &&
                         lstAllowedImportDevices.Contains(dev.DeviceName) &&
                         !_ListSnapScanDevices.Exists(delegate(ImportFileWatcher p)
                         {
@@ -415,11 +415,11 @@ namespace SOLVORO.Evlerio.Module.MediaImport
         {
             if (importDevice != null)
             {
-                if (importDevice.DeviceType == ImportDeviceType.ScanSnapDevice)
+                if (importDevice.DeviceType == ImportDeviceType.SnapScan)
                 {
                     ExecuteDeviceImportSnapScan(importDevice, isManual);
                 }
-                else if (importDevice.DeviceType == ImportDeviceType.VideoCaptureDevice)
+                else if (importDevice.DeviceType == ImportDeviceType.VideoCapture)
                 {
                     ExecuteDeviceImportVideoCapture(importDevice);
                 }
@@ -570,12 +570,12 @@ namespace SOLVORO.Evlerio.Module.MediaImport
                 type = lannetor.SelectedProfile;
             }
 
-            if (type == ImportDeviceType.ScanSnapDevice)
+            if (type == ImportDeviceType.SnapScan)
             {
                 return NewProfileSnapScan();
             }
 
-            if (type == ImportDeviceType.VideoCaptureDevice)
+            if (type == ImportDeviceType.VideoCapture)
             {
                 return NewProfileVideoCapture();
             }
@@ -620,12 +620,12 @@ namespace SOLVORO.Evlerio.Module.MediaImport
 
         public bool EditDeviceProfile(ImportDevice importDevice)
         {
-            if (importDevice.DeviceType == ImportDeviceType.ScanSnapDevice)
+            if (importDevice.DeviceType == ImportDeviceType.SnapScan)
             {
                 return EditProfileSnapScan(importDevice);
             }
 
-            if (importDevice.DeviceType == ImportDeviceType.VideoCaptureDevice)
+            if (importDevice.DeviceType == ImportDeviceType.VideoCapture)
             {
                 return EditProfileVideoCapture(importDevice);
             }
@@ -680,7 +680,7 @@ namespace SOLVORO.Evlerio.Module.MediaImport
                 }
                 returnValue = true;
 
-                if (importDevice.DeviceType == ImportDeviceType.ScanSnapDevice)
+                if (importDevice.DeviceType == ImportDeviceType.SnapScan)
                 {
                     // Deleting a ScanSnap profile rebuilds the watchers so the removed folder is
                     // no longer watched.

@@ -326,7 +326,7 @@ namespace SOLVORO.Evlerio.Module.MediaImport
                 {
                     if (defaultDevice.DeviceType == ImportDeviceType.DigitalWorkflow)
                     {
-                        PatientDocument currentDocument = ImportService.GetSelectedPatientDocument();
+                        Dorrezo.Evlerio.Module.Patient.PatientDocument currentDocument = ImportService.GetSelectedPatientDocument();
 
                         if (currentDocument != null)
                         {

@@ -8,7 +8,7 @@ namespace Infragistics.Win
     public enum ValueListSortStyle { None, Ascending, Descending }
 
     /// <summary>One entry of a value list: a value and the text shown for it.</summary>
-    public class ValueListItem
+    public class ValueListItem : Infragistics.Shared.SubObjectBase
     {
         public ValueListItem() { }
         public ValueListItem(object dataValue) : this(dataValue, dataValue == null ? string.Empty : dataValue.ToString()) { }
@@ -16,7 +16,6 @@ namespace Infragistics.Win
 
         public object DataValue { get; set; }
         public string DisplayText { get; set; }
-        public object Tag { get; set; }
         /// <summary>The object the item stands for: its data value.</summary>
         public object ListObject { get { return DataValue; } }
         /// <summary>The list that holds the item.</summary>

@@ -20,10 +20,10 @@ namespace Dorrezo.Evlerio.Beo.MediaImport
             IconName = iconName;
         }
 
-        public object Comment { get; set; }
+        public string Comment { get; set; }
         public string DeviceName { get; set; }
         public string DeviceShort { get; set; }
-        public object DeviceType { get; set; }
+        public ImportDeviceType DeviceType { get; set; }
         public string IconName { get; set; }
         public long IdImportDevice { get; set; }
         public bool IsChanged { get; set; }

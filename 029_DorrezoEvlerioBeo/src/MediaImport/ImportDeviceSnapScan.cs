@@ -33,7 +33,8 @@ namespace Dorrezo.Evlerio.Beo.MediaImport
             IsPolling = isPolling;
         }
 
-        public object DeleteOption { get; set; }
+        /// <summary>What is done with the imported files: a DeleteAfterImportOption (089, 049).</summary>
+        public int DeleteOption { get; set; }
         public string EntryText { get; set; }
         public string EntryType { get; set; }
         public string FileDescription { get; set; }

@@ -10,6 +10,11 @@ namespace Dorrezo.Evlerio.Beo.MediaImport
         /// </summary>
         None = 0,
         SnapScan = 1,
-        VideoCapture = 2
+        VideoCapture = 2,
+        /// <summary>
+        /// A workstation's default device that a foot switch starts, importing into the selected
+        /// patient's record (089).
+        /// </summary>
+        DigitalWorkflow = 3
     }
 }

@@ -154,7 +154,7 @@ namespace SOLVORO.Evlerio.Module.MediaImport.Videocapture
         private void LoadFootswitches()
         {
             // find fußschalter configurations and add handler
-            List<ExternalDeviceConfigurationBase> fsConfigs = new ExternalDevicesClientService().GetAllConfigurationsForWorkstation(ExternalDeviceType.SerialSwitch);
+            List<ExternalDeviceConfigurationBase> fsConfigs = new ExternalDevicesClientService().GetAllConfigurationsForWorkstation(ExternalDeviceType.SerialSwitcher);
 
             if (fsConfigs.Count > 0)
             {

@@ -59,10 +59,10 @@ namespace Dorrezo.Evlerio.Client.Tools
             return container == null ? defaultValue : container.GetInt32(key, defaultValue);
         }
 
-        public static bool Load(string dialogName, long userId, string key, bool defaultValue)
+        /// <summary>A check box's value as the int the Save of an int stored (1 checked, 0 not: 089's AutomaticRefresh).</summary>
+        public static int Load(string dialogName, long userId, string key, bool defaultValue)
         {
-            IPropertyContainer container = AppRuntime.PropertyService.GetPropertyContainer(userId, PathOf(dialogName), false);
-            return container == null ? defaultValue : container.GetBoolean(key, defaultValue);
+            return Load(dialogName, userId, key, defaultValue ? 1 : 0);
         }
 
         public static void Save(string dialogName, long userId, string key, int value)
