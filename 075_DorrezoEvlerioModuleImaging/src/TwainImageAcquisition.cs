@@ -165,17 +165,17 @@ namespace Dorrezo.Evlerio.Module.Imaging
 			{
 				switch (imageFormat)
 				{
-					case AcquiredImageFormat.Bitmap:
+					case AcquiredImageFormat.Bmp:
 						return FileFormat.BMP;
-					case AcquiredImageFormat.GraphicsInterchangeFormat:
+					case AcquiredImageFormat.Gif:
 						// The Twain transfer takes no GIF format here, so a BMP transfer is used
 						// and SaveTwainImage writes the GIF itself.
 						return FileFormat.BMP;
-					case AcquiredImageFormat.JointPhotographicsExpertGroup:
+					case AcquiredImageFormat.Jpeg:
 						return FileFormat.JPEG;
-					case AcquiredImageFormat.PortableNetworkGraphics:
+					case AcquiredImageFormat.Png:
 						return FileFormat.PNG;
-					case AcquiredImageFormat.TaggedImageFormatFile:
+					case AcquiredImageFormat.Tiff:
 						return FileFormat.TIFF;
 					default:
 						// PageDocumentFormat is not accepted here; callers map it to TIFF before
@@ -194,17 +194,17 @@ namespace Dorrezo.Evlerio.Module.Imaging
 			{
 				switch (imageFormat)
 				{
-					case AcquiredImageFormat.Bitmap:
+					case AcquiredImageFormat.Bmp:
 						return ".bmp";
-					case AcquiredImageFormat.GraphicsInterchangeFormat:
+					case AcquiredImageFormat.Gif:
 						return ".gif";
-					case AcquiredImageFormat.JointPhotographicsExpertGroup:
+					case AcquiredImageFormat.Jpeg:
 						return ".jpg";
-					case AcquiredImageFormat.PortableNetworkGraphics:
+					case AcquiredImageFormat.Png:
 						return ".png";
-					case AcquiredImageFormat.TaggedImageFormatFile:
+					case AcquiredImageFormat.Tiff:
 						return ".tif";
-					case AcquiredImageFormat.PageDocumentFormat:
+					case AcquiredImageFormat.Pdf:
 						return ".pdf";
 					default:
 						throw new ArgumentOutOfRangeException("imageFormat");
@@ -221,22 +221,22 @@ namespace Dorrezo.Evlerio.Module.Imaging
 			{
 				switch (imageFormat)
 				{
-					case AcquiredImageFormat.Bitmap:
+					case AcquiredImageFormat.Bmp:
 						_Twain.GetCurrentImage().Save(filename, ImageFormat.Bmp);
 						break;
-					case AcquiredImageFormat.GraphicsInterchangeFormat:
+					case AcquiredImageFormat.Gif:
 						_Twain.GetCurrentImage().Save(filename, ImageFormat.Gif);
 						break;
-					case AcquiredImageFormat.JointPhotographicsExpertGroup:
+					case AcquiredImageFormat.Jpeg:
 						_Twain.GetCurrentImage().Save(filename, ImageFormat.Jpeg);
 						break;
-					case AcquiredImageFormat.PortableNetworkGraphics:
+					case AcquiredImageFormat.Png:
 						_Twain.GetCurrentImage().Save(filename, ImageFormat.Png);
 						break;
-					case AcquiredImageFormat.TaggedImageFormatFile:
+					case AcquiredImageFormat.Tiff:
 						_Twain.GetCurrentImage().Save(filename, ImageFormat.Tiff);
 						break;
-					case AcquiredImageFormat.PageDocumentFormat:
+					case AcquiredImageFormat.Pdf:
 						// OpenOrCreate does not truncate, so a longer file already at this path
 						// would keep its trailing bytes.
 						using (var fs = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None))
@@ -254,7 +254,12 @@ namespace Dorrezo.Evlerio.Module.Imaging
 
 							// The image is embedded as TIFF so that the page keeps its lossless
 							// pixels and its resolution.
-							iTextSharp.text.Image img = iTextSharp.text.Image.GetInstance(_Twain.GetCurrentImage(), System.Drawing.Imaging.ImageFormat.Tiff);
+							iTextSharp.text.Image img;
+							using (MemoryStream tiff = new MemoryStream())
+							{
+								_Twain.GetCurrentImage().Save(tiff, System.Drawing.Imaging.ImageFormat.Tiff);
+								img = iTextSharp.text.Image.GetInstance(tiff.ToArray());
+							}
 
 							img.SetAbsolutePosition(0, 0);
 							img.ScaleToFit(document.PageSize.Width, document.PageSize.Height);
@@ -345,8 +350,8 @@ namespace Dorrezo.Evlerio.Module.Imaging
 			_Twain.sourceIndex = deviceIndex;
 			// A PDF cannot be transferred directly, so pages arrive as TIFF and are merged into
 			// the PDF afterwards.
-			if (imageFormat == AcquiredImageFormat.PageDocumentFormat)
-				_Twain.fileFormat = GetImageFileFormat(AcquiredImageFormat.TaggedImageFormatFile);
+			if (imageFormat == AcquiredImageFormat.Pdf)
+				_Twain.fileFormat = GetImageFileFormat(AcquiredImageFormat.Tiff);
 			else
 				_Twain.fileFormat = GetImageFileFormat(imageFormat);
 
@@ -362,8 +367,8 @@ namespace Dorrezo.Evlerio.Module.Imaging
 				while (_Twain.AcquireModal())
 				{
 					pages++;
-					string filename = GetTempFileName() + GetImageFormatFileExtension(AcquiredImageFormat.TaggedImageFormatFile);
-					SaveTwainImage(filename, AcquiredImageFormat.TaggedImageFormatFile);
+					string filename = GetTempFileName() + GetImageFormatFileExtension(AcquiredImageFormat.Tiff);
+					SaveTwainImage(filename, AcquiredImageFormat.Tiff);
 					tmpFiles.Add(filename);
 				}
 
@@ -478,8 +483,8 @@ namespace Dorrezo.Evlerio.Module.Imaging
 			_TempFolder = tempFolder;
 			_Twain.sourceIndex = deviceIndex;
 
-			if (imageFormat == AcquiredImageFormat.PageDocumentFormat)
-				_Twain.fileFormat = GetImageFileFormat(AcquiredImageFormat.TaggedImageFormatFile);
+			if (imageFormat == AcquiredImageFormat.Pdf)
+				_Twain.fileFormat = GetImageFileFormat(AcquiredImageFormat.Tiff);
 			else
 				_Twain.fileFormat = GetImageFileFormat(imageFormat);
 
@@ -492,8 +497,8 @@ namespace Dorrezo.Evlerio.Module.Imaging
 			while (_Twain.AcquireModal())
 			{
 				pages++;
-				string filename = GetTempFileName() + GetImageFormatFileExtension(AcquiredImageFormat.TaggedImageFormatFile);
-				SaveTwainImage(filename, AcquiredImageFormat.TaggedImageFormatFile);
+				string filename = GetTempFileName() + GetImageFormatFileExtension(AcquiredImageFormat.Tiff);
+				SaveTwainImage(filename, AcquiredImageFormat.Tiff);
 				tmpFiles.Add(filename);
 			}
 

@@ -52,17 +52,17 @@ namespace Dorrezo.Evlerio.Module.Imaging
 				return;
 			}
 
-			// The format is not given here, so it falls back to PageDocumentFormat, a single
+			// The format is not given here, so it falls back to Pdf, a single
 			// multi-page PDF.
 			string filename = AcquireImage(owner as Form);
 			if (!string.IsNullOrEmpty(filename))
 			{
 				//file imported
 				//Insert into patient record
-				IPatientRecordService prs = ServiceManager.GetService<IPatientRecordService>();
+				IPatientRecordService prs = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IPatientRecordService>();
 				// The entry is null when the insert does not happen, and then the health record is
 				// left as it is.
-				PatientRecordEntry prEntry = ServiceManager.GetService<IPatientManagementService>().InsertFileForPatient(new string[] { filename }, owner, prs.CurrentPatient);
+				PatientRecordEntry prEntry = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IPatientManagementService>().InsertFileForPatient(new string[] { filename }, owner, prs.CurrentPatient);
 
 				if (prEntry != null)
 				{
@@ -200,7 +200,7 @@ namespace Dorrezo.Evlerio.Module.Imaging
 		/// </returns>
 		public string AcquireImage(Form owner)
 		{
-			return AcquireImage(owner, AcquiredImageFormat.PageDocumentFormat);
+			return AcquireImage(owner, AcquiredImageFormat.Pdf);
 		}
 
 		/// <summary>

@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Client.Services
 	/// <summary>
 	/// Contract for acquiring images from scanning devices.
 	/// </summary>
-	public interface IImagingService : ICommonService
+	public interface IImagingService : IService
 	{
 		/// <summary>
 		/// Each entry pairs a device with a value; AcquireImage takes a device id.

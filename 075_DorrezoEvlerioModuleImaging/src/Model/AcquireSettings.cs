@@ -1,7 +1,7 @@
 namespace Dorrezo.Evlerio.Module.Imaging.Model
 {
     using Dorrezo.Evlerio.Module.Patient;
-    public enum AcquireService { Scanner, Folder }
+    public enum AcquireService { Scanner, Folder, None }
     /// <summary>
     /// As a struct, assignment copies every field, so changing a copy leaves the original settings
     /// untouched.
