@@ -102,7 +102,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule
             // resolver
 
             CodeResolver<VaccinationDescription> vaccinationResolver = new CodeResolver<VaccinationDescription>(telematicsContainer, Dorrezo.Evlerio.Services.Catalogs.Contract.Catalogues.CatalogType.Vaccination);
-            CodeResolver<AllergyDescription> allergyResolver = new CodeResolver<AllergyDescription>(telematicsContainer, Dorrezo.Evlerio.Services.Catalogs.Contract.Catalogues.CatalogType.Allergie);
+            CodeResolver<AllergyDescription> allergyResolver = new CodeResolver<AllergyDescription>(telematicsContainer, Dorrezo.Evlerio.Services.Catalogs.Contract.Catalogues.CatalogType.AllergyObservation);
 
             // communication plugin
             DiagnosisPlugin diagnosisPlugin = new DiagnosisPlugin(diagnosisStorage);

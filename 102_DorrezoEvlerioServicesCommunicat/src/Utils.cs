@@ -70,14 +70,14 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule
       {
          switch (source)
          {
-            case EntrySource.DeviceReader:
-               return CreateBitmapWithTooltip(Resources.SR.physician_entry, Resources.SR.CreatedByDevice);
-            case EntrySource.Expert:
-               return CreateBitmapWithTooltip(Resources.SR.physician_entry, Resources.SR.CreatedByExpert);
-            case EntrySource.Nonprofessional:
-               return CreateBitmapWithTooltip(Resources.SR.Laie, Resources.SR.CreatedByNonprofessional);
+            case EntrySource.Dev:
+               return CreateBitmapWithTooltip(SR.physician_entry, SR.CreatedByDevice);
+            case EntrySource.Exp:
+               return CreateBitmapWithTooltip(SR.physician_entry, SR.CreatedByExpert);
+            case EntrySource.Np:
+               return CreateBitmapWithTooltip(SR.Laie, SR.CreatedByNonprofessional);
             default:
-               return CreateBitmapWithTooltip(Resources.SR.Laie, Resources.SR.Unknown);
+               return CreateBitmapWithTooltip(SR.Laie, SR.Unknown);
          }
       }
 

@@ -72,6 +72,12 @@ namespace Infragistics.Win.Misc
         public UltraPanel() { ClientArea = new Panel { Dock = DockStyle.Fill }; Controls.Add(ClientArea); }
         public Panel ClientArea { get; private set; }
         public Appearance Appearance { get; set; } = new Appearance();
+        /// <summary>The panel's border: none (None, Default) or a plain line (every other style).</summary>
+        public new UIElementBorderStyle BorderStyle
+        {
+            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? UIElementBorderStyle.None : UIElementBorderStyle.Solid; }
+            set { base.BorderStyle = value == UIElementBorderStyle.None || value == UIElementBorderStyle.Default ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
     }
 }
 

@@ -31,6 +31,8 @@ namespace Infragistics.Win.UltraWinTree
         /// <summary>Whether a label wraps onto more lines (the plain tree shows one line).</summary>
         public DefaultableBoolean Multiline { get; set; }
         public int MaxLabelWidth { get; set; }
+        /// <summary>Space above a node; the plain tree keeps its even spacing.</summary>
+        public int NodeSpacingBefore { get; set; }
     }
 
     /// <summary>Where a column stands in the node's cell layout.</summary>

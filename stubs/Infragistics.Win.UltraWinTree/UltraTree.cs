@@ -11,6 +11,7 @@ namespace Infragistics.Win.UltraWinTree
 {
     public enum SelectType { Default, None, Single, SingleAutoDrag, Extended }
     public enum ScrollBounds { ScrollToLastItem, ScrollToFill }
+    public enum ExpandAllType { Always, OnlyNodesWithChildren }
     public enum NodeDoubleClickAction { Default, None, ToggleExpansion, ToggleExpansionWhenExpansionIndicatorVisible, SelectNode }
 
     /// <summary>A node of the tree, shown by a plain TreeNode.</summary>
@@ -65,6 +66,8 @@ namespace Infragistics.Win.UltraWinTree
             set { if (value && node.TreeView != null) node.TreeView.SelectedNode = node; }
         }
         public Override Override { get; } = new Override();
+        /// <summary>The images before the node's text; the plain tree keeps them and draws the text alone.</summary>
+        public List<object> LeftImages { get; } = new List<object>();
         public void BringIntoView() { node.EnsureVisible(); }
         /// <summary>Scrolls the node into view; the plain tree has no place to prefer for it, so the flag changes nothing.</summary>
         public void BringIntoView(bool alignWithTop) { node.EnsureVisible(); }
@@ -305,6 +308,8 @@ namespace Infragistics.Win.UltraWinTree
         public bool FullRowSelect { get { return view.FullRowSelect; } set { view.FullRowSelect = value; } }
         public int Indent { get { return view.Indent; } set { view.Indent = value; } }
         public void ExpandAll() { view.ExpandAll(); }
+        /// <summary>Expands every node; a node without children has nothing to open, so both kinds do the same.</summary>
+        public void ExpandAll(ExpandAllType type) { view.ExpandAll(); }
         public void CollapseAll() { view.CollapseAll(); }
 
         /// <summary>Ends an update; the plain tree draws at once, so the flag to draw now changes nothing.</summary>

@@ -11,6 +11,8 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.Allergy
     using Dorrezo.Communication;
     using Dorrezo.Communication.Data;
     using Dorrezo.Communication.Data.AllergyObservation;
+    // The module's own strings (Dorrezo.Common and the telematics services have an SR too).
+    using SR = Dorrezo.Evlerio.Services.Communication.TelematicsModule.SR;
 
     #endregion
 
@@ -122,7 +124,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.Allergy
         /// </summary>
         public HealthRecordEntryType RecordEntryType
         {
-            get { return HealthRecordEntryType.ALLERGY; }
+            get { return HealthRecordEntryType.Allergy; }
         }
 
         /// <summary>

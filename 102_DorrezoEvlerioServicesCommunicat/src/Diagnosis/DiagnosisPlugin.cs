@@ -9,6 +9,8 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.Diagnosis
 
     using Dorrezo.Common;
     using Dorrezo.Communication.Data;
+    // The module's own strings (Dorrezo.Common and the telematics services have an SR too).
+    using SR = Dorrezo.Evlerio.Services.Communication.TelematicsModule.SR;
 
     /// <summary>
     /// The plugin.

@@ -139,7 +139,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.Document
 
         private void TryShowPdf()
         {
-            var pdfHandlingService = ServiceManager.GetService<IPdfHandlingService>();
+            var pdfHandlingService = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IPdfHandlingService>();
             if (pdfHandlingService == null)
             {
                 _KnownFailureReason = GetErrorMessageViewerNotFound();

@@ -43,7 +43,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.Document
         {
             get
             {
-                return HealthRecordEntryType.Undefined;
+                return HealthRecordEntryType.Document;
             }
         }
 

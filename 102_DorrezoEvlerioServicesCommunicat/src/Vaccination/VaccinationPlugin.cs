@@ -46,7 +46,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsModule.Vaccination
 
         public HealthRecordEntryType RecordEntryType
         {
-            get { return HealthRecordEntryType.VaccinationEntry; }
+            get { return HealthRecordEntryType.Vaccination; }
         }
 
         public IGridElement GetGridElement()

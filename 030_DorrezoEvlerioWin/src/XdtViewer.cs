@@ -7,11 +7,12 @@ using System.Windows.Forms;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.DataExchange.Xdt;
 
-namespace Dorrezo.Evlerio.Module.Patient.Analyses
+namespace Dorrezo.Evlerio.Win
 {
     /// <summary>
     /// Shows the lines of an xDT file (BDT, GDT, CON) of the new-files list: line number, field
-    /// key and content, read with the file's own encoding (field 9206).
+    /// key and content, read with the file's own encoding (field 9206). Opened by 049's new-files list and
+    /// 102's record documents.
     /// </summary>
     public class XdtViewer : Form
     {
