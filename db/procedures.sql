@@ -5981,3 +5981,106 @@ BEGIN
 END //
 
 DELIMITER ;
+
+DELIMITER //
+
+-- Media import devices (089's profiles).
+CREATE PROCEDURE sp_GetAllImportDevices()
+BEGIN
+    SELECT d.IdImportDevice, d.DeviceType, d.DeviceName, d.DeviceShort, d.Comment, d.IconName
+        FROM ImportDevice d ORDER BY d.DeviceName;
+END //
+
+CREATE PROCEDURE sp_GetImportDeviceById(IN IdImportDevice BIGINT)
+BEGIN
+    SELECT d.IdImportDevice, d.DeviceType, d.DeviceName, d.DeviceShort, d.Comment, d.IconName
+        FROM ImportDevice d WHERE d.IdImportDevice = IdImportDevice;
+END //
+
+-- A new device's general row; returns its id.
+CREATE PROCEDURE sp_InsertImportDevice(IN DeviceType SMALLINT, IN DeviceName VARCHAR(255),
+    IN DeviceShort VARCHAR(50), IN Comment VARCHAR(1000), IN IconName VARCHAR(255))
+BEGIN
+    INSERT INTO ImportDevice (DeviceType, DeviceName, DeviceShort, Comment, IconName)
+        VALUES (DeviceType, COALESCE(DeviceName, ''), COALESCE(DeviceShort, ''), Comment, IconName);
+    SELECT LAST_INSERT_ID();
+END //
+
+CREATE PROCEDURE sp_UpdateImportDevice(IN IdImportDevice BIGINT, IN DeviceType TINYINT,
+    IN DeviceName VARCHAR(255), IN DeviceShort VARCHAR(50), IN Comment VARCHAR(1000), IN IconName VARCHAR(255))
+BEGIN
+    UPDATE ImportDevice d SET d.DeviceType = DeviceType, d.DeviceName = COALESCE(DeviceName, ''),
+        d.DeviceShort = COALESCE(DeviceShort, ''), d.Comment = Comment, d.IconName = IconName
+        WHERE d.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_DeleteImportDevice(IN IdImportDevice BIGINT)
+BEGIN
+    DELETE d FROM ImportDevice d WHERE d.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_GetImportDeviceSnapScan(IN IdImportDevice BIGINT)
+BEGIN
+    SELECT s.FilePath, s.FileFilter, s.DeleteOption, s.`Interval`, s.IncludeSubdirectories, s.EntryType,
+        s.EntryText, s.FileDescription, s.IsPolling
+        FROM ImportDeviceSnapScan s WHERE s.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_InsertImportDeviceSnapScan(IN IdImportDevice BIGINT, IN FilePath VARCHAR(1000),
+    IN FileFilter VARCHAR(255), IN DeleteOption INT, IN `Interval` INT, IN IncludeSubdirectories BOOLEAN,
+    IN EntryType VARCHAR(50), IN EntryText VARCHAR(255), IN FileDescription VARCHAR(255), IN IsPolling BOOLEAN)
+BEGIN
+    INSERT INTO ImportDeviceSnapScan (IdImportDevice, FilePath, FileFilter, DeleteOption, `Interval`,
+        IncludeSubdirectories, EntryType, EntryText, FileDescription, IsPolling)
+        VALUES (IdImportDevice, FilePath, FileFilter, COALESCE(DeleteOption, 0), COALESCE(`Interval`, 0),
+        COALESCE(IncludeSubdirectories, FALSE), EntryType, EntryText, FileDescription, COALESCE(IsPolling, FALSE));
+END //
+
+CREATE PROCEDURE sp_UpdateImportDeviceSnapScan(IN IdImportDevice BIGINT, IN FilePath VARCHAR(1000),
+    IN FileFilter VARCHAR(255), IN DeleteOption INT, IN `Interval` INT, IN IncludeSubdirectories BOOLEAN,
+    IN EntryType VARCHAR(50), IN EntryText VARCHAR(255), IN FileDescription VARCHAR(255), IN IsPolling BOOLEAN)
+BEGIN
+    UPDATE ImportDeviceSnapScan s SET s.FilePath = FilePath, s.FileFilter = FileFilter,
+        s.DeleteOption = COALESCE(DeleteOption, 0), s.`Interval` = COALESCE(`Interval`, 0),
+        s.IncludeSubdirectories = COALESCE(IncludeSubdirectories, FALSE), s.EntryType = EntryType,
+        s.EntryText = EntryText, s.FileDescription = FileDescription, s.IsPolling = COALESCE(IsPolling, FALSE)
+        WHERE s.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_DeleteImportDeviceSnapScan(IN IdImportDevice BIGINT)
+BEGIN
+    DELETE s FROM ImportDeviceSnapScan s WHERE s.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_GetImportDeviceImageGrab(IN IdImportDevice BIGINT)
+BEGIN
+    SELECT g.VideoSourceID, g.VideoInput, g.ResX, g.ResY, g.EntryType, g.EntryText, g.FileDescription
+        FROM ImportDeviceImageGrab g WHERE g.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_InsertImportDeviceImageGrab(IN IdImportDevice BIGINT, IN VideoSourceId INT,
+    IN VideoInput INT, IN ResX INT, IN ResY INT, IN EntryType VARCHAR(50), IN EntryText VARCHAR(255),
+    IN FileDescription VARCHAR(255))
+BEGIN
+    INSERT INTO ImportDeviceImageGrab (IdImportDevice, VideoSourceID, VideoInput, ResX, ResY, EntryType,
+        EntryText, FileDescription)
+        VALUES (IdImportDevice, COALESCE(VideoSourceId, 0), COALESCE(VideoInput, -1), COALESCE(ResX, 0),
+        COALESCE(ResY, 0), EntryType, EntryText, FileDescription);
+END //
+
+CREATE PROCEDURE sp_UpdateImportDeviceImageGrab(IN IdImportDevice BIGINT, IN VideoSourceId INT,
+    IN VideoInput INT, IN ResX INT, IN ResY INT, IN EntryType VARCHAR(50), IN EntryText VARCHAR(255),
+    IN FileDescription VARCHAR(255))
+BEGIN
+    UPDATE ImportDeviceImageGrab g SET g.VideoSourceID = COALESCE(VideoSourceId, 0),
+        g.VideoInput = COALESCE(VideoInput, -1), g.ResX = COALESCE(ResX, 0), g.ResY = COALESCE(ResY, 0),
+        g.EntryType = EntryType, g.EntryText = EntryText, g.FileDescription = FileDescription
+        WHERE g.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_DeleteImportDeviceImageGrab(IN IdImportDevice BIGINT)
+BEGIN
+    DELETE g FROM ImportDeviceImageGrab g WHERE g.IdImportDevice = IdImportDevice;
+END //
+
+DELIMITER ;

@@ -2462,3 +2462,39 @@ CREATE TABLE KinderUHeftDocumentation (
     LocalDocument LONGTEXT NOT NULL,
     KEY IX_KinderUHeftDocumentation_Patient (PatientId)
 );
+
+-- Media import devices (089's profiles, PhrService over 103/src/Phr/ImportDeviceDataAccess.cs):
+-- the general row of a device (DeviceType: 1 ScanSnap folder import, 2 video capture) and the
+-- row of its kind.
+CREATE TABLE ImportDevice (
+    IdImportDevice BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    DeviceType TINYINT UNSIGNED NOT NULL DEFAULT 0,
+    DeviceName VARCHAR(255) NOT NULL DEFAULT '',
+    DeviceShort VARCHAR(50) NOT NULL DEFAULT '',
+    Comment VARCHAR(1000) NULL,
+    IconName VARCHAR(255) NULL
+);
+
+CREATE TABLE ImportDeviceSnapScan (
+    IdImportDevice BIGINT NOT NULL PRIMARY KEY,
+    FilePath VARCHAR(1000) NULL,
+    FileFilter VARCHAR(255) NULL,
+    DeleteOption TINYINT UNSIGNED NOT NULL DEFAULT 0,
+    `Interval` INT NOT NULL DEFAULT 0,
+    IncludeSubdirectories BOOLEAN NOT NULL DEFAULT FALSE,
+    EntryType VARCHAR(50) NULL,
+    EntryText VARCHAR(255) NULL,
+    FileDescription VARCHAR(255) NULL,
+    IsPolling BOOLEAN NOT NULL DEFAULT FALSE
+);
+
+CREATE TABLE ImportDeviceImageGrab (
+    IdImportDevice BIGINT NOT NULL PRIMARY KEY,
+    VideoSourceID INT NOT NULL DEFAULT 0,
+    VideoInput INT NOT NULL DEFAULT -1,
+    ResX INT NOT NULL DEFAULT 0,
+    ResY INT NOT NULL DEFAULT 0,
+    EntryType VARCHAR(50) NULL,
+    EntryText VARCHAR(255) NULL,
+    FileDescription VARCHAR(255) NULL
+);

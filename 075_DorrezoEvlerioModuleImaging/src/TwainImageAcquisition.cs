@@ -178,7 +178,7 @@ namespace Dorrezo.Evlerio.Module.Imaging
 					case AcquiredImageFormat.Tiff:
 						return FileFormat.TIFF;
 					default:
-						// PageDocumentFormat is not accepted here; callers map it to TIFF before
+						// Pdf is not accepted here; callers map it to TIFF before
 						// asking for a transfer format.
 						throw new ArgumentOutOfRangeException("imageFormat");
 				}

@@ -1,13 +1,23 @@
 using System;
 using System.Collections.Generic;
+using System.Xml.Serialization;
+using Dorrezo.Evlerio.Beo.Phr;
 
 namespace Dorrezo.Evlerio.Beo.MediaImport
 {
+    /// <summary>
+    /// An import device profile (089): its general data. Setting a value marks it changed, which
+    /// the data access (103) saves as an update; a device never stored has a negative id and is
+    /// inserted.
+    /// </summary>
     [Serializable]
-    public partial class ImportDevice
+    [XmlInclude(typeof(ImportDeviceSnapScan))]
+    [XmlInclude(typeof(ImportDeviceVideoCapture))]
+    public partial class ImportDevice : DataContainer
     {
         public ImportDevice()
         {
+            IdImportDevice = -1;
         }
 
         public ImportDevice(long id, ImportDeviceType dtype, string name, string shortName, string comment, string iconName)
@@ -20,20 +30,24 @@ namespace Dorrezo.Evlerio.Beo.MediaImport
             IconName = iconName;
         }
 
-        public string Comment { get; set; }
-        public string DeviceName { get; set; }
-        public string DeviceShort { get; set; }
-        public ImportDeviceType DeviceType { get; set; }
-        public string IconName { get; set; }
+        private string _Comment;
+        public string Comment { get { return _Comment; } set { _Comment = value; Changed(); } }
+        private string _DeviceName;
+        public string DeviceName { get { return _DeviceName; } set { _DeviceName = value; Changed(); } }
+        private string _DeviceShort;
+        public string DeviceShort { get { return _DeviceShort; } set { _DeviceShort = value; Changed(); } }
+        private ImportDeviceType _DeviceType;
+        public ImportDeviceType DeviceType { get { return _DeviceType; } set { _DeviceType = value; Changed(); } }
+        private string _IconName;
+        public string IconName { get { return _IconName; } set { _IconName = value; Changed(); } }
         public long IdImportDevice { get; set; }
-        public bool IsChanged { get; set; }
         /// <summary>
         /// Takes the id the database gave the device and marks it unchanged.
         /// </summary>
-        public void Saved(long id)
+        public override void Saved(long id)
         {
             IdImportDevice = id;
-            IsChanged = false;
+            base.Saved(id);
         }
     }
 }

@@ -8,10 +8,12 @@ namespace Dorrezo.Evlerio.Beo.MediaImport
     {
         public ImportDeviceSnapScan()
         {
+            DeviceType = ImportDeviceType.SnapScan;
         }
 
         public ImportDeviceSnapScan(ImportDevice derivedFromIDevice, string filePath, string fileFilter, byte deleteOption, int interval,
             bool includeSubdirectories, string entryType, string entryText, string fileDescription, bool isPolling)
+            : this()
         {
             if (derivedFromIDevice != null)
             {
@@ -33,15 +35,24 @@ namespace Dorrezo.Evlerio.Beo.MediaImport
             IsPolling = isPolling;
         }
 
+        private int _DeleteOption;
         /// <summary>What is done with the imported files: a DeleteAfterImportOption (089, 049).</summary>
-        public int DeleteOption { get; set; }
-        public string EntryText { get; set; }
-        public string EntryType { get; set; }
-        public string FileDescription { get; set; }
-        public string FileFilter { get; set; }
-        public string FilePath { get; set; }
-        public bool IncludeSubdirectories { get; set; }
-        public int Interval { get; set; }
-        public bool IsPolling { get; set; }
+        public int DeleteOption { get { return _DeleteOption; } set { _DeleteOption = value; Changed(); } }
+        private string _EntryText;
+        public string EntryText { get { return _EntryText; } set { _EntryText = value; Changed(); } }
+        private string _EntryType;
+        public string EntryType { get { return _EntryType; } set { _EntryType = value; Changed(); } }
+        private string _FileDescription;
+        public string FileDescription { get { return _FileDescription; } set { _FileDescription = value; Changed(); } }
+        private string _FileFilter;
+        public string FileFilter { get { return _FileFilter; } set { _FileFilter = value; Changed(); } }
+        private string _FilePath;
+        public string FilePath { get { return _FilePath; } set { _FilePath = value; Changed(); } }
+        private bool _IncludeSubdirectories;
+        public bool IncludeSubdirectories { get { return _IncludeSubdirectories; } set { _IncludeSubdirectories = value; Changed(); } }
+        private int _Interval;
+        public int Interval { get { return _Interval; } set { _Interval = value; Changed(); } }
+        private bool _IsPolling;
+        public bool IsPolling { get { return _IsPolling; } set { _IsPolling = value; Changed(); } }
     }
 }
