@@ -39,6 +39,8 @@ namespace Infragistics.Win.UltraWinTree
         public CellClickAction CellClickAction { get; set; }
         /// <summary>The columns the nodes of this override hold cells for.</summary>
         public UltraTreeColumnSet ColumnSet { get; set; }
+        /// <summary>Space above a node; the plain tree keeps its even spacing.</summary>
+        public int NodeSpacingBefore { get; set; }
     }
 
     /// <summary>Where a column stands in the node's cell layout.</summary>
