@@ -6040,6 +6040,10 @@ BEGIN
             AND (s.ScheinType = 10) = (ScheinTyp = 'WELDELOR')
             AND ACC_PracticeFeeStatusOf(p.is_precaution_immunization, p.is_paid, p.paid_type,
                 p.payment_demand_print_date) = 'PaidCash';
+END //
+
+DELIMITER ;
+
 DELIMITER //
 
 -- Media import devices (089's profiles).
