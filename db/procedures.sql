@@ -5980,4 +5980,33 @@ BEGIN
     DELETE k FROM KinderUHeftDocumentation k WHERE k.DocId = DocId;
 END //
 
+-- A diagnosis of a Schein's visit (103 ScheinDiagnosisData; its schein_id names the visit) or a
+-- permanent one taken into it (continuous), returning its id; and its removal.
+CREATE PROCEDURE sp_insertScheinDiagnosis(IN date DATETIME, IN schein_id BIGINT, IN mandator_id BIGINT,
+    IN FK6003 INT, IN FK6004 INT, IN FK6006 TEXT, IN FK6008 TEXT, IN custom_diagnosis_id BIGINT,
+    IN schein_IsRelevant BOOLEAN)
+BEGIN
+    INSERT INTO ScheinDiagnosis (date, patient_visit_id, mandator_id, FK6003, FK6004, FK6006, FK6008,
+            custom_diagnosis_id, continuous, IsRelevant)
+        VALUES (date, schein_id, mandator_id, FK6003, FK6004, FK6006, FK6008, custom_diagnosis_id, FALSE,
+            COALESCE(schein_IsRelevant, TRUE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_insertScheinDiagnosisContinuous(IN date DATETIME, IN schein_id BIGINT, IN mandator_id BIGINT,
+    IN FK6003 INT, IN FK6004 INT, IN FK6006 TEXT, IN FK6008 TEXT, IN custom_diagnosis_id BIGINT,
+    IN schein_IsRelevant BOOLEAN)
+BEGIN
+    INSERT INTO ScheinDiagnosis (date, patient_visit_id, mandator_id, FK6003, FK6004, FK6006, FK6008,
+            custom_diagnosis_id, continuous, IsRelevant)
+        VALUES (date, schein_id, mandator_id, FK6003, FK6004, FK6006, FK6008, custom_diagnosis_id, TRUE,
+            COALESCE(schein_IsRelevant, TRUE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_deleteScheinDiagnosis(IN schein_diagnosis_id BIGINT)
+BEGIN
+    DELETE s FROM ScheinDiagnosis s WHERE s.schein_diagnosis_id = schein_diagnosis_id;
+END //
+
 DELIMITER ;

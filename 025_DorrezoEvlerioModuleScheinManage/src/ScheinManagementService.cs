@@ -47,11 +47,11 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             // Handlers are attached only after the service manager has finished initializing,
             // because the accounting services are looked up from it and may not exist while the
             // constructor runs.
-            Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IKVDTAccountingService>().ScheineAccounted += new EventHandler<ScheineAccountedEventArgs>(KvdtService_ScheineAccounted);
-            // The family-doctor service may be unavailable when initialization completes. Its
-            // failure is only traced, so the accounting subscription made just above still stands.
+            // The KVDT accounting service (017's module registers it) and the family-doctor service
+            // may be unavailable when initialization completes; a failure is only traced.
             try
             {
+                Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IKVDTAccountingService>().ScheineAccounted += new EventHandler<ScheineAccountedEventArgs>(KvdtService_ScheineAccounted);
                 HaService.ScheineAccounted += new EventHandler<ScheineAccountedEventArgs>(KvdtService_ScheineAccounted);
             }
             catch (Exception ex)
