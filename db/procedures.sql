@@ -5981,3 +5981,97 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- =======================================================================================
+-- issue 21: a patient's insurance card stored (103 DataAccessKvk.InsertKVK, which 091's
+-- Import service calls) and a patient's permanent diagnoses (103 PermanentDiagnosisData,
+-- the Diagnoses service's SavePermanentDiagnosis, UpdatePermanentDiagnosis,
+-- DeletePermanentDiagnosis, GetPermanentDiagnosisByPatient, PermanentDiagnosisAlreadyExist).
+-- =======================================================================================
+DELIMITER //
+
+CREATE PROCEDURE PM_InsertKvk(IN PatientID BIGINT, IN CostCenterID BIGINT, IN CardType SMALLINT,
+    IN MembershipID VARCHAR(20), IN HistoricalKVKNumber VARCHAR(20), IN KVName VARCHAR(100),
+    IN Versichertenstatus VARCHAR(10), IN Statusergaenzung VARCHAR(10), IN IK VARCHAR(20),
+    IN ValidUntil DATETIME, IN LastRead DATETIME, IN Quarter DATETIME, IN VKNR VARCHAR(10),
+    IN WOP VARCHAR(10), IN WLC VARCHAR(10), IN IsApproved BOOLEAN, IN ReaderApprovalNumber VARCHAR(50),
+    IN IsIntercepted BOOLEAN, IN InsuranceType INT, IN InsurantType INT, IN CDMVersion VARCHAR(20),
+    IN ValidFrom DATETIME, IN BesPersonengruppe INT, IN DmpKennzeichen INT, IN OriginalKVName VARCHAR(100),
+    IN City VARCHAR(100), IN Country VARCHAR(50), IN DateOfBirth VARCHAR(10), IN FirstName VARCHAR(100),
+    IN Name VARCHAR(100), IN NameAffix VARCHAR(50), IN ZipCode VARCHAR(20), IN ZipCodeSubstitute VARCHAR(20),
+    IN Title VARCHAR(50), IN Gender SMALLINT, IN ImportDate DATETIME, IN Street VARCHAR(100),
+    IN Hausnummer VARCHAR(20), IN AnschriftZusatz VARCHAR(100), IN Vorsatzwort VARCHAR(50),
+    IN Postfach VARCHAR(20), IN PostfachCity VARCHAR(100), IN PostfachWLC VARCHAR(10),
+    IN PostfachZipCode VARCHAR(20), IN Visible BOOLEAN, IN HaseEB BOOLEAN)
+BEGIN
+    INSERT INTO KVK (PatientID, CostCenterID, CardType, MembershipID, HistoricalKVKNumber, KVName,
+            Versichertenstatus, Statusergaenzung, IK, ValidUntil, LastRead, Quarter, VKNR, WOP, WLC,
+            IsApproved, ReaderApprovalNumber, IsIntercepted, InsuranceType, InsurantType, CDMVersion,
+            ValidFrom, BesPersonengruppe, DmpKennzeichen, OriginalKVName, City, Country, DateOfBirth,
+            FirstName, Name, NameAffix, ZipCode, ZipCodeSubstitute, Title, Gender, ImportDate, Street,
+            Hausnummer, AnschriftZusatz, Vorsatzwort, Postfach, PostfachCity, PostfachWLC,
+            PostfachZipCode, Visible, HaseEB)
+        VALUES (PatientID, CostCenterID, CardType, MembershipID, HistoricalKVKNumber, KVName,
+            Versichertenstatus, Statusergaenzung, IK, ValidUntil, LastRead, Quarter, VKNR, WOP, WLC,
+            IsApproved, ReaderApprovalNumber, IsIntercepted, InsuranceType, InsurantType, CDMVersion,
+            ValidFrom, BesPersonengruppe, DmpKennzeichen, OriginalKVName, City, Country, DateOfBirth,
+            FirstName, Name, NameAffix, ZipCode, ZipCodeSubstitute, Title, Gender, ImportDate, Street,
+            Hausnummer, AnschriftZusatz, Vorsatzwort, Postfach, PostfachCity, PostfachWLC,
+            PostfachZipCode, COALESCE(Visible, TRUE), HaseEB);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- A permanent diagnosis: refused (error_message) where the patient holds one of the same
+-- custom diagnosis, sureness and side, as PermanentDiagnosisAlreadyExist finds it.
+CREATE PROCEDURE sp_insertContinuousDiagnosis(IN FK3673 VARCHAR(20), IN FK3674 INT, IN FK3675 INT,
+    IN FK3676 TEXT, IN FK3677 TEXT, IN `date` DATETIME, IN patient_nr BIGINT, IN custom_diagnosis_id BIGINT,
+    IN PermanentlyAcctable BOOLEAN, IN error_message VARCHAR(500))
+BEGIN
+    DECLARE msg VARCHAR(500) DEFAULT COALESCE(error_message, 'Duplicate permanent diagnosis');
+    IF EXISTS (SELECT 1 FROM ContinuousDiagnosis c WHERE c.patient_nr = patient_nr
+            AND c.custom_diagnosis_id = custom_diagnosis_id AND c.FK3674 = FK3674 AND c.FK3675 = FK3675) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = msg;
+    END IF;
+    INSERT INTO ContinuousDiagnosis (FK3673, FK3674, FK3675, FK3676, FK3677, date, patient_nr,
+            custom_diagnosis_id, PermanentlyAcctable)
+        VALUES (FK3673, COALESCE(FK3674, 0), COALESCE(FK3675, 0), FK3676, FK3677, `date`, patient_nr,
+            custom_diagnosis_id, COALESCE(PermanentlyAcctable, FALSE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_updateContinuousDiagnosis(IN continuous_diagnosis_id BIGINT, IN FK3674 INT, IN FK3675 INT,
+    IN FK3676 TEXT, IN FK3677 TEXT, IN `date` DATETIME, IN PermanentlyAcctable BOOLEAN)
+BEGIN
+    UPDATE ContinuousDiagnosis c SET c.FK3674 = COALESCE(FK3674, 0), c.FK3675 = COALESCE(FK3675, 0),
+        c.FK3676 = FK3676, c.FK3677 = FK3677, c.date = `date`,
+        c.PermanentlyAcctable = COALESCE(PermanentlyAcctable, FALSE)
+        WHERE c.continuous_diagnosis_id = continuous_diagnosis_id;
+END //
+
+CREATE PROCEDURE sp_deleteContinuousDiagnosis(IN continuous_diagnosis_id BIGINT)
+BEGIN
+    DELETE c FROM ContinuousDiagnosis c WHERE c.continuous_diagnosis_id = continuous_diagnosis_id;
+END //
+
+-- A patient's permanent diagnoses with their custom diagnoses; InCatalog: the catalogue holds the code.
+CREATE PROCEDURE sp_getContinuousDiagnosisByPatient(IN patient_nr BIGINT)
+BEGIN
+    SELECT c.continuous_diagnosis_id, c.FK3673, c.FK3674, c.FK3675, c.FK3676, c.FK3677, c.date,
+        c.patient_nr, c.custom_diagnosis_id, c.PermanentlyAcctable, d.custom_diagnosis_text, d.FK6003,
+        d.FK6004, d.FK6006, d.FK6008, d.patient_nr AS custom_patient_nr, d.schein_id, d.mandator_id,
+        d.create_date, d.fk6001, d.fk6100, d.fk6103, d.fk6126, d.fk6127, d.fk6128, d.fk6129, d.fk6130,
+        d.fk6131, d.fk6132, d.fk6133, d.accountable_diagnosis, d.AmbulantCodingConventions,
+        EXISTS (SELECT 1 FROM IcdDiagnosis i WHERE i.fk6001 = d.fk6001) AS InCatalog
+        FROM ContinuousDiagnosis c JOIN CustomDiagnosis d ON d.custom_diagnosis_id = c.custom_diagnosis_id
+        WHERE c.patient_nr = patient_nr ORDER BY c.continuous_diagnosis_id;
+END //
+
+CREATE PROCEDURE sp_getContinuousDiagnosisByDetails(IN custom_diagnosis_id BIGINT, IN patient_nr BIGINT,
+    IN FK3674 VARCHAR(10), IN FK3675 VARCHAR(10))
+BEGIN
+    SELECT c.continuous_diagnosis_id FROM ContinuousDiagnosis c
+        WHERE c.custom_diagnosis_id = custom_diagnosis_id AND c.patient_nr = patient_nr
+            AND c.FK3674 = FK3674 AND c.FK3675 = FK3675;
+END //
+
+DELIMITER ;

@@ -3,8 +3,8 @@ using Dorrezo.Evlerio.ServiceHostCore;
 namespace Dorrezo.Evlerio.ServerModule.Import
 {
     /// <summary>
-    /// The server module of the import contract (091): serves BDTImportLogService under the name
-    /// its client proxy (BDTImportLogServiceProxy) calls.
+    /// The server module of the import contract (091): serves Import and BDTImportLogService under
+    /// the names their client proxies (ImportServiceProxy, BDTImportLogServiceProxy) call.
     /// </summary>
     public class ModuleInitialization : IServiceModule
     {
@@ -14,6 +14,7 @@ namespace Dorrezo.Evlerio.ServerModule.Import
 
         public void RegisterServices(IServices services)
         {
+            services.Add("Import", typeof(ImportService));
             services.Add("BDTImportLogService", typeof(BDTImportLogService));
         }
     }
