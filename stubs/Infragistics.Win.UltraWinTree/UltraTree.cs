@@ -11,7 +11,6 @@ namespace Infragistics.Win.UltraWinTree
 {
     public enum SelectType { Default, None, Single, SingleAutoDrag, Extended }
     public enum ScrollBounds { ScrollToLastItem, ScrollToFill }
-    public enum ExpandAllType { Always, OnlyNodesWithChildren }
     public enum NodeDoubleClickAction { Default, None, ToggleExpansion, ToggleExpansionWhenExpansionIndicatorVisible, SelectNode }
 
     /// <summary>A node of the tree, shown by a plain TreeNode.</summary>
