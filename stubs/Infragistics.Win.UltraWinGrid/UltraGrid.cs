@@ -495,14 +495,18 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Lets a caller add to or change the elements of the headers, rows and cells.</summary>
         public IUIElementCreationFilter CreationFilter { get; set; }
 
+        private object dataSource;
         public object DataSource
         {
-            get { return View.DataSource; }
+            get { return dataSource ?? View.DataSource; }
             set
             {
                 rows.Clear();
                 if (View.BindingContext == null) View.BindingContext = BindingContext ?? new BindingContext();
-                View.DataSource = value;
+                dataSource = value;
+                // A data set bound without a data member shows its first table as band 0.
+                System.Data.DataSet set = value as System.Data.DataSet;
+                View.DataSource = set != null && string.IsNullOrEmpty(View.DataMember) && set.Tables.Count > 0 ? set.Tables[0] : value;
             }
         }
 
