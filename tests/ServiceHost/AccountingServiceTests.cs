@@ -129,18 +129,18 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             DateTime from = new DateTime(2024, 4, 1), until = new DateTime(2024, 6, 30, 23, 59, 59);
             try
             {
-                using (var proxy = _Host.Address(new PracticeFeeServiceProxy(), "PracticeFeeService"))
-                {
-                    PracticeFeeStateOverView[] all = proxy.GetPracticeFeeState(from, until, "GKV", "All", "72", _CostCenterId);
-                    Assert.Equal(new[] { "PaidCash", "DemandBillExpired" }, all.Select(s => s.State));
-                    Assert.Equal(new object[] { patientId, name + ", Max", "03041960", "02.05.2024", 0 }, new object[] { all[0].PatientId, all[0].PatientName, all[0].Birthdate, all[0].StateDetail, all[0].ScheinTyp });
-                    Assert.Equal(all[1].PracticeFeeId, proxy.GetPracticeFeeState(from, until, "GKV", "DemandBillExpired", "72", _CostCenterId).Single().PracticeFeeId);
-                    Assert.Equal(new object[] { "Open", 10 }, proxy.GetPracticeFeeState(from, until, "WELDELOR", "All", "72", _CostCenterId).Select(s => new object[] { s.State, s.ScheinTyp }).Single());
-                    Assert.Empty(proxy.GetPracticeFeeState(from, until, "GKV", "All", "72", _CostCenterId + 1));
+                // 017's client practice fee service, as its practice-fee-status screen calls it, over 037's proxy.
+                Dorrezo.Common.Services.ServiceManager.AddServiceFactory(new Dorrezo.Common.Services.StaticChannelFactory(typeof(IPracticeFeeService), _Host.Address(new PracticeFeeServiceProxy(), "PracticeFeeService")));
+                var service = new Dorrezo.Evlerio.Module.Accounting.PracticeFee.PracticeFeeService();
+                PracticeFeeStateOverView[] all = service.GetPracticeFeeStateOverview(from, until, "GKV", "All", "72", _CostCenterId);
+                Assert.Equal(new[] { "PaidCash", "DemandBillExpired" }, all.Select(s => s.State));
+                Assert.Equal(new object[] { patientId, name + ", Max", "03041960", "02.05.2024", 0 }, new object[] { all[0].PatientId, all[0].PatientName, all[0].Birthdate, all[0].StateDetail, all[0].ScheinTyp });
+                Assert.Equal(all[1].PracticeFeeId, service.GetPracticeFeeStateOverview(from, until, "GKV", "DemandBillExpired", "72", _CostCenterId).Single().PracticeFeeId);
+                Assert.Equal(new object[] { "Open", 10 }, service.GetPracticeFeeStateOverview(from, until, "WELDELOR", "All", "72", _CostCenterId).Select(s => new object[] { s.State, s.ScheinTyp }).Single());
+                Assert.Empty(service.GetPracticeFeeStateOverview(from, until, "GKV", "All", "72", _CostCenterId + 1));
 
-                    Assert.Equal(10, proxy.GetPracticeFeePaidCash(from, until, "GKV", _CostCenterId));
-                    Assert.Equal(0, proxy.GetPracticeFeePaidCash(from, until, "WELDELOR", _CostCenterId));
-                }
+                Assert.Equal(10, service.GetPracticeFeePaidCash(from, until, "GKV", _CostCenterId));
+                Assert.Equal(0, service.GetPracticeFeePaidCash(from, until, "WELDELOR", _CostCenterId));
             }
             finally
             {
