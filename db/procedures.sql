@@ -5980,4 +5980,44 @@ BEGIN
     DELETE k FROM KinderUHeftDocumentation k WHERE k.DocId = DocId;
 END //
 
+-- ---------------------------------------------------------------------------------------
+-- Telematics connector settings (issue 20: 049's card-reader buttons and connector status,
+-- 105's GetAllConnectorConfigurationProfiles over 103/src/Telematik/TI_DataAccess.cs, which
+-- reads each profile's configuration and context by id).
+CREATE PROCEDURE TI_GetAllConnectorConfigurationProfiles()
+BEGIN
+    SELECT p.* FROM ssc_Connector_Configuration_Profile p ORDER BY p.ProfileName;
+END //
+
+CREATE PROCEDURE TI_GetConnectorConfigurationByID(IN ConnectorConfigurationID BIGINT)
+BEGIN
+    SELECT c.* FROM ssc_Connector_Configuration c WHERE c.ConnectorConfigurationID = ConnectorConfigurationID;
+END //
+
+CREATE PROCEDURE TI_GetConnectorContextByID(IN ConnectorContextID BIGINT)
+BEGIN
+    SELECT c.* FROM ssc_Connector_Context c WHERE c.ConnectorContextID = ConnectorContextID;
+END //
+
+-- ---------------------------------------------------------------------------------------
+-- Waiting rooms (issue 20: 105's WaitingRoomService over
+-- 103/src/PatientManagement/DataAccessWaitingRoom.cs; 049 clears the rooms at its start and
+-- lists them in its search menu).
+-- The entries of the rooms marked ClearEveryDay that were made before today.
+CREATE PROCEDURE PM_WR_ClearEveryDay()
+BEGIN
+    DELETE e FROM PM_WaitingRoomEntry e JOIN PM_WaitingRoom w ON w.WaitingRoomID = e.WaitingRoomID
+        WHERE w.ClearEveryDay = 1 AND e.Time < CURDATE();
+END //
+
+-- The rooms of an organisation's cost center; the annex only where one is given.
+CREATE PROCEDURE PM_WR_GetWRs(IN OrganisationID BIGINT, IN CostCenterId BIGINT, IN CostCenterAnnexId BIGINT)
+BEGIN
+    SELECT w.* FROM PM_WaitingRoom w
+        WHERE (w.OrganisationID = OrganisationID OR w.OrganisationID IS NULL)
+          AND (w.CostCenterId = CostCenterId OR w.CostCenterId IS NULL)
+          AND (CostCenterAnnexId IS NULL OR w.CostCenterAnnexId = CostCenterAnnexId)
+        ORDER BY w.Sorting, w.WaitingRoomName;
+END //
+
 DELIMITER ;

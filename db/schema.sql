@@ -2462,3 +2462,96 @@ CREATE TABLE KinderUHeftDocumentation (
     LocalDocument LONGTEXT NOT NULL,
     KEY IX_KinderUHeftDocumentation_Patient (PatientId)
 );
+
+-- The telematics connector settings (issue 20: 049's card-reader buttons and options read them
+-- through 105's PatientManagementService over 103/src/Telematik/TI_DataAccess.cs): connector
+-- configurations, contexts and the profiles that join one of each to a card terminal.
+CREATE TABLE ssc_Connector_Configuration (
+    ConnectorConfigurationID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ConfigurationName VARCHAR(200) NULL,
+    ConnectorAddress VARCHAR(255) NULL,
+    ConnectorPort INT NULL,
+    UseSecureConnection BIT NULL,
+    ClientAuthentificationType INT NULL,
+    BasicAuthUsername VARCHAR(200) NULL,
+    BasicAuthPasswort VARCHAR(200) NULL,
+    CertificateStoreLocation INT NULL,
+    CertificateStoreName INT NULL,
+    CertificateThumbPrint VARCHAR(100) NULL,
+    ServerCertificateThumbPrint VARCHAR(100) NULL,
+    AuthCertificateFromDirectImport LONGBLOB NULL,
+    RelaxServerCertificateValidation BIT NULL,
+    EventSvcEndpoint VARCHAR(500) NULL,
+    KvkSvcEndpoint VARCHAR(500) NULL,
+    VsdSvcEndpoint VARCHAR(500) NULL,
+    CardSvcEndpoint VARCHAR(500) NULL,
+    SignatureSvcEndpoint VARCHAR(500) NULL,
+    NewSignatureSvcEndpoint VARCHAR(500) NULL,
+    AuthSignatureSvcEndpoint VARCHAR(500) NULL,
+    CertificateSvcEndpoint VARCHAR(500) NULL,
+    PHRSvcEndpoint VARCHAR(500) NULL,
+    NFDSvcEndpoint VARCHAR(500) NULL,
+    DPESvcEndpoint VARCHAR(500) NULL,
+    PHRManagementSvcEndpoint VARCHAR(500) NULL,
+    ConnectorProductVersion VARCHAR(100) NULL,
+    ConnectorProductName VARCHAR(200) NULL,
+    CertificateExpiryDate DATETIME NULL
+);
+
+CREATE TABLE ssc_Connector_Context (
+    ConnectorContextID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ContextName VARCHAR(200) NULL,
+    MandantID VARCHAR(100) NULL,
+    ClientSystemID VARCHAR(100) NULL,
+    WorkplaceID VARCHAR(100) NULL,
+    UserID VARCHAR(100) NULL
+);
+
+CREATE TABLE ssc_Connector_Configuration_Profile (
+    ConnectorConfigurationProfileID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ProfileName VARCHAR(200) NULL,
+    ConnectorConfigurationID BIGINT NULL,
+    ConnectorContextID BIGINT NULL,
+    CardTerminalID VARCHAR(100) NULL,
+    SlotID VARCHAR(20) NULL,
+    PrimaryTerminalName VARCHAR(200) NULL,
+    SecondaryCardTerminalID VARCHAR(100) NULL,
+    SecondaryCTSlotID VARCHAR(20) NULL,
+    SecondaryTerminalName VARCHAR(200) NULL,
+    ReadOnlineReceiptIfPossible BIT NULL,
+    VSDUpdateStrategy INT NULL,
+    CertificateExpiryDate DATETIME NULL
+);
+
+-- Waiting rooms and their entries (issue 20: 049's search menu lists the rooms, its start clears
+-- the rooms marked ClearEveryDay; 105's WaitingRoomService over
+-- 103/src/PatientManagement/DataAccessWaitingRoom.cs). Priority is a WaitingPriority.
+CREATE TABLE PM_WaitingRoom (
+    WaitingRoomID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ParentWaitingRoomID BIGINT NULL,
+    WaitingRoomName VARCHAR(200) NULL,
+    Description VARCHAR(500) NULL,
+    IsActive BOOLEAN NOT NULL DEFAULT 1,
+    ClearEveryDay BOOLEAN NOT NULL DEFAULT 0,
+    ClearAfterCall BOOLEAN NOT NULL DEFAULT 0,
+    IsCategory BOOLEAN NOT NULL DEFAULT 0,
+    IsSchedule BOOLEAN NOT NULL DEFAULT 0,
+    Sorting INT NULL,
+    OrganisationID BIGINT NULL,
+    CostCenterId BIGINT NULL,
+    CostCenterAnnexId BIGINT NULL,
+    Is_eTSWaitingRoom BOOLEAN NOT NULL DEFAULT 0
+);
+
+CREATE TABLE PM_WaitingRoomEntry (
+    WaitingRoomEntryID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    WaitingRoomID BIGINT NOT NULL,
+    PatientID BIGINT NOT NULL,
+    Time DATETIME NOT NULL,
+    Priority TINYINT UNSIGNED NOT NULL DEFAULT 0,
+    Note VARCHAR(1000) NULL,
+    UserID BIGINT NOT NULL DEFAULT 0,
+    QueueNumber BIGINT NOT NULL DEFAULT 0,
+    IsDate BOOLEAN NOT NULL DEFAULT 0,
+    KEY IX_PM_WaitingRoomEntry_Room (WaitingRoomID, PatientID)
+);

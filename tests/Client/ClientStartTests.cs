@@ -73,7 +73,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                     Dictionary<string, ModuleLoadState> states = AppRuntime.StartModules(section);
                     Form mainWindow = AppRuntime.MainWindow;
                     Assert.Equal(names, states.Keys.ToList());
-                    Assert.All(states, s => Assert.True(s.Value == ModuleLoadState.ModuleLoaded, s.Key + ": " + s.Value));
+                    Assert.All(states, s => Assert.True(s.Value == ModuleLoadState.ModuleLoaded, s.Key + ": " + s.Value + string.Join("\n", errorDialogs)));
 
                     // The client services initialized against the host (InitializeServices threw
                     // otherwise): the printing service's proxy is registered.
