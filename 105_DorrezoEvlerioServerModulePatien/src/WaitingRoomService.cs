@@ -15,7 +15,7 @@ namespace Dorrezo.Evlerio.ServerModule.PatientManagement
     /// Each web method opens its own DbContext and disposes it before returning, so no connection
     /// or state is shared between calls or kept on the service instance.
     /// </summary>
-    [WebService(Name = "WaitingRoomService", Namespace = "http://vendor.example/p4m")]
+    [WebService(Name = "WaitingRoomService", Namespace = "http://dorrezo.example/p4m")]
     [PolicyAttribute("ServerPolicy")]
     public class WaitingRoomService : IWaitingRoomService, IDisposable
     {
