@@ -6075,3 +6075,149 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- =======================================================================================
+-- issue 21: the diagnoses given on a Schein (103 ScheinDiagnosisData, the Diagnoses service's
+-- SaveScheinDiagnosisAndPhrEntry, EditScheinDiagnosisAndPhrEntry, DeleteScheinDiagnosisAndPhrEntry,
+-- GetScheinDiagnosisById, GetAllDiagnosisOfPatient, ScheinDiagnosisAlreadyExist,
+-- GetScheinDiagnosesByDiagnosesAndPatient) and the Schein of a visit (103 ScheinDataAccess).
+-- A diagnosis is given at a visit: 103 sends and reads the visit's id as schein_id (the row's
+-- patient_visit_id). The rows as GetScheinDiagnosisByData reads them: see sp_getAllDiagnosisOfSchein.
+-- (Inserting and deleting one: sp_insertScheinDiagnosis, sp_insertScheinDiagnosisContinuous,
+-- sp_deleteScheinDiagnosis, written beside 025.)
+-- =======================================================================================
+DELIMITER //
+
+CREATE PROCEDURE sp_GetScheinByIdPatientVisit(IN IDPatientVisit BIGINT)
+BEGIN
+    SELECT s.* FROM ScheinRow s JOIN PatientVisit v ON v.IdSchein = s.ScheinId
+        WHERE v.IdPatientVisit = IDPatientVisit;
+END //
+
+CREATE PROCEDURE sp_updateScheinDiagnosisWithRelevance(IN schein_diagnosis_id BIGINT, IN `date` DATETIME,
+    IN schein_id BIGINT, IN mandator_id BIGINT, IN FK6003 INT, IN FK6004 INT, IN custom_diagnosis_id BIGINT,
+    IN FK6006 TEXT, IN FK6008 TEXT, IN continuous BOOLEAN, IN schein_IsRelevant BOOLEAN)
+BEGIN
+    UPDATE ScheinDiagnosis sd SET sd.date = `date`, sd.patient_visit_id = schein_id, sd.mandator_id = mandator_id,
+        sd.FK6003 = COALESCE(FK6003, 0), sd.FK6004 = COALESCE(FK6004, 0), sd.custom_diagnosis_id = custom_diagnosis_id,
+        sd.FK6006 = FK6006, sd.FK6008 = FK6008, sd.continuous = COALESCE(continuous, FALSE),
+        sd.IsRelevant = COALESCE(schein_IsRelevant, TRUE)
+        WHERE sd.schein_diagnosis_id = schein_diagnosis_id;
+END //
+
+-- The rows of the four readers below: a Schein diagnosis with its visit's Schein and patient.
+CREATE PROCEDURE sp_selectScheinDiagnoses(IN schein_diagnosis_id BIGINT, IN patient_id BIGINT,
+    IN schein_id BIGINT, IN fk6001 VARCHAR(20), IN custom_diagnosis_id BIGINT)
+BEGIN
+    SELECT sd.schein_diagnosis_id, sd.date AS schein_date, sd.patient_visit_id, sd.mandator_id,
+        sd.FK6003 AS schein_FK6003, sd.FK6004 AS schein_FK6004, sd.FK6006 AS schein_FK6006,
+        sd.FK6008 AS schein_FK6008, sd.continuous, sd.IsRelevant AS schein_IsRelevant,
+        c.custom_diagnosis_id, c.custom_diagnosis_text, c.FK6003, c.FK6004, c.FK6006, c.FK6008,
+        s.PatientId AS patient_nr, sd.patient_visit_id AS schein_id, c.create_date,
+        COALESCE(c.fk6001, '') AS fk6001, COALESCE(c.fk6100, '') AS fk6100, COALESCE(c.fk6103, '') AS fk6103,
+        COALESCE(c.fk6126, '') AS fk6126, COALESCE(c.fk6127, '') AS fk6127,
+        COALESCE(c.fk6128, '') AS fk6128, COALESCE(c.fk6129, '') AS fk6129,
+        COALESCE(c.fk6130, '') AS fk6130, COALESCE(c.fk6131, '') AS fk6131,
+        COALESCE(c.fk6132, '') AS fk6132, COALESCE(c.fk6133, '') AS fk6133,
+        c.accountable_diagnosis, COALESCE(c.AmbulantCodingConventions, '') AS AmbulantCodingConventions
+        FROM ScheinDiagnosis sd
+        JOIN PatientVisit v ON v.IdPatientVisit = sd.patient_visit_id
+        JOIN Schein s ON s.ScheinId = v.IdSchein
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = sd.custom_diagnosis_id
+        WHERE (schein_diagnosis_id IS NULL OR sd.schein_diagnosis_id = schein_diagnosis_id)
+            AND (patient_id IS NULL OR s.PatientId = patient_id)
+            AND (schein_id IS NULL OR v.IdSchein = schein_id)
+            AND (fk6001 IS NULL OR c.fk6001 = fk6001)
+            AND (custom_diagnosis_id IS NULL OR sd.custom_diagnosis_id = custom_diagnosis_id)
+        ORDER BY sd.date, sd.schein_diagnosis_id;
+END //
+
+CREATE PROCEDURE sp_getScheinDiagnosisByID(IN schein_diagnosis_id BIGINT)
+BEGIN
+    CALL sp_selectScheinDiagnoses(schein_diagnosis_id, NULL, NULL, NULL, NULL);
+END //
+
+CREATE PROCEDURE sp_getAllDiagnosisOfPatient(IN patient_id BIGINT)
+BEGIN
+    CALL sp_selectScheinDiagnoses(NULL, patient_id, NULL, NULL, NULL);
+END //
+
+-- A Schein's diagnoses of a code (the Schein's own id).
+CREATE PROCEDURE sp_getScheinDiagnosisBySchein(IN schein_id BIGINT, IN fk6001 VARCHAR(20))
+BEGIN
+    CALL sp_selectScheinDiagnoses(NULL, NULL, schein_id, fk6001, NULL);
+END //
+
+CREATE PROCEDURE sp_getScheinDiagnosesByDiagnosisAndPatient(IN patient_nr BIGINT, IN custom_diagnosis_id BIGINT)
+BEGIN
+    CALL sp_selectScheinDiagnoses(NULL, patient_nr, NULL, NULL, custom_diagnosis_id);
+END //
+
+DELIMITER ;
+
+-- =======================================================================================
+-- issue 21: the permanent diagnoses taken onto a Schein (103 PermanentDiagnosisData, the
+-- Diagnoses service's SavePermanentScheinDiagnosisAndPhrEntry, EditPermanentScheinDiagnosisAndPhrEntry,
+-- DeletePermanentScheinDiagnosis, GetPermanentScheinDiagnosisOfPermanentDiagnosis); the rows as
+-- sp_getContinuousDiagnosesOfSchein gives them.
+-- =======================================================================================
+DELIMITER //
+
+CREATE PROCEDURE sp_insertContinuousDiagnosisScheinReference(IN continuous_diagnosis_id BIGINT, IN schein_id BIGINT,
+    IN `date` DATETIME, IN FK3674 INT, IN FK3675 INT, IN FK3676 TEXT, IN FK3677 TEXT,
+    IN ContinuousDiagnosisScheinIsRelevant BOOLEAN)
+BEGIN
+    INSERT INTO ContinuousDiagnosisSchein (continuous_diagnosis_id, ScheinId, Date, FK3674, FK3675, FK3676,
+            FK3677, IsRelevant)
+        VALUES (continuous_diagnosis_id, schein_id, `date`, COALESCE(FK3674, 0), COALESCE(FK3675, 0), FK3676,
+            FK3677, COALESCE(ContinuousDiagnosisScheinIsRelevant, TRUE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_UpdateContinuousDiagnosisScheinWithRelevance(IN ContinuousDiagnosisScheinId BIGINT,
+    IN ContinuousDiagnosisScheinFK3674 INT, IN ContinuousDiagnosisScheinFK3675 INT,
+    IN ContinuousDiagnosisScheinFK3676 TEXT, IN ContinuousDiagnosisScheinFK3677 TEXT,
+    IN ContinuousDiagnosisScheinIsRelevant BOOLEAN)
+BEGIN
+    UPDATE ContinuousDiagnosisSchein cs SET cs.FK3674 = COALESCE(ContinuousDiagnosisScheinFK3674, 0),
+        cs.FK3675 = COALESCE(ContinuousDiagnosisScheinFK3675, 0), cs.FK3676 = ContinuousDiagnosisScheinFK3676,
+        cs.FK3677 = ContinuousDiagnosisScheinFK3677, cs.IsRelevant = COALESCE(ContinuousDiagnosisScheinIsRelevant, TRUE)
+        WHERE cs.ContinuousDiagnosisScheinId = ContinuousDiagnosisScheinId;
+END //
+
+CREATE PROCEDURE sp_deleteContinuousDiagnosisScheinReference(IN ContinuousDiagnosisScheinId BIGINT)
+BEGIN
+    DELETE cs FROM ContinuousDiagnosisSchein cs WHERE cs.ContinuousDiagnosisScheinId = ContinuousDiagnosisScheinId;
+END //
+
+CREATE PROCEDURE sp_selectContinuousDiagnosisSchein(IN ContinuousDiagnosisScheinId BIGINT, IN continuous_diagnosis_id BIGINT)
+BEGIN
+    SELECT cs.ContinuousDiagnosisScheinId, cs.ScheinId AS ContinuousDiagnosisScheinScheinId,
+        cs.Date AS ContinuousDiagnosisScheinDate, cs.FK3674 AS ContinuousDiagnosisScheinFK3674,
+        cs.FK3675 AS ContinuousDiagnosisScheinFK3675, cs.FK3676 AS ContinuousDiagnosisScheinFK3676,
+        cs.FK3677 AS ContinuousDiagnosisScheinFK3677, cs.IsRelevant AS ContinuousDiagnosisScheinIsRelevant,
+        d.continuous_diagnosis_id, d.FK3673, d.FK3674, d.FK3675, d.FK3676, d.FK3677, d.date,
+        d.patient_nr, d.PermanentlyAcctable, c.custom_diagnosis_id, c.custom_diagnosis_text,
+        c.FK6003, c.FK6004, c.FK6006, c.FK6008, c.patient_nr AS custom_patient_nr, c.schein_id,
+        c.mandator_id, c.create_date, c.fk6001, c.fk6100, c.fk6103, c.fk6126, c.fk6127, c.fk6128,
+        c.fk6129, c.fk6130, c.fk6131, c.fk6132, c.fk6133, c.accountable_diagnosis,
+        c.AmbulantCodingConventions
+        FROM ContinuousDiagnosisSchein cs
+        JOIN ContinuousDiagnosis d ON d.continuous_diagnosis_id = cs.continuous_diagnosis_id
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = d.custom_diagnosis_id
+        WHERE (ContinuousDiagnosisScheinId IS NULL OR cs.ContinuousDiagnosisScheinId = ContinuousDiagnosisScheinId)
+            AND (continuous_diagnosis_id IS NULL OR cs.continuous_diagnosis_id = continuous_diagnosis_id)
+        ORDER BY cs.Date, cs.ContinuousDiagnosisScheinId;
+END //
+
+CREATE PROCEDURE sp_getContinuousDiagnosisScheinById(IN ContinuousDiagnosisScheinId BIGINT)
+BEGIN
+    CALL sp_selectContinuousDiagnosisSchein(ContinuousDiagnosisScheinId, NULL);
+END //
+
+CREATE PROCEDURE sp_getContinuousScheinDiagnosesOfContinuousDiagnosis(IN continuous_diagnosis_id BIGINT)
+BEGIN
+    CALL sp_selectContinuousDiagnosisSchein(NULL, continuous_diagnosis_id);
+END //
+
+DELIMITER ;

@@ -6,7 +6,10 @@ using System.Web.Services.Protocols;
 using Dorrezo.Common.Data;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Beo.Phr;
+using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Dal.Diagnoses;
+using Dorrezo.Evlerio.Dal.ScheinManagement;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;
 using Dorrezo.Evlerio.Tests.Security;
 using Xunit;
@@ -158,6 +161,140 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     }
                 }
             }
+        }
+
+        [Fact]
+        public void DiagnosesOfAScheinsVisitAreSavedWithTheirRecordEntriesAndTheSameCodeOnTheSameDayIsRefused()
+        {
+            DateTime day = new DateTime(2024, 5, 6, 9, 30, 0);
+            long patientId, scheinId, visitId;
+            long[] entryTypes = PracticeEntryTypes(SystemEntryType.ScheinDiagnosis);
+            using (DbContext db = new DbContext())
+            {
+                patientId = Convert.ToInt64(Sql(db, "INSERT INTO Patient (Name, FirstName, PatientNumber, PatientGuid, OrganisationID, CostCenterId) VALUES ('Diagnosetest', 'Erika', 0, UUID(), 0, 1); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                long detailId;
+                scheinId = new ScheinDataAccess(db).CreateSchein(new AmbulanteBehandlung { PatientId = patientId, FK4101 = 22024, CreationDate = day.Date, FK4102 = day.Date, SurgeryId = 1 }, out detailId);
+                visitId = Convert.ToInt64(Sql(db, "INSERT INTO PatientVisit (IdSchein, StartTime) VALUES (" + scheinId + ", '2024-05-06 09:30'); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+            }
+            Func<string, DateTime, PatientRecordEntry> given = (code, date) => new PatientRecordEntry
+            {
+                IdEntry = -1, PatientId = patientId, TimeInserted = date, CostCenterId = 1, UserId = 990001,
+                EntryType = new EntryType { IdEntryType = entryTypes[0], SystemEntryType = SystemEntryType.ScheinDiagnosis },
+                EntryDetail = new ScheinDiagnosis(0, date, visitId, 990001, DiagnosticSureness.Assured, SideLocalization.None, new List<string>(), new List<string>(), false, Own("", Code(code, "Test " + code, true)))
+            };
+            try
+            {
+                using (var proxy = _Host.Address(new DiagnosesServiceProxy(), "Diagnoses"))
+                {
+                    long first = proxy.SaveScheinDiagnosisAndPhrEntry(given("J06.9", day)).EntryDetail.IdDetail;
+                    long second = proxy.SaveScheinDiagnosisAndPhrEntry(given("I10.90", day)).EntryDetail.IdDetail;
+                    Assert.Throws<SoapException>(() => proxy.SaveScheinDiagnosisAndPhrEntry(given("J06.9", day.AddHours(2))));
+                    long nextDay = proxy.SaveScheinDiagnosisAndPhrEntry(given("J06.9", day.AddDays(1))).EntryDetail.IdDetail;
+
+                    Assert.Equal(new[] { "J06.9", "I10.90", "J06.9" }, proxy.GetAllDiagnosisOfPatient(patientId).Select(d => d.CustomDiagnosis.Diagnosis.FK6001));
+                    ScheinDiagnosis read = proxy.GetScheinDiagnosisById(second);
+                    Assert.Equal(new object[] { visitId, "I10.90", DiagnosticSureness.Assured }, new object[] { read.PatientVisitId, read.CustomDiagnosis.Diagnosis.FK6001, read.FK6003 });
+                    ScheinDiagnosis[] found;
+                    Assert.True(proxy.ScheinDiagnosisAlreadyExist(scheinId, "J06.9", out found));
+                    Assert.Equal(new[] { first, nextDay }, found.Select(d => d.ScheinDiagnosisId));
+                    Assert.False(proxy.ScheinDiagnosisAlreadyExist(scheinId, "E11.90", out found));
+
+                    PatientRecordEntry edited = given("I10.90", day);
+                    ((ScheinDiagnosis)edited.EntryDetail).ScheinDiagnosisId = second;
+                    ((ScheinDiagnosis)edited.EntryDetail).FK6003 = DiagnosticSureness.SuspicionOf;
+                    edited.IdEntry = 0;
+                    proxy.EditScheinDiagnosisAndPhrEntry(edited);
+                    Assert.Equal(DiagnosticSureness.SuspicionOf, proxy.GetScheinDiagnosisById(second).FK6003);
+
+                    Assert.Equal(3, proxy.DeleteScheinDiagnosisAndPhrEntry(new[] { first, second, nextDay }).Length);
+                    Assert.Empty(proxy.GetAllDiagnosisOfPatient(patientId));
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                    Sql(db, "DELETE FROM ScheinDiagnosis WHERE patient_visit_id = " + visitId + "; DELETE FROM PatientRecordEntry WHERE PatientId = " + patientId +
+                        "; DELETE FROM CustomDiagnosis WHERE mandator_id = 990001 AND fk6001 IN ('J06.9', 'I10.90'); DELETE FROM PatientVisit WHERE IdPatientVisit = " + visitId +
+                        "; DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = " + patientId +
+                        "; DELETE FROM Schein WHERE PatientId = " + patientId + "; DELETE FROM Patient WHERE PatientID = " + patientId + "; DELETE FROM EntryType WHERE IdEntryType = " + entryTypes[1]);
+            }
+        }
+
+        [Fact]
+        public void PermanentDiagnosesOfAPatientAreKeptAndTakenOntoASchein()
+        {
+            long patientId, scheinId;
+            long[] entryTypes = PracticeEntryTypes(SystemEntryType.PermanentScheinDiagnosis);
+            using (DbContext db = new DbContext())
+            {
+                patientId = Convert.ToInt64(Sql(db, "INSERT INTO Patient (Name, FirstName, PatientNumber, PatientGuid, OrganisationID, CostCenterId) VALUES ('Diagnosetest', 'Max', 0, UUID(), 0, 1); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                long detailId;
+                scheinId = new ScheinDataAccess(db).CreateSchein(new AmbulanteBehandlung { PatientId = patientId, FK4101 = 22024, CreationDate = new DateTime(2024, 5, 6), SurgeryId = 1 }, out detailId);
+            }
+            Func<string, PermanentDiagnosis> permanent = code => new PermanentDiagnosis { FK3673 = code, FK3674 = DiagnosticSureness.Assured, FK3676 = new List<string>(), FK3677 = new List<string>(), Date = new DateTime(2024, 1, 2), PatientId = patientId,
+                CustomDiagnosis = new CustomDiagnosis(0, "", DiagnosticSureness.Assured, SideLocalization.None, null, null, patientId, null, 990001, null, Code(code, "Test " + code, true)) };
+            try
+            {
+                using (var proxy = _Host.Address(new DiagnosesServiceProxy(), "Diagnoses"))
+                {
+                    PermanentDiagnosis hypertonia = permanent("I10.90");
+                    hypertonia.PermanentDiagnosisId = proxy.SavePermanentDiagnosis(hypertonia);
+                    long diabetes = proxy.SavePermanentDiagnosis(permanent("E11.90"));
+                    PermanentDiagnosis[] kept = proxy.GetPermanentDiagnosisByPatient(patientId);
+                    Assert.Equal(new[] { "I10.90", "E11.90" }, kept.Select(d => d.CustomDiagnosis.Diagnosis.FK6001));
+                    // The same diagnosis twice is refused; the data layer finds it by its custom diagnosis.
+                    hypertonia.CustomDiagnosis = kept[0].CustomDiagnosis;
+                    Assert.True(proxy.PermanentDiagnosisAlreadyExist(hypertonia));
+                    Assert.Throws<SoapException>(() => proxy.SavePermanentDiagnosis(hypertonia));
+
+                    hypertonia.FK3674 = DiagnosticSureness.ConditionAfter;
+                    proxy.UpdatePermanentDiagnosis(hypertonia);
+                    Assert.Equal(DiagnosticSureness.ConditionAfter, proxy.GetPermanentDiagnosisByPatient(patientId)[0].FK3674);
+
+                    var onSchein = new PatientRecordEntry
+                    {
+                        IdEntry = -1, PatientId = patientId, TimeInserted = new DateTime(2024, 5, 6), CostCenterId = 1, UserId = 990001,
+                        EntryType = new EntryType { IdEntryType = entryTypes[0], SystemEntryType = SystemEntryType.PermanentScheinDiagnosis },
+                        EntryDetail = new PermanentScheinDiagnosis(0, hypertonia, scheinId, new DateTime(2024, 5, 6), DiagnosticSureness.Assured, SideLocalization.None, new List<string>(), new List<string>())
+                    };
+                    long reference = proxy.SavePermanentScheinDiagnosisAndPhrEntry(onSchein).EntryDetail.IdDetail;
+                    PermanentScheinDiagnosis taken = proxy.GetPermanentScheinDiagnosisOfPermanentDiagnosis(hypertonia.PermanentDiagnosisId).Single();
+                    Assert.Equal(new object[] { reference, scheinId, true }, new object[] { taken.PermanentScheinDiagnosisId, taken.ScheinId, taken.IsAbrechnungsrelevant });
+                    Assert.Empty(proxy.GetPermanentScheinDiagnosisOfPermanentDiagnosis(diabetes));
+                    Assert.Single(proxy.DeletePermanentScheinDiagnosis(new[] { reference }));
+                    Assert.Empty(proxy.GetPermanentScheinDiagnosisOfPermanentDiagnosis(hypertonia.PermanentDiagnosisId));
+
+                    Assert.True(proxy.DeletePermanentDiagnosis(new[] { hypertonia.PermanentDiagnosisId, diabetes }));
+                    Assert.Empty(proxy.GetPermanentDiagnosisByPatient(patientId));
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                    Sql(db, "DELETE FROM ContinuousDiagnosisSchein WHERE ScheinId = " + scheinId + "; DELETE FROM ContinuousDiagnosis WHERE patient_nr = " + patientId +
+                        "; DELETE FROM PatientRecordEntry WHERE PatientId = " + patientId + "; DELETE FROM CustomDiagnosis WHERE mandator_id = 990001 AND fk6001 IN ('E11.90', 'I10.90')" +
+                        "; DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = " + patientId +
+                        "; DELETE FROM Schein WHERE PatientId = " + patientId + "; DELETE FROM Patient WHERE PatientID = " + patientId + "; DELETE FROM EntryType WHERE IdEntryType = " + entryTypes[1]);
+            }
+        }
+
+        /// <summary>The practice's entry type of a system type, added where there is none: its id and the id to remove afterwards (0 where it was there).</summary>
+        private static long[] PracticeEntryTypes(SystemEntryType type)
+        {
+            using (DbContext db = new DbContext())
+            {
+                object id = Sql(db, "SELECT IdEntryType FROM EntryType WHERE SystemType = " + (int)type + " LIMIT 1");
+                if (id != null)
+                    return new[] { Convert.ToInt64(id), 0L };
+                long added = Convert.ToInt64(Sql(db, "INSERT INTO EntryType (TypeShort, TypeLong, SystemType) VALUES ('DT', 'Diagnosetest', " + (int)type + "); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                return new[] { added, added };
+            }
+        }
+
+        private static object Sql(DbContext db, string sql)
+        {
+            using (DBCommandWrapper cmd = db.GetSqlStringCommandWrapper(sql))
+                return db.ExecuteScalar(cmd);
         }
 
         private static CustomBase Own(string text, Diagnosis diagnosis)
