@@ -5980,6 +5980,200 @@ BEGIN
     DELETE k FROM KinderUHeftDocumentation k WHERE k.DocId = DocId;
 END //
 
+-- A diagnosis of a Schein's visit (103 ScheinDiagnosisData; its schein_id names the visit) or a
+-- permanent one taken into it (continuous), returning its id; and its removal.
+CREATE PROCEDURE sp_insertScheinDiagnosis(IN date DATETIME, IN schein_id BIGINT, IN mandator_id BIGINT,
+    IN FK6003 INT, IN FK6004 INT, IN FK6006 TEXT, IN FK6008 TEXT, IN custom_diagnosis_id BIGINT,
+    IN schein_IsRelevant BOOLEAN)
+BEGIN
+    INSERT INTO ScheinDiagnosis (date, patient_visit_id, mandator_id, FK6003, FK6004, FK6006, FK6008,
+            custom_diagnosis_id, continuous, IsRelevant)
+        VALUES (date, schein_id, mandator_id, FK6003, FK6004, FK6006, FK6008, custom_diagnosis_id, FALSE,
+            COALESCE(schein_IsRelevant, TRUE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_insertScheinDiagnosisContinuous(IN date DATETIME, IN schein_id BIGINT, IN mandator_id BIGINT,
+    IN FK6003 INT, IN FK6004 INT, IN FK6006 TEXT, IN FK6008 TEXT, IN custom_diagnosis_id BIGINT,
+    IN schein_IsRelevant BOOLEAN)
+BEGIN
+    INSERT INTO ScheinDiagnosis (date, patient_visit_id, mandator_id, FK6003, FK6004, FK6006, FK6008,
+            custom_diagnosis_id, continuous, IsRelevant)
+        VALUES (date, schein_id, mandator_id, FK6003, FK6004, FK6006, FK6008, custom_diagnosis_id, TRUE,
+            COALESCE(schein_IsRelevant, TRUE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_deleteScheinDiagnosis(IN schein_diagnosis_id BIGINT)
+BEGIN
+    DELETE s FROM ScheinDiagnosis s WHERE s.schein_diagnosis_id = schein_diagnosis_id;
+END //
+
+DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Practice fee status (017's practice-fee-status screen through 104's PracticeFeeService over
+-- 103 DataAccessPracticeFeeStatus). A fee's status, from its row: NotApplicable (precaution or
+-- immunization), Exempt (exemption, paid type 5), PaidCash (paid types 3, 4, 6), PaidRemittance
+-- (bank transfer or cheque: 2, 13), DebidAdviceOrOthers (direct debit, LSV, other: 1, 7, 9, 11),
+-- else open; an open fee with a printed payment demand is DemandBillNotExperid until the
+-- demand's term of 14 days has passed, then DemandBillExpired. ScheinTyp 'WELDELOR' takes the
+-- fees on selective-contract (IV) Scheine, 'GKV' the others; the cost center is the Schein's
+-- practice. The KV area is part of the call; the status does not depend on it here.
+-- ---------------------------------------------------------------------------------------
+
+DELIMITER //
+
+CREATE FUNCTION ACC_PracticeFeeStatusOf(is_precaution_immunization BOOLEAN, is_paid BOOLEAN,
+    paid_type INT, payment_demand_print_date DATETIME) RETURNS VARCHAR(40) NO SQL
+BEGIN
+    RETURN CASE
+        WHEN is_precaution_immunization OR paid_type IN (8, 12) THEN 'NotApplicable'
+        WHEN paid_type = 5 THEN 'Exempt'
+        WHEN is_paid AND paid_type IN (3, 4, 6) THEN 'PaidCash'
+        WHEN is_paid AND paid_type IN (2, 13) THEN 'PaidRemittance'
+        WHEN is_paid THEN 'DebidAdviceOrOthers'
+        WHEN payment_demand_print_date IS NULL THEN 'Open'
+        WHEN payment_demand_print_date < NOW() - INTERVAL 14 DAY THEN 'DemandBillExpired'
+        ELSE 'DemandBillNotExperid' END;
+END //
+
+CREATE PROCEDURE ACC_PracticeFeeStatus(IN FromDate DATETIME, IN UntilDate DATETIME, IN ScheinTyp VARCHAR(20),
+    IN Status VARCHAR(40), IN KvBereich VARCHAR(10), IN CostCenterId BIGINT)
+BEGIN
+    SELECT f.status, f.StatusDetail, f.PraxisgebuehrId, f.ScheinTyp, f.patientid, f.patientnumber,
+        f.name, f.firstname, f.birthdate
+    FROM (SELECT ACC_PracticeFeeStatusOf(p.is_precaution_immunization, p.is_paid, p.paid_type,
+                p.payment_demand_print_date) AS status,
+            DATE_FORMAT(COALESCE(p.paid_date, p.payment_demand_print_date, p.create_date), '%d.%m.%Y') AS StatusDetail,
+            p.practice_fee_id AS PraxisgebuehrId, s.ScheinType AS ScheinTyp, pa.PatientID AS patientid,
+            pa.PatientNumber AS patientnumber, pa.Name AS name, pa.FirstName AS firstname,
+            REPLACE(COALESCE(pa.BirthDate, ''), '.', '') AS birthdate
+        FROM Praxisgebuehr p
+        JOIN Schein s ON s.ScheinId = p.schein_id
+        JOIN Patient pa ON pa.PatientID = p.patient_id
+        WHERE p.create_date BETWEEN FromDate AND UntilDate AND s.PraxisId = CostCenterId
+            AND (s.ScheinType = 10) = (ScheinTyp = 'WELDELOR')) f
+    WHERE Status = 'All' OR f.status = Status
+    ORDER BY f.name, f.firstname, f.PraxisgebuehrId;
+END //
+
+-- The cash paid on the fees of the period, Schein kind and cost center (whole euros).
+CREATE PROCEDURE ACC_GetPracticeFee_PaidCashAmount(IN FromDate DATETIME, IN UntilDate DATETIME,
+    IN ScheinTyp VARCHAR(20), IN CostCenterId BIGINT)
+BEGIN
+    SELECT CAST(COALESCE(SUM(p.paid_sum), 0) AS SIGNED) AS TotalPaidCashAmount
+        FROM Praxisgebuehr p
+        JOIN Schein s ON s.ScheinId = p.schein_id
+        WHERE p.create_date BETWEEN FromDate AND UntilDate AND s.PraxisId = CostCenterId
+            AND (s.ScheinType = 10) = (ScheinTyp = 'WELDELOR')
+            AND ACC_PracticeFeeStatusOf(p.is_precaution_immunization, p.is_paid, p.paid_type,
+                p.payment_demand_print_date) = 'PaidCash';
+END //
+
+DELIMITER ;
+
+DELIMITER //
+
+-- Media import devices (089's profiles).
+CREATE PROCEDURE sp_GetAllImportDevices()
+BEGIN
+    SELECT d.IdImportDevice, d.DeviceType, d.DeviceName, d.DeviceShort, d.Comment, d.IconName
+        FROM ImportDevice d ORDER BY d.DeviceName;
+END //
+
+CREATE PROCEDURE sp_GetImportDeviceById(IN IdImportDevice BIGINT)
+BEGIN
+    SELECT d.IdImportDevice, d.DeviceType, d.DeviceName, d.DeviceShort, d.Comment, d.IconName
+        FROM ImportDevice d WHERE d.IdImportDevice = IdImportDevice;
+END //
+
+-- A new device's general row; returns its id.
+CREATE PROCEDURE sp_InsertImportDevice(IN DeviceType SMALLINT, IN DeviceName VARCHAR(255),
+    IN DeviceShort VARCHAR(50), IN Comment VARCHAR(1000), IN IconName VARCHAR(255))
+BEGIN
+    INSERT INTO ImportDevice (DeviceType, DeviceName, DeviceShort, Comment, IconName)
+        VALUES (DeviceType, COALESCE(DeviceName, ''), COALESCE(DeviceShort, ''), Comment, IconName);
+    SELECT LAST_INSERT_ID();
+END //
+
+CREATE PROCEDURE sp_UpdateImportDevice(IN IdImportDevice BIGINT, IN DeviceType TINYINT,
+    IN DeviceName VARCHAR(255), IN DeviceShort VARCHAR(50), IN Comment VARCHAR(1000), IN IconName VARCHAR(255))
+BEGIN
+    UPDATE ImportDevice d SET d.DeviceType = DeviceType, d.DeviceName = COALESCE(DeviceName, ''),
+        d.DeviceShort = COALESCE(DeviceShort, ''), d.Comment = Comment, d.IconName = IconName
+        WHERE d.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_DeleteImportDevice(IN IdImportDevice BIGINT)
+BEGIN
+    DELETE d FROM ImportDevice d WHERE d.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_GetImportDeviceSnapScan(IN IdImportDevice BIGINT)
+BEGIN
+    SELECT s.FilePath, s.FileFilter, s.DeleteOption, s.`Interval`, s.IncludeSubdirectories, s.EntryType,
+        s.EntryText, s.FileDescription, s.IsPolling
+        FROM ImportDeviceSnapScan s WHERE s.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_InsertImportDeviceSnapScan(IN IdImportDevice BIGINT, IN FilePath VARCHAR(1000),
+    IN FileFilter VARCHAR(255), IN DeleteOption INT, IN `Interval` INT, IN IncludeSubdirectories BOOLEAN,
+    IN EntryType VARCHAR(50), IN EntryText VARCHAR(255), IN FileDescription VARCHAR(255), IN IsPolling BOOLEAN)
+BEGIN
+    INSERT INTO ImportDeviceSnapScan (IdImportDevice, FilePath, FileFilter, DeleteOption, `Interval`,
+        IncludeSubdirectories, EntryType, EntryText, FileDescription, IsPolling)
+        VALUES (IdImportDevice, FilePath, FileFilter, COALESCE(DeleteOption, 0), COALESCE(`Interval`, 0),
+        COALESCE(IncludeSubdirectories, FALSE), EntryType, EntryText, FileDescription, COALESCE(IsPolling, FALSE));
+END //
+
+CREATE PROCEDURE sp_UpdateImportDeviceSnapScan(IN IdImportDevice BIGINT, IN FilePath VARCHAR(1000),
+    IN FileFilter VARCHAR(255), IN DeleteOption INT, IN `Interval` INT, IN IncludeSubdirectories BOOLEAN,
+    IN EntryType VARCHAR(50), IN EntryText VARCHAR(255), IN FileDescription VARCHAR(255), IN IsPolling BOOLEAN)
+BEGIN
+    UPDATE ImportDeviceSnapScan s SET s.FilePath = FilePath, s.FileFilter = FileFilter,
+        s.DeleteOption = COALESCE(DeleteOption, 0), s.`Interval` = COALESCE(`Interval`, 0),
+        s.IncludeSubdirectories = COALESCE(IncludeSubdirectories, FALSE), s.EntryType = EntryType,
+        s.EntryText = EntryText, s.FileDescription = FileDescription, s.IsPolling = COALESCE(IsPolling, FALSE)
+        WHERE s.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_DeleteImportDeviceSnapScan(IN IdImportDevice BIGINT)
+BEGIN
+    DELETE s FROM ImportDeviceSnapScan s WHERE s.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_GetImportDeviceImageGrab(IN IdImportDevice BIGINT)
+BEGIN
+    SELECT g.VideoSourceID, g.VideoInput, g.ResX, g.ResY, g.EntryType, g.EntryText, g.FileDescription
+        FROM ImportDeviceImageGrab g WHERE g.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_InsertImportDeviceImageGrab(IN IdImportDevice BIGINT, IN VideoSourceId INT,
+    IN VideoInput INT, IN ResX INT, IN ResY INT, IN EntryType VARCHAR(50), IN EntryText VARCHAR(255),
+    IN FileDescription VARCHAR(255))
+BEGIN
+    INSERT INTO ImportDeviceImageGrab (IdImportDevice, VideoSourceID, VideoInput, ResX, ResY, EntryType,
+        EntryText, FileDescription)
+        VALUES (IdImportDevice, COALESCE(VideoSourceId, 0), COALESCE(VideoInput, -1), COALESCE(ResX, 0),
+        COALESCE(ResY, 0), EntryType, EntryText, FileDescription);
+END //
+
+CREATE PROCEDURE sp_UpdateImportDeviceImageGrab(IN IdImportDevice BIGINT, IN VideoSourceId INT,
+    IN VideoInput INT, IN ResX INT, IN ResY INT, IN EntryType VARCHAR(50), IN EntryText VARCHAR(255),
+    IN FileDescription VARCHAR(255))
+BEGIN
+    UPDATE ImportDeviceImageGrab g SET g.VideoSourceID = COALESCE(VideoSourceId, 0),
+        g.VideoInput = COALESCE(VideoInput, -1), g.ResX = COALESCE(ResX, 0), g.ResY = COALESCE(ResY, 0),
+        g.EntryType = EntryType, g.EntryText = EntryText, g.FileDescription = FileDescription
+        WHERE g.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_DeleteImportDeviceImageGrab(IN IdImportDevice BIGINT)
+BEGIN
+    DELETE g FROM ImportDeviceImageGrab g WHERE g.IdImportDevice = IdImportDevice;
+END //
+
 DELIMITER ;
 
 -- =======================================================================================
