@@ -6415,3 +6415,60 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- =======================================================================================
+-- issue 21: a patient's OPS (103 PatientOpsData: the Ops service's GetAllOpsOfPatient,
+-- SavePatientOpsAndPhrEntry, EditPatientOpsAndPhrEntry, DeletePatientOpsAndPhrEntry,
+-- PatientOpsAlreadyExists), each with its own OPS as FillPatientOps reads it.
+-- =======================================================================================
+DELIMITER //
+
+CREATE PROCEDURE sp_InsertPatientOps(IN UserId BIGINT, IN `Date` DATETIME, IN PatientId BIGINT,
+    IN CustomOpsId BIGINT, IN Sidelocalization INT)
+BEGIN
+    INSERT INTO PatientOps (UserId, Date, PatientId, CustomOpsId, Sidelocalization)
+        VALUES (UserId, `Date`, PatientId, CustomOpsId, COALESCE(Sidelocalization, 0));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_UpdatePatientOps(IN PatientOpsId BIGINT, IN UserId BIGINT, IN `Date` DATETIME,
+    IN PatientId BIGINT, IN CustomOpsId BIGINT, IN Sidelocalization INT)
+BEGIN
+    UPDATE PatientOps o SET o.UserId = UserId, o.Date = `Date`, o.PatientId = PatientId,
+        o.CustomOpsId = CustomOpsId, o.Sidelocalization = COALESCE(Sidelocalization, 0)
+        WHERE o.PatientOpsId = PatientOpsId;
+END //
+
+CREATE PROCEDURE sp_DeletePatientOps(IN PatientOpsId BIGINT)
+BEGIN
+    DELETE o FROM PatientOps o WHERE o.PatientOpsId = PatientOpsId;
+END //
+
+CREATE PROCEDURE sp_selectPatientOps(IN PatientOpsId BIGINT, IN PatientId BIGINT, IN ops_key VARCHAR(20))
+BEGIN
+    SELECT o.PatientOpsId, o.UserId, o.PatientId, o.Date, o.Sidelocalization, c.custom_diagnosis_id,
+        c.custom_diagnosis_text, c.FK6003, c.FK6004, c.FK6006, c.FK6008, c.patient_nr, c.schein_id,
+        c.mandator_id, c.create_date, c.ops_key, c.ops_name, c.ops_advice, c.ops_sidelocalization
+        FROM PatientOps o JOIN CustomDiagnosis c ON c.custom_diagnosis_id = o.CustomOpsId
+        WHERE (PatientOpsId IS NULL OR o.PatientOpsId = PatientOpsId)
+            AND (PatientId IS NULL OR o.PatientId = PatientId)
+            AND (ops_key IS NULL OR c.ops_key = ops_key)
+        ORDER BY o.Date, o.PatientOpsId;
+END //
+
+CREATE PROCEDURE sp_getAllOpsOfPatient(IN PatientId BIGINT)
+BEGIN
+    CALL sp_selectPatientOps(NULL, PatientId, NULL);
+END //
+
+CREATE PROCEDURE sp_GetPatientOpsByPatientAndKey(IN PatientId BIGINT, IN ops_key VARCHAR(20))
+BEGIN
+    CALL sp_selectPatientOps(NULL, PatientId, ops_key);
+END //
+
+CREATE PROCEDURE sp_GetPatientOpsById(IN PatientOpsId BIGINT)
+BEGIN
+    CALL sp_selectPatientOps(PatientOpsId, NULL, NULL);
+END //
+
+DELIMITER ;

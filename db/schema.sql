@@ -2526,3 +2526,15 @@ ALTER TABLE KVK ADD COLUMN IF NOT EXISTS CostCenterID BIGINT NULL,
     ADD COLUMN IF NOT EXISTS City VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS Country VARCHAR(50) NULL,
     ADD COLUMN IF NOT EXISTS Postfach VARCHAR(20) NULL, ADD COLUMN IF NOT EXISTS PostfachCity VARCHAR(100) NULL,
     ADD COLUMN IF NOT EXISTS PostfachWLC VARCHAR(10) NULL, ADD COLUMN IF NOT EXISTS PostfachZipCode VARCHAR(20) NULL;
+
+-- issue 21: a patient's operations (OPS) by day, each an own OPS of CustomDiagnosis (103
+-- PatientOpsData, the Ops service's patient OPS).
+CREATE TABLE IF NOT EXISTS PatientOps (
+    PatientOpsId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    UserId BIGINT NOT NULL,
+    Date DATETIME NOT NULL,
+    PatientId BIGINT NOT NULL,
+    CustomOpsId BIGINT NOT NULL,
+    Sidelocalization INT NOT NULL DEFAULT 0,
+    KEY IX_PatientOps_Patient (PatientId)
+);

@@ -1,8 +1,11 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Dorrezo.Common.Data;
+using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.Ops;
+using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Dal.Ops;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;
@@ -61,6 +64,62 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     Run(db, "DELETE FROM OpsChapter WHERE chapter_id = @chapter", chapterId);
                 }
             }
+        }
+
+        [Fact]
+        public void APatientsOperationsAreSavedWithTheirRecordEntriesChangedAndDeleted()
+        {
+            DateTime day = new DateTime(2024, 5, 6);
+            long patientId, entryType, addedType = 0;
+            using (DbContext db = new DbContext())
+            {
+                patientId = Convert.ToInt64(Sql(db, "INSERT INTO Patient (Name, FirstName, PatientNumber, PatientGuid, OrganisationID, CostCenterId) VALUES ('Opstest', 'Erika', 0, UUID(), 0, 1); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                object type = Sql(db, "SELECT IdEntryType FROM EntryType WHERE SystemType = " + (int)SystemEntryType.AnamnesisAndPrescriptionOperationGeneralElements + " LIMIT 1");
+                entryType = type != null ? Convert.ToInt64(type)
+                    : addedType = Convert.ToInt64(Sql(db, "INSERT INTO EntryType (TypeShort, TypeLong, SystemType) VALUES ('OP', 'Opstest', " + (int)SystemEntryType.AnamnesisAndPrescriptionOperationGeneralElements + "); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+            }
+            try
+            {
+                using (var diagnoses = _Host.Address(new DiagnosesServiceProxy(), "Diagnoses"))
+                using (var proxy = _Host.Address(new OpsServiceProxy(), "Ops"))
+                {
+                    Func<string, PatientOps> own = key => new PatientOps(0, 990001, patientId, day, SideLocalization.None, diagnoses.SaveCustomDiagnosis(new CustomBase(0, "Test " + key, DiagnosticSureness.None, SideLocalization.None,
+                        new List<string>(), new List<string>(), null, null, 990001, null, null, new Ops(-1, key, "Test " + key, OpsLevel.OPS2000, false, null, null, null, null, true, false, new List<Ops>()))));
+                    Func<PatientOps, PatientRecordEntry> entry = ops => new PatientRecordEntry { IdEntry = -1, PatientId = patientId, TimeInserted = ops.Date, CostCenterId = 1, UserId = 990001,
+                        EntryType = new EntryType { IdEntryType = entryType, SystemEntryType = SystemEntryType.AnamnesisAndPrescriptionOperationGeneralElements }, EntryDetail = ops };
+                    PatientOps appendix = own("5-470.0"), knee = own("5-812.5");
+                    knee.Date = day.AddDays(2);
+                    long first = proxy.SavePatientOpsAndPhrEntry(entry(appendix)).EntryDetail.IdDetail;
+                    long second = proxy.SavePatientOpsAndPhrEntry(entry(knee)).EntryDetail.IdDetail;
+                    Assert.True(proxy.PatientOpsAlreadyExists(appendix));
+                    appendix.Date = day.AddDays(1);
+                    Assert.False(proxy.PatientOpsAlreadyExists(appendix));
+
+                    Assert.Equal(new[] { "5-470.0", "5-812.5" }, proxy.GetAllOpsOfPatient(patientId).Select(o => o.CustomOps.Ops.Key));
+                    knee.PatientOpsId = second;
+                    knee.FK6004 = SideLocalization.Left;
+                    PatientRecordEntry changed = entry(knee);
+                    changed.IdEntry = 0;
+                    proxy.EditPatientOpsAndPhrEntry(changed);
+                    Assert.Equal(SideLocalization.Left, proxy.GetAllOpsOfPatient(patientId).Single(o => o.PatientOpsId == second).FK6004);
+
+                    Assert.Equal(2, proxy.DeletePatientOpsAndPhrEntry(new[] { first, second }).Length);
+                    Assert.Empty(proxy.GetAllOpsOfPatient(patientId));
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                    Sql(db, "DELETE FROM PatientOps WHERE PatientId = " + patientId + "; DELETE FROM PatientRecordEntry WHERE PatientId = " + patientId +
+                        "; DELETE FROM CustomDiagnosis WHERE mandator_id = 990001 AND ops_key IN ('5-470.0', '5-812.5'); DELETE FROM Patient WHERE PatientID = " + patientId +
+                        "; DELETE FROM EntryType WHERE IdEntryType = " + addedType);
+            }
+        }
+
+        private static object Sql(DbContext db, string sql)
+        {
+            using (DBCommandWrapper cmd = db.GetSqlStringCommandWrapper(sql))
+                return db.ExecuteScalar(cmd);
         }
 
         private static void Run(DbContext db, string sql, long chapterId)
