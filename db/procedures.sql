@@ -6472,3 +6472,39 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- =======================================================================================
+-- issue 21: a Schein marked accounted (103 ScheinDataAccess.SetScheinAccounted, which 017's
+-- private invoices and 025 call): true where it was not accounted before.
+-- =======================================================================================
+DELIMITER //
+
+CREATE PROCEDURE SM_SetScheinAccounted(IN ScheinId BIGINT)
+BEGIN
+    UPDATE Schein s SET s.Abgerechnet = TRUE WHERE s.ScheinId = ScheinId AND NOT s.Abgerechnet;
+    SELECT ROW_COUNT() > 0;
+END //
+
+DELIMITER ;
+
+-- =======================================================================================
+-- issue 21: a user's own OPS of the same key, name, advice, side and text (103
+-- CustomOpsData.CustomOpsAlreadyExists, which the Diagnoses service's SaveCustomDiagnosis
+-- runs for an own OPS), so that it is stored once.
+-- =======================================================================================
+DELIMITER //
+
+CREATE PROCEDURE sp_getCustomOpsByOpsMandatorAndText(IN ops_key VARCHAR(20), IN ops_name VARCHAR(1000),
+    IN ops_advice TEXT, IN ops_sidelocalization BOOLEAN, IN mandator_id BIGINT, IN custom_diagnosis_text VARCHAR(500))
+BEGIN
+    SELECT c.custom_diagnosis_id, c.custom_diagnosis_text, c.FK6004, c.patient_nr, c.schein_id, c.mandator_id,
+        c.create_date, COALESCE(c.ops_key, '') AS ops_key, COALESCE(c.ops_name, '') AS ops_name,
+        COALESCE(c.ops_advice, '') AS ops_advice, c.ops_sidelocalization
+        FROM CustomDiagnosis c
+        WHERE c.ops_key <=> ops_key AND c.ops_name <=> ops_name AND c.ops_advice <=> ops_advice
+            AND COALESCE(c.ops_sidelocalization, FALSE) = COALESCE(ops_sidelocalization, FALSE)
+            AND c.mandator_id = mandator_id AND COALESCE(c.custom_diagnosis_text, '') = COALESCE(custom_diagnosis_text, '')
+        ORDER BY c.custom_diagnosis_id LIMIT 1;
+END //
+
+DELIMITER ;

@@ -74,9 +74,9 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             using (DbContext db = new DbContext())
             {
                 patientId = Convert.ToInt64(Sql(db, "INSERT INTO Patient (Name, FirstName, PatientNumber, PatientGuid, OrganisationID, CostCenterId) VALUES ('Opstest', 'Erika', 0, UUID(), 0, 1); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
-                object type = Sql(db, "SELECT IdEntryType FROM EntryType WHERE SystemType = " + (int)SystemEntryType.AnamnesisAndPrescriptionOperationGeneralElements + " LIMIT 1");
+                object type = Sql(db, "SELECT IdEntryType FROM EntryType WHERE SystemType = " + (int)SystemEntryType.OperationProcedureKey + " LIMIT 1");
                 entryType = type != null ? Convert.ToInt64(type)
-                    : addedType = Convert.ToInt64(Sql(db, "INSERT INTO EntryType (TypeShort, TypeLong, SystemType) VALUES ('OP', 'Opstest', " + (int)SystemEntryType.AnamnesisAndPrescriptionOperationGeneralElements + "); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                    : addedType = Convert.ToInt64(Sql(db, "INSERT INTO EntryType (TypeShort, TypeLong, SystemType) VALUES ('OP', 'Opstest', " + (int)SystemEntryType.OperationProcedureKey + "); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
             }
             try
             {
@@ -86,7 +86,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     Func<string, PatientOps> own = key => new PatientOps(0, 990001, patientId, day, SideLocalization.None, diagnoses.SaveCustomDiagnosis(new CustomBase(0, "Test " + key, DiagnosticSureness.None, SideLocalization.None,
                         new List<string>(), new List<string>(), null, null, 990001, null, null, new Ops(-1, key, "Test " + key, OpsLevel.OPS2000, false, null, null, null, null, true, false, new List<Ops>()))));
                     Func<PatientOps, PatientRecordEntry> entry = ops => new PatientRecordEntry { IdEntry = -1, PatientId = patientId, TimeInserted = ops.Date, CostCenterId = 1, UserId = 990001,
-                        EntryType = new EntryType { IdEntryType = entryType, SystemEntryType = SystemEntryType.AnamnesisAndPrescriptionOperationGeneralElements }, EntryDetail = ops };
+                        EntryType = new EntryType { IdEntryType = entryType, SystemEntryType = SystemEntryType.OperationProcedureKey }, EntryDetail = ops };
                     PatientOps appendix = own("5-470.0"), knee = own("5-812.5");
                     knee.Date = day.AddDays(2);
                     long first = proxy.SavePatientOpsAndPhrEntry(entry(appendix)).EntryDetail.IdDetail;

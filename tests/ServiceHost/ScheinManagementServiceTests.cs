@@ -64,6 +64,33 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         [Fact]
+        public void AScheinIsMarkedAccountedOnce()
+        {
+            long patientId = DateTime.Now.Ticks % 1000000000 + 2000000000, detailId;
+            long[] ids;
+            using (DbContext db = new DbContext())
+            {
+                ScheinDataAccess scheine = new ScheinDataAccess(db);
+                ids = new[] { 12024, 22024 }.Select(q => scheine.CreateSchein(new AmbulanteBehandlung { PatientId = patientId, FK4101 = q, CreationDate = DateTime.Today }, out detailId)).ToArray();
+            }
+            try
+            {
+                using (ScheinManagementServiceProxy proxy = _Host.Address(new ScheinManagementServiceProxy(), "ScheinManagement"))
+                {
+                    Assert.True(proxy.SetScheinAccounted(ids[0]));
+                    Assert.False(proxy.SetScheinAccounted(ids[0]));
+                    Assert.Equal(new[] { true, false }, ids.Select(id => proxy.GetScheinById(id).Accounted));
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                using (DBCommandWrapper cmd = db.GetSqlStringCommandWrapper("DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = " + patientId + "; DELETE FROM Schein WHERE PatientId = " + patientId))
+                    db.ExecuteNonQuery(cmd);
+            }
+        }
+
+        [Fact]
         public void ASaveWithoutScheinIsRefused()
         {
             using (ScheinManagementServiceProxy proxy = _Host.Address(new ScheinManagementServiceProxy(), "ScheinManagement"))

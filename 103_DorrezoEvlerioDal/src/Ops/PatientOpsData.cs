@@ -253,10 +253,10 @@ namespace Dorrezo.Evlerio.Dal.Ops
             {
                 //kann auch nur 1 sein, trotzdem als Array
                 PatientRecordEntryDataAccess prEntryDAC = new PatientRecordEntryDataAccess(this._Context);
-                // The entry is looked up by record id and entry type, so only "operation" entries
-                // are removed.
+                // The entry is looked up by record id and the entry type a PatientOps is saved
+                // under (OperationProcedureKey), so only "operation" entries are removed.
                 PatientRecordEntry entry = prEntryDAC.GetPatientRecordEntryByIdEntryDetail(
-                    idPatOps, SystemEntryType.AnamnesisAndPrescriptionOperationGeneralElements);
+                    idPatOps, SystemEntryType.OperationProcedureKey);
 
                 //if patientOps was deleted before - no deletion to be done
                 if (entry != null)

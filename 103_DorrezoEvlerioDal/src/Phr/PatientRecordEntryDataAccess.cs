@@ -2154,6 +2154,7 @@ namespace Dorrezo.Evlerio.Dal.Phr
                     catch { throw; }
                     break;
                 case SystemEntryType.PatientOpsErfassung:
+                case SystemEntryType.OperationProcedureKey: // the type a PatientOps is saved under
                     try
                     {
                         ret = new PatientOpsData(_Context).GetPatientOpsById(detailId);
