@@ -2527,6 +2527,18 @@ ALTER TABLE KVK ADD COLUMN IF NOT EXISTS CostCenterID BIGINT NULL,
     ADD COLUMN IF NOT EXISTS Postfach VARCHAR(20) NULL, ADD COLUMN IF NOT EXISTS PostfachCity VARCHAR(100) NULL,
     ADD COLUMN IF NOT EXISTS PostfachWLC VARCHAR(10) NULL, ADD COLUMN IF NOT EXISTS PostfachZipCode VARCHAR(20) NULL;
 
+-- issue 21: a patient's operations (OPS) by day, each an own OPS of CustomDiagnosis (103
+-- PatientOpsData, the Ops service's patient OPS).
+CREATE TABLE IF NOT EXISTS PatientOps (
+    PatientOpsId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    UserId BIGINT NOT NULL,
+    Date DATETIME NOT NULL,
+    PatientId BIGINT NOT NULL,
+    CustomOpsId BIGINT NOT NULL,
+    Sidelocalization INT NOT NULL DEFAULT 0,
+    KEY IX_PatientOps_Patient (PatientId)
+);
+
 -- The telematics connector settings (issue 20: 049's card-reader buttons and options read them
 -- through 105's PatientManagementService over 103/src/Telematik/TI_DataAccess.cs): connector
 -- configurations, contexts and the profiles that join one of each to a card terminal.
