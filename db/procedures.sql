@@ -5980,4 +5980,12 @@ BEGIN
     DELETE k FROM KinderUHeftDocumentation k WHERE k.DocId = DocId;
 END //
 
+-- ---------------------------------------------------------------------------------------
+-- KV-Connect accounts (issue 25: 026's waiting-room list; 103 DataAccessKVConnect.GetKVCAccountInfos).
+CREATE PROCEDURE kvc_GetAccountInfos()
+BEGIN
+    SELECT a.KVConnectAccountID, a.CareProviderID, a.AccountFriendlyName, a.AccountWasActivated
+        FROM KVConnectAccount a ORDER BY a.KVConnectAccountID;
+END //
+
 DELIMITER ;

@@ -2462,3 +2462,15 @@ CREATE TABLE KinderUHeftDocumentation (
     LocalDocument LONGTEXT NOT NULL,
     KEY IX_KinderUHeftDocumentation_Patient (PatientId)
 );
+
+-- KV-Connect accounts of the care providers (issue 25: 026's waiting-room list asks
+-- 008's KVConnectManagementService.GetAccountInfosFromDB, over
+-- 103/src/KVConnect/DataAccessKVConnect.cs GetKVCAccountInfos, whether a care provider of the
+-- selected cost center has an activated account).
+CREATE TABLE KVConnectAccount (
+    KVConnectAccountID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CareProviderID BIGINT NOT NULL,
+    AccountFriendlyName VARCHAR(200) NULL,
+    AccountWasActivated BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY IX_KVConnectAccount_CareProvider (CareProviderID)
+);
