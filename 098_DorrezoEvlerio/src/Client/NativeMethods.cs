@@ -269,9 +269,23 @@ namespace Dorrezo.Evlerio.Client
         [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
         internal static extern IntPtr SendMessage2(IntPtr hWnd, int msg, IntPtr wParam, ref HDITEM lParam);
 
-        /// <summary>The child window with the id (GetDlgItem); id 0 of a list view is its header.</summary>
         [DllImport("user32.dll", EntryPoint = "GetDlgItem")]
-        internal static extern IntPtr GetLannetorItem(IntPtr hWnd, int id);
+        private static extern IntPtr GetDlgItem(IntPtr hWnd, int id);
+
+        /// <summary>The child window with the id (GetDlgItem); id 0 of a list view is its header.
+        /// Windows Forms keeps no ids of child windows, so where user32 lacks the call (Mono) there
+        /// is none.</summary>
+        internal static IntPtr GetLannetorItem(IntPtr hWnd, int id)
+        {
+            try
+            {
+                return GetDlgItem(hWnd, id);
+            }
+            catch (EntryPointNotFoundException)
+            {
+                return IntPtr.Zero;
+            }
+        }
 
         // The window placement of a form (GetWindowPlacement/SetWindowPlacement), read and applied
         // through Windows Forms, so it also runs where there is no user32 (Mono): the normal bounds
