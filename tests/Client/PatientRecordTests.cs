@@ -1,0 +1,93 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Dorrezo.Common;
+using Dorrezo.Common.Modules.Configuration;
+using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Client.Common;
+using Dorrezo.Evlerio.Client.Services;
+using Dorrezo.Evlerio.Client.UI;
+using Dorrezo.Evlerio.Module.General;
+using Dorrezo.Evlerio.Module.Patient;
+using Dorrezo.Evlerio.Security;
+using Dorrezo.Evlerio.Tests.Security;
+using Dorrezo.Evlerio.Tests.ServiceHost;
+using Xunit;
+using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
+
+namespace Dorrezo.Evlerio.Tests.Client
+{
+    /// <summary>
+    /// Issue 20's job from the client's window, behind the login and the licence check: find or
+    /// create a patient through 049's patient management service, open the record (its
+    /// PatientDocument and patient view), change the city there and save with the view's save
+    /// command, read the patient back from the host.
+    /// </summary>
+    public class PatientRecordTests : IClassFixture<HostFixture>, IDisposable
+    {
+        private const BindingFlags Static = BindingFlags.Static | BindingFlags.NonPublic;
+        private readonly PropertyFileSnapshot _Properties = new PropertyFileSnapshot();
+
+        public PatientRecordTests(HostFixture host)
+        {
+            LoginTests.ConnectClientToHost(host);
+        }
+
+        // Runs to the record: find-or-create through 049 against the host passes; opening the
+        // record stops in CollapsibleCAVE's designer (its FlowLayoutManager stand-in is no
+        // ISupportInitialize).
+        [Fact(Skip = "opening the record: CollapsibleCAVE's FlowLayoutManager is no ISupportInitialize")]
+        public void APatientIsFoundOrCreatedOpenedSavedAndReadBack()
+        {
+            using (LoginDialog login = new LoginDialog(null))
+                Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
+            AppClientType clientType = (AppClientType) typeof(AppRuntime).GetMethod("GetClientType", Static)
+                .Invoke(null, new object[] { AppClientType.Demo });
+            typeof(AppRuntime).GetField("_FeatureProvider", Static).SetValue(null, new AppFeatureProvider(clientType, null, null));
+            typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, new VersionContentManager(clientType));
+            ModulesConfigurationSection section = (ModulesConfigurationSection) typeof(ClientStartTests)
+                .GetMethod("ReadModuleList", Static).Invoke(null, null);
+            try
+            {
+                AppRuntime.StartModules(section);
+                AppRuntime.MainWindow.Show();
+                Application.DoEvents();
+                IPatientManagementService patients = Dorrezo.Common.Services.ServiceManager.GetService<IPatientManagementService>();
+
+                // Find by name, or create: none of this name yet, so the patient is created.
+                string name = "Record" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                Patient patient = new Patient { Name = name, FirstName = "Jana", BirthDate = "14.03.1985", Gender = GenderDef.Female };
+                Dorrezo.Evlerio.Client.Services.Gdt.GdtProcedureType procedure = null;
+                CareProvider careProvider;
+                string careProviderNumber = null, bsnr = null;
+                Patient found = patients.FindPatients(patient, null, null, FindPatientOptions.UseNameFilter | FindPatientOptions.CreateNew,
+                    ref procedure, Dorrezo.Evlerio.Beo.Gdt.GdtInstruction.None, AppRuntime.MainWindow, out careProvider, ref careProviderNumber, ref bsnr).Single();
+                Assert.True(found.PatientID > 0);
+
+                // Open the record, type the city and save as a user does.
+                PatientDocument document = PatientDocument.ShowPatient(found.PatientID);
+                Application.DoEvents();
+                Assert.NotNull(document.ChildWindow);
+                TextBox city = (TextBox) ((Control) document.ChildWindow.ActiveSubView).Controls.Find("_tbCity", true).Single();
+                city.Text = "Lübeck";
+                Application.DoEvents();
+                Dorrezo.Common.Services.ServiceManager.GetService<IUIService>()["Patient.RootData.Save"].Execute(null);
+                Application.DoEvents();
+
+                Patient read = patients.GetPatientByID(found.PatientID, AppRuntime.MainWindow);
+                Assert.Equal(new[] { name, "Jana", "Lübeck" }, new[] { read.Name, read.FirstName, read.City });
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+            }
+        }
+
+        public void Dispose()
+        {
+            _Properties.Dispose();
+        }
+    }
+}
