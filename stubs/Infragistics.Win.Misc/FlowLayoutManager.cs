@@ -8,12 +8,16 @@ using Infragistics.Win.Layout;
 
 namespace Infragistics.Win.Misc
 {
-    public class UltraFlowLayoutManager : Component
+    public class UltraFlowLayoutManager : Component, ISupportInitialize
     {
         private Control container;
 
         public UltraFlowLayoutManager() { }
         public UltraFlowLayoutManager(IContainer components) { components?.Add(this); }
+
+        /// <summary>The designer brackets its settings; the layout follows the container's own layout events.</summary>
+        public void BeginInit() { }
+        public void EndInit() { container?.PerformLayout(); }
 
         public Control ContainerControl
         {

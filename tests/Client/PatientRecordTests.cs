@@ -35,10 +35,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             LoginTests.ConnectClientToHost(host);
         }
 
-        // Runs to the record: find-or-create through 049 against the host passes; opening the
-        // record stops in CollapsibleCAVE's designer (its FlowLayoutManager stand-in is no
-        // ISupportInitialize).
-        [Fact(Skip = "opening the record: CollapsibleCAVE's FlowLayoutManager is no ISupportInitialize")]
+        [Fact]
         public void APatientIsFoundOrCreatedOpenedSavedAndReadBack()
         {
             using (LoginDialog login = new LoginDialog(null))
