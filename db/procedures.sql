@@ -6009,4 +6009,11 @@ BEGIN
     DELETE s FROM ScheinDiagnosis s WHERE s.schein_diagnosis_id = schein_diagnosis_id;
 END //
 
+-- A patient's visit on a Schein (103 PatientVisitDataAccess.SavePatientVisit), returning its id.
+CREATE PROCEDURE sp_InsertPatientVisit(IN IdSchein BIGINT, IN StartTime DATETIME)
+BEGIN
+    INSERT INTO PatientVisit (IdSchein, StartTime) VALUES (IdSchein, StartTime);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
 DELIMITER ;

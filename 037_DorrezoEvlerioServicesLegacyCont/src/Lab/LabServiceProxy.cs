@@ -16,6 +16,9 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Lab
         public LabServiceProxy() : 
                 base() {
             this.Url = "http://localhost:8080/LabService/";
+            // The service's name on the server, as the other proxies give theirs: it addresses
+            // the proxy and gives it the login.
+            this.ServiceName = "LabService";
         }
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.example/p4m/LoadLab", RequestNamespace="http://dorrezo.example/p4m", ResponseNamespace="http://dorrezo.example/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public Dorrezo.Evlerio.Beo.Lab.Laboratory LoadLab(long pLabID) {
