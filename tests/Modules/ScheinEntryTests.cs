@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using Dorrezo.Common;
+using Dorrezo.Common.Modules.Configuration;
+using Dorrezo.Evlerio.Beo.Diagnoses;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
+using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Evlerio.Beo.Phr;
+using Dorrezo.Evlerio.Beo.ScheinManagement;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Client.Common;
+using Dorrezo.Evlerio.Client.Dialogs;
+using Dorrezo.Evlerio.Client.Services;
+using Dorrezo.Evlerio.Client.Services.LeistungService;
+using Dorrezo.Evlerio.Module.General;
+using Dorrezo.Evlerio.Tests.Client;
+using Dorrezo.Evlerio.Tests.Security;
+using Dorrezo.Evlerio.Tests.ServiceHost;
+using Xunit;
+using CommonServices = Dorrezo.Common.Services.ServiceManager;
+using Legacy = Dorrezo.Evlerio.Services.Legacy.Contract;
+
+namespace Dorrezo.Evlerio.Tests.Modules
+{
+    /// <summary>
+    /// Behind the login and the licence check, the client started on the program's module list:
+    /// a Schein is created for a patient through 025's Schein service, a service and a diagnosis
+    /// go onto its visit, and the Schein, its service (020's service entry) and its diagnosis
+    /// (049's diagnosis service) are read back against the host.
+    /// </summary>
+    public class ScheinEntryTests : IClassFixture<HostFixture>, IDisposable
+    {
+        private const System.Reflection.BindingFlags Static = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic;
+        private readonly PropertyFileSnapshot _Properties = new PropertyFileSnapshot();
+
+        public ScheinEntryTests(HostFixture host)
+        {
+            LoginTests.ConnectClientToHost(host);
+        }
+
+        [Fact]
+        public void AScheinWithServicesAndDiagnosesIsCreatedForAPatientAndReadBack()
+        {
+            List<string> errors = new List<string>();
+            Timer closer = Start(errors);
+            long scheinId = 0;
+            try
+            {
+                IWin32Window owner = AppRuntime.MainWindow;
+                Assert.True(ServiceManager.GetService<IDiagnosisService>() != null, string.Join(Environment.NewLine, errors));
+                DateTime today = DateTime.Today;
+                Patient patient;
+                using (Legacy.Patients.IPatientManagementService patients = CommonServices.GetService<Legacy.Patients.IPatientManagementService>())
+                    patient = patients.CreateNewPatient(new Patient { Name = "Schein" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Max", BirthDate = "03.04.1960", Gender = GenderDef.Male });
+
+                IScheinManagementService scheine = ServiceManager.GetService<IScheinManagementService>();
+                AmbulanteBehandlung schein = new AmbulanteBehandlung { PatientId = patient.PatientID, FK4101 = scheine.GetFK4101Value(today), CreationDate = today, FK4102 = today,
+                    FK4121 = GebuehrenOrdnung.EBM, ValidFrom = today, ValidUntil = scheine.GetLastDataOfQuarter(scheine.GetQuarter(today)) };
+                scheinId = scheine.InsertSchein(schein, owner);
+                Assert.True(scheinId > 0 && schein.AmbulanteBehandlungId > 0);
+
+                // The visit of the day on the Schein, its service and its diagnosis, as the record saves them.
+                IPatientRecordService record = ServiceManager.GetService<IPatientRecordService>();
+                long visitId = record.SavePatientVisit(new PatientVisit(today, scheinId), owner);
+                using (Legacy.Leistungsvergabe.ILeistungService services = CommonServices.GetService<Legacy.Leistungsvergabe.ILeistungService>())
+                    services.InsertLeistungAndPhrEntry(Entry(patient.PatientID, SystemEntryType.Service, new LeistungRecordEntryDetail { AssignedLeistung =
+                        new Leistung { ScheinId = scheinId, PatientVisitId = visitId, Date = today, FK4121 = GebuehrenOrdnung.EBM, FK5001 = "03000", Quantity = 1, IsAbrechenbar = true } }));
+                Diagnosis code = new Diagnosis(0, "J06.9", "Akute Infektion der oberen Atemwege", null, null, null, null, null, null, null, null, null, true, false, 0, new List<string>(), null, 0, null, null);
+                CustomBase own = new CustomBase(0, "Erkältung", DiagnosticSureness.Assured, SideLocalization.None, new List<string>(), new List<string>(), patient.PatientID, scheinId, 1, today, code);
+                using (Legacy.Diagnoses.IDiagnosesService diagnoses = CommonServices.GetService<Legacy.Diagnoses.IDiagnosesService>())
+                    diagnoses.SaveScheinDiagnosisAndPhrEntry(Entry(patient.PatientID, SystemEntryType.ScheinDiagnosis,
+                        new ScheinDiagnosis(0, today, visitId, 1, DiagnosticSureness.Assured, SideLocalization.None, new List<string>(), new List<string>(), false, own)));
+
+                Schein read = scheine.GetScheinByID(scheinId);
+                Assert.IsType<AmbulanteBehandlung>(read);
+                Assert.Equal(new object[] { patient.PatientID, today }, new object[] { read.PatientId, ((AmbulanteBehandlung) read).FK4102 });
+                // The list without the Scheine's details (see ScheinManagementServiceTests).
+                Assert.Contains(scheinId, scheine.GetScheineByPatientID(patient.PatientID, false, ScheinDataToLoad.InsuranceHolder).Select(s => s.ScheinId));
+                Assert.Equal(new[] { "03000" }, ServiceManager.GetService<ILeistungsvergabeService>().GetLeistungByScheinId(scheinId, owner).Select(l => l.FK5001));
+                ScheinDiagnosis diagnosis = ServiceManager.GetService<IDiagnosisService>().GetScheinDiagnosisBySchein(scheinId, owner).Single();
+                Assert.Equal(new[] { "J06.9", "Erkältung" }, new[] { diagnosis.CustomDiagnosis.Diagnosis.FK6001, diagnosis.CustomDiagnosis.CustomText });
+                // 025's own check before a Schein is closed: it has services and diagnoses.
+                Assert.Empty(scheine.CheckScheinHasDiagnosesAndLeistungen(scheinId, owner));
+            }
+            finally
+            {
+                if (scheinId > 0)
+                    using (Legacy.ScheinManagement.IScheinManagementService scheine = CommonServices.GetService<Legacy.ScheinManagement.IScheinManagementService>())
+                        scheine.DeleteSchein(scheinId);
+                AppRuntime.Shutdown();
+                closer.Dispose();
+            }
+        }
+
+        /// <summary>The login, the licence check (the test practice has no key: the setup's default) and the start on the program's module list.</summary>
+        internal static Timer Start(List<string> errors)
+        {
+            // The dialogs the start and the jobs show (e.g. a module's load error) are closed
+            // and their errors kept, so the test can't hang.
+            List<Form> before = Application.OpenForms.Cast<Form>().ToList();
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !before.Contains(f)).ToList())
+                {
+                    UnhandledExceptionDialog error = open as UnhandledExceptionDialog;
+                    errors.Add(error != null && error.DisplayedException != null ? error.DisplayedException.ToString() : open.Text);
+                    open.Close();
+                }
+            };
+            closer.Start();
+            using (LoginDialog login = new LoginDialog(null))
+                Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
+            AppClientType clientType = (AppClientType) typeof(AppRuntime).GetMethod("GetClientType", Static)
+                .Invoke(null, new object[] { AppClientType.Demo });
+            typeof(AppRuntime).GetField("_FeatureProvider", Static).SetValue(null, new AppFeatureProvider(clientType, null, null));
+            typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, new VersionContentManager(clientType));
+            XmlDocument config = new XmlDocument();
+            config.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EvlerioLight.exe.config"));
+            XmlNode list = config.SelectSingleNode("/configuration/dorrezo.modules");
+            // Patient (049), whose services a new Schein takes, before them until it is in the program's list.
+            if (list.SelectSingleNode("add[@name='Patient']") == null)
+            {
+                XmlElement patient = config.CreateElement("add");
+                patient.SetAttribute("name", "Patient");
+                patient.SetAttribute("type", "Dorrezo.Evlerio.Module.Patient.ModuleInitialization, Dorrezo.Evlerio.Client");
+                list.InsertBefore(patient, list.SelectSingleNode("add[@name='Leistungsvergabe']"));
+            }
+            ModulesConfigurationSection section = new ModulesConfigurationSection();
+            using (XmlReader reader = new XmlNodeReader(list))
+            {
+                reader.MoveToContent();
+                typeof(System.Configuration.ConfigurationSection).GetMethod("DeserializeSection", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(section, new object[] { reader });
+            }
+            AppRuntime.StartModules(section);
+            return closer;
+        }
+
+        private static PatientRecordEntry Entry(long patientId, SystemEntryType type, AbstractPatientRecordEntryDetail detail)
+        {
+            return new PatientRecordEntry { IdEntry = -1, PatientId = patientId, EntryType = new EntryType { IdEntryType = 1, SystemEntryType = type },
+                TimeInserted = DateTime.Now, CostCenterId = 1, UserId = 1, EntryDetail = detail };
+        }
+
+        public void Dispose()
+        {
+            _Properties.Dispose();
+        }
+    }
+}
