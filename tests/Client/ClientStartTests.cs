@@ -218,7 +218,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         /// <summary>
         /// The dorrezo.modules section of the program's configuration (065's App.config).
         /// </summary>
-        private static ModulesConfigurationSection ReadModuleList()
+        internal static ModulesConfigurationSection ReadModuleList()
         {
             XmlDocument config = new XmlDocument();
             config.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EvlerioLight.exe.config"));

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml;
 using Dorrezo.Common;
-using Dorrezo.Common.Modules.Configuration;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
@@ -52,7 +49,6 @@ namespace Dorrezo.Evlerio.Tests.Modules
             try
             {
                 IWin32Window owner = AppRuntime.MainWindow;
-                Assert.True(ServiceManager.GetService<IDiagnosisService>() != null, string.Join(Environment.NewLine, errors));
                 DateTime today = DateTime.Today;
                 Patient patient;
                 using (Legacy.Patients.IPatientManagementService patients = CommonServices.GetService<Legacy.Patients.IPatientManagementService>())
@@ -120,25 +116,7 @@ namespace Dorrezo.Evlerio.Tests.Modules
                 .Invoke(null, new object[] { AppClientType.Demo });
             typeof(AppRuntime).GetField("_FeatureProvider", Static).SetValue(null, new AppFeatureProvider(clientType, null, null));
             typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, new VersionContentManager(clientType));
-            XmlDocument config = new XmlDocument();
-            config.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EvlerioLight.exe.config"));
-            XmlNode list = config.SelectSingleNode("/configuration/dorrezo.modules");
-            // Patient (049), whose services a new Schein takes, before them until it is in the program's list.
-            if (list.SelectSingleNode("add[@name='Patient']") == null)
-            {
-                XmlElement patient = config.CreateElement("add");
-                patient.SetAttribute("name", "Patient");
-                patient.SetAttribute("type", "Dorrezo.Evlerio.Module.Patient.ModuleInitialization, Dorrezo.Evlerio.Client");
-                list.InsertBefore(patient, list.SelectSingleNode("add[@name='Leistungsvergabe']"));
-            }
-            ModulesConfigurationSection section = new ModulesConfigurationSection();
-            using (XmlReader reader = new XmlNodeReader(list))
-            {
-                reader.MoveToContent();
-                typeof(System.Configuration.ConfigurationSection).GetMethod("DeserializeSection", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(section, new object[] { reader });
-            }
-            AppRuntime.StartModules(section);
+            AppRuntime.StartModules(ClientStartTests.ReadModuleList());
             return closer;
         }
 

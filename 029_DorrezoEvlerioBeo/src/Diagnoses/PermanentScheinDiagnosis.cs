@@ -32,7 +32,11 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
         {
             if (PermanentDiagnosis == null || PermanentDiagnosis.CustomDiagnosis == null)
                 return new List<Dorrezo.Common.DataContainer.ErrorMessage>();
-            return PermanentDiagnosis.CustomDiagnosis.ConvertToCustomBase().CheckDiagnosisRules(FK3674, patient, date, costCenterId, identifyingName, useAkr, null, true);
+            List<Dorrezo.Common.DataContainer.ErrorMessage> messages = PermanentDiagnosis.CustomDiagnosis.ConvertToCustomBase().CheckDiagnosisRules(FK3674, patient, date, costCenterId, identifyingName, useAkr, null, true);
+            // Each message names the diagnosis it is about (025's Schein check).
+            foreach (Dorrezo.Common.DataContainer.ErrorMessage message in messages)
+                message.AdditionalInfos.Add(PermanentScheinDiagnosisId.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            return messages;
         }
         public System.DateTime Date { get; set; }
         public Dorrezo.Evlerio.Beo.Diagnoses.DiagnosticSureness FK3674 { get; set; }

@@ -36,7 +36,11 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
         {
             if (CustomDiagnosis == null)
                 return new List<Dorrezo.Common.DataContainer.ErrorMessage>();
-            return CustomDiagnosis.CheckDiagnosisRules(sureness, patient, date, costCenterId, identifyingName, useAkr);
+            List<Dorrezo.Common.DataContainer.ErrorMessage> messages = CustomDiagnosis.CheckDiagnosisRules(sureness, patient, date, costCenterId, identifyingName, useAkr);
+            // Each message names the diagnosis it is about (025's Schein check, 017's error list).
+            foreach (Dorrezo.Common.DataContainer.ErrorMessage message in messages)
+                message.AdditionalInfos.Add(ScheinDiagnosisId.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            return messages;
         }
         public Dorrezo.Evlerio.Beo.Diagnoses.CustomBase CustomDiagnosis { get; set; }
         public System.DateTime? Date { get; set; }
