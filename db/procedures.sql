@@ -6024,3 +6024,559 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Practice fee status (017's practice-fee-status screen through 104's PracticeFeeService over
+-- 103 DataAccessPracticeFeeStatus). A fee's status, from its row: NotApplicable (precaution or
+-- immunization), Exempt (exemption, paid type 5), PaidCash (paid types 3, 4, 6), PaidRemittance
+-- (bank transfer or cheque: 2, 13), DebidAdviceOrOthers (direct debit, LSV, other: 1, 7, 9, 11),
+-- else open; an open fee with a printed payment demand is DemandBillNotExperid until the
+-- demand's term of 14 days has passed, then DemandBillExpired. ScheinTyp 'WELDELOR' takes the
+-- fees on selective-contract (IV) Scheine, 'GKV' the others; the cost center is the Schein's
+-- practice. The KV area is part of the call; the status does not depend on it here.
+-- ---------------------------------------------------------------------------------------
+
+DELIMITER //
+
+CREATE FUNCTION ACC_PracticeFeeStatusOf(is_precaution_immunization BOOLEAN, is_paid BOOLEAN,
+    paid_type INT, payment_demand_print_date DATETIME) RETURNS VARCHAR(40) NO SQL
+BEGIN
+    RETURN CASE
+        WHEN is_precaution_immunization OR paid_type IN (8, 12) THEN 'NotApplicable'
+        WHEN paid_type = 5 THEN 'Exempt'
+        WHEN is_paid AND paid_type IN (3, 4, 6) THEN 'PaidCash'
+        WHEN is_paid AND paid_type IN (2, 13) THEN 'PaidRemittance'
+        WHEN is_paid THEN 'DebidAdviceOrOthers'
+        WHEN payment_demand_print_date IS NULL THEN 'Open'
+        WHEN payment_demand_print_date < NOW() - INTERVAL 14 DAY THEN 'DemandBillExpired'
+        ELSE 'DemandBillNotExperid' END;
+END //
+
+CREATE PROCEDURE ACC_PracticeFeeStatus(IN FromDate DATETIME, IN UntilDate DATETIME, IN ScheinTyp VARCHAR(20),
+    IN Status VARCHAR(40), IN KvBereich VARCHAR(10), IN CostCenterId BIGINT)
+BEGIN
+    SELECT f.status, f.StatusDetail, f.PraxisgebuehrId, f.ScheinTyp, f.patientid, f.patientnumber,
+        f.name, f.firstname, f.birthdate
+    FROM (SELECT ACC_PracticeFeeStatusOf(p.is_precaution_immunization, p.is_paid, p.paid_type,
+                p.payment_demand_print_date) AS status,
+            DATE_FORMAT(COALESCE(p.paid_date, p.payment_demand_print_date, p.create_date), '%d.%m.%Y') AS StatusDetail,
+            p.practice_fee_id AS PraxisgebuehrId, s.ScheinType AS ScheinTyp, pa.PatientID AS patientid,
+            pa.PatientNumber AS patientnumber, pa.Name AS name, pa.FirstName AS firstname,
+            REPLACE(COALESCE(pa.BirthDate, ''), '.', '') AS birthdate
+        FROM Praxisgebuehr p
+        JOIN Schein s ON s.ScheinId = p.schein_id
+        JOIN Patient pa ON pa.PatientID = p.patient_id
+        WHERE p.create_date BETWEEN FromDate AND UntilDate AND s.PraxisId = CostCenterId
+            AND (s.ScheinType = 10) = (ScheinTyp = 'WELDELOR')) f
+    WHERE Status = 'All' OR f.status = Status
+    ORDER BY f.name, f.firstname, f.PraxisgebuehrId;
+END //
+
+-- The cash paid on the fees of the period, Schein kind and cost center (whole euros).
+CREATE PROCEDURE ACC_GetPracticeFee_PaidCashAmount(IN FromDate DATETIME, IN UntilDate DATETIME,
+    IN ScheinTyp VARCHAR(20), IN CostCenterId BIGINT)
+BEGIN
+    SELECT CAST(COALESCE(SUM(p.paid_sum), 0) AS SIGNED) AS TotalPaidCashAmount
+        FROM Praxisgebuehr p
+        JOIN Schein s ON s.ScheinId = p.schein_id
+        WHERE p.create_date BETWEEN FromDate AND UntilDate AND s.PraxisId = CostCenterId
+            AND (s.ScheinType = 10) = (ScheinTyp = 'WELDELOR')
+            AND ACC_PracticeFeeStatusOf(p.is_precaution_immunization, p.is_paid, p.paid_type,
+                p.payment_demand_print_date) = 'PaidCash';
+END //
+
+DELIMITER ;
+
+DELIMITER //
+
+-- Media import devices (089's profiles).
+CREATE PROCEDURE sp_GetAllImportDevices()
+BEGIN
+    SELECT d.IdImportDevice, d.DeviceType, d.DeviceName, d.DeviceShort, d.Comment, d.IconName
+        FROM ImportDevice d ORDER BY d.DeviceName;
+END //
+
+CREATE PROCEDURE sp_GetImportDeviceById(IN IdImportDevice BIGINT)
+BEGIN
+    SELECT d.IdImportDevice, d.DeviceType, d.DeviceName, d.DeviceShort, d.Comment, d.IconName
+        FROM ImportDevice d WHERE d.IdImportDevice = IdImportDevice;
+END //
+
+-- A new device's general row; returns its id.
+CREATE PROCEDURE sp_InsertImportDevice(IN DeviceType SMALLINT, IN DeviceName VARCHAR(255),
+    IN DeviceShort VARCHAR(50), IN Comment VARCHAR(1000), IN IconName VARCHAR(255))
+BEGIN
+    INSERT INTO ImportDevice (DeviceType, DeviceName, DeviceShort, Comment, IconName)
+        VALUES (DeviceType, COALESCE(DeviceName, ''), COALESCE(DeviceShort, ''), Comment, IconName);
+    SELECT LAST_INSERT_ID();
+END //
+
+CREATE PROCEDURE sp_UpdateImportDevice(IN IdImportDevice BIGINT, IN DeviceType TINYINT,
+    IN DeviceName VARCHAR(255), IN DeviceShort VARCHAR(50), IN Comment VARCHAR(1000), IN IconName VARCHAR(255))
+BEGIN
+    UPDATE ImportDevice d SET d.DeviceType = DeviceType, d.DeviceName = COALESCE(DeviceName, ''),
+        d.DeviceShort = COALESCE(DeviceShort, ''), d.Comment = Comment, d.IconName = IconName
+        WHERE d.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_DeleteImportDevice(IN IdImportDevice BIGINT)
+BEGIN
+    DELETE d FROM ImportDevice d WHERE d.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_GetImportDeviceSnapScan(IN IdImportDevice BIGINT)
+BEGIN
+    SELECT s.FilePath, s.FileFilter, s.DeleteOption, s.`Interval`, s.IncludeSubdirectories, s.EntryType,
+        s.EntryText, s.FileDescription, s.IsPolling
+        FROM ImportDeviceSnapScan s WHERE s.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_InsertImportDeviceSnapScan(IN IdImportDevice BIGINT, IN FilePath VARCHAR(1000),
+    IN FileFilter VARCHAR(255), IN DeleteOption INT, IN `Interval` INT, IN IncludeSubdirectories BOOLEAN,
+    IN EntryType VARCHAR(50), IN EntryText VARCHAR(255), IN FileDescription VARCHAR(255), IN IsPolling BOOLEAN)
+BEGIN
+    INSERT INTO ImportDeviceSnapScan (IdImportDevice, FilePath, FileFilter, DeleteOption, `Interval`,
+        IncludeSubdirectories, EntryType, EntryText, FileDescription, IsPolling)
+        VALUES (IdImportDevice, FilePath, FileFilter, COALESCE(DeleteOption, 0), COALESCE(`Interval`, 0),
+        COALESCE(IncludeSubdirectories, FALSE), EntryType, EntryText, FileDescription, COALESCE(IsPolling, FALSE));
+END //
+
+CREATE PROCEDURE sp_UpdateImportDeviceSnapScan(IN IdImportDevice BIGINT, IN FilePath VARCHAR(1000),
+    IN FileFilter VARCHAR(255), IN DeleteOption INT, IN `Interval` INT, IN IncludeSubdirectories BOOLEAN,
+    IN EntryType VARCHAR(50), IN EntryText VARCHAR(255), IN FileDescription VARCHAR(255), IN IsPolling BOOLEAN)
+BEGIN
+    UPDATE ImportDeviceSnapScan s SET s.FilePath = FilePath, s.FileFilter = FileFilter,
+        s.DeleteOption = COALESCE(DeleteOption, 0), s.`Interval` = COALESCE(`Interval`, 0),
+        s.IncludeSubdirectories = COALESCE(IncludeSubdirectories, FALSE), s.EntryType = EntryType,
+        s.EntryText = EntryText, s.FileDescription = FileDescription, s.IsPolling = COALESCE(IsPolling, FALSE)
+        WHERE s.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_DeleteImportDeviceSnapScan(IN IdImportDevice BIGINT)
+BEGIN
+    DELETE s FROM ImportDeviceSnapScan s WHERE s.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_GetImportDeviceImageGrab(IN IdImportDevice BIGINT)
+BEGIN
+    SELECT g.VideoSourceID, g.VideoInput, g.ResX, g.ResY, g.EntryType, g.EntryText, g.FileDescription
+        FROM ImportDeviceImageGrab g WHERE g.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_InsertImportDeviceImageGrab(IN IdImportDevice BIGINT, IN VideoSourceId INT,
+    IN VideoInput INT, IN ResX INT, IN ResY INT, IN EntryType VARCHAR(50), IN EntryText VARCHAR(255),
+    IN FileDescription VARCHAR(255))
+BEGIN
+    INSERT INTO ImportDeviceImageGrab (IdImportDevice, VideoSourceID, VideoInput, ResX, ResY, EntryType,
+        EntryText, FileDescription)
+        VALUES (IdImportDevice, COALESCE(VideoSourceId, 0), COALESCE(VideoInput, -1), COALESCE(ResX, 0),
+        COALESCE(ResY, 0), EntryType, EntryText, FileDescription);
+END //
+
+CREATE PROCEDURE sp_UpdateImportDeviceImageGrab(IN IdImportDevice BIGINT, IN VideoSourceId INT,
+    IN VideoInput INT, IN ResX INT, IN ResY INT, IN EntryType VARCHAR(50), IN EntryText VARCHAR(255),
+    IN FileDescription VARCHAR(255))
+BEGIN
+    UPDATE ImportDeviceImageGrab g SET g.VideoSourceID = COALESCE(VideoSourceId, 0),
+        g.VideoInput = COALESCE(VideoInput, -1), g.ResX = COALESCE(ResX, 0), g.ResY = COALESCE(ResY, 0),
+        g.EntryType = EntryType, g.EntryText = EntryText, g.FileDescription = FileDescription
+        WHERE g.IdImportDevice = IdImportDevice;
+END //
+
+CREATE PROCEDURE sp_DeleteImportDeviceImageGrab(IN IdImportDevice BIGINT)
+BEGIN
+    DELETE g FROM ImportDeviceImageGrab g WHERE g.IdImportDevice = IdImportDevice;
+END //
+
+DELIMITER ;
+
+-- =======================================================================================
+-- issue 21: a patient's insurance card stored (103 DataAccessKvk.InsertKVK, which 091's
+-- Import service calls) and a patient's permanent diagnoses (103 PermanentDiagnosisData,
+-- the Diagnoses service's SavePermanentDiagnosis, UpdatePermanentDiagnosis,
+-- DeletePermanentDiagnosis, GetPermanentDiagnosisByPatient, PermanentDiagnosisAlreadyExist).
+-- =======================================================================================
+DELIMITER //
+
+CREATE PROCEDURE PM_InsertKvk(IN PatientID BIGINT, IN CostCenterID BIGINT, IN CardType SMALLINT,
+    IN MembershipID VARCHAR(20), IN HistoricalKVKNumber VARCHAR(20), IN KVName VARCHAR(100),
+    IN Versichertenstatus VARCHAR(10), IN Statusergaenzung VARCHAR(10), IN IK VARCHAR(20),
+    IN ValidUntil DATETIME, IN LastRead DATETIME, IN Quarter DATETIME, IN VKNR VARCHAR(10),
+    IN WOP VARCHAR(10), IN WLC VARCHAR(10), IN IsApproved BOOLEAN, IN ReaderApprovalNumber VARCHAR(50),
+    IN IsIntercepted BOOLEAN, IN InsuranceType INT, IN InsurantType INT, IN CDMVersion VARCHAR(20),
+    IN ValidFrom DATETIME, IN BesPersonengruppe INT, IN DmpKennzeichen INT, IN OriginalKVName VARCHAR(100),
+    IN City VARCHAR(100), IN Country VARCHAR(50), IN DateOfBirth VARCHAR(10), IN FirstName VARCHAR(100),
+    IN Name VARCHAR(100), IN NameAffix VARCHAR(50), IN ZipCode VARCHAR(20), IN ZipCodeSubstitute VARCHAR(20),
+    IN Title VARCHAR(50), IN Gender SMALLINT, IN ImportDate DATETIME, IN Street VARCHAR(100),
+    IN Hausnummer VARCHAR(20), IN AnschriftZusatz VARCHAR(100), IN Vorsatzwort VARCHAR(50),
+    IN Postfach VARCHAR(20), IN PostfachCity VARCHAR(100), IN PostfachWLC VARCHAR(10),
+    IN PostfachZipCode VARCHAR(20), IN Visible BOOLEAN, IN HaseEB BOOLEAN)
+BEGIN
+    INSERT INTO KVK (PatientID, CostCenterID, CardType, MembershipID, HistoricalKVKNumber, KVName,
+            Versichertenstatus, Statusergaenzung, IK, ValidUntil, LastRead, Quarter, VKNR, WOP, WLC,
+            IsApproved, ReaderApprovalNumber, IsIntercepted, InsuranceType, InsurantType, CDMVersion,
+            ValidFrom, BesPersonengruppe, DmpKennzeichen, OriginalKVName, City, Country, DateOfBirth,
+            FirstName, Name, NameAffix, ZipCode, ZipCodeSubstitute, Title, Gender, ImportDate, Street,
+            Hausnummer, AnschriftZusatz, Vorsatzwort, Postfach, PostfachCity, PostfachWLC,
+            PostfachZipCode, Visible, HaseEB)
+        VALUES (PatientID, CostCenterID, CardType, MembershipID, HistoricalKVKNumber, KVName,
+            Versichertenstatus, Statusergaenzung, IK, ValidUntil, LastRead, Quarter, VKNR, WOP, WLC,
+            IsApproved, ReaderApprovalNumber, IsIntercepted, InsuranceType, InsurantType, CDMVersion,
+            ValidFrom, BesPersonengruppe, DmpKennzeichen, OriginalKVName, City, Country, DateOfBirth,
+            FirstName, Name, NameAffix, ZipCode, ZipCodeSubstitute, Title, Gender, ImportDate, Street,
+            Hausnummer, AnschriftZusatz, Vorsatzwort, Postfach, PostfachCity, PostfachWLC,
+            PostfachZipCode, COALESCE(Visible, TRUE), HaseEB);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- A permanent diagnosis: refused (error_message) where the patient holds one of the same
+-- custom diagnosis, sureness and side, as PermanentDiagnosisAlreadyExist finds it.
+CREATE PROCEDURE sp_insertContinuousDiagnosis(IN FK3673 VARCHAR(20), IN FK3674 INT, IN FK3675 INT,
+    IN FK3676 TEXT, IN FK3677 TEXT, IN `date` DATETIME, IN patient_nr BIGINT, IN custom_diagnosis_id BIGINT,
+    IN PermanentlyAcctable BOOLEAN, IN error_message VARCHAR(500))
+BEGIN
+    DECLARE msg VARCHAR(500) DEFAULT COALESCE(error_message, 'Duplicate permanent diagnosis');
+    IF EXISTS (SELECT 1 FROM ContinuousDiagnosis c WHERE c.patient_nr = patient_nr
+            AND c.custom_diagnosis_id = custom_diagnosis_id AND c.FK3674 = FK3674 AND c.FK3675 = FK3675) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = msg;
+    END IF;
+    INSERT INTO ContinuousDiagnosis (FK3673, FK3674, FK3675, FK3676, FK3677, date, patient_nr,
+            custom_diagnosis_id, PermanentlyAcctable)
+        VALUES (FK3673, COALESCE(FK3674, 0), COALESCE(FK3675, 0), FK3676, FK3677, `date`, patient_nr,
+            custom_diagnosis_id, COALESCE(PermanentlyAcctable, FALSE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_updateContinuousDiagnosis(IN continuous_diagnosis_id BIGINT, IN FK3674 INT, IN FK3675 INT,
+    IN FK3676 TEXT, IN FK3677 TEXT, IN `date` DATETIME, IN PermanentlyAcctable BOOLEAN)
+BEGIN
+    UPDATE ContinuousDiagnosis c SET c.FK3674 = COALESCE(FK3674, 0), c.FK3675 = COALESCE(FK3675, 0),
+        c.FK3676 = FK3676, c.FK3677 = FK3677, c.date = `date`,
+        c.PermanentlyAcctable = COALESCE(PermanentlyAcctable, FALSE)
+        WHERE c.continuous_diagnosis_id = continuous_diagnosis_id;
+END //
+
+CREATE PROCEDURE sp_deleteContinuousDiagnosis(IN continuous_diagnosis_id BIGINT)
+BEGIN
+    DELETE c FROM ContinuousDiagnosis c WHERE c.continuous_diagnosis_id = continuous_diagnosis_id;
+END //
+
+-- A patient's permanent diagnoses with their custom diagnoses; InCatalog: the catalogue holds the code.
+CREATE PROCEDURE sp_getContinuousDiagnosisByPatient(IN patient_nr BIGINT)
+BEGIN
+    SELECT c.continuous_diagnosis_id, c.FK3673, c.FK3674, c.FK3675, c.FK3676, c.FK3677, c.date,
+        c.patient_nr, c.custom_diagnosis_id, c.PermanentlyAcctable, d.custom_diagnosis_text, d.FK6003,
+        d.FK6004, d.FK6006, d.FK6008, d.patient_nr AS custom_patient_nr, d.schein_id, d.mandator_id,
+        d.create_date, d.fk6001, d.fk6100, d.fk6103, d.fk6126, d.fk6127, d.fk6128, d.fk6129, d.fk6130,
+        d.fk6131, d.fk6132, d.fk6133, d.accountable_diagnosis, d.AmbulantCodingConventions,
+        EXISTS (SELECT 1 FROM IcdDiagnosis i WHERE i.fk6001 = d.fk6001) AS InCatalog
+        FROM ContinuousDiagnosis c JOIN CustomDiagnosis d ON d.custom_diagnosis_id = c.custom_diagnosis_id
+        WHERE c.patient_nr = patient_nr ORDER BY c.continuous_diagnosis_id;
+END //
+
+CREATE PROCEDURE sp_getContinuousDiagnosisByDetails(IN custom_diagnosis_id BIGINT, IN patient_nr BIGINT,
+    IN FK3674 VARCHAR(10), IN FK3675 VARCHAR(10))
+BEGIN
+    SELECT c.continuous_diagnosis_id FROM ContinuousDiagnosis c
+        WHERE c.custom_diagnosis_id = custom_diagnosis_id AND c.patient_nr = patient_nr
+            AND c.FK3674 = FK3674 AND c.FK3675 = FK3675;
+END //
+
+DELIMITER ;
+
+-- =======================================================================================
+-- issue 21: the diagnoses given on a Schein (103 ScheinDiagnosisData, the Diagnoses service's
+-- SaveScheinDiagnosisAndPhrEntry, EditScheinDiagnosisAndPhrEntry, DeleteScheinDiagnosisAndPhrEntry,
+-- GetScheinDiagnosisById, GetAllDiagnosisOfPatient, ScheinDiagnosisAlreadyExist,
+-- GetScheinDiagnosesByDiagnosesAndPatient) and the Schein of a visit (103 ScheinDataAccess).
+-- A diagnosis is given at a visit: 103 sends and reads the visit's id as schein_id (the row's
+-- patient_visit_id). The rows as GetScheinDiagnosisByData reads them: see sp_getAllDiagnosisOfSchein.
+-- (Inserting and deleting one: sp_insertScheinDiagnosis, sp_insertScheinDiagnosisContinuous,
+-- sp_deleteScheinDiagnosis, written beside 025.)
+-- =======================================================================================
+DELIMITER //
+
+CREATE PROCEDURE sp_GetScheinByIdPatientVisit(IN IDPatientVisit BIGINT)
+BEGIN
+    SELECT s.* FROM ScheinRow s JOIN PatientVisit v ON v.IdSchein = s.ScheinId
+        WHERE v.IdPatientVisit = IDPatientVisit;
+END //
+
+CREATE PROCEDURE sp_updateScheinDiagnosisWithRelevance(IN schein_diagnosis_id BIGINT, IN `date` DATETIME,
+    IN schein_id BIGINT, IN mandator_id BIGINT, IN FK6003 INT, IN FK6004 INT, IN custom_diagnosis_id BIGINT,
+    IN FK6006 TEXT, IN FK6008 TEXT, IN continuous BOOLEAN, IN schein_IsRelevant BOOLEAN)
+BEGIN
+    UPDATE ScheinDiagnosis sd SET sd.date = `date`, sd.patient_visit_id = schein_id, sd.mandator_id = mandator_id,
+        sd.FK6003 = COALESCE(FK6003, 0), sd.FK6004 = COALESCE(FK6004, 0), sd.custom_diagnosis_id = custom_diagnosis_id,
+        sd.FK6006 = FK6006, sd.FK6008 = FK6008, sd.continuous = COALESCE(continuous, FALSE),
+        sd.IsRelevant = COALESCE(schein_IsRelevant, TRUE)
+        WHERE sd.schein_diagnosis_id = schein_diagnosis_id;
+END //
+
+-- The rows of the four readers below: a Schein diagnosis with its visit's Schein and patient.
+CREATE PROCEDURE sp_selectScheinDiagnoses(IN schein_diagnosis_id BIGINT, IN patient_id BIGINT,
+    IN schein_id BIGINT, IN fk6001 VARCHAR(20), IN custom_diagnosis_id BIGINT)
+BEGIN
+    SELECT sd.schein_diagnosis_id, sd.date AS schein_date, sd.patient_visit_id, sd.mandator_id,
+        sd.FK6003 AS schein_FK6003, sd.FK6004 AS schein_FK6004, sd.FK6006 AS schein_FK6006,
+        sd.FK6008 AS schein_FK6008, sd.continuous, sd.IsRelevant AS schein_IsRelevant,
+        c.custom_diagnosis_id, c.custom_diagnosis_text, c.FK6003, c.FK6004, c.FK6006, c.FK6008,
+        s.PatientId AS patient_nr, sd.patient_visit_id AS schein_id, c.create_date,
+        COALESCE(c.fk6001, '') AS fk6001, COALESCE(c.fk6100, '') AS fk6100, COALESCE(c.fk6103, '') AS fk6103,
+        COALESCE(c.fk6126, '') AS fk6126, COALESCE(c.fk6127, '') AS fk6127,
+        COALESCE(c.fk6128, '') AS fk6128, COALESCE(c.fk6129, '') AS fk6129,
+        COALESCE(c.fk6130, '') AS fk6130, COALESCE(c.fk6131, '') AS fk6131,
+        COALESCE(c.fk6132, '') AS fk6132, COALESCE(c.fk6133, '') AS fk6133,
+        c.accountable_diagnosis, COALESCE(c.AmbulantCodingConventions, '') AS AmbulantCodingConventions
+        FROM ScheinDiagnosis sd
+        JOIN PatientVisit v ON v.IdPatientVisit = sd.patient_visit_id
+        JOIN Schein s ON s.ScheinId = v.IdSchein
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = sd.custom_diagnosis_id
+        WHERE (schein_diagnosis_id IS NULL OR sd.schein_diagnosis_id = schein_diagnosis_id)
+            AND (patient_id IS NULL OR s.PatientId = patient_id)
+            AND (schein_id IS NULL OR v.IdSchein = schein_id)
+            AND (fk6001 IS NULL OR c.fk6001 = fk6001)
+            AND (custom_diagnosis_id IS NULL OR sd.custom_diagnosis_id = custom_diagnosis_id)
+        ORDER BY sd.date, sd.schein_diagnosis_id;
+END //
+
+CREATE PROCEDURE sp_getScheinDiagnosisByID(IN schein_diagnosis_id BIGINT)
+BEGIN
+    CALL sp_selectScheinDiagnoses(schein_diagnosis_id, NULL, NULL, NULL, NULL);
+END //
+
+CREATE PROCEDURE sp_getAllDiagnosisOfPatient(IN patient_id BIGINT)
+BEGIN
+    CALL sp_selectScheinDiagnoses(NULL, patient_id, NULL, NULL, NULL);
+END //
+
+-- A Schein's diagnoses of a code (the Schein's own id).
+CREATE PROCEDURE sp_getScheinDiagnosisBySchein(IN schein_id BIGINT, IN fk6001 VARCHAR(20))
+BEGIN
+    CALL sp_selectScheinDiagnoses(NULL, NULL, schein_id, fk6001, NULL);
+END //
+
+CREATE PROCEDURE sp_getScheinDiagnosesByDiagnosisAndPatient(IN patient_nr BIGINT, IN custom_diagnosis_id BIGINT)
+BEGIN
+    CALL sp_selectScheinDiagnoses(NULL, patient_nr, NULL, NULL, custom_diagnosis_id);
+END //
+
+DELIMITER ;
+
+-- =======================================================================================
+-- issue 21: the permanent diagnoses taken onto a Schein (103 PermanentDiagnosisData, the
+-- Diagnoses service's SavePermanentScheinDiagnosisAndPhrEntry, EditPermanentScheinDiagnosisAndPhrEntry,
+-- DeletePermanentScheinDiagnosis, GetPermanentScheinDiagnosisOfPermanentDiagnosis); the rows as
+-- sp_getContinuousDiagnosesOfSchein gives them.
+-- =======================================================================================
+DELIMITER //
+
+CREATE PROCEDURE sp_insertContinuousDiagnosisScheinReference(IN continuous_diagnosis_id BIGINT, IN schein_id BIGINT,
+    IN `date` DATETIME, IN FK3674 INT, IN FK3675 INT, IN FK3676 TEXT, IN FK3677 TEXT,
+    IN ContinuousDiagnosisScheinIsRelevant BOOLEAN)
+BEGIN
+    INSERT INTO ContinuousDiagnosisSchein (continuous_diagnosis_id, ScheinId, Date, FK3674, FK3675, FK3676,
+            FK3677, IsRelevant)
+        VALUES (continuous_diagnosis_id, schein_id, `date`, COALESCE(FK3674, 0), COALESCE(FK3675, 0), FK3676,
+            FK3677, COALESCE(ContinuousDiagnosisScheinIsRelevant, TRUE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_UpdateContinuousDiagnosisScheinWithRelevance(IN ContinuousDiagnosisScheinId BIGINT,
+    IN ContinuousDiagnosisScheinFK3674 INT, IN ContinuousDiagnosisScheinFK3675 INT,
+    IN ContinuousDiagnosisScheinFK3676 TEXT, IN ContinuousDiagnosisScheinFK3677 TEXT,
+    IN ContinuousDiagnosisScheinIsRelevant BOOLEAN)
+BEGIN
+    UPDATE ContinuousDiagnosisSchein cs SET cs.FK3674 = COALESCE(ContinuousDiagnosisScheinFK3674, 0),
+        cs.FK3675 = COALESCE(ContinuousDiagnosisScheinFK3675, 0), cs.FK3676 = ContinuousDiagnosisScheinFK3676,
+        cs.FK3677 = ContinuousDiagnosisScheinFK3677, cs.IsRelevant = COALESCE(ContinuousDiagnosisScheinIsRelevant, TRUE)
+        WHERE cs.ContinuousDiagnosisScheinId = ContinuousDiagnosisScheinId;
+END //
+
+CREATE PROCEDURE sp_deleteContinuousDiagnosisScheinReference(IN ContinuousDiagnosisScheinId BIGINT)
+BEGIN
+    DELETE cs FROM ContinuousDiagnosisSchein cs WHERE cs.ContinuousDiagnosisScheinId = ContinuousDiagnosisScheinId;
+END //
+
+CREATE PROCEDURE sp_selectContinuousDiagnosisSchein(IN ContinuousDiagnosisScheinId BIGINT, IN continuous_diagnosis_id BIGINT)
+BEGIN
+    SELECT cs.ContinuousDiagnosisScheinId, cs.ScheinId AS ContinuousDiagnosisScheinScheinId,
+        cs.Date AS ContinuousDiagnosisScheinDate, cs.FK3674 AS ContinuousDiagnosisScheinFK3674,
+        cs.FK3675 AS ContinuousDiagnosisScheinFK3675, cs.FK3676 AS ContinuousDiagnosisScheinFK3676,
+        cs.FK3677 AS ContinuousDiagnosisScheinFK3677, cs.IsRelevant AS ContinuousDiagnosisScheinIsRelevant,
+        d.continuous_diagnosis_id, d.FK3673, d.FK3674, d.FK3675, d.FK3676, d.FK3677, d.date,
+        d.patient_nr, d.PermanentlyAcctable, c.custom_diagnosis_id, c.custom_diagnosis_text,
+        c.FK6003, c.FK6004, c.FK6006, c.FK6008, c.patient_nr AS custom_patient_nr, c.schein_id,
+        c.mandator_id, c.create_date, c.fk6001, c.fk6100, c.fk6103, c.fk6126, c.fk6127, c.fk6128,
+        c.fk6129, c.fk6130, c.fk6131, c.fk6132, c.fk6133, c.accountable_diagnosis,
+        c.AmbulantCodingConventions
+        FROM ContinuousDiagnosisSchein cs
+        JOIN ContinuousDiagnosis d ON d.continuous_diagnosis_id = cs.continuous_diagnosis_id
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = d.custom_diagnosis_id
+        WHERE (ContinuousDiagnosisScheinId IS NULL OR cs.ContinuousDiagnosisScheinId = ContinuousDiagnosisScheinId)
+            AND (continuous_diagnosis_id IS NULL OR cs.continuous_diagnosis_id = continuous_diagnosis_id)
+        ORDER BY cs.Date, cs.ContinuousDiagnosisScheinId;
+END //
+
+CREATE PROCEDURE sp_getContinuousDiagnosisScheinById(IN ContinuousDiagnosisScheinId BIGINT)
+BEGIN
+    CALL sp_selectContinuousDiagnosisSchein(ContinuousDiagnosisScheinId, NULL);
+END //
+
+CREATE PROCEDURE sp_getContinuousScheinDiagnosesOfContinuousDiagnosis(IN continuous_diagnosis_id BIGINT)
+BEGIN
+    CALL sp_selectContinuousDiagnosisSchein(NULL, continuous_diagnosis_id);
+END //
+
+DELIMITER ;
+
+-- =======================================================================================
+-- issue 21: a patient's OPS (103 PatientOpsData: the Ops service's GetAllOpsOfPatient,
+-- SavePatientOpsAndPhrEntry, EditPatientOpsAndPhrEntry, DeletePatientOpsAndPhrEntry,
+-- PatientOpsAlreadyExists), each with its own OPS as FillPatientOps reads it.
+-- =======================================================================================
+DELIMITER //
+
+CREATE PROCEDURE sp_InsertPatientOps(IN UserId BIGINT, IN `Date` DATETIME, IN PatientId BIGINT,
+    IN CustomOpsId BIGINT, IN Sidelocalization INT)
+BEGIN
+    INSERT INTO PatientOps (UserId, Date, PatientId, CustomOpsId, Sidelocalization)
+        VALUES (UserId, `Date`, PatientId, CustomOpsId, COALESCE(Sidelocalization, 0));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE sp_UpdatePatientOps(IN PatientOpsId BIGINT, IN UserId BIGINT, IN `Date` DATETIME,
+    IN PatientId BIGINT, IN CustomOpsId BIGINT, IN Sidelocalization INT)
+BEGIN
+    UPDATE PatientOps o SET o.UserId = UserId, o.Date = `Date`, o.PatientId = PatientId,
+        o.CustomOpsId = CustomOpsId, o.Sidelocalization = COALESCE(Sidelocalization, 0)
+        WHERE o.PatientOpsId = PatientOpsId;
+END //
+
+CREATE PROCEDURE sp_DeletePatientOps(IN PatientOpsId BIGINT)
+BEGIN
+    DELETE o FROM PatientOps o WHERE o.PatientOpsId = PatientOpsId;
+END //
+
+CREATE PROCEDURE sp_selectPatientOps(IN PatientOpsId BIGINT, IN PatientId BIGINT, IN ops_key VARCHAR(20))
+BEGIN
+    SELECT o.PatientOpsId, o.UserId, o.PatientId, o.Date, o.Sidelocalization, c.custom_diagnosis_id,
+        c.custom_diagnosis_text, c.FK6003, c.FK6004, c.FK6006, c.FK6008, c.patient_nr, c.schein_id,
+        c.mandator_id, c.create_date, c.ops_key, c.ops_name, c.ops_advice, c.ops_sidelocalization
+        FROM PatientOps o JOIN CustomDiagnosis c ON c.custom_diagnosis_id = o.CustomOpsId
+        WHERE (PatientOpsId IS NULL OR o.PatientOpsId = PatientOpsId)
+            AND (PatientId IS NULL OR o.PatientId = PatientId)
+            AND (ops_key IS NULL OR c.ops_key = ops_key)
+        ORDER BY o.Date, o.PatientOpsId;
+END //
+
+CREATE PROCEDURE sp_getAllOpsOfPatient(IN PatientId BIGINT)
+BEGIN
+    CALL sp_selectPatientOps(NULL, PatientId, NULL);
+END //
+
+CREATE PROCEDURE sp_GetPatientOpsByPatientAndKey(IN PatientId BIGINT, IN ops_key VARCHAR(20))
+BEGIN
+    CALL sp_selectPatientOps(NULL, PatientId, ops_key);
+END //
+
+CREATE PROCEDURE sp_GetPatientOpsById(IN PatientOpsId BIGINT)
+BEGIN
+    CALL sp_selectPatientOps(PatientOpsId, NULL, NULL);
+END //
+
+DELIMITER ;
+
+-- =======================================================================================
+-- issue 21: a Schein marked accounted (103 ScheinDataAccess.SetScheinAccounted, which 017's
+-- private invoices and 025 call): true where it was not accounted before.
+-- =======================================================================================
+DELIMITER //
+
+CREATE PROCEDURE SM_SetScheinAccounted(IN ScheinId BIGINT)
+BEGIN
+    UPDATE Schein s SET s.Abgerechnet = TRUE WHERE s.ScheinId = ScheinId AND NOT s.Abgerechnet;
+    SELECT ROW_COUNT() > 0;
+END //
+
+DELIMITER ;
+
+-- =======================================================================================
+-- issue 21: a user's own OPS of the same key, name, advice, side and text (103
+-- CustomOpsData.CustomOpsAlreadyExists, which the Diagnoses service's SaveCustomDiagnosis
+-- runs for an own OPS), so that it is stored once.
+-- =======================================================================================
+DELIMITER //
+
+CREATE PROCEDURE sp_getCustomOpsByOpsMandatorAndText(IN ops_key VARCHAR(20), IN ops_name VARCHAR(1000),
+    IN ops_advice TEXT, IN ops_sidelocalization BOOLEAN, IN mandator_id BIGINT, IN custom_diagnosis_text VARCHAR(500))
+BEGIN
+    SELECT c.custom_diagnosis_id, c.custom_diagnosis_text, c.FK6004, c.patient_nr, c.schein_id, c.mandator_id,
+        c.create_date, COALESCE(c.ops_key, '') AS ops_key, COALESCE(c.ops_name, '') AS ops_name,
+        COALESCE(c.ops_advice, '') AS ops_advice, c.ops_sidelocalization
+        FROM CustomDiagnosis c
+        WHERE c.ops_key <=> ops_key AND c.ops_name <=> ops_name AND c.ops_advice <=> ops_advice
+            AND COALESCE(c.ops_sidelocalization, FALSE) = COALESCE(ops_sidelocalization, FALSE)
+            AND c.mandator_id = mandator_id AND COALESCE(c.custom_diagnosis_text, '') = COALESCE(custom_diagnosis_text, '')
+        ORDER BY c.custom_diagnosis_id LIMIT 1;
+END //
+
+DELIMITER ;
+
+DELIMITER //
+
+-- ---------------------------------------------------------------------------------------
+-- Telematics connector settings (issue 20: 049's card-reader buttons and connector status,
+-- 105's GetAllConnectorConfigurationProfiles over 103/src/Telematik/TI_DataAccess.cs, which
+-- reads each profile's configuration and context by id).
+CREATE PROCEDURE TI_GetAllConnectorConfigurationProfiles()
+BEGIN
+    SELECT p.* FROM ssc_Connector_Configuration_Profile p ORDER BY p.ProfileName;
+END //
+
+CREATE PROCEDURE TI_GetConnectorConfigurationByID(IN ConnectorConfigurationID BIGINT)
+BEGIN
+    SELECT c.* FROM ssc_Connector_Configuration c WHERE c.ConnectorConfigurationID = ConnectorConfigurationID;
+END //
+
+CREATE PROCEDURE TI_GetConnectorContextByID(IN ConnectorContextID BIGINT)
+BEGIN
+    SELECT c.* FROM ssc_Connector_Context c WHERE c.ConnectorContextID = ConnectorContextID;
+END //
+
+-- ---------------------------------------------------------------------------------------
+-- Waiting rooms (issue 20: 105's WaitingRoomService over
+-- 103/src/PatientManagement/DataAccessWaitingRoom.cs; 049 clears the rooms at its start and
+-- lists them in its search menu).
+-- The entries of the rooms marked ClearEveryDay that were made before today.
+CREATE PROCEDURE PM_WR_ClearEveryDay()
+BEGIN
+    DELETE e FROM PM_WaitingRoomEntry e JOIN PM_WaitingRoom w ON w.WaitingRoomID = e.WaitingRoomID
+        WHERE w.ClearEveryDay = 1 AND e.Time < CURDATE();
+END //
+
+-- The rooms of an organisation's cost center; the annex only where one is given.
+CREATE PROCEDURE PM_WR_GetWRs(IN OrganisationID BIGINT, IN CostCenterId BIGINT, IN CostCenterAnnexId BIGINT)
+BEGIN
+    SELECT w.* FROM PM_WaitingRoom w
+        WHERE (w.OrganisationID = OrganisationID OR w.OrganisationID IS NULL)
+          AND (w.CostCenterId = CostCenterId OR w.CostCenterId IS NULL)
+          AND (CostCenterAnnexId IS NULL OR w.CostCenterAnnexId = CostCenterAnnexId)
+        ORDER BY w.Sorting, w.WaitingRoomName;
+END //
+
+DELIMITER ;
+
+
+DELIMITER //
+
+-- ---------------------------------------------------------------------------------------
+-- KV-Connect accounts (issue 25: 026's waiting-room list; 103 DataAccessKVConnect.GetKVCAccountInfos).
+CREATE PROCEDURE kvc_GetAccountInfos()
+BEGIN
+    SELECT a.KVConnectAccountID, a.CareProviderID, a.AccountFriendlyName, a.AccountWasActivated
+        FROM KVConnectAccount a ORDER BY a.KVConnectAccountID;
+END //
+
+
+DELIMITER ;

@@ -2462,3 +2462,185 @@ CREATE TABLE KinderUHeftDocumentation (
     LocalDocument LONGTEXT NOT NULL,
     KEY IX_KinderUHeftDocumentation_Patient (PatientId)
 );
+
+-- Media import devices (089's profiles, PhrService over 103/src/Phr/ImportDeviceDataAccess.cs):
+-- the general row of a device (DeviceType: 1 ScanSnap folder import, 2 video capture) and the
+-- row of its kind.
+CREATE TABLE ImportDevice (
+    IdImportDevice BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    DeviceType TINYINT UNSIGNED NOT NULL DEFAULT 0,
+    DeviceName VARCHAR(255) NOT NULL DEFAULT '',
+    DeviceShort VARCHAR(50) NOT NULL DEFAULT '',
+    Comment VARCHAR(1000) NULL,
+    IconName VARCHAR(255) NULL
+);
+
+CREATE TABLE ImportDeviceSnapScan (
+    IdImportDevice BIGINT NOT NULL PRIMARY KEY,
+    FilePath VARCHAR(1000) NULL,
+    FileFilter VARCHAR(255) NULL,
+    DeleteOption TINYINT UNSIGNED NOT NULL DEFAULT 0,
+    `Interval` INT NOT NULL DEFAULT 0,
+    IncludeSubdirectories BOOLEAN NOT NULL DEFAULT FALSE,
+    EntryType VARCHAR(50) NULL,
+    EntryText VARCHAR(255) NULL,
+    FileDescription VARCHAR(255) NULL,
+    IsPolling BOOLEAN NOT NULL DEFAULT FALSE
+);
+
+CREATE TABLE ImportDeviceImageGrab (
+    IdImportDevice BIGINT NOT NULL PRIMARY KEY,
+    VideoSourceID INT NOT NULL DEFAULT 0,
+    VideoInput INT NOT NULL DEFAULT -1,
+    ResX INT NOT NULL DEFAULT 0,
+    ResY INT NOT NULL DEFAULT 0,
+    EntryType VARCHAR(50) NULL,
+    EntryText VARCHAR(255) NULL,
+    FileDescription VARCHAR(255) NULL
+);
+
+-- =======================================================================================
+-- issue 21: 091's Import service (ServiceHost/Modules/Import/ImportService.cs) stores an
+-- imported patient's insurance card as 103's DataAccessKvk.InsertKVK writes it (PM_InsertKvk):
+-- the card's columns, which 029's KVK.SetKVKData reads where they are there.
+-- =======================================================================================
+ALTER TABLE KVK ADD COLUMN IF NOT EXISTS CostCenterID BIGINT NULL,
+    ADD COLUMN IF NOT EXISTS CardType SMALLINT NULL, ADD COLUMN IF NOT EXISTS HistoricalKVKNumber VARCHAR(20) NULL,
+    ADD COLUMN IF NOT EXISTS KVName VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS OriginalKVName VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS Versichertenstatus VARCHAR(10) NULL, ADD COLUMN IF NOT EXISTS Statusergaenzung VARCHAR(10) NULL,
+    ADD COLUMN IF NOT EXISTS IK VARCHAR(20) NULL, ADD COLUMN IF NOT EXISTS VKNR VARCHAR(10) NULL,
+    ADD COLUMN IF NOT EXISTS WOP VARCHAR(10) NULL, ADD COLUMN IF NOT EXISTS WLC VARCHAR(10) NULL,
+    ADD COLUMN IF NOT EXISTS ValidUntil DATETIME NULL, ADD COLUMN IF NOT EXISTS ValidFrom DATETIME NULL,
+    ADD COLUMN IF NOT EXISTS LastRead DATETIME NULL, ADD COLUMN IF NOT EXISTS Quarter DATETIME NULL,
+    ADD COLUMN IF NOT EXISTS ImportDate DATETIME NULL, ADD COLUMN IF NOT EXISTS IsApproved BOOLEAN NULL,
+    ADD COLUMN IF NOT EXISTS ReaderApprovalNumber VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS IsIntercepted BOOLEAN NULL,
+    ADD COLUMN IF NOT EXISTS InsuranceType INT NULL, ADD COLUMN IF NOT EXISTS InsurantType INT NULL,
+    ADD COLUMN IF NOT EXISTS CDMVersion VARCHAR(20) NULL, ADD COLUMN IF NOT EXISTS BesPersonengruppe INT NULL,
+    ADD COLUMN IF NOT EXISTS DmpKennzeichen INT NULL, ADD COLUMN IF NOT EXISTS HaseEB BOOLEAN NULL,
+    ADD COLUMN IF NOT EXISTS Name VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS FirstName VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS Title VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS NameAffix VARCHAR(50) NULL,
+    ADD COLUMN IF NOT EXISTS Vorsatzwort VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS DateOfBirth VARCHAR(10) NULL,
+    ADD COLUMN IF NOT EXISTS Gender SMALLINT NULL, ADD COLUMN IF NOT EXISTS Street VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS Hausnummer VARCHAR(20) NULL, ADD COLUMN IF NOT EXISTS AnschriftZusatz VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS ZipCode VARCHAR(20) NULL, ADD COLUMN IF NOT EXISTS ZipCodeSubstitute VARCHAR(20) NULL,
+    ADD COLUMN IF NOT EXISTS City VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS Country VARCHAR(50) NULL,
+    ADD COLUMN IF NOT EXISTS Postfach VARCHAR(20) NULL, ADD COLUMN IF NOT EXISTS PostfachCity VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS PostfachWLC VARCHAR(10) NULL, ADD COLUMN IF NOT EXISTS PostfachZipCode VARCHAR(20) NULL;
+
+-- issue 21: a patient's operations (OPS) by day, each an own OPS of CustomDiagnosis (103
+-- PatientOpsData, the Ops service's patient OPS).
+CREATE TABLE IF NOT EXISTS PatientOps (
+    PatientOpsId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    UserId BIGINT NOT NULL,
+    Date DATETIME NOT NULL,
+    PatientId BIGINT NOT NULL,
+    CustomOpsId BIGINT NOT NULL,
+    Sidelocalization INT NOT NULL DEFAULT 0,
+    KEY IX_PatientOps_Patient (PatientId)
+);
+
+-- The telematics connector settings (issue 20: 049's card-reader buttons and options read them
+-- through 105's PatientManagementService over 103/src/Telematik/TI_DataAccess.cs): connector
+-- configurations, contexts and the profiles that join one of each to a card terminal.
+CREATE TABLE ssc_Connector_Configuration (
+    ConnectorConfigurationID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ConfigurationName VARCHAR(200) NULL,
+    ConnectorAddress VARCHAR(255) NULL,
+    ConnectorPort INT NULL,
+    UseSecureConnection BIT NULL,
+    ClientAuthentificationType INT NULL,
+    BasicAuthUsername VARCHAR(200) NULL,
+    BasicAuthPasswort VARCHAR(200) NULL,
+    CertificateStoreLocation INT NULL,
+    CertificateStoreName INT NULL,
+    CertificateThumbPrint VARCHAR(100) NULL,
+    ServerCertificateThumbPrint VARCHAR(100) NULL,
+    AuthCertificateFromDirectImport LONGBLOB NULL,
+    RelaxServerCertificateValidation BIT NULL,
+    EventSvcEndpoint VARCHAR(500) NULL,
+    KvkSvcEndpoint VARCHAR(500) NULL,
+    VsdSvcEndpoint VARCHAR(500) NULL,
+    CardSvcEndpoint VARCHAR(500) NULL,
+    SignatureSvcEndpoint VARCHAR(500) NULL,
+    NewSignatureSvcEndpoint VARCHAR(500) NULL,
+    AuthSignatureSvcEndpoint VARCHAR(500) NULL,
+    CertificateSvcEndpoint VARCHAR(500) NULL,
+    PHRSvcEndpoint VARCHAR(500) NULL,
+    NFDSvcEndpoint VARCHAR(500) NULL,
+    DPESvcEndpoint VARCHAR(500) NULL,
+    PHRManagementSvcEndpoint VARCHAR(500) NULL,
+    ConnectorProductVersion VARCHAR(100) NULL,
+    ConnectorProductName VARCHAR(200) NULL,
+    CertificateExpiryDate DATETIME NULL
+);
+
+CREATE TABLE ssc_Connector_Context (
+    ConnectorContextID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ContextName VARCHAR(200) NULL,
+    MandantID VARCHAR(100) NULL,
+    ClientSystemID VARCHAR(100) NULL,
+    WorkplaceID VARCHAR(100) NULL,
+    UserID VARCHAR(100) NULL
+);
+
+CREATE TABLE ssc_Connector_Configuration_Profile (
+    ConnectorConfigurationProfileID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ProfileName VARCHAR(200) NULL,
+    ConnectorConfigurationID BIGINT NULL,
+    ConnectorContextID BIGINT NULL,
+    CardTerminalID VARCHAR(100) NULL,
+    SlotID VARCHAR(20) NULL,
+    PrimaryTerminalName VARCHAR(200) NULL,
+    SecondaryCardTerminalID VARCHAR(100) NULL,
+    SecondaryCTSlotID VARCHAR(20) NULL,
+    SecondaryTerminalName VARCHAR(200) NULL,
+    ReadOnlineReceiptIfPossible BIT NULL,
+    VSDUpdateStrategy INT NULL,
+    CertificateExpiryDate DATETIME NULL
+);
+
+-- Waiting rooms and their entries (issue 20: 049's search menu lists the rooms, its start clears
+-- the rooms marked ClearEveryDay; 105's WaitingRoomService over
+-- 103/src/PatientManagement/DataAccessWaitingRoom.cs). Priority is a WaitingPriority.
+CREATE TABLE PM_WaitingRoom (
+    WaitingRoomID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ParentWaitingRoomID BIGINT NULL,
+    WaitingRoomName VARCHAR(200) NULL,
+    Description VARCHAR(500) NULL,
+    IsActive BOOLEAN NOT NULL DEFAULT 1,
+    ClearEveryDay BOOLEAN NOT NULL DEFAULT 0,
+    ClearAfterCall BOOLEAN NOT NULL DEFAULT 0,
+    IsCategory BOOLEAN NOT NULL DEFAULT 0,
+    IsSchedule BOOLEAN NOT NULL DEFAULT 0,
+    Sorting INT NULL,
+    OrganisationID BIGINT NULL,
+    CostCenterId BIGINT NULL,
+    CostCenterAnnexId BIGINT NULL,
+    Is_eTSWaitingRoom BOOLEAN NOT NULL DEFAULT 0
+);
+
+CREATE TABLE PM_WaitingRoomEntry (
+    WaitingRoomEntryID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    WaitingRoomID BIGINT NOT NULL,
+    PatientID BIGINT NOT NULL,
+    Time DATETIME NOT NULL,
+    Priority TINYINT UNSIGNED NOT NULL DEFAULT 0,
+    Note VARCHAR(1000) NULL,
+    UserID BIGINT NOT NULL DEFAULT 0,
+    QueueNumber BIGINT NOT NULL DEFAULT 0,
+    IsDate BOOLEAN NOT NULL DEFAULT 0,
+    KEY IX_PM_WaitingRoomEntry_Room (WaitingRoomID, PatientID)
+);
+
+-- KV-Connect accounts of the care providers (issue 25: 026's waiting-room list asks
+-- 008's KVConnectManagementService.GetAccountInfosFromDB, over
+-- 103/src/KVConnect/DataAccessKVConnect.cs GetKVCAccountInfos, whether a care provider of the
+-- selected cost center has an activated account).
+CREATE TABLE KVConnectAccount (
+    KVConnectAccountID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CareProviderID BIGINT NOT NULL,
+    AccountFriendlyName VARCHAR(200) NULL,
+    AccountWasActivated BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY IX_KVConnectAccount_CareProvider (CareProviderID)
+);
+
