@@ -6016,13 +6016,6 @@ BEGIN
     SELECT CAST(LAST_INSERT_ID() AS SIGNED);
 END //
 
--- The Schein a visit belongs to (103 ScheinDataAccess.GetScheinByIdPatientVisit).
-CREATE PROCEDURE sp_GetScheinByIdPatientVisit(IN IDPatientVisit BIGINT)
-BEGIN
-    SELECT s.* FROM ScheinRow s JOIN PatientVisit v ON v.IdSchein = s.ScheinId
-        WHERE v.IdPatientVisit = IDPatientVisit;
-END //
-
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------
