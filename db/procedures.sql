@@ -6552,3 +6552,365 @@ BEGIN
 END //
 
 DELIMITER ;
+
+DELIMITER //
+
+-- ---------------------------------------------------------------------------------------
+-- LabService, lab orders, findings and results (103/src/Lab/LabDataAccess.cs). The LDT import
+-- (SaveDataPackage :1736) saves each finding (Lab_InsertFinding, returning its id) with its
+-- results (Lab_InsertResult), their LDT details by type name (Lab_InsertLDTDetails) and fee
+-- numbers (Lab_InsertGebuehrennummer); the to-do list, the import protocol and the lab journal
+-- read them back (SetFindingDataAttributes :2320, each finding's results, details and fee
+-- numbers by their own procedures).
+-- ---------------------------------------------------------------------------------------
+
+CREATE PROCEDURE Lab_InsertFinding(IN OrderID BIGINT, IN SequenceNumber INT,
+    IN AnforderungsIdent VARCHAR(100), IN OrderNumber VARCHAR(100), IN OrderDate VARCHAR(20),
+    IN FindingDate VARCHAR(20), IN FindingType VARCHAR(10), IN FindingTime VARCHAR(20),
+    IN PatientBirthDate VARCHAR(20), IN Abrechnungstyp VARCHAR(10), IN Gebuehrenordnung VARCHAR(10),
+    IN PatientInformation TEXT, IN PatientGender VARCHAR(10), IN Satzart VARCHAR(4),
+    IN RecordLength INT, IN CurrentMappingState INT, IN ImportDate DATETIME,
+    IN MappingDate DATETIME, IN LabID BIGINT, IN MappedBy BIGINT, IN CustomerNumber VARCHAR(50),
+    IN CostCenterID BIGINT, IN FK0203Praxisbez VARCHAR(255), IN PatientNameAffix VARCHAR(50),
+    IN PatientFamilyName VARCHAR(100), IN PatientFirstName VARCHAR(100), IN PatientTitle VARCHAR(50))
+BEGIN
+    INSERT INTO Lab_Finding (OrderID, SequenceNumber, AnforderungsIdent, OrderNumber, OrderDate,
+            FindingDate, FindingType, FindingTime, PatientBirthDate, Abrechnungstyp,
+            Gebuehrenordnung, PatientInformation, PatientGender, Satzart, RecordLength,
+            CurrentMappingState, ImportDate, MappingDate, LabID, MappedBy, CustomerNumber,
+            CostCenterID, FK0203Praxisbez, PatientNameAffix, PatientFamilyName, PatientFirstName,
+            PatientTitle)
+        VALUES (OrderID, SequenceNumber, AnforderungsIdent, OrderNumber, OrderDate, FindingDate,
+            FindingType, FindingTime, PatientBirthDate, Abrechnungstyp, Gebuehrenordnung,
+            PatientInformation, PatientGender, Satzart, COALESCE(RecordLength, 0),
+            CurrentMappingState, ImportDate, MappingDate, LabID, MappedBy, CustomerNumber,
+            CostCenterID, FK0203Praxisbez, PatientNameAffix, PatientFamilyName, PatientFirstName,
+            PatientTitle);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE Lab_UpdateFinding(IN FindingID BIGINT, IN OrderID BIGINT, IN SequenceNumber INT,
+    IN AnforderungsIdent VARCHAR(100), IN OrderNumber VARCHAR(100), IN OrderDate VARCHAR(20),
+    IN FindingDate VARCHAR(20), IN FindingType VARCHAR(10), IN FindingTime VARCHAR(20),
+    IN PatientBirthDate VARCHAR(20), IN Abrechnungstyp VARCHAR(10), IN Gebuehrenordnung VARCHAR(10),
+    IN PatientInformation TEXT, IN PatientGender VARCHAR(10), IN Satzart VARCHAR(4),
+    IN RecordLength INT, IN CurrentMappingState INT, IN ImportDate DATETIME,
+    IN MappingDate DATETIME, IN LabID BIGINT, IN MappedBy BIGINT, IN CustomerNumber VARCHAR(50),
+    IN CostCenterID BIGINT, IN FK0203Praxisbez VARCHAR(255), IN PatientNameAffix VARCHAR(50),
+    IN PatientFamilyName VARCHAR(100), IN PatientFirstName VARCHAR(100), IN PatientTitle VARCHAR(50))
+BEGIN
+    UPDATE Lab_Finding f SET f.OrderID = OrderID, f.SequenceNumber = SequenceNumber,
+        f.AnforderungsIdent = AnforderungsIdent, f.OrderNumber = OrderNumber,
+        f.OrderDate = OrderDate, f.FindingDate = FindingDate, f.FindingType = FindingType,
+        f.FindingTime = FindingTime, f.PatientBirthDate = PatientBirthDate,
+        f.Abrechnungstyp = Abrechnungstyp, f.Gebuehrenordnung = Gebuehrenordnung,
+        f.PatientInformation = PatientInformation, f.PatientGender = PatientGender,
+        f.Satzart = Satzart, f.RecordLength = COALESCE(RecordLength, 0),
+        f.CurrentMappingState = CurrentMappingState, f.ImportDate = ImportDate,
+        f.MappingDate = MappingDate, f.LabID = LabID, f.MappedBy = MappedBy,
+        f.CustomerNumber = CustomerNumber, f.CostCenterID = CostCenterID,
+        f.FK0203Praxisbez = FK0203Praxisbez, f.PatientNameAffix = PatientNameAffix,
+        f.PatientFamilyName = PatientFamilyName, f.PatientFirstName = PatientFirstName,
+        f.PatientTitle = PatientTitle
+        WHERE f.FindingID = FindingID;
+END //
+
+-- A finding with its results, their details and fee numbers removed (DeleteFinding :1162).
+CREATE PROCEDURE Lab_DeleteFinding(IN FindingID BIGINT)
+BEGIN
+    DELETE d FROM Lab_LDTDetails d JOIN Lab_Result r ON r.ResultID = d.ReferenceObjectID
+        WHERE r.FindingID = FindingID AND d.LDTDetailType <> 'OrderRelatedInformation';
+    DELETE g FROM Lab_Gebuehrennummer g JOIN Lab_Result r ON r.ResultID = g.ResultID
+        WHERE r.FindingID = FindingID;
+    DELETE r FROM Lab_Result r WHERE r.FindingID = FindingID;
+    DELETE d FROM Lab_LDTDetails d
+        WHERE d.ReferenceObjectID = FindingID AND d.LDTDetailType = 'OrderRelatedInformation';
+    DELETE f FROM Lab_Finding f WHERE f.FindingID = FindingID;
+END //
+
+CREATE PROCEDURE Lab_LoadFinding(IN FindingID BIGINT)
+BEGIN
+    SELECT f.* FROM Lab_Finding f WHERE f.FindingID = FindingID;
+END //
+
+CREATE PROCEDURE Lab_LoadFindingListForOrder(IN OrderID BIGINT)
+BEGIN
+    SELECT f.* FROM Lab_Finding f WHERE f.OrderID = OrderID ORDER BY f.SequenceNumber, f.FindingID;
+END //
+
+-- The to-do list: a cost center's findings without an order (MappingState: not
+-- AutomaticallyMapped 5, ManuallyMapped 6 or Filed 8).
+CREATE PROCEDURE Lab_LoadUnmappedFindingList(IN CostCenterID BIGINT)
+BEGIN
+    SELECT f.* FROM Lab_Finding f
+        WHERE f.CostCenterID = CostCenterID AND COALESCE(f.CurrentMappingState, 7) NOT IN (5, 6, 8)
+        ORDER BY f.ImportDate, f.SequenceNumber, f.FindingID;
+END //
+
+-- The import protocol: the days a cost center imported findings (GetImportDates :1355) and the
+-- findings of one such day (LoadFindingList :1384).
+CREATE PROCEDURE Lab_GetImportDates(IN CostCenterID BIGINT)
+BEGIN
+    SELECT DISTINCT CAST(DATE(f.ImportDate) AS DATETIME) AS ImportDate FROM Lab_Finding f
+        WHERE f.CostCenterID = CostCenterID AND f.ImportDate IS NOT NULL
+        ORDER BY ImportDate DESC;
+END //
+
+CREATE PROCEDURE Lab_LoadFindingList(IN CostCenterID BIGINT, IN Date DATETIME)
+BEGIN
+    SELECT f.* FROM Lab_Finding f
+        WHERE f.CostCenterID = CostCenterID AND DATE(f.ImportDate) = DATE(Date)
+        ORDER BY f.ImportDate, f.SequenceNumber, f.FindingID;
+END //
+
+-- Whether any finding names the laboratory (HasFindings :1220).
+CREATE PROCEDURE Lab_HasLabFindings(IN LabID BIGINT)
+BEGIN
+    SELECT EXISTS (SELECT 1 FROM Lab_Finding f WHERE f.LabID = LabID);
+END //
+
+CREATE PROCEDURE Lab_InsertResult(IN FindingID BIGINT, IN TestIdent VARCHAR(50),
+    IN Testdescription VARCHAR(255), IN Teststatus VARCHAR(10), IN SampleIdent VARCHAR(50),
+    IN SampleIndex VARCHAR(50), IN SampleDescription VARCHAR(255), IN ResultValue VARCHAR(255),
+    IN UnitOfMeasure VARCHAR(50), IN ReferenceRangeLowerBound VARCHAR(50),
+    IN ReferenceRangeUpperBound VARCHAR(50), IN BoundaryValueIndicator VARCHAR(10),
+    IN SampleDate DATETIME, IN SampleTime VARCHAR(20), IN Requirement VARCHAR(255))
+BEGIN
+    INSERT INTO Lab_Result (FindingID, TestIdent, Testdescription, Teststatus, SampleIdent,
+            SampleIndex, SampleDescription, ResultValue, UnitOfMeasure, ReferenceRangeLowerBound,
+            ReferenceRangeUpperBound, BoundaryValueIndicator, SampleDate, SampleTime, Requirement)
+        VALUES (FindingID, TestIdent, Testdescription, Teststatus, SampleIdent, SampleIndex,
+            SampleDescription, ResultValue, UnitOfMeasure, ReferenceRangeLowerBound,
+            ReferenceRangeUpperBound, BoundaryValueIndicator, SampleDate, SampleTime, Requirement);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE Lab_UpdateResult(IN ResultID BIGINT, IN FindingID BIGINT, IN TestIdent VARCHAR(50),
+    IN Testdescription VARCHAR(255), IN Teststatus VARCHAR(10), IN SampleIdent VARCHAR(50),
+    IN SampleIndex VARCHAR(50), IN SampleDescription VARCHAR(255), IN ResultValue VARCHAR(255),
+    IN UnitOfMeasure VARCHAR(50), IN ReferenceRangeLowerBound VARCHAR(50),
+    IN ReferenceRangeUpperBound VARCHAR(50), IN BoundaryValueIndicator VARCHAR(10),
+    IN SampleDate DATETIME, IN SampleTime VARCHAR(20), IN Requirement VARCHAR(255))
+BEGIN
+    UPDATE Lab_Result r SET r.FindingID = FindingID, r.TestIdent = TestIdent,
+        r.Testdescription = Testdescription, r.Teststatus = Teststatus,
+        r.SampleIdent = SampleIdent, r.SampleIndex = SampleIndex,
+        r.SampleDescription = SampleDescription, r.ResultValue = ResultValue,
+        r.UnitOfMeasure = UnitOfMeasure, r.ReferenceRangeLowerBound = ReferenceRangeLowerBound,
+        r.ReferenceRangeUpperBound = ReferenceRangeUpperBound,
+        r.BoundaryValueIndicator = BoundaryValueIndicator, r.SampleDate = SampleDate,
+        r.SampleTime = SampleTime, r.Requirement = Requirement
+        WHERE r.ResultID = ResultID;
+END //
+
+CREATE PROCEDURE Lab_LoadResult(IN ResultID BIGINT)
+BEGIN
+    SELECT r.* FROM Lab_Result r WHERE r.ResultID = ResultID;
+END //
+
+CREATE PROCEDURE Lab_LoadResultList(IN FindingID BIGINT)
+BEGIN
+    SELECT r.* FROM Lab_Result r WHERE r.FindingID = FindingID ORDER BY r.ResultID;
+END //
+
+CREATE PROCEDURE Lab_InsertLDTDetails(IN LDTDetailType VARCHAR(50), IN LDTDetailValue TEXT,
+    IN ReferenceObjectID BIGINT)
+BEGIN
+    INSERT INTO Lab_LDTDetails (LDTDetailType, LDTDetailValue, ReferenceObjectID)
+        VALUES (LDTDetailType, LDTDetailValue, ReferenceObjectID);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE Lab_LoadLDTDetailList(IN ReferenceObjectID BIGINT, IN LDTDetailType VARCHAR(50))
+BEGIN
+    SELECT d.* FROM Lab_LDTDetails d
+        WHERE d.ReferenceObjectID = ReferenceObjectID AND d.LDTDetailType = LDTDetailType
+        ORDER BY d.LDTDetailsID;
+END //
+
+CREATE PROCEDURE Lab_InsertGebuehrennummer(IN CostsInCent VARCHAR(20), IN GNR VARCHAR(20),
+    IN ExplanatoryStatement VARCHAR(500), IN Multiplicator VARCHAR(20), IN ResultID BIGINT,
+    IN TestType VARCHAR(20), IN IsAccounted BOOLEAN, IN LeistungID BIGINT)
+BEGIN
+    INSERT INTO Lab_Gebuehrennummer (CostsInCent, GNR, ExplanatoryStatement, Multiplicator,
+            ResultID, TestType, IsAccounted, LeistungID)
+        VALUES (CostsInCent, GNR, ExplanatoryStatement, Multiplicator, ResultID, TestType,
+            COALESCE(IsAccounted, FALSE), LeistungID);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE Lab_UpdateGebuehrennummer(IN GebuehrennummerID BIGINT, IN CostsInCent VARCHAR(20),
+    IN GNR VARCHAR(20), IN ExplanatoryStatement VARCHAR(500), IN Multiplicator VARCHAR(20),
+    IN ResultID BIGINT, IN TestType VARCHAR(20), IN IsAccounted BOOLEAN, IN LeistungID BIGINT)
+BEGIN
+    UPDATE Lab_Gebuehrennummer g SET g.CostsInCent = CostsInCent, g.GNR = GNR,
+        g.ExplanatoryStatement = ExplanatoryStatement, g.Multiplicator = Multiplicator,
+        g.ResultID = ResultID, g.TestType = TestType,
+        g.IsAccounted = COALESCE(IsAccounted, FALSE), g.LeistungID = LeistungID
+        WHERE g.GebuehrennummerID = GebuehrennummerID;
+END //
+
+CREATE PROCEDURE Lab_LoadGebuehrennummerList(IN ResultID BIGINT)
+BEGIN
+    SELECT g.* FROM Lab_Gebuehrennummer g WHERE g.ResultID = ResultID ORDER BY g.GebuehrennummerID;
+END //
+
+-- Lab orders: one saved, returning its id (SaveOrder :1039), changed (UpdateOrder :1078),
+-- removed with its findings (DeleteOrderAndPhrEntry :1951), read by id (LoadOrder :472), the
+-- laboratory's oldest (LoadOldestOrder :508).
+CREATE PROCEDURE Lab_SaveOrder(IN LabID BIGINT, IN CostCenterID BIGINT,
+    IN AnforderungsIdent VARCHAR(100), IN OrderDate DATETIME, IN PatientID BIGINT,
+    IN LANR VARCHAR(20), IN ScheinId BIGINT, IN CareProviderID BIGINT, IN AbrechnungsTyp VARCHAR(10))
+BEGIN
+    INSERT INTO Lab_Order (LabID, CostCenterID, AnforderungsIdent, OrderDate, PatientID, LANR,
+            ScheinId, CareProviderID, AbrechnungsTyp)
+        VALUES (LabID, CostCenterID, AnforderungsIdent, OrderDate, PatientID, LANR, ScheinId,
+            CareProviderID, AbrechnungsTyp);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE Lab_UpdateOrder(IN OrderID BIGINT, IN LabID BIGINT, IN CostCenterID BIGINT,
+    IN AnforderungsIdent VARCHAR(100), IN OrderDate DATETIME, IN PatientID BIGINT,
+    IN LANR VARCHAR(20), IN ScheinId BIGINT, IN CareProviderID BIGINT, IN AbrechnungsTyp VARCHAR(10))
+BEGIN
+    UPDATE Lab_Order o SET o.LabID = LabID, o.CostCenterID = CostCenterID,
+        o.AnforderungsIdent = AnforderungsIdent, o.OrderDate = OrderDate,
+        o.PatientID = PatientID, o.LANR = LANR, o.ScheinId = ScheinId,
+        o.CareProviderID = CareProviderID, o.AbrechnungsTyp = AbrechnungsTyp
+        WHERE o.OrderID = OrderID;
+END //
+
+CREATE PROCEDURE Lab_DeleteOrder(IN OrderID BIGINT)
+BEGIN
+    DELETE d FROM Lab_LDTDetails d JOIN Lab_Result r ON r.ResultID = d.ReferenceObjectID
+        JOIN Lab_Finding f ON f.FindingID = r.FindingID
+        WHERE f.OrderID = OrderID AND d.LDTDetailType <> 'OrderRelatedInformation';
+    DELETE g FROM Lab_Gebuehrennummer g JOIN Lab_Result r ON r.ResultID = g.ResultID
+        JOIN Lab_Finding f ON f.FindingID = r.FindingID WHERE f.OrderID = OrderID;
+    DELETE r FROM Lab_Result r JOIN Lab_Finding f ON f.FindingID = r.FindingID
+        WHERE f.OrderID = OrderID;
+    DELETE d FROM Lab_LDTDetails d JOIN Lab_Finding f ON f.FindingID = d.ReferenceObjectID
+        WHERE f.OrderID = OrderID AND d.LDTDetailType = 'OrderRelatedInformation';
+    DELETE f FROM Lab_Finding f WHERE f.OrderID = OrderID;
+    DELETE o FROM Lab_Order o WHERE o.OrderID = OrderID;
+END //
+
+CREATE PROCEDURE Lab_LoadOrder(IN OrderID BIGINT)
+BEGIN
+    SELECT o.* FROM Lab_Order o WHERE o.OrderID = OrderID;
+END //
+
+CREATE PROCEDURE Lab_LoadOldestOrder(IN LabID BIGINT)
+BEGIN
+    SELECT o.* FROM Lab_Order o WHERE o.LabID = LabID ORDER BY o.OrderDate, o.OrderID LIMIT 1;
+END //
+
+-- The order search of the lab journal and the import (LoadOrderList :543): each criterion given
+-- narrows (a patient number -1 or none: any patient); by finding kind, the orders with a
+-- finding of one of the listed kinds (E,A,T,V,N as read), or with none where WithoutFindings.
+CREATE PROCEDURE Lab_LoadOrderList(IN LabID BIGINT, IN CostCenterID BIGINT, IN PatientNumber BIGINT,
+    IN PeriodBegin DATETIME, IN PeriodEnd DATETIME, IN FindingType VARCHAR(100),
+    IN AnforderungsIdent VARCHAR(100), IN CareProviderID BIGINT, IN LANR VARCHAR(20),
+    IN WithoutFindings BOOLEAN)
+BEGIN
+    SELECT o.* FROM Lab_Order o
+        WHERE (LabID IS NULL OR o.LabID = LabID)
+          AND (CostCenterID IS NULL OR o.CostCenterID = CostCenterID)
+          AND (PatientNumber IS NULL OR PatientNumber < 0 OR EXISTS (SELECT 1 FROM Patient p
+                WHERE p.PatientID = o.PatientID AND p.PatientNumber = PatientNumber))
+          AND (PeriodBegin IS NULL OR o.OrderDate >= PeriodBegin)
+          AND (PeriodEnd IS NULL OR o.OrderDate < DATE(PeriodEnd) + INTERVAL 1 DAY)
+          AND (AnforderungsIdent IS NULL OR AnforderungsIdent = '' OR o.AnforderungsIdent = AnforderungsIdent)
+          AND (CareProviderID IS NULL OR o.CareProviderID = CareProviderID)
+          AND (LANR IS NULL OR LANR = '' OR o.LANR = LANR)
+          AND ((COALESCE(FindingType, '') = '' AND NOT COALESCE(WithoutFindings, FALSE))
+               OR EXISTS (SELECT 1 FROM Lab_Finding f WHERE f.OrderID = o.OrderID
+                          AND FIND_IN_SET(f.FindingType, REPLACE(FindingType, ' ', '')) > 0)
+               OR (WithoutFindings AND NOT EXISTS (SELECT 1 FROM Lab_Finding f WHERE f.OrderID = o.OrderID)))
+        ORDER BY o.OrderDate DESC, o.OrderID DESC;
+END //
+
+-- The import's automatic mapping: the orders of a laboratory on an order day by the cost
+-- center's customer number and the request ident (LoadOrderByCustomerNo :3084), or by the
+-- patient's name and birth date (TTMMJJJJ, as the file gives it; LoadOrderByPatientName :3132).
+CREATE PROCEDURE Lab_LoadOrderByCustomerNo(IN CustomerNo VARCHAR(50), IN AnforderungsIdent VARCHAR(100),
+    IN OrderDate DATE, IN LabID BIGINT)
+BEGIN
+    SELECT o.* FROM Lab_Order o
+        WHERE o.LabID = LabID AND DATE(o.OrderDate) = OrderDate
+          AND o.AnforderungsIdent = AnforderungsIdent
+          AND EXISTS (SELECT 1 FROM Lab_LabCostCenterCooperation c WHERE c.LabID = o.LabID
+                      AND c.CostCenterID = o.CostCenterID AND c.CustomerNo = CustomerNo);
+END //
+
+CREATE PROCEDURE Lab_LoadOrderByPatientName(IN LastName VARCHAR(100), IN FirstName VARCHAR(100),
+    IN BirthDate VARCHAR(20), IN OrderDate DATE, IN LabID BIGINT)
+BEGIN
+    SELECT o.* FROM Lab_Order o JOIN Patient p ON p.PatientID = o.PatientID
+        WHERE o.LabID = LabID AND DATE(o.OrderDate) = OrderDate
+          AND p.Name = LastName AND p.FirstName = FirstName
+          AND REPLACE(p.BirthDate, '.', '') = REPLACE(BirthDate, '.', '');
+END //
+
+-- The patient's lab slip (LoadLabSlip :927): the orders of the period, their findings, their
+-- results and the results' descriptions, four result sets in the columns GetOrderData,
+-- GetFindingData, GetResultData and GetResultDetailList read.
+CREATE PROCEDURE Lab_GetLabSlip(IN CostCenterID BIGINT, IN PatientId BIGINT, IN `From` DATETIME,
+    IN Until DATETIME)
+BEGIN
+    SELECT o.OrderID AS OrderId, o.PatientID AS PatientId, o.AnforderungsIdent, o.OrderDate,
+            o.CostCenterID AS CostCenterId, o.LabID AS LabId, l.Name, l.LabType, l.Internal
+        FROM Lab_Order o LEFT JOIN Lab_Laboratory l ON l.LabID = o.LabID
+        WHERE o.PatientID = PatientId AND (CostCenterID IS NULL OR o.CostCenterID = CostCenterID)
+          AND o.OrderDate BETWEEN `From` AND Until
+        ORDER BY o.OrderDate, o.OrderID;
+    SELECT f.OrderID AS OrderId, f.FindingID AS FindingId, f.Satzart AS SatzArt,
+            f.AnforderungsIdent, f.CostCenterID AS CostCenterId, f.CurrentMappingState,
+            f.CustomerNumber, f.FindingDate, f.FindingTime, f.FindingType, f.OrderDate,
+            f.OrderNumber, f.SequenceNumber, f.LabID AS LabId, l.Name, l.LabType, l.Internal
+        FROM Lab_Finding f JOIN Lab_Order o ON o.OrderID = f.OrderID
+            LEFT JOIN Lab_Laboratory l ON l.LabID = f.LabID
+        WHERE o.PatientID = PatientId AND (CostCenterID IS NULL OR o.CostCenterID = CostCenterID)
+          AND o.OrderDate BETWEEN `From` AND Until
+        ORDER BY f.OrderID, f.FindingID;
+    SELECT r.FindingID AS FindingId, r.ResultID AS ResultId, r.BoundaryValueIndicator,
+            r.ResultValue, r.Testdescription, r.TestIdent, r.Teststatus, r.UnitOfMeasure,
+            r.ReferenceRangeLowerBound, r.ReferenceRangeUpperBound
+        FROM Lab_Result r JOIN Lab_Finding f ON f.FindingID = r.FindingID
+            JOIN Lab_Order o ON o.OrderID = f.OrderID
+        WHERE o.PatientID = PatientId AND (CostCenterID IS NULL OR o.CostCenterID = CostCenterID)
+          AND o.OrderDate BETWEEN `From` AND Until
+        ORDER BY r.FindingID, r.ResultID;
+    SELECT r.FindingID AS FindingId, r.ResultID AS ResultId, d.LDTDetailType, d.LDTDetailValue
+        FROM Lab_LDTDetails d JOIN Lab_Result r ON r.ResultID = d.ReferenceObjectID
+            JOIN Lab_Finding f ON f.FindingID = r.FindingID
+            JOIN Lab_Order o ON o.OrderID = f.OrderID
+        WHERE o.PatientID = PatientId AND (CostCenterID IS NULL OR o.CostCenterID = CostCenterID)
+          AND o.OrderDate BETWEEN `From` AND Until
+          AND d.LDTDetailType IN ('ReferenceValueDescription', 'ResultDescription')
+        ORDER BY r.FindingID, r.ResultID, d.LDTDetailsID;
+END //
+
+-- How many laboratories a cost center cooperates with and how many it does not
+-- (CheckForCooperation :432, two INT columns).
+CREATE PROCEDURE Lab_CheckForCooperation(IN CostCenterID BIGINT)
+BEGIN
+    DECLARE Cooperating INT;
+    DECLARE NotCooperating INT;
+    SELECT COUNT(*) INTO Cooperating FROM Lab_Laboratory l
+        WHERE EXISTS (SELECT 1 FROM Lab_LabCostCenterCooperation c
+                      WHERE c.LabID = l.LabID AND c.CostCenterID = CostCenterID AND c.AreCooperating);
+    SELECT COUNT(*) - Cooperating INTO NotCooperating FROM Lab_Laboratory l;
+    SELECT Cooperating, NotCooperating;
+END //
+
+-- The test idents of the laboratories a cost center cooperates with (LoadAllTestIdents :2012).
+CREATE PROCEDURE Lab_LoadAllTestIdents(IN CostCenterID BIGINT)
+BEGIN
+    SELECT DISTINCT t.TestIdent, t.Testdescription FROM Lab_LaboratoryTestIdent t
+        WHERE t.TestIdent IS NOT NULL AND EXISTS (SELECT 1 FROM Lab_LabCostCenterCooperation c
+            WHERE c.LabID = t.LabId AND c.CostCenterID = CostCenterID AND c.AreCooperating)
+        ORDER BY t.TestIdent;
+END //
+
+DELIMITER ;

@@ -2631,3 +2631,90 @@ CREATE TABLE PM_WaitingRoomEntry (
     IsDate BOOLEAN NOT NULL DEFAULT 0,
     KEY IX_PM_WaitingRoomEntry_Room (WaitingRoomID, PatientID)
 );
+
+-- The lab orders, the findings an LDT import reads (with or without their order), each
+-- finding's results, the LDT details of findings and results (order information, sample specs,
+-- result and reference value descriptions, test information, by type name) and the fee numbers
+-- of a result (103/src/Lab/LabDataAccess.cs: SetOrderDataAttributes, SetFindingDataAttributes,
+-- SetResultDataAttributes, LoadLDTDetailList, SetGebuehrennummerDataAttributes).
+CREATE TABLE IF NOT EXISTS Lab_Order (
+    OrderID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    LabID BIGINT NOT NULL,
+    CostCenterID BIGINT NOT NULL,
+    CareProviderID BIGINT NOT NULL,
+    PatientID BIGINT NOT NULL,
+    ScheinId BIGINT NULL,
+    LANR VARCHAR(20) NULL,
+    AnforderungsIdent VARCHAR(100) NULL,
+    OrderDate DATETIME NOT NULL,
+    AbrechnungsTyp VARCHAR(10) NULL
+);
+
+CREATE TABLE IF NOT EXISTS Lab_Finding (
+    FindingID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    OrderID BIGINT NULL,
+    LabID BIGINT NULL,
+    CostCenterID BIGINT NOT NULL,
+    Satzart VARCHAR(4) NULL,
+    RecordLength INT NOT NULL DEFAULT 0,
+    SequenceNumber INT NULL,
+    AnforderungsIdent VARCHAR(100) NULL,
+    OrderNumber VARCHAR(100) NULL,
+    OrderDate VARCHAR(20) NULL,
+    FindingDate VARCHAR(20) NULL,
+    FindingTime VARCHAR(20) NULL,
+    FindingType VARCHAR(10) NULL,
+    Abrechnungstyp VARCHAR(10) NULL,
+    Gebuehrenordnung VARCHAR(10) NULL,
+    PatientBirthDate VARCHAR(20) NULL,
+    PatientInformation TEXT NULL,
+    PatientGender VARCHAR(10) NULL,
+    PatientNameAffix VARCHAR(50) NULL,
+    PatientFamilyName VARCHAR(100) NULL,
+    PatientFirstName VARCHAR(100) NULL,
+    PatientTitle VARCHAR(50) NULL,
+    CurrentMappingState INT NULL,
+    ImportDate DATETIME NULL,
+    MappingDate DATETIME NULL,
+    MappedBy BIGINT NULL,
+    CustomerNumber VARCHAR(50) NULL,
+    FK0203Praxisbez VARCHAR(255) NULL
+);
+
+CREATE TABLE IF NOT EXISTS Lab_Result (
+    ResultID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FindingID BIGINT NULL,
+    TestIdent VARCHAR(50) NULL,
+    Testdescription VARCHAR(255) NULL,
+    Teststatus VARCHAR(10) NULL,
+    SampleIdent VARCHAR(50) NULL,
+    SampleIndex VARCHAR(50) NULL,
+    SampleDescription VARCHAR(255) NULL,
+    ResultValue VARCHAR(255) NULL,
+    UnitOfMeasure VARCHAR(50) NULL,
+    ReferenceRangeLowerBound VARCHAR(50) NULL,
+    ReferenceRangeUpperBound VARCHAR(50) NULL,
+    BoundaryValueIndicator VARCHAR(10) NULL,
+    SampleDate DATETIME NULL,
+    SampleTime VARCHAR(20) NULL,
+    Requirement VARCHAR(255) NULL
+);
+
+CREATE TABLE IF NOT EXISTS Lab_LDTDetails (
+    LDTDetailsID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    LDTDetailType VARCHAR(50) NOT NULL,
+    LDTDetailValue TEXT NULL,
+    ReferenceObjectID BIGINT NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS Lab_Gebuehrennummer (
+    GebuehrennummerID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ResultID BIGINT NOT NULL,
+    GNR VARCHAR(20) NULL,
+    CostsInCent VARCHAR(20) NULL,
+    TestType VARCHAR(20) NULL,
+    Multiplicator VARCHAR(20) NULL,
+    ExplanatoryStatement VARCHAR(500) NULL,
+    IsAccounted BOOLEAN NOT NULL DEFAULT FALSE,
+    LeistungID BIGINT NULL
+);

@@ -2652,9 +2652,8 @@ namespace Dorrezo.Evlerio.Dal.Lab
 
         private void AddLDTDetailParameters(DBCommandWrapper wrapper, LDTDetail pDetail)
         {
-            // The type is sent as passed in. For lookup to work, it must match the string
-            // LoadLDTDetailList sends, which is the enum name.
-            wrapper.AddInParameter("LDTDetailType", DbType.String, pDetail.LDTDetailType);
+            // The type is sent by its enum name, the string LoadLDTDetailList sends.
+            wrapper.AddInParameter("LDTDetailType", DbType.String, pDetail.LDTDetailType.ToString());
             wrapper.AddInParameter("LDTDetailValue", DbType.String, pDetail.LDTDetailValue);
             // The reference ID is sent as a string, but it is read back as Int64.
             wrapper.AddInParameter("ReferenceObjectID", DbType.String, pDetail.ReferenceObjectID);
