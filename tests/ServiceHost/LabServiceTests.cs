@@ -88,8 +88,8 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     package.AddFinding(ReadFinding("B-8", today, 2, "K", "4.1"));
                     package.AddFinding(ReadFinding("A-1", today, 3, "NA", "140"));
                     DataPackageHeader mapped = proxy.MapDataPackage(proxy.LoadLabListForCostCenter(costCenter), package);
-                    Assert.Equal(new[] { MappingState.UnknownOrder, MappingState.UnknownOrder, MappingState.AutomaticallyMapped },
-                        mapped.FindingList.Select(f => f.CurrentMappingState));
+                    Assert.Equal(new[] { "UnknownOrder", "UnknownOrder", "AutomaticallyMapped" },
+                        mapped.FindingList.Select(f => f.CurrentMappingState.ToString()));
                     Assert.Equal(orderId, mapped.FindingList[2].Order.OrderID);
                     proxy.SaveDataPackage(lab, mapped);
 
@@ -114,8 +114,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 {
                     foreach (Finding finding in proxy.LoadFindingList(costCenter, DateTime.Today))
                         proxy.DeleteFinding(null, finding, false);
-                    if (orderId > 0)
-                        proxy.DeleteOrder(proxy.LoadOrder(orderId));
+                    RoundRobinServiceTests.Run("CALL Lab_DeleteOrder(" + orderId + ")");
                     proxy.DeleteLab(lab.LabID.Value);
                     RoundRobinServiceTests.Run("DELETE FROM Patient WHERE Name = 'Labimport'");
                 }
