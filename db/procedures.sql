@@ -6552,3 +6552,239 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- IV Scheine (issue 21; ScheinDataAccess.cs:2187-2460): the Schein row and its IvScheinDetail.
+DELIMITER //
+
+-- New IV Schein (InsertIvSchein :2187): returns ScheinId, IvScheinId (the Schein's detail id).
+CREATE PROCEDURE sp_InsertIvSchein(
+    IN FK4101 INT, IN FK4106 INT, IN FK4121 INT, IN FK4122 INT, IN FK4123 INT,
+    IN FK4124 VARCHAR(100), IN FK4202 BOOLEAN, IN FK4239 INT, IN ScheinType INT,
+    IN Abgerechnet BOOLEAN, IN AbrechnungDatum DATETIME, IN AbrechnungFehlerLevel INT,
+    IN AbrechnungFehlerText TEXT, IN Geblockt BOOLEAN, IN BlockDatum DATETIME, IN Komplett BOOLEAN,
+    IN deleted BOOLEAN, IN DiagnoseFehler BOOLEAN, IN DiagnoseFehlerText TEXT,
+    IN LeistungFehler BOOLEAN, IN LeistungFehlerText TEXT, IN KvkFehler BOOLEAN,
+    IN Zurueckgestellt BOOLEAN, IN PlzValide BOOLEAN, IN KvkId BIGINT, IN PatientId BIGINT,
+    IN PraxisId BIGINT, IN CreationDate DATETIME, IN ScheinFehler BOOLEAN, IN PrintSkt BOOLEAN,
+    IN ValidFrom DATETIME, IN ValidUntil DATETIME, IN VaendGCompliant BOOLEAN,
+    IN VermittlungsArt4103 INT, IN InfoVermittlungsArt4105 VARCHAR(255),
+    IN VermittlungsCode4114 VARCHAR(100), IN DatumKontaktAufnahmeZALVINIA4115 DATETIME,
+    IN Recoverable BOOLEAN, IN PatientContractId BIGINT, IN CareProviderSwap BOOLEAN,
+    IN FollowUpExamination BOOLEAN, IN LANR VARCHAR(20), IN AccidentAttribute BOOLEAN,
+    IN RefererLANr VARCHAR(20), IN RefererBSNR VARCHAR(20), IN PreventiveTherapy BOOLEAN)
+BEGIN
+    DECLARE newIvScheinId BIGINT;
+    INSERT INTO IvScheinDetail (PatientContractId, SciphoxCompatibleGUID, CareProviderSwap,
+        FollowUpExamination, LANR, AccidentAttribute, RefererLANr, RefererBSNR, PreventiveTherapy)
+    VALUES (PatientContractId, UUID(), CareProviderSwap, FollowUpExamination, LANR,
+        AccidentAttribute, RefererLANr, RefererBSNR, PreventiveTherapy);
+    SET newIvScheinId = LAST_INSERT_ID();
+    INSERT INTO Schein (ScheinDetailId, Recoverable, FK4101, FK4106, FK4121, FK4122, FK4123, FK4124, FK4202, FK4239, ScheinType, Abgerechnet,
+        AbrechnungDatum, AbrechnungFehlerLevel, AbrechnungFehlerText, Geblockt, BlockDatum,
+        Komplett, deleted, DiagnoseFehler, DiagnoseFehlerText, LeistungFehler, LeistungFehlerText,
+        KvkFehler, Zurueckgestellt, PlzValide, KvkId, PatientId, PraxisId, CreationDate,
+        ScheinFehler, PrintSkt, ValidFrom, ValidUntil, VaendGCompliant, VermittlungsArt4103,
+        InfoVermittlungsArt4105, VermittlungsCode4114, DatumKontaktAufnahmeZALVINIA4115)
+    VALUES (newIvScheinId, Recoverable, FK4101, FK4106, FK4121, FK4122, FK4123, FK4124, FK4202, FK4239, ScheinType, Abgerechnet,
+        AbrechnungDatum, AbrechnungFehlerLevel, AbrechnungFehlerText, Geblockt, BlockDatum,
+        Komplett, deleted, DiagnoseFehler, DiagnoseFehlerText, LeistungFehler, LeistungFehlerText,
+        KvkFehler, Zurueckgestellt, PlzValide, KvkId, PatientId, PraxisId, CreationDate,
+        ScheinFehler, PrintSkt, ValidFrom, ValidUntil, VaendGCompliant, VermittlungsArt4103,
+        InfoVermittlungsArt4105, VermittlungsCode4114, DatumKontaktAufnahmeZALVINIA4115);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED) AS ScheinId, newIvScheinId AS ScheinDetailId;
+END //
+
+-- Saves an IV Schein and its IV part (UpdateIvSchein :2295).
+CREATE PROCEDURE sp_UpdateIvSchein(
+    IN ScheinId BIGINT, IN ScheinDetailId BIGINT, IN IvScheinId BIGINT,
+    IN FK4101 INT, IN FK4106 INT, IN FK4121 INT, IN FK4122 INT, IN FK4123 INT,
+    IN FK4124 VARCHAR(100), IN FK4202 BOOLEAN, IN FK4239 INT, IN ScheinType INT,
+    IN Abgerechnet BOOLEAN, IN AbrechnungDatum DATETIME, IN AbrechnungFehlerLevel INT,
+    IN AbrechnungFehlerText TEXT, IN Geblockt BOOLEAN, IN BlockDatum DATETIME, IN Komplett BOOLEAN,
+    IN deleted BOOLEAN, IN DiagnoseFehler BOOLEAN, IN DiagnoseFehlerText TEXT,
+    IN LeistungFehler BOOLEAN, IN LeistungFehlerText TEXT, IN KvkFehler BOOLEAN,
+    IN Zurueckgestellt BOOLEAN, IN PlzValide BOOLEAN, IN KvkId BIGINT, IN PatientId BIGINT,
+    IN PraxisId BIGINT, IN CreationDate DATETIME, IN ScheinFehler BOOLEAN, IN PrintSkt BOOLEAN,
+    IN ValidFrom DATETIME, IN ValidUntil DATETIME, IN VaendGCompliant BOOLEAN,
+    IN VermittlungsArt4103 INT, IN InfoVermittlungsArt4105 VARCHAR(255),
+    IN VermittlungsCode4114 VARCHAR(100), IN DatumKontaktAufnahmeZALVINIA4115 DATETIME,
+    IN PatientContractId BIGINT, IN CareProviderSwap BOOLEAN,
+    IN FollowUpExamination BOOLEAN, IN LANR VARCHAR(20), IN AccidentAttribute BOOLEAN,
+    IN RefererLANr VARCHAR(20), IN RefererBSNR VARCHAR(20), IN PreventiveTherapy BOOLEAN)
+BEGIN
+    UPDATE Schein s SET
+        s.FK4101 = FK4101, s.FK4106 = FK4106, s.FK4121 = FK4121, s.FK4122 = FK4122,
+        s.FK4123 = FK4123, s.FK4124 = FK4124, s.FK4202 = FK4202, s.FK4239 = FK4239,
+        s.ScheinType = ScheinType, s.Abgerechnet = Abgerechnet,
+        s.AbrechnungDatum = AbrechnungDatum, s.AbrechnungFehlerLevel = AbrechnungFehlerLevel,
+        s.AbrechnungFehlerText = AbrechnungFehlerText, s.Geblockt = Geblockt,
+        s.BlockDatum = BlockDatum, s.Komplett = Komplett, s.deleted = deleted,
+        s.DiagnoseFehler = DiagnoseFehler, s.DiagnoseFehlerText = DiagnoseFehlerText,
+        s.LeistungFehler = LeistungFehler, s.LeistungFehlerText = LeistungFehlerText,
+        s.KvkFehler = KvkFehler, s.Zurueckgestellt = Zurueckgestellt, s.PlzValide = PlzValide,
+        s.KvkId = KvkId, s.PatientId = PatientId, s.PraxisId = PraxisId,
+        s.CreationDate = CreationDate, s.ScheinFehler = ScheinFehler, s.PrintSkt = PrintSkt,
+        s.ValidFrom = ValidFrom, s.ValidUntil = ValidUntil, s.VaendGCompliant = VaendGCompliant,
+        s.VermittlungsArt4103 = VermittlungsArt4103,
+        s.InfoVermittlungsArt4105 = InfoVermittlungsArt4105,
+        s.VermittlungsCode4114 = VermittlungsCode4114,
+        s.DatumKontaktAufnahmeZALVINIA4115 = DatumKontaktAufnahmeZALVINIA4115
+        WHERE s.ScheinId = ScheinId;
+    UPDATE IvScheinDetail d SET d.PatientContractId = PatientContractId,
+        d.CareProviderSwap = CareProviderSwap, d.FollowUpExamination = FollowUpExamination,
+        d.LANR = LANR, d.AccidentAttribute = AccidentAttribute, d.RefererLANr = RefererLANr,
+        d.RefererBSNR = RefererBSNR, d.PreventiveTherapy = PreventiveTherapy
+        WHERE d.IvScheinId = COALESCE(IvScheinId, ScheinDetailId);
+END //
+
+-- The IV part of a Schein (GetIvScheinDetails :2309).
+CREATE PROCEDURE sp_GetIvScheinDetails(IN ScheinDetailId BIGINT)
+BEGIN
+    SELECT d.* FROM IvScheinDetail d WHERE d.IvScheinId = ScheinDetailId;
+END //
+
+-- A patient's IV Scheine not deleted; with a date those of its quarter (by their validity where
+-- they name one, else by their creation; GetAllIvScheineOfPatient :2402).
+CREATE PROCEDURE sp_GetAllIvScheineOfPatient(IN PatientId BIGINT, IN `Date` DATETIME)
+BEGIN
+    SELECT s.* FROM ScheinRow s WHERE s.PatientId = PatientId AND NOT s.deleted AND s.ScheinType = 10
+        AND (`Date` IS NULL
+             OR (s.ValidFrom > '1000-01-01' AND `Date` BETWEEN s.ValidFrom AND IF(s.ValidUntil > '1000-01-01', s.ValidUntil, `Date`))
+             OR (NOT s.ValidFrom > '1000-01-01' AND YEAR(s.CreationDate) = YEAR(`Date`) AND QUARTER(s.CreationDate) = QUARTER(`Date`)))
+        ORDER BY s.CreationDate, s.ScheinId;
+END //
+
+DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- A Schein list with all its data at once (issue 21; 025's Schein list over
+-- ScheinDataAccess.GetFilteredScheine :1957, GetCompleteScheinData :2042, GetCompleteScheinDatas
+-- :2110). Each fills the temporary table SM_ListedSchein with the Scheine it lists; the data
+-- that all three read per Schein come from SM_SelectListedScheinData, in the readers' order.
+DELIMITER //
+
+CREATE PROCEDURE SM_CreateListedSchein()
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS SM_ListedSchein;
+    CREATE TEMPORARY TABLE SM_ListedSchein (ScheinId BIGINT NOT NULL PRIMARY KEY,
+        ScheinDetailId BIGINT NULL, ScheinType INT NOT NULL, KvkId BIGINT NULL);
+END //
+
+-- The insurance cards, practice fees, contract names (an IV Schein's participation), the
+-- diagnoses given at each Schein's visits, the permanent diagnoses taken onto it, its
+-- Leistungen and their Zusatzangaben (ExtractKvk ... ExtractLeistungen).
+CREATE PROCEDURE SM_SelectListedScheinData()
+BEGIN
+    SELECT f.ScheinId, k.* FROM SM_ListedSchein f JOIN KVK k ON k.KVKID = f.KvkId;
+    SELECT p.* FROM Praxisgebuehr p JOIN SM_ListedSchein f ON f.ScheinId = p.schein_id;
+    SELECT f.ScheinId, COALESCE(p.IdentifyingName, '') AS ContractName FROM SM_ListedSchein f
+        JOIN IvScheinDetail d ON d.IvScheinId = f.ScheinDetailId
+        JOIN HA_Patient_Contract p ON p.PartyID = d.PatientContractId WHERE f.ScheinType = 10;
+    SELECT v.IdSchein AS ScheinId, sd.schein_diagnosis_id, sd.date AS schein_date, sd.patient_visit_id, sd.mandator_id,
+        sd.FK6003 AS schein_FK6003, sd.FK6004 AS schein_FK6004, sd.FK6006 AS schein_FK6006,
+        sd.FK6008 AS schein_FK6008, sd.continuous, sd.IsRelevant AS schein_IsRelevant,
+        c.custom_diagnosis_id, c.custom_diagnosis_text, c.FK6003, c.FK6004, c.FK6006, c.FK6008,
+        c.patient_nr, c.schein_id, c.create_date, COALESCE(c.fk6001, '') AS fk6001,
+        COALESCE(c.fk6100, '') AS fk6100, COALESCE(c.fk6103, '') AS fk6103,
+        COALESCE(c.fk6126, '') AS fk6126, COALESCE(c.fk6127, '') AS fk6127,
+        COALESCE(c.fk6128, '') AS fk6128, COALESCE(c.fk6129, '') AS fk6129,
+        COALESCE(c.fk6130, '') AS fk6130, COALESCE(c.fk6131, '') AS fk6131,
+        COALESCE(c.fk6132, '') AS fk6132, COALESCE(c.fk6133, '') AS fk6133,
+        c.accountable_diagnosis, COALESCE(c.AmbulantCodingConventions, '') AS AmbulantCodingConventions
+        FROM ScheinDiagnosis sd
+        JOIN PatientVisit v ON v.IdPatientVisit = sd.patient_visit_id
+        JOIN SM_ListedSchein f ON f.ScheinId = v.IdSchein
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = sd.custom_diagnosis_id
+        ORDER BY sd.date, sd.schein_diagnosis_id;
+    SELECT cs.ContinuousDiagnosisScheinId, cs.ScheinId AS ContinuousDiagnosisScheinScheinId,
+        cs.Date AS ContinuousDiagnosisScheinDate, cs.FK3674 AS ContinuousDiagnosisScheinFK3674,
+        cs.FK3675 AS ContinuousDiagnosisScheinFK3675, cs.FK3676 AS ContinuousDiagnosisScheinFK3676,
+        cs.FK3677 AS ContinuousDiagnosisScheinFK3677, cs.IsRelevant AS ContinuousDiagnosisScheinIsRelevant,
+        d.continuous_diagnosis_id, d.FK3673, d.FK3674, d.FK3675, d.FK3676, d.FK3677, d.date,
+        d.patient_nr, d.PermanentlyAcctable, c.custom_diagnosis_id, c.custom_diagnosis_text,
+        c.FK6003, c.FK6004, c.FK6006, c.FK6008, c.patient_nr AS custom_patient_nr, c.schein_id,
+        c.mandator_id, c.create_date, c.fk6001, c.fk6100, c.fk6103, c.fk6126, c.fk6127, c.fk6128,
+        c.fk6129, c.fk6130, c.fk6131, c.fk6132, c.fk6133, c.accountable_diagnosis,
+        c.AmbulantCodingConventions
+        FROM ContinuousDiagnosisSchein cs
+        JOIN SM_ListedSchein f ON f.ScheinId = cs.ScheinId
+        JOIN ContinuousDiagnosis d ON d.continuous_diagnosis_id = cs.continuous_diagnosis_id
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = d.custom_diagnosis_id
+        ORDER BY cs.Date, cs.ContinuousDiagnosisScheinId;
+    SELECT l.* FROM Leistung l JOIN SM_ListedSchein f ON f.ScheinId = l.ScheinId WHERE l.Deleted = FALSE
+        ORDER BY l.VergabeDatum, l.LeistungId;
+    SELECT z.* FROM LeistungsZusatz z JOIN Leistung l ON l.LeistungId = z.LeistungId
+        JOIN SM_ListedSchein f ON f.ScheinId = l.ScheinId
+        WHERE l.Deleted = FALSE ORDER BY z.LeistungId, z.GroupPosition, z.LeistungsZusatzId;
+END //
+
+-- A patient's Scheine in the cost center (or naming none) by state (ScheinFilterMode, 025's
+-- ScheinViewFilter: all, open, accounted, postponed, blocked, deleted) and billing kind
+-- (AccountingMode, 038: all, statutory, private, BG, IV, IGeL), in a quarter (FK4101) or from
+-- MinDate to MaxDate (creation); then their detail rows (seven sets: all in the first), IV
+-- parts, participations, insurance holders and SM_SelectListedScheinData.
+CREATE PROCEDURE sp_GetFilteredScheinList(IN PatientId BIGINT, IN CostCenterId BIGINT,
+    IN ScheinFilterMode INT, IN AccountingMode INT, IN Quarter INT, IN MinDate DATETIME, IN MaxDate DATETIME)
+BEGIN
+    CALL SM_CreateListedSchein();
+    INSERT INTO SM_ListedSchein SELECT s.ScheinId, s.ScheinDetailId, s.ScheinType, s.KvkId FROM Schein s
+        WHERE s.PatientId = PatientId
+          AND (s.PraxisId IS NULL OR s.PraxisId <= 0 OR s.PraxisId = CostCenterId)
+          AND CASE ScheinFilterMode
+                WHEN 1 THEN NOT s.deleted AND NOT s.Abgerechnet AND NOT COALESCE(s.Zurueckgestellt, FALSE)
+                WHEN 2 THEN NOT s.deleted AND s.Abgerechnet
+                WHEN 3 THEN NOT s.deleted AND COALESCE(s.Zurueckgestellt, FALSE)
+                WHEN 4 THEN NOT s.deleted AND COALESCE(s.Geblockt, FALSE)
+                WHEN 5 THEN s.deleted
+                ELSE NOT s.deleted END
+          AND CASE AccountingMode
+                WHEN 1 THEN s.ScheinType IN (0, 1, 2, 3, 6, 11)
+                WHEN 2 THEN s.ScheinType IN (4, 15)
+                WHEN 3 THEN s.ScheinType = 7
+                WHEN 4 THEN s.ScheinType = 10
+                WHEN 5 THEN s.ScheinType = 5
+                ELSE TRUE END
+          AND (Quarter IS NULL OR s.FK4101 = Quarter)
+          AND (MinDate IS NULL OR s.CreationDate >= DATE(MinDate))
+          AND (MaxDate IS NULL OR s.CreationDate < DATE(MaxDate) + INTERVAL 1 DAY);
+    SELECT s.* FROM ScheinRow s JOIN SM_ListedSchein f ON f.ScheinId = s.ScheinId ORDER BY s.CreationDate, s.ScheinId;
+    SELECT f.ScheinId, d.* FROM SM_ListedSchein f JOIN ScheinDetailRow d ON d.ScheinDetailId = f.ScheinDetailId WHERE f.ScheinType <> 10;
+    SELECT ScheinId FROM SM_ListedSchein WHERE FALSE;
+    SELECT ScheinId FROM SM_ListedSchein WHERE FALSE;
+    SELECT ScheinId FROM SM_ListedSchein WHERE FALSE;
+    SELECT ScheinId FROM SM_ListedSchein WHERE FALSE;
+    SELECT ScheinId FROM SM_ListedSchein WHERE FALSE;
+    SELECT ScheinId FROM SM_ListedSchein WHERE FALSE;
+    SELECT f.ScheinId, d.* FROM SM_ListedSchein f JOIN IvScheinDetail d ON d.IvScheinId = f.ScheinDetailId WHERE f.ScheinType = 10;
+    SELECT f.ScheinId, p.*, c.CareProviderId, c.CostCenterID AS CostCenterId FROM SM_ListedSchein f
+        JOIN IvScheinDetail d ON d.IvScheinId = f.ScheinDetailId
+        JOIN HA_Patient_Contract p ON p.PartyID = d.PatientContractId
+        LEFT JOIN HA_CareProvider_Contract c ON c.PartyID = p.CareProvider_ContractID WHERE f.ScheinType = 10;
+    SELECT h.InsuranceHolderId, h.ScheinId, COALESCE(h.Name, '') AS Name, COALESCE(h.FirstName, '') AS FirstName,
+        COALESCE(h.Title, '') AS Title, COALESCE(h.NameAffix, '') AS NameAffix, COALESCE(h.BirthDate, '') AS BirthDate,
+        COALESCE(h.Address, '') AS Address, COALESCE(h.City, '') AS City, COALESCE(h.ZipCode, '') AS ZipCode
+        FROM InsuranceHolder h JOIN SM_ListedSchein f ON f.ScheinId = h.ScheinId;
+    CALL SM_SelectListedScheinData();
+END //
+
+-- The data of one Schein (its card KvkId, its contract IdentifyingName).
+CREATE PROCEDURE sp_GetCompleteScheinData(IN PatientId BIGINT, IN KvkId BIGINT, IN ScheinId BIGINT,
+    IN IdentifyingName VARCHAR(100), IN CreationDate DATETIME)
+BEGIN
+    CALL SM_CreateListedSchein();
+    INSERT INTO SM_ListedSchein SELECT s.ScheinId, s.ScheinDetailId, s.ScheinType, KvkId FROM Schein s
+        WHERE s.ScheinId = ScheinId;
+    CALL SM_SelectListedScheinData();
+END //
+
+-- The data of the Scheine <ArrayOfLong><long>id</long>...</ArrayOfLong>.
+CREATE PROCEDURE sp_GetCompleteScheinDatas(IN ScheinIds LONGTEXT)
+BEGIN
+    CALL SM_CreateListedSchein();
+    INSERT INTO SM_ListedSchein SELECT s.ScheinId, s.ScheinDetailId, s.ScheinType, s.KvkId FROM Schein s
+        WHERE FIND_IN_SET(s.ScheinId, REPLACE(ExtractValue(ScheinIds, '//long'), ' ', ',')) > 0;
+    CALL SM_SelectListedScheinData();
+END //
+
+DELIMITER ;

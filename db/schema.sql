@@ -2631,3 +2631,20 @@ CREATE TABLE PM_WaitingRoomEntry (
     IsDate BOOLEAN NOT NULL DEFAULT 0,
     KEY IX_PM_WaitingRoomEntry_Room (WaitingRoomID, PatientID)
 );
+
+-- ---------------------------------------------------------------------------------------
+-- IV Scheine (issue 21): the IV part of a Schein of type IvSchein (10), one row a Schein whose
+-- ScheinDetailId is its IvScheinId: the columns ScheinDataAccess.GetIvScheinParameter writes
+-- and SetIvScheinDetailParameter reads (103/src/ScheinManagement/ScheinDataAccess.cs:2214, :2376).
+CREATE TABLE IF NOT EXISTS IvScheinDetail (
+    IvScheinId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientContractId BIGINT NULL,
+    SciphoxCompatibleGUID CHAR(36) NULL,
+    CareProviderSwap BOOLEAN NULL,
+    FollowUpExamination BOOLEAN NULL,
+    LANR VARCHAR(20) NULL,
+    AccidentAttribute BOOLEAN NULL,
+    RefererLANr VARCHAR(20) NULL,
+    RefererBSNR VARCHAR(20) NULL,
+    PreventiveTherapy BOOLEAN NULL
+);

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Web.Services.Protocols;
 using Dorrezo.Common.Data;
+using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Dal.ScheinManagement;
@@ -86,6 +87,71 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             {
                 using (DbContext db = new DbContext())
                 using (DBCommandWrapper cmd = db.GetSqlStringCommandWrapper("DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = " + patientId + "; DELETE FROM Schein WHERE PatientId = " + patientId))
+                    db.ExecuteNonQuery(cmd);
+            }
+        }
+
+        [Fact]
+        public void AnIvScheinIsSavedAndReadBackWithItsDetails()
+        {
+            long patientId = DateTime.Now.Ticks % 1000000000 + 3000000000, participationId, detailId;
+            using (DbContext db = new DbContext())
+            using (DBCommandWrapper cmd = db.GetSqlStringCommandWrapper("INSERT INTO HA_Patient_Contract (PatientId, IdentifyingName) VALUES (" + patientId + ", 'HZV_TEST'); SELECT LAST_INSERT_ID()"))
+                participationId = Convert.ToInt64(db.ExecuteScalar(cmd));
+            try
+            {
+                using (ScheinManagementServiceProxy proxy = _Host.Address(new ScheinManagementServiceProxy(), "ScheinManagement"))
+                {
+                    long ivId = proxy.CreateSchein(new IvSchein { PatientId = patientId, CreationDate = DateTime.Today, LANR = "123456701",
+                        RefererBSNR = "987654300", PatientParticipation = new PatientParticipation { PatientParticipationId = participationId } }, out detailId);
+                    IvSchein read = Assert.Single(proxy.GetIvScheineOfPatientAndQuarter(patientId, DateTime.Today, false, ScheinDataToLoad.SciPhoxDetails));
+                    Assert.Equal(new object[] { ivId, detailId, "123456701", "987654300", "HZV_TEST" },
+                        new object[] { read.ScheinId, read.IvScheinId, read.LANR, read.RefererBSNR, read.PatientParticipation.IdentifyingContractName });
+
+                    read.LANR = "765432101";
+                    read.FollowUpExamination = true;
+                    proxy.UpdateSchein(read);
+                    IvSchein saved = Assert.IsType<IvSchein>(proxy.GetScheinDetails(proxy.GetScheinById(ivId)));
+                    Assert.Equal(new object[] { "765432101", true, participationId }, new object[] { saved.LANR, saved.FollowUpExamination, saved.PatientParticipation.PatientParticipationId });
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                using (DBCommandWrapper cmd = db.GetSqlStringCommandWrapper("DELETE d FROM IvScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.IvScheinId WHERE s.PatientId = " + patientId
+                    + "; DELETE FROM Schein WHERE PatientId = " + patientId + "; DELETE FROM HA_Patient_Contract WHERE PatientId = " + patientId))
+                    db.ExecuteNonQuery(cmd);
+            }
+        }
+
+        [Fact]
+        public void TheFilteredListGivesTheOpenScheineOfTheQuarterWithTheirDetails()
+        {
+            long patientId = DateTime.Now.Ticks % 1000000000 + 4000000000, detailId;
+            using (DbContext db = new DbContext())
+            {
+                ScheinDataAccess scheine = new ScheinDataAccess(db);
+                scheine.CreateSchein(new AmbulanteBehandlung { PatientId = patientId, FK4101 = 12024, CreationDate = DateTime.Today,
+                    InsuranceHolder = new InsuranceHolder { Name = "Muster" } }, out detailId);
+                scheine.CreateSchein(new Ueberweisung { PatientId = patientId, FK4101 = 12024, CreationDate = DateTime.Today, FK4219 = "Röntgen" }, out detailId);
+                scheine.CreateSchein(new AmbulanteBehandlung { PatientId = patientId, FK4101 = 22024, CreationDate = DateTime.Today }, out detailId);
+            }
+            try
+            {
+                using (ScheinManagementServiceProxy proxy = _Host.Address(new ScheinManagementServiceProxy(), "ScheinManagement"))
+                {
+                    ScheinData[] list = proxy.GetFilteredScheinDataList(patientId, 1, 1, 0, 12024, null, null);
+                    Assert.Equal(2, list.Length);
+                    Assert.Equal("Muster", Assert.IsType<AmbulanteBehandlung>(list.Single(d => d.Schein is AmbulanteBehandlung).Schein).InsuranceHolder.Name);
+                    Assert.Equal("Röntgen", Assert.IsType<Ueberweisung>(list.Single(d => d.Schein is Ueberweisung).Schein).FK4219);
+                    Assert.Equal(2, proxy.GetCompleteScheinDatas(list.Select(d => d.Schein).ToArray()).Length);
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                using (DBCommandWrapper cmd = db.GetSqlStringCommandWrapper("DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = " + patientId
+                    + "; DELETE h FROM InsuranceHolder h JOIN Schein s ON s.ScheinId = h.ScheinId WHERE s.PatientId = " + patientId + "; DELETE FROM Schein WHERE PatientId = " + patientId))
                     db.ExecuteNonQuery(cmd);
             }
         }

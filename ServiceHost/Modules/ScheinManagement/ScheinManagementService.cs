@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Services;
+using System.Web.Services.Protocols;
+using System.Xml;
 using System.Xml.Serialization;
 
 using Microsoft.Web.Services3;
@@ -59,6 +61,27 @@ namespace Dorrezo.Evlerio.ServerModule.ScheinManagement
             return Run((dataAccess, db) => job(dataAccess));
         }
 
+        /// <summary>
+        /// A list job that reads each Schein's details while the list's reader is open: outside a
+        /// transaction each reader has a connection of its own (one MariaDB connection holds one
+        /// open reader; SQL Server's MARS held them all).
+        /// </summary>
+        private static T Read<T>(Func<ScheinDataAccess, T> job)
+        {
+            try
+            {
+                using (DbContext db = new DbContext())
+                using (ScheinDataAccess dataAccess = new ScheinDataAccess(db))
+                {
+                    return job(dataAccess);
+                }
+            }
+            catch (Exception exc)
+            {
+                throw new SoapException(exc.Message, new XmlQualifiedName(exc.GetType().Name));
+            }
+        }
+
         public long CreateSchein(Schein schein, out long scheinDetailId)
         {
             long detailId = 0;
@@ -79,7 +102,7 @@ namespace Dorrezo.Evlerio.ServerModule.ScheinManagement
 
         public Schein[] GetAllScheineOfPatient(long patientId, bool deleted, ScheinDataToLoad sdtl)
         {
-            return Run(dataAccess => dataAccess.GetAllScheineByPatient(patientId, deleted, sdtl).ToArray());
+            return Read(dataAccess => dataAccess.GetAllScheineByPatient(patientId, deleted, sdtl).ToArray());
         }
 
         public Schein GetScheinDetails(Schein schein)
@@ -109,7 +132,7 @@ namespace Dorrezo.Evlerio.ServerModule.ScheinManagement
 
         public Schein[] GetScheineByPatientID(long patientID, int scheinType, DateTime date)
         {
-            return Run(dataAccess => dataAccess.GetScheineByPatientID(patientID, scheinType, date).ToArray());
+            return Read(dataAccess => dataAccess.GetScheineByPatientID(patientID, scheinType, date).ToArray());
         }
 
         public bool GetPatientHasScheinOf(long patientID, DateTime date, ScheinType st)
@@ -180,13 +203,13 @@ namespace Dorrezo.Evlerio.ServerModule.ScheinManagement
 
         public IvSchein[] GetIvScheineOfPatientAndQuarter(long patientId, DateTime dateInQuarter, bool withAccounted, ScheinDataToLoad sdtl)
         {
-            return Run(dataAccess => dataAccess.GetAllIvScheineOfPatient(patientId, withAccounted, dateInQuarter, sdtl).ToArray());
+            return Read(dataAccess => dataAccess.GetAllIvScheineOfPatient(patientId, withAccounted, dateInQuarter, sdtl).ToArray());
         }
 
         /// <summary>The IV Scheine of the patient that belong to the participation.</summary>
         public IvSchein[] GetIvScheineOfPatientParticipation(PatientParticipation patientParticipation, bool withAccounted, ScheinDataToLoad sdtl)
         {
-            return Run(dataAccess => dataAccess.GetAllIvScheineOfPatient(patientParticipation.PatientId, withAccounted, null, sdtl)
+            return Read(dataAccess => dataAccess.GetAllIvScheineOfPatient(patientParticipation.PatientId, withAccounted, null, sdtl)
                 .Where(s => s.PatientParticipation != null && s.PatientParticipation.PatientParticipationId == patientParticipation.PatientParticipationId)
                 .ToArray());
         }
