@@ -6788,3 +6788,25 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- Diagnoses (issue 21): the ten ICD codes given most often in the cost centers
+-- <CostCenters><CostCenter><CostCenter>id</CostCenter>...</CostCenter></CostCenters> (own
+-- diagnoses of their mandators, OPS rows aside), with their use count
+-- (CustomDiagnosisData.GetTop10CustomDiagnosesByUser, 103/src/Diagnoses/CustomDiagnosisData.cs:423).
+DELIMITER //
+
+CREATE PROCEDURE sp_getTop10DiagnosisByMandator(IN costcenters LONGTEXT)
+BEGIN
+    SELECT c.fk6001, MAX(c.fk6100) AS fk6100, MAX(c.fk6103) AS fk6103, MAX(c.fk6126) AS fk6126,
+        MAX(c.fk6127) AS fk6127, MAX(c.fk6128) AS fk6128, MAX(c.fk6129) AS fk6129,
+        MAX(c.fk6130) AS fk6130, MAX(c.fk6131) AS fk6131, MAX(c.fk6132) AS fk6132,
+        MAX(c.fk6133) AS fk6133, MAX(c.accountable_diagnosis) AS accountable_diagnosis,
+        MAX(c.AmbulantCodingConventions) AS AmbulantCodingConventions, CAST(COUNT(*) AS SIGNED) AS Counter
+        FROM CustomDiagnosis c
+        WHERE c.fk6001 IS NOT NULL AND c.fk6001 <> '' AND c.ops_key IS NULL
+          AND FIND_IN_SET(c.mandator_id, REPLACE(ExtractValue(costcenters, '//CostCenter/CostCenter'), ' ', ',')) > 0
+        GROUP BY c.fk6001 ORDER BY Counter DESC, c.fk6001 LIMIT 10;
+END //
+
+DELIMITER ;

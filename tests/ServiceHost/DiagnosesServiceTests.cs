@@ -116,6 +116,26 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         [Fact]
+        public void TheTop10AreTheCodesGivenMostInTheCostCenters()
+        {
+            using (DbContext db = new DbContext())
+                Sql(db, "INSERT INTO CustomDiagnosis (mandator_id, fk6001) VALUES (990002, 'X91.1'), (990002, 'X91.0'), (990002, 'X91.0'), (990003, 'X91.1'), (990003, 'X91.1')");
+            try
+            {
+                using (DiagnosesServiceProxy proxy = _Host.Address(new DiagnosesServiceProxy(), "Diagnoses"))
+                {
+                    CustomDiagnosis[] top = proxy.GetTop10CustomDiagnosisByUser(new CustomBase.CostCenters(new long[] { 990002 }));
+                    Assert.Equal(new object[] { "X91.0", 2, "X91.1", 1 }, top.SelectMany(d => new object[] { d.Diagnosis.FK6001, d.Diagnosis.Anzahl }));
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                    Sql(db, "DELETE FROM CustomDiagnosis WHERE mandator_id IN (990002, 990003)");
+            }
+        }
+
+        [Fact]
         public void KeepsOwnDiagnosesInAUsersCategories()
         {
             long sectionId = 0;
