@@ -6641,7 +6641,11 @@ END //
 -- The IV part of a Schein (GetIvScheinDetails :2309).
 CREATE PROCEDURE sp_GetIvScheinDetails(IN ScheinDetailId BIGINT)
 BEGIN
-    SELECT d.* FROM IvScheinDetail d WHERE d.IvScheinId = ScheinDetailId;
+    SELECT d.IvScheinId, d.PatientContractId, d.SciphoxCompatibleGUID, d.CareProviderSwap,
+        d.FollowUpExamination, COALESCE(d.LANR, '') AS LANR, d.AccidentAttribute,
+        COALESCE(d.RefererLANr, '') AS RefererLANr, COALESCE(d.RefererBSNR, '') AS RefererBSNR,
+        d.PreventiveTherapy
+        FROM IvScheinDetail d WHERE d.IvScheinId = ScheinDetailId;
 END //
 
 -- A patient's IV Scheine not deleted; with a date those of its quarter (by their validity where
@@ -6756,7 +6760,11 @@ BEGIN
     SELECT ScheinId FROM SM_ListedSchein WHERE FALSE;
     SELECT ScheinId FROM SM_ListedSchein WHERE FALSE;
     SELECT ScheinId FROM SM_ListedSchein WHERE FALSE;
-    SELECT f.ScheinId, d.* FROM SM_ListedSchein f JOIN IvScheinDetail d ON d.IvScheinId = f.ScheinDetailId WHERE f.ScheinType = 10;
+    SELECT f.ScheinId, d.IvScheinId, d.PatientContractId, d.SciphoxCompatibleGUID, d.CareProviderSwap,
+        d.FollowUpExamination, COALESCE(d.LANR, '') AS LANR, d.AccidentAttribute,
+        COALESCE(d.RefererLANr, '') AS RefererLANr, COALESCE(d.RefererBSNR, '') AS RefererBSNR,
+        d.PreventiveTherapy
+        FROM SM_ListedSchein f JOIN IvScheinDetail d ON d.IvScheinId = f.ScheinDetailId WHERE f.ScheinType = 10;
     SELECT f.ScheinId, p.*, c.CareProviderId, c.CostCenterID AS CostCenterId FROM SM_ListedSchein f
         JOIN IvScheinDetail d ON d.IvScheinId = f.ScheinDetailId
         JOIN HA_Patient_Contract p ON p.PartyID = d.PatientContractId
