@@ -126,6 +126,51 @@ CREATE TABLE KVK (
     PatientID BIGINT NOT NULL,
     MembershipID VARCHAR(20) NULL,
     Visible BOOLEAN NOT NULL DEFAULT TRUE,
+    -- The card's columns as 103's DataAccessKvk.InsertKVK writes them (PM_InsertKvk, 091's
+    -- Import service) and 029's KVK.SetKVKData reads them where they are there.
+    CostCenterID BIGINT NULL,
+    CardType SMALLINT NULL,
+    HistoricalKVKNumber VARCHAR(20) NULL,
+    KVName VARCHAR(100) NULL,
+    OriginalKVName VARCHAR(100) NULL,
+    Versichertenstatus VARCHAR(10) NULL,
+    Statusergaenzung VARCHAR(10) NULL,
+    IK VARCHAR(20) NULL,
+    VKNR VARCHAR(10) NULL,
+    WOP VARCHAR(10) NULL,
+    WLC VARCHAR(10) NULL,
+    ValidUntil DATETIME NULL,
+    ValidFrom DATETIME NULL,
+    LastRead DATETIME NULL,
+    Quarter DATETIME NULL,
+    ImportDate DATETIME NULL,
+    IsApproved BOOLEAN NULL,
+    ReaderApprovalNumber VARCHAR(50) NULL,
+    IsIntercepted BOOLEAN NULL,
+    InsuranceType INT NULL,
+    InsurantType INT NULL,
+    CDMVersion VARCHAR(20) NULL,
+    BesPersonengruppe INT NULL,
+    DmpKennzeichen INT NULL,
+    HaseEB BOOLEAN NULL,
+    Name VARCHAR(100) NULL,
+    FirstName VARCHAR(100) NULL,
+    Title VARCHAR(50) NULL,
+    NameAffix VARCHAR(50) NULL,
+    Vorsatzwort VARCHAR(50) NULL,
+    DateOfBirth VARCHAR(10) NULL,
+    Gender SMALLINT NULL,
+    Street VARCHAR(100) NULL,
+    Hausnummer VARCHAR(20) NULL,
+    AnschriftZusatz VARCHAR(100) NULL,
+    ZipCode VARCHAR(20) NULL,
+    ZipCodeSubstitute VARCHAR(20) NULL,
+    City VARCHAR(100) NULL,
+    Country VARCHAR(50) NULL,
+    Postfach VARCHAR(20) NULL,
+    PostfachCity VARCHAR(100) NULL,
+    PostfachWLC VARCHAR(10) NULL,
+    PostfachZipCode VARCHAR(20) NULL,
     KEY IX_KVK_Patient (PatientID)
 );
 
@@ -2499,33 +2544,6 @@ CREATE TABLE ImportDeviceImageGrab (
     FileDescription VARCHAR(255) NULL
 );
 
--- =======================================================================================
--- issue 21: 091's Import service (ServiceHost/Modules/Import/ImportService.cs) stores an
--- imported patient's insurance card as 103's DataAccessKvk.InsertKVK writes it (PM_InsertKvk):
--- the card's columns, which 029's KVK.SetKVKData reads where they are there.
--- =======================================================================================
-ALTER TABLE KVK ADD COLUMN IF NOT EXISTS CostCenterID BIGINT NULL,
-    ADD COLUMN IF NOT EXISTS CardType SMALLINT NULL, ADD COLUMN IF NOT EXISTS HistoricalKVKNumber VARCHAR(20) NULL,
-    ADD COLUMN IF NOT EXISTS KVName VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS OriginalKVName VARCHAR(100) NULL,
-    ADD COLUMN IF NOT EXISTS Versichertenstatus VARCHAR(10) NULL, ADD COLUMN IF NOT EXISTS Statusergaenzung VARCHAR(10) NULL,
-    ADD COLUMN IF NOT EXISTS IK VARCHAR(20) NULL, ADD COLUMN IF NOT EXISTS VKNR VARCHAR(10) NULL,
-    ADD COLUMN IF NOT EXISTS WOP VARCHAR(10) NULL, ADD COLUMN IF NOT EXISTS WLC VARCHAR(10) NULL,
-    ADD COLUMN IF NOT EXISTS ValidUntil DATETIME NULL, ADD COLUMN IF NOT EXISTS ValidFrom DATETIME NULL,
-    ADD COLUMN IF NOT EXISTS LastRead DATETIME NULL, ADD COLUMN IF NOT EXISTS Quarter DATETIME NULL,
-    ADD COLUMN IF NOT EXISTS ImportDate DATETIME NULL, ADD COLUMN IF NOT EXISTS IsApproved BOOLEAN NULL,
-    ADD COLUMN IF NOT EXISTS ReaderApprovalNumber VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS IsIntercepted BOOLEAN NULL,
-    ADD COLUMN IF NOT EXISTS InsuranceType INT NULL, ADD COLUMN IF NOT EXISTS InsurantType INT NULL,
-    ADD COLUMN IF NOT EXISTS CDMVersion VARCHAR(20) NULL, ADD COLUMN IF NOT EXISTS BesPersonengruppe INT NULL,
-    ADD COLUMN IF NOT EXISTS DmpKennzeichen INT NULL, ADD COLUMN IF NOT EXISTS HaseEB BOOLEAN NULL,
-    ADD COLUMN IF NOT EXISTS Name VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS FirstName VARCHAR(100) NULL,
-    ADD COLUMN IF NOT EXISTS Title VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS NameAffix VARCHAR(50) NULL,
-    ADD COLUMN IF NOT EXISTS Vorsatzwort VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS DateOfBirth VARCHAR(10) NULL,
-    ADD COLUMN IF NOT EXISTS Gender SMALLINT NULL, ADD COLUMN IF NOT EXISTS Street VARCHAR(100) NULL,
-    ADD COLUMN IF NOT EXISTS Hausnummer VARCHAR(20) NULL, ADD COLUMN IF NOT EXISTS AnschriftZusatz VARCHAR(100) NULL,
-    ADD COLUMN IF NOT EXISTS ZipCode VARCHAR(20) NULL, ADD COLUMN IF NOT EXISTS ZipCodeSubstitute VARCHAR(20) NULL,
-    ADD COLUMN IF NOT EXISTS City VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS Country VARCHAR(50) NULL,
-    ADD COLUMN IF NOT EXISTS Postfach VARCHAR(20) NULL, ADD COLUMN IF NOT EXISTS PostfachCity VARCHAR(100) NULL,
-    ADD COLUMN IF NOT EXISTS PostfachWLC VARCHAR(10) NULL, ADD COLUMN IF NOT EXISTS PostfachZipCode VARCHAR(20) NULL;
 
 -- issue 21: a patient's operations (OPS) by day, each an own OPS of CustomDiagnosis (103
 -- PatientOpsData, the Ops service's patient OPS).
