@@ -4640,20 +4640,24 @@ CREATE PROCEDURE C_EBM_GetGnrsByNumber(IN stammdateiId BIGINT, IN gebuehrenOrdnu
     IN gnrList LONGTEXT, IN PartyId BIGINT)
 BEGIN
     DECLARE numbers LONGTEXT DEFAULT REPLACE(ExtractValue(gnrList, '//Gnr/@value'), ' ', ',');
-    SELECT g.* FROM EBM_Gebuehrennummer g
-        WHERE g.Stammdatei_ID = stammdateiId
+    SELECT g.*, g.PartyID IS NOT NULL AS IsCustom FROM EBM_Gebuehrennummer g
+        WHERE g.Stammdatei_ID = stammdateiId AND (g.PartyID IS NULL OR g.PartyID = PartyId)
           AND (gebuehrenOrdnung IS NULL OR gebuehrenOrdnung = '-1' OR g.Gebuehrenordnung = CAST(gebuehrenOrdnung AS SIGNED))
           AND FIND_IN_SET(g.Gebuehrenziffer, numbers) > 0
         ORDER BY g.Gebuehrenziffer;
 END //
 
 -- The fee numbers of a file whose number begins with the term or whose heading holds it (fuzzy:
--- or sounds like it), of the fee schedule (any for NONE, -1).
+-- or sounds like it), of the fee schedule (any for NONE, -1), that the Fachgruppen
+-- (<Fachgruppen><Fachgruppe Code=".."/>; NULL: any) may bill; the cost center's own ones beside.
 CREATE PROCEDURE C_EBM_SearchGnrs(IN Stammdatei_ID BIGINT, IN Searchterm VARCHAR(255),
     IN Fuzzy BOOLEAN, IN Fachgruppen LONGTEXT, IN Gebuehrenordnung VARCHAR(10), IN PartyId BIGINT)
 BEGIN
-    SELECT g.* FROM EBM_Gebuehrennummer g
-        WHERE g.Stammdatei_ID = Stammdatei_ID
+    DECLARE codes LONGTEXT DEFAULT REPLACE(ExtractValue(Fachgruppen, '//Fachgruppe/@Code'), ' ', ',');
+    SELECT g.*, g.PartyID IS NOT NULL AS IsCustom FROM EBM_Gebuehrennummer g
+        WHERE g.Stammdatei_ID = Stammdatei_ID AND (g.PartyID IS NULL OR g.PartyID = PartyId)
+          AND (Fachgruppen IS NULL OR NOT EXISTS (SELECT 1 FROM EBM_GnrFachgruppe f WHERE f.Gebuehrennummer_GUID = g.Gebuehrennummer_GUID)
+               OR EXISTS (SELECT 1 FROM EBM_GnrFachgruppe f WHERE f.Gebuehrennummer_GUID = g.Gebuehrennummer_GUID AND FIND_IN_SET(f.Code, codes) > 0))
           AND (Gebuehrenordnung IS NULL OR Gebuehrenordnung = '-1' OR g.Gebuehrenordnung = CAST(Gebuehrenordnung AS SIGNED))
           AND (Searchterm IS NULL OR Searchterm = ''
                OR g.Gebuehrenziffer LIKE CONCAT(Searchterm, '%')
@@ -7202,3 +7206,893 @@ END //
 
 DELIMITER ;
 
+
+DELIMITER //
+
+-- ---------------------------------------------------------------------------------------
+-- The EBM catalogue (issue 21: LeistungService over 103's DataAccessCatalogue). Fee number
+-- lists come as XML of SimpleXmlSerializer (<GnrList><Gnr value=".."/>..</GnrList>; a fee number
+-- holds no blank). PartyId names the cost center whose own fee numbers (PartyID) stand beside
+-- the file's. Result columns as SetGebuehrennummerProperties and the other readers read them.
+-- ---------------------------------------------------------------------------------------
+
+-- The chapters of a file.
+CREATE PROCEDURE C_EBM_GetCatalogueByStammdateiID(IN StammdateiID BIGINT)
+BEGIN
+    SELECT k.* FROM EBM_Kapitel k WHERE k.Stammdatei_ID = StammdateiID ORDER BY k.Kapitelbezeichnung_Nr;
+END //
+
+-- The chapters under a chapter number, then the fee numbers in them (of the fee schedule; any
+-- for NONE, -1).
+CREATE PROCEDURE C_EBM_GetGnrsByChapter(IN KapitelNr VARCHAR(20), IN StammdateiID BIGINT,
+    IN Gebuehrenordnung VARCHAR(10), IN PartyId BIGINT)
+BEGIN
+    SELECT k.* FROM EBM_Kapitel k
+        WHERE k.Stammdatei_ID = StammdateiID AND k.Kapitelbezeichnung_Nr LIKE CONCAT(KapitelNr, '%')
+        ORDER BY k.Kapitelbezeichnung_Nr;
+    SELECT g.*, g.PartyID IS NOT NULL AS IsCustom FROM EBM_Gebuehrennummer g
+        WHERE g.Stammdatei_ID = StammdateiID AND g.Kapitelbezeichnung_Nr LIKE CONCAT(KapitelNr, '%')
+          AND (g.PartyID IS NULL OR g.PartyID = PartyId)
+          AND (Gebuehrenordnung IS NULL OR Gebuehrenordnung = '-1' OR g.Gebuehrenordnung = CAST(Gebuehrenordnung AS SIGNED))
+        ORDER BY g.Gebuehrenziffer;
+END //
+
+-- The fee numbers of a file named in the list, any fee schedule (the ADT export's check).
+CREATE PROCEDURE C_EBM_GetGnrsForAdt(IN stammdateiId BIGINT, IN gebuehrenOrdnung VARCHAR(10), IN gnrList LONGTEXT)
+BEGIN
+    DECLARE numbers LONGTEXT DEFAULT REPLACE(ExtractValue(gnrList, '//Gnr/@value'), ' ', ',');
+    SELECT g.* FROM EBM_Gebuehrennummer g
+        WHERE g.Stammdatei_ID = stammdateiId AND g.PartyID IS NULL AND FIND_IN_SET(g.Gebuehrenziffer, numbers) > 0
+        ORDER BY g.Gebuehrenziffer;
+END //
+
+-- What replaces a fee number on the day of a service: the substitute in the file valid then.
+CREATE PROCEDURE C_EBM_CheckSubstitutionForLeistungsziffer(IN scheinid BIGINT, IN fk5001 VARCHAR(20), IN LeistungsDatum DATETIME)
+BEGIN
+    SELECT x.FK5001, x.Ziffertext, x.Bewertung, x.Bewertungeinheit FROM EBM_Substitution x
+        JOIN EBM_Stammdatei s ON s.Stammdatei_ID = x.Stammdatei_ID
+        WHERE x.Gebuehrenziffer = fk5001 AND DATE(LeistungsDatum) BETWEEN s.Gueltig_Von AND s.Gueltig_Bis
+        ORDER BY s.KV_Bereich IS NULL LIMIT 1;
+END //
+
+-- The additional entries the listed fee numbers require (<GnrList><Gnr Value=".."/>).
+CREATE PROCEDURE C_EBM_GetPflichtZusatzForGnrs(IN stammdateiId BIGINT, IN partyId BIGINT, IN gnrList LONGTEXT)
+BEGIN
+    DECLARE numbers LONGTEXT DEFAULT REPLACE(ExtractValue(gnrList, '//Gnr/@Value'), ' ', ',');
+    SELECT z.BEDINGUNG_ZUSATZANGABE_GUID, z.KEYTAB_GUID, k.Code, z.ZUSATZBEDINGUNG
+        FROM EBM_Gebuehrennummer g
+        JOIN EBM_Zusatzangabe z ON z.Gebuehrennummer_GUID = g.Gebuehrennummer_GUID
+        JOIN EBM_Keytab k ON k.KEYTAB_GUID = z.KEYTAB_GUID
+        WHERE g.Stammdatei_ID = stammdateiId AND FIND_IN_SET(g.Gebuehrenziffer, numbers) > 0
+          AND (g.PartyID IS NULL OR g.PartyID = partyId);
+END //
+
+-- A fee number's required additional entries, then the fee numbers and the OPS codes (with
+-- their side) that justify it.
+CREATE PROCEDURE C_EBM_GetPflichtZusaetzePlusBegruendungen(IN stammdateiId BIGINT, IN partyId BIGINT, IN gebuehrenziffer VARCHAR(20))
+BEGIN
+    DECLARE id CHAR(36) DEFAULT (SELECT g.Gebuehrennummer_GUID FROM EBM_Gebuehrennummer g
+        WHERE g.Stammdatei_ID = stammdateiId AND g.Gebuehrenziffer = gebuehrenziffer
+          AND (g.PartyID IS NULL OR g.PartyID = partyId) ORDER BY g.PartyID IS NULL LIMIT 1);
+    SELECT z.BEDINGUNG_ZUSATZANGABE_GUID, z.KEYTAB_GUID, k.Code, z.ZUSATZBEDINGUNG FROM EBM_Zusatzangabe z
+        JOIN EBM_Keytab k ON k.KEYTAB_GUID = z.KEYTAB_GUID WHERE z.Gebuehrennummer_GUID = id;
+    SELECT b.Gebuehrenziffer FROM EBM_BegruendungGnr b WHERE b.Gebuehrennummer_GUID = id ORDER BY b.Gebuehrenziffer;
+    SELECT o.OpsCode, o.Seitenlokalisation FROM EBM_BegruendungOps o WHERE o.Gebuehrennummer_GUID = id ORDER BY o.OpsCode;
+END //
+
+-- The patient receipt's lines of the listed fee numbers (<GnrList><Gnr Value=".."/>).
+CREATE PROCEDURE C_EBM_GetPatientReceiptInfo(IN stammdateiId BIGINT, IN gebuehrenOrdnung VARCHAR(10), IN gnrList LONGTEXT)
+BEGIN
+    DECLARE numbers LONGTEXT DEFAULT REPLACE(ExtractValue(gnrList, '//Gnr/@Value'), ' ', ',');
+    SELECT g.Gebuehrenziffer, g.Bewertung, g.Bewertungseinheit, g.Legende_Quittungstext AS Quittungstext
+        FROM EBM_Gebuehrennummer g
+        WHERE g.Stammdatei_ID = stammdateiId AND FIND_IN_SET(g.Gebuehrenziffer, numbers) > 0
+          AND (gebuehrenOrdnung IS NULL OR gebuehrenOrdnung = '-1' OR g.Gebuehrenordnung = CAST(gebuehrenOrdnung AS SIGNED))
+        ORDER BY g.Gebuehrenziffer;
+END //
+
+-- The Fachgruppen (code, name) of a file, ordered by code (1) or name (2).
+CREATE PROCEDURE C_EBM_GetFachbereichInfo(IN StammdateiID BIGINT, IN OrderByColumnIndex INT)
+BEGIN
+    SELECT k.Code, MIN(k.Definition) AS Definition FROM EBM_Keytab k
+        WHERE k.Keytab = 'Fachgruppe' AND (k.Stammdatei_ID = StammdateiID OR k.Stammdatei_ID IS NULL)
+        GROUP BY k.Code ORDER BY IF(OrderByColumnIndex = 2, MIN(k.Definition), k.Code);
+END //
+
+-- The named Fachgruppen (<Fachbereiche><Fachbereich Code=".."/>).
+CREATE PROCEDURE C_EBM_GetSelectedFachbereichInfo(IN Stammdatei_ID BIGINT, IN fachCodes LONGTEXT)
+BEGIN
+    DECLARE codes LONGTEXT DEFAULT REPLACE(ExtractValue(fachCodes, '//Fachbereich/@Code'), ' ', ',');
+    SELECT k.Code, MIN(k.Definition) AS Definition FROM EBM_Keytab k
+        WHERE k.Keytab = 'Fachgruppe' AND (k.Stammdatei_ID = Stammdatei_ID OR k.Stammdatei_ID IS NULL)
+          AND FIND_IN_SET(k.Code, codes) > 0
+        GROUP BY k.Code ORDER BY k.Code;
+END //
+
+CREATE PROCEDURE C_EBM_GetVersorgungsbereichInfo(IN Stammdatei_ID BIGINT)
+BEGIN
+    SELECT k.Code, MIN(k.Definition) AS Definition FROM EBM_Keytab k
+        WHERE k.Keytab = 'Versorgungsbereich' AND (k.Stammdatei_ID = Stammdatei_ID OR k.Stammdatei_ID IS NULL)
+        GROUP BY k.Code ORDER BY k.Code;
+END //
+
+-- Every key table of a file, one result set a table (id, table, code, definition).
+CREATE PROCEDURE C_EBM_GetKeytabInformation(IN stammdateiId BIGINT)
+BEGIN
+    DECLARE done BOOLEAN DEFAULT FALSE;
+    DECLARE tab VARCHAR(60);
+    DECLARE tabs CURSOR FOR SELECT DISTINCT k.Keytab FROM EBM_Keytab k
+        WHERE k.Stammdatei_ID = stammdateiId OR k.Stammdatei_ID IS NULL ORDER BY k.Keytab;
+    DECLARE CONTINUE HANDLER FOR NOT FOUND SET done = TRUE;
+    OPEN tabs;
+    fetching: LOOP
+        FETCH tabs INTO tab;
+        IF done THEN LEAVE fetching; END IF;
+        SELECT k.KEYTAB_GUID, k.Keytab, k.Code, k.Definition FROM EBM_Keytab k
+            WHERE k.Keytab = tab AND (k.Stammdatei_ID = stammdateiId OR k.Stammdatei_ID IS NULL) ORDER BY k.Code;
+    END LOOP;
+    CLOSE tabs;
+END //
+
+-- Id, number and heading of the listed fee numbers.
+CREATE PROCEDURE C_EBM_GetSimpleZifferByNumber(IN stammdateiId BIGINT, IN partyID BIGINT, IN gnrList LONGTEXT)
+BEGIN
+    DECLARE numbers LONGTEXT DEFAULT REPLACE(ExtractValue(gnrList, '//Gnr/@value'), ' ', ',');
+    SELECT g.Gebuehrennummer_GUID, g.Gebuehrenziffer, g.Legende_Ueberschrift FROM EBM_Gebuehrennummer g
+        WHERE g.Stammdatei_ID = stammdateiId AND FIND_IN_SET(g.Gebuehrenziffer, numbers) > 0
+          AND (g.PartyID IS NULL OR g.PartyID = partyID)
+        ORDER BY g.Gebuehrenziffer;
+END //
+
+-- A fee number's quantity conditions (with their age units' code and name), then the entries
+-- suspending them.
+CREATE PROCEDURE C_EBM_GetAnzahlBedingungForGnr(IN gnrId CHAR(36))
+BEGIN
+    SELECT a.*, mi.Code AS minAlterCode, mi.Definition AS minAlterDef, ma.Code AS maxAlterCode, ma.Definition AS maxAlterDef
+        FROM EBM_AnzahlBedingung a
+        LEFT JOIN EBM_Keytab mi ON mi.KEYTAB_GUID = a.MinAlterGuid
+        LEFT JOIN EBM_Keytab ma ON ma.KEYTAB_GUID = a.MaxAlterGuid
+        WHERE a.Gebuehrennummer_GUID = gnrId;
+    SELECT r.BEDINGUNG_ANZAHL_AUSSETZUNGSGRUND_GUID, r.BEDINGUNG_ANZAHLBEDINGUNGLISTE_GUID, r.GNR_ZUSATZANGABE_GUID, k.Code
+        FROM EBM_AnzahlAussetzungsgrund r
+        JOIN EBM_AnzahlBedingung a ON a.BEDINGUNG_ANZAHLBEDINGUNGLISTE_GUID = r.BEDINGUNG_ANZAHLBEDINGUNGLISTE_GUID
+        JOIN EBM_Keytab k ON k.KEYTAB_GUID = r.GNR_ZUSATZANGABE_GUID
+        WHERE a.Gebuehrennummer_GUID = gnrId;
+END //
+
+-- A fee number's rules of a kind (id, periods, period), then the fee numbers each names.
+CREATE PROCEDURE C_EBM_GetRegeln(IN gnrId CHAR(36), IN art CHAR(1))
+BEGIN
+    SELECT r.Regel_GUID, r.AnzahlBezugsraum, r.BEZUGSRAUM_GUID FROM EBM_Regel r
+        WHERE r.Gebuehrennummer_GUID = gnrId AND r.Regelart = art;
+    SELECT z.Id, z.Regel_GUID, z.Gebuehrennummer_GUID, g.Gebuehrenziffer FROM EBM_RegelGnr z
+        JOIN EBM_Regel r ON r.Regel_GUID = z.Regel_GUID
+        JOIN EBM_Gebuehrennummer g ON g.Gebuehrennummer_GUID = z.Gebuehrennummer_GUID
+        WHERE r.Gebuehrennummer_GUID = gnrId AND r.Regelart = art ORDER BY g.Gebuehrenziffer;
+END //
+
+CREATE PROCEDURE C_EBM_GetAusschlusslisteForGnr(IN gnrId CHAR(36), IN stammdateiId BIGINT, IN partyId BIGINT)
+BEGIN
+    CALL C_EBM_GetRegeln(gnrId, 'A');
+END //
+
+CREATE PROCEDURE C_EBM_GetGrundleistunglisteForGnr(IN gnrId CHAR(36), IN stammdateiId BIGINT, IN partyId BIGINT)
+BEGIN
+    CALL C_EBM_GetRegeln(gnrId, 'G');
+END //
+
+CREATE PROCEDURE C_EBM_GetZeitbedarfForGnr(IN gnrId CHAR(36))
+BEGIN
+    SELECT z.ZEITBEDARF_GUID, z.Zeit, z.ZEITEINHEIT_GUID FROM EBM_Zeitbedarf z WHERE z.Gebuehrennummer_GUID = gnrId;
+END //
+
+CREATE PROCEDURE C_EBM_GetBewertungenForGnr(IN gnrId CHAR(36))
+BEGIN
+    SELECT b.BewertungId, b.Bewertung, b.Bewertung_VALUTAEINHEIT_GUID, b.GEBUEHRENORDNUNG_GUID
+        FROM EBM_Bewertung b WHERE b.Gebuehrennummer_GUID = gnrId;
+END //
+
+CREATE PROCEDURE C_EBM_GetExistingKVBereiche()
+BEGIN
+    SELECT DISTINCT s.KV_Bereich FROM EBM_Stammdatei s WHERE s.KV_Bereich IS NOT NULL ORDER BY s.KV_Bereich;
+END //
+
+-- The EBM Fachgruppen of the listed LANR Fachgruppen (<Fachgruppen><Fachgruppe value=".."/>):
+-- LANR Fachgruppe, code, name.
+CREATE PROCEDURE C_EBM_GetFachgruppenInfoByLanrFachgruppe(IN Stammdatei_ID BIGINT, IN lanrFachgruppen LONGTEXT)
+BEGIN
+    DECLARE codes LONGTEXT DEFAULT REPLACE(ExtractValue(lanrFachgruppen, '//Fachgruppe/@value'), ' ', ',');
+    SELECT l.LanrFachgruppe, k.Code, k.Definition FROM EBM_LanrFachgruppe l
+        JOIN EBM_Keytab k ON k.KEYTAB_GUID = l.KEYTAB_GUID
+        WHERE FIND_IN_SET(l.LanrFachgruppe, codes) > 0
+          AND (l.Stammdatei_ID = Stammdatei_ID OR l.Stammdatei_ID IS NULL)
+        ORDER BY l.LanrFachgruppe, k.Code;
+END //
+
+-- The practice-fee numbers of a file that the Fachgruppen (<Fachgruppen><Fachgruppe Code=".."/>;
+-- NULL: any) may bill.
+CREATE PROCEDURE C_EBM_GetPraxisgebuehrZiffern(IN stammdateiID BIGINT, IN fachgruppen LONGTEXT)
+BEGIN
+    DECLARE codes LONGTEXT DEFAULT REPLACE(ExtractValue(fachgruppen, '//Fachgruppe/@Code'), ' ', ',');
+    SELECT g.Gebuehrenziffer FROM EBM_Gebuehrennummer g
+        WHERE g.Stammdatei_ID = stammdateiID AND g.Praxisgebuehr AND g.PartyID IS NULL
+          AND (fachgruppen IS NULL OR NOT EXISTS (SELECT 1 FROM EBM_GnrFachgruppe f WHERE f.Gebuehrennummer_GUID = g.Gebuehrennummer_GUID)
+               OR EXISTS (SELECT 1 FROM EBM_GnrFachgruppe f WHERE f.Gebuehrennummer_GUID = g.Gebuehrennummer_GUID AND FIND_IN_SET(f.Code, codes) > 0))
+        ORDER BY g.Gebuehrenziffer;
+END //
+
+CREATE PROCEDURE C_EBM_GetOmimVersion()
+BEGIN
+    SELECT MAX(o.Stand) FROM EBM_Omim o;
+END //
+
+CREATE PROCEDURE C_EBM_GetOmimGAndPCodes()
+BEGIN
+    SELECT o.G_Code, o.G_Prozess, o.P_Code, o.P_Prozess FROM EBM_Omim o ORDER BY o.G_Code, o.P_Code;
+END //
+
+CREATE PROCEDURE C_EBM_GetHGNCCodesAndChains()
+BEGIN
+    SELECT h.Kettenname, h.Gensymbol FROM EBM_HGNC h ORDER BY h.Gensymbol;
+END //
+
+-- The fee numbers the ZALVINIA list proposes beside one.
+CREATE PROCEDURE C_EBM_GetZALVINIAVorschlagsLeistung(IN StammDateiId BIGINT, IN GNR VARCHAR(20))
+BEGIN
+    SELECT g.* FROM EBM_Vorschlagsleistung v
+        JOIN EBM_Gebuehrennummer g ON g.Stammdatei_ID = v.Stammdatei_ID AND g.Gebuehrenziffer = v.Vorschlag_Gebuehrenziffer
+        WHERE v.Stammdatei_ID = StammDateiId AND v.Gebuehrenziffer = GNR AND g.PartyID IS NULL
+        ORDER BY g.Gebuehrenziffer;
+END //
+
+-- ---------------------------------------------------------------------------------------
+-- A practice's own EBM fee numbers (issue 21: LeistungService over DataAccessCustomEbm). Each
+-- writer takes the row's id (an empty Guid: a new row) and Delete; it returns the id, which
+-- the data layer keeps unless empty. Child lists come as XML of SimpleXmlSerializer
+-- (<Regel><Ziffer Id RegelId GebuehrennummerId Delete/>, <Zusaetze><Zusatz Id ParentId
+-- ZusatzangabeId Delete/>; Delete True/False).
+-- ---------------------------------------------------------------------------------------
+
+-- A cost center's own fee numbers of a file (of the fee schedule; any for NONE, -1).
+CREATE PROCEDURE C_EBMCustom_GetEigeneLeistungsziffernByStammdatei(IN StammdateiID BIGINT,
+    IN Gebuehrenordnung VARCHAR(10), IN PartyId BIGINT)
+BEGIN
+    SELECT g.* FROM EBM_Gebuehrennummer g
+        WHERE g.Stammdatei_ID = StammdateiID AND g.PartyID IS NOT NULL AND (PartyId IS NULL OR g.PartyID = PartyId)
+          AND (Gebuehrenordnung IS NULL OR Gebuehrenordnung = '-1' OR g.Gebuehrenordnung = CAST(Gebuehrenordnung AS SIGNED))
+        ORDER BY g.Gebuehrenziffer;
+END //
+
+-- Deletes the rules, conditions, valuations and time need of a fee number.
+CREATE PROCEDURE C_EBMCustom_DeleteParts(IN id CHAR(36))
+BEGIN
+    DELETE z FROM EBM_RegelGnr z JOIN EBM_Regel r ON r.Regel_GUID = z.Regel_GUID WHERE r.Gebuehrennummer_GUID = id;
+    DELETE FROM EBM_Regel WHERE Gebuehrennummer_GUID = id;
+    DELETE a FROM EBM_AnzahlAussetzungsgrund a JOIN EBM_AnzahlBedingung b
+        ON b.BEDINGUNG_ANZAHLBEDINGUNGLISTE_GUID = a.BEDINGUNG_ANZAHLBEDINGUNGLISTE_GUID WHERE b.Gebuehrennummer_GUID = id;
+    DELETE FROM EBM_AnzahlBedingung WHERE Gebuehrennummer_GUID = id;
+    DELETE FROM EBM_Zusatzangabe WHERE Gebuehrennummer_GUID = id;
+    DELETE FROM EBM_Bewertung WHERE Gebuehrennummer_GUID = id;
+    DELETE FROM EBM_Zeitbedarf WHERE Gebuehrennummer_GUID = id;
+END //
+
+-- Saves a cost center's own fee number (or deletes it with its parts); only its own rows.
+CREATE PROCEDURE C_EBMCustom_SetGebuehrennummer(IN Gebuehrennummer_GUID CHAR(36), IN PartyID BIGINT,
+    IN Stammdatei_ID BIGINT, IN KapitelbezeichnungNr VARCHAR(20), IN Gebuehrenziffer VARCHAR(20),
+    IN Bearbeitungsdatum DATETIME, IN FachlicheGueltigkeitVon DATETIME, IN FachlicheGueltigkeitBis DATETIME,
+    IN Legende_Ueberschrift VARCHAR(1000), IN Legende_Quittungstext VARCHAR(1000), IN Pruefzeitangabe DOUBLE,
+    IN Pruefzeit_ZEITEINHEIT_Code VARCHAR(10), IN Pruefzeit_PROFILART_Code VARCHAR(10),
+    IN Bedingung_Berichtspflicht BOOLEAN, IN Bedingung_Genehmigungspflicht BOOLEAN,
+    IN Bedingung_GESCHLECHT_Code VARCHAR(10), IN Bedingung_MinAlter INT, IN Bedingung_MinAlter_ZEITEINHEIT_GUID CHAR(36),
+    IN Bedingung_MaxAlter INT, IN Bedingung_MaxAlter_ZEITEINHEIT_GUID CHAR(36), IN `Delete` BOOLEAN, IN IsAccountable BOOLEAN)
+BEGIN
+    DECLARE id CHAR(36) DEFAULT (SELECT g.Gebuehrennummer_GUID FROM EBM_Gebuehrennummer g
+        WHERE g.Gebuehrennummer_GUID = Gebuehrennummer_GUID AND g.PartyID IS NOT NULL);
+    IF `Delete` THEN
+        IF id IS NOT NULL THEN
+            CALL C_EBMCustom_DeleteParts(id);
+            DELETE g FROM EBM_Gebuehrennummer g WHERE g.Gebuehrennummer_GUID = id;
+        END IF;
+        SELECT '00000000-0000-0000-0000-000000000000';
+    ELSE
+        IF id IS NULL THEN
+            SET id = UUID();
+            INSERT INTO EBM_Gebuehrennummer (Gebuehrennummer_GUID, Stammdatei_ID, PartyID, Gebuehrenziffer, Legende_Ueberschrift)
+                VALUES (id, Stammdatei_ID, PartyID, Gebuehrenziffer, Legende_Ueberschrift);
+        END IF;
+        UPDATE EBM_Gebuehrennummer g SET g.Stammdatei_ID = Stammdatei_ID, g.PartyID = PartyID,
+            g.Kapitelbezeichnung_Nr = KapitelbezeichnungNr, g.Gebuehrenziffer = Gebuehrenziffer,
+            g.Bearbeitungsdatum = Bearbeitungsdatum, g.FachlicheGueltigkeitVon = FachlicheGueltigkeitVon,
+            g.FachlicheGueltigkeitBis = FachlicheGueltigkeitBis, g.Legende_Ueberschrift = Legende_Ueberschrift,
+            g.Legende_Quittungstext = Legende_Quittungstext, g.Pruefzeitangabe = Pruefzeitangabe,
+            g.Pruefzeiteinheit = Pruefzeit_ZEITEINHEIT_Code, g.PruefzeitProfilart = Pruefzeit_PROFILART_Code,
+            g.Bedingung_Berichtspflicht = Bedingung_Berichtspflicht, g.Bedingung_Genehmigungspflicht = Bedingung_Genehmigungspflicht,
+            g.GeschlechtCode = Bedingung_GESCHLECHT_Code, g.Bedingung_MinAlter = Bedingung_MinAlter,
+            g.Bedingung_MinAlter_ZEITEINHEIT_GUID = Bedingung_MinAlter_ZEITEINHEIT_GUID, g.Bedingung_MaxAlter = Bedingung_MaxAlter,
+            g.Bedingung_MaxAlter_ZEITEINHEIT_GUID = Bedingung_MaxAlter_ZEITEINHEIT_GUID,
+            g.IsAccountable = COALESCE(IsAccountable, TRUE)
+            WHERE g.Gebuehrennummer_GUID = id;
+        SELECT id;
+    END IF;
+END //
+
+CREATE PROCEDURE C_EBMCustom_SetBewertung(IN BewertungId CHAR(36), IN GEBUEHRENNUMMER_GUID CHAR(36), IN Bewertung DOUBLE,
+    IN Bewertung_VALUTAEINHEIT_GUID CHAR(36), IN GEBUEHRENORDNUNG_GUID CHAR(36), IN `Delete` BOOLEAN)
+BEGIN
+    DELETE b FROM EBM_Bewertung b WHERE b.BewertungId = BewertungId;
+    IF NOT `Delete` THEN
+        INSERT INTO EBM_Bewertung VALUES (IF(BewertungId IS NULL OR BewertungId = '00000000-0000-0000-0000-000000000000', UUID(), BewertungId),
+            GEBUEHRENNUMMER_GUID, Bewertung, Bewertung_VALUTAEINHEIT_GUID, GEBUEHRENORDNUNG_GUID);
+    END IF;
+END //
+
+CREATE PROCEDURE C_EBMCustom_SetZeitbedarf(IN ZEITBEDARF_GUID CHAR(36), IN GEBUEHRENNUMMER_GUID CHAR(36), IN Zeit DOUBLE,
+    IN ZEITEINHEIT_GUID CHAR(36), IN `Delete` BOOLEAN)
+BEGIN
+    DELETE z FROM EBM_Zeitbedarf z WHERE z.ZEITBEDARF_GUID = ZEITBEDARF_GUID OR z.Gebuehrennummer_GUID = GEBUEHRENNUMMER_GUID;
+    IF NOT `Delete` THEN
+        INSERT INTO EBM_Zeitbedarf VALUES (IF(ZEITBEDARF_GUID IS NULL OR ZEITBEDARF_GUID = '00000000-0000-0000-0000-000000000000', UUID(), ZEITBEDARF_GUID),
+            GEBUEHRENNUMMER_GUID, Zeit, ZEITEINHEIT_GUID);
+    END IF;
+END //
+
+-- A rule row of a kind: saved (its id returned) or deleted with its fee numbers.
+CREATE PROCEDURE C_EBMCustom_SetRegel(IN regelId CHAR(36), IN gnrId CHAR(36), IN art CHAR(1),
+    IN anzahl SMALLINT, IN bezugsraum CHAR(36), IN del BOOLEAN)
+BEGIN
+    DECLARE id CHAR(36) DEFAULT IF(regelId IS NULL OR regelId = '00000000-0000-0000-0000-000000000000', UUID(), regelId);
+    IF del THEN
+        DELETE FROM EBM_RegelGnr WHERE Regel_GUID = id;
+        DELETE FROM EBM_Regel WHERE Regel_GUID = id;
+    ELSE
+        INSERT INTO EBM_Regel VALUES (id, gnrId, art, anzahl, bezugsraum)
+            ON DUPLICATE KEY UPDATE AnzahlBezugsraum = anzahl, BEZUGSRAUM_GUID = bezugsraum;
+    END IF;
+    SELECT id;
+END //
+
+-- The fee numbers of a rule from their XML (new ones get an id; Delete True removes one).
+CREATE PROCEDURE C_EBMCustom_SetRegelGnrs(IN x LONGTEXT)
+BEGIN
+    DECLARE i INT DEFAULT 1;
+    DECLARE p VARCHAR(100);
+    WHILE i <= ExtractValue(x, 'count(/Regel/Ziffer)') DO
+        SET p = CONCAT('/Regel/Ziffer[', i, ']');
+        DELETE FROM EBM_RegelGnr WHERE Id = ExtractValue(x, CONCAT(p, '/@Id'));
+        IF ExtractValue(x, CONCAT(p, '/@Delete')) <> 'True' THEN
+            INSERT INTO EBM_RegelGnr VALUES (IF(ExtractValue(x, CONCAT(p, '/@Id')) = '00000000-0000-0000-0000-000000000000', UUID(), ExtractValue(x, CONCAT(p, '/@Id'))),
+                ExtractValue(x, CONCAT(p, '/@RegelId')), ExtractValue(x, CONCAT(p, '/@GebuehrennummerId')));
+        END IF;
+        SET i = i + 1;
+    END WHILE;
+END //
+
+CREATE PROCEDURE C_EBMCustom_SetREGEL_AUSSCHLUSSLISTE(IN REGEL_AUSSCHLUSS_GUID CHAR(36), IN GEBUEHRENNUMMER_GUID CHAR(36),
+    IN AnzahlBezugsraum SMALLINT, IN BEZUGSRAUM_GUID CHAR(36), IN `Delete` BOOLEAN)
+BEGIN
+    CALL C_EBMCustom_SetRegel(REGEL_AUSSCHLUSS_GUID, GEBUEHRENNUMMER_GUID, 'A', AnzahlBezugsraum, BEZUGSRAUM_GUID, `Delete`);
+END //
+
+CREATE PROCEDURE C_EBMCustom_SetREGEL_AUSSCHLUSSLISTE_GNR_List(IN AusschlusslisteXML LONGTEXT)
+BEGIN
+    CALL C_EBMCustom_SetRegelGnrs(AusschlusslisteXML);
+END //
+
+CREATE PROCEDURE C_EBMCustom_SetREGEL_GRUNDLEISTUNGENLISTE(IN REGEL_GRUNDLEISTUNGENLISTE_GUID CHAR(36), IN GEBUEHRENNUMMER_GUID CHAR(36),
+    IN AnzahlBezugsraum SMALLINT, IN BEZUGSRAUM_GUID CHAR(36), IN `Delete` BOOLEAN)
+BEGIN
+    CALL C_EBMCustom_SetRegel(REGEL_GRUNDLEISTUNGENLISTE_GUID, GEBUEHRENNUMMER_GUID, 'G', AnzahlBezugsraum, BEZUGSRAUM_GUID, `Delete`);
+END //
+
+CREATE PROCEDURE C_EBMCustom_SetREGEL_GRUNDLEISTUNGENLISTE_GNR_List(IN GrundleistunglisteXML LONGTEXT)
+BEGIN
+    CALL C_EBMCustom_SetRegelGnrs(GrundleistunglisteXML);
+END //
+
+CREATE PROCEDURE C_EBMCustom_SetBEDINGUNG_ANZAHLBEDINGUNGLISTE(IN ANZAHLBEDINGUNGLISTE_GUID CHAR(36), IN GEBUEHRENNUMMER_GUID CHAR(36),
+    IN AnzahlBezugsraeume SMALLINT, IN BEZUGSRAUM_GUID CHAR(36), IN Anzahl SMALLINT, IN MinAlter SMALLINT, IN MinAlterGuid CHAR(36),
+    IN MaxAlter SMALLINT, IN MaxAlterGuid CHAR(36), IN `Delete` BOOLEAN)
+BEGIN
+    DECLARE id CHAR(36) DEFAULT IF(ANZAHLBEDINGUNGLISTE_GUID IS NULL OR ANZAHLBEDINGUNGLISTE_GUID = '00000000-0000-0000-0000-000000000000', UUID(), ANZAHLBEDINGUNGLISTE_GUID);
+    DELETE FROM EBM_AnzahlBedingung WHERE BEDINGUNG_ANZAHLBEDINGUNGLISTE_GUID = id;
+    IF `Delete` THEN
+        DELETE FROM EBM_AnzahlAussetzungsgrund WHERE BEDINGUNG_ANZAHLBEDINGUNGLISTE_GUID = id;
+    ELSE
+        INSERT INTO EBM_AnzahlBedingung VALUES (id, GEBUEHRENNUMMER_GUID, Anzahl, AnzahlBezugsraeume, BEZUGSRAUM_GUID,
+            MinAlter, MinAlterGuid, MaxAlter, MaxAlterGuid);
+    END IF;
+    SELECT id;
+END //
+
+-- The entries of a <Zusaetze> list under their parent (a condition or a fee number).
+CREATE PROCEDURE C_EBMCustom_SetZusaetze(IN x LONGTEXT, IN anzahl BOOLEAN)
+BEGIN
+    DECLARE i INT DEFAULT 1;
+    DECLARE p VARCHAR(100);
+    DECLARE id CHAR(36);
+    WHILE i <= ExtractValue(x, 'count(/Zusaetze/Zusatz)') DO
+        SET p = CONCAT('/Zusaetze/Zusatz[', i, ']');
+        SET id = ExtractValue(x, CONCAT(p, '/@Id'));
+        IF anzahl THEN DELETE FROM EBM_AnzahlAussetzungsgrund WHERE BEDINGUNG_ANZAHL_AUSSETZUNGSGRUND_GUID = id;
+        ELSE DELETE FROM EBM_Zusatzangabe WHERE BEDINGUNG_ZUSATZANGABE_GUID = id; END IF;
+        IF ExtractValue(x, CONCAT(p, '/@Delete')) <> 'True' THEN
+            IF id = '00000000-0000-0000-0000-000000000000' THEN SET id = UUID(); END IF;
+            IF anzahl THEN
+                INSERT INTO EBM_AnzahlAussetzungsgrund VALUES (id, ExtractValue(x, CONCAT(p, '/@ParentId')), ExtractValue(x, CONCAT(p, '/@ZusatzangabeId')));
+            ELSE
+                INSERT INTO EBM_Zusatzangabe (BEDINGUNG_ZUSATZANGABE_GUID, Gebuehrennummer_GUID, KEYTAB_GUID)
+                    VALUES (id, ExtractValue(x, CONCAT(p, '/@ParentId')), ExtractValue(x, CONCAT(p, '/@ZusatzangabeId')));
+            END IF;
+        END IF;
+        SET i = i + 1;
+    END WHILE;
+END //
+
+-- (the name the code calls, cut to MariaDB's 64 characters by the Data stand-in)
+CREATE PROCEDURE C_EBMCustom_SetBEDINGUNG_ANZAHLBEDINGUNGLISTE_AUSSETZUNGSGRUND_L(IN ZusatzXML LONGTEXT)
+BEGIN
+    CALL C_EBMCustom_SetZusaetze(ZusatzXML, TRUE);
+END //
+
+CREATE PROCEDURE C_EBMCustom_SetBEDINGUNG_ZUSATZANGABE_List(IN ZusatzXML LONGTEXT)
+BEGIN
+    CALL C_EBMCustom_SetZusaetze(ZusatzXML, FALSE);
+END //
+
+-- The RU catalogue: fee numbers whose number begins with the term or whose text holds it, and
+-- those named in a list (<GnrList><Gnr value=".."/>).
+CREATE PROCEDURE C_RULei_SearchGnrs(IN Searchterm VARCHAR(255))
+BEGIN
+    SELECT r.Gebuehrenziffer, r.Kurztext FROM RU_Gebuehrennummer r
+        WHERE Searchterm IS NULL OR r.Gebuehrenziffer LIKE CONCAT(Searchterm, '%') OR INSTR(r.Kurztext, Searchterm) > 0
+        ORDER BY r.Gebuehrenziffer;
+END //
+
+CREATE PROCEDURE C_RULei_GetGnrsByNumber(IN gnrList LONGTEXT)
+BEGIN
+    DECLARE numbers LONGTEXT DEFAULT REPLACE(ExtractValue(gnrList, '//Gnr/@value'), ' ', ',');
+    SELECT r.Gebuehrenziffer, r.Kurztext FROM RU_Gebuehrennummer r
+        WHERE FIND_IN_SET(r.Gebuehrenziffer, numbers) > 0 ORDER BY r.Gebuehrenziffer;
+END //
+
+-- The rule check of the services on Scheine (issue 21: LeistungService.DoRuleCheckForSchein over
+-- DataAccessBezifferung): the Scheine come as <Scheine><Schein ScheinId=".."/>..</Scheine>,
+-- RuleChecks is the RuleChecks flag set, Gebuehrenordnung the fee schedule's number. Each of
+-- the Scheine's services of that schedule is checked against its fee number in the EBM file
+-- valid on its day (the cost center's own one first), one row a finding: Severity (5 Error,
+-- 12 Information), ErrorCode and RuleCheck (the check's flag), Message, LeistungId, FK5001,
+-- ScheinId, VergabeDatum. The checks are those the catalogue's tables hold: exclusions (64: a
+-- number of the rule on the same Schein), base services (16: none of the rule's numbers on the
+-- Schein), quantity (8: more of the number on the Schein than its condition allows), required
+-- additional entries (4096), report (128) and approval (256) duty. The reference periods
+-- (Bezugsraum) are key-table entries of the master file; the check takes the Schein.
+CREATE PROCEDURE sp_DoRuleCheckForSchein(IN Scheine LONGTEXT, IN RuleChecks INT, IN Gebuehrenordnung VARCHAR(10))
+BEGIN
+    DECLARE ids LONGTEXT DEFAULT REPLACE(ExtractValue(Scheine, '//Schein/@ScheinId'), ' ', ',');
+    WITH sl AS (
+        SELECT l.LeistungId, l.ScheinId, l.FK5001, l.VergabeDatum, l.Anzahl,
+            (SELECT g.Gebuehrennummer_GUID FROM EBM_Gebuehrennummer g JOIN EBM_Stammdatei s ON s.Stammdatei_ID = g.Stammdatei_ID
+              WHERE g.Gebuehrenziffer = l.FK5001 AND DATE(l.VergabeDatum) BETWEEN s.Gueltig_Von AND s.Gueltig_Bis
+                AND (g.PartyID IS NULL OR g.PartyID = c.PraxisId)
+              ORDER BY g.PartyID IS NULL, s.KV_Bereich IS NULL LIMIT 1) AS Gnr
+        FROM Leistung l JOIN Schein c ON c.ScheinId = l.ScheinId
+        WHERE FIND_IN_SET(l.ScheinId, ids) > 0 AND NOT l.Deleted AND l.FK4121 = CAST(Gebuehrenordnung AS SIGNED))
+    SELECT * FROM (
+        SELECT 5 AS Severity, 64 AS ErrorCode, 64 AS RuleCheck,
+            CONCAT('Die Leistung ', a.FK5001, ' ist neben ', b.FK5001, ' nicht berechnungsfähig.') AS Message,
+            a.LeistungId, a.FK5001, a.ScheinId, a.VergabeDatum
+            FROM sl a JOIN EBM_Regel r ON r.Gebuehrennummer_GUID = a.Gnr AND r.Regelart = 'A'
+            JOIN EBM_RegelGnr z ON z.Regel_GUID = r.Regel_GUID
+            JOIN EBM_Gebuehrennummer x ON x.Gebuehrennummer_GUID = z.Gebuehrennummer_GUID
+            JOIN sl b ON b.ScheinId = a.ScheinId AND b.LeistungId <> a.LeistungId AND b.FK5001 = x.Gebuehrenziffer
+            WHERE RuleChecks & 64
+        UNION ALL
+        SELECT 5, 16, 16, CONCAT('Die Leistung ', a.FK5001, ' ist nur neben einer ihrer Grundleistungen berechnungsfähig.'),
+            a.LeistungId, a.FK5001, a.ScheinId, a.VergabeDatum
+            FROM sl a JOIN EBM_Regel r ON r.Gebuehrennummer_GUID = a.Gnr AND r.Regelart = 'G'
+            WHERE RuleChecks & 16 AND NOT EXISTS (SELECT 1 FROM EBM_RegelGnr z
+                JOIN EBM_Gebuehrennummer x ON x.Gebuehrennummer_GUID = z.Gebuehrennummer_GUID
+                JOIN sl b ON b.ScheinId = a.ScheinId AND b.FK5001 = x.Gebuehrenziffer WHERE z.Regel_GUID = r.Regel_GUID)
+        UNION ALL
+        SELECT 5, 8, 8, CONCAT('Die Leistung ', a.FK5001, ' ist höchstens ', q.Anzahl, '-mal berechnungsfähig.'),
+            a.LeistungId, a.FK5001, a.ScheinId, a.VergabeDatum
+            FROM sl a JOIN EBM_AnzahlBedingung q ON q.Gebuehrennummer_GUID = a.Gnr AND q.Anzahl IS NOT NULL
+            WHERE RuleChecks & 8 AND (SELECT SUM(b.Anzahl) FROM sl b WHERE b.ScheinId = a.ScheinId AND b.FK5001 = a.FK5001) > q.Anzahl
+        UNION ALL
+        SELECT 5, 4096, 4096, CONCAT('Zur Leistung ', a.FK5001, ' fehlt die Zusatzangabe ', k.Code, ' (', k.Definition, ').'),
+            a.LeistungId, a.FK5001, a.ScheinId, a.VergabeDatum
+            FROM sl a JOIN EBM_Zusatzangabe p ON p.Gebuehrennummer_GUID = a.Gnr
+            JOIN EBM_Keytab k ON k.KEYTAB_GUID = p.KEYTAB_GUID
+            WHERE RuleChecks & 4096 AND NOT EXISTS (SELECT 1 FROM LeistungsZusatz z
+                WHERE z.LeistungId = a.LeistungId AND CAST(z.Zusatzangabe AS CHAR) = k.Code)
+        UNION ALL
+        SELECT 12, 128, 128, CONCAT('Die Leistung ', a.FK5001, ' unterliegt der Berichtspflicht.'),
+            a.LeistungId, a.FK5001, a.ScheinId, a.VergabeDatum
+            FROM sl a JOIN EBM_Gebuehrennummer g ON g.Gebuehrennummer_GUID = a.Gnr
+            WHERE RuleChecks & 128 AND g.Bedingung_Berichtspflicht
+        UNION ALL
+        SELECT 12, 256, 256, CONCAT('Die Leistung ', a.FK5001, ' ist genehmigungspflichtig.'),
+            a.LeistungId, a.FK5001, a.ScheinId, a.VergabeDatum
+            FROM sl a JOIN EBM_Gebuehrennummer g ON g.Gebuehrennummer_GUID = a.Gnr
+            WHERE RuleChecks & 256 AND g.Bedingung_Genehmigungspflicht) f
+    ORDER BY f.ScheinId, f.LeistungId, f.RuleCheck;
+END //
+
+-- ---------------------------------------------------------------------------------------
+-- GOÄ and UV-GOÄ (issue 21: LeistungService over 103's DataAccessGoae). GOMainType is GOTyp
+-- (0 GOÄ: every fee schedule but UV-GOÄ; 1 BG: UV-GOÄ, 5). Cypher lists come as
+-- <cypherList><cypher value=".."/>..</cypherList>. Key-table codes read by their type
+-- (KeytabEntryGoaeType: 6 age, 9 Bezugsraum, 4 Zusatzangabe, 1 Bewertung); a code the key table
+-- lacks reads with an empty definition. The writers return the row's id, the deletes the count.
+-- ---------------------------------------------------------------------------------------
+
+CREATE PROCEDURE C_GOAE_GetStammdateiIDByDate(IN `date` DATE)
+BEGIN
+    SELECT COALESCE((SELECT s.StammdateiId FROM GOAE_Stammdatei s WHERE `date` BETWEEN s.Gueltig_Von AND s.Gueltig_Bis
+        ORDER BY s.Gueltig_Von DESC LIMIT 1), -1);
+END //
+
+CREATE PROCEDURE C_GOAE_GetKeyTab(IN StammDateiId BIGINT)
+BEGIN
+    SELECT k.Code, k.Definition, k.Type FROM GOAE_Keytab k
+        WHERE k.StammdateiId = StammDateiId OR k.StammdateiId IS NULL ORDER BY k.Type, k.Code;
+END //
+
+CREATE PROCEDURE C_GOAE_GetCatalogueByStammdateiID(IN StammdateiID BIGINT)
+BEGIN
+    SELECT k.* FROM GOAE_Kapitel k WHERE k.StammdateiId = StammdateiID ORDER BY k.KapitelBezeichnung;
+END //
+
+-- The cyphers whose ids stand in the temporary table goae_ids, in the nine result sets
+-- DataAccessGoae.GetCompleteCypherData reads: cyphers, valuations, factors, exclusions,
+-- replacements, benefits, accounting entries, quantity conditions, analogs.
+CREATE PROCEDURE C_GOAE_SelectCyphers()
+BEGIN
+    SELECT g.*, mi.Definition AS ktMinDefinition, ma.Definition AS ktMaxDefinition FROM GOAE_Gebuehrennummer g
+        LEFT JOIN GOAE_Keytab mi ON mi.Type = 6 AND mi.Code = CAST(g.MinAlterEinheit AS CHAR) AND (mi.StammdateiId = g.StammdateiId OR mi.StammdateiId IS NULL)
+        LEFT JOIN GOAE_Keytab ma ON ma.Type = 6 AND ma.Code = CAST(g.MaxAlterEinheit AS CHAR) AND (ma.StammdateiId = g.StammdateiId OR ma.StammdateiId IS NULL)
+        WHERE g.GebuehrennummerId IN (SELECT Id FROM goae_ids) ORDER BY g.Gebuehrenziffer, g.GebuehrennummerId;
+    SELECT b.GebuehrennummerId, b.BewertungId, CAST(b.Einheit AS CHAR) AS Code, b.Wert FROM GOAE_Bewertung b
+        WHERE b.GebuehrennummerId IN (SELECT Id FROM goae_ids) ORDER BY b.BewertungId;
+    SELECT f.GebuehrennummerId, f.RechnungsfaktorId, f.Typ, f.Wert FROM GOAE_Rechnungsfaktor f
+        WHERE f.GebuehrennummerId IN (SELECT Id FROM goae_ids) ORDER BY f.RechnungsfaktorId;
+    CALL C_GOAE_SelectRegeln('A');
+    SELECT e.GebuehrennummerId, e.ErsetzungId, e.ErsetzungGnrId, x.Gebuehrenziffer AS GebuehrenZiffer, x.Kurztext AS KurzText, x.LeistungTyp
+        FROM GOAE_Ersetzung e LEFT JOIN GOAE_Gebuehrennummer x ON x.GebuehrennummerId = e.ErsetzungGnrId
+        WHERE e.GebuehrennummerId IN (SELECT Id FROM goae_ids) ORDER BY e.ErsetzungId;
+    CALL C_GOAE_SelectRegeln('G');
+    SELECT r.GebuehrennummerId, r.RechnungslegungId, CAST(r.Zusatzangabe AS CHAR) AS Code, COALESCE(
+        (SELECT k.Definition FROM GOAE_Keytab k WHERE k.Type = 4 AND k.Code = CAST(r.Zusatzangabe AS CHAR) LIMIT 1), '') AS Definition
+        FROM GOAE_Rechnungslegung r WHERE r.GebuehrennummerId IN (SELECT Id FROM goae_ids) ORDER BY r.RechnungslegungId;
+    SELECT a.GebuehrennummerId, a.AnzahlId, a.AnzahlBezugsraum, CAST(a.Bezugsraum AS CHAR) AS Code, COALESCE(
+        (SELECT k.Definition FROM GOAE_Keytab k WHERE k.Type = 9 AND k.Code = CAST(a.Bezugsraum AS CHAR) LIMIT 1), '') AS Definition,
+        a.Anzahl, u.AussetzungsgrundId, CAST(u.Zusatzangabe AS CHAR) AS ZusatzAngabe, COALESCE(
+        (SELECT k.Definition FROM GOAE_Keytab k WHERE k.Type = 4 AND k.Code = CAST(u.Zusatzangabe AS CHAR) LIMIT 1), '') AS ZusatzAngabeText
+        FROM GOAE_Anzahl a LEFT JOIN GOAE_Aussetzungsgrund u ON u.AnzahlId = a.AnzahlId
+        WHERE a.GebuehrennummerId IN (SELECT Id FROM goae_ids) ORDER BY a.AnzahlId, u.AussetzungsgrundId;
+    SELECT a.GebuehrennummerId, a.AnalogId, a.AnalogGebuehrenummerId, x.Gebuehrenziffer, x.Kurztext, x.LeistungTyp
+        FROM GOAE_Analog a JOIN GOAE_Gebuehrennummer x ON x.GebuehrennummerId = a.AnalogGebuehrenummerId
+        WHERE a.GebuehrennummerId IN (SELECT Id FROM goae_ids) ORDER BY a.AnalogId;
+END //
+
+-- The exclusions (A) or base services (G) of the cyphers in goae_ids, a row per rule cypher
+-- (Id NULL: a rule naming none).
+CREATE PROCEDURE C_GOAE_SelectRegeln(IN art CHAR(1))
+BEGIN
+    SELECT r.GebuehrennummerId, r.RegelId AS AusschlussId, r.RegelId AS GrundleistungId, r.AnzahlBezugsRaum,
+        CAST(r.Bezugsraum AS CHAR) AS Code, COALESCE((SELECT k.Definition FROM GOAE_Keytab k
+            WHERE k.Type = 9 AND k.Code = CAST(r.Bezugsraum AS CHAR) LIMIT 1), '') AS Definition,
+        z.GebuehrennummerId AS Id, z.Zulaessig, x.Gebuehrenziffer AS GebuehrenZiffer, x.Kurztext AS KurzText, x.LeistungTyp, x.KapitelBezeichnung
+        FROM GOAE_Regel r LEFT JOIN GOAE_RegelGnr z ON z.RegelId = r.RegelId
+        LEFT JOIN GOAE_Gebuehrennummer x ON x.GebuehrennummerId = z.GebuehrennummerId
+        WHERE r.Regelart = art AND r.GebuehrennummerId IN (SELECT Id FROM goae_ids) ORDER BY r.RegelId, x.Gebuehrenziffer;
+END //
+
+-- Fills goae_ids afresh: the caller then inserts the ids of its cyphers.
+CREATE PROCEDURE C_GOAE_NewIds()
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS goae_ids;
+    CREATE TEMPORARY TABLE goae_ids (Id BIGINT NOT NULL PRIMARY KEY);
+END //
+
+-- The chapters under a chapter, then its cyphers with their parts.
+CREATE PROCEDURE C_GOAE_GetCypherByChapter(IN GOMainType INT, IN Chapter VARCHAR(20), IN StammdateiID BIGINT)
+BEGIN
+    SELECT k.* FROM GOAE_Kapitel k WHERE k.StammdateiId = StammdateiID AND k.KapitelBezeichnung LIKE CONCAT(Chapter, '%')
+        ORDER BY k.KapitelBezeichnung;
+    CALL C_GOAE_NewIds();
+    INSERT INTO goae_ids SELECT g.GebuehrennummerId FROM GOAE_Gebuehrennummer g
+        WHERE g.StammdateiId = StammdateiID AND g.KapitelBezeichnung LIKE CONCAT(Chapter, '%') AND (g.GOTyp = 5) = (GOMainType = 1);
+    CALL C_GOAE_SelectCyphers();
+END //
+
+-- The cyphers whose number begins with the term or whose short or long text holds it (fuzzy:
+-- or whose short text sounds like it), with their parts.
+CREATE PROCEDURE C_GOAE_SearchCyphers(IN GOMainType INT, IN StammDateiId BIGINT, IN Searchterm VARCHAR(255), IN Fuzzy BOOLEAN)
+BEGIN
+    CALL C_GOAE_NewIds();
+    INSERT INTO goae_ids SELECT g.GebuehrennummerId FROM GOAE_Gebuehrennummer g
+        WHERE g.StammdateiId = StammDateiId AND (g.GOTyp = 5) = (GOMainType = 1)
+          AND (Searchterm IS NULL OR Searchterm = '' OR g.Gebuehrenziffer LIKE CONCAT(Searchterm, '%')
+               OR INSTR(g.Kurztext, Searchterm) > 0 OR INSTR(g.Langtext, Searchterm) > 0
+               OR (Fuzzy AND g.Kurztext SOUNDS LIKE Searchterm));
+    CALL C_GOAE_SelectCyphers();
+END //
+
+CREATE PROCEDURE C_GOAE_GetCyphersByNumber(IN GOMainType INT, IN StammDateiId BIGINT, IN cypherList LONGTEXT)
+BEGIN
+    DECLARE numbers LONGTEXT DEFAULT REPLACE(ExtractValue(cypherList, '//cypher/@value'), ' ', ',');
+    CALL C_GOAE_NewIds();
+    INSERT INTO goae_ids SELECT g.GebuehrennummerId FROM GOAE_Gebuehrennummer g
+        WHERE g.StammdateiId = StammDateiId AND (g.GOTyp = 5) = (GOMainType = 1) AND FIND_IN_SET(g.Gebuehrenziffer, numbers) > 0;
+    CALL C_GOAE_SelectCyphers();
+END //
+
+CREATE PROCEDURE C_GOAE_GetSimpleCyphersByNumber(IN GOMainType INT, IN stammdateiId BIGINT, IN cypherList LONGTEXT)
+BEGIN
+    DECLARE numbers LONGTEXT DEFAULT REPLACE(ExtractValue(cypherList, '//cypher/@value'), ' ', ',');
+    SELECT g.GebuehrennummerId, g.Gebuehrenziffer, g.StammdateiId, g.PartyId, g.Bearbeitungsdatum, g.Kurztext, g.Langtext,
+        g.LeistungTyp, g.Geschlecht, g.KapitelBezeichnung, g.Deactivated FROM GOAE_Gebuehrennummer g
+        WHERE g.StammdateiId = stammdateiId AND (g.GOTyp = 5) = (GOMainType = 1) AND FIND_IN_SET(g.Gebuehrenziffer, numbers) > 0
+        ORDER BY g.Gebuehrenziffer;
+END //
+
+-- One cypher with its parts: by its id, or (id 0 or less) by its number in the file valid on the day.
+CREATE PROCEDURE C_GOAE_GetCypher(IN GOMainType INT, IN `Date` DATETIME, IN Cypher VARCHAR(20), IN CypherId BIGINT)
+BEGIN
+    CALL C_GOAE_NewIds();
+    IF CypherId > 0 THEN
+        INSERT INTO goae_ids SELECT g.GebuehrennummerId FROM GOAE_Gebuehrennummer g WHERE g.GebuehrennummerId = CypherId;
+    ELSE
+        INSERT INTO goae_ids SELECT g.GebuehrennummerId FROM GOAE_Gebuehrennummer g
+            JOIN GOAE_Stammdatei s ON s.StammdateiId = g.StammdateiId
+            WHERE g.Gebuehrenziffer = Cypher AND DATE(`Date`) BETWEEN s.Gueltig_Von AND s.Gueltig_Bis AND (g.GOTyp = 5) = (GOMainType = 1)
+            ORDER BY g.PartyId IS NULL, s.Gueltig_Von DESC LIMIT 1;
+    END IF;
+    CALL C_GOAE_SelectCyphers();
+END //
+
+-- Saves a cypher (a new one without CypherId); returns its id.
+CREATE PROCEDURE C_GOAE_CypherSetValues(IN CypherId BIGINT, IN StammdateiId BIGINT, IN PartyId BIGINT, IN GOTyp INT,
+    IN LeistungTyp VARCHAR(10), IN ModifyDate DATETIME, IN Cypher VARCHAR(20), IN ShortText VARCHAR(1000), IN `LongText` TEXT,
+    IN ReportingDuty BOOLEAN, IN Gender INT, IN MinAge SMALLINT, IN MinAgeUnit INT, IN MaxAge SMALLINT, IN MaxAgeUnit INT,
+    IN GeneralCosts DOUBLE, IN GeneralCostsUnit INT, IN SpecialCosts DOUBLE, IN SpecialCostsUnit INT,
+    IN AbsorbedCosts DOUBLE, IN AbsorbedCostsUnit INT, IN MaterialCosts DOUBLE, IN MaterialCostsUnit INT,
+    IN BgAhbCosts DOUBLE, IN BgAhbCostsUnit INT, IN BgBhbCosts DOUBLE, IN BgBhbCostsUnit INT,
+    IN KvbAmbulantCosts DOUBLE, IN KvbAmbulantCostsUnit INT, IN Deactivated BOOLEAN)
+BEGIN
+    DECLARE id BIGINT DEFAULT (SELECT g.GebuehrennummerId FROM GOAE_Gebuehrennummer g WHERE g.GebuehrennummerId = CypherId);
+    IF id IS NULL THEN
+        INSERT INTO GOAE_Gebuehrennummer (StammdateiId, GOTyp, Gebuehrenziffer) VALUES (StammdateiId, GOTyp, Cypher);
+        SET id = LAST_INSERT_ID();
+    END IF;
+    UPDATE GOAE_Gebuehrennummer g SET g.StammdateiId = StammdateiId, g.PartyId = PartyId, g.GOTyp = GOTyp,
+        g.LeistungTyp = LeistungTyp, g.Bearbeitungsdatum = ModifyDate, g.Gebuehrenziffer = Cypher, g.Kurztext = ShortText,
+        g.Langtext = `LongText`, g.Berichtspflicht = COALESCE(ReportingDuty, FALSE), g.Geschlecht = COALESCE(Gender, 0),
+        g.MinAlter = MinAge, g.MinAlterEinheit = MinAgeUnit, g.MaxAlter = MaxAge, g.MaxAlterEinheit = MaxAgeUnit,
+        g.Allgemeinkosten = GeneralCosts, g.AllgemeinkostenEinheit = GeneralCostsUnit,
+        g.BesondereKosten = SpecialCosts, g.BesondereKostenEinheit = SpecialCostsUnit,
+        g.Vollkosten = AbsorbedCosts, g.VollkostenEinheit = AbsorbedCostsUnit,
+        g.Sachkosten = MaterialCosts, g.SachkostenEinheit = MaterialCostsUnit,
+        g.BgAhb = BgAhbCosts, g.BgAhbEinheit = BgAhbCostsUnit, g.BgBhb = BgBhbCosts, g.BgBhbEinheit = BgBhbCostsUnit,
+        g.KvbAmbulant = KvbAmbulantCosts, g.KvbAmbulantEinheit = KvbAmbulantCostsUnit, g.Deactivated = COALESCE(Deactivated, FALSE)
+        WHERE g.GebuehrennummerId = id;
+    SELECT id;
+END //
+
+-- Deletes a cypher of the fee schedule with all its parts (by id, else by number); returns the count.
+CREATE PROCEDURE C_GOAE_CypherDelete(IN Cypher VARCHAR(20), IN CypherId BIGINT, IN GOTyp INT)
+BEGIN
+    CALL C_GOAE_NewIds();
+    INSERT INTO goae_ids SELECT g.GebuehrennummerId FROM GOAE_Gebuehrennummer g
+        WHERE g.GOTyp = GOTyp AND IF(CypherId > 0, g.GebuehrennummerId = CypherId, g.Gebuehrenziffer = Cypher);
+    DELETE FROM GOAE_Bewertung WHERE GebuehrennummerId IN (SELECT Id FROM goae_ids);
+    DELETE FROM GOAE_Rechnungsfaktor WHERE GebuehrennummerId IN (SELECT Id FROM goae_ids);
+    DELETE z FROM GOAE_RegelGnr z JOIN GOAE_Regel r ON r.RegelId = z.RegelId WHERE r.GebuehrennummerId IN (SELECT Id FROM goae_ids);
+    DELETE FROM GOAE_Regel WHERE GebuehrennummerId IN (SELECT Id FROM goae_ids);
+    DELETE FROM GOAE_Ersetzung WHERE GebuehrennummerId IN (SELECT Id FROM goae_ids);
+    DELETE FROM GOAE_Analog WHERE GebuehrennummerId IN (SELECT Id FROM goae_ids);
+    DELETE FROM GOAE_Rechnungslegung WHERE GebuehrennummerId IN (SELECT Id FROM goae_ids);
+    DELETE u FROM GOAE_Aussetzungsgrund u JOIN GOAE_Anzahl a ON a.AnzahlId = u.AnzahlId WHERE a.GebuehrennummerId IN (SELECT Id FROM goae_ids);
+    DELETE FROM GOAE_Anzahl WHERE GebuehrennummerId IN (SELECT Id FROM goae_ids);
+    DELETE FROM GOAE_Gebuehrennummer WHERE GebuehrennummerId IN (SELECT Id FROM goae_ids);
+    SELECT ROW_COUNT();
+END //
+
+CREATE PROCEDURE C_GOAE_CypherFactorSetValues(IN FactorId BIGINT, IN CypherId BIGINT, IN `Value` DOUBLE, IN `Type` INT)
+BEGIN
+    IF EXISTS (SELECT 1 FROM GOAE_Rechnungsfaktor f WHERE f.RechnungsfaktorId = FactorId) THEN
+        UPDATE GOAE_Rechnungsfaktor f SET f.Wert = `Value`, f.Typ = `Type` WHERE f.RechnungsfaktorId = FactorId;
+        SELECT FactorId;
+    ELSE
+        INSERT INTO GOAE_Rechnungsfaktor (GebuehrennummerId, Typ, Wert) VALUES (CypherId, `Type`, `Value`);
+        SELECT LAST_INSERT_ID();
+    END IF;
+END //
+
+CREATE PROCEDURE C_GOAE_CypherFactorDelete(IN FactorId BIGINT, IN CypherId BIGINT)
+BEGIN
+    DELETE f FROM GOAE_Rechnungsfaktor f WHERE f.RechnungsfaktorId = FactorId AND f.GebuehrennummerId = CypherId;
+    SELECT ROW_COUNT();
+END //
+
+CREATE PROCEDURE C_GOAE_CypherValuationSetValues(IN ValuationId BIGINT, IN CypherId BIGINT, IN `Value` DOUBLE, IN ValueUnit INT)
+BEGIN
+    IF EXISTS (SELECT 1 FROM GOAE_Bewertung b WHERE b.BewertungId = ValuationId) THEN
+        UPDATE GOAE_Bewertung b SET b.Wert = `Value`, b.Einheit = ValueUnit WHERE b.BewertungId = ValuationId;
+        SELECT ValuationId;
+    ELSE
+        INSERT INTO GOAE_Bewertung (GebuehrennummerId, Wert, Einheit) VALUES (CypherId, `Value`, ValueUnit);
+        SELECT LAST_INSERT_ID();
+    END IF;
+END //
+
+CREATE PROCEDURE C_GOAE_CypherValuationDelete(IN ValuationId BIGINT, IN CypherId BIGINT)
+BEGIN
+    DELETE b FROM GOAE_Bewertung b WHERE b.BewertungId = ValuationId AND b.GebuehrennummerId = CypherId;
+    SELECT ROW_COUNT();
+END //
+
+CREATE PROCEDURE C_GOAE_CypherReplacementSetValues(IN ReplacementId BIGINT, IN CypherId BIGINT, IN ReplacementCypherId BIGINT)
+BEGIN
+    IF EXISTS (SELECT 1 FROM GOAE_Ersetzung e WHERE e.ErsetzungId = ReplacementId) THEN
+        UPDATE GOAE_Ersetzung e SET e.ErsetzungGnrId = ReplacementCypherId WHERE e.ErsetzungId = ReplacementId;
+        SELECT ReplacementId;
+    ELSE
+        INSERT INTO GOAE_Ersetzung (GebuehrennummerId, ErsetzungGnrId) VALUES (CypherId, ReplacementCypherId);
+        SELECT LAST_INSERT_ID();
+    END IF;
+END //
+
+CREATE PROCEDURE C_GOAE_CypherReplacementDelete(IN ReplacementId BIGINT, IN CypherId BIGINT)
+BEGIN
+    DELETE e FROM GOAE_Ersetzung e WHERE e.ErsetzungId = ReplacementId AND e.GebuehrennummerId = CypherId;
+    SELECT ROW_COUNT();
+END //
+
+CREATE PROCEDURE C_GOAE_CypherAnalogSetValues(IN AnalogId BIGINT, IN CypherId BIGINT, IN AnalogCypherId BIGINT)
+BEGIN
+    IF EXISTS (SELECT 1 FROM GOAE_Analog a WHERE a.AnalogId = AnalogId) THEN
+        UPDATE GOAE_Analog a SET a.AnalogGebuehrenummerId = AnalogCypherId WHERE a.AnalogId = AnalogId;
+        SELECT AnalogId;
+    ELSE
+        INSERT INTO GOAE_Analog (GebuehrennummerId, AnalogGebuehrenummerId) VALUES (CypherId, AnalogCypherId);
+        SELECT LAST_INSERT_ID();
+    END IF;
+END //
+
+CREATE PROCEDURE C_GOAE_CypherAnalogDelete(IN AnalogId BIGINT, IN CypherId BIGINT)
+BEGIN
+    DELETE a FROM GOAE_Analog a WHERE a.AnalogId = AnalogId AND a.GebuehrennummerId = CypherId;
+    SELECT ROW_COUNT();
+END //
+
+CREATE PROCEDURE C_GOAE_CypherAccountingSetValues(IN AccountingId BIGINT, IN CypherId BIGINT, IN AdditionalInfo INT)
+BEGIN
+    IF EXISTS (SELECT 1 FROM GOAE_Rechnungslegung r WHERE r.RechnungslegungId = AccountingId) THEN
+        UPDATE GOAE_Rechnungslegung r SET r.Zusatzangabe = AdditionalInfo WHERE r.RechnungslegungId = AccountingId;
+        SELECT AccountingId;
+    ELSE
+        INSERT INTO GOAE_Rechnungslegung (GebuehrennummerId, Zusatzangabe) VALUES (CypherId, AdditionalInfo);
+        SELECT LAST_INSERT_ID();
+    END IF;
+END //
+
+CREATE PROCEDURE C_GOAE_CypherAccountingDelete(IN AccountingId BIGINT, IN CypherId BIGINT)
+BEGIN
+    DELETE r FROM GOAE_Rechnungslegung r WHERE r.RechnungslegungId = AccountingId AND r.GebuehrennummerId = CypherId;
+    SELECT ROW_COUNT();
+END //
+
+CREATE PROCEDURE C_GOAE_CypherConditionSetValues(IN QuantityId BIGINT, IN CypherId BIGINT, IN ReferenceArea INT,
+    IN QuantityReferenceArea SMALLINT, IN Quantity SMALLINT)
+BEGIN
+    IF EXISTS (SELECT 1 FROM GOAE_Anzahl a WHERE a.AnzahlId = QuantityId) THEN
+        UPDATE GOAE_Anzahl a SET a.Bezugsraum = ReferenceArea, a.AnzahlBezugsraum = QuantityReferenceArea, a.Anzahl = Quantity
+            WHERE a.AnzahlId = QuantityId;
+        SELECT QuantityId;
+    ELSE
+        INSERT INTO GOAE_Anzahl (GebuehrennummerId, Bezugsraum, AnzahlBezugsraum, Anzahl) VALUES (CypherId, ReferenceArea, QuantityReferenceArea, Quantity);
+        SELECT LAST_INSERT_ID();
+    END IF;
+END //
+
+CREATE PROCEDURE C_GOAE_CypherConditionDelete(IN QuantityId BIGINT, IN CypherId BIGINT)
+BEGIN
+    DELETE u FROM GOAE_Aussetzungsgrund u JOIN GOAE_Anzahl a ON a.AnzahlId = u.AnzahlId
+        WHERE a.AnzahlId = QuantityId AND a.GebuehrennummerId = CypherId;
+    DELETE a FROM GOAE_Anzahl a WHERE a.AnzahlId = QuantityId AND a.GebuehrennummerId = CypherId;
+    SELECT ROW_COUNT();
+END //
+
+CREATE PROCEDURE C_GOAE_CypherConditionReasonSetValues(IN ReasonId BIGINT, IN QuantityId BIGINT, IN AdditionalInfo INT)
+BEGIN
+    IF EXISTS (SELECT 1 FROM GOAE_Aussetzungsgrund u WHERE u.AussetzungsgrundId = ReasonId) THEN
+        UPDATE GOAE_Aussetzungsgrund u SET u.Zusatzangabe = AdditionalInfo WHERE u.AussetzungsgrundId = ReasonId;
+        SELECT ReasonId;
+    ELSE
+        INSERT INTO GOAE_Aussetzungsgrund (AnzahlId, Zusatzangabe) VALUES (QuantityId, AdditionalInfo);
+        SELECT LAST_INSERT_ID();
+    END IF;
+END //
+
+CREATE PROCEDURE C_GOAE_CypherConditionReasonDelete(IN ReasonId BIGINT, IN QuantityId BIGINT)
+BEGIN
+    DELETE u FROM GOAE_Aussetzungsgrund u WHERE u.AussetzungsgrundId = ReasonId AND u.AnzahlId = QuantityId;
+    SELECT ROW_COUNT();
+END //
+
+-- An exclusion (A) or base-service (G) rule of a cypher; returns its id.
+CREATE PROCEDURE C_GOAE_SetRegel(IN regelId BIGINT, IN cypherId BIGINT, IN art CHAR(1), IN bezugsraum INT, IN anzahl SMALLINT)
+BEGIN
+    IF EXISTS (SELECT 1 FROM GOAE_Regel r WHERE r.RegelId = regelId) THEN
+        UPDATE GOAE_Regel r SET r.Bezugsraum = bezugsraum, r.AnzahlBezugsRaum = anzahl WHERE r.RegelId = regelId;
+        SELECT regelId;
+    ELSE
+        INSERT INTO GOAE_Regel (GebuehrennummerId, Regelart, Bezugsraum, AnzahlBezugsRaum) VALUES (cypherId, art, bezugsraum, anzahl);
+        SELECT LAST_INSERT_ID();
+    END IF;
+END //
+
+CREATE PROCEDURE C_GOAE_DeleteRegel(IN regelId BIGINT, IN cypherId BIGINT, IN art CHAR(1))
+BEGIN
+    DELETE z FROM GOAE_RegelGnr z JOIN GOAE_Regel r ON r.RegelId = z.RegelId
+        WHERE r.RegelId = regelId AND r.GebuehrennummerId = cypherId AND r.Regelart = art;
+    DELETE r FROM GOAE_Regel r WHERE r.RegelId = regelId AND r.GebuehrennummerId = cypherId AND r.Regelart = art;
+    SELECT ROW_COUNT();
+END //
+
+-- A cypher a rule names (allowed or not); returns the rule's id.
+CREATE PROCEDURE C_GOAE_SetRegelGnr(IN regelId BIGINT, IN allowed BOOLEAN, IN cypherId BIGINT)
+BEGIN
+    INSERT INTO GOAE_RegelGnr VALUES (regelId, cypherId, allowed) ON DUPLICATE KEY UPDATE Zulaessig = allowed;
+    SELECT regelId;
+END //
+
+CREATE PROCEDURE C_GOAE_DeleteRegelGnr(IN regelId BIGINT, IN cypherId BIGINT)
+BEGIN
+    DELETE z FROM GOAE_RegelGnr z WHERE z.RegelId = regelId AND z.GebuehrennummerId = cypherId;
+    SELECT ROW_COUNT();
+END //
+
+CREATE PROCEDURE C_GOAE_CypherExclusionSetValues(IN ExclusionId BIGINT, IN CypherId BIGINT, IN ReferenceArea INT, IN QuantityReferenceArea SMALLINT)
+BEGIN
+    CALL C_GOAE_SetRegel(ExclusionId, CypherId, 'A', ReferenceArea, QuantityReferenceArea);
+END //
+
+CREATE PROCEDURE C_GOAE_CypherExclusionDelete(IN ExclusionId BIGINT, IN CypherId BIGINT)
+BEGIN
+    CALL C_GOAE_DeleteRegel(ExclusionId, CypherId, 'A');
+END //
+
+CREATE PROCEDURE C_GOAE_CypherExclusionCypherSetValues(IN ExclusionId BIGINT, IN Allowed BOOLEAN, IN CypherId BIGINT)
+BEGIN
+    CALL C_GOAE_SetRegelGnr(ExclusionId, Allowed, CypherId);
+END //
+
+CREATE PROCEDURE C_GOAE_CypherExclusionItemDelete(IN ExclusionId BIGINT, IN CypherId BIGINT)
+BEGIN
+    CALL C_GOAE_DeleteRegelGnr(ExclusionId, CypherId);
+END //
+
+CREATE PROCEDURE C_GOAE_CypherBenefitSetValues(IN BenefitId BIGINT, IN CypherId BIGINT, IN ReferenceArea INT, IN QuantityReferenceArea SMALLINT)
+BEGIN
+    CALL C_GOAE_SetRegel(BenefitId, CypherId, 'G', ReferenceArea, QuantityReferenceArea);
+END //
+
+CREATE PROCEDURE C_GOAE_CypherBenefitDelete(IN BenefitId BIGINT, IN CypherId BIGINT)
+BEGIN
+    CALL C_GOAE_DeleteRegel(BenefitId, CypherId, 'G');
+END //
+
+CREATE PROCEDURE C_GOAE_CypherBenefitCypherSetValues(IN BenefitId BIGINT, IN Allowed BOOLEAN, IN CypherId BIGINT)
+BEGIN
+    CALL C_GOAE_SetRegelGnr(BenefitId, Allowed, CypherId);
+END //
+
+CREATE PROCEDURE C_GOAE_CypherBenefitItemDelete(IN BenefitId BIGINT, IN CypherId BIGINT)
+BEGIN
+    CALL C_GOAE_DeleteRegelGnr(BenefitId, CypherId);
+END //
+
+DELIMITER ;

@@ -1941,6 +1941,8 @@ CREATE TABLE LeistungsZusatz (
 -- (DataAccessCatalogue: C_EBM_GetStammdateiIDByDate, C_EBM_CheckStammdatei,
 -- C_EBM_GetGnrsByNumber, C_EBM_SearchGnrs; columns as SetGebuehrennummerProperties reads them).
 -- KV_Bereich NULL: a file for every KV area. Bewertungseinheit holds the enum's number as text.
+-- A practice's own fee numbers (DataAccessCustomEbm) stand beside the file's with their PartyID
+-- (the cost center); the file's have none. Praxisgebuehr marks the practice-fee numbers.
 CREATE TABLE EBM_Stammdatei (
     Stammdatei_ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
     KV_Bereich VARCHAR(2) NULL,
@@ -1962,6 +1964,21 @@ CREATE TABLE EBM_Gebuehrennummer (
     Bewertungseinheit VARCHAR(10) NULL,
     IsAccountable BOOLEAN NOT NULL DEFAULT TRUE,
     HasSubstitution BOOLEAN NOT NULL DEFAULT FALSE,
+    PartyID BIGINT NULL,
+    Bearbeitungsdatum DATETIME NULL,
+    FachlicheGueltigkeitVon DATETIME NULL,
+    FachlicheGueltigkeitBis DATETIME NULL,
+    Pruefzeitangabe DOUBLE NULL,
+    Pruefzeiteinheit VARCHAR(10) NULL,
+    PruefzeitProfilart VARCHAR(10) NULL,
+    Bedingung_Berichtspflicht BOOLEAN NULL,
+    Bedingung_Genehmigungspflicht BOOLEAN NULL,
+    GeschlechtCode VARCHAR(10) NULL,
+    Bedingung_MinAlter SMALLINT NULL,
+    Bedingung_MinAlter_ZEITEINHEIT_GUID CHAR(36) NULL,
+    Bedingung_MaxAlter SMALLINT NULL,
+    Bedingung_MaxAlter_ZEITEINHEIT_GUID CHAR(36) NULL,
+    Praxisgebuehr BOOLEAN NOT NULL DEFAULT FALSE,
     KEY (Stammdatei_ID, Gebuehrenziffer)
 );
 
@@ -2766,3 +2783,285 @@ CREATE TABLE IF NOT EXISTS IvScheinDetail (
     PreventiveTherapy BOOLEAN NULL
 );
 
+
+-- ---------------------------------------------------------------------------------------
+-- The fee catalogues (issue 21: LeistungService over 103's DataAccessCatalogue,
+-- DataAccessCustomEbm, DataAccessGoae, DataAccessCatalogueRU, DataAccessBezifferung's rule
+-- check). Columns as the readers read them and the C_EBMCustom_*/C_GOAE_* writers write them.
+-- The catalogue content (KBV master files, GOÄ) is not shipped; a practice loads it.
+-- ---------------------------------------------------------------------------------------
+
+-- EBM key tables (Keytab: Fachgruppe, Versorgungsbereich, Zeiteinheit, Bezugsraum,
+-- Zusatzangabe, ...) of a master file; Stammdatei_ID NULL: of every file.
+CREATE TABLE IF NOT EXISTS EBM_Keytab (
+    KEYTAB_GUID CHAR(36) NOT NULL PRIMARY KEY,
+    Stammdatei_ID BIGINT NULL,
+    Keytab VARCHAR(60) NOT NULL,
+    Code VARCHAR(20) NOT NULL,
+    Definition VARCHAR(1000) NOT NULL,
+    KEY (Keytab, Code)
+);
+
+-- The EBM Fachgruppen (Keytab 'Fachgruppe') a LANR's Fachgruppe code stands for.
+CREATE TABLE IF NOT EXISTS EBM_LanrFachgruppe (
+    Stammdatei_ID BIGINT NULL,
+    LanrFachgruppe VARCHAR(10) NOT NULL,
+    KEYTAB_GUID CHAR(36) NOT NULL
+);
+
+-- The Fachgruppen (Keytab codes) that may bill a fee number; none: every one.
+CREATE TABLE IF NOT EXISTS EBM_GnrFachgruppe (
+    Gebuehrennummer_GUID CHAR(36) NOT NULL,
+    Code VARCHAR(20) NOT NULL,
+    PRIMARY KEY (Gebuehrennummer_GUID, Code)
+);
+
+CREATE TABLE IF NOT EXISTS EBM_Kapitel (
+    Stammdatei_ID BIGINT NOT NULL,
+    Kapitelbezeichnung_Nr VARCHAR(20) NOT NULL,
+    Kapitelbezeichnung_Name VARCHAR(1000) NOT NULL,
+    Kapitel_Nr VARCHAR(20) NOT NULL,
+    Kapitel_Name VARCHAR(1000) NOT NULL,
+    Kapitelabschnitt_Nr VARCHAR(20) NULL,
+    Kapitelabschnitt_Name VARCHAR(1000) NULL,
+    Kapitelunterabschnitt_Nr VARCHAR(20) NULL,
+    Kapitelunterabschnitt_Name VARCHAR(1000) NULL,
+    Kapitelblock_Nr VARCHAR(20) NULL,
+    Kapitelblock_Name VARCHAR(1000) NULL,
+    KEY (Stammdatei_ID, Kapitelbezeichnung_Nr)
+);
+
+CREATE TABLE IF NOT EXISTS EBM_Bewertung (
+    BewertungId CHAR(36) NOT NULL PRIMARY KEY,
+    Gebuehrennummer_GUID CHAR(36) NOT NULL,
+    Bewertung DOUBLE NOT NULL,
+    Bewertung_VALUTAEINHEIT_GUID CHAR(36) NOT NULL,
+    GEBUEHRENORDNUNG_GUID CHAR(36) NULL,
+    KEY (Gebuehrennummer_GUID)
+);
+
+CREATE TABLE IF NOT EXISTS EBM_Zeitbedarf (
+    ZEITBEDARF_GUID CHAR(36) NOT NULL PRIMARY KEY,
+    Gebuehrennummer_GUID CHAR(36) NOT NULL,
+    Zeit DOUBLE NOT NULL,
+    ZEITEINHEIT_GUID CHAR(36) NOT NULL,
+    KEY (Gebuehrennummer_GUID)
+);
+
+-- How often a fee number may be billed in a reference period (Bezugsraum, a key table entry),
+-- and the additional entries (Keytab 'Zusatzangabe') that suspend the condition.
+CREATE TABLE IF NOT EXISTS EBM_AnzahlBedingung (
+    BEDINGUNG_ANZAHLBEDINGUNGLISTE_GUID CHAR(36) NOT NULL PRIMARY KEY,
+    Gebuehrennummer_GUID CHAR(36) NOT NULL,
+    Anzahl SMALLINT NULL,
+    AnzahlBezugsraeume SMALLINT NOT NULL,
+    BEZUGSRAUM_GUID CHAR(36) NOT NULL,
+    MinAlter SMALLINT NULL,
+    MinAlterGuid CHAR(36) NULL,
+    MaxAlter SMALLINT NULL,
+    MaxAlterGuid CHAR(36) NULL,
+    KEY (Gebuehrennummer_GUID)
+);
+
+CREATE TABLE IF NOT EXISTS EBM_AnzahlAussetzungsgrund (
+    BEDINGUNG_ANZAHL_AUSSETZUNGSGRUND_GUID CHAR(36) NOT NULL PRIMARY KEY,
+    BEDINGUNG_ANZAHLBEDINGUNGLISTE_GUID CHAR(36) NOT NULL,
+    GNR_ZUSATZANGABE_GUID CHAR(36) NOT NULL,
+    KEY (BEDINGUNG_ANZAHLBEDINGUNGLISTE_GUID)
+);
+
+-- The additional entries (Keytab 'Zusatzangabe') a fee number requires.
+CREATE TABLE IF NOT EXISTS EBM_Zusatzangabe (
+    BEDINGUNG_ZUSATZANGABE_GUID CHAR(36) NOT NULL PRIMARY KEY,
+    Gebuehrennummer_GUID CHAR(36) NOT NULL,
+    KEYTAB_GUID CHAR(36) NOT NULL,
+    ZUSATZBEDINGUNG VARCHAR(1000) NULL,
+    KEY (Gebuehrennummer_GUID)
+);
+
+-- A fee number's rules: exclusions (Regelart 'A': not beside these numbers) and base services
+-- (Regelart 'G': only beside one of these), each with the fee numbers it names.
+CREATE TABLE IF NOT EXISTS EBM_Regel (
+    Regel_GUID CHAR(36) NOT NULL PRIMARY KEY,
+    Gebuehrennummer_GUID CHAR(36) NOT NULL,
+    Regelart CHAR(1) NOT NULL,
+    AnzahlBezugsraum SMALLINT NOT NULL,
+    BEZUGSRAUM_GUID CHAR(36) NOT NULL,
+    KEY (Gebuehrennummer_GUID)
+);
+
+CREATE TABLE IF NOT EXISTS EBM_RegelGnr (
+    Id CHAR(36) NOT NULL PRIMARY KEY,
+    Regel_GUID CHAR(36) NOT NULL,
+    Gebuehrennummer_GUID CHAR(36) NOT NULL,
+    KEY (Regel_GUID)
+);
+
+-- The fee numbers and OPS codes (with their side, R/L/B, NULL: none) that justify a fee number.
+CREATE TABLE IF NOT EXISTS EBM_BegruendungGnr (
+    Gebuehrennummer_GUID CHAR(36) NOT NULL,
+    Gebuehrenziffer VARCHAR(20) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS EBM_BegruendungOps (
+    Gebuehrennummer_GUID CHAR(36) NOT NULL,
+    OpsCode VARCHAR(20) NOT NULL,
+    Seitenlokalisation CHAR(1) NULL
+);
+
+-- The number a fee number is replaced by from a day on (C_EBM_CheckSubstitutionForLeistungsziffer).
+CREATE TABLE IF NOT EXISTS EBM_Substitution (
+    Stammdatei_ID BIGINT NOT NULL,
+    Gebuehrenziffer VARCHAR(20) NOT NULL,
+    FK5001 VARCHAR(20) NOT NULL,
+    Ziffertext VARCHAR(1000) NULL,
+    Bewertung DOUBLE NULL,
+    Bewertungeinheit INT NULL
+);
+
+-- The services the ZALVINIA list proposes beside a fee number.
+CREATE TABLE IF NOT EXISTS EBM_Vorschlagsleistung (
+    Stammdatei_ID BIGINT NOT NULL,
+    Gebuehrenziffer VARCHAR(20) NOT NULL,
+    Vorschlag_Gebuehrenziffer VARCHAR(20) NOT NULL
+);
+
+-- OMIM G and P codes (with the date of their list) and the HGNC gene symbols and chains.
+CREATE TABLE IF NOT EXISTS EBM_Omim (
+    G_Code INT NULL,
+    G_Prozess VARCHAR(1000) NULL,
+    P_Code INT NULL,
+    P_Prozess VARCHAR(1000) NULL,
+    Stand DATE NULL
+);
+
+CREATE TABLE IF NOT EXISTS EBM_HGNC (
+    Kettenname VARCHAR(255) NULL,
+    Gensymbol VARCHAR(1000) NULL
+);
+
+-- The RU catalogue's fee numbers (DataAccessCatalogueRU).
+CREATE TABLE IF NOT EXISTS RU_Gebuehrennummer (
+    Gebuehrenziffer VARCHAR(20) NOT NULL PRIMARY KEY,
+    Kurztext VARCHAR(1000) NOT NULL
+);
+
+-- GOÄ / UV-GOÄ (DataAccessGoae): master files, key tables (Type: KeytabEntryGoaeType), chapters
+-- and cyphers (GOTyp: the GebuehrenOrdnung number; PartyId: a practice's own), with their
+-- valuations, factors, rules (Regelart 'A' exclusion, 'G' base service) and their cyphers,
+-- replacements, analogs, accounting entries, quantity conditions and their suspending reasons.
+CREATE TABLE IF NOT EXISTS GOAE_Stammdatei (
+    StammdateiId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Gueltig_Von DATE NOT NULL,
+    Gueltig_Bis DATE NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS GOAE_Keytab (
+    StammdateiId BIGINT NULL,
+    Type INT NOT NULL,
+    Code VARCHAR(20) NOT NULL,
+    Definition VARCHAR(1000) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS GOAE_Kapitel (
+    StammdateiId BIGINT NOT NULL,
+    KapitelBezeichnung VARCHAR(20) NOT NULL,
+    Kapitel VARCHAR(20) NOT NULL,
+    KapitelName VARCHAR(1000) NOT NULL,
+    Abschnitt VARCHAR(20) NULL,
+    AbschnittName VARCHAR(1000) NULL,
+    Unterabschnitt VARCHAR(20) NULL,
+    UnterabschnittName VARCHAR(1000) NULL,
+    Block VARCHAR(20) NULL,
+    BlockName VARCHAR(1000) NULL
+);
+
+CREATE TABLE IF NOT EXISTS GOAE_Gebuehrennummer (
+    GebuehrennummerId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    StammdateiId BIGINT NOT NULL,
+    PartyId BIGINT NULL,
+    GOTyp INT NOT NULL,
+    Gebuehrenziffer VARCHAR(20) NOT NULL,
+    Bearbeitungsdatum DATETIME NULL,
+    Kurztext VARCHAR(1000) NULL,
+    Langtext TEXT NULL,
+    LeistungTyp VARCHAR(10) NULL,
+    Allgemeinkosten DOUBLE NULL, AllgemeinkostenEinheit INT NULL,
+    BesondereKosten DOUBLE NULL, BesondereKostenEinheit INT NULL,
+    Sachkosten DOUBLE NULL, SachkostenEinheit INT NULL,
+    Vollkosten DOUBLE NULL, VollkostenEinheit INT NULL,
+    BgAhb DOUBLE NULL, BgAhbEinheit INT NULL,
+    BgBhb DOUBLE NULL, BgBhbEinheit INT NULL,
+    KvbAmbulant DOUBLE NULL, KvbAmbulantEinheit INT NULL,
+    Berichtspflicht BOOLEAN NOT NULL DEFAULT FALSE,
+    Geschlecht INT NOT NULL DEFAULT 0,
+    MinAlter SMALLINT NULL, MinAlterEinheit INT NULL,
+    MaxAlter SMALLINT NULL, MaxAlterEinheit INT NULL,
+    KapitelBezeichnung VARCHAR(20) NULL,
+    Deactivated BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (StammdateiId, Gebuehrenziffer)
+);
+
+CREATE TABLE IF NOT EXISTS GOAE_Bewertung (
+    BewertungId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    GebuehrennummerId BIGINT NOT NULL,
+    Wert DOUBLE NOT NULL,
+    Einheit INT NOT NULL,
+    KEY (GebuehrennummerId)
+);
+
+CREATE TABLE IF NOT EXISTS GOAE_Rechnungsfaktor (
+    RechnungsfaktorId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    GebuehrennummerId BIGINT NOT NULL,
+    Typ INT NOT NULL,
+    Wert DOUBLE NOT NULL,
+    KEY (GebuehrennummerId)
+);
+
+CREATE TABLE IF NOT EXISTS GOAE_Regel (
+    RegelId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    GebuehrennummerId BIGINT NOT NULL,
+    Regelart CHAR(1) NOT NULL,
+    Bezugsraum INT NOT NULL,
+    AnzahlBezugsRaum SMALLINT NOT NULL,
+    KEY (GebuehrennummerId)
+);
+
+CREATE TABLE IF NOT EXISTS GOAE_RegelGnr (
+    RegelId BIGINT NOT NULL,
+    GebuehrennummerId BIGINT NOT NULL,
+    Zulaessig BOOLEAN NOT NULL,
+    PRIMARY KEY (RegelId, GebuehrennummerId)
+);
+
+CREATE TABLE IF NOT EXISTS GOAE_Ersetzung (
+    ErsetzungId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    GebuehrennummerId BIGINT NOT NULL,
+    ErsetzungGnrId BIGINT NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS GOAE_Analog (
+    AnalogId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    GebuehrennummerId BIGINT NOT NULL,
+    AnalogGebuehrenummerId BIGINT NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS GOAE_Rechnungslegung (
+    RechnungslegungId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    GebuehrennummerId BIGINT NOT NULL,
+    Zusatzangabe INT NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS GOAE_Anzahl (
+    AnzahlId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    GebuehrennummerId BIGINT NOT NULL,
+    Bezugsraum INT NOT NULL,
+    AnzahlBezugsraum SMALLINT NOT NULL,
+    Anzahl SMALLINT NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS GOAE_Aussetzungsgrund (
+    AussetzungsgrundId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    AnzahlId BIGINT NOT NULL,
+    Zusatzangabe INT NOT NULL
+);

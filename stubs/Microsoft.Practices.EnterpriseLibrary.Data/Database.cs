@@ -35,8 +35,13 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             return new MySqlCommand(query) { CommandType = CommandType.Text };
         }
 
+        /// <summary>
+        /// A procedure name longer than MariaDB's identifier limit (64 characters; SQL Server's is
+        /// 128) stands in db/ cut to that length.
+        /// </summary>
         public DbCommand GetStoredProcCommand(string storedProcedureName)
         {
+            if (storedProcedureName.Length > 64) storedProcedureName = storedProcedureName.Substring(0, 64);
             return new MySqlCommand(storedProcedureName) { CommandType = CommandType.StoredProcedure };
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Web.Services;
+using System.Xml.Serialization;
 
 using Microsoft.Web.Services3;
 
@@ -195,9 +196,10 @@ namespace Dorrezo.Evlerio.ServerModule.Leistungsvergabe
             CustomEbm(c => c.SetCustomBewertung(bewertungList, gebuehrennummerId));
         }
 
-        public Guid SetCustomGebuehrennummer(Gebuehrennummer gnr, long stammdateiId, long partyId)
+        /// <summary>The fee number's element is named and qualified as the proxy sends it.</summary>
+        public Guid SetCustomGebuehrennummer([XmlElement(Namespace = "Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm", IsNullable = true)] Gebuehrennummer Gebuehrennummer, long stammdateiId, long partyId)
         {
-            return ServiceCall.Run(db => new DataAccessCustomEbm(db).SetCustomGebuehrennummer(gnr, stammdateiId, partyId));
+            return ServiceCall.Run(db => new DataAccessCustomEbm(db).SetCustomGebuehrennummer(Gebuehrennummer, stammdateiId, partyId));
         }
 
         public void SetCustomGrundleistungRegeln(Regel[] regelList, Guid gebuehrennummerId)
@@ -215,18 +217,22 @@ namespace Dorrezo.Evlerio.ServerModule.Leistungsvergabe
             CustomEbm(c => c.SetCustomZeitbedarf(zeitbedarf, gebuehrennummerId));
         }
 
-        /// <summary>Saves an own cypher with all its parts in one transaction.</summary>
-        public void SetFullCustomZiffer(long stammdatei, long partyId, Gebuehrennummer gnr, Bewertung[] bewertungList, AnzahlBedingung[] anzahlBed, Zeitbedarf zeitBed, PflichtZusatzangabe[] pflZusatzList, Regel[] ausschlussRegeln, Regel[] grundleistungRegeln)
+        /// <summary>
+        /// Saves an own cypher with all its parts in one transaction; a part sent as null (020's
+        /// removal sends the cypher marked deleted and no parts) is left as it stands. The fee
+        /// number's element is named and qualified as the proxy sends it.
+        /// </summary>
+        public void SetFullCustomZiffer(long stammdatei, long partyId, [XmlElement(Namespace = "Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm", IsNullable = true)] Gebuehrennummer Gebuehrennummer, Bewertung[] bewertungList, AnzahlBedingung[] anzahlBed, Zeitbedarf zeitBed, PflichtZusatzangabe[] pflZusatzList, Regel[] ausschlussRegeln, Regel[] grundleistungRegeln)
         {
             CustomEbm(c =>
             {
-                Guid id = c.SetCustomGebuehrennummer(gnr, stammdatei, partyId);
-                c.SetCustomBewertung(bewertungList, id);
-                c.SetCustomAnzahlBedingung(anzahlBed, id);
-                c.SetCustomZeitbedarf(zeitBed, id);
-                c.SetCustomPflichtZusatzangaben(pflZusatzList, id);
-                c.SetCustomAusschlussRegeln(ausschlussRegeln, id);
-                c.SetCustomGrundleistungRegeln(grundleistungRegeln, id);
+                Guid id = c.SetCustomGebuehrennummer(Gebuehrennummer, stammdatei, partyId);
+                if (bewertungList != null) c.SetCustomBewertung(bewertungList, id);
+                if (anzahlBed != null) c.SetCustomAnzahlBedingung(anzahlBed, id);
+                if (zeitBed != null) c.SetCustomZeitbedarf(zeitBed, id);
+                if (pflZusatzList != null) c.SetCustomPflichtZusatzangaben(pflZusatzList, id);
+                if (ausschlussRegeln != null) c.SetCustomAusschlussRegeln(ausschlussRegeln, id);
+                if (grundleistungRegeln != null) c.SetCustomGrundleistungRegeln(grundleistungRegeln, id);
             });
         }
 
