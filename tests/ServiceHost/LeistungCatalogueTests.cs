@@ -90,6 +90,47 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         [Fact]
+        public void TheCatalogueIsBrowsedByChapterWithItsKeyTablesAndReceiptLines()
+        {
+            DateTime day = new DateTime(2191, 2, 3);
+            Guid hausarzt = Guid.NewGuid(), kinderarzt = Guid.NewGuid(), stunde = Guid.NewGuid();
+            using (DbContext db = new DbContext())
+            {
+                long fileId = NewFile(db, day);
+                try
+                {
+                    Keytab(db, hausarzt, "Fachgruppe", "01", "Zahl Hausarzt");
+                    Keytab(db, kinderarzt, "Fachgruppe", "02", "Allgemein Kinderarzt");
+                    Keytab(db, stunde, "Zeiteinheit", "2", "Stunden");
+                    Sql(db, "UPDATE EBM_Keytab SET Stammdatei_ID = @a WHERE KEYTAB_GUID IN ('" + hausarzt + "', '" + kinderarzt + "', '" + stunde + "')", fileId);
+                    foreach (string[] k in new[] { new[] { "1.1", "Allgemeine Bestimmungen" }, new[] { "3.2", "Hausärztliche Leistungen" } })
+                        Sql(db, "INSERT INTO EBM_Kapitel (Stammdatei_ID, Kapitelbezeichnung_Nr, Kapitelbezeichnung_Name, Kapitel_Nr, Kapitel_Name) VALUES (" + fileId + ", @a, @b, @a, @b)", k[0], k[1]);
+                    foreach (string[] g in new[] { new[] { "03000", "3.2", "Versichertenpauschale" }, new[] { "01100", "1.1", "Unvorhergesehene Inanspruchnahme" } })
+                        Sql(db, "INSERT INTO EBM_Gebuehrennummer (Gebuehrennummer_GUID, Stammdatei_ID, Gebuehrenziffer, Kapitelbezeichnung_Nr, Legende_Ueberschrift, Legende_Quittungstext, Bewertung, Bewertungseinheit) VALUES (UUID(), "
+                            + fileId + ", '" + g[0] + "', @a, @b, @b, 9.5, '1')", g[1], g[2]);
+
+                    using (LeistungServiceProxy proxy = _Host.Address(new LeistungServiceProxy(), "LeistungService"))
+                    {
+                        Assert.Equal(new[] { "1.1", "3.2" }, proxy.GetCatalogue(fileId).Select(k => k.BezeichnungNr));
+                        EbmCatalogueResult chapter = proxy.GetGnrsByChapter("3", fileId, GebuehrenOrdnung.EBM, null);
+                        Assert.Equal(new object[] { "Hausärztliche Leistungen", "03000" }, new object[] { chapter.KapitelList.Single().Name, chapter.GNrList.Single().Gebuehrenziffer });
+                        Dictionary<string, KeytabEntry[]> keytabs = proxy.GetKeytabInformation(fileId).Dictionary;
+                        Assert.Equal(new[] { "01", "02" }, keytabs["Fachgruppe"].Select(k => k.Code));
+                        Assert.Equal(stunde, keytabs["Zeiteinheit"].Single().Id);
+                        Assert.Equal(new[] { "02", "01" }, proxy.GetFachbereichsInfo(fileId, FachgruppenOrderColumn.Definition).DictionaryList.Select(p => p.Key));
+                        PatientReceiptInfo line = proxy.GetPatientReceiptInfo(fileId, GebuehrenOrdnung.EBM, new[] { "01100" }).Single();
+                        Assert.Equal(new object[] { "Unvorhergesehene Inanspruchnahme", 9.5 }, new object[] { line.Quittungstext, line.Bewertung });
+                    }
+                }
+                finally
+                {
+                    Sql(db, "DELETE FROM EBM_Gebuehrennummer WHERE Stammdatei_ID = @a; DELETE FROM EBM_Kapitel WHERE Stammdatei_ID = @a; DELETE FROM EBM_Keytab WHERE Stammdatei_ID = @a", fileId);
+                    Sql(db, "DELETE FROM EBM_Stammdatei WHERE Stammdatei_ID = @a", fileId);
+                }
+            }
+        }
+
+        [Fact]
         public void TheRuleCheckOfAScheinAnswersItsExclusionsAndMissingEntries()
         {
             DateTime day = new DateTime(2191, 8, 9);
@@ -129,7 +170,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     Sql(db, "DELETE r FROM EBM_Regel r JOIN EBM_Gebuehrennummer g ON g.Gebuehrennummer_GUID = r.Gebuehrennummer_GUID WHERE g.Stammdatei_ID = @a", fileId);
                     Sql(db, "DELETE FROM EBM_Gebuehrennummer WHERE Stammdatei_ID = @a; DELETE FROM EBM_Stammdatei WHERE Stammdatei_ID = @a", fileId);
                     Sql(db, "DELETE FROM EBM_Keytab WHERE KEYTAB_GUID IN (@a, @b)", bezugsraum, untersuchung);
-                    Sql(db, "DELETE FROM Leistung WHERE ScheinId IN (SELECT ScheinId FROM Schein WHERE PatientId = @a); DELETE FROM Schein WHERE PatientId = @a", patientId);
+                    Sql(db, "DELETE FROM Leistung WHERE ScheinId IN (SELECT ScheinId FROM Schein WHERE PatientId = @a); DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = @a; DELETE FROM Schein WHERE PatientId = @a", patientId);
                 }
             }
         }
