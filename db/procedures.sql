@@ -7658,25 +7658,32 @@ END //
 -- The rule check of the services on Scheine (issue 21: LeistungService.DoRuleCheckForSchein over
 -- DataAccessBezifferung): the Scheine come as <Scheine><Schein ScheinId=".."/>..</Scheine>,
 -- RuleChecks is the RuleChecks flag set, Gebuehrenordnung the fee schedule's number. Each of
--- the Scheine's services of that schedule is checked against its fee number in the EBM file
--- valid on its day (the cost center's own one first), one row a finding: Severity (5 Error,
--- 12 Information), ErrorCode and RuleCheck (the check's flag), Message, LeistungId, FK5001,
--- ScheinId, VergabeDatum. The checks are those the catalogue's tables hold: exclusions (64: a
--- number of the rule on the same Schein), base services (16: none of the rule's numbers on the
--- Schein), quantity (8: more of the number on the Schein than its condition allows), required
--- additional entries (4096), report (128) and approval (256) duty. The reference periods
+-- the Scheine's services of that schedule is checked against its fee number valid on its day
+-- (the cost center's own one first): an EBM number (EBM schedules) or a GOÄ cypher (GOÄ 3, 4,
+-- 6; UV-GOÄ 5). One row a finding: Severity (5 Error, 12 Information), ErrorCode and RuleCheck
+-- (the check's flag), Message, LeistungId, FK5001, ScheinId, VergabeDatum. The checks are those
+-- the catalogue's tables hold: exclusions (64: a number the rule names, for GOÄ one not marked
+-- allowed, on the same Schein), base services (16: none of the rule's numbers on the Schein),
+-- quantity (8: more of the number on the Schein than its condition allows), required additional
+-- entries (4096, EBM), report (128) and approval (256, EBM) duty. The reference periods
 -- (Bezugsraum) are key-table entries of the master file; the check takes the Schein.
 CREATE PROCEDURE sp_DoRuleCheckForSchein(IN Scheine LONGTEXT, IN RuleChecks INT, IN Gebuehrenordnung VARCHAR(10))
 BEGIN
     DECLARE ids LONGTEXT DEFAULT REPLACE(ExtractValue(Scheine, '//Schein/@ScheinId'), ' ', ',');
+    DECLARE go INT DEFAULT CAST(Gebuehrenordnung AS SIGNED);
+    DECLARE goae BOOLEAN DEFAULT go IN (3, 4, 5, 6);
     WITH sl AS (
         SELECT l.LeistungId, l.ScheinId, l.FK5001, l.VergabeDatum, l.Anzahl,
-            (SELECT g.Gebuehrennummer_GUID FROM EBM_Gebuehrennummer g JOIN EBM_Stammdatei s ON s.Stammdatei_ID = g.Stammdatei_ID
+            IF(goae, NULL, (SELECT g.Gebuehrennummer_GUID FROM EBM_Gebuehrennummer g JOIN EBM_Stammdatei s ON s.Stammdatei_ID = g.Stammdatei_ID
               WHERE g.Gebuehrenziffer = l.FK5001 AND DATE(l.VergabeDatum) BETWEEN s.Gueltig_Von AND s.Gueltig_Bis
                 AND (g.PartyID IS NULL OR g.PartyID = c.PraxisId)
-              ORDER BY g.PartyID IS NULL, s.KV_Bereich IS NULL LIMIT 1) AS Gnr
+              ORDER BY g.PartyID IS NULL, s.KV_Bereich IS NULL LIMIT 1)) AS Gnr,
+            IF(goae, (SELECT g.GebuehrennummerId FROM GOAE_Gebuehrennummer g JOIN GOAE_Stammdatei s ON s.StammdateiId = g.StammdateiId
+              WHERE g.Gebuehrenziffer = l.FK5001 AND DATE(l.VergabeDatum) BETWEEN s.Gueltig_Von AND s.Gueltig_Bis
+                AND (g.GOTyp = 5) = (go = 5) AND (g.PartyId IS NULL OR g.PartyId = 0 OR g.PartyId = c.PraxisId)
+              ORDER BY g.PartyId = c.PraxisId DESC, s.Gueltig_Von DESC LIMIT 1), NULL) AS Cypher
         FROM Leistung l JOIN Schein c ON c.ScheinId = l.ScheinId
-        WHERE FIND_IN_SET(l.ScheinId, ids) > 0 AND NOT l.Deleted AND l.FK4121 = CAST(Gebuehrenordnung AS SIGNED))
+        WHERE FIND_IN_SET(l.ScheinId, ids) > 0 AND NOT l.Deleted AND l.FK4121 = go)
     SELECT * FROM (
         SELECT 5 AS Severity, 64 AS ErrorCode, 64 AS RuleCheck,
             CONCAT('Die Leistung ', a.FK5001, ' ist neben ', b.FK5001, ' nicht berechnungsfähig.') AS Message,
@@ -7687,6 +7694,14 @@ BEGIN
             JOIN sl b ON b.ScheinId = a.ScheinId AND b.LeistungId <> a.LeistungId AND b.FK5001 = x.Gebuehrenziffer
             WHERE RuleChecks & 64
         UNION ALL
+        SELECT 5, 64, 64, CONCAT('Die Leistung ', a.FK5001, ' ist neben ', b.FK5001, ' nicht berechnungsfähig.'),
+            a.LeistungId, a.FK5001, a.ScheinId, a.VergabeDatum
+            FROM sl a JOIN GOAE_Regel r ON r.GebuehrennummerId = a.Cypher AND r.Regelart = 'A'
+            JOIN GOAE_RegelGnr z ON z.RegelId = r.RegelId AND NOT z.Zulaessig
+            JOIN GOAE_Gebuehrennummer x ON x.GebuehrennummerId = z.GebuehrennummerId
+            JOIN sl b ON b.ScheinId = a.ScheinId AND b.LeistungId <> a.LeistungId AND b.FK5001 = x.Gebuehrenziffer
+            WHERE RuleChecks & 64
+        UNION ALL
         SELECT 5, 16, 16, CONCAT('Die Leistung ', a.FK5001, ' ist nur neben einer ihrer Grundleistungen berechnungsfähig.'),
             a.LeistungId, a.FK5001, a.ScheinId, a.VergabeDatum
             FROM sl a JOIN EBM_Regel r ON r.Gebuehrennummer_GUID = a.Gnr AND r.Regelart = 'G'
@@ -7694,9 +7709,17 @@ BEGIN
                 JOIN EBM_Gebuehrennummer x ON x.Gebuehrennummer_GUID = z.Gebuehrennummer_GUID
                 JOIN sl b ON b.ScheinId = a.ScheinId AND b.FK5001 = x.Gebuehrenziffer WHERE z.Regel_GUID = r.Regel_GUID)
         UNION ALL
+        SELECT 5, 16, 16, CONCAT('Die Leistung ', a.FK5001, ' ist nur neben einer ihrer Grundleistungen berechnungsfähig.'),
+            a.LeistungId, a.FK5001, a.ScheinId, a.VergabeDatum
+            FROM sl a JOIN GOAE_Regel r ON r.GebuehrennummerId = a.Cypher AND r.Regelart = 'G'
+            WHERE RuleChecks & 16 AND NOT EXISTS (SELECT 1 FROM GOAE_RegelGnr z
+                JOIN GOAE_Gebuehrennummer x ON x.GebuehrennummerId = z.GebuehrennummerId
+                JOIN sl b ON b.ScheinId = a.ScheinId AND b.FK5001 = x.Gebuehrenziffer WHERE z.RegelId = r.RegelId)
+        UNION ALL
         SELECT 5, 8, 8, CONCAT('Die Leistung ', a.FK5001, ' ist höchstens ', q.Anzahl, '-mal berechnungsfähig.'),
             a.LeistungId, a.FK5001, a.ScheinId, a.VergabeDatum
-            FROM sl a JOIN EBM_AnzahlBedingung q ON q.Gebuehrennummer_GUID = a.Gnr AND q.Anzahl IS NOT NULL
+            FROM sl a JOIN (SELECT Gebuehrennummer_GUID AS Gnr, NULL AS Cypher, Anzahl FROM EBM_AnzahlBedingung WHERE Anzahl IS NOT NULL
+                UNION ALL SELECT NULL, GebuehrennummerId, Anzahl FROM GOAE_Anzahl) q ON q.Gnr = a.Gnr OR q.Cypher = a.Cypher
             WHERE RuleChecks & 8 AND (SELECT SUM(b.Anzahl) FROM sl b WHERE b.ScheinId = a.ScheinId AND b.FK5001 = a.FK5001) > q.Anzahl
         UNION ALL
         SELECT 5, 4096, 4096, CONCAT('Zur Leistung ', a.FK5001, ' fehlt die Zusatzangabe ', k.Code, ' (', k.Definition, ').'),
@@ -7708,8 +7731,9 @@ BEGIN
         UNION ALL
         SELECT 12, 128, 128, CONCAT('Die Leistung ', a.FK5001, ' unterliegt der Berichtspflicht.'),
             a.LeistungId, a.FK5001, a.ScheinId, a.VergabeDatum
-            FROM sl a JOIN EBM_Gebuehrennummer g ON g.Gebuehrennummer_GUID = a.Gnr
-            WHERE RuleChecks & 128 AND g.Bedingung_Berichtspflicht
+            FROM sl a LEFT JOIN EBM_Gebuehrennummer g ON g.Gebuehrennummer_GUID = a.Gnr
+            LEFT JOIN GOAE_Gebuehrennummer y ON y.GebuehrennummerId = a.Cypher
+            WHERE RuleChecks & 128 AND (g.Bedingung_Berichtspflicht OR y.Berichtspflicht)
         UNION ALL
         SELECT 12, 256, 256, CONCAT('Die Leistung ', a.FK5001, ' ist genehmigungspflichtig.'),
             a.LeistungId, a.FK5001, a.ScheinId, a.VergabeDatum

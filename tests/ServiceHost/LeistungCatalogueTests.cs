@@ -176,6 +176,43 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         [Fact]
+        public void TheRuleCheckOfAGoaeScheinAnswersTheExclusionsOfItsCyphers()
+        {
+            DateTime day = new DateTime(2191, 9, 10);
+            long patientId = DateTime.Now.Ticks % 1000000000 + 1000000000, scheinId, detailId;
+            using (DbContext db = new DbContext())
+            {
+                long fileId = Convert.ToInt64(Sql(db, "INSERT INTO GOAE_Stammdatei (Gueltig_Von, Gueltig_Bis) VALUES (@a, @b); SELECT LAST_INSERT_ID()", day, day));
+                try
+                {
+                    string file = fileId.ToString();
+                    long consultation = Convert.ToInt64(Sql(db, "INSERT INTO GOAE_Gebuehrennummer (StammdateiId, GOTyp, Gebuehrenziffer) VALUES (" + file + ", 3, '1'); SELECT LAST_INSERT_ID()", null));
+                    long visit = Convert.ToInt64(Sql(db, "INSERT INTO GOAE_Gebuehrennummer (StammdateiId, GOTyp, Gebuehrenziffer) VALUES (" + file + ", 3, '5'); SELECT LAST_INSERT_ID()", null));
+                    long allowed = Convert.ToInt64(Sql(db, "INSERT INTO GOAE_Gebuehrennummer (StammdateiId, GOTyp, Gebuehrenziffer) VALUES (" + file + ", 3, '7'); SELECT LAST_INSERT_ID()", null));
+                    long rule = Convert.ToInt64(Sql(db, "INSERT INTO GOAE_Regel (GebuehrennummerId, Regelart, Bezugsraum, AnzahlBezugsRaum) VALUES (@a, 'A', 1, 1); SELECT LAST_INSERT_ID()", visit));
+                    Sql(db, "INSERT INTO GOAE_RegelGnr VALUES (" + rule + ", @a, FALSE), (" + rule + ", @b, TRUE)", consultation, allowed);
+                    scheinId = new ScheinDataAccess(db).CreateSchein(new AmbulanteBehandlung { PatientId = patientId, CreationDate = day, FK4102 = day }, out detailId);
+                    foreach (string number in new[] { "1", "5", "7" })
+                        Sql(db, "INSERT INTO Leistung (ScheinId, VergabeDatum, FK4121, FK5001) VALUES (@a, @b, 3, '" + number + "')", scheinId, day);
+
+                    using (LeistungServiceProxy proxy = _Host.Address(new LeistungServiceProxy(), "LeistungService"))
+                    {
+                        ErrorMessage found = proxy.DoRuleCheckForSchein(new[] { scheinId }, RuleChecks.Alle, GebuehrenOrdnung.GOAE).Single();
+                        Assert.Equal(new object[] { RuleChecks.Ausschluesse.ToString(), "5" }, new object[] { found.AdditionalInfos[1], found.AdditionalInfos[2] });
+                        Assert.Contains(" 1 ", found.Message);
+                    }
+                }
+                finally
+                {
+                    Sql(db, "DELETE z FROM GOAE_RegelGnr z JOIN GOAE_Regel r ON r.RegelId = z.RegelId JOIN GOAE_Gebuehrennummer g ON g.GebuehrennummerId = r.GebuehrennummerId WHERE g.StammdateiId = @a", fileId);
+                    Sql(db, "DELETE r FROM GOAE_Regel r JOIN GOAE_Gebuehrennummer g ON g.GebuehrennummerId = r.GebuehrennummerId WHERE g.StammdateiId = @a", fileId);
+                    Sql(db, "DELETE FROM GOAE_Gebuehrennummer WHERE StammdateiId = @a; DELETE FROM GOAE_Stammdatei WHERE StammdateiId = @a", fileId);
+                    Sql(db, "DELETE FROM Leistung WHERE ScheinId IN (SELECT ScheinId FROM Schein WHERE PatientId = @a); DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = @a; DELETE FROM Schein WHERE PatientId = @a", patientId);
+                }
+            }
+        }
+
+        [Fact]
         public void AGoaeCypherIsSavedWithItsPartsFoundReadBackAndDeleted()
         {
             DateTime day = new DateTime(2191, 11, 12);
