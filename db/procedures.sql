@@ -7202,3 +7202,15 @@ END //
 
 DELIMITER ;
 
+
+-- ---------------------------------------------------------------------------------------
+-- TI assignments (issue 18: 049's comfort signature dialog; 103 TI_DataAccess.GetTIAssignments,
+-- whose filter carries no criteria, so all of them).
+DELIMITER //
+
+CREATE PROCEDURE TI_Get_TIAssignmentByFilter()
+BEGIN
+    SELECT a.* FROM ssc_TI_Assignment a ORDER BY a.TIAssignmentID;
+END //
+
+DELIMITER ;

@@ -2766,3 +2766,18 @@ CREATE TABLE IF NOT EXISTS IvScheinDetail (
     PreventiveTherapy BOOLEAN NULL
 );
 
+
+-- TI assignments (issue 18: 049's comfort signature dialog reads them through 008's
+-- TIConnectorService over 103/src/Telematik/TI_DataAccess.cs): a card (HBA, SMC-B) given to a
+-- workstation, care provider, cost center or user, with its connector context.
+CREATE TABLE ssc_TI_Assignment (
+    TIAssignmentID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    TIAssignmentSubject INT NOT NULL DEFAULT 0,
+    CardICCSN_HBA VARCHAR(100) NULL,
+    CardICCSN_SMCB VARCHAR(100) NULL,
+    WorkstationName VARCHAR(200) NULL,
+    CareProviderId BIGINT NULL,
+    CostCenterId BIGINT NULL,
+    UserID BIGINT NULL,
+    ConnectorContextID BIGINT NULL
+);

@@ -26,7 +26,7 @@ namespace Dorrezo.Evlerio.Tests.Security
         {
             using (DbContext context = new DbContext())
             {
-                using (DBCommandWrapper cmd = context.GetSqlStringCommandWrapper("SELECT COUNT(*) FROM SecUser WHERE Token = 'TST1'"))
+                using (DBCommandWrapper cmd = context.GetSqlStringCommandWrapper("SELECT COUNT(*) FROM SecUser WHERE Token = 'TST1' AND Type = 1"))
                 {
                     if (System.Convert.ToInt64(context.ExecuteScalar(cmd)) > 0)
                         return;
@@ -34,8 +34,9 @@ namespace Dorrezo.Evlerio.Tests.Security
                 RemoveTestUser();
                 Run(context, "INSERT INTO SecOrganisation (Name, Token, Street, Postcode, City) VALUES ('Testpraxis', 'TESTORG', 'Hauptstr. 1', '10115', 'Berlin')");
                 // The password as the client sends it: MD5 hex of "geheim".
-                Run(context, "INSERT INTO SecUser (OrganisationID, Name, Password, Token, FirstName, LastName) " +
-                    "SELECT PartyID, 'anna', '" + AppRuntime.HashPassword("geheim") + "', 'TST1', 'Anna', 'Test' FROM SecOrganisation WHERE Token = 'TESTORG'");
+                // A practice's user (UserTypes.User): the client's start builds the search menu only for a user of a type.
+                Run(context, "INSERT INTO SecUser (OrganisationID, Name, Password, Type, Token, FirstName, LastName) " +
+                    "SELECT PartyID, 'anna', '" + AppRuntime.HashPassword("geheim") + "', 1, 'TST1', 'Anna', 'Test' FROM SecOrganisation WHERE Token = 'TESTORG'");
             }
         }
 

@@ -350,9 +350,13 @@ namespace Dorrezo.Evlerio.Client.UI
             set { UnderlyingInfragisticsTool.MaxDropDownColumns = value; }
         }
 
+        /// <summary>
+        /// "(none)" stands in for a missing tool (as UITab's key does): a gallery whose group was
+        /// absent stays registered by the base constructor, and lookups by key pass over it.
+        /// </summary>
         public override string Key
         {
-            get { return UnderlyingInfragisticsTool.Key; }
+            get { return infragisticsTool == null ? "(none)" : UnderlyingInfragisticsTool.Key; }
         }
 
         public System.Windows.Forms.Shortcut Shortcut

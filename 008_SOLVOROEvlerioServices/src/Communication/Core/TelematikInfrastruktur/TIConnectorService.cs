@@ -40,6 +40,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
     /// <summary>
     /// Service to proxy TI services
     /// </summary>
+    [WebService(Name = "TIConnectorService", Namespace = "http://connector.example/p4m")]
     public partial class TIConnectorService : ITIConnectorService
     {
         #region WebMethods
