@@ -29,4 +29,7 @@ public enum CommonAttachmentFileTypes : int
     /// Enveloping signature files are kept apart from ordinary attachment types.
     /// </summary>
     EnvelopingPKCS7Signature = 10,
+
+    // XML attachments (the mailbox (099) reads the eArztbrief's XML and skips its stylesheets).
+    XML = 11,
 }

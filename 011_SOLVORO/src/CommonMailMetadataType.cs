@@ -51,4 +51,7 @@ public enum CommonMailMetadataType : int
     StatusDescription = 19,
     
     OneClickFilename = 20,
+
+    // The Original-Message-ID a receipt (MDN) names; the mailbox (099) files the receipt with it.
+    OriginalMessageId = 21,
 }

@@ -22,4 +22,7 @@ public enum DecryptEncryptStatus : int
     InvalidPin = 6,
     
     MailNotFound,
+
+    // The mailbox (099) reports a certificate fault apart from the others.
+    CertificateIssue,
 }

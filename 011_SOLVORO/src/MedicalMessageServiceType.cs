@@ -158,4 +158,58 @@ public enum MedicalMessageServiceType : int
     eAbrechnung,
     
     eAbrechnungFehler,
+
+    // The names 099's KIM/KV-Connect mailbox sorts its messages by (KIM message kinds, the
+    // KV-Connect applications and the identity response of the eEB request).
+    KIM_NachrichtOneClick,
+
+    KIM_NachrichtOneClickFehler,
+
+    KIM_FehlermeldungOneClick,
+
+    KIM_HINNachricht,
+
+    KIM_eAUFehler,
+
+    KIM_eAUFehlermeldung_nicht_dekodierbar,
+
+    KIM_eAUFehlernachricht,
+
+    KIM_eArztbriefAntwort,
+
+    KIM_eArztbriefFehlernachricht,
+
+    KIM_Messenger,
+
+    KIM_KVC_CommonMsg,
+
+    IdentityInformationResponse,
+
+    AnwendungeBriefumschlag,
+
+    AnwendungsNotfalldaten,
+
+    AnwendungehOzg,
+
+    AnwendungeBriefincgAnhang,
+
+    AnwendungedmpIs,
+
+    AnwendungdmpIsn,
+
+    AnwendungNachrichtUeberweiserHblLdt,
+
+    AnwendungBestellungHblLdt,
+
+    AnwendungeJustitiablesDokument,
+
+    AnwendungAnfrageKvNummeritlZuwDatensatz,
+
+    AnwendungAntwortKvNummeritlZuwDatensatz,
+
+    AnwendungAnfragePseudoKvNummer,
+
+    AnwendungAntwortPseudoKvNr,
+
+    AnwendungDavCard,
 }

@@ -138,7 +138,6 @@ namespace Dorrezo.Evlerio.Module.General
             // a group this call creates.
             RibbonInitialization();
 
-#if KVCONNECT_MAILBOX // the mailbox screen needs 049 (see the library project)
             // KVConnect mailbox
             UIButton kvConnectButtonCF2 = UI.GetButton("ribbon.button.kvconnect_mailbox", "ribbon.patientlists");
             kvConnectButtonCF2.SmallImage = SR.KVConnect16;
@@ -148,10 +147,9 @@ namespace Dorrezo.Evlerio.Module.General
             kvConnectButtonCF2.LinkedCommand.CommandHandler = new CommandEventHandler(OnClickKVConnectMailboxButton);
             // Visibility and availability are decided separately. Superusers never see the button.
             // Other users see it, but it is only enabled on the SOLVOROOne client type.
-            kvConnectButtonCF2.LinkedCommand.Visible = World.Instance.CurrentUser.Type != Security.UserType.Superuser;
+            kvConnectButtonCF2.LinkedCommand.Visible = World.Instance.CurrentUser.Type != Security.UserTypes.DORREZOAdmin;
             kvConnectButtonCF2.LinkedCommand.Enabled = AppRuntime.FeatureProvider.ClientType == AppClientType.SOLVOROOne;
             kvConnectButtonCF2.DefaultTooltip = SR.RibbonKVConnectMailbox_Tooltip;
-#endif
 
             _MessageService = new ExternalMsgServiceImpl();
             ServiceManager.AddService<IExternalMsgService>(_MessageService);
@@ -331,7 +329,6 @@ namespace Dorrezo.Evlerio.Module.General
             }
             return changeLogURI;
         }
-#if KVCONNECT_MAILBOX
         /// <summary>
         /// Keeps one KVConnect document. Another click brings the existing window to the front
         /// instead of opening a second one.
@@ -349,7 +346,6 @@ namespace Dorrezo.Evlerio.Module.General
                 rootDoc.ChildWindow.BringToFront();
             }
         }
-#endif
 
         /// <summary>
         /// Shows the "update available" text that matches the client type.

@@ -159,6 +159,13 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         Krankenschein = 60,
         Bundeswehrschein = 61,
         Auslagen = 62,
+        // The KV-Connect mailbox's (099) names for the scheins an incoming doctor's letter is
+        // billed on: the KV (ambulant treatment) schein, the inpatient and the encrypted private
+        // schein.
+        [DisplayText("Ambulante Behandlung")]
+        KVVollSchein = AmbulanteBehandlung,
+        Stationaer = 63,
+        VerschluesselterPrivatSchein = 64,
     }
     /// <summary>
     /// The underlying type is byte, so every value must stay within 0 to 255. The numbers are

@@ -422,6 +422,26 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
             }
         }
 
+        /// <summary>
+        /// Unlocks a card's PIN at the card terminal as its status asks (the KIM mailbox (099)
+        /// calls it before fetching): a transport or empty PIN is changed, a blocked one unblocked,
+        /// any other verified. True when the connector answers OK, null after a connector fault.
+        /// </summary>
+        public bool? PerformPinHandling(string CardHandle, Pintype Pintyp, PinStatusEnum? status)
+        {
+            string triesLeft;
+            PinResultEnum? result;
+            if (status == PinStatusEnum.TRANSPORT_PIN || status == PinStatusEnum.EMPTY_PIN)
+                result = ChangePin(CardHandle, Pintyp, out triesLeft);
+            else if (status == PinStatusEnum.BLOCKED)
+                result = UnblockPin(CardHandle, Pintyp, false, out triesLeft);
+            else
+                result = VerifyPin(CardHandle, Pintyp, out triesLeft);
+            if (!result.HasValue)
+                return null;
+            return result.Value == PinResultEnum.OK;
+        }
+
         /// <summary>The PIN a card type unlocks with (the connector service's rule).</summary>
         public static Pintype GetPinTypeFromCardType(CardTypeType cardType)
         {

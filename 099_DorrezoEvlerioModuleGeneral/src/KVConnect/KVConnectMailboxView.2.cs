@@ -24,6 +24,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Windows.Interop;
+using TIConnectorClientService = Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers.TIConnectorClientService;
 
 namespace Dorrezo.Evlerio.Module.General.KVConnect
 {
@@ -112,7 +113,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                 // SMC-B and HBA cards use the card holder PIN, every other card
                                 // type uses the signature PIN.
                                 Pintype pintype = gesteckteKarte.CardType == CardTypeType.SMCB || gesteckteKarte.CardType == CardTypeType.HBA ?
-                                    Pintype.PIN_CH : Pintype.PIN_QES;
+                                    Pintype.Pin_HBA : Pintype.Pin_QES;
                                 status = _tiClient.GetPinStatus(gesteckteKarte.CardHandle, pintype);
                                 // A card is kept for unlocking only when its status is known and
                                 // not yet verified; an unknown status means no PIN prompt.
@@ -143,7 +144,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                         else if (foundCard != null) //dann PIN abfragen und entsperren
                         {
                             Pintype pintype = foundCard.CardType == CardTypeType.SMCB || foundCard.CardType == CardTypeType.HBA ?
-                                Pintype.PIN_CH : Pintype.PIN_QES;
+                                Pintype.Pin_HBA : Pintype.Pin_QES;
                             // The current status is passed on so the PIN handling can pick between
                             // entering and unlocking the PIN.
                             bool? pinresult = _tiClient.PerformPinHandling(foundCard.CardHandle, pintype, status);
@@ -215,7 +216,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                 // the continuation, not in the catch blocks here; those only see
                                 // exceptions thrown while scheduling.
                                 SOLVORO.Evlerio.Services.Communication.Contract.MedicalMessageFetchMailsStatus status = antecedent.Result;
-                                if (status == null || status.GetStatus == MailGetStatus.NoMailsPresentOnServer)
+                                if (status == null || status.GetStatus == MailGetStatus.NoMails)
                                 {
                                     lblMailGetStatus.Text = "Keine neuen Mails auf dem Server vorhanden.";
                                     spCCentral.Enabled = true;
@@ -225,7 +226,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                 }
                                 // After an exception status, the work below still runs, so any
                                 // mails that were counted are still shown.
-                                if (status.GetStatus == MailGetStatus.ExceptionOccured)
+                                if (status.GetStatus == MailGetStatus.ErrorOnReceive)
                                 {
                                     if (!string.IsNullOrEmpty(status.AdditionalInformation))
                                     {
@@ -369,19 +370,19 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                     case MedicalMessageServiceType.KIM_HINNachricht: //KIM_HINNachricht
                         oneClickMails.Add(mail);
                         break;
-                    case MedicalMessageServiceType.KIM_eAU: //intern KIM-eAU Nachricht
+                    case MedicalMessageServiceType.eAU: //intern KIM-eAU Nachricht
                     case MedicalMessageServiceType.KIM_eAUFehler: //intern KIM-eAU Fehlernachricht
                     case MedicalMessageServiceType.KIM_eAUFehlermeldung_nicht_dekodierbar: //intern KIM-eAU Fehlernachricht
                     case MedicalMessageServiceType.KIM_eAUFehlernachricht: //KIM-eAU Fehlernachricht
                         eAUMails.Add(mail);
                         break;
-                    case MedicalMessageServiceType.KIM_eArztbrief: //intern eAB
+                    case MedicalMessageServiceType.eArztbrief: //intern eAB
                     case MedicalMessageServiceType.KIM_eArztbriefAntwort: //intern eAB
                     case MedicalMessageServiceType.KIM_eArztbriefFehlernachricht: //intern eAB
                         eABMails.Add(mail);
                         break;
-                    case MedicalMessageServiceType.MDN_eAU: //eAU-MDN
-                    case MedicalMessageServiceType.MDN_eAB: //eAB-MDN
+                    case MedicalMessageServiceType.eAUMDN: //eAU-MDN
+                    case MedicalMessageServiceType.eArztbriefMDN: //eAB-MDN
                         // Receipts are filed according to the type of the message they answer, not
                         // by their own type.
                         SortAnswersIntoParentList(mail, mails, eAUMails, eABMails, miscMails, oneClickMails);
@@ -499,12 +500,12 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                 {
                     switch (origMail.MailType)
                     {
-                        case MedicalMessageServiceType.KIM_eArztbrief:
+                        case MedicalMessageServiceType.eArztbrief:
                             eABMails.Add(mail);
                             break;
                         // Only eAU and eAU error originals are listed here; receipts to other eAU
                         // variants fall to the miscellaneous group.
-                        case MedicalMessageServiceType.KIM_eAU:
+                        case MedicalMessageServiceType.eAU:
                         case MedicalMessageServiceType.KIM_eAUFehler:
                             eAUMails.Add(mail);
                             break;
@@ -531,7 +532,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
             var careProviderRootNode = GetNodeFromAccountInfo(acti);
             if (careProviderRootNode != null && _kvConnectService != null)
             {
-                var mails = _kvConnectService.GetMailsForCareProvider(acti.CareProviderId, MailDirection.In);
+                var mails = _kvConnectService.GetMailsForCareProvider(acti.CareProviderId, MailDirection.InBound);
                 // The old mail service tree is keyed by account id followed by the display name.
                 ReBuildInbox(careProviderRootNode, acti.AccountId.ToString() + acti.AccountFriendlyName, mails, selectednodeKey);
             }
@@ -621,7 +622,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                     bool sendMDN = Dorrezo.Evlerio.Client.AppRuntime.PropertyService.GetPropertyContainer(careProviderId, Dorrezo.Evlerio.Services.PropertyService.Common.UncPathHelper.BuildDbsUncPath("KVConnect/eABMDNHandling"), false).GetBoolean("SendMDN", true);
                     // The status is passed by reference so the service can report the transfer
                     // result; it stays null when there is no service or no cached PIN.
-                    var headers = _kvConnectService.GetAllHeadersFromKVConnectServer(careProviderId, useTestSystem, ref status);
+                    var headers = _kvConnectService.GetAllHeadersFromKVConnectServer(careProviderId, useTestSystem, out status);
                     if (headers != null && headers.Count > 0)
                     {
                         foreach (string header in headers)

@@ -19,6 +19,8 @@ using Dorrezo.Common.Util;
 using Infragistics.Win.UltraWinTree;
 using MimeKit;
 using Exception = System.Exception;
+using ServiceManager = Dorrezo.Common.Services.ServiceManager;
+using TIConnectorClientService = Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers.TIConnectorClientService;
 
 namespace Dorrezo.Evlerio.Module.General.KVConnect
 {
@@ -227,7 +229,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                     MedicalMessageTransferOperationStatus res = this._medMsgService.Send_eMessage(msgParams, null);
                     // Both branches return, so the user always gets exactly one result dialog per
                     // send attempt.
-                    if (res.MailStatus == MailSentStatus.Success)
+                    if (res.MailStatus == MailSentStatus.MailSent)
                     {
                         MessageBox.Show("Nachricht erfolgreich versandt.", "OK", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
@@ -369,13 +371,13 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                         // date taken from the parameters.
                         url = "https://solralin.de/fhir/eeb/StructureDefinition/Leistungsdatum",
                         value = new FHIRElement[] { new FHIRDate(DateTime.Today) },
-                        ElementTypes = new FHIRElementTypes[] { FHIRElementTypes.Date }
+                        ElementTypes = new FHIRElementTypes[] { FHIRElementTypes.valueDate }
                     },
                     new FHIRExtension()
                     {
                         url = "https://solralin.de/fhir/eeb/StructureDefinition/Einverstaendnis",
                         value = new FHIRElement[] { new FHIRGenericValue("true") },
-                        ElementTypes = new FHIRElementTypes[] { FHIRElementTypes.Bool }
+                        ElementTypes = new FHIRElementTypes[] { FHIRElementTypes.valueBoolean }
                     },
                     new FHIRExtension()
                     {
@@ -385,7 +387,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                             system = new FHIRGenericValue("http://fhir.de/sid/arge-ik/iknr"),
                             value = new FHIRGenericValue("101575519")
                         } },
-                        ElementTypes = new FHIRElementTypes[] { FHIRElementTypes.Identifier }
+                        ElementTypes = new FHIRElementTypes[] { FHIRElementTypes.valueIdentifier }
                     }
                 }
                 };
@@ -453,7 +455,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                         {
                             new FHIRAddress
                             {
-                                type=new FHIRGenericValue(AddressType.Physical.ToString()),/*8.7*/
+                                type=new FHIRGenericValue(AddressType.physical.ToString()),/*8.7*/
                                 postalCode=new FHIRGenericValue(p.PostalCode),/*8.7*/
                             }
                         },
@@ -497,13 +499,13 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                     {
                         new FHIRContactPoint
                         {
-                            system=new FHIRGenericValue(ContactPointSystem.Phone.ToString()),/*8.14*/
+                            system=new FHIRGenericValue(ContactPointSystem.phone.ToString()),/*8.14*/
                             value=new FHIRGenericValue(p.CostCenterPhone)/*8.14*/
                         }
                     },
                     address = new FHIRAddress
                     {
-                        type = new FHIRGenericValue(AddressType.Physical.ToString()),/*8.17*/
+                        type = new FHIRGenericValue(AddressType.physical.ToString()),/*8.17*/
                         line = new FHIRGenericValue[] { new FHIRGenericValue(p.CostCenterStreetNo)}/*8.18*/,
                         city = new FHIRGenericValue(p.CostCenterCity),/*8.21*/
                         postalCode = new FHIRGenericValue(p.CostCenterPostalCode),/*8.21*/
@@ -555,7 +557,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                     KVConnectMail currnetMail = selectedNode.Tag as KVConnectMail;
                     // Only eArztbrief mails can be bound, and any other KV-Connect mail type gets
                     // a warning.
-                    if (currnetMail!=null && currnetMail.KVCApplicationType== MedicalMessageServiceType.KV_eArztbrief)
+                    if (currnetMail!=null && currnetMail.KVCApplicationType== MedicalMessageServiceType.eArztbrief)
                     {
                         absenderString = currnetMail.From.ToString();
 
@@ -576,7 +578,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                     if (String.IsNullOrEmpty(att.Name) || !att.Name.EndsWith(".xsl", StringComparison.InvariantCultureIgnoreCase))
                                     {
                                         XmlReader reader = XmlReader.Create(att.ContentStream);
-                                        patFragment = getPatientDataFromXML(reader, MedicalMessageServiceType.KV_eArztbrief);
+                                        patFragment = getPatientDataFromXML(reader, MedicalMessageServiceType.eArztbrief);
                                         // The stream is rewound again so later consumers see the
                                         // full attachment.
                                         att.ContentStream.Position = 0;
@@ -584,7 +586,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                     break;
 
                                 // get PDF's
-                                case CommonAttachmentFileTypes.PDF:
+                                case CommonAttachmentFileTypes.PDFDokument:
                                     CommonMessageAttachmentDTO receivedAttachment = CommonMessageAttachmentDTO.FromSystemNetMailAttachment(att);
                                     if (receivedAttachment != null)
                                     {
@@ -610,11 +612,11 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                         if (currentMail.MailMimeContent.IsNullOrEmpty())//no content
                         {
                             //get content
-                            currentMail = this._medMsgService.GetFullMailById(currentMail.MailId, MedicalMessageTransportMethod.KVConenct);
+                            currentMail = this._medMsgService.GetFullMailById(currentMail.MailId, MedicalMessageTransportMethod.KVConnect);
                         }
                         // KIM_KVC_CommonMsg mails are ignored silently, while every other
                         // non-eArztbrief type gets a warning.
-                        if (currentMail.MailType == MedicalMessageServiceType.KV_eArztbrief)
+                        if (currentMail.MailType == MedicalMessageServiceType.eArztbrief)
                         {
                             BindEArztbriefToPatient(currentMail, ref patFragment, ref attachmentstoBind, ref absenderString);
                         }
@@ -682,7 +684,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                             break;
 
                         // get PDF's
-                        case CommonAttachmentFileTypes.PDF:
+                        case CommonAttachmentFileTypes.PDFDokument:
                             // PDFs whose name contains "Signaturpruef" are excluded, so only the
                             // remaining PDFs are bound to the patient.
                             if (!attachment.FileName.Contains("Signaturpruef"))

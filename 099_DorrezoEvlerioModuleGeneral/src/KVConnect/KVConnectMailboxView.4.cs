@@ -25,6 +25,8 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
     using Dorrezo.Evlerio.Beo.Common;
     using Dorrezo.Evlerio.Beo.ScheinManagement;
     using Dorrezo.Evlerio.Module.General.KIM_KVConnect;
+    using SR = Dorrezo.Evlerio.Module.General.SR;
+    using IPatientManagementService = Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService;
 
     public partial class KVConnectMailboxView : SubView
     {
@@ -74,7 +76,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                         
                         // The dialog is offered every candidate from the search, not only the one
                         // hit, so the user can confirm it or take over updated data.
-                        FindPatientFor_eABDialog form = new FindPatientFor_eABDialog(patientToFind, PatientsToAbgleichList,msg);          
+                        FindPatientFor_eABDialog form = new FindPatientFor_eABDialog(patientToFind, PatientsToAbgleichList, null, msg, null, null, false, true);          
                         DialogResult result = form.ShowDialog();       
                         if (result == DialogResult.OK)
                         {
@@ -115,7 +117,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                         string msg = "Die Patientendaten aus dem Arztbrief stimmen nicht genau mit dem gefunden Patienten überein. Bitte bestätigen Sie die Auswahl und übernehmen Sie ggf. aktualisierte Daten (sofern möglich - nur wenn noch kein Arzt-Patienten-Kontakt im Quartal stattgefunden hat).";
 
                         List<Patient> PatientsToAbgleichList = new List<Patient>(foundpatientsByKVK);
-                        FindPatientFor_eABDialog form = new FindPatientFor_eABDialog(patientToFind, PatientsToAbgleichList, msg);                        
+                        FindPatientFor_eABDialog form = new FindPatientFor_eABDialog(patientToFind, PatientsToAbgleichList, null, msg, null, null, false, true);                        
                         DialogResult result = form.ShowDialog();
                    
                         if (result == DialogResult.OK)
@@ -181,7 +183,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                         MessageBox.Show("Bitte Behandler auswählen für den die Auswahl der Anhänge anzuzeigen");
                         CareProviderSelectorDialog cpsd = new CareProviderSelectorDialog();
 
-                        cpsd.CostCenter = World.Instance.CurrentUser.GetLastLoginCostCenter();
+                        cpsd.CostCenter = this.currentCC;
                         cpsd.CareProviders = cp;
                         if(cpsd.ShowDialog() == DialogResult.OK) {
                             CareProviderID = cpsd.SelectedCareProviderUserId;
@@ -394,7 +396,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
         private static Schein GetScheinForCurrentQuarter(long PatientID, Quarter quarterToUse, IScheinManagementService scheinService)
         {
             Schein scheinToUse = null;
-            List<Schein> allScheine = scheinService.GetNonAccountedScheineByPatientID(PatientID);
+            List<Schein> allScheine = scheinService.GetNonAccountedScheineByPatientID(PatientID, null);
             if (allScheine != null && allScheine.Count > 0)
             {
                 // Find returns the first match in the order the service returned the Scheine; with
@@ -472,7 +474,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                     CareProvider cp = CareProvider.FindByID(octi.CareProviderId);
                     if (currentCps.Contains(cp))
                     {
-                        List<string> mails = this._kvConnectService.GetMailsForCareProvider(octi.CareProviderId, MailDirection.INBOUND);
+                        List<string> mails = this._kvConnectService.GetMailsForCareProvider(octi.CareProviderId, MailDirection.InBound);
                         this.BuildInbox(octi, mails, selectedNodeKey);
                     }
                 }

@@ -262,14 +262,14 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
 
             string mimeType = null;
             byte[] binaryFile = null;
-            CommonAttachmentFileTypes type = CommonAttachmentFileTypes.None;
+            CommonAttachmentFileTypes type = CommonAttachmentFileTypes.Unknown;
             if (e.Item.Tag is MimePart)
             {
                 MimePart mimepart = e.Item.Tag as MimePart;
                 if (mimepart != null)
                 {
                     type = GetFileTypeByMimetype(mimepart.ContentType, mimepart.ContentDisposition, mimepart.FileName);
-                    if (type == CommonAttachmentFileTypes.PDF)
+                    if (type == CommonAttachmentFileTypes.PDFDokument)
                     {
                         // mimeType receives the attachment file name here and is passed as the
                         // viewer's second argument.
@@ -291,7 +291,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                 if (attachment != null)
                 {
                     type = GetFileTypeByMimetype(attachment.ContentType, attachment.ContentDisposition);
-                    if (type == CommonAttachmentFileTypes.PDF)
+                    if (type == CommonAttachmentFileTypes.PDFDokument)
                     {
                         mimeType = attachment.Name;
                         // The stream may already have been read, for example when saving, so it is
@@ -312,10 +312,10 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
             }
 
             // Only PDFs are opened; other types and empty content do nothing on double-click.
-            if (type == CommonAttachmentFileTypes.PDF && !binaryFile.IsNullOrEmpty())
+            if (type == CommonAttachmentFileTypes.PDFDokument && !binaryFile.IsNullOrEmpty())
             {
                 PdfHandlingService sv = new PdfHandlingService();
-                sv.ShowPDFInAnyViewer(binaryFile, mimeType, forceToPdfViewer: false);
+                sv.ShowPDFInAnyViewer(binaryFile, mimeType, useInternal: false);
             }
         }
 
@@ -340,7 +340,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                         //Test if something went wrong and evaluate the error
                         if (status != null)
                         {
-                            if (status.MailStatus == MailSentStatus.OK)
+                            if (status.MailStatus == MailSentStatus.MailSent)
                             {
                                 this.Cursor = Cursors.Default;
                                 MessageBox.Show("Versand erfolgreich. Bitte rufen Sie zeitnah Ihr Postfach ab und stellen Sie sicher, dass alle benötigten Karten gesteckt und freigeschaltet sind.", "Erfolg", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -351,16 +351,16 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                 string descriptionForStatus = null;
                                 switch (status.MailStatus)
                                 {
-                                    case MailSentStatus.CannotIdentifyRecipient:
+                                    case MailSentStatus.UnknownReceiver:
                                         descriptionForStatus = "Der Empfänger kann nicht ermittelt werden.";
                                         break;
-                                    case MailSentStatus.InsufficientDetails:
+                                    case MailSentStatus.BadRequest:
                                         descriptionForStatus = "Unvollständige Angaben.";
                                         break;
                                     // Both the unspecific case and the default prefer the
                                     // service's AdditionalInformation and fall back to a fixed
                                     // text.
-                                    case MailSentStatus.UnspecifcError:
+                                    case MailSentStatus.ErrorOnSend:
                                         if (!string.IsNullOrEmpty(status.AdditionalInformation))
                                         {
                                             descriptionForStatus = status.AdditionalInformation;
@@ -370,7 +370,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                             descriptionForStatus = "(unspezifischer Versandfehler, keine weiteren Details verfügbar)";
                                         }
                                         break;
-                                    case MailSentStatus.NoEncryptionCertificateAvailable:
+                                    case MailSentStatus.MissingCertsForReceivers:
                                         descriptionForStatus = "Es sind nicht für alle Empfänger Verschlüsselungszertifikate verfügbar.";
                                         break;
                                     default:
@@ -456,7 +456,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                 DecryptEncryptStatus status = _kvConnectService.DecryptMailByID(kvMail.MailID, kvMail.CareProviderId, informedPasswort);
                                 // A successful decryption shows no message; only failures are
                                 // reported.
-                                if (status != DecryptEncryptStatus.OK)
+                                if (status != DecryptEncryptStatus.Decrypted)
                                 {
                                     string statusHint = null;
                                     switch (status)
@@ -464,7 +464,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                                         case DecryptEncryptStatus.CertificateIssue:
                                             statusHint = "Fehler mit dem Zertifikat (z.B. ungültig, abgelaufen)";
                                             break;
-                                        case DecryptEncryptStatus.NotEncrypted:
+                                        case DecryptEncryptStatus.MailsIsNotEncrypted:
                                             statusHint = "Die Nachricht war nicht verschlüsselt.";
                                             break;
                                         case DecryptEncryptStatus.InvalidPin:
@@ -644,7 +644,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                     {
                         // The bind-to-patient command is enabled only for received KIM Messenger
                         // mails. Selecting a mail also marks it as read.
-                        cmdBind.Enabled = commail.MailType == MedicalMessageServiceType.KIM_Messenger && commail.MedicalMailDirection == MailDirection.Receive;
+                        cmdBind.Enabled = commail.MailType == MedicalMessageServiceType.KIM_Messenger && commail.MedicalMailDirection == MailDirection.InBound;
                         PreviewMail(commail);
                         SetKIMMailToRead(commail);
                     }
@@ -658,7 +658,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                     KVConnectMail kVConMail = utArchivPreview.ActiveNode.Tag as KVConnectMail;
                     if (kVConMail != null)
                     {
-                        cmdBind.Enabled = kVConMail.KVCApplicationType == MedicalMessageServiceType.KIM_Messenger && kVConMail.Direction == MailDirection.Receive;
+                        cmdBind.Enabled = kVConMail.KVCApplicationType == MedicalMessageServiceType.KIM_Messenger && kVConMail.Direction == MailDirection.InBound;
                         PreviewMail(kVConMail);
                         SetMailToRead(kVConMail);
                     }

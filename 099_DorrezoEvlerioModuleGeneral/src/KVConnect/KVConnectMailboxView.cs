@@ -162,13 +162,13 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
 
             // Kaskadierender Menüpunkt KIM
             var getKIMOnlyBtn = getMsgMenu.AddItem("ribbon.button.kvconnect_mb_getmails_kim", "Nur KIM-Nachrichten abrufen");
-            getKIMOnlyBtn.SmallImage = Properties.Resources.GetMails16;
+            getKIMOnlyBtn.SmallImage = SR.GetMails16;
             getKIMOnlyBtn.LinkedCommand = UiService["KVConnect.Mailbox.GetKIM"];
             getKIMOnlyBtn.LinkedCommand.CommandHandler = OnGetKIMMailsClick;
 
             // Kaskadierender Menüpunkt KVC
             var getKVCOnlyBtn = getMsgMenu.AddItem("ribbon.button.kvconnect_mb_getmails_kvc", "Nur KVConnect-Nachrichten abrufen");
-            getKVCOnlyBtn.SmallImage = Properties.Resources.GetMails16;
+            getKVCOnlyBtn.SmallImage = SR.GetMails16;
             getKVCOnlyBtn.LinkedCommand = UiService["KVConnect.Mailbox.GetKVC"];
             getKVCOnlyBtn.LinkedCommand.CommandHandler = OnGetKVCMailsClick;
 
@@ -306,7 +306,7 @@ namespace Dorrezo.Evlerio.Module.General.KVConnect
                             // argument.
                             task = Task.Factory.StartNew(state =>
                             {
-                                return this._kvConnectService.GetMessagesFromServer2((CancellationToken)state, acti, true, useTestSystem);
+                                return this.GetMessagesFromServer2((CancellationToken)state, acti, true, useTestSystem);
                             }, token, TaskCreationOptions.LongRunning);
                         }
                         catch (AggregateException ae)
