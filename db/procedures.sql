@@ -7202,3 +7202,44 @@ END //
 
 DELIMITER ;
 
+
+DELIMITER //
+
+-- ---------------------------------------------------------------------------------------
+-- KIM accounts and a practice's KIM mails (issue 20: 099's KIM/KV-Connect mailbox through 008's
+-- MedicalMessageService and KIMService; 103 DataAccessKIM.GetKIMAccountInfos,
+-- GetKIMPraxisAccountInfos, GetMailsForCostCenterFromDB). The connector context columns stay
+-- empty (no connector context table); a mail's signed document and patient columns likewise.
+CREATE PROCEDURE kim_GetAccountInfos()
+BEGIN
+    SELECT a.KIMAccountID, a.CareProviderID, a.KIMMailBoxAddress, a.Passwort, a.AccountFriendlyName,
+        a.KIM_CM_DomainAddress, a.KIM_CM_HostnameOrIP, a.KIM_CM_PortPOP3, a.KIM_CM_PortSMTP,
+        a.RelaxServerCertificateValidation, a.ConnectorContextID, NULL AS ContextName, NULL AS MandantID,
+        NULL AS ClientSystemID, NULL AS WorkplaceID, NULL AS UserID
+        FROM KIMAccount a ORDER BY a.KIMAccountID;
+END //
+
+CREATE PROCEDURE kim_GetPraxisAccountInfos()
+BEGIN
+    SELECT a.KIMPraxisAccountID, a.CostCenterId, a.KIMMailBoxAddress, a.Passwort, a.AccountFriendlyName,
+        a.KIM_CM_DomainAddress, a.KIM_CM_HostnameOrIP, a.KIM_CM_PortPOP3, a.KIM_CM_PortSMTP,
+        a.RelaxServerCertificateValidation, a.ConnectorContextID, NULL AS ContextName, NULL AS MandantID,
+        NULL AS ClientSystemID, NULL AS WorkplaceID, NULL AS UserID
+        FROM KIMPraxisAccount a ORDER BY a.KIMPraxisAccountID;
+END //
+
+-- MailDirection 2 is both directions; the archive flag picks the inbox or the archive.
+CREATE PROCEDURE kim_GetMailsForCostCenter(IN CostCenterId BIGINT, IN MailDirection INT,
+    IN ArchiveFlag BOOLEAN, IN DateFrom DATETIME, IN DateUntil DATETIME)
+BEGIN
+    SELECT m.KIMMailID, m.CareProviderID, m.CostCenterId, m.MailTimeStamp, m.MailMimeContent,
+        m.MailDirection, m.MailIsRead, m.MailType, m.MIMEMsgID, m.PatientID, NULL AS SignedDocumentId,
+        NULL AS PatientDisplayName, NULL AS PatientBirthDate, m.SentViaPraxisAccount, m.IsInArchive,
+        m.ArchivingComment
+        FROM KIMMail m
+        WHERE m.CostCenterId = CostCenterId AND (MailDirection = 2 OR m.MailDirection = MailDirection)
+          AND m.IsInArchive = ArchiveFlag AND m.MailTimeStamp BETWEEN DateFrom AND DateUntil
+        ORDER BY m.MailTimeStamp DESC;
+END //
+
+DELIMITER ;

@@ -2766,3 +2766,52 @@ CREATE TABLE IF NOT EXISTS IvScheinDetail (
     PreventiveTherapy BOOLEAN NULL
 );
 
+
+-- KIM accounts of the care providers and of the practices (cost centers), and the KIM mails
+-- (103/src/KIM/DataAccessKIM.cs: GetKIMAccountsFromReader, GetKIMPraxisAccountsFromReader,
+-- GetMailsFromReader; issue 20: 099's KIM/KV-Connect mailbox lists them).
+CREATE TABLE IF NOT EXISTS KIMAccount (
+    KIMAccountID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CareProviderID BIGINT NOT NULL,
+    KIMMailBoxAddress VARCHAR(200) NULL,
+    Passwort VARCHAR(200) NULL,
+    AccountFriendlyName VARCHAR(200) NULL,
+    KIM_CM_DomainAddress VARCHAR(200) NULL,
+    KIM_CM_HostnameOrIP VARCHAR(200) NULL,
+    KIM_CM_PortPOP3 INT NULL,
+    KIM_CM_PortSMTP INT NULL,
+    RelaxServerCertificateValidation BOOLEAN NULL,
+    ConnectorContextID BIGINT NULL
+);
+
+CREATE TABLE IF NOT EXISTS KIMPraxisAccount (
+    KIMPraxisAccountID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CostCenterId BIGINT NOT NULL,
+    KIMMailBoxAddress VARCHAR(200) NULL,
+    Passwort VARCHAR(200) NULL,
+    AccountFriendlyName VARCHAR(200) NULL,
+    KIM_CM_DomainAddress VARCHAR(200) NULL,
+    KIM_CM_HostnameOrIP VARCHAR(200) NULL,
+    KIM_CM_PortPOP3 INT NULL,
+    KIM_CM_PortSMTP INT NULL,
+    RelaxServerCertificateValidation BOOLEAN NULL,
+    ConnectorContextID BIGINT NULL
+);
+
+CREATE TABLE IF NOT EXISTS KIMMail (
+    KIMMailID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CareProviderID BIGINT NOT NULL,
+    CostCenterId BIGINT NULL,
+    MailTimeStamp DATETIME NOT NULL,
+    MailMimeContent LONGBLOB NULL,
+    MailDirection INT NOT NULL,
+    MailIsRead BOOLEAN NOT NULL DEFAULT FALSE,
+    MailType INT NULL,
+    MIMEMsgID VARCHAR(400) NULL,
+    PatientID BIGINT NULL,
+    SentViaPraxisAccount BOOLEAN NOT NULL DEFAULT FALSE,
+    IsInArchive BOOLEAN NOT NULL DEFAULT FALSE,
+    ArchivingComment VARCHAR(1000) NULL,
+    KEY IX_KIMMail_CostCenter (CostCenterId),
+    KEY IX_KIMMail_CareProvider (CareProviderID)
+);
