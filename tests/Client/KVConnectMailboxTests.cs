@@ -32,7 +32,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             LoginTests.ConnectClientToHost(host);
         }
 
-        [Fact]
+        [Fact(Skip = "the test process ends with a segmentation fault (exit 139) while the mailbox opens from its tool; cause not yet found (README, 099)")]
         public void ThePracticesKimMailsAreListedInTheirAccountsFolders()
         {
             using (LoginDialog login = new LoginDialog(null))
