@@ -299,7 +299,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         /// <summary>The practice's entry type of a system type, added where there is none: its id and the id to remove afterwards (0 where it was there).</summary>
-        private static long[] PracticeEntryTypes(SystemEntryType type)
+        internal static long[] PracticeEntryTypes(SystemEntryType type)
         {
             using (DbContext db = new DbContext())
             {

@@ -123,6 +123,36 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         [Fact]
+        public void TheJournalDeletesAnOrderWithoutFindings()
+        {
+            const long costCenter = 987654401;
+            // 103 looks the order's record entry up under the practice's lab order entry type.
+            long[] entryTypes = DiagnosesServiceTests.PracticeEntryTypes(Dorrezo.Evlerio.Beo.Phr.SystemEntryType.LaborauftragsDetail);
+            RoundRobinServiceTests.Run("INSERT INTO Patient (PatientNumber, PatientGuid, OrganisationID, CostCenterId, Name, FirstName, BirthDate, Gender) "
+                + "SELECT 4711002, UUID(), o.PartyID, 0, 'Labjournal', 'Hans', '03041955', 1 FROM SecOrganisation o WHERE o.Token = 'TESTORG'");
+            using (LabServiceProxy proxy = _Host.Address(new LabServiceProxy { ServiceName = "LabService" }, "LabService"))
+            {
+                Laboratory lab = new Laboratory { Name = "Laborgemeinschaft", ShortKey = "LG", City = "Berlin", OrganisationID = 1, LabType = LabType.External_MB };
+                lab.LabID = proxy.SaveLab(lab);
+                long orderId = 0;
+                try
+                {
+                    orderId = proxy.SaveOrder(new Order { Lab = lab, CostCenterID = costCenter, CareProviderID = 1, AnforderungsIdent = "A-2",
+                        OrderDate = DateTime.Today, LANR = "123456789", AbrechnungsTyp = "K", Patient = new Dorrezo.Evlerio.Beo.PatientManagement.Patient { PatientID = PatientId("Labjournal") } });
+                    Order listed = proxy.LoadOrderList(new OrderSearchCriteria { CostCenterID = costCenter }).Single();
+                    proxy.DeleteOrder(listed);
+                    Assert.Empty(proxy.LoadOrderList(new OrderSearchCriteria { CostCenterID = costCenter }));
+                }
+                finally
+                {
+                    RoundRobinServiceTests.Run("CALL Lab_DeleteOrder(" + orderId + ")");
+                    proxy.DeleteLab(lab.LabID.Value);
+                    RoundRobinServiceTests.Run("DELETE FROM Patient WHERE Name = 'Labjournal'; DELETE FROM EntryType WHERE IdEntryType = " + entryTypes[1]);
+                }
+            }
+        }
+
+        [Fact]
         public void RejectsAFindingOfAnUnknownSatzart()
         {
             using (LabServiceProxy proxy = _Host.Address(new LabServiceProxy { ServiceName = "LabService" }, "LabService"))
@@ -147,10 +177,10 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             return finding;
         }
 
-        private static long PatientId()
+        private static long PatientId(string name = "Labimport")
         {
             using (Dorrezo.Common.Data.DbContext context = new Dorrezo.Common.Data.DbContext())
-            using (Dorrezo.Common.Data.DBCommandWrapper select = context.GetSqlStringCommandWrapper("SELECT PatientID FROM Patient WHERE Name = 'Labimport'"))
+            using (Dorrezo.Common.Data.DBCommandWrapper select = context.GetSqlStringCommandWrapper("SELECT PatientID FROM Patient WHERE Name = '" + name + "'"))
                 return Convert.ToInt64(context.ExecuteScalar(select));
         }
     }

@@ -91,7 +91,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
-        [Fact(Skip = "the host cannot serialize the IV Schein list it read (\"error generating the XML document\")")]
+        [Fact]
         public void AnIvScheinIsSavedAndReadBackWithItsDetails()
         {
             long patientId = DateTime.Now.Ticks % 1000000000 + 3000000000, participationId, detailId;

@@ -48,7 +48,11 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         /// The kind of the Schein; a Schein class that stands for one kind returns it fixed.
         /// </summary>
         public virtual Dorrezo.Evlerio.Beo.ScheinManagement.ScheinType GetScheinType() { return ScheinType; }
-        public virtual bool HasHZVContext { get; set; }
+        /// <summary>
+        /// Whether the Schein belongs to a care contract: only an IvSchein does, found from its
+        /// participation on the reader's side (so no setter, and no XML of it).
+        /// </summary>
+        public virtual bool HasHZVContext { get { return false; } }
         public virtual string InfoVermittlungsArt4105 { get; set; }
         public virtual bool InsuranceError { get; set; }
         public virtual Dorrezo.Evlerio.Beo.ScheinManagement.InsuranceHolder InsuranceHolder { get; set; }
