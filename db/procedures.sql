@@ -7202,3 +7202,164 @@ END //
 
 DELIMITER ;
 
+
+-- =======================================================================================
+-- Issue 21 (the rest): form diagnoses, the WHO catalogue, the patients of a cost center,
+-- coding rules and moving a Schein's content (tables at the end of schema.sql).
+-- =======================================================================================
+DELIMITER //
+
+-- A patient's diagnoses for a form (ScheinDiagnosisData.GetFormDiagnoses): those given at the
+-- visits of the patient's Scheine of the cost center, with the permanent diagnoses taken onto
+-- those Scheine where asked (continuous 1; their sureness and side as taken). The reader keeps
+-- those of the quarter of Date itself. The code's texts come '' where the row has none.
+CREATE PROCEDURE sp_GetFormDiagnoses(IN PatientId BIGINT, IN CostCenterId BIGINT,
+    IN WithContinuous BOOLEAN, IN `Date` DATETIME)
+BEGIN
+    SELECT c.custom_diagnosis_id, c.custom_diagnosis_text, sd.date AS `date`,
+        COALESCE(c.fk6001, '') AS fk6001, COALESCE(c.fk6100, '') AS fk6100,
+        COALESCE(c.fk6103, '') AS fk6103, COALESCE(c.fk6126, '') AS fk6126,
+        COALESCE(c.fk6127, '') AS fk6127, COALESCE(c.fk6128, '') AS fk6128,
+        COALESCE(c.fk6129, '') AS fk6129, COALESCE(c.fk6130, '') AS fk6130,
+        COALESCE(c.fk6131, '') AS fk6131, COALESCE(c.fk6132, '') AS fk6132,
+        COALESCE(c.fk6133, '') AS fk6133, c.accountable_diagnosis,
+        sd.schein_diagnosis_id AS diagnosis_id, sd.FK6003, sd.FK6004,
+        CAST(sd.continuous AS SIGNED) AS continuous, s.ScheinId AS schein_id
+        FROM ScheinDiagnosis sd
+        JOIN PatientVisit v ON v.IdPatientVisit = sd.patient_visit_id
+        JOIN Schein s ON s.ScheinId = v.IdSchein
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = sd.custom_diagnosis_id
+        WHERE s.PatientId = PatientId AND s.PraxisId = CostCenterId AND s.deleted = FALSE
+          AND sd.date IS NOT NULL
+    UNION ALL
+    SELECT c.custom_diagnosis_id, c.custom_diagnosis_text, cs.Date,
+        COALESCE(c.fk6001, ''), COALESCE(c.fk6100, ''), COALESCE(c.fk6103, ''),
+        COALESCE(c.fk6126, ''), COALESCE(c.fk6127, ''), COALESCE(c.fk6128, ''),
+        COALESCE(c.fk6129, ''), COALESCE(c.fk6130, ''), COALESCE(c.fk6131, ''),
+        COALESCE(c.fk6132, ''), COALESCE(c.fk6133, ''), c.accountable_diagnosis,
+        cs.ContinuousDiagnosisScheinId, cs.FK3674, cs.FK3675, 1, s.ScheinId
+        FROM ContinuousDiagnosisSchein cs
+        JOIN Schein s ON s.ScheinId = cs.ScheinId
+        JOIN ContinuousDiagnosis d ON d.continuous_diagnosis_id = cs.continuous_diagnosis_id
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = d.custom_diagnosis_id
+        WHERE WithContinuous AND s.PatientId = PatientId AND s.PraxisId = CostCenterId
+          AND s.deleted = FALSE
+    ORDER BY `date`, diagnosis_id;
+END //
+
+-- The WHO ICD catalogue, each entry after its parent (depth first), as GetWhoIcdCatalog hangs
+-- each row under the entry read before it; its first row (the one without parent) is the root.
+CREATE PROCEDURE sp_getWhoIcdCatalogue()
+BEGIN
+    WITH RECURSIVE tree AS (
+        SELECT w.WhoDiagnosisId, CAST(LPAD(w.WhoDiagnosisId, 20, '0') AS CHAR(2000)) AS SortPath
+            FROM WhoDiagnosis w WHERE w.ParentWhoDiagnosisId IS NULL
+        UNION ALL
+        SELECT w.WhoDiagnosisId, CONCAT(t.SortPath, '/', LPAD(w.WhoDiagnosisId, 20, '0'))
+            FROM WhoDiagnosis w JOIN tree t ON w.ParentWhoDiagnosisId = t.WhoDiagnosisId)
+    SELECT w.WhoDiagnosisId, w.ParentWhoDiagnosisId, w.Code, w.Name, w.Advice, w.Inclusive,
+        w.Exclusive, w.Date
+        FROM tree t JOIN WhoDiagnosis w ON w.WhoDiagnosisId = t.WhoDiagnosisId
+        ORDER BY t.SortPath;
+END //
+
+-- A patient's care provider in a cost center (SavePatientCareProvider): a new one where the id
+-- is 0, else the one of that id changed.
+CREATE PROCEDURE PM_SetPatientCareProvider(IN PatientcareProviderId BIGINT, IN UserId BIGINT,
+    IN PatientId BIGINT, IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN CareProviderNumber VARCHAR(20))
+BEGIN
+    IF COALESCE(PatientcareProviderId, 0) > 0 THEN
+        UPDATE PatientCareProvider p SET p.UserId = UserId, p.PatientId = PatientId,
+            p.CostCenterId = CostCenterId, p.CareProviderId = CareProviderId,
+            p.CareProviderNumber = CareProviderNumber
+            WHERE p.PatientcareProviderId = PatientcareProviderId;
+    ELSE
+        INSERT INTO PatientCareProvider (UserId, PatientId, CostCenterId, CareProviderId, CareProviderNumber)
+            VALUES (UserId, PatientId, CostCenterId, CareProviderId, CareProviderNumber);
+    END IF;
+END //
+
+-- The care-provider relations of a user, or all where the user id is 0.
+CREATE PROCEDURE PM_GetPatientCareProviderList(IN UserId BIGINT)
+BEGIN
+    SELECT p.PatientcareProviderId, p.UserId, p.PatientId, p.CostCenterId, p.CareProviderId,
+        COALESCE(p.CareProviderNumber, '') AS CareProviderNumber
+        FROM PatientCareProvider p WHERE UserId = 0 OR p.UserId = UserId
+        ORDER BY p.PatientcareProviderId;
+END //
+
+-- The patients related to a cost center, each once.
+CREATE PROCEDURE PM_GetPatientIdListByCostCenter(IN CostCenterId BIGINT)
+BEGIN
+    SELECT DISTINCT p.PatientId FROM PatientCareProvider p WHERE p.CostCenterId = CostCenterId
+        ORDER BY p.PatientId;
+END //
+
+-- Whether a coding rule holds for an item (a diagnosis's code, sureness and side, or a
+-- service's number) on a day on a Schein.
+CREATE FUNCTION CodingRuleHolds(ruleId BIGINT, scheinId BIGINT, code VARCHAR(20), isIcd BOOLEAN,
+    sureness INT, side INT, `day` DATETIME) RETURNS BOOLEAN
+BEGIN
+    RETURN EXISTS (SELECT 1 FROM CodingRule r WHERE r.CodingRuleId = ruleId
+        AND ((isIcd AND code LIKE r.IcdCode AND (r.FK6003 IS NULL OR r.FK6003 = sureness)
+                AND (r.FK6004 IS NULL OR r.FK6004 = side))
+            OR (NOT isIcd AND code = r.Gnr))
+        AND (r.ValidFrom IS NULL OR r.ValidFrom <= COALESCE(`day`, CURDATE()))
+        AND (r.ValidUntil IS NULL OR r.ValidUntil >= DATE(COALESCE(`day`, CURDATE())))
+        AND (r.WithoutIcdCode IS NULL OR NOT EXISTS (SELECT 1 FROM CodingRuleItem i
+            WHERE i.ScheinId = scheinId AND i.IsIcd AND i.Code LIKE r.WithoutIcdCode)));
+END //
+
+-- The coding-rule findings of a Schein's diagnoses and services (CheckCodingRulesOfSchein):
+-- each rule's status and text, the detail its item's code and the rule's text.
+CREATE PROCEDURE sp_CheckCodingRulesOfSchein(IN scheinid BIGINT)
+BEGIN
+    SELECT r.FehlerStatus, r.FehlerText, CONCAT(i.Code, ': ', r.Text) AS Text
+        FROM CodingRuleItem i JOIN CodingRule r
+            ON CodingRuleHolds(r.CodingRuleId, scheinid, i.Code, i.IsIcd, i.FK6003, i.FK6004, i.Day)
+        WHERE i.ScheinId = scheinid
+        ORDER BY i.Day, i.Code, r.CodingRuleId;
+END //
+
+-- The findings of one diagnosis (icdCode, ds, sl) or one service (gnr) about to be given on a
+-- Schein on a day (CheckCodingRulesOfDiagnosis/-OfLeistung; the other part is NULL).
+CREATE PROCEDURE sp_CheckCodingRulesOfIcdOrGnr(IN scheinid BIGINT, IN `date` DATETIME,
+    IN icdCode VARCHAR(20), IN ds INT, IN sl INT, IN gnr VARCHAR(20))
+BEGIN
+    SELECT r.FehlerStatus, r.FehlerText, CONCAT(COALESCE(icdCode, gnr), ': ', r.Text) AS Text
+        FROM CodingRule r
+        WHERE (icdCode IS NOT NULL AND CodingRuleHolds(r.CodingRuleId, scheinid, icdCode, TRUE, ds, sl, `date`))
+           OR (gnr IS NOT NULL AND CodingRuleHolds(r.CodingRuleId, scheinid, gnr, FALSE, NULL, NULL, `date`))
+        ORDER BY r.CodingRuleId;
+END //
+
+-- The visits of a Schein on the day of Date, by their start (GetPatientVisitByDateTime, which
+-- takes the last one before the time, else adds one).
+CREATE PROCEDURE sp_getpatientvisitbydate(IN `Date` DATETIME, IN IDSchein BIGINT)
+BEGIN
+    SELECT v.IdPatientVisit, v.StartTime, v.IdSchein FROM PatientVisit v
+        WHERE v.IdSchein = IDSchein AND DATE(v.StartTime) = DATE(`Date`)
+        ORDER BY v.StartTime, v.IdPatientVisit;
+END //
+
+-- The DMP documentations of a Schein moved onto another (MoveScheinContentToSchein).
+CREATE PROCEDURE SM_MoveDMPToSchein(IN sourceId BIGINT, IN destId BIGINT)
+BEGIN
+    UPDATE DmpDocumentation d SET d.ScheinId = destId WHERE d.ScheinId = sourceId;
+END //
+
+-- A Schein removed (RemoveSchein, after its content moved): its detail row (IvScheinDetail for
+-- an IV Schein), insurance holder and variant invoice recipients with it.
+CREATE PROCEDURE sp_RemoveSchein(IN ScheinId BIGINT)
+BEGIN
+    DELETE d FROM IvScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.IvScheinId
+        WHERE s.ScheinId = ScheinId AND s.ScheinType = 10;
+    DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId
+        WHERE s.ScheinId = ScheinId AND s.ScheinType <> 10;
+    DELETE h FROM InsuranceHolder h WHERE h.ScheinId = ScheinId;
+    DELETE r FROM SM_VariantInvoiceRecipient r WHERE r.ScheinID = ScheinId;
+    DELETE s FROM Schein s WHERE s.ScheinId = ScheinId;
+END //
+
+DELIMITER ;

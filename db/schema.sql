@@ -2766,3 +2766,62 @@ CREATE TABLE IF NOT EXISTS IvScheinDetail (
     PreventiveTherapy BOOLEAN NULL
 );
 
+
+-- ---------------------------------------------------------------------------------------
+-- Issue 21 (the rest): the care-provider relations of patients (103
+-- DataAccessPatientCareProvider: a patient cared for by a care provider in a cost center, as
+-- 069's user management saves them; the patients of a cost center are those related to it),
+-- the WHO ICD catalogue (103 DiagnosisData.GetWhoIcdCatalog: a tree, each entry under its
+-- parent; the catalogue's content is the practice's data) and the coding rules (103
+-- ScheinDiagnosisData.CheckCodingRulesOf*: a rule set, the practice's data, whose rules name an
+-- ICD code or a service and the message a Schein's matching diagnosis or service gets).
+CREATE TABLE IF NOT EXISTS PatientCareProvider (
+    PatientcareProviderId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    UserId BIGINT NOT NULL,
+    PatientId BIGINT NOT NULL,
+    CostCenterId BIGINT NOT NULL,
+    CareProviderId BIGINT NOT NULL,
+    CareProviderNumber VARCHAR(20) NULL,
+    KEY (CostCenterId),
+    KEY (UserId)
+);
+
+CREATE TABLE IF NOT EXISTS WhoDiagnosis (
+    WhoDiagnosisId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ParentWhoDiagnosisId BIGINT NULL,
+    Code VARCHAR(20) NOT NULL,
+    Name VARCHAR(500) NOT NULL,
+    Advice TEXT NULL,
+    Inclusive TEXT NULL,
+    Exclusive TEXT NULL,
+    Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    KEY (ParentWhoDiagnosisId)
+);
+
+-- A rule is about an ICD code (IcdCode, a LIKE pattern such as 'E11%'; where FK6003/FK6004 are
+-- given, only at that sureness/side) or a service number (Gnr); where WithoutIcdCode is given it
+-- holds only for a Schein without a diagnosis of that code (LIKE); ValidFrom/ValidUntil bound
+-- the days it holds. FehlerStatus is 'Fehler', 'Warnung' or 'Hinweis'; Text the rule's detail.
+CREATE TABLE IF NOT EXISTS CodingRule (
+    CodingRuleId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IcdCode VARCHAR(20) NULL,
+    FK6003 INT NULL,
+    FK6004 INT NULL,
+    Gnr VARCHAR(20) NULL,
+    WithoutIcdCode VARCHAR(20) NULL,
+    ValidFrom DATE NULL,
+    ValidUntil DATE NULL,
+    FehlerStatus VARCHAR(20) NOT NULL,
+    FehlerText VARCHAR(500) NOT NULL,
+    Text TEXT NOT NULL
+);
+
+-- The items of a Schein the coding rules look at: the diagnoses given at its visits (their
+-- code, sureness, side and day) and its services (their number and day).
+CREATE OR REPLACE VIEW CodingRuleItem AS
+    SELECT v.IdSchein AS ScheinId, c.fk6001 AS Code, TRUE AS IsIcd, sd.FK6003, sd.FK6004, sd.date AS Day
+        FROM ScheinDiagnosis sd
+        JOIN PatientVisit v ON v.IdPatientVisit = sd.patient_visit_id
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = sd.custom_diagnosis_id
+    UNION ALL
+    SELECT l.ScheinId, l.FK5001, FALSE, NULL, NULL, l.VergabeDatum FROM Leistung l WHERE l.Deleted = FALSE;

@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Web.Services.Protocols;
 using Dorrezo.Common.Data;
+using Dorrezo.Common.DataContainer;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Beo.Phr;
@@ -295,6 +296,115 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                         "; DELETE FROM PatientRecordEntry WHERE PatientId = " + patientId + "; DELETE FROM CustomDiagnosis WHERE mandator_id = 990001 AND fk6001 IN ('E11.90', 'I10.90')" +
                         "; DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = " + patientId +
                         "; DELETE FROM Schein WHERE PatientId = " + patientId + "; DELETE FROM Patient WHERE PatientID = " + patientId + "; DELETE FROM EntryType WHERE IdEntryType = " + entryTypes[1]);
+            }
+        }
+
+        [Fact]
+        public void AFormReadsThePatientsDiagnosesOfTheQuarterWithThePermanentOnesLast()
+        {
+            DateTime today = DateTime.Today;
+            long patientId, scheinId, visitId, permanentId;
+            using (DbContext db = new DbContext())
+            {
+                patientId = Convert.ToInt64(Sql(db, "INSERT INTO Patient (Name, FirstName, PatientNumber, PatientGuid, OrganisationID, CostCenterId) VALUES ('Formdiagnose', 'Erika', 0, UUID(), 0, 1); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                long detailId;
+                scheinId = new ScheinDataAccess(db).CreateSchein(new AmbulanteBehandlung { PatientId = patientId, CreationDate = today, SurgeryId = 1 }, out detailId);
+                visitId = Convert.ToInt64(Sql(db, "INSERT INTO PatientVisit (IdSchein, StartTime) VALUES (" + scheinId + ", CURDATE()); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                Func<string, string, long> own = (code, text) => Convert.ToInt64(Sql(db, "INSERT INTO CustomDiagnosis (mandator_id, patient_nr, fk6001, fk6100, custom_diagnosis_text, accountable_diagnosis) VALUES (990001, "
+                    + patientId + ", '" + code + "', 'Test " + code + "', '" + text + "', TRUE); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                // Given today and a year ago (another quarter), and a permanent diagnosis taken onto the Schein today.
+                Sql(db, "INSERT INTO ScheinDiagnosis (date, patient_visit_id, mandator_id, custom_diagnosis_id) VALUES (NOW(), " + visitId + ", 990001, " + own("J06.9", "Erkältung") + "), (NOW() - INTERVAL 1 YEAR, "
+                    + visitId + ", 990001, " + own("R05", "") + ")");
+                permanentId = Convert.ToInt64(Sql(db, "INSERT INTO ContinuousDiagnosis (FK3673, patient_nr, custom_diagnosis_id) VALUES ('I10.90', " + patientId + ", " + own("I10.90", "") + "); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                Sql(db, "INSERT INTO ContinuousDiagnosisSchein (continuous_diagnosis_id, ScheinId, Date) VALUES (" + permanentId + ", " + scheinId + ", NOW())");
+            }
+            try
+            {
+                using (var proxy = _Host.Address(new DiagnosesServiceProxy(), "Diagnoses"))
+                {
+                    FormDiagnosis[] read = proxy.GetFormDiagnoses(patientId, 1, true, today, true);
+                    Assert.Equal(new[] { "J06.9", "I10.90" }, read.Select(d => d.IcdCode));
+                    Assert.Equal(new[] { "Erkältung", "Test I10.90" }, read.Select(d => d.DiagnosisText));
+                    Assert.Equal(new[] { false, true }, read.Select(d => d.IsContinuous));
+                    Assert.Equal(new DateTime?[] { today, null }, read.Select(d => d.Date.HasValue ? d.Date.Value.Date : (DateTime?)null));
+                    Assert.Equal(new[] { "J06.9" }, proxy.GetFormDiagnoses(patientId, 1, false, today, true).Select(d => d.IcdCode));
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                    Sql(db, "DELETE FROM ScheinDiagnosis WHERE patient_visit_id = " + visitId + "; DELETE FROM ContinuousDiagnosisSchein WHERE ScheinId = " + scheinId
+                        + "; DELETE FROM ContinuousDiagnosis WHERE patient_nr = " + patientId + "; DELETE FROM CustomDiagnosis WHERE patient_nr = " + patientId + "; DELETE FROM PatientVisit WHERE IdSchein = " + scheinId
+                        + "; DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = " + patientId + "; DELETE FROM Schein WHERE PatientId = " + patientId + "; DELETE FROM Patient WHERE PatientID = " + patientId);
+            }
+        }
+
+        [Fact]
+        public void CodingRulesFindAScheinsDiagnosesAndServicesAndThePatientsOfTheCostCenter()
+        {
+            DateTime today = DateTime.Today;
+            long patientId, scheinId, visitId;
+            using (DbContext db = new DbContext())
+            {
+                patientId = Convert.ToInt64(Sql(db, "INSERT INTO Patient (Name, FirstName, PatientNumber, PatientGuid, OrganisationID, CostCenterId) VALUES ('Kodierregel', 'Max', 0, UUID(), 0, 1); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                long detailId;
+                scheinId = new ScheinDataAccess(db).CreateSchein(new AmbulanteBehandlung { PatientId = patientId, CreationDate = today, ValidFrom = today, SurgeryId = 1 }, out detailId);
+                visitId = Convert.ToInt64(Sql(db, "INSERT INTO PatientVisit (IdSchein, StartTime) VALUES (" + scheinId + ", NOW()); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                Sql(db, "INSERT INTO CodingRule (IcdCode, FK6003, FehlerStatus, FehlerText, Text) VALUES ('X91%', 1, 'Fehler', 'Testregel Kode', 'nur gesichert');"
+                    + "INSERT INTO CodingRule (Gnr, WithoutIcdCode, FehlerStatus, FehlerText, Text) VALUES ('99991', 'X92%', 'Warnung', 'Testregel Leistung', 'braucht X92');"
+                    + "INSERT INTO CustomDiagnosis (mandator_id, patient_nr, fk6001) VALUES (990001, " + patientId + ", 'X91.0');"
+                    + "INSERT INTO ScheinDiagnosis (date, patient_visit_id, mandator_id, FK6003, custom_diagnosis_id) VALUES (NOW(), " + visitId + ", 990001, 1, LAST_INSERT_ID());"
+                    + "INSERT INTO Leistung (ScheinId, VergabeDatum, FK5001) VALUES (" + scheinId + ", NOW(), '99991');"
+                    + "INSERT INTO PatientCareProvider (UserId, PatientId, CostCenterId, CareProviderId) VALUES (990001, " + patientId + ", 987654402, 1)");
+            }
+            try
+            {
+                using (var proxy = _Host.Address(new DiagnosesServiceProxy(), "Diagnoses"))
+                {
+                    long checkedId;
+                    ErrorMessage[] found = proxy.CheckCodingRulesOfSchein(scheinId, out checkedId);
+                    Assert.Equal(new[] { (int)ErrorSeverity.Error, (int)ErrorSeverity.Warning }, found.Select(m => (int)m.Serverity).OrderBy(v => v));
+                    Assert.Contains(found, m => m.Message.StartsWith("Testregel Kode") && m.AdditionalInfos[1] == "X91.0: nur gesichert");
+                    Assert.Single(proxy.CheckCodingRulesOfDiagnosis(scheinId, today, "X91.7", DiagnosticSureness.Assured, SideLocalization.None));
+                    Assert.Empty(proxy.CheckCodingRulesOfDiagnosis(scheinId, today, "X91.7", DiagnosticSureness.SuspicionOf, SideLocalization.None));
+                    Assert.Single(proxy.CheckCodingRulesOfLeistung(scheinId, today, "99991"));
+
+                    CodingRuleData row = proxy.GetCodingRulesOfAllPatients(987654402, (today.Month + 2) / 3 * 10000 + today.Year, "Fehler").Single();
+                    Assert.Equal("Kodierregel", row.Name);
+                    Assert.Equal(new[] { "Testregel Kode" }, row.ScheinCodingRules.Single().Messages.Select(m => (string)m.AdditionalInfos[0]));
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                    Sql(db, "DELETE FROM CodingRule WHERE FehlerText LIKE 'Testregel%'; DELETE FROM PatientCareProvider WHERE PatientId = " + patientId + "; DELETE FROM Leistung WHERE ScheinId = " + scheinId
+                        + "; DELETE FROM ScheinDiagnosis WHERE patient_visit_id = " + visitId + "; DELETE FROM CustomDiagnosis WHERE patient_nr = " + patientId + "; DELETE FROM PatientVisit WHERE IdSchein = " + scheinId
+                        + "; DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = " + patientId + "; DELETE FROM Schein WHERE PatientId = " + patientId + "; DELETE FROM Patient WHERE PatientID = " + patientId);
+            }
+        }
+
+        [Fact]
+        public void ACodingRuleOfAServiceHoldsNotOnAScheinWithTheCodeItNames()
+        {
+            long patientId = DateTime.Now.Ticks % 1000000000 + 6000000000, scheinId, visitId, detailId;
+            using (DbContext db = new DbContext())
+            {
+                scheinId = new ScheinDataAccess(db).CreateSchein(new AmbulanteBehandlung { PatientId = patientId, CreationDate = DateTime.Today, SurgeryId = 1 }, out detailId);
+                visitId = Convert.ToInt64(Sql(db, "INSERT INTO PatientVisit (IdSchein, StartTime) VALUES (" + scheinId + ", NOW()); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                Sql(db, "INSERT INTO CodingRule (Gnr, WithoutIcdCode, FehlerStatus, FehlerText, Text) VALUES ('99992', 'X92%', 'Warnung', 'Testregel Leistung', 'braucht X92');"
+                    + "INSERT INTO CustomDiagnosis (mandator_id, patient_nr, fk6001) VALUES (990001, " + patientId + ", 'X92.1');"
+                    + "INSERT INTO ScheinDiagnosis (date, patient_visit_id, mandator_id, custom_diagnosis_id) VALUES (NOW(), " + visitId + ", 990001, LAST_INSERT_ID())");
+            }
+            try
+            {
+                using (var proxy = _Host.Address(new DiagnosesServiceProxy(), "Diagnoses"))
+                    Assert.Empty(proxy.CheckCodingRulesOfLeistung(scheinId, DateTime.Today, "99992"));
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                    Sql(db, "DELETE FROM CodingRule WHERE FehlerText LIKE 'Testregel%'; DELETE FROM ScheinDiagnosis WHERE patient_visit_id = " + visitId + "; DELETE FROM CustomDiagnosis WHERE patient_nr = " + patientId
+                        + "; DELETE FROM PatientVisit WHERE IdSchein = " + scheinId + "; DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = " + patientId + "; DELETE FROM Schein WHERE PatientId = " + patientId);
             }
         }
 

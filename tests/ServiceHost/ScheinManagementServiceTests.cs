@@ -157,6 +157,55 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         [Fact]
+        public void MovingAScheinsContentTakesItsDiagnosesServicesAndDmpAndRemovesIt()
+        {
+            long patientId = DateTime.Now.Ticks % 1000000000 + 5000000000, detailId, sourceId, destinationId, customId;
+            using (DbContext db = new DbContext())
+            {
+                ScheinDataAccess scheine = new ScheinDataAccess(db);
+                sourceId = scheine.CreateSchein(new AmbulanteBehandlung { PatientId = patientId, FK4101 = 22024, CreationDate = new DateTime(2024, 5, 6),
+                    InsuranceHolder = new InsuranceHolder { Name = "Muster" } }, out detailId);
+                destinationId = scheine.CreateSchein(new AmbulanteBehandlung { PatientId = patientId, FK4101 = 22024, CreationDate = new DateTime(2024, 5, 6) }, out detailId);
+                customId = Convert.ToInt64(Sql(db, "INSERT INTO CustomDiagnosis (mandator_id, fk6001, patient_nr) VALUES (990001, 'J06.9', " + patientId + "); SELECT LAST_INSERT_ID()"));
+                Sql(db, "INSERT INTO PatientVisit (IdSchein, StartTime) VALUES (" + sourceId + ", '2024-05-06 09:30'), (" + destinationId + ", '2024-05-06 08:00');"
+                    + "INSERT INTO ScheinDiagnosis (date, patient_visit_id, mandator_id, custom_diagnosis_id) SELECT '2024-05-06 09:30', IdPatientVisit, 990001, " + customId + " FROM PatientVisit WHERE IdSchein = " + sourceId + ";"
+                    + "INSERT INTO Leistung (ScheinId, VergabeDatum, FK5001) VALUES (" + sourceId + ", '2024-05-06', '03000');"
+                    + "INSERT INTO DmpDocumentation (DmpPatientParticipationId, ScheinId) VALUES (0, " + sourceId + ")");
+            }
+            try
+            {
+                using (ScheinManagementServiceProxy proxy = _Host.Address(new ScheinManagementServiceProxy(), "ScheinManagement"))
+                {
+                    proxy.MoveScheinContentToSchein(patientId, sourceId, destinationId);
+                    Assert.Null(proxy.GetScheinById(sourceId));
+                    Assert.Equal(new[] { destinationId }, proxy.GetAllScheineOfPatient(patientId, true, ScheinDataToLoad.InsuranceHolder).Select(s => s.ScheinId));
+                }
+                using (DbContext db = new DbContext())
+                {
+                    // The diagnosis stands at a visit of the destination now (one added at its time), as do the service and the DMP documentation.
+                    Assert.Equal("2024-05-06 09:30", Sql(db, "SELECT DATE_FORMAT(v.StartTime, '%Y-%m-%d %H:%i') FROM ScheinDiagnosis d JOIN PatientVisit v ON v.IdPatientVisit = d.patient_visit_id WHERE v.IdSchein = " + destinationId));
+                    Assert.Equal(2L, Convert.ToInt64(Sql(db, "SELECT (SELECT COUNT(*) FROM Leistung WHERE ScheinId = " + destinationId + ") + (SELECT COUNT(*) FROM DmpDocumentation WHERE ScheinId = " + destinationId + ")")));
+                    Assert.Equal(0L, Convert.ToInt64(Sql(db, "SELECT COUNT(*) FROM InsuranceHolder WHERE ScheinId = " + sourceId)));
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                    Sql(db, "DELETE d FROM ScheinDiagnosis d JOIN PatientVisit v ON v.IdPatientVisit = d.patient_visit_id WHERE v.IdSchein IN (" + sourceId + ", " + destinationId + ");"
+                        + "DELETE FROM PatientVisit WHERE IdSchein IN (" + sourceId + ", " + destinationId + "); DELETE FROM CustomDiagnosis WHERE custom_diagnosis_id = " + customId + ";"
+                        + "DELETE FROM Leistung WHERE ScheinId IN (" + sourceId + ", " + destinationId + "); DELETE FROM DmpDocumentation WHERE ScheinId IN (" + sourceId + ", " + destinationId + ");"
+                        + "DELETE FROM InsuranceHolder WHERE ScheinId = " + sourceId + "; DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = " + patientId
+                        + "; DELETE FROM Schein WHERE PatientId = " + patientId);
+            }
+        }
+
+        private static object Sql(DbContext db, string sql)
+        {
+            using (DBCommandWrapper cmd = db.GetSqlStringCommandWrapper(sql))
+                return db.ExecuteScalar(cmd);
+        }
+
+        [Fact]
         public void ASaveWithoutScheinIsRefused()
         {
             using (ScheinManagementServiceProxy proxy = _Host.Address(new ScheinManagementServiceProxy(), "ScheinManagement"))
