@@ -373,6 +373,9 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     Assert.Equal("Kodierregel", row.Name);
                     Assert.Equal(new[] { "Testregel Kode" }, row.ScheinCodingRules.Single().Messages.Select(m => (string)m.AdditionalInfos[0]));
                 }
+                // 069's AKR activation walks the same patients through 105's service.
+                using (var patients = _Host.Address(new Dorrezo.Evlerio.Services.Legacy.Contract.Patients.PatientManagementServiceProxy(), "PatientManagementService"))
+                    Assert.Equal(new[] { patientId }, patients.GetPatientIdListByCostCenter(987654402));
             }
             finally
             {
@@ -405,6 +408,35 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 using (DbContext db = new DbContext())
                     Sql(db, "DELETE FROM CodingRule WHERE FehlerText LIKE 'Testregel%'; DELETE FROM ScheinDiagnosis WHERE patient_visit_id = " + visitId + "; DELETE FROM CustomDiagnosis WHERE patient_nr = " + patientId
                         + "; DELETE FROM PatientVisit WHERE IdSchein = " + scheinId + "; DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = " + patientId + "; DELETE FROM Schein WHERE PatientId = " + patientId);
+            }
+        }
+
+        [Fact]
+        public void TheWhoCatalogueIsReadAsATree()
+        {
+            long root, chapter;
+            using (DbContext db = new DbContext())
+            {
+                // Under the catalogue's root where the practice has one, else under a root of the test's.
+                object existing = Sql(db, "SELECT MIN(WhoDiagnosisId) FROM WhoDiagnosis WHERE ParentWhoDiagnosisId IS NULL");
+                root = existing is DBNull ? Convert.ToInt64(Sql(db, "INSERT INTO WhoDiagnosis (Code, Name) VALUES ('TEST', 'Testkatalog'); SELECT LAST_INSERT_ID()")) : Convert.ToInt64(existing);
+                chapter = Convert.ToInt64(Sql(db, "INSERT INTO WhoDiagnosis (ParentWhoDiagnosisId, Code, Name) VALUES (" + root + ", 'X90-X99', 'Testkapitel'); SELECT LAST_INSERT_ID()"));
+                Sql(db, "INSERT INTO WhoDiagnosis (ParentWhoDiagnosisId, Code, Name, Inclusive) VALUES (" + chapter + ", 'X90', 'Testbronchitis', 'Testhusten')");
+            }
+            try
+            {
+                using (var proxy = _Host.Address(new DiagnosesServiceProxy(), "Diagnoses"))
+                {
+                    WhoDiagnosis catalogue = proxy.GetWhoIcdCatalog();
+                    Assert.Equal(root, catalogue.WhoDiagnosisId.Value);
+                    WhoDiagnosis code = catalogue.ChildWhoDiagnoses.Single(c => c.WhoDiagnosisId == chapter).ChildWhoDiagnoses.Single();
+                    Assert.Equal(new[] { "X90", "Testbronchitis", "Testhusten" }, new[] { code.Code, code.Name, code.Inclusive });
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                    Sql(db, "DELETE FROM WhoDiagnosis WHERE ParentWhoDiagnosisId = " + chapter + " OR WhoDiagnosisId = " + chapter + " OR Code = 'TEST'");
             }
         }
 
