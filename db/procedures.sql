@@ -7202,3 +7202,28 @@ END //
 
 DELIMITER ;
 
+
+-- ---------------------------------------------------------------------------------------
+-- Patients by a search text (issue 20: 103 DataAccessPatient.FindPatientDS through 105's
+-- FindPatientDS; 049's SearchPatients, 017's payment dialog reads PatientID, PatientNumber, Name
+-- and FirstName): the cost center's patients (any, where none is given) whose name, first name
+-- or birth name begins with the text or whose patient number or birth date it is; ColumnList,
+-- where given, names the columns searched (as sp_GetDailyStatisticPatients reads it).
+DELIMITER //
+
+DROP PROCEDURE IF EXISTS sp_FindPatient //
+CREATE PROCEDURE sp_FindPatient(IN CostCenterID BIGINT, IN SearchString VARCHAR(255), IN ColumnList VARCHAR(255))
+BEGIN
+    SELECT p.PatientID, p.PatientNumber, p.Name, p.FirstName, p.BirthDate, p.Gender, p.CostCenterId
+        FROM Patient p
+        WHERE (CostCenterID IS NULL OR CostCenterID <= 0 OR p.CostCenterId = CostCenterID)
+          AND (SearchString IS NULL OR SearchString = ''
+               OR (COALESCE(FIND_IN_SET('Name', ColumnList), 1) > 0 AND p.Name LIKE CONCAT(SearchString, '%'))
+               OR (COALESCE(FIND_IN_SET('FirstName', ColumnList), 1) > 0 AND p.FirstName LIKE CONCAT(SearchString, '%'))
+               OR (COALESCE(FIND_IN_SET('BirthName', ColumnList), 1) > 0 AND p.BirthName LIKE CONCAT(SearchString, '%'))
+               OR (COALESCE(FIND_IN_SET('PatientNumber', ColumnList), 1) > 0 AND CAST(p.PatientNumber AS CHAR) = SearchString)
+               OR (COALESCE(FIND_IN_SET('BirthDate', ColumnList), 1) > 0 AND p.BirthDate = SearchString))
+        ORDER BY p.Name, p.FirstName, p.PatientID;
+END //
+
+DELIMITER ;

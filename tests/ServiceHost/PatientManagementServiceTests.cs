@@ -41,6 +41,21 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 Assert.Equal(GenderDef.Female, read.Gender);
             }
         }
+
+        /// <summary>The search the payment dialog runs (FindPatientDS, sp_FindPatient): by the name's beginning, in the columns the list names.</summary>
+        [Fact]
+        public void FindsPatientsByTheBeginningOfTheNameInTheListedColumns()
+        {
+            string name = "Suche" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (PatientManagementServiceProxy proxy = _Host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+            {
+                Patient created = proxy.CreateNewPatient(new Patient { Name = name, FirstName = "Erika", BirthDate = "01.02.1970", Gender = GenderDef.Female });
+
+                System.Data.DataRow found = proxy.FindPatientDS(0, null, name.Substring(0, 10)).Tables[0].Rows.Cast<System.Data.DataRow>().Single();
+                Assert.Equal(new object[] { created.PatientID, name, "Erika" }, new[] { found["PatientID"], found["Name"], found["FirstName"] });
+                Assert.Empty(proxy.FindPatientDS(0, "FirstName,BirthName", name).Tables[0].Rows);
+            }
+        }
     }
 
     /// <summary>
