@@ -7227,3 +7227,57 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- The contracts a patient refused in a cost center (103 HausarztPlusDataAccess; 049's contract
+-- view reads them as the record opens): HA and S3C alike, a refusal deleted by its contract,
+-- patient and cost center.
+DELIMITER //
+
+DROP PROCEDURE IF EXISTS HA_GetDeniedContracts //
+CREATE PROCEDURE HA_GetDeniedContracts(IN PatientId BIGINT, IN CostCenterId BIGINT)
+BEGIN
+    SELECT d.IdentifyingName, d.PatientId, d.DateOfDenial, d.CostCenterId FROM HA_DeniedContract d
+        WHERE d.PatientId = PatientId AND d.CostCenterId = CostCenterId ORDER BY d.DateOfDenial;
+END //
+
+DROP PROCEDURE IF EXISTS HA_CreateDeniedContract //
+CREATE PROCEDURE HA_CreateDeniedContract(IN IdentifyingName VARCHAR(100), IN PatientId BIGINT,
+    IN DateOfDenial DATETIME, IN CostCenterId BIGINT)
+BEGIN
+    INSERT INTO HA_DeniedContract (IdentifyingName, PatientId, DateOfDenial, CostCenterId)
+        VALUES (IdentifyingName, PatientId, DateOfDenial, CostCenterId);
+END //
+
+DROP PROCEDURE IF EXISTS HA_DeleteDeniedContract //
+CREATE PROCEDURE HA_DeleteDeniedContract(IN IdentifyingName VARCHAR(100), IN PatientId BIGINT,
+    IN DateOfDenial DATETIME, IN CostCenterId BIGINT)
+BEGIN
+    DELETE d FROM HA_DeniedContract d WHERE d.IdentifyingName = IdentifyingName
+        AND d.PatientId = PatientId AND d.CostCenterId = CostCenterId;
+END //
+
+DROP PROCEDURE IF EXISTS S3C_GetDeniedContracts //
+CREATE PROCEDURE S3C_GetDeniedContracts(IN PatientId BIGINT, IN CostCenterId BIGINT)
+BEGIN
+    SELECT d.IdentifyingName, d.PatientId, d.DateOfDenial, d.CostCenterId FROM S3C_DeniedContract d
+        WHERE d.PatientId = PatientId AND d.CostCenterId = CostCenterId ORDER BY d.DateOfDenial;
+END //
+
+DROP PROCEDURE IF EXISTS S3C_CreateDeniedContract //
+CREATE PROCEDURE S3C_CreateDeniedContract(IN IdentifyingName VARCHAR(100), IN PatientId BIGINT,
+    IN DateOfDenial DATETIME, IN CostCenterId BIGINT)
+BEGIN
+    INSERT INTO S3C_DeniedContract (IdentifyingName, PatientId, DateOfDenial, CostCenterId)
+        VALUES (IdentifyingName, PatientId, DateOfDenial, CostCenterId);
+END //
+
+DROP PROCEDURE IF EXISTS S3C_DeleteDeniedContract //
+CREATE PROCEDURE S3C_DeleteDeniedContract(IN IdentifyingName VARCHAR(100), IN PatientId BIGINT,
+    IN DateOfDenial DATETIME, IN CostCenterId BIGINT)
+BEGIN
+    DELETE d FROM S3C_DeniedContract d WHERE d.IdentifyingName = IdentifyingName
+        AND d.PatientId = PatientId AND d.CostCenterId = CostCenterId;
+END //
+
+DELIMITER ;

@@ -2766,3 +2766,22 @@ CREATE TABLE IF NOT EXISTS IvScheinDetail (
     PreventiveTherapy BOOLEAN NULL
 );
 
+
+-- A patient's refusal of a GP-centred (HA) or S3C contract in a cost center (103
+-- HausarztPlusDataAccess: GetDeniedContracts, which 049's contract view reads when a record
+-- opens, CreateDeniedContract, DeleteDeniedContract).
+CREATE TABLE IF NOT EXISTS HA_DeniedContract (
+    IdentifyingName VARCHAR(100) NOT NULL,
+    PatientId BIGINT NOT NULL,
+    DateOfDenial DATETIME NULL,
+    CostCenterId BIGINT NOT NULL,
+    KEY (PatientId, CostCenterId)
+);
+
+CREATE TABLE IF NOT EXISTS S3C_DeniedContract (
+    IdentifyingName VARCHAR(100) NOT NULL,
+    PatientId BIGINT NOT NULL,
+    DateOfDenial DATETIME NULL,
+    CostCenterId BIGINT NOT NULL,
+    KEY (PatientId, CostCenterId)
+);
