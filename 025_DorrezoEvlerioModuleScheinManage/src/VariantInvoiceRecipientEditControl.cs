@@ -24,9 +24,10 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             _Grid.PropertyValueChanged += (s, e) => ThrowContentChanged(this, EventArgs.Empty);
         }
 
+        /// <summary>Where there is none (a patient without a default recipient), a fresh one not yet bound to a patient.</summary>
         public override void Init(VariantInvoiceRecipient beoData)
         {
-            _BeoData = beoData;
+            _BeoData = beoData ?? new VariantInvoiceRecipient();
             _Grid.SelectedObject = beoData;
         }
 

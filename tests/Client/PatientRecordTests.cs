@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -7,6 +8,7 @@ using Dorrezo.Common.Modules.Configuration;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Common;
+using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.General;
@@ -35,7 +37,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             LoginTests.ConnectClientToHost(host);
         }
 
-        [Fact(Skip = "opening the record: CollapsibleCAVE's designer image list finds no images in its empty resx (README, 049)")]
+        [Fact(Skip = "the record opens (with the cost center rows and Accounting module of branch cc); its save refuses the fee exemption date the view sets (README, 049)")]
         public void APatientIsFoundOrCreatedOpenedSavedAndReadBack()
         {
             using (LoginDialog login = new LoginDialog(null))
@@ -46,6 +48,20 @@ namespace Dorrezo.Evlerio.Tests.Client
             typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, new VersionContentManager(clientType));
             ModulesConfigurationSection section = (ModulesConfigurationSection) typeof(ClientStartTests)
                 .GetMethod("ReadModuleList", Static).Invoke(null, null);
+            // A message or error the record shows in a modal dialog is taken down and fails the test.
+            List<string> errors = new List<string>();
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    UnhandledExceptionDialog error = open as UnhandledExceptionDialog;
+                    FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    errors.Add(error != null && error.DisplayedException != null ? error.DisplayedException.ToString() : open.Text + ": " + (text != null ? text.GetValue(open) : null));
+                    open.Close();
+                }
+            };
+            closer.Start();
             try
             {
                 AppRuntime.StartModules(section);
@@ -73,12 +89,14 @@ namespace Dorrezo.Evlerio.Tests.Client
                 Dorrezo.Common.Services.ServiceManager.GetService<IUIService>()["Patient.RootData.Save"].Execute(null);
                 Application.DoEvents();
 
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
                 Patient read = patients.GetPatientByID(found.PatientID, AppRuntime.MainWindow);
                 Assert.Equal(new[] { name, "Jana", "Lübeck" }, new[] { read.Name, read.FirstName, read.City });
             }
             finally
             {
                 AppRuntime.Shutdown();
+                closer.Dispose();
             }
         }
 

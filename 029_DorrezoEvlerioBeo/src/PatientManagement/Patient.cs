@@ -141,10 +141,15 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         /// </summary>
         public virtual string GetCityforDynforms(bool isUdt, int maxlength) => CutForDynForms(string.Join(" ", new[] { ZipCode, City }.Where(x => !string.IsNullOrEmpty(x))), maxlength);
         private static string CutForDynForms(string text, int maxLength) => text == null ? string.Empty : text.Length > maxLength ? text.Substring(0, maxLength) : text;
-        /// <summary>The patient's exemption for the cost center (from ExemptionList), or null.</summary>
+        /// <summary>
+        /// The patient's exemption for the cost center (from ExemptionList); where it has none yet, a new
+        /// one of that cost center (049's save checks and views fill it in, 049's
+        /// UpdateCurrentPatientExemptions puts it into the list).
+        /// </summary>
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.Exemption GetExemptionForCostCenter(long costCenterId)
         {
-            return ExemptionList == null ? null : ExemptionList.Find(e => e != null && e.CostCenterID == costCenterId);
+            return (ExemptionList == null ? null : ExemptionList.Find(e => e != null && e.CostCenterID == costCenterId))
+                ?? new Dorrezo.Evlerio.Beo.PatientManagement.Exemption(costCenterId) { PatientID = PatientID };
         }
         /// <summary>The insurance kind of the patient's card (KVK.GetInsuranceType); NoInformation without a card.</summary>
         public virtual InsuranceTypes GetInsuranceType()
