@@ -8335,3 +8335,82 @@ END //
 
 DELIMITER ;
 
+-- ---------------------------------------------------------------------------------------
+-- Patients by a search text (issue 20: 103 DataAccessPatient.FindPatientDS through 105's
+-- FindPatientDS; 049's SearchPatients, 017's payment dialog reads PatientID, PatientNumber, Name
+-- and FirstName): the cost center's patients (any, where none is given) whose name, first name
+-- or birth name begins with the text or whose patient number or birth date it is; ColumnList,
+-- where given, names the columns searched (as sp_GetDailyStatisticPatients reads it).
+DELIMITER //
+
+DROP PROCEDURE IF EXISTS sp_FindPatient //
+CREATE PROCEDURE sp_FindPatient(IN CostCenterID BIGINT, IN SearchString VARCHAR(255), IN ColumnList VARCHAR(255))
+BEGIN
+    SELECT p.PatientID, p.PatientNumber, p.Name, p.FirstName, p.BirthDate, p.Gender, p.CostCenterId
+        FROM Patient p
+        WHERE (CostCenterID IS NULL OR CostCenterID <= 0 OR p.CostCenterId = CostCenterID)
+          AND (SearchString IS NULL OR SearchString = ''
+               OR (COALESCE(FIND_IN_SET('Name', ColumnList), 1) > 0 AND p.Name LIKE CONCAT(SearchString, '%'))
+               OR (COALESCE(FIND_IN_SET('FirstName', ColumnList), 1) > 0 AND p.FirstName LIKE CONCAT(SearchString, '%'))
+               OR (COALESCE(FIND_IN_SET('BirthName', ColumnList), 1) > 0 AND p.BirthName LIKE CONCAT(SearchString, '%'))
+               OR (COALESCE(FIND_IN_SET('PatientNumber', ColumnList), 1) > 0 AND CAST(p.PatientNumber AS CHAR) = SearchString)
+               OR (COALESCE(FIND_IN_SET('BirthDate', ColumnList), 1) > 0 AND p.BirthDate = SearchString))
+        ORDER BY p.Name, p.FirstName, p.PatientID;
+END //
+
+DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- The contracts a patient refused in a cost center (103 HausarztPlusDataAccess; 049's contract
+-- view reads them as the record opens): HA and S3C alike, a refusal deleted by its contract,
+-- patient and cost center.
+DELIMITER //
+
+DROP PROCEDURE IF EXISTS HA_GetDeniedContracts //
+CREATE PROCEDURE HA_GetDeniedContracts(IN PatientId BIGINT, IN CostCenterId BIGINT)
+BEGIN
+    SELECT d.IdentifyingName, d.PatientId, d.DateOfDenial, d.CostCenterId FROM HA_DeniedContract d
+        WHERE d.PatientId = PatientId AND d.CostCenterId = CostCenterId ORDER BY d.DateOfDenial;
+END //
+
+DROP PROCEDURE IF EXISTS HA_CreateDeniedContract //
+CREATE PROCEDURE HA_CreateDeniedContract(IN IdentifyingName VARCHAR(100), IN PatientId BIGINT,
+    IN DateOfDenial DATETIME, IN CostCenterId BIGINT)
+BEGIN
+    INSERT INTO HA_DeniedContract (IdentifyingName, PatientId, DateOfDenial, CostCenterId)
+        VALUES (IdentifyingName, PatientId, DateOfDenial, CostCenterId);
+END //
+
+DROP PROCEDURE IF EXISTS HA_DeleteDeniedContract //
+CREATE PROCEDURE HA_DeleteDeniedContract(IN IdentifyingName VARCHAR(100), IN PatientId BIGINT,
+    IN DateOfDenial DATETIME, IN CostCenterId BIGINT)
+BEGIN
+    DELETE d FROM HA_DeniedContract d WHERE d.IdentifyingName = IdentifyingName
+        AND d.PatientId = PatientId AND d.CostCenterId = CostCenterId;
+END //
+
+DROP PROCEDURE IF EXISTS S3C_GetDeniedContracts //
+CREATE PROCEDURE S3C_GetDeniedContracts(IN PatientId BIGINT, IN CostCenterId BIGINT)
+BEGIN
+    SELECT d.IdentifyingName, d.PatientId, d.DateOfDenial, d.CostCenterId FROM S3C_DeniedContract d
+        WHERE d.PatientId = PatientId AND d.CostCenterId = CostCenterId ORDER BY d.DateOfDenial;
+END //
+
+DROP PROCEDURE IF EXISTS S3C_CreateDeniedContract //
+CREATE PROCEDURE S3C_CreateDeniedContract(IN IdentifyingName VARCHAR(100), IN PatientId BIGINT,
+    IN DateOfDenial DATETIME, IN CostCenterId BIGINT)
+BEGIN
+    INSERT INTO S3C_DeniedContract (IdentifyingName, PatientId, DateOfDenial, CostCenterId)
+        VALUES (IdentifyingName, PatientId, DateOfDenial, CostCenterId);
+END //
+
+DROP PROCEDURE IF EXISTS S3C_DeleteDeniedContract //
+CREATE PROCEDURE S3C_DeleteDeniedContract(IN IdentifyingName VARCHAR(100), IN PatientId BIGINT,
+    IN DateOfDenial DATETIME, IN CostCenterId BIGINT)
+BEGIN
+    DELETE d FROM S3C_DeniedContract d WHERE d.IdentifyingName = IdentifyingName
+        AND d.PatientId = PatientId AND d.CostCenterId = CostCenterId;
+END //
+
+DELIMITER ;
+

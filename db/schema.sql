@@ -3189,3 +3189,22 @@ CREATE OR REPLACE VIEW CodingRuleItem AS
     UNION ALL
     SELECT l.ScheinId, l.FK5001, FALSE, NULL, NULL, l.VergabeDatum FROM Leistung l WHERE l.Deleted = FALSE;
 
+-- A patient's refusal of a GP-centred (HA) or S3C contract in a cost center (103
+-- HausarztPlusDataAccess: GetDeniedContracts, which 049's contract view reads when a record
+-- opens, CreateDeniedContract, DeleteDeniedContract).
+CREATE TABLE IF NOT EXISTS HA_DeniedContract (
+    IdentifyingName VARCHAR(100) NOT NULL,
+    PatientId BIGINT NOT NULL,
+    DateOfDenial DATETIME NULL,
+    CostCenterId BIGINT NOT NULL,
+    KEY (PatientId, CostCenterId)
+);
+
+CREATE TABLE IF NOT EXISTS S3C_DeniedContract (
+    IdentifyingName VARCHAR(100) NOT NULL,
+    PatientId BIGINT NOT NULL,
+    DateOfDenial DATETIME NULL,
+    CostCenterId BIGINT NOT NULL,
+    KEY (PatientId, CostCenterId)
+);
+
