@@ -7202,3 +7202,21 @@ END //
 
 DELIMITER ;
 
+
+DELIMITER //
+
+-- The users' cost center relations (038 SecurityService.GetWorld, table "CostCenterUser").
+DROP PROCEDURE IF EXISTS SEC_GetCostCenterUsers //
+CREATE PROCEDURE SEC_GetCostCenterUsers()
+BEGIN
+    SELECT r.* FROM SecCostCenterUser r ORDER BY r.CostCenterID, r.UserID;
+END //
+
+-- The care providers' billing at the cost centers (038 SecurityService.GetWorld, table "AccountInfo").
+DROP PROCEDURE IF EXISTS SEC_GetAccountInfos //
+CREATE PROCEDURE SEC_GetAccountInfos()
+BEGIN
+    SELECT a.* FROM SecAccountInfo a ORDER BY a.CostCenterID, a.CareProviderID, a.AccountingMode;
+END //
+
+DELIMITER ;

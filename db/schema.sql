@@ -2766,3 +2766,27 @@ CREATE TABLE IF NOT EXISTS IvScheinDetail (
     PreventiveTherapy BOOLEAN NULL
 );
 
+
+-- A user's access to a cost center (038 CostCenterUserRelation(DataRow), the world's
+-- "CostCenterUser" rows): which billing kinds the user may bill there. The user's cost centers,
+-- of which 069's ribbon combo selects one at the start, are those with a row for the user.
+CREATE TABLE IF NOT EXISTS SecCostCenterUser (
+    CostCenterID BIGINT NOT NULL,
+    UserID BIGINT NOT NULL,
+    AbrechnungsArtGesetzlich BOOLEAN NOT NULL DEFAULT FALSE,
+    AbrechnungsArtPrivat BOOLEAN NOT NULL DEFAULT FALSE,
+    AbrechnungsArtBG BOOLEAN NOT NULL DEFAULT FALSE,
+    AbrechnungsArtIV BOOLEAN NOT NULL DEFAULT FALSE,
+    AbrechnungsArtIGEL BOOLEAN NOT NULL DEFAULT FALSE,
+    PRIMARY KEY (CostCenterID, UserID)
+);
+
+-- A care provider's billing at a cost center (038 AbrechnungsInfo(DataRow), the world's
+-- "AccountInfo" rows): the kind (AccountingMode: 1 statutory, 2 private, 3 BG, 4 IV, 5 IGeL) in
+-- which the care provider bills there. The cost center's AbrechnungsInfos and care providers.
+CREATE TABLE IF NOT EXISTS SecAccountInfo (
+    CostCenterID BIGINT NOT NULL,
+    CareProviderID BIGINT NOT NULL,
+    AccountingMode INT NOT NULL,
+    PRIMARY KEY (CostCenterID, CareProviderID, AccountingMode)
+);

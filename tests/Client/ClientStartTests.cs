@@ -51,6 +51,9 @@ namespace Dorrezo.Evlerio.Tests.Client
             VersionContentManager content = new VersionContentManager(clientType);
             typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, content);
             ModulesConfigurationSection section = ReadModuleList();
+            // The practice's scheduling waiting room in its cost center, by which 026 enables the calendar.
+            SecurityServiceTests.Execute("INSERT INTO PM_WaitingRoom (WaitingRoomName, IsSchedule, OrganisationID, CostCenterId) " +
+                "SELECT 'Termine', TRUE, c.OrganisationID, c.PartyID FROM SecCostCenter c JOIN SecUser u ON u.OrganisationID = c.OrganisationID WHERE u.Token = 'TST1'");
             List<string> names = section.Modules.Cast<ModuleElement>().Select(m => m.Name).ToList();
 
             // A module that fails shows the modal error dialog; close it so the test can't hang.
@@ -79,6 +82,11 @@ namespace Dorrezo.Evlerio.Tests.Client
                     // otherwise): the printing service's proxy is registered.
                     Assert.NotNull(Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.Contract.IPrinterProfileService>());
 
+                    // The user's cost center (the test practice's) is selected (069's ribbon combo).
+                    CostCenterBase selected = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUserManagementService>().GetSelectedCostCenter();
+                    Assert.Equal("Testpraxis", selected?.Name);
+                    Assert.True(Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUIService>()["Appointment.ShowDocument"].Enabled);
+
                     RibbonTab main = ((TabbedMainForm) mainWindow).ToolbarManager.Ribbon.Tabs.FirstOrDefault(t => t.Key == "ribbon.main");
                     Assert.NotNull(main);
                     Assert.Equal(Dorrezo.Evlerio.Module.General.SR.RibbonLogin, main.Caption);
@@ -93,6 +101,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                 {
                     closer.Stop();
                     AppRuntime.Shutdown();
+                    SecurityServiceTests.Execute("DELETE w FROM PM_WaitingRoom w JOIN SecUser u ON u.OrganisationID = w.OrganisationID WHERE u.Token = 'TST1'");
                 }
             }
         }

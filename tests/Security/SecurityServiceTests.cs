@@ -36,13 +36,26 @@ namespace Dorrezo.Evlerio.Tests.Security
                 // The password as the client sends it: MD5 hex of "geheim".
                 Run(context, "INSERT INTO SecUser (OrganisationID, Name, Password, Token, FirstName, LastName) " +
                     "SELECT PartyID, 'anna', '" + AppRuntime.HashPassword("geheim") + "', 'TST1', 'Anna', 'Test' FROM SecOrganisation WHERE Token = 'TESTORG'");
+                // Its doctor and cost center, in which the doctor bills and anna works (the README's practice).
+                Run(context, "INSERT INTO SecCareProvider (OrganisationID, Name, FirstName, Token) SELECT PartyID, 'Test', 'Anna', 'DRAT' FROM SecOrganisation WHERE Token = 'TESTORG'");
+                Run(context, "INSERT INTO SecCostCenter (OrganisationID, Name, Phone, BSNR, AbrechnungsArtGesetzlich) " +
+                    "SELECT PartyID, 'Testpraxis', '030 123456', '721234500', TRUE FROM SecOrganisation WHERE Token = 'TESTORG'");
+                Run(context, "INSERT INTO SecAccountInfo (CostCenterID, CareProviderID, AccountingMode) SELECT c.PartyID, p.PartyID, 1 " +
+                    "FROM SecCostCenter c JOIN SecCareProvider p ON p.OrganisationID = c.OrganisationID WHERE p.Token = 'DRAT' AND c.Name = 'Testpraxis'");
+                Run(context, "INSERT INTO SecCostCenterUser (CostCenterID, UserID, AbrechnungsArtGesetzlich) " +
+                    "SELECT c.PartyID, u.PartyID, TRUE FROM SecCostCenter c JOIN SecUser u ON u.OrganisationID = c.OrganisationID " +
+                    "WHERE u.Token = 'TST1' AND c.Name = 'Testpraxis'");
             }
         }
 
         /// <summary>Takes the test practice out again: with another practice in the database its plain login names would name no user.</summary>
         internal static void RemoveTestUser()
         {
-            Execute("DELETE FROM SecUser WHERE Token = 'TST1'; DELETE FROM SecOrganisation WHERE Token = 'TESTORG'");
+            Execute("DELETE a FROM SecAccountInfo a JOIN SecCareProvider p ON p.PartyID = a.CareProviderID WHERE p.Token = 'DRAT'; " +
+                "DELETE FROM SecCareProvider WHERE Token = 'DRAT'; " +
+                "DELETE r FROM SecCostCenterUser r JOIN SecUser u ON u.PartyID = r.UserID WHERE u.Token = 'TST1'; " +
+                "DELETE c FROM SecCostCenter c JOIN SecOrganisation o ON o.PartyID = c.OrganisationID WHERE o.Token = 'TESTORG' AND c.Name = 'Testpraxis'; " +
+                "DELETE FROM SecUser WHERE Token = 'TST1'; DELETE FROM SecOrganisation WHERE Token = 'TESTORG'");
         }
 
         internal static void Execute(string sql)

@@ -15,7 +15,8 @@ namespace Dorrezo.Evlerio.Security.Server
     /// The server side of the "Security" proxy (IAccessControlStorage): the calls with which the
     /// client loads its World at the login. The organisations, users and rights come from the
     /// database (SEC_GetOrganisations, SEC_GetRights, SEC_GetUsers, SEC_GetCareProviders,
-    /// SEC_GetCostCenters); the database holds no groups, contracts or validators yet, nor the
+    /// SEC_GetCostCenters, SEC_GetCostCenterUsers, SEC_GetAccountInfos); the database holds no
+    /// groups, contracts or validators yet, nor the
     /// care providers' and cost centers' numbers, bank accounts and document texts, so those
     /// answer empty.
     /// </summary>
@@ -39,6 +40,8 @@ namespace Dorrezo.Evlerio.Security.Server
                 Fill(context, world, "SEC_GetUsers", "User");
                 Fill(context, world, "SEC_GetCareProviders", "CareProvider");
                 Fill(context, world, "SEC_GetCostCenters", "CostCenter");
+                Fill(context, world, "SEC_GetCostCenterUsers", "CostCenterUser");
+                Fill(context, world, "SEC_GetAccountInfos", "AccountInfo");
             }
             DataTable organisation = world.Tables["Organisation"];
             Child(world, "OrganisationCareprovider", organisation, "CareProvider", "OrganisationID");
