@@ -28,7 +28,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
         /// keep. For example, Key 11 and Value 20 keep list indexes 10 through 19.
         /// </summary>
         KeyValuePair<int, int> _PagingIndex;
-        List<DailyStatisticResult> _Results;
+        List<DailyStatisticResult> _Results = new List<DailyStatisticResult>();
 
         private System.ComponentModel.IContainer components;
         private SortedListView _lvResults;
