@@ -8133,3 +8133,83 @@ END //
 
 DELIMITER ;
 
+
+-- ---------------------------------------------------------------------------------------
+-- Participation declarations' sendings (103 HausarztPlusDataAccess; 005's
+-- SavePatientParticipationSendInfos, GetPatientParticipationSendInfosByFilter and
+-- GetNotSentPatientParticipationContracts). The filter's lists come as XML
+-- (<CostCenter><CostCenterId>..</CostCenterId></CostCenter>,
+-- <Contracts><IdentifyingName>..</IdentifyingName></Contracts>).
+DELIMITER //
+
+CREATE PROCEDURE HA_CreatePatientParticipationSendInfo(IN PatientParticipationId BIGINT,
+    IN SendState INT, IN SendDate DATETIME, IN UserId BIGINT, IN CareProviderId BIGINT,
+    IN ErrorText TEXT, IN FirstSignature BOOLEAN, IN SecondSignature BOOLEAN,
+    IN PatientRecordId BIGINT, IN TEID VARCHAR(100))
+BEGIN
+    INSERT INTO HA_PatientParticipationSendInfo (PatientParticipationId, SendState, SendDate,
+        UserId, CareProviderId, ErrorText, FirstSignature, SecondSignature, PatientRecordId, TEID)
+        VALUES (PatientParticipationId, SendState, SendDate, UserId, CareProviderId, ErrorText,
+        COALESCE(FirstSignature, FALSE), COALESCE(SecondSignature, FALSE), PatientRecordId, TEID);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE HA_UpdatePatientParticipationSendInfo(IN SendInfoId BIGINT, IN SendState INT,
+    IN SendDate DATETIME, IN UserId BIGINT, IN CareProviderId BIGINT, IN ErrorText TEXT,
+    IN FirstSignature BOOLEAN, IN SecondSignature BOOLEAN, IN TEID VARCHAR(100))
+BEGIN
+    UPDATE HA_PatientParticipationSendInfo s SET s.SendState = SendState, s.SendDate = SendDate,
+        s.UserId = UserId, s.CareProviderId = CareProviderId, s.ErrorText = ErrorText,
+        s.FirstSignature = COALESCE(FirstSignature, FALSE),
+        s.SecondSignature = COALESCE(SecondSignature, FALSE), s.TEID = TEID
+        WHERE s.SendInfoID = SendInfoId;
+END //
+
+-- The sendings of the given contracts' participations in the given cost centers, created in
+-- the period, of the care provider and in the state given (a filter left out, or state 0, is
+-- none). With GetNotSentContracts the names of those contracts whose sendings are still to be
+-- sent (neither sent nor cancelled) instead.
+CREATE PROCEDURE HA_GetPatientParticipationSendInfosByFilter(IN SendState INT,
+    IN BeginDate DATETIME, IN EndDate DATETIME, IN CareProviderId BIGINT, IN CostCenter TEXT,
+    IN Contracts TEXT, IN GetNotSentContracts BOOLEAN)
+BEGIN
+    DECLARE i INT DEFAULT 1;
+    DROP TEMPORARY TABLE IF EXISTS tmp_send_contract;
+    CREATE TEMPORARY TABLE tmp_send_contract (IdentifyingName VARCHAR(100) NOT NULL PRIMARY KEY);
+    WHILE i <= ExtractValue(Contracts, 'count(/Contracts/IdentifyingName)') DO
+        INSERT IGNORE INTO tmp_send_contract
+            VALUES (ExtractValue(Contracts, CONCAT('/Contracts/IdentifyingName[', i, ']')));
+        SET i = i + 1;
+    END WHILE;
+
+    DROP TEMPORARY TABLE IF EXISTS tmp_send_info;
+    CREATE TEMPORARY TABLE tmp_send_info AS
+        SELECT s.SendInfoID, s.PatientParticipationId AS PartyId, s.SendState, s.SendDate,
+            s.UserId, s.CareProviderId, s.ErrorText, s.FirstSignature, s.SecondSignature,
+            pa.Name, pa.FirstName, pa.BirthDate, pa.Gender, p.PatientId,
+            p.IdentifyingName, c.LANR AS Lanr, s.PatientRecordId AS IDEntry,
+            p.IdentifyingName AS ContractName, s.DateCreated, NULL AS TECode, s.TEID
+        FROM HA_PatientParticipationSendInfo s
+        JOIN HA_Patient_Contract p ON p.PartyID = s.PatientParticipationId
+        JOIN tmp_send_contract t ON t.IdentifyingName = p.IdentifyingName
+        LEFT JOIN HA_CareProvider_Contract c ON c.PartyID = p.CareProvider_ContractID
+        LEFT JOIN Patient pa ON pa.PatientID = p.PatientId
+        WHERE p.Deleted IS NULL
+          AND FIND_IN_SET(c.CostCenterID,
+              REPLACE(ExtractValue(CostCenter, '/CostCenter/CostCenterId'), ' ', ',')) > 0
+          AND (BeginDate IS NULL OR s.DateCreated >= BeginDate)
+          AND (EndDate IS NULL OR s.DateCreated <= EndDate)
+          AND (CareProviderId IS NULL OR s.CareProviderId = CareProviderId)
+          AND (SendState IS NULL OR SendState = 0 OR s.SendState = SendState);
+
+    IF GetNotSentContracts THEN
+        SELECT DISTINCT t.IdentifyingName FROM tmp_send_info t
+            WHERE t.SendState NOT IN (3, 5) ORDER BY t.IdentifyingName;
+    ELSE
+        SELECT t.* FROM tmp_send_info t ORDER BY t.DateCreated, t.SendInfoID;
+    END IF;
+    DROP TEMPORARY TABLE tmp_send_info;
+    DROP TEMPORARY TABLE tmp_send_contract;
+END //
+
+DELIMITER ;

@@ -3081,3 +3081,24 @@ CREATE TABLE ssc_TI_Assignment (
     ConnectorContextID BIGINT NULL
 );
 
+
+-- Sending a patient's participation declaration (Teilnahmeerklärung) to the HZV core (103
+-- HausarztPlusDataAccess: 100's send info view, 069's problem dialog, 005's DETE process): one
+-- row a sending of a participation (HA_Patient_Contract) with its state (029
+-- PatientParticipationSendState: 0 none, 1 created, 2 printed, 3 sent, 4 faulty, 5 cancelled),
+-- the declaration's record entry and the TEID the core gave it.
+CREATE TABLE IF NOT EXISTS HA_PatientParticipationSendInfo (
+    SendInfoID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientParticipationId BIGINT NOT NULL,
+    SendState INT NOT NULL DEFAULT 0,
+    SendDate DATETIME NULL,
+    UserId BIGINT NULL,
+    CareProviderId BIGINT NULL,
+    ErrorText TEXT NULL,
+    FirstSignature BOOLEAN NOT NULL DEFAULT FALSE,
+    SecondSignature BOOLEAN NOT NULL DEFAULT FALSE,
+    PatientRecordId BIGINT NULL,
+    TEID VARCHAR(100) NULL,
+    DateCreated DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    KEY IX_HA_PatientParticipationSendInfo_Participation (PatientParticipationId)
+);

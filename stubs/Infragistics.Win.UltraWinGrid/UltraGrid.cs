@@ -110,7 +110,8 @@ namespace Infragistics.Win.UltraWinGrid
         public ColumnHeader Header { get; private set; }
         public int Index { get { return GridColumn.Index; } }
         public bool Hidden { get { return !GridColumn.Visible; } set { GridColumn.Visible = !value; } }
-        public int Width { get { return GridColumn.Width; } set { GridColumn.Width = value; } }
+        /// <summary>The column's width; a width under its minimum width gives the minimum, as the grid does.</summary>
+        public int Width { get { return GridColumn.Width; } set { GridColumn.Width = Math.Max(value, GridColumn.MinimumWidth); } }
         public string Format { get { return GridColumn.DefaultCellStyle.Format; } set { GridColumn.DefaultCellStyle.Format = value; } }
         public Activation CellActivation { get { return GridColumn.ReadOnly ? Activation.NoEdit : Activation.AllowEdit; } set { GridColumn.ReadOnly = value != Activation.AllowEdit; } }
         public ColumnStyle Style { get; set; }

@@ -53,13 +53,18 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         public ContextualTabGroup(string key) { Key = key; Caption = key; }
         public string Caption { get; set; }
-        public bool Visible { get; set; }
+        public bool Visible { get { return visible; } set { visible = value; Ribbon?.Manager?.Refresh(); } }
+        private bool visible;
+        internal Ribbon Ribbon { get; set; }
         public Appearance CaptionAppearance { get; } = new Appearance();
         public RibbonTabItemSettings TabSettings { get; } = new RibbonTabItemSettings();
     }
     public class ContextualTabGroupsCollection : KeyedList<ContextualTabGroup>
     {
+        private readonly Ribbon ribbon;
         public ContextualTabGroupsCollection() : base(g => g.Key) { }
+        internal ContextualTabGroupsCollection(Ribbon ribbon) : this() { this.ribbon = ribbon; }
+        public override int Add(ContextualTabGroup group) { group.Ribbon = ribbon; return base.Add(group); }
         public ContextualTabGroup Add(string key) { ContextualTabGroup g = new ContextualTabGroup(key); Add(g); return g; }
     }
 

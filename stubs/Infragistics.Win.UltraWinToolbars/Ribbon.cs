@@ -112,13 +112,14 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             Manager = manager;
             Tabs = new RibbonTabCollection(this);
+            ContextualTabGroups = new ContextualTabGroupsCollection(this);
             QuickAccessToolbar = new QuickAccessToolbar(() => Manager);
             ApplicationMenu = new ApplicationMenu(() => Manager);
             TabItemToolbar = new RibbonTabItemToolbar(() => Manager);
         }
 
         public UltraToolbarsManager ToolbarsManager { get { return Manager; } }
-        public ContextualTabGroupsCollection ContextualTabGroups { get; } = new ContextualTabGroupsCollection();
+        public ContextualTabGroupsCollection ContextualTabGroups { get; private set; }
         public RibbonTabItemSettings TabSettings { get; } = new RibbonTabItemSettings();
         public RibbonGroupSettings GroupSettings { get; } = new RibbonGroupSettings();
         public RibbonTabItemToolbar TabItemToolbar { get; private set; }

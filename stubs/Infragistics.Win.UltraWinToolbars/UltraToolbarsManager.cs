@@ -207,7 +207,7 @@ namespace Infragistics.Win.UltraWinToolbars
             {
                 ribbonTabs = new TabControl { Dock = DockStyle.Top, Height = 110 };
                 foreach (RibbonTab tab in Ribbon.Tabs)
-                    if (tab.Visible) ribbonTabs.TabPages.Add(BuildTabPage(tab));
+                    if (tab.Visible && (tab.ContextualTabGroup == null || tab.ContextualTabGroup.Visible)) ribbonTabs.TabPages.Add(BuildTabPage(tab));
                 ribbonTabs.SelectedIndexChanged += (s, e) =>
                 {
                     RibbonTab selected = ribbonTabs.SelectedTab?.Tag as RibbonTab;

@@ -6,12 +6,12 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     [Serializable]
     public partial class PatientParticipationSendInfoFilter
     {
-        public object BeginDate { get; set; }
-        public object CareProviderId { get; set; }
+        public System.DateTime? BeginDate { get; set; }
+        public long? CareProviderId { get; set; }
         public System.Collections.Generic.List<string> Contracts { get; set; }
         public System.Collections.Generic.List<long> CostCenterIds { get; set; }
-        public object EndDate { get; set; }
+        public System.DateTime? EndDate { get; set; }
         public bool GetNotSentContracts { get; set; }
-        public object SendState { get; set; }
+        public PatientParticipationSendState? SendState { get; set; }
     }
 }
