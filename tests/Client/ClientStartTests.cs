@@ -208,7 +208,8 @@ namespace Dorrezo.Evlerio.Tests.Client
                         tools.Add(tool);
                 }
             };
-            foreach (RibbonTab tab in manager.Ribbon.Tabs.Cast<RibbonTab>().ToList())
+            // A tab of a contextual tab group (the patient's) shows only while its group is visible.
+            foreach (RibbonTab tab in manager.Ribbon.Tabs.Cast<RibbonTab>().Where(t => t.ContextualTabGroup == null || t.ContextualTabGroup.Visible).ToList())
                 foreach (RibbonGroup group in tab.Groups.Cast<RibbonGroup>().ToList())
                     add(group.Tools.Cast<ToolBase>());
             return tools;

@@ -1,7 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Web.Services;
 using System.Web.Services.Description;
 using System.Web.Services.Protocols;
+using Dorrezo.Common.Data;
+using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
 using Dorrezo.Evlerio.Tests.Security;
 using Xunit;
 
@@ -30,6 +36,46 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             using (AppSettingProxy proxy = _Host.Address(new AppSettingProxy(), "HausarztPlusService"))
             {
                 Assert.Equal("evlerio", proxy.GetAppSetting("databaseInstance"));
+            }
+        }
+
+        /// <summary>
+        /// The sendings of participation declarations (069's problem dialog lists the contracts with
+        /// some still to send; 100's send info view lists them): saved and read through 083's proxy.
+        /// </summary>
+        [Fact]
+        public void SendInfosAreSavedAndTheContractsWithUnsentOnesListed()
+        {
+            long patient = 700000000 + new Random().Next(1, 99999999), costCenter = -patient;
+            RoundRobinServiceTests.Run("INSERT INTO HA_CareProvider_Contract (IdentifyingName, CareProviderId, CostCenterID, LANR) VALUES ('HZV_SEND', " + costCenter + ", " + costCenter + ", '123456701');"
+                + " INSERT INTO HA_Patient_Contract (IdentifyingName, PatientId, CareProvider_ContractID) VALUES ('HZV_SEND', " + patient + ", LAST_INSERT_ID())");
+            try
+            {
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                {
+                    long participation;
+                    using (DbContext db = new DbContext())
+                    using (DBCommandWrapper cmd = db.GetSqlStringCommandWrapper("SELECT PartyID FROM HA_Patient_Contract WHERE PatientId = " + patient))
+                        participation = Convert.ToInt64(db.ExecuteScalar(cmd));
+                    PatientParticipationSendInfo info = proxy.SavePatientParticipationSendInfos(new[] { new PatientParticipationSendInfo { PatientParticipationId = participation, SendState = PatientParticipationSendState.Created, CareProviderId = costCenter, HasFirstSignature = true } }).Single();
+                    PatientParticipationSendInfoFilter filter = new PatientParticipationSendInfoFilter { CostCenterIds = new List<long> { costCenter }, Contracts = new List<string> { "HZV_SEND", "OTHER" } };
+                    Assert.Equal(new[] { "HZV_SEND" }, proxy.GetNotSentPatientParticipationContracts(filter));
+
+                    info.SendState = PatientParticipationSendState.SuccessfulSent;
+                    info.TEID = "TE-1";
+                    proxy.SavePatientParticipationSendInfos(new[] { info });
+                    Assert.Empty(proxy.GetNotSentPatientParticipationContracts(filter) ?? new string[0]);
+                    PatientParticipationSendInfo read = proxy.GetPatientParticipationSendInfosByFilter(filter).Single();
+                    Assert.Equal(new object[] { info.SendInfoId, participation, patient, "HZV_SEND", "123456701", "TE-1", true, PatientParticipationSendState.SuccessfulSent },
+                        new object[] { read.SendInfoId, read.PatientParticipationId, read.PatientId, read.ContractName, read.Lanr, read.TEID, read.HasFirstSignature, read.SendState });
+                    filter.SendState = PatientParticipationSendState.Created;
+                    Assert.Empty(proxy.GetPatientParticipationSendInfosByFilter(filter) ?? new PatientParticipationSendInfo[0]);
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE s FROM HA_PatientParticipationSendInfo s JOIN HA_Patient_Contract p ON p.PartyID = s.PatientParticipationId WHERE p.PatientId = " + patient
+                    + "; DELETE FROM HA_Patient_Contract WHERE PatientId = " + patient + "; DELETE FROM HA_CareProvider_Contract WHERE CostCenterID = " + costCenter);
             }
         }
 
