@@ -115,7 +115,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         /// tools in its place) is clicked as a user clicks it: the windows it opens open, as
         /// dialogs or as the main window's child windows, and each is closed again.
         /// </summary>
-        [Fact(Skip = "left (README, 049): the patient searches (049's search menu, the waiting room) stop in CollapsibleCAVE's image list (its empty resx); the daily list, 020's catalogue views and 100's S3C contract management read cost center data the test practice lacks (AbrechnungsInfos, CareProviders); the problem info asks HA_GetPatientParticipationSendInfosByFilter, which db/ lacks; 100's contract management (the host's GetHpmInformation throws), its eAB/Einweisung/eCR views (eABController.SetFocusToGrid) and the HZV accounting (a grid column under its minimum width)")]
+        [Fact(Skip = "left (README, 049): the patient searches, 020's catalogue views, 017's daily statistic, KVDT, receipts and practice-fee status, 100's S3C and HZV windows, 086's statistic and the coding rules fail, the daily list lacks sp_GetAllFilters, and the main window is disposed after them")]
         public void EachRibbonToolOpensItsWindow()
         {
             using (LoginDialog login = new LoginDialog(null))
