@@ -8432,3 +8432,23 @@ END //
 
 DELIMITER ;
 
+
+-- ---------------------------------------------------------------------------------------
+-- A patient's card of a quarter in the cost center (103 DataAccessKvk.GetKvkForQuarter; 049's
+-- save and 080's emergency data read it): any date in the quarter selects it, its latest card
+-- first; fuzzy also takes the latest card of an earlier quarter where that quarter has none.
+-- ---------------------------------------------------------------------------------------
+DELIMITER //
+
+DROP PROCEDURE IF EXISTS PM_SelectKvkForQuarter //
+CREATE PROCEDURE PM_SelectKvkForQuarter(IN PatientID BIGINT, IN CostCenterID BIGINT, IN Quarter DATETIME,
+    IN Fuzzy BOOLEAN)
+BEGIN
+    DECLARE QuarterStart DATE DEFAULT MAKEDATE(YEAR(Quarter), 1) + INTERVAL (QUARTER(Quarter) - 1) QUARTER;
+    SELECT k.* FROM KVK k
+        WHERE k.PatientID = PatientID AND k.CostCenterID = CostCenterID
+            AND (Fuzzy OR k.Quarter >= QuarterStart) AND k.Quarter < QuarterStart + INTERVAL 1 QUARTER
+        ORDER BY k.Quarter DESC, k.KVKID DESC LIMIT 1;
+END //
+
+DELIMITER ;

@@ -258,7 +258,7 @@ namespace Infragistics.Win.UltraWinEditors
         public UltraDateTimeEditor()
         {
             Editor.Format = DateTimePickerFormat.Short;
-            Editor.ValueChanged += (s, e) => { hasValue = true; Editor.Format = DateTimePickerFormat.Custom; ApplyFormat(); OnValueChanged(e); };
+            Editor.ValueChanged += (s, e) => { if (keepEmpty) return; hasValue = true; Editor.Format = DateTimePickerFormat.Custom; ApplyFormat(); OnValueChanged(e); };
             Editor.Enter += (s, e) => { DateTimeEditor.IsInEditMode = true; OnAfterEnterEditMode(e); };
             Editor.Leave += (s, e) => { BeforeExitEditModeEventArgs args = new BeforeExitEditModeEventArgs(false); OnBeforeExitEditMode(args); BeforeExitEditMode?.Invoke(this, args); DateTimeEditor.IsInEditMode = false; };
             Editor.DropDown += (s, e) =>
@@ -274,8 +274,13 @@ namespace Infragistics.Win.UltraWinEditors
         public DateTimeEditor DateTimeEditor { get; private set; }
         /// <summary>When spin buttons show; the drop-down calendar is kept either way.</summary>
         public Infragistics.Win.ButtonDisplayStyle SpinButtonDisplayStyle { get; set; }
-        public DateTime MinDate { get { return Editor.MinDate; } set { Editor.MinDate = value < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : value > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : value; } }
-        public DateTime MaxDate { get { return Editor.MaxDate; } set { Editor.MaxDate = value > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : value < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : value; } }
+        public DateTime MinDate { get { return Editor.MinDate; } set { KeepEmptyWhile(() => Editor.MinDate = value < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : value > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : value); } }
+        public DateTime MaxDate { get { return Editor.MaxDate; } set { KeepEmptyWhile(() => Editor.MaxDate = value > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : value < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : value); } }
+        // An empty editor stays empty where the picker beneath moves its hidden date (clamped into new limits).
+        private bool keepEmpty;
+        private void KeepEmptyWhile(Action change) { keepEmpty = !hasValue; try { change(); } finally { keepEmpty = false; } }
+        /// <summary>The shown text; empty text empties the editor (the picker beneath would take today).</summary>
+        public override string Text { get { return base.Text; } set { if (!string.IsNullOrWhiteSpace(value)) base.Text = value; else if (hasValue) Value = null; } }
         /// <summary>The text shown while no date is set.</summary>
         public string NullText { get { return nullText; } set { nullText = value ?? string.Empty; if (!hasValue) ShowNull(); } }
         /// <summary>Whether the value may be empty; otherwise clearing it keeps the date shown.</summary>

@@ -37,7 +37,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             LoginTests.ConnectClientToHost(host);
         }
 
-        [Fact(Skip = "the record opens (with the cost center rows and Accounting module of branch cc); its save refuses the fee exemption date the view sets (README, 049)")]
+        [Fact]
         public void APatientIsFoundOrCreatedOpenedSavedAndReadBack()
         {
             using (LoginDialog login = new LoginDialog(null))
@@ -67,6 +67,8 @@ namespace Dorrezo.Evlerio.Tests.Client
                 AppRuntime.StartModules(section);
                 AppRuntime.MainWindow.Show();
                 Application.DoEvents();
+                // The start's own report (087's absent gallery group under the demo licence) is ClientStartTests'.
+                errors.Clear();
                 IPatientManagementService patients = Dorrezo.Common.Services.ServiceManager.GetService<IPatientManagementService>();
 
                 // Find by name, or create: none of this name yet, so the patient is created.
