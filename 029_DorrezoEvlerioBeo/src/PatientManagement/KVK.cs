@@ -141,7 +141,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         {
             return membershipId != null && membershipId.Length == 10 && char.IsLetter(membershipId[0]) && membershipId.Skip(1).All(c => c >= '0' && c <= '9');
         }
-        public virtual bool IsNew { get; set; }
+        /// <summary>Not yet stored: a card made here is new until it is saved or read from the store (SetKVKData).</summary>
+        public virtual bool IsNew { get; set; } = true;
         public virtual bool IsOffical { get; set; }
         /// <summary>
         /// The birth date is eight digits TTMMJJJJ of a year not in the future; day and month may
