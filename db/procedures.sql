@@ -8512,3 +8512,16 @@ END //
 
 DELIMITER ;
 
+
+DELIMITER //
+
+-- The entry filters of all patients (FilterDataAccess.GetAllFiltersByPatient(-1): the daily list).
+DROP PROCEDURE IF EXISTS sp_GetAllFilters //
+CREATE PROCEDURE sp_GetAllFilters()
+BEGIN
+    SELECT f.IdEntryFilter, f.FilterName, f.IsForAllPatients, f.IdFilterGroupBy,
+        f.IdFilterOrderBy, f.IdPatient, f.LastXMonth, f.AccountingMode
+        FROM Filter f;
+END //
+
+DELIMITER ;

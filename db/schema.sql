@@ -3253,3 +3253,19 @@ CREATE TABLE IF NOT EXISTS HA_PatientParticipationSendInfo (
     KEY IX_HA_PatientParticipationSendInfo_Participation (PatientParticipationId)
 );
 
+
+-- The patient record's entry filters (103 FilterDataAccess, DBIdentifiers TN5/CN5: the daily
+-- list's and the record's filter choice): a filter's name, grouping (FilterGroupBy) and order
+-- (FilterOrderBy), its patient unless it is for all patients, the last months it shows and its
+-- accounting mode.
+CREATE TABLE IF NOT EXISTS Filter (
+    IdEntryFilter BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    FilterName VARCHAR(255) NULL,
+    IsForAllPatients BOOLEAN NULL,
+    IdFilterGroupBy TINYINT UNSIGNED NULL,
+    IdFilterOrderBy TINYINT UNSIGNED NULL,
+    IdPatient BIGINT NULL,
+    LastXMonth INT NULL,
+    AccountingMode INT NULL,
+    KEY (IdPatient)
+);

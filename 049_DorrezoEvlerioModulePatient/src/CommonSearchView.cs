@@ -27,6 +27,11 @@ namespace Dorrezo.Evlerio.Module.Patient
             Controls.Add(_Details);
             _Results.PatientSelected += (s, e) => _Details.SelectedPatientID = _Results.SelectedPatientID;
             _Results.PatientDoubleClick += (s, e) => OpenSelectedPatient();
+            // Both lists read the waiting rooms of the user's organisation and selected cost center.
+            Dorrezo.Evlerio.Beo.PatientManagement.WaitingRoom[] rooms = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IWaitingRoomService>().GetWaitingRooms(
+                Dorrezo.Evlerio.Security.World.Instance.CurrentUser.Organisation.ID, Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUserManagementService>().GetSelectedCostCenter());
+            _Results.WaitingRooms = rooms;
+            _Details.WaitingRooms = rooms;
             _Results.FillControl();
         }
 
