@@ -135,8 +135,10 @@ namespace Infragistics.Win.UltraWinEditors
         public int MaxLength { get { return Editor.MaxLength; } set { Editor.MaxLength = value; } }
         /// <summary>Whether the combo may be left without a value.</summary>
         public bool Nullable { get; set; } = true;
-        public string DisplayMember { get; set; }
-        public string ValueMember { get; set; }
+        /// <summary>The fields of the DataSource's items shown and taken as value; set after DataSource, the items follow them.</summary>
+        public string DisplayMember { get { return displayMember; } set { displayMember = value; if (dataSource != null) DataSource = dataSource; } }
+        public string ValueMember { get { return valueMember; } set { valueMember = value; if (dataSource != null) DataSource = dataSource; } }
+        private string displayMember, valueMember;
         /// <summary>Typing suggests and/or completes from the listed items.</summary>
         public Infragistics.Win.AutoCompleteMode AutoCompleteMode
         {
