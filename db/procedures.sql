@@ -8512,3 +8512,15 @@ END //
 
 DELIMITER ;
 
+
+DELIMITER //
+
+-- 103 DiagnosisData.GetKRW/GetKRWFileName/GetVA: the document of the type valid on the date.
+DROP PROCEDURE IF EXISTS Remedies_GetData //
+CREATE PROCEDURE Remedies_GetData(IN DataType VARCHAR(50), IN Date DATETIME)
+BEGIN
+    SELECT r.FileName, r.Data FROM Remedies r WHERE r.DataType = DataType AND r.ValidFrom <= Date
+        ORDER BY r.ValidFrom DESC LIMIT 1;
+END //
+
+DELIMITER ;

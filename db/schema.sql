@@ -3253,3 +3253,13 @@ CREATE TABLE IF NOT EXISTS HA_PatientParticipationSendInfo (
     KEY IX_HA_PatientParticipationSendInfo_Participation (PatientParticipationId)
 );
 
+
+-- The coding rules (krw) and the VA master data (SDVA) as 103's DiagnosisData reads them
+-- (Remedies_GetData): one XML document a data type and valid-from date, with its file name.
+CREATE TABLE IF NOT EXISTS Remedies (
+    DataType VARCHAR(50) NOT NULL,
+    ValidFrom DATE NOT NULL,
+    FileName VARCHAR(255) NULL,
+    Data LONGTEXT NOT NULL,
+    PRIMARY KEY (DataType, ValidFrom)
+);

@@ -123,6 +123,7 @@ namespace Infragistics.Win.UltraWinTabControl
     {
         private UltraTabSharedControlsPage shared = new UltraTabSharedControlsPage();
         private UltraTab selected;
+        private TabPage leaving;
 
         public void BeginInit() { SuspendLayout(); }
         public void EndInit() { ResumeLayout(); }
@@ -133,15 +134,22 @@ namespace Infragistics.Win.UltraWinTabControl
             Controls.Add(View);
             Tabs = new UltraTabsCollection(this);
             View.Resize += (s, e) => PlacePages();
+            // The plain tab control already selects the new page when it raises Selecting; while the
+            // changing events run, SelectedTab is still the tab being left (its Deselecting page).
+            View.Deselecting += (s, e) => leaving = e.TabPage;
             View.Selecting += (s, e) =>
             {
                 UltraTab tab = e.TabPage?.Tag as UltraTab;
-                if (tab == null) return;
-                SelectedTabChangingEventArgs a = new SelectedTabChangingEventArgs(tab);
-                SelectedTabChanging?.Invoke(this, a);
-                ActiveTabChangingEventArgs b = new ActiveTabChangingEventArgs(tab);
-                if (!a.Cancel) ActiveTabChanging?.Invoke(this, b);
-                e.Cancel = a.Cancel || b.Cancel;
+                if (tab == null) { leaving = null; return; }
+                try
+                {
+                    SelectedTabChangingEventArgs a = new SelectedTabChangingEventArgs(tab);
+                    SelectedTabChanging?.Invoke(this, a);
+                    ActiveTabChangingEventArgs b = new ActiveTabChangingEventArgs(tab);
+                    if (!a.Cancel) ActiveTabChanging?.Invoke(this, b);
+                    e.Cancel = a.Cancel || b.Cancel;
+                }
+                finally { leaving = null; }
             };
             View.SelectedIndexChanged += (s, e) =>
             {
@@ -194,7 +202,7 @@ namespace Infragistics.Win.UltraWinTabControl
             }
         }
         private Infragistics.Win.UltraWinTabs.TabOrientation orientation;
-        public UltraTab SelectedTab { get { return View.SelectedTab?.Tag as UltraTab; } set { if (value != null) { View.SelectedTab = value.page; PlacePages(); } } }
+        public UltraTab SelectedTab { get { return (leaving ?? View.SelectedTab)?.Tag as UltraTab; } set { if (value != null) { View.SelectedTab = value.page; PlacePages(); } } }
         public UltraTab ActiveTab { get { return SelectedTab; } set { SelectedTab = value; } }
 
         public event SelectedTabChangedEventHandler SelectedTabChanged;
