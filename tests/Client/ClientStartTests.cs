@@ -115,7 +115,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         /// tools in its place) is clicked as a user clicks it: the windows it opens open, as
         /// dialogs or as the main window's child windows, and each is closed again.
         /// </summary>
-        [Fact(Skip = "left (README, 049): the patient searches, 020's catalogue views, 017's daily statistic, KVDT, receipts and practice-fee status, 100's S3C and HZV windows, 086's statistic and the coding rules fail, the daily list lacks sp_GetAllFilters, and the main window is disposed after them")]
+        [Fact(Skip = "left (README, 049): un-skipped on the whole list the test process now ends in a crash of Mono's test host (the KV-Connect mailbox's open is suspected, see KVConnectMailboxTests); before 099 entered, 017's receipt management emptied the main window and the tools clicked after it failed; 017's KVDT has no KVDTService")]
         public void EachRibbonToolOpensItsWindow()
         {
             using (LoginDialog login = new LoginDialog(null))
