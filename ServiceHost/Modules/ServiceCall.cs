@@ -30,6 +30,26 @@ namespace Dorrezo.Evlerio.ServerModule
             }
         }
 
+        /// <summary>
+        /// A read without a transaction: each reader gets a connection of its own (one MariaDB
+        /// connection holds one open reader; SQL Server's MARS held them all); a fault reaches the
+        /// client as a SoapException.
+        /// </summary>
+        public static T Read<T>(Func<DbContext, T> job)
+        {
+            using (DbContext db = new DbContext())
+            {
+                try
+                {
+                    return job(db);
+                }
+                catch (Exception exc)
+                {
+                    throw new SoapException(exc.Message, new System.Xml.XmlQualifiedName(exc.GetType().Name));
+                }
+            }
+        }
+
         public static void Run(Action<DbContext> job)
         {
             Run<object>(db => { job(db); return null; });

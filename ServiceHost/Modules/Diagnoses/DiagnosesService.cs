@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Services;
-using System.Web.Services.Protocols;
-using System.Xml;
 
 using Microsoft.Web.Services3;
 
-using Dorrezo.Common.Data;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Evlerio.Beo.Analyses;
 using Dorrezo.Evlerio.Beo.Analyses.SmartObjects;
@@ -229,34 +226,15 @@ namespace Dorrezo.Evlerio.ServerModule.Diagnoses
             return ServiceCall.Run(db => new ScheinDiagnosisData(db).GetScheinDiagnosisById(scheinDiagnosisId));
         }
 
-        /// <summary>
-        /// A read that checks each Schein's diagnosis rules while the list's reader is open: outside
-        /// a transaction each reader has a connection of its own (one MariaDB connection holds one
-        /// open reader; SQL Server's MARS held them all).
-        /// </summary>
-        private static T Read<T>(Func<DbContext, T> job)
-        {
-            using (DbContext db = new DbContext())
-            {
-                try
-                {
-                    return job(db);
-                }
-                catch (Exception exc)
-                {
-                    throw new SoapException(exc.Message, new XmlQualifiedName(exc.GetType().Name));
-                }
-            }
-        }
-
+        // The form diagnoses check each Schein's diagnosis rules while the list's reader is open: read without a transaction.
         public FormDiagnosis[] GetFormDiagnoses(long patientId, long costCenterId, bool withContinuous, DateTime date, bool PreferOwnDiagnosisTexts)
         {
-            return Read(db => new ScheinDiagnosisData(db).GetFormDiagnoses(patientId, costCenterId, withContinuous, false, date, PreferOwnDiagnosisTexts).ToArray());
+            return ServiceCall.Read(db => new ScheinDiagnosisData(db).GetFormDiagnoses(patientId, costCenterId, withContinuous, false, date, PreferOwnDiagnosisTexts).ToArray());
         }
 
         public FormDiagnosis[] GetAccountableFormDiagnoses(long patientId, long costCenterId, bool withContinuous, DateTime date, bool PreferOwnDiagnosisTexts)
         {
-            return Read(db => new ScheinDiagnosisData(db).GetFormDiagnoses(patientId, costCenterId, withContinuous, true, date, PreferOwnDiagnosisTexts).ToArray());
+            return ServiceCall.Read(db => new ScheinDiagnosisData(db).GetFormDiagnoses(patientId, costCenterId, withContinuous, true, date, PreferOwnDiagnosisTexts).ToArray());
         }
 
         public FormDiagnosis[] GetEmergencyFormDiagnoses(long patientId)

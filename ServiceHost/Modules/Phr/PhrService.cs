@@ -22,21 +22,6 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
     [Policy("ServerPolicy")]
     public class PhrService : IPhrService
     {
-        private static T Read<T>(Func<DbContext, T> job)
-        {
-            using (DbContext db = new DbContext())
-            {
-                try
-                {
-                    return job(db);
-                }
-                catch (Exception exc)
-                {
-                    throw new SoapException(exc.Message, new System.Xml.XmlQualifiedName(exc.GetType().Name));
-                }
-            }
-        }
-
         #region Entries
 
         [WebMethod]
@@ -55,13 +40,13 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public PatientRecordEntry GetPatientRecordEntryById(long patientRecordEntryId)
         {
-            return Read(db => new PatientRecordEntryDataAccess(db).GetPatientRecordEntryById(patientRecordEntryId));
+            return ServiceCall.Read(db => new PatientRecordEntryDataAccess(db).GetPatientRecordEntryById(patientRecordEntryId));
         }
 
         [WebMethod]
         public PatientRecordEntry GetPatientRecordEntryByIdEntryDetail(long entryDetailId, SystemEntryType systemEntryType)
         {
-            return Read(db => new PatientRecordEntryDataAccess(db).GetPatientRecordEntryByIdEntryDetail(entryDetailId, systemEntryType));
+            return ServiceCall.Read(db => new PatientRecordEntryDataAccess(db).GetPatientRecordEntryByIdEntryDetail(entryDetailId, systemEntryType));
         }
 
         [WebMethod]
@@ -73,19 +58,19 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public PatientRecordEntry GetPatientRecordEntryByTimeInserted(DateTime timeInserted, long patientId)
         {
-            return Read(db => new PatientRecordEntryDataAccess(db).GetPatientRecordEntryByTimeInserted(timeInserted, patientId));
+            return ServiceCall.Read(db => new PatientRecordEntryDataAccess(db).GetPatientRecordEntryByTimeInserted(timeInserted, patientId));
         }
 
         [WebMethod]
         public PatientRecordEntry[] GetPatientRecordEntriesByTimeInserted(DateTime timeInserted, long patientId)
         {
-            return Read(db => new PatientRecordEntryDataAccess(db).GetPatientRecordEntriesByTimeInserted(timeInserted, patientId));
+            return ServiceCall.Read(db => new PatientRecordEntryDataAccess(db).GetPatientRecordEntriesByTimeInserted(timeInserted, patientId));
         }
 
         [WebMethod]
         public PatientRecordEntry[] GetPrgPatientRecordEntries(long patientId, long userId, long costCenterId)
         {
-            return Read(db => new PatientRecordEntryDataAccess(db).GetPrgPatientRecordEntries(patientId, userId, costCenterId));
+            return ServiceCall.Read(db => new PatientRecordEntryDataAccess(db).GetPrgPatientRecordEntries(patientId, userId, costCenterId));
         }
 
         [WebMethod]
@@ -103,13 +88,13 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public SimpleTextEntryDetail GetSimpleTextEntryDetailById(long detailId)
         {
-            return Read(db => new PatientRecordEntryDataAccess(db).GetSimpleTextEntryDetailById(detailId));
+            return ServiceCall.Read(db => new PatientRecordEntryDataAccess(db).GetSimpleTextEntryDetailById(detailId));
         }
 
         [WebMethod]
         public PatientRecordEntry[] GetPatientRecordEntriesByIds(long[] ids)
         {
-            return Read(db => new PatientRecordEntryDataAccess(db).GetPatientRecordEntriesByIds(ids));
+            return ServiceCall.Read(db => new PatientRecordEntryDataAccess(db).GetPatientRecordEntriesByIds(ids));
         }
 
         /// <summary>
@@ -119,7 +104,7 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public PatientRecordEntry[] GetPhrEntriesWithAttachments(long[] ids)
         {
-            return Read(db =>
+            return ServiceCall.Read(db =>
             {
                 PatientRecordEntryDataAccess access = new PatientRecordEntryDataAccess(db);
                 PatientRecordEntry[] entries = access.GetPatientRecordEntriesByIds(ids);
@@ -135,7 +120,7 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public DataSet FilterAllEntries(PatientRecordEntryRequest r)
         {
-            return Read(db => new PatientRecordEntryDataAccess(db).FilterAllEntries(r));
+            return ServiceCall.Read(db => new PatientRecordEntryDataAccess(db).FilterAllEntries(r));
         }
 
         #endregion
@@ -145,25 +130,25 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public DictionaryWrapper<long, EntryType> GetAllEntryTypes()
         {
-            return Read(db => new DictionaryWrapper<long, EntryType>(new EntryTypeDataAccess(db).GetAllEntryTypes()));
+            return ServiceCall.Read(db => new DictionaryWrapper<long, EntryType>(new EntryTypeDataAccess(db).GetAllEntryTypes()));
         }
 
         [WebMethod]
         public DictionaryWrapper<long, EntryType> GetAllEntryTypesBool(bool checkUsage)
         {
-            return Read(db => new DictionaryWrapper<long, EntryType>(new EntryTypeDataAccess(db).GetAllEntryTypes(checkUsage)));
+            return ServiceCall.Read(db => new DictionaryWrapper<long, EntryType>(new EntryTypeDataAccess(db).GetAllEntryTypes(checkUsage)));
         }
 
         [WebMethod]
         public EntryType GetEntryTypeById(long entryTypeId)
         {
-            return Read(db => new EntryTypeDataAccess(db).GetEntryTypeById(entryTypeId));
+            return ServiceCall.Read(db => new EntryTypeDataAccess(db).GetEntryTypeById(entryTypeId));
         }
 
         [WebMethod]
         public EntryType GetEntryTypeBySystemEntryType(SystemEntryType systemEntryType)
         {
-            return Read(db => new EntryTypeDataAccess(db).GetEntryTypeBySystemEntryType(systemEntryType));
+            return ServiceCall.Read(db => new EntryTypeDataAccess(db).GetEntryTypeBySystemEntryType(systemEntryType));
         }
 
         [WebMethod]
@@ -185,13 +170,13 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public PatientVisit GetPatientVisitById(long patientVisitId)
         {
-            return Read(db => new PatientVisitDataAccess(db).GetPatientVisitById(patientVisitId));
+            return ServiceCall.Read(db => new PatientVisitDataAccess(db).GetPatientVisitById(patientVisitId));
         }
 
         [WebMethod]
         public PatientVisit[] GetPatientVisitByDate(long scheinId, DateTime dateVisit)
         {
-            return Read(db => new PatientVisitDataAccess(db).GetPatientVisitByDate(scheinId, dateVisit).ToArray());
+            return ServiceCall.Read(db => new PatientVisitDataAccess(db).GetPatientVisitByDate(scheinId, dateVisit).ToArray());
         }
 
         [WebMethod]
@@ -215,7 +200,7 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public DictionaryWrapper<long, EntryFilter> GetAllFiltersByPatient(long patientId)
         {
-            return Read(db => new DictionaryWrapper<long, EntryFilter>(new FilterDataAccess(db).GetAllFiltersByPatient(patientId)));
+            return ServiceCall.Read(db => new DictionaryWrapper<long, EntryFilter>(new FilterDataAccess(db).GetAllFiltersByPatient(patientId)));
         }
 
         #endregion
@@ -231,31 +216,31 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public EntryFile GetEntryFileById(long entryFileId)
         {
-            return Read(db => new PatientRecordEntryDataAccess(db).GetEntryFileById(entryFileId));
+            return ServiceCall.Read(db => new PatientRecordEntryDataAccess(db).GetEntryFileById(entryFileId));
         }
 
         [WebMethod]
         public byte[] GetThumbnailforEntryFile(long entryFileId)
         {
-            return Read(db => new PatientRecordEntryDataAccess(db).GetThumbnailforEntryFile(entryFileId));
+            return ServiceCall.Read(db => new PatientRecordEntryDataAccess(db).GetThumbnailforEntryFile(entryFileId));
         }
 
         [WebMethod]
         public EntryFile[] GetEntryFilesByPatient(long PatientId, EntryFileRequest req)
         {
-            return Read(db => new PatientRecordEntryDataAccess(db).GetEntryFilesByPatient(PatientId, req).ToArray());
+            return ServiceCall.Read(db => new PatientRecordEntryDataAccess(db).GetEntryFilesByPatient(PatientId, req).ToArray());
         }
 
         [WebMethod]
         public DictionaryWrapper<long, EntryFile> GetEntryFilesByEntryID(long entryId, bool createThumbnails, bool sendFileBlob)
         {
-            return Read(db => new DictionaryWrapper<long, EntryFile>(new PatientRecordEntryDataAccess(db).GetEntryFilesByEntry(entryId, createThumbnails, sendFileBlob)));
+            return ServiceCall.Read(db => new DictionaryWrapper<long, EntryFile>(new PatientRecordEntryDataAccess(db).GetEntryFilesByEntry(entryId, createThumbnails, sendFileBlob)));
         }
 
         [WebMethod]
         public DictionaryWrapper<long, EntryFile> GetEntryFilesByEntry(long entryId)
         {
-            return Read(db => new DictionaryWrapper<long, EntryFile>(new PatientRecordEntryDataAccess(db).GetEntryFilesByEntry(entryId)));
+            return ServiceCall.Read(db => new DictionaryWrapper<long, EntryFile>(new PatientRecordEntryDataAccess(db).GetEntryFilesByEntry(entryId)));
         }
 
         [WebMethod]
@@ -271,7 +256,7 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public GdtDevice GetGdtDeviceById(long gdtDeviceId)
         {
-            return Read(db => new GdtDeviceDataAccess(db).GetGdtDeviceById(gdtDeviceId));
+            return ServiceCall.Read(db => new GdtDeviceDataAccess(db).GetGdtDeviceById(gdtDeviceId));
         }
 
         [WebMethod]
@@ -289,13 +274,13 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public DictionaryWrapper<long, GdtDevice> GetAllGdtDevices()
         {
-            return Read(db => new DictionaryWrapper<long, GdtDevice>(new GdtDeviceDataAccess(db).GetAllGdtDevices()));
+            return ServiceCall.Read(db => new DictionaryWrapper<long, GdtDevice>(new GdtDeviceDataAccess(db).GetAllGdtDevices()));
         }
 
         [WebMethod]
         public ImportDevice GetImportDeviceById(long importDeviceId)
         {
-            return Read(db => new ImportDeviceDataAccess(db).GetImportDeviceById(importDeviceId));
+            return ServiceCall.Read(db => new ImportDeviceDataAccess(db).GetImportDeviceById(importDeviceId));
         }
 
         [WebMethod]
@@ -313,7 +298,7 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         [WebMethod]
         public DictionaryWrapper<long, ImportDevice> GetAllImportDevices()
         {
-            return Read(db => new DictionaryWrapper<long, ImportDevice>(new ImportDeviceDataAccess(db).GetAllImportDevices()));
+            return ServiceCall.Read(db => new DictionaryWrapper<long, ImportDevice>(new ImportDeviceDataAccess(db).GetAllImportDevices()));
         }
 
         #endregion

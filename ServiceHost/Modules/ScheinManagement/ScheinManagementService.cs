@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Services;
-using System.Web.Services.Protocols;
-using System.Xml;
 using System.Xml.Serialization;
 
 using Microsoft.Web.Services3;
@@ -68,18 +66,11 @@ namespace Dorrezo.Evlerio.ServerModule.ScheinManagement
         /// </summary>
         private static T Read<T>(Func<ScheinDataAccess, T> job)
         {
-            try
+            return ServiceCall.Read(db =>
             {
-                using (DbContext db = new DbContext())
                 using (ScheinDataAccess dataAccess = new ScheinDataAccess(db))
-                {
                     return job(dataAccess);
-                }
-            }
-            catch (Exception exc)
-            {
-                throw new SoapException(exc.Message, new XmlQualifiedName(exc.GetType().Name));
-            }
+            });
         }
 
         public long CreateSchein(Schein schein, out long scheinDetailId)
