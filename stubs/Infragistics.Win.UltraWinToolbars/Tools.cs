@@ -34,8 +34,9 @@ namespace Infragistics.Win.UltraWinToolbars
         public string Caption { get { return caption; } set { caption = value; NotifyPropChange("Caption"); } }
         /// <summary>The caption in the toolbar customizer (no customizer is shown).</summary>
         public string CustomizerCaption { get; set; }
-        public bool Enabled { get { return enabled; } set { enabled = value; NotifyPropChange("Enabled"); } }
-        public bool Visible { get { return visible; } set { visible = value; NotifyPropChange("Visible"); } }
+        // Setting the value a tool already has changes nothing on screen (the ribbon is not rebuilt).
+        public bool Enabled { get { return enabled; } set { if (enabled == value) return; enabled = value; NotifyPropChange("Enabled"); } }
+        public bool Visible { get { return visible; } set { if (visible == value) return; visible = value; NotifyPropChange("Visible"); } }
         public string ToolTipText { get; set; }
         public string ToolTipTitle { get; set; }
         public string KeyTip { get; set; }

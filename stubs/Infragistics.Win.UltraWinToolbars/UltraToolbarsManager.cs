@@ -94,7 +94,9 @@ namespace Infragistics.Win.UltraWinToolbars
     public class UltraToolbarsManager : Component, ISupportInitialize, IPopupItemProvider
     {
         private Control container;
-        private Panel host;
+        // The tools' own focus container: Mono's TabControl takes the focus when its tab is set,
+        // and rebuilding the tools then moves it within the tools, not to the form's windows.
+        private UserControl host;
         private TabControl ribbonTabs;
         private int updating;
 
@@ -194,7 +196,7 @@ namespace Infragistics.Win.UltraWinToolbars
             if (updating > 0 || container == null || container.IsDisposed) return;
             if (host == null)
             {
-                host = new Panel { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Visible = visible };
+                host = new UserControl { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Visible = visible };
                 container.Controls.Add(host);
                 host.SendToBack();
             }
