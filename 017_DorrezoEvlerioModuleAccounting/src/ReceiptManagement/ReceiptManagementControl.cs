@@ -118,6 +118,24 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="ReceiptManagementControl" /> class.
+        /// </summary>
+        public ReceiptManagementControl()
+        {
+            this.InitializeComponent();
+            // One column a cell of GetItemFromSearchResult, in its order.
+            this.sortedListViewReceipts.Columns.Add(ColumnHeaderKeys.PatientNumber, SR.PrManagement_ColumnNo);
+            this.sortedListViewReceipts.Columns.Add(ColumnHeaderKeys.PatientName, SR.PrManagement_ColumnName);
+            this.sortedListViewReceipts.Columns.Add(ColumnHeaderKeys.PatientFirsName, SR.PrManagement_ColumnFirstName);
+            this.sortedListViewReceipts.Columns.Add(ColumnHeaderKeys.PatientBirthDay, SR.PrManagement_ColumnBirthday);
+            this.sortedListViewReceipts.Columns.Add(ColumnHeaderKeys.ScheinType, SR.PrManagement_ColumnScheinType);
+            this.sortedListViewReceipts.Columns.Add(ColumnHeaderKeys.CostCenterName, SR.PrManagement_ColumnCostCenter);
+            this.sortedListViewReceipts.Columns.Add(ColumnHeaderKeys.PrintDate, SR.PrManagement_ColumnPrintDate);
+            this.sortedListViewReceipts.Columns.Add(ColumnHeaderKeys.IssuedForDay, SR.PrManagement_ColumnForDay);
+            this.sortedListViewReceipts.Columns.Add(ColumnHeaderKeys.IssuedForQuarter, SR.PrManagement_ColumnForQuarter);
+        }
+
+        /// <summary>
         /// Gets the PRM service.
         /// </summary>
         /// <value>The PRM service.</value>
