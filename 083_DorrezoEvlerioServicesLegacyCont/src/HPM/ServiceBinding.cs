@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.HPM
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [ServiceContractAttribute(Namespace="http://weldelor-rz.de/hpm", ConfigurationName="HPM.ServiceBinding")]
+    [ServiceContractAttribute(Namespace="http://weldelor-rz.de/hpm", ConfigurationName="Dorrezo.Evlerio.Services.Legacy.Contract.HPM.ServiceBinding")]
     public interface ServiceBinding {
         
         [OperationContractAttribute(Action="http://weldelor-rz.de/hpm/StarteAbrechnung", ReplyAction="*")]
