@@ -8557,3 +8557,29 @@ END //
 
 DELIMITER ;
 
+
+DELIMITER //
+
+-- Ops (issue 21): the ten OPS given most often as own OPS by the users
+-- <Users><User><User>id</User>...</User></Users> (CustomOpsData.GetTop10CustomOpsByUser,
+-- 103/src/Ops/CustomOpsData.cs:138) or by the one user mandator_id (OpsData.GetTop10OpsByUser,
+-- 103/src/Ops/OpsData.cs:310), the other left NULL. Both read the use count by position, so it
+-- comes first; the code as OpsData.GetOpsByData reads it is built as CustomOpsData builds an
+-- own OPS's code (no catalogue id, bottom level, not official).
+DROP PROCEDURE IF EXISTS sp_getTop10OpsByMandator //
+CREATE PROCEDURE sp_getTop10OpsByMandator(IN users LONGTEXT, IN mandator_id BIGINT)
+BEGIN
+    SELECT CAST(COUNT(*) AS SIGNED) AS Counter, MAX(c.custom_diagnosis_id) AS custom_diagnosis_id,
+        c.ops_key, COALESCE(MAX(c.ops_name), '') AS ops_name, COALESCE(MAX(c.ops_advice), '') AS ops_advice,
+        COALESCE(MAX(c.ops_sidelocalization), FALSE) AS ops_sidelocalization, -1 AS ops_id, 5 AS ops_level,
+        FALSE AS official, COALESCE(MAX(c.ops_advice), '') AS advice, '' AS inclusive, '' AS exclusive,
+        '' AS table_entry, COALESCE(MAX(c.ops_sidelocalization), FALSE) AS side_localization,
+        FALSE AS subdivision_characteristic
+        FROM CustomDiagnosis c
+        WHERE c.ops_key IS NOT NULL AND c.ops_key <> ''
+          AND (c.mandator_id = mandator_id
+            OR FIND_IN_SET(c.mandator_id, REPLACE(ExtractValue(users, '//User/User'), ' ', ',')) > 0)
+        GROUP BY c.ops_key ORDER BY Counter DESC, c.ops_key LIMIT 10;
+END //
+
+DELIMITER ;

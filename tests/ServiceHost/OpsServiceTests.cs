@@ -67,6 +67,28 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         [Fact]
+        public void TheTop10AreTheOwnOpsTheUserGaveMost()
+        {
+            using (DbContext db = new DbContext())
+                Sql(db, "INSERT INTO CustomDiagnosis (mandator_id, fk6001, ops_key) VALUES (990002, NULL, '5-470.0'), (990002, NULL, '5-812.5'), (990002, NULL, '5-812.5'), (990003, NULL, '5-470.0'), (990003, NULL, '5-470.0'), (990002, 'X91.0', NULL)");
+            try
+            {
+                using (OpsServiceProxy proxy = _Host.Address(new OpsServiceProxy(), "Ops"))
+                {
+                    CustomOps[] top = proxy.GetTop10CustomOpsByUser(new CustomBase.Users(new long[] { 990002 }));
+                    Assert.Equal(new object[] { "5-812.5", 2, "5-470.0", 1 }, top.SelectMany(o => new object[] { o.Ops.Key, o.Ops.Count }));
+                    // OpsData reads the same procedure for one user id.
+                    Assert.Equal(new[] { "5-812.5", "5-470.0" }, proxy.GetTop10OpsByUser(990002).Select(o => o.Key));
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                    Sql(db, "DELETE FROM CustomDiagnosis WHERE mandator_id IN (990002, 990003)");
+            }
+        }
+
+        [Fact]
         public void APatientsOperationsAreSavedWithTheirRecordEntriesChangedAndDeleted()
         {
             DateTime day = new DateTime(2024, 5, 6);

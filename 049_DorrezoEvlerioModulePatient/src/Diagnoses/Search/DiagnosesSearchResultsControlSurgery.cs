@@ -87,7 +87,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
                 CustomOps customOps = entry as CustomOps;
                 string text = diagnosis != null
                     ? string.Format("{0}  {1}", diagnosis.FK6001, diagnosis.CustomText)
-                    : string.Format("{0}  {1}", customOps.Key, customOps.CustomText);
+                    : string.Format("{0}  {1}", customOps.Ops.Key, customOps.CustomText);
                 texts.Add(new KeyValuePair<string, object>(text.Trim(), entry));
             }
             return texts;
