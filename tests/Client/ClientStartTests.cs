@@ -115,7 +115,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         /// tools in its place) is clicked as a user clicks it: the windows it opens open, as
         /// dialogs or as the main window's child windows, and each is closed again.
         /// </summary>
-        [Fact(Skip = "left (README, 049): un-skipped on the whole list the test process now ends in a crash of Mono's test host (the KV-Connect mailbox's open is suspected, see KVConnectMailboxTests); before 099 entered, 017's receipt management emptied the main window and the tools clicked after it failed; 017's KVDT has no KVDTService")]
+        [Fact]
         public void EachRibbonToolOpensItsWindow()
         {
             using (LoginDialog login = new LoginDialog(null))
@@ -181,10 +181,15 @@ namespace Dorrezo.Evlerio.Tests.Client
                 }
             }
 
-            // None showed an error; the practice management (069) and the medication options (039)
-            // open as child windows of the main window, the chat and the options as dialogs.
-            Assert.True(errors.Count == 0, string.Join("\n", errors));
+            // None showed an error but 017's KVDT accounting, which asks the host's KVDTService: it
+            // stays out with 104's KVDT parsers (README, 104). The practice management (069), the
+            // medication options (039), the receipt management (017), the HZV shipping and the S3C
+            // contracts (100) open as child windows of the main window, the chat and the options as dialogs.
+            Assert.True(errors.SequenceEqual(new[] { RibbonRes.Button_Billing_KVDT + ": SoapException" }), string.Join("\n", errors));
             Assert.Contains("TabbedChildForm", opened[RibbonRes.Button_UM_PraxisMM]);
+            Assert.Contains("TabbedChildForm", opened["ribbon.accounting.receiptmanagement"]);
+            Assert.Contains("TabbedChildForm", opened["ribbon.billing.hausarztplus.accounting"]);
+            Assert.Contains("TabbedChildForm", opened[RibbonRes.Button_S3C_CM_IC]);
             Assert.Contains("TabbedChildForm", opened["ribbon.administration.medication"]);
             Assert.Contains("ChatDialog", opened["ribbon.patient.chat"]);
             Assert.Contains("ApplicationOptionsDialog", opened["ribbon.optionsbutton"]);
