@@ -15,12 +15,14 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
     /// <summary>
     /// The back-end host as its own process, started under Mono from its built exe with its shipped
     /// configuration, as the README's command starts it (the port is its System/Server/PortNo), with
-    /// the test user in the database; stopped, and the test user removed, afterwards.
+    /// the test user in the database, and beside it the HPM check module's stand-in at the address of
+    /// the host's configuration; both stopped, and the test user removed, afterwards.
     /// </summary>
     public sealed class HostFixture : IDisposable
     {
         private const string Exe = "Dorrezo.HausarztPlus.Servicehost.exe";
         private readonly Process _Process;
+        private readonly Process _HpmCheckModule;
         private readonly StringBuilder _Output = new StringBuilder();
 
         public HostFixture()
@@ -31,6 +33,12 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             Port = int.Parse(((XmlElement)config.SelectSingleNode("/configuration/appSettings/add[@key='System/Server/PortNo']")).GetAttribute("value"), CultureInfo.InvariantCulture);
 
             SecurityServiceTests.AddTestUser();
+            _HpmCheckModule = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "HpmCheckModule.exe") + "\" \"" + Path.Combine(folder, Exe + ".config") + "\"")
+            {
+                WorkingDirectory = folder,
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+            });
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, Exe) + "\"")
             {
                 WorkingDirectory = folder,
@@ -82,18 +90,24 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             return proxy;
         }
 
-        /// <summary>Stops the host as a user does (Enter), else ends it.</summary>
+        /// <summary>Stops the host and the stand-in as a user does (Enter), else ends them.</summary>
         public void Dispose()
         {
-            if (!_Process.HasExited)
-            {
-                _Process.StandardInput.WriteLine();
-                if (!_Process.WaitForExit(20000))
-                    _Process.Kill();
-            }
-            _Process.WaitForExit();
-            _Process.Dispose();
+            Stop(_Process);
+            Stop(_HpmCheckModule);
             SecurityServiceTests.RemoveTestUser();
+        }
+
+        private static void Stop(Process process)
+        {
+            if (!process.HasExited)
+            {
+                process.StandardInput.WriteLine();
+                if (!process.WaitForExit(20000))
+                    process.Kill();
+            }
+            process.WaitForExit();
+            process.Dispose();
         }
     }
 }
