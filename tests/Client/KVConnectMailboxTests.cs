@@ -6,6 +6,7 @@ using Dorrezo.Common;
 using Dorrezo.Common.Modules.Configuration;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Common;
+using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.General;
@@ -32,7 +33,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             LoginTests.ConnectClientToHost(host);
         }
 
-        [Fact(Skip = "the test process ends with a segmentation fault (exit 139) while the mailbox opens from its tool; cause not yet found (README, 099)")]
+        [Fact]
         public void ThePracticesKimMailsAreListedInTheirAccountsFolders()
         {
             using (LoginDialog login = new LoginDialog(null))
@@ -46,6 +47,18 @@ namespace Dorrezo.Evlerio.Tests.Client
                 .GetMethod("ReadModuleList", Static).Invoke(null, null);
             string account = "KIM Praxis " + Guid.NewGuid().ToString("N").Substring(0, 8);
             long costCenter = 0;
+            // A module whose ribbon group this licence lacks reports it in the modal error dialog: closed here.
+            Timer closer = new Timer { Interval = 200 };
+            System.Collections.Generic.List<string> errors = new System.Collections.Generic.List<string>();
+            closer.Tick += delegate
+            {
+                foreach (UnhandledExceptionDialog open in Application.OpenForms.OfType<UnhandledExceptionDialog>().ToList())
+                {
+                    errors.Add(open.DisplayedException?.ToString() ?? open.Text);
+                    open.Close();
+                }
+            };
+            closer.Start();
             try
             {
                 AppRuntime.StartModules(section);
@@ -63,7 +76,9 @@ namespace Dorrezo.Evlerio.Tests.Client
                 RoundRobinServiceTests.Run("INSERT INTO KIMMail (CareProviderID, CostCenterId, MailTimeStamp, MailDirection, MailIsRead, MailType, MIMEMsgID) VALUES " +
                     "(-1, " + costCenter + ", NOW(), 1, FALSE, 1, '<brief@kim.test>'), (-1, " + costCenter + ", NOW(), 1, TRUE, 2, '<nachricht@kim.test>')");
 
-                Assert.Equal(ExecutedState.Success, Dorrezo.Common.Services.ServiceManager.GetService<IUIService>().GetButton("ribbon.button.kvconnect_mailbox", "ribbon.patientlists").LinkedCommand.Execute(null));
+                errors.Clear();
+                ExecutedState state = Dorrezo.Common.Services.ServiceManager.GetService<IUIService>().GetButton("ribbon.button.kvconnect_mailbox", "ribbon.patientlists").LinkedCommand.Execute(null);
+                Assert.True(state == ExecutedState.Success, state + string.Join("\n", errors));
                 Application.DoEvents();
                 KVConnectDocument document = (KVConnectDocument) AppRuntime.LayoutManager.FindDocument(typeof(KVConnectDocument).FullName);
                 TreeView accounts = (TreeView) ((Control) document.ChildWindow.ActiveSubView).Controls.Find("tvMailbox", true).Single();
@@ -74,6 +89,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             {
                 RoundRobinServiceTests.Run("DELETE FROM KIMMail WHERE CostCenterId = " + costCenter + " AND MIMEMsgID IN ('<brief@kim.test>', '<nachricht@kim.test>')");
                 RoundRobinServiceTests.Run("DELETE FROM KIMPraxisAccount WHERE AccountFriendlyName = '" + account + "'");
+                closer.Dispose();
                 AppRuntime.Shutdown();
             }
         }

@@ -26,7 +26,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
     /// <summary>
     /// Web-Service-Schnittstelle zum Versand und Empfang medizinischer Nachrichten
     /// </summary>
-    [WebService(Name = "MedicalMessageService", Namespace = "http://medmsg.example/p4m")]
+    [WebService(Name = "MedicalMessageService", Namespace = "http://dorrezo.de/p4m")]
     [WebServiceBinding(Name = "MedicalMessageServiceBinding", ConformsTo = WsiProfiles.BasicProfile1_1,
     EmitConformanceClaims = true, Namespace = "http://medmsg.example/p4m")]
     [Microsoft.Web.Services3.Policy("ServerPolicy")]
