@@ -135,9 +135,9 @@ namespace Dorrezo.Evlerio.Tests.Client
             List<Form> before = Application.OpenForms.Cast<Form>().ToList();
             // Every window but the main window and its child windows is closed from the timer,
             // which ticks inside a dialog's own message loop too; a click that never returns
-            // ends the run instead of holding it.
+            // ends the run instead of holding it (five minutes for the start, then for each click).
             using (Timer closer = new Timer { Interval = 200 })
-            using (new System.Threading.Timer(_ => Environment.FailFast("A ribbon tool's click did not return."), null, 300000, System.Threading.Timeout.Infinite))
+            using (System.Threading.Timer watchdog = new System.Threading.Timer(_ => Environment.FailFast("A ribbon tool's click did not return."), null, 300000, System.Threading.Timeout.Infinite))
             {
                 closer.Tick += delegate
                 {
@@ -162,6 +162,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                     foreach (ToolBase tool in RibbonTools(((TabbedMainForm) mainWindow).ToolbarManager))
                     {
                         clicking = tool.Key;
+                        watchdog.Change(300000, System.Threading.Timeout.Infinite);
                         List<Form> children = mainWindow.MdiChildren.ToList();
                         tool.PerformClick();
                         Application.DoEvents();
