@@ -8583,3 +8583,59 @@ BEGIN
 END //
 
 DELIMITER ;
+
+DELIMITER //
+
+-- Ops (issue 21): the own OPS of a category (CustomOpsData.GetCustomOpsByCategoryId,
+-- 103/src/Ops/CustomOpsData.cs:47; 049's category lists), as sp_getCustomDiagnosesByCategoryID
+-- gives the own diagnoses of one (name and advice never null, as sp_getTop10OpsByMandator gives them).
+DROP PROCEDURE IF EXISTS sp_getCustomOpsByCategoryId //
+CREATE PROCEDURE sp_getCustomOpsByCategoryId(IN category_id BIGINT)
+BEGIN
+    SELECT c.custom_diagnosis_id, c.custom_diagnosis_text, c.FK6004, c.patient_nr, c.schein_id, c.mandator_id,
+        c.create_date, c.ops_key, COALESCE(c.ops_name, '') AS ops_name, COALESCE(c.ops_advice, '') AS ops_advice,
+        c.ops_sidelocalization
+        FROM DiagnosisCategoryEntry e JOIN CustomDiagnosis c ON c.custom_diagnosis_id = e.custom_diagnosis_id
+        WHERE e.category_id = category_id ORDER BY c.custom_diagnosis_text, c.custom_diagnosis_id;
+END //
+
+-- The OPS code of a shortcut (OpsData.GetOpsByShortcut, 103/src/Ops/OpsData.cs:380; the OPS
+-- text check of 049's DiagnosisOpsSearch when the text is no key), as sp_getAllOpsShortcuts
+-- finds a shortcut's code.
+DROP PROCEDURE IF EXISTS sp_getOpsByShortcut //
+CREATE PROCEDURE sp_getOpsByShortcut(IN shortcut VARCHAR(50))
+BEGIN
+    SELECT o.* FROM DiagnosisShortcut s JOIN OpsCodeRow o ON o.ops_key = s.ops_key
+        WHERE s.shortcut = shortcut AND NOT s.is_diagnosis ORDER BY o.ops_level LIMIT 1;
+END //
+
+DELIMITER ;
+
+DELIMITER //
+
+-- Diagnoses (issue 21): the diagnoses given at the Scheine's visits in the period for the KRW
+-- (coding rules) statistic (DataAccessAnalyses.GetKRWList, 103/src/Analyses/DataAccessAnalyses.7.cs:362;
+-- 104's Analyses through DiagnosesService.GetDiagnosesKRWList), as DiagnosesStatistic_Get gives
+-- them, with each one's side, ids and record entry (PREId, a ScheinDiagnosis entry, 754).
+DROP PROCEDURE IF EXISTS KRW_GetList //
+CREATE PROCEDURE KRW_GetList(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME)
+BEGIN
+    SELECT p.*, s.*, sd.date AS DiagnosisDate, c.fk6001 AS DiagnosisCode,
+        COALESCE(c.fk6100, c.custom_diagnosis_text) AS DiagnosisDescription, sd.FK6003 AS DiagnosticSureness,
+        sd.FK6004 AS SideLocalization, sd.schein_diagnosis_id AS ScheinDiagnosisId,
+        sd.custom_diagnosis_id AS CustomDiagnosisId,
+        (SELECT e.IdEntry FROM PatientRecordEntry e JOIN EntryType t ON t.IdEntryType = e.IdEntryType
+            WHERE e.IdEntryDetail = sd.schein_diagnosis_id AND t.SystemType = 754 ORDER BY e.IdEntry LIMIT 1) AS PREId
+        FROM ScheinDiagnosis sd
+        JOIN PatientVisit v ON v.IdPatientVisit = sd.patient_visit_id
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = sd.custom_diagnosis_id
+        JOIN AnalysesScheinRow s ON s.ScheinId = v.IdSchein
+        JOIN AnalysesPatientRow p ON p.PatientId = s.PatientId
+        WHERE NOT s.deleted AND s.PraxisId = CostCenterID
+          AND sd.date BETWEEN `From` AND Until
+          AND (COALESCE(CareProviderId, 0) <= 0 OR s.CareProviderId = CareProviderId)
+        ORDER BY p.Name, p.FirstName, sd.date, sd.schein_diagnosis_id;
+END //
+
+DELIMITER ;

@@ -138,6 +138,35 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        [Fact]
+        public void ACategoryListsItsOwnOpsAndAShortcutFindsItsCode()
+        {
+            long category;
+            using (DbContext db = new DbContext())
+            {
+                category = Convert.ToInt64(Sql(db, "INSERT INTO DiagnosisCategory (name, mandator_id, is_diagnosis_category) VALUES ('Opstest', 990004, FALSE); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                Sql(db, "INSERT INTO CustomDiagnosis (custom_diagnosis_text, mandator_id, ops_key, ops_name) VALUES ('Knie', 990004, '5-812.5', 'Arthroskopie'), ('Blinddarm', 990004, '5-470.0', 'Appendektomie'), ('fremd', 990004, '5-470.1', NULL)");
+                Sql(db, "INSERT INTO DiagnosisCategoryEntry (category_id, custom_diagnosis_id) SELECT " + category + ", custom_diagnosis_id FROM CustomDiagnosis WHERE mandator_id = 990004 AND ops_key <> '5-470.1'");
+                Sql(db, "INSERT INTO OpsCode (group_id, ops_key, ops_name, ops_level) VALUES (0, '9-991', 'Testkurzwahl', 3); INSERT INTO DiagnosisShortcut (shortcut, mandator_id, ops_key, is_diagnosis) VALUES ('tkw', 990004, '9-991', FALSE)");
+            }
+            try
+            {
+                using (OpsServiceProxy proxy = _Host.Address(new OpsServiceProxy(), "Ops"))
+                {
+                    Assert.Equal(new[] { "5-470.0", "5-812.5" }, proxy.GetCustomOpsByCategoryId(category).Select(o => o.Ops.Key));
+                    PatientOps ops = proxy.ValidateOpsString("tkw, eigener Text", new Dorrezo.Evlerio.Beo.PatientManagement.Patient { PatientID = 990004 }, 990004, new DateTime(2024, 5, 6));
+                    Assert.Equal("9-991", ops.CustomOps.Ops.Key);
+                    Assert.Null(proxy.ValidateOpsString("kein-kuerzel", new Dorrezo.Evlerio.Beo.PatientManagement.Patient { PatientID = 990004 }, 990004, DateTime.Today));
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                    Sql(db, "DELETE FROM DiagnosisCategoryEntry WHERE category_id = " + category + "; DELETE FROM DiagnosisCategory WHERE category_id = " + category +
+                        "; DELETE FROM CustomDiagnosis WHERE mandator_id = 990004; DELETE FROM DiagnosisShortcut WHERE mandator_id = 990004; DELETE FROM OpsCode WHERE ops_key = '9-991'");
+            }
+        }
+
         private static object Sql(DbContext db, string sql)
         {
             using (DBCommandWrapper cmd = db.GetSqlStringCommandWrapper(sql))
