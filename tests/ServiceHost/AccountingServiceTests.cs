@@ -13,6 +13,7 @@ using PatientContainer = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.PatientContai
 using CypherStatistic = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.CypherStatistic;
 using DiagnosesStatisticRow = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.DiagnosesStatisticRow;
 using NewEntryFilesPatientContainer = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.NewEntryFilesPatientContainer;
+using KRWDiagnosesStatistic = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.KRWDiagnosesStatistic;
 using Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement;
 using Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation;
 using Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement;
@@ -577,6 +578,10 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 Assert.Equal(new object[] { "I10.90", data.PatientId, data.AmbulantId }, new object[] { row.DiagnosisCode, row.Patient.PatientId, row.Schein.ScheinId });
                 Assert.Equal(new[] { "J06.9" }, proxy.GetDiagnosesStatistic(new DiagnosesStatisticRequest { CostCenterId = _CostCenterId, From = from, Until = until, ExcludeDiagnoses = "I10", IncludePermanentDiagnoses = "E11" }).Data.Select(d => d.DiagnosisCode));
                 Assert.Empty(proxy.GetDiagnosesStatistic(new DiagnosesStatisticRequest { CostCenterId = _CostCenterId, From = from, Until = until, ExcludePermanentDiagnoses = "E11" }).Data);
+                // The KRW list (104 through the Diagnoses service) gives all the period's diagnoses with their ids.
+                KRWDiagnosesStatistic krw = proxy.GetKRWList(new KRWStatisticRequest { CostCenterId = _CostCenterId, From = from, Until = until, NumberOfMonth = 3 });
+                Assert.Equal(new[] { "I10.90", "J06.9" }, krw.Data.Select(d => d.DiagnosisCode).OrderBy(c => c));
+                Assert.All(krw.Data, d => Assert.True(d.ScheinDiagnosisId > 0 && d.CustomDiagnosisId > 0 && d.Schein.ScheinId == data.AmbulantId));
             }
         }
 
