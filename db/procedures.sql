@@ -8639,3 +8639,28 @@ BEGIN
 END //
 
 DELIMITER ;
+
+DELIMITER //
+
+-- Patients (issue 21): an online check record of an insurance card written
+-- (DataAccessKvk.InsertVSDMUpdateData/UpdateVSDMUpdateData, 103/src/PatientManagement/DataAccessKvk.cs:418;
+-- a card read by 049 saved with its check records through 105's KvkService, or imported through
+-- the Import service): new where IC_VSDM_ID is not a stored record's, else changed; gives its id.
+DROP PROCEDURE IF EXISTS PM_SetInsuranceCardVSD //
+CREATE PROCEDURE PM_SetInsuranceCardVSD(IN IC_VSDM_ID BIGINT, IN KVKID BIGINT, IN TimestampVSDUpdate DATETIME,
+    IN StatusVSDUpdate INT, IN ErrorCodeVSDUpdate INT, IN ChecksumVSDUpdate VARCHAR(255))
+BEGIN
+    IF EXISTS (SELECT 1 FROM InsuranceCardVSD v WHERE v.IC_VSDM_ID = IC_VSDM_ID) THEN
+        UPDATE InsuranceCardVSD v SET v.KVKID = KVKID, v.TimestampVSDUpdate = TimestampVSDUpdate,
+            v.StatusVSDUpdate = StatusVSDUpdate, v.ErrorCodeVSDUpdate = ErrorCodeVSDUpdate,
+            v.ChecksumVSDUpdate = ChecksumVSDUpdate
+            WHERE v.IC_VSDM_ID = IC_VSDM_ID;
+        SELECT IC_VSDM_ID;
+    ELSE
+        INSERT INTO InsuranceCardVSD (KVKID, TimestampVSDUpdate, StatusVSDUpdate, ErrorCodeVSDUpdate, ChecksumVSDUpdate)
+            VALUES (KVKID, TimestampVSDUpdate, StatusVSDUpdate, ErrorCodeVSDUpdate, ChecksumVSDUpdate);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+DELIMITER ;

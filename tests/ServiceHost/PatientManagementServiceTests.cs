@@ -56,6 +56,36 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 Assert.Empty(proxy.FindPatientDS(0, "FirstName,BirthName", name).Tables[0].Rows);
             }
         }
+
+        /// <summary>A read card saved with its online check records (PM_SetInsuranceCardVSD) and read back with them.</summary>
+        [Fact]
+        public void ACardIsSavedWithItsOnlineCheckRecords()
+        {
+            long patientId = 0;
+            try
+            {
+                using (PatientManagementServiceProxy patients = _Host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+                    patientId = patients.CreateNewPatient(new Patient { Name = "Karte" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Erika", BirthDate = "01.02.1970", Gender = GenderDef.Female }).PatientID;
+                using (KvkServiceProxy kvks = _Host.Address(new KvkServiceProxy(), "KvkService"))
+                {
+                    var check = new Dorrezo.Common.DataContainer.eGKVSDMData { TimeStampVSDUpdate = new DateTime(2024, 5, 6, 9, 30, 0), StatusVSDUpdate = 1, ErrorCodeVSDUpdate = 0, CheckSumVSDUpdate = "Pruefziffer" };
+                    long kvkId = kvks.InsertKVK(new KVK { PatientID = patientId, MembershipID = "A123456789", Quarter = new DateTime(2024, 4, 1), LastRead = new DateTime(2024, 5, 6),
+                        VSDMUpdateData = new System.Collections.Generic.List<Dorrezo.Common.DataContainer.eGKVSDMData> { check } });
+                    var read = kvks.GetKvkByID(kvkId).VSDMUpdateData.Single();
+                    Assert.Equal(new object[] { "Pruefziffer", 1, new DateTime(2024, 5, 6, 9, 30, 0) }, new object[] { read.CheckSumVSDUpdate, read.StatusVSDUpdate, read.TimeStampVSDUpdate });
+                }
+            }
+            finally
+            {
+                using (var db = new Dorrezo.Common.Data.DbContext())
+                using (var cmd = db.GetSqlStringCommandWrapper("DELETE v FROM InsuranceCardVSD v JOIN KVK k ON k.KVKID = v.KVKID WHERE k.PatientID = @p; DELETE FROM KVK WHERE PatientID = @p; DELETE FROM Patient WHERE PatientID = @p"))
+                {
+                    cmd.AddInParameter("@p", System.Data.DbType.Int64, patientId);
+                    db.ExecuteNonQuery(cmd);
+                }
+            }
+        }
+
     }
 
     /// <summary>
