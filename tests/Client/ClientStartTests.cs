@@ -129,6 +129,8 @@ namespace Dorrezo.Evlerio.Tests.Client
             // Tool key -> the windows its click opened, and the errors their dialogs showed.
             Dictionary<string, List<string>> opened = new Dictionary<string, List<string>>();
             List<string> errors = new List<string>();
+            // The errors' whole texts, for the failure's message.
+            List<string> details = new List<string>();
             string clicking = "start";
             Form mainWindow = null;
             // Windows of the tests before (e.g. the login test's, on its ended thread) are not this start's.
@@ -145,7 +147,10 @@ namespace Dorrezo.Evlerio.Tests.Client
                     {
                         UnhandledExceptionDialog error = open as UnhandledExceptionDialog;
                         if (error != null)
+                        {
                             errors.Add(clicking + ": " + (error.DisplayedException != null ? error.DisplayedException.GetBaseException().GetType().Name : error.Text));
+                            details.Add(clicking + ": " + (error.DisplayedException != null ? error.DisplayedException.ToString() : error.Text));
+                        }
                         else
                             Opened(opened, clicking, open);
                         open.Close();
@@ -159,6 +164,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                     mainWindow.Show();
                     Application.DoEvents();
                     errors.Clear();
+                    details.Clear();
                     foreach (ToolBase tool in RibbonTools(((TabbedMainForm) mainWindow).ToolbarManager))
                     {
                         clicking = tool.Key;
@@ -186,7 +192,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             // stays out with 104's KVDT parsers (README, 104). The practice management (069), the
             // medication options (039), the receipt management (017), the HZV shipping and the S3C
             // contracts (100) open as child windows of the main window, the chat and the options as dialogs.
-            Assert.True(errors.SequenceEqual(new[] { RibbonRes.Button_Billing_KVDT + ": SoapException" }), string.Join("\n", errors));
+            Assert.True(errors.SequenceEqual(new[] { RibbonRes.Button_Billing_KVDT + ": SoapException" }), string.Join("\n", details));
             Assert.Contains("TabbedChildForm", opened[RibbonRes.Button_UM_PraxisMM]);
             Assert.Contains("TabbedChildForm", opened["ribbon.accounting.receiptmanagement"]);
             Assert.Contains("TabbedChildForm", opened["ribbon.billing.hausarztplus.accounting"]);

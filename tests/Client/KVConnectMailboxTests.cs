@@ -3,10 +3,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Dorrezo.Common;
-using Dorrezo.Common.Modules.Configuration;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Common;
-using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.General;
@@ -25,7 +23,6 @@ namespace Dorrezo.Evlerio.Tests.Client
     /// </summary>
     public class KVConnectMailboxTests : IClassFixture<HostFixture>, IDisposable
     {
-        private const BindingFlags Static = BindingFlags.Static | BindingFlags.NonPublic;
         private readonly PropertyFileSnapshot _Properties = new PropertyFileSnapshot();
 
         public KVConnectMailboxTests(HostFixture host)
@@ -36,32 +33,15 @@ namespace Dorrezo.Evlerio.Tests.Client
         [Fact]
         public void ThePracticesKimMailsAreListedInTheirAccountsFolders()
         {
-            using (LoginDialog login = new LoginDialog(null))
-                Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
-            // The mailbox's ribbon tool is enabled for this client type only (099's ModuleInitialization).
-            AppClientType clientType = (AppClientType) typeof(AppRuntime).GetMethod("GetClientType", Static)
-                .Invoke(null, new object[] { AppClientType.SOLVOROOne });
-            typeof(AppRuntime).GetField("_FeatureProvider", Static).SetValue(null, new AppFeatureProvider(clientType, null, null));
-            typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, new VersionContentManager(clientType));
-            ModulesConfigurationSection section = (ModulesConfigurationSection) typeof(ClientStartTests)
-                .GetMethod("ReadModuleList", Static).Invoke(null, null);
             string account = "KIM Praxis " + Guid.NewGuid().ToString("N").Substring(0, 8);
             long costCenter = 0;
-            // A module whose ribbon group this licence lacks reports it in the modal error dialog: closed here.
-            Timer closer = new Timer { Interval = 200 };
+            // The start's and the command's error dialogs are closed and kept (a module whose ribbon group this licence lacks reports it).
             System.Collections.Generic.List<string> errors = new System.Collections.Generic.List<string>();
-            closer.Tick += delegate
-            {
-                foreach (UnhandledExceptionDialog open in Application.OpenForms.OfType<UnhandledExceptionDialog>().ToList())
-                {
-                    errors.Add(open.DisplayedException?.ToString() ?? open.Text);
-                    open.Close();
-                }
-            };
-            closer.Start();
+            Timer closer = null;
             try
             {
-                AppRuntime.StartModules(section);
+                // The mailbox's ribbon tool is enabled for this client type only (099's ModuleInitialization).
+                closer = Dorrezo.Evlerio.Tests.Modules.ScheinEntryTests.Start(errors, AppClientType.SOLVOROOne);
                 AppRuntime.MainWindow.Show();
                 Application.DoEvents();
                 // The host gives the test user no cost center: the practice is one of the test's
@@ -89,7 +69,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             {
                 RoundRobinServiceTests.Run("DELETE FROM KIMMail WHERE CostCenterId = " + costCenter + " AND MIMEMsgID IN ('<brief@kim.test>', '<nachricht@kim.test>')");
                 RoundRobinServiceTests.Run("DELETE FROM KIMPraxisAccount WHERE AccountFriendlyName = '" + account + "'");
-                closer.Dispose();
+                closer?.Dispose();
                 AppRuntime.Shutdown();
             }
         }

@@ -93,8 +93,8 @@ namespace Dorrezo.Evlerio.Tests.Modules
             }
         }
 
-        /// <summary>The login, the licence check (the test practice has no key: the setup's default) and the start on the program's module list.</summary>
-        internal static Timer Start(List<string> errors)
+        /// <summary>The login, the licence check (the test practice has no key: the setup's default, the demo unless a test names another) and the start on the program's module list.</summary>
+        internal static Timer Start(List<string> errors, AppClientType setupDefault = AppClientType.Demo)
         {
             // The dialogs the start and the jobs show (e.g. a module's load error) are closed
             // and their errors kept, so the test can't hang.
@@ -113,7 +113,7 @@ namespace Dorrezo.Evlerio.Tests.Modules
             using (LoginDialog login = new LoginDialog(null))
                 Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
             AppClientType clientType = (AppClientType) typeof(AppRuntime).GetMethod("GetClientType", Static)
-                .Invoke(null, new object[] { AppClientType.Demo });
+                .Invoke(null, new object[] { setupDefault });
             typeof(AppRuntime).GetField("_FeatureProvider", Static).SetValue(null, new AppFeatureProvider(clientType, null, null));
             typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, new VersionContentManager(clientType));
             AppRuntime.StartModules(ClientStartTests.ReadModuleList());

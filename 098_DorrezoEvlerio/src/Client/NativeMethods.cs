@@ -327,11 +327,20 @@ namespace Dorrezo.Evlerio.Client
         [return: MarshalAs(UnmanagedType.Bool)]
         internal static extern bool GetScrollInfo(IntPtr hWnd, int bar, ref SCROLLINFO scrollInfo);
 
-        [DllImport("user32.dll")]
-        internal static extern IntPtr SetCursor(IntPtr cursor);
+        // The mouse cursor (SetCursor; it returns the one before) and a stock cursor (LoadCursor
+        // without an instance: IDC_ARROW 32512 is the one asked for), through Windows Forms, so they
+        // also run where there is no user32 (Mono).
+        internal static IntPtr SetCursor(IntPtr cursor)
+        {
+            System.Windows.Forms.Cursor previous = System.Windows.Forms.Cursor.Current;
+            System.Windows.Forms.Cursor.Current = cursor == System.Windows.Forms.Cursors.Arrow.Handle ? System.Windows.Forms.Cursors.Arrow : new System.Windows.Forms.Cursor(cursor);
+            return previous != null ? previous.Handle : IntPtr.Zero;
+        }
 
-        [DllImport("user32.dll")]
-        internal static extern IntPtr LoadCursor(IntPtr instance, IntPtr cursorName);
+        internal static IntPtr LoadCursor(IntPtr instance, IntPtr cursorName)
+        {
+            return System.Windows.Forms.Cursors.Arrow.Handle;
+        }
 
         // A system icon by its id (LoadIcon without an instance: IDI_HAND 32513, IDI_EXCLAMATION
         // 32515, else the application's), taken from Windows Forms, so it also loads where there is
