@@ -4888,12 +4888,12 @@ END //
 CREATE PROCEDURE get_treatment_relations(IN PatientID BIGINT)
 BEGIN
     SELECT c.*, a.PatientContactAssocID, a.PatientID, a.IsFamilyDoctor, a.PatientSince
-        FROM PatientContactAssoc a JOIN Contact c ON c.ContactID = a.ContactID
+        FROM PatientContactAssoc a JOIN ContactRow c ON c.ContactID = a.ContactID
         WHERE a.PatientID = PatientID AND a.RelationType = 11 ORDER BY a.PatientContactAssocID;
-    SELECT ch.* FROM PatientContactAssoc a JOIN Contact ch ON ch.ParentContactId = a.ContactID
+    SELECT ch.* FROM PatientContactAssoc a JOIN ContactRow ch ON ch.ParentContactId = a.ContactID
         WHERE a.PatientID = PatientID AND a.RelationType = 11;
     SELECT p.* FROM PatientContactAssoc a JOIN Contact c ON c.ContactID = a.ContactID
-        JOIN Contact p ON p.ContactID = c.ParentContactId
+        JOIN ContactRow p ON p.ContactID = c.ParentContactId
         WHERE a.PatientID = PatientID AND a.RelationType = 11;
 END //
 
@@ -8661,6 +8661,1437 @@ BEGIN
             VALUES (KVKID, TimestampVSDUpdate, StatusVSDUpdate, ErrorCodeVSDUpdate, ChecksumVSDUpdate);
         SELECT CAST(LAST_INSERT_ID() AS SIGNED);
     END IF;
+END //
+
+DELIMITER ;
+
+DELIMITER //
+
+-- Patient management (issue 37): the procedures of 103's PatientManagement, Allergy and
+-- Vaccination data access that 105's services reach (the host's PatientManagementService,
+-- ContactService, KvkService, PatientHistoryService, PatientLinkService, GenderService,
+-- WaitingRoomService, Allergy, Vaccination). A list procedure's filters are its caller's
+-- optional parameters: one left out (NULL) does not filter.
+
+-- A patient's CAVE, the newest first (DataAccessPatient.GetCave, 103/src/PatientManagement/DataAccessPatient.cs:2047).
+DROP PROCEDURE IF EXISTS get_cave //
+CREATE PROCEDURE get_cave(IN PatientID BIGINT)
+BEGIN
+    SELECT c.CaveID, c.PatientID, c.Text, c.SensitiveText FROM PM_Cave c
+        WHERE c.PatientID = PatientID ORDER BY c.CaveID DESC LIMIT 1;
+END //
+
+-- Removes a patient's CAVE (DataAccessPatient.DeleteCave, DataAccessPatient.cs:2059).
+DROP PROCEDURE IF EXISTS delete_cave //
+CREATE PROCEDURE delete_cave(IN PatientID BIGINT)
+BEGIN
+    DELETE FROM PM_Cave WHERE PM_Cave.PatientID = PatientID;
+END //
+
+-- Stores a patient's CAVE in place of the one before; gives its id (DataAccessPatient.CreateCave,
+-- DataAccessPatient.cs:2072).
+DROP PROCEDURE IF EXISTS create_cave //
+CREATE PROCEDURE create_cave(IN PatientID BIGINT, IN Text TEXT, IN SensitiveText TEXT)
+BEGIN
+    DELETE FROM PM_Cave WHERE PM_Cave.PatientID = PatientID;
+    INSERT INTO PM_Cave (PatientID, Text, SensitiveText) VALUES (PatientID, Text, SensitiveText);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- A patient's employment state, the latest (DataAccessEmploymentState.GetEmploymentStateOfPatient,
+-- 103/src/PatientManagement/DataAccessEmploymentState.cs:70).
+DROP PROCEDURE IF EXISTS PM_GetEmploymentStateOfPatient //
+CREATE PROCEDURE PM_GetEmploymentStateOfPatient(IN PatientId BIGINT)
+BEGIN
+    SELECT s.EmploymentStateId, s.PatientId, s.Employed, s.WeeklyWorkingHours, COALESCE(s.EmployedAs, '') AS EmployedAs,
+        s.EmploymentType, s.EmploymentCondition, COALESCE(s.Specifics, '') AS Specifics, s.Date
+        FROM PM_EmploymentState s WHERE s.PatientId = PatientId
+        ORDER BY s.EmploymentStateId DESC LIMIT 1;
+END //
+
+-- A new employment state of a patient; gives its id (DataAccessEmploymentState.InsertEmploymentState,
+-- DataAccessEmploymentState.cs:32).
+DROP PROCEDURE IF EXISTS PM_InsertEmploymentState //
+CREATE PROCEDURE PM_InsertEmploymentState(IN Employed BOOLEAN, IN WeeklyWorkingHours DOUBLE,
+    IN EmployedAs VARCHAR(255), IN EmploymentType INT, IN EmploymentCondition INT, IN Specifics TEXT,
+    IN `Date` DATETIME, IN PatientId BIGINT)
+BEGIN
+    INSERT INTO PM_EmploymentState (PatientId, Employed, WeeklyWorkingHours, EmployedAs, EmploymentType,
+        EmploymentCondition, Specifics, Date)
+        VALUES (PatientId, COALESCE(Employed, FALSE), COALESCE(WeeklyWorkingHours, 0), EmployedAs,
+            COALESCE(EmploymentType, 0), COALESCE(EmploymentCondition, 0), Specifics, `Date`);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- Changes an employment state (DataAccessEmploymentState.UpdateEmploymentState, DataAccessEmploymentState.cs:54).
+DROP PROCEDURE IF EXISTS PM_UpdateEmploymentState //
+CREATE PROCEDURE PM_UpdateEmploymentState(IN EmploymentStateId BIGINT, IN Employed BOOLEAN,
+    IN WeeklyWorkingHours DOUBLE, IN EmployedAs VARCHAR(255), IN EmploymentType INT,
+    IN EmploymentCondition INT, IN Specifics TEXT, IN `Date` DATETIME)
+BEGIN
+    UPDATE PM_EmploymentState s SET s.Employed = COALESCE(Employed, FALSE),
+        s.WeeklyWorkingHours = COALESCE(WeeklyWorkingHours, 0), s.EmployedAs = EmployedAs,
+        s.EmploymentType = COALESCE(EmploymentType, 0), s.EmploymentCondition = COALESCE(EmploymentCondition, 0),
+        s.Specifics = Specifics, s.Date = `Date`
+        WHERE s.EmploymentStateId = EmploymentStateId;
+END //
+
+-- One allergy (AllergyDataAccess.GetAllergyById, 103/src/Allergy/AllergyDataAccess.cs:33).
+DROP PROCEDURE IF EXISTS Alg_GetAllergyById //
+CREATE PROCEDURE Alg_GetAllergyById(IN AllergyId BIGINT)
+BEGIN
+    SELECT a.AllergyId, a.PatientId, a.CostCenterId, a.CareProviderId, a.Date, COALESCE(a.Code, '') AS Code,
+        COALESCE(a.Name, '') AS Name, COALESCE(a.Description, '') AS Description
+        FROM Alg_Allergy a WHERE a.AllergyId = AllergyId;
+END //
+
+-- A new allergy; gives its id (AllergyDataAccess.InsertAllergy, AllergyDataAccess.cs:69).
+DROP PROCEDURE IF EXISTS Alg_InsertAllergy //
+CREATE PROCEDURE Alg_InsertAllergy(IN PatientId BIGINT, IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN `Date` DATETIME, IN Code VARCHAR(50), IN Name VARCHAR(255), IN Description TEXT)
+BEGIN
+    INSERT INTO Alg_Allergy (PatientId, CostCenterId, CareProviderId, Date, Code, Name, Description)
+        VALUES (PatientId, CostCenterId, CareProviderId, `Date`, Code, Name, Description);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- Changes an allergy's date, code, name and text (AllergyDataAccess.UpdateAllergy, AllergyDataAccess.cs:110).
+DROP PROCEDURE IF EXISTS Alg_UpdateAllergy //
+CREATE PROCEDURE Alg_UpdateAllergy(IN AllergyId BIGINT, IN `Date` DATETIME, IN Code VARCHAR(50),
+    IN Name VARCHAR(255), IN Description TEXT)
+BEGIN
+    UPDATE Alg_Allergy a SET a.Date = `Date`, a.Code = Code, a.Name = Name, a.Description = Description
+        WHERE a.AllergyId = AllergyId;
+END //
+
+-- Removes an allergy (AllergyDataAccess.DeleteAllergy, AllergyDataAccess.cs:121).
+DROP PROCEDURE IF EXISTS Alg_DeleteAllergy //
+CREATE PROCEDURE Alg_DeleteAllergy(IN AllergyId BIGINT)
+BEGIN
+    DELETE FROM Alg_Allergy WHERE Alg_Allergy.AllergyId = AllergyId;
+END //
+
+-- One vaccination, then its reasons (VaccinationDataAccess.GetVaccinationById,
+-- 103/src/Vaccination/VaccinationDataAccess.cs:36).
+DROP PROCEDURE IF EXISTS Vac_GetVaccinationById //
+CREATE PROCEDURE Vac_GetVaccinationById(IN VaccinationId BIGINT)
+BEGIN
+    SELECT v.VaccinationId, v.PatientId, v.CostCenterId, v.CareProviderId, v.Date, COALESCE(v.Name, '') AS Name,
+        COALESCE(v.Number, '') AS Number, COALESCE(v.Reaction, '') AS Reaction, COALESCE(v.Description, '') AS Description
+        FROM Vac_Vaccination v WHERE v.VaccinationId = VaccinationId;
+    SELECT r.ReasonId, r.VaccinationId, COALESCE(r.Code, '') AS Code, COALESCE(r.Name, '') AS Name FROM Vac_VaccinationReason r
+        WHERE r.VaccinationId = VaccinationId ORDER BY r.ReasonId;
+END //
+
+-- A vaccination's reasons from the caller's XML (<Reasons><Reason><Code/><Name/></Reason>...,
+-- VaccinationDataAccess.GenerateReasonXml), in place of those it had.
+DROP PROCEDURE IF EXISTS Vac_SetReasons //
+CREATE PROCEDURE Vac_SetReasons(IN VaccinationId BIGINT, IN Reasons LONGTEXT)
+BEGIN
+    DECLARE i INT DEFAULT 1;
+    DECLARE n INT DEFAULT COALESCE(ExtractValue(Reasons, 'count(/Reasons/Reason)'), 0);
+    DELETE FROM Vac_VaccinationReason WHERE Vac_VaccinationReason.VaccinationId = VaccinationId;
+    WHILE i <= n DO
+        INSERT INTO Vac_VaccinationReason (VaccinationId, Code, Name)
+            VALUES (VaccinationId, ExtractValue(Reasons, CONCAT('/Reasons/Reason[', i, ']/Code')),
+                ExtractValue(Reasons, CONCAT('/Reasons/Reason[', i, ']/Name')));
+        SET i = i + 1;
+    END WHILE;
+END //
+
+-- A new vaccination with its reasons; gives its id (VaccinationDataAccess.InsertVaccination,
+-- VaccinationDataAccess.cs:102).
+DROP PROCEDURE IF EXISTS Vac_InsertVaccination //
+CREATE PROCEDURE Vac_InsertVaccination(IN PatientId BIGINT, IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN `Date` DATETIME, IN Reasons LONGTEXT, IN Name VARCHAR(255), IN Number VARCHAR(100), IN Reaction TEXT,
+    IN Description TEXT)
+BEGIN
+    DECLARE id BIGINT;
+    INSERT INTO Vac_Vaccination (PatientId, CostCenterId, CareProviderId, Date, Name, Number, Reaction, Description)
+        VALUES (PatientId, CostCenterId, CareProviderId, `Date`, Name, Number, Reaction, Description);
+    SET id = LAST_INSERT_ID();
+    CALL Vac_SetReasons(id, Reasons);
+    SELECT CAST(id AS SIGNED);
+END //
+
+-- Changes a vaccination and its reasons (VaccinationDataAccess.UpdateVaccination, VaccinationDataAccess.cs:174).
+DROP PROCEDURE IF EXISTS Vac_UpdateVaccination //
+CREATE PROCEDURE Vac_UpdateVaccination(IN VaccinationId BIGINT, IN `Date` DATETIME, IN Reasons LONGTEXT,
+    IN Name VARCHAR(255), IN Number VARCHAR(100), IN Reaction TEXT, IN Description TEXT)
+BEGIN
+    UPDATE Vac_Vaccination v SET v.Date = `Date`, v.Name = Name, v.Number = Number, v.Reaction = Reaction,
+        v.Description = Description WHERE v.VaccinationId = VaccinationId;
+    CALL Vac_SetReasons(VaccinationId, Reasons);
+END //
+
+-- Removes a vaccination with its reasons (VaccinationDataAccess.DeleteVaccination, VaccinationDataAccess.cs:184).
+DROP PROCEDURE IF EXISTS Vac_DeleteVaccination //
+CREATE PROCEDURE Vac_DeleteVaccination(IN VaccinationId BIGINT)
+BEGIN
+    DELETE FROM Vac_VaccinationReason WHERE Vac_VaccinationReason.VaccinationId = VaccinationId;
+    DELETE FROM Vac_Vaccination WHERE Vac_Vaccination.VaccinationId = VaccinationId;
+END //
+
+-- Saves a patient hint, new without an id; gives its id (DataAccessPatientHint.PatientHintToDB,
+-- 103/src/PatientManagement/DataAccessPatientHint.cs:125).
+DROP PROCEDURE IF EXISTS PatientHint_SetValues //
+CREATE PROCEDURE PatientHint_SetValues(IN Id BIGINT, IN `Date` DATETIME, IN HintType INT, IN Informed BOOLEAN,
+    IN PatientId BIGINT)
+BEGIN
+    IF Id IS NULL THEN
+        INSERT INTO PatientHint (PatientId, Date, HintType, Informed)
+            VALUES (PatientId, `Date`, COALESCE(HintType, 0), COALESCE(Informed, FALSE));
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE PatientHint h SET h.PatientId = PatientId, h.Date = `Date`, h.HintType = COALESCE(HintType, 0),
+            h.Informed = COALESCE(Informed, FALSE) WHERE h.Id = Id;
+        SELECT Id;
+    END IF;
+END //
+
+-- One patient hint (DataAccessPatientHint.PatientHintFromDB, DataAccessPatientHint.cs:157).
+DROP PROCEDURE IF EXISTS PatientHint_Get //
+CREATE PROCEDURE PatientHint_Get(IN Id BIGINT)
+BEGIN
+    SELECT h.* FROM PatientHint h WHERE h.Id = Id;
+END //
+
+-- Patient hints with their patient's name (DataAccessPatientHint.PatientHintGetList,
+-- DataAccessPatientHint.cs:189): by id, patient, type, period and day.
+DROP PROCEDURE IF EXISTS PatientHints_Get //
+CREATE PROCEDURE PatientHints_Get(IN Id BIGINT, IN PatientId BIGINT, IN `From` DATETIME, IN Until DATETIME,
+    IN HintType INT, IN `Date` DATETIME)
+BEGIN
+    SELECT h.*, p.Name, p.FirstName, p.PatientNumber, p.BirthDate
+        FROM PatientHint h JOIN Patient p ON p.PatientID = h.PatientId
+        WHERE (Id IS NULL OR h.Id = Id) AND (PatientId IS NULL OR h.PatientId = PatientId)
+          AND (`From` IS NULL OR h.Date >= `From`) AND (Until IS NULL OR h.Date <= Until)
+          AND (HintType IS NULL OR h.HintType = HintType) AND (`Date` IS NULL OR DATE(h.Date) = DATE(`Date`))
+        ORDER BY h.Date, h.Id;
+END //
+
+-- Removes a patient hint (DataAccessPatientHint.PatientHintDelete, DataAccessPatientHint.cs:229).
+DROP PROCEDURE IF EXISTS PatientHint_Delete //
+CREATE PROCEDURE PatientHint_Delete(IN Id BIGINT)
+BEGIN
+    DELETE FROM PatientHint WHERE PatientHint.Id = Id;
+END //
+
+-- Saves a patient flag, new without an id; gives its id (DataAccessPatientFlag.PatientFlagToDB,
+-- 103/src/PatientManagement/DataAccessPatientFlag.cs:153).
+DROP PROCEDURE IF EXISTS PatientFlag_SetValues //
+CREATE PROCEDURE PatientFlag_SetValues(IN ID BIGINT, IN CostCenterId BIGINT, IN CypherKv VARCHAR(50),
+    IN CypherWeldelor VARCHAR(50), IN CypherGoae VARCHAR(50), IN Short VARCHAR(100), IN Description TEXT,
+    IN PatientId BIGINT, IN PatientFlagType INT, IN ValidFrom DATETIME, IN ValidUntil DATETIME)
+BEGIN
+    IF ID IS NULL THEN
+        INSERT INTO PatientFlag (PatientId, CostCenterId, PatientFlagType, CypherKv, CypherWeldelor, CypherGoae,
+            Short, Description, ValidFrom, ValidUntil)
+            VALUES (PatientId, CostCenterId, COALESCE(PatientFlagType, 0), CypherKv, CypherWeldelor, CypherGoae,
+                Short, Description, ValidFrom, ValidUntil);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE PatientFlag f SET f.PatientId = PatientId, f.CostCenterId = CostCenterId,
+            f.PatientFlagType = COALESCE(PatientFlagType, 0), f.CypherKv = CypherKv, f.CypherWeldelor = CypherWeldelor,
+            f.CypherGoae = CypherGoae, f.Short = Short, f.Description = Description, f.ValidFrom = ValidFrom,
+            f.ValidUntil = ValidUntil, f.Changed = NOW()
+            WHERE f.PatientFlagId = ID;
+        SELECT ID;
+    END IF;
+END //
+
+-- One patient flag (DataAccessPatientFlag.PatientFlagFromDB, DataAccessPatientFlag.cs:185).
+DROP PROCEDURE IF EXISTS PatientFlag_Get //
+CREATE PROCEDURE PatientFlag_Get(IN PatientFlagID BIGINT)
+BEGIN
+    SELECT f.* FROM PatientFlag f WHERE f.PatientFlagId = PatientFlagID;
+END //
+
+-- Patient flags with their patient's name (DataAccessPatientFlag.PatientFlagGetList,
+-- DataAccessPatientFlag.cs:219): by id, cost center, patient, type, creation period, a day
+-- within their validity and their validity's bounds.
+DROP PROCEDURE IF EXISTS PatientFlags_Get //
+CREATE PROCEDURE PatientFlags_Get(IN PatientFlagId BIGINT, IN CostCenterId BIGINT, IN PatientId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME, IN PatientFlagType INT, IN `Date` DATETIME, IN ValidFrom DATETIME,
+    IN ValidUntil DATETIME)
+BEGIN
+    SELECT f.*, p.Name, p.FirstName, p.PatientNumber, p.BirthDate
+        FROM PatientFlag f JOIN Patient p ON p.PatientID = f.PatientId
+        WHERE (PatientFlagId IS NULL OR f.PatientFlagId = PatientFlagId)
+          AND (CostCenterId IS NULL OR f.CostCenterId = CostCenterId)
+          AND (PatientId IS NULL OR f.PatientId = PatientId)
+          AND (`From` IS NULL OR f.Created >= `From`) AND (Until IS NULL OR f.Created <= Until)
+          AND (PatientFlagType IS NULL OR f.PatientFlagType = PatientFlagType)
+          AND (`Date` IS NULL OR ((f.ValidFrom IS NULL OR f.ValidFrom <= `Date`) AND (f.ValidUntil IS NULL OR f.ValidUntil >= `Date`)))
+          AND (ValidFrom IS NULL OR f.ValidFrom >= ValidFrom) AND (ValidUntil IS NULL OR f.ValidUntil <= ValidUntil)
+        ORDER BY f.Created, f.PatientFlagId;
+END //
+
+-- Removes a patient flag by id, or every flag of that short name
+-- (DataAccessPatientFlag.PatientFlagDelete, DataAccessPatientFlag.cs:261).
+DROP PROCEDURE IF EXISTS PatientFlag_Delete //
+CREATE PROCEDURE PatientFlag_Delete(IN ID BIGINT, IN Short VARCHAR(100))
+BEGIN
+    DELETE FROM PatientFlag WHERE (ID IS NOT NULL AND PatientFlag.PatientFlagId = ID)
+        OR (ID IS NULL AND Short IS NOT NULL AND PatientFlag.Short = Short);
+END //
+
+-- Saves a recall, new without an id; gives its id (DataAccessPatientRecall.RecallToDB,
+-- 103/src/PatientManagement/DataAccessPatientRecall.cs:105).
+DROP PROCEDURE IF EXISTS Recall_SetValues //
+CREATE PROCEDURE Recall_SetValues(IN ID BIGINT, IN CostCenterId BIGINT, IN Cypher VARCHAR(50), IN Description TEXT,
+    IN Diagnosis VARCHAR(255), IN NumberOfDays INT, IN PatientId BIGINT, IN RecallState INT, IN RecallType BIGINT,
+    IN Reminded DATETIME, IN TargetDate DATETIME)
+BEGIN
+    IF ID IS NULL THEN
+        INSERT INTO Recall (PatientId, CostCenterId, Cypher, Description, Diagnosis, NumberOfDays, RecallState,
+            RecallType, Reminded, TargetDate)
+            VALUES (PatientId, CostCenterId, Cypher, Description, Diagnosis, COALESCE(NumberOfDays, 0),
+                COALESCE(RecallState, 0), COALESCE(RecallType, 0), Reminded, TargetDate);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE Recall r SET r.PatientId = PatientId, r.CostCenterId = CostCenterId, r.Cypher = Cypher,
+            r.Description = Description, r.Diagnosis = Diagnosis, r.NumberOfDays = COALESCE(NumberOfDays, 0),
+            r.RecallState = COALESCE(RecallState, 0), r.RecallType = COALESCE(RecallType, 0),
+            r.Reminded = COALESCE(Reminded, r.Reminded), r.TargetDate = TargetDate, r.Changed = NOW()
+            WHERE r.RecallId = ID;
+        SELECT ID;
+    END IF;
+END //
+
+-- One recall (DataAccessPatientRecall.RecallFromDB, DataAccessPatientRecall.cs:128).
+DROP PROCEDURE IF EXISTS Recall_Get //
+CREATE PROCEDURE Recall_Get(IN RecallID BIGINT)
+BEGIN
+    SELECT r.* FROM Recall r WHERE r.RecallId = RecallID;
+END //
+
+-- Recalls with their patient's name (DataAccessPatientRecall.RecallGetList, DataAccessPatientRecall.cs:157):
+-- by id, cost center, patient, target period, type, state and a text in their description.
+DROP PROCEDURE IF EXISTS Recalls_Get //
+CREATE PROCEDURE Recalls_Get(IN RecallId BIGINT, IN CostCenterId BIGINT, IN PatientId BIGINT, IN `From` DATETIME,
+    IN Until DATETIME, IN RecallType BIGINT, IN RecallState INT, IN Description TEXT)
+BEGIN
+    SELECT r.*, p.Name, p.FirstName, p.PatientNumber, p.BirthDate
+        FROM Recall r JOIN Patient p ON p.PatientID = r.PatientId
+        WHERE (RecallId IS NULL OR r.RecallId = RecallId) AND (CostCenterId IS NULL OR r.CostCenterId = CostCenterId)
+          AND (PatientId IS NULL OR r.PatientId = PatientId)
+          AND (`From` IS NULL OR r.TargetDate >= `From`) AND (Until IS NULL OR r.TargetDate <= Until)
+          AND (RecallType IS NULL OR r.RecallType = RecallType) AND (RecallState IS NULL OR r.RecallState = RecallState)
+          AND (Description IS NULL OR r.Description LIKE CONCAT('%', Description, '%'))
+        ORDER BY r.TargetDate, r.RecallId;
+END //
+
+-- Removes a recall (DataAccessPatientRecall.RecallDelete, DataAccessPatientRecall.cs:187).
+DROP PROCEDURE IF EXISTS Recall_Delete //
+CREATE PROCEDURE Recall_Delete(IN ID BIGINT)
+BEGIN
+    DELETE FROM Recall WHERE Recall.RecallId = ID;
+END //
+
+-- A patient's recall state (DataAccessPatientRecall.RecallPatientState, DataAccessPatientRecall.cs:206):
+-- 029's RecallPatientState knows only None (0), which it gives.
+DROP PROCEDURE IF EXISTS Recalls_PatientHas //
+CREATE PROCEDURE Recalls_PatientHas(IN PatientId BIGINT)
+BEGIN
+    SELECT 0;
+END //
+
+-- Saves a patient's easy form, new without an id; gives its id
+-- (DataAccessPatientEasyForm.PatientEasyFormToDB, 103/src/PatientManagement/DataAccessPatientEasyForm.cs:129).
+DROP PROCEDURE IF EXISTS PatientEasyForm_SetValues //
+CREATE PROCEDURE PatientEasyForm_SetValues(IN ID BIGINT, IN CostCenterId BIGINT, IN Data LONGTEXT,
+    IN PatientId BIGINT, IN EasyFormType INT)
+BEGIN
+    IF ID IS NULL THEN
+        INSERT INTO PatientEasyForm (PatientId, CostCenterId, EasyFormType, Data)
+            VALUES (PatientId, CostCenterId, COALESCE(EasyFormType, 0), Data);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE PatientEasyForm f SET f.PatientId = PatientId, f.CostCenterId = CostCenterId,
+            f.EasyFormType = COALESCE(EasyFormType, 0), f.Data = Data, f.Changed = NOW()
+            WHERE f.EasyFormId = ID;
+        SELECT ID;
+    END IF;
+END //
+
+-- One easy form (DataAccessPatientEasyForm.PatientEasyFormFromDB, DataAccessPatientEasyForm.cs:164).
+DROP PROCEDURE IF EXISTS PatientEasyForm_Get //
+CREATE PROCEDURE PatientEasyForm_Get(IN EasyFormId BIGINT)
+BEGIN
+    SELECT f.* FROM PatientEasyForm f WHERE f.EasyFormId = EasyFormId;
+END //
+
+-- Easy forms with their patient's name (DataAccessPatientEasyForm.PatientEasyFormGetList,
+-- DataAccessPatientEasyForm.cs:197): by id, cost center, patient, creation period and type.
+DROP PROCEDURE IF EXISTS PatientEasyForms_Get //
+CREATE PROCEDURE PatientEasyForms_Get(IN EasyFormId BIGINT, IN CostCenterId BIGINT, IN PatientId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME, IN EasyFormType INT)
+BEGIN
+    SELECT f.*, p.Name, p.FirstName, p.PatientNumber, p.BirthDate
+        FROM PatientEasyForm f JOIN Patient p ON p.PatientID = f.PatientId
+        WHERE (EasyFormId IS NULL OR f.EasyFormId = EasyFormId) AND (CostCenterId IS NULL OR f.CostCenterId = CostCenterId)
+          AND (PatientId IS NULL OR f.PatientId = PatientId)
+          AND (`From` IS NULL OR f.Created >= `From`) AND (Until IS NULL OR f.Created <= Until)
+          AND (EasyFormType IS NULL OR f.EasyFormType = EasyFormType)
+        ORDER BY f.Created, f.EasyFormId;
+END //
+
+-- Removes an easy form (DataAccessPatientEasyForm.PatientEasyFormDelete, DataAccessPatientEasyForm.cs:237).
+DROP PROCEDURE IF EXISTS PatientEasyForm_Delete //
+CREATE PROCEDURE PatientEasyForm_Delete(IN ID BIGINT)
+BEGIN
+    DELETE FROM PatientEasyForm WHERE PatientEasyForm.EasyFormId = ID;
+END //
+
+-- Saves an X-ray book entry, new without an id; gives its id; Deleted comes as the text of a
+-- boolean (DataAccessXRayBookEntry.XRayBookEntryToDB, 103/src/PatientManagement/DataAccessXRayBookEntry.cs:119).
+DROP PROCEDURE IF EXISTS XRayBookEntry_SetValues //
+CREATE PROCEDURE XRayBookEntry_SetValues(IN Id BIGINT, IN Deleted VARCHAR(10), IN DocumentationDate DATETIME,
+    IN XRayNr BIGINT, IN DLTime VARCHAR(50), IN FoilSize VARCHAR(50), IN KvMAS VARCHAR(50), IN MGY VARCHAR(50),
+    IN MTAR VARCHAR(50), IN PatientId BIGINT, IN WorkingPlace VARCHAR(100), IN XRayedWhat VARCHAR(255))
+BEGIN
+    DECLARE del BOOLEAN DEFAULT COALESCE(Deleted IN ('1', 'True', 'true'), FALSE);
+    IF Id IS NULL THEN
+        INSERT INTO XRayBookEntry (PatientId, Deleted, DocumentationDate, XRayNr, DLTime, FoilSize, KvMAS, MGY, MTAR,
+            WorkingPlace, XRayedWhat)
+            VALUES (PatientId, del, DocumentationDate, XRayNr, DLTime, FoilSize, KvMAS, MGY, MTAR, WorkingPlace, XRayedWhat);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE XRayBookEntry x SET x.PatientId = PatientId, x.Deleted = del, x.DocumentationDate = DocumentationDate,
+            x.XRayNr = XRayNr, x.DLTime = DLTime, x.FoilSize = FoilSize, x.KvMAS = KvMAS, x.MGY = MGY, x.MTAR = MTAR,
+            x.WorkingPlace = WorkingPlace, x.XRayedWhat = XRayedWhat, x.Updated = NOW()
+            WHERE x.XRayBookEntryId = Id;
+        SELECT Id;
+    END IF;
+END //
+
+-- One X-ray book entry (DataAccessXRayBookEntry.XRayBookEntryFromDB, DataAccessXRayBookEntry.cs:147).
+DROP PROCEDURE IF EXISTS XRayBookEntry_Get //
+CREATE PROCEDURE XRayBookEntry_Get(IN Id BIGINT)
+BEGIN
+    SELECT x.* FROM XRayBookEntry x WHERE x.XRayBookEntryId = Id;
+END //
+
+-- The X-ray book (DataAccessXRayBookEntry.XRayBookEntryGetList, DataAccessXRayBookEntry.cs:182):
+-- its entries not deleted, with their patient's name, by id, cost center (the patient's),
+-- patient, documentation period and day, a patient's name and the X-ray number.
+DROP PROCEDURE IF EXISTS XRayBookEntries_Get //
+CREATE PROCEDURE XRayBookEntries_Get(IN Id BIGINT, IN CostCenterId BIGINT, IN PatientId BIGINT, IN `From` DATETIME,
+    IN Until DATETIME, IN `Date` DATETIME, IN PatientName VARCHAR(100), IN Nr BIGINT)
+BEGIN
+    SELECT x.*, p.CostCenterId, p.Name, p.FirstName, p.PatientNumber, p.BirthDate
+        FROM XRayBookEntry x JOIN Patient p ON p.PatientID = x.PatientId
+        WHERE NOT x.Deleted AND (Id IS NULL OR x.XRayBookEntryId = Id)
+          AND (CostCenterId IS NULL OR p.CostCenterId = CostCenterId) AND (PatientId IS NULL OR x.PatientId = PatientId)
+          AND (`From` IS NULL OR x.DocumentationDate >= `From`) AND (Until IS NULL OR x.DocumentationDate <= Until)
+          AND (`Date` IS NULL OR DATE(x.DocumentationDate) = DATE(`Date`))
+          AND (PatientName IS NULL OR p.Name LIKE CONCAT(PatientName, '%'))
+          AND (Nr IS NULL OR x.XRayNr = Nr)
+        ORDER BY x.DocumentationDate, x.XRayBookEntryId;
+END //
+
+-- Removes an X-ray book entry (DataAccessXRayBookEntry.XRayBookEntryDelete, DataAccessXRayBookEntry.cs:254).
+DROP PROCEDURE IF EXISTS XRayBookEntry_Delete //
+CREATE PROCEDURE XRayBookEntry_Delete(IN Id BIGINT)
+BEGIN
+    DELETE FROM XRayBookEntry WHERE XRayBookEntry.XRayBookEntryId = Id;
+END //
+
+-- Saves a BVB/LHM prescription (long-term remedy need), new without an id; gives its id
+-- (DataAccessBVBLHMPrescription.BVBLHMPrescriptionToDB, 103/src/PatientManagement/DataAccessBVBLHMPrescription.cs:189).
+DROP PROCEDURE IF EXISTS BVBLHMPrescription_SetValues //
+CREATE PROCEDURE BVBLHMPrescription_SetValues(IN Id BIGINT, IN Deleted VARCHAR(10), IN ICDCode VARCHAR(255),
+    IN DiagnosisGroup VARCHAR(50), IN LeitSymptomatik VARCHAR(50), IN Remedy VARCHAR(500), IN Comment TEXT,
+    IN PatientId BIGINT, IN ValidFrom DATETIME, IN ValidUntil DATETIME, IN VKNR VARCHAR(10))
+BEGIN
+    DECLARE del BOOLEAN DEFAULT COALESCE(Deleted IN ('1', 'True', 'true'), FALSE);
+    IF Id IS NULL THEN
+        INSERT INTO BVBLHMPrescription (PatientId, CostCenterId, Deleted, ICDCode, DiagnosisGroup, LeitSymptomatik,
+            Remedy, Comment, ValidFrom, ValidUntil, VKNR)
+            VALUES (PatientId, (SELECT p.CostCenterId FROM Patient p WHERE p.PatientID = PatientId), del, ICDCode,
+                DiagnosisGroup, LeitSymptomatik, Remedy, Comment, ValidFrom, ValidUntil, VKNR);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE BVBLHMPrescription b SET b.PatientId = PatientId, b.Deleted = del, b.ICDCode = ICDCode,
+            b.DiagnosisGroup = DiagnosisGroup, b.LeitSymptomatik = LeitSymptomatik, b.Remedy = Remedy,
+            b.Comment = Comment, b.ValidFrom = ValidFrom, b.ValidUntil = ValidUntil, b.VKNR = VKNR, b.Updated = NOW()
+            WHERE b.BVBLHMPrescriptionId = Id;
+        SELECT Id;
+    END IF;
+END //
+
+-- One BVB/LHM prescription (DataAccessBVBLHMPrescription.BVBLHMPrescriptionFromDB, DataAccessBVBLHMPrescription.cs:215).
+DROP PROCEDURE IF EXISTS BVBLHMPrescription_Get //
+CREATE PROCEDURE BVBLHMPrescription_Get(IN Id BIGINT)
+BEGIN
+    SELECT b.* FROM BVBLHMPrescription b WHERE b.BVBLHMPrescriptionId = Id;
+END //
+
+-- BVB/LHM prescriptions not deleted, with their patient's name (DataAccessBVBLHMPrescription.BVBLHMPrescriptionGetList,
+-- DataAccessBVBLHMPrescription.cs:243): by id, cost center, patient, a period their validity
+-- overlaps, a patient's name.
+DROP PROCEDURE IF EXISTS BVBLHMPrescriptions_Get //
+CREATE PROCEDURE BVBLHMPrescriptions_Get(IN Id BIGINT, IN CostCenterId BIGINT, IN PatientId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME, IN PatientName VARCHAR(100))
+BEGIN
+    SELECT b.*, p.Name, p.FirstName, p.PatientNumber, p.BirthDate
+        FROM BVBLHMPrescription b JOIN Patient p ON p.PatientID = b.PatientId
+        WHERE NOT b.Deleted AND (Id IS NULL OR b.BVBLHMPrescriptionId = Id)
+          AND (CostCenterId IS NULL OR b.CostCenterId = CostCenterId) AND (PatientId IS NULL OR b.PatientId = PatientId)
+          AND (`From` IS NULL OR b.ValidUntil IS NULL OR b.ValidUntil >= `From`)
+          AND (Until IS NULL OR b.ValidFrom IS NULL OR b.ValidFrom <= Until)
+          AND (PatientName IS NULL OR p.Name LIKE CONCAT(PatientName, '%'))
+        ORDER BY b.ValidFrom, b.BVBLHMPrescriptionId;
+END //
+
+-- Removes a BVB/LHM prescription (DataAccessBVBLHMPrescription.BVBLHMPrescriptionDelete, DataAccessBVBLHMPrescription.cs:280).
+DROP PROCEDURE IF EXISTS BVBLHMPrescription_Delete //
+CREATE PROCEDURE BVBLHMPrescription_Delete(IN Id BIGINT)
+BEGIN
+    DELETE FROM BVBLHMPrescription WHERE BVBLHMPrescription.BVBLHMPrescriptionId = Id;
+END //
+
+-- A patient history entry: the values measured at a visit (DataAccessPatientHistory.CreatePatientHistoryEntry,
+-- 103/src/PatientManagement/DataAccessPatientHistory.cs:28).
+DROP PROCEDURE IF EXISTS sp_CreatePatientHistoryEntry //
+CREATE PROCEDURE sp_CreatePatientHistoryEntry(IN PatientID BIGINT, IN BPDiast INT, IN BPSyst INT, IN Height INT,
+    IN HipMeasurement INT, IN WaistMeasurement INT, IN Note TEXT, IN SmokerStatusNote TEXT, IN Weight INT,
+    IN SerumCreatinineLevel DOUBLE, IN SerumCreatinineLevelUnit INT, IN LaboratoryDate DATETIME)
+BEGIN
+    INSERT INTO PatientHistoryEntry (PatientID, Date, BPDiast, BPSyst, Height, Weight, HipMeasurement,
+        WaistMeasurement, Note, SmokerStatusNote, SerumCreatinineLevel, SerumCreatinineLevelUnit, LaboratoryDate)
+        VALUES (PatientID, NOW(), BPDiast, BPSyst, Height, Weight, HipMeasurement, WaistMeasurement, Note,
+            SmokerStatusNote, SerumCreatinineLevel, SerumCreatinineLevelUnit, LaboratoryDate);
+END //
+
+-- A patient's history entries, the newest first (DataAccessPatientHistory.GetPatientHistory,
+-- DataAccessPatientHistory.cs:66).
+DROP PROCEDURE IF EXISTS sp_GetPatientHistoryEntries //
+CREATE PROCEDURE sp_GetPatientHistoryEntries(IN PatientID BIGINT)
+BEGIN
+    SELECT h.* FROM PatientHistoryEntry h WHERE h.PatientID = PatientID
+        ORDER BY h.Date DESC, h.PatientHistoryEntryID DESC;
+END //
+
+-- Removes a patient's history (DataAccessPatientHistory.DeletePatientHistory, DataAccessPatientHistory.cs:81).
+DROP PROCEDURE IF EXISTS sp_DeletePatientHistory //
+CREATE PROCEDURE sp_DeletePatientHistory(IN PatientID BIGINT)
+BEGIN
+    DELETE FROM PatientHistoryEntry WHERE PatientHistoryEntry.PatientID = PatientID;
+END //
+
+-- The latest value of each measurement of a patient's history with its date
+-- (DataAccessPatientHistory.GetLastPatientHistoryEntryDates, DataAccessPatientHistory.cs:98); then
+-- the DMP lab values' lists (serum creatinine, HbA1c, GFR, LDL), which come from lab findings
+-- mapped to DMP test idents: no table holds that mapping yet, so they are empty.
+DROP PROCEDURE IF EXISTS sp_GetLastPatientHistoryEntryDates //
+CREATE PROCEDURE sp_GetLastPatientHistoryEntryDates(IN PatientID BIGINT)
+BEGIN
+    SELECT
+        (SELECT h.BPDiast FROM PatientHistoryEntry h WHERE h.PatientID = PatientID AND h.BPDiast IS NOT NULL ORDER BY h.Date DESC, h.PatientHistoryEntryID DESC LIMIT 1) AS LastBPDiast,
+        (SELECT h.Date FROM PatientHistoryEntry h WHERE h.PatientID = PatientID AND h.BPDiast IS NOT NULL ORDER BY h.Date DESC, h.PatientHistoryEntryID DESC LIMIT 1) AS LastBPDiastDate,
+        (SELECT h.BPSyst FROM PatientHistoryEntry h WHERE h.PatientID = PatientID AND h.BPSyst IS NOT NULL ORDER BY h.Date DESC, h.PatientHistoryEntryID DESC LIMIT 1) AS LastBPSyst,
+        (SELECT h.Date FROM PatientHistoryEntry h WHERE h.PatientID = PatientID AND h.BPSyst IS NOT NULL ORDER BY h.Date DESC, h.PatientHistoryEntryID DESC LIMIT 1) AS LastBPSystDate,
+        (SELECT h.Height FROM PatientHistoryEntry h WHERE h.PatientID = PatientID AND h.Height IS NOT NULL ORDER BY h.Date DESC, h.PatientHistoryEntryID DESC LIMIT 1) AS LastHeight,
+        (SELECT h.Date FROM PatientHistoryEntry h WHERE h.PatientID = PatientID AND h.Height IS NOT NULL ORDER BY h.Date DESC, h.PatientHistoryEntryID DESC LIMIT 1) AS LastHeightDate,
+        (SELECT h.Weight FROM PatientHistoryEntry h WHERE h.PatientID = PatientID AND h.Weight IS NOT NULL ORDER BY h.Date DESC, h.PatientHistoryEntryID DESC LIMIT 1) AS LastWeight,
+        (SELECT h.Date FROM PatientHistoryEntry h WHERE h.PatientID = PatientID AND h.Weight IS NOT NULL ORDER BY h.Date DESC, h.PatientHistoryEntryID DESC LIMIT 1) AS LastWeightDate,
+        (SELECT h.SmokerStatusNote FROM PatientHistoryEntry h WHERE h.PatientID = PatientID AND h.SmokerStatusNote IS NOT NULL ORDER BY h.Date DESC, h.PatientHistoryEntryID DESC LIMIT 1) AS LastSmokerNote,
+        (SELECT h.Date FROM PatientHistoryEntry h WHERE h.PatientID = PatientID AND h.SmokerStatusNote IS NOT NULL ORDER BY h.Date DESC, h.PatientHistoryEntryID DESC LIMIT 1) AS LastSmokerNoteDate,
+        (SELECT h.SerumCreatinineLevel FROM PatientHistoryEntry h WHERE h.PatientID = PatientID AND h.SerumCreatinineLevel IS NOT NULL ORDER BY h.Date DESC, h.PatientHistoryEntryID DESC LIMIT 1) AS LastSerumCreatinineLevel,
+        (SELECT h.Date FROM PatientHistoryEntry h WHERE h.PatientID = PatientID AND h.SerumCreatinineLevel IS NOT NULL ORDER BY h.Date DESC, h.PatientHistoryEntryID DESC LIMIT 1) AS LastSerumCreatinineLevelDate,
+        (SELECT h.SerumCreatinineLevelUnit FROM PatientHistoryEntry h WHERE h.PatientID = PatientID AND h.SerumCreatinineLevel IS NOT NULL ORDER BY h.Date DESC, h.PatientHistoryEntryID DESC LIMIT 1) AS LastSerumCreatinineLevelUnit,
+        (SELECT MAX(h.LaboratoryDate) FROM PatientHistoryEntry h WHERE h.PatientID = PatientID) AS LastLaboratoryDate;
+    SELECT CAST(NULL AS DOUBLE) AS LastDMPSerumCreatinineLevel, CAST(NULL AS DATETIME) AS LastDMPSerumCreatinineLevelDate,
+        CAST(NULL AS SIGNED) AS LastDMPSerumCreatinineLevelUnit, CAST(NULL AS CHAR) AS TestIdent FROM DUAL WHERE FALSE;
+    SELECT CAST(NULL AS DOUBLE) AS LastDMPHBA1Level, CAST(NULL AS DATETIME) AS LastDMPHBA1LevelDate,
+        CAST(NULL AS CHAR) AS TestIdent FROM DUAL WHERE FALSE;
+    SELECT CAST(NULL AS DOUBLE) AS LastDMPGFRLevel, CAST(NULL AS DATETIME) AS LastDMPGFRLevelDate,
+        CAST(NULL AS CHAR) AS TestIdent FROM DUAL WHERE FALSE;
+    SELECT CAST(NULL AS DOUBLE) AS LastDMPLDLLevel, CAST(NULL AS DATETIME) AS LastDMPLDLLevelDate,
+        CAST(NULL AS SIGNED) AS LastDMPLDLLevelUnit, CAST(NULL AS CHAR) AS TestIdent FROM DUAL WHERE FALSE;
+END //
+
+-- A patient's links (DataAccessPatientLink.GetPatientLinks, 103/src/PatientManagement/DataAccessPatientLink.cs:31).
+DROP PROCEDURE IF EXISTS sp_GetPatientLinks //
+CREATE PROCEDURE sp_GetPatientLinks(IN PatientID BIGINT)
+BEGIN
+    SELECT l.PatientLinkID, l.PatientID, l.LinkType, COALESCE(l.LinkValue, '') AS LinkValue, l.Login, l.Password, l.Note
+        FROM PatientLink l WHERE l.PatientID = PatientID ORDER BY l.PatientLinkID;
+END //
+
+-- A new patient link; gives its id (DataAccessPatientLink.CreatePatientLink, DataAccessPatientLink.cs:82).
+DROP PROCEDURE IF EXISTS sp_CreatePatientLink //
+CREATE PROCEDURE sp_CreatePatientLink(IN PatientID BIGINT, IN LinkType INT, IN LinkValue VARCHAR(1000),
+    IN Login VARCHAR(255), IN Password VARCHAR(255), IN Note TEXT)
+BEGIN
+    INSERT INTO PatientLink (PatientID, LinkType, LinkValue, Login, Password, Note)
+        VALUES (PatientID, COALESCE(LinkType, 0), LinkValue, Login, Password, Note);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- Changes a patient link (DataAccessPatientLink.UpdatePatientLink, DataAccessPatientLink.cs:107).
+DROP PROCEDURE IF EXISTS sp_UpdatePatientLink //
+CREATE PROCEDURE sp_UpdatePatientLink(IN PatientLinkID BIGINT, IN PatientID BIGINT, IN LinkType INT,
+    IN LinkValue VARCHAR(1000), IN Login VARCHAR(255), IN Password VARCHAR(255), IN Note TEXT)
+BEGIN
+    UPDATE PatientLink l SET l.PatientID = PatientID, l.LinkType = COALESCE(LinkType, 0), l.LinkValue = LinkValue,
+        l.Login = Login, l.Password = Password, l.Note = Note WHERE l.PatientLinkID = PatientLinkID;
+END //
+
+-- Removes a patient link by its id, or all links of a patient (DataAccessPatientLink.DeletePatientLink,
+-- DataAccessPatientLink.cs:63; DeletePatientLinks, :50, has no caller).
+DROP PROCEDURE IF EXISTS sp_DeletePatientLink //
+CREATE PROCEDURE sp_DeletePatientLink(IN PatientLinkID BIGINT, IN PatientID BIGINT)
+BEGIN
+    DELETE FROM PatientLink WHERE (PatientLinkID IS NOT NULL AND PatientLink.PatientLinkID = PatientLinkID)
+        OR (PatientLinkID IS NULL AND PatientID IS NOT NULL AND PatientLink.PatientID = PatientID);
+END //
+
+-- The gender known for a first name (DataAccessGender.GetGender, 103/src/PatientManagement/DataAccessGender.cs:34;
+-- DataAccessPatient.GetGenderFromFirstName, DataAccessPatient.cs:1494, as PM_GetGenderByFirstName).
+DROP PROCEDURE IF EXISTS get_gender //
+CREATE PROCEDURE get_gender(IN FirstName VARCHAR(100))
+BEGIN
+    SELECT g.gender FROM FirstNameGender g WHERE g.firstName = FirstName;
+END //
+
+DROP PROCEDURE IF EXISTS PM_GetGenderByFirstName //
+CREATE PROCEDURE PM_GetGenderByFirstName(IN firstName VARCHAR(100))
+BEGIN
+    SELECT g.gender FROM FirstNameGender g WHERE g.firstName = firstName;
+END //
+
+-- Remembers a first name's gender (DataAccessGender.SetGender/CreateGenderAssoc, DataAccessGender.cs:52).
+DROP PROCEDURE IF EXISTS set_gender //
+CREATE PROCEDURE set_gender(IN FirstName VARCHAR(100), IN Gender INT)
+BEGIN
+    CALL PM_UpdateFirstNameGenderMatching(FirstName, Gender);
+END //
+
+-- Whether a postcode is known (DataAccessPatient.FindZipCode, DataAccessPatient.cs:1156).
+DROP PROCEDURE IF EXISTS C_PLZ_FindExistingZipCode //
+CREATE PROCEDURE C_PLZ_FindExistingZipCode(IN ZipCode VARCHAR(10))
+BEGIN
+    SELECT z.ZipCode, z.City FROM C_PLZ z WHERE z.ZipCode = ZipCode;
+END //
+
+-- Countries of contact addresses (DataAccessContact.GetCountries, DataAccessContact.cs:1091).
+DROP PROCEDURE IF EXISTS get_Countries //
+CREATE PROCEDURE get_Countries()
+BEGIN
+    SELECT c.Code, c.Name FROM Country c ORDER BY c.Name;
+END //
+
+DELIMITER ;
+
+DELIMITER //
+
+-- Contacts (issue 37; 105's ContactService over 103/src/PatientManagement/DataAccessContact.cs):
+-- a contact row as SetContactData reads it (view ContactRow), then the contacts under the
+-- listed ones (their children), then those above them (their parents).
+
+-- A patient's contacts (any link), or every contact where no patient is given
+-- (DataAccessContact.GetContacts, DataAccessContact.cs:703).
+DROP PROCEDURE IF EXISTS get_contacts //
+CREATE PROCEDURE get_contacts(IN PatientID BIGINT)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS tmp_contact_ids;
+    CREATE TEMPORARY TABLE tmp_contact_ids (ContactID BIGINT PRIMARY KEY);
+    INSERT IGNORE INTO tmp_contact_ids SELECT c.ContactID FROM Contact c
+        WHERE PatientID IS NULL
+           OR EXISTS (SELECT 1 FROM PatientContactAssoc a WHERE a.ContactID = c.ContactID AND a.PatientID = PatientID);
+    SELECT c.* FROM ContactRow c JOIN tmp_contact_ids t ON t.ContactID = c.ContactID ORDER BY c.Name, c.ContactID;
+    SELECT ch.* FROM ContactRow ch JOIN tmp_contact_ids t ON t.ContactID = ch.ParentContactId;
+    SELECT p.* FROM ContactRow p WHERE p.ContactID IN (SELECT c.ParentContactId FROM Contact c JOIN tmp_contact_ids t ON t.ContactID = c.ContactID);
+    DROP TEMPORARY TABLE tmp_contact_ids;
+END //
+
+-- Contacts by kind (ContactTypes: <ContactTypes><ContactType Id="8"/>...), a name's beginning,
+-- a patient's links and an id (DataAccessContact.GetContactsBy, DataAccessContact.cs:733); a
+-- patient or id of 0 does not filter.
+DROP PROCEDURE IF EXISTS get_ContactsBy //
+CREATE PROCEDURE get_ContactsBy(IN ContactTypes TEXT, IN Name VARCHAR(100), IN PatientId BIGINT, IN ContactId BIGINT)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS tmp_contact_ids;
+    CREATE TEMPORARY TABLE tmp_contact_ids (ContactID BIGINT PRIMARY KEY);
+    INSERT IGNORE INTO tmp_contact_ids SELECT c.ContactID FROM Contact c
+        WHERE (ContactTypes IS NULL OR LOCATE(CONCAT('"', c.ContactType, '"'), ContactTypes) > 0)
+          AND (Name IS NULL OR Name = '' OR c.Name LIKE CONCAT(Name, '%'))
+          AND (COALESCE(ContactId, 0) <= 0 OR c.ContactID = ContactId)
+          AND (COALESCE(PatientId, 0) <= 0
+               OR EXISTS (SELECT 1 FROM PatientContactAssoc a WHERE a.ContactID = c.ContactID AND a.PatientID = PatientId));
+    SELECT c.* FROM ContactRow c JOIN tmp_contact_ids t ON t.ContactID = c.ContactID ORDER BY c.Name, c.ContactID;
+    SELECT ch.* FROM ContactRow ch JOIN tmp_contact_ids t ON t.ContactID = ch.ParentContactId;
+    SELECT p.* FROM ContactRow p WHERE p.ContactID IN (SELECT c.ParentContactId FROM Contact c JOIN tmp_contact_ids t ON t.ContactID = c.ContactID);
+    DROP TEMPORARY TABLE tmp_contact_ids;
+END //
+
+-- Whether a contact is in use (a BOOLEAN, which the data layer casts to bool): linked to a patient,
+-- or the parent of a contact of the given kinds (<ArrayOfInt><int>16</int>...)
+-- (DataAccessContact.IsContactInUse, DataAccessContact.cs:766).
+DROP PROCEDURE IF EXISTS IsContactInUse //
+CREATE PROCEDURE IsContactInUse(IN ContactId BIGINT, IN ContactTypes TEXT)
+BEGIN
+    DECLARE inUse BOOLEAN DEFAULT EXISTS (SELECT 1 FROM PatientContactAssoc a WHERE a.ContactID = ContactId)
+        OR EXISTS (SELECT 1 FROM Contact c WHERE c.ParentContactId = ContactId
+            AND (ContactTypes IS NULL OR LOCATE(CONCAT('<int>', c.ContactType, '</int>'), ContactTypes) > 0));
+    SELECT inUse;
+END //
+
+-- A new contact with the columns of its kind; gives its id as an int (DataAccessContact.CreateContact,
+-- DataAccessContact.cs:791).
+DROP PROCEDURE IF EXISTS create_contact //
+CREATE PROCEDURE create_contact(IN ContactID BIGINT, IN PatientBound BOOLEAN, IN Salutation VARCHAR(50),
+    IN LetterSalutation VARCHAR(255), IN DataCom VARCHAR(100), IN Title VARCHAR(50), IN Name VARCHAR(100),
+    IN FirstName VARCHAR(100), IN Street VARCHAR(100), IN ZipCode VARCHAR(10), IN City VARCHAR(100),
+    IN Country VARCHAR(50), IN CellPhone VARCHAR(50), IN Fax VARCHAR(50), IN Email VARCHAR(100), IN Note TEXT,
+    IN PostBox VARCHAR(50), IN PostBoxZipCode VARCHAR(10), IN Telephone VARCHAR(50), IN Telephone2 VARCHAR(50),
+    IN ContactType INT, IN WebSiteURL VARCHAR(255), IN IsEmergencyContact BOOLEAN, IN Greetings VARCHAR(255),
+    IN NameAffix VARCHAR(50), IN TelephoneComment VARCHAR(255), IN CellPhoneComment VARCHAR(255),
+    IN FaxComment VARCHAR(255), IN EMailComment VARCHAR(255), IN LetterAddress TEXT, IN ParentContactId BIGINT,
+    IN Domain VARCHAR(100), IN Responsible VARCHAR(100), IN BGFullName VARCHAR(255), IN AddressLine1 VARCHAR(255),
+    IN AddressLine2 VARCHAR(255), IN AddressLine3 VARCHAR(255), IN BG_IK VARCHAR(20), IN ValidFrom DATETIME,
+    IN ValidUntil DATETIME, IN IK_UNIDAV VARCHAR(20), IN EMail_UNIDAV VARCHAR(255), IN D2DID_UNIDAV VARCHAR(255),
+    IN Imported BOOLEAN, IN Pflegekasse VARCHAR(100), IN ContactPerson VARCHAR(100), IN Department VARCHAR(100),
+    IN BGIK VARCHAR(20), IN DocID VARCHAR(50), IN Section VARCHAR(100), IN IsClinician BOOLEAN, IN KVNr VARCHAR(20),
+    IN LANR VARCHAR(20), IN BSNR VARCHAR(20), IN ConsultationHours TEXT, IN Gender SMALLINT, IN Kim VARCHAR(255),
+    IN KimComment VARCHAR(255), IN KatasterNr VARCHAR(50), IN Regulierungsstelle VARCHAR(255))
+BEGIN
+    DECLARE id INT;
+    INSERT INTO Contact (ContactType, ParentContactId, PatientBound, Salutation, LetterSalutation, DataCom, Title,
+        Name, FirstName, Street, ZipCode, City, Country, CellPhone, Fax, Email, Note, PostBox, PostBoxZipCode,
+        Telephone, Telephone2, WebSiteURL, IsEmergencyContact, Greetings, NameAffix, TelephoneComment,
+        CellPhoneComment, FaxComment, EMailComment, LetterAddress, Domain, Responsible, BGFullName, AddressLine1,
+        AddressLine2, AddressLine3, BG_IK, ValidFrom, ValidUntil, IK_UNIDAV, EMail_UNIDAV, D2DID_UNIDAV, Imported,
+        Pflegekasse, ContactPerson, Department, BGIK, DocID, Section, IsClinician, KVNr, LANR, BSNR,
+        ConsultationHours, Gender, Kim, KimComment, KatasterNr, Regulierungsstelle)
+        VALUES (ContactType, ParentContactId, COALESCE(PatientBound, FALSE), Salutation, LetterSalutation, DataCom,
+            Title, Name, FirstName, Street, ZipCode, City, Country, CellPhone, Fax, Email, Note, PostBox,
+            PostBoxZipCode, Telephone, Telephone2, WebSiteURL, COALESCE(IsEmergencyContact, FALSE), Greetings,
+            NameAffix, TelephoneComment, CellPhoneComment, FaxComment, EMailComment, LetterAddress, Domain,
+            Responsible, BGFullName, AddressLine1, AddressLine2, AddressLine3, BG_IK, ValidFrom, ValidUntil,
+            IK_UNIDAV, EMail_UNIDAV, D2DID_UNIDAV, Imported, Pflegekasse, ContactPerson, Department, BGIK, DocID,
+            Section, IsClinician, KVNr, LANR, BSNR, ConsultationHours, Gender, Kim, KimComment, KatasterNr,
+            Regulierungsstelle);
+    SET id = LAST_INSERT_ID();
+    SELECT id;
+END //
+
+-- Changes a contact (DataAccessContact.UpdateContact, DataAccessContact.cs:858).
+DROP PROCEDURE IF EXISTS update_contact //
+CREATE PROCEDURE update_contact(IN ContactID BIGINT, IN PatientBound BOOLEAN, IN Salutation VARCHAR(50),
+    IN LetterSalutation VARCHAR(255), IN DataCom VARCHAR(100), IN Title VARCHAR(50), IN Name VARCHAR(100),
+    IN FirstName VARCHAR(100), IN Street VARCHAR(100), IN ZipCode VARCHAR(10), IN City VARCHAR(100),
+    IN Country VARCHAR(50), IN CellPhone VARCHAR(50), IN Fax VARCHAR(50), IN Email VARCHAR(100), IN Note TEXT,
+    IN PostBox VARCHAR(50), IN PostBoxZipCode VARCHAR(10), IN Telephone VARCHAR(50), IN Telephone2 VARCHAR(50),
+    IN ContactType INT, IN WebSiteURL VARCHAR(255), IN IsEmergencyContact BOOLEAN, IN Greetings VARCHAR(255),
+    IN NameAffix VARCHAR(50), IN TelephoneComment VARCHAR(255), IN CellPhoneComment VARCHAR(255),
+    IN FaxComment VARCHAR(255), IN EMailComment VARCHAR(255), IN LetterAddress TEXT, IN ParentContactId BIGINT,
+    IN Domain VARCHAR(100), IN Responsible VARCHAR(100), IN BGFullName VARCHAR(255), IN AddressLine1 VARCHAR(255),
+    IN AddressLine2 VARCHAR(255), IN AddressLine3 VARCHAR(255), IN BG_IK VARCHAR(20), IN ValidFrom DATETIME,
+    IN ValidUntil DATETIME, IN IK_UNIDAV VARCHAR(20), IN EMail_UNIDAV VARCHAR(255), IN D2DID_UNIDAV VARCHAR(255),
+    IN Imported BOOLEAN, IN Pflegekasse VARCHAR(100), IN ContactPerson VARCHAR(100), IN Department VARCHAR(100),
+    IN BGIK VARCHAR(20), IN DocID VARCHAR(50), IN Section VARCHAR(100), IN IsClinician BOOLEAN, IN KVNr VARCHAR(20),
+    IN LANR VARCHAR(20), IN BSNR VARCHAR(20), IN ConsultationHours TEXT, IN Gender SMALLINT, IN Kim VARCHAR(255),
+    IN KimComment VARCHAR(255), IN KatasterNr VARCHAR(50), IN Regulierungsstelle VARCHAR(255))
+BEGIN
+    UPDATE Contact c SET c.ContactType = ContactType, c.ParentContactId = COALESCE(ParentContactId, c.ParentContactId),
+        c.PatientBound = COALESCE(PatientBound, FALSE), c.Salutation = Salutation, c.LetterSalutation = LetterSalutation,
+        c.DataCom = DataCom, c.Title = Title, c.Name = Name, c.FirstName = FirstName, c.Street = Street,
+        c.ZipCode = ZipCode, c.City = City, c.Country = Country, c.CellPhone = CellPhone, c.Fax = Fax, c.Email = Email,
+        c.Note = Note, c.PostBox = PostBox, c.PostBoxZipCode = PostBoxZipCode, c.Telephone = Telephone,
+        c.Telephone2 = Telephone2, c.WebSiteURL = WebSiteURL, c.IsEmergencyContact = COALESCE(IsEmergencyContact, FALSE),
+        c.Greetings = Greetings, c.NameAffix = NameAffix, c.TelephoneComment = TelephoneComment,
+        c.CellPhoneComment = CellPhoneComment, c.FaxComment = FaxComment, c.EMailComment = EMailComment,
+        c.LetterAddress = LetterAddress, c.Domain = Domain, c.Responsible = Responsible, c.BGFullName = BGFullName,
+        c.AddressLine1 = AddressLine1, c.AddressLine2 = AddressLine2, c.AddressLine3 = AddressLine3, c.BG_IK = BG_IK,
+        c.ValidFrom = ValidFrom, c.ValidUntil = ValidUntil, c.IK_UNIDAV = IK_UNIDAV, c.EMail_UNIDAV = EMail_UNIDAV,
+        c.D2DID_UNIDAV = D2DID_UNIDAV, c.Imported = Imported, c.Pflegekasse = Pflegekasse,
+        c.ContactPerson = ContactPerson, c.Department = Department, c.BGIK = BGIK, c.DocID = DocID,
+        c.Section = Section, c.IsClinician = IsClinician, c.KVNr = KVNr, c.LANR = LANR, c.BSNR = BSNR,
+        c.ConsultationHours = ConsultationHours, c.Gender = Gender, c.Kim = Kim, c.KimComment = KimComment,
+        c.KatasterNr = KatasterNr, c.Regulierungsstelle = Regulierungsstelle
+        WHERE c.ContactID = ContactID;
+END //
+
+-- Removes a contact with its patient links; its children lose their parent
+-- (DataAccessContact.DeleteContact, DataAccessContact.cs:871).
+DROP PROCEDURE IF EXISTS delete_contact //
+CREATE PROCEDURE delete_contact(IN ContactID BIGINT)
+BEGIN
+    UPDATE Contact c SET c.ParentContactId = NULL WHERE c.ParentContactId = ContactID;
+    DELETE FROM PatientContactAssoc WHERE PatientContactAssoc.ContactID = ContactID;
+    DELETE FROM Contact WHERE Contact.ContactID = ContactID;
+END //
+
+-- Links a contact to a patient: a treatment relation, a relative (RelationType) or an employer
+-- with the employment's data (DataAccessContact.AddPatientContactAssoc, DataAccessContact.cs:888-973).
+DROP PROCEDURE IF EXISTS add_patient_contact_assoc //
+CREATE PROCEDURE add_patient_contact_assoc(IN ContactID BIGINT, IN PatientID BIGINT, IN RelationType INT,
+    IN IsFamilyDoctor BOOLEAN, IN PatientSince DATETIME, IN EmployedAs VARCHAR(255), IN EmployedSince DATETIME,
+    IN WorkingTimeFrom VARCHAR(20), IN WorkingTimeTo VARCHAR(20))
+BEGIN
+    INSERT INTO PatientContactAssoc (PatientID, ContactID, RelationType, IsFamilyDoctor, PatientSince, EmployedAs,
+        EmployedSince, WorkingTimeFrom, WorkingTimeTo)
+        VALUES (PatientID, ContactID, COALESCE(RelationType, 0), COALESCE(IsFamilyDoctor, FALSE), PatientSince,
+            EmployedAs, EmployedSince, WorkingTimeFrom, WorkingTimeTo);
+END //
+
+-- Unlinks a contact from a patient (DataAccessContact.RemovePatientContactAssoc, DataAccessContact.cs:957).
+DROP PROCEDURE IF EXISTS remove_patient_contact_assoc //
+CREATE PROCEDURE remove_patient_contact_assoc(IN ContactID BIGINT, IN PatientID BIGINT)
+BEGIN
+    DELETE FROM PatientContactAssoc WHERE PatientContactAssoc.ContactID = ContactID
+        AND PatientContactAssoc.PatientID = PatientID;
+END //
+
+-- A patient's relatives with the relation's type (DataAccessContact.GetRelations, DataAccessContact.cs:991;
+-- ContactTypes.Relative is 33).
+DROP PROCEDURE IF EXISTS get_relations //
+CREATE PROCEDURE get_relations(IN PatientID BIGINT)
+BEGIN
+    SELECT c.*, a.RelationType, a.PatientID FROM PatientContactAssoc a JOIN ContactRow c ON c.ContactID = a.ContactID
+        WHERE a.PatientID = PatientID AND c.ContactType = 33 ORDER BY a.PatientContactAssocID;
+END //
+
+-- A patient's employers with the employment's data (DataAccessContact.GetEmployments, DataAccessContact.cs:1003;
+-- ContactTypes.Employer is 8).
+DROP PROCEDURE IF EXISTS get_employments //
+CREATE PROCEDURE get_employments(IN PatientID BIGINT)
+BEGIN
+    SELECT c.*, a.PatientContactAssocID, a.PatientID, COALESCE(a.EmployedSince, CAST('0001-01-01' AS DATETIME)) AS EmployedSince,
+        COALESCE(a.EmployedAs, '') AS EmployedAs, COALESCE(a.WorkingTimeFrom, '') AS WorkingTimeFrom,
+        COALESCE(a.WorkingTimeTo, '') AS WorkingTimeTo
+        FROM PatientContactAssoc a JOIN ContactRow c ON c.ContactID = a.ContactID
+        WHERE a.PatientID = PatientID AND c.ContactType = 8 ORDER BY a.PatientContactAssocID;
+END //
+
+-- A patient's contacts marked as emergency contact (DataAccessContact.GetEmergencyContactsByPatientID,
+-- DataAccessContact.cs:1073, which 105's GetEmergencyContactByPatientID and the unique flag on save read).
+DROP PROCEDURE IF EXISTS PM_SelectEmergencyContactByPatientID //
+CREATE PROCEDURE PM_SelectEmergencyContactByPatientID(IN PatientID BIGINT)
+BEGIN
+    SELECT c.* FROM ContactRow c WHERE c.IsEmergencyContact
+        AND EXISTS (SELECT 1 FROM PatientContactAssoc a WHERE a.ContactID = c.ContactID AND a.PatientID = PatientID)
+        ORDER BY c.ContactID;
+END //
+
+-- A doctor put under a group practice, and taken out (DataAccessContact.Contact_AddChild/_RemoveChild,
+-- DataAccessContact.cs:1122/1144, on a group practice's save).
+DROP PROCEDURE IF EXISTS GroupPraxis_AddDoctor //
+CREATE PROCEDURE GroupPraxis_AddDoctor(IN ContactId BIGINT, IN ParentContactId BIGINT)
+BEGIN
+    UPDATE Contact c SET c.ParentContactId = ParentContactId WHERE c.ContactID = ContactId;
+END //
+
+DROP PROCEDURE IF EXISTS GroupPraxis_RemoveDoctor //
+CREATE PROCEDURE GroupPraxis_RemoveDoctor(IN ContactId BIGINT)
+BEGIN
+    UPDATE Contact c SET c.ParentContactId = NULL WHERE c.ContactID = ContactId;
+END //
+
+-- Patients (issue 37; 105's PatientManagementService over 103/src/PatientManagement/DataAccessPatient.cs).
+
+-- An organisation's patients, as find_patient gives them (DataAccessPatient.GetPatientList, DataAccessPatient.cs:535).
+DROP PROCEDURE IF EXISTS patient_list //
+CREATE PROCEDURE patient_list(IN OrganisationID BIGINT)
+BEGIN
+    SELECT p.*, k.ExternalPatientKey, k.ExternalPatientKeyID, k.IsDefaultForXDTConnection
+        FROM Patient p LEFT JOIN ExternalPatientKey k ON k.PatientID = p.PatientID
+        WHERE p.OrganisationID = OrganisationID ORDER BY p.Name, p.FirstName, p.PatientID;
+END //
+
+-- Sets a patient's HzV state of the family doctor programme (DataAccessPatient.SetHzVFAPState, DataAccessPatient.cs:669).
+DROP PROCEDURE IF EXISTS PM_SetHzVFAPState //
+CREATE PROCEDURE PM_SetHzVFAPState(IN PatientID BIGINT, IN HzVFAPState INT, IN HzVFAPStateChecked DATETIME)
+BEGIN
+    UPDATE Patient p SET p.HzVFAPState = HzVFAPState, p.HzVFAPStateChecked = HzVFAPStateChecked
+        WHERE p.PatientID = PatientID;
+END //
+
+-- Removes a patient with the data held under the patient's id (DataAccessPatient.DeletePatient,
+-- DataAccessPatient.cs:688): cards with their check records, keys, phones, exemptions, contacts'
+-- links, CAVE, employment state, history, links, hints, flags, recalls, easy forms, X-ray book,
+-- BVB/LHM prescriptions, allergies, vaccinations and waiting-room entries.
+DROP PROCEDURE IF EXISTS delete_patient //
+CREATE PROCEDURE delete_patient(IN PatientID BIGINT)
+BEGIN
+    DELETE v FROM InsuranceCardVSD v JOIN KVK k ON k.KVKID = v.KVKID WHERE k.PatientID = PatientID;
+    DELETE FROM KVK WHERE KVK.PatientID = PatientID;
+    DELETE FROM ExternalPatientKey WHERE ExternalPatientKey.PatientID = PatientID;
+    DELETE FROM ContactData WHERE ContactData.partyID = PatientID AND ContactData.contactMechanismGroupingID = 20;
+    DELETE FROM PatientExemption WHERE PatientExemption.PatientID = PatientID;
+    DELETE FROM PatientContactAssoc WHERE PatientContactAssoc.PatientID = PatientID;
+    DELETE FROM PM_Cave WHERE PM_Cave.PatientID = PatientID;
+    DELETE FROM PM_EmploymentState WHERE PM_EmploymentState.PatientId = PatientID;
+    DELETE FROM PatientHistoryEntry WHERE PatientHistoryEntry.PatientID = PatientID;
+    DELETE FROM PatientLink WHERE PatientLink.PatientID = PatientID;
+    DELETE FROM PatientHint WHERE PatientHint.PatientId = PatientID;
+    DELETE FROM PatientFlag WHERE PatientFlag.PatientId = PatientID;
+    DELETE FROM Recall WHERE Recall.PatientId = PatientID;
+    DELETE FROM PatientEasyForm WHERE PatientEasyForm.PatientId = PatientID;
+    DELETE FROM XRayBookEntry WHERE XRayBookEntry.PatientId = PatientID;
+    DELETE FROM BVBLHMPrescription WHERE BVBLHMPrescription.PatientId = PatientID;
+    DELETE r FROM Vac_VaccinationReason r JOIN Vac_Vaccination v ON v.VaccinationId = r.VaccinationId WHERE v.PatientId = PatientID;
+    DELETE FROM Vac_Vaccination WHERE Vac_Vaccination.PatientId = PatientID;
+    DELETE FROM Alg_Allergy WHERE Alg_Allergy.PatientId = PatientID;
+    DELETE FROM PM_WaitingRoomEntry WHERE PM_WaitingRoomEntry.PatientID = PatientID;
+    DELETE FROM Patient WHERE Patient.PatientID = PatientID;
+END //
+
+-- A patient's count of waiting-room entries (DataAccessPatient.GetPatientWREntriesCount, DataAccessPatient.cs:1133).
+DROP PROCEDURE IF EXISTS PM_GetPatient_WREsCount //
+CREATE PROCEDURE PM_GetPatient_WREsCount(IN PatientID BIGINT)
+BEGIN
+    SELECT COUNT(*) FROM PM_WaitingRoomEntry e WHERE e.PatientID = PatientID;
+END //
+
+-- The patients of an organisation that hold an external key, in a cost center where one is given
+-- (DataAccessPatient.GetPatientsByExternalKey, DataAccessPatient.cs:1254).
+DROP PROCEDURE IF EXISTS sp_GetPatientsByExternalPatientKey //
+CREATE PROCEDURE sp_GetPatientsByExternalPatientKey(IN OrganisationID BIGINT, IN CostCenterId BIGINT,
+    IN ExternalPatientKey VARCHAR(100))
+BEGIN
+    SELECT p.*, k.ExternalPatientKey, k.ExternalPatientKeyID, k.IsDefaultForXDTConnection
+        FROM Patient p JOIN ExternalPatientKey k ON k.PatientID = p.PatientID
+        WHERE p.OrganisationID = OrganisationID AND k.ExternalPatientKey = ExternalPatientKey
+          AND (COALESCE(CostCenterId, 0) <= 0 OR k.CostCenterId IS NULL OR k.CostCenterId = CostCenterId)
+        ORDER BY p.PatientID;
+END //
+
+-- A patient's external key; as default for the xDT connection it replaces the default before
+-- (DataAccessPatient.CreateExternalPatientKey, DataAccessPatient.cs:1282).
+DROP PROCEDURE IF EXISTS sp_CreateExternalPatientKey //
+CREATE PROCEDURE sp_CreateExternalPatientKey(IN PatientID BIGINT, IN ExternalPatientKey VARCHAR(100),
+    IN CostCenterId BIGINT, IN IsDefaultForXDTConnection BOOLEAN)
+BEGIN
+    IF COALESCE(IsDefaultForXDTConnection, FALSE) THEN
+        UPDATE ExternalPatientKey k SET k.IsDefaultForXDTConnection = FALSE
+            WHERE k.PatientID = PatientID AND (CostCenterId IS NULL OR k.CostCenterId <=> CostCenterId);
+    END IF;
+    INSERT INTO ExternalPatientKey (PatientID, CostCenterId, ExternalPatientKey, IsDefaultForXDTConnection)
+        VALUES (PatientID, CostCenterId, ExternalPatientKey, COALESCE(IsDefaultForXDTConnection, FALSE));
+END //
+
+-- Removes a patient's external key by its id, else by its value
+-- (DataAccessPatient.DeleteExternalPatientKey, DataAccessPatient.cs:1309).
+DROP PROCEDURE IF EXISTS sp_DeleteExternalPatientKey //
+CREATE PROCEDURE sp_DeleteExternalPatientKey(IN PatientID BIGINT, IN ExternalPatientKey VARCHAR(100),
+    IN ExternalPatientKeyID BIGINT, IN CostCenterId BIGINT)
+BEGIN
+    DELETE FROM ExternalPatientKey WHERE ExternalPatientKey.PatientID = PatientID
+        AND ((COALESCE(ExternalPatientKeyID, 0) > 0 AND ExternalPatientKey.ExternalPatientKeyID = ExternalPatientKeyID)
+          OR (COALESCE(ExternalPatientKeyID, 0) <= 0 AND ExternalPatientKey.ExternalPatientKey = ExternalPatientKey
+              AND (CostCenterId IS NULL OR ExternalPatientKey.CostCenterId <=> CostCenterId)));
+END //
+
+-- Gives a patient its patient number as external key unless it holds that key
+-- (DataAccessPatient.CreateExternalPatientKeyIfNecessary, DataAccessPatient.cs:1326).
+DROP PROCEDURE IF EXISTS PM_CreateExternalPatientKeyIfNecessary //
+CREATE PROCEDURE PM_CreateExternalPatientKeyIfNecessary(IN PatientID BIGINT, IN ExternalPatientKey VARCHAR(100),
+    IN CostCenterId BIGINT, IN IsDefaultForXDTConnection BOOLEAN)
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM ExternalPatientKey k WHERE k.PatientID = PatientID
+            AND k.ExternalPatientKey = ExternalPatientKey AND (CostCenterId IS NULL OR k.CostCenterId <=> CostCenterId)) THEN
+        CALL sp_CreateExternalPatientKey(PatientID, ExternalPatientKey, CostCenterId, IsDefaultForXDTConnection);
+    END IF;
+END //
+
+-- Gives every patient (of a cost center where one is given) without an external key its patient
+-- number as key (DataAccessPatient.FillUpExternalPatientKeys, DataAccessPatient.cs:1350).
+DROP PROCEDURE IF EXISTS PM_FillUpExternalPatientKeys //
+CREATE PROCEDURE PM_FillUpExternalPatientKeys(IN CostCenterId BIGINT)
+BEGIN
+    INSERT INTO ExternalPatientKey (PatientID, CostCenterId, ExternalPatientKey, IsDefaultForXDTConnection)
+        SELECT p.PatientID, CostCenterId, CAST(p.PatientNumber AS CHAR), FALSE FROM Patient p
+        WHERE (CostCenterId IS NULL OR p.CostCenterId = CostCenterId)
+          AND NOT EXISTS (SELECT 1 FROM ExternalPatientKey k WHERE k.PatientID = p.PatientID
+              AND (CostCenterId IS NULL OR k.CostCenterId <=> CostCenterId));
+END //
+
+-- A patient with all its data (DataAccessPatient.GetFullPatientByID, DataAccessPatient.cs:1368): the
+-- patient, its CAVE, contacts, employments, treatment relations, the children and parents of
+-- its contacts, relatives, cards and external keys.
+DROP PROCEDURE IF EXISTS sp_GetFullPatientData //
+CREATE PROCEDURE sp_GetFullPatientData(IN PatientID BIGINT)
+BEGIN
+    SELECT p.* FROM Patient p WHERE p.PatientID = PatientID;
+    CALL get_cave(PatientID);
+    SELECT c.* FROM ContactRow c WHERE EXISTS (SELECT 1 FROM PatientContactAssoc a
+        WHERE a.ContactID = c.ContactID AND a.PatientID = PatientID AND a.RelationType <> 11)
+        AND c.ContactType NOT IN (8, 33) ORDER BY c.ContactID;
+    CALL get_employments(PatientID);
+    SELECT c.*, a.PatientContactAssocID, a.PatientID, a.IsFamilyDoctor, a.PatientSince
+        FROM PatientContactAssoc a JOIN ContactRow c ON c.ContactID = a.ContactID
+        WHERE a.PatientID = PatientID AND a.RelationType = 11 AND c.ContactType NOT IN (8, 33)
+        ORDER BY a.PatientContactAssocID;
+    SELECT ch.* FROM PatientContactAssoc a JOIN ContactRow ch ON ch.ParentContactId = a.ContactID
+        WHERE a.PatientID = PatientID;
+    SELECT p.* FROM PatientContactAssoc a JOIN Contact c ON c.ContactID = a.ContactID
+        JOIN ContactRow p ON p.ContactID = c.ParentContactId WHERE a.PatientID = PatientID;
+    CALL get_relations(PatientID);
+    SELECT k.* FROM KVK k WHERE k.PatientID = PatientID ORDER BY k.KVKID;
+    SELECT k.ExternalPatientKey, k.ExternalPatientKeyID, k.IsDefaultForXDTConnection FROM ExternalPatientKey k
+        WHERE k.PatientID = PatientID ORDER BY k.ExternalPatientKeyID;
+END //
+
+-- The custom colours given to an organisation's patients (DataAccessPatient.GetPatientUsedColors,
+-- DataAccessPatient.cs:2004; the data layer drops the system's known colours).
+DROP PROCEDURE IF EXISTS PM_GetPatientUsedColors //
+CREATE PROCEDURE PM_GetPatientUsedColors()
+BEGIN
+    SELECT DISTINCT p.Color FROM Patient p WHERE p.Color IS NOT NULL AND p.Color <> 0 ORDER BY p.Color;
+END //
+
+-- A patient's record entries of the given system types (<ArrayOfInt><int>..</int>) in a period,
+-- with their entry type (DataAccessPatient.GetPatientFormulars, DataAccessPatient.cs:1809).
+DROP PROCEDURE IF EXISTS PM_GetPatientFormulars //
+CREATE PROCEDURE PM_GetPatientFormulars(IN EntryTypes TEXT, IN PatientId BIGINT, IN `From` DATETIME, IN Until DATETIME)
+BEGIN
+    SELECT e.PatientID AS PatientId, e.IdEntry AS IDEntry, e.IdEntryDetail AS IDEntryDetail, e.DetailTextLong,
+        e.ColorMarker, e.TimeInserted, e.TimeUpdated, t.IdEntryType AS IDEntryType, t.TypeShort, t.TypeLong,
+        t.Description, t.SystemType, t.ColorArgb AS ColorARGB
+        FROM PatientRecordEntry e JOIN EntryType t ON t.IdEntryType = e.IdEntryType
+        WHERE e.PatientID = PatientId AND LOCATE(CONCAT('<int>', t.SystemType, '</int>'), COALESCE(EntryTypes, '')) > 0
+          AND (`From` IS NULL OR e.TimeInserted >= `From`) AND (Until IS NULL OR e.TimeInserted <= Until)
+        ORDER BY e.TimeInserted DESC, e.IdEntry DESC;
+END //
+
+-- The entry types of the given system types a patient's entries of a period have
+-- (DataAccessPatient.GetPatientFormularEntryTypes, DataAccessPatient.cs:1932).
+DROP PROCEDURE IF EXISTS PM_GetPatientFormularEntryTypes //
+CREATE PROCEDURE PM_GetPatientFormularEntryTypes(IN EntryTypes TEXT, IN PatientId BIGINT, IN `From` DATETIME,
+    IN Until DATETIME)
+BEGIN
+    SELECT t.IdEntryType AS IDEntryType, t.TypeShort, t.TypeLong, t.Description, t.SystemType, t.ColorArgb AS ColorARGB
+        FROM EntryType t
+        WHERE LOCATE(CONCAT('<int>', t.SystemType, '</int>'), COALESCE(EntryTypes, '')) > 0
+          AND EXISTS (SELECT 1 FROM PatientRecordEntry e WHERE e.IdEntryType = t.IdEntryType AND e.PatientID = PatientId
+              AND (`From` IS NULL OR e.TimeInserted >= `From`) AND (Until IS NULL OR e.TimeInserted <= Until))
+        ORDER BY t.TypeShort;
+END //
+
+DELIMITER ;
+
+DELIMITER //
+
+-- Patient search with paging's parameters (DataAccessPatient.FindPatientPaging, DataAccessPatient.cs:1047,
+-- 049's search through 105's FindPatientPaging): an organisation's patients, in a cost center (or the
+-- cost centers' list <ArrayOfLong><long>..</long>) where given, by name and first name (beginning,
+-- or exact with ExactSearch), birth day/month/year, patient number, a card's membership or
+-- historical number, a waiting room's entries and the inactive ones only with Inactive; with the
+-- first phone as TelephonePrivate, as 049's lists read it. Birth dates are stored as dd.MM.yyyy
+-- or yyyyMMdd.
+DROP PROCEDURE IF EXISTS PM_FindPatient //
+CREATE PROCEDURE PM_FindPatient(IN OrganisationID BIGINT, IN CostCenterID BIGINT, IN Name VARCHAR(100),
+    IN FirstName VARCHAR(100), IN `Year` INT, IN `Month` INT, IN `Day` INT, IN ExactSearch TINYINT,
+    IN SortColumnsOrder VARCHAR(255), IN SelectedPatientID BIGINT, IN WaitingRoomID BIGINT, IN ContractMatching TINYINT,
+    IN PatientID BIGINT, IN WaitingRoomCategoryID BIGINT, IN PatientNumber BIGINT, IN PedvNumber VARCHAR(50),
+    IN SKT_FK4124 VARCHAR(100), IN EgkNumber VARCHAR(20), IN KVKNumber VARCHAR(20), IN Inactive TINYINT,
+    IN S3CHealthInsurances TEXT, IN CostCenters TEXT)
+BEGIN
+    DECLARE exact BOOLEAN DEFAULT COALESCE(ExactSearch, 0) = 1;
+    SELECT p.*, (SELECT d.value FROM ContactData d WHERE d.partyID = p.PatientID AND d.contactMechanismGroupingID = 20
+            ORDER BY d.contactMechanismID, d.sequentialNumberForMultiple LIMIT 1) AS TelephonePrivate
+        FROM Patient p
+        WHERE (OrganisationID IS NULL OR p.OrganisationID = OrganisationID)
+          AND (COALESCE(CostCenterID, 0) <= 0 OR p.CostCenterId = CostCenterID)
+          AND (CostCenters IS NULL OR LOCATE(CONCAT('<long>', p.CostCenterId, '</long>'), CostCenters) > 0)
+          AND (PatientID IS NULL OR p.PatientID = PatientID)
+          AND (Name IS NULL OR Name = '' OR IF(exact, p.Name = Name, p.Name LIKE CONCAT(Name, '%')))
+          AND (FirstName IS NULL OR FirstName = '' OR IF(exact, p.FirstName = FirstName, p.FirstName LIKE CONCAT(FirstName, '%')))
+          AND (`Year` IS NULL OR YEAR(IF(p.BirthDate LIKE '__.__.____', STR_TO_DATE(p.BirthDate, '%d.%m.%Y'), STR_TO_DATE(p.BirthDate, '%Y%m%d'))) = `Year`)
+          AND (`Month` IS NULL OR MONTH(IF(p.BirthDate LIKE '__.__.____', STR_TO_DATE(p.BirthDate, '%d.%m.%Y'), STR_TO_DATE(p.BirthDate, '%Y%m%d'))) = `Month`)
+          AND (`Day` IS NULL OR DAYOFMONTH(IF(p.BirthDate LIKE '__.__.____', STR_TO_DATE(p.BirthDate, '%d.%m.%Y'), STR_TO_DATE(p.BirthDate, '%Y%m%d'))) = `Day`)
+          AND (PatientNumber IS NULL OR p.PatientNumber = PatientNumber)
+          AND (EgkNumber IS NULL OR EgkNumber = '' OR EXISTS (SELECT 1 FROM KVK k WHERE k.PatientID = p.PatientID AND k.MembershipID = EgkNumber))
+          AND (KVKNumber IS NULL OR KVKNumber = '' OR EXISTS (SELECT 1 FROM KVK k WHERE k.PatientID = p.PatientID
+              AND (k.MembershipID = KVKNumber OR k.HistoricalKVKNumber = KVKNumber)))
+          AND (WaitingRoomID IS NULL OR EXISTS (SELECT 1 FROM PM_WaitingRoomEntry e WHERE e.PatientID = p.PatientID AND e.WaitingRoomID = WaitingRoomID))
+          AND (WaitingRoomCategoryID IS NULL OR EXISTS (SELECT 1 FROM PM_WaitingRoomEntry e JOIN PM_WaitingRoom w ON w.WaitingRoomID = e.WaitingRoomID
+              WHERE e.PatientID = p.PatientID AND w.ParentWaitingRoomID = WaitingRoomCategoryID))
+          AND (COALESCE(p.Inactive, FALSE) = (COALESCE(Inactive, 0) = 1))
+        ORDER BY p.Name, p.FirstName, p.PatientID;
+END //
+
+-- The DMP search: a cost center's patients whose DMP case number is the one searched
+-- (DataAccessPatient.FindPatientDmpPaging, DataAccessPatient.cs:1034; the case number is a
+-- participation's, table DmpPatientParticipation).
+DROP PROCEDURE IF EXISTS PM_FindPatient_ForDMP //
+CREATE PROCEDURE PM_FindPatient_ForDMP(IN DmpFallNumber VARCHAR(50), IN CostCenterID BIGINT)
+BEGIN
+    SELECT p.* FROM Patient p
+        WHERE (COALESCE(CostCenterID, 0) <= 0 OR p.CostCenterId = CostCenterID)
+          AND EXISTS (SELECT 1 FROM DmpPatientParticipation d WHERE d.PatientId = p.PatientID AND d.DmpFallnummer = DmpFallNumber)
+        ORDER BY p.Name, p.FirstName, p.PatientID;
+END //
+
+-- The contact search (DataAccessPatient.FindContactPaging, DataAccessPatient.cs:1062): contacts
+-- by name and first name's beginnings and an id.
+DROP PROCEDURE IF EXISTS PM_FindContacts //
+CREATE PROCEDURE PM_FindContacts(IN Name VARCHAR(100), IN FirstName VARCHAR(100), IN ContactId BIGINT,
+    IN SelectedContactId BIGINT, IN SortColumnsOrder VARCHAR(255))
+BEGIN
+    SELECT c.* FROM ContactRow c
+        WHERE (Name IS NULL OR Name = '' OR c.Name LIKE CONCAT(Name, '%'))
+          AND (FirstName IS NULL OR FirstName = '' OR c.FirstName LIKE CONCAT(FirstName, '%'))
+          AND (ContactId IS NULL OR c.ContactID = ContactId)
+        ORDER BY c.Name, c.FirstName, c.ContactID;
+END //
+
+-- Insurance cards of an organisation's patients by the data printed on them (DataAccessPatient.FindKvk,
+-- DataAccessPatient.cs:721, and FindKvksToIKList, :1727, whose IKs come as <ArrayOfString><string>..):
+-- membership id, IK (or one of the IKs), cost center, card id, name, first name, birth date, VKNR
+-- and historical number.
+DROP PROCEDURE IF EXISTS PM_FindKvk //
+CREATE PROCEDURE PM_FindKvk(IN OrganisationID BIGINT, IN CostCenterID BIGINT, IN KVKID BIGINT, IN Name VARCHAR(100),
+    IN FirstName VARCHAR(100), IN IK VARCHAR(20), IN VKNR VARCHAR(10), IN MembershipID VARCHAR(20),
+    IN HistoricalKVKNumber VARCHAR(20), IN `mode` INT, IN DateOfBirth VARCHAR(10), IN IKs TEXT)
+BEGIN
+    SELECT k.* FROM KVK k JOIN Patient p ON p.PatientID = k.PatientID
+        WHERE (OrganisationID IS NULL OR p.OrganisationID = OrganisationID)
+          AND (COALESCE(CostCenterID, 0) <= 0 OR p.CostCenterId = CostCenterID)
+          AND (KVKID IS NULL OR k.KVKID = KVKID)
+          AND (Name IS NULL OR k.Name = Name) AND (FirstName IS NULL OR k.FirstName = FirstName)
+          AND (IK IS NULL OR IK = '' OR k.IK = IK)
+          AND (IKs IS NULL OR LOCATE(CONCAT('<string>', k.IK, '</string>'), IKs) > 0)
+          AND (VKNR IS NULL OR k.VKNR = VKNR) AND (MembershipID IS NULL OR k.MembershipID = MembershipID)
+          AND (HistoricalKVKNumber IS NULL OR k.HistoricalKVKNumber = HistoricalKVKNumber)
+          AND (DateOfBirth IS NULL OR k.DateOfBirth = DateOfBirth)
+        ORDER BY k.LastRead DESC, k.KVKID DESC;
+END //
+
+-- The IKs of the cost carriers that an insurer (VKNR) took in (AufnehmenderKt_Fk2028)
+-- (DataAccessPatient.FindSubVkNrIk, DataAccessPatient.cs:766).
+DROP PROCEDURE IF EXISTS PM_FindSubVkNrIk //
+CREATE PROCEDURE PM_FindSubVkNrIk(IN InVkNr VARCHAR(10))
+BEGIN
+    SELECT DISTINCT i.Ik_Fk2003 AS IK FROM KT_Stammsatz s JOIN KT_Ik i ON i.STAMMSATZ_GUID = s.STAMMSATZ_GUID
+        WHERE s.AufnehmenderKt_Fk2028 = InVkNr ORDER BY i.Ik_Fk2003;
+END //
+
+-- The IKs of an insurer (VKNR) valid on a day (DataAccessPatient.GetAllIKsForVKNR, DataAccessPatient.cs:1676).
+DROP PROCEDURE IF EXISTS PM_GetAllIKsForVKNR //
+CREATE PROCEDURE PM_GetAllIKsForVKNR(IN VKNR VARCHAR(10), IN `date` DATETIME)
+BEGIN
+    SELECT DISTINCT i.Ik_Fk2003 AS IKNr FROM KT_Stammsatz s JOIN KT_Ik i ON i.STAMMSATZ_GUID = s.STAMMSATZ_GUID
+        WHERE s.AbrechnungsVknr_Fk2001 = VKNR
+          AND (`date` IS NULL OR ((i.GueltigkeitszeitraumIkAnfang_Fk2027 IS NULL OR i.GueltigkeitszeitraumIkAnfang_Fk2027 <= `date`)
+              AND (i.GueltigkeitszeitraumIkEnde_Fk2033 IS NULL OR i.GueltigkeitszeitraumIkEnde_Fk2033 >= `date`)))
+        ORDER BY i.Ik_Fk2003;
+END //
+
+-- Insurance cards (issue 37; 105's KvkService over 103/src/PatientManagement/DataAccessKvk.cs).
+
+-- A new patient made from a card read, and the card: one row holding both (the patient's columns,
+-- then the card's) (DataAccessKvk.CreateNewPatientAndKvk, DataAccessKvk.cs:504).
+DROP PROCEDURE IF EXISTS PM_CreatePatientAndKvk //
+CREATE PROCEDURE PM_CreatePatientAndKvk(IN OrganisationID BIGINT, IN AddressCode VARCHAR(20), IN BirthDate VARCHAR(10),
+    IN City VARCHAR(100), IN Country VARCHAR(50), IN FirstName VARCHAR(100), IN Name VARCHAR(100), IN NameAffix VARCHAR(50),
+    IN Title VARCHAR(50), IN ZipCode VARCHAR(20), IN Gender SMALLINT, IN Street VARCHAR(100), IN Hausnummer VARCHAR(20),
+    IN AnschriftZusatz VARCHAR(100), IN Vorsatzwort VARCHAR(50), IN Postfach VARCHAR(20), IN PostfachCity VARCHAR(100),
+    IN PostfachWLC VARCHAR(10), IN PostfachZipCode VARCHAR(20), IN Visible BOOLEAN, IN HaseEB BOOLEAN,
+    IN PatientID BIGINT, IN KVKID BIGINT, IN CostCenterID BIGINT, IN CardType SMALLINT, IN MembershipID VARCHAR(20),
+    IN HistoricalKVKNumber VARCHAR(20), IN KVName VARCHAR(100), IN Versichertenstatus VARCHAR(10),
+    IN Statusergaenzung VARCHAR(10), IN IK VARCHAR(20), IN ValidUntil DATETIME, IN LastRead DATETIME, IN Quarter DATETIME,
+    IN VKNR VARCHAR(10), IN WOP VARCHAR(10), IN WLC VARCHAR(10), IN IsApproved BOOLEAN, IN ReaderApprovalNumber VARCHAR(50),
+    IN IsIntercepted BOOLEAN, IN InsuranceType INT, IN InsurantType INT, IN CDMVersion VARCHAR(20), IN ValidFrom DATETIME,
+    IN BesPersonengruppe INT, IN DmpKennzeichen INT, IN OriginalKVName VARCHAR(100), IN IsDmpParticipant BOOLEAN,
+    IN DefaultPhoneType BIGINT, IN DefaultPhoneID BIGINT)
+BEGIN
+    DECLARE newNumber BIGINT;
+    DECLARE newPatient BIGINT;
+    DECLARE newCard BIGINT;
+    SELECT COALESCE(MAX(p.PatientNumber), 0) + 1 INTO newNumber FROM Patient p WHERE p.OrganisationID = OrganisationID;
+    INSERT INTO Patient (PatientNumber, PatientGuid, OrganisationID, CostCenterId, AddressCode, BirthDate, City, Country,
+        FirstName, Name, NameAffix, Title, ZipCode, Gender, Street, Hausnummer, AnschriftZusatz, Vorsatzwort, Postfach,
+        PostfachCity, PostfachWLC, PostfachZipCode, IsDmpParticipant, DefaultPhoneType, DefaultPhoneID, PatientSince)
+        VALUES (newNumber, UUID(), OrganisationID, COALESCE(CostCenterID, 0), AddressCode, BirthDate, City, Country,
+            FirstName, Name, NameAffix, Title, ZipCode, Gender, Street, Hausnummer, AnschriftZusatz, Vorsatzwort, Postfach,
+            PostfachCity, PostfachWLC, PostfachZipCode, COALESCE(IsDmpParticipant, FALSE), DefaultPhoneType, DefaultPhoneID, NOW());
+    SET newPatient = LAST_INSERT_ID();
+    INSERT INTO KVK (PatientID, CostCenterID, CardType, MembershipID, HistoricalKVKNumber, KVName, Versichertenstatus,
+        Statusergaenzung, IK, ValidUntil, LastRead, Quarter, VKNR, WOP, WLC, IsApproved, ReaderApprovalNumber, IsIntercepted,
+        InsuranceType, InsurantType, CDMVersion, ValidFrom, BesPersonengruppe, DmpKennzeichen, OriginalKVName, City, Country,
+        DateOfBirth, FirstName, Name, NameAffix, ZipCode, Title, Gender, Street, Hausnummer, AnschriftZusatz, Vorsatzwort,
+        Postfach, PostfachCity, PostfachWLC, PostfachZipCode, Visible, HaseEB)
+        VALUES (newPatient, CostCenterID, CardType, MembershipID, HistoricalKVKNumber, KVName, Versichertenstatus,
+        Statusergaenzung, IK, ValidUntil, LastRead, Quarter, VKNR, WOP, WLC, IsApproved, ReaderApprovalNumber, IsIntercepted,
+        InsuranceType, InsurantType, CDMVersion, ValidFrom, BesPersonengruppe, DmpKennzeichen, OriginalKVName, City, Country,
+        BirthDate, FirstName, Name, NameAffix, ZipCode, Title, Gender, Street, Hausnummer, AnschriftZusatz, Vorsatzwort,
+        Postfach, PostfachCity, PostfachWLC, PostfachZipCode, COALESCE(Visible, TRUE), HaseEB);
+    SET newCard = LAST_INSERT_ID();
+    SELECT p.*, k.* FROM Patient p JOIN KVK k ON k.PatientID = p.PatientID WHERE k.KVKID = newCard;
+END //
+
+-- Changes a card (DataAccessKvk.UpdateKVK, DataAccessKvk.cs:541); an import date left out stays.
+DROP PROCEDURE IF EXISTS PM_UpdateKvk //
+CREATE PROCEDURE PM_UpdateKvk(IN KVKID BIGINT, IN PatientID BIGINT, IN CostCenterID BIGINT, IN CardType SMALLINT,
+    IN MembershipID VARCHAR(20), IN HistoricalKVKNumber VARCHAR(20), IN KVName VARCHAR(100),
+    IN Versichertenstatus VARCHAR(10), IN Statusergaenzung VARCHAR(10), IN IK VARCHAR(20),
+    IN ValidUntil DATETIME, IN LastRead DATETIME, IN Quarter DATETIME, IN VKNR VARCHAR(10),
+    IN WOP VARCHAR(10), IN WLC VARCHAR(10), IN IsApproved BOOLEAN, IN ReaderApprovalNumber VARCHAR(50),
+    IN IsIntercepted BOOLEAN, IN InsuranceType INT, IN InsurantType INT, IN CDMVersion VARCHAR(20),
+    IN ValidFrom DATETIME, IN BesPersonengruppe INT, IN DmpKennzeichen INT, IN OriginalKVName VARCHAR(100),
+    IN City VARCHAR(100), IN Country VARCHAR(50), IN DateOfBirth VARCHAR(10), IN FirstName VARCHAR(100),
+    IN Name VARCHAR(100), IN NameAffix VARCHAR(50), IN ZipCode VARCHAR(20), IN ZipCodeSubstitute VARCHAR(20),
+    IN Title VARCHAR(50), IN Gender SMALLINT, IN ImportDate DATETIME, IN Street VARCHAR(100),
+    IN Hausnummer VARCHAR(20), IN AnschriftZusatz VARCHAR(100), IN Vorsatzwort VARCHAR(50),
+    IN Postfach VARCHAR(20), IN PostfachCity VARCHAR(100), IN PostfachWLC VARCHAR(10),
+    IN PostfachZipCode VARCHAR(20), IN Visible BOOLEAN, IN HaseEB BOOLEAN)
+BEGIN
+    UPDATE KVK k SET k.CostCenterID = CostCenterID, k.CardType = CardType, k.MembershipID = MembershipID,
+        k.HistoricalKVKNumber = HistoricalKVKNumber, k.KVName = KVName, k.Versichertenstatus = Versichertenstatus,
+        k.Statusergaenzung = Statusergaenzung, k.IK = IK, k.ValidUntil = ValidUntil, k.LastRead = LastRead,
+        k.Quarter = Quarter, k.VKNR = VKNR, k.WOP = WOP, k.WLC = WLC, k.IsApproved = IsApproved,
+        k.ReaderApprovalNumber = ReaderApprovalNumber, k.IsIntercepted = IsIntercepted, k.InsuranceType = InsuranceType,
+        k.InsurantType = InsurantType, k.CDMVersion = CDMVersion, k.ValidFrom = ValidFrom,
+        k.BesPersonengruppe = BesPersonengruppe, k.DmpKennzeichen = DmpKennzeichen, k.OriginalKVName = OriginalKVName,
+        k.City = City, k.Country = Country, k.DateOfBirth = DateOfBirth, k.FirstName = FirstName, k.Name = Name,
+        k.NameAffix = NameAffix, k.ZipCode = ZipCode, k.ZipCodeSubstitute = ZipCodeSubstitute, k.Title = Title,
+        k.Gender = Gender, k.ImportDate = COALESCE(ImportDate, k.ImportDate), k.Street = Street, k.Hausnummer = Hausnummer,
+        k.AnschriftZusatz = AnschriftZusatz, k.Vorsatzwort = Vorsatzwort, k.Postfach = Postfach,
+        k.PostfachCity = PostfachCity, k.PostfachWLC = PostfachWLC, k.PostfachZipCode = PostfachZipCode,
+        k.Visible = COALESCE(Visible, TRUE), k.HaseEB = HaseEB
+        WHERE k.KVKID = KVKID;
+END //
+
+-- Removes a patient's card (DataAccessKvk.DeleteKVK, DataAccessKvk.cs:555).
+DROP PROCEDURE IF EXISTS PM_DeleteKVK //
+CREATE PROCEDURE PM_DeleteKVK(IN KVKID BIGINT, IN PatientId BIGINT)
+BEGIN
+    DELETE FROM KVK WHERE KVK.KVKID = KVKID AND (PatientId IS NULL OR KVK.PatientID = PatientId);
+END //
+
+-- Removes a card's online check records (DataAccessKvk.DeleteVSDMetada, DataAccessKvk.cs:567).
+DROP PROCEDURE IF EXISTS PM_DeleteInsuranceCardVSDForKVK //
+CREATE PROCEDURE PM_DeleteInsuranceCardVSDForKVK(IN KVKID BIGINT)
+BEGIN
+    DELETE FROM InsuranceCardVSD WHERE InsuranceCardVSD.KVKID = KVKID;
+END //
+
+-- The online check records of the cards of one insurant (membership id) made in a day's quarter,
+-- the newest first (DataAccessKvk.GetPruefungsnachweiseByVNrAndDate, DataAccessKvk.cs:343).
+DROP PROCEDURE IF EXISTS PM_GetInsuranceCardVSDByVNrAndDate //
+CREATE PROCEDURE PM_GetInsuranceCardVSDByVNrAndDate(IN VersichertenID VARCHAR(20), IN QuarterDate DATETIME)
+BEGIN
+    SELECT v.* FROM InsuranceCardVSD v JOIN KVK k ON k.KVKID = v.KVKID
+        WHERE k.MembershipID = VersichertenID AND YEAR(v.TimestampVSDUpdate) = YEAR(QuarterDate)
+          AND QUARTER(v.TimestampVSDUpdate) = QUARTER(QuarterDate)
+        ORDER BY v.TimestampVSDUpdate DESC, v.IC_VSDM_ID DESC;
+END //
+
+-- Patient merge (DataAccessPatient.cs:2153-2301, 049's merge wizard through 105): a dissolving card
+-- of the same IK ends on the date given (or goes where none is given) and its check records go
+-- to the remaining card; of another IK it is blocked from the date on (its validity ends).
+DROP PROCEDURE IF EXISTS PM_MergeInsurancecardsSameIK //
+CREATE PROCEDURE PM_MergeInsurancecardsSameIK(IN DissolvingKVKId BIGINT, IN RemainingKVKId BIGINT, IN ValidUntilDate DATETIME)
+BEGIN
+    UPDATE InsuranceCardVSD v SET v.KVKID = RemainingKVKId WHERE v.KVKID = DissolvingKVKId;
+    IF ValidUntilDate IS NULL THEN
+        DELETE FROM KVK WHERE KVK.KVKID = DissolvingKVKId;
+    ELSE
+        UPDATE KVK k SET k.ValidUntil = ValidUntilDate,
+            k.PatientID = (SELECT r.PatientID FROM (SELECT * FROM KVK) r WHERE r.KVKID = RemainingKVKId)
+            WHERE k.KVKID = DissolvingKVKId;
+    END IF;
+END //
+
+DROP PROCEDURE IF EXISTS PM_MergeInsurancecardsDifferentIKs //
+CREATE PROCEDURE PM_MergeInsurancecardsDifferentIKs(IN DissolvingKVKId BIGINT, IN RemainingKVKId BIGINT, IN BlockDate DATETIME)
+BEGIN
+    UPDATE KVK k SET k.ValidUntil = COALESCE(BlockDate, NOW()),
+        k.PatientID = (SELECT r.PatientID FROM (SELECT * FROM KVK) r WHERE r.KVKID = RemainingKVKId)
+        WHERE k.KVKID = DissolvingKVKId;
+END //
+
+-- Moves what is held under the old patient's id to the new patient: cards, record entries, Scheine,
+-- keys, contacts' links and the patient data of issue 37's tables.
+DROP PROCEDURE IF EXISTS PM_MergeSubtables //
+CREATE PROCEDURE PM_MergeSubtables(IN OldPatientId BIGINT, IN NewPatientId BIGINT)
+BEGIN
+    UPDATE KVK SET PatientID = NewPatientId WHERE PatientID = OldPatientId;
+    UPDATE PatientRecordEntry SET PatientID = NewPatientId WHERE PatientID = OldPatientId;
+    UPDATE Schein SET PatientId = NewPatientId WHERE PatientId = OldPatientId;
+    UPDATE ExternalPatientKey SET PatientID = NewPatientId WHERE PatientID = OldPatientId;
+    UPDATE PatientContactAssoc SET PatientID = NewPatientId WHERE PatientID = OldPatientId;
+    UPDATE PatientExemption SET PatientID = NewPatientId WHERE PatientID = OldPatientId;
+    UPDATE PM_EmploymentState SET PatientId = NewPatientId WHERE PatientId = OldPatientId;
+    UPDATE PatientHistoryEntry SET PatientID = NewPatientId WHERE PatientID = OldPatientId;
+    UPDATE PatientLink SET PatientID = NewPatientId WHERE PatientID = OldPatientId;
+    UPDATE PatientHint SET PatientId = NewPatientId WHERE PatientId = OldPatientId;
+    UPDATE PatientFlag SET PatientId = NewPatientId WHERE PatientId = OldPatientId;
+    UPDATE Recall SET PatientId = NewPatientId WHERE PatientId = OldPatientId;
+    UPDATE PatientEasyForm SET PatientId = NewPatientId WHERE PatientId = OldPatientId;
+    UPDATE XRayBookEntry SET PatientId = NewPatientId WHERE PatientId = OldPatientId;
+    UPDATE BVBLHMPrescription SET PatientId = NewPatientId WHERE PatientId = OldPatientId;
+    UPDATE Alg_Allergy SET PatientId = NewPatientId WHERE PatientId = OldPatientId;
+    UPDATE Vac_Vaccination SET PatientId = NewPatientId WHERE PatientId = OldPatientId;
+    UPDATE PM_WaitingRoomEntry SET PatientID = NewPatientId WHERE PatientID = OldPatientId;
+    IF NOT EXISTS (SELECT 1 FROM PM_Cave c WHERE c.PatientID = NewPatientId) THEN
+        UPDATE PM_Cave SET PatientID = NewPatientId WHERE PatientID = OldPatientId;
+    END IF;
+END //
+
+-- The old patient's own row goes when the merge is done (only its id is given).
+DROP PROCEDURE IF EXISTS PM_MergePatientTable //
+CREATE PROCEDURE PM_MergePatientTable(IN OldPatientId BIGINT)
+BEGIN
+    CALL delete_patient(OldPatientId);
+END //
+
+-- The old Schein's services, diagnoses' visits and IV detail go to the new Schein, the old one is
+-- marked deleted.
+DROP PROCEDURE IF EXISTS PM_MergeScheine //
+CREATE PROCEDURE PM_MergeScheine(IN OldScheinId BIGINT, IN NewScheinId BIGINT)
+BEGIN
+    UPDATE Leistung SET ScheinId = NewScheinId WHERE ScheinId = OldScheinId;
+    UPDATE PatientVisit SET IdSchein = NewScheinId WHERE IdSchein = OldScheinId;
+    UPDATE Schein SET deleted = TRUE WHERE ScheinId = OldScheinId;
+END //
+
+-- Moves a patient with its cards and record entries to another cost center; answers the rows
+-- changed (DataAccessPatient.MovePatientToOtherCostCenter, DataAccessPatient.cs:2240).
+DROP PROCEDURE IF EXISTS PM_MovePatientToOtherCostCenter //
+CREATE PROCEDURE PM_MovePatientToOtherCostCenter(IN CostCenterIdOld BIGINT, IN CostCenterIdNew BIGINT, IN PatientId BIGINT)
+BEGIN
+    UPDATE Patient p SET p.CostCenterId = CostCenterIdNew WHERE p.PatientID = PatientId AND p.CostCenterId = CostCenterIdOld;
+    UPDATE KVK k SET k.CostCenterID = CostCenterIdNew WHERE k.PatientID = PatientId AND k.CostCenterID = CostCenterIdOld;
+    UPDATE PatientRecordEntry e SET e.CostCenterId = CostCenterIdNew WHERE e.PatientID = PatientId AND e.CostCenterId = CostCenterIdOld;
+    UPDATE Schein s SET s.PraxisId = CostCenterIdNew WHERE s.PatientId = PatientId AND s.PraxisId = CostCenterIdOld AND NOT s.Abgerechnet;
+END //
+
+-- The documents to sign of a cost center (and care provider) made in a period, newest first
+-- (DataAccessPatient.DigMusGetList, DataAccessPatient.cs:2380): the record entries of the signed
+-- document types (XDocument 888 and 112), their kind given by the entry's system type; no table
+-- holds signing, printing or sending dates yet, so they are empty.
+DROP PROCEDURE IF EXISTS DigMus_Get //
+CREATE PROCEDURE DigMus_Get(IN CareProviderId BIGINT, IN CostCenterId BIGINT, IN DateFrom DATETIME, IN DateUntil DATETIME,
+    IN State INT, IN DocumentType INT)
+BEGIN
+    SELECT e.IdEntry AS RowId, e.IdEntry AS IDEntry, e.IdEntryDetail AS IDEntryDetail, e.CareProviderId, e.CostCenterId,
+        t.SystemType, e.TimeInserted, e.TimeInserted AS CreatedDate, e.DetailTextShort, p.PatientID AS PatientId,
+        p.Name, p.FirstName, p.PatientNumber, p.BirthDate
+        FROM PatientRecordEntry e JOIN EntryType t ON t.IdEntryType = e.IdEntryType JOIN Patient p ON p.PatientID = e.PatientID
+        WHERE t.SystemType IN (888, 112)
+          AND (COALESCE(CostCenterId, 0) <= 0 OR e.CostCenterId = CostCenterId)
+          AND (COALESCE(CareProviderId, 0) <= 0 OR e.CareProviderId = CareProviderId)
+          AND (DateFrom IS NULL OR e.TimeInserted >= DateFrom) AND (DateUntil IS NULL OR e.TimeInserted <= DateUntil)
+          AND (COALESCE(DocumentType, 0) = 0 OR (t.SystemType = 888 AND DocumentType = 0) OR (t.SystemType = 112 AND DocumentType = 3))
+        ORDER BY e.TimeInserted DESC, e.IdEntry DESC;
+END //
+
+-- Waiting rooms (issue 37; 105's WaitingRoomService over 103/src/PatientManagement/DataAccessWaitingRoom.cs).
+
+-- A new waiting room; gives its id (DataAccessWaitingRoom.CreateWaitingRoom, DataAccessWaitingRoom.cs:149).
+DROP PROCEDURE IF EXISTS PM_WR_CreateWR //
+CREATE PROCEDURE PM_WR_CreateWR(IN WaitingRoomID BIGINT, IN IsActive BOOLEAN, IN ClearEveryDay BOOLEAN,
+    IN Description VARCHAR(500), IN WaitingRoomName VARCHAR(200), IN ClearAfterCall BOOLEAN, IN ParentWaitingRoomID BIGINT,
+    IN IsCategory BOOLEAN, IN IsSchedule BOOLEAN, IN Sorting INT, IN OrganisationID BIGINT, IN CostCenterId BIGINT,
+    IN CostCenterAnnexId BIGINT, IN Is_eTSWaitingRoom BOOLEAN)
+BEGIN
+    INSERT INTO PM_WaitingRoom (ParentWaitingRoomID, WaitingRoomName, Description, IsActive, ClearEveryDay, ClearAfterCall,
+        IsCategory, IsSchedule, Sorting, OrganisationID, CostCenterId, CostCenterAnnexId, Is_eTSWaitingRoom)
+        VALUES (ParentWaitingRoomID, WaitingRoomName, Description, COALESCE(IsActive, TRUE), COALESCE(ClearEveryDay, FALSE),
+            COALESCE(ClearAfterCall, FALSE), COALESCE(IsCategory, FALSE), COALESCE(IsSchedule, FALSE), Sorting,
+            OrganisationID, CostCenterId, CostCenterAnnexId, COALESCE(Is_eTSWaitingRoom, FALSE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- A patient put into a waiting room, with the day's next queue number of the room
+-- (DataAccessWaitingRoom.CreateWaitingRoomEntry, DataAccessWaitingRoom.cs:174).
+DROP PROCEDURE IF EXISTS PM_WR_CreateWRE //
+CREATE PROCEDURE PM_WR_CreateWRE(IN WaitingRoomEntryID BIGINT, IN WaitingRoomID BIGINT, IN PatientID BIGINT,
+    IN Priority SMALLINT, IN Note VARCHAR(1000), IN Time DATETIME, IN UserID BIGINT, IN IsDate BOOLEAN)
+BEGIN
+    INSERT INTO PM_WaitingRoomEntry (WaitingRoomID, PatientID, Time, Priority, Note, UserID, QueueNumber, IsDate)
+        SELECT WaitingRoomID, PatientID, COALESCE(Time, NOW()), COALESCE(Priority, 0), Note, COALESCE(UserID, 0),
+            COALESCE(MAX(e.QueueNumber), 0) + 1, COALESCE(IsDate, FALSE)
+        FROM (SELECT 1) one LEFT JOIN PM_WaitingRoomEntry e ON e.WaitingRoomID = WaitingRoomID AND DATE(e.Time) = DATE(COALESCE(Time, NOW()));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- Changes a waiting-room entry's priority, note, time and appointment flag
+-- (DataAccessWaitingRoom.UpdateWaitingRoomEntry, DataAccessWaitingRoom.cs:192).
+DROP PROCEDURE IF EXISTS PM_WR_UpdateWRE //
+CREATE PROCEDURE PM_WR_UpdateWRE(IN WaitingRoomEntryID BIGINT, IN Priority SMALLINT, IN Note VARCHAR(1000),
+    IN Time DATETIME, IN IsDate BOOLEAN)
+BEGIN
+    UPDATE PM_WaitingRoomEntry e SET e.Priority = COALESCE(Priority, 0), e.Note = Note, e.Time = COALESCE(Time, e.Time),
+        e.IsDate = COALESCE(IsDate, FALSE) WHERE e.WaitingRoomEntryID = WaitingRoomEntryID;
+END //
+
+-- Removes a waiting room with its entries and its rooms beneath (DataAccessWaitingRoom.DeleteWaitingRoom,
+-- DataAccessWaitingRoom.cs:248).
+DROP PROCEDURE IF EXISTS PM_WR_DeleteWR //
+CREATE PROCEDURE PM_WR_DeleteWR(IN WaitingRoomID BIGINT)
+BEGIN
+    DELETE e FROM PM_WaitingRoomEntry e JOIN PM_WaitingRoom w ON w.WaitingRoomID = e.WaitingRoomID
+        WHERE w.WaitingRoomID = WaitingRoomID OR w.ParentWaitingRoomID = WaitingRoomID;
+    DELETE FROM PM_WaitingRoom WHERE PM_WaitingRoom.ParentWaitingRoomID = WaitingRoomID;
+    DELETE FROM PM_WaitingRoom WHERE PM_WaitingRoom.WaitingRoomID = WaitingRoomID;
+END //
+
+-- A patient's entry in a waiting room (DataAccessWaitingRoom.GetWaitingRoomEntry, DataAccessWaitingRoom.cs:273).
+DROP PROCEDURE IF EXISTS PM_WR_GetWRE //
+CREATE PROCEDURE PM_WR_GetWRE(IN PatientID BIGINT, IN WaitingRoomID BIGINT)
+BEGIN
+    SELECT e.* FROM PM_WaitingRoomEntry e WHERE e.PatientID = PatientID AND e.WaitingRoomID = WaitingRoomID
+        ORDER BY e.Time LIMIT 1;
+END //
+
+-- The count of a waiting room's entries (DataAccessWaitingRoom.GetWaitingRoomEntriesCount, DataAccessWaitingRoom.cs:308).
+DROP PROCEDURE IF EXISTS PM_WR_GetWREsCount //
+CREATE PROCEDURE PM_WR_GetWREsCount(IN WaitingRoomID BIGINT)
+BEGIN
+    SELECT COUNT(*) FROM PM_WaitingRoomEntry e WHERE e.WaitingRoomID = WaitingRoomID;
+END //
+
+-- Takes a patient out of a waiting room (DataAccessWaitingRoom.RemovePatientFromWaitingRoom, DataAccessWaitingRoom.cs:335).
+DROP PROCEDURE IF EXISTS PM_WR_RemovePatientFromWR //
+CREATE PROCEDURE PM_WR_RemovePatientFromWR(IN PatientID BIGINT, IN WaitingRoomID BIGINT)
+BEGIN
+    DELETE FROM PM_WaitingRoomEntry WHERE PM_WaitingRoomEntry.PatientID = PatientID
+        AND PM_WaitingRoomEntry.WaitingRoomID = WaitingRoomID;
+END //
+
+-- Whether a waiting room is cleared when its patient is called (DataAccessWaitingRoom.GetWaitingRoomIsClearAfterCall,
+-- DataAccessWaitingRoom.cs:347).
+DROP PROCEDURE IF EXISTS PM_WR_GetClearAfterCall //
+CREATE PROCEDURE PM_WR_GetClearAfterCall(IN WaitingRoomID BIGINT)
+BEGIN
+    SELECT COALESCE((SELECT w.ClearAfterCall FROM PM_WaitingRoom w WHERE w.WaitingRoomID = WaitingRoomID), FALSE);
+END //
+
+-- Sets a waiting-room entry's priority (DataAccessWaitingRoom.UpdatePriority, DataAccessWaitingRoom.cs:363).
+DROP PROCEDURE IF EXISTS PM_WR_UpdatePriority //
+CREATE PROCEDURE PM_WR_UpdatePriority(IN Priority SMALLINT, IN WaitingRoomEntryID BIGINT)
+BEGIN
+    UPDATE PM_WaitingRoomEntry e SET e.Priority = COALESCE(Priority, 0) WHERE e.WaitingRoomEntryID = WaitingRoomEntryID;
+END //
+
+-- Sets a waiting room's place in the list (DataAccessWaitingRoom.UpdateSorting, DataAccessWaitingRoom.cs:378).
+DROP PROCEDURE IF EXISTS PM_WR_UpdateSorting //
+CREATE PROCEDURE PM_WR_UpdateSorting(IN WaitingRoomID BIGINT, IN Sorting INT)
+BEGIN
+    UPDATE PM_WaitingRoom w SET w.Sorting = Sorting WHERE w.WaitingRoomID = WaitingRoomID;
+END //
+
+-- A care provider's IV Scheine of a patient under a contract (ScheinDataAccess.GetAllIvScheineOfPatientAndCareProviderParticipation,
+-- 103/src/ScheinManagement/ScheinDataAccess.cs:2510; 005's HzV accounting): those whose IV detail
+-- names a participation of the patient in the care provider's contract of that name.
+DROP PROCEDURE IF EXISTS sp_GetAllIvScheineOfCareProviderPatientAndContract //
+CREATE PROCEDURE sp_GetAllIvScheineOfCareProviderPatientAndContract(IN CareProviderId BIGINT, IN PatientId BIGINT,
+    IN IdentifyingName VARCHAR(100))
+BEGIN
+    SELECT s.* FROM ScheinRow s JOIN IvScheinDetail d ON d.IvScheinId = s.ScheinDetailId
+        JOIN HA_Patient_Contract pc ON pc.PartyID = d.PatientContractId
+        JOIN HA_CareProvider_Contract cc ON cc.PartyID = pc.CareProvider_ContractID
+        WHERE s.PatientId = PatientId AND NOT s.deleted AND s.ScheinType = 10
+          AND cc.CareProviderId = CareProviderId AND cc.IdentifyingName = IdentifyingName
+        ORDER BY s.CreationDate, s.ScheinId;
 END //
 
 DELIMITER ;

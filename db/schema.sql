@@ -3279,3 +3279,220 @@ CREATE TABLE IF NOT EXISTS Remedies (
     PRIMARY KEY (DataType, ValidFrom)
 );
 
+
+-- Patient management (issue 37): the data of 103's PatientManagement, Allergy and Vaccination
+-- data access that 105's services reach. A patient's CAVE (DataAccessPatient.GetCave), its
+-- employment state (DataAccessEmploymentState), allergies and vaccinations with their reasons,
+-- hints, flags, recalls, easy forms, X-ray book entries, BVB/LHM prescriptions, history entries
+-- (the values measured at a visit) and links; the countries of the contact addresses; the
+-- postcodes (C_PLZ, catalogue data a practice loads).
+CREATE TABLE IF NOT EXISTS PM_Cave (
+    CaveID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientID BIGINT NOT NULL,
+    Text TEXT NULL,
+    SensitiveText TEXT NULL,
+    KEY (PatientID)
+);
+CREATE TABLE IF NOT EXISTS PM_EmploymentState (
+    EmploymentStateId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    Employed BOOLEAN NOT NULL DEFAULT FALSE,
+    WeeklyWorkingHours DOUBLE NOT NULL DEFAULT 0,
+    EmployedAs VARCHAR(255) NULL,
+    EmploymentType INT NOT NULL DEFAULT 0,
+    EmploymentCondition INT NOT NULL DEFAULT 0,
+    Specifics TEXT NULL,
+    Date DATETIME NULL,
+    KEY (PatientId)
+);
+CREATE TABLE IF NOT EXISTS Alg_Allergy (
+    AllergyId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    CostCenterId BIGINT NOT NULL,
+    CareProviderId BIGINT NOT NULL,
+    Date DATETIME NULL,
+    Code VARCHAR(50) NULL,
+    Name VARCHAR(255) NULL,
+    Description TEXT NULL,
+    KEY (PatientId)
+);
+CREATE TABLE IF NOT EXISTS Vac_Vaccination (
+    VaccinationId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    CostCenterId BIGINT NOT NULL,
+    CareProviderId BIGINT NOT NULL,
+    Date DATETIME NULL,
+    Name VARCHAR(255) NULL,
+    Number VARCHAR(100) NULL,
+    Reaction TEXT NULL,
+    Description TEXT NULL,
+    KEY (PatientId)
+);
+CREATE TABLE IF NOT EXISTS Vac_VaccinationReason (
+    ReasonId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    VaccinationId BIGINT NOT NULL,
+    Code VARCHAR(50) NULL,
+    Name VARCHAR(255) NULL,
+    KEY (VaccinationId)
+);
+CREATE TABLE IF NOT EXISTS PatientHint (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    Date DATETIME NULL,
+    HintType INT NOT NULL DEFAULT 0,
+    Informed BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (PatientId)
+);
+CREATE TABLE IF NOT EXISTS PatientFlag (
+    PatientFlagId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    CostCenterId BIGINT NULL,
+    PatientFlagType INT NOT NULL DEFAULT 0,
+    CypherKv VARCHAR(50) NULL,
+    CypherWeldelor VARCHAR(50) NULL,
+    CypherGoae VARCHAR(50) NULL,
+    Short VARCHAR(100) NULL,
+    Description TEXT NULL,
+    ValidFrom DATETIME NULL,
+    ValidUntil DATETIME NULL,
+    GoaeAccounted INT NOT NULL DEFAULT 0,
+    WeldelorAccounted INT NOT NULL DEFAULT 0,
+    KVAccounted INT NOT NULL DEFAULT 0,
+    HasToWait INT NOT NULL DEFAULT 0,
+    Created DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    Changed DATETIME NULL,
+    KEY (PatientId)
+);
+CREATE TABLE IF NOT EXISTS Recall (
+    RecallId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    CostCenterId BIGINT NULL,
+    Cypher VARCHAR(50) NULL,
+    Description TEXT NULL,
+    Diagnosis VARCHAR(255) NULL,
+    NumberOfDays INT NOT NULL DEFAULT 0,
+    RecallState INT NOT NULL DEFAULT 0,
+    RecallType BIGINT NOT NULL DEFAULT 0,
+    Reminded DATETIME NULL,
+    TargetDate DATETIME NULL,
+    Created DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    Changed DATETIME NULL,
+    KEY (PatientId)
+);
+CREATE TABLE IF NOT EXISTS PatientEasyForm (
+    EasyFormId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    CostCenterId BIGINT NULL,
+    EasyFormType INT NOT NULL DEFAULT 0,
+    Data LONGTEXT NULL,
+    Created DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    Changed DATETIME NULL,
+    KEY (PatientId)
+);
+CREATE TABLE IF NOT EXISTS XRayBookEntry (
+    XRayBookEntryId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    CostCenterId BIGINT NULL,
+    Deleted BOOLEAN NOT NULL DEFAULT FALSE,
+    DocumentationDate DATETIME NULL,
+    XRayNr BIGINT NULL,
+    DLTime VARCHAR(50) NULL,
+    FoilSize VARCHAR(50) NULL,
+    KvMAS VARCHAR(50) NULL,
+    MGY VARCHAR(50) NULL,
+    MTAR VARCHAR(50) NULL,
+    WorkingPlace VARCHAR(100) NULL,
+    XRayedWhat VARCHAR(255) NULL,
+    Created DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    Updated DATETIME NULL,
+    KEY (PatientId)
+);
+CREATE TABLE IF NOT EXISTS BVBLHMPrescription (
+    BVBLHMPrescriptionId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    CostCenterId BIGINT NULL,
+    Deleted BOOLEAN NOT NULL DEFAULT FALSE,
+    ICDCode VARCHAR(255) NULL,
+    DiagnosisGroup VARCHAR(50) NULL,
+    LeitSymptomatik VARCHAR(50) NULL,
+    Remedy VARCHAR(500) NULL,
+    Comment TEXT NULL,
+    ValidFrom DATETIME NULL,
+    ValidUntil DATETIME NULL,
+    VKNR VARCHAR(10) NULL,
+    Created DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    Updated DATETIME NULL,
+    KEY (PatientId)
+);
+CREATE TABLE IF NOT EXISTS PatientHistoryEntry (
+    PatientHistoryEntryID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientID BIGINT NOT NULL,
+    Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    BPDiast INT NULL,
+    BPSyst INT NULL,
+    Height INT NULL,
+    Weight INT NULL,
+    HipMeasurement INT NULL,
+    WaistMeasurement INT NULL,
+    Note TEXT NULL,
+    SmokerStatusNote TEXT NULL,
+    SerumCreatinineLevel DOUBLE NULL,
+    SerumCreatinineLevelUnit INT NULL,
+    LaboratoryDate DATETIME NULL,
+    KEY (PatientID)
+);
+CREATE TABLE IF NOT EXISTS PatientLink (
+    PatientLinkID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientID BIGINT NOT NULL,
+    LinkType INT NOT NULL DEFAULT 0,
+    LinkValue VARCHAR(1000) NULL,
+    Login VARCHAR(255) NULL,
+    Password VARCHAR(255) NULL,
+    Note TEXT NULL,
+    KEY (PatientID)
+);
+CREATE TABLE IF NOT EXISTS Country (
+    Code VARCHAR(10) NOT NULL PRIMARY KEY,
+    Name VARCHAR(100) NOT NULL
+);
+CREATE TABLE IF NOT EXISTS C_PLZ (
+    ZipCode VARCHAR(10) NOT NULL,
+    City VARCHAR(100) NULL,
+    KEY (ZipCode)
+);
+-- The columns of a contact's kind that 103's DataAccessContact.SetContactData reads and
+-- GetContactParams writes (employer, BG, external doctor, group practice, PKV), and an
+-- employment's data on its patient link (add_patient_contact_assoc, get_employments).
+ALTER TABLE Contact
+    ADD COLUMN IF NOT EXISTS LetterSalutation VARCHAR(255) NULL, ADD COLUMN IF NOT EXISTS DataCom VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS Country VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS Telephone2 VARCHAR(50) NULL,
+    ADD COLUMN IF NOT EXISTS CellPhone VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS Note TEXT NULL,
+    ADD COLUMN IF NOT EXISTS PostBox VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS PostBoxZipCode VARCHAR(10) NULL,
+    ADD COLUMN IF NOT EXISTS WebSiteURL VARCHAR(255) NULL,
+    ADD COLUMN IF NOT EXISTS IsEmergencyContact BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN IF NOT EXISTS Greetings VARCHAR(255) NULL, ADD COLUMN IF NOT EXISTS NameAffix VARCHAR(50) NULL,
+    ADD COLUMN IF NOT EXISTS TelephoneComment VARCHAR(255) NULL, ADD COLUMN IF NOT EXISTS CellPhoneComment VARCHAR(255) NULL,
+    ADD COLUMN IF NOT EXISTS FaxComment VARCHAR(255) NULL, ADD COLUMN IF NOT EXISTS EMailComment VARCHAR(255) NULL,
+    ADD COLUMN IF NOT EXISTS LetterAddress TEXT NULL,
+    ADD COLUMN IF NOT EXISTS Pflegekasse VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS ContactPerson VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS Department VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS BGIK VARCHAR(20) NULL,
+    ADD COLUMN IF NOT EXISTS BG_IK VARCHAR(20) NULL, ADD COLUMN IF NOT EXISTS BGFullName VARCHAR(255) NULL,
+    ADD COLUMN IF NOT EXISTS Domain VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS Responsible VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS AddressLine1 VARCHAR(255) NULL, ADD COLUMN IF NOT EXISTS AddressLine2 VARCHAR(255) NULL,
+    ADD COLUMN IF NOT EXISTS AddressLine3 VARCHAR(255) NULL, ADD COLUMN IF NOT EXISTS ValidFrom DATETIME NULL,
+    ADD COLUMN IF NOT EXISTS ValidUntil DATETIME NULL, ADD COLUMN IF NOT EXISTS IK_UNIDAV VARCHAR(20) NULL,
+    ADD COLUMN IF NOT EXISTS EMail_UNIDAV VARCHAR(255) NULL, ADD COLUMN IF NOT EXISTS D2DID_UNIDAV VARCHAR(255) NULL,
+    ADD COLUMN IF NOT EXISTS Imported BOOLEAN NULL,
+    ADD COLUMN IF NOT EXISTS DocID VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS Section VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS IsClinician BOOLEAN NULL, ADD COLUMN IF NOT EXISTS KVNr VARCHAR(20) NULL,
+    ADD COLUMN IF NOT EXISTS LANR VARCHAR(20) NULL, ADD COLUMN IF NOT EXISTS BSNR VARCHAR(20) NULL,
+    ADD COLUMN IF NOT EXISTS ConsultationHours TEXT NULL, ADD COLUMN IF NOT EXISTS Gender TINYINT UNSIGNED NULL,
+    ADD COLUMN IF NOT EXISTS Kim VARCHAR(255) NULL, ADD COLUMN IF NOT EXISTS KimComment VARCHAR(255) NULL,
+    ADD COLUMN IF NOT EXISTS KatasterNr VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS Regulierungsstelle VARCHAR(255) NULL;
+ALTER TABLE PatientContactAssoc
+    ADD COLUMN IF NOT EXISTS EmployedAs VARCHAR(255) NULL, ADD COLUMN IF NOT EXISTS EmployedSince DATETIME NULL,
+    ADD COLUMN IF NOT EXISTS WorkingTimeFrom VARCHAR(20) NULL, ADD COLUMN IF NOT EXISTS WorkingTimeTo VARCHAR(20) NULL;
+-- A contact row as SetContactData reads it: the kind's own id is the contact's.
+CREATE OR REPLACE VIEW ContactRow AS
+    SELECT c.*, c.ContactID AS EmployerID, c.ContactID AS BGID, c.ContactID AS ExternalDoctorID,
+        c.ContactID AS GroupPraxisId FROM Contact c;

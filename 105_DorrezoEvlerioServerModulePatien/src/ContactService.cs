@@ -8,7 +8,7 @@ using Microsoft.Web.Services3;
 
 namespace Dorrezo.Evlerio.ServerModule.PatientManagement
 {
-    [WebService(Name = "ContactService", Namespace = "http://healthvendor.example/p4m")]
+    [WebService(Name = "ContactService", Namespace = "http://dorrezo.de/p4m")]
     [Policy("ServerPolicy")]
     public class ContactService : IContactService, IDisposable
     {

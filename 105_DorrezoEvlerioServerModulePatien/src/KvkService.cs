@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.ServerModule.PatientManagement
     /// Every method except MatchPatientsWithKVK wraps failures as a SOAP client fault carrying only
     /// the exception message.
     /// </summary>
-    [WebService(Name = "KvkService", Namespace = "http://healthvendor.example/p4m")]
+    [WebService(Name = "KvkService", Namespace = "http://dorrezo.de/p4m")]
     [Policy("ServerPolicy")]
     public class KvkService : IKvkService, IDisposable
     {

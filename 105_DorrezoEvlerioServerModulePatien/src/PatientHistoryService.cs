@@ -12,7 +12,7 @@ namespace Dorrezo.Evlerio.ServerModule.PatientManagement
     /// Each call runs in its own DbContext with no explicit transaction, so a single data access
     /// call is the unit of work.
     /// </summary>
-    [WebService(Name = "PatientHistoryService", Namespace = "http://healthvendor.example/p4m")]
+    [WebService(Name = "PatientHistoryService", Namespace = "http://dorrezo.de/p4m")]
     [Policy("ServerPolicy")]
     public class PatientHistoryService : IPatientHistoryService, IDisposable
     {

@@ -12,7 +12,7 @@ namespace Dorrezo.Evlerio.ServerModule.PatientManagement
     /// Each operation uses a fresh DbContext and no explicit transaction; multi-step changes to
     /// links are not grouped here.
     /// </summary>
-    [WebService(Name = "PatientLinkService", Namespace = "http://healthvendor.example/p4m")]
+    [WebService(Name = "PatientLinkService", Namespace = "http://dorrezo.de/p4m")]
     [Policy("ServerPolicy")]
     public class PatientLinkService : IPatientLinkService, IDisposable
     {

@@ -1716,12 +1716,12 @@ namespace Dorrezo.Evlerio.ServerModule.PatientManagement
       }
     }
 
-    public Cave GetCave(long patientID)
+    public Cave GetCave(long patientId)
     {
       using (Dorrezo.Common.Data.DbContext context = new Dorrezo.Common.Data.DbContext())
       {
         DataAccessPatient dataAccess = new DataAccessPatient(context, GetOrganisationIdFromCurrentPatient());
-        return dataAccess.GetCave(patientID);
+        return dataAccess.GetCave(patientId);
       }
     }
 

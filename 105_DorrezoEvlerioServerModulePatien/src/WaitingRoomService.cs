@@ -26,7 +26,7 @@ namespace Dorrezo.Evlerio.ServerModule.PatientManagement
         /// SoapException whose message is the original message and whose fault code is the
         /// exception's type name, so clients see the type name rather than a stack trace.
         /// </summary>
-        public Dorrezo.Evlerio.Beo.PatientManagement.WaitingRoom[] GetWaitingRooms(long partyID, long costcenterId, long ccAnnexId)
+        public Dorrezo.Evlerio.Beo.PatientManagement.WaitingRoom[] GetWaitingRooms(long partyID, long costCenterId, long ccAnnexId)
         {
             try
             {
@@ -36,7 +36,7 @@ namespace Dorrezo.Evlerio.ServerModule.PatientManagement
                 using (DbContext dbContext = new DbContext())
                 {
                     DataAccessWaitingRoom da = new DataAccessWaitingRoom(dbContext);
-                    return da.GetWaitingRooms(partyID, costcenterId, ccAnnexId);
+                    return da.GetWaitingRooms(partyID, costCenterId, ccAnnexId);
                 }
             }
             catch (Exception e)
@@ -102,14 +102,14 @@ namespace Dorrezo.Evlerio.ServerModule.PatientManagement
         /// <summary>
         /// The boolean result comes straight from the data access layer and is returned unchanged.
         /// </summary>
-        public bool MovePatientBetweenWRs(long patientID, long oldWaitingRoomID, long newWaitingRoomID)
+        public bool MovePatientBetweenWRs(long patientID, long fromWRID, long toWRID)
         {
             try
             {
                 using (DbContext dbContext = new DbContext())
                 {
                     DataAccessWaitingRoom da = new DataAccessWaitingRoom(dbContext);
-                    return da.MovePatientBetweenWRs(patientID, oldWaitingRoomID, newWaitingRoomID);
+                    return da.MovePatientBetweenWRs(patientID, fromWRID, toWRID);
                 }
             }
             catch (Exception e)
@@ -166,14 +166,14 @@ namespace Dorrezo.Evlerio.ServerModule.PatientManagement
             }
         }
 
-        public void DeleteWaitingRoom(long waitingRoomID)
+        public void DeleteWaitingRoom(long waitingRoomId)
         {
             try
             {
                 using (DbContext dbContext = new DbContext())
                 {
                     DataAccessWaitingRoom da = new DataAccessWaitingRoom(dbContext);
-                    da.DeleteWaitingRoom(waitingRoomID);
+                    da.DeleteWaitingRoom(waitingRoomId);
                 }
             }
             catch (Exception e)
@@ -182,14 +182,14 @@ namespace Dorrezo.Evlerio.ServerModule.PatientManagement
             }
         }
 
-        public bool GetWaitingRoomIsClearAfterCall(long waitingRoomID)
+        public bool GetWaitingRoomIsClearAfterCall(long waitingRoomId)
         {
             try
             {
                 using (DbContext dbContext = new DbContext())
                 {
                     DataAccessWaitingRoom da = new DataAccessWaitingRoom(dbContext);
-                    return da.GetWaitingRoomIsClearAfterCall(waitingRoomID);
+                    return da.GetWaitingRoomIsClearAfterCall(waitingRoomId);
                 }
             }
             catch (Exception e)

@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.ServerModule.PatientManagement.Allergy
     /// <summary>
     /// Summary description for AllergyService.
     /// </summary>
-    [WebService(Name = "AllergyService", Namespace = "http://vendor.example/p4m")]
+    [WebService(Name = "AllergyService", Namespace = "http://dorrezo.de/p4m")]
     [PolicyAttribute("ServerPolicy")]
     public class AllergyService : IAllergyService, IDisposable
     {

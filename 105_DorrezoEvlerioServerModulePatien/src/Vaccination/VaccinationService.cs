@@ -15,7 +15,7 @@ namespace Dorrezo.Evlerio.ServerModule.PatientManagement.Vaccination
     /// <summary>
     /// Summary description for VaccinationService.
     /// </summary>
-    [WebService(Name = "VaccinationService", Namespace = "http://vendor.example/p4m")]
+    [WebService(Name = "VaccinationService", Namespace = "http://services.example/p4m")]
     [PolicyAttribute("ServerPolicy")]
     public class VaccinationService : IVaccinationService, IDisposable
     {

@@ -4,7 +4,14 @@ using System.Linq;
 
 namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
 {
+    // The kinds travel as themselves in the services' XML (ContactService); Parent is left out
+    // there, as AddChild makes parent and child name each other.
     [Serializable]
+    [System.Xml.Serialization.XmlInclude(typeof(BG)), System.Xml.Serialization.XmlInclude(typeof(Employer)),
+     System.Xml.Serialization.XmlInclude(typeof(ExternalDoctor)), System.Xml.Serialization.XmlInclude(typeof(GroupPraxis)),
+     System.Xml.Serialization.XmlInclude(typeof(PKV)), System.Xml.Serialization.XmlInclude(typeof(InvoiceRecipient)),
+     System.Xml.Serialization.XmlInclude(typeof(OtherContact)), System.Xml.Serialization.XmlInclude(typeof(SecondaryResidence)),
+     System.Xml.Serialization.XmlInclude(typeof(Relative))]
     public partial class Contact
     {
         /// <summary>Adds a contact below this one (a person of an institution): Children, its Parent, HasChildren.</summary>
@@ -71,6 +78,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
         public string Name { get; set; }
         public string NameAffix { get; set; }
         public string Note { get; set; }
+        [System.Xml.Serialization.XmlIgnore]
         public Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Contact Parent { get; set; }
         public long ParentContactId { get; set; }
         public bool PatientBound { get; set; }
