@@ -8664,3 +8664,213 @@ BEGIN
 END //
 
 DELIMITER ;
+
+DELIMITER //
+
+-- =======================================================================================
+-- Issue 40: KIM accounts and mails, signed documents, KV-Connect, accounting and analyses
+-- procedures that a served call reaches (tables at the end of schema.sql).
+-- =======================================================================================
+
+-- KIM (103 DataAccessKIM through 008's KIMService and MedicalMessageService). An account's
+-- connector context is read from ssc_Connector_Context; a mail's signed document from
+-- TISignedDocument (the document that names the mail).
+CREATE PROCEDURE kim_GetAccountInfosForCareProvider(IN CareProviderID BIGINT)
+BEGIN
+    SELECT a.KIMAccountID, a.CareProviderID, a.KIMMailBoxAddress, a.Passwort, a.AccountFriendlyName,
+        a.KIM_CM_DomainAddress, a.KIM_CM_HostnameOrIP, a.KIM_CM_PortPOP3, a.KIM_CM_PortSMTP,
+        a.RelaxServerCertificateValidation, a.ConnectorContextID, c.ContextName, c.MandantID,
+        c.ClientSystemID, c.WorkplaceID, c.UserID
+        FROM KIMAccount a LEFT JOIN ssc_Connector_Context c ON c.ConnectorContextID = a.ConnectorContextID
+        WHERE a.CareProviderID = CareProviderID ORDER BY a.KIMAccountID;
+END //
+
+-- One account a care provider: changed where the care provider has one, else added.
+CREATE PROCEDURE kim_SaveAccountInfos(IN CareProviderID BIGINT, IN ConnectorContextID BIGINT,
+    IN KIMMailBoxAddress VARCHAR(200), IN Passwort VARCHAR(200), IN KIM_CM_DomainAddress VARCHAR(200),
+    IN KIM_CM_HostnameOrIP VARCHAR(200), IN KIM_CM_PortPOP3 INT, IN KIM_CM_PortSMTP INT,
+    IN RelaxServerCertificateValidation BOOLEAN)
+BEGIN
+    IF EXISTS (SELECT 1 FROM KIMAccount a WHERE a.CareProviderID = CareProviderID) THEN
+        UPDATE KIMAccount a SET a.ConnectorContextID = NULLIF(ConnectorContextID, 0),
+            a.KIMMailBoxAddress = KIMMailBoxAddress, a.Passwort = Passwort,
+            a.KIM_CM_DomainAddress = KIM_CM_DomainAddress, a.KIM_CM_HostnameOrIP = KIM_CM_HostnameOrIP,
+            a.KIM_CM_PortPOP3 = KIM_CM_PortPOP3, a.KIM_CM_PortSMTP = KIM_CM_PortSMTP,
+            a.RelaxServerCertificateValidation = RelaxServerCertificateValidation
+            WHERE a.CareProviderID = CareProviderID;
+    ELSE
+        INSERT INTO KIMAccount (CareProviderID, ConnectorContextID, KIMMailBoxAddress, Passwort,
+            KIM_CM_DomainAddress, KIM_CM_HostnameOrIP, KIM_CM_PortPOP3, KIM_CM_PortSMTP,
+            RelaxServerCertificateValidation)
+            VALUES (CareProviderID, NULLIF(ConnectorContextID, 0), KIMMailBoxAddress, Passwort,
+            KIM_CM_DomainAddress, KIM_CM_HostnameOrIP, KIM_CM_PortPOP3, KIM_CM_PortSMTP,
+            RelaxServerCertificateValidation);
+    END IF;
+END //
+
+CREATE PROCEDURE kim_DeleteKIMAccountInfosForCareProvider(IN CareProviderID BIGINT)
+BEGIN
+    DELETE FROM KIMAccount WHERE KIMAccount.CareProviderID = CareProviderID;
+END //
+
+CREATE PROCEDURE kim_GetPraxisAccountInfosForCostCenter(IN CostCenterId BIGINT)
+BEGIN
+    SELECT a.KIMPraxisAccountID, a.CostCenterId, a.KIMMailBoxAddress, a.Passwort, a.AccountFriendlyName,
+        a.KIM_CM_DomainAddress, a.KIM_CM_HostnameOrIP, a.KIM_CM_PortPOP3, a.KIM_CM_PortSMTP,
+        a.RelaxServerCertificateValidation, a.ConnectorContextID, c.ContextName, c.MandantID,
+        c.ClientSystemID, c.WorkplaceID, c.UserID
+        FROM KIMPraxisAccount a LEFT JOIN ssc_Connector_Context c ON c.ConnectorContextID = a.ConnectorContextID
+        WHERE a.CostCenterId = CostCenterId ORDER BY a.KIMPraxisAccountID;
+END //
+
+-- One practice account a cost center: changed where the cost center has one, else added.
+CREATE PROCEDURE kim_SavePraxisAccountInfos(IN CostCenterId BIGINT, IN ConnectorContextID BIGINT,
+    IN KIMMailBoxAddress VARCHAR(200), IN Passwort VARCHAR(200), IN KIM_CM_DomainAddress VARCHAR(200),
+    IN KIM_CM_HostnameOrIP VARCHAR(200), IN KIM_CM_PortPOP3 INT, IN KIM_CM_PortSMTP INT,
+    IN RelaxServerCertificateValidation BOOLEAN)
+BEGIN
+    IF EXISTS (SELECT 1 FROM KIMPraxisAccount a WHERE a.CostCenterId = CostCenterId) THEN
+        UPDATE KIMPraxisAccount a SET a.ConnectorContextID = NULLIF(ConnectorContextID, 0),
+            a.KIMMailBoxAddress = KIMMailBoxAddress, a.Passwort = Passwort,
+            a.KIM_CM_DomainAddress = KIM_CM_DomainAddress, a.KIM_CM_HostnameOrIP = KIM_CM_HostnameOrIP,
+            a.KIM_CM_PortPOP3 = KIM_CM_PortPOP3, a.KIM_CM_PortSMTP = KIM_CM_PortSMTP,
+            a.RelaxServerCertificateValidation = RelaxServerCertificateValidation
+            WHERE a.CostCenterId = CostCenterId;
+    ELSE
+        INSERT INTO KIMPraxisAccount (CostCenterId, ConnectorContextID, KIMMailBoxAddress, Passwort,
+            KIM_CM_DomainAddress, KIM_CM_HostnameOrIP, KIM_CM_PortPOP3, KIM_CM_PortSMTP,
+            RelaxServerCertificateValidation)
+            VALUES (CostCenterId, NULLIF(ConnectorContextID, 0), KIMMailBoxAddress, Passwort,
+            KIM_CM_DomainAddress, KIM_CM_HostnameOrIP, KIM_CM_PortPOP3, KIM_CM_PortSMTP,
+            RelaxServerCertificateValidation);
+    END IF;
+END //
+
+CREATE PROCEDURE kim_DeleteKIMPraxisAccountInfosForCostCenter(IN CostCenterId BIGINT)
+BEGIN
+    DELETE FROM KIMPraxisAccount WHERE KIMPraxisAccount.CostCenterId = CostCenterId;
+END //
+
+-- A care provider's mails (MailDirection 2: both), in the inbox or the archive, of the period.
+CREATE PROCEDURE kim_GetMailsForCareProvider(IN CareProviderID BIGINT, IN MailDirection INT,
+    IN ArchiveFlag BOOLEAN, IN DateFrom DATETIME, IN DateUntil DATETIME)
+BEGIN
+    SELECT m.KIMMailID, m.CareProviderID, m.CostCenterId, m.MailTimeStamp, m.MailMimeContent,
+        m.MailDirection, m.MailIsRead, m.MailType, m.MIMEMsgID, m.PatientID,
+        d.SignedDocumentId, d.CreatedDate, d.DeletedDate, d.PrintedDate, d.UpdatedDate, d.SignedDate,
+        d.SentDate, d.ErrorOnSendDate, d.DocumentIdentifier, d.DocumentType, d.DynFormsRowId,
+        d.NoNeedToSendegSKT, NULL AS PatientDisplayName, NULL AS PatientBirthDate,
+        m.SentViaPraxisAccount, m.IsInArchive, m.ArchivingComment
+        FROM KIMMail m
+        LEFT JOIN TISignedDocument d ON d.SignedDocumentId =
+            (SELECT MIN(x.SignedDocumentId) FROM TISignedDocument x WHERE x.KIMMailId = m.KIMMailID)
+        WHERE m.CareProviderID = CareProviderID AND (MailDirection = 2 OR m.MailDirection = MailDirection)
+          AND m.IsInArchive = ArchiveFlag AND m.MailTimeStamp BETWEEN DateFrom AND DateUntil
+        ORDER BY m.MailTimeStamp DESC;
+END //
+
+-- One mail with its content and its signed document's content.
+CREATE PROCEDURE kim_GetMailByID(IN KIMMailID BIGINT)
+BEGIN
+    SELECT m.KIMMailID, m.CareProviderID, m.CostCenterId, m.MailTimeStamp, m.MailMimeContent,
+        m.MailDirection, m.MailIsRead, m.MailType, m.MIMEMsgID, m.PatientID,
+        d.SignedDocumentId, d.CreatedDate, d.DeletedDate, d.PrintedDate, d.UpdatedDate, d.SignedDate,
+        d.SentDate, d.ErrorOnSendDate, d.DocumentIdentifier, d.DocumentType, d.DynFormsRowId,
+        d.NoNeedToSendegSKT, d.DocumentContents, NULL AS PatientDisplayName, NULL AS PatientBirthDate,
+        m.SentViaPraxisAccount, m.IsInArchive, m.ArchivingComment
+        FROM KIMMail m
+        LEFT JOIN TISignedDocument d ON d.SignedDocumentId =
+            (SELECT MIN(x.SignedDocumentId) FROM TISignedDocument x WHERE x.KIMMailId = m.KIMMailID)
+        WHERE m.KIMMailID = KIMMailID;
+END //
+
+-- A mail stored (new where KIMMailID is no stored mail's, else changed); gives its id.
+CREATE PROCEDURE kim_SaveMail(IN KIMMailID BIGINT, IN CareProviderID BIGINT, IN MailTimeStamp DATETIME,
+    IN MailMimeContent LONGBLOB, IN MailDirection INT, IN MailIsRead BOOLEAN, IN MailType INT,
+    IN MIMEMsgID VARCHAR(400), IN PatientID BIGINT, IN CostCenterId BIGINT, IN SentViaPraxisAccount BOOLEAN)
+BEGIN
+    IF EXISTS (SELECT 1 FROM KIMMail m WHERE m.KIMMailID = KIMMailID) THEN
+        UPDATE KIMMail m SET m.CareProviderID = CareProviderID, m.MailTimeStamp = MailTimeStamp,
+            m.MailMimeContent = MailMimeContent, m.MailDirection = MailDirection, m.MailIsRead = MailIsRead,
+            m.MailType = MailType, m.MIMEMsgID = MIMEMsgID, m.PatientID = PatientID,
+            m.CostCenterId = CostCenterId, m.SentViaPraxisAccount = SentViaPraxisAccount
+            WHERE m.KIMMailID = KIMMailID;
+        SELECT KIMMailID;
+    ELSE
+        INSERT INTO KIMMail (CareProviderID, MailTimeStamp, MailMimeContent, MailDirection, MailIsRead,
+            MailType, MIMEMsgID, PatientID, CostCenterId, SentViaPraxisAccount)
+            VALUES (CareProviderID, MailTimeStamp, MailMimeContent, MailDirection, COALESCE(MailIsRead, FALSE),
+            MailType, MIMEMsgID, PatientID, CostCenterId, COALESCE(SentViaPraxisAccount, FALSE));
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+CREATE PROCEDURE kim_SetMailReadStatus(IN KIMMailID BIGINT, IN mailIsReadStatus BOOLEAN)
+BEGIN
+    UPDATE KIMMail m SET m.MailIsRead = mailIsReadStatus WHERE m.KIMMailID = KIMMailID;
+END //
+
+-- Into the archive with its comment, or back (TransportProtocol 0 is KIM, the only one sent).
+CREATE PROCEDURE kimkvc_SetArchiveFlag(IN MailID BIGINT, IN ArchiveFlag BOOLEAN, IN TransportProtocol INT,
+    IN ArchivingComment VARCHAR(1000))
+BEGIN
+    IF COALESCE(TransportProtocol, 0) = 0 THEN
+        UPDATE KIMMail m SET m.IsInArchive = ArchiveFlag,
+            m.ArchivingComment = CASE WHEN ArchiveFlag THEN ArchivingComment ELSE NULL END
+            WHERE m.KIMMailID = MailID;
+    END IF;
+END //
+
+-- Signed documents (103 TISignedDocumentDataAccess through 105's PatientManagementService): by
+-- id, or (id 0) by form row, KIM mail or identifier, whichever is given.
+CREATE PROCEDURE TI_Get_SignedDocument(IN SignedDocumentId BIGINT, IN DynFormsRowId BIGINT, IN KIMMailId BIGINT,
+    IN DocumentIdentifier VARCHAR(200))
+BEGIN
+    SELECT d.* FROM TISignedDocument d
+        WHERE (COALESCE(SignedDocumentId, 0) = 0 OR d.SignedDocumentId = SignedDocumentId)
+          AND (DynFormsRowId IS NULL OR d.DynFormsRowId = DynFormsRowId)
+          AND (KIMMailId IS NULL OR d.KIMMailId = KIMMailId)
+          AND (DocumentIdentifier IS NULL OR d.DocumentIdentifier = DocumentIdentifier)
+          AND (COALESCE(SignedDocumentId, 0) > 0 OR DynFormsRowId IS NOT NULL OR KIMMailId IS NOT NULL
+               OR DocumentIdentifier IS NOT NULL)
+        ORDER BY d.SignedDocumentId;
+END //
+
+-- New where SignedDocumentId is no stored document's, else changed; gives its id.
+CREATE PROCEDURE TI_Save_SignedDocument(IN SignedDocumentId BIGINT, IN DocumentType INT, IN CostCenterId BIGINT,
+    IN CareProviderId BIGINT, IN PatientId BIGINT, IN DynFormsRowId BIGINT, IN XMLContents LONGBLOB,
+    IN DocumentIdentifier VARCHAR(200), IN DeletedDate DATETIME, IN PrintedDate DATETIME, IN SignedDate DATETIME,
+    IN SentDate DATETIME, IN ErrorOnSendDate DATETIME, IN NoNeedToSendegSKT BOOLEAN, IN KIMMailId BIGINT,
+    IN TaskID VARCHAR(100), IN TaskAccessCode VARCHAR(100), IN TaskKVID VARCHAR(100),
+    IN PrintOfPatientCopyRequested BOOLEAN)
+BEGIN
+    IF EXISTS (SELECT 1 FROM TISignedDocument d WHERE d.SignedDocumentId = SignedDocumentId) THEN
+        UPDATE TISignedDocument d SET d.DocumentType = DocumentType, d.CostCenterId = CostCenterId,
+            d.CareProviderId = CareProviderId, d.PatientId = PatientId, d.DynFormsRowId = DynFormsRowId,
+            d.DocumentContents = XMLContents, d.DocumentIdentifier = DocumentIdentifier,
+            d.DeletedDate = DeletedDate, d.PrintedDate = PrintedDate, d.SignedDate = SignedDate,
+            d.SentDate = SentDate, d.ErrorOnSendDate = ErrorOnSendDate,
+            d.NoNeedToSendegSKT = COALESCE(NoNeedToSendegSKT, FALSE), d.KIMMailId = KIMMailId,
+            d.TaskID = TaskID, d.TaskAccessCode = TaskAccessCode, d.TaskKVID = TaskKVID,
+            d.PrintOfPatientCopyRequested = COALESCE(PrintOfPatientCopyRequested, FALSE), d.UpdatedDate = NOW()
+            WHERE d.SignedDocumentId = SignedDocumentId;
+        SELECT SignedDocumentId;
+    ELSE
+        INSERT INTO TISignedDocument (DocumentType, CostCenterId, CareProviderId, PatientId, DynFormsRowId,
+            DocumentContents, DocumentIdentifier, CreatedDate, DeletedDate, PrintedDate, SignedDate, SentDate,
+            ErrorOnSendDate, NoNeedToSendegSKT, KIMMailId, TaskID, TaskAccessCode, TaskKVID,
+            PrintOfPatientCopyRequested)
+            VALUES (DocumentType, CostCenterId, CareProviderId, PatientId, DynFormsRowId, XMLContents,
+            DocumentIdentifier, NOW(), DeletedDate, PrintedDate, SignedDate, SentDate, ErrorOnSendDate,
+            COALESCE(NoNeedToSendegSKT, FALSE), KIMMailId, TaskID, TaskAccessCode, TaskKVID,
+            COALESCE(PrintOfPatientCopyRequested, FALSE));
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+CREATE PROCEDURE TI_Delete_SignedDocument(IN SignedDocumentId BIGINT)
+BEGIN
+    DELETE FROM TISignedDocument WHERE TISignedDocument.SignedDocumentId = SignedDocumentId;
+END //
+
+DELIMITER ;

@@ -3279,3 +3279,30 @@ CREATE TABLE IF NOT EXISTS Remedies (
     PRIMARY KEY (DataType, ValidFrom)
 );
 
+
+-- Issue 40: the signed documents of the telematics infrastructure (103 TISignedDocumentDataAccess:
+-- eAU, eRezept and other signed forms; a KIM mail names the document it carried).
+CREATE TABLE IF NOT EXISTS TISignedDocument (
+    SignedDocumentId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    DocumentType INT NOT NULL,
+    CostCenterId BIGINT NULL,
+    CareProviderId BIGINT NULL,
+    PatientId BIGINT NULL,
+    DynFormsRowId BIGINT NULL,
+    DocumentContents LONGBLOB NULL,
+    DocumentIdentifier VARCHAR(200) NULL,
+    CreatedDate DATETIME NOT NULL,
+    UpdatedDate DATETIME NULL,
+    DeletedDate DATETIME NULL,
+    PrintedDate DATETIME NULL,
+    SignedDate DATETIME NULL,
+    SentDate DATETIME NULL,
+    ErrorOnSendDate DATETIME NULL,
+    NoNeedToSendegSKT BOOLEAN NOT NULL DEFAULT FALSE,
+    KIMMailId BIGINT NULL,
+    TaskID VARCHAR(100) NULL,
+    TaskAccessCode VARCHAR(100) NULL,
+    TaskKVID VARCHAR(100) NULL,
+    PrintOfPatientCopyRequested BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY IX_TISignedDocument_KIMMail (KIMMailId)
+);

@@ -15,14 +15,16 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
     /// <summary>
     /// The back-end host as its own process, started under Mono from its built exe with its shipped
     /// configuration, as the README's command starts it (the port is its System/Server/PortNo), with
-    /// the test user in the database, and beside it the HPM check module's stand-in at the address of
-    /// the host's configuration; both stopped, and the test user removed, afterwards.
+    /// the test user in the database, and beside it the HPM check module's and the mail server's
+    /// stand-ins at the addresses of the host's configuration; all stopped, and the test user
+    /// removed, afterwards.
     /// </summary>
     public sealed class HostFixture : IDisposable
     {
         private const string Exe = "Dorrezo.HausarztPlus.Servicehost.exe";
         private readonly Process _Process;
         private readonly Process _HpmCheckModule;
+        private readonly Process _MailServer;
         private readonly StringBuilder _Output = new StringBuilder();
 
         public HostFixture()
@@ -34,6 +36,12 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
 
             SecurityServiceTests.AddTestUser();
             _HpmCheckModule = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "HpmCheckModule.exe") + "\" \"" + Path.Combine(folder, Exe + ".config") + "\"")
+            {
+                WorkingDirectory = folder,
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+            });
+            _MailServer = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "MailServer.exe") + "\" \"" + Path.Combine(folder, Exe + ".config") + "\"")
             {
                 WorkingDirectory = folder,
                 UseShellExecute = false,
@@ -95,6 +103,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         {
             Stop(_Process);
             Stop(_HpmCheckModule);
+            Stop(_MailServer);
             SecurityServiceTests.RemoveTestUser();
         }
 

@@ -172,6 +172,8 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         {
             MedicalMessageTransferOperationStatus status = new MedicalMessageTransferOperationStatus();
             status.MessageId = mail.MessageId;
+            // KIM answers over no HTTP (an unset status code is no value the status can be sent with).
+            status.ResponseStatus = System.Net.HttpStatusCode.Unused;
             if (account == null || !account.AreNecessaryFieldsFilled)
             {
                 status.MailStatus = MailSentStatus.BadRequest;
