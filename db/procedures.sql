@@ -8810,7 +8810,7 @@ BEGIN
     UPDATE KIMMail m SET m.MailIsRead = mailIsReadStatus WHERE m.KIMMailID = KIMMailID;
 END //
 
--- Into the archive with its comment, or back (TransportProtocol 0 is KIM, the only one sent).
+-- Into the archive with its comment, or back (TransportProtocol 0 a KIM mail, 1 a KV-Connect mail).
 CREATE PROCEDURE kimkvc_SetArchiveFlag(IN MailID BIGINT, IN ArchiveFlag BOOLEAN, IN TransportProtocol INT,
     IN ArchivingComment VARCHAR(1000))
 BEGIN
@@ -8818,6 +8818,10 @@ BEGIN
         UPDATE KIMMail m SET m.IsInArchive = ArchiveFlag,
             m.ArchivingComment = CASE WHEN ArchiveFlag THEN ArchivingComment ELSE NULL END
             WHERE m.KIMMailID = MailID;
+    ELSE
+        UPDATE KVConnectMail m SET m.IsInArchive = ArchiveFlag,
+            m.ArchivingComment = CASE WHEN ArchiveFlag THEN ArchivingComment ELSE NULL END
+            WHERE m.KVConnectMailID = MailID;
     END IF;
 END //
 
@@ -8871,6 +8875,209 @@ END //
 CREATE PROCEDURE TI_Delete_SignedDocument(IN SignedDocumentId BIGINT)
 BEGIN
     DELETE FROM TISignedDocument WHERE TISignedDocument.SignedDocumentId = SignedDocumentId;
+END //
+
+-- The ePA transmission protocol (103 DataAccessePA through 008's ePAService): entries with the
+-- patient's name, number and birth date; a filter left empty (NULL) does not restrict.
+CREATE PROCEDURE ePA_GetTransMissionProtocol(IN TMID BIGINT, IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN PatientId BIGINT, IN UserId BIGINT, IN MemberShipId VARCHAR(50), IN `From` DATETIME, IN Until DATETIME)
+BEGIN
+    SELECT t.*, p.Name, p.FirstName, p.PatientNumber, DATE_FORMAT(p.BirthDate, '%d.%m.%Y') AS BirthDate
+        FROM ePATransMissionProtocol t LEFT JOIN Patient p ON p.PatientID = t.PatientId
+        WHERE (TMID IS NULL OR t.TMID = TMID) AND (CostCenterId IS NULL OR t.CostCenterId = CostCenterId)
+          AND (CareProviderId IS NULL OR t.CareProviderId = CareProviderId)
+          AND (PatientId IS NULL OR t.PatientId = PatientId) AND (UserId IS NULL OR t.UserId = UserId)
+          AND (MemberShipId IS NULL OR t.MemberShipId = MemberShipId)
+          AND (`From` IS NULL OR t.AccessDate >= `From`) AND (Until IS NULL OR t.AccessDate <= Until)
+        ORDER BY t.AccessDate DESC, t.TMID DESC;
+END //
+
+CREATE PROCEDURE ePA_GetTransMissionProtocolEntry(IN TMID BIGINT)
+BEGIN
+    SELECT t.*, p.Name, p.FirstName, p.PatientNumber, DATE_FORMAT(p.BirthDate, '%d.%m.%Y') AS BirthDate
+        FROM ePATransMissionProtocol t LEFT JOIN Patient p ON p.PatientID = t.PatientId
+        WHERE t.TMID = TMID;
+END //
+
+-- An entry added; gives its id.
+CREATE PROCEDURE ePA_InsertTransMissionProtocolEntry(IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN PatientId BIGINT, IN UserId BIGINT, IN PatientRecordEntryId BIGINT, IN MemberShipId VARCHAR(50),
+    IN PatientUUID VARCHAR(100), IN EntryUUID VARCHAR(100), IN DocumentIdentifier VARCHAR(200),
+    IN AccessDate DATETIME, IN AccessType INT, IN EntryType INT, IN ServiceEndPoint VARCHAR(500),
+    IN ShortText VARCHAR(500), IN Description TEXT)
+BEGIN
+    INSERT INTO ePATransMissionProtocol (CostCenterId, CareProviderId, PatientId, UserId, PatientRecordEntryId,
+        MemberShipId, PatientUUID, EntryUUID, DocumentIdentifier, AccessDate, AccessType, EntryType,
+        ServiceEndPoint, ShortText, Description)
+        VALUES (CostCenterId, CareProviderId, PatientId, UserId, PatientRecordEntryId, MemberShipId, PatientUUID,
+        EntryUUID, DocumentIdentifier, AccessDate, AccessType, EntryType, ServiceEndPoint, ShortText, Description);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- KV-Connect (103 DataAccessKVConnect). A certificate container is valid while its certificate is
+-- not deleted (CsrStatus 110, 120) nor expired.
+CREATE PROCEDURE kvc_GetCertificateById(IN CertificateID BIGINT)
+BEGIN
+    SELECT c.* FROM KVConnectCertificate c WHERE c.CertificateID = CertificateID;
+END //
+
+CREATE PROCEDURE kvc_GetCertificatesForCareProvider(IN CareProviderID BIGINT, IN ValidContainersOnly BOOLEAN)
+BEGIN
+    SELECT c.* FROM KVConnectCertificate c
+        WHERE c.CareProviderID = CareProviderID
+          AND (NOT COALESCE(ValidContainersOnly, FALSE)
+               OR (COALESCE(c.CsrStatus, 0) NOT IN (110, 120) AND (c.ValidUntil IS NULL OR c.ValidUntil >= CURDATE())))
+        ORDER BY c.CertificateID DESC;
+END //
+
+-- New where CertificateID is no stored container's, else changed.
+CREATE PROCEDURE kvc_SaveCertificate(IN CertificateID BIGINT, IN CareProviderID BIGINT, IN CsrId VARCHAR(500),
+    IN CsrStatus INT, IN CertificatePfx LONGBLOB)
+BEGIN
+    IF EXISTS (SELECT 1 FROM KVConnectCertificate c WHERE c.CertificateID = CertificateID) THEN
+        UPDATE KVConnectCertificate c SET c.CareProviderID = CareProviderID, c.CsrId = CsrId,
+            c.CsrStatus = CsrStatus, c.CertificatePfx = CertificatePfx
+            WHERE c.CertificateID = CertificateID;
+    ELSE
+        INSERT INTO KVConnectCertificate (CareProviderID, CsrId, CsrStatus, CertificatePfx)
+            VALUES (CareProviderID, CsrId, CsrStatus, CertificatePfx);
+    END IF;
+END //
+
+CREATE PROCEDURE kvc_DeleteCertificate(IN CertificateID BIGINT)
+BEGIN
+    DELETE FROM KVConnectCertificate WHERE KVConnectCertificate.CertificateID = CertificateID;
+END //
+
+-- The number of the care provider's valid containers (an INT, as the reader takes it).
+CREATE PROCEDURE kvc_HasCareProviderCertificates(IN CareProviderID BIGINT)
+BEGIN
+    DECLARE Containers INT;
+    SELECT COUNT(*) INTO Containers FROM KVConnectCertificate c
+        WHERE c.CareProviderID = CareProviderID AND COALESCE(c.CsrStatus, 0) NOT IN (110, 120)
+          AND (c.ValidUntil IS NULL OR c.ValidUntil >= CURDATE());
+    SELECT Containers;
+END //
+
+CREATE PROCEDURE kvc_GetTimestamp(IN CareProviderID BIGINT, IN TimestampKey VARCHAR(100))
+BEGIN
+    SELECT t.TimestampValue FROM KVConnectTimestamp t
+        WHERE t.CareProviderID = CareProviderID AND t.TimestampKey = TimestampKey;
+END //
+
+-- Without a value the time stamp is cleared.
+CREATE PROCEDURE kvc_SetTimestamp(IN CareProviderID BIGINT, IN TimestampKey VARCHAR(100), IN TimestampValue DATETIME)
+BEGIN
+    INSERT INTO KVConnectTimestamp (CareProviderID, TimestampKey, TimestampValue)
+        VALUES (CareProviderID, TimestampKey, TimestampValue)
+        ON DUPLICATE KEY UPDATE TimestampValue = VALUES(TimestampValue);
+END //
+
+CREATE PROCEDURE kvc_GetCredentialsForCareProvider(IN CareProviderID BIGINT)
+BEGIN
+    SELECT a.Username, a.Passwort, a.AccountWasActivated FROM KVConnectAccount a
+        WHERE a.CareProviderID = CareProviderID AND a.Username IS NOT NULL ORDER BY a.KVConnectAccountID LIMIT 1;
+END //
+
+-- The credentials of the care provider whose certificate container this is.
+CREATE PROCEDURE kvc_GetCredentialsForCareProviderByContainerId(IN ContainerID BIGINT)
+BEGIN
+    SELECT a.Username, a.Passwort, a.AccountWasActivated FROM KVConnectAccount a
+        JOIN KVConnectCertificate c ON c.CareProviderID = a.CareProviderID
+        WHERE c.CertificateID = ContainerID AND a.Username IS NOT NULL ORDER BY a.KVConnectAccountID LIMIT 1;
+END //
+
+-- The care provider's account: changed where it has one, else added.
+CREATE PROCEDURE kvc_SaveCredentials(IN CareProviderID BIGINT, IN Username VARCHAR(200), IN Passwort VARCHAR(200),
+    IN AccountWasActivated BOOLEAN)
+BEGIN
+    IF EXISTS (SELECT 1 FROM KVConnectAccount a WHERE a.CareProviderID = CareProviderID) THEN
+        UPDATE KVConnectAccount a SET a.Username = Username, a.Passwort = Passwort,
+            a.AccountWasActivated = COALESCE(AccountWasActivated, FALSE)
+            WHERE a.CareProviderID = CareProviderID;
+    ELSE
+        INSERT INTO KVConnectAccount (CareProviderID, AccountFriendlyName, Username, Passwort, AccountWasActivated)
+            VALUES (CareProviderID, Username, Username, Passwort, COALESCE(AccountWasActivated, FALSE));
+    END IF;
+END //
+
+CREATE PROCEDURE kvc_GetAccountInfoForCareProvider(IN CareProviderID BIGINT)
+BEGIN
+    SELECT a.KVConnectAccountID, a.CareProviderID, a.AccountFriendlyName, a.AccountWasActivated
+        FROM KVConnectAccount a WHERE a.CareProviderID = CareProviderID ORDER BY a.KVConnectAccountID;
+END //
+
+-- The eArztbrief accounting permissions of a care provider for a quarter: changed where the
+-- quarter has them (by id, else by care provider and period), else added; gives their id.
+CREATE PROCEDURE kvc_SetAutomaticAcountingSettingsForEAB(IN KVConnect_eAB_Accounting_ID BIGINT, IN ValidFrom DATETIME,
+    IN ValidUntil DATETIME, IN CareProviderID BIGINT, IN PermissionForOutboundAccounting BOOLEAN,
+    IN PermissionForInboundAccounting BOOLEAN)
+BEGIN
+    DECLARE Id BIGINT DEFAULT NULL;
+    SELECT e.KVConnect_eAB_Accounting_ID INTO Id FROM KVConnect_eAB_Accounting e
+        WHERE e.KVConnect_eAB_Accounting_ID = KVConnect_eAB_Accounting_ID
+           OR (e.CareProviderID = CareProviderID AND e.ValidFrom = ValidFrom AND e.ValidUntil = ValidUntil)
+        ORDER BY e.KVConnect_eAB_Accounting_ID LIMIT 1;
+    IF Id IS NULL THEN
+        INSERT INTO KVConnect_eAB_Accounting (CareProviderID, ValidFrom, ValidUntil, PermissionForOutboundAccounting,
+            PermissionForInboundAccounting)
+            VALUES (CareProviderID, ValidFrom, ValidUntil, PermissionForOutboundAccounting, PermissionForInboundAccounting);
+        SET Id = LAST_INSERT_ID();
+    ELSE
+        UPDATE KVConnect_eAB_Accounting e SET e.CareProviderID = CareProviderID, e.ValidFrom = ValidFrom,
+            e.ValidUntil = ValidUntil, e.PermissionForOutboundAccounting = PermissionForOutboundAccounting,
+            e.PermissionForInboundAccounting = PermissionForInboundAccounting
+            WHERE e.KVConnect_eAB_Accounting_ID = Id;
+    END IF;
+    SELECT Id;
+END //
+
+CREATE PROCEDURE kvc_GetAutomaticAcountingSettingsForEAB(IN ValidFrom DATETIME, IN ValidUntil DATETIME,
+    IN CareProviderID BIGINT)
+BEGIN
+    SELECT e.* FROM KVConnect_eAB_Accounting e
+        WHERE e.CareProviderID = CareProviderID AND e.ValidFrom <= ValidUntil AND e.ValidUntil >= ValidFrom
+        ORDER BY e.ValidFrom DESC, e.KVConnect_eAB_Accounting_ID DESC LIMIT 1;
+END //
+
+CREATE PROCEDURE kvc_GetMailByID(IN KVConnectMailID BIGINT)
+BEGIN
+    SELECT m.* FROM KVConnectMail m WHERE m.KVConnectMailID = KVConnectMailID;
+END //
+
+-- A care provider's mails (MailDirection 2: both).
+CREATE PROCEDURE kvc_GetMailsForCareProvider(IN CareProviderID BIGINT, IN MailDirection INT)
+BEGIN
+    SELECT m.* FROM KVConnectMail m
+        WHERE m.CareProviderID = CareProviderID AND (MailDirection = 2 OR m.MailDirection = MailDirection)
+        ORDER BY m.MailTimeStamp DESC, m.KVConnectMailID DESC;
+END //
+
+-- A mail stored (new where KVConnectMailID is no stored mail's, else changed); gives its id.
+CREATE PROCEDURE kvc_SaveMail(IN CareProviderID BIGINT, IN KVConnectMailID BIGINT, IN MailTimeStamp DATETIME,
+    IN AccountingBackupId VARCHAR(200), IN MailHeaders LONGTEXT, IN MailMimeContent LONGTEXT, IN Documentversion INT,
+    IN MailDirection INT, IN MailIsRead BOOLEAN, IN MailType INT, IN MIMEMsgID VARCHAR(400), IN PatientID BIGINT)
+BEGIN
+    IF EXISTS (SELECT 1 FROM KVConnectMail m WHERE m.KVConnectMailID = KVConnectMailID) THEN
+        UPDATE KVConnectMail m SET m.CareProviderID = CareProviderID, m.MailTimeStamp = MailTimeStamp,
+            m.AccountingBackupId = AccountingBackupId, m.MailHeaders = MailHeaders, m.MailMimeContent = MailMimeContent,
+            m.Documentversion = Documentversion, m.MailDirection = MailDirection,
+            m.MailIsRead = COALESCE(MailIsRead, FALSE), m.MailType = MailType, m.MIMEMsgID = MIMEMsgID,
+            m.PatientID = PatientID
+            WHERE m.KVConnectMailID = KVConnectMailID;
+        SELECT KVConnectMailID;
+    ELSE
+        INSERT INTO KVConnectMail (CareProviderID, MailTimeStamp, AccountingBackupId, MailHeaders, MailMimeContent,
+            Documentversion, MailDirection, MailIsRead, MailType, MIMEMsgID, PatientID)
+            VALUES (CareProviderID, MailTimeStamp, AccountingBackupId, MailHeaders, MailMimeContent, Documentversion,
+            MailDirection, COALESCE(MailIsRead, FALSE), MailType, MIMEMsgID, PatientID);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+CREATE PROCEDURE kvc_SetMailReadStatus(IN KVConnectMailID BIGINT, IN mailIsReadStatus BOOLEAN)
+BEGIN
+    UPDATE KVConnectMail m SET m.MailIsRead = mailIsReadStatus WHERE m.KVConnectMailID = KVConnectMailID;
 END //
 
 DELIMITER ;

@@ -3306,3 +3306,78 @@ CREATE TABLE IF NOT EXISTS TISignedDocument (
     PrintOfPatientCopyRequested BOOLEAN NOT NULL DEFAULT FALSE,
     KEY IX_TISignedDocument_KIMMail (KIMMailId)
 );
+
+-- Issue 40: the ePA transmission protocol (103 DataAccessePA through 008's ePAService): one row an
+-- access to a patient's electronic record.
+CREATE TABLE IF NOT EXISTS ePATransMissionProtocol (
+    TMID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CostCenterId BIGINT NULL,
+    CareProviderId BIGINT NULL,
+    PatientId BIGINT NULL,
+    UserId BIGINT NULL,
+    PatientRecordEntryId BIGINT NULL,
+    MemberShipId VARCHAR(50) NULL,
+    PatientUUID VARCHAR(100) NULL,
+    EntryUUID VARCHAR(100) NULL,
+    DocumentIdentifier VARCHAR(200) NULL,
+    AccessDate DATETIME NULL,
+    AccessType INT NULL,
+    EntryType INT NULL,
+    ServiceEndPoint VARCHAR(500) NULL,
+    ShortText VARCHAR(500) NULL,
+    Description TEXT NULL,
+    KEY IX_ePATransMissionProtocol_Patient (PatientId)
+);
+
+-- Issue 40: KV-Connect (103 DataAccessKVConnect through 008's KVConnectManagementService,
+-- KVConnectService and MedicalMessageService): a care provider's credentials stand in its account
+-- row; its certificate containers (PKCS#12 with the CSR's state), reminder time stamps, the
+-- eArztbrief accounting permissions of a quarter, and the KV-Connect mails.
+ALTER TABLE KVConnectAccount ADD COLUMN IF NOT EXISTS Username VARCHAR(200) NULL,
+    ADD COLUMN IF NOT EXISTS Passwort VARCHAR(200) NULL;
+
+CREATE TABLE IF NOT EXISTS KVConnectCertificate (
+    CertificateID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CareProviderID BIGINT NOT NULL,
+    CsrId VARCHAR(500) NULL,
+    CsrStatus INT NULL,
+    CertificatePfx LONGBLOB NULL,
+    RsaKeys TEXT NULL,
+    ValidUntil DATETIME NULL,
+    KEY IX_KVConnectCertificate_CareProvider (CareProviderID)
+);
+
+CREATE TABLE IF NOT EXISTS KVConnectTimestamp (
+    CareProviderID BIGINT NOT NULL,
+    TimestampKey VARCHAR(100) NOT NULL,
+    TimestampValue DATETIME NULL,
+    PRIMARY KEY (CareProviderID, TimestampKey)
+);
+
+CREATE TABLE IF NOT EXISTS KVConnect_eAB_Accounting (
+    KVConnect_eAB_Accounting_ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CareProviderID BIGINT NOT NULL,
+    ValidFrom DATETIME NOT NULL,
+    ValidUntil DATETIME NOT NULL,
+    PermissionForOutboundAccounting BOOLEAN NULL,
+    PermissionForInboundAccounting BOOLEAN NULL,
+    KEY IX_KVConnect_eAB_Accounting_CareProvider (CareProviderID)
+);
+
+CREATE TABLE IF NOT EXISTS KVConnectMail (
+    KVConnectMailID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CareProviderID BIGINT NOT NULL,
+    MailTimeStamp DATETIME NOT NULL,
+    AccountingBackupId VARCHAR(200) NULL,
+    MailHeaders LONGTEXT NULL,
+    MailMimeContent LONGTEXT NULL,
+    Documentversion INT NULL,
+    MailDirection INT NOT NULL,
+    MailIsRead BOOLEAN NOT NULL DEFAULT FALSE,
+    MailType INT NULL,
+    MIMEMsgID VARCHAR(400) NULL,
+    PatientID BIGINT NULL,
+    IsInArchive BOOLEAN NOT NULL DEFAULT FALSE,
+    ArchivingComment VARCHAR(1000) NULL,
+    KEY IX_KVConnectMail_CareProvider (CareProviderID)
+);

@@ -253,6 +253,11 @@ namespace Dorrezo.Evlerio.Beo.Common
             {
                 return _Quarter;
             }
+            // Settable so that a quarter sent through a web service (XML serialization) arrives.
+            set
+            {
+                _Quarter = value;
+            }
         }
 
         public int Year
@@ -260,6 +265,10 @@ namespace Dorrezo.Evlerio.Beo.Common
             get
             {
                 return _Year;
+            }
+            set
+            {
+                _Year = value;
             }
         }
 
