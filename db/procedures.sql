@@ -9080,4 +9080,104 @@ BEGIN
     UPDATE KVConnectMail m SET m.MailIsRead = mailIsReadStatus WHERE m.KVConnectMailID = KVConnectMailID;
 END //
 
+-- Accounting (104's PracticeFeeService and PrivateLiquidationService over 103).
+-- A patient's direct debit, and its change (the patient's row added where it has none).
+CREATE PROCEDURE ACC_GetDirectDebit(IN patient_id BIGINT)
+BEGIN
+    SELECT d.* FROM DirectDebit d WHERE d.patient_id = patient_id;
+END //
+
+CREATE PROCEDURE ACC_SetDirectDebit(IN patient_id BIGINT, IN bank_name VARCHAR(200), IN bank_number VARCHAR(50),
+    IN account_number VARCHAR(50), IN account_holder VARCHAR(200), IN has_direct_debit BOOLEAN,
+    IN direct_debit_is_terminated BOOLEAN, IN direct_debit_termination_date DATETIME,
+    IN direct_debit_is_canceled BOOLEAN, IN direct_debit_cancelation_date DATETIME,
+    IN direct_debit_signed_date DATETIME, IN direct_debit_print_date DATETIME,
+    IN direct_debit_document_path VARCHAR(500))
+BEGIN
+    INSERT INTO DirectDebit (patient_id, bank_name, bank_number, account_number, account_holder, has_direct_debit,
+        direct_debit_is_terminated, direct_debit_termination_date, direct_debit_is_canceled,
+        direct_debit_cancelation_date, direct_debit_signed_date, direct_debit_print_date, direct_debit_document_path)
+        VALUES (patient_id, bank_name, bank_number, account_number, account_holder, has_direct_debit,
+        direct_debit_is_terminated, direct_debit_termination_date, direct_debit_is_canceled,
+        direct_debit_cancelation_date, direct_debit_signed_date, direct_debit_print_date, direct_debit_document_path)
+        ON DUPLICATE KEY UPDATE bank_name = VALUES(bank_name), bank_number = VALUES(bank_number),
+        account_number = VALUES(account_number), account_holder = VALUES(account_holder),
+        has_direct_debit = VALUES(has_direct_debit), direct_debit_is_terminated = VALUES(direct_debit_is_terminated),
+        direct_debit_termination_date = VALUES(direct_debit_termination_date),
+        direct_debit_is_canceled = VALUES(direct_debit_is_canceled),
+        direct_debit_cancelation_date = VALUES(direct_debit_cancelation_date),
+        direct_debit_signed_date = VALUES(direct_debit_signed_date),
+        direct_debit_print_date = VALUES(direct_debit_print_date),
+        direct_debit_document_path = VALUES(direct_debit_document_path);
+END //
+
+-- A patient's Scheine (not deleted) with their cost center's name and quarter (FK4101, QYYYY, as
+-- 103's GetQuarter encodes a quarter) and the practice fee on each, if any: those of a quarter,
+-- or all of them.
+CREATE PROCEDURE ACC_GetScheinUebersichtAktuell(IN patient_id BIGINT, IN quarter INT)
+BEGIN
+    SELECT s.ScheinId AS schein_id, s.ScheinType AS schein_type, COALESCE(c.Name, '') AS praxis_name,
+        COALESCE(s.FK4101, 0) AS schein_quarter, s.Abgerechnet AS schein_accounted,
+        f.practice_fee_id, f.patient_id, f.create_date, f.is_paid, f.paid_sum, f.paid_date, f.paid_type,
+        f.is_precaution_immunization, f.pseudo_ziffer
+        FROM Schein s LEFT JOIN SecCostCenter c ON c.PartyID = s.PraxisId
+        LEFT JOIN Praxisgebuehr f ON f.schein_id = s.ScheinId
+        WHERE s.PatientId = patient_id AND NOT s.deleted AND s.FK4101 = quarter
+        ORDER BY s.ScheinId;
+END //
+
+CREATE PROCEDURE ACC_GetScheinUebersichtGesamt(IN patient_id BIGINT)
+BEGIN
+    SELECT s.ScheinId AS schein_id, s.ScheinType AS schein_type, COALESCE(c.Name, '') AS praxis_name,
+        COALESCE(s.FK4101, 0) AS schein_quarter, s.Abgerechnet AS schein_accounted,
+        f.practice_fee_id, f.patient_id, f.create_date, f.is_paid, f.paid_sum, f.paid_date, f.paid_type,
+        f.is_precaution_immunization, f.pseudo_ziffer
+        FROM Schein s LEFT JOIN SecCostCenter c ON c.PartyID = s.PraxisId
+        LEFT JOIN Praxisgebuehr f ON f.schein_id = s.ScheinId
+        WHERE s.PatientId = patient_id AND NOT s.deleted
+        ORDER BY MOD(COALESCE(s.FK4101, 0), 10000) DESC, COALESCE(s.FK4101, 0) DIV 10000 DESC, s.ScheinId;
+END //
+
+-- An invoice moved to the next dunning level of its cost center (the lowest one while it has
+-- none), dunned at the date and charged that level's charge; an invoice at the highest level
+-- stays there.
+CREATE PROCEDURE Invoice_SetNextDunningState(IN InvoiceId BIGINT, IN DunningDate DATETIME)
+BEGIN
+    DECLARE NextId BIGINT DEFAULT NULL;
+    DECLARE NextCharge DOUBLE DEFAULT NULL;
+    SELECT n.DunningStateID, n.Charge INTO NextId, NextCharge
+        FROM Invoice i LEFT JOIN DunningState cur ON cur.DunningStateID = i.DunningStateID
+        JOIN DunningState n ON n.CostCenterID = i.CostCenterID AND NOT n.Deleted
+            AND n.State > COALESCE(cur.State, -2147483648)
+        WHERE i.InvoiceID = InvoiceId
+        ORDER BY n.State, n.DunningStateID LIMIT 1;
+    IF NextId IS NOT NULL THEN
+        UPDATE Invoice i SET i.DunningStateID = NextId, i.DunningDate = DunningDate, i.Charges = NextCharge
+            WHERE i.InvoiceID = InvoiceId;
+    END IF;
+END //
+
+-- An invoice moved back to the level below its current one (none below: no level, no dunning
+-- date, no charge).
+CREATE PROCEDURE Invoice_SetPreviousDunningState(IN InvoiceId BIGINT)
+BEGIN
+    DECLARE PrevId BIGINT DEFAULT NULL;
+    DECLARE PrevCharge DOUBLE DEFAULT NULL;
+    SELECT p.DunningStateID, p.Charge INTO PrevId, PrevCharge
+        FROM Invoice i JOIN DunningState cur ON cur.DunningStateID = i.DunningStateID
+        JOIN DunningState p ON p.CostCenterID = i.CostCenterID AND NOT p.Deleted AND p.State < cur.State
+        WHERE i.InvoiceID = InvoiceId
+        ORDER BY p.State DESC, p.DunningStateID DESC LIMIT 1;
+    UPDATE Invoice i SET i.DunningStateID = PrevId, i.Charges = PrevCharge,
+        i.DunningDate = CASE WHEN PrevId IS NULL THEN NULL ELSE i.DunningDate END
+        WHERE i.InvoiceID = InvoiceId;
+END //
+
+-- The number of invoice positions (neither they nor their invoice deleted) that bill the service.
+CREATE PROCEDURE Invoices_LeistungAccounted(IN LeistungId BIGINT)
+BEGIN
+    SELECT COUNT(*) FROM InvoicePosition p JOIN Invoice i ON i.InvoiceID = p.InvoiceID
+        WHERE p.LeistungID = LeistungId AND NOT p.Deleted AND NOT i.Deleted;
+END //
+
 DELIMITER ;

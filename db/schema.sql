@@ -3381,3 +3381,21 @@ CREATE TABLE IF NOT EXISTS KVConnectMail (
     ArchivingComment VARCHAR(1000) NULL,
     KEY IX_KVConnectMail_CareProvider (CareProviderID)
 );
+
+-- Issue 40: a patient's direct debit authorisation for the practice fee (103 DataAccessDirectDebit
+-- through 104's PracticeFeeService), one row a patient.
+CREATE TABLE IF NOT EXISTS DirectDebit (
+    patient_id BIGINT NOT NULL PRIMARY KEY,
+    bank_name VARCHAR(200) NULL,
+    bank_number VARCHAR(50) NULL,
+    account_number VARCHAR(50) NULL,
+    account_holder VARCHAR(200) NULL,
+    has_direct_debit BOOLEAN NULL,
+    direct_debit_is_terminated BOOLEAN NULL,
+    direct_debit_termination_date DATETIME NULL,
+    direct_debit_is_canceled BOOLEAN NULL,
+    direct_debit_cancelation_date DATETIME NULL,
+    direct_debit_signed_date DATETIME NULL,
+    direct_debit_print_date DATETIME NULL,
+    direct_debit_document_path VARCHAR(500) NULL
+);

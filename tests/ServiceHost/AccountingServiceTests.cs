@@ -423,6 +423,77 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         [Fact]
+        public void APatientsDirectDebitAndScheinOverviewWithTheirFeesAreKept()
+        {
+            long patientId = 900000000 + new Random().Next(1000000);
+            long q2 = Convert.ToInt64(Sql("INSERT INTO Schein (ScheinType, PatientId, PraxisId, FK4101, CreationDate) VALUES (0, @p0, @p1, 22024, '2024-05-02'); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", patientId, _CostCenterId));
+            long q3 = Convert.ToInt64(Sql("INSERT INTO Schein (ScheinType, PatientId, PraxisId, FK4101, CreationDate) VALUES (0, @p0, @p1, 32024, '2024-07-02'); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", patientId, _CostCenterId));
+            Sql("INSERT INTO Praxisgebuehr (patient_id, create_date, is_paid, paid_sum, schein_id) VALUES (@p0, '2024-05-02', TRUE, 10, @p1)", patientId, q2);
+            try
+            {
+                using (var proxy = _Host.Address(new PracticeFeeServiceProxy(), "PracticeFeeService"))
+                {
+                    Assert.Null(proxy.GetDirectDebit(patientId));
+                    proxy.SetDirectDebit(new DirectDebit(patientId) { BankName = "Testbank", AccountHolder = "Max", HasDirectDebit = true });
+                    proxy.SetDirectDebit(new DirectDebit(patientId) { BankName = "Testbank", AccountHolder = "Max", HasDirectDebit = true, DirectDebitIsCanceled = true, DirectDebitCancelationDate = new DateTime(2024, 6, 1) });
+                    DirectDebit debit = proxy.GetDirectDebit(patientId);
+                    Assert.Equal(new object[] { "Testbank", "Max", true, true, new DateTime(2024, 6, 1) }, new object[] { debit.BankName, debit.AccountHolder, debit.HasDirectDebit, debit.DirectDebitIsCanceled, debit.DirectDebitCancelationDate });
+
+                    ScheinUebersicht quarter = proxy.GetScheinUebersichtAktuell(patientId, 22024).Single();
+                    Assert.Equal(new object[] { q2, "Testpraxis Mitte", 10m, true }, new object[] { quarter.ScheinId, quarter.PraxisName, quarter.PaidSum, quarter.IsPaid });
+                    // All Scheine, the latest quarter first; the one without a fee has none.
+                    ScheinUebersicht[] all = proxy.GetScheinUebersichtGesamt(patientId);
+                    Assert.Equal(new[] { q3, q2 }, all.Select(u => u.ScheinId));
+                    Assert.Null(all[0].PaidSum);
+                }
+            }
+            finally
+            {
+                Sql("DELETE FROM Praxisgebuehr WHERE patient_id = @p0; DELETE FROM Schein WHERE PatientId = @p0; DELETE FROM DirectDebit WHERE patient_id = @p0", patientId);
+            }
+        }
+
+        [Fact]
+        public void AnInvoiceIsDunnedLevelByLevelAndItsServicesCountAsAccounted()
+        {
+            long leistungId = 900000000 + new Random().Next(1000000);
+            long patientId;
+            using (var patients = _Host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+                patientId = patients.CreateNewPatient(new Patient { Name = "Mahnung" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Max", BirthDate = "03.04.1960", Gender = GenderDef.Male, CostCenterId = _CostCenterId }).PatientID;
+            // A dunning refreshes the invoice's record entry under the practice's entry type INVOICE (436).
+            long entryType = Convert.ToInt64(Sql("SELECT IF(EXISTS (SELECT 1 FROM EntryType WHERE SystemType = 436), 0, 1)"));
+            if (entryType == 1)
+                entryType = Convert.ToInt64(Sql("INSERT INTO EntryType (TypeShort, TypeLong, SystemType) VALUES ('RE', 'Rechnung', 436); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+            using (var proxy = _Host.Address(new PrivateLiquidationServiceProxy(), "PrivateLiquidationService"))
+            {
+                var invoice = new InvoiceExtended { Nr = "R-" + Guid.NewGuid().ToString("N").Substring(0, 8), Date = new DateTime(2024, 5, 2), CostCenterID = _CostCenterId, PatientID = patientId, State = InvoiceState.Printed };
+                invoice.AddInvoicePosition(new InvoicePosition { Ziffer = "1", Quantity = 1, BaseAmount = 5, LeistungID = leistungId });
+                InvoiceExtended saved = proxy.InvoiceToDB(invoice, InvoiceDataTo.All);
+                DunningState reminder = proxy.DunningStateToDB(new DunningState { CostCenterID = _CostCenterId, State = 1, Description = "Zahlungserinnerung", PeriodDays = 14 });
+                DunningState dunning = proxy.DunningStateToDB(new DunningState { CostCenterID = _CostCenterId, State = 2, Description = "1. Mahnung", PeriodDays = 14, Charge = 5 });
+                try
+                {
+                    Assert.Equal(Dorrezo.Evlerio.Beo.HausarztPlus.AccountingState.Accounted, proxy.GoaeGetAccountingStateForLeistung(leistungId));
+                    Assert.Equal(Dorrezo.Evlerio.Beo.HausarztPlus.AccountingState.Unaccounted, proxy.GoaeGetAccountingStateForLeistung(leistungId + 1));
+
+                    Func<object[]> level = () => { InvoiceExtended read = proxy.InvoiceFromDB(saved.InvoiceID, InvoiceDataTo.All); return new object[] { read.DunningStateID, read.Charges }; };
+                    proxy.CreateDunningAutomaticState(saved, false);
+                    Assert.Equal(new object[] { reminder.DunningStateID, 0.0 }, level());
+                    proxy.CreateDunningAutomaticState(saved, false);
+                    Assert.Equal(new object[] { dunning.DunningStateID, 5.0 }, level());
+                    // The highest level stays.
+                    proxy.CreateDunningAutomaticState(saved, false);
+                    Assert.Equal(new object[] { dunning.DunningStateID, 5.0 }, level());
+                }
+                finally
+                {
+                    proxy.InvoiceDelete(saved.InvoiceID);
+                    Sql("DELETE FROM DunningState WHERE DunningStateID IN (@p0, @p1); DELETE FROM Patient WHERE PatientID = @p2; DELETE FROM EntryType WHERE IdEntryType = @p3", reminder.DunningStateID, dunning.DunningStateID, patientId, entryType);
+                }
+            }
+        }
+
+        [Fact]
         public void AnInvoiceIsCreatedFromTheServicesOfAPrivateScheinWithItsRecordEntry()
         {
             long patientId;

@@ -1593,7 +1593,8 @@ namespace Dorrezo.Evlerio.Dal.Accounting.PrivateLiquidation
                 using (DBCommandWrapper wrapper = _Context.GetStoredProcCommandWrapper("Invoices_LeistungAccounted"))
                 {
                     wrapper.AddInParameter("LeistungId", DbType.Int64, leistungID);
-                    using (IDataReader data = _Context.ExecuteReader(wrapper))
+                    // The count is read once, as a scalar (a reader left open on the command made the
+                    // second execution fail).
                     {
                         object ret = _Context.ExecuteScalar(wrapper);
 
