@@ -3496,3 +3496,122 @@ ALTER TABLE PatientContactAssoc
 CREATE OR REPLACE VIEW ContactRow AS
     SELECT c.*, c.ContactID AS EmployerID, c.ContactID AS BGID, c.ContactID AS ExternalDoctorID,
         c.ContactID AS GroupPraxisId FROM Contact c;
+-- Issue 40: the signed documents of the telematics infrastructure (103 TISignedDocumentDataAccess:
+-- eAU, eRezept and other signed forms; a KIM mail names the document it carried).
+CREATE TABLE IF NOT EXISTS TISignedDocument (
+    SignedDocumentId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    DocumentType INT NOT NULL,
+    CostCenterId BIGINT NULL,
+    CareProviderId BIGINT NULL,
+    PatientId BIGINT NULL,
+    DynFormsRowId BIGINT NULL,
+    DocumentContents LONGBLOB NULL,
+    DocumentIdentifier VARCHAR(200) NULL,
+    CreatedDate DATETIME NOT NULL,
+    UpdatedDate DATETIME NULL,
+    DeletedDate DATETIME NULL,
+    PrintedDate DATETIME NULL,
+    SignedDate DATETIME NULL,
+    SentDate DATETIME NULL,
+    ErrorOnSendDate DATETIME NULL,
+    NoNeedToSendegSKT BOOLEAN NOT NULL DEFAULT FALSE,
+    KIMMailId BIGINT NULL,
+    TaskID VARCHAR(100) NULL,
+    TaskAccessCode VARCHAR(100) NULL,
+    TaskKVID VARCHAR(100) NULL,
+    PrintOfPatientCopyRequested BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY IX_TISignedDocument_KIMMail (KIMMailId)
+);
+
+-- Issue 40: the ePA transmission protocol (103 DataAccessePA through 008's ePAService): one row an
+-- access to a patient's electronic record.
+CREATE TABLE IF NOT EXISTS ePATransMissionProtocol (
+    TMID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CostCenterId BIGINT NULL,
+    CareProviderId BIGINT NULL,
+    PatientId BIGINT NULL,
+    UserId BIGINT NULL,
+    PatientRecordEntryId BIGINT NULL,
+    MemberShipId VARCHAR(50) NULL,
+    PatientUUID VARCHAR(100) NULL,
+    EntryUUID VARCHAR(100) NULL,
+    DocumentIdentifier VARCHAR(200) NULL,
+    AccessDate DATETIME NULL,
+    AccessType INT NULL,
+    EntryType INT NULL,
+    ServiceEndPoint VARCHAR(500) NULL,
+    ShortText VARCHAR(500) NULL,
+    Description TEXT NULL,
+    KEY IX_ePATransMissionProtocol_Patient (PatientId)
+);
+
+-- Issue 40: KV-Connect (103 DataAccessKVConnect through 008's KVConnectManagementService,
+-- KVConnectService and MedicalMessageService): a care provider's credentials stand in its account
+-- row; its certificate containers (PKCS#12 with the CSR's state), reminder time stamps, the
+-- eArztbrief accounting permissions of a quarter, and the KV-Connect mails.
+ALTER TABLE KVConnectAccount ADD COLUMN IF NOT EXISTS Username VARCHAR(200) NULL,
+    ADD COLUMN IF NOT EXISTS Passwort VARCHAR(200) NULL;
+
+CREATE TABLE IF NOT EXISTS KVConnectCertificate (
+    CertificateID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CareProviderID BIGINT NOT NULL,
+    CsrId VARCHAR(500) NULL,
+    CsrStatus INT NULL,
+    CertificatePfx LONGBLOB NULL,
+    RsaKeys TEXT NULL,
+    ValidUntil DATETIME NULL,
+    KEY IX_KVConnectCertificate_CareProvider (CareProviderID)
+);
+
+CREATE TABLE IF NOT EXISTS KVConnectTimestamp (
+    CareProviderID BIGINT NOT NULL,
+    TimestampKey VARCHAR(100) NOT NULL,
+    TimestampValue DATETIME NULL,
+    PRIMARY KEY (CareProviderID, TimestampKey)
+);
+
+CREATE TABLE IF NOT EXISTS KVConnect_eAB_Accounting (
+    KVConnect_eAB_Accounting_ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CareProviderID BIGINT NOT NULL,
+    ValidFrom DATETIME NOT NULL,
+    ValidUntil DATETIME NOT NULL,
+    PermissionForOutboundAccounting BOOLEAN NULL,
+    PermissionForInboundAccounting BOOLEAN NULL,
+    KEY IX_KVConnect_eAB_Accounting_CareProvider (CareProviderID)
+);
+
+CREATE TABLE IF NOT EXISTS KVConnectMail (
+    KVConnectMailID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CareProviderID BIGINT NOT NULL,
+    MailTimeStamp DATETIME NOT NULL,
+    AccountingBackupId VARCHAR(200) NULL,
+    MailHeaders LONGTEXT NULL,
+    MailMimeContent LONGTEXT NULL,
+    Documentversion INT NULL,
+    MailDirection INT NOT NULL,
+    MailIsRead BOOLEAN NOT NULL DEFAULT FALSE,
+    MailType INT NULL,
+    MIMEMsgID VARCHAR(400) NULL,
+    PatientID BIGINT NULL,
+    IsInArchive BOOLEAN NOT NULL DEFAULT FALSE,
+    ArchivingComment VARCHAR(1000) NULL,
+    KEY IX_KVConnectMail_CareProvider (CareProviderID)
+);
+
+-- Issue 40: a patient's direct debit authorisation for the practice fee (103 DataAccessDirectDebit
+-- through 104's PracticeFeeService), one row a patient.
+CREATE TABLE IF NOT EXISTS DirectDebit (
+    patient_id BIGINT NOT NULL PRIMARY KEY,
+    bank_name VARCHAR(200) NULL,
+    bank_number VARCHAR(50) NULL,
+    account_number VARCHAR(50) NULL,
+    account_holder VARCHAR(200) NULL,
+    has_direct_debit BOOLEAN NULL,
+    direct_debit_is_terminated BOOLEAN NULL,
+    direct_debit_termination_date DATETIME NULL,
+    direct_debit_is_canceled BOOLEAN NULL,
+    direct_debit_cancelation_date DATETIME NULL,
+    direct_debit_signed_date DATETIME NULL,
+    direct_debit_print_date DATETIME NULL,
+    direct_debit_document_path VARCHAR(500) NULL
+);
