@@ -8664,3 +8664,653 @@ BEGIN
 END //
 
 DELIMITER ;
+
+DELIMITER //
+
+-- ---------------------------------------------------------------------------------------
+-- Patient record, texts and prescriptions (issue 38): the procedures that the host's Phr service
+-- (ServiceHost/Modules/Phr/PhrService.cs), 005's HausarztPlusService (text modules, patient
+-- writings) and the Medication service reach through 103.
+-- ---------------------------------------------------------------------------------------
+
+-- One visit (PatientVisitDataAccess.GetPatientVisitById, 103/src/Phr/PatientVisitDataAccess.cs:39).
+DROP PROCEDURE IF EXISTS sp_getPatientVisitById //
+CREATE PROCEDURE sp_getPatientVisitById(IN IdPatientVisit BIGINT)
+BEGIN
+    SELECT v.IdPatientVisit, v.StartTime, v.IdSchein FROM PatientVisit v WHERE v.IdPatientVisit = IdPatientVisit;
+END //
+
+-- The entry filters (103/src/Phr/FilterDataAccess.cs): those of a patient with those for all
+-- patients (:100); a new one gives its id (:149); an update (:179); deleting one takes its entry
+-- type links along (:73); the links are rewritten on each save (:203, :213) and read (:227).
+DROP PROCEDURE IF EXISTS sp_GetAllFiltersByPatient //
+CREATE PROCEDURE sp_GetAllFiltersByPatient(IN IdPatient BIGINT)
+BEGIN
+    SELECT f.IdEntryFilter, f.FilterName, f.IsForAllPatients, f.IdFilterGroupBy,
+        f.IdFilterOrderBy, f.IdPatient, f.LastXMonth, f.AccountingMode
+        FROM Filter f WHERE COALESCE(f.IsForAllPatients, TRUE) OR f.IdPatient = IdPatient
+        ORDER BY f.FilterName, f.IdEntryFilter;
+END //
+
+DROP PROCEDURE IF EXISTS sp_InsertEntryFilter //
+CREATE PROCEDURE sp_InsertEntryFilter(IN FilterName VARCHAR(255), IN IsForAllPatients BOOLEAN,
+    IN FilterGroupId INT, IN FilterOrderId INT, IN IdPatient BIGINT, IN LastXMonth INT, IN AccountingMode INT)
+BEGIN
+    INSERT INTO Filter (FilterName, IsForAllPatients, IdFilterGroupBy, IdFilterOrderBy, IdPatient, LastXMonth, AccountingMode)
+        VALUES (FilterName, IsForAllPatients, FilterGroupId, FilterOrderId, IdPatient, LastXMonth, AccountingMode);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+DROP PROCEDURE IF EXISTS sp_UpdateEntryFilter //
+CREATE PROCEDURE sp_UpdateEntryFilter(IN IdEntryFilter BIGINT, IN FilterName VARCHAR(255),
+    IN IsForAllPatients BOOLEAN, IN FilterGroupId INT, IN FilterOrderId INT, IN IdPatient BIGINT,
+    IN LastXMonth INT, IN AccountingMode INT)
+BEGIN
+    UPDATE Filter f SET f.FilterName = FilterName, f.IsForAllPatients = IsForAllPatients,
+        f.IdFilterGroupBy = FilterGroupId, f.IdFilterOrderBy = FilterOrderId, f.IdPatient = IdPatient,
+        f.LastXMonth = LastXMonth, f.AccountingMode = AccountingMode
+        WHERE f.IdEntryFilter = IdEntryFilter;
+END //
+
+DROP PROCEDURE IF EXISTS sp_DeleteEntryFilter //
+CREATE PROCEDURE sp_DeleteEntryFilter(IN IdFilter BIGINT)
+BEGIN
+    DELETE h FROM FilterHasEntryTypes h WHERE h.IdFilter = IdFilter;
+    DELETE f FROM Filter f WHERE f.IdEntryFilter = IdFilter;
+END //
+
+DROP PROCEDURE IF EXISTS sp_ClearFilterHasEntryTypesByFilter //
+CREATE PROCEDURE sp_ClearFilterHasEntryTypesByFilter(IN IdFilter BIGINT)
+BEGIN
+    DELETE h FROM FilterHasEntryTypes h WHERE h.IdFilter = IdFilter;
+END //
+
+DROP PROCEDURE IF EXISTS sp_InsertFilterHasEntryTypes //
+CREATE PROCEDURE sp_InsertFilterHasEntryTypes(IN IdFilter BIGINT, IN IdEntryType BIGINT)
+BEGIN
+    INSERT IGNORE INTO FilterHasEntryTypes (IdFilter, IdEntryType) VALUES (IdFilter, IdEntryType);
+END //
+
+DROP PROCEDURE IF EXISTS sp_GetEntryTypesByIdFilter //
+CREATE PROCEDURE sp_GetEntryTypesByIdFilter(IN IdFilter BIGINT)
+BEGIN
+    SELECT t.IdEntryType, t.TypeShort, t.TypeLong, t.Description, t.ColorArgb, t.IconUrl,
+        t.IsCustomType, t.SystemType, t.IsPrgImport, t.IsDetailEditable,
+        COALESCE(t.SortNumber, 99999) AS SortNumber
+        FROM FilterHasEntryTypes h JOIN EntryType t ON t.IdEntryType = h.IdEntryType
+        WHERE h.IdFilter = IdFilter ORDER BY COALESCE(t.SortNumber, 99999), t.TypeShort;
+END //
+
+-- GDT devices (103/src/Phr/GdtDeviceDataAccess.cs): one (:38), all (:273), a new one gives its
+-- id (:109), an update gives the device's id back (:185, GdtDevice.Saved), deleted (:237).
+DROP PROCEDURE IF EXISTS sp_GetGdtDeviceById //
+CREATE PROCEDURE sp_GetGdtDeviceById(IN IdGdtDevice BIGINT)
+BEGIN
+    SELECT d.* FROM GdtDevice d WHERE d.IdGdtDevice = IdGdtDevice;
+END //
+
+DROP PROCEDURE IF EXISTS sp_GetAllGdtDevices //
+CREATE PROCEDURE sp_GetAllGdtDevices()
+BEGIN
+    SELECT d.* FROM GdtDevice d ORDER BY d.DeviceName, d.IdGdtDevice;
+END //
+
+DROP PROCEDURE IF EXISTS sp_InsertGdtDevice //
+CREATE PROCEDURE sp_InsertGdtDevice(IN IdGdtDevice BIGINT, IN DeviceName VARCHAR(255),
+    IN GdtCommunicationType SMALLINT, IN GdtDeviceType SMALLINT, IN FilePath VARCHAR(1000),
+    IN GdtId VARCHAR(50), IN IsToDeleteFileFirst BOOLEAN, IN Evlerio2Device VARCHAR(50),
+    IN Device2Evlerio VARCHAR(50), IN FileExtension VARCHAR(50), IN ProgramCall VARCHAR(1000),
+    IN StartParams VARCHAR(1000), IN WorkingDirectory VARCHAR(1000), IN StyleSheet VARCHAR(1000),
+    IN ExaminationType VARCHAR(255), IN Comment TEXT, IN IsReturning BOOLEAN, IN IsPatientContext BOOLEAN,
+    IN DeviceShort VARCHAR(50), IN FileCounter INT, IN FileNameIn VARCHAR(255), IN FileNameOut VARCHAR(255),
+    IN ExtensionIn VARCHAR(50), IN ExtensionOut VARCHAR(50), IN Encoding VARCHAR(50), IN IconName VARCHAR(255),
+    IN EntryType VARCHAR(255), IN GdtOutputType SMALLINT, IN ConformsToStandard BOOLEAN,
+    IN DoNotExportMailAndPhone BOOLEAN, IN ExportFullInsuranceData BOOLEAN)
+BEGIN
+    INSERT INTO GdtDevice (DeviceName, GdtCommunicationType, GdtDeviceType, FilePath, GdtId,
+        IsToDeleteFileFirst, Evlerio2Device, Device2Evlerio, FileExtension, ProgramCall, StartParams,
+        WorkingDirectory, StyleSheet, ExaminationType, Comment, IsReturning, IsPatientContext,
+        DeviceShort, FileCounter, FileNameIn, FileNameOut, ExtensionIn, ExtensionOut, Encoding,
+        IconName, EntryType, GdtOutputType, ConformsToStandard, DoNotExportMailAndPhone, ExportFullInsuranceData)
+        VALUES (DeviceName, COALESCE(GdtCommunicationType, 0), COALESCE(GdtDeviceType, 0), FilePath, GdtId,
+        COALESCE(IsToDeleteFileFirst, FALSE), Evlerio2Device, Device2Evlerio, FileExtension, ProgramCall,
+        StartParams, WorkingDirectory, StyleSheet, ExaminationType, Comment, COALESCE(IsReturning, FALSE),
+        COALESCE(IsPatientContext, FALSE), DeviceShort, COALESCE(FileCounter, 0), FileNameIn, FileNameOut,
+        ExtensionIn, ExtensionOut, Encoding, IconName, EntryType, COALESCE(GdtOutputType, 0),
+        COALESCE(ConformsToStandard, FALSE), COALESCE(DoNotExportMailAndPhone, FALSE),
+        COALESCE(ExportFullInsuranceData, FALSE));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+DROP PROCEDURE IF EXISTS sp_UpdateGdtDevice //
+CREATE PROCEDURE sp_UpdateGdtDevice(IN IdGdtDevice BIGINT, IN DeviceName VARCHAR(255),
+    IN GdtId VARCHAR(50), IN GdtCommunicationType SMALLINT, IN GdtDeviceType SMALLINT,
+    IN FilePath VARCHAR(1000), IN IsToDeleteFileFirst BOOLEAN, IN Evlerio2Device VARCHAR(50),
+    IN Device2Evlerio VARCHAR(50), IN FileExtension VARCHAR(50), IN ProgramCall VARCHAR(1000),
+    IN StartParams VARCHAR(1000), IN WorkingDirectory VARCHAR(1000), IN StyleSheet VARCHAR(1000),
+    IN ExaminationType VARCHAR(255), IN Comment TEXT, IN IsReturning BOOLEAN, IN IsPatientContext BOOLEAN,
+    IN DeviceShort VARCHAR(50), IN FileCounter INT, IN FileNameIn VARCHAR(255), IN FileNameOut VARCHAR(255),
+    IN ExtensionIn VARCHAR(50), IN ExtensionOut VARCHAR(50), IN Encoding VARCHAR(50), IN IconName VARCHAR(255),
+    IN EntryType VARCHAR(255), IN GdtOutputType SMALLINT, IN ConformsToStandard BOOLEAN,
+    IN DoNotExportMailAndPhone BOOLEAN, IN ExportFullInsuranceData BOOLEAN)
+BEGIN
+    UPDATE GdtDevice d SET d.DeviceName = DeviceName, d.GdtId = GdtId,
+        d.GdtCommunicationType = COALESCE(GdtCommunicationType, 0), d.GdtDeviceType = COALESCE(GdtDeviceType, 0),
+        d.FilePath = FilePath, d.IsToDeleteFileFirst = COALESCE(IsToDeleteFileFirst, FALSE),
+        d.Evlerio2Device = Evlerio2Device, d.Device2Evlerio = Device2Evlerio, d.FileExtension = FileExtension,
+        d.ProgramCall = ProgramCall, d.StartParams = StartParams, d.WorkingDirectory = WorkingDirectory,
+        d.StyleSheet = StyleSheet, d.ExaminationType = ExaminationType, d.Comment = Comment,
+        d.IsReturning = COALESCE(IsReturning, FALSE), d.IsPatientContext = COALESCE(IsPatientContext, FALSE),
+        d.DeviceShort = DeviceShort, d.FileCounter = COALESCE(FileCounter, 0), d.FileNameIn = FileNameIn,
+        d.FileNameOut = FileNameOut, d.ExtensionIn = ExtensionIn, d.ExtensionOut = ExtensionOut,
+        d.Encoding = Encoding, d.IconName = IconName, d.EntryType = EntryType,
+        d.GdtOutputType = COALESCE(GdtOutputType, 0), d.ConformsToStandard = COALESCE(ConformsToStandard, FALSE),
+        d.DoNotExportMailAndPhone = COALESCE(DoNotExportMailAndPhone, FALSE),
+        d.ExportFullInsuranceData = COALESCE(ExportFullInsuranceData, FALSE)
+        WHERE d.IdGdtDevice = IdGdtDevice;
+    SELECT IdGdtDevice;
+END //
+
+DROP PROCEDURE IF EXISTS sp_DeleteGdtDevice //
+CREATE PROCEDURE sp_DeleteGdtDevice(IN IdGdtDevice BIGINT)
+BEGIN
+    DELETE d FROM GdtDevice d WHERE d.IdGdtDevice = IdGdtDevice;
+END //
+
+-- Entry files, the record's attachments (103/src/Phr/PatientRecordEntryDataAccess.cs): one with
+-- its entry's id (:1139, :79), a new one gives its id (:1523), changed (:1459), deleted (:1498),
+-- marked read or unread (:1121).
+DROP PROCEDURE IF EXISTS sp_GetEntryFileById //
+CREATE PROCEDURE sp_GetEntryFileById(IN IdEntryFile BIGINT)
+BEGIN
+    SELECT f.IdEntryFile, f.IdPatientRecordEntry, f.FileUrl, f.FileDescription, f.FileName,
+        f.FileType, f.IsRead, f.ImgThumb, f.FileBlob
+        FROM PatientRecordEntryFile f WHERE f.IdEntryFile = IdEntryFile;
+END //
+
+DROP PROCEDURE IF EXISTS sp_InsertEntryFile //
+CREATE PROCEDURE sp_InsertEntryFile(IN IdPatientRecordEntry BIGINT, IN FileUrl VARCHAR(1000),
+    IN FileDescription VARCHAR(1000), IN FileName VARCHAR(255), IN FileBlob LONGBLOB,
+    IN ImgThumb LONGBLOB, IN FileType VARCHAR(50), IN IsRead BOOLEAN)
+BEGIN
+    INSERT INTO PatientRecordEntryFile (IdPatientRecordEntry, FileUrl, FileDescription, FileName,
+        FileType, IsRead, ImgThumb, FileBlob)
+        VALUES (IdPatientRecordEntry, FileUrl, FileDescription, FileName, FileType,
+        COALESCE(IsRead, FALSE), ImgThumb, FileBlob);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+DROP PROCEDURE IF EXISTS sp_UpdateEntryFile //
+CREATE PROCEDURE sp_UpdateEntryFile(IN IdEntryFile BIGINT, IN IdPatientRecordEntry BIGINT,
+    IN FileUrl VARCHAR(1000), IN FileDescription VARCHAR(1000), IN FileName VARCHAR(255),
+    IN FileType VARCHAR(50), IN IsRead BOOLEAN, IN FileBlob LONGBLOB, IN ImgThumb LONGBLOB)
+BEGIN
+    UPDATE PatientRecordEntryFile f SET f.IdPatientRecordEntry = IdPatientRecordEntry,
+        f.FileUrl = FileUrl, f.FileDescription = FileDescription, f.FileName = FileName,
+        f.FileType = FileType, f.IsRead = COALESCE(IsRead, FALSE), f.FileBlob = FileBlob,
+        f.ImgThumb = ImgThumb
+        WHERE f.IdEntryFile = IdEntryFile;
+    SELECT IdEntryFile;
+END //
+
+DROP PROCEDURE IF EXISTS sp_DeleteEntryFile //
+CREATE PROCEDURE sp_DeleteEntryFile(IN IdEntryFile BIGINT)
+BEGIN
+    DELETE f FROM PatientRecordEntryFile f WHERE f.IdEntryFile = IdEntryFile;
+    SELECT IdEntryFile;
+END //
+
+DROP PROCEDURE IF EXISTS sp_SetEntryFileRead //
+CREATE PROCEDURE sp_SetEntryFileRead(IN IdEntryFile BIGINT, IN IsRead BIGINT)
+BEGIN
+    UPDATE PatientRecordEntryFile f SET f.IsRead = COALESCE(IsRead, 0) <> 0 WHERE f.IdEntryFile = IdEntryFile;
+END //
+
+-- A patient's entry files of a period (GetEntryFilesByPatient, :1369): with their entry's time,
+-- text and type and the entry's care provider (PartyID, Token); of the entry type and with the
+-- description part when given; newest first.
+DROP PROCEDURE IF EXISTS sp_GetEntryFilesByPatient //
+CREATE PROCEDURE sp_GetEntryFilesByPatient(IN IdPatient BIGINT, IN `From` DATETIME, IN Until DATETIME,
+    IN IdEntryType BIGINT, IN Description VARCHAR(1000))
+BEGIN
+    SELECT f.IdEntryFile, f.IdPatientRecordEntry AS IDPatientRecordEntry, f.FileUrl,
+        f.FileDescription, f.FileName, f.FileType, f.IsRead, e.TimeInserted, e.DetailTextLong,
+        c.PartyID, c.Token, e.IdEntryType AS IDEntryType, t.TypeLong
+        FROM PatientRecordEntryFile f
+        JOIN PatientRecordEntry e ON e.IdEntry = f.IdPatientRecordEntry
+        JOIN EntryType t ON t.IdEntryType = e.IdEntryType
+        LEFT JOIN SecCareProvider c ON c.PartyID = e.CareProviderId
+        WHERE e.PatientID = IdPatient
+          AND (`From` IS NULL OR e.TimeInserted >= `From`)
+          AND (Until IS NULL OR e.TimeInserted <= Until)
+          AND (IdEntryType IS NULL OR e.IdEntryType = IdEntryType)
+          AND (Description IS NULL OR f.FileDescription LIKE CONCAT('%', Description, '%')
+               OR f.FileName LIKE CONCAT('%', Description, '%'))
+        ORDER BY e.TimeInserted DESC, f.IdEntryFile DESC;
+END //
+
+-- A patient's entries inserted at a time, to the second (GetPatientRecordEntryByTimeInserted,
+-- :498, and GetPatientRecordEntriesByTimeInserted, :554).
+DROP PROCEDURE IF EXISTS sp_GetPatientRecordEntryByTimeInserted //
+CREATE PROCEDURE sp_GetPatientRecordEntryByTimeInserted(IN TimeInserted DATETIME, IN IdPatient BIGINT)
+BEGIN
+    SELECT e.* FROM PatientRecordEntry e
+        WHERE e.PatientID = IdPatient AND e.TimeInserted = TimeInserted ORDER BY e.IdEntry;
+END //
+
+-- The entries the PRG export service reads (GetPrgPatientRecordEntries, :931): the patient's
+-- entries at the cost center waiting for the export (PrgExportStatus.WaitingForExport, 11), of
+-- the user when one is given.
+DROP PROCEDURE IF EXISTS sp_GetPrgPatientRecordEntries //
+CREATE PROCEDURE sp_GetPrgPatientRecordEntries(IN PatientId BIGINT, IN UserId BIGINT, IN CostCenterId BIGINT)
+BEGIN
+    SELECT e.* FROM PatientRecordEntry e
+        WHERE e.PatientID = PatientId AND e.ExportStatusToPrg = 11
+          AND (COALESCE(CostCenterId, 0) <= 0 OR e.CostCenterId = CostCenterId)
+          AND (COALESCE(UserId, 0) <= 0 OR e.IdUserInserted = UserId)
+        ORDER BY e.TimeInserted, e.IdEntry;
+END //
+
+-- The record's entries as its grid shows them (FilterAllEntries, :646): the entries of the
+-- patient (or of the patients of name "Name, First name" or number when no patient is given) at
+-- the cost center when given, of the accounting mode when one restricts (0, 6 and -1 do not),
+-- of the user when given, in the last LastXMonth months when given and between From and Until,
+-- without the system types of ExcludedTypes (an int array as XML); with their entry type, care
+-- provider and cost center; the grid's own columns are filled by 103 or the client ('week' and
+-- 'HasAttachments' here by 103). Then their files (Table1), attached diagnoses (Table2) and the
+-- Schein of each entry that has one, by its services or diagnosis (third column the ScheinType).
+DROP PROCEDURE IF EXISTS sp_FilterAllEntries2 //
+CREATE PROCEDURE sp_FilterAllEntries2(IN IdPatient BIGINT, IN AccountingMode INT, IN CostCenterId BIGINT,
+    IN ExcludedTypes LONGTEXT, IN LastXMonth INT, IN PatientName VARCHAR(255), IN PatientNumber VARCHAR(50),
+    IN UserId BIGINT, IN `From` DATETIME, IN Until DATETIME)
+BEGIN
+    DECLARE excluded TEXT DEFAULT REPLACE(TRIM(ExtractValue(COALESCE(ExcludedTypes, ''), '//int')), ' ', ',');
+    DECLARE lastName VARCHAR(255) DEFAULT TRIM(SUBSTRING_INDEX(COALESCE(PatientName, ''), ',', 1));
+    DECLARE firstName VARCHAR(255) DEFAULT IF(LOCATE(',', COALESCE(PatientName, '')) > 0,
+        TRIM(SUBSTRING(PatientName, LOCATE(',', PatientName) + 1)), '');
+    DROP TEMPORARY TABLE IF EXISTS phr_filtered_entries;
+    CREATE TEMPORARY TABLE phr_filtered_entries (
+        IdEntry BIGINT NOT NULL PRIMARY KEY, PatientID BIGINT NOT NULL, IdEntryType BIGINT NOT NULL,
+        IdEntryDetail BIGINT NOT NULL, TimeInserted DATETIME NOT NULL, TimeInserted1 DATETIME NOT NULL,
+        UserUpdated BIGINT NULL, DetailTextShort VARCHAR(1000) NULL, DetailTextLong LONGTEXT NULL,
+        Display LONGTEXT NULL, ShortText VARCHAR(1000) NULL, SearchField LONGTEXT NULL,
+        ColorMarker INT NOT NULL, ColorArgb INT NOT NULL, IsPrgImport BOOLEAN NOT NULL,
+        ExportStatusToPrg INT NOT NULL, AbrechnungsArt INT NOT NULL, SortNumber INT NOT NULL,
+        `ReadOnly` BOOLEAN NOT NULL, IsExpanded INT NOT NULL, IsShortened INT NOT NULL,
+        HasAttachments INT NOT NULL, IsSelected BOOLEAN NOT NULL, week VARCHAR(10) NOT NULL,
+        AttachmentMarker VARCHAR(1) NOT NULL, EntryTypeMarker VARCHAR(1) NOT NULL, Click VARCHAR(1) NOT NULL,
+        ExportStatusToPrgMarker VARCHAR(1) NOT NULL, CareProvider VARCHAR(255) NULL,
+        CostCenterName VARCHAR(60) NULL, BSNR VARCHAR(20) NULL);
+    INSERT INTO phr_filtered_entries
+        SELECT e.IdEntry, e.PatientID, e.IdEntryType, e.IdEntryDetail, e.TimeInserted, e.TimeInserted,
+            e.UserUpdated, e.DetailTextShort, e.DetailTextLong, e.DetailTextLong, e.DetailTextShort,
+            CONCAT_WS(' ', e.DetailTextShort, e.DetailTextLong), COALESCE(e.ColorMarker, -1), t.ColorArgb,
+            t.IsPrgImport, e.ExportStatusToPrg, e.AbrechnungsArt, COALESCE(t.SortNumber, 99999), e.`ReadOnly`,
+            0, 0, 0, FALSE, '', '', '', '', '', CONCAT_WS(', ', c.Name, c.FirstName), cc.Name, cc.BSNR
+            FROM PatientRecordEntry e
+            JOIN EntryType t ON t.IdEntryType = e.IdEntryType
+            LEFT JOIN SecCareProvider c ON c.PartyID = e.CareProviderId
+            LEFT JOIN SecCostCenter cc ON cc.PartyID = e.CostCenterId
+            WHERE (CASE WHEN COALESCE(IdPatient, 0) > 0 THEN e.PatientID = IdPatient
+                   ELSE e.PatientID IN (SELECT p.PatientID FROM Patient p
+                        WHERE (lastName = '' OR p.Name LIKE CONCAT(lastName, '%'))
+                          AND (firstName = '' OR p.FirstName LIKE CONCAT(firstName, '%'))
+                          AND (COALESCE(PatientNumber, '') = '' OR p.PatientNumber = PatientNumber)
+                          AND (lastName <> '' OR COALESCE(PatientNumber, '') <> '')) END)
+              AND (COALESCE(CostCenterId, 0) <= 0 OR e.CostCenterId = CostCenterId)
+              AND (COALESCE(AccountingMode, 0) IN (-1, 0, 6) OR e.AbrechnungsArt = AccountingMode)
+              AND (COALESCE(UserId, 0) <= 0 OR e.IdUserInserted = UserId)
+              AND (COALESCE(LastXMonth, 0) <= 0 OR e.TimeInserted >= NOW() - INTERVAL LastXMonth MONTH)
+              AND (`From` IS NULL OR e.TimeInserted >= `From`)
+              AND (Until IS NULL OR e.TimeInserted <= Until)
+              AND (excluded = '' OR FIND_IN_SET(t.SystemType, excluded) = 0);
+    SELECT * FROM phr_filtered_entries ORDER BY TimeInserted DESC, IdEntry DESC;
+    SELECT f.IdEntryFile, f.IdPatientRecordEntry AS IDPatientRecordEntry, f.FileUrl,
+        f.FileDescription AS fileDescription, f.FileName, f.FileType, f.IsRead
+        FROM PatientRecordEntryFile f
+        WHERE f.IdPatientRecordEntry IN (SELECT x.IdEntry FROM phr_filtered_entries x)
+        ORDER BY f.IdEntryFile;
+    SELECT d.IdPatientRecordEntry, d.IdScheinDiagnosis FROM PatientRecordHasScheinDiagnosis d
+        WHERE d.IdPatientRecordEntry IN (SELECT x.IdEntry FROM phr_filtered_entries x)
+        ORDER BY d.IdPatientRecordEntry, d.IdScheinDiagnosis;
+    SELECT g.IdEntry, g.IdSchein, s.ScheinType
+        FROM (SELECT x.IdEntry, COALESCE(MIN(l.ScheinId), MIN(v.IdSchein)) AS IdSchein
+              FROM phr_filtered_entries x
+              LEFT JOIN Leistung l ON l.PatientRecordEntryId = x.IdEntry
+              LEFT JOIN EntryType t ON t.IdEntryType = x.IdEntryType AND t.SystemType = 754
+              LEFT JOIN ScheinDiagnosis sd ON t.IdEntryType IS NOT NULL AND sd.schein_diagnosis_id = x.IdEntryDetail
+              LEFT JOIN PatientVisit v ON v.IdPatientVisit = sd.patient_visit_id
+              GROUP BY x.IdEntry) g
+        JOIN Schein s ON s.ScheinId = g.IdSchein;
+    DROP TEMPORARY TABLE IF EXISTS phr_filtered_entries;
+END //
+
+-- A patient's saved prescriptions (MedicationDatabaseAccess.FindRezepteByPatientID,
+-- 103/src/Medication/MedicationDatabaseAccess.cs:64; the Medication service's
+-- FindPrescriptionsByPatientID): the patient's form instances of the prescription templates (the
+-- templates whose name or form class names a prescription, "Rezept", as 067's KV, BtM, private
+-- and green prescription controls), newest first.
+DROP PROCEDURE IF EXISTS sp_GetRezepteByPatientID //
+CREATE PROCEDURE sp_GetRezepteByPatientID(IN patientid BIGINT)
+BEGIN
+    SELECT i.FormInstanceID, i.CreationDate, i.ModificationDate, i.Description, t.Name AS TemplateName
+        FROM FormInstance i JOIN FormTemplate t ON t.FormTemplateID = i.FormTemplateID
+        WHERE i.PatientID = patientid
+          AND (t.Name LIKE '%Rezept%' OR COALESCE(t.ClassName, '') LIKE '%Rezept%')
+        ORDER BY i.CreationDate DESC, i.FormInstanceID DESC;
+END //
+
+-- Text modules (005's HausarztPlusService over 103/src/Text/DataAccessText.cs). Categories: saved
+-- (:507; no ID is a new one; the id comes back), one by id or a cost center's list by type and
+-- text part (:535, :628; with WithData then the categories' texts, chains and chain entries),
+-- deleted (:608; its texts and chains stay without a category). Lists leave deleted rows out.
+DROP PROCEDURE IF EXISTS TextCategory_SetValues //
+CREATE PROCEDURE TextCategory_SetValues(IN ID BIGINT, IN CostCenterId BIGINT, IN TextTypeId BIGINT,
+    IN Description VARCHAR(1000), IN Deleted BOOLEAN)
+BEGIN
+    IF COALESCE(ID, 0) > 0 THEN
+        UPDATE TextCategory c SET c.CostCenterId = CostCenterId, c.TextTypeId = COALESCE(TextTypeId, 0),
+            c.Description = Description, c.Deleted = COALESCE(Deleted, FALSE), c.Updated = NOW()
+            WHERE c.TextCategoryId = ID;
+        SELECT ID;
+    ELSE
+        INSERT INTO TextCategory (CostCenterId, TextTypeId, Description, Created, Deleted)
+            VALUES (CostCenterId, COALESCE(TextTypeId, 0), Description, NOW(), COALESCE(Deleted, FALSE));
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+DROP PROCEDURE IF EXISTS TextCategory_GetValues //
+CREATE PROCEDURE TextCategory_GetValues(IN CostCenterID BIGINT, IN TextCategoryId BIGINT,
+    IN SearchFor VARCHAR(255), IN TextTypeId BIGINT, IN WithData BOOLEAN)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS text_categories;
+    CREATE TEMPORARY TABLE text_categories (TextCategoryId BIGINT NOT NULL PRIMARY KEY);
+    INSERT INTO text_categories
+        SELECT c.TextCategoryId FROM TextCategory c
+            WHERE (COALESCE(TextCategoryId, 0) > 0 AND c.TextCategoryId = TextCategoryId)
+               OR (COALESCE(TextCategoryId, 0) <= 0 AND NOT c.Deleted
+                   AND (COALESCE(CostCenterID, 0) <= 0 OR c.CostCenterId = CostCenterID)
+                   AND (COALESCE(TextTypeId, 0) = 0 OR c.TextTypeId = TextTypeId)
+                   AND (COALESCE(SearchFor, '') = '' OR c.Description LIKE CONCAT('%', SearchFor, '%')));
+    SELECT c.TextCategoryId, c.CostCenterId AS CostCenterID, c.TextTypeId, c.Description, c.Created,
+        c.Updated, c.Deleted, COALESCE(cc.Name, '') AS CCName,
+        EXISTS (SELECT 1 FROM TextData d WHERE d.TextCategoryId = c.TextCategoryId AND NOT d.Deleted)
+            OR EXISTS (SELECT 1 FROM TextChain h WHERE h.TextCategoryId = c.TextCategoryId AND NOT h.Deleted) AS Used
+        FROM TextCategory c JOIN text_categories k ON k.TextCategoryId = c.TextCategoryId
+        LEFT JOIN SecCostCenter cc ON cc.PartyID = c.CostCenterId
+        ORDER BY c.Description, c.TextCategoryId;
+    IF COALESCE(WithData, FALSE) THEN
+        SELECT d.TextDataId, d.CostCenterId, d.TextTypeId, d.TextRegionId, d.Short, d.Description, d.Data,
+            d.Created, d.Updated, d.Deleted, COALESCE(cc.Name, '') AS CCName, c.TextCategoryId,
+            c.Description AS TCDescription, c.Created AS TCCreated, c.Updated AS TCUpdated
+            FROM TextData d JOIN text_categories k ON k.TextCategoryId = d.TextCategoryId
+            JOIN TextCategory c ON c.TextCategoryId = d.TextCategoryId
+            LEFT JOIN SecCostCenter cc ON cc.PartyID = d.CostCenterId
+            WHERE NOT d.Deleted ORDER BY d.Short, d.TextDataId;
+        SELECT h.TextChainId, h.CostCenterId AS CostCenterID, h.TextTypeId, h.TextRegionId, h.Short,
+            h.Description, h.Created, h.Updated, h.Deleted, COALESCE(cc.Name, '') AS CCName, c.TextCategoryId,
+            c.Description AS TCDescription, c.Created AS TCCreated, c.Updated AS TCUpdated
+            FROM TextChain h JOIN text_categories k ON k.TextCategoryId = h.TextCategoryId
+            JOIN TextCategory c ON c.TextCategoryId = h.TextCategoryId
+            LEFT JOIN SecCostCenter cc ON cc.PartyID = h.CostCenterId
+            WHERE NOT h.Deleted ORDER BY h.Short, h.TextChainId;
+        SELECT e.TextChainEntryId, e.TextChainEntryTypeId, e.AdditionalText, e.OrderNumber, e.Created,
+            e.Updated, e.Deleted, e.TextDataId, d.Data AS TDData, d.Description AS TDDescription,
+            d.Short AS TDShort, h.TextChainId, h.Short AS TCShort, h.Description AS TCDescription,
+            h.Created AS TCCreated, h.Updated AS TCUpdated, COALESCE(cc.Name, '') AS CCName
+            FROM TextChainEntry e JOIN TextChain h ON h.TextChainId = e.TextChainId
+            JOIN text_categories k ON k.TextCategoryId = h.TextCategoryId
+            LEFT JOIN TextData d ON d.TextDataId = e.TextDataId
+            LEFT JOIN SecCostCenter cc ON cc.PartyID = h.CostCenterId
+            WHERE NOT e.Deleted AND NOT h.Deleted ORDER BY e.TextChainId, e.OrderNumber, e.TextChainEntryId;
+    END IF;
+    DROP TEMPORARY TABLE IF EXISTS text_categories;
+END //
+
+DROP PROCEDURE IF EXISTS TextCategory_Delete //
+CREATE PROCEDURE TextCategory_Delete(IN ID BIGINT)
+BEGIN
+    UPDATE TextData d SET d.TextCategoryId = NULL WHERE d.TextCategoryId = ID;
+    UPDATE TextChain h SET h.TextCategoryId = NULL WHERE h.TextCategoryId = ID;
+    DELETE c FROM TextCategory c WHERE c.TextCategoryId = ID;
+END //
+
+-- Texts: saved (:726; a missing category is NULL; the id comes back), their references to
+-- contacts and files added (:746, the owner's id as Id) and removed (:761), one with its
+-- references or a cost center's list by region (0: all regions), type, category and text part
+-- (exact: the short text) with the listed texts' references (:792, :853; the binary only with
+-- WithData), deleted with its references (:832).
+DROP PROCEDURE IF EXISTS TextData_SetValues //
+CREATE PROCEDURE TextData_SetValues(IN ID BIGINT, IN CostCenterId BIGINT, IN TextTypeId BIGINT,
+    IN TextRegionId BIGINT, IN TextCategoryId BIGINT, IN Short VARCHAR(255), IN Description VARCHAR(1000),
+    IN Data LONGTEXT, IN DataBin LONGBLOB, IN Deleted BOOLEAN)
+BEGIN
+    IF COALESCE(ID, 0) > 0 THEN
+        UPDATE TextData d SET d.CostCenterId = CostCenterId, d.TextTypeId = COALESCE(TextTypeId, 0),
+            d.TextRegionId = COALESCE(TextRegionId, 0), d.TextCategoryId = TextCategoryId, d.Short = Short,
+            d.Description = Description, d.Data = Data, d.DataBin = DataBin,
+            d.Deleted = COALESCE(Deleted, FALSE), d.Updated = NOW()
+            WHERE d.TextDataId = ID;
+        SELECT ID;
+    ELSE
+        INSERT INTO TextData (CostCenterId, TextTypeId, TextRegionId, TextCategoryId, Short, Description,
+            Data, DataBin, Created, Deleted)
+            VALUES (CostCenterId, COALESCE(TextTypeId, 0), COALESCE(TextRegionId, 0), TextCategoryId, Short,
+            Description, Data, DataBin, NOW(), COALESCE(Deleted, FALSE));
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+DROP PROCEDURE IF EXISTS DataReference_SetValues //
+CREATE PROCEDURE DataReference_SetValues(IN Id BIGINT, IN ReferenceId BIGINT, IN ReferenceType INT)
+BEGIN
+    INSERT IGNORE INTO DataReference (Id, ReferenceId, ReferenceType) VALUES (Id, ReferenceId, ReferenceType);
+END //
+
+DROP PROCEDURE IF EXISTS DataReference_Delete //
+CREATE PROCEDURE DataReference_Delete(IN Id BIGINT, IN ReferenceId BIGINT, IN ReferenceType INT)
+BEGIN
+    DELETE r FROM DataReference r WHERE r.Id = Id AND r.ReferenceId = ReferenceId AND r.ReferenceType = ReferenceType;
+END //
+
+DROP PROCEDURE IF EXISTS TextData_GetValues //
+CREATE PROCEDURE TextData_GetValues(IN CostCenterID BIGINT, IN TextDataId BIGINT, IN SearchFor VARCHAR(255),
+    IN Exact BOOLEAN, IN TextTypeId BIGINT, IN TextRegionId BIGINT, IN TextCategoryId BIGINT, IN WithData BOOLEAN)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS text_data;
+    CREATE TEMPORARY TABLE text_data (TextDataId BIGINT NOT NULL PRIMARY KEY);
+    INSERT INTO text_data
+        SELECT d.TextDataId FROM TextData d
+            WHERE (COALESCE(TextDataId, 0) > 0 AND d.TextDataId = TextDataId)
+               OR (COALESCE(TextDataId, 0) <= 0 AND NOT d.Deleted
+                   AND (COALESCE(CostCenterID, 0) <= 0 OR d.CostCenterId = CostCenterID)
+                   AND (COALESCE(TextTypeId, 0) = 0 OR d.TextTypeId = TextTypeId)
+                   AND (COALESCE(TextRegionId, 0) = 0 OR d.TextRegionId = TextRegionId)
+                   AND (COALESCE(TextCategoryId, 0) <= 0 OR d.TextCategoryId = TextCategoryId)
+                   AND (COALESCE(SearchFor, '') = ''
+                        OR (COALESCE(Exact, FALSE) AND d.Short = SearchFor)
+                        OR (NOT COALESCE(Exact, FALSE) AND (d.Short LIKE CONCAT('%', SearchFor, '%')
+                            OR d.Description LIKE CONCAT('%', SearchFor, '%')))));
+    SELECT d.TextDataId, d.CostCenterId, d.TextTypeId, d.TextRegionId, d.Short, d.Description, d.Data,
+        IF(COALESCE(TextDataId, 0) > 0 OR COALESCE(WithData, FALSE), d.DataBin, NULL) AS DataBin,
+        d.Created, d.Updated, d.Deleted, COALESCE(cc.Name, '') AS CCName, c.TextCategoryId,
+        c.Description AS TCDescription, c.Created AS TCCreated, c.Updated AS TCUpdated
+        FROM TextData d JOIN text_data k ON k.TextDataId = d.TextDataId
+        LEFT JOIN TextCategory c ON c.TextCategoryId = d.TextCategoryId
+        LEFT JOIN SecCostCenter cc ON cc.PartyID = d.CostCenterId
+        ORDER BY d.Short, d.TextDataId;
+    SELECT r.Id, r.ReferenceId, r.ReferenceType FROM DataReference r JOIN text_data k ON k.TextDataId = r.Id
+        ORDER BY r.Id, r.ReferenceType, r.ReferenceId;
+    DROP TEMPORARY TABLE IF EXISTS text_data;
+END //
+
+DROP PROCEDURE IF EXISTS TextData_Delete //
+CREATE PROCEDURE TextData_Delete(IN TextDataID BIGINT)
+BEGIN
+    DELETE r FROM DataReference r WHERE r.Id = TextDataID;
+    DELETE d FROM TextData d WHERE d.TextDataId = TextDataID;
+END //
+
+-- Patient writings (letters, attestations; 005 PatientWritingToDB saves the record entry beside
+-- it): saved (:891; the id comes back; Updated is the caller's stamp, by which 005 sees another
+-- client's change), one with its references (:952, also a deleted one), deleted (:1016: marked
+-- deleted, as 005 tells a client that saves a writing another client deleted).
+DROP PROCEDURE IF EXISTS PatientWriting_SetValues //
+CREATE PROCEDURE PatientWriting_SetValues(IN ID BIGINT, IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN PatientId BIGINT, IN TextTypeId INT, IN TextCategoryId BIGINT, IN Description VARCHAR(1000),
+    IN Data LONGTEXT, IN DataBin LONGBLOB, IN Printed DATETIME, IN Updated DATETIME, IN Deleted BOOLEAN)
+BEGIN
+    IF COALESCE(ID, 0) > 0 THEN
+        UPDATE PatientWriting w SET w.CostCenterId = CostCenterId, w.CareProviderId = CareProviderId,
+            w.PatientId = PatientId, w.TextTypeId = COALESCE(TextTypeId, 0),
+            w.TextCategoryId = NULLIF(TextCategoryId, 0), w.Description = Description, w.Data = Data,
+            w.DataBin = DataBin, w.Printed = Printed, w.Updated = COALESCE(Updated, NOW()),
+            w.Deleted = COALESCE(Deleted, FALSE)
+            WHERE w.PatientWritingId = ID;
+        SELECT ID;
+    ELSE
+        INSERT INTO PatientWriting (CostCenterId, CareProviderId, PatientId, TextTypeId, TextCategoryId,
+            Description, Data, DataBin, Created, Updated, Printed, Deleted)
+            VALUES (CostCenterId, CareProviderId, PatientId, COALESCE(TextTypeId, 0), NULLIF(TextCategoryId, 0),
+            Description, Data, DataBin, NOW(), Updated, Printed, COALESCE(Deleted, FALSE));
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+DROP PROCEDURE IF EXISTS PatientWriting_GetValues //
+CREATE PROCEDURE PatientWriting_GetValues(IN PatientWritingId BIGINT)
+BEGIN
+    SELECT w.PatientWritingId, w.CostCenterId, w.CareProviderId, w.PatientId, w.TextTypeId, w.Description,
+        w.Data, w.DataBin, w.Created, w.Updated, w.Printed, w.Deleted, COALESCE(cc.Name, '') AS CCName,
+        c.TextCategoryId, c.Description AS TCDescription, c.Created AS TCCreated, c.Updated AS TCUpdated
+        FROM PatientWriting w LEFT JOIN TextCategory c ON c.TextCategoryId = w.TextCategoryId
+        LEFT JOIN SecCostCenter cc ON cc.PartyID = w.CostCenterId
+        WHERE w.PatientWritingId = PatientWritingId;
+    SELECT r.Id, r.ReferenceId, r.ReferenceType FROM DataReference r
+        WHERE r.Id = PatientWritingId ORDER BY r.ReferenceType, r.ReferenceId;
+END //
+
+DROP PROCEDURE IF EXISTS PatientWriting_Delete //
+CREATE PROCEDURE PatientWriting_Delete(IN PatientWritingId BIGINT)
+BEGIN
+    UPDATE PatientWriting w SET w.Deleted = TRUE WHERE w.PatientWritingId = PatientWritingId;
+END //
+
+-- Text chains: saved (:1034; the id comes back; 103 saves the entries after it), one by id or a
+-- cost center's list by region (0: all), type and text part, with their entries when asked
+-- (:1079, :1144), deleted with their entries (:1126). Their entries: saved (:1209; a new entry
+-- without an order number goes last), one by id or the entries of a cost center's chains by chain
+-- and text part (:1237, :1284), deleted (:1266). An entry's row carries its text (TD*) and its
+-- chain (TC*).
+DROP PROCEDURE IF EXISTS TextChain_SetValues //
+CREATE PROCEDURE TextChain_SetValues(IN ID BIGINT, IN CostCenterId BIGINT, IN TextTypeId BIGINT,
+    IN TextRegionId BIGINT, IN TextCategoryId BIGINT, IN Short VARCHAR(255), IN Description VARCHAR(1000),
+    IN Deleted BOOLEAN)
+BEGIN
+    IF COALESCE(ID, 0) > 0 THEN
+        UPDATE TextChain h SET h.CostCenterId = CostCenterId, h.TextTypeId = COALESCE(TextTypeId, 0),
+            h.TextRegionId = COALESCE(TextRegionId, 0), h.TextCategoryId = NULLIF(TextCategoryId, 0),
+            h.Short = Short, h.Description = Description, h.Deleted = COALESCE(Deleted, FALSE), h.Updated = NOW()
+            WHERE h.TextChainId = ID;
+        SELECT ID;
+    ELSE
+        INSERT INTO TextChain (CostCenterId, TextTypeId, TextRegionId, TextCategoryId, Short, Description,
+            Created, Deleted)
+            VALUES (CostCenterId, COALESCE(TextTypeId, 0), COALESCE(TextRegionId, 0), NULLIF(TextCategoryId, 0),
+            Short, Description, NOW(), COALESCE(Deleted, FALSE));
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+DROP PROCEDURE IF EXISTS TextChain_GetValues //
+CREATE PROCEDURE TextChain_GetValues(IN CostCenterID BIGINT, IN ID BIGINT, IN SearchFor VARCHAR(255),
+    IN TextTypeId BIGINT, IN TextRegionId BIGINT, IN WithEntries BOOLEAN)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS text_chains;
+    CREATE TEMPORARY TABLE text_chains (TextChainId BIGINT NOT NULL PRIMARY KEY);
+    INSERT INTO text_chains
+        SELECT h.TextChainId FROM TextChain h
+            WHERE (COALESCE(ID, 0) > 0 AND h.TextChainId = ID)
+               OR (COALESCE(ID, 0) <= 0 AND NOT h.Deleted
+                   AND (COALESCE(CostCenterID, 0) <= 0 OR h.CostCenterId = CostCenterID)
+                   AND (COALESCE(TextTypeId, 0) = 0 OR h.TextTypeId = TextTypeId)
+                   AND (COALESCE(TextRegionId, 0) = 0 OR h.TextRegionId = TextRegionId)
+                   AND (COALESCE(SearchFor, '') = '' OR h.Short LIKE CONCAT('%', SearchFor, '%')
+                        OR h.Description LIKE CONCAT('%', SearchFor, '%')));
+    SELECT h.TextChainId, h.CostCenterId AS CostCenterID, h.TextTypeId, h.TextRegionId, h.Short,
+        h.Description, h.Created, h.Updated, h.Deleted, COALESCE(cc.Name, '') AS CCName, c.TextCategoryId,
+        c.Description AS TCDescription, c.Created AS TCCreated, c.Updated AS TCUpdated
+        FROM TextChain h JOIN text_chains k ON k.TextChainId = h.TextChainId
+        LEFT JOIN TextCategory c ON c.TextCategoryId = h.TextCategoryId
+        LEFT JOIN SecCostCenter cc ON cc.PartyID = h.CostCenterId
+        ORDER BY h.Short, h.TextChainId;
+    IF COALESCE(WithEntries, FALSE) THEN
+        SELECT e.TextChainEntryId, e.TextChainEntryTypeId, e.AdditionalText, e.OrderNumber, e.Created,
+            e.Updated, e.Deleted, e.TextDataId, d.Data AS TDData, d.Description AS TDDescription,
+            d.Short AS TDShort, h.TextChainId, h.Short AS TCShort, h.Description AS TCDescription,
+            h.Created AS TCCreated, h.Updated AS TCUpdated, COALESCE(cc.Name, '') AS CCName
+            FROM TextChainEntry e JOIN text_chains k ON k.TextChainId = e.TextChainId
+            JOIN TextChain h ON h.TextChainId = e.TextChainId
+            LEFT JOIN TextData d ON d.TextDataId = e.TextDataId
+            LEFT JOIN SecCostCenter cc ON cc.PartyID = h.CostCenterId
+            WHERE NOT e.Deleted ORDER BY e.TextChainId, e.OrderNumber, e.TextChainEntryId;
+    END IF;
+    DROP TEMPORARY TABLE IF EXISTS text_chains;
+END //
+
+DROP PROCEDURE IF EXISTS TextChain_Delete //
+CREATE PROCEDURE TextChain_Delete(IN ID BIGINT)
+BEGIN
+    DELETE e FROM TextChainEntry e WHERE e.TextChainId = ID;
+    DELETE h FROM TextChain h WHERE h.TextChainId = ID;
+END //
+
+DROP PROCEDURE IF EXISTS TextChainEntry_SetValues //
+CREATE PROCEDURE TextChainEntry_SetValues(IN ID BIGINT, IN TextChainId BIGINT, IN TextChainEntryTypeId BIGINT,
+    IN TextDataId BIGINT, IN AdditionalText LONGTEXT, IN OrderNumber INT, IN Deleted BOOLEAN)
+BEGIN
+    IF COALESCE(ID, 0) > 0 THEN
+        UPDATE TextChainEntry e SET e.TextChainId = TextChainId,
+            e.TextChainEntryTypeId = COALESCE(TextChainEntryTypeId, 0), e.TextDataId = TextDataId,
+            e.AdditionalText = AdditionalText, e.OrderNumber = COALESCE(OrderNumber, e.OrderNumber),
+            e.Deleted = COALESCE(Deleted, FALSE), e.Updated = NOW()
+            WHERE e.TextChainEntryId = ID;
+        SELECT ID;
+    ELSE
+        INSERT INTO TextChainEntry (TextChainId, TextChainEntryTypeId, TextDataId, AdditionalText, OrderNumber,
+            Created, Deleted)
+            SELECT TextChainId, COALESCE(TextChainEntryTypeId, 0), TextDataId, AdditionalText,
+                COALESCE(OrderNumber, (SELECT COALESCE(MAX(x.OrderNumber), 0) + 1 FROM TextChainEntry x
+                    WHERE x.TextChainId = TextChainId)), NOW(), COALESCE(Deleted, FALSE);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+DROP PROCEDURE IF EXISTS TextChainEntry_GetValues //
+CREATE PROCEDURE TextChainEntry_GetValues(IN CostCenterID BIGINT, IN ID BIGINT, IN TextChainId BIGINT,
+    IN SearchFor VARCHAR(255))
+BEGIN
+    SELECT e.TextChainEntryId, e.TextChainEntryTypeId, e.AdditionalText, e.OrderNumber, e.Created,
+        e.Updated, e.Deleted, e.TextDataId, d.Data AS TDData, d.Description AS TDDescription,
+        d.Short AS TDShort, h.TextChainId, h.Short AS TCShort, h.Description AS TCDescription,
+        h.Created AS TCCreated, h.Updated AS TCUpdated, COALESCE(cc.Name, '') AS CCName
+        FROM TextChainEntry e JOIN TextChain h ON h.TextChainId = e.TextChainId
+        LEFT JOIN TextData d ON d.TextDataId = e.TextDataId
+        LEFT JOIN SecCostCenter cc ON cc.PartyID = h.CostCenterId
+        WHERE (COALESCE(ID, 0) > 0 AND e.TextChainEntryId = ID)
+           OR (COALESCE(ID, 0) <= 0 AND NOT e.Deleted
+               AND (COALESCE(CostCenterID, 0) <= 0 OR h.CostCenterId = CostCenterID)
+               AND (COALESCE(TextChainId, 0) <= 0 OR e.TextChainId = TextChainId)
+               AND (COALESCE(SearchFor, '') = '' OR e.AdditionalText LIKE CONCAT('%', SearchFor, '%')
+                    OR d.Short LIKE CONCAT('%', SearchFor, '%') OR d.Description LIKE CONCAT('%', SearchFor, '%')))
+        ORDER BY e.TextChainId, e.OrderNumber, e.TextChainEntryId;
+END //
+
+DROP PROCEDURE IF EXISTS TextChainEntry_Delete //
+CREATE PROCEDURE TextChainEntry_Delete(IN TextChainEntryID BIGINT)
+BEGIN
+    DELETE e FROM TextChainEntry e WHERE e.TextChainEntryId = TextChainEntryID;
+END //
+
+DELIMITER ;

@@ -3279,3 +3279,130 @@ CREATE TABLE IF NOT EXISTS Remedies (
     PRIMARY KEY (DataType, ValidFrom)
 );
 
+
+-- Issue 38: the patient record's filters, entry files and GDT devices, the text modules and
+-- patient writings (103 Phr/FilterDataAccess.cs, GdtDeviceDataAccess.cs, Text/DataAccessText.cs).
+-- The entry types of a filter (sp_InsertFilterHasEntryTypes; the links are rewritten on each save).
+CREATE TABLE IF NOT EXISTS FilterHasEntryTypes (
+    IdFilter BIGINT NOT NULL,
+    IdEntryType BIGINT NOT NULL,
+    PRIMARY KEY (IdFilter, IdEntryType)
+);
+
+-- A GDT device's settings: the columns GdtDeviceDataAccess sends and reads.
+CREATE TABLE IF NOT EXISTS GdtDevice (
+    IdGdtDevice BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    DeviceName VARCHAR(255) NULL,
+    DeviceShort VARCHAR(50) NULL,
+    GdtCommunicationType SMALLINT NOT NULL DEFAULT 0,
+    GdtDeviceType SMALLINT NOT NULL DEFAULT 0,
+    GdtOutputType SMALLINT NOT NULL DEFAULT 0,
+    FilePath VARCHAR(1000) NULL,
+    GdtId VARCHAR(50) NULL,
+    IsToDeleteFileFirst BOOLEAN NOT NULL DEFAULT FALSE,
+    Evlerio2Device VARCHAR(50) NULL,
+    Device2Evlerio VARCHAR(50) NULL,
+    FileExtension VARCHAR(50) NULL,
+    ProgramCall VARCHAR(1000) NULL,
+    StartParams VARCHAR(1000) NULL,
+    WorkingDirectory VARCHAR(1000) NULL,
+    StyleSheet VARCHAR(1000) NULL,
+    ExaminationType VARCHAR(255) NULL,
+    Comment TEXT NULL,
+    IsReturning BOOLEAN NOT NULL DEFAULT FALSE,
+    IsPatientContext BOOLEAN NOT NULL DEFAULT FALSE,
+    Encoding VARCHAR(50) NULL,
+    IconName VARCHAR(255) NULL,
+    EntryType VARCHAR(255) NULL,
+    ConformsToStandard BOOLEAN NOT NULL DEFAULT FALSE,
+    DoNotExportMailAndPhone BOOLEAN NOT NULL DEFAULT FALSE,
+    ExportFullInsuranceData BOOLEAN NOT NULL DEFAULT FALSE,
+    FileCounter INT NOT NULL DEFAULT 0,
+    FileNameIn VARCHAR(255) NULL,
+    FileNameOut VARCHAR(255) NULL,
+    ExtensionIn VARCHAR(50) NULL,
+    ExtensionOut VARCHAR(50) NULL
+);
+
+-- Text modules of a cost center: categories, texts (with their references), text chains and
+-- their entries; and the patient writings (letters, attestations), whose record entry's detail
+-- id is the writing's id. TextTypeId is 029's TextType, TextRegionId its TextRegion.
+CREATE TABLE IF NOT EXISTS TextCategory (
+    TextCategoryId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CostCenterId BIGINT NOT NULL,
+    TextTypeId BIGINT NOT NULL DEFAULT 0,
+    Description VARCHAR(1000) NULL,
+    Created DATETIME NOT NULL,
+    Updated DATETIME NULL,
+    Deleted BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (CostCenterId)
+);
+
+CREATE TABLE IF NOT EXISTS TextData (
+    TextDataId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CostCenterId BIGINT NOT NULL,
+    TextTypeId BIGINT NOT NULL DEFAULT 0,
+    TextRegionId BIGINT NOT NULL DEFAULT 0,
+    TextCategoryId BIGINT NULL,
+    Short VARCHAR(255) NULL,
+    Description VARCHAR(1000) NULL,
+    Data LONGTEXT NULL,
+    DataBin LONGBLOB NULL,
+    Created DATETIME NOT NULL,
+    Updated DATETIME NULL,
+    Deleted BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (CostCenterId),
+    KEY (TextCategoryId)
+);
+
+-- A reference of a text or a patient writing (Id: its owner's id) to a contact, file or entry.
+CREATE TABLE IF NOT EXISTS DataReference (
+    Id BIGINT NOT NULL,
+    ReferenceId BIGINT NOT NULL,
+    ReferenceType INT NOT NULL,
+    PRIMARY KEY (Id, ReferenceType, ReferenceId)
+);
+
+CREATE TABLE IF NOT EXISTS PatientWriting (
+    PatientWritingId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CostCenterId BIGINT NOT NULL,
+    CareProviderId BIGINT NULL,
+    PatientId BIGINT NOT NULL,
+    TextTypeId INT NOT NULL DEFAULT 0,
+    TextCategoryId BIGINT NULL,
+    Description VARCHAR(1000) NULL,
+    Data LONGTEXT NULL,
+    DataBin LONGBLOB NULL,
+    Created DATETIME NOT NULL,
+    Updated DATETIME NULL,
+    Printed DATETIME NULL,
+    Deleted BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (PatientId)
+);
+
+CREATE TABLE IF NOT EXISTS TextChain (
+    TextChainId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CostCenterId BIGINT NOT NULL,
+    TextTypeId BIGINT NOT NULL DEFAULT 0,
+    TextRegionId BIGINT NOT NULL DEFAULT 0,
+    TextCategoryId BIGINT NULL,
+    Short VARCHAR(255) NULL,
+    Description VARCHAR(1000) NULL,
+    Created DATETIME NOT NULL,
+    Updated DATETIME NULL,
+    Deleted BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (CostCenterId)
+);
+
+CREATE TABLE IF NOT EXISTS TextChainEntry (
+    TextChainEntryId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    TextChainId BIGINT NOT NULL,
+    TextChainEntryTypeId BIGINT NOT NULL DEFAULT 0,
+    TextDataId BIGINT NULL,
+    AdditionalText LONGTEXT NULL,
+    OrderNumber INT NOT NULL DEFAULT 0,
+    Created DATETIME NOT NULL,
+    Updated DATETIME NULL,
+    Deleted BOOLEAN NOT NULL DEFAULT FALSE,
+    KEY (TextChainId)
+);

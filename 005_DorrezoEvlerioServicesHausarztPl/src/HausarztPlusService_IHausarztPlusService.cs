@@ -248,12 +248,12 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 		/// Löschen von Patientenschreiben und dem PHR-Eintrag
 		/// </summary>
 		/// <param name="patientWritingId"></param>
-		public void PatientWritingAndPhrDelete(long patientWritingId, SystemEntryType systemEntryType)
+		public void PatientWritingAndPhrDelete(long patientWritingId, SystemEntryType set)
 		{
 			using (DbContext dbc = new DbContext())
 			{
 				Dorrezo.Evlerio.Dal.Phr.PatientRecordEntryDataAccess daPh = new Dorrezo.Evlerio.Dal.Phr.PatientRecordEntryDataAccess(dbc);
-				PatientRecordEntry ehrEntry = daPh.GetPatientRecordEntryByIdEntryDetail(patientWritingId, systemEntryType);
+				PatientRecordEntry ehrEntry = daPh.GetPatientRecordEntryByIdEntryDetail(patientWritingId, set);
 				if (ehrEntry != null)
 				{
 					// The record entry is removed before the writing itself, while the lookup by

@@ -52,6 +52,31 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        /// <summary>A patient's saved prescriptions: the form instances of the prescription templates, not other forms.</summary>
+        [Fact]
+        public void APatientsPrescriptionsAreItsFormsOfPrescriptionTemplates()
+        {
+            long patient = 800000000 + new Random().Next(1, 99999999);
+            string template = "KVRezept " + patient, other = "Attest " + patient;
+            RoundRobinServiceTests.Run("INSERT INTO FormTemplate (Name) VALUES ('" + template + "'), ('" + other + "');"
+                + "INSERT INTO FormInstance (FormTemplateID, PatientID, Description, CreationDate) SELECT t.FormTemplateID, " + patient + ", CONCAT(t.Name, ' ', n.n), NOW()"
+                + " FROM FormTemplate t JOIN (SELECT 1 AS n UNION ALL SELECT 2) n WHERE t.Name IN ('" + template + "', '" + other + "')");
+            try
+            {
+                using (MedicationServiceProxy proxy = _Host.Address(new MedicationServiceProxy(), "Medication"))
+                {
+                    var prescriptions = proxy.FindPrescriptionsByPatientID(patient).Dictionary.Values;
+                    Assert.Equal(new[] { template + " 1", template + " 2" }, prescriptions.Select(p => p.FormularInstanceDescription).OrderBy(d => d));
+                    Assert.All(prescriptions, p => Assert.Equal(template, p.FormularTemplateName));
+                    Assert.Empty(proxy.FindPrescriptionsByPatientID(patient + 1).Dictionary);
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE FROM FormInstance WHERE PatientID = " + patient + "; DELETE FROM FormTemplate WHERE Name IN ('" + template + "', '" + other + "')");
+            }
+        }
+
         [Fact]
         public void MissingArgumentsComeBackAsFaults()
         {

@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Web.Services.Protocols;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Phr;
 using Dorrezo.Evlerio.Tests.Security;
 using Xunit;
@@ -70,6 +73,132 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             {
                 SoapException refused = Assert.Throws<SoapException>(() => proxy.GetPatientRecordEntryById(0));
                 Assert.Equal("ArgumentException", refused.Code.Name);
+            }
+        }
+
+        /// <summary>
+        /// The record's filter menu: a patient's filter with its entry types and one for all
+        /// patients are listed for the patient, a change rewrites the types, a deletion removes it.
+        /// </summary>
+        [Fact]
+        public void EntryFiltersAreSavedListedChangedAndDeleted()
+        {
+            long patientId = 900000000 + new Random().Next(1000000);
+            using (PhrServiceProxy proxy = _Host.Address(new PhrServiceProxy(), "Phr"))
+            {
+                EntryType[] types = new[] { "TF1", "TF2" }.Select(t => proxy.GetEntryTypeById(proxy.SaveEntryType(new EntryType(-1, t, "Filtertyp " + t, null, Color.Blue, true,
+                    SystemEntryType.FreeText, false, BooleanOrUnknown.Unknown, true, 0)))).ToArray();
+                EntryFilter own = new EntryFilter("Eigener " + patientId, false, FilterGroupBy.NONE, FilterOrderBy.NONE, null, 3, AccountingMode.All, types.ToDictionary(t => t.IdEntryType));
+                own.IdPatient = patientId;
+                long ownId = proxy.SaveEntryFilter(own);
+                long allId = proxy.SaveEntryFilter(new EntryFilter("Alle " + patientId, true, FilterGroupBy.NONE, FilterOrderBy.NONE, null, 0, AccountingMode.All, null));
+                try
+                {
+                    var filters = proxy.GetAllFiltersByPatient(patientId).Dictionary;
+                    Assert.Equal(types.Select(t => t.IdEntryType).OrderBy(i => i), filters[ownId].EntryTypes.Keys.OrderBy(i => i));
+                    Assert.Equal(new object[] { patientId, 3 }, new object[] { filters[ownId].IdPatient, filters[ownId].LastXMonth });
+                    Assert.True(filters[allId].IsForAllPatients);
+                    Assert.False(proxy.GetAllFiltersByPatient(patientId + 1).Dictionary.ContainsKey(ownId));
+
+                    EntryFilter changed = filters[ownId];
+                    changed.FilterName = "Geändert " + patientId;
+                    changed.EntryTypes.Remove(types[0].IdEntryType);
+                    proxy.SaveEntryFilter(changed);
+                    EntryFilter read = proxy.GetAllFiltersByPatient(patientId).Dictionary[ownId];
+                    Assert.Equal("Geändert " + patientId, read.FilterName);
+                    Assert.Equal(new[] { types[1].IdEntryType }, read.EntryTypes.Keys);
+                }
+                finally
+                {
+                    proxy.DeleteEntryFilter(ownId);
+                    proxy.DeleteEntryFilter(allId);
+                    foreach (EntryType type in types)
+                        proxy.DeleteEntryType(type.IdEntryType);
+                }
+                Assert.Empty(proxy.GetAllFiltersByPatient(patientId).Dictionary.Keys.Where(k => k == ownId || k == allId));
+                SoapException refused = Assert.Throws<SoapException>(() => proxy.DeleteEntryFilter(-1));
+                Assert.Equal("ArgumentNullException", refused.Code.Name);
+            }
+        }
+
+        /// <summary>
+        /// The record's attachments: an entry saved with two files, which are listed with the entry,
+        /// read one by one, found among the patient's files, marked read, and one deleted; the
+        /// record's grid (FilterAllEntries) shows the entries with their files.
+        /// </summary>
+        [Fact]
+        public void EntryFilesAreSavedReadMarkedAndDeletedAndTheRecordListsThem()
+        {
+            long patientId = 900000000 + new Random().Next(1000000);
+            using (PhrServiceProxy proxy = _Host.Address(new PhrServiceProxy(), "Phr"))
+            {
+                long typeId = proxy.SaveEntryType(new EntryType(-1, "TSF", "Testanhang", null, Color.Blue, true,
+                    SystemEntryType.FreeText, false, BooleanOrUnknown.Unknown, true, 0));
+                EntryType type = proxy.GetEntryTypeById(typeId);
+                PatientRecordEntry entry = NewEntry(patientId, type, "Befund mit Anhang");
+                entry.EntryFiles.Add(-1, new EntryFile("", "Befund", new byte[] { 1, 2, 3 }, "befund.pdf", true));
+                entry.EntryFiles.Add(-2, new EntryFile("", "Brief", new byte[] { 4, 5 }, "brief.pdf", true));
+                PatientRecordEntry saved = proxy.SaveSimpleTextEntryDetail(entry);
+                PatientRecordEntry other = proxy.SaveSimpleTextEntryDetail(NewEntry(patientId, type, "Ohne Anhang"));
+                try
+                {
+                    var files = proxy.GetEntryFilesByEntryID(saved.IdEntry, false, true).Dictionary.Values.OrderBy(f => f.IdEntryFile).ToArray();
+                    Assert.Equal(new[] { "befund.pdf", "brief.pdf" }, files.Select(f => f.FileName));
+                    Assert.Equal(new byte[] { 4, 5 }, proxy.GetEntryFileById(files[1].IdEntryFile).File);
+                    Assert.Equal(new[] { "Befund", "Brief" }, proxy.GetEntryFilesByPatient(patientId, new EntryFileRequest { Until = DateTime.Now }).Select(f => f.FileDescription).OrderBy(d => d));
+
+                    proxy.SetEntryFileRead(files[0].IdEntryFile, true);
+                    Assert.True(proxy.GetEntryFileById(files[0].IdEntryFile).IsRead);
+
+                    DataSet record = proxy.FilterAllEntries(new PatientRecordEntryRequest { PatientId = patientId });
+                    Assert.Equal(new[] { "Befund mit Anhang", "Ohne Anhang" }, record.Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["DetailTextLong"]).OrderBy(t => t));
+                    Assert.Equal(1, record.Tables[0].Rows.Find(saved.IdEntry)["HasAttachments"]);
+                    Assert.Equal(2, record.Tables[1].Rows.Count);
+                    Assert.Equal(0, proxy.FilterAllEntries(new PatientRecordEntryRequest { PatientId = patientId, ExcludeTypes = new List<SystemEntryType> { SystemEntryType.FreeText } }).Tables[0].Rows.Count);
+
+                    files[1].IsDeleted = true;
+                    proxy.SaveEntryFile(files[1]);
+                    Assert.Equal(new[] { files[0].IdEntryFile }, proxy.GetEntryFilesByEntryID(saved.IdEntry, false, false).Dictionary.Keys);
+                    SoapException refused = Assert.Throws<SoapException>(() => proxy.SetEntryFileRead(-1, true));
+                    Assert.Equal("ArgumentException", refused.Code.Name);
+                }
+                finally
+                {
+                    proxy.DeleteEntry(saved.IdEntry);
+                    proxy.DeleteEntry(other.IdEntry);
+                    proxy.DeleteEntryType(typeId);
+                }
+            }
+        }
+
+        /// <summary>The GDT device settings: two devices saved and listed, one changed, both deleted.</summary>
+        [Fact]
+        public void GdtDevicesAreSavedListedChangedAndDeleted()
+        {
+            string name = "Test-EKG " + new Random().Next(1000000);
+            using (PhrServiceProxy proxy = _Host.Address(new PhrServiceProxy(), "Phr"))
+            {
+                long ekg = proxy.SaveGdtDevice(new GdtDevice { DeviceName = name, GdtId = "EKG1", FilePath = "/tmp/gdt", DeviceShort = "EKG", FileCounter = 4 });
+                long lufu = proxy.SaveGdtDevice(new GdtDevice { DeviceName = name + " Lufu", GdtId = "LUFU", IsReturning = true });
+                try
+                {
+                    var all = proxy.GetAllGdtDevices().Dictionary;
+                    Assert.Equal(new object[] { name, "EKG1", "/tmp/gdt", "EKG", 4 }, new object[] { all[ekg].DeviceName, all[ekg].GdtId, all[ekg].FilePath, all[ekg].DeviceShort, all[ekg].FileCounter });
+                    Assert.True(all[lufu].IsReturning);
+
+                    GdtDevice changed = proxy.GetGdtDeviceById(ekg);
+                    changed.GdtId = "EKG2";
+                    Assert.Equal(ekg, proxy.SaveGdtDevice(changed));
+                    Assert.Equal("EKG2", proxy.GetGdtDeviceById(ekg).GdtId);
+                }
+                finally
+                {
+                    proxy.DeleteGdtDevice(ekg);
+                    proxy.DeleteGdtDevice(lufu);
+                }
+                Assert.False(proxy.GetAllGdtDevices().Dictionary.ContainsKey(ekg));
+                SoapException refused = Assert.Throws<SoapException>(() => proxy.DeleteGdtDevice(-1));
+                Assert.Equal("ArgumentOutOfRangeException", refused.Code.Name);
             }
         }
 

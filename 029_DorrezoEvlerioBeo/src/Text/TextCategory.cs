@@ -6,7 +6,11 @@ namespace Dorrezo.Evlerio.Beo.Text
     [Serializable]
     public partial class TextCategory
     {
-        /// <summary>Adds a text chain of the category and makes the category its own.</summary>
+        /// <summary>
+        /// Adds a text chain of the category. A chain without a category gets one of this category's
+        /// id, not the category itself (its chains would refer back to it, which the web services'
+        /// XML cannot write); so does a text (AddTextData).
+        /// </summary>
         public void AddTextChain(TextChain chain)
         {
             if (chain == null)
@@ -14,9 +18,10 @@ namespace Dorrezo.Evlerio.Beo.Text
             if (TextChainEntries == null)
                 TextChainEntries = new List<TextChain>();
             TextChainEntries.Add(chain);
-            chain.TextCategory = this;
+            if (chain.TextCategory == null)
+                chain.TextCategory = new TextCategory { TextCategoryId = TextCategoryId };
         }
-        /// <summary>Adds a text of the category and makes the category its own.</summary>
+        /// <summary>Adds a text of the category.</summary>
         public void AddTextData(TextData text)
         {
             if (text == null)
@@ -24,7 +29,8 @@ namespace Dorrezo.Evlerio.Beo.Text
             if (TextDataEntries == null)
                 TextDataEntries = new List<TextData>();
             TextDataEntries.Add(text);
-            text.TextCategory = this;
+            if (text.TextCategory == null)
+                text.TextCategory = new TextCategory { TextCategoryId = TextCategoryId };
         }
         /// <summary>A deep copy of the category with its texts and chains.</summary>
         public TextCategory Clone() { return Dorrezo.Evlerio.Beo.Common.ContainerTools.CloneObjectBin<TextCategory>(this); }

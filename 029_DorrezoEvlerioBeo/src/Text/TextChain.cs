@@ -6,7 +6,11 @@ namespace Dorrezo.Evlerio.Beo.Text
     [Serializable]
     public partial class TextChain
     {
-        /// <summary>Adds an entry to the chain and makes the chain its own.</summary>
+        /// <summary>
+        /// Adds an entry to the chain. An entry without a chain gets one of this chain's id, not the
+        /// chain itself: the chain's entries would refer back to it, which the web services' XML
+        /// cannot write (100's editors give their entries a clone for that reason).
+        /// </summary>
         public void AddChainEntry(TextChainEntry entry)
         {
             if (entry == null)
@@ -14,7 +18,8 @@ namespace Dorrezo.Evlerio.Beo.Text
             if (TextChainEntries == null)
                 TextChainEntries = new List<TextChainEntry>();
             TextChainEntries.Add(entry);
-            entry.TextChain = this;
+            if (entry.TextChain == null)
+                entry.TextChain = new TextChain { TextChainId = TextChainId };
         }
         /// <summary>A deep copy of the chain with its entries.</summary>
         public TextChain Clone() { return Dorrezo.Evlerio.Beo.Common.ContainerTools.CloneObjectBin<TextChain>(this); }

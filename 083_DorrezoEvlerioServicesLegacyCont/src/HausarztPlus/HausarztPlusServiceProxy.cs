@@ -822,7 +822,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus {
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/p4m/TextChainFromDB", RequestNamespace="http://services.example/p4m", ResponseNamespace="http://services.example/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public Dorrezo.Evlerio.Beo.Text.TextChain TextChainFromDB(long textChainId, bool withEntries) {
-            object[] results = this.Invoke("TextChain", new object[] {
+            object[] results = this.Invoke("TextChainFromDB", new object[] {
                         textChainId,
                         withEntries});
             return ((Dorrezo.Evlerio.Beo.Text.TextChain)(results[0]));
@@ -850,7 +850,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus {
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://services.example/p4m/TextChainEntryFromDB", RequestNamespace="http://services.example/p4m", ResponseNamespace="http://services.example/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public Dorrezo.Evlerio.Beo.Text.TextChainEntry TextChainEntryFromDB(long textChainEntryId) {
-            object[] results = this.Invoke("TextChainEntry", new object[] {
+            object[] results = this.Invoke("TextChainEntryFromDB", new object[] {
                         textChainEntryId});
             return ((Dorrezo.Evlerio.Beo.Text.TextChainEntry)(results[0]));
         }

@@ -2332,6 +2332,8 @@ namespace Dorrezo.Evlerio.Dal.Phr
                     break;
                 case SystemEntryType.PatientWriting:
                 case SystemEntryType.NonPatientWriting:
+                case SystemEntryType.Attestation: // the types 029's PatientWriting saves its entry under
+                case SystemEntryType.PhysicianLetter:
                     ret = new Dal.Text.DataAccessText(_Context).PatientWritingFromDB(detailId);
                     break;
                 case SystemEntryType.PatientEasyForm:
