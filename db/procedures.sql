@@ -8914,7 +8914,8 @@ END //
 -- The record's entries as its grid shows them (FilterAllEntries, :646): the entries of the
 -- patient (or of the patients of name "Name, First name" or number when no patient is given) at
 -- the cost center when given, of the accounting mode when one restricts (0, 6 and -1 do not),
--- of the user when given, in the last LastXMonth months when given and between From and Until,
+-- private entries only of their user (UserId: the client's user), in the last LastXMonth months
+-- when given and between From and Until,
 -- without the system types of ExcludedTypes (an int array as XML); with their entry type, care
 -- provider and cost center; the grid's own columns are filled by 103 or the client ('week' and
 -- 'HasAttachments' here by 103). Then their files (Table1), attached diagnoses (Table2) and the
@@ -8959,7 +8960,7 @@ BEGIN
                           AND (lastName <> '' OR COALESCE(PatientNumber, '') <> '')) END)
               AND (COALESCE(CostCenterId, 0) <= 0 OR e.CostCenterId = CostCenterId)
               AND (COALESCE(AccountingMode, 0) IN (-1, 0, 6) OR e.AbrechnungsArt = AccountingMode)
-              AND (COALESCE(UserId, 0) <= 0 OR e.IdUserInserted = UserId)
+              AND (NOT e.IsPrivateEntry OR e.IdUserInserted = UserId)
               AND (COALESCE(LastXMonth, 0) <= 0 OR e.TimeInserted >= NOW() - INTERVAL LastXMonth MONTH)
               AND (`From` IS NULL OR e.TimeInserted >= `From`)
               AND (Until IS NULL OR e.TimeInserted <= Until)

@@ -171,6 +171,30 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        /// <summary>A Schein's visits: asked for by day, a visit is added where the day has none, and read by its id.</summary>
+        [Fact]
+        public void AVisitIsAddedForADayWithoutOneAndReadById()
+        {
+            long schein = -(900000000 + new Random().Next(1000000));
+            using (PhrServiceProxy proxy = _Host.Address(new PhrServiceProxy(), "Phr"))
+            {
+                try
+                {
+                    PatientVisit monday = proxy.GetPatientVisitByDate(schein, new DateTime(2026, 12, 7, 9, 0, 0)).Single();
+                    PatientVisit tuesday = proxy.GetPatientVisitByDate(schein, new DateTime(2026, 12, 8, 9, 0, 0)).Single();
+                    Assert.NotEqual(monday.IdPatientVisit, tuesday.IdPatientVisit);
+                    Assert.Equal(monday.IdPatientVisit, proxy.GetPatientVisitByDate(schein, new DateTime(2026, 12, 7, 17, 0, 0)).Single().IdPatientVisit);
+                    PatientVisit read = proxy.GetPatientVisitById(tuesday.IdPatientVisit);
+                    Assert.Equal(new object[] { schein, new DateTime(2026, 12, 8, 9, 0, 0) }, new object[] { read.ScheinId, read.VisitStarts });
+                    Assert.Null(proxy.GetPatientVisitById(-1));
+                }
+                finally
+                {
+                    RoundRobinServiceTests.Run("DELETE FROM PatientVisit WHERE IdSchein = " + schein);
+                }
+            }
+        }
+
         /// <summary>The GDT device settings: two devices saved and listed, one changed, both deleted.</summary>
         [Fact]
         public void GdtDevicesAreSavedListedChangedAndDeleted()

@@ -173,10 +173,11 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
             return ServiceCall.Read(db => new PatientVisitDataAccess(db).GetPatientVisitById(patientVisitId));
         }
 
+        /// <summary>The Schein's visits of the day; one is added where none began (in a transaction, as 103 demands).</summary>
         [WebMethod]
         public PatientVisit[] GetPatientVisitByDate(long scheinId, DateTime dateVisit)
         {
-            return ServiceCall.Read(db => new PatientVisitDataAccess(db).GetPatientVisitByDate(scheinId, dateVisit).ToArray());
+            return ServiceCall.Run(db => new PatientVisitDataAccess(db).GetPatientVisitByDate(scheinId, dateVisit).ToArray());
         }
 
         [WebMethod]
