@@ -5016,18 +5016,13 @@ BEGIN
 END //
 
 -- A documentation with its participation (the programme's part is read by its own procedure);
--- no export rows are kept yet, so the second result (the exports) is empty.
+-- the second result holds its exports (094 DmpDataAccess.cs:638).
 CREATE PROCEDURE HA_GetDmpDocumentation(IN DmpDocumentationId BIGINT, IN IncludeExportDetails BOOLEAN)
 BEGIN
-    SELECT d.*, p.PatientId, p.IdentifyingName, p.RevisionValidFrom, p.DmpFallNummer, p.DmpFallNummerFixed
-        FROM DmpDocumentation d JOIN DmpPatientParticipation p ON p.DmpPatientParticipationId = d.DmpPatientParticipationId
-        WHERE d.DmpDocumentationId = DmpDocumentationId;
-END //
-
--- The osteoporosis part of a documentation.
-CREATE PROCEDURE HA_GetDmpDocumentationOst(IN DmpDocumentationId BIGINT)
-BEGIN
-    SELECT o.* FROM DmpDocumentationOst o WHERE o.DmpDocumentationId = DmpDocumentationId;
+    SELECT r.* FROM DmpDocumentationRow r WHERE r.DmpDocumentationId = DmpDocumentationId;
+    SELECT e.DmpDocumentationId, e.OrganizationIK, e.Originator, e.KV, e.KbvIdentifierDmp, e.KTGruppe,
+        e.ExportedDate, e.UserId FROM DmpDocumentationExport e
+        WHERE e.DmpDocumentationId = DmpDocumentationId ORDER BY e.ExportedDate;
 END //
 
 DELIMITER ;
@@ -8661,6 +8656,1550 @@ BEGIN
             VALUES (KVKID, TimestampVSDUpdate, StatusVSDUpdate, ErrorCodeVSDUpdate, ChecksumVSDUpdate);
         SELECT CAST(LAST_INSERT_ID() AS SIGNED);
     END IF;
+END //
+
+DELIMITER ;
+
+-- =======================================================================================
+-- issue 39: the other DMP programmes and the DMP service's lists, exports, contracts and
+-- receiving offices (094's DmpService through DmpDataAccess). Each programme's part as the
+-- osteoporosis part above: created and saved with the general findings (DMP_SetDocumentationGeneral),
+-- read with them.
+-- =======================================================================================
+DELIMITER //
+
+-- The general findings of a documentation (the indications' create and update procedures).
+CREATE PROCEDURE DMP_SetDocumentationGeneral(IN DmpDocumentationId BIGINT,
+    IN BodyHeight DECIMAL(6,2), IN Weight INT, IN BloodPressureSystolic INT,
+    IN BloodPressureDiastolic INT, IN IsSmoker BOOLEAN, IN SecondaryDisorderNotSpecified BOOLEAN,
+    IN SecondaryDisorderArterialHypertension BOOLEAN,
+    IN SecondaryDisorderLipometabolicDisorder BOOLEAN,
+    IN SecondaryDisorderDiabetesMellitus BOOLEAN, IN SecondaryDisorderKhk BOOLEAN,
+    IN SecondaryDisorderAvk BOOLEAN, IN SecondaryDisorderStroke BOOLEAN,
+    IN SecondaryDisorderChronCardiacInsufficiency BOOLEAN,
+    IN SecondaryDisorderAsthmaBronchiale BOOLEAN, IN SecondaryDisorderCopd BOOLEAN,
+    IN SerumCreatinineMol INT, IN SerumCreatinineMg DECIMAL(6,2),
+    IN SerumCreatinineNotSpecified BOOLEAN, IN InformationNonSmoking BOOLEAN,
+    IN InformationNutritionalAdvice BOOLEAN, IN InformationWorkout BOOLEAN)
+BEGIN
+    UPDATE DmpDocumentation d SET
+        d.BodyHeight = BodyHeight, d.Weight = Weight,
+        d.BloodPressureSystolic = BloodPressureSystolic,
+        d.BloodPressureDiastolic = BloodPressureDiastolic, d.IsSmoker = IsSmoker,
+        d.SecondaryDisorderNotSpecified = SecondaryDisorderNotSpecified,
+        d.SecondaryDisorderArterialHypertension = SecondaryDisorderArterialHypertension,
+        d.SecondaryDisorderLipometabolicDisorder = SecondaryDisorderLipometabolicDisorder,
+        d.SecondaryDisorderDiabetesMellitus = SecondaryDisorderDiabetesMellitus,
+        d.SecondaryDisorderKhk = SecondaryDisorderKhk,
+        d.SecondaryDisorderAvk = SecondaryDisorderAvk,
+        d.SecondaryDisorderStroke = SecondaryDisorderStroke,
+        d.SecondaryDisorderChronCardiacInsufficiency = SecondaryDisorderChronCardiacInsufficiency,
+        d.SecondaryDisorderAsthmaBronchiale = SecondaryDisorderAsthmaBronchiale,
+        d.SecondaryDisorderCopd = SecondaryDisorderCopd, d.SerumCreatinineMol = SerumCreatinineMol,
+        d.SerumCreatinineMg = SerumCreatinineMg,
+        d.SerumCreatinineNotSpecified = SerumCreatinineNotSpecified,
+        d.InformationNonSmoking = InformationNonSmoking,
+        d.InformationNutritionalAdvice = InformationNutritionalAdvice,
+        d.InformationWorkout = InformationWorkout
+        WHERE d.DmpDocumentationId = DmpDocumentationId;
+END //
+
+-- The osteoporosis part of a saved documentation and its general findings (094 DmpDataAccess.cs:1268).
+CREATE PROCEDURE HA_UpdateDmpDocumentationOst(
+    IN DmpDocumentationId BIGINT, IN BodyHeight DECIMAL(6,2), IN Weight INT,
+    IN BloodPressureSystolic INT, IN BloodPressureDiastolic INT, IN IsSmoker BOOLEAN,
+    IN SecondaryDisorderNotSpecified BOOLEAN, IN SecondaryDisorderArterialHypertension BOOLEAN,
+    IN SecondaryDisorderLipometabolicDisorder BOOLEAN,
+    IN SecondaryDisorderDiabetesMellitus BOOLEAN, IN SecondaryDisorderKhk BOOLEAN,
+    IN SecondaryDisorderAvk BOOLEAN, IN SecondaryDisorderStroke BOOLEAN,
+    IN SecondaryDisorderChronCardiacInsufficiency BOOLEAN,
+    IN SecondaryDisorderAsthmaBronchiale BOOLEAN, IN SecondaryDisorderCopd BOOLEAN,
+    IN SerumCreatinineMol INT, IN SerumCreatinineMg DECIMAL(6,2),
+    IN SerumCreatinineNotSpecified BOOLEAN, IN InformationNonSmoking BOOLEAN,
+    IN InformationNutritionalAdvice BOOLEAN, IN InformationWorkout BOOLEAN,
+    IN FractureLast12Months BOOLEAN, IN NewFractureSinceLastDocumentation BOOLEAN,
+    IN FractureProximalFemur BOOLEAN, IN FractureSingularVertebral BOOLEAN,
+    IN FractureMultipleVertebral BOOLEAN, IN FracturePelvis BOOLEAN, IN FractureHumerus BOOLEAN,
+    IN FractureRadius BOOLEAN, IN FractureOther BOOLEAN, IN FallsLast6Months INT,
+    IN FallsSinceLastDocumentation INT, IN IncreasedFallRiskAge70 BOOLEAN,
+    IN FallProphylaxisRecommended BOOLEAN, IN RegularPhysicalTraining INT,
+    IN CurrentOstMedication INT, IN OstMedicationDuration INT,
+    IN TrainingPerceivedBeforeDMP BOOLEAN, IN TrainingAdvised BOOLEAN, IN TrainingPerceived INT)
+BEGIN
+    CALL DMP_SetDocumentationGeneral(DmpDocumentationId,
+        BodyHeight, Weight, BloodPressureSystolic, BloodPressureDiastolic, IsSmoker,
+        SecondaryDisorderNotSpecified, SecondaryDisorderArterialHypertension,
+        SecondaryDisorderLipometabolicDisorder, SecondaryDisorderDiabetesMellitus,
+        SecondaryDisorderKhk, SecondaryDisorderAvk, SecondaryDisorderStroke,
+        SecondaryDisorderChronCardiacInsufficiency, SecondaryDisorderAsthmaBronchiale,
+        SecondaryDisorderCopd, SerumCreatinineMol, SerumCreatinineMg, SerumCreatinineNotSpecified,
+        InformationNonSmoking, InformationNutritionalAdvice, InformationWorkout);
+    REPLACE INTO DmpDocumentationOst (
+        DmpDocumentationId, FractureLast12Months, NewFractureSinceLastDocumentation,
+        FractureProximalFemur, FractureSingularVertebral, FractureMultipleVertebral,
+        FracturePelvis, FractureHumerus, FractureRadius, FractureOther, FallsLast6Months,
+        FallsSinceLastDocumentation, IncreasedFallRiskAge70, FallProphylaxisRecommended,
+        RegularPhysicalTraining, CurrentOstMedication, OstMedicationDuration,
+        TrainingPerceivedBeforeDMP, TrainingAdvised, TrainingPerceived)
+        VALUES (
+        DmpDocumentationId, FractureLast12Months, NewFractureSinceLastDocumentation,
+        FractureProximalFemur, FractureSingularVertebral, FractureMultipleVertebral,
+        FracturePelvis, FractureHumerus, FractureRadius, FractureOther, FallsLast6Months,
+        FallsSinceLastDocumentation, IncreasedFallRiskAge70, FallProphylaxisRecommended,
+        RegularPhysicalTraining, CurrentOstMedication, OstMedicationDuration,
+        TrainingPerceivedBeforeDMP, TrainingAdvised, TrainingPerceived);
+END //
+
+-- The osteoporosis part of a documentation with its general findings (094 DmpDataAccess.cs:1314).
+CREATE PROCEDURE HA_GetDmpDocumentationOst(IN DmpDocumentationId BIGINT)
+BEGIN
+    SELECT x.*,
+        d.BodyHeight, d.Weight, d.BloodPressureSystolic, d.BloodPressureDiastolic, d.IsSmoker,
+        d.SecondaryDisorderNotSpecified, d.SecondaryDisorderArterialHypertension,
+        d.SecondaryDisorderLipometabolicDisorder, d.SecondaryDisorderDiabetesMellitus,
+        d.SecondaryDisorderKhk, d.SecondaryDisorderAvk, d.SecondaryDisorderStroke,
+        d.SecondaryDisorderChronCardiacInsufficiency, d.SecondaryDisorderAsthmaBronchiale,
+        d.SecondaryDisorderCopd, d.SerumCreatinineMol, d.SerumCreatinineMg,
+        d.SerumCreatinineNotSpecified, d.InformationNonSmoking, d.InformationNutritionalAdvice,
+        d.InformationWorkout
+        FROM DmpDocumentationOst x JOIN DmpDocumentation d ON d.DmpDocumentationId = x.DmpDocumentationId
+        WHERE x.DmpDocumentationId = DmpDocumentationId;
+END //
+
+-- The diabetes (types 1 and 2) part of a new documentation and its general findings (094 DmpDataAccess.cs:1424).
+CREATE PROCEDURE HA_CreateDmpDocumentationDiabetes(
+    IN DmpDocumentationId BIGINT, IN BodyHeight DECIMAL(6,2), IN Weight INT,
+    IN BloodPressureSystolic INT, IN BloodPressureDiastolic INT, IN IsSmoker BOOLEAN,
+    IN SecondaryDisorderNotSpecified BOOLEAN, IN SecondaryDisorderArterialHypertension BOOLEAN,
+    IN SecondaryDisorderLipometabolicDisorder BOOLEAN,
+    IN SecondaryDisorderDiabetesMellitus BOOLEAN, IN SecondaryDisorderKhk BOOLEAN,
+    IN SecondaryDisorderAvk BOOLEAN, IN SecondaryDisorderStroke BOOLEAN,
+    IN SecondaryDisorderChronCardiacInsufficiency BOOLEAN,
+    IN SecondaryDisorderAsthmaBronchiale BOOLEAN, IN SecondaryDisorderCopd BOOLEAN,
+    IN SerumCreatinineMol INT, IN SerumCreatinineMg DECIMAL(6,2),
+    IN SerumCreatinineNotSpecified BOOLEAN, IN InformationNonSmoking BOOLEAN,
+    IN InformationNutritionalAdvice BOOLEAN, IN InformationWorkout BOOLEAN,
+    IN HbA1cValue DECIMAL(12,4), IN HbA1cValueMol DECIMAL(12,4), IN eGFRKOF DECIMAL(12,4),
+    IN eGFRNichtBestimmt BOOLEAN, IN PathUrinAlbuminExpulsion INT, IN AffectedFoot INT,
+    IN FootStatus INT, IN PulseStatus INT, IN Esthesiometry INT, IN WagnerStage INT,
+    IN ArmstrongClassification INT, IN Injektionsstellen INT,
+    IN LongTermConsequenceDiabeticNephropathy BOOLEAN,
+    IN LongTermConsequenceDiabeticNeuropathy BOOLEAN,
+    IN LongTermConsequenceDiabeticRetinopathy BOOLEAN,
+    IN RelevantOccurenceNoMentionedOccurrences BOOLEAN, IN RelevantOccurenceBlindness BOOLEAN,
+    IN RelevantOccurenceAmputation BOOLEAN, IN RelevantOccurenceNephriticSubstituteTherapy BOOLEAN,
+    IN RelevantOccurenceHeartAttack BOOLEAN, IN RelevantOccurenceStroke BOOLEAN,
+    IN HypoglycemiaSinceLastDocumentation INT,
+    IN ClinicalTreatmentsHbA1cSinceLastDocumentation INT,
+    IN ClinicalTreatmentsSinceLastDocumentation INT, IN InsulinTreatment BOOLEAN,
+    IN OtherOralAntiDiabeticMedication BOOLEAN, IN OtherAntihypertensiveMedication BOOLEAN,
+    IN GlibenclamidPrescribed BOOLEAN, IN GlibenclamidContraIndication BOOLEAN,
+    IN MetforminPrescribed BOOLEAN, IN MetforminContraIndication BOOLEAN,
+    IN PlateletAggregationInhibitorPrescribed BOOLEAN,
+    IN PlateletAggregationInhibitorContraIndication BOOLEAN,
+    IN PlateletAggregationInhibitorCoagulation BOOLEAN, IN BetaBlockerPrescribed BOOLEAN,
+    IN BetaBlockerContraIndication BOOLEAN, IN AceInhibitorPrescribed BOOLEAN,
+    IN AceInhibitorContraIndication BOOLEAN, IN AceInhibitorAT1 BOOLEAN,
+    IN HmgCoaReductaseInhibitorPrescribed BOOLEAN,
+    IN HmgCoaReductaseInhibitorContraIndication BOOLEAN, IN ThiaziddiuretikaPrescribed BOOLEAN,
+    IN ThiaziddiuretikaContraIndication BOOLEAN, IN TrainingAdvisedDiabeticTraining BOOLEAN,
+    IN TrainingAdvisedHypertensionTraining BOOLEAN, IN TrainingAdvisedNone BOOLEAN,
+    IN TrainingStatusDiabeticTraining INT, IN TrainingStatusHypertensionTraining INT,
+    IN TargetAgreementHbA1c INT, IN HbA1cZielwert BOOLEAN, IN RetinalAnalysisPerformed BOOLEAN,
+    IN RetinalAnalysisInitiated BOOLEAN, IN DiabeticReferalNone BOOLEAN,
+    IN DiabeticReferalFootSyndrome BOOLEAN, IN DiabeticReferalSpecialist BOOLEAN,
+    IN DiabeticReferalOther BOOLEAN, IN FootTreatmentYesNo BOOLEAN,
+    IN FootTreatmentInitiated BOOLEAN, IN DiabeticConfinementYesNo BOOLEAN,
+    IN DiabeticConfinementInitiated BOOLEAN, IN DiabetesType INT, IN AdditionalRiskForUlcus INT,
+    IN UlcusRiscFootDeformity BOOLEAN, IN UlcusRiscHyperKeratosisWithBleeding BOOLEAN,
+    IN UlcusRiscPriorUlcus BOOLEAN, IN UlcusRiscPriorAmputation BOOLEAN, IN Ulcus INT,
+    IN WoundInfection INT, IN FootInspectionInterval INT, IN TrainingPriorToDMP INT,
+    IN SGLT2InhibitorPrescribed BOOLEAN, IN SGLT2InhibitorContraIndication BOOLEAN,
+    IN GLP1RezeptoragonistPrescribed BOOLEAN, IN GLP1RezeptoragonistContraIndication BOOLEAN)
+BEGIN
+    CALL DMP_SetDocumentationGeneral(DmpDocumentationId,
+        BodyHeight, Weight, BloodPressureSystolic, BloodPressureDiastolic, IsSmoker,
+        SecondaryDisorderNotSpecified, SecondaryDisorderArterialHypertension,
+        SecondaryDisorderLipometabolicDisorder, SecondaryDisorderDiabetesMellitus,
+        SecondaryDisorderKhk, SecondaryDisorderAvk, SecondaryDisorderStroke,
+        SecondaryDisorderChronCardiacInsufficiency, SecondaryDisorderAsthmaBronchiale,
+        SecondaryDisorderCopd, SerumCreatinineMol, SerumCreatinineMg, SerumCreatinineNotSpecified,
+        InformationNonSmoking, InformationNutritionalAdvice, InformationWorkout);
+    INSERT INTO DmpDocumentationDiabetes (
+        DmpDocumentationId, HbA1cValue, HbA1cValueMol, eGFRKOF, eGFRNichtBestimmt,
+        PathUrinAlbuminExpulsion, AffectedFoot, FootStatus, PulseStatus, Esthesiometry,
+        WagnerStage, ArmstrongClassification, Injektionsstellen,
+        LongTermConsequenceDiabeticNephropathy, LongTermConsequenceDiabeticNeuropathy,
+        LongTermConsequenceDiabeticRetinopathy, RelevantOccurenceNoMentionedOccurrences,
+        RelevantOccurenceBlindness, RelevantOccurenceAmputation,
+        RelevantOccurenceNephriticSubstituteTherapy, RelevantOccurenceHeartAttack,
+        RelevantOccurenceStroke, HypoglycemiaSinceLastDocumentation,
+        ClinicalTreatmentsHbA1cSinceLastDocumentation, ClinicalTreatmentsSinceLastDocumentation,
+        InsulinTreatment, OtherOralAntiDiabeticMedication, OtherAntihypertensiveMedication,
+        GlibenclamidPrescribed, GlibenclamidContraIndication, MetforminPrescribed,
+        MetforminContraIndication, PlateletAggregationInhibitorPrescribed,
+        PlateletAggregationInhibitorContraIndication, PlateletAggregationInhibitorCoagulation,
+        BetaBlockerPrescribed, BetaBlockerContraIndication, AceInhibitorPrescribed,
+        AceInhibitorContraIndication, AceInhibitorAT1, HmgCoaReductaseInhibitorPrescribed,
+        HmgCoaReductaseInhibitorContraIndication, ThiaziddiuretikaPrescribed,
+        ThiaziddiuretikaContraIndication, TrainingAdvisedDiabeticTraining,
+        TrainingAdvisedHypertensionTraining, TrainingAdvisedNone, TrainingStatusDiabeticTraining,
+        TrainingStatusHypertensionTraining, TargetAgreementHbA1c, HbA1cZielwert,
+        RetinalAnalysisPerformed, RetinalAnalysisInitiated, DiabeticReferalNone,
+        DiabeticReferalFootSyndrome, DiabeticReferalSpecialist, DiabeticReferalOther,
+        FootTreatmentYesNo, FootTreatmentInitiated, DiabeticConfinementYesNo,
+        DiabeticConfinementInitiated, DiabetesType, AdditionalRiskForUlcus, UlcusRiscFootDeformity,
+        UlcusRiscHyperKeratosisWithBleeding, UlcusRiscPriorUlcus, UlcusRiscPriorAmputation, Ulcus,
+        WoundInfection, FootInspectionInterval, TrainingPriorToDMP, SGLT2InhibitorPrescribed,
+        SGLT2InhibitorContraIndication, GLP1RezeptoragonistPrescribed,
+        GLP1RezeptoragonistContraIndication)
+        VALUES (
+        DmpDocumentationId, HbA1cValue, HbA1cValueMol, eGFRKOF, eGFRNichtBestimmt,
+        PathUrinAlbuminExpulsion, AffectedFoot, FootStatus, PulseStatus, Esthesiometry,
+        WagnerStage, ArmstrongClassification, Injektionsstellen,
+        LongTermConsequenceDiabeticNephropathy, LongTermConsequenceDiabeticNeuropathy,
+        LongTermConsequenceDiabeticRetinopathy, RelevantOccurenceNoMentionedOccurrences,
+        RelevantOccurenceBlindness, RelevantOccurenceAmputation,
+        RelevantOccurenceNephriticSubstituteTherapy, RelevantOccurenceHeartAttack,
+        RelevantOccurenceStroke, HypoglycemiaSinceLastDocumentation,
+        ClinicalTreatmentsHbA1cSinceLastDocumentation, ClinicalTreatmentsSinceLastDocumentation,
+        InsulinTreatment, OtherOralAntiDiabeticMedication, OtherAntihypertensiveMedication,
+        GlibenclamidPrescribed, GlibenclamidContraIndication, MetforminPrescribed,
+        MetforminContraIndication, PlateletAggregationInhibitorPrescribed,
+        PlateletAggregationInhibitorContraIndication, PlateletAggregationInhibitorCoagulation,
+        BetaBlockerPrescribed, BetaBlockerContraIndication, AceInhibitorPrescribed,
+        AceInhibitorContraIndication, AceInhibitorAT1, HmgCoaReductaseInhibitorPrescribed,
+        HmgCoaReductaseInhibitorContraIndication, ThiaziddiuretikaPrescribed,
+        ThiaziddiuretikaContraIndication, TrainingAdvisedDiabeticTraining,
+        TrainingAdvisedHypertensionTraining, TrainingAdvisedNone, TrainingStatusDiabeticTraining,
+        TrainingStatusHypertensionTraining, TargetAgreementHbA1c, HbA1cZielwert,
+        RetinalAnalysisPerformed, RetinalAnalysisInitiated, DiabeticReferalNone,
+        DiabeticReferalFootSyndrome, DiabeticReferalSpecialist, DiabeticReferalOther,
+        FootTreatmentYesNo, FootTreatmentInitiated, DiabeticConfinementYesNo,
+        DiabeticConfinementInitiated, DiabetesType, AdditionalRiskForUlcus, UlcusRiscFootDeformity,
+        UlcusRiscHyperKeratosisWithBleeding, UlcusRiscPriorUlcus, UlcusRiscPriorAmputation, Ulcus,
+        WoundInfection, FootInspectionInterval, TrainingPriorToDMP, SGLT2InhibitorPrescribed,
+        SGLT2InhibitorContraIndication, GLP1RezeptoragonistPrescribed,
+        GLP1RezeptoragonistContraIndication);
+END //
+
+-- The diabetes (types 1 and 2) part of a saved documentation and its general findings (094 DmpDataAccess.cs:1442).
+CREATE PROCEDURE HA_UpdateDmpDocumentationDiabetes(
+    IN DmpDocumentationId BIGINT, IN BodyHeight DECIMAL(6,2), IN Weight INT,
+    IN BloodPressureSystolic INT, IN BloodPressureDiastolic INT, IN IsSmoker BOOLEAN,
+    IN SecondaryDisorderNotSpecified BOOLEAN, IN SecondaryDisorderArterialHypertension BOOLEAN,
+    IN SecondaryDisorderLipometabolicDisorder BOOLEAN,
+    IN SecondaryDisorderDiabetesMellitus BOOLEAN, IN SecondaryDisorderKhk BOOLEAN,
+    IN SecondaryDisorderAvk BOOLEAN, IN SecondaryDisorderStroke BOOLEAN,
+    IN SecondaryDisorderChronCardiacInsufficiency BOOLEAN,
+    IN SecondaryDisorderAsthmaBronchiale BOOLEAN, IN SecondaryDisorderCopd BOOLEAN,
+    IN SerumCreatinineMol INT, IN SerumCreatinineMg DECIMAL(6,2),
+    IN SerumCreatinineNotSpecified BOOLEAN, IN InformationNonSmoking BOOLEAN,
+    IN InformationNutritionalAdvice BOOLEAN, IN InformationWorkout BOOLEAN,
+    IN HbA1cValue DECIMAL(12,4), IN HbA1cValueMol DECIMAL(12,4), IN eGFRKOF DECIMAL(12,4),
+    IN eGFRNichtBestimmt BOOLEAN, IN PathUrinAlbuminExpulsion INT, IN AffectedFoot INT,
+    IN FootStatus INT, IN PulseStatus INT, IN Esthesiometry INT, IN WagnerStage INT,
+    IN ArmstrongClassification INT, IN Injektionsstellen INT,
+    IN LongTermConsequenceDiabeticNephropathy BOOLEAN,
+    IN LongTermConsequenceDiabeticNeuropathy BOOLEAN,
+    IN LongTermConsequenceDiabeticRetinopathy BOOLEAN,
+    IN RelevantOccurenceNoMentionedOccurrences BOOLEAN, IN RelevantOccurenceBlindness BOOLEAN,
+    IN RelevantOccurenceAmputation BOOLEAN, IN RelevantOccurenceNephriticSubstituteTherapy BOOLEAN,
+    IN RelevantOccurenceHeartAttack BOOLEAN, IN RelevantOccurenceStroke BOOLEAN,
+    IN HypoglycemiaSinceLastDocumentation INT,
+    IN ClinicalTreatmentsHbA1cSinceLastDocumentation INT,
+    IN ClinicalTreatmentsSinceLastDocumentation INT, IN InsulinTreatment BOOLEAN,
+    IN OtherOralAntiDiabeticMedication BOOLEAN, IN OtherAntihypertensiveMedication BOOLEAN,
+    IN GlibenclamidPrescribed BOOLEAN, IN GlibenclamidContraIndication BOOLEAN,
+    IN MetforminPrescribed BOOLEAN, IN MetforminContraIndication BOOLEAN,
+    IN PlateletAggregationInhibitorPrescribed BOOLEAN,
+    IN PlateletAggregationInhibitorContraIndication BOOLEAN,
+    IN PlateletAggregationInhibitorCoagulation BOOLEAN, IN BetaBlockerPrescribed BOOLEAN,
+    IN BetaBlockerContraIndication BOOLEAN, IN AceInhibitorPrescribed BOOLEAN,
+    IN AceInhibitorContraIndication BOOLEAN, IN AceInhibitorAT1 BOOLEAN,
+    IN HmgCoaReductaseInhibitorPrescribed BOOLEAN,
+    IN HmgCoaReductaseInhibitorContraIndication BOOLEAN, IN ThiaziddiuretikaPrescribed BOOLEAN,
+    IN ThiaziddiuretikaContraIndication BOOLEAN, IN TrainingAdvisedDiabeticTraining BOOLEAN,
+    IN TrainingAdvisedHypertensionTraining BOOLEAN, IN TrainingAdvisedNone BOOLEAN,
+    IN TrainingStatusDiabeticTraining INT, IN TrainingStatusHypertensionTraining INT,
+    IN TargetAgreementHbA1c INT, IN HbA1cZielwert BOOLEAN, IN RetinalAnalysisPerformed BOOLEAN,
+    IN RetinalAnalysisInitiated BOOLEAN, IN DiabeticReferalNone BOOLEAN,
+    IN DiabeticReferalFootSyndrome BOOLEAN, IN DiabeticReferalSpecialist BOOLEAN,
+    IN DiabeticReferalOther BOOLEAN, IN FootTreatmentYesNo BOOLEAN,
+    IN FootTreatmentInitiated BOOLEAN, IN DiabeticConfinementYesNo BOOLEAN,
+    IN DiabeticConfinementInitiated BOOLEAN, IN DiabetesType INT, IN AdditionalRiskForUlcus INT,
+    IN UlcusRiscFootDeformity BOOLEAN, IN UlcusRiscHyperKeratosisWithBleeding BOOLEAN,
+    IN UlcusRiscPriorUlcus BOOLEAN, IN UlcusRiscPriorAmputation BOOLEAN, IN Ulcus INT,
+    IN WoundInfection INT, IN FootInspectionInterval INT, IN TrainingPriorToDMP INT,
+    IN SGLT2InhibitorPrescribed BOOLEAN, IN SGLT2InhibitorContraIndication BOOLEAN,
+    IN GLP1RezeptoragonistPrescribed BOOLEAN, IN GLP1RezeptoragonistContraIndication BOOLEAN)
+BEGIN
+    CALL DMP_SetDocumentationGeneral(DmpDocumentationId,
+        BodyHeight, Weight, BloodPressureSystolic, BloodPressureDiastolic, IsSmoker,
+        SecondaryDisorderNotSpecified, SecondaryDisorderArterialHypertension,
+        SecondaryDisorderLipometabolicDisorder, SecondaryDisorderDiabetesMellitus,
+        SecondaryDisorderKhk, SecondaryDisorderAvk, SecondaryDisorderStroke,
+        SecondaryDisorderChronCardiacInsufficiency, SecondaryDisorderAsthmaBronchiale,
+        SecondaryDisorderCopd, SerumCreatinineMol, SerumCreatinineMg, SerumCreatinineNotSpecified,
+        InformationNonSmoking, InformationNutritionalAdvice, InformationWorkout);
+    REPLACE INTO DmpDocumentationDiabetes (
+        DmpDocumentationId, HbA1cValue, HbA1cValueMol, eGFRKOF, eGFRNichtBestimmt,
+        PathUrinAlbuminExpulsion, AffectedFoot, FootStatus, PulseStatus, Esthesiometry,
+        WagnerStage, ArmstrongClassification, Injektionsstellen,
+        LongTermConsequenceDiabeticNephropathy, LongTermConsequenceDiabeticNeuropathy,
+        LongTermConsequenceDiabeticRetinopathy, RelevantOccurenceNoMentionedOccurrences,
+        RelevantOccurenceBlindness, RelevantOccurenceAmputation,
+        RelevantOccurenceNephriticSubstituteTherapy, RelevantOccurenceHeartAttack,
+        RelevantOccurenceStroke, HypoglycemiaSinceLastDocumentation,
+        ClinicalTreatmentsHbA1cSinceLastDocumentation, ClinicalTreatmentsSinceLastDocumentation,
+        InsulinTreatment, OtherOralAntiDiabeticMedication, OtherAntihypertensiveMedication,
+        GlibenclamidPrescribed, GlibenclamidContraIndication, MetforminPrescribed,
+        MetforminContraIndication, PlateletAggregationInhibitorPrescribed,
+        PlateletAggregationInhibitorContraIndication, PlateletAggregationInhibitorCoagulation,
+        BetaBlockerPrescribed, BetaBlockerContraIndication, AceInhibitorPrescribed,
+        AceInhibitorContraIndication, AceInhibitorAT1, HmgCoaReductaseInhibitorPrescribed,
+        HmgCoaReductaseInhibitorContraIndication, ThiaziddiuretikaPrescribed,
+        ThiaziddiuretikaContraIndication, TrainingAdvisedDiabeticTraining,
+        TrainingAdvisedHypertensionTraining, TrainingAdvisedNone, TrainingStatusDiabeticTraining,
+        TrainingStatusHypertensionTraining, TargetAgreementHbA1c, HbA1cZielwert,
+        RetinalAnalysisPerformed, RetinalAnalysisInitiated, DiabeticReferalNone,
+        DiabeticReferalFootSyndrome, DiabeticReferalSpecialist, DiabeticReferalOther,
+        FootTreatmentYesNo, FootTreatmentInitiated, DiabeticConfinementYesNo,
+        DiabeticConfinementInitiated, DiabetesType, AdditionalRiskForUlcus, UlcusRiscFootDeformity,
+        UlcusRiscHyperKeratosisWithBleeding, UlcusRiscPriorUlcus, UlcusRiscPriorAmputation, Ulcus,
+        WoundInfection, FootInspectionInterval, TrainingPriorToDMP, SGLT2InhibitorPrescribed,
+        SGLT2InhibitorContraIndication, GLP1RezeptoragonistPrescribed,
+        GLP1RezeptoragonistContraIndication)
+        VALUES (
+        DmpDocumentationId, HbA1cValue, HbA1cValueMol, eGFRKOF, eGFRNichtBestimmt,
+        PathUrinAlbuminExpulsion, AffectedFoot, FootStatus, PulseStatus, Esthesiometry,
+        WagnerStage, ArmstrongClassification, Injektionsstellen,
+        LongTermConsequenceDiabeticNephropathy, LongTermConsequenceDiabeticNeuropathy,
+        LongTermConsequenceDiabeticRetinopathy, RelevantOccurenceNoMentionedOccurrences,
+        RelevantOccurenceBlindness, RelevantOccurenceAmputation,
+        RelevantOccurenceNephriticSubstituteTherapy, RelevantOccurenceHeartAttack,
+        RelevantOccurenceStroke, HypoglycemiaSinceLastDocumentation,
+        ClinicalTreatmentsHbA1cSinceLastDocumentation, ClinicalTreatmentsSinceLastDocumentation,
+        InsulinTreatment, OtherOralAntiDiabeticMedication, OtherAntihypertensiveMedication,
+        GlibenclamidPrescribed, GlibenclamidContraIndication, MetforminPrescribed,
+        MetforminContraIndication, PlateletAggregationInhibitorPrescribed,
+        PlateletAggregationInhibitorContraIndication, PlateletAggregationInhibitorCoagulation,
+        BetaBlockerPrescribed, BetaBlockerContraIndication, AceInhibitorPrescribed,
+        AceInhibitorContraIndication, AceInhibitorAT1, HmgCoaReductaseInhibitorPrescribed,
+        HmgCoaReductaseInhibitorContraIndication, ThiaziddiuretikaPrescribed,
+        ThiaziddiuretikaContraIndication, TrainingAdvisedDiabeticTraining,
+        TrainingAdvisedHypertensionTraining, TrainingAdvisedNone, TrainingStatusDiabeticTraining,
+        TrainingStatusHypertensionTraining, TargetAgreementHbA1c, HbA1cZielwert,
+        RetinalAnalysisPerformed, RetinalAnalysisInitiated, DiabeticReferalNone,
+        DiabeticReferalFootSyndrome, DiabeticReferalSpecialist, DiabeticReferalOther,
+        FootTreatmentYesNo, FootTreatmentInitiated, DiabeticConfinementYesNo,
+        DiabeticConfinementInitiated, DiabetesType, AdditionalRiskForUlcus, UlcusRiscFootDeformity,
+        UlcusRiscHyperKeratosisWithBleeding, UlcusRiscPriorUlcus, UlcusRiscPriorAmputation, Ulcus,
+        WoundInfection, FootInspectionInterval, TrainingPriorToDMP, SGLT2InhibitorPrescribed,
+        SGLT2InhibitorContraIndication, GLP1RezeptoragonistPrescribed,
+        GLP1RezeptoragonistContraIndication);
+END //
+
+-- The diabetes (types 1 and 2) part of a documentation with its general findings (094 DmpDataAccess.cs:1486).
+CREATE PROCEDURE HA_GetDmpDocumentationDiabetes(IN DmpDocumentationId BIGINT)
+BEGIN
+    SELECT x.*,
+        d.BodyHeight, d.Weight, d.BloodPressureSystolic, d.BloodPressureDiastolic, d.IsSmoker,
+        d.SecondaryDisorderNotSpecified, d.SecondaryDisorderArterialHypertension,
+        d.SecondaryDisorderLipometabolicDisorder, d.SecondaryDisorderDiabetesMellitus,
+        d.SecondaryDisorderKhk, d.SecondaryDisorderAvk, d.SecondaryDisorderStroke,
+        d.SecondaryDisorderChronCardiacInsufficiency, d.SecondaryDisorderAsthmaBronchiale,
+        d.SecondaryDisorderCopd, d.SerumCreatinineMol, d.SerumCreatinineMg,
+        d.SerumCreatinineNotSpecified, d.InformationNonSmoking, d.InformationNutritionalAdvice,
+        d.InformationWorkout
+        FROM DmpDocumentationDiabetes x JOIN DmpDocumentation d ON d.DmpDocumentationId = x.DmpDocumentationId
+        WHERE x.DmpDocumentationId = DmpDocumentationId;
+END //
+
+-- The coronary heart disease part of a new documentation and its general findings (094 DmpDataAccess.cs:868).
+CREATE PROCEDURE HA_CreateDmpDocumentationKhk(
+    IN DmpDocumentationId BIGINT, IN BodyHeight DECIMAL(6,2), IN Weight INT,
+    IN BloodPressureSystolic INT, IN BloodPressureDiastolic INT, IN IsSmoker BOOLEAN,
+    IN SecondaryDisorderNotSpecified BOOLEAN, IN SecondaryDisorderArterialHypertension BOOLEAN,
+    IN SecondaryDisorderLipometabolicDisorder BOOLEAN,
+    IN SecondaryDisorderDiabetesMellitus BOOLEAN, IN SecondaryDisorderKhk BOOLEAN,
+    IN SecondaryDisorderAvk BOOLEAN, IN SecondaryDisorderStroke BOOLEAN,
+    IN SecondaryDisorderChronCardiacInsufficiency BOOLEAN,
+    IN SecondaryDisorderAsthmaBronchiale BOOLEAN, IN SecondaryDisorderCopd BOOLEAN,
+    IN SerumCreatinineMol INT, IN SerumCreatinineMg DECIMAL(6,2),
+    IN SerumCreatinineNotSpecified BOOLEAN, IN InformationNonSmoking BOOLEAN,
+    IN InformationNutritionalAdvice BOOLEAN, IN InformationWorkout BOOLEAN, IN LdlMg INT,
+    IN LdlMol DECIMAL(12,4), IN LdlNotSpecified BOOLEAN, IN AnginaPectoris INT,
+    IN AnginaPectorisQ315 INT, IN SerumElectrolyte BOOLEAN, IN AcuteCoronarySyndrome INT,
+    IN OccurencesHeartAttack BOOLEAN, IN OccurencesAngina BOOLEAN, IN OccurencesStroke BOOLEAN,
+    IN OccurencesNone BOOLEAN, IN OccurencesHeartAttackWithinLast12Months BOOLEAN,
+    IN CoronaryInterventionCoronaryAngiography BOOLEAN,
+    IN CoronaryInterventionCoronaryTherapeuticIntervention BOOLEAN,
+    IN CoronaryInterventionNone BOOLEAN, IN CoronaryInterventionPCI BOOLEAN,
+    IN CoronaryInterventionBypass BOOLEAN, IN ClinicalEmergencyTreatmentCount INT,
+    IN PlateletAggregationInhibitorPrescribed BOOLEAN,
+    IN PlateletAggregationInhibitorContraIndication BOOLEAN,
+    IN PlateletAggregationInhibitorCoagulation BOOLEAN, IN BetaBlockerPrescribed BOOLEAN,
+    IN BetaBlockerContraIndication BOOLEAN, IN AceInhibitorPrescribed BOOLEAN,
+    IN AceInhibitorContraIndication BOOLEAN, IN AceInhibitorAT1 BOOLEAN,
+    IN MedicationStatinDosis INT, IN MedicationStatinStrategie INT,
+    IN MedicationStatinBegruendung INT, IN MedicationKontraindikationStatin BOOLEAN,
+    IN HmgCoaReductaseInhibitorPrescribed BOOLEAN,
+    IN HmgCoaReductaseInhibitorContraIndication BOOLEAN, IN OtherMedication BOOLEAN,
+    IN TrainingAdvisedDiabeticTraining BOOLEAN, IN TrainingAdvisedHypertensionTraining BOOLEAN,
+    IN TrainingAdvisedNone BOOLEAN, IN TrainingStatusDiabeticTraining INT,
+    IN TrainingStatusHypertensionTraining INT, IN TrainingAdvisedYesNo BOOLEAN,
+    IN TrainingPerceivedBeforeDMP INT, IN KhkReferalInitiated BOOLEAN, IN KhkConfinement BOOLEAN,
+    IN WeightMonitoringAdvised BOOLEAN, IN WeightMonitoringNotNecessary BOOLEAN,
+    IN ModuleParticipationChronHeartFailure BOOLEAN, IN TreatmentPlanRegularSportsTraining INT)
+BEGIN
+    CALL DMP_SetDocumentationGeneral(DmpDocumentationId,
+        BodyHeight, Weight, BloodPressureSystolic, BloodPressureDiastolic, IsSmoker,
+        SecondaryDisorderNotSpecified, SecondaryDisorderArterialHypertension,
+        SecondaryDisorderLipometabolicDisorder, SecondaryDisorderDiabetesMellitus,
+        SecondaryDisorderKhk, SecondaryDisorderAvk, SecondaryDisorderStroke,
+        SecondaryDisorderChronCardiacInsufficiency, SecondaryDisorderAsthmaBronchiale,
+        SecondaryDisorderCopd, SerumCreatinineMol, SerumCreatinineMg, SerumCreatinineNotSpecified,
+        InformationNonSmoking, InformationNutritionalAdvice, InformationWorkout);
+    INSERT INTO DmpDocumentationKhk (
+        DmpDocumentationId, LdlMg, LdlMol, LdlNotSpecified, AnginaPectoris, AnginaPectorisQ315,
+        SerumElectrolyte, AcuteCoronarySyndrome, OccurencesHeartAttack, OccurencesAngina,
+        OccurencesStroke, OccurencesNone, OccurencesHeartAttackWithinLast12Months,
+        CoronaryInterventionCoronaryAngiography,
+        CoronaryInterventionCoronaryTherapeuticIntervention, CoronaryInterventionNone,
+        CoronaryInterventionPCI, CoronaryInterventionBypass, ClinicalEmergencyTreatmentCount,
+        PlateletAggregationInhibitorPrescribed, PlateletAggregationInhibitorContraIndication,
+        PlateletAggregationInhibitorCoagulation, BetaBlockerPrescribed,
+        BetaBlockerContraIndication, AceInhibitorPrescribed, AceInhibitorContraIndication,
+        AceInhibitorAT1, MedicationStatinDosis, MedicationStatinStrategie,
+        MedicationStatinBegruendung, MedicationKontraindikationStatin,
+        HmgCoaReductaseInhibitorPrescribed, HmgCoaReductaseInhibitorContraIndication,
+        OtherMedication, TrainingAdvisedDiabeticTraining, TrainingAdvisedHypertensionTraining,
+        TrainingAdvisedNone, TrainingStatusDiabeticTraining, TrainingStatusHypertensionTraining,
+        TrainingAdvisedYesNo, TrainingPerceivedBeforeDMP, KhkReferalInitiated, KhkConfinement,
+        WeightMonitoringAdvised, WeightMonitoringNotNecessary,
+        ModuleParticipationChronHeartFailure, TreatmentPlanRegularSportsTraining)
+        VALUES (
+        DmpDocumentationId, LdlMg, LdlMol, LdlNotSpecified, AnginaPectoris, AnginaPectorisQ315,
+        SerumElectrolyte, AcuteCoronarySyndrome, OccurencesHeartAttack, OccurencesAngina,
+        OccurencesStroke, OccurencesNone, OccurencesHeartAttackWithinLast12Months,
+        CoronaryInterventionCoronaryAngiography,
+        CoronaryInterventionCoronaryTherapeuticIntervention, CoronaryInterventionNone,
+        CoronaryInterventionPCI, CoronaryInterventionBypass, ClinicalEmergencyTreatmentCount,
+        PlateletAggregationInhibitorPrescribed, PlateletAggregationInhibitorContraIndication,
+        PlateletAggregationInhibitorCoagulation, BetaBlockerPrescribed,
+        BetaBlockerContraIndication, AceInhibitorPrescribed, AceInhibitorContraIndication,
+        AceInhibitorAT1, MedicationStatinDosis, MedicationStatinStrategie,
+        MedicationStatinBegruendung, MedicationKontraindikationStatin,
+        HmgCoaReductaseInhibitorPrescribed, HmgCoaReductaseInhibitorContraIndication,
+        OtherMedication, TrainingAdvisedDiabeticTraining, TrainingAdvisedHypertensionTraining,
+        TrainingAdvisedNone, TrainingStatusDiabeticTraining, TrainingStatusHypertensionTraining,
+        TrainingAdvisedYesNo, TrainingPerceivedBeforeDMP, KhkReferalInitiated, KhkConfinement,
+        WeightMonitoringAdvised, WeightMonitoringNotNecessary,
+        ModuleParticipationChronHeartFailure, TreatmentPlanRegularSportsTraining);
+END //
+
+-- The coronary heart disease part of a saved documentation and its general findings (094 DmpDataAccess.cs:886).
+CREATE PROCEDURE HA_UpdateDmpDocumentationKhk(
+    IN DmpDocumentationId BIGINT, IN BodyHeight DECIMAL(6,2), IN Weight INT,
+    IN BloodPressureSystolic INT, IN BloodPressureDiastolic INT, IN IsSmoker BOOLEAN,
+    IN SecondaryDisorderNotSpecified BOOLEAN, IN SecondaryDisorderArterialHypertension BOOLEAN,
+    IN SecondaryDisorderLipometabolicDisorder BOOLEAN,
+    IN SecondaryDisorderDiabetesMellitus BOOLEAN, IN SecondaryDisorderKhk BOOLEAN,
+    IN SecondaryDisorderAvk BOOLEAN, IN SecondaryDisorderStroke BOOLEAN,
+    IN SecondaryDisorderChronCardiacInsufficiency BOOLEAN,
+    IN SecondaryDisorderAsthmaBronchiale BOOLEAN, IN SecondaryDisorderCopd BOOLEAN,
+    IN SerumCreatinineMol INT, IN SerumCreatinineMg DECIMAL(6,2),
+    IN SerumCreatinineNotSpecified BOOLEAN, IN InformationNonSmoking BOOLEAN,
+    IN InformationNutritionalAdvice BOOLEAN, IN InformationWorkout BOOLEAN, IN LdlMg INT,
+    IN LdlMol DECIMAL(12,4), IN LdlNotSpecified BOOLEAN, IN AnginaPectoris INT,
+    IN AnginaPectorisQ315 INT, IN SerumElectrolyte BOOLEAN, IN AcuteCoronarySyndrome INT,
+    IN OccurencesHeartAttack BOOLEAN, IN OccurencesAngina BOOLEAN, IN OccurencesStroke BOOLEAN,
+    IN OccurencesNone BOOLEAN, IN OccurencesHeartAttackWithinLast12Months BOOLEAN,
+    IN CoronaryInterventionCoronaryAngiography BOOLEAN,
+    IN CoronaryInterventionCoronaryTherapeuticIntervention BOOLEAN,
+    IN CoronaryInterventionNone BOOLEAN, IN CoronaryInterventionPCI BOOLEAN,
+    IN CoronaryInterventionBypass BOOLEAN, IN ClinicalEmergencyTreatmentCount INT,
+    IN PlateletAggregationInhibitorPrescribed BOOLEAN,
+    IN PlateletAggregationInhibitorContraIndication BOOLEAN,
+    IN PlateletAggregationInhibitorCoagulation BOOLEAN, IN BetaBlockerPrescribed BOOLEAN,
+    IN BetaBlockerContraIndication BOOLEAN, IN AceInhibitorPrescribed BOOLEAN,
+    IN AceInhibitorContraIndication BOOLEAN, IN AceInhibitorAT1 BOOLEAN,
+    IN MedicationStatinDosis INT, IN MedicationStatinStrategie INT,
+    IN MedicationStatinBegruendung INT, IN MedicationKontraindikationStatin BOOLEAN,
+    IN HmgCoaReductaseInhibitorPrescribed BOOLEAN,
+    IN HmgCoaReductaseInhibitorContraIndication BOOLEAN, IN OtherMedication BOOLEAN,
+    IN TrainingAdvisedDiabeticTraining BOOLEAN, IN TrainingAdvisedHypertensionTraining BOOLEAN,
+    IN TrainingAdvisedNone BOOLEAN, IN TrainingStatusDiabeticTraining INT,
+    IN TrainingStatusHypertensionTraining INT, IN TrainingAdvisedYesNo BOOLEAN,
+    IN TrainingPerceivedBeforeDMP INT, IN KhkReferalInitiated BOOLEAN, IN KhkConfinement BOOLEAN,
+    IN WeightMonitoringAdvised BOOLEAN, IN WeightMonitoringNotNecessary BOOLEAN,
+    IN ModuleParticipationChronHeartFailure BOOLEAN, IN TreatmentPlanRegularSportsTraining INT)
+BEGIN
+    CALL DMP_SetDocumentationGeneral(DmpDocumentationId,
+        BodyHeight, Weight, BloodPressureSystolic, BloodPressureDiastolic, IsSmoker,
+        SecondaryDisorderNotSpecified, SecondaryDisorderArterialHypertension,
+        SecondaryDisorderLipometabolicDisorder, SecondaryDisorderDiabetesMellitus,
+        SecondaryDisorderKhk, SecondaryDisorderAvk, SecondaryDisorderStroke,
+        SecondaryDisorderChronCardiacInsufficiency, SecondaryDisorderAsthmaBronchiale,
+        SecondaryDisorderCopd, SerumCreatinineMol, SerumCreatinineMg, SerumCreatinineNotSpecified,
+        InformationNonSmoking, InformationNutritionalAdvice, InformationWorkout);
+    REPLACE INTO DmpDocumentationKhk (
+        DmpDocumentationId, LdlMg, LdlMol, LdlNotSpecified, AnginaPectoris, AnginaPectorisQ315,
+        SerumElectrolyte, AcuteCoronarySyndrome, OccurencesHeartAttack, OccurencesAngina,
+        OccurencesStroke, OccurencesNone, OccurencesHeartAttackWithinLast12Months,
+        CoronaryInterventionCoronaryAngiography,
+        CoronaryInterventionCoronaryTherapeuticIntervention, CoronaryInterventionNone,
+        CoronaryInterventionPCI, CoronaryInterventionBypass, ClinicalEmergencyTreatmentCount,
+        PlateletAggregationInhibitorPrescribed, PlateletAggregationInhibitorContraIndication,
+        PlateletAggregationInhibitorCoagulation, BetaBlockerPrescribed,
+        BetaBlockerContraIndication, AceInhibitorPrescribed, AceInhibitorContraIndication,
+        AceInhibitorAT1, MedicationStatinDosis, MedicationStatinStrategie,
+        MedicationStatinBegruendung, MedicationKontraindikationStatin,
+        HmgCoaReductaseInhibitorPrescribed, HmgCoaReductaseInhibitorContraIndication,
+        OtherMedication, TrainingAdvisedDiabeticTraining, TrainingAdvisedHypertensionTraining,
+        TrainingAdvisedNone, TrainingStatusDiabeticTraining, TrainingStatusHypertensionTraining,
+        TrainingAdvisedYesNo, TrainingPerceivedBeforeDMP, KhkReferalInitiated, KhkConfinement,
+        WeightMonitoringAdvised, WeightMonitoringNotNecessary,
+        ModuleParticipationChronHeartFailure, TreatmentPlanRegularSportsTraining)
+        VALUES (
+        DmpDocumentationId, LdlMg, LdlMol, LdlNotSpecified, AnginaPectoris, AnginaPectorisQ315,
+        SerumElectrolyte, AcuteCoronarySyndrome, OccurencesHeartAttack, OccurencesAngina,
+        OccurencesStroke, OccurencesNone, OccurencesHeartAttackWithinLast12Months,
+        CoronaryInterventionCoronaryAngiography,
+        CoronaryInterventionCoronaryTherapeuticIntervention, CoronaryInterventionNone,
+        CoronaryInterventionPCI, CoronaryInterventionBypass, ClinicalEmergencyTreatmentCount,
+        PlateletAggregationInhibitorPrescribed, PlateletAggregationInhibitorContraIndication,
+        PlateletAggregationInhibitorCoagulation, BetaBlockerPrescribed,
+        BetaBlockerContraIndication, AceInhibitorPrescribed, AceInhibitorContraIndication,
+        AceInhibitorAT1, MedicationStatinDosis, MedicationStatinStrategie,
+        MedicationStatinBegruendung, MedicationKontraindikationStatin,
+        HmgCoaReductaseInhibitorPrescribed, HmgCoaReductaseInhibitorContraIndication,
+        OtherMedication, TrainingAdvisedDiabeticTraining, TrainingAdvisedHypertensionTraining,
+        TrainingAdvisedNone, TrainingStatusDiabeticTraining, TrainingStatusHypertensionTraining,
+        TrainingAdvisedYesNo, TrainingPerceivedBeforeDMP, KhkReferalInitiated, KhkConfinement,
+        WeightMonitoringAdvised, WeightMonitoringNotNecessary,
+        ModuleParticipationChronHeartFailure, TreatmentPlanRegularSportsTraining);
+END //
+
+-- The coronary heart disease part of a documentation with its general findings (094 DmpDataAccess.cs:934).
+CREATE PROCEDURE HA_GetDmpDocumentationKhk(IN DmpDocumentationId BIGINT)
+BEGIN
+    SELECT x.*,
+        d.BodyHeight, d.Weight, d.BloodPressureSystolic, d.BloodPressureDiastolic, d.IsSmoker,
+        d.SecondaryDisorderNotSpecified, d.SecondaryDisorderArterialHypertension,
+        d.SecondaryDisorderLipometabolicDisorder, d.SecondaryDisorderDiabetesMellitus,
+        d.SecondaryDisorderKhk, d.SecondaryDisorderAvk, d.SecondaryDisorderStroke,
+        d.SecondaryDisorderChronCardiacInsufficiency, d.SecondaryDisorderAsthmaBronchiale,
+        d.SecondaryDisorderCopd, d.SerumCreatinineMol, d.SerumCreatinineMg,
+        d.SerumCreatinineNotSpecified, d.InformationNonSmoking, d.InformationNutritionalAdvice,
+        d.InformationWorkout
+        FROM DmpDocumentationKhk x JOIN DmpDocumentation d ON d.DmpDocumentationId = x.DmpDocumentationId
+        WHERE x.DmpDocumentationId = DmpDocumentationId;
+END //
+
+-- The asthma part of a new documentation and its general findings (094 DmpDataAccess.cs:1820).
+CREATE PROCEDURE HA_CreateDmpDocumentationAsthma(
+    IN DmpDocumentationId BIGINT, IN BodyHeight DECIMAL(6,2), IN Weight INT,
+    IN BloodPressureSystolic INT, IN BloodPressureDiastolic INT, IN IsSmoker BOOLEAN,
+    IN SecondaryDisorderNotSpecified BOOLEAN, IN SecondaryDisorderArterialHypertension BOOLEAN,
+    IN SecondaryDisorderLipometabolicDisorder BOOLEAN,
+    IN SecondaryDisorderDiabetesMellitus BOOLEAN, IN SecondaryDisorderKhk BOOLEAN,
+    IN SecondaryDisorderAvk BOOLEAN, IN SecondaryDisorderStroke BOOLEAN,
+    IN SecondaryDisorderChronCardiacInsufficiency BOOLEAN,
+    IN SecondaryDisorderAsthmaBronchiale BOOLEAN, IN SecondaryDisorderCopd BOOLEAN,
+    IN SerumCreatinineMol INT, IN SerumCreatinineMg DECIMAL(6,2),
+    IN SerumCreatinineNotSpecified BOOLEAN, IN InformationNonSmoking BOOLEAN,
+    IN InformationNutritionalAdvice BOOLEAN, IN InformationWorkout BOOLEAN,
+    IN SymptomFrequency INT, IN MedicationFrequency INT, IN RestrictionDailyActivity BOOLEAN,
+    IN DisorderSleep BOOLEAN, IN TrainingPerceivedBeforeDMP BOOLEAN, IN PeakFlowValue INT,
+    IN PeakFlowAccomplished BOOLEAN, IN ClinicalTreatmentsSinceLastDocumentation INT,
+    IN InhalativeGlucocorticoidsOnDemand BOOLEAN,
+    IN InhalativeGlucocorticoidsLongTimeMedication BOOLEAN,
+    IN InhalativeGlucocorticoidsNone BOOLEAN, IN InhalativeGlucocorticoidsContraIndication BOOLEAN,
+    IN SystemicGlucocorticoidsOnDemand BOOLEAN,
+    IN SystemicGlucocorticoidsLongTimeMedication BOOLEAN, IN SystemicGlucocorticoidsNone BOOLEAN,
+    IN SystemicGlucocorticoidsContraIndication BOOLEAN,
+    IN InhalativeSympathomimeticsOnDemand BOOLEAN,
+    IN InhalativeSympathomimeticsLongTimeMedication BOOLEAN,
+    IN InhalativeSympathomimeticsNone BOOLEAN,
+    IN InhalativeSympathomimeticsContraIndication BOOLEAN, IN SympathomimeticsOnDemand BOOLEAN,
+    IN SympathomimeticsLongTimeMedication BOOLEAN, IN SympathomimeticsNone BOOLEAN,
+    IN SympathomimeticsContraIndication BOOLEAN, IN OtherMedicationsNone BOOLEAN,
+    IN OtherMedicationsSystemicGlucocorticoids BOOLEAN, IN OtherMedicationsOther BOOLEAN,
+    IN InhalationTechniqueReviewed BOOLEAN, IN TrainingAdvised BOOLEAN, IN TrainingPerceived INT,
+    IN WrittenSelfManagementPlanYesNo BOOLEAN, IN WrittenSelfManagementPlanOther BOOLEAN,
+    IN AsthmaReferal BOOLEAN, IN TherapyChange INT, IN FEV1Value DECIMAL(12,4))
+BEGIN
+    CALL DMP_SetDocumentationGeneral(DmpDocumentationId,
+        BodyHeight, Weight, BloodPressureSystolic, BloodPressureDiastolic, IsSmoker,
+        SecondaryDisorderNotSpecified, SecondaryDisorderArterialHypertension,
+        SecondaryDisorderLipometabolicDisorder, SecondaryDisorderDiabetesMellitus,
+        SecondaryDisorderKhk, SecondaryDisorderAvk, SecondaryDisorderStroke,
+        SecondaryDisorderChronCardiacInsufficiency, SecondaryDisorderAsthmaBronchiale,
+        SecondaryDisorderCopd, SerumCreatinineMol, SerumCreatinineMg, SerumCreatinineNotSpecified,
+        InformationNonSmoking, InformationNutritionalAdvice, InformationWorkout);
+    INSERT INTO DmpDocumentationAsthma (
+        DmpDocumentationId, SymptomFrequency, MedicationFrequency, RestrictionDailyActivity,
+        DisorderSleep, TrainingPerceivedBeforeDMP, PeakFlowValue, PeakFlowAccomplished,
+        ClinicalTreatmentsSinceLastDocumentation, InhalativeGlucocorticoidsOnDemand,
+        InhalativeGlucocorticoidsLongTimeMedication, InhalativeGlucocorticoidsNone,
+        InhalativeGlucocorticoidsContraIndication, SystemicGlucocorticoidsOnDemand,
+        SystemicGlucocorticoidsLongTimeMedication, SystemicGlucocorticoidsNone,
+        SystemicGlucocorticoidsContraIndication, InhalativeSympathomimeticsOnDemand,
+        InhalativeSympathomimeticsLongTimeMedication, InhalativeSympathomimeticsNone,
+        InhalativeSympathomimeticsContraIndication, SympathomimeticsOnDemand,
+        SympathomimeticsLongTimeMedication, SympathomimeticsNone, SympathomimeticsContraIndication,
+        OtherMedicationsNone, OtherMedicationsSystemicGlucocorticoids, OtherMedicationsOther,
+        InhalationTechniqueReviewed, TrainingAdvised, TrainingPerceived,
+        WrittenSelfManagementPlanYesNo, WrittenSelfManagementPlanOther, AsthmaReferal,
+        TherapyChange, FEV1Value)
+        VALUES (
+        DmpDocumentationId, SymptomFrequency, MedicationFrequency, RestrictionDailyActivity,
+        DisorderSleep, TrainingPerceivedBeforeDMP, PeakFlowValue, PeakFlowAccomplished,
+        ClinicalTreatmentsSinceLastDocumentation, InhalativeGlucocorticoidsOnDemand,
+        InhalativeGlucocorticoidsLongTimeMedication, InhalativeGlucocorticoidsNone,
+        InhalativeGlucocorticoidsContraIndication, SystemicGlucocorticoidsOnDemand,
+        SystemicGlucocorticoidsLongTimeMedication, SystemicGlucocorticoidsNone,
+        SystemicGlucocorticoidsContraIndication, InhalativeSympathomimeticsOnDemand,
+        InhalativeSympathomimeticsLongTimeMedication, InhalativeSympathomimeticsNone,
+        InhalativeSympathomimeticsContraIndication, SympathomimeticsOnDemand,
+        SympathomimeticsLongTimeMedication, SympathomimeticsNone, SympathomimeticsContraIndication,
+        OtherMedicationsNone, OtherMedicationsSystemicGlucocorticoids, OtherMedicationsOther,
+        InhalationTechniqueReviewed, TrainingAdvised, TrainingPerceived,
+        WrittenSelfManagementPlanYesNo, WrittenSelfManagementPlanOther, AsthmaReferal,
+        TherapyChange, FEV1Value);
+END //
+
+-- The asthma part of a saved documentation and its general findings (094 DmpDataAccess.cs:1838).
+CREATE PROCEDURE HA_UpdateDmpDocumentationAsthma(
+    IN DmpDocumentationId BIGINT, IN BodyHeight DECIMAL(6,2), IN Weight INT,
+    IN BloodPressureSystolic INT, IN BloodPressureDiastolic INT, IN IsSmoker BOOLEAN,
+    IN SecondaryDisorderNotSpecified BOOLEAN, IN SecondaryDisorderArterialHypertension BOOLEAN,
+    IN SecondaryDisorderLipometabolicDisorder BOOLEAN,
+    IN SecondaryDisorderDiabetesMellitus BOOLEAN, IN SecondaryDisorderKhk BOOLEAN,
+    IN SecondaryDisorderAvk BOOLEAN, IN SecondaryDisorderStroke BOOLEAN,
+    IN SecondaryDisorderChronCardiacInsufficiency BOOLEAN,
+    IN SecondaryDisorderAsthmaBronchiale BOOLEAN, IN SecondaryDisorderCopd BOOLEAN,
+    IN SerumCreatinineMol INT, IN SerumCreatinineMg DECIMAL(6,2),
+    IN SerumCreatinineNotSpecified BOOLEAN, IN InformationNonSmoking BOOLEAN,
+    IN InformationNutritionalAdvice BOOLEAN, IN InformationWorkout BOOLEAN,
+    IN SymptomFrequency INT, IN MedicationFrequency INT, IN RestrictionDailyActivity BOOLEAN,
+    IN DisorderSleep BOOLEAN, IN TrainingPerceivedBeforeDMP BOOLEAN, IN PeakFlowValue INT,
+    IN PeakFlowAccomplished BOOLEAN, IN ClinicalTreatmentsSinceLastDocumentation INT,
+    IN InhalativeGlucocorticoidsOnDemand BOOLEAN,
+    IN InhalativeGlucocorticoidsLongTimeMedication BOOLEAN,
+    IN InhalativeGlucocorticoidsNone BOOLEAN, IN InhalativeGlucocorticoidsContraIndication BOOLEAN,
+    IN SystemicGlucocorticoidsOnDemand BOOLEAN,
+    IN SystemicGlucocorticoidsLongTimeMedication BOOLEAN, IN SystemicGlucocorticoidsNone BOOLEAN,
+    IN SystemicGlucocorticoidsContraIndication BOOLEAN,
+    IN InhalativeSympathomimeticsOnDemand BOOLEAN,
+    IN InhalativeSympathomimeticsLongTimeMedication BOOLEAN,
+    IN InhalativeSympathomimeticsNone BOOLEAN,
+    IN InhalativeSympathomimeticsContraIndication BOOLEAN, IN SympathomimeticsOnDemand BOOLEAN,
+    IN SympathomimeticsLongTimeMedication BOOLEAN, IN SympathomimeticsNone BOOLEAN,
+    IN SympathomimeticsContraIndication BOOLEAN, IN OtherMedicationsNone BOOLEAN,
+    IN OtherMedicationsSystemicGlucocorticoids BOOLEAN, IN OtherMedicationsOther BOOLEAN,
+    IN InhalationTechniqueReviewed BOOLEAN, IN TrainingAdvised BOOLEAN, IN TrainingPerceived INT,
+    IN WrittenSelfManagementPlanYesNo BOOLEAN, IN WrittenSelfManagementPlanOther BOOLEAN,
+    IN AsthmaReferal BOOLEAN, IN TherapyChange INT, IN FEV1Value DECIMAL(12,4))
+BEGIN
+    CALL DMP_SetDocumentationGeneral(DmpDocumentationId,
+        BodyHeight, Weight, BloodPressureSystolic, BloodPressureDiastolic, IsSmoker,
+        SecondaryDisorderNotSpecified, SecondaryDisorderArterialHypertension,
+        SecondaryDisorderLipometabolicDisorder, SecondaryDisorderDiabetesMellitus,
+        SecondaryDisorderKhk, SecondaryDisorderAvk, SecondaryDisorderStroke,
+        SecondaryDisorderChronCardiacInsufficiency, SecondaryDisorderAsthmaBronchiale,
+        SecondaryDisorderCopd, SerumCreatinineMol, SerumCreatinineMg, SerumCreatinineNotSpecified,
+        InformationNonSmoking, InformationNutritionalAdvice, InformationWorkout);
+    REPLACE INTO DmpDocumentationAsthma (
+        DmpDocumentationId, SymptomFrequency, MedicationFrequency, RestrictionDailyActivity,
+        DisorderSleep, TrainingPerceivedBeforeDMP, PeakFlowValue, PeakFlowAccomplished,
+        ClinicalTreatmentsSinceLastDocumentation, InhalativeGlucocorticoidsOnDemand,
+        InhalativeGlucocorticoidsLongTimeMedication, InhalativeGlucocorticoidsNone,
+        InhalativeGlucocorticoidsContraIndication, SystemicGlucocorticoidsOnDemand,
+        SystemicGlucocorticoidsLongTimeMedication, SystemicGlucocorticoidsNone,
+        SystemicGlucocorticoidsContraIndication, InhalativeSympathomimeticsOnDemand,
+        InhalativeSympathomimeticsLongTimeMedication, InhalativeSympathomimeticsNone,
+        InhalativeSympathomimeticsContraIndication, SympathomimeticsOnDemand,
+        SympathomimeticsLongTimeMedication, SympathomimeticsNone, SympathomimeticsContraIndication,
+        OtherMedicationsNone, OtherMedicationsSystemicGlucocorticoids, OtherMedicationsOther,
+        InhalationTechniqueReviewed, TrainingAdvised, TrainingPerceived,
+        WrittenSelfManagementPlanYesNo, WrittenSelfManagementPlanOther, AsthmaReferal,
+        TherapyChange, FEV1Value)
+        VALUES (
+        DmpDocumentationId, SymptomFrequency, MedicationFrequency, RestrictionDailyActivity,
+        DisorderSleep, TrainingPerceivedBeforeDMP, PeakFlowValue, PeakFlowAccomplished,
+        ClinicalTreatmentsSinceLastDocumentation, InhalativeGlucocorticoidsOnDemand,
+        InhalativeGlucocorticoidsLongTimeMedication, InhalativeGlucocorticoidsNone,
+        InhalativeGlucocorticoidsContraIndication, SystemicGlucocorticoidsOnDemand,
+        SystemicGlucocorticoidsLongTimeMedication, SystemicGlucocorticoidsNone,
+        SystemicGlucocorticoidsContraIndication, InhalativeSympathomimeticsOnDemand,
+        InhalativeSympathomimeticsLongTimeMedication, InhalativeSympathomimeticsNone,
+        InhalativeSympathomimeticsContraIndication, SympathomimeticsOnDemand,
+        SympathomimeticsLongTimeMedication, SympathomimeticsNone, SympathomimeticsContraIndication,
+        OtherMedicationsNone, OtherMedicationsSystemicGlucocorticoids, OtherMedicationsOther,
+        InhalationTechniqueReviewed, TrainingAdvised, TrainingPerceived,
+        WrittenSelfManagementPlanYesNo, WrittenSelfManagementPlanOther, AsthmaReferal,
+        TherapyChange, FEV1Value);
+END //
+
+-- The asthma part of a documentation with its general findings (094 DmpDataAccess.cs:1882).
+CREATE PROCEDURE HA_GetDmpDocumentationAsthma(IN DmpDocumentationId BIGINT)
+BEGIN
+    SELECT x.*,
+        d.BodyHeight, d.Weight, d.BloodPressureSystolic, d.BloodPressureDiastolic, d.IsSmoker,
+        d.SecondaryDisorderNotSpecified, d.SecondaryDisorderArterialHypertension,
+        d.SecondaryDisorderLipometabolicDisorder, d.SecondaryDisorderDiabetesMellitus,
+        d.SecondaryDisorderKhk, d.SecondaryDisorderAvk, d.SecondaryDisorderStroke,
+        d.SecondaryDisorderChronCardiacInsufficiency, d.SecondaryDisorderAsthmaBronchiale,
+        d.SecondaryDisorderCopd, d.SerumCreatinineMol, d.SerumCreatinineMg,
+        d.SerumCreatinineNotSpecified, d.InformationNonSmoking, d.InformationNutritionalAdvice,
+        d.InformationWorkout
+        FROM DmpDocumentationAsthma x JOIN DmpDocumentation d ON d.DmpDocumentationId = x.DmpDocumentationId
+        WHERE x.DmpDocumentationId = DmpDocumentationId;
+END //
+
+-- The COPD part of a new documentation and its general findings (094 DmpDataAccess.cs:2047).
+CREATE PROCEDURE HA_CreateDmpDocumentationCopd(
+    IN DmpDocumentationId BIGINT, IN BodyHeight DECIMAL(6,2), IN Weight INT,
+    IN BloodPressureSystolic INT, IN BloodPressureDiastolic INT, IN IsSmoker BOOLEAN,
+    IN SecondaryDisorderNotSpecified BOOLEAN, IN SecondaryDisorderArterialHypertension BOOLEAN,
+    IN SecondaryDisorderLipometabolicDisorder BOOLEAN,
+    IN SecondaryDisorderDiabetesMellitus BOOLEAN, IN SecondaryDisorderKhk BOOLEAN,
+    IN SecondaryDisorderAvk BOOLEAN, IN SecondaryDisorderStroke BOOLEAN,
+    IN SecondaryDisorderChronCardiacInsufficiency BOOLEAN,
+    IN SecondaryDisorderAsthmaBronchiale BOOLEAN, IN SecondaryDisorderCopd BOOLEAN,
+    IN SerumCreatinineMol INT, IN SerumCreatinineMg DECIMAL(6,2),
+    IN SerumCreatinineNotSpecified BOOLEAN, IN InformationNonSmoking BOOLEAN,
+    IN InformationNutritionalAdvice BOOLEAN, IN InformationWorkout BOOLEAN,
+    IN CurrentFev1Value DECIMAL(12,4), IN Fev1ValueNotSpecified BOOLEAN,
+    IN ExacerbationsSinceLastDocumentation INT, IN ClinicalTreatmentsSinceLastDocumentation INT,
+    IN ShortTimeSympathomimeticsOnDemand BOOLEAN,
+    IN ShortTimeSympathomimeticsLongTimeMedication BOOLEAN,
+    IN ShortTimeSympathomimeticsNone BOOLEAN, IN ShortTimeSympathomimeticsContraIndication BOOLEAN,
+    IN LongTimeSympathomimeticsOnDemand BOOLEAN,
+    IN LongTimeSympathomimeticsLongTimeMedication BOOLEAN, IN LongTimeSympathomimeticsNone BOOLEAN,
+    IN LongTimeSympathomimeticsContraIndication BOOLEAN,
+    IN LongTimeAnticholinergicsOnDemand BOOLEAN,
+    IN LongTimeAnticholinergicsLongTimeMedication BOOLEAN, IN LongTimeAnticholinergicsNone BOOLEAN,
+    IN LongTimeAnticholinergicsContraIndication BOOLEAN, IN InhalationTechniqueReviewed BOOLEAN,
+    IN OtherMedicationsNone BOOLEAN, IN OtherMedicationsTheophylline BOOLEAN,
+    IN OtherMedicationsInhalativeGlucocorticoids BOOLEAN,
+    IN OtherMedicationsSystemicGlucocorticoids BOOLEAN, IN OtherMedicationsOther BOOLEAN,
+    IN TrainingAdvised BOOLEAN, IN TrainingPerceived INT, IN CopdReferal BOOLEAN,
+    IN EstimatedOsteoporosisRisk BOOLEAN, IN TrainingPriorToDMP BOOLEAN,
+    IN QuitSmokingAdvised BOOLEAN, IN QuitSmokingProgrammeAdvised BOOLEAN,
+    IN QuitSmokingProgrammeVisited INT, IN PhysicalTrainingAdvised INT)
+BEGIN
+    CALL DMP_SetDocumentationGeneral(DmpDocumentationId,
+        BodyHeight, Weight, BloodPressureSystolic, BloodPressureDiastolic, IsSmoker,
+        SecondaryDisorderNotSpecified, SecondaryDisorderArterialHypertension,
+        SecondaryDisorderLipometabolicDisorder, SecondaryDisorderDiabetesMellitus,
+        SecondaryDisorderKhk, SecondaryDisorderAvk, SecondaryDisorderStroke,
+        SecondaryDisorderChronCardiacInsufficiency, SecondaryDisorderAsthmaBronchiale,
+        SecondaryDisorderCopd, SerumCreatinineMol, SerumCreatinineMg, SerumCreatinineNotSpecified,
+        InformationNonSmoking, InformationNutritionalAdvice, InformationWorkout);
+    INSERT INTO DmpDocumentationCopd (
+        DmpDocumentationId, CurrentFev1Value, Fev1ValueNotSpecified,
+        ExacerbationsSinceLastDocumentation, ClinicalTreatmentsSinceLastDocumentation,
+        ShortTimeSympathomimeticsOnDemand, ShortTimeSympathomimeticsLongTimeMedication,
+        ShortTimeSympathomimeticsNone, ShortTimeSympathomimeticsContraIndication,
+        LongTimeSympathomimeticsOnDemand, LongTimeSympathomimeticsLongTimeMedication,
+        LongTimeSympathomimeticsNone, LongTimeSympathomimeticsContraIndication,
+        LongTimeAnticholinergicsOnDemand, LongTimeAnticholinergicsLongTimeMedication,
+        LongTimeAnticholinergicsNone, LongTimeAnticholinergicsContraIndication,
+        InhalationTechniqueReviewed, OtherMedicationsNone, OtherMedicationsTheophylline,
+        OtherMedicationsInhalativeGlucocorticoids, OtherMedicationsSystemicGlucocorticoids,
+        OtherMedicationsOther, TrainingAdvised, TrainingPerceived, CopdReferal,
+        EstimatedOsteoporosisRisk, TrainingPriorToDMP, QuitSmokingAdvised,
+        QuitSmokingProgrammeAdvised, QuitSmokingProgrammeVisited, PhysicalTrainingAdvised)
+        VALUES (
+        DmpDocumentationId, CurrentFev1Value, Fev1ValueNotSpecified,
+        ExacerbationsSinceLastDocumentation, ClinicalTreatmentsSinceLastDocumentation,
+        ShortTimeSympathomimeticsOnDemand, ShortTimeSympathomimeticsLongTimeMedication,
+        ShortTimeSympathomimeticsNone, ShortTimeSympathomimeticsContraIndication,
+        LongTimeSympathomimeticsOnDemand, LongTimeSympathomimeticsLongTimeMedication,
+        LongTimeSympathomimeticsNone, LongTimeSympathomimeticsContraIndication,
+        LongTimeAnticholinergicsOnDemand, LongTimeAnticholinergicsLongTimeMedication,
+        LongTimeAnticholinergicsNone, LongTimeAnticholinergicsContraIndication,
+        InhalationTechniqueReviewed, OtherMedicationsNone, OtherMedicationsTheophylline,
+        OtherMedicationsInhalativeGlucocorticoids, OtherMedicationsSystemicGlucocorticoids,
+        OtherMedicationsOther, TrainingAdvised, TrainingPerceived, CopdReferal,
+        EstimatedOsteoporosisRisk, TrainingPriorToDMP, QuitSmokingAdvised,
+        QuitSmokingProgrammeAdvised, QuitSmokingProgrammeVisited, PhysicalTrainingAdvised);
+END //
+
+-- The COPD part of a saved documentation and its general findings (094 DmpDataAccess.cs:2065).
+CREATE PROCEDURE HA_UpdateDmpDocumentationCopd(
+    IN DmpDocumentationId BIGINT, IN BodyHeight DECIMAL(6,2), IN Weight INT,
+    IN BloodPressureSystolic INT, IN BloodPressureDiastolic INT, IN IsSmoker BOOLEAN,
+    IN SecondaryDisorderNotSpecified BOOLEAN, IN SecondaryDisorderArterialHypertension BOOLEAN,
+    IN SecondaryDisorderLipometabolicDisorder BOOLEAN,
+    IN SecondaryDisorderDiabetesMellitus BOOLEAN, IN SecondaryDisorderKhk BOOLEAN,
+    IN SecondaryDisorderAvk BOOLEAN, IN SecondaryDisorderStroke BOOLEAN,
+    IN SecondaryDisorderChronCardiacInsufficiency BOOLEAN,
+    IN SecondaryDisorderAsthmaBronchiale BOOLEAN, IN SecondaryDisorderCopd BOOLEAN,
+    IN SerumCreatinineMol INT, IN SerumCreatinineMg DECIMAL(6,2),
+    IN SerumCreatinineNotSpecified BOOLEAN, IN InformationNonSmoking BOOLEAN,
+    IN InformationNutritionalAdvice BOOLEAN, IN InformationWorkout BOOLEAN,
+    IN CurrentFev1Value DECIMAL(12,4), IN Fev1ValueNotSpecified BOOLEAN,
+    IN ExacerbationsSinceLastDocumentation INT, IN ClinicalTreatmentsSinceLastDocumentation INT,
+    IN ShortTimeSympathomimeticsOnDemand BOOLEAN,
+    IN ShortTimeSympathomimeticsLongTimeMedication BOOLEAN,
+    IN ShortTimeSympathomimeticsNone BOOLEAN, IN ShortTimeSympathomimeticsContraIndication BOOLEAN,
+    IN LongTimeSympathomimeticsOnDemand BOOLEAN,
+    IN LongTimeSympathomimeticsLongTimeMedication BOOLEAN, IN LongTimeSympathomimeticsNone BOOLEAN,
+    IN LongTimeSympathomimeticsContraIndication BOOLEAN,
+    IN LongTimeAnticholinergicsOnDemand BOOLEAN,
+    IN LongTimeAnticholinergicsLongTimeMedication BOOLEAN, IN LongTimeAnticholinergicsNone BOOLEAN,
+    IN LongTimeAnticholinergicsContraIndication BOOLEAN, IN InhalationTechniqueReviewed BOOLEAN,
+    IN OtherMedicationsNone BOOLEAN, IN OtherMedicationsTheophylline BOOLEAN,
+    IN OtherMedicationsInhalativeGlucocorticoids BOOLEAN,
+    IN OtherMedicationsSystemicGlucocorticoids BOOLEAN, IN OtherMedicationsOther BOOLEAN,
+    IN TrainingAdvised BOOLEAN, IN TrainingPerceived INT, IN CopdReferal BOOLEAN,
+    IN EstimatedOsteoporosisRisk BOOLEAN, IN TrainingPriorToDMP BOOLEAN,
+    IN QuitSmokingAdvised BOOLEAN, IN QuitSmokingProgrammeAdvised BOOLEAN,
+    IN QuitSmokingProgrammeVisited INT, IN PhysicalTrainingAdvised INT)
+BEGIN
+    CALL DMP_SetDocumentationGeneral(DmpDocumentationId,
+        BodyHeight, Weight, BloodPressureSystolic, BloodPressureDiastolic, IsSmoker,
+        SecondaryDisorderNotSpecified, SecondaryDisorderArterialHypertension,
+        SecondaryDisorderLipometabolicDisorder, SecondaryDisorderDiabetesMellitus,
+        SecondaryDisorderKhk, SecondaryDisorderAvk, SecondaryDisorderStroke,
+        SecondaryDisorderChronCardiacInsufficiency, SecondaryDisorderAsthmaBronchiale,
+        SecondaryDisorderCopd, SerumCreatinineMol, SerumCreatinineMg, SerumCreatinineNotSpecified,
+        InformationNonSmoking, InformationNutritionalAdvice, InformationWorkout);
+    REPLACE INTO DmpDocumentationCopd (
+        DmpDocumentationId, CurrentFev1Value, Fev1ValueNotSpecified,
+        ExacerbationsSinceLastDocumentation, ClinicalTreatmentsSinceLastDocumentation,
+        ShortTimeSympathomimeticsOnDemand, ShortTimeSympathomimeticsLongTimeMedication,
+        ShortTimeSympathomimeticsNone, ShortTimeSympathomimeticsContraIndication,
+        LongTimeSympathomimeticsOnDemand, LongTimeSympathomimeticsLongTimeMedication,
+        LongTimeSympathomimeticsNone, LongTimeSympathomimeticsContraIndication,
+        LongTimeAnticholinergicsOnDemand, LongTimeAnticholinergicsLongTimeMedication,
+        LongTimeAnticholinergicsNone, LongTimeAnticholinergicsContraIndication,
+        InhalationTechniqueReviewed, OtherMedicationsNone, OtherMedicationsTheophylline,
+        OtherMedicationsInhalativeGlucocorticoids, OtherMedicationsSystemicGlucocorticoids,
+        OtherMedicationsOther, TrainingAdvised, TrainingPerceived, CopdReferal,
+        EstimatedOsteoporosisRisk, TrainingPriorToDMP, QuitSmokingAdvised,
+        QuitSmokingProgrammeAdvised, QuitSmokingProgrammeVisited, PhysicalTrainingAdvised)
+        VALUES (
+        DmpDocumentationId, CurrentFev1Value, Fev1ValueNotSpecified,
+        ExacerbationsSinceLastDocumentation, ClinicalTreatmentsSinceLastDocumentation,
+        ShortTimeSympathomimeticsOnDemand, ShortTimeSympathomimeticsLongTimeMedication,
+        ShortTimeSympathomimeticsNone, ShortTimeSympathomimeticsContraIndication,
+        LongTimeSympathomimeticsOnDemand, LongTimeSympathomimeticsLongTimeMedication,
+        LongTimeSympathomimeticsNone, LongTimeSympathomimeticsContraIndication,
+        LongTimeAnticholinergicsOnDemand, LongTimeAnticholinergicsLongTimeMedication,
+        LongTimeAnticholinergicsNone, LongTimeAnticholinergicsContraIndication,
+        InhalationTechniqueReviewed, OtherMedicationsNone, OtherMedicationsTheophylline,
+        OtherMedicationsInhalativeGlucocorticoids, OtherMedicationsSystemicGlucocorticoids,
+        OtherMedicationsOther, TrainingAdvised, TrainingPerceived, CopdReferal,
+        EstimatedOsteoporosisRisk, TrainingPriorToDMP, QuitSmokingAdvised,
+        QuitSmokingProgrammeAdvised, QuitSmokingProgrammeVisited, PhysicalTrainingAdvised);
+END //
+
+-- The COPD part of a documentation with its general findings (094 DmpDataAccess.cs:2109).
+CREATE PROCEDURE HA_GetDmpDocumentationCopd(IN DmpDocumentationId BIGINT)
+BEGIN
+    SELECT x.*,
+        d.BodyHeight, d.Weight, d.BloodPressureSystolic, d.BloodPressureDiastolic, d.IsSmoker,
+        d.SecondaryDisorderNotSpecified, d.SecondaryDisorderArterialHypertension,
+        d.SecondaryDisorderLipometabolicDisorder, d.SecondaryDisorderDiabetesMellitus,
+        d.SecondaryDisorderKhk, d.SecondaryDisorderAvk, d.SecondaryDisorderStroke,
+        d.SecondaryDisorderChronCardiacInsufficiency, d.SecondaryDisorderAsthmaBronchiale,
+        d.SecondaryDisorderCopd, d.SerumCreatinineMol, d.SerumCreatinineMg,
+        d.SerumCreatinineNotSpecified, d.InformationNonSmoking, d.InformationNutritionalAdvice,
+        d.InformationWorkout
+        FROM DmpDocumentationCopd x JOIN DmpDocumentation d ON d.DmpDocumentationId = x.DmpDocumentationId
+        WHERE x.DmpDocumentationId = DmpDocumentationId;
+END //
+
+-- The breast cancer part of a new documentation (094 DmpDataAccess.cs:2238).
+CREATE PROCEDURE HA_CreateDmpDocumentationBrustkrebs(
+    IN DmpDocumentationId BIGINT, IN IsPnp BOOLEAN, IN Ein_ErstmanPrimaerTumor VARCHAR(255),
+    IN Ein_ManifestKolatBrustkrebs VARCHAR(255), IN Ein_LokoregionaeresRezidiv VARCHAR(255),
+    IN Ein_FernmetastErstGesichert VARCHAR(255), IN Ana_BEB_Rechts BOOLEAN,
+    IN Ana_BEB_Links BOOLEAN, IN Ana_BEB_Beidseits BOOLEAN, IN Ana_AktBehandStatusOpVorgehen INT,
+    IN Ana_AOT_BET BOOLEAN, IN Ana_AOT_Mastektomie BOOLEAN, IN Ana_AOT_SentLymphkBiopsie BOOLEAN,
+    IN Ana_AOT_AxilLymphonodektomie BOOLEAN, IN Ana_AOT_AnderesVorgehen BOOLEAN,
+    IN Ana_AOT_KeineOP BOOLEAN, IN BSP_PraeNeoTherapie BOOLEAN, IN BSP_pT_x BOOLEAN,
+    IN BSP_pT_Tis BOOLEAN, IN BSP_pT_0 BOOLEAN, IN BSP_pT_1 BOOLEAN, IN BSP_pT_2 BOOLEAN,
+    IN BSP_pT_3 BOOLEAN, IN BSP_pT_4 BOOLEAN, IN BSP_pT_KeineOP BOOLEAN, IN BSP_pN_X BOOLEAN,
+    IN BSP_pN_0 BOOLEAN, IN BSP_pN_1 BOOLEAN, IN BSP_pN_2 BOOLEAN, IN BSP_pN_3 BOOLEAN,
+    IN BSP_pN_KeineOP BOOLEAN, IN BSP_M INT, IN BSP_Grading INT, IN BSP_RS_R0 BOOLEAN,
+    IN BSP_RS_R1 BOOLEAN, IN BSP_RS_R2 BOOLEAN, IN BSP_RS_Unbekannt BOOLEAN,
+    IN BSP_RS_KeineOP BOOLEAN, IN BSP_ImmunhistHormonstatus INT, IN BSP_Her2NeuStatus INT,
+    IN BPK_Strahlentherapie INT, IN BPK_Chemotherapie INT, IN BPK_EndokrineTherapie INT,
+    IN BPK_AntikTrastuzumab INT, IN BTR_AAT_Praeoperativ BOOLEAN, IN BTR_AAT_Exzision BOOLEAN,
+    IN BTR_AAT_Mastektomie BOOLEAN, IN BTR_AAT_Strahlentherapie BOOLEAN,
+    IN BTR_AAT_Chemotherapie BOOLEAN, IN BTR_AAT_EndoTherapie BOOLEAN, IN BTR_AAT_Andere BOOLEAN,
+    IN BTR_AAT_Keine BOOLEAN, IN BTF_LOK_Leber BOOLEAN, IN BTF_LOK_Lunge BOOLEAN,
+    IN BTF_LOK_Knochen BOOLEAN, IN BTF_LOK_Andere BOOLEAN, IN BTF_AAT_Operativ BOOLEAN,
+    IN BTF_AAT_Strahlentherapie BOOLEAN, IN BTF_AAT_Chemotherapie BOOLEAN,
+    IN BTF_AAT_EndoTherapie BOOLEAN, IN BTF_AAT_Andere BOOLEAN, IN BTF_AAT_Keine BOOLEAN,
+    IN BTF_BTK_JaNein BOOLEAN, IN BTF_BTK_Kontraindikation BOOLEAN,
+    IN SoB_LymphoedemVorhanden BOOLEAN, IN EEW_EinschreibungWegen INT,
+    IN LDE_ManiLokoRez_Datum DATETIME, IN LDE_ManiLokoRez_Nein BOOLEAN,
+    IN LDE_ManiKontraBrk_Datum DATETIME, IN LDE_ManiKontraBrk_Nein BOOLEAN,
+    IN LDE_MFM_Datum DATETIME, IN LDE_MFM_Leber BOOLEAN, IN LDE_MFM_Lunge BOOLEAN,
+    IN LDE_MFM_Knochen BOOLEAN, IN LDE_MFM_Andere BOOLEAN, IN LDE_MFM_Nein BOOLEAN,
+    IN BFE_ABS_Vollremission BOOLEAN, IN BFE_ABS_Teilremission BOOLEAN,
+    IN BFE_ABS_NoChange BOOLEAN, IN BFE_ABS_Progress BOOLEAN, IN BFE_LLR_Keine BOOLEAN,
+    IN BFE_LLR_Praeoperativ BOOLEAN, IN BFE_LLR_Exzision BOOLEAN, IN BFE_LLR_Mastektomie BOOLEAN,
+    IN BFE_LLR_Strahlentherapie BOOLEAN, IN BFE_LLR_Chemotherapie BOOLEAN,
+    IN BFE_LLR_EndokrineTherapie BOOLEAN, IN BFE_LLR_Andere BOOLEAN, IN BFE_LTF_Operativ BOOLEAN,
+    IN BFE_LTF_Strahlentherapie BOOLEAN, IN BFE_LTF_Chemotherapie BOOLEAN,
+    IN BFE_LTF_EndokrineTherapie BOOLEAN, IN BFE_LTF_Andere BOOLEAN, IN BFE_LTF_Keine BOOLEAN,
+    IN BFE_BTK_JaNein BOOLEAN, IN BFE_BTK_Kontraindikation BOOLEAN, IN Ana_OT_OPGeplant BOOLEAN,
+    IN BSP_TNMClassification INT, IN BPK_AktAdjEndokrineTherapie INT,
+    IN BPK_NebenwAktAdjEndokrineTherapie INT, IN BPK_FortfAdjEndokrineTherapie INT,
+    IN BPK_DXABefund INT, IN BTF_LOK_ZNS BOOLEAN, IN BTF_DTK_JaNein BOOLEAN,
+    IN BTF_DTK_Kontraindikation BOOLEAN, IN SoB_SymptomatischesLymphoedem INT,
+    IN SoB_EmpfehlungKoerperlTraining BOOLEAN, IN SoB_ZNBesKardiotoxicTTherapie INT,
+    IN SoB_Koerpergroesse INT, IN SoB_Koerpergewicht INT, IN LDE_BioptischeSicherungViszMet INT,
+    IN BFE_DTK_JaNein BOOLEAN, IN BFE_DTK_Kontraindikation BOOLEAN, IN LDE_LOK_ZNS BOOLEAN,
+    IN TP_DokumentationsIntervall BOOLEAN)
+BEGIN
+    INSERT INTO DmpDocumentationBrk (
+        DmpDocumentationId, IsPnp, Ein_ErstmanPrimaerTumor, Ein_ManifestKolatBrustkrebs,
+        Ein_LokoregionaeresRezidiv, Ein_FernmetastErstGesichert, Ana_BEB_Rechts, Ana_BEB_Links,
+        Ana_BEB_Beidseits, Ana_AktBehandStatusOpVorgehen, Ana_AOT_BET, Ana_AOT_Mastektomie,
+        Ana_AOT_SentLymphkBiopsie, Ana_AOT_AxilLymphonodektomie, Ana_AOT_AnderesVorgehen,
+        Ana_AOT_KeineOP, BSP_PraeNeoTherapie, BSP_pT_x, BSP_pT_Tis, BSP_pT_0, BSP_pT_1, BSP_pT_2,
+        BSP_pT_3, BSP_pT_4, BSP_pT_KeineOP, BSP_pN_X, BSP_pN_0, BSP_pN_1, BSP_pN_2, BSP_pN_3,
+        BSP_pN_KeineOP, BSP_M, BSP_Grading, BSP_RS_R0, BSP_RS_R1, BSP_RS_R2, BSP_RS_Unbekannt,
+        BSP_RS_KeineOP, BSP_ImmunhistHormonstatus, BSP_Her2NeuStatus, BPK_Strahlentherapie,
+        BPK_Chemotherapie, BPK_EndokrineTherapie, BPK_AntikTrastuzumab, BTR_AAT_Praeoperativ,
+        BTR_AAT_Exzision, BTR_AAT_Mastektomie, BTR_AAT_Strahlentherapie, BTR_AAT_Chemotherapie,
+        BTR_AAT_EndoTherapie, BTR_AAT_Andere, BTR_AAT_Keine, BTF_LOK_Leber, BTF_LOK_Lunge,
+        BTF_LOK_Knochen, BTF_LOK_Andere, BTF_AAT_Operativ, BTF_AAT_Strahlentherapie,
+        BTF_AAT_Chemotherapie, BTF_AAT_EndoTherapie, BTF_AAT_Andere, BTF_AAT_Keine, BTF_BTK_JaNein,
+        BTF_BTK_Kontraindikation, SoB_LymphoedemVorhanden, EEW_EinschreibungWegen,
+        LDE_ManiLokoRez_Datum, LDE_ManiLokoRez_Nein, LDE_ManiKontraBrk_Datum,
+        LDE_ManiKontraBrk_Nein, LDE_MFM_Datum, LDE_MFM_Leber, LDE_MFM_Lunge, LDE_MFM_Knochen,
+        LDE_MFM_Andere, LDE_MFM_Nein, BFE_ABS_Vollremission, BFE_ABS_Teilremission,
+        BFE_ABS_NoChange, BFE_ABS_Progress, BFE_LLR_Keine, BFE_LLR_Praeoperativ, BFE_LLR_Exzision,
+        BFE_LLR_Mastektomie, BFE_LLR_Strahlentherapie, BFE_LLR_Chemotherapie,
+        BFE_LLR_EndokrineTherapie, BFE_LLR_Andere, BFE_LTF_Operativ, BFE_LTF_Strahlentherapie,
+        BFE_LTF_Chemotherapie, BFE_LTF_EndokrineTherapie, BFE_LTF_Andere, BFE_LTF_Keine,
+        BFE_BTK_JaNein, BFE_BTK_Kontraindikation, Ana_OT_OPGeplant, BSP_TNMClassification,
+        BPK_AktAdjEndokrineTherapie, BPK_NebenwAktAdjEndokrineTherapie,
+        BPK_FortfAdjEndokrineTherapie, BPK_DXABefund, BTF_LOK_ZNS, BTF_DTK_JaNein,
+        BTF_DTK_Kontraindikation, SoB_SymptomatischesLymphoedem, SoB_EmpfehlungKoerperlTraining,
+        SoB_ZNBesKardiotoxicTTherapie, SoB_Koerpergroesse, SoB_Koerpergewicht,
+        LDE_BioptischeSicherungViszMet, BFE_DTK_JaNein, BFE_DTK_Kontraindikation, LDE_LOK_ZNS,
+        TP_DokumentationsIntervall)
+        VALUES (
+        DmpDocumentationId, IsPnp, Ein_ErstmanPrimaerTumor, Ein_ManifestKolatBrustkrebs,
+        Ein_LokoregionaeresRezidiv, Ein_FernmetastErstGesichert, Ana_BEB_Rechts, Ana_BEB_Links,
+        Ana_BEB_Beidseits, Ana_AktBehandStatusOpVorgehen, Ana_AOT_BET, Ana_AOT_Mastektomie,
+        Ana_AOT_SentLymphkBiopsie, Ana_AOT_AxilLymphonodektomie, Ana_AOT_AnderesVorgehen,
+        Ana_AOT_KeineOP, BSP_PraeNeoTherapie, BSP_pT_x, BSP_pT_Tis, BSP_pT_0, BSP_pT_1, BSP_pT_2,
+        BSP_pT_3, BSP_pT_4, BSP_pT_KeineOP, BSP_pN_X, BSP_pN_0, BSP_pN_1, BSP_pN_2, BSP_pN_3,
+        BSP_pN_KeineOP, BSP_M, BSP_Grading, BSP_RS_R0, BSP_RS_R1, BSP_RS_R2, BSP_RS_Unbekannt,
+        BSP_RS_KeineOP, BSP_ImmunhistHormonstatus, BSP_Her2NeuStatus, BPK_Strahlentherapie,
+        BPK_Chemotherapie, BPK_EndokrineTherapie, BPK_AntikTrastuzumab, BTR_AAT_Praeoperativ,
+        BTR_AAT_Exzision, BTR_AAT_Mastektomie, BTR_AAT_Strahlentherapie, BTR_AAT_Chemotherapie,
+        BTR_AAT_EndoTherapie, BTR_AAT_Andere, BTR_AAT_Keine, BTF_LOK_Leber, BTF_LOK_Lunge,
+        BTF_LOK_Knochen, BTF_LOK_Andere, BTF_AAT_Operativ, BTF_AAT_Strahlentherapie,
+        BTF_AAT_Chemotherapie, BTF_AAT_EndoTherapie, BTF_AAT_Andere, BTF_AAT_Keine, BTF_BTK_JaNein,
+        BTF_BTK_Kontraindikation, SoB_LymphoedemVorhanden, EEW_EinschreibungWegen,
+        LDE_ManiLokoRez_Datum, LDE_ManiLokoRez_Nein, LDE_ManiKontraBrk_Datum,
+        LDE_ManiKontraBrk_Nein, LDE_MFM_Datum, LDE_MFM_Leber, LDE_MFM_Lunge, LDE_MFM_Knochen,
+        LDE_MFM_Andere, LDE_MFM_Nein, BFE_ABS_Vollremission, BFE_ABS_Teilremission,
+        BFE_ABS_NoChange, BFE_ABS_Progress, BFE_LLR_Keine, BFE_LLR_Praeoperativ, BFE_LLR_Exzision,
+        BFE_LLR_Mastektomie, BFE_LLR_Strahlentherapie, BFE_LLR_Chemotherapie,
+        BFE_LLR_EndokrineTherapie, BFE_LLR_Andere, BFE_LTF_Operativ, BFE_LTF_Strahlentherapie,
+        BFE_LTF_Chemotherapie, BFE_LTF_EndokrineTherapie, BFE_LTF_Andere, BFE_LTF_Keine,
+        BFE_BTK_JaNein, BFE_BTK_Kontraindikation, Ana_OT_OPGeplant, BSP_TNMClassification,
+        BPK_AktAdjEndokrineTherapie, BPK_NebenwAktAdjEndokrineTherapie,
+        BPK_FortfAdjEndokrineTherapie, BPK_DXABefund, BTF_LOK_ZNS, BTF_DTK_JaNein,
+        BTF_DTK_Kontraindikation, SoB_SymptomatischesLymphoedem, SoB_EmpfehlungKoerperlTraining,
+        SoB_ZNBesKardiotoxicTTherapie, SoB_Koerpergroesse, SoB_Koerpergewicht,
+        LDE_BioptischeSicherungViszMet, BFE_DTK_JaNein, BFE_DTK_Kontraindikation, LDE_LOK_ZNS,
+        TP_DokumentationsIntervall);
+END //
+
+-- The breast cancer part of a saved documentation (094 DmpDataAccess.cs:2256).
+CREATE PROCEDURE HA_UpdateDmpDocumentationBrustkrebs(
+    IN DmpDocumentationId BIGINT, IN IsPnp BOOLEAN, IN Ein_ErstmanPrimaerTumor VARCHAR(255),
+    IN Ein_ManifestKolatBrustkrebs VARCHAR(255), IN Ein_LokoregionaeresRezidiv VARCHAR(255),
+    IN Ein_FernmetastErstGesichert VARCHAR(255), IN Ana_BEB_Rechts BOOLEAN,
+    IN Ana_BEB_Links BOOLEAN, IN Ana_BEB_Beidseits BOOLEAN, IN Ana_AktBehandStatusOpVorgehen INT,
+    IN Ana_AOT_BET BOOLEAN, IN Ana_AOT_Mastektomie BOOLEAN, IN Ana_AOT_SentLymphkBiopsie BOOLEAN,
+    IN Ana_AOT_AxilLymphonodektomie BOOLEAN, IN Ana_AOT_AnderesVorgehen BOOLEAN,
+    IN Ana_AOT_KeineOP BOOLEAN, IN BSP_PraeNeoTherapie BOOLEAN, IN BSP_pT_x BOOLEAN,
+    IN BSP_pT_Tis BOOLEAN, IN BSP_pT_0 BOOLEAN, IN BSP_pT_1 BOOLEAN, IN BSP_pT_2 BOOLEAN,
+    IN BSP_pT_3 BOOLEAN, IN BSP_pT_4 BOOLEAN, IN BSP_pT_KeineOP BOOLEAN, IN BSP_pN_X BOOLEAN,
+    IN BSP_pN_0 BOOLEAN, IN BSP_pN_1 BOOLEAN, IN BSP_pN_2 BOOLEAN, IN BSP_pN_3 BOOLEAN,
+    IN BSP_pN_KeineOP BOOLEAN, IN BSP_M INT, IN BSP_Grading INT, IN BSP_RS_R0 BOOLEAN,
+    IN BSP_RS_R1 BOOLEAN, IN BSP_RS_R2 BOOLEAN, IN BSP_RS_Unbekannt BOOLEAN,
+    IN BSP_RS_KeineOP BOOLEAN, IN BSP_ImmunhistHormonstatus INT, IN BSP_Her2NeuStatus INT,
+    IN BPK_Strahlentherapie INT, IN BPK_Chemotherapie INT, IN BPK_EndokrineTherapie INT,
+    IN BPK_AntikTrastuzumab INT, IN BTR_AAT_Praeoperativ BOOLEAN, IN BTR_AAT_Exzision BOOLEAN,
+    IN BTR_AAT_Mastektomie BOOLEAN, IN BTR_AAT_Strahlentherapie BOOLEAN,
+    IN BTR_AAT_Chemotherapie BOOLEAN, IN BTR_AAT_EndoTherapie BOOLEAN, IN BTR_AAT_Andere BOOLEAN,
+    IN BTR_AAT_Keine BOOLEAN, IN BTF_LOK_Leber BOOLEAN, IN BTF_LOK_Lunge BOOLEAN,
+    IN BTF_LOK_Knochen BOOLEAN, IN BTF_LOK_Andere BOOLEAN, IN BTF_AAT_Operativ BOOLEAN,
+    IN BTF_AAT_Strahlentherapie BOOLEAN, IN BTF_AAT_Chemotherapie BOOLEAN,
+    IN BTF_AAT_EndoTherapie BOOLEAN, IN BTF_AAT_Andere BOOLEAN, IN BTF_AAT_Keine BOOLEAN,
+    IN BTF_BTK_JaNein BOOLEAN, IN BTF_BTK_Kontraindikation BOOLEAN,
+    IN SoB_LymphoedemVorhanden BOOLEAN, IN EEW_EinschreibungWegen INT,
+    IN LDE_ManiLokoRez_Datum DATETIME, IN LDE_ManiLokoRez_Nein BOOLEAN,
+    IN LDE_ManiKontraBrk_Datum DATETIME, IN LDE_ManiKontraBrk_Nein BOOLEAN,
+    IN LDE_MFM_Datum DATETIME, IN LDE_MFM_Leber BOOLEAN, IN LDE_MFM_Lunge BOOLEAN,
+    IN LDE_MFM_Knochen BOOLEAN, IN LDE_MFM_Andere BOOLEAN, IN LDE_MFM_Nein BOOLEAN,
+    IN BFE_ABS_Vollremission BOOLEAN, IN BFE_ABS_Teilremission BOOLEAN,
+    IN BFE_ABS_NoChange BOOLEAN, IN BFE_ABS_Progress BOOLEAN, IN BFE_LLR_Keine BOOLEAN,
+    IN BFE_LLR_Praeoperativ BOOLEAN, IN BFE_LLR_Exzision BOOLEAN, IN BFE_LLR_Mastektomie BOOLEAN,
+    IN BFE_LLR_Strahlentherapie BOOLEAN, IN BFE_LLR_Chemotherapie BOOLEAN,
+    IN BFE_LLR_EndokrineTherapie BOOLEAN, IN BFE_LLR_Andere BOOLEAN, IN BFE_LTF_Operativ BOOLEAN,
+    IN BFE_LTF_Strahlentherapie BOOLEAN, IN BFE_LTF_Chemotherapie BOOLEAN,
+    IN BFE_LTF_EndokrineTherapie BOOLEAN, IN BFE_LTF_Andere BOOLEAN, IN BFE_LTF_Keine BOOLEAN,
+    IN BFE_BTK_JaNein BOOLEAN, IN BFE_BTK_Kontraindikation BOOLEAN, IN Ana_OT_OPGeplant BOOLEAN,
+    IN BSP_TNMClassification INT, IN BPK_AktAdjEndokrineTherapie INT,
+    IN BPK_NebenwAktAdjEndokrineTherapie INT, IN BPK_FortfAdjEndokrineTherapie INT,
+    IN BPK_DXABefund INT, IN BTF_LOK_ZNS BOOLEAN, IN BTF_DTK_JaNein BOOLEAN,
+    IN BTF_DTK_Kontraindikation BOOLEAN, IN SoB_SymptomatischesLymphoedem INT,
+    IN SoB_EmpfehlungKoerperlTraining BOOLEAN, IN SoB_ZNBesKardiotoxicTTherapie INT,
+    IN SoB_Koerpergroesse INT, IN SoB_Koerpergewicht INT, IN LDE_BioptischeSicherungViszMet INT,
+    IN BFE_DTK_JaNein BOOLEAN, IN BFE_DTK_Kontraindikation BOOLEAN, IN LDE_LOK_ZNS BOOLEAN,
+    IN TP_DokumentationsIntervall BOOLEAN)
+BEGIN
+    REPLACE INTO DmpDocumentationBrk (
+        DmpDocumentationId, IsPnp, Ein_ErstmanPrimaerTumor, Ein_ManifestKolatBrustkrebs,
+        Ein_LokoregionaeresRezidiv, Ein_FernmetastErstGesichert, Ana_BEB_Rechts, Ana_BEB_Links,
+        Ana_BEB_Beidseits, Ana_AktBehandStatusOpVorgehen, Ana_AOT_BET, Ana_AOT_Mastektomie,
+        Ana_AOT_SentLymphkBiopsie, Ana_AOT_AxilLymphonodektomie, Ana_AOT_AnderesVorgehen,
+        Ana_AOT_KeineOP, BSP_PraeNeoTherapie, BSP_pT_x, BSP_pT_Tis, BSP_pT_0, BSP_pT_1, BSP_pT_2,
+        BSP_pT_3, BSP_pT_4, BSP_pT_KeineOP, BSP_pN_X, BSP_pN_0, BSP_pN_1, BSP_pN_2, BSP_pN_3,
+        BSP_pN_KeineOP, BSP_M, BSP_Grading, BSP_RS_R0, BSP_RS_R1, BSP_RS_R2, BSP_RS_Unbekannt,
+        BSP_RS_KeineOP, BSP_ImmunhistHormonstatus, BSP_Her2NeuStatus, BPK_Strahlentherapie,
+        BPK_Chemotherapie, BPK_EndokrineTherapie, BPK_AntikTrastuzumab, BTR_AAT_Praeoperativ,
+        BTR_AAT_Exzision, BTR_AAT_Mastektomie, BTR_AAT_Strahlentherapie, BTR_AAT_Chemotherapie,
+        BTR_AAT_EndoTherapie, BTR_AAT_Andere, BTR_AAT_Keine, BTF_LOK_Leber, BTF_LOK_Lunge,
+        BTF_LOK_Knochen, BTF_LOK_Andere, BTF_AAT_Operativ, BTF_AAT_Strahlentherapie,
+        BTF_AAT_Chemotherapie, BTF_AAT_EndoTherapie, BTF_AAT_Andere, BTF_AAT_Keine, BTF_BTK_JaNein,
+        BTF_BTK_Kontraindikation, SoB_LymphoedemVorhanden, EEW_EinschreibungWegen,
+        LDE_ManiLokoRez_Datum, LDE_ManiLokoRez_Nein, LDE_ManiKontraBrk_Datum,
+        LDE_ManiKontraBrk_Nein, LDE_MFM_Datum, LDE_MFM_Leber, LDE_MFM_Lunge, LDE_MFM_Knochen,
+        LDE_MFM_Andere, LDE_MFM_Nein, BFE_ABS_Vollremission, BFE_ABS_Teilremission,
+        BFE_ABS_NoChange, BFE_ABS_Progress, BFE_LLR_Keine, BFE_LLR_Praeoperativ, BFE_LLR_Exzision,
+        BFE_LLR_Mastektomie, BFE_LLR_Strahlentherapie, BFE_LLR_Chemotherapie,
+        BFE_LLR_EndokrineTherapie, BFE_LLR_Andere, BFE_LTF_Operativ, BFE_LTF_Strahlentherapie,
+        BFE_LTF_Chemotherapie, BFE_LTF_EndokrineTherapie, BFE_LTF_Andere, BFE_LTF_Keine,
+        BFE_BTK_JaNein, BFE_BTK_Kontraindikation, Ana_OT_OPGeplant, BSP_TNMClassification,
+        BPK_AktAdjEndokrineTherapie, BPK_NebenwAktAdjEndokrineTherapie,
+        BPK_FortfAdjEndokrineTherapie, BPK_DXABefund, BTF_LOK_ZNS, BTF_DTK_JaNein,
+        BTF_DTK_Kontraindikation, SoB_SymptomatischesLymphoedem, SoB_EmpfehlungKoerperlTraining,
+        SoB_ZNBesKardiotoxicTTherapie, SoB_Koerpergroesse, SoB_Koerpergewicht,
+        LDE_BioptischeSicherungViszMet, BFE_DTK_JaNein, BFE_DTK_Kontraindikation, LDE_LOK_ZNS,
+        TP_DokumentationsIntervall)
+        VALUES (
+        DmpDocumentationId, IsPnp, Ein_ErstmanPrimaerTumor, Ein_ManifestKolatBrustkrebs,
+        Ein_LokoregionaeresRezidiv, Ein_FernmetastErstGesichert, Ana_BEB_Rechts, Ana_BEB_Links,
+        Ana_BEB_Beidseits, Ana_AktBehandStatusOpVorgehen, Ana_AOT_BET, Ana_AOT_Mastektomie,
+        Ana_AOT_SentLymphkBiopsie, Ana_AOT_AxilLymphonodektomie, Ana_AOT_AnderesVorgehen,
+        Ana_AOT_KeineOP, BSP_PraeNeoTherapie, BSP_pT_x, BSP_pT_Tis, BSP_pT_0, BSP_pT_1, BSP_pT_2,
+        BSP_pT_3, BSP_pT_4, BSP_pT_KeineOP, BSP_pN_X, BSP_pN_0, BSP_pN_1, BSP_pN_2, BSP_pN_3,
+        BSP_pN_KeineOP, BSP_M, BSP_Grading, BSP_RS_R0, BSP_RS_R1, BSP_RS_R2, BSP_RS_Unbekannt,
+        BSP_RS_KeineOP, BSP_ImmunhistHormonstatus, BSP_Her2NeuStatus, BPK_Strahlentherapie,
+        BPK_Chemotherapie, BPK_EndokrineTherapie, BPK_AntikTrastuzumab, BTR_AAT_Praeoperativ,
+        BTR_AAT_Exzision, BTR_AAT_Mastektomie, BTR_AAT_Strahlentherapie, BTR_AAT_Chemotherapie,
+        BTR_AAT_EndoTherapie, BTR_AAT_Andere, BTR_AAT_Keine, BTF_LOK_Leber, BTF_LOK_Lunge,
+        BTF_LOK_Knochen, BTF_LOK_Andere, BTF_AAT_Operativ, BTF_AAT_Strahlentherapie,
+        BTF_AAT_Chemotherapie, BTF_AAT_EndoTherapie, BTF_AAT_Andere, BTF_AAT_Keine, BTF_BTK_JaNein,
+        BTF_BTK_Kontraindikation, SoB_LymphoedemVorhanden, EEW_EinschreibungWegen,
+        LDE_ManiLokoRez_Datum, LDE_ManiLokoRez_Nein, LDE_ManiKontraBrk_Datum,
+        LDE_ManiKontraBrk_Nein, LDE_MFM_Datum, LDE_MFM_Leber, LDE_MFM_Lunge, LDE_MFM_Knochen,
+        LDE_MFM_Andere, LDE_MFM_Nein, BFE_ABS_Vollremission, BFE_ABS_Teilremission,
+        BFE_ABS_NoChange, BFE_ABS_Progress, BFE_LLR_Keine, BFE_LLR_Praeoperativ, BFE_LLR_Exzision,
+        BFE_LLR_Mastektomie, BFE_LLR_Strahlentherapie, BFE_LLR_Chemotherapie,
+        BFE_LLR_EndokrineTherapie, BFE_LLR_Andere, BFE_LTF_Operativ, BFE_LTF_Strahlentherapie,
+        BFE_LTF_Chemotherapie, BFE_LTF_EndokrineTherapie, BFE_LTF_Andere, BFE_LTF_Keine,
+        BFE_BTK_JaNein, BFE_BTK_Kontraindikation, Ana_OT_OPGeplant, BSP_TNMClassification,
+        BPK_AktAdjEndokrineTherapie, BPK_NebenwAktAdjEndokrineTherapie,
+        BPK_FortfAdjEndokrineTherapie, BPK_DXABefund, BTF_LOK_ZNS, BTF_DTK_JaNein,
+        BTF_DTK_Kontraindikation, SoB_SymptomatischesLymphoedem, SoB_EmpfehlungKoerperlTraining,
+        SoB_ZNBesKardiotoxicTTherapie, SoB_Koerpergroesse, SoB_Koerpergewicht,
+        LDE_BioptischeSicherungViszMet, BFE_DTK_JaNein, BFE_DTK_Kontraindikation, LDE_LOK_ZNS,
+        TP_DokumentationsIntervall);
+END //
+
+-- The breast cancer part of a documentation (094 DmpDataAccess.cs:2300).
+CREATE PROCEDURE HA_GetDmpDocumentationBrustkrebs(IN DmpDocumentationId BIGINT)
+BEGIN
+    SELECT x.*
+        FROM DmpDocumentationBrk x JOIN DmpDocumentation d ON d.DmpDocumentationId = x.DmpDocumentationId
+        WHERE x.DmpDocumentationId = DmpDocumentationId;
+END //
+
+-- The skin cancer screening part of a new documentation (094 DmpDataAccess.cs:2590).
+CREATE PROCEDURE HA_CreateHKSDocumentation(
+    IN DmpDocumentationId BIGINT, IN MalignesMelanom BOOLEAN, IN Basalzellkarzinom BOOLEAN,
+    IN SpinozellulaeresKarzinom BOOLEAN, IN CheckUp35 BOOLEAN, IN Ueberweisung BOOLEAN,
+    IN MalignesMelanomDerma BOOLEAN, IN BasalzellkarzinomDerma BOOLEAN,
+    IN SpinozellulaeresKarzinomDerma BOOLEAN, IN Biopsie BOOLEAN, IN HistoMalignesMelanom BOOLEAN,
+    IN MelanomInSitu BOOLEAN, IN MelanomInvasiv BOOLEAN, IN MelanomSize INT,
+    IN HistoBasalkarzinom BOOLEAN, IN BasalkarzinomHorizontalDiameter DOUBLE,
+    IN BasalkarzinomVerticalDiameter DOUBLE, IN HistoSpinozellulaeresKarzinom BOOLEAN,
+    IN KarzinomInSitu BOOLEAN, IN KarzinomInvasiv BOOLEAN, IN KarzinomSize INT,
+    IN VDAndererHautkrebs INT, IN SonstAbklaerungsbedBefund INT, IN UeberweisungAnDermatologen INT,
+    IN UeberweiserHatHKSDurchgefuehrt INT, IN VDAndererHautkrebsDerma INT, IN AnzahlBiopsien INT,
+    IN AnderweitigeTherapieOderDiagnostik INT, IN DerzeitKeineWeitereTherapieOderDiagnostik INT,
+    IN HistoAndererHautkrebs INT, IN HistoAtypischerNN INT, IN HistoJcdAtypischerNN INT,
+    IN HistoAktinischeKeratose INT, IN HistoAndereNRHautveraenderung INT)
+BEGIN
+    INSERT INTO DmpDocumentationHks (
+        DmpDocumentationId, MalignesMelanom, Basalzellkarzinom, SpinozellulaeresKarzinom,
+        CheckUp35, Ueberweisung, MalignesMelanomDerma, BasalzellkarzinomDerma,
+        SpinozellulaeresKarzinomDerma, Biopsie, HistoMalignesMelanom, MelanomInSitu,
+        MelanomInvasiv, MelanomSize, HistoBasalkarzinom, BasalkarzinomHorizontalDiameter,
+        BasalkarzinomVerticalDiameter, HistoSpinozellulaeresKarzinom, KarzinomInSitu,
+        KarzinomInvasiv, KarzinomSize, VDAndererHautkrebs, SonstAbklaerungsbedBefund,
+        UeberweisungAnDermatologen, UeberweiserHatHKSDurchgefuehrt, VDAndererHautkrebsDerma,
+        AnzahlBiopsien, AnderweitigeTherapieOderDiagnostik,
+        DerzeitKeineWeitereTherapieOderDiagnostik, HistoAndererHautkrebs, HistoAtypischerNN,
+        HistoJcdAtypischerNN, HistoAktinischeKeratose, HistoAndereNRHautveraenderung)
+        VALUES (
+        DmpDocumentationId, MalignesMelanom, Basalzellkarzinom, SpinozellulaeresKarzinom,
+        CheckUp35, Ueberweisung, MalignesMelanomDerma, BasalzellkarzinomDerma,
+        SpinozellulaeresKarzinomDerma, Biopsie, HistoMalignesMelanom, MelanomInSitu,
+        MelanomInvasiv, MelanomSize, HistoBasalkarzinom, BasalkarzinomHorizontalDiameter,
+        BasalkarzinomVerticalDiameter, HistoSpinozellulaeresKarzinom, KarzinomInSitu,
+        KarzinomInvasiv, KarzinomSize, VDAndererHautkrebs, SonstAbklaerungsbedBefund,
+        UeberweisungAnDermatologen, UeberweiserHatHKSDurchgefuehrt, VDAndererHautkrebsDerma,
+        AnzahlBiopsien, AnderweitigeTherapieOderDiagnostik,
+        DerzeitKeineWeitereTherapieOderDiagnostik, HistoAndererHautkrebs, HistoAtypischerNN,
+        HistoJcdAtypischerNN, HistoAktinischeKeratose, HistoAndereNRHautveraenderung);
+END //
+
+-- The skin cancer screening part of a saved documentation (094 DmpDataAccess.cs:2607).
+CREATE PROCEDURE HA_UpdateHKSDocumentation(
+    IN DmpDocumentationId BIGINT, IN MalignesMelanom BOOLEAN, IN Basalzellkarzinom BOOLEAN,
+    IN SpinozellulaeresKarzinom BOOLEAN, IN CheckUp35 BOOLEAN, IN Ueberweisung BOOLEAN,
+    IN MalignesMelanomDerma BOOLEAN, IN BasalzellkarzinomDerma BOOLEAN,
+    IN SpinozellulaeresKarzinomDerma BOOLEAN, IN Biopsie BOOLEAN, IN HistoMalignesMelanom BOOLEAN,
+    IN MelanomInSitu BOOLEAN, IN MelanomInvasiv BOOLEAN, IN MelanomSize INT,
+    IN HistoBasalkarzinom BOOLEAN, IN BasalkarzinomHorizontalDiameter DOUBLE,
+    IN BasalkarzinomVerticalDiameter DOUBLE, IN HistoSpinozellulaeresKarzinom BOOLEAN,
+    IN KarzinomInSitu BOOLEAN, IN KarzinomInvasiv BOOLEAN, IN KarzinomSize INT,
+    IN VDAndererHautkrebs INT, IN SonstAbklaerungsbedBefund INT, IN UeberweisungAnDermatologen INT,
+    IN UeberweiserHatHKSDurchgefuehrt INT, IN VDAndererHautkrebsDerma INT, IN AnzahlBiopsien INT,
+    IN AnderweitigeTherapieOderDiagnostik INT, IN DerzeitKeineWeitereTherapieOderDiagnostik INT,
+    IN HistoAndererHautkrebs INT, IN HistoAtypischerNN INT, IN HistoJcdAtypischerNN INT,
+    IN HistoAktinischeKeratose INT, IN HistoAndereNRHautveraenderung INT)
+BEGIN
+    REPLACE INTO DmpDocumentationHks (
+        DmpDocumentationId, MalignesMelanom, Basalzellkarzinom, SpinozellulaeresKarzinom,
+        CheckUp35, Ueberweisung, MalignesMelanomDerma, BasalzellkarzinomDerma,
+        SpinozellulaeresKarzinomDerma, Biopsie, HistoMalignesMelanom, MelanomInSitu,
+        MelanomInvasiv, MelanomSize, HistoBasalkarzinom, BasalkarzinomHorizontalDiameter,
+        BasalkarzinomVerticalDiameter, HistoSpinozellulaeresKarzinom, KarzinomInSitu,
+        KarzinomInvasiv, KarzinomSize, VDAndererHautkrebs, SonstAbklaerungsbedBefund,
+        UeberweisungAnDermatologen, UeberweiserHatHKSDurchgefuehrt, VDAndererHautkrebsDerma,
+        AnzahlBiopsien, AnderweitigeTherapieOderDiagnostik,
+        DerzeitKeineWeitereTherapieOderDiagnostik, HistoAndererHautkrebs, HistoAtypischerNN,
+        HistoJcdAtypischerNN, HistoAktinischeKeratose, HistoAndereNRHautveraenderung)
+        VALUES (
+        DmpDocumentationId, MalignesMelanom, Basalzellkarzinom, SpinozellulaeresKarzinom,
+        CheckUp35, Ueberweisung, MalignesMelanomDerma, BasalzellkarzinomDerma,
+        SpinozellulaeresKarzinomDerma, Biopsie, HistoMalignesMelanom, MelanomInSitu,
+        MelanomInvasiv, MelanomSize, HistoBasalkarzinom, BasalkarzinomHorizontalDiameter,
+        BasalkarzinomVerticalDiameter, HistoSpinozellulaeresKarzinom, KarzinomInSitu,
+        KarzinomInvasiv, KarzinomSize, VDAndererHautkrebs, SonstAbklaerungsbedBefund,
+        UeberweisungAnDermatologen, UeberweiserHatHKSDurchgefuehrt, VDAndererHautkrebsDerma,
+        AnzahlBiopsien, AnderweitigeTherapieOderDiagnostik,
+        DerzeitKeineWeitereTherapieOderDiagnostik, HistoAndererHautkrebs, HistoAtypischerNN,
+        HistoJcdAtypischerNN, HistoAktinischeKeratose, HistoAndereNRHautveraenderung);
+END //
+
+-- The skin cancer screening part of a documentation (094 DmpDataAccess.cs:2649).
+CREATE PROCEDURE HA_GetHKSDocumentation(IN DmpDocumentationId BIGINT)
+BEGIN
+    SELECT x.*
+        FROM DmpDocumentationHks x JOIN DmpDocumentation d ON d.DmpDocumentationId = x.DmpDocumentationId
+        WHERE x.DmpDocumentationId = DmpDocumentationId;
+END //
+
+-- A saved documentation's administrative data and its participation (094
+-- DmpDataAccess.UpdateDmpDocumentation, DmpDataAccess.cs:2770). It sends no creation context, so
+-- the cost center and VKNR stay as they were created.
+CREATE PROCEDURE HA_UpdateDmpDocumentation(IN DmpDocumentationId BIGINT, IN OrganizationIK VARCHAR(20),
+    IN KV INT, IN KbvIdentifierDmp INT, IN CareProviderId BIGINT, IN ScheinId BIGINT,
+    IN PrintedDate DATETIME, IN ValidationDate DATETIME, IN Valid BOOLEAN, IN IdentifyingName VARCHAR(50),
+    IN RevisionValidFrom DATETIME, IN FirstDocumentation BOOLEAN, IN CreatedDate DATETIME,
+    IN SignatureDate DATETIME, IN Status INT, IN Arztwechsel BOOLEAN,
+    IN DmpPatientParticipationId BIGINT, IN PatientId BIGINT, IN DmpFallnummer VARCHAR(50),
+    IN DmpFallnummerFixed DATETIME, IN DocumentationInterval INT, IN NextDocumentationPlanned DATETIME,
+    IN UpdatedDate DATETIME, IN Deputy BOOLEAN, IN LANR VARCHAR(20), IN DocumentVersion INT,
+    IN vknr VARCHAR(10), IN CostCenterId BIGINT, IN CostCenterBaseID BIGINT, IN SddaKV INT,
+    IN SddaKTGruppe INT, IN SddaKbvIdentifierDmp INT)
+BEGIN
+    UPDATE DmpPatientParticipation p SET p.RevisionValidFrom = RevisionValidFrom,
+        p.DmpFallNummer = DmpFallnummer, p.DmpFallNummerFixed = DmpFallnummerFixed
+        WHERE p.DmpPatientParticipationId = DmpPatientParticipationId;
+    UPDATE DmpDocumentation d SET d.OrganizationIK = OrganizationIK, d.KV = KV,
+        d.KbvIdentifierDmp = KbvIdentifierDmp, d.CareProviderId = CareProviderId, d.ScheinId = ScheinId,
+        d.PrintedDate = PrintedDate, d.ValidationDate = ValidationDate, d.Valid = Valid,
+        d.FirstDocumentation = FirstDocumentation, d.CreatedDate = CreatedDate,
+        d.SignatureDate = SignatureDate, d.Status = Status, d.Arztwechsel = Arztwechsel,
+        d.DocumentationInterval = DocumentationInterval, d.NextDocumentationPlanned = NextDocumentationPlanned,
+        d.UpdatedDate = UpdatedDate, d.Deputy = Deputy, d.LANR = LANR, d.DocumentVersion = DocumentVersion,
+        d.CostCenterBaseID = COALESCE(CostCenterBaseID, d.CostCenterBaseID), d.SddaKV = SddaKV,
+        d.SddaKTGruppe = SddaKTGruppe, d.SddaKbvIdentifierDmp = SddaKbvIdentifierDmp
+        WHERE d.DmpDocumentationId = DmpDocumentationId;
+END //
+
+-- A documentation is marked deleted (DmpDataAccess.DeleteDmpDocumentation, DmpDataAccess.cs:302;
+-- the service deletes only documentations never exported); the lists leave it out.
+CREATE PROCEDURE HA_DeleteDmpDocumentation(IN DmpDocumentationId BIGINT, IN DeletedDate DATETIME)
+BEGIN
+    UPDATE DmpDocumentation d SET d.Deleted = DeletedDate WHERE d.DmpDocumentationId = DmpDocumentationId;
+END //
+
+-- The export status after a check or export (DmpDataAccess.cs:319).
+CREATE PROCEDURE HA_UpdateDmpDocumentationStatus(IN DmpDocumentationId BIGINT, IN Status INT)
+BEGIN
+    UPDATE DmpDocumentation d SET d.Status = Status WHERE d.DmpDocumentationId = DmpDocumentationId;
+END //
+
+-- The documentation's version after an export (DmpDataAccess.cs:336).
+CREATE PROCEDURE HA_UpdateDmpDocumentationVersion(IN DmpDocumentationId BIGINT, IN DocumentVersion INT)
+BEGIN
+    UPDATE DmpDocumentation d SET d.DocumentVersion = DocumentVersion WHERE d.DmpDocumentationId = DmpDocumentationId;
+END //
+
+-- An export of a documentation (DmpDataAccess.cs:352); its receiving office's KV, programme
+-- and cost-bearer group stay on the documentation.
+CREATE PROCEDURE HA_InsertDmpDocumentationExport(IN DmpDocumentationId BIGINT, IN OrganizationIK VARCHAR(20),
+    IN Originator VARCHAR(100), IN KV INT, IN KbvIdentifierDmp INT, IN KTGruppe INT,
+    IN ExportedDate DATETIME, IN UserId BIGINT)
+BEGIN
+    INSERT INTO DmpDocumentationExport (DmpDocumentationId, OrganizationIK, Originator, KV,
+        KbvIdentifierDmp, KTGruppe, ExportedDate, UserId)
+        VALUES (DmpDocumentationId, OrganizationIK, Originator, KV, KbvIdentifierDmp, KTGruppe,
+        ExportedDate, UserId);
+    UPDATE DmpDocumentation d SET d.KTGruppe = KTGruppe WHERE d.DmpDocumentationId = DmpDocumentationId;
+END //
+
+-- The next sequence number of an originator's export files on a day (DmpDataAccess.cs:150;
+-- read as an int): one more than the exports it made that day.
+CREATE PROCEDURE HA_GetCurrentDMPSequenceNumber(IN DmpDocumentationId BIGINT, IN Originator VARCHAR(100),
+    IN ExportDate DATETIME)
+BEGIN
+    DECLARE sequenceNumber INT;
+    SELECT COUNT(*) + 1 INTO sequenceNumber FROM DmpDocumentationExport e
+        WHERE e.Originator = Originator AND DATE(e.ExportedDate) = DATE(ExportDate);
+    SELECT sequenceNumber;
+END //
+
+-- The newest documentation of each programme of a patient (DmpDataAccess.cs:175: "max. one of
+-- each dmp").
+CREATE PROCEDURE HA_GetDmpDocumentationByPatientId(IN PatientId BIGINT)
+BEGIN
+    SELECT r.* FROM DmpDocumentationRow r WHERE r.PatientId = PatientId AND r.Deleted IS NULL
+        AND r.DmpDocumentationId = (SELECT MAX(n.DmpDocumentationId) FROM DmpDocumentationRow n
+            WHERE n.PatientId = r.PatientId AND n.IdentifyingName = r.IdentifyingName AND n.Deleted IS NULL)
+        ORDER BY r.IdentifyingName;
+END //
+
+-- A patient's documentations of one programme (DmpDataAccess.cs:616).
+CREATE PROCEDURE HA_GetDmpDocumentationsByPatientAndName(IN PatientId BIGINT, IN IdentifyingName VARCHAR(50))
+BEGIN
+    SELECT r.* FROM DmpDocumentationRow r WHERE r.PatientId = PatientId
+        AND r.IdentifyingName = IdentifyingName AND r.Deleted IS NULL ORDER BY r.DmpDocumentationId;
+END //
+
+-- Whether a care provider documented a programme: its first documentation (DmpDataAccess.cs:594,
+-- "max. one item").
+CREATE PROCEDURE HA_GetDmpDocumentationsByCareProviderAndName(IN CareProviderId BIGINT,
+    IN IdentifyingName VARCHAR(50))
+BEGIN
+    SELECT r.* FROM DmpDocumentationRow r WHERE r.CareProviderId = CareProviderId
+        AND r.IdentifyingName = IdentifyingName AND r.Deleted IS NULL ORDER BY r.DmpDocumentationId LIMIT 1;
+END //
+
+-- Whether a patient has a first documentation of a programme (DmpDataAccess.cs:196; read as a bool).
+CREATE PROCEDURE HA_IsFirstDocumentationPresent(IN PatientId BIGINT, IN KbvIdentifierDmp INT)
+BEGIN
+    DECLARE isPresent BOOLEAN;
+    SET isPresent = EXISTS (SELECT 1 FROM DmpDocumentationRow r WHERE r.PatientId = PatientId
+        AND r.KbvIdentifierDmp = KbvIdentifierDmp AND r.FirstDocumentation AND r.Deleted IS NULL);
+    SELECT isPresent;
+END //
+
+-- The case numbers of a patient's documentations at a cost center (DmpDataAccess.cs:221).
+CREATE PROCEDURE HA_GetPatientDmpFallnummer(IN PatientId BIGINT, IN CostCenterId BIGINT)
+BEGIN
+    SELECT DISTINCT r.DmpFallNummer AS DmpFallnummer FROM DmpDocumentationRow r
+        WHERE r.PatientId = PatientId AND r.CostCenterId = CostCenterId AND r.Deleted IS NULL
+        AND r.DmpFallNummer IS NOT NULL AND r.DmpFallNummer <> '' ORDER BY r.DmpFallNummer;
+END //
+
+-- The case numbers a cost center exported for a patient, by programme (DmpDataAccess.cs:256).
+CREATE PROCEDURE HA_GetExportedDmpCaseNumbers(IN CostCenterId BIGINT, IN PatientId BIGINT)
+BEGIN
+    SELECT DISTINCT r.KbvIdentifierDmp, r.DmpFallNummer AS DmpFallnummer FROM DmpDocumentationRow r
+        JOIN DmpDocumentationExport e ON e.DmpDocumentationId = r.DmpDocumentationId
+        WHERE r.PatientId = PatientId AND r.CostCenterId = CostCenterId
+        ORDER BY r.KbvIdentifierDmp, r.DmpFallNummer;
+END //
+
+-- The case numbers other patients of a cost center use, but those given (DmpDataAccess.cs:791;
+-- DmpNumbers: <DmpNumbers><Number>..</Number>..</DmpNumbers>).
+CREATE PROCEDURE HA_GetUsedDmpNumbersByCostCenterAndOtherPatient(IN CostCenterId BIGINT,
+    IN PatientId BIGINT, IN DmpNumbers LONGTEXT)
+BEGIN
+    DECLARE n INT DEFAULT ExtractValue(DmpNumbers, 'count(/DmpNumbers/Number)');
+    DECLARE i INT DEFAULT 1;
+    CREATE TEMPORARY TABLE IF NOT EXISTS DmpGivenNumbers (Number VARCHAR(50) PRIMARY KEY);
+    DELETE FROM DmpGivenNumbers;
+    WHILE i <= n DO
+        INSERT IGNORE INTO DmpGivenNumbers VALUES (ExtractValue(DmpNumbers, CONCAT('/DmpNumbers/Number[', i, ']')));
+        SET i = i + 1;
+    END WHILE;
+    SELECT DISTINCT r.DmpFallNummer AS DmpFallnummer FROM DmpDocumentationRow r
+        WHERE r.CostCenterId = CostCenterId AND r.PatientId <> PatientId AND r.Deleted IS NULL
+        AND r.DmpFallNummer IS NOT NULL AND r.DmpFallNummer <> ''
+        AND r.DmpFallNummer NOT IN (SELECT g.Number FROM DmpGivenNumbers g);
+    DROP TEMPORARY TABLE DmpGivenNumbers;
+END //
+
+-- The date of a cost center's (and care provider's, when given) oldest documentation
+-- (DmpDataAccess.cs:527).
+CREATE PROCEDURE HA_GetOldestDmpDocumentDateByCostcenter(IN CostCenterId BIGINT, IN CareProviderId BIGINT)
+BEGIN
+    SELECT MIN(d.CreatedDate) AS CreatedDate FROM DmpDocumentation d
+        WHERE d.CostCenterId = CostCenterId AND (CareProviderId IS NULL OR d.CareProviderId = CareProviderId)
+        AND d.Deleted IS NULL;
+END //
+
+-- A care provider's (or a cost center's) participation in a programme's contract on a day
+-- (DmpDataAccess.cs:561; DocType is the contract's identifying name).
+CREATE PROCEDURE HA_GetDmpCareProviderParticipations(IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN DocType VARCHAR(100), IN `Date` DATETIME)
+BEGIN
+    SELECT c.PartyID, c.CareProviderId, c.CostCenterID, c.IdentifyingName, c.ParticipationFrom,
+        c.ParticipationUntil FROM HA_CareProvider_Contract c
+        WHERE c.Deleted IS NULL AND c.IdentifyingName = DocType
+        AND (CostCenterId IS NULL OR c.CostCenterID = CostCenterId)
+        AND (CareProviderId IS NULL OR c.CareProviderId = CareProviderId)
+        AND (`Date` IS NULL OR ((c.ParticipationFrom IS NULL OR c.ParticipationFrom <= `Date`)
+            AND (c.ParticipationUntil IS NULL OR c.ParticipationUntil >= `Date`)))
+        ORDER BY c.PartyID;
+END //
+
+-- The contracts offered on a day, of the kinds asked for (DmpDataAccess.cs:56): the newest
+-- revision of each.
+CREATE PROCEDURE HA_GetActiveContractList(IN IsIntegratedCareContract BOOLEAN, IN IsDmpContract BOOLEAN,
+    IN ParticipationDate DATETIME)
+BEGIN
+    SELECT c.* FROM HA_Contract c
+        WHERE c.IsIntegratedCareContract = IsIntegratedCareContract AND c.IsDmpContract = IsDmpContract
+        AND (c.ContractOfferStart IS NULL OR c.ContractOfferStart <= ParticipationDate)
+        AND (c.ContractOfferEnd IS NULL OR c.ContractOfferEnd >= ParticipationDate)
+        AND NOT EXISTS (SELECT 1 FROM HA_Contract n WHERE n.IdentifyingName = c.IdentifyingName
+            AND n.IsDmpContract = c.IsDmpContract AND n.RevisionValidFrom <= ParticipationDate
+            AND n.RevisionValidFrom > COALESCE(c.RevisionValidFrom, '1000-01-01'))
+        ORDER BY c.IdentifyingName;
+END //
+
+-- A contract by its identifying name, in its revision valid on a day (DmpDataAccess.cs:87).
+CREATE PROCEDURE HA_GetContractByIdentifyingName(IN IdentifyingName VARCHAR(100),
+    IN IsIntegratedCareContract BOOLEAN, IN IsDmpContract BOOLEAN, IN RevisionDate DATETIME)
+BEGIN
+    SELECT c.* FROM HA_Contract c WHERE c.IdentifyingName = IdentifyingName
+        AND c.IsIntegratedCareContract = IsIntegratedCareContract AND c.IsDmpContract = IsDmpContract
+        AND (c.RevisionValidFrom IS NULL OR c.RevisionValidFrom <= RevisionDate)
+        ORDER BY c.RevisionValidFrom DESC LIMIT 1;
+END //
+
+-- The documentations of the export search (DmpDataAccess.SearchDocumentation,
+-- DmpDataAccess.cs:3332): each with its patient, card of its quarter, care provider, last export
+-- and receiving office; the filters left empty match all; Status: <Status><Item>n</Item>..</Status>.
+-- The second result lists the receiving offices the card's insurer names (none kept here).
+CREATE PROCEDURE HA_DMPGetDocumentationList(IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN DateFrom DATETIME, IN DateUntil DATETIME, IN DmpFallnummer VARCHAR(50), IN Gender SMALLINT,
+    IN PatientId BIGINT, IN Geburtsdatum VARCHAR(20), IN PatientSearchText VARCHAR(255),
+    IN KbvIdentifierDmp INT, IN Ik VARCHAR(20), IN Status LONGTEXT, IN eMDType SMALLINT,
+    IN DatenannahmestellenGUID CHAR(36))
+BEGIN
+    DECLARE n INT DEFAULT ExtractValue(COALESCE(Status, ''), 'count(/Status/Item)');
+    DECLARE mask INT DEFAULT 0;
+    WHILE n > 0 DO
+        SET mask = mask | ExtractValue(Status, CONCAT('/Status/Item[', n, ']'));
+        SET n = n - 1;
+    END WHILE;
+    SELECT r.CareProviderId, TRIM(CONCAT(COALESCE(c.FirstName, ''), ' ', c.Name)) AS CareProviderName,
+        r.DmpDocumentationId AS DocuDmpDocumentationId, r.CreatedDate AS DocuCreatedDate,
+        r.PrintedDate AS DocuPrintedDate, r.SignatureDate AS DocuSignatureDate,
+        r.OrganizationIK AS DocuOrganizationIK, r.KbvIdentifierDmp AS DocuKbvIdentifierDmp,
+        r.KV AS DocuKV, r.KTGruppe AS DocuKTGruppe, r.IdentifyingName AS ContractIdentifyingName,
+        r.Status AS DocuStatus, r.FirstDocumentation AS DocuFirstDocumentation,
+        r.DmpFallNummer AS PatDmpFallnummer, r.DocumentationInterval AS DocuDocumentationInterval,
+        e.ExportedDate, r.NextDocumentationPlanned AS DocuNextDocumentationPlanned,
+        k.MembershipID AS InsuranceCardMembershipID, k.Versichertenstatus AS InsuranceCardVersichertenStatus,
+        k.KVName AS InsuranceCardKVName, k.Statusergaenzung AS InsuranceCardStatusergaenzung,
+        k.IsApproved AS InsuranceCardIsApproved, NULL AS InsuranceCardApprovalDate,
+        k.LastRead AS InsuranceCardLastRead, k.VKNR AS InsuranceCardVKNR, e.UserId AS ExportUserId,
+        s.Name AS SddaName, s.Name AS SddaDatenstelleName, s.Street AS SddaStreet, s.POBox AS SddaPOBox,
+        s.ZIP AS SddaZIP, s.City AS SddaCity, s.Organization AS SddaOrganization, s.DatenannahmestellenGUID,
+        s.kvc_ServiceAddress, s.kvc_AddressValidFrom, s.kvc_AddressValidUntil,
+        FALSE AS SddaMoreThan1, COALESCE(s.IsManuallyArranged, FALSE) AS SddaManuallySelected,
+        p.Name AS PatName, p.FirstName AS PatFirstName, p.BirthDate AS PatBirthDate, p.PatientID AS PatPatientID
+        FROM DmpDocumentationRow r JOIN Patient p ON p.PatientID = r.PatientId
+        LEFT JOIN SecCareProvider c ON c.PartyID = r.CareProviderId
+        LEFT JOIN DmpDocumentationExport e ON e.DmpDocumentationExportId = (SELECT MAX(x.DmpDocumentationExportId)
+            FROM DmpDocumentationExport x WHERE x.DmpDocumentationId = r.DmpDocumentationId)
+        LEFT JOIN KVK k ON k.KVKID = (SELECT MAX(v.KVKID) FROM KVK v WHERE v.PatientID = r.PatientId AND v.Visible)
+        LEFT JOIN C_SDDA s ON s.OrganizationIK = r.OrganizationIK
+        WHERE r.Deleted IS NULL
+        AND (CostCenterId IS NULL OR CostCenterId = 0 OR r.CostCenterId = CostCenterId)
+        AND (CareProviderId IS NULL OR CareProviderId = 0 OR r.CareProviderId = CareProviderId)
+        AND (DateFrom IS NULL OR COALESCE(r.SignatureDate, r.CreatedDate) >= DateFrom)
+        AND (DateUntil IS NULL OR COALESCE(r.SignatureDate, r.CreatedDate) < DATE(DateUntil) + INTERVAL 1 DAY)
+        AND (DmpFallnummer IS NULL OR DmpFallnummer = '' OR r.DmpFallNummer = DmpFallnummer)
+        AND (Gender IS NULL OR Gender = 0 OR p.Gender = Gender)
+        AND (PatientId IS NULL OR PatientId = 0 OR r.PatientId = PatientId)
+        AND (Geburtsdatum IS NULL OR Geburtsdatum = '' OR p.BirthDate = Geburtsdatum)
+        AND (PatientSearchText IS NULL OR PatientSearchText = ''
+            OR p.Name LIKE CONCAT(PatientSearchText, '%') OR p.FirstName LIKE CONCAT(PatientSearchText, '%'))
+        AND (KbvIdentifierDmp IS NULL OR KbvIdentifierDmp = 0 OR r.KbvIdentifierDmp = KbvIdentifierDmp)
+        AND (Ik IS NULL OR Ik = '' OR r.OrganizationIK = Ik)
+        AND (mask = 0 OR (r.Status & mask) <> 0)
+        AND (DatenannahmestellenGUID IS NULL OR s.DatenannahmestellenGUID = DatenannahmestellenGUID)
+        ORDER BY p.Name, p.FirstName, r.DmpDocumentationId;
+    SELECT s.*, NULL AS DocuDmpDocumentationId FROM C_SDDA s WHERE FALSE;
+END //
+
+-- The receiving offices taking a programme's documentations in a KV area for a cost-bearer
+-- group on a day (DmpDataAccess.cs:2888).
+CREATE PROCEDURE C_SDDA_GetSDDA(IN `Date` DATETIME, IN KV INT, IN KbvIdentifierDmp INT, IN KTGruppe INT)
+BEGIN
+    SELECT s.*, m.KV, m.KbvIdentifierDmp, m.KTGruppe FROM C_SDDA s
+        JOIN C_SDDA_KVDMPKT m ON m.DatenannahmestellenGUID = s.DatenannahmestellenGUID
+        WHERE m.KV = KV AND m.KbvIdentifierDmp = KbvIdentifierDmp AND m.KTGruppe = KTGruppe
+        AND (s.ValidFrom IS NULL OR s.ValidFrom <= `Date`) AND (s.ValidUntil IS NULL OR s.ValidUntil >= `Date`)
+        ORDER BY s.Name;
+END //
+
+-- The receiving office search (DmpDataAccess.cs:2854, 2926): searchword is
+-- <ArrayOfString><DAS|DMP|KV|KT|DAID>term</..>..</ArrayOfString>; mode 1 finds the terms in the
+-- name, organisation, IK or city, 2 by programme, 3 by KV, 4 by cost-bearer group, 5 by id;
+-- KV, programme and group narrow it when given.
+CREATE PROCEDURE C_SDDA_XMLSearch(IN `Date` DATETIME, IN searchword LONGTEXT, IN `mode` INT, IN KV BIGINT,
+    IN KbvIdentifierDmp INT, IN KTGruppe INT)
+BEGIN
+    DECLARE tag VARCHAR(10) DEFAULT ELT(`mode`, 'DAS', 'DMP', 'KV', 'KT', 'DAID');
+    DECLARE n INT DEFAULT ExtractValue(searchword, CONCAT('count(/ArrayOfString/', tag, ')'));
+    DECLARE i INT DEFAULT 1;
+    DECLARE term VARCHAR(255);
+    CREATE TEMPORARY TABLE IF NOT EXISTS SddaSearchTerm (Term VARCHAR(255));
+    DELETE FROM SddaSearchTerm;
+    WHILE i <= n DO
+        SET term = ExtractValue(searchword, CONCAT('/ArrayOfString/', tag, '[', i, ']'));
+        IF term <> '' THEN INSERT INTO SddaSearchTerm VALUES (term); END IF;
+        SET i = i + 1;
+    END WHILE;
+    SELECT s.*, 'X' AS SearchResult FROM C_SDDA s
+        WHERE (s.ValidFrom IS NULL OR s.ValidFrom <= `Date`) AND (s.ValidUntil IS NULL OR s.ValidUntil >= `Date`)
+        AND NOT EXISTS (SELECT 1 FROM SddaSearchTerm t WHERE NOT (
+            (`mode` NOT IN (2, 3, 4, 5) AND CONCAT_WS(' ', s.Name, s.Organization, s.OrganizationIK, s.City) LIKE CONCAT('%', t.Term, '%'))
+            OR (`mode` = 5 AND s.DatenannahmestellenGUID = REPLACE(REPLACE(t.Term, '{', ''), '}', ''))
+            OR (`mode` IN (2, 3, 4) AND EXISTS (SELECT 1 FROM C_SDDA_KVDMPKT m
+                WHERE m.DatenannahmestellenGUID = s.DatenannahmestellenGUID
+                AND t.Term = CASE `mode` WHEN 2 THEN m.KbvIdentifierDmp WHEN 3 THEN m.KV ELSE m.KTGruppe END))))
+        AND (KV IS NULL AND KbvIdentifierDmp IS NULL AND KTGruppe IS NULL OR EXISTS (SELECT 1 FROM C_SDDA_KVDMPKT m
+            WHERE m.DatenannahmestellenGUID = s.DatenannahmestellenGUID AND (KV IS NULL OR m.KV = KV)
+            AND (KbvIdentifierDmp IS NULL OR m.KbvIdentifierDmp = KbvIdentifierDmp)
+            AND (KTGruppe IS NULL OR m.KTGruppe = KTGruppe)))
+        ORDER BY s.Name;
+    DROP TEMPORARY TABLE SddaSearchTerm;
+END //
+
+-- A receiving office created or changed with the KV areas, programmes and cost-bearer groups it
+-- takes (DmpDataAccess.cs:3049; KVDMPKT: <ArrayOfString><SDDA><KV/><DMP/><KT/></SDDA>..</ArrayOfString>,
+-- as 073's DmpDaSerializable writes it); answers its id. An office made here is arranged by hand.
+CREATE PROCEDURE C_SDDA_SetSDDA(IN KVDMPKT LONGTEXT, IN OrganizationIK VARCHAR(20),
+    IN DatenannahmestellenGUID CHAR(36), IN Organization VARCHAR(255), IN Name VARCHAR(255),
+    IN Street VARCHAR(255), IN HouseNumber VARCHAR(20), IN State VARCHAR(100), IN FederalState VARCHAR(100),
+    IN AddressAffix VARCHAR(255), IN NameAffix VARCHAR(255), IN NameAlt VARCHAR(255), IN CellPhone VARCHAR(50),
+    IN POBox VARCHAR(50), IN ZIP VARCHAR(20), IN City VARCHAR(100), IN Firstname VARCHAR(100),
+    IN Lastname VARCHAR(100), IN Prefix VARCHAR(50), IN Phone VARCHAR(50), IN Fax VARCHAR(50),
+    IN Email VARCHAR(255), IN Http VARCHAR(255), IN Ftp VARCHAR(255), IN CreatedDate DATETIME)
+BEGIN
+    DECLARE id CHAR(36) DEFAULT DatenannahmestellenGUID;
+    DECLARE xml LONGTEXT DEFAULT REGEXP_REPLACE(COALESCE(KVDMPKT, ''), '^<\\?xml[^>]*\\?>', '');
+    DECLARE n INT DEFAULT ExtractValue(xml, 'count(/ArrayOfString/SDDA)');
+    DECLARE i INT DEFAULT 1;
+    IF id IS NULL OR id = '00000000-0000-0000-0000-000000000000' THEN
+        SET id = UUID();
+    END IF;
+    INSERT INTO C_SDDA (DatenannahmestellenGUID, OrganizationIK, Organization, Name, Street, HouseNumber,
+        State, FederalState, AddressAffix, NameAffix, NameAlt, CellPhone, POBox, ZIP, City, Firstname,
+        Lastname, Prefix, Phone, Fax, Email, Http, Ftp, IsManuallyArranged, CreatedDate)
+        VALUES (id, OrganizationIK, Organization, Name, Street, HouseNumber, State, FederalState,
+        AddressAffix, NameAffix, NameAlt, CellPhone, POBox, ZIP, City, Firstname, Lastname, Prefix, Phone,
+        Fax, Email, Http, Ftp, TRUE, CreatedDate)
+        ON DUPLICATE KEY UPDATE OrganizationIK = VALUES(OrganizationIK), Organization = VALUES(Organization),
+        Name = VALUES(Name), Street = VALUES(Street), HouseNumber = VALUES(HouseNumber), State = VALUES(State),
+        FederalState = VALUES(FederalState), AddressAffix = VALUES(AddressAffix), NameAffix = VALUES(NameAffix),
+        NameAlt = VALUES(NameAlt), CellPhone = VALUES(CellPhone), POBox = VALUES(POBox), ZIP = VALUES(ZIP),
+        City = VALUES(City), Firstname = VALUES(Firstname), Lastname = VALUES(Lastname), Prefix = VALUES(Prefix),
+        Phone = VALUES(Phone), Fax = VALUES(Fax), Email = VALUES(Email), Http = VALUES(Http), Ftp = VALUES(Ftp);
+    DELETE FROM C_SDDA_KVDMPKT WHERE C_SDDA_KVDMPKT.DatenannahmestellenGUID = id;
+    WHILE i <= n DO
+        INSERT IGNORE INTO C_SDDA_KVDMPKT (DatenannahmestellenGUID, KV, KbvIdentifierDmp, KTGruppe) VALUES (id,
+            ExtractValue(xml, CONCAT('/ArrayOfString/SDDA[', i, ']/KV')),
+            ExtractValue(xml, CONCAT('/ArrayOfString/SDDA[', i, ']/DMP')),
+            ExtractValue(xml, CONCAT('/ArrayOfString/SDDA[', i, ']/KT')));
+        SET i = i + 1;
+    END WHILE;
+    SELECT id AS DatenannahmestellenGUID;
+END //
+
+-- A receiving office removed (DmpDataAccess.cs:3099).
+CREATE PROCEDURE C_SDDA_DeleteSDDA(IN DatenannahmestellenGUID CHAR(36))
+BEGIN
+    DELETE FROM C_SDDA_KVDMPKT WHERE C_SDDA_KVDMPKT.DatenannahmestellenGUID = DatenannahmestellenGUID;
+    DELETE FROM C_SDDA WHERE C_SDDA.DatenannahmestellenGUID = DatenannahmestellenGUID;
+END //
+
+-- What a receiving office takes: by position its id, KV, KV name, (skipped), group, group name,
+-- programme (DmpDataAccess.cs:3194, ExtractDaSummary).
+CREATE PROCEDURE C_SDDA_GetSummaryByDaGUID(IN DaGUID CHAR(36), IN `Date` DATETIME)
+BEGIN
+    SELECT m.DatenannahmestellenGUID, m.KV, COALESCE(k.KVName, CONCAT('KV ', m.KV)) AS KVName,
+        NULL AS Skipped, m.KTGruppe, COALESCE(g.Name, CONCAT('KT ', m.KTGruppe)) AS KTGroupName,
+        m.KbvIdentifierDmp FROM C_SDDA_KVDMPKT m
+        LEFT JOIN C_DMP_KVGeltungsbereich k ON k.KV = m.KV AND (k.ValidFrom IS NULL OR k.ValidFrom <= `Date`)
+            AND (k.ValidUntil IS NULL OR k.ValidUntil >= `Date`)
+        LEFT JOIN C_DMP_KTGruppe g ON g.KTGruppe = m.KTGruppe
+        WHERE m.DatenannahmestellenGUID = DaGUID ORDER BY m.KV, m.KbvIdentifierDmp, m.KTGruppe;
+END //
+
+-- The KV areas valid on a day; KV number and name in columns 2 and 3 (DmpDataAccess.cs:3243).
+CREATE PROCEDURE C_SDDA_GetDMPKVGeltungsbereich(IN `Date` DATETIME)
+BEGIN
+    SELECT k.Id, k.ValidFrom, k.KV, k.KVName FROM C_DMP_KVGeltungsbereich k
+        WHERE (k.ValidFrom IS NULL OR k.ValidFrom <= `Date`) AND (k.ValidUntil IS NULL OR k.ValidUntil >= `Date`)
+        ORDER BY k.KV;
+END //
+
+-- The cost-bearer groups (DmpDataAccess.cs:3272).
+CREATE PROCEDURE C_SDDA_GetKTGruppen()
+BEGIN
+    SELECT g.KTGruppe, g.Name FROM C_DMP_KTGruppe g ORDER BY g.KTGruppe;
+END //
+
+-- Another office with this IK (DmpDataAccess.cs:3298: any row means the IK is taken).
+CREATE PROCEDURE C_SDDA_GetTempSDDAByOrganizationIK(IN DaGUID CHAR(36), IN OrganizationIK VARCHAR(20))
+BEGIN
+    SELECT s.DatenannahmestellenGUID FROM C_SDDA s WHERE s.OrganizationIK = OrganizationIK
+        AND (DaGUID IS NULL OR s.DatenannahmestellenGUID <> DaGUID);
 END //
 
 DELIMITER ;

@@ -2360,6 +2360,11 @@ namespace Dorrezo.Evlerio.Dal.Phr
                 case SystemEntryType.OBVINORScanDocumentTermin:
                     ret = new DataAccessOBVINOR(_Context).OBVINORDocumentFromDB(new DailyListRequest() { Id = detailId })[0];
                     break;
+                case SystemEntryType.DataDmpDocumentation:
+                    // The DMP service keeps the documentation (094); its entry holds the
+                    // documentation's id and text, and no text detail row.
+                    ret = new SimpleTextEntryDetail(detailId, entry.DetailText, null);
+                    break;
                 default:
                     try
                     {
