@@ -10203,3 +10203,144 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- =======================================================================================
+-- issue 39: HausarztPlus (005's HausarztPlusService over 103 HausarztPlusDataAccess).
+-- =======================================================================================
+DELIMITER //
+
+-- The blank service codes of a cost center (and care provider) under a contract
+-- (103 HausarztPlusDataAccess.cs:61 GetBlankoZiffern): one by its id, else by
+-- code (ExactSearch: the code itself, else codes beginning with it), valid on Date or within
+-- From..Until; the filters left empty match all.
+CREATE PROCEDURE HA_BlankoZiffer_Get(IN BlankoZifferId BIGINT, IN CostCenterID BIGINT,
+    IN CareProviderId BIGINT, IN IdentifyingName VARCHAR(100), IN LeistungsZiffer VARCHAR(20),
+    IN `Date` DATETIME, IN `From` DATETIME, IN `Until` DATETIME, IN ExactSearch BOOLEAN)
+BEGIN
+    SELECT b.BlankoZifferId, 0 AS LeistungszifferId, b.CostCenterId, b.CareProviderId, b.IdentifyingName,
+        b.LeistungsZiffer, b.Description, b.Amount, b.ValidFrom, b.ValidUntil
+        FROM HA_BlankoZiffer b WHERE b.Deleted IS NULL
+        AND (BlankoZifferId IS NULL OR b.BlankoZifferId = BlankoZifferId)
+        AND (CostCenterID IS NULL OR CostCenterID <= 0 OR b.CostCenterId = CostCenterID)
+        AND (CareProviderId IS NULL OR CareProviderId <= 0 OR b.CareProviderId IS NULL OR b.CareProviderId = CareProviderId)
+        AND (IdentifyingName IS NULL OR IdentifyingName = '' OR b.IdentifyingName = IdentifyingName)
+        AND (LeistungsZiffer IS NULL OR LeistungsZiffer = '' OR b.LeistungsZiffer = LeistungsZiffer
+            OR (NOT COALESCE(ExactSearch, FALSE) AND b.LeistungsZiffer LIKE CONCAT(LeistungsZiffer, '%')))
+        AND (`Date` IS NULL OR ((b.ValidFrom IS NULL OR b.ValidFrom <= `Date`) AND (b.ValidUntil IS NULL OR b.ValidUntil >= `Date`)))
+        AND (`Until` IS NULL OR b.ValidFrom IS NULL OR b.ValidFrom <= `Until`)
+        AND (`From` IS NULL OR b.ValidUntil IS NULL OR b.ValidUntil >= `From`)
+        ORDER BY b.LeistungsZiffer, b.ValidFrom;
+END //
+
+-- A blank service code created (no ID) or changed; answers its id (103 HausarztPlusDataAccess.cs:141 BlankoZifferToDB).
+CREATE PROCEDURE HA_BlankoZiffer_SetValues(IN ID BIGINT, IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN IdentifyingName VARCHAR(100), IN LeistungsZiffer VARCHAR(20), IN Description VARCHAR(1000),
+    IN Amount DOUBLE, IN ValidFrom DATETIME, IN ValidUntil DATETIME)
+BEGIN
+    IF ID IS NULL THEN
+        INSERT INTO HA_BlankoZiffer (CostCenterId, CareProviderId, IdentifyingName, LeistungsZiffer,
+            Description, Amount, ValidFrom, ValidUntil)
+            VALUES (CostCenterId, CareProviderId, IdentifyingName, LeistungsZiffer, Description, Amount,
+            ValidFrom, ValidUntil);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE HA_BlankoZiffer b SET b.CostCenterId = CostCenterId, b.CareProviderId = CareProviderId,
+            b.IdentifyingName = IdentifyingName, b.LeistungsZiffer = LeistungsZiffer,
+            b.Description = Description, b.Amount = Amount, b.ValidFrom = ValidFrom, b.ValidUntil = ValidUntil
+            WHERE b.BlankoZifferId = ID;
+        SELECT ID;
+    END IF;
+END //
+
+-- A blank service code removed (103 HausarztPlusDataAccess.cs:185 BlankoZifferDelete).
+CREATE PROCEDURE HA_BlankoZiffer_Delete(IN ID BIGINT)
+BEGIN
+    UPDATE HA_BlankoZiffer b SET b.Deleted = NOW() WHERE b.BlankoZifferId = ID;
+END //
+
+-- One PTV import by its id (103 HausarztPlusDataAccess.cs:1159 PTVHistoryFromDB; table HA_PTVHistory).
+CREATE PROCEDURE HA_PTVHistory_Get(IN Id BIGINT)
+BEGIN
+    SELECT h.* FROM HA_PTVHistory h WHERE h.Id = Id;
+END //
+
+-- A PTV import saved (no Id) or changed; answers its id (103 HausarztPlusDataAccess.cs:1136 PTVHistoryToDB;
+-- QuarterIndex is quarter * 10000 + year).
+CREATE PROCEDURE HA_PTVHistory_SetValues(IN Id BIGINT, IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN IdentifyingName VARCHAR(100), IN VPID VARCHAR(50), IN LANR VARCHAR(20), IN QuarterIndex INT,
+    IN TestRunReport LONGBLOB, IN ImportProtocol LONGBLOB, IN UserId BIGINT, IN PTV LONGTEXT,
+    IN SpecialCases LONGTEXT, IN FullImport BOOLEAN)
+BEGIN
+    IF Id IS NULL THEN
+        INSERT INTO HA_PTVHistory (CostCenterId, CareProviderId, IdentifyingName, VPID, LANR, QuarterIndex,
+            TestRunReport, ImportProtocol, UserId, PTV, SpecialCases, FullImport)
+            VALUES (CostCenterId, CareProviderId, IdentifyingName, VPID, LANR, QuarterIndex, TestRunReport,
+            ImportProtocol, UserId, PTV, SpecialCases, COALESCE(FullImport, FALSE));
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE HA_PTVHistory h SET h.CostCenterId = CostCenterId, h.CareProviderId = CareProviderId,
+            h.IdentifyingName = IdentifyingName, h.VPID = VPID, h.LANR = LANR, h.QuarterIndex = QuarterIndex,
+            h.TestRunReport = TestRunReport, h.ImportProtocol = ImportProtocol, h.UserId = UserId, h.PTV = PTV,
+            h.SpecialCases = SpecialCases, h.FullImport = COALESCE(FullImport, FALSE)
+            WHERE h.Id = Id;
+        SELECT Id;
+    END IF;
+END //
+
+-- Whether a patient's medicament (PCN) is marked aut idem under a contract; read as a bool
+-- (103 HausarztPlusDataAccess.cs:1460 GetPatientPcnAutIdem).
+CREATE PROCEDURE MP_GetPatientPcnAutIdem(IN IdentifyingName VARCHAR(100), IN PatientId BIGINT, IN PCN VARCHAR(20))
+BEGIN
+    DECLARE has BOOLEAN;
+    SET has = EXISTS (SELECT 1 FROM MP_PatientPcnAutIdem a WHERE a.IdentifyingName = IdentifyingName
+        AND a.PatientId = PatientId AND a.PCN = PCN);
+    SELECT has;
+END //
+
+-- A patient's medicament marked aut idem (103 HausarztPlusDataAccess.cs:1487 InsertPatientPcnAutIdem).
+CREATE PROCEDURE MP_InsertPatientPcnAutIdem(IN IdentifyingName VARCHAR(100), IN PatientId BIGINT, IN PCN VARCHAR(20))
+BEGIN
+    INSERT IGNORE INTO MP_PatientPcnAutIdem (IdentifyingName, PatientId, PCN) VALUES (IdentifyingName, PatientId, PCN);
+END //
+
+-- The mark removed (103 HausarztPlusDataAccess.cs:1504 RemovePatientPcnAutIdem).
+CREATE PROCEDURE MP_RemovePatientPcnAutIdem(IN IdentifyingName VARCHAR(100), IN PatientId BIGINT, IN PCN VARCHAR(20))
+BEGIN
+    DELETE FROM MP_PatientPcnAutIdem WHERE MP_PatientPcnAutIdem.IdentifyingName = IdentifyingName
+        AND MP_PatientPcnAutIdem.PatientId = PatientId AND MP_PatientPcnAutIdem.PCN = PCN;
+END //
+
+-- A patient's high-dose prescriptions under a contract at a cost center whose quantity reaches to
+-- Date or later, by PCN or ATC when given (103 HausarztPlusDataAccess.cs:1521 GetPatientPcnAtcForHighPrescription).
+CREATE PROCEDURE MP_GetPatientHighPrescriptionForPcnAtc(IN CostCenterId BIGINT, IN IdentifyingName VARCHAR(100),
+    IN PatientId BIGINT, IN PCN VARCHAR(20), IN ATC VARCHAR(20), IN `Date` DATETIME)
+BEGIN
+    SELECT h.CostCenterId, h.IdentifyingName, h.PatientId, h.PCN AS Pcn, h.ATC, h.Name, h.Dosage, h.`Interval`,
+        h.ReachFor FROM MP_PatientHighPrescriptionForPcnAtc h
+        WHERE h.CostCenterId = CostCenterId AND h.IdentifyingName = IdentifyingName AND h.PatientId = PatientId
+        AND ((PCN IS NULL OR PCN = '') AND (ATC IS NULL OR ATC = '') OR h.PCN = PCN OR h.ATC = ATC)
+        AND (`Date` IS NULL OR h.ReachFor IS NULL OR h.ReachFor >= `Date`)
+        ORDER BY h.ReachFor DESC, h.Id DESC;
+END //
+
+-- A high-dose prescription recorded (103 HausarztPlusDataAccess.cs:1562 InsertPatientPcnAtcForHighPrescription).
+CREATE PROCEDURE MP_InsertPatientHighPrescriptionForPcnAtc(IN ATC VARCHAR(20), IN CostCenterId BIGINT,
+    IN ReachFor DATETIME, IN Dosage BIGINT, IN IdentifyingName VARCHAR(100), IN `Interval` INT,
+    IN Name VARCHAR(255), IN PatientId BIGINT, IN PCN VARCHAR(20))
+BEGIN
+    INSERT INTO MP_PatientHighPrescriptionForPcnAtc (CostCenterId, IdentifyingName, PatientId, PCN, ATC, Name,
+        Dosage, `Interval`, ReachFor)
+        VALUES (CostCenterId, IdentifyingName, PatientId, PCN, ATC, Name, Dosage, `Interval`, ReachFor);
+END //
+
+-- A patient's high-dose prescriptions of a medicament removed
+-- (103 HausarztPlusDataAccess.cs:1584 RemovePatientPcnAtcForHighPrescription).
+CREATE PROCEDURE MP_RemovePatientHighPrescriptionForPcnAtc(IN CostCenterId BIGINT, IN IdentifyingName VARCHAR(100),
+    IN PatientId BIGINT, IN PCN VARCHAR(20))
+BEGIN
+    DELETE FROM MP_PatientHighPrescriptionForPcnAtc WHERE MP_PatientHighPrescriptionForPcnAtc.CostCenterId = CostCenterId
+        AND MP_PatientHighPrescriptionForPcnAtc.IdentifyingName = IdentifyingName
+        AND MP_PatientHighPrescriptionForPcnAtc.PatientId = PatientId AND MP_PatientHighPrescriptionForPcnAtc.PCN = PCN;
+END //
+
+DELIMITER ;

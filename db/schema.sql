@@ -3738,3 +3738,43 @@ CREATE TABLE C_DMP_KTGruppe (
 CREATE VIEW DmpDocumentationRow AS SELECT d.*, p.PatientId, p.IdentifyingName, p.RevisionValidFrom,
     p.DmpFallNummer, p.DmpFallNummerFixed
     FROM DmpDocumentation d JOIN DmpPatientParticipation p ON p.DmpPatientParticipationId = d.DmpPatientParticipationId;
+
+-- issue 39: HausarztPlus (005's HausarztPlusService over 103 HausarztPlusDataAccess): the blank
+-- service codes a care provider gives under a contract (with their own description and amount);
+-- a patient's medicaments marked aut idem under a contract, and the high-dose prescriptions
+-- by PCN or ATC with the day their quantity reaches to.
+CREATE TABLE HA_BlankoZiffer (
+    BlankoZifferId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CostCenterId BIGINT NULL,
+    CareProviderId BIGINT NULL,
+    IdentifyingName VARCHAR(100) NULL,
+    LeistungsZiffer VARCHAR(20) NOT NULL,
+    Description VARCHAR(1000) NULL,
+    Amount DECIMAL(12,2) NULL,
+    ValidFrom DATETIME NULL,
+    ValidUntil DATETIME NULL,
+    Deleted DATETIME NULL,
+    KEY (CostCenterId, IdentifyingName)
+);
+
+CREATE TABLE MP_PatientPcnAutIdem (
+    IdentifyingName VARCHAR(100) NOT NULL,
+    PatientId BIGINT NOT NULL,
+    PCN VARCHAR(20) NOT NULL,
+    Created DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    PRIMARY KEY (PatientId, IdentifyingName, PCN)
+);
+
+CREATE TABLE MP_PatientHighPrescriptionForPcnAtc (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CostCenterId BIGINT NOT NULL,
+    IdentifyingName VARCHAR(100) NOT NULL,
+    PatientId BIGINT NOT NULL,
+    PCN VARCHAR(20) NULL,
+    ATC VARCHAR(20) NULL,
+    Name VARCHAR(255) NULL,
+    Dosage BIGINT NOT NULL DEFAULT 0,
+    `Interval` INT NOT NULL DEFAULT 0,
+    ReachFor DATETIME NULL,
+    KEY (PatientId, IdentifyingName)
+);

@@ -6,6 +6,7 @@ using System.Web.Services.Description;
 using System.Web.Services.Protocols;
 using Dorrezo.Common.Data;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
+using Dorrezo.Evlerio.Beo.HausarztPlus.Classes;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
 using Dorrezo.Evlerio.Tests.Security;
@@ -76,6 +77,77 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             {
                 RoundRobinServiceTests.Run("DELETE s FROM HA_PatientParticipationSendInfo s JOIN HA_Patient_Contract p ON p.PartyID = s.PatientParticipationId WHERE p.PatientId = " + patient
                     + "; DELETE FROM HA_Patient_Contract WHERE PatientId = " + patient + "; DELETE FROM HA_CareProvider_Contract WHERE CostCenterID = " + costCenter);
+            }
+        }
+
+        /// <summary>
+        /// 100's and 020's blank service codes: two saved for a cost center, found by a code's
+        /// beginning and exactly, one changed, one deleted.
+        /// </summary>
+        [Fact]
+        public void BlankServiceCodesAreSavedFoundChangedAndDeleted()
+        {
+            long costCenter = -(800000000 + new Random().Next(1, 99999999));
+            try
+            {
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                {
+                    Blankoziffer first = new Blankoziffer { CostCenterId = costCenter, IdentifyingName = "HZV_BW", Ziffer = "0001A", Description = "Erste", Amount = 12.5m, ValidFrom = DateTime.Today.AddYears(-1) };
+                    first.BlankoZifferId = proxy.BlankoZifferToDB(first);
+                    long second = proxy.BlankoZifferToDB(new Blankoziffer { CostCenterId = costCenter, IdentifyingName = "HZV_BW", Ziffer = "0001B", Description = "Zweite", Amount = 3m, ValidFrom = DateTime.Today.AddYears(-1) });
+                    Assert.True(first.BlankoZifferId > 0 && second > first.BlankoZifferId);
+
+                    BlankoZifferRequest request = new BlankoZifferRequest { CostCenterId = costCenter, IdentifyingName = "HZV_BW", LeistungsZiffer = "0001", Date = DateTime.Today };
+                    Assert.Equal(new[] { "0001A", "0001B" }, proxy.GetBlankoZiffern(request).Select(z => z.Ziffer));
+                    request.LeistungsZiffer = "0001A";
+                    request.ExactSearch = true;
+                    first.Amount = 14m;
+                    Assert.Equal(first.BlankoZifferId, proxy.BlankoZifferToDB(first));
+                    Blankoziffer read = Assert.Single(proxy.GetBlankoZiffern(request));
+                    Assert.Equal(new object[] { first.BlankoZifferId, "Erste", 14m, true }, new object[] { read.BlankoZifferId, read.Description, read.Amount, read.IsBlankoZiffer });
+
+                    proxy.BlankoZifferDelete(second);
+                    request.LeistungsZiffer = "0001";
+                    request.ExactSearch = false;
+                    Assert.Equal(first.BlankoZifferId, Assert.Single(proxy.GetBlankoZiffern(request)).BlankoZifferId);
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE FROM HA_BlankoZiffer WHERE CostCenterId = " + costCenter);
+            }
+        }
+
+        /// <summary>
+        /// A patient's medicament marked aut idem (039's prescription) and unmarked; a PTV import
+        /// (100's participant list) saved and read back with its quarter and special cases.
+        /// </summary>
+        [Fact]
+        public void AutIdemMarksAndPtvImportsAreKept()
+        {
+            long patient = 900000000 + new Random().Next(1, 99999999);
+            try
+            {
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                {
+                    proxy.InsertPatientPcnAutIdem("HZV_BW", patient, "01234567");
+                    proxy.InsertPatientPcnAutIdem("HZV_BW", patient, "07654321");
+                    Assert.True(proxy.GetPatientPcnAutIdem("HZV_BW", patient, "01234567"));
+                    Assert.False(proxy.GetPatientPcnAutIdem("HZV_AOK", patient, "01234567"));
+                    proxy.RemovePatientPcnAutIdem("HZV_BW", patient, "01234567");
+                    Assert.False(proxy.GetPatientPcnAutIdem("HZV_BW", patient, "01234567"));
+                    Assert.True(proxy.GetPatientPcnAutIdem("HZV_BW", patient, "07654321"));
+
+                    PatientParticipantResponse ptv = proxy.PTVHistoryToDB(new PatientParticipantResponse { CostCenterId = -patient, Contract = "HZV_BW", Quarter = 3, Year = 2026, PTV = "<ptv><teilnehmer/></ptv>", SpecialCases = "Sonderfall" });
+                    Assert.True(ptv.PTVHistoryId > 0);
+                    PatientParticipantResponse read = proxy.PTVHistoryFromDB(ptv.PTVHistoryId);
+                    Assert.Equal(new object[] { -patient, "HZV_BW", 3, 2026, "<ptv><teilnehmer /></ptv>", "Sonderfall" },
+                        new object[] { read.CostCenterId, read.Contract, read.Quarter, read.Year, read.PTV, read.SpecialCases });
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE FROM MP_PatientPcnAutIdem WHERE PatientId = " + patient + "; DELETE FROM HA_PTVHistory WHERE CostCenterId = " + (-patient));
             }
         }
 
