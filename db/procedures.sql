@@ -10343,4 +10343,160 @@ BEGIN
         AND MP_PatientHighPrescriptionForPcnAtc.PatientId = PatientId AND MP_PatientHighPrescriptionForPcnAtc.PCN = PCN;
 END //
 
+-- A care provider's certificate saved (no ID) or changed; answers its id
+-- (103 OBVINOR/DataAccessOBVINOR.cs:623 OBVINORCertificateToDB).
+CREATE PROCEDURE OBVINORCertificate_Save(IN ID BIGINT, IN PartyId BIGINT, IN Certificate LONGBLOB,
+    IN Creator VARCHAR(255), IN Owner VARCHAR(255), IN BSNR VARCHAR(20), IN LANR VARCHAR(20),
+    IN SerialNo VARCHAR(100), IN ValidFrom DATETIME, IN ValidUntil DATETIME, IN Deleted DATETIME)
+BEGIN
+    IF ID IS NULL THEN
+        INSERT INTO OBVINORCertificate (PartyId, Certificate, Creator, Owner, BSNR, LANR, SerialNo, ValidFrom,
+            ValidUntil, Deleted)
+            VALUES (PartyId, Certificate, Creator, Owner, BSNR, LANR, SerialNo, ValidFrom, ValidUntil, Deleted);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE OBVINORCertificate c SET c.PartyId = PartyId, c.Certificate = Certificate, c.Creator = Creator,
+            c.Owner = Owner, c.BSNR = BSNR, c.LANR = LANR, c.SerialNo = SerialNo, c.ValidFrom = ValidFrom,
+            c.ValidUntil = ValidUntil, c.Deleted = Deleted, c.Updated = NOW()
+            WHERE c.Id = ID;
+        SELECT ID;
+    END IF;
+END //
+
+-- Certificates by id and care provider, 0 matching all; deleted ones left out
+-- (103 OBVINOR/DataAccessOBVINOR.cs:649 OBVINORCertificateFromDB).
+CREATE PROCEDURE OBVINORCertificate_Get(IN Id BIGINT, IN PartyId BIGINT)
+BEGIN
+    SELECT c.* FROM OBVINORCertificate c WHERE c.Deleted IS NULL
+        AND (Id IS NULL OR Id = 0 OR c.Id = Id) AND (PartyId IS NULL OR PartyId = 0 OR c.PartyId = PartyId)
+        ORDER BY c.ValidFrom DESC, c.Id DESC;
+END //
+
+-- A document saved (no ID) or changed; answers its id (103 OBVINOR/DataAccessOBVINOR.cs:681
+-- OBVINORDocumentToDB). Printed is sent only when set, so a change keeps the stored one.
+CREATE PROCEDURE OBVINORDocument_Save(IN ID BIGINT, IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN PatientId BIGINT, IN RowId BIGINT, IN CDAXMLData LONGBLOB, IN SignatureData LONGBLOB,
+    IN DataPDF LONGBLOB, IN DataBin LONGBLOB, IN State INT, IN WELDELORState INT, IN WELDELORState1 INT,
+    IN DataType INT, IN TransferId VARCHAR(255), IN DocumentIdentificator VARCHAR(255),
+    IN OwnIdentificator VARCHAR(255), IN ErrorText LONGTEXT, IN Printed DATETIME, IN Deleted DATETIME,
+    IN SignatureDate DATETIME, IN SendDate DATETIME)
+BEGIN
+    IF ID IS NULL THEN
+        INSERT INTO OBVINORDocument (CostCenterId, CareProviderId, PatientId, RowId, CDAXMLData, SignatureData,
+            DataPDF, DataBin, State, WELDELORState, WELDELORState1, DataType, TransferId, DocumentIdentifikator,
+            OwnIdentificator, ErrorText, Printed, Deleted, SignatureDate, SendDate)
+            VALUES (CostCenterId, CareProviderId, PatientId, RowId, CDAXMLData, SignatureData, DataPDF, DataBin,
+            COALESCE(State, 0), COALESCE(WELDELORState, 0), COALESCE(WELDELORState1, 0), COALESCE(DataType, 0),
+            TransferId, DocumentIdentificator, OwnIdentificator, ErrorText, Printed, Deleted, SignatureDate, SendDate);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE OBVINORDocument d SET d.CostCenterId = CostCenterId, d.CareProviderId = CareProviderId,
+            d.PatientId = PatientId, d.RowId = RowId, d.CDAXMLData = CDAXMLData, d.SignatureData = SignatureData,
+            d.DataPDF = DataPDF, d.DataBin = DataBin, d.State = COALESCE(State, 0),
+            d.WELDELORState = COALESCE(WELDELORState, 0), d.WELDELORState1 = COALESCE(WELDELORState1, 0),
+            d.DataType = COALESCE(DataType, 0), d.TransferId = TransferId, d.DocumentIdentifikator = DocumentIdentificator,
+            d.OwnIdentificator = OwnIdentificator, d.ErrorText = ErrorText, d.Printed = COALESCE(Printed, d.Printed),
+            d.Deleted = Deleted, d.SignatureDate = SignatureDate, d.SendDate = SendDate, d.Updated = NOW()
+            WHERE d.ID = ID;
+        SELECT ID;
+    END IF;
+END //
+
+-- A document's data row saved (no ID), changed, or removed when Deleted; answers its id
+-- (103 OBVINOR/DataAccessOBVINOR.cs:712 OBVINORDocumentToDB).
+CREATE PROCEDURE OBVINORDocumentData_Save(IN ID BIGINT, IN DataType INT, IN DetailId BIGINT, IN DocumentId BIGINT,
+    IN EntryId BIGINT, IN Text LONGTEXT, IN Deleted BOOLEAN)
+BEGIN
+    IF COALESCE(Deleted, FALSE) THEN
+        DELETE FROM OBVINORDocumentData WHERE OBVINORDocumentData.Id = ID;
+        SELECT COALESCE(ID, 0);
+    ELSEIF ID IS NULL THEN
+        INSERT INTO OBVINORDocumentData (DocumentId, DataType, DetailId, EntryId, Text)
+            VALUES (DocumentId, DataType, DetailId, EntryId, Text);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE OBVINORDocumentData d SET d.DocumentId = DocumentId, d.DataType = DataType, d.DetailId = DetailId,
+            d.EntryId = EntryId, d.Text = Text, d.Updated = NOW()
+            WHERE d.Id = ID;
+        SELECT ID;
+    END IF;
+END //
+
+-- The documents of the daily list (103 OBVINOR/DataAccessOBVINOR.cs:921 OBVINORDocumentFromDB):
+-- by id, cost center, care provider, patient, row, identificator (0 or empty matching all),
+-- created within From..Until, by the states when given; not deleted. The second result holds
+-- their data rows.
+CREATE PROCEDURE OBVINORDocument_Get(IN Id BIGINT, IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN PatientId BIGINT, IN RowId BIGINT, IN DocumentIdentificator VARCHAR(255), IN `From` DATETIME,
+    IN `Until` DATETIME, IN State INT, IN WELDELORState INT, IN WELDELORState1 INT)
+BEGIN
+    CREATE TEMPORARY TABLE IF NOT EXISTS OBVINORDocumentFound (ID BIGINT PRIMARY KEY);
+    DELETE FROM OBVINORDocumentFound;
+    INSERT INTO OBVINORDocumentFound SELECT d.ID FROM OBVINORDocument d WHERE d.Deleted IS NULL
+        AND (Id IS NULL OR Id = 0 OR d.ID = Id)
+        AND (CostCenterId IS NULL OR CostCenterId = 0 OR d.CostCenterId = CostCenterId)
+        AND (CareProviderId IS NULL OR CareProviderId = 0 OR d.CareProviderId = CareProviderId)
+        AND (PatientId IS NULL OR PatientId = 0 OR d.PatientId = PatientId)
+        AND (RowId IS NULL OR RowId = 0 OR d.RowId = RowId)
+        AND (DocumentIdentificator IS NULL OR DocumentIdentificator = '' OR d.DocumentIdentifikator = DocumentIdentificator)
+        AND (`From` IS NULL OR d.Created >= `From`) AND (`Until` IS NULL OR d.Created < DATE(`Until`) + INTERVAL 1 DAY)
+        AND (State IS NULL OR d.State = State) AND (WELDELORState IS NULL OR d.WELDELORState = WELDELORState)
+        AND (WELDELORState1 IS NULL OR d.WELDELORState1 = WELDELORState1);
+    SELECT d.* FROM OBVINORDocument d JOIN OBVINORDocumentFound f ON f.ID = d.ID ORDER BY d.Created DESC, d.ID DESC;
+    SELECT x.* FROM OBVINORDocumentData x JOIN OBVINORDocumentFound f ON f.ID = x.DocumentId ORDER BY x.DocumentId, x.Id;
+    DROP TEMPORARY TABLE OBVINORDocumentFound;
+END //
+
+-- An imported document saved (no ID) or changed; answers its id
+-- (103 OBVINOR/DataAccessOBVINOR.cs:958 OBVINORImportedDocumentToDB).
+CREATE PROCEDURE OBVINORImportedDocument_Save(IN ID BIGINT, IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN CDAXMLData LONGBLOB, IN DataPDF LONGBLOB, IN State INT, IN DataType INT,
+    IN DocumentIdentificator VARCHAR(255), IN SenderBSNR VARCHAR(20), IN MemberShipId VARCHAR(50),
+    IN DocumentAccessToken VARCHAR(255), IN Deleted DATETIME)
+BEGIN
+    IF ID IS NULL THEN
+        INSERT INTO OBVINORImportedDocument (CostCenterId, CareProviderId, CDAXMLData, DataPDF, State, DataType,
+            DocumentIdentifikator, SenderBSNR, MemberShipId, DocumentAccessToken, Deleted)
+            VALUES (CostCenterId, CareProviderId, CDAXMLData, DataPDF, COALESCE(State, 0), COALESCE(DataType, 0),
+            DocumentIdentificator, SenderBSNR, MemberShipId, DocumentAccessToken, Deleted);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    ELSE
+        UPDATE OBVINORImportedDocument d SET d.CostCenterId = CostCenterId, d.CareProviderId = CareProviderId,
+            d.CDAXMLData = CDAXMLData, d.DataPDF = DataPDF, d.State = COALESCE(State, 0),
+            d.DataType = COALESCE(DataType, 0), d.DocumentIdentifikator = DocumentIdentificator,
+            d.SenderBSNR = SenderBSNR, d.MemberShipId = MemberShipId, d.DocumentAccessToken = DocumentAccessToken,
+            d.Deleted = Deleted, d.Updated = NOW()
+            WHERE d.ID = ID;
+        SELECT ID;
+    END IF;
+END //
+
+-- The imported documents (103 OBVINOR/DataAccessOBVINOR.cs:983 OBVINORImportedDocumentFromDB): by id,
+-- cost center, care provider, identificator, insurant's membership, sender (0 or empty matching
+-- all), created within From..Until, by state when given; OnlyNotAssigned: those still in state 0.
+CREATE PROCEDURE OBVINORImportedDocument_Get(IN Id BIGINT, IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN DocumentIdentificator VARCHAR(255), IN MemberShipId VARCHAR(50), IN SenderBSNR VARCHAR(20),
+    IN `From` DATETIME, IN `Until` DATETIME, IN State INT, IN OnlyNotAssigned BOOLEAN)
+BEGIN
+    SELECT d.* FROM OBVINORImportedDocument d WHERE d.Deleted IS NULL
+        AND (Id IS NULL OR Id = 0 OR d.ID = Id)
+        AND (CostCenterId IS NULL OR CostCenterId = 0 OR d.CostCenterId = CostCenterId)
+        AND (CareProviderId IS NULL OR CareProviderId = 0 OR d.CareProviderId = CareProviderId)
+        AND (DocumentIdentificator IS NULL OR DocumentIdentificator = '' OR d.DocumentIdentifikator = DocumentIdentificator)
+        AND (MemberShipId IS NULL OR MemberShipId = '' OR d.MemberShipId = MemberShipId)
+        AND (SenderBSNR IS NULL OR SenderBSNR = '' OR d.SenderBSNR = SenderBSNR)
+        AND (`From` IS NULL OR d.Created >= `From`) AND (`Until` IS NULL OR d.Created < DATE(`Until`) + INTERVAL 1 DAY)
+        AND (State IS NULL OR d.State = State) AND (NOT COALESCE(OnlyNotAssigned, FALSE) OR d.State = 0)
+        ORDER BY d.Created DESC, d.ID DESC;
+END //
+
+-- A patient's participation in OBVINOR and the day it was checked
+-- (103 OBVINOR/DataAccessOBVINOR.cs:1021 SetOBVINORParticipation).
+CREATE PROCEDURE OBVINOR_SetOBVINORParticipation(IN PatientId BIGINT, IN OBVINORParticipation BOOLEAN,
+    IN OBVINORParticipationChecked DATETIME)
+BEGIN
+    UPDATE Patient p SET p.OBVINORParticipation = OBVINORParticipation,
+        p.OBVINORParticipationChecked = OBVINORParticipationChecked WHERE p.PatientID = PatientId;
+END //
+
 DELIMITER ;

@@ -3778,3 +3778,82 @@ CREATE TABLE MP_PatientHighPrescriptionForPcnAtc (
     ReachFor DATETIME NULL,
     KEY (PatientId, IdentifyingName)
 );
+
+-- issue 39: OBVINOR (005's HausarztPlusService over 103 DataAccessOBVINOR): a care provider's
+-- certificates, the documents written for patients with their data rows (record entries, texts,
+-- recipients as "#||#"-joined texts), the documents imported from others. Deleted marks a row.
+CREATE TABLE OBVINORCertificate (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PartyId BIGINT NOT NULL,
+    Certificate LONGBLOB NULL,
+    Creator VARCHAR(255) NULL,
+    Owner VARCHAR(255) NULL,
+    BSNR VARCHAR(20) NULL,
+    LANR VARCHAR(20) NULL,
+    SerialNo VARCHAR(100) NULL,
+    ValidFrom DATETIME NULL,
+    ValidUntil DATETIME NULL,
+    Created DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    Updated DATETIME NULL,
+    Deleted DATETIME NULL,
+    KEY (PartyId)
+);
+
+CREATE TABLE OBVINORDocument (
+    ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CostCenterId BIGINT NULL,
+    CareProviderId BIGINT NULL,
+    PatientId BIGINT NULL,
+    RowId BIGINT NULL,
+    CDAXMLData LONGBLOB NULL,
+    SignatureData LONGBLOB NULL,
+    DataPDF LONGBLOB NULL,
+    DataBin LONGBLOB NULL,
+    State INT NOT NULL DEFAULT 0,
+    WELDELORState INT NOT NULL DEFAULT 0,
+    WELDELORState1 INT NOT NULL DEFAULT 0,
+    DataType INT NOT NULL DEFAULT 0,
+    TransferId VARCHAR(255) NULL,
+    DocumentIdentifikator VARCHAR(255) NULL,
+    OwnIdentificator VARCHAR(255) NULL,
+    ErrorText LONGTEXT NULL,
+    Printed DATETIME NULL,
+    SignatureDate DATETIME NULL,
+    SendDate DATETIME NULL,
+    Readed INT NOT NULL DEFAULT 0,
+    Created DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    Updated DATETIME NULL,
+    Deleted DATETIME NULL,
+    KEY (PatientId),
+    KEY (CostCenterId)
+);
+
+CREATE TABLE OBVINORDocumentData (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    DocumentId BIGINT NOT NULL,
+    DataType INT NOT NULL,
+    DetailId BIGINT NULL,
+    EntryId BIGINT NULL,
+    Text LONGTEXT NULL,
+    Created DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    Updated DATETIME NULL,
+    KEY (DocumentId)
+);
+
+CREATE TABLE OBVINORImportedDocument (
+    ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CostCenterId BIGINT NULL,
+    CareProviderId BIGINT NULL,
+    CDAXMLData LONGBLOB NULL,
+    DataPDF LONGBLOB NULL,
+    State INT NOT NULL DEFAULT 0,
+    DataType INT NOT NULL DEFAULT 0,
+    DocumentIdentifikator VARCHAR(255) NULL,
+    SenderBSNR VARCHAR(20) NULL,
+    MemberShipId VARCHAR(50) NULL,
+    DocumentAccessToken VARCHAR(255) NULL,
+    Created DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    Updated DATETIME NULL,
+    Deleted DATETIME NULL,
+    KEY (CostCenterId)
+);

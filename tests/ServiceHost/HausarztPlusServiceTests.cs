@@ -7,6 +7,7 @@ using System.Web.Services.Protocols;
 using Dorrezo.Common.Data;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes;
+using Dorrezo.Evlerio.Beo.Analyses;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
 using Dorrezo.Evlerio.Tests.Security;
@@ -148,6 +149,51 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             finally
             {
                 RoundRobinServiceTests.Run("DELETE FROM MP_PatientPcnAutIdem WHERE PatientId = " + patient + "; DELETE FROM HA_PTVHistory WHERE CostCenterId = " + (-patient));
+            }
+        }
+
+        /// <summary>
+        /// OBVINOR through 083's proxy: a care provider's certificates saved, changed and listed; a
+        /// document with two data rows saved and found on the cost center's list with them, one
+        /// row deleted; two imported documents listed by sender.
+        /// </summary>
+        [Fact]
+        public void ObvinorCertificatesAndDocumentsAreSavedAndListed()
+        {
+            long party = -(700000000 + new Random().Next(1, 99999999));
+            try
+            {
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                {
+                    OBVINORCertificate certificate = new OBVINORCertificate { PartyId = party, Certificate = new byte[] { 1, 2, 3 }, Info = new OBVINORCertificateInfo { SerialNo = "S1" } };
+                    certificate = proxy.CertificateToDB(certificate);
+                    proxy.CertificateToDB(new OBVINORCertificate { PartyId = party, Info = new OBVINORCertificateInfo { SerialNo = "S2" } });
+                    certificate.Info.LANR = "123456701";
+                    Assert.Equal(certificate.ID, proxy.CertificateToDB(certificate).ID);
+                    Assert.Equal(2, proxy.CertificateFromDB(0, party).Length);
+                    OBVINORCertificate read = Assert.Single(proxy.CertificateFromDB(certificate.ID, 0));
+                    Assert.Equal(new object[] { "S1", "123456701", 3 }, new object[] { read.Info.SerialNo, read.Info.LANR, read.Certificate.Length });
+
+                    OBVINORDocument document = new OBVINORDocument { CostCenterId = party, PatientId = 42, DataType = OBVINORDataType.eEAB, DocumentIdentificator = "D-1" };
+                    document.Data.Add(new OBVINORDocumentData { DataType = ITVEeDataTypes.Anrede, Text = "Liebe Kollegin" });
+                    document.Data.Add(new OBVINORDocumentData { DataType = ITVEeDataTypes.Diagnosen, Text = "J45.0" });
+                    document = proxy.DocumentToDB(document);
+                    OBVINORDocument found = Assert.Single(proxy.DocumentFromDB(new DailyListRequest { CostCenterId = party }));
+                    Assert.Equal(new object[] { document.ID, "D-1", 2 }, new object[] { found.ID, found.DocumentIdentificator, found.Data.Count });
+                    found.Data.Find(d => d.DataType == ITVEeDataTypes.Anrede).Deleted = true;
+                    proxy.DocumentToDB(found);
+                    Assert.Equal("J45.0", Assert.Single(Assert.Single(proxy.DocumentFromDB(new DailyListRequest { CostCenterId = party })).Data).Text);
+
+                    proxy.ImportedDocumentToDB(new OBVINORImportedDocument { CostCenterId = party, SenderBSNR = "999999900", DocumentIdentificator = "I-1" });
+                    proxy.ImportedDocumentToDB(new OBVINORImportedDocument { CostCenterId = party, SenderBSNR = "999999900", DocumentIdentificator = "I-2" });
+                    Assert.Equal(new[] { "I-1", "I-2" }, proxy.ImportedDocumentFromDB(new DailyListRequest { CostCenterId = party, AdditionalCriteria1 = "999999900" })
+                        .Select(d => d.DocumentIdentificator).OrderBy(i => i));
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE FROM OBVINORCertificate WHERE PartyId = " + party + "; DELETE x FROM OBVINORDocumentData x JOIN OBVINORDocument d ON d.ID = x.DocumentId WHERE d.CostCenterId = " + party
+                    + "; DELETE FROM OBVINORDocument WHERE CostCenterId = " + party + "; DELETE FROM OBVINORImportedDocument WHERE CostCenterId = " + party);
             }
         }
 

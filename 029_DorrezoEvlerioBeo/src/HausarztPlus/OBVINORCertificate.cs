@@ -6,6 +6,12 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     [Serializable]
     public partial class OBVINORCertificate : Dorrezo.Evlerio.Beo.Common.OBVINORError
     {
+        /// <summary>103's reader fills Info of a new certificate.</summary>
+        public OBVINORCertificate()
+        {
+            Info = new OBVINORCertificateInfo();
+        }
+
         public byte[] Certificate { get; set; }
         public System.DateTime Created { get; set; }
         public System.DateTime? Deleted { get; set; }
