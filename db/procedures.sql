@@ -10499,4 +10499,59 @@ BEGIN
         p.OBVINORParticipationChecked = OBVINORParticipationChecked WHERE p.PatientID = PatientId;
 END //
 
+-- The patient participations of a contract valid within ParticipationFrom..ParticipationUntil,
+-- under a care provider's participations (at a cost center and LANR when given): the audit's
+-- accountable participations (103 ContractManagement/ContractDataAccess.cs:247 GetAllValidPatientParticipations).
+CREATE PROCEDURE HA_GetValidPatientContractParticipations(IN CostCenterId BIGINT, IN LANR VARCHAR(20),
+    IN CareProviderId BIGINT, IN IdentifyingName VARCHAR(100), IN ParticipationFrom DATETIME,
+    IN ParticipationUntil DATETIME)
+BEGIN
+    SELECT p.*, c.CareProviderId, c.CostCenterID AS CostCenterId FROM HA_Patient_Contract p
+        JOIN HA_CareProvider_Contract c ON c.PartyID = p.CareProvider_ContractID
+        WHERE p.Deleted IS NULL AND p.ParticipationDeclined IS NULL AND c.Deleted IS NULL
+          AND p.IdentifyingName = IdentifyingName AND c.CareProviderId = CareProviderId
+          AND (CostCenterId IS NULL OR c.CostCenterID = CostCenterId)
+          AND (LANR IS NULL OR LANR = '' OR c.LANR = LANR)
+          AND p.ParticipationFrom IS NOT NULL
+          AND (ParticipationUntil IS NULL OR DATE(p.ParticipationFrom) <= DATE(ParticipationUntil))
+          AND (p.ParticipationUntil IS NULL OR DATE(p.ParticipationUntil) >= DATE(ParticipationFrom))
+        ORDER BY p.PatientId, p.ParticipationFrom;
+END //
+
+-- Whether an aid position is controlled, and its form: a row when it is
+-- (103 HausarztPlusDataAccess.cs:1104 IsControllableAid).
+CREATE PROCEDURE HA_GetControllableAid(IN GroupNumber INT, IN LocationNumber INT, IN SubGroupNumber INT,
+    IN TypeNumber INT)
+BEGIN
+    SELECT a.Form FROM HA_ControllableAid a WHERE a.GroupNumber = GroupNumber
+        AND a.LocationNumber = LocationNumber AND a.SubGroupNumber = SubGroupNumber AND a.TypeNumber = TypeNumber;
+END //
+
+-- The specific codes the coding assistance offers for a base diagnosis in a region (rows of
+-- no region hold for all), each main code with its child codes
+-- (103 HausarztPlusDataAccess.cs:1346 GetCodingAssistanceDiagnosis).
+CREATE PROCEDURE HA_GetCodingAssistanceDiagnosis(IN Region VARCHAR(20), IN BaseDiagnosisCode VARCHAR(20))
+BEGIN
+    SELECT c.MainDiagnosisCode, c.MainDiagnosisName, c.ChildDiagnosisCode, c.ChildDiagnosisName
+        FROM HA_CodingAssistanceDiagnosis c WHERE c.BaseDiagnosisCode = BaseDiagnosisCode
+        AND (c.Region IS NULL OR c.Region = Region)
+        ORDER BY c.MainDiagnosisCode, c.ChildDiagnosisCode;
+END //
+
+-- The "condition after" (Z) diagnosis a diagnosis falls under in a region (the longest code it
+-- begins with), then the chronic diagnoses listed for it
+-- (103 HausarztPlusDataAccess.cs:1388 GetCodingAssistanceUrgentDiagnosis).
+CREATE PROCEDURE HA_CheckConditionAfterDiagnosisZ(IN Region VARCHAR(20), IN Diagnosis VARCHAR(20))
+BEGIN
+    DECLARE id BIGINT;
+    SELECT z.ConditionAfterDiagnosisZId INTO id FROM HA_ConditionAfterDiagnosisZ z
+        WHERE Diagnosis LIKE CONCAT(z.DiagnosisCode, '%') AND (z.Region IS NULL OR z.Region = Region)
+        ORDER BY LENGTH(z.DiagnosisCode) DESC, z.Region IS NULL LIMIT 1;
+    SELECT z.ConditionAfterDiagnosisZId, z.DiagnosisCode, z.Position4, z.Position5 FROM HA_ConditionAfterDiagnosisZ z
+        WHERE z.ConditionAfterDiagnosisZId = id;
+    SELECT c.ConditionAfterDiagnosisZ_ChronicId, c.ConditionAfterDiagnosisZId, c.DiagnosisCode, c.Position4, c.Position5
+        FROM HA_ConditionAfterDiagnosisZ_Chronic c WHERE c.ConditionAfterDiagnosisZId = id
+        ORDER BY c.DiagnosisCode;
+END //
+
 DELIMITER ;

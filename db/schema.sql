@@ -3857,3 +3857,44 @@ CREATE TABLE OBVINORImportedDocument (
     Deleted DATETIME NULL,
     KEY (CostCenterId)
 );
+
+-- issue 39: HausarztPlus catalogues (the contracts' data, none shipped): the aid positions whose
+-- prescription is controlled (group, location, sub group, type of the aid position number) with
+-- the form to use; the coding assistance's specific codes of a base diagnosis per region, and
+-- the "condition after" (Z) diagnoses with the chronic diagnoses they stand for.
+CREATE TABLE HA_ControllableAid (
+    GroupNumber INT NOT NULL,
+    LocationNumber INT NOT NULL,
+    SubGroupNumber INT NOT NULL,
+    TypeNumber INT NOT NULL,
+    Form VARCHAR(100) NULL,
+    PRIMARY KEY (GroupNumber, LocationNumber, SubGroupNumber, TypeNumber)
+);
+
+CREATE TABLE HA_CodingAssistanceDiagnosis (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Region VARCHAR(20) NULL,
+    BaseDiagnosisCode VARCHAR(20) NOT NULL,
+    MainDiagnosisCode VARCHAR(20) NOT NULL,
+    MainDiagnosisName VARCHAR(255) NULL,
+    ChildDiagnosisCode VARCHAR(20) NOT NULL,
+    ChildDiagnosisName VARCHAR(255) NULL,
+    KEY (BaseDiagnosisCode)
+);
+
+CREATE TABLE HA_ConditionAfterDiagnosisZ (
+    ConditionAfterDiagnosisZId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Region VARCHAR(20) NULL,
+    DiagnosisCode VARCHAR(20) NOT NULL,
+    Position4 VARCHAR(10) NULL,
+    Position5 VARCHAR(10) NULL
+);
+
+CREATE TABLE HA_ConditionAfterDiagnosisZ_Chronic (
+    ConditionAfterDiagnosisZ_ChronicId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ConditionAfterDiagnosisZId BIGINT NOT NULL,
+    DiagnosisCode VARCHAR(20) NOT NULL,
+    Position4 VARCHAR(10) NULL,
+    Position5 VARCHAR(10) NULL,
+    KEY (ConditionAfterDiagnosisZId)
+);

@@ -202,14 +202,14 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
         }
 
 
-        public Dorrezo.Evlerio.Beo.HausarztPlus.CodingAssistanceUrgentDiagnosis GetCodingAssistanceUrgentDiagnosis(string diagnosis, string region)
+        public Dorrezo.Evlerio.Beo.HausarztPlus.CodingAssistanceUrgentDiagnosis GetCodingAssistanceUrgentDiagnosis(string Diagnosis, string region)
         {
             try
             {
                 using (DbContext con = new DbContext())
                 {
                     HausarztPlusDataAccess das = new HausarztPlusDataAccess(con);
-                    return das.GetCodingAssistanceUrgentDiagnosis(region, diagnosis);
+                    return das.GetCodingAssistanceUrgentDiagnosis(region, Diagnosis);
                 }
             }
             catch (Exception ex)

@@ -197,6 +197,46 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        /// <summary>
+        /// The contracts' catalogues as 049's diagnoses and 041's prescriptions ask them: a base
+        /// diagnosis's specific codes, the "condition after" diagnosis with its chronic ones, a
+        /// controlled aid position with its form; a position number of another form is not
+        /// controlled and is not looked up.
+        /// </summary>
+        [Fact]
+        public void CodingAssistanceAndControlledAidsAreLookedUp()
+        {
+            string region = "T" + new Random().Next(1000, 9999);
+            RoundRobinServiceTests.Run("INSERT INTO HA_CodingAssistanceDiagnosis (Region, BaseDiagnosisCode, MainDiagnosisCode, MainDiagnosisName, ChildDiagnosisCode, ChildDiagnosisName) VALUES "
+                + "('" + region + "', 'E11', 'E11.7', 'Multiple Komplikationen', 'E11.72', 'mit Fuss'), ('" + region + "', 'E11', 'E11.7', 'Multiple Komplikationen', 'E11.73', 'ohne Fuss');"
+                + " INSERT INTO HA_ConditionAfterDiagnosisZ (Region, DiagnosisCode, Position4, Position5) VALUES ('" + region + "', 'Z95', '1', '');"
+                + " INSERT INTO HA_ConditionAfterDiagnosisZ_Chronic (ConditionAfterDiagnosisZId, DiagnosisCode) VALUES (LAST_INSERT_ID(), 'I25.1'), (LAST_INSERT_ID(), 'I25.2');"
+                + " INSERT IGNORE INTO HA_ControllableAid VALUES (98, 76, 54, 3, 'Muster16')");
+            try
+            {
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                {
+                    var main = Assert.Single(proxy.GetCodingAssistanceDiagnosis("E11", region));
+                    Assert.Equal("E11.7", main.MainDiagnosisCode);
+                    Assert.Equal(new[] { "E11.72", "E11.73" }, main.ChildDiagnosis.Select(c => c.MainDiagnosisCode));
+
+                    CodingAssistanceUrgentDiagnosis urgent = proxy.GetCodingAssistanceUrgentDiagnosis("Z95.1", region);
+                    Assert.Equal("Z95", urgent.DiagnosisCode);
+                    Assert.Equal(new[] { "I25.1", "I25.2" }, urgent.ChronicDiagnoses.Select(c => c.DiagnosisCode));
+                    Assert.Null(proxy.GetCodingAssistanceUrgentDiagnosis("A00", region));
+
+                    Assert.Equal("Muster16", proxy.IsControllableAid("9876543").FormName);
+                    Assert.False(proxy.IsControllableAid("9876542").IsControlled);
+                    Assert.False(proxy.IsControllableAid("98x76543").IsControlled);
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE FROM HA_CodingAssistanceDiagnosis WHERE Region = '" + region + "'; DELETE c FROM HA_ConditionAfterDiagnosisZ_Chronic c JOIN HA_ConditionAfterDiagnosisZ z ON z.ConditionAfterDiagnosisZId = c.ConditionAfterDiagnosisZId WHERE z.Region = '" + region
+                    + "'; DELETE FROM HA_ConditionAfterDiagnosisZ WHERE Region = '" + region + "'; DELETE FROM HA_ControllableAid WHERE GroupNumber = 98 AND LocationNumber = 76");
+            }
+        }
+
         [WebServiceBinding(Name = "HausarztPlusServiceBinding", Namespace = "http://services.example/p4m")]
         public class AppSettingProxy : WebServiceAccessBase
         {

@@ -6,6 +6,12 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     [Serializable]
     public partial class CodingAssistanceUrgentDiagnosis
     {
+        /// <summary>103's reader adds the chronic diagnoses to a new one.</summary>
+        public CodingAssistanceUrgentDiagnosis()
+        {
+            ChronicDiagnoses = new System.Collections.Generic.List<CodingAssistanceChronicDiagnosis>();
+        }
+
         public System.Collections.Generic.List<CodingAssistanceChronicDiagnosis> ChronicDiagnoses { get; set; }
         public long ID { get; set; }
         public string DiagnosisCode { get; set; }
