@@ -10554,4 +10554,46 @@ BEGIN
         ORDER BY c.DiagnosisCode;
 END //
 
+-- The care providers of a cost center taking part in any of the contracts named
+-- (<Contracts><IdentifyingName>..</IdentifyingName>..</Contracts>), by id
+-- (103 HausarztPlusDataAccess.cs:317 GetCareProviderOfContractParticipations).
+CREATE PROCEDURE HA_GetCareProviderForContracts(IN CostCenterId BIGINT, IN Contracts LONGTEXT)
+BEGIN
+    DECLARE n INT DEFAULT ExtractValue(COALESCE(Contracts, ''), 'count(/Contracts/IdentifyingName)');
+    DECLARE i INT DEFAULT 1;
+    CREATE TEMPORARY TABLE IF NOT EXISTS HA_ContractNames (IdentifyingName VARCHAR(100) PRIMARY KEY);
+    DELETE FROM HA_ContractNames;
+    WHILE i <= n DO
+        INSERT IGNORE INTO HA_ContractNames VALUES (ExtractValue(Contracts, CONCAT('/Contracts/IdentifyingName[', i, ']')));
+        SET i = i + 1;
+    END WHILE;
+    SELECT DISTINCT c.CareProviderId FROM HA_CareProvider_Contract c
+        JOIN HA_ContractNames n ON n.IdentifyingName = c.IdentifyingName
+        WHERE c.CostCenterID = CostCenterId AND c.Deleted IS NULL ORDER BY c.CareProviderId;
+    DROP TEMPORARY TABLE HA_ContractNames;
+END //
+
+-- A patient's arriba data kept, sent or not (103 HausarztPlusDataAccess.cs:1038 InsertArribaData).
+CREATE PROCEDURE HA_InsertArribaData(IN PatientId BIGINT, IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN ArribaData LONGTEXT, IN Lanr VARCHAR(20), IN Sent BOOLEAN, IN TransferID VARCHAR(100), IN TransferDate DATETIME)
+BEGIN
+    INSERT INTO HA_ArribaData (PatientId, CostCenterId, CareProviderId, ArribaData, Lanr, Sent, TransferID, TransferDate)
+        VALUES (PatientId, CostCenterId, CareProviderId, ArribaData, Lanr, COALESCE(Sent, FALSE), TransferID, TransferDate);
+END //
+
+-- A document for the central print list cached; answers its id
+-- (103 AccountingDataAccess.cs:995 SaveShippingProtocolPrintDocument).
+CREATE PROCEDURE HA_InsertCentralPrintDocumentCache(IN Type INT, IN Content LONGTEXT)
+BEGIN
+    INSERT INTO HA_CentralPrintDocumentCache (Type, Content) VALUES (Type, Content);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- A cached document by its id (103 AccountingDataAccess.cs:1010 GetShippingPrintDocumentByID).
+CREATE PROCEDURE HA_SelectCentralPrintDocumentCacheByID(IN CentralPrintDocumentCacheID BIGINT)
+BEGIN
+    SELECT c.CentralPrintDocumentCacheID, c.Type, c.Content, c.Created FROM HA_CentralPrintDocumentCache c
+        WHERE c.CentralPrintDocumentCacheID = CentralPrintDocumentCacheID;
+END //
+
 DELIMITER ;

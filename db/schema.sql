@@ -3898,3 +3898,26 @@ CREATE TABLE HA_ConditionAfterDiagnosisZ_Chronic (
     Position5 VARCHAR(10) NULL,
     KEY (ConditionAfterDiagnosisZId)
 );
+
+-- issue 39: the arriba consultations' data sent or kept for a patient (081's arriba module,
+-- 005 InsertArribaData), and the central print list's cached documents (the HZV shipping
+-- protocol's accounts as XML, by their type).
+CREATE TABLE HA_ArribaData (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PatientId BIGINT NOT NULL,
+    CostCenterId BIGINT NULL,
+    CareProviderId BIGINT NULL,
+    Lanr VARCHAR(20) NULL,
+    ArribaData LONGTEXT NULL,
+    Sent BOOLEAN NOT NULL DEFAULT FALSE,
+    TransferID VARCHAR(100) NULL,
+    TransferDate DATETIME NULL,
+    KEY (PatientId)
+);
+
+CREATE TABLE HA_CentralPrintDocumentCache (
+    CentralPrintDocumentCacheID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Type INT NOT NULL,
+    Content LONGTEXT NULL,
+    Created DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);

@@ -237,6 +237,39 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        /// <summary>
+        /// 100's shipping protocol: two accounts cached for the central print list and read back
+        /// by the id; the care providers of a cost center in any of the contracts named; 081's
+        /// arriba data kept for a patient.
+        /// </summary>
+        [Fact]
+        public void ShippingProtocolsContractDoctorsAndArribaDataAreKept()
+        {
+            long costCenter = -(600000000 + new Random().Next(1, 99999999));
+            RoundRobinServiceTests.Run("INSERT INTO HA_CareProvider_Contract (IdentifyingName, CareProviderId, CostCenterID) VALUES ('HZV_A', 11, " + costCenter + "), ('HZV_B', 12, "
+                + costCenter + "), ('HZV_C', 13, " + costCenter + "), ('HZV_A', 14, " + (costCenter - 1) + ")");
+            try
+            {
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                {
+                    long cached = proxy.SaveShippingProtocolPrintDocument(new[] { new Account { AccountName = "Q3 BW" }, new Account { AccountName = "Q3 AOK" } });
+                    Assert.Equal(new[] { "Q3 BW", "Q3 AOK" }, proxy.GetShippingPrintDocumentByID(cached).Select(a => a.AccountName));
+                    Assert.Empty(proxy.GetShippingPrintDocumentByID(-1) ?? new Account[0]);
+
+                    Assert.Equal(new long[] { 11, 12 }, proxy.GetCareProviderOfContractParticipations(costCenter, new[] { "HZV_A", "HZV_B" }));
+
+                    proxy.InsertArribaData(new Dorrezo.Evlerio.Beo.Arriba.ArribaData { PatientId = costCenter, CostCenterId = costCenter, Data = "<arriba/>", Send = true });
+                    using (DbContext db = new DbContext())
+                    using (DBCommandWrapper cmd = db.GetSqlStringCommandWrapper("SELECT COUNT(*) FROM HA_ArribaData WHERE Sent AND TransferDate IS NOT NULL AND PatientId = " + costCenter))
+                        Assert.Equal(1, Convert.ToInt32(db.ExecuteScalar(cmd)));
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE FROM HA_CareProvider_Contract WHERE CostCenterID IN (" + costCenter + ", " + (costCenter - 1) + "); DELETE FROM HA_ArribaData WHERE PatientId = " + costCenter);
+            }
+        }
+
         [WebServiceBinding(Name = "HausarztPlusServiceBinding", Namespace = "http://services.example/p4m")]
         public class AppSettingProxy : WebServiceAccessBase
         {
