@@ -8,6 +8,8 @@ using Dorrezo.Common.Data;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.Text;
+using Dorrezo.Evlerio.Beo.HausarztPlus.Classes;
+using Dorrezo.Evlerio.Beo.Analyses;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Phr;
@@ -79,6 +81,195 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             {
                 RoundRobinServiceTests.Run("DELETE s FROM HA_PatientParticipationSendInfo s JOIN HA_Patient_Contract p ON p.PartyID = s.PatientParticipationId WHERE p.PatientId = " + patient
                     + "; DELETE FROM HA_Patient_Contract WHERE PatientId = " + patient + "; DELETE FROM HA_CareProvider_Contract WHERE CostCenterID = " + costCenter);
+            }
+        }
+
+        /// <summary>
+        /// 100's and 020's blank service codes: two saved for a cost center, found by a code's
+        /// beginning and exactly, one changed, one deleted.
+        /// </summary>
+        [Fact]
+        public void BlankServiceCodesAreSavedFoundChangedAndDeleted()
+        {
+            long costCenter = -(800000000 + new Random().Next(1, 99999999));
+            try
+            {
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                {
+                    Blankoziffer first = new Blankoziffer { CostCenterId = costCenter, IdentifyingName = "HZV_BW", Ziffer = "0001A", Description = "Erste", Amount = 12.5m, ValidFrom = DateTime.Today.AddYears(-1) };
+                    first.BlankoZifferId = proxy.BlankoZifferToDB(first);
+                    long second = proxy.BlankoZifferToDB(new Blankoziffer { CostCenterId = costCenter, IdentifyingName = "HZV_BW", Ziffer = "0001B", Description = "Zweite", Amount = 3m, ValidFrom = DateTime.Today.AddYears(-1) });
+                    Assert.True(first.BlankoZifferId > 0 && second > first.BlankoZifferId);
+
+                    BlankoZifferRequest request = new BlankoZifferRequest { CostCenterId = costCenter, IdentifyingName = "HZV_BW", LeistungsZiffer = "0001", Date = DateTime.Today };
+                    Assert.Equal(new[] { "0001A", "0001B" }, proxy.GetBlankoZiffern(request).Select(z => z.Ziffer));
+                    request.LeistungsZiffer = "0001A";
+                    request.ExactSearch = true;
+                    first.Amount = 14m;
+                    Assert.Equal(first.BlankoZifferId, proxy.BlankoZifferToDB(first));
+                    Blankoziffer read = Assert.Single(proxy.GetBlankoZiffern(request));
+                    Assert.Equal(new object[] { first.BlankoZifferId, "Erste", 14m, true }, new object[] { read.BlankoZifferId, read.Description, read.Amount, read.IsBlankoZiffer });
+
+                    proxy.BlankoZifferDelete(second);
+                    request.LeistungsZiffer = "0001";
+                    request.ExactSearch = false;
+                    Assert.Equal(first.BlankoZifferId, Assert.Single(proxy.GetBlankoZiffern(request)).BlankoZifferId);
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE FROM HA_BlankoZiffer WHERE CostCenterId = " + costCenter);
+            }
+        }
+
+        /// <summary>
+        /// A patient's medicament marked aut idem (039's prescription) and unmarked; a PTV import
+        /// (100's participant list) saved and read back with its quarter and special cases.
+        /// </summary>
+        [Fact]
+        public void AutIdemMarksAndPtvImportsAreKept()
+        {
+            long patient = 900000000 + new Random().Next(1, 99999999);
+            try
+            {
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                {
+                    proxy.InsertPatientPcnAutIdem("HZV_BW", patient, "01234567");
+                    proxy.InsertPatientPcnAutIdem("HZV_BW", patient, "07654321");
+                    Assert.True(proxy.GetPatientPcnAutIdem("HZV_BW", patient, "01234567"));
+                    Assert.False(proxy.GetPatientPcnAutIdem("HZV_AOK", patient, "01234567"));
+                    proxy.RemovePatientPcnAutIdem("HZV_BW", patient, "01234567");
+                    Assert.False(proxy.GetPatientPcnAutIdem("HZV_BW", patient, "01234567"));
+                    Assert.True(proxy.GetPatientPcnAutIdem("HZV_BW", patient, "07654321"));
+
+                    PatientParticipantResponse ptv = proxy.PTVHistoryToDB(new PatientParticipantResponse { CostCenterId = -patient, Contract = "HZV_BW", Quarter = 3, Year = 2026, PTV = "<ptv><teilnehmer/></ptv>", SpecialCases = "Sonderfall" });
+                    Assert.True(ptv.PTVHistoryId > 0);
+                    PatientParticipantResponse read = proxy.PTVHistoryFromDB(ptv.PTVHistoryId);
+                    Assert.Equal(new object[] { -patient, "HZV_BW", 3, 2026, "<ptv><teilnehmer /></ptv>", "Sonderfall" },
+                        new object[] { read.CostCenterId, read.Contract, read.Quarter, read.Year, read.PTV, read.SpecialCases });
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE FROM MP_PatientPcnAutIdem WHERE PatientId = " + patient + "; DELETE FROM HA_PTVHistory WHERE CostCenterId = " + (-patient));
+            }
+        }
+
+        /// <summary>
+        /// OBVINOR through 083's proxy: a care provider's certificates saved, changed and listed; a
+        /// document with two data rows saved and found on the cost center's list with them, one
+        /// row deleted; two imported documents listed by sender.
+        /// </summary>
+        [Fact]
+        public void ObvinorCertificatesAndDocumentsAreSavedAndListed()
+        {
+            long party = -(700000000 + new Random().Next(1, 99999999));
+            try
+            {
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                {
+                    OBVINORCertificate certificate = new OBVINORCertificate { PartyId = party, Certificate = new byte[] { 1, 2, 3 }, Info = new OBVINORCertificateInfo { SerialNo = "S1" } };
+                    certificate = proxy.CertificateToDB(certificate);
+                    proxy.CertificateToDB(new OBVINORCertificate { PartyId = party, Info = new OBVINORCertificateInfo { SerialNo = "S2" } });
+                    certificate.Info.LANR = "123456701";
+                    Assert.Equal(certificate.ID, proxy.CertificateToDB(certificate).ID);
+                    Assert.Equal(2, proxy.CertificateFromDB(0, party).Length);
+                    OBVINORCertificate read = Assert.Single(proxy.CertificateFromDB(certificate.ID, 0));
+                    Assert.Equal(new object[] { "S1", "123456701", 3 }, new object[] { read.Info.SerialNo, read.Info.LANR, read.Certificate.Length });
+
+                    OBVINORDocument document = new OBVINORDocument { CostCenterId = party, PatientId = 42, DataType = OBVINORDataType.eEAB, DocumentIdentificator = "D-1" };
+                    document.Data.Add(new OBVINORDocumentData { DataType = ITVEeDataTypes.Anrede, Text = "Liebe Kollegin" });
+                    document.Data.Add(new OBVINORDocumentData { DataType = ITVEeDataTypes.Diagnosen, Text = "J45.0" });
+                    document = proxy.DocumentToDB(document);
+                    OBVINORDocument found = Assert.Single(proxy.DocumentFromDB(new DailyListRequest { CostCenterId = party }));
+                    Assert.Equal(new object[] { document.ID, "D-1", 2 }, new object[] { found.ID, found.DocumentIdentificator, found.Data.Count });
+                    found.Data.Find(d => d.DataType == ITVEeDataTypes.Anrede).Deleted = true;
+                    proxy.DocumentToDB(found);
+                    Assert.Equal("J45.0", Assert.Single(Assert.Single(proxy.DocumentFromDB(new DailyListRequest { CostCenterId = party })).Data).Text);
+
+                    proxy.ImportedDocumentToDB(new OBVINORImportedDocument { CostCenterId = party, SenderBSNR = "999999900", DocumentIdentificator = "I-1" });
+                    proxy.ImportedDocumentToDB(new OBVINORImportedDocument { CostCenterId = party, SenderBSNR = "999999900", DocumentIdentificator = "I-2" });
+                    Assert.Equal(new[] { "I-1", "I-2" }, proxy.ImportedDocumentFromDB(new DailyListRequest { CostCenterId = party, AdditionalCriteria1 = "999999900" })
+                        .Select(d => d.DocumentIdentificator).OrderBy(i => i));
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE FROM OBVINORCertificate WHERE PartyId = " + party + "; DELETE x FROM OBVINORDocumentData x JOIN OBVINORDocument d ON d.ID = x.DocumentId WHERE d.CostCenterId = " + party
+                    + "; DELETE FROM OBVINORDocument WHERE CostCenterId = " + party + "; DELETE FROM OBVINORImportedDocument WHERE CostCenterId = " + party);
+            }
+        }
+
+        /// <summary>
+        /// The contracts' catalogues as 049's diagnoses and 041's prescriptions ask them: a base
+        /// diagnosis's specific codes, the "condition after" diagnosis with its chronic ones, a
+        /// controlled aid position with its form; a position number of another form is not
+        /// controlled and is not looked up.
+        /// </summary>
+        [Fact]
+        public void CodingAssistanceAndControlledAidsAreLookedUp()
+        {
+            string region = "T" + new Random().Next(1000, 9999);
+            RoundRobinServiceTests.Run("INSERT INTO HA_CodingAssistanceDiagnosis (Region, BaseDiagnosisCode, MainDiagnosisCode, MainDiagnosisName, ChildDiagnosisCode, ChildDiagnosisName) VALUES "
+                + "('" + region + "', 'E11', 'E11.7', 'Multiple Komplikationen', 'E11.72', 'mit Fuss'), ('" + region + "', 'E11', 'E11.7', 'Multiple Komplikationen', 'E11.73', 'ohne Fuss');"
+                + " INSERT INTO HA_ConditionAfterDiagnosisZ (Region, DiagnosisCode, Position4, Position5) VALUES ('" + region + "', 'Z95', '1', '');"
+                + " INSERT INTO HA_ConditionAfterDiagnosisZ_Chronic (ConditionAfterDiagnosisZId, DiagnosisCode) VALUES (LAST_INSERT_ID(), 'I25.1'), (LAST_INSERT_ID(), 'I25.2');"
+                + " INSERT IGNORE INTO HA_ControllableAid VALUES (98, 76, 54, 3, 'Muster16')");
+            try
+            {
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                {
+                    var main = Assert.Single(proxy.GetCodingAssistanceDiagnosis("E11", region));
+                    Assert.Equal("E11.7", main.MainDiagnosisCode);
+                    Assert.Equal(new[] { "E11.72", "E11.73" }, main.ChildDiagnosis.Select(c => c.MainDiagnosisCode));
+
+                    CodingAssistanceUrgentDiagnosis urgent = proxy.GetCodingAssistanceUrgentDiagnosis("Z95.1", region);
+                    Assert.Equal("Z95", urgent.DiagnosisCode);
+                    Assert.Equal(new[] { "I25.1", "I25.2" }, urgent.ChronicDiagnoses.Select(c => c.DiagnosisCode));
+                    Assert.Null(proxy.GetCodingAssistanceUrgentDiagnosis("A00", region));
+
+                    Assert.Equal("Muster16", proxy.IsControllableAid("9876543").FormName);
+                    Assert.False(proxy.IsControllableAid("9876542").IsControlled);
+                    Assert.False(proxy.IsControllableAid("98x76543").IsControlled);
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE FROM HA_CodingAssistanceDiagnosis WHERE Region = '" + region + "'; DELETE c FROM HA_ConditionAfterDiagnosisZ_Chronic c JOIN HA_ConditionAfterDiagnosisZ z ON z.ConditionAfterDiagnosisZId = c.ConditionAfterDiagnosisZId WHERE z.Region = '" + region
+                    + "'; DELETE FROM HA_ConditionAfterDiagnosisZ WHERE Region = '" + region + "'; DELETE FROM HA_ControllableAid WHERE GroupNumber = 98 AND LocationNumber = 76");
+            }
+        }
+
+        /// <summary>
+        /// 100's shipping protocol: two accounts cached for the central print list and read back
+        /// by the id; the care providers of a cost center in any of the contracts named; 081's
+        /// arriba data kept for a patient.
+        /// </summary>
+        [Fact]
+        public void ShippingProtocolsContractDoctorsAndArribaDataAreKept()
+        {
+            long costCenter = -(600000000 + new Random().Next(1, 99999999));
+            RoundRobinServiceTests.Run("INSERT INTO HA_CareProvider_Contract (IdentifyingName, CareProviderId, CostCenterID) VALUES ('HZV_A', 11, " + costCenter + "), ('HZV_B', 12, "
+                + costCenter + "), ('HZV_C', 13, " + costCenter + "), ('HZV_A', 14, " + (costCenter - 1) + ")");
+            try
+            {
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                {
+                    long cached = proxy.SaveShippingProtocolPrintDocument(new[] { new Account { AccountName = "Q3 BW" }, new Account { AccountName = "Q3 AOK" } });
+                    Assert.Equal(new[] { "Q3 BW", "Q3 AOK" }, proxy.GetShippingPrintDocumentByID(cached).Select(a => a.AccountName));
+                    Assert.Empty(proxy.GetShippingPrintDocumentByID(-1) ?? new Account[0]);
+
+                    Assert.Equal(new long[] { 11, 12 }, proxy.GetCareProviderOfContractParticipations(costCenter, new[] { "HZV_A", "HZV_B" }));
+
+                    proxy.InsertArribaData(new Dorrezo.Evlerio.Beo.Arriba.ArribaData { PatientId = costCenter, CostCenterId = costCenter, Data = "<arriba/>", Send = true });
+                    using (DbContext db = new DbContext())
+                    using (DBCommandWrapper cmd = db.GetSqlStringCommandWrapper("SELECT COUNT(*) FROM HA_ArribaData WHERE Sent AND TransferDate IS NOT NULL AND PatientId = " + costCenter))
+                        Assert.Equal(1, Convert.ToInt32(db.ExecuteScalar(cmd)));
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE FROM HA_CareProvider_Contract WHERE CostCenterID IN (" + costCenter + ", " + (costCenter - 1) + "); DELETE FROM HA_ArribaData WHERE PatientId = " + costCenter);
             }
         }
 
