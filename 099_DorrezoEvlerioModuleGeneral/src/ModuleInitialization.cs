@@ -202,6 +202,8 @@ namespace Dorrezo.Evlerio.Module.General
             #endregion Printing
             
             #region UpdateCheck 
+            // The update check's service (its checks run on the update client).
+            Dorrezo.Common.Services.ServiceManager.AddServiceFactory(new Dorrezo.Common.Services.StaticChannelFactory(typeof(IUpdateService), new UpdateService()));
             // The checker is only created and wired here. The checks themselves run in
             // OnInitializationDone.
             _UpdateChecker = new Dorrezo.Evlerio.Module.General.UpdateCheck.UpdateCheck();

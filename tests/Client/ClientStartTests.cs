@@ -76,11 +76,14 @@ namespace Dorrezo.Evlerio.Tests.Client
                     Dictionary<string, ModuleLoadState> states = AppRuntime.StartModules(section);
                     Form mainWindow = AppRuntime.MainWindow;
                     Assert.Equal(names, states.Keys.ToList());
-                    // HypertoniaDocumentation (087) puts its item into 067's gallery group, which exists
-                    // only under a licence with FORMS (the demo licence has none): its start ends with
-                    // the UI's report of the absent group, and the modules after it still load.
-                    Assert.Equal(ModuleLoadState.ModuleLoadedWithError, states["HypertoniaDocumentation"]);
-                    Assert.All(states.Where(s => s.Key != "HypertoniaDocumentation"), s => Assert.True(s.Value == ModuleLoadState.ModuleLoaded, s.Key + ": " + s.Value + string.Join("\n", errorDialogs)));
+                    // HypertoniaDocumentation (087) and WoundDocumentation (074) put their items into 067's
+                    // gallery group, which exists only under a licence with FORMS (the demo licence has
+                    // none): their starts end with the UI's report of the absent group (074's service is
+                    // registered before), and the modules after them still load.
+                    string[] formsGallery = { "HypertoniaDocumentation", "WoundDocumentation" };
+                    Assert.All(formsGallery, m => Assert.Equal(ModuleLoadState.ModuleLoadedWithError, states[m]));
+                    Assert.All(states.Where(s => !formsGallery.Contains(s.Key)), s => Assert.True(s.Value == ModuleLoadState.ModuleLoaded, s.Key + ": " + s.Value + string.Join("\n", errorDialogs)));
+                    Assert.NotNull(Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IWoundDocService>());
 
                     // The client services initialized against the host (InitializeServices threw
                     // otherwise): the printing service's proxy is registered.
@@ -94,12 +97,16 @@ namespace Dorrezo.Evlerio.Tests.Client
                     RibbonTab main = ((TabbedMainForm) mainWindow).ToolbarManager.Ribbon.Tabs.FirstOrDefault(t => t.Key == "ribbon.main");
                     Assert.NotNull(main);
                     Assert.Equal(Dorrezo.Evlerio.Module.General.SR.RibbonLogin, main.Caption);
+                    // 063's tab and its knowledge links (KnowledgeLinks.xml beside the program).
+                    RibbonTab website = ((TabbedMainForm) mainWindow).ToolbarManager.Ribbon.Tabs.First(t => t.Key == "ribbon.website");
+                    Assert.Equal(Dorrezo.Evlerio.Module.Links.SR.RibbonWebsite, website.Caption);
+                    Assert.Contains("LinksList_0", RibbonTools(((TabbedMainForm) mainWindow).ToolbarManager).Select(t => t.Key));
 
                     // What AppRuntime.Run then shows: the main window with that ribbon.
                     mainWindow.Show();
                     Application.DoEvents();
                     Assert.True(mainWindow.Visible);
-                    Assert.True(errorDialogs.Count == 1 && errorDialogs[0].Contains(Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist), string.Join("\n", errorDialogs));
+                    Assert.True(errorDialogs.Count == 2 && errorDialogs.All(e => e.Contains(Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist)), string.Join("\n", errorDialogs));
                 }
                 finally
                 {
@@ -191,7 +198,8 @@ namespace Dorrezo.Evlerio.Tests.Client
             // None showed an error but 017's KVDT accounting, which asks the host's KVDTService: it
             // stays out with 104's KVDT parsers (README, 104). The practice management (069), the
             // medication options (039), the receipt management (017), the HZV shipping and the S3C
-            // contracts (100) open as child windows of the main window, the chat and the options as dialogs.
+            // contracts (100) and the knowledge links (063) open as child windows of the main window, the chat
+            // and the options as dialogs.
             Assert.True(errors.SequenceEqual(new[] { RibbonRes.Button_Billing_KVDT + ": SoapException" }), string.Join("\n", details));
             Assert.Contains("TabbedChildForm", opened[RibbonRes.Button_UM_PraxisMM]);
             Assert.Contains("TabbedChildForm", opened["ribbon.accounting.receiptmanagement"]);
@@ -200,6 +208,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             Assert.Contains("TabbedChildForm", opened["ribbon.administration.medication"]);
             Assert.Contains("ChatDialog", opened["ribbon.patient.chat"]);
             Assert.Contains("ApplicationOptionsDialog", opened["ribbon.optionsbutton"]);
+            Assert.Contains("TabbedChildForm", opened["LinksList_0"]);
         }
 
         private static void Opened(Dictionary<string, List<string>> opened, string tool, Form window)

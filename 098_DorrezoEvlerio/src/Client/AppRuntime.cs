@@ -97,6 +97,10 @@ namespace Dorrezo.Evlerio.Client
 				throw new ArgumentNullException("setup");
 
 			_ContentManager = setup.ContentManager ?? new VersionContentManager(setup.DefaultDebugVersion);
+			// An error no window catches shows the client's error dialog (098).
+			UnhandledExceptionHandler handler = new UnhandledExceptionHandler();
+			Application.ThreadException += handler.OnThreadException;
+			AppDomain.CurrentDomain.UnhandledException += handler.OnUnhandledException;
 			// The login checks the user against the server's security service.
 			Dorrezo.Common.Services.ServiceManager.AddServiceFactory(
 				new StaticChannelFactory(typeof(IAccessControlStorage), new Dorrezo.Evlerio.Security.Security()));
