@@ -9,6 +9,9 @@ namespace Dorrezo.Evlerio.ServerModule.WoundDocumentation
     {
         public void InitializeModule()
         {
+            // 103's data access makes the practice's wound documentation entry type (WD) where it is
+            // missing; 074 reads that type from the record before its first save.
+            ServiceCall.Run(db => new Dorrezo.Evlerio.Dal.WoundDocumentation.WoundDocumentationDataAccess(db));
         }
 
         public void RegisterServices(IServices services)
