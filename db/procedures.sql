@@ -10087,6 +10087,12 @@ BEGIN
         WHERE s.PatientId = PatientId AND NOT s.deleted AND s.ScheinType = 10
           AND cc.CareProviderId = CareProviderId AND cc.IdentifyingName = IdentifyingName
         ORDER BY s.CreationDate, s.ScheinId;
+END //
+
+DELIMITER ;
+
+DELIMITER //
+
 -- =======================================================================================
 -- Issue 40: KIM accounts and mails, signed documents, KV-Connect, accounting and analyses
 -- procedures that a served call reaches (tables at the end of schema.sql).
@@ -10221,6 +10227,389 @@ BEGIN
             MailType, MIMEMsgID, PatientID, CostCenterId, SentViaPraxisAccount)
             VALUES (CareProviderID, MailTimeStamp, MailMimeContent, MailDirection, COALESCE(MailIsRead, FALSE),
             MailType, MIMEMsgID, PatientID, CostCenterId, COALESCE(SentViaPraxisAccount, FALSE));
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+CREATE PROCEDURE kim_SetMailReadStatus(IN KIMMailID BIGINT, IN mailIsReadStatus BOOLEAN)
+BEGIN
+    UPDATE KIMMail m SET m.MailIsRead = mailIsReadStatus WHERE m.KIMMailID = KIMMailID;
+END //
+
+-- Into the archive with its comment, or back (TransportProtocol 0 a KIM mail, 1 a KV-Connect mail).
+CREATE PROCEDURE kimkvc_SetArchiveFlag(IN MailID BIGINT, IN ArchiveFlag BOOLEAN, IN TransportProtocol INT,
+    IN ArchivingComment VARCHAR(1000))
+BEGIN
+    IF COALESCE(TransportProtocol, 0) = 0 THEN
+        UPDATE KIMMail m SET m.IsInArchive = ArchiveFlag,
+            m.ArchivingComment = CASE WHEN ArchiveFlag THEN ArchivingComment ELSE NULL END
+            WHERE m.KIMMailID = MailID;
+    ELSE
+        UPDATE KVConnectMail m SET m.IsInArchive = ArchiveFlag,
+            m.ArchivingComment = CASE WHEN ArchiveFlag THEN ArchivingComment ELSE NULL END
+            WHERE m.KVConnectMailID = MailID;
+    END IF;
+END //
+
+-- Signed documents (103 TISignedDocumentDataAccess through 105's PatientManagementService): by
+-- id, or (id 0) by form row, KIM mail or identifier, whichever is given.
+CREATE PROCEDURE TI_Get_SignedDocument(IN SignedDocumentId BIGINT, IN DynFormsRowId BIGINT, IN KIMMailId BIGINT,
+    IN DocumentIdentifier VARCHAR(200))
+BEGIN
+    SELECT d.* FROM TISignedDocument d
+        WHERE (COALESCE(SignedDocumentId, 0) = 0 OR d.SignedDocumentId = SignedDocumentId)
+          AND (DynFormsRowId IS NULL OR d.DynFormsRowId = DynFormsRowId)
+          AND (KIMMailId IS NULL OR d.KIMMailId = KIMMailId)
+          AND (DocumentIdentifier IS NULL OR d.DocumentIdentifier = DocumentIdentifier)
+          AND (COALESCE(SignedDocumentId, 0) > 0 OR DynFormsRowId IS NOT NULL OR KIMMailId IS NOT NULL
+               OR DocumentIdentifier IS NOT NULL)
+        ORDER BY d.SignedDocumentId;
+END //
+
+-- New where SignedDocumentId is no stored document's, else changed; gives its id.
+CREATE PROCEDURE TI_Save_SignedDocument(IN SignedDocumentId BIGINT, IN DocumentType INT, IN CostCenterId BIGINT,
+    IN CareProviderId BIGINT, IN PatientId BIGINT, IN DynFormsRowId BIGINT, IN XMLContents LONGBLOB,
+    IN DocumentIdentifier VARCHAR(200), IN DeletedDate DATETIME, IN PrintedDate DATETIME, IN SignedDate DATETIME,
+    IN SentDate DATETIME, IN ErrorOnSendDate DATETIME, IN NoNeedToSendegSKT BOOLEAN, IN KIMMailId BIGINT,
+    IN TaskID VARCHAR(100), IN TaskAccessCode VARCHAR(100), IN TaskKVID VARCHAR(100),
+    IN PrintOfPatientCopyRequested BOOLEAN)
+BEGIN
+    IF EXISTS (SELECT 1 FROM TISignedDocument d WHERE d.SignedDocumentId = SignedDocumentId) THEN
+        UPDATE TISignedDocument d SET d.DocumentType = DocumentType, d.CostCenterId = CostCenterId,
+            d.CareProviderId = CareProviderId, d.PatientId = PatientId, d.DynFormsRowId = DynFormsRowId,
+            d.DocumentContents = XMLContents, d.DocumentIdentifier = DocumentIdentifier,
+            d.DeletedDate = DeletedDate, d.PrintedDate = PrintedDate, d.SignedDate = SignedDate,
+            d.SentDate = SentDate, d.ErrorOnSendDate = ErrorOnSendDate,
+            d.NoNeedToSendegSKT = COALESCE(NoNeedToSendegSKT, FALSE), d.KIMMailId = KIMMailId,
+            d.TaskID = TaskID, d.TaskAccessCode = TaskAccessCode, d.TaskKVID = TaskKVID,
+            d.PrintOfPatientCopyRequested = COALESCE(PrintOfPatientCopyRequested, FALSE), d.UpdatedDate = NOW()
+            WHERE d.SignedDocumentId = SignedDocumentId;
+        SELECT SignedDocumentId;
+    ELSE
+        INSERT INTO TISignedDocument (DocumentType, CostCenterId, CareProviderId, PatientId, DynFormsRowId,
+            DocumentContents, DocumentIdentifier, CreatedDate, DeletedDate, PrintedDate, SignedDate, SentDate,
+            ErrorOnSendDate, NoNeedToSendegSKT, KIMMailId, TaskID, TaskAccessCode, TaskKVID,
+            PrintOfPatientCopyRequested)
+            VALUES (DocumentType, CostCenterId, CareProviderId, PatientId, DynFormsRowId, XMLContents,
+            DocumentIdentifier, NOW(), DeletedDate, PrintedDate, SignedDate, SentDate, ErrorOnSendDate,
+            COALESCE(NoNeedToSendegSKT, FALSE), KIMMailId, TaskID, TaskAccessCode, TaskKVID,
+            COALESCE(PrintOfPatientCopyRequested, FALSE));
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+CREATE PROCEDURE TI_Delete_SignedDocument(IN SignedDocumentId BIGINT)
+BEGIN
+    DELETE FROM TISignedDocument WHERE TISignedDocument.SignedDocumentId = SignedDocumentId;
+END //
+
+-- The ePA transmission protocol (103 DataAccessePA through 008's ePAService): entries with the
+-- patient's name, number and birth date; a filter left empty (NULL) does not restrict.
+CREATE PROCEDURE ePA_GetTransMissionProtocol(IN TMID BIGINT, IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN PatientId BIGINT, IN UserId BIGINT, IN MemberShipId VARCHAR(50), IN `From` DATETIME, IN Until DATETIME)
+BEGIN
+    SELECT t.*, p.Name, p.FirstName, p.PatientNumber, DATE_FORMAT(p.BirthDate, '%d.%m.%Y') AS BirthDate
+        FROM ePATransMissionProtocol t LEFT JOIN Patient p ON p.PatientID = t.PatientId
+        WHERE (TMID IS NULL OR t.TMID = TMID) AND (CostCenterId IS NULL OR t.CostCenterId = CostCenterId)
+          AND (CareProviderId IS NULL OR t.CareProviderId = CareProviderId)
+          AND (PatientId IS NULL OR t.PatientId = PatientId) AND (UserId IS NULL OR t.UserId = UserId)
+          AND (MemberShipId IS NULL OR t.MemberShipId = MemberShipId)
+          AND (`From` IS NULL OR t.AccessDate >= `From`) AND (Until IS NULL OR t.AccessDate <= Until)
+        ORDER BY t.AccessDate DESC, t.TMID DESC;
+END //
+
+CREATE PROCEDURE ePA_GetTransMissionProtocolEntry(IN TMID BIGINT)
+BEGIN
+    SELECT t.*, p.Name, p.FirstName, p.PatientNumber, DATE_FORMAT(p.BirthDate, '%d.%m.%Y') AS BirthDate
+        FROM ePATransMissionProtocol t LEFT JOIN Patient p ON p.PatientID = t.PatientId
+        WHERE t.TMID = TMID;
+END //
+
+-- An entry added; gives its id.
+CREATE PROCEDURE ePA_InsertTransMissionProtocolEntry(IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN PatientId BIGINT, IN UserId BIGINT, IN PatientRecordEntryId BIGINT, IN MemberShipId VARCHAR(50),
+    IN PatientUUID VARCHAR(100), IN EntryUUID VARCHAR(100), IN DocumentIdentifier VARCHAR(200),
+    IN AccessDate DATETIME, IN AccessType INT, IN EntryType INT, IN ServiceEndPoint VARCHAR(500),
+    IN ShortText VARCHAR(500), IN Description TEXT)
+BEGIN
+    INSERT INTO ePATransMissionProtocol (CostCenterId, CareProviderId, PatientId, UserId, PatientRecordEntryId,
+        MemberShipId, PatientUUID, EntryUUID, DocumentIdentifier, AccessDate, AccessType, EntryType,
+        ServiceEndPoint, ShortText, Description)
+        VALUES (CostCenterId, CareProviderId, PatientId, UserId, PatientRecordEntryId, MemberShipId, PatientUUID,
+        EntryUUID, DocumentIdentifier, AccessDate, AccessType, EntryType, ServiceEndPoint, ShortText, Description);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- KV-Connect (103 DataAccessKVConnect). A certificate container is valid while its certificate is
+-- not deleted (CsrStatus 110, 120) nor expired.
+CREATE PROCEDURE kvc_GetCertificateById(IN CertificateID BIGINT)
+BEGIN
+    SELECT c.* FROM KVConnectCertificate c WHERE c.CertificateID = CertificateID;
+END //
+
+CREATE PROCEDURE kvc_GetCertificatesForCareProvider(IN CareProviderID BIGINT, IN ValidContainersOnly BOOLEAN)
+BEGIN
+    SELECT c.* FROM KVConnectCertificate c
+        WHERE c.CareProviderID = CareProviderID
+          AND (NOT COALESCE(ValidContainersOnly, FALSE)
+               OR (COALESCE(c.CsrStatus, 0) NOT IN (110, 120) AND (c.ValidUntil IS NULL OR c.ValidUntil >= CURDATE())))
+        ORDER BY c.CertificateID DESC;
+END //
+
+-- New where CertificateID is no stored container's, else changed.
+CREATE PROCEDURE kvc_SaveCertificate(IN CertificateID BIGINT, IN CareProviderID BIGINT, IN CsrId VARCHAR(500),
+    IN CsrStatus INT, IN CertificatePfx LONGBLOB)
+BEGIN
+    IF EXISTS (SELECT 1 FROM KVConnectCertificate c WHERE c.CertificateID = CertificateID) THEN
+        UPDATE KVConnectCertificate c SET c.CareProviderID = CareProviderID, c.CsrId = CsrId,
+            c.CsrStatus = CsrStatus, c.CertificatePfx = CertificatePfx
+            WHERE c.CertificateID = CertificateID;
+    ELSE
+        INSERT INTO KVConnectCertificate (CareProviderID, CsrId, CsrStatus, CertificatePfx)
+            VALUES (CareProviderID, CsrId, CsrStatus, CertificatePfx);
+    END IF;
+END //
+
+CREATE PROCEDURE kvc_DeleteCertificate(IN CertificateID BIGINT)
+BEGIN
+    DELETE FROM KVConnectCertificate WHERE KVConnectCertificate.CertificateID = CertificateID;
+END //
+
+-- The number of the care provider's valid containers (an INT, as the reader takes it).
+CREATE PROCEDURE kvc_HasCareProviderCertificates(IN CareProviderID BIGINT)
+BEGIN
+    DECLARE Containers INT;
+    SELECT COUNT(*) INTO Containers FROM KVConnectCertificate c
+        WHERE c.CareProviderID = CareProviderID AND COALESCE(c.CsrStatus, 0) NOT IN (110, 120)
+          AND (c.ValidUntil IS NULL OR c.ValidUntil >= CURDATE());
+    SELECT Containers;
+END //
+
+CREATE PROCEDURE kvc_GetTimestamp(IN CareProviderID BIGINT, IN TimestampKey VARCHAR(100))
+BEGIN
+    SELECT t.TimestampValue FROM KVConnectTimestamp t
+        WHERE t.CareProviderID = CareProviderID AND t.TimestampKey = TimestampKey;
+END //
+
+-- Without a value the time stamp is cleared.
+CREATE PROCEDURE kvc_SetTimestamp(IN CareProviderID BIGINT, IN TimestampKey VARCHAR(100), IN TimestampValue DATETIME)
+BEGIN
+    INSERT INTO KVConnectTimestamp (CareProviderID, TimestampKey, TimestampValue)
+        VALUES (CareProviderID, TimestampKey, TimestampValue)
+        ON DUPLICATE KEY UPDATE TimestampValue = VALUES(TimestampValue);
+END //
+
+CREATE PROCEDURE kvc_GetCredentialsForCareProvider(IN CareProviderID BIGINT)
+BEGIN
+    SELECT a.Username, a.Passwort, a.AccountWasActivated FROM KVConnectAccount a
+        WHERE a.CareProviderID = CareProviderID AND a.Username IS NOT NULL ORDER BY a.KVConnectAccountID LIMIT 1;
+END //
+
+-- The credentials of the care provider whose certificate container this is.
+CREATE PROCEDURE kvc_GetCredentialsForCareProviderByContainerId(IN ContainerID BIGINT)
+BEGIN
+    SELECT a.Username, a.Passwort, a.AccountWasActivated FROM KVConnectAccount a
+        JOIN KVConnectCertificate c ON c.CareProviderID = a.CareProviderID
+        WHERE c.CertificateID = ContainerID AND a.Username IS NOT NULL ORDER BY a.KVConnectAccountID LIMIT 1;
+END //
+
+-- The care provider's account: changed where it has one, else added.
+CREATE PROCEDURE kvc_SaveCredentials(IN CareProviderID BIGINT, IN Username VARCHAR(200), IN Passwort VARCHAR(200),
+    IN AccountWasActivated BOOLEAN)
+BEGIN
+    IF EXISTS (SELECT 1 FROM KVConnectAccount a WHERE a.CareProviderID = CareProviderID) THEN
+        UPDATE KVConnectAccount a SET a.Username = Username, a.Passwort = Passwort,
+            a.AccountWasActivated = COALESCE(AccountWasActivated, FALSE)
+            WHERE a.CareProviderID = CareProviderID;
+    ELSE
+        INSERT INTO KVConnectAccount (CareProviderID, AccountFriendlyName, Username, Passwort, AccountWasActivated)
+            VALUES (CareProviderID, Username, Username, Passwort, COALESCE(AccountWasActivated, FALSE));
+    END IF;
+END //
+
+CREATE PROCEDURE kvc_GetAccountInfoForCareProvider(IN CareProviderID BIGINT)
+BEGIN
+    SELECT a.KVConnectAccountID, a.CareProviderID, a.AccountFriendlyName, a.AccountWasActivated
+        FROM KVConnectAccount a WHERE a.CareProviderID = CareProviderID ORDER BY a.KVConnectAccountID;
+END //
+
+-- The eArztbrief accounting permissions of a care provider for a quarter: changed where the
+-- quarter has them (by id, else by care provider and period), else added; gives their id.
+CREATE PROCEDURE kvc_SetAutomaticAcountingSettingsForEAB(IN KVConnect_eAB_Accounting_ID BIGINT, IN ValidFrom DATETIME,
+    IN ValidUntil DATETIME, IN CareProviderID BIGINT, IN PermissionForOutboundAccounting BOOLEAN,
+    IN PermissionForInboundAccounting BOOLEAN)
+BEGIN
+    DECLARE Id BIGINT DEFAULT NULL;
+    SELECT e.KVConnect_eAB_Accounting_ID INTO Id FROM KVConnect_eAB_Accounting e
+        WHERE e.KVConnect_eAB_Accounting_ID = KVConnect_eAB_Accounting_ID
+           OR (e.CareProviderID = CareProviderID AND e.ValidFrom = ValidFrom AND e.ValidUntil = ValidUntil)
+        ORDER BY e.KVConnect_eAB_Accounting_ID LIMIT 1;
+    IF Id IS NULL THEN
+        INSERT INTO KVConnect_eAB_Accounting (CareProviderID, ValidFrom, ValidUntil, PermissionForOutboundAccounting,
+            PermissionForInboundAccounting)
+            VALUES (CareProviderID, ValidFrom, ValidUntil, PermissionForOutboundAccounting, PermissionForInboundAccounting);
+        SET Id = LAST_INSERT_ID();
+    ELSE
+        UPDATE KVConnect_eAB_Accounting e SET e.CareProviderID = CareProviderID, e.ValidFrom = ValidFrom,
+            e.ValidUntil = ValidUntil, e.PermissionForOutboundAccounting = PermissionForOutboundAccounting,
+            e.PermissionForInboundAccounting = PermissionForInboundAccounting
+            WHERE e.KVConnect_eAB_Accounting_ID = Id;
+    END IF;
+    SELECT Id;
+END //
+
+CREATE PROCEDURE kvc_GetAutomaticAcountingSettingsForEAB(IN ValidFrom DATETIME, IN ValidUntil DATETIME,
+    IN CareProviderID BIGINT)
+BEGIN
+    SELECT e.* FROM KVConnect_eAB_Accounting e
+        WHERE e.CareProviderID = CareProviderID AND e.ValidFrom <= ValidUntil AND e.ValidUntil >= ValidFrom
+        ORDER BY e.ValidFrom DESC, e.KVConnect_eAB_Accounting_ID DESC LIMIT 1;
+END //
+
+CREATE PROCEDURE kvc_GetMailByID(IN KVConnectMailID BIGINT)
+BEGIN
+    SELECT m.* FROM KVConnectMail m WHERE m.KVConnectMailID = KVConnectMailID;
+END //
+
+-- A care provider's mails (MailDirection 2: both).
+CREATE PROCEDURE kvc_GetMailsForCareProvider(IN CareProviderID BIGINT, IN MailDirection INT)
+BEGIN
+    SELECT m.* FROM KVConnectMail m
+        WHERE m.CareProviderID = CareProviderID AND (MailDirection = 2 OR m.MailDirection = MailDirection)
+        ORDER BY m.MailTimeStamp DESC, m.KVConnectMailID DESC;
+END //
+
+-- A mail stored (new where KVConnectMailID is no stored mail's, else changed); gives its id.
+CREATE PROCEDURE kvc_SaveMail(IN CareProviderID BIGINT, IN KVConnectMailID BIGINT, IN MailTimeStamp DATETIME,
+    IN AccountingBackupId VARCHAR(200), IN MailHeaders LONGTEXT, IN MailMimeContent LONGTEXT, IN Documentversion INT,
+    IN MailDirection INT, IN MailIsRead BOOLEAN, IN MailType INT, IN MIMEMsgID VARCHAR(400), IN PatientID BIGINT)
+BEGIN
+    IF EXISTS (SELECT 1 FROM KVConnectMail m WHERE m.KVConnectMailID = KVConnectMailID) THEN
+        UPDATE KVConnectMail m SET m.CareProviderID = CareProviderID, m.MailTimeStamp = MailTimeStamp,
+            m.AccountingBackupId = AccountingBackupId, m.MailHeaders = MailHeaders, m.MailMimeContent = MailMimeContent,
+            m.Documentversion = Documentversion, m.MailDirection = MailDirection,
+            m.MailIsRead = COALESCE(MailIsRead, FALSE), m.MailType = MailType, m.MIMEMsgID = MIMEMsgID,
+            m.PatientID = PatientID
+            WHERE m.KVConnectMailID = KVConnectMailID;
+        SELECT KVConnectMailID;
+    ELSE
+        INSERT INTO KVConnectMail (CareProviderID, MailTimeStamp, AccountingBackupId, MailHeaders, MailMimeContent,
+            Documentversion, MailDirection, MailIsRead, MailType, MIMEMsgID, PatientID)
+            VALUES (CareProviderID, MailTimeStamp, AccountingBackupId, MailHeaders, MailMimeContent, Documentversion,
+            MailDirection, COALESCE(MailIsRead, FALSE), MailType, MIMEMsgID, PatientID);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+CREATE PROCEDURE kvc_SetMailReadStatus(IN KVConnectMailID BIGINT, IN mailIsReadStatus BOOLEAN)
+BEGIN
+    UPDATE KVConnectMail m SET m.MailIsRead = mailIsReadStatus WHERE m.KVConnectMailID = KVConnectMailID;
+END //
+
+-- Accounting (104's PracticeFeeService and PrivateLiquidationService over 103).
+-- A patient's direct debit, and its change (the patient's row added where it has none).
+CREATE PROCEDURE ACC_GetDirectDebit(IN patient_id BIGINT)
+BEGIN
+    SELECT d.* FROM DirectDebit d WHERE d.patient_id = patient_id;
+END //
+
+CREATE PROCEDURE ACC_SetDirectDebit(IN patient_id BIGINT, IN bank_name VARCHAR(200), IN bank_number VARCHAR(50),
+    IN account_number VARCHAR(50), IN account_holder VARCHAR(200), IN has_direct_debit BOOLEAN,
+    IN direct_debit_is_terminated BOOLEAN, IN direct_debit_termination_date DATETIME,
+    IN direct_debit_is_canceled BOOLEAN, IN direct_debit_cancelation_date DATETIME,
+    IN direct_debit_signed_date DATETIME, IN direct_debit_print_date DATETIME,
+    IN direct_debit_document_path VARCHAR(500))
+BEGIN
+    INSERT INTO DirectDebit (patient_id, bank_name, bank_number, account_number, account_holder, has_direct_debit,
+        direct_debit_is_terminated, direct_debit_termination_date, direct_debit_is_canceled,
+        direct_debit_cancelation_date, direct_debit_signed_date, direct_debit_print_date, direct_debit_document_path)
+        VALUES (patient_id, bank_name, bank_number, account_number, account_holder, has_direct_debit,
+        direct_debit_is_terminated, direct_debit_termination_date, direct_debit_is_canceled,
+        direct_debit_cancelation_date, direct_debit_signed_date, direct_debit_print_date, direct_debit_document_path)
+        ON DUPLICATE KEY UPDATE bank_name = VALUES(bank_name), bank_number = VALUES(bank_number),
+        account_number = VALUES(account_number), account_holder = VALUES(account_holder),
+        has_direct_debit = VALUES(has_direct_debit), direct_debit_is_terminated = VALUES(direct_debit_is_terminated),
+        direct_debit_termination_date = VALUES(direct_debit_termination_date),
+        direct_debit_is_canceled = VALUES(direct_debit_is_canceled),
+        direct_debit_cancelation_date = VALUES(direct_debit_cancelation_date),
+        direct_debit_signed_date = VALUES(direct_debit_signed_date),
+        direct_debit_print_date = VALUES(direct_debit_print_date),
+        direct_debit_document_path = VALUES(direct_debit_document_path);
+END //
+
+-- A patient's Scheine (not deleted) with their cost center's name and quarter (FK4101, QYYYY, as
+-- 103's GetQuarter encodes a quarter) and the practice fee on each, if any: those of a quarter,
+-- or all of them.
+CREATE PROCEDURE ACC_GetScheinUebersichtAktuell(IN patient_id BIGINT, IN quarter INT)
+BEGIN
+    SELECT s.ScheinId AS schein_id, s.ScheinType AS schein_type, COALESCE(c.Name, '') AS praxis_name,
+        COALESCE(s.FK4101, 0) AS schein_quarter, s.Abgerechnet AS schein_accounted,
+        f.practice_fee_id, f.patient_id, f.create_date, f.is_paid, f.paid_sum, f.paid_date, f.paid_type,
+        f.is_precaution_immunization, f.pseudo_ziffer
+        FROM Schein s LEFT JOIN SecCostCenter c ON c.PartyID = s.PraxisId
+        LEFT JOIN Praxisgebuehr f ON f.schein_id = s.ScheinId
+        WHERE s.PatientId = patient_id AND NOT s.deleted AND s.FK4101 = quarter
+        ORDER BY s.ScheinId;
+END //
+
+CREATE PROCEDURE ACC_GetScheinUebersichtGesamt(IN patient_id BIGINT)
+BEGIN
+    SELECT s.ScheinId AS schein_id, s.ScheinType AS schein_type, COALESCE(c.Name, '') AS praxis_name,
+        COALESCE(s.FK4101, 0) AS schein_quarter, s.Abgerechnet AS schein_accounted,
+        f.practice_fee_id, f.patient_id, f.create_date, f.is_paid, f.paid_sum, f.paid_date, f.paid_type,
+        f.is_precaution_immunization, f.pseudo_ziffer
+        FROM Schein s LEFT JOIN SecCostCenter c ON c.PartyID = s.PraxisId
+        LEFT JOIN Praxisgebuehr f ON f.schein_id = s.ScheinId
+        WHERE s.PatientId = patient_id AND NOT s.deleted
+        ORDER BY MOD(COALESCE(s.FK4101, 0), 10000) DESC, COALESCE(s.FK4101, 0) DIV 10000 DESC, s.ScheinId;
+END //
+
+-- An invoice moved to the next dunning level of its cost center (the lowest one while it has
+-- none), dunned at the date and charged that level's charge; an invoice at the highest level
+-- stays there.
+CREATE PROCEDURE Invoice_SetNextDunningState(IN InvoiceId BIGINT, IN DunningDate DATETIME)
+BEGIN
+    DECLARE NextId BIGINT DEFAULT NULL;
+    DECLARE NextCharge DOUBLE DEFAULT NULL;
+    SELECT n.DunningStateID, n.Charge INTO NextId, NextCharge
+        FROM Invoice i LEFT JOIN DunningState cur ON cur.DunningStateID = i.DunningStateID
+        JOIN DunningState n ON n.CostCenterID = i.CostCenterID AND NOT n.Deleted
+            AND n.State > COALESCE(cur.State, -2147483648)
+        WHERE i.InvoiceID = InvoiceId
+        ORDER BY n.State, n.DunningStateID LIMIT 1;
+    IF NextId IS NOT NULL THEN
+        UPDATE Invoice i SET i.DunningStateID = NextId, i.DunningDate = DunningDate, i.Charges = NextCharge
+            WHERE i.InvoiceID = InvoiceId;
+    END IF;
+END //
+
+-- An invoice moved back to the level below its current one (none below: no level, no dunning
+-- date, no charge).
+CREATE PROCEDURE Invoice_SetPreviousDunningState(IN InvoiceId BIGINT)
+BEGIN
+    DECLARE PrevId BIGINT DEFAULT NULL;
+    DECLARE PrevCharge DOUBLE DEFAULT NULL;
+    SELECT p.DunningStateID, p.Charge INTO PrevId, PrevCharge
+        FROM Invoice i JOIN DunningState cur ON cur.DunningStateID = i.DunningStateID
+        JOIN DunningState p ON p.CostCenterID = i.CostCenterID AND NOT p.Deleted AND p.State < cur.State
+        WHERE i.InvoiceID = InvoiceId
+        ORDER BY p.State DESC, p.DunningStateID DESC LIMIT 1;
+    UPDATE Invoice i SET i.DunningStateID = PrevId, i.Charges = PrevCharge,
+        i.DunningDate = CASE WHEN PrevId IS NULL THEN NULL ELSE i.DunningDate END
+        WHERE i.InvoiceID = InvoiceId;
+END //
+
+-- The number of invoice positions (neither they nor their invoice deleted) that bill the service.
+CREATE PROCEDURE Invoices_LeistungAccounted(IN LeistungId BIGINT)
+BEGIN
+    SELECT COUNT(*) FROM InvoicePosition p JOIN Invoice i ON i.InvoiceID = p.InvoiceID
+        WHERE p.LeistungID = LeistungId AND NOT p.Deleted AND NOT i.Deleted;
+END //
+
+DELIMITER ;
+
+DELIMITER //
+
 -- ---------------------------------------------------------------------------------------
 -- Patient record, texts and prescriptions (issue 38): the procedures that the host's Phr service
 -- (ServiceHost/Modules/Phr/PhrService.cs), 005's HausarztPlusService (text modules, patient
@@ -10575,69 +10964,6 @@ BEGIN
     END IF;
 END //
 
-CREATE PROCEDURE kim_SetMailReadStatus(IN KIMMailID BIGINT, IN mailIsReadStatus BOOLEAN)
-BEGIN
-    UPDATE KIMMail m SET m.MailIsRead = mailIsReadStatus WHERE m.KIMMailID = KIMMailID;
-END //
-
--- Into the archive with its comment, or back (TransportProtocol 0 a KIM mail, 1 a KV-Connect mail).
-CREATE PROCEDURE kimkvc_SetArchiveFlag(IN MailID BIGINT, IN ArchiveFlag BOOLEAN, IN TransportProtocol INT,
-    IN ArchivingComment VARCHAR(1000))
-BEGIN
-    IF COALESCE(TransportProtocol, 0) = 0 THEN
-        UPDATE KIMMail m SET m.IsInArchive = ArchiveFlag,
-            m.ArchivingComment = CASE WHEN ArchiveFlag THEN ArchivingComment ELSE NULL END
-            WHERE m.KIMMailID = MailID;
-    ELSE
-        UPDATE KVConnectMail m SET m.IsInArchive = ArchiveFlag,
-            m.ArchivingComment = CASE WHEN ArchiveFlag THEN ArchivingComment ELSE NULL END
-            WHERE m.KVConnectMailID = MailID;
-    END IF;
-END //
-
--- Signed documents (103 TISignedDocumentDataAccess through 105's PatientManagementService): by
--- id, or (id 0) by form row, KIM mail or identifier, whichever is given.
-CREATE PROCEDURE TI_Get_SignedDocument(IN SignedDocumentId BIGINT, IN DynFormsRowId BIGINT, IN KIMMailId BIGINT,
-    IN DocumentIdentifier VARCHAR(200))
-BEGIN
-    SELECT d.* FROM TISignedDocument d
-        WHERE (COALESCE(SignedDocumentId, 0) = 0 OR d.SignedDocumentId = SignedDocumentId)
-          AND (DynFormsRowId IS NULL OR d.DynFormsRowId = DynFormsRowId)
-          AND (KIMMailId IS NULL OR d.KIMMailId = KIMMailId)
-          AND (DocumentIdentifier IS NULL OR d.DocumentIdentifier = DocumentIdentifier)
-          AND (COALESCE(SignedDocumentId, 0) > 0 OR DynFormsRowId IS NOT NULL OR KIMMailId IS NOT NULL
-               OR DocumentIdentifier IS NOT NULL)
-        ORDER BY d.SignedDocumentId;
-END //
-
--- New where SignedDocumentId is no stored document's, else changed; gives its id.
-CREATE PROCEDURE TI_Save_SignedDocument(IN SignedDocumentId BIGINT, IN DocumentType INT, IN CostCenterId BIGINT,
-    IN CareProviderId BIGINT, IN PatientId BIGINT, IN DynFormsRowId BIGINT, IN XMLContents LONGBLOB,
-    IN DocumentIdentifier VARCHAR(200), IN DeletedDate DATETIME, IN PrintedDate DATETIME, IN SignedDate DATETIME,
-    IN SentDate DATETIME, IN ErrorOnSendDate DATETIME, IN NoNeedToSendegSKT BOOLEAN, IN KIMMailId BIGINT,
-    IN TaskID VARCHAR(100), IN TaskAccessCode VARCHAR(100), IN TaskKVID VARCHAR(100),
-    IN PrintOfPatientCopyRequested BOOLEAN)
-BEGIN
-    IF EXISTS (SELECT 1 FROM TISignedDocument d WHERE d.SignedDocumentId = SignedDocumentId) THEN
-        UPDATE TISignedDocument d SET d.DocumentType = DocumentType, d.CostCenterId = CostCenterId,
-            d.CareProviderId = CareProviderId, d.PatientId = PatientId, d.DynFormsRowId = DynFormsRowId,
-            d.DocumentContents = XMLContents, d.DocumentIdentifier = DocumentIdentifier,
-            d.DeletedDate = DeletedDate, d.PrintedDate = PrintedDate, d.SignedDate = SignedDate,
-            d.SentDate = SentDate, d.ErrorOnSendDate = ErrorOnSendDate,
-            d.NoNeedToSendegSKT = COALESCE(NoNeedToSendegSKT, FALSE), d.KIMMailId = KIMMailId,
-            d.TaskID = TaskID, d.TaskAccessCode = TaskAccessCode, d.TaskKVID = TaskKVID,
-            d.PrintOfPatientCopyRequested = COALESCE(PrintOfPatientCopyRequested, FALSE), d.UpdatedDate = NOW()
-            WHERE d.SignedDocumentId = SignedDocumentId;
-        SELECT SignedDocumentId;
-    ELSE
-        INSERT INTO TISignedDocument (DocumentType, CostCenterId, CareProviderId, PatientId, DynFormsRowId,
-            DocumentContents, DocumentIdentifier, CreatedDate, DeletedDate, PrintedDate, SignedDate, SentDate,
-            ErrorOnSendDate, NoNeedToSendegSKT, KIMMailId, TaskID, TaskAccessCode, TaskKVID,
-            PrintOfPatientCopyRequested)
-            VALUES (DocumentType, CostCenterId, CareProviderId, PatientId, DynFormsRowId, XMLContents,
-            DocumentIdentifier, NOW(), DeletedDate, PrintedDate, SignedDate, SentDate, ErrorOnSendDate,
-            COALESCE(NoNeedToSendegSKT, FALSE), KIMMailId, TaskID, TaskAccessCode, TaskKVID,
-            COALESCE(PrintOfPatientCopyRequested, FALSE));
 DROP PROCEDURE IF EXISTS TextCategory_GetValues //
 CREATE PROCEDURE TextCategory_GetValues(IN CostCenterID BIGINT, IN TextCategoryId BIGINT,
     IN SearchFor VARCHAR(255), IN TextTypeId BIGINT, IN WithData BOOLEAN)
@@ -10720,205 +11046,6 @@ BEGIN
     END IF;
 END //
 
-CREATE PROCEDURE TI_Delete_SignedDocument(IN SignedDocumentId BIGINT)
-BEGIN
-    DELETE FROM TISignedDocument WHERE TISignedDocument.SignedDocumentId = SignedDocumentId;
-END //
-
--- The ePA transmission protocol (103 DataAccessePA through 008's ePAService): entries with the
--- patient's name, number and birth date; a filter left empty (NULL) does not restrict.
-CREATE PROCEDURE ePA_GetTransMissionProtocol(IN TMID BIGINT, IN CostCenterId BIGINT, IN CareProviderId BIGINT,
-    IN PatientId BIGINT, IN UserId BIGINT, IN MemberShipId VARCHAR(50), IN `From` DATETIME, IN Until DATETIME)
-BEGIN
-    SELECT t.*, p.Name, p.FirstName, p.PatientNumber, DATE_FORMAT(p.BirthDate, '%d.%m.%Y') AS BirthDate
-        FROM ePATransMissionProtocol t LEFT JOIN Patient p ON p.PatientID = t.PatientId
-        WHERE (TMID IS NULL OR t.TMID = TMID) AND (CostCenterId IS NULL OR t.CostCenterId = CostCenterId)
-          AND (CareProviderId IS NULL OR t.CareProviderId = CareProviderId)
-          AND (PatientId IS NULL OR t.PatientId = PatientId) AND (UserId IS NULL OR t.UserId = UserId)
-          AND (MemberShipId IS NULL OR t.MemberShipId = MemberShipId)
-          AND (`From` IS NULL OR t.AccessDate >= `From`) AND (Until IS NULL OR t.AccessDate <= Until)
-        ORDER BY t.AccessDate DESC, t.TMID DESC;
-END //
-
-CREATE PROCEDURE ePA_GetTransMissionProtocolEntry(IN TMID BIGINT)
-BEGIN
-    SELECT t.*, p.Name, p.FirstName, p.PatientNumber, DATE_FORMAT(p.BirthDate, '%d.%m.%Y') AS BirthDate
-        FROM ePATransMissionProtocol t LEFT JOIN Patient p ON p.PatientID = t.PatientId
-        WHERE t.TMID = TMID;
-END //
-
--- An entry added; gives its id.
-CREATE PROCEDURE ePA_InsertTransMissionProtocolEntry(IN CostCenterId BIGINT, IN CareProviderId BIGINT,
-    IN PatientId BIGINT, IN UserId BIGINT, IN PatientRecordEntryId BIGINT, IN MemberShipId VARCHAR(50),
-    IN PatientUUID VARCHAR(100), IN EntryUUID VARCHAR(100), IN DocumentIdentifier VARCHAR(200),
-    IN AccessDate DATETIME, IN AccessType INT, IN EntryType INT, IN ServiceEndPoint VARCHAR(500),
-    IN ShortText VARCHAR(500), IN Description TEXT)
-BEGIN
-    INSERT INTO ePATransMissionProtocol (CostCenterId, CareProviderId, PatientId, UserId, PatientRecordEntryId,
-        MemberShipId, PatientUUID, EntryUUID, DocumentIdentifier, AccessDate, AccessType, EntryType,
-        ServiceEndPoint, ShortText, Description)
-        VALUES (CostCenterId, CareProviderId, PatientId, UserId, PatientRecordEntryId, MemberShipId, PatientUUID,
-        EntryUUID, DocumentIdentifier, AccessDate, AccessType, EntryType, ServiceEndPoint, ShortText, Description);
-    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
-END //
-
--- KV-Connect (103 DataAccessKVConnect). A certificate container is valid while its certificate is
--- not deleted (CsrStatus 110, 120) nor expired.
-CREATE PROCEDURE kvc_GetCertificateById(IN CertificateID BIGINT)
-BEGIN
-    SELECT c.* FROM KVConnectCertificate c WHERE c.CertificateID = CertificateID;
-END //
-
-CREATE PROCEDURE kvc_GetCertificatesForCareProvider(IN CareProviderID BIGINT, IN ValidContainersOnly BOOLEAN)
-BEGIN
-    SELECT c.* FROM KVConnectCertificate c
-        WHERE c.CareProviderID = CareProviderID
-          AND (NOT COALESCE(ValidContainersOnly, FALSE)
-               OR (COALESCE(c.CsrStatus, 0) NOT IN (110, 120) AND (c.ValidUntil IS NULL OR c.ValidUntil >= CURDATE())))
-        ORDER BY c.CertificateID DESC;
-END //
-
--- New where CertificateID is no stored container's, else changed.
-CREATE PROCEDURE kvc_SaveCertificate(IN CertificateID BIGINT, IN CareProviderID BIGINT, IN CsrId VARCHAR(500),
-    IN CsrStatus INT, IN CertificatePfx LONGBLOB)
-BEGIN
-    IF EXISTS (SELECT 1 FROM KVConnectCertificate c WHERE c.CertificateID = CertificateID) THEN
-        UPDATE KVConnectCertificate c SET c.CareProviderID = CareProviderID, c.CsrId = CsrId,
-            c.CsrStatus = CsrStatus, c.CertificatePfx = CertificatePfx
-            WHERE c.CertificateID = CertificateID;
-    ELSE
-        INSERT INTO KVConnectCertificate (CareProviderID, CsrId, CsrStatus, CertificatePfx)
-            VALUES (CareProviderID, CsrId, CsrStatus, CertificatePfx);
-    END IF;
-END //
-
-CREATE PROCEDURE kvc_DeleteCertificate(IN CertificateID BIGINT)
-BEGIN
-    DELETE FROM KVConnectCertificate WHERE KVConnectCertificate.CertificateID = CertificateID;
-END //
-
--- The number of the care provider's valid containers (an INT, as the reader takes it).
-CREATE PROCEDURE kvc_HasCareProviderCertificates(IN CareProviderID BIGINT)
-BEGIN
-    DECLARE Containers INT;
-    SELECT COUNT(*) INTO Containers FROM KVConnectCertificate c
-        WHERE c.CareProviderID = CareProviderID AND COALESCE(c.CsrStatus, 0) NOT IN (110, 120)
-          AND (c.ValidUntil IS NULL OR c.ValidUntil >= CURDATE());
-    SELECT Containers;
-END //
-
-CREATE PROCEDURE kvc_GetTimestamp(IN CareProviderID BIGINT, IN TimestampKey VARCHAR(100))
-BEGIN
-    SELECT t.TimestampValue FROM KVConnectTimestamp t
-        WHERE t.CareProviderID = CareProviderID AND t.TimestampKey = TimestampKey;
-END //
-
--- Without a value the time stamp is cleared.
-CREATE PROCEDURE kvc_SetTimestamp(IN CareProviderID BIGINT, IN TimestampKey VARCHAR(100), IN TimestampValue DATETIME)
-BEGIN
-    INSERT INTO KVConnectTimestamp (CareProviderID, TimestampKey, TimestampValue)
-        VALUES (CareProviderID, TimestampKey, TimestampValue)
-        ON DUPLICATE KEY UPDATE TimestampValue = VALUES(TimestampValue);
-END //
-
-CREATE PROCEDURE kvc_GetCredentialsForCareProvider(IN CareProviderID BIGINT)
-BEGIN
-    SELECT a.Username, a.Passwort, a.AccountWasActivated FROM KVConnectAccount a
-        WHERE a.CareProviderID = CareProviderID AND a.Username IS NOT NULL ORDER BY a.KVConnectAccountID LIMIT 1;
-END //
-
--- The credentials of the care provider whose certificate container this is.
-CREATE PROCEDURE kvc_GetCredentialsForCareProviderByContainerId(IN ContainerID BIGINT)
-BEGIN
-    SELECT a.Username, a.Passwort, a.AccountWasActivated FROM KVConnectAccount a
-        JOIN KVConnectCertificate c ON c.CareProviderID = a.CareProviderID
-        WHERE c.CertificateID = ContainerID AND a.Username IS NOT NULL ORDER BY a.KVConnectAccountID LIMIT 1;
-END //
-
--- The care provider's account: changed where it has one, else added.
-CREATE PROCEDURE kvc_SaveCredentials(IN CareProviderID BIGINT, IN Username VARCHAR(200), IN Passwort VARCHAR(200),
-    IN AccountWasActivated BOOLEAN)
-BEGIN
-    IF EXISTS (SELECT 1 FROM KVConnectAccount a WHERE a.CareProviderID = CareProviderID) THEN
-        UPDATE KVConnectAccount a SET a.Username = Username, a.Passwort = Passwort,
-            a.AccountWasActivated = COALESCE(AccountWasActivated, FALSE)
-            WHERE a.CareProviderID = CareProviderID;
-    ELSE
-        INSERT INTO KVConnectAccount (CareProviderID, AccountFriendlyName, Username, Passwort, AccountWasActivated)
-            VALUES (CareProviderID, Username, Username, Passwort, COALESCE(AccountWasActivated, FALSE));
-    END IF;
-END //
-
-CREATE PROCEDURE kvc_GetAccountInfoForCareProvider(IN CareProviderID BIGINT)
-BEGIN
-    SELECT a.KVConnectAccountID, a.CareProviderID, a.AccountFriendlyName, a.AccountWasActivated
-        FROM KVConnectAccount a WHERE a.CareProviderID = CareProviderID ORDER BY a.KVConnectAccountID;
-END //
-
--- The eArztbrief accounting permissions of a care provider for a quarter: changed where the
--- quarter has them (by id, else by care provider and period), else added; gives their id.
-CREATE PROCEDURE kvc_SetAutomaticAcountingSettingsForEAB(IN KVConnect_eAB_Accounting_ID BIGINT, IN ValidFrom DATETIME,
-    IN ValidUntil DATETIME, IN CareProviderID BIGINT, IN PermissionForOutboundAccounting BOOLEAN,
-    IN PermissionForInboundAccounting BOOLEAN)
-BEGIN
-    DECLARE Id BIGINT DEFAULT NULL;
-    SELECT e.KVConnect_eAB_Accounting_ID INTO Id FROM KVConnect_eAB_Accounting e
-        WHERE e.KVConnect_eAB_Accounting_ID = KVConnect_eAB_Accounting_ID
-           OR (e.CareProviderID = CareProviderID AND e.ValidFrom = ValidFrom AND e.ValidUntil = ValidUntil)
-        ORDER BY e.KVConnect_eAB_Accounting_ID LIMIT 1;
-    IF Id IS NULL THEN
-        INSERT INTO KVConnect_eAB_Accounting (CareProviderID, ValidFrom, ValidUntil, PermissionForOutboundAccounting,
-            PermissionForInboundAccounting)
-            VALUES (CareProviderID, ValidFrom, ValidUntil, PermissionForOutboundAccounting, PermissionForInboundAccounting);
-        SET Id = LAST_INSERT_ID();
-    ELSE
-        UPDATE KVConnect_eAB_Accounting e SET e.CareProviderID = CareProviderID, e.ValidFrom = ValidFrom,
-            e.ValidUntil = ValidUntil, e.PermissionForOutboundAccounting = PermissionForOutboundAccounting,
-            e.PermissionForInboundAccounting = PermissionForInboundAccounting
-            WHERE e.KVConnect_eAB_Accounting_ID = Id;
-    END IF;
-    SELECT Id;
-END //
-
-CREATE PROCEDURE kvc_GetAutomaticAcountingSettingsForEAB(IN ValidFrom DATETIME, IN ValidUntil DATETIME,
-    IN CareProviderID BIGINT)
-BEGIN
-    SELECT e.* FROM KVConnect_eAB_Accounting e
-        WHERE e.CareProviderID = CareProviderID AND e.ValidFrom <= ValidUntil AND e.ValidUntil >= ValidFrom
-        ORDER BY e.ValidFrom DESC, e.KVConnect_eAB_Accounting_ID DESC LIMIT 1;
-END //
-
-CREATE PROCEDURE kvc_GetMailByID(IN KVConnectMailID BIGINT)
-BEGIN
-    SELECT m.* FROM KVConnectMail m WHERE m.KVConnectMailID = KVConnectMailID;
-END //
-
--- A care provider's mails (MailDirection 2: both).
-CREATE PROCEDURE kvc_GetMailsForCareProvider(IN CareProviderID BIGINT, IN MailDirection INT)
-BEGIN
-    SELECT m.* FROM KVConnectMail m
-        WHERE m.CareProviderID = CareProviderID AND (MailDirection = 2 OR m.MailDirection = MailDirection)
-        ORDER BY m.MailTimeStamp DESC, m.KVConnectMailID DESC;
-END //
-
--- A mail stored (new where KVConnectMailID is no stored mail's, else changed); gives its id.
-CREATE PROCEDURE kvc_SaveMail(IN CareProviderID BIGINT, IN KVConnectMailID BIGINT, IN MailTimeStamp DATETIME,
-    IN AccountingBackupId VARCHAR(200), IN MailHeaders LONGTEXT, IN MailMimeContent LONGTEXT, IN Documentversion INT,
-    IN MailDirection INT, IN MailIsRead BOOLEAN, IN MailType INT, IN MIMEMsgID VARCHAR(400), IN PatientID BIGINT)
-BEGIN
-    IF EXISTS (SELECT 1 FROM KVConnectMail m WHERE m.KVConnectMailID = KVConnectMailID) THEN
-        UPDATE KVConnectMail m SET m.CareProviderID = CareProviderID, m.MailTimeStamp = MailTimeStamp,
-            m.AccountingBackupId = AccountingBackupId, m.MailHeaders = MailHeaders, m.MailMimeContent = MailMimeContent,
-            m.Documentversion = Documentversion, m.MailDirection = MailDirection,
-            m.MailIsRead = COALESCE(MailIsRead, FALSE), m.MailType = MailType, m.MIMEMsgID = MIMEMsgID,
-            m.PatientID = PatientID
-            WHERE m.KVConnectMailID = KVConnectMailID;
-        SELECT KVConnectMailID;
-    ELSE
-        INSERT INTO KVConnectMail (CareProviderID, MailTimeStamp, AccountingBackupId, MailHeaders, MailMimeContent,
-            Documentversion, MailDirection, MailIsRead, MailType, MIMEMsgID, PatientID)
-            VALUES (CareProviderID, MailTimeStamp, AccountingBackupId, MailHeaders, MailMimeContent, Documentversion,
-            MailDirection, COALESCE(MailIsRead, FALSE), MailType, MIMEMsgID, PatientID);
 DROP PROCEDURE IF EXISTS DataReference_SetValues //
 CREATE PROCEDURE DataReference_SetValues(IN Id BIGINT, IN ReferenceId BIGINT, IN ReferenceType INT)
 BEGIN
@@ -10995,109 +11122,6 @@ BEGIN
     END IF;
 END //
 
-CREATE PROCEDURE kvc_SetMailReadStatus(IN KVConnectMailID BIGINT, IN mailIsReadStatus BOOLEAN)
-BEGIN
-    UPDATE KVConnectMail m SET m.MailIsRead = mailIsReadStatus WHERE m.KVConnectMailID = KVConnectMailID;
-END //
-
--- Accounting (104's PracticeFeeService and PrivateLiquidationService over 103).
--- A patient's direct debit, and its change (the patient's row added where it has none).
-CREATE PROCEDURE ACC_GetDirectDebit(IN patient_id BIGINT)
-BEGIN
-    SELECT d.* FROM DirectDebit d WHERE d.patient_id = patient_id;
-END //
-
-CREATE PROCEDURE ACC_SetDirectDebit(IN patient_id BIGINT, IN bank_name VARCHAR(200), IN bank_number VARCHAR(50),
-    IN account_number VARCHAR(50), IN account_holder VARCHAR(200), IN has_direct_debit BOOLEAN,
-    IN direct_debit_is_terminated BOOLEAN, IN direct_debit_termination_date DATETIME,
-    IN direct_debit_is_canceled BOOLEAN, IN direct_debit_cancelation_date DATETIME,
-    IN direct_debit_signed_date DATETIME, IN direct_debit_print_date DATETIME,
-    IN direct_debit_document_path VARCHAR(500))
-BEGIN
-    INSERT INTO DirectDebit (patient_id, bank_name, bank_number, account_number, account_holder, has_direct_debit,
-        direct_debit_is_terminated, direct_debit_termination_date, direct_debit_is_canceled,
-        direct_debit_cancelation_date, direct_debit_signed_date, direct_debit_print_date, direct_debit_document_path)
-        VALUES (patient_id, bank_name, bank_number, account_number, account_holder, has_direct_debit,
-        direct_debit_is_terminated, direct_debit_termination_date, direct_debit_is_canceled,
-        direct_debit_cancelation_date, direct_debit_signed_date, direct_debit_print_date, direct_debit_document_path)
-        ON DUPLICATE KEY UPDATE bank_name = VALUES(bank_name), bank_number = VALUES(bank_number),
-        account_number = VALUES(account_number), account_holder = VALUES(account_holder),
-        has_direct_debit = VALUES(has_direct_debit), direct_debit_is_terminated = VALUES(direct_debit_is_terminated),
-        direct_debit_termination_date = VALUES(direct_debit_termination_date),
-        direct_debit_is_canceled = VALUES(direct_debit_is_canceled),
-        direct_debit_cancelation_date = VALUES(direct_debit_cancelation_date),
-        direct_debit_signed_date = VALUES(direct_debit_signed_date),
-        direct_debit_print_date = VALUES(direct_debit_print_date),
-        direct_debit_document_path = VALUES(direct_debit_document_path);
-END //
-
--- A patient's Scheine (not deleted) with their cost center's name and quarter (FK4101, QYYYY, as
--- 103's GetQuarter encodes a quarter) and the practice fee on each, if any: those of a quarter,
--- or all of them.
-CREATE PROCEDURE ACC_GetScheinUebersichtAktuell(IN patient_id BIGINT, IN quarter INT)
-BEGIN
-    SELECT s.ScheinId AS schein_id, s.ScheinType AS schein_type, COALESCE(c.Name, '') AS praxis_name,
-        COALESCE(s.FK4101, 0) AS schein_quarter, s.Abgerechnet AS schein_accounted,
-        f.practice_fee_id, f.patient_id, f.create_date, f.is_paid, f.paid_sum, f.paid_date, f.paid_type,
-        f.is_precaution_immunization, f.pseudo_ziffer
-        FROM Schein s LEFT JOIN SecCostCenter c ON c.PartyID = s.PraxisId
-        LEFT JOIN Praxisgebuehr f ON f.schein_id = s.ScheinId
-        WHERE s.PatientId = patient_id AND NOT s.deleted AND s.FK4101 = quarter
-        ORDER BY s.ScheinId;
-END //
-
-CREATE PROCEDURE ACC_GetScheinUebersichtGesamt(IN patient_id BIGINT)
-BEGIN
-    SELECT s.ScheinId AS schein_id, s.ScheinType AS schein_type, COALESCE(c.Name, '') AS praxis_name,
-        COALESCE(s.FK4101, 0) AS schein_quarter, s.Abgerechnet AS schein_accounted,
-        f.practice_fee_id, f.patient_id, f.create_date, f.is_paid, f.paid_sum, f.paid_date, f.paid_type,
-        f.is_precaution_immunization, f.pseudo_ziffer
-        FROM Schein s LEFT JOIN SecCostCenter c ON c.PartyID = s.PraxisId
-        LEFT JOIN Praxisgebuehr f ON f.schein_id = s.ScheinId
-        WHERE s.PatientId = patient_id AND NOT s.deleted
-        ORDER BY MOD(COALESCE(s.FK4101, 0), 10000) DESC, COALESCE(s.FK4101, 0) DIV 10000 DESC, s.ScheinId;
-END //
-
--- An invoice moved to the next dunning level of its cost center (the lowest one while it has
--- none), dunned at the date and charged that level's charge; an invoice at the highest level
--- stays there.
-CREATE PROCEDURE Invoice_SetNextDunningState(IN InvoiceId BIGINT, IN DunningDate DATETIME)
-BEGIN
-    DECLARE NextId BIGINT DEFAULT NULL;
-    DECLARE NextCharge DOUBLE DEFAULT NULL;
-    SELECT n.DunningStateID, n.Charge INTO NextId, NextCharge
-        FROM Invoice i LEFT JOIN DunningState cur ON cur.DunningStateID = i.DunningStateID
-        JOIN DunningState n ON n.CostCenterID = i.CostCenterID AND NOT n.Deleted
-            AND n.State > COALESCE(cur.State, -2147483648)
-        WHERE i.InvoiceID = InvoiceId
-        ORDER BY n.State, n.DunningStateID LIMIT 1;
-    IF NextId IS NOT NULL THEN
-        UPDATE Invoice i SET i.DunningStateID = NextId, i.DunningDate = DunningDate, i.Charges = NextCharge
-            WHERE i.InvoiceID = InvoiceId;
-    END IF;
-END //
-
--- An invoice moved back to the level below its current one (none below: no level, no dunning
--- date, no charge).
-CREATE PROCEDURE Invoice_SetPreviousDunningState(IN InvoiceId BIGINT)
-BEGIN
-    DECLARE PrevId BIGINT DEFAULT NULL;
-    DECLARE PrevCharge DOUBLE DEFAULT NULL;
-    SELECT p.DunningStateID, p.Charge INTO PrevId, PrevCharge
-        FROM Invoice i JOIN DunningState cur ON cur.DunningStateID = i.DunningStateID
-        JOIN DunningState p ON p.CostCenterID = i.CostCenterID AND NOT p.Deleted AND p.State < cur.State
-        WHERE i.InvoiceID = InvoiceId
-        ORDER BY p.State DESC, p.DunningStateID DESC LIMIT 1;
-    UPDATE Invoice i SET i.DunningStateID = PrevId, i.Charges = PrevCharge,
-        i.DunningDate = CASE WHEN PrevId IS NULL THEN NULL ELSE i.DunningDate END
-        WHERE i.InvoiceID = InvoiceId;
-END //
-
--- The number of invoice positions (neither they nor their invoice deleted) that bill the service.
-CREATE PROCEDURE Invoices_LeistungAccounted(IN LeistungId BIGINT)
-BEGIN
-    SELECT COUNT(*) FROM InvoicePosition p JOIN Invoice i ON i.InvoiceID = p.InvoiceID
-        WHERE p.LeistungID = LeistungId AND NOT p.Deleted AND NOT i.Deleted;
 DROP PROCEDURE IF EXISTS PatientWriting_GetValues //
 CREATE PROCEDURE PatientWriting_GetValues(IN PatientWritingId BIGINT)
 BEGIN
@@ -11231,6 +11255,10 @@ DROP PROCEDURE IF EXISTS TextChainEntry_Delete //
 CREATE PROCEDURE TextChainEntry_Delete(IN TextChainEntryID BIGINT)
 BEGIN
     DELETE e FROM TextChainEntry e WHERE e.TextChainEntryId = TextChainEntryID;
+END //
+
+DELIMITER ;
+
 -- =======================================================================================
 -- issue 39: the other DMP programmes and the DMP service's lists, exports, contracts and
 -- receiving offices (094's DmpService through DmpDataAccess). Each programme's part as the

@@ -3502,6 +3502,7 @@ ALTER TABLE PatientContactAssoc
 CREATE OR REPLACE VIEW ContactRow AS
     SELECT c.*, c.ContactID AS EmployerID, c.ContactID AS BGID, c.ContactID AS ExternalDoctorID,
         c.ContactID AS GroupPraxisId FROM Contact c;
+
 -- Issue 40: the signed documents of the telematics infrastructure (103 TISignedDocumentDataAccess:
 -- eAU, eRezept and other signed forms; a KIM mail names the document it carried).
 CREATE TABLE IF NOT EXISTS TISignedDocument (
@@ -3620,6 +3621,8 @@ CREATE TABLE IF NOT EXISTS DirectDebit (
     direct_debit_signed_date DATETIME NULL,
     direct_debit_print_date DATETIME NULL,
     direct_debit_document_path VARCHAR(500) NULL
+);
+
 -- Issue 38: the patient record's filters, entry files and GDT devices, the text modules and
 -- patient writings (103 Phr/FilterDataAccess.cs, GdtDeviceDataAccess.cs, Text/DataAccessText.cs).
 -- The entry types of a filter (sp_InsertFilterHasEntryTypes; the links are rewritten on each save).
@@ -3745,6 +3748,7 @@ CREATE TABLE IF NOT EXISTS TextChainEntry (
     Updated DATETIME NULL,
     Deleted BOOLEAN NOT NULL DEFAULT FALSE,
     KEY (TextChainId)
+);
 -- issue 39: the other DMP programmes (094's DmpService through DmpDataAccess), each
 -- documentation's part by the parameters its mapper (DmpDataAccessMapper) sends, as the
 -- osteoporosis part above; the exports of a documentation; the contracts (the practice's
