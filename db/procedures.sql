@@ -10092,6 +10092,8 @@ BEGIN
         WHERE s.PatientId = PatientId AND NOT s.deleted AND s.ScheinType = 10
           AND cc.CareProviderId = CareProviderId AND cc.IdentifyingName = IdentifyingName
         ORDER BY s.CreationDate, s.ScheinId;
+END //
+
 -- =======================================================================================
 -- Issue 40: KIM accounts and mails, signed documents, KV-Connect, accounting and analyses
 -- procedures that a served call reaches (tables at the end of schema.sql).
@@ -10603,6 +10605,309 @@ CREATE PROCEDURE Invoices_LeistungAccounted(IN LeistungId BIGINT)
 BEGIN
     SELECT COUNT(*) FROM InvoicePosition p JOIN Invoice i ON i.InvoiceID = p.InvoiceID
         WHERE p.LeistungID = LeistungId AND NOT p.Deleted AND NOT i.Deleted;
+END //
+
+-- ---------------------------------------------------------------------------------------
+-- Issue 40: the private accounting run's data (103 DataAccessPrivateLiquidation
+-- GetAccountingData/GetPreAccountingData, 104's PrivateLiquidationService.GetAccountingData)
+-- and the PVS export of invoices.
+-- ---------------------------------------------------------------------------------------
+
+-- The services an accounting run covers, into the temporary table pl_RunLeistung: those of the
+-- cost center's private, IGeL and BG Scheine (types 4, 5, 7) not deleted and on no invoice yet,
+-- restricted by each filter given (NULL: none). The period bounds the services' days; the care
+-- provider is the service's, else its Schein's; RechnungsStellung, VertragsArt and
+-- LaboratoryAccounting are the Schein detail's; a minimum amount asks that of the Schein's
+-- services together (GOÄ points at 5.82873 cent, as PL_CreateInvoice). No patient carries a PEDV
+-- number here, so a search by one finds none; no Schein carries an invoice type (RechnungsArt).
+CREATE PROCEDURE PL_FillAccountingRun(IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN PatientId BIGINT, IN `From` DATETIME, IN Until DATETIME, IN RechnungsStellung INT,
+    IN VertragsArt INT, IN Leistungen LONGTEXT, IN Scheine LONGTEXT, IN PatientName VARCHAR(255),
+    IN PatientNumber VARCHAR(50), IN PEDVNumber VARCHAR(50), IN MinimumAmount DOUBLE,
+    IN LaboratoryAccounting BOOLEAN)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS pl_RunLeistung;
+    DROP TEMPORARY TABLE IF EXISTS pl_RunSchein;
+    CREATE TEMPORARY TABLE pl_RunLeistung (LeistungId BIGINT PRIMARY KEY, ScheinId BIGINT, PatientId BIGINT);
+    INSERT INTO pl_RunLeistung (LeistungId, ScheinId, PatientId)
+        SELECT l.LeistungId, s.ScheinId, s.PatientId
+        FROM Leistung l
+        JOIN Schein s ON s.ScheinId = l.ScheinId
+        JOIN Patient p ON p.PatientID = s.PatientId
+        LEFT JOIN ScheinDetail d ON d.ScheinDetailId = s.ScheinDetailId
+        WHERE s.PraxisId = CostCenterId AND s.ScheinType IN (4, 5, 7) AND NOT s.deleted
+          AND NOT l.Deleted
+          AND NOT EXISTS (SELECT 1 FROM InvoicePosition ip JOIN Invoice i ON i.InvoiceID = ip.InvoiceID
+                WHERE ip.LeistungID = l.LeistungId AND NOT ip.Deleted AND NOT i.Deleted)
+          AND (CareProviderId IS NULL OR COALESCE(l.CareProviderId, d.CareProviderId) = CareProviderId)
+          AND (PatientId IS NULL OR s.PatientId = PatientId)
+          AND (`From` IS NULL OR l.VergabeDatum >= DATE(`From`))
+          AND (Until IS NULL OR l.VergabeDatum < DATE(Until) + INTERVAL 1 DAY)
+          AND (RechnungsStellung IS NULL OR COALESCE(d.Abrechnung, 0) = RechnungsStellung)
+          AND (VertragsArt IS NULL OR COALESCE(d.Vertragsart, 0) = VertragsArt)
+          AND (NOT COALESCE(LaboratoryAccounting, FALSE) OR d.LaboratoryAccounting)
+          AND (Leistungen IS NULL OR FIND_IN_SET(l.LeistungId,
+                REPLACE(ExtractValue(Leistungen, '/Leistungen/Leistung/@LeistungId'), ' ', ',')) > 0)
+          AND (Scheine IS NULL OR FIND_IN_SET(s.ScheinId,
+                REPLACE(ExtractValue(Scheine, '/Scheine/Schein/@ScheinId'), ' ', ',')) > 0)
+          AND (PatientName IS NULL OR p.Name LIKE CONCAT(PatientName, '%'))
+          AND (PatientNumber IS NULL OR p.PatientNumber = PatientNumber)
+          AND PEDVNumber IS NULL
+          AND (MinimumAmount IS NULL OR (SELECT SUM(ROUND(COALESCE(l2.Bewertung, 0)
+                    * IF(l2.BewertungEinheit = 1, 0.0582873, 1) * COALESCE(NULLIF(l2.Steigerungsfaktor, 0), 1), 2)
+                    * l2.Anzahl + COALESCE(l2.BesondereKosten, 0))
+                FROM Leistung l2 WHERE l2.ScheinId = s.ScheinId AND NOT l2.Deleted
+                  AND NOT EXISTS (SELECT 1 FROM InvoicePosition ip2 JOIN Invoice i2 ON i2.InvoiceID = ip2.InvoiceID
+                    WHERE ip2.LeistungID = l2.LeistungId AND NOT ip2.Deleted AND NOT i2.Deleted)) >= MinimumAmount);
+    CREATE TEMPORARY TABLE pl_RunSchein (ScheinId BIGINT PRIMARY KEY, PatientId BIGINT);
+    INSERT INTO pl_RunSchein SELECT DISTINCT r.ScheinId, r.PatientId FROM pl_RunLeistung r;
+END //
+
+-- The result sets both runs begin with: the services, their Scheine, the private, IGeL and BG
+-- Scheine's details (the detail id first), the patients and each patient's latest card.
+CREATE PROCEDURE PL_SelectAccountingRun()
+BEGIN
+    SELECT l.* FROM Leistung l JOIN pl_RunLeistung r ON r.LeistungId = l.LeistungId
+        ORDER BY l.ScheinId, l.VergabeDatum, l.LeistungId;
+    SELECT v.* FROM ScheinRow v JOIN pl_RunSchein r ON r.ScheinId = v.ScheinId ORDER BY v.PatientId, v.ScheinId;
+    SELECT v.* FROM ScheinDetailRow v JOIN Schein s ON s.ScheinDetailId = v.ScheinDetailId
+        WHERE s.ScheinType = 4 AND s.ScheinId IN (SELECT r.ScheinId FROM pl_RunSchein r);
+    SELECT v.* FROM ScheinDetailRow v JOIN Schein s ON s.ScheinDetailId = v.ScheinDetailId
+        WHERE s.ScheinType = 5 AND s.ScheinId IN (SELECT r.ScheinId FROM pl_RunSchein r);
+    SELECT v.* FROM ScheinDetailRow v JOIN Schein s ON s.ScheinDetailId = v.ScheinDetailId
+        WHERE s.ScheinType = 7 AND s.ScheinId IN (SELECT r.ScheinId FROM pl_RunSchein r);
+    SELECT p.PatientID, p.PatientNumber, p.PatientGuid, p.Name, p.FirstName, p.BirthDate, p.Street,
+        p.Hausnummer, p.Country, p.ZipCode, p.City, p.Gender, p.HasChronicDisease, p.IsDmpParticipant,
+        p.IsRefund, p.Title, p.NameAffix, p.Vorsatzwort, p.AnschriftZusatz, p.PrivateAccountingInformation
+        FROM Patient p WHERE p.PatientID IN (SELECT r.PatientId FROM pl_RunSchein r) ORDER BY p.PatientID;
+    SELECT k.* FROM KVK k WHERE k.KVKID IN (SELECT MAX(k2.KVKID) FROM KVK k2
+        WHERE k2.PatientID IN (SELECT r.PatientId FROM pl_RunSchein r) GROUP BY k2.PatientID);
+END //
+
+-- The accounting run: the sets above, then the Scheine with errors (Schein id, error type) and
+-- the rule check's messages; AccountingScheinErrorType knows no error and no rule check runs on a
+-- private run here, so both are empty.
+CREATE PROCEDURE PL_GetAccountingData(IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN PatientId BIGINT, IN `From` DATETIME, IN Until DATETIME, IN RechnungsArt INT,
+    IN RechnungsStellung INT, IN VertragsArt INT, IN Leistungen LONGTEXT, IN Scheine LONGTEXT,
+    IN PatientName VARCHAR(255), IN PatientNumber VARCHAR(50), IN PEDVNumber VARCHAR(50),
+    IN SearchForPEDVNumber BOOLEAN, IN MinimumAmount DOUBLE, IN LaboratoryAccounting BOOLEAN)
+BEGIN
+    CALL PL_FillAccountingRun(CostCenterId, CareProviderId, PatientId, `From`, Until, RechnungsStellung,
+        VertragsArt, Leistungen, Scheine, PatientName, PatientNumber, PEDVNumber, MinimumAmount, LaboratoryAccounting);
+    CALL PL_SelectAccountingRun();
+    SELECT CAST(NULL AS SIGNED) AS ScheinId, 0 AS ErrorType FROM DUAL WHERE FALSE;
+    SELECT CAST(NULL AS SIGNED) AS LeistungId, '' AS RuleChecks FROM DUAL WHERE FALSE;
+    DROP TEMPORARY TABLE IF EXISTS pl_RunLeistung;
+    DROP TEMPORARY TABLE IF EXISTS pl_RunSchein;
+END //
+
+-- The pre-accounting run: the sets above, then the diagnoses of its Scheine and the permanent
+-- diagnoses taken onto them (SetDiagnosisData's columns).
+CREATE PROCEDURE PL_GetPreAccountingData(IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN PatientId BIGINT, IN `From` DATETIME, IN Until DATETIME, IN RechnungsArt INT,
+    IN RechnungsStellung INT, IN VertragsArt INT, IN PatientName VARCHAR(255),
+    IN PatientNumber VARCHAR(50), IN PEDVNumber VARCHAR(50), IN SearchForPEDVNumber BOOLEAN,
+    IN MinimumAmount DOUBLE, IN LaboratoryAccounting BOOLEAN)
+BEGIN
+    CALL PL_FillAccountingRun(CostCenterId, CareProviderId, PatientId, `From`, Until, RechnungsStellung,
+        VertragsArt, NULL, NULL, PatientName, PatientNumber, PEDVNumber, MinimumAmount, LaboratoryAccounting);
+    CALL PL_SelectAccountingRun();
+    SELECT c.custom_diagnosis_id AS CustomDiagnosisId, sd.schein_diagnosis_id AS DiagnosisId,
+        r.PatientId, r.ScheinId, COALESCE(c.fk6001, '') AS ICDCode,
+        COALESCE(c.fk6100, c.custom_diagnosis_text, '') AS Description, sd.FK6003 AS Sureness, sd.date AS `Date`
+        FROM ScheinDiagnosis sd
+        JOIN PatientVisit v ON v.IdPatientVisit = sd.patient_visit_id
+        JOIN pl_RunSchein r ON r.ScheinId = v.IdSchein
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = sd.custom_diagnosis_id
+        ORDER BY r.ScheinId, sd.date, sd.schein_diagnosis_id;
+    SELECT c.custom_diagnosis_id AS CustomDiagnosisId, d.continuous_diagnosis_id AS DiagnosisId,
+        d.patient_nr AS PatientId, cs.ScheinId, COALESCE(c.fk6001, '') AS ICDCode,
+        COALESCE(c.fk6100, c.custom_diagnosis_text, '') AS Description, cs.FK3674 AS Sureness, cs.Date AS `Date`
+        FROM ContinuousDiagnosisSchein cs
+        JOIN pl_RunSchein r ON r.ScheinId = cs.ScheinId
+        JOIN ContinuousDiagnosis d ON d.continuous_diagnosis_id = cs.continuous_diagnosis_id
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = d.custom_diagnosis_id
+        ORDER BY cs.ScheinId, cs.Date, cs.ContinuousDiagnosisScheinId;
+    DROP TEMPORARY TABLE IF EXISTS pl_RunLeistung;
+    DROP TEMPORARY TABLE IF EXISTS pl_RunSchein;
+END //
+
+-- The PVS export of invoices (InvoiceIds: <Invoices><Invoice Id=".."/>..</Invoices>), one text
+-- line a row, in order: a header (membership number, volume, file name, number of invoices), then
+-- each invoice (number, date, patient number, name, first name, birth date) followed by its
+-- positions (day, code, quantity, factor, amount of one unit, special costs); fields separated by
+-- ';', days as yyyyMMdd, amounts with a decimal point.
+CREATE PROCEDURE Invoices_GetPVSData(IN MemberShipNo VARCHAR(50), IN VolumeName VARCHAR(255),
+    IN FileName VARCHAR(255), IN InvoiceIds LONGTEXT)
+BEGIN
+    SELECT t.Text FROM (
+        SELECT 0 AS InvoiceID, 0 AS Part, 0 AS PosId,
+            CONCAT_WS(';', 'PVS', COALESCE(MemberShipNo, ''), COALESCE(VolumeName, ''), COALESCE(FileName, ''),
+                (SELECT COUNT(*) FROM Invoice i WHERE FIND_IN_SET(i.InvoiceID,
+                    REPLACE(ExtractValue(InvoiceIds, '/Invoices/Invoice/@Id'), ' ', ',')) > 0)) AS Text
+        UNION ALL
+        SELECT i.InvoiceID, 1, 0, CONCAT_WS(';', 'RE', COALESCE(i.InvoiceNr, ''), DATE_FORMAT(i.InvoiceDate, '%Y%m%d'),
+            COALESCE(p.PatientNumber, ''), COALESCE(p.Name, ''), COALESCE(p.FirstName, ''), COALESCE(p.BirthDate, ''))
+            FROM Invoice i LEFT JOIN Patient p ON p.PatientID = i.PatientID
+            WHERE FIND_IN_SET(i.InvoiceID, REPLACE(ExtractValue(InvoiceIds, '/Invoices/Invoice/@Id'), ' ', ',')) > 0
+        UNION ALL
+        SELECT ip.InvoiceID, 2, ip.InvPositionID, CONCAT_WS(';', 'POS', DATE_FORMAT(ip.VergabeDatum, '%Y%m%d'),
+            COALESCE(ip.Ziffer, ''), ip.Quantity, COALESCE(ip.Steigerungsfaktor, ''), ip.Amount, COALESCE(ip.SpecialCosts, 0))
+            FROM InvoicePosition ip
+            WHERE NOT ip.Deleted AND FIND_IN_SET(ip.InvoiceID, REPLACE(ExtractValue(InvoiceIds, '/Invoices/Invoice/@Id'), ' ', ',')) > 0
+    ) t ORDER BY t.InvoiceID, t.Part, t.PosId;
+END //
+
+-- The PVS export's accompanying document: each invoice's number, patient ("Name, FirstName"),
+-- sum, number of positions and its positions' first and last day.
+CREATE PROCEDURE Invoices_GetPVSPrintAccompanyingDocument(IN InvoiceIds LONGTEXT)
+BEGIN
+    SELECT i.InvoiceNr AS InvoiceNumber, CONCAT_WS(', ', p.Name, p.FirstName) AS PatientName,
+        COALESCE(SUM(ip.Amount * ip.Quantity + COALESCE(ip.SpecialCosts, 0)), 0) AS InvoiceSum,
+        COUNT(ip.InvPositionID) AS NumberOfPositions,
+        MIN(ip.VergabeDatum) AS MinimumDate, MAX(ip.VergabeDatum) AS MaximumDate
+        FROM Invoice i
+        LEFT JOIN Patient p ON p.PatientID = i.PatientID
+        LEFT JOIN InvoicePosition ip ON ip.InvoiceID = i.InvoiceID AND NOT ip.Deleted
+        WHERE FIND_IN_SET(i.InvoiceID, REPLACE(ExtractValue(InvoiceIds, '/Invoices/Invoice/@Id'), ' ', ',')) > 0
+        GROUP BY i.InvoiceID, i.InvoiceNr, p.Name, p.FirstName
+        ORDER BY i.InvoiceID;
+END //
+
+
+-- The IV daily statistic (103 DataAccessDailyStatistics.GetIvDailyStatisticData, 104's
+-- DailyStatisticService.GetIvDailyStatistic): one page (Mypagesize Scheine, page Mypagenum from 1;
+-- no size: all) of the cost center's IV Scheine (type 10, not deleted) whose period meets the
+-- days from StartDate to EndDate and whose participation is known, restricted by the care
+-- provider and the contract (IdentifyingName) of that participation, the card's IK, a service
+-- code given on the Schein (LeistungsZiffer) and outstandingItems (true: not accounted yet, false:
+-- accounted). Type (quarter or month) only names how the period was chosen; accountingState knows
+-- one value, so neither restricts. Eight result sets: the patients (id, number, name, first name,
+-- birth date, birth name), the Scheine (the contract's name first, then the Schein and its IV
+-- part), their diagnoses (the Schein's id first), their permanent diagnoses, the services of the
+-- period but the practice-fee codes (excludeZiffern: <ExcludedLeistungen><Ziffer>..), their
+-- additional details, each Schein's card (the Schein's id first; its own, else the patient's
+-- latest) and the participations.
+CREATE PROCEDURE ACC_GetIvDailyStatisticData(IN CostCenterID BIGINT, IN Type INT, IN StartDate DATETIME,
+    IN EndDate DATETIME, IN IK VARCHAR(20), IN CareProviderID BIGINT, IN IdentifyingName VARCHAR(100),
+    IN LeistungsZiffer VARCHAR(20), IN accountingState INT, IN outstandingItems BOOLEAN,
+    IN excludeZiffern LONGTEXT, IN Mypagesize INT, IN Mypagenum INT)
+BEGIN
+    DECLARE pageSize INT DEFAULT IF(COALESCE(Mypagesize, 0) > 0, Mypagesize, 2147483647);
+    DECLARE skipped INT DEFAULT IF(COALESCE(Mypagesize, 0) > 0, (GREATEST(COALESCE(Mypagenum, 1), 1) - 1) * Mypagesize, 0);
+    DECLARE untilDay DATETIME DEFAULT DATE(EndDate) + INTERVAL 1 DAY;
+    DECLARE excluded TEXT DEFAULT REPLACE(ExtractValue(COALESCE(excludeZiffern, ''), '/ExcludedLeistungen/Ziffer'), ' ', ',');
+    DROP TEMPORARY TABLE IF EXISTS acc_IvPage;
+    CREATE TEMPORARY TABLE acc_IvPage (ScheinId BIGINT PRIMARY KEY, PatientId BIGINT, KvkId BIGINT, PatientContractId BIGINT);
+    INSERT INTO acc_IvPage (ScheinId, PatientId, KvkId, PatientContractId)
+        SELECT a.ScheinId, a.PatientId, COALESCE(a.KVKID, (SELECT MAX(k.KVKID) FROM KVK k WHERE k.PatientID = a.PatientId)),
+            d.PatientContractId
+        FROM AnalysesScheinRow a
+        JOIN IvScheinDetail d ON d.IvScheinId = a.ScheinDetailId
+        JOIN HA_Patient_Contract pc ON pc.PartyID = d.PatientContractId
+        LEFT JOIN HA_CareProvider_Contract cc ON cc.PartyID = pc.CareProvider_ContractID
+        LEFT JOIN KVK k ON k.KVKID = a.KVKID
+        WHERE a.PraxisId = CostCenterID AND a.ScheinType = 10 AND NOT a.deleted
+          AND a.PeriodStart < untilDay AND a.PeriodEnd >= DATE(StartDate)
+          AND (CareProviderID IS NULL OR cc.CareProviderId = CareProviderID)
+          AND (IdentifyingName IS NULL OR COALESCE(cc.IdentifyingName, pc.IdentifyingName) = IdentifyingName)
+          AND (IK IS NULL OR IK = '' OR k.IK = IK)
+          AND (LeistungsZiffer IS NULL OR LeistungsZiffer = '' OR EXISTS (SELECT 1 FROM Leistung l
+                WHERE l.ScheinId = a.ScheinId AND NOT l.Deleted AND l.FK5001 = LeistungsZiffer))
+          AND (outstandingItems IS NULL OR COALESCE(a.Abgerechnet, FALSE) <> outstandingItems)
+        ORDER BY a.ScheinId
+        LIMIT skipped, pageSize;
+    SELECT p.PatientID, p.PatientNumber, COALESCE(p.Name, '') AS Name, COALESCE(p.FirstName, '') AS FirstName,
+        p.BirthDate, p.BirthName
+        FROM Patient p WHERE p.PatientID IN (SELECT g.PatientId FROM acc_IvPage g) ORDER BY p.PatientID;
+    SELECT COALESCE(cc.IdentifyingName, pc.IdentifyingName, '') AS ContractName, v.*, d.IvScheinId,
+        d.PatientContractId, d.SciphoxCompatibleGUID, d.CareProviderSwap, d.FollowUpExamination,
+        COALESCE(d.LANR, '') AS LANR, d.AccidentAttribute, COALESCE(d.RefererLANr, '') AS RefererLANr,
+        COALESCE(d.RefererBSNR, '') AS RefererBSNR, d.PreventiveTherapy
+        FROM acc_IvPage g
+        JOIN ScheinRow v ON v.ScheinId = g.ScheinId
+        JOIN IvScheinDetail d ON d.IvScheinId = v.ScheinDetailId
+        JOIN HA_Patient_Contract pc ON pc.PartyID = d.PatientContractId
+        LEFT JOIN HA_CareProvider_Contract cc ON cc.PartyID = pc.CareProvider_ContractID
+        ORDER BY g.ScheinId;
+    SELECT g.ScheinId, sd.schein_diagnosis_id, sd.date AS schein_date, sd.patient_visit_id, sd.mandator_id,
+        sd.FK6003 AS schein_FK6003, sd.FK6004 AS schein_FK6004, sd.FK6006 AS schein_FK6006,
+        sd.FK6008 AS schein_FK6008, sd.continuous, sd.IsRelevant AS schein_IsRelevant,
+        c.custom_diagnosis_id, c.custom_diagnosis_text, c.FK6003, c.FK6004, c.FK6006, c.FK6008,
+        c.patient_nr, c.schein_id, c.create_date, COALESCE(c.fk6001, '') AS fk6001,
+        COALESCE(c.fk6100, '') AS fk6100, COALESCE(c.fk6103, '') AS fk6103,
+        COALESCE(c.fk6126, '') AS fk6126, COALESCE(c.fk6127, '') AS fk6127,
+        COALESCE(c.fk6128, '') AS fk6128, COALESCE(c.fk6129, '') AS fk6129,
+        COALESCE(c.fk6130, '') AS fk6130, COALESCE(c.fk6131, '') AS fk6131,
+        COALESCE(c.fk6132, '') AS fk6132, COALESCE(c.fk6133, '') AS fk6133,
+        c.accountable_diagnosis, COALESCE(c.AmbulantCodingConventions, '') AS AmbulantCodingConventions
+        FROM ScheinDiagnosis sd
+        JOIN PatientVisit v ON v.IdPatientVisit = sd.patient_visit_id
+        JOIN acc_IvPage g ON g.ScheinId = v.IdSchein
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = sd.custom_diagnosis_id
+        ORDER BY g.ScheinId, sd.date, sd.schein_diagnosis_id;
+    SELECT cs.ContinuousDiagnosisScheinId, cs.ScheinId AS ContinuousDiagnosisScheinScheinId,
+        cs.Date AS ContinuousDiagnosisScheinDate, cs.FK3674 AS ContinuousDiagnosisScheinFK3674,
+        cs.FK3675 AS ContinuousDiagnosisScheinFK3675, cs.FK3676 AS ContinuousDiagnosisScheinFK3676,
+        cs.FK3677 AS ContinuousDiagnosisScheinFK3677, cs.IsRelevant AS ContinuousDiagnosisScheinIsRelevant,
+        d.continuous_diagnosis_id, d.FK3673, d.FK3674, d.FK3675, d.FK3676, d.FK3677, d.date,
+        d.patient_nr, d.PermanentlyAcctable, c.custom_diagnosis_id, c.custom_diagnosis_text,
+        c.FK6003, c.FK6004, c.FK6006, c.FK6008, c.patient_nr AS custom_patient_nr, c.schein_id,
+        c.mandator_id, c.create_date, c.fk6001, c.fk6100, c.fk6103, c.fk6126, c.fk6127, c.fk6128,
+        c.fk6129, c.fk6130, c.fk6131, c.fk6132, c.fk6133, c.accountable_diagnosis,
+        c.AmbulantCodingConventions
+        FROM ContinuousDiagnosisSchein cs
+        JOIN acc_IvPage g ON g.ScheinId = cs.ScheinId
+        JOIN ContinuousDiagnosis d ON d.continuous_diagnosis_id = cs.continuous_diagnosis_id
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = d.custom_diagnosis_id
+        ORDER BY cs.ScheinId, cs.Date, cs.ContinuousDiagnosisScheinId;
+    SELECT l.* FROM Leistung l JOIN acc_IvPage g ON g.ScheinId = l.ScheinId
+        WHERE NOT l.Deleted AND l.VergabeDatum >= DATE(StartDate) AND l.VergabeDatum < untilDay
+          AND FIND_IN_SET(l.FK5001, excluded) = 0
+        ORDER BY l.ScheinId, l.VergabeDatum, l.LeistungId;
+    SELECT z.* FROM LeistungsZusatz z JOIN Leistung l ON l.LeistungId = z.LeistungId
+        JOIN acc_IvPage g ON g.ScheinId = l.ScheinId
+        WHERE NOT l.Deleted AND l.VergabeDatum >= DATE(StartDate) AND l.VergabeDatum < untilDay
+        ORDER BY z.LeistungId, z.GroupPosition, z.LeistungsZusatzId;
+    SELECT g.ScheinId, k.* FROM acc_IvPage g LEFT JOIN KVK k ON k.KVKID = g.KvkId ORDER BY g.ScheinId;
+    SELECT p.*, c.CareProviderId, c.CostCenterID AS CostCenterId FROM HA_Patient_Contract p
+        LEFT JOIN HA_CareProvider_Contract c ON c.PartyID = p.CareProvider_ContractID
+        WHERE p.PartyID IN (SELECT g.PatientContractId FROM acc_IvPage g) ORDER BY p.PartyID;
+    DROP TEMPORARY TABLE IF EXISTS acc_IvPage;
+END //
+
+-- The patient flags' accounting advices of an accounting run (103 HausarztPlus
+-- AccountingDataAccess.GetAccountingPatientFlagAdvices, which the private accounting run reads
+-- after its data): each Scheine of the cost center in the accounting mode (ANA_ScheinInMode)
+-- created from From to Until, with each flag of its patient valid on the Schein's day whose code
+-- for the Schein's kind (GOÄ: private, IGeL, BG; WELDELOR: IV; else KV) is set and not given on
+-- that Schein. IdentifyingNames (<IdentifyingNames><IdentifyingName>..) restricts IV Scheine to
+-- those contracts.
+CREATE PROCEDURE PatientFlags_GetAccountingAdviceData(IN CostCenterId BIGINT, IN AccountingMode INT,
+    IN IdentifyingNames LONGTEXT, IN `From` DATETIME, IN Until DATETIME)
+BEGIN
+    SELECT t.* FROM (
+        SELECT s.ScheinId, s.PatientId, s.PraxisId AS CostCenterId, s.CreationDate, p.Name, p.FirstName,
+            p.BirthDate, f.Short AS PatientFlag,
+            CASE WHEN s.ScheinType IN (4, 5, 7, 15) THEN f.CypherGoae WHEN s.ScheinType = 10 THEN f.CypherWeldelor
+                ELSE f.CypherKv END AS Cypher,
+            pc.IdentifyingName
+        FROM Schein s
+        JOIN Patient p ON p.PatientID = s.PatientId
+        JOIN PatientFlag f ON f.PatientId = s.PatientId AND (f.CostCenterId IS NULL OR f.CostCenterId = s.PraxisId)
+        LEFT JOIN IvScheinDetail d ON s.ScheinType = 10 AND d.IvScheinId = s.ScheinDetailId
+        LEFT JOIN HA_Patient_Contract pc ON pc.PartyID = d.PatientContractId
+        WHERE s.PraxisId = CostCenterId AND NOT s.deleted AND ANA_ScheinInMode(s.ScheinType, AccountingMode)
+          AND s.CreationDate >= DATE(`From`) AND s.CreationDate < DATE(Until) + INTERVAL 1 DAY
+          AND (f.ValidFrom IS NULL OR f.ValidFrom < DATE(s.CreationDate) + INTERVAL 1 DAY)
+          AND (f.ValidUntil IS NULL OR f.ValidUntil >= DATE(s.CreationDate))
+          AND (IdentifyingNames IS NULL OR s.ScheinType <> 10
+               OR LOCATE(CONCAT('<IdentifyingName>', pc.IdentifyingName, '</IdentifyingName>'), IdentifyingNames) > 0)
+    ) t
+    WHERE COALESCE(t.Cypher, '') <> ''
+      AND NOT EXISTS (SELECT 1 FROM Leistung l WHERE l.ScheinId = t.ScheinId AND NOT l.Deleted AND l.FK5001 = t.Cypher)
+    ORDER BY t.ScheinId, t.PatientFlag;
 END //
 
 DELIMITER ;

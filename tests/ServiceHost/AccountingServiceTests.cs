@@ -16,6 +16,8 @@ using NewEntryFilesPatientContainer = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.
 using KRWDiagnosesStatistic = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.KRWDiagnosesStatistic;
 using Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement;
 using Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation;
+using AccountingDataCacheRequest = Dorrezo.Evlerio.Beo.HausarztPlus.AccountingDataCacheRequest;
+using AccountingDataCacheResponse = Dorrezo.Evlerio.Beo.HausarztPlus.AccountingDataCacheResponse;
 using Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
@@ -291,6 +293,8 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     Assert.Empty(proxy.GetDailyStatistic(AccountingMode.All, null, null, from, until, "abc", null, null, null, true, null, null, true, false));
                     // A Schein without an insurance card fails its rule check.
                     Assert.Throws<SoapException>(() => proxy.GetDailyStatistic(AccountingMode.All, null, null, from, until, patientId.ToString(), null, null, null, true, null, null, true, false));
+                    // The cost center has no IV Scheine.
+                    Assert.Empty(proxy.GetIvDailyStatistic(_CostCenterId, null, IVDailyStatisticType.Quartal, from, until, null, null, null, ScheinAccountingState.AccountingClosed, null, true, false, 400, 1));
                 }
                 using (var proxy = _Host.Address(new PatientReceiptManagementServiceProxy(), "PatientReceiptManagementService"))
                 {
@@ -534,6 +538,72 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     Sql("DELETE p FROM InvoicePosition p JOIN Invoice i ON i.InvoiceID = p.InvoiceID WHERE i.PatientID = @p0; DELETE FROM Invoice WHERE PatientID = @p0; " +
                         "DELETE FROM PatientRecordEntry WHERE PatientID = @p0; DELETE FROM Leistung WHERE ScheinId = @p1; DELETE FROM Schein WHERE ScheinId = @p1; DELETE FROM Patient WHERE PatientID = @p0; DELETE FROM EntryType WHERE IdEntryType = @p2",
                         patientId, scheinId, entryType);
+                }
+            }
+        }
+
+        [Fact]
+        public void ThePrivateAccountingRunReadsTheUnbilledServicesAndThePVSExportItsInvoices()
+        {
+            string name = "Lauf" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long patientId;
+            using (var patients = _Host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+                patientId = patients.CreateNewPatient(new Patient { Name = name, FirstName = "Max", BirthDate = "03.04.1960", Gender = GenderDef.Male, CostCenterId = _CostCenterId }).PatientID;
+            long kvkId = Convert.ToInt64(Sql("INSERT INTO KVK (PatientID) VALUES (@p0); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", patientId));
+            long privateId, detailId;
+            using (DbContext db = new DbContext())
+                privateId = new ScheinDataAccess(db).CreateSchein(new PrivatSchein(ScheinType.PrivatSchein) { PatientId = patientId, CreationDate = new DateTime(2024, 5, 2), KvkId = kvkId, SurgeryId = _CostCenterId }, out detailId);
+            long igelId = Convert.ToInt64(Sql("INSERT INTO Schein (ScheinType, PatientId, PraxisId, CreationDate) VALUES (5, @p0, @p1, '2024-05-03'); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", patientId, _CostCenterId));
+            // 80 GOÄ points at factor 2.3 (10.72) on the private Schein, twice 4.66 euro (9.32) on the IGeL Schein.
+            long consultation = Convert.ToInt64(Sql("INSERT INTO Leistung (ScheinId, VergabeDatum, FK4121, FK5001, Anzahl, Bewertung, BewertungEinheit, Steigerungsfaktor) VALUES (@p0, '2024-05-02', 3, '1', 1, 80, 1, 2.3); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", privateId));
+            long examination = Convert.ToInt64(Sql("INSERT INTO Leistung (ScheinId, VergabeDatum, FK4121, FK5001, Anzahl, Bewertung, BewertungEinheit) VALUES (@p0, '2024-05-03', 3, '5', 2, 4.66, 2); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", igelId));
+            long visitId = Convert.ToInt64(Sql("INSERT INTO PatientVisit (IdSchein, StartTime) VALUES (@p0, '2024-05-02'); SELECT CAST(LAST_INSERT_ID() AS SIGNED)", privateId));
+            Sql("INSERT INTO CustomDiagnosis (custom_diagnosis_text, patient_nr, mandator_id, fk6001) VALUES ('Infekt', @p0, 1, 'J06.9'); " +
+                "INSERT INTO ScheinDiagnosis (date, patient_visit_id, mandator_id, FK6003, custom_diagnosis_id) VALUES ('2024-05-02', @p1, 1, 1, LAST_INSERT_ID()); " +
+                "INSERT INTO PatientFlag (PatientId, Short, CypherGoae) VALUES (@p0, 'Impfung', '375')", patientId, visitId);
+            long entryType = Convert.ToInt64(Sql("SELECT IF(EXISTS (SELECT 1 FROM EntryType WHERE SystemType = 436), 0, 1)"));
+            if (entryType == 1)
+                entryType = Convert.ToInt64(Sql("INSERT INTO EntryType (TypeShort, TypeLong, SystemType) VALUES ('RE', 'Rechnung', 436); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+            long invoiceId = 0;
+            using (var proxy = _Host.Address(new PrivateLiquidationServiceProxy(), "PrivateLiquidationService"))
+            {
+                try
+                {
+                    Func<bool, float, AccountingDataCacheResponse> run = (pre, minimum) => proxy.GetAccountingData(new AccountingDataCacheRequest(_CostCenterId)
+                        { PatientName = name, From = new DateTime(2024, 5, 1), Until = new DateTime(2024, 5, 31), VertragsArt = VertragsartPrivat.Alle, IsPreAccount = pre, MinimumAmount = minimum });
+                    AccountingDataCacheResponse all = run(false, 0);
+                    Assert.Equal(new[] { consultation, examination }, all.Leistungen.Select(l => l.LeistungId).OrderBy(id => id));
+                    Assert.Equal(new[] { typeof(PrivatSchein), typeof(IGELSchein) }, all.Scheine.OrderBy(s => s.ScheinId).Select(s => s.GetType()));
+                    Assert.Equal(new object[] { patientId, kvkId }, new object[] { all.Patients.Single().PatientID, all.KVKs.Single().KVKID });
+                    // The patient's flag names a GOÄ code the private Schein lacks.
+                    Assert.Equal(privateId, all.ScheineWithAdvices.Single().Schein.ScheinId);
+                    // A Schein whose services come to less than the minimum is left out; the pre-accounting run reads the Scheine's diagnoses.
+                    Assert.Equal(new[] { consultation }, run(false, 10).Leistungen.Select(l => l.LeistungId));
+                    Assert.Equal("J06.9", run(true, 0).ScheinDiagnoses.Single().ICDCode);
+
+                    var request = new InvoiceRequest { CostCenterId = _CostCenterId, PatientId = patientId, ScheinId = privateId, InvoiceTitle = "Rechnung" };
+                    request.Leistungen.Add(consultation);
+                    invoiceId = proxy.CreateInvoice(request);
+                    Assert.Equal(new[] { examination }, run(false, 0).Leistungen.Select(l => l.LeistungId));
+
+                    var pvs = new PVSDataRequest(_CostCenterId) { MemberShipNo = "4711", VolumeName = "PVS01", FileName = "RECHNUNG.TXT" };
+                    pvs.AddInvoiceId(invoiceId);
+                    string nr = proxy.InvoiceFromDB(invoiceId, InvoiceDataTo.All).Nr;
+                    Assert.Equal(new[] { "PVS;4711;PVS01;RECHNUNG.TXT;1", "RE;" + nr + ";", "POS;20240502;1;1;2.3;10.72;0" },
+                        proxy.GetPVSData(pvs).Select((line, i) => i == 1 ? line.Substring(0, nr.Length + 4) : line));
+                    PVSPrintAccompanyingDocumentResponse document = proxy.GetPVSPrintAccompanyingDocument(pvs);
+                    PVSPrintAccDocRow row = document.Data.Single();
+                    Assert.Equal(new object[] { nr, name + ", Max", 10.72, 1, new DateTime(2024, 5, 2) }, new object[] { row.InvoiceNumber, row.PatientName, row.InvoiceSum, row.NumberOfPositions, document.MaxLeistungDate });
+                    Assert.Throws<SoapException>(() => proxy.GetPVSData(null));
+                }
+                finally
+                {
+                    if (invoiceId > 0)
+                        proxy.InvoiceDelete(invoiceId);
+                    Sql("DELETE p FROM InvoicePosition p JOIN Invoice i ON i.InvoiceID = p.InvoiceID WHERE i.PatientID = @p0; DELETE FROM Invoice WHERE PatientID = @p0; DELETE FROM PatientRecordEntry WHERE PatientID = @p0; " +
+                        "DELETE FROM ScheinDiagnosis WHERE patient_visit_id = @p1; DELETE FROM CustomDiagnosis WHERE patient_nr = @p0; DELETE FROM PatientVisit WHERE IdPatientVisit = @p1; " +
+                        "DELETE l FROM Leistung l JOIN Schein s ON s.ScheinId = l.ScheinId WHERE s.PatientId = @p0; DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = @p0; " +
+                        "DELETE FROM Schein WHERE PatientId = @p0; DELETE FROM KVK WHERE PatientID = @p0; DELETE FROM PatientFlag WHERE PatientId = @p0; DELETE FROM Patient WHERE PatientID = @p0; DELETE FROM EntryType WHERE IdEntryType = @p2", patientId, visitId, entryType);
                 }
             }
         }
