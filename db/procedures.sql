@@ -10902,12 +10902,75 @@ BEGIN
           AND s.CreationDate >= DATE(`From`) AND s.CreationDate < DATE(Until) + INTERVAL 1 DAY
           AND (f.ValidFrom IS NULL OR f.ValidFrom < DATE(s.CreationDate) + INTERVAL 1 DAY)
           AND (f.ValidUntil IS NULL OR f.ValidUntil >= DATE(s.CreationDate))
-          AND (IdentifyingNames IS NULL OR s.ScheinType <> 10
-               OR LOCATE(CONCAT('<IdentifyingName>', pc.IdentifyingName, '</IdentifyingName>'), IdentifyingNames) > 0)
+          AND (s.ScheinType <> 10
+               OR CAST(ExtractValue(COALESCE(IdentifyingNames, ''), 'count(/IdentifyingNames/IdentifyingName)') AS SIGNED) = 0
+               OR LOCATE(CONCAT('>', pc.IdentifyingName, '</IdentifyingName>'), IdentifyingNames) > 0)
     ) t
     WHERE COALESCE(t.Cypher, '') <> ''
       AND NOT EXISTS (SELECT 1 FROM Leistung l WHERE l.ScheinId = t.ScheinId AND NOT l.Deleted AND l.FK5001 = t.Cypher)
     ORDER BY t.ScheinId, t.PatientFlag;
+END //
+
+-- Analyses (104's AnalysesService over 103 DataAccessAnalyses; view AnalysesPatientRow): the
+-- chronicler statistic, the patients marked as chronically ill (Patient.HasChronicDisease) with a
+-- Schein of the cost center (and care provider) whose period meets From..Until.
+CREATE PROCEDURE ChroniclerStatistic_GetPatients(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME)
+BEGIN
+    SELECT v.* FROM AnalysesPatientRow v JOIN Patient p ON p.PatientID = v.PatientId
+        WHERE COALESCE(p.HasChronicDisease, FALSE)
+          AND EXISTS (SELECT 1 FROM AnalysesScheinRow s WHERE s.PatientId = v.PatientId AND NOT s.deleted
+                AND s.PraxisId = CostCenterID AND s.PeriodStart <= Until AND s.PeriodEnd >= `From`
+                AND (COALESCE(CareProviderId, 0) <= 0 OR s.CareProviderId = CareProviderId))
+        ORDER BY v.Name, v.FirstName, v.PatientId;
+END //
+
+-- The patients given the pseudo code 88192 from From to Until on a Schein of the cost center
+-- (the service's care provider, else its Schein's).
+CREATE PROCEDURE PseudoCypher88192Statistic_Get(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME)
+BEGIN
+    SELECT v.* FROM AnalysesPatientRow v
+        WHERE v.PatientId IN (SELECT s.PatientId FROM Leistung l JOIN AnalysesScheinRow s ON s.ScheinId = l.ScheinId
+            WHERE l.FK5001 = '88192' AND NOT l.Deleted AND NOT s.deleted AND s.PraxisId = CostCenterID
+              AND l.VergabeDatum BETWEEN `From` AND Until
+              AND (COALESCE(CareProviderId, 0) <= 0 OR COALESCE(l.CareProviderId, s.CareProviderId) = CareProviderId))
+        ORDER BY v.Name, v.FirstName, v.PatientId;
+END //
+
+-- The VERAH list: the cost center's IV Scheine (type 10) whose period meets From..Until, under a
+-- participation in one of the contracts named (IdentifyingNames: <IdentifyingNames>
+-- <IdentifyingName V="..">..; none named: all); their patients (with the contract's care
+-- provider), the Scheine (with the contract's identifying name) and their diagnoses; the host
+-- keeps a patient by its contract's diagnosis list.
+CREATE PROCEDURE VERAHStatistic_Get(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME, IN IdentifyingNames LONGTEXT)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS ana_verah;
+    CREATE TEMPORARY TABLE ana_verah AS
+        SELECT s.ScheinId, s.PatientId, COALESCE(cc.IdentifyingName, pc.IdentifyingName) AS IdentifyingName,
+            cc.CareProviderId FROM AnalysesScheinRow s
+        JOIN IvScheinDetail d ON d.IvScheinId = s.ScheinDetailId
+        JOIN HA_Patient_Contract pc ON pc.PartyID = d.PatientContractId
+        LEFT JOIN HA_CareProvider_Contract cc ON cc.PartyID = pc.CareProvider_ContractID
+        WHERE s.ScheinType = 10 AND NOT s.deleted AND s.PraxisId = CostCenterID
+          AND s.PeriodStart <= Until AND s.PeriodEnd >= `From`
+          AND (COALESCE(CareProviderId, 0) <= 0 OR cc.CareProviderId = CareProviderId)
+          AND (CAST(ExtractValue(COALESCE(IdentifyingNames, ''), 'count(/IdentifyingNames/IdentifyingName)') AS SIGNED) = 0
+               OR LOCATE(CONCAT('>', COALESCE(cc.IdentifyingName, pc.IdentifyingName), '</IdentifyingName>'), IdentifyingNames) > 0);
+    SELECT v.*, (SELECT MIN(a.CareProviderId) FROM ana_verah a WHERE a.PatientId = v.PatientId) AS CareProviderID
+        FROM AnalysesPatientRow v WHERE v.PatientId IN (SELECT a.PatientId FROM ana_verah a)
+        ORDER BY v.Name, v.FirstName, v.PatientId;
+    SELECT s.*, a.IdentifyingName FROM AnalysesScheinRow s JOIN ana_verah a ON a.ScheinId = s.ScheinId
+        ORDER BY s.PatientId, s.PeriodStart, s.ScheinId;
+    SELECT a.PatientId, a.ScheinId, sd.schein_diagnosis_id, sd.date, sd.FK6003, sd.continuous AS Continuous,
+        c.custom_diagnosis_id, COALESCE(c.fk6001, '') AS FK6001, COALESCE(c.fk6100, c.custom_diagnosis_text, '') AS FK6100
+        FROM ScheinDiagnosis sd
+        JOIN PatientVisit pv ON pv.IdPatientVisit = sd.patient_visit_id
+        JOIN ana_verah a ON a.ScheinId = pv.IdSchein
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = sd.custom_diagnosis_id
+        ORDER BY a.PatientId, sd.date, sd.schein_diagnosis_id;
+    DROP TEMPORARY TABLE ana_verah;
 END //
 
 DELIMITER ;

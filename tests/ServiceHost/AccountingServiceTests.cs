@@ -6,6 +6,7 @@ using Dorrezo.Evlerio.Beo.Accounting.DailyStatistics;
 using Dorrezo.Evlerio.Beo.Analyses;
 using DailyList = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.DailyList;
 using DailyListPatientContainer = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.DailyListPatientContainer;
+using PatientList = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.PatientList;
 using ScheinListCount = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.ScheinListCount;
 using ScheinSearchStatisticRow = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.ScheinSearchStatisticRow;
 using ScheinSearchStatisticTypes = Dorrezo.Evlerio.Beo.Analyses.SmartObjects.ScheinSearchStatisticTypes;
@@ -691,6 +692,23 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 Assert.Equal(new[] { "03000", "03000" }, byService.Leistungen.Select(l => l.FK5001));
                 Assert.Equal(new[] { data.PrivateId }, proxy.GetPatientListByLeistung(new PatientListByLeistungRequest { CostCenterId = _CostCenterId, From = from, Until = until, Leistung = "03230", Negative = true })
                     .Patients.Single().Scheine.Select(s => s.ScheinId));
+            }
+        }
+
+        [Fact]
+        public void ThePatientStatisticsFindTheChronicallyIllAndThe88192Patients()
+        {
+            using (var data = new AnalysesPatient(_Host, _CostCenterId))
+            using (var proxy = _Host.Address(new AnalysesServiceProxy(), "AnalysesService"))
+            {
+                Sql("UPDATE Patient SET HasChronicDisease = TRUE WHERE PatientID = @p0; INSERT INTO Leistung (ScheinId, VergabeDatum, FK4121, FK5001, Anzahl) VALUES (@p1, @p2, 0, '88192', 1)",
+                    data.PatientId, data.AmbulantId, AnalysesPatient.Day);
+                DateTime day = AnalysesPatient.Day.Date;
+                Func<PatientList, long[]> ids = list => list.Patients.Select(p => p.PatientId).Where(id => id == data.PatientId).ToArray();
+                Assert.Equal(new[] { data.PatientId }, ids(proxy.GetChroniclerStatistic(new DailyListRequest { CostCenterId = _CostCenterId, From = day, Until = day })));
+                Assert.Equal(new[] { data.PatientId }, ids(proxy.GetPseudoCypher88192Statistic(new DailyListRequest { CostCenterId = _CostCenterId, From = day, Until = day })));
+                // A day before the service, the 88192 statistic has no one.
+                Assert.Empty(ids(proxy.GetPseudoCypher88192Statistic(new DailyListRequest { CostCenterId = _CostCenterId, From = day.AddDays(-1), Until = day.AddDays(-1) })));
             }
         }
 
