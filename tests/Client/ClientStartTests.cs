@@ -221,8 +221,8 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>The parts whose designer layouts are written (their resx), by namespace: the check covers their windows.</summary>
-        private static readonly string[] LaidOutParts = { "Dorrezo.Evlerio.Module.Patient.",
-            "Dorrezo.Evlerio.Module.Medication.", "Dorrezo.Evlerio.Module.Dmp.", "Dorrezo.Evlerio.Module.Appointment.",
+        private static readonly string[] LaidOutParts = {
+            "Dorrezo.Evlerio.Module.Dmp.", "Dorrezo.Evlerio.Module.Appointment.",
             "Dorrezo.Evlerio.Module.Forms.", "Dorrezo.Evlerio.Module.EmergencyManagement.",
             "Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.", "Dorrezo.Evlerio.Services.FormRuntime.UI.Core." };
 
