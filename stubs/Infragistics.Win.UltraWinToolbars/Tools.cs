@@ -148,7 +148,15 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         public StateButtonTool(string key) : base(key) { }
         public StateButtonTool(string key, string optionSetKey) : base(key) { OptionSetKey = optionSetKey; }
-        public bool Checked { get; set; }
+        private bool isChecked;
+        /// <summary>Whether the tool is pressed; every instance of the tool shares the manager's tool's state.</summary>
+        public bool Checked
+        {
+            get { StateButtonTool root = Root as StateButtonTool; return root != null ? root.Checked : isChecked; }
+            set { StateButtonTool root = Root as StateButtonTool; if (root != null) root.Checked = value; else if (isChecked != value) { isChecked = value; CheckedChanged?.Invoke(); } }
+        }
+        /// <summary>Tells the buttons that show the tool that its state changed.</summary>
+        internal event Action CheckedChanged;
         public string OptionSetKey { get; set; }
         public StateButtonMenuDisplayStyle MenuDisplayStyle { get; set; }
     }
@@ -165,11 +173,20 @@ namespace Infragistics.Win.UltraWinToolbars
     public class TextBoxTool : EditorToolBase
     {
         public TextBoxTool(string key) : base(key) { }
-        public string Text { get; set; }
+        private string text;
+        /// <summary>The text typed into the tool; every instance of the tool shares the manager's tool's text.</summary>
+        public string Text
+        {
+            get { TextBoxTool root = Root as TextBoxTool; return root != null ? root.Text : text; }
+            set { TextBoxTool root = Root as TextBoxTool; if (root != null) root.Text = value; else if (text != value) { text = value; TextChanged?.Invoke(); } }
+        }
+        /// <summary>Tells the text boxes that show the tool that its text changed.</summary>
+        internal event Action TextChanged;
         public int MaxLength { get; set; }
         public Appearance EditAppearance { get; } = new Appearance();
         public event ToolKeyEventHandler ToolKeyDown;
-        internal void OnToolKeyDown(System.Windows.Forms.Keys keys) { ToolKeyDown?.Invoke(this, new ToolKeyEventArgs(this, keys)); }
+        /// <summary>A key pressed in a text box of the tool: raised on the manager's tool, where the handlers are.</summary>
+        internal void OnToolKeyDown(System.Windows.Forms.Keys keys) { TextBoxTool root = Root as TextBoxTool ?? this; root.ToolKeyDown?.Invoke(root, new ToolKeyEventArgs(this, keys)); }
     }
 
     public class ComboBoxTool : ToolBase
@@ -177,7 +194,22 @@ namespace Infragistics.Win.UltraWinToolbars
         public ComboBoxTool(string key) : base(key) { }
         public ValueList ValueList { get; private set; } = new ValueList();
         private object value;
-        public object Value { get { return value; } set { if (Equals(this.value, value)) return; this.value = value; ToolValueChanged?.Invoke(this, new ToolEventArgs(this)); } }
+        /// <summary>The chosen item's data value; every instance of the tool shares the manager's tool's value.</summary>
+        public object Value
+        {
+            get { ComboBoxTool root = Root as ComboBoxTool; return root != null ? root.Value : value; }
+            set
+            {
+                ComboBoxTool root = Root as ComboBoxTool;
+                if (root != null) { root.Value = value; return; }
+                if (Equals(this.value, value)) return;
+                this.value = value;
+                ToolValueChanged?.Invoke(this, new ToolEventArgs(this));
+                ValueShown?.Invoke();
+            }
+        }
+        /// <summary>Tells the lists that show the tool that its value changed.</summary>
+        internal event Action ValueShown;
         public Appearance EditAppearance { get; } = new Appearance();
         public int WidthResolved { get { return SharedProps.Width > 0 ? SharedProps.Width : 100; } }
         public event ToolEventHandler ToolValueChanged;

@@ -99,6 +99,8 @@ namespace Infragistics.Win.UltraWinToolbars
         private UserControl host;
         private TabControl ribbonTabs;
         private int updating;
+        // Counts the rebuilds: a control of an earlier build stops following its tool's state.
+        private int generation;
 
         public UltraToolbarsManager() { Tools = new RootToolsCollection(this); Toolbars = new UltraToolbarsCollection(this); Ribbon = new Ribbon(this); }
         public UltraToolbarsManager(IContainer container) : this() { container?.Add(this); }
@@ -202,6 +204,7 @@ namespace Infragistics.Win.UltraWinToolbars
             }
             host.SuspendLayout();
             host.Controls.Clear();
+            generation++;
             ribbonTabs = null;
             for (int i = Toolbars.Count - 1; i >= 0; i--)
                 if (Toolbars[i].Visible) host.Controls.Add(BuildStrip(Toolbars[i]));
@@ -238,7 +241,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 GroupBox box = new GroupBox { Text = group.Caption ?? group.Key, Tag = group, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
                 FlowLayoutPanel tools = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
                 foreach (ToolBase tool in group.Tools)
-                    if (tool.VisibleResolved) tools.Controls.Add(BuildButton(tool));
+                    if (tool.VisibleResolved) tools.Controls.Add(BuildToolControl(tool));
                 box.Controls.Add(tools);
                 groups.Controls.Add(box);
             }
@@ -246,7 +249,131 @@ namespace Infragistics.Win.UltraWinToolbars
             return page;
         }
 
-        private Control BuildButton(ToolBase tool)
+        /// <summary>
+        /// The control of a tool in a ribbon group: a text box for a TextBoxTool, a drop-down list for
+        /// a ComboBoxTool, a button that drops its tools for a PopupMenuTool (a segmented one: a
+        /// button that clicks the tool beside an arrow that drops them), a toggle button for a
+        /// StateButtonTool, else a button.
+        /// </summary>
+        private Control BuildToolControl(ToolBase tool)
+        {
+            TextBoxTool textTool = tool as TextBoxTool;
+            if (textTool != null) return WithCaption(tool, BuildTextBox(textTool));
+            ComboBoxTool comboTool = tool as ComboBoxTool;
+            if (comboTool != null) return WithCaption(tool, BuildComboBox(comboTool));
+            PopupMenuTool menu = tool as PopupMenuTool;
+            if (menu != null) return BuildMenuButton(menu);
+            StateButtonTool state = tool as StateButtonTool;
+            if (state != null) return BuildStateButton(state);
+            return BuildButton(tool);
+        }
+
+        /// <summary>Runs <paramref name="update"/> on each change of a tool until the tools are built anew.</summary>
+        private void Follow(Action<Action> subscribe, Action<Action> unsubscribe, Action update)
+        {
+            int built = generation;
+            Action handler = null;
+            handler = () => { if (built != generation) unsubscribe(handler); else update(); };
+            subscribe(handler);
+        }
+
+        /// <summary>An editor tool with its own caption shows the caption before it.</summary>
+        private static Control WithCaption(ToolBase tool, Control editor)
+        {
+            string caption = tool.InstanceProps?.Caption ?? tool.SharedProps.Caption;
+            if (string.IsNullOrEmpty(caption) || caption == tool.Key) return editor;
+            FlowLayoutPanel pair = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = Padding.Empty };
+            pair.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left, TextAlign = ContentAlignment.MiddleLeft });
+            pair.Controls.Add(editor);
+            return pair;
+        }
+
+        private static int EditorWidth(ToolBase tool, int otherwise)
+        {
+            return tool.SharedProps.Width > 0 ? tool.SharedProps.Width : Math.Max(tool.SharedProps.MinWidth, otherwise);
+        }
+
+        private Control BuildTextBox(TextBoxTool tool)
+        {
+            TextBox box = new TextBox { Text = tool.Text ?? string.Empty, Tag = tool, Enabled = tool.EnabledResolved, Width = EditorWidth(tool, 150) };
+            if (tool.MaxLength > 0) box.MaxLength = tool.MaxLength;
+            box.TextChanged += (s, e) => tool.Text = box.Text;
+            box.KeyDown += (s, e) => tool.OnToolKeyDown(e.KeyData);
+            // Enter runs the tool's command, not the form's accept button.
+            box.PreviewKeyDown += (s, e) => { if (e.KeyCode == Keys.Return) e.IsInputKey = true; };
+            TextBoxTool root = tool.Root as TextBoxTool ?? tool;
+            Follow(h => root.TextChanged += h, h => root.TextChanged -= h, () => { if (box.Text != (tool.Text ?? string.Empty)) box.Text = tool.Text ?? string.Empty; });
+            return box;
+        }
+
+        private Control BuildComboBox(ComboBoxTool tool)
+        {
+            ComboBox list = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Tag = tool, Enabled = tool.EnabledResolved, Width = tool.WidthResolved };
+            bool filling = false;
+            Action fill = () =>
+            {
+                filling = true;
+                list.BeginUpdate();
+                list.Items.Clear();
+                foreach (ValueListItem item in tool.ValueList.ValueListItems) list.Items.Add(item);
+                list.SelectedIndex = tool.SelectedIndex;
+                list.EndUpdate();
+                filling = false;
+            };
+            fill();
+            list.DropDown += (s, e) => fill();
+            list.SelectionChangeCommitted += (s, e) => { if (!filling) tool.SelectedItem = list.SelectedItem as ValueListItem; };
+            ComboBoxTool root = tool.Root as ComboBoxTool ?? tool;
+            Follow(h => root.ValueShown += h, h => root.ValueShown -= h, fill);
+            EventHandler itemsChanged = null;
+            itemsChanged = (s, e) => { if (list.IsDisposed) tool.ValueList.ValueListItems.Changed -= itemsChanged; else fill(); };
+            tool.ValueList.ValueListItems.Changed += itemsChanged;
+            return list;
+        }
+
+        private Control BuildStateButton(StateButtonTool tool)
+        {
+            CheckBox button = new CheckBox
+            {
+                Appearance = System.Windows.Forms.Appearance.Button, AutoCheck = false, AutoSize = true, Checked = tool.Checked,
+                Text = tool.CaptionResolved, Tag = tool, Enabled = tool.EnabledResolved, Image = tool.SmallImage,
+                TextImageRelation = TextImageRelation.ImageBeforeText
+            };
+            button.Click += (s, e) => ClickTool(tool);
+            StateButtonTool root = tool.Root as StateButtonTool ?? tool;
+            Follow(h => root.CheckedChanged += h, h => root.CheckedChanged -= h, () => button.Checked = tool.Checked);
+            return button;
+        }
+
+        private Control BuildMenuButton(PopupMenuTool menu)
+        {
+            Button button = null;
+            if (menu.DropDownArrowStyle != DropDownArrowStyle.Segmented)
+            {
+                button = BuildButton(menu, () => DropMenu(menu, button));
+                button.Text += " \u25BE";
+                return button;
+            }
+            button = BuildButton(menu, () => ClickTool(menu));
+            Button arrow = new Button { Text = "\u25BE", Tag = menu, Enabled = menu.EnabledResolved, Width = 22, Margin = new Padding(0, 3, 3, 3) };
+            arrow.Click += (s, e) => DropMenu(menu, arrow);
+            button.Margin = new Padding(3, 3, 0, 3);
+            FlowLayoutPanel split = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = Padding.Empty, Tag = menu };
+            split.Controls.Add(button);
+            split.Controls.Add(arrow);
+            arrow.Height = button.PreferredSize.Height;
+            return split;
+        }
+
+        /// <summary>Drops a menu's tools below <paramref name="owner"/>, as the toolbars' menus do.</summary>
+        private void DropMenu(PopupMenuTool menu, Control owner)
+        {
+            ShowPopup(menu.Key, owner, owner.PointToScreen(new Point(0, owner.Height)));
+        }
+
+        private Button BuildButton(ToolBase tool) { return BuildButton(tool, () => ClickTool(tool)); }
+
+        private Button BuildButton(ToolBase tool, Action click)
         {
             bool large = tool.InstanceProps != null && tool.InstanceProps.PreferredSizeOnRibbon == RibbonToolSize.Large;
             Button button = new Button
@@ -255,7 +382,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 Image = large ? tool.LargeImage : tool.SmallImage,
                 TextImageRelation = large ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText
             };
-            button.Click += (s, e) => ClickTool(tool);
+            button.Click += (s, e) => click();
             return button;
         }
 
