@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
 using Dorrezo.Common.Modules.Configuration;
 
@@ -7,7 +8,8 @@ namespace Dorrezo.Evlerio.ServiceHostCore
 {
     /// <summary>
     /// The back-end host process (Dorrezo.HausarztPlus.Servicehost.exe): serves the services of
-    /// the server modules named in its configuration until Enter is pressed or it is interrupted.
+    /// the server modules named in its configuration until Enter is pressed, its input pipe closes
+    /// or it is interrupted.
     /// </summary>
     public static class Program
     {
@@ -38,8 +40,10 @@ namespace Dorrezo.Evlerio.ServiceHostCore
                 };
                 Thread input = new Thread(() =>
                 {
-                    // Without a console (input at its end) only an interrupt stops the host.
-                    if (Console.In.ReadLine() != null)
+                    // The end of a pipe's or terminal's input stops it too (the process that started
+                    // it is gone: a crashed or killed test run); without a console (input at its end
+                    // from the start: /dev/null, a file) only an interrupt stops the host.
+                    if (Console.In.ReadLine() != null || !InputSeekable())
                         stop.Set();
                 });
                 input.IsBackground = true;
@@ -47,6 +51,22 @@ namespace Dorrezo.Evlerio.ServiceHostCore
                 stop.WaitOne();
             }
             return 0;
+        }
+
+        [DllImport("libc")]
+        private static extern long lseek(int fd, long offset, int whence);
+
+        /// <summary>Whether the standard input is a file or a device (/dev/null), not a pipe or terminal.</summary>
+        private static bool InputSeekable()
+        {
+            try
+            {
+                return lseek(0, 0, 1) >= 0;
+            }
+            catch (DllNotFoundException)
+            {
+                return true; // no libc (Windows)
+            }
         }
     }
 }
