@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Dorrezo.Common.Services;
@@ -40,6 +41,23 @@ namespace Dorrezo.Evlerio.Tests.Client
             server.SetProperty("PortNo", host.Port.ToString());
             AppRuntime.PropertyService.SaveProperties(server);
             ServiceManager.AddServiceFactory(new StaticChannelFactory(typeof(IAccessControlStorage), new Dorrezo.Evlerio.Security.Security()));
+        }
+
+        /// <summary>
+        /// Mono's WindowsFormsSynchronizationContext sends and posts through one static control,
+        /// made on the first thread in the process that made a control; the program has one UI
+        /// thread, the tests drive the client on theirs. The control is made again on the calling
+        /// thread, which then drives the client (a Send to an earlier test's thread, which no
+        /// longer runs a message loop, never returned: 069's warnings in the ribbon test).
+        /// </summary>
+        internal static void MarshalToThisThread()
+        {
+            FieldInfo marshaling = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+            if (marshaling == null)
+                return; // not Mono: a context per thread
+            Control control = new Control();
+            control.CreateControl();
+            marshaling.SetValue(null, control);
         }
 
         [Fact]

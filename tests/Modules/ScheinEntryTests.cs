@@ -96,6 +96,7 @@ namespace Dorrezo.Evlerio.Tests.Modules
         /// <summary>The login, the licence check (the test practice has no key: the setup's default, the demo unless a test names another) and the start on the program's module list.</summary>
         internal static Timer Start(List<string> errors, AppClientType setupDefault = AppClientType.Demo)
         {
+            LoginTests.MarshalToThisThread();
             // The dialogs the start and the jobs show (e.g. a module's load error) are closed
             // and their errors kept, so the test can't hang.
             List<Form> before = Application.OpenForms.Cast<Form>().ToList();
