@@ -41,6 +41,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         [Fact]
         public void TheModulesLoadInTheirOrderAndBuildTheMainWindowsRibbon()
         {
+            LoginTests.MarshalToThisThread();
             using (LoginDialog login = new LoginDialog(null))
                 Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
 
@@ -126,6 +127,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         [Fact]
         public void EachRibbonToolOpensItsWindow()
         {
+            LoginTests.MarshalToThisThread();
             using (LoginDialog login = new LoginDialog(null))
                 Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
             AppClientType clientType = (AppClientType) typeof(AppRuntime).GetMethod("GetClientType", Static)
