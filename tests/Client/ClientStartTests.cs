@@ -235,7 +235,15 @@ namespace Dorrezo.Evlerio.Tests.Client
         private static readonly string[] LaidOutParts = {
             "Dorrezo.Evlerio.Module.Dmp.", "Dorrezo.Evlerio.Module.Appointment.",
             "Dorrezo.Evlerio.Module.Forms.", "Dorrezo.Evlerio.Module.EmergencyManagement.",
-            "Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.", "Dorrezo.Evlerio.Services.FormRuntime.UI.Core." };
+            "Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.", "Dorrezo.Evlerio.Services.FormRuntime.UI.Core.",
+            "Dorrezo.Evlerio.Module.Accounting.BG.", "Dorrezo.Evlerio.Module.Accounting.CodingRules.",
+            "Dorrezo.Evlerio.Module.Accounting.Common.", "Dorrezo.Evlerio.Module.Accounting.DailyStatistic.", "Dorrezo.Evlerio.Module.Accounting.KVDT.",
+            "Dorrezo.Evlerio.Module.Accounting.PracticeFee.", "Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation.",
+            "Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs.", "Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.",
+            "Dorrezo.Evlerio.Module.KT.", "Dorrezo.Evlerio.Module.ScheinManagement.", "Dorrezo.Evlerio.Module.HausarztPlus.Accounting.",
+            "Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement.", "Dorrezo.Evlerio.Module.HausarztPlus.PTV.",
+            "Dorrezo.Evlerio.Module.HausarztPlus.Text.", "Dorrezo.Evlerio.Module.HausarztPlus.LeistungSearch.",
+            "Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR.", "Dorrezo.Evlerio.Module.SelbeRo." };
 
         /// <summary>
         /// Adds a fault for each visible control of a laid-out part's designer class (a form or user control
