@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -131,6 +132,8 @@ namespace Dorrezo.Evlerio.Tests.Client
             List<string> errors = new List<string>();
             // The errors' whole texts, for the failure's message.
             List<string> details = new List<string>();
+            // Controls of the laid-out parts' windows that lie outside their parents or over a sibling.
+            List<string> layoutFaults = new List<string>();
             string clicking = "start";
             Form mainWindow = null;
             // Windows of the tests before (e.g. the login test's, on its ended thread) are not this start's.
@@ -152,7 +155,10 @@ namespace Dorrezo.Evlerio.Tests.Client
                             details.Add(clicking + ": " + (error.DisplayedException != null ? error.DisplayedException.ToString() : error.Text));
                         }
                         else
+                        {
                             Opened(opened, clicking, open);
+                            LayoutFaults(open, clicking, layoutFaults);
+                        }
                         open.Close();
                     }
                 };
@@ -162,6 +168,8 @@ namespace Dorrezo.Evlerio.Tests.Client
                     AppRuntime.StartModules(section);
                     mainWindow = AppRuntime.MainWindow;
                     mainWindow.Show();
+                    // The window maximized, as the program shows it (Xvfb has no window manager to do it).
+                    mainWindow.Bounds = Screen.PrimaryScreen.WorkingArea;
                     Application.DoEvents();
                     errors.Clear();
                     details.Clear();
@@ -175,6 +183,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                         foreach (Form child in mainWindow.MdiChildren.Except(children).ToList())
                         {
                             Opened(opened, clicking, child);
+                            LayoutFaults(child, clicking, layoutFaults);
                             child.Close();
                             Application.DoEvents();
                         }
@@ -193,6 +202,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             // medication options (039), the receipt management (017), the HZV shipping and the S3C
             // contracts (100) open as child windows of the main window, the chat and the options as dialogs.
             Assert.True(errors.SequenceEqual(new[] { RibbonRes.Button_Billing_KVDT + ": SoapException" }), string.Join("\n", details));
+            Assert.True(layoutFaults.Count == 0, string.Join("\n", layoutFaults));
             Assert.Contains("TabbedChildForm", opened[RibbonRes.Button_UM_PraxisMM]);
             Assert.Contains("TabbedChildForm", opened["ribbon.accounting.receiptmanagement"]);
             Assert.Contains("TabbedChildForm", opened["ribbon.billing.hausarztplus.accounting"]);
@@ -208,6 +218,62 @@ namespace Dorrezo.Evlerio.Tests.Client
             if (!opened.TryGetValue(tool, out windows))
                 opened[tool] = windows = new List<string>();
             windows.Add(window.GetType().Name);
+        }
+
+        /// <summary>The parts whose designer layouts are written (their resx), by namespace: the check covers their windows.</summary>
+        private static readonly string[] LaidOutParts = { "Dorrezo.Evlerio.Module.Patient." };
+
+        /// <summary>
+        /// Adds a fault for each visible control of a laid-out part's designer class (a form or user control
+        /// of those namespaces with its layout resources, and the containers it holds) that lies outside its parent, and for each two
+        /// siblings with input or text that lie on top of one another.
+        /// </summary>
+        private static void LayoutFaults(Form window, string tool, List<string> faults)
+        {
+            // A child window shows maximized in the main window's tabs, as the program shows it.
+            if (window.IsMdiChild)
+            {
+                window.Bounds = new Rectangle(Point.Empty, window.MdiParent.Controls.OfType<MdiClient>().First().ClientSize);
+                Application.DoEvents();
+            }
+            Func<Control, bool> laidOut = c =>
+            {
+                for (Control o = c; o != null; o = o.Parent)
+                    if (o is UserControl || o is Form)
+                        return LaidOutParts.Any(p => (o.GetType().FullName ?? "").StartsWith(p))
+                            && o.GetType().Assembly.GetManifestResourceInfo(o.GetType().FullName + ".resources") != null;
+                return false;
+            };
+            Func<Control, bool> hasInputOrText = c => !(c is Panel || c is GroupBox || c is TabControl || c is SplitContainer
+                || c is UserControl || c is ToolStrip || c is PictureBox || c is ProgressBar) && !(c is Label && string.IsNullOrEmpty(c.Text));
+            foreach (Control parent in Descendants(window).Where(c => c.Visible && laidOut(c)))
+            {
+                List<Control> shown = parent.Controls.Cast<Control>().Where(c => c.Visible && c.Width > 0 && c.Height > 0).ToList();
+                Rectangle room = parent.ClientRectangle;
+                foreach (Control c in shown.Where(c => !room.Contains(c.Bounds) && !(parent is ScrollableControl && ((ScrollableControl) parent).AutoScroll)))
+                    faults.Add(tool + ": " + ControlPath(c) + " " + c.Bounds + " outside " + room);
+                List<Control> texts = shown.Where(hasInputOrText).ToList();
+                for (int i = 0; i < texts.Count; i++)
+                    for (int j = i + 1; j < texts.Count; j++)
+                        if (texts[i].Bounds.IntersectsWith(texts[j].Bounds))
+                            faults.Add(tool + ": " + ControlPath(texts[i]) + " " + texts[i].Bounds + " over " + texts[j].Name + " " + texts[j].Bounds);
+            }
+        }
+
+        private static IEnumerable<Control> Descendants(Control c)
+        {
+            yield return c;
+            foreach (Control child in c.Controls)
+                foreach (Control d in Descendants(child))
+                    yield return d;
+        }
+
+        private static string ControlPath(Control c)
+        {
+            string path = c.Name;
+            for (Control o = c.Parent; o != null && !(o is Form); o = o.Parent)
+                path = o.Name + "/" + path;
+            return c.FindForm()?.GetType().Name + ":" + path;
         }
 
         /// <summary>The enabled, visible button tools of the ribbon's tabs and groups, a popup menu's tools in its place.</summary>
