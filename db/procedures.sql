@@ -10087,6 +10087,8 @@ BEGIN
         WHERE s.PatientId = PatientId AND NOT s.deleted AND s.ScheinType = 10
           AND cc.CareProviderId = CareProviderId AND cc.IdentifyingName = IdentifyingName
         ORDER BY s.CreationDate, s.ScheinId;
+END //
+
 -- =======================================================================================
 -- Issue 40: KIM accounts and mails, signed documents, KV-Connect, accounting and analyses
 -- procedures that a served call reaches (tables at the end of schema.sql).
@@ -10221,6 +10223,10 @@ BEGIN
             MailType, MIMEMsgID, PatientID, CostCenterId, SentViaPraxisAccount)
             VALUES (CareProviderID, MailTimeStamp, MailMimeContent, MailDirection, COALESCE(MailIsRead, FALSE),
             MailType, MIMEMsgID, PatientID, CostCenterId, COALESCE(SentViaPraxisAccount, FALSE));
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
 -- ---------------------------------------------------------------------------------------
 -- Patient record, texts and prescriptions (issue 38): the procedures that the host's Phr service
 -- (ServiceHost/Modules/Phr/PhrService.cs), 005's HausarztPlusService (text modules, patient
@@ -10638,6 +10644,10 @@ BEGIN
             DocumentIdentifier, NOW(), DeletedDate, PrintedDate, SignedDate, SentDate, ErrorOnSendDate,
             COALESCE(NoNeedToSendegSKT, FALSE), KIMMailId, TaskID, TaskAccessCode, TaskKVID,
             COALESCE(PrintOfPatientCopyRequested, FALSE));
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
 DROP PROCEDURE IF EXISTS TextCategory_GetValues //
 CREATE PROCEDURE TextCategory_GetValues(IN CostCenterID BIGINT, IN TextCategoryId BIGINT,
     IN SearchFor VARCHAR(255), IN TextTypeId BIGINT, IN WithData BOOLEAN)
@@ -10919,6 +10929,10 @@ BEGIN
             Documentversion, MailDirection, MailIsRead, MailType, MIMEMsgID, PatientID)
             VALUES (CareProviderID, MailTimeStamp, AccountingBackupId, MailHeaders, MailMimeContent, Documentversion,
             MailDirection, COALESCE(MailIsRead, FALSE), MailType, MIMEMsgID, PatientID);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
 DROP PROCEDURE IF EXISTS DataReference_SetValues //
 CREATE PROCEDURE DataReference_SetValues(IN Id BIGINT, IN ReferenceId BIGINT, IN ReferenceType INT)
 BEGIN
@@ -11098,6 +11112,8 @@ CREATE PROCEDURE Invoices_LeistungAccounted(IN LeistungId BIGINT)
 BEGIN
     SELECT COUNT(*) FROM InvoicePosition p JOIN Invoice i ON i.InvoiceID = p.InvoiceID
         WHERE p.LeistungID = LeistungId AND NOT p.Deleted AND NOT i.Deleted;
+END //
+
 DROP PROCEDURE IF EXISTS PatientWriting_GetValues //
 CREATE PROCEDURE PatientWriting_GetValues(IN PatientWritingId BIGINT)
 BEGIN
@@ -11231,6 +11247,10 @@ DROP PROCEDURE IF EXISTS TextChainEntry_Delete //
 CREATE PROCEDURE TextChainEntry_Delete(IN TextChainEntryID BIGINT)
 BEGIN
     DELETE e FROM TextChainEntry e WHERE e.TextChainEntryId = TextChainEntryID;
+END //
+
+DELIMITER ;
+
 -- =======================================================================================
 -- issue 39: the other DMP programmes and the DMP service's lists, exports, contracts and
 -- receiving offices (094's DmpService through DmpDataAccess). Each programme's part as the
@@ -13165,6 +13185,668 @@ CREATE PROCEDURE HA_SelectCentralPrintDocumentCacheByID(IN CentralPrintDocumentC
 BEGIN
     SELECT c.CentralPrintDocumentCacheID, c.Type, c.Content, c.Created FROM HA_CentralPrintDocumentCache c
         WHERE c.CentralPrintDocumentCacheID = CentralPrintDocumentCacheID;
+END //
+
+-- issue 39: the HZV accounting (103 AccountingDataAccess) and the rest of 103's
+-- HausarztPlusDataAccess that 005's web methods reach.
+
+-- The ids a list in XML names, into the temporary table HA_Ids: the text (or, with Suffix
+-- '/@Attr', the attribute) of each node at Path (a helper of the procedures below).
+CREATE PROCEDURE HA_FillIds(IN `Xml` LONGTEXT, IN Path VARCHAR(200), IN Suffix VARCHAR(50))
+BEGIN
+    DECLARE n INT DEFAULT ExtractValue(COALESCE(`Xml`, ''), CONCAT('count(', Path, ')'));
+    DECLARE i INT DEFAULT 1;
+    CREATE TEMPORARY TABLE IF NOT EXISTS HA_Ids (Id BIGINT PRIMARY KEY);
+    DELETE FROM HA_Ids;
+    WHILE i <= n DO
+        INSERT IGNORE INTO HA_Ids VALUES (CAST(ExtractValue(`Xml`, CONCAT(Path, '[', i, ']', COALESCE(Suffix, ''))) AS SIGNED));
+        SET i = i + 1;
+    END WHILE;
+END //
+
+-- An account saved; answers its id (103 AccountingDataAccess.cs:70 InsertAccount).
+CREATE PROCEDURE ha_insertAccount(IN accountStatus INT, IN accompanyingFile LONGTEXT, IN `year` INT,
+    IN `quarter` INT, IN validationDate DATETIME, IN shippingType INT, IN shippingDate DATETIME,
+    IN shippingStatus INT, IN accountName VARCHAR(255), IN costCenterID BIGINT, IN careProviderID BIGINT,
+    IN identifyingName VARCHAR(100), IN lanr VARCHAR(20), IN transferID VARCHAR(100), IN AccountContent INT,
+    IN AccountTransferProtocol LONGBLOB)
+BEGIN
+    INSERT INTO HA_Account (AccountStatus, AccompanyingFile, Year, Quarter, ValidationDate, ShippingType,
+        ShippingDate, ShippingStatus, AccountName, CostCenterID, CareProviderID, IdentifyingName, LANR, TransferID,
+        AccountContent, AccountTransferProtocol)
+        VALUES (COALESCE(accountStatus, 0), accompanyingFile, COALESCE(`year`, 0), COALESCE(`quarter`, 1), validationDate,
+        COALESCE(shippingType, 0), shippingDate, COALESCE(shippingStatus, 0), accountName, costCenterID, careProviderID,
+        identifyingName, lanr, transferID, COALESCE(AccountContent, 0), AccountTransferProtocol);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- An account's entry (a service accounted); answers its id (AccountingDataAccess.cs:343).
+CREATE PROCEDURE ha_insertAccountEntry(IN accountID BIGINT, IN leistungID BIGINT, IN accountType INT, IN icfID BIGINT)
+BEGIN
+    INSERT INTO HA_AccountEntry (AccountID, LeistungID, AccountType, IcfID)
+        VALUES (accountID, leistungID, COALESCE(accountType, 0), icfID);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- An entry's CDA document, kept under the entry's key (AccountingDataAccess.cs:399).
+CREATE PROCEDURE ha_insertAccountCda(IN accountEntryID BIGINT, IN cdaContent LONGTEXT, IN fileName VARCHAR(255))
+BEGIN
+    UPDATE HA_AccountEntry e SET e.CdaContent = cdaContent, e.FileName = fileName WHERE e.AccountEntryID = accountEntryID;
+END //
+
+-- An account's referral, prescription and diagnosis entries; each answers its id
+-- (AccountingDataAccess.cs:150, :197, :239).
+CREATE PROCEDURE HA_InsertReferralEntry(IN accountID BIGINT, IN icfID BIGINT, IN TransmissionType INT)
+BEGIN
+    INSERT INTO HA_ReferralEntry (AccountID, IcfID, TransmissionType) VALUES (accountID, icfID, COALESCE(TransmissionType, 0));
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE HA_InsertPrescriptionEntry(IN accountID BIGINT, IN MedicamentPrescriptionGUID CHAR(36),
+    IN TransmissionType INT, IN PrescriptionState INT)
+BEGIN
+    INSERT INTO HA_PrescriptionEntry (AccountID, MedicamentPrescriptionGUID, TransmissionType, PrescriptionState)
+        VALUES (accountID, MedicamentPrescriptionGUID, COALESCE(TransmissionType, 0), PrescriptionState);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+CREATE PROCEDURE HA_InsertDiagnosisEntry(IN accountID BIGINT, IN DiagnosisId BIGINT, IN TransmissionType INT,
+    IN DiagnosisCode VARCHAR(20), IN DiagnosisCodeDisplayText VARCHAR(1000), IN DiagnosisCodeSystemName INT,
+    IN DiagnosisCustomText VARCHAR(1000), IN DiagnosisDate DATETIME, IN DiagnosisExceptionalCases VARCHAR(1000),
+    IN DiagnosisObservationType INT, IN DiagnosisSideLocation INT, IN DiagnosisSureness INT)
+BEGIN
+    INSERT INTO HA_DiagnosisEntry (AccountID, DiagnosisId, TransmissionType, DiagnosisCode, DiagnosisCodeDisplayText,
+        DiagnosisCodeSystemName, DiagnosisCustomText, DiagnosisDate, DiagnosisExceptionalCases, DiagnosisObservationType,
+        DiagnosisSideLocation, DiagnosisSureness)
+        VALUES (accountID, DiagnosisId, COALESCE(TransmissionType, 0), DiagnosisCode, DiagnosisCodeDisplayText,
+        DiagnosisCodeSystemName, DiagnosisCustomText, DiagnosisDate, DiagnosisExceptionalCases, DiagnosisObservationType,
+        DiagnosisSideLocation, DiagnosisSureness);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- An account deleted with its entries (AccountingDataAccess.cs:129 DeleteAccount).
+CREATE PROCEDURE HA_DeleteAccount(IN AccountId BIGINT)
+BEGIN
+    DELETE FROM HA_AccountEntry WHERE HA_AccountEntry.AccountID = AccountId;
+    DELETE FROM HA_ReferralEntry WHERE HA_ReferralEntry.AccountID = AccountId;
+    DELETE FROM HA_PrescriptionEntry WHERE HA_PrescriptionEntry.AccountID = AccountId;
+    DELETE FROM HA_DiagnosisEntry WHERE HA_DiagnosisEntry.AccountID = AccountId;
+    DELETE FROM HA_Account WHERE HA_Account.AccountID = AccountId;
+END //
+
+-- The account entries of a Schein's services removed: its services count as not accounted
+-- again (AccountingDataAccess.cs:144 DeleteAccountEntries).
+CREATE PROCEDURE HA_DeleteAccountEntries(IN ScheinId BIGINT)
+BEGIN
+    DELETE e FROM HA_AccountEntry e JOIN Leistung l ON l.LeistungId = e.LeistungID WHERE l.ScheinId = ScheinId;
+END //
+
+-- The account entries of the services on the IV Scheine of a patient participation removed
+-- (100 calls it with the participation a patient's change moved; AccountingDataAccess.cs:486).
+CREATE PROCEDURE HA_DeAccountByParticipationId(IN ParticipationId BIGINT)
+BEGIN
+    DELETE e FROM HA_AccountEntry e JOIN Leistung l ON l.LeistungId = e.LeistungID
+        JOIN Schein s ON s.ScheinId = l.ScheinId
+        JOIN IvScheinDetail d ON d.IvScheinId = s.ScheinDetailId
+        WHERE s.ScheinType = 10 AND d.PatientContractId = ParticipationId;
+END //
+
+-- The accounts a filter (029 AccountSearchFilter as XML) names: by id, or by cost center, care
+-- provider, contract, quarter and year, name, dispatch day and a service they hold (0, empty or
+-- nil matching all); one row an account and entry (AccountingDataAccess.cs:619 SelectAccountsByFilter).
+CREATE PROCEDURE ha_selectaccountsbyfilter(IN `filter` LONGTEXT)
+BEGIN
+    DECLARE f LONGTEXT DEFAULT SUBSTRING(`filter`, LOCATE('<AccountSearchFilter', `filter`));
+    DECLARE fAccount BIGINT DEFAULT CAST(NULLIF(ExtractValue(f, '/AccountSearchFilter/AccountID'), '') AS SIGNED);
+    DECLARE fCostCenter BIGINT DEFAULT CAST(NULLIF(ExtractValue(f, '/AccountSearchFilter/CostCenterID'), '') AS SIGNED);
+    DECLARE fCareProvider BIGINT DEFAULT CAST(NULLIF(ExtractValue(f, '/AccountSearchFilter/CareProviderID'), '') AS SIGNED);
+    DECLARE fLeistung BIGINT DEFAULT CAST(NULLIF(ExtractValue(f, '/AccountSearchFilter/LeistungID'), '') AS SIGNED);
+    DECLARE fQuarter INT DEFAULT CAST(NULLIF(ExtractValue(f, '/AccountSearchFilter/Quarter'), '') AS SIGNED);
+    DECLARE fYear INT DEFAULT CAST(NULLIF(ExtractValue(f, '/AccountSearchFilter/Year'), '') AS SIGNED);
+    DECLARE fName VARCHAR(255) DEFAULT NULLIF(ExtractValue(f, '/AccountSearchFilter/AccountName'), '');
+    DECLARE fContract VARCHAR(100) DEFAULT NULLIF(ExtractValue(f, '/AccountSearchFilter/IdentifyingContractName'), '');
+    DECLARE fDispatch VARCHAR(40) DEFAULT NULLIF(ExtractValue(f, '/AccountSearchFilter/DispatchDate'), '');
+    SELECT a.AccountID, a.AccountStatus, a.AccompanyingFile, a.Year, a.Quarter, a.ValidationDate, a.ShippingType,
+        a.ShippingDate, a.ShippingStatus, a.AccountName, a.CostCenterID, a.CareProviderID, a.IdentifyingName, a.LANR,
+        a.TransferID, a.AccountContent, a.AccountTransferProtocol,
+        e.AccountEntryID, e.LeistungID, e.AccountType, e.IcfID, e.CdaContent, e.FileName
+        FROM HA_Account a LEFT JOIN HA_AccountEntry e ON e.AccountID = a.AccountID
+        WHERE (COALESCE(fAccount, 0) = 0 OR a.AccountID = fAccount)
+          AND (COALESCE(fCostCenter, 0) = 0 OR a.CostCenterID = fCostCenter)
+          AND (COALESCE(fCareProvider, 0) <= 0 OR a.CareProviderID = fCareProvider)
+          AND (COALESCE(fQuarter, 0) = 0 OR a.Quarter = fQuarter)
+          AND (COALESCE(fYear, 0) = 0 OR a.Year = fYear)
+          AND (fName IS NULL OR a.AccountName = fName)
+          AND (fContract IS NULL OR a.IdentifyingName = fContract)
+          AND (fDispatch IS NULL OR DATE(a.ShippingDate) = DATE(LEFT(fDispatch, 10)))
+          AND (COALESCE(fLeistung, 0) = 0 OR EXISTS (SELECT 1 FROM HA_AccountEntry x WHERE x.AccountID = a.AccountID AND x.LeistungID = fLeistung))
+        ORDER BY a.AccountID, e.AccountEntryID;
+END //
+
+-- The shipping control's filter choices for a cost center's accounts of a content: the
+-- quarters (QuarterYear = year * 10 + quarter), the contracts with their names, and the
+-- accounts (AccountingDataAccess.cs:506 GetShippingControlFilter).
+CREATE PROCEDURE HA_GetShippingControlFilter(IN CostCenterId BIGINT, IN AccountContent INT)
+BEGIN
+    SELECT DISTINCT CAST(a.Quarter AS INT) AS Quarter, CAST(a.Year AS INT) AS Year,
+        CAST(a.Year * 10 + a.Quarter AS INT) AS QuarterYear
+        FROM HA_Account a WHERE a.CostCenterID = CostCenterId AND a.AccountContent = AccountContent
+        ORDER BY QuarterYear DESC;
+    SELECT DISTINCT a.IdentifyingName,
+        COALESCE((SELECT c.ContractName FROM HA_Contract c WHERE c.IdentifyingName = a.IdentifyingName
+            ORDER BY c.RevisionValidFrom DESC LIMIT 1), a.IdentifyingName) AS ContractName
+        FROM HA_Account a WHERE a.CostCenterID = CostCenterId AND a.AccountContent = AccountContent
+          AND a.IdentifyingName IS NOT NULL ORDER BY ContractName;
+    SELECT a.AccountID, a.CareProviderID, a.LANR, a.AccountName, a.IdentifyingName,
+        CAST(a.Quarter AS INT) AS Quarter, CAST(a.Year AS INT) AS Year
+        FROM HA_Account a WHERE a.CostCenterID = CostCenterId AND a.AccountContent = AccountContent
+        ORDER BY a.Year DESC, a.Quarter DESC, a.AccountID;
+END //
+
+-- The accounting state of services (<LeistungIds><Id>..</Id>..</LeistungIds>): each entry
+-- accounting one of them, of the given type when given, with its account's dispatch type and
+-- state (AccountingDataAccess.cs:1485 GetLeistungAdditionalAccountingData).
+CREATE PROCEDURE HA_GetLeistungAdditionalAccountingData(IN LeistungIds LONGTEXT, IN accountType INT)
+BEGIN
+    CALL HA_FillIds(LeistungIds, '/LeistungIds/Id', '');
+    SELECT e.LeistungID, a.ShippingType, a.AccountStatus, e.AccountType
+        FROM HA_AccountEntry e JOIN HA_Ids i ON i.Id = e.LeistungID JOIN HA_Account a ON a.AccountID = e.AccountID
+        WHERE accountType IS NULL OR e.AccountType = accountType
+        ORDER BY e.LeistungID, e.AccountEntryID;
+END //
+
+-- The IV Scheine of past quarters of a cost center (a care provider's and a contract's when
+-- given) whose accountable services all stand in an account as accounted (AccountingType 0),
+-- closed (Abgerechnet); answers their ids (AccountingDataAccess.cs:2284).
+CREATE PROCEDURE HA_CloseAllCompleteAccountedPreQuarterScheine(IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN IdentifyingName VARCHAR(100))
+BEGIN
+    DECLARE quarterStart DATE DEFAULT MAKEDATE(YEAR(CURDATE()), 1) + INTERVAL (QUARTER(CURDATE()) - 1) QUARTER;
+    CREATE TEMPORARY TABLE IF NOT EXISTS HA_ClosedScheine (ScheinId BIGINT PRIMARY KEY);
+    DELETE FROM HA_ClosedScheine;
+    INSERT INTO HA_ClosedScheine
+        SELECT s.ScheinId FROM Schein s
+            JOIN IvScheinDetail d ON d.IvScheinId = s.ScheinDetailId
+            JOIN HA_Patient_Contract p ON p.PartyID = d.PatientContractId
+            JOIN HA_CareProvider_Contract c ON c.PartyID = p.CareProvider_ContractID
+        WHERE s.ScheinType = 10 AND s.deleted = FALSE AND s.Abgerechnet = FALSE AND s.CreationDate < quarterStart
+          AND c.CostCenterID = CostCenterId
+          AND (CareProviderId IS NULL OR c.CareProviderId = CareProviderId)
+          AND (IdentifyingName IS NULL OR p.IdentifyingName = IdentifyingName)
+          AND EXISTS (SELECT 1 FROM Leistung l WHERE l.ScheinId = s.ScheinId AND l.Deleted = FALSE AND l.IsAbrechenbar)
+          AND NOT EXISTS (SELECT 1 FROM Leistung l WHERE l.ScheinId = s.ScheinId AND l.Deleted = FALSE AND l.IsAbrechenbar
+              AND NOT EXISTS (SELECT 1 FROM HA_AccountEntry e WHERE e.LeistungID = l.LeistungId AND e.AccountType = 0));
+    UPDATE Schein s JOIN HA_ClosedScheine c ON c.ScheinId = s.ScheinId SET s.Abgerechnet = TRUE, s.AbrechnungDatum = NOW();
+    SELECT ScheinId FROM HA_ClosedScheine ORDER BY ScheinId;
+    DROP TEMPORARY TABLE HA_ClosedScheine;
+END //
+
+-- The audit's results cached per Schein (<Scheine><ScheinId ScheinId=".." LeistungId=".."
+-- ErrorType=".." Type=".." ErrorText=".." FieldName=".."/>..</Scheine>; an element with only a
+-- ScheinId marks a Schein audited without errors): each named Schein's cache replaced
+-- (AccountingDataAccess.cs:1711 SetCachedDataForScheinIds).
+CREATE PROCEDURE HA_SetCachedDataForScheinIds(IN Scheine LONGTEXT)
+BEGIN
+    DECLARE n INT DEFAULT ExtractValue(COALESCE(Scheine, ''), 'count(/Scheine/ScheinId)');
+    DECLARE i INT DEFAULT 1;
+    DECLARE p VARCHAR(60);
+    CALL HA_FillIds(Scheine, '/Scheine/ScheinId', '/@ScheinId');
+    DELETE r FROM HA_AuditCacheResult r JOIN HA_Ids i ON i.Id = r.ScheinId;
+    REPLACE INTO HA_AuditCache (ScheinId, CreatedOn) SELECT Id, NOW() FROM HA_Ids;
+    WHILE i <= n DO
+        SET p = CONCAT('/Scheine/ScheinId[', i, ']/@');
+        IF ExtractValue(Scheine, CONCAT(p, 'LeistungId')) <> '' THEN
+            INSERT INTO HA_AuditCacheResult (ScheinId, LeistungId, ErrorType, Type, ErrorText, FieldName)
+                VALUES (CAST(ExtractValue(Scheine, CONCAT(p, 'ScheinId')) AS SIGNED),
+                CAST(ExtractValue(Scheine, CONCAT(p, 'LeistungId')) AS SIGNED),
+                CAST(NULLIF(ExtractValue(Scheine, CONCAT(p, 'ErrorType')), '') AS UNSIGNED),
+                CAST(NULLIF(ExtractValue(Scheine, CONCAT(p, 'Type')), '') AS UNSIGNED),
+                REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(ExtractValue(Scheine, CONCAT(p, 'ErrorText')), '&lt;', '<'),
+                    '&gt;', '>'), '&quot;', '"'), '&apos;', ''''), '&amp;', '&'), ExtractValue(Scheine, CONCAT(p, 'FieldName')));
+        END IF;
+        SET i = i + 1;
+    END WHILE;
+    SELECT COUNT(*) FROM HA_Ids;
+END //
+
+-- The cached audit of Scheine (<Scheine><ScheinId ScheinId=".."/>..</Scheine>): when each was
+-- audited, its cached results, and the Scheine with no cache (AccountingDataAccess.cs:1541).
+CREATE PROCEDURE HA_GetCachedDataResultsForScheinIds(IN Scheine LONGTEXT)
+BEGIN
+    CALL HA_FillIds(Scheine, '/Scheine/ScheinId', '/@ScheinId');
+    SELECT c.ScheinId, c.CreatedOn FROM HA_AuditCache c JOIN HA_Ids i ON i.Id = c.ScheinId ORDER BY c.ScheinId;
+    SELECT r.ScheinId, r.LeistungId, r.ErrorType, r.Type, COALESCE(r.ErrorText, '') AS ErrorText,
+        COALESCE(r.FieldName, '') AS Fieldname
+        FROM HA_AuditCacheResult r JOIN HA_AuditCache c ON c.ScheinId = r.ScheinId JOIN HA_Ids i ON i.Id = r.ScheinId
+        ORDER BY r.ScheinId, r.Id;
+    SELECT i.Id AS ScheinId FROM HA_Ids i WHERE NOT EXISTS (SELECT 1 FROM HA_AuditCache c WHERE c.ScheinId = i.Id)
+        ORDER BY i.Id;
+END //
+
+-- A Schein's cached audit removed (AccountingDataAccess.cs:1765 DeleteCachedDataResultsForScheinId).
+CREATE PROCEDURE HA_DeleteCachedDataForScheinId(IN ScheinId BIGINT)
+BEGIN
+    DELETE FROM HA_AuditCacheResult WHERE HA_AuditCacheResult.ScheinId = ScheinId;
+    DELETE FROM HA_AuditCache WHERE HA_AuditCache.ScheinId = ScheinId;
+END //
+
+-- The preventive-therapy mark of a contract's IV Scheine, which the audit sets before it runs
+-- for contracts with software function ABRG921 (103 ContractDataAccess.cs:667). The code gives
+-- no rule for the mark; plainest reading: the open (not accounted) IV Scheine of the contract's
+-- participations whose mark is unset get it set to false, so the audit reads a set value and a
+-- mark set by hand stays.
+CREATE PROCEDURE HA_CheckPreventiveTherapy(IN IdentifyingName VARCHAR(100))
+BEGIN
+    UPDATE IvScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.IvScheinId AND s.ScheinType = 10
+        JOIN HA_Patient_Contract p ON p.PartyID = d.PatientContractId
+        SET d.PreventiveTherapy = FALSE
+        WHERE p.IdentifyingName = IdentifyingName AND s.Abgerechnet = FALSE AND s.deleted = FALSE
+          AND d.PreventiveTherapy IS NULL;
+END //
+
+-- The service codes each contract allows beside its fee annex, valid on a day and of a
+-- contract when given (103 HausarztPlusDataAccess.cs:94 GetHA_ZifferWhitelist).
+CREATE PROCEDURE HA_GetZiffernWhitelist(IN DateToCheck DATETIME, IN Contract_Identifyingname VARCHAR(100))
+BEGIN
+    SELECT w.Contract_Identifyingname, w.Ziffer FROM HA_ZiffernWhitelist w
+        WHERE (Contract_Identifyingname IS NULL OR w.Contract_Identifyingname = Contract_Identifyingname)
+          AND (DateToCheck IS NULL OR ((w.ValidFrom IS NULL OR w.ValidFrom <= DateToCheck)
+              AND (w.ValidUntil IS NULL OR w.ValidUntil >= DateToCheck)))
+        ORDER BY w.Contract_Identifyingname, w.Ziffer;
+END //
+
+-- A patient's case separation day in a cost center: the last record entry of the HZV case
+-- separation kind (029 SystemEntryType.HaFalltrennung, 387) there
+-- (103 HausarztPlusDataAccess.cs:246 GetFalltrennungsdatum).
+CREATE PROCEDURE HA_GetFalltrennungsdatum(IN PatientId BIGINT, IN CostCenterId BIGINT)
+BEGIN
+    SELECT MAX(e.TimeInserted) FROM PatientRecordEntry e JOIN EntryType t ON t.IdEntryType = e.IdEntryType
+        WHERE t.SystemType = 387 AND e.PatientID = PatientId AND (e.CostCenterId IS NULL OR e.CostCenterId = CostCenterId);
+END //
+
+-- The patient participations of a cost center (a care provider's, a contract's when given) in
+-- the states asked for (active within StartDate..EndDate, cancelled, requested, declined; none
+-- asked: all), with patient and care provider (103 HausarztPlusDataAccess.cs:270). A physician
+-- change requested has no column of its own and selects no state.
+CREATE PROCEDURE HA_GetPatientParticipationsByFilter(IN StartDate DATETIME, IN EndDate DATETIME,
+    IN IdentifyingName VARCHAR(100), IN CareProviderId BIGINT, IN CostCenterId BIGINT, IN Active BOOLEAN,
+    IN Cancelled BOOLEAN, IN Requested BOOLEAN, IN Declined BOOLEAN, IN PhysicianAlternationRequested BOOLEAN)
+BEGIN
+    DECLARE anyState BOOLEAN DEFAULT COALESCE(Active, FALSE) OR COALESCE(Cancelled, FALSE)
+        OR COALESCE(Requested, FALSE) OR COALESCE(Declined, FALSE);
+    SELECT p.PartyID AS PatientParticipationID, p.PatientId AS PatientID, p.IdentifyingName,
+        COALESCE((SELECT k.ContractName FROM HA_Contract k WHERE k.IdentifyingName = p.IdentifyingName
+            ORDER BY k.RevisionValidFrom DESC LIMIT 1), p.IdentifyingName) AS ContractName,
+        p.ParticipationRequested, p.ParticipationFrom, p.ParticipationUntil, p.DirectActivation,
+        c.CareProviderId AS CareProviderID, cp.Name AS CPName, c.ParticipationFrom AS CareProviderParticipationFrom,
+        COALESCE(pt.BirthDate, '') AS Birthdate
+        FROM HA_Patient_Contract p JOIN HA_CareProvider_Contract c ON c.PartyID = p.CareProvider_ContractID
+        LEFT JOIN SecCareProvider cp ON cp.PartyID = c.CareProviderId
+        LEFT JOIN Patient pt ON pt.PatientID = p.PatientId
+        WHERE p.Deleted IS NULL AND c.Deleted IS NULL AND c.CostCenterID = CostCenterId
+          AND (CareProviderId IS NULL OR CareProviderId <= 0 OR c.CareProviderId = CareProviderId)
+          AND (IdentifyingName IS NULL OR IdentifyingName = '' OR p.IdentifyingName = IdentifyingName)
+          AND (NOT anyState
+            OR (Active AND p.ParticipationDeclined IS NULL AND p.ParticipationFrom IS NOT NULL
+                AND (EndDate IS NULL OR p.ParticipationFrom <= EndDate)
+                AND (p.ParticipationUntil IS NULL OR StartDate IS NULL OR p.ParticipationUntil >= StartDate))
+            OR (Cancelled AND (p.PatientCancellationDate IS NOT NULL OR p.ParticipationCancelledBy IS NOT NULL
+                OR (p.ParticipationUntil IS NOT NULL AND (StartDate IS NULL OR p.ParticipationUntil >= StartDate)
+                    AND (EndDate IS NULL OR p.ParticipationUntil <= EndDate))))
+            OR (Requested AND p.ParticipationRequested IS NOT NULL AND p.ParticipationFrom IS NULL AND p.ParticipationDeclined IS NULL)
+            OR (Declined AND p.ParticipationDeclined IS NOT NULL))
+        ORDER BY pt.Name, pt.FirstName, p.PatientId, p.PartyID;
+END //
+
+-- Whether a participation declaration's sendings hold a declaration (a record entry): the ids
+-- of the named participations (<PatientParticipations><PatientParticipationId>..) that have one
+-- (103 HausarztPlusDataAccess.cs:975 CheckExistingTeilnahmeerklaerungOfPatientParticipation).
+CREATE PROCEDURE HA_CheckExistingOfTeilnahmeerklaerung(IN PatientParticipations LONGTEXT)
+BEGIN
+    CALL HA_FillIds(PatientParticipations, '/PatientParticipations/PatientParticipationId', '');
+    SELECT i.Id FROM HA_Ids i WHERE EXISTS (SELECT 1 FROM HA_PatientParticipationSendInfo s
+        WHERE s.PatientParticipationId = i.Id AND s.PatientRecordId IS NOT NULL) ORDER BY i.Id;
+END //
+
+-- Whether a record entry (a declaration) was sent: a sending of it in state sent (3)
+-- (103 HausarztPlusDataAccess.cs:1020 CheckPatientRecordEntryWasSent).
+CREATE PROCEDURE HA_CheckPatientRecordWasSent(IN PatientRecordId BIGINT)
+BEGIN
+    DECLARE sent BOOLEAN DEFAULT EXISTS (SELECT 1 FROM HA_PatientParticipationSendInfo s
+        WHERE s.PatientRecordId = PatientRecordId AND s.SendState = 3);
+    SELECT sent;
+END //
+
+-- Whether a patient had a diagnosis code as suspected (FK6003 4, 029 DiagnosticSureness
+-- SuspicionOf) in a quarter before the one of Date: 049 warns (ABRD887) when a suspicion is
+-- carried on (103 HausarztPlusDataAccess.cs:1436 CheckSuspectedDiagnosis).
+CREATE PROCEDURE HA_CheckSuspectedDiagnosis(IN PatientId BIGINT, IN DiagnosisCode VARCHAR(20), IN `Date` DATETIME)
+BEGIN
+    DECLARE quarterStart DATE DEFAULT MAKEDATE(YEAR(`Date`), 1) + INTERVAL (QUARTER(`Date`) - 1) QUARTER;
+    DECLARE found BOOLEAN DEFAULT EXISTS (SELECT 1 FROM ScheinDiagnosis d
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = d.custom_diagnosis_id
+        JOIN PatientVisit v ON v.IdPatientVisit = d.patient_visit_id
+        JOIN Schein s ON s.ScheinId = v.IdSchein
+        WHERE s.PatientId = PatientId AND s.deleted = FALSE AND d.FK6003 = 4 AND c.fk6001 = DiagnosisCode
+          AND COALESCE(d.`date`, v.StartTime) < quarterStart);
+    SELECT found;
+END //
+
+-- The days a patient has been unable to work up to StartAt: from the first work incapacity
+-- record entry (029 SystemEntryType Arbeitsunfaehigkeit 36/37, Au 66,
+-- BescheinigungInArbeitsunfaehigkeit 103) within the year before StartAt, counted inclusively;
+-- 0 without one. The code gives no rule beyond its name and 041's check (more than 42 days);
+-- this is the plainest reading (103 HausarztPlusDataAccess.cs:1602 GetPatientIllnessTime).
+CREATE PROCEDURE HA_GetPatientIllnessTime(IN PatientId BIGINT, IN StartAt DATETIME)
+BEGIN
+    DECLARE firstDay DATE;
+    SELECT MIN(DATE(e.TimeInserted)) INTO firstDay FROM PatientRecordEntry e
+        JOIN EntryType t ON t.IdEntryType = e.IdEntryType
+        WHERE e.PatientID = PatientId AND t.SystemType IN (36, 37, 66, 103)
+          AND e.TimeInserted <= StartAt AND e.TimeInserted > StartAt - INTERVAL 1 YEAR;
+    SELECT CAST(COALESCE(DATEDIFF(StartAt, firstDay) + 1, 0) AS INT) AS DaysOfIllness;
+END //
+
+-- The patients of a cost center insured under a membership number (their cards' MembershipID):
+-- the PTV import's match (103 HausarztPlusDataAccess.cs:1622 CheckForPatientPTV).
+CREATE PROCEDURE HA_CheckForPatientPTV(IN CostCenterId BIGINT, IN MemberShipId VARCHAR(50))
+BEGIN
+    SELECT DISTINCT p.PatientID FROM Patient p JOIN KVK k ON k.PatientID = p.PatientID
+        WHERE k.MembershipID = MemberShipId AND (p.CostCenterId = CostCenterId OR k.CostCenterID = CostCenterId)
+        ORDER BY p.PatientID;
+END //
+
+-- The patients of a cost center taking part in a contract on a day, with the care provider and
+-- LANR of the participation (103 HausarztPlusDataAccess.cs:1645 GetAllPatientWithParticipations).
+CREATE PROCEDURE HA_GetPatientsWithContractParticipation(IN CostCenterId BIGINT, IN IdentifyingName VARCHAR(100),
+    IN `Date` DATETIME)
+BEGIN
+    SELECT p.PatientId AS PatientID, c.CareProviderId AS CareProviderID, c.LANR
+        FROM HA_Patient_Contract p JOIN HA_CareProvider_Contract c ON c.PartyID = p.CareProvider_ContractID
+        WHERE p.Deleted IS NULL AND c.Deleted IS NULL AND p.ParticipationDeclined IS NULL
+          AND c.CostCenterID = CostCenterId AND p.IdentifyingName = IdentifyingName
+          AND p.ParticipationFrom IS NOT NULL AND DATE(p.ParticipationFrom) <= DATE(`Date`)
+          AND (p.ParticipationUntil IS NULL OR DATE(p.ParticipationUntil) >= DATE(`Date`))
+        ORDER BY p.PatientId;
+END //
+
+-- The codes a list in XML names, into the temporary table HA_Codes: the text of each node at
+-- Path (a helper of the procedures below).
+CREATE PROCEDURE HA_FillCodes(IN `Xml` LONGTEXT, IN Path VARCHAR(200))
+BEGIN
+    DECLARE n INT DEFAULT ExtractValue(COALESCE(`Xml`, ''), CONCAT('count(', Path, ')'));
+    DECLARE i INT DEFAULT 1;
+    CREATE TEMPORARY TABLE IF NOT EXISTS HA_Codes (Code VARCHAR(100) PRIMARY KEY);
+    DELETE FROM HA_Codes;
+    WHILE i <= n DO
+        INSERT IGNORE INTO HA_Codes VALUES (TRIM(ExtractValue(`Xml`, CONCAT(Path, '[', i, ']'))));
+        SET i = i + 1;
+    END WHILE;
+END //
+
+-- The contracts a list names (<IdentifyingNames><IdentifyingName V="contract's name">..), each
+-- with its name, into the temporary table HA_ContractList; the name is the element's text, or
+-- its first Name element's where it has one (a helper of the advice procedures below).
+CREATE PROCEDURE HA_FillContractList(IN `Xml` LONGTEXT)
+BEGIN
+    DECLARE n INT DEFAULT ExtractValue(COALESCE(`Xml`, ''), 'count(/IdentifyingNames/IdentifyingName)');
+    DECLARE i INT DEFAULT 1;
+    DECLARE p VARCHAR(100);
+    CREATE TEMPORARY TABLE IF NOT EXISTS HA_ContractList (IdentifyingName VARCHAR(100) PRIMARY KEY, ContractName VARCHAR(255));
+    DELETE FROM HA_ContractList;
+    WHILE i <= n DO
+        SET p = CONCAT('/IdentifyingNames/IdentifyingName[', i, ']');
+        INSERT IGNORE INTO HA_ContractList VALUES (
+            IF(ExtractValue(`Xml`, CONCAT('count(', p, '/Name)')) > 0, TRIM(ExtractValue(`Xml`, CONCAT(p, '/Name[1]'))),
+                TRIM(ExtractValue(`Xml`, CONCAT(p, '/text()')))),
+            ExtractValue(`Xml`, CONCAT(p, '/@V')));
+        SET i = i + 1;
+    END WHILE;
+END //
+
+-- A patient's services of a contract that the audit compares with (103 AccountingDataAccess.cs:1362
+-- GetHistoricLeistungen): the services on the patient's IV Scheine of the contract at the cost
+-- center from the start of the quarter a year back on, and those of the codes IncludeCyphers
+-- names (<IncludedCyphers><Cypher>..) at any date; the codes ExcludeZiffern names
+-- (<ExcludedLeistungen><Ziffer>..) left out.
+CREATE PROCEDURE HA_GetHistoricLeistungen(IN PatientId BIGINT, IN CostCenterId BIGINT, IN IdentifyingName VARCHAR(100),
+    IN ExcludeZiffern LONGTEXT, IN IncludeCyphers LONGTEXT)
+BEGIN
+    DECLARE since DATE DEFAULT MAKEDATE(YEAR(CURDATE()), 1) + INTERVAL (QUARTER(CURDATE()) - 5) QUARTER;
+    CALL HA_FillCodes(IncludeCyphers, '/IncludedCyphers/Cypher');
+    CREATE TEMPORARY TABLE IF NOT EXISTS HA_IncludedCodes (Code VARCHAR(100) PRIMARY KEY);
+    DELETE FROM HA_IncludedCodes;
+    INSERT INTO HA_IncludedCodes SELECT Code FROM HA_Codes;
+    CALL HA_FillCodes(ExcludeZiffern, '/ExcludedLeistungen/Ziffer');
+    SELECT l.LeistungId AS leistungid, l.FK5001 AS fk5001, l.VergabeDatum AS vergabedatum,
+        COALESCE(l.Leistungstext, '') AS ziffertext, l.Anzahl, NULL AS gruppenposition, l.IsAbrechenbar
+        FROM Leistung l JOIN Schein s ON s.ScheinId = l.ScheinId
+        JOIN IvScheinDetail d ON d.IvScheinId = s.ScheinDetailId
+        JOIN HA_Patient_Contract p ON p.PartyID = d.PatientContractId
+        JOIN HA_CareProvider_Contract c ON c.PartyID = p.CareProvider_ContractID
+        WHERE s.PatientId = PatientId AND s.ScheinType = 10 AND s.deleted = FALSE AND l.Deleted = FALSE
+          AND c.CostCenterID = CostCenterId AND (IdentifyingName IS NULL OR p.IdentifyingName = IdentifyingName)
+          AND l.FK5001 NOT IN (SELECT Code FROM HA_Codes)
+          AND (l.VergabeDatum >= since OR l.FK5001 IN (SELECT Code FROM HA_IncludedCodes))
+        ORDER BY l.VergabeDatum, l.LeistungId;
+END //
+
+-- The IV Scheine of the quarter of Until (created from its start up to Until) of the contracts
+-- named, at a cost center (of a care provider when given), with their patients: the rows the
+-- advice procedures below select from (a helper; temporary table HA_AdviceSchein).
+CREATE PROCEDURE HA_FillAdviceScheine(IN CostCenterId BIGINT, IN CareProviderId BIGINT, IN `Until` DATETIME)
+BEGIN
+    DECLARE quarterStart DATE DEFAULT MAKEDATE(YEAR(`Until`), 1) + INTERVAL (QUARTER(`Until`) - 1) QUARTER;
+    CREATE TEMPORARY TABLE IF NOT EXISTS HA_AdviceSchein (ScheinId BIGINT PRIMARY KEY, PatientId BIGINT,
+        IdentifyingName VARCHAR(100), CreationDate DATETIME);
+    DELETE FROM HA_AdviceSchein;
+    INSERT IGNORE INTO HA_AdviceSchein SELECT s.ScheinId, s.PatientId, p.IdentifyingName, s.CreationDate FROM Schein s
+        JOIN IvScheinDetail d ON d.IvScheinId = s.ScheinDetailId
+        JOIN HA_Patient_Contract p ON p.PartyID = d.PatientContractId
+        JOIN HA_CareProvider_Contract c ON c.PartyID = p.CareProvider_ContractID
+        JOIN HA_ContractList l ON l.IdentifyingName = p.IdentifyingName
+        WHERE s.ScheinType = 10 AND s.deleted = FALSE AND c.CostCenterID = CostCenterId
+          AND (CareProviderId IS NULL OR c.CareProviderId = CareProviderId)
+          AND s.CreationDate >= quarterStart AND s.CreationDate <= `Until`;
+END //
+
+-- The accounting's advice of a missing doctor-patient contact (103 AccountingDataAccess.cs:1922):
+-- the IV Scheine of the quarter of Until of the contracts named (<IdentifyingNames>
+-- <IdentifyingName V=".."><Name>..</Name><Ziffer>..</Ziffer>..) that hold no service but of the
+-- codes listed for their contract (those that are no contact).
+CREATE PROCEDURE HA_GetAccountingDoctorPatientContactAdviceData(IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN IdentifyingNames LONGTEXT, IN `Until` DATETIME)
+BEGIN
+    DECLARE n INT DEFAULT ExtractValue(COALESCE(IdentifyingNames, ''), 'count(/IdentifyingNames/IdentifyingName)');
+    DECLARE i INT DEFAULT 1;
+    DECLARE j INT;
+    DECLARE m INT;
+    DECLARE p VARCHAR(100);
+    CREATE TEMPORARY TABLE IF NOT EXISTS HA_NoContactCode (IdentifyingName VARCHAR(100), Ziffer VARCHAR(50),
+        PRIMARY KEY (IdentifyingName, Ziffer));
+    DELETE FROM HA_NoContactCode;
+    WHILE i <= n DO
+        SET p = CONCAT('/IdentifyingNames/IdentifyingName[', i, ']');
+        SET m = ExtractValue(IdentifyingNames, CONCAT('count(', p, '/Ziffer)'));
+        SET j = 1;
+        WHILE j <= m DO
+            INSERT IGNORE INTO HA_NoContactCode VALUES (TRIM(ExtractValue(IdentifyingNames, CONCAT(p, '/Name[1]'))),
+                TRIM(ExtractValue(IdentifyingNames, CONCAT(p, '/Ziffer[', j, ']'))));
+            SET j = j + 1;
+        END WHILE;
+        SET i = i + 1;
+    END WHILE;
+    CALL HA_FillContractList(IdentifyingNames);
+    CALL HA_FillAdviceScheine(CostCenterId, CareProviderId, `Until`);
+    SELECT l.ContractName AS Description, pt.BirthDate, pt.FirstName, a.PatientId, pt.Name, a.CreationDate, a.ScheinId
+        FROM HA_AdviceSchein a JOIN HA_ContractList l ON l.IdentifyingName = a.IdentifyingName
+        LEFT JOIN Patient pt ON pt.PatientID = a.PatientId
+        WHERE NOT EXISTS (SELECT 1 FROM Leistung x WHERE x.ScheinId = a.ScheinId AND x.Deleted = FALSE
+            AND NOT EXISTS (SELECT 1 FROM HA_NoContactCode z WHERE z.IdentifyingName = a.IdentifyingName AND z.Ziffer = x.FK5001))
+        ORDER BY pt.Name, pt.FirstName, a.ScheinId;
+END //
+
+-- The accounting's advice for the chronic flat rate (P3, ABRD940) that needs a coded diagnosis
+-- (103 AccountingDataAccess.cs:1993): the IV Scheine of the quarter of Until of the contracts
+-- named (<IdentifyingNames><IdentifyingName V="..">..) that hold no diagnosis. The code gives
+-- no further rule; this is the plainest reading of its names.
+CREATE PROCEDURE HA_GetAccountingHIBDiagnosisP3AdviceData(IN CostCenterId BIGINT, IN CareProviderId BIGINT,
+    IN IdentifyingNames LONGTEXT, IN `Until` DATETIME)
+BEGIN
+    CALL HA_FillContractList(IdentifyingNames);
+    CALL HA_FillAdviceScheine(CostCenterId, CareProviderId, `Until`);
+    SELECT l.ContractName AS Description, pt.BirthDate, pt.FirstName, a.PatientId, pt.Name, a.CreationDate, a.ScheinId
+        FROM HA_AdviceSchein a JOIN HA_ContractList l ON l.IdentifyingName = a.IdentifyingName
+        LEFT JOIN Patient pt ON pt.PatientID = a.PatientId
+        WHERE NOT EXISTS (SELECT 1 FROM ScheinDiagnosis d JOIN PatientVisit v ON v.IdPatientVisit = d.patient_visit_id
+            WHERE v.IdSchein = a.ScheinId)
+        ORDER BY pt.Name, pt.FirstName, a.ScheinId;
+END //
+
+-- The accounting's advice of patient flags (103 AccountingDataAccess.cs:2057, 104's KVDT): the
+-- valid flags of a cost center's patients that name a code for the accounting mode (038
+-- AccountingMode: 4 IV the WELDELOR code, 2 private the GOÄ code, else the KV code) and are not
+-- yet accounted in it, with each Schein of the patient created From..Until of that kind (IV
+-- Scheine of the contracts named, when named; other Scheine) that lacks the code.
+CREATE PROCEDURE PatientFlags_GetAccountingAdviceData(IN CostCenterId BIGINT, IN AccountingMode INT,
+    IN IdentifyingNames LONGTEXT, IN `From` DATETIME, IN `Until` DATETIME)
+BEGIN
+    DECLARE iv BOOLEAN DEFAULT AccountingMode = 4;
+    CALL HA_FillContractList(IdentifyingNames);
+    SELECT pt.BirthDate, pt.FirstName, s.PatientId, pt.Name, s.CreationDate, s.ScheinId, f.Short AS PatientFlag,
+        CASE AccountingMode WHEN 4 THEN f.CypherWeldelor WHEN 2 THEN f.CypherGoae ELSE f.CypherKv END AS Cypher,
+        p.IdentifyingName, CostCenterId AS CostCenterId
+        FROM PatientFlag f JOIN Schein s ON s.PatientId = f.PatientId
+        LEFT JOIN IvScheinDetail d ON s.ScheinType = 10 AND d.IvScheinId = s.ScheinDetailId
+        LEFT JOIN HA_Patient_Contract p ON p.PartyID = d.PatientContractId
+        LEFT JOIN Patient pt ON pt.PatientID = s.PatientId
+        WHERE (f.CostCenterId IS NULL OR f.CostCenterId = CostCenterId) AND s.deleted = FALSE
+          AND (f.ValidFrom IS NULL OR f.ValidFrom <= `Until`) AND (f.ValidUntil IS NULL OR f.ValidUntil >= `From`)
+          AND s.CreationDate BETWEEN `From` AND `Until`
+          AND (s.ScheinType = 10) = iv
+          AND (NOT iv OR NOT EXISTS (SELECT 1 FROM HA_ContractList) OR p.IdentifyingName IN (SELECT IdentifyingName FROM HA_ContractList))
+          AND COALESCE(CASE AccountingMode WHEN 4 THEN f.CypherWeldelor WHEN 2 THEN f.CypherGoae ELSE f.CypherKv END, '') <> ''
+          AND CASE AccountingMode WHEN 4 THEN f.WeldelorAccounted WHEN 2 THEN f.GoaeAccounted ELSE f.KVAccounted END = 0
+          AND NOT EXISTS (SELECT 1 FROM Leistung l WHERE l.ScheinId = s.ScheinId AND l.Deleted = FALSE
+              AND l.FK5001 = CASE AccountingMode WHEN 4 THEN f.CypherWeldelor WHEN 2 THEN f.CypherGoae ELSE f.CypherKv END)
+        ORDER BY pt.Name, pt.FirstName, s.ScheinId, f.Short;
+END //
+
+-- The multimorbidity (P4) information of the accounting (103 AccountingDataAccess.cs:1873): the
+-- IV Scheine of the quarter of Until of the contracts of software function ABRD966
+-- (MultiMorbiType 0) and of ABRD1546 (2), each with its patient, quarter and count of services.
+-- The code gives no further rule; this is the plainest reading of its names.
+CREATE PROCEDURE HA_GetMultiMorbiInformationData(IN CostCenterId BIGINT, IN ABRD966IdentifyingNames LONGTEXT,
+    IN ABRD1546IdentifyingNames LONGTEXT, IN `Until` DATETIME)
+BEGIN
+    CREATE TEMPORARY TABLE IF NOT EXISTS HA_MorbiSchein (ScheinId BIGINT, PatientId BIGINT, IdentifyingName VARCHAR(100),
+        CreationDate DATETIME, MultiMorbiType INT);
+    DELETE FROM HA_MorbiSchein;
+    CALL HA_FillContractList(ABRD966IdentifyingNames);
+    CALL HA_FillAdviceScheine(CostCenterId, NULL, `Until`);
+    INSERT INTO HA_MorbiSchein SELECT ScheinId, PatientId, IdentifyingName, CreationDate, 0 FROM HA_AdviceSchein;
+    CALL HA_FillContractList(ABRD1546IdentifyingNames);
+    CALL HA_FillAdviceScheine(CostCenterId, NULL, `Until`);
+    INSERT INTO HA_MorbiSchein SELECT ScheinId, PatientId, IdentifyingName, CreationDate, 2 FROM HA_AdviceSchein;
+    SELECT m.PatientId AS PatientID, m.IdentifyingName, CAST(YEAR(m.CreationDate) AS INT) AS Year,
+        CAST(QUARTER(m.CreationDate) AS INT) AS Quarter, m.ScheinId, pt.Name AS PatientName, pt.FirstName AS PatientFirstName,
+        pt.BirthDate AS PatientBirthDate, pt.PatientNumber, m.MultiMorbiType,
+        CAST((SELECT COUNT(*) FROM Leistung l WHERE l.ScheinId = m.ScheinId AND l.Deleted = FALSE) AS INT) AS SpecialCypherCount
+        FROM HA_MorbiSchein m LEFT JOIN Patient pt ON pt.PatientID = m.PatientId
+        ORDER BY m.MultiMorbiType, pt.Name, pt.FirstName, m.ScheinId;
+    DROP TEMPORARY TABLE HA_MorbiSchein;
+END //
+
+-- Everything the audit of services needs in one call (103 AccountingDataAccess.cs:1046
+-- GetAccountingData), in the order its reader reads: the services, their Scheine, the Scheine's
+-- IV parts, the patients, their cards, the patient participations and the care providers'
+-- participations they stand under, the patients' earlier services (from the start of the
+-- quarter a year back, the codes ExcludeZiffern names left out), the Scheine's diagnoses, their
+-- permanent diagnoses, and each Schein diagnosis's care provider. The Scheine are those of the
+-- services (<LeistungIds><Id>..) and Scheine (<Schein><ScheinId>..) named; with neither, the
+-- open IV Scheine of the cost center's participations (a care provider's, a contract's, a
+-- patient's when given) created since that quarter, with all their services.
+CREATE PROCEDURE HA_GetAccountingData(IN CostCenterId BIGINT, IN CareProviderId BIGINT, IN PatientId BIGINT,
+    IN IdentifyingName VARCHAR(100), IN LeistungIds LONGTEXT, IN DiagnoseIdentifyingNames LONGTEXT,
+    IN ScheinIds LONGTEXT, IN ExcludeZiffern LONGTEXT)
+BEGIN
+    DECLARE since DATE DEFAULT MAKEDATE(YEAR(CURDATE()), 1) + INTERVAL (QUARTER(CURDATE()) - 5) QUARTER;
+    CREATE TEMPORARY TABLE IF NOT EXISTS HA_AccLeistung (LeistungId BIGINT PRIMARY KEY);
+    CREATE TEMPORARY TABLE IF NOT EXISTS HA_AccSchein (ScheinId BIGINT PRIMARY KEY);
+    CREATE TEMPORARY TABLE IF NOT EXISTS HA_AccPatient (PatientId BIGINT PRIMARY KEY);
+    DELETE FROM HA_AccLeistung; DELETE FROM HA_AccSchein; DELETE FROM HA_AccPatient;
+    CALL HA_FillIds(LeistungIds, '/LeistungIds/Id', '');
+    INSERT INTO HA_AccLeistung SELECT Id FROM HA_Ids;
+    CALL HA_FillIds(ScheinIds, '/Schein/ScheinId', '');
+    INSERT IGNORE INTO HA_AccSchein SELECT Id FROM HA_Ids;
+    INSERT IGNORE INTO HA_AccSchein SELECT l.ScheinId FROM Leistung l JOIN HA_AccLeistung a ON a.LeistungId = l.LeistungId;
+    IF NOT EXISTS (SELECT 1 FROM HA_AccSchein) THEN
+        INSERT IGNORE INTO HA_AccSchein SELECT s.ScheinId FROM Schein s
+            JOIN IvScheinDetail d ON d.IvScheinId = s.ScheinDetailId
+            JOIN HA_Patient_Contract p ON p.PartyID = d.PatientContractId
+            JOIN HA_CareProvider_Contract c ON c.PartyID = p.CareProvider_ContractID
+            WHERE s.ScheinType = 10 AND s.deleted = FALSE AND s.Abgerechnet = FALSE AND s.CreationDate >= since
+              AND c.CostCenterID = CostCenterId
+              AND (CareProviderId IS NULL OR CareProviderId <= 0 OR c.CareProviderId = CareProviderId)
+              AND (IdentifyingName IS NULL OR IdentifyingName = '' OR p.IdentifyingName = IdentifyingName)
+              AND (PatientId IS NULL OR PatientId <= 0 OR s.PatientId = PatientId);
+        INSERT IGNORE INTO HA_AccLeistung SELECT l.LeistungId FROM Leistung l JOIN HA_AccSchein a ON a.ScheinId = l.ScheinId
+            WHERE l.Deleted = FALSE;
+    END IF;
+    INSERT IGNORE INTO HA_AccPatient SELECT s.PatientId FROM Schein s JOIN HA_AccSchein a ON a.ScheinId = s.ScheinId;
+    SELECT l.* FROM Leistung l JOIN HA_AccLeistung a ON a.LeistungId = l.LeistungId ORDER BY l.VergabeDatum, l.LeistungId;
+    SELECT s.* FROM ScheinRow s JOIN HA_AccSchein a ON a.ScheinId = s.ScheinId ORDER BY s.ScheinId;
+    SELECT d.IvScheinId, d.PatientContractId, d.SciphoxCompatibleGUID, d.CareProviderSwap, d.FollowUpExamination,
+        COALESCE(d.LANR, '') AS LANR, d.AccidentAttribute, COALESCE(d.RefererLANr, '') AS RefererLANr,
+        COALESCE(d.RefererBSNR, '') AS RefererBSNR, d.PreventiveTherapy
+        FROM IvScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.IvScheinId AND s.ScheinType = 10
+        JOIN HA_AccSchein a ON a.ScheinId = s.ScheinId ORDER BY s.ScheinId;
+    SELECT p.* FROM Patient p JOIN HA_AccPatient a ON a.PatientId = p.PatientID ORDER BY p.PatientID;
+    SELECT DISTINCT k.* FROM KVK k JOIN Schein s ON s.KvkId = k.KVKID JOIN HA_AccSchein a ON a.ScheinId = s.ScheinId
+        ORDER BY k.KVKID;
+    SELECT p.*, c.CareProviderId, c.CostCenterID AS CostCenterId FROM HA_Patient_Contract p
+        JOIN HA_AccPatient a ON a.PatientId = p.PatientId
+        LEFT JOIN HA_CareProvider_Contract c ON c.PartyID = p.CareProvider_ContractID
+        WHERE p.Deleted IS NULL ORDER BY p.PatientId, p.PartyID;
+    SELECT DISTINCT c.* FROM HA_CareProvider_Contract c JOIN HA_Patient_Contract p ON p.CareProvider_ContractID = c.PartyID
+        JOIN HA_AccPatient a ON a.PatientId = p.PatientId WHERE c.Deleted IS NULL ORDER BY c.PartyID;
+    CALL HA_FillCodes(ExcludeZiffern, '/ExcludedLeistungen/Ziffer');
+    SELECT l.* FROM Leistung l JOIN Schein s ON s.ScheinId = l.ScheinId JOIN HA_AccPatient a ON a.PatientId = s.PatientId
+        WHERE s.ScheinType = 10 AND s.deleted = FALSE AND l.Deleted = FALSE AND l.VergabeDatum >= since
+          AND l.LeistungId NOT IN (SELECT LeistungId FROM HA_AccLeistung) AND l.FK5001 NOT IN (SELECT Code FROM HA_Codes)
+        ORDER BY l.VergabeDatum, l.LeistungId;
+    SELECT v.IdSchein AS ScheinId, sd.schein_diagnosis_id, sd.date AS schein_date, sd.patient_visit_id, sd.mandator_id,
+        sd.FK6003 AS schein_FK6003, sd.FK6004 AS schein_FK6004, sd.FK6006 AS schein_FK6006,
+        sd.FK6008 AS schein_FK6008, sd.continuous, sd.IsRelevant AS schein_IsRelevant,
+        c.custom_diagnosis_id, c.custom_diagnosis_text, c.FK6003, c.FK6004, c.FK6006, c.FK6008,
+        c.patient_nr, c.schein_id, c.create_date, COALESCE(c.fk6001, '') AS fk6001,
+        COALESCE(c.fk6100, '') AS fk6100, COALESCE(c.fk6103, '') AS fk6103,
+        COALESCE(c.fk6126, '') AS fk6126, COALESCE(c.fk6127, '') AS fk6127,
+        COALESCE(c.fk6128, '') AS fk6128, COALESCE(c.fk6129, '') AS fk6129,
+        COALESCE(c.fk6130, '') AS fk6130, COALESCE(c.fk6131, '') AS fk6131,
+        COALESCE(c.fk6132, '') AS fk6132, COALESCE(c.fk6133, '') AS fk6133,
+        c.accountable_diagnosis, COALESCE(c.AmbulantCodingConventions, '') AS AmbulantCodingConventions
+        FROM ScheinDiagnosis sd JOIN PatientVisit v ON v.IdPatientVisit = sd.patient_visit_id
+        JOIN HA_AccSchein a ON a.ScheinId = v.IdSchein
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = sd.custom_diagnosis_id
+        ORDER BY sd.date, sd.schein_diagnosis_id;
+    SELECT cs.ContinuousDiagnosisScheinId, cs.ScheinId AS ContinuousDiagnosisScheinScheinId,
+        cs.Date AS ContinuousDiagnosisScheinDate, cs.FK3674 AS ContinuousDiagnosisScheinFK3674,
+        cs.FK3675 AS ContinuousDiagnosisScheinFK3675, cs.FK3676 AS ContinuousDiagnosisScheinFK3676,
+        cs.FK3677 AS ContinuousDiagnosisScheinFK3677, cs.IsRelevant AS ContinuousDiagnosisScheinIsRelevant,
+        d.continuous_diagnosis_id, d.FK3673, d.FK3674, d.FK3675, d.FK3676, d.FK3677, d.date,
+        d.patient_nr, d.PermanentlyAcctable, c.custom_diagnosis_id, c.custom_diagnosis_text,
+        c.FK6003, c.FK6004, c.FK6006, c.FK6008, c.patient_nr AS custom_patient_nr, c.schein_id,
+        c.mandator_id, c.create_date, c.fk6001, c.fk6100, c.fk6103, c.fk6126, c.fk6127, c.fk6128,
+        c.fk6129, c.fk6130, c.fk6131, c.fk6132, c.fk6133, c.accountable_diagnosis,
+        c.AmbulantCodingConventions
+        FROM ContinuousDiagnosisSchein cs JOIN HA_AccSchein a ON a.ScheinId = cs.ScheinId
+        JOIN ContinuousDiagnosis d ON d.continuous_diagnosis_id = cs.continuous_diagnosis_id
+        JOIN CustomDiagnosis c ON c.custom_diagnosis_id = d.custom_diagnosis_id
+        ORDER BY cs.Date, cs.ContinuousDiagnosisScheinId;
+    SELECT sd.schein_diagnosis_id AS diagnosisid, sd.mandator_id AS careproviderid, FALSE AS ispermanent
+        FROM ScheinDiagnosis sd JOIN PatientVisit v ON v.IdPatientVisit = sd.patient_visit_id
+        JOIN HA_AccSchein a ON a.ScheinId = v.IdSchein ORDER BY sd.schein_diagnosis_id;
 END //
 
 DELIMITER ;

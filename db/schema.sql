@@ -3620,6 +3620,8 @@ CREATE TABLE IF NOT EXISTS DirectDebit (
     direct_debit_signed_date DATETIME NULL,
     direct_debit_print_date DATETIME NULL,
     direct_debit_document_path VARCHAR(500) NULL
+);
+
 -- Issue 38: the patient record's filters, entry files and GDT devices, the text modules and
 -- patient writings (103 Phr/FilterDataAccess.cs, GdtDeviceDataAccess.cs, Text/DataAccessText.cs).
 -- The entry types of a filter (sp_InsertFilterHasEntryTypes; the links are rewritten on each save).
@@ -3745,6 +3747,7 @@ CREATE TABLE IF NOT EXISTS TextChainEntry (
     Updated DATETIME NULL,
     Deleted BOOLEAN NOT NULL DEFAULT FALSE,
     KEY (TextChainId)
+);
 -- issue 39: the other DMP programmes (094's DmpService through DmpDataAccess), each
 -- documentation's part by the parameters its mapper (DmpDataAccessMapper) sends, as the
 -- osteoporosis part above; the exports of a documentation; the contracts (the practice's
@@ -4380,4 +4383,102 @@ CREATE TABLE HA_CentralPrintDocumentCache (
     Type INT NOT NULL,
     Content LONGTEXT NULL,
     Created DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- issue 39: the HZV accounting (103 AccountingDataAccess): an account (Abrechnung) of a care
+-- provider's contract and quarter with its state, dispatch and transfer protocol; its entries,
+-- one a service (Leistung) accounted, cancelled or test-run (029 AccountingType: 0 accounting,
+-- 1 storno, 2 test run), with the entry's CDA document; its referral, prescription and diagnosis
+-- entries. The audit's cached results: when a Schein was audited and the erroneous results.
+CREATE TABLE HA_Account (
+    AccountID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    AccountStatus TINYINT UNSIGNED NOT NULL DEFAULT 0,
+    AccompanyingFile LONGTEXT NULL,
+    Year SMALLINT NOT NULL DEFAULT 0,
+    Quarter TINYINT UNSIGNED NOT NULL DEFAULT 1,
+    ValidationDate DATETIME NULL,
+    ShippingType TINYINT UNSIGNED NOT NULL DEFAULT 0,
+    ShippingDate DATETIME NULL,
+    ShippingStatus TINYINT UNSIGNED NOT NULL DEFAULT 0,
+    AccountName VARCHAR(255) NULL,
+    CostCenterID BIGINT NULL,
+    CareProviderID BIGINT NULL,
+    IdentifyingName VARCHAR(100) NULL,
+    LANR VARCHAR(20) NULL,
+    TransferID VARCHAR(100) NULL,
+    AccountContent INT NOT NULL DEFAULT 0,
+    AccountTransferProtocol LONGBLOB NULL,
+    KEY (CostCenterID, Year, Quarter)
+);
+
+CREATE TABLE HA_AccountEntry (
+    AccountEntryID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    AccountID BIGINT NOT NULL,
+    LeistungID BIGINT NOT NULL,
+    AccountType TINYINT UNSIGNED NOT NULL DEFAULT 0,
+    IcfID BIGINT NULL,
+    CdaContent LONGTEXT NULL,
+    FileName VARCHAR(255) NULL,
+    KEY (AccountID),
+    KEY (LeistungID)
+);
+
+CREATE TABLE HA_ReferralEntry (
+    ReferralEntryID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    AccountID BIGINT NOT NULL,
+    IcfID BIGINT NULL,
+    TransmissionType INT NOT NULL DEFAULT 0,
+    KEY (AccountID)
+);
+
+CREATE TABLE HA_PrescriptionEntry (
+    PrescriptionEntryID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    AccountID BIGINT NOT NULL,
+    MedicamentPrescriptionGUID CHAR(36) NULL,
+    TransmissionType INT NOT NULL DEFAULT 0,
+    PrescriptionState INT NULL,
+    KEY (AccountID)
+);
+
+CREATE TABLE HA_DiagnosisEntry (
+    DiagnosisEntryID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    AccountID BIGINT NOT NULL,
+    DiagnosisId BIGINT NULL,
+    TransmissionType INT NOT NULL DEFAULT 0,
+    DiagnosisCode VARCHAR(20) NULL,
+    DiagnosisCodeDisplayText VARCHAR(1000) NULL,
+    DiagnosisCodeSystemName INT NULL,
+    DiagnosisCustomText VARCHAR(1000) NULL,
+    DiagnosisDate DATETIME NULL,
+    DiagnosisExceptionalCases VARCHAR(1000) NULL,
+    DiagnosisObservationType INT NULL,
+    DiagnosisSideLocation INT NULL,
+    DiagnosisSureness INT NULL,
+    KEY (AccountID)
+);
+
+CREATE TABLE HA_AuditCache (
+    ScheinId BIGINT NOT NULL PRIMARY KEY,
+    CreatedOn DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE HA_AuditCacheResult (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ScheinId BIGINT NOT NULL,
+    LeistungId BIGINT NOT NULL DEFAULT 0,
+    ErrorType TINYINT UNSIGNED NOT NULL DEFAULT 0,
+    Type TINYINT UNSIGNED NOT NULL DEFAULT 0,
+    ErrorText TEXT NULL,
+    FieldName VARCHAR(255) NULL,
+    KEY (ScheinId)
+);
+
+-- issue 39: the service codes a contract allows beside its fee annex (the verifier's whitelist),
+-- valid from..until (none shipped: the contracts' data).
+CREATE TABLE HA_ZiffernWhitelist (
+    Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Contract_Identifyingname VARCHAR(100) NOT NULL,
+    Ziffer VARCHAR(20) NOT NULL,
+    ValidFrom DATETIME NULL,
+    ValidUntil DATETIME NULL
 );

@@ -374,5 +374,122 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntry WHERE PatientID = " + patient + "; DELETE FROM PatientWriting WHERE PatientId = " + patient + "; DELETE FROM EntryType WHERE TypeLong = 'Arztbrief " + patient + "'");
             }
         }
+
+        /// <summary>
+        /// The HZV accounting's accounts: two saved with their entries (one with its CDA), listed
+        /// by cost center, read back with the entries, offered by the shipping control's filter,
+        /// their services' accounting state read, and one deleted; a missing account or filter is
+        /// refused.
+        /// </summary>
+        [Fact]
+        public void AccountsAreSavedWithTheirEntriesListedFilteredAndDeleted()
+        {
+            long costCenter = -(700000000 + new Random().Next(1, 99999999)), leistung = -costCenter;
+            try
+            {
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                {
+                    Account first = new Account { CostCenterID = costCenter, CareProviderID = 7, LANR = "123456701", Year = 2026, Quarter = 3, AccountName = "HZV 3/2026", IdentifyingContractName = "HZV_ACC", Content = AccountContent.Leistungen, State = AccountingState.Accounted, DispatchStatus = DispatchStatus.Sent, TransferId = "T-1" };
+                    first.Entries.Add(new AccountEntry { LeistungID = leistung, AccountingType = AccountingType.Accounting, Cda = new AccountEntryCda { CdaContent = "<ClinicalDocument/>", FileName = "a.xml" } });
+                    first.Entries.Add(new AccountEntry { LeistungID = leistung + 1, AccountingType = AccountingType.Accounting });
+                    first = proxy.SaveAccount(first);
+                    Account second = proxy.SaveAccount(new Account { CostCenterID = costCenter, CareProviderID = 8, Year = 2026, Quarter = 4, AccountName = "HZV 4/2026", IdentifyingContractName = "HZV_ACC", Content = AccountContent.Leistungen });
+                    Assert.True(first.AccountID > 0 && second.AccountID > first.AccountID);
+
+                    Assert.Equal(new[] { "HZV 3/2026", "HZV 4/2026" }, proxy.GetAccountsByFilter(new AccountSearchFilter { CostCenterID = costCenter }).Select(a => a.AccountName));
+                    Assert.Equal(new[] { "HZV 4/2026" }, proxy.GetAccountsByFilter(new AccountSearchFilter { CostCenterID = costCenter, Quarter = 4, Year = 2026 }).Select(a => a.AccountName));
+                    Account read = proxy.GetAccountByID(first.AccountID, true);
+                    Assert.Equal(AccountingState.Accounted, read.State);
+                    Assert.Equal(new[] { leistung, leistung + 1 }, read.Entries.Select(e => e.LeistungID).OrderBy(l => l));
+                    Assert.Equal("a.xml", read.Entries.Single(e => e.LeistungID == leistung).Cda.FileName);
+
+                    AccountFilterData filter = proxy.GetShippingControlFilter(new AccountFilterRequest { CostCenterId = costCenter, Content = AccountContent.Leistungen });
+                    Assert.Equal(new[] { 4, 3 }, filter.Quarters.Select(q => q.Quarter));
+                    Assert.Equal(new[] { "HZV_ACC" }, filter.ContractNames.Select(c => c.IdentifyingName));
+                    Assert.Equal(2, filter.AccountNames.Count);
+                    Assert.Equal(AccountingState.Accounted, proxy.GetLeistungAdditionalAccountingData(new[] { new Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung { LeistungId = leistung } }).Single().AccountingState);
+
+                    proxy.DeleteAccount(first.AccountID);
+                    Assert.Equal(new[] { second.AccountID }, proxy.GetAccountsByFilter(new AccountSearchFilter { CostCenterID = costCenter }).Select(a => a.AccountID));
+                    Assert.Empty(proxy.GetLeistungAdditionalAccountingData(new[] { new Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung { LeistungId = leistung } }));
+                    Assert.Throws<SoapException>(() => proxy.SaveAccount(null));
+                    Assert.Throws<SoapException>(() => proxy.GetAccountsByFilter(null));
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE e FROM HA_AccountEntry e JOIN HA_Account a ON a.AccountID = e.AccountID WHERE a.CostCenterID = " + costCenter + "; DELETE FROM HA_Account WHERE CostCenterID = " + costCenter);
+            }
+        }
+
+        /// <summary>
+        /// A cost center's patient participations by state (active in the period, declined), a
+        /// declaration's sending (sent or not) and the patients taking part on a day.
+        /// </summary>
+        [Fact]
+        public void ParticipationsAreListedByStateAndTheirSendingsChecked()
+        {
+            long patient = 700000000 + new Random().Next(1, 99999999), costCenter = -patient;
+            RoundRobinServiceTests.Run("INSERT INTO HA_CareProvider_Contract (IdentifyingName, CareProviderId, CostCenterID, LANR) VALUES ('HZV_PART', 7, " + costCenter + ", '123456701');"
+                + " INSERT INTO HA_Patient_Contract (IdentifyingName, PatientId, CareProvider_ContractID, ParticipationFrom) VALUES ('HZV_PART', " + patient + ", LAST_INSERT_ID(), '2026-01-01');"
+                + " INSERT INTO HA_PatientParticipationSendInfo (PatientParticipationId, SendState, PatientRecordId) VALUES (LAST_INSERT_ID(), 3, " + patient + ");"
+                + " INSERT INTO HA_Patient_Contract (IdentifyingName, PatientId, CareProvider_ContractID, ParticipationDeclined) SELECT 'HZV_PART', " + (patient + 1) + ", PartyID, '2026-02-01' FROM HA_CareProvider_Contract WHERE CostCenterID = " + costCenter + ";"
+                + " INSERT INTO HA_PatientParticipationSendInfo (PatientParticipationId, SendState, PatientRecordId) VALUES (LAST_INSERT_ID(), 1, " + (patient + 1) + ")");
+            try
+            {
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                {
+                    PatientParticipationDetailRequest request = new PatientParticipationDetailRequest { CostCenterId = costCenter, StartDate = new DateTime(2026, 4, 1), EndDate = new DateTime(2026, 6, 30), Active = true };
+                    Assert.Equal(new[] { patient }, proxy.GetPatientParticipationDetails(request).Select(d => d.PatientID));
+                    request.Active = false;
+                    request.Declined = true;
+                    Assert.Equal(new[] { patient + 1 }, proxy.GetPatientParticipationDetails(request).Select(d => d.PatientID));
+                    request.Declined = false;
+                    Assert.Equal(new[] { patient, patient + 1 }, proxy.GetPatientParticipationDetails(request).Select(d => d.PatientID).OrderBy(p => p));
+
+                    Assert.True(proxy.CheckPatientRecordEntryWasSent(patient));
+                    Assert.False(proxy.CheckPatientRecordEntryWasSent(patient + 1));
+                    Assert.Null(proxy.GetFalltrennungsdatum(patient, costCenter));
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE s FROM HA_PatientParticipationSendInfo s JOIN HA_Patient_Contract p ON p.PartyID = s.PatientParticipationId WHERE p.PatientId IN (" + patient + ", " + (patient + 1) + ");"
+                    + " DELETE FROM HA_Patient_Contract WHERE PatientId IN (" + patient + ", " + (patient + 1) + "); DELETE FROM HA_CareProvider_Contract WHERE CostCenterID = " + costCenter);
+            }
+        }
+
+        /// <summary>
+        /// A Schein's cached audit (two erroneous results, as the audit caches them) answers the
+        /// services' additional data without a new audit, with each service's accounting state.
+        /// </summary>
+        [Fact]
+        public void ACachedAuditIsAnsweredWithTheServicesAccountingState()
+        {
+            long schein = -(700000000 + new Random().Next(1, 99999999)), leistung = -schein;
+            RoundRobinServiceTests.Run("CALL HA_SetCachedDataForScheinIds('<Scheine><ScheinId ScheinId=\"" + schein + "\" LeistungId=\"" + leistung + "\" ErrorType=\"2\" ErrorText=\"Ziffer &amp; Diagnose\" Type=\"1\" FieldName=\"FK5001\" />"
+                + "<ScheinId ScheinId=\"" + schein + "\" LeistungId=\"" + (leistung + 1) + "\" ErrorType=\"1\" ErrorText=\"Anzahl\" Type=\"1\" FieldName=\"Anzahl\" /></Scheine>');"
+                + " INSERT INTO HA_Account (CostCenterID, AccountStatus, ShippingType) VALUES (" + schein + ", 3, 1);"
+                + " INSERT INTO HA_AccountEntry (AccountID, LeistungID, AccountType) VALUES (LAST_INSERT_ID(), " + leistung + ", 0)");
+            try
+            {
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                {
+                    Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest.LeistungAdditionalDataResponse response = proxy.GetLeistungAdditionalData(new Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest.LeistungAdditionalDataRequest
+                    {
+                        CostCenterId = schein, ScheinId = schein,
+                        Leistungen = new List<Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung> { new Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung { LeistungId = leistung }, new Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung { LeistungId = leistung + 1 } }
+                    });
+                    Assert.Equal(new[] { "Ziffer & Diagnose", "Anzahl" }, response.AuditResultLogs.Single().AuditResults.Select(r => r.ErrorText));
+                    Assert.Equal(new[] { leistung }, response.LeistungsData.Select(d => d.LeistungId));
+                    Assert.Equal(AccountingState.Accounted, response.LeistungsData[0].AccountingState);
+                    proxy.DeleteCachedAuditResultsForScheinId(schein);
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("CALL HA_DeleteCachedDataForScheinId(" + schein + "); DELETE e FROM HA_AccountEntry e JOIN HA_Account a ON a.AccountID = e.AccountID WHERE a.CostCenterID = " + schein + "; DELETE FROM HA_Account WHERE CostCenterID = " + schein);
+            }
+        }
     }
 }

@@ -562,7 +562,7 @@ namespace Dorrezo.Evlerio.Dal.HausarztPlus
                 mapper.SetProperty("PatientID");
                 mapper.SetProperty("PatientName", "PName");
                 mapper.SetProperty("PatientNumber");
-                mapper.SetProperty("PatientParticipationID");
+                mapper.SetProperty("PatientParticipationId", "PatientParticipationID");
                 mapper.SetProperty("IdentifyingName");
                 mapper.SetProperty("ParticipationDeclined");
                 mapper.SetProperty("CareProviderParticipationFrom");

@@ -6,7 +6,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest
     [Serializable]
     public partial class LeistungAdditionalDataResponse
     {
-        public object AuditResultLogs { get; set; }
-        public object LeistungsData { get; set; }
+        // 005's GetLeistungAdditionalData fills them with the audit's logs and the services' data.
+        public List<AuditResultLog> AuditResultLogs { get; set; }
+        public List<LeistungAdditionalData> LeistungsData { get; set; }
     }
 }
