@@ -111,6 +111,103 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// The program's own start (065 Program.Main: AppRuntime.Initialize, then Run) on its own
+        /// thread, as a new process runs it: in a domain of its own with the program's configuration
+        /// (its module list), the test's client type the setup's default. After the login the main
+        /// window answers: a ribbon tool's click (the practice management) opens its window, and the
+        /// main window keeps its one status bar; then it closes and the start ends.
+        /// </summary>
+        [Fact]
+        public void TheProgramsOwnStartShowsAMainWindowThatAnswers()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            // The domain stays until the process ends: Mono's X11 driver of the domain keeps its error handler.
+            AppDomain program = AppDomain.CreateDomain("EvlerioLight", null,
+                new AppDomainSetup { ApplicationBase = folder, ConfigurationFile = Path.Combine(folder, "EvlerioLight.exe.config") });
+            ProgramStart start = (ProgramStart) program.CreateInstanceAndUnwrap(typeof(ProgramStart).Assembly.FullName, typeof(ProgramStart).FullName);
+            string[] result = start.Run(SecurityServiceTests.Login, "geheim", RibbonRes.Button_Billing_Receipt);
+            Assert.Equal(new[] { "True", "TabbedChildForm", "1", Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist }, result);
+        }
+
+        /// <summary>Runs and drives the program's start in the domain it is made in.</summary>
+        public sealed class ProgramStart : MarshalByRefObject
+        {
+            /// <summary>
+            /// Whether Initialize started the client, the windows the tool's click opened, the main
+            /// window's status bars and the dialogs of the start (each closed as it opened);
+            /// a TimeoutException where the main window does not answer.
+            /// </summary>
+            public string[] Run(string userName, string password, string toolKey)
+            {
+                bool started = false;
+                Exception failure = null;
+                System.Threading.Thread main = new System.Threading.Thread(() =>
+                {
+                    try
+                    {
+                        // 065 Program.Main, the setup's client type given (the test practice has no key).
+                        started = AppRuntime.Initialize(new AppRuntimeSetup { DefaultDebugVersion = AppClientType.Demo });
+                        if (started)
+                            try { AppRuntime.Run(); } finally { AppRuntime.Shutdown(); }
+                    }
+                    catch (Exception e) { failure = e; }
+                });
+                main.SetApartmentState(System.Threading.ApartmentState.STA);
+                main.IsBackground = true;
+                main.Start();
+                LoginTests.Enter((LoginDialog) LoginTests.WaitFor(new List<Form>(), f => f is LoginDialog), userName, password);
+                List<string> dialogs = new List<string>();
+                Form mainWindow = null;
+                Until(() => !main.IsAlive || (mainWindow = AppRuntime.MainWindow) != null && mainWindow.Visible, dialogs, "The main window did not show.");
+                if (!main.IsAlive)
+                    return new[] { started.ToString(), failure?.ToString() };
+                Func<object> opened = () =>
+                {
+                    ((TabbedMainForm) mainWindow).ToolbarManager.Tools[toolKey].PerformClick();
+                    return string.Join(", ", mainWindow.MdiChildren.Select(c => c.GetType().Name));
+                };
+                IAsyncResult click = mainWindow.BeginInvoke(opened);
+                Until(() => click.IsCompleted, dialogs, "The main window did not answer its ribbon tool's click.");
+                Func<object> statusBars = () => Descendants(mainWindow).OfType<Infragistics.Win.UltraWinStatusBar.UltraStatusBar>().Count();
+                IAsyncResult bars = mainWindow.BeginInvoke(statusBars);
+                Until(() => bars.IsCompleted, dialogs, "The main window did not answer.");
+                // The main window closes. (Under Mono, with a child window open, the start's message loop
+                // stays after it, 069's DoEvents in Shown having taken the quit: the thread's end is not awaited.)
+                mainWindow.BeginInvoke((Action) mainWindow.Close);
+                Until(() => mainWindow.IsDisposed, dialogs, "The main window did not close.");
+                return new[] { started.ToString(), (string) mainWindow.EndInvoke(click), mainWindow.EndInvoke(bars).ToString() }
+                    .Concat(dialogs).Concat(new[] { failure?.ToString() }.Where(f => f != null)).ToArray();
+            }
+
+            /// <summary>Waits up to five minutes until done, closing each modal dialog that opens meanwhile (its message kept).</summary>
+            private static void Until(Func<bool> done, List<string> dialogs, string timeout)
+            {
+                List<Form> closing = new List<Form>();
+                for (int i = 0; i < 1500 && !done(); i++)
+                {
+                    foreach (Form open in LoginTests.OpenForms().Where(f => f.Modal && f.Visible))
+                    {
+                        if (!closing.Contains(open))
+                        {
+                            closing.Add(open);
+                            UnhandledExceptionDialog error = open as UnhandledExceptionDialog;
+                            dialogs.Add(error != null && error.DisplayedException != null ? error.DisplayedException.Message : open.Text);
+                        }
+                        LoginTests.Close(open);
+                    }
+                    System.Threading.Thread.Sleep(200);
+                }
+                if (!done())
+                    throw new TimeoutException(timeout + " Dialogs: " + string.Join("\n", dialogs));
+            }
+
+            private static IEnumerable<Control> Descendants(Control control)
+            {
+                return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+            }
+        }
+
+        /// <summary>
         /// Behind the same start, each enabled ribbon tool of the loaded modules (a popup menu's
         /// tools in its place) is clicked as a user clicks it: the windows it opens open, as
         /// dialogs or as the main window's child windows, and each is closed again.

@@ -92,7 +92,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>The first open form that matches and was not seen before, waited for up to a minute.</summary>
-        private static Form WaitFor(List<Form> seen, Func<Form, bool> match)
+        internal static Form WaitFor(List<Form> seen, Func<Form, bool> match)
         {
             for (int i = 0; i < 600; i++)
             {
@@ -108,7 +108,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>The open windows of every thread (the list changes on their threads meanwhile).</summary>
-        private static List<Form> OpenForms()
+        internal static List<Form> OpenForms()
         {
             for (int i = 0; ; i++)
             {
@@ -134,7 +134,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>Asks the window's thread to close it, if it is still there.</summary>
-        private static void Close(Form form)
+        internal static void Close(Form form)
         {
             try
             {
@@ -148,7 +148,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>Types the user name and password into the login window and presses its OK button, as a user does.</summary>
-        private static void Enter(LoginDialog login, string userName, string password)
+        internal static void Enter(LoginDialog login, string userName, string password)
         {
             login.BeginInvoke((Action)(() =>
             {

@@ -96,6 +96,10 @@ namespace Dorrezo.Evlerio.Client
 			if (setup == null)
 				throw new ArgumentNullException("setup");
 
+			// The UI context of this thread, which runs the main window: Mono's context sends every
+			// call through one control, made on the first thread that makes a control, so this thread
+			// makes it before the login thread makes its windows.
+			SyncContext.Capture();
 			_ContentManager = setup.ContentManager ?? new VersionContentManager(setup.DefaultDebugVersion);
 			// The login checks the user against the server's security service.
 			Dorrezo.Common.Services.ServiceManager.AddServiceFactory(
