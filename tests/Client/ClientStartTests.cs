@@ -135,7 +135,8 @@ namespace Dorrezo.Evlerio.Tests.Client
                 new AppDomainSetup { ApplicationBase = folder, ConfigurationFile = Path.Combine(folder, "EvlerioLight.exe.config") });
             ProgramStart start = (ProgramStart) program.CreateInstanceAndUnwrap(typeof(ProgramStart).Assembly.FullName, typeof(ProgramStart).FullName);
             string[] result = start.Run(SecurityServiceTests.Login, "geheim", RibbonRes.Button_Billing_Receipt);
-            Assert.Equal(new[] { "True", "TabbedChildForm", "1", Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist }, result);
+            // 087's and 074's items for 067's gallery group, which the demo licence lacks (no FORMS).
+            Assert.Equal(new[] { "True", "TabbedChildForm", "1", Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist, Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist }, result);
         }
 
         /// <summary>Runs and drives the program's start in the domain it is made in.</summary>

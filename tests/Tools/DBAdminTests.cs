@@ -23,7 +23,7 @@ namespace Dorrezo.Evlerio.Tests.Tools
         {
             using (frmMain window = new frmMain(false, null, null, false, null))
             {
-                List<string> buttons = All(window).OfType<Button>().Select(b => b.Text).ToList();
+                List<string> buttons = All(window).OfType<ButtonBase>().Select(b => b.Text).ToList();
                 Assert.Contains("Status", buttons);
                 Assert.Contains("P4M Datenbank", buttons);
                 Assert.Contains("Mit Datensicherung", buttons);
