@@ -326,8 +326,7 @@ namespace Infragistics.Win.UltraWinToolbars
             ComboBoxTool root = tool.Root as ComboBoxTool ?? tool;
             Follow(h => root.ValueShown += h, h => root.ValueShown -= h, fill);
             EventHandler itemsChanged = null;
-            itemsChanged = (s, e) => { if (list.IsDisposed) tool.ValueList.ValueListItems.Changed -= itemsChanged; else fill(); };
-            tool.ValueList.ValueListItems.Changed += itemsChanged;
+            Follow(h => tool.ValueList.ValueListItems.Changed += itemsChanged = (s, e) => h(), h => tool.ValueList.ValueListItems.Changed -= itemsChanged, fill);
             return list;
         }
 
