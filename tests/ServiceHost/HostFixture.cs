@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Xml;
@@ -15,9 +17,10 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
     /// <summary>
     /// The back-end host as its own process, started under Mono from its built exe with its shipped
     /// configuration, as the README's command starts it (the port is its System/Server/PortNo), with
-    /// the test user in the database, and beside it the HPM check module's and the mail server's
-    /// stand-ins at the addresses of the host's configuration; all stopped, and the test user
-    /// removed, afterwards.
+    /// the test user in the database, and beside it the HPM check module's, the mail server's and the
+    /// KV-Connect server's stand-ins at the addresses of the host's configuration, the last one's
+    /// certificate authority trusted in Mono's user stores (cert-sync, as the README's setup does);
+    /// all stopped, the authority's trust and the test user removed, afterwards.
     /// </summary>
     public sealed class HostFixture : IDisposable
     {
@@ -25,6 +28,8 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         private readonly Process _Process;
         private readonly Process _HpmCheckModule;
         private readonly Process _MailServer;
+        private readonly Process _KVConnectServer;
+        private readonly List<string> _TrustAdded = new List<string>();
         private readonly StringBuilder _Output = new StringBuilder();
 
         public HostFixture()
@@ -47,6 +52,15 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 UseShellExecute = false,
                 RedirectStandardInput = true,
             });
+            _KVConnectServer = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "KVConnectServer.exe") + "\" \"" + Path.Combine(folder, Exe + ".config") + "\"")
+            {
+                WorkingDirectory = folder,
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+            });
+            _KVConnectServer.StandardOutput.ReadLine();
+            Trust(Path.Combine(folder, "KVConnectServer-CA.pem"));
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, Exe) + "\"")
             {
                 WorkingDirectory = folder,
@@ -104,7 +118,34 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             Stop(_Process);
             Stop(_HpmCheckModule);
             Stop(_MailServer);
+            Stop(_KVConnectServer);
+            foreach (string file in _TrustAdded)
+                File.Delete(file);
             SecurityServiceTests.RemoveTestUser();
+        }
+
+        /// <summary>
+        /// Mono's user trust stores take the authority (cert-sync: the legacy store that X509Chain
+        /// reads and the BTLS store that the TLS handshake reads) unless it is there; what was added
+        /// is noted for Dispose.
+        /// </summary>
+        private void Trust(string authority)
+        {
+            string stores = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono");
+            using (X509Store root = new X509Store(StoreName.Root, StoreLocation.CurrentUser))
+            {
+                root.Open(OpenFlags.ReadOnly);
+                if (root.Certificates.Contains(new X509Certificate2(authority)))
+                    return;
+            }
+            Func<string[]> files = () => new[] { "certs", "new-certs" }.Select(f => Path.Combine(stores, f, "Trust")).Where(Directory.Exists).SelectMany(Directory.GetFiles).ToArray();
+            string[] before = files();
+            using (Process sync = Process.Start(new ProcessStartInfo("cert-sync", "--quiet --user \"" + authority + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                sync.StandardOutput.ReadToEnd();
+                sync.WaitForExit();
+            }
+            _TrustAdded.AddRange(files().Except(before));
         }
 
         private static void Stop(Process process)

@@ -86,6 +86,9 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     case HTTPMethod.DELETE:
                         httpWebRequest.Method = "DELETE";
                         break;
+                    case HTTPMethod.PUT:
+                        httpWebRequest.Method = "PUT";
+                        break;
                     default:
                         httpWebRequest.Method = "GET";
                         break;
@@ -162,7 +165,8 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             }
         }
         /// <summary>
-        /// Chooses the REST base address of the test system or the production system. Relative URIs
+        /// Chooses the REST base address of the test system or the production system: the
+        /// appSetting KVConnectTestServerUri or KVConnectServerUri, else the KV's address. Relative URIs
         /// resolve against it, so they must not begin with '/', or the "rest/" path segment would
         /// be dropped.
         /// </summary>
@@ -171,10 +175,10 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             Uri result;
             if (_useTestSystem)
             {
-                result = new Uri("https://kvc-1.kvtg.kbv.de:8443/kvconnect/rest/");
+                result = new Uri(System.Configuration.ConfigurationManager.AppSettings["KVConnectTestServerUri"] ?? "https://kvc-1.kvtg.kbv.de:8443/kvconnect/rest/");
                 return result;
             }
-            result = new Uri("https://kvlink1.kv-safenet.de:8443/kvcserver/rest/");
+            result = new Uri(System.Configuration.ConfigurationManager.AppSettings["KVConnectServerUri"] ?? "https://kvlink1.kv-safenet.de:8443/kvcserver/rest/");
             return result;
         }
 

@@ -25,8 +25,8 @@ using Org.BouncyCastle.X509;
 
 namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
 {
-    [WebService(Name = "KVConnectService", Namespace = "http://dorrezo.de/p4m")]
-    [WebServiceBinding(Name = "KVConnectServiceBinding", Namespace = "http://dorrezo.de/p4m", ConformsTo = WsiProfiles.BasicProfile1_1, EmitConformanceClaims = true)]
+    [WebService(Name = "KVConnectService", Namespace = "http://messaging.example/p4m")]
+    [WebServiceBinding(Name = "KVConnectServiceBinding", Namespace = "http://messaging.example/p4m", ConformsTo = WsiProfiles.BasicProfile1_1, EmitConformanceClaims = true)]
     [Policy("ServerPolicy")]
     public class KVConnectService : IKVConnectService
     {

@@ -448,7 +448,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
         
         private CSRStatus _csrStatus = CSRStatus.CSR_Status_Unknown;
         
-        private System.Net.HttpStatusCode _responseStatus;
+        private System.Net.HttpStatusCode _responseStatus = System.Net.HttpStatusCode.Unused;
         
         private int _mailCount = 0;
         
