@@ -14204,4 +14204,149 @@ BEGIN
 END //
 
 
+-- ---------------------------------------------------------------------------------------
+-- Analyses, the rest of issue 40 (104's AnalysesService over 103 DataAccessAnalyses): the time
+-- profile, the prescription and RGV statistics with the RGV reference data, the OBVINOR
+-- documents. As the other analyses: a care provider left out or not above 0 does not restrict.
+
+-- A service's test minutes (Pruefzeit) by its EBM number of a master file valid on its day (the
+-- cost center's own numbers too), in the unit the catalogue gives (029 Zeiteinheit: 1 seconds,
+-- 2 minutes, 3 hours), counted when the number's profile (029 Profilart, stored as its number)
+-- is 3 (day and quarter profile) or, for the quarter profile, 2.
+CREATE FUNCTION ANA_TestMinutes(code VARCHAR(20), day DATETIME, costCenterId BIGINT, quarter BOOLEAN)
+    RETURNS DOUBLE READS SQL DATA
+    RETURN COALESCE((SELECT g.Pruefzeitangabe * CASE g.Pruefzeiteinheit WHEN '1' THEN 1 / 60 WHEN '3' THEN 60 ELSE 1 END
+        FROM EBM_Gebuehrennummer g JOIN EBM_Stammdatei d ON d.Stammdatei_ID = g.Stammdatei_ID
+        WHERE g.Gebuehrenziffer = code AND DATE(day) BETWEEN d.Gueltig_Von AND d.Gueltig_Bis
+          AND (g.PartyID IS NULL OR g.PartyID = costCenterId)
+          AND g.PruefzeitProfilart IN ('3', IF(quarter, '2', '3'))
+        ORDER BY g.PartyID IS NULL, d.Stammdatei_ID DESC LIMIT 1), 0) //
+
+-- The time profile (GetTimeProfileStatistic): per day of the period with test times, the
+-- minutes of the services given on statutory Scheine (day profile, quarter profile), then the
+-- patients of each day with their minutes (the day as VergabeDatum, which joins them).
+CREATE PROCEDURE TimeProfileStatistic_Get(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS ana_times;
+    CREATE TEMPORARY TABLE ana_times AS
+        SELECT s.PatientId, CAST(DATE(l.VergabeDatum) AS DATETIME) AS VergabeDatum,
+            l.Anzahl * ANA_TestMinutes(l.FK5001, l.VergabeDatum, CostCenterID, FALSE) AS DayMinutes,
+            l.Anzahl * ANA_TestMinutes(l.FK5001, l.VergabeDatum, CostCenterID, TRUE) AS QuarterMinutes
+            FROM Leistung l JOIN Schein s ON s.ScheinId = l.ScheinId
+            WHERE NOT l.Deleted AND NOT s.deleted AND s.PraxisId = CostCenterID
+              AND l.VergabeDatum BETWEEN `From` AND Until
+              AND (COALESCE(CareProviderId, 0) <= 0 OR l.CareProviderId = CareProviderId)
+              AND ANA_ScheinInMode(s.ScheinType, 1);
+    SELECT t.VergabeDatum, CAST(ROUND(SUM(t.DayMinutes)) AS SIGNED) AS ProfileTimeDay,
+        CAST(ROUND(SUM(t.QuarterMinutes)) AS SIGNED) AS ProfileTimeQuarter
+        FROM ana_times t GROUP BY t.VergabeDatum HAVING SUM(t.QuarterMinutes) > 0 ORDER BY t.VergabeDatum;
+    SELECT p.*, t.VergabeDatum, CAST(ROUND(SUM(t.DayMinutes)) AS SIGNED) AS ProfileTimeDay,
+        CAST(ROUND(SUM(t.QuarterMinutes)) AS SIGNED) AS ProfileTimeQuarter
+        FROM ana_times t JOIN AnalysesPatientRow p ON p.PatientId = t.PatientId
+        GROUP BY t.VergabeDatum, t.PatientId HAVING SUM(t.QuarterMinutes) > 0
+        ORDER BY t.VergabeDatum, p.Name, p.FirstName, p.PatientId;
+    DROP TEMPORARY TABLE ana_times;
+END //
+
+-- The prescription statistic (GetPrescriptionStatistic): the patients with packages prescribed
+-- in the period (of the patient, the form type, 029 PrescriptionFormularType, -1 all, when
+-- given; a search term finds a package by name, PCN or ATC), then those packages. The packages
+-- hold no rebate category, so RebateCategory does not restrict.
+CREATE PROCEDURE PatientPrescriptions_Get(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN PatientId BIGINT, IN `From` DATETIME, IN Until DATETIME, IN FormularType INT,
+    IN RebateCategory VARCHAR(50), IN SearchTerm VARCHAR(200))
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS ana_prescriptions;
+    CREATE TEMPORARY TABLE ana_prescriptions AS
+        SELECT r.* FROM AnalysesPrescriptionRow r
+            WHERE r.CostCenterID = CostCenterID AND r.DateOfPrescription BETWEEN `From` AND Until
+              AND (COALESCE(CareProviderId, 0) <= 0 OR r.CareProviderID = CareProviderId)
+              AND (COALESCE(PatientId, 0) <= 0 OR r.PatientId = PatientId)
+              AND (COALESCE(FormularType, -1) < 0 OR r.FormularType = FormularType)
+              AND (COALESCE(SearchTerm, '') = '' OR r.PackageName LIKE CONCAT('%', SearchTerm, '%')
+                   OR r.PCN = SearchTerm OR r.ATC LIKE CONCAT(SearchTerm, '%'));
+    SELECT p.* FROM AnalysesPatientRow p
+        WHERE p.PatientId IN (SELECT a.PatientId FROM ana_prescriptions a)
+        ORDER BY p.Name, p.FirstName, p.PatientId;
+    SELECT a.* FROM ana_prescriptions a
+        ORDER BY a.PatientId, a.DateOfPrescription, a.MedicamentPrescriptionId, a.PrescriptionIndex;
+    DROP TEMPORARY TABLE ana_prescriptions;
+END //
+
+-- The RGV statistic (GetRGVStatistic): the patients with statutory Scheine of the period (by
+-- the care provider when given), then those Scheine, then the patients' packages prescribed in
+-- the period; the form type (029 Forms.FormularType) KV (0) takes the statutory prescriptions
+-- (PrescriptionFormularType KV, BtM, e-prescription, SSB, T-Rezept), Private (2) the private
+-- ones, the others all. 104 adds the remedies and filters by the RGV data or the options.
+CREATE PROCEDURE RGVStatistic_Get(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME, IN FormularType INT)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS ana_scheine;
+    CREATE TEMPORARY TABLE ana_scheine AS
+        SELECT s.ScheinId, s.PatientId FROM AnalysesScheinRow s
+            WHERE NOT s.deleted AND s.PraxisId = CostCenterID
+              AND s.PeriodStart <= Until AND s.PeriodEnd >= `From`
+              AND (COALESCE(CareProviderId, 0) <= 0 OR s.CareProviderId = CareProviderId)
+              AND ANA_ScheinInMode(s.ScheinType, 1);
+    SELECT p.* FROM AnalysesPatientRow p
+        WHERE p.PatientId IN (SELECT a.PatientId FROM ana_scheine a)
+        ORDER BY p.Name, p.FirstName, p.PatientId;
+    SELECT s.* FROM AnalysesScheinRow s JOIN ana_scheine a ON a.ScheinId = s.ScheinId
+        ORDER BY s.PatientId, s.PeriodStart, s.ScheinId;
+    SELECT r.* FROM AnalysesPrescriptionRow r
+        WHERE r.CostCenterID = CostCenterID AND r.DateOfPrescription BETWEEN `From` AND Until
+          AND r.PatientId IN (SELECT a.PatientId FROM ana_scheine a)
+          AND (COALESCE(CareProviderId, 0) <= 0 OR r.CareProviderID = CareProviderId)
+          AND CASE FormularType WHEN 0 THEN r.FormularType IN (1, 2, 5, 7, 8)
+                WHEN 2 THEN r.FormularType IN (3, 6) ELSE TRUE END
+        ORDER BY r.PatientId, r.DateOfPrescription, r.MedicamentPrescriptionId, r.PrescriptionIndex;
+    DROP TEMPORARY TABLE ana_scheine;
+END //
+
+-- The RGV reference data (GetRGV): the data sets of a type (104 asks 0 for the quarter "with",
+-- 1 for the quarter "from") valid on a day, newest first; each holds its kv_bereich elements.
+CREATE PROCEDURE RGV_GetData(IN Type BIGINT, IN Date DATETIME)
+BEGIN
+    SELECT r.Data FROM RGVData r
+        WHERE r.Type = Type AND DATE(Date) BETWEEN r.ValidFrom AND COALESCE(r.ValidUntil, '9999-12-31')
+        ORDER BY r.ValidFrom DESC, r.RGVDataId DESC;
+END //
+
+-- The OBVINOR documents of the daily list (GetOBVINORList: eAU, eLetters): the documents of the
+-- cost center created in the period, not deleted (of the care provider, patient, form row and
+-- data type, 029 OBVINORDataType, when given; an identificator finds those containing it):
+-- their patients (one row a patient and the documents' care provider, as 103 joins them), the
+-- patients' Scheine of the period, the documents, their data rows.
+CREATE PROCEDURE OBVINORDocumentStatistic_Get(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN PatientId BIGINT, IN RowId BIGINT, IN DocumentIdentificator VARCHAR(255), IN DataType INT,
+    IN `From` DATETIME, IN Until DATETIME)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS ana_documents;
+    CREATE TEMPORARY TABLE ana_documents AS
+        SELECT d.ID AS Id, d.CostCenterId, COALESCE(d.CareProviderId, 0) AS CareproviderId, d.PatientId,
+            d.RowId, d.CDAXMLData, d.SignatureData, d.DataPDF, d.DataType, d.State, d.WELDELORState,
+            d.WELDELORState1, d.SignatureDate, d.SendDate, d.DocumentIdentifikator, d.TransferId,
+            d.Created, d.Updated, d.Deleted, d.Printed, d.Readed, d.ErrorText
+            FROM OBVINORDocument d
+            WHERE d.Deleted IS NULL AND d.CostCenterId = CostCenterID AND d.PatientId IS NOT NULL
+              AND d.Created BETWEEN `From` AND Until
+              AND (COALESCE(CareProviderId, 0) <= 0 OR d.CareProviderId = CareProviderId)
+              AND (COALESCE(PatientId, 0) <= 0 OR d.PatientId = PatientId)
+              AND (COALESCE(RowId, 0) <= 0 OR d.RowId = RowId)
+              AND (COALESCE(DataType, 0) <= 0 OR d.DataType = DataType)
+              AND (COALESCE(DocumentIdentificator, '') = '' OR d.DocumentIdentifikator LIKE CONCAT('%', DocumentIdentificator, '%'));
+    SELECT DISTINCT p.*, a.CareproviderId AS CareProviderID FROM AnalysesPatientRow p
+        JOIN ana_documents a ON a.PatientId = p.PatientId
+        ORDER BY p.Name, p.FirstName, p.PatientId, CareProviderID;
+    SELECT s.* FROM AnalysesScheinRow s
+        WHERE s.PatientId IN (SELECT a.PatientId FROM ana_documents a) AND NOT s.deleted
+          AND s.PraxisId = CostCenterID AND s.PeriodStart <= Until AND s.PeriodEnd >= `From`
+        ORDER BY s.PatientId, s.PeriodStart, s.ScheinId;
+    SELECT a.* FROM ana_documents a ORDER BY a.PatientId, a.Created, a.Id;
+    SELECT x.* FROM OBVINORDocumentData x WHERE x.DocumentId IN (SELECT a.Id FROM ana_documents a)
+        ORDER BY x.DocumentId, x.Id;
+    DROP TEMPORARY TABLE ana_documents;
+END //
+
 DELIMITER ;

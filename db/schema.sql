@@ -4483,3 +4483,55 @@ CREATE TABLE HA_ZiffernWhitelist (
     ValidFrom DATETIME NULL,
     ValidUntil DATETIME NULL
 );
+
+-- issue 40: a medicament prescription as 106's PrescriptionDataProvider saves it (its id, user,
+-- cost center, care provider, patient, description, form type, creation, printing, deletion)
+-- and its packages as the save's package data lists them (one row a package: PCN, amount,
+-- name, producer, size, price, position, prescription day, ATC, the contract and IK it was
+-- prescribed under); the analyses' prescription and RGV statistics read them.
+ALTER TABLE MedicamentPrescription ADD COLUMN MedicamentPrescriptionID BIGINT NOT NULL AUTO_INCREMENT UNIQUE,
+    ADD COLUMN UserID BIGINT NULL, ADD COLUMN CostCenterID BIGINT NULL, ADD COLUMN CareProviderID BIGINT NULL,
+    ADD COLUMN PatientID BIGINT NULL, ADD COLUMN Description VARCHAR(1000) NULL, ADD COLUMN FormularType INT NULL,
+    ADD COLUMN CreatedDate DATETIME NULL, ADD COLUMN PrintedDate DATETIME NULL, ADD COLUMN DeletedDate DATETIME NULL,
+    ADD KEY IX_MedicamentPrescription_CostCenter (CostCenterID, PatientID);
+
+CREATE TABLE MedicamentPrescriptionPackage (
+    MedicamentPrescriptionPackageGUID CHAR(36) NOT NULL PRIMARY KEY,
+    MedicamentPrescriptionGUID CHAR(36) NOT NULL,
+    PrescriptionIndex INT NOT NULL DEFAULT 1,
+    PCN VARCHAR(20) NULL,
+    PackageAmount INT NULL,
+    PackageName VARCHAR(300) NULL,
+    ProducerName VARCHAR(300) NULL,
+    PackageSize VARCHAR(50) NULL,
+    SalesPrice DECIMAL(12,2) NULL,
+    DateOfPrescription DATETIME NULL,
+    ATC VARCHAR(20) NULL,
+    IdentifyingContractName VARCHAR(100) NULL,
+    IK VARCHAR(20) NULL,
+    KEY (MedicamentPrescriptionGUID)
+);
+
+-- The prescribed packages of the period (a package's prescription day, else its prescription's
+-- creation), one row a package with its prescription (MedicamentPrescription with
+-- MedicamentPrescriptionPackage), of prescriptions not deleted; the price is 0 when none was
+-- stored (103 reads it as a decimal that must be there).
+CREATE VIEW AnalysesPrescriptionRow AS SELECT m.MedicamentPrescriptionID AS MedicamentPrescriptionId,
+    m.CostCenterID, m.CareProviderID, m.PatientID AS PatientId, m.ReferenceKey, m.Description,
+    m.FormularType, m.CreatedDate, m.PrintedDate, k.IK, k.IdentifyingContractName, k.ATC, k.PCN,
+    k.PackageName, k.PackageSize, k.ProducerName, COALESCE(k.SalesPrice, 0) AS SalesPrice,
+    COALESCE(k.DateOfPrescription, m.CreatedDate) AS DateOfPrescription, k.PrescriptionIndex
+    FROM MedicamentPrescription m JOIN MedicamentPrescriptionPackage k ON k.MedicamentPrescriptionGUID = m.MedicamentPrescriptionGUID
+    WHERE m.DeletedDate IS NULL;
+
+-- issue 40: the RGV reference data (103 DataAccessAnalyses.GetRGV): per type (0 the quarter
+-- "with", 1 the quarter "from") and validity an XML document holding the KV areas' kv_bereich
+-- elements (029 kv_bereich: guideline groups, prescription kinds, case-count subgroups).
+CREATE TABLE RGVData (
+    RGVDataId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    Type INT NOT NULL,
+    ValidFrom DATE NOT NULL,
+    ValidUntil DATE NULL,
+    Data LONGTEXT NOT NULL,
+    KEY (Type, ValidFrom)
+);

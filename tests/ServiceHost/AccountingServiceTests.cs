@@ -761,6 +761,123 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        [Fact]
+        public void TheTimeProfileSumsTheTestMinutesOfEachDayByTheCataloguesProfiles()
+        {
+            using (var data = new AnalysesPatient(_Host, _CostCenterId))
+            using (var proxy = _Host.Address(new AnalysesServiceProxy(), "AnalysesService"))
+            {
+                // 03000: 9 minutes, day and quarter profile; 03230: 600 seconds, quarter profile only.
+                long file = Convert.ToInt64(Sql("INSERT INTO EBM_Stammdatei (KV_Bereich, Gueltig_Von, Gueltig_Bis) VALUES ('ZZ', '2024-05-06', '2024-05-06'); SELECT CAST(LAST_INSERT_ID() AS SIGNED)"));
+                try
+                {
+                    Sql("INSERT INTO EBM_Gebuehrennummer (Gebuehrennummer_GUID, Stammdatei_ID, Gebuehrenziffer, Legende_Ueberschrift, Pruefzeitangabe, Pruefzeiteinheit, PruefzeitProfilart) " +
+                        "VALUES (UUID(), @p0, '03000', 'Versichertenpauschale', 9, '2', '3'), (UUID(), @p0, '03230', 'Gespräch', 600, '1', '2')", file);
+                    var statistic = proxy.GetTimeProfileStatistic(new TimeProfileStatisticRequest { CostCenterId = _CostCenterId, From = new DateTime(2024, 5, 1), Until = new DateTime(2024, 5, 31) });
+                    var row = statistic.Data.Single();
+                    // Three 03000 (27 minutes) on the day profile, and 03230's 10 minutes on the quarter's.
+                    Assert.Equal(new object[] { AnalysesPatient.Day.Date, 27, 37 }, new object[] { row.VergabeDatum, row.ProfileTimeDay, row.ProfileTimeQuarter });
+                    Assert.Equal(new object[] { data.PatientId, 27, 37 }, new object[] { row.Patients.Single().PatientId, row.Patients.Single().ProfileTimeDay, row.Patients.Single().ProfileTimeQuarter });
+                    // The day after the master file's validity has no test times.
+                    Assert.Empty(proxy.GetTimeProfileStatistic(new TimeProfileStatisticRequest { CostCenterId = _CostCenterId, From = new DateTime(2024, 5, 7), Until = new DateTime(2024, 5, 31) }).Data);
+                }
+                finally
+                {
+                    Sql("DELETE FROM EBM_Gebuehrennummer WHERE Stammdatei_ID = @p0; DELETE FROM EBM_Stammdatei WHERE Stammdatei_ID = @p0", file);
+                }
+            }
+        }
+
+        /// <summary>Two prescriptions of the analyses' patient, as 106 saves them: a statutory one of 6 May with two packages, a private one of 7 May.</summary>
+        private static void Prescribe(long costCenterId, long patientId)
+        {
+            foreach (var p in new[] { new object[] { 1, "2024-05-06 10:00", "Kassenrezept" }, new object[] { 3, "2024-05-07 10:00", "Privatrezept" } })
+                Sql("INSERT INTO MedicamentPrescription (MedicamentPrescriptionGUID, Type, ReferenceKey, UserID, CostCenterID, PatientID, Description, FormularType, CreatedDate) " +
+                    "VALUES (UUID(), 0, '4711', 1, @p0, @p1, @p3, @p2, @p4)", costCenterId, patientId, p[0], p[2], DateTime.Parse((string)p[1]));
+            Sql("INSERT INTO MedicamentPrescriptionPackage (MedicamentPrescriptionPackageGUID, MedicamentPrescriptionGUID, PrescriptionIndex, PCN, PackageName, SalesPrice, DateOfPrescription, ATC, IK) " +
+                "SELECT UUID(), m.MedicamentPrescriptionGUID, x.i, x.pcn, x.name, x.price, m.CreatedDate, x.atc, '101234567' FROM MedicamentPrescription m " +
+                "JOIN (SELECT 1 AS f, 1 AS i, '1234567' AS pcn, 'Ramipril 5 mg' AS name, 12.34 AS price, 'C09AA05' AS atc UNION SELECT 1, 2, '07654321', 'Metformin 1000', 15.10, 'A10BA02' " +
+                "UNION SELECT 3, 1, '02222222', 'Ibuprofen 400', 4.99, 'M01AE01') x ON x.f = m.FormularType WHERE m.PatientID = @p0", patientId);
+        }
+
+        [Fact]
+        public void ThePrescriptionStatisticListsThePatientsPackagesByFormAndSearch()
+        {
+            using (var data = new AnalysesPatient(_Host, _CostCenterId))
+            using (var proxy = _Host.Address(new AnalysesServiceProxy(), "AnalysesService"))
+            {
+                try
+                {
+                    Prescribe(_CostCenterId, data.PatientId);
+                    DateTime from = new DateTime(2024, 5, 1), until = new DateTime(2024, 5, 31);
+                    var patient = proxy.GetPrescriptionStatistic(new PrescriptionStatisticRequest { CostCenterId = _CostCenterId, From = from, Until = until, FormularType = PrescriptionFormularType.All }).Data.Single();
+                    Assert.Equal(data.PatientId, patient.PatientId);
+                    Assert.Equal(new[] { "01234567", "07654321", "02222222" }, patient.Data.Select(d => d.PCN));
+                    Assert.Equal(new object[] { "C09AA05", 12.34, "101234567", PrescriptionFormularType.KV }, new object[] { patient.Data[0].ATC, patient.Data[0].Price, patient.Data[0].IK, patient.Data[0].FormularType });
+                    Assert.Equal(new[] { "Ibuprofen 400" }, proxy.GetPrescriptionStatistic(new PrescriptionStatisticRequest { CostCenterId = _CostCenterId, From = from, Until = until, FormularType = PrescriptionFormularType.Private })
+                        .Data.Single().Data.Select(d => d.PackageName));
+                    Assert.Equal(new[] { "Metformin 1000" }, proxy.GetPrescriptionStatistic(new PrescriptionStatisticRequest { CostCenterId = _CostCenterId, From = from, Until = until, FormularType = PrescriptionFormularType.All, SearchTerm = "A10" })
+                        .Data.Single().Data.Select(d => d.PackageName));
+                    Assert.Empty(proxy.GetPrescriptionStatistic(new PrescriptionStatisticRequest { CostCenterId = _CostCenterId, From = from, Until = until, FormularType = PrescriptionFormularType.All, PatientId = data.PatientId + 1 }).Data);
+                }
+                finally
+                {
+                    Sql("DELETE k FROM MedicamentPrescriptionPackage k JOIN MedicamentPrescription m ON m.MedicamentPrescriptionGUID = k.MedicamentPrescriptionGUID WHERE m.PatientID = @p0; DELETE FROM MedicamentPrescription WHERE PatientID = @p0", data.PatientId);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheRGVStatisticFindsTheStatutoryCasesAndNeedsACareProviderForItsOptions()
+        {
+            using (var data = new AnalysesPatient(_Host, _CostCenterId))
+            using (var proxy = _Host.Address(new AnalysesServiceProxy(), "AnalysesService"))
+            {
+                try
+                {
+                    Prescribe(_CostCenterId, data.PatientId);
+                    var request = new RGVStatisticRequest { CostCenterId = _CostCenterId, From = new DateTime(2024, 4, 1), Until = new DateTime(2024, 6, 30) };
+                    // The statutory Schein's patient is found; the options are kept per care provider, so none given is refused.
+                    Assert.Equal("InvalidOperationException", Assert.Throws<SoapException>(() => proxy.GetRGVStatistic(request)).Code.Name);
+                    // The private Schein's patient alone is no case: nothing is found, and nothing refused.
+                    Sql("UPDATE Schein SET deleted = TRUE WHERE ScheinId = @p0", data.AmbulantId);
+                    Assert.Empty(proxy.GetRGVStatistic(request).Data);
+                }
+                finally
+                {
+                    Sql("DELETE k FROM MedicamentPrescriptionPackage k JOIN MedicamentPrescription m ON m.MedicamentPrescriptionGUID = k.MedicamentPrescriptionGUID WHERE m.PatientID = @p0; DELETE FROM MedicamentPrescription WHERE PatientID = @p0", data.PatientId);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheOBVINORListShowsThePatientsDocumentsOfTheDayByDataTypeWithTheirData()
+        {
+            using (var data = new AnalysesPatient(_Host, _CostCenterId))
+            using (var proxy = _Host.Address(new AnalysesServiceProxy(), "AnalysesService"))
+            {
+                try
+                {
+                    // An eAU and an eArztbrief of the day, the letter with a diagnoses text; an eAU of the next day.
+                    foreach (var d in new[] { new object[] { 1, "AU-1", AnalysesPatient.Day }, new object[] { 2, "AB-1", AnalysesPatient.Day }, new object[] { 1, "AU-2", AnalysesPatient.Day.AddDays(1) } })
+                        Sql("INSERT INTO OBVINORDocument (CostCenterId, PatientId, DataType, DocumentIdentifikator, Created) VALUES (@p0, @p1, @p2, @p3, @p4)", _CostCenterId, data.PatientId, d[0], d[1], d[2]);
+                    Sql("INSERT INTO OBVINORDocumentData (DocumentId, DataType, Text) SELECT ID, 2, 'J06.9' FROM OBVINORDocument WHERE PatientId = @p0 AND DataType = 2", data.PatientId);
+                    Func<int, string, DailyListPatientContainer> list = (type, id) => proxy.GetOBVINORList(new DailyListRequest { CostCenterId = _CostCenterId, From = AnalysesPatient.Day.Date, Until = AnalysesPatient.Day.Date, ID1 = type, AdditionalCriteria = id })
+                        .Patients.Single(p => p.Patient.PatientId == data.PatientId);
+                    DailyListPatientContainer all = list(0, null);
+                    Assert.Equal(new[] { "AU-1", "AB-1" }, all.Documents.Select(d => d.DocumentIdentificator));
+                    Assert.Equal(new[] { data.AmbulantId }, all.Scheine.Select(s => s.ScheinId));
+                    Assert.Equal("J06.9", all.Documents[1].Data.Single().Text);
+                    Assert.Equal(new[] { "AB-1" }, list(2, null).Documents.Select(d => d.DocumentIdentificator));
+                    Assert.Equal(new[] { "AU-1" }, list(0, "AU").Documents.Select(d => d.DocumentIdentificator));
+                }
+                finally
+                {
+                    Sql("DELETE x FROM OBVINORDocumentData x JOIN OBVINORDocument d ON d.ID = x.DocumentId WHERE d.PatientId = @p0; DELETE FROM OBVINORDocument WHERE PatientId = @p0", data.PatientId);
+                }
+            }
+        }
+
         private static object Sql(string sql, params object[] values)
         {
             using (var context = new DbContext())
