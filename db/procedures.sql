@@ -14349,4 +14349,144 @@ BEGIN
     DROP TEMPORARY TABLE ana_documents;
 END //
 
+-- A point of a combined search criterion's time range (029 TimeOperator with its count, as
+-- 049's CriteriaControl sets them): today (AT), n days (T), months (M), quarters (Q) or years (J)
+-- back, or the start (MA, QA, JA) or end (ME, QE, JE) of the month, quarter or year n back; an
+-- until is the end of its day; unendlich and undefined leave the range open (NULL).
+CREATE FUNCTION ANA_CriteriaTime(op VARCHAR(20), n BIGINT, isUntil BOOLEAN) RETURNS DATETIME NOT DETERMINISTIC
+BEGIN
+    DECLARE d DATE;
+    SET n = COALESCE(n, 0);
+    SET d = CASE op
+        WHEN 'AT' THEN CURDATE()
+        WHEN 'T' THEN CURDATE() - INTERVAL n DAY
+        WHEN 'M' THEN CURDATE() - INTERVAL n MONTH
+        WHEN 'MA' THEN CAST(DATE_FORMAT(CURDATE() - INTERVAL n MONTH, '%Y-%m-01') AS DATE)
+        WHEN 'ME' THEN LAST_DAY(CURDATE() - INTERVAL n MONTH)
+        WHEN 'Q' THEN CURDATE() - INTERVAL n QUARTER
+        WHEN 'QA' THEN MAKEDATE(YEAR(CURDATE() - INTERVAL n QUARTER), 1) + INTERVAL (QUARTER(CURDATE() - INTERVAL n QUARTER) - 1) QUARTER
+        WHEN 'QE' THEN MAKEDATE(YEAR(CURDATE() - INTERVAL n QUARTER), 1) + INTERVAL QUARTER(CURDATE() - INTERVAL n QUARTER) QUARTER - INTERVAL 1 DAY
+        WHEN 'J' THEN CURDATE() - INTERVAL n YEAR
+        WHEN 'JA' THEN MAKEDATE(YEAR(CURDATE()) - n, 1)
+        WHEN 'JE' THEN MAKEDATE(YEAR(CURDATE()) - n + 1, 1) - INTERVAL 1 DAY
+        ELSE NULL END;
+    RETURN IF(isUntil, CAST(d AS DATETIME) + INTERVAL 1 DAY - INTERVAL 1 SECOND, CAST(d AS DATETIME));
+END //
+
+-- Whether a text starts with one of the codes of a comma list ("I10, E11" takes "I10.90" in).
+CREATE FUNCTION ANA_StartsWithItem(txt LONGTEXT, items LONGTEXT) RETURNS BOOLEAN DETERMINISTIC
+BEGIN
+    DECLARE i INT DEFAULT 1;
+    DECLARE item VARCHAR(255);
+    WHILE i <= 1 + LENGTH(items) - LENGTH(REPLACE(items, ',', '')) DO
+        SET item = TRIM(SUBSTRING_INDEX(SUBSTRING_INDEX(items, ',', i), ',', -1));
+        IF item <> '' AND txt LIKE CONCAT(item, '%') THEN
+            RETURN TRUE;
+        END IF;
+        SET i = i + 1;
+    END WHILE;
+    RETURN FALSE;
+END //
+
+-- Whether a count of entries fits a criterion's operator (029 Operator) and count, as 104
+-- checks them after the search: = (ExactlyAsCount), <, <=, >, >=, <> (NotExisting); without an
+-- operator (keiner) one entry suffices.
+CREATE FUNCTION ANA_CountFits(op VARCHAR(30), cnt BIGINT, existing BIGINT) RETURNS BOOLEAN DETERMINISTIC
+    RETURN CASE op WHEN 'ExactlyAsCount' THEN existing = cnt WHEN 'Maximum' THEN existing < cnt
+        WHEN 'MaximumEqual' THEN existing <= cnt WHEN 'Minimum' THEN existing > cnt
+        WHEN 'MinimumEqual' THEN existing >= cnt WHEN 'NotExisting' THEN existing <> cnt
+        ELSE existing > 0 END //
+
+-- The combined patient search (GetPatientCombinedSearchStatistic): Criterias is the request as
+-- 029 PatientCombinedSearchStatisticRequest.getXML writes it (cost center, care provider, the
+-- criteria rows). Each patient of the cost center is checked against each criterion: one of an
+-- entry type counts the patient's record entries of that type (by the care provider when given)
+-- inserted in the criterion's time range whose text holds the content (for diagnosis, service
+-- and permanent diagnosis types: whose text or service code starts with one of its codes), and
+-- fits when the count fits the operator; a Kassen-IK or PLZ criterion fits when the patient's
+-- latest card's IK or the patient's zip code is one of its list. Answers the patients, then per
+-- patient and criterion (RowNumber) a row for each entry counted, or one without an entry when
+-- none was: Fits, the count (Existing), the criterion's operator and count. 104 combines the
+-- rows by the criteria order. CheckPatientOpened and ShowDetails do not restrict.
+CREATE PROCEDURE Patient_CombinedSearch(IN Criterias LONGTEXT)
+BEGIN
+    DECLARE r VARCHAR(60) DEFAULT '/PatientCombinedSearchStatisticRequest';
+    DECLARE costCenter BIGINT DEFAULT CAST(NULLIF(ExtractValue(Criterias, CONCAT(r, '/CostCenterId')), '') AS SIGNED);
+    DECLARE careProvider BIGINT DEFAULT CAST(NULLIF(ExtractValue(Criterias, CONCAT(r, '/CareProviderId')), '') AS SIGNED);
+    DECLARE n INT DEFAULT CAST(NULLIF(ExtractValue(Criterias, CONCAT('count(', r, '/Criterias/PatientCombinedCriteria)')), '') AS SIGNED);
+    DECLARE i INT DEFAULT 1;
+    DECLARE c VARCHAR(120);
+    DECLARE rowNumber VARCHAR(20);
+    DECLARE entryTypeId BIGINT;
+    DECLARE codes BOOLEAN;
+    DECLARE criteriaType VARCHAR(50);
+    DECLARE content LONGTEXT;
+    DECLARE op VARCHAR(30);
+    DECLARE cnt BIGINT;
+    DECLARE fromTime DATETIME;
+    DECLARE untilTime DATETIME;
+    DROP TEMPORARY TABLE IF EXISTS ana_candidates;
+    CREATE TEMPORARY TABLE ana_candidates (PatientId BIGINT PRIMARY KEY, IK VARCHAR(20), ZipCode VARCHAR(20));
+    INSERT INTO ana_candidates SELECT p.PatientID,
+        (SELECT k.IK FROM KVK k WHERE k.PatientID = p.PatientID ORDER BY k.KVKID DESC LIMIT 1), p.ZipCode
+        FROM Patient p WHERE p.CostCenterId = costCenter;
+    DROP TEMPORARY TABLE IF EXISTS ana_rows;
+    CREATE TEMPORARY TABLE ana_rows (PatientId BIGINT NOT NULL, IDEntry BIGINT NULL, RowNumber VARCHAR(20),
+        Item LONGTEXT, Operator VARCHAR(30), `Count` BIGINT, Existing BIGINT, Fits BOOLEAN, IDEntryType BIGINT);
+    WHILE i <= n DO
+        SET c = CONCAT(r, '/Criterias/PatientCombinedCriteria[', i, ']');
+        SET rowNumber = ExtractValue(Criterias, CONCAT(c, '/RowNumber'));
+        SET entryTypeId = CAST(NULLIF(ExtractValue(Criterias, CONCAT(c, '/EntryType/IdEntryType')), '') AS SIGNED);
+        SET codes = ExtractValue(Criterias, CONCAT(c, '/EntryType/SystemEntryType')) IN ('Diagnosis', 'Leistung', 'PermanentDiagnosis');
+        SET criteriaType = ExtractValue(Criterias, CONCAT(c, '/CriteriaType'));
+        SET content = TRIM(ExtractValue(Criterias, CONCAT(c, '/CriteriaContent')));
+        SET op = COALESCE(NULLIF(ExtractValue(Criterias, CONCAT(c, '/Operator')), ''), 'keiner');
+        SET cnt = CAST(NULLIF(ExtractValue(Criterias, CONCAT(c, '/Count')), '') AS SIGNED);
+        SET fromTime = ANA_CriteriaTime(ExtractValue(Criterias, CONCAT(c, '/DateRange/From')),
+            CAST(NULLIF(ExtractValue(Criterias, CONCAT(c, '/DateRange/FromCount')), '') AS SIGNED), FALSE);
+        SET untilTime = ANA_CriteriaTime(ExtractValue(Criterias, CONCAT(c, '/DateRange/Until')),
+            CAST(NULLIF(ExtractValue(Criterias, CONCAT(c, '/DateRange/UntilCount')), '') AS SIGNED), TRUE);
+        IF entryTypeId > 0 THEN
+            DROP TEMPORARY TABLE IF EXISTS ana_hits;
+            CREATE TEMPORARY TABLE ana_hits AS
+                SELECT e.PatientID AS PatientId, e.IdEntry FROM PatientRecordEntry e JOIN ana_candidates a ON a.PatientId = e.PatientID
+                    WHERE e.IdEntryType = entryTypeId
+                      AND (COALESCE(careProvider, 0) <= 0 OR e.CareProviderId = careProvider)
+                      AND (fromTime IS NULL OR e.TimeInserted >= fromTime)
+                      AND (untilTime IS NULL OR e.TimeInserted <= untilTime)
+                      AND (content = '' OR IF(codes, ANA_StartsWithItem(e.DetailTextShort, content)
+                            OR ANA_StartsWithItem(e.DetailTextLong, content)
+                            OR EXISTS (SELECT 1 FROM Leistung l WHERE l.PatientRecordEntryId = e.IdEntry AND ANA_StartsWithItem(l.FK5001, content)),
+                          CONCAT_WS(' ', e.DetailTextShort, e.DetailTextLong) LIKE CONCAT('%', content, '%')));
+            DROP TEMPORARY TABLE IF EXISTS ana_counts;
+            CREATE TEMPORARY TABLE ana_counts AS
+                SELECT a.PatientId, COUNT(h.IdEntry) AS Existing FROM ana_candidates a LEFT JOIN ana_hits h ON h.PatientId = a.PatientId
+                    GROUP BY a.PatientId;
+            INSERT INTO ana_rows SELECT h.PatientId, h.IdEntry, rowNumber, content, op, cnt, x.Existing,
+                ANA_CountFits(op, cnt, x.Existing), entryTypeId FROM ana_hits h JOIN ana_counts x ON x.PatientId = h.PatientId;
+            INSERT INTO ana_rows SELECT x.PatientId, NULL, rowNumber, content, op, cnt, 0, ANA_CountFits(op, cnt, 0), entryTypeId
+                FROM ana_counts x WHERE x.Existing = 0;
+            DROP TEMPORARY TABLE ana_counts;
+            DROP TEMPORARY TABLE ana_hits;
+        ELSE
+            INSERT INTO ana_rows SELECT a.PatientId, NULL, rowNumber, content, 'keiner', 0,
+                IF(FIND_IN_SET(IF(criteriaType = 'Zip', a.ZipCode, a.IK), REPLACE(content, ' ', '')) > 0, 1, 0),
+                FIND_IN_SET(IF(criteriaType = 'Zip', a.ZipCode, a.IK), REPLACE(content, ' ', '')) > 0, 0
+                FROM ana_candidates a;
+        END IF;
+        SET i = i + 1;
+    END WHILE;
+    SELECT p.* FROM AnalysesPatientRow p
+        WHERE p.PatientId IN (SELECT x.PatientId FROM ana_rows x)
+        ORDER BY p.Name, p.FirstName, p.PatientId;
+    SELECT x.PatientId, x.IDEntry, e.IdEntryDetail AS IDEntryDetail, e.DetailTextLong, e.ColorMarker,
+        e.TimeInserted, e.TimeUpdated, x.Fits, x.RowNumber, x.Item, x.Operator, x.`Count`, x.Existing,
+        x.IDEntryType, t.TypeShort, t.TypeLong, t.Description, t.SystemType, t.ColorArgb AS ColorARGB
+        FROM ana_rows x LEFT JOIN PatientRecordEntry e ON e.IdEntry = x.IDEntry
+        LEFT JOIN EntryType t ON t.IdEntryType = x.IDEntryType
+        ORDER BY x.PatientId, x.RowNumber, e.TimeInserted, x.IDEntry;
+    DROP TEMPORARY TABLE ana_rows;
+    DROP TEMPORARY TABLE ana_candidates;
+END //
+
 DELIMITER ;

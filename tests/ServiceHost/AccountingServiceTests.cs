@@ -833,20 +833,12 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             using (var data = new AnalysesPatient(_Host, _CostCenterId))
             using (var proxy = _Host.Address(new AnalysesServiceProxy(), "AnalysesService"))
             {
-                try
-                {
-                    Prescribe(_CostCenterId, data.PatientId);
-                    var request = new RGVStatisticRequest { CostCenterId = _CostCenterId, From = new DateTime(2024, 4, 1), Until = new DateTime(2024, 6, 30) };
-                    // The statutory Schein's patient is found; the options are kept per care provider, so none given is refused.
-                    Assert.Equal("InvalidOperationException", Assert.Throws<SoapException>(() => proxy.GetRGVStatistic(request)).Code.Name);
-                    // The private Schein's patient alone is no case: nothing is found, and nothing refused.
-                    Sql("UPDATE Schein SET deleted = TRUE WHERE ScheinId = @p0", data.AmbulantId);
-                    Assert.Empty(proxy.GetRGVStatistic(request).Data);
-                }
-                finally
-                {
-                    Sql("DELETE k FROM MedicamentPrescriptionPackage k JOIN MedicamentPrescription m ON m.MedicamentPrescriptionGUID = k.MedicamentPrescriptionGUID WHERE m.PatientID = @p0; DELETE FROM MedicamentPrescription WHERE PatientID = @p0", data.PatientId);
-                }
+                var request = new RGVStatisticRequest { CostCenterId = _CostCenterId, From = new DateTime(2024, 4, 1), Until = new DateTime(2024, 6, 30) };
+                // The statutory Schein's patient is found; the options are kept per care provider, so none given is refused.
+                Assert.Equal("InvalidOperationException", Assert.Throws<SoapException>(() => proxy.GetRGVStatistic(request)).Code.Name);
+                // The private Schein's patient alone is no case: nothing is found, and nothing refused.
+                Sql("UPDATE Schein SET deleted = TRUE WHERE ScheinId = @p0", data.AmbulantId);
+                Assert.Empty(proxy.GetRGVStatistic(request).Data);
             }
         }
 
@@ -875,6 +867,40 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 {
                     Sql("DELETE x FROM OBVINORDocumentData x JOIN OBVINORDocument d ON d.ID = x.DocumentId WHERE d.PatientId = @p0; DELETE FROM OBVINORDocument WHERE PatientId = @p0", data.PatientId);
                 }
+            }
+        }
+
+        [Fact]
+        public void TheCombinedSearchFindsThePatientsWhoseEntriesAndZipCodeFitAllCriteria()
+        {
+            using (var data = new AnalysesPatient(_Host, _CostCenterId))
+            using (var proxy = _Host.Address(new AnalysesServiceProxy(), "AnalysesService"))
+            {
+                // The findings entry a month ago; A: a findings entry with "Röntgen" since the time given; B: the zip code 10115 or 10117.
+                Sql("UPDATE Patient SET ZipCode = '10117' WHERE PatientID = @p0; UPDATE PatientRecordEntry SET TimeInserted = NOW() - INTERVAL 1 MONTH WHERE PatientID = @p0", data.PatientId);
+                Func<TimeOperator, long, Operator, long, PatientCombinedSearchStatisticRequest> request = (from, fromCount, op, count) =>
+                {
+                    var r = new PatientCombinedSearchStatisticRequest { CostCenterId = _CostCenterId, ListShort = "RÖ" };
+                    var a = new PatientCombinedCriteria { RowNumber = "A", EntryType = new EntryType { IdEntryType = data.EntryType, TypeShort = "BEF" }, CriteriaContent = "Röntgen", Operator = op, Count = count };
+                    a.DateRange.From = from;
+                    a.DateRange.FromCount = fromCount;
+                    a.DateRange.Until = TimeOperator.unendlich;
+                    r.Criterias.Add(a);
+                    r.Criterias.Add(new PatientCombinedCriteria { RowNumber = "B", CriteriaType = CriteriaType.Zip, CriteriaContent = "10115, 10117" });
+                    return r;
+                };
+                var found = proxy.GetPatientCombinedSearchStatistic(request(TimeOperator.M, 2, Operator.keiner, 0));
+                Assert.Equal("RÖ", found.Short);
+                var patient = found.Patients.Single();
+                Assert.Equal(data.PatientId, patient.Patient.PatientId);
+                Assert.Equal(new[] { "A", "B" }, patient.Entries.Select(e => e.RowNumber));
+                Assert.True(patient.Entries.All(e => e.Fits));
+                Assert.Equal("Röntgen Thorax", patient.Entries[0].DetailTextLong);
+                // The entry lies before the last seven days, twice is more than it has, and 10119 is another zip code.
+                Assert.Empty(proxy.GetPatientCombinedSearchStatistic(request(TimeOperator.T, 7, Operator.keiner, 0)).Patients);
+                Assert.Empty(proxy.GetPatientCombinedSearchStatistic(request(TimeOperator.M, 2, Operator.MinimumEqual, 2)).Patients);
+                Sql("UPDATE Patient SET ZipCode = '10119' WHERE PatientID = @p0", data.PatientId);
+                Assert.Empty(proxy.GetPatientCombinedSearchStatistic(request(TimeOperator.M, 2, Operator.keiner, 0)).Patients);
             }
         }
 
