@@ -14215,7 +14215,8 @@ END //
 -- is 3 (day and quarter profile) or, for the quarter profile, 2.
 CREATE FUNCTION ANA_TestMinutes(code VARCHAR(20), day DATETIME, costCenterId BIGINT, quarter BOOLEAN)
     RETURNS DOUBLE READS SQL DATA
-    RETURN COALESCE((SELECT g.Pruefzeitangabe * CASE g.Pruefzeiteinheit WHEN '1' THEN 1 / 60 WHEN '3' THEN 60 ELSE 1 END
+    RETURN COALESCE((SELECT CASE g.Pruefzeiteinheit WHEN '1' THEN g.Pruefzeitangabe / 60
+            WHEN '3' THEN g.Pruefzeitangabe * 60 ELSE g.Pruefzeitangabe END
         FROM EBM_Gebuehrennummer g JOIN EBM_Stammdatei d ON d.Stammdatei_ID = g.Stammdatei_ID
         WHERE g.Gebuehrenziffer = code AND DATE(day) BETWEEN d.Gueltig_Von AND d.Gueltig_Bis
           AND (g.PartyID IS NULL OR g.PartyID = costCenterId)
