@@ -5360,6 +5360,8 @@ END //
 -- FormularDatabaseAccess.DeleteFormularInstance: the type and the instance id as reference key).
 CREATE PROCEDURE MP_DeleteMedicamentPrescription(IN Type INT, IN ReferenceKey VARCHAR(100))
 BEGIN
+    DELETE k FROM MedicamentPrescriptionPackage k JOIN MedicamentPrescription m ON m.MedicamentPrescriptionGUID = k.MedicamentPrescriptionGUID
+        WHERE m.Type = Type AND m.ReferenceKey = ReferenceKey;
     DELETE m FROM MedicamentPrescription m WHERE m.Type = Type AND m.ReferenceKey = ReferenceKey;
 END //
 
