@@ -5360,6 +5360,8 @@ END //
 -- FormularDatabaseAccess.DeleteFormularInstance: the type and the instance id as reference key).
 CREATE PROCEDURE MP_DeleteMedicamentPrescription(IN Type INT, IN ReferenceKey VARCHAR(100))
 BEGIN
+    DELETE k FROM MedicamentPrescriptionPackage k JOIN MedicamentPrescription m ON m.MedicamentPrescriptionGUID = k.MedicamentPrescriptionGUID
+        WHERE m.Type = Type AND m.ReferenceKey = ReferenceKey;
     DELETE m FROM MedicamentPrescription m WHERE m.Type = Type AND m.ReferenceKey = ReferenceKey;
 END //
 
@@ -14203,5 +14205,291 @@ BEGIN
         JOIN HA_AccSchein a ON a.ScheinId = v.IdSchein ORDER BY sd.schein_diagnosis_id;
 END //
 
+
+-- ---------------------------------------------------------------------------------------
+-- Analyses, the rest of issue 40 (104's AnalysesService over 103 DataAccessAnalyses): the time
+-- profile, the prescription and RGV statistics with the RGV reference data, the OBVINOR
+-- documents. As the other analyses: a care provider left out or not above 0 does not restrict.
+
+-- A service's test minutes (Pruefzeit) by its EBM number of a master file valid on its day (the
+-- cost center's own numbers too), in the unit the catalogue gives (029 Zeiteinheit: 1 seconds,
+-- 2 minutes, 3 hours), counted when the number's profile (029 Profilart, stored as its number)
+-- is 3 (day and quarter profile) or, for the quarter profile, 2.
+CREATE FUNCTION ANA_TestMinutes(code VARCHAR(20), day DATETIME, costCenterId BIGINT, quarter BOOLEAN)
+    RETURNS DOUBLE READS SQL DATA
+    RETURN COALESCE((SELECT CASE g.Pruefzeiteinheit WHEN '1' THEN g.Pruefzeitangabe / 60
+            WHEN '3' THEN g.Pruefzeitangabe * 60 ELSE g.Pruefzeitangabe END
+        FROM EBM_Gebuehrennummer g JOIN EBM_Stammdatei d ON d.Stammdatei_ID = g.Stammdatei_ID
+        WHERE g.Gebuehrenziffer = code AND DATE(day) BETWEEN d.Gueltig_Von AND d.Gueltig_Bis
+          AND (g.PartyID IS NULL OR g.PartyID = costCenterId)
+          AND g.PruefzeitProfilart IN ('3', IF(quarter, '2', '3'))
+        ORDER BY g.PartyID IS NULL, d.Stammdatei_ID DESC LIMIT 1), 0) //
+
+-- The time profile (GetTimeProfileStatistic): per day of the period with test times, the
+-- minutes of the services given on statutory Scheine (day profile, quarter profile), then the
+-- patients of each day with their minutes (the day as VergabeDatum, which joins them).
+CREATE PROCEDURE TimeProfileStatistic_Get(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS ana_times;
+    CREATE TEMPORARY TABLE ana_times AS
+        SELECT s.PatientId, CAST(DATE(l.VergabeDatum) AS DATETIME) AS VergabeDatum,
+            l.Anzahl * ANA_TestMinutes(l.FK5001, l.VergabeDatum, CostCenterID, FALSE) AS DayMinutes,
+            l.Anzahl * ANA_TestMinutes(l.FK5001, l.VergabeDatum, CostCenterID, TRUE) AS QuarterMinutes
+            FROM Leistung l JOIN Schein s ON s.ScheinId = l.ScheinId
+            WHERE NOT l.Deleted AND NOT s.deleted AND s.PraxisId = CostCenterID
+              AND l.VergabeDatum BETWEEN `From` AND Until
+              AND (COALESCE(CareProviderId, 0) <= 0 OR l.CareProviderId = CareProviderId)
+              AND ANA_ScheinInMode(s.ScheinType, 1);
+    SELECT t.VergabeDatum, CAST(ROUND(SUM(t.DayMinutes)) AS SIGNED) AS ProfileTimeDay,
+        CAST(ROUND(SUM(t.QuarterMinutes)) AS SIGNED) AS ProfileTimeQuarter
+        FROM ana_times t GROUP BY t.VergabeDatum HAVING SUM(t.QuarterMinutes) > 0 ORDER BY t.VergabeDatum;
+    SELECT p.*, t.VergabeDatum, CAST(ROUND(SUM(t.DayMinutes)) AS SIGNED) AS ProfileTimeDay,
+        CAST(ROUND(SUM(t.QuarterMinutes)) AS SIGNED) AS ProfileTimeQuarter
+        FROM ana_times t JOIN AnalysesPatientRow p ON p.PatientId = t.PatientId
+        GROUP BY t.VergabeDatum, t.PatientId HAVING SUM(t.QuarterMinutes) > 0
+        ORDER BY t.VergabeDatum, p.Name, p.FirstName, p.PatientId;
+    DROP TEMPORARY TABLE ana_times;
+END //
+
+-- The prescription statistic (GetPrescriptionStatistic): the patients with packages prescribed
+-- in the period (of the patient, the form type, 029 PrescriptionFormularType, -1 all, when
+-- given; a search term finds a package by name, PCN or ATC), then those packages. The packages
+-- hold no rebate category, so RebateCategory does not restrict.
+CREATE PROCEDURE PatientPrescriptions_Get(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN PatientId BIGINT, IN `From` DATETIME, IN Until DATETIME, IN FormularType INT,
+    IN RebateCategory VARCHAR(50), IN SearchTerm VARCHAR(200))
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS ana_prescriptions;
+    CREATE TEMPORARY TABLE ana_prescriptions AS
+        SELECT r.* FROM AnalysesPrescriptionRow r
+            WHERE r.CostCenterID = CostCenterID AND r.DateOfPrescription BETWEEN `From` AND Until
+              AND (COALESCE(CareProviderId, 0) <= 0 OR r.CareProviderID = CareProviderId)
+              AND (COALESCE(PatientId, 0) <= 0 OR r.PatientId = PatientId)
+              AND (COALESCE(FormularType, -1) < 0 OR r.FormularType = FormularType)
+              AND (COALESCE(SearchTerm, '') = '' OR r.PackageName LIKE CONCAT('%', SearchTerm, '%')
+                   OR r.PCN = SearchTerm OR r.ATC LIKE CONCAT(SearchTerm, '%'));
+    SELECT p.* FROM AnalysesPatientRow p
+        WHERE p.PatientId IN (SELECT a.PatientId FROM ana_prescriptions a)
+        ORDER BY p.Name, p.FirstName, p.PatientId;
+    SELECT a.* FROM ana_prescriptions a
+        ORDER BY a.PatientId, a.DateOfPrescription, a.MedicamentPrescriptionId, a.PrescriptionIndex;
+    DROP TEMPORARY TABLE ana_prescriptions;
+END //
+
+-- The RGV statistic (GetRGVStatistic): the patients with statutory Scheine of the period (by
+-- the care provider when given), then those Scheine, then the patients' packages prescribed in
+-- the period; the form type (029 Forms.FormularType) KV (0) takes the statutory prescriptions
+-- (PrescriptionFormularType KV, BtM, e-prescription, SSB, T-Rezept), Private (2) the private
+-- ones, the others all. 104 adds the remedies and filters by the RGV data or the options.
+CREATE PROCEDURE RGVStatistic_Get(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN `From` DATETIME, IN Until DATETIME, IN FormularType INT)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS ana_scheine;
+    CREATE TEMPORARY TABLE ana_scheine AS
+        SELECT s.ScheinId, s.PatientId FROM AnalysesScheinRow s
+            WHERE NOT s.deleted AND s.PraxisId = CostCenterID
+              AND s.PeriodStart <= Until AND s.PeriodEnd >= `From`
+              AND (COALESCE(CareProviderId, 0) <= 0 OR s.CareProviderId = CareProviderId)
+              AND ANA_ScheinInMode(s.ScheinType, 1);
+    SELECT p.* FROM AnalysesPatientRow p
+        WHERE p.PatientId IN (SELECT a.PatientId FROM ana_scheine a)
+        ORDER BY p.Name, p.FirstName, p.PatientId;
+    SELECT s.* FROM AnalysesScheinRow s JOIN ana_scheine a ON a.ScheinId = s.ScheinId
+        ORDER BY s.PatientId, s.PeriodStart, s.ScheinId;
+    SELECT r.* FROM AnalysesPrescriptionRow r
+        WHERE r.CostCenterID = CostCenterID AND r.DateOfPrescription BETWEEN `From` AND Until
+          AND r.PatientId IN (SELECT a.PatientId FROM ana_scheine a)
+          AND (COALESCE(CareProviderId, 0) <= 0 OR r.CareProviderID = CareProviderId)
+          AND CASE FormularType WHEN 0 THEN r.FormularType IN (1, 2, 5, 7, 8)
+                WHEN 2 THEN r.FormularType IN (3, 6) ELSE TRUE END
+        ORDER BY r.PatientId, r.DateOfPrescription, r.MedicamentPrescriptionId, r.PrescriptionIndex;
+    DROP TEMPORARY TABLE ana_scheine;
+END //
+
+-- The RGV reference data (GetRGV): the data sets of a type (104 asks 0 for the quarter "with",
+-- 1 for the quarter "from") valid on a day, newest first; each holds its kv_bereich elements.
+CREATE PROCEDURE RGV_GetData(IN Type BIGINT, IN Date DATETIME)
+BEGIN
+    SELECT r.Data FROM RGVData r
+        WHERE r.Type = Type AND DATE(Date) BETWEEN r.ValidFrom AND COALESCE(r.ValidUntil, '9999-12-31')
+        ORDER BY r.ValidFrom DESC, r.RGVDataId DESC;
+END //
+
+-- The OBVINOR documents of the daily list (GetOBVINORList: eAU, eLetters): the documents of the
+-- cost center created in the period, not deleted (of the care provider, patient, form row and
+-- data type, 029 OBVINORDataType, when given; an identificator finds those containing it):
+-- their patients (one row a patient and the documents' care provider, as 103 joins them), the
+-- patients' Scheine of the period, the documents, their data rows.
+CREATE PROCEDURE OBVINORDocumentStatistic_Get(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
+    IN PatientId BIGINT, IN RowId BIGINT, IN DocumentIdentificator VARCHAR(255), IN DataType INT,
+    IN `From` DATETIME, IN Until DATETIME)
+BEGIN
+    DROP TEMPORARY TABLE IF EXISTS ana_documents;
+    CREATE TEMPORARY TABLE ana_documents AS
+        SELECT d.ID AS Id, d.CostCenterId, COALESCE(d.CareProviderId, 0) AS CareproviderId, d.PatientId,
+            d.RowId, d.CDAXMLData, d.SignatureData, d.DataPDF, d.DataType, d.State, d.WELDELORState,
+            d.WELDELORState1, d.SignatureDate, d.SendDate, d.DocumentIdentifikator, d.TransferId,
+            d.Created, d.Updated, d.Deleted, d.Printed, d.Readed, d.ErrorText
+            FROM OBVINORDocument d
+            WHERE d.Deleted IS NULL AND d.CostCenterId = CostCenterID AND d.PatientId IS NOT NULL
+              AND d.Created BETWEEN `From` AND Until
+              AND (COALESCE(CareProviderId, 0) <= 0 OR d.CareProviderId = CareProviderId)
+              AND (COALESCE(PatientId, 0) <= 0 OR d.PatientId = PatientId)
+              AND (COALESCE(RowId, 0) <= 0 OR d.RowId = RowId)
+              AND (COALESCE(DataType, 0) <= 0 OR d.DataType = DataType)
+              AND (COALESCE(DocumentIdentificator, '') = '' OR d.DocumentIdentifikator LIKE CONCAT('%', DocumentIdentificator, '%'));
+    SELECT DISTINCT p.*, a.CareproviderId AS CareProviderID FROM AnalysesPatientRow p
+        JOIN ana_documents a ON a.PatientId = p.PatientId
+        ORDER BY p.Name, p.FirstName, p.PatientId, CareProviderID;
+    SELECT s.* FROM AnalysesScheinRow s
+        WHERE s.PatientId IN (SELECT a.PatientId FROM ana_documents a) AND NOT s.deleted
+          AND s.PraxisId = CostCenterID AND s.PeriodStart <= Until AND s.PeriodEnd >= `From`
+        ORDER BY s.PatientId, s.PeriodStart, s.ScheinId;
+    SELECT a.* FROM ana_documents a ORDER BY a.PatientId, a.Created, a.Id;
+    SELECT x.* FROM OBVINORDocumentData x WHERE x.DocumentId IN (SELECT a.Id FROM ana_documents a)
+        ORDER BY x.DocumentId, x.Id;
+    DROP TEMPORARY TABLE ana_documents;
+END //
+
+-- A point of a combined search criterion's time range (029 TimeOperator with its count, as
+-- 049's CriteriaControl sets them): today (AT), n days (T), months (M), quarters (Q) or years (J)
+-- back, or the start (MA, QA, JA) or end (ME, QE, JE) of the month, quarter or year n back; an
+-- until is the end of its day; unendlich and undefined leave the range open (NULL).
+CREATE FUNCTION ANA_CriteriaTime(op VARCHAR(20), n BIGINT, isUntil BOOLEAN) RETURNS DATETIME NOT DETERMINISTIC
+BEGIN
+    DECLARE d DATE;
+    SET n = COALESCE(n, 0);
+    SET d = CASE op
+        WHEN 'AT' THEN CURDATE()
+        WHEN 'T' THEN CURDATE() - INTERVAL n DAY
+        WHEN 'M' THEN CURDATE() - INTERVAL n MONTH
+        WHEN 'MA' THEN CAST(DATE_FORMAT(CURDATE() - INTERVAL n MONTH, '%Y-%m-01') AS DATE)
+        WHEN 'ME' THEN LAST_DAY(CURDATE() - INTERVAL n MONTH)
+        WHEN 'Q' THEN CURDATE() - INTERVAL n QUARTER
+        WHEN 'QA' THEN MAKEDATE(YEAR(CURDATE() - INTERVAL n QUARTER), 1) + INTERVAL (QUARTER(CURDATE() - INTERVAL n QUARTER) - 1) QUARTER
+        WHEN 'QE' THEN MAKEDATE(YEAR(CURDATE() - INTERVAL n QUARTER), 1) + INTERVAL QUARTER(CURDATE() - INTERVAL n QUARTER) QUARTER - INTERVAL 1 DAY
+        WHEN 'J' THEN CURDATE() - INTERVAL n YEAR
+        WHEN 'JA' THEN MAKEDATE(YEAR(CURDATE()) - n, 1)
+        WHEN 'JE' THEN MAKEDATE(YEAR(CURDATE()) - n + 1, 1) - INTERVAL 1 DAY
+        ELSE NULL END;
+    RETURN IF(isUntil, CAST(d AS DATETIME) + INTERVAL 1 DAY - INTERVAL 1 SECOND, CAST(d AS DATETIME));
+END //
+
+-- Whether a text starts with one of the codes of a comma list ("I10, E11" takes "I10.90" in).
+CREATE FUNCTION ANA_StartsWithItem(txt LONGTEXT, items LONGTEXT) RETURNS BOOLEAN DETERMINISTIC
+BEGIN
+    DECLARE i INT DEFAULT 1;
+    DECLARE item VARCHAR(255);
+    WHILE i <= 1 + LENGTH(items) - LENGTH(REPLACE(items, ',', '')) DO
+        SET item = TRIM(SUBSTRING_INDEX(SUBSTRING_INDEX(items, ',', i), ',', -1));
+        IF item <> '' AND txt LIKE CONCAT(item, '%') THEN
+            RETURN TRUE;
+        END IF;
+        SET i = i + 1;
+    END WHILE;
+    RETURN FALSE;
+END //
+
+-- Whether a count of entries fits a criterion's operator (029 Operator) and count, as 104
+-- checks them after the search: = (ExactlyAsCount), <, <=, >, >=, <> (NotExisting); without an
+-- operator (keiner) one entry suffices.
+CREATE FUNCTION ANA_CountFits(op VARCHAR(30), cnt BIGINT, existing BIGINT) RETURNS BOOLEAN DETERMINISTIC
+    RETURN CASE op WHEN 'ExactlyAsCount' THEN existing = cnt WHEN 'Maximum' THEN existing < cnt
+        WHEN 'MaximumEqual' THEN existing <= cnt WHEN 'Minimum' THEN existing > cnt
+        WHEN 'MinimumEqual' THEN existing >= cnt WHEN 'NotExisting' THEN existing <> cnt
+        ELSE existing > 0 END //
+
+-- The combined patient search (GetPatientCombinedSearchStatistic): Criterias is the request as
+-- 029 PatientCombinedSearchStatisticRequest.getXML writes it (cost center, care provider, the
+-- criteria rows). Each patient of the cost center is checked against each criterion: one of an
+-- entry type counts the patient's record entries of that type (by the care provider when given)
+-- inserted in the criterion's time range whose text holds the content (for diagnosis, service
+-- and permanent diagnosis types: whose text or service code starts with one of its codes), and
+-- fits when the count fits the operator; a Kassen-IK or PLZ criterion fits when the patient's
+-- latest card's IK or the patient's zip code is one of its list. Answers the patients, then per
+-- patient and criterion (RowNumber) a row for each entry counted, or one without an entry when
+-- none was: Fits, the count (Existing), the criterion's operator and count. 104 combines the
+-- rows by the criteria order. CheckPatientOpened and ShowDetails do not restrict.
+CREATE PROCEDURE Patient_CombinedSearch(IN Criterias LONGTEXT)
+BEGIN
+    DECLARE r VARCHAR(60) DEFAULT '/PatientCombinedSearchStatisticRequest';
+    DECLARE costCenter BIGINT DEFAULT CAST(NULLIF(ExtractValue(Criterias, CONCAT(r, '/CostCenterId')), '') AS SIGNED);
+    DECLARE careProvider BIGINT DEFAULT CAST(NULLIF(ExtractValue(Criterias, CONCAT(r, '/CareProviderId')), '') AS SIGNED);
+    DECLARE n INT DEFAULT CAST(NULLIF(ExtractValue(Criterias, CONCAT('count(', r, '/Criterias/PatientCombinedCriteria)')), '') AS SIGNED);
+    DECLARE i INT DEFAULT 1;
+    DECLARE c VARCHAR(120);
+    DECLARE rowNumber VARCHAR(20);
+    DECLARE entryTypeId BIGINT;
+    DECLARE codes BOOLEAN;
+    DECLARE criteriaType VARCHAR(50);
+    DECLARE content LONGTEXT;
+    DECLARE op VARCHAR(30);
+    DECLARE cnt BIGINT;
+    DECLARE fromTime DATETIME;
+    DECLARE untilTime DATETIME;
+    DROP TEMPORARY TABLE IF EXISTS ana_candidates;
+    CREATE TEMPORARY TABLE ana_candidates (PatientId BIGINT PRIMARY KEY, IK VARCHAR(20), ZipCode VARCHAR(20));
+    INSERT INTO ana_candidates SELECT p.PatientID,
+        (SELECT k.IK FROM KVK k WHERE k.PatientID = p.PatientID ORDER BY k.KVKID DESC LIMIT 1), p.ZipCode
+        FROM Patient p WHERE p.CostCenterId = costCenter;
+    DROP TEMPORARY TABLE IF EXISTS ana_rows;
+    CREATE TEMPORARY TABLE ana_rows (PatientId BIGINT NOT NULL, IDEntry BIGINT NULL, RowNumber VARCHAR(20),
+        Item LONGTEXT, Operator VARCHAR(30), `Count` BIGINT, Existing BIGINT, Fits BOOLEAN, IDEntryType BIGINT);
+    WHILE i <= n DO
+        SET c = CONCAT(r, '/Criterias/PatientCombinedCriteria[', i, ']');
+        SET rowNumber = ExtractValue(Criterias, CONCAT(c, '/RowNumber'));
+        SET entryTypeId = CAST(NULLIF(ExtractValue(Criterias, CONCAT(c, '/EntryType/IdEntryType')), '') AS SIGNED);
+        SET codes = ExtractValue(Criterias, CONCAT(c, '/EntryType/SystemEntryType')) IN ('Diagnosis', 'Leistung', 'PermanentDiagnosis');
+        SET criteriaType = ExtractValue(Criterias, CONCAT(c, '/CriteriaType'));
+        SET content = TRIM(ExtractValue(Criterias, CONCAT(c, '/CriteriaContent')));
+        SET op = COALESCE(NULLIF(ExtractValue(Criterias, CONCAT(c, '/Operator')), ''), 'keiner');
+        SET cnt = CAST(NULLIF(ExtractValue(Criterias, CONCAT(c, '/Count')), '') AS SIGNED);
+        SET fromTime = ANA_CriteriaTime(ExtractValue(Criterias, CONCAT(c, '/DateRange/From')),
+            CAST(NULLIF(ExtractValue(Criterias, CONCAT(c, '/DateRange/FromCount')), '') AS SIGNED), FALSE);
+        SET untilTime = ANA_CriteriaTime(ExtractValue(Criterias, CONCAT(c, '/DateRange/Until')),
+            CAST(NULLIF(ExtractValue(Criterias, CONCAT(c, '/DateRange/UntilCount')), '') AS SIGNED), TRUE);
+        IF entryTypeId > 0 THEN
+            DROP TEMPORARY TABLE IF EXISTS ana_hits;
+            CREATE TEMPORARY TABLE ana_hits AS
+                SELECT e.PatientID AS PatientId, e.IdEntry FROM PatientRecordEntry e JOIN ana_candidates a ON a.PatientId = e.PatientID
+                    WHERE e.IdEntryType = entryTypeId
+                      AND (COALESCE(careProvider, 0) <= 0 OR e.CareProviderId = careProvider)
+                      AND (fromTime IS NULL OR e.TimeInserted >= fromTime)
+                      AND (untilTime IS NULL OR e.TimeInserted <= untilTime)
+                      AND (content = '' OR IF(codes, ANA_StartsWithItem(e.DetailTextShort, content)
+                            OR ANA_StartsWithItem(e.DetailTextLong, content)
+                            OR EXISTS (SELECT 1 FROM Leistung l WHERE l.PatientRecordEntryId = e.IdEntry AND ANA_StartsWithItem(l.FK5001, content)),
+                          CONCAT_WS(' ', e.DetailTextShort, e.DetailTextLong) LIKE CONCAT('%', content, '%')));
+            DROP TEMPORARY TABLE IF EXISTS ana_counts;
+            CREATE TEMPORARY TABLE ana_counts AS
+                SELECT a.PatientId, COUNT(h.IdEntry) AS Existing FROM ana_candidates a LEFT JOIN ana_hits h ON h.PatientId = a.PatientId
+                    GROUP BY a.PatientId;
+            INSERT INTO ana_rows SELECT h.PatientId, h.IdEntry, rowNumber, content, op, cnt, x.Existing,
+                ANA_CountFits(op, cnt, x.Existing), entryTypeId FROM ana_hits h JOIN ana_counts x ON x.PatientId = h.PatientId;
+            INSERT INTO ana_rows SELECT x.PatientId, NULL, rowNumber, content, op, cnt, 0, ANA_CountFits(op, cnt, 0), entryTypeId
+                FROM ana_counts x WHERE x.Existing = 0;
+            DROP TEMPORARY TABLE ana_counts;
+            DROP TEMPORARY TABLE ana_hits;
+        ELSE
+            INSERT INTO ana_rows SELECT a.PatientId, NULL, rowNumber, content, 'keiner', 0,
+                IF(FIND_IN_SET(IF(criteriaType = 'Zip', a.ZipCode, a.IK), REPLACE(content, ' ', '')) > 0, 1, 0),
+                FIND_IN_SET(IF(criteriaType = 'Zip', a.ZipCode, a.IK), REPLACE(content, ' ', '')) > 0, 0
+                FROM ana_candidates a;
+        END IF;
+        SET i = i + 1;
+    END WHILE;
+    SELECT p.* FROM AnalysesPatientRow p
+        WHERE p.PatientId IN (SELECT x.PatientId FROM ana_rows x)
+        ORDER BY p.Name, p.FirstName, p.PatientId;
+    SELECT x.PatientId, x.IDEntry, e.IdEntryDetail AS IDEntryDetail, e.DetailTextLong, e.ColorMarker,
+        e.TimeInserted, e.TimeUpdated, x.Fits, x.RowNumber, x.Item, x.Operator, x.`Count`, x.Existing,
+        x.IDEntryType, t.TypeShort, t.TypeLong, t.Description, t.SystemType, t.ColorArgb AS ColorARGB
+        FROM ana_rows x LEFT JOIN PatientRecordEntry e ON e.IdEntry = x.IDEntry
+        LEFT JOIN EntryType t ON t.IdEntryType = x.IDEntryType
+        ORDER BY x.PatientId, x.RowNumber, e.TimeInserted, x.IDEntry;
+    DROP TEMPORARY TABLE ana_rows;
+    DROP TEMPORARY TABLE ana_candidates;
+END //
 
 DELIMITER ;
