@@ -336,11 +336,11 @@ namespace Dorrezo.Evlerio.Tests.Client
             "Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.", "Dorrezo.Evlerio.Services.FormRuntime.UI.Core.",
             "Dorrezo.Evlerio.Module.Accounting.BG.", "Dorrezo.Evlerio.Module.Accounting.CodingRules.",
             "Dorrezo.Evlerio.Module.Accounting.Common.", "Dorrezo.Evlerio.Module.Accounting.DailyStatistic.", "Dorrezo.Evlerio.Module.Accounting.KVDT.",
-            "Dorrezo.Evlerio.Module.Accounting.PracticeFee.", "Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation.",
-            "Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs.", "Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.",
+            "Dorrezo.Evlerio.Module.Accounting.PracticeFee", "Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation.",
+            "Dorrezo.Evlerio.Module.Accounting.ReceiptManagement.", "Dorrezo.Evlerio.Module.Leistungsvergabe.",
             "Dorrezo.Evlerio.Module.KT.", "Dorrezo.Evlerio.Module.ScheinManagement.", "Dorrezo.Evlerio.Module.HausarztPlus.Accounting.",
-            "Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement.", "Dorrezo.Evlerio.Module.HausarztPlus.PTV.",
-            "Dorrezo.Evlerio.Module.HausarztPlus.Text.", "Dorrezo.Evlerio.Module.HausarztPlus.LeistungSearch.",
+            "Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C.", "Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement.",
+            "Dorrezo.Evlerio.Module.HausarztPlus.PTV.", "Dorrezo.Evlerio.Module.HausarztPlus.Text.", "Dorrezo.Evlerio.Module.HausarztPlus.LeistungSearch.",
             "Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR.", "Dorrezo.Evlerio.Module.SelbeRo." };
 
         /// <summary>
