@@ -341,7 +341,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             "Dorrezo.Evlerio.Module.KT.", "Dorrezo.Evlerio.Module.ScheinManagement.", "Dorrezo.Evlerio.Module.HausarztPlus.Accounting.",
             "Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement.", "Dorrezo.Evlerio.Module.HausarztPlus.PTV.",
             "Dorrezo.Evlerio.Module.HausarztPlus.Text.", "Dorrezo.Evlerio.Module.HausarztPlus.LeistungSearch.",
-            "Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR.", "Dorrezo.Evlerio.Module.SelbeRo." };
+            "Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR.", "Dorrezo.Evlerio.Module.SelbeRo.", "Dorrezo.Evlerio.Module.Medication." };
 
         /// <summary>
         /// Adds a fault for each visible control of a laid-out part's designer class (a form or user control
