@@ -83,6 +83,11 @@ namespace Dorrezo.Evlerio.Module.Appointment
 
 		#region Methods
 
+		public NewAppointmentDialog()
+		{
+			InitializeComponent();
+		}
+
 		public void Show( Infragistics.Win.UltraWinSchedule.Appointment appointment, UltraCalendarInfo calendarInfo, UltraCalendarLook calendarLook, WaitingRoom[] waitingRooms, AppointmentsType[] appointmentTypes, Schedule schedule )
 		{
 			ShowHelper( appointment, calendarInfo, calendarLook, waitingRooms, appointmentTypes, schedule, null );
