@@ -35,6 +35,7 @@ namespace Infragistics.Win
         public new ValueListItem Add(ValueListItem item) { item.ValueList = Owner; base.Add(item); OnChanged(); return item; }
         public ValueListItem Add(object dataValue) { return Add(new ValueListItem(dataValue)); }
         public ValueListItem Add(object dataValue, string displayText) { return Add(new ValueListItem(dataValue, displayText)); }
+        public new void AddRange(IEnumerable<ValueListItem> items) { List<ValueListItem> added = new List<ValueListItem>(items); added.ForEach(i => i.ValueList = Owner); base.AddRange(added); OnChanged(); }
         public ValueListItem Insert(int index, object dataValue, string displayText) { var item = new ValueListItem(dataValue, displayText) { ValueList = Owner }; base.Insert(index, item); OnChanged(); return item; }
         public new void Remove(ValueListItem item) { base.Remove(item); OnChanged(); }
         public new void Clear() { base.Clear(); OnChanged(); }
