@@ -149,17 +149,21 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <summary>Whether the manager's toolbars are hidden (only its popup menus are used).</summary>
         public bool HideToolbars { get; set; }
 
-        public void ShowPopup(string key, Control owner, Point screenPoint)
+        public void ShowPopup(string key, Control owner, Point screenPoint) { Popup(key, screenPoint); }
+
+        /// <summary>Opens the popup menu tool of <paramref name="key"/> at <paramref name="screenPoint"/>: the menu shown, or null.</summary>
+        private ContextMenuStrip Popup(string key, Point screenPoint)
         {
             PopupMenuTool menu = Tools[key] as PopupMenuTool;
-            if (menu == null) return;
+            if (menu == null) return null;
             BeforeToolDropdownEventArgs args = new BeforeToolDropdownEventArgs(menu);
             OnBeforeToolDropdown(args);
             menu.OnBeforeToolDropdown(args);
-            if (args.Cancel) return;
+            if (args.Cancel) return null;
             ContextMenuStrip strip = new ContextMenuStrip();
             foreach (ToolBase sub in menu.Tools) if (sub.VisibleResolved) strip.Items.Add(BuildItem(sub));
             strip.Show(screenPoint);
+            return strip;
         }
 
         /// <summary>The colours of the dock area at <paramref name="position"/>: the toolbar settings' appearance, else the control colour.</summary>
@@ -215,6 +219,8 @@ namespace Infragistics.Win.UltraWinToolbars
                     if (tab.Visible && (tab.ContextualTabGroup == null || tab.ContextualTabGroup.Visible)) ribbonTabs.TabPages.Add(BuildTabPage(tab));
                 ribbonTabs.SelectedIndexChanged += (s, e) =>
                 {
+                    // Mono lays out a tab page's groups only when it is sized: the page shown is laid out now.
+                    ribbonTabs.SelectedTab?.PerformLayout();
                     RibbonTab selected = ribbonTabs.SelectedTab?.Tag as RibbonTab;
                     if (selected != null && selected != Ribbon.SelectedTab) Ribbon.SelectedTab = selected;
                 };
@@ -234,15 +240,22 @@ namespace Infragistics.Win.UltraWinToolbars
         private TabPage BuildTabPage(RibbonTab tab)
         {
             TabPage page = new TabPage(tab.Caption ?? tab.Key) { Tag = tab };
-            FlowLayoutPanel groups = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
+            // Groups beyond the window's width are scrolled to.
+            FlowLayoutPanel groups = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
             foreach (RibbonGroup group in tab.Groups)
             {
                 if (!group.Visible) continue;
-                GroupBox box = new GroupBox { Text = group.Caption ?? group.Key, Tag = group, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
-                FlowLayoutPanel tools = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
+                GroupBox box = new GroupBox { Text = group.Caption ?? group.Key, Tag = group };
+                FlowLayoutPanel tools = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
                 foreach (ToolBase tool in group.Tools)
                     if (tool.VisibleResolved) tools.Controls.Add(BuildToolControl(tool));
                 box.Controls.Add(tools);
+                // The box holds its tools and its caption (a GroupBox sizes itself to 200 px under Mono).
+                Rectangle room = box.DisplayRectangle;
+                tools.Location = room.Location;
+                Size inner = tools.GetPreferredSize(Size.Empty);
+                box.Size = new Size(Math.Max(inner.Width, TextRenderer.MeasureText(box.Text, box.Font).Width + 12) + box.Width - room.Width,
+                    inner.Height + box.Height - room.Height);
                 groups.Controls.Add(box);
             }
             page.Controls.Add(groups);
@@ -367,7 +380,9 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <summary>Drops a menu's tools below <paramref name="owner"/>, as the toolbars' menus do.</summary>
         private void DropMenu(PopupMenuTool menu, Control owner)
         {
-            ShowPopup(menu.Key, owner, owner.PointToScreen(new Point(0, owner.Height)));
+            ContextMenuStrip strip = Popup(menu.Key, owner.PointToScreen(new Point(0, owner.Height)));
+            // The button keeps the menu it dropped last (a right click shows it again).
+            if (strip != null) { owner.ContextMenuStrip?.Dispose(); owner.ContextMenuStrip = strip; }
         }
 
         private Button BuildButton(ToolBase tool) { return BuildButton(tool, () => ClickTool(tool)); }

@@ -123,8 +123,10 @@ namespace Dorrezo.Evlerio.Tests.Client
         /// The program's own start (065 Program.Main: AppRuntime.Initialize, then Run) on its own
         /// thread, as a new process runs it: in a domain of its own with the program's configuration
         /// (its module list), the test's client type the setup's default. After the login the main
-        /// window answers: a ribbon tool's click (the practice management) opens its window, and the
-        /// main window keeps its one status bar; then it closes and the start ends.
+        /// window answers: a ribbon tool's click (the practice management) opens its window, the
+        /// main window keeps its one status bar, a name typed into the ribbon's patient search with
+        /// Enter opens the search of that name, and "Neu mit Karte"'s arrow drops its card readers;
+        /// then it closes and the start ends.
         /// </summary>
         [Fact]
         public void TheProgramsOwnStartShowsAMainWindowThatAnswers()
@@ -136,7 +138,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             ProgramStart start = (ProgramStart) program.CreateInstanceAndUnwrap(typeof(ProgramStart).Assembly.FullName, typeof(ProgramStart).FullName);
             string[] result = start.Run(SecurityServiceTests.Login, "geheim", RibbonRes.Button_Billing_Receipt);
             // 087's and 074's items for 067's gallery group, which the demo licence lacks (no FORMS).
-            Assert.Equal(new[] { "True", "TabbedChildForm", "1", Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist, Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist }, result);
+            Assert.Equal(new[] { "True", "TabbedChildForm", "1", "Mustermann", "(Keine weiteren Leser konfiguriert)", Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist, Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist }, result);
         }
 
         /// <summary>Runs and drives the program's start in the domain it is made in.</summary>
@@ -144,7 +146,8 @@ namespace Dorrezo.Evlerio.Tests.Client
         {
             /// <summary>
             /// Whether Initialize started the client, the windows the tool's click opened, the main
-            /// window's status bars and the dialogs of the start (each closed as it opened);
+            /// window's status bars, the expression of the search the search box ran, the items of
+            /// the card readers' menu and the dialogs of the start (each closed as it opened);
             /// a TimeoutException where the main window does not answer.
             /// </summary>
             public string[] Run(string userName, string password, string toolKey)
@@ -181,11 +184,36 @@ namespace Dorrezo.Evlerio.Tests.Client
                 Func<object> statusBars = () => Descendants(mainWindow).OfType<Infragistics.Win.UltraWinStatusBar.UltraStatusBar>().Count();
                 IAsyncResult bars = mainWindow.BeginInvoke(statusBars);
                 Until(() => bars.IsCompleted, dialogs, "The main window did not answer.");
+
+                // 049's quick search: a name typed into the ribbon's search box, then Enter, opens the search of that name.
+                string name = "Mustermann";
+                Action type = () =>
+                {
+                    TextBox box = Descendants(mainWindow).OfType<TextBox>().First(t => (t.Tag as ToolBase)?.Key == RibbonRes.TextBox_Patient_Search);
+                    box.Text = name;
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Return) });
+                };
+                IAsyncResult typed = mainWindow.BeginInvoke(type);
+                Until(() => typed.IsCompleted, dialogs, "The search box did not answer.");
+                mainWindow.EndInvoke(typed);
+                Func<object> searched = () => (AppRuntime.LayoutManager.FindDocument("#SEARCHVIEW#") as Dorrezo.Evlerio.Module.Patient.SearchDocument)?.PatientSearchList[0].SearchExpression;
+                IAsyncResult search = mainWindow.BeginInvoke(searched);
+                Until(() => search.IsCompleted, dialogs, "The main window did not answer.");
+
+                // "Neu mit Karte": its arrow drops its menu of card readers.
+                Func<object> readers = () =>
+                {
+                    Button arrow = Descendants(mainWindow).OfType<Button>().First(b => b.Text == "\u25BE" && (b.Tag as ToolBase)?.Key == "ribbon.patient.new.2");
+                    arrow.PerformClick();
+                    return arrow.ContextMenuStrip != null && arrow.ContextMenuStrip.Visible ? string.Join(", ", arrow.ContextMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text)) : null;
+                };
+                IAsyncResult menu = mainWindow.BeginInvoke(readers);
+                Until(() => menu.IsCompleted, dialogs, "The card readers' menu did not answer.");
                 // The main window closes. (Under Mono, with a child window open, the start's message loop
                 // stays after it, 069's DoEvents in Shown having taken the quit: the thread's end is not awaited.)
                 mainWindow.BeginInvoke((Action) mainWindow.Close);
                 Until(() => mainWindow.IsDisposed, dialogs, "The main window did not close.");
-                return new[] { started.ToString(), (string) mainWindow.EndInvoke(click), mainWindow.EndInvoke(bars).ToString() }
+                return new[] { started.ToString(), (string) mainWindow.EndInvoke(click), mainWindow.EndInvoke(bars).ToString(), (string) mainWindow.EndInvoke(search), (string) mainWindow.EndInvoke(menu) }
                     .Concat(dialogs).Concat(new[] { failure?.ToString() }.Where(f => f != null)).ToArray();
             }
 
