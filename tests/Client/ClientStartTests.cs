@@ -341,7 +341,12 @@ namespace Dorrezo.Evlerio.Tests.Client
             "Dorrezo.Evlerio.Module.KT.", "Dorrezo.Evlerio.Module.ScheinManagement.", "Dorrezo.Evlerio.Module.HausarztPlus.Accounting.",
             "Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement.", "Dorrezo.Evlerio.Module.HausarztPlus.PTV.",
             "Dorrezo.Evlerio.Module.HausarztPlus.Text.", "Dorrezo.Evlerio.Module.HausarztPlus.LeistungSearch.",
-            "Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR.", "Dorrezo.Evlerio.Module.SelbeRo." };
+            "Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR.", "Dorrezo.Evlerio.Module.SelbeRo.",
+            "Dorrezo.Evlerio.Module.UserManagement.", "Dorrezo.Evlerio.Module.General.", "Dorrezo.Evlerio.Client.Dialogs.",
+            "Dorrezo.Evlerio.Client.DocumentView.", "Dorrezo.Evlerio.Client.Layouts.", "Dorrezo.Evlerio.Win.", "Dorrezo.Fxr.Common.",
+            "Dorrezo.Evlerio.Module.Communication.", "Dorrezo.Evlerio.Module.Import.", "Dorrezo.Evlerio.Chat.",
+            "Dorrezo.Evlerio.Module.Lab.", "Dorrezo.Evlerio.Module.Heilmittel.", "Dorrezo.Evlerio.Module.Links.",
+            "Dorrezo.Evlerio.Module.Imaging.", "SOLVORO.Evlerio.Module.MediaImport." };
 
         /// <summary>
         /// Adds a fault for each visible control of a laid-out part's designer class (a form or user control
