@@ -102,6 +102,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             View.SelectionChanged += (s, e) =>
             {
+                if (binding) return;
                 BeforeSelectChangeEventArgs before = new BeforeSelectChangeEventArgs(typeof(UltraGridRow), Selected);
                 BeforeSelectChange?.Invoke(this, before);
                 if (!before.Cancel) OnAfterSelectChange(new AfterSelectChangeEventArgs(typeof(UltraGridRow)));

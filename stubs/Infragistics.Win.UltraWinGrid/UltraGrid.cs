@@ -507,9 +507,13 @@ namespace Infragistics.Win.UltraWinGrid
                 dataSource = value;
                 // A data set bound without a data member shows its first table as band 0.
                 System.Data.DataSet set = value as System.Data.DataSet;
-                View.DataSource = set != null && string.IsNullOrEmpty(View.DataMember) && set.Tables.Count > 0 ? set.Tables[0] : value;
+                // The grid selects its first row while it binds; that is no user's selection, so it raises no select events.
+                binding = true;
+                try { View.DataSource = set != null && string.IsNullOrEmpty(View.DataMember) && set.Tables.Count > 0 ? set.Tables[0] : value; }
+                finally { binding = false; }
             }
         }
+        private bool binding;
 
         public void SetDataBinding(object dataSource, string dataMember) { View.DataMember = dataMember ?? string.Empty; DataSource = dataSource; }
 

@@ -32,23 +32,24 @@ namespace Dorrezo.Evlerio.Client.UI
 
 		#region Constructors
 		/// <summary>
-		/// Creates a command that is not registered with AppRuntime.
+		/// Creates the command and registers it with AppRuntime under its key, so a later lookup
+		/// of that key (UIService's indexer, GetApplicationCommand) finds this one.
 		/// </summary>
 		public ApplicationCommand(string key)
 		{
 			if (String.IsNullOrEmpty(key))
 				throw new ArgumentNullException("key");
 			_Key = key;
+			AppRuntime._ApplicationCommands[key] = this;
 		}
 
 		/// <summary>
-		/// Creates the command and registers it with AppRuntime under its key.
+		/// Creates and registers the command with that handler.
 		/// </summary>
 		public ApplicationCommand(string key, CommandEventHandler handler)
 			: this(key)
 		{
 			_CommandHandler = handler;
-			AppRuntime._ApplicationCommands[key] = this;
 		}
 		#endregion
 

@@ -341,7 +341,7 @@ namespace Dorrezo.Evlerio.Client.UI
         {
             get
             {
-                // An unknown name yields a new, unregistered ApplicationCommand rather than null,
+                // An unknown name yields a new ApplicationCommand (registered under it) rather than null,
                 // so callers testing for null never take that branch through this indexer.
                 if (AppRuntime._ApplicationCommands.Keys.Contains(name))
                 {
@@ -387,7 +387,7 @@ namespace Dorrezo.Evlerio.Client.UI
         {
 
             // Because the indexer never returns null, this overload always returns a command,
-            // possibly a fresh unregistered one.
+            // possibly a fresh one.
             ApplicationCommand executeCommand = this[AppCmd];
             if (executeCommand == null)
             {
