@@ -9680,7 +9680,11 @@ DELIMITER //
 -- or exact with ExactSearch), birth day/month/year, patient number, a card's membership or
 -- historical number, a waiting room's entries and the inactive ones only with Inactive; with the
 -- first phone as TelephonePrivate, as 049's lists read it. Birth dates are stored as dd.MM.yyyy
--- or yyyyMMdd.
+-- or yyyyMMdd. 049's search window shows them in its waiting-room list, so each row carries the
+-- columns that list reads: the patient's waiting-room entry (in the room searched), or zeros and
+-- the time of the search for a patient who waits in none, the card's insurant type and whether a
+-- card was read this quarter. The rows pass through a temporary table that declares IsDate, so it
+-- comes as a boolean (the list casts it; a computed column would come as a number).
 DROP PROCEDURE IF EXISTS PM_FindPatient //
 CREATE PROCEDURE PM_FindPatient(IN OrganisationID BIGINT, IN CostCenterID BIGINT, IN Name VARCHAR(100),
     IN FirstName VARCHAR(100), IN `Year` INT, IN `Month` INT, IN `Day` INT, IN ExactSearch TINYINT,
@@ -9690,9 +9694,20 @@ CREATE PROCEDURE PM_FindPatient(IN OrganisationID BIGINT, IN CostCenterID BIGINT
     IN S3CHealthInsurances TEXT, IN CostCenters TEXT)
 BEGIN
     DECLARE exact BOOLEAN DEFAULT COALESCE(ExactSearch, 0) = 1;
+    DROP TEMPORARY TABLE IF EXISTS FoundPatient;
+    CREATE TEMPORARY TABLE FoundPatient (IsDate BOOLEAN NOT NULL)
     SELECT p.*, (SELECT d.value FROM ContactData d WHERE d.partyID = p.PatientID AND d.contactMechanismGroupingID = 20
-            ORDER BY d.contactMechanismID, d.sequentialNumberForMultiple LIMIT 1) AS TelephonePrivate
+            ORDER BY d.contactMechanismID, d.sequentialNumberForMultiple LIMIT 1) AS TelephonePrivate,
+            COALESCE(e.WaitingRoomID, 0) AS WaitingRoomID, COALESCE(e.WaitingRoomEntryID, 0) AS WaitingRoomEntryID,
+            COALESCE(e.Priority, 0) AS Priority, r.WaitingRoomName, u.Token, COALESCE(e.QueueNumber, 0) AS QueueNumber,
+            COALESCE(e.IsDate, FALSE) AS IsDate, COALESCE(e.Time, NOW()) AS Time, 0 AS ContractExists,
+            (SELECT k.InsurantType FROM KVK k WHERE k.PatientID = p.PatientID AND k.Visible ORDER BY k.KVKID DESC LIMIT 1) AS InsurantType,
+            EXISTS (SELECT 1 FROM KVK k WHERE k.PatientID = p.PatientID AND YEAR(k.LastRead) = YEAR(NOW())
+                AND QUARTER(k.LastRead) = QUARTER(NOW())) AS KVKInQuarter
         FROM Patient p
+        LEFT JOIN PM_WaitingRoomEntry e ON e.PatientID = p.PatientID AND (WaitingRoomID IS NULL OR e.WaitingRoomID = WaitingRoomID)
+        LEFT JOIN PM_WaitingRoom r ON r.WaitingRoomID = e.WaitingRoomID
+        LEFT JOIN SecUser u ON u.PartyID = e.UserID
         WHERE (OrganisationID IS NULL OR p.OrganisationID = OrganisationID)
           AND (COALESCE(CostCenterID, 0) <= 0 OR p.CostCenterId = CostCenterID)
           AND (CostCenters IS NULL OR LOCATE(CONCAT('<long>', p.CostCenterId, '</long>'), CostCenters) > 0)
@@ -9709,8 +9724,9 @@ BEGIN
           AND (WaitingRoomID IS NULL OR EXISTS (SELECT 1 FROM PM_WaitingRoomEntry e WHERE e.PatientID = p.PatientID AND e.WaitingRoomID = WaitingRoomID))
           AND (WaitingRoomCategoryID IS NULL OR EXISTS (SELECT 1 FROM PM_WaitingRoomEntry e JOIN PM_WaitingRoom w ON w.WaitingRoomID = e.WaitingRoomID
               WHERE e.PatientID = p.PatientID AND w.ParentWaitingRoomID = WaitingRoomCategoryID))
-          AND (COALESCE(p.Inactive, FALSE) = (COALESCE(Inactive, 0) = 1))
-        ORDER BY p.Name, p.FirstName, p.PatientID;
+          AND (COALESCE(p.Inactive, FALSE) = (COALESCE(Inactive, 0) = 1));
+    SELECT * FROM FoundPatient ORDER BY Name, FirstName, PatientID;
+    DROP TEMPORARY TABLE FoundPatient;
 END //
 
 -- The DMP search: a cost center's patients whose DMP case number is the one searched

@@ -4,12 +4,16 @@ using System.Windows.Forms;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Module.Patient.PatientManagement.Library;
+using Dorrezo.Evlerio.Module.Patient.ServiceTask;
+using Dorrezo.Evlerio.Services.Legacy.Contract.Patients;
 
 namespace Dorrezo.Evlerio.Module.Patient
 {
     /// <summary>
     /// One tab of the search window: the patients a search found (a page of them, in the waiting
-    /// room list) beside the details of the one selected. A double click opens the patient.
+    /// room list) beside the details of the one selected. A double click opens the patient. Each
+    /// activation (a new search, or ExecuteSearch's new expression for this tab) runs the search
+    /// on the host.
     /// </summary>
     [ToolboxItem(false)]
     public class CommonSearchView : SubView
@@ -61,6 +65,25 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             base.OnShowUI(e);
             _Results.ShowUI();
+        }
+
+        protected override void OnActivateView(EventArgs e)
+        {
+            base.OnActivateView(e);
+            using (ServiceAccess<PatientManagementServiceProxy> serviceAccess = new ServiceAccess<PatientManagementServiceProxy>(AppRuntime.MainWindow))
+                new SearchPatientTask(this, OnSearched).SearchPatients(serviceAccess.Service, Search.Parameters);
+        }
+
+        /// <summary>The host's result: the found patients as one page in the list, the window's title told.</summary>
+        private void OnSearched(object sender, FindPatientPagingCompletedEventArgs e)
+        {
+            if (IsDisposed)
+                return;
+            Search.ResultList = e.Result;
+            Search.PageStartNumber = 1;
+            Search.PageEndNumber = Search.PageMaxNumber = e.Result.Tables[0].Rows.Count;
+            _Results.FillControl();
+            ((SearchDocument)Document).SearchChanged();
         }
 
         private void OpenSelectedPatient()

@@ -124,9 +124,10 @@ namespace Dorrezo.Evlerio.Tests.Client
         /// thread, as a new process runs it: in a domain of its own with the program's configuration
         /// (its module list), the test's client type the setup's default. After the login the main
         /// window answers: a ribbon tool's click (the practice management) opens its window, the
-        /// main window keeps its one status bar, a name typed into the ribbon's patient search with
-        /// Enter opens the search of that name, and "Neu mit Karte"'s arrow drops its card readers;
-        /// then it closes and the start ends.
+        /// main window keeps its one status bar, the name of a patient (created through the program's
+        /// services) typed into the ribbon's patient search with Enter opens the search window that
+        /// lists that patient, and "Neu mit Karte"'s arrow drops its card readers; then it closes and
+        /// the start ends.
         /// </summary>
         [Fact]
         public void TheProgramsOwnStartShowsAMainWindowThatAnswers()
@@ -136,9 +137,12 @@ namespace Dorrezo.Evlerio.Tests.Client
             AppDomain program = AppDomain.CreateDomain("EvlerioLight", null,
                 new AppDomainSetup { ApplicationBase = folder, ConfigurationFile = Path.Combine(folder, "EvlerioLight.exe.config") });
             ProgramStart start = (ProgramStart) program.CreateInstanceAndUnwrap(typeof(ProgramStart).Assembly.FullName, typeof(ProgramStart).FullName);
-            string[] result = start.Run(SecurityServiceTests.Login, "geheim", RibbonRes.Button_Billing_Receipt);
-            // 087's and 074's items for 067's gallery group, which the demo licence lacks (no FORMS).
-            Assert.Equal(new[] { "True", "TabbedChildForm", "1", "Mustermann", "(Keine weiteren Leser konfiguriert)", Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist, Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist }, result);
+            // (letters only: the search reads digits as a number)
+            string name = "Schnell" + string.Concat(Guid.NewGuid().ToString("N").Substring(0, 8).Select(c => (char) ('a' + c % 26)));
+            string[] result = start.Run(SecurityServiceTests.Login, "geheim", RibbonRes.Button_Billing_Receipt, name);
+            // 087's and 074's items for 067's gallery group, which the demo licence lacks (no FORMS); the one-hit
+            // search opened the patient (CommonSearchView.OpenPatientByOneResultSearch), whose window asks at the close.
+            Assert.Equal(new[] { "True", "TabbedChildForm", "1", name + ", Erika", "(Keine weiteren Leser konfiguriert)", Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist, Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist, "QUESTION" }, result);
         }
 
         /// <summary>Runs and drives the program's start in the domain it is made in.</summary>
@@ -146,11 +150,12 @@ namespace Dorrezo.Evlerio.Tests.Client
         {
             /// <summary>
             /// Whether Initialize started the client, the windows the tool's click opened, the main
-            /// window's status bars, the expression of the search the search box ran, the items of
-            /// the card readers' menu and the dialogs of the start (each closed as it opened);
-            /// a TimeoutException where the main window does not answer.
+            /// window's status bars, the patients (name, first name) the search window lists for the
+            /// name typed into the search box, the items of the card readers' menu and the dialogs of
+            /// the start (each closed as it opened); a TimeoutException where the main window does not
+            /// answer.
             /// </summary>
-            public string[] Run(string userName, string password, string toolKey)
+            public string[] Run(string userName, string password, string toolKey, string name)
             {
                 bool started = false;
                 Exception failure = null;
@@ -185,8 +190,10 @@ namespace Dorrezo.Evlerio.Tests.Client
                 IAsyncResult bars = mainWindow.BeginInvoke(statusBars);
                 Until(() => bars.IsCompleted, dialogs, "The main window did not answer.");
 
-                // 049's quick search: a name typed into the ribbon's search box, then Enter, opens the search of that name.
-                string name = "Mustermann";
+                // 049's quick search: a patient (in the selected cost center, as the new patient's dialog makes it), its name typed into the ribbon's search box, then Enter, opens the search window that lists the patient.
+                using (Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    patients.CreateNewPatient(new Dorrezo.Evlerio.Beo.PatientManagement.Patient { Name = name, FirstName = "Erika", BirthDate = "01.02.1970", Gender = Dorrezo.Evlerio.Beo.PatientManagement.GenderDef.Female,
+                        CostCenterId = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUserManagementService>().GetSelectedCostCenter().ID });
                 Action type = () =>
                 {
                     TextBox box = Descendants(mainWindow).OfType<TextBox>().First(t => (t.Tag as ToolBase)?.Key == RibbonRes.TextBox_Patient_Search);
@@ -196,9 +203,12 @@ namespace Dorrezo.Evlerio.Tests.Client
                 IAsyncResult typed = mainWindow.BeginInvoke(type);
                 Until(() => typed.IsCompleted, dialogs, "The search box did not answer.");
                 mainWindow.EndInvoke(typed);
-                Func<object> searched = () => (AppRuntime.LayoutManager.FindDocument("#SEARCHVIEW#") as Dorrezo.Evlerio.Module.Patient.SearchDocument)?.PatientSearchList[0].SearchExpression;
-                IAsyncResult search = mainWindow.BeginInvoke(searched);
-                Until(() => search.IsCompleted, dialogs, "The main window did not answer.");
+                Func<object> listed = () => string.Join("; ", (AppRuntime.LayoutManager.FindDocument("#SEARCHVIEW#") as Dorrezo.Evlerio.Module.Patient.SearchDocument)?.ChildWindow is Control window
+                    ? Descendants(window).OfType<ListView>().SelectMany(l => l.Items.Cast<ListViewItem>()).Select(i => i.SubItems[9].Text + ", " + i.SubItems[10].Text) : new string[0]);
+                string found = string.Empty;
+                int shown = dialogs.Count;
+                Until(() => dialogs.Count > shown || mainWindow.BeginInvoke(listed) is IAsyncResult list && list.AsyncWaitHandle.WaitOne(10000) && (found = (string) mainWindow.EndInvoke(list)) != string.Empty,
+                    dialogs, "The search window listed no patient.");
 
                 // "Neu mit Karte": its arrow drops its menu of card readers.
                 Func<object> readers = () =>
@@ -213,7 +223,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                 // stays after it, 069's DoEvents in Shown having taken the quit: the thread's end is not awaited.)
                 mainWindow.BeginInvoke((Action) mainWindow.Close);
                 Until(() => mainWindow.IsDisposed, dialogs, "The main window did not close.");
-                return new[] { started.ToString(), (string) mainWindow.EndInvoke(click), mainWindow.EndInvoke(bars).ToString(), (string) mainWindow.EndInvoke(search), (string) mainWindow.EndInvoke(menu) }
+                return new[] { started.ToString(), (string) mainWindow.EndInvoke(click), mainWindow.EndInvoke(bars).ToString(), found, (string) mainWindow.EndInvoke(menu) }
                     .Concat(dialogs).Concat(new[] { failure?.ToString() }.Where(f => f != null)).ToArray();
             }
 
