@@ -10877,10 +10877,12 @@ END //
 -- the cost center when given, of the accounting mode when one restricts (0, 6 and -1 do not),
 -- private entries only of their user (UserId: the client's user), in the last LastXMonth months
 -- when given and between From and Until,
--- without the system types of ExcludedTypes (an int array as XML); with their entry type, care
--- provider and cost center; the grid's own columns are filled by 103 or the client ('week' and
--- 'HasAttachments' here by 103). Then their files (Table1), attached diagnoses (Table2) and the
--- Schein of each entry that has one, by its services or diagnosis (third column the ScheinType).
+-- without the system types of ExcludedTypes (an int array as XML); with their entry type, user,
+-- care provider and cost center; the grid's own columns are filled by 103 or the client ('week' and
+-- 'HasAttachments' here by 103). The columns stand in the order of the row the client adds for a
+-- new entry (049 UcFilterGrid.UpdateGridCore), the entry's short text shown until it is expanded.
+-- Then their files (Table1), attached diagnoses (Table2) and the Schein of each entry that has
+-- one, by its services or diagnosis (third column the ScheinType).
 DROP PROCEDURE IF EXISTS sp_FilterAllEntries2 //
 CREATE PROCEDURE sp_FilterAllEntries2(IN IdPatient BIGINT, IN AccountingMode INT, IN CostCenterId BIGINT,
     IN ExcludedTypes LONGTEXT, IN LastXMonth INT, IN PatientName VARCHAR(255), IN PatientNumber VARCHAR(50),
@@ -10892,27 +10894,28 @@ BEGIN
         TRIM(SUBSTRING(PatientName, LOCATE(',', PatientName) + 1)), '');
     DROP TEMPORARY TABLE IF EXISTS phr_filtered_entries;
     CREATE TEMPORARY TABLE phr_filtered_entries (
-        IdEntry BIGINT NOT NULL PRIMARY KEY, PatientID BIGINT NOT NULL, IdEntryType BIGINT NOT NULL,
-        IdEntryDetail BIGINT NOT NULL, TimeInserted DATETIME NOT NULL, TimeInserted1 DATETIME NOT NULL,
-        UserUpdated BIGINT NULL, DetailTextShort VARCHAR(1000) NULL, DetailTextLong LONGTEXT NULL,
-        Display LONGTEXT NULL, ShortText VARCHAR(1000) NULL, SearchField LONGTEXT NULL,
-        ColorMarker INT NOT NULL, ColorArgb INT NOT NULL, IsPrgImport BOOLEAN NOT NULL,
-        ExportStatusToPrg INT NOT NULL, AbrechnungsArt INT NOT NULL, SortNumber INT NOT NULL,
-        `ReadOnly` BOOLEAN NOT NULL, IsExpanded INT NOT NULL, IsShortened INT NOT NULL,
-        HasAttachments INT NOT NULL, IsSelected BOOLEAN NOT NULL, week VARCHAR(10) NOT NULL,
-        AttachmentMarker VARCHAR(1) NOT NULL, EntryTypeMarker VARCHAR(1) NOT NULL, Click VARCHAR(1) NOT NULL,
-        ExportStatusToPrgMarker VARCHAR(1) NOT NULL, CareProvider VARCHAR(255) NULL,
-        CostCenterName VARCHAR(60) NULL, BSNR VARCHAR(20) NULL);
+        Click VARCHAR(1) NOT NULL, AttachmentMarker VARCHAR(1) NOT NULL, HasAttachments INT NOT NULL,
+        TimeInserted DATETIME NOT NULL, week VARCHAR(10) NOT NULL, IdEntry BIGINT NOT NULL PRIMARY KEY,
+        PatientID BIGINT NOT NULL, EntryTypeMarker BIGINT NOT NULL, IdEntryType BIGINT NOT NULL,
+        IdEntryDetail BIGINT NOT NULL, DetailTextLong LONGTEXT NULL, ShortText VARCHAR(1000) NULL,
+        Display LONGTEXT NULL, SearchField LONGTEXT NULL, UserUpdated VARCHAR(100) NULL,
+        ColorArgb INT NOT NULL, ColorMarker INT NOT NULL, IsExpanded INT NOT NULL,
+        CareProvider VARCHAR(50) NULL, CostCenterName VARCHAR(60) NULL, BSNR VARCHAR(20) NULL,
+        AbrechnungsArt INT NOT NULL, TimeInserted1 DATETIME NOT NULL, IsShortened INT NOT NULL,
+        IsSelected INT NOT NULL, ExportStatusToPrg INT NOT NULL, ExportStatusToPrgMarker VARCHAR(1) NOT NULL,
+        IsPrgImport BOOLEAN NOT NULL, `ReadOnly` BOOLEAN NOT NULL, SortNumber INT NOT NULL,
+        Invoiced INT NOT NULL);
     INSERT INTO phr_filtered_entries
-        SELECT e.IdEntry, e.PatientID, e.IdEntryType, e.IdEntryDetail, e.TimeInserted, e.TimeInserted,
-            e.UserUpdated, e.DetailTextShort, e.DetailTextLong, e.DetailTextLong, e.DetailTextShort,
-            CONCAT_WS(' ', e.DetailTextShort, e.DetailTextLong), COALESCE(e.ColorMarker, -1), t.ColorArgb,
-            t.IsPrgImport, e.ExportStatusToPrg, e.AbrechnungsArt, COALESCE(t.SortNumber, 99999), e.`ReadOnly`,
-            0, 0, 0, FALSE, '', '', '', '', '', CONCAT_WS(', ', c.Name, c.FirstName), cc.Name, cc.BSNR
+        SELECT '', '', 0, e.TimeInserted, '', e.IdEntry, e.PatientID, e.IdEntryType, e.IdEntryType,
+            e.IdEntryDetail, COALESCE(e.DetailTextShort, e.DetailTextLong), COALESCE(e.DetailTextShort, e.DetailTextLong),
+            e.DetailTextLong, CONCAT_WS(' ', e.DetailTextShort, e.DetailTextLong), u.Name, t.ColorArgb,
+            COALESCE(e.ColorMarker, -1), 0, c.Token, cc.Name, cc.BSNR, e.AbrechnungsArt, e.TimeInserted, 0,
+            0, e.ExportStatusToPrg, '', t.IsPrgImport, e.`ReadOnly`, COALESCE(t.SortNumber, 99999), 0
             FROM PatientRecordEntry e
             JOIN EntryType t ON t.IdEntryType = e.IdEntryType
             LEFT JOIN SecCareProvider c ON c.PartyID = e.CareProviderId
             LEFT JOIN SecCostCenter cc ON cc.PartyID = e.CostCenterId
+            LEFT JOIN SecUser u ON u.PartyID = COALESCE(e.UserUpdated, e.IdUserInserted)
             WHERE (CASE WHEN COALESCE(IdPatient, 0) > 0 THEN e.PatientID = IdPatient
                    ELSE e.PatientID IN (SELECT p.PatientID FROM Patient p
                         WHERE (lastName = '' OR p.Name LIKE CONCAT(lastName, '%'))

@@ -119,11 +119,11 @@ namespace Infragistics.Win.UltraWinGrid
         /// </summary>
         private void AddDataBands()
         {
-            System.Data.DataSet set = View.DataSource as System.Data.DataSet;
-            if (set == null || string.IsNullOrEmpty(View.DataMember) || !set.Tables.Contains(View.DataMember)) return;
+            System.Data.DataTable table = View.DataSource as System.Data.DataTable;
+            if (table == null || string.IsNullOrEmpty(dataMember)) return;
             UltraGridBand top = DisplayLayout.Bands[0];
-            if (top.Key == "Band 0") top.Key = View.DataMember;
-            AddChildBands(set.Tables[View.DataMember], top.Index);
+            if (top.Key == "Band 0") top.Key = dataMember;
+            AddChildBands(table, top.Index);
         }
 
         private void AddChildBands(System.Data.DataTable table, int parentIndex)
@@ -141,6 +141,24 @@ namespace Infragistics.Win.UltraWinGrid
                         band.Columns.AddRange(new object[] { new UltraGridColumn(column.ColumnName) });
                 AddChildBands(relation.ChildTable, band.Index);
             }
+        }
+
+        /// <summary>A cell of a column with a value list shows its value's item (text and colours); one of a check box column a check mark.</summary>
+        private void ShowValueListText(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            UltraGridColumn column = null;
+            foreach (UltraGridColumn c in DisplayLayout.Bands[0].Columns) if (c.GridColumn.DataGridView == View && c.GridColumn.Index == e.ColumnIndex) column = c;
+            if (column == null || e.RowIndex < 0) return;
+            if (column.Style == ColumnStyle.CheckBox && !(column.GridColumn is DataGridViewCheckBoxColumn))
+            {
+                e.Value = e.Value == null || e.Value == DBNull.Value || !Convert.ToBoolean(e.Value) ? "\u2610" : "\u2611";
+                e.FormattingApplied = true;
+            }
+            ValueListItem item = column.ValueList == null ? null : column.ValueList.FindByDataValue(e.Value);
+            if (item == null) return;
+            e.Value = item.DisplayText; e.FormattingApplied = true;
+            if (!item.Appearance.BackColor.IsEmpty) e.CellStyle.BackColor = item.Appearance.BackColor;
+            if (!item.Appearance.ForeColor.IsEmpty) e.CellStyle.ForeColor = item.Appearance.ForeColor;
         }
 
         internal void RaiseInitializeRow(UltraGridRow row) { OnInitializeRow(new InitializeRowEventArgs(row)); }

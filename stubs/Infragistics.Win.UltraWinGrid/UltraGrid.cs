@@ -149,7 +149,9 @@ namespace Infragistics.Win.UltraWinGrid
         public ColumnsCollection Columns { get; private set; }
         /// <summary>Whether the band is hidden; the flat grid shows the top band's rows only, so a child band is never shown.</summary>
         public bool Hidden { get; set; }
-        public bool ColHeadersVisible { get { return Layout.Grid.View.ColumnHeadersVisible; } set { Layout.Grid.View.ColumnHeadersVisible = value; } }
+        /// <summary>Whether the band shows its column headers; a child band's (never shown) leaves the grid's headers.</summary>
+        public bool ColHeadersVisible { get { return Index > 0 ? colHeadersVisible : Layout.Grid.View.ColumnHeadersVisible; } set { if (Index > 0) colHeadersVisible = value; else Layout.Grid.View.ColumnHeadersVisible = value; } }
+        private bool colHeadersVisible = true;
         private int colHeaderLines = 1;
         /// <summary>The text lines the column headers are high.</summary>
         public int ColHeaderLines
@@ -468,6 +470,7 @@ namespace Infragistics.Win.UltraWinGrid
             };
             View.DataBindingComplete += (s, e) => OnBound();
             View.CurrentCellChanged += (s, e) => { if (View.CurrentRow != null) AfterRowActivate?.Invoke(this, EventArgs.Empty); };
+            View.CellFormatting += ShowValueListText;
             View.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) OnCellChange(new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
             WireGridEvents();
             WireCellEvents();
@@ -492,7 +495,9 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridLayout DisplayLayout { get; private set; }
         public RowsCollection Rows { get; private set; }
         public Selected Selected { get; private set; }
-        public string DataMember { get { return View.DataMember; } set { View.DataMember = value; } }
+        /// <summary>The table of a data set the grid shows (kept here: the view forgets its member when its source is set).</summary>
+        public string DataMember { get { return dataMember; } set { dataMember = value ?? string.Empty; if (dataSource != null) DataSource = dataSource; } }
+        private string dataMember = string.Empty;
         /// <summary>Lets a caller add to or change the elements of the headers, rows and cells.</summary>
         public IUIElementCreationFilter CreationFilter { get; set; }
 
@@ -505,17 +510,18 @@ namespace Infragistics.Win.UltraWinGrid
                 rows.Clear();
                 if (View.BindingContext == null) View.BindingContext = BindingContext ?? new BindingContext();
                 dataSource = value;
-                // A data set bound without a data member shows its first table as band 0.
+                // A data set shows its table of the data member (its first table without one) as band 0.
                 System.Data.DataSet set = value as System.Data.DataSet;
+                System.Data.DataTable table = set == null || set.Tables.Count == 0 ? null : string.IsNullOrEmpty(dataMember) ? set.Tables[0] : set.Tables[dataMember];
                 // The grid selects its first row while it binds; that is no user's selection, so it raises no select events.
                 binding = true;
-                try { View.DataSource = set != null && string.IsNullOrEmpty(View.DataMember) && set.Tables.Count > 0 ? set.Tables[0] : value; }
+                try { View.DataSource = (object)table ?? value; }
                 finally { binding = false; }
             }
         }
         private bool binding;
 
-        public void SetDataBinding(object dataSource, string dataMember) { View.DataMember = dataMember ?? string.Empty; DataSource = dataSource; }
+        public void SetDataBinding(object dataSource, string dataMember) { this.dataMember = dataMember ?? string.Empty; DataSource = dataSource; }
 
         public UltraGridRow ActiveRow
         {
