@@ -176,7 +176,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                 LoginTests.Enter((LoginDialog) LoginTests.WaitFor(new List<Form>(), f => f is LoginDialog), userName, password);
                 List<string> dialogs = new List<string>();
                 Form mainWindow = null;
-                Until(() => !main.IsAlive || (mainWindow = AppRuntime.MainWindow) != null && mainWindow.Visible, dialogs, "The main window did not show.");
+                Until(() => !main.IsAlive || (mainWindow = AppRuntime.MainWindow) != null && mainWindow.Visible && mainWindow.IsHandleCreated, dialogs, "The main window did not show.");
                 if (!main.IsAlive)
                     return new[] { started.ToString(), failure?.ToString() };
                 Func<object> opened = () =>
