@@ -9679,8 +9679,9 @@ DELIMITER //
 -- cost centers' list <ArrayOfLong><long>..</long>) where given, by name and first name (beginning,
 -- or exact with ExactSearch), birth day/month/year, patient number, a card's membership or
 -- historical number, a waiting room's entries and the inactive ones only with Inactive; with the
--- first phone as TelephonePrivate, as 049's lists read it. Birth dates are stored as dd.MM.yyyy
--- or yyyyMMdd. 049's search window shows them in its waiting-room list, so each row carries the
+-- first phone as TelephonePrivate, as 049's lists read it. Birth dates are stored as ddMMyyyy (the
+-- date field's text) or dd.MM.yyyy; the rows carry them as ddMMyyyy, which every list of the result
+-- formats. 049's search window shows them in its waiting-room list, so each row carries the
 -- columns that list reads: the patient's waiting-room entry (in the room searched), or zeros and
 -- the time of the search for a patient who waits in none, the card's insurant type and whether a
 -- card was read this quarter. The rows pass through a temporary table that declares IsDate, so it
@@ -9714,9 +9715,9 @@ BEGIN
           AND (PatientID IS NULL OR p.PatientID = PatientID)
           AND (Name IS NULL OR Name = '' OR IF(exact, p.Name = Name, p.Name LIKE CONCAT(Name, '%')))
           AND (FirstName IS NULL OR FirstName = '' OR IF(exact, p.FirstName = FirstName, p.FirstName LIKE CONCAT(FirstName, '%')))
-          AND (`Year` IS NULL OR YEAR(IF(p.BirthDate LIKE '__.__.____', STR_TO_DATE(p.BirthDate, '%d.%m.%Y'), STR_TO_DATE(p.BirthDate, '%Y%m%d'))) = `Year`)
-          AND (`Month` IS NULL OR MONTH(IF(p.BirthDate LIKE '__.__.____', STR_TO_DATE(p.BirthDate, '%d.%m.%Y'), STR_TO_DATE(p.BirthDate, '%Y%m%d'))) = `Month`)
-          AND (`Day` IS NULL OR DAYOFMONTH(IF(p.BirthDate LIKE '__.__.____', STR_TO_DATE(p.BirthDate, '%d.%m.%Y'), STR_TO_DATE(p.BirthDate, '%Y%m%d'))) = `Day`)
+          AND (`Year` IS NULL OR YEAR(IF(p.BirthDate LIKE '__.__.____', STR_TO_DATE(p.BirthDate, '%d.%m.%Y'), STR_TO_DATE(p.BirthDate, '%d%m%Y'))) = `Year`)
+          AND (`Month` IS NULL OR MONTH(IF(p.BirthDate LIKE '__.__.____', STR_TO_DATE(p.BirthDate, '%d.%m.%Y'), STR_TO_DATE(p.BirthDate, '%d%m%Y'))) = `Month`)
+          AND (`Day` IS NULL OR DAYOFMONTH(IF(p.BirthDate LIKE '__.__.____', STR_TO_DATE(p.BirthDate, '%d.%m.%Y'), STR_TO_DATE(p.BirthDate, '%d%m%Y'))) = `Day`)
           AND (PatientNumber IS NULL OR p.PatientNumber = PatientNumber)
           AND (EgkNumber IS NULL OR EgkNumber = '' OR EXISTS (SELECT 1 FROM KVK k WHERE k.PatientID = p.PatientID AND k.MembershipID = EgkNumber))
           AND (KVKNumber IS NULL OR KVKNumber = '' OR EXISTS (SELECT 1 FROM KVK k WHERE k.PatientID = p.PatientID
@@ -9725,6 +9726,7 @@ BEGIN
           AND (WaitingRoomCategoryID IS NULL OR EXISTS (SELECT 1 FROM PM_WaitingRoomEntry e JOIN PM_WaitingRoom w ON w.WaitingRoomID = e.WaitingRoomID
               WHERE e.PatientID = p.PatientID AND w.ParentWaitingRoomID = WaitingRoomCategoryID))
           AND (COALESCE(p.Inactive, FALSE) = (COALESCE(Inactive, 0) = 1));
+    UPDATE FoundPatient SET BirthDate = REPLACE(BirthDate, '.', '');
     SELECT * FROM FoundPatient ORDER BY Name, FirstName, PatientID;
     DROP TEMPORARY TABLE FoundPatient;
 END //

@@ -194,7 +194,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 SubView view = CreateSubView(key);
                 if (view == null)
                     return;
-                ChildWindow.AddSubView(key, view, TitleOf(key));
+                ChildWindow.AddSubView(key, view, TitleOf(key) ?? view.Text);
             }
             ChildWindow.ActivateSubView(key);
         }
@@ -241,7 +241,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 case KeyContracts: return SR.PatientModule_Contracts;
                 case KeyAdditionalData: return SR.PatientModule_AdditionalInfoSubViewLabel;
                 case KeyPatientView: return SR.PatientModule_SubViewLabel;
-                default: return key;
+                default: return null; // the view's own title
             }
         }
 

@@ -955,13 +955,14 @@ namespace Dorrezo.Evlerio.Module.Patient
             string caption = contact == null ? string.Empty : contact.ToString();
             if (ct == ContactTypes.ExternalDoctor || ct == ContactTypes.GmbPraxis || ct == ContactTypes.GroupPraxis)
             {
-                ContactEntry entry = new ContactEntry(caption, string.Empty, ContactDataEntryType.Doctor, contact);
+                // A new contact opens the dialog without an entry (both dialogs create it on OK).
+                ContactEntry entry = contact == null ? null : new ContactEntry(caption, string.Empty, ContactDataEntryType.Doctor, contact);
                 using (ExternalDoctorDialog dialog = new ExternalDoctorDialog(entry, ct))
                 {
                     return dialog.ShowDialog(AppRuntime.MainWindow) == DialogResult.OK ? dialog.Item.EntryContact : null;
                 }
             }
-            ContactEntry item = new ContactEntry(caption, string.Empty, ContactDataEntryType.Unknown, contact);
+            ContactEntry item = contact == null ? null : new ContactEntry(caption, string.Empty, ContactDataEntryType.Unknown, contact);
             using (AdditionalAddressesDialog dialog = new AdditionalAddressesDialog(item))
             {
                 return dialog.ShowDialog(AppRuntime.MainWindow) == DialogResult.OK ? dialog.Item.EntryContact : null;

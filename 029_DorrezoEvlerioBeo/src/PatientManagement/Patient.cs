@@ -273,6 +273,11 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string TitleFirstnameAffixPrefix { get; set; }
         public virtual string TitleFullName { get; set; }
         public virtual string TitleName { get; set; }
+        /// <summary>"Name, Vorname": how windows, lists and messages name the patient.</summary>
+        public override string ToString()
+        {
+            return ToCustomString(PatientStringParts.Name | PatientStringParts.FirstName);
+        }
         /// <summary>
         /// The patient of a CDA header: the patient number under patientOid, the eGK insurance
         /// number of the current card, name, title, birth day and gender.
