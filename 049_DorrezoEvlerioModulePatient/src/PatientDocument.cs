@@ -91,7 +91,9 @@ namespace Dorrezo.Evlerio.Module.Patient
 
         public override string ToString()
         {
-            return _SelectedPatient == null ? base.ToString() : _SelectedPatient.ToString();
+            // A new patient has no name yet: the window's short title ("Neuer Patient") names it.
+            string name = _SelectedPatient == null ? null : _SelectedPatient.ToString();
+            return !String.IsNullOrEmpty(name) ? name : !String.IsNullOrEmpty(_ShortTitle) ? _ShortTitle : base.ToString();
         }
 
         #region ShowPatient

@@ -112,12 +112,15 @@ namespace Infragistics.Win.UltraWinDock
 
         internal void Attach(Control host) { if (host != null && panel.Parent != host) { host.Controls.Add(panel); panel.BringToFront(); } Show(); }
 
+        /// <summary>Flies the pane out; PaneDisplayed is raised when it comes into view, not again while it is out
+        /// (098's flyout manager activates the pane it is told of).</summary>
         internal void Activate(DockablePaneBase pane)
         {
+            bool shown = flownOut == pane;
             flownOut = pane;
-            Show();
+            if (!shown) Show();
             foreach (TabPage page in tabs.TabPages) if (page.Tag == pane) tabs.SelectedTab = page;
-            Manager?.OnPaneDisplayed(pane);
+            if (!shown) Manager?.OnPaneDisplayed(pane);
         }
 
         internal void FlyIn() { if (flownOut != null) { DockableControlPane p = flownOut as DockableControlPane; flownOut = null; Show(); if (p != null) Manager?.OnAfterHideFlyout(p); } }

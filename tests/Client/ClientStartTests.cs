@@ -377,7 +377,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             "Dorrezo.Evlerio.Module.Accounting.PracticeFee", "Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation.",
             "Dorrezo.Evlerio.Module.Accounting.ReceiptManagement.", "Dorrezo.Evlerio.Module.Leistungsvergabe.",
             "Dorrezo.Evlerio.Module.KT.", "Dorrezo.Evlerio.Module.ScheinManagement.", "Dorrezo.Evlerio.Module.HausarztPlus.Accounting.",
-            "Dorrezo.Evlerio.Module.HausarztPlus.ContractManagementS3C.", "Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement.",
+            "Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement", "Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement.",
             "Dorrezo.Evlerio.Module.HausarztPlus.PTV.", "Dorrezo.Evlerio.Module.HausarztPlus.Text.", "Dorrezo.Evlerio.Module.HausarztPlus.LeistungSearch.",
             "Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR.", "Dorrezo.Evlerio.Module.SelbeRo.",
             "Dorrezo.Evlerio.Module.Medication.",
@@ -410,7 +410,8 @@ namespace Dorrezo.Evlerio.Tests.Client
             };
             Func<Control, bool> hasInputOrText = c => !(c is Panel || c is GroupBox || c is TabControl || c is SplitContainer
                 || c is UserControl || c is ToolStrip || c is PictureBox || c is ProgressBar) && !(c is Label && string.IsNullOrEmpty(c.Text));
-            foreach (Control parent in Descendants(window).Where(c => c.Visible && laidOut(c)))
+            // An up-down control's text box and buttons are Mono's own (it docks the box under the buttons at any size).
+            foreach (Control parent in Descendants(window).Where(c => c.Visible && laidOut(c) && !(c is UpDownBase)))
             {
                 List<Control> shown = parent.Controls.Cast<Control>().Where(c => c.Visible && c.Width > 0 && c.Height > 0).ToList();
                 Rectangle room = parent.ClientRectangle;

@@ -60,12 +60,14 @@ namespace Dorrezo.Evlerio.Client.UI
                 throw new ArgumentNullException("owner");
             }
             // This rejects integers cast to DockLocation; the next check still rejects any later
-            // member that is neither Left nor Right.
+            // member that is none of Left, Right and TabGroup.
             if (!Enum.IsDefined(typeof(DockLocation), location))
             {
                 throw new InvalidEnumArgumentException("location", (int)location, typeof(DockLocation));
             }
-            if (location != DockLocation.Left && location != DockLocation.Right)
+            // TabGroup (030's search windows ask for it) docks on the right, where the panes
+            // group in tabs, as every area here does.
+            if (location != DockLocation.Left && location != DockLocation.Right && location != DockLocation.TabGroup)
             {
 				throw new ArgumentException(SR.ExcUnsupportedDockLocation, "location");
             }
