@@ -310,10 +310,6 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
                 return _BirthDayAsDateTime;
             return System.DateTime.TryParseExact(BirthDate, new[] { "ddMMyyyy", "dd.MM.yyyy" }, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out birthDay) ? birthDay : (System.DateTime?)null;
         }
-        /// <summary>The patient as the titles of its windows name it: "Name, Vorname".</summary>
-        public override string ToString() {
-            return ToCustomString(PatientStringParts.Name | PatientStringParts.FirstName);
-        }
         /// <summary>
         /// Builds a text of the requested parts: the name (Default: "Name, Vorname"; NormalOrder:
         /// "Vorname Name"), then birth day, street, zip and city, insurer IK and insurance number,
