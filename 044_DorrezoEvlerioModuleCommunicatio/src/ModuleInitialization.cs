@@ -201,6 +201,9 @@ namespace Dorrezo.Evlerio.Module.Communication
         {
             var network = _ActivateTelematics;
 
+            // The connector (and, with telematics, the BCS) options and their buttons' states;
+            // nothing else starts them.
+            InitCommunication();
             InitShortcuts();
         }
 
