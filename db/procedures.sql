@@ -6533,6 +6533,12 @@ BEGIN
     SELECT c.* FROM ssc_Connector_Configuration c WHERE c.ConnectorConfigurationID = ConnectorConfigurationID;
 END //
 
+-- Every connector configuration (049's TI options page lists them).
+CREATE PROCEDURE TI_GetAllConnectorConfigurations()
+BEGIN
+    SELECT c.* FROM ssc_Connector_Configuration c ORDER BY c.ConfigurationName;
+END //
+
 CREATE PROCEDURE TI_GetConnectorContextByID(IN ConnectorContextID BIGINT)
 BEGIN
     SELECT c.* FROM ssc_Connector_Context c WHERE c.ConnectorContextID = ConnectorContextID;
