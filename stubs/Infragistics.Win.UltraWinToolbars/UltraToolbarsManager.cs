@@ -99,6 +99,8 @@ namespace Infragistics.Win.UltraWinToolbars
         private UserControl host;
         private TabControl ribbonTabs;
         private int updating;
+        // A change waits for the rebuild that shows it: one rebuild shows a batch of changes.
+        private bool dirty;
         // Counts the rebuilds: a control of an earlier build stops following its tool's state.
         private int generation;
 
@@ -196,16 +198,31 @@ namespace Infragistics.Win.UltraWinToolbars
         public void BeginInit() { updating++; }
         public void EndInit() { if (--updating == 0) Refresh(); }
 
-        /// <summary>Shows the tools anew after a change.</summary>
+        /// <summary>
+        /// Shows the tools anew after a change: the first time at once, then once for all the changes
+        /// of a turn of the message loop, and before the tools have a window when it is made.
+        /// </summary>
         public void Refresh()
         {
-            if (updating > 0 || container == null || container.IsDisposed) return;
+            if (updating > 0 || container == null || container.IsDisposed || dirty) return;
+            dirty = true;
             if (host == null)
             {
                 host = new UserControl { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Visible = visible };
+                host.HandleCreated += (s, e) => Rebuild();
                 container.Controls.Add(host);
                 host.SendToBack();
+                Rebuild();
             }
+            else if (host.IsHandleCreated)
+                host.BeginInvoke((Action) Rebuild);
+        }
+
+        private void Rebuild()
+        {
+            if (!dirty) return;
+            dirty = false;
+            if (updating > 0 || host == null || host.IsDisposed || container.IsDisposed) return;
             host.SuspendLayout();
             host.Controls.Clear();
             generation++;
