@@ -410,6 +410,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
         /// <summary>
         /// Liefert ein Flag, ob der MMIAMTS-Service vorhanden ist.
         /// </summary>
+        [WebMethod]
         public bool CheckMMIAMTSAvailability()
         {
             // The module flag is consulted only when a property service exists. Without one,

@@ -114,10 +114,12 @@ namespace Infragistics.Win.UltraWinDock
 
         internal void Activate(DockablePaneBase pane)
         {
+            // A pane already shown is not displayed again (098's flyouts activate the pane they are told is displayed).
+            bool displayed = flownOut == pane;
             flownOut = pane;
             Show();
             foreach (TabPage page in tabs.TabPages) if (page.Tag == pane) tabs.SelectedTab = page;
-            Manager?.OnPaneDisplayed(pane);
+            if (!displayed) Manager?.OnPaneDisplayed(pane);
         }
 
         internal void FlyIn() { if (flownOut != null) { DockableControlPane p = flownOut as DockableControlPane; flownOut = null; Show(); if (p != null) Manager?.OnAfterHideFlyout(p); } }

@@ -59,13 +59,13 @@ namespace Dorrezo.Evlerio.Client.UI
             {
                 throw new ArgumentNullException("owner");
             }
-            // This rejects integers cast to DockLocation; the next check still rejects any later
-            // member that is neither Left nor Right.
+            // This rejects integers cast to DockLocation; the next check rejects Top and Bottom.
             if (!Enum.IsDefined(typeof(DockLocation), location))
             {
                 throw new InvalidEnumArgumentException("location", (int)location, typeof(DockLocation));
             }
-            if (location != DockLocation.Left && location != DockLocation.Right)
+            // TabGroup (030's search windows) docks on the right, in that area's tab group.
+            if (location != DockLocation.Left && location != DockLocation.Right && location != DockLocation.TabGroup)
             {
 				throw new ArgumentException(SR.ExcUnsupportedDockLocation, "location");
             }
