@@ -30,6 +30,11 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 
         private PrescriptionFormularServiceFacade _PrescriptionFormularService = null;
 
+        public DiGaSearchInputControl()
+        {
+            InitializeComponent();
+        }
+
         public void SetLastUpdated(DateTime lastUpdatedTimestamp)
         {
             // The timestamp is formatted with the current culture.

@@ -32,6 +32,11 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		private CommonMedicationContext _Context;
 		private PrescriptionFormularServiceFacade _PrescriptionFormularService;
 
+		public MedicamentSearchSimpleInputControl()
+		{
+			InitializeComponent();
+		}
+
 		#region SetterMethoden
 
 		private RadioButton radioButtonAgent;

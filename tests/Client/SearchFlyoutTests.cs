@@ -1,0 +1,35 @@
+using System.Windows.Forms;
+using Dorrezo.Evlerio.Client.DocumentView;
+using Dorrezo.Evlerio.Win;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.Client
+{
+    /// <summary>
+    /// 030's search windows (the medication, diagnosis and insurer searches) fly out of the view
+    /// they are added to, docked in the view's flyout area (098's flyout manager on the dock stand-in).
+    /// </summary>
+    public class SearchFlyoutTests
+    {
+        [Fact]
+        public void ASearchWindowFliesOutOfTheViewItIsAddedTo()
+        {
+            using (Form window = new Form())
+            {
+                SubView view = new SubView { Dock = DockStyle.Fill };
+                window.Controls.Add(view);
+                window.Show();
+                SearchWindow search = new SearchWindow();
+
+                SearchWindow.AddNewSearchWindowToSubView(search, view, "search", "Suche", "Suche", "Suche", "Suche", true);
+                Application.DoEvents();
+
+                Assert.Same(search, view.FlyoutControlFromKey("search"));
+                Assert.True(search.Visible);
+                // Flown out again, it stays the one window of its key.
+                view.ActivateFlyoutWindow("search");
+                Assert.Same(search, SearchWindow.GetSearchWindowByKey("search", view));
+            }
+        }
+    }
+}
