@@ -1378,7 +1378,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         private void UltraButtonAddDoctorClick(object sender, EventArgs e)
         {
             List<ContactTypes> types = new List<ContactTypes>();
-            types.Add(ContactTypes.External_Doctor);
+            types.Add(ContactTypes.ExternalDoctor);
             types.Add(ContactTypes.GroupPraxis);
             Contact contact = this.PatientManagementService.SearchContact(this._Document.SelectedPatient, types, true);
 
@@ -1388,7 +1388,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             {
                 switch (contact.ContactType)
                 {
-                    case ContactTypes.External_Doctor:
+                    case ContactTypes.ExternalDoctor:
                         doctor = contact as ExternalDoctor;
                         if (doctor != null) AddExternalDoctorEntry(doctor);
                         break;

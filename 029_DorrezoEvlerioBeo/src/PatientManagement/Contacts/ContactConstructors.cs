@@ -48,6 +48,12 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
             get { return string.Join(" ", Array.FindAll(new[] { Title, FirstName, Name }, s => !string.IsNullOrEmpty(s))); }
         }
 
+        /// <summary>The title and names: how 049's contact lists and dialogs caption the contact.</summary>
+        public override string ToString()
+        {
+            return TitleFullName;
+        }
+
         /// <summary>First name and name, each where given (the common name 049's messaging addresses).</summary>
         public string FullName
         {
