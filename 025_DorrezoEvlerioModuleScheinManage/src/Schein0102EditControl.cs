@@ -532,7 +532,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         ***********************************************************************/
         private void pbDoctorSearch_Click(object sender, EventArgs e)
         {
-            ExternalDoctor doc = PmService.SelectContact(Patient, ContactTypes.DoktorExtern) as ExternalDoctor;
+            ExternalDoctor doc = PmService.SelectContact(Patient, ContactTypes.ExternalDoctor) as ExternalDoctor;
             if (doc != null)
             {
                 if (!radioButtonReferNo.Checked)
@@ -958,7 +958,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             // Both BSNR and LANR must match exactly.
             if (textBoxLanrReferer.Tag == null && !string.IsNullOrEmpty(textBoxDocNoReferer.Text) && !string.IsNullOrEmpty(textBoxLanrReferer.Text))
             {
-                foreach (var contact in Patient.Contacts.FindAll(p => p.ContactType == ContactTypes.DoktorExtern))
+                foreach (var contact in Patient.Contacts.FindAll(p => p.ContactType == ContactTypes.ExternalDoctor))
                 {
                     if (contact is ExternalDoctor doc)
                     {
@@ -982,7 +982,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             // Same lookup as the textbox handler, so hovering either control sets the tooltip.
             if (textBoxLanrReferer.Tag == null && !string.IsNullOrEmpty(textBoxDocNoReferer.Text) && !string.IsNullOrEmpty(textBoxLanrReferer.Text))
             {
-                foreach (var contact in Patient.Contacts.FindAll(p => p.ContactType == ContactTypes.DoktorExtern))
+                foreach (var contact in Patient.Contacts.FindAll(p => p.ContactType == ContactTypes.ExternalDoctor))
                 {
                     if (contact is ExternalDoctor doc)
                     {

@@ -649,9 +649,9 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR
                     if (umService.GetCareProviderSelectionValue(patId) != null) careProviderId = umService.GetCareProviderSelectionValue(patId).ID;
                     // Only the first external-doctor contact is used, and it is searched by its
                     // LANR and BSNR.
-                    if (phrService.CurrentPatient.Contacts.Exists(p => p.ContactType == ContactTypes.EXTERNAL_DOCTOR))
+                    if (phrService.CurrentPatient.Contacts.Exists(p => p.ContactType == ContactTypes.ExternalDoctor))
                     {
-                        ExternalDoctor sender = (ExternalDoctor)phrService.CurrentPatient.Contacts.Find(p => p.ContactType == ContactTypes.EXTERNAL_DOCTOR);
+                        ExternalDoctor sender = (ExternalDoctor)phrService.CurrentPatient.Contacts.Find(p => p.ContactType == ContactTypes.ExternalDoctor);
                         if (sender != null)
                         {
                             OBVINORNetworkingSearchRequest request = new OBVINORNetworkingSearchRequest();
