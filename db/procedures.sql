@@ -2571,13 +2571,14 @@ BEGIN
     SELECT r.* FROM KT_StammsatzMainRow r WHERE r.STAMMSATZ_GUID = STAMMSATZ_GUID;
 END //
 
+-- The client's name search leads with the wildcard '*' (a term anywhere in the name).
 CREATE PROCEDURE C_KT_GetStammsaetzeByKassensuchname(IN SearchName VARCHAR(255), IN STAMMDATEI_ID BIGINT,
     IN OKV VARCHAR(10), IN UKV VARCHAR(10), OUT EKK CHAR(36), IN DateForKtValid DATETIME,
     IN Identifyingname VARCHAR(100), IN OnlyValidResults VARCHAR(10))
 BEGIN
     SET EKK = NULL;
     SELECT r.* FROM KT_StammsatzMainRow r WHERE r.STAMMDATEI_ID = STAMMDATEI_ID
-        AND r.Kassensuchname_Fk2013 LIKE CONCAT(SearchName, '%')
+        AND r.Kassensuchname_Fk2013 LIKE CONCAT(REPLACE(SearchName, '*', '%'), '%')
         AND (COALESCE(OnlyValidResults, '') NOT IN ('1', 'true', 'True')
             OR (COALESCE(r.GueltigkeitszeitraumVknrAnfang_Fk2025, DateForKtValid) <= DateForKtValid
                 AND COALESCE(r.GueltigkeitszeitraumVknrEnde_Fk2026, DateForKtValid) >= DateForKtValid))
