@@ -959,8 +959,8 @@ namespace Dorrezo.Evlerio.Dal.KT
             if (searchFilter == null) searchFilter = new SearchWindowFilter();
 
 
-            //Get OKV as parameter for detecting "Sonder-EKs" (a practice without a BSNR has no KV area)
-            string okvNumber = string.IsNullOrEmpty(kvArztNr) ? null : ukv2Okv.GetOkvForUkv(kvArztNr , searchFilter.ForDate);
+            //Get OKV as parameter for detecting "Sonder-EKs"
+            string okvNumber = ukv2Okv.GetOkvForUkv(kvArztNr , searchFilter.ForDate);
 
 
             using (DBCommandWrapper cmdWrap = this._dbContext.GetStoredProcCommandWrapper(spName))
