@@ -4,15 +4,28 @@ using System.Linq;
 using Dorrezo.Common;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Dal.PatientManagement;
 using Dorrezo.Evlerio.Module.Communication.Telematics;
+using Dorrezo.Evlerio.Tests.Security;
+using Dorrezo.Evlerio.Tests.ServiceHost;
 using Xunit;
 using Comm = Dorrezo.Communication.Data;
 
 namespace Dorrezo.Evlerio.Tests.PatientManagement
 {
-    public class InsuranceCardTests
+    /// <summary>
+    /// ConnectorUtil's type initializer reads the network options from the property service, which
+    /// an earlier test may have pointed at the host's database store: the host runs here.
+    /// </summary>
+    public class InsuranceCardTests : IClassFixture<HostFixture>
     {
+        public InsuranceCardTests(HostFixture host)
+        {
+            SecurityServiceTests.AddTestUser();
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
+        }
+
         private static Comm.ContractData CardData(Comm.InsuranceType insurance)
         {
             Comm.ContractData data = new Comm.ContractData();
