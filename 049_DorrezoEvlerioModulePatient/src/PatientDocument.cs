@@ -193,11 +193,43 @@ namespace Dorrezo.Evlerio.Module.Patient
             string key = KeyOf(subview);
             if (!SubViewExists(key, ChildWindow))
             {
+                // A patient not yet saved has only its master data view (as InitSubViews adds it).
+                if (!IsSaved && key != KeyPatientView)
+                    return;
                 SubView view = CreateSubView(key);
                 if (view == null)
                     return;
                 ChildWindow.AddSubView(key, view, TitleOf(key) ?? view.Text);
             }
+            ChildWindow.ActivateSubView(key);
+        }
+
+        /// <summary>
+        /// The patient tab's sub view calls (049's "ribbon.patient.subviewcalls") act on the patient
+        /// window in front: its master data, contracts, additional data, record or Schein management.
+        /// </summary>
+        public override void OnActivated(ChildWindowNotifyEventArgs e)
+        {
+            base.OnActivated(e);
+            if (e.Document != this)
+                return;
+            IUIService ui = ServiceManager.GetService<IUIService>();
+            ui["patient.patientdata"].CommandHandler = (s, a) => ActivateSubView(PMSubviewChoice.RootData);
+            ui["patient.hacontract"].CommandHandler = (s, a) => ActivateSubView(PMSubviewChoice.PatientContracts);
+            ui["patient.adddata"].CommandHandler = (s, a) => ActivateSubView(PMSubviewChoice.AdditionalPatientData);
+            ui["patient.phrdata"].CommandHandler = (s, a) => ActivateSubView(PMSubviewChoice.PatientHealthRecord);
+            ui["patient.patientschein"].CommandHandler = (s, a) => ShowScheinManagement();
+        }
+
+        /// <summary>Adds the patient's Schein management view (025) when it isn't there yet and shows it.</summary>
+        private void ShowScheinManagement()
+        {
+            if (!IsSaved)
+                return;
+            IScheinManagementService scheine = ServiceManager.GetService<IScheinManagementService>();
+            string key = scheine.ScheinManagementSubViewDefaultKey;
+            if (!SubViewExists(key, ChildWindow))
+                ChildWindow.AddSubView(key, scheine.GetScheinManagementSubView(_SelectedPatient), SR.ScheinManagement_Caption);
             ChildWindow.ActivateSubView(key);
         }
 
@@ -208,16 +240,23 @@ namespace Dorrezo.Evlerio.Module.Patient
         protected override void InitSubViews(IChildWindow childWindow)
         {
             base.InitSubViews(childWindow);
+            // The patient's ribbon tabs (049's, 067's, 100's: ContextGroup "context.patient") show while this window is in front.
+            childWindow.ContextGroup = "context.patient";
             if (childWindow.TaskPaneView == null)
                 childWindow.AddTaskPaneView(new PatientTaskPaneView(this), ToString());
             childWindow.AddSubView(KeyPatientView, CreateSubView(KeyPatientView), TitleOf(KeyPatientView));
             // A patient not yet saved has no record, contracts or additional data to show.
-            if (_SelectedPatient != null && _SelectedPatient.PatientID > 0)
+            if (IsSaved)
             {
                 childWindow.AddSubView(KeyPhr, CreateSubView(KeyPhr), TitleOf(KeyPhr));
                 childWindow.AddSubView(KeyContracts, CreateSubView(KeyContracts), TitleOf(KeyContracts));
                 childWindow.AddSubView(KeyAdditionalData, CreateSubView(KeyAdditionalData), TitleOf(KeyAdditionalData));
             }
+        }
+
+        private bool IsSaved
+        {
+            get { return _SelectedPatient != null && _SelectedPatient.PatientID > 0; }
         }
 
         protected override SubView CreateSubView(string key)

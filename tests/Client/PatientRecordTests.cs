@@ -95,6 +95,15 @@ namespace Dorrezo.Evlerio.Tests.Client
                 Assert.True(errors.Count == 0, string.Join("\n", errors));
                 Patient read = patients.GetPatientByID(found.PatientID, AppRuntime.MainWindow);
                 Assert.Equal(new[] { name, "Jana", "Lübeck" }, new[] { read.Name, read.FirstName, read.City });
+
+                // The patient tab's sub view calls (Zusatzangaben, Scheinverwaltung) show those views in this window.
+                IUIService ui = Dorrezo.Common.Services.ServiceManager.GetService<IUIService>();
+                Assert.Equal(ExecutedState.Success, ui["patient.adddata"].Execute(null));
+                Assert.IsType<AdditionalPatientDataView>(document.ChildWindow.ActiveSubView);
+                Assert.Equal(ExecutedState.Success, ui["patient.patientschein"].Execute(null));
+                Application.DoEvents();
+                Assert.Equal("ScheinManagementView", document.ChildWindow.ActiveSubView.GetType().Name);
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
             }
             finally
             {
