@@ -1,7 +1,8 @@
 // Stand-in for the Infragistics.Win.UltraWinSchedule assembly: written from this project's callers,
 // runs on plain Windows Forms under Mono. The day view: a column per shown day (and per owner within
-// the day), time slot rows and the appointments in them; a click selects a slot or an appointment, a
-// double click opens the appointment's dialog through the calendar.
+// the day, or per day within the owner, as GroupingStyle asks; ungrouped, the day's column holds
+// every visible owner's appointments), time slot rows and the appointments in them; a click selects
+// a slot or an appointment, a double click opens the appointment's dialog through the calendar.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -58,7 +59,10 @@ namespace Infragistics.Win.UltraWinSchedule
         }
 
         public SelectedTimeSlotRange SelectedTimeSlotRange { get; private set; }
-        public DayViewGroupingStyle GroupingStyle { get; set; }
+        /// <summary>Ungrouped unless set: 026's day view sets OwnerWithinDate; its week view, which gives
+        /// its appointments no owner, sets nothing.</summary>
+        public DayViewGroupingStyle GroupingStyle { get { return grouping; } set { grouping = value; Invalidate(); } }
+        private DayViewGroupingStyle grouping = DayViewGroupingStyle.NoGrouping;
         public int PreferredInViewColumnCount { get; set; }
         public TimeSlotDescriptorLabelStyle TimeSlotDescriptorLabelStyle { get; set; }
         /// <summary>The owner of the column last clicked.</summary>
@@ -84,12 +88,14 @@ namespace Infragistics.Win.UltraWinSchedule
             }
         }
 
-        /// <summary>The owners shown in each day: the visible ones, the unassigned owner first.</summary>
+        /// <summary>The owners shown in each day: the visible ones, the unassigned owner first; ungrouped,
+        /// the unassigned owner alone stands for the day's column.</summary>
         private List<Owner> VisibleOwners
         {
             get
             {
                 List<Owner> owners = new List<Owner>();
+                if (GroupingStyle == DayViewGroupingStyle.NoGrouping) { owners.Add(CalendarInfo.Owners.UnassignedOwner); return owners; }
                 if (CalendarInfo.Owners.UnassignedOwner.Visible) owners.Add(CalendarInfo.Owners.UnassignedOwner);
                 owners.AddRange(CalendarInfo.Owners.FindAll(o => o.Visible));
                 if (owners.Count == 0) owners.Add(CalendarInfo.Owners.UnassignedOwner);
@@ -119,27 +125,31 @@ namespace Infragistics.Win.UltraWinSchedule
             for (int r = firstSlot; r < last; r++)
                 root.ChildElements.Add(new TextUIElement(root, TimeSlots[r].StartTime.ToString("HH:mm")) { Rect = new Rectangle(0, HeaderHeight + (r - firstSlot) * RowHeight, LabelWidth, RowHeight) });
 
+            List<KeyValuePair<DateTime, Owner>> columnList = new List<KeyValuePair<DateTime, Owner>>();
+            if (GroupingStyle == DayViewGroupingStyle.DateWithinOwner)
+                foreach (Owner owner in owners) foreach (DateTime date in days) columnList.Add(new KeyValuePair<DateTime, Owner>(date, owner));
+            else
+                foreach (DateTime date in days) foreach (Owner owner in owners) columnList.Add(new KeyValuePair<DateTime, Owner>(date, owner));
             int col = 0;
-            foreach (DateTime date in days)
+            foreach (KeyValuePair<DateTime, Owner> column in columnList)
             {
+                DateTime date = column.Key;
+                Owner owner = column.Value;
                 Day day = CalendarInfo.GetDay(date, true);
-                foreach (Owner owner in owners)
+                int x = LabelWidth + col++ * width;
+                DayUIElement dayElement = new DayUIElement(root, day) { Rect = new Rectangle(x, 0, width, ClientSize.Height) };
+                dayElement.AddContext(owner);
+                root.ChildElements.Add(dayElement);
+                string caption = date.ToString("ddd dd.MM.") + (string.IsNullOrEmpty(owner.Name) ? string.Empty : "\n" + owner.Name);
+                dayElement.ChildElements.Add(new TextUIElement(dayElement, caption) { Rect = new Rectangle(x, 0, width, HeaderHeight) });
+                for (int r = firstSlot; r < last; r++)
                 {
-                    int x = LabelWidth + col++ * width;
-                    DayUIElement dayElement = new DayUIElement(root, day) { Rect = new Rectangle(x, 0, width, ClientSize.Height) };
-                    dayElement.AddContext(owner);
-                    root.ChildElements.Add(dayElement);
-                    string caption = date.ToString("ddd dd.MM.") + (string.IsNullOrEmpty(owner.Name) ? string.Empty : "\n" + owner.Name);
-                    dayElement.ChildElements.Add(new TextUIElement(dayElement, caption) { Rect = new Rectangle(x, 0, width, HeaderHeight) });
-                    for (int r = firstSlot; r < last; r++)
-                    {
-                        TimeSlot slot = TimeSlots[r];
-                        DateTime start = date.Add(slot.StartTime.TimeOfDay);
-                        slot.IsSelected = ActiveOwner == owner && start >= SelectedTimeSlotRange.StartDateTime && start < SelectedTimeSlotRange.EndDateTime;
-                        dayElement.ChildElements.Add(new SlotElement(dayElement, slot) { Rect = new Rectangle(x, HeaderHeight + (r - firstSlot) * RowHeight, width, RowHeight) });
-                    }
-                    AddAppointments(dayElement, date, owner, x, width, last);
+                    TimeSlot slot = TimeSlots[r];
+                    DateTime start = date.Add(slot.StartTime.TimeOfDay);
+                    slot.IsSelected = ActiveOwner == owner && start >= SelectedTimeSlotRange.StartDateTime && start < SelectedTimeSlotRange.EndDateTime;
+                    dayElement.ChildElements.Add(new SlotElement(dayElement, slot) { Rect = new Rectangle(x, HeaderHeight + (r - firstSlot) * RowHeight, width, RowHeight) });
                 }
+                AddAppointments(dayElement, date, owner, x, width, last);
             }
         }
 
@@ -148,7 +158,7 @@ namespace Infragistics.Win.UltraWinSchedule
         {
             DateTime viewStart = date.Add(TimeSlots[firstSlot].StartTime.TimeOfDay);
             DateTime viewEnd = date.AddMinutes(last * (int)interval);
-            List<Appointment> list = CalendarInfo.GetAppointmentsInRange(date, date.AddDays(1)).FindAll(a => a.Owner == owner);
+            List<Appointment> list = CalendarInfo.GetAppointmentsInRange(date, date.AddDays(1)).FindAll(a => GroupingStyle == DayViewGroupingStyle.NoGrouping ? a.Owner == null || a.Owner.Visible : a.Owner == owner);
             List<DateTime> laneEnds = new List<DateTime>();
             List<KeyValuePair<Appointment, int>> placed = new List<KeyValuePair<Appointment, int>>();
             foreach (Appointment a in list)

@@ -11,7 +11,7 @@ using Infragistics.Win;
 
 namespace Infragistics.Win.UltraWinSchedule
 {
-    public enum DayViewGroupingStyle { DateWithinOwner, OwnerWithinDate }
+    public enum DayViewGroupingStyle { NoGrouping, DateWithinOwner, OwnerWithinDate }
     public enum TimeSlotDescriptorLabelStyle { Default, OnEveryTimeSlot, OnFirstTimeSlotOfHour }
     public enum TimeDisplayStyleEnum { None, StartTime, StartAndEndTime }
     public enum TipStyleActivity { Default, None, Standard }

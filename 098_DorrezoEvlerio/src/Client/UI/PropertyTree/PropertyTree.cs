@@ -253,6 +253,19 @@ namespace Dorrezo.Evlerio.Client.UI.PropertyTree
 				return;
 			}
 
+			// A pane shown for the first time joins the tree's panel, shown behind the current one,
+			// before the handlers fill it: a page that binds a grid while it initialises then binds
+			// a grid whose window exists (Mono's grid generates its bound columns again when its
+			// window is made, without the headers and hidden columns the page had set).
+			bool joined = false;
+			if (node != null && node.PropertyPane != null && node.PropertyPane.Parent != _PanePanel)
+			{
+				node.PropertyPane.Dock = DockStyle.Fill;
+				_PanePanel.Controls.Add(node.PropertyPane);
+				node.PropertyPane.SendToBack();
+				node.PropertyPane.Visible = true;
+				joined = true;
+			}
 			PaneSelectionEventArgs args = new PaneSelectionEventArgs(_SelectedPaneNode, node);
 			if (PaneActivating != null)
 			{
@@ -260,6 +273,10 @@ namespace Dorrezo.Evlerio.Client.UI.PropertyTree
 			}
 			if (args.Cancel)
 			{
+				if (joined)
+				{
+					node.PropertyPane.Visible = false;
+				}
 				return;
 			}
 

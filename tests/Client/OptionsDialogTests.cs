@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Client.Dialogs;
+using Dorrezo.Evlerio.Client.DocumentView;
+using SOLVORO.Evlerio.Module.MediaImport;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.Client
+{
+    /// <summary>
+    /// 098's options dialog creates a page when its node is first chosen; 089's import-device page
+    /// binds its profile grid while it initialises and then names and hides the grid's columns.
+    /// </summary>
+    public class OptionsDialogTests
+    {
+        [Fact]
+        public void APageChosenInTheOpenDialogKeepsTheColumnHeadersItsGridWasGiven()
+        {
+            List<OptionPageInfo> pages = new List<OptionPageInfo>
+            {
+                new OptionPageInfo("Allgemein", "Erste", typeof(OptionPage)),
+                new OptionPageInfo("Geräte", "Importgeräte", typeof(ImportDeviceOptionPage)),
+            };
+            using (ApplicationOptionsDialog dialog = new ApplicationOptionsDialog(null, pages))
+            {
+                dialog.Show();
+                Application.DoEvents();
+
+                dialog.ShowOptionPage("Geräte", "Importgeräte");
+                Application.DoEvents();
+
+                DataGridView grid = (DataGridView)dialog.Controls.Find("profileView", true)[0];
+                Assert.True(grid.Visible);
+                Assert.Equal(new[] { "Gerätename", "Kürzel" }, new[] { grid.Columns[0].HeaderText, grid.Columns[1].HeaderText });
+                Assert.False(grid.Columns[2].Visible);
+            }
+        }
+    }
+}
