@@ -14520,4 +14520,10 @@ BEGIN
     DROP TEMPORARY TABLE ana_candidates;
 END //
 
+-- Every connector context (069's cost-centre and care-provider KIM pages, 049's TI pages list them).
+CREATE PROCEDURE TI_GetAllConnectorContexts()
+BEGIN
+    SELECT c.* FROM ssc_Connector_Context c ORDER BY c.ContextName;
+END //
+
 DELIMITER ;
