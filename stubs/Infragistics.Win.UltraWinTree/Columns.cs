@@ -64,7 +64,9 @@ namespace Infragistics.Win.UltraWinTree
         /// <summary>The format string of the column's values.</summary>
         public string Format { get; set; }
         public Type DataType { get; set; } = typeof(string);
-        public bool Visible { get; set; } = true;
+        private bool visible = true;
+        /// <summary>Whether the nodes show the column's cells: a change shows the cells of the tree's nodes again.</summary>
+        public bool Visible { get { return visible; } set { if (visible == value) return; visible = value; if (ColumnSet?.Control != null) ShowCells(ColumnSet.Control.Nodes); } }
         public UltraTreeNodeLayoutInfo LayoutInfo { get; } = new UltraTreeNodeLayoutInfo();
         public DefaultableBoolean AllowSorting { get; set; }
         public ColumnAutoSizeMode AutoSizeMode { get; set; }
@@ -105,6 +107,11 @@ namespace Infragistics.Win.UltraWinTree
             if (ColumnSet?.Control != null && mode != ColumnAutoSizeMode.None)
                 width = Math.Max(width, Widest(ColumnSet.Control.Nodes, mode, font));
             LayoutInfo.PreferredCellSize = new Size(width, size.Height);
+        }
+
+        private static void ShowCells(NodesCollection nodes)
+        {
+            foreach (UltraTreeNode n in nodes) { n.ShowCells(); ShowCells(n.Nodes); }
         }
 
         private int Widest(NodesCollection nodes, ColumnAutoSizeMode mode, Font font)

@@ -18,7 +18,8 @@ namespace Dorrezo.Evlerio.Beo.Common
         /// <summary>A search of the given kind (the patient view's statutory or private insurers).</summary>
         public SearchWindowFilter(KTSearchType searchType) { SearchType = searchType; }
         public bool EditMode { get; set; }
-        public System.DateTime ForDate { get; set; }
+        /// <summary>The date the insurers are searched as valid on; a filter made without one searches as of today.</summary>
+        public System.DateTime ForDate { get; set; } = System.DateTime.Today;
         public string HaIdentifyingName { get; set; }
         /// <summary>
         /// What the insurer search looks for: Standard is the statutory insurer search, Privat and
