@@ -93,8 +93,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         }
 
         /// <summary>
-        /// Schein the control works on. Assigning it keeps a copy for UndoScheinChanges and shows
-        /// its quarter and subgroup.
+        /// Schein the control works on. Assigning it keeps a copy for UndoScheinChanges, shows
+        /// its quarter and subgroup and hands it and its quarter on to the card data.
         /// </summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -113,6 +113,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 kvkDataControl.ScheinCreationDate = _Schein.ScheinId > 0 ? (DateTime?)_Schein.CreationDate : null;
                 checkBoxDeferSchein.Checked = _Schein.Postpone;
                 FillQuarters();
+                kvkDataControl.Quarter = _Schein.FK4101;
+                kvkDataControl.Schein = _Schein;
                 FillScheinuntergruppen();
             }
         }
@@ -290,6 +292,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             if (_Initializing || _Schein == null || !(comboBoxQuarter.SelectedItem is int))
                 return;
             _Schein.FK4101 = (int)comboBoxQuarter.SelectedItem;
+            kvkDataControl.Quarter = _Schein.FK4101;
             FillScheinuntergruppen();
         }
 

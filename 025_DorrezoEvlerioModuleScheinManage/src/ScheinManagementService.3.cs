@@ -318,8 +318,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 			// Only private and statutory patients can get a new certificate. Missing cost centre
 			// or any other insurance type ends here with an error and null.
 			if (userSecurity == null
-				|| (patient.GetInsuranceType() != InsuranceTypes.PrivateTreatment
-				&& patient.GetInsuranceType() != InsuranceTypes.GesetzlichVersichert))
+				|| (patient.GetInsuranceType() != InsuranceTypes.PKV
+				&& patient.GetInsuranceType() != InsuranceTypes.GKV))
 			{
 				MessageDialog.ShowError(owner as Control, SR.ScheinSelectionDialog_NoInsurantType);
 				return null;
@@ -328,7 +328,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 			var selectionform = new ScheinTypeSelectionForm { FormMessage = message };
 			var availableTypes = new List<ScheinType>();
 
-			if (userSecurity != null && patient.GetInsuranceType() == InsuranceTypes.GesetzlichVersichert)
+			if (userSecurity != null && patient.GetInsuranceType() == InsuranceTypes.GKV)
 			{
 				// Nur wenn das CheckBeforeScheinForFATeilnahmeStatus positiv ist werden die weiteren Scheine angezeigt.
 				if (this.CheckBeforeScheinForFATeilnahmeStatus())
@@ -347,7 +347,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 					}
 				}				
 			}
-			else if (userSecurity != null && patient.GetInsuranceType() == InsuranceTypes.PrivateTreatment)
+			else if (userSecurity != null && patient.GetInsuranceType() == InsuranceTypes.PKV)
 			{
 				availableTypes.Add(ScheinType.PrivatSchein);
 				initialScheinType = ScheinType.PrivatSchein;

@@ -645,7 +645,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 // For the current quarter, the card is looked up as of today. For a past quarter,
                 // it is looked up as of the last day of that quarter. The code then uses
                 // InsuranceType without a null check, so a card must be found.
-                _Kvk = pmg.GetKvkForQuarterAndInsuranceType(_Patient.PatientID, ((int)cbQuarter.SelectedValue == SmService.GetCurrentQuarter() ? DateTime.Now : SmService.GetLastDataOfQuarter((int)cbQuarter.SelectedValue)), InsuranceTypes.Gesetzlich, this);
+                _Kvk = pmg.GetKvkForQuarterAndInsuranceType(_Patient.PatientID, ((int)cbQuarter.SelectedValue == SmService.GetCurrentQuarter() ? DateTime.Now : SmService.GetLastDataOfQuarter((int)cbQuarter.SelectedValue)), InsuranceTypes.GKV, this);
                 // Cost-refund cards skip the creatability check.
                 if (_Kvk.InsuranceType != InsuranceTypes.Kostenerstattung)
                 {
