@@ -4885,10 +4885,12 @@ BEGIN
 END //
 
 -- A patient's treatment relations (the contacts linked as RelationType.Doctor, 11) with their
--- link, then the contacts under them, then the contacts above them (103 GetTreatmentRelations).
+-- link (PatientSince 0001-01-01 where the link has none, as sp_GetFullPatientData), then the
+-- contacts under them, then the contacts above them (103 GetTreatmentRelations).
 CREATE PROCEDURE get_treatment_relations(IN PatientID BIGINT)
 BEGIN
-    SELECT c.*, a.PatientContactAssocID, a.PatientID, a.IsFamilyDoctor, a.PatientSince
+    SELECT c.*, a.PatientContactAssocID, a.PatientID, a.IsFamilyDoctor,
+        COALESCE(a.PatientSince, CAST('0001-01-01' AS DATETIME)) AS PatientSince
         FROM PatientContactAssoc a JOIN ContactRow c ON c.ContactID = a.ContactID
         WHERE a.PatientID = PatientID AND a.RelationType = 11 ORDER BY a.PatientContactAssocID;
     SELECT ch.* FROM PatientContactAssoc a JOIN ContactRow ch ON ch.ParentContactId = a.ContactID
@@ -9616,7 +9618,10 @@ BEGIN
 END //
 
 -- A patient with all its data (DataAccessPatient.GetFullPatientByID, DataAccessPatient.cs:1368): the
--- patient, its CAVE, contacts, employments, treatment relations, the children and parents of
+-- patient, its CAVE, contacts (every linked contact but employers and relatives: 049's view,
+-- 025 and 100 look for its doctors there), employments, treatment relations (the links as
+-- RelationType.Doctor, 11, that AddPatientContactAssoc writes; 103 reads PatientSince as a date, a
+-- link without one gives 0001-01-01 as get_employments does), the children and parents of
 -- its contacts, relatives, cards and external keys.
 DROP PROCEDURE IF EXISTS sp_GetFullPatientData //
 CREATE PROCEDURE sp_GetFullPatientData(IN PatientID BIGINT)
@@ -9624,10 +9629,11 @@ BEGIN
     SELECT p.* FROM Patient p WHERE p.PatientID = PatientID;
     CALL get_cave(PatientID);
     SELECT c.* FROM ContactRow c WHERE EXISTS (SELECT 1 FROM PatientContactAssoc a
-        WHERE a.ContactID = c.ContactID AND a.PatientID = PatientID AND a.RelationType <> 11)
+        WHERE a.ContactID = c.ContactID AND a.PatientID = PatientID)
         AND c.ContactType NOT IN (8, 33) ORDER BY c.ContactID;
     CALL get_employments(PatientID);
-    SELECT c.*, a.PatientContactAssocID, a.PatientID, a.IsFamilyDoctor, a.PatientSince
+    SELECT c.*, a.PatientContactAssocID, a.PatientID, a.IsFamilyDoctor,
+        COALESCE(a.PatientSince, CAST('0001-01-01' AS DATETIME)) AS PatientSince
         FROM PatientContactAssoc a JOIN ContactRow c ON c.ContactID = a.ContactID
         WHERE a.PatientID = PatientID AND a.RelationType = 11 AND c.ContactType NOT IN (8, 33)
         ORDER BY a.PatientContactAssocID;
@@ -9689,7 +9695,8 @@ DELIMITER //
 -- first phone as TelephonePrivate, as 049's lists read it. Birth dates are stored as ddMMyyyy (the
 -- date field's text) or dd.MM.yyyy; the rows carry them as ddMMyyyy, which every list of the result
 -- formats. 049's search window shows them in its waiting-room list, so each row carries the
--- columns that list reads: the patient's waiting-room entry (in the room searched), or zeros and
+-- columns that list reads: the patient's first waiting-room entry (in the room searched; one row a
+-- patient, as the paging counts), or zeros and
 -- the time of the search for a patient who waits in none, the card's insurant type and whether a
 -- card was read this quarter. The rows pass through a temporary table that declares IsDate, so it
 -- comes as a boolean (the list casts it; a computed column would come as a number).
@@ -9713,7 +9720,9 @@ BEGIN
             EXISTS (SELECT 1 FROM KVK k WHERE k.PatientID = p.PatientID AND YEAR(k.LastRead) = YEAR(NOW())
                 AND QUARTER(k.LastRead) = QUARTER(NOW())) AS KVKInQuarter
         FROM Patient p
-        LEFT JOIN PM_WaitingRoomEntry e ON e.PatientID = p.PatientID AND (WaitingRoomID IS NULL OR e.WaitingRoomID = WaitingRoomID)
+        LEFT JOIN PM_WaitingRoomEntry e ON e.WaitingRoomEntryID = (SELECT w.WaitingRoomEntryID FROM PM_WaitingRoomEntry w
+            WHERE w.PatientID = p.PatientID AND (WaitingRoomID IS NULL OR w.WaitingRoomID = WaitingRoomID)
+            ORDER BY w.Time, w.WaitingRoomEntryID LIMIT 1)
         LEFT JOIN PM_WaitingRoom r ON r.WaitingRoomID = e.WaitingRoomID
         LEFT JOIN SecUser u ON u.PartyID = e.UserID
         WHERE (OrganisationID IS NULL OR p.OrganisationID = OrganisationID)

@@ -11,9 +11,10 @@ namespace Dorrezo.Evlerio.Module.Patient
 {
     /// <summary>
     /// One tab of the search window: the patients a search found (a page of them, in the waiting
-    /// room list) beside the details of the one selected. A double click opens the patient. Each
-    /// activation (a new search, or ExecuteSearch's new expression for this tab) runs the search
-    /// on the host.
+    /// room list) above the details of the one selected (the list keeps 760 px and the details'
+    /// split 750 px beside their CAVE box: side by side they would not fit a 1280 px screen). A
+    /// double click opens the patient. Each activation (a new search, or ExecuteSearch's new
+    /// expression for this tab) runs the search on the host.
     /// </summary>
     [ToolboxItem(false)]
     public class CommonSearchView : SubView
@@ -26,7 +27,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             Search = search;
             _Results.Search = search;
             _Results.Dock = DockStyle.Fill;
-            _Details.Dock = DockStyle.Right;
+            _Details.Dock = DockStyle.Bottom;
             Controls.Add(_Results);
             Controls.Add(_Details);
             _Results.PatientSelected += (s, e) => _Details.SelectedPatientID = _Results.SelectedPatientID;

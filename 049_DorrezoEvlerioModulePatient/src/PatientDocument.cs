@@ -117,7 +117,11 @@ namespace Dorrezo.Evlerio.Module.Patient
             PatientDocument document = AppRuntime.LayoutManager.FindDocument(GenerateID(patientId)) as PatientDocument;
             if (document == null)
             {
-                BeoPatient patient = ServiceManager.GetService<IPatientManagementService>().GetPatientByID(patientId, AppRuntime.MainWindow);
+                // the views list the patient's contacts, doctors, relations and links: the full patient
+                BeoPatient patient;
+                using (Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService proxy =
+                       Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    patient = proxy.GetFullPatientByID(patientId);
                 if (patient == null)
                     return null;
                 document = new PatientDocument(patient);

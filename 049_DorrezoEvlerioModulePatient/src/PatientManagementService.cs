@@ -981,8 +981,9 @@ namespace Dorrezo.Evlerio.Module.Patient
 
         /// <summary>
         /// Searches the contact in the contact search; its New and Edit buttons open the contact's
-        /// dialog. With checkForExistance a contact the patient already has is not added twice;
-        /// otherwise (and for a new contact) it is linked to the patient.
+        /// dialog. With checkForExistance a contact the patient already has is not added twice
+        /// (null, so the caller lists nothing new); otherwise (and for a new contact) it is linked
+        /// to the patient.
         /// </summary>
         public Contact SearchContact(BeoPatient patient, List<ContactTypes> cts, bool checkForExistance)
         {
@@ -1017,8 +1018,11 @@ namespace Dorrezo.Evlerio.Module.Patient
                     {
                         proxy.AddPatientContactAssoc(patient.PatientID, contact.ContactID);
                     }
+                    // the patient's contacts hold every linked contact, as a reload gives them
+                    if (patient.Contacts != null)
+                        patient.Contacts.Add(contact);
                 }
-                return contact;
+                return known ? null : contact;
             }
         }
 

@@ -271,6 +271,35 @@ namespace Infragistics.Win.UltraWinEditors
             Editor.DropDown += (s, e) => DateTimeEditor.IsDroppedDown = true;
             Editor.CloseUp += (s, e) => { DateTimeEditor.IsDroppedDown = false; OnAfterCloseUp(e); AfterCloseUp?.Invoke(this, e); };
             DateTimeEditor = new DateTimeEditor(Editor);
+            // An empty editor shows no date parts, so the picker beneath takes no typed digit:
+            // they fill day, month and year in turn, as the real editor's mask does (2-digit
+            // years as the framework reads them), the date set once the mask is full or left.
+            Editor.KeyPress += (s, e) =>
+            {
+                if (hasValue || !(char.IsDigit(e.KeyChar) || e.KeyChar == '\b' && typed.Length > 0)) return;
+                e.Handled = true;
+                typed = e.KeyChar == '\b' ? typed.Substring(0, typed.Length - 1) : typed.Length < 8 ? typed + e.KeyChar : typed;
+                if (typed.Length == 8) TakeTyped(); else ShowTyped();
+            };
+            Editor.Leave += (s, e) => { if (!hasValue && typed.Length > 0) TakeTyped(); };
+        }
+        private string typed = string.Empty;
+        private void ShowTyped()
+        {
+            string shown = typed.Length > 4 ? typed.Insert(4, ".").Insert(2, ".") : typed.Length > 2 ? typed.Insert(2, ".") : typed;
+            Editor.Format = DateTimePickerFormat.Custom;
+            Editor.CustomFormat = typed.Length == 0 ? " " : "'" + shown + "'";
+        }
+        private void TakeTyped()
+        {
+            DateTime date;
+            string text = typed;
+            typed = string.Empty;
+            if (DateTime.TryParseExact(text, text.Length == 6 ? "ddMMyy" : "ddMMyyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out date)
+                && date >= MinDate && date <= MaxDate)
+                Value = date;
+            else
+                ShowNull();
         }
         /// <summary>The editor inside the control: edit state and the typed text.</summary>
         public DateTimeEditor DateTimeEditor { get; private set; }
@@ -307,7 +336,7 @@ namespace Infragistics.Win.UltraWinEditors
         protected virtual void OnAfterEnterEditMode(EventArgs args) { }
         protected virtual void OnBeforeExitEditMode(BeforeExitEditModeEventArgs args) { }
         public event BeforeExitEditModeEventHandler BeforeExitEditMode;
-        private void ShowNull() { Editor.Format = DateTimePickerFormat.Custom; Editor.CustomFormat = nullText.Length == 0 ? " " : "'" + nullText.Replace("'", "''") + "'"; }
+        private void ShowNull() { typed = string.Empty; Editor.Format = DateTimePickerFormat.Custom; Editor.CustomFormat = nullText.Length == 0 ? " " : "'" + nullText.Replace("'", "''") + "'"; }
         public string FormatString { get; set; }
         public string MaskInput { get; set; }
         public DateTime DateTime { get { return Editor.Value; } set { Value = value; } }

@@ -211,6 +211,35 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        /// <summary>
+        /// A doctor linked to a patient (049's "Arzt hinzufügen") comes back with the full patient
+        /// as its treatment relation and among its contacts, where a second link is looked for.
+        /// </summary>
+        [Fact]
+        public void ADoctorLinkedToAPatientComesBackWithThePatient()
+        {
+            long patient = AddPatient("Arzt");
+            try
+            {
+                using (ContactServiceProxy proxy = _Host.Address(new ContactServiceProxy(), "ContactService"))
+                {
+                    Contact doctor = proxy.CreateContact(new ExternalDoctor { ContactID = -1, Name = "Brandt", FirstName = "Jonas" });
+                    proxy.AddPatientContactAssoc(patient, doctor.ContactID);
+                }
+                using (PatientManagementServiceProxy proxy = Patients())
+                {
+                    Patient full = proxy.GetFullPatientByID(patient);
+                    Assert.Equal("Brandt", ((ExternalDoctor)full.TreatmentRelations.Single().Contact).Name);
+                    Assert.Contains(full.Contacts, c => c.ContactID == full.TreatmentRelations[0].Contact.ContactID);
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE c FROM Contact c JOIN PatientContactAssoc a ON a.ContactID = c.ContactID WHERE a.PatientID = " + patient);
+                DeletePatients(patient);
+            }
+        }
+
         /// <summary>Two history entries listed newest first, with the latest value of each measurement; deleted.</summary>
         [Fact]
         public void APatientsHistoryGivesItsLatestValues()
