@@ -207,6 +207,8 @@ namespace Infragistics.Win.UltraWinTabbedMdi
                     Raise(TabClosed, new MdiTabEventArgs(tab));
                 };
                 Raise(InitializedTab, new MdiTabEventArgs(tab));
+                // A tabbed document fills the MDI area (after Show has laid the child out).
+                mdiParent.BeginInvoke((MethodInvoker)(() => { if (!child.IsDisposed) child.WindowState = FormWindowState.Maximized; }));
             }
             foreach (TabPage page in strip.TabPages)
                 if (page.Tag == tab && strip.SelectedTab != page) strip.SelectedTab = page;
