@@ -103,7 +103,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             // Built-in filter with ID -1 for the selected patient, grouped by day and newest
             // first. It is created anew on each call rather than loaded from the service.
-            return new EntryFilter(-1L, StringResources.SR.PhrView_FilterAll, true, FilterGroupBy.Day, FilterOrderBy.DateDescending, _Document.SelectedPatient, -1, AccountingMode.None, new Dictionary<long, EntryType>());
+            return new EntryFilter(-1L, StringResources.SR.PhrView_FilterAll, true, FilterGroupBy.Date, FilterOrderBy.Chronological, _Document.SelectedPatient, -1, AccountingMode.None, new Dictionary<long, EntryType>());
         }
 
         internal void SetDailyStatisticResult(DailyStatisticResult[] results)

@@ -166,11 +166,9 @@ namespace Infragistics.Win.UltraWinGrid
             // previous sort back, an accepted one becomes the band's sort.
             View.ColumnHeaderMouseClick += (s, e) =>
             {
-                if (BeforeSortChange == null || e.ColumnIndex < 0) return;
+                UltraGridColumn clicked = ColumnAt(e.ColumnIndex);
+                if (BeforeSortChange == null || clicked == null) return;
                 UltraGridBand band = DisplayLayout.Bands[0];
-                UltraGridColumn clicked = null;
-                foreach (UltraGridColumn c in band.Columns) if (c.GridColumn == View.Columns[e.ColumnIndex]) clicked = c;
-                if (clicked == null) return;
                 SortedColumnsCollection sorted = new SortedColumnsCollection(band);
                 sorted.AddWithoutSort(clicked);
                 BeforeSortChangeEventArgs args = new BeforeSortChangeEventArgs(band, sorted);

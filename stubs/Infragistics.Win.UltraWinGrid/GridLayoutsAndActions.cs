@@ -101,7 +101,7 @@ namespace Infragistics.Win.UltraWinGrid
             CurrencyManager manager = (CurrencyManager)grid.View.BindingContext[grid.View.DataSource, grid.View.DataMember];
             manager.AddNew();
             manager.EndCurrentEdit();
-            UltraGridRow row = grid.Rows[manager.Position];
+            UltraGridRow row = grid.Rows.DataRows[manager.Position];
             row.Activate();
             return row;
         }
@@ -168,15 +168,23 @@ namespace Infragistics.Win.UltraWinGrid
     public partial class UltraGridRow
     {
         /// <summary>Sizes the row's height to its content.</summary>
-        public void PerformAutoSize() { GridRow.DataGridView?.AutoResizeRow(GridRow.Index); }
+        public void PerformAutoSize() { GridRow?.DataGridView?.AutoResizeRow(GridRow.Index); }
         /// <summary>Deletes the row; the grid asks no question here.</summary>
         public void Delete(bool displayPrompt) { Delete(); }
     }
 
     public partial class RowsCollection
     {
-        /// <summary>Expands every row (with its descendants when asked); the plain grid shows rows flat, so they are all expanded already.</summary>
-        public void ExpandAll(bool recursive) { }
+        /// <summary>Expands every row (with the rows below it when asked).</summary>
+        public void ExpandAll(bool recursive)
+        {
+            foreach (UltraGridRow row in this)
+            {
+                row.Expanded = true;
+                UltraGridGroupByRow group = row as UltraGridGroupByRow;
+                if (recursive && group != null) group.Rows.ExpandAll(true);
+            }
+        }
 
         /// <summary>Shows the row at the given position (the data source keeps its order).</summary>
         public void Move(UltraGridRow row, int index)

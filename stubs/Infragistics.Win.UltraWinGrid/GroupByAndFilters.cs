@@ -1,7 +1,8 @@
 // Stand-in for the Infragistics.Win.UltraWinGrid assembly (continued): column filters, group-by and
-// child-band rows, written from 049's callers. The grid shows one band of data rows: filters hide the
-// rows whose cells do not meet them; a flat grid makes no group-by or child rows, so those collections
-// stay empty.
+// child-band rows, written from 049's callers. The view shows the first band's data rows: filters hide
+// the rows whose cells do not meet them. A band grouped by a column gives group-by rows (one per value,
+// shown as the group's description in the row header of its first row); a data row's child bands hold
+// the child rows of its data row's relations (shown as lines under its multi-line cell's text).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -24,13 +25,14 @@ namespace Infragistics.Win.UltraWinGrid
         public FilterComparisionOperator ComparisionOperator { get; set; }
         public object CompareValue { get; set; }
 
-        /// <summary>Whether <paramref name="value"/> meets the condition (texts compare without case).</summary>
+        /// <summary>Whether <paramref name="value"/> meets the condition (texts compare without case; an enum compares as the number the value is).</summary>
         public bool MeetsCriteria(object value)
         {
             if (value == DBNull.Value) value = null;
-            string a = Convert.ToString(value) ?? string.Empty, b = Convert.ToString(CompareValue) ?? string.Empty;
-            int order = value is IComparable && CompareValue != null && value.GetType() == CompareValue.GetType()
-                ? ((IComparable)value).CompareTo(CompareValue) : string.Compare(a, b, StringComparison.OrdinalIgnoreCase);
+            object compareValue = CompareValue is Enum && value is IConvertible && !(value is string) ? Convert.ChangeType(CompareValue, value.GetType()) : CompareValue;
+            string a = Convert.ToString(value) ?? string.Empty, b = Convert.ToString(compareValue) ?? string.Empty;
+            int order = value is IComparable && compareValue != null && value.GetType() == compareValue.GetType()
+                ? ((IComparable)value).CompareTo(compareValue) : string.Compare(a, b, StringComparison.OrdinalIgnoreCase);
             switch (ComparisionOperator)
             {
                 case FilterComparisionOperator.Equals: return order == 0;
@@ -73,10 +75,11 @@ namespace Infragistics.Win.UltraWinGrid
         internal bool Passes(UltraGridRow row)
         {
             if (FilterConditions.Count == 0 || !row.Band.Columns.Exists(Key)) return true;
-            object value = row.Cells[Key].Value;
-            return LogicalOperator == FilterLogicalOperator.Or
-                ? FilterConditions.Exists(c => c.MeetsCriteria(value))
-                : FilterConditions.TrueForAll(c => c.MeetsCriteria(value));
+            UltraGridCell cell = row.Cells[Key];
+            // A value-list cell meets a text condition by the text its value shows.
+            ValueListItem item = cell.Column.ValueList == null ? null : cell.Column.ValueList.FindByDataValue(cell.Value);
+            Predicate<FilterCondition> meets = c => c.MeetsCriteria(item != null && c.CompareValue is string ? item.DisplayText : cell.Value);
+            return LogicalOperator == FilterLogicalOperator.Or ? FilterConditions.Exists(meets) : FilterConditions.TrueForAll(meets);
         }
     }
 
@@ -125,18 +128,34 @@ namespace Infragistics.Win.UltraWinGrid
         public BandHeader Header { get { return header ?? (header = new BandHeader { Band = this }); } }
         public CardSettings CardSettings { get; } = new CardSettings();
 
-        /// <summary>Hides the rows whose cells do not meet the column filters, shows the others.</summary>
+        /// <summary>
+        /// Hides the rows whose cells do not meet the column filters, shows the others. The view cannot
+        /// hide the row its binding stands on: a shown row takes the binding's position first (with none
+        /// left shown, that row stays).
+        /// </summary>
         internal void ApplyFilters()
         {
             if (Layout == null || Layout.Grid == null) return;
-            foreach (UltraGridRow row in Layout.Grid.Rows)
+            DataGridView view = Layout.Grid.View;
+            List<UltraGridRow> rows = Layout.Grid.Rows.DataRows;
+            foreach (UltraGridRow row in rows)
             {
                 row.IsFilteredOut = !ColumnFilters.Passes(row);
-                if (row.GridRow != null && row.GridRow.Visible == row.IsFilteredOut)
+                if (!row.IsFilteredOut && !row.GridRow.Visible) row.GridRow.Visible = true;
+            }
+            CurrencyManager manager = view.DataSource == null ? null : view.BindingContext[view.DataSource, view.DataMember] as CurrencyManager;
+            UltraGridRow shown = rows.Find(r => !r.IsFilteredOut);
+            foreach (UltraGridRow row in rows)
+            {
+                if (!row.IsFilteredOut || !row.GridRow.Visible) continue;
+                if (manager != null && manager.Position == row.GridRow.Index)
                 {
-                    if (row.IsFilteredOut && row.GridRow.DataGridView != null && row.GridRow.DataGridView.CurrentRow == row.GridRow) row.GridRow.DataGridView.CurrentCell = null;
-                    row.GridRow.Visible = !row.IsFilteredOut;
+                    if (shown == null) continue;
+                    if (view.CurrentRow == row.GridRow) view.CurrentCell = null;
+                    manager.Position = shown.GridRow.Index;
                 }
+                else if (view.CurrentRow == row.GridRow) view.CurrentCell = null;
+                row.GridRow.Visible = false;
             }
         }
     }
@@ -146,21 +165,46 @@ namespace Infragistics.Win.UltraWinGrid
         public HeaderPlacement HeaderPlacement { get; set; }
     }
 
-    /// <summary>The child bands' rows below a row; the flat grid has none.</summary>
+    /// <summary>The rows of one band below a row.</summary>
     public class UltraGridChildBand
     {
-        internal UltraGridChildBand(UltraGridRow parent, string key) { Key = key; Rows = new RowsCollection(parent.Grid, new List<UltraGridRow>()); }
+        internal UltraGridChildBand(UltraGridRow parent, string key, List<UltraGridRow> rows) { Key = key; Band = parent.Grid.DisplayLayout.Bands[key]; Rows = new RowsCollection(parent.Grid, rows); }
         public string Key { get; private set; }
+        public UltraGridBand Band { get; private set; }
         public RowsCollection Rows { get; private set; }
     }
 
+    /// <summary>The bands below a row: a group-by row's one band holds the group's rows; a data row's
+    /// are the child bands of its band, each with the child rows of its data row in that relation.</summary>
     public class ChildBandsCollection
     {
         private readonly UltraGridRow row;
         internal ChildBandsCollection(UltraGridRow row) { this.row = row; }
-        public int Count { get { return 0; } }
-        public UltraGridChildBand this[int index] { get { return new UltraGridChildBand(row, "Band " + (index + 1)); } }
-        public UltraGridChildBand this[string key] { get { return new UltraGridChildBand(row, key); } }
+        private List<UltraGridChildBand> All
+        {
+            get
+            {
+                List<UltraGridChildBand> bands = new List<UltraGridChildBand>();
+                UltraGridGroupByRow group = row as UltraGridGroupByRow;
+                if (group != null) { bands.Add(new UltraGridChildBand(row, row.Band.Key, group.RowList)); return bands; }
+                System.Data.DataRowView item = row.ListObject as System.Data.DataRowView;
+                System.Data.DataRow data = item != null ? item.Row : row.DataRow;
+                if (data == null || data.RowState == System.Data.DataRowState.Deleted || data.RowState == System.Data.DataRowState.Detached) return bands;
+                foreach (UltraGridBand band in row.Grid.DisplayLayout.Bands)
+                {
+                    if (band.ParentIndex != row.Band.Index || band.Index == row.Band.Index || !data.Table.ChildRelations.Contains(band.Key)) continue;
+                    List<UltraGridRow> rows = new List<UltraGridRow>();
+                    foreach (System.Data.DataRow child in data.GetChildRows(band.Key)) rows.Add(row.Grid.ChildRowFor(row, band, child, rows.Count));
+                    bands.Add(new UltraGridChildBand(row, band.Key, rows));
+                }
+                return bands;
+            }
+        }
+        public int Count { get { return All.Count; } }
+        /// <summary>The band at the index or of the key; a band the row does not have gives no rows.</summary>
+        public UltraGridChildBand this[int index] { get { List<UltraGridChildBand> all = All; return index < all.Count ? all[index] : new UltraGridChildBand(row, "Band " + (index + 1), new List<UltraGridRow>()); } }
+        public UltraGridChildBand this[string key] { get { return All.Find(b => string.Equals(b.Key, key, StringComparison.OrdinalIgnoreCase)) ?? new UltraGridChildBand(row, key, new List<UltraGridRow>()); } }
+        internal IEnumerable<UltraGridChildBand> Bands { get { return All; } }
     }
 
     public partial class UltraGridRow
@@ -173,7 +217,21 @@ namespace Infragistics.Win.UltraWinGrid
         public virtual string Description { get; set; }
         public Appearance RowSelectorAppearance { get; } = new Appearance();
         public int Height { get { return GridRow != null ? GridRow.Height : 0; } set { if (GridRow != null) GridRow.Height = value; } }
-        public bool Expanded { get; set; } = true;
+        /// <summary>Whether the row shows the rows below it; a shown row is sized and drawn again.</summary>
+        public bool Expanded
+        {
+            get { return expanded; }
+            set
+            {
+                if (expanded == value) return;
+                expanded = value;
+                DataGridView view = GridRow != null ? GridRow.DataGridView : null;
+                if (view == null || GridRow.Index < 0) return;
+                if (view.AutoSizeRowsMode != DataGridViewAutoSizeRowsMode.None) view.AutoResizeRow(GridRow.Index);
+                view.InvalidateRow(GridRow.Index);
+            }
+        }
+        private bool expanded = true;
         public string ToolTipText
         {
             get { return toolTipText; }
@@ -182,8 +240,15 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Whether a column filter hides the row.</summary>
         public bool IsFilteredOut { get; internal set; }
         public bool HiddenResolved { get { return IsFilteredOut || (GridRow != null && !GridRow.Visible); } }
-        public bool HasChild() { return false; }
-        public bool HasChild(bool includeHidden) { return false; }
+        public bool HasChild() { return HasChild(false); }
+        /// <summary>Whether a band below the row (a shown one, unless includeHidden) holds a row.</summary>
+        public bool HasChild(bool includeHidden)
+        {
+            foreach (UltraGridChildBand band in ChildBands.Bands)
+                if (includeHidden || band.Band == null || !band.Band.Hidden)
+                    foreach (UltraGridRow row in band.Rows) if (includeHidden || !row.Hidden) return true;
+            return false;
+        }
         /// <summary>The element that shows the row (null where it is not in view).</summary>
         public UIElement GetUIElement() { return GetUIElement(true); }
         public UIElement GetUIElement(bool verifyElements) { return Grid.BuildElements().GetDescendant(typeof(RowUIElement), this); }
@@ -192,9 +257,19 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>A row heading the rows of one value of a grouped column.</summary>
     public class UltraGridGroupByRow : UltraGridRow
     {
-        internal UltraGridGroupByRow(UltraGridBase grid, object value, List<UltraGridRow> rows) : base(grid) { Value = value; Rows = new RowsCollection(grid, rows); }
+        internal UltraGridGroupByRow(UltraGridBase grid, UltraGridColumn column, object value, string text) : base(grid) { Column = column; Value = value; valueText = text; Rows = new RowsCollection(grid, RowList); }
+        internal readonly List<UltraGridRow> RowList = new List<UltraGridRow>();
+        private readonly string valueText;
+        private string description;
+        public UltraGridColumn Column { get; private set; }
         public object Value { get; private set; }
         public RowsCollection Rows { get; private set; }
+        /// <summary>The text the row shows: "caption: value (n items)" until a caller sets its own.</summary>
+        public override string Description
+        {
+            get { return description ?? string.Format("{0}: {1} ({2} {3})", Column.Header.Caption, valueText, RowList.Count, RowList.Count == 1 ? "item" : "items"); }
+            set { description = value; }
+        }
     }
 
     /// <summary>The empty rows the grid shows below its data rows.</summary>
@@ -263,12 +338,107 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridRow[] GetFilteredInNonGroupByRows()
         {
             List<UltraGridRow> list = new List<UltraGridRow>();
-            foreach (UltraGridRow row in this) if (!(row is UltraGridGroupByRow) && !row.IsFilteredOut) list.Add(row);
+            foreach (UltraGridRow row in DataRows) if (!row.IsFilteredOut) list.Add(row);
             return list.ToArray();
         }
         public int FilteredInRowCount { get { return GetFilteredInNonGroupByRows().Length; } }
-        /// <summary>Collapses every row; the flat grid's rows have nothing below them to hide.</summary>
-        public void CollapseAll(bool recursive) { foreach (UltraGridRow row in this) row.Expanded = false; }
+        /// <summary>Collapses every row (with the rows below it when asked).</summary>
+        public void CollapseAll(bool recursive)
+        {
+            foreach (UltraGridRow row in this)
+            {
+                row.Expanded = false;
+                UltraGridGroupByRow group = row as UltraGridGroupByRow;
+                if (recursive && group != null) group.Rows.CollapseAll(true);
+            }
+        }
+    }
+
+    public abstract partial class UltraGridBase
+    {
+        private readonly Dictionary<string, UltraGridGroupByRow> groups = new Dictionary<string, UltraGridGroupByRow>();
+        private readonly Dictionary<System.Data.DataRow, UltraGridRow> childRows = new Dictionary<System.Data.DataRow, UltraGridRow>();
+
+        /// <summary>The row of a child band for a child data row (the same row each time it is asked for).</summary>
+        internal UltraGridRow ChildRowFor(UltraGridRow parent, UltraGridBand band, System.Data.DataRow data, int position)
+        {
+            UltraGridRow row;
+            if (!childRows.TryGetValue(data, out row) || row.ParentRow != parent) childRows[data] = row = new UltraGridRow(parent, band, data);
+            row.Position = position;
+            return row;
+        }
+
+        /// <summary>The column the first band is grouped by: its first sorted column marked group-by (null: none).</summary>
+        internal UltraGridColumn GroupByColumn
+        {
+            get
+            {
+                foreach (UltraGridColumn c in DisplayLayout.Bands[0].SortedColumns) if (c.IsGroupByColumn && c.GridColumn.DataGridView == View) return c;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// The group-by rows over the data rows, one per value of the grouped column (as its GroupByMode
+        /// takes it), in the order the rows are shown; each data row stands under its group. Null while
+        /// the grid is not grouped.
+        /// </summary>
+        internal List<UltraGridRow> GroupRows(List<UltraGridRow> data)
+        {
+            UltraGridColumn column = GroupByColumn;
+            if (column == null) { foreach (UltraGridRow row in data) if (row.ParentRow is UltraGridGroupByRow) row.ParentRow = null; return null; }
+            List<UltraGridRow> result = new List<UltraGridRow>();
+            foreach (UltraGridRow row in data)
+            {
+                UltraGridGroupByRow group = GroupOf(column, row);
+                if (!result.Contains(group)) { group.RowList.Clear(); group.Position = result.Count; result.Add(group); }
+                group.RowList.Add(row);
+                row.ParentRow = group;
+            }
+            foreach (UltraGridGroupByRow group in result) group.IsFilteredOut = group.RowList.TrueForAll(r => r.IsFilteredOut);
+            return result;
+        }
+
+        /// <summary>The group-by row of the row's value in the grouped column (the same row for the same value).</summary>
+        private UltraGridGroupByRow GroupOf(UltraGridColumn column, UltraGridRow row)
+        {
+            object value = row.Cells[column].Value;
+            if (value is DateTime)
+            {
+                DateTime d = (DateTime)value;
+                if (column.GroupByMode == GroupByMode.Date) value = d.Date;
+                else if (column.GroupByMode == GroupByMode.Month) value = new DateTime(d.Year, d.Month, 1);
+                else if (column.GroupByMode == GroupByMode.Quarter) value = new DateTime(d.Year, (d.Month - 1) / 3 * 3 + 1, 1);
+            }
+            string text = value == null || value == DBNull.Value ? string.Empty
+                : value is DateTime && column.GroupByMode != GroupByMode.Default ? ((DateTime)value).ToString("d") : Convert.ToString(value);
+            string key = column.Key + "\n" + column.GroupByMode + "\n" + text;
+            UltraGridGroupByRow group;
+            if (!groups.TryGetValue(key, out group)) groups[key] = group = new UltraGridGroupByRow(this, column, value, text);
+            return group;
+        }
+
+        /// <summary>The group-by row whose first shown row is the view's row of the index (null: the row continues a group, or the grid is not grouped).</summary>
+        internal UltraGridGroupByRow GroupStartingAt(int index)
+        {
+            UltraGridColumn column = GroupByColumn;
+            if (column == null) return null;
+            UltraGridGroupByRow group = GroupOf(column, RowFor(View.Rows[index]));
+            for (int i = index - 1; i >= 0; i--)
+                if (View.Rows[i].Visible) return GroupOf(column, RowFor(View.Rows[i])) == group ? null : group;
+            return group;
+        }
+
+        private bool groupHeadersShown;
+        /// <summary>Grouped, the view shows its row headers (where the group-by rows are drawn); no longer grouped, it hides them again.</summary>
+        internal void ShowGroupHeaders()
+        {
+            bool grouped = GroupByColumn != null;
+            if (grouped) View.RowHeadersVisible = true;
+            else if (groupHeadersShown) View.RowHeadersVisible = false;
+            groupHeadersShown = grouped;
+            View.Invalidate();
+        }
     }
 
     public partial class UltraGrid

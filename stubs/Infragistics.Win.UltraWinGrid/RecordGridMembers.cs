@@ -2,6 +2,8 @@
 // grid (UcFilterGrid) calls, written from its callers and carried out on the DataGridView beneath.
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid
@@ -104,7 +106,7 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Lets the callers initialize the rows again (FireInitializeRow), reads them again or draws them again.</summary>
         public void Refresh(RefreshRow action, bool recursive)
         {
-            if (action == RefreshRow.FireInitializeRow) foreach (UltraGridRow row in this) grid.RaiseInitializeRow(row);
+            if (action == RefreshRow.FireInitializeRow) foreach (UltraGridRow row in DataRows) grid.RaiseInitializeRow(row);
             else if (action == RefreshRow.ReloadData) grid.View.Refresh();
             else if (action == RefreshRow.RefreshDisplay) grid.View.Invalidate();
         }
@@ -143,12 +145,29 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
-        /// <summary>A cell of a column with a value list shows its value's item (text and colours); one of a check box column a check mark.</summary>
+        /// <summary>The first band's column shown in the view's column of the index (null: none, as for the row headers' -1).</summary>
+        internal UltraGridColumn ColumnAt(int index)
+        {
+            if (index < 0 || index >= View.Columns.Count) return null;
+            foreach (UltraGridColumn c in DisplayLayout.Bands[0].Columns) if (c.GridColumn == View.Columns[index]) return c;
+            return null;
+        }
+
+        /// <summary>
+        /// A cell of a column with a value list shows its value's item (text and colours); one of a check
+        /// box column a check mark. The first shown multi-line column of an expanded row shows the rows of
+        /// its shown child bands below its text, a line each (not while the cell is edited).
+        /// </summary>
         private void ShowValueListText(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            UltraGridColumn column = null;
-            foreach (UltraGridColumn c in DisplayLayout.Bands[0].Columns) if (c.GridColumn.DataGridView == View && c.GridColumn.Index == e.ColumnIndex) column = c;
+            UltraGridColumn column = ColumnAt(e.ColumnIndex);
             if (column == null || e.RowIndex < 0) return;
+            bool editing = View.IsCurrentCellInEditMode && View.CurrentCell != null && View.CurrentCell.RowIndex == e.RowIndex && View.CurrentCell.ColumnIndex == e.ColumnIndex;
+            if (!editing && column == ChildTextColumn())
+            {
+                string children = ChildText(RowFor(View.Rows[e.RowIndex]));
+                if (children.Length > 0) { e.Value = Convert.ToString(e.Value) + children; e.FormattingApplied = true; }
+            }
             if (column.Style == ColumnStyle.CheckBox && !(column.GridColumn is DataGridViewCheckBoxColumn))
             {
                 e.Value = e.Value == null || e.Value == DBNull.Value || !Convert.ToBoolean(e.Value) ? "\u2610" : "\u2611";
@@ -159,6 +178,65 @@ namespace Infragistics.Win.UltraWinGrid
             e.Value = item.DisplayText; e.FormattingApplied = true;
             if (!item.Appearance.BackColor.IsEmpty) e.CellStyle.BackColor = item.Appearance.BackColor;
             if (!item.Appearance.ForeColor.IsEmpty) e.CellStyle.ForeColor = item.Appearance.ForeColor;
+        }
+
+        /// <summary>The first shown column (left to right) of the first band whose cells are multi-line (null: none).</summary>
+        private UltraGridColumn ChildTextColumn()
+        {
+            UltraGridColumn found = null;
+            foreach (UltraGridColumn c in DisplayLayout.Bands[0].Columns)
+                if (c.GridColumn.Visible && c.CellMultiLine == DefaultableBoolean.True && (found == null || c.GridColumn.DisplayIndex < found.GridColumn.DisplayIndex)) found = c;
+            return found;
+        }
+
+        /// <summary>The rows of the row's shown child bands while it is expanded: a line each of their shown cells' texts.</summary>
+        private static string ChildText(UltraGridRow row)
+        {
+            if (!row.Expanded) return string.Empty;
+            System.Text.StringBuilder text = new System.Text.StringBuilder();
+            foreach (UltraGridChildBand band in row.ChildBands.Bands)
+            {
+                if (band.Band == null || band.Band.Hidden) continue;
+                foreach (UltraGridRow child in band.Rows)
+                {
+                    if (child.Hidden) continue;
+                    List<string> cells = new List<string>();
+                    foreach (UltraGridColumn c in band.Band.Columns)
+                        if (!c.Hidden && !string.IsNullOrEmpty(child.Cells[c].Text)) cells.Add(child.Cells[c].Text);
+                    if (cells.Count > 0) text.Append(Environment.NewLine).Append(string.Join("  ", cells.ToArray()));
+                }
+            }
+            return text.ToString();
+        }
+
+        /// <summary>
+        /// Draws the group-by rows of a grouped grid: the row header of each group's first shown row holds
+        /// the group's description, a line over the row parts it from the group before. The header is
+        /// widened (up to a third of the grid) when a description does not fit.
+        /// </summary>
+        private void PaintGroupHeader(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (e.ColumnIndex >= 0 || e.RowIndex < 0 || !groupHeadersShown) return;
+            if (e.RowIndex == View.FirstDisplayedScrollingRowIndex) GroupRows(Rows.DataRows);
+            UltraGridGroupByRow group = GroupStartingAt(e.RowIndex);
+            Appearance look = DisplayLayout.Override.GroupByRowAppearance;
+            using (Brush back = new SolidBrush(look.BackColor.IsEmpty ? SystemColors.Control : look.BackColor)) e.Graphics.FillRectangle(back, e.CellBounds);
+            if (group != null)
+            {
+                string text = group.Description;
+                Rectangle bounds = new Rectangle(e.CellBounds.X + 4, e.CellBounds.Y + 3, e.CellBounds.Width - 6, e.CellBounds.Height - 3);
+                TextRenderer.DrawText(e.Graphics, text, View.Font, bounds, look.ForeColor.IsEmpty ? SystemColors.ControlText : look.ForeColor, TextFormatFlags.Left | TextFormatFlags.Top | TextFormatFlags.EndEllipsis);
+                int width = TextRenderer.MeasureText(text, View.Font).Width + 12;
+                if (width > View.RowHeadersWidth && View.RowHeadersWidth < View.Width / 3) BeginInvoke((Action)(() => View.RowHeadersWidth = Math.Min(width, Math.Max(View.Width / 3, 40))));
+            }
+            e.Graphics.DrawLine(SystemPens.ControlDark, e.CellBounds.Right - 1, e.CellBounds.Top, e.CellBounds.Right - 1, e.CellBounds.Bottom);
+            e.Handled = true;
+        }
+
+        private void PaintGroupLine(object sender, DataGridViewRowPostPaintEventArgs e)
+        {
+            if (groupHeadersShown && e.RowIndex > 0 && GroupStartingAt(e.RowIndex) != null)
+                e.Graphics.DrawLine(SystemPens.ControlDarkDark, e.RowBounds.Left, e.RowBounds.Top, e.RowBounds.Right, e.RowBounds.Top);
         }
 
         internal void RaiseInitializeRow(UltraGridRow row) { OnInitializeRow(new InitializeRowEventArgs(row)); }

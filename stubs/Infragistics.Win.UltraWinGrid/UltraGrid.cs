@@ -93,7 +93,13 @@ namespace Infragistics.Win.UltraWinGrid
         public DefaultableBoolean CellMultiLine
         {
             get { return GridColumn.DefaultCellStyle.WrapMode == DataGridViewTriState.True ? DefaultableBoolean.True : DefaultableBoolean.Default; }
-            set { GridColumn.DefaultCellStyle.WrapMode = value == DefaultableBoolean.True ? DataGridViewTriState.True : DataGridViewTriState.NotSet; }
+            set
+            {
+                GridColumn.DefaultCellStyle.WrapMode = value == DefaultableBoolean.True ? DataGridViewTriState.True : DataGridViewTriState.NotSet;
+                // Rows sized to their content are sized again for the wrapped (or no longer wrapped) text.
+                DataGridView view = GridColumn.DataGridView;
+                if (view != null && view.AutoSizeRowsMode != DataGridViewAutoSizeRowsMode.None) view.AutoResizeRows(view.AutoSizeRowsMode);
+            }
         }
         public CellDisplayStyle CellDisplayStyle { get; set; }
         /// <summary>Sizes the column to its header and the cells of the shown (or all) rows, up to MaxWidth.</summary>
@@ -165,11 +171,10 @@ namespace Infragistics.Win.UltraWinGrid
                 view.ColumnHeadersHeight = colHeaderLines * view.Font.Height + 8;
             }
         }
-        /// <summary>The band's rows of the given type, in the order shown (the grid has data rows only).</summary>
+        /// <summary>The band's rows of the given type, in the order shown: its data rows, or its group-by rows.</summary>
         public IEnumerable<UltraGridRow> GetRowEnumerator(GridRowType type)
         {
-            if (type != GridRowType.DataRow) yield break;
-            foreach (UltraGridRow row in Layout.Grid.Rows) yield return row;
+            foreach (UltraGridRow row in type == GridRowType.DataRow ? Layout.Grid.Rows.DataRows : Layout.Grid.Rows.GroupByRows) yield return row;
         }
         public UltraGridOverride Override { get; } = new UltraGridOverride();
     }
@@ -208,9 +213,15 @@ namespace Infragistics.Win.UltraWinGrid
             column.IsGroupByColumn = groupBy;
             Remove(column); base.Add(column);
             RefreshSort(false);
+            if (band.Layout != null) band.Layout.Grid.ShowGroupHeaders();
             return column;
         }
-        public new void Clear() { foreach (UltraGridColumn c in this) c.SortIndicator = SortIndicator.None; base.Clear(); }
+        public new void Clear()
+        {
+            foreach (UltraGridColumn c in this) { c.SortIndicator = SortIndicator.None; c.IsGroupByColumn = false; }
+            base.Clear();
+            if (band.Layout != null) band.Layout.Grid.ShowGroupHeaders();
+        }
         /// <summary>The sorted columns as objects, first to last.</summary>
         public object[] All { get { return ToArray(); } }
         internal void AddWithoutSort(UltraGridColumn column) { Remove(column); base.Add(column); }
@@ -311,13 +322,18 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridRow Row { get; private set; }
         public UltraGridColumn Column { get; private set; }
         internal DataGridViewCell GridCell { get { return Row.GridRow.Cells[Column.Index]; } }
-        public object Value { get { return GridCell.Value; } set { GridCell.Value = value; } }
-        public string Text { get { return Convert.ToString(GridCell.FormattedValue); } }
+        /// <summary>The cell's value; a child band's row keeps it in its data row.</summary>
+        public object Value
+        {
+            get { return Row.GridRow != null ? GridCell.Value : Row.DataRow != null && Row.DataRow.Table.Columns.Contains(Column.Key) ? Row.DataRow[Column.Key] : null; }
+            set { if (Row.GridRow != null) GridCell.Value = value; else if (Row.DataRow != null) Row.DataRow[Column.Key] = value; }
+        }
+        public string Text { get { return Convert.ToString(Row.GridRow != null ? GridCell.FormattedValue : Value); } }
         public string ToolTipText { get { return GridCell.ToolTipText; } set { GridCell.ToolTipText = value; } }
         public bool Hidden { get; set; }
         public Appearance Appearance { get; } = new Appearance();
         public ColumnStyle Style { get; set; }
-        public void Activate() { Row.Grid.View.CurrentCell = GridCell; }
+        public void Activate() { if (Row.GridRow != null) Row.Grid.View.CurrentCell = GridCell; }
         public bool Selected { get { return GridCell.Selected; } set { GridCell.Selected = value; } }
         /// <summary>Whether the cell is the grid's current cell; false takes the current cell away.</summary>
         public bool Activated
@@ -339,15 +355,27 @@ namespace Infragistics.Win.UltraWinGrid
         private CellsCollection cells;
         internal UltraGridRow(UltraGridBase grid, DataGridViewRow row) { Grid = grid; GridRow = row; }
         internal UltraGridRow(UltraGridBase grid) { Grid = grid; }
+        /// <summary>A row of a child band: a child row of its parent's data row in the band's relation.</summary>
+        internal UltraGridRow(UltraGridRow parent, UltraGridBand band, System.Data.DataRow dataRow) { Grid = parent.Grid; ParentRow = parent; ownBand = band; DataRow = dataRow; }
         public UltraGridBase Grid { get; private set; }
         internal DataGridViewRow GridRow { get; private set; }
-        public int Index { get { return GridRow.Index; } }
-        public int VisibleIndex { get { return GridRow.Index; } }
-        public object ListObject { get { return GridRow.DataBoundItem; } }
-        public UltraGridBand Band { get { return Grid.DisplayLayout.Bands[0]; } }
-        public bool Hidden { get { return !GridRow.Visible; } set { GridRow.Visible = !value; } }
-        public bool Selected { get { return GridRow.Selected; } set { GridRow.Selected = value; } }
-        public bool IsDataRow { get { return GridRow != null && !GridRow.IsNewRow; } }
+        internal System.Data.DataRow DataRow { get; private set; }
+        private readonly UltraGridBand ownBand;
+        private bool hidden, selected;
+        /// <summary>The row's position: in the view for a shown row, else in its rows collection.</summary>
+        public int Index { get { return GridRow != null ? GridRow.Index : Position; } }
+        internal int Position { get; set; }
+        public int VisibleIndex { get { return Index; } }
+        public object ListObject { get { return GridRow != null ? GridRow.DataBoundItem : DataRow; } }
+        public UltraGridBand Band { get { return ownBand ?? Grid.DisplayLayout.Bands[0]; } }
+        public bool Hidden { get { return GridRow != null ? !GridRow.Visible : hidden; } set { if (GridRow != null) GridRow.Visible = !value; else hidden = value; } }
+        /// <summary>Whether the row is selected; a row the view no longer holds (it made new rows when it sorted) keeps its own flag.</summary>
+        public bool Selected
+        {
+            get { return GridRow != null && GridRow.DataGridView != null ? GridRow.Selected : selected; }
+            set { if (GridRow != null && GridRow.DataGridView != null) GridRow.Selected = value; else selected = value; }
+        }
+        public bool IsDataRow { get { return GridRow != null ? !GridRow.IsNewRow : DataRow != null; } }
         public Appearance Appearance { get; } = new Appearance();
         public Appearance CellAppearance { get; } = new Appearance();
         public object Tag { get; set; }
@@ -364,7 +392,7 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
         public void Activate() { Grid.ActiveRow = this; }
-        public void Delete() { Grid.View.Rows.Remove(GridRow); }
+        public void Delete() { if (GridRow != null) Grid.View.Rows.Remove(GridRow); else if (DataRow != null) DataRow.Delete(); }
     }
 
     /// <summary>The grid's rows, in the order the grid shows them.</summary>
@@ -378,7 +406,10 @@ namespace Infragistics.Win.UltraWinGrid
         public int Count { get { return All.Count; } }
         public UltraGridRow this[int index] { get { return All[index]; } }
         public int IndexOf(UltraGridRow row) { return All.IndexOf(row); }
-        private List<UltraGridRow> All
+        /// <summary>The rows of the collection: the grid's group-by rows while its first band is grouped, else its data rows.</summary>
+        private List<UltraGridRow> All { get { return fixedRows ?? grid.GroupRows(DataRows) ?? DataRows; } }
+        /// <summary>The data rows, in the order shown (a group's or a child band's: its own).</summary>
+        internal List<UltraGridRow> DataRows
         {
             get
             {
@@ -389,6 +420,8 @@ namespace Infragistics.Win.UltraWinGrid
                 return list;
             }
         }
+        /// <summary>The group-by rows (none while the grid is not grouped).</summary>
+        internal List<UltraGridRow> GroupByRows { get { return fixedRows != null ? new List<UltraGridRow>() : grid.GroupRows(DataRows) ?? new List<UltraGridRow>(); } }
         public IEnumerator<UltraGridRow> GetEnumerator() { return All.GetEnumerator(); }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
@@ -471,6 +504,8 @@ namespace Infragistics.Win.UltraWinGrid
             View.DataBindingComplete += (s, e) => OnBound();
             View.CurrentCellChanged += (s, e) => { if (View.CurrentRow != null) AfterRowActivate?.Invoke(this, EventArgs.Empty); };
             View.CellFormatting += ShowValueListText;
+            View.CellPainting += PaintGroupHeader;
+            View.RowPostPaint += PaintGroupLine;
             View.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) OnCellChange(new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
             WireGridEvents();
             WireCellEvents();
@@ -508,6 +543,7 @@ namespace Infragistics.Win.UltraWinGrid
             set
             {
                 rows.Clear();
+                groups.Clear();
                 if (View.BindingContext == null) View.BindingContext = BindingContext ?? new BindingContext();
                 dataSource = value;
                 // A data set shows its table of the data member (its first table without one) as band 0.
@@ -529,6 +565,7 @@ namespace Infragistics.Win.UltraWinGrid
             set
             {
                 if (value == null) { View.CurrentCell = null; return; }
+                if (value.GridRow == null) return;
                 int column = View.CurrentCell != null ? View.CurrentCell.ColumnIndex : FirstVisibleColumn();
                 if (column >= 0) View.CurrentCell = value.GridRow.Cells[column];
             }
@@ -576,7 +613,8 @@ namespace Infragistics.Win.UltraWinGrid
             rows.Clear();
             OnInitializeLayout(new InitializeLayoutEventArgs(DisplayLayout));
             DisplayLayout.Override.Apply();
-            foreach (UltraGridRow row in Rows) OnInitializeRow(new InitializeRowEventArgs(row));
+            foreach (UltraGridRow row in Rows.DataRows) OnInitializeRow(new InitializeRowEventArgs(row));
+            ShowGroupHeaders();
         }
 
         /// <summary>The elements of the shown headers, rows and cells, in the grid's coordinates, passed through the creation filter.</summary>

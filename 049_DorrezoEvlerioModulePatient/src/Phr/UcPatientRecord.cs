@@ -1309,7 +1309,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
             {
                 // Double-clicking the filter label resets the view to the "all" filter for this
                 // patient, and other open windows follow.
-                EntryFilter filter = new EntryFilter(-1, StringResources.SR.PhrView_FilterAll, true, FilterGroupBy.ErstelltAm, FilterOrderBy.ErstelltAm, this._Patient, -1, AccountingMode.All, new Dictionary<long, EntryType>());
+                EntryFilter filter = new EntryFilter(-1, StringResources.SR.PhrView_FilterAll, true, FilterGroupBy.Date, FilterOrderBy.Chronological, this._Patient, -1, AccountingMode.All, new Dictionary<long, EntryType>());
 
                 Filter(filter);
 
