@@ -233,6 +233,29 @@ namespace Infragistics.Win.UltraWinGrid
             e.Handled = true;
         }
 
+        /// <summary>Draws a wrapped cell's text of several lines line by line (the view under Mono draws its first line only).</summary>
+        private void PaintWrappedText(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            string text = e.FormattedValue as string;
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || text == null || text.IndexOf('\n') < 0 || e.CellStyle.WrapMode != DataGridViewTriState.True) return;
+            bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            Rectangle cell = new Rectangle(e.CellBounds.X, e.CellBounds.Y, e.CellBounds.Width - 1, e.CellBounds.Height - 1);
+            using (Brush back = new SolidBrush(selected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor)) e.Graphics.FillRectangle(back, cell);
+            using (Pen grid = new Pen(View.GridColor))
+            {
+                e.Graphics.DrawLine(grid, cell.Right, cell.Top, cell.Right, cell.Bottom);
+                e.Graphics.DrawLine(grid, cell.Left, cell.Bottom, cell.Right, cell.Bottom);
+            }
+            Rectangle bounds = new Rectangle(cell.X + 2, cell.Y + 1, cell.Width - 4, cell.Height - 1);
+            Font font = e.CellStyle.Font ?? View.Font;
+            TextRenderer.DrawText(e.Graphics, text, font, bounds, selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor, TextFormatFlags.Left | TextFormatFlags.Top | TextFormatFlags.WordBreak);
+            e.Handled = true;
+            // A row the view sized too low for the lines keeps the height they need.
+            int need = TextRenderer.MeasureText(text, font, new Size(bounds.Width, 0), TextFormatFlags.WordBreak).Height + 4;
+            DataGridViewRow row = View.Rows[e.RowIndex];
+            if (need > e.CellBounds.Height && need > row.MinimumHeight) BeginInvoke((Action)(() => { if (row.DataGridView != null) row.MinimumHeight = need; }));
+        }
+
         private void PaintGroupLine(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             if (groupHeadersShown && e.RowIndex > 0 && GroupStartingAt(e.RowIndex) != null)

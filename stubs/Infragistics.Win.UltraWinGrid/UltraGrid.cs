@@ -505,6 +505,7 @@ namespace Infragistics.Win.UltraWinGrid
             View.CurrentCellChanged += (s, e) => { if (View.CurrentRow != null) AfterRowActivate?.Invoke(this, EventArgs.Empty); };
             View.CellFormatting += ShowValueListText;
             View.CellPainting += PaintGroupHeader;
+            View.CellPainting += PaintWrappedText;
             View.RowPostPaint += PaintGroupLine;
             View.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) OnCellChange(new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
             WireGridEvents();
