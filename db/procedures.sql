@@ -10890,6 +10890,8 @@ END //
 -- care provider and cost center; the grid's own columns are filled by 103 or the client ('week' and
 -- 'HasAttachments' here by 103). The columns stand in the order of the row the client adds for a
 -- new entry (049 UcFilterGrid.UpdateGridCore), the entry's short text shown until it is expanded.
+-- ePA is 1 for an entry imported from the patient's ePA (its transmission protocol row of
+-- ePAAccessType.PatientRecordEntryImportedToCompany = 9, as 049's UcePAGrid writes it).
 -- Then their files (Table1), attached diagnoses (Table2) and the Schein of each entry that has
 -- one, by its services or diagnosis (third column the ScheinType).
 DROP PROCEDURE IF EXISTS sp_FilterAllEntries2 //
@@ -10913,13 +10915,15 @@ BEGIN
         AbrechnungsArt INT NOT NULL, TimeInserted1 DATETIME NOT NULL, IsShortened INT NOT NULL,
         IsSelected INT NOT NULL, ExportStatusToPrg INT NOT NULL, ExportStatusToPrgMarker VARCHAR(1) NOT NULL,
         IsPrgImport BOOLEAN NOT NULL, `ReadOnly` BOOLEAN NOT NULL, SortNumber INT NOT NULL,
-        Invoiced INT NOT NULL);
+        Invoiced INT NOT NULL, ePA INT NOT NULL);
     INSERT INTO phr_filtered_entries
         SELECT '', '', 0, e.TimeInserted, '', e.IdEntry, e.PatientID, e.IdEntryType, e.IdEntryType,
             e.IdEntryDetail, COALESCE(e.DetailTextShort, e.DetailTextLong), COALESCE(e.DetailTextShort, e.DetailTextLong),
             e.DetailTextLong, CONCAT_WS(' ', e.DetailTextShort, e.DetailTextLong), u.Name, t.ColorArgb,
             COALESCE(e.ColorMarker, -1), 0, c.Token, cc.Name, cc.BSNR, e.AbrechnungsArt, e.TimeInserted, 0,
-            0, e.ExportStatusToPrg, '', t.IsPrgImport, e.`ReadOnly`, COALESCE(t.SortNumber, 99999), 0
+            0, e.ExportStatusToPrg, '', t.IsPrgImport, e.`ReadOnly`, COALESCE(t.SortNumber, 99999), 0,
+            EXISTS (SELECT 1 FROM ePATransMissionProtocol m
+                WHERE m.PatientRecordEntryId = e.IdEntry AND m.AccessType = 9)
             FROM PatientRecordEntry e
             JOIN EntryType t ON t.IdEntryType = e.IdEntryType
             LEFT JOIN SecCareProvider c ON c.PartyID = e.CareProviderId

@@ -303,7 +303,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                     if (!file.IsDeleted) attachedFile = true;
                 }
 
-                // The values must follow the column order of "Table"; index 33 is left null and
+                // The values must follow the column order of "Table"; index 34 is left null and
                 // filled below with the Schein label.
                 object[] items = new object[]
 				{
@@ -337,6 +337,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 			        entry.IsImportedFromPrg || entry.EntryType.IsPrgImport ? true : false,
                     0,
                     entry.EntryType.SortNumber,
+                    0,
                     0,
                     entry.ColorMarker.ToArgb(),
                     null,
@@ -415,16 +416,16 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                         // becomes " (<id>)". UpdateGridAfterDelete later reads the id back from
                         // the parentheses.
                         scheinType = scheinType + " (" + currSchein.ScheinId + ")";
-                        items[33] = scheinType;
+                        items[34] = scheinType;
                     }
                     else
                     {
-                        items[33] = SR.UcFilterGrid_NoSchein;
+                        items[34] = SR.UcFilterGrid_NoSchein;
                     }
                 }
                 else
                 {
-                    items[33] = SR.UcFilterGrid_NoSchein;
+                    items[34] = SR.UcFilterGrid_NoSchein;
                 }
 
                 _Data.Tables["Table"].BeginLoadData();
