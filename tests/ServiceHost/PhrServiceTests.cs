@@ -153,6 +153,9 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     DataSet record = proxy.FilterAllEntries(new PatientRecordEntryRequest { PatientId = patientId });
                     Assert.Equal(new[] { "Befund mit Anhang", "Ohne Anhang" }, record.Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["DetailTextLong"]).OrderBy(t => t));
                     Assert.Equal(1, record.Tables[0].Rows.Find(saved.IdEntry)["HasAttachments"]);
+                    // The row colouring reads ePA; the client's new row (UpdateGridCore) puts the Schein label at 34.
+                    Assert.Equal(0, record.Tables[0].Rows.Find(saved.IdEntry)["ePA"]);
+                    Assert.Equal(34, record.Tables[0].Columns["Schein"].Ordinal);
                     Assert.Equal(2, record.Tables[1].Rows.Count);
                     Assert.Equal(0, proxy.FilterAllEntries(new PatientRecordEntryRequest { PatientId = patientId, ExcludeTypes = new List<SystemEntryType> { SystemEntryType.FreeText } }).Tables[0].Rows.Count);
 
