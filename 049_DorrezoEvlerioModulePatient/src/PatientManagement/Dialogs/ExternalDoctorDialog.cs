@@ -370,7 +370,10 @@ public class ExternalDoctorDialog : DialogBase
         {
             case ContactTypes.ExternalDoctor:
             {
-                // Collapsing the practice panel leaves only the doctor group box visible.
+                // Collapsing the practice panel leaves only the doctor group box visible. The doctor
+                // panel is expanded first: Mono's SplitContainer, unlike .NET's, does not expand the
+                // other panel when one is collapsed, so after "Praxis" both stayed collapsed.
+                spContainer.Panel1Collapsed = false;
                 spContainer.Panel2Collapsed = true;
                 Text = "Ärzte";
                 // The required fields follow the visible panel, so the hidden panel's name fields
@@ -455,6 +458,7 @@ public class ExternalDoctorDialog : DialogBase
             }
             case ContactTypes.GroupPraxis:
             {
+                spContainer.Panel2Collapsed = false;
                 spContainer.Panel1Collapsed = true;
                 Text = "Praxisgemeinschaft";
                 mandatoryFieldExtender.SetIsMandatoryField(_tbName, false);
