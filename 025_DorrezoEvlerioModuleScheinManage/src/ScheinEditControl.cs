@@ -307,6 +307,24 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         }
 
         /// <summary>
+        /// Shows a quarter number as quarter/year (42026 as 4/2026), as QuarterSelection does.
+        /// </summary>
+        private void ComboBoxQuarter_Format(object sender, ListControlConvertEventArgs e)
+        {
+            if (e.ListItem is int)
+                e.Value = string.Format("{0}/{1}", (int)e.ListItem / 10000, (int)e.ListItem % 10000);
+        }
+
+        /// <summary>
+        /// Shows a subgroup by its display text.
+        /// </summary>
+        private void ComboBoxScheinuntergruppe_Format(object sender, ListControlConvertEventArgs e)
+        {
+            if (e.ListItem is ScheinUntergruppe)
+                e.Value = ContainerTools.GetDisplayText(e.ListItem);
+        }
+
+        /// <summary>
         /// The Schein's quarter and the current one (quarter numbers as FK4101 writes them: 12008
         /// is the first quarter of 2008).
         /// </summary>
@@ -399,6 +417,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             this.comboBoxQuarter.Name = "comboBoxQuarter";
             this.comboBoxQuarter.Size = new Size(120, 21);
             this.comboBoxQuarter.TabIndex = 0;
+            this.comboBoxQuarter.FormattingEnabled = true;
+            this.comboBoxQuarter.Format += new ListControlConvertEventHandler(this.ComboBoxQuarter_Format);
             this.comboBoxQuarter.SelectedValueChanged += new EventHandler(this.ComboBoxQuarter_SelectedValueChanged);
             // 
             // labelScheinuntergruppe
@@ -415,6 +435,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             this.comboBoxScheinuntergruppe.Name = "comboBoxScheinuntergruppe";
             this.comboBoxScheinuntergruppe.Size = new Size(300, 21);
             this.comboBoxScheinuntergruppe.TabIndex = 1;
+            this.comboBoxScheinuntergruppe.FormattingEnabled = true;
+            this.comboBoxScheinuntergruppe.Format += new ListControlConvertEventHandler(this.ComboBoxScheinuntergruppe_Format);
             this.comboBoxScheinuntergruppe.SelectedValueChanged += new EventHandler(this.ComboBoxScheinuntergruppe_SelectedValueChanged);
             // 
             // panelScheinSpecificContent
