@@ -46,7 +46,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 		private Button _acceptBtn;
 		private SearchParameter[] _SearchParameter;
 		private bool _OkIsClicked = false;
-		AppointmentService _AppService;
+		AppointmentService _AppService = new AppointmentService();
 
 		#region Properties
 		internal WaitingRoom[] WaitingRooms

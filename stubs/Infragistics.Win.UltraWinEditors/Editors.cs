@@ -338,6 +338,7 @@ namespace Infragistics.Win.UltraWinEditors
         public event BeforeExitEditModeEventHandler BeforeExitEditMode;
         private void ShowNull() { typed = string.Empty; Editor.Format = DateTimePickerFormat.Custom; Editor.CustomFormat = nullText.Length == 0 ? " " : "'" + nullText.Replace("'", "''") + "'"; }
         public string FormatString { get; set; }
+        /// <summary>The input mask; "{time}" shows hours and minutes (HH:mm) where no FormatString is set.</summary>
         public string MaskInput { get; set; }
         public DateTime DateTime { get { return Editor.Value; } set { Value = value; } }
         /// <summary>Sets the date back to today, kept within MinDate and MaxDate.</summary>
@@ -351,7 +352,7 @@ namespace Infragistics.Win.UltraWinEditors
                 else { DateTime v = Convert.ToDateTime(value); bool same = hasValue && Editor.Value == v; Editor.Value = v; hasValue = true; ApplyFormat(); if (same) OnValueChanged(EventArgs.Empty); }
             }
         }
-        private void ApplyFormat() { Editor.Format = DateTimePickerFormat.Custom; Editor.CustomFormat = string.IsNullOrEmpty(FormatString) ? "dd.MM.yyyy" : FormatString; }
+        private void ApplyFormat() { Editor.Format = DateTimePickerFormat.Custom; Editor.CustomFormat = !string.IsNullOrEmpty(FormatString) ? FormatString : MaskInput == "{time}" ? "HH:mm" : "dd.MM.yyyy"; }
         /// <summary>Removes the lower limit (the earliest date the picker takes).</summary>
         public void ResetMinDate() { MinDate = DateTimePicker.MinimumDateTime; }
         /// <summary>Removes the upper limit (the latest date the picker takes).</summary>
