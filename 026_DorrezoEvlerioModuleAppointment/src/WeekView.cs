@@ -313,10 +313,10 @@ namespace Dorrezo.Evlerio.Module.Appointment
             ultraCalendarInfo1.SelectedDateRanges.Clear();
             ultraCalendarInfo1.AlternateSelectedDateRanges.Clear();
 
-            // When HolidayIsVisible is false, only the working days are selected, one by one. A
-            // week with working days Monday to Friday therefore gets five separate single-day
-            // ranges, and SelectedDateRanges[0] is then the first working day, not Monday. When it
-            // is true, the whole seven-day span is selected as one range.
+            // When HolidayIsVisible is false, only the working days are selected, one by one;
+            // consecutive days join one range, so working days Monday to Friday give the single
+            // range SelectedDateRanges[0] that the fetch reads. When it is true, the whole
+            // seven-day span is selected as one range.
             if (_CurrentSchedule.HolidayIsVisible == false)
             {
                 for (DateTime temp = weekStart; temp <= weekEnd; temp = temp.AddDays(1))

@@ -62,16 +62,18 @@ namespace Infragistics.Win.UltraWinSchedule
         public bool Locked { get; set; }
         public bool Visible { get; set; }
         public object Tag { get; set; }
-        public bool IsUnassigned { get { return Key == null; } }
+        public bool IsUnassigned { get { return string.IsNullOrEmpty(Key); } }
         public override string ToString() { return Name; }
     }
 
+    /// <summary>The owners: the unassigned owner (key "") first, at index 0, and kept there by Clear.</summary>
     public class OwnersCollection : List<Owner>
     {
         private readonly UltraCalendarInfo info;
-        internal OwnersCollection(UltraCalendarInfo info) { this.info = info; UnassignedOwner = new Owner(info, null, string.Empty); }
+        internal OwnersCollection(UltraCalendarInfo info) { this.info = info; UnassignedOwner = new Owner(info, string.Empty, string.Empty); base.Add(UnassignedOwner); }
         /// <summary>The owner of appointments that have none.</summary>
         public Owner UnassignedOwner { get; private set; }
+        public new void Clear() { RemoveRange(1, Count - 1); }
         public Owner Add(string key, string name) { Owner o = new Owner(info, key, name); Add(o); return o; }
         public Owner this[string key] { get { return Find(o => o.Key == key); } }
         public bool Exists(string key) { return this[key] != null; }
@@ -111,8 +113,9 @@ namespace Infragistics.Win.UltraWinSchedule
         public Appointment RecurringAppointmentRoot { get; internal set; }
         public bool Selected { get { return CalendarInfo != null && CalendarInfo.SelectedAppointments.Contains(this); } }
 
-        /// <summary>The owner's key; null or empty for the unassigned owner.</summary>
-        public string OwnerKey { get; set; }
+        /// <summary>The owner's key; empty for the unassigned owner.</summary>
+        public string OwnerKey { get { return ownerKey ?? string.Empty; } set { ownerKey = value; } }
+        private string ownerKey;
         public Owner Owner
         {
             get { return owner ?? (CalendarInfo != null ? (CalendarInfo.Owners[OwnerKey] ?? CalendarInfo.Owners.UnassignedOwner) : null); }

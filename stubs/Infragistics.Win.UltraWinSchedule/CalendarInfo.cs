@@ -122,11 +122,13 @@ namespace Infragistics.Win.UltraWinSchedule
         public int SelectedDaysCount { get { return Days.Count; } }
         public bool Contains(DateTime date) { return Days.Contains(date.Date); }
 
+        /// <summary>Selects the days from <paramref name="start"/> to <paramref name="end"/>; days next to or
+        /// within a selected range join it, so each range stays one contiguous run of selected days.</summary>
         public void Add(DateTime start, DateTime end)
         {
             if (end < start) { DateTime t = start; start = end; end = t; }
             base.Add(new DateRange(info, start, end));
-            info.OnChanged(id);
+            SetDays(Days);
         }
 
         public void Add(DateTime date) { Add(date, date); }
@@ -136,8 +138,16 @@ namespace Infragistics.Win.UltraWinSchedule
         {
             List<DateTime> keep = Days;
             keep.RemoveAll(d => d >= start.Date && d <= end.Date);
+            SetDays(keep);
+        }
+
+        /// <summary>Holds <paramref name="days"/> (in order) as runs of consecutive days, one range a run.</summary>
+        private void SetDays(List<DateTime> days)
+        {
             base.Clear();
-            foreach (DateTime d in keep) base.Add(new DateRange(info, d, d));
+            foreach (DateTime d in days)
+                if (Count > 0 && this[Count - 1].EndDate.AddDays(1) == d) this[Count - 1].EndDate = d;
+                else base.Add(new DateRange(info, d, d));
             info.OnChanged(id);
         }
 

@@ -96,7 +96,6 @@ namespace Infragistics.Win.UltraWinSchedule
             {
                 List<Owner> owners = new List<Owner>();
                 if (GroupingStyle == DayViewGroupingStyle.NoGrouping) { owners.Add(CalendarInfo.Owners.UnassignedOwner); return owners; }
-                if (CalendarInfo.Owners.UnassignedOwner.Visible) owners.Add(CalendarInfo.Owners.UnassignedOwner);
                 owners.AddRange(CalendarInfo.Owners.FindAll(o => o.Visible));
                 if (owners.Count == 0) owners.Add(CalendarInfo.Owners.UnassignedOwner);
                 return owners;

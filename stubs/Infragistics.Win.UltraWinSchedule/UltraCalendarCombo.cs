@@ -39,8 +39,18 @@ namespace Infragistics.Win.UltraWinSchedule
         public string NullDateLabel { get; set; }
         /// <summary>Whether the box may be left without a date (a check box in front says whether one is set).</summary>
         public bool AllowNull { get { return picker.ShowCheckBox; } set { picker.ShowCheckBox = value; if (!value) picker.Checked = true; } }
-        /// <summary>The date's display format (a .NET custom format).</summary>
-        public string Format { get { return picker.CustomFormat; } set { picker.CustomFormat = value; picker.Format = string.IsNullOrEmpty(value) ? DateTimePickerFormat.Short : DateTimePickerFormat.Custom; } }
+        /// <summary>The date's display format (a .NET custom format: "/" stands for the culture's date separator, which the picker shows as written).</summary>
+        public string Format
+        {
+            get { return format; }
+            set
+            {
+                format = value;
+                picker.CustomFormat = value == null ? null : value.Replace("/", System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator);
+                picker.Format = string.IsNullOrEmpty(value) ? DateTimePickerFormat.Short : DateTimePickerFormat.Custom;
+            }
+        }
+        private string format;
         public int NonAutoSizeHeight { get; set; }
         public event EventHandler ValueChanged;
 
