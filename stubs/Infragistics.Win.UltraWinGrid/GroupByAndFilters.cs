@@ -157,6 +157,7 @@ namespace Infragistics.Win.UltraWinGrid
                 else if (view.CurrentRow == row.GridRow) view.CurrentCell = null;
                 row.GridRow.Visible = false;
             }
+            Layout.Grid.DataChanged();
         }
     }
 
@@ -175,7 +176,8 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>The bands below a row: a group-by row's one band holds the group's rows; a data row's
-    /// are the child bands of its band, each with the child rows of its data row in that relation.</summary>
+    /// are the child bands of its band, each with the child rows of its data row in that relation.
+    /// The row keeps them until the grid's data changes.</summary>
     public class ChildBandsCollection
     {
         private readonly UltraGridRow row;
@@ -184,21 +186,26 @@ namespace Infragistics.Win.UltraWinGrid
         {
             get
             {
-                List<UltraGridChildBand> bands = new List<UltraGridChildBand>();
-                UltraGridGroupByRow group = row as UltraGridGroupByRow;
-                if (group != null) { bands.Add(new UltraGridChildBand(row, row.Band.Key, group.RowList)); return bands; }
-                System.Data.DataRowView item = row.ListObject as System.Data.DataRowView;
-                System.Data.DataRow data = item != null ? item.Row : row.DataRow;
-                if (data == null || data.RowState == System.Data.DataRowState.Deleted || data.RowState == System.Data.DataRowState.Detached) return bands;
-                foreach (UltraGridBand band in row.Grid.DisplayLayout.Bands)
-                {
-                    if (band.ParentIndex != row.Band.Index || band.Index == row.Band.Index || !data.Table.ChildRelations.Contains(band.Key)) continue;
-                    List<UltraGridRow> rows = new List<UltraGridRow>();
-                    foreach (System.Data.DataRow child in data.GetChildRows(band.Key)) rows.Add(row.Grid.ChildRowFor(row, band, child, rows.Count));
-                    bands.Add(new UltraGridChildBand(row, band.Key, rows));
-                }
-                return bands;
+                if (row.childBands == null || row.childBandsVersion != row.Grid.DataVersion) { row.childBands = Build(); row.childBandsVersion = row.Grid.DataVersion; }
+                return row.childBands;
             }
+        }
+        private List<UltraGridChildBand> Build()
+        {
+            List<UltraGridChildBand> bands = new List<UltraGridChildBand>();
+            UltraGridGroupByRow group = row as UltraGridGroupByRow;
+            if (group != null) { bands.Add(new UltraGridChildBand(row, row.Band.Key, group.RowList)); return bands; }
+            System.Data.DataRowView item = row.ListObject as System.Data.DataRowView;
+            System.Data.DataRow data = item != null ? item.Row : row.DataRow;
+            if (data == null || data.RowState == System.Data.DataRowState.Deleted || data.RowState == System.Data.DataRowState.Detached) return bands;
+            foreach (UltraGridBand band in row.Grid.DisplayLayout.Bands)
+            {
+                if (band.ParentIndex != row.Band.Index || band.Index == row.Band.Index || !data.Table.ChildRelations.Contains(band.Key)) continue;
+                List<UltraGridRow> rows = new List<UltraGridRow>();
+                foreach (System.Data.DataRow child in data.GetChildRows(band.Key)) rows.Add(row.Grid.ChildRowFor(row, band, child, rows.Count));
+                bands.Add(new UltraGridChildBand(row, band.Key, rows));
+            }
+            return bands;
         }
         public int Count { get { return All.Count; } }
         /// <summary>The band at the index or of the key; a band the row does not have gives no rows.</summary>
@@ -212,6 +219,9 @@ namespace Infragistics.Win.UltraWinGrid
         private string toolTipText;
         /// <summary>The rows of the child bands below this row.</summary>
         public ChildBandsCollection ChildBands { get { return new ChildBandsCollection(this); } }
+        /// <summary>The child bands as built at the grid's data version childBandsVersion (null: not yet built).</summary>
+        internal List<UltraGridChildBand> childBands;
+        internal int childBandsVersion;
         /// <summary>The row this one stands under (null: a row of the top band).</summary>
         public UltraGridRow ParentRow { get; internal set; }
         public virtual string Description { get; set; }
@@ -358,6 +368,32 @@ namespace Infragistics.Win.UltraWinGrid
     {
         private readonly Dictionary<string, UltraGridGroupByRow> groups = new Dictionary<string, UltraGridGroupByRow>();
         private readonly Dictionary<System.Data.DataRow, UltraGridRow> childRows = new Dictionary<System.Data.DataRow, UltraGridRow>();
+        private readonly List<System.Data.DataTable> watchedTables = new List<System.Data.DataTable>();
+        private int groupsVersion = -1;
+
+        /// <summary>
+        /// Counts the changes of what the group-by rows and the rows' child bands are built from: the
+        /// bound data (any table of its data set), the sort, the filters and the grouped column. What was
+        /// built at another count is built again when it is next read.
+        /// </summary>
+        internal int DataVersion { get; private set; }
+        internal void DataChanged() { DataVersion++; }
+
+        /// <summary>Counts each change of the bound table's (or table view's) data set, of the table alone where it has none, as a change of the grid's data.</summary>
+        private void WatchTables(object source)
+        {
+            foreach (System.Data.DataTable t in watchedTables) { t.RowChanged -= TableChanged; t.RowDeleted -= TableChanged; t.TableCleared -= TableCleared; }
+            watchedTables.Clear();
+            System.Data.DataView view = source as System.Data.DataView;
+            System.Data.DataTable table = view != null ? view.Table : source as System.Data.DataTable;
+            System.Data.DataSet set = source as System.Data.DataSet ?? (table != null ? table.DataSet : null);
+            if (set != null) foreach (System.Data.DataTable t in set.Tables) watchedTables.Add(t);
+            else if (table != null) watchedTables.Add(table);
+            foreach (System.Data.DataTable t in watchedTables) { t.RowChanged += TableChanged; t.RowDeleted += TableChanged; t.TableCleared += TableCleared; }
+            DataChanged();
+        }
+        private void TableChanged(object sender, System.Data.DataRowChangeEventArgs e) { DataChanged(); }
+        private void TableCleared(object sender, System.Data.DataTableClearEventArgs e) { DataChanged(); }
 
         /// <summary>The row of a child band for a child data row (the same row each time it is asked for).</summary>
         internal UltraGridRow ChildRowFor(UltraGridRow parent, UltraGridBand band, System.Data.DataRow data, int position)
@@ -396,6 +432,7 @@ namespace Infragistics.Win.UltraWinGrid
                 row.ParentRow = group;
             }
             foreach (UltraGridGroupByRow group in result) group.IsFilteredOut = group.RowList.TrueForAll(r => r.IsFilteredOut);
+            groupsVersion = DataVersion;
             return result;
         }
 
@@ -434,6 +471,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal void ShowGroupHeaders()
         {
             bool grouped = GroupByColumn != null;
+            DataChanged();
             if (grouped) View.RowHeadersVisible = true;
             else if (groupHeadersShown) View.RowHeadersVisible = false;
             groupHeadersShown = grouped;

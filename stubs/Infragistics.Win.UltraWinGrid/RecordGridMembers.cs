@@ -212,12 +212,13 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>
         /// Draws the group-by rows of a grouped grid: the row header of each group's first shown row holds
         /// the group's description, a line over the row parts it from the group before. The header is
-        /// widened (up to a third of the grid) when a description does not fit.
+        /// widened (up to a third of the grid) when a description does not fit. The groups are built again
+        /// only when the grid's data, sort, filters or grouping changed since they were last built.
         /// </summary>
         private void PaintGroupHeader(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (e.ColumnIndex >= 0 || e.RowIndex < 0 || !groupHeadersShown) return;
-            if (e.RowIndex == View.FirstDisplayedScrollingRowIndex) GroupRows(Rows.DataRows);
+            if (groupsVersion != DataVersion) GroupRows(Rows.DataRows);
             UltraGridGroupByRow group = GroupStartingAt(e.RowIndex);
             Appearance look = DisplayLayout.Override.GroupByRowAppearance;
             using (Brush back = new SolidBrush(look.BackColor.IsEmpty ? SystemColors.Control : look.BackColor)) e.Graphics.FillRectangle(back, e.CellBounds);

@@ -507,6 +507,7 @@ namespace Infragistics.Win.UltraWinGrid
             View.CellPainting += PaintGroupHeader;
             View.CellPainting += PaintWrappedText;
             View.RowPostPaint += PaintGroupLine;
+            View.Sorted += (s, e) => DataChanged();
             View.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) OnCellChange(new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
             WireGridEvents();
             WireCellEvents();
@@ -554,6 +555,7 @@ namespace Infragistics.Win.UltraWinGrid
                 binding = true;
                 try { View.DataSource = (object)table ?? value; }
                 finally { binding = false; }
+                WatchTables((object)table ?? value);
             }
         }
         private bool binding;
@@ -612,6 +614,7 @@ namespace Infragistics.Win.UltraWinGrid
             band.SortedColumns.RefreshSort(false);
             AddDataBands();
             rows.Clear();
+            DataChanged();
             OnInitializeLayout(new InitializeLayoutEventArgs(DisplayLayout));
             DisplayLayout.Override.Apply();
             foreach (UltraGridRow row in Rows.DataRows) OnInitializeRow(new InitializeRowEventArgs(row));
