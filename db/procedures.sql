@@ -6558,12 +6558,13 @@ BEGIN
         WHERE w.ClearEveryDay = 1 AND e.Time < CURDATE();
 END //
 
--- The rooms of an organisation's cost center; the annex only where one is given.
+-- The rooms of an organisation's cost center (every cost center's where none is given); the annex only where one is given.
 CREATE PROCEDURE PM_WR_GetWRs(IN OrganisationID BIGINT, IN CostCenterId BIGINT, IN CostCenterAnnexId BIGINT)
 BEGIN
     SELECT w.* FROM PM_WaitingRoom w
         WHERE (w.OrganisationID = OrganisationID OR w.OrganisationID IS NULL)
-          AND (w.CostCenterId = CostCenterId OR w.CostCenterId IS NULL)
+          -- no cost centre (0, as 069's waiting-room page asks without one): every cost centre's rooms
+          AND (CostCenterId IS NULL OR CostCenterId = 0 OR w.CostCenterId = CostCenterId OR w.CostCenterId IS NULL)
           AND (CostCenterAnnexId IS NULL OR w.CostCenterAnnexId = CostCenterAnnexId)
         ORDER BY w.Sorting, w.WaitingRoomName;
 END //
