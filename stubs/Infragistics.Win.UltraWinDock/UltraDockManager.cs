@@ -249,6 +249,17 @@ namespace Infragistics.Win.UltraWinDock
         public DockableControlPane Pane { get; set; }
     }
     public class UnpinnedTabArea : Control { public UltraDockManager Owner { get; set; } }
-    public class WindowDockingArea : Control { public UltraDockManager Owner { get; set; } }
-    public class AutoHideControl : Control { public UltraDockManager Owner { get; set; } }
+    /// <summary>The areas' panes show in panels of their own (DockAreaPane), so these hosts stay empty and take no room in their host.</summary>
+    public class WindowDockingArea : Control
+    {
+        public WindowDockingArea() { Visible = false; }
+        public UltraDockManager Owner { get; set; }
+        protected override void SetVisibleCore(bool value) { base.SetVisibleCore(false); }
+    }
+    public class AutoHideControl : Control
+    {
+        public AutoHideControl() { Visible = false; }
+        public UltraDockManager Owner { get; set; }
+        protected override void SetVisibleCore(bool value) { base.SetVisibleCore(false); }
+    }
 }

@@ -93,14 +93,14 @@ namespace Infragistics.Win.UltraWinTree
         internal NodesCollection(TreeNodeCollection nodes, UltraTreeNode parent) { this.nodes = nodes; ParentNode = parent; }
         public UltraTreeNode ParentNode { get; private set; }
         internal UltraTree Tree { get; set; }
-        /// <summary>The column set the collection's nodes show: that of its first node, else its tree's root set.</summary>
+        /// <summary>The column set the collection's nodes show: that of its first node, else (a bound tree's top nodes, rows or none) its band's set, else its tree's root set.</summary>
         public UltraTreeColumnSet ColumnSetResolved
         {
             get
             {
                 if (Count > 0 && this[0].ColumnSet != null) return this[0].ColumnSet;
                 UltraTree tree = Tree ?? ParentNode?.Control;
-                return tree?.ColumnSettings.RootColumnSet;
+                return (ParentNode == null ? tree?.boundSet : null) ?? tree?.ColumnSettings.RootColumnSet;
             }
         }
         public int Count { get { return nodes.Count; } }
@@ -171,6 +171,8 @@ namespace Infragistics.Win.UltraWinTree
 
         private UltraTreeNodeCell activeCell;
         private object dataSource;
+        /// <summary>The column set of the bound band.</summary>
+        internal UltraTreeColumnSet boundSet;
 
         public UltraTree()
         {
@@ -231,6 +233,7 @@ namespace Infragistics.Win.UltraWinTree
             dataSource = source;
             DataMember = member;
             Nodes.Clear();
+            boundSet = null;
             if (source == null) return;
             CurrencyManager cm = (CurrencyManager)new BindingContext()[source, member ?? string.Empty];
             PropertyDescriptorCollection fields = cm.GetItemProperties();
@@ -244,6 +247,7 @@ namespace Infragistics.Win.UltraWinTree
                 foreach (PropertyDescriptor f in fields) if (!typeof(IList).IsAssignableFrom(f.PropertyType)) set.Columns.Add(new UltraTreeNodeColumn { Key = f.Name, Text = f.DisplayName, DataType = f.PropertyType });
                 if (root == null) ColumnSettings.RootColumnSet = set; else ColumnSettings.ColumnSets.Add(set);
             }
+            boundSet = set;
             foreach (object item in cm.List)
             {
                 UltraTreeNode n = new UltraTreeNode { Tag = item, ListObject = item };
