@@ -103,6 +103,10 @@ namespace Dorrezo.Evlerio.Tests.Client
                 Assert.Equal(ExecutedState.Success, ui["patient.patientschein"].Execute(null));
                 Application.DoEvents();
                 Assert.Equal("ScheinManagementView", document.ChildWindow.ActiveSubView.GetType().Name);
+                // The letters menu's eArztbrief (100) opens its view in this window.
+                Assert.Equal(ExecutedState.Success, ui["HP.eAB"].Execute(null));
+                Application.DoEvents();
+                Assert.Equal("eABView", document.ChildWindow.ActiveSubView.GetType().Name);
                 Assert.True(errors.Count == 0, string.Join("\n", errors));
             }
             finally
