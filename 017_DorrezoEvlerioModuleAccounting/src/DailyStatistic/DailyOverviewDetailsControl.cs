@@ -99,7 +99,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                         }
 
                     }
-                    if (phr.SystemEntryType == SystemEntryType.leistung)
+                    if (phr.SystemEntryType == SystemEntryType.Leistung)
                     {
                         LeistungRecordEntryDetail leist = phr as LeistungRecordEntryDetail;
                         if (leist != null)

@@ -197,7 +197,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             {
                 // Loaded once per instance on first use.
                 if (_LeistungsEntryType == null)
-                    _LeistungsEntryType = PhrService.GetEntryTypeBySystemEntryType(SystemEntryType.Service, _Context.CallingWindow);
+                    _LeistungsEntryType = PhrService.GetEntryTypeBySystemEntryType(SystemEntryType.Leistung, _Context.CallingWindow);
 
                 return _LeistungsEntryType;
             }
@@ -1307,7 +1307,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             
             foreach (Leistung leistung in leistungen)
             {
-                PatientRecordEntry entry = PhrService.GetPatientRecordEntryByIdEntryDetail(leistung.LeistungId, SystemEntryType.Service, _Context.CallingWindow);
+                PatientRecordEntry entry = PhrService.GetPatientRecordEntryByIdEntryDetail(leistung.LeistungId, SystemEntryType.Leistung, _Context.CallingWindow);
                 LeistungRecordEntryDetail leistungRecordEntryDetail = entry.EntryDetail as LeistungRecordEntryDetail;
 
                 // A changed service date moves the entry to that day, and the visit must be looked

@@ -434,7 +434,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                             {
                                 // The record entry is fetched before the delete, because the later
                                 // PHR update needs it.
-                                Beo.Phr.PatientRecordEntry PREentry = recordService.GetPatientRecordEntryByIdEntryDetail(leistung.LeistungId, Beo.Phr.SystemEntryType.MedicalTreatment, this);
+                                Beo.Phr.PatientRecordEntry PREentry = recordService.GetPatientRecordEntryByIdEntryDetail(leistung.LeistungId, Beo.Phr.SystemEntryType.Leistung, this);
 
                                 ServiceManager.GetService<ILeistungsvergabeService>().
                                     DeleteLeistungAndPhrEntry(leistung.LeistungId, this._Context.GetCurrentSelectedSchein(), this);
