@@ -249,6 +249,12 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 _Schein.PatientId = _Patient.PatientID;
                 _Schein.DiagnosisError = true;
                 _Schein.LeistungError = true;
+                // Valid from its creation day (a case split has set its own start) to the end of
+                // its quarter, as an IV Schein and a reopened one are.
+                if (_Schein.ValidFrom == DateTime.MinValue)
+                    _Schein.ValidFrom = _Schein.CreationDate.Date;
+                if (_Schein.ValidUntil == DateTime.MinValue)
+                    _Schein.ValidUntil = SmService.GetLastDataOfQuarter(_Schein.FK4101);
                 _Schein.ScheinId = SmService.InsertSchein(_Schein, this);
             }
             else
