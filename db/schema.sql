@@ -1979,6 +1979,8 @@ CREATE TABLE EBM_Gebuehrennummer (
     Bedingung_MaxAlter SMALLINT NULL,
     Bedingung_MaxAlter_ZEITEINHEIT_GUID CHAR(36) NULL,
     Praxisgebuehr BOOLEAN NOT NULL DEFAULT FALSE,
+    -- billable in a practice (020's CatalogGnrInfo.IsAssignable)
+    Arztpraxis BOOLEAN NOT NULL DEFAULT TRUE,
     KEY (Stammdatei_ID, Gebuehrenziffer)
 );
 
