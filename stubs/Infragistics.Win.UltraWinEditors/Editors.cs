@@ -348,8 +348,9 @@ namespace Infragistics.Win.UltraWinEditors
             get { return hasValue ? (object)Editor.Value : null; }
             set
             {
-                if (value == null || value is DBNull) { if (!Nullable) return; hasValue = false; ShowNull(); OnValueChanged(EventArgs.Empty); }
-                else { DateTime v = Convert.ToDateTime(value); bool same = hasValue && Editor.Value == v; Editor.Value = v; hasValue = true; ApplyFormat(); if (same) OnValueChanged(EventArgs.Empty); }
+                // ValueChanged only where the value changes; the picker raises its own unless it held the date while empty.
+                if (value == null || value is DBNull) { if (!Nullable || !hasValue) return; hasValue = false; ShowNull(); OnValueChanged(EventArgs.Empty); }
+                else { DateTime v = Convert.ToDateTime(value); bool unraised = !hasValue && Editor.Value == v; Editor.Value = v; hasValue = true; ApplyFormat(); if (unraised) OnValueChanged(EventArgs.Empty); }
             }
         }
         private void ApplyFormat() { Editor.Format = DateTimePickerFormat.Custom; Editor.CustomFormat = !string.IsNullOrEmpty(FormatString) ? FormatString : MaskInput == "{time}" ? "HH:mm" : "dd.MM.yyyy"; }

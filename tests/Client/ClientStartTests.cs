@@ -141,8 +141,8 @@ namespace Dorrezo.Evlerio.Tests.Client
             string name = "Schnell" + string.Concat(Guid.NewGuid().ToString("N").Substring(0, 8).Select(c => (char) ('a' + c % 26)));
             string[] result = start.Run(SecurityServiceTests.Login, "geheim", RibbonRes.Button_Billing_Receipt, name);
             // 087's and 074's items for 067's gallery group, which the demo licence lacks (no FORMS); the one-hit
-            // search opened the patient (CommonSearchView.OpenPatientByOneResultSearch), whose window asks at the close.
-            Assert.Equal(new[] { "True", "TabbedChildForm", "1", name + ", Erika", "(Keine weiteren Leser konfiguriert)", Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist, Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist, "QUESTION" }, result);
+            // search opened the patient (CommonSearchView.OpenPatientByOneResultSearch), whose window, unchanged, closes without asking to save.
+            Assert.Equal(new[] { "True", "TabbedChildForm", "1", name + ", Erika", "(Keine weiteren Leser konfiguriert)", Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist, Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist }, result);
         }
 
         /// <summary>Runs and drives the program's start in the domain it is made in.</summary>

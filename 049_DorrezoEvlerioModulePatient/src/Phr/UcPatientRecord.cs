@@ -504,7 +504,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 
                             AddNewPermanentDiagnosis(entryText);
                             break;
-                        case SystemEntryType.LeistungAssignment:
+                        case SystemEntryType.Leistung:
                             if (ScheinService.CurrentSchein != null)
                             {
                                 // In the batch insert, a non-empty result from a '<' chain is run
@@ -923,7 +923,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 
             EntryType selEntrytype = (EntryType)comboEntryType.SelectedItem.ListObject;
 
-            if (selEntrytype.SystemEntryType == SystemEntryType.LeistungAssignment)
+            if (selEntrytype.SystemEntryType == SystemEntryType.Leistung)
             {
                 // Only these three Schein kinds are checked. An IvSchein passes; a
                 // CommunicationSchein or DmpKostenerstattung shows an error and clears the
@@ -1038,7 +1038,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                     case SystemEntryType.PermanentDiagnosis:
                         AddNewPermanentDiagnosis(GetTextWithoutLeadingShortCut(selEntrytype));
                         break;
-                    case SystemEntryType.LeistungAssignment:
+                    case SystemEntryType.Leistung:
                         // With no current Schein, Schein creation is started instead of adding
                         // services. The final else branch is reached only when neither condition
                         // holds.
@@ -1066,7 +1066,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                     case SystemEntryType.VaccinationAdministration:
                         AddNewDynForm(selEntrytype, GetTextWithoutLeadingShortCut(selEntrytype));
                         break;
-                    case SystemEntryType.PermanentMedicationContinuous:
+                    case SystemEntryType.ContinuousMedication:
                         string medSearch = GetTextWithoutLeadingShortCut(selEntrytype);
                         // An empty medication search does nothing and keeps the text.
                         if (string.IsNullOrEmpty(medSearch))
@@ -1095,7 +1095,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                         }
                         ResetTextBox();
                         break;
-                    case SystemEntryType.PhysicianDirectory:
+                    case SystemEntryType.PD:
                         AddNewPD(selEntrytype, GetTextWithoutLeadingShortCut(selEntrytype), this.SelectedDate, true);                        
                         ResetTextBox();
                         break;
@@ -1103,7 +1103,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                         AddNewXRayBookEntry();
                         ResetTextBox();
                         break;
-                    case SystemEntryType.SupplementaryCoveragePayment:
+                    case SystemEntryType.BVBLHMPrescription:
                         AddBVBLHMPrescriptionEntry();
                         ResetTextBox();
                         break;
@@ -1526,7 +1526,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
         {
             // Only diagnoses and billable services are checked. Operations pass through unchecked,
             // even though AddNewOps calls this method.
-            if (entryType == SystemEntryType.Diagnosis || entryType == SystemEntryType.LeistungAssignment)
+            if (entryType == SystemEntryType.Diagnosis || entryType == SystemEntryType.Leistung)
             {
                 // A future date is not accepted. It is reset to today, and the user must confirm
                 // again.
