@@ -440,7 +440,9 @@ namespace Dorrezo.Evlerio.Module.Patient
             PhrView phr = LoadPhrView() as PhrView;
             if (phr == null)
                 return;
-            phr.HintText = hintText;
+            // Like the results and the filter, a hint only where one is given (the record's tooltip takes no null).
+            if (hintText != null)
+                phr.HintText = hintText;
             if (results != null)
                 phr.SetDailyStatisticResult(results);
             if (filter != null)

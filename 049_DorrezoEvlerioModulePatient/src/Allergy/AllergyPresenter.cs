@@ -380,7 +380,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Allergy
             var phrService = ServiceManager.GetService<IPatientRecordService>();
             // Loads the stored record entry and overwrites only its time, text and detail, keeping
             // its other fields.
-            var entry = phrService.GetPatientRecordEntryByIdEntryDetail(allergy.AllergyId, SystemEntryType.ALLERGY, AppRuntime.MainWindow);
+            var entry = phrService.GetPatientRecordEntryByIdEntryDetail(allergy.AllergyId, SystemEntryType.Allergy, AppRuntime.MainWindow);
             entry.TimeInserted = allergy.Date;
             // SaveAllergy has already copied the new values onto the allergy, so the text reflects
             // the edit.
@@ -404,7 +404,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Allergy
                             {
                                 DetailText = allergy.ToPatientRecordString(),
                                 EntryDetail = allergy,
-                                EntryType = phrService.GetEntryTypeBySystemEntryType(SystemEntryType.ALLERGY, AppRuntime.MainWindow),
+                                EntryType = phrService.GetEntryTypeBySystemEntryType(SystemEntryType.Allergy, AppRuntime.MainWindow),
                                 PatientId = allergy.PatientId,
                                 TimeInserted = allergy.Date,
                                 TimeUpdated = allergy.Date,
