@@ -1066,7 +1066,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                     case SystemEntryType.VaccinationAdministration:
                         AddNewDynForm(selEntrytype, GetTextWithoutLeadingShortCut(selEntrytype));
                         break;
-                    case SystemEntryType.PermanentMedicationContinuous:
+                    case SystemEntryType.ContinuousMedication:
                         string medSearch = GetTextWithoutLeadingShortCut(selEntrytype);
                         // An empty medication search does nothing and keeps the text.
                         if (string.IsNullOrEmpty(medSearch))
@@ -1095,7 +1095,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                         }
                         ResetTextBox();
                         break;
-                    case SystemEntryType.PhysicianDirectory:
+                    case SystemEntryType.PD:
                         AddNewPD(selEntrytype, GetTextWithoutLeadingShortCut(selEntrytype), this.SelectedDate, true);                        
                         ResetTextBox();
                         break;
@@ -1103,7 +1103,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                         AddNewXRayBookEntry();
                         ResetTextBox();
                         break;
-                    case SystemEntryType.SupplementaryCoveragePayment:
+                    case SystemEntryType.BVBLHMPrescription:
                         AddBVBLHMPrescriptionEntry();
                         ResetTextBox();
                         break;
