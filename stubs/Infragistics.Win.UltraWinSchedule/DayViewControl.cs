@@ -2,7 +2,8 @@
 // runs on plain Windows Forms under Mono. The day view: a column per shown day (and per owner within
 // the day, or per day within the owner, as GroupingStyle asks; ungrouped, the day's column holds
 // every visible owner's appointments), time slot rows and the appointments in them; a click selects
-// a slot or an appointment, a double click opens the appointment's dialog through the calendar.
+// a slot or an appointment, a double click opens the appointment's (or, on an empty slot, a new
+// appointment's) dialog through the calendar.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -145,8 +146,9 @@ namespace Infragistics.Win.UltraWinSchedule
                 {
                     TimeSlot slot = TimeSlots[r];
                     DateTime start = date.Add(slot.StartTime.TimeOfDay);
-                    slot.IsSelected = ActiveOwner == owner && start >= SelectedTimeSlotRange.StartDateTime && start < SelectedTimeSlotRange.EndDateTime;
-                    dayElement.ChildElements.Add(new SlotElement(dayElement, slot) { Rect = new Rectangle(x, HeaderHeight + (r - firstSlot) * RowHeight, width, RowHeight) });
+                    // A slot cell of its own a column: the slots of the day are shared by every column.
+                    TimeSlot cell = new TimeSlot(slot.StartTime, slot.EndTime) { IsSelected = ActiveOwner == owner && start >= SelectedTimeSlotRange.StartDateTime && start < SelectedTimeSlotRange.EndDateTime };
+                    dayElement.ChildElements.Add(new SlotElement(dayElement, cell) { Rect = new Rectangle(x, HeaderHeight + (r - firstSlot) * RowHeight, width, RowHeight) });
                 }
                 AddAppointments(dayElement, date, owner, x, width, last);
             }
@@ -185,10 +187,16 @@ namespace Infragistics.Win.UltraWinSchedule
             if (slot != null)
             {
                 g.FillRectangle(slot.SelectableItem.IsSelected ? SystemBrushes.Highlight : Brushes.White, element.Rect);
-                g.DrawRectangle(Pens.Gainsboro, element.Rect);
                 return;
             }
             base.DrawBack(element, g);
+        }
+
+        /// <summary>A slot's border is drawn over its background (which a draw filter may paint: 026 greys the hours outside the opening times).</summary>
+        protected override void DrawFore(UIElement element, Graphics g)
+        {
+            if (element is SlotElement) g.DrawRectangle(Pens.Gainsboro, element.Rect);
+            else base.DrawFore(element, g);
         }
 
         /// <summary>A click selects the slot under the mouse (shift extends the range) and its owner.</summary>
@@ -209,6 +217,17 @@ namespace Infragistics.Win.UltraWinSchedule
                 SelectedTimeSlotRange.SetRange(start, end);
             }
             base.OnMouseDown(e);
+        }
+
+        /// <summary>A double click on an empty slot asks the calendar's handlers to open a new appointment over
+        /// the selected slots, owned by the column's owner.</summary>
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        {
+            base.OnMouseDoubleClick(e);
+            if (e.Button != MouseButtons.Left || GetAppointmentFromPoint(e.Location) != null || GetTimeSlotFromPoint(e.X, e.Y) == null) return;
+            Owner owner = GetOwnerFromPoint(e.X, e.Y);
+            Appointment a = new Appointment(SelectedTimeSlotRange.StartDateTime, SelectedTimeSlotRange.EndDateTime.AddSeconds(1)) { OwnerKey = owner != null ? owner.Key : null };
+            CalendarInfo.DisplayAppointmentDialog(a, false);
         }
 
         private readonly System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();

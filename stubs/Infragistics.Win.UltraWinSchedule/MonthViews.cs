@@ -1,7 +1,8 @@
 // Stand-in for the Infragistics.Win.UltraWinSchedule assembly: written from this project's callers,
 // runs on plain Windows Forms under Mono. The small month calendars (UltraMonthViewMulti), whose
-// clicks select days or weeks, and the month view (UltraMonthViewSingle), a week row per line with
-// each day's appointments.
+// clicks select days or weeks (the arrows in the first month's title scroll the months), and the
+// month view (UltraMonthViewSingle), a week row per line with each day's appointments, scrolled to
+// a day selected elsewhere.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -97,6 +98,9 @@ namespace Infragistics.Win.UltraWinSchedule
             monthElement.AddContext(month);
             root.ChildElements.Add(monthElement);
             monthElement.ChildElements.Add(new TextUIElement(monthElement, month.FirstDate.ToString("MMMM yyyy")) { Rect = new Rectangle(rect.X, rect.Y, rect.Width, TitleHeight) });
+            if (rect.Location == Point.Empty)
+                for (int step = -1; step <= 1; step += 2)
+                    monthElement.ChildElements.Add(new ScrollButton(monthElement, step) { Rect = new Rectangle(rect.Right - (step < 0 ? 2 : 1) * TitleHeight, rect.Y, TitleHeight, TitleHeight) });
             int left = rect.X + (WeekNumbersVisible ? WeekNumberWidth : 0);
             int cell = Math.Max(1, (rect.Right - left) / 7);
             DateTime start = CalendarInfo.GetWeek(month.FirstDate).FirstDate;
@@ -151,6 +155,7 @@ namespace Infragistics.Win.UltraWinSchedule
             if (e.Button != MouseButtons.Left) return;
             UIElement element = ElementAt(e.Location);
             if (element == null) return;
+            if (element is ScrollButton) { FirstMonth = CalendarInfo.GetMonth(FirstMonth.FirstDate.AddMonths(((ScrollButton)element).Step)); return; }
             Day day = element is MonthViewMulti.DayUIElement ? element.GetContext(typeof(Day)) as Day : null;
             Week week = day == null ? element.GetContext(typeof(Week)) as Week : null;
             ISelectableItem item = (ISelectableItem)day ?? week;
@@ -172,6 +177,13 @@ namespace Infragistics.Win.UltraWinSchedule
                 else DateRanges.Add(week.FirstDate, week.LastDate);
             }
             Invalidate();
+        }
+
+        /// <summary>The arrows in the first month's title that scroll the months shown back or on by one.</summary>
+        private sealed class ScrollButton : TextUIElement
+        {
+            public ScrollButton(UIElement parent, int step) : base(parent, step < 0 ? "<" : ">") { Step = step; }
+            public int Step { get; private set; }
         }
     }
 
@@ -198,6 +210,13 @@ namespace Infragistics.Win.UltraWinSchedule
         {
             DateTime start = CalendarStart(date);
             if (start < firstDate || start >= firstDate.AddDays(VisibleWeeks * 7)) { firstDate = start; Invalidate(); AfterScroll?.Invoke(this, new AfterScrollEventArgs()); }
+        }
+
+        /// <summary>A day selected elsewhere (the navigation calendar, "Heute") is scrolled into view.</summary>
+        protected override void OnCalendarChanged(PropertyIds id)
+        {
+            if (id == (UseAlternateSelectedDateRanges ? PropertyIds.AlternateSelectedDateRanges : PropertyIds.SelectedDateRanges) && DateRanges.Count > 0)
+                ScrollDayIntoView(DateRanges[0].StartDate);
         }
 
         protected override void BuildElements(UIElement root)

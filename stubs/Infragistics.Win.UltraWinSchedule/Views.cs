@@ -85,7 +85,10 @@ namespace Infragistics.Win.UltraWinSchedule
         /// <summary>The date ranges this view follows.</summary>
         protected SelectedDateRanges DateRanges { get { return UseAlternateSelectedDateRanges ? CalendarInfo.AlternateSelectedDateRanges : CalendarInfo.SelectedDateRanges; } }
 
-        private void OnCalendarInfoChanged(object sender, CalendarInfoChangedEventArgs e) { if (updating == 0) Invalidate(); }
+        private void OnCalendarInfoChanged(object sender, CalendarInfoChangedEventArgs e) { if (updating == 0) Invalidate(); OnCalendarChanged((PropertyIds)e.PropChangeInfo.PropId); }
+
+        /// <summary>After the calendar changed the property <paramref name="id"/>.</summary>
+        protected virtual void OnCalendarChanged(PropertyIds id) { }
 
         /// <summary>Lays out the element tree for the current size and data.</summary>
         protected abstract void BuildElements(UIElement root);
@@ -114,6 +117,7 @@ namespace Infragistics.Win.UltraWinSchedule
             {
                 if ((phases & DrawPhase.BeforeDrawBackColor) == 0 || !DrawFilter.DrawElement(DrawPhase.BeforeDrawBackColor, ref p))
                     DrawBack(element, g);
+                if ((phases & DrawPhase.BeforeDrawImageBackground) != 0) DrawFilter.DrawElement(DrawPhase.BeforeDrawImageBackground, ref p);
                 if ((phases & DrawPhase.BeforeDrawForeground) == 0 || !DrawFilter.DrawElement(DrawPhase.BeforeDrawForeground, ref p))
                     DrawFore(element, g);
                 foreach (UIElement child in element.ChildElements) Paint(child, g);
