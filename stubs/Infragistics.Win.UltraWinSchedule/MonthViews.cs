@@ -269,17 +269,15 @@ namespace Infragistics.Win.UltraWinSchedule
             CalendarInfo.ActiveDay = day;
         }
 
-        /// <summary>A double click on an appointment asks BeforeAppointmentEdit before its dialog opens.</summary>
+        /// <summary>A double click opens the appointment's dialog (BeforeAppointmentEdit is about editing its text in
+        /// place, which is not offered: 026 cancels it and edits through the dialog), on an empty day a new
+        /// appointment's at the day's start, as 026's own "Neuer Termin" makes it.</summary>
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
-            Appointment a = GetAppointmentFromPoint(e.Location);
-            if (a != null)
-            {
-                BeforeAppointmentEditEventArgs args = new BeforeAppointmentEditEventArgs(a);
-                BeforeAppointmentEdit?.Invoke(this, args);
-                if (args.Cancel) return;
-            }
             base.OnMouseDoubleClick(e);
+            Day day = GetDayFromPoint(e.Location);
+            if (e.Button == MouseButtons.Left && day != null && GetAppointmentFromPoint(e.Location) == null)
+                CalendarInfo.DisplayAppointmentDialog(new Appointment(day.Date, day.Date), false);
         }
 
         protected override void OnMouseWheel(MouseEventArgs e)
