@@ -248,7 +248,22 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
             // The copy carries the current assigned flags, so unticked or ticked rows survive a
             // sort. Anything holding the previous table instance no longer follows the grid.
             DataTablePxs = _DataGridPxsLsServerSorted.ToTable();
+            // Mono's grid makes its columns again for the new table, where .NET keeps the columns of
+            // the fields it still has: the headers and settings LoadServers gave them are carried over.
+            DataGridViewColumn[] shown = new DataGridViewColumn[dataGridPxsLsServer.Columns.Count];
+            dataGridPxsLsServer.Columns.CopyTo(shown, 0);
             dataGridPxsLsServer.DataSource = DataTablePxs;
+            foreach (DataGridViewColumn column in shown)
+            {
+                DataGridViewColumn now = dataGridPxsLsServer.Columns[column.Name];
+                if (now != null && now != column)
+                {
+                    now.HeaderText = column.HeaderText;
+                    now.Visible = column.Visible;
+                    now.ReadOnly = column.ReadOnly;
+                    now.SortMode = column.SortMode;
+                }
+            }
         }
 
         private void ComServerListBaseCtrl_Load(object sender, EventArgs e)

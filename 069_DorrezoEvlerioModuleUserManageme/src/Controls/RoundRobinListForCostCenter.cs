@@ -138,7 +138,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
                     }
                 }
             }
-            dataGridCertificates.DataSource = _RoundRobin;
+            // The table's default view, which SortDataGrid binds again: Mono's grid makes its columns
+            // again for another source object (dropping the headers and hidden columns set here).
+            dataGridCertificates.DataSource = _RoundRobin.DefaultView;
             dataGridCertificates.Columns[ColRVCertificate].HeaderText = @"Object";
             dataGridCertificates.Columns[ColCertificateDesc].HeaderText = SR.RR_Description;
             dataGridCertificates.Columns[ColMaterialName].HeaderText = SR.RR_Material;

@@ -324,6 +324,18 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
             return viewPageCollection;
         }
 
+        private static void CreateGridWindows(Control control)
+        {
+            if (control is DataGridView)
+            {
+                IntPtr handle = control.Handle;
+            }
+            foreach (Control child in control.Controls)
+            {
+                CreateGridWindows(child);
+            }
+        }
+
         /// <summary>
         /// This method returns the UserManagement pages.
         /// </summary>
@@ -337,6 +349,13 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
             ViewPageUMBase[] viewPageCollection = new ViewPageUMBase[1] { new ViewPageUMBase() };
 
             viewPageCollection = GetUserManagementPages(tripleOfSBOD);
+            // Mono's grid generates its bound columns again when its window is made, without the
+            // headers and hidden columns a page sets after binding: every page's grids get their
+            // windows before any page is filled (a page on a tab not shown would get them later).
+            foreach (ViewPageUMBase page in viewPageCollection)
+            {
+                CreateGridWindows(page);
+            }
 
             tabControlGrp1.BeginInit();
             tabControlGrp1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
