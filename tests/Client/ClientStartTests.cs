@@ -281,6 +281,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             List<string> layoutFaults = new List<string>();
             string clicking = "start";
             Form mainWindow = null;
+            string serverListHeaders = null;
             // Windows of the tests before (e.g. the login test's, on its ended thread) are not this start's.
             List<Form> before = Application.OpenForms.Cast<Form>().ToList();
             // Every window but the main window and its child windows is closed from the timer,
@@ -329,6 +330,8 @@ namespace Dorrezo.Evlerio.Tests.Client
                         {
                             Opened(opened, clicking, child);
                             LayoutFaults(child, clicking, layoutFaults);
+                            if (clicking == RibbonRes.Button_UM_PraxisMM)
+                                serverListHeaders = CostCenterServerListHeaders(child);
                             child.Close();
                             Application.DoEvents();
                         }
@@ -357,6 +360,30 @@ namespace Dorrezo.Evlerio.Tests.Client
             Assert.Contains("ChatDialog", opened["ribbon.patient.chat"]);
             Assert.Contains("ApplicationOptionsDialog", opened["ribbon.optionsbutton"]);
             Assert.Contains("TabbedChildForm", opened["LinksList_0"]);
+            Assert.Equal("Typ|Servername|Status|Zugeordnet", serverListHeaders);
+        }
+
+        /// <summary>
+        /// Chooses the test practice's cost centre in the practice management's tree: its pages, put
+        /// into a tab control not yet shown, fill their lists (the Kommunikationsserver list binds its
+        /// table, names its columns and binds the sorted copy); its tab is then chosen. The headers of
+        /// the list's shown columns.
+        /// </summary>
+        private static string CostCenterServerListHeaders(Form window)
+        {
+            Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+            all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+            TreeView tree = (TreeView) window.Controls.Find("treeViewUserMan", true)[0];
+            tree.SelectedNode = all(tree.Nodes).First(n => n.Text == "Testpraxis");
+            Application.DoEvents();
+            DataGridView grid = (DataGridView) window.Controls.Find("dataGridPxsLsServer", true)[0];
+            // Its tab chosen, as a user opens it.
+            Control page = grid;
+            while (!(page is Infragistics.Win.UltraWinTabControl.UltraTabPageControl))
+                page = page.Parent;
+            ((Infragistics.Win.UltraWinTabControl.UltraTabPageControl) page).Tab.Selected = true;
+            Application.DoEvents();
+            return string.Join("|", grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
         }
 
         private static void Opened(Dictionary<string, List<string>> opened, string tool, Form window)
