@@ -240,6 +240,8 @@ namespace Dorrezo.Evlerio.Module.Communication
             // Options
             AppRuntime.OptionsDialog.RegisterOptionPage(SR.OptionCategories_Communication, SR.OptionPages_Connector,
                 typeof(ConnectorOptionPage));
+            AppRuntime.OptionsDialog.RegisterOptionPage(SR.OptionCategories_Communication, SR.OptionPages_ProxyServer,
+                typeof(ProxyServerOptionPage));
 
             // The BCS page exists only when telematics is active at the time this runs. Later
             // status changes do not register it or remove it.

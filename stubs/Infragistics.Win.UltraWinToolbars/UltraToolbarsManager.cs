@@ -243,6 +243,11 @@ namespace Infragistics.Win.UltraWinToolbars
                 };
                 host.Controls.Add(ribbonTabs);
                 ShowSelectedTab();
+                // The quick access tools (099's Drucken with its preview, Abbrechen) in a strip above the tabs.
+                ToolStrip quick = new ToolStrip { Dock = DockStyle.Top, Visible = Ribbon.QuickAccessToolbar.Visible };
+                foreach (ToolBase tool in Ribbon.QuickAccessToolbar.Tools)
+                    if (tool.VisibleResolved) quick.Items.Add(BuildItem(tool));
+                if (quick.Items.Count > 0) host.Controls.Add(quick);
             }
             host.ResumeLayout();
         }
@@ -377,7 +382,7 @@ namespace Infragistics.Win.UltraWinToolbars
         private Control BuildMenuButton(PopupMenuTool menu)
         {
             Button button = null;
-            if (menu.DropDownArrowStyle != DropDownArrowStyle.Segmented)
+            if (menu.DropDownArrowStyle != DropDownArrowStyle.Segmented && menu.DropDownArrowStyle != DropDownArrowStyle.SegmentedStateButton)
             {
                 button = BuildButton(menu, () => DropMenu(menu, button));
                 button.Text += " \u25BE";
