@@ -52,11 +52,18 @@ namespace Dorrezo.Common.Util
             new StringBuilder(1024);
 
             long err = 0;
-            err = FindExecutable(
+            try
+            {
+                err = FindExecutable(
                                 Filename,	// [in] Pfad/Dateiname
                                 string.Empty, // [in] Arbeitsverzeichnis 
                                 ExecutablePath  // [out] Returnpuffer
                                 );
+            }
+            catch (DllNotFoundException)
+            {
+                // No shell32 (Mono outside Windows): no program is known for the file.
+            }
             // Return values below 32 are error codes, so the buffer is only read on success.
             if (err >= 32)
             {
