@@ -15,8 +15,11 @@ namespace Dorrezo.Evlerio.Security {
         BG = 3,
         IV = 4,
         IGEL = 5,
-        /// <summary>No accounting kind: entries that are not accounted.</summary>
-        None = 6,
+        /// <summary>
+        /// No accounting kind chosen, the name of All in 049's record filters and accounting-mode
+        /// choices (their "all" item) and of entries that are not accounted.
+        /// </summary>
+        None = All,
         /// <summary>The filter default: no accounting kind chosen (the same as None).</summary>
         NONE = None,
         /// <summary>The prescription service's name for entries that are not accounted (the same as None).</summary>

@@ -370,6 +370,7 @@ namespace Infragistics.Win.UltraWinGrid
         private readonly Dictionary<System.Data.DataRow, UltraGridRow> childRows = new Dictionary<System.Data.DataRow, UltraGridRow>();
         private readonly List<System.Data.DataTable> watchedTables = new List<System.Data.DataTable>();
         private int groupsVersion = -1;
+        private List<UltraGridRow> keptGroups;
 
         /// <summary>
         /// Counts the changes of what the group-by rows and the rows' child bands are built from: the
@@ -422,7 +423,8 @@ namespace Infragistics.Win.UltraWinGrid
         internal List<UltraGridRow> GroupRows(List<UltraGridRow> data)
         {
             UltraGridColumn column = GroupByColumn;
-            if (column == null) { foreach (UltraGridRow row in data) if (row.ParentRow is UltraGridGroupByRow) row.ParentRow = null; return null; }
+            groupsVersion = DataVersion;
+            if (column == null) { foreach (UltraGridRow row in data) if (row.ParentRow is UltraGridGroupByRow) row.ParentRow = null; return keptGroups = null; }
             List<UltraGridRow> result = new List<UltraGridRow>();
             foreach (UltraGridRow row in data)
             {
@@ -432,9 +434,11 @@ namespace Infragistics.Win.UltraWinGrid
                 row.ParentRow = group;
             }
             foreach (UltraGridGroupByRow group in result) group.IsFilteredOut = group.RowList.TrueForAll(r => r.IsFilteredOut);
-            groupsVersion = DataVersion;
-            return result;
+            return keptGroups = result;
         }
+
+        /// <summary>The group-by rows over the grid's data rows as last built; built again when the grid's data changed since (null while not grouped).</summary>
+        internal List<UltraGridRow> KeptGroups { get { if (groupsVersion != DataVersion) GroupRows(Rows.DataRows); return keptGroups; } }
 
         /// <summary>The group-by row of the row's value in the grouped column (the same row for the same value).</summary>
         private UltraGridGroupByRow GroupOf(UltraGridColumn column, UltraGridRow row)

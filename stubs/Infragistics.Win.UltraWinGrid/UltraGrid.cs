@@ -407,7 +407,7 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridRow this[int index] { get { return All[index]; } }
         public int IndexOf(UltraGridRow row) { return All.IndexOf(row); }
         /// <summary>The rows of the collection: the grid's group-by rows while its first band is grouped, else its data rows.</summary>
-        private List<UltraGridRow> All { get { return fixedRows ?? grid.GroupRows(DataRows) ?? DataRows; } }
+        private List<UltraGridRow> All { get { return fixedRows ?? grid.KeptGroups ?? DataRows; } }
         /// <summary>The data rows, in the order shown (a group's or a child band's: its own).</summary>
         internal List<UltraGridRow> DataRows
         {
@@ -421,7 +421,7 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
         /// <summary>The group-by rows (none while the grid is not grouped).</summary>
-        internal List<UltraGridRow> GroupByRows { get { return fixedRows != null ? new List<UltraGridRow>() : grid.GroupRows(DataRows) ?? new List<UltraGridRow>(); } }
+        internal List<UltraGridRow> GroupByRows { get { return fixedRows != null ? new List<UltraGridRow>() : grid.KeptGroups ?? new List<UltraGridRow>(); } }
         public IEnumerator<UltraGridRow> GetEnumerator() { return All.GetEnumerator(); }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
@@ -508,6 +508,8 @@ namespace Infragistics.Win.UltraWinGrid
             View.CellPainting += PaintWrappedText;
             View.RowPostPaint += PaintGroupLine;
             View.Sorted += (s, e) => DataChanged();
+            View.RowsAdded += (s, e) => DataChanged();
+            View.RowsRemoved += (s, e) => DataChanged();
             View.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) OnCellChange(new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
             WireGridEvents();
             WireCellEvents();
