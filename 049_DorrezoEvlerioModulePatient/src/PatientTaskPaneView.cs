@@ -8,12 +8,14 @@ using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;
+using Dorrezo.Evlerio.Win;
 
 namespace Dorrezo.Evlerio.Module.Patient
 {
     /// <summary>
     /// The task pane of a patient's window: the patient's contract participations (HzV and other
-    /// contracts, with their state) above the CAVE box (read-only) with the permanent diagnoses. The document
+    /// contracts, with their state) above the CAVE box (read-only) with the permanent diagnoses,
+    /// under the patient's Schein selection (025) and doctor selection (030). The document
     /// refreshes it when a participation changes (CreateContractUI, ForceIconUpdate); the
     /// diagnosis search refreshes its permanent diagnoses.
     /// </summary>
@@ -49,8 +51,38 @@ namespace Dorrezo.Evlerio.Module.Patient
 
             if (document != null && document.SelectedPatient != null && document.SelectedPatient.PatientID > 0)
             {
+                AddSelections(document.SelectedPatient.PatientID);
                 CreateContractUI();
                 InitPermanentDiagnosis();
+            }
+        }
+
+        /// <summary>
+        /// Puts the patient's doctor selection and above it the Schein selection on top of the pane.
+        /// The doctor starts at the patient's stored choice (069 stores the cost centre's default
+        /// for a patient without one) and a change is stored for the patient; the Schein selection
+        /// picks the patient's current Schein itself and follows new ones.
+        /// </summary>
+        private void AddSelections(long patientId)
+        {
+            IUserManagementService users = ServiceManager.GetService<IUserManagementService>();
+            if (users != null && users.GetSelectedCostCenter() != null)
+            {
+                CareProviderSelection careProviders = new CareProviderSelection(patientId, users.GetSelectedCostCenter());
+                KeyValuePair<long, string[]> choice = users.GetCareProviderNumberSelectionValue(patientId);
+                if (choice.Value != null)
+                    careProviders.SetSelectedCareProvider(choice);
+                careProviders.CareProviderChanged += (s, e) => users.SelectedCareProviderNumber = new KeyValuePair<long, string[]>(e.SelectedCareProvider.ID,
+                    e.SelectedCareProviderASVNumber == null ? new[] { e.SelectedCareProviderNumber } : new[] { e.SelectedCareProviderNumber, e.SelectedCareProviderASVNumber });
+                careProviders.Dock = DockStyle.Top;
+                Controls.Add(careProviders);
+            }
+            IScheinManagementService scheine = ServiceManager.GetService<IScheinManagementService>();
+            if (scheine != null)
+            {
+                ComboBox scheinSelection = scheine.CreateNewScheinSelection(patientId);
+                scheinSelection.Dock = DockStyle.Top;
+                Controls.Add(scheinSelection);
             }
         }
 
