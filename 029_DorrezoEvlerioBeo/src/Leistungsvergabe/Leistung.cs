@@ -43,6 +43,6 @@ namespace Dorrezo.Evlerio.Beo.Leistungsvergabe
         public virtual bool ReasonIsDuty { get; set; }
         public virtual long ScheinId { get; set; }
         public virtual double? Steigerungsfaktor { get; set; }
-        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Leistungsvergabe.LeistungsZusatz> Zusatzangaben { get; set; }
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Leistungsvergabe.LeistungsZusatz> Zusatzangaben { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Leistungsvergabe.LeistungsZusatz>();
     }
 }
