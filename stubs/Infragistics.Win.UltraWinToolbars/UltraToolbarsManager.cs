@@ -154,6 +154,8 @@ namespace Infragistics.Win.UltraWinToolbars
         public void ShowPopup(string key, Control owner, Point screenPoint) { Popup(key, screenPoint); }
 
         /// <summary>Opens the popup menu tool of <paramref name="key"/> at <paramref name="screenPoint"/>: the menu shown, or null.</summary>
+        private ContextMenuStrip openPopup;
+
         private ContextMenuStrip Popup(string key, Point screenPoint)
         {
             PopupMenuTool menu = Tools[key] as PopupMenuTool;
@@ -164,6 +166,10 @@ namespace Infragistics.Win.UltraWinToolbars
             if (args.Cancel) return null;
             ContextMenuStrip strip = new ContextMenuStrip();
             foreach (ToolBase sub in menu.Tools) if (sub.VisibleResolved) strip.Items.Add(BuildItem(sub));
+            // One popup menu is open at a time: a control given a context menu that also shows it from its
+            // own event would leave the first one open (and painted) under a dialog its tool opens.
+            if (openPopup != null && !openPopup.IsDisposed) openPopup.Close();
+            openPopup = strip;
             strip.Show(screenPoint);
             return strip;
         }
