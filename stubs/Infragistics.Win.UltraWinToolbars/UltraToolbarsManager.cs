@@ -44,8 +44,16 @@ namespace Infragistics.Win.UltraWinToolbars
         public DefaultableBoolean ShowHomeButton { get; set; }
         public DefaultableBoolean AllowNavigationViaMenu { get; set; }
         public NavigationButtonStyle NavigationButtonStyle { get; set; }
+        private bool shown = true;
+        private ToolBase selected;
+        private DockedPosition side = DockedPosition.Right;
+        /// <summary>The dock area the pane shows in.</summary>
+        internal UltraToolbarsDockArea Area;
+        /// <summary>Whether the pane shows, in the manager's dock area on its side.</summary>
+        public new bool Visible { get { return shown; } set { shown = base.Visible = value; Manager?.ShowTaskPane(this); } }
+        public new DockedPosition DockedPosition { get { return side; } set { side = base.DockedPosition = value; Manager?.ShowTaskPane(this); } }
         /// <summary>The tool whose pane the toolbar shows.</summary>
-        public ToolBase SelectedTaskPaneTool { get; set; }
+        public ToolBase SelectedTaskPaneTool { get { return selected; } set { selected = value; Manager?.ShowTaskPane(this); } }
     }
 
     public class UltraToolbarsCollection : KeyedList<UltraToolbar>
@@ -228,7 +236,7 @@ namespace Infragistics.Win.UltraWinToolbars
             generation++;
             ribbonTabs = null;
             for (int i = Toolbars.Count - 1; i >= 0; i--)
-                if (Toolbars[i].Visible) host.Controls.Add(BuildStrip(Toolbars[i]));
+                if (Toolbars[i].Visible && !(Toolbars[i] is UltraTaskPaneToolbar)) host.Controls.Add(BuildStrip(Toolbars[i]));
             if (Ribbon.Visible)
             {
                 ribbonTabs = new TabControl { Dock = DockStyle.Top, Height = 110 };
@@ -250,6 +258,22 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (quick.Items.Count > 0) host.Controls.Add(quick);
             }
             host.ResumeLayout();
+        }
+
+        internal readonly System.Collections.Generic.List<UltraToolbarsDockArea> DockAreas = new System.Collections.Generic.List<UltraToolbarsDockArea>();
+
+        /// <summary>Shows the task pane toolbar's selected (else last) tool's control in the dock area on its side, DockedContentExtent (at least 256 px) wide.</summary>
+        internal void ShowTaskPane(UltraTaskPaneToolbar toolbar)
+        {
+            TaskPaneTool tool = (toolbar.SelectedTaskPaneTool ?? (toolbar.Tools.Count > 0 ? toolbar.Tools[toolbar.Tools.Count - 1] : null)) as TaskPaneTool;
+            if (tool != null && Tools.Exists(tool.Key)) tool = Tools[tool.Key] as TaskPaneTool;
+            Control pane = toolbar.Visible ? tool?.Control : null;
+            UltraToolbarsDockArea area = pane == null ? null : DockAreas.Find(a => a.DockedPosition == toolbar.DockedPosition && !a.IsDisposed);
+            if (toolbar.Area != null && toolbar.Area != area) { toolbar.Area.Controls.Clear(); toolbar.Area.Width = 0; }
+            toolbar.Area = area;
+            if (area == null) return;
+            if (!area.Controls.Contains(pane)) { area.Controls.Clear(); pane.Dock = DockStyle.Fill; area.Controls.Add(pane); }
+            area.Width = Math.Max(256, toolbar.DockedContentExtent);
         }
 
         internal void ShowSelectedTab()
@@ -482,7 +506,8 @@ namespace Infragistics.Win.UltraWinToolbars
     public class UltraToolbarsDockArea : Panel
     {
         private DockedPosition position;
-        public UltraToolbarsManager ToolbarsManager { get; set; }
+        private UltraToolbarsManager manager;
+        public UltraToolbarsManager ToolbarsManager { get { return manager; } set { manager = value; value?.DockAreas.Add(this); } }
         public DockedPosition DockedPosition
         {
             get { return position; }
