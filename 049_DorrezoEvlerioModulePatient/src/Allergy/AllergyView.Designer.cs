@@ -104,6 +104,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Allergy
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(589, 208);
+            this.Padding = new System.Windows.Forms.Padding(12, 12, 12, 0);
             this.Name = "AllergyView";
             this.Text = "Allergien";
             this.ContentPanel.ResumeLayout(false);
