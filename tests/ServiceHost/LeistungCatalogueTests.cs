@@ -145,8 +145,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     Keytab(db, untersuchung, "Zusatzangabe", "5002", "Art der Untersuchung");
                     Sql(db, "INSERT INTO EBM_Gebuehrennummer (Gebuehrennummer_GUID, Stammdatei_ID, Gebuehrenziffer, Legende_Ueberschrift) VALUES (@a, " + fileId + ", '03000', 'Versichertenpauschale')", versicherten);
                     scheinId = new ScheinDataAccess(db).CreateSchein(new AmbulanteBehandlung { PatientId = patientId, CreationDate = day, FK4102 = day, SurgeryId = costCenter }, out detailId);
-                    foreach (string number in new[] { "03000", "99002" })
-                        Sql(db, "INSERT INTO Leistung (ScheinId, VergabeDatum, FK4121, FK5001) VALUES (@a, @b, 0, '" + number + "')", scheinId, day);
+                    Sql(db, "INSERT INTO Leistung (ScheinId, VergabeDatum, FK4121, FK5001) VALUES (@a, @b, 0, '03000')", scheinId, day);
 
                     using (LeistungServiceProxy proxy = _Host.Address(new LeistungServiceProxy(), "LeistungService"))
                     {
@@ -155,6 +154,13 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                         proxy.SetFullCustomZiffer(fileId, costCenter, new Gebuehrennummer { Gebuehrenziffer = "99002", Kurztext = "Eigene Untersuchung", Bearbeitungsdatum = day,
                             FachlicheGueltigkeitVon = day, FachlicheGueltigkeitBis = day }, new Bewertung[0], new AnzahlBedingung[0], null,
                             new[] { new PflichtZusatzangabe { ZusatzangabeId = untersuchung } }, new[] { exclusion }, new Regel[0]);
+
+                        // 020 checks a service before it is saved, under the negative id it numbers it with
+                        ErrorMessage[] unsaved = proxy.DoRuleCheckForLeistung(new[] { new Leistung { LeistungId = -1, ScheinId = scheinId, Date = day, FK5001 = "99002", Quantity = 1 } },
+                            RuleChecks.Alle, GebuehrenOrdnung.EBM);
+                        Assert.Equal(new[] { "-1", "-1" }, unsaved.Select(m => m.AdditionalInfos[0]));
+                        Assert.Single(proxy.GetLeistungByScheinId(scheinId));
+                        Sql(db, "INSERT INTO Leistung (ScheinId, VergabeDatum, FK4121, FK5001) VALUES (@a, @b, 0, '99002')", scheinId, day);
 
                         ErrorMessage[] found = proxy.DoRuleCheckForSchein(new[] { scheinId }, RuleChecks.Alle, GebuehrenOrdnung.EBM);
                         Assert.Equal(new[] { RuleChecks.Ausschluesse.ToString(), RuleChecks.Zusatzangaben.ToString() }, found.Select(m => m.AdditionalInfos[1]));

@@ -76,7 +76,65 @@ namespace Dorrezo.Evlerio.ServerModule.Leistungsvergabe
             return Bezifferung(b => b.GetLeistungByPatientId(patientId));
         }
 
-        public ErrorMessage[] DoRuleCheckForLeistung(Leistung[] leistungen, RuleChecks rules, GebuehrenOrdnung go) { throw NotServed(); }
+        /// <summary>
+        /// Checks services not saved yet (020 numbers them with negative ids) beside their Scheine's
+        /// saved ones. 103 checks saved services only (sp_DoRuleCheckForSchein), so the unsaved ones
+        /// are written in a transaction that is rolled back, and each finding names the id its
+        /// service was sent with.
+        /// </summary>
+        public ErrorMessage[] DoRuleCheckForLeistung(Leistung[] leistungen, RuleChecks rules, GebuehrenOrdnung go)
+        {
+            return ServiceCall.Read(db =>
+            {
+                db.BeginTransaction();
+                try
+                {
+                    Dictionary<string, string> sentIds = new Dictionary<string, string>();
+                    List<long> scheinIds = new List<long>();
+                    foreach (Leistung leistung in leistungen)
+                    {
+                        if (!scheinIds.Contains(leistung.ScheinId))
+                            scheinIds.Add(leistung.ScheinId);
+                        if (leistung.LeistungId > 0)
+                            continue;
+                        using (DBCommandWrapper insert = db.GetSqlStringCommandWrapper(
+                            "INSERT INTO Leistung (ScheinId, VergabeDatum, FK4121, FK5001, Anzahl) VALUES (@ScheinId, @VergabeDatum, @FK4121, @FK5001, @Anzahl)"))
+                        {
+                            insert.AddInParameter("@ScheinId", System.Data.DbType.Int64, leistung.ScheinId);
+                            insert.AddInParameter("@VergabeDatum", System.Data.DbType.DateTime, leistung.Date);
+                            insert.AddInParameter("@FK4121", System.Data.DbType.Int32, (int)leistung.FK4121);
+                            insert.AddInParameter("@FK5001", System.Data.DbType.String, leistung.FK5001);
+                            insert.AddInParameter("@Anzahl", System.Data.DbType.Int32, leistung.Quantity);
+                            db.ExecuteNonQuery(insert);
+                        }
+                        long id;
+                        using (DBCommandWrapper lastId = db.GetSqlStringCommandWrapper("SELECT LAST_INSERT_ID()"))
+                            id = Convert.ToInt64(db.ExecuteScalar(lastId));
+                        sentIds[id.ToString()] = leistung.LeistungId.ToString();
+                        foreach (LeistungsZusatz zusatz in leistung.Zusatzangaben ?? new List<LeistungsZusatz>())
+                        {
+                            using (DBCommandWrapper insert = db.GetSqlStringCommandWrapper(
+                                "INSERT INTO LeistungsZusatz (LeistungId, Zusatzangabe, Zusatztext) VALUES (@LeistungId, @Zusatzangabe, @Zusatztext)"))
+                            {
+                                insert.AddInParameter("@LeistungId", System.Data.DbType.Int64, id);
+                                insert.AddInParameter("@Zusatzangabe", System.Data.DbType.Int32, (int)zusatz.Zusatzangabe);
+                                insert.AddInParameter("@Zusatztext", System.Data.DbType.String, zusatz.Zusatztext);
+                                db.ExecuteNonQuery(insert);
+                            }
+                        }
+                    }
+                    List<ErrorMessage> messages = new DataAccessBezifferung(db).DoRuleCheckForSchein(scheinIds.ToArray(), rules, go);
+                    foreach (ErrorMessage message in messages)
+                        if (sentIds.ContainsKey(message.AdditionalInfos[0]))
+                            message.AdditionalInfos[0] = sentIds[message.AdditionalInfos[0]];
+                    return messages.ToArray();
+                }
+                finally
+                {
+                    db.Rollback();
+                }
+            });
+        }
 
         public ErrorMessage[] DoRuleCheckForSchein(long[] scheinIds, RuleChecks rules, GebuehrenOrdnung go)
         {
