@@ -459,11 +459,11 @@ namespace Infragistics.Win.UltraWinGrid
             return group;
         }
 
-        /// <summary>The group-by row whose first shown row is the view's row of the index (null: the row continues a group, or the grid is not grouped).</summary>
+        /// <summary>The group-by row whose first shown row is the view's row of the index (null: the row continues a group, or the grid is not grouped); reads the kept groups, built again where the data changed.</summary>
         internal UltraGridGroupByRow GroupStartingAt(int index)
         {
+            if (KeptGroups == null) return null;
             UltraGridColumn column = GroupByColumn;
-            if (column == null) return null;
             UltraGridGroupByRow group = GroupOf(column, RowFor(View.Rows[index]));
             for (int i = index - 1; i >= 0; i--)
                 if (View.Rows[i].Visible) return GroupOf(column, RowFor(View.Rows[i])) == group ? null : group;

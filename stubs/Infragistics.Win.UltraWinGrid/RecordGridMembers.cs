@@ -218,7 +218,6 @@ namespace Infragistics.Win.UltraWinGrid
         private void PaintGroupHeader(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (e.ColumnIndex >= 0 || e.RowIndex < 0 || !groupHeadersShown) return;
-            if (groupsVersion != DataVersion) GroupRows(Rows.DataRows);
             UltraGridGroupByRow group = GroupStartingAt(e.RowIndex);
             Appearance look = DisplayLayout.Override.GroupByRowAppearance;
             using (Brush back = new SolidBrush(look.BackColor.IsEmpty ? SystemColors.Control : look.BackColor)) e.Graphics.FillRectangle(back, e.CellBounds);
