@@ -4636,12 +4636,15 @@ BEGIN
 END //
 
 -- The fee numbers of a file named in the list (<GnrList><Gnr value=".."/>..</GnrList>; a fee
--- number holds no blank) of the fee schedule (any schedule for NONE, -1).
+-- number holds no blank) of the fee schedule (any schedule for NONE, -1), each with the count of
+-- the additional entries it requires (ZusatzCount: the service entry then asks for them).
 CREATE PROCEDURE C_EBM_GetGnrsByNumber(IN stammdateiId BIGINT, IN gebuehrenOrdnung VARCHAR(10),
     IN gnrList LONGTEXT, IN PartyId BIGINT)
 BEGIN
     DECLARE numbers LONGTEXT DEFAULT REPLACE(ExtractValue(gnrList, '//Gnr/@value'), ' ', ',');
-    SELECT g.*, g.PartyID IS NOT NULL AS IsCustom FROM EBM_Gebuehrennummer g
+    SELECT g.*, g.PartyID IS NOT NULL AS IsCustom,
+        (SELECT COUNT(*) FROM EBM_Zusatzangabe z WHERE z.Gebuehrennummer_GUID = g.Gebuehrennummer_GUID) AS ZusatzCount
+        FROM EBM_Gebuehrennummer g
         WHERE g.Stammdatei_ID = stammdateiId AND (g.PartyID IS NULL OR g.PartyID = PartyId)
           AND (gebuehrenOrdnung IS NULL OR gebuehrenOrdnung = '-1' OR g.Gebuehrenordnung = CAST(gebuehrenOrdnung AS SIGNED))
           AND FIND_IN_SET(g.Gebuehrenziffer, numbers) > 0

@@ -65,7 +65,8 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                         Assert.Equal(new object[] { "99001", "Eigene Beratung", true, true }, new object[] { own.Gebuehrenziffer, own.Kurztext, own.IsCustom, own.Berichtspflicht });
                         Assert.Equal(new[] { "99001" }, proxy.SearchGnrs(fileId, null, GebuehrenOrdnung.EBM, "Beratung", false, costCenter).Select(g => g.Gebuehrenziffer));
                         Assert.Empty(proxy.SearchGnrs(fileId, null, GebuehrenOrdnung.EBM, "Beratung", false, costCenter + 1));
-                        Assert.Equal(new[] { "03000", "99001" }, proxy.GetGnrsByNumber(fileId, GebuehrenOrdnung.EBM, new[] { "99001", "03000" }, costCenter).Select(g => g.Gebuehrenziffer));
+                        Gebuehrennummer[] byNumber = proxy.GetGnrsByNumber(fileId, GebuehrenOrdnung.EBM, new[] { "99001", "03000" }, costCenter).ToArray();
+                        Assert.Equal(new object[] { "03000", false, "99001", true }, byNumber.SelectMany(g => new object[] { g.Gebuehrenziffer, g.HasZusatzangaben }));
 
                         Assert.Equal(12.5, proxy.GetBewertungenForGnr(own.Id).Single().Wert);
                         Assert.Equal(new object[] { 10.0, minuten }, new object[] { proxy.GetZeitbedarfForGnr(own.Id).Zeit, proxy.GetZeitbedarfForGnr(own.Id).EinheitId });

@@ -56,7 +56,11 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         public virtual string InfoVermittlungsArt4105 { get; set; }
         public virtual bool InsuranceError { get; set; }
         public virtual Dorrezo.Evlerio.Beo.ScheinManagement.InsuranceHolder InsuranceHolder { get; set; }
-        public virtual bool IsVaendGCompliant { get; set; }
+        /// <summary>
+        /// A new Schein carries the BSNR (VÄndG), as a reopened one does; the reader sets a stored
+        /// Schein's own value. 025's card-data strip shows the old KV number only for one that is not.
+        /// </summary>
+        public virtual bool IsVaendGCompliant { get; set; } = true;
         public virtual long KvkId { get; set; }
         public virtual bool LeistungError { get; set; }
         public virtual string LeistungErrorText { get; set; }
