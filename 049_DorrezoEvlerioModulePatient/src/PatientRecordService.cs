@@ -1419,7 +1419,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                         // formular service takes it as a string key.
                         _FormularService.OpenFormular(entry.EntryDetail.IdDetail.ToString(CultureInfo.InvariantCulture));
                         break;
-                    case SystemEntryType.Wound:
+                    case SystemEntryType.WoundDocumentation:
                         serviceToShow = ServiceManager.GetService(typeof(IWoundDocService));
                         if (serviceToShow != null)
                         {
@@ -1650,7 +1650,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                         throw excp;
                     }
                     break;
-                case SystemEntryType.Wound:
+                case SystemEntryType.WoundDocumentation:
                     try
                     {
                         IService serviceToShow = ServiceManager.GetService(typeof(IWoundDocService));

@@ -80,7 +80,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 						}
 						break;
 
-					case SystemEntryType.Tdvkontroll:
+					case SystemEntryType.WoundDocumentation:
 						long idPatient = Convert.ToInt64(row.Cells["IdEntryDetail"].Value, CultureInfo.InvariantCulture);
 						// Cell index 5 is read by position, not by key. Reordering the grid
 						// columns would feed a different value into the wound documentation.
