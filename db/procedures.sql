@@ -5417,7 +5417,8 @@ END //
 
 -- The daily list (GetDailyList): the patients with a record entry inserted in the period (by
 -- the care provider and user when given, of the system type or entry type when given, of the
--- accounting mode when one restricts: the entry's AbrechnungsArt), then those entries, then the
+-- accounting mode when one restricts: the entry's AbrechnungsArt, where an entry stored for all
+-- modes (0, as 020 stores a service's entry) is in each), then those entries, then the
 -- patients' Scheine of the period in the accounting mode. The entry filters (FilterId) have no
 -- table and do not restrict; AdditionalCriteria (the OBVINOR lists' document id) neither.
 CREATE PROCEDURE DailyList_GetPatients(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
@@ -5440,7 +5441,7 @@ BEGIN
               AND (COALESCE(UserId, 0) <= 0 OR e.IdUserInserted = UserId)
               AND (SystemType IS NULL OR t.SystemType = SystemType)
               AND (IDEntryType IS NULL OR e.IdEntryType = IDEntryType)
-              AND (COALESCE(AccountingMode, 0) IN (0, 6) OR e.AbrechnungsArt = AccountingMode);
+              AND (COALESCE(AccountingMode, 0) IN (0, 6) OR e.AbrechnungsArt IN (0, AccountingMode));
     SELECT p.* FROM AnalysesPatientRow p
         WHERE p.PatientId IN (SELECT a.PatientId FROM ana_entries a)
         ORDER BY p.Name, p.FirstName, p.PatientId;

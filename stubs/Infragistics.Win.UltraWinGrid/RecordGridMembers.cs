@@ -115,16 +115,17 @@ namespace Infragistics.Win.UltraWinGrid
     public abstract partial class UltraGridBase
     {
         /// <summary>
-        /// Bound to a table of a data set, the first band takes the table's name and each relation
-        /// to a child table (at any depth) becomes a band of that relation's name with the child
-        /// table's columns. The grid shows the first band's rows only.
+        /// Bound to a table of a data set (the data member's, or its first without one), the first
+        /// band takes the table's name and each relation to a child table (at any depth) becomes a
+        /// band of that relation's name with the child table's columns. The grid shows the first
+        /// band's rows only.
         /// </summary>
         private void AddDataBands()
         {
             System.Data.DataTable table = View.DataSource as System.Data.DataTable;
-            if (table == null || string.IsNullOrEmpty(dataMember)) return;
+            if (table == null || string.IsNullOrEmpty(dataMember) && !(dataSource is System.Data.DataSet)) return;
             UltraGridBand top = DisplayLayout.Bands[0];
-            if (top.Key == "Band 0") top.Key = dataMember;
+            if (top.Key == "Band 0") top.Key = string.IsNullOrEmpty(dataMember) ? table.TableName : dataMember;
             AddChildBands(table, top.Index);
         }
 
@@ -155,8 +156,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         /// <summary>
         /// A cell of a column with a value list shows its value's item (text and colours); one of a check
-        /// box column a check mark. The first shown multi-line column of an expanded row shows the rows of
-        /// its shown child bands below its text, a line each (not while the cell is edited).
+        /// box column a check mark. The child text column of an expanded row shows the rows of its shown
+        /// child bands below its text, a line each (not while the cell is edited).
         /// </summary>
         private void ShowValueListText(object sender, DataGridViewCellFormattingEventArgs e)
         {
@@ -166,7 +167,7 @@ namespace Infragistics.Win.UltraWinGrid
             if (!editing && column == ChildTextColumn())
             {
                 string children = ChildText(RowFor(View.Rows[e.RowIndex]));
-                if (children.Length > 0) { e.Value = Convert.ToString(e.Value) + children; e.FormattingApplied = true; }
+                if (children.Length > 0) { e.Value = Convert.ToString(e.Value) + children; e.FormattingApplied = true; e.CellStyle.WrapMode = DataGridViewTriState.True; }
             }
             if (column.Style == ColumnStyle.CheckBox && !(column.GridColumn is DataGridViewCheckBoxColumn))
             {
@@ -180,13 +181,20 @@ namespace Infragistics.Win.UltraWinGrid
             if (!item.Appearance.ForeColor.IsEmpty) e.CellStyle.ForeColor = item.Appearance.ForeColor;
         }
 
-        /// <summary>The first shown column (left to right) of the first band whose cells are multi-line (null: none).</summary>
+        /// <summary>
+        /// The first shown column (left to right) of the first band whose cells are multi-line; without
+        /// one, where the grid has child bands, the first band's widest shown column (null: none).
+        /// </summary>
         private UltraGridColumn ChildTextColumn()
         {
-            UltraGridColumn found = null;
+            UltraGridColumn found = null, widest = null;
             foreach (UltraGridColumn c in DisplayLayout.Bands[0].Columns)
-                if (c.GridColumn.Visible && c.CellMultiLine == DefaultableBoolean.True && (found == null || c.GridColumn.DisplayIndex < found.GridColumn.DisplayIndex)) found = c;
-            return found;
+            {
+                if (!c.GridColumn.Visible) continue;
+                if (c.CellMultiLine == DefaultableBoolean.True && (found == null || c.GridColumn.DisplayIndex < found.GridColumn.DisplayIndex)) found = c;
+                if (widest == null || c.GridColumn.Width > widest.GridColumn.Width) widest = c;
+            }
+            return found ?? (DisplayLayout.Bands.Count > 1 ? widest : null);
         }
 
         /// <summary>The rows of the row's shown child bands while it is expanded: a line each of their shown cells' texts.</summary>

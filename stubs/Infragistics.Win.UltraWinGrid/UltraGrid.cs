@@ -328,7 +328,16 @@ namespace Infragistics.Win.UltraWinGrid
             get { return Row.GridRow != null ? GridCell.Value : Row.DataRow != null && Row.DataRow.Table.Columns.Contains(Column.Key) ? Row.DataRow[Column.Key] : null; }
             set { if (Row.GridRow != null) GridCell.Value = value; else if (Row.DataRow != null) Row.DataRow[Column.Key] = value; }
         }
-        public string Text { get { return Convert.ToString(Row.GridRow != null ? GridCell.FormattedValue : Value); } }
+        /// <summary>The cell's shown text; a child band's row formats its value by the column's format.</summary>
+        public string Text
+        {
+            get
+            {
+                if (Row.GridRow != null) return Convert.ToString(GridCell.FormattedValue);
+                IFormattable value = Value as IFormattable;
+                return value != null && !string.IsNullOrEmpty(Column.Format) ? value.ToString(Column.Format, null) : Convert.ToString(Value);
+            }
+        }
         public string ToolTipText { get { return GridCell.ToolTipText; } set { GridCell.ToolTipText = value; } }
         public bool Hidden { get; set; }
         public Appearance Appearance { get; } = new Appearance();

@@ -663,8 +663,12 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 // The private Schein of 9 May lies outside the day.
                 Assert.Equal(new[] { data.AmbulantId }, patient.Scheine.Select(s => s.ScheinId));
                 // The entry is of the statutory accounting, not the private one.
-                Assert.DoesNotContain(proxy.GetDailyList(new DailyListRequest { CostCenterId = _CostCenterId, From = AnalysesPatient.Day.Date, Until = AnalysesPatient.Day.Date, AccountingMode = AccountingMode.Privat })
-                    .Patients, p => p.Patient.PatientId == data.PatientId);
+                var privat = new DailyListRequest { CostCenterId = _CostCenterId, From = AnalysesPatient.Day.Date, Until = AnalysesPatient.Day.Date, AccountingMode = AccountingMode.Privat };
+                Assert.DoesNotContain(proxy.GetDailyList(privat).Patients, p => p.Patient.PatientId == data.PatientId);
+                // A service's entry is stored for all accounting modes (020): it is in each.
+                Sql("INSERT INTO PatientRecordEntry (PatientID, IdEntryType, IdEntryDetail, TimeInserted, CostCenterId, DetailTextLong, AbrechnungsArt) VALUES (@p0, @p1, 0, @p2, @p3, '03000', 0)",
+                    data.PatientId, data.EntryType, AnalysesPatient.Day, _CostCenterId);
+                Assert.Equal("03000", proxy.GetDailyList(privat).Patients.Single(p => p.Patient.PatientId == data.PatientId).PHR.Single().DetailTextLong);
             }
         }
 
