@@ -26,7 +26,8 @@ namespace Infragistics.Win.UltraWinEditors
         }
         public event EventHandler ValueChanged;
         protected virtual void OnValueChanged(EventArgs e) { ValueChanged?.Invoke(this, e); }
-        public override string Text { get { return Editor.Text; } set { Editor.Text = value; } }
+        // Mono's Control constructor reads Text (its CreateParams caption) before Editor is made.
+        public override string Text { get { return Editor != null ? Editor.Text : base.Text; } set { if (Editor != null) Editor.Text = value; else base.Text = value; } }
     }
 
     /// <summary>Base of the editors that edit text in a TextBox.</summary>
