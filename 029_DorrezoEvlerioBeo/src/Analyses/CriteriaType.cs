@@ -12,7 +12,10 @@ namespace Dorrezo.Evlerio.Beo.Analyses
     {
         [DisplayText("(keine)")]
         Undefined = 0,
+        // The runtime names 0 by any of its three names, so each carries the text.
+        [DisplayText("(keine)")]
         None = Undefined,
+        [DisplayText("(keine)")]
         Empty = Undefined,
         [DisplayText("Kassen-IK")]
         InsuranceIK,
