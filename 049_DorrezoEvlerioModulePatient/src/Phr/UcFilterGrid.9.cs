@@ -226,7 +226,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 
         /// <summary>
         /// Selects the row of the entry (searching group-by rows too), makes it the active row and
-        /// scrolls it into view. Returns whether the entry is shown.
+        /// scrolls it into view; its group's header is counted again (as SelectEntryText does), so
+        /// a saved new entry is counted in its group. Returns whether the entry is shown.
         /// </summary>
         private bool SelectCurrentRow(RowsCollection rows, long entryId)
         {
@@ -235,6 +236,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                 if (Convert.ToInt64(row.Cells["IdEntry"].Value, CultureInfo.InvariantCulture) != entryId)
                     continue;
 
+                if (row.ParentRow != null)
+                    SetGroupHeader(row.ParentRow);
                 row.ExpandAncestors();
                 ultraGridPatientRecord.Selected.Rows.Clear();
                 ultraGridPatientRecord.ActiveRow = row;
