@@ -160,6 +160,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
                 mdiParent = value;
                 if (mdiParent == null) return;
                 mdiParent.IsMdiContainer = true;
+                foreach (Control c in mdiParent.Controls) if (c is MdiClient) c.Layout += OnClientLayout;
                 strip = new TabControl { Dock = DockStyle.Top, Height = 24 };
                 strip.Selecting += (s, e) =>
                 {
@@ -182,10 +183,31 @@ namespace Infragistics.Win.UltraWinTabbedMdi
         private void Raise(CancelableMdiTabEventHandler h, CancelableMdiTabEventArgs e) { if (EventManager.AllEventsEnabled) h?.Invoke(this, e); }
         private void Raise(MdiTabEventHandler h, MdiTabEventArgs e) { if (EventManager.AllEventsEnabled) h?.Invoke(this, e); }
 
+        private Form activated;
+        /// <summary>
+        /// A child brought to the front (IChildWindow.BringToFront of a document opened again) is the
+        /// active tab, filling the area: Windows activates an MDI child raised to the top; Mono makes it
+        /// the active child without raising MdiChildActivate and leaves it in the restored size it took
+        /// when another child was activated (a small window over the selected tab). Checked after the
+        /// layout, once an activation that raises the event has had its turn.
+        /// </summary>
+        private void OnClientLayout(object sender, LayoutEventArgs e)
+        {
+            Form child = mdiParent.ActiveMdiChild;
+            if (child == null || child == activated || TabFromForm(child) == null) return;
+            mdiParent.BeginInvoke((MethodInvoker)(() =>
+            {
+                if (child.IsDisposed || mdiParent.ActiveMdiChild != child || child == activated) return;
+                child.WindowState = FormWindowState.Maximized;
+                OnChildActivate(mdiParent, EventArgs.Empty);
+            }));
+        }
+
         private void OnChildActivate(object sender, EventArgs e)
         {
             Form child = mdiParent.ActiveMdiChild;
             if (child == null) return;
+            activated = child;
             MdiTab tab = TabFromForm(child);
             if (tab == null)
             {
