@@ -10,7 +10,8 @@ namespace Dorrezo.Evlerio.Tests.Client
 {
     /// <summary>
     /// 098's options dialog creates a page when its node is first chosen; 089's import-device page
-    /// binds its profile grid while it initialises and then names and hides the grid's columns.
+    /// binds its profile grid while it initialises and then names and hides the grid's columns; a page's
+    /// Load handler reads what its initialisation set (099's eArztbrief page: its service).
     /// </summary>
     public class OptionsDialogTests
     {
@@ -34,6 +35,33 @@ namespace Dorrezo.Evlerio.Tests.Client
                 Assert.True(grid.Visible);
                 Assert.Equal(new[] { "Gerätename", "Kürzel" }, new[] { grid.Columns[0].HeaderText, grid.Columns[1].HeaderText });
                 Assert.False(grid.Columns[2].Visible);
+            }
+        }
+
+        private class OrderedPage : OptionPage
+        {
+            public static readonly List<string> Calls = new List<string>();
+            public OrderedPage() { Load += delegate { Calls.Add("Load"); }; }
+            protected override void InitializePage() { Calls.Add("InitializePage"); }
+        }
+
+        [Fact]
+        public void APageChosenInTheOpenDialogIsInitialisedBeforeItLoads()
+        {
+            List<OptionPageInfo> pages = new List<OptionPageInfo>
+            {
+                new OptionPageInfo("Allgemein", "Erste", typeof(OptionPage)),
+                new OptionPageInfo("Kommunikation", "eArztbrief", typeof(OrderedPage)),
+            };
+            using (ApplicationOptionsDialog dialog = new ApplicationOptionsDialog(null, pages))
+            {
+                dialog.Show();
+                Application.DoEvents();
+
+                dialog.ShowOptionPage("Kommunikation", "eArztbrief");
+                Application.DoEvents();
+
+                Assert.Equal(new[] { "InitializePage", "Load" }, OrderedPage.Calls);
             }
         }
     }

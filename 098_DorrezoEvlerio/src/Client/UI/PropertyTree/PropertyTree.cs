@@ -253,30 +253,28 @@ namespace Dorrezo.Evlerio.Client.UI.PropertyTree
 				return;
 			}
 
-			// A pane shown for the first time joins the tree's panel, shown behind the current one,
-			// before the handlers fill it: a page that binds a grid while it initialises then binds
-			// a grid whose window exists (Mono's grid generates its bound columns again when its
-			// window is made, without the headers and hidden columns the page had set).
-			bool joined = false;
+			// A page added to a pane shown for the first time gets its grids' windows before the
+			// handlers fill it: a page that binds a grid while it initialises then binds a grid whose
+			// window exists (Mono's grid generates its bound columns again when its window is made,
+			// without the headers and hidden columns the page had set). The pane itself is shown only
+			// after the handlers, so a page's Load comes after its initialisation.
+			ControlEventHandler joining = null;
 			if (node != null && node.PropertyPane != null && node.PropertyPane.Parent != _PanePanel)
 			{
-				node.PropertyPane.Dock = DockStyle.Fill;
-				_PanePanel.Controls.Add(node.PropertyPane);
-				node.PropertyPane.SendToBack();
-				node.PropertyPane.Visible = true;
-				joined = true;
+				joining = delegate(object sender, ControlEventArgs e) { CreateGridWindows(e.Control); };
+				node.PropertyPane.ControlAdded += joining;
 			}
 			PaneSelectionEventArgs args = new PaneSelectionEventArgs(_SelectedPaneNode, node);
 			if (PaneActivating != null)
 			{
 				PaneActivating(this, args);
 			}
+			if (joining != null)
+			{
+				node.PropertyPane.ControlAdded -= joining;
+			}
 			if (args.Cancel)
 			{
-				if (joined)
-				{
-					node.PropertyPane.Visible = false;
-				}
 				return;
 			}
 
@@ -290,6 +288,18 @@ namespace Dorrezo.Evlerio.Client.UI.PropertyTree
 			finally
 			{
 				_SyncingSelection = false;
+			}
+		}
+
+		private static void CreateGridWindows(Control control)
+		{
+			if (control is DataGridView)
+			{
+				IntPtr handle = control.Handle;
+			}
+			foreach (Control child in control.Controls)
+			{
+				CreateGridWindows(child);
 			}
 		}
 
