@@ -20,6 +20,8 @@ namespace SOLVORO.Evlerio.Module.MediaImport
             rbVideoCapture = new RadioButton { Text = "Videoaufnahme", AutoSize = true, Left = 12, Top = 40 };
             ContentPanel.Controls.Add(rbSnapScan);
             ContentPanel.Controls.Add(rbVideoCapture);
+            // Room for the two choices above the button row (the base dialog's 480x330 left it empty).
+            ClientSize = new System.Drawing.Size(300, 120);
         }
 
         /// <summary>The kind of device chosen.</summary>
