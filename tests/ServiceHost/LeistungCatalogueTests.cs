@@ -167,6 +167,8 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                         Assert.Equal(new[] { RuleChecks.Ausschluesse.ToString(), RuleChecks.Zusatzangaben.ToString() }, found.Select(m => m.AdditionalInfos[1]));
                         Assert.All(found, m => Assert.Equal(new object[] { "99002", scheinId.ToString(), ErrorSeverity.Error }, new object[] { m.AdditionalInfos[2], m.AdditionalInfos[3], m.Serverity }));
                         Assert.Contains("03000", found[0].Message);
+                        // 020 reads the service date in the client's culture (German here), whatever the host's
+                        Assert.All(found, m => Assert.Equal(day, DateTime.Parse(m.AdditionalInfos[4], new System.Globalization.CultureInfo("de-DE"))));
                         Assert.Empty(proxy.DoRuleCheckForSchein(new[] { scheinId }, RuleChecks.Grundleistung | RuleChecks.Berichtsflicht, GebuehrenOrdnung.EBM));
                         Assert.Empty(proxy.DoRuleCheckForSchein(new[] { scheinId }, RuleChecks.Alle, GebuehrenOrdnung.GOAE));
                     }

@@ -268,7 +268,8 @@ namespace Dorrezo.Evlerio.Dal.Leistungsvergabe
       message.AdditionalInfos.Add(((RuleChecks)helper.GetInt32Safe("RuleCheck")).ToString());
       message.AdditionalInfos.Add(helper.GetStringSafe("FK5001"));
       message.AdditionalInfos.Add(helper.GetInt64Safe("ScheinId").ToString(CultureInfo.InvariantCulture));
-      message.AdditionalInfos.Add(helper.GetDateTimeSafe("VergabeDatum").ToString());
+      // Sortable (ISO) form: 020 parses it in the client's culture, which need not be the host's.
+      message.AdditionalInfos.Add(helper.GetDateTimeSafe("VergabeDatum").ToString("s", CultureInfo.InvariantCulture));
     }
 
     /// <summary>
