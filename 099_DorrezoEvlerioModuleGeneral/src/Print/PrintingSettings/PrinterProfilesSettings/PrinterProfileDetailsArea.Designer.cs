@@ -478,7 +478,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
             // 
             // _LblProfileName
             // 
-            this._LblProfileName.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this._LblProfileName.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this._LblProfileName.AutoSize = true;
             this._LblProfileName.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this._LblProfileName.Location = new System.Drawing.Point(6, 22);
@@ -489,7 +489,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
             // 
             // _LblPaperBin
             // 
-            this._LblPaperBin.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this._LblPaperBin.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this._LblPaperBin.AutoSize = true;
             this._LblPaperBin.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this._LblPaperBin.Location = new System.Drawing.Point(6, 75);
@@ -595,7 +595,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
             // 
             // _CmbPaperBins
             // 
-            this._CmbPaperBins.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this._CmbPaperBins.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this._CmbPaperBins.DisplayMember = "Value";
             this._CmbPaperBins.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this._CmbPaperBins.Location = new System.Drawing.Point(72, 72);
@@ -606,7 +606,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
             // 
             // _TxtProfileName
             // 
-            this._TxtProfileName.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this._TxtProfileName.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this._TxtProfileName.ForeColor = System.Drawing.SystemColors.WindowText;
             this._TxtProfileName.Location = new System.Drawing.Point(72, 19);
             this._TxtProfileName.Name = "_TxtProfileName";
@@ -615,7 +615,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
             // 
             // _CmbPrinterNames
             // 
-            this._CmbPrinterNames.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this._CmbPrinterNames.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this._CmbPrinterNames.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this._CmbPrinterNames.ForeColor = System.Drawing.SystemColors.WindowText;
             this._CmbPrinterNames.Location = new System.Drawing.Point(72, 45);
@@ -625,7 +625,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
             // 
             // _LblPrinterName
             // 
-            this._LblPrinterName.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this._LblPrinterName.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this._LblPrinterName.AutoSize = true;
             this._LblPrinterName.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this._LblPrinterName.Location = new System.Drawing.Point(6, 48);

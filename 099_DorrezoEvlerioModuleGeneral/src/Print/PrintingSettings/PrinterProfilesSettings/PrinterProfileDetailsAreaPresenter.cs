@@ -125,7 +125,8 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
     /// <summary>
     /// Fills the type, page size and orientation lists with the display text of every enum value,
     /// in enum order, so selection and reading back go through the same text mapping on
-    /// PrinterProfile.
+    /// PrinterProfile. A text stands once: the enums hold further names for the same kinds (and
+    /// kinds without a text of their own), which Enum.GetValues lists each.
     /// </summary>
     private void InitAdditionalInfo()
     {
@@ -134,7 +135,11 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
 
       foreach ( PrinterType printerType in Enum.GetValues( typeof( PrinterType ) ) )
       {
-        printerTypes.Add( PrinterProfile.PrinterTypeText( printerType ) );
+        string text = PrinterProfile.PrinterTypeText( printerType );
+        if ( !printerTypes.Contains( text ) )
+        {
+          printerTypes.Add( text );
+        }
       }
 
       this.View.PrinterType.DataSource = printerTypes;
@@ -145,7 +150,11 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
 
       foreach ( PageSize pageSize in Enum.GetValues( typeof( PageSize ) ) )
       {
-        printerTypes.Add( PrinterProfile.PageSizeText( pageSize ) );
+        string text = PrinterProfile.PageSizeText( pageSize );
+        if ( !printerTypes.Contains( text ) )
+        {
+          printerTypes.Add( text );
+        }
       }
 
       this.View.PageSize.DataSource = printerTypes;
@@ -156,7 +165,11 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
 
       foreach ( Orientation orientation in Enum.GetValues( typeof( Orientation ) ) )
       {
-        printerTypes.Add( PrinterProfile.OrientationText( orientation ) );
+        string text = PrinterProfile.OrientationText( orientation );
+        if ( !printerTypes.Contains( text ) )
+        {
+          printerTypes.Add( text );
+        }
       }
 
       this.View.Orientation.DataSource = printerTypes;

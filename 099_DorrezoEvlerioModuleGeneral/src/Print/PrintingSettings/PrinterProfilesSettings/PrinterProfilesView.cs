@@ -141,7 +141,8 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesS
             _PrinterProfileDetailsArea.Dock = DockStyle.Bottom;
             _PrinterProfileDetailsArea.Location = new System.Drawing.Point(0, 257);
             _PrinterProfileDetailsArea.Name = "_PrinterProfileDetailsArea";
-            _PrinterProfileDetailsArea.Size = new System.Drawing.Size(761, 191);
+            // Its height stays the area's own, scaled with its font as its group box is: Mono does
+            // not scale a height set here, and the box, docked to the area's foot, lay over its top.
             _PrinterProfileDetailsArea.TabIndex = 2;
 
             // _PrinterProfilesTable
