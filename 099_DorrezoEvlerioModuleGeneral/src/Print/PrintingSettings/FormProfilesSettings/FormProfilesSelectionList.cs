@@ -16,6 +16,11 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.FormProfilesSett
     private readonly IToolBoxElement<FormIdentity> _FormIdentitiesControl;
     private readonly FormProfilesSelectionListPresenter _Presenter;
 
+    /// <summary>
+    /// Set while OnEnter passes the focus on to the form list.
+    /// </summary>
+    private bool _Entering;
+
     #endregion
 
     #region Ctor
@@ -38,11 +43,27 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.FormProfilesSett
     #region Selection Events
 
     /// <summary>
-    /// Focus entering the user control is passed on to the form list.
+    /// Focus entering the user control is passed on to the form list. Mono raises Enter again
+    /// while the list, a child of this control, takes the focus here (.NET does not, the control
+    /// being entered already), so without the flag each Enter selected the list again until the
+    /// stack ran out: the client ended when the Formularprofile tab was chosen.
     /// </summary>
     protected override void OnEnter(EventArgs e)
     {
-      _Presenter.SelectControl();
+      if (_Entering)
+      {
+        return;
+      }
+
+      _Entering = true;
+      try
+      {
+        _Presenter.SelectControl();
+      }
+      finally
+      {
+        _Entering = false;
+      }
     }
 
     private void ItemDoubleClick()
