@@ -27,14 +27,14 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.GeneralPrintSett
             _LandscapeCheckBox = new CheckBox();
             _LandscapeCheckBox.Location = new Point(20, 20);
             _LandscapeCheckBox.AutoSize = true;
-            _LandscapeCheckBox.Text = _PrintPrivateReceiptLandscape;
+            _LandscapeCheckBox.Text = "Privatrezept im Querformat drucken";
             _LandscapeCheckBox.Checked = LoadProperties().GetBoolean(_PrintPrivateReceiptLandscape, false);
             _LandscapeCheckBox.CheckedChanged += delegate { _Changed = true; };
 
             _SaveButton = new Button();
             _SaveButton.Location = new Point(20, 55);
             _SaveButton.AutoSize = true;
-            _SaveButton.Text = SR.GeneralPrintSettingsView;
+            _SaveButton.Text = "Speichern";
             _SaveButton.Click += Save;
 
             Controls.Add(_LandscapeCheckBox);
