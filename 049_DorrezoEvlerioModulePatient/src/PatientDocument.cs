@@ -124,6 +124,8 @@ namespace Dorrezo.Evlerio.Module.Patient
                     patient = proxy.GetFullPatientByID(patientId);
                 if (patient == null)
                     return null;
+                // the loader sets only the cards: the view works on the current one (the quarter's, else the latest)
+                patient.KVK = patient.GetKvk();
                 document = new PatientDocument(patient);
             }
             document.SetPatientOpened = setPatientOpened;
