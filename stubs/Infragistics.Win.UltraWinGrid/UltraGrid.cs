@@ -326,7 +326,7 @@ namespace Infragistics.Win.UltraWinGrid
         public object Value
         {
             get { return Row.GridRow != null ? GridCell.Value : Row.DataRow != null && Row.DataRow.Table.Columns.Contains(Column.Key) ? Row.DataRow[Column.Key] : null; }
-            set { if (Row.GridRow != null) GridCell.Value = value; else if (Row.DataRow != null) Row.DataRow[Column.Key] = value; }
+            set { if (Row.GridRow != null) { Row.Grid.SettingValue = true; try { GridCell.Value = value; } finally { Row.Grid.SettingValue = false; } } else if (Row.DataRow != null) Row.DataRow[Column.Key] = value; }
         }
         public string Text { get { return Convert.ToString(Row.GridRow != null ? GridCell.FormattedValue : Value); } }
         public string ToolTipText { get { return GridCell.ToolTipText; } set { GridCell.ToolTipText = value; } }
@@ -510,7 +510,7 @@ namespace Infragistics.Win.UltraWinGrid
             View.Sorted += (s, e) => DataChanged();
             View.RowsAdded += (s, e) => DataChanged();
             View.RowsRemoved += (s, e) => DataChanged();
-            View.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) OnCellChange(new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
+            View.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && !SettingValue) OnCellChange(new CellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
             WireGridEvents();
             WireCellEvents();
             View.CellClick += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) ClickCell?.Invoke(this, new ClickCellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex])); };
@@ -521,6 +521,8 @@ namespace Infragistics.Win.UltraWinGrid
                 UIElement element = BuildElements().ElementFromPoint(p);
                 if (element is CheckBoxUIElement) { element.OnClick(); View.Invalidate(); }
             };
+            View.MouseDown += (s, e) => OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, e.X + View.Left, e.Y + View.Top, e.Delta));
+            View.KeyDown += (s, e) => OnKeyDown(e);
             View.Paint += (s, e) => PaintCheckBoxes(e.Graphics, BuildElements());
             View.MouseMove += (s, e) => { Point p = e.Location; p.Offset(View.Location); Hover(BuildElements().ElementFromPoint(p)); };
             View.MouseLeave += (s, e) => Hover(null);
@@ -561,6 +563,8 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
         private bool binding;
+        /// <summary>Set while code sets a cell's value: as the real grid, that raises no CellChange (only a user's edit does).</summary>
+        internal bool SettingValue;
 
         public void SetDataBinding(object dataSource, string dataMember) { this.dataMember = dataMember ?? string.Empty; DataSource = dataSource; }
 

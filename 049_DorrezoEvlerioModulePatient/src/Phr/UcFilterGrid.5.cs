@@ -95,7 +95,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 						}
 						break;
 
-					case SystemEntryType.BlutdruckKontroller:
+					case SystemEntryType.HypertoniaDocumentation:
 						long idPatientHypertonia = Convert.ToInt64(row.Cells["IdEntryDetail"].Value, CultureInfo.InvariantCulture);
 						long idPatientRecordHypertonia = Convert.ToInt64(row.Cells[5].Value, CultureInfo.InvariantCulture);
 
@@ -244,7 +244,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 						break;
 
 
-					case SystemEntryType.NotfallDaten:
+					case SystemEntryType.EmergencyData:
 						IEmergencyManagementService emergencyService = ServiceManager.GetService<IEmergencyManagementService>();
 						if (emergencyService != null)
 						{

@@ -1765,8 +1765,8 @@ namespace Dorrezo.Evlerio.Dal.EmergencyManagement
       }
 
       EntryTypeDataAccess entryTypeDataAccess = new EntryTypeDataAccess(this.dbContext);
-      EntryType entryType = entryTypeDataAccess.GetEntryTypeBySystemEntryType(SystemEntryType.MedicationEntry);
-      // Without the medication entry type nothing is saved, and null is returned instead of an
+      EntryType entryType = entryTypeDataAccess.GetEntryTypeBySystemEntryType(SystemEntryType.EmergencyData);
+      // Without the emergency-data entry type nothing is saved, and null is returned instead of an
       // exception.
       if (entryType == null) { return null; }
 
@@ -1818,8 +1818,8 @@ namespace Dorrezo.Evlerio.Dal.EmergencyManagement
     {
       PatientRecordEntryDataAccess daPatientRecordEntry = new PatientRecordEntryDataAccess(this.dbContext);
       // The entry is found by the emergency record ID stored as its detail ID, together with the
-      // medication entry type.
-      PatientRecordEntry recordEntry = daPatientRecordEntry.GetPatientRecordEntryByIdEntryDetail(emergencyRecordID, SystemEntryType.MedicationEntry);
+      // emergency-data entry type.
+      PatientRecordEntry recordEntry = daPatientRecordEntry.GetPatientRecordEntryByIdEntryDetail(emergencyRecordID, SystemEntryType.EmergencyData);
       return recordEntry;
     }
 
