@@ -324,18 +324,6 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
             return viewPageCollection;
         }
 
-        private static void CreateGridWindows(Control control)
-        {
-            if (control is DataGridView)
-            {
-                IntPtr handle = control.Handle;
-            }
-            foreach (Control child in control.Controls)
-            {
-                CreateGridWindows(child);
-            }
-        }
-
         /// <summary>
         /// This method returns the UserManagement pages.
         /// </summary>
@@ -354,7 +342,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Base
             // windows before any page is filled (a page on a tab not shown would get them later).
             foreach (ViewPageUMBase page in viewPageCollection)
             {
-                CreateGridWindows(page);
+                Dorrezo.Evlerio.Client.UI.PropertyTree.PropertyTree.CreateGridWindows(page);
             }
 
             tabControlGrp1.BeginInit();

@@ -291,7 +291,8 @@ namespace Dorrezo.Evlerio.Client.UI.PropertyTree
 			}
 		}
 
-		private static void CreateGridWindows(Control control)
+		/// <summary>Makes the window of each grid in the control (069's tree documents use it too).</summary>
+		internal static void CreateGridWindows(Control control)
 		{
 			if (control is DataGridView)
 			{
