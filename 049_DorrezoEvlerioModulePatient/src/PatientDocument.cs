@@ -275,7 +275,8 @@ namespace Dorrezo.Evlerio.Module.Patient
                 case KeyAdditionalData: return new AdditionalPatientDataView(this);
                 case KeySocialAnamnesis: return new SocialAnamnesisView(this);
                 case KeyNFDMDPE: return new NFDMDPEView(this);
-                case KeyRecall: return new RecallListView();
+                // KeyRecall: no patient recall view in these parts; 049's RecallListView is the
+                // practice's licensed list and needs its RecallDocument (its cost center, title).
                 default: return base.CreateSubView(key);
             }
         }

@@ -2,6 +2,7 @@
 // delete events, written from this project's callers and raised from the DataGridView beneath.
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid
@@ -107,7 +108,9 @@ namespace Infragistics.Win.UltraWinGrid
                 BeforeSelectChange?.Invoke(this, before);
                 if (!before.Cancel) OnAfterSelectChange(new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
             };
-            View.CurrentCellChanged += (s, e) => { if (View.CurrentCell != null) OnAfterCellActivate(); };
+            // A click on a child row's line activates no cell of the row that shows it (the real grid
+            // activates the child row's cell).
+            View.CurrentCellChanged += (s, e) => { if (View.CurrentCell != null && !ChildLineUnderMouse()) OnAfterCellActivate(); };
             View.Sorted += (s, e) => AfterSortChange?.Invoke(this, new BandEventArgs(DisplayLayout.Bands[0]));
             View.UserAddedRow += (s, e) => { if (e.Row.Index > 0) AfterRowInsert?.Invoke(this, new RowEventArgs(RowFor(View.Rows[e.Row.Index - 1]))); };
             View.RowEnter += (s, e) => { if (e.RowIndex >= 0 && e.RowIndex < View.Rows.Count) BeforeRowActivate?.Invoke(this, new RowEventArgs(RowFor(View.Rows[e.RowIndex]))); };
@@ -180,6 +183,13 @@ namespace Infragistics.Win.UltraWinGrid
 
         protected virtual void OnAfterSelectChange(AfterSelectChangeEventArgs e) { AfterSelectChange?.Invoke(this, e); }
         protected virtual void OnCellChange(CellEventArgs e) { CellChange?.Invoke(this, e); }
+        private bool ChildLineUnderMouse()
+        {
+            if (Control.MouseButtons == MouseButtons.None) return false;
+            Point p = View.PointToClient(Control.MousePosition); p.Offset(View.Location);
+            RowUIElement line = BuildElements().ElementFromPoint(p) as RowUIElement;
+            return line != null && line.Row.Band != null && line.Row.Band.Index > 0;
+        }
         protected virtual void OnAfterCellActivate() { AfterCellActivate?.Invoke(this, EventArgs.Empty); }
     }
 }

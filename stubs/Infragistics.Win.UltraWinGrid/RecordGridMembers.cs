@@ -200,8 +200,16 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>The rows of the row's shown child bands while it is expanded: a line each of their shown cells' texts.</summary>
         private static string ChildText(UltraGridRow row)
         {
-            if (!row.Expanded) return string.Empty;
             System.Text.StringBuilder text = new System.Text.StringBuilder();
+            foreach (KeyValuePair<UltraGridRow, string> line in ChildLines(row)) text.Append(Environment.NewLine).Append(line.Value);
+            return text.ToString();
+        }
+
+        /// <summary>Each shown child row of an expanded row with the line that stands for it.</summary>
+        private static List<KeyValuePair<UltraGridRow, string>> ChildLines(UltraGridRow row)
+        {
+            List<KeyValuePair<UltraGridRow, string>> lines = new List<KeyValuePair<UltraGridRow, string>>();
+            if (!row.Expanded) return lines;
             foreach (UltraGridChildBand band in row.ChildBands.Bands)
             {
                 if (band.Band == null || band.Band.Hidden) continue;
@@ -211,10 +219,37 @@ namespace Infragistics.Win.UltraWinGrid
                     List<string> cells = new List<string>();
                     foreach (UltraGridColumn c in band.Band.Columns)
                         if (!c.Hidden && !string.IsNullOrEmpty(child.Cells[c].Text)) cells.Add(child.Cells[c].Text);
-                    if (cells.Count > 0) text.Append(Environment.NewLine).Append(string.Join("  ", cells.ToArray()));
+                    if (cells.Count > 0) lines.Add(new KeyValuePair<UltraGridRow, string>(child, string.Join("  ", cells.ToArray())));
                 }
             }
-            return text.ToString();
+            return lines;
+        }
+
+        /// <summary>
+        /// A row element of an expanded row gets an element for each child row's line in its child text
+        /// cell (where PaintWrappedText draws it), so a point on the line stands for the child row.
+        /// </summary>
+        private void AddChildLineElements(RowUIElement element, DataGridViewRow r)
+        {
+            UltraGridColumn column = ChildTextColumn();
+            List<KeyValuePair<UltraGridRow, string>> lines = column == null ? null : ChildLines(element.Row);
+            if (lines == null || lines.Count == 0) return;
+            Rectangle cell = Offset(View.GetCellDisplayRectangle(column.Index, r.Index, false));
+            string text = r.Cells[column.Index].FormattedValue as string;
+            if (cell.Width <= 4 || text == null) return;
+            Font font = r.Cells[column.Index].InheritedStyle.Font ?? View.Font;
+            string[] parts = text.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+            int first = parts.Length - lines.Count;
+            if (first < 1) return;
+            Size bounds = new Size(cell.Width - 4, 0);
+            int top = cell.Y + 1 + TextRenderer.MeasureText(string.Join(Environment.NewLine, parts, 0, first), font, bounds, TextFormatFlags.WordBreak).Height;
+            for (int i = 0; i < lines.Count; i++)
+            {
+                int bottom = cell.Y + 1 + TextRenderer.MeasureText(string.Join(Environment.NewLine, parts, 0, first + i + 1), font, bounds, TextFormatFlags.WordBreak).Height;
+                Rectangle line = Rectangle.Intersect(new Rectangle(cell.X, top, cell.Width, bottom - top), cell);
+                if (line.Height > 0) element.ChildElements.Add(new RowUIElement(element, lines[i].Key) { Rect = line });
+                top = bottom;
+            }
         }
 
         /// <summary>

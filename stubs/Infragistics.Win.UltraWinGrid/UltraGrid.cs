@@ -531,6 +531,8 @@ namespace Infragistics.Win.UltraWinGrid
                 if (element is CheckBoxUIElement) { element.OnClick(); View.Invalidate(); }
             };
             View.MouseDown += (s, e) => OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, e.X + View.Left, e.Y + View.Top, e.Delta));
+            View.DoubleClick += (s, e) => OnDoubleClick(e);
+            View.MouseDoubleClick += (s, e) => OnMouseDoubleClick(new MouseEventArgs(e.Button, e.Clicks, e.X + View.Left, e.Y + View.Top, e.Delta));
             View.KeyDown += (s, e) => OnKeyDown(e);
             View.Paint += (s, e) => PaintCheckBoxes(e.Graphics, BuildElements());
             View.MouseMove += (s, e) => { Point p = e.Location; p.Offset(View.Location); Hover(BuildElements().ElementFromPoint(p)); };
@@ -660,6 +662,7 @@ namespace Infragistics.Win.UltraWinGrid
                 foreach (UltraGridColumn column in band.Columns)
                     if (column.GridColumn.Visible)
                         element.ChildElements.Add(new CellUIElement(element, row.Cells[column]) { Rect = Offset(View.GetCellDisplayRectangle(column.Index, r.Index, false)) });
+                AddChildLineElements(element, r);
                 CreationFilter?.AfterCreateChildElements(element);
                 root.ChildElements.Add(element);
             }
