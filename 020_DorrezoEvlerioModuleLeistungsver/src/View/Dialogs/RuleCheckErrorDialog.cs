@@ -117,7 +117,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
         private DataGridViewCell CreateComboCell(RuleCheckError error)
         {
-            var comboCell = new DataGridViewComboBoxCell();
+            var comboCell = new ChoiceCell();
 
             var items = new List<KeyValuePair<string, int>>();
 
@@ -131,6 +131,68 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             comboCell.DisplayMember = "Key";
             comboCell.ValueMember = "Value";
             return comboCell;
+        }
+
+        /// <summary>
+        /// The choice cell as the .NET grid runs it; Mono's combo cell shows and parses its value as it is (the
+        /// choice read "0"), leaves an editable cell of a read-only column locked and, binding its list at the
+        /// first edit, ends that edit at once.
+        /// </summary>
+        private class ChoiceCell : DataGridViewComboBoxCell
+        {
+            private KeyValuePair<string, int>[] Choices
+            {
+                get { return (KeyValuePair<string, int>[])DataSource; }
+            }
+
+            public override DataGridViewElementStates GetInheritedState(int rowIndex)
+            {
+                var state = base.GetInheritedState(rowIndex);
+                return ReadOnly ? state : state & ~DataGridViewElementStates.ReadOnly;
+            }
+
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle,
+                                                        TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter,
+                                                        DataGridViewDataErrorContexts context)
+            {
+                foreach (var choice in Choices)
+                {
+                    if (Equals(choice.Value, value))
+                    {
+                        return choice.Key;
+                    }
+                }
+                return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+            }
+
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
+                                                       TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                foreach (var choice in Choices)
+                {
+                    if (Equals(choice.Key, formattedValue))
+                    {
+                        return choice.Value;
+                    }
+                }
+                return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            }
+
+            protected override void OnDataGridViewChanged()
+            {
+                // the grid's binding context made now, before an edit binds the list to it (making it ends the edit)
+                if (DataGridView != null)
+                {
+                    _ = DataGridView.BindingContext;
+                }
+                base.OnDataGridViewChanged();
+            }
+
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                ((ComboBox)DataGridView.EditingControl).SelectedValue = Value;
+            }
         }
 
         private void PrepareDialog()

@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Dorrezo.Common.DataContainer;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe;
+using Dorrezo.Evlerio.Module.Leistungsvergabe.Model;
+using Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.Client
+{
+    /// <summary>
+    /// 020's rule-check dialog: a finding of an unsaved service gets a choice whether it is saved anyway
+    /// (RuleCheckManager saves the service only then, and then asks for its Zusatzangaben).
+    /// </summary>
+    public class RuleCheckErrorDialogTests
+    {
+        private class Finding : IRuleCheckErrorMessage
+        {
+            public RuleChecks ViolatedRule { get { return default(RuleChecks); } }
+            public string ErrorMessage { get { return "Zur Leistung 03230 fehlt die Zusatzangabe 5006 (Um-Uhrzeit)."; } }
+            public ErrorSeverity Severity { get { return ErrorSeverity.Error; } }
+            public long LeistungId { get { return 0; } }
+            public string FK5001 { get { return "03230"; } }
+            public DateTime Date { get { return DateTime.Today; } }
+        }
+
+        [Fact]
+        public void AFindingsChoiceShowsItsTextAndTheUserCanChooseToSaveAnyway()
+        {
+            RuleCheckResultsImpl results = new RuleCheckResultsImpl();
+            results.AddRuleCheckErrorMessage(new Finding());
+            object shown = null;
+            bool editing = false;
+            using (RuleCheckErrorDialog dialog = new RuleCheckErrorDialog())
+            {
+                dialog.Shown += delegate
+                {
+                    DataGridView grid = (DataGridView)dialog.Controls.Find("dgvErrors", true)[0];
+                    DataGridViewCell choice = grid.Rows[0].Cells[3];
+                    shown = choice.FormattedValue;
+                    grid.CurrentCell = choice;
+                    editing = grid.BeginEdit(false);
+                    if (editing)
+                    {
+                        ((ComboBox)grid.EditingControl).SelectedIndex = 1;
+                        grid.NotifyCurrentCellDirty(true);
+                        grid.EndEdit();
+                    }
+                    dialog.DialogResult = DialogResult.OK;
+                };
+                dialog.ShowDialog(null, results, new List<long>());
+            }
+
+            Assert.Equal("Nicht erfassen", shown);
+            Assert.True(editing);
+            Assert.True(results.RuleCheckResults[0].SaveAnyway);
+        }
+    }
+}
