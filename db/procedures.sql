@@ -10021,19 +10021,31 @@ END //
 
 -- Waiting rooms (issue 37; 105's WaitingRoomService over 103/src/PatientManagement/DataAccessWaitingRoom.cs).
 
--- A new waiting room; gives its id (DataAccessWaitingRoom.CreateWaitingRoom, DataAccessWaitingRoom.cs:149).
+-- A new waiting room, or the stored one of the id given (069's room and category edits save through
+-- CreateWaitingRoom as well); gives its id (DataAccessWaitingRoom.CreateWaitingRoom, DataAccessWaitingRoom.cs:149).
 DROP PROCEDURE IF EXISTS PM_WR_CreateWR //
 CREATE PROCEDURE PM_WR_CreateWR(IN WaitingRoomID BIGINT, IN IsActive BOOLEAN, IN ClearEveryDay BOOLEAN,
     IN Description VARCHAR(500), IN WaitingRoomName VARCHAR(200), IN ClearAfterCall BOOLEAN, IN ParentWaitingRoomID BIGINT,
     IN IsCategory BOOLEAN, IN IsSchedule BOOLEAN, IN Sorting INT, IN OrganisationID BIGINT, IN CostCenterId BIGINT,
     IN CostCenterAnnexId BIGINT, IN Is_eTSWaitingRoom BOOLEAN)
 BEGIN
+  IF EXISTS (SELECT 1 FROM PM_WaitingRoom r WHERE r.WaitingRoomID = WaitingRoomID) THEN
+    UPDATE PM_WaitingRoom r SET r.ParentWaitingRoomID = ParentWaitingRoomID, r.WaitingRoomName = WaitingRoomName,
+        r.Description = Description, r.IsActive = COALESCE(IsActive, TRUE), r.ClearEveryDay = COALESCE(ClearEveryDay, FALSE),
+        r.ClearAfterCall = COALESCE(ClearAfterCall, FALSE), r.IsCategory = COALESCE(IsCategory, FALSE),
+        r.IsSchedule = COALESCE(IsSchedule, FALSE), r.Sorting = Sorting, r.OrganisationID = OrganisationID,
+        r.CostCenterId = CostCenterId, r.CostCenterAnnexId = CostCenterAnnexId,
+        r.Is_eTSWaitingRoom = COALESCE(Is_eTSWaitingRoom, FALSE)
+      WHERE r.WaitingRoomID = WaitingRoomID;
+    SELECT WaitingRoomID;
+  ELSE
     INSERT INTO PM_WaitingRoom (ParentWaitingRoomID, WaitingRoomName, Description, IsActive, ClearEveryDay, ClearAfterCall,
         IsCategory, IsSchedule, Sorting, OrganisationID, CostCenterId, CostCenterAnnexId, Is_eTSWaitingRoom)
         VALUES (ParentWaitingRoomID, WaitingRoomName, Description, COALESCE(IsActive, TRUE), COALESCE(ClearEveryDay, FALSE),
             COALESCE(ClearAfterCall, FALSE), COALESCE(IsCategory, FALSE), COALESCE(IsSchedule, FALSE), Sorting,
             OrganisationID, CostCenterId, CostCenterAnnexId, COALESCE(Is_eTSWaitingRoom, FALSE));
     SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+  END IF;
 END //
 
 -- A patient put into a waiting room, with the day's next queue number of the room

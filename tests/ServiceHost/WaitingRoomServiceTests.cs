@@ -33,6 +33,11 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     WaitingRoom listed = proxy.GetWaitingRooms(_Organisation, 0, 0).Single();
                     Assert.Equal(new object[] { category.WaitingRoomID, "Labor", true, 7L }, new object[] { listed.WaitingRoomID, listed.WaitingRoomName, listed.IsCategory, listed.CostCenterId });
                     Assert.Empty(proxy.GetWaitingRooms(_Organisation, 8, 0));
+
+                    // The page saves an edited room through CreateWaitingRoom with its id: it is changed, not added.
+                    category.Description = "Blutabnahme";
+                    Assert.Equal(category.WaitingRoomID, proxy.CreateWaitingRoom(category).WaitingRoomID);
+                    Assert.Equal("Blutabnahme", proxy.GetWaitingRooms(_Organisation, 0, 0).Single().Description);
                 }
                 finally
                 {

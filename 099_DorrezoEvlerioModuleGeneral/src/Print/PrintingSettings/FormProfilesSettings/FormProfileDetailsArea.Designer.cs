@@ -632,7 +632,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.FormProfilesSett
             // 
             // _rbHoch
             // 
-            this._rbHoch.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this._rbHoch.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this._rbHoch.AutoSize = true;
             this._rbHoch.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this._rbHoch.Location = new System.Drawing.Point(6, 22);
@@ -645,7 +645,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.FormProfilesSett
             // 
             // _rbQuer
             // 
-            this._rbQuer.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this._rbQuer.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this._rbQuer.AutoSize = true;
             this._rbQuer.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this._rbQuer.Location = new System.Drawing.Point(6, 53);

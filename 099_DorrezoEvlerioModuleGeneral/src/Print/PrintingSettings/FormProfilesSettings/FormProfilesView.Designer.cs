@@ -116,7 +116,8 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.FormProfilesSett
             _FormProfileDetailsArea.Dock = DockStyle.Bottom;
             _FormProfileDetailsArea.Location = new System.Drawing.Point(0, 445);
             _FormProfileDetailsArea.Name = "_FormProfileDetailsArea";
-            _FormProfileDetailsArea.Size = new System.Drawing.Size(917, 140);
+            // Its height stays the area's own, scaled with its font as its group box is: Mono does
+            // not scale a height set here, and the box, docked to fill the area, was cut at its foot.
             _FormProfileDetailsArea.TabIndex = 1;
             // 
             // FormProfilesView
