@@ -60,6 +60,31 @@ namespace Dorrezo.Evlerio.Tests.Modules
             }
         }
 
+        /// <summary>
+        /// 'Patient ins Wartezimmer' of an appointment enters the patient with the priority its
+        /// dialog chose, through the waiting-room proxy 049's check-in calls.
+        /// </summary>
+        [Fact]
+        public void APatientSentToTheWaitingRoomKeepsItsPriority()
+        {
+            using (var login = new Dorrezo.Evlerio.Module.General.LoginDialog(null))
+                Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
+            AppRuntime.RegisterServiceProxies();
+            long room = _CostCenter - 2, patient = _CostCenter - 3;
+            try
+            {
+                using (var proxy = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IWaitingRoomService>())
+                {
+                    proxy.CreateWaitingRoomEntry(new[] { new Dorrezo.Evlerio.Beo.PatientManagement.WaitingRoomEntry { PatientID = patient, WaitingRoomID = room, Priority = Dorrezo.Evlerio.Beo.PatientManagement.WaitingPriority.Important, Note = "Termin: 10:00", Time = DateTime.Now, IsDate = true } });
+                    Assert.Equal(Dorrezo.Evlerio.Beo.PatientManagement.WaitingPriority.Important, proxy.GetWaitingRoomEntry(patient, room).Priority);
+                }
+            }
+            finally
+            {
+                Dorrezo.Evlerio.Tests.ServiceHost.RoundRobinServiceTests.Run("DELETE FROM PM_WaitingRoomEntry WHERE WaitingRoomID = " + room);
+            }
+        }
+
         public void Dispose()
         {
             _Properties.Dispose();

@@ -9,7 +9,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public bool IsDate { get; set; }
         public string Note { get; set; }
         public long PatientID { get; set; }
-        public object Priority { get; set; }
+        public WaitingPriority Priority { get; set; }
         public long QueueNumber { get; set; }
         public System.DateTime Time { get; set; }
         public long UserID { get; set; }
