@@ -22,6 +22,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
             BirthDate = kvk.DateOfBirth;
             Gender = kvk.Gender;
             Street = kvk.Street;
+            StreetOhneHN = kvk.StreetOhneHN;
             HausNummer = kvk.Hausnummer;
             ZipCode = kvk.ZipCode;
             City = kvk.City;
@@ -71,7 +72,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.Cave Cave { get; set; }
         public virtual string City { get; set; }
         public virtual System.Drawing.Color Color { get; set; }
-        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Contact> Contacts { get; set; }
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Contact> Contacts { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Contact>();
         public virtual long CostCenterId { get; set; }
         public virtual object CountAvailablePhoneNumbers { get; set; }
         public virtual string Country { get; set; }
@@ -89,7 +90,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         // The data layer fills and saves the phone and exemption lists of every patient it reads or
         // saves, so each patient starts with them empty.
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Exemption> ExemptionList { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Exemption>();
-        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ExternalPatientKeyCollection ExternalPatientKeys { get; set; }
+        // Read and filled without a null check (the data layer's reader, the patient lists), so each patient starts with none.
+        public virtual Dorrezo.Evlerio.Beo.PatientManagement.ExternalPatientKeyCollection ExternalPatientKeys { get; set; } = new Dorrezo.Evlerio.Beo.PatientManagement.ExternalPatientKeyCollection();
         public virtual string FaxPrivate { get; set; }
         public virtual string FaxWork { get; set; }
         public virtual bool FiktiverPatient { get; set; }
@@ -237,7 +239,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual int PatientColor { get; set; }
         public virtual string PatientGuid { get; set; }
         public virtual long PatientID { get; set; }
-        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Links.PatientLink> PatientLinks { get; set; }
+        // Only the full patient's loader fills the links, contacts and relations; the additional data view lists them for a new patient too.
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Links.PatientLink> PatientLinks { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Links.PatientLink>();
         public virtual long PatientNumber { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry> PatientRecordEntries { get; set; }
         public virtual bool PatientSignature { get; set; }
@@ -258,7 +261,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string PostFachZipCode { get; set; }
         public virtual bool Pregnant { get; set; }
         public virtual string PrivateAccountingInformation { get; set; }
-        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Relation> Relations { get; set; }
+        public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Relation> Relations { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.PatientManagement.Contacts.Relation>();
         public virtual string Salutation { get; set; }
         public virtual double SerumCreatinineLevel { get; set; }
         public virtual int SerumCreatinineLevelUnit { get; set; }
