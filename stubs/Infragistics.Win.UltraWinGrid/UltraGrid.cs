@@ -106,12 +106,13 @@ namespace Infragistics.Win.UltraWinGrid
         public void PerformAutoResize(PerformAutoSizeType type) { PerformAutoResize(type, true); }
         public void PerformAutoResize(PerformAutoSizeType type, bool includeHeader)
         {
-            if (type == PerformAutoSizeType.None) return;
+            if (type == PerformAutoSizeType.None || GridColumn.DataGridView == null) return;
             DataGridViewAutoSizeColumnMode mode = type == PerformAutoSizeType.VisibleRows
                 ? (includeHeader ? DataGridViewAutoSizeColumnMode.DisplayedCells : DataGridViewAutoSizeColumnMode.DisplayedCellsExceptHeader)
                 : (includeHeader ? DataGridViewAutoSizeColumnMode.AllCells : DataGridViewAutoSizeColumnMode.AllCellsExceptHeader);
-            int width = GridColumn.GetPreferredWidth(mode, true);
-            Width = maxWidth > 0 ? Math.Min(width, maxWidth) : width;
+            // The view measures the cells (Mono's DataGridViewColumn.GetPreferredWidth answers 0, which left each column at its minimum width).
+            GridColumn.DataGridView.AutoResizeColumn(GridColumn.Index, mode);
+            if (maxWidth > 0 && Width > maxWidth) Width = maxWidth;
         }
         public ColumnHeader Header { get; private set; }
         public int Index { get { return GridColumn.Index; } }

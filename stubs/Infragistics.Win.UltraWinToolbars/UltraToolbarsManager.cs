@@ -259,6 +259,23 @@ namespace Infragistics.Win.UltraWinToolbars
                 ShowSelectedTab();
                 // The quick access tools (099's Drucken with its preview, Abbrechen) in a strip above the tabs.
                 ToolStrip quick = new ToolStrip { Dock = DockStyle.Top, Visible = Ribbon.QuickAccessToolbar.Visible };
+                // The application menu (the tools of its left, then its right area) drops from a button at the strip's start.
+                ToolStripDropDownButton appMenu = new ToolStripDropDownButton(Resources.Customizer.GetString("ApplicationMenu", "Men\u00FC"), Ribbon.ApplicationMenuButtonImage) { ToolTipText = Ribbon.ApplicationMenu.ToolTipText };
+                foreach (ApplicationMenuArea area in new[] { Ribbon.ApplicationMenu.ToolAreaLeft, Ribbon.ApplicationMenu.ToolAreaRight })
+                {
+                    bool areaStarts = true;
+                    foreach (ToolBase tool in area.Tools)
+                    {
+                        if (!tool.VisibleResolved) continue;
+                        if (areaStarts && appMenu.DropDownItems.Count > 0) appMenu.DropDownItems.Add(new ToolStripSeparator());
+                        areaStarts = false;
+                        ToolBase clicked = tool;
+                        ToolStripMenuItem item = new ToolStripMenuItem(tool.CaptionResolved, tool.SmallImage) { Tag = tool, Enabled = tool.EnabledResolved, ToolTipText = tool.SharedProps.ToolTipText };
+                        item.Click += (s, e) => ClickTool(clicked);
+                        appMenu.DropDownItems.Add(item);
+                    }
+                }
+                if (appMenu.DropDownItems.Count > 0) quick.Items.Add(appMenu);
                 foreach (ToolBase tool in Ribbon.QuickAccessToolbar.Tools)
                     if (tool.VisibleResolved) quick.Items.Add(BuildItem(tool));
                 if (quick.Items.Count > 0) host.Controls.Add(quick);
@@ -301,6 +318,17 @@ namespace Infragistics.Win.UltraWinToolbars
                 FlowLayoutPanel tools = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
                 foreach (ToolBase tool in group.Tools)
                     if (tool.VisibleResolved) tools.Controls.Add(BuildToolControl(tool));
+                // The group's dialog box launcher (the visible tool its DialogBoxLauncherKey names): a small button at its end.
+                ToolBase launcher = group.DialogBoxLauncherKey != null && Tools.Exists(group.DialogBoxLauncherKey) ? Tools[group.DialogBoxLauncherKey] : null;
+                if (launcher != null && launcher.VisibleResolved)
+                {
+                    Button launch = BuildButton(launcher);
+                    launch.Text = "\u2198";
+                    launch.Image = null;
+                    launch.AutoSize = false;
+                    launch.Size = new Size(24, 24);
+                    tools.Controls.Add(launch);
+                }
                 box.Controls.Add(tools);
                 // The box holds its tools and its caption (a GroupBox sizes itself to 200 px under Mono).
                 Rectangle room = box.DisplayRectangle;

@@ -21,6 +21,14 @@ namespace SOLVORO.Evlerio.Module.MediaImport.Forms
     /// </summary>
     public class PatientSelectionDialog : DialogBase
     {
+        public PatientSelectionDialog()
+        {
+            // The accept button the selection enables is the dialog's OK button (nothing else set _acceptBtn).
+            _acceptBtn = OkBtn;
+            InitializeComponent();
+            InitializeUI();
+        }
+
         /// <summary>
         /// Shows the dialog modally.
         /// </summary>
