@@ -107,10 +107,14 @@ namespace Infragistics.Win.UltraWinGrid
         public void PerformAutoResize(PerformAutoSizeType type, bool includeHeader)
         {
             if (type == PerformAutoSizeType.None) return;
-            DataGridViewAutoSizeColumnMode mode = type == PerformAutoSizeType.VisibleRows
-                ? (includeHeader ? DataGridViewAutoSizeColumnMode.DisplayedCells : DataGridViewAutoSizeColumnMode.DisplayedCellsExceptHeader)
-                : (includeHeader ? DataGridViewAutoSizeColumnMode.AllCells : DataGridViewAutoSizeColumnMode.AllCellsExceptHeader);
-            int width = GridColumn.GetPreferredWidth(mode, true);
+            // Mono's DataGridViewColumn.GetPreferredWidth answers the minimum width whatever the cells hold,
+            // so the header's and the cells' own preferred widths are measured here.
+            DataGridView view = GridColumn.DataGridView;
+            int width = includeHeader ? GridColumn.HeaderCell.PreferredSize.Width : 0;
+            if (view != null)
+                foreach (DataGridViewRow row in view.Rows)
+                    if (!row.IsNewRow && (row.Visible || type != PerformAutoSizeType.VisibleRows))
+                        width = Math.Max(width, row.Cells[GridColumn.Index].PreferredSize.Width);
             Width = maxWidth > 0 ? Math.Min(width, maxWidth) : width;
         }
         public ColumnHeader Header { get; private set; }
