@@ -169,7 +169,7 @@ namespace Infragistics.Win.UltraWinEditors
                 System.ComponentModel.PropertyDescriptor v = string.IsNullOrEmpty(ValueMember) ? null : fields.Find(ValueMember, true);
                 System.ComponentModel.PropertyDescriptor d = string.IsNullOrEmpty(DisplayMember) ? null : fields.Find(DisplayMember, true);
                 foreach (object item in cm.List)
-                    ValueList.ValueListItems.Add(new ValueListItem(v != null ? v.GetValue(item) : item, Convert.ToString(d != null ? d.GetValue(item) : item)));
+                    ValueList.ValueListItems.Add(new ValueListItem(v != null ? v.GetValue(item) : item, Convert.ToString(d != null ? d.GetValue(item) : item)) { ListObject = item });
             }
         }
         public event EventHandler SelectionChanged;

@@ -16,8 +16,9 @@ namespace Infragistics.Win
 
         public object DataValue { get; set; }
         public string DisplayText { get; set; }
-        /// <summary>The object the item stands for: its data value.</summary>
-        public object ListObject { get { return DataValue; } }
+        /// <summary>The object the item stands for: the data source's list item it was made from (a bound combo sets it), else its data value.</summary>
+        public object ListObject { get { return listObject ?? DataValue; } set { listObject = value; } }
+        private object listObject;
         /// <summary>The list that holds the item.</summary>
         public ValueList ValueList { get; internal set; }
         public string ForceApplyResources { get; set; }

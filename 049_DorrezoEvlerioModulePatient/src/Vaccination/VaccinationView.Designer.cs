@@ -204,6 +204,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Vaccination
             this.buttonAdd.Location = new System.Drawing.Point(335, 29);
             this.buttonAdd.Name = "buttonAdd";
             this.buttonAdd.Size = new System.Drawing.Size(29, 23);
+            this.buttonAdd.Text = ">";
             this.buttonAdd.TabIndex = 5;
             this.buttonAdd.UseVisualStyleBackColor = true;
             this.buttonAdd.Click += new System.EventHandler(this.ButtonAdd_Click);
@@ -215,6 +216,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Vaccination
             this.buttonRemove.Location = new System.Drawing.Point(335, 56);
             this.buttonRemove.Name = "buttonRemove";
             this.buttonRemove.Size = new System.Drawing.Size(29, 23);
+            this.buttonRemove.Text = "<";
             this.buttonRemove.TabIndex = 6;
             this.buttonRemove.UseVisualStyleBackColor = true;
             this.buttonRemove.Click += new System.EventHandler(this.ButtonRemove_Click);
