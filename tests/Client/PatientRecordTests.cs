@@ -6,16 +6,20 @@ using System.Windows.Forms;
 using Dorrezo.Common;
 using Dorrezo.Common.Modules.Configuration;
 using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Evlerio.Beo.Phr;
+using Dorrezo.Evlerio.Beo.WoundDocumentation;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Common;
 using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.UI;
+using Dorrezo.Evlerio.Module.Forms.WoundDocumentation;
 using Dorrezo.Evlerio.Module.General;
 using Dorrezo.Evlerio.Module.Patient;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Tests.Security;
 using Dorrezo.Evlerio.Tests.ServiceHost;
+using Infragistics.Win.UltraWinGrid;
 using Xunit;
 using Patient = Dorrezo.Evlerio.Beo.PatientManagement.Patient;
 
@@ -27,14 +31,16 @@ namespace Dorrezo.Evlerio.Tests.Client
     /// PatientDocument and patient view), change the city there and save with the view's save
     /// command, read the patient back from the host.
     /// </summary>
-    public class PatientRecordTests : IClassFixture<HostFixture>, IDisposable
+    public class PatientRecordTests : IClassFixture<DoctorHostFixture>, IDisposable
     {
         private const BindingFlags Static = BindingFlags.Static | BindingFlags.NonPublic;
         private readonly PropertyFileSnapshot _Properties = new PropertyFileSnapshot();
+        private readonly long _Doctor;
 
-        public PatientRecordTests(HostFixture host)
+        public PatientRecordTests(DoctorHostFixture fixture)
         {
-            LoginTests.ConnectClientToHost(host);
+            LoginTests.ConnectClientToHost(fixture.Host);
+            _Doctor = fixture.Doctor;
         }
 
         [Fact]
@@ -107,7 +113,29 @@ namespace Dorrezo.Evlerio.Tests.Client
                 Assert.Equal(ExecutedState.Success, ui["HP.eAB"].Execute(null));
                 Application.DoEvents();
                 Assert.Equal("eABView", document.ChildWindow.ActiveSubView.GetType().Name);
+
+                // A record entry opens from the record as a user opens it (Return on its row runs
+                // 049's EditEntry): a wound documentation (074) saved for the patient.
+                // 103's load reads the patient's latest visible card (the new patient's card is not one).
+                RoundRobinServiceTests.Run("UPDATE KVK SET Visible = TRUE WHERE PatientID = " + found.PatientID);
+                PatientRecordEntry entry;
+                using (var wounds = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.WoundDocumentation.IWoundDocService>())
+                using (var phr = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Phr.IPhrService>())
+                {
+                    WoundDoc wound = new WoundDoc(read, CareProvider.FindByID(_Doctor)) { UserId = ((Party) World.Instance.CurrentUser).ID };
+                    entry = wounds.SaveWoundDocumentation(new PatientRecordEntry { PatientId = found.PatientID, EntryDetail = wound, DetailText = wound.ToPatientRecordString(),
+                        EntryType = phr.GetEntryTypeBySystemEntryType(wound.SystemEntryType), ThirdPartyId = string.Empty, TimeInserted = DateTime.Now,
+                        UserId = wound.UserId.Value, CostCenterId = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID });
+                }
+                document.ChildWindow.ActivateSubView("KeyPhr");
+                document.ForceUpdatePhr(null, null, null);
+                Application.DoEvents();
+                UltraGrid grid = (UltraGrid) ((Control) document.ChildWindow.ActiveSubView).Controls.Find("ultraGridPatientRecord", true).Single();
+                grid.Rows.GetFilteredInNonGroupByRows().Single(r => Convert.ToInt64(r.Cells["IdEntry"].Value) == entry.IdEntry).Selected = true;
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Return) });
+                Application.DoEvents();
                 Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.IsType<WoundDocumentationView>(document.ChildWindow.ActiveSubView);
             }
             finally
             {
