@@ -614,11 +614,15 @@ namespace Infragistics.Win.UltraWinGrid
             return -1;
         }
 
+        private readonly List<UltraGridColumn> unboundColumns = new List<UltraGridColumn>();
+
         /// <summary>Takes the columns the data source gave, then lets the callers lay out the grid and its rows.</summary>
         private void OnBound()
         {
             UltraGridBand band = DisplayLayout.Bands[0];
             List<UltraGridColumn> designed = new List<UltraGridColumn>(band.Columns);
+            designed.AddRange(unboundColumns);
+            unboundColumns.Clear();
             band.Columns.Clear();
             foreach (DataGridViewColumn column in View.Columns)
             {
@@ -628,6 +632,9 @@ namespace Infragistics.Win.UltraWinGrid
                 else if (own.GridColumn != column) own.Rebind(column);
                 band.Columns.Add(own);
             }
+            // A designer column whose field the source does not give yet (bound before its list's
+            // type is known) waits for the next binding.
+            unboundColumns.AddRange(designed.FindAll(c => c.GridColumn.DataGridView == null && !band.Columns.Contains(c)));
             band.SortedColumns.RefreshSort(false);
             AddDataBands();
             rows.Clear();

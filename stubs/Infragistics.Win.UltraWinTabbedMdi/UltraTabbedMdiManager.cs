@@ -214,8 +214,10 @@ namespace Infragistics.Win.UltraWinTabbedMdi
                 tab = new MdiTab(child, this);
                 tabs.Add(tab);
                 TabPage page = new TabPage(child.Text) { Tag = tab };
-                strip.TabPages.Add(page);
+                // Hooked before the page joins the strip: the first page added selects itself and
+                // activates the child again, whose TabSelected sets the document's title then.
                 child.TextChanged += (s, a) => page.Text = child.Text;
+                strip.TabPages.Add(page);
                 child.FormClosing += (s, a) =>
                 {
                     CancelableMdiTabEventArgs args = new CancelableMdiTabEventArgs(tab);
