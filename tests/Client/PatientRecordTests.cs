@@ -116,8 +116,6 @@ namespace Dorrezo.Evlerio.Tests.Client
 
                 // A record entry opens from the record as a user opens it (Return on its row runs
                 // 049's EditEntry): a wound documentation (074) saved for the patient.
-                // 103's load reads the patient's latest visible card (the new patient's card is not one).
-                RoundRobinServiceTests.Run("UPDATE KVK SET Visible = TRUE WHERE PatientID = " + found.PatientID);
                 PatientRecordEntry entry;
                 using (var wounds = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.WoundDocumentation.IWoundDocService>())
                 using (var phr = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Phr.IPhrService>())

@@ -312,7 +312,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual System.DateTime? ValidFrom { get; set; }
         public virtual System.DateTime? ValidUntil { get; set; }
         public virtual string Versichertenstatus { get; set; }
-        public virtual bool Visible { get; set; }
+        // A card is shown unless it is hidden: the card readers and new cards never set it (the table's default).
+        public virtual bool Visible { get; set; } = true;
         public virtual string VKNR { get; set; }
         /// <summary>The KV area: the first two digits of the VKNR; null without one.</summary>
         public virtual string KVBereich
