@@ -14556,4 +14556,143 @@ BEGIN
     SELECT c.* FROM ssc_Connector_Context c ORDER BY c.ContextName;
 END //
 
+DELIMITER //
+
+-- The user administration's writes (038 SecurityService: 069's pages save a user, a cost center
+-- and a user's cost center relations): the columns SEC_GetUsers, SEC_GetCostCenters and
+-- SEC_GetCostCenterUsers read. Enabled stays the deactivation's (DeleteUser, DeleteCostCenter);
+-- a new row is enabled.
+DROP PROCEDURE IF EXISTS SEC_UpdateUser //
+CREATE PROCEDURE SEC_UpdateUser(IN PartyID BIGINT, IN Name VARCHAR(100), IN Password VARCHAR(32), IN Type INT,
+    IN Token VARCHAR(50), IN FirstName VARCHAR(100), IN LastName VARCHAR(100), IN RightsBitMap BIGINT)
+BEGIN
+    UPDATE SecUser u SET u.Name = Name, u.Password = Password, u.Type = Type, u.Token = Token,
+        u.FirstName = FirstName, u.LastName = LastName, u.RightsBitMap = RightsBitMap
+        WHERE u.PartyID = PartyID;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_CreateUser //
+CREATE PROCEDURE SEC_CreateUser(IN OrganisationID BIGINT, IN Name VARCHAR(100), IN Password VARCHAR(32), IN Type INT,
+    IN Token VARCHAR(50), IN FirstName VARCHAR(100), IN LastName VARCHAR(100), IN RightsBitMap BIGINT)
+BEGIN
+    INSERT INTO SecUser (OrganisationID, Name, Password, Type, Token, FirstName, LastName, RightsBitMap)
+        VALUES (OrganisationID, Name, Password, Type, Token, FirstName, LastName, RightsBitMap);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- A user's groups (SecUserGroup; the world's "UserGroup" rows, 038 User.SetReferences).
+DROP PROCEDURE IF EXISTS SEC_GetUserGroups //
+CREATE PROCEDURE SEC_GetUserGroups()
+BEGIN
+    SELECT g.UserID, g.GroupID FROM SecUserGroup g ORDER BY g.UserID, g.GroupID;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_DeleteUserGroups //
+CREATE PROCEDURE SEC_DeleteUserGroups(IN UserID BIGINT)
+BEGIN
+    DELETE g FROM SecUserGroup g WHERE g.UserID = UserID;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_CreateUserGroup //
+CREATE PROCEDURE SEC_CreateUserGroup(IN UserID BIGINT, IN GroupID BIGINT)
+BEGIN
+    INSERT IGNORE INTO SecUserGroup (UserID, GroupID) VALUES (UserID, GroupID);
+END //
+
+DROP PROCEDURE IF EXISTS SEC_UpdateCostCenter //
+CREATE PROCEDURE SEC_UpdateCostCenter(IN PartyID BIGINT, IN Name VARCHAR(60), IN Description VARCHAR(60), IN StampLine1 VARCHAR(255),
+    IN StampLine2 VARCHAR(255), IN StampLine3 VARCHAR(255), IN StampLine4 VARCHAR(255),
+    IN StampLine5 VARCHAR(255), IN StampLine6 VARCHAR(255), IN StampLine7 VARCHAR(255),
+    IN StampLine8 VARCHAR(255), IN StampLine9 VARCHAR(255), IN BSNR VARCHAR(20),
+    IN PraxisGebZahlungsVordruckPfad VARCHAR(500), IN KVAbrechnungsnummer VARCHAR(9),
+    IN KVAbrechnungsnummerGueltigAb DATETIME, IN BGAbrechnungsnummer VARCHAR(9),
+    IN AbrechnungsArtGesetzlich BOOLEAN, IN AbrechnungsArtPrivat BOOLEAN,
+    IN AbrechnungsArtBG BOOLEAN, IN AbrechnungsArtIV BOOLEAN, IN AbrechnungsArtIGEL BOOLEAN,
+    IN IKAbrechnungsnummer VARCHAR(9), IN InterdisciplinaryGP BOOLEAN,
+    IN VersorgungsauftragEBMCode VARCHAR(3), IN VersorgungsbereichEBMCode VARCHAR(1),
+    IN Abrechnungsstelle VARCHAR(100), IN KVBezirk VARCHAR(100), IN Phone VARCHAR(60),
+    IN Fax VARCHAR(60), IN Email VARCHAR(60), IN Street VARCHAR(60), IN HouseNumber VARCHAR(60),
+    IN PostCode VARCHAR(60), IN City VARCHAR(60), IN PostOfficeBox VARCHAR(60),
+    IN KrankenhausIK VARCHAR(20), IN KrankenhausAbteilung VARCHAR(50), IN AkrAktiv BOOLEAN,
+    IN MakeNewDiagsAcctAble BOOLEAN, IN FileArchivePath VARCHAR(500))
+BEGIN
+    UPDATE SecCostCenter c SET c.Name = Name, c.Description = Description, c.StampLine1 = StampLine1,
+        c.StampLine2 = StampLine2, c.StampLine3 = StampLine3, c.StampLine4 = StampLine4,
+        c.StampLine5 = StampLine5, c.StampLine6 = StampLine6, c.StampLine7 = StampLine7,
+        c.StampLine8 = StampLine8, c.StampLine9 = StampLine9, c.BSNR = BSNR,
+        c.PraxisGebZahlungsVordruckPfad = PraxisGebZahlungsVordruckPfad,
+        c.KVAbrechnungsnummer = KVAbrechnungsnummer,
+        c.KVAbrechnungsnummerGueltigAb = KVAbrechnungsnummerGueltigAb,
+        c.BGAbrechnungsnummer = BGAbrechnungsnummer,
+        c.AbrechnungsArtGesetzlich = AbrechnungsArtGesetzlich,
+        c.AbrechnungsArtPrivat = AbrechnungsArtPrivat, c.AbrechnungsArtBG = AbrechnungsArtBG,
+        c.AbrechnungsArtIV = AbrechnungsArtIV, c.AbrechnungsArtIGEL = AbrechnungsArtIGEL,
+        c.IKAbrechnungsnummer = IKAbrechnungsnummer, c.InterdisciplinaryGP = InterdisciplinaryGP,
+        c.VersorgungsauftragEBMCode = VersorgungsauftragEBMCode,
+        c.VersorgungsbereichEBMCode = VersorgungsbereichEBMCode,
+        c.Abrechnungsstelle = Abrechnungsstelle, c.KVBezirk = KVBezirk, c.Phone = Phone,
+        c.Fax = Fax, c.Email = Email, c.Street = Street, c.HouseNumber = HouseNumber,
+        c.PostCode = PostCode, c.City = City, c.PostOfficeBox = PostOfficeBox,
+        c.KrankenhausIK = KrankenhausIK, c.KrankenhausAbteilung = KrankenhausAbteilung,
+        c.AkrAktiv = AkrAktiv, c.MakeNewDiagsAcctAble = MakeNewDiagsAcctAble,
+        c.FileArchivePath = FileArchivePath
+        WHERE c.PartyID = PartyID;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_CreateCostCenter //
+CREATE PROCEDURE SEC_CreateCostCenter(IN OrganisationID BIGINT, IN Name VARCHAR(60), IN Description VARCHAR(60), IN StampLine1 VARCHAR(255),
+    IN StampLine2 VARCHAR(255), IN StampLine3 VARCHAR(255), IN StampLine4 VARCHAR(255),
+    IN StampLine5 VARCHAR(255), IN StampLine6 VARCHAR(255), IN StampLine7 VARCHAR(255),
+    IN StampLine8 VARCHAR(255), IN StampLine9 VARCHAR(255), IN BSNR VARCHAR(20),
+    IN PraxisGebZahlungsVordruckPfad VARCHAR(500), IN KVAbrechnungsnummer VARCHAR(9),
+    IN KVAbrechnungsnummerGueltigAb DATETIME, IN BGAbrechnungsnummer VARCHAR(9),
+    IN AbrechnungsArtGesetzlich BOOLEAN, IN AbrechnungsArtPrivat BOOLEAN,
+    IN AbrechnungsArtBG BOOLEAN, IN AbrechnungsArtIV BOOLEAN, IN AbrechnungsArtIGEL BOOLEAN,
+    IN IKAbrechnungsnummer VARCHAR(9), IN InterdisciplinaryGP BOOLEAN,
+    IN VersorgungsauftragEBMCode VARCHAR(3), IN VersorgungsbereichEBMCode VARCHAR(1),
+    IN Abrechnungsstelle VARCHAR(100), IN KVBezirk VARCHAR(100), IN Phone VARCHAR(60),
+    IN Fax VARCHAR(60), IN Email VARCHAR(60), IN Street VARCHAR(60), IN HouseNumber VARCHAR(60),
+    IN PostCode VARCHAR(60), IN City VARCHAR(60), IN PostOfficeBox VARCHAR(60),
+    IN KrankenhausIK VARCHAR(20), IN KrankenhausAbteilung VARCHAR(50), IN AkrAktiv BOOLEAN,
+    IN MakeNewDiagsAcctAble BOOLEAN, IN FileArchivePath VARCHAR(500))
+BEGIN
+    INSERT INTO SecCostCenter (OrganisationID, Name, Description, StampLine1, StampLine2, StampLine3,
+        StampLine4, StampLine5, StampLine6, StampLine7, StampLine8, StampLine9, BSNR,
+        PraxisGebZahlungsVordruckPfad, KVAbrechnungsnummer, KVAbrechnungsnummerGueltigAb,
+        BGAbrechnungsnummer, AbrechnungsArtGesetzlich, AbrechnungsArtPrivat, AbrechnungsArtBG,
+        AbrechnungsArtIV, AbrechnungsArtIGEL, IKAbrechnungsnummer, InterdisciplinaryGP,
+        VersorgungsauftragEBMCode, VersorgungsbereichEBMCode, Abrechnungsstelle, KVBezirk, Phone,
+        Fax, Email, Street, HouseNumber, PostCode, City, PostOfficeBox, KrankenhausIK,
+        KrankenhausAbteilung, AkrAktiv, MakeNewDiagsAcctAble, FileArchivePath)
+        VALUES (OrganisationID, Name, Description, StampLine1, StampLine2, StampLine3, StampLine4,
+        StampLine5, StampLine6, StampLine7, StampLine8, StampLine9, BSNR,
+        PraxisGebZahlungsVordruckPfad, KVAbrechnungsnummer, KVAbrechnungsnummerGueltigAb,
+        BGAbrechnungsnummer, AbrechnungsArtGesetzlich, AbrechnungsArtPrivat, AbrechnungsArtBG,
+        AbrechnungsArtIV, AbrechnungsArtIGEL, IKAbrechnungsnummer, InterdisciplinaryGP,
+        VersorgungsauftragEBMCode, VersorgungsbereichEBMCode, Abrechnungsstelle, KVBezirk, Phone,
+        Fax, Email, Street, HouseNumber, PostCode, City, PostOfficeBox, KrankenhausIK,
+        KrankenhausAbteilung, AkrAktiv, MakeNewDiagsAcctAble, FileArchivePath);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+-- A user's access to a cost center, new or changed.
+DROP PROCEDURE IF EXISTS SEC_SaveCostCenterUser //
+CREATE PROCEDURE SEC_SaveCostCenterUser(IN CostCenterID BIGINT, IN UserID BIGINT, IN AbrechnungsArtGesetzlich BOOLEAN,
+    IN AbrechnungsArtPrivat BOOLEAN, IN AbrechnungsArtBG BOOLEAN, IN AbrechnungsArtIV BOOLEAN, IN AbrechnungsArtIGEL BOOLEAN)
+BEGIN
+    INSERT INTO SecCostCenterUser (CostCenterID, UserID, AbrechnungsArtGesetzlich, AbrechnungsArtPrivat,
+            AbrechnungsArtBG, AbrechnungsArtIV, AbrechnungsArtIGEL)
+        VALUES (CostCenterID, UserID, AbrechnungsArtGesetzlich, AbrechnungsArtPrivat, AbrechnungsArtBG,
+            AbrechnungsArtIV, AbrechnungsArtIGEL)
+        ON DUPLICATE KEY UPDATE AbrechnungsArtGesetzlich = VALUES(AbrechnungsArtGesetzlich),
+            AbrechnungsArtPrivat = VALUES(AbrechnungsArtPrivat), AbrechnungsArtBG = VALUES(AbrechnungsArtBG),
+            AbrechnungsArtIV = VALUES(AbrechnungsArtIV), AbrechnungsArtIGEL = VALUES(AbrechnungsArtIGEL);
+END //
+
+DROP PROCEDURE IF EXISTS SEC_DeleteCostCenterUser //
+CREATE PROCEDURE SEC_DeleteCostCenterUser(IN CostCenterID BIGINT, IN UserID BIGINT)
+BEGIN
+    DELETE r FROM SecCostCenterUser r WHERE r.CostCenterID = CostCenterID AND r.UserID = UserID;
+END //
+
 DELIMITER ;

@@ -4537,3 +4537,11 @@ CREATE TABLE RGVData (
     Data LONGTEXT NOT NULL,
     KEY (Type, ValidFrom)
 );
+
+-- A user's groups (038 SecurityService.SetUserGroup, which 069's user page calls on each save;
+-- the world's "UserGroup" rows through SEC_GetUserGroups).
+CREATE TABLE IF NOT EXISTS SecUserGroup (
+    UserID BIGINT NOT NULL,
+    GroupID BIGINT NOT NULL,
+    PRIMARY KEY (UserID, GroupID)
+);

@@ -2,6 +2,7 @@ using System.Data;
 using System.Web.Services.Protocols;
 using Dorrezo.Common.Data;
 using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Tests.ServiceHost;
 using Xunit;
 
@@ -77,6 +78,66 @@ namespace Dorrezo.Evlerio.Tests.Security
             SoapHeaderException refused = Assert.Throws<SoapHeaderException>(
                 () => _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security").GetWorld());
             Assert.Equal("FailedAuthentication", refused.Code.Name);
+        }
+
+        [Fact]
+        public void AUsersChangeAndNewPasswordAreSavedAndReadBack()
+        {
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
+            Dorrezo.Evlerio.Security.Security proxy = _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security");
+            long id = System.Convert.ToInt64(proxy.GetWorld().Tables["User"].Select("Token = 'TST1'")[0]["PartyID"]);
+            UserData data = UserData.Default;
+            data.Name = "anna";
+            data.Token = "TST1";
+            data.Type = UserTypes.User;
+            data.FirstName = "Annemarie";
+            data.LastName = "Test";
+            data.Password = AppRuntime.HashPassword("neu");
+            try
+            {
+                proxy.SetUserGroup(id, new long[0]);
+                proxy.UpdateUser(id, data);
+                AppRuntime.SetContextData(SecurityServiceTests.Login, "neu", 0);
+                DataRow saved = _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security").GetWorld().Tables["User"].Select("Token = 'TST1'")[0];
+                Assert.Equal("Annemarie", saved["FirstName"]);
+            }
+            finally
+            {
+                Execute("UPDATE SecUser SET FirstName = 'Anna', Password = '" + AppRuntime.HashPassword("geheim") + "' WHERE Token = 'TST1'");
+            }
+        }
+
+        [Fact]
+        public void ACostCentersChangeAndItsUserRelationAreSavedAndReadBack()
+        {
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
+            Dorrezo.Evlerio.Security.Security proxy = _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security");
+            DataSet world = proxy.GetWorld();
+            DataRow row = world.Tables["CostCenter"].Select("Name = 'Testpraxis'")[0];
+            CostCenterData data = CostCenterData.Default;
+            data.Name = "Testpraxis";
+            data.Phone = "030 123456";
+            data.BSNR = "721234500";
+            data.AbrechnungsArtGesetzlich = true;
+            data.City = "Hamburg";
+            CostCenterUserRelationData relation = CostCenterUserRelationData.Default;
+            relation.CostCenterID = System.Convert.ToInt64(row["PartyID"]);
+            relation.UserID = System.Convert.ToInt64(world.Tables["User"].Select("Token = 'TST1'")[0]["PartyID"]);
+            relation.ZugriffGesetzlich = true;
+            relation.ZugriffPrivat = true;
+            try
+            {
+                proxy.UpdateCostCenter(relation.CostCenterID, data);
+                proxy.CreateCostCenterUserRelation(relation);
+                world = proxy.GetWorld();
+                Assert.Equal("Hamburg", world.Tables["CostCenter"].Select("Name = 'Testpraxis'")[0]["City"]);
+                Assert.True(System.Convert.ToBoolean(world.Tables["CostCenterUser"].Select("UserID = " + relation.UserID)[0]["AbrechnungsArtPrivat"]));
+            }
+            finally
+            {
+                Execute("UPDATE SecCostCenter SET City = NULL WHERE PartyID = " + relation.CostCenterID + "; " +
+                    "UPDATE SecCostCenterUser SET AbrechnungsArtPrivat = FALSE WHERE UserID = " + relation.UserID);
+            }
         }
 
         private static void Run(DbContext context, string sql)

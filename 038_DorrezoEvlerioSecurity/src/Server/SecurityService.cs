@@ -42,6 +42,7 @@ namespace Dorrezo.Evlerio.Security.Server
                 Fill(context, world, "SEC_GetCostCenters", "CostCenter");
                 Fill(context, world, "SEC_GetCostCenterUsers", "CostCenterUser");
                 Fill(context, world, "SEC_GetAccountInfos", "AccountInfo");
+                Fill(context, world, "SEC_GetUserGroups", "UserGroup");
             }
             DataTable organisation = world.Tables["Organisation"];
             Child(world, "OrganisationCareprovider", organisation, "CareProvider", "OrganisationID");
@@ -109,6 +110,111 @@ namespace Dorrezo.Evlerio.Security.Server
         public CareProviderParticipation[] GetAllCareProviderParticipations(long careProviderId)
         {
             return new CareProviderParticipation[0];
+        }
+
+        /// <summary>A user's data as the user administration saves it: the columns SEC_GetUsers reads (its Enabled is DeleteUser's).</summary>
+        [WebMethod]
+        public void UpdateUser(long id, UserData data)
+        {
+            Execute("SEC_UpdateUser", "PartyID", id, "Name", data.Name, "Password", data.Password, "Type", (int)data.Type,
+                "Token", data.Token, "FirstName", data.FirstName, "LastName", data.LastName, "RightsBitMap", data.RightsBitMap);
+        }
+
+        /// <summary>A new user of the organisation, enabled; its id.</summary>
+        [WebMethod]
+        public long CreateUser(long organisationID, UserData data)
+        {
+            return Convert.ToInt64(Execute("SEC_CreateUser", "OrganisationID", organisationID, "Name", data.Name, "Password", data.Password,
+                "Type", (int)data.Type, "Token", data.Token, "FirstName", data.FirstName, "LastName", data.LastName, "RightsBitMap", data.RightsBitMap));
+        }
+
+        /// <summary>The user's groups, all of them (SecUserGroup, read back as the world's "UserGroup").</summary>
+        [WebMethod]
+        public void SetUserGroup(long userID, long[] groupIDs)
+        {
+            Execute("SEC_DeleteUserGroups", "UserID", userID);
+            foreach (long groupID in groupIDs ?? new long[0])
+                Execute("SEC_CreateUserGroup", "UserID", userID, "GroupID", groupID);
+        }
+
+        /// <summary>A cost center's data: the columns SEC_GetCostCenters reads (its Enabled is DeleteCostCenter's).</summary>
+        [WebMethod]
+        public void UpdateCostCenter(long id, CostCenterData data)
+        {
+            Execute("SEC_UpdateCostCenter", CostCenterParameters("PartyID", id, data));
+        }
+
+        /// <summary>A new cost center of the organisation, enabled; its id.</summary>
+        [WebMethod]
+        public long CreateCostCenter(long organisationID, CostCenterData data)
+        {
+            return Convert.ToInt64(Execute("SEC_CreateCostCenter", CostCenterParameters("OrganisationID", organisationID, data)));
+        }
+
+        /// <summary>A user's access to a cost center, stored whether new or changed (038's CostCenterUserRelation.Data saves a changed one through it).</summary>
+        [WebMethod]
+        public void CreateCostCenterUserRelation(CostCenterUserRelationData data)
+        {
+            Execute("SEC_SaveCostCenterUser", CostCenterUserParameters(data));
+        }
+
+        [WebMethod]
+        public void UpdateCostCenterUserRelation(CostCenterUserRelationData data)
+        {
+            Execute("SEC_SaveCostCenterUser", CostCenterUserParameters(data));
+        }
+
+        [WebMethod]
+        public void DeleteCostCenterUserRelation(CostCenterUserRelationData data)
+        {
+            Execute("SEC_DeleteCostCenterUser", "CostCenterID", data.CostCenterID, "UserID", data.UserID);
+        }
+
+        private static object[] CostCenterParameters(string key, long id, CostCenterData d)
+        {
+            string[] stamp = d.StampLines ?? new string[0];
+            return new object[] { key, id, "Name", d.Name, "Description", d.Description,
+                "StampLine1", Line(stamp, 0), "StampLine2", Line(stamp, 1), "StampLine3", Line(stamp, 2), "StampLine4", Line(stamp, 3),
+                "StampLine5", Line(stamp, 4), "StampLine6", Line(stamp, 5), "StampLine7", Line(stamp, 6), "StampLine8", Line(stamp, 7),
+                "StampLine9", Line(stamp, 8), "BSNR", d.BSNR, "PraxisGebZahlungsVordruckPfad", d.PraxisGebZahlungsVordruckPfad,
+                "KVAbrechnungsnummer", d.KVAbrechnungsnummer, "KVAbrechnungsnummerGueltigAb", d.KVAbrechnungsnummerGueltigAb,
+                "BGAbrechnungsnummer", d.BGAbrechnungsnummer, "AbrechnungsArtGesetzlich", d.AbrechnungsArtGesetzlich,
+                "AbrechnungsArtPrivat", d.AbrechnungsArtPrivat, "AbrechnungsArtBG", d.AbrechnungsArtBG, "AbrechnungsArtIV", d.AbrechnungsArtIV,
+                "AbrechnungsArtIGEL", d.AbrechnungsArtIGEL, "IKAbrechnungsnummer", d.IKAbrechnungsnummer, "InterdisciplinaryGP", d.InterdisciplinaryGP,
+                "VersorgungsauftragEBMCode", d.VersorgungsauftragEBMCode, "VersorgungsbereichEBMCode", d.VersorgungsbereichEBMCode,
+                "Abrechnungsstelle", d.Abrechnungsstelle, "KVBezirk", d.KVBezirk, "Phone", d.Phone, "Fax", d.Fax, "Email", d.Email,
+                "Street", d.Street, "HouseNumber", d.HouseNumber, "PostCode", d.PostCode, "City", d.City, "PostOfficeBox", d.PostOfficeBox,
+                "KrankenhausIK", d.KrankenhausIK, "KrankenhausAbteilung", d.KrankenhausAbteilung, "AkrAktiv", d.AkrAktiv,
+                "MakeNewDiagsAcctAble", d.MakeNewDiagsAcctable, "FileArchivePath", d.FileArchivePath };
+        }
+
+        private static object[] CostCenterUserParameters(CostCenterUserRelationData d)
+        {
+            return new object[] { "CostCenterID", d.CostCenterID, "UserID", d.UserID, "AbrechnungsArtGesetzlich", d.ZugriffGesetzlich,
+                "AbrechnungsArtPrivat", d.ZugriffPrivat, "AbrechnungsArtBG", d.ZugriffBG, "AbrechnungsArtIV", d.ZugriffIV,
+                "AbrechnungsArtIGEL", d.ZugriffIGEL };
+        }
+
+        private static string Line(string[] lines, int index)
+        {
+            return index < lines.Length ? lines[index] : null;
+        }
+
+        /// <summary>Runs the procedure with the given name and value pairs (a null value as NULL); its first value, if any.</summary>
+        private static object Execute(string procedure, params object[] parameters)
+        {
+            using (DbContext context = new DbContext())
+            using (DBCommandWrapper cmd = context.GetStoredProcCommandWrapper(procedure))
+            {
+                for (int i = 0; i < parameters.Length; i += 2)
+                {
+                    object value = parameters[i + 1];
+                    DbType type = value is bool ? DbType.Boolean : value is long ? DbType.Int64 : value is int ? DbType.Int32
+                        : value is DateTime ? DbType.DateTime : DbType.String;
+                    cmd.AddInParameter((string)parameters[i], type, value);
+                }
+                return context.ExecuteScalar(cmd);
+            }
         }
 
         private static void Fill(DbContext context, DataSet world, string procedure, string table)
