@@ -44,7 +44,13 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
                 if (dataGridCostCenters.IsCurrentCellDirty)
                     dataGridCostCenters.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
-            dataGridCostCenters.CellValueChanged += (s, e) => { if (!_Loading) OnHasChanged(); };
+            dataGridCostCenters.CellValueChanged += (s, e) =>
+            {
+                if (_Loading) return;
+                // A row chosen or no longer chosen opens or greys its accounting checks.
+                if (e.ColumnIndex == 0) SetDataGridViewStyle();
+                OnHasChanged();
+            };
             Controls.Add(dataGridCostCenters);
             Controls.Add(lblCostCenter);
         }
