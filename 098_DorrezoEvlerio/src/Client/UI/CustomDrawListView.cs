@@ -603,9 +603,9 @@ public class CustomDrawListView : ListView
     public void AutoSizeColumnWidth(int column)
     {
         // LVSCW_AUTOSIZE_USEHEADER sets the width to whichever is larger, the header or the widest
-        // item. An index outside the columns is passed to the native control as it is.
-        NativeMethods.SendMessage(Handle, NativeMethods.ListViewMessages.LVM_SETCOLUMNWIDTH, new IntPtr(column), 
-            new IntPtr(LVSCW_AUTOSIZE_USEHEADER));
+        // item; the column's own Width sends it (the message sent by hand hid the header under
+        // Mono). An index outside the columns is ignored, as the native control does.
+        if (column >= 0 && column < Columns.Count) Columns[column].Width = LVSCW_AUTOSIZE_USEHEADER;
     }
 
     /// <summary>
