@@ -282,7 +282,21 @@ namespace Infragistics.Win.UltraWinEditors
                 typed = e.KeyChar == '\b' ? typed.Substring(0, typed.Length - 1) : typed.Length < 8 ? typed + e.KeyChar : typed;
                 if (typed.Length == 8) TakeTyped(); else ShowTyped();
             };
-            Editor.Leave += (s, e) => { if (!hasValue && typed.Length > 0) TakeTyped(); };
+            Editor.Leave += (s, e) => { if (!hasValue && typed.Length > 0) TakeTyped(); if (!string.IsNullOrEmpty(MaskInput)) { hasEdit = true; edited = hasValue ? Editor.Value : (DateTime?)null; } };
+        }
+        // A masked editor's edit ends with the date its mask holds (none where it was left empty);
+        // its validation takes that as the value, as the real editor commits its edit text then.
+        private DateTime? edited;
+        private bool hasEdit, committing;
+        protected override void OnValidating(System.ComponentModel.CancelEventArgs e)
+        {
+            if (hasEdit)
+            {
+                hasEdit = false;
+                committing = true;
+                try { Value = edited; } finally { committing = false; }
+            }
+            base.OnValidating(e);
         }
         private string typed = string.Empty;
         private void ShowTyped()
@@ -311,8 +325,8 @@ namespace Infragistics.Win.UltraWinEditors
         // An empty editor stays empty where the picker beneath moves its hidden date (clamped into new limits).
         private bool keepEmpty;
         private void KeepEmptyWhile(Action change) { keepEmpty = !hasValue; try { change(); } finally { keepEmpty = false; } }
-        /// <summary>The shown text; empty text empties the editor (the picker beneath would take today).</summary>
-        public override string Text { get { return base.Text; } set { if (!string.IsNullOrWhiteSpace(value)) base.Text = value; else if (hasValue) Value = null; } }
+        /// <summary>The shown text; empty text empties the editor (the picker beneath would take today), except while an edit is committed.</summary>
+        public override string Text { get { return base.Text; } set { if (!string.IsNullOrWhiteSpace(value)) base.Text = value; else if (hasValue && !committing) Value = null; } }
         /// <summary>The text shown while no date is set.</summary>
         public string NullText { get { return nullText; } set { nullText = value ?? string.Empty; if (!hasValue) ShowNull(); } }
         /// <summary>Whether the value may be empty; otherwise clearing it keeps the date shown.</summary>
