@@ -13,9 +13,10 @@ namespace Dorrezo.Evlerio.Security.Server
 {
     /// <summary>
     /// The server side of the "Security" proxy (IAccessControlStorage): the calls with which the
-    /// client loads its World at the login. The organisations, users and rights come from the
+    /// client loads its World at the login, and the user administration's saves of a user and a
+    /// cost center. The organisations, users and rights come from the
     /// database (SEC_GetOrganisations, SEC_GetRights, SEC_GetUsers, SEC_GetCareProviders,
-    /// SEC_GetCostCenters, SEC_GetCostCenterUsers, SEC_GetAccountInfos); the database holds no
+    /// SEC_GetCostCenters, SEC_GetCostCenterUsers, SEC_GetAccountInfos, SEC_GetUserGroups); the database holds no
     /// groups, contracts or validators yet, nor the
     /// care providers' and cost centers' numbers, bank accounts and document texts, so those
     /// answer empty.
