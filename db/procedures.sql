@@ -14696,3 +14696,357 @@ BEGIN
 END //
 
 DELIMITER ;
+
+DELIMITER //
+
+-- A care provider's saves (038 SecurityService: 069's care provider page): the columns
+-- SEC_GetCareProviders reads; a new one is enabled with its name and token, then updated.
+DROP PROCEDURE IF EXISTS SEC_CreateCareProvider //
+CREATE PROCEDURE SEC_CreateCareProvider(IN OrganisationID BIGINT, IN Name VARCHAR(100), IN Token VARCHAR(50))
+BEGIN
+    INSERT INTO SecCareProvider (OrganisationID, Name, Token) VALUES (OrganisationID, Name, Token);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+DROP PROCEDURE IF EXISTS SEC_UpdateCareProvider //
+CREATE PROCEDURE SEC_UpdateCareProvider(IN PartyID BIGINT, IN Name VARCHAR(100), IN Token VARCHAR(50),
+    IN FirstName VARCHAR(100), IN NameAffix VARCHAR(50), IN Title VARCHAR(50), IN HAEV_IstMitglied BOOLEAN,
+    IN HAEV_MitgliedSeit DATETIME, IN HAEV_MitgliedBis DATETIME, IN HAEV_Mitgliedsnummer VARCHAR(50),
+    IN HAEV_MediID VARCHAR(50), IN VPID_H VARCHAR(50), IN VPID_F VARCHAR(50), IN HasQualificationSonografie BOOLEAN,
+    IN HasQualificationKleinChirurgie BOOLEAN, IN HasQualificationPsychoSomatik BOOLEAN, IN HasSupportForVERAH BOOLEAN,
+    IN PhysicianLetterTemplateFile VARCHAR(500), IN AttestationTemplateFile VARCHAR(500), IN BG_IK VARCHAR(20),
+    IN D_Doctor BOOLEAN, IN H_Doctor BOOLEAN, IN IDCode VARCHAR(50), IN OBVINORParticipation BOOLEAN,
+    IN OBVINORDefaulteAU BOOLEAN, IN SignaturePreference BOOLEAN, IN Berufsbezeichnung VARCHAR(255),
+    IN IsArztInWeiterbildung BOOLEAN, IN CPID_VerantwortlicherFuerAIW BIGINT, IN IsArztInVertretung BOOLEAN,
+    IN CPID_VerantwortlicherFuerAIV BIGINT, IN StampLine1 VARCHAR(255), IN StampLine2 VARCHAR(255),
+    IN StampLine3 VARCHAR(255), IN StampLine4 VARCHAR(255), IN StampLine5 VARCHAR(255), IN StampLine6 VARCHAR(255),
+    IN StampLine7 VARCHAR(255), IN StampLine8 VARCHAR(255), IN StampLine9 VARCHAR(255))
+BEGIN
+    UPDATE SecCareProvider c SET c.Name = Name, c.Token = Token, c.FirstName = FirstName, c.NameAffix = NameAffix,
+        c.Title = Title, c.HAEV_IstMitglied = HAEV_IstMitglied, c.HAEV_MitgliedSeit = HAEV_MitgliedSeit,
+        c.HAEV_MitgliedBis = HAEV_MitgliedBis, c.HAEV_Mitgliedsnummer = HAEV_Mitgliedsnummer, c.HAEV_MediID = HAEV_MediID,
+        c.VPID_H = VPID_H, c.VPID_F = VPID_F, c.HasQualificationSonografie = HasQualificationSonografie,
+        c.HasQualificationKleinChirurgie = HasQualificationKleinChirurgie,
+        c.HasQualificationPsychoSomatik = HasQualificationPsychoSomatik, c.HasSupportForVERAH = HasSupportForVERAH,
+        c.PhysicianLetterTemplateFile = PhysicianLetterTemplateFile, c.AttestationTemplateFile = AttestationTemplateFile,
+        c.BG_IK = BG_IK, c.D_Doctor = D_Doctor, c.H_Doctor = H_Doctor, c.IDCode = IDCode,
+        c.OBVINORParticipation = OBVINORParticipation, c.OBVINORDefaulteAU = OBVINORDefaulteAU,
+        c.SignaturePreference = SignaturePreference, c.Berufsbezeichnung = Berufsbezeichnung,
+        c.IsArztInWeiterbildung = IsArztInWeiterbildung, c.CPID_VerantwortlicherFuerAIW = CPID_VerantwortlicherFuerAIW,
+        c.IsArztInVertretung = IsArztInVertretung, c.CPID_VerantwortlicherFuerAIV = CPID_VerantwortlicherFuerAIV,
+        c.StampLine1 = StampLine1, c.StampLine2 = StampLine2, c.StampLine3 = StampLine3, c.StampLine4 = StampLine4,
+        c.StampLine5 = StampLine5, c.StampLine6 = StampLine6, c.StampLine7 = StampLine7, c.StampLine8 = StampLine8,
+        c.StampLine9 = StampLine9
+        WHERE c.PartyID = PartyID;
+END //
+
+-- Additional qualifications (the world's "CareProviderZusatzqualifikation" rows), written whole.
+DROP PROCEDURE IF EXISTS SEC_GetCareProviderQualifications //
+CREATE PROCEDURE SEC_GetCareProviderQualifications()
+BEGIN
+    SELECT q.CareProviderID, q.EBMFachgruppenCode FROM SecCareProviderQualification q ORDER BY q.CareProviderID;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_DeleteCareProviderQualifications //
+CREATE PROCEDURE SEC_DeleteCareProviderQualifications(IN CareProviderID BIGINT)
+BEGIN
+    DELETE q FROM SecCareProviderQualification q WHERE q.CareProviderID = CareProviderID;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_CreateCareProviderQualification //
+CREATE PROCEDURE SEC_CreateCareProviderQualification(IN CareProviderID BIGINT, IN EBMFachgruppenCode VARCHAR(10))
+BEGIN
+    INSERT INTO SecCareProviderQualification (CareProviderID, EBMFachgruppenCode) VALUES (CareProviderID, EBMFachgruppenCode);
+END //
+
+-- Numbers (LANR): stored (new with id 0) or removed; each Save answers the row's id.
+DROP PROCEDURE IF EXISTS SEC_GetCareProviderNumbers //
+CREATE PROCEDURE SEC_GetCareProviderNumbers()
+BEGIN
+    SELECT n.* FROM SecCareProviderNumber n ORDER BY n.CareProviderNumberID;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_SaveCareProviderNumber //
+CREATE PROCEDURE SEC_SaveCareProviderNumber(IN CareProviderNumberID BIGINT, IN CareProviderID BIGINT, IN LANR VARCHAR(20))
+BEGIN
+    IF CareProviderNumberID > 0 THEN
+        UPDATE SecCareProviderNumber n SET n.CareProviderID = CareProviderID, n.LANR = LANR
+            WHERE n.CareProviderNumberID = CareProviderNumberID;
+        SELECT CareProviderNumberID;
+    ELSE
+        INSERT INTO SecCareProviderNumber (CareProviderID, LANR) VALUES (CareProviderID, LANR);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_DeleteCareProviderNumber //
+CREATE PROCEDURE SEC_DeleteCareProviderNumber(IN CareProviderNumberID BIGINT)
+BEGIN
+    DELETE n FROM SecCareProviderNumber n WHERE n.CareProviderNumberID = CareProviderNumberID;
+END //
+
+-- ASV team numbers and HzV codes of a number, with its care provider (the world's relation).
+DROP PROCEDURE IF EXISTS SEC_GetCareProviderASVNumbers //
+CREATE PROCEDURE SEC_GetCareProviderASVNumbers()
+BEGIN
+    SELECT a.*, n.CareProviderID FROM SecCareProviderASVNumber a
+        JOIN SecCareProviderNumber n ON n.CareProviderNumberID = a.CareProviderNumberID ORDER BY a.ASVNumberID;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_SaveCareProviderASVNumber //
+CREATE PROCEDURE SEC_SaveCareProviderASVNumber(IN ASVNumberID BIGINT, IN CareProviderNumberID BIGINT,
+    IN ASVTeamNumber VARCHAR(20), IN ValidFrom DATETIME, IN ValidUntil DATETIME)
+BEGIN
+    IF ASVNumberID > 0 THEN
+        UPDATE SecCareProviderASVNumber a SET a.CareProviderNumberID = CareProviderNumberID,
+            a.ASVTeamNumber = ASVTeamNumber, a.ValidFrom = ValidFrom, a.ValidUntil = ValidUntil
+            WHERE a.ASVNumberID = ASVNumberID;
+        SELECT ASVNumberID;
+    ELSE
+        INSERT INTO SecCareProviderASVNumber (CareProviderNumberID, ASVTeamNumber, ValidFrom, ValidUntil)
+            VALUES (CareProviderNumberID, ASVTeamNumber, ValidFrom, ValidUntil);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_DeleteCareProviderASVNumber //
+CREATE PROCEDURE SEC_DeleteCareProviderASVNumber(IN ASVNumberID BIGINT)
+BEGIN
+    DELETE a FROM SecCareProviderASVNumber a WHERE a.ASVNumberID = ASVNumberID;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_GetCareProviderHzVICodes //
+CREATE PROCEDURE SEC_GetCareProviderHzVICodes()
+BEGIN
+    SELECT h.*, n.CareProviderID FROM SecCareProviderHzVICode h
+        JOIN SecCareProviderNumber n ON n.CareProviderNumberID = h.CareProviderNumberID ORDER BY h.HzVICodeId;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_SaveCareProviderHzVICode //
+CREATE PROCEDURE SEC_SaveCareProviderHzVICode(IN HzVICodeId BIGINT, IN CareProviderNumberID BIGINT,
+    IN VPID VARCHAR(50), IN HzVICode VARCHAR(50), IN Quarter INT)
+BEGIN
+    IF HzVICodeId > 0 THEN
+        UPDATE SecCareProviderHzVICode h SET h.CareProviderNumberID = CareProviderNumberID, h.VPID = VPID,
+            h.HzVICode = HzVICode, h.Quarter = Quarter WHERE h.HzVICodeId = HzVICodeId;
+        SELECT HzVICodeId;
+    ELSE
+        INSERT INTO SecCareProviderHzVICode (CareProviderNumberID, VPID, HzVICode, Quarter)
+            VALUES (CareProviderNumberID, VPID, HzVICode, Quarter);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_DeleteCareProviderHzVICode //
+CREATE PROCEDURE SEC_DeleteCareProviderHzVICode(IN HzVICodeId BIGINT)
+BEGIN
+    DELETE h FROM SecCareProviderHzVICode h WHERE h.HzVICodeId = HzVICodeId;
+END //
+
+-- A care provider's billing kind at a cost center (SecAccountInfo).
+DROP PROCEDURE IF EXISTS SEC_CreateAccountInfo //
+CREATE PROCEDURE SEC_CreateAccountInfo(IN CostCenterID BIGINT, IN CareProviderID BIGINT, IN AccountingMode INT)
+BEGIN
+    INSERT IGNORE INTO SecAccountInfo (CostCenterID, CareProviderID, AccountingMode)
+        VALUES (CostCenterID, CareProviderID, AccountingMode);
+END //
+
+DROP PROCEDURE IF EXISTS SEC_DeleteAccountInfo //
+CREATE PROCEDURE SEC_DeleteAccountInfo(IN CostCenterID BIGINT, IN CareProviderID BIGINT, IN AccountingMode INT)
+BEGIN
+    DELETE a FROM SecAccountInfo a
+        WHERE a.CostCenterID = CostCenterID AND a.CareProviderID = CareProviderID AND a.AccountingMode = AccountingMode;
+END //
+
+-- The deactivation of a user, cost center, care provider or annex (DeleteUser, DeleteCostCenter,
+-- DeleteCareProvider, DeleteUndeleteCostCenterAnnex): its Enabled.
+DROP PROCEDURE IF EXISTS SEC_EnableParty //
+CREATE PROCEDURE SEC_EnableParty(IN Kind VARCHAR(20), IN PartyID BIGINT, IN Enabled BOOLEAN)
+BEGIN
+    UPDATE SecUser u SET u.Enabled = Enabled WHERE Kind = 'User' AND u.PartyID = PartyID;
+    UPDATE SecCostCenter c SET c.Enabled = Enabled WHERE Kind = 'CostCenter' AND c.PartyID = PartyID;
+    UPDATE SecCareProvider p SET p.Enabled = Enabled WHERE Kind = 'CareProvider' AND p.PartyID = PartyID;
+    UPDATE SecCostCenterAnnex a SET a.Enabled = Enabled WHERE Kind = 'CostCenterAnnex' AND a.PartyID = PartyID;
+END //
+
+-- A cost center's bank accounts (SecBankAccount; the world's "BankAccount" rows).
+DROP PROCEDURE IF EXISTS SEC_GetBankAccounts //
+CREATE PROCEDURE SEC_GetBankAccounts()
+BEGIN
+    SELECT b.* FROM SecBankAccount b ORDER BY b.BankAccountID;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_CreateBankAccount //
+CREATE PROCEDURE SEC_CreateBankAccount(IN BankAccountID BIGINT, IN PartyID BIGINT, IN AccountOwner VARCHAR(100),
+    IN AccountNumber VARCHAR(20), IN BLZ VARCHAR(20), IN BankName VARCHAR(100), IN IBAN VARCHAR(34), IN BIC VARCHAR(11),
+    IN Description VARCHAR(255), IN AccountingMode INT)
+BEGIN
+    INSERT INTO SecBankAccount (PartyID, AccountOwner, AccountNumber, BLZ, BankName, IBAN, BIC, Description, AccountingMode)
+        VALUES (PartyID, AccountOwner, AccountNumber, BLZ, BankName, IBAN, BIC, Description, AccountingMode);
+    SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+END //
+
+DROP PROCEDURE IF EXISTS SEC_UpdateBankAccount //
+CREATE PROCEDURE SEC_UpdateBankAccount(IN BankAccountID BIGINT, IN PartyID BIGINT, IN AccountOwner VARCHAR(100),
+    IN AccountNumber VARCHAR(20), IN BLZ VARCHAR(20), IN BankName VARCHAR(100), IN IBAN VARCHAR(34), IN BIC VARCHAR(11),
+    IN Description VARCHAR(255), IN AccountingMode INT)
+BEGIN
+    UPDATE SecBankAccount b SET b.AccountOwner = AccountOwner, b.AccountNumber = AccountNumber, b.BLZ = BLZ,
+        b.BankName = BankName, b.IBAN = IBAN, b.BIC = BIC, b.Description = Description, b.AccountingMode = AccountingMode
+        WHERE b.BankAccountID = BankAccountID;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_DeleteBankAccount //
+CREATE PROCEDURE SEC_DeleteBankAccount(IN BankAccountID BIGINT)
+BEGIN
+    DELETE b FROM SecBankAccount b WHERE b.BankAccountID = BankAccountID;
+END //
+
+-- A cost center's dunning levels (DunningState; a deleted one stays for its invoices).
+DROP PROCEDURE IF EXISTS SEC_GetDunningStates //
+CREATE PROCEDURE SEC_GetDunningStates()
+BEGIN
+    SELECT d.DunningStateID, d.CostCenterID, d.State, d.Description, d.PeriodDays, d.Charge
+        FROM DunningState d WHERE NOT d.Deleted AND d.CostCenterID IS NOT NULL ORDER BY d.CostCenterID, d.State;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_SaveDunningState //
+CREATE PROCEDURE SEC_SaveDunningState(IN DunningStateID BIGINT, IN CostCenterID BIGINT, IN State INT,
+    IN Description VARCHAR(255), IN PeriodDays INT, IN Charge DOUBLE)
+BEGIN
+    IF DunningStateID > 0 THEN
+        UPDATE DunningState d SET d.State = State, d.Description = Description, d.PeriodDays = PeriodDays, d.Charge = Charge
+            WHERE d.DunningStateID = DunningStateID;
+        SELECT DunningStateID;
+    ELSE
+        INSERT INTO DunningState (CostCenterID, State, Description, PeriodDays, Charge)
+            VALUES (CostCenterID, State, Description, PeriodDays, Charge);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_DeleteDunningState //
+CREATE PROCEDURE SEC_DeleteDunningState(IN DunningStateID BIGINT)
+BEGIN
+    UPDATE DunningState d SET d.Deleted = TRUE WHERE d.DunningStateID = DunningStateID;
+END //
+
+-- A cost center's document texts (SecDocumentText; the world's "DocumentText" rows).
+DROP PROCEDURE IF EXISTS SEC_GetDocumentTexts //
+CREATE PROCEDURE SEC_GetDocumentTexts()
+BEGIN
+    SELECT t.* FROM SecDocumentText t ORDER BY t.DocumentTextID;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_SaveDocumentText //
+CREATE PROCEDURE SEC_SaveDocumentText(IN DocumentTextID BIGINT, IN PartyID BIGINT, IN DunningStateID BIGINT,
+    IN DocumentType INT, IN Header TEXT, IN Salutation TEXT, IN StartText TEXT, IN DueText TEXT, IN EndText TEXT,
+    IN Greetings TEXT, IN Footer TEXT)
+BEGIN
+    IF DocumentTextID > 0 THEN
+        UPDATE SecDocumentText t SET t.DunningStateID = DunningStateID, t.DocumentType = DocumentType, t.Header = Header,
+            t.Salutation = Salutation, t.StartText = StartText, t.DueText = DueText, t.EndText = EndText,
+            t.Greetings = Greetings, t.Footer = Footer
+            WHERE t.DocumentTextID = DocumentTextID;
+        SELECT DocumentTextID;
+    ELSE
+        INSERT INTO SecDocumentText (PartyID, DunningStateID, DocumentType, Header, Salutation, StartText, DueText,
+                EndText, Greetings, Footer)
+            VALUES (PartyID, DunningStateID, DocumentType, Header, Salutation, StartText, DueText, EndText, Greetings, Footer);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_DeleteDocumentText //
+CREATE PROCEDURE SEC_DeleteDocumentText(IN DocumentTextID BIGINT)
+BEGIN
+    DELETE t FROM SecDocumentText t WHERE t.DocumentTextID = DocumentTextID;
+END //
+
+-- A cost center's letter head and foot templates: its TextData of the region Header (029
+-- TextRegion 4) with their text type (038 HFType: 11 physician's letter, 12 attestation), the
+-- world's "HFTemplate" rows.
+DROP PROCEDURE IF EXISTS SEC_GetHFTemplates //
+CREATE PROCEDURE SEC_GetHFTemplates()
+BEGIN
+    SELECT t.TextDataId, t.CostCenterId, t.TextTypeId, t.Short, t.Description, t.DataBin FROM TextData t
+        WHERE t.TextRegionId = 4 AND NOT t.Deleted ORDER BY t.TextDataId;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_SaveHFTemplate //
+CREATE PROCEDURE SEC_SaveHFTemplate(IN TextDataId BIGINT, IN CostCenterId BIGINT, IN TextTypeId BIGINT,
+    IN Short VARCHAR(255), IN Description VARCHAR(1000), IN DataBin LONGBLOB)
+BEGIN
+    IF TextDataId > 0 THEN
+        UPDATE TextData t SET t.TextTypeId = TextTypeId, t.Short = Short, t.Description = Description, t.DataBin = DataBin,
+            t.Updated = NOW() WHERE t.TextDataId = TextDataId;
+        SELECT TextDataId;
+    ELSE
+        INSERT INTO TextData (CostCenterId, TextTypeId, TextRegionId, Short, Description, DataBin, Created)
+            VALUES (CostCenterId, TextTypeId, 4, Short, Description, DataBin, NOW());
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_DeleteHFTemplate //
+CREATE PROCEDURE SEC_DeleteHFTemplate(IN TextDataId BIGINT)
+BEGIN
+    UPDATE TextData t SET t.Deleted = TRUE, t.Updated = NOW() WHERE t.TextDataId = TextDataId;
+END //
+
+-- An organisation's annexes (SecCostCenterAnnex; the world's "CostCenterAnnex" rows): a new one
+-- (PartyID 0) in the organisation given, else the one of the id; and their care providers.
+DROP PROCEDURE IF EXISTS SEC_GetCostCenterAnnexes //
+CREATE PROCEDURE SEC_GetCostCenterAnnexes()
+BEGIN
+    SELECT a.* FROM SecCostCenterAnnex a ORDER BY a.PartyID;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_SaveCostCenterAnnex //
+CREATE PROCEDURE SEC_SaveCostCenterAnnex(IN PartyID BIGINT, IN OrganisationID BIGINT, IN Name VARCHAR(60),
+    IN StampLine1 VARCHAR(255), IN StampLine2 VARCHAR(255), IN StampLine3 VARCHAR(255), IN StampLine4 VARCHAR(255),
+    IN StampLine5 VARCHAR(255), IN StampLine6 VARCHAR(255), IN StampLine7 VARCHAR(255), IN StampLine8 VARCHAR(255),
+    IN StampLine9 VARCHAR(255), IN NBSNR VARCHAR(20), IN Phone VARCHAR(60), IN Fax VARCHAR(60), IN Email VARCHAR(60),
+    IN Street VARCHAR(60), IN HouseNumber VARCHAR(60), IN PostCode VARCHAR(60), IN City VARCHAR(60),
+    IN PostOfficeBox VARCHAR(60), IN CostCenter_ID BIGINT)
+BEGIN
+    IF PartyID > 0 THEN
+        UPDATE SecCostCenterAnnex a SET a.Name = Name, a.StampLine1 = StampLine1, a.StampLine2 = StampLine2,
+            a.StampLine3 = StampLine3, a.StampLine4 = StampLine4, a.StampLine5 = StampLine5, a.StampLine6 = StampLine6,
+            a.StampLine7 = StampLine7, a.StampLine8 = StampLine8, a.StampLine9 = StampLine9, a.NBSNR = NBSNR,
+            a.Phone = Phone, a.Fax = Fax, a.Email = Email, a.Street = Street, a.HouseNumber = HouseNumber,
+            a.PostCode = PostCode, a.City = City, a.PostOfficeBox = PostOfficeBox, a.CostCenter_ID = CostCenter_ID
+            WHERE a.PartyID = PartyID;
+        SELECT PartyID;
+    ELSE
+        INSERT INTO SecCostCenterAnnex (OrganisationID, Name, StampLine1, StampLine2, StampLine3, StampLine4, StampLine5,
+                StampLine6, StampLine7, StampLine8, StampLine9, NBSNR, Phone, Fax, Email, Street, HouseNumber, PostCode,
+                City, PostOfficeBox, CostCenter_ID)
+            VALUES (OrganisationID, Name, StampLine1, StampLine2, StampLine3, StampLine4, StampLine5, StampLine6,
+                StampLine7, StampLine8, StampLine9, NBSNR, Phone, Fax, Email, Street, HouseNumber, PostCode, City,
+                PostOfficeBox, CostCenter_ID);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_GetCostCenterAnnexCareProviders //
+CREATE PROCEDURE SEC_GetCostCenterAnnexCareProviders()
+BEGIN
+    SELECT r.CostCenterAnnexID, r.CareProviderID FROM SecCostCenterAnnexCareProvider r ORDER BY r.CostCenterAnnexID;
+END //
+
+DROP PROCEDURE IF EXISTS SEC_CreateCostCenterAnnexCareProvider //
+CREATE PROCEDURE SEC_CreateCostCenterAnnexCareProvider(IN CostCenterAnnexID BIGINT, IN CareProviderID BIGINT)
+BEGIN
+    INSERT IGNORE INTO SecCostCenterAnnexCareProvider (CostCenterAnnexID, CareProviderID)
+        VALUES (CostCenterAnnexID, CareProviderID);
+END //
+
+DROP PROCEDURE IF EXISTS SEC_DeleteCostCenterAnnexCareProvider //
+CREATE PROCEDURE SEC_DeleteCostCenterAnnexCareProvider(IN CostCenterAnnexID BIGINT, IN CareProviderID BIGINT)
+BEGIN
+    DELETE r FROM SecCostCenterAnnexCareProvider r
+        WHERE r.CostCenterAnnexID = CostCenterAnnexID AND r.CareProviderID = CareProviderID;
+END //
+
+DELIMITER ;

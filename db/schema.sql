@@ -649,6 +649,28 @@ CREATE TABLE UKV2OKV (
     PRIMARY KEY (Ukv, ValidFrom)
 );
 
+-- The 17 KV areas (main regions, each its own sub-region): the first two digits of a BSNR name
+-- one (069's cost center page checks a BSNR against them and shows the area's name, 053
+-- BSNRValidator). Nothing in the program imports them; a practice adds its sub-regions.
+INSERT INTO UKV2OKV (Ukv, Description_Ukv, Okv, Description_Okv, ValidFrom) VALUES
+    (1, 'Schleswig-Holstein', 1, 'Schleswig-Holstein', '2000-01-01'),
+    (2, 'Hamburg', 2, 'Hamburg', '2000-01-01'),
+    (3, 'Bremen', 3, 'Bremen', '2000-01-01'),
+    (17, 'Niedersachsen', 17, 'Niedersachsen', '2000-01-01'),
+    (20, 'Westfalen-Lippe', 20, 'Westfalen-Lippe', '2000-01-01'),
+    (38, 'Nordrhein', 38, 'Nordrhein', '2000-01-01'),
+    (46, 'Hessen', 46, 'Hessen', '2000-01-01'),
+    (51, 'Rheinland-Pfalz', 51, 'Rheinland-Pfalz', '2000-01-01'),
+    (52, 'Baden-Württemberg', 52, 'Baden-Württemberg', '2000-01-01'),
+    (71, 'Bayern', 71, 'Bayern', '2000-01-01'),
+    (72, 'Berlin', 72, 'Berlin', '2000-01-01'),
+    (73, 'Saarland', 73, 'Saarland', '2000-01-01'),
+    (78, 'Mecklenburg-Vorpommern', 78, 'Mecklenburg-Vorpommern', '2000-01-01'),
+    (83, 'Brandenburg', 83, 'Brandenburg', '2000-01-01'),
+    (88, 'Sachsen-Anhalt', 88, 'Sachsen-Anhalt', '2000-01-01'),
+    (93, 'Thüringen', 93, 'Thüringen', '2000-01-01'),
+    (98, 'Sachsen', 98, 'Sachsen', '2000-01-01');
+
 -- The aids directory (AidService): groups, locations (where an aid is used), subgroups (of a
 -- group, at a location), product types (of a subgroup) and products (of a type); ids are GUIDs.
 CREATE TABLE AidGroup (
@@ -4544,4 +4566,100 @@ CREATE TABLE IF NOT EXISTS SecUserGroup (
     UserID BIGINT NOT NULL,
     GroupID BIGINT NOT NULL,
     PRIMARY KEY (UserID, GroupID)
+);
+
+-- A care provider's additional qualifications (EBM specialist group codes), numbers (LANR), ASV
+-- team numbers and HzV codes (038 CareProvider(DataRow) through the world's child tables; 069's
+-- care provider page saves them through SecurityService: UpdateCareProvider,
+-- UpdateCareProviderNumbers, SaveCareProviderASVNumbers, SaveCareProviderHzVICodes).
+CREATE TABLE IF NOT EXISTS SecCareProviderQualification (
+    CareProviderID BIGINT NOT NULL,
+    EBMFachgruppenCode VARCHAR(10) NOT NULL,
+    KEY (CareProviderID)
+);
+
+CREATE TABLE IF NOT EXISTS SecCareProviderNumber (
+    CareProviderNumberID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CareProviderID BIGINT NOT NULL,
+    LANR VARCHAR(20) NOT NULL,
+    KEY (CareProviderID)
+);
+
+CREATE TABLE IF NOT EXISTS SecCareProviderASVNumber (
+    ASVNumberID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CareProviderNumberID BIGINT NOT NULL,
+    ASVTeamNumber VARCHAR(20) NULL,
+    ValidFrom DATETIME NULL,
+    ValidUntil DATETIME NULL
+);
+
+CREATE TABLE IF NOT EXISTS SecCareProviderHzVICode (
+    HzVICodeId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    CareProviderNumberID BIGINT NOT NULL,
+    VPID VARCHAR(50) NULL,
+    HzVICode VARCHAR(50) NULL,
+    Quarter INT NOT NULL DEFAULT 0
+);
+
+-- A cost center's bank accounts and document texts (an invoice's or a dunning level's letter
+-- texts): 038 BankAccount(DataRow) and DocumentText(DataRow) through the world's "BankAccount" and
+-- "DocumentText" rows (PartyID: the cost center); 069's private billing page saves them through
+-- SecurityService (CreateBankAccountWithPartyID, UpdateBankAccount, Create/UpdateDocumentText).
+CREATE TABLE IF NOT EXISTS SecBankAccount (
+    BankAccountID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PartyID BIGINT NOT NULL,
+    AccountOwner VARCHAR(100) NULL,
+    AccountNumber VARCHAR(20) NULL,
+    BLZ VARCHAR(20) NULL,
+    BankName VARCHAR(100) NULL,
+    IBAN VARCHAR(34) NULL,
+    BIC VARCHAR(11) NULL,
+    Description VARCHAR(255) NULL,
+    AccountingMode INT NOT NULL DEFAULT 2,
+    KEY (PartyID)
+);
+
+CREATE TABLE IF NOT EXISTS SecDocumentText (
+    DocumentTextID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    PartyID BIGINT NOT NULL,
+    DunningStateID BIGINT NULL,
+    DocumentType INT NOT NULL DEFAULT 0,
+    Header TEXT NULL,
+    Salutation TEXT NULL,
+    StartText TEXT NULL,
+    DueText TEXT NULL,
+    EndText TEXT NULL,
+    Greetings TEXT NULL,
+    Footer TEXT NULL,
+    KEY (PartyID)
+);
+
+-- An organisation's annexes (Nebenbetriebsstätten: 038 CostCenterAnnex(DataRow), the world's
+-- "CostCenterAnnex" rows; CostCenter_ID the cost center it belongs to) and the care providers
+-- working there ("CareProviderCostCenterAnnex"); 069's annex and care provider pages save them.
+CREATE TABLE IF NOT EXISTS SecCostCenterAnnex (
+    PartyID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    OrganisationID BIGINT NOT NULL,
+    Name VARCHAR(60) NOT NULL,
+    StampLine1 VARCHAR(255) NULL, StampLine2 VARCHAR(255) NULL, StampLine3 VARCHAR(255) NULL,
+    StampLine4 VARCHAR(255) NULL, StampLine5 VARCHAR(255) NULL, StampLine6 VARCHAR(255) NULL,
+    StampLine7 VARCHAR(255) NULL, StampLine8 VARCHAR(255) NULL, StampLine9 VARCHAR(255) NULL,
+    NBSNR VARCHAR(20) NULL,
+    Phone VARCHAR(60) NULL,
+    Fax VARCHAR(60) NULL,
+    Email VARCHAR(60) NULL,
+    Street VARCHAR(60) NULL,
+    HouseNumber VARCHAR(60) NULL,
+    PostCode VARCHAR(60) NULL,
+    City VARCHAR(60) NULL,
+    PostOfficeBox VARCHAR(60) NULL,
+    CostCenter_ID BIGINT NULL,
+    Enabled BOOLEAN NOT NULL DEFAULT TRUE,
+    KEY (OrganisationID)
+);
+
+CREATE TABLE IF NOT EXISTS SecCostCenterAnnexCareProvider (
+    CostCenterAnnexID BIGINT NOT NULL,
+    CareProviderID BIGINT NOT NULL,
+    PRIMARY KEY (CostCenterAnnexID, CareProviderID)
 );

@@ -140,6 +140,34 @@ namespace Dorrezo.Evlerio.Tests.Security
             }
         }
 
+        [Fact]
+        public void ACareProvidersChangeAndNumberAreSavedAndReadBack()
+        {
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
+            Dorrezo.Evlerio.Security.Security proxy = _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security");
+            long id = System.Convert.ToInt64(proxy.GetWorld().Tables["CareProvider"].Select("Token = 'DRAT'")[0]["PartyID"]);
+            CareProviderData data = CareProviderData.Default;
+            data.Name = "Test";
+            data.FirstName = "Anna";
+            data.Token = "DRAT";
+            data.Title = "Dr. med.";
+            CareProviderNumberData number = new CareProviderNumberData();
+            number.CareProviderID = id;
+            number.LANR = "123456601";
+            try
+            {
+                proxy.UpdateCareProvider(id, data);
+                Assert.NotEqual(0, proxy.UpdateCareProviderNumbers(new[] { number })[0].CareProviderNumberID);
+                DataSet world = proxy.GetWorld();
+                Assert.Equal("Dr. med.", world.Tables["CareProvider"].Select("Token = 'DRAT'")[0]["Title"]);
+                Assert.Equal("123456601", world.Tables["CareProviderNumber"].Select("CareProviderID = " + id)[0]["LANR"]);
+            }
+            finally
+            {
+                Execute("UPDATE SecCareProvider SET Title = NULL WHERE PartyID = " + id + "; DELETE FROM SecCareProviderNumber WHERE CareProviderID = " + id);
+            }
+        }
+
         private static void Run(DbContext context, string sql)
         {
             using (DBCommandWrapper cmd = context.GetSqlStringCommandWrapper(sql))

@@ -11,7 +11,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
 {
     /// <summary>
     /// 083's SDKV proxy against the host's Sdkv service (103's DataAccessSdkv) and MariaDB: a
-    /// catalogue of the main region 98 for the current quarter, reached through its sub-region 97.
+    /// catalogue of the main region 99 for the current quarter, reached through its sub-region 97.
     /// </summary>
     public class SdkvServiceTests : IClassFixture<HostFixture>, IDisposable
     {
@@ -24,10 +24,10 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
             Dispose();
             DateTime quarter = new DateTime(DateTime.Today.Year, (DateTime.Today.Month - 1) / 3 * 3 + 1, 1);
-            Run("INSERT INTO UKV2OKV (Ukv, Description_Ukv, Okv, Description_Okv, ValidFrom) VALUES (98, 'Testland', 98, 'Testland', '2000-01-01'), (97, 'Testbezirk', 98, 'Testland', '2000-01-01')");
-            Run("INSERT INTO SdkvCatalog (KV, Quarter, TimeStampRequired, DkmBmae, DelNutMed) VALUES ('98', @quarter, TRUE, '1', 3)", quarter);
+            Run("INSERT INTO UKV2OKV (Ukv, Description_Ukv, Okv, Description_Okv, ValidFrom) VALUES (99, 'Testland', 99, 'Testland', '2000-01-01'), (97, 'Testbezirk', 99, 'Testland', '2000-01-01')");
+            Run("INSERT INTO SdkvCatalog (KV, Quarter, TimeStampRequired, DkmBmae, DelNutMed) VALUES ('99', @quarter, TRUE, '1', 3)", quarter);
             Run("INSERT INTO SdkvEntry (KVX0_ID, Kind, Code, Description) SELECT c.KVX0_ID, k.Kind, k.Code, k.Description FROM SdkvCatalog c, " +
-                "(SELECT 'Ktab' Kind, '1' Code, NULL Description UNION SELECT 'Ktab', '3', NULL UNION SELECT 'PseudoGnr', '99001', 'Testziffer') k WHERE c.KV = '98'");
+                "(SELECT 'Ktab' Kind, '1' Code, NULL Description UNION SELECT 'Ktab', '3', NULL UNION SELECT 'PseudoGnr', '99001', 'Testziffer') k WHERE c.KV = '99'");
         }
 
         [Fact]
@@ -37,12 +37,12 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             {
                 Assert.True(proxy.CatalogInserted("97"));
                 Assert.True(proxy.TimeStampRequired("97"));
-                Assert.True(proxy.UsePseudoGNR("98"));
+                Assert.True(proxy.UsePseudoGNR("99"));
                 Assert.Equal("Testziffer", proxy.GetPseudoGnrList("97").Dictionary["99001"]);
                 Assert.Contains(Ktab.K_Tab_1, proxy.GetValidKtabs("97"));
                 Assert.True(proxy.IsUkvValid("97", DateTime.Today));
-                Assert.False(proxy.IsUkvValid("98", DateTime.Today));
-                Assert.Equal(new long[] { 97, 98 }, Array.ConvertAll(proxy.GetAllUkvForOkv("98", DateTime.Today), m => m.UKV));
+                Assert.False(proxy.IsUkvValid("99", DateTime.Today));
+                Assert.Equal(new long[] { 97, 99 }, Array.ConvertAll(proxy.GetAllUkvForOkv("99", DateTime.Today), m => m.UKV));
             }
         }
 
@@ -60,9 +60,9 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
 
         public void Dispose()
         {
-            Run("DELETE e FROM SdkvEntry e JOIN SdkvCatalog c ON c.KVX0_ID = e.KVX0_ID WHERE c.KV = '98'");
-            Run("DELETE FROM SdkvCatalog WHERE KV = '98'");
-            Run("DELETE FROM UKV2OKV WHERE Okv = 98");
+            Run("DELETE e FROM SdkvEntry e JOIN SdkvCatalog c ON c.KVX0_ID = e.KVX0_ID WHERE c.KV = '99'");
+            Run("DELETE FROM SdkvCatalog WHERE KV = '99'");
+            Run("DELETE FROM UKV2OKV WHERE Okv = 99");
         }
 
         private static void Run(string sql, DateTime? quarter = null)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.IO.Compression;
@@ -13,13 +14,12 @@ namespace Dorrezo.Evlerio.Security.Server
 {
     /// <summary>
     /// The server side of the "Security" proxy (IAccessControlStorage): the calls with which the
-    /// client loads its World at the login, and the user administration's saves of a user and a
-    /// cost center. The organisations, users and rights come from the
-    /// database (SEC_GetOrganisations, SEC_GetRights, SEC_GetUsers, SEC_GetCareProviders,
-    /// SEC_GetCostCenters, SEC_GetCostCenterUsers, SEC_GetAccountInfos, SEC_GetUserGroups); the database holds no
-    /// groups, contracts or validators yet, nor the
-    /// care providers' and cost centers' numbers, bank accounts and document texts, so those
-    /// answer empty.
+    /// client loads its World at the login, and the user administration's saves of a user, a
+    /// care provider (with its numbers, qualifications and billing at the cost centers), a cost
+    /// center (with its bank account, dunning levels, document texts and letter templates) and
+    /// their deactivation. All come from the database (SEC_Get... procedures); the database holds
+    /// no groups, contracts or validators yet, nor the organisation's and care providers' bank
+    /// accounts and texts, so those answer empty.
     /// </summary>
     [WebService(Namespace = "http://dorrezo.de/p4m", Name = "Security")]
     [Policy("ServerPolicy")]
@@ -44,6 +44,16 @@ namespace Dorrezo.Evlerio.Security.Server
                 Fill(context, world, "SEC_GetCostCenterUsers", "CostCenterUser");
                 Fill(context, world, "SEC_GetAccountInfos", "AccountInfo");
                 Fill(context, world, "SEC_GetUserGroups", "UserGroup");
+                Fill(context, world, "SEC_GetCostCenterAnnexes", "CostCenterAnnex");
+                Fill(context, world, "SEC_GetCostCenterAnnexCareProviders", "CostCenterAnnexCareProvider");
+                Fill(context, world, "SEC_GetBankAccounts", "BankAccount");
+                Fill(context, world, "SEC_GetDunningStates", "DunningState");
+                Fill(context, world, "SEC_GetDocumentTexts", "DocumentText");
+                Fill(context, world, "SEC_GetHFTemplates", "HFTemplate");
+                Fill(context, world, "SEC_GetCareProviderQualifications", "CareProviderZusatzqualifikation");
+                Fill(context, world, "SEC_GetCareProviderNumbers", "CareProviderNumber");
+                Fill(context, world, "SEC_GetCareProviderASVNumbers", "CareProviderASVNumber");
+                Fill(context, world, "SEC_GetCareProviderHzVICodes", "CareProviderHzVICode");
             }
             DataTable organisation = world.Tables["Organisation"];
             Child(world, "OrganisationCareprovider", organisation, "CareProvider", "OrganisationID");
@@ -51,13 +61,14 @@ namespace Dorrezo.Evlerio.Security.Server
             Child(world, "OrganisationGroup", organisation, "Group", "OrganisationID");
             Child(world, "OrganisationCostCenter", organisation, "CostCenter", "OrganisationID");
             Child(world, "OrganisationCostCenterAnnex", organisation, "CostCenterAnnex", "OrganisationID");
+            Child(world, "CareProviderCostCenterAnnex", world.Tables["CostCenterAnnex"], "CostCenterAnnexCareProvider", "CostCenterAnnexID");
             Child(world, "OrganisationInsuranceContract", organisation, "InsuranceContract", "OrganisationID");
-            Child(world, "OrganisationBankAccount", organisation, "BankAccount", "PartyID");
+            Child(world, "OrganisationBankAccount", organisation, "OrganisationBankAccount", "PartyID");
             Child(world, "UserGroup", world.Tables["User"], "UserGroup", "UserID");
             DataTable careProvider = world.Tables["CareProvider"];
             Child(world, "CareProviderZusatzqualifikationen", careProvider, "CareProviderZusatzqualifikation", "CareProviderID");
-            Child(world, "CareProviderBankAccount", careProvider, "BankAccount", "PartyID");
-            Child(world, "CareProviderDocumentText", careProvider, "DocumentText", "PartyID");
+            Child(world, "CareProviderBankAccount", careProvider, "CareProviderBankAccount", "PartyID");
+            Child(world, "CareProviderDocumentText", careProvider, "CareProviderDocumentText", "PartyID");
             Child(world, "CarePoviderCarePoviderNumber", careProvider, "CareProviderNumber", "CareProviderID");
             Child(world, "CareProviderCareProviderASVNumber", careProvider, "CareProviderASVNumber", "CareProviderID");
             Child(world, "CareProviderCareProviderHzVICode", careProvider, "CareProviderHzVICode", "CareProviderID");
@@ -171,6 +182,282 @@ namespace Dorrezo.Evlerio.Security.Server
             Execute("SEC_DeleteCostCenterUser", "CostCenterID", data.CostCenterID, "UserID", data.UserID);
         }
 
+        /// <summary>A new care provider of the organisation, enabled, stored with its data; its id.</summary>
+        [WebMethod]
+        public long CreateCareProvider(long organisationID, CareProviderData data)
+        {
+            long id = Convert.ToInt64(Execute("SEC_CreateCareProvider", "OrganisationID", organisationID, "Name", data.Name, "Token", data.Token));
+            UpdateCareProvider(id, data);
+            return id;
+        }
+
+        /// <summary>A care provider's data: the columns SEC_GetCareProviders reads and its additional qualifications (its Enabled is DeleteCareProvider's).</summary>
+        [WebMethod]
+        public void UpdateCareProvider(long id, CareProviderData data)
+        {
+            CareProviderData d = data;
+            string[] stamp = d.StampLine ?? new string[0];
+            Execute("SEC_UpdateCareProvider", "PartyID", id, "Name", d.Name, "Token", d.Token, "FirstName", d.FirstName,
+                "NameAffix", d.NameAffix, "Title", d.Title, "HAEV_IstMitglied", d.HAEV_IstMitglied, "HAEV_MitgliedSeit", d.HAEV_MitgliedSeit,
+                "HAEV_MitgliedBis", d.HAEV_MitgliedBis, "HAEV_Mitgliedsnummer", d.HAEV_Mitgliedsnummer, "HAEV_MediID", d.HAEV_MediID,
+                "VPID_H", d.VPID_H, "VPID_F", d.VPID_F, "HasQualificationSonografie", d.HasQualificationSonografie,
+                "HasQualificationKleinChirurgie", d.HasQualificationKleinChirurgie, "HasQualificationPsychoSomatik", d.HasQualificationPsychoSomatik,
+                "HasSupportForVERAH", d.HasSupportForVERAH, "PhysicianLetterTemplateFile", d.PhysicianLetterTemplateFile,
+                "AttestationTemplateFile", d.AttestationTemplateFile, "BG_IK", d.BG_IkNr, "D_Doctor", d.D_Doctor, "H_Doctor", d.H_Doctor,
+                "IDCode", d.IDCode, "OBVINORParticipation", d.OBVINORParticipation, "OBVINORDefaulteAU", d.OBVINORDefaulteAU,
+                "SignaturePreference", d.SignaturePreference, "Berufsbezeichnung", d.Berufsbezeichnung,
+                "IsArztInWeiterbildung", d.IsArztInWeiterbildung, "CPID_VerantwortlicherFuerAIW", d.CPID_VerantwortlicherFuerAIW,
+                "IsArztInVertretung", d.IsArztInVertretung, "CPID_VerantwortlicherFuerAIV", d.CPID_VerantwortlicherFuerAIV,
+                "StampLine1", Line(stamp, 0), "StampLine2", Line(stamp, 1), "StampLine3", Line(stamp, 2), "StampLine4", Line(stamp, 3),
+                "StampLine5", Line(stamp, 4), "StampLine6", Line(stamp, 5), "StampLine7", Line(stamp, 6), "StampLine8", Line(stamp, 7),
+                "StampLine9", Line(stamp, 8));
+            Execute("SEC_DeleteCareProviderQualifications", "CareProviderID", id);
+            foreach (string code in d.Zusatzqualifikationen ?? new string[0])
+                Execute("SEC_CreateCareProviderQualification", "CareProviderID", id, "EBMFachgruppenCode", code);
+        }
+
+        /// <summary>
+        /// A care provider's numbers (LANR): a deleted one is removed, a new one stored; the numbers
+        /// kept, with their ids, as the client takes them back.
+        /// </summary>
+        [WebMethod]
+        public CareProviderNumberData[] UpdateCareProviderNumbers(CareProviderNumberData[] items)
+        {
+            List<CareProviderNumberData> kept = new List<CareProviderNumberData>();
+            foreach (CareProviderNumberData item in items ?? new CareProviderNumberData[0])
+            {
+                CareProviderNumberData n = item;
+                if (n.Deleted)
+                    Execute("SEC_DeleteCareProviderNumber", "CareProviderNumberID", n.CareProviderNumberID);
+                else
+                {
+                    n.CareProviderNumberID = Convert.ToInt64(Execute("SEC_SaveCareProviderNumber", "CareProviderNumberID", n.CareProviderNumberID,
+                        "CareProviderID", n.CareProviderID, "LANR", n.LANR));
+                    kept.Add(n);
+                }
+            }
+            return kept.ToArray();
+        }
+
+        /// <summary>A care provider's ASV team numbers, as UpdateCareProviderNumbers stores the numbers.</summary>
+        [WebMethod]
+        public CareProviderASVNumberData[] SaveCareProviderASVNumbers(CareProviderASVNumberData[] items)
+        {
+            List<CareProviderASVNumberData> kept = new List<CareProviderASVNumberData>();
+            foreach (CareProviderASVNumberData item in items ?? new CareProviderASVNumberData[0])
+            {
+                CareProviderASVNumberData n = item;
+                if (n.Deleted)
+                    Execute("SEC_DeleteCareProviderASVNumber", "ASVNumberID", n.ASVNumberID);
+                else
+                {
+                    n.ASVNumberID = Convert.ToInt64(Execute("SEC_SaveCareProviderASVNumber", "ASVNumberID", n.ASVNumberID,
+                        "CareProviderNumberID", n.CareProviderNumberID, "ASVTeamNumber", n.ASVTeamNumber, "ValidFrom", n.ValidFrom, "ValidUntil", n.ValidUntil));
+                    kept.Add(n);
+                }
+            }
+            return kept.ToArray();
+        }
+
+        /// <summary>A care provider's HzV codes (per VPID and quarter), as UpdateCareProviderNumbers stores the numbers.</summary>
+        [WebMethod]
+        public CareProviderHzVICodeData[] SaveCareProviderHzVICodes(CareProviderHzVICodeData[] items)
+        {
+            List<CareProviderHzVICodeData> kept = new List<CareProviderHzVICodeData>();
+            foreach (CareProviderHzVICodeData item in items ?? new CareProviderHzVICodeData[0])
+            {
+                CareProviderHzVICodeData n = item;
+                if (n.Deleted)
+                    Execute("SEC_DeleteCareProviderHzVICode", "HzVICodeId", n.HzVICodeId);
+                else
+                {
+                    n.HzVICodeId = Convert.ToInt64(Execute("SEC_SaveCareProviderHzVICode", "HzVICodeId", n.HzVICodeId,
+                        "CareProviderNumberID", n.CareProviderNumberID, "VPID", n.VPID, "HzVICode", n.HzVICode, "Quarter", n.Quarter));
+                    kept.Add(n);
+                }
+            }
+            return kept.ToArray();
+        }
+
+        /// <summary>A care provider's billing kind at a cost center (SecAccountInfo, keyed by the three; the client keeps no id of it).</summary>
+        [WebMethod]
+        public long CreateAbrechnungsInfo(AbrechnungsInfoData data)
+        {
+            Execute("SEC_CreateAccountInfo", "CostCenterID", data.CostCenterID, "CareProviderID", data.CareProviderID, "AccountingMode", (int)data.AbrechnungsArt);
+            return 0;
+        }
+
+        [WebMethod]
+        public void DeleteAbrechnungsInfo(AbrechnungsInfoData abrechnungsInfo)
+        {
+            Execute("SEC_DeleteAccountInfo", "CostCenterID", abrechnungsInfo.CostCenterID, "CareProviderID", abrechnungsInfo.CareProviderID,
+                "AccountingMode", (int)abrechnungsInfo.AbrechnungsArt);
+        }
+
+        /// <summary>Deactivates (ToDelete) or reactivates a user: its Enabled, which the reads and the login read.</summary>
+        [WebMethod]
+        public void DeleteUser(long id, bool ToDelete)
+        {
+            Execute("SEC_EnableParty", "Kind", "User", "PartyID", id, "Enabled", !ToDelete);
+        }
+
+        [WebMethod]
+        public void DeleteCostCenter(long id, bool ToDelete)
+        {
+            Execute("SEC_EnableParty", "Kind", "CostCenter", "PartyID", id, "Enabled", !ToDelete);
+        }
+
+        [WebMethod]
+        public void DeleteCareProvider(long id, bool ToDelete)
+        {
+            Execute("SEC_EnableParty", "Kind", "CareProvider", "PartyID", id, "Enabled", !ToDelete);
+        }
+
+        /// <summary>A cost center's bank account (069's private billing page; SecBankAccount, PartyID its cost center); its id.</summary>
+        [WebMethod]
+        public long CreateBankAccountWithPartyID(BankAccountData data)
+        {
+            return Convert.ToInt64(Execute("SEC_CreateBankAccount", BankAccountParameters(data)));
+        }
+
+        [WebMethod]
+        public void UpdateBankAccount(BankAccountData data)
+        {
+            Execute("SEC_UpdateBankAccount", BankAccountParameters(data));
+        }
+
+        [WebMethod]
+        public bool DeleteBankAccount(BankAccountData data)
+        {
+            Execute("SEC_DeleteBankAccount", "BankAccountID", data.BankAccountID);
+            return true;
+        }
+
+        /// <summary>A cost center's dunning level (DunningState, which the invoices read too); its id.</summary>
+        [WebMethod]
+        public long CreateDunningState(DunningStateData data)
+        {
+            return Convert.ToInt64(Execute("SEC_SaveDunningState", "DunningStateID", 0L, "CostCenterID", data.OwnerPartyID, "State", data.State,
+                "Description", data.Description, "PeriodDays", data.PeriodDays, "Charge", data.Charge));
+        }
+
+        [WebMethod]
+        public void UpdateDunningState(DunningStateData data)
+        {
+            Execute("SEC_SaveDunningState", "DunningStateID", data.DunningStateID, "CostCenterID", data.OwnerPartyID, "State", data.State,
+                "Description", data.Description, "PeriodDays", data.PeriodDays, "Charge", data.Charge);
+        }
+
+        /// <summary>Marks the level deleted: it stays for the invoices that name it.</summary>
+        [WebMethod]
+        public bool DeleteDunningState(DunningStateData data)
+        {
+            Execute("SEC_DeleteDunningState", "DunningStateID", data.DunningStateID);
+            return true;
+        }
+
+        /// <summary>A cost center's document text (an invoice's or a dunning level's letter texts; SecDocumentText); its id.</summary>
+        [WebMethod]
+        public long CreateDocumentText(DocumentTextData data)
+        {
+            data.DocumentTextID = 0;
+            return Convert.ToInt64(Execute("SEC_SaveDocumentText", DocumentTextParameters(data)));
+        }
+
+        [WebMethod]
+        public void UpdateDocumentText(DocumentTextData data)
+        {
+            Execute("SEC_SaveDocumentText", DocumentTextParameters(data));
+        }
+
+        [WebMethod]
+        public bool DeleteDocumentText(DocumentTextData data)
+        {
+            Execute("SEC_DeleteDocumentText", "DocumentTextID", data.DocumentTextID);
+            return true;
+        }
+
+        /// <summary>A cost center's letter head or foot template (TextData of the template's text type); the data with its id.</summary>
+        [WebMethod]
+        public HeaderFooterTemplateData CreateHFTemplate(HeaderFooterTemplateData data)
+        {
+            data.HeaderId = 0;
+            return UpdateHFTemplate(data);
+        }
+
+        [WebMethod]
+        public HeaderFooterTemplateData UpdateHFTemplate(HeaderFooterTemplateData data)
+        {
+            data.HeaderId = Convert.ToInt64(Execute("SEC_SaveHFTemplate", "TextDataId", data.HeaderId, "CostCenterId", data.OwnerPartyID,
+                "TextTypeId", (int)data.Type, "Short", data.Short, "Description", data.Description, "DataBin", data.HeaderFooter));
+            return data;
+        }
+
+        [WebMethod]
+        public bool DeleteHFTemplate(HeaderFooterTemplateData data)
+        {
+            Execute("SEC_DeleteHFTemplate", "TextDataId", data.HeaderId);
+            return true;
+        }
+
+        /// <summary>A new annex (Nebenbetriebsstätte) of the calling user's organisation, enabled; its id.</summary>
+        [WebMethod]
+        public long CreateCostCenterAnnex(CostCenterAnnexData data)
+        {
+            return Convert.ToInt64(Execute("SEC_SaveCostCenterAnnex", AnnexParameters(0, World.Instance.CurrentUser.Organisation.ID, data)));
+        }
+
+        /// <summary>An annex's data: the columns SEC_GetCostCenterAnnexes reads (its Enabled is DeleteUndeleteCostCenterAnnex's).</summary>
+        [WebMethod]
+        public void UpdateCostCenterAnnex(long AnnexId, CostCenterAnnexData data)
+        {
+            Execute("SEC_SaveCostCenterAnnex", AnnexParameters(AnnexId, 0, data));
+        }
+
+        [WebMethod]
+        public void DeleteUndeleteCostCenterAnnex(long AnnexId, bool SetDisabled)
+        {
+            Execute("SEC_EnableParty", "Kind", "CostCenterAnnex", "PartyID", AnnexId, "Enabled", !SetDisabled);
+        }
+
+        /// <summary>A care provider working at an annex (SecCostCenterAnnexCareProvider).</summary>
+        [WebMethod]
+        public void CreateCostCenterAnnexCareProviderRelation(CostCenterAnnexCareProviderRelationData data)
+        {
+            Execute("SEC_CreateCostCenterAnnexCareProvider", "CostCenterAnnexID", data.CostCenterAnnexID, "CareProviderID", data.CareProviderID);
+        }
+
+        [WebMethod]
+        public void DeleteCostCenterAnnexCareProviderRelation(CostCenterAnnexCareProviderRelationData data)
+        {
+            Execute("SEC_DeleteCostCenterAnnexCareProvider", "CostCenterAnnexID", data.CostCenterAnnexID, "CareProviderID", data.CareProviderID);
+        }
+
+        private static object[] AnnexParameters(long id, long organisationID, CostCenterAnnexData d)
+        {
+            string[] stamp = d.StampLines ?? new string[0];
+            return new object[] { "PartyID", id, "OrganisationID", organisationID, "Name", d.Name,
+                "StampLine1", Line(stamp, 0), "StampLine2", Line(stamp, 1), "StampLine3", Line(stamp, 2), "StampLine4", Line(stamp, 3),
+                "StampLine5", Line(stamp, 4), "StampLine6", Line(stamp, 5), "StampLine7", Line(stamp, 6), "StampLine8", Line(stamp, 7),
+                "StampLine9", Line(stamp, 8), "NBSNR", d.NBSNR, "Phone", d.Phone, "Fax", d.Fax, "Email", d.Email, "Street", d.Street,
+                "HouseNumber", d.HouseNumber, "PostCode", d.PostCode, "City", d.City, "PostOfficeBox", d.PostOfficeBox,
+                "CostCenter_ID", d.CostCenterid };
+        }
+
+        private static object[] BankAccountParameters(BankAccountData d)
+        {
+            return new object[] { "BankAccountID", d.BankAccountID, "PartyID", d.OwnerPartyID, "AccountOwner", d.AccountOwner,
+                "AccountNumber", d.AccountNumber, "BLZ", d.BLZ, "BankName", d.BankName, "IBAN", d.IBAN, "BIC", d.BIC,
+                "Description", d.Description, "AccountingMode", (int)d.AccountingMode };
+        }
+
+        private static object[] DocumentTextParameters(DocumentTextData d)
+        {
+            return new object[] { "DocumentTextID", d.DocumentTextID, "PartyID", d.OwnerPartyID, "DunningStateID", d.DunningStateId,
+                "DocumentType", (int)d.DocType, "Header", d.Header, "Salutation", d.Salutation, "StartText", d.StartText,
+                "DueText", d.DueText, "EndText", d.EndText, "Greetings", d.Greetings, "Footer", d.Footer };
+        }
+
         private static object[] CostCenterParameters(string key, long id, CostCenterData d)
         {
             string[] stamp = d.StampLines ?? new string[0];
@@ -211,7 +498,7 @@ namespace Dorrezo.Evlerio.Security.Server
                 {
                     object value = parameters[i + 1];
                     DbType type = value is bool ? DbType.Boolean : value is long ? DbType.Int64 : value is int ? DbType.Int32
-                        : value is DateTime ? DbType.DateTime : DbType.String;
+                        : value is DateTime ? DbType.DateTime : value is double ? DbType.Double : value is byte[] ? DbType.Binary : DbType.String;
                     cmd.AddInParameter((string)parameters[i], type, value);
                 }
                 return context.ExecuteScalar(cmd);

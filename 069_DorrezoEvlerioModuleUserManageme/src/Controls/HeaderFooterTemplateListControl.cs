@@ -21,13 +21,17 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
         private readonly List<HeaderFooterTemplateData> _Removed = new List<HeaderFooterTemplateData>();
         private bool _Loading;
 
+        /// <summary>The kinds a template is for, as the Art column shows them (in the order of _Types).</summary>
+        private static readonly HFType[] _Types = { HFType.Unknown, HFType.PhysicianLetter, HFType.Attestation };
+        private static readonly object[] _TypeTexts = { "Unbekannt", "Arztbrief", "Bescheinigung" };
+
         public HeaderFooterTemplateListControl()
         {
             _Grid = new DataGridView { Dock = DockStyle.Fill, RowHeadersVisible = true, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
             _Grid.Columns.Add(new DataGridViewTextBoxColumn { Name = ColShort, HeaderText = "Kürzel", FillWeight = 30 });
             _Grid.Columns.Add(new DataGridViewTextBoxColumn { Name = ColDescription, HeaderText = "Beschreibung", FillWeight = 100 });
-            DataGridViewComboBoxColumn type = new DataGridViewComboBoxColumn { Name = ColType, HeaderText = "Art", FillWeight = 40, ValueType = typeof(HFType) };
-            type.DataSource = Enum.GetValues(typeof(HFType));
+            DataGridViewComboBoxColumn type = new DataGridViewComboBoxColumn { Name = ColType, HeaderText = "Art", FillWeight = 40 };
+            type.Items.AddRange(_TypeTexts);
             _Grid.Columns.Add(type);
             _Grid.CellValueChanged += (s, e) => Changed();
             _Grid.UserDeletingRow += (s, e) =>
@@ -65,7 +69,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
                 {
                     foreach (HeaderFooterTemplate template in costCenter.GetAllHFTemplates())
                     {
-                        int i = _Grid.Rows.Add(template.Short, template.Description, template.HFType);
+                        int i = _Grid.Rows.Add(template.Short, template.Description, _TypeTexts[Math.Max(0, Array.IndexOf(_Types, template.HFType))]);
                         _Grid.Rows[i].Tag = template.Data;
                     }
                 }
@@ -96,8 +100,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
                 data.OwnerPartyID = OwnCostCenter.ID;
                 data.Short = shortName;
                 data.Description = Convert.ToString(row.Cells[ColDescription].Value);
-                if (row.Cells[ColType].Value is HFType)
-                    data.Type = (HFType)row.Cells[ColType].Value;
+                int kind = Array.IndexOf(_TypeTexts, row.Cells[ColType].Value);
+                if (kind >= 0)
+                    data.Type = _Types[kind];
                 row.Tag = known ? OwnCostCenter.UpdateHFTemplate(data) : OwnCostCenter.CreateHFTemplate(data);
             }
         }
