@@ -60,8 +60,10 @@ namespace Infragistics.Win.UltraWinGrid
         }
         /// <summary>A column the designer lays out before the grid has data; it takes the data source's field of that key when the grid binds.</summary>
         public UltraGridColumn(string key) : this(new DataGridViewTextBoxColumn { Name = key, DataPropertyName = key, HeaderText = key }, null) { }
-        public UltraGridColumn(string key, int position) : this(key) { }
-        public UltraGridColumn(string key, int position, object valueList, int sortPosition, SortIndicator sortIndicator, bool groupBy) : this(key) { SortIndicator = sortIndicator; }
+        /// <summary>A designer column; a position of 0 or more makes it unbound (no field of the source: the callers fill it).</summary>
+        public UltraGridColumn(string key, int position) : this(key) { Unbound = position >= 0; }
+        public UltraGridColumn(string key, int position, object valueList, int sortPosition, SortIndicator sortIndicator, bool groupBy) : this(key, position) { SortIndicator = sortIndicator; }
+        internal bool Unbound { get; private set; }
         internal DataGridViewColumn GridColumn { get; private set; }
         public UltraGridBand Band { get; internal set; }
         public SortIndicator SortIndicator { get; set; }
@@ -637,8 +639,15 @@ namespace Infragistics.Win.UltraWinGrid
                 band.Columns.Add(own);
             }
             // A designer column whose field the source does not give yet (bound before its list's
-            // type is known) waits for the next binding.
-            unboundColumns.AddRange(designed.FindAll(c => c.GridColumn.DataGridView == null && !band.Columns.Contains(c)));
+            // type is known) waits for the next binding; an unbound one joins the view as a column
+            // the callers fill (049's declined contracts' 'Name').
+            foreach (UltraGridColumn c in designed.FindAll(c => c.GridColumn.DataGridView == null && !band.Columns.Contains(c)))
+            {
+                if (!c.Unbound) { unboundColumns.Add(c); continue; }
+                c.GridColumn.DataPropertyName = string.Empty;
+                View.Columns.Add(c.GridColumn);
+                band.Columns.Add(c);
+            }
             band.SortedColumns.RefreshSort(false);
             AddDataBands();
             rows.Clear();
@@ -647,6 +656,9 @@ namespace Infragistics.Win.UltraWinGrid
             DisplayLayout.Override.Apply();
             foreach (UltraGridRow row in Rows.DataRows) OnInitializeRow(new InitializeRowEventArgs(row));
             ShowGroupHeaders();
+            // Mono's view fits its Fill columns (AutoFitStyle) to its width only when it is resized;
+            // the real grid fits the columns a binding gives at once.
+            if (View.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill && View.Width > 1) { View.Width -= 1; View.Width += 1; }
         }
 
         /// <summary>The elements of the shown headers, rows and cells, in the grid's coordinates, passed through the creation filter.</summary>
