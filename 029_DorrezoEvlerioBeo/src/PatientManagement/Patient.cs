@@ -269,7 +269,13 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual SmokerStatus SmokerStatus { get; set; }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.SmokingAnamnesis SmokingAnamnesis { get; set; }
         public virtual bool SMSConfirmation { get; set; }
-        public virtual string Street { get; set; }
+        /// <summary>The street with its house number (as a card gives it): the stored street and house number where a street is held (103 loads those alone), else the one set.</summary>
+        public virtual string Street
+        {
+            get { return string.IsNullOrEmpty(StreetOhneHN) ? street : (StreetOhneHN + " " + HausNummer).Trim(); }
+            set { street = value; }
+        }
+        private string street;
         public virtual string StreetOhneHN { get; set; }
         public virtual string Tag { get; set; }
         public virtual string Title { get; set; }
@@ -368,8 +374,9 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
             patient.BirthDate = GetBirthDay();
             patient.Gender = Gender >= GenderDef.Male && Gender <= GenderDef.Divers ? (GenderCode)(int)Gender : GenderCode.NotSet;
             Dorrezo.Common.FHIR.FHIRAddress address = new Dorrezo.Common.FHIR.FHIRAddress { City = City, ZipCode = ZipCode };
-            if (!string.IsNullOrEmpty(Street))
-                address.AdressLine1.Add(new Dorrezo.Common.FHIR.FHIRExtension { Url = Dorrezo.Common.FHIR.FHIRAddress.UriForStreetname, ExtensionValue = Street });
+            string streetName = string.IsNullOrEmpty(StreetOhneHN) ? Street : StreetOhneHN;
+            if (!string.IsNullOrEmpty(streetName))
+                address.AdressLine1.Add(new Dorrezo.Common.FHIR.FHIRExtension { Url = Dorrezo.Common.FHIR.FHIRAddress.UriForStreetname, ExtensionValue = streetName });
             if (!string.IsNullOrEmpty(HausNummer))
                 address.AdressLine1.Add(new Dorrezo.Common.FHIR.FHIRExtension { Url = Dorrezo.Common.FHIR.FHIRAddress.UriForHousenumber, ExtensionValue = HausNummer });
             patient.Adresse = address;
