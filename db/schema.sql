@@ -2214,6 +2214,18 @@ CREATE TABLE CatalogueEntry (
     KEY IX_CatalogueEntry_Type (CatalogType, Code)
 );
 
+-- The single vaccinations (CatalogType 2, HL7 CVX codes as written, without leading zeros) that
+-- 049's vaccination dialog lists and whose codes its combination entries name ("5;7;6" Masern -
+-- Mumps - Röteln ...): each part of a combination must be in this catalogue.
+INSERT INTO CatalogueEntry (CatalogType, Code, DisplayValue, CatalogSystem) VALUES
+    (2, '5', 'Masern', 'CVX'), (2, '6', 'Röteln', 'CVX'), (2, '7', 'Mumps', 'CVX'),
+    (2, '10', 'Polio', 'CVX'), (2, '11', 'Pertussis', 'CVX'), (2, '12', 'Diphterie', 'CVX'),
+    (2, '13', 'Tetanus', 'CVX'), (2, '17', 'Haemophilus influenza Typ b (Hib)', 'CVX'),
+    (2, '21', 'Varizellen', 'CVX'), (2, '45', 'Hepatitis B', 'CVX'), (2, '85', 'Hepatitis A', 'CVX'),
+    (2, '91', 'Typhus', 'CVX'), (2, '88', 'Influenza', 'CVX'), (2, '103', 'Meningokokken C', 'CVX'),
+    (2, '109', 'Pneumokokken', 'CVX'), (2, '122', 'Rotaviren', 'CVX'),
+    (2, '137', 'Humane Papillomviren', 'CVX');
+
 -- The stored forms of 103's DynForms (issue 23: FormTemplateService; 023's FormSet
 -- FormDefinition): each version of a form by name and valid-from day, with its template.
 CREATE TABLE DynFormDefinition (
