@@ -311,6 +311,32 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         /// <summary>
+        /// A card read again (no cost-bearer file: no IK for its VKNR) finds its stored patient by
+        /// name and birth date, rated as 049's admission (PatientManager.FindByKVK) reads it.
+        /// </summary>
+        [Fact]
+        public void ACardReadAgainFindsItsPatientByNameAndBirthDate()
+        {
+            string name = "Holm" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Patient patient;
+            using (PatientManagementServiceProxy proxy = Patients())
+                patient = proxy.CreateNewPatient(new Patient { Name = name, FirstName = "Greta", BirthDate = "12031975", Gender = GenderDef.Female });
+            try
+            {
+                List<EvaluatedKVKSearchResult> found;
+                using (KvkServiceProxy kvks = _Host.Address(new KvkServiceProxy(), "KvkService"))
+                    found = kvks.MatchPatientsWithKVK(new KVK { Name = name, FirstName = "Greta", DateOfBirth = "12031975", VKNR = "00001",
+                        MembershipID = "A123456780", CostCenterId = patient.CostCenterId });
+                Assert.Equal(patient.PatientID, found.Single().MatchedPatient.PatientID);
+                Assert.Equal(KVKMatchQuality.NamesAndBirthdateMatched, found.Single().MatchQuality);
+            }
+            finally
+            {
+                DeletePatients(patient.PatientID);
+            }
+        }
+
+        /// <summary>
         /// Merging: the old patient's card and CAVE go to the new patient, the old patient is gone;
         /// moving a patient with an id of 0 is refused.
         /// </summary>

@@ -110,10 +110,15 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual InsuranceTypes InsuranceType { get; set; }
         public virtual InsurantTypes InsurantType { get; set; }
         public virtual bool IsApproved { get; set; }
-        /// <summary>The card's approval (IsApproved) was given in the quarter of the date.</summary>
+        /// <summary>
+        /// The card's approval (IsApproved) was given in the quarter of the date: on its
+        /// ApprovalDate, or for a card read without one on its read date (LastRead, the check date
+        /// 049 resets with the approval).
+        /// </summary>
         public virtual bool IsApprovedForQuarter(System.DateTime dateInQuarter)
         {
-            return IsApproved && ApprovalDate.HasValue && GetQuarter(ApprovalDate.Value) == GetQuarter(dateInQuarter);
+            System.DateTime? approved = ApprovalDate ?? LastRead;
+            return IsApproved && approved.HasValue && GetQuarter(approved.Value) == GetQuarter(dateInQuarter);
         }
         /// <summary>
         /// An eGK insurance number: a letter and nine digits, the last of which is the check

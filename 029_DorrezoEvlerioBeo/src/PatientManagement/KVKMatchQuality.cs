@@ -7,8 +7,10 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
     public enum KVKMatchQuality
     {
         Exact,
-        KVNumberMatched,
-        NamesAndBirthdateMatched,
+        /// <summary>049's name for 105's Exact: the card's membership number matched.</summary>
+        KVNumberMatched = Exact,
         Poor,
+        /// <summary>049's name for 105's Poor: only name and birth date matched.</summary>
+        NamesAndBirthdateMatched = Poor,
     }
 }
