@@ -84,7 +84,8 @@ namespace Infragistics.Win.UltraWinGrid
 
     public partial class UltraGridOverride
     {
-        public int DefaultColWidth { get { return defaultColWidth; } set { defaultColWidth = value; if (View != null) foreach (DataGridViewColumn c in View.Columns) c.Width = value; } }
+        /// <summary>The width of the columns whose width the code has not set (the view's default of 100).</summary>
+        public int DefaultColWidth { get { return defaultColWidth; } set { defaultColWidth = value; if (View != null) foreach (DataGridViewColumn c in View.Columns) if (c.Width == 100) c.Width = value; } }
         private int defaultColWidth;
         public int DefaultRowHeight { get { return View != null ? View.RowTemplate.Height : 0; } set { if (View != null) View.RowTemplate.Height = value; } }
         public FixedHeaderIndicator FixedHeaderIndicator { get; set; }

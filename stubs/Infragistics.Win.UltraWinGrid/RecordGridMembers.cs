@@ -181,6 +181,19 @@ namespace Infragistics.Win.UltraWinGrid
             if (!item.Appearance.ForeColor.IsEmpty) e.CellStyle.ForeColor = item.Appearance.ForeColor;
         }
 
+        /// <summary>Shows the colours the code gave a cell (its Appearance) over the column's.</summary>
+        private void ShowCellColours(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            UltraGridRow row;
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || !rows.TryGetValue(View.Rows[e.RowIndex], out row) || e.ColumnIndex >= row.Cells.Count) return;
+            Appearance look = row.Cells[e.ColumnIndex].Appearance;
+            if (look.BackColor.IsEmpty && look.ForeColor.IsEmpty) return;
+            // A style of the cell's own: the one given is shared with the cells painted after it.
+            e.CellStyle = new DataGridViewCellStyle(e.CellStyle);
+            if (!look.BackColor.IsEmpty) e.CellStyle.BackColor = look.BackColor;
+            if (!look.ForeColor.IsEmpty) e.CellStyle.ForeColor = look.ForeColor;
+        }
+
         /// <summary>
         /// The first shown column (left to right) of the first band whose cells are multi-line; without
         /// one, where the grid has child bands, the first band's widest shown column (null: none).
@@ -250,6 +263,38 @@ namespace Infragistics.Win.UltraWinGrid
                 if (line.Height > 0) element.ChildElements.Add(new RowUIElement(element, lines[i].Key) { Rect = line });
                 top = bottom;
             }
+        }
+
+        /// <summary>
+        /// Draws a band's column groups (GroupHeadersVisible): the header row is two lines high, the
+        /// upper holding the caption of each column's group, begun over the group's first column and
+        /// running on over the others, the lower the column's own caption where it fits its width.
+        /// </summary>
+        private void PaintColumnGroups(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            UltraGridBand band = DisplayLayout.Bands[0];
+            if (e.RowIndex != -1 || e.ColumnIndex < 0 || !band.GroupHeadersVisible || band.Groups.Count == 0) return;
+            DataGridViewColumn shown = View.Columns[e.ColumnIndex];
+            UltraGridGroup group = band.Groups.Find(g => g.Columns.Exists(c => c.GridColumn == shown));
+            if (group == null) return;
+            Font font = View.ColumnHeadersDefaultCellStyle.Font ?? View.Font;
+            int line = font.Height + 6;
+            if (View.ColumnHeadersHeight < 2 * line) BeginInvoke((Action)(() => View.ColumnHeadersHeight = 2 * line));
+            e.PaintBackground(e.ClipBounds, false);
+            Rectangle top = new Rectangle(e.CellBounds.X, e.CellBounds.Y, e.CellBounds.Width, e.CellBounds.Height / 2);
+            Rectangle bottom = new Rectangle(e.CellBounds.X + 2, top.Bottom, e.CellBounds.Width - 4, e.CellBounds.Height - top.Height);
+            Color fore = View.ColumnHeadersDefaultCellStyle.ForeColor.IsEmpty ? SystemColors.ControlText : View.ColumnHeadersDefaultCellStyle.ForeColor;
+            if (TextRenderer.MeasureText(shown.HeaderText, font).Width <= bottom.Width)
+                TextRenderer.DrawText(e.Graphics, shown.HeaderText, font, bottom, fore, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            int before = 0;
+            foreach (UltraGridColumn c in group.Columns) if (c.GridColumn.Visible && c.GridColumn.DisplayIndex < shown.DisplayIndex) before += c.GridColumn.Width;
+            Region clip = e.Graphics.Clip;
+            e.Graphics.SetClip(top);
+            TextRenderer.DrawText(e.Graphics, group.Header.Caption ?? string.Empty, font, new Rectangle(top.X - before + 2, top.Y, before + top.Width + 200, top.Height), fore, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            e.Graphics.Clip = clip;
+            e.Graphics.DrawLine(SystemPens.ControlDark, top.Left, top.Bottom, top.Right, top.Bottom);
+            if (before == 0) e.Graphics.DrawLine(SystemPens.ControlDark, top.Left, top.Top, top.Left, top.Bottom);
+            e.Handled = true;
         }
 
         /// <summary>

@@ -517,7 +517,9 @@ namespace Infragistics.Win.UltraWinGrid
             View.DataBindingComplete += (s, e) => OnBound();
             View.CurrentCellChanged += (s, e) => { if (View.CurrentRow != null) AfterRowActivate?.Invoke(this, EventArgs.Empty); };
             View.CellFormatting += ShowValueListText;
+            View.CellFormatting += ShowCellColours;
             View.CellPainting += PaintGroupHeader;
+            View.CellPainting += PaintColumnGroups;
             View.CellPainting += PaintWrappedText;
             View.RowPostPaint += PaintGroupLine;
             View.Sorted += (s, e) => DataChanged();
@@ -631,7 +633,7 @@ namespace Infragistics.Win.UltraWinGrid
             foreach (DataGridViewColumn column in View.Columns)
             {
                 UltraGridColumn own = designed.Find(c => c.GridColumn == column)
-                    ?? designed.Find(c => c.GridColumn.DataGridView == null && string.Equals(c.Key, column.DataPropertyName, StringComparison.OrdinalIgnoreCase));
+                    ?? designed.Find(c => !View.Columns.Contains(c.GridColumn) && string.Equals(c.Key, column.DataPropertyName, StringComparison.OrdinalIgnoreCase));
                 if (own == null) own = new UltraGridColumn(column, band);
                 else if (own.GridColumn != column) own.Rebind(column);
                 band.Columns.Add(own);
