@@ -24,6 +24,11 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
         private CommonMedicationContext _Context;
         private System.ComponentModel.IContainer components;
 
+        public MedicamentSearchCatalogInputControlFormula()
+        {
+            InitializeComponent();
+        }
+
         protected override void ButtonStartSimpleSearch_Click(object sender, EventArgs e)
         {
             // The button always searches formulae regardless of any menu choice.
