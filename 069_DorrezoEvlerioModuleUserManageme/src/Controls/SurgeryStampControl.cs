@@ -7,7 +7,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
 {
     /// <summary>
     /// Edits the practice stamp (Praxisstempel): up to nine lines of text in a box placed at
-    /// SurgeryStampLocation with SurgeryStampSize, as printed on the forms.
+    /// SurgeryStampLocation with SurgeryStampSize, as printed on the forms; the pages leave the
+    /// room left of the box to the control's caption.
     /// </summary>
     [ToolboxItem(false)]
     public class SurgeryStampControl : UserControl
@@ -22,6 +23,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
             _StampBox = new TextBox { Multiline = true, AcceptsReturn = true, WordWrap = false, Font = new Font("Courier New", 8.25F) };
             _StampBox.TextChanged += (s, e) => SurgeryStampTextChanged?.Invoke(this, e);
             Controls.Add(_StampBox);
+            Controls.Add(new Label { Text = "Praxisstempel", Location = new Point(3, 6), AutoSize = true });
         }
 
         public event EventHandler SurgeryStampTextChanged;
