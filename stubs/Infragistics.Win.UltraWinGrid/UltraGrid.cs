@@ -628,10 +628,13 @@ namespace Infragistics.Win.UltraWinGrid
             designed.AddRange(unboundColumns);
             unboundColumns.Clear();
             band.Columns.Clear();
+            // A table's column shows its caption in its header, as the real grid shows it.
+            System.Data.DataTable shown = View.DataSource as System.Data.DataTable ?? (View.DataSource as System.Data.DataView)?.Table;
             foreach (DataGridViewColumn column in View.Columns)
             {
                 UltraGridColumn own = designed.Find(c => c.GridColumn == column)
                     ?? designed.Find(c => c.GridColumn.DataGridView == null && string.Equals(c.Key, column.DataPropertyName, StringComparison.OrdinalIgnoreCase));
+                if (own == null && shown != null && shown.Columns.Contains(column.DataPropertyName)) column.HeaderText = shown.Columns[column.DataPropertyName].Caption;
                 if (own == null) own = new UltraGridColumn(column, band);
                 else if (own.GridColumn != column) own.Rebind(column);
                 band.Columns.Add(own);
