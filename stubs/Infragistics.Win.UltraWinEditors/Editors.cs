@@ -261,6 +261,9 @@ namespace Infragistics.Win.UltraWinEditors
         public UltraDateTimeEditor()
         {
             Editor.Format = DateTimePickerFormat.Short;
+            // Mono's drop-down calendar draws a day only where its line fits the cell (Font.Height
+            // high); at the default 8.25 pt the line is a pixel higher, so the calendar showed no day.
+            Editor.CalendarFont = new Font(Editor.CalendarFont.FontFamily, 8f);
             Editor.ValueChanged += (s, e) => { if (keepEmpty) return; hasValue = true; Editor.Format = DateTimePickerFormat.Custom; ApplyFormat(); OnValueChanged(e); };
             Editor.Enter += (s, e) => { DateTimeEditor.IsInEditMode = true; OnAfterEnterEditMode(e); };
             Editor.Leave += (s, e) => { BeforeExitEditModeEventArgs args = new BeforeExitEditModeEventArgs(false); OnBeforeExitEditMode(args); BeforeExitEditMode?.Invoke(this, args); DateTimeEditor.IsInEditMode = false; };

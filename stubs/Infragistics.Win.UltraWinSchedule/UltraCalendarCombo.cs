@@ -31,6 +31,8 @@ namespace Infragistics.Win.UltraWinSchedule
         public UltraCalendarCombo()
         {
             Controls.Add(picker);
+            // Mono's drop-down calendar shows no day at the default 8.25 pt (see the editors' date editor).
+            picker.CalendarFont = new System.Drawing.Font(picker.CalendarFont.FontFamily, 8f);
             Height = picker.PreferredHeight;
             picker.ValueChanged += (s, e) => OnValueChanged(e);
         }
