@@ -257,10 +257,13 @@ namespace Dorrezo.Evlerio.Client.UI.PropertyTree
 			// handlers fill it: a page that binds a grid while it initialises then binds a grid whose
 			// window exists (Mono's grid generates its bound columns again when its window is made,
 			// without the headers and hidden columns the page had set). The pane itself is shown only
-			// after the handlers, so a page's Load comes after its initialisation.
+			// after the handlers, so a page's Load comes after its initialisation. The pane takes the
+			// panel's size first: a page docked into a pane of the default 150x150 kept anchored
+			// controls stretched by the shrink and grow (049's eAU group stood past the page).
 			ControlEventHandler joining = null;
 			if (node != null && node.PropertyPane != null && node.PropertyPane.Parent != _PanePanel)
 			{
+				node.PropertyPane.Size = _PanePanel.ClientSize;
 				joining = delegate(object sender, ControlEventArgs e) { CreateGridWindows(e.Control); };
 				node.PropertyPane.ControlAdded += joining;
 			}
