@@ -164,8 +164,8 @@ namespace Dorrezo.Evlerio.Client.Dialogs
 			resources.ApplyResources(this, "$this");
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.CancelButton = this.CancelBtn;
-			this.Controls.Add(this.ContentPanel);
 			this.Controls.Add(this.ButtonPanel);
+			this.Controls.Add(this.ContentPanel);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.KeyPreview = true;
 			this.MaximizeBox = false;
