@@ -373,7 +373,7 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>A row of a child band: a child row of its parent's data row in the band's relation.</summary>
         internal UltraGridRow(UltraGridRow parent, UltraGridBand band, System.Data.DataRow dataRow) { Grid = parent.Grid; ParentRow = parent; ownBand = band; DataRow = dataRow; }
         public UltraGridBase Grid { get; private set; }
-        internal DataGridViewRow GridRow { get; private set; }
+        internal DataGridViewRow GridRow { get; set; }
         internal System.Data.DataRow DataRow { get; private set; }
         private readonly UltraGridBand ownBand;
         private bool hidden, selected;
@@ -609,6 +609,12 @@ namespace Infragistics.Win.UltraWinGrid
         protected virtual void OnInitializeLayout(InitializeLayoutEventArgs e) { InitializeLayout?.Invoke(this, e); }
         protected virtual void OnInitializeRow(InitializeRowEventArgs e) { InitializeRow?.Invoke(this, e); }
 
+        private static object ItemOf(DataGridViewRow row)
+        {
+            System.Data.DataRowView view = row.DataBoundItem as System.Data.DataRowView;
+            return view != null ? view.Row : row.DataBoundItem;
+        }
+
         internal UltraGridRow RowFor(DataGridViewRow row)
         {
             UltraGridRow r;
@@ -652,7 +658,16 @@ namespace Infragistics.Win.UltraWinGrid
             }
             band.SortedColumns.RefreshSort(false);
             AddDataBands();
+            // Mono binds the view again when its handle is made: a row of the same item keeps what the
+            // code set on it (cell tags and colours), as the real grid's rows do.
+            Dictionary<object, UltraGridRow> kept = new Dictionary<object, UltraGridRow>();
+            foreach (UltraGridRow old in rows.Values) if (ItemOf(old.GridRow) != null) kept[ItemOf(old.GridRow)] = old;
             rows.Clear();
+            foreach (DataGridViewRow row in View.Rows)
+            {
+                UltraGridRow old;
+                if (ItemOf(row) != null && kept.TryGetValue(ItemOf(row), out old)) { old.GridRow = row; rows[row] = old; }
+            }
             DataChanged();
             OnInitializeLayout(new InitializeLayoutEventArgs(DisplayLayout));
             DisplayLayout.Override.Apply();
