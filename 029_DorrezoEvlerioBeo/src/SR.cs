@@ -52,16 +52,16 @@ namespace Dorrezo.Evlerio.Beo
         internal static string DiagnosisRules_Years { get { return "Diagnosis Rules Years"; } }
         internal static string Eingangsdatum { get { return "Eingangsdatum"; } }
         internal static string Einheit { get { return "Einheit"; } }
-        internal static string EmploymentState_Employed { get { return "Employment State Employed"; } }
-        internal static string EmploymentState_EmployedAs { get { return "Employment State Employed As {0}"; } }
-        internal static string EmploymentState_NoData { get { return "Employment State No Data"; } }
-        internal static string EmploymentState_NotEmployed { get { return "Employment State Not Employed"; } }
-        internal static string EmploymentState_Type { get { return "Employment State Type {0} {1}"; } }
-        internal static string EmploymentState_WeeklyHours { get { return "Employment State Weekly Hours {0}"; } }
-        internal static string EmploymentType_Physical { get { return "Employment Type Physical"; } }
-        internal static string EmploymentType_Standing { get { return "Employment Type Standing"; } }
-        internal static string Employmenttype_Mental { get { return "Employmenttype Mental"; } }
-        internal static string Employmenttype_Sitting { get { return "Employmenttype Sitting"; } }
+        internal static string EmploymentState_Employed { get { return "Erwerbstätig"; } }
+        internal static string EmploymentState_EmployedAs { get { return ", tätig als {0}"; } }
+        internal static string EmploymentState_NoData { get { return "Keine Angaben"; } }
+        internal static string EmploymentState_NotEmployed { get { return "Nicht erwerbstätig"; } }
+        internal static string EmploymentState_Type { get { return ", Tätigkeit überwiegend {0} und {1}"; } }
+        internal static string EmploymentState_WeeklyHours { get { return ", {0} Stunden in der Woche"; } }
+        internal static string EmploymentType_Physical { get { return "körperlich"; } }
+        internal static string EmploymentType_Standing { get { return "stehend"; } }
+        internal static string Employmenttype_Mental { get { return "geistig"; } }
+        internal static string Employmenttype_Sitting { get { return "sitzend"; } }
         internal static string ErrorDescriptionRule378 { get { return "Error Description Rule378"; } }
         internal static string ErrorDescriptionRule384 { get { return "Error Description Rule384"; } }
         internal static string ErrorDescriptionRule387 { get { return "Error Description Rule387"; } }

@@ -198,10 +198,14 @@ namespace Infragistics.Win.UltraWinEditors
         }
     }
 
-    /// <summary>Radio buttons, one a value list item; Value is the checked item's data value.</summary>
+    /// <summary>
+    /// Radio buttons, one a value list item, side by side and on to the next row where the width
+    /// ends (a one-row set shows all its items, a narrow one one a row); Value is the checked
+    /// item's data value.
+    /// </summary>
     public class UltraOptionSet : UltraControlBase
     {
-        private readonly FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false };
+        private readonly FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.LeftToRight, WrapContents = true };
         private int checkedIndex = -1;
 
         public UltraOptionSet()
