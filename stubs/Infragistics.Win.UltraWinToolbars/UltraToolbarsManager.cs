@@ -255,8 +255,10 @@ namespace Infragistics.Win.UltraWinToolbars
                     RibbonTab selected = ribbonTabs.SelectedTab?.Tag as RibbonTab;
                     if (selected != null && selected != Ribbon.SelectedTab) Ribbon.SelectedTab = selected;
                 };
-                host.Controls.Add(ribbonTabs);
+                // The selected tab is set before the tabs have a window: Mono's TabControl takes the focus when its
+                // tab is set, and a rebuild (a page's Speichern enabled as it is typed in) took it from the field.
                 ShowSelectedTab();
+                host.Controls.Add(ribbonTabs);
                 // The quick access tools (099's Drucken with its preview, Abbrechen) in a strip above the tabs.
                 ToolStrip quick = new ToolStrip { Dock = DockStyle.Top, Visible = Ribbon.QuickAccessToolbar.Visible };
                 // The application menu (the tools of its left, then its right area) drops from a button at the strip's start.
