@@ -231,8 +231,15 @@ namespace Infragistics.Win.UltraWinTabbedMdi
                     Raise(TabClosed, new MdiTabEventArgs(tab));
                 };
                 Raise(InitializedTab, new MdiTabEventArgs(tab));
-                // A tabbed document fills the MDI area (after Show has laid the child out).
-                mdiParent.BeginInvoke((MethodInvoker)(() => { if (!child.IsDisposed) child.WindowState = FormWindowState.Maximized; }));
+                // A tabbed document fills the MDI area (after Show has laid the child out). Mono shows a
+                // child opened while the active one is maximized already maximized, its content laid out
+                // at the designer size: restored first, so maximizing lays it out at the area's size.
+                mdiParent.BeginInvoke((MethodInvoker)(() =>
+                {
+                    if (child.IsDisposed) return;
+                    if (child.WindowState == FormWindowState.Maximized) child.WindowState = FormWindowState.Normal;
+                    child.WindowState = FormWindowState.Maximized;
+                }));
             }
             foreach (TabPage page in strip.TabPages)
                 if (page.Tag == tab && strip.SelectedTab != page) strip.SelectedTab = page;
