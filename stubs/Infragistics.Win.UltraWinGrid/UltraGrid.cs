@@ -628,15 +628,16 @@ namespace Infragistics.Win.UltraWinGrid
             return -1;
         }
 
-        private readonly List<UltraGridColumn> unboundColumns = new List<UltraGridColumn>();
+        /// <summary>The designer columns whose field the last binding did not give: they wait for the next.</summary>
+        private readonly List<UltraGridColumn> waitingColumns = new List<UltraGridColumn>();
 
         /// <summary>Takes the columns the data source gave, then lets the callers lay out the grid and its rows.</summary>
         private void OnBound()
         {
             UltraGridBand band = DisplayLayout.Bands[0];
             List<UltraGridColumn> designed = new List<UltraGridColumn>(band.Columns);
-            designed.AddRange(unboundColumns);
-            unboundColumns.Clear();
+            designed.AddRange(waitingColumns);
+            waitingColumns.Clear();
             band.Columns.Clear();
             // A table's column shows its caption in its header, as the real grid shows it.
             System.Data.DataTable shown = View.DataSource as System.Data.DataTable ?? (View.DataSource as System.Data.DataView)?.Table;
@@ -654,7 +655,7 @@ namespace Infragistics.Win.UltraWinGrid
             // the callers fill (049's declined contracts' 'Name').
             foreach (UltraGridColumn c in designed.FindAll(c => c.GridColumn.DataGridView == null && !band.Columns.Contains(c)))
             {
-                if (!c.Unbound) { unboundColumns.Add(c); continue; }
+                if (!c.Unbound) { waitingColumns.Add(c); continue; }
                 c.GridColumn.DataPropertyName = string.Empty;
                 View.Columns.Add(c.GridColumn);
                 band.Columns.Add(c);
@@ -664,12 +665,17 @@ namespace Infragistics.Win.UltraWinGrid
             // Mono binds the view again when its handle is made: a row of the same item keeps what the
             // code set on it (cell tags and colours), as the real grid's rows do.
             Dictionary<object, UltraGridRow> kept = new Dictionary<object, UltraGridRow>();
-            foreach (UltraGridRow old in rows.Values) if (ItemOf(old.GridRow) != null) kept[ItemOf(old.GridRow)] = old;
+            foreach (UltraGridRow old in rows.Values)
+            {
+                object item = ItemOf(old.GridRow);
+                if (item != null) kept[item] = old;
+            }
             rows.Clear();
             foreach (DataGridViewRow row in View.Rows)
             {
                 UltraGridRow old;
-                if (ItemOf(row) != null && kept.TryGetValue(ItemOf(row), out old)) { old.GridRow = row; rows[row] = old; }
+                object item = ItemOf(row);
+                if (item != null && kept.TryGetValue(item, out old)) { old.GridRow = row; rows[row] = old; }
             }
             DataChanged();
             OnInitializeLayout(new InitializeLayoutEventArgs(DisplayLayout));
