@@ -65,6 +65,8 @@ namespace Dorrezo.Evlerio.Module.General
             Opacity = 0.0;
             FormBorderStyle = FormBorderStyle.SizableToolWindow;
             // Move left and apply zero size in order to prevent the form from being visible
+            // (a manual start position, else the default location replaces Left when it is shown)
+            StartPosition = FormStartPosition.Manual;
             Left = 16000;
             Width = 0;
             Height = 0;
