@@ -196,8 +196,7 @@ namespace Dorrezo.Evlerio.Security.Server
         public void UpdateCareProvider(long id, CareProviderData data)
         {
             CareProviderData d = data;
-            string[] stamp = d.StampLine ?? new string[0];
-            Execute("SEC_UpdateCareProvider", "PartyID", id, "Name", d.Name, "Token", d.Token, "FirstName", d.FirstName,
+            Execute("SEC_UpdateCareProvider", WithStampLines(d.StampLine, new object[] { "PartyID", id, "Name", d.Name, "Token", d.Token, "FirstName", d.FirstName,
                 "NameAffix", d.NameAffix, "Title", d.Title, "HAEV_IstMitglied", d.HAEV_IstMitglied, "HAEV_MitgliedSeit", d.HAEV_MitgliedSeit,
                 "HAEV_MitgliedBis", d.HAEV_MitgliedBis, "HAEV_Mitgliedsnummer", d.HAEV_Mitgliedsnummer, "HAEV_MediID", d.HAEV_MediID,
                 "VPID_H", d.VPID_H, "VPID_F", d.VPID_F, "HasQualificationSonografie", d.HasQualificationSonografie,
@@ -207,10 +206,7 @@ namespace Dorrezo.Evlerio.Security.Server
                 "IDCode", d.IDCode, "OBVINORParticipation", d.OBVINORParticipation, "OBVINORDefaulteAU", d.OBVINORDefaulteAU,
                 "SignaturePreference", d.SignaturePreference, "Berufsbezeichnung", d.Berufsbezeichnung,
                 "IsArztInWeiterbildung", d.IsArztInWeiterbildung, "CPID_VerantwortlicherFuerAIW", d.CPID_VerantwortlicherFuerAIW,
-                "IsArztInVertretung", d.IsArztInVertretung, "CPID_VerantwortlicherFuerAIV", d.CPID_VerantwortlicherFuerAIV,
-                "StampLine1", Line(stamp, 0), "StampLine2", Line(stamp, 1), "StampLine3", Line(stamp, 2), "StampLine4", Line(stamp, 3),
-                "StampLine5", Line(stamp, 4), "StampLine6", Line(stamp, 5), "StampLine7", Line(stamp, 6), "StampLine8", Line(stamp, 7),
-                "StampLine9", Line(stamp, 8));
+                "IsArztInVertretung", d.IsArztInVertretung, "CPID_VerantwortlicherFuerAIV", d.CPID_VerantwortlicherFuerAIV }));
             Execute("SEC_DeleteCareProviderQualifications", "CareProviderID", id);
             foreach (string code in d.Zusatzqualifikationen ?? new string[0])
                 Execute("SEC_CreateCareProviderQualification", "CareProviderID", id, "EBMFachgruppenCode", code);
@@ -435,13 +431,10 @@ namespace Dorrezo.Evlerio.Security.Server
 
         private static object[] AnnexParameters(long id, long organisationID, CostCenterAnnexData d)
         {
-            string[] stamp = d.StampLines ?? new string[0];
-            return new object[] { "PartyID", id, "OrganisationID", organisationID, "Name", d.Name,
-                "StampLine1", Line(stamp, 0), "StampLine2", Line(stamp, 1), "StampLine3", Line(stamp, 2), "StampLine4", Line(stamp, 3),
-                "StampLine5", Line(stamp, 4), "StampLine6", Line(stamp, 5), "StampLine7", Line(stamp, 6), "StampLine8", Line(stamp, 7),
-                "StampLine9", Line(stamp, 8), "NBSNR", d.NBSNR, "Phone", d.Phone, "Fax", d.Fax, "Email", d.Email, "Street", d.Street,
+            return WithStampLines(d.StampLines, new object[] { "PartyID", id, "OrganisationID", organisationID, "Name", d.Name },
+                "NBSNR", d.NBSNR, "Phone", d.Phone, "Fax", d.Fax, "Email", d.Email, "Street", d.Street,
                 "HouseNumber", d.HouseNumber, "PostCode", d.PostCode, "City", d.City, "PostOfficeBox", d.PostOfficeBox,
-                "CostCenter_ID", d.CostCenterid };
+                "CostCenter_ID", d.CostCenterid);
         }
 
         private static object[] BankAccountParameters(BankAccountData d)
@@ -460,11 +453,8 @@ namespace Dorrezo.Evlerio.Security.Server
 
         private static object[] CostCenterParameters(string key, long id, CostCenterData d)
         {
-            string[] stamp = d.StampLines ?? new string[0];
-            return new object[] { key, id, "Name", d.Name, "Description", d.Description,
-                "StampLine1", Line(stamp, 0), "StampLine2", Line(stamp, 1), "StampLine3", Line(stamp, 2), "StampLine4", Line(stamp, 3),
-                "StampLine5", Line(stamp, 4), "StampLine6", Line(stamp, 5), "StampLine7", Line(stamp, 6), "StampLine8", Line(stamp, 7),
-                "StampLine9", Line(stamp, 8), "BSNR", d.BSNR, "PraxisGebZahlungsVordruckPfad", d.PraxisGebZahlungsVordruckPfad,
+            return WithStampLines(d.StampLines, new object[] { key, id, "Name", d.Name, "Description", d.Description },
+                "BSNR", d.BSNR, "PraxisGebZahlungsVordruckPfad", d.PraxisGebZahlungsVordruckPfad,
                 "KVAbrechnungsnummer", d.KVAbrechnungsnummer, "KVAbrechnungsnummerGueltigAb", d.KVAbrechnungsnummerGueltigAb,
                 "BGAbrechnungsnummer", d.BGAbrechnungsnummer, "AbrechnungsArtGesetzlich", d.AbrechnungsArtGesetzlich,
                 "AbrechnungsArtPrivat", d.AbrechnungsArtPrivat, "AbrechnungsArtBG", d.AbrechnungsArtBG, "AbrechnungsArtIV", d.AbrechnungsArtIV,
@@ -473,7 +463,7 @@ namespace Dorrezo.Evlerio.Security.Server
                 "Abrechnungsstelle", d.Abrechnungsstelle, "KVBezirk", d.KVBezirk, "Phone", d.Phone, "Fax", d.Fax, "Email", d.Email,
                 "Street", d.Street, "HouseNumber", d.HouseNumber, "PostCode", d.PostCode, "City", d.City, "PostOfficeBox", d.PostOfficeBox,
                 "KrankenhausIK", d.KrankenhausIK, "KrankenhausAbteilung", d.KrankenhausAbteilung, "AkrAktiv", d.AkrAktiv,
-                "MakeNewDiagsAcctAble", d.MakeNewDiagsAcctable, "FileArchivePath", d.FileArchivePath };
+                "MakeNewDiagsAcctAble", d.MakeNewDiagsAcctable, "FileArchivePath", d.FileArchivePath);
         }
 
         private static object[] CostCenterUserParameters(CostCenterUserRelationData d)
@@ -483,9 +473,14 @@ namespace Dorrezo.Evlerio.Security.Server
                 "AbrechnungsArtIGEL", d.ZugriffIGEL };
         }
 
-        private static string Line(string[] lines, int index)
+        /// <summary>The value pairs before, the nine pairs StampLine1..9 of the stamp lines (a missing line as NULL), then the pairs after.</summary>
+        private static object[] WithStampLines(string[] lines, object[] before, params object[] after)
         {
-            return index < lines.Length ? lines[index] : null;
+            List<object> parameters = new List<object>(before);
+            for (int i = 0; i < 9; i++)
+                parameters.AddRange(new object[] { "StampLine" + (i + 1), lines != null && i < lines.Length ? lines[i] : null });
+            parameters.AddRange(after);
+            return parameters.ToArray();
         }
 
         /// <summary>Runs the procedure with the given name and value pairs (a null value as NULL); its first value, if any.</summary>
