@@ -135,10 +135,10 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
             // 
             this.lbleRPSettings.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.lbleRPSettings.AutoSize = true;
+            this.lbleRPSettings.AutoSize = false;
             this.lbleRPSettings.Location = new System.Drawing.Point(12, 37);
             this.lbleRPSettings.Name = "lbleRPSettings";
-            this.lbleRPSettings.Size = new System.Drawing.Size(187, 13);
+            this.lbleRPSettings.Size = new System.Drawing.Size(195, 49);
             this.lbleRPSettings.TabIndex = 0;
             this.lbleRPSettings.Text = "eRP für diese Betriebsstätte aktivieren";
             // 
