@@ -710,6 +710,11 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
         /// </summary>
         private void ClearBindings()
         {
+            // Mono leaves a cleared binding listening to its box, so it wrote the box's text into
+            // the type shown before as well; it is set to write nothing first.
+            foreach (Control box in new Control[] { this.tbTypeShort, this.tbTypeLong, this.tbDescription, this.tbSortNumber })
+                foreach (Binding binding in box.DataBindings)
+                    binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
             this.tbTypeShort.DataBindings.Clear();
             this.tbTypeLong.DataBindings.Clear();
             this.tbDescription.DataBindings.Clear();
