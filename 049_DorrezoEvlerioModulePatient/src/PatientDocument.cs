@@ -30,7 +30,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         public const string KeyRecall = "KeyRecall";
 
         private BeoPatient _SelectedPatient;
-        private readonly PatientViewMode _ViewMode;
+        private PatientViewMode _ViewMode;
         private readonly string _ShortTitle;
         private RecordEntryCallbackDelegate _Callback;
         private Guid _ServiceCallId;
@@ -417,6 +417,8 @@ namespace Dorrezo.Evlerio.Module.Patient
             InsuranceInformationChanged = false;
             if (wasNew && ChildWindow != null && manager.CurrentPatient.PatientID > 0)
             {
+                // from now on the stored patient's view, no longer the admission's (card or manual)
+                _ViewMode = PatientViewMode.View;
                 foreach (string key in new[] { KeyPhr, KeyContracts, KeyAdditionalData })
                     if (!SubViewExists(key, ChildWindow))
                         ChildWindow.AddSubView(key, CreateSubView(key), TitleOf(key));

@@ -1198,6 +1198,16 @@ namespace Dorrezo.Evlerio.Client.Layouts
         #region protected methods
 
         /// <summary>
+        /// Closing validates the focused control only, as Windows Forms does on .NET; Mono's close
+        /// validated every control, and 030's masked date pickers, which clear and set their date
+        /// when validated, marked a patient just opened as changed and lost its card dates.
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            return Validate();
+        }
+
+        /// <summary>
         /// Disposes managed objects
         /// </summary>
         /// <param name="disposing"></param>
