@@ -189,7 +189,9 @@ namespace Infragistics.Win.UltraWinTabbedMdi
         /// active tab, filling the area: Windows activates an MDI child raised to the top; Mono makes it
         /// the active child without raising MdiChildActivate and leaves it in the restored size it took
         /// when another child was activated (a small window over the selected tab). Checked after the
-        /// layout, once an activation that raises the event has had its turn.
+        /// layout, once an activation that raises the event has had its turn. Activated as a tab is
+        /// (MdiChildActivate): Mono maximizes it then in place of the maximized one; set Maximized while
+        /// another child still is, it keeps its small bounds (the search brought back by a new search).
         /// </summary>
         private void OnClientLayout(object sender, LayoutEventArgs e)
         {
@@ -198,8 +200,8 @@ namespace Infragistics.Win.UltraWinTabbedMdi
             mdiParent.BeginInvoke((MethodInvoker)(() =>
             {
                 if (child.IsDisposed || mdiParent.ActiveMdiChild != child || child == activated) return;
+                child.Activate();
                 child.WindowState = FormWindowState.Maximized;
-                OnChildActivate(mdiParent, EventArgs.Empty);
             }));
         }
 
