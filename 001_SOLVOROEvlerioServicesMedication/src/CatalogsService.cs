@@ -827,6 +827,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
             return result;
         }
 
+        [WebMethod]
         public PackageDataResult GetPackageDataFromRequest(PackageDataRequest r)
         {
             // Accessibility is checked first but consulted only after the DiGa branch, so DiGa

@@ -41,13 +41,18 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
         #region Internal methods
 
         /// <summary>
-        /// The packages of the prescriptions selected in the view, each package once (see
-        /// MergePackages); null when the view gives no prescriptions.
+        /// The catalogue's packages for the request where the search has no prescriptions view
+        /// (every input but the patient history); else the packages of the prescriptions selected
+        /// in the view, each package once (see MergePackages), null when none is selected.
         /// </summary>
         internal PackageDataResult GetPackageResults(PackageDataRequest request, IPrescriptionsLookup prescriptionsView)
         {
             Guard.ArgumentNotNull(request, "request");
-            Prescription[] selected = prescriptionsView == null ? null : prescriptionsView.GetSelected();
+            if (prescriptionsView == null)
+            {
+                return _McTask.GetPackageResults(request);
+            }
+            Prescription[] selected = prescriptionsView.GetSelected();
             if (selected == null || selected.Length == 0)
             {
                 return null;
