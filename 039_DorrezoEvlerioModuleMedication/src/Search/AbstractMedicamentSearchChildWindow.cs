@@ -138,10 +138,15 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 
         /// <summary>
         /// A search without results is told to the user; the results control shows the counts of
-        /// the others.
+        /// the others. The search runs on a worker thread, so the message is shown on the UI thread.
         /// </summary>
         void IResultCountVerificationView.Show(int count, SearchFilter filter)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new System.Action<int, SearchFilter>(((IResultCountVerificationView)this).Show), count, filter);
+                return;
+            }
             if (count == 0)
             {
                 MessageDialog.Show(this, SR.MedicationSearch_NoResults);
