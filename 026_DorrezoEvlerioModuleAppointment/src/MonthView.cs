@@ -754,9 +754,13 @@ namespace Dorrezo.Evlerio.Module.Appointment
                     // Normal appointments get the full menu; Cancel is offered only while not
                     // cancelled, Done only while not done, and the waiting-room action only for a
                     // patient appointment that is neither cancelled nor done.
+                    // Open is hidden by a right click on an empty day; shown again for any appointment.
+                    ultraToolbarsManager1.Tools[StaticStrings.ContextMenuAppointmentOpen].SharedProps.Visible = true;
                     if (app.Tag != null && !((Beo.Appointments.Appointment)app.Tag).IsSpecial)
                     {
                         ultraToolbarsManager1.Tools[StaticStrings.ContextMenuAppointmentOpen].SharedProps.Enabled =
+                            true;
+                        ultraToolbarsManager1.Tools[StaticStrings.ContextMenuAppointmentOpenPatient].SharedProps.Visible =
                             true;
                         ultraToolbarsManager1.Tools[StaticStrings.ContextMenuAppointmentOpen].SharedProps.Caption =
                             SR.ContextMenu_AppointmentOpen;
