@@ -280,7 +280,11 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string Tag { get; set; }
         public virtual string Title { get; set; }
         public virtual string TitleFirstnameAffixPrefix { get; set; }
-        public virtual string TitleFullName { get; set; }
+        /// <summary>Title, first name and name, each where given (026's appointment slip heads its page with it).</summary>
+        public virtual string TitleFullName
+        {
+            get { return string.Join(" ", Array.FindAll(new[] { Title, FirstName, Name }, s => !string.IsNullOrEmpty(s))); }
+        }
         public virtual string TitleName { get; set; }
         /// <summary>"Name, Vorname": how windows, lists and messages name the patient.</summary>
         public override string ToString()
