@@ -2,7 +2,7 @@
 // runs on plain Windows Forms under Mono. The day view: a column per shown day (and per owner within
 // the day, or per day within the owner, as GroupingStyle asks; ungrouped, the day's column holds
 // every visible owner's appointments), time slot rows and the appointments in them; a click selects
-// a slot or an appointment, a double click opens the appointment's (or, on an empty slot, a new
+// a slot or an appointment, a drag moves an appointment, a double click opens the appointment's (or, on an empty slot, a new
 // appointment's) dialog through the calendar.
 using System;
 using System.Collections.Generic;
@@ -206,6 +206,8 @@ namespace Infragistics.Win.UltraWinSchedule
             VisibleDay day = GetVisibleDayFromPoint(e.X, e.Y);
             Owner owner = GetOwnerFromPoint(e.X, e.Y);
             if (owner != null) ActiveOwner = owner;
+            dragged = e.Button == MouseButtons.Left && day != null && e.Y >= HeaderHeight ? GetAppointmentFromPoint(e.Location) : null;
+            if (dragged != null) dragFrom = SlotStartAt(day.Date, e.Y);
             if (slot != null && day != null && GetAppointmentFromPoint(e.Location) == null)
             {
                 DateTime start = day.Date.Add(slot.StartTime.TimeOfDay);
@@ -217,6 +219,40 @@ namespace Infragistics.Win.UltraWinSchedule
                 SelectedTimeSlotRange.SetRange(start, end);
             }
             base.OnMouseDown(e);
+        }
+
+        private Appointment dragged;
+        private DateTime dragFrom;
+
+        /// <summary>The start of the slot row at <paramref name="y"/> on <paramref name="date"/> (an appointment may cover it).</summary>
+        private DateTime SlotStartAt(DateTime date, int y)
+        {
+            return date.Add(TimeSlots[Math.Max(0, Math.Min(TimeSlots.Count - 1, firstSlot + (y - HeaderHeight) / RowHeight))].StartTime.TimeOfDay);
+        }
+
+        /// <summary>An appointment dragged to another slot (or, grouped, another owner's column) moves by as many
+        /// slots, once BeforeAppointmentsMoved lets it, with AppointmentsDragDrop; AppointmentsDragComplete ends every drag.</summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            Appointment a = dragged;
+            dragged = null;
+            VisibleDay day = GetVisibleDayFromPoint(e.X, e.Y);
+            if (a == null || day == null || e.Y < HeaderHeight) return;
+            TimeSpan shift = SlotStartAt(day.Date, e.Y) - dragFrom;
+            Owner owner = GroupingStyle == DayViewGroupingStyle.NoGrouping ? null : GetOwnerFromPoint(e.X, e.Y);
+            if (shift == TimeSpan.Zero && (owner == null || owner == a.Owner)) return;
+            CancelableAppointmentsEventArgs moving = new CancelableAppointmentsEventArgs(new[] { a }) { NewOwner = owner };
+            BeforeAppointmentsMoved?.Invoke(this, moving);
+            if (!moving.Cancel)
+            {
+                a.StartDateTime += shift;
+                a.EndDateTime += shift;
+                if (owner != null) a.Owner = owner;
+                AppointmentsDragDrop?.Invoke(this, new AppointmentsDragDropEventArgs(new[] { a }, owner));
+            }
+            AppointmentsDragComplete?.Invoke(this, new AppointmentsDragCompleteEventArgs(new[] { a }));
+            Invalidate();
         }
 
         /// <summary>A double click on an empty slot asks the calendar's handlers to open a new appointment over
