@@ -281,13 +281,15 @@ namespace Infragistics.Win.UltraWinEditors
             DateTimeEditor = new DateTimeEditor(Editor);
             // An empty editor shows no date parts, so the picker beneath takes no typed digit:
             // they fill day, month and year in turn, as the real editor's mask does (2-digit
-            // years as the framework reads them), the date set once the mask is full or left.
+            // years as the framework reads them), the date set once the mask is full or left;
+            // under a "{time}" mask they fill hours and minutes (today's date).
             Editor.KeyPress += (s, e) =>
             {
                 if (hasValue || !(char.IsDigit(e.KeyChar) || e.KeyChar == '\b' && typed.Length > 0)) return;
                 e.Handled = true;
-                typed = e.KeyChar == '\b' ? typed.Substring(0, typed.Length - 1) : typed.Length < 8 ? typed + e.KeyChar : typed;
-                if (typed.Length == 8) TakeTyped(); else ShowTyped();
+                int full = MaskInput == "{time}" ? 4 : 8;
+                typed = e.KeyChar == '\b' ? typed.Substring(0, typed.Length - 1) : typed.Length < full ? typed + e.KeyChar : typed;
+                if (typed.Length == full) TakeTyped(); else ShowTyped();
             };
             Editor.Leave += (s, e) => { if (!hasValue && typed.Length > 0) TakeTyped(); if (!string.IsNullOrEmpty(MaskInput)) { hasEdit = true; edited = hasValue ? Editor.Value : (DateTime?)null; } };
         }
@@ -308,7 +310,7 @@ namespace Infragistics.Win.UltraWinEditors
         private string typed = string.Empty;
         private void ShowTyped()
         {
-            string shown = typed.Length > 4 ? typed.Insert(4, ".").Insert(2, ".") : typed.Length > 2 ? typed.Insert(2, ".") : typed;
+            string shown = typed.Length > 4 ? typed.Insert(4, ".").Insert(2, ".") : typed.Length > 2 ? typed.Insert(2, MaskInput == "{time}" ? ":" : ".") : typed;
             Editor.Format = DateTimePickerFormat.Custom;
             Editor.CustomFormat = typed.Length == 0 ? " " : "'" + shown + "'";
         }
@@ -317,7 +319,7 @@ namespace Infragistics.Win.UltraWinEditors
             DateTime date;
             string text = typed;
             typed = string.Empty;
-            if (DateTime.TryParseExact(text, text.Length == 6 ? "ddMMyy" : "ddMMyyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out date)
+            if (DateTime.TryParseExact(text, MaskInput == "{time}" ? "HHmm" : text.Length == 6 ? "ddMMyy" : "ddMMyyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out date)
                 && date >= MinDate && date <= MaxDate)
                 Value = date;
             else
