@@ -277,7 +277,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             List<string> errors = new List<string>();
             // The errors' whole texts, for the failure's message.
             List<string> details = new List<string>();
-            // Controls of the laid-out parts' windows that lie outside their parents or over a sibling.
+            // Controls of the designer windows that lie outside their parents or over a sibling.
             List<string> layoutFaults = new List<string>();
             string clicking = "start";
             Form mainWindow = null;
@@ -394,29 +394,9 @@ namespace Dorrezo.Evlerio.Tests.Client
             windows.Add(window.GetType().Name);
         }
 
-        /// <summary>The parts whose designer layouts are written (their resx), by namespace: the check covers their windows.</summary>
-        private static readonly string[] LaidOutParts = {
-            "Dorrezo.Evlerio.Module.Patient.", "Dorrezo.Evlerio.Module.Dmp.", "Dorrezo.Evlerio.Module.Appointment.",
-            "Dorrezo.Evlerio.Module.Forms.", "Dorrezo.Evlerio.Module.EmergencyManagement.",
-            "Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.", "Dorrezo.Evlerio.Services.FormRuntime.UI.Core.",
-            "Dorrezo.Evlerio.Module.Accounting.BG.", "Dorrezo.Evlerio.Module.Accounting.CodingRules.",
-            "Dorrezo.Evlerio.Module.Accounting.Common.", "Dorrezo.Evlerio.Module.Accounting.DailyStatistic.", "Dorrezo.Evlerio.Module.Accounting.KVDT.",
-            "Dorrezo.Evlerio.Module.Accounting.PracticeFee", "Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation.",
-            "Dorrezo.Evlerio.Module.Accounting.ReceiptManagement.", "Dorrezo.Evlerio.Module.Leistungsvergabe.",
-            "Dorrezo.Evlerio.Module.KT.", "Dorrezo.Evlerio.Module.ScheinManagement.", "Dorrezo.Evlerio.Module.HausarztPlus.Accounting.",
-            "Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement", "Dorrezo.Evlerio.Module.HausarztPlus.PatientContractManagement.",
-            "Dorrezo.Evlerio.Module.HausarztPlus.PTV.", "Dorrezo.Evlerio.Module.HausarztPlus.Text.", "Dorrezo.Evlerio.Module.HausarztPlus.LeistungSearch.",
-            "Dorrezo.Evlerio.Module.HausarztPlus.OBVINOR.", "Dorrezo.Evlerio.Module.SelbeRo.",
-            "Dorrezo.Evlerio.Module.Medication.",
-            "Dorrezo.Evlerio.Module.UserManagement.", "Dorrezo.Evlerio.Module.General.", "Dorrezo.Evlerio.Client.Dialogs.",
-            "Dorrezo.Evlerio.Client.DocumentView.", "Dorrezo.Evlerio.Client.Layouts.", "Dorrezo.Evlerio.Win.", "Dorrezo.Fxr.Common.",
-            "Dorrezo.Evlerio.Module.Communication.", "Dorrezo.Evlerio.Module.Import.", "Dorrezo.Evlerio.Chat.",
-            "Dorrezo.Evlerio.Module.Lab.", "Dorrezo.Evlerio.Module.Heilmittel.", "Dorrezo.Evlerio.Module.Links.",
-            "Dorrezo.Evlerio.Module.Imaging.", "SOLVORO.Evlerio.Module.MediaImport." };
-
         /// <summary>
-        /// Adds a fault for each visible control of a laid-out part's designer class (a form or user control
-        /// of those namespaces with its layout resources, and the containers it holds) that lies outside its parent, and for each two
+        /// Adds a fault for each visible control of a designer class (a form or user control
+        /// with its layout resources, and the containers it holds) that lies outside its parent, and for each two
         /// siblings with input or text that lie on top of one another.
         /// </summary>
         private static void LayoutFaults(Form window, string tool, List<string> faults)
@@ -431,8 +411,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             {
                 for (Control o = c; o != null; o = o.Parent)
                     if (o is UserControl || o is Form)
-                        return LaidOutParts.Any(p => (o.GetType().FullName ?? "").StartsWith(p))
-                            && o.GetType().Assembly.GetManifestResourceInfo(o.GetType().FullName + ".resources") != null;
+                        return o.GetType().Assembly.GetManifestResourceInfo(o.GetType().FullName + ".resources") != null;
                 return false;
             };
             Func<Control, bool> hasInputOrText = c => !(c is Panel || c is GroupBox || c is TabControl || c is SplitContainer
