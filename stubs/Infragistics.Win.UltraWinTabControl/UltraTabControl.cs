@@ -134,6 +134,9 @@ namespace Infragistics.Win.UltraWinTabControl
             Controls.Add(View);
             Tabs = new UltraTabsCollection(this);
             View.Resize += (s, e) => PlacePages();
+            // Mono measures the tab strip only once the handle is made, and no resize follows then (a dialog
+            // of fixed size kept its pages over the tabs): placed again once the handle's layout is done.
+            View.HandleCreated += (s, e) => View.BeginInvoke((MethodInvoker) (() => { if (!IsDisposed) PlacePages(); }));
             // The plain tab control already selects the new page when it raises Selecting; while the
             // changing events run, SelectedTab is still the tab being left (its Deselecting page).
             View.Deselecting += (s, e) => leaving = e.TabPage;
