@@ -145,6 +145,7 @@ CREATE TABLE KVK (
     Quarter DATETIME NULL,
     ImportDate DATETIME NULL,
     IsApproved BOOLEAN NULL,
+    ApprovalDate DATETIME NULL,
     ReaderApprovalNumber VARCHAR(50) NULL,
     IsIntercepted BOOLEAN NULL,
     InsuranceType INT NULL,

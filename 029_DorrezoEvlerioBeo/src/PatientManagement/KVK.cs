@@ -194,7 +194,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string PostfachCity { get; set; }
         public virtual string PostfachWLC { get; set; }
         public virtual string PostfachZipCode { get; set; }
-        public virtual System.DateTime Quarter { get; set; }
+        /// <summary>The quarter the card counts for: a card made here, as a typed one, counts for the day it is made in.</summary>
+        public virtual System.DateTime Quarter { get; set; } = System.DateTime.Today;
         public virtual string ReaderApprovalNumber { get; set; }
         /// <summary>
         /// Reads the card from the reader's current row: the columns the KVK procedures return,

@@ -479,6 +479,10 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 
 			#region update and store patient and KVK
 
+			// update also the approval date (before the card is stored, so it is stored with it)
+			if (CurrentPatient.KVK.IsApproved && !CurrentPatient.KVK.IsApprovedForQuarter(CurrentPatient.KVK.Quarter))
+				CurrentPatient.KVK.ApprovalDate = CurrentPatient.KVK.Quarter;
+
 			service.CheckKVKData(CurrentPatient.KVK);
 
 			if (CurrentPatient.IsNew)
@@ -551,10 +555,6 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 				// inform the patient service that the current patient data has changed
 				service.ThrowPatientUpdated(CurrentPatient);
 			}
-
-			// update also the approval date
-			if (CurrentPatient.KVK.IsApproved && !CurrentPatient.KVK.IsApprovedForQuarter(CurrentPatient.KVK.Quarter))
-				CurrentPatient.KVK.ApprovalDate = CurrentPatient.KVK.Quarter;
 
 			#endregion
 

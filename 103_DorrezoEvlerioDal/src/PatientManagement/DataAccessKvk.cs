@@ -116,6 +116,7 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
             wrapper.AddInParameter("WOP", DbType.String, kvk.WOP);
             wrapper.AddInParameter("WLC", DbType.String, kvk.WLC);
             wrapper.AddInParameter("IsApproved", DbType.Boolean, kvk.IsApproved);
+            wrapper.AddInParameter("ApprovalDate", DbType.DateTime, kvk.ApprovalDate);
             wrapper.AddInParameter("ReaderApprovalNumber", DbType.String, kvk.ReaderApprovalNumber);
             wrapper.AddInParameter("IsIntercepted", DbType.Boolean, kvk.IsIntercepted);
             wrapper.AddInParameter("InsuranceType", DbType.Int32, kvk.InsuranceType);
