@@ -2571,7 +2571,7 @@ BEGIN
     SELECT r.* FROM KT_StammsatzMainRow r WHERE r.STAMMSATZ_GUID = STAMMSATZ_GUID;
 END //
 
--- The client's name search leads with the wildcard '*' (a term anywhere in the name).
+-- The client's searches end each term with the wildcard '*' (the name search also leads with it: a term anywhere in the name).
 CREATE PROCEDURE C_KT_GetStammsaetzeByKassensuchname(IN SearchName VARCHAR(255), IN STAMMDATEI_ID BIGINT,
     IN OKV VARCHAR(10), IN UKV VARCHAR(10), OUT EKK CHAR(36), IN DateForKtValid DATETIME,
     IN Identifyingname VARCHAR(100), IN OnlyValidResults VARCHAR(10))
@@ -2589,7 +2589,7 @@ CREATE PROCEDURE C_KT_GetStammsaetzeByVknr(IN SearchName VARCHAR(20), IN STAMMDA
     IN DateForKtValid DATETIME, IN Identifyingname VARCHAR(100), IN OnlyValidResults VARCHAR(10))
 BEGIN
     SELECT r.* FROM KT_StammsatzRow r WHERE r.STAMMDATEI_ID = STAMMDATEI_ID
-        AND r.AbrechnungsVknr_Fk2001 LIKE CONCAT(SearchName, '%')
+        AND r.AbrechnungsVknr_Fk2001 LIKE CONCAT(REPLACE(SearchName, '*', '%'), '%')
         AND (COALESCE(OnlyValidResults, '') NOT IN ('1', 'true', 'True')
             OR (COALESCE(r.GueltigkeitszeitraumVknrAnfang_Fk2025, DateForKtValid) <= DateForKtValid
                 AND COALESCE(r.GueltigkeitszeitraumVknrEnde_Fk2026, DateForKtValid) >= DateForKtValid))
@@ -2600,7 +2600,7 @@ CREATE PROCEDURE C_KT_GetStammsaetzeByIk(IN SearchName VARCHAR(20), IN STAMMDATE
     IN DateForKtValid DATETIME, IN Identifyingname VARCHAR(100), IN OnlyValidResults VARCHAR(10))
 BEGIN
     SELECT r.* FROM KT_StammsatzRow r WHERE r.STAMMDATEI_ID = STAMMDATEI_ID
-        AND r.Ik_Fk2003 LIKE CONCAT(SearchName, '%')
+        AND r.Ik_Fk2003 LIKE CONCAT(REPLACE(SearchName, '*', '%'), '%')
         AND (COALESCE(OnlyValidResults, '') NOT IN ('1', 'true', 'True')
             OR (COALESCE(r.GueltigkeitszeitraumIkAnfang_Fk2027, DateForKtValid) <= DateForKtValid
                 AND COALESCE(r.GueltigkeitszeitraumIkEnde_Fk2033, DateForKtValid) >= DateForKtValid))
@@ -2612,7 +2612,7 @@ CREATE PROCEDURE C_KT_GetStammsaetzeByOrtssuchname(IN SearchName VARCHAR(255), I
 BEGIN
     SELECT r.*, o.Ortssuchname_Fk2014 FROM KT_Ortssuchname o
         JOIN KT_StammsatzMainRow r ON r.STAMMSATZ_GUID = o.STAMMSATZ_GUID
-        WHERE r.STAMMDATEI_ID = STAMMDATEI_ID AND o.Ortssuchname_Fk2014 LIKE CONCAT(SearchName, '%')
+        WHERE r.STAMMDATEI_ID = STAMMDATEI_ID AND o.Ortssuchname_Fk2014 LIKE CONCAT(REPLACE(SearchName, '*', '%'), '%')
         AND (COALESCE(OnlyValidResults, '') NOT IN ('1', 'true', 'True')
             OR (COALESCE(r.GueltigkeitszeitraumVknrAnfang_Fk2025, DateForKtValid) <= DateForKtValid
                 AND COALESCE(r.GueltigkeitszeitraumVknrEnde_Fk2026, DateForKtValid) >= DateForKtValid))
