@@ -2571,7 +2571,7 @@ BEGIN
     SELECT r.* FROM KT_StammsatzMainRow r WHERE r.STAMMSATZ_GUID = STAMMSATZ_GUID;
 END //
 
--- The client's name search leads with the wildcard '*' (a term anywhere in the name).
+-- The client's searches end each term with the wildcard '*' (the name search also leads with it: a term anywhere in the name).
 CREATE PROCEDURE C_KT_GetStammsaetzeByKassensuchname(IN SearchName VARCHAR(255), IN STAMMDATEI_ID BIGINT,
     IN OKV VARCHAR(10), IN UKV VARCHAR(10), OUT EKK CHAR(36), IN DateForKtValid DATETIME,
     IN Identifyingname VARCHAR(100), IN OnlyValidResults VARCHAR(10))
@@ -2589,7 +2589,7 @@ CREATE PROCEDURE C_KT_GetStammsaetzeByVknr(IN SearchName VARCHAR(20), IN STAMMDA
     IN DateForKtValid DATETIME, IN Identifyingname VARCHAR(100), IN OnlyValidResults VARCHAR(10))
 BEGIN
     SELECT r.* FROM KT_StammsatzRow r WHERE r.STAMMDATEI_ID = STAMMDATEI_ID
-        AND r.AbrechnungsVknr_Fk2001 LIKE CONCAT(SearchName, '%')
+        AND r.AbrechnungsVknr_Fk2001 LIKE CONCAT(REPLACE(SearchName, '*', '%'), '%')
         AND (COALESCE(OnlyValidResults, '') NOT IN ('1', 'true', 'True')
             OR (COALESCE(r.GueltigkeitszeitraumVknrAnfang_Fk2025, DateForKtValid) <= DateForKtValid
                 AND COALESCE(r.GueltigkeitszeitraumVknrEnde_Fk2026, DateForKtValid) >= DateForKtValid))
@@ -2600,7 +2600,7 @@ CREATE PROCEDURE C_KT_GetStammsaetzeByIk(IN SearchName VARCHAR(20), IN STAMMDATE
     IN DateForKtValid DATETIME, IN Identifyingname VARCHAR(100), IN OnlyValidResults VARCHAR(10))
 BEGIN
     SELECT r.* FROM KT_StammsatzRow r WHERE r.STAMMDATEI_ID = STAMMDATEI_ID
-        AND r.Ik_Fk2003 LIKE CONCAT(SearchName, '%')
+        AND r.Ik_Fk2003 LIKE CONCAT(REPLACE(SearchName, '*', '%'), '%')
         AND (COALESCE(OnlyValidResults, '') NOT IN ('1', 'true', 'True')
             OR (COALESCE(r.GueltigkeitszeitraumIkAnfang_Fk2027, DateForKtValid) <= DateForKtValid
                 AND COALESCE(r.GueltigkeitszeitraumIkEnde_Fk2033, DateForKtValid) >= DateForKtValid))
@@ -2612,7 +2612,7 @@ CREATE PROCEDURE C_KT_GetStammsaetzeByOrtssuchname(IN SearchName VARCHAR(255), I
 BEGIN
     SELECT r.*, o.Ortssuchname_Fk2014 FROM KT_Ortssuchname o
         JOIN KT_StammsatzMainRow r ON r.STAMMSATZ_GUID = o.STAMMSATZ_GUID
-        WHERE r.STAMMDATEI_ID = STAMMDATEI_ID AND o.Ortssuchname_Fk2014 LIKE CONCAT(SearchName, '%')
+        WHERE r.STAMMDATEI_ID = STAMMDATEI_ID AND o.Ortssuchname_Fk2014 LIKE CONCAT(REPLACE(SearchName, '*', '%'), '%')
         AND (COALESCE(OnlyValidResults, '') NOT IN ('1', 'true', 'True')
             OR (COALESCE(r.GueltigkeitszeitraumVknrAnfang_Fk2025, DateForKtValid) <= DateForKtValid
                 AND COALESCE(r.GueltigkeitszeitraumVknrEnde_Fk2026, DateForKtValid) >= DateForKtValid))
@@ -6203,7 +6203,7 @@ CREATE PROCEDURE PM_InsertKvk(IN PatientID BIGINT, IN CostCenterID BIGINT, IN Ca
     IN MembershipID VARCHAR(20), IN HistoricalKVKNumber VARCHAR(20), IN KVName VARCHAR(100),
     IN Versichertenstatus VARCHAR(10), IN Statusergaenzung VARCHAR(10), IN IK VARCHAR(20),
     IN ValidUntil DATETIME, IN LastRead DATETIME, IN Quarter DATETIME, IN VKNR VARCHAR(10),
-    IN WOP VARCHAR(10), IN WLC VARCHAR(10), IN IsApproved BOOLEAN, IN ReaderApprovalNumber VARCHAR(50),
+    IN WOP VARCHAR(10), IN WLC VARCHAR(10), IN IsApproved BOOLEAN, IN ApprovalDate DATETIME, IN ReaderApprovalNumber VARCHAR(50),
     IN IsIntercepted BOOLEAN, IN InsuranceType INT, IN InsurantType INT, IN CDMVersion VARCHAR(20),
     IN ValidFrom DATETIME, IN BesPersonengruppe INT, IN DmpKennzeichen INT, IN OriginalKVName VARCHAR(100),
     IN City VARCHAR(100), IN Country VARCHAR(50), IN DateOfBirth VARCHAR(10), IN FirstName VARCHAR(100),
@@ -6215,14 +6215,14 @@ CREATE PROCEDURE PM_InsertKvk(IN PatientID BIGINT, IN CostCenterID BIGINT, IN Ca
 BEGIN
     INSERT INTO KVK (PatientID, CostCenterID, CardType, MembershipID, HistoricalKVKNumber, KVName,
             Versichertenstatus, Statusergaenzung, IK, ValidUntil, LastRead, Quarter, VKNR, WOP, WLC,
-            IsApproved, ReaderApprovalNumber, IsIntercepted, InsuranceType, InsurantType, CDMVersion,
+            IsApproved, ApprovalDate, ReaderApprovalNumber, IsIntercepted, InsuranceType, InsurantType, CDMVersion,
             ValidFrom, BesPersonengruppe, DmpKennzeichen, OriginalKVName, City, Country, DateOfBirth,
             FirstName, Name, NameAffix, ZipCode, ZipCodeSubstitute, Title, Gender, ImportDate, Street,
             Hausnummer, AnschriftZusatz, Vorsatzwort, Postfach, PostfachCity, PostfachWLC,
             PostfachZipCode, Visible, HaseEB)
         VALUES (PatientID, CostCenterID, CardType, MembershipID, HistoricalKVKNumber, KVName,
             Versichertenstatus, Statusergaenzung, IK, ValidUntil, LastRead, Quarter, VKNR, WOP, WLC,
-            IsApproved, ReaderApprovalNumber, IsIntercepted, InsuranceType, InsurantType, CDMVersion,
+            IsApproved, ApprovalDate, ReaderApprovalNumber, IsIntercepted, InsuranceType, InsurantType, CDMVersion,
             ValidFrom, BesPersonengruppe, DmpKennzeichen, OriginalKVName, City, Country, DateOfBirth,
             FirstName, Name, NameAffix, ZipCode, ZipCodeSubstitute, Title, Gender, ImportDate, Street,
             Hausnummer, AnschriftZusatz, Vorsatzwort, Postfach, PostfachCity, PostfachWLC,
@@ -9832,7 +9832,7 @@ CREATE PROCEDURE PM_CreatePatientAndKvk(IN OrganisationID BIGINT, IN AddressCode
     IN PatientID BIGINT, IN KVKID BIGINT, IN CostCenterID BIGINT, IN CardType SMALLINT, IN MembershipID VARCHAR(20),
     IN HistoricalKVKNumber VARCHAR(20), IN KVName VARCHAR(100), IN Versichertenstatus VARCHAR(10),
     IN Statusergaenzung VARCHAR(10), IN IK VARCHAR(20), IN ValidUntil DATETIME, IN LastRead DATETIME, IN Quarter DATETIME,
-    IN VKNR VARCHAR(10), IN WOP VARCHAR(10), IN WLC VARCHAR(10), IN IsApproved BOOLEAN, IN ReaderApprovalNumber VARCHAR(50),
+    IN VKNR VARCHAR(10), IN WOP VARCHAR(10), IN WLC VARCHAR(10), IN IsApproved BOOLEAN, IN ApprovalDate DATETIME, IN ReaderApprovalNumber VARCHAR(50),
     IN IsIntercepted BOOLEAN, IN InsuranceType INT, IN InsurantType INT, IN CDMVersion VARCHAR(20), IN ValidFrom DATETIME,
     IN BesPersonengruppe INT, IN DmpKennzeichen INT, IN OriginalKVName VARCHAR(100), IN IsDmpParticipant BOOLEAN,
     IN DefaultPhoneType BIGINT, IN DefaultPhoneID BIGINT)
@@ -9849,12 +9849,12 @@ BEGIN
             PostfachCity, PostfachWLC, PostfachZipCode, COALESCE(IsDmpParticipant, FALSE), DefaultPhoneType, DefaultPhoneID, NOW());
     SET newPatient = LAST_INSERT_ID();
     INSERT INTO KVK (PatientID, CostCenterID, CardType, MembershipID, HistoricalKVKNumber, KVName, Versichertenstatus,
-        Statusergaenzung, IK, ValidUntil, LastRead, Quarter, VKNR, WOP, WLC, IsApproved, ReaderApprovalNumber, IsIntercepted,
+        Statusergaenzung, IK, ValidUntil, LastRead, Quarter, VKNR, WOP, WLC, IsApproved, ApprovalDate, ReaderApprovalNumber, IsIntercepted,
         InsuranceType, InsurantType, CDMVersion, ValidFrom, BesPersonengruppe, DmpKennzeichen, OriginalKVName, City, Country,
         DateOfBirth, FirstName, Name, NameAffix, ZipCode, Title, Gender, Street, Hausnummer, AnschriftZusatz, Vorsatzwort,
         Postfach, PostfachCity, PostfachWLC, PostfachZipCode, Visible, HaseEB)
         VALUES (newPatient, CostCenterID, CardType, MembershipID, HistoricalKVKNumber, KVName, Versichertenstatus,
-        Statusergaenzung, IK, ValidUntil, LastRead, Quarter, VKNR, WOP, WLC, IsApproved, ReaderApprovalNumber, IsIntercepted,
+        Statusergaenzung, IK, ValidUntil, LastRead, Quarter, VKNR, WOP, WLC, IsApproved, ApprovalDate, ReaderApprovalNumber, IsIntercepted,
         InsuranceType, InsurantType, CDMVersion, ValidFrom, BesPersonengruppe, DmpKennzeichen, OriginalKVName, City, Country,
         BirthDate, FirstName, Name, NameAffix, ZipCode, Title, Gender, Street, Hausnummer, AnschriftZusatz, Vorsatzwort,
         Postfach, PostfachCity, PostfachWLC, PostfachZipCode, COALESCE(Visible, TRUE), HaseEB);
@@ -9868,7 +9868,7 @@ CREATE PROCEDURE PM_UpdateKvk(IN KVKID BIGINT, IN PatientID BIGINT, IN CostCente
     IN MembershipID VARCHAR(20), IN HistoricalKVKNumber VARCHAR(20), IN KVName VARCHAR(100),
     IN Versichertenstatus VARCHAR(10), IN Statusergaenzung VARCHAR(10), IN IK VARCHAR(20),
     IN ValidUntil DATETIME, IN LastRead DATETIME, IN Quarter DATETIME, IN VKNR VARCHAR(10),
-    IN WOP VARCHAR(10), IN WLC VARCHAR(10), IN IsApproved BOOLEAN, IN ReaderApprovalNumber VARCHAR(50),
+    IN WOP VARCHAR(10), IN WLC VARCHAR(10), IN IsApproved BOOLEAN, IN ApprovalDate DATETIME, IN ReaderApprovalNumber VARCHAR(50),
     IN IsIntercepted BOOLEAN, IN InsuranceType INT, IN InsurantType INT, IN CDMVersion VARCHAR(20),
     IN ValidFrom DATETIME, IN BesPersonengruppe INT, IN DmpKennzeichen INT, IN OriginalKVName VARCHAR(100),
     IN City VARCHAR(100), IN Country VARCHAR(50), IN DateOfBirth VARCHAR(10), IN FirstName VARCHAR(100),
@@ -9881,7 +9881,7 @@ BEGIN
     UPDATE KVK k SET k.CostCenterID = CostCenterID, k.CardType = CardType, k.MembershipID = MembershipID,
         k.HistoricalKVKNumber = HistoricalKVKNumber, k.KVName = KVName, k.Versichertenstatus = Versichertenstatus,
         k.Statusergaenzung = Statusergaenzung, k.IK = IK, k.ValidUntil = ValidUntil, k.LastRead = LastRead,
-        k.Quarter = Quarter, k.VKNR = VKNR, k.WOP = WOP, k.WLC = WLC, k.IsApproved = IsApproved,
+        k.Quarter = Quarter, k.VKNR = VKNR, k.WOP = WOP, k.WLC = WLC, k.IsApproved = IsApproved, k.ApprovalDate = ApprovalDate,
         k.ReaderApprovalNumber = ReaderApprovalNumber, k.IsIntercepted = IsIntercepted, k.InsuranceType = InsuranceType,
         k.InsurantType = InsurantType, k.CDMVersion = CDMVersion, k.ValidFrom = ValidFrom,
         k.BesPersonengruppe = BesPersonengruppe, k.DmpKennzeichen = DmpKennzeichen, k.OriginalKVName = OriginalKVName,
@@ -12702,7 +12702,7 @@ BEGIN
         e.ExportedDate, r.NextDocumentationPlanned AS DocuNextDocumentationPlanned,
         k.MembershipID AS InsuranceCardMembershipID, k.Versichertenstatus AS InsuranceCardVersichertenStatus,
         k.KVName AS InsuranceCardKVName, k.Statusergaenzung AS InsuranceCardStatusergaenzung,
-        k.IsApproved AS InsuranceCardIsApproved, NULL AS InsuranceCardApprovalDate,
+        k.IsApproved AS InsuranceCardIsApproved, k.ApprovalDate AS InsuranceCardApprovalDate,
         k.LastRead AS InsuranceCardLastRead, k.VKNR AS InsuranceCardVKNR, e.UserId AS ExportUserId,
         s.Name AS SddaName, s.Name AS SddaDatenstelleName, s.Street AS SddaStreet, s.POBox AS SddaPOBox,
         s.ZIP AS SddaZIP, s.City AS SddaCity, s.Organization AS SddaOrganization, s.DatenannahmestellenGUID,
