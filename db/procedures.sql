@@ -5139,9 +5139,9 @@ DELIMITER ;
 -- ---------------------------------------------------------------------------------------
 -- Patient receipts by filter (issue 26: PatientReceiptManagementService.GetPatientReceiptsByFilter,
 -- 103 ReceiptDatabaseAccess): the filter as 029's ReceiptManagementSearchFilter serialises it.
--- DateFilterType Day (8): receipts of the day of Date; Quarter (9): of its quarter; any other
--- type: receipts of that type (and of type TypeUndefined when IncludeTypeUndefinedReceipts), of
--- the day of Date when given. A receipt counts as printed when a print date says so
+-- DateFilterType: receipts of that type (and of type TypeUndefined when
+-- IncludeTypeUndefinedReceipts), when Date is given of its quarter for the quarter receipt (3)
+-- and of its day for any other type. A receipt counts as printed when a print date says so
 -- (ReceiptPrintDates). Each row: the receipt, its patient (as get_patient_by_id), its Schein
 -- (ScheinRow) and the name of the Schein's cost center.
 -- ---------------------------------------------------------------------------------------
@@ -5175,11 +5175,9 @@ BEGIN
           AND (schein IS NULL OR r.scheinID = schein)
           AND (checksum IS NULL OR ExtractValue(r.leistungenChecksum, '//Hashcode') = checksum)
           AND (printedToo OR ExtractValue(r.printDates, 'count(//PrintDate[Printed="true"])') = 0)
-          AND (CASE COALESCE(dateType, 0)
-                WHEN 8 THEN DATE(r.contentDate) = onDay
-                WHEN 9 THEN YEAR(r.contentDate) = YEAR(onDay) AND QUARTER(r.contentDate) = QUARTER(onDay)
-                ELSE (r.type = dateType OR (undefinedToo AND r.type = 0))
-                    AND (onDay IS NULL OR DATE(r.contentDate) = onDay) END)
+          AND (r.type = dateType OR (undefinedToo AND r.type = 0))
+          AND (onDay IS NULL OR IF(dateType = 3, YEAR(r.contentDate) = YEAR(onDay) AND QUARTER(r.contentDate) = QUARTER(onDay),
+                DATE(r.contentDate) = onDay))
         ORDER BY r.contentDate, r.patientReceiptID;
 END //
 

@@ -337,10 +337,10 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     Assert.Equal(new[] { dayId, quarterId }, proxy.GetPatientReceiptsByPatientID(patientId).Select(r => r.PatientReceiptID));
                     Assert.Equal(new[] { (int)ReceiptType.DayReceipt, (int)ReceiptType.QuarterReceipt }, proxy.GetPatientReceiptsByScheinID(scheinId).Select(r => (int)r.ReceiptType));
 
-                    // The receipts of the cost center's quarter by the patient's name, printed or not.
+                    // The quarter receipts of the cost center's quarter by the patient's name, printed or not.
                     ReceiptManagementSearchResult[] found = proxy.GetPatientReceiptsByFilter(new ReceiptManagementSearchFilter { DateFilterType = ReceiptType.Quarter, Date = new DateTime(2024, 4, 1),
                         CostCenterID = _CostCenterId, NameFragment = name, ShowAlsoPrintedReceipts = true });
-                    Assert.Equal(new[] { dayId, quarterId }, found.Select(r => r.PatientReceipt.PatientReceiptID));
+                    Assert.Equal(new[] { quarterId }, found.Select(r => r.PatientReceipt.PatientReceiptID));
                     Assert.Equal(new object[] { name, scheinId, "Testpraxis Mitte" }, new object[] { found[0].Patient.Name, found[0].Schein.ScheinId, found[0].CostCenterName });
                     // The day's receipt is printed; the Schein's quarter receipt is not.
                     Assert.Empty(proxy.GetPatientReceiptsByFilter(new ReceiptManagementSearchFilter { DateFilterType = ReceiptType.Day, Date = new DateTime(2024, 5, 2), NameFragment = name }));

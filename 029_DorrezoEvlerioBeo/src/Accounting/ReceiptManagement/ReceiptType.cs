@@ -3,7 +3,8 @@ using System;
 namespace Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement
 {
     /// <summary>
-    /// Kind of a receipt.
+    /// Kind of a receipt. Ticket and Day are other names of the day receipt, Quarter of the
+    /// quarter receipt, so a receipt made under one name is read under the other.
     /// </summary>
     [Serializable]
     public enum ReceiptType
@@ -15,8 +16,8 @@ namespace Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement
         ReceiptPatient = 4,
         TherapyPeriod = 5,
         TherapyTime = 6,
-        Ticket = 7,
-        Day = 8,
-        Quarter = 9,
+        Ticket = DayReceipt,
+        Day = DayReceipt,
+        Quarter = QuarterReceipt,
     }
 }
