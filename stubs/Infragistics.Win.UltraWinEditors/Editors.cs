@@ -371,8 +371,9 @@ namespace Infragistics.Win.UltraWinEditors
             set
             {
                 // ValueChanged only where the value changes; the picker raises its own unless it held the date while empty.
+                // A date beyond the picker's range (a designer's DateTime(0L)) is kept at its limit, as MinDate/MaxDate are.
                 if (value == null || value is DBNull) { if (!Nullable || !hasValue) return; hasValue = false; ShowNull(); OnValueChanged(EventArgs.Empty); }
-                else { DateTime v = Convert.ToDateTime(value); bool unraised = !hasValue && Editor.Value == v; Editor.Value = v; hasValue = true; ApplyFormat(); if (unraised) OnValueChanged(EventArgs.Empty); }
+                else { DateTime v = Convert.ToDateTime(value); v = v < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : v > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : v; bool unraised = !hasValue && Editor.Value == v; Editor.Value = v; hasValue = true; ApplyFormat(); if (unraised) OnValueChanged(EventArgs.Empty); }
             }
         }
         private void ApplyFormat() { Editor.Format = DateTimePickerFormat.Custom; Editor.CustomFormat = !string.IsNullOrEmpty(FormatString) ? FormatString : MaskInput == "{time}" ? "HH:mm" : "dd.MM.yyyy"; }
