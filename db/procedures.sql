@@ -3386,7 +3386,8 @@ BEGIN
 END //
 
 -- The appointments of a cost center on the days from StartDate through EndDate, of the
--- resource (all resources where it is -1).
+-- resource (all resources where it is -1), with its blocked times (special appointments of the
+-- resource or of all, -1) as appointments marked IsSpecial under their negated ID.
 CREATE PROCEDURE APP_GetAppointmentsByWaitingRoomTime(IN CostCenterId BIGINT, IN RessourceID BIGINT,
     IN StartDate DATE, IN EndDate DATE)
 BEGIN
@@ -3395,7 +3396,13 @@ BEGIN
         FROM APP_Appointment a LEFT JOIN Patient p ON p.PatientID = a.PatientID
         WHERE a.CostCenterId = CostCenterId AND (RessourceID = -1 OR a.RessourceID = RessourceID)
           AND DATE(a.StartDate) <= EndDate AND DATE(a.EndDate) >= StartDate
-        ORDER BY a.StartDate, a.AppointmentID;
+    UNION ALL
+    SELECT -s.AppointmentSpecialID, s.OrganisationID, s.CostCenterId, NULL, s.StartDate, s.EndDate,
+        s.Remark, s.Description, 0, NULL, TRUE, s.RessourceID, 0, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
+        FROM APP_SpecialAppointment s
+        WHERE s.CostCenterId = CostCenterId AND (RessourceID = -1 OR s.RessourceID IN (RessourceID, -1))
+          AND DATE(s.StartDate) <= EndDate AND DATE(s.EndDate) >= StartDate
+        ORDER BY 5, 1;
 END //
 
 CREATE PROCEDURE APP_GetAppointmentsByPatientID(IN PatientID BIGINT)
