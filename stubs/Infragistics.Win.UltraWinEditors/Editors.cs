@@ -329,8 +329,8 @@ namespace Infragistics.Win.UltraWinEditors
         public DateTimeEditor DateTimeEditor { get; private set; }
         /// <summary>When spin buttons show; the drop-down calendar is kept either way.</summary>
         public Infragistics.Win.ButtonDisplayStyle SpinButtonDisplayStyle { get; set; }
-        public DateTime MinDate { get { return Editor.MinDate; } set { KeepEmptyWhile(() => Editor.MinDate = value < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : value > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : value); } }
-        public DateTime MaxDate { get { return Editor.MaxDate; } set { KeepEmptyWhile(() => Editor.MaxDate = value > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : value < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : value); } }
+        public DateTime MinDate { get { return Editor.MinDate; } set { KeepEmptyWhile(() => Editor.MinDate = InPickerRange(value)); } }
+        public DateTime MaxDate { get { return Editor.MaxDate; } set { KeepEmptyWhile(() => Editor.MaxDate = InPickerRange(value)); } }
         // An empty editor stays empty where the picker beneath moves its hidden date (clamped into new limits).
         private bool keepEmpty;
         private void KeepEmptyWhile(Action change) { keepEmpty = !hasValue; try { change(); } finally { keepEmpty = false; } }
@@ -375,11 +375,17 @@ namespace Infragistics.Win.UltraWinEditors
                 // ValueChanged only where the value changes; the picker raises its own unless it held the date while empty.
                 // A date beyond the picker's range (a designer's DateTime(0L)) is kept at its limit, as MinDate/MaxDate are.
                 if (value == null || value is DBNull) { if (!Nullable || !hasValue) return; hasValue = false; ShowNull(); OnValueChanged(EventArgs.Empty); }
-                else { DateTime v = Convert.ToDateTime(value); v = v < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : v > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : v; bool unraised = !hasValue && Editor.Value == v; Editor.Value = v; hasValue = true; ApplyFormat(); if (unraised) OnValueChanged(EventArgs.Empty); }
+                else { DateTime v = Convert.ToDateTime(value); v = InPickerRange(v); bool unraised = !hasValue && Editor.Value == v; Editor.Value = v; hasValue = true; ApplyFormat(); if (unraised) OnValueChanged(EventArgs.Empty); }
             }
         }
         private void ApplyFormat() { Editor.Format = DateTimePickerFormat.Custom; Editor.CustomFormat = !string.IsNullOrEmpty(FormatString) ? FormatString : MaskInput == "{time}" ? "HH:mm" : "dd.MM.yyyy"; }
         /// <summary>Removes the lower limit (the earliest date the picker takes).</summary>
+        /// <summary>The date, kept within the range the Windows Forms picker takes.</summary>
+        private static DateTime InPickerRange(DateTime date)
+        {
+            return date < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : date > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : date;
+        }
+
         public void ResetMinDate() { MinDate = DateTimePicker.MinimumDateTime; }
         /// <summary>Removes the upper limit (the latest date the picker takes).</summary>
         public void ResetMaxDate() { MaxDate = DateTimePicker.MaximumDateTime; }
