@@ -3,7 +3,7 @@
 // the day, or per day within the owner, as GroupingStyle asks; ungrouped, the day's column holds
 // every visible owner's appointments), time slot rows and the appointments in them; a click selects
 // a slot or an appointment, a drag moves an appointment, a double click opens the appointment's (or, on an empty slot, a new
-// appointment's) dialog through the calendar.
+// appointment's) dialog through the calendar. The scroll bar at the right and the mouse wheel scroll the time slots.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -19,17 +19,67 @@ namespace Infragistics.Win.UltraWinSchedule
         private TimeSlotInterval interval = TimeSlotInterval.ThirtyMinutes;
         private List<TimeSlot> slots;
         private int firstSlot;
+        private readonly VScrollBar scrollBar = new VScrollBar { Dock = DockStyle.Right, SmallChange = 1 };
 
         public UltraDayView()
         {
             SelectedTimeSlotRange = new SelectedTimeSlotRange(this);
             PreferredInViewColumnCount = 1;
+            scrollBar.ValueChanged += (s, e) => ScrollTo(scrollBar.Value);
+            Controls.Add(scrollBar);
+            if (wheelFilter == null) Application.AddMessageFilter(wheelFilter = new WheelFilter());
+        }
+
+        private static WheelFilter wheelFilter;
+
+        /// <summary>Hands the mouse wheel to the day view under the mouse, as Windows does; Mono sends it to the
+        /// focused control only, so the slots scrolled only once the view had been clicked.</summary>
+        private sealed class WheelFilter : IMessageFilter
+        {
+            public bool PreFilterMessage(ref Message m)
+            {
+                Control c = m.Msg == 0x020A ? FromHandle(m.HWnd) : null;
+                if (c == null) return false;
+                // Down from the focused control's window (a dialog's, or the main window's and its active MDI child's).
+                Point p = MousePosition;
+                c = c.TopLevelControl;
+                for (Control child = c; child != null; child = c is MdiClient ? ((Form)c.Parent).ActiveMdiChild : c.GetChildAtPoint(c.PointToClient(p), GetChildAtPointSkip.Invisible)) c = child;
+                while (c != null && !(c is UltraDayView)) c = c.Parent;
+                UltraDayView view = c as UltraDayView;
+                if (view == null || view.ContainsFocus) return false;
+                Point at = view.PointToClient(p);
+                view.OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, (short)(((long)m.WParam >> 16) & 0xFFFF)));
+                return true;
+            }
+        }
+
+        /// <summary>The slot rows that fit below the day headers.</summary>
+        private int RowCount { get { return Math.Max(1, (ClientSize.Height - HeaderHeight) / RowHeight); } }
+
+        /// <summary>Makes <paramref name="slot"/> the first row shown, as far as the rows below it fill the view,
+        /// and sets the scroll bar to it.</summary>
+        private void ScrollTo(int slot)
+        {
+            int rows = RowCount;
+            slot = Math.Max(0, Math.Min(TimeSlots.Count - rows, slot));
+            scrollBar.Maximum = TimeSlots.Count - 1;
+            scrollBar.LargeChange = Math.Min(rows, TimeSlots.Count);
+            if (scrollBar.Value != slot) scrollBar.Value = slot;
+            if (firstSlot == slot) return;
+            firstSlot = slot;
+            Invalidate();
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            ScrollTo(firstSlot);
         }
 
         public TimeSlotInterval TimeSlotInterval
         {
             get { return interval; }
-            set { if ((int)value <= 0) return; interval = value; slots = null; firstSlot = 0; Invalidate(); }
+            set { if ((int)value <= 0) return; interval = value; slots = null; firstSlot = 0; ScrollTo(0); Invalidate(); }
         }
 
         /// <summary>The slots of one day at the current interval.</summary>
@@ -50,7 +100,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public TimeSlot FirstVisibleTimeSlot
         {
             get { return TimeSlots[firstSlot]; }
-            set { int i = TimeSlots.IndexOf(value); if (i >= 0) { firstSlot = i; Invalidate(); } }
+            set { int i = TimeSlots.IndexOf(value); if (i >= 0) ScrollTo(i); }
         }
 
         public TimeSlot GetTimeSlotFromTime(DateTime time)
@@ -118,9 +168,8 @@ namespace Infragistics.Win.UltraWinSchedule
             List<DateTime> days = VisibleDates;
             List<Owner> owners = VisibleOwners;
             int columns = days.Count * owners.Count;
-            int width = Math.Max(1, (ClientSize.Width - LabelWidth) / Math.Max(1, columns));
-            int rows = Math.Max(1, (ClientSize.Height - HeaderHeight) / RowHeight);
-            int last = Math.Min(TimeSlots.Count, firstSlot + rows);
+            int width = Math.Max(1, (ClientSize.Width - scrollBar.Width - LabelWidth) / Math.Max(1, columns));
+            int last = Math.Min(TimeSlots.Count, firstSlot + RowCount);
 
             for (int r = firstSlot; r < last; r++)
                 root.ChildElements.Add(new TextUIElement(root, TimeSlots[r].StartTime.ToString("HH:mm")) { Rect = new Rectangle(0, HeaderHeight + (r - firstSlot) * RowHeight, LabelWidth, RowHeight) });
@@ -286,8 +335,7 @@ namespace Infragistics.Win.UltraWinSchedule
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);
-            firstSlot = Math.Max(0, Math.Min(TimeSlots.Count - 1, firstSlot - Math.Sign(e.Delta) * 2));
-            Invalidate();
+            ScrollTo(firstSlot - Math.Sign(e.Delta) * 2);
         }
 
         private sealed class SlotElement : TimeSlotUIElement
