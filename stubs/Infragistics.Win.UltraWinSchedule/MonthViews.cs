@@ -2,7 +2,7 @@
 // runs on plain Windows Forms under Mono. The small month calendars (UltraMonthViewMulti), whose
 // clicks select days or weeks (the arrows in the first month's title scroll the months), and the
 // month view (UltraMonthViewSingle), a week row per line with each day's appointments, scrolled to
-// a day selected elsewhere.
+// a day selected elsewhere; an appointment dragged to another day moves there.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -258,15 +258,36 @@ namespace Infragistics.Win.UltraWinSchedule
             base.DrawBack(element, g);
         }
 
-        /// <summary>A click on a day makes it the selected and active day.</summary>
+        /// <summary>A click on a day makes it the selected and active day (and picks up the appointment under the mouse for a drag).</summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
             Day day = GetDayFromPoint(e.Location);
+            dragged = null;
             if (day == null || e.Button != MouseButtons.Left) return;
+            dragged = GetAppointmentFromPoint(e.Location);
+            dragFrom = day.Date;
             DateRanges.Clear();
             DateRanges.Add(day.Date, day.Date);
             CalendarInfo.ActiveDay = day;
+        }
+
+        private Appointment dragged;
+        private DateTime dragFrom;
+
+        /// <summary>An appointment dragged to another day moves by as many days, its times kept; ActivitiesDragComplete follows.</summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            Appointment a = dragged;
+            dragged = null;
+            Day day = GetDayFromPoint(e.Location);
+            if (a == null || day == null || day.Date == dragFrom) return;
+            TimeSpan shift = day.Date - dragFrom;
+            a.StartDateTime += shift;
+            a.EndDateTime += shift;
+            ActivitiesDragComplete?.Invoke(this, new ActivitiesDragCompleteEventArgs(new[] { a }));
+            Invalidate();
         }
 
         /// <summary>A double click opens the appointment's dialog (BeforeAppointmentEdit is about editing its text in
