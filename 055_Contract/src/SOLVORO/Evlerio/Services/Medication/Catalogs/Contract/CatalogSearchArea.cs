@@ -1,20 +1,22 @@
 namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
 {
     /// <summary>
-    /// Where a catalogue search looks (default search area of the search options, the simple and the DiGA search inputs).
+    /// Where a catalogue search looks (default search area of the search options, the simple and the DiGA search inputs). The
+    /// options and the default name the medicament search's areas otherwise than its radio buttons
+    /// do: one area under each pair of names.
     /// </summary>
     public enum CatalogSearchArea
     {
         MedicamentName,
-        Medicaments,
+        Medicaments = MedicamentName,
         Name,
         Agents,
-        ActiveIngredients,
+        ActiveIngredients = Agents,
         Producers,
-        Suppliers,
+        Suppliers = Producers,
         Hersteller,
         PCN,
-        PCNs,
+        PCNs = PCN,
         PZN,
         Hinweise
     }

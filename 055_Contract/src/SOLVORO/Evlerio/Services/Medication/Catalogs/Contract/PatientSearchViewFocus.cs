@@ -1,17 +1,18 @@
 namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
 {
     /// <summary>
-    /// Which list the patient-based medication search shows first.
+    /// Which list the patient-based medication search shows first. The options and the default
+    /// name each list otherwise than the search's tree does: one list under each pair of names.
     /// </summary>
     public enum PatientSearchViewFocus
     {
         Medicaments,
         ContinuousMedication,
-        ContinuousMedications,
+        ContinuousMedications = ContinuousMedication,
         NonMedications,
-        PreviousMedications,
-        PreviousNonMedications,
+        PreviousMedications = Medicaments,
+        PreviousNonMedications = NonMedications,
         PreviousPrescription,
-        PreviousPrescriptions
+        PreviousPrescriptions = PreviousPrescription
     }
 }
