@@ -89,6 +89,14 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                 comServerListForCostCenterCtrl.RefreshList += ComServerListForCostCenterCtrl_RefreshList;
             }
 
+            if (_CostCenter == null)
+            {
+                // A new cost centre has no EasyTI settings yet: the page shows their defaults.
+                rbActiveNein.Checked = true;
+                tbURL.Text = tbUsername.Text = tbPassword.Text = string.Empty;
+                numLastXYears.Value = 5;
+                return;
+            }
             IPropertyContainer container = PropertyServiceProvider.PropertyService.GetPropertyContainer(_CostCenter.ID, UncPathHelper.BuildDbsUncPath("/System/EasyTI/"), true);
             if (container.GetString("active", string.Empty) == "true")
             {
@@ -152,7 +160,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
                 //schreibt DCSServer in PxsCCInfo für den Mandanten
                 this.comServerListForCostCenterCtrl.ApplyChanges(_PxsCCInfo);
 
-                IPropertyContainer container = PropertyServiceProvider.PropertyService.GetPropertyContainer(_CostCenter.ID, UncPathHelper.BuildDbsUncPath("/System/EasyTI/"), true);
+                IPropertyContainer container = PropertyServiceProvider.PropertyService.GetPropertyContainer(cc.ID, UncPathHelper.BuildDbsUncPath("/System/EasyTI/"), true);
                 container.SetProperty("active", rbActiveJa.Checked ? "true" : "false");
                 container.SetProperty("baseURL", tbURL.Text);
                 container.SetProperty("username", tbUsername.Text);
