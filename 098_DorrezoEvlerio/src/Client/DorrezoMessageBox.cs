@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace Dorrezo.Evlerio.Client
 {
 	/// <summary>
-	/// The client's message box: the Windows Forms MessageBox with the client's captions. A null
+	/// The client's message box, with the client's captions and button texts. A null
 	/// owner shows the box without an owner window.
 	/// </summary>
 	public static class DorrezoMessageBox
@@ -64,11 +64,78 @@ namespace Dorrezo.Evlerio.Client
 			return Show(owner, text, SR.MessageDialogQuestionCaption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, defaultButton, 0);
 		}
 
+		/// <summary>
+		/// The box with the client's own button captions (SR's DorrezoMessageBox_ texts), so a
+		/// question reads "Ja"/"Nein" whatever language the system's message box speaks.
+		/// </summary>
 		private static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton, MessageBoxOptions options)
 		{
-			return owner == null
-				? MessageBox.Show(text, caption, buttons, icon, defaultButton, options)
-				: MessageBox.Show(owner, text, caption, buttons, icon, defaultButton, options);
+			DialogResult[] results;
+			switch (buttons)
+			{
+				case MessageBoxButtons.OKCancel: results = new[] { DialogResult.OK, DialogResult.Cancel }; break;
+				case MessageBoxButtons.AbortRetryIgnore: results = new[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore }; break;
+				case MessageBoxButtons.YesNoCancel: results = new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel }; break;
+				case MessageBoxButtons.YesNo: results = new[] { DialogResult.Yes, DialogResult.No }; break;
+				case MessageBoxButtons.RetryCancel: results = new[] { DialogResult.Retry, DialogResult.Cancel }; break;
+				default: results = new[] { DialogResult.OK }; break;
+			}
+			using (Form box = new Form())
+			{
+				box.Text = caption;
+				box.FormBorderStyle = FormBorderStyle.FixedDialog;
+				box.MinimizeBox = box.MaximizeBox = box.ShowInTaskbar = false;
+				box.StartPosition = owner == null ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
+				System.Drawing.Icon image = IconOf(icon);
+				int left = 12;
+				if (image != null)
+				{
+					box.Controls.Add(new PictureBox { Image = image.ToBitmap(), Location = new System.Drawing.Point(12, 12), Size = new System.Drawing.Size(32, 32) });
+					left = 56;
+				}
+				System.Drawing.Size textSize = TextRenderer.MeasureText(text ?? string.Empty, box.Font, new System.Drawing.Size(500, 0), TextFormatFlags.WordBreak);
+				Label message = new Label { Text = text, AutoSize = false, Size = new System.Drawing.Size(textSize.Width + 4, textSize.Height + 4), Location = new System.Drawing.Point(left, 14) };
+				box.Controls.Add(message);
+				int textBottom = System.Math.Max(44, 18 + textSize.Height);
+				int row = 12 + results.Length * 81;
+				int width = System.Math.Max(row + 12, left + textSize.Width + 28);
+				for (int i = 0; i < results.Length; i++)
+				{
+					Button button = new Button { Text = ButtonText(results[i]), DialogResult = results[i], Size = new System.Drawing.Size(75, 25) };
+					button.Location = new System.Drawing.Point((width - row) / 2 + 12 + i * 81, textBottom + 16);
+					box.Controls.Add(button);
+					if (i == (int)defaultButton / 0x100) box.AcceptButton = button;
+					if (results[i] == DialogResult.Cancel || results.Length == 1) box.CancelButton = button;
+				}
+				box.ClientSize = new System.Drawing.Size(width, textBottom + 53);
+				return owner == null ? box.ShowDialog() : box.ShowDialog(owner);
+			}
+		}
+
+		private static System.Drawing.Icon IconOf(MessageBoxIcon icon)
+		{
+			switch (icon)
+			{
+				case MessageBoxIcon.Error: return System.Drawing.SystemIcons.Error;
+				case MessageBoxIcon.Question: return System.Drawing.SystemIcons.Question;
+				case MessageBoxIcon.Warning: return System.Drawing.SystemIcons.Warning;
+				case MessageBoxIcon.Information: return System.Drawing.SystemIcons.Information;
+				default: return null;
+			}
+		}
+
+		private static string ButtonText(DialogResult result)
+		{
+			switch (result)
+			{
+				case DialogResult.Yes: return SR.DorrezoMessageBox_Yes;
+				case DialogResult.No: return SR.DorrezoMessageBox_No;
+				case DialogResult.Cancel: return SR.DorrezoMessageBox_Cancel;
+				case DialogResult.Abort: return SR.DorrezoMessageBox_Abort;
+				case DialogResult.Retry: return SR.DorrezoMessageBox_Retry;
+				case DialogResult.Ignore: return SR.DorrezoMessageBox_Ignore;
+				default: return SR.DorrezoMessageBox_OK;
+			}
 		}
 	}
 }
