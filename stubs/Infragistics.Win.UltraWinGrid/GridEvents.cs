@@ -156,6 +156,8 @@ namespace Infragistics.Win.UltraWinGrid
             View.CellBeginEdit += (s, e) =>
             {
                 if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+                // A check box cell is not edited as text: a click ticks it (ToggleCheckBox).
+                if (IsCheckBoxColumn(ColumnAt(e.ColumnIndex))) { e.Cancel = true; return; }
                 CancelableCellEventArgs args = new CancelableCellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex]);
                 BeforeCellActivate?.Invoke(this, args);
                 e.Cancel = args.Cancel;
@@ -164,6 +166,16 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
                     DoubleClickCell?.Invoke(this, new DoubleClickCellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex]));
+            };
+            View.CellClick += (s, e) => ToggleCheckBox(e.ColumnIndex, e.RowIndex);
+            // A double click on a cell in edit mode (or one its first click put in edit mode) reaches
+            // the cell's text box, not the view; the grid reports it as it does on any cell (its mouse
+            // down with two clicks, then the cell's double click).
+            View.MouseDown += (s, e) => NoteMouseDown(e.Clicks == 2 ? null : (Control)View, e.Location);
+            View.EditingControlShowing += (s, e) =>
+            {
+                e.Control.MouseDown -= EditorMouseDown;
+                e.Control.MouseDown += EditorMouseDown;
             };
             // The view sorts on the header click itself; a cancelled change puts the band's
             // previous sort back, an accepted one becomes the band's sort.
@@ -181,6 +193,57 @@ namespace Infragistics.Win.UltraWinGrid
             };
         }
 
+        private int lastDownTick;
+        private Point lastDownAt;
+
+        /// <summary>Notes a mouse press (null: a double click done, the next press starts anew); answers whether it made a double click with the one before.</summary>
+        private bool NoteMouseDown(Control control, Point location)
+        {
+            Point at = control != null ? control.PointToScreen(location) : Point.Empty;
+            Size near = SystemInformation.DoubleClickSize;
+            bool second = control != null && unchecked(Environment.TickCount - lastDownTick) <= SystemInformation.DoubleClickTime
+                && Math.Abs(at.X - lastDownAt.X) <= near.Width && Math.Abs(at.Y - lastDownAt.Y) <= near.Height;
+            lastDownTick = control != null && !second ? Environment.TickCount : unchecked(Environment.TickCount - SystemInformation.DoubleClickTime - 1);
+            lastDownAt = at;
+            return second;
+        }
+
+        private void EditorMouseDown(object sender, MouseEventArgs e)
+        {
+            DataGridViewCell cell = View.CurrentCell;
+            bool second = NoteMouseDown((Control)sender, e.Location) || e.Clicks == 2;
+            if (!second || cell == null) return;
+            NoteMouseDown(null, Point.Empty);
+            Point p = View.PointToClient(((Control)sender).PointToScreen(e.Location));
+            OnMouseDown(new MouseEventArgs(e.Button, 2, p.X + View.Left, p.Y + View.Top, e.Delta));
+            DoubleClickCell?.Invoke(this, new DoubleClickCellEventArgs(RowFor(cell.OwningRow).Cells[cell.ColumnIndex]));
+        }
+
+        /// <summary>A column of check boxes drawn on its values (not the view's own check box column).</summary>
+        private static bool IsCheckBoxColumn(UltraGridColumn column)
+        {
+            return column != null && column.Style == ColumnStyle.CheckBox && !(column.GridColumn is DataGridViewCheckBoxColumn);
+        }
+
+        /// <summary>
+        /// A click on an editable check box cell whose click edits it ticks or unticks it: the grid
+        /// raises CellChange while the cell still holds its old value, and where no handler set the
+        /// value the cell takes the other state.
+        /// </summary>
+        private void ToggleCheckBox(int columnIndex, int rowIndex)
+        {
+            UltraGridColumn column = ColumnAt(columnIndex);
+            if (rowIndex < 0 || !IsCheckBoxColumn(column) || column.GridColumn.ReadOnly) return;
+            CellClickAction click = column.CellClickAction != CellClickAction.Default ? column.CellClickAction : DisplayLayout.Override.CellClickAction;
+            if (click != CellClickAction.Default && click != CellClickAction.Edit && click != CellClickAction.EditAndSelectText) return;
+            UltraGridCell cell = RowFor(View.Rows[rowIndex]).Cells[column];
+            object before = cell.Value;
+            OnCellChange(new CellEventArgs(cell));
+            if (!Equals(cell.Value, before)) return;
+            bool ticked = before != null && before != DBNull.Value && Convert.ToBoolean(before);
+            cell.Value = column.DataType == typeof(bool) ? (object)!ticked : Convert.ChangeType(ticked ? 0 : 1, column.DataType);
+        }
+
         protected virtual void OnAfterSelectChange(AfterSelectChangeEventArgs e) { AfterSelectChange?.Invoke(this, e); }
         protected virtual void OnCellChange(CellEventArgs e) { CellChange?.Invoke(this, e); }
         private bool ChildLineUnderMouse()
@@ -191,6 +254,30 @@ namespace Infragistics.Win.UltraWinGrid
             return line != null && line.Row.Band != null && line.Row.Band.Index > 0;
         }
         protected virtual void OnAfterCellActivate() { AfterCellActivate?.Invoke(this, EventArgs.Empty); }
+    }
+}
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    /// <summary>
+    /// The view beneath the grid. Return is a dialog key to the view (it moves to the next row); the
+    /// grid raises KeyDown for it as for any key and leaves the active row where it is (an edit ends).
+    /// </summary>
+    internal class GridView : DataGridView
+    {
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData != Keys.Return) return base.ProcessDialogKey(keyData);
+            OnKeyDown(new KeyEventArgs(keyData));
+            return true;
+        }
+
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            if (e.KeyData != Keys.Return) return base.ProcessDataGridViewKey(e);
+            if (IsCurrentCellInEditMode) EndEdit();
+            return true;
+        }
     }
 }
 

@@ -511,7 +511,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         protected UltraGridBase()
         {
-            View = new DataGridView
+            View = new GridView
             {
                 Dock = DockStyle.Fill, AllowUserToAddRows = false, RowHeadersVisible = false,
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoGenerateColumns = true
