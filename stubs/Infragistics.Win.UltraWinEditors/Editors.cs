@@ -155,7 +155,7 @@ namespace Infragistics.Win.UltraWinEditors
         }
         private Infragistics.Win.AutoCompleteMode autoComplete;
         private object dataSource;
-        /// <summary>The items of a list as the combo's items: the ValueMember field as value, the DisplayMember field as text.</summary>
+        /// <summary>The items of a list as the combo's items: the ValueMember field as value, the DisplayMember field as text (the value's text where the items have no such field).</summary>
         public object DataSource
         {
             get { return dataSource; }
@@ -169,7 +169,10 @@ namespace Infragistics.Win.UltraWinEditors
                 System.ComponentModel.PropertyDescriptor v = string.IsNullOrEmpty(ValueMember) ? null : fields.Find(ValueMember, true);
                 System.ComponentModel.PropertyDescriptor d = string.IsNullOrEmpty(DisplayMember) ? null : fields.Find(DisplayMember, true);
                 foreach (object item in cm.List)
-                    ValueList.ValueListItems.Add(new ValueListItem(v != null ? v.GetValue(item) : item, Convert.ToString(d != null ? d.GetValue(item) : item)) { ListObject = item });
+                {
+                    object data = v != null ? v.GetValue(item) : item;
+                    ValueList.ValueListItems.Add(new ValueListItem(data, Convert.ToString(d != null ? d.GetValue(item) : data)) { ListObject = item });
+                }
             }
         }
         public event EventHandler SelectionChanged;
