@@ -536,7 +536,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         MedifoxService = 531,
         Medikamentenabgabe = 532,
         Medikationsliste = 533,
-        Medikationsplan = 534,
+        Medikationsplan = BVBLHMPrescription, // 049 opens a BVB/LHM prescription entry under this name
         MedizinischeDaten = 535,
         MedizinischeDocumentation = 536,
         MedVerlegung = 537,
@@ -899,7 +899,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         Wundversorgungsverordnung_2_3_RLP_31035 = 887,
         XDocument = 888,
         XRayBookEntry = 889,
-        XrayBookEntry = 890,
+        XrayBookEntry = XRayBookEntry, // 049 opens and types an X-ray book entry under this spelling
         ZahnarztBefund = 891,
         Zahnbehandlung = 892,
         Zytologie = 893,
