@@ -408,7 +408,8 @@ namespace Dorrezo.Evlerio.Module.Patient
 
         /// <summary>
         /// Saves the patient the view's manager holds. A patient saved for the first time gets the
-        /// record, contract and additional views, which a new patient's window leaves out.
+        /// record, contract and additional views, which a new patient's window leaves out, and its
+        /// task pane the Schein and doctor selections and the contract list.
         /// </summary>
         internal void SavePatient(PatientManagement.PatientManager manager)
         {
@@ -422,6 +423,10 @@ namespace Dorrezo.Evlerio.Module.Patient
                 foreach (string key in new[] { KeyPhr, KeyContracts, KeyAdditionalData })
                     if (!SubViewExists(key, ChildWindow))
                         ChildWindow.AddSubView(key, CreateSubView(key), TitleOf(key));
+                // the task pane was made for the unsaved patient, without its selections
+                PatientTaskPaneView pane = TaskPane;
+                if (pane != null)
+                    pane.AddPatientParts(manager.CurrentPatient.PatientID);
                 OnTitleChanged(EventArgs.Empty);
             }
         }

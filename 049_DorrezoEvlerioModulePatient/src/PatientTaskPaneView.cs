@@ -50,11 +50,18 @@ namespace Dorrezo.Evlerio.Module.Patient
             }
 
             if (document != null && document.SelectedPatient != null && document.SelectedPatient.PatientID > 0)
-            {
-                AddSelections(document.SelectedPatient.PatientID);
-                CreateContractUI();
-                InitPermanentDiagnosis();
-            }
+                AddPatientParts(document.SelectedPatient.PatientID);
+        }
+
+        /// <summary>
+        /// Adds the parts of a stored patient: the selections, the contracts and the permanent
+        /// diagnoses (a new patient's pane gets them once the patient is saved).
+        /// </summary>
+        internal void AddPatientParts(long patientId)
+        {
+            AddSelections(patientId);
+            CreateContractUI();
+            InitPermanentDiagnosis();
         }
 
         /// <summary>
