@@ -26,7 +26,8 @@ namespace Infragistics.Win.UltraWinTree
         public UltraTreeNode(string key, string text) : this() { Key = key; Text = text; }
 
         public string Key { get; set; }
-        public string Text { get { return text ?? node.Text; } set { text = value; node.Text = value; } }
+        /// <summary>The node's own text; a bound node's is its first column's value (it shows all its cells).</summary>
+        public string Text { get { return text ?? (ListObject != null && ColumnSet != null && ColumnSet.Columns.Count > 0 ? Cells[0].Text : node.Text); } set { text = value; node.Text = value; } }
         public TreeNodeCellsCollection Cells { get; private set; }
         /// <summary>The columns the node holds cells for: its own set (or its override's), else the set its parent gives its child nodes, else its tree's root set.</summary>
         public UltraTreeColumnSet ColumnSet { get { return columnSet ?? Override.ColumnSet ?? Parent?.Nodes.Override.ColumnSet ?? Control?.ColumnSettings.RootColumnSet; } set { columnSet = value; ShowCells(); } }
