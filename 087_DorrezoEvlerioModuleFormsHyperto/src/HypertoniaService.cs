@@ -212,8 +212,6 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation {
 
                 HypertoniaView view = new HypertoniaView(doc);
 
-                // This overload does nothing, so an existing documentation is loaded but never
-                // added as a tab.
                 this.ShowControl(view, doc);
 
             } catch (Exception ex) {
@@ -298,13 +296,26 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation {
         }
 
         /// <summary>
-        /// Tut nix.
+        /// Vorhandene Hypertoniedokumentation anzeigen; ist sie schon offen, wird ihre Ansicht aktiviert.
         /// </summary>
         /// <param name="view">HypertonieView</param>
         /// <param name="doc">Hypertonie-Dokus</param>
         private void ShowControl(HypertoniaView view, HypertoniaDocumentation doc) {
-            // The documentation parameter is ignored.
-            return;
+            IChildWindow childWindow = AppRuntime.LayoutManager.ActiveChildWindow;
+            if (childWindow == null) {
+                return;
+            }
+            foreach (HypertoniaView docView in childWindow.Document.GetAllSubViewsOfType<HypertoniaView>()) {
+                if (docView.Contains(doc)) {
+                    childWindow.ActivateSubView(docView.Key);
+                    return;
+                }
+            }
+            childWindow.AddSubView(
+                String.Format("{0}{1}", HypertoniaService._BaseKey, ++this._GeneratedViews),
+                view,
+                String.Format(SR.HypertoniaService_DocumentationFromDate, doc.DocumentationDate));
+            childWindow.ActivateSubView(view.Key);
         }
     }
 }
