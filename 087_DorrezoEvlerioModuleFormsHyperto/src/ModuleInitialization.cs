@@ -130,9 +130,12 @@ namespace Dorrezo.Evlerio.Module.Forms.HypertoniaDocumentation {
         /// <param name="sender">Sender</param>
         /// <param name="e">Event-Argumente</param>
         private void OnSubViewShowUI(object sender, SubViewNotifyEventArgs e) {
-            // The result is discarded, so showing the UI changes nothing, but the call still
-            // throws if no patient record service is registered.
-            IsValidSubViewContext(e.View);
+            // A hypertonia view is saved and closed through the ribbon's save and cancel buttons
+            // (its view handles the commands); the call throws if no patient record service is registered.
+            if (IsValidSubViewContext(e.View)) {
+                _UIService.GetButton("ribbon.save").LinkedCommand = _UIService["Formular.HypertoniaDocumentation.Save"];
+                _UIService.GetButton("ribbon.cancel").LinkedCommand = _UIService["Formular.HypertoniaDocumentation.Close"];
+            }
         }
 
         /// <summary>
