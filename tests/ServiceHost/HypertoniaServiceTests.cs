@@ -137,6 +137,33 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        /// <summary>
+        /// A documentation the host starts opens in 087's sections: the anamnesis' date editor is
+        /// bound to the date the documentation holds (left empty, the editor's emptying failed with
+        /// 'Nullable object must have a value').
+        /// </summary>
+        [Fact]
+        public void AStartedDocumentationOpensInItsSections()
+        {
+            string name = "Hypertonie" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long patient = AddPatient(name);
+            World.Initialize(_Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security"));
+            try
+            {
+                using (HypertoniaServiceProxy proxy = Proxy())
+                {
+                    Beo.HypertoniaDocumentation.HypertoniaDocumentation doc = proxy.CreateDocumentationByIds(patient, _Doctor);
+                    using (new Module.Forms.HypertoniaDocumentation.HypertoniaControl(doc))
+                        Assert.Equal(DateTime.Today, doc.Anamnesis.DiagnoseKnownSince);
+                }
+            }
+            finally
+            {
+                World.TearDown();
+                RoundRobinServiceTests.Run("DELETE FROM Patient WHERE Name = '" + name + "'");
+            }
+        }
+
         [Fact]
         public void AStoredDocumentationIsDeleted()
         {

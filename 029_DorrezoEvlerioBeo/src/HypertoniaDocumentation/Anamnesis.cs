@@ -8,6 +8,8 @@ namespace Dorrezo.Evlerio.Beo.HypertoniaDocumentation
     {
         public Anamnesis()
         {
+            // A documentation always holds this date (087's editor puts it back when cleared, its print reads it).
+            DiagnoseKnownSince = DateTime.Today;
         }
 
         public Anamnesis(bool smoker, bool none, bool famKhk, bool famApoplex, bool famDiabMell, bool lipometabolicDisorder, bool diabetisMellitus, bool igt, bool pavk, bool khk, bool apoplex, bool nephropathie, bool misc, System.DateTime? diagnoseKnownSince)
