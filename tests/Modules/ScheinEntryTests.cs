@@ -43,14 +43,17 @@ namespace Dorrezo.Evlerio.Tests.Modules
         [Fact]
         public void AScheinWithServicesAndDiagnosesIsCreatedForAPatientAndReadBack()
         {
+            // The practice's entry types of a service and a diagnosis (added where it has none).
+            long[] serviceType = DiagnosesServiceTests.PracticeEntryTypes(SystemEntryType.Service);
+            long[] diagnosisType = DiagnosesServiceTests.PracticeEntryTypes(SystemEntryType.ScheinDiagnosis);
             List<string> errors = new List<string>();
             Timer closer = Start(errors);
             long scheinId = 0;
+            Patient patient = null;
             try
             {
                 IWin32Window owner = AppRuntime.MainWindow;
                 DateTime today = DateTime.Today;
-                Patient patient;
                 using (Legacy.Patients.IPatientManagementService patients = CommonServices.GetService<Legacy.Patients.IPatientManagementService>())
                     patient = patients.CreateNewPatient(new Patient { Name = "Schein" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Max", BirthDate = "03.04.1960", Gender = GenderDef.Male });
 
@@ -64,12 +67,12 @@ namespace Dorrezo.Evlerio.Tests.Modules
                 IPatientRecordService record = ServiceManager.GetService<IPatientRecordService>();
                 long visitId = record.SavePatientVisit(new PatientVisit(today, scheinId), owner);
                 using (Legacy.Leistungsvergabe.ILeistungService services = CommonServices.GetService<Legacy.Leistungsvergabe.ILeistungService>())
-                    services.InsertLeistungAndPhrEntry(Entry(patient.PatientID, SystemEntryType.Service, new LeistungRecordEntryDetail { AssignedLeistung =
+                    services.InsertLeistungAndPhrEntry(Entry(patient.PatientID, serviceType[0], SystemEntryType.Service, new LeistungRecordEntryDetail { AssignedLeistung =
                         new Leistung { ScheinId = scheinId, PatientVisitId = visitId, Date = today, FK4121 = GebuehrenOrdnung.EBM, FK5001 = "03000", Quantity = 1, IsAbrechenbar = true } }));
                 Diagnosis code = new Diagnosis(0, "J06.9", "Akute Infektion der oberen Atemwege", null, null, null, null, null, null, null, null, null, true, false, 0, new List<string>(), null, 0, null, null);
                 CustomBase own = new CustomBase(0, "Erkältung", DiagnosticSureness.Assured, SideLocalization.None, new List<string>(), new List<string>(), patient.PatientID, scheinId, 1, today, code);
                 using (Legacy.Diagnoses.IDiagnosesService diagnoses = CommonServices.GetService<Legacy.Diagnoses.IDiagnosesService>())
-                    diagnoses.SaveScheinDiagnosisAndPhrEntry(Entry(patient.PatientID, SystemEntryType.ScheinDiagnosis,
+                    diagnoses.SaveScheinDiagnosisAndPhrEntry(Entry(patient.PatientID, diagnosisType[0], SystemEntryType.ScheinDiagnosis,
                         new ScheinDiagnosis(0, today, visitId, 1, DiagnosticSureness.Assured, SideLocalization.None, new List<string>(), new List<string>(), false, own)));
 
                 Schein read = scheine.GetScheinByID(scheinId);
@@ -88,6 +91,9 @@ namespace Dorrezo.Evlerio.Tests.Modules
                 if (scheinId > 0)
                     using (Legacy.ScheinManagement.IScheinManagementService scheine = CommonServices.GetService<Legacy.ScheinManagement.IScheinManagementService>())
                         scheine.DeleteSchein(scheinId);
+                if (patient != null)
+                    ServiceHost.RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntry WHERE PatientID = " + patient.PatientID);
+                ServiceHost.RoundRobinServiceTests.Run("DELETE FROM EntryType WHERE IdEntryType IN (" + serviceType[1] + ", " + diagnosisType[1] + ")");
                 AppRuntime.Shutdown();
                 closer.Dispose();
             }
@@ -121,9 +127,9 @@ namespace Dorrezo.Evlerio.Tests.Modules
             return closer;
         }
 
-        private static PatientRecordEntry Entry(long patientId, SystemEntryType type, AbstractPatientRecordEntryDetail detail)
+        private static PatientRecordEntry Entry(long patientId, long typeId, SystemEntryType type, AbstractPatientRecordEntryDetail detail)
         {
-            return new PatientRecordEntry { IdEntry = -1, PatientId = patientId, EntryType = new EntryType { IdEntryType = 1, SystemEntryType = type },
+            return new PatientRecordEntry { IdEntry = -1, PatientId = patientId, EntryType = new EntryType { IdEntryType = typeId, SystemEntryType = type },
                 TimeInserted = DateTime.Now, CostCenterId = 1, UserId = 1, EntryDetail = detail };
         }
 
