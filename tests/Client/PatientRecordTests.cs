@@ -16,6 +16,7 @@ using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Module.Forms.WoundDocumentation;
 using Dorrezo.Evlerio.Module.General;
 using Dorrezo.Evlerio.Module.Patient;
+using Dorrezo.Evlerio.Module.Patient.Phr.Dialogs;
 using Dorrezo.Evlerio.Security;
 using Dorrezo.Evlerio.Tests.Security;
 using Dorrezo.Evlerio.Tests.ServiceHost;
@@ -46,36 +47,10 @@ namespace Dorrezo.Evlerio.Tests.Client
         [Fact]
         public void APatientIsFoundOrCreatedOpenedSavedAndReadBack()
         {
-            LoginTests.MarshalToThisThread();
-            using (LoginDialog login = new LoginDialog(null))
-                Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
-            AppClientType clientType = (AppClientType) typeof(AppRuntime).GetMethod("GetClientType", Static)
-                .Invoke(null, new object[] { AppClientType.Demo });
-            typeof(AppRuntime).GetField("_FeatureProvider", Static).SetValue(null, new AppFeatureProvider(clientType, null, null));
-            typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, new VersionContentManager(clientType));
-            ModulesConfigurationSection section = (ModulesConfigurationSection) typeof(ClientStartTests)
-                .GetMethod("ReadModuleList", Static).Invoke(null, null);
-            // A message or error the record shows in a modal dialog is taken down and fails the test.
-            List<string> errors = new List<string>();
             Timer closer = new Timer { Interval = 200 };
-            closer.Tick += delegate
-            {
-                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    UnhandledExceptionDialog error = open as UnhandledExceptionDialog;
-                    FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    errors.Add(error != null && error.DisplayedException != null ? error.DisplayedException.ToString() : open.Text + ": " + (text != null ? text.GetValue(open) : null));
-                    open.Close();
-                }
-            };
-            closer.Start();
             try
             {
-                AppRuntime.StartModules(section);
-                AppRuntime.MainWindow.Show();
-                Application.DoEvents();
-                // The start's own report (087's absent gallery group under the demo licence) is ClientStartTests'.
-                errors.Clear();
+                List<string> errors = StartClient(closer, null);
                 IPatientManagementService patients = Dorrezo.Common.Services.ServiceManager.GetService<IPatientManagementService>();
 
                 // Find by name, or create: none of this name yet, so the patient is created.
@@ -140,6 +115,108 @@ namespace Dorrezo.Evlerio.Tests.Client
                 AppRuntime.Shutdown();
                 closer.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Issue 41: a record entry opened in the entry editor (Return on its row, as a double
+        /// click opens it), its text changed and OK pressed, is saved: the host keeps the new
+        /// text and the row shows it, without an error.
+        /// </summary>
+        [Fact]
+        public void AnEntryEditedFromTheRecordIsSaved()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            bool edited = false;
+            long patient = 0;
+            // A text entry type of the practice (added where it has none), there before the client starts.
+            long[] type = DiagnosesServiceTests.PracticeEntryTypes(SystemEntryType.FreeText);
+            try
+            {
+                List<string> errors = StartClient(closer, open =>
+                {
+                    LannetorEntryEditor editor = open as LannetorEntryEditor;
+                    if (editor == null || edited)
+                        return editor != null;
+                    edited = true;
+                    editor.Controls.Find("tbText", true).Single().Text = "Husten seit vier Tagen";
+                    editor.OkBtn.PerformClick();
+                    return true;
+                });
+                Dorrezo.Evlerio.Client.Services.Gdt.GdtProcedureType procedure = null;
+                CareProvider careProvider;
+                string careProviderNumber = null, bsnr = null;
+                patient = Dorrezo.Common.Services.ServiceManager.GetService<IPatientManagementService>().FindPatients(
+                    new Patient { Name = "Eintrag" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Jana", BirthDate = "14.03.1985", Gender = GenderDef.Female },
+                    null, null, FindPatientOptions.UseNameFilter | FindPatientOptions.CreateNew, ref procedure, Dorrezo.Evlerio.Beo.Gdt.GdtInstruction.None,
+                    AppRuntime.MainWindow, out careProvider, ref careProviderNumber, ref bsnr).Single().PatientID;
+                PatientDocument document = PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                PatientRecordEntry entry;
+                using (var phr = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Phr.IPhrService>())
+                {
+                    entry = phr.SaveSimpleTextEntryDetail(new PatientRecordEntry { PatientId = patient, EntryType = phr.GetEntryTypeById(type[0]),
+                        EntryDetail = new SimpleTextEntryDetail("Husten seit drei Tagen"), TimeInserted = DateTime.Now, ThirdPartyId = string.Empty, UserId = ((Party) World.Instance.CurrentUser).ID,
+                        CostCenterId = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID });
+                }
+                document.ChildWindow.ActivateSubView("KeyPhr");
+                document.ForceUpdatePhr(null, null, null);
+                Application.DoEvents();
+                UltraGrid grid = (UltraGrid) ((Control) document.ChildWindow.ActiveSubView).Controls.Find("ultraGridPatientRecord", true).Single();
+                Func<UltraGridRow> row = () => grid.Rows.GetFilteredInNonGroupByRows().Single(r => Convert.ToInt64(r.Cells["IdEntry"].Value) == entry.IdEntry);
+                row().Selected = true;
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Return) });
+                Application.DoEvents();
+
+                Assert.True(edited);
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                using (var phr = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Phr.IPhrService>())
+                    Assert.Equal("Husten seit vier Tagen", phr.GetPatientRecordEntryById(entry.IdEntry).DetailText);
+                Assert.Equal("Husten seit vier Tagen", row().Cells["DetailTextLong"].Value);
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntry WHERE PatientID = " + patient + "; DELETE FROM EntryType WHERE IdEntryType = " + type[1]);
+            }
+        }
+
+        /// <summary>
+        /// Logs in and starts the client's modules with its main window. A modal dialog the record
+        /// shows is taken down from the closer's ticks, its message or error added to the list
+        /// returned, unless answer takes it (returns true).
+        /// </summary>
+        private static List<string> StartClient(Timer closer, Func<Form, bool> answer)
+        {
+            LoginTests.MarshalToThisThread();
+            using (LoginDialog login = new LoginDialog(null))
+                Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
+            AppClientType clientType = (AppClientType) typeof(AppRuntime).GetMethod("GetClientType", Static)
+                .Invoke(null, new object[] { AppClientType.Demo });
+            typeof(AppRuntime).GetField("_FeatureProvider", Static).SetValue(null, new AppFeatureProvider(clientType, null, null));
+            typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, new VersionContentManager(clientType));
+            ModulesConfigurationSection section = (ModulesConfigurationSection) typeof(ClientStartTests)
+                .GetMethod("ReadModuleList", Static).Invoke(null, null);
+            List<string> errors = new List<string>();
+            closer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    if (answer != null && answer(open))
+                        continue;
+                    UnhandledExceptionDialog error = open as UnhandledExceptionDialog;
+                    FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    errors.Add(error != null && error.DisplayedException != null ? error.DisplayedException.ToString() : open.Text + ": " + (text != null ? text.GetValue(open) : null));
+                    open.Close();
+                }
+            };
+            closer.Start();
+            AppRuntime.StartModules(section);
+            AppRuntime.MainWindow.Show();
+            Application.DoEvents();
+            // The start's own report (087's absent gallery group under the demo licence) is ClientStartTests'.
+            errors.Clear();
+            return errors;
         }
 
         public void Dispose()

@@ -351,9 +351,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
         {
             using (LannetorEntryEditor editor = new LannetorEntryEditor(entry, PatientRecord.Patient))
             {
+                // The editor changes the entry itself; its Entry is released when it closes.
                 if (editor.ShowDialog(this) != DialogResult.OK)
                     return;
-                entry = editor.Entry;
             }
 
             SaveEntry(entry);
