@@ -3,7 +3,8 @@
 // answers 005 HausarztPlusService's REST calls with the answers its result types read
 // (Beo.HausarztPlus.HpmInformationResult, Classes.Rest.ContractParticipationResult):
 //   GET /api/hpminformation: status OK, version "stand-in", no test system, no test version;
-//   GET /api/latest/hzv/vertragspartner/{id}/vertragsteilnahmen: status OK, no participations.
+//   GET /api/latest/hzv/vertragspartner/{id}/vertragsteilnahmen: status OK, no participations;
+//   GET /new/certificates/request (the vHOK order, Classes.Rest.TransferResult): status OK.
 // Every other call gets 404, which 005 passes on as its error. It listens at the address of the
 // endpoint "HPM" in the host's configuration file named as its argument, until Enter or the end
 // of its input.
@@ -57,6 +58,8 @@ namespace HpmCheckModule
                 json = "{\"status\":\"OK\",\"meldungen\":[],\"IstTestsystem\":false,\"IstTestversion\":false,\"Version\":\"stand-in\"}";
             else if (path.StartsWith("/api/latest/hzv/vertragspartner/", StringComparison.Ordinal) && path.EndsWith("/vertragsteilnahmen", StringComparison.Ordinal))
                 json = "{\"status\":\"OK\",\"meldungen\":[],\"vertragsteilnahmen\":[]}";
+            else if (path == "/new/certificates/request")
+                json = "{\"status\":\"OK\",\"meldungen\":[]}";
 
             context.Response.StatusCode = json == null ? 404 : 200;
             byte[] body = Encoding.UTF8.GetBytes(json ?? "");
