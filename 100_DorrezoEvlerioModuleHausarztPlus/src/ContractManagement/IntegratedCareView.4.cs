@@ -120,7 +120,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
             {
                 string link = _HpService.CheckALLG1947(); // link ergibt sich aus einem WebService
 
-                if (!string.IsNullOrEmpty(link) && link.IndexOf("http") > 0)
+                if (!string.IsNullOrEmpty(link) && link.IndexOf("http") >= 0)
                 {
                     string vpid_h = _CurrentCareProvider.VPID_H;
                     string vpid_f = _CurrentCareProvider.VPID_F;
@@ -162,8 +162,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
                 }
                 else if (!string.IsNullOrEmpty(link))
                 {
-                    // A non-empty answer without "http" at a position after the start is shown to
-                    // the user as an error text.
+                    // A non-empty answer without "http" is the service's error text for the user.
                     MessageDialog.ShowError(link);
                 }
             }
