@@ -45,6 +45,21 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         /// <summary>
+        /// 100's VHOK button: 005 checks the vHOK order page at the check module of the host's
+        /// configuration and answers its address, which the client opens (else an error text).
+        /// </summary>
+        [Fact]
+        public void TheVhokOrderAnswersTheCheckModulesAddress()
+        {
+            using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+            {
+                string link = proxy.CheckALLG1947();
+                Assert.StartsWith("http://", link);
+                Assert.EndsWith("/new/certificates/request", link);
+            }
+        }
+
+        /// <summary>
         /// The sendings of participation declarations (069's problem dialog lists the contracts with
         /// some still to send; 100's send info view lists them): saved and read through 083's proxy.
         /// </summary>
