@@ -98,7 +98,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.ContractManagement
              showMessage = strBuilder.ToString();
             if (string.IsNullOrEmpty(showMessage))
             {
-                showMessage = "Es sing keine Vertragsteilnahmen bei der HÄVG registriert";
+                showMessage = "Es sind keine Vertragsteilnahmen bei der HÄVG registriert";
             }
 
             if (!string.IsNullOrEmpty(showMessage))
