@@ -216,6 +216,8 @@ namespace Infragistics.Win.UltraWinGrid
             NoteMouseDown(null, Point.Empty);
             Point p = View.PointToClient(((Control)sender).PointToScreen(e.Location));
             OnMouseDown(new MouseEventArgs(e.Button, 2, p.X + View.Left, p.Y + View.Top, e.Delta));
+            // The edit ends, so the cell shows its row's value again once a handler changed it.
+            View.EndEdit();
             DoubleClickCell?.Invoke(this, new DoubleClickCellEventArgs(RowFor(cell.OwningRow).Cells[cell.ColumnIndex]));
         }
 
