@@ -101,16 +101,17 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Hooks the events above to the DataGridView's own.</summary>
         private void WireGridEvents()
         {
+            View.HandleCreated += (s, e) => { if (!created && View.Parent == this) { rebinding = true; noActiveRow = View.CurrentCell == null; } };
             View.SelectionChanged += (s, e) =>
             {
-                if (binding) return;
+                if (binding || rebinding) return;
                 BeforeSelectChangeEventArgs before = new BeforeSelectChangeEventArgs(typeof(UltraGridRow), Selected);
                 BeforeSelectChange?.Invoke(this, before);
                 if (!before.Cancel) OnAfterSelectChange(new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
             };
             // A click on a child row's line activates no cell of the row that shows it (the real grid
             // activates the child row's cell); the first cell the view takes while binding is no activation.
-            View.CurrentCellChanged += (s, e) => { if (View.CurrentCell != null && !binding && !ChildLineUnderMouse()) OnAfterCellActivate(); };
+            View.CurrentCellChanged += (s, e) => { if (View.CurrentCell != null && !binding && !rebinding && !ChildLineUnderMouse()) OnAfterCellActivate(); };
             View.Sorted += (s, e) => AfterSortChange?.Invoke(this, new BandEventArgs(DisplayLayout.Bands[0]));
             View.UserAddedRow += (s, e) => { if (e.Row.Index > 0) AfterRowInsert?.Invoke(this, new RowEventArgs(RowFor(View.Rows[e.Row.Index - 1]))); };
             View.RowEnter += (s, e) => { if (e.RowIndex >= 0 && e.RowIndex < View.Rows.Count) BeforeRowActivate?.Invoke(this, new RowEventArgs(RowFor(View.Rows[e.RowIndex]))); };

@@ -517,7 +517,7 @@ namespace Infragistics.Win.UltraWinGrid
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoGenerateColumns = true
             };
             View.DataBindingComplete += (s, e) => OnBound();
-            View.CurrentCellChanged += (s, e) => { if (View.CurrentRow != null) AfterRowActivate?.Invoke(this, EventArgs.Empty); };
+            View.CurrentCellChanged += (s, e) => { if (View.CurrentRow != null && !rebinding) AfterRowActivate?.Invoke(this, EventArgs.Empty); };
             View.CellFormatting += ShowValueListText;
             View.CellFormatting += ShowCellColours;
             View.CellPainting += PaintGroupHeader;
@@ -582,6 +582,20 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
         private bool binding;
+        /// <summary>
+        /// Mono binds the view again when its handle is made and activates the row at the list's
+        /// position; the real grid binds once. From the view's handle until the grid is created that
+        /// binding raises no events, and a grid the code left without an active row keeps none.
+        /// </summary>
+        private bool rebinding, noActiveRow, created;
+
+        protected override void OnCreateControl()
+        {
+            if (rebinding && noActiveRow) View.CurrentCell = null;
+            rebinding = false;
+            created = true;
+            base.OnCreateControl();
+        }
         /// <summary>Set while code sets a cell's value: as the real grid, that raises no CellChange (only a user's edit does).</summary>
         internal bool SettingValue;
 
