@@ -44,6 +44,12 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
                 if (dataGridCostCenters.IsCurrentCellDirty)
                     dataGridCostCenters.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
+            // Mono raises no dirty-state change for a check box cell: its click is committed here.
+            dataGridCostCenters.CellContentClick += (s, e) =>
+            {
+                if (e.ColumnIndex >= 0 && dataGridCostCenters.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
+                    dataGridCostCenters.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            };
             dataGridCostCenters.CellValueChanged += (s, e) =>
             {
                 if (_Loading) return;
