@@ -112,7 +112,8 @@ namespace Dorrezo.Evlerio.Client
 			}
 		}
 
-		private static System.Drawing.Icon IconOf(MessageBoxIcon icon)
+		/// <summary>The system icon of a message box kind (none for the others).</summary>
+		internal static System.Drawing.Icon IconOf(MessageBoxIcon icon)
 		{
 			switch (icon)
 			{

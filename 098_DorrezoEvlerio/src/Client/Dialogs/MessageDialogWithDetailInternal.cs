@@ -27,7 +27,7 @@ namespace Dorrezo.Evlerio.Client.Dialogs
 			ClientSize = new Size(460, _CollapsedHeight);
 
 			PictureBox iconBox = new PictureBox { Location = new Point(12, 12), Size = new Size(32, 32) };
-			Icon systemIcon = GetSystemIcon(icon);
+			Icon systemIcon = DorrezoMessageBox.IconOf(icon);
 			if (systemIcon != null)
 			{
 				iconBox.Image = systemIcon.ToBitmap();
@@ -95,23 +95,6 @@ namespace Dorrezo.Evlerio.Client.Dialogs
 					return new DialogResult[] { DialogResult.Retry, DialogResult.Cancel };
 				default:
 					throw new NotSupportedException(SR.MessageDialogDoesntSupportThreeButtons);
-			}
-		}
-
-		private static Icon GetSystemIcon(MessageBoxIcon icon)
-		{
-			switch (icon)
-			{
-				case MessageBoxIcon.Error:
-					return SystemIcons.Error;
-				case MessageBoxIcon.Warning:
-					return SystemIcons.Warning;
-				case MessageBoxIcon.Question:
-					return SystemIcons.Question;
-				case MessageBoxIcon.Information:
-					return SystemIcons.Information;
-				default:
-					return null;
 			}
 		}
 	}
