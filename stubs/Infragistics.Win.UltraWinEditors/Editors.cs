@@ -382,13 +382,13 @@ namespace Infragistics.Win.UltraWinEditors
             }
         }
         private void ApplyFormat() { Editor.Format = DateTimePickerFormat.Custom; Editor.CustomFormat = !string.IsNullOrEmpty(FormatString) ? FormatString : MaskInput == "{time}" ? "HH:mm" : "dd.MM.yyyy"; }
-        /// <summary>Removes the lower limit (the earliest date the picker takes).</summary>
         /// <summary>The date, kept within the range the Windows Forms picker takes.</summary>
         private static DateTime InPickerRange(DateTime date)
         {
             return date < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : date > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : date;
         }
 
+        /// <summary>Removes the lower limit (the earliest date the picker takes).</summary>
         public void ResetMinDate() { MinDate = DateTimePicker.MinimumDateTime; }
         /// <summary>Removes the upper limit (the latest date the picker takes).</summary>
         public void ResetMaxDate() { MaxDate = DateTimePicker.MaximumDateTime; }
