@@ -125,7 +125,8 @@ namespace Dorrezo.Evlerio.Client
 			}
 		}
 
-		private static string ButtonText(DialogResult result)
+		/// <summary>The client's caption of a message box button (also the detail message dialog's).</summary>
+		internal static string ButtonText(DialogResult result)
 		{
 			switch (result)
 			{

@@ -52,7 +52,7 @@ namespace Dorrezo.Evlerio.Client.Dialogs
 			{
 				resultButtons[i] = new Button
 				{
-					Text = results[i].ToString(),
+					Text = DorrezoMessageBox.ButtonText(results[i]),
 					DialogResult = results[i],
 					Location = new Point(460 - 87 * (results.Length - i), 110)
 				};
