@@ -141,9 +141,10 @@ namespace Dorrezo.Evlerio.Module.UserManagement.CommunicationServer.Classes
 				return this._ListCertificates;
 
 			X509Store store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
-			// OpenExistingOnly opens the LocalMachine personal store without creating it if it is
-			// absent.
-			store.Open(OpenFlags.OpenExistingOnly);
+			// The store is only read. Windows always has the LocalMachine personal store; Mono
+			// keeps it as a folder made on first opening (OpenExistingOnly failed there with
+			// 'Store My doesn't exists.' while no certificate had been added).
+			store.Open(OpenFlags.ReadOnly);
 
 			// The first entry is always an empty subject/thumbprint pair, so a list bound to it
 			// starts with a blank choice.
