@@ -156,9 +156,10 @@ namespace Dorrezo.Evlerio.Module.Forms.WoundDocumentation
 
             WoundSpecificDocControl wsdc = new WoundSpecificDocControl(_Documentation, doc, this);
             // AutoScaleMode None keeps the added control at its designed size instead of rescaling
-            // it again under the zoom.
-            wsdc.AutoScaleDimensions = new SizeF(wsdc.Width, wsdc.Height);
+            // it again under the zoom. It is set first: Mono scales a control as soon as its
+            // AutoScaleDimensions change under the Font mode.
             wsdc.AutoScaleMode = AutoScaleMode.None;
+            wsdc.AutoScaleDimensions = new SizeF(wsdc.Width, wsdc.Height);
 
             this.OnControlAdded(new ControlEventArgs(wsdc));
 
