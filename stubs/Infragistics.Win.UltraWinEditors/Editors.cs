@@ -178,7 +178,8 @@ namespace Infragistics.Win.UltraWinEditors
         public event EventHandler SelectionChanged;
         protected virtual void OnSelectionChanged(EventArgs e) { SelectionChanged?.Invoke(this, e); }
 
-        public int SelectedIndex { get { return Editor.SelectedIndex; } set { Editor.SelectedIndex = value; } }
+        /// <summary>The item at that position is selected; a position past the items selects none (089's profile dialogs select the first entry type of a practice that may have none).</summary>
+        public int SelectedIndex { get { return Editor.SelectedIndex; } set { Editor.SelectedIndex = value < Editor.Items.Count ? value : -1; } }
         public ValueListItem SelectedItem { get { return Editor.SelectedItem as ValueListItem; } set { Editor.SelectedItem = value; } }
         public object Value
         {
