@@ -488,7 +488,7 @@ namespace Dorrezo.Evlerio.Module.Heilmittel.Dialogs
             // colName
             // 
             this.colName.Text = "Bezeichnung";
-            this.colName.Width = 420;
+            this.colName.Width = 380;
             // 
             // colValidFrom
             // 
@@ -502,16 +502,17 @@ namespace Dorrezo.Evlerio.Module.Heilmittel.Dialogs
             // colOwnPrice
             // 
             this.colOwnPrice.Text = "Eigener Preis";
-            this.colOwnPrice.Width = 80;
+            this.colOwnPrice.Width = 90;
             // 
             // colOwnPriceValidFrom
             // 
             this.colOwnPriceValidFrom.Text = "(gültig seit)";
-            this.colOwnPriceValidFrom.Width = 70;
+            this.colOwnPriceValidFrom.Width = 85;
             // 
             // colOwnPricePermanent
             // 
             this.colOwnPricePermanent.Text = "dauerhaft";
+            this.colOwnPricePermanent.Width = 75;
             // 
             // btnClose
             // 
