@@ -335,7 +335,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(currentUICulture.LCID);
             if (ScreenSettings.IsSystemDpiGreater96())
             {
-                // The top panel is fixed at 134 px; high DPI makes it 169.
+                // The top panel is fixed at 146 px (its buttons end at 131, 141 under Mono's larger font); high DPI makes it 181.
                 splitContainer1.SplitterDistance += 35;
             }
             InitGrid();
@@ -1699,7 +1699,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             this.splitContainer1.Panel2.BackColor = System.Drawing.SystemColors.Control;
             this.splitContainer1.Panel2.Controls.Add(this.splitContainer2);
             this.splitContainer1.Size = new System.Drawing.Size(897, 555);
-            this.splitContainer1.SplitterDistance = 134;
+            this.splitContainer1.SplitterDistance = 146;
             this.splitContainer1.TabIndex = 0;
             // 
             // gbOtherOptions
