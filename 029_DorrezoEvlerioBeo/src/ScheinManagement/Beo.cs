@@ -68,6 +68,7 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         [DisplayText("HÄVG-Schein")]
         IV = IvSchein,
         // The data layer's name for the IV (selective contract) schein kind.
+        [DisplayText("HÄVG-Schein")]
         Ambulanteoperation = IvSchein,
         // Schein kinds the lab check (LDT billing type K) and the Sdkv export name.
         [DisplayText("Primärschein")]
@@ -88,7 +89,9 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         Ermaechtigungsschein = 23,
         // The medication search's names for the scheins its S3C check covers: a regular treatment,
         // a referral (Muster 10), a single and a long-term treatment.
+        [DisplayText("Ambulante Behandlung")]
         regular = AmbulanteBehandlung,
+        [DisplayText("Überweisung")]
         model10 = Ueberweisung,
         single = 24,
         longTerm = 25,
