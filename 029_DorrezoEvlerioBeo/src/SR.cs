@@ -83,8 +83,8 @@ namespace Dorrezo.Evlerio.Beo
         internal static string Gebuehrennummer { get { return "Gebührennummer"; } }
         internal static string GeneralWithGreetings { get { return "General With Greetings"; } }
         internal static string HaErrorStatusPrefix { get { return "Ha Error Status Prefix"; } }
-        internal static string IVSchein_RuleErrorRefererBSNR_05 { get { return "IVSchein Rule Error Referer BSNR 05"; } }
-        internal static string IVSchein_RuleErrorRefererLANR_05 { get { return "IVSchein Rule Error Referer LANR 05"; } }
+        internal static string IVSchein_RuleErrorRefererBSNR_05 { get { return "Die BSNR des Überweisers ist ungültig."; } }
+        internal static string IVSchein_RuleErrorRefererLANR_05 { get { return "Die LANR des Überweisers ist ungültig."; } }
         internal static string InsuranceErrorLong { get { return "Insurance Error Long"; } }
         internal static string InsuranceErrorShort { get { return "Insurance Error Short"; } }
         internal static string IvSchein { get { return "IV-Schein"; } }
@@ -114,7 +114,7 @@ namespace Dorrezo.Evlerio.Beo
         internal static string NoLeiError { get { return "No Lei Error"; } }
         internal static string NoScheinErrors { get { return "No Schein Errors"; } }
         internal static string NoTokenForZusatzangabeException { get { return "No Token For Zusatzangabe Exception {0}"; } }
-        internal static string NotfallSchein_RuleErrorFK4243 { get { return "Notfall Schein Rule Error FK4243"; } }
+        internal static string NotfallSchein_RuleErrorFK4243 { get { return "Das Feld „Nachbehandelnder Arzt“ (FK 4243) ist leer."; } }
         internal static string OpsShort { get { return "Ops Short {0}"; } }
         internal static string OtherCheck_Missing { get { return "Die Angabe fehlt."; } }
         internal static string OtherShort { get { return "Other Short {0}"; } }
@@ -189,25 +189,25 @@ namespace Dorrezo.Evlerio.Beo
         internal static string Tab { get { return "\t"; } }
         internal static string TestContextRuleError { get { return "Test Context Rule Error {0} {1} {2} {3}"; } }
         internal static string TestIdent { get { return "Test-Ident"; } }
-        internal static string Ueberweisung_RuleErrorFK4205_744 { get { return "Ueberweisung Rule Error FK4205 744"; } }
-        internal static string Ueberweisung_RuleErrorFK4209 { get { return "Ueberweisung Rule Error FK4209"; } }
-        internal static string Ueberweisung_RuleErrorFK4209_758 { get { return "Ueberweisung Rule Error FK4209 758"; } }
-        internal static string Ueberweisung_RuleErrorFK4217_036 { get { return "Ueberweisung Rule Error FK4217 036"; } }
-        internal static string Ueberweisung_RuleErrorFK4217_049 { get { return "Ueberweisung Rule Error FK4217 049"; } }
-        internal static string Ueberweisung_RuleErrorFK4217_319 { get { return "Ueberweisung Rule Error FK4217 319"; } }
-        internal static string Ueberweisung_RuleErrorFK4218_049 { get { return "Ueberweisung Rule Error FK4218 049"; } }
-        internal static string Ueberweisung_RuleErrorFK4218_328 { get { return "Ueberweisung Rule Error FK4218 328"; } }
-        internal static string Ueberweisung_RuleErrorFK4218_355 { get { return "Ueberweisung Rule Error FK4218 355"; } }
-        internal static string Ueberweisung_RuleErrorFK4218_720 { get { return "Ueberweisung Rule Error FK4218 720"; } }
-        internal static string Ueberweisung_RuleErrorFK4220_320 { get { return "Ueberweisung Rule Error FK4220 320"; } }
-        internal static string Ueberweisung_RuleErrorFK4221_754 { get { return "Ueberweisung Rule Error FK4221 754"; } }
-        internal static string Ueberweisung_RuleErrorFK4229 { get { return "Ueberweisung Rule Error FK4229"; } }
-        internal static string Ueberweisung_RuleErrorFK4234 { get { return "Ueberweisung Rule Error FK4234"; } }
-        internal static string Ueberweisung_RuleErrorFK4241 { get { return "Ueberweisung Rule Error FK4241"; } }
-        internal static string Ueberweisung_RuleErrorFK4241_050 { get { return "Ueberweisung Rule Error FK4241 050"; } }
-        internal static string Ueberweisung_RuleErrorFK4242 { get { return "Ueberweisung Rule Error FK4242"; } }
-        internal static string Ueberweisung_RuleErrorFK4242_050 { get { return "Ueberweisung Rule Error FK4242 050"; } }
-        internal static string Ueberweisung_RuleErrorFK4242_721 { get { return "Ueberweisung Rule Error FK4242 721"; } }
+        internal static string Ueberweisung_RuleErrorFK4205_744 { get { return "Das Feld „Auftrag“ (FK 4205) muss angegeben werden."; } }
+        internal static string Ueberweisung_RuleErrorFK4209 { get { return "Das Feld „Erläuternder Text zur Überweisung“ (FK 4209) muss angegeben werden."; } }
+        internal static string Ueberweisung_RuleErrorFK4209_758 { get { return "Auf einem Laborschein dürfen „Auftrag“ (FK 4205) und „Erläuternder Text zur Überweisung“ (FK 4209) nicht beide angegeben sein."; } }
+        internal static string Ueberweisung_RuleErrorFK4217_036 { get { return "Die BSNR des Erstveranlassers (FK 4217) ist ungültig."; } }
+        internal static string Ueberweisung_RuleErrorFK4217_049 { get { return "Die (N)BSNR des Erstveranlassers (FK 4217) ist ungültig."; } }
+        internal static string Ueberweisung_RuleErrorFK4217_319 { get { return "Die (N)BSNR des Erstveranlassers (FK 4217) darf nicht die (N)BSNR des Überweisers (FK 4218) sein."; } }
+        internal static string Ueberweisung_RuleErrorFK4218_049 { get { return "Die (N)BSNR des Überweisers (FK 4218) ist ungültig."; } }
+        internal static string Ueberweisung_RuleErrorFK4218_328 { get { return "Ohne (N)BSNR des Überweisers (FK 4218) muss ein anderer Überweiser (FK 4219) oder die Pseudo-LANR des Überweisers (FK 4226) angegeben werden."; } }
+        internal static string Ueberweisung_RuleErrorFK4218_355 { get { return "Für diese Scheinuntergruppe muss die (N)BSNR des Überweisers (FK 4218) angegeben werden."; } }
+        internal static string Ueberweisung_RuleErrorFK4218_720 { get { return "Auf einem Anforderungsschein für die Laborgemeinschaft muss die (N)BSNR des Überweisers (FK 4218) die BSNR der eigenen Praxis sein."; } }
+        internal static string Ueberweisung_RuleErrorFK4220_320 { get { return "Das Feld „Überweisung an“ (FK 4220) muss angegeben werden."; } }
+        internal static string Ueberweisung_RuleErrorFK4221_754 { get { return "Auf einem Anforderungsschein für die Laborgemeinschaft ist die Behandlungsart ESS (FK 4221) nicht zulässig."; } }
+        internal static string Ueberweisung_RuleErrorFK4229 { get { return "Die Ausnahmeindikation (FK 4229) muss aus fünf Ziffern bestehen."; } }
+        internal static string Ueberweisung_RuleErrorFK4234 { get { return "Bei anerkannter Psychotherapie (FK 4234) muss das Datum des Anerkennungsbescheides (FK 4235) angegeben werden."; } }
+        internal static string Ueberweisung_RuleErrorFK4241 { get { return "Ist die (N)BSNR des Erstveranlassers (FK 4217) angegeben, muss auch seine LANR (FK 4241) angegeben werden."; } }
+        internal static string Ueberweisung_RuleErrorFK4241_050 { get { return "Die LANR des Erstveranlassers (FK 4241) ist ungültig."; } }
+        internal static string Ueberweisung_RuleErrorFK4242 { get { return "Ist die (N)BSNR des Überweisers (FK 4218) angegeben, muss auch seine LANR (FK 4242) angegeben werden."; } }
+        internal static string Ueberweisung_RuleErrorFK4242_050 { get { return "Die LANR des Überweisers (FK 4242) ist ungültig."; } }
+        internal static string Ueberweisung_RuleErrorFK4242_721 { get { return "Auf einem Anforderungsschein für die Laborgemeinschaft muss die LANR des Überweisers (FK 4242) die eines Arztes der Praxis sein."; } }
         internal static string UnknownFinding { get { return "Unknown Finding"; } }
         internal static string UnknownFindingShort { get { return "Unknown Finding Short"; } }
         internal static string VerifierGroupPosMsg { get { return "Verifier Group Pos Msg {0}"; } }
