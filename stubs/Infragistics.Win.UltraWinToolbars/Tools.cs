@@ -309,6 +309,13 @@ namespace Infragistics.Win.UltraWinToolbars
             tool.SharedProps.SubObjectPropChanged += p => manager.Refresh();
             return base.Add(tool);
         }
+        /// <summary>Removes the root tool of the given tool's key: an instance taken from a menu removes its root (025's move targets).</summary>
+        public override void Remove(ToolBase tool)
+        {
+            ToolBase root = tool == null ? null : this[tool.Key];
+            if (root != null)
+                base.Remove(root);
+        }
         protected override void OnChanged() { manager.Refresh(); }
     }
 }
