@@ -58,7 +58,13 @@ namespace Infragistics.Win.UltraWinEditors
             }
         }
 
-        public Color DefaultColor { get; set; } = Color.White;
+        private Color defaultColor = Color.White;
+        /// <summary>The colour shown (and offered by the dialog) while none is chosen.</summary>
+        public Color DefaultColor
+        {
+            get { return defaultColor; }
+            set { defaultColor = value; if (color.IsEmpty) Editor.BackColor = value; }
+        }
         /// <summary>Whether the picker may be left without a colour.</summary>
         public bool Nullable { get; set; } = true;
         /// <summary>The colours the dialog offers as its own (16 slots).</summary>
