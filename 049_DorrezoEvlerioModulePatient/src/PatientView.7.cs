@@ -40,7 +40,8 @@ namespace Dorrezo.Evlerio.Module.Patient
 
         /// <summary>
         /// Puts the patient's data into the controls (the reverse of CollectInput), then the card's
-        /// data and the layout for its insurance kind. The view counts as unchanged afterwards.
+        /// data and the layout for its insurance kind. The view counts as unchanged afterwards,
+        /// except for a new patient read from a card.
         /// </summary>
         private void FillPatientData()
         {
@@ -120,7 +121,8 @@ namespace Dorrezo.Evlerio.Module.Patient
 
             HighlightMandatoryFields(_ManuelleMandatoryFieldsDictionary, true);
             HighlightMandatoryFields(_ErsatzMandatoryFieldsDictionary, _cbEvidence.Checked);
-            SetDataChanged(false);
+            // A patient just read from a card is not stored yet, so it can be saved at once.
+            SetDataChanged(_Document.ViewMode == PatientManagement.Library.PatientViewMode.KVK && p.IsNew);
 
             // A stored patient whose mandatory data are incomplete gets the notice.
             ShowPatientDataHint(!p.IsNew && GetMissingMandatoryFields().Any());
