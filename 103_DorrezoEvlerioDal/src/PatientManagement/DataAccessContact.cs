@@ -383,10 +383,10 @@ namespace Dorrezo.Evlerio.Dal.PatientManagement
                 case ContactTypes.PKV:
                     contact = new PKV();
                     break;
-                case ContactTypes.OtherContact:
+                case ContactTypes.Other:
                     contact = new OtherContact();
                     break;
-                case ContactTypes.SecondaryResidence:
+                case ContactTypes.Secondary_Residence:
                     contact = new SecondaryResidence();
                     break;
 

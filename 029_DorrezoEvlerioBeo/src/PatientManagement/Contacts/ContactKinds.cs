@@ -137,13 +137,13 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
     [Serializable]
     public partial class OtherContact : Contact
     {
-        public OtherContact() { ContactType = ContactTypes.OtherContact; }
+        public OtherContact() { ContactType = ContactTypes.Other; }
     }
 
     /// <summary>A patient's second residential address.</summary>
     [Serializable]
     public partial class SecondaryResidence : Contact
     {
-        public SecondaryResidence() { ContactType = ContactTypes.SecondaryResidence; }
+        public SecondaryResidence() { ContactType = ContactTypes.Secondary_Residence; }
     }
 }

@@ -1438,7 +1438,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Library
           return SR.ContactTypes_PKV;
         case ContactTypes.Relative:
           return SR.ContactTypes_Relative;
-        case ContactTypes.SecondaryResidence:
+        case ContactTypes.Secondary_Residence:
           return SR.ContactTypes_SecondaryResidence;
         default:
           // Unknown contact types reuse the contact data entry type's "unknown" text.
