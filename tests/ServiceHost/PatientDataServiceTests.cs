@@ -212,6 +212,32 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         /// <summary>
+        /// An address of the kind 'Sonstiger Kontakt', stored as 049's address dialog stores it
+        /// (ContactTypes.Other), comes back with the full patient.
+        /// </summary>
+        [Fact]
+        public void AnOtherContactComesBackWithThePatient()
+        {
+            long patient = AddPatient("Sonstig");
+            try
+            {
+                using (ContactServiceProxy proxy = _Host.Address(new ContactServiceProxy(), "ContactService"))
+                {
+                    proxy.CreateContactForPatient(new OtherContact { ContactID = -1, Name = "Hafenbetrieb Nord", ContactType = ContactTypes.Other }, patient);
+                }
+                using (PatientManagementServiceProxy proxy = Patients())
+                {
+                    Assert.Equal("Hafenbetrieb Nord", proxy.GetFullPatientByID(patient).Contacts.Single().Name);
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE c FROM Contact c JOIN PatientContactAssoc a ON a.ContactID = c.ContactID WHERE a.PatientID = " + patient);
+                DeletePatients(patient);
+            }
+        }
+
+        /// <summary>
         /// A doctor linked to a patient (049's "Arzt hinzufügen") comes back with the full patient
         /// as its treatment relation and among its contacts, where a second link is looked for.
         /// </summary>
