@@ -165,8 +165,10 @@ namespace Infragistics.Win.UltraWinGrid
             };
             View.CellDoubleClick += (s, e) =>
             {
-                if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
-                    DoubleClickCell?.Invoke(this, new DoubleClickCellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex]));
+                if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+                // As EditorMouseDown: a cell its first click put in edit mode shows its row's value again.
+                View.EndEdit();
+                DoubleClickCell?.Invoke(this, new DoubleClickCellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex]));
             };
             View.CellClick += (s, e) => ToggleCheckBox(e.ColumnIndex, e.RowIndex);
             // A double click on a cell in edit mode (or one its first click put in edit mode) reaches
