@@ -701,7 +701,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
 
 				_Filter.GroupBy = GetFilterGroupBy(cbGroupBy.SelectedItem as string);
 				_Filter.OrderBy = GetFilterOrderBy(cbOrderBy.SelectedItem as string);
-				_Filter.AccountingMode = (AccountingMode) cbAccountingMode.SelectedValue;
+				// A mode the box does not list (a new filter's All where the practice bills one
+				// mode only, so the box has no 'all' item) leaves the box empty: the filter keeps it.
+				if (cbAccountingMode.SelectedValue != null)
+					_Filter.AccountingMode = (AccountingMode) cbAccountingMode.SelectedValue;
 
 
 				if (cbPatients.SelectedIndex == 0)
