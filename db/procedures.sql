@@ -4143,14 +4143,21 @@ BEGIN
     SELECT ROW_COUNT();
 END //
 
--- The central print list of the organisation, or of the patient where patientId is given.
+-- The central print list of the organisation, or of the patient where patientId is given; with
+-- the names its rows show (the care provider as CareProvider.ToString gives it).
 CREATE PROCEDURE CP_GetCentralPrintItems(IN OrganisationId BIGINT, IN PatientId BIGINT)
 BEGIN
     SELECT c.ID, c.CentralPrintState, c.ServiceGUID, c.DocumentID, c.DocumentType, c.DocumentName,
         c.DocumentTypeCaption, c.DocumentVersion, c.PatientID, c.ScheinId, c.CareProviderID,
         c.CostCenterID, c.UserID, c.OptionalKey, c.SuccessfulPrinted, c.SaveAndCentralPrint,
-        c.PrintProperties, c.RowItem
+        c.PrintProperties, c.RowItem, p.Name AS PatientName, p.FirstName AS PatientFirstName,
+        cc.Name AS CostCenterName, u.Name AS UserName,
+        CONCAT('(', cp.Token, ') ', cp.Name, ', ', IFNULL(cp.FirstName, '')) AS CareProviderName
         FROM CentralPrintItem c
+        LEFT JOIN Patient p ON p.PatientID = c.PatientID
+        LEFT JOIN SecCostCenter cc ON cc.PartyID = c.CostCenterID
+        LEFT JOIN SecCareProvider cp ON cp.PartyID = c.CareProviderID
+        LEFT JOIN SecUser u ON u.PartyID = c.UserID
         WHERE (OrganisationId IS NULL OR c.OrganisationId = OrganisationId)
           AND (PatientId IS NULL OR c.PatientID = PatientId)
         ORDER BY c.ID;

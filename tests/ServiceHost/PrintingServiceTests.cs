@@ -71,6 +71,10 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 CentralPrintItem[] items = proxy.GetAllCentralPrintObjects4Patient(_Id);
                 Assert.Equal(new long[] { 7, 8, 9 }, items.Select(i => i.DocumentID));
                 Assert.Equal("Erika Muster", items[0].GetItemValue4ColumnName("Patient"));
+                // The row values the central print list reads: the state by name, the order date
+                // as "date|time" (also for a document queued without print options).
+                Assert.Equal(CentralPrintStatus.StateOpen, (CentralPrintStatus) Enum.Parse(typeof(CentralPrintStatus), items[0].GetItemValue4ColumnName("StatePrinted")));
+                Assert.Matches(@"^\d\d\.\d\d\.\d{4}\|\d\d:\d\d$", items[2].GetItemValue4ColumnName("DateOfOrder"));
                 Assert.Equal(CentralPrintStatus.StateOpen, items[0].CentralPrintState);
                 Assert.Equal(new byte[] { 1, 2, 3 }, proxy.GetContentsForCentralPrintDocuments(new[] { document }).Single().Content);
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 
 using Dorrezo.Common.Data;
 using DataReaderHelper = Dorrezo.Evlerio.Dal.DataReaderHelper;
@@ -230,6 +231,18 @@ namespace Dorrezo.Evlerio.ServerModule.Printing
                         string row = r.GetString("RowItem", (string) null);
                         if (row != null)
                             item.RowItem = ContainerTools.DeserializeObjectFromXml<List<CentralPrintItem.ColumnName2Item>>(row);
+                        // The row values 099's CentralPrintControl shows, filters and sorts by
+                        // its column names: the state by name, the order date as "date|time".
+                        CentralPrintProperties p = item.PrintProperties ?? new CentralPrintProperties();
+                        item.AddItem("StatePrinted", item.CentralPrintState.ToString());
+                        item.AddItem("DateOfOrder", p.DateOfOrder.ToString("dd.MM.yyyy|HH:mm", CultureInfo.InvariantCulture));
+                        item.AddItem("Comment", p.Comment);
+                        item.AddItem("Copies", p.Copies.ToString(CultureInfo.InvariantCulture));
+                        item.AddItem("NumberOfPages", p.NumberOfPages.ToString(CultureInfo.InvariantCulture));
+                        item.AddItem("DocumentName", item.DocumentName);
+                        item.AddItem("DocumentTypeCaption", item.DocumentTypeCaption);
+                        foreach (string name in new[] { "PatientName", "PatientFirstName", "CostCenterName", "CareProviderName", "UserName" })
+                            item.AddItem(name, r.GetString(name, (string) null));
                         items.Add(item);
                     }
                 }
@@ -261,7 +274,9 @@ namespace Dorrezo.Evlerio.ServerModule.Printing
                 cmd.AddInParameter("OptionalKey", DbType.String, item.OptionalKey);
                 cmd.AddInParameter("SuccessfulPrinted", DbType.Boolean, item.SuccessfulPrinted);
                 cmd.AddInParameter("SaveAndCentralPrint", DbType.Boolean, item.SaveAndCentralPrint);
-                cmd.AddInParameter("PrintProperties", DbType.String, item.PrintProperties == null ? null : ContainerTools.SerializeObjectToXml(item.PrintProperties));
+                // An item queued without print options gets the defaults (one copy, ordered now),
+                // which the list shows and edits.
+                cmd.AddInParameter("PrintProperties", DbType.String, ContainerTools.SerializeObjectToXml(item.PrintProperties ?? new CentralPrintProperties()));
                 cmd.AddInParameter("RowItem", DbType.String, item.RowItem == null ? null : ContainerTools.SerializeObjectToXml(item.RowItem));
                 return Convert.ToInt64(_Context.ExecuteScalar(cmd));
             }
