@@ -549,6 +549,9 @@ namespace Dorrezo.Evlerio.Module.General.Print.CentralPrint
 				else
 				{
 					rowItem.Cells[col.Index]	= cell;
+					// Mono's cell indexer inserts instead of replacing; the displaced old cell goes.
+					if (rowItem.Cells.Count > _DataGridPrintJobs.Columns.Count)
+						rowItem.Cells.RemoveAt(col.Index + 1);
 				}
 				cell.ReadOnly					= true;
 			}
