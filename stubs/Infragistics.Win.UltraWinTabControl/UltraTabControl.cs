@@ -82,7 +82,7 @@ namespace Infragistics.Win.UltraWinTabControl
     }
     public class SelectedTabChangedEventArgs : TabEventArgs
     {
-        public SelectedTabChangedEventArgs(UltraTab previous, UltraTab tab) : base(tab) { PreviousSelectedTab = previous; }
+        public SelectedTabChangedEventArgs(UltraTab tab, UltraTab previous) : base(tab) { PreviousSelectedTab = previous; }
         public UltraTab PreviousSelectedTab { get; private set; }
     }
     public class SelectedTabChangingEventArgs : CancelEventArgs
@@ -92,7 +92,7 @@ namespace Infragistics.Win.UltraWinTabControl
     }
     public class ActiveTabChangedEventArgs : EventArgs
     {
-        public ActiveTabChangedEventArgs(UltraTab previous, UltraTab tab) { PreviousActiveTab = previous; Tab = tab; }
+        public ActiveTabChangedEventArgs(UltraTab tab, UltraTab previous) { PreviousActiveTab = previous; Tab = tab; }
         public UltraTab PreviousActiveTab { get; private set; }
         public UltraTab Tab { get; private set; }
     }
@@ -159,8 +159,8 @@ namespace Infragistics.Win.UltraWinTabControl
                 UltraTab previous = selected;
                 selected = View.SelectedTab?.Tag as UltraTab;
                 PlacePages();
-                SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(previous, selected));
-                ActiveTabChanged?.Invoke(this, new ActiveTabChangedEventArgs(previous, selected));
+                SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(selected, previous));
+                ActiveTabChanged?.Invoke(this, new ActiveTabChangedEventArgs(selected, previous));
             };
         }
 
