@@ -165,10 +165,8 @@ namespace Infragistics.Win.UltraWinGrid
             };
             View.CellDoubleClick += (s, e) =>
             {
-                if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
-                // As EditorMouseDown: a cell its first click put in edit mode shows its row's value again.
-                View.EndEdit();
-                DoubleClickCell?.Invoke(this, new DoubleClickCellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex]));
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
+                    ReportDoubleClick(View.Rows[e.RowIndex].Cells[e.ColumnIndex]);
             };
             View.CellClick += (s, e) => ToggleCheckBox(e.ColumnIndex, e.RowIndex);
             // A double click on a cell in edit mode (or one its first click put in edit mode) reaches
@@ -219,7 +217,15 @@ namespace Infragistics.Win.UltraWinGrid
             NoteMouseDown(null, Point.Empty);
             Point p = View.PointToClient(((Control)sender).PointToScreen(e.Location));
             OnMouseDown(new MouseEventArgs(e.Button, 2, p.X + View.Left, p.Y + View.Top, e.Delta));
-            // The edit ends, so the cell shows its row's value again once a handler changed it.
+            ReportDoubleClick(cell);
+        }
+
+        /// <summary>
+        /// Reports a double click on a cell. Its edit ends first (one the first click began), so the
+        /// cell shows its row's value again once a handler changed it.
+        /// </summary>
+        private void ReportDoubleClick(DataGridViewCell cell)
+        {
             View.EndEdit();
             DoubleClickCell?.Invoke(this, new DoubleClickCellEventArgs(RowFor(cell.OwningRow).Cells[cell.ColumnIndex]));
         }
