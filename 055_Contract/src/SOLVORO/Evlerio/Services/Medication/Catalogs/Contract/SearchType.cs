@@ -22,7 +22,6 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
         IFANumber,
         ICDPrimalCode,
         IceCategory,
-        MedicationCategory,
         RebateCategory,
         AutIdemPackages,
         Hausliste,
@@ -39,9 +38,13 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
         EmergencyKitFourOrFive,
         Doctor,
         SingleArticlesWhoIsWho,
-        ByPackageDisplayCount,
-        ByCategoryDisplayTrigramValue,
         ByPackageShortNameTrigramValue,
-        possibleDigaInteractions
+        possibleDigaInteractions,
+        // The practice tree's searches are the catalogue's: 039's presenter runs the most prescribed
+        // packages for ATC and a category's packages for ATC or ICDPrimalCode, and its results treat a
+        // category's list as MedicationCategory.
+        ByPackageDisplayCount = ATC,
+        ByCategoryDisplayTrigramValue = ICDPrimalCode,
+        MedicationCategory = ICDPrimalCode
     }
 }
