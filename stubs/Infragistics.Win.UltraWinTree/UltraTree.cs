@@ -201,6 +201,7 @@ namespace Infragistics.Win.UltraWinTree
             view.DoubleClick += (s, e) => OnDoubleClick(e);
             view.KeyDown += (s, e) => OnKeyDown(e);
             view.MouseDown += (s, e) => OnMouseDown(e);
+            view.MouseUp += (s, e) => OnMouseUp(e);
         }
 
         private static SelectedNodesCollection Selection(TreeNode node)
