@@ -237,6 +237,23 @@ namespace Infragistics.Win.UltraWinTree
             Nodes.Clear();
             boundSet = null;
             if (source == null) return;
+            // A data set bound without a member shows a node for each table (its band's node, named by
+            // the table) with the table's rows under it.
+            if (source is System.Data.DataSet data && string.IsNullOrEmpty(member))
+            {
+                foreach (System.Data.DataTable table in data.Tables)
+                {
+                    UltraTreeNode bandNode = Nodes.Add(table.TableName, table.TableName);
+                    bandNode.ColumnSet = Bind(bandNode.Nodes, data, table.TableName);
+                }
+                return;
+            }
+            boundSet = Bind(Nodes, source, member);
+        }
+
+        /// <summary>Adds a node for each item of the list of <paramref name="source"/> and <paramref name="member"/>; returns the band's column set.</summary>
+        private UltraTreeColumnSet Bind(NodesCollection nodes, object source, string member)
+        {
             CurrencyManager cm = (CurrencyManager)new BindingContext()[source, member ?? string.Empty];
             PropertyDescriptorCollection fields = cm.GetItemProperties();
             string band = cm.List is System.Data.DataView v ? v.Table.TableName : "Band 0";
@@ -249,15 +266,15 @@ namespace Infragistics.Win.UltraWinTree
                 foreach (PropertyDescriptor f in fields) if (!typeof(IList).IsAssignableFrom(f.PropertyType)) set.Columns.Add(new UltraTreeNodeColumn { Key = f.Name, Text = f.DisplayName, DataType = f.PropertyType });
                 if (root == null) ColumnSettings.RootColumnSet = set; else ColumnSettings.ColumnSets.Add(set);
             }
-            boundSet = set;
             foreach (object item in cm.List)
             {
                 UltraTreeNode n = new UltraTreeNode { Tag = item, ListObject = item };
-                Nodes.Add(n);
+                nodes.Add(n);
                 if (set != ColumnSettings.RootColumnSet) n.ColumnSet = set;
                 foreach (UltraTreeNodeColumn c in set.Columns) { PropertyDescriptor f = fields.Find(c.Key, true); if (f != null) n.Cells[c].Value = f.GetValue(item); }
             }
             set.SortedColumns.RefreshSort(false);
+            return set;
         }
 
         /// <summary>Orders the nodes of the set by its sorted columns (cell values, or the column's comparer).</summary>
