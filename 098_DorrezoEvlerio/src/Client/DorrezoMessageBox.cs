@@ -104,7 +104,13 @@ namespace Dorrezo.Evlerio.Client
 					Button button = new Button { Text = ButtonText(results[i]), DialogResult = results[i], Size = new System.Drawing.Size(75, 25) };
 					button.Location = new System.Drawing.Point((width - row) / 2 + 12 + i * 81, textBottom + 16);
 					box.Controls.Add(button);
-					if (i == (int)defaultButton / 0x100) box.AcceptButton = button;
+					// The default button also has the focus, as in the system's box: a focused button
+					// takes Return and Space itself, so the first one answered whatever the default.
+					if (i == (int)defaultButton / 0x100)
+					{
+						box.AcceptButton = button;
+						box.ActiveControl = button;
+					}
 					if (results[i] == DialogResult.Cancel || results.Length == 1) box.CancelButton = button;
 				}
 				box.ClientSize = new System.Drawing.Size(width, textBottom + 53);
