@@ -842,11 +842,10 @@ CREATE VIEW ScheinRow AS SELECT s.ScheinId, s.ScheinDetailId, s.ScheinType,
     FROM Schein s;
 
 -- A detail row as SetScheinDetailParameter reads it, under the id name of each type; NULLs as
--- in ScheinRow.
+-- in ScheinRow, but the validity period (FK4125Von/Bis), which 103 reads as an optional date.
 CREATE VIEW ScheinDetailRow AS SELECT
     d.ScheinDetailId, d.ScheinType, COALESCE(d.FK4102, CAST('0001-01-01' AS DATETIME)) AS FK4102,
-    COALESCE(d.FK4125Von, CAST('0001-01-01' AS DATETIME)) AS FK4125Von,
-    COALESCE(d.FK4125Bis, CAST('0001-01-01' AS DATETIME)) AS FK4125Bis,
+    d.FK4125Von, d.FK4125Bis,
     COALESCE(d.FK4126, '') AS FK4126, COALESCE(d.FK4204, FALSE) AS FK4204,
     COALESCE(d.FK4205, '') AS FK4205, COALESCE(d.FK4207, '') AS FK4207,
     COALESCE(d.FK4208, '') AS FK4208, COALESCE(d.FK4209, '') AS FK4209,

@@ -206,6 +206,28 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         [Fact]
+        public void AReferralsValidityPeriodComesBackAsSavedOrNone()
+        {
+            long patientId = DateTime.Now.Ticks % 1000000000 + 6000000000, detailId;
+            DateTime today = DateTime.Today;
+            try
+            {
+                using (ScheinManagementServiceProxy proxy = _Host.Address(new ScheinManagementServiceProxy(), "ScheinManagement"))
+                {
+                    long without = proxy.CreateSchein(new Ueberweisung { PatientId = patientId, FK4101 = 42026, CreationDate = today }, out detailId);
+                    long with = proxy.CreateSchein(new Ueberweisung { PatientId = patientId, FK4101 = 42026, CreationDate = today, FK4125Von = today, FK4125Bis = today.AddDays(14) }, out detailId);
+                    Ueberweisung none = Assert.IsType<Ueberweisung>(proxy.GetScheinById(without)), period = Assert.IsType<Ueberweisung>(proxy.GetScheinById(with));
+                    Assert.Equal(new DateTime?[] { null, null, today, today.AddDays(14) }, new[] { none.FK4125Von, none.FK4125Bis, period.FK4125Von, period.FK4125Bis });
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                    Sql(db, "DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = " + patientId + "; DELETE FROM Schein WHERE PatientId = " + patientId);
+            }
+        }
+
+        [Fact]
         public void ASaveWithoutScheinIsRefused()
         {
             using (ScheinManagementServiceProxy proxy = _Host.Address(new ScheinManagementServiceProxy(), "ScheinManagement"))

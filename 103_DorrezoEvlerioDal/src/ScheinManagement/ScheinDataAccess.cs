@@ -528,8 +528,8 @@ namespace Dorrezo.Evlerio.Dal.ScheinManagement
 				
 						ambul.AmbulanteBehandlungId = drh.GetInt64("AmbulanteBehandlungId");
                         ambul.FK4102 = drh.GetDateTime("FK4102");
-                        ambul.FK4125Von = drh.GetDateTime("FK4125Von");
-                        ambul.FK4125Bis = drh.GetDateTime("FK4125Bis");
+                        ambul.FK4125Von = drh.GetDateTime("FK4125Von", (DateTime?)null);
+                        ambul.FK4125Bis = drh.GetDateTime("FK4125Bis", (DateTime?)null);
                         ambul.FK4204 = drh.GetBoolean("FK4204");
                         ambul.FK4234 = drh.GetBoolean("FK4234");
                         // An empty or null column gives a new empty list, so callers never see a
@@ -548,8 +548,8 @@ namespace Dorrezo.Evlerio.Dal.ScheinManagement
 						var ueber = (Ueberweisung)schein;
 						ueber.UeberweisungId = drh.GetInt64("UeberweisungId");
                         ueber.FK4102 = drh.GetDateTime("FK4102");
-                        ueber.FK4125Von = drh.GetDateTime("FK4125Von");
-                        ueber.FK4125Bis = drh.GetDateTime("FK4125Bis");
+                        ueber.FK4125Von = drh.GetDateTime("FK4125Von", (DateTime?)null);
+                        ueber.FK4125Bis = drh.GetDateTime("FK4125Bis", (DateTime?)null);
                         ueber.FK4204 = drh.GetBoolean("FK4204");
                         ueber.FK4205 =
                             ObjSerializer<FKXML2STR>.DeserializeObjectFromXml(drh.GetString("FK4205")) ??
@@ -618,8 +618,8 @@ namespace Dorrezo.Evlerio.Dal.ScheinManagement
 						var noti = (NotfallSchein)schein;		
 						noti.NotfallScheinId = drh.GetInt64("NotfallScheinId");
 						noti.FK4243 = drh.GetString("FK4243");
-                        noti.FK4125Von = drh.GetDateTime("FK4125Von");
-                        noti.FK4125Bis = drh.GetDateTime("FK4125Bis");
+                        noti.FK4125Von = drh.GetDateTime("FK4125Von", (DateTime?)null);
+                        noti.FK4125Bis = drh.GetDateTime("FK4125Bis", (DateTime?)null);
                         noti.FK4126 = drh.GetString("FK4126", string.Empty);
 						return noti;
 					}
