@@ -16,6 +16,11 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
         private static readonly AccountingMode[] _Modes = { AccountingMode.Gesetzlich, AccountingMode.Privat, AccountingMode.IV, AccountingMode.BG };
         private static readonly string[] _Columns = { ColGesetzlich, ColPrivat, ColIV, ColBG };
 
+        public CostCenterListForCareProvider()
+        {
+            lblCostCenter.Text = "Betriebsstätten des Leistungserbringers";
+        }
+
         /// <summary>The care provider ApplyChanges writes the accounting relations for.</summary>
         public CareProvider CareProviderForCostCenterList { get; set; }
 

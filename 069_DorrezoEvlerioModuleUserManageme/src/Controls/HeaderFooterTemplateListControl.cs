@@ -40,7 +40,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.Controls
                     _Removed.Add((HeaderFooterTemplateData)e.Row.Tag);
             };
             _Grid.UserDeletedRow += (s, e) => Changed();
-            Controls.Add(_Grid);
+            GroupBox group = new GroupBox { Dock = DockStyle.Fill, Text = "Briefkopfvorlagen" };
+            group.Controls.Add(_Grid);
+            Controls.Add(group);
         }
 
         internal event EventHandler HasChanged;
