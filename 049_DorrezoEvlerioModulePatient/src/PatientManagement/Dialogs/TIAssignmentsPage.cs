@@ -911,7 +911,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
             "Mandant (BS/NBS)"});
             this.cboAssignmentSubject.Location = new System.Drawing.Point(92, 21);
             this.cboAssignmentSubject.Name = "cboAssignmentSubject";
-            this.cboAssignmentSubject.Size = new System.Drawing.Size(161, 21);
+            this.cboAssignmentSubject.Size = new System.Drawing.Size(241, 21);
             this.cboAssignmentSubject.TabIndex = 0;
             // 
             // panel1
