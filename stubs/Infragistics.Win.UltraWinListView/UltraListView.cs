@@ -243,6 +243,25 @@ namespace Infragistics.Win.UltraWinListView
                 if (!item.Enabled) e.NewValue = e.CurrentValue;
             };
             Inner.ItemChecked += (s, e) => ItemCheckStateChanged?.Invoke(this, new ItemCheckStateChangedEventArgs((UltraListViewItem)e.Item.Tag));
+            // A disabled list shows its items greyed but readable, as the control does; Mono draws a
+            // disabled ListView's main column in the control-light colour, white on white.
+            Inner.OwnerDraw = true;
+            Inner.DrawColumnHeader += (s, e) => e.DrawDefault = true;
+            Inner.DrawItem += (s, e) => e.DrawDefault = Inner.Enabled || Inner.View != System.Windows.Forms.View.Details;
+            Inner.DrawSubItem += (s, e) =>
+            {
+                if (Inner.Enabled) { e.DrawDefault = true; return; }
+                e.DrawBackground();
+                Rectangle r = e.Bounds;
+                if (e.ColumnIndex == 0 && Inner.CheckBoxes)
+                {
+                    CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(r.X + 3, r.Y + (r.Height - 13) / 2),
+                        e.Item.Checked ? System.Windows.Forms.VisualStyles.CheckBoxState.CheckedDisabled : System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedDisabled);
+                    r = new Rectangle(r.X + 20, r.Y, r.Width - 20, r.Height);
+                }
+                TextRenderer.DrawText(e.Graphics, e.SubItem.Text, e.SubItem.Font, r, SystemColors.GrayText,
+                    TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            };
             Controls.Add(Inner);
         }
 
