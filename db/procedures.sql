@@ -424,7 +424,8 @@ END //
 -- Saves one phone of a party (DataAccessContactMechanism.cs:270, on save for each new or
 -- changed item) and returns its sequential number. An item without a positive number has
 -- never been stored (029/src/PatientManagement/ContactItemCollection.cs:120) and gets the
--- next number of its party and type; a stored one is updated.
+-- next number of its party and type; a stored one is updated. A phone the patient view adds
+-- carries no grouping and is stored in the patients' (20), the one its reading asks for.
 CREATE PROCEDURE PM_SaveContactDataOfParty(IN partyID BIGINT, IN contactMechanismID BIGINT,
     IN value VARCHAR(200), IN contactMechanismGroupingID BIGINT, IN description VARCHAR(200),
     IN sequentialNumberForMultiple BIGINT)
@@ -436,7 +437,7 @@ BEGIN
     END IF;
     INSERT INTO ContactData (partyID, contactMechanismID, sequentialNumberForMultiple,
             contactMechanismGroupingID, value, description)
-        VALUES (partyID, contactMechanismID, seq, contactMechanismGroupingID, value, description)
+        VALUES (partyID, contactMechanismID, seq, COALESCE(contactMechanismGroupingID, 20), value, description)
         ON DUPLICATE KEY UPDATE contactMechanismGroupingID = VALUES(contactMechanismGroupingID),
             value = VALUES(value), description = VALUES(description);
     SELECT seq;

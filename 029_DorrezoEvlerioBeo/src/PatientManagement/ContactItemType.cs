@@ -13,12 +13,14 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         MobilePhoneWork,
         Phone1,
         Phone2,
-        PhoneMobile,
-        PhonePrivate,
-        PhoneWork,
         PRIVATE_HOME_PHONE,
         PrivatePhone,
         WORK_BUSINESS_PHONE,
         WorkPhone,
+
+        // The patient view's names of the kinds the data layer reads a patient's phones as.
+        PhoneMobile = MobilePhone,
+        PhonePrivate = PrivatePhone,
+        PhoneWork = WorkPhone,
     }
 }
