@@ -182,6 +182,60 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 41: an address and a phone number the user deletes in the patient's Zusatzangaben
+        /// (the contact lists' delete, after its question) are gone when the patient is read again.
+        /// </summary>
+        [Fact]
+        public void AnAddressAndANumberDeletedInZusatzangabenStayDeleted()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            long patient = 0, address = 0;
+            try
+            {
+                List<string> errors = StartClient(closer, null);
+                Dorrezo.Evlerio.Client.Services.Gdt.GdtProcedureType procedure = null;
+                CareProvider careProvider;
+                string careProviderNumber = null, bsnr = null;
+                IPatientManagementService patients = Dorrezo.Common.Services.ServiceManager.GetService<IPatientManagementService>();
+                Patient created = patients.FindPatients(new Patient { Name = "Anschrift" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Lena", BirthDate = "12.05.1980", Gender = GenderDef.Female },
+                    null, null, FindPatientOptions.UseNameFilter | FindPatientOptions.CreateNew, ref procedure, Dorrezo.Evlerio.Beo.Gdt.GdtInstruction.None,
+                    AppRuntime.MainWindow, out careProvider, ref careProviderNumber, ref bsnr).Single();
+                patient = created.PatientID;
+                created.PhonesPrivate.Add(ContactItemType.PhonePrivate, "0451 123456").ContactItemID = patient;
+                patients.UpdatePatient(created);
+                using (var contacts = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IContactService>())
+                    address = contacts.CreateContactForPatient(new Dorrezo.Evlerio.Beo.PatientManagement.Contacts.OtherContact { ContactID = -1, Name = "Hafenbetrieb Nord",
+                        ContactType = Dorrezo.Evlerio.Beo.PatientManagement.Contacts.ContactTypes.Other }, patient).ContactID;
+
+                PatientDocument document = PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                Assert.Equal(ExecutedState.Success, Dorrezo.Common.Services.ServiceManager.GetService<IUIService>()["patient.adddata"].Execute(null));
+                Application.DoEvents();
+                foreach (string list in new[] { "_ContactsControlAddresses", "_ContactsControlContactData" })
+                {
+                    var control = (Dorrezo.Evlerio.Module.Patient.PatientManagement.ContactsControl) ((Control) document.ChildWindow.ActiveSubView).Controls.Find(list, true).Single();
+                    control.RemoveEntry(control.ContactEntryList.Single());
+                }
+                Application.DoEvents();
+
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                using (var proxy = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                {
+                    Patient read = proxy.GetFullPatientByID(patient);
+                    Assert.Empty(read.Contacts);
+                    Assert.Equal(0, read.PhonesPrivate.Count);
+                }
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM PatientContactAssoc WHERE PatientID = " + patient + "; DELETE FROM Contact WHERE ContactID = " + address
+                    + "; DELETE FROM ContactData WHERE partyID = " + patient);
+            }
+        }
+
+        /// <summary>
         /// Logs in and starts the client's modules with its main window. A modal dialog the record
         /// shows is taken down from the closer's ticks, its message or error added to the list
         /// returned, unless answer takes it (returns true).

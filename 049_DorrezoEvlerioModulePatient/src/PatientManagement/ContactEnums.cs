@@ -35,7 +35,6 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
         ContactAdded,
         ContactChanged,
         ContactDeleted,
-        Removed,
         PatientDataAdded,
         PatientDataChanged,
         PatientDataRemoved

@@ -129,7 +129,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 
 		/// <summary>
 		/// This does not rebuild the view; the caller refreshes. Contact entries are reported as
-		/// Removed, patient data entries as PatientDataChanged.
+		/// ContactDeleted, patient data entries as PatientDataRemoved.
 		/// </summary>
 		public void RemoveEntry(ContactDataItem entry)
 		{
@@ -144,7 +144,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 					// Caption is set to null before the event is raised, and only when a listener
 					// is attached.
 					entry.Caption  = null;
-					ContactModified( new ContactModEventArgs(entry, entry.IsContact ? ContactModTypes.Removed : ContactModTypes.PatientDataChanged));
+					ContactModified( new ContactModEventArgs(entry, entry.IsContact ? ContactModTypes.ContactDeleted : ContactModTypes.PatientDataRemoved));
 				}
 			}
 		}
