@@ -62,7 +62,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
                 this.DialogResult = DialogResult.Cancel;
                 // Hide instead of Close leaves the form undisposed, so the caller can still read
                 // SelectedColor and DialogResult.
-                this.Hide();
+                HidePopup();
             }
 
             // Next and Prior are Page Down and Page Up.
@@ -76,8 +76,21 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
             if (e.KeyCode == Keys.Return)
             {
                 this.DialogResult = DialogResult.OK;
-                this.Hide();
+                HidePopup();
             }
+        }
+        /// <summary>
+        /// Hiding the active pop-up deactivates it, and its Deactivate handlers (closing it, taking
+        /// the choice) run. A pop-up that is not the active form gets no Deactivate from hiding:
+        /// Mono's forms are activated only by a window manager, and without one the pop-up never
+        /// becomes active, so it is deactivated here once instead.
+        /// </summary>
+        private void HidePopup()
+        {
+            bool active = ActiveForm == this;
+            Hide();
+            if (!active)
+                OnDeactivate(EventArgs.Empty);
         }
         private void LannetorColorChooser_Deactivate(object sender, System.EventArgs e)
         {
@@ -93,7 +106,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
             if (this._IsInit == false && this._IsCursorKey == false)
             {
                 DialogResult = DialogResult.OK;
-                this.Hide();
+                HidePopup();
             }
             // Set after every change, so each later change needs a fresh mouse press to close the
             // pop-up.
