@@ -111,7 +111,7 @@ namespace Infragistics.Win.UltraWinGrid
             };
             // A click on a child row's line activates no cell of the row that shows it (the real grid
             // activates the child row's cell); the first cell the view takes while binding is no activation.
-            View.CurrentCellChanged += (s, e) => { if (View.CurrentCell != null && !binding && !rebinding && !ChildLineUnderMouse()) OnAfterCellActivate(); };
+            View.CurrentCellChanged += (s, e) => { RowWithoutCell = null; if (View.CurrentCell != null && !binding && !rebinding && !ChildLineUnderMouse()) OnAfterCellActivate(); };
             View.Sorted += (s, e) => AfterSortChange?.Invoke(this, new BandEventArgs(DisplayLayout.Bands[0]));
             View.UserAddedRow += (s, e) => { if (e.Row.Index > 0) AfterRowInsert?.Invoke(this, new RowEventArgs(RowFor(View.Rows[e.Row.Index - 1]))); };
             View.RowEnter += (s, e) => { if (e.RowIndex >= 0 && e.RowIndex < View.Rows.Count) BeforeRowActivate?.Invoke(this, new RowEventArgs(RowFor(View.Rows[e.RowIndex]))); };

@@ -89,7 +89,7 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Activated
         {
             get { return Grid.ActiveRow == this; }
-            set { if (value) Activate(); else if (Activated) Grid.View.CurrentCell = null; }
+            set { if (value) Activate(); else if (Activated) Grid.ActiveRow = null; }
         }
 
         /// <summary>Puts the row where the band's sort places it.</summary>

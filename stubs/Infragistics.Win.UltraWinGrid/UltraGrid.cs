@@ -354,7 +354,7 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Activated
         {
             get { return Row.Grid.View.CurrentCell == GridCell; }
-            set { if (value) Activate(); else if (Activated) Row.Grid.View.CurrentCell = null; }
+            set { if (value) Activate(); else if (Activated) { Row.Grid.View.CurrentCell = null; Row.Grid.RowWithoutCell = Row; } }
         }
     }
 
@@ -601,11 +601,19 @@ namespace Infragistics.Win.UltraWinGrid
 
         public void SetDataBinding(object dataSource, string dataMember) { this.dataMember = dataMember ?? string.Empty; DataSource = dataSource; }
 
+        /// <summary>
+        /// The row left active when its active cell was deactivated: the real grid keeps the row
+        /// active without a cell, while the view's current row goes with its current cell. Any
+        /// change of the view's current cell ends it.
+        /// </summary>
+        internal UltraGridRow RowWithoutCell;
+
         public UltraGridRow ActiveRow
         {
-            get { return View.CurrentRow == null ? null : RowFor(View.CurrentRow); }
+            get { return View.CurrentRow == null ? RowWithoutCell : RowFor(View.CurrentRow); }
             set
             {
+                RowWithoutCell = null;
                 if (value == null) { View.CurrentCell = null; return; }
                 if (value.GridRow == null) return;
                 int column = View.CurrentCell != null ? View.CurrentCell.ColumnIndex : FirstVisibleColumn();
