@@ -5383,6 +5383,35 @@ BEGIN
     DELETE m FROM MedicamentPrescription m WHERE m.Type = Type AND m.ReferenceKey = ReferenceKey;
 END //
 
+-- A patient's prescriptions at a cost center, for 039's medication search ('Patient' tab,
+-- 'Bisherige Rezepte'; PrescriptionDataProvider.GetPresciptionInfoByPatient): the prescriptions,
+-- then their packages. The table holds no last update, package type nor aut idem: a prescription's
+-- last update is its printing, else its creation; the package type is 0, aut idem ''. recipeType
+-- (the package type asked for) finds no column to filter by. The prescription's GUID is read as text
+-- (a CHAR(36) column comes to the reader as a Guid), its packages' as Guids; the amount as text.
+CREATE PROCEDURE MP_GetPresciptionInfoByPatient(IN costCenterId BIGINT, IN patientId BIGINT, IN recipeType INT)
+BEGIN
+    SELECT CAST(m.MedicamentPrescriptionGUID AS CHAR) AS MedicamentPrescriptionGUID, m.Description,
+        COALESCE(m.PrintedDate, m.CreatedDate) AS LastUpdate, m.ReferenceKey, m.FormularType FROM MedicamentPrescription m
+        WHERE m.CostCenterID = costCenterId AND m.PatientID = patientId
+        ORDER BY m.MedicamentPrescriptionID DESC;
+    SELECT k.MedicamentPrescriptionGUID, k.MedicamentPrescriptionPackageGUID,
+        COALESCE(k.DateOfPrescription, m.CreatedDate) AS DateOfPrescription, k.PrescriptionIndex, '' AS AutIdem,
+        CAST(k.PackageAmount AS CHAR) AS Amount, k.ATC, k.PackageName, k.PCN, 0 AS PackageType
+        FROM MedicamentPrescriptionPackage k JOIN MedicamentPrescription m ON m.MedicamentPrescriptionGUID = k.MedicamentPrescriptionGUID
+        WHERE m.CostCenterID = costCenterId AND m.PatientID = patientId
+        ORDER BY k.MedicamentPrescriptionGUID, k.PrescriptionIndex;
+END //
+
+-- The PCNs of a patient's prescribed packages at a cost center ('Bisherige Medikation';
+-- PrescriptionDataProvider.GetPackagePZNByPatient); recipeType as above.
+CREATE PROCEDURE MP_GetPackagePZNByPatient(IN costCenterId BIGINT, IN patientId BIGINT, IN recipeType INT)
+BEGIN
+    SELECT DISTINCT k.PCN FROM MedicamentPrescriptionPackage k
+        JOIN MedicamentPrescription m ON m.MedicamentPrescriptionGUID = k.MedicamentPrescriptionGUID
+        WHERE m.CostCenterID = costCenterId AND m.PatientID = patientId;
+END //
+
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------

@@ -4,6 +4,7 @@ using System.Web.Services.Protocols;
 using Dorrezo.Evlerio.Beo.Medication;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Medication;
+using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 using Dorrezo.Evlerio.Tests.Security;
 using Xunit;
 
@@ -74,6 +75,18 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             finally
             {
                 RoundRobinServiceTests.Run("DELETE FROM FormInstance WHERE PatientID = " + patient + "; DELETE FROM FormTemplate WHERE Name IN ('" + template + "', '" + other + "')");
+            }
+        }
+
+        /// <summary>The medication search's 'Patient' tab asks 106's prescription service for a patient's prescriptions and prescribed PCNs.</summary>
+        [Fact]
+        public void APatientWithoutPrescriptionsHasNoPrescriptionHistory()
+        {
+            long patient = 800000000 + new Random().Next(1, 99999999);
+            using (MedicamentPrescriptionServiceProxy proxy = _Host.Address(new MedicamentPrescriptionServiceProxy(), "Medication.Prescription"))
+            {
+                Assert.Empty(proxy.GetPresciptionInfoByPatient(1, patient, 1));
+                Assert.Empty(proxy.GetPackagePZNByPatient(1, patient, 1));
             }
         }
 
