@@ -6563,6 +6563,123 @@ BEGIN
     SELECT c.* FROM ssc_Connector_Context c WHERE c.ConnectorContextID = ConnectorContextID;
 END //
 
+-- The writes of 049's TI options pages (Konnektor-Kontext, Konnektor-Konfiguration and its
+-- profiles) over 103 TI_DataAccess: new where the id is no stored row's, else changed; each save
+-- gives the row's id.
+CREATE PROCEDURE TI_SaveConnectorContext(IN ConnectorContextID BIGINT, IN ContextName VARCHAR(200),
+    IN MandantID VARCHAR(100), IN ClientSystemID VARCHAR(100), IN WorkplaceID VARCHAR(100), IN UserID VARCHAR(100))
+BEGIN
+    IF EXISTS (SELECT 1 FROM ssc_Connector_Context c WHERE c.ConnectorContextID = ConnectorContextID) THEN
+        UPDATE ssc_Connector_Context c SET c.ContextName = ContextName, c.MandantID = MandantID,
+            c.ClientSystemID = ClientSystemID, c.WorkplaceID = WorkplaceID, c.UserID = UserID
+            WHERE c.ConnectorContextID = ConnectorContextID;
+        SELECT ConnectorContextID;
+    ELSE
+        INSERT INTO ssc_Connector_Context (ContextName, MandantID, ClientSystemID, WorkplaceID, UserID)
+            VALUES (ContextName, MandantID, ClientSystemID, WorkplaceID, UserID);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+CREATE PROCEDURE TI_DeleteConnectorContext(IN ConnectorContextID BIGINT)
+BEGIN
+    DELETE FROM ssc_Connector_Context WHERE ssc_Connector_Context.ConnectorContextID = ConnectorContextID;
+END //
+
+CREATE PROCEDURE TI_SaveConnectorConfiguration(IN ConnectorConfigurationID BIGINT, IN ConfigurationName VARCHAR(200),
+    IN ConnectorAddress VARCHAR(255), IN ConnectorPort INT, IN UseSecureConnection BOOLEAN,
+    IN ClientAuthentificationType INT, IN BasicAuthUsername VARCHAR(200), IN BasicAuthPasswort VARCHAR(200),
+    IN CertificateStoreLocation INT, IN CertificateStoreName INT, IN CertificateThumbPrint VARCHAR(100),
+    IN ServerCertificateThumbPrint VARCHAR(100), IN AuthCertificateFromDirectImport LONGBLOB,
+    IN RelaxServerCertificateValidation BOOLEAN, IN EventSvcEndpoint VARCHAR(500), IN KvkSvcEndpoint VARCHAR(500),
+    IN VsdSvcEndpoint VARCHAR(500), IN CardSvcEndpoint VARCHAR(500), IN SignatureSvcEndpoint VARCHAR(500),
+    IN NewSignatureSvcEndpoint VARCHAR(500), IN AuthSignatureSvcEndpoint VARCHAR(500),
+    IN CertificateSvcEndpoint VARCHAR(500), IN PHRSvcEndpoint VARCHAR(500), IN NFDSvcEndpoint VARCHAR(500),
+    IN DPESvcEndpoint VARCHAR(500), IN PHRManagementSvcEndpoint VARCHAR(500), IN ConnectorProductVersion VARCHAR(100),
+    IN ConnectorProductName VARCHAR(200), IN CertificateExpiryDate DATETIME)
+BEGIN
+    IF EXISTS (SELECT 1 FROM ssc_Connector_Configuration c WHERE c.ConnectorConfigurationID = ConnectorConfigurationID) THEN
+        UPDATE ssc_Connector_Configuration c SET c.ConfigurationName = ConfigurationName,
+            c.ConnectorAddress = ConnectorAddress, c.ConnectorPort = ConnectorPort,
+            c.UseSecureConnection = UseSecureConnection, c.ClientAuthentificationType = ClientAuthentificationType,
+            c.BasicAuthUsername = BasicAuthUsername, c.BasicAuthPasswort = BasicAuthPasswort,
+            c.CertificateStoreLocation = CertificateStoreLocation, c.CertificateStoreName = CertificateStoreName,
+            c.CertificateThumbPrint = CertificateThumbPrint, c.ServerCertificateThumbPrint = ServerCertificateThumbPrint,
+            c.AuthCertificateFromDirectImport = AuthCertificateFromDirectImport,
+            c.RelaxServerCertificateValidation = RelaxServerCertificateValidation,
+            c.EventSvcEndpoint = EventSvcEndpoint, c.KvkSvcEndpoint = KvkSvcEndpoint, c.VsdSvcEndpoint = VsdSvcEndpoint,
+            c.CardSvcEndpoint = CardSvcEndpoint, c.SignatureSvcEndpoint = SignatureSvcEndpoint,
+            c.NewSignatureSvcEndpoint = NewSignatureSvcEndpoint, c.AuthSignatureSvcEndpoint = AuthSignatureSvcEndpoint,
+            c.CertificateSvcEndpoint = CertificateSvcEndpoint, c.PHRSvcEndpoint = PHRSvcEndpoint,
+            c.NFDSvcEndpoint = NFDSvcEndpoint, c.DPESvcEndpoint = DPESvcEndpoint,
+            c.PHRManagementSvcEndpoint = PHRManagementSvcEndpoint, c.ConnectorProductVersion = ConnectorProductVersion,
+            c.ConnectorProductName = ConnectorProductName, c.CertificateExpiryDate = CertificateExpiryDate
+            WHERE c.ConnectorConfigurationID = ConnectorConfigurationID;
+        SELECT ConnectorConfigurationID;
+    ELSE
+        INSERT INTO ssc_Connector_Configuration (ConfigurationName, ConnectorAddress, ConnectorPort,
+            UseSecureConnection, ClientAuthentificationType, BasicAuthUsername, BasicAuthPasswort,
+            CertificateStoreLocation, CertificateStoreName, CertificateThumbPrint, ServerCertificateThumbPrint,
+            AuthCertificateFromDirectImport, RelaxServerCertificateValidation, EventSvcEndpoint, KvkSvcEndpoint,
+            VsdSvcEndpoint, CardSvcEndpoint, SignatureSvcEndpoint, NewSignatureSvcEndpoint, AuthSignatureSvcEndpoint,
+            CertificateSvcEndpoint, PHRSvcEndpoint, NFDSvcEndpoint, DPESvcEndpoint, PHRManagementSvcEndpoint,
+            ConnectorProductVersion, ConnectorProductName, CertificateExpiryDate)
+            VALUES (ConfigurationName, ConnectorAddress, ConnectorPort, UseSecureConnection,
+            ClientAuthentificationType, BasicAuthUsername, BasicAuthPasswort, CertificateStoreLocation,
+            CertificateStoreName, CertificateThumbPrint, ServerCertificateThumbPrint, AuthCertificateFromDirectImport,
+            RelaxServerCertificateValidation, EventSvcEndpoint, KvkSvcEndpoint, VsdSvcEndpoint, CardSvcEndpoint,
+            SignatureSvcEndpoint, NewSignatureSvcEndpoint, AuthSignatureSvcEndpoint, CertificateSvcEndpoint,
+            PHRSvcEndpoint, NFDSvcEndpoint, DPESvcEndpoint, PHRManagementSvcEndpoint, ConnectorProductVersion,
+            ConnectorProductName, CertificateExpiryDate);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+CREATE PROCEDURE TI_DeleteConnectorConfiguration(IN ConnectorConfigurationID BIGINT)
+BEGIN
+    DELETE FROM ssc_Connector_Configuration
+        WHERE ssc_Connector_Configuration.ConnectorConfigurationID = ConnectorConfigurationID;
+END //
+
+CREATE PROCEDURE TI_SaveConnectorConfigurationProfile(IN ConnectorConfigurationProfileID BIGINT,
+    IN ProfileName VARCHAR(200), IN ConnectorConfigurationID BIGINT, IN ConnectorContextID BIGINT,
+    IN CardTerminalID VARCHAR(100), IN SlotID VARCHAR(20), IN PrimaryTerminalName VARCHAR(200),
+    IN SecondaryCardTerminalID VARCHAR(100), IN SecondaryCTSlotID VARCHAR(20), IN SecondaryTerminalName VARCHAR(200),
+    IN ReadOnlineReceiptIfPossible BOOLEAN, IN VSDUpdateStrategy INT, IN CertificateExpiryDate DATETIME)
+BEGIN
+    IF EXISTS (SELECT 1 FROM ssc_Connector_Configuration_Profile p
+               WHERE p.ConnectorConfigurationProfileID = ConnectorConfigurationProfileID) THEN
+        UPDATE ssc_Connector_Configuration_Profile p SET p.ProfileName = ProfileName,
+            p.ConnectorConfigurationID = ConnectorConfigurationID, p.ConnectorContextID = ConnectorContextID,
+            p.CardTerminalID = CardTerminalID, p.SlotID = SlotID, p.PrimaryTerminalName = PrimaryTerminalName,
+            p.SecondaryCardTerminalID = SecondaryCardTerminalID, p.SecondaryCTSlotID = SecondaryCTSlotID,
+            p.SecondaryTerminalName = SecondaryTerminalName, p.ReadOnlineReceiptIfPossible = ReadOnlineReceiptIfPossible,
+            p.VSDUpdateStrategy = VSDUpdateStrategy, p.CertificateExpiryDate = CertificateExpiryDate
+            WHERE p.ConnectorConfigurationProfileID = ConnectorConfigurationProfileID;
+        SELECT ConnectorConfigurationProfileID;
+    ELSE
+        INSERT INTO ssc_Connector_Configuration_Profile (ProfileName, ConnectorConfigurationID, ConnectorContextID,
+            CardTerminalID, SlotID, PrimaryTerminalName, SecondaryCardTerminalID, SecondaryCTSlotID,
+            SecondaryTerminalName, ReadOnlineReceiptIfPossible, VSDUpdateStrategy, CertificateExpiryDate)
+            VALUES (ProfileName, ConnectorConfigurationID, ConnectorContextID, CardTerminalID, SlotID,
+            PrimaryTerminalName, SecondaryCardTerminalID, SecondaryCTSlotID, SecondaryTerminalName,
+            ReadOnlineReceiptIfPossible, VSDUpdateStrategy, CertificateExpiryDate);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+CREATE PROCEDURE TI_DeleteConnectorConfigurationProfile(IN ConnectorConfigurationProfileID BIGINT)
+BEGIN
+    DELETE FROM ssc_Connector_Configuration_Profile
+        WHERE ssc_Connector_Configuration_Profile.ConnectorConfigurationProfileID = ConnectorConfigurationProfileID;
+END //
+
+CREATE PROCEDURE TI_GetConnectorConfigurationProfileByID(IN ConnectorConfigurationProfileID BIGINT)
+BEGIN
+    SELECT p.* FROM ssc_Connector_Configuration_Profile p
+        WHERE p.ConnectorConfigurationProfileID = ConnectorConfigurationProfileID;
+END //
+
 -- ---------------------------------------------------------------------------------------
 -- Waiting rooms (issue 20: 105's WaitingRoomService over
 -- 103/src/PatientManagement/DataAccessWaitingRoom.cs; 049 clears the rooms at its start and
@@ -8152,6 +8269,33 @@ DELIMITER //
 CREATE PROCEDURE TI_Get_TIAssignmentByFilter()
 BEGIN
     SELECT a.* FROM ssc_TI_Assignment a ORDER BY a.TIAssignmentID;
+END //
+
+-- 049's TI-Zuordnungen page saves (new where the id is no stored row's, else changed; gives the
+-- id) and deletes an assignment.
+CREATE PROCEDURE TI_Save_TIAssignment(IN TIAssignmentID BIGINT, IN TIAssignmentSubject INT,
+    IN CardICCSN_HBA VARCHAR(100), IN CardICCSN_SMCB VARCHAR(100), IN WorkstationName VARCHAR(200),
+    IN CareProviderId BIGINT, IN CostCenterId BIGINT, IN UserID BIGINT, IN ConnectorContextID BIGINT)
+BEGIN
+    IF EXISTS (SELECT 1 FROM ssc_TI_Assignment a WHERE a.TIAssignmentID = TIAssignmentID) THEN
+        UPDATE ssc_TI_Assignment a SET a.TIAssignmentSubject = COALESCE(TIAssignmentSubject, 0),
+            a.CardICCSN_HBA = CardICCSN_HBA, a.CardICCSN_SMCB = CardICCSN_SMCB,
+            a.WorkstationName = WorkstationName, a.CareProviderId = CareProviderId,
+            a.CostCenterId = CostCenterId, a.UserID = UserID, a.ConnectorContextID = ConnectorContextID
+            WHERE a.TIAssignmentID = TIAssignmentID;
+        SELECT TIAssignmentID;
+    ELSE
+        INSERT INTO ssc_TI_Assignment (TIAssignmentSubject, CardICCSN_HBA, CardICCSN_SMCB, WorkstationName,
+            CareProviderId, CostCenterId, UserID, ConnectorContextID)
+            VALUES (COALESCE(TIAssignmentSubject, 0), CardICCSN_HBA, CardICCSN_SMCB, WorkstationName,
+            CareProviderId, CostCenterId, UserID, ConnectorContextID);
+        SELECT CAST(LAST_INSERT_ID() AS SIGNED);
+    END IF;
+END //
+
+CREATE PROCEDURE TI_Delete_TIAssignment(IN TIAssignmentID BIGINT)
+BEGIN
+    DELETE FROM ssc_TI_Assignment WHERE ssc_TI_Assignment.TIAssignmentID = TIAssignmentID;
 END //
 
 DELIMITER ;
