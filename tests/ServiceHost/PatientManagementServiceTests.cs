@@ -86,6 +86,26 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        /// <summary>The TI options' Konnektor-Kontext page: a context saved (TI_SaveConnectorContext), changed, read back and deleted.</summary>
+        [Fact]
+        public void AConnectorContextIsSavedChangedReadBackAndDeleted()
+        {
+            using (PatientManagementServiceProxy proxy = _Host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+            {
+                var context = new Dorrezo.Evlerio.Beo.TelematikInfrastruktur.ConnectorContext { ContextName = "Praxis-Test", MandantID = "M1", ClientSystemID = "CS1", WorkplaceID = "WP1" };
+                context.ContextID = proxy.SaveConnectorContext(context);
+                Assert.True(context.ContextID > 0);
+
+                context.WorkplaceID = "WP2";
+                Assert.Equal(context.ContextID, proxy.SaveConnectorContext(context));
+                var read = proxy.GetConnectorContextByID(context.ContextID);
+                Assert.Equal(new[] { "Praxis-Test", "M1", "CS1", "WP2" }, new[] { read.ContextName, read.MandantID, read.ClientSystemID, read.WorkplaceID });
+
+                proxy.DeleteConnectorContext(context.ContextID);
+                Assert.Null(proxy.GetConnectorContextByID(context.ContextID));
+            }
+        }
+
     }
 
     /// <summary>
