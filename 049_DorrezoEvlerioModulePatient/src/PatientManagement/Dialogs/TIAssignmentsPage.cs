@@ -354,9 +354,10 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 			this.tbICCSN_HBA.Text = string.Empty;
 			this.tbICCSN_SMCB.Text = string.Empty;
 			this.tbWorkstationName.Text = string.Empty;
-			this.cboCareProvider.SelectedIndex = 0;
-			this.cboCostCenter.SelectedIndex = 0;
-			this.cboUser.SelectedIndex = 0;
+			// A combo holding one real entry stays on it, as its Fill method locked it there.
+			this.cboCareProvider.SelectedIndex = this.cboCareProvider.Items.Count == 2 ? 1 : 0;
+			this.cboCostCenter.SelectedIndex = this.cboCostCenter.Items.Count == 2 ? 1 : 0;
+			this.cboUser.SelectedIndex = this.cboUser.Items.Count == 2 ? 1 : 0;
 			this.clbContext.SelectedItem = null;
 			this.clbContext.ClearSelected();
 			for (int i = 0; i < this.clbContext.Items.Count; i++)
