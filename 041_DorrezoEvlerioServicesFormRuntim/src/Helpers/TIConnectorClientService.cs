@@ -674,14 +674,22 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
             throw new NotSupportedException();
         }
 
+        /// <summary>
+        /// Saves (as GetAssignmentsByFilter reads: without config and context) and gives the
+        /// assignment's id; 0 where the connector service cannot be reached.
+        /// </summary>
         public long SaveTIAssignment(TIAssignment saveTIA)
         {
-            throw new NotSupportedException();
+            if (!InitServerInstanceIfNecessary(false))
+                return 0;
+
+            return _connectorSvcInstance.SaveTIAssignment(saveTIA);
         }
 
         public void DeleteTIAssignment(long TIAssignmentId)
         {
-            throw new NotSupportedException();
+            if (InitServerInstanceIfNecessary(false))
+                _connectorSvcInstance.DeleteTIAssignment(TIAssignmentId);
         }
     }
 }
