@@ -11,7 +11,7 @@ namespace Dorrezo.Evlerio.Tests.FormRuntime
     /// <summary>
     /// The form runtime's plug-in sets (041): the prescription type a formular's unique name
     /// stands for, the cost carrier kind the eRezept and eAU coverage read from the card, and the
-    /// connector assignment a signature uses.
+    /// connector assignment a signature uses and what an assignment must name.
     /// </summary>
     public class CustomizationTests
     {
@@ -55,6 +55,17 @@ namespace Dorrezo.Evlerio.Tests.FormRuntime
             Assert.Same(thisWorkstation, TIAssignmentUtil.GetBestSuitedAssignment("pc1", 5, -1, 7, assignments));
             Assert.Same(anyWorkstation, TIAssignmentUtil.GetBestSuitedAssignment("PC2", 5, -1, 7, assignments));
             Assert.Null(TIAssignmentUtil.GetBestSuitedAssignment("PC1", 5, -1, 8, assignments));
+        }
+
+        [Fact]
+        public void AnAssignmentNeedsOnlyWhatItsSubjectNames()
+        {
+            var context = new ConnectorContext { ContextName = "Praxis", MandantID = "M1", ClientSystemID = "CS1", WorkplaceID = "WP1" };
+            new TIAssignment { Subject = TIAssignmentSubject.CareProvider, CareProviderID = 3, Context = context }.AssertMinimumInitialisation(true);
+
+            var error = Assert.Throws<System.InvalidOperationException>(
+                () => new TIAssignment { Subject = TIAssignmentSubject.Workstation, Context = context }.AssertMinimumInitialisation(true));
+            Assert.Equal("Arbeitsplatz", error.Message);
         }
     }
 }

@@ -7,16 +7,17 @@ namespace Dorrezo.Evlerio.Beo.TelematikInfrastruktur
     public partial class TIAssignment
     {
         /// <summary>
-        /// Throws an InvalidOperationException naming what the assignment lacks: the workstation,
-        /// the cost center and, where checkContext, a context with its four values
-        /// (ConnectorContext.AssertMinimalSettings).
+        /// Throws an InvalidOperationException naming what the assignment lacks: the workstation of
+        /// a workstation assignment, the cost center of a cost center assignment and, where
+        /// checkContext, a context with its four values (ConnectorContext.AssertMinimalSettings).
+        /// Other fields may stay empty: an empty one fits any (TIAssignmentUtil).
         /// </summary>
         public void AssertMinimumInitialisation(bool checkContext)
         {
             List<string> missing = new List<string>();
-            if (string.IsNullOrWhiteSpace(WorkstationName))
+            if (Subject == TIAssignmentSubject.Workstation && string.IsNullOrWhiteSpace(WorkstationName))
                 missing.Add("Arbeitsplatz");
-            if (CostCenterID <= 0)
+            if (Subject == TIAssignmentSubject.CostCenter && CostCenterID <= 0)
                 missing.Add("Betriebsstätte");
             if (checkContext && (Context == null || !Context.AssertMinimalSettings()))
                 missing.Add("Kontext (Name, Mandant, Clientsystem, Arbeitsplatz)");
@@ -32,6 +33,22 @@ namespace Dorrezo.Evlerio.Beo.TelematikInfrastruktur
         public long TIAssignmentID { get; set; }
         public long UserID { get; set; }
         public string WorkstationName { get; set; }
+
+        /// <summary>
+        /// The assignment as the assignments page lists it, e.g.
+        /// "Behandler; HBA:80276...; Arbeitsplatz:PC1; Kontext:Praxis".
+        /// </summary>
+        public override string ToString()
+        {
+            string[] subjects = { "Allgemein/Benutzer", "Arbeitsplatz", "Behandler", "Mandant (BS/NBS)" };
+            int s = (int)Subject;
+            List<string> parts = new List<string> { s >= 0 && s < subjects.Length ? subjects[s] : Subject.ToString() };
+            if (!string.IsNullOrWhiteSpace(CardICCSN_HBA)) parts.Add("HBA:" + CardICCSN_HBA);
+            if (!string.IsNullOrWhiteSpace(CardICCSN_SMCB)) parts.Add("SMC-B:" + CardICCSN_SMCB);
+            if (!string.IsNullOrWhiteSpace(WorkstationName)) parts.Add("Arbeitsplatz:" + WorkstationName);
+            if (Context != null) parts.Add("Kontext:" + Context.ContextName);
+            return string.Join("; ", parts);
+        }
     }
 
     /// <summary>
