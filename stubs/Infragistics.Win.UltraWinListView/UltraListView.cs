@@ -262,6 +262,7 @@ namespace Infragistics.Win.UltraWinListView
                 TextRenderer.DrawText(e.Graphics, e.SubItem.Text, e.SubItem.Font, r, SystemColors.GrayText,
                     TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             };
+            Inner.ClientSizeChanged += (s, e) => FitColumns();
             Controls.Add(Inner);
         }
 
@@ -301,8 +302,25 @@ namespace Infragistics.Win.UltraWinListView
             Inner.HideSelection = ItemSettings.HideSelection;
             Inner.FullRowSelect = ViewSettingsDetails.FullRowSelect;
             Inner.AllowColumnReorder = ViewSettingsDetails.AllowColumnMoving;
-            if (ViewSettingsDetails.AutoFitColumns == AutoFitColumns.ResizeAllColumns)
-                Inner.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
+            FitColumns();
+        }
+
+        /// <summary>
+        /// With ResizeAllColumns the columns share the list's width in the ratio of their widths,
+        /// as the control does (no horizontal scroll bar).
+        /// </summary>
+        private void FitColumns()
+        {
+            if (ViewSettingsDetails.AutoFitColumns != AutoFitColumns.ResizeAllColumns || Inner.Columns.Count != SubItemColumns.Count + 1)
+                return;
+            int total = MainColumn.Width;
+            foreach (UltraListViewSubItemColumn column in SubItemColumns)
+                total += column.Width;
+            int width = Inner.ClientSize.Width - 4;
+            if (total <= 0 || width <= 0) return;
+            Inner.Columns[0].Width = MainColumn.Width * width / total;
+            for (int i = 0; i < SubItemColumns.Count; i++)
+                Inner.Columns[i + 1].Width = SubItemColumns[i].Width * width / total;
         }
     }
 }
