@@ -60,6 +60,13 @@ namespace Dorrezo.Evlerio.Tests.PatientManagement
         }
 
         [Fact]
+        public void ACardSavedStatutoryWithoutCostCarrierIsAGkvCard()
+        {
+            // The patient view saves it as G; the Schein dialog looks the quarter's GKV card up.
+            Assert.Equal(InsuranceTypes.GKV, new KVK { InsuranceType = InsuranceTypes.G }.GetInsuranceType());
+        }
+
+        [Fact]
         public void CardsAreReadBackFromTheColumnsTheirProcedureReturns()
         {
             DataTable rows = new DataTable();
