@@ -171,9 +171,8 @@ namespace Dorrezo.Evlerio.Module.Aid
             return results;
         }
 
-        internal void OnCatalogLoad()
+        internal void OnCatalogLoad(AidFilter filter)
         {
-            AidFilter filter = _View.GetSearchFilter();
             _SearchResults = AidService.GetAidsByFilter(new GetAidsByFilterRequest(filter));
 
             // The catalog uses its own column layout, so ToggleResultViewColumnVisibility is not
@@ -190,7 +189,7 @@ namespace Dorrezo.Evlerio.Module.Aid
         internal void OnCatalogNodeExpanding()
         {
             // Expanding a node reloads the catalog with the filter that is currently active.
-            OnCatalogLoad();
+            OnCatalogLoad(_View.GetSearchFilter());
         }
 
         internal void OnCatalogNodeClicked()

@@ -28,7 +28,9 @@ namespace Dorrezo.Evlerio.Module.Aid
 
         private void AidSearchCatalogInputControl_Load(object sender, EventArgs e)
         {
-            Presenter.OnCatalogLoad();
+            // The catalogue's own filter: the control loads before any input tab counts as
+            // activated, when the view's filter is still null.
+            Presenter.OnCatalogLoad(GetSearchFilter());
         }
 
         /// <summary>
