@@ -222,6 +222,8 @@ namespace Infragistics.Win.UltraWinTabbedMdi
                 strip.TabPages.Add(page);
                 child.FormClosing += (s, a) =>
                 {
+                    // Hooked after the form's own handlers: a close they cancelled stays cancelled.
+                    if (a.Cancel) return;
                     CancelableMdiTabEventArgs args = new CancelableMdiTabEventArgs(tab);
                     Raise(TabClosing, args);
                     a.Cancel = args.Cancel;
