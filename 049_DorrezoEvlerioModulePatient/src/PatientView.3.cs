@@ -206,7 +206,8 @@ namespace Dorrezo.Evlerio.Module.Patient
             _cbPregnant.EnabledChanged += _cbPregnant_EnabledChanged;
 
             // Paired with the removal in OnHideUI; without it a hidden view would keep receiving
-            // search results.
+            // search results. Removed first, as above: the view is shown twice when it opens.
+            ServiceManager.GetService<IKTService>().SearchFlyWindowResultValidated -= OnKTSearchAccepted;
             ServiceManager.GetService<IKTService>().SearchFlyWindowResultValidated += OnKTSearchAccepted;
             
             SetUiCommandHandler();
