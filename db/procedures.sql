@@ -5413,6 +5413,69 @@ BEGIN
         WHERE m.CostCenterID = costCenterId AND m.PatientID = patientId;
 END //
 
+-- An attribute of the prescriptions' answer below: name="value" with the value's &, < and " escaped;
+-- nothing for a NULL value, which the reader then reads empty.
+CREATE FUNCTION MP_XmlAttr(name VARCHAR(50), value LONGTEXT) RETURNS LONGTEXT DETERMINISTIC
+    RETURN IF(value IS NULL, '', CONCAT(' ', name, '="', REPLACE(REPLACE(REPLACE(value, '&', '&amp;'), '<', '&lt;'), '"', '&quot;'), '"')) //
+
+-- Prescriptions by filter (PrescriptionDataProvider.GetPrescriptions: 048's aid search, Patient tab;
+-- 106's GetPrescriptionsByPatientID, GetPrescriptionByReferenceKey): the filter as 070's Filter
+-- serialises it, an element left out does not restrict; RequestDeleted / RequestPrinted true ask for
+-- deleted / printed prescriptions, false for the others; DateFrom..DateUntil the creation day. The
+-- answer is one text <prescriptions><prescription ..><packages><package ../></packages></prescription>..
+-- with the attributes the reader reads that the tables hold (the others left out read empty). A
+-- package's type is 0 (none stored, as above), so PackageTypes not naming 0 leave no prescription;
+-- RecipeType and SuspendAlreadyAccounted find no column.
+CREATE PROCEDURE MP_GetMedicamentPrescriptions(IN filter LONGTEXT)
+BEGIN
+    DECLARE careProvider BIGINT DEFAULT CAST(NULLIF(ExtractValue(filter, '/*/CareProviderID'), '') AS SIGNED);
+    DECLARE costCenter BIGINT DEFAULT CAST(NULLIF(ExtractValue(filter, '/*/CostCenterID'), '') AS SIGNED);
+    DECLARE patient BIGINT DEFAULT CAST(NULLIF(ExtractValue(filter, '/*/PatientID'), '') AS SIGNED);
+    DECLARE byUser BIGINT DEFAULT CAST(NULLIF(ExtractValue(filter, '/*/UserID'), '') AS SIGNED);
+    DECLARE prescriptionId BIGINT DEFAULT CAST(NULLIF(ExtractValue(filter, '/*/MedicamentPrescriptionID'), '') AS SIGNED);
+    DECLARE prescriptionGuid VARCHAR(36) DEFAULT NULLIF(ExtractValue(filter, '/*/MedicamentPrescriptionGuid'), '');
+    DECLARE prescriptionType INT DEFAULT CAST(NULLIF(ExtractValue(filter, '/*/Type'), '') AS SIGNED);
+    DECLARE dateFrom DATE DEFAULT STR_TO_DATE(NULLIF(ExtractValue(filter, '/*/DateFrom'), ''), '%Y%m%d');
+    DECLARE dateUntil DATE DEFAULT STR_TO_DATE(NULLIF(ExtractValue(filter, '/*/DateUntil'), ''), '%Y%m%d');
+    DECLARE deleted VARCHAR(5) DEFAULT NULLIF(ExtractValue(filter, '/*/RequestDeleted'), '');
+    DECLARE printed VARCHAR(5) DEFAULT NULLIF(ExtractValue(filter, '/*/RequestPrinted'), '');
+    DECLARE anyKey BOOLEAN DEFAULT ExtractValue(filter, 'count(/*/ReferenceKeys/ReferenceKey)') > 0;
+    DECLARE anyPackageType BOOLEAN DEFAULT ExtractValue(filter, 'count(/*/PackageTypes/PackageType)') > 0;
+
+    SELECT CONCAT('<prescriptions>', COALESCE(GROUP_CONCAT(CONCAT('<prescription',
+            MP_XmlAttr('prescriptionguid', m.MedicamentPrescriptionGUID), MP_XmlAttr('type', m.Type),
+            MP_XmlAttr('referencekey', m.ReferenceKey), MP_XmlAttr('userid', m.UserID),
+            MP_XmlAttr('costcenterid', m.CostCenterID), MP_XmlAttr('careproviderid', m.CareProviderID),
+            MP_XmlAttr('patientid', m.PatientID), MP_XmlAttr('description', m.Description),
+            MP_XmlAttr('formulartype', m.FormularType), MP_XmlAttr('createddate', m.CreatedDate),
+            MP_XmlAttr('printeddate', m.PrintedDate), MP_XmlAttr('deleteddate', m.DeletedDate),
+            MP_XmlAttr('lastupdate', COALESCE(m.PrintedDate, m.CreatedDate)), '><packages>',
+            COALESCE((SELECT GROUP_CONCAT(CONCAT('<package', MP_XmlAttr('packageguid', k.MedicamentPrescriptionPackageGUID),
+                    MP_XmlAttr('dateofprescription', COALESCE(k.DateOfPrescription, m.CreatedDate)),
+                    MP_XmlAttr('prescriptionindex', k.PrescriptionIndex), MP_XmlAttr('pcn', k.PCN),
+                    MP_XmlAttr('packageamount', k.PackageAmount), MP_XmlAttr('packagename', k.PackageName),
+                    MP_XmlAttr('producername', k.ProducerName), MP_XmlAttr('packagesize', k.PackageSize),
+                    MP_XmlAttr('salesprice', k.SalesPrice), MP_XmlAttr('atc', k.ATC), MP_XmlAttr('ik', k.IK),
+                    MP_XmlAttr('identifyingcontractname', k.IdentifyingContractName), '/>')
+                ORDER BY k.PrescriptionIndex SEPARATOR '') FROM MedicamentPrescriptionPackage k
+                WHERE k.MedicamentPrescriptionGUID = m.MedicamentPrescriptionGUID), ''),
+            '</packages></prescription>') ORDER BY m.MedicamentPrescriptionID DESC SEPARATOR ''), ''), '</prescriptions>')
+        FROM MedicamentPrescription m
+        WHERE (careProvider IS NULL OR m.CareProviderID = careProvider)
+          AND (costCenter IS NULL OR m.CostCenterID = costCenter)
+          AND (patient IS NULL OR m.PatientID = patient)
+          AND (byUser IS NULL OR m.UserID = byUser)
+          AND (prescriptionId IS NULL OR m.MedicamentPrescriptionID = prescriptionId)
+          AND (prescriptionGuid IS NULL OR m.MedicamentPrescriptionGUID = prescriptionGuid)
+          AND (prescriptionType IS NULL OR m.Type = prescriptionType)
+          AND (dateFrom IS NULL OR DATE(m.CreatedDate) >= dateFrom)
+          AND (dateUntil IS NULL OR DATE(m.CreatedDate) <= dateUntil)
+          AND (deleted IS NULL OR (m.DeletedDate IS NOT NULL) = (deleted = 'true'))
+          AND (printed IS NULL OR (m.PrintedDate IS NOT NULL) = (printed = 'true'))
+          AND (NOT anyKey OR LOCATE(CONCAT('<ReferenceKey>', m.ReferenceKey, '</ReferenceKey>'), filter) > 0)
+          AND (NOT anyPackageType OR LOCATE('<PackageType>0</PackageType>', filter) > 0);
+END //
+
 DELIMITER ;
 
 -- ---------------------------------------------------------------------------------------

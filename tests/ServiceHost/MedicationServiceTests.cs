@@ -90,6 +90,22 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        /// <summary>The aid search's 'Patient' tab asks for a patient's aid prescriptions by filter (MP_GetMedicamentPrescriptions).</summary>
+        [Fact]
+        public void APatientWithoutPrescriptionsHasNoAidPrescriptions()
+        {
+            long patient = 800000000 + new Random().Next(1, 99999999);
+            using (MedicamentPrescriptionServiceProxy proxy = _Host.Address(new MedicamentPrescriptionServiceProxy(), "Medication.Prescription"))
+            {
+                GetFormularPrescriptionsResponse response = proxy.GetPrescriptionsByPatientID(new GetPrescriptionsByPatientIDRequest
+                {
+                    PatientId = patient, PackageTypes = new[] { PrescriptionPackageType.Auxiliary }, RequestDeleted = false, TypeOfPrescription = TypeOfPrescription.Aid
+                });
+                Assert.True(response.IsSuccessful);
+                Assert.Empty(response.Prescriptions ?? new GetFormularPrescriptionResponse[0]);
+            }
+        }
+
         [Fact]
         public void MissingArgumentsComeBackAsFaults()
         {
