@@ -93,6 +93,9 @@ namespace Infragistics.Win.UltraWinDock
     {
         private readonly Panel panel = new Panel { Visible = false, Width = 250 };
         private readonly TabControl tabs = new TabControl { Dock = DockStyle.Fill };
+        /// <summary>The area's inner edge, which the user drags to size a resizable pane (not below its minimum; its width then
+        /// being the pane's flyout size).</summary>
+        private readonly Control edge = new Control { Visible = false, Width = 4, Cursor = Cursors.VSplit };
         private DockablePaneBase flownOut;
         internal UltraDockManager Manager;
 
@@ -103,6 +106,15 @@ namespace Infragistics.Win.UltraWinDock
             panel.Controls.Add(tabs);
             panel.Dock = location == DockedLocation.DockedLeft ? DockStyle.Left : location == DockedLocation.DockedTop ? DockStyle.Top
                 : location == DockedLocation.DockedBottom ? DockStyle.Bottom : DockStyle.Right;
+            edge.Dock = panel.Dock;
+            edge.MouseDown += (s, e) => edge.Capture = true;
+            edge.MouseMove += (s, e) =>
+            {
+                if (e.Button != MouseButtons.Left) return;
+                panel.Width = panel.Dock == DockStyle.Left ? edge.Left + e.X - panel.Left : panel.Right - edge.Left - e.X;
+                DockableControlPane p = tabs.SelectedTab?.Tag as DockableControlPane;
+                if (p != null) p.FlyoutSize = new Size(panel.Width, -1);
+            };
         }
 
         public DockedLocation DockedLocation { get; private set; }
@@ -110,7 +122,7 @@ namespace Infragistics.Win.UltraWinDock
         public DockablePanesCollection Panes { get; private set; }
         public Size Size { get { return panel.Size; } set { panel.Size = value; } }
 
-        internal void Attach(Control host) { if (host != null && panel.Parent != host) { host.Controls.Add(panel); panel.BringToFront(); } Show(); }
+        internal void Attach(Control host) { if (host != null && panel.Parent != host) { host.Controls.Add(panel); panel.BringToFront(); host.Controls.Add(edge); edge.BringToFront(); } Show(); }
 
         /// <summary>Flies the pane out; PaneDisplayed is raised when it comes into view, not again while it is out
         /// (098's flyout manager activates the pane it is told of).</summary>
@@ -125,11 +137,13 @@ namespace Infragistics.Win.UltraWinDock
 
         internal void FlyIn() { if (flownOut != null) { DockableControlPane p = flownOut as DockableControlPane; flownOut = null; Show(); if (p != null) Manager?.OnAfterHideFlyout(p); } }
 
-        /// <summary>Shows the open panes; the area is visible while one is pinned or flown out.</summary>
+        /// <summary>Shows the open panes; the area is visible while one is pinned or flown out, at least as wide as
+        /// their minimum sizes, its edge draggable unless they forbid resizing.</summary>
         internal void Show()
         {
             tabs.TabPages.Clear();
-            bool visible = false;
+            bool visible = false, resizable = false;
+            int minimum = 0;
             foreach (DockablePaneBase pane in Panes)
             {
                 if (pane.Closed) continue;
@@ -146,8 +160,12 @@ namespace Infragistics.Win.UltraWinDock
                 tabs.TabPages.Add(page);
                 if (cp == null || cp.Pinned || pane == flownOut) visible = true;
                 if (cp != null && cp.FlyoutSize.Width > 0) panel.Width = Math.Max(panel.Width, cp.FlyoutSize.Width);
+                minimum = Math.Max(minimum, pane.MinimumSize.Width);
+                resizable |= pane.Settings.AllowResize != DefaultableBoolean.False;
             }
+            panel.MinimumSize = new Size(minimum, 0);
             panel.Visible = visible;
+            edge.Visible = visible && resizable;
         }
     }
 
