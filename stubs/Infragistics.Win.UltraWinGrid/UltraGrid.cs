@@ -568,6 +568,7 @@ namespace Infragistics.Win.UltraWinGrid
             set
             {
                 rows.Clear();
+                rowsOfItems.Clear();
                 groups.Clear();
                 if (View.BindingContext == null) View.BindingContext = BindingContext ?? new BindingContext();
                 dataSource = value;
@@ -637,12 +638,23 @@ namespace Infragistics.Win.UltraWinGrid
             return view != null ? view.Row : row.DataBoundItem;
         }
 
+        /// <summary>
+        /// The grid's row of a view row. A view row made anew for an item the grid has a row of (Mono's
+        /// view makes its rows anew when it sorts a bound list) takes that row: it keeps what the code
+        /// set on it (cell colours, tags), as the real grid's rows do through a sort.
+        /// </summary>
         internal UltraGridRow RowFor(DataGridViewRow row)
         {
             UltraGridRow r;
-            if (!rows.TryGetValue(row, out r)) rows[row] = r = new UltraGridRow(this, row);
+            if (rows.TryGetValue(row, out r)) return r;
+            object item = ItemOf(row);
+            if (item == null || !rowsOfItems.TryGetValue(item, out r) || r.GridRow.DataGridView == View) r = new UltraGridRow(this, row);
+            else r.GridRow = row;
+            rows[row] = r;
+            if (item != null) rowsOfItems[item] = r;
             return r;
         }
+        private readonly Dictionary<object, UltraGridRow> rowsOfItems = new Dictionary<object, UltraGridRow>();
 
         private int FirstVisibleColumn()
         {
