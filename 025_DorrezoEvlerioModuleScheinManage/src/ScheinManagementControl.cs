@@ -408,7 +408,6 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 case ScheinType.IvSchein:
                     gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.IV;
                     break;
-                case ScheinType.PrivateSpecial:
                 case ScheinType.PrivatSchein:
                     gebOrdngType = Dorrezo.Evlerio.Security.AccountingMode.Privat;
                     break;

@@ -67,6 +67,13 @@ namespace Dorrezo.Evlerio.Tests.PatientManagement
         }
 
         [Fact]
+        public void ACardSavedPrivateIsFoundUnderThePrivateNameTheScheinModuleAsks()
+        {
+            // The patient view saves it as P; 025 asks the quarter's card as privateKrankenversicherung.
+            Assert.Equal(InsuranceTypes.privateKrankenversicherung, new KVK { InsuranceType = InsuranceTypes.P }.GetInsuranceType());
+        }
+
+        [Fact]
         public void CardsAreReadBackFromTheColumnsTheirProcedureReturns()
         {
             DataTable rows = new DataTable();

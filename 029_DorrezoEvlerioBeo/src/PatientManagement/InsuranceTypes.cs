@@ -3,7 +3,8 @@ using System;
 namespace Dorrezo.Evlerio.Beo.PatientManagement
 {
     /// <summary>
-    /// How a patient is insured.
+    /// How a patient is insured. The names the callers give one kind share its value (P, Privat,
+    /// privateKrankenversicherung ... are PKV; G, GesetzlicheKrankenkasse, Statutory ... are GKV).
     /// </summary>
     [Serializable]
     public enum InsuranceTypes
@@ -15,28 +16,28 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         BKK = 4,
         Bundeswehr = 5,
         EK = 6,
-        G = 7,
-        Gesetzlich = 8,
-        GesetzlicheKrankenkasse = 9,
-        GesetzlichVersichert = 10,
+        G = GKV,
+        Gesetzlich = GKV,
+        GesetzlicheKrankenkasse = GKV,
+        GesetzlichVersichert = GKV,
         GKV = 11,
-        KassenPatient = 12,
+        KassenPatient = GKV,
         Kostenerstattung = 13,
         KVK = 14,
         NoInformation = 15,
-        P = 16,
+        P = PKV,
         PKV = 17,
-        Privat = 18,
-        Private = 19,
-        PRIVATE = 20,
-        PrivateInsurance = 21,
-        privateKrankenversicherung = 22,
-        PrivatePatient = 23,
-        PrivateTreatment = 24,
+        Privat = PKV,
+        Private = PKV,
+        PRIVATE = PKV,
+        PrivateInsurance = PKV,
+        privateKrankenversicherung = PKV,
+        PrivatePatient = PKV,
+        PrivateTreatment = PKV,
         Selbstzahler = 25,
         Selfpayer = 26,
         SelfPaying = 27,
-        Statutory = 28,
+        Statutory = GKV,
         Unknown = 29,
         UNKNOWN = 30,
         VALRODEX = 31,

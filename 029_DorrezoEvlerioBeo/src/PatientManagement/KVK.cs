@@ -86,15 +86,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         {
             switch (InsuranceType)
             {
-                case InsuranceTypes.P:
                 case InsuranceTypes.PKV:
-                case InsuranceTypes.Privat:
-                case InsuranceTypes.Private:
-                case InsuranceTypes.PRIVATE:
-                case InsuranceTypes.PrivateInsurance:
-                case InsuranceTypes.privateKrankenversicherung:
-                case InsuranceTypes.PrivatePatient:
-                case InsuranceTypes.PrivateTreatment:
                     return KostentraegerArt.Privat;
             }
             if (ktab >= (int)Dorrezo.Evlerio.Beo.ScheinManagement.Ktab.K_Tab_1 && ktab <= (int)Dorrezo.Evlerio.Beo.ScheinManagement.Ktab.K_Tab_9)

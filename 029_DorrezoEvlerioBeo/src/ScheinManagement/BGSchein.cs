@@ -25,6 +25,12 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
 	[Serializable]
 	public class BGSchein : Schein
 	{
+		/// <summary>A new BG schein is of the kind BG (025's CreateNewSchein leaves it to the class).</summary>
+		public BGSchein()
+		{
+			ScheinType = ScheinType.BG;
+		}
+
 		/// <summary>The display text of the schein's kind (the BG schein editor's title).</summary>
 		public string GetScheinTypeText
 		{

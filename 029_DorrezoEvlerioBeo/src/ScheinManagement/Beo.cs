@@ -103,10 +103,11 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         gop97Schein = 29,
         GebuehrenordnungSchein = 30,
         // Kinds the Schein module (025) names that have no member above: private schein after
-        // BEMA, special private, cost-bearer, stationary private, conurbation fees, and the kinds
-        // of its type selection and list order.
+        // BEMA, cost-bearer, stationary private, conurbation fees, and the kinds of its type
+        // selection and list order. Its private schein (billing mode Privat) is Privat.
         PrivatNachBema = 31,
-        PrivateSpecial = 32,
+        [DisplayText("Privat")]
+        PrivateSpecial = Privat,
         KT = 33,
         StationaryPrivat = 34,
         Ballungsraumgebuehren = 35,
