@@ -55,6 +55,8 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     Assert.Null(proxy.KTGetStammsatzByVknr("97801", today.AddYears(-30)));
                     // 103 takes an IK of seven or nine digits only.
                     Assert.Throws<SoapException>(() => proxy.KTIkValidation("1097", "97", today));
+                    // An IK the file does not hold is an unknown cost bearer (the client offers a temporary one).
+                    Assert.Equal(DateRangeValidationResult.NoTransfer, proxy.KTIkValidation("109780999", "97", today).KTIkValidationResult.GueltigkeitszeitraumValidationResult);
                 }
 
                 using (KTServiceProxy proxy = _Host.Address(new KTServiceProxy(), "KTService"))

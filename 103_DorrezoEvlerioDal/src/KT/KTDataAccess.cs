@@ -1055,8 +1055,8 @@ namespace Dorrezo.Evlerio.Dal.KT
                 KTIk ik = this.KTGetIk(stammdateiId, ik_Fk2003);
 
                 // When the IK is unknown in that Stammdatei, the result keeps the IK that was
-                // passed in and has the status Undefined. Its KV-Geltungsbereich result stays
-                // unset.
+                // passed in and has the status NoTransfer (the KT is unknown: the client offers
+                // a temporary KT for that IK). Its KV-Geltungsbereich result stays unset.
                 if (ik == null)
                 {
                     vrs = new KTValidationResult();
@@ -1067,7 +1067,7 @@ namespace Dorrezo.Evlerio.Dal.KT
                     vrs.KTIkValidationResult.ValidatedDate = currentDate;
 
                     vrs.KTIkValidationResult.AbrechnungsIk = ik_Fk2003;
-                    vrs.KTIkValidationResult.GueltigkeitszeitraumValidationResult = Dorrezo.Evlerio.Beo.KT.DateRangeValidationResult.Unknown;
+                    vrs.KTIkValidationResult.GueltigkeitszeitraumValidationResult = Dorrezo.Evlerio.Beo.KT.DateRangeValidationResult.NoTransfer;
                 }
                 else
                 {
