@@ -1265,10 +1265,13 @@ namespace Dorrezo.Evlerio.Module.Patient
 
         /// <summary>
         /// Asks first, with No as the default button. Returns true only when an entry was removed,
-        /// so callers refresh only then.
+        /// so callers refresh only then. A search's row of a patient who waits in no room (entry
+        /// ID 0) has nothing to remove, so nothing is asked.
         /// </summary>
         private bool AskAndDeletePatientFromWR()
         {
+            if (_SelectedWaitingRoomEntry == null || _SelectedWaitingRoomEntry.WaitingRoomEntryID <= 0)
+                return false;
             if (MessageDialog.YesNo(AppRuntime.MainWindow.ActiveMdiChild, SR.WaitingroomControl_DeletePatientQuestion,
                 MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
