@@ -2079,10 +2079,12 @@ namespace Dorrezo.Evlerio.Module.Patient
             // _chAddedBy
             // 
             this._chAddedBy.Text = Dorrezo.Evlerio.Module.Patient.StringResources.SR.WaitingroomView_WRAddedByCaption;
+            resources.ApplyResources(this._chAddedBy, "_chAddedBy");
             // 
             // _chNumber
             // 
             this._chNumber.Text = Dorrezo.Evlerio.Module.Patient.StringResources.SR.WaitingroomView_WRNumberHeaderCaption;
+            resources.ApplyResources(this._chNumber, "_chNumber");
             // 
             // _chName
             // 
