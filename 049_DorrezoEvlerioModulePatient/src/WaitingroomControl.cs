@@ -1382,16 +1382,24 @@ namespace Dorrezo.Evlerio.Module.Patient
         /// <summary>
         /// When the service refuses the move, the user is shown the already-in-room message and the
         /// list is not refreshed. On success the selected entry is cleared, because it now points
-        /// to the old room. Service errors are rethrown with the move-error message.
+        /// to the old room. Service errors are rethrown with the move-error message. A search's row
+        /// of a patient who waits in no room (entry ID 0) has no entry to move: he is put into the room.
         /// </summary>
         private void MoveWR(long newWRID)
         {
             try
             {
-                bool success;
+                bool success = true;
                 using (IWaitingRoomService WaitingRoomSvc = Dorrezo.Common.Services.ServiceManager.GetService<IWaitingRoomService>())
                 {
-                    success = WaitingRoomSvc.MovePatientBetweenWRs(_SelectedWaitingRoomEntry.PatientID, _SelectedWaitingRoomEntry.WaitingRoomID, newWRID);
+                    if (_SelectedWaitingRoomEntry.WaitingRoomEntryID <= 0)
+                    {
+                        _SelectedWaitingRoomEntry.WaitingRoomID = newWRID;
+                        _SelectedWaitingRoomEntry.UserID = World.Instance.CurrentUser.ID;
+                        WaitingRoomSvc.CreateWaitingRoomEntry(new Dorrezo.Evlerio.Beo.PatientManagement.WaitingRoomEntry[] { _SelectedWaitingRoomEntry });
+                    }
+                    else
+                        success = WaitingRoomSvc.MovePatientBetweenWRs(_SelectedWaitingRoomEntry.PatientID, _SelectedWaitingRoomEntry.WaitingRoomID, newWRID);
                 }
                 if (!success)
                 {
