@@ -698,18 +698,12 @@ namespace Infragistics.Win.UltraWinGrid
             AddDataBands();
             // Mono binds the view again when its handle is made: a row of the same item keeps what the
             // code set on it (cell tags and colours), as the real grid's rows do.
-            Dictionary<object, UltraGridRow> kept = new Dictionary<object, UltraGridRow>();
-            foreach (UltraGridRow old in rows.Values)
-            {
-                object item = ItemOf(old.GridRow);
-                if (item != null) kept[item] = old;
-            }
             rows.Clear();
             foreach (DataGridViewRow row in View.Rows)
             {
                 UltraGridRow old;
                 object item = ItemOf(row);
-                if (item != null && kept.TryGetValue(item, out old)) { old.GridRow = row; rows[row] = old; }
+                if (item != null && rowsOfItems.TryGetValue(item, out old)) { old.GridRow = row; rows[row] = old; }
             }
             DataChanged();
             OnInitializeLayout(new InitializeLayoutEventArgs(DisplayLayout));
