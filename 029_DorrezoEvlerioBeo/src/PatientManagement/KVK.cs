@@ -55,15 +55,14 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         /// <summary>
         /// The kind of insurance the card data give: a private card (card type PKV, or the
         /// placeholder numbers 0000000/00000 that a private card is given when read) is PKV, a
-        /// card with a cost carrier number (VKNR) or an IK, or set statutory (G) by the patient view
-        /// without a cost carrier, is statutory (GKV); else the type set on the card stands, or
-        /// NoInformation.
+        /// card with a cost carrier number (VKNR) or an IK is statutory (GKV); without either the
+        /// type set on the card stands (the patient view's G is GKV), or NoInformation.
         /// </summary>
         public virtual InsuranceTypes GetInsuranceType()
         {
             if (CardType == KVKCardType.PKV || (IK == PrivateIK && VKNR == PrivateVKNR))
                 return InsuranceTypes.PKV;
-            if (!string.IsNullOrEmpty(VKNR) || !string.IsNullOrEmpty(IK) || InsuranceType == InsuranceTypes.G)
+            if (!string.IsNullOrEmpty(VKNR) || !string.IsNullOrEmpty(IK))
                 return InsuranceTypes.GKV;
             return InsuranceType != InsuranceTypes.Undefined ? InsuranceType : InsuranceTypes.NoInformation;
         }
