@@ -242,7 +242,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core {
         }
         
         /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge, die TreatmentFlatCharge ähnelt.
+        ///   Sucht eine lokalisierte Zeichenfolge, die Behandlungspauschale ähnelt.
         /// </summary>
         internal static string TreatmentFlatCharge {
             get {
