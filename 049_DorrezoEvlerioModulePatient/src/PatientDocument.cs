@@ -83,7 +83,8 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             get
             {
-                if (!String.IsNullOrEmpty(_ShortTitle))
+                // the admission's short title ("Neuer Patient") until the patient is stored
+                if (!String.IsNullOrEmpty(_ShortTitle) && (_SelectedPatient == null || _SelectedPatient.IsNew))
                     return _ShortTitle;
                 return _SelectedPatient == null ? String.Empty : _SelectedPatient.ToString();
             }
