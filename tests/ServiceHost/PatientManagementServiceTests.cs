@@ -42,6 +42,32 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        /// <summary>A patient's stored birth date (TTMMJJJJ) read back in the forms its printouts, forms and HZV accounting read.</summary>
+        [Fact]
+        public void APatientReadBackGivesItsBirthDateInEachForm()
+        {
+            long patientId = 0;
+            try
+            {
+                using (PatientManagementServiceProxy proxy = _Host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+                {
+                    patientId = proxy.CreateNewPatient(new Patient { Name = "Geburt" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Erika", BirthDate = "05031970", Gender = GenderDef.Female }).PatientID;
+                    Patient read = proxy.GetPatientByID(patientId);
+                    Assert.Equal(new[] { "05.03.1970", "05.03.70", "19700305", "1970-03-05" },
+                        new[] { read.FormattedBirthDate, read.FormattedBirthDateYY, read.FormattedBirthDateYYYYMMDD, read.FormattedBirthDateABRG670 });
+                }
+            }
+            finally
+            {
+                using (var db = new Dorrezo.Common.Data.DbContext())
+                using (var cmd = db.GetSqlStringCommandWrapper("DELETE FROM Patient WHERE PatientID = @p"))
+                {
+                    cmd.AddInParameter("@p", System.Data.DbType.Int64, patientId);
+                    db.ExecuteNonQuery(cmd);
+                }
+            }
+        }
+
         /// <summary>The search the payment dialog runs (FindPatientDS, sp_FindPatient): by the name's beginning, in the columns the list names.</summary>
         [Fact]
         public void FindsPatientsByTheBeginningOfTheNameInTheListedColumns()

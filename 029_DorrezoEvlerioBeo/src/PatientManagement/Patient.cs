@@ -96,10 +96,25 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string FaxWork { get; set; }
         public virtual bool FiktiverPatient { get; set; }
         public virtual string FirstName { get; set; }
-        public virtual string FormattedBirthDate { get; set; }
-        public virtual string FormattedBirthDateABRG670 { get; set; }
-        public virtual string FormattedBirthDateYY { get; set; }
-        public virtual string FormattedBirthDateYYYYMMDD { get; set; }
+        /// <summary>The birth date as TT.MM.JJJJ.</summary>
+        public virtual string FormattedBirthDate { get { return FormatBirthDate("{0}.{1}.{2}"); } }
+        /// <summary>The birth date as JJJJ-MM-TT, unknown parts as zeros (the HZV accounting's form).</summary>
+        public virtual string FormattedBirthDateABRG670 { get { return FormatBirthDate("{2}-{1}-{0}"); } }
+        /// <summary>The birth date as TT.MM.JJ.</summary>
+        public virtual string FormattedBirthDateYY { get { return FormatBirthDate("{0}.{1}.{3}"); } }
+        /// <summary>The birth date as JJJJMMTT.</summary>
+        public virtual string FormattedBirthDateYYYYMMDD { get { return FormatBirthDate("{2}{1}{0}"); } }
+        /// <summary>
+        /// The stored birth date (TTMMJJJJ, or TT.MM.JJJJ) in the format with day {0}, month {1},
+        /// year {2} and two-digit year {3}; a birth date of another length is given as it is.
+        /// </summary>
+        private string FormatBirthDate(string format)
+        {
+            string date = BirthDate == null ? string.Empty : BirthDate.Trim().Replace(".", string.Empty);
+            if (date.Length != 8)
+                return BirthDate ?? string.Empty;
+            return string.Format(format, date.Substring(0, 2), date.Substring(2, 2), date.Substring(4, 4), date.Substring(6, 2));
+        }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.GenderDef Gender { get; set; }
         /// <summary>The enrolments for the cost center valid today.</summary>
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation> GetActiveParticipations(long costCenterId)
