@@ -596,6 +596,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
             _EntryTypes = PhrService.GetAllEntryTypes();
 
             InitializeEntryTypes();
+            // the record's Typ column names the entries by the reloaded types too (a record not
+            // loaded yet gets them when it loads)
+            if (_FilterGrid.PhrDs != null)
+                UpdateEntryTypes();
             // This is called directly with a null sender so the selected type's prefix and colour
             // are applied again to the rebuilt list.
             ComboEntryType_ValueChanged(null, EventArgs.Empty);
