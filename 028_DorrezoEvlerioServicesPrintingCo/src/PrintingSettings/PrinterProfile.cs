@@ -205,6 +205,9 @@ namespace Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings
                 case PrinterType.FullPrintPrinter:
                     sReturn = "Volldruck";
                     break;
+                case PrinterType.NormalPrinter:
+                    sReturn = "Normaldrucker";
+                    break;
                 default:
                     sReturn = "nicht definiert";
                     break;
@@ -276,6 +279,9 @@ namespace Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings
                     break;
                 case "Volldruck":
                     pt = PrinterType.FullPrintPrinter;
+                    break;
+                case "Normaldrucker":
+                    pt = PrinterType.NormalPrinter;
                     break;
                 default:
                     pt = PrinterType.Undefined;

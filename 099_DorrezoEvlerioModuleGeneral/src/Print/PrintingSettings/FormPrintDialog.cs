@@ -28,6 +28,7 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings
 
             Label prompt = new Label { Location = new Point(12, 12), Size = new Size(396, 20), Text = "Druckerprofil:" };
             _Profiles.DropDownStyle = ComboBoxStyle.DropDownList;
+            _Profiles.FormattingEnabled = true;
             _Profiles.Location = new Point(12, 34);
             _Profiles.Size = new Size(396, 21);
             _Profiles.Format += delegate (object sender, ListControlConvertEventArgs e)

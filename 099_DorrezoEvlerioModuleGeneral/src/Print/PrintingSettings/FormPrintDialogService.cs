@@ -22,9 +22,18 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings
             return Settings.GetValidePrinterProfiles().ToArray();
         }
 
+        /// <summary>
+        /// A form without profiles of its own (a document such as a list) is offered on the
+        /// standard printer profile, as the central print dialog offers each form.
+        /// </summary>
         public FormProfile[] GetAllFormProfilesByIdentity(FormIdentity formIdentity)
         {
-            return Settings.GetAllFormProfilesByFormUniqueName(formIdentity);
+            FormProfile[] profiles = Settings.GetAllFormProfilesByFormUniqueName(formIdentity);
+            if (profiles == null || profiles.Length == 0)
+            {
+                profiles = new FormProfile[] { Settings.GetClientFormProfileByFormIdentity(formIdentity, Settings.GetStandardPrinterProfile(formIdentity, true)) };
+            }
+            return profiles;
         }
 
         public FormProfile GetDefaultFormProfileByIdentity(FormIdentity formIdentity)
@@ -32,9 +41,14 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings
             return Settings.GetStandardFormProfileByFormIdentity(formIdentity);
         }
 
+        /// <summary>
+        /// The form on the standard printer profile (not stored, ID 0) prints with that printer
+        /// profile's settings, as CreateProfileSettingsByFormIdentity prints a form without a
+        /// form profile.
+        /// </summary>
         public ProfileSettings CreateProfileSettingsByFormProfile(FormProfile profile)
         {
-            return Settings.GetProfileSettingsByFormProfile(profile);
+            return profile.ID == 0 ? Settings.GetProfileSettingsByPrinterProfile(profile.PrinterProfile) : Settings.GetProfileSettingsByFormProfile(profile);
         }
 
         public Guid ServiceID
