@@ -98,7 +98,8 @@ namespace Dorrezo.Evlerio.Tests.Security
                 proxy.SetUserGroup(id, new long[0]);
                 proxy.UpdateUser(id, data);
                 AppRuntime.SetContextData(SecurityServiceTests.Login, "neu", 0);
-                DataRow saved = _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security").GetWorld().Tables["User"].Select("Token = 'TST1'")[0];
+                // Read back through the proxy configured before the change, as the session's services and business objects hold theirs.
+                DataRow saved = proxy.GetWorld().Tables["User"].Select("Token = 'TST1'")[0];
                 Assert.Equal("Annemarie", saved["FirstName"]);
             }
             finally

@@ -36,8 +36,8 @@ namespace Dorrezo.Evlerio.Client
         /// <param name="proxy">Proxy to configure.</param>
         public virtual void Configure(WebServicesClientProtocol proxy)
         {
-            // Address, port and credentials are read again on every call, so a changed server or
-            // login applies to the next configured proxy.
+            // Address and port are read again on every call, so a changed server applies to the
+            // next configured proxy; the login is read for every message (LoginAssertion).
             LoadConfiguration();
 
             ConfigureDestination(proxy);
@@ -99,10 +99,9 @@ namespace Dorrezo.Evlerio.Client
         }
 
         /// <summary>
-        /// Configures the proxy's authentication.
+        /// The username token of the current login, from the properties AppRuntime stores it in.
         /// </summary>
-        /// <param name="proxy">Proxy to configure.</param>
-        private void ConfigureAuthentication(WebServicesClientProtocol proxy)
+        private static UsernameTokenProvider CreateLoginTokenProvider()
         {
             IPropertyContainer propertyUserName =
                 AppRuntime.PropertyService.GetPropertyContainer(
@@ -115,13 +114,19 @@ namespace Dorrezo.Evlerio.Client
             string userName = propertyUserName.GetString(UncPathHelper.ExtractKey("System/Temp/LoginUserName"), string.Empty);
             string password = propertyUserName.GetString(UncPathHelper.ExtractKey("System/Temp/LoginPassword"), string.Empty);
 
+            // Set the username and password for our username token.
+            return new UsernameTokenProvider(userName, password);
+        }
+
+        /// <summary>
+        /// Configures the proxy's authentication.
+        /// </summary>
+        /// <param name="proxy">Proxy to configure.</param>
+        private void ConfigureAuthentication(WebServicesClientProtocol proxy)
+        {
             // Set the policy used for authentication.
             Policy authenticationPolicy = new Policy();
-            UsernameOverTransportAssertion securityAssertion = new UsernameOverTransportAssertion();
-
-            // Set the username and password for our username token.
-            securityAssertion.UsernameTokenProvider =
-                new UsernameTokenProvider(userName, password);
+            UsernameOverTransportAssertion securityAssertion = new LoginAssertion();
 
             // Add the security to the collection of assertions for the policy.
             authenticationPolicy.Assertions.Add(securityAssertion);
@@ -134,6 +139,19 @@ namespace Dorrezo.Evlerio.Client
 
             // Associate the assertions with the proxy.
             proxy.SetPolicy(authenticationPolicy);
+        }
+
+        /// <summary>
+        /// Sends the current login with every message, so a proxy configured before the login
+        /// changed (the own password change, AppRuntime.SetContextData) sends the new one.
+        /// </summary>
+        private sealed class LoginAssertion : UsernameOverTransportAssertion
+        {
+            public override SoapFilter CreateClientOutputFilter()
+            {
+                UsernameTokenProvider = CreateLoginTokenProvider();
+                return base.CreateClientOutputFilter();
+            }
         }
 
         /// <summary>
