@@ -97,6 +97,10 @@ namespace Infragistics.Win.UltraWinDock
         /// being the pane's flyout size).</summary>
         private readonly Control edge = new Control { Visible = false, Width = 4, Cursor = Cursors.VSplit };
         private DockablePaneBase flownOut;
+        /// <summary>Watches the focus while an unpinned pane is flown out: once it has been in the area and then is elsewhere in the
+        /// area's window (the user works there), the pane flies in. (The ribbon's tools, which take the focus here, are in the main window.)</summary>
+        private readonly Timer focusWatch = new Timer { Interval = 100 };
+        private bool focusSeen;
         internal UltraDockManager Manager;
 
         public DockAreaPane(DockedLocation location)
@@ -115,6 +119,25 @@ namespace Infragistics.Win.UltraWinDock
                 DockableControlPane p = tabs.SelectedTab?.Tag as DockableControlPane;
                 if (p != null) p.FlyoutSize = new Size(panel.Width, -1);
             };
+            focusWatch.Tick += (s, e) =>
+            {
+                DockableControlPane p = flownOut as DockableControlPane;
+                if (p == null || p.Pinned || panel.IsDisposed) { focusWatch.Stop(); return; }
+                if (panel.ContainsFocus) focusSeen = true;
+                else if (focusSeen && panel.FindForm() != null && panel.FindForm().ContainsFocus) FlyIn();
+            };
+            // A click on the tab shown of an area an unpinned pane is flown out in flies it in (a click that selects another tab shows
+            // that one: Mono selects it before MouseDown). The area hides first, so that the focus leaves it before its pages are built
+            // anew (Mono paints a tab control that has the focus with its page removed at a stale index, and fails).
+            bool clickSelects = false;
+            tabs.Selecting += (s, e) => clickSelects = Control.MouseButtons != MouseButtons.None;
+            tabs.MouseDown += (s, e) =>
+            {
+                if (!clickSelects && flownOut is DockableControlPane p && !p.Pinned && tabs.SelectedIndex >= 0 && tabs.GetTabRect(tabs.SelectedIndex).Contains(e.Location))
+                    panel.BeginInvoke((Action) (() => { panel.Visible = false; FlyIn(); }));
+                clickSelects = false;
+            };
+            panel.Disposed += (s, e) => focusWatch.Dispose();
         }
 
         public DockedLocation DockedLocation { get; private set; }
@@ -130,12 +153,12 @@ namespace Infragistics.Win.UltraWinDock
         {
             bool shown = flownOut == pane;
             flownOut = pane;
-            if (!shown) Show();
+            if (!shown) { Show(); focusSeen = false; focusWatch.Start(); }
             foreach (TabPage page in tabs.TabPages) if (page.Tag == pane) tabs.SelectedTab = page;
             if (!shown) Manager?.OnPaneDisplayed(pane);
         }
 
-        internal void FlyIn() { if (flownOut != null) { DockableControlPane p = flownOut as DockableControlPane; flownOut = null; Show(); if (p != null) Manager?.OnAfterHideFlyout(p); } }
+        internal void FlyIn() { focusWatch.Stop(); if (flownOut != null) { DockableControlPane p = flownOut as DockableControlPane; flownOut = null; Show(); if (p != null) Manager?.OnAfterHideFlyout(p); } }
 
         /// <summary>Shows the open panes; the area is visible while one is pinned or flown out, at least as wide as
         /// their minimum sizes, its edge draggable unless they forbid resizing.</summary>

@@ -245,9 +245,14 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (Toolbars[i].Visible && !(Toolbars[i] is UltraTaskPaneToolbar)) host.Controls.Add(BuildStrip(Toolbars[i]));
             if (Ribbon.Visible)
             {
+                // A selected tab that is hidden (its contextual group hidden) gives the selection to the first tab shown, its
+                // selection raised, as the ribbon does (098's UITab then moves its shared groups there); this build shows what its
+                // handlers change, so the rebuild they ask for is dropped.
+                RibbonTab first = Array.Find(Ribbon.Tabs.All, Shown);
+                if (first != null && !Shown(Ribbon.SelectedTab)) { Ribbon.SelectedTab = first; dirty = false; }
                 ribbonTabs = new TabControl { Dock = DockStyle.Top, Height = 110 };
                 foreach (RibbonTab tab in Ribbon.Tabs)
-                    if (tab.Visible && (tab.ContextualTabGroup == null || tab.ContextualTabGroup.Visible)) ribbonTabs.TabPages.Add(BuildTabPage(tab));
+                    if (Shown(tab)) ribbonTabs.TabPages.Add(BuildTabPage(tab));
                 ribbonTabs.SelectedIndexChanged += (s, e) =>
                 {
                     // Mono lays out a tab page's groups only when it is sized: the page shown is laid out now.
@@ -300,6 +305,9 @@ namespace Infragistics.Win.UltraWinToolbars
             if (!area.Controls.Contains(pane)) { area.Controls.Clear(); pane.Dock = DockStyle.Fill; area.Controls.Add(pane); }
             area.Width = Math.Max(256, toolbar.DockedContentExtent);
         }
+
+        /// <summary>Whether the ribbon shows <paramref name="tab"/>: it is visible, and so is its contextual group if it has one.</summary>
+        private static bool Shown(RibbonTab tab) { return tab.Visible && (tab.ContextualTabGroup == null || tab.ContextualTabGroup.Visible); }
 
         internal void ShowSelectedTab()
         {

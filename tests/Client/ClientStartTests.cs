@@ -126,8 +126,8 @@ namespace Dorrezo.Evlerio.Tests.Client
         /// window answers: a ribbon tool's click (the practice management) opens its window, the
         /// main window keeps its one status bar, the name of a patient (created through the program's
         /// services) typed into the ribbon's patient search with Enter opens the search window that
-        /// lists that patient, and "Neu mit Karte"'s arrow drops its card readers; then it closes and
-        /// the start ends.
+        /// lists that patient, and "Neu mit Karte"'s arrow drops its card readers; the patient's window
+        /// closed, the ribbon shows Anmeldung with the shared groups; then it closes and the start ends.
         /// </summary>
         [Fact]
         public void TheProgramsOwnStartShowsAMainWindowThatAnswers()
@@ -142,7 +142,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             string[] result = start.Run(SecurityServiceTests.Login, "geheim", RibbonRes.Button_Billing_Receipt, name);
             // 087's and 074's items for 067's gallery group, which the demo licence lacks (no FORMS); the one-hit
             // search opened the patient (CommonSearchView.OpenPatientByOneResultSearch), whose window, unchanged, closes without asking to save.
-            Assert.Equal(new[] { "True", "TabbedChildForm", "1", name + ", Erika", "(Keine weiteren Leser konfiguriert)", Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist, Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist }, result);
+            Assert.Equal(new[] { "True", "TabbedChildForm", "1", name + ", Erika", "(Keine weiteren Leser konfiguriert)", Dorrezo.Evlerio.Module.General.SR.RibbonLogin + ": True", Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist, Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist }, result);
         }
 
         /// <summary>Runs and drives the program's start in the domain it is made in.</summary>
@@ -151,7 +151,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             /// <summary>
             /// Whether Initialize started the client, the windows the tool's click opened, the main
             /// window's status bars, the patients (name, first name) the search window lists for the
-            /// name typed into the search box, the items of the card readers' menu and the dialogs of
+            /// name typed into the search box, the items of the card readers' menu, the ribbon tab shown once the patient's window closed (whether it shows the search box) and the dialogs of
             /// the start (each closed as it opened); a TimeoutException where the main window does not
             /// answer.
             /// </summary>
@@ -219,11 +219,24 @@ namespace Dorrezo.Evlerio.Tests.Client
                 };
                 IAsyncResult menu = mainWindow.BeginInvoke(readers);
                 Until(() => menu.IsCompleted, dialogs, "The card readers' menu did not answer.");
+
+                // The patient's window closes (its tab selected), so the patient's tab hides: the ribbon shows Anmeldung with the shared groups (the search box).
+                IAsyncResult closed = mainWindow.BeginInvoke((Action) (() => mainWindow.ActiveMdiChild.Close()));
+                Until(() => closed.IsCompleted, dialogs, "The patient's window did not close.");
+                Func<object> shared = () =>
+                {
+                    TabControl ribbon = Descendants(mainWindow).OfType<TabControl>().First(t => t.SelectedTab?.Tag is RibbonTab);
+                    return ribbon.TabPages.Cast<TabPage>().Any(p => ((RibbonTab) p.Tag).ContextualTabGroup != null) ? null : ((RibbonTab) ribbon.SelectedTab.Tag).Caption + ": "
+                        + Descendants(ribbon.SelectedTab).OfType<TextBox>().Any(t => (t.Tag as ToolBase)?.Key == RibbonRes.TextBox_Patient_Search);
+                };
+                string sharedOn = null;
+                Until(() => mainWindow.BeginInvoke(shared) is IAsyncResult groups && groups.AsyncWaitHandle.WaitOne(10000) && (sharedOn = (string) mainWindow.EndInvoke(groups)) != null,
+                    dialogs, "The patient's tab stayed.");
                 // The main window closes. (Under Mono, with a child window open, the start's message loop
                 // stays after it, 069's DoEvents in Shown having taken the quit: the thread's end is not awaited.)
                 mainWindow.BeginInvoke((Action) mainWindow.Close);
                 Until(() => mainWindow.IsDisposed, dialogs, "The main window did not close.");
-                return new[] { started.ToString(), (string) mainWindow.EndInvoke(click), mainWindow.EndInvoke(bars).ToString(), found, (string) mainWindow.EndInvoke(menu) }
+                return new[] { started.ToString(), (string) mainWindow.EndInvoke(click), mainWindow.EndInvoke(bars).ToString(), found, (string) mainWindow.EndInvoke(menu), sharedOn }
                     .Concat(dialogs).Concat(new[] { failure?.ToString() }.Where(f => f != null)).ToArray();
             }
 
