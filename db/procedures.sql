@@ -9945,12 +9945,14 @@ DELIMITER //
 -- 049's search through 105's FindPatientPaging): an organisation's patients, in a cost center (or the
 -- cost centers' list <ArrayOfLong><long>..</long>) where given, by name and first name (beginning,
 -- or exact with ExactSearch), birth day/month/year, patient number, a card's membership or
--- historical number, a waiting room's entries and the inactive ones only with Inactive; with the
+-- historical number, a waiting room's entries (WaitingRoomID -1: those of any room, 049's list of all
+-- waiting rooms) and the inactive ones only with Inactive; with the
 -- first phone as TelephonePrivate, as 049's lists read it. Birth dates are stored as ddMMyyyy (the
 -- date field's text) or dd.MM.yyyy; the rows carry them as ddMMyyyy, which every list of the result
 -- formats. 049's search window shows them in its waiting-room list, so each row carries the
 -- columns that list reads: the patient's first waiting-room entry (in the room searched; one row a
--- patient, as the paging counts), or zeros and
+-- patient, as the paging counts) with the entry's note as Note (the list keeps it as the entry's),
+-- or zeros, no note and
 -- the time of the search for a patient who waits in none, the card's insurant type and whether a
 -- card was read this quarter. The rows pass through a temporary table that declares IsDate, so it
 -- comes as a boolean (the list casts it; a computed column would come as a number).
@@ -9975,7 +9977,7 @@ BEGIN
                 AND QUARTER(k.LastRead) = QUARTER(NOW())) AS KVKInQuarter
         FROM Patient p
         LEFT JOIN PM_WaitingRoomEntry e ON e.WaitingRoomEntryID = (SELECT w.WaitingRoomEntryID FROM PM_WaitingRoomEntry w
-            WHERE w.PatientID = p.PatientID AND (WaitingRoomID IS NULL OR w.WaitingRoomID = WaitingRoomID)
+            WHERE w.PatientID = p.PatientID AND (COALESCE(WaitingRoomID, -1) < 0 OR w.WaitingRoomID = WaitingRoomID)
             ORDER BY w.Time, w.WaitingRoomEntryID LIMIT 1)
         LEFT JOIN PM_WaitingRoom r ON r.WaitingRoomID = e.WaitingRoomID
         LEFT JOIN SecUser u ON u.PartyID = e.UserID
@@ -9992,11 +9994,12 @@ BEGIN
           AND (EgkNumber IS NULL OR EgkNumber = '' OR EXISTS (SELECT 1 FROM KVK k WHERE k.PatientID = p.PatientID AND k.MembershipID = EgkNumber))
           AND (KVKNumber IS NULL OR KVKNumber = '' OR EXISTS (SELECT 1 FROM KVK k WHERE k.PatientID = p.PatientID
               AND (k.MembershipID = KVKNumber OR k.HistoricalKVKNumber = KVKNumber)))
-          AND (WaitingRoomID IS NULL OR EXISTS (SELECT 1 FROM PM_WaitingRoomEntry e WHERE e.PatientID = p.PatientID AND e.WaitingRoomID = WaitingRoomID))
+          AND (WaitingRoomID IS NULL OR EXISTS (SELECT 1 FROM PM_WaitingRoomEntry e WHERE e.PatientID = p.PatientID AND (WaitingRoomID < 0 OR e.WaitingRoomID = WaitingRoomID)))
           AND (WaitingRoomCategoryID IS NULL OR EXISTS (SELECT 1 FROM PM_WaitingRoomEntry e JOIN PM_WaitingRoom w ON w.WaitingRoomID = e.WaitingRoomID
               WHERE e.PatientID = p.PatientID AND w.ParentWaitingRoomID = WaitingRoomCategoryID))
           AND (COALESCE(p.Inactive, FALSE) = (COALESCE(Inactive, 0) = 1));
     UPDATE FoundPatient SET BirthDate = REPLACE(BirthDate, '.', '');
+    UPDATE FoundPatient f LEFT JOIN PM_WaitingRoomEntry e ON e.WaitingRoomEntryID = f.WaitingRoomEntryID SET f.Note = e.Note;
     SELECT * FROM FoundPatient ORDER BY Name, FirstName, PatientID;
     DROP TEMPORARY TABLE FoundPatient;
 END //

@@ -1679,7 +1679,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         /// <summary>
         /// Runs a patient search. Unless IsForcedNew is set, it reuses the matching search window,
         /// preferring the active one and then any open one; otherwise it opens a new window.
-        /// FilterGroupID -1 means no waiting room.
+        /// FilterGroupID -1 means no one waiting room (all of them in WaitingRoomAll).
         /// </summary>
         private void ExecuteSearch(bool IsForcedNew, string SearchExpression, long FilterGroupID, PatientSearchMode SearchMode)
         {

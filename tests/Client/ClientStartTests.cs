@@ -139,10 +139,21 @@ namespace Dorrezo.Evlerio.Tests.Client
             ProgramStart start = (ProgramStart) program.CreateInstanceAndUnwrap(typeof(ProgramStart).Assembly.FullName, typeof(ProgramStart).FullName);
             // (letters only: the search reads digits as a number)
             string name = "Schnell" + string.Concat(Guid.NewGuid().ToString("N").Substring(0, 8).Select(c => (char) ('a' + c % 26)));
-            string[] result = start.Run(SecurityServiceTests.Login, "geheim", RibbonRes.Button_Billing_Receipt, name);
+            // The practice's scheduling waiting room, by which 026 enables the Wartezimmer button.
+            SecurityServiceTests.Execute("INSERT INTO PM_WaitingRoom (WaitingRoomName, IsSchedule, OrganisationID, CostCenterId) " +
+                "SELECT 'Termine', TRUE, c.OrganisationID, c.PartyID FROM SecCostCenter c JOIN SecUser u ON u.OrganisationID = c.OrganisationID WHERE u.Token = 'TST1'");
+            string[] result;
+            try
+            {
+                result = start.Run(SecurityServiceTests.Login, "geheim", RibbonRes.Button_Billing_Receipt, name);
+            }
+            finally
+            {
+                SecurityServiceTests.Execute("DELETE w FROM PM_WaitingRoom w JOIN SecUser u ON u.OrganisationID = w.OrganisationID WHERE u.Token = 'TST1'");
+            }
             // 087's and 074's items for 067's gallery group, which the demo licence lacks (no FORMS); the one-hit
             // search opened the patient (CommonSearchView.OpenPatientByOneResultSearch), whose window, unchanged, closes without asking to save.
-            Assert.Equal(new[] { "True", "TabbedChildForm", "1", name + ", Erika", "(Keine weiteren Leser konfiguriert)", Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist, Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist }, result);
+            Assert.Equal(new[] { "True", "TabbedChildForm", "1", name + ", Erika", "0", "(Keine weiteren Leser konfiguriert)", Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist, Dorrezo.Evlerio.Client.SR.ExcGroupDoesntExist }, result);
         }
 
         /// <summary>Runs and drives the program's start in the domain it is made in.</summary>
@@ -151,7 +162,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             /// <summary>
             /// Whether Initialize started the client, the windows the tool's click opened, the main
             /// window's status bars, the patients (name, first name) the search window lists for the
-            /// name typed into the search box, the items of the card readers' menu and the dialogs of
+            /// name typed into the search box, how many patients the Wartezimmer button's window found, the items of the card readers' menu and the dialogs of
             /// the start (each closed as it opened); a TimeoutException where the main window does not
             /// answer.
             /// </summary>
@@ -219,11 +230,18 @@ namespace Dorrezo.Evlerio.Tests.Client
                 };
                 IAsyncResult menu = mainWindow.BeginInvoke(readers);
                 Until(() => menu.IsCompleted, dialogs, "The card readers' menu did not answer.");
+                // 049's "Wartezimmer" lists the patients waiting in the rooms: none, the patient just made waiting in none.
+                IAsyncResult waitingRoom = mainWindow.BeginInvoke((Action) (() => ((TabbedMainForm) mainWindow).ToolbarManager.Tools["ribbon.waitingroom.search.button"].PerformClick()));
+                Until(() => waitingRoom.IsCompleted, dialogs, "The main window did not answer the Wartezimmer button.");
+                Func<object> waitingRows = () => (AppRuntime.LayoutManager.FindDocument("#WAITINGROOMVIEW#") as Dorrezo.Evlerio.Module.Patient.SearchDocument)?.PatientSearchList[0].ResultList?.Tables[0].Rows.Count;
+                object waiting = null;
+                Until(() => mainWindow.BeginInvoke(waitingRows) is IAsyncResult rows && rows.AsyncWaitHandle.WaitOne(10000) && (waiting = mainWindow.EndInvoke(rows)) != null,
+                    dialogs, "The Wartezimmer window's search did not answer.");
                 // The main window closes. (Under Mono, with a child window open, the start's message loop
                 // stays after it, 069's DoEvents in Shown having taken the quit: the thread's end is not awaited.)
                 mainWindow.BeginInvoke((Action) mainWindow.Close);
                 Until(() => mainWindow.IsDisposed, dialogs, "The main window did not close.");
-                return new[] { started.ToString(), (string) mainWindow.EndInvoke(click), mainWindow.EndInvoke(bars).ToString(), found, (string) mainWindow.EndInvoke(menu) }
+                return new[] { started.ToString(), (string) mainWindow.EndInvoke(click), mainWindow.EndInvoke(bars).ToString(), found, waiting.ToString(), (string) mainWindow.EndInvoke(menu) }
                     .Concat(dialogs).Concat(new[] { failure?.ToString() }.Where(f => f != null)).ToArray();
             }
 

@@ -57,6 +57,45 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        /// <summary>
+        /// 049's list of all waiting rooms (FindPatientPaging, PM_FindPatient with WaitingRoomID -1): the patients waiting
+        /// in a room, each row with its entry's note; the name search (no room) still finds the patient in none.
+        /// </summary>
+        [Fact]
+        public void TheListOfAllWaitingRoomsHoldsTheWaitingPatientsWithTheirEntriesNotes()
+        {
+            string name = "Warte" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (PatientManagementServiceProxy proxy = _Host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+            using (WaitingRoomServiceProxy rooms = _Host.Address(new WaitingRoomServiceProxy(), "WaitingRoomService"))
+            {
+                Patient waiting = proxy.CreateNewPatient(new Patient { Name = name, FirstName = "Anna", BirthDate = "01.02.1970", Gender = GenderDef.Female, Note = "Allergie" });
+                Patient absent = proxy.CreateNewPatient(new Patient { Name = name, FirstName = "Bert", BirthDate = "01.02.1970", Gender = GenderDef.Male, Note = "Allergie" });
+                WaitingRoom room = rooms.CreateWaitingRoom(new WaitingRoom { WaitingRoomName = "Termine", IsActive = true, PartyID = -(500000000 + new Random().Next(1, 99999999)), ParentWaitingRoomID = -1 });
+                try
+                {
+                    rooms.CreateWaitingRoomEntry(new[] { new WaitingRoomEntry { PatientID = waiting.PatientID, WaitingRoomID = room.WaitingRoomID, Time = DateTime.Now, Note = "Termin: 10:15, Kontrolle Blutdruck" } });
+                    Func<long?, System.Data.DataRow[]> find = wr => proxy.FindPatientPaging(new[] { new SearchParameter("Name", System.Data.DbType.String, name), new SearchParameter("WaitingRoomID", System.Data.DbType.Int64, wr) })
+                        .Tables[0].Rows.Cast<System.Data.DataRow>().ToArray();
+
+                    System.Data.DataRow row = find(-1).Single();
+                    Assert.Equal(new object[] { waiting.PatientID, room.WaitingRoomID, "Termin: 10:15, Kontrolle Blutdruck" }, new[] { row["PatientID"], row["WaitingRoomID"], row["Note"] });
+                    Assert.Equal(new[] { waiting.PatientID, absent.PatientID }, find(null).Select(r => (long) r["PatientID"]));
+                }
+                finally
+                {
+                    rooms.RemovePatientFromWaitingRoom(waiting.PatientID, room.WaitingRoomID);
+                    rooms.DeleteWaitingRoom(room.WaitingRoomID);
+                    using (var db = new Dorrezo.Common.Data.DbContext())
+                    using (var cmd = db.GetSqlStringCommandWrapper("DELETE FROM Patient WHERE PatientID IN (@a, @b)"))
+                    {
+                        cmd.AddInParameter("@a", System.Data.DbType.Int64, waiting.PatientID);
+                        cmd.AddInParameter("@b", System.Data.DbType.Int64, absent.PatientID);
+                        db.ExecuteNonQuery(cmd);
+                    }
+                }
+            }
+        }
+
         /// <summary>A read card saved with its online check records (PM_SetInsuranceCardVSD) and read back with them.</summary>
         [Fact]
         public void ACardIsSavedWithItsOnlineCheckRecords()
