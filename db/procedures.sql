@@ -15302,3 +15302,176 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------
+-- issue 71: prescriptions made, saved, listed and printed (106's PrescriptionService through
+-- PrescriptionDataProvider). A prescription's packages come as <prescriptions><prescription ../>..
+-- (one element a package, its attributes named as the columns, the day as yyyyMMdd HH:mm:ss), their
+-- metadata as <meta><metadata MedicamentPrescriptionPackageGUID Type Value IsNull/>..</meta>.
+DELIMITER //
+
+-- An attribute of those texts: its value with the entities the writer put in turned back, NULL
+-- for an empty or missing one.
+CREATE FUNCTION MP_XmlValue(xml LONGTEXT, path VARCHAR(200)) RETURNS LONGTEXT DETERMINISTIC
+    RETURN NULLIF(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(ExtractValue(xml, path),
+        '&#x0A;', '\n'), '&lt;', '<'), '&gt;', '>'), '&quot;', '"'), '&apos;', "'"), '&amp;', '&'), '') //
+
+-- The packages and metadata of one prescription written from the two texts above.
+CREATE PROCEDURE MP_InsertPrescriptionPackages(IN prescriptionGuid CHAR(36), IN PackageData LONGTEXT, IN PackageMetaData LONGTEXT)
+BEGIN
+    DECLARE i INT DEFAULT 1;
+    DECLARE n INT DEFAULT ExtractValue(PackageData, 'count(/prescriptions/prescription)');
+    DECLARE p VARCHAR(100);
+    WHILE i <= n DO
+        SET p = CONCAT('/prescriptions/prescription[', i, ']/@');
+        INSERT INTO MedicamentPrescriptionPackage (MedicamentPrescriptionPackageGUID, MedicamentPrescriptionGUID,
+            PrescriptionIndex, PCN, PackageAmount, PackageName, ProducerName, PackageSize, SalesPrice,
+            DateOfPrescription, ATC, IdentifyingContractName, IK, PackageType, AgentName)
+        VALUES (ExtractValue(PackageData, CONCAT(p, 'MedicamentPrescriptionPackageGUID')), prescriptionGuid,
+            COALESCE(MP_XmlValue(PackageData, CONCAT(p, 'PrescriptionIndex')), i),
+            MP_XmlValue(PackageData, CONCAT(p, 'PCN')),
+            MP_XmlValue(PackageData, CONCAT(p, 'PackageAmount')),
+            MP_XmlValue(PackageData, CONCAT(p, 'PackageName')),
+            MP_XmlValue(PackageData, CONCAT(p, 'ProducerName')),
+            MP_XmlValue(PackageData, CONCAT(p, 'PackageSize')),
+            MP_XmlValue(PackageData, CONCAT(p, 'SalesPrice')),
+            STR_TO_DATE(MP_XmlValue(PackageData, CONCAT(p, 'DateOfPrescription')), '%Y%m%d %H:%i:%s'),
+            MP_XmlValue(PackageData, CONCAT(p, 'ATC')),
+            MP_XmlValue(PackageData, CONCAT(p, 'IdentifyingContractName')),
+            MP_XmlValue(PackageData, CONCAT(p, 'IK')),
+            MP_XmlValue(PackageData, CONCAT(p, 'PackageType')),
+            MP_XmlValue(PackageData, CONCAT(p, 'AgentName')));
+        SET i = i + 1;
+    END WHILE;
+    SET i = 1;
+    SET n = ExtractValue(PackageMetaData, 'count(/meta/metadata)');
+    WHILE i <= n DO
+        SET p = CONCAT('/meta/metadata[', i, ']/@');
+        INSERT INTO MedicamentPrescriptionMetaData (MedicamentPrescriptionPackageGUID, Type, Value)
+        VALUES (ExtractValue(PackageMetaData, CONCAT(p, 'MedicamentPrescriptionPackageGUID')),
+            ExtractValue(PackageMetaData, CONCAT(p, 'Type')),
+            IF(ExtractValue(PackageMetaData, CONCAT(p, 'IsNull')) = '1', NULL, COALESCE(MP_XmlValue(PackageMetaData, CONCAT(p, 'Value')), '')));
+        SET i = i + 1;
+    END WHILE;
+END //
+
+-- A new prescription (CreatePrescription of a form, CreateFormularPrescription of the form
+-- runtime's save): the prescription, then its packages and their metadata.
+CREATE PROCEDURE MP_InsertMedicamentPrescription(IN MedicamentPrescriptionGUID CHAR(36), IN Type INT,
+    IN ReferenceKey VARCHAR(100), IN UserID BIGINT, IN CostCenterID BIGINT, IN CareProviderID BIGINT,
+    IN Comments VARCHAR(1000), IN PatientID BIGINT, IN Description VARCHAR(1000), IN createddate DATETIME,
+    IN PackageData LONGTEXT, IN PackageMetaData LONGTEXT, IN prescriptionflags INT, IN dateofaccident DATETIME,
+    IN employer VARCHAR(300), IN formulartype INT, IN DeletedDate DATETIME, IN PrintedDate DATETIME)
+BEGIN
+    INSERT INTO MedicamentPrescription (MedicamentPrescriptionGUID, Type, ReferenceKey, UserID, CostCenterID,
+        CareProviderID, Comments, PatientID, Description, CreatedDate, PrescriptionFlags, DateOfAccident,
+        Employer, FormularType, DeletedDate, PrintedDate)
+    VALUES (MedicamentPrescriptionGUID, Type, ReferenceKey, UserID, CostCenterID, CareProviderID, Comments,
+        PatientID, Description, COALESCE(createddate, NOW()), prescriptionflags, dateofaccident, employer,
+        formulartype, DeletedDate, PrintedDate);
+    CALL MP_InsertPrescriptionPackages(MedicamentPrescriptionGUID, PackageData, PackageMetaData);
+END //
+
+-- A prescription brought in step with its form (UpdatePrescription): its data, its packages and
+-- their metadata written anew.
+CREATE PROCEDURE MP_UpdateMedicamentPrescription(IN MedicamentPrescriptionGUID CHAR(36), IN Type INT,
+    IN ReferenceKey VARCHAR(100), IN UserID BIGINT, IN CostCenterID BIGINT, IN CareProviderID BIGINT,
+    IN Comments VARCHAR(1000), IN PatientID BIGINT, IN Description VARCHAR(1000), IN lastupdate DATETIME,
+    IN DeletedDate DATETIME, IN PrintedDate DATETIME, IN HideDate DATETIME, IN PackageData LONGTEXT,
+    IN PackageMetaData LONGTEXT, IN prescriptionflags INT, IN dateofaccident DATETIME, IN employer VARCHAR(300))
+BEGIN
+    UPDATE MedicamentPrescription m SET m.Type = Type, m.ReferenceKey = ReferenceKey, m.UserID = UserID,
+        m.CostCenterID = CostCenterID, m.CareProviderID = CareProviderID, m.Comments = Comments,
+        m.PatientID = PatientID, m.Description = Description, m.DeletedDate = DeletedDate,
+        m.PrintedDate = PrintedDate, m.HideDate = HideDate,
+        m.PrescriptionFlags = COALESCE(prescriptionflags, m.PrescriptionFlags),
+        m.DateOfAccident = COALESCE(dateofaccident, m.DateOfAccident), m.Employer = COALESCE(employer, m.Employer)
+        WHERE m.MedicamentPrescriptionGUID = MedicamentPrescriptionGUID;
+    DELETE d FROM MedicamentPrescriptionMetaData d JOIN MedicamentPrescriptionPackage k
+        ON k.MedicamentPrescriptionPackageGUID = d.MedicamentPrescriptionPackageGUID
+        WHERE k.MedicamentPrescriptionGUID = MedicamentPrescriptionGUID;
+    DELETE k FROM MedicamentPrescriptionPackage k WHERE k.MedicamentPrescriptionGUID = MedicamentPrescriptionGUID;
+    CALL MP_InsertPrescriptionPackages(MedicamentPrescriptionGUID, PackageData, PackageMetaData);
+END //
+
+-- A prescription printed or deleted (SetPrescriptionStatus; Type is the status, 099's print and the
+-- form runtime's printed form): the day given is kept, the other stays.
+CREATE PROCEDURE MP_SetMedicamentPrescriptionStatus(IN Type INT, IN ReferenceKey VARCHAR(100),
+    IN PrintedDate DATETIME, IN DeletedDate DATETIME)
+BEGIN
+    UPDATE MedicamentPrescription m SET m.PrintedDate = COALESCE(PrintedDate, m.PrintedDate),
+        m.DeletedDate = COALESCE(DeletedDate, m.DeletedDate)
+        WHERE m.ReferenceKey = ReferenceKey;
+END //
+
+-- One prescription with its packages (GetPrescription): the prescription, then one row a metadata
+-- entry of a package with the package's columns (the catalogue's flags, volume and unit are not
+-- stored: false / empty).
+CREATE PROCEDURE MP_SelectPrescriptionRows(IN prescriptionGuid CHAR(36))
+BEGIN
+    SELECT m.MedicamentPrescriptionGUID, m.Type, m.ReferenceKey, m.UserID, m.CostCenterID, m.CareProviderID,
+        COALESCE(m.PrintedDate, m.CreatedDate) AS lastupdate, m.PrintedDate, m.DeletedDate, m.HideDate,
+        m.PatientID, m.CreatedDate AS createddate
+        FROM MedicamentPrescription m WHERE m.MedicamentPrescriptionGUID = prescriptionGuid;
+    SELECT k.MedicamentPrescriptionPackageGUID, k.PCN, CAST(k.PackageAmount AS SIGNED) AS PackageAmount,
+        k.PackageName, k.ProducerName, FALSE AS IsAnesthetic, FALSE AS NeedsPharmacy, FALSE AS NeedsPrescription,
+        k.PackageSize, NULL AS PackageVolume, COALESCE(k.SalesPrice, 0) AS SalesPrice, k.PrescriptionIndex, k.ATC,
+        COALESCE(k.DateOfPrescription, m.CreatedDate) AS DateOfPrescription, NULL AS AgentVolume, NULL AS AgentUnit,
+        COALESCE(k.PackageType, 0) AS PackageType, k.AgentName, k.IdentifyingContractName, k.IK, d.Type, d.Value
+        FROM MedicamentPrescriptionPackage k
+        JOIN MedicamentPrescription m ON m.MedicamentPrescriptionGUID = k.MedicamentPrescriptionGUID
+        JOIN MedicamentPrescriptionMetaData d ON d.MedicamentPrescriptionPackageGUID = k.MedicamentPrescriptionPackageGUID
+        WHERE k.MedicamentPrescriptionGUID = prescriptionGuid
+        ORDER BY k.PrescriptionIndex;
+END //
+
+-- A prescription by its type and reference key (a form instance id), the newest of them.
+CREATE PROCEDURE MP_SelectMedicamentPrescription(IN Type INT, IN ReferenceKey VARCHAR(100))
+BEGIN
+    DECLARE prescriptionGuid CHAR(36) DEFAULT (SELECT m.MedicamentPrescriptionGUID FROM MedicamentPrescription m
+        WHERE m.Type = Type AND m.ReferenceKey = ReferenceKey ORDER BY m.MedicamentPrescriptionID DESC LIMIT 1);
+    CALL MP_SelectPrescriptionRows(prescriptionGuid);
+END //
+
+-- A prescription by its GUID.
+CREATE PROCEDURE MP_SelectMedicamentPrescriptionByGuid(IN MedicamentPrescriptionGUID CHAR(36))
+BEGIN
+    CALL MP_SelectPrescriptionRows(MedicamentPrescriptionGUID);
+END //
+
+-- Whether a patient has prescriptions (CheckPatientHasPrescriptions, 039's medication search): the
+-- filter as in MP_GetMedicamentPrescriptions, restricted by patient, cost center and type.
+CREATE PROCEDURE MP_CheckExistsPrescriptions(IN filter LONGTEXT)
+BEGIN
+    DECLARE costCenter BIGINT DEFAULT CAST(NULLIF(ExtractValue(filter, '/*/CostCenterID'), '') AS SIGNED);
+    DECLARE patient BIGINT DEFAULT CAST(NULLIF(ExtractValue(filter, '/*/PatientID'), '') AS SIGNED);
+    DECLARE prescriptionType INT DEFAULT CAST(NULLIF(ExtractValue(filter, '/*/Type'), '') AS SIGNED);
+    SELECT EXISTS(SELECT 1 FROM MedicamentPrescription m
+        WHERE (costCenter IS NULL OR m.CostCenterID = costCenter) AND (patient IS NULL OR m.PatientID = patient)
+          AND (prescriptionType IS NULL OR m.Type = prescriptionType)) AS prescriptionsexist;
+END //
+
+-- The drugs a patient's medication list hides (039's 'ausblenden', HidePrescriptionData), shown
+-- again once prescribed (CreateFormularPrescription); a hidden prescription keeps its day.
+CREATE PROCEDURE MP_GetMedicationsToHide(IN PatientId BIGINT)
+BEGIN
+    SELECT h.PCN FROM MP_MedicationToHide h WHERE h.PatientId = PatientId;
+END //
+
+CREATE PROCEDURE MP_InsertMedicationToHide(IN PatientId BIGINT, IN PCN VARCHAR(20))
+BEGIN
+    INSERT IGNORE INTO MP_MedicationToHide (PatientId, PCN) VALUES (PatientId, PCN);
+END //
+
+CREATE PROCEDURE MP_RemoveMedicationToHide(IN PatientId BIGINT, IN PCN VARCHAR(20))
+BEGIN
+    DELETE h FROM MP_MedicationToHide h WHERE h.PatientId = PatientId AND h.PCN = PCN;
+END //
+
+CREATE PROCEDURE MP_HidePrescription(IN PatientId BIGINT, IN PrescriptionGUID VARCHAR(36))
+BEGIN
+    UPDATE MedicamentPrescription m SET m.HideDate = NOW()
+        WHERE m.PatientID = PatientId AND m.MedicamentPrescriptionGUID = PrescriptionGUID;
+END //
+
+DELIMITER ;

@@ -4675,3 +4675,22 @@ CREATE TABLE IF NOT EXISTS SecCostCenterAnnexCareProvider (
     CareProviderID BIGINT NOT NULL,
     PRIMARY KEY (CostCenterAnnexID, CareProviderID)
 );
+
+-- issue 71: prescriptions saved, listed and printed (106's PrescriptionDataProvider): a
+-- prescription's comment, form flags, accident day, employer and hiding day; a package's type and
+-- agent; the packages' metadata (amount, aut idem, taking plan, reference key …); the drugs a
+-- patient's medication list hides until they are prescribed again.
+ALTER TABLE MedicamentPrescription ADD COLUMN Comments VARCHAR(1000) NULL, ADD COLUMN PrescriptionFlags INT NULL,
+    ADD COLUMN DateOfAccident DATETIME NULL, ADD COLUMN Employer VARCHAR(300) NULL, ADD COLUMN HideDate DATETIME NULL;
+ALTER TABLE MedicamentPrescriptionPackage ADD COLUMN PackageType INT NULL, ADD COLUMN AgentName VARCHAR(300) NULL;
+CREATE TABLE MedicamentPrescriptionMetaData (
+    MedicamentPrescriptionPackageGUID CHAR(36) NOT NULL,
+    Type INT NOT NULL,
+    Value TEXT NULL,
+    KEY (MedicamentPrescriptionPackageGUID)
+);
+CREATE TABLE MP_MedicationToHide (
+    PatientId BIGINT NOT NULL,
+    PCN VARCHAR(20) NOT NULL,
+    PRIMARY KEY (PatientId, PCN)
+);

@@ -5,6 +5,7 @@ using Dorrezo.Evlerio.Beo.Medication;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.UI;
 using Dorrezo.Evlerio.Client.Services;
+using Dorrezo.Evlerio.Client.Services.Medication;
 using Dorrezo.Evlerio.Client.DocumentView;
 using System.Threading;
 using System.Xml.Serialization;
@@ -87,6 +88,7 @@ namespace Dorrezo.Evlerio.Module.Forms
 
 
 			ApplicationCommand CmdFormulare = _UIService["Patient.Recipes"];
+			CmdFormulare.CommandHandler = OnPrescription;
 
 
 			UIButton button = muster.AddItem("Entry.KvPrescription", SR.Forms_KvPrescription_Caption, CmdFormulare);
@@ -177,6 +179,24 @@ namespace Dorrezo.Evlerio.Module.Forms
 			button.Value = (int)ApplicationTypeOfPrescription.BTM;
 
 
+		}
+
+		/// <summary>
+		/// Opens the prescription form of the clicked entry's Value in the patient's window.
+		/// </summary>
+		void OnPrescription(object sender, CommandEventArgs e)
+		{
+			UIBase control = sender as UIBase;
+			if (control == null || control.Value == null) return;
+			IPrescriptionFormularService service = ServiceManager.GetService<IPrescriptionFormularService>();
+			switch ((ApplicationTypeOfPrescription)(int)control.Value)
+			{
+				case ApplicationTypeOfPrescription.KV: service.OpenNewKvPrescription(); break;
+				case ApplicationTypeOfPrescription.BTM: service.OpenNewBtmPrescription(); break;
+				case ApplicationTypeOfPrescription.Ubrigen: service.OpenNewGreenPrescription(); break;
+				case ApplicationTypeOfPrescription.SSB: service.OpenNewSSBPrescription(); break;
+				case ApplicationTypeOfPrescription.KVClassic: service.OpenNewKvClassicPrescription(null); break;
+			}
 		}
 
 		void InitRibbonTabSonstigeFormulare()
