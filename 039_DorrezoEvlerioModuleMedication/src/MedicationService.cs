@@ -54,6 +54,43 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
 
         public void Initialize()
         {
+            IPrescriptionFormularService formulars = Dorrezo.Common.Services.ServiceManager.GetService<IPrescriptionFormularService>();
+            if (formulars != null)
+            {
+                formulars.FormularSaved += OnPrescriptionFormularSaved;
+            }
+        }
+
+        /// <summary>
+        /// A saved prescription form's packages, with their catalogue data, are kept by the
+        /// prescription service under the form's id (106 CreateFormularPrescription).
+        /// </summary>
+        private void OnPrescriptionFormularSaved(object sender, PrescriptionFormularChangedEventArgs e)
+        {
+            PrescriptionFormular formular = e.Formular;
+            if (formular == null || formular.Packages == null || CurrentPatient == null)
+            {
+                return;
+            }
+            PackageDataRequest request = GetPackageDataRequestForActualPatient(DateTime.Now);
+            request.RequestType = PackagaDataRequestType.Pcns;
+            request.Pcns = new List<string>();
+            foreach (Package package in formular.Packages)
+            {
+                request.Pcns.Add(package.Pcn);
+            }
+            PackageDataResult result = GetPackageDataFromRequest(request);
+            PackageData[] catalogPackages = new PackageData[formular.Packages.Length];
+            for (int i = 0; i < catalogPackages.Length; i++)
+            {
+                catalogPackages[i] = result == null || result.Data == null ? null : result.Data.Find(d => d != null && d.PCN == formular.Packages[i].Pcn);
+            }
+            using (IMedicamentPrescriptionService service = Dorrezo.Common.Services.ServiceManager.GetService<IMedicamentPrescriptionService>())
+            using (PrescriptionServiceFacade facade = new PrescriptionServiceFacade(service))
+            using (Dorrezo.Evlerio.Module.Medication.Presenter.MedicationServiceContext context = new Dorrezo.Evlerio.Module.Medication.Presenter.MedicationServiceContext(DateTime.Now))
+            {
+                facade.SavePrescriptionData(formular.Packages, catalogPackages, formular, DateTime.Now, context);
+            }
         }
 
         public void Shutdown()
@@ -371,7 +408,33 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
                 response.State = ResultCode.InvalidRequest;
                 return response;
             }
-            bool taken = RaisePackagePrescriptionRequested(request.Packages, request.PatientID, request.Type, request.CheckRebatesCategories);
+            PrescriptionRequestType type = request.Type;
+            if (request.CreateFormularContainers)
+            {
+                // Each package goes to the open prescription form it fits, else to a new form of its
+                // kind (a KV prescription where none is asked for), opened through the prescription
+                // form service as the ribbon's prescription menu does.
+                using (PrescriptionFormularServiceFacade formulars = new PrescriptionFormularServiceFacade(AppRuntime.LayoutManager,
+                    Dorrezo.Common.Services.ServiceManager.GetService<IPrescriptionFormularService>(), this,
+                    Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IFormInfoService>()))
+                {
+                    foreach (Package package in request.Packages)
+                    {
+                        if (package.RequestedFormularType == PrescriptionFormularType.None)
+                        {
+                            package.RequestedFormularType = PrescriptionFormularType.Kv;
+                        }
+                        string formularID;
+                        if (!formulars.TryGetNextPrescriptionFormularForPackage(package, out formularID))
+                        {
+                            formularID = formulars.OpenNewPrescription(package.RequestedFormularType, null);
+                        }
+                        package.RequestedFormularInstanceID = formularID;
+                    }
+                }
+                type = PrescriptionRequestType.KVFormular;
+            }
+            bool taken = RaisePackagePrescriptionRequested(request.Packages, request.PatientID, type, request.CheckRebatesCategories);
             response.CanceledForActions = !taken;
             response.State = taken ? ResultCode.Succeeded : ResultCode.CanceledByUser;
             if (taken && request.SavePrescriptionContainers)

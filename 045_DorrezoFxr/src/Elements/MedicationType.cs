@@ -54,7 +54,7 @@ namespace Dorrezo.Fxr.Elements
         IndividualOrderFreeText = 13,
         BTM = 14,
         GreenFormularMedication = 15,
-        KVFormularMedication = 16,
+        KVFormularMedication = Medicament,
         LaborwerteFormularMedication = 17,
         FromBlisterWarehouse = 18,
         /// <summary>Element kinds the medication module writes: T-recipe, Sprechstundenbedarf and a taking plan's combination agent, numbered after the above.</summary>
