@@ -28,7 +28,11 @@ namespace Infragistics.Win.UltraWinTree
     {
         public NodeDoubleClickAction NodeDoubleClickAction { get; set; }
         public SelectType SelectionType { get; set; }
-        public ShowExpansionIndicator ShowExpansionIndicator { get; set; }
+        private ShowExpansionIndicator showExpansionIndicator;
+        /// <summary>When a node shows the sign to expand it; a node's own Always shows it on a node without children.</summary>
+        public ShowExpansionIndicator ShowExpansionIndicator { get { return showExpansionIndicator; } set { showExpansionIndicator = value; Changed?.Invoke(); } }
+        /// <summary>Called when a setting its node follows at once changes.</summary>
+        internal Action Changed;
         public SortType Sort { get; set; }
         public IComparer SortComparer { get; set; }
         public Appearance NodeAppearance { get; set; } = new Appearance();

@@ -21,7 +21,7 @@ namespace Infragistics.Win.UltraWinTree
         private string text;
         private UltraTreeColumnSet columnSet;
 
-        public UltraTreeNode() { node.Tag = this; Nodes = new TreeNodesCollection(node.Nodes, this); Cells = new TreeNodeCellsCollection(this); }
+        public UltraTreeNode() { node.Tag = this; Nodes = new TreeNodesCollection(node.Nodes, this); Cells = new TreeNodeCellsCollection(this); Override.Changed = ShowExpander; }
         public UltraTreeNode(string key) : this(key, key) { }
         public UltraTreeNode(string key, string text) : this() { Key = key; Text = text; }
 
@@ -56,7 +56,7 @@ namespace Infragistics.Win.UltraWinTree
         public UltraTree Control { get { return node.TreeView?.Parent as UltraTree; } }
         public int Index { get { return node.Index; } }
         public int Level { get { return node.Level; } }
-        public bool HasNodes { get { return node.Nodes.Count > 0; } }
+        public bool HasNodes { get { return Nodes.Count > 0; } }
         public bool Visible { get; set; } = true;
         public bool Enabled { get; set; } = true;
         public bool Expanded { get { return node.IsExpanded; } set { if (value) node.Expand(); else node.Collapse(); } }
@@ -73,6 +73,12 @@ namespace Infragistics.Win.UltraWinTree
         public void BringIntoView(bool alignWithTop) { node.EnsureVisible(); }
         /// <summary>Whether the node shows the sign to expand it: it has child nodes.</summary>
         public bool HasExpansionIndicator { get { return node.Nodes.Count > 0; } }
+        /// <summary>A node without children whose own setting shows its sign Always holds this child, so the
+        /// TreeView draws the sign and raises BeforeExpand on it; the tree takes it out before the event, so
+        /// that the handler finds the node empty and loads its children. It is no node of the collection.</summary>
+        internal readonly TreeNode expander = new TreeNode();
+        internal void ShowExpander() { if (Override.ShowExpansionIndicator == ShowExpansionIndicator.Always && node.Nodes.Count == 0) node.Nodes.Add(expander); }
+        internal void HideExpander() { if (expander.Parent != null) expander.Remove(); }
         public void ExpandAll() { node.ExpandAll(); }
         /// <summary>Expands the node and all nodes below it (the plain tree expands every node alike).</summary>
         public void ExpandAll(ExpandAllType type) { node.ExpandAll(); }
@@ -104,21 +110,23 @@ namespace Infragistics.Win.UltraWinTree
                 return (ParentNode == null ? tree?.boundSet : null) ?? tree?.ColumnSettings.RootColumnSet;
             }
         }
-        public int Count { get { return nodes.Count; } }
+        /// <summary>Whether the collection holds only its node's sign stand-in (see UltraTreeNode.expander).</summary>
+        private bool Pending { get { return ParentNode != null && ParentNode.expander.Parent != null; } }
+        public int Count { get { return Pending ? 0 : nodes.Count; } }
         public UltraTreeNode this[int index] { get { return (UltraTreeNode)nodes[index].Tag; } }
         public UltraTreeNode this[string key] { get { foreach (UltraTreeNode n in this) if (n.Key == key) return n; return null; } }
         public bool Exists(string key) { return this[key] != null; }
         /// <summary>The index of the node with the key, or -1.</summary>
         public int IndexOf(string key) { UltraTreeNode n = this[key]; return n == null ? -1 : n.Index; }
-        public UltraTreeNode Add(UltraTreeNode node) { nodes.Add(node.node); node.ShowCells(); return node; }
+        public UltraTreeNode Add(UltraTreeNode node) { ParentNode?.HideExpander(); nodes.Add(node.node); node.ShowCells(); return node; }
         public UltraTreeNode Add(string key) { return Add(new UltraTreeNode(key)); }
         public UltraTreeNode Add(string key, string text) { return Add(new UltraTreeNode(key, text)); }
         public void AddRange(UltraTreeNode[] range) { foreach (UltraTreeNode n in range) Add(n); }
-        public void Insert(int index, UltraTreeNode node) { nodes.Insert(index, node.node); }
+        public void Insert(int index, UltraTreeNode node) { ParentNode?.HideExpander(); nodes.Insert(index, node.node); }
         public void Remove(UltraTreeNode node) { nodes.Remove(node.node); }
         public void RemoveAt(int index) { nodes.RemoveAt(index); }
         public void Clear() { nodes.Clear(); }
-        public IEnumerator<UltraTreeNode> GetEnumerator() { foreach (TreeNode n in nodes) yield return (UltraTreeNode)n.Tag; }
+        public IEnumerator<UltraTreeNode> GetEnumerator() { if (!Pending) foreach (TreeNode n in nodes) yield return (UltraTreeNode)n.Tag; }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
@@ -192,9 +200,13 @@ namespace Infragistics.Win.UltraWinTree
             view.AfterSelect += (s, e) => AfterSelect?.Invoke(this, new SelectEventArgs(Selection(e.Node)));
             view.BeforeExpand += (s, e) =>
             {
-                CancelableNodeEventArgs args = new CancelableNodeEventArgs((UltraTreeNode)e.Node.Tag);
+                UltraTreeNode node = (UltraTreeNode)e.Node.Tag;
+                node.HideExpander();
+                CancelableNodeEventArgs args = new CancelableNodeEventArgs(node);
                 BeforeExpand?.Invoke(this, args);
-                e.Cancel = args.Cancel;
+                // A node the handler left empty stays closed and keeps its sign.
+                e.Cancel = args.Cancel || !node.HasNodes;
+                node.ShowExpander();
             };
             view.AfterExpand += (s, e) => AfterExpand?.Invoke(this, new NodeEventArgs((UltraTreeNode)e.Node.Tag));
             view.AfterCollapse += (s, e) => AfterCollapse?.Invoke(this, new NodeEventArgs((UltraTreeNode)e.Node.Tag));
