@@ -4935,10 +4935,14 @@ END //
 -- 103/src/DynForms/DynFormsDataAccess.cs; rows as 023's FormSet.FormDefinitionDataTable).
 -- ---------------------------------------------------------------------------------------
 
--- The forms without their templates: every version, or the newest of each name.
+-- The forms without their templates (with what the client reads of them): every version, or the
+-- newest of each name.
 CREATE PROCEDURE DynForm_GetAllForms(IN AllowDifferentVersions BOOLEAN)
 BEGIN
-    SELECT d.ID, d.Name, d.ValidFrom, d.DisplayName, d.Description FROM DynFormDefinition d
+    SELECT d.ID, d.Name, d.ValidFrom, d.DisplayName, d.Description, d.Locator, d.PublishInUI, d.LocatorOrder,
+        d.ProfileDisplay, d.FormGroup, d.HideInProfiles, d.ClientVersion, d.KVRegion, d.IdentifyingNames,
+        d.IsIntendedToPatients, d.IsIntendedToCareProviders, d.EditAfterPrintAllowed, d.IsBlancForm,
+        d.IsFullPrint, d.IsHIFPrePrint, d.PageSize, d.Portrait, d.SortIndex FROM DynFormDefinition d
         WHERE AllowDifferentVersions OR d.ValidFrom = (SELECT MAX(n.ValidFrom)
             FROM DynFormDefinition n WHERE n.Name = d.Name)
         ORDER BY d.Name, d.ValidFrom;

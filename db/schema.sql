@@ -2249,7 +2249,10 @@ INSERT INTO CatalogueEntry (CatalogType, Code, DisplayValue, CatalogSystem) VALU
     (2, '137', 'Humane Papillomviren', 'CVX');
 
 -- The stored forms of 103's DynForms (issue 23: FormTemplateService; 023's FormSet
--- FormDefinition): each version of a form by name and valid-from day, with its template.
+-- FormDefinition): each version of a form by name and valid-from day, with its template and
+-- what the client reads of it (010 FormInfoDto, as 003's DynForm_StoreForm gives them): the
+-- ribbon place of a form published in the UI (Locator "/Tab/Group/Chart", LocatorOrder), its
+-- profile and print settings.
 CREATE TABLE DynFormDefinition (
     ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
     Name VARCHAR(200) NOT NULL,
@@ -2257,6 +2260,24 @@ CREATE TABLE DynFormDefinition (
     DisplayName VARCHAR(500) NULL,
     Description VARCHAR(2000) NULL,
     FormDef LONGTEXT NULL,
+    Locator VARCHAR(500) NULL,
+    PublishInUI BOOLEAN NOT NULL DEFAULT FALSE,
+    LocatorOrder INT NOT NULL DEFAULT 0,
+    ProfileDisplay VARCHAR(500) NULL,
+    FormGroup VARCHAR(200) NULL,
+    HideInProfiles BOOLEAN NOT NULL DEFAULT FALSE,
+    ClientVersion VARCHAR(50) NULL,
+    KVRegion VARCHAR(200) NULL,
+    IdentifyingNames VARCHAR(1000) NULL,
+    IsIntendedToPatients BOOLEAN NOT NULL DEFAULT FALSE,
+    IsIntendedToCareProviders BOOLEAN NOT NULL DEFAULT FALSE,
+    EditAfterPrintAllowed BOOLEAN NOT NULL DEFAULT FALSE,
+    IsBlancForm BOOLEAN NOT NULL DEFAULT FALSE,
+    IsFullPrint BOOLEAN NOT NULL DEFAULT FALSE,
+    IsHIFPrePrint BOOLEAN NOT NULL DEFAULT FALSE,
+    PageSize INT NOT NULL DEFAULT 0,
+    Portrait BOOLEAN NOT NULL DEFAULT TRUE,
+    SortIndex VARCHAR(50) NULL,
     UNIQUE KEY UX_DynFormDefinition (Name, ValidFrom)
 );
 

@@ -12,8 +12,9 @@ namespace Dorrezo.Evlerio.ServerModule.FormRuntime
 {
     /// <summary>
     /// The form runtime's templates (050's FormTemplateAgent through 010's proxy) over 103's
-    /// DynFormsDataAccess: the newest version of each stored form, and the template of a form
-    /// valid from a day. Parameters and results carry the element names the proxy sends.
+    /// DynFormsDataAccess: the newest version of each stored form with what the client reads of
+    /// it (its ribbon place, profile and print settings), and the template of a form valid from a
+    /// day. Parameters and results carry the element names the proxy sends.
     /// </summary>
     [WebService(Name = "FormTemplateService", Namespace = "http://dorrezo.de/p4m")]
     [Policy("ServerPolicy")]
@@ -24,7 +25,14 @@ namespace Dorrezo.Evlerio.ServerModule.FormRuntime
         {
             List<FormInfoDto> forms = new List<FormInfoDto>();
             foreach (FormSet.FormDefinitionRow row in ServiceCall.Run(db => new DynFormsDataAccess(db).GetMetaForAllDefinitions(false)))
-                forms.Add(new FormInfoDto { UniqueName = row.Name, ValidFrom = row.ValidFrom, DisplayName = row.DisplayName, Description = row.Description });
+                forms.Add(new FormInfoDto { UniqueName = row.Name, ValidFrom = row.ValidFrom, DisplayName = row.DisplayName, Description = row.Description,
+                    Locator = row["Locator"] as string, PublishInUI = Convert.ToBoolean(row["PublishInUI"]), LocatorOrder = Convert.ToInt32(row["LocatorOrder"]),
+                    ProfileDisplay = row["ProfileDisplay"] as string, FormGroup = row["FormGroup"] as string, HideInProfiles = Convert.ToBoolean(row["HideInProfiles"]),
+                    ClientVersion = row["ClientVersion"] as string, KVRegion = row["KVRegion"] as string, IdentifyingNames = row["IdentifyingNames"] as string,
+                    IsIntendedToPatients = Convert.ToBoolean(row["IsIntendedToPatients"]), IsIntendedToCareProviders = Convert.ToBoolean(row["IsIntendedToCareProviders"]),
+                    EditAfterPrintAllowed = Convert.ToBoolean(row["EditAfterPrintAllowed"]), IsBlancForm = Convert.ToBoolean(row["IsBlancForm"]),
+                    IsFullPrint = Convert.ToBoolean(row["IsFullPrint"]), IsHIFPrePrint = Convert.ToBoolean(row["IsHIFPrePrint"]), PageSize = Convert.ToInt32(row["PageSize"]),
+                    Portrait = Convert.ToBoolean(row["Portrait"]), SortIndex = row["SortIndex"] as string });
             return new ListAllKnownFormsResponse { Succesful = true, Forms = forms.ToArray() };
         }
 
