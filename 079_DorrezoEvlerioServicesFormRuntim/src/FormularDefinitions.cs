@@ -27,6 +27,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// </summary>
         public static readonly BarcodeFields Muster01_BarcodeFields1a = new BarcodeFields
         {
+            FormKey = Muster01,
             BarcodeArea = "BC",
             BarcodeLeft = 20,
             BarcodeTop = 10,
@@ -42,6 +43,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// </summary>
         public static readonly BarcodeFields Muster01_BarcodeFields1c = new BarcodeFields
         {
+            FormKey = Muster01,
             BarcodeArea = "BC",
             BarcodeLeft = 27,
             BarcodeTop = 29,
@@ -79,6 +81,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// </summary>
         public static readonly BarcodeFields Muster01Rev2_BarcodeFields1a = new BarcodeFields
         {
+            FormKey = Muster01Rev2,
             BarcodeArea = "BC",
             BarcodeLeft = 85,
             BarcodeTop = 95,
@@ -100,6 +103,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
         /// </summary>
         public static readonly BarcodeFields Muster01Rev3_BarcodeFields1a = new BarcodeFields
         {
+            FormKey = Muster01Rev3,
             BarcodeArea = "BC",
             BarcodeLeft = 25,
             BarcodeTop = 28,
