@@ -9914,14 +9914,19 @@ BEGIN
 END //
 
 -- A patient's record entries of the given system types (<ArrayOfInt><int>..</int>) in a period,
--- with their entry type (DataAccessPatient.GetPatientFormulars, DataAccessPatient.cs:1809).
+-- with their entry type and, for a form entry (system type Form, its detail the form's data row),
+-- the row's printed flag and its form's name and valid-from day
+-- (DataAccessPatient.GetPatientFormulars, DataAccessPatient.cs:1809).
 DROP PROCEDURE IF EXISTS PM_GetPatientFormulars //
 CREATE PROCEDURE PM_GetPatientFormulars(IN EntryTypes TEXT, IN PatientId BIGINT, IN `From` DATETIME, IN Until DATETIME)
 BEGIN
     SELECT e.PatientID AS PatientId, e.IdEntry AS IDEntry, e.IdEntryDetail AS IDEntryDetail, e.DetailTextLong,
         e.ColorMarker, e.TimeInserted, e.TimeUpdated, t.IdEntryType AS IDEntryType, t.TypeShort, t.TypeLong,
-        t.Description, t.SystemType, t.ColorArgb AS ColorARGB
+        t.Description, t.SystemType, t.ColorArgb AS ColorARGB,
+        r.Printed, d.Name AS FormName, d.ValidFrom AS FormValidFrom
         FROM PatientRecordEntry e JOIN EntryType t ON t.IdEntryType = e.IdEntryType
+        LEFT JOIN DynFormRow r ON t.SystemType = 326 AND r.RowID = e.IdEntryDetail
+        LEFT JOIN DynFormDefinition d ON d.ID = r.FormId
         WHERE e.PatientID = PatientId AND LOCATE(CONCAT('<int>', t.SystemType, '</int>'), COALESCE(EntryTypes, '')) > 0
           AND (`From` IS NULL OR e.TimeInserted >= `From`) AND (Until IS NULL OR e.TimeInserted <= Until)
         ORDER BY e.TimeInserted DESC, e.IdEntry DESC;
