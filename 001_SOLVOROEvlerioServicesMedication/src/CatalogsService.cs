@@ -754,6 +754,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
         /// <summary>
         /// Liefert ein AtcDataResult mit den ATC-Codes und den entsprechenden Hierarchien
         /// </summary>
+        [WebMethod]
         public AtcDataResult GetDrugClassification(AtcDataRequest request)
         {
             // Requires both GALRAVIO and WELDELOR to be reachable, although only GALRAVIO is queried.
@@ -869,6 +870,10 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
                     case PackagaDataRequestType.AlphabeticSearch:
                     case PackagaDataRequestType.LastNeeded:
                     case PackagaDataRequestType.BundleItems:
+                    case PackagaDataRequestType.Agent:
+                    case PackagaDataRequestType.MonoAgentComplete:
+                    case PackagaDataRequestType.ClassificationName:
+                    case PackagaDataRequestType.EquivalentList:
                         return this.GetPackagesFromPcn(r);
                     default:
                         break;
