@@ -160,10 +160,11 @@ namespace Infragistics.Win.UltraWinDock
 
         internal void FlyIn() { focusWatch.Stop(); if (flownOut != null) { DockableControlPane p = flownOut as DockableControlPane; flownOut = null; Show(); if (p != null) Manager?.OnAfterHideFlyout(p); } }
 
-        /// <summary>Shows the open panes; the area is visible while one is pinned or flown out, at least as wide as
-        /// their minimum sizes, its edge draggable unless they forbid resizing.</summary>
+        /// <summary>Shows the open panes, the one in front staying in front; the area is visible while one is pinned or flown out, at
+        /// least as wide as their minimum sizes, its edge draggable unless they forbid resizing.</summary>
         internal void Show()
         {
+            object front = tabs.SelectedTab?.Tag;
             tabs.TabPages.Clear();
             bool visible = false, resizable = false;
             int minimum = 0;
@@ -181,6 +182,7 @@ namespace Infragistics.Win.UltraWinDock
                     page.Controls.Add(window);
                 }
                 tabs.TabPages.Add(page);
+                if (pane == front) tabs.SelectedTab = page;
                 if (cp == null || cp.Pinned || pane == flownOut) visible = true;
                 if (cp != null && cp.FlyoutSize.Width > 0) panel.Width = Math.Max(panel.Width, cp.FlyoutSize.Width);
                 minimum = Math.Max(minimum, pane.MinimumSize.Width);
