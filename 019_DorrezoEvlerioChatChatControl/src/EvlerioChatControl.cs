@@ -297,11 +297,11 @@ namespace Dorrezo.Evlerio.Chat.ChatControl
 
                 case CommandType.LoginFailed:
                     MessageDialog.ShowError(this, Resources.InvalidLogin);
-                    this._Client.Disconnect(false);
+                    this._Client.Disconnect(true);
                     break;
                 case CommandType.AllReadyLoggedInFailed:
                     MessageDialog.ShowError(this, Resources.AllreadyLoggedIn);
-                    this._Client.Disconnect(false);
+                    this._Client.Disconnect(true);
                     break;
                 case CommandType.LoginSuccessed:
                     this._BtnSwitchStatus.ImageKey = Resources.OnlineKey;
