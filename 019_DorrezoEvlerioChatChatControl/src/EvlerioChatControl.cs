@@ -392,6 +392,12 @@ namespace Dorrezo.Evlerio.Chat.ChatControl
             if (this._ChatPanels.ContainsKey(cmd.SenderIP.ToString() + ":" + cmd.SenderPort.ToString()))
             {
                 EvlerioChatPanel panel = this._ChatPanels[cmd.SenderIP.ToString() + ":" + cmd.SenderPort.ToString()];
+                // Mono moves the focus out of a removed page before the tabs drop its index from the
+                // selection (painting then reads the gone tab): the public chat is selected first.
+                if (this._ChatTabs.SelectedTab == panel.Parent)
+                {
+                    this._ChatTabs.SelectedIndex = 0;
+                }
                 this._ChatTabs.TabPages.Remove(panel.Parent as TabPage);
                 this._ChatPanels.Remove(cmd.SenderIP.ToString() + ":" + cmd.SenderPort.ToString());
                 panel.Dispose();
