@@ -231,7 +231,10 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string LetterSalutation { get; set; }
         public virtual string Name { get; set; }
         public virtual string NameAffix { get; set; }
-        public virtual string NameFirstname { get; set; }
+        private string _NameFirstname;
+        /// <summary>"Name, Vorname" (the form binding /Patient/SurenameForename, the text field PatientFullName): the one set, else the stored name and first name.</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public virtual string NameFirstname { get { return _NameFirstname ?? ToString(); } set { _NameFirstname = value; } }
         public virtual string NameFirstnameBirthDate { get; set; }
         public virtual object NameFirstnameWOT { get; set; }
         /// <summary>"Name, Vorname (Patientennummer)", or the patient number alone where the name is hidden.</summary>
