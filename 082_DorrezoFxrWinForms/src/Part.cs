@@ -125,9 +125,11 @@ namespace Dorrezo.Fxr.WinForms
 			// ends up at the back.
 			e.Control.BringToFront();
 
-			// Every child added must be an IWidget, because release and pending-write calls are
-			// forwarded to each entry of this list.
-			_Widgets.Add(e.Control.DownCastTo<IWidget>());
+			// Release and pending-write calls are forwarded to each widget of this list. Under
+			// Mono the ErrorProvider shows its icon in a child control of the Part (a native window
+			// under .NET), which is no widget and is not listed.
+			if (e.Control is IWidget)
+				_Widgets.Add(e.Control.DownCastTo<IWidget>());
 		}
 
 		readonly System.Collections.Generic.IList<IWidget> _Widgets = new System.Collections.Generic.List<IWidget>();
