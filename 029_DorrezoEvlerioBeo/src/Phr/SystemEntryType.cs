@@ -258,7 +258,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         DynFormOAV = 259,
         DynFormOEGD = 260,
         DynFormPrivatePrescription = 261,
-        DynForms = 262,
+        DynForms = Form, // 049 opens a form runtime record entry (103 PhrRecordStrategy stores it as Form) under this name
         DynFormSAPV = 263,
         DynFormSOZB = 264,
         DynFormSSBPrescription = 265,
