@@ -163,6 +163,10 @@ namespace Dorrezo.Evlerio.Module.Patient
             ContMedicationView.Items.Clear();
             foreach (ContinuousMedication cmed in conMed)
             {
+                // A row stored without the drug's data (PharmaceuticalData) has no occurrence to
+                // name; as in 039's list of continuous medication it is not shown.
+                if (cmed.PharmaceuticalOccurence == null)
+                    continue;
                 // Column order follows colName, colPzn in the designer.
                 ListViewItem tmpItem = new ListViewItem(new string[] { cmed.PharmaceuticalOccurence.ShortName, cmed.PharmaceuticalCentralNumber});
                 // The Tag carries the object used by the delete menu.

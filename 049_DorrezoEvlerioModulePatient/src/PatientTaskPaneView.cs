@@ -14,10 +14,11 @@ namespace Dorrezo.Evlerio.Module.Patient
 {
     /// <summary>
     /// The task pane of a patient's window: the patient's contract participations (HzV and other
-    /// contracts, with their state) above the CAVE box (read-only) with the permanent diagnoses,
-    /// under the patient's Schein selection (025) and doctor selection (030). The document
-    /// refreshes it when a participation changes (CreateContractUI, ForceIconUpdate); the
-    /// diagnosis search refreshes its permanent diagnoses.
+    /// contracts, with their state) above the CAVE box (read-only) with the permanent diagnoses and
+    /// the continuous medication, under the patient's Schein selection (025) and doctor selection
+    /// (030). The document refreshes it when a participation changes (CreateContractUI,
+    /// ForceIconUpdate); the diagnosis search refreshes its permanent diagnoses, a change of a
+    /// continuous medication (039's medication service) its continuous medication.
     /// </summary>
     public class PatientTaskPaneView : TaskPaneView
     {
@@ -54,14 +55,29 @@ namespace Dorrezo.Evlerio.Module.Patient
         }
 
         /// <summary>
-        /// Adds the parts of a stored patient: the selections, the contracts and the permanent
-        /// diagnoses (a new patient's pane gets them once the patient is saved).
+        /// Adds the parts of a stored patient: the selections, the contracts, the permanent
+        /// diagnoses and the continuous medication (a new patient's pane gets them once the patient
+        /// is saved).
         /// </summary>
         internal void AddPatientParts(long patientId)
         {
             AddSelections(patientId);
             CreateContractUI();
             InitPermanentDiagnosis();
+            InitContinuousMedication();
+            IMedicationService medications = ServiceManager.GetService<IMedicationService>();
+            if (medications != null)
+            {
+                medications.ContinousMedicationAdded += ContinuousMedicationChanged;
+                medications.ContinousMedicationUpdated += ContinuousMedicationChanged;
+                medications.ContinousMedicationDeleted += ContinuousMedicationChanged;
+                Disposed += (s, e) =>
+                {
+                    medications.ContinousMedicationAdded -= ContinuousMedicationChanged;
+                    medications.ContinousMedicationUpdated -= ContinuousMedicationChanged;
+                    medications.ContinousMedicationDeleted -= ContinuousMedicationChanged;
+                };
+            }
         }
 
         /// <summary>
@@ -140,6 +156,28 @@ namespace Dorrezo.Evlerio.Module.Patient
             {
                 Trace.WriteLine(ex.Message);
             }
+        }
+
+        /// <summary>Loads the patient's continuous medication into the CAVE box again.</summary>
+        internal void InitContinuousMedication()
+        {
+            if (_Document == null || _Document.SelectedPatient == null || _Document.SelectedPatient.PatientID <= 0)
+                return;
+            try
+            {
+                IMedicationService medications = ServiceManager.GetService<IMedicationService>();
+                if (medications != null)
+                    _Cave.FillContinuousMedication(medications.FindContinuousMedicationsByPatientID(_Document.SelectedPatient.PatientID));
+            }
+            catch (Exception ex)
+            {
+                Trace.WriteLine(ex.Message);
+            }
+        }
+
+        private void ContinuousMedicationChanged(object sender, ContinuousMedicationChangedEventArgs e)
+        {
+            InitContinuousMedication();
         }
 
         /// <summary>Puts the focus on the pane's first control (the CAVE box hands Tab on to it).</summary>

@@ -16,9 +16,9 @@
 // COUNT is the number of all hits), getMolecules (the agents whose name starts with the name).
 // Every other call is answered with an empty result (COUNT 0): the file holds no documents,
 // letters, ARV or AMR data, companies, price groups or indications. Access key and user name are
-// taken as sent. It listens at the scheme, host and port of the host configuration's endpoint of
-// the contract GALRAVIO.PPS.PharmindexProService (file named as the first argument) until Enter or
-// the end of its input; the data file is the second argument.
+// taken as sent. It listens at the scheme, host and port of the endpoint "PharmindexProService" of
+// the host's configuration file named as its first argument, until Enter or the end of its input;
+// the data file is the second argument. Each call is written to its output.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -72,7 +72,7 @@ namespace DrugCatalogServer
             }
             XmlDocument config = new XmlDocument();
             config.Load(args[0]);
-            Uri address = new Uri(((XmlElement)config.SelectSingleNode("/configuration/system.serviceModel/client/endpoint[@contract='GALRAVIO.PPS.PharmindexProService']")).GetAttribute("address"));
+            Uri address = new Uri(((XmlElement)config.SelectSingleNode("/configuration/system.serviceModel/client/endpoint[@name='PharmindexProService']")).GetAttribute("address"));
             Load(args[1]);
 
             HttpListener listener = new HttpListener();
@@ -177,6 +177,7 @@ namespace DrugCatalogServer
         private static string Soap(XmlDocument request)
         {
             XmlElement operation = request.DocumentElement.ChildNodes.OfType<XmlElement>().First(e => e.LocalName == "Body").ChildNodes.OfType<XmlElement>().First();
+            Console.WriteLine("SOAP " + operation.OuterXml);
             Func<string, string> value = name => operation.ChildNodes.OfType<XmlElement>().Where(e => e.LocalName == name).Select(e => e.InnerText).FirstOrDefault() ?? "";
             StringBuilder result = new StringBuilder();
             int count = 0;
@@ -219,6 +220,7 @@ namespace DrugCatalogServer
                 return null;
             JavaScriptSerializer json = new JavaScriptSerializer { MaxJsonLength = int.MaxValue };
             Dictionary<string, object> request = parts.Length > 6 ? json.Deserialize<Dictionary<string, object>>(HttpUtility.UrlDecode(parts[6])) : new Dictionary<string, object>();
+            Console.WriteLine("REST " + parts[3] + " " + (parts.Length > 6 ? HttpUtility.UrlDecode(parts[6]) : ""));
             Dictionary<string, object> result = new Dictionary<string, object> { { "STATUS", new Dictionary<string, object> { { "code", 0 } } } };
             int count = 0;
             switch (parts[3])

@@ -128,12 +128,12 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 			// 
 			// radioButtonMedicament
 			// 
-			this.radioButtonMedicament.Checked = true;
 			resources.ApplyResources(this.radioButtonMedicament, "radioButtonMedicament");
 			this.radioButtonMedicament.Name = "radioButtonMedicament";
 			this.radioButtonMedicament.TabStop = true;
 			this.radioButtonMedicament.UseVisualStyleBackColor = true;
 			this.radioButtonMedicament.CheckedChanged += new System.EventHandler(this.RadioButtonSearchDomain_CheckedChanged);
+			this.radioButtonMedicament.Checked = true;
 			this.radioButtonMedicament.KeyDown += new System.Windows.Forms.KeyEventHandler(this.RadioButton_KeyDown);
 			// 
 			// radioButtonSupplier

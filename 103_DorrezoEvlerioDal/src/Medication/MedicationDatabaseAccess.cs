@@ -497,6 +497,7 @@ namespace Dorrezo.Evlerio.Dal.Medication
         {
             continuousMedication.ContinuousMedicationID = dataReaderHelper.GetInt64("ContinuousMedicationID");
             continuousMedication.PatientID = dataReaderHelper.GetInt64("PatientID");
+            continuousMedication.PharmaceuticalCentralNumber = dataReaderHelper.GetString("PharmaceuticalCentralNumber", null);
             continuousMedication.SerializedPharmaceuticalOccurence = dataReaderHelper.GetString("PharmaceuticalData", null);
             continuousMedication.Notice = dataReaderHelper.GetString("Notice", null);
             // Same unboxing rule as for the category parent: null or a boxed Int64 only.

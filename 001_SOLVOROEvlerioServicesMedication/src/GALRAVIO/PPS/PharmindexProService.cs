@@ -14,7 +14,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.GALRAVIO.PPS {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.ServiceContractAttribute(Namespace="http://service.mpipro.galravio.de/", ConfigurationName="GALRAVIO.PPS.PharmindexProService")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://service.mpipro.galravio.de/", ConfigurationName="SOLVORO.Evlerio.Services.Medication.Catalogs.Core.GALRAVIO.PPS.PharmindexProService")]
     public interface PharmindexProService {
         
         // CODEGEN: Generating message contract since the operation getSuggestions is neither RPC nor document wrapped.

@@ -1,0 +1,71 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Tests.Security;
+using Dorrezo.Evlerio.Tests.ServiceHost;
+using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
+using Xunit;
+
+namespace Dorrezo.Evlerio.Tests.Medication
+{
+    /// <summary>
+    /// 039's drug search against the host's Catalogs service (001), which asks the drug catalogue
+    /// (its stand-in, started here with two drugs of the test's making).
+    /// </summary>
+    public class DrugSearchTests : IClassFixture<HostFixture>, IDisposable
+    {
+        private readonly HostFixture _Host;
+        private readonly Process _Catalogue;
+        private readonly string _Data = Path.GetTempFileName();
+
+        public DrugSearchTests(HostFixture host)
+        {
+            _Host = host;
+            SecurityServiceTests.AddTestUser();
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
+            File.WriteAllLines(_Data, new[]
+            {
+                "CATALOG;ATC;M01AE01;Ibuprofen",
+                "PACKAGE;01234567;Ibutest 400 mg Filmtabletten;Testpharma;20;St;1;FTA;4.50;M01AE01;Ibuprofen:400:mg",
+                "PACKAGE;07654321;Metotest 47,5 mg Retardtabletten;Beispiel AG;100;St;3;RET;21.30;C07AB02;Metoprolol:47.5:mg",
+            });
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            _Catalogue = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "DrugCatalogServer.exe") + "\" \"" + Path.Combine(folder, "Dorrezo.HausarztPlus.Servicehost.exe.config") + "\" \"" + _Data + "\"")
+            {
+                WorkingDirectory = folder,
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+            });
+            _Catalogue.StandardOutput.ReadLine();
+        }
+
+        [Fact]
+        public void TheClientsSearchByNameAndByPznReachTheCatalogue()
+        {
+            // As 039's search input and MedicationSearchPresenter.ExecuteFilterSearch build it.
+            PackageDataRequest byName = new PackageDataRequest { Name = "ibu" };
+            byName.SetRequestType();
+            // As 039's MedicationService.FindPharmaceuticalOccurenceByPcn asks.
+            PackageDataRequest byPzn = new PackageDataRequest { RequestType = PackagaDataRequestType.PCN, Pcn = "07654321" };
+
+            using (CatalogsServiceProxy proxy = _Host.Address(new CatalogsServiceProxy(), "Catalogs"))
+            {
+                PackageDataResult names = proxy.GetPackageDataFromRequest(byName);
+                Assert.False(names.Error, names.Exception);
+                Assert.Equal(new[] { "01234567" }, names.Data.Select(p => p.PCN));
+                Assert.Equal(new[] { "07654321" }, proxy.GetPackageDataFromRequest(byPzn).Data.Select(p => p.PCN));
+            }
+        }
+
+        public void Dispose()
+        {
+            _Catalogue.StandardInput.WriteLine();
+            if (!_Catalogue.WaitForExit(10000))
+                _Catalogue.Kill();
+            File.Delete(_Data);
+        }
+    }
+}
