@@ -23,7 +23,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Model
                 case Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionPackageType.AuxiliaryParagraph33Point0:
                 case Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionPackageType.AuxiliaryParagraph36Point5:
                     return SR.PackageColumn_Type_Auxiliary;
-                // Partial and full medicament packages show the same label.
+                // Partial and full medicament packages show the same label; so does a package of the
+                // catalogue whose type nothing set (None: the search's results).
+                case Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionPackageType.None:
                 case Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionPackageType.MedicamentPartialPackage:
                 case Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionPackageType.MedicamentPackage:
                     return SR.PackageColumn_Type_Medicament;
