@@ -57,6 +57,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Model
                     return PrescriptionPackageType.AuxiliaryParagraph33Point0;
                 case Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionPackageType.MedicamentPartialPackage:
                     return PrescriptionPackageType.MedicamentPartialPackage;
+                // A package of the catalogue whose type nothing set (None: the search's results) is
+                // a medicament package, as ToDisplayString shows it.
+                case Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionPackageType.None:
                 case Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionPackageType.MedicamentPackage:
                     return PrescriptionPackageType.MedicamentPackage;
 

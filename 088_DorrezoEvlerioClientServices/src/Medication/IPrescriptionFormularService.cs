@@ -151,8 +151,9 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
         /// <summary>Packages by the selector they were picked in (older prescription plug-ins).</summary>
         BTM,
         GreenFormularMedication,
-        KVFormularMedication,
-        LaborwerteFormularMedication,
+        /// <summary>A KV form's medication is the common medicament package the search prescribes.</summary>
+        KVFormularMedication = Medicament,
+        LaborwerteFormularMedication = GreenFormularMedication + 2,
         FromBlisterWarehouse,
         /// <summary>Package kinds the form runtime marshals to the form's medication type.</summary>
         BtmPackage,
