@@ -33,5 +33,10 @@ namespace Dorrezo.Evlerio.Beo.Appointments
         public System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Appointments.Ressource> Resources { get; set; } = new System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Appointments.Ressource>();
         public System.DateTime StartDate { get; set; }
         public Dorrezo.Evlerio.Beo.Appointments.AppointmentStateEnum State { get; set; }
+        /// <summary>The start as date and time, as the patient module lists appointments.</summary>
+        public override string ToString()
+        {
+            return StartDate.ToShortDateString() + " " + StartDate.ToShortTimeString();
+        }
     }
 }
