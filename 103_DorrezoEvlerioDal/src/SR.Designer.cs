@@ -512,8 +512,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Sowohl die Technische Rechnungsnummer, als auch der Dokumentationsindikator werden in den Abrechnungsdaten benötigt, sind aber nicht vorhanden.
-        ///Geben Sie bei der Überweisung bitte einen Behandlungsfall an, oder schauen Sie sich an, warum der Status des Behandlungsfalls nicht auf &apos;Danach&apos; springen kann..
+        ///   Looks up a localized string similar to Die Adresse fehlt: Für den Versicherten ist weder eine Postleitzahl (FK 3112) noch eine Ersatz-Postleitzahl oder Postfach-Postleitzahl angegeben..
         /// </summary>
         internal static string RuleCheck_3112Missing {
             get {
@@ -522,8 +521,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Das Feld 4123 ist nicht gefüllt, obwohl bei der vorliegenden Diagnose eine Wahrscheinlichkeit, z.B. V (gesichert), G (Verdacht auf), A (Ausschluss) oder K (Kontrollvermerk) eingaben sind.
-        ///Bitte tragen Sie in das Feld &quot;Zusatzkennzeichen&quot; des Behandlungsfalls eine &apos;2&apos; (Notfall im organisierten Notfalldienst) bzw. &apos;4&apos; (Notfall außerhalb des organisierten Notfalldienstes, Pseudo-LANR 999 9999x) ein, sofern vorhanden..
+        ///   Looks up a localized string similar to Der Personenkreis (FK 4123) fehlt..
         /// </summary>
         internal static string RuleCheck_4123Missing {
             get {
@@ -532,8 +530,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Es ist, für keine der Diagnosen, eine Wahrscheinlichkeit angegeben z.B. V (gesichert), G (Verdacht auf), A (Ausschluss) oder K (Kontrollvermerk).
-        ///Geben Sie für die Diagnosen die Wahrscheinlichkeiten an oder, falls diese angegeben sind, tragen Sie in das Feld &quot;Zusatzkennzeichen&quot; des Behandlungsfalls eine &apos;2&apos; (Notfall im organisierten Notfalldienst) bzw. &apos;4&apos; (Notfall außerhalb des organisierten Notfalldienstes, Pseudo-LANR 999 9999x) ein, sofern vorhanden..
+        ///   Looks up a localized string similar to Die SKT-Zusatzangaben (FK 4124) fehlen..
         /// </summary>
         internal static string RuleCheck_4124Missing {
             get {
@@ -542,8 +539,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Die eingegebene Diagnose der Behandlungsstrecke ist nicht angegeben. 
-        ///Bitte geben Sie für die Diagnose die spezifische Behandlungsstrecke (Feld 4125) an. Wenn Sie die eGK eingelesen haben, wird die Fallart-hilfsweise über eGK-Generationsmerkmal und Scheinart-errechnet..
+        ///   Looks up a localized string similar to Der Gültigkeitszeitraum (FK 4125) fehlt..
         /// </summary>
         internal static string RuleCheck_4125Missing {
             get {
@@ -552,8 +548,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Das Format der spezifischen Behandlungsstrecke ist falsch. 
-        ///Bitte geben Sie für die Diagnose die spezifische Behandlungsstrecke richtig an..
+        ///   Looks up a localized string similar to Der Gültigkeitszeitraum (FK 4125) hat ein ungültiges Format..
         /// </summary>
         internal static string RuleCheck_FK4125FormatFailure {
             get {
@@ -562,9 +557,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Die PLZ &quot;{0}&quot; passt nicht zum Postfach &quot;{1}&quot;.
-        ///Ergänzung: &quot;{2}&quot;.
-        ///Ersetze die PLZ mit &quot;{3}&quot;?.
+        ///   Looks up a localized string similar to Die Postleitzahl des Postfachs ist im Postleitzahlenverzeichnis nicht enthalten (eine Ersatz-Postleitzahl ist angegeben)..
         /// </summary>
         internal static string RuleCheck_InvalidPostBoxZipCodeAndSubstitute {
             get {
@@ -573,7 +566,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Die PLZ &quot;{0}&quot; passt nicht zum Postfach &quot;{1}&quot;..
+        ///   Looks up a localized string similar to Die Postleitzahl des Postfachs ist im Postleitzahlenverzeichnis nicht enthalten, und eine Ersatz-Postleitzahl ist nicht angegeben..
         /// </summary>
         internal static string RuleCheck_InvalidPostBoxZipCodeNoSubstitute {
             get {
@@ -582,9 +575,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Die Linie auf der KV-Karte passt nicht zur Straße &quot;{0}&quot;. 
-        ///Ergänzung: &quot;{1}&quot;.
-        ///Ersetzen Sie die Linie mit &quot;{2}&quot;?.
+        ///   Looks up a localized string similar to Die Ersatz-Postleitzahl des Versicherten ist im Postleitzahlenverzeichnis nicht enthalten..
         /// </summary>
         internal static string RuleCheck_InvalidZipCodeAndSubstitute {
             get {
@@ -593,7 +584,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Die Linie auf der KV-Karte passt nicht zur Straße &quot;{0}&quot;..
+        ///   Looks up a localized string similar to Die Postleitzahl des Versicherten ist im Postleitzahlenverzeichnis nicht enthalten, und eine Ersatz-Postleitzahl ist nicht angegeben..
         /// </summary>
         internal static string RuleCheck_InvalidZipCodeNoSubstitute {
             get {
@@ -602,7 +593,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Nach Einstellung im System ist ein Neuantrag auf Kostenübernahme notwendig. Falls dies bei Ihnen nicht konfiguriert ist, setzen Sie sich bitte mit dem Administrator in Verbindung..
+        ///   Looks up a localized string similar to Die Bestätigung der Versichertenangaben fehlt: Ein Prüfungsnachweis der Versichertenkarte liegt nicht vor..
         /// </summary>
         internal static string RuleCheck_KvkApprovalMissing {
             get {
@@ -611,9 +602,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Es liegen vergebührungsrelevante Fehler vor:
-        ///
-        ///{0}.
+        ///   Looks up a localized string similar to Leistungen des Scheins haben vergebührungsrelevante Fehler (Abrechnungsregeln der Leistungen verletzt)..
         /// </summary>
         internal static string RuleCheck_LeistungRuleErrors {
             get {
@@ -622,7 +611,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Die LANR beinhaltet eine Pseudo-LANR, die für die Leistungserbringung nicht zulässig ist. Wenn Sie die eGK eingelesen haben, wird Fallart-hilfsweise über eGK-Generationsmerkmal und Scheinart-errechnet..
+        ///   Looks up a localized string similar to Eine Leistung ist mit einer Pseudo-LANR erfasst, die für die Leistungserbringung nicht zulässig ist..
         /// </summary>
         internal static string RuleCheck_LeistungWithPseudoLANR {
             get {
@@ -631,8 +620,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Der Punkt &apos;Diagnose&apos; ist nicht angegeben. 
-        ///Geben Sie mindestens eine Diagnose an, sonst ist keine Abrechnung möglich. Wenn Sie die eGK eingelesen haben, wird die Fallart-hilfsweise über eGK-Generationsmerkmal und Scheinart-errechnet..
+        ///   Looks up a localized string similar to Der Schein enthält keine fehlerfreie Diagnose (bei aktiver AKR: keine abrechnungsrelevante). Ohne Diagnose ist keine Abrechnung möglich..
         /// </summary>
         internal static string RuleCheck_NoDiagnoses {
             get {
@@ -641,8 +629,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Der Punkt &apos;Diagnose&apos; und die Behandlungsstrecke ist nicht angegeben. 
-        ///Geben Sie mindestens eine Diagnose und die Behandlungsstrecke an, sonst ist keine Abrechnung möglich. Wenn Sie die eGK eingelesen haben, wird die Fallart-hilfsweise über eGK-Generationsmerkmal und Scheinart-errechnet..
+        ///   Looks up a localized string similar to Der Schein enthält weder Diagnosen noch Leistungen..
         /// </summary>
         internal static string RuleCheck_NoDiagnosesAndLeistungen {
             get {
@@ -651,9 +638,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Die Diagnose der Behandlungsstrecke wurde nicht korrekt angegeben. 
-        ///Wenn Sie die eGK eingelesen haben, wird die Fallart-hilfsweise über eGK-Generationsmerkmal und Scheinart-errechnet.
-        ///Abgerechnet wird aber trotzdem. Um die korrekte Abrechnung sicherzustellen, sollten Sie bei Gelegenheit die Diagnose samt Behandlungsstrecke korrigieren..
+        ///   Looks up a localized string similar to Der Schein enthält keine Diagnosen, und Leistungen verletzen Abrechnungsregeln..
         /// </summary>
         internal static string RuleCheck_NoDiagnosesAndLeistungRuleErrors {
             get {
@@ -662,9 +647,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Die Behandlungsstrecke ist nicht angegeben. 
-        ///Geben Sie bei der Diagnose erst die spezifische Behandlungsstrecke an. Sonst können die enthaltenen Leistungen nicht abgerechnet werden.
-        ///Wenn Sie die eGK eingelesen haben, wird die Fallart-hilfsweise über eGK-Generationsmerkmal und Scheinart-errechnet..
+        ///   Looks up a localized string similar to Der Schein enthält keine abrechenbare Leistung..
         /// </summary>
         internal static string RuleCheck_NoLeistungen {
             get {
@@ -673,8 +656,7 @@ namespace Dorrezo.Evlerio.Dal {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Die KVK-Karte wurde am Kiosk eingelesen. 
-        ///Es darf kein neuer Versicherungsnachweis eingeholt werden..
+        ///   Looks up a localized string similar to Für den Schein wurde eine Krankenversichertenkarte (KVK) einer gesetzlichen Kasse eingelesen; ab dem Quartal 1/2015 gilt nur die eGK. Bitte lesen Sie die eGK ein..
         /// </summary>
         internal static string RuleCheck_Rule790_KVKWasRead {
             get {
