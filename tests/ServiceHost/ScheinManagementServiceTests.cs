@@ -228,6 +228,22 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         [Fact]
+        public void ANewScheinIsStoredRecoverableNotAsImported()
+        {
+            long patientId = DateTime.Now.Ticks % 1000000000 + 7000000000, detailId;
+            try
+            {
+                using (ScheinManagementServiceProxy proxy = _Host.Address(new ScheinManagementServiceProxy(), "ScheinManagement"))
+                    Assert.True(proxy.GetScheinById(proxy.CreateSchein(new AmbulanteBehandlung { PatientId = patientId, FK4101 = 42026, CreationDate = DateTime.Today }, out detailId)).Recoverable);
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                    Sql(db, "DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = " + patientId + "; DELETE FROM Schein WHERE PatientId = " + patientId);
+            }
+        }
+
+        [Fact]
         public void ASaveWithoutScheinIsRefused()
         {
             using (ScheinManagementServiceProxy proxy = _Host.Address(new ScheinManagementServiceProxy(), "ScheinManagement"))

@@ -67,7 +67,11 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
         public virtual long PatientId { get; set; }
         public virtual bool Postpone { get; set; }
         public virtual bool PrintSkt { get; set; }
-        public virtual bool Recoverable { get; set; }
+        /// <summary>
+        /// A Schein made in the program is recoverable (its errors shown, reactivation allowed); the
+        /// reader sets a stored Schein's own value, which an imported one has false.
+        /// </summary>
+        public virtual bool Recoverable { get; set; } = true;
         public virtual System.Drawing.Color ScheinColor { get; set; }
         public virtual long ScheinDetailId { get; set; }
         public virtual bool ScheinError { get; set; }
