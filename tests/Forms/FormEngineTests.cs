@@ -1,5 +1,15 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
+using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Evlerio.Beo.Text;
+using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Client.Services;
+using Dorrezo.Evlerio.Module.Patient;
+using Dorrezo.Evlerio.Security;
+using Dorrezo.Evlerio.Tests.Client;
+using Dorrezo.Evlerio.Tests.Modules;
+using Dorrezo.Evlerio.Tests.ServiceHost;
 using Dorrezo.Fxr.Elements;
 using Dorrezo.Fxr.Elements.ModelBuilder;
 using Dorrezo.Fxr.Extensibility.Dsl;
@@ -18,7 +28,7 @@ namespace Dorrezo.Evlerio.Tests.Forms
     /// </summary>
     public class FormEngineTests
     {
-        private const string Template = @"<FormDocument>
+        internal const string Template = @"<FormDocument>
   <Name>Consent</Name>
   <DisplayName>Einverständnis</DisplayName>
   <Description>Test form</Description>
@@ -123,6 +133,68 @@ namespace Dorrezo.Evlerio.Tests.Forms
             {
                 throw new NotSupportedException();
             }
+        }
+    }
+
+    /// <summary>
+    /// Behind the login and the licence check, the client started on the program's module list: a
+    /// stored form opens for the patient whose record is open from a text module of type
+    /// Formularvorlage (049 PatientRecordService.OpenFormular, as "Neuer Eintrag" calls it).
+    /// </summary>
+    public class FormRecordTests : IClassFixture<HostFixture>, IDisposable
+    {
+        private readonly PropertyFileSnapshot _Properties = new PropertyFileSnapshot();
+
+        public FormRecordTests(HostFixture host)
+        {
+            LoginTests.ConnectClientToHost(host);
+        }
+
+        /// <summary>
+        /// The lookup of the form's own fields among 079's FormularDefinitions reads each entry's
+        /// form key: an entry without one (issue 69.2) threw a NullReferenceException.
+        /// </summary>
+        [Fact]
+        public void AFormOpensFromItsTextModuleForTheOpenPatient()
+        {
+            string name = "Vorlage" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            ServiceHost.RoundRobinServiceTests.Run("INSERT INTO DynFormDefinition (Name, ValidFrom, DisplayName, FormDef) VALUES ('" + name + "', '2020-01-01', '" + name + "', '"
+                + FormEngineTests.Template.Replace("<Name>Consent</Name>", "<Name>" + name + "</Name>") + "')");
+            System.Collections.Generic.List<string> errors = new System.Collections.Generic.List<string>();
+            Timer closer = ScheinEntryTests.Start(errors);
+            try
+            {
+                AppRuntime.MainWindow.Show();
+                Application.DoEvents();
+                // The start's own reports are ClientStartTests'.
+                errors.Clear();
+                Dorrezo.Evlerio.Client.Services.Gdt.GdtProcedureType procedure = null;
+                CareProvider careProvider;
+                string careProviderNumber = null, bsnr = null;
+                long patient = Dorrezo.Common.Services.ServiceManager.GetService<IPatientManagementService>().FindPatients(
+                    new Patient { Name = "Formular" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Jana", BirthDate = "14.03.1985", Gender = GenderDef.Female },
+                    null, null, FindPatientOptions.UseNameFilter | FindPatientOptions.CreateNew, ref procedure, Dorrezo.Evlerio.Beo.Gdt.GdtInstruction.None,
+                    AppRuntime.MainWindow, out careProvider, ref careProviderNumber, ref bsnr).Single().PatientID;
+                PatientDocument document = PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+
+                ServiceManager.GetService<IPatientRecordService>().OpenFormular(new TextData { Data = name + "#####20200101" + Environment.NewLine + "Agree#####True" });
+                Application.DoEvents();
+
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.IsType<Dorrezo.Evlerio.Services.FormRuntime.UI.Core.SubView.SubViewForm>(document.ChildWindow.ActiveSubView);
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                ServiceHost.RoundRobinServiceTests.Run("DELETE FROM DynFormDefinition WHERE Name = '" + name + "'");
+            }
+        }
+
+        public void Dispose()
+        {
+            _Properties.Dispose();
         }
     }
 }
