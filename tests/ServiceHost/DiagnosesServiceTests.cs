@@ -465,7 +465,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         /// <summary>An ICD section as the catalogue import writes it: one group, three codes, a thesaurus text.</summary>
-        private static long SaveTestSection()
+        internal static long SaveTestSection()
         {
             using (DbContext db = new DbContext())
             {
@@ -480,7 +480,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
-        private static void DeleteTestSection(long sectionId)
+        internal static void DeleteTestSection(long sectionId)
         {
             using (DbContext db = new DbContext())
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.Ops;
@@ -37,24 +38,48 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
                 ultraTreeResults.Nodes[0].Selected = true;
         }
 
-        /// <summary>Shows the ICD codes whose key or text matches the search text.</summary>
+        /// <summary>A term of the text input ("Suche starten", Return, a term handed on) is searched at once.</summary>
+        protected internal override void OnSearchTermChanged(object sender, SearchTermChangedEventArgs e)
+        {
+            base.OnSearchTermChanged(sender, e);
+            if (e != null)
+                ProcessSearch(e.SearchTerm);
+        }
+
+        /// <summary>
+        /// Shows what the search of DiagnosisOpsSearch finds for the text: ICD codes (thesaurus,
+        /// order and physician group as the input chose them), or OPS in an OPS search window. A
+        /// cleared input (null) clears the results.
+        /// </summary>
         internal void ProcessSearch(string searchText)
         {
-            Diagnosis[] found;
-            using (IDiagnosesService service = Dorrezo.Common.Services.ServiceManager.GetService<IDiagnosesService>())
+            DiagnosesSearchWindow window = SearchChildWindow == null ? null : SearchChildWindow.SearchWindow as DiagnosesSearchWindow;
+            ICollection<Diagnosis> diagnoses = null;
+            ICollection<Dorrezo.Evlerio.Beo.Ops.Ops> opses = null;
+            if (searchText != null)
             {
-                found = service.SearchIcdDiagnosis(searchText);
+                if (window == null || window.IsDiagnosis)
+                    diagnoses = DiagnosisOpsSearch.SearchDiagnosis(searchText, DiagnosesOptions.UseThesaurus, DiagnosesOptions.UseOrdered, this, window == null ? null : window.ThesaurusArztgruppenkey);
+                else
+                    opses = DiagnosisOpsSearch.SearchOps(searchText, this);
             }
 
             ultraTreeResults.BeginUpdate();
             try
             {
                 ultraTreeResults.Nodes.Clear();
-                if (found != null)
+                if (diagnoses != null)
                 {
-                    foreach (Diagnosis diagnosis in found)
+                    foreach (Diagnosis diagnosis in diagnoses)
                     {
                         ultraTreeResults.Nodes.Add(string.Format("{0}  - {1}", diagnosis.FK6001, diagnosis.FK6100)).Tag = diagnosis;
+                    }
+                }
+                if (opses != null)
+                {
+                    foreach (Dorrezo.Evlerio.Beo.Ops.Ops ops in opses)
+                    {
+                        ultraTreeResults.Nodes.Add(ops.Key + SR.DiagnosesView_Separator + ops.Name).Tag = ops;
                     }
                 }
             }
