@@ -678,6 +678,21 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DiagnosesOpsSearchResultsControlCatalog));
+			Infragistics.Win.UltraWinToolbars.PopupMenuTool _1_pptCategories = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("popupMenu_Categories");
+			Infragistics.Win.UltraWinToolbars.ButtonTool btAssign = new Infragistics.Win.UltraWinToolbars.ButtonTool("Zuweisen");
+			Infragistics.Win.UltraWinToolbars.ButtonTool btPermanent = new Infragistics.Win.UltraWinToolbars.ButtonTool("Als Dauerdiagnose");
+			Infragistics.Win.UltraWinToolbars.ButtonTool btCategory = new Infragistics.Win.UltraWinToolbars.ButtonTool("Kategorie zuordnen");
+			Infragistics.Win.UltraWinToolbars.ButtonTool btShortcuts = new Infragistics.Win.UltraWinToolbars.ButtonTool("Kürzel");
+			Infragistics.Win.UltraWinToolbars.ButtonTool btCreateShortcut = new Infragistics.Win.UltraWinToolbars.ButtonTool("Kürzel anlegen");
+			Infragistics.Win.UltraWinToolbars.ButtonTool btEditShortcut = new Infragistics.Win.UltraWinToolbars.ButtonTool("Kürzel bearbeiten");
+			Infragistics.Win.UltraWinToolbars.ButtonTool btAssignOps = new Infragistics.Win.UltraWinToolbars.ButtonTool("OPS zuweisen");
+			Infragistics.Win.UltraWinToolbars.ButtonTool btAssign1 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Zuweisen");
+			Infragistics.Win.UltraWinToolbars.ButtonTool btPermanent1 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Als Dauerdiagnose");
+			Infragistics.Win.UltraWinToolbars.ButtonTool btCategory1 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Kategorie zuordnen");
+			Infragistics.Win.UltraWinToolbars.ButtonTool btShortcuts1 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Kürzel");
+			Infragistics.Win.UltraWinToolbars.ButtonTool btCreateShortcut1 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Kürzel anlegen");
+			Infragistics.Win.UltraWinToolbars.ButtonTool btEditShortcut1 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Kürzel bearbeiten");
+			Infragistics.Win.UltraWinToolbars.ButtonTool btAssignOps1 = new Infragistics.Win.UltraWinToolbars.ButtonTool("OPS zuweisen");
 			((System.ComponentModel.ISupportInitialize)(this.ultraTreeResults)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.ultraToolbarsManager)).BeginInit();
 			this.SuspendLayout();
@@ -686,8 +701,15 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
 			// 
 			this.ultraTreeResults.ColumnSettings.AllowColMoving = Infragistics.Win.Layout.GridBagLayoutAllowMoving.WithinGroup;
 			this.ultraToolbarsManager.SetContextMenuUltra(this.ultraTreeResults, "popupMenu_Categories");
+			this.ultraTreeResults.DoubleClick += new System.EventHandler(this.UltraTreeResults_DoubleClick);
 			this.ultraToolbarsManager.MenuSettings.ForceSerialization = true;
 			this.ultraToolbarsManager.ToolbarSettings.ForceSerialization = true;
+			// The results' context menu: the handlers above read its tools by index (1 assign, 2 permanent,
+			// 3 category, 4 shortcuts, 5 and 6 always hidden, 7 assign OPS).
+			_1_pptCategories.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+			btAssign, btPermanent, btCategory, btShortcuts, btCreateShortcut, btEditShortcut, btAssignOps});
+			this.ultraToolbarsManager.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+			_1_pptCategories, btAssign1, btPermanent1, btCategory1, btShortcuts1, btCreateShortcut1, btEditShortcut1, btAssignOps1});
 			// 
 			// DiagnosesOpsSearchResultsControlCatalog
 			// 
