@@ -218,7 +218,9 @@ namespace Infragistics.Win.UltraWinEditors
             Items.Changed += (s, e) => ShowItems();
         }
 
-        public ValueListItemsCollection Items { get; } = new ValueList().ValueListItems;
+        /// <summary>The set's items; their list's selected index is the checked item's.</summary>
+        public ValueListItemsCollection Items { get { return list.ValueListItems; } }
+        private readonly ValueList list = new ValueList();
         public int ItemSpacingVertical { get { return panel.Padding.Top; } set { panel.Padding = new Padding(panel.Padding.Left, value, 0, 0); } }
         public int ItemSpacingHorizontal { get { return panel.Padding.Left; } set { panel.Padding = new Padding(value, panel.Padding.Top, 0, 0); } }
         private Appearance itemAppearance = new Appearance();
@@ -230,6 +232,7 @@ namespace Infragistics.Win.UltraWinEditors
             {
                 if (value < -1 || value >= Items.Count || value == checkedIndex) return;
                 checkedIndex = value;
+                list.SelectedIndex = value;
                 for (int i = 0; i < panel.Controls.Count; i++) ((RadioButton)panel.Controls[i]).Checked = i == value;
                 ValueChanged?.Invoke(this, EventArgs.Empty);
             }
