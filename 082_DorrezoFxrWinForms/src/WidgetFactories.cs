@@ -22,6 +22,7 @@ namespace Dorrezo.Fxr.WinForms
             Add(new StaticWidgetFactory<ComboBox, Elements.ComboBox>());
             Add(new StaticWidgetFactory<ListBox, Elements.ListBox>());
             Add(new StaticWidgetFactory<Label, Elements.Label>());
+            Add(new StaticWidgetFactory<TextBox, Elements.TextBox>());
             AddInfragisticsWidgets();
             Add(new StaticWidgetFactory<DataGrid, Elements.DataGrid>());
             Add(new StaticWidgetFactory<Link, Elements.Link>());
