@@ -341,7 +341,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         FormStudentenstatus = 341,
         Formular = 342,
         Formular_7197_6044 = 343,
-        FormularDocument = 344,
+        FormularDocument = Form, // 049's form search asks for a patient's forms under this name (103 PhrRecordStrategy stores them as Form)
         FormularEMutterpass = 345,
         FormularGeMutterpass = 346,
         FormularGruenesRezept = 347,
