@@ -116,6 +116,48 @@ namespace Dorrezo.Evlerio.Tests.Forms
             }
         }
 
+        [Fact]
+        public void TextTypedIntoATextBoxReachesTheSavedFormData()
+        {
+            var store = new CapturingStore();
+            using (var clientForm = WinFormsRuntime.CreateForm(store, new ServiceContainer(), new object()))
+            {
+                clientForm.LoadModelByString(Template.Replace("</IPart>",
+                    "<ITextbox><Name>Remark</Name><Size>200, 20</Size><Location>10, 70</Location><Border>true</Border>"
+                    + "<AutoComplete><IsAutoComplete>false</IsAutoComplete></AutoComplete></ITextbox></IPart>"));
+                clientForm.PerformViewOperation(ViewOperation.DisplayFirstPage);
+
+                // The page has a widget for the text box; what is typed into it is saved.
+                var remark = clientForm.ActiveView.Controls.Find("Remark", true).Single();
+                remark.Text = "Allergie auf Pflaster";
+                clientForm.Save();
+
+                Assert.Equal("Allergie auf Pflaster", store.Saved.GetData("Remark"));
+            }
+        }
+
+        /// <summary>Entity service of a form that keeps the data of its last save.</summary>
+        private sealed class CapturingStore : IFormEntityService<long>
+        {
+            public DataContext Saved;
+
+            public long Persist(long identity, DataContext dataContext, OperationParameters parameters)
+            {
+                Saved = dataContext;
+                return 1;
+            }
+
+            public void Delete(long identity, bool force)
+            {
+                throw new NotSupportedException();
+            }
+
+            public LoadByIdentityResponse LoadByIdentity(long identity)
+            {
+                throw new NotSupportedException();
+            }
+        }
+
         /// <summary>Entity service of a form that is never saved or loaded.</summary>
         private sealed class NoStore : IFormEntityService<long>
         {
