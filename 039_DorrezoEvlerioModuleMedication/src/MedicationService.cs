@@ -90,6 +90,9 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
             entry.EntryDetail = continuousMedication;
             entry.TimeInserted = DateTime.Now;
             entry.TimeUpdated = entry.TimeInserted;
+            // The host stores the entry under its entry type and user (103 InsertPatientRecordEntry).
+            entry.EntryType = Dorrezo.Common.Services.ServiceManager.GetService<IPatientRecordService>().GetEntryTypeBySystemEntryType(continuousMedication.SystemEntryType, AppRuntime.MainWindow);
+            entry.UserId = World.Instance.CurrentUser.ID;
 
             PatientRecordEntry created = LegacyService.CreateContinuousMedicationForPatient(entry);
             ContinuousMedication result = (created != null ? created.EntryDetail as ContinuousMedication : null) ?? continuousMedication;

@@ -8,7 +8,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
     {
         None,
         Unknown = None,
-        Default,
+        Default = None,
         Pcn,
         PCN = Pcn,
         Pcns,
