@@ -33,6 +33,15 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
             return CheckIsAtcSelected() ? ((ATCCode)ultraTreeCatalog.SelectedNodes[0].Tag).Code : null;
         }
 
+        /// <summary>A selected ATC code starts the search for its packages (as the simple search's button).</summary>
+        protected override void UltraTreeCatalog_AfterSelect(object sender, SelectEventArgs e)
+        {
+            base.UltraTreeCatalog_AfterSelect(sender, e);
+            MedicamentSearchChildWindowCatalog childWindow = SearchInputControl == null ? null : SearchInputControl.SearchChildWindow as MedicamentSearchChildWindowCatalog;
+            if (CheckIsAtcSelected() && childWindow != null && childWindow.Presenter != null)
+                childWindow.Presenter.ExecuteFilterSearch();
+        }
+
         protected internal override void InitCustomContent()
         {
             try
