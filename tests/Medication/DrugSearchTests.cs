@@ -57,6 +57,11 @@ namespace Dorrezo.Evlerio.Tests.Medication
                 Assert.False(names.Error, names.Exception);
                 Assert.Equal(new[] { "01234567" }, names.Data.Select(p => p.PCN));
                 Assert.Equal(new[] { "07654321" }, proxy.GetPackageDataFromRequest(byPzn).Data.Select(p => p.PCN));
+                // As 039's MedicamentSearchResultsControl.ProcessRebates asks for the selected drugs
+                // before they become a continuous medication: untyped, the PZNs in Pcns.
+                PackageDataRequest selected = new PackageDataRequest();
+                selected.Pcns = new System.Collections.Generic.List<string> { "01234567" };
+                Assert.Equal(new[] { "01234567" }, proxy.GetPackageDataFromRequest(selected).Data.Select(p => p.PCN));
             }
         }
 
