@@ -243,7 +243,9 @@ namespace Infragistics.Win.UltraWinToolbars
         /// tool. The designers fill a menu before they add it to the manager.
         /// </summary>
         public ToolsCollection Tools { get { PopupMenuTool root = Root as PopupMenuTool; if (root != null) return root.Tools; EnsureTools(); return tools; } }
-        public DropDownArrowStyle DropDownArrowStyle { get; set; }
+        private DropDownArrowStyle dropDownArrowStyle;
+        /// <summary>The arrow style, shared as the tools are: a menu placed in a group or the quick access toolbar has its manager's tool's.</summary>
+        public DropDownArrowStyle DropDownArrowStyle { get { PopupMenuTool root = Root as PopupMenuTool; return root != null ? root.DropDownArrowStyle : dropDownArrowStyle; } set { PopupMenuTool root = Root as PopupMenuTool; if (root != null) root.DropDownArrowStyle = value; else dropDownArrowStyle = value; } }
         public UltraToolbarSettings Settings { get; } = new UltraToolbarSettings();
         public event BeforeToolDropdownEventHandler BeforeToolDropdown;
         internal void OnBeforeToolDropdown(BeforeToolDropdownEventArgs e) { (ToolbarsManager?.Tools[Key] as PopupMenuTool ?? this).BeforeToolDropdown?.Invoke(this, e); }

@@ -508,6 +508,24 @@ namespace Infragistics.Win.UltraWinToolbars
         private ToolStripItem BuildItem(ToolBase tool)
         {
             PopupMenuTool menu = tool as PopupMenuTool;
+            // A segmented menu (099's Drucken) is a split button: its button runs the menu's own command, its arrow drops the list.
+            bool segmented = menu != null && (menu.DropDownArrowStyle == DropDownArrowStyle.Segmented || menu.DropDownArrowStyle == DropDownArrowStyle.SegmentedStateButton);
+            if (segmented)
+            {
+                ToolStripSplitButton split = new ToolStripSplitButton(tool.CaptionResolved, tool.SmallImage) { Tag = tool, Enabled = tool.EnabledResolved, ToolTipText = tool.SharedProps.ToolTipText };
+                split.ButtonClick += (s, e) => ClickTool(tool);
+                split.DropDownOpening += (s, e) =>
+                {
+                    BeforeToolDropdownEventArgs args = new BeforeToolDropdownEventArgs(tool);
+                    OnBeforeToolDropdown(args);
+                    menu.OnBeforeToolDropdown(args);
+                    split.DropDownItems.Clear();
+                    foreach (ToolBase sub in menu.Tools)
+                        if (sub.VisibleResolved) split.DropDownItems.Add(BuildItem(sub));
+                };
+                split.DropDownItems.Add(new ToolStripSeparator());
+                return split;
+            }
             ToolStripItem item = menu != null ? new ToolStripMenuItem(tool.CaptionResolved) : (ToolStripItem)new ToolStripButton(tool.CaptionResolved);
             item.Tag = tool;
             item.Enabled = tool.EnabledResolved;
