@@ -510,30 +510,15 @@ namespace Infragistics.Win.UltraWinToolbars
             PopupMenuTool menu = tool as PopupMenuTool;
             // A segmented menu (099's Drucken) is a split button: its button runs the menu's own command, its arrow drops the list.
             bool segmented = menu != null && (menu.DropDownArrowStyle == DropDownArrowStyle.Segmented || menu.DropDownArrowStyle == DropDownArrowStyle.SegmentedStateButton);
-            if (segmented)
-            {
-                ToolStripSplitButton split = new ToolStripSplitButton(tool.CaptionResolved, tool.SmallImage) { Tag = tool, Enabled = tool.EnabledResolved, ToolTipText = tool.SharedProps.ToolTipText };
-                split.ButtonClick += (s, e) => ClickTool(tool);
-                split.DropDownOpening += (s, e) =>
-                {
-                    BeforeToolDropdownEventArgs args = new BeforeToolDropdownEventArgs(tool);
-                    OnBeforeToolDropdown(args);
-                    menu.OnBeforeToolDropdown(args);
-                    split.DropDownItems.Clear();
-                    foreach (ToolBase sub in menu.Tools)
-                        if (sub.VisibleResolved) split.DropDownItems.Add(BuildItem(sub));
-                };
-                split.DropDownItems.Add(new ToolStripSeparator());
-                return split;
-            }
-            ToolStripItem item = menu != null ? new ToolStripMenuItem(tool.CaptionResolved) : (ToolStripItem)new ToolStripButton(tool.CaptionResolved);
+            ToolStripItem item = segmented ? new ToolStripSplitButton(tool.CaptionResolved)
+                : menu != null ? new ToolStripMenuItem(tool.CaptionResolved) : (ToolStripItem)new ToolStripButton(tool.CaptionResolved);
             item.Tag = tool;
             item.Enabled = tool.EnabledResolved;
             item.Image = tool.SmallImage;
             item.ToolTipText = tool.SharedProps.ToolTipText;
             if (menu != null)
             {
-                ToolStripMenuItem menuItem = (ToolStripMenuItem)item;
+                ToolStripDropDownItem menuItem = (ToolStripDropDownItem)item;
                 menuItem.DropDownOpening += (s, e) =>
                 {
                     BeforeToolDropdownEventArgs args = new BeforeToolDropdownEventArgs(tool);
@@ -544,6 +529,8 @@ namespace Infragistics.Win.UltraWinToolbars
                         if (sub.VisibleResolved) menuItem.DropDownItems.Add(BuildItem(sub));
                 };
                 menuItem.DropDownItems.Add(new ToolStripSeparator());
+                if (segmented)
+                    ((ToolStripSplitButton)item).ButtonClick += (s, e) => ClickTool(tool);
             }
             else
                 item.Click += (s, e) => ClickTool(tool);
