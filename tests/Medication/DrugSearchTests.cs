@@ -2,7 +2,10 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Client;
+using Dorrezo.Evlerio.Module.Medication.Facades;
+using Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract;
 using Dorrezo.Evlerio.Tests.Security;
 using Dorrezo.Evlerio.Tests.ServiceHost;
 using SOLVORO.Evlerio.Services.Medication.Catalogs.Contract;
@@ -63,6 +66,30 @@ namespace Dorrezo.Evlerio.Tests.Medication
                 selected.Pcns = new System.Collections.Generic.List<string> { "01234567" };
                 Assert.Equal(new[] { "01234567" }, proxy.GetPackageDataFromRequest(selected).Data.Select(p => p.PCN));
             }
+        }
+
+        [Fact]
+        public void ThePatientHistorysContinuousMedicationIsAskedOfTheCatalogue()
+        {
+            // As 039's MedicamentSearchInputControlPatient builds the request for the history's
+            // Dauermedikation node (the patient's PZNs; no prescription selected in the history)
+            // and MedicationSearchPresenter.ExecuteFilterSearch hands it to the results facade.
+            ServiceManager.AddServiceFactory(new StaticChannelFactory(typeof(ICatalogsService), _Host.Address(new CatalogsServiceProxy(), "Catalogs")));
+            PackageDataRequest request = new PackageDataRequest();
+            request.AddPcn("07654321");
+            using (PrescriptionServiceFacade prescriptions = new PrescriptionServiceFacade(new MedicamentPrescriptionServiceProxy()))
+            using (MedicamentCatalogServiceFacade catalogue = new MedicamentCatalogServiceFacade())
+            using (MedicationSearchResultsFacade results = new MedicationSearchResultsFacade(prescriptions, catalogue))
+            {
+                Assert.Equal(new[] { "07654321" }, results.GetPackageResults(request, new NoPrescriptionSelected()).Data.Select(p => p.PCN));
+            }
+        }
+
+        private class NoPrescriptionSelected : IPrescriptionsLookup
+        {
+            public void Load(Prescription[] items) { }
+
+            public Prescription[] GetSelected() { return new Prescription[0]; }
         }
 
         public void Dispose()

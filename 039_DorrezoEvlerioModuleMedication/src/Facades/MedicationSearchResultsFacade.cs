@@ -41,21 +41,18 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
         #region Internal methods
 
         /// <summary>
-        /// The catalogue's packages for the request where the search has no prescriptions view
-        /// (every input but the patient history); else the packages of the prescriptions selected
-        /// in the view, each package once (see MergePackages), null when none is selected.
+        /// The packages of the prescriptions selected in the view (the patient history's
+        /// prescriptions), each package once (see MergePackages); else the catalogue's packages
+        /// for the request (every other input, and the history's nodes that carry PCNs, such as
+        /// the continuous medication).
         /// </summary>
         internal PackageDataResult GetPackageResults(PackageDataRequest request, IPrescriptionsLookup prescriptionsView)
         {
             Guard.ArgumentNotNull(request, "request");
-            if (prescriptionsView == null)
-            {
-                return _McTask.GetPackageResults(request);
-            }
-            Prescription[] selected = prescriptionsView.GetSelected();
+            Prescription[] selected = prescriptionsView == null ? null : prescriptionsView.GetSelected();
             if (selected == null || selected.Length == 0)
             {
-                return null;
+                return _McTask.GetPackageResults(request);
             }
             return GetPackagesFromPrescription(MergePackages(selected));
         }
