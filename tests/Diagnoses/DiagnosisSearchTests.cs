@@ -2,8 +2,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.Diagnoses;
+using Dorrezo.Evlerio.Beo.Ops;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.DocumentView;
+using Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs;
 using Dorrezo.Evlerio.Module.Patient.Diagnoses.Search;
 using Dorrezo.Evlerio.Tests.Client;
 using Dorrezo.Evlerio.Tests.Modules;
@@ -56,6 +58,45 @@ namespace Dorrezo.Evlerio.Tests.Diagnoses
                 AppRuntime.Shutdown();
                 closer.Dispose();
             }
+        }
+
+        /// <summary>
+        /// 020's Zusatzangaben "OPS suchen" opens 049's OpsSearchDialog, whose search has no search
+        /// window around it: a term lists the OPS codes found by text and by code, not diagnoses.
+        /// </summary>
+        [Fact]
+        public void TheOpsSearchDialogListsTheOpsFoundByTextAndByCode()
+        {
+            List<string> errors = new List<string>();
+            Timer closer = ScheinEntryTests.Start(errors);
+            long chapterId = 0;
+            try
+            {
+                chapterId = OpsServiceTests.SaveTestChapter();
+                using (OpsSearchDialog dialog = new OpsSearchDialog())
+                {
+                    dialog.Show();
+                    Application.DoEvents();
+                    SearchChildWindow search = Controls(dialog).OfType<OpsSearchChildWindowCatalog>().Single();
+
+                    Assert.Equal(new[] { "9-990.1" }, FoundOps(search, "Knie: rechts"));
+                    Assert.Equal(new[] { "9-990", "9-990.0", "9-990.1" }, FoundOps(search, "9-990"));
+                }
+            }
+            finally
+            {
+                if (chapterId > 0)
+                    OpsServiceTests.DeleteTestChapter(chapterId);
+                AppRuntime.Shutdown();
+                closer.Dispose();
+            }
+        }
+
+        private static string[] FoundOps(SearchChildWindow search, string term)
+        {
+            search.ProcessSearch("simpleSearchCatalog", term);
+            Application.DoEvents();
+            return Controls(search.SearchResultsControl).OfType<UltraTree>().Single().Nodes.Select(n => ((Ops)n.Tag).Key).ToArray();
         }
 
         /// <summary>The codes the catalogue search's results list after the term is searched.</summary>

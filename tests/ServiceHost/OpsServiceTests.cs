@@ -32,15 +32,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             long chapterId = 0;
             try
             {
-                using (DbContext db = new DbContext())
-                {
-                    chapterId = new OpsChapterData(db).SaveOpsChapter(new OpsChapter(0, "Testkapitel", "99", new List<OpsGroup>()));
-                    long groupId = new OpsGroupData(db).SaveOpsGroup(new OpsGroup(0, "9-99...9-99", true, null, null, null, null, new List<Ops>()), chapterId);
-                    OpsData ops = new OpsData(db);
-                    long parentId = ops.SaveOps(new Ops(0, "9-990", "Testeingriff am Knie", OpsLevel.ThirdLevel, true, null, null, null, null, true, false, new List<Ops>()), groupId, null);
-                    ops.SaveOps(new Ops(0, "9-990.0", "Testeingriff am Knie: links", OpsLevel.FourthLevel, true, null, null, null, null, true, false, new List<Ops>()), groupId, parentId);
-                    ops.SaveOps(new Ops(0, "9-990.1", "Testeingriff am Knie: rechts", OpsLevel.FourthLevel, true, null, null, null, null, true, false, new List<Ops>()), groupId, parentId);
-                }
+                chapterId = SaveTestChapter();
 
                 using (OpsServiceProxy proxy = _Host.Address(new OpsServiceProxy(), "Ops"))
                 {
@@ -57,12 +49,32 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
             finally
             {
-                using (DbContext db = new DbContext())
-                {
-                    Run(db, "DELETE o FROM OpsCode o JOIN OpsGroup g ON g.group_id = o.group_id WHERE g.chapter_id = @chapter", chapterId);
-                    Run(db, "DELETE FROM OpsGroup WHERE chapter_id = @chapter", chapterId);
-                    Run(db, "DELETE FROM OpsChapter WHERE chapter_id = @chapter", chapterId);
-                }
+                DeleteTestChapter(chapterId);
+            }
+        }
+
+        /// <summary>A chapter of the test's making: 9-990 "Testeingriff am Knie" (side required) with 9-990.0 links and 9-990.1 rechts.</summary>
+        internal static long SaveTestChapter()
+        {
+            using (DbContext db = new DbContext())
+            {
+                long chapterId = new OpsChapterData(db).SaveOpsChapter(new OpsChapter(0, "Testkapitel", "99", new List<OpsGroup>()));
+                long groupId = new OpsGroupData(db).SaveOpsGroup(new OpsGroup(0, "9-99...9-99", true, null, null, null, null, new List<Ops>()), chapterId);
+                OpsData ops = new OpsData(db);
+                long parentId = ops.SaveOps(new Ops(0, "9-990", "Testeingriff am Knie", OpsLevel.ThirdLevel, true, null, null, null, null, true, false, new List<Ops>()), groupId, null);
+                ops.SaveOps(new Ops(0, "9-990.0", "Testeingriff am Knie: links", OpsLevel.FourthLevel, true, null, null, null, null, true, false, new List<Ops>()), groupId, parentId);
+                ops.SaveOps(new Ops(0, "9-990.1", "Testeingriff am Knie: rechts", OpsLevel.FourthLevel, true, null, null, null, null, true, false, new List<Ops>()), groupId, parentId);
+                return chapterId;
+            }
+        }
+
+        internal static void DeleteTestChapter(long chapterId)
+        {
+            using (DbContext db = new DbContext())
+            {
+                Run(db, "DELETE o FROM OpsCode o JOIN OpsGroup g ON g.group_id = o.group_id WHERE g.chapter_id = @chapter", chapterId);
+                Run(db, "DELETE FROM OpsGroup WHERE chapter_id = @chapter", chapterId);
+                Run(db, "DELETE FROM OpsChapter WHERE chapter_id = @chapter", chapterId);
             }
         }
 

@@ -47,9 +47,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
         }
 
         /// <summary>
-        /// Shows what the search of DiagnosisOpsSearch finds for the text: ICD codes (thesaurus,
-        /// order and physician group as the input chose them), or OPS in an OPS search window. A
-        /// cleared input (null) clears the results.
+        /// Shows what the search of DiagnosisOpsSearch finds for the text: ICD codes in a diagnosis
+        /// search window (thesaurus, order and physician group as the input chose them), else OPS,
+        /// as the inputs take an OPS search outside a search window (OpsSearchDialog). A cleared
+        /// input (null) clears the results.
         /// </summary>
         internal void ProcessSearch(string searchText)
         {
@@ -58,8 +59,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
             ICollection<Dorrezo.Evlerio.Beo.Ops.Ops> opses = null;
             if (searchText != null)
             {
-                if (window == null || window.IsDiagnosis)
-                    diagnoses = DiagnosisOpsSearch.SearchDiagnosis(searchText, DiagnosesOptions.UseThesaurus, DiagnosesOptions.UseOrdered, this, window == null ? null : window.ThesaurusArztgruppenkey);
+                if (window != null && window.IsDiagnosis)
+                    diagnoses = DiagnosisOpsSearch.SearchDiagnosis(searchText, DiagnosesOptions.UseThesaurus, DiagnosesOptions.UseOrdered, this, window.ThesaurusArztgruppenkey);
                 else
                     opses = DiagnosisOpsSearch.SearchOps(searchText, this);
             }
