@@ -70,6 +70,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
 			this.ultraTreeResults.ColumnSettings.RootColumnSet = ultraTreeColumnSet1;
 			this.ultraTreeResults.ContextMenu = null;
 			this.ultraToolbarsManager.SetContextMenuUltra(this.ultraTreeResults, "popupMenu_Categories");
+			this.ultraTreeResults.DoubleClick += new System.EventHandler(this.UltraTreeResults_DoubleClick);
 			// 
 			// ultraToolbarsManager
 			// 
