@@ -15,7 +15,8 @@ namespace Dorrezo.Fxr.Elements
     /// The base of every element on a part of a form: layout (screen and print), colours, font, the
     /// enabled/visible flags, the binding key, the verifier with the element's notifications, and
     /// the reading and writing of its state to a data context. Layout properties may only be set
-    /// between BeginInit and EndInit.
+    /// between BeginInit and EndInit, but for the screen and print place and size, which the
+    /// medication selectors' manager shares out among its selectors when printing.
     /// </summary>
     public abstract class FormElement : Component, IBindable, IValidateable, IPrintable, ISupportInitialize, INotifyPropertyChanged
     {
@@ -69,13 +70,13 @@ namespace Dorrezo.Fxr.Elements
         public Size Size
         {
             get { return _Size; }
-            set { ThrowExeptionOnInvalidPropertyModification(); _Size = value; }
+            set { _Size = value; }
         }
 
         public Point Location
         {
             get { return _Location; }
-            set { ThrowExeptionOnInvalidPropertyModification(); _Location = value; }
+            set { _Location = value; }
         }
 
         public Color BackColor
@@ -111,7 +112,7 @@ namespace Dorrezo.Fxr.Elements
         public Point PrintLocation
         {
             get { return _PrintLocation; }
-            set { ThrowExeptionOnInvalidPropertyModification(); _PrintLocation = value; }
+            set { _PrintLocation = value; }
         }
 
         public Point PrintLocationBFB
@@ -123,7 +124,7 @@ namespace Dorrezo.Fxr.Elements
         public Size PrintSize
         {
             get { return _PrintSize; }
-            set { ThrowExeptionOnInvalidPropertyModification(); _PrintSize = value; }
+            set { _PrintSize = value; }
         }
 
         public Size PrintSizeBFB
