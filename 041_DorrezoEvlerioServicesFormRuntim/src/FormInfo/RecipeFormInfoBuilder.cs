@@ -15,6 +15,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.FormInfo {
     private readonly FormResolutionKey[] _Keys = {
                                                     new FormResolutionKey("DORREZO_DE_RezeptBTM", new DateTime(2006, 1, 1)),
                                                     new FormResolutionKey("DORREZO_DE_RezeptBTM", new DateTime(2010, 1, 1)),
+                                                    new FormResolutionKey("DORREZO_DE_RezeptBTM", new DateTime(2013, 10, 1)),
+                                                    new FormResolutionKey("DORREZO_DE_RezeptBTM", new DateTime(2020, 10, 1)),
                                                     FormularDefinitions.MusterBTMRezept,
                                                     FormularDefinitions.MusterBTMRezept_Rev1,
                                                     
@@ -24,11 +26,15 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.FormInfo {
                                                     new FormResolutionKey("DORREZO_DE_RezeptKV", new DateTime(2006, 1, 1)),
                                                     new FormResolutionKey("DORREZO_DE_RezeptKV", new DateTime(2010, 1, 1)),
                                                     new FormResolutionKey("DORREZO_DE_RezeptKV", new DateTime(2010, 10, 1)),
+                                                    new FormResolutionKey("DORREZO_DE_RezeptKV", new DateTime(2013, 10, 1)),
+                                                    new FormResolutionKey("DORREZO_DE_RezeptKV", new DateTime(2020, 4, 1)),
+                                                    new FormResolutionKey("DORREZO_DE_RezeptKV", new DateTime(2020, 10, 1)),
                                                     FormularDefinitions.MusterKVRezept,
                                                     FormularDefinitions.MusterKVRezept_Rev1,
                                                     FormularDefinitions.MusterKVRezept_Rev2,
 
                                                     new FormResolutionKey("DORREZO_DE_RezeptPrivat", new DateTime(2006, 1, 1)),
+                                                    new FormResolutionKey("DORREZO_DE_RezeptPrivat", new DateTime(2020, 10, 1)),
                                                     FormularDefinitions.MusterPRezept,
                                                     FormularDefinitions.MusterPRezept_Rev1,
 
