@@ -197,6 +197,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                     return PrescriptionPackageType.GreenFormularMedication;
                 case MedicationType.KVFormularMedication:
                     return PrescriptionPackageType.KVFormularMedication;
+                case MedicationType.Auxiliary:
+                    return PrescriptionPackageType.Auxiliary;
                 case MedicationType.Freitext:
                     return PrescriptionPackageType.Recipe;
                 case MedicationType.LaborwerteFormularMedication:
@@ -331,6 +333,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 {
                     case PrescriptionPackageType.GreenFormularMedication:
                     case PrescriptionPackageType.KVFormularMedication:
+                    case PrescriptionPackageType.Auxiliary:
                     case PrescriptionPackageType.BTM:
                     case PrescriptionPackageType.LaborwerteFormularMedication:
                     case PrescriptionPackageType.FromBlisterWarehouse:
