@@ -174,6 +174,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         Tip = 9,
         /// <summary>The names the medication module gives the kinds above.</summary>
         MedicamentPackage = Medicament,
+        CommonPackage = Medicament,
         FreeText = MedicamentFreetext,
         FormulaText = Recipe,
         AuxiliaryParagraph33Point0 = Auxiliary,
@@ -182,7 +183,6 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract
         AuxiliaryParagraph36Point5 = 11,
         ActiveIngredient = 12,
         BtmPackage = 13,
-        CommonPackage = 14,
         CombinationPackage = 15,
         GreenPackage = 16,
         TakingPlan = 17,
