@@ -412,11 +412,13 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
                 return response;
             }
             PrescriptionRequestType type = request.Type;
+            bool taken = true;
             if (request.CreateFormularContainers)
             {
                 // Each package goes to the open prescription form it fits, else to a new form of its
                 // kind (a KV prescription where none is asked for), opened through the prescription
-                // form service as the ribbon's prescription menu does.
+                // form service as the ribbon's prescription menu does; it is put on its form before
+                // the next one is placed, so the next can join it there.
                 using (PrescriptionFormularServiceFacade formulars = new PrescriptionFormularServiceFacade(AppRuntime.LayoutManager,
                     Dorrezo.Common.Services.ServiceManager.GetService<IPrescriptionFormularService>(), this,
                     Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IFormInfoService>()))
@@ -433,11 +435,14 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
                             formularID = formulars.OpenNewPrescription(package.RequestedFormularType, null);
                         }
                         package.RequestedFormularInstanceID = formularID;
+                        taken &= RaisePackagePrescriptionRequested(new[] { package }, request.PatientID, PrescriptionRequestType.KVFormular, request.CheckRebatesCategories);
                     }
                 }
-                type = PrescriptionRequestType.KVFormular;
             }
-            bool taken = RaisePackagePrescriptionRequested(request.Packages, request.PatientID, type, request.CheckRebatesCategories);
+            else
+            {
+                taken = RaisePackagePrescriptionRequested(request.Packages, request.PatientID, type, request.CheckRebatesCategories);
+            }
             response.CanceledForActions = !taken;
             response.State = taken ? ResultCode.Succeeded : ResultCode.CanceledByUser;
             if (taken && request.SavePrescriptionContainers)
