@@ -136,6 +136,32 @@ namespace Dorrezo.Evlerio.Tests.Forms
             }
         }
 
+        [Fact]
+        public void APrescriptionWithOneOfItsThreeDrugsPrints()
+        {
+            using (var form = new Form<DocumentModelBuilder>())
+            {
+                string selectors = string.Concat(Enumerable.Range(1, 3).Select(i => "<IMedicationSelector><Name>medSel" + i
+                    + "</Name><Size>300, 20</Size><Location>10, " + (40 * i) + "</Location><Border>true</Border></IMedicationSelector>"));
+                form.LoadModelByString(Template.Replace("</IPart>", selectors + "</IPart>"));
+                var first = form.FindByIdAndCast<Dorrezo.Fxr.Elements.MedicationSelector>("medSel1");
+                first.Medication = new Dorrezo.Fxr.Elements.Medication { DisplayText = "Ibutest 400 mg", Type = MedicationType.Medicament };
+
+                // The part's medication selectors' manager gives the one drug the span of all three
+                // slots when printing (045 PartMedicationSelectorManager).
+                using (var page = new System.Drawing.Bitmap(800, 600))
+                using (var gfx = System.Drawing.Graphics.FromImage(page))
+                {
+                    var settings = new PrintSettings(1, new System.Drawing.Printing.PageSettings(), new System.Drawing.Printing.PrinterSettings());
+                    foreach (var printable in form.FindAndCast<Document>(Filters.Document).Managers.OfType<IPrintable>())
+                    {
+                        printable.Print(gfx, settings);
+                    }
+                }
+                Assert.Equal(new System.Drawing.Size(300, 100), first.Size);
+            }
+        }
+
         /// <summary>Entity service of a form that keeps the data of its last save.</summary>
         private sealed class CapturingStore : IFormEntityService<long>
         {
