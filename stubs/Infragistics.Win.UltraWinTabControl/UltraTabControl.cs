@@ -175,10 +175,12 @@ namespace Infragistics.Win.UltraWinTabControl
             {
                 UltraTabPageControl p = tab.TabPage;
                 if (p == null) continue;
+                // Hidden before it joins the control: a page Mono makes while shown makes (and loads)
+                // its controls at once, where Windows Forms leaves an unselected tab's page unmade.
+                p.Visible = tab.page == View.SelectedTab;
                 if (p.Parent != this) Controls.Add(p);
                 p.Dock = DockStyle.None;
                 p.Bounds = area;
-                p.Visible = tab.page == View.SelectedTab;
                 p.BringToFront();
             }
         }
