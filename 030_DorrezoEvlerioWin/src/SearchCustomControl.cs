@@ -222,6 +222,17 @@ namespace Dorrezo.Evlerio.Win
         }
 
         /// <summary>
+        ///     Starts the asynchronous initialization once the control is loaded (its overrides invoke
+        ///     their steps on the control's thread).
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (!DesignMode)
+                InitializationState = new Action<object>(InitializeAsync).BeginInvoke(null, null, null);
+        }
+
+        /// <summary>
         ///     Evaluates, if a tooldroptdown is related to this control's ultraToolbarManager
         /// </summary>
         /// <param name="sender"></param>

@@ -32,6 +32,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 
         public DiGaSearchInputControl()
         {
+            _Context = CommonMedicationContext.GetOrCreate();
             InitializeComponent();
         }
 

@@ -26,6 +26,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 
         public MedicamentSearchCatalogInputControlFormula()
         {
+            _Context = CommonMedicationContext.GetOrCreate();
             InitializeComponent();
         }
 

@@ -34,6 +34,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 
 		public MedicamentSearchSimpleInputControl()
 		{
+			_Context = CommonMedicationContext.GetOrCreate();
 			InitializeComponent();
 		}
 
