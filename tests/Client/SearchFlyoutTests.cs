@@ -1,3 +1,4 @@
+using System.Threading;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Client.DocumentView;
 using Dorrezo.Evlerio.Win;
@@ -29,6 +30,29 @@ namespace Dorrezo.Evlerio.Tests.Client
                 // Flown out again, it stays the one window of its key.
                 view.ActivateFlyoutWindow("search");
                 Assert.Same(search, SearchWindow.GetSearchWindowByKey("search", view));
+            }
+        }
+
+        [Fact]
+        public void ASearchControlStartsItsInitializationOnceLoaded()
+        {
+            // As 039's search inputs fill their package sizes and search areas in InitializeAsync.
+            using (Form window = new Form())
+            using (Initializing control = new Initializing())
+            {
+                window.Controls.Add(control);
+                window.Show();
+                Assert.True(control.Started.WaitOne(10000));
+            }
+        }
+
+        private class Initializing : SearchCustomControl
+        {
+            public readonly ManualResetEvent Started = new ManualResetEvent(false);
+
+            protected override void InitializeAsync(object state)
+            {
+                Started.Set();
             }
         }
     }
