@@ -223,13 +223,14 @@ namespace Dorrezo.Evlerio.Win
 
         /// <summary>
         ///     Starts the asynchronous initialization once the control is loaded (its overrides invoke
-        ///     their steps on the control's thread).
+        ///     their steps on the control's thread). A task, not a delegate's BeginInvoke: Mono passes
+        ///     the logged-in user's principal on to a task's thread only.
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
             if (!DesignMode)
-                InitializationState = new Action<object>(InitializeAsync).BeginInvoke(null, null, null);
+                InitializationState = System.Threading.Tasks.Task.Factory.StartNew(InitializeAsync, null);
         }
 
         /// <summary>
