@@ -391,6 +391,39 @@ CREATE TABLE EntryType (
     KEY (SystemType)
 );
 
+-- The program's own entry types (IsCustomType FALSE), one per system type that a job saves its
+-- entries under or looks its type up by (GetEntryTypeBySystemEntryType and
+-- GetPatientRecordEntryByIdEntryDetail of the client's modules and the server modules, e.g.
+-- 039's Dauermedikation 161, 049's Dauerdiagnose of a Schein 156, 020's Leistung 483, 103's
+-- Formular 326). The practice adds its own types beside them (IsCustomType TRUE).
+INSERT INTO EntryType (SystemType, TypeShort, TypeLong) VALUES
+    (15, 'ALG', 'Allergie'), (33, 'T', 'Termin'), (36, 'AU', 'Arbeitsunfähigkeit'),
+    (39, 'ARR', 'arriba-Beratung'), (64, 'ANH', 'Anhang'), (65, 'BES', 'Bescheinigung'),
+    (84, 'BK', 'Behandlungskontakt'), (108, 'ABV', 'Abrechnungsdokumentation BVB/LHM-Verordnung'),
+    (109, 'ABR', 'Abrechnungsdokumentation Röntgen'), (111, 'MR', 'Mahnrechnung'),
+    (121, 'BVB', 'BVB/LHM-Verordnung'), (127, 'KZ', 'Kardiologische Zusammenfassung'),
+    (155, 'ERZ', 'E-Rezept (Konnektor)'), (156, 'DD', 'Dauerdiagnose'),
+    (160, 'DME', 'Dauermedikationseintrag'), (161, 'DM', 'Dauermedikation'),
+    (170, 'DMP', 'DMP-Dokumentation'), (180, 'D', 'Diagnose'), (226, 'DF', 'Dynamisches Formular'),
+    (272, 'EAB', 'eArztbrief (KV-Connect)'), (273, 'eAB', 'eArztbrief'), (277, 'eAU', 'eAU'),
+    (280, 'eEAB', 'Empfangener eArztbrief'), (286, 'EB', 'Einweisungsbrief'),
+    (290, 'NFD', 'Notfalldaten'), (326, 'FO', 'Formular'), (378, 'GNR', 'GNR-Meldung'),
+    (385, 'HAV', 'Hausarztvertrag'), (387, 'HZV', 'HZV-Falltrennung'), (391, 'S3C', 'S3C-Vertrag'),
+    (393, 'MF', 'Musterformular'), (403, 'KH', 'Krankenhauseinweisung'),
+    (410, 'HYP', 'Hypertonie-Dokumentation'), (436, 'RE', 'Rechnung'),
+    (455, 'KUH', 'Kinderuntersuchungsheft'), (468, 'LAB', 'Labor'), (471, 'LA', 'Laborauftrag'),
+    (482, 'ARE', 'Altrechnung'), (483, 'LE', 'Leistung'), (486, 'LÜ', 'Leistungsübersicht'),
+    (487, 'LL', 'Laborleistung'), (526, 'DMV', 'Dauermedikation (Verordnung)'),
+    (548, 'MP', 'Mutterpass'), (557, 'N', 'Notiz'), (580, 'OPS', 'Operation (OPS)'),
+    (590, 'TXT', 'Text'), (596, 'EFW', 'Easyform Wirksamkeit'), (597, 'EFZ', 'Easyform Ziele'),
+    (598, 'EF', 'Easyform'), (606, 'TN', 'Vertragsteilnahme'), (607, 'QU', 'Quittung'),
+    (624, 'SDD', 'Scheindauerdiagnose'), (625, 'DSD', 'Diagnosesicherung (Dauerdiagnose)'),
+    (647, 'AB', 'Arztbrief'), (656, 'PGQ', 'Praxisgebührquittung'),
+    (657, 'PGN', 'Praxisgebührquittung Notfall'), (661, 'REZ', 'Rezept'), (681, 'PR', 'Privatrechnung'),
+    (728, 'ÜW', 'Überweisung'), (754, 'SD', 'Scheindiagnose'), (768, 'EK', 'Einkauf'),
+    (795, 'DS', 'Diagnosesicherung'), (839, 'IMP', 'Impfung'), (875, 'ET', 'Eintragstext'),
+    (885, 'WD', 'Wunddokumentation'), (889, 'RB', 'Röntgenbuch');
+
 -- Entries of a patient's record (PatientRecordEntryDataAccess: sp_InsertPatientRecordEntry,
 -- sp_UpdatePatientRecordEntry parameters; GetPatientRecordEntryData reads them back).
 -- IdEntryDetail is the row of the entry type's detail table (SimpleTextEntryDetail for types

@@ -77,6 +77,20 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         /// <summary>
+        /// db/ ships the program's entry types its jobs save under: a drug added to the
+        /// Dauermedikation (039), a permanent diagnosis taken onto a Schein (049), a service (020),
+        /// a form (103's PhrRecordStrategy).
+        /// </summary>
+        [Fact]
+        public void TheDatabaseShipsTheEntryTypesOfTheJobs()
+        {
+            using (PhrServiceProxy proxy = _Host.Address(new PhrServiceProxy(), "Phr"))
+                foreach (SystemEntryType type in new[] { new Beo.Medication.ContinuousMedication().SystemEntryType,
+                    new Beo.Diagnoses.PermanentScheinDiagnosis().SystemEntryType, new Beo.Leistungsvergabe.LeistungRecordEntryDetail().SystemEntryType, SystemEntryType.Form })
+                    Assert.False(proxy.GetEntryTypeBySystemEntryType(type).IsCustomType, type.ToString());
+        }
+
+        /// <summary>
         /// The record's filter menu: a patient's filter with its entry types and one for all
         /// patients are listed for the patient, a change rewrites the types, a deletion removes it.
         /// </summary>
