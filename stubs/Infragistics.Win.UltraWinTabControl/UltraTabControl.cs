@@ -2,6 +2,7 @@
 // runs on plain Windows Forms under Mono.
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Shared;
 
@@ -32,14 +33,16 @@ namespace Infragistics.Win.UltraWinTabControl
 
         public string Text { get { return page.Text; } set { page.Text = value; } }
         public string ToolTipText { get { return page.ToolTipText; } set { page.ToolTipText = value; } }
-        public bool Visible { get; set; } = true;
+        /// <summary>Whether the tab shows: the plain tab control cannot hide a tab, so a hidden tab's page leaves its tab strip.</summary>
+        public bool Visible { get { return visible; } set { visible = value; control?.ShowTab(this); } }
+        private bool visible = true;
         public string ForceApplyResources { get; set; }
         public bool Enabled { get { return page.Enabled; } set { page.Enabled = value; } }
         public Appearance Appearance { get; } = new Appearance();
-        public int Index { get { return page.Parent is TabControl c ? c.TabPages.IndexOf(page) : -1; } }
+        public int Index { get { return control != null ? control.Tabs.IndexOf(this) : -1; } }
         public bool Selected { get { return page.Parent is TabControl c && c.SelectedTab == page; } set { if (value && page.Parent is TabControl c) { c.SelectedTab = page; control?.PlacePages(); } } }
         public bool Active { get { return Selected; } }
-        public UltraTabControl TabControl { get { return (page.Parent as TabControl)?.Parent as UltraTabControl; } }
+        public UltraTabControl TabControl { get { return control; } }
         internal UltraTabControl control;
         /// <summary>Brings the tab into view: the plain tab control then wraps its tabs into rows, so every tab shows.</summary>
         public void EnsureTabInView() { if (page.Parent is TabControl c) c.Multiline = true; }
@@ -64,8 +67,8 @@ namespace Infragistics.Win.UltraWinTabControl
         public UltraTab Add(string key, string text) { UltraTab t = new UltraTab(key, text); Add(t); return t; }
         public UltraTab Add(string key) { return Add(key, key); }
         public UltraTab Insert(int index, string key, string text) { UltraTab t = new UltraTab(key, text); Insert(index, t); return t; }
-        public override int Add(UltraTab tab) { int i = base.Add(tab); tab.control = control; control.View.TabPages.Add(tab.page); control.PlacePages(); return i; }
-        public override void Insert(int index, UltraTab tab) { base.Insert(index, tab); tab.control = control; control.View.TabPages.Insert(index, tab.page); control.PlacePages(); }
+        public override int Add(UltraTab tab) { int i = base.Add(tab); tab.control = control; control.ShowTab(tab); return i; }
+        public override void Insert(int index, UltraTab tab) { base.Insert(index, tab); tab.control = control; control.ShowTab(tab); }
         public override void Remove(UltraTab tab) { base.Remove(tab); control.View.TabPages.Remove(tab.page); Detach(tab); control.PlacePages(); }
         public override void Clear() { foreach (UltraTab tab in All) Detach(tab); base.Clear(); control.View.TabPages.Clear(); }
         private void Detach(UltraTab tab)
@@ -136,7 +139,7 @@ namespace Infragistics.Win.UltraWinTabControl
             View.Resize += (s, e) => PlacePages();
             // Mono measures the tab strip only once the handle is made, and no resize follows then (a dialog
             // of fixed size kept its pages over the tabs): placed again once the handle's layout is done.
-            View.HandleCreated += (s, e) => View.BeginInvoke((MethodInvoker) (() => { if (!IsDisposed) PlacePages(); }));
+            View.HandleCreated += (s, e) => View.BeginInvoke((MethodInvoker) (() => { if (!IsDisposed) { PlacePages(); SelectionMoved(); } }));
             // The plain tab control already selects the new page when it raises Selecting; while the
             // changing events run, SelectedTab is still the tab being left (its Deselecting page).
             View.Deselecting += (s, e) => leaving = e.TabPage;
@@ -154,17 +157,41 @@ namespace Infragistics.Win.UltraWinTabControl
                 }
                 finally { leaving = null; }
             };
-            View.SelectedIndexChanged += (s, e) =>
-            {
-                UltraTab previous = selected;
-                selected = View.SelectedTab?.Tag as UltraTab;
-                PlacePages();
-                SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(selected, previous));
-                ActiveTabChanged?.Invoke(this, new ActiveTabChangedEventArgs(selected, previous));
-            };
+            View.SelectedIndexChanged += (s, e) => { moved = true; SelectionMoved(); };
         }
 
         internal TabControl View { get; private set; }
+
+        /// <summary>Puts a shown tab's page into the tab strip at its place among the shown tabs, and takes a hidden one's out.</summary>
+        internal void ShowTab(UltraTab tab)
+        {
+            if (!tab.Visible && tab.page.Parent == View)
+            {
+                // A selected tab that is hidden gives the selection to the first tab shown, which the plain tab
+                // control does without an event: raised once the caller is done (that tab may still be filling).
+                moved |= tab.page == View.SelectedTab;
+                View.TabPages.Remove(tab.page);
+                if (moved && View.IsHandleCreated)
+                    View.BeginInvoke((MethodInvoker) (() => { if (!IsDisposed) SelectionMoved(); }));
+            }
+            else if (tab.Visible && tab.page.Parent != View)
+                View.TabPages.Insert(Tabs.All.TakeWhile(t => t != tab).Count(t => t.Visible), tab.page);
+            PlacePages();
+        }
+
+        private bool moved;
+
+        private void SelectionMoved()
+        {
+            if (!moved)
+                return;
+            moved = false;
+            UltraTab previous = selected;
+            selected = View.SelectedTab?.Tag as UltraTab;
+            PlacePages();
+            SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(selected, previous));
+            ActiveTabChanged?.Invoke(this, new ActiveTabChangedEventArgs(selected, previous));
+        }
 
         /// <summary>Lays each tab's page over the page area of the tab strip; the selected tab's page shows.</summary>
         internal void PlacePages()
