@@ -950,7 +950,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
                     // and the type all match. A MASSFROM of zero or less is compared as 0 but
                     // stored through the same rounding.
                     if (!pd.CompositionEntries.Exists(p => p.Amount.Equals((ce.MASSFROM > 0) ? (int)Math.Round(ce.MASSFROM * 100) : 0) && p.Molecule.Equals(ce.MOLECULENAME) && p.Type.Equals(ce.MOLECULETYPECODE)))
-                        pd.CompositionEntries.Add(new CompositionEntry(((int)Math.Round(ce.MASSFROM * 100)).ToString(), "1", String.Empty, ce.MOLECULENAME, ce.MOLECULETYPECODE, ce.MOLECULEUNITCODE));
+                        pd.CompositionEntries.Add(new CompositionEntry(((int)Math.Round(ce.MASSFROM * 100)).ToString(), "100", String.Empty, ce.MOLECULENAME, ce.MOLECULETYPECODE, ce.MOLECULEUNITCODE));
                 }
             }
 

@@ -59,6 +59,8 @@ namespace Dorrezo.Evlerio.Tests.Medication
             Assert.True(pd.Divisible);
             Assert.Equal("M01AE01", Assert.Single(pd.ATCs).Code);
             Assert.Equal(40000, Assert.Single(pd.CompositionEntries).Amount);
+            // The amount is kept in hundredths; the Wirkstoffe tab shows it through ToString.
+            Assert.Equal("400mg Ibuprofen", pd.CompositionEntries[0].ToString());
             Assert.Equal(40000, pd.AgentAmount);
             Assert.Equal("mg", pd.AgentAmountUnit);
         }
