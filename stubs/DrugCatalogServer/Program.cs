@@ -9,13 +9,14 @@
 //                                              agents: name:amount:unit, several joined by '+'
 // SOAP (by the body's operation): getMetadata (version: the data file's date), getCatalogs (the
 // catalogues of the file), getCatalogEntries (a catalogue's entries: all, its roots for the code
-// "$$$ROOT$$$", the one of a code, or those whose name holds the name). REST GET
+// "$$$ROOT$$$", the one of a code, or those whose name holds the name), getCompanies (the
+// companies of the file's packages by their IDs, an ID each company name). REST GET
 // /rest/pharmindexv2/FUNCTION/KEY/USER/JSON: getPackages (PZN list, name with '%'/'*' as
 // wildcards from the start of the name, ATC codes each a prefix of the package's code, molecule
 // IDs all or one of the package's agents, exact agent match, company; paged by page/pagesize;
 // COUNT is the number of all hits), getMolecules (the agents whose name starts with the name).
 // Every other call is answered with an empty result (COUNT 0): the file holds no documents,
-// letters, ARV or AMR data, companies, price groups or indications. Access key and user name are
+// letters, ARV or AMR data, company addresses, price groups or indications. Access key and user name are
 // taken as sent. It listens at the scheme, host and port of the endpoint "PharmindexProService" of
 // the host's configuration file named as its first argument, until Enter or the end of its input;
 // the data file is the second argument. Each call is written to its output.
@@ -51,7 +52,7 @@ namespace DrugCatalogServer
 
         private sealed class Package
         {
-            public int Id;
+            public int Id, CompanyId;
             public string Pzn, Name, Company, Unit, NormSize, Form, Atc;
             public double Size, Price;
             public List<Agent> Agents = new List<Agent>();
@@ -61,6 +62,7 @@ namespace DrugCatalogServer
         private static readonly List<Entry> Entries = new List<Entry>();
         private static readonly List<Package> Packages = new List<Package>();
         private static readonly Dictionary<string, int> Molecules = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+        private static readonly Dictionary<string, int> Companies = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
         private static string Version;
 
         private static int Main(string[] args)
@@ -108,6 +110,9 @@ namespace DrugCatalogServer
                         Id = Packages.Count + 1, Pzn = f[1], Name = f[2], Company = f[3], Size = Number(f[4]), Unit = f[5],
                         NormSize = f[6], Form = f[7], Price = Number(f[8]), Atc = f[9],
                     };
+                    if (!Companies.ContainsKey(p.Company))
+                        Companies.Add(p.Company, Companies.Count + 1);
+                    p.CompanyId = Companies[p.Company];
                     foreach (string agent in f[10].Split(new[] { '+' }, StringSplitOptions.RemoveEmptyEntries))
                     {
                         string[] a = agent.Split(':');
@@ -207,6 +212,14 @@ namespace DrugCatalogServer
                         count++;
                     }
                     break;
+                case "getCompanies":
+                    List<string> ids = operation.ChildNodes.OfType<XmlElement>().Where(e => e.LocalName == "companyid_orlist").Select(e => e.InnerText).ToList();
+                    foreach (KeyValuePair<string, int> company in Companies.Where(c => c.Key.Length > 0 && ids.Contains(c.Value.ToString(CultureInfo.InvariantCulture))))
+                    {
+                        result.Append("<COMPANY><ID>").Append(company.Value).Append("</ID><NAME>").Append(SecurityElement.Escape(company.Key)).Append("</NAME></COMPANY>");
+                        count++;
+                    }
+                    break;
             }
             return "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><r:" + operation.LocalName + "Response xmlns:r=\"" + ServiceNamespace + "\"><return>"
                    + "<STATUS><code>0</code></STATUS><COUNT>" + count + "</COUNT>" + result + "</return></r:" + operation.LocalName + "Response></s:Body></s:Envelope>";
@@ -298,7 +311,7 @@ namespace DrugCatalogServer
             {
                 { "ID", p.Id }, { "IDSpecified", true }, { "PZN", p.Pzn }, { "NAME", p.Name }, { "NAME_IFA", p.Name }, { "NAME_RECIPE", p.Name },
                 { "PRODUCTID", p.Id }, { "PRODUCTIDSpecified", true }, { "PRODUCT", new Dictionary<string, object> { { "ID", p.Id }, { "IDSpecified", true }, { "NAME", p.Name } } },
-                { "COMPANYNAME", p.Company }, { "SIZE_AMOUNT", p.Size }, { "SIZE_UNITCODE", p.Unit }, { "SIZE_NORMSIZECODE", p.NormSize },
+                { "COMPANYNAME", p.Company }, { "COMPANYID", p.CompanyId }, { "COMPANYIDSpecified", p.Company.Length > 0 }, { "SIZE_AMOUNT", p.Size }, { "SIZE_UNITCODE", p.Unit }, { "SIZE_NORMSIZECODE", p.NormSize },
                 { "PHARMFORMCODE_IFA", p.Form }, { "PRICE_PHARMACYSALE", p.Price }, { "PRICE_PHARMACYSALESpecified", p.Price > 0 },
                 { "CONTAINER_LIST", new object[] { new Dictionary<string, object> { { "ITEM_LIST", new object[] { item } } } } },
             };
