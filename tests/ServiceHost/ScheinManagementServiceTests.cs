@@ -16,13 +16,15 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
     /// 037's ScheinManagement proxy against the host's ScheinManagementService (103's
     /// ScheinDataAccess) and MariaDB, over Scheine that 103 stores.
     /// </summary>
-    public class ScheinManagementServiceTests : IClassFixture<HostFixture>
+    public class ScheinManagementServiceTests : IClassFixture<AccountingServiceTests.CostCenterHost>
     {
         private readonly HostFixture _Host;
+        private readonly long _CostCenterId;
 
-        public ScheinManagementServiceTests(HostFixture host)
+        public ScheinManagementServiceTests(AccountingServiceTests.CostCenterHost host)
         {
-            _Host = host;
+            _Host = host.Host;
+            _CostCenterId = host.CostCenterId;
             SecurityServiceTests.AddTestUser();
             AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
         }
@@ -240,6 +242,36 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             {
                 using (DbContext db = new DbContext())
                     Sql(db, "DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = " + patientId + "; DELETE FROM Schein WHERE PatientId = " + patientId);
+            }
+        }
+
+        [Fact]
+        public void AScheinComesWithTheErrorsOfItsRuleCheck()
+        {
+            long patientId = DateTime.Now.Ticks % 1000000000 + 8000000000, detailId;
+            long[] ids;
+            using (DbContext db = new DbContext())
+            {
+                // A card without postcode and check, and one with both.
+                long[] kvks = new[] { "NULL, FALSE", "'20095', TRUE" }.Select(values => Convert.ToInt64(Sql(db,
+                    "INSERT INTO KVK (PatientID, ZipCode, IsApproved) VALUES (" + patientId + ", " + values + "); SELECT LAST_INSERT_ID()"))).ToArray();
+                ids = kvks.Select(kvk => new ScheinDataAccess(db).CreateSchein(new AmbulanteBehandlung { PatientId = patientId, FK4101 = 42026, CreationDate = DateTime.Today,
+                    KvkId = kvk, SurgeryId = _CostCenterId }, out detailId)).ToArray();
+            }
+            try
+            {
+                using (ScheinManagementServiceProxy proxy = _Host.Address(new ScheinManagementServiceProxy(), "ScheinManagement"))
+                {
+                    Assert.Equal(2, proxy.GetCompleteScheinData(proxy.GetScheinById(ids[0]), null).ScheinErrors.Count);
+                    Assert.Empty(proxy.GetCompleteScheinData(proxy.GetScheinById(ids[1]), null).ScheinErrors);
+                    Assert.Equal(new[] { 2, 0 }, proxy.GetFilteredScheinDataList(patientId, _CostCenterId, 1, 0, 42026, null, null).OrderBy(d => d.Schein.ScheinId).Select(d => d.ScheinErrors.Count));
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                    Sql(db, "DELETE d FROM ScheinDetail d JOIN Schein s ON s.ScheinDetailId = d.ScheinDetailId WHERE s.PatientId = " + patientId
+                        + "; DELETE FROM Schein WHERE PatientId = " + patientId + "; DELETE FROM KVK WHERE PatientID = " + patientId);
             }
         }
 

@@ -10,8 +10,11 @@ using Dorrezo.Common.Data;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Evlerio.Beo.ContractManagement;
 using Dorrezo.Evlerio.Beo.HausarztPlus;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
+using Dorrezo.Evlerio.Dal.Diagnoses;
+using Dorrezo.Evlerio.Dal.Leistungsvergabe;
 using Dorrezo.Evlerio.Dal.PatientManagement;
 using Dorrezo.Evlerio.Dal.ScheinManagement;
 using Dorrezo.Evlerio.Services.Legacy.Contract.ScheinManagement;
@@ -217,17 +220,39 @@ namespace Dorrezo.Evlerio.ServerModule.ScheinManagement
 
         public ScheinData GetCompleteScheinData(Schein schein, AuditResultLog[] auditResultLogs)
         {
-            return Run(dataAccess => dataAccess.GetCompleteScheinData(schein));
+            return Run((dataAccess, db) => AddErrors(dataAccess.GetCompleteScheinData(schein), auditResultLogs, dataAccess, db));
         }
 
         public ScheinData[] GetCompleteScheinDatas(Schein[] scheine)
         {
-            return Run(dataAccess => dataAccess.GetCompleteScheinDatas(scheine).ToArray());
+            return Run((dataAccess, db) => dataAccess.GetCompleteScheinDatas(scheine).Select(data => AddErrors(data, null, dataAccess, db)).ToArray());
         }
 
         public ScheinData[] GetFilteredScheinDataList(long patientId, long costCenterId, int filterMode, int accountingMode, int? quarter, DateTime? minDate, DateTime? maxDate)
         {
-            return Run(dataAccess => dataAccess.GetFilteredScheine(patientId, costCenterId, filterMode, accountingMode, quarter, minDate, maxDate).ToArray());
+            return Run((dataAccess, db) => dataAccess.GetFilteredScheine(patientId, costCenterId, filterMode, accountingMode, quarter, minDate, maxDate)
+                .Select(data => AddErrors(data, null, dataAccess, db)).ToArray());
+        }
+
+        /// <summary>
+        /// The errors 025's Scheinverwaltung shows with a Schein: those of 103's rule checks of the
+        /// Schein against its card, of its diagnoses and of its services; for an IV Schein the fatal
+        /// results the given audit logs hold for it. A DMP Schein and one without card are not checked.
+        /// </summary>
+        private static ScheinData AddErrors(ScheinData data, AuditResultLog[] auditResultLogs, ScheinDataAccess dataAccess, DbContext db)
+        {
+            Schein schein = data.Schein;
+            if (schein is IvSchein)
+                data.ScheinErrors.AddRange((auditResultLogs ?? new AuditResultLog[0]).SelectMany(log => log.AuditResults)
+                    .Where(result => result.ScheinID == schein.ScheinId && result.ErrorType == AuditErrorType.Fatal)
+                    .Select(result => new ErrorMessage(0, ErrorSeverity.Error, 0, result.ErrorText)));
+            else if (data.Kvk != null && !(schein is DmpKostenerstattung))
+            {
+                data.ScheinErrors.AddRange(dataAccess.CheckRuleComplianceOfSchein(schein, data.Kvk));
+                data.DiagnosisErrors.AddRange(new ScheinDiagnosisData(db).CheckDiagnosisRulesOfSchein(schein.ScheinId));
+                data.LeistungErrors.AddRange(new DataAccessBezifferung(db).DoRuleCheckForSchein(new[] { schein.ScheinId }, RuleChecks.Alle, schein.FK4121));
+            }
+            return data;
         }
 
         public bool SetScheinAccounted(long scheinId)
