@@ -2097,12 +2097,13 @@ namespace Dorrezo.Evlerio.Module.Patient
             try
             {
                 // _EntryTypes is filled by Initialize. Types that are not cached, such as
-                // non-custom ones, are fetched from the server and added to both maps.
+                // non-custom ones, are fetched from the server and added to both maps; a type the
+                // server does not know (null) is not cached, so each lookup of it fails alike.
                 if (!_EntryTypes.ContainsKey(sytemType))
                 {
                     EntryType entryType = GetEntryTypeFromServer(sytemType);
-                    _EntryTypes[sytemType] = entryType;
                     _EntryTypeIdsToEntryTypes[entryType.IdEntryType] = entryType;
+                    _EntryTypes[sytemType] = entryType;
                 }
 
                 return _EntryTypes[sytemType];
