@@ -46,6 +46,14 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
                 ProcessSearch(e.SearchTerm);
         }
 
+        /// <summary>A node chosen (selected, double-clicked) in the catalogue tree shows its codes at once.</summary>
+        protected internal override void OnSelectedCatalogItemChanged(object sender, SelectedCatalogItemChangedEventArgs e)
+        {
+            base.OnSelectedCatalogItemChanged(sender, e);
+            if (e != null)
+                ProcessCatalogSerach(e.SelectedUltraTreeNode);
+        }
+
         /// <summary>
         /// Shows what the search of DiagnosisOpsSearch finds for the text: ICD codes in a diagnosis
         /// search window (thesaurus, order and physician group as the input chose them), else OPS,
