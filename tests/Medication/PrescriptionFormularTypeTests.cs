@@ -1,5 +1,6 @@
 using System;
 using Dorrezo.Evlerio.Client.Services.Medication;
+using Dorrezo.Evlerio.Module.Medication.Facades;
 using Dorrezo.Evlerio.Module.Medication.Model;
 using Dorrezo.Evlerio.Module.Medication.Prescripting;
 using Xunit;
@@ -48,6 +49,28 @@ namespace Dorrezo.Evlerio.Tests.Medication
             Assert.False(PrescriptionPackageType.TRecipe.IsCombinable(PrescriptionPackageType.CommonPackage));
             Assert.False(PrescriptionPackageType.GreenPackage.IsCombinable(PrescriptionPackageType.GreenPackage));
             Assert.Throws<NotImplementedException>(() => PrescriptionPackageType.DiGA.IsCombinable(PrescriptionPackageType.TakingPlan));
+        }
+
+        /// <summary>
+        /// The empty Kassenrezept that "Kasse" opens takes a found drug (issue 80): its empty selectors
+        /// keep the free-text type, which the medication module read as a Rezeptur's (PrivateFormular),
+        /// so every "Auf Kassenrezept" opened a second form.
+        /// </summary>
+        [Fact]
+        public void AnEmptyKassenrezeptTakesACommonPackage()
+        {
+            using (var form = new Dorrezo.Fxr.Elements.Form<Dorrezo.Fxr.Elements.ModelBuilder.DocumentModelBuilder>())
+            {
+                form.LoadModelByString(Tests.Forms.FormEngineTests.Template.Replace("</IPart>",
+                    "<IMedicationSelector><Name>medSel1</Name><Size>300, 20</Size><Location>10, 70</Location><Border>true</Border></IMedicationSelector></IPart>"));
+                // The form's type (041 RecipeFormInfo.Type) is its first selector's.
+                var formType = form.FindByIdAndCast<Dorrezo.Fxr.Elements.MedicationSelector>("medSel1").SelectorType;
+                object facade = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(PrescriptionFormularServiceFacade));
+                var packageType = (PrescriptionPackageType)typeof(PrescriptionFormularServiceFacade).GetMethod("ConvertMedicationType",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(facade, new object[] { formType });
+
+                Assert.True(PrescriptionPackageType.CommonPackage.IsCombinable(packageType));
+            }
         }
     }
 }

@@ -61,10 +61,11 @@ namespace Dorrezo.Fxr.Elements
         TRecipe = 19,
         SSB = 20,
         CombinationAgent = 21,
-        /// <summary>The medication module's names for the kinds above.</summary>
+        /// <summary>The medication module's names for the kinds above: a prescription's line (a drug, or
+        /// free text, as an empty selector is), its Rezeptur (free-form recipe).</summary>
         MedicationTypeMedication = Medicament,
-        MedicationTypeRecip = Recipe,
-        MedicationTypeFreeform = Text,
+        MedicationTypeRecip = Text,
+        MedicationTypeFreeform = Recipe,
         MedicationTypeBtm = BTM,
         MedicationTypeSSB = SSB,
         MedicationTypeTRecipe = TRecipe,
