@@ -2,6 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Dorrezo.Evlerio.Module.Medication.Search;
 using Dorrezo.Common.Services;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Module.Medication.Facades;
@@ -82,6 +85,22 @@ namespace Dorrezo.Evlerio.Tests.Medication
             using (MedicationSearchResultsFacade results = new MedicationSearchResultsFacade(prescriptions, catalogue))
             {
                 Assert.Equal(new[] { "07654321" }, results.GetPackageResults(request, new NoPrescriptionSelected()).Data.Select(p => p.PCN));
+            }
+        }
+
+        [Fact]
+        public void ThePackageDetailsShowEachKeyInsideTheirBox()
+        {
+            // The dialog PackageDetailsPresenter.ShowDetails shows, at its size: each key/value line
+            // of the top box lies inside the box, captioned.
+            using (PackageDetailsDialog dialog = new PackageDetailsDialog())
+            {
+                dialog.Show();
+                Application.DoEvents();
+                Control box = dialog.Controls.Find("flowLayoutPanelPackage", true).Single();
+                List<KeyValuePanel> lines = box.Controls.OfType<KeyValuePanel>().ToList();
+                Assert.Equal(12, lines.Count);
+                Assert.All(lines, l => Assert.True(l.Text.Length > 2 && box.ClientRectangle.Contains(l.Bounds), l.Name + " '" + l.Text + "' " + l.Bounds + " outside " + box.ClientRectangle));
             }
         }
 
