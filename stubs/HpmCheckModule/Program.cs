@@ -4,15 +4,21 @@
 // (Beo.HausarztPlus.HpmInformationResult, Classes.Rest.ContractParticipationResult):
 //   GET /api/hpminformation: status OK, version "stand-in", no test system, no test version;
 //   GET /api/latest/hzv/vertragspartner/{id}/vertragsteilnahmen: status OK, no participations;
-//   GET /new/certificates/request (the vHOK order, Classes.Rest.TransferResult): status OK.
+//   GET /new/certificates/request (the vHOK order, Classes.Rest.TransferResult): status OK;
+//   POST .../eav/pdferzeugung/cdadokument (Classes.Rest.PdfAusCdaDokumentResult): the CDA letter
+//   sent ("CdaDokument") laid out as a PDF (title, patient, author, each section's title and text).
 // Every other call gets 404, which 005 passes on as its error. It listens at the address of the
 // endpoint "HPM" in the host's configuration file named as its argument, until Enter or the end
 // of its input.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Web.Script.Serialization;
 using System.Xml;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
 
 namespace HpmCheckModule
 {
@@ -60,6 +66,8 @@ namespace HpmCheckModule
                 json = "{\"status\":\"OK\",\"meldungen\":[],\"vertragsteilnahmen\":[]}";
             else if (path == "/new/certificates/request")
                 json = "{\"status\":\"OK\",\"meldungen\":[]}";
+            else if (path.EndsWith("/eav/pdferzeugung/cdadokument", StringComparison.Ordinal))
+                json = PdfFromCda(context.Request);
 
             context.Response.StatusCode = json == null ? 404 : 200;
             byte[] body = Encoding.UTF8.GetBytes(json ?? "");
@@ -67,6 +75,52 @@ namespace HpmCheckModule
             context.Response.ContentLength64 = body.Length;
             using (Stream output = context.Response.OutputStream)
                 output.Write(body, 0, body.Length);
+        }
+
+        // The answer carries no "meldungen": 005 takes the PDF only from an answer without them.
+        private static string PdfFromCda(HttpListenerRequest request)
+        {
+            JavaScriptSerializer json = new JavaScriptSerializer() { MaxJsonLength = int.MaxValue };
+            string body;
+            using (StreamReader reader = new StreamReader(request.InputStream, Encoding.UTF8))
+                body = reader.ReadToEnd();
+            XmlDocument cda = new XmlDocument();
+            cda.LoadXml((string)json.Deserialize<Dictionary<string, object>>(body)["CdaDokument"]);
+            XmlNamespaceManager ns = new XmlNamespaceManager(cda.NameTable);
+            ns.AddNamespace("h", "urn:hl7-org:v3");
+            using (MemoryStream pdf = new MemoryStream())
+            {
+                Document doc = new Document(PageSize.A4, 50, 50, 50, 50);
+                PdfWriter.GetInstance(doc, pdf);
+                doc.Open();
+                doc.Add(new Paragraph(Text(cda, "/h:ClinicalDocument/h:title", ns), FontFactory.GetFont(FontFactory.HELVETICA_BOLD, 14)));
+                doc.Add(new Paragraph("Patient: " + Text(cda, "//h:recordTarget//h:patient/h:name", ns)));
+                doc.Add(new Paragraph("Arzt: " + Text(cda, "//h:author//h:assignedPerson/h:name", ns) + ", " + Text(cda, "//h:author//h:representedOrganization/h:name", ns)));
+                foreach (XmlNode section in cda.SelectNodes("//h:structuredBody//h:section", ns))
+                {
+                    doc.Add(new Paragraph(Text(section, "h:title", ns), FontFactory.GetFont(FontFactory.HELVETICA_BOLD, 11)));
+                    XmlNode text = section.SelectSingleNode("h:text", ns);
+                    XmlNodeList lines = text == null ? null : text.SelectNodes(".//h:tr|.//h:paragraph|.//h:item", ns);
+                    if (lines == null || lines.Count == 0) doc.Add(new Paragraph(text == null ? "" : text.InnerText));
+                    else foreach (XmlNode line in lines) doc.Add(new Paragraph(string.Join("  ", Words(line))));
+                }
+                doc.Close();
+                return json.Serialize(new Dictionary<string, object> { { "status", "OK" }, { "erzeugtesPdf", Convert.ToBase64String(pdf.ToArray()) } });
+            }
+        }
+
+        private static string Text(XmlNode node, string xpath, XmlNamespaceManager ns)
+        {
+            XmlNode found = node.SelectSingleNode(xpath, ns);
+            return found == null ? "" : string.Join(" ", Words(found));
+        }
+
+        private static List<string> Words(XmlNode node)
+        {
+            List<string> words = new List<string>();
+            foreach (XmlNode part in node.SelectNodes(".//text()"))
+                if (part.Value.Trim().Length > 0) words.Add(part.Value.Trim());
+            return words;
         }
     }
 }
