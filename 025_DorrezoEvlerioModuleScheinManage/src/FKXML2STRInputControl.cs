@@ -50,6 +50,18 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             set {   base.Text = value;    }
         }
 
+        /// <summary>
+        /// Raised with each change of the text, so that a binding updating on property change
+        /// writes the value back to its source.
+        /// </summary>
+        public event EventHandler FkXml2StrValueChanged;
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            FkXml2StrValueChanged?.Invoke(this, e);
+        }
+
         #endregion
 
         public FKXML2STRInputControl()

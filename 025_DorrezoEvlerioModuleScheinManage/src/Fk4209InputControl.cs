@@ -50,6 +50,18 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             set {   base.Text = value;    }
         }
 
+        /// <summary>
+        /// Raised with each change of the text, so that a binding updating on property change
+        /// writes the value back to its source.
+        /// </summary>
+        public event EventHandler Fk4209ValueChanged;
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            Fk4209ValueChanged?.Invoke(this, e);
+        }
+
         #endregion
 
         public Fk4209InputControl()
