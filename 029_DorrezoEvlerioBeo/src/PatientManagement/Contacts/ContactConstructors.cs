@@ -131,6 +131,9 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement.Contacts
             : base(contactId, enabled, salutation, dataCom, title, nameAffix, name, firstName, street, postBox, postBoxZipCode, zipCode, city, country, telephone, telephone2, cellPhone, fax, email, webSiteURL, contactType, note)
         {
             IsEmergencyContact = isEmergencyContact;
+            // A relative is of its own kind whatever kind the caller names (049's contact dialog
+            // passes Unspecified), as 103 reads it back and get_relations selects it by that kind.
+            ContactType = ContactTypes.Relative;
         }
     }
 
