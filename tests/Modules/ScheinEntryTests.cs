@@ -15,6 +15,7 @@ using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Client.Services.LeistungService;
 using Dorrezo.Evlerio.Module.General;
+using Dorrezo.Evlerio.Module.ScheinManagement;
 using Dorrezo.Evlerio.Tests.Client;
 using Dorrezo.Evlerio.Tests.Security;
 using Dorrezo.Evlerio.Tests.ServiceHost;
@@ -94,6 +95,37 @@ namespace Dorrezo.Evlerio.Tests.Modules
                 if (patient != null)
                     ServiceHost.RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntry WHERE PatientID = " + patient.PatientID);
                 ServiceHost.RoundRobinServiceTests.Run("DELETE FROM EntryType WHERE IdEntryType IN (" + serviceType[1] + ", " + diagnosisType[1] + ")");
+                AppRuntime.Shutdown();
+                closer.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// 025's referral editor (0102) hands the texts typed into its order, diagnosis, finding and
+        /// instruction boxes on to the Schein's FK4205, FK4207, FK4208 and FK4209, which its save stores.
+        /// </summary>
+        [Fact]
+        public void TheTextsTypedIntoAReferralGoToItsSchein()
+        {
+            Timer closer = Start(new List<string>());
+            try
+            {
+                Type type = typeof(ScheinEditControl).Assembly.GetType("Dorrezo.Evlerio.Module.ScheinManagement.Schein0102EditControl");
+                using (Form form = new Form())
+                {
+                    Control edit = (Control) Activator.CreateInstance(type, true);
+                    form.Controls.Add(edit);
+                    form.Show();
+                    Ueberweisung schein = new Ueberweisung { FK4101 = ServiceManager.GetService<IScheinManagementService>().GetFK4101Value(DateTime.Today) };
+                    type.GetProperty("Schein").SetValue(edit, schein);
+                    string[] boxes = { "textBoxOrder", "textBoxDiagnosis", "textBoxEvidence", "textBoxInstruction" };
+                    foreach (string box in boxes)
+                        ((TextBox) type.GetField(box, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(edit)).Text = box + Environment.NewLine + "2";
+                    Assert.Equal(boxes.Select(b => b + Environment.NewLine + "2"), new object[] { schein.FK4205, schein.FK4207, schein.FK4208, schein.FK4209 }.Select(v => v.ToString()));
+                }
+            }
+            finally
+            {
                 AppRuntime.Shutdown();
                 closer.Dispose();
             }
