@@ -238,6 +238,33 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         /// <summary>
+        /// A relative made as 049's 'Kontakt hinzufügen' makes it (the Relative given the kind
+        /// Unspecified) and linked as a daughter comes back with the patient as its relation.
+        /// </summary>
+        [Fact]
+        public void ARelativeComesBackWithThePatient()
+        {
+            long patient = AddPatient("Tochter");
+            try
+            {
+                Relative daughter = new Relative(-1, true, null, null, null, null, "Druckmann", "Mia", null, null, null, null, null, null,
+                    null, null, null, null, null, null, ContactTypes.Unspecified, null, false);
+                using (ContactServiceProxy proxy = _Host.Address(new ContactServiceProxy(), "ContactService"))
+                    proxy.CreateContactWithRelationAssoc(new Relation(patient, daughter, RelationType.Daughter));
+                using (PatientManagementServiceProxy proxy = Patients())
+                {
+                    Relation read = proxy.GetFullPatientByID(patient).Relations.Single();
+                    Assert.Equal(new object[] { RelationType.Daughter, "Mia" }, new object[] { read.RelationType, read.Person.FirstName });
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE c FROM Contact c JOIN PatientContactAssoc a ON a.ContactID = c.ContactID WHERE a.PatientID = " + patient);
+                DeletePatients(patient);
+            }
+        }
+
+        /// <summary>
         /// A doctor linked to a patient (049's "Arzt hinzufügen") comes back with the full patient
         /// as its treatment relation and among its contacts, where a second link is looked for.
         /// </summary>
