@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.Ops;
+using Dorrezo.Evlerio.Client.Services;
 using Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses;
 using Dorrezo.Evlerio.Win;
 using Infragistics.Win.UltraWinToolbars;
@@ -12,7 +13,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
 {
     /// <summary>
     /// Results of the catalogue search: the ICD codes found for a text (ProcessSearch), or the
-    /// codes under the node chosen in the catalogue tree (ProcessCatalogSerach). Each result node
+    /// codes of the node chosen in the catalogue tree (ProcessCatalogSerach). Each result node
     /// carries its Diagnosis or Ops in Tag; the OPS and the patient-assigning controls derive from
     /// this one and handle the context menu clicks through UltraToolbarsManager_ToolClick.
     /// </summary>
@@ -99,8 +100,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
         }
 
         /// <summary>
-        /// Shows the codes (diagnoses or OPS) of the chosen catalogue node: the node itself when it
-        /// is one, else every code below it. No node shows nothing.
+        /// Shows the codes (diagnoses or OPS) of the chosen catalogue node: an ICD group's codes and
+        /// a code's billable codes as the diagnosis service gives them, else the node itself when
+        /// it is a code, else every code below it. No node shows nothing.
         /// </summary>
         internal void ProcessCatalogSerach(UltraTreeNode catalogNode)
         {
@@ -110,13 +112,36 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
                 ultraTreeResults.Nodes.Clear();
                 if (catalogNode != null)
                 {
-                    AddCodes(catalogNode);
+                    ICollection<Diagnosis> codes = GetCatalogCodes(catalogNode);
+                    if (codes == null)
+                        AddCodes(catalogNode);
+                    else
+                        foreach (Diagnosis diagnosis in codes)
+                            ultraTreeResults.Nodes.Add(string.Format("{0}  - {1}", diagnosis.FK6001, diagnosis.FK6100)).Tag = diagnosis;
                 }
             }
             finally
             {
                 ultraTreeResults.EndUpdate();
             }
+        }
+
+        /// <summary>
+        /// The codes of an ICD group node, or the billable codes of a code not to be billed (under
+        /// its group); null for other nodes and for the contract-care catalogue, whose nodes hold
+        /// their codes.
+        /// </summary>
+        private ICollection<Diagnosis> GetCatalogCodes(UltraTreeNode node)
+        {
+            DiagnosesSearchWindow window = SearchChildWindow == null ? null : SearchChildWindow.SearchWindow as DiagnosesSearchWindow;
+            if (window != null && window.SearchInHIBDiagnosesCatalog)
+                return null;
+            Diagnosis diagnosis = node.Tag as Diagnosis;
+            if (node.Tag is IcdGroup)
+                return ServiceManager.GetService<IDiagnosisService>().GetDiagnosesOfGroup((IcdGroup)node.Tag);
+            if (diagnosis != null && !diagnosis.AccountableDiagnosis && node.Parent != null && node.Parent.Tag is IcdGroup)
+                return ServiceManager.GetService<IDiagnosisService>().GetAccountableDiagnosisByNonAccountable(diagnosis, ((IcdGroup)node.Parent.Tag).SectionId);
+            return null;
         }
 
         private void AddCodes(UltraTreeNode node)
