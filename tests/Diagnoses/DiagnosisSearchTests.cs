@@ -61,6 +61,49 @@ namespace Dorrezo.Evlerio.Tests.Diagnoses
         }
 
         /// <summary>
+        /// The Katalog tab's tree as the user walks it: choosing a group lists its codes, choosing its
+        /// three-character code lists the billable codes under it (049's DiagnosisService).
+        /// </summary>
+        [Fact]
+        public void AChoiceInTheCatalogueTreeListsTheGroupsCodesAndTheBillableOnes()
+        {
+            List<string> errors = new List<string>();
+            Timer closer = ScheinEntryTests.Start(errors);
+            long sectionId = 0;
+            try
+            {
+                sectionId = DiagnosesServiceTests.SaveTestSection();
+                using (Form window = new Form())
+                {
+                    SubView view = new SubView { Dock = DockStyle.Fill };
+                    window.Controls.Add(view);
+                    window.Show();
+                    DiagnosesSearchWindow search = new DiagnosesSearchWindow { IsDiagnosis = true };
+                    SearchWindow.AddNewSearchWindowToSubView(search, view, "DiaSearch", "Diagnosesuche", "Diagnosesuche", "Diagnosesuche", "Diagnosesuche", true);
+                    search.ProcessSearch("catalogBasedSearch", "catalogSearchCatalog", "1");
+                    Application.DoEvents();
+                    UltraTree tree = Controls(Controls(search).OfType<DiagnosesSearchCatalogInputControlCatalog>().Single()).OfType<UltraTree>().Single();
+                    UltraTreeNode section = tree.Nodes.Cast<UltraTreeNode>().Single(n => ((IcdSection)n.Tag).SectionId == sectionId);
+                    section.Expanded = true;
+                    UltraTreeNode group = section.Nodes[0];
+                    group.Expanded = true;
+
+                    group.Selected = true;
+                    Assert.Equal(new[] { "X90", "X90.0", "X90.1" }, Listed(search));
+                    group.Nodes[0].Selected = true;
+                    Assert.Equal(new[] { "X90.0", "X90.1" }, Listed(search));
+                }
+            }
+            finally
+            {
+                if (sectionId > 0)
+                    DiagnosesServiceTests.DeleteTestSection(sectionId);
+                AppRuntime.Shutdown();
+                closer.Dispose();
+            }
+        }
+
+        /// <summary>
         /// 020's Zusatzangaben "OPS suchen" opens 049's OpsSearchDialog, whose search has no search
         /// window around it: a term lists the OPS codes found by text and by code, not diagnoses.
         /// </summary>
@@ -103,6 +146,12 @@ namespace Dorrezo.Evlerio.Tests.Diagnoses
         private static string[] Found(DiagnosesSearchWindow search, string term)
         {
             search.ProcessSearch("catalogBasedSearch", "simpleSearchCatalog", term);
+            return Listed(search);
+        }
+
+        /// <summary>The codes the catalogue search's results list.</summary>
+        private static string[] Listed(DiagnosesSearchWindow search)
+        {
             Application.DoEvents();
             Control results = Controls(search).OfType<DiagnosesSearchResultsControlCatalog>().Single();
             return Controls(results).OfType<UltraTree>().Single().Nodes.Select(n => ((Diagnosis)n.Tag).FK6001).ToArray();
