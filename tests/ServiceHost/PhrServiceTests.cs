@@ -66,6 +66,37 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        /// <summary>
+        /// The record's Löschen: an entry deleted by the proxy's entry form (the call 049's
+        /// UcFilterGrid.DeleteEntry made, under the id form's action) is gone from the host.
+        /// </summary>
+        [Fact]
+        public void AnEntryDeletedByItsEntryFormIsGone()
+        {
+            using (PhrServiceProxy proxy = _Host.Address(new PhrServiceProxy(), "Phr"))
+            {
+                long typeId = proxy.SaveEntryType(new EntryType(-1, "TSD", "Testlöschung", null, Color.Blue, true,
+                    SystemEntryType.FreeText, false, BooleanOrUnknown.Unknown, true, 0));
+                try
+                {
+                    PatientRecordEntry entry = proxy.SaveSimpleTextEntryDetail(NewEntry(900000000 + new Random().Next(1000000), proxy.GetEntryTypeById(typeId), "Erster Befund"));
+                    System.ComponentModel.AsyncCompletedEventArgs completed = null;
+                    using (System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false))
+                    {
+                        proxy.DeleteEntryCompleted += (s, e) => { completed = e; done.Set(); };
+                        proxy.DeleteEntry(entry);
+                        Assert.True(done.WaitOne(30000));
+                    }
+                    Assert.Null(completed.Error);
+                    Assert.Null(proxy.GetPatientRecordEntryById(entry.IdEntry));
+                }
+                finally
+                {
+                    proxy.DeleteEntryType(typeId);
+                }
+            }
+        }
+
         [Fact]
         public void AnEntryIdOfZeroIsRefused()
         {

@@ -191,7 +191,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Phr {
                 this.DeleteEntryOperationCompleted = new System.Threading.SendOrPostCallback(this.OnDeleteEntryOperationCompleted);
             }
             this.InvokeAsync("DeleteEntry", new object[] {
-                        entry}, this.DeleteEntryOperationCompleted, userState);
+                        entry.IdEntry}, this.DeleteEntryOperationCompleted, userState);
         }
         
         private void OnDeleteEntryOperationCompleted(object arg) {

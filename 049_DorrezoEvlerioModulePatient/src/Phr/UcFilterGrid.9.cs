@@ -372,7 +372,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
             {
                 using (Dorrezo.Evlerio.Services.Legacy.Contract.Phr.IPhrService service = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Phr.IPhrService>())
                 {
-                    service.DeleteEntry(entry);
+                    service.DeleteEntry(entry.IdEntry);
                 }
             }
             catch (Exception ex)
