@@ -32,6 +32,8 @@ namespace Dorrezo.Evlerio.Module.Patient
             Controls.Add(_Details);
             _Results.PatientSelected += (s, e) => _Details.SelectedPatientID = _Results.SelectedPatientID;
             _Results.PatientDoubleClick += (s, e) => OpenSelectedPatient();
+            // A removal, a move or a change of a waiting patient is shown by searching again (opening no patient).
+            _Results.PatientsHasChanged += (s, e) => { _Refreshing = true; OnActivateView(EventArgs.Empty); };
             // Both lists read the waiting rooms of the user's organisation and selected cost center.
             Dorrezo.Evlerio.Beo.PatientManagement.WaitingRoom[] rooms = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IWaitingRoomService>().GetWaitingRooms(
                 Dorrezo.Evlerio.Security.World.Instance.CurrentUser.Organisation.ID, Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUserManagementService>().GetSelectedCostCenter());
@@ -39,6 +41,8 @@ namespace Dorrezo.Evlerio.Module.Patient
             _Details.WaitingRooms = rooms;
             _Results.FillControl();
         }
+
+        private bool _Refreshing;
 
         /// <summary>The search whose results the view shows.</summary>
         internal PatientSearch Search { get; private set; }
@@ -58,7 +62,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         /// </summary>
         internal void OpenPatientByOneResultSearch(ListView results, EventHandler patientDoubleClick, long selectedPatientId)
         {
-            if (results != null && results.Items.Count == 1 && selectedPatientId > 0 && patientDoubleClick != null)
+            if (!_Refreshing && results != null && results.Items.Count == 1 && selectedPatientId > 0 && patientDoubleClick != null)
                 patientDoubleClick(results, EventArgs.Empty);
         }
 
@@ -88,6 +92,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             Search.PageStartNumber = 1;
             Search.PageEndNumber = Search.PageMaxNumber = e.Result.Tables[0].Rows.Count;
             _Results.FillControl();
+            _Refreshing = false;
             ((SearchDocument)Document).SearchChanged();
         }
 
