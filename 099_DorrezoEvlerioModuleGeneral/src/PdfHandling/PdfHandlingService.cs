@@ -572,7 +572,7 @@ namespace Dorrezo.Evlerio.Module.General.PdfHandling
             item.DocumentID = 666;
             item.DocumentName = documentCaption;
             item.OptionalKey = landscape ? "1" : "0";
-            item.DocumentVersion = _PdfDocumentType;
+            item.DocumentType = _PdfDocumentType;
 
             if(_PatientRecordService.CurrentPatient != null) {
                 item.PatientID = _PatientRecordService.CurrentPatient.PatientID;
