@@ -210,7 +210,7 @@ namespace Infragistics.Win.UltraWinGrid
             return found ?? (DisplayLayout.Bands.Count > 1 ? widest : null);
         }
 
-        /// <summary>The rows of the row's shown child bands while it is expanded: a line each of their shown cells' texts.</summary>
+        /// <summary>The rows of the row's shown child bands while it is expanded: a line each of their shown cells' texts (a bool cell's as its check box).</summary>
         private static string ChildText(UltraGridRow row)
         {
             System.Text.StringBuilder text = new System.Text.StringBuilder();
@@ -231,7 +231,10 @@ namespace Infragistics.Win.UltraWinGrid
                     if (child.Hidden) continue;
                     List<string> cells = new List<string>();
                     foreach (UltraGridColumn c in band.Band.Columns)
-                        if (!c.Hidden && !string.IsNullOrEmpty(child.Cells[c].Text)) cells.Add(child.Cells[c].Text);
+                    {
+                        string text = child.Cells[c].Value is bool ? ((bool) child.Cells[c].Value ? "\u2611" : "\u2610") : child.Cells[c].Text;
+                        if (!c.Hidden && !string.IsNullOrEmpty(text)) cells.Add(text);
+                    }
                     if (cells.Count > 0) lines.Add(new KeyValuePair<UltraGridRow, string>(child, string.Join("  ", cells.ToArray())));
                 }
             }
