@@ -2514,14 +2514,14 @@ CREATE VIEW AnalysesPatientRow AS SELECT p.PatientID AS PatientId, p.Organisatio
     (SELECT k.MembershipID FROM KVK k WHERE k.PatientID = p.PatientID ORDER BY k.KVKID DESC LIMIT 1) AS MemberShipId
     FROM Patient p;
 
--- A Schein as DataAccessAnalyses.GetScheinData reads it, with its card (GetKVKData: the card
--- holds no IK or insurant type) and its period: from ValidFrom, else the start of its quarter
+-- A Schein as DataAccessAnalyses.GetScheinData reads it, with its card (GetKVKData: its number,
+-- membership and approval) and its period: from ValidFrom, else the start of its quarter
 -- (FK4101, QYYYY), else its creation day; until ValidUntil, else the end of that quarter, else
 -- the end of its creation day. A date before 1900 is no date (the code stores DateTime.MinValue).
 CREATE VIEW AnalysesScheinRow AS SELECT s.ScheinId, s.PatientId, s.PraxisId, s.ScheinDetailId,
     s.FK4101, s.FK4106, s.FK4239, s.FK4121, s.ScheinType, s.CreationDate, s.ValidFrom, s.ValidUntil,
     s.Abgerechnet, s.AbrechnungDatum, s.deleted, s.Zurueckgestellt, d.CareProviderId,
-    k.KVKID, k.MembershipID AS MembershipId,
+    k.KVKID, k.MembershipID AS MembershipId, k.IsApproved, k.ApprovalDate,
     COALESCE(IF(s.ValidFrom > '1900-01-01', s.ValidFrom, NULL),
         IF(s.FK4101 >= 10000, MAKEDATE(s.FK4101 MOD 10000, 1) + INTERVAL (s.FK4101 DIV 10000 - 1) QUARTER, NULL),
         CAST(DATE(s.CreationDate) AS DATETIME)) AS PeriodStart,
