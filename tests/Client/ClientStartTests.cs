@@ -14,7 +14,11 @@ using Dorrezo.Evlerio.Client.Common;
 using Dorrezo.Evlerio.Client.Dialogs;
 using Dorrezo.Evlerio.Client.Layouts;
 using Dorrezo.Evlerio.Module.General;
+using Dorrezo.Evlerio.Module.General.Print.CentralPrint;
 using Dorrezo.Evlerio.Security;
+using Dorrezo.Evlerio.Services.Printing.Common.CentralPrint;
+using Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings;
+using Dorrezo.Evlerio.Services.Printing.UI.Contract;
 using Dorrezo.Evlerio.Services.PropertyService.Common;
 using Dorrezo.Evlerio.Tests.Security;
 using Dorrezo.Evlerio.Tests.ServiceHost;
@@ -115,6 +119,63 @@ namespace Dorrezo.Evlerio.Tests.Client
                     closer.Stop();
                     AppRuntime.Shutdown();
                     SecurityServiceTests.Execute("DELETE w FROM PM_WaitingRoom w JOIN SecUser u ON u.OrganisationID = w.OrganisationID WHERE u.Token = 'TST1'");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Behind the same start, a PDF put into the central print as the patient's print dialog and
+        /// the PDF viewer put it (099 PdfHandlingService.PrintViaCentralPrint) prints from there
+        /// through its print client, as the central print's "Drucken" hands it on: the workstation's
+        /// profile a Normaldrucker for the default printer.
+        /// </summary>
+        [Fact]
+        public void APdfPutIntoTheCentralPrintPrintsFromThere()
+        {
+            LoginTests.MarshalToThisThread();
+            using (LoginDialog login = new LoginDialog(null))
+                Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
+            AppClientType clientType = (AppClientType) typeof(AppRuntime).GetMethod("GetClientType", Static)
+                .Invoke(null, new object[] { AppClientType.Demo });
+            typeof(AppRuntime).GetField("_FeatureProvider", Static).SetValue(null, new AppFeatureProvider(clientType, null, null));
+            typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, new VersionContentManager(clientType));
+            List<string> errors = new List<string>();
+            using (Timer closer = new Timer { Interval = 200 })
+            {
+                closer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        errors.Add(open is UnhandledExceptionDialog ? ((UnhandledExceptionDialog) open).DisplayedException?.ToString() : open.Text);
+                        open.Close();
+                    }
+                };
+                closer.Start();
+                try
+                {
+                    AppRuntime.StartModules(ReadModuleList());
+                    long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUserManagementService>().GetSelectedCostCenter().ID;
+                    IPrinterProfileDataService profiles = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IPrinterProfileDataService>();
+                    PrinterProfile[] printers = profiles.GetClientProfileData(costCenter).PrinterProfiles;
+                    printers[0].PrinterType = PrinterType.NormalPrinter;
+                    profiles.SavePrinterProfile(costCenter, printers);
+
+                    Dorrezo.Evlerio.Client.Services.IPdfHandlingService pdf = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IPdfHandlingService>();
+                    pdf.PrintViaCentralPrint("PatientList.pdf", System.Text.Encoding.ASCII.GetBytes("%PDF-1.4\n%%EOF\n"), false);
+                    CentralPrintService central = (CentralPrintService) Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<ICentralPrintService>();
+                    CentralPrintItem job = central.GetAllCentralPrintObjects4TableView().Last(i => i.DocumentName == "PatientList.pdf");
+                    IPrintDocumentDescriptor[] printed = null;
+                    ((IPrintClientService) pdf).PrintDocument(new IPrintDocumentDescriptor[] { job }, new System.Threading.SynchronizationContext(), done => printed = done);
+                    Assert.True(printed.Single().SuccessfulPrinted);
+                    central.RemoveCentralPrintObject(new[] { job });
+                    // No print error: only the start's two reports of the forms gallery group (as above).
+                    Assert.True(errors.Count == 2, string.Join("\n", errors));
+                }
+                finally
+                {
+                    closer.Stop();
+                    AppRuntime.Shutdown();
+                    SecurityServiceTests.Execute("UPDATE PrtPrinterProfile SET PrinterType = 0 WHERE PrinterType = 4");
                 }
             }
         }
