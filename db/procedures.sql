@@ -8880,7 +8880,7 @@ DELIMITER //
 -- Diagnoses (issue 21): the diagnoses given at the Scheine's visits in the period for the KRW
 -- (coding rules) statistic (DataAccessAnalyses.GetKRWList, 103/src/Analyses/DataAccessAnalyses.7.cs:362;
 -- 104's Analyses through DiagnosesService.GetDiagnosesKRWList), as DiagnosesStatistic_Get gives
--- them, with each one's side, ids and record entry (PREId, a ScheinDiagnosis entry, 754).
+-- them, with each one's side, ids and record entry (PREId, a ScheinDiagnosis entry, 180).
 DROP PROCEDURE IF EXISTS KRW_GetList //
 CREATE PROCEDURE KRW_GetList(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
     IN `From` DATETIME, IN Until DATETIME)
@@ -8890,7 +8890,7 @@ BEGIN
         sd.FK6004 AS SideLocalization, sd.schein_diagnosis_id AS ScheinDiagnosisId,
         sd.custom_diagnosis_id AS CustomDiagnosisId,
         (SELECT e.IdEntry FROM PatientRecordEntry e JOIN EntryType t ON t.IdEntryType = e.IdEntryType
-            WHERE e.IdEntryDetail = sd.schein_diagnosis_id AND t.SystemType = 754 ORDER BY e.IdEntry LIMIT 1) AS PREId
+            WHERE e.IdEntryDetail = sd.schein_diagnosis_id AND t.SystemType = 180 ORDER BY e.IdEntry LIMIT 1) AS PREId
         FROM ScheinDiagnosis sd
         JOIN PatientVisit v ON v.IdPatientVisit = sd.patient_visit_id
         JOIN CustomDiagnosis c ON c.custom_diagnosis_id = sd.custom_diagnosis_id
@@ -11242,7 +11242,7 @@ BEGIN
         FROM (SELECT x.IdEntry, COALESCE(MIN(l.ScheinId), MIN(v.IdSchein)) AS IdSchein
               FROM phr_filtered_entries x
               LEFT JOIN Leistung l ON l.PatientRecordEntryId = x.IdEntry
-              LEFT JOIN EntryType t ON t.IdEntryType = x.IdEntryType AND t.SystemType = 754
+              LEFT JOIN EntryType t ON t.IdEntryType = x.IdEntryType AND t.SystemType = 180
               LEFT JOIN ScheinDiagnosis sd ON t.IdEntryType IS NOT NULL AND sd.schein_diagnosis_id = x.IdEntryDetail
               LEFT JOIN PatientVisit v ON v.IdPatientVisit = sd.patient_visit_id
               GROUP BY x.IdEntry) g

@@ -20,7 +20,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         AerztlicheBescheinigung = 9,
         AgeGroupExamination = 10,
         AgeGroupExaminationChildYouth = 11,
-        Allergie = 12,
+        Allergie = Allergy, // 049's record opens the allergy dialog under this name; 029 Allergy, 049 AllergyPresenter and 105 save and find the entry as Allergy
         ALLERGY = 14,
         Allergy = 15,
         AllergyIntolerance = 16,
@@ -154,7 +154,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         ConsultationNote = 157,
         ContactFreetext = 158,
         ContactTelephone = 159,
-        ContinousMedicationEntry = 160,
+        ContinousMedicationEntry = ContinuousMedication, // 049's record finds a continuous medication's entry under this name (029/103 save it as ContinuousMedication)
         ContinuousMedication = 161,
         ContinuousMedicationLine = 162,
         Contract = 163,
@@ -222,7 +222,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         DynamicFormularTypeCovidVaccination = 223,
         DynamicFormularTypeVaccination = 224,
         DynForm = 225,
-        Dynform = 226,
+        Dynform = Form, // 041's OBVINOR documents find their record entry under this name (103 PhrRecordStrategy stores it as Form)
         DynFormAfK = 227,
         DynFormAKI = 228,
         DynFormAKO = 229,
@@ -528,7 +528,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         MEDICATION_OWN = 523,
         MEDICATION_PRESCRIPTION = 524,
         MedicationAdministration = 525,
-        MedicationContinuousMedication = 526,
+        MedicationContinuousMedication = ContinuousMedication, // 039's quick input waits for this name; 049's record pushes the Dauermedikation type's ContinuousMedication
         MedicationEntry = 527,
         MedicationList = 528,
         MedicationPlan = 529,
@@ -582,11 +582,11 @@ namespace Dorrezo.Evlerio.Beo.Phr
         OestPatient = 576,
         OpBericht = 577,
         OpenSchein = 578,
-        Operation = 579,
+        Operation = OperationProcedureKey, // 049's record and editor factory handle an OPS entry under this name (029 PatientOps and 103 save and read it as OperationProcedureKey)
         OperationProcedureKey = 580,
         Operationsbedarf_RLP_31045 = 581,
         Operationsbericht = 582,
-        OPS = 583,
+        OPS = OperationProcedureKey, // 049's entry editor titles and dates an OPS entry under this name
         optionaleBescheinigungKrankheitKind = 584,
         optionaleBestaetigungSchulausbildung = 585,
         optionaleBestaetigungStudium = 586,
@@ -627,7 +627,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         PermanentMedicationPlan = 621,
         PermanentPregnancy = 622,
         PermanentSchein = 623,
-        PermanentScheinDiagnosis = 624,
+        PermanentScheinDiagnosis = ConstantScheinDiagnosis, // 103 reads a Schein's permanent diagnosis under this name (029 PermanentScheinDiagnosis saves it as ConstantScheinDiagnosis)
         PermanentSpecificationOfADiagnosisWorkflow = 625,
         PermissionDischarge = 626,
         PersoenlicheAnamnese = 627,
@@ -760,7 +760,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         Schein = 751,
         SCHEIN_DIAGNOSIS = 752,
         ScheinBezogenerArztbrief = 753,
-        ScheinDiagnosis = 754,
+        ScheinDiagnosis = Diagnosis, // 103 and 017 read a Schein diagnosis under this name (029 ScheinDiagnosis saves it as Diagnosis, 049's record handles Diagnosis)
         ScheinDiagnosisHistory = 755,
         ScheinHaAbrechnung = 756,
         ScheinHaStammdatenScheinAbrechnung = 757,
