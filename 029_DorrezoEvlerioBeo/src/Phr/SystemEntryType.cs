@@ -171,7 +171,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         Desinfektionsmittelliste_Apotheke = 173,
         Diagnose = 174,
         diagnosePermanent = 175,
-        Diagnoses = 176,
+        Diagnoses = Diagnosis, // 049's editor factory gives a diagnosis entry its diagnosis editor under this name (029 ScheinDiagnosis saves it as Diagnosis)
         Diagnoses_with_restrictions = 177,
         DiagnoseSearch = 178,
         DiagnosesOverview = 179,
