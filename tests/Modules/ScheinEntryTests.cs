@@ -45,7 +45,9 @@ namespace Dorrezo.Evlerio.Tests.Modules
         {
             // The practice's entry types of a service and a diagnosis (added where it has none).
             long[] serviceType = DiagnosesServiceTests.PracticeEntryTypes(SystemEntryType.Service);
-            long[] diagnosisType = DiagnosesServiceTests.PracticeEntryTypes(SystemEntryType.ScheinDiagnosis);
+            // The diagnosis under the type 049's DiagnosesTools saves it as (its detail's).
+            SystemEntryType diagnosisKind = new ScheinDiagnosis().SystemEntryType;
+            long[] diagnosisType = DiagnosesServiceTests.PracticeEntryTypes(diagnosisKind);
             List<string> errors = new List<string>();
             Timer closer = Start(errors);
             long scheinId = 0;
@@ -72,7 +74,7 @@ namespace Dorrezo.Evlerio.Tests.Modules
                 Diagnosis code = new Diagnosis(0, "J06.9", "Akute Infektion der oberen Atemwege", null, null, null, null, null, null, null, null, null, true, false, 0, new List<string>(), null, 0, null, null);
                 CustomBase own = new CustomBase(0, "Erkältung", DiagnosticSureness.Assured, SideLocalization.None, new List<string>(), new List<string>(), patient.PatientID, scheinId, 1, today, code);
                 using (Legacy.Diagnoses.IDiagnosesService diagnoses = CommonServices.GetService<Legacy.Diagnoses.IDiagnosesService>())
-                    diagnoses.SaveScheinDiagnosisAndPhrEntry(Entry(patient.PatientID, diagnosisType[0], SystemEntryType.ScheinDiagnosis,
+                    diagnoses.SaveScheinDiagnosisAndPhrEntry(Entry(patient.PatientID, diagnosisType[0], diagnosisKind,
                         new ScheinDiagnosis(0, today, visitId, 1, DiagnosticSureness.Assured, SideLocalization.None, new List<string>(), new List<string>(), false, own)));
 
                 Schein read = scheine.GetScheinByID(scheinId);
@@ -83,6 +85,8 @@ namespace Dorrezo.Evlerio.Tests.Modules
                 Assert.Equal(new[] { "03000" }, ServiceManager.GetService<ILeistungsvergabeService>().GetLeistungByScheinId(scheinId, owner).Select(l => l.FK5001));
                 ScheinDiagnosis diagnosis = ServiceManager.GetService<IDiagnosisService>().GetScheinDiagnosisBySchein(scheinId, owner).Single();
                 Assert.Equal(new[] { "J06.9", "Erkältung" }, new[] { diagnosis.CustomDiagnosis.Diagnosis.FK6001, diagnosis.CustomDiagnosis.CustomText });
+                // The record reopens its entry as that diagnosis (103 reads the detail under ScheinDiagnosis).
+                Assert.Equal(diagnosis.ScheinDiagnosisId, ((ScheinDiagnosis) record.GetPatientRecordEntryByIdEntryDetail(diagnosis.ScheinDiagnosisId, SystemEntryType.ScheinDiagnosis, owner).EntryDetail).ScheinDiagnosisId);
                 // 025's own check before a Schein is closed: it has services and diagnoses.
                 Assert.Empty(scheine.CheckScheinHasDiagnosesAndLeistungen(scheinId, owner));
             }
