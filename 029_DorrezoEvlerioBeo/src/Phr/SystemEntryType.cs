@@ -156,7 +156,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         ContactTelephone = 159,
         ContinousMedicationEntry = ContinuousMedication, // 049's record finds a continuous medication's entry under this name (029/103 save it as ContinuousMedication)
         ContinuousMedication = 161,
-        ContinuousMedicationLine = 162,
+        ContinuousMedicationLine = ContinuousMedication, // 103 loads a continuous medication entry's detail under this name (029 ContinuousMedication saves it as ContinuousMedication)
         Contract = 163,
         CoverSheetAskAPerson = 164,
         CPlusPlusData = 165,
