@@ -127,9 +127,10 @@ namespace Dorrezo.Evlerio.Client.Services.Medication
             entry.EntryDetail = continuousMedication;
             entry.TimeInserted = DateTime.Now;
             entry.TimeUpdated = entry.TimeInserted;
-            // The host stores the entry under its entry type and user (103 InsertPatientRecordEntry).
+            // The host stores the entry under its entry type, user and cost center (103 InsertPatientRecordEntry).
             entry.EntryType = Dorrezo.Common.Services.ServiceManager.GetService<IPatientRecordService>().GetEntryTypeBySystemEntryType(continuousMedication.SystemEntryType, AppRuntime.MainWindow);
             entry.UserId = World.Instance.CurrentUser.ID;
+            entry.CostCenterId = Dorrezo.Common.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
 
             PatientRecordEntry created = LegacyService.CreateContinuousMedicationForPatient(entry);
             ContinuousMedication result = (created != null ? created.EntryDetail as ContinuousMedication : null) ?? continuousMedication;
