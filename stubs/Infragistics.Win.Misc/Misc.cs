@@ -194,19 +194,50 @@ namespace Infragistics.Win.Misc
         }
     }
 
-    /// <summary>A button that opens the popup that its provider holds under PopupItemKey.</summary>
+    /// <summary>
+    /// A button that opens the popup that its provider holds under PopupItemKey. As a split button
+    /// (the default Style) its face raises Click and its drop-down part at the right opens the
+    /// popup; with DropDownButtonOnly the whole button opens the popup.
+    /// </summary>
     public class UltraDropDownButton : Button
     {
+        private const int DropDownWidth = 16;
+        private bool pressedOnDropDown;
+
         public Appearance Appearance { get; set; } = new Appearance();
         public SplitButtonDisplayStyle Style { get; set; }
         public string PopupItemKey { get; set; }
         public IPopupItemProvider PopupItemProvider { get; set; }
 
+        private bool IsSplit { get { return Style != SplitButtonDisplayStyle.DropDownButtonOnly; } }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            pressedOnDropDown = !IsSplit || e.X >= Width - DropDownWidth;
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            pressedOnDropDown = false;
+        }
+
         protected override void OnClick(EventArgs e)
         {
-            base.OnClick(e);
-            if (PopupItemProvider != null && PopupItemKey != null)
+            if (IsSplit && !pressedOnDropDown)
+                base.OnClick(e);
+            else if (PopupItemProvider != null && PopupItemKey != null)
                 PopupItemProvider.ShowPopup(PopupItemKey, this, PointToScreen(new Point(0, Height)));
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            int x = Width - DropDownWidth, y = Height / 2;
+            if (IsSplit)
+                e.Graphics.DrawLine(SystemPens.ControlDark, x, 4, x, Height - 5);
+            e.Graphics.FillPolygon(SystemBrushes.ControlText, new[] { new Point(x + 4, y - 2), new Point(x + 11, y - 2), new Point(x + 7, y + 2) });
         }
     }
 }
