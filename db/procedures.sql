@@ -5390,8 +5390,10 @@ END //
 
 -- A patient's prescriptions at a cost center, for 039's medication search ('Patient' tab,
 -- 'Bisherige Rezepte'; PrescriptionDataProvider.GetPresciptionInfoByPatient): the prescriptions,
--- then their packages. The table holds no last update, package type nor aut idem: a prescription's
--- last update is its printing, else its creation; the package type is 0, aut idem ''. recipeType
+-- then their packages. The table holds no last update nor aut idem: a prescription's last update is
+-- its printing, else its creation; aut idem ''. The package type is the kind 039's search looks a
+-- chosen prescription's packages up by (MedicationSearchResultsFacade): one with a PCN a catalogue
+-- drug (DrugWithCatalog, 24), else a context-free package (20) shown by its name. recipeType
 -- (the package type asked for) finds no column to filter by. The prescription's GUID is read as text
 -- (a CHAR(36) column comes to the reader as a Guid), its packages' as Guids; the amount as text.
 CREATE PROCEDURE MP_GetPresciptionInfoByPatient(IN costCenterId BIGINT, IN patientId BIGINT, IN recipeType INT)
@@ -5402,7 +5404,7 @@ BEGIN
         ORDER BY m.MedicamentPrescriptionID DESC;
     SELECT k.MedicamentPrescriptionGUID, k.MedicamentPrescriptionPackageGUID,
         COALESCE(k.DateOfPrescription, m.CreatedDate) AS DateOfPrescription, k.PrescriptionIndex, '' AS AutIdem,
-        CAST(k.PackageAmount AS CHAR) AS Amount, k.ATC, k.PackageName, k.PCN, 0 AS PackageType
+        CAST(k.PackageAmount AS CHAR) AS Amount, k.ATC, k.PackageName, k.PCN, IF(COALESCE(k.PCN, '') <> '', 24, 20) AS PackageType
         FROM MedicamentPrescriptionPackage k JOIN MedicamentPrescription m ON m.MedicamentPrescriptionGUID = k.MedicamentPrescriptionGUID
         WHERE m.CostCenterID = costCenterId AND m.PatientID = patientId
         ORDER BY k.MedicamentPrescriptionGUID, k.PrescriptionIndex;

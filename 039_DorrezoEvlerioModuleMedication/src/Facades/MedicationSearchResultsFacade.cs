@@ -42,7 +42,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
 
         /// <summary>
         /// The packages of the prescriptions selected in the view (the patient history's
-        /// prescriptions), each package once (see MergePackages); else the catalogue's packages
+        /// prescriptions), each package once (see MergePackages), as a successful result (a failed
+        /// one shows nothing); else the catalogue's packages
         /// for the request (every other input, and the history's nodes that carry PCNs, such as
         /// the continuous medication).
         /// </summary>
@@ -54,7 +55,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
             {
                 return _McTask.GetPackageResults(request);
             }
-            return GetPackagesFromPrescription(MergePackages(selected));
+            return GetPackagesFromPrescriptions(new[] { MergePackages(selected) });
         }
 
         #endregion Internal methods
