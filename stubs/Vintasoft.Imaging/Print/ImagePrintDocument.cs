@@ -1,6 +1,7 @@
 // Stand-in for Vintasoft.Imaging: ImagePrintDocument, a PrintDocument that asks its PrintImage
 // handlers for one image a page and prints it, scaled by PrintScaleMode. A page without a bitmap
-// (content this stand-in cannot render, such as a PDF) is printed as a framed line naming its size.
+// (content this stand-in cannot render) is printed as a framed line naming its size; PdfPrintDocument
+// takes a PDF's first image before the pages (TakeImage) to hand the PDF to the spooler.
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -42,13 +43,27 @@ namespace Vintasoft.Imaging.Print
 
         public event EventHandler<ExceptionEventArgs> PrintingException;
 
+        private PrintImageEventArgs _Next;
+
+        /// <summary>The next image of the PrintImage handlers; the next page prints the one taken here.</summary>
+        protected PrintImageEventArgs TakeImage()
+        {
+            if (_Next == null)
+            {
+                _Next = new PrintImageEventArgs();
+                PrintImage?.Invoke(this, _Next);
+            }
+            return _Next;
+        }
+
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             base.OnPrintPage(e);
-            PrintImageEventArgs args = new PrintImageEventArgs();
+            PrintImageEventArgs args = null;
             try
             {
-                PrintImage?.Invoke(this, args);
+                args = TakeImage();
+                _Next = null;
                 if (args.Image != null)
                 {
                     Draw(e.Graphics, e.MarginBounds, args.Image);
@@ -57,11 +72,12 @@ namespace Vintasoft.Imaging.Print
             }
             catch (Exception ex)
             {
+                _Next = null;
                 if (PrintingException == null) throw;
                 PrintingException(this, new ExceptionEventArgs(ex));
-                args.HasMoreImages = false;
+                args = null;
             }
-            e.HasMorePages = args.HasMoreImages;
+            e.HasMorePages = args != null && args.HasMoreImages;
         }
 
         private void Draw(Graphics g, Rectangle area, VintasoftImage image)
