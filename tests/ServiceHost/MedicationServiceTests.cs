@@ -78,15 +78,32 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
-        /// <summary>The medication search's 'Patient' tab asks 106's prescription service for a patient's prescriptions and prescribed PCNs.</summary>
+        /// <summary>The medication search's 'Patient' tab asks 106's prescription service for a patient's prescriptions: their
+        /// packages with a PCN are catalogue drugs, the kind a chosen prescription's drugs are looked up by (typed 0, all were dropped).</summary>
         [Fact]
-        public void APatientWithoutPrescriptionsHasNoPrescriptionHistory()
+        public void APatientsPrescriptionsListTheirCatalogueDrugs()
         {
             long patient = 800000000 + new Random().Next(1, 99999999);
-            using (MedicamentPrescriptionServiceProxy proxy = _Host.Address(new MedicamentPrescriptionServiceProxy(), "Medication.Prescription"))
+            string guid = Guid.NewGuid().ToString();
+            RoundRobinServiceTests.Run("INSERT INTO MedicamentPrescription (MedicamentPrescriptionGUID, Type, CostCenterID, PatientID, Description, CreatedDate)"
+                + " VALUES ('" + guid + "', 1, 1, " + patient + ", 'Kassenrezept', NOW());"
+                + "INSERT INTO MedicamentPrescriptionPackage (MedicamentPrescriptionPackageGUID, MedicamentPrescriptionGUID, PrescriptionIndex, PCN, PackageName, PackageType)"
+                + " VALUES (UUID(), '" + guid + "', 1, '04455661', 'Metohand', 1), (UUID(), '" + guid + "', 2, '05566772', 'Ibuhand', 1)");
+            try
             {
-                Assert.Empty(proxy.GetPresciptionInfoByPatient(1, patient, 1));
-                Assert.Empty(proxy.GetPackagePZNByPatient(1, patient, 1));
+                using (MedicamentPrescriptionServiceProxy proxy = _Host.Address(new MedicamentPrescriptionServiceProxy(), "Medication.Prescription"))
+                {
+                    Prescription prescription = proxy.GetPresciptionInfoByPatient(1, patient, 1).Single();
+                    Assert.Equal(new[] { "04455661", "05566772" }, prescription.Medicaments.Select(m => m.Package.PCN));
+                    Assert.All(prescription.Medicaments, m => Assert.Equal(PrescriptionPackageType.DrugWithCatalog, m.Package.Type));
+                    Assert.Empty(proxy.GetPresciptionInfoByPatient(1, patient + 1, 1));
+                    Assert.Empty(proxy.GetPackagePZNByPatient(1, patient + 1, 1));
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE FROM MedicamentPrescriptionPackage WHERE MedicamentPrescriptionGUID = '" + guid + "';"
+                    + "DELETE FROM MedicamentPrescription WHERE MedicamentPrescriptionGUID = '" + guid + "'");
             }
         }
 
