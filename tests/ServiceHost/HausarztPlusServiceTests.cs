@@ -216,6 +216,35 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         /// <summary>
+        /// A saved eArztbrief's record entry is found under the type 100's eABController looks it
+        /// up by, carries the type 049's record opens letters under, and its detail comes back as
+        /// the letter with its Patient text as the letter view reads it.
+        /// </summary>
+        [Fact]
+        public void ASavedEArztbriefReopensFromItsRecordEntryWithItsText()
+        {
+            long patient = 700000000 + new Random().Next(1, 99999999);
+            try
+            {
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                using (PhrServiceProxy phr = _Host.Address(new PhrServiceProxy(), "Phr"))
+                {
+                    OBVINORDocument letter = new OBVINORDocument { CostCenterId = 1, CareProviderId = 1, PatientId = patient, DataType = OBVINORDataType.eAB };
+                    letter.Data.Add(new OBVINORDocumentData { DataType = ITVEeDataTypes.Patient, Text = "Husten" });
+                    letter = proxy.DocumentToDB(letter);
+                    PatientRecordEntry entry = phr.GetPatientRecordEntryByIdEntryDetail(letter.ID, SystemEntryType.ITVEEAB);
+                    Assert.Equal(SystemEntryType.TVEDocument, entry.EntryType.SystemEntryType);
+                    Assert.Equal("Husten", Assert.Single(((OBVINORDocument)entry.EntryDetail).Data).GetText);
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntry WHERE PatientID = " + patient + "; DELETE x FROM OBVINORDocumentData x JOIN OBVINORDocument d ON d.ID = x.DocumentId WHERE d.PatientId = " + patient
+                    + "; DELETE FROM OBVINORDocument WHERE PatientId = " + patient);
+            }
+        }
+
+        /// <summary>
         /// The contracts' catalogues as 049's diagnoses and 041's prescriptions ask them: a base
         /// diagnosis's specific codes, the "condition after" diagnosis with its chronic ones, a
         /// controlled aid position with its form; a position number of another form is not

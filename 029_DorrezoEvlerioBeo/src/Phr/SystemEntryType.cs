@@ -441,7 +441,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         INVOICE_DUNNING4 = 438,
         InvoiceDunning = 439,
         IsSystemKnown = 440,
-        ITVEEAB = 441,
+        ITVEEAB = eArztbrief, // 100 eABController looks a saved eArztbrief (029 OBVINORDocument) up under this name
         ITVEEB = 442,
         JugenduntersuchungBewertungsbogenDickinson = 443,
         JugenduntersuchungBewertungsbogenKroger = 444,
@@ -575,7 +575,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         ObservationX12 = 569,
         OBVINORDocument = 570,
         OBVINORDocumentAnswer = 571,
-        OBVINORScanDocumentBasis = 572,
+        OBVINORScanDocumentBasis = eArztbrief, // 103 reads a saved eArztbrief's detail (029 OBVINORDocument) under this name
         OBVINORScanDocumentTermin = 573,
         OestHygiene = 574,
         OestMeasuresImmobility = 575,
@@ -833,7 +833,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         TreatmentPlanSheetZS = 823,
         Trigger = 824,
         TruecryptEntry = 825,
-        TVEDocument = 826,
+        TVEDocument = eArztbrief, // 049 UcFilterGrid opens a saved eArztbrief (029 OBVINORDocument) under this name
         TVEDrugTerminalError = 827,
         Ueberweisung = 828,
         UeberweisungErgotherapie = 829,
