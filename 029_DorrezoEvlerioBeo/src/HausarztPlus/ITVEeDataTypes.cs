@@ -109,8 +109,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     Allergy,
     Assessment,
     CurrentMedications,
-    Diagnosis,
-    Doctor,
+    Diagnosis = Diagnosen, // 100's eAB view and its automatic take-over name the Diagnosen section so
+    Doctor = CurrentMedications + 2, // keeps the value it is stored under (OBVINORDocumentData DataType)
     ExamAttachment,
     FurtherDocumentation,
     IIK,

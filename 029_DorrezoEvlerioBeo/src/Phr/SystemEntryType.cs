@@ -581,7 +581,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         OestMeasuresImmobility = 575,
         OestPatient = 576,
         OpBericht = 577,
-        OpenSchein = 578,
+        OpenSchein = Diagnosis, // 100's OBVINOR select control lists a Schein diagnosis under this name (029 ScheinDiagnosis saves it as Diagnosis)
         Operation = OperationProcedureKey, // 049's record and editor factory handle an OPS entry under this name (029 PatientOps and 103 save and read it as OperationProcedureKey)
         OperationProcedureKey = 580,
         Operationsbedarf_RLP_31045 = 581,
@@ -616,7 +616,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         PatientSurvey = 610,
         PatientWriting = 611,
         PD = 612,
-        PERMANENT_DIAGNOSIS = 613,
+        PERMANENT_DIAGNOSIS = ConstantScheinDiagnosis, // 100's eAB controller takes a permanent diagnosis over into a new letter under this name (029 PermanentScheinDiagnosis saves it as ConstantScheinDiagnosis)
         PermanentCoveragePayment = 614,
         PermanentCoveragePaymentDischarge = 615,
         PermanentDiagnosis = 616,
@@ -626,7 +626,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         PermanentMedicationDischarge = 620,
         PermanentMedicationPlan = 621,
         PermanentPregnancy = 622,
-        PermanentSchein = 623,
+        PermanentSchein = ConstantScheinDiagnosis, // 100's OBVINOR select control lists a permanent diagnosis under this name (029 PermanentScheinDiagnosis saves it as ConstantScheinDiagnosis)
         PermanentScheinDiagnosis = ConstantScheinDiagnosis, // 103 reads a Schein's permanent diagnosis under this name (029 PermanentScheinDiagnosis saves it as ConstantScheinDiagnosis)
         PermanentSpecificationOfADiagnosisWorkflow = 625,
         PermissionDischarge = 626,
@@ -758,7 +758,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         SapArztbrief = 750,
         ScanResult = 82,
         Schein = 751,
-        SCHEIN_DIAGNOSIS = 752,
+        SCHEIN_DIAGNOSIS = Diagnosis, // 100's eAB controller takes a Schein diagnosis over into a new letter under this name (029 ScheinDiagnosis saves it as Diagnosis)
         ScheinBezogenerArztbrief = 753,
         ScheinDiagnosis = Diagnosis, // 103 and 017 read a Schein diagnosis under this name (029 ScheinDiagnosis saves it as Diagnosis, 049's record handles Diagnosis)
         ScheinDiagnosisHistory = 755,
