@@ -211,6 +211,8 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                     long second = proxy.SaveScheinDiagnosisAndPhrEntry(given("I10.90", day)).EntryDetail.IdDetail;
                     Assert.Throws<SoapException>(() => proxy.SaveScheinDiagnosisAndPhrEntry(given("J06.9", day.AddHours(2))));
                     long nextDay = proxy.SaveScheinDiagnosisAndPhrEntry(given("J06.9", day.AddDays(1))).EntryDetail.IdDetail;
+                    using (var phr = _Host.Address(new Dorrezo.Evlerio.Services.Legacy.Contract.Phr.PhrServiceProxy(), "Phr")) // as 100's eArztbrief Diagnosen section lists them
+                        Assert.Equal(3, phr.FilterAllEntries(new PatientRecordEntryRequest { PatientId = patientId, IncludeTypes = new List<SystemEntryType> { SystemEntryType.OpenSchein, SystemEntryType.PermanentSchein } }).Tables[0].Rows.Count);
 
                     Assert.Equal(new[] { "J06.9", "I10.90", "J06.9" }, proxy.GetAllDiagnosisOfPatient(patientId).Select(d => d.CustomDiagnosis.Diagnosis.FK6001));
                     ScheinDiagnosis read = proxy.GetScheinDiagnosisById(second);
