@@ -3,7 +3,7 @@
 // SizeMode: fitted (SelectionZoom, FitIntoViewPort; FitIfBigger only shrinks), at its own size
 // (CenterIfSmaller centred, NormalNoScrollbars at the top left) or at Zoom percent (Zoom,
 // CustomZoom), scrolling where it is larger than the control. A page without a bitmap (content
-// this stand-in cannot render, such as a PDF) is shown as a line naming its size. Display modes
+// neither raster image nor PDF) is shown as a line naming its size. Display modes
 // are kept but all show that one page. ImagePainted is raised after the page was drawn.
 using System;
 using System.Drawing;

@@ -1,7 +1,7 @@
 // Stand-in for Vintasoft.Imaging: ImageCollection, the pages a viewer shows or a print document
 // prints. Adding a stream or file reads it whole: raster formats that System.Drawing decodes become
-// pages with their bitmap; any other content (a PDF, for one) is kept as one page of raw data
-// without a bitmap, since this stand-in has no PDF renderer.
+// pages with their bitmap, a PDF's pages are rendered through PDFium at the rendering settings'
+// resolution; any other content is kept as one page of raw data without a bitmap.
 using System;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -16,7 +16,7 @@ namespace Vintasoft.Imaging
 
         public event EventHandler Changed;
 
-        /// <summary>Sets the resolution at which pages without a raster source are described.</summary>
+        /// <summary>Sets the resolution at which PDF pages are rendered.</summary>
         public void SetRenderingSettings(RenderingSettings settings)
         {
             _RenderingSettings = settings ?? new RenderingSettings();
@@ -64,7 +64,7 @@ namespace Vintasoft.Imaging
             }
         }
 
-        /// <summary>Drops cached renderings; this stand-in renders nothing ahead, so there is none.</summary>
+        /// <summary>Drops cached renderings; this stand-in renders a page once, as it is added, and keeps no cache.</summary>
         public void ClearCache()
         {
         }

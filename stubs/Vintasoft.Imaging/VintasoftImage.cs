@@ -1,11 +1,17 @@
 // Stand-in for Vintasoft.Imaging: VintasoftImage, one page. A raster page holds the bitmap
-// System.Drawing decoded; a page of other content (a PDF) keeps only its bytes, has no bitmap and
-// no pixel size, since this stand-in cannot render it.
+// System.Drawing decoded; a PDF's pages are rendered to bitmaps through PDFium (Docnet.Core); a page
+// of other content keeps only its bytes, has no bitmap and no pixel size.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
+using Docnet.Core;
+using Docnet.Core.Converters;
+using Docnet.Core.Models;
+using Docnet.Core.Readers;
 using Vintasoft.Imaging.Codecs.Decoders;
 using Vintasoft.Imaging.Codecs.Encoders;
 
@@ -74,6 +80,11 @@ namespace Vintasoft.Imaging
                 // not a raster image
             }
 
+            if (picture == null && data.Length > 4 && Encoding.ASCII.GetString(data, 0, 5) == "%PDF-")
+            {
+                return DecodePdf(data, resolution);
+            }
+
             if (picture == null)
             {
                 pages.Add(new VintasoftImage(data, null, 0, resolution));
@@ -87,6 +98,29 @@ namespace Vintasoft.Imaging
                 pages.Add(new VintasoftImage(data, new Bitmap(picture), i, resolution));
             }
             picture.Dispose();
+            return pages;
+        }
+
+        /// <summary>Renders each page of a PDF through PDFium (Docnet.Core) at the given resolution, on white.</summary>
+        private static List<VintasoftImage> DecodePdf(byte[] data, Resolution resolution)
+        {
+            List<VintasoftImage> pages = new List<VintasoftImage>();
+            using (IDocReader document = DocLib.Instance.GetDocReader(data, new PageDimensions(resolution.Horizontal / 72.0)))
+            {
+                for (int i = 0; i < document.GetPageCount(); i++)
+                {
+                    using (IPageReader page = document.GetPageReader(i))
+                    {
+                        byte[] pixels = page.GetImage(new NaiveTransparencyRemover(), RenderFlags.RenderAnnotations);
+                        Bitmap bitmap = new Bitmap(page.GetPageWidth(), page.GetPageHeight(), PixelFormat.Format32bppArgb);
+                        BitmapData bits = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.WriteOnly, bitmap.PixelFormat);
+                        Marshal.Copy(pixels, 0, bits.Scan0, pixels.Length);
+                        bitmap.UnlockBits(bits);
+                        bitmap.SetResolution(resolution.Horizontal, resolution.Vertical);
+                        pages.Add(new VintasoftImage(data, bitmap, i, resolution));
+                    }
+                }
+            }
             return pages;
         }
 

@@ -1,6 +1,6 @@
 // Stand-in for Vintasoft.Imaging.Pdf: PdfPrintDocument, the print document for PDF pages. Pages
-// come from its PrintImage handlers like any image print document; as there is no PDF renderer, a
-// PDF page prints as the placeholder of ImagePrintDocument.
+// come from its PrintImage handlers like any image print document and print as their bitmaps
+// (the PDF's pages rendered when they were added to the image collection).
 using Vintasoft.Imaging.Print;
 
 namespace Vintasoft.Imaging.Pdf.Print

@@ -1,6 +1,6 @@
 // Stand-in for Vintasoft.Imaging: ImagePrintDocument, a PrintDocument that asks its PrintImage
 // handlers for one image a page and prints it, scaled by PrintScaleMode. A page without a bitmap
-// (content this stand-in cannot render, such as a PDF) is printed as a framed line naming its size.
+// (content neither raster image nor PDF) is printed as a framed line naming its size.
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
