@@ -161,7 +161,8 @@ namespace Dorrezo.Evlerio.Tests.Client
                     profiles.SavePrinterProfile(costCenter, printers);
 
                     Dorrezo.Evlerio.Client.Services.IPdfHandlingService pdf = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IPdfHandlingService>();
-                    pdf.PrintViaCentralPrint("PatientList.pdf", System.Text.Encoding.ASCII.GetBytes("%PDF-1.4\n%%EOF\n"), false);
+                    pdf.PrintViaCentralPrint("PatientList.pdf", System.Text.Encoding.ASCII.GetBytes(
+                        "%PDF-1.4\n1 0 obj<</Type/Catalog/Pages 2 0 R>>endobj 2 0 obj<</Type/Pages/Kids[3 0 R]/Count 1>>endobj 3 0 obj<</Type/Page/Parent 2 0 R/MediaBox[0 0 595 842]>>endobj\ntrailer<</Root 1 0 R>>\n%%EOF\n"), false);
                     CentralPrintService central = (CentralPrintService) Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<ICentralPrintService>();
                     CentralPrintItem job = central.GetAllCentralPrintObjects4TableView().Last(i => i.DocumentName == "PatientList.pdf");
                     IPrintDocumentDescriptor[] printed = null;
