@@ -1,7 +1,7 @@
 // Stand-in for Vintasoft.Imaging.Pdf: PdfPrintDocument, the print document for PDF pages. Pages
-// come from its PrintImage handlers like any image print document. There is no PDF renderer to
-// draw a PDF page with, so a document whose first image is a PDF goes to the printer's spooler as
-// it is (CUPS' lp, to the printer, copies and document name set), and no page is drawn.
+// come from its PrintImage handlers like any image print document. A document whose first image
+// comes from a PDF goes to the printer's spooler as that PDF (CUPS' lp, to the printer, copies and
+// document name set), so that its text stays text, and no page is drawn.
 using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
@@ -16,7 +16,7 @@ namespace Vintasoft.Imaging.Pdf.Print
         {
             base.OnBeginPrint(e);
             VintasoftImage image = e.Cancel ? null : TakeImage().Image;
-            byte[] pdf = image == null || image.Bitmap != null ? null : image.SourceData;
+            byte[] pdf = image == null ? null : image.SourceData;
             if (pdf == null || pdf.Length < 4 || Encoding.ASCII.GetString(pdf, 0, 4) != "%PDF")
                 return;
             string file = Path.GetTempFileName();

@@ -1,6 +1,6 @@
 // Stand-in for Vintasoft.Imaging: ImagePrintDocument, a PrintDocument that asks its PrintImage
 // handlers for one image a page and prints it, scaled by PrintScaleMode. A page without a bitmap
-// (content this stand-in cannot render) is printed as a framed line naming its size; PdfPrintDocument
+// (content neither raster image nor PDF) is printed as a framed line naming its size; PdfPrintDocument
 // takes a PDF's first image before the pages (TakeImage) to hand the PDF to the spooler.
 using System;
 using System.Drawing;
