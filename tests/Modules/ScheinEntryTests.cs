@@ -135,6 +135,35 @@ namespace Dorrezo.Evlerio.Tests.Modules
             }
         }
 
+        [Fact]
+        public void TheScheinverwaltungShowsAReferralsOrderDiagnosisAndFinding()
+        {
+            Timer closer = Start(new List<string>());
+            try
+            {
+                using (Form form = new Form { Size = new System.Drawing.Size(1280, 1000) })
+                {
+                    ScheinManagementControl view = new ScheinManagementControl { Dock = DockStyle.Fill };
+                    form.Controls.Add(view);
+                    Ueberweisung schein = new Ueberweisung { FK4101 = ServiceManager.GetService<IScheinManagementService>().GetFK4101Value(DateTime.Today),
+                        FK4205 = new FKXML2STR { "Sono" }, FK4207 = new FKXML2STR { "Steatosis" }, FK4208 = new FKXML2STR { "Leber gross" } };
+                    ListView list = (ListView) typeof(ScheinManagementControl).GetField("lv_Scheine", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view);
+                    Assert.NotEqual(IntPtr.Zero, list.Handle);
+                    list.Items.Add(new ListViewItem("1") { Tag = new ScheinData { Schein = schein } }).Selected = true;
+                    typeof(ScheinManagementControl).GetMethod("RefreshListViewDetailsDiag", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(view, null);
+                    Label label = (Label) typeof(ScheinManagementControl).GetField("labelVarContent1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view);
+                    Assert.Contains("Leber gross", label.Text);
+                    // Every line of the label shows, the last (FK4208) included.
+                    Assert.True(label.PreferredHeight <= label.Height, label.PreferredHeight + " > " + label.Height);
+                }
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+            }
+        }
+
         /// <summary>The login, the licence check (the test practice has no key: the setup's default, the demo unless a test names another) and the start on the program's module list.</summary>
         internal static Timer Start(List<string> errors, AppClientType setupDefault = AppClientType.Demo)
         {
