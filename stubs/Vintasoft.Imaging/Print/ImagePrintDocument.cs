@@ -63,7 +63,6 @@ namespace Vintasoft.Imaging.Print
             try
             {
                 args = TakeImage();
-                _Next = null;
                 if (args.Image != null)
                 {
                     Draw(e.Graphics, e.MarginBounds, args.Image);
@@ -72,10 +71,13 @@ namespace Vintasoft.Imaging.Print
             }
             catch (Exception ex)
             {
-                _Next = null;
                 if (PrintingException == null) throw;
                 PrintingException(this, new ExceptionEventArgs(ex));
                 args = null;
+            }
+            finally
+            {
+                _Next = null;
             }
             e.HasMorePages = args != null && args.HasMoreImages;
         }

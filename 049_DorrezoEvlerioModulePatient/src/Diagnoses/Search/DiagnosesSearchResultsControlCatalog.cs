@@ -79,12 +79,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
             {
                 ultraTreeResults.Nodes.Clear();
                 if (diagnoses != null)
-                {
-                    foreach (Diagnosis diagnosis in diagnoses)
-                    {
-                        ultraTreeResults.Nodes.Add(string.Format("{0}  - {1}", diagnosis.FK6001, diagnosis.FK6100)).Tag = diagnosis;
-                    }
-                }
+                    AddDiagnoses(diagnoses);
                 if (opses != null)
                 {
                     foreach (Dorrezo.Evlerio.Beo.Ops.Ops ops in opses)
@@ -116,8 +111,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
                     if (codes == null)
                         AddCodes(catalogNode);
                     else
-                        foreach (Diagnosis diagnosis in codes)
-                            ultraTreeResults.Nodes.Add(string.Format("{0}  - {1}", diagnosis.FK6001, diagnosis.FK6100)).Tag = diagnosis;
+                        AddDiagnoses(codes);
                 }
             }
             finally
@@ -142,6 +136,13 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
             if (diagnosis != null && !diagnosis.AccountableDiagnosis && node.Parent != null && node.Parent.Tag is IcdGroup)
                 return ServiceManager.GetService<IDiagnosisService>().GetAccountableDiagnosisByNonAccountable(diagnosis, ((IcdGroup)node.Parent.Tag).SectionId);
             return null;
+        }
+
+        /// <summary>Lists each diagnosis as "code  - text", carrying it in Tag.</summary>
+        private void AddDiagnoses(ICollection<Diagnosis> diagnoses)
+        {
+            foreach (Diagnosis diagnosis in diagnoses)
+                ultraTreeResults.Nodes.Add(string.Format("{0}  - {1}", diagnosis.FK6001, diagnosis.FK6100)).Tag = diagnosis;
         }
 
         private void AddCodes(UltraTreeNode node)
