@@ -9917,7 +9917,9 @@ END //
 
 -- A patient's record entries of the given system types (<ArrayOfInt><int>..</int>) in a period,
 -- with their entry type and, for a form entry (system type Form, its detail the form's data row),
--- the row's printed flag and its form's name and valid-from day
+-- the row's printed flag and its form's name and valid-from day; any other entry (e.g. an Allergy)
+-- has its type's short name and its own time as those, as 049's form search keys each row's form
+-- by them (FormResolutionKey refuses an empty name and a date of DateTime.MinValue)
 -- (DataAccessPatient.GetPatientFormulars, DataAccessPatient.cs:1809).
 DROP PROCEDURE IF EXISTS PM_GetPatientFormulars //
 CREATE PROCEDURE PM_GetPatientFormulars(IN EntryTypes TEXT, IN PatientId BIGINT, IN `From` DATETIME, IN Until DATETIME)
@@ -9925,7 +9927,8 @@ BEGIN
     SELECT e.PatientID AS PatientId, e.IdEntry AS IDEntry, e.IdEntryDetail AS IDEntryDetail, e.DetailTextLong,
         e.ColorMarker, e.TimeInserted, e.TimeUpdated, t.IdEntryType AS IDEntryType, t.TypeShort, t.TypeLong,
         t.Description, t.SystemType, t.ColorArgb AS ColorARGB,
-        r.Printed, d.Name AS FormName, d.ValidFrom AS FormValidFrom
+        r.Printed, COALESCE(d.Name, t.TypeShort) AS FormName,
+        COALESCE(d.ValidFrom, e.TimeInserted) AS FormValidFrom
         FROM PatientRecordEntry e JOIN EntryType t ON t.IdEntryType = e.IdEntryType
         LEFT JOIN DynFormRow r ON t.SystemType = 326 AND r.RowID = e.IdEntryDetail
         LEFT JOIN DynFormDefinition d ON d.ID = r.FormId
