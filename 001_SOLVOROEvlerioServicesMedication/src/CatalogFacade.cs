@@ -966,7 +966,8 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 
                 if (ce != null)
                 {
-                    pd.AgentAmount = ce.Amount;
+                    // The entry keeps hundredths of the unit, AgentAmount thousandths (AgentAmountString).
+                    pd.AgentAmount = ce.Amount * 10;
                     pd.AgentAmountUnit = ce.Unit;
                 }
             }

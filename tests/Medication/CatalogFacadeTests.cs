@@ -61,7 +61,8 @@ namespace Dorrezo.Evlerio.Tests.Medication
             Assert.Equal(40000, Assert.Single(pd.CompositionEntries).Amount);
             // The amount is kept in hundredths; the Wirkstoffe tab shows it through ToString.
             Assert.Equal("400mg Ibuprofen", pd.CompositionEntries[0].ToString());
-            Assert.Equal(40000, pd.AgentAmount);
+            // The package's agent amount (details print, eArztbrief) reads as the tab does; it read "40 mg".
+            Assert.Equal("400 mg", pd.AgentAmountString);
             Assert.Equal("mg", pd.AgentAmountUnit);
         }
 
