@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Dorrezo.Common;
 using Dorrezo.Common.Modules.Configuration;
+using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.WoundDocumentation;
@@ -177,6 +178,79 @@ namespace Dorrezo.Evlerio.Tests.Client
             {
                 AppRuntime.Shutdown();
                 closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntry WHERE PatientID = " + patient + "; DELETE FROM EntryType WHERE IdEntryType = " + type[1]);
+            }
+        }
+
+        /// <summary>
+        /// Issue 91: a diagnosis entry on a Schein, opened from its row, ticked "gesichert" and
+        /// OK pressed, shows the change with its Schein; ticked on its row and deleted (Leertaste,
+        /// Entf, Ja) it is gone. 049 UcFilterGrid looks up the Schein of a Schein diagnosis on both ways.
+        /// </summary>
+        [Fact]
+        public void ADiagnosisOnAScheinIsEditedAndDeletedFromTheRecord()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            long patient = 0, scheinId = 0;
+            long[] type = DiagnosesServiceTests.PracticeEntryTypes(SystemEntryType.ScheinDiagnosis);
+            try
+            {
+                List<string> errors = StartClient(closer, open =>
+                {
+                    Control sureness = open.Controls.Find("uos_DiagnosticSureness", true).SingleOrDefault();
+                    Button yes = open.Controls.OfType<Button>().SingleOrDefault(b => b.DialogResult == DialogResult.Yes);
+                    if (sureness != null)
+                    {
+                        ((Infragistics.Win.UltraWinEditors.UltraOptionSet) sureness).CheckedIndex = 0;
+                        ((LannetorEntryEditor) open).OkBtn.PerformClick();
+                    }
+                    else if (yes != null)
+                        yes.PerformClick();
+                    return sureness != null || yes != null;
+                });
+                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    patient = patients.CreateNewPatient(new Patient { Name = "Diagnose" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Lena", BirthDate = "12.03.1975", Gender = GenderDef.Female }).PatientID;
+                IScheinManagementService scheine = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IScheinManagementService>();
+                scheinId = scheine.InsertSchein(new Dorrezo.Evlerio.Beo.ScheinManagement.AmbulanteBehandlung { PatientId = patient, FK4101 = scheine.GetFK4101Value(DateTime.Today),
+                    CreationDate = DateTime.Today, FK4102 = DateTime.Today, ValidFrom = DateTime.Today, ValidUntil = DateTime.Today }, AppRuntime.MainWindow);
+                long visit = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IPatientRecordService>().SavePatientVisit(new PatientVisit(DateTime.Today, scheinId), AppRuntime.MainWindow);
+                Diagnosis code = new Diagnosis(0, "J06.9", "Akute Infektion der oberen Atemwege", null, null, null, null, null, null, null, null, null, true, false, 0, new List<string>(), null, 0, null, null);
+                PatientRecordEntry entry;
+                using (var diagnoses = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses.IDiagnosesService>())
+                    entry = diagnoses.SaveScheinDiagnosisAndPhrEntry(new PatientRecordEntry { IdEntry = -1, PatientId = patient, EntryType = new EntryType { IdEntryType = type[0], SystemEntryType = SystemEntryType.ScheinDiagnosis },
+                        TimeInserted = DateTime.Now, CostCenterId = 1, UserId = 1, EntryDetail = new ScheinDiagnosis(0, DateTime.Today, visit, 1, DiagnosticSureness.SuspicionOf, SideLocalization.None, new List<string>(), new List<string>(), false,
+                        new CustomBase(0, "", DiagnosticSureness.SuspicionOf, SideLocalization.None, new List<string>(), new List<string>(), patient, scheinId, 1, DateTime.Today, code)) });
+
+                PatientDocument document = PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                document.ChildWindow.ActivateSubView("KeyPhr");
+                document.ForceUpdatePhr(null, null, null);
+                Application.DoEvents();
+                UltraGrid grid = (UltraGrid) ((Control) document.ChildWindow.ActiveSubView).Controls.Find("ultraGridPatientRecord", true).Single();
+                Func<UltraGridRow> row = () => grid.Rows.GetFilteredInNonGroupByRows().SingleOrDefault(r => Convert.ToInt64(r.Cells["IdEntry"].Value) == entry.IdEntry);
+                MethodInfo key = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                row().Selected = true;
+                key.Invoke(grid, new object[] { new KeyEventArgs(Keys.Return) });
+                Application.DoEvents();
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Equal(new[] { "J06.9 G", "(" + scheinId + ")" }, new[] { row().Cells["DetailTextLong"].Value.ToString(), row().Cells["Schein"].Value.ToString().Split(' ').Last() });
+
+                row().Selected = true;
+                key.Invoke(grid, new object[] { new KeyEventArgs(Keys.Space) });
+                key.Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
+                Application.DoEvents();
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Null(row());
+                using (var phr = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Phr.IPhrService>())
+                    Assert.Null(phr.GetPatientRecordEntryById(entry.IdEntry));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                if (scheinId > 0)
+                    using (var scheine = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ScheinManagement.IScheinManagementService>())
+                        scheine.DeleteSchein(scheinId);
                 RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntry WHERE PatientID = " + patient + "; DELETE FROM EntryType WHERE IdEntryType = " + type[1]);
             }
         }

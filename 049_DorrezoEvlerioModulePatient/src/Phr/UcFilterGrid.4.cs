@@ -353,7 +353,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                 {
                     var scheinService = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IScheinManagementService>();
 
-                    if (systemEntryType == SystemEntryType.ScheinVisit)
+                    if (systemEntryType == SystemEntryType.ScheinVisit || systemEntryType == SystemEntryType.ScheinDiagnosis)
                     {
                         currSchein = scheinService.GetScheinByIdPatientVisit(
                             ((Dorrezo.Evlerio.Beo.Diagnoses.ScheinDiagnosis)entry.EntryDetail).PatientVisitId,
@@ -647,7 +647,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                     var service = Dorrezo.Evlerio.Client.Services.ServiceManager
                         .GetService<IScheinManagementService>();
 
-                    if (systemEntryType == SystemEntryType.ScheinVisit)
+                    if (systemEntryType == SystemEntryType.ScheinVisit || systemEntryType == SystemEntryType.ScheinDiagnosis)
                     {
                         var schein = service.GetScheinByIdPatientVisit(
                             ((Dorrezo.Evlerio.Beo.Diagnoses.ScheinDiagnosis)entry.EntryDetail).PatientVisitId
