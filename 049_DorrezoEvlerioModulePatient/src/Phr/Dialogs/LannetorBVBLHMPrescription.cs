@@ -137,7 +137,12 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
 				tbDG.Text = _Item.DiagnosisGroup;
 				tbICDCode.Text = _Item.ICDCode;
 				tbICDCode2.Text = _Item.SecondaryICDCode;
+				// Mono's ListBox selects the bound list's current row on every data source change and
+				// throws where SelectionMode is None (.NET selects nothing there), so the list is bound
+				// with selection on and left without selection again.
+				lbRemedy.SelectionMode = SelectionMode.One;
 				lbRemedy.DataSource = _Item.Remedies;
+				lbRemedy.SelectionMode = SelectionMode.None;
 				tbVKNR.Text = _Item.VKNR;
 				// This is set last because checking the box raises CheckedChanged. That handler
 				// sets ValidUntil to 31.12.9999 and resets the picker to today, so it needs _Item
@@ -223,7 +228,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
 				tbDG.Text = _Item.DiagnosisGroup;
 				_Item.Remedies = AddDGAndHM.Remedies;
 				// Rebinding to the new list makes the list box show the sub-dialog's remedies.
+				// Bound with selection on for Mono, as in InitControls.
+				lbRemedy.SelectionMode = SelectionMode.One;
 				lbRemedy.DataSource = _Item.Remedies;
+				lbRemedy.SelectionMode = SelectionMode.None;
 			}
 		}
 
