@@ -182,6 +182,63 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 95: a BVB/LHM prescription reopened from the record (Return on its row, as a double
+        /// click opens it) shows its remedies, and its changed comment is saved (under Mono the
+        /// remedies' binding to the list box without selection threw, so the dialog did not open).
+        /// </summary>
+        [Fact]
+        public void ABvbLhmPrescriptionReopenedFromTheRecordIsChangedAndSaved()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            string[] remedies = null;
+            long patient = 0;
+            try
+            {
+                List<string> errors = StartClient(closer, open =>
+                {
+                    LannetorBVBLHMPrescription dialog = open as LannetorBVBLHMPrescription;
+                    if (dialog == null || remedies != null)
+                        return dialog != null;
+                    remedies = ((ListBox) dialog.Controls.Find("lbRemedy", true).Single()).Items.Cast<string>().ToArray();
+                    dialog.Controls.Find("tbComment", true).Single().Text = "Achtmal";
+                    dialog.OkBtn.PerformClick();
+                    return true;
+                });
+                Dorrezo.Evlerio.Client.Services.Gdt.GdtProcedureType procedure = null;
+                CareProvider careProvider;
+                string careProviderNumber = null, bsnr = null;
+                patient = Dorrezo.Common.Services.ServiceManager.GetService<IPatientManagementService>().FindPatients(
+                    new Patient { Name = "Heilmittel" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Greta", BirthDate = "12.03.1961", Gender = GenderDef.Female },
+                    null, null, FindPatientOptions.UseNameFilter | FindPatientOptions.CreateNew, ref procedure, Dorrezo.Evlerio.Beo.Gdt.GdtInstruction.None,
+                    AppRuntime.MainWindow, out careProvider, ref careProviderNumber, ref bsnr).Single().PatientID;
+                BVBLHMPrescription saved;
+                using (var proxy = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    saved = proxy.BVBLHMPrescriptionToDB(new BVBLHMPrescription { PatientId = patient, DiagnosisGroup = "WS", Remedies = new List<string> { "Krankengymnastik", "Massage" },
+                        ValidFrom = DateTime.Today, ValidUntil = DateTime.Today, CostCenterId = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID });
+                PatientDocument document = PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                document.ChildWindow.ActivateSubView("KeyPhr");
+                document.ForceUpdatePhr(null, null, null);
+                Application.DoEvents();
+                UltraGrid grid = (UltraGrid) ((Control) document.ChildWindow.ActiveSubView).Controls.Find("ultraGridPatientRecord", true).Single();
+                grid.Rows.GetFilteredInNonGroupByRows().Single().Selected = true;
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Return) });
+                Application.DoEvents();
+
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Equal(new[] { "Krankengymnastik", "Massage" }, remedies);
+                using (var proxy = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    Assert.Equal("Achtmal", proxy.BVBLHMPrescriptionFromDB(saved.Id).Comment);
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntry WHERE PatientID = " + patient + "; DELETE FROM BVBLHMPrescription WHERE PatientId = " + patient);
+            }
+        }
+
+        /// <summary>
         /// Issue 41: an address and a phone number the user deletes in the patient's Zusatzangaben
         /// (the contact lists' delete, after its question) are gone when the patient is read again.
         /// </summary>
