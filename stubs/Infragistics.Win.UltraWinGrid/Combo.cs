@@ -90,6 +90,9 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
+        /// <summary>The combo's active row is its chosen row: activating a row chooses it, as choosing one activates it.</summary>
+        public new UltraGridRow ActiveRow { get { return base.ActiveRow; } set { base.ActiveRow = value; SelectedRow = value; } }
+
         public object Value
         {
             get { return selectedRow == null ? (box.Text.Length > 0 ? box.Text : null) : Field(selectedRow, ValueMember); }
