@@ -395,7 +395,8 @@ CREATE TABLE EntryType (
 -- entries under or looks its type up by (GetEntryTypeBySystemEntryType and
 -- GetPatientRecordEntryByIdEntryDetail of the client's modules and the server modules, e.g.
 -- 039's Dauermedikation 161, 049's Dauerdiagnose of a Schein 156, 020's Leistung 483, 103's
--- Formular 326). The practice adds its own types beside them (IsCustomType TRUE).
+-- Formular 326; issue 95: the kinds 049's file import offers, Einwilligung 287, Import 419, Nachweis
+-- 550, Patienteninformation 602). The practice adds its own types beside them (IsCustomType TRUE).
 INSERT INTO EntryType (SystemType, TypeShort, TypeLong) VALUES
     (15, 'ALG', 'Allergie'), (33, 'T', 'Termin'), (36, 'AU', 'Arbeitsunfähigkeit'),
     (39, 'ARR', 'arriba-Beratung'), (64, 'ANH', 'Anhang'), (65, 'BES', 'Bescheinigung'),
@@ -407,16 +408,19 @@ INSERT INTO EntryType (SystemType, TypeShort, TypeLong) VALUES
     (170, 'DMP', 'DMP-Dokumentation'), (180, 'D', 'Diagnose'),
     (272, 'EAB', 'eArztbrief (KV-Connect)'), (273, 'eAB', 'eArztbrief'), (277, 'eAU', 'eAU'),
     (280, 'eEAB', 'Empfangener eArztbrief'), (286, 'EB', 'Einweisungsbrief'),
+    (287, 'EW', 'Einwilligung'),
     (290, 'NFD', 'Notfalldaten'), (326, 'FO', 'Formular'), (378, 'GNR', 'GNR-Meldung'),
     (385, 'HAV', 'Hausarztvertrag'), (387, 'HZV', 'HZV-Falltrennung'), (391, 'S3C', 'S3C-Vertrag'),
     (393, 'MF', 'Musterformular'), (403, 'KH', 'Krankenhauseinweisung'),
-    (410, 'HYP', 'Hypertonie-Dokumentation'), (436, 'RE', 'Rechnung'),
+    (410, 'HYP', 'Hypertonie-Dokumentation'), (419, 'IM', 'Import'), (436, 'RE', 'Rechnung'),
     (455, 'KUH', 'Kinderuntersuchungsheft'), (468, 'LAB', 'Labor'), (471, 'LA', 'Laborauftrag'),
     (482, 'ARE', 'Altrechnung'), (483, 'LE', 'Leistung'), (486, 'LÜ', 'Leistungsübersicht'),
     (487, 'LL', 'Laborleistung'),
-    (548, 'MP', 'Mutterpass'), (557, 'N', 'Notiz'), (580, 'OPS', 'Operation (OPS)'),
+    (548, 'MP', 'Mutterpass'), (550, 'NW', 'Nachweis'), (557, 'N', 'Notiz'),
+    (580, 'OPS', 'Operation (OPS)'),
     (590, 'TXT', 'Text'), (596, 'EFW', 'Easyform Wirksamkeit'), (597, 'EFZ', 'Easyform Ziele'),
-    (598, 'EF', 'Easyform'), (606, 'TN', 'Vertragsteilnahme'), (607, 'QU', 'Quittung'),
+    (598, 'EF', 'Easyform'), (602, 'PI', 'Patienteninformation'), (606, 'TN', 'Vertragsteilnahme'),
+    (607, 'QU', 'Quittung'),
     (625, 'DSD', 'Diagnosesicherung (Dauerdiagnose)'),
     (647, 'AB', 'Arztbrief'), (656, 'PGQ', 'Praxisgebührquittung'),
     (657, 'PGN', 'Praxisgebührquittung Notfall'), (661, 'REZ', 'Rezept'), (681, 'PR', 'Privatrechnung'),
