@@ -40,7 +40,7 @@ namespace Dorrezo.Evlerio.Module.Imaging
                 }
                 // The resource text holds a literal backslash-n sequence rather than real line
                 // breaks, so each one is replaced here.
-                message = string.Format(SR.ScanSettings_ErrorMessage, sb.ToString()).Replace("\\n", Environment.NewLine);
+                message = string.Format(SR.ScanSettings_ErrorMessage, sb.ToString(), SR.ScanSettings_ServiceName_Folder).Replace("\\n", Environment.NewLine);
 
                 MessageBox.Show(owner, message, SR.ScanSettings_ErrorMessageTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

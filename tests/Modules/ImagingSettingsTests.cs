@@ -24,9 +24,11 @@ namespace Dorrezo.Evlerio.Tests.Modules
         private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
         private readonly PropertyDbServiceProxy _Store;
         private readonly Property[] _Before;
+        private readonly HostFixture _Host;
 
         public ImagingSettingsTests(HostFixture host)
         {
+            _Host = host;
             SecurityServiceTests.AddTestUser();
             AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
             _Store = host.Address(new PropertyDbServiceProxy(), "PropertyDbService");
@@ -52,6 +54,29 @@ namespace Dorrezo.Evlerio.Tests.Modules
             Assert.Equal(AcquireService.Folder, read.Service);
             Assert.Equal(new object[] { "/tmp/scans", "*.pdf,*.jpg", DeleteAfterImportOption.NoDelete, "Scan" },
                 new object[] { read.FolderPath, read.FolderFilter, read.FolderDelete, read.FolderEntryName });
+        }
+
+        [Fact]
+        public void AMissingImportFolderIsReportedInTheSettingsMessage()
+        {
+            using (new Dorrezo.Evlerio.Tests.Client.PropertyFileSnapshot())
+            {
+                Dorrezo.Evlerio.Tests.Client.LoginTests.ConnectClientToHost(_Host);
+                System.Collections.Generic.List<string> shown = new System.Collections.Generic.List<string>();
+                Timer closer = ScheinEntryTests.Start(shown);
+                try
+                {
+                    shown.Clear();
+                    // The folder service's settings message, not a FormatException (the text names the service as {1}).
+                    typeof(ImagingModule).GetMethod("ExecFolderService", Private).Invoke(new ImagingModule(), new object[] { new AcquireSettings { FolderPath = "/tmp/no-such-scan-folder" } });
+                    Assert.Equal(new[] { "Scan-Einstellungen" }, shown);
+                }
+                finally
+                {
+                    AppRuntime.Shutdown();
+                    closer.Dispose();
+                }
+            }
         }
 
         private static T Field<T>(object owner, string name)
