@@ -76,9 +76,11 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             base.OnActivateView(e);
             // The waiting-room modes search their room's entries (FilterGroupID; -1, all rooms: the entries of any room)
-            // or their category's (the parameters' places of Tools.CreateSearchParameters); the other modes search all patients.
+            // or their category's, the inactive patients' mode the inactive patients (the parameters' places of
+            // Tools.CreateSearchParameters); the other modes search all active patients.
             Search.Parameters[11].Value = Search.SearchMode == PatientSearchMode.WaitingRoom || Search.SearchMode == PatientSearchMode.WaitingRoomAll ? (object)Search.FilterGroupID : null;
             Search.Parameters[15].Value = Search.SearchMode == PatientSearchMode.WaitingRoomCategory ? (object)Search.FilterGroupID : null;
+            Search.Parameters[23].Value = Search.SearchMode == PatientSearchMode.PatientSearchInactive ? 1 : 0;
             using (ServiceAccess<PatientManagementServiceProxy> serviceAccess = new ServiceAccess<PatientManagementServiceProxy>(AppRuntime.MainWindow))
                 new SearchPatientTask(this, OnSearched).SearchPatients(serviceAccess.Service, Search.Parameters);
         }

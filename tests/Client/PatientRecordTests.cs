@@ -236,6 +236,44 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 94: the search menu's "Inaktive Patienten" lists a name's inactive patients, not its active one
+        /// (049 CommonSearchView gave the search's Inactive parameter 0 for every kind).
+        /// </summary>
+        [Fact]
+        public void TheInactivePatientsSearchListsTheInactiveOnes()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            string name = "Inaktiv" + string.Concat(Guid.NewGuid().ToString("N").Substring(0, 8).Select(c => (char) ('a' + c % 26)));
+            try
+            {
+                List<string> errors = StartClient(closer, null);
+                long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
+                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    foreach (string first in new[] { "Ruth", "Paul", "Rosa" })
+                        patients.CreateNewPatient(new Patient { Name = name, FirstName = first, BirthDate = "01.02.1950", Gender = GenderDef.Female, CostCenterId = costCenter, Inactive = first != "Ruth" });
+                IUIService ui = Dorrezo.Common.Services.ServiceManager.GetService<IUIService>();
+                ui.GetTextBox("patient.search.textbox", "ribbon.defaultgroup").Text = name;
+                ((Dorrezo.Evlerio.Client.Layouts.TabbedMainForm) AppRuntime.MainWindow).ToolbarManager.Tools["search_in_patient_inactive_lists"].PerformClick();
+                Dorrezo.Evlerio.Module.Patient.PatientManagement.Library.PatientSearch search = null;
+                for (int i = 0; i < 300 && search?.ResultList == null; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                    search = (AppRuntime.LayoutManager.FindDocument("#SEARCHVIEW#") as SearchDocument)?.PatientSearchList[0];
+                }
+
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Equal(new[] { "Paul", "Rosa" }, search.ResultList.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => (string) r["FirstName"]));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM Patient WHERE Name = '" + name + "'");
+            }
+        }
+
+        /// <summary>
         /// Logs in and starts the client's modules with its main window. A modal dialog the record
         /// shows is taken down from the closer's ticks, its message or error added to the list
         /// returned, unless answer takes it (returns true).
