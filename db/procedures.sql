@@ -10027,14 +10027,15 @@ BEGIN
         ORDER BY p.Name, p.FirstName, p.PatientID;
 END //
 
--- The contact search (DataAccessPatient.FindContactPaging, DataAccessPatient.cs:1062): contacts
--- by name and first name's beginnings and an id.
+-- The contact search (DataAccessPatient.FindContactPaging, DataAccessPatient.cs:1062; 049's
+-- Ärzteliste, DoctorListSearchControl): the external doctors (ContactType 10, 029
+-- ContactTypes.ExternalDoctor) by name and first name's beginnings and an id.
 DROP PROCEDURE IF EXISTS PM_FindContacts //
 CREATE PROCEDURE PM_FindContacts(IN Name VARCHAR(100), IN FirstName VARCHAR(100), IN ContactId BIGINT,
     IN SelectedContactId BIGINT, IN SortColumnsOrder VARCHAR(255))
 BEGIN
     SELECT c.* FROM ContactRow c
-        WHERE (Name IS NULL OR Name = '' OR c.Name LIKE CONCAT(Name, '%'))
+        WHERE c.ContactType = 10 AND (Name IS NULL OR Name = '' OR c.Name LIKE CONCAT(Name, '%'))
           AND (FirstName IS NULL OR FirstName = '' OR c.FirstName LIKE CONCAT(FirstName, '%'))
           AND (ContactId IS NULL OR c.ContactID = ContactId)
         ORDER BY c.Name, c.FirstName, c.ContactID;

@@ -14,17 +14,25 @@ namespace Dorrezo.Evlerio.Module.Patient
     /// room list) above the details of the one selected (the list keeps 760 px and the details'
     /// split 750 px beside their CAVE box: side by side they would not fit a 1280 px screen). A
     /// double click opens the patient. Each activation (a new search, or ExecuteSearch's new
-    /// expression for this tab) runs the search on the host.
+    /// expression for this tab) runs the search on the host. The Ärzteliste (DoctorList) shows the
+    /// external doctors instead, in 049's doctors' list, which the ribbon's Drucken prints.
     /// </summary>
     [ToolboxItem(false)]
     public class CommonSearchView : SubView
     {
         private readonly WaitingroomControl _Results = new WaitingroomControl();
         private readonly SelectedPatientDetailControl _Details = new SelectedPatientDetailControl();
+        private readonly DoctorListSearchControl _Doctors;
 
         public CommonSearchView(PatientSearch search)
         {
             Search = search;
+            if (search.SearchMode == PatientSearchMode.DoctorList)
+            {
+                _Doctors = new DoctorListSearchControl { Dock = DockStyle.Fill };
+                Controls.Add(_Doctors);
+                return;
+            }
             _Results.Search = search;
             _Results.Dock = DockStyle.Fill;
             _Details.Dock = DockStyle.Bottom;
@@ -69,7 +77,17 @@ namespace Dorrezo.Evlerio.Module.Patient
         protected override void OnShowUI(EventArgs e)
         {
             base.OnShowUI(e);
-            _Results.ShowUI();
+            if (_Doctors != null)
+                Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUIService>().BindCommand("ribbon.print", "CPV.Print", (s, a) => _Doctors.PrintList()).Enabled = true;
+            else
+                _Results.ShowUI();
+        }
+
+        protected override void OnHideUI(EventArgs e)
+        {
+            if (_Doctors != null)
+                Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUIService>()["CPV.Print"].Enabled = false;
+            base.OnHideUI(e);
         }
 
         protected override void OnActivateView(EventArgs e)
@@ -82,7 +100,22 @@ namespace Dorrezo.Evlerio.Module.Patient
             Search.Parameters[15].Value = Search.SearchMode == PatientSearchMode.WaitingRoomCategory ? (object)Search.FilterGroupID : null;
             Search.Parameters[23].Value = Search.SearchMode == PatientSearchMode.PatientSearchInactive ? 1 : 0;
             using (ServiceAccess<PatientManagementServiceProxy> serviceAccess = new ServiceAccess<PatientManagementServiceProxy>(AppRuntime.MainWindow))
-                new SearchPatientTask(this, OnSearched).SearchPatients(serviceAccess.Service, Search.Parameters);
+                if (_Doctors != null)
+                    new SearchContactTask(this, OnContactsSearched).SearchContacts(serviceAccess.Service, Search.Parameters);
+                else
+                    new SearchPatientTask(this, OnSearched).SearchPatients(serviceAccess.Service, Search.Parameters);
+        }
+
+        /// <summary>The host's external doctors, as one page in the doctors' list, the window's title told.</summary>
+        private void OnContactsSearched(object sender, FindContactPagingCompletedEventArgs e)
+        {
+            if (IsDisposed)
+                return;
+            _Doctors.Search.ResultList = e.Result;
+            _Doctors.Search.PageStartNumber = Search.PageStartNumber = 1;
+            _Doctors.Search.PageEndNumber = _Doctors.Search.PageMaxNumber = Search.PageEndNumber = Search.PageMaxNumber = e.Result.Tables[0].Rows.Count;
+            _Doctors.FillControl();
+            ((SearchDocument)Document).SearchChanged();
         }
 
         /// <summary>The host's result: the found patients as one page in the list, the window's title told.</summary>
@@ -107,7 +140,10 @@ namespace Dorrezo.Evlerio.Module.Patient
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
                 _Results.DisposeAll();
+                _Doctors?.DisposeAll();
+            }
             base.Dispose(disposing);
         }
     }

@@ -110,14 +110,16 @@ namespace Dorrezo.Evlerio.Module.Patient
                 _ToolTip.SetToolTip(_pbEnd, SR.Paging_End);
                 _ToolTip.SetToolTip(_cbGoToPage, SR.Paging_GoToPage);
 
-                // The services and the specialty lookup are obtained only when the KIM license
+                // The list's print reads the selected cost center and the Schein service's ID.
+                _UmService = ServiceManager.GetService<IUserManagementService>();
+                _SmService = ServiceManager.GetService<IScheinManagementService>();
+
+                // The other services and the specialty lookup are obtained only when the KIM license
                 // function is present. Otherwise these fields stay null and no specialty text is
                 // shown.
                 if (AppRuntime.FeatureProvider.hasFunction(Common.AppClientLicenseFunction.KimService))
                 {
-                    _UmService = ServiceManager.GetService<IUserManagementService>();
                     _PmService = ServiceManager.GetService<IPatientManagementService>();
-                    _SmService = ServiceManager.GetService<IScheinManagementService>();
                     _HaService = ServiceManager.GetService<IHausarztPlusService>();
                     _FormService = ServiceManager.GetService<IFormFactoryService>();
                     Dictionary<string, string> fachgruppen = ServiceManager.GetService<ILeistungsvergabeService>().GetFachgruppenInfo(FachgruppenOrderColumn.Code);
@@ -584,9 +586,10 @@ namespace Dorrezo.Evlerio.Module.Patient
             finally
             {
                 // This runs even when filling fails, so the list view is never left inside
-                // BeginUpdate.
-                _lvSearchResult.AutoSizeAllColumns();
+                // BeginUpdate. The columns are sized after it: inside it Mono's list reports the
+                // pending auto-size width (-2) to ColumnWidthChanged, whose minimum made it 0.
                 _lvSearchResult.EndUpdate();
+                _lvSearchResult.AutoSizeAllColumns();
             }
 
             // If no row was restored as selected, the first row is selected. This raises

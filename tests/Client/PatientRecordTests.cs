@@ -274,6 +274,42 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 94: the search menu's "Ärzteliste" shows the external doctors in 049's doctors' list
+        /// (DoctorListSearchControl; the search tab showed the patients for every kind).
+        /// </summary>
+        [Fact]
+        public void TheDoctorsListShowsTheExternalDoctors()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            string name = "Arzt" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long doctor = 0;
+            try
+            {
+                List<string> errors = StartClient(closer, null);
+                using (var contacts = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IContactService>())
+                    doctor = contacts.CreateContact(new Dorrezo.Evlerio.Beo.PatientManagement.Contacts.ExternalDoctor { ContactID = -1, Name = name, FirstName = "Ole", City = "Kiel" }).ContactID;
+                Dorrezo.Common.Services.ServiceManager.GetService<IUIService>().GetTextBox("patient.search.textbox", "ribbon.defaultgroup").Text = string.Empty;
+                ((Dorrezo.Evlerio.Client.Layouts.TabbedMainForm) AppRuntime.MainWindow).ToolbarManager.Tools["search_in_doctor_lists"].PerformClick();
+                Func<string[]> listed = () => AppRuntime.LayoutManager.FindDocument("#DOCTORLISTVIEW#")?.ChildWindow is Control window
+                    ? ((ListView) window.Controls.Find("_lvSearchResult", true).Single()).Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + ", " + i.SubItems[3].Text + ", " + i.SubItems[6].Text).ToArray() : new string[0];
+                for (int i = 0; i < 300 && listed().Length == 0; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Contains(name + ", Ole, Kiel", listed());
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM Contact WHERE ContactID = " + doctor);
+            }
+        }
+
+        /// <summary>
         /// Logs in and starts the client's modules with its main window. A modal dialog the record
         /// shows is taken down from the closer's ticks, its message or error added to the list
         /// returned, unless answer takes it (returns true).
