@@ -9957,7 +9957,8 @@ DELIMITER //
 -- cost centers' list <ArrayOfLong><long>..</long>) where given, by name and first name (beginning,
 -- or exact with ExactSearch), birth day/month/year, patient number, a card's membership or
 -- historical number, a waiting room's entries (WaitingRoomID -1: those of any room, 049's list of all
--- waiting rooms) and the inactive ones only with Inactive; with the
+-- waiting rooms; its waiting patients, the inactive ones too, as the list shows them in italics) and
+-- otherwise the inactive ones only with Inactive; with the
 -- first phone as TelephonePrivate, as 049's lists read it. Birth dates are stored as ddMMyyyy (the
 -- date field's text) or dd.MM.yyyy; the rows carry them as ddMMyyyy, which every list of the result
 -- formats. 049's search window shows them in its waiting-room list, so each row carries the
@@ -10008,7 +10009,7 @@ BEGIN
           AND (WaitingRoomID IS NULL OR EXISTS (SELECT 1 FROM PM_WaitingRoomEntry e WHERE e.PatientID = p.PatientID AND (WaitingRoomID < 0 OR e.WaitingRoomID = WaitingRoomID)))
           AND (WaitingRoomCategoryID IS NULL OR EXISTS (SELECT 1 FROM PM_WaitingRoomEntry e JOIN PM_WaitingRoom w ON w.WaitingRoomID = e.WaitingRoomID
               WHERE e.PatientID = p.PatientID AND w.ParentWaitingRoomID = WaitingRoomCategoryID))
-          AND (COALESCE(p.Inactive, FALSE) = (COALESCE(Inactive, 0) = 1));
+          AND (WaitingRoomID IS NOT NULL OR WaitingRoomCategoryID IS NOT NULL OR COALESCE(p.Inactive, FALSE) = (COALESCE(Inactive, 0) = 1));
     UPDATE FoundPatient SET BirthDate = REPLACE(BirthDate, '.', '');
     UPDATE FoundPatient f LEFT JOIN PM_WaitingRoomEntry e ON e.WaitingRoomEntryID = f.WaitingRoomEntryID SET f.Note = e.Note;
     SELECT * FROM FoundPatient ORDER BY Name, FirstName, PatientID;

@@ -85,7 +85,8 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
 
         /// <summary>
         /// 049's list of all waiting rooms (FindPatientPaging, PM_FindPatient with WaitingRoomID -1): the patients waiting
-        /// in a room, each row with its entry's note; the name search (no room) still finds the patient in none.
+        /// in a room, each row with its entry's note, an inactive one too (issue 94); the name search (no room) finds the
+        /// active patient in none.
         /// </summary>
         [Fact]
         public void TheListOfAllWaitingRoomsHoldsTheWaitingPatientsWithTheirEntriesNotes()
@@ -94,7 +95,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             using (PatientManagementServiceProxy proxy = _Host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
             using (WaitingRoomServiceProxy rooms = _Host.Address(new WaitingRoomServiceProxy(), "WaitingRoomService"))
             {
-                Patient waiting = proxy.CreateNewPatient(new Patient { Name = name, FirstName = "Anna", BirthDate = "01.02.1970", Gender = GenderDef.Female, Note = "Allergie" });
+                Patient waiting = proxy.CreateNewPatient(new Patient { Name = name, FirstName = "Anna", BirthDate = "01.02.1970", Gender = GenderDef.Female, Note = "Allergie", Inactive = true });
                 Patient absent = proxy.CreateNewPatient(new Patient { Name = name, FirstName = "Bert", BirthDate = "01.02.1970", Gender = GenderDef.Male, Note = "Allergie" });
                 WaitingRoom room = rooms.CreateWaitingRoom(new WaitingRoom { WaitingRoomName = "Termine", IsActive = true, PartyID = -(500000000 + new Random().Next(1, 99999999)), ParentWaitingRoomID = -1 });
                 try
@@ -105,7 +106,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
 
                     System.Data.DataRow row = find(-1).Single();
                     Assert.Equal(new object[] { waiting.PatientID, room.WaitingRoomID, "Termin: 10:15, Kontrolle Blutdruck" }, new[] { row["PatientID"], row["WaitingRoomID"], row["Note"] });
-                    Assert.Equal(new[] { waiting.PatientID, absent.PatientID }, find(null).Select(r => (long) r["PatientID"]));
+                    Assert.Equal(new[] { absent.PatientID }, find(null).Select(r => (long) r["PatientID"]));
                 }
                 finally
                 {
