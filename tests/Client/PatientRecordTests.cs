@@ -367,6 +367,80 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 94: the search menu's "Inaktive Patienten" lists a name's inactive patients, not its active one
+        /// (049 CommonSearchView gave the search's Inactive parameter 0 for every kind).
+        /// </summary>
+        [Fact]
+        public void TheInactivePatientsSearchListsTheInactiveOnes()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            string name = "Inaktiv" + string.Concat(Guid.NewGuid().ToString("N").Substring(0, 8).Select(c => (char) ('a' + c % 26)));
+            try
+            {
+                List<string> errors = StartClient(closer, null);
+                long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
+                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    foreach (string first in new[] { "Ruth", "Paul", "Rosa" })
+                        patients.CreateNewPatient(new Patient { Name = name, FirstName = first, BirthDate = "01.02.1950", Gender = GenderDef.Female, CostCenterId = costCenter, Inactive = first != "Ruth" });
+                IUIService ui = Dorrezo.Common.Services.ServiceManager.GetService<IUIService>();
+                ui.GetTextBox("patient.search.textbox", "ribbon.defaultgroup").Text = name;
+                ((Dorrezo.Evlerio.Client.Layouts.TabbedMainForm) AppRuntime.MainWindow).ToolbarManager.Tools["search_in_patient_inactive_lists"].PerformClick();
+                Dorrezo.Evlerio.Module.Patient.PatientManagement.Library.PatientSearch search = null;
+                for (int i = 0; i < 300 && search?.ResultList == null; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                    search = (AppRuntime.LayoutManager.FindDocument("#SEARCHVIEW#") as SearchDocument)?.PatientSearchList[0];
+                }
+
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Equal(new[] { "Paul", "Rosa" }, search.ResultList.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => (string) r["FirstName"]));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM Patient WHERE Name = '" + name + "'");
+            }
+        }
+
+        /// <summary>
+        /// Issue 94: the search menu's "Ärzteliste" shows the external doctors in 049's doctors' list
+        /// (DoctorListSearchControl; the search tab showed the patients for every kind).
+        /// </summary>
+        [Fact]
+        public void TheDoctorsListShowsTheExternalDoctors()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            string name = "Arzt" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long doctor = 0;
+            try
+            {
+                List<string> errors = StartClient(closer, null);
+                using (var contacts = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IContactService>())
+                    doctor = contacts.CreateContact(new Dorrezo.Evlerio.Beo.PatientManagement.Contacts.ExternalDoctor { ContactID = -1, Name = name, FirstName = "Ole", City = "Kiel" }).ContactID;
+                Dorrezo.Common.Services.ServiceManager.GetService<IUIService>().GetTextBox("patient.search.textbox", "ribbon.defaultgroup").Text = string.Empty;
+                ((Dorrezo.Evlerio.Client.Layouts.TabbedMainForm) AppRuntime.MainWindow).ToolbarManager.Tools["search_in_doctor_lists"].PerformClick();
+                Func<string[]> listed = () => AppRuntime.LayoutManager.FindDocument("#DOCTORLISTVIEW#")?.ChildWindow is Control window
+                    ? ((ListView) window.Controls.Find("_lvSearchResult", true).Single()).Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + ", " + i.SubItems[3].Text + ", " + i.SubItems[6].Text).ToArray() : new string[0];
+                for (int i = 0; i < 300 && listed().Length == 0; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Contains(name + ", Ole, Kiel", listed());
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM Contact WHERE ContactID = " + doctor);
+            }
+        }
+
+        /// <summary>
         /// Logs in and starts the client's modules with its main window. A modal dialog the record
         /// shows is taken down from the closer's ticks, its message or error added to the list
         /// returned, unless answer takes it (returns true).
