@@ -216,12 +216,15 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         /// <summary>
-        /// A saved eArztbrief's record entry is found under the type 100's eABController looks it
-        /// up by, carries the type 049's record opens letters under, and its detail comes back as
-        /// the letter with its Patient text as the letter view reads it.
+        /// A saved eArztbrief's or Einweisungsbrief's record entry is found under the type 100's
+        /// eABController looks it up by, carries a type 049's record opens letters under, and its
+        /// detail comes back as the letter (not the text detail of the same id) with its Patient
+        /// text as the letter view reads it.
         /// </summary>
-        [Fact]
-        public void ASavedEArztbriefReopensFromItsRecordEntryWithItsText()
+        [Theory]
+        [InlineData(OBVINORDataType.eAB, SystemEntryType.ITVEEAB, SystemEntryType.TVEDocument)]
+        [InlineData(OBVINORDataType.EB, SystemEntryType.ITVEEB, SystemEntryType.TVEDrugTerminalError)]
+        public void ASavedLetterReopensFromItsRecordEntryWithItsText(OBVINORDataType kind, SystemEntryType lookedUpAs, SystemEntryType openedAs)
         {
             long patient = 700000000 + new Random().Next(1, 99999999);
             try
@@ -229,11 +232,11 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
                 using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
                 using (PhrServiceProxy phr = _Host.Address(new PhrServiceProxy(), "Phr"))
                 {
-                    OBVINORDocument letter = new OBVINORDocument { CostCenterId = 1, CareProviderId = 1, PatientId = patient, DataType = OBVINORDataType.eAB };
+                    OBVINORDocument letter = new OBVINORDocument { CostCenterId = 1, CareProviderId = 1, PatientId = patient, DataType = kind };
                     letter.Data.Add(new OBVINORDocumentData { DataType = ITVEeDataTypes.Patient, Text = "Husten" });
                     letter = proxy.DocumentToDB(letter);
-                    PatientRecordEntry entry = phr.GetPatientRecordEntryByIdEntryDetail(letter.ID, SystemEntryType.ITVEEAB);
-                    Assert.Equal(SystemEntryType.TVEDocument, entry.EntryType.SystemEntryType);
+                    PatientRecordEntry entry = phr.GetPatientRecordEntryByIdEntryDetail(letter.ID, lookedUpAs);
+                    Assert.Equal(openedAs, entry.EntryType.SystemEntryType);
                     Assert.Equal("Husten", Assert.Single(((OBVINORDocument)entry.EntryDetail).Data).GetText);
                 }
             }

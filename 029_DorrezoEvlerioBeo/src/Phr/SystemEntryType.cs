@@ -442,7 +442,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         InvoiceDunning = 439,
         IsSystemKnown = 440,
         ITVEEAB = eArztbrief, // 100 eABController looks a saved eArztbrief (029 OBVINORDocument) up under this name
-        ITVEEB = 442,
+        ITVEEB = Einweisungsbrief, // 100 eABController looks a saved Einweisungsbrief (029 OBVINORDocument) up under this name
         JugenduntersuchungBewertungsbogenDickinson = 443,
         JugenduntersuchungBewertungsbogenKroger = 444,
         JugenduntersuchungGebaerdentabelle = 445,
@@ -576,7 +576,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         OBVINORDocument = 570,
         OBVINORDocumentAnswer = 571,
         OBVINORScanDocumentBasis = eArztbrief, // 103 reads a saved eArztbrief's detail (029 OBVINORDocument) under this name
-        OBVINORScanDocumentTermin = 573,
+        OBVINORScanDocumentTermin = Einweisungsbrief, // 103 reads a saved Einweisungsbrief's detail (029 OBVINORDocument) under this name
         OestHygiene = 574,
         OestMeasuresImmobility = 575,
         OestPatient = 576,
@@ -834,7 +834,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         Trigger = 824,
         TruecryptEntry = 825,
         TVEDocument = eArztbrief, // 049 UcFilterGrid opens a saved eArztbrief (029 OBVINORDocument) under this name
-        TVEDrugTerminalError = 827,
+        TVEDrugTerminalError = Einweisungsbrief, // 049 UcFilterGrid opens a saved Einweisungsbrief (029 OBVINORDocument) under this name
         Ueberweisung = 828,
         UeberweisungErgotherapie = 829,
         UeberweisungGesamtuebersicht = 830,
