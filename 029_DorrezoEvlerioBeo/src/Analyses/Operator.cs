@@ -24,6 +24,7 @@ namespace Dorrezo.Evlerio.Beo.Analyses
         MinimumEqual,
         [DisplayText("<>")]
         NotExisting,
+        [DisplayText(">=")]
         Contains = MinimumEqual,
         NotEqual = NotExisting,
         Less = Maximum,

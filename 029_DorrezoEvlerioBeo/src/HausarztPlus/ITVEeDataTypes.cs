@@ -109,7 +109,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
     Allergy,
     Assessment,
     CurrentMedications,
-    Diagnosis = Diagnosen, // 100's eAB view and its automatic take-over name the Diagnosen section by this name
+    [Dorrezo.Evlerio.Beo.Forms.DisplayText("Diagnosen")] Diagnosis = Diagnosen, // 100's eAB view and its automatic take-over name the Diagnosen section by this name
     Doctor = CurrentMedications + 2, // keeps the value it is stored under (OBVINORDocumentData DataType)
     ExamAttachment,
     FurtherDocumentation,

@@ -25,6 +25,7 @@ namespace Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation
     {
         [DisplayText("Alle")]
         None = 0,
+        [DisplayText("Alle")]
         Undef = None,
         [DisplayText("Arzt")]
         Doctor = 1,
