@@ -218,7 +218,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                 PatientRecordEntry entry;
                 using (var diagnoses = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses.IDiagnosesService>())
                     entry = diagnoses.SaveScheinDiagnosisAndPhrEntry(new PatientRecordEntry { IdEntry = -1, PatientId = patient, EntryType = new EntryType { IdEntryType = type[0], SystemEntryType = SystemEntryType.ScheinDiagnosis },
-                        TimeInserted = DateTime.Now, CostCenterId = 1, UserId = 1, EntryDetail = new ScheinDiagnosis(0, DateTime.Today, visit, 1, DiagnosticSureness.SuspicionOf, SideLocalization.None, new List<string>(), new List<string>(), false,
+                        TimeInserted = DateTime.Now, CostCenterId = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID, UserId = 1, EntryDetail = new ScheinDiagnosis(0, DateTime.Today, visit, 1, DiagnosticSureness.SuspicionOf, SideLocalization.None, new List<string>(), new List<string>(), false,
                         new CustomBase(0, "", DiagnosticSureness.SuspicionOf, SideLocalization.None, new List<string>(), new List<string>(), patient, scheinId, 1, DateTime.Today, code)) });
 
                 PatientDocument document = PatientDocument.ShowPatient(patient);
