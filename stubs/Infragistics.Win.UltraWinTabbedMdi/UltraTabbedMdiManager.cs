@@ -136,10 +136,16 @@ namespace Infragistics.Win.UltraWinTabbedMdi
         /// <summary>Raises MouseEnterElement/MouseLeaveElement as the mouse moves from tab to tab.</summary>
         private void OnStripMouseMove(System.Drawing.Point point)
         {
-            MdiTab over = null;
-            for (int i = 0; i < strip.TabPages.Count; i++) if (strip.GetTabRect(i).Contains(point)) over = strip.TabPages[i].Tag as MdiTab;
+            MdiTab over = TabAt(point);
             if (hovered != null && (over == null || hovered.GetContext(typeof(MdiTab)) != over)) { MouseLeaveElement?.Invoke(this, new UIElementEventArgs(hovered)); hovered = null; }
             if (over != null && hovered == null) { hovered = ElementOf(over); MouseEnterElement?.Invoke(this, new UIElementEventArgs(hovered)); }
+        }
+
+        /// <summary>The tab shown at the point of the tab strip, or null.</summary>
+        private MdiTab TabAt(System.Drawing.Point point)
+        {
+            for (int i = 0; i < strip.TabPages.Count; i++) if (strip.GetTabRect(i).Contains(point)) return strip.TabPages[i].Tag as MdiTab;
+            return null;
         }
 
         public MdiTab ActiveTab
@@ -252,7 +258,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 
         private void ShowContextMenu(System.Drawing.Point location)
         {
-            MdiTab tab = ActiveTab;
+            MdiTab tab = TabAt(location);
             if (tab == null) return;
             ContextMenu menu = new ContextMenu();
             menu.MenuItems.Add(Resources.Customizer.GetString("MenuItemClose", "Cl&ose"), (s, e) => tab.Close());
