@@ -143,6 +143,9 @@ namespace Microsoft.Web.Services3.Messaging
             try
             {
                 context.Response.ContentType = "text/xml; charset=utf-8";
+                // The connection closes with the answer: the listener drops a kept-alive connection
+                // after 15 idle seconds, and a call the client sends on it then is reset.
+                context.Response.KeepAlive = false;
                 context.Response.ContentLength64 = answer.Length;
                 context.Response.OutputStream.Write(answer, 0, answer.Length);
                 context.Response.Close();
