@@ -83,7 +83,7 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 if (value == selectedRow) return;
                 selectedRow = value;
-                if (value != null) ActiveRow = value;
+                if (value != null) base.ActiveRow = value;
                 box.Text = value == null ? string.Empty : Convert.ToString(Field(value, DisplayMember));
                 RowSelected?.Invoke(this, new RowSelectedEventArgs(value));
                 OnValueChanged(EventArgs.Empty);

@@ -101,10 +101,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                         EntryType = phr.GetEntryTypeBySystemEntryType(wound.SystemEntryType), ThirdPartyId = string.Empty, TimeInserted = DateTime.Now,
                         UserId = wound.UserId.Value, CostCenterId = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID });
                 }
-                document.ChildWindow.ActivateSubView("KeyPhr");
-                document.ForceUpdatePhr(null, null, null);
-                Application.DoEvents();
-                UltraGrid grid = (UltraGrid) ((Control) document.ChildWindow.ActiveSubView).Controls.Find("ultraGridPatientRecord", true).Single();
+                UltraGrid grid = RecordGrid(document);
                 grid.Rows.GetFilteredInNonGroupByRows().Single(r => Convert.ToInt64(r.Cells["IdEntry"].Value) == entry.IdEntry).Selected = true;
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Return) });
                 Application.DoEvents();
@@ -159,10 +156,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                         EntryDetail = new SimpleTextEntryDetail("Husten seit drei Tagen"), TimeInserted = DateTime.Now, ThirdPartyId = string.Empty, UserId = ((Party) World.Instance.CurrentUser).ID,
                         CostCenterId = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID });
                 }
-                document.ChildWindow.ActivateSubView("KeyPhr");
-                document.ForceUpdatePhr(null, null, null);
-                Application.DoEvents();
-                UltraGrid grid = (UltraGrid) ((Control) document.ChildWindow.ActiveSubView).Controls.Find("ultraGridPatientRecord", true).Single();
+                UltraGrid grid = RecordGrid(document);
                 Func<UltraGridRow> row = () => grid.Rows.GetFilteredInNonGroupByRows().Single(r => Convert.ToInt64(r.Cells["IdEntry"].Value) == entry.IdEntry);
                 row().Selected = true;
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Return) });
@@ -223,10 +217,7 @@ namespace Dorrezo.Evlerio.Tests.Client
 
                 PatientDocument document = PatientDocument.ShowPatient(patient);
                 Application.DoEvents();
-                document.ChildWindow.ActivateSubView("KeyPhr");
-                document.ForceUpdatePhr(null, null, null);
-                Application.DoEvents();
-                UltraGrid grid = (UltraGrid) ((Control) document.ChildWindow.ActiveSubView).Controls.Find("ultraGridPatientRecord", true).Single();
+                UltraGrid grid = RecordGrid(document);
                 Func<UltraGridRow> row = () => grid.Rows.GetFilteredInNonGroupByRows().SingleOrDefault(r => Convert.ToInt64(r.Cells["IdEntry"].Value) == entry.IdEntry);
                 MethodInfo key = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
                 row().Selected = true;
@@ -291,10 +282,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                         ValidFrom = DateTime.Today, ValidUntil = DateTime.Today, CostCenterId = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID });
                 PatientDocument document = PatientDocument.ShowPatient(patient);
                 Application.DoEvents();
-                document.ChildWindow.ActivateSubView("KeyPhr");
-                document.ForceUpdatePhr(null, null, null);
-                Application.DoEvents();
-                UltraGrid grid = (UltraGrid) ((Control) document.ChildWindow.ActiveSubView).Controls.Find("ultraGridPatientRecord", true).Single();
+                UltraGrid grid = RecordGrid(document);
                 grid.Rows.GetFilteredInNonGroupByRows().Single().Selected = true;
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Return) });
                 Application.DoEvents();
@@ -438,6 +426,15 @@ namespace Dorrezo.Evlerio.Tests.Client
                 closer.Dispose();
                 RoundRobinServiceTests.Run("DELETE FROM Contact WHERE ContactID = " + doctor);
             }
+        }
+
+        /// <summary>The patient's Karteikarte, shown and read anew: its grid of entries.</summary>
+        private static UltraGrid RecordGrid(PatientDocument document)
+        {
+            document.ChildWindow.ActivateSubView("KeyPhr");
+            document.ForceUpdatePhr(null, null, null);
+            Application.DoEvents();
+            return (UltraGrid) ((Control) document.ChildWindow.ActiveSubView).Controls.Find("ultraGridPatientRecord", true).Single();
         }
 
         /// <summary>
