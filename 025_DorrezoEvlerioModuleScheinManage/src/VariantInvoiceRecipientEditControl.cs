@@ -9,8 +9,9 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
     /// <summary>
     /// Edits a variant invoice recipient in a property grid (its id is hidden by its Browsable
     /// attribute). SaveChanges(true) stores it through the Schein service: a new recipient is
-    /// inserted, a known one updated. Written from its callers, the private Schein editor and the
-    /// patient's additional data, which take it from CreateVariantInvoiceRecipientEditControl.
+    /// inserted unless left empty, a known one updated. Written from its callers, the private
+    /// Schein editor and the patient's additional data, which take it from
+    /// CreateVariantInvoiceRecipientEditControl.
     /// </summary>
     public class VariantInvoiceRecipientEditControl : BeoEditControl<VariantInvoiceRecipient>
     {
@@ -28,14 +29,14 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         public override void Init(VariantInvoiceRecipient beoData)
         {
             _BeoData = beoData ?? new VariantInvoiceRecipient();
-            _Grid.SelectedObject = beoData;
+            _Grid.SelectedObject = _BeoData;
         }
 
-        /// <summary>Name, address, postcode and city must be given.</summary>
+        /// <summary>Name, address, postcode and city must be given, unless the recipient is left empty (the patient has none).</summary>
         public override bool ValidateFields()
         {
-            return _BeoData != null && !string.IsNullOrEmpty(_BeoData.Name) && !string.IsNullOrEmpty(_BeoData.Address)
-                && !string.IsNullOrEmpty(_BeoData.ZipCode) && !string.IsNullOrEmpty(_BeoData.City);
+            return _BeoData != null && (_BeoData.CheckIsEmpty() || !string.IsNullOrEmpty(_BeoData.Name) && !string.IsNullOrEmpty(_BeoData.Address)
+                && !string.IsNullOrEmpty(_BeoData.ZipCode) && !string.IsNullOrEmpty(_BeoData.City));
         }
 
         public override VariantInvoiceRecipient SaveChanges()
@@ -48,7 +49,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             if (persistent)
             {
                 IScheinManagementService service = ServiceManager.GetService<IScheinManagementService>();
-                if (_BeoData.VariantInvoiceReceiptID < 1) service.InsertVariantInvoiceRecipient(_BeoData, this);
+                if (_BeoData.VariantInvoiceReceiptID < 1) { if (!_BeoData.CheckIsEmpty()) service.InsertVariantInvoiceRecipient(_BeoData, this); }
                 else service.UpdateVariantInvoiceRecipient(_BeoData, this);
             }
             return _BeoData;

@@ -355,6 +355,56 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 98: Zusatzangaben of a patient without a variant invoice recipient are saved (the
+        /// empty recipient box refused every save); a recipient typed into the box is the patient's
+        /// default recipient afterwards.
+        /// </summary>
+        [Fact]
+        public void ZusatzangabenWithoutARecipientAreSavedAndATypedRecipientIsKept()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            long patient = 0;
+            try
+            {
+                List<string> errors = StartClient(closer, null);
+                long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
+                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    patient = patients.CreateNewPatient(new Patient { Name = "Empfang" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Ilse", BirthDate = "12.04.1961", Gender = GenderDef.Female, CostCenterId = costCenter }).PatientID;
+                PatientDocument document = PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                IUIService ui = Dorrezo.Common.Services.ServiceManager.GetService<IUIService>();
+                Assert.Equal(ExecutedState.Success, ui["patient.adddata"].Execute(null));
+                Application.DoEvents();
+                Control view = (Control) document.ChildWindow.ActiveSubView;
+                ((CheckBox) view.Controls.Find("_CheckBoxInactive", true).Single()).Checked = true;
+                ui["Patient.RootData.Save"].Execute(null);
+                Application.DoEvents();
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.True(Dorrezo.Common.Services.ServiceManager.GetService<IPatientManagementService>().GetPatientByID(patient, AppRuntime.MainWindow).Inactive);
+
+                PropertyGrid grid = (PropertyGrid) view.Controls.Find("_PanelVariantInvoiceRecipient", true).Single().Controls[0].Controls[0];
+                Dorrezo.Evlerio.Beo.ScheinManagement.VariantInvoiceRecipient typed = (Dorrezo.Evlerio.Beo.ScheinManagement.VariantInvoiceRecipient) grid.SelectedObject;
+                typed.Name = "Brandt";
+                typed.Address = "Hafenstraße 3";
+                typed.ZipCode = "23552";
+                typed.City = "Lübeck";
+                // Set on the grid's object, the values do not enable the save command as typing does; the tick does.
+                ((CheckBox) view.Controls.Find("_CheckBoxVIP", true).Single()).Checked = true;
+                ui["Patient.RootData.Save"].Execute(null);
+                Application.DoEvents();
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                using (var schein = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ScheinManagement.IScheinManagementService>())
+                    Assert.Equal("Hafenstraße 3", schein.GetDefaultVariantInvoiceRecipientByPatientID(patient).Address);
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM SM_VariantInvoiceRecipient WHERE PatientID = " + patient + "; DELETE FROM Patient WHERE PatientID = " + patient);
+            }
+        }
+
+        /// <summary>
         /// Issue 94: the search menu's "Inaktive Patienten" lists a name's inactive patients, not its active one
         /// (049 CommonSearchView gave the search's Inactive parameter 0 for every kind).
         /// </summary>

@@ -166,7 +166,7 @@ namespace Dorrezo.Evlerio.ServerModule.ScheinManagement
 
         public VariantInvoiceRecipient GetDefaultVariantInvoiceRecipientByPatientID(long patientID)
         {
-            return Run(dataAccess => dataAccess.GetVariantInvoiceRecipientByFilter(new VariantInvoiceRecipientSearchFilter { PatientID = patientID, Usage = VariantInvoiceRecipientUsageType.DefaultRecipient })
+            return Run(dataAccess => dataAccess.GetVariantInvoiceRecipientByFilter(new VariantInvoiceRecipientSearchFilter { PatientID = patientID, Usage = VariantInvoiceRecipientUsageType.MailToPatient })
                 .FirstOrDefault());
         }
 
