@@ -222,12 +222,14 @@ namespace Infragistics.Win.UltraWinGrid
 
         /// <summary>
         /// Reports a double click on a cell. Its edit ends first (one the first click began), so the
-        /// cell shows its row's value again once a handler changed it.
+        /// cell shows its row's value again once a handler changed it. On a child row's line it is
+        /// that row's (its first cell; the real grid reports the child row's cell under the mouse).
         /// </summary>
         private void ReportDoubleClick(DataGridViewCell cell)
         {
             View.EndEdit();
-            DoubleClickCell?.Invoke(this, new DoubleClickCellEventArgs(RowFor(cell.OwningRow).Cells[cell.ColumnIndex]));
+            UltraGridRow child = ChildRowUnderMouse();
+            DoubleClickCell?.Invoke(this, new DoubleClickCellEventArgs(child != null ? child.Cells[0] : RowFor(cell.OwningRow).Cells[cell.ColumnIndex]));
         }
 
         /// <summary>A column of check boxes drawn on its values (not the view's own check box column).</summary>
@@ -259,10 +261,14 @@ namespace Infragistics.Win.UltraWinGrid
         protected virtual void OnCellChange(CellEventArgs e) { CellChange?.Invoke(this, e); }
         private bool ChildLineUnderMouse()
         {
-            if (Control.MouseButtons == MouseButtons.None) return false;
+            return Control.MouseButtons != MouseButtons.None && ChildRowUnderMouse() != null;
+        }
+        /// <summary>The child row whose line is under the mouse, or null.</summary>
+        private UltraGridRow ChildRowUnderMouse()
+        {
             Point p = View.PointToClient(Control.MousePosition); p.Offset(View.Location);
             RowUIElement line = BuildElements().ElementFromPoint(p) as RowUIElement;
-            return line != null && line.Row.Band != null && line.Row.Band.Index > 0;
+            return line != null && line.Row.Band != null && line.Row.Band.Index > 0 ? line.Row : null;
         }
         protected virtual void OnAfterCellActivate() { AfterCellActivate?.Invoke(this, EventArgs.Empty); }
     }

@@ -177,6 +177,59 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 101: an entry with a file, opened from the record (Return on its row, as a double
+        /// click opens it), lists the file in the editor's Anhänge tab (049 EditEntry read the entry
+        /// without its files), and the file's content comes back from the host's archive.
+        /// </summary>
+        [Fact]
+        public void AnEntrysFileIsListedInItsEditorAndReadBack()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            string[] listed = null;
+            long patient = 0;
+            long[] type = DiagnosesServiceTests.PracticeEntryTypes(SystemEntryType.FreeText);
+            try
+            {
+                List<string> errors = StartClient(closer, open =>
+                {
+                    LannetorEntryEditor editor = open as LannetorEntryEditor;
+                    if (editor == null)
+                        return false;
+                    listed = ((ListView) editor.Controls.Find("_lvFiles", true).Single()).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    editor.Close();
+                    return true;
+                });
+                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    patient = patients.CreateNewPatient(new Patient { Name = "Anhang" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Hedda", BirthDate = "12.03.1970", Gender = GenderDef.Female }).PatientID;
+                PatientDocument document = PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                PatientRecordEntry entry;
+                using (var phr = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Phr.IPhrService>())
+                {
+                    entry = new PatientRecordEntry { PatientId = patient, EntryType = phr.GetEntryTypeById(type[0]), EntryDetail = new SimpleTextEntryDetail("Befund anbei"), TimeInserted = DateTime.Now,
+                        ThirdPartyId = string.Empty, UserId = ((Party) World.Instance.CurrentUser).ID, CostCenterId = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID };
+                    entry.EntryFiles.Add(-1, new EntryFile("befund.txt", "Befund", new byte[] { 1, 2, 3 }, "befund.txt", false));
+                    entry = phr.SaveSimpleTextEntryDetail(entry);
+                    Assert.Equal(new byte[] { 1, 2, 3 }, phr.GetEntryFileById(phr.GetEntryFilesByEntry(entry.IdEntry).Dictionary.Keys.Single()).File);
+                }
+                UltraGrid grid = RecordGrid(document);
+                grid.Rows.GetFilteredInNonGroupByRows().Single(r => Convert.ToInt64(r.Cells["IdEntry"].Value) == entry.IdEntry).Selected = true;
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Return) });
+                Application.DoEvents();
+
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Equal(new[] { "Befund" }, listed);
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntryFile WHERE IdPatientRecordEntry IN (SELECT IdEntry FROM PatientRecordEntry WHERE PatientID = " + patient
+                    + "); DELETE FROM PatientRecordEntry WHERE PatientID = " + patient + "; DELETE FROM EntryType WHERE IdEntryType = " + type[1]);
+            }
+        }
+
+        /// <summary>
         /// Issue 91: a diagnosis entry on a Schein, opened from its row, ticked "gesichert" and
         /// OK pressed, shows the change with its Schein; ticked on its row and deleted (Leertaste,
         /// Entf, Ja) it is gone. 049 UcFilterGrid looks up the Schein of a Schein diagnosis on both ways.

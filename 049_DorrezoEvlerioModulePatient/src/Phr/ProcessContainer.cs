@@ -17,11 +17,14 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
             Process = process;
             FileName = fileName;
             EntryFile = entryFile;
+            LastWriteTime = File.GetLastWriteTime(fileName);
         }
 
         public Process Process { get; private set; }
         public string FileName { get; private set; }
         public EntryFile EntryFile { get; private set; }
+        /// <summary>The temporary file's last write time when it was handed to the program.</summary>
+        public DateTime LastWriteTime { get; private set; }
 
         public void Dispose()
         {

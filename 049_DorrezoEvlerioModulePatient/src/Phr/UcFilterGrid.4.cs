@@ -218,11 +218,15 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 
         private void UltraGridPatientRecord_DoubleClickCell(object sender, DoubleClickCellEventArgs e)
         {
-            // Double-click opens the editor only for a left click and only on main-band rows, not
-            // on diagnosis or file child rows.
+            // Double-click opens the editor only for a left click and only on main-band rows; on a
+            // file row it opens the file in its program.
             if (_IsLeftMouseButtonClicked && e.Cell.Band == ultraGridPatientRecord.DisplayLayout.Bands["Table"])
             {
                 EditEntry(e.Cell.Row);
+            }
+            else if (_IsLeftMouseButtonClicked && e.Cell.Band == ultraGridPatientRecord.DisplayLayout.Bands["Relation1"])
+            {
+                OpenEntryFile(PhrService.GetEntryFileById(Convert.ToInt64(e.Cell.Row.Cells["IdEntryFile"].Value, CultureInfo.InvariantCulture)));
             }
         }
 

@@ -423,9 +423,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
                         return;
 
                     FileInfo f = new FileInfo(pc.FileName);
-                    // A file the external program never wrote keeps its last-write time equal to
-                    // its creation time, so the user is asked only after an actual save.
-                    if (f.LastWriteTime > f.CreationTime)
+                    // A file the external program never wrote keeps the last-write time it had
+                    // when it was handed over, so the user is asked only after an actual save
+                    // (Mono gives the earlier of change and write time as creation time).
+                    if (f.LastWriteTime > pc.LastWriteTime)
                     {
                         StringBuilder builder = new StringBuilder();
                         builder.AppendFormat("Die Datei {0} wurde verändert.", pc.EntryFile.FileName);

@@ -349,6 +349,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
         /// </summary>
         internal void EditEntry(PatientRecordEntry entry, bool isNew)
         {
+            // A stored entry is read without its files; the editor's Anhänge list shows them.
+            if (!isNew)
+                entry.EntryFiles = PhrService.GetEntryFilesByEntry(entry.IdEntry, this).Dictionary;
             using (LannetorEntryEditor editor = new LannetorEntryEditor(entry, PatientRecord.Patient))
             {
                 // The editor changes the entry itself; its Entry is released when it closes.
@@ -360,6 +363,33 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
             UpdateGrid(entry);
             if (isNew)
                 SelectEntry(entry);
+        }
+
+        /// <summary>
+        /// Opens an entry file (a double click on its row) in the program the system has for it: it
+        /// is written to the temp folder and the program watched, so a change is saved back.
+        /// </summary>
+        private void OpenEntryFile(EntryFile entryFile)
+        {
+            // The folder PatientRecordService's static constructor clears.
+            string path = Path.GetTempPath() + "TempP4MFiles\\";
+            Directory.CreateDirectory(path);
+            string fileName = new Dorrezo.Common.Util.PathCreator().CreateLengthLimitedPath(path,
+                Path.GetFileName(String.IsNullOrEmpty(entryFile.FileName) ? entryFile.FileUrl : entryFile.FileName));
+            File.WriteAllBytes(fileName, entryFile.File);
+            Process process;
+            try
+            {
+                process = Process.Start(fileName);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                MessageDialog.ShowError(this, String.Format(SR.Message_ProgramNotFound, Path.GetExtension(fileName)));
+                return;
+            }
+            // No process when the file went to a program already running.
+            if (process != null)
+                StartEntryFileProcessWatch(new ProcessContainer(process, fileName, entryFile));
         }
 
         /// <summary>

@@ -1836,14 +1836,15 @@ namespace Dorrezo.Evlerio.Dal.Phr
                     if (!string.IsNullOrWhiteSpace(fileArchivePath))
                     {
                         // Replace removes every occurrence of the archive path in the string, not
-                        // only the leading one. The leading backslash that remains is then
-                        // stripped, so that Path.Combine does not treat the rest as a rooted path.
+                        // only the leading one. The leading separator that remains is then
+                        // stripped, and the rest stored after "%PATH%\", the form the readers
+                        // take (Path.Combine gave "%PATH%/" or, for a rooted rest, no placeholder on Mono).
                         string fileEntryFilePath = newpath.Replace(fileArchivePath, string.Empty);
-                        if (fileEntryFilePath.StartsWith("\\", StringComparison.InvariantCultureIgnoreCase))
+                        if (fileEntryFilePath.StartsWith("\\", StringComparison.InvariantCultureIgnoreCase) || fileEntryFilePath.StartsWith("/", StringComparison.Ordinal))
                         {
                             fileEntryFilePath = fileEntryFilePath.Substring(1, fileEntryFilePath.Length - 1);
                         }
-                        fileEntryToBeSaved.FileUrl = Path.Combine("%PATH%", fileEntryFilePath);
+                        fileEntryToBeSaved.FileUrl = "%PATH%\\" + fileEntryFilePath;
                     }
                     else
                     {
