@@ -1,5 +1,6 @@
 // Stand-in for the Infragistics.Win.UltraWinGrid assembly: the grid's row, selection, sort, edit and
-// delete events, written from this project's callers and raised from the DataGridView beneath.
+// delete events, written from this project's callers and raised from the DataGridView beneath, and
+// a drop-down column's list.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -159,6 +160,9 @@ namespace Infragistics.Win.UltraWinGrid
                 if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
                 // A check box cell is not edited as text: a click ticks it (ToggleCheckBox).
                 if (IsCheckBoxColumn(ColumnAt(e.ColumnIndex))) { e.Cancel = true; return; }
+                // Nor is a cell whose click selects its row (a double click, a key or a right click began
+                // an edit of it here): it changes only through its drop-down (ShowDropDown).
+                if (ColumnAt(e.ColumnIndex) != null && ClickAction(ColumnAt(e.ColumnIndex)) == CellClickAction.RowSelect) { e.Cancel = true; return; }
                 CancelableCellEventArgs args = new CancelableCellEventArgs(RowFor(View.Rows[e.RowIndex]).Cells[e.ColumnIndex]);
                 BeforeCellActivate?.Invoke(this, args);
                 e.Cancel = args.Cancel;
@@ -169,6 +173,8 @@ namespace Infragistics.Win.UltraWinGrid
                     ReportDoubleClick(View.Rows[e.RowIndex].Cells[e.ColumnIndex]);
             };
             View.CellClick += (s, e) => ToggleCheckBox(e.ColumnIndex, e.RowIndex);
+            View.CellMouseClick += (s, e) => { if (e.Button == MouseButtons.Left && e.RowIndex >= 0 && HasDropDown(e.ColumnIndex, e.RowIndex) && e.X >= View.Columns[e.ColumnIndex].Width - DropDownButtonWidth) ShowDropDown(e.ColumnIndex, e.RowIndex); };
+            View.CellPainting += PaintDropDownButton;
             // A double click on a cell in edit mode (or one its first click put in edit mode) reaches
             // the cell's text box, not the view; the grid reports it as it does on any cell (its mouse
             // down with two clicks, then the cell's double click).
@@ -245,7 +251,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             UltraGridColumn column = ColumnAt(columnIndex);
             if (rowIndex < 0 || !IsCheckBoxColumn(column) || column.GridColumn.ReadOnly) return;
-            CellClickAction click = column.CellClickAction != CellClickAction.Default ? column.CellClickAction : DisplayLayout.Override.CellClickAction;
+            CellClickAction click = ClickAction(column);
             if (click != CellClickAction.Default && click != CellClickAction.Edit && click != CellClickAction.EditAndSelectText) return;
             UltraGridCell cell = RowFor(View.Rows[rowIndex]).Cells[column];
             object before = cell.Value;
@@ -254,6 +260,60 @@ namespace Infragistics.Win.UltraWinGrid
             bool ticked = before != null && before != DBNull.Value && Convert.ToBoolean(before);
             cell.Value = column.DataType == typeof(bool) ? (object)!ticked : Convert.ChangeType(ticked ? 0 : 1, column.DataType);
         }
+
+        /// <summary>What a click on the column's cells does: the column's own action, else the grid's.</summary>
+        private CellClickAction ClickAction(UltraGridColumn column)
+        {
+            return column.CellClickAction != CellClickAction.Default ? column.CellClickAction : DisplayLayout.Override.CellClickAction;
+        }
+
+        private static readonly int DropDownButtonWidth = SystemInformation.VerticalScrollBarWidth;
+
+        /// <summary>
+        /// A changeable cell of a drop-down column with a value list, not edited as text (its click
+        /// selects the row): it shows a drop-down button at its right edge.
+        /// </summary>
+        private bool HasDropDown(int columnIndex, int rowIndex)
+        {
+            UltraGridColumn column = ColumnAt(columnIndex);
+            return column != null && rowIndex >= 0 && column.ValueList != null && !View.Rows[rowIndex].Cells[columnIndex].ReadOnly && ClickAction(column) == CellClickAction.RowSelect
+                && (column.Style == ColumnStyle.DropDown || column.Style == ColumnStyle.DropDownList || column.Style == ColumnStyle.DropDownValidate);
+        }
+
+        private void PaintDropDownButton(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (e.Handled || !HasDropDown(e.ColumnIndex, e.RowIndex)) return;
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
+            ControlPaint.DrawComboButton(e.Graphics, new Rectangle(e.CellBounds.Right - DropDownButtonWidth - 1, e.CellBounds.Top + 1, DropDownButtonWidth, e.CellBounds.Height - 3), ButtonState.Normal);
+            e.Handled = true;
+        }
+
+        /// <summary>
+        /// Drops the column's value list down under the cell; the item chosen becomes the cell's value
+        /// (its data value, not its text), as a user's change (CellChange, AfterCellUpdate).
+        /// </summary>
+        private void ShowDropDown(int columnIndex, int rowIndex)
+        {
+            DataGridViewCell cell = View.Rows[rowIndex].Cells[columnIndex];
+            ListBox list = new ListBox { IntegralHeight = false, DisplayMember = "DisplayText", Font = View.Font };
+            list.Items.AddRange(ColumnAt(columnIndex).ValueList.ValueListItems.ToArray());
+            list.SelectedItem = ColumnAt(columnIndex).ValueList.FindByDataValue(cell.Value);
+            Rectangle bounds = View.GetCellDisplayRectangle(columnIndex, rowIndex, false);
+            list.Size = new Size(Math.Max(bounds.Width, 200), Math.Min(list.Items.Count, 12) * list.ItemHeight + 4);
+            // One drop-down for the grid, its list made anew each time (Mono's message loop keeps a
+            // closed drop-down and fails on a disposed one).
+            ToolStripDropDown drop = dropDown ?? (dropDown = new ToolStripDropDown { Padding = Padding.Empty });
+            if (drop.Items.Count > 0) { ToolStripItem old = drop.Items[0]; drop.Items.Clear(); old.Dispose(); }
+            drop.Items.Add(new ToolStripControlHost(list) { AutoSize = false, Size = list.Size, Margin = Padding.Empty, Padding = Padding.Empty });
+            list.MouseClick += (s, e) =>
+            {
+                ValueListItem chosen = list.SelectedItem as ValueListItem;
+                drop.Close();
+                if (chosen != null && !Equals(chosen.DataValue, cell.Value)) cell.Value = chosen.DataValue;
+            };
+            drop.Show(View, new Point(bounds.Left, bounds.Bottom));
+        }
+        private ToolStripDropDown dropDown;
 
         protected virtual void OnAfterSelectChange(AfterSelectChangeEventArgs e) { AfterSelectChange?.Invoke(this, e); }
         protected virtual void OnCellChange(CellEventArgs e) { CellChange?.Invoke(this, e); }

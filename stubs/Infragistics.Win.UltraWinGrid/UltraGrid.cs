@@ -250,7 +250,13 @@ namespace Infragistics.Win.UltraWinGrid
             set { if (View != null) View.AllowUserToOrderColumns = value != AllowColMoving.NotAllowed; }
         }
         public DefaultableBoolean AllowUpdate { get; set; }
-        public DefaultableBoolean AllowDelete { get; set; }
+        /// <summary>Whether the grid deletes the selected rows on the Delete key itself (False: the key is left to the grid's KeyDown handlers).</summary>
+        public DefaultableBoolean AllowDelete
+        {
+            get { return allowDelete; }
+            set { allowDelete = value; if (View != null) View.AllowUserToDeleteRows = value != DefaultableBoolean.False; }
+        }
+        private DefaultableBoolean allowDelete;
         /// <summary>What a click on a cell does: edit it, or select the row or the cell.</summary>
         public CellClickAction CellClickAction
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -242,6 +243,62 @@ namespace Dorrezo.Evlerio.Tests.Client
                 if (scheinId > 0)
                     using (var scheine = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ScheinManagement.IScheinManagementService>())
                         scheine.DeleteSchein(scheinId);
+                RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntry WHERE PatientID = " + patient + "; DELETE FROM EntryType WHERE IdEntryType = " + type[1]);
+            }
+        }
+
+        /// <summary>
+        /// Issue 100: a ticked entry is deleted with the Delete key after a click on its row's Typ cell,
+        /// after the question (the click began editing the cell, so the key went to the cell's text box).
+        /// </summary>
+        [Fact]
+        public void ATickedEntryIsDeletedWithTheDeleteKeyAfterAClickOnItsTypCell()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            long patient = 0;
+            long[] type = DiagnosesServiceTests.PracticeEntryTypes(SystemEntryType.FreeText);
+            try
+            {
+                List<string> errors = StartClient(closer, open =>
+                {
+                    Button yes = open.Controls.OfType<Button>().SingleOrDefault(b => b.DialogResult == DialogResult.Yes);
+                    if (yes != null)
+                        yes.PerformClick();
+                    return yes != null;
+                });
+                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    patient = patients.CreateNewPatient(new Patient { Name = "Entf" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Lena", BirthDate = "12.03.1975", Gender = GenderDef.Female }).PatientID;
+                PatientDocument document = PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                PatientRecordEntry entry;
+                using (var phr = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Phr.IPhrService>())
+                {
+                    entry = phr.SaveSimpleTextEntryDetail(new PatientRecordEntry { PatientId = patient, EntryType = phr.GetEntryTypeById(type[0]),
+                        EntryDetail = new SimpleTextEntryDetail("Husten seit drei Tagen"), TimeInserted = DateTime.Now, ThirdPartyId = string.Empty, UserId = ((Party) World.Instance.CurrentUser).ID,
+                        CostCenterId = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID });
+                }
+                UltraGrid grid = RecordGrid(document);
+                Func<UltraGridRow> row = () => grid.Rows.GetFilteredInNonGroupByRows().SingleOrDefault(r => Convert.ToInt64(r.Cells["IdEntry"].Value) == entry.IdEntry);
+                row().Selected = true;
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Space) });
+                // A click on the row's (current) Typ cell and the key, as the grid's view gets them from the window system.
+                row().Cells["IdEntryType"].Activate();
+                DataGridView view = grid.Controls.OfType<DataGridView>().Single();
+                Rectangle typ = view.GetCellDisplayRectangle(view.CurrentCell.ColumnIndex, view.CurrentCell.RowIndex, false);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, typ.X + 5, typ.Y + 5, 0) });
+                typeof(Control).GetMethod("ProcessKeyEventArgs", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(view, new object[] { Message.Create(view.Handle, 0x100, (IntPtr) Keys.Delete, IntPtr.Zero) });
+                Application.DoEvents();
+
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Null(row());
+                using (var phr = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Phr.IPhrService>())
+                    Assert.Null(phr.GetPatientRecordEntryById(entry.IdEntry));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
                 RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntry WHERE PatientID = " + patient + "; DELETE FROM EntryType WHERE IdEntryType = " + type[1]);
             }
         }
