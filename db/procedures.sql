@@ -644,9 +644,17 @@ BEGIN
         WHERE e.IdEntryDetail = IDEntryDetail AND e.IdEntryType = IDEntryType ORDER BY e.IdEntry;
 END //
 
--- Deletes an entry with what hangs on it: its files and its diagnosis links.
+-- Deletes an entry with what hangs on it: its files, its diagnosis links and the detail that is
+-- the entry's own, a Schein diagnosis (Diagnosis 180) or a service (Leistung 483) with its
+-- Zusatzangaben, so the Schein no longer lists what the record deleted.
 CREATE PROCEDURE sp_DeletePatientRecordEntryAndDependents(IN IdEntry BIGINT)
 BEGIN
+    DELETE s FROM ScheinDiagnosis s JOIN PatientRecordEntry e ON e.IdEntryDetail = s.schein_diagnosis_id
+        JOIN EntryType t ON t.IdEntryType = e.IdEntryType WHERE e.IdEntry = IdEntry AND t.SystemType = 180;
+    DELETE z FROM LeistungsZusatz z JOIN PatientRecordEntry e ON e.IdEntryDetail = z.LeistungId
+        JOIN EntryType t ON t.IdEntryType = e.IdEntryType WHERE e.IdEntry = IdEntry AND t.SystemType = 483;
+    DELETE l FROM Leistung l JOIN PatientRecordEntry e ON e.IdEntryDetail = l.LeistungId
+        JOIN EntryType t ON t.IdEntryType = e.IdEntryType WHERE e.IdEntry = IdEntry AND t.SystemType = 483;
     DELETE f FROM PatientRecordEntryFile f WHERE f.IdPatientRecordEntry = IdEntry;
     DELETE d FROM PatientRecordHasScheinDiagnosis d WHERE d.IdPatientRecordEntry = IdEntry;
     DELETE e FROM PatientRecordEntry e WHERE e.IdEntry = IdEntry;

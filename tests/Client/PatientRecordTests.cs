@@ -180,6 +180,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         /// Issue 91: a diagnosis entry on a Schein, opened from its row, ticked "gesichert" and
         /// OK pressed, shows the change with its Schein; ticked on its row and deleted (Leertaste,
         /// Entf, Ja) it is gone. 049 UcFilterGrid looks up the Schein of a Schein diagnosis on both ways.
+        /// Issue 99: deleted there, it is gone from the Schein's diagnoses too.
         /// </summary>
         [Fact]
         public void ADiagnosisOnAScheinIsEditedAndDeletedFromTheRecord()
@@ -234,6 +235,8 @@ namespace Dorrezo.Evlerio.Tests.Client
                 Assert.Null(row());
                 using (var phr = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Phr.IPhrService>())
                     Assert.Null(phr.GetPatientRecordEntryById(entry.IdEntry));
+                using (var diagnoses = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Diagnoses.IDiagnosesService>())
+                    Assert.Empty(diagnoses.GetAllDiagnosisOfSchein(scheinId));
             }
             finally
             {
