@@ -250,6 +250,72 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 99: a service entry ticked in the record and deleted (Leertaste, Entf, Ja) is gone,
+        /// and a paid practice fee of its Schein is reset, as 049 UcFilterGrid does for a deleted
+        /// service of a fee number above "800" (it looks for the service as LsoLeistung).
+        /// </summary>
+        [Fact]
+        public void AServiceDeletedFromTheRecordResetsThePaidPracticeFeeOfItsSchein()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            long patient = 0, scheinId = 0;
+            long[] type = DiagnosesServiceTests.PracticeEntryTypes(SystemEntryType.Leistung);
+            Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PracticeFee fee;
+            try
+            {
+                List<string> errors = StartClient(closer, open =>
+                {
+                    Button yes = open.Controls.OfType<Button>().SingleOrDefault(b => b.DialogResult == DialogResult.Yes);
+                    if (yes != null)
+                        yes.PerformClick();
+                    return yes != null;
+                });
+                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    patient = patients.CreateNewPatient(new Patient { Name = "Leistung" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Tom", BirthDate = "03.04.1970", Gender = GenderDef.Male }).PatientID;
+                IScheinManagementService scheine = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IScheinManagementService>();
+                scheinId = scheine.InsertSchein(new Dorrezo.Evlerio.Beo.ScheinManagement.AmbulanteBehandlung { PatientId = patient, FK4101 = scheine.GetFK4101Value(DateTime.Today),
+                    CreationDate = DateTime.Today, FK4102 = DateTime.Today, ValidFrom = DateTime.Today, ValidUntil = DateTime.Today }, AppRuntime.MainWindow);
+                using (var fees = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Accounting.IPracticeFeeService>())
+                {
+                    fee = fees.CreateNewPracticeFee(new Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PracticeFee(patient, DateTime.Today, scheinId));
+                    fee.IsPaid = true;
+                    fee.PaidSum = 10m;
+                    fee.Pseudoziffer = "80032";
+                    fees.UpdatePracticeFee(fee);
+                }
+                PatientRecordEntry entry;
+                using (var services = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Leistungsvergabe.ILeistungService>())
+                    entry = services.InsertLeistungAndPhrEntry(new PatientRecordEntry { IdEntry = -1, PatientId = patient, EntryType = new EntryType { IdEntryType = type[0], SystemEntryType = SystemEntryType.Leistung },
+                        TimeInserted = DateTime.Now, CostCenterId = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID, UserId = 1,
+                        EntryDetail = new Dorrezo.Evlerio.Beo.Leistungsvergabe.LeistungRecordEntryDetail { AssignedLeistung = new Dorrezo.Evlerio.Beo.Leistungsvergabe.Leistung { ScheinId = scheinId, Date = DateTime.Today, FK5001 = "88192", Quantity = 1 } } });
+
+                PatientDocument document = PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                UltraGrid grid = RecordGrid(document);
+                Func<UltraGridRow> row = () => grid.Rows.GetFilteredInNonGroupByRows().SingleOrDefault(r => Convert.ToInt64(r.Cells["IdEntry"].Value) == entry.IdEntry);
+                MethodInfo key = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                row().Selected = true;
+                key.Invoke(grid, new object[] { new KeyEventArgs(Keys.Space) });
+                key.Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
+                Application.DoEvents();
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Null(row());
+                using (var fees = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Accounting.IPracticeFeeService>())
+                    fee = fees.GetPracticeFeeForSchein(scheinId);
+                Assert.Equal(new object[] { false, "", 0m }, new object[] { fee.IsPaid, fee.Pseudoziffer ?? "", fee.PaidSum });
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                if (scheinId > 0)
+                    using (var scheine = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ScheinManagement.IScheinManagementService>())
+                        scheine.DeleteSchein(scheinId);
+                RoundRobinServiceTests.Run("DELETE FROM Praxisgebuehr WHERE schein_id = " + scheinId + "; DELETE FROM Leistung WHERE ScheinId = " + scheinId + "; DELETE FROM PatientRecordEntry WHERE PatientID = " + patient + "; DELETE FROM EntryType WHERE IdEntryType = " + type[1]);
+            }
+        }
+
+        /// <summary>
         /// Issue 95: a BVB/LHM prescription reopened from the record (Return on its row, as a double
         /// click opens it) shows its remedies, and its changed comment is saved (under Mono the
         /// remedies' binding to the list box without selection threw, so the dialog did not open).

@@ -496,7 +496,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         Lni = 492,
         Logo = 493,
         LOSSAssessment = 494,
-        LsoLeistung = 495,
+        LsoLeistung = Leistung, // 049 UcFilterGrid.DeleteSelectedEntries checks and deletes a service entry under this name (020 and 029 LeistungRecordEntryDetail save it as Leistung)
         Lue = 496,
         MailData = 497,
         Malnutrition = 90,
