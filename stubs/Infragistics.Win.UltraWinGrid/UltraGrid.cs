@@ -728,7 +728,8 @@ namespace Infragistics.Win.UltraWinGrid
             UltraGridBand band = DisplayLayout.Bands[0];
             foreach (UltraGridColumn column in band.Columns)
             {
-                if (!column.GridColumn.Visible || !View.ColumnHeadersVisible) continue;
+                // A source set to null raises no binding in Mono's view: the band keeps the columns the view dropped (with their old index).
+                if (!column.GridColumn.Visible || !View.ColumnHeadersVisible || !View.Columns.Contains(column.GridColumn)) continue;
                 HeaderUIElement header = new HeaderUIElement(root, column.Header) { Rect = Offset(View.GetCellDisplayRectangle(column.Index, -1, false)) };
                 if (header.Rect.Width == 0) continue;
                 if (CreationFilter != null && CreationFilter.BeforeCreateChildElements(header)) { root.ChildElements.Add(header); continue; }
