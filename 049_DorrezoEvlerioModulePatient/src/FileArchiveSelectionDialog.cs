@@ -658,7 +658,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     if (!string.IsNullOrWhiteSpace(filepath) && File.Exists(filepath))
                     {
                         string descr = row.Cells["Description"].Value != null ? row.Cells["Description"].Value.ToString() : string.Empty;
-                        EntryFile ef = new EntryFile(filepath, descr, null);
+                        EntryFile ef = new EntryFile(filepath, descr, File.ReadAllBytes(filepath));
                         string ext = Path.GetExtension(ef.FileUrl);
                         // Both checks are substring tests on the raw filter text, so ".tif" also
                         // matches "*.tiff". A file without extension has ext "" and IndexOf("") is

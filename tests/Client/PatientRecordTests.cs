@@ -231,6 +231,55 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 101: a file ticked in the folder import (075's folder service, 049's
+        /// FileArchiveSelectionDialog, Import) is stored with its content.
+        /// </summary>
+        [Fact]
+        public void AFileImportedFromTheScanFolderIsStoredWithItsContent()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            PatientRecordEntry entry = null;
+            long patient = 0;
+            long[] type = DiagnosesServiceTests.PracticeEntryTypes(SystemEntryType.Import);
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "scan" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "befund.txt"), "Befund anbei");
+            try
+            {
+                List<string> errors = StartClient(closer, open =>
+                {
+                    FileArchiveSelectionDialog dialog = open as FileArchiveSelectionDialog;
+                    if (dialog == null)
+                        return false;
+                    ((DataGridView) dialog.Controls.Find("gvFileList", true).Single()).Rows[0].Cells["CheckBox"].Value = true;
+                    Infragistics.Win.UltraWinEditors.UltraComboEditor types = (Infragistics.Win.UltraWinEditors.UltraComboEditor) dialog.Controls.Find("cmbEntryType", true).Single();
+                    types.SelectedItem = types.Items.Cast<Infragistics.Win.ValueListItem>().Single(i => ((EntryType) i.DataValue).IdEntryType == type[0]);
+                    typeof(FileArchiveSelectionDialog).GetMethod("btnImport_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                    entry = dialog.Entry;
+                    return true;
+                });
+                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    patient = patients.CreateNewPatient(new Patient { Name = "Scan" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Hedda", BirthDate = "12.03.1970", Gender = GenderDef.Female }).PatientID;
+                PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                typeof(Dorrezo.Evlerio.Module.Imaging.ModuleInitialization).GetMethod("ExecFolderService", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new Dorrezo.Evlerio.Module.Imaging.ModuleInitialization(),
+                    new object[] { new Dorrezo.Evlerio.Module.Imaging.Model.AcquireSettings { FolderPath = folder, FolderFilter = "*.txt", FolderEntryName = "Scan", FolderDelete = DeleteAfterImportOption.NoDelete } });
+
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                using (var phr = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Phr.IPhrService>())
+                    Assert.Equal("Befund anbei", System.Text.Encoding.UTF8.GetString(phr.GetEntryFileById(phr.GetEntryFilesByEntry(entry.IdEntry).Dictionary.Keys.Single()).File));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                System.IO.Directory.Delete(folder, true);
+                RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntryFile WHERE IdPatientRecordEntry IN (SELECT IdEntry FROM PatientRecordEntry WHERE PatientID = " + patient
+                    + "); DELETE FROM PatientRecordEntry WHERE PatientID = " + patient + "; DELETE FROM EntryType WHERE IdEntryType = " + type[1]);
+            }
+        }
+
+        /// <summary>
         /// Issue 91: a diagnosis entry on a Schein, opened from its row, ticked "gesichert" and
         /// OK pressed, shows the change with its Schein; ticked on its row and deleted (Leertaste,
         /// Entf, Ja) it is gone. 049 UcFilterGrid looks up the Schein of a Schein diagnosis on both ways.
