@@ -544,7 +544,8 @@ namespace Infragistics.Win.UltraWinGrid
                 UIElement element = BuildElements().ElementFromPoint(p);
                 if (element is CheckBoxUIElement) { element.OnClick(); View.Invalidate(); }
             };
-            View.MouseDown += (s, e) => OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, e.X + View.Left, e.Y + View.Top, e.Delta));
+            // As the real grid, a click on it takes the keyboard focus (Mono leaves it off the view when the view is its grid's active control already, e.g. after a dialog).
+            View.MouseDown += (s, e) => { if (!View.Focused) View.Focus(); OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, e.X + View.Left, e.Y + View.Top, e.Delta)); };
             View.DoubleClick += (s, e) => OnDoubleClick(e);
             View.MouseDoubleClick += (s, e) => OnMouseDoubleClick(new MouseEventArgs(e.Button, e.Clicks, e.X + View.Left, e.Y + View.Top, e.Delta));
             View.KeyDown += (s, e) => OnKeyDown(e);

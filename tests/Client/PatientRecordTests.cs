@@ -342,6 +342,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                 DataGridView view = grid.Controls.OfType<DataGridView>().Single();
                 Rectangle typ = view.GetCellDisplayRectangle(view.CurrentCell.ColumnIndex, view.CurrentCell.RowIndex, false);
                 typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, typ.X + 5, typ.Y + 5, 0) });
+                Assert.True(view.Focused, "the click leaves the keyboard focus off the grid");
                 typeof(Control).GetMethod("ProcessKeyEventArgs", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(view, new object[] { Message.Create(view.Handle, 0x100, (IntPtr) Keys.Delete, IntPtr.Zero) });
                 Application.DoEvents();
