@@ -649,12 +649,12 @@ END //
 -- Zusatzangaben, so the Schein no longer lists what the record deleted.
 CREATE PROCEDURE sp_DeletePatientRecordEntryAndDependents(IN IdEntry BIGINT)
 BEGIN
-    DELETE s FROM ScheinDiagnosis s JOIN PatientRecordEntry e ON e.IdEntryDetail = s.schein_diagnosis_id
-        JOIN EntryType t ON t.IdEntryType = e.IdEntryType WHERE e.IdEntry = IdEntry AND t.SystemType = 180;
-    DELETE z FROM LeistungsZusatz z JOIN PatientRecordEntry e ON e.IdEntryDetail = z.LeistungId
-        JOIN EntryType t ON t.IdEntryType = e.IdEntryType WHERE e.IdEntry = IdEntry AND t.SystemType = 483;
-    DELETE l FROM Leistung l JOIN PatientRecordEntry e ON e.IdEntryDetail = l.LeistungId
-        JOIN EntryType t ON t.IdEntryType = e.IdEntryType WHERE e.IdEntry = IdEntry AND t.SystemType = 483;
+    DECLARE detail BIGINT;
+    DECLARE kind INT;
+    SELECT e.IdEntryDetail, t.SystemType INTO detail, kind FROM PatientRecordEntry e
+        JOIN EntryType t ON t.IdEntryType = e.IdEntryType WHERE e.IdEntry = IdEntry;
+    IF kind = 180 THEN CALL sp_deleteScheinDiagnosis(detail); END IF;
+    IF kind = 483 THEN CALL sp_DeleteLeistung(detail); END IF;
     DELETE f FROM PatientRecordEntryFile f WHERE f.IdPatientRecordEntry = IdEntry;
     DELETE d FROM PatientRecordHasScheinDiagnosis d WHERE d.IdPatientRecordEntry = IdEntry;
     DELETE e FROM PatientRecordEntry e WHERE e.IdEntry = IdEntry;
