@@ -364,13 +364,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             long[] type = DiagnosesServiceTests.PracticeEntryTypes(SystemEntryType.FreeText);
             try
             {
-                List<string> errors = StartClient(closer, open =>
-                {
-                    Button yes = open.Controls.OfType<Button>().SingleOrDefault(b => b.DialogResult == DialogResult.Yes);
-                    if (yes != null)
-                        yes.PerformClick();
-                    return yes != null;
-                });
+                List<string> errors = StartClient(closer, AnswerYes);
                 using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
                     patient = patients.CreateNewPatient(new Patient { Name = "Entf" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Lena", BirthDate = "12.03.1975", Gender = GenderDef.Female }).PatientID;
                 PatientDocument document = PatientDocument.ShowPatient(patient);
@@ -423,13 +417,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             Dorrezo.Evlerio.Beo.Accounting.PracticeFeeManagement.PracticeFee fee;
             try
             {
-                List<string> errors = StartClient(closer, open =>
-                {
-                    Button yes = open.Controls.OfType<Button>().SingleOrDefault(b => b.DialogResult == DialogResult.Yes);
-                    if (yes != null)
-                        yes.PerformClick();
-                    return yes != null;
-                });
+                List<string> errors = StartClient(closer, AnswerYes);
                 using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
                     patient = patients.CreateNewPatient(new Patient { Name = "Leistung" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Tom", BirthDate = "03.04.1970", Gender = GenderDef.Male }).PatientID;
                 IScheinManagementService scheine = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IScheinManagementService>();
@@ -714,6 +702,15 @@ namespace Dorrezo.Evlerio.Tests.Client
             document.ForceUpdatePhr(null, null, null);
             Application.DoEvents();
             return (UltraGrid) ((Control) document.ChildWindow.ActiveSubView).Controls.Find("ultraGridPatientRecord", true).Single();
+        }
+
+        /// <summary>Answers a question box (the delete question) with its Yes button.</summary>
+        private static bool AnswerYes(Form open)
+        {
+            Button yes = open.Controls.OfType<Button>().SingleOrDefault(b => b.DialogResult == DialogResult.Yes);
+            if (yes != null)
+                yes.PerformClick();
+            return yes != null;
         }
 
         /// <summary>
