@@ -108,6 +108,37 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         /// <summary>
+        /// Verwaltung > Eintragstypen: 049's LannetorEntryTypeEditor keeps each save's answer as the
+        /// type's id; a new type, changed and taken over ("Änderungen übernehmen"), then saved again
+        /// by OK, stays one row under its id with the changed values.
+        /// </summary>
+        [Fact]
+        public void AChangedEntryTypeSavedAgainStaysOneRow()
+        {
+            using (PhrServiceProxy proxy = _Host.Address(new PhrServiceProxy(), "Phr"))
+            {
+                EntryType type = new EntryType(-1, "TSN", "Testtyp", null, Color.Blue, true,
+                    SystemEntryType.FreeText, false, BooleanOrUnknown.Unknown, true, 0);
+                type.IdEntryType = proxy.SaveEntryType(type);
+                long typeId = type.IdEntryType;
+                try
+                {
+                    type.TypeLong = "Testtyp geändert";
+                    type.IdEntryType = proxy.SaveEntryType(type);
+                    type.IdEntryType = proxy.SaveEntryType(type);
+
+                    Assert.Equal(new[] { typeId }, proxy.GetAllEntryTypes().Dictionary.Where(p => p.Value.TypeShort == "TSN").Select(p => p.Key));
+                    Assert.Equal("Testtyp geändert", proxy.GetEntryTypeById(typeId).TypeLong);
+                }
+                finally
+                {
+                    foreach (long saved in proxy.GetAllEntryTypes().Dictionary.Where(p => p.Value.TypeShort == "TSN").Select(p => p.Key).ToArray())
+                        proxy.DeleteEntryType(saved);
+                }
+            }
+        }
+
+        /// <summary>
         /// db/ ships the program's entry types its jobs save under: a drug added to the
         /// Dauermedikation (039), a permanent diagnosis taken onto a Schein (049), a service (020),
         /// a form (103's PhrRecordStrategy).

@@ -157,10 +157,15 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
             ServiceCall.Run(db => new EntryTypeDataAccess(db).DeleteEntryType(entryTypeId));
         }
 
+        /// <summary>
+        /// The type's id, after an update as after an insert (103 records a new id on the type and
+        /// answers -1 after an update): 049's LannetorEntryTypeEditor keeps the answer as the id.
+        /// </summary>
         [WebMethod]
         public long SaveEntryType(EntryType entryType)
         {
-            return ServiceCall.Run(db => new EntryTypeDataAccess(db).SaveEntryType(entryType));
+            ServiceCall.Run(db => new EntryTypeDataAccess(db).SaveEntryType(entryType));
+            return entryType.IdEntryType;
         }
 
         #endregion
