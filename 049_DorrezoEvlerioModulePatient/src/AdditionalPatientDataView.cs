@@ -1997,7 +1997,8 @@ namespace Dorrezo.Evlerio.Module.Patient
             {
                 if (MessageDialog.YesNo(this, SR.PatientView_Undo) == DialogResult.Yes)
                 {
-                    UpdatePatientData(this.CurrentPatient);
+                    _IsInternalUpdate = false;
+                    this.InitControls();
                     RefreshVarientInvoiceRecipient(null);
                 }
             }

@@ -622,6 +622,50 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 108: Zusatzangaben changed after a save and undone with "Abbrechen" and Ja show the
+        /// stored flags again and store nothing (the undo saved the changes).
+        /// </summary>
+        [Fact]
+        public void ZusatzangabenUndoneWithAbbrechenShowTheStoredFlagsAndStoreNothing()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            long patient = 0;
+            try
+            {
+                List<string> errors = StartClient(closer, AnswerYes);
+                long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
+                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    patient = patients.CreateNewPatient(new Patient { Name = "Zurueck" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Tabea", BirthDate = "03.07.1972", Gender = GenderDef.Female, CostCenterId = costCenter }).PatientID;
+                PatientDocument document = PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                IUIService ui = Dorrezo.Common.Services.ServiceManager.GetService<IUIService>();
+                Assert.Equal(ExecutedState.Success, ui["patient.adddata"].Execute(null));
+                Application.DoEvents();
+                Control view = (Control) document.ChildWindow.ActiveSubView;
+                CheckBox vip = (CheckBox) view.Controls.Find("_CheckBoxVIP", true).Single();
+                CheckBox deceased = (CheckBox) view.Controls.Find("_CheckBoxDeceased", true).Single();
+                vip.Checked = true;
+                ui["Patient.RootData.Save"].Execute(null);
+                Application.DoEvents();
+                vip.Checked = false;
+                deceased.Checked = true;
+                ui["Patient.RootData.Cancel"].Execute(null);
+                Application.DoEvents();
+
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.True(vip.Checked && !deceased.Checked);
+                Patient read = Dorrezo.Common.Services.ServiceManager.GetService<IPatientManagementService>().GetPatientByID(patient, AppRuntime.MainWindow);
+                Assert.True(read.VIP && !read.Deceased);
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM SM_VariantInvoiceRecipient WHERE PatientID = " + patient + "; DELETE FROM Patient WHERE PatientID = " + patient);
+            }
+        }
+
+        /// <summary>
         /// Issue 94: the search menu's "Inaktive Patienten" lists a name's inactive patients, not its active one
         /// (049 CommonSearchView gave the search's Inactive parameter 0 for every kind).
         /// </summary>
