@@ -182,6 +182,63 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Behind the same start, "Dokument anzeigen" on a PDF job of the central print (099
+        /// CentralPrintService.ShowDocument, as the ribbon's and the list's command hand it on to the
+        /// job's print client) shows the PDF stored with the job in the PDF viewer, without an error.
+        /// </summary>
+        [Fact]
+        public void DokumentAnzeigenOnAPdfJobOfTheCentralPrintShowsItsPdf()
+        {
+            LoginTests.MarshalToThisThread();
+            using (LoginDialog login = new LoginDialog(null))
+                Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
+            AppClientType clientType = (AppClientType) typeof(AppRuntime).GetMethod("GetClientType", Static)
+                .Invoke(null, new object[] { AppClientType.Demo });
+            typeof(AppRuntime).GetField("_FeatureProvider", Static).SetValue(null, new AppFeatureProvider(clientType, null, null));
+            typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, new VersionContentManager(clientType));
+            List<string> errors = new List<string>();
+            using (Timer closer = new Timer { Interval = 200 })
+            {
+                closer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        errors.Add(open is UnhandledExceptionDialog ? ((UnhandledExceptionDialog) open).DisplayedException?.ToString() : open.Text);
+                        open.Close();
+                    }
+                };
+                closer.Start();
+                try
+                {
+                    AppRuntime.StartModules(ReadModuleList());
+                    Dorrezo.Evlerio.Client.Services.IPdfHandlingService pdf = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IPdfHandlingService>();
+                    MemoryStream sheet = new MemoryStream();
+                    iTextSharp.text.Document document = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4);
+                    iTextSharp.text.pdf.PdfWriter.GetInstance(document, sheet);
+                    document.Open();
+                    document.Add(new iTextSharp.text.Paragraph("Patient Nr. 1"));
+                    document.Close();
+                    pdf.PrintViaCentralPrint("PatientList.pdf", sheet.ToArray(), false);
+                    CentralPrintService central = (CentralPrintService) Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<ICentralPrintService>();
+                    CentralPrintItem job = central.GetAllCentralPrintObjects4TableView().Last(i => i.DocumentName == "PatientList.pdf");
+                    central.ShowDocument(job);
+                    central.RemoveCentralPrintObject(new[] { job });
+
+                    // No "Das Dokument ... wurde nicht gefunden.": only the start's two reports of the forms gallery group.
+                    Assert.True(errors.Count == 2, string.Join("\n", errors));
+                    Form viewer = Application.OpenForms.OfType<Dorrezo.Evlerio.Module.General.PdfHandling.PdfDialogViewer>().Single();
+                    Assert.Contains("PatientList.pdf", viewer.Text);
+                    viewer.Close();
+                }
+                finally
+                {
+                    closer.Stop();
+                    AppRuntime.Shutdown();
+                }
+            }
+        }
+
+        /// <summary>
         /// The program's own start (065 Program.Main: AppRuntime.Initialize, then Run) on its own
         /// thread, as a new process runs it: in a domain of its own with the program's configuration
         /// (its module list), the test's client type the setup's default. After the login the main

@@ -688,8 +688,9 @@ namespace Dorrezo.Evlerio.Module.General.PdfHandling
         }
 
         public void ShowDocument(IPrintDocumentDescriptor document) {
-            // DocumentType is passed as the file name to open.
-            this.ShowPDFInAnyViewer(document.DocumentType, false);
+            // The PDF is stored with the job (Put2CentralPrintWithContent), so it is read from there.
+            IPrintDocumentDescriptorContent[] contents = this.PrintService.GetContentsForPrintDocumentDescriptors(new IPrintDocumentDescriptor[] { document });
+            this.ShowPDFInAnyViewer(contents[0].Content, document.DocumentName);
         }
 
 
