@@ -174,7 +174,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
                     if (tab == null) return;
                     CancelableMdiTabEventArgs args = new CancelableMdiTabEventArgs(tab);
                     Raise(TabSelecting, args);
-                    if (args.Cancel) e.Cancel = true; else tab.Activate();
+                    if (args.Cancel) e.Cancel = true; else if (!selectingActivated) tab.Activate();
                 };
                 strip.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) ShowContextMenu(e.Location); };
                 strip.MouseMove += (s, e) => OnStripMouseMove(e.Location);
@@ -190,6 +190,13 @@ namespace Infragistics.Win.UltraWinTabbedMdi
         private void Raise(MdiTabEventHandler h, MdiTabEventArgs e) { if (EventManager.AllEventsEnabled) h?.Invoke(this, e); }
 
         private Form activated;
+        /// <summary>
+        /// Set while OnChildActivate puts the strip on the page of the child just activated: that
+        /// selection raises TabSelecting but activates the child no more, as Mono raises
+        /// MdiChildActivate again for the active child, which raised TabSelected twice for one
+        /// activation (a view shown twice without being hidden between).
+        /// </summary>
+        private bool selectingActivated;
         /// <summary>
         /// A child brought to the front (IChildWindow.BringToFront of a document opened again) is the
         /// active tab, filling the area: Windows activates an MDI child raised to the top; Mono makes it
@@ -222,10 +229,11 @@ namespace Infragistics.Win.UltraWinTabbedMdi
                 tab = new MdiTab(child, this);
                 tabs.Add(tab);
                 TabPage page = new TabPage(child.Text) { Tag = tab };
-                // Hooked before the page joins the strip: the first page added selects itself and
-                // activates the child again, whose TabSelected sets the document's title then.
+                // The page shows the title the document sets in TabSelected. The first page added
+                // selects itself, the child already active.
                 child.TextChanged += (s, a) => page.Text = child.Text;
-                strip.TabPages.Add(page);
+                selectingActivated = true;
+                try { strip.TabPages.Add(page); } finally { selectingActivated = false; }
                 child.FormClosing += (s, a) =>
                 {
                     // Hooked after the form's own handlers: a close they cancelled stays cancelled.
@@ -251,8 +259,13 @@ namespace Infragistics.Win.UltraWinTabbedMdi
                     child.WindowState = FormWindowState.Maximized;
                 }));
             }
-            foreach (TabPage page in strip.TabPages)
-                if (page.Tag == tab && strip.SelectedTab != page) strip.SelectedTab = page;
+            selectingActivated = true;
+            try
+            {
+                foreach (TabPage page in strip.TabPages)
+                    if (page.Tag == tab && strip.SelectedTab != page) strip.SelectedTab = page;
+            }
+            finally { selectingActivated = false; }
             Raise(TabSelected, new MdiTabEventArgs(tab));
         }
 

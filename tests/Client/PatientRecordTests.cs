@@ -404,6 +404,60 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 104: Return in the Karteikarte's entry line saves the text entry after the Auswertungen
+        /// have been open (their Tagesliste made its Start button the main window's accept button) and
+        /// after their tab is closed; the tabs switched as a click on them does.
+        /// </summary>
+        [Fact]
+        public void ReturnInTheEntryLineSavesATextAfterTheAuswertungenWereOpenAndClosed()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            long patient = 0;
+            long[] type = DiagnosesServiceTests.PracticeEntryTypes(SystemEntryType.Other);
+            try
+            {
+                List<string> errors = StartClient(closer, null);
+                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    patient = patients.CreateNewPatient(new Patient { Name = "Zeile" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Ida", BirthDate = "12.03.1975", Gender = GenderDef.Female }).PatientID;
+                string shortcut;
+                using (var phr = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Phr.IPhrService>())
+                    shortcut = phr.GetEntryTypeById(type[0]).TypeShort;
+                PatientDocument document = PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                Assert.Equal(ExecutedState.Success, Dorrezo.Common.Services.ServiceManager.GetService<IUIService>()["cmd.analyses.dailylist"].Execute(null));
+                Application.DoEvents();
+                TabControl tabs = AppRuntime.MainWindow.Controls.OfType<TabControl>().Single();
+                Func<bool, TabPage> page = patientTab => tabs.TabPages.Cast<TabPage>().Single(p => (((Infragistics.Win.UltraWinTabbedMdi.MdiTab) p.Tag).Form == document.ChildWindow) == patientTab);
+                tabs.SelectedTab = page(true);
+                Application.DoEvents();
+                // The text typed into the entry line and Return, as the window system hands the key on.
+                Action<string> enter = text =>
+                {
+                    document.ChildWindow.ActivateSubView("KeyPhr");
+                    Control entryLine = ((Control) document.ChildWindow.ActiveSubView).Controls.Find("tbEntryText", true).Single();
+                    entryLine.Text = shortcut + " " + text;
+                    Message down = Message.Create(entryLine.Handle, 0x100, (IntPtr) Keys.Return, IntPtr.Zero);
+                    if (entryLine.PreProcessControlMessage(ref down) != PreProcessControlState.MessageProcessed)
+                        typeof(Control).GetMethod("ProcessKeyEventArgs", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(entryLine, new object[] { down });
+                    Application.DoEvents();
+                };
+                enter("offen");
+                ((Infragistics.Win.UltraWinTabbedMdi.MdiTab) page(false).Tag).Close();
+                Application.DoEvents();
+                enter("geschlossen");
+
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Equal(new[] { "geschlossen", "offen" }, RecordGrid(document).Rows.GetFilteredInNonGroupByRows().Select(r => Convert.ToString(r.Cells["DetailTextLong"].Value)).OrderBy(t => t));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntry WHERE PatientID = " + patient + "; DELETE FROM EntryType WHERE IdEntryType = " + type[1]);
+            }
+        }
+
+        /// <summary>
         /// Issue 99: a service entry ticked in the record and deleted (Leertaste, Entf, Ja) is gone,
         /// and a paid practice fee of its Schein is reset, as 049 UcFilterGrid does for a deleted
         /// service of a fee number above "800" (it looks for the service as LsoLeistung).
