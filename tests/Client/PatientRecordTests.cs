@@ -572,6 +572,52 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 106: the printed patient sheet's Wohnanschrift shows the different address's street
+        /// and the private and mobile numbers of the patient as the client reads it back.
+        /// </summary>
+        [Fact]
+        public void ThePrintedPatientSheetShowsTheDifferentStreetAndThePhones()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            long patient = 0;
+            try
+            {
+                List<string> errors = StartClient(closer, null);
+                Dorrezo.Evlerio.Client.Services.Gdt.GdtProcedureType procedure = null;
+                CareProvider careProvider;
+                string careProviderNumber = null, bsnr = null;
+                IPatientManagementService patients = Dorrezo.Common.Services.ServiceManager.GetService<IPatientManagementService>();
+                Patient created = patients.FindPatients(new Patient { Name = "Blatt" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Maren", BirthDate = "01.02.1980", Gender = GenderDef.Female },
+                    null, null, FindPatientOptions.UseNameFilter | FindPatientOptions.CreateNew, ref procedure, Dorrezo.Evlerio.Beo.Gdt.GdtInstruction.None,
+                    AppRuntime.MainWindow, out careProvider, ref careProviderNumber, ref bsnr).Single();
+                patient = created.PatientID;
+                created.AltStreetOhneHN = "Hafenstrasse";
+                created.AltHausNummer = "12";
+                created.PhonesPrivate.Add(ContactItemType.PhonePrivate, "0451 123456").ContactItemID = patient;
+                created.PhonesMobile.Add(ContactItemType.PhoneMobile, "0170 5551234").ContactItemID = patient;
+                patients.UpdatePatient(created);
+
+                Patient read;
+                using (var proxy = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    read = proxy.GetFullPatientByID(patient);
+                byte[] pdf = new Dorrezo.Evlerio.Module.Patient.PrintPatientList.PrintPatientSearch
+                    { Content = new Dorrezo.Evlerio.Module.Patient.PrintPatientList.PrintPatientData { SelectedPatient = read } }.Print();
+                string page = System.Text.Encoding.GetEncoding(1252).GetString(new iTextSharp.text.pdf.PdfReader(pdf).GetPageContent(1));
+
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Contains("(Hafenstrasse 12)", page);
+                Assert.Contains("(0451 123456)", page);
+                Assert.Contains("(0170 5551234)", page);
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM ContactData WHERE partyID = " + patient);
+            }
+        }
+
+        /// <summary>
         /// Issue 98: Zusatzangaben of a patient without a variant invoice recipient are saved (the
         /// empty recipient box refused every save); a recipient typed into the box is the patient's
         /// default recipient afterwards.

@@ -52,7 +52,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual string AltHausNummer { get; set; }
         public virtual string AltName { get; set; }
         public virtual string AltNameFirstname { get; set; }
-        public virtual string AltStreet { get; set; }
+        /// <summary>The different address's street with its house number, as 103 loads them (AltStreetOhneHN, AltHausNummer).</summary>
+        public virtual string AltStreet => (AltStreetOhneHN + " " + AltHausNummer).Trim();
         public virtual string AltStreetOhneHN { get; set; }
         public virtual string AltTitleFullName { get; set; }
         public virtual string AltTitleName { get; set; }
@@ -265,8 +266,9 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual System.DateTime? PatientSince { get; set; }
         public virtual bool PatientsProvision { get; set; }
         public virtual System.Collections.Generic.List<Dorrezo.Evlerio.Beo.Diagnoses.PermanentDiagnosis> PermanentDiagnoses { get; set; }
-        public virtual string PhoneMobile { get; set; }
-        public virtual string PhonePrivate { get; set; }
+        /// <summary>The first mobile and private number 103 loads (PhonesMobile, PhonesPrivate).</summary>
+        public virtual string PhoneMobile => PhonesMobile.IsEmpty ? null : PhonesMobile[0].Value;
+        public virtual string PhonePrivate => PhonesPrivate.IsEmpty ? null : PhonesPrivate[0].Value;
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesMobile { get; set; } = new Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection();
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesPrivate { get; set; } = new Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection();
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection PhonesWork { get; set; } = new Dorrezo.Evlerio.Beo.PatientManagement.ContactItemCollection();
