@@ -390,8 +390,11 @@ namespace Dorrezo.Evlerio.Module.Patient
         private void PrintPatient(bool showPreview, bool showSettings, bool printViaCentralPrint)
         {
             IUserManagementService userManagement = ServiceManager.GetService<IUserManagementService>();
+            // The patient lists: the open patient search's result lists and the one it shows.
+            SearchDocument search = AppRuntime.LayoutManager.FindDocument("#SEARCHVIEW#") as SearchDocument;
+            CommonSearchView shown = search == null || search.ChildWindow == null ? null : search.ChildWindow.ActiveSubView as CommonSearchView;
             using (var presenter = new PrintPatientList.PatientListPrintDialogPresenter(new PrintPatientList.PatientListPrintDialog(),
-                null, null, SelectedPatient, userManagement == null ? null : userManagement.GetSelectedCostCenter()))
+                search == null ? null : search.PatientSearchList, shown == null ? null : shown.Search, SelectedPatient, userManagement == null ? null : userManagement.GetSelectedCostCenter()))
             {
                 presenter.ShowDialog(showPreview, showSettings, printViaCentralPrint);
             }

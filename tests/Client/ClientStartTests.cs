@@ -127,7 +127,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         /// Behind the same start, a PDF put into the central print as the patient's print dialog and
         /// the PDF viewer put it (099 PdfHandlingService.PrintViaCentralPrint) prints from there
         /// through its print client, as the central print's "Drucken" hands it on: the workstation's
-        /// profile a Normaldrucker for the default printer.
+        /// profile a Normaldrucker for the default printer; "Dokument anzeigen" shows it.
         /// </summary>
         [Fact]
         public void APdfPutIntoTheCentralPrintPrintsFromThere()
@@ -161,57 +161,6 @@ namespace Dorrezo.Evlerio.Tests.Client
                     profiles.SavePrinterProfile(costCenter, printers);
 
                     Dorrezo.Evlerio.Client.Services.IPdfHandlingService pdf = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IPdfHandlingService>();
-                    pdf.PrintViaCentralPrint("PatientList.pdf", System.Text.Encoding.ASCII.GetBytes(
-                        "%PDF-1.4\n1 0 obj<</Type/Catalog/Pages 2 0 R>>endobj 2 0 obj<</Type/Pages/Kids[3 0 R]/Count 1>>endobj 3 0 obj<</Type/Page/Parent 2 0 R/MediaBox[0 0 595 842]>>endobj\ntrailer<</Root 1 0 R>>\n%%EOF\n"), false);
-                    CentralPrintService central = (CentralPrintService) Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<ICentralPrintService>();
-                    CentralPrintItem job = central.GetAllCentralPrintObjects4TableView().Last(i => i.DocumentName == "PatientList.pdf");
-                    IPrintDocumentDescriptor[] printed = null;
-                    ((IPrintClientService) pdf).PrintDocument(new IPrintDocumentDescriptor[] { job }, new System.Threading.SynchronizationContext(), done => printed = done);
-                    Assert.True(printed.Single().SuccessfulPrinted);
-                    central.RemoveCentralPrintObject(new[] { job });
-                    // No print error: only the start's two reports of the forms gallery group (as above).
-                    Assert.True(errors.Count == 2, string.Join("\n", errors));
-                }
-                finally
-                {
-                    closer.Stop();
-                    AppRuntime.Shutdown();
-                    SecurityServiceTests.Execute("UPDATE PrtPrinterProfile SET PrinterType = 0 WHERE PrinterType = 4");
-                }
-            }
-        }
-
-        /// <summary>
-        /// Behind the same start, "Dokument anzeigen" on a PDF job of the central print (099
-        /// CentralPrintService.ShowDocument, as the ribbon's and the list's command hand it on to the
-        /// job's print client) shows the PDF stored with the job in the PDF viewer, without an error.
-        /// </summary>
-        [Fact]
-        public void DokumentAnzeigenOnAPdfJobOfTheCentralPrintShowsItsPdf()
-        {
-            LoginTests.MarshalToThisThread();
-            using (LoginDialog login = new LoginDialog(null))
-                Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
-            AppClientType clientType = (AppClientType) typeof(AppRuntime).GetMethod("GetClientType", Static)
-                .Invoke(null, new object[] { AppClientType.Demo });
-            typeof(AppRuntime).GetField("_FeatureProvider", Static).SetValue(null, new AppFeatureProvider(clientType, null, null));
-            typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, new VersionContentManager(clientType));
-            List<string> errors = new List<string>();
-            using (Timer closer = new Timer { Interval = 200 })
-            {
-                closer.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        errors.Add(open is UnhandledExceptionDialog ? ((UnhandledExceptionDialog) open).DisplayedException?.ToString() : open.Text);
-                        open.Close();
-                    }
-                };
-                closer.Start();
-                try
-                {
-                    AppRuntime.StartModules(ReadModuleList());
-                    Dorrezo.Evlerio.Client.Services.IPdfHandlingService pdf = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IPdfHandlingService>();
                     MemoryStream sheet = new MemoryStream();
                     iTextSharp.text.Document document = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4);
                     iTextSharp.text.pdf.PdfWriter.GetInstance(document, sheet);
@@ -221,10 +170,13 @@ namespace Dorrezo.Evlerio.Tests.Client
                     pdf.PrintViaCentralPrint("PatientList.pdf", sheet.ToArray(), false);
                     CentralPrintService central = (CentralPrintService) Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<ICentralPrintService>();
                     CentralPrintItem job = central.GetAllCentralPrintObjects4TableView().Last(i => i.DocumentName == "PatientList.pdf");
+                    IPrintDocumentDescriptor[] printed = null;
+                    ((IPrintClientService) pdf).PrintDocument(new IPrintDocumentDescriptor[] { job }, new System.Threading.SynchronizationContext(), done => printed = done);
+                    Assert.True(printed.Single().SuccessfulPrinted);
+                    // "Dokument anzeigen" (issue 105) shows the PDF stored with the job.
                     central.ShowDocument(job);
                     central.RemoveCentralPrintObject(new[] { job });
-
-                    // No "Das Dokument ... wurde nicht gefunden.": only the start's two reports of the forms gallery group.
+                    // No print error, no "Das Dokument ... wurde nicht gefunden.": only the start's two reports of the forms gallery group (as above).
                     Assert.True(errors.Count == 2, string.Join("\n", errors));
                     Form viewer = Application.OpenForms.OfType<Dorrezo.Evlerio.Module.General.PdfHandling.PdfDialogViewer>().Single();
                     Assert.Contains("PatientList.pdf", viewer.Text);
@@ -234,6 +186,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                 {
                     closer.Stop();
                     AppRuntime.Shutdown();
+                    SecurityServiceTests.Execute("UPDATE PrtPrinterProfile SET PrinterType = 0 WHERE PrinterType = 4");
                 }
             }
         }
