@@ -4752,3 +4752,29 @@ CREATE TABLE MP_MedicationToHide (
     PCN VARCHAR(20) NOT NULL,
     PRIMARY KEY (PatientId, PCN)
 );
+
+-- Issue 112: the appointment slip 026's PrintAppTerminzettel prints through the form factory
+-- (CO_DE_Terminzettel_A6_hoch, or _quer for the appointment print page's landscape setting, valid
+-- from 1.10.2015), an A6 page with the five fields it fills: txtKopf (Kopfzeile), txtEinleitung
+-- (Vorspann), lblPatient, txtTermine (one line an appointment) and txtAbschluss (Fußzeile).
+-- Sizes in pixels at 96 dpi (A6: 397 x 559); no page size of its own, so the workstation's standard
+-- printer profile prints it.
+INSERT INTO DynFormDefinition (Name, ValidFrom, DisplayName, Description, FormDef, Portrait) VALUES
+    ('CO_DE_Terminzettel_A6_hoch', '2015-10-01', 'Terminzettel', 'Terminliste des Patienten (A6 hoch)',
+     '<FormDocument><Name>CO_DE_Terminzettel_A6_hoch</Name><DisplayName>Terminzettel</DisplayName><Description>Terminliste des Patienten (A6 hoch)</Description><ValidFrom>2015-10-01</ValidFrom><ValidTo>2099-12-31</ValidTo>
+<IPage><IPart><Name>Terminzettel</Name><Size>397, 559</Size>
+<IMultiLineTextbox><Name>txtKopf</Name><Size>357, 60</Size><Location>20, 20</Location><Border>false</Border><AutoComplete><IsAutoComplete>false</IsAutoComplete></AutoComplete></IMultiLineTextbox>
+<IMultiLineTextbox><Name>txtEinleitung</Name><Size>357, 60</Size><Location>20, 90</Location><Border>false</Border><AutoComplete><IsAutoComplete>false</IsAutoComplete></AutoComplete></IMultiLineTextbox>
+<ILabel><Name>lblPatient</Name><Size>357, 20</Size><Location>20, 160</Location></ILabel>
+<IMultiLineTextbox><Name>txtTermine</Name><Size>357, 250</Size><Location>20, 190</Location><Border>false</Border><AutoComplete><IsAutoComplete>false</IsAutoComplete></AutoComplete></IMultiLineTextbox>
+<IMultiLineTextbox><Name>txtAbschluss</Name><Size>357, 89</Size><Location>20, 450</Location><Border>false</Border><AutoComplete><IsAutoComplete>false</IsAutoComplete></AutoComplete></IMultiLineTextbox>
+</IPart></IPage></FormDocument>', TRUE),
+    ('CO_DE_Terminzettel_A6_quer', '2015-10-01', 'Terminzettel', 'Terminliste des Patienten (A6 quer)',
+     '<FormDocument><Name>CO_DE_Terminzettel_A6_quer</Name><DisplayName>Terminzettel</DisplayName><Description>Terminliste des Patienten (A6 quer)</Description><ValidFrom>2015-10-01</ValidFrom><ValidTo>2099-12-31</ValidTo>
+<IPage><IPart><Name>Terminzettel</Name><Size>559, 397</Size><Landscape>true</Landscape>
+<IMultiLineTextbox><Name>txtKopf</Name><Size>519, 50</Size><Location>20, 20</Location><Border>false</Border><AutoComplete><IsAutoComplete>false</IsAutoComplete></AutoComplete></IMultiLineTextbox>
+<IMultiLineTextbox><Name>txtEinleitung</Name><Size>519, 50</Size><Location>20, 75</Location><Border>false</Border><AutoComplete><IsAutoComplete>false</IsAutoComplete></AutoComplete></IMultiLineTextbox>
+<ILabel><Name>lblPatient</Name><Size>519, 20</Size><Location>20, 130</Location></ILabel>
+<IMultiLineTextbox><Name>txtTermine</Name><Size>519, 170</Size><Location>20, 155</Location><Border>false</Border><AutoComplete><IsAutoComplete>false</IsAutoComplete></AutoComplete></IMultiLineTextbox>
+<IMultiLineTextbox><Name>txtAbschluss</Name><Size>519, 50</Size><Location>20, 330</Location><Border>false</Border><AutoComplete><IsAutoComplete>false</IsAutoComplete></AutoComplete></IMultiLineTextbox>
+</IPart></IPage></FormDocument>', FALSE);

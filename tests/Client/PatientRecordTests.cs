@@ -858,6 +858,59 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 112: 'Terminliste drucken' on a patient's appointment (026 PrintAppTerminzettel, as
+        /// the day, week and month views call it) prints the A6 slip, portrait and then landscape as
+        /// the appointment print page says; db/ had no template of either name, so the form factory
+        /// refused the slip.
+        /// </summary>
+        [Fact]
+        public void APatientsAppointmentSlipPrintsPortraitAndLandscape()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            long patient = 0;
+            try
+            {
+                // The test machine's workstation has no printer profile: the print service says so,
+                // once for each slip the form factory built and handed to it.
+                int slips = 0;
+                List<string> errors = StartClient(closer, open =>
+                {
+                    if (!open.Controls.Cast<Control>().Any(c => c.Text == "Es ist kein passendes Druckerprofil eingerichtet."))
+                        return false;
+                    slips++;
+                    open.Close();
+                    return true;
+                });
+                long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
+                Patient slipPatient;
+                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    slipPatient = patients.CreateNewPatient(new Patient { Name = "Termin" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Ola", BirthDate = "03.05.1977", Gender = GenderDef.Female, CostCenterId = costCenter });
+                patient = slipPatient.PatientID;
+                DateTime start = DateTime.Today.AddDays(1).AddHours(10);
+                new Dorrezo.Evlerio.Module.Appointment.AppointmentService().CreateAppointment(new Dorrezo.Evlerio.Beo.Appointments.Appointment { CostCenterId = costCenter, PatientID = patient, StartDate = start, EndDate = start.AddMinutes(20),
+                    AppointmentsType = new Dorrezo.Evlerio.Beo.Appointments.AppointmentsType { AppointmentsTypeID = 0 }, Resources = new List<Dorrezo.Evlerio.Beo.Appointments.Ressource> { new Dorrezo.Evlerio.Beo.Appointments.Ressource(-patient, Dorrezo.Evlerio.Beo.Appointments.RessourceTypeEnum.WaitingRoom) } }, false);
+                var page = AppRuntime.PropertyService.GetPropertyContainer(costCenter, Dorrezo.Evlerio.Services.PropertyService.Common.UncPathHelper.BuildDbsWorkstationUncPath("/UserManagement/AppointmentPrintList/"), false);
+                foreach (bool landscape in new[] { false, true })
+                {
+                    page.SetBoolean("LandScape", landscape);
+                    AppRuntime.PropertyService.SaveProperties(page);
+                    new Dorrezo.Evlerio.Module.Appointment.PrintAppTerminzettel(slipPatient, start, 0).Print();
+                }
+                page.SetBoolean("LandScape", false);
+                AppRuntime.PropertyService.SaveProperties(page);
+                Application.DoEvents();
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Equal(2, slips);
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM APP_Appointment WHERE PatientID = " + patient);
+            }
+        }
+
+        /// <summary>
         /// Logs in and starts the client's modules with its main window. A modal dialog the record
         /// shows is taken down from the closer's ticks, its message or error added to the list
         /// returned, unless answer takes it (returns true).

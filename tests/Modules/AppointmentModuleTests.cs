@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using Dorrezo.Evlerio.Beo.Appointments;
 using Dorrezo.Evlerio.Client;
@@ -83,6 +84,29 @@ namespace Dorrezo.Evlerio.Tests.Modules
             {
                 Dorrezo.Evlerio.Tests.ServiceHost.RoundRobinServiceTests.Run("DELETE FROM PM_WaitingRoomEntry WHERE WaitingRoomID = " + room);
             }
+        }
+
+        /// <summary>
+        /// Issue 112: the day view's 'Drucken' (026 PrintDayView over the day's data set, a table a
+        /// waiting room) writes "Tagesansicht: date" and the day's appointments; it ended in a
+        /// NullReferenceException, the list document having no page event handler.
+        /// </summary>
+        [Fact]
+        public void TheDayViewPrintsItsDayWithItsAppointments()
+        {
+            DataTable room = new DataTable("Termine");
+            foreach (string column in new[] { "Uhrzeit", "Patient", "Terminart", "Notiz", "Telephon" })
+                room.Columns.Add(column);
+            room.Rows.Add("10:00 - 10:20", "Lindqvist, Ola", "Kontrolle", "nüchtern", "0451 123456");
+            DataSet day = new DataSet("Appointments");
+            day.Tables.Add(room);
+            DateTime date = new DateTime(2026, 12, 18);
+
+            byte[] pdf = new PrintDayView(day, date).Print();
+
+            string page = System.Text.Encoding.GetEncoding(1252).GetString(new iTextSharp.text.pdf.PdfReader(pdf).GetPageContent(1));
+            Assert.Contains("(Tagesansicht: " + date.ToShortDateString() + ")", page);
+            Assert.Contains("(Lindqvist, Ola)", page);
         }
 
         public void Dispose()

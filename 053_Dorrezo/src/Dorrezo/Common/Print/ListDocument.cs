@@ -21,7 +21,7 @@ namespace Dorrezo.Common.Print
         protected int[] _tableCellAlignment;
         protected int _tableDefaultCellHorizontalAlignment = Element.ALIGN_LEFT;
         protected BaseColor _tableHeaderBackgroundColor = new BaseColor(220, 220, 220);
-        protected IPdfPageEvent _PageEventHandler;
+        protected IPdfPageEvent _PageEventHandler = new ListDocumentPageEventHelper();
 
         private Rectangle _PageSize = iTextSharp.text.PageSize.A4;
         private bool _HeaderFooterOnFirstPage;
@@ -84,7 +84,7 @@ namespace Dorrezo.Common.Print
             set { _TableContentFont = value; }
         }
 
-        /// <summary>Receives the writer's page events (logo, running headers).</summary>
+        /// <summary>Receives the writer's page events (logo, running headers); a plain ListDocumentPageEventHelper unless a subclass sets one.</summary>
         public IPdfPageEvent PageEventHandler
         {
             get { return _PageEventHandler; }
