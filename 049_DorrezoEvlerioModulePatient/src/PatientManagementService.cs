@@ -403,9 +403,22 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             using (LegacyPatientService proxy = PatientProxy())
             {
-                proxy.UpdatePatientData(patient);
+                // The host numbers the phones it inserts and deletes the removed ones: the
+                // patient's own items take its numbers and count as stored, so the next save
+                // neither inserts them again nor keeps a deleted one.
+                BeoPatient stored = proxy.UpdatePatientData(patient);
+                KeepStoredItems(patient.PhonesPrivate, stored.PhonesPrivate);
+                KeepStoredItems(patient.PhonesWork, stored.PhonesWork);
+                KeepStoredItems(patient.PhonesMobile, stored.PhonesMobile);
             }
             ThrowPatientUpdated(patient);
+        }
+
+        private static void KeepStoredItems(ContactItemCollection items, ContactItemCollection stored)
+        {
+            foreach (ContactItem item in stored)
+                items.FindByItemIdentifier(item.ItemIdentifier)?.UpdateContent(item);
+            items.MarkAllAsPersisted();
         }
 
         public GenderDef GetGenderFromFirstName(string firstName, IWin32Window owner)

@@ -626,6 +626,63 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 117: numbers added in the patient's Kontaktdaten (a private one, Standard, then a
+        /// mobile) are stored once each, the private one as the default, and the mobile deleted in
+        /// the same visit leaves no row (each later save wrote the new numbers again).
+        /// </summary>
+        [Fact]
+        public void NumbersAddedInKontaktdatenAreStoredOnceAndANewOneDeletedIsGone()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            long patient = 0;
+            Queue<string> typed = new Queue<string>(new[] { "040 1111111", "0171 2222222" });
+            try
+            {
+                List<string> errors = StartClient(closer, open =>
+                {
+                    if (!(open is Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs.AdditionalPatientDataDialog) || typed.Count == 0)
+                        return false;
+                    // The private number first, Standard ticked, then a mobile.
+                    ((ComboBox) open.Controls.Find("_Types", true).Single()).SelectedIndex = typed.Count == 2 ? 0 : 2;
+                    ((CheckBox) open.Controls.Find("_CheckBoxIsDefaultPhoneNumber", true).Single()).Checked = typed.Count == 2;
+                    open.Controls.Find("_TbPatientDetailValue", true).Single().Text = typed.Dequeue();
+                    ((DialogBase) open).OkBtn.PerformClick();
+                    return true;
+                });
+                long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
+                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    patient = patients.CreateNewPatient(new Patient { Name = "Nummer" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Greta", BirthDate = "09.11.1977", Gender = GenderDef.Female, CostCenterId = costCenter }).PatientID;
+                PatientDocument document = PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                Assert.Equal(ExecutedState.Success, Dorrezo.Common.Services.ServiceManager.GetService<IUIService>()["patient.adddata"].Execute(null));
+                Application.DoEvents();
+                Control view = (Control) document.ChildWindow.ActiveSubView;
+                ((Button) view.Controls.Find("_UltraButtonAddContactData", true).Single()).PerformClick();
+                ((Button) view.Controls.Find("_UltraButtonAddContactData", true).Single()).PerformClick();
+                var list = (Dorrezo.Evlerio.Module.Patient.PatientManagement.ContactsControl) view.Controls.Find("_ContactsControlContactData", true).Single();
+                list.RemoveEntry(list.ContactEntryList.Single(e => e.Caption == "0171 2222222"));
+                Application.DoEvents();
+
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Empty(typed);
+                using (var proxy = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                {
+                    Patient read = proxy.GetFullPatientByID(patient);
+                    Assert.Equal(new[] { "040 1111111" }, read.PhonesPrivate.SerializableContactItems.Select(i => i.Value));
+                    Assert.Equal(0, read.PhonesMobile.Count);
+                    Assert.Equal(DefaultPhoneType.Private, read.DefaultPhoneType);
+                    Assert.Equal(read.PhonesPrivate[0].SequentialNumber, read.DefaultPhoneID);
+                }
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM ContactData WHERE partyID = " + patient + "; DELETE FROM Patient WHERE PatientID = " + patient);
+            }
+        }
+
+        /// <summary>
         /// Issue 106: the printed patient sheet's Wohnanschrift shows the different address's street
         /// and the private and mobile numbers of the patient as the client reads it back.
         /// </summary>
