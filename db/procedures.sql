@@ -5576,18 +5576,21 @@ BEGIN
     DROP TEMPORARY TABLE ana_entries;
 END //
 
--- The Scheine of the period counted by type (GetScheinListCount); the cards hold no insurant
--- type, so each count is of InsurantType 0 (no statement).
+-- The Scheine of the period counted by type and by the insurant kind of their card (issue 114),
+-- as 029 KVK.GetInsurantType gives it: the first digit of a valid status, else the card's kind;
+-- member (1), family member (3) or pensioner (5), any other or no card 0 (no statement).
 CREATE PROCEDURE ScheinList_GetCount(IN CostCenterID BIGINT, IN CareProviderId BIGINT,
     IN `From` DATETIME, IN Until DATETIME, IN AccountingMode INT)
 BEGIN
-    SELECT s.ScheinType, 0 AS InsurantType, CAST(COUNT(*) AS SIGNED) AS Total
-        FROM AnalysesScheinRow s
+    SELECT s.ScheinType, CASE WHEN k.Versichertenstatus REGEXP '^[135][0-9]*$' THEN CAST(LEFT(k.Versichertenstatus, 1) AS SIGNED)
+            WHEN k.InsurantType IN (1, 3, 5) THEN k.InsurantType ELSE 0 END AS InsurantType,
+        CAST(COUNT(*) AS SIGNED) AS Total
+        FROM AnalysesScheinRow s LEFT JOIN KVK k ON k.KVKID = s.KVKID
         WHERE NOT s.deleted AND s.PraxisId = CostCenterID
           AND s.PeriodStart <= Until AND s.PeriodEnd >= `From`
           AND (COALESCE(CareProviderId, 0) <= 0 OR s.CareProviderId = CareProviderId)
           AND ANA_ScheinInMode(s.ScheinType, AccountingMode)
-        GROUP BY s.ScheinType ORDER BY s.ScheinType;
+        GROUP BY s.ScheinType, 2 ORDER BY s.ScheinType, 2;
 END //
 
 -- The patients by a service (GetPatientListByLeistung): the Scheine of the period (of the type

@@ -2522,9 +2522,13 @@ CREATE VIEW AnalysesPatientRow AS SELECT p.PatientID AS PatientId, p.Organisatio
 -- membership and approval) and its period: from ValidFrom, else the start of its quarter
 -- (FK4101, QYYYY), else its creation day; until ValidUntil, else the end of that quarter, else
 -- the end of its creation day. A date before 1900 is no date (the code stores DateTime.MinValue).
+-- Its doctor is its detail's (private, IGeL, BG Scheine); a statutory Schein names none (issue
+-- 114), so there it is the doctor of its first service.
 CREATE VIEW AnalysesScheinRow AS SELECT s.ScheinId, s.PatientId, s.PraxisId, s.ScheinDetailId,
     s.FK4101, s.FK4106, s.FK4239, s.FK4121, s.ScheinType, s.CreationDate, s.ValidFrom, s.ValidUntil,
-    s.Abgerechnet, s.AbrechnungDatum, s.deleted, s.Zurueckgestellt, d.CareProviderId,
+    s.Abgerechnet, s.AbrechnungDatum, s.deleted, s.Zurueckgestellt,
+    COALESCE(d.CareProviderId, (SELECT l.CareProviderId FROM Leistung l WHERE l.ScheinId = s.ScheinId
+        AND NOT l.Deleted AND l.CareProviderId > 0 ORDER BY l.VergabeDatum, l.LeistungId LIMIT 1)) AS CareProviderId,
     k.KVKID, k.MembershipID AS MembershipId, k.IsApproved, k.ApprovalDate,
     COALESCE(IF(s.ValidFrom > '1900-01-01', s.ValidFrom, NULL),
         IF(s.FK4101 >= 10000, MAKEDATE(s.FK4101 MOD 10000, 1) + INTERVAL (s.FK4101 DIV 10000 - 1) QUARTER, NULL),

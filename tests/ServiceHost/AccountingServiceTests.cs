@@ -700,6 +700,23 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         [Fact]
+        public void TheScheinCountOfADoctorCountsTheScheineOfHisServicesByTheirCardsKind()
+        {
+            using (var data = new AnalysesPatient(_Host, _CostCenterId))
+            using (var proxy = _Host.Address(new AnalysesServiceProxy(), "AnalysesService"))
+            {
+                // The ambulant Schein names no doctor, as the Scheinverwaltung saves it; its services are doctor 7's, its card a family member's.
+                Sql("UPDATE Leistung SET CareProviderId = 7 WHERE ScheinId = @p0; UPDATE KVK SET Versichertenstatus = '3000' WHERE PatientID = @p1", data.AmbulantId, data.PatientId);
+                Func<long, ScheinListCount> count = cp => proxy.GetScheinListCount(new ScheinListCountRequest { CostCenterId = _CostCenterId, CareProviderId = cp, From = new DateTime(2024, 4, 1), Until = new DateTime(2024, 6, 30) });
+                ScheinListCount ofDoctor = count(7);
+                Assert.Equal(new[] { 1, 1 }, new[] { ofDoctor.ScheinCount, ofDoctor.GetCountBy(ScheinType.AmbulanteBehandlung, InsurantTypes.Female) });
+                Assert.Empty(count(8).Scheine);
+                // All doctors: the private Schein without a card counts as Sonstige.
+                Assert.Equal(1, count(-1).GetCountBy(ScheinType.Privat, InsurantTypes.Unknown));
+            }
+        }
+
+        [Fact]
         public void ThePatientStatisticsFindTheChronicallyIllAndThe88192Patients()
         {
             using (var data = new AnalysesPatient(_Host, _CostCenterId))
