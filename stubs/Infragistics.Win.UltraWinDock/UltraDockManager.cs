@@ -158,7 +158,9 @@ namespace Infragistics.Win.UltraWinDock
             if (!shown) Manager?.OnPaneDisplayed(pane);
         }
 
-        internal void FlyIn() { focusWatch.Stop(); if (flownOut != null) { DockableControlPane p = flownOut as DockableControlPane; flownOut = null; Show(); if (p != null) Manager?.OnAfterHideFlyout(p); } }
+        /// <summary>Flies the pane in: the area hides, its pages left as they are unless a pane stays shown (Show builds them anew, and a
+        /// pane's window moved to a new page raises VisibleChanged, on which 030's SearchWindow puts the focus into its search box).</summary>
+        internal void FlyIn() { focusWatch.Stop(); if (flownOut != null) { DockableControlPane p = flownOut as DockableControlPane; flownOut = null; if (Panes.Exists(x => !x.Closed && (!(x is DockableControlPane c) || c.Pinned))) Show(); else panel.Visible = edge.Visible = false; if (p != null) Manager?.OnAfterHideFlyout(p); } }
 
         /// <summary>Shows the open panes, the one in front staying in front; the area is visible while one is pinned or flown out, at
         /// least as wide as their minimum sizes, its edge draggable unless they forbid resizing.</summary>

@@ -458,6 +458,51 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 113: after "D" + Return in the Karteikarte's entry line flew the Diagnosesuche out,
+        /// the focus put into the entry line (as a click there does) stays there when the panel flies in.
+        /// </summary>
+        [Fact]
+        public void TheEntryLineKeepsTheFocusWhenTheDiagnosesucheFliesIn()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            long patient = 0, scheinId = 0;
+            try
+            {
+                List<string> errors = StartClient(closer, null);
+                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    patient = patients.CreateNewPatient(new Patient { Name = "Fokus" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Ida", BirthDate = "12.03.1975", Gender = GenderDef.Female }).PatientID;
+                IScheinManagementService scheine = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IScheinManagementService>();
+                scheinId = scheine.InsertSchein(new Dorrezo.Evlerio.Beo.ScheinManagement.AmbulanteBehandlung { PatientId = patient, FK4101 = scheine.GetFK4101Value(DateTime.Today), CreationDate = DateTime.Today,
+                    FK4102 = DateTime.Today, ValidFrom = DateTime.Today, ValidUntil = DateTime.Today, SurgeryId = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID }, AppRuntime.MainWindow);
+                PatientDocument document = PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                document.ChildWindow.ActivateSubView("KeyPhr");
+                TextBox entryLine = (TextBox) ((Control) document.ChildWindow.ActiveSubView).Controls.Find("tbEntryText", true).Single();
+                entryLine.Focus();
+                entryLine.Text = "D";
+                Message down = Message.Create(entryLine.Handle, 0x100, (IntPtr) Keys.Return, IntPtr.Zero);
+                if (entryLine.PreProcessControlMessage(ref down) != PreProcessControlState.MessageProcessed)
+                    typeof(Control).GetMethod("ProcessKeyEventArgs", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(entryLine, new object[] { down });
+                Application.DoEvents();
+                Assert.False(entryLine.Focused); // the Diagnosesuche's search box has it
+
+                entryLine.Focus();
+                for (DateTime end = DateTime.Now.AddSeconds(1); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                    Application.DoEvents();
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.True(entryLine.Focused);
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                if (scheinId > 0)
+                    using (var scheine = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.ScheinManagement.IScheinManagementService>())
+                        scheine.DeleteSchein(scheinId);
+            }
+        }
+
+        /// <summary>
         /// Issue 99: a service entry ticked in the record and deleted (Leertaste, Entf, Ja) is gone,
         /// and a paid practice fee of its Schein is reset, as 049 UcFilterGrid does for a deleted
         /// service of a fee number above "800" (it looks for the service as LsoLeistung).
