@@ -15498,4 +15498,30 @@ BEGIN
         WHERE m.PatientID = PatientId AND m.MedicamentPrescriptionGUID = PrescriptionGUID;
 END //
 
+-- Issue 116: the practice's contracts (038 SecurityService) and a care provider's HZV and S3C
+-- participations not deleted, as 103 ContractDataAccess.ExtractCareProviderParticipationData maps
+-- a row (103 ContractManagementConstants.SP_GetCareProviderParticipations), with the kind of
+-- participation (038 ParticipationType: 14 IntegratedCareContract, 1 S3C) and the S3C group.
+CREATE PROCEDURE HA_GetContractDefinitions()
+BEGIN
+    SELECT d.SVD FROM HA_ContractDefinition d ORDER BY d.ID;
+END //
+
+CREATE PROCEDURE S3C_GetContracts(IN BSNR VARCHAR(20))
+BEGIN
+    SELECT c.* FROM S3C_Contract c WHERE BSNR IS NULL OR c.ContractRegionNumber = LEFT(BSNR, 2) ORDER BY c.ID;
+END //
+
+CREATE PROCEDURE HA_GetCareProvider_ContractList(IN CareProviderId BIGINT)
+BEGIN
+    SELECT c.PartyID AS PartyId, c.IdentifyingName, c.FeeAnnexIdentifyingName, c.CareProviderId, c.RequestDate,
+        c.ParticipationFrom, c.ParticipationUntil, c.CancellationFormCompleted, c.DispatchType, c.CostCenterID,
+        c.LANR, c.CauseOfCancellationID AS CauseOfCancellationId, 14 AS TypeOfParticipation, NULL AS `Group`
+        FROM HA_CareProvider_Contract c WHERE c.CareProviderId = CareProviderId AND c.Deleted IS NULL
+    UNION ALL
+    SELECT s.Id, s.IdentifyingName, NULL, s.CareProviderId, s.RequestDate, s.ParticipationFrom, s.ParticipationUntil,
+        NULL, NULL, s.CostCenterId, NULL, NULL, 1, s.`Group`
+        FROM S3C_CareProvider_Contract s WHERE s.CareProviderId = CareProviderId AND s.Deleted IS NULL;
+END //
+
 DELIMITER ;

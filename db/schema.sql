@@ -4752,3 +4752,22 @@ CREATE TABLE MP_MedicationToHide (
     PCN VARCHAR(20) NOT NULL,
     PRIMARY KEY (PatientId, PCN)
 );
+
+-- Issue 116: the practice's contracts. A contract definition as its contract organisation issues
+-- it (the XML 038 IntegratedCareContract.SetSVD parses, read by the Security service's
+-- GetAllIntegratedCareContracts), and an S3C contract by the fields of 038's S3CDataContainer
+-- (GetAllS3CContracts[ByBSNR]; ContractRegionNumber the KV, the BSNR's first two digits).
+CREATE TABLE HA_ContractDefinition (
+    ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    SVD LONGTEXT NOT NULL
+);
+CREATE TABLE S3C_Contract (
+    ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ContractNumber VARCHAR(100) NOT NULL,
+    ContractName VARCHAR(300) NOT NULL,
+    ContractRegionNumber VARCHAR(2) NOT NULL,
+    ContractValidFrom DATETIME NOT NULL,
+    ContractValidUntil DATETIME NOT NULL,
+    ContractDataValidFrom DATETIME NOT NULL,
+    ContractDataValidUntil DATETIME NOT NULL
+);

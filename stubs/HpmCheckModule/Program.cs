@@ -3,7 +3,15 @@
 // answers 005 HausarztPlusService's REST calls with the answers its result types read
 // (Beo.HausarztPlus.HpmInformationResult, Classes.Rest.ContractParticipationResult):
 //   GET /api/hpminformation: status OK, version "stand-in", no test system, no test version;
-//   GET /api/latest/hzv/vertragspartner/{id}/vertragsteilnahmen: status OK, no participations;
+//   GET /api/latest/hzv/vertragspartner/{id}/vertragsteilnahmen: status OK, one participation
+//   (Classes.Rest.ContractParticipation) per contract the VP has sent declarations for, from the
+//   first declaration's day on, open-ended;
+//   POST /api/latest/hzv/versichertenteilnahmen/erklaerungen (VersichertenTeilnahmeErklaerungenResult):
+//   keeps the patients' declarations sent (contract, VP, Kasse IK, insurance number, day), each
+//   answered with an identifier;
+//   POST /api/latest/hzv/versichertenteilnahmen/pruefungen (PruefeVersichertenteilnahmeResult): per
+//   request, the asked contracts for which a declaration of that IK and insurance number was kept
+//   (istFremdeingeschrieben where another VP sent it);
 //   GET /new/certificates/request (the vHOK order, Classes.Rest.TransferResult): status OK;
 //   POST .../eav/pdferzeugung/cdadokument (Classes.Rest.PdfAusCdaDokumentResult): the CDA letter
 //   sent ("CdaDokument") laid out as a PDF (title, patient, author, each section's title and text).
@@ -63,7 +71,11 @@ namespace HpmCheckModule
             if (path == "/api/hpminformation")
                 json = "{\"status\":\"OK\",\"meldungen\":[],\"IstTestsystem\":false,\"IstTestversion\":false,\"Version\":\"stand-in\"}";
             else if (path.StartsWith("/api/latest/hzv/vertragspartner/", StringComparison.Ordinal) && path.EndsWith("/vertragsteilnahmen", StringComparison.Ordinal))
-                json = "{\"status\":\"OK\",\"meldungen\":[],\"vertragsteilnahmen\":[]}";
+                json = VpParticipations(path.Split('/')[5]);
+            else if (path == "/api/latest/hzv/versichertenteilnahmen/erklaerungen")
+                json = KeepDeclarations(Body(context.Request));
+            else if (path == "/api/latest/hzv/versichertenteilnahmen/pruefungen")
+                json = CheckParticipations(Body(context.Request));
             else if (path == "/new/certificates/request")
                 json = "{\"status\":\"OK\",\"meldungen\":[]}";
             else if (path.EndsWith("/eav/pdferzeugung/cdadokument", StringComparison.Ordinal))
@@ -75,6 +87,58 @@ namespace HpmCheckModule
             context.Response.ContentLength64 = body.Length;
             using (Stream output = context.Response.OutputStream)
                 output.Write(body, 0, body.Length);
+        }
+
+        private static readonly JavaScriptSerializer Json = new JavaScriptSerializer() { MaxJsonLength = int.MaxValue };
+        // The declarations kept: contract, VP, Kasse IK, insurance number, day (kopfDatum).
+        private static readonly List<string[]> Declarations = new List<string[]>();
+
+        private static Dictionary<string, object> Body(HttpListenerRequest request)
+        {
+            using (StreamReader reader = new StreamReader(request.InputStream, Encoding.UTF8))
+                return Json.Deserialize<Dictionary<string, object>>(reader.ReadToEnd());
+        }
+
+        private static string KeepDeclarations(Dictionary<string, object> request)
+        {
+            List<object> answers = new List<object>();
+            lock (Declarations)
+                foreach (Dictionary<string, object> declaration in (System.Collections.IEnumerable)request["teilnahmeerklaerungen"])
+                {
+                    Declarations.Add(new[] { (string)request["vertragsIdentifikator"], (string)request["vertragspartneridentifikator"],
+                        (string)declaration["kassenIk"], (string)declaration["versichertennummer"], Convert.ToString(declaration["kopfDatum"]) });
+                    answers.Add(new Dictionary<string, object> { { "patientenId", declaration["patientenId"] }, { "teilnahmeerklaerungsidentifikator", Guid.NewGuid().ToString() } });
+                }
+            return Json.Serialize(new Dictionary<string, object> { { "status", "OK" }, { "uebermittlungsStatus", "OK" }, { "teilnahmeerklaerungen", answers } });
+        }
+
+        private static string CheckParticipations(Dictionary<string, object> request)
+        {
+            List<object> results = new List<object>();
+            lock (Declarations)
+                foreach (Dictionary<string, object> query in (System.Collections.IEnumerable)request["teilnahmeanfragen"])
+                {
+                    List<object> participations = new List<object>();
+                    foreach (object contract in (System.Collections.IEnumerable)query["vertragsIdentifikatoren"])
+                    {
+                        string[] found = Declarations.Find(d => d[0] == (string)contract && d[2] == (string)query["krankenkassenIK"] && d[3] == (string)query["versichertennummer"]);
+                        if (found != null)
+                            participations.Add(new Dictionary<string, object> { { "vertragsidentifikator", contract }, { "istFremdeingeschrieben", found[1] != (string)request["vertragspartneridentifikator"] } });
+                    }
+                    results.Add(new Dictionary<string, object> { { "patientenId", query["patientenId"] }, { "vertragsteilnahmen", participations } });
+                }
+            return Json.Serialize(new Dictionary<string, object> { { "status", "OK" }, { "uebermittlungsStatus", "OK" }, { "teilnahmeResultate", results } });
+        }
+
+        private static string VpParticipations(string vpId)
+        {
+            List<object> participations = new List<object>();
+            lock (Declarations)
+                foreach (string[] first in Declarations.FindAll(d => d[1] == vpId))
+                    if (!participations.Exists(p => (string)((Dictionary<string, object>)p)["vertragsidentifikator"] == first[0]))
+                        participations.Add(new Dictionary<string, object> { { "vertragsidentifikator", first[0] }, { "honoraranlageidentifikator", first[0] },
+                            { "gueltigVon", first[4] }, { "gueltigBis", "9999-12-31T00:00:00" } });
+            return Json.Serialize(new Dictionary<string, object> { { "status", "OK" }, { "meldungen", new object[0] }, { "vertragsteilnahmen", participations } });
         }
 
         // The answer carries no "meldungen": 005 takes the PDF only from an answer without them.

@@ -1,8 +1,14 @@
+using System;
 using System.Data;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Web.Services.Protocols;
 using Dorrezo.Common.Data;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Security;
+using Dorrezo.Evlerio.Security.Wrapper;
 using Dorrezo.Evlerio.Tests.ServiceHost;
 using Xunit;
 
@@ -166,6 +172,36 @@ namespace Dorrezo.Evlerio.Tests.Security
             finally
             {
                 Execute("UPDATE SecCareProvider SET Title = NULL WHERE PartyID = " + id + "; DELETE FROM SecCareProviderNumber WHERE CareProviderID = " + id);
+            }
+        }
+
+        /// <summary>
+        /// The practice's contracts as the client's World loads them (issue 116): a contract definition
+        /// put into HA_ContractDefinition, parsed, and an S3C contract of S3C_Contract for the BSNR's KV.
+        /// </summary>
+        [Fact]
+        public void ThePracticesContractDefinitionAndS3CContractAreLoaded()
+        {
+            Execute("INSERT INTO HA_ContractDefinition (SVD) VALUES ('<SVD><KVRegions><KVRegion OKV=\"72\" ValidFromReferenceDate=\"2020-01-01\"/></KVRegions>"
+                + "<Payer><MainInsurance IK=\"109999116\" Name=\"Testkasse\"/></Payer><Contract ID=\"TEST116_HZV\" Name=\"HZV Test\" Number=\"1\" Type=\"HausarztzentrierteVersorgung\">"
+                + "<FeeAnnexList><FeeAnnex Identificator=\"TEST116_HA\" Description=\"Anlage\"/></FeeAnnexList></Contract></SVD>'); "
+                + "INSERT INTO S3C_Contract (ContractNumber, ContractName, ContractRegionNumber, ContractValidFrom, ContractValidUntil, ContractDataValidFrom, ContractDataValidUntil) "
+                + "VALUES ('S3C_TEST116', 'S3C Test', '72', '2020-01-01', '2099-12-31', '2020-01-01', '2099-12-31')");
+            try
+            {
+                AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
+                Dorrezo.Evlerio.Security.Security proxy = _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security");
+                using (GZipStream zip = new GZipStream(new MemoryStream(proxy.GetAllIntegratedCareContractsZip(true)), CompressionMode.Decompress))
+                {
+                    IntegratedCareContract contract = ((IntegratedCareContract[])new BinaryFormatter().Deserialize(zip)).Single(c => c.IdentifyingName == "TEST116_HZV");
+                    Assert.True(contract.IsInRegion(72, DateTime.Today));
+                    Assert.Equal("TEST116_HA", contract.FeeAnnexes.FeeAnnexes.Single().IdentifyingName);
+                }
+                Assert.Equal("S3C Test", proxy.GetAllS3CContractsByBSNR(DateTime.Today, "721234500").Single(c => c.ContractNumber == "S3C_TEST116").ContractName);
+            }
+            finally
+            {
+                Execute("DELETE FROM HA_ContractDefinition WHERE SVD LIKE '%TEST116_HZV%'; DELETE FROM S3C_Contract WHERE ContractNumber = 'S3C_TEST116'");
             }
         }
 

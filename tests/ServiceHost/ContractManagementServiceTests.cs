@@ -132,6 +132,31 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        /// <summary>
+        /// A doctor's HZV and S3C participations, written as 100's views write them, are read back as
+        /// the client's World reads them, through the Security service (issue 116).
+        /// </summary>
+        [Fact]
+        public void ACareProvidersParticipationsAreReadBackForTheWorld()
+        {
+            try
+            {
+                using (ContractManagementServiceProxy proxy = Proxy())
+                {
+                    long hzv = proxy.CreateCareProviderParticipation(new CareProviderParticipation { CareProviderId = _CareProvider, CostCenterID = _CostCenter, IdentifyingContractName = "AWH_01", FeeAnnexIdentifyingName = "AWH_01_HA", ParticipationFrom = DateTime.Today });
+                    long s3c = proxy.CreateS3CCareProviderParticipation(new CareProviderParticipation { CareProviderId = _CareProvider, CostCenterID = _CostCenter, IdentifyingContractName = "S3C_DIAB", Group = "A" });
+                    CareProviderParticipation[] read = _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security").GetAllCareProviderParticipations(_CareProvider);
+                    Assert.Equal(new object[] { hzv, "AWH_01_HA", DateTime.Today, ParticipationType.IntegratedCareContract, s3c, "A", ParticipationType.S3C },
+                        new object[] { read[0].CareProviderParticipationId, read[0].FeeAnnexIdentifyingName, read[0].ParticipationFrom, read[0].TypeOfParticipation,
+                            read[1].CareProviderParticipationId, read[1].Group, read[1].TypeOfParticipation });
+                }
+            }
+            finally
+            {
+                Cleanup();
+            }
+        }
+
         private void Cleanup()
         {
             RoundRobinServiceTests.Run("DELETE FROM HA_CareProviderDocument WHERE CareProviderId = " + _CareProvider

@@ -9,6 +9,7 @@ using Dorrezo.Evlerio.Beo.HausarztPlus;
 using Dorrezo.Evlerio.Beo.Phr;
 using Dorrezo.Evlerio.Beo.Text;
 using Dorrezo.Evlerio.Beo.HausarztPlus.Classes;
+using Dorrezo.Evlerio.Beo.HausarztPlus.Teilnahmeerklaerung;
 using Dorrezo.Evlerio.Beo.Analyses;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus;
@@ -503,6 +504,41 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             {
                 RoundRobinServiceTests.Run("DELETE s FROM HA_PatientParticipationSendInfo s JOIN HA_Patient_Contract p ON p.PartyID = s.PatientParticipationId WHERE p.PatientId IN (" + patient + ", " + (patient + 1) + ");"
                     + " DELETE FROM HA_Patient_Contract WHERE PatientId IN (" + patient + ", " + (patient + 1) + "); DELETE FROM HA_CareProvider_Contract WHERE CostCenterID = " + costCenter);
+            }
+        }
+
+        /// <summary>
+        /// 100's online participation check (issue 116): a patient's declaration sent to the check module
+        /// (005's TE sending) makes 005's check answer the contract for that patient, not for another
+        /// of the same Kasse. The check asks under the doctor's VPID, which the host's World reads
+        /// when it loads again for a user new to it.
+        /// </summary>
+        [Fact]
+        public void TheOnlineCheckAnswersTheContractForThePatientWhoseDeclarationWasSent()
+        {
+            SecurityServiceTests.Execute("UPDATE SecCareProvider SET VPID_H = 'VP116' WHERE Token = 'DRAT'; INSERT INTO SecUser (OrganisationID, Name, Password, Type, Token) "
+                + "SELECT OrganisationID, 'vp116', Password, 1, 'TVP1' FROM SecUser WHERE Token = 'TST1'");
+            try
+            {
+                AppRuntime.SetContextData("TESTORG\\vp116", "geheim", 0);
+                System.Data.DataSet world = _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security").GetWorld();
+                long careProvider = Convert.ToInt64(world.Tables["CareProvider"].Select("Token = 'DRAT'")[0]["PartyID"]);
+                long costCenter = Convert.ToInt64(world.Tables["CostCenter"].Select("Name = 'Testpraxis'")[0]["PartyID"]);
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                {
+                    Teilnahmeerklaerung declaration = new Teilnahmeerklaerung { VertragsIdentifikator = Vertragsidentifikator.VALRODEX_HH_HZV, VPID = "VP116", BSNR = "721234500", CareProviderId = careProvider, CostCenterId = costCenter };
+                    declaration.Teilnahmeerklaerungen.Add(new TeilnahmeerklaerungPatient { PatientenId = 116, KassenIk = "109999116", Versichertennummer = "A116000001", KopfDatum = DateTime.Today });
+                    Assert.True(proxy.SendPatientParticipationToCore(new TeilnahmeerklaerungRequest { Teilnahmeerklaerungen = new[] { declaration } }).Successful);
+                    Func<string, List<PatientParticipationDetailHZV>> check = number => proxy.GetPatientParticipationsFromWeldelor(new PatientParticipationWeldelorRequest { CareProviderId = careProvider, CostCenterId = costCenter,
+                        Date = DateTime.Today, IK = "109999116", MembershipId = number, ContractIdentifiyingNames = { "VALRODEX_HH_HZV" } }).ContractIdentifiyingNames;
+                    Assert.Equal("VALRODEX_HH_HZV", check("A116000001").Single().IdentifyingName);
+                    Assert.Empty(check("A116000002"));
+                }
+            }
+            finally
+            {
+                SecurityServiceTests.Execute("UPDATE SecCareProvider SET VPID_H = NULL WHERE Token = 'DRAT'; DELETE FROM SecUser WHERE Token = 'TVP1'");
+                AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
             }
         }
 

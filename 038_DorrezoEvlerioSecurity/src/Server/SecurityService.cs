@@ -6,6 +6,7 @@ using System.IO.Compression;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Web.Services;
 using Dorrezo.Common.Data;
+using Dorrezo.Evlerio.Dal.ContractManagement;
 using Dorrezo.Evlerio.Security.S3C;
 using Dorrezo.Evlerio.Security.Wrapper;
 using Microsoft.Web.Services3;
@@ -17,9 +18,9 @@ namespace Dorrezo.Evlerio.Security.Server
     /// client loads its World at the login, and the user administration's saves of a user, a
     /// care provider (with its numbers, qualifications and billing at the cost centers), a cost
     /// center (with its bank account, dunning levels, document texts and letter templates) and
-    /// their deactivation. All come from the database (SEC_Get... procedures); the database holds
-    /// no groups, contracts or validators yet, nor the organisation's and care providers' bank
-    /// accounts and texts, so those answer empty.
+    /// their deactivation. All come from the database (SEC_Get... procedures; the contracts and the care
+    /// providers' participations from the practice's contract tables); the database holds no groups or
+    /// validators yet, nor the organisation's and care providers' bank accounts and texts, so those answer empty.
     /// </summary>
     [WebService(Namespace = "http://dorrezo.de/p4m", Name = "Security")]
     [Policy("ServerPolicy")]
@@ -85,7 +86,15 @@ namespace Dorrezo.Evlerio.Security.Server
         [WebMethod]
         public IntegratedCareContract[] GetAllIntegratedCareContracts(bool includingRules)
         {
-            return new IntegratedCareContract[0];
+            // The practice's contract definitions (HA_ContractDefinition), each parsed for every KV region (0).
+            List<IntegratedCareContract> contracts = new List<IntegratedCareContract>();
+            foreach (DataRow row in Query("HA_GetContractDefinitions").Rows)
+            {
+                IntegratedCareContract contract = new IntegratedCareContract();
+                contract.SetSVD((string)row["SVD"], new List<long> { 0 }, includingRules);
+                contracts.Add(contract);
+            }
+            return contracts.ToArray();
         }
 
         /// <summary>The contracts as the client unpacks them: binary serialised, then gzip.</summary>
@@ -109,19 +118,41 @@ namespace Dorrezo.Evlerio.Security.Server
         [WebMethod]
         public S3CDataContainer[] GetAllS3CContracts()
         {
-            return new S3CDataContainer[0];
+            return S3CContracts(Query("S3C_GetContracts", "BSNR", null));
         }
 
         [WebMethod]
         public S3CDataContainer[] GetAllS3CContractsByBSNR(DateTime date, string bsnr)
         {
-            return new S3CDataContainer[0];
+            return S3CContracts(Query("S3C_GetContracts", "BSNR", bsnr));
         }
 
+        /// <summary>The care provider's HZV (HA_) and S3C participations not deleted, as 103 reads a participation row.</summary>
         [WebMethod]
         public CareProviderParticipation[] GetAllCareProviderParticipations(long careProviderId)
         {
-            return new CareProviderParticipation[0];
+            List<CareProviderParticipation> participations = new List<CareProviderParticipation>();
+            using (DbContext context = new DbContext())
+            using (DataTableReader reader = Query(ContractManagementConstants.SP_GetCareProviderParticipations, "CareProviderId", careProviderId).CreateDataReader())
+                while (reader.Read())
+                {
+                    CareProviderParticipation participation = new ContractDataAccess(context).ExtractCareProviderParticipationData(reader);
+                    participation.TypeOfParticipation = (ParticipationType)Convert.ToInt32(reader["TypeOfParticipation"]);
+                    participation.Group = reader["Group"] as string;
+                    participations.Add(participation);
+                }
+            return participations.ToArray();
+        }
+
+        private static S3CDataContainer[] S3CContracts(DataTable rows)
+        {
+            List<S3CDataContainer> contracts = new List<S3CDataContainer>();
+            foreach (DataRow row in rows.Rows)
+                contracts.Add(new S3CDataContainer { ContractNumber = (string)row["ContractNumber"], ContractName = (string)row["ContractName"],
+                    ContractRegionNumber = (string)row["ContractRegionNumber"], ContractValidFrom = (DateTime)row["ContractValidFrom"],
+                    ContractValidUntil = (DateTime)row["ContractValidUntil"], ContractDataValidFrom = (DateTime)row["ContractDataValidFrom"],
+                    ContractDataValidUntil = (DateTime)row["ContractDataValidUntil"] });
+            return contracts.ToArray();
         }
 
         /// <summary>A user's data as the user administration saves it: the columns SEC_GetUsers reads (its Enabled is DeleteUser's).</summary>
@@ -497,6 +528,17 @@ namespace Dorrezo.Evlerio.Security.Server
                     cmd.AddInParameter((string)parameters[i], type, value);
                 }
                 return context.ExecuteScalar(cmd);
+            }
+        }
+
+        private static DataTable Query(string procedure, params object[] parameters)
+        {
+            using (DbContext context = new DbContext())
+            using (DBCommandWrapper cmd = context.GetStoredProcCommandWrapper(procedure))
+            {
+                for (int i = 0; i < parameters.Length; i += 2)
+                    cmd.AddInParameter((string)parameters[i], parameters[i + 1] is long ? DbType.Int64 : DbType.String, parameters[i + 1]);
+                return context.ExecuteDataSet(cmd).Tables[0];
             }
         }
 
