@@ -4782,3 +4782,22 @@ INSERT INTO DynFormDefinition (Name, ValidFrom, DisplayName, Description, FormDe
 <IMultiLineTextbox><Name>txtTermine</Name><Size>519, 170</Size><Location>20, 155</Location><Border>false</Border><AutoComplete><IsAutoComplete>false</IsAutoComplete></AutoComplete></IMultiLineTextbox>
 <IMultiLineTextbox><Name>txtAbschluss</Name><Size>519, 50</Size><Location>20, 330</Location><Border>false</Border><AutoComplete><IsAutoComplete>false</IsAutoComplete></AutoComplete></IMultiLineTextbox>
 </IPart></IPage></FormDocument>', FALSE);
+
+-- Issue 116: the practice's contracts. A contract definition as its contract organisation issues
+-- it (the XML 038 IntegratedCareContract.SetSVD parses, read by the Security service's
+-- GetAllIntegratedCareContracts), and an S3C contract by the fields of 038's S3CDataContainer
+-- (GetAllS3CContracts[ByBSNR]; ContractRegionNumber the KV, the BSNR's first two digits).
+CREATE TABLE HA_ContractDefinition (
+    ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    SVD LONGTEXT NOT NULL
+);
+CREATE TABLE S3C_Contract (
+    ID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    ContractNumber VARCHAR(100) NOT NULL,
+    ContractName VARCHAR(300) NOT NULL,
+    ContractRegionNumber VARCHAR(2) NOT NULL,
+    ContractValidFrom DATETIME NOT NULL,
+    ContractValidUntil DATETIME NOT NULL,
+    ContractDataValidFrom DATETIME NOT NULL,
+    ContractDataValidUntil DATETIME NOT NULL
+);
