@@ -192,6 +192,80 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 115: with the Druckereinstellungen open, their menu's import of a profile another
+        /// workstation saved (099 PrinterProfileImportView) opens without an error box, its pages head
+        /// their columns in German, and Weiter, Fertigstellen and Ja list the profile for this workstation.
+        /// </summary>
+        [Fact]
+        public void AnotherWorkstationsPrinterProfileIsImportedWithoutAnErrorBox()
+        {
+            LoginTests.MarshalToThisThread();
+            using (LoginDialog login = new LoginDialog(null))
+                Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
+            AppClientType clientType = (AppClientType) typeof(AppRuntime).GetMethod("GetClientType", Static)
+                .Invoke(null, new object[] { AppClientType.Demo });
+            typeof(AppRuntime).GetField("_FeatureProvider", Static).SetValue(null, new AppFeatureProvider(clientType, null, null));
+            typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, new VersionContentManager(clientType));
+            List<string> errors = new List<string>(), heads = new List<string>();
+            bool finishing = false;
+            using (Timer closer = new Timer { Interval = 200 })
+            {
+                closer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        Button yes = open.Controls.OfType<Button>().SingleOrDefault(b => b.DialogResult == DialogResult.Yes);
+                        if (open is Dorrezo.Evlerio.Module.General.Print.PrintingSettings.ImportPrinterProfiles.PrinterProfileImportView)
+                        {
+                            if (heads.Count == 0)
+                                heads.AddRange(Descendants(open).OfType<DataGridView>().Select(g => string.Join("|", g.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText))));
+                            Button forward = (Button) open.Controls.Find("_btnForward", true)[0], finish = (Button) open.Controls.Find("_btnFinish", true)[0];
+                            if (forward.Visible && forward.Enabled)
+                                forward.PerformClick();
+                            else if (finish.Visible && finish.Enabled && !finishing)
+                                // Fertigstellen's question is answered from a later tick, outside this one.
+                                open.BeginInvoke((Action) (() => { finishing = true; finish.PerformClick(); }));
+                            else if (!finishing || !finish.Visible)
+                                open.Close();
+                        }
+                        else if (yes != null)
+                            yes.PerformClick();
+                        else if (!(open is Dorrezo.Evlerio.Module.General.Print.PrintingSettings.ImportPrinterProfiles.PrinterProfileImportView))
+                        {
+                            errors.Add(open is UnhandledExceptionDialog ? ((UnhandledExceptionDialog) open).DisplayedException?.ToString() : open.Text);
+                            open.Close();
+                        }
+                    }
+                };
+                closer.Start();
+                try
+                {
+                    AppRuntime.StartModules(ReadModuleList());
+                    AppRuntime.MainWindow.Show();
+                    Application.DoEvents();
+                    errors.Clear();
+                    long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUserManagementService>().GetSelectedCostCenter().ID;
+                    SecurityServiceTests.Execute("INSERT INTO PrtPrinterProfile (CostCenterId, ClientName, PrinterProfileName, PrinterName) VALUES (" + costCenter + ", 'H7PLATZ2', 'Platz 2', 'PDF')");
+                    Dorrezo.Evlerio.Client.Services.IUIService ui = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUIService>();
+                    ui["cmd.administration.printersettings"].Execute(null);
+                    Application.DoEvents();
+                    ui["cmd.administration.importprintersettings"].Execute(null);
+
+                    Assert.True(errors.Count == 0, string.Join("\n", errors));
+                    Assert.Equal(new[] { "Kostenstelle|Profil|Drucker|Schacht|Ränder oben/links", "Drucker|Schacht" }, heads);
+                    Assert.Contains(Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesSettings.IPrinterProfilesSettingsService>()
+                        .GetPrinterProfiles(), p => p.PrinterProfileName == "Platz 2");
+                }
+                finally
+                {
+                    closer.Stop();
+                    AppRuntime.Shutdown();
+                    SecurityServiceTests.Execute("DELETE FROM PrtPrinterProfile WHERE PrinterProfileName = 'Platz 2'");
+                }
+            }
+        }
+
+        /// <summary>
         /// The program's own start (065 Program.Main: AppRuntime.Initialize, then Run) on its own
         /// thread, as a new process runs it: in a domain of its own with the program's configuration
         /// (its module list), the test's client type the setup's default. After the login the main

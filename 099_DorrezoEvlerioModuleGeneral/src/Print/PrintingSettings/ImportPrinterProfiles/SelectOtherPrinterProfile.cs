@@ -48,7 +48,10 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.ImportPrinterPro
 
         /// <summary>
         /// The entry is reset first, so a selection without a profile clears it. AllowForward is
-        /// raised in every case, so the wizard can reenable or disable its forward button.
+        /// raised while the page is shown, so the wizard can reenable or disable its forward button;
+        /// a row selected on the hidden page (Mono's grid selects its first row when the wizard's
+        /// window gets its binding context) only sets the entry, as the printer step's profile the
+        /// getter needs is handed over at Forward.
         /// </summary>
         private void PrinterProfileControl_ProfileData_SelectEntry(object sender, EventArgs e)
         {
@@ -59,7 +62,8 @@ namespace Dorrezo.Evlerio.Module.General.Print.PrintingSettings.ImportPrinterPro
                 _SelectedEntry = ((PrinterProfileControl)sender).Profile;
                 DeselectOtherControls((PrinterProfileControl)sender);
             }
-            AllowForward(this, e); //button forward should be visible
+            if (Visible)
+                AllowForward(this, e); //button forward should be visible
         }
 
         private void DeselectOtherControls(PrinterProfileControl selectedControl)
