@@ -208,7 +208,22 @@ namespace TXTextControl
         internal static int FindIn(RichTextBox box, string text, int start, FindOptions options)
         {
             if (string.IsNullOrEmpty(text) || start < 0 || start >= box.TextLength) return -1;
-            return box.Find(text, start, (RichTextBoxFinds)(int)(options & ~FindOptions.NoMessageBox));
+            // Whole words are checked here: Mono's RichTextBox misses one that begins or ends with a
+            // sign, such as a field's "{PatientenVorname}". The hit is selected, as the text control's
+            // Find does (Mono's does not select it).
+            RichTextBoxFinds finds = (RichTextBoxFinds)(int)(options & ~(FindOptions.NoMessageBox | FindOptions.WholeWord));
+            for (int pos = box.Find(text, start, finds); pos != -1; pos = pos + 1 < box.TextLength ? box.Find(text, pos + 1, finds) : -1)
+                if ((options & FindOptions.WholeWord) == 0 || (!IsWordAt(box.Text, pos - 1) && !IsWordAt(box.Text, pos + text.Length)))
+                {
+                    box.Select(pos, text.Length);
+                    return pos;
+                }
+            return -1;
+        }
+
+        private static bool IsWordAt(string text, int index)
+        {
+            return index >= 0 && index < text.Length && char.IsLetterOrDigit(text[index]);
         }
 
         /// <summary>Raised when the caret moves.</summary>

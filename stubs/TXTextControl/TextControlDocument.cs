@@ -1,6 +1,7 @@
 // Stand-in for TXTextControl: the ruler bars, the load/save formats and settings, sections and
 // the font adaption of the text control. The RichTextBox beneath loads and saves plain text and
-// RTF (the internal format is RTF here); other formats are read as plain text.
+// RTF (the internal format is RTF here); other formats are read as plain text. The PDF formats are
+// written as the text's lines through iTextSharp.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -182,7 +183,22 @@ namespace TXTextControl
                     DeselectAll();
                 }
             }
-            data = Encoding.UTF8.GetBytes(Rtf);
+            data = type == BinaryStreamType.AdobePDF || type == BinaryStreamType.AdobePDFA ? TextToPdf(base.Text) : Encoding.UTF8.GetBytes(Rtf);
+        }
+
+        /// <summary>The PDF formats: the document's text, one paragraph a line, on A4 (iTextSharp).</summary>
+        private static byte[] TextToPdf(string text)
+        {
+            using (var ms = new MemoryStream())
+            {
+                var doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4);
+                iTextSharp.text.pdf.PdfWriter.GetInstance(doc, ms);
+                doc.Open();
+                foreach (string line in (text ?? string.Empty).Replace("\r", string.Empty).Split('\n'))
+                    doc.Add(new iTextSharp.text.Paragraph(line.Length == 0 ? " " : line));
+                doc.Close();
+                return ms.ToArray();
+            }
         }
 
         private void LoadRtfOrText(string content)

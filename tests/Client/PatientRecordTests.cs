@@ -9,6 +9,7 @@ using Dorrezo.Common.Modules.Configuration;
 using Dorrezo.Evlerio.Beo.Diagnoses;
 using Dorrezo.Evlerio.Beo.PatientManagement;
 using Dorrezo.Evlerio.Beo.Phr;
+using Dorrezo.Evlerio.Beo.Text;
 using Dorrezo.Evlerio.Beo.WoundDocumentation;
 using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Client.Common;
@@ -837,6 +838,116 @@ namespace Dorrezo.Evlerio.Tests.Client
                 closer.Dispose();
                 RoundRobinServiceTests.Run("DELETE FROM Contact WHERE ContactID = " + doctor);
             }
+        }
+
+        /// <summary>
+        /// Issue 111: a text of the catalogue (100's "Text anlegen" and "Bearbeiten": the editor in
+        /// Edit) in a category under one of the tree's text kinds is stored as one TextData row and
+        /// reopened with its text; stored again, it is still one row.
+        /// </summary>
+        [Fact]
+        public void ACatalogueTextIsStoredAndReopenedWithItsText()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            long patient = 0, category = 0;
+            try
+            {
+                List<string> errors = StartClient(closer, null);
+                patient = NewPatient("Katalog");
+                PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                var texts = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IHausarztPlusService>();
+                long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
+                TextCategory kind = texts.TextCategoryToDB(new TextCategory { CostCenterId = costCenter, Description = "Briefe", TextType = TextType.CommunicationExternal });
+                category = kind.TextCategoryId;
+
+                var editor = new Dorrezo.Evlerio.Module.HausarztPlus.Text.TextEditorController();
+                Assert.True(editor.OpenTextEditorView(new TextData { CostCenterId = costCenter, Data = string.Empty, Description = "Neu", TextCategory = kind, TextType = kind.TextType }, TextMode.Edit));
+                editor.TextEditor.Text = "Guten Tag {PatientenVorname}, bis bald.";
+                editor.Changed = true;
+                editor.SaveData("Gruss", TextRegion.General);
+                Func<List<TextData>> stored = () => texts.GetTextDataList(new TextDataRequest(costCenter) { TextType = kind.TextType, TextCategoryId = category, WithData = true });
+                TextData text = stored().Single();
+
+                var reopened = new Dorrezo.Evlerio.Module.HausarztPlus.Text.TextEditorController();
+                Assert.True(reopened.OpenTextEditorView(text, TextMode.Edit));
+                Assert.Contains("Guten Tag {PatientenVorname}, bis bald.", reopened.TextEditor.TextPlain);
+                reopened.TextEditor.Text = "Guten Abend {PatientenVorname}, bis bald.";
+                reopened.Changed = true;
+                reopened.SaveData("Gruss", TextRegion.General);
+                Assert.Contains("Guten Abend", stored().Single().Data);
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM TextData WHERE TextCategoryId = " + category + "; DELETE FROM TextCategory WHERE TextCategoryId = " + category + "; DELETE FROM Patient WHERE PatientID = " + patient);
+            }
+        }
+
+        /// <summary>
+        /// Issue 111: an Arztbrief made for the open patient from a catalogue text (100's
+        /// "Arztbrief erstellen": the editor in Create) shows the patient's field filled, is stored
+        /// as a writing with its Karteikarte entry, and a double click on that entry (049's
+        /// EditEntry) reopens it with its text.
+        /// </summary>
+        [Fact]
+        public void AWritingMadeFromATextIsStoredAndReopenedFromItsEntry()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            long patient = 0;
+            try
+            {
+                List<string> errors = StartClient(closer, open =>
+                {
+                    // The writing's options (addressees, header) as they stand.
+                    if (open.GetType().Name != "TextOptions")
+                        return false;
+                    open.DialogResult = DialogResult.OK;
+                    return true;
+                });
+                patient = NewPatient("Brief");
+                RoundRobinServiceTests.Run("UPDATE Patient SET Street = 'Holstenstr. 1', ZipCode = '23552', City = 'Luebeck' WHERE PatientID = " + patient);
+                PatientDocument document = PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                var editor = new Dorrezo.Evlerio.Module.HausarztPlus.Text.TextEditorController();
+                Assert.True(editor.OpenTextEditorView(new TextData { CostCenterId = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID,
+                    Data = "Liebe {PatientenVorname}, gute Besserung.", Description = "Brief", TextCategory = new TextCategory(),
+                    TextType = TextType.LetterDoctor }, TextMode.Create, new List<PatientRecordEntry>(), new SortedList<long, List<string>>()));
+                Assert.Contains("Liebe Wilma", editor.TextEditor.TextPlain);
+                editor.Changed = true;
+                editor.SaveData("Brief", TextRegion.General);
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+
+                UltraGrid grid = RecordGrid(document);
+                grid.Rows.GetFilteredInNonGroupByRows().Single().Selected = true;
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Return) });
+                Application.DoEvents();
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Equal("TextEditorView", document.ChildWindow.ActiveSubView.GetType().Name);
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+                Assert.Contains("Liebe Wilma", string.Join("|", all((Control) document.ChildWindow.ActiveSubView).Where(c => c.GetType().FullName == "TXTextControl.TextControl").Select(c => c.Text)));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntry WHERE PatientID = " + patient + "; DELETE FROM PatientWriting WHERE PatientId = " + patient + "; DELETE FROM Patient WHERE PatientID = " + patient);
+            }
+        }
+
+        /// <summary>A new patient of the given name's start, made through the patient search as a user makes one.</summary>
+        private static long NewPatient(string name)
+        {
+            Dorrezo.Evlerio.Client.Services.Gdt.GdtProcedureType procedure = null;
+            CareProvider careProvider;
+            string careProviderNumber = null, bsnr = null;
+            return Dorrezo.Common.Services.ServiceManager.GetService<IPatientManagementService>().FindPatients(
+                new Patient { Name = name + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Wilma", BirthDate = "02.05.1958", Gender = GenderDef.Female },
+                null, null, FindPatientOptions.UseNameFilter | FindPatientOptions.CreateNew, ref procedure, Dorrezo.Evlerio.Beo.Gdt.GdtInstruction.None,
+                AppRuntime.MainWindow, out careProvider, ref careProviderNumber, ref bsnr).Single().PatientID;
         }
 
         /// <summary>The patient's Karteikarte, shown and read anew: its grid of entries.</summary>

@@ -826,8 +826,10 @@ namespace Dorrezo.Evlerio.Beo.Text
         Attestation,
         [DisplayText("Arztbrief")]
         PhysicianLetter,
+        // 029's field collections list the General fields with a letter's or certificate's own and
+        // fill them as Undefined (issue 111).
         [DisplayText("")]
-        Undefined = -1
+        Undefined = General
     }
     /// <summary>
     /// This enumeration represents the names of group containers
@@ -903,13 +905,16 @@ namespace Dorrezo.Evlerio.Beo.Text
         Create,
         Edit,
         Form,
-        FreeText,
-        Input,
-        PhysicianLetter,
-        TextChain,
+        // 100 edits a catalogue text in Edit, loads it in the editor as FreeText and stores it as
+        // Resource; it opens a writing as PatientWriting and reads it as Input; a writing made from
+        // a text is opened in Create and loaded (fields filled) as PhysicianLetter (issue 111).
+        FreeText = Edit,
+        Input = PatientWriting,
+        PhysicianLetter = Create,
+        TextChain = 11,
         none,
         // Texts from a resource (100's text editor).
-        Resource
+        Resource = Edit
     }
 
     /// <summary>

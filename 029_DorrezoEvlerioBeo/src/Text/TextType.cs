@@ -88,8 +88,9 @@ namespace Dorrezo.Evlerio.Beo.Text
 		Activity,
 		BarCode,
 		BulkLetter,
-		CommunicationExternal,
-		DoctorLetter,
+		// 100's catalogue makes its letters and certificates under its text kinds (issue 111).
+		CommunicationExternal = Arztbrief,
+		DoctorLetter = 20,
 		Ecg,
 		Email,
 		EmployerNotice,
@@ -99,9 +100,9 @@ namespace Dorrezo.Evlerio.Beo.Text
 		InPatient,
 		Kopf,
 		Letter,
-		LetterDoctor,
-		LetterKV,
-		MedicationPlanTag,
+		LetterDoctor = Arztbrief,
+		LetterKV = Bescheinigung,
+		MedicationPlanTag = 32,
 		PhysicianLetterTag,
 		RecirculatoryRegulationFormular,
 		SelfTestPsycho,
@@ -110,8 +111,8 @@ namespace Dorrezo.Evlerio.Beo.Text
 		TextModule,
 		TextTemplate,
 		Textbewegung,
-		TransferToHospital,
-		XLetter,
+		TransferToHospital = Bescheinigung,
+		XLetter = 42,
 		// Kinds the patient module stores and reads its texts under: saved search files, form
 		// plus templates, cypher chains, text control documents, patient texts and the physician
 		// entry register.

@@ -356,6 +356,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
 						break;
 					case SystemEntryType.CustomTexteintrag:
 					case SystemEntryType.HAPlusTexteintrag:
+					case SystemEntryType.Attestation:
+					case SystemEntryType.PhysicianLetter:
 						// If the detail is not a PatientWriting, pw is null and is passed on to
 						// the text editor as null.
 						PatientWriting pw = entry.EntryDetail as PatientWriting;

@@ -1986,6 +1986,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
                         string strError = excfill.Message;
                     }
                     break;
+                case TextMode.PatientWriting:
                 case TextMode.PhysicianLetter:
                     // Without a field collection, nothing is loaded for a letter and the editor
                     // stays cleared.

@@ -703,6 +703,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
 						result = false;
 					}
 					break;
+				case TextMode.Create:
 				case TextMode.PatientWriting:
 					if (_PatientWriting == null)
 					{

@@ -280,6 +280,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
             {
                 #region TextType.Textbaustein
                 case TextType.Textbaustein:
+                case TextType.Bescheinigung:
                     if (tm.Equals(TextMode.Input))
                     {
                         if (!dontShowOptions.HasValue || dontShowOptions.Value == false)
@@ -309,7 +310,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
                             result = true;
                         }
                     }
-                    else if (tm.Equals(TextMode.Create))
+                    else if (tm.Equals(TextMode.Create) || tm.Equals(TextMode.Edit))
                     {
                         //TextMode -> Create
                         _Controller.FieldCollection = new FieldCollectionAttestation(_Controller.Patient,
@@ -355,7 +356,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text
                             result = true;
                         }
                     }
-                    else if (tm.Equals(TextMode.Create))
+                    else if (tm.Equals(TextMode.Create) || tm.Equals(TextMode.Edit))
                     {
                         //TextMode -> Create
                         _Controller.FieldCollection = new FieldCollectionPhysicianLetter(_Controller.Patient,

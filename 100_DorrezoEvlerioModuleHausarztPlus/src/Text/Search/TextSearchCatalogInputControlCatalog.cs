@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Resources;
@@ -80,7 +81,7 @@ namespace Dorrezo.Evlerio.Module.HausarztPlus.Text.Search
         {
             ultraTreeCatalog.Nodes.Clear();
             
-            foreach (TextType textType in Enum.GetValues(typeof(TextType)))
+            foreach (TextType textType in Enum.GetValues(typeof(TextType)).Cast<TextType>().Distinct())
             {
                 // Only these three text types are always listed. The two homecare types appear
                 // only when the PhysicianServiceProvider license function is present.
