@@ -526,6 +526,8 @@ namespace Infragistics.Win.UltraWinGrid
             View.CurrentCellChanged += (s, e) => { if (View.CurrentRow != null && !rebinding) AfterRowActivate?.Invoke(this, EventArgs.Empty); };
             View.CellFormatting += ShowValueListText;
             View.CellFormatting += ShowCellColours;
+            // Mono's image cell converts an empty (DBNull) value to an Image and throws while painting: it is shown as no image.
+            View.CellFormatting += (s, e) => { if (e.Value is DBNull && View.Columns[e.ColumnIndex] is DataGridViewImageColumn) { e.Value = null; e.FormattingApplied = true; } };
             View.CellPainting += PaintGroupHeader;
             View.CellPainting += PaintColumnGroups;
             View.CellPainting += PaintWrappedText;
