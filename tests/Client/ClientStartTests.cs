@@ -208,6 +208,8 @@ namespace Dorrezo.Evlerio.Tests.Client
             typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, new VersionContentManager(clientType));
             List<string> errors = new List<string>(), heads = new List<string>();
             bool finishing = false;
+            // Where the import window's setup breaks, Mono fires no timer in its loop: the watchdog ends the run.
+            using (new System.Threading.Timer(_ => Environment.FailFast("The printer profile import did not end."), null, 180000, System.Threading.Timeout.Infinite))
             using (Timer closer = new Timer { Interval = 200 })
             {
                 closer.Tick += delegate
