@@ -92,7 +92,7 @@ namespace TXTextControl
         /// <summary>Saves the selection, or the whole text when nothing is selected, as RTF.</summary>
         public void Save(out byte[] data, BinaryStreamType type)
         {
-            data = Encoding.UTF8.GetBytes(_Box.SelectionLength > 0 ? _Box.SelectedRtf : _Box.Rtf);
+            data = Encoding.UTF8.GetBytes(_Box.SelectionLength > 0 ? TextControl.ToRtf(_Box, _Box.SelectionStart, _Box.SelectionLength) : TextControl.ToRtf(_Box, 0, _Box.TextLength));
         }
     }
 

@@ -251,6 +251,7 @@ namespace TXTextControl
 
         protected override void OnSelectionChanged(EventArgs e)
         {
+            if (_Writing) return;
             base.OnSelectionChanged(e);
             InputPositionChanged?.Invoke(this, e);
         }

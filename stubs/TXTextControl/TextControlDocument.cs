@@ -1,6 +1,6 @@
 // Stand-in for TXTextControl: the ruler bars, the load/save formats and settings, sections and
 // the font adaption of the text control. The RichTextBox beneath loads and saves plain text and
-// RTF (the internal format is RTF here); other formats are read as plain text. The PDF formats are
+// RTF (the internal format is RTF here, written by ToRtf); other formats are read as plain text. The PDF formats are
 // written as the text's lines through iTextSharp.
 using System;
 using System.Collections;
@@ -161,7 +161,7 @@ namespace TXTextControl
 
         public void Save(out string text, StringStreamType type)
         {
-            text = type == StringStreamType.RichTextFormat || type == StringStreamType.InternalUnicodeFormat ? Rtf : base.Text;
+            text = type == StringStreamType.RichTextFormat || type == StringStreamType.InternalUnicodeFormat ? ToRtf(this, 0, TextLength) : base.Text;
         }
 
         public void Save(out byte[] data, BinaryStreamType type)
@@ -183,7 +183,7 @@ namespace TXTextControl
                     DeselectAll();
                 }
             }
-            data = type == BinaryStreamType.AdobePDF || type == BinaryStreamType.AdobePDFA ? TextToPdf(base.Text) : Encoding.UTF8.GetBytes(Rtf);
+            data = type == BinaryStreamType.AdobePDF || type == BinaryStreamType.AdobePDFA ? TextToPdf(base.Text) : Encoding.UTF8.GetBytes(ToRtf(this, 0, TextLength));
         }
 
         /// <summary>The PDF formats: the document's text, one paragraph a line, on A4 (iTextSharp).</summary>
@@ -199,6 +199,62 @@ namespace TXTextControl
                 doc.Close();
                 return ms.ToArray();
             }
+        }
+
+        /// <summary>Set while ToRtf walks the text: its selections raise no events.</summary>
+        private bool _Writing;
+
+        /// <summary>
+        /// A part of a box's text as RTF, in runs of one font and colour: \, { and } escaped, other
+        /// than ASCII as \uN?, lines as \par. Mono's own Rtf escapes these in a window of the text's
+        /// length taken before its escapes lengthen it, so a text lost its last brace ("{Feld}" came
+        /// back as "{Feld") and its umlauts (\'FC doubled to \\'FC); its closing \par added a line
+        /// at each load.
+        /// </summary>
+        internal static string ToRtf(RichTextBox box, int start, int length)
+        {
+            TextControl control = box as TextControl;
+            int selectionStart = box.SelectionStart, selectionLength = box.SelectionLength;
+            string text = box.Text;
+            List<string> fonts = new List<string> { box.Font.Name };
+            List<Color> colors = new List<Color> { box.ForeColor };
+            StringBuilder body = new StringBuilder();
+            Font font = null;
+            Color color = Color.Empty;
+            if (control != null) control._Writing = true;
+            try
+            {
+                for (int i = start; i < start + length && i < text.Length; i++)
+                {
+                    box.Select(i, 1);
+                    Font f = box.SelectionFont ?? box.Font;
+                    Color c = box.SelectionColor;
+                    if (font == null || !f.Equals(font) || c != color)
+                    {
+                        if (!fonts.Contains(f.Name)) fonts.Add(f.Name);
+                        if (!colors.Contains(c)) colors.Add(c);
+                        body.AppendFormat(@"\f{0}\fs{1}\cf{2}\b{3}\i{4}\ul{5}\strike{6} ", fonts.IndexOf(f.Name), (int)(f.SizeInPoints * 2), colors.IndexOf(c) + 1,
+                            f.Bold ? "" : "0", f.Italic ? "" : "0", f.Underline ? "" : "0", f.Strikeout ? "" : "0");
+                        font = f;
+                        color = c;
+                    }
+                    char ch = text[i];
+                    if (ch == '\\' || ch == '{' || ch == '}') body.Append('\\').Append(ch);
+                    else if (ch == '\n') body.Append("\\par ");
+                    else if (ch > 127) body.Append("\\u").Append((short)ch).Append('?');
+                    else if (ch != '\r') body.Append(ch);
+                }
+            }
+            finally
+            {
+                box.Select(selectionStart, selectionLength);
+                if (control != null) control._Writing = false;
+            }
+            StringBuilder rtf = new StringBuilder(@"{\rtf1\ansi\ansicpg1252\deff0{\fonttbl");
+            for (int i = 0; i < fonts.Count; i++) rtf.Append(@"{\f").Append(i).Append(@"\fnil\fcharset0 ").Append(fonts[i]).Append(";}");
+            rtf.Append(@"}{\colortbl;");
+            foreach (Color c in colors) rtf.AppendFormat(@"\red{0}\green{1}\blue{2};", c.R, c.G, c.B);
+            return rtf.Append(@"}\pard ").Append(body).Append('}').ToString();
         }
 
         private void LoadRtfOrText(string content)

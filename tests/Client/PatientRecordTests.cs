@@ -843,7 +843,7 @@ namespace Dorrezo.Evlerio.Tests.Client
         /// <summary>
         /// Issue 111: a text of the catalogue (100's "Text anlegen" and "Bearbeiten": the editor in
         /// Edit) in a category under one of the tree's text kinds is stored as one TextData row and
-        /// reopened with its text; stored again, it is still one row.
+        /// reopened with its text, to its last brace and its umlauts; stored again, it is still one row.
         /// </summary>
         [Fact]
         public void ACatalogueTextIsStoredAndReopenedWithItsText()
@@ -863,7 +863,7 @@ namespace Dorrezo.Evlerio.Tests.Client
 
                 var editor = new Dorrezo.Evlerio.Module.HausarztPlus.Text.TextEditorController();
                 Assert.True(editor.OpenTextEditorView(new TextData { CostCenterId = costCenter, Data = string.Empty, Description = "Neu", TextCategory = kind, TextType = kind.TextType }, TextMode.Edit));
-                editor.TextEditor.Text = "Guten Tag {PatientenVorname}, bis bald.";
+                editor.TextEditor.Text = "Grüße, {PatientenVorname}";
                 editor.Changed = true;
                 editor.SaveData("Gruss", TextRegion.General);
                 Func<List<TextData>> stored = () => texts.GetTextDataList(new TextDataRequest(costCenter) { TextType = kind.TextType, TextCategoryId = category, WithData = true });
@@ -871,7 +871,7 @@ namespace Dorrezo.Evlerio.Tests.Client
 
                 var reopened = new Dorrezo.Evlerio.Module.HausarztPlus.Text.TextEditorController();
                 Assert.True(reopened.OpenTextEditorView(text, TextMode.Edit));
-                Assert.Contains("Guten Tag {PatientenVorname}, bis bald.", reopened.TextEditor.TextPlain);
+                Assert.Contains("Grüße, {PatientenVorname}", reopened.TextEditor.TextPlain);
                 reopened.TextEditor.Text = "Guten Abend {PatientenVorname}, bis bald.";
                 reopened.Changed = true;
                 reopened.SaveData("Gruss", TextRegion.General);
