@@ -134,13 +134,16 @@ namespace Dorrezo.Evlerio.Security.Server
             List<CareProviderParticipation> participations = new List<CareProviderParticipation>();
             using (DbContext context = new DbContext())
             using (DataTableReader reader = Query(ContractManagementConstants.SP_GetCareProviderParticipations, "CareProviderId", careProviderId).CreateDataReader())
+            {
+                ContractDataAccess access = new ContractDataAccess(context);
                 while (reader.Read())
                 {
-                    CareProviderParticipation participation = new ContractDataAccess(context).ExtractCareProviderParticipationData(reader);
+                    CareProviderParticipation participation = access.ExtractCareProviderParticipationData(reader);
                     participation.TypeOfParticipation = (ParticipationType)Convert.ToInt32(reader["TypeOfParticipation"]);
                     participation.Group = reader["Group"] as string;
                     participations.Add(participation);
                 }
+            }
             return participations.ToArray();
         }
 
@@ -518,28 +521,29 @@ namespace Dorrezo.Evlerio.Security.Server
         private static object Execute(string procedure, params object[] parameters)
         {
             using (DbContext context = new DbContext())
-            using (DBCommandWrapper cmd = context.GetStoredProcCommandWrapper(procedure))
-            {
-                for (int i = 0; i < parameters.Length; i += 2)
-                {
-                    object value = parameters[i + 1];
-                    DbType type = value is bool ? DbType.Boolean : value is long ? DbType.Int64 : value is int ? DbType.Int32
-                        : value is DateTime ? DbType.DateTime : value is double ? DbType.Double : value is byte[] ? DbType.Binary : DbType.String;
-                    cmd.AddInParameter((string)parameters[i], type, value);
-                }
+            using (DBCommandWrapper cmd = Command(context, procedure, parameters))
                 return context.ExecuteScalar(cmd);
-            }
         }
 
+        /// <summary>Runs the procedure as Execute does; its first result table.</summary>
         private static DataTable Query(string procedure, params object[] parameters)
         {
             using (DbContext context = new DbContext())
-            using (DBCommandWrapper cmd = context.GetStoredProcCommandWrapper(procedure))
-            {
-                for (int i = 0; i < parameters.Length; i += 2)
-                    cmd.AddInParameter((string)parameters[i], parameters[i + 1] is long ? DbType.Int64 : DbType.String, parameters[i + 1]);
+            using (DBCommandWrapper cmd = Command(context, procedure, parameters))
                 return context.ExecuteDataSet(cmd).Tables[0];
+        }
+
+        private static DBCommandWrapper Command(DbContext context, string procedure, object[] parameters)
+        {
+            DBCommandWrapper cmd = context.GetStoredProcCommandWrapper(procedure);
+            for (int i = 0; i < parameters.Length; i += 2)
+            {
+                object value = parameters[i + 1];
+                DbType type = value is bool ? DbType.Boolean : value is long ? DbType.Int64 : value is int ? DbType.Int32
+                    : value is DateTime ? DbType.DateTime : value is double ? DbType.Double : value is byte[] ? DbType.Binary : DbType.String;
+                cmd.AddInParameter((string)parameters[i], type, value);
             }
+            return cmd;
         }
 
         private static void Fill(DbContext context, DataSet world, string procedure, string table)
