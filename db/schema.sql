@@ -4801,3 +4801,105 @@ CREATE TABLE S3C_Contract (
     ContractDataValidFrom DATETIME NOT NULL,
     ContractDataValidUntil DATETIME NOT NULL
 );
+
+-- Issue 121: the forms the program opens by a name of its own (no practice data, no ribbon button).
+-- The prescriptions of 039 PrescriptionFormularService (Kasse, BtM, privat hoch and quer, grün,
+-- Sprechstundenbedarf) hold the drug selectors medSel1 ... medSel8 that 041 reads on saving and
+-- printing; 049's envelope of the Ärzteliste the address txtAdresse; 099's test page of a printer
+-- profile any one element; 099's contact forms of the application menu the labels Lizenznr and
+-- produktversion that FormViewer fills. Sizes in pixels at 96 dpi.
+INSERT INTO DynFormDefinition (Name, ValidFrom, DisplayName, Description, FormDef, Portrait) VALUES
+    ('DORREZO_DE_RezeptKV', '2020-10-01', 'Kassenrezept', 'Verordnung zu Lasten der Krankenkasse',
+     '<FormDocument><Name>DORREZO_DE_RezeptKV</Name><DisplayName>Kassenrezept</DisplayName><Description>Verordnung zu Lasten der Krankenkasse</Description><ValidFrom>2020-10-01</ValidFrom><ValidTo>2099-12-31</ValidTo>
+<IPage><IPart><Name>Rezept</Name><Size>397, 559</Size>
+<IMedicationSelector><Name>medSel1</Name><Size>357, 30</Size><Location>20, 20</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel2</Name><Size>357, 30</Size><Location>20, 60</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel3</Name><Size>357, 30</Size><Location>20, 100</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel4</Name><Size>357, 30</Size><Location>20, 140</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel5</Name><Size>357, 30</Size><Location>20, 180</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel6</Name><Size>357, 30</Size><Location>20, 220</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel7</Name><Size>357, 30</Size><Location>20, 260</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel8</Name><Size>357, 30</Size><Location>20, 300</Location><Border>true</Border></IMedicationSelector>
+</IPart></IPage></FormDocument>', TRUE),
+    ('DORREZO_DE_RezeptBTM', '2020-10-01', 'BtM-Rezept', 'Verordnung eines Betäubungsmittels',
+     '<FormDocument><Name>DORREZO_DE_RezeptBTM</Name><DisplayName>BtM-Rezept</DisplayName><Description>Verordnung eines Betäubungsmittels</Description><ValidFrom>2020-10-01</ValidFrom><ValidTo>2099-12-31</ValidTo>
+<IPage><IPart><Name>Rezept</Name><Size>397, 559</Size>
+<IMedicationSelector><Name>medSel1</Name><Size>357, 30</Size><Location>20, 20</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel2</Name><Size>357, 30</Size><Location>20, 60</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel3</Name><Size>357, 30</Size><Location>20, 100</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel4</Name><Size>357, 30</Size><Location>20, 140</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel5</Name><Size>357, 30</Size><Location>20, 180</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel6</Name><Size>357, 30</Size><Location>20, 220</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel7</Name><Size>357, 30</Size><Location>20, 260</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel8</Name><Size>357, 30</Size><Location>20, 300</Location><Border>true</Border></IMedicationSelector>
+</IPart></IPage></FormDocument>', TRUE),
+    ('DORREZO_DE_RezeptPrivat', '2020-10-01', 'Privatrezept', 'Privatverordnung',
+     '<FormDocument><Name>DORREZO_DE_RezeptPrivat</Name><DisplayName>Privatrezept</DisplayName><Description>Privatverordnung</Description><ValidFrom>2020-10-01</ValidFrom><ValidTo>2099-12-31</ValidTo>
+<IPage><IPart><Name>Rezept</Name><Size>397, 559</Size>
+<IMedicationSelector><Name>medSel1</Name><Size>357, 30</Size><Location>20, 20</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel2</Name><Size>357, 30</Size><Location>20, 60</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel3</Name><Size>357, 30</Size><Location>20, 100</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel4</Name><Size>357, 30</Size><Location>20, 140</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel5</Name><Size>357, 30</Size><Location>20, 180</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel6</Name><Size>357, 30</Size><Location>20, 220</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel7</Name><Size>357, 30</Size><Location>20, 260</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel8</Name><Size>357, 30</Size><Location>20, 300</Location><Border>true</Border></IMedicationSelector>
+</IPart></IPage></FormDocument>', TRUE),
+    ('CO_DE_RezeptPrivat', '2012-10-01', 'Privatrezept', 'Privatverordnung (quer)',
+     '<FormDocument><Name>CO_DE_RezeptPrivat</Name><DisplayName>Privatrezept</DisplayName><Description>Privatverordnung (quer)</Description><ValidFrom>2012-10-01</ValidFrom><ValidTo>2099-12-31</ValidTo>
+<IPage><IPart><Name>Rezept</Name><Size>559, 397</Size><Landscape>true</Landscape>
+<IMedicationSelector><Name>medSel1</Name><Size>519, 30</Size><Location>20, 20</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel2</Name><Size>519, 30</Size><Location>20, 60</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel3</Name><Size>519, 30</Size><Location>20, 100</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel4</Name><Size>519, 30</Size><Location>20, 140</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel5</Name><Size>519, 30</Size><Location>20, 180</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel6</Name><Size>519, 30</Size><Location>20, 220</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel7</Name><Size>519, 30</Size><Location>20, 260</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel8</Name><Size>519, 30</Size><Location>20, 300</Location><Border>true</Border></IMedicationSelector>
+</IPart></IPage></FormDocument>', FALSE),
+    ('DORREZO_DE_RezeptGruen', '2010-01-01', 'Grünes Rezept', 'Empfehlung eines nicht verordnungsfähigen Arzneimittels',
+     '<FormDocument><Name>DORREZO_DE_RezeptGruen</Name><DisplayName>Grünes Rezept</DisplayName><Description>Empfehlung eines nicht verordnungsfähigen Arzneimittels</Description><ValidFrom>2010-01-01</ValidFrom><ValidTo>2099-12-31</ValidTo>
+<IPage><IPart><Name>Rezept</Name><Size>397, 559</Size>
+<IMedicationSelector><Name>medSel1</Name><Size>357, 30</Size><Location>20, 20</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel2</Name><Size>357, 30</Size><Location>20, 60</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel3</Name><Size>357, 30</Size><Location>20, 100</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel4</Name><Size>357, 30</Size><Location>20, 140</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel5</Name><Size>357, 30</Size><Location>20, 180</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel6</Name><Size>357, 30</Size><Location>20, 220</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel7</Name><Size>357, 30</Size><Location>20, 260</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel8</Name><Size>357, 30</Size><Location>20, 300</Location><Border>true</Border></IMedicationSelector>
+</IPart></IPage></FormDocument>', TRUE),
+    ('Rezept_SSB_Rev1', '0001-01-01', 'Sprechstundenbedarf', 'Verordnung von Sprechstundenbedarf',
+     '<FormDocument><Name>Rezept_SSB_Rev1</Name><DisplayName>Sprechstundenbedarf</DisplayName><Description>Verordnung von Sprechstundenbedarf</Description><ValidFrom>0001-01-01</ValidFrom><ValidTo>2099-12-31</ValidTo>
+<IPage><IPart><Name>Rezept</Name><Size>397, 559</Size>
+<IMedicationSelector><Name>medSel1</Name><Size>357, 30</Size><Location>20, 20</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel2</Name><Size>357, 30</Size><Location>20, 60</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel3</Name><Size>357, 30</Size><Location>20, 100</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel4</Name><Size>357, 30</Size><Location>20, 140</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel5</Name><Size>357, 30</Size><Location>20, 180</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel6</Name><Size>357, 30</Size><Location>20, 220</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel7</Name><Size>357, 30</Size><Location>20, 260</Location><Border>true</Border></IMedicationSelector>
+<IMedicationSelector><Name>medSel8</Name><Size>357, 30</Size><Location>20, 300</Location><Border>true</Border></IMedicationSelector>
+</IPart></IPage></FormDocument>', TRUE),
+    ('CO_DE_Kuvert_DL_SonstigeAdresse', '2013-04-01', 'Kuvert DL', 'Briefumschlag DL an eine Adresse der Ärzteliste',
+     '<FormDocument><Name>CO_DE_Kuvert_DL_SonstigeAdresse</Name><DisplayName>Kuvert DL</DisplayName><Description>Briefumschlag DL an eine Adresse der Ärzteliste</Description><ValidFrom>2013-04-01</ValidFrom><ValidTo>2099-12-31</ValidTo>
+<IPage><IPart><Name>Kuvert</Name><Size>831, 416</Size><Landscape>true</Landscape>
+<IMultiLineTextbox><Name>txtAdresse</Name><Size>360, 120</Size><Location>420, 200</Location><Border>false</Border><AutoComplete><IsAutoComplete>false</IsAutoComplete></AutoComplete></IMultiLineTextbox>
+</IPart></IPage></FormDocument>', FALSE),
+    ('DORREZO_DE_Patientenkopf20080701', '2008-07-01', 'Testseite', 'Testseite des Druckerprofils',
+     '<FormDocument><Name>DORREZO_DE_Patientenkopf20080701</Name><DisplayName>Testseite</DisplayName><Description>Testseite des Druckerprofils</Description><ValidFrom>2008-07-01</ValidFrom><ValidTo>2099-12-31</ValidTo>
+<IPage><IPart><Name>Testseite</Name><Size>794, 1123</Size>
+<ILabel><Name>lblTestseite</Name><Size>400, 20</Size><Location>40, 40</Location><Text>Testseite</Text></ILabel>
+</IPart></IPage></FormDocument>', TRUE),
+    ('DORREZO_DE_KontanktformularFehler', '2007-11-12', 'Fehler melden', 'Fehlermeldung an den Hersteller',
+     '<FormDocument><Name>DORREZO_DE_KontanktformularFehler</Name><DisplayName>Fehler melden</DisplayName><Description>Fehlermeldung an den Hersteller</Description><ValidFrom>2007-11-12</ValidFrom><ValidTo>2099-12-31</ValidTo>
+<IPage><IPart><Name>Kontakt</Name><Size>397, 559</Size>
+<ILabel><Name>Lizenznr</Name><Size>357, 20</Size><Location>20, 20</Location></ILabel>
+<ILabel><Name>produktversion</Name><Size>357, 20</Size><Location>20, 50</Location></ILabel>
+</IPart></IPage></FormDocument>', TRUE),
+    ('DORREZO_DE_KontaktformularAnforderung', '2007-11-12', 'Kontaktformular', 'Anfrage an den Hersteller',
+     '<FormDocument><Name>DORREZO_DE_KontaktformularAnforderung</Name><DisplayName>Kontaktformular</DisplayName><Description>Anfrage an den Hersteller</Description><ValidFrom>2007-11-12</ValidFrom><ValidTo>2099-12-31</ValidTo>
+<IPage><IPart><Name>Kontakt</Name><Size>397, 559</Size>
+<ILabel><Name>Lizenznr</Name><Size>357, 20</Size><Location>20, 20</Location></ILabel>
+<ILabel><Name>produktversion</Name><Size>357, 20</Size><Location>20, 50</Location></ILabel>
+</IPart></IPage></FormDocument>', TRUE);

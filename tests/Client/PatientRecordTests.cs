@@ -1124,6 +1124,60 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 121: "Kasse" (067, 039 OpenNewKvPrescription) and "Grün" (OpenNewGreenPrescription,
+        /// with 041's RecipePluginSet) open the prescription forms by names of their own; db/ had no
+        /// template of either, so the form factory refused them. Each opens in the patient's
+        /// record, takes a drug, prints (the workstation's profile a Normaldrucker) and is saved
+        /// with it.
+        /// </summary>
+        [Fact]
+        public void AKassenrezeptAndAGreenPrescriptionPrintTheirDrug()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            try
+            {
+                // The medication search that opens beside a prescription selects its patient
+                // history node and reports its empty filter (039, not this job's): taken down here.
+                List<string> errors = StartClient(closer, open =>
+                {
+                    if (!open.Controls.Cast<Control>().Any(c => c.Text == "Der Filter ist leer."))
+                        return false;
+                    open.Close();
+                    return true;
+                });
+                var profiles = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrinterProfileDataService>();
+                long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
+                var printers = profiles.GetClientProfileData(costCenter).PrinterProfiles;
+                printers[0].PrinterType = Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.PrinterType.NormalPrinter;
+                profiles.SavePrinterProfile(costCenter, printers);
+                PatientDocument.ShowPatient(NewPatient("Rezept"));
+                var prescriptions = new Dorrezo.Evlerio.Module.Medication.Prescripting.PrescriptionFormularService();
+                var tracker = StructureMap.ObjectFactory.GetInstance<Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IInstanceTracker>();
+                foreach (Func<string> open in new Func<string>[] { prescriptions.OpenNewKvPrescription, prescriptions.OpenNewGreenPrescription })
+                {
+                    string id = open();
+                    Application.DoEvents();
+                    var form = tracker.FindByCriteria(f => f.InstanceId == id);
+                    Assert.NotNull(form);
+                    // A found drug goes into the first selector as the package marshaller gives it.
+                    string drug = "Metohand " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                    form.ForEachMatch(c => c.Id == "medSel1", c => ((Dorrezo.Fxr.Elements.MedicationSelector) c).Medication =
+                        new Dorrezo.Fxr.Elements.Medication { DisplayText = drug, Type = Dorrezo.Fxr.Elements.MedicationType.Medicament });
+                    Assert.True(form.TryPrint());
+                    Application.DoEvents();
+                    Assert.Equal(1L, Convert.ToInt64(FormEntityServiceTests.Scalar("SELECT COUNT(*) FROM MedicamentPrescriptionPackage WHERE PackageName = '" + drug + "'")));
+                }
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("UPDATE PrtPrinterProfile SET PrinterType = 0 WHERE PrinterType = 4");
+            }
+        }
+
+        /// <summary>
         /// Logs in and starts the client's modules with its main window. A modal dialog the record
         /// shows is taken down from the closer's ticks, its message or error added to the list
         /// returned, unless answer takes it (returns true).

@@ -64,7 +64,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             return data;
         }
 
-        private static object Scalar(string sql)
+        internal static object Scalar(string sql)
         {
             using (DbContext context = new DbContext())
             using (DBCommandWrapper select = context.GetSqlStringCommandWrapper(sql))
