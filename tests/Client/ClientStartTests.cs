@@ -195,6 +195,8 @@ namespace Dorrezo.Evlerio.Tests.Client
         /// Issue 115: with the Druckereinstellungen open, their menu's import of a profile another
         /// workstation saved (099 PrinterProfileImportView) opens without an error box, its pages head
         /// their columns in German, and Weiter, Fertigstellen and Ja list the profile for this workstation.
+        /// Issue 125: then the menu's Druckerassistent (099 PrinterProfileAssistantView) lets its page
+        /// "Druckerprofile festlegen" be scrolled until its last profile group lies in the window.
         /// </summary>
         [Fact]
         public void AnotherWorkstationsPrinterProfileIsImportedWithoutAnErrorBox()
@@ -207,7 +209,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             typeof(AppRuntime).GetField("_FeatureProvider", Static).SetValue(null, new AppFeatureProvider(clientType, null, null));
             typeof(AppRuntime).GetField("_ContentManager", Static).SetValue(null, new VersionContentManager(clientType));
             List<string> errors = new List<string>(), heads = new List<string>();
-            bool finishing = false;
+            bool finishing = false, lastGroupReachable = false;
             // Where the import window's setup breaks, Mono fires no timer in its loop: the watchdog ends the run.
             using (new System.Threading.Timer(_ => Environment.FailFast("The printer profile import did not end."), null, 180000, System.Threading.Timeout.Infinite))
             using (Timer closer = new Timer { Interval = 200 })
@@ -229,6 +231,24 @@ namespace Dorrezo.Evlerio.Tests.Client
                                 open.BeginInvoke((Action) (() => { finishing = true; finish.PerformClick(); }));
                             else if (!finishing || !finish.Visible)
                                 open.Close();
+                        }
+                        else if (open is Dorrezo.Evlerio.Module.General.Print.PrintingSettings.Assistants.PrinterProfileAssistantView)
+                        {
+                            Control page = Descendants(open).OfType<Dorrezo.Evlerio.Module.General.Print.PrintingSettings.Assistants.PrinterProfileAssistantControl>().Single();
+                            Button forward = (Button) open.Controls.Find("_btnForward", true)[0];
+                            if (!page.Visible && forward.Visible && forward.Enabled)
+                                forward.PerformClick();
+                            else
+                            {
+                                // As a user drags the page's scroll bar to its end.
+                                Control last = Descendants(page).OfType<Dorrezo.Evlerio.Module.General.Print.PrintingSettings.Assistants.DefineProfilePrinterControl>().Last();
+                                for (Control c = last.Parent; c != page.Parent; c = c.Parent)
+                                    if (c is ScrollableControl && ((ScrollableControl) c).VerticalScroll.Visible)
+                                        ((ScrollableControl) c).VerticalScroll.Value = ((ScrollableControl) c).VerticalScroll.Maximum - ((ScrollableControl) c).VerticalScroll.LargeChange + 1;
+                                Application.DoEvents();
+                                lastGroupReachable = page.Parent.RectangleToScreen(page.Parent.ClientRectangle).Contains(last.RectangleToScreen(last.ClientRectangle));
+                                open.Close();
+                            }
                         }
                         else if (yes != null)
                             yes.PerformClick();
@@ -257,6 +277,9 @@ namespace Dorrezo.Evlerio.Tests.Client
                     Assert.Equal(new[] { "Kostenstelle|Profil|Drucker|Schacht|Ränder oben/links", "Drucker|Schacht" }, heads);
                     Assert.Contains(Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Module.General.Print.PrintingSettings.PrinterProfilesSettings.IPrinterProfilesSettingsService>()
                         .GetPrinterProfiles(), p => p.PrinterProfileName == "Platz 2");
+                    ui["cmd.administration.printerassistant"].Execute(null);
+                    Assert.True(errors.Count == 0, string.Join("\n", errors));
+                    Assert.True(lastGroupReachable, "The assistant's last profile group can't be scrolled into its window.");
                 }
                 finally
                 {
