@@ -3388,7 +3388,7 @@ END //
 CREATE PROCEDURE APP_GetAppointmentsByWaitingRoom(IN RessourceID BIGINT)
 BEGIN
     SELECT a.*, p.Name, p.FirstName AS Firstname, p.BirthDate AS Birthdate, p.Gender,
-        p.DefaultPhoneType, p.DefaultPhoneID, p.Color
+        p.DefaultPhoneType, p.DefaultPhoneID, p.Color, p.PatientNumber
         FROM APP_Appointment a LEFT JOIN Patient p ON p.PatientID = a.PatientID
         WHERE a.RessourceID = RessourceID
         ORDER BY a.StartDate, a.AppointmentID;
@@ -3401,13 +3401,13 @@ CREATE PROCEDURE APP_GetAppointmentsByWaitingRoomTime(IN CostCenterId BIGINT, IN
     IN StartDate DATE, IN EndDate DATE)
 BEGIN
     SELECT a.*, p.Name, p.FirstName AS Firstname, p.BirthDate AS Birthdate, p.Gender,
-        p.DefaultPhoneType, p.DefaultPhoneID, p.Color
+        p.DefaultPhoneType, p.DefaultPhoneID, p.Color, p.PatientNumber
         FROM APP_Appointment a LEFT JOIN Patient p ON p.PatientID = a.PatientID
         WHERE a.CostCenterId = CostCenterId AND (RessourceID = -1 OR a.RessourceID = RessourceID)
           AND DATE(a.StartDate) <= EndDate AND DATE(a.EndDate) >= StartDate
     UNION ALL
     SELECT -s.AppointmentSpecialID, s.OrganisationID, s.CostCenterId, NULL, s.StartDate, s.EndDate,
-        s.Remark, s.Description, 0, NULL, TRUE, s.RessourceID, 0, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
+        s.Remark, s.Description, 0, NULL, TRUE, s.RessourceID, 0, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
         FROM APP_SpecialAppointment s
         WHERE s.CostCenterId = CostCenterId AND (RessourceID = -1 OR s.RessourceID IN (RessourceID, -1))
           AND DATE(s.StartDate) <= EndDate AND DATE(s.EndDate) >= StartDate
@@ -3417,7 +3417,7 @@ END //
 CREATE PROCEDURE APP_GetAppointmentsByPatientID(IN PatientID BIGINT)
 BEGIN
     SELECT a.*, p.Name, p.FirstName AS Firstname, p.BirthDate AS Birthdate, p.Gender,
-        p.DefaultPhoneType, p.DefaultPhoneID, p.Color
+        p.DefaultPhoneType, p.DefaultPhoneID, p.Color, p.PatientNumber
         FROM APP_Appointment a LEFT JOIN Patient p ON p.PatientID = a.PatientID
         WHERE a.PatientID = PatientID
         ORDER BY a.StartDate, a.AppointmentID;

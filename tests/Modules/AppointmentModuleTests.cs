@@ -87,6 +87,41 @@ namespace Dorrezo.Evlerio.Tests.Modules
         }
 
         /// <summary>
+        /// Issue 122: the day view's print names each appointment's patient by its number and lists
+        /// its phones (NamePatientNumber(true), PhonePrivate, PhoneMobile of the appointment's
+        /// patient as the day view loads it); the number printed 0 and the phones stayed empty.
+        /// </summary>
+        [Fact]
+        public void TheDayViewsAppointmentsCarryThePatientsNumberAndPhones()
+        {
+            using (var login = new Dorrezo.Evlerio.Module.General.LoginDialog(null))
+                Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
+            AppRuntime.RegisterServiceProxies();
+            new ModuleInitialization();
+            long room = _CostCenter - 4, number = -_CostCenter, patient;
+            DateTime start = DateTime.Today.AddDays(1).AddHours(10);
+            Dorrezo.Evlerio.Tests.ServiceHost.RoundRobinServiceTests.Run("INSERT INTO Patient (PatientNumber, PatientGuid, OrganisationID, CostCenterId, Name, FirstName, BirthDate, Gender) VALUES (" + number + ", UUID(), 0, 0, 'Lindqvist', 'Ola', '03.04.1955', 1);"
+                + "INSERT INTO ContactData (partyID, contactMechanismID, sequentialNumberForMultiple, contactMechanismGroupingID, value) SELECT PatientID, 8, 1, 20, '0451 123456' FROM Patient WHERE PatientNumber = " + number
+                + " UNION ALL SELECT PatientID, 2, 1, 20, '0171 654321' FROM Patient WHERE PatientNumber = " + number);
+            using (Dorrezo.Common.Data.DbContext context = new Dorrezo.Common.Data.DbContext())
+            using (Dorrezo.Common.Data.DBCommandWrapper select = context.GetSqlStringCommandWrapper("SELECT PatientID FROM Patient WHERE PatientNumber = " + number))
+                patient = Convert.ToInt64(context.ExecuteScalar(select));
+            try
+            {
+                new AppointmentService().CreateAppointment(new Appointment { CostCenterId = _CostCenter, PatientID = patient, StartDate = start, EndDate = start.AddMinutes(20), AppointmentsType = new AppointmentsType { AppointmentsTypeID = 0 }, Resources = new List<Ressource> { new Ressource(room, RessourceTypeEnum.WaitingRoom) } }, false);
+                Schedule schedule = new Schedule();
+                schedule.CurrentResources.Add(new Ressource(room, RessourceTypeEnum.WaitingRoom));
+                Appointment read = new AppointmentService().GetAppointmentsByScheduleInTimeFrame(_CostCenter, schedule, start.Date, start.Date.AddDays(1)).Single();
+                Assert.Equal(new[] { number.ToString(), "0451 123456", "0171 654321" }, new[] { read.Patient.NamePatientNumber(true), read.Patient.PhonePrivate, read.Patient.PhoneMobile });
+            }
+            finally
+            {
+                Dorrezo.Evlerio.Tests.ServiceHost.RoundRobinServiceTests.Run("DELETE FROM APP_Appointment WHERE CostCenterId = " + _CostCenter
+                    + "; DELETE FROM ContactData WHERE partyID = " + patient + "; DELETE FROM Patient WHERE PatientID = " + patient);
+            }
+        }
+
+        /// <summary>
         /// Issue 112: the day view's 'Drucken' (026 PrintDayView over the day's data set, a table a
         /// waiting room) writes "Tagesansicht: date" and the day's appointments; it ended in a
         /// NullReferenceException, the list document having no page event handler.

@@ -105,6 +105,7 @@ namespace Dorrezo.Evlerio.Dal.Appointments
                         {
                             currAp.Patient.Name = reader.GetString("Name");
                         }
+                        if (!reader.IsDBNull("PatientNumber")) currAp.Patient.PatientNumber = reader.GetInt64("PatientNumber");
                         if (!reader.IsDBNull("Firstname"))
                         {
                             currAp.Patient.FirstName = reader.GetString("Firstname");
