@@ -15527,4 +15527,11 @@ BEGIN
         FROM S3C_CareProvider_Contract s WHERE s.CareProviderId = CareProviderId AND s.Deleted IS NULL;
 END //
 
+-- Issue 123: the causes of a care provider participation's end (103 ContractManagementConstants.
+-- SP_GetAllCauseOfCancellation), as 103 ContractDataAccess.ExtractCauseOfCancellationDataList maps them.
+CREATE PROCEDURE HA_GetCauseOfCancellationList()
+BEGIN
+    SELECT c.CauseOfCancellationID AS CauseOfCancellationId, c.Reason FROM HA_CauseOfCancellation c ORDER BY c.CauseOfCancellationID;
+END //
+
 DELIMITER ;

@@ -4801,3 +4801,13 @@ CREATE TABLE S3C_Contract (
     ContractDataValidFrom DATETIME NOT NULL,
     ContractDataValidUntil DATETIME NOT NULL
 );
+
+-- Issue 123: the causes a care provider's contract participation ends for (038 CauseOfCancellation,
+-- ids as 038's CauseOfCancellationType; HA_CareProvider_Contract.CauseOfCancellationID), their texts
+-- as 100's cancellation form names them; read by the Security service's GetAllCauseOfCancellation.
+CREATE TABLE HA_CauseOfCancellation (
+    CauseOfCancellationID BIGINT NOT NULL PRIMARY KEY,
+    Reason VARCHAR(100) NOT NULL
+);
+INSERT INTO HA_CauseOfCancellation (CauseOfCancellationID, Reason) VALUES
+    (1, 'Kündigung durch Arzt'), (2, 'Kündigung durch Beirat'), (3, 'Rückgabe der Kassenzulassung'), (4, 'Ruhestand'), (5, 'verstorben');

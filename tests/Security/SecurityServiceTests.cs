@@ -205,6 +205,19 @@ namespace Dorrezo.Evlerio.Tests.Security
             }
         }
 
+        /// <summary>
+        /// The causes 100's cancellation dialog offers when a doctor's contract participation ends (issue 123):
+        /// one for each of CauseOfCancellationType, with the text the participation form names it by.
+        /// </summary>
+        [Fact]
+        public void TheCausesOfCancellationAreLoaded()
+        {
+            AppRuntime.SetContextData(SecurityServiceTests.Login, "geheim", 0);
+            CauseOfCancellation[] causes = _Host.Address(new Dorrezo.Evlerio.Security.Security(), "Security").GetAllCauseOfCancellation().ToArray();
+            Assert.Equal(Enum.GetValues(typeof(CauseOfCancellationType)).Cast<CauseOfCancellationType>().Select(t => (long)t), causes.Select(c => c.CauseOfCancellationId));
+            Assert.Equal("Rückgabe der Kassenzulassung", causes.Single(c => c.CauseOfCancellationId == (long)CauseOfCancellationType.RueckgabeKassenzulassung).Reason);
+        }
+
         private static void Run(DbContext context, string sql)
         {
             using (DBCommandWrapper cmd = context.GetSqlStringCommandWrapper(sql))

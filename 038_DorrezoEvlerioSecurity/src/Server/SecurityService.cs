@@ -147,6 +147,15 @@ namespace Dorrezo.Evlerio.Security.Server
             return participations.ToArray();
         }
 
+        /// <summary>The causes a participation ends for, which 100's cancellation dialog lists (HA_CauseOfCancellation).</summary>
+        [WebMethod]
+        public List<CauseOfCancellation> GetAllCauseOfCancellation()
+        {
+            using (DbContext context = new DbContext())
+            using (DataTableReader reader = Query(ContractManagementConstants.SP_GetAllCauseOfCancellation).CreateDataReader())
+                return new ContractDataAccess(context).ExtractCauseOfCancellationDataList(reader);
+        }
+
         private static S3CDataContainer[] S3CContracts(DataTable rows)
         {
             List<S3CDataContainer> contracts = new List<S3CDataContainer>();

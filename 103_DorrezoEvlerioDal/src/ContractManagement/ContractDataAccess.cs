@@ -593,7 +593,7 @@ namespace Dorrezo.Evlerio.Dal.ContractManagement
         /// <summary>
         /// Extracts a CauseOfCancellation List from the DbReader
         /// </summary>
-        private List<CauseOfCancellation> ExtractCauseOfCancellationDataList(IDataReader causeOfCancellations)
+        internal List<CauseOfCancellation> ExtractCauseOfCancellationDataList(IDataReader causeOfCancellations)
         {
             List<CauseOfCancellation> causes = new List<CauseOfCancellation>();
 
