@@ -9,10 +9,6 @@ namespace Dorrezo.Common
         Undefined,
         DEMO,
         Demo,
-        P4M,
-        PNP,
-        IV,
-        CommHaev,
         Comm,
         Ivc,
         Pnp,
@@ -50,6 +46,13 @@ namespace Dorrezo.Common
         NOTES,
         LilyWin,
         LilyMac,
-        LilyMobile
+        LilyMobile,
+
+        // The names AppClientTypeConverter gives a licence key's client type, for the types the
+        // feature provider lists functions and contracts by.
+        P4M = PMS_FOR_COMMUNITY,
+        PNP = PORTABLE_NPPC,
+        IV = ISSUE_VIEWER,
+        CommHaev = COMMUNITY_CARE_HAEV
     }
 }
