@@ -29,8 +29,10 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
         PatientenPackages,
         CurrentPatient,
         MostUsedByCurrentPatient,
-        ContinousMedicationsForPatient,
         SearchByPatientContinuousMedications,
+        // One search: 039's patient tree runs a patient's continuous medication under the first
+        // name, its results control offers that list's delete under the second (issue 126).
+        ContinousMedicationsForPatient = SearchByPatientContinuousMedications,
         SearchByPatientEmergencyMedications,
         SearchByPatientPrevMeds,
         SearchByPatientPrevNonMeds,
