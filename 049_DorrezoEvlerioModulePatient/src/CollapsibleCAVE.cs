@@ -903,6 +903,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             // 
             this.mnuDeleteContinuousMedication.Name = "mnuDeleteContinuousMedication";
             resources.ApplyResources(this.mnuDeleteContinuousMedication, "mnuDeleteContinuousMedication");
+            this.mnuDeleteContinuousMedication.Click += new System.EventHandler(this.MnuDeleteContinuousMedication_Click);
             // 
             // ultraDataSource3
             // 

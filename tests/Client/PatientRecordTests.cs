@@ -1062,6 +1062,60 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>Answers a question box (the delete question) with its Yes button.</summary>
+        /// <summary>
+        /// Issue 126: the Medikation box's "Löschen fortlaufend Medikation" (049 CollapsibleCAVE) asks
+        /// and, answered Ja, takes the drug off the patient's continuous medication; its menu item
+        /// reached no handler.
+        /// </summary>
+        [Fact]
+        public void AContinuousMedicationIsDeletedFromTheMedikationBox()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            long patient = 0;
+            string asked = null;
+            try
+            {
+                List<string> errors = StartClient(closer, open =>
+                {
+                    Button yes = open.Controls.OfType<Button>().SingleOrDefault(b => b.DialogResult == DialogResult.Yes || b.Text == "Yes" || b.Text == "Ja");
+                    if (yes == null)
+                        return false;
+                    FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    asked = text != null ? (string) text.GetValue(open) : open.Text;
+                    yes.PerformClick();
+                    return true;
+                });
+                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    patient = patients.CreateNewPatient(new Patient { Name = "Dauer" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Hedda", BirthDate = "12.03.1970", Gender = GenderDef.Female }).PatientID;
+                // As the Medikamentensuche's "Zur Dauermedikation des Patienten" adds it.
+                IMedicationService medications = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IMedicationService>();
+                medications.CreateContinuousMedicationForPatient(new Dorrezo.Evlerio.Beo.Medication.PharmaceuticalOccurence { PharmaceuticalCentralNumber = "06677883", ShortName = "Kombihand Ta", LongName = "Kombihand Tabletten" }, patient);
+                PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                ListView box = AppRuntime.MainWindow.Controls.Find("ContMedicationView", true).OfType<ListView>().Single(v => v.Items.Count == 1 && v.Items[0].SubItems[1].Text == "06677883");
+                Control cave = box;
+                while (!(cave is CollapsibleCAVE))
+                    cave = cave.Parent;
+                // Opened as a user opens it (a click on its header), the row selected.
+                ((Infragistics.Win.Misc.UltraExpandableGroupBox) typeof(CollapsibleCAVE).GetField("MedikationBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(cave)).Expanded = true;
+                Application.DoEvents();
+                box.Items[0].Selected = true;
+                ((ToolStripMenuItem) typeof(CollapsibleCAVE).GetField("mnuDeleteContinuousMedication", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(cave)).PerformClick();
+                Application.DoEvents();
+
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Equal("Möchten Sie dieses Dauermedikament wirklich aus der Liste entfernen?", asked);
+                Assert.Empty(medications.FindContinuousMedicationsByPatientID(patient));
+                Assert.Equal(0, box.Items.Count);
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM ContinuousMedication WHERE PatientID = " + patient + "; DELETE FROM PatientRecordEntry WHERE PatientID = " + patient);
+            }
+        }
+
         private static bool AnswerYes(Form open)
         {
             Button yes = open.Controls.OfType<Button>().SingleOrDefault(b => b.DialogResult == DialogResult.Yes);

@@ -683,7 +683,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr
         {
             var entryType = PhrService.GetEntryTypeBySystemEntryType(systemEntryType, this);
 
-            if (entryType == null)
+            // No rows yet while the Karteikarte has not been shown (UpdateGridCore loads them then).
+            if (entryType == null || _Data == null)
             {
                 return;
             }
