@@ -30,8 +30,8 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Contract
         CurrentPatient,
         MostUsedByCurrentPatient,
         SearchByPatientContinuousMedications,
-        // One search: 039's patient tree runs a patient's continuous medication under the first
-        // name, its results control offers that list's delete under the second (issue 126).
+        // One search: 039's patient tree runs a patient's continuous medication under the second
+        // name, its results control offers that list's delete under the first (issue 126).
         ContinousMedicationsForPatient = SearchByPatientContinuousMedications,
         SearchByPatientEmergencyMedications,
         SearchByPatientPrevMeds,
