@@ -34,6 +34,7 @@ namespace Dorrezo.Evlerio.Tests.Modules
     public class ScheinEntryTests : IClassFixture<HostFixture>, IDisposable
     {
         private const System.Reflection.BindingFlags Static = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic;
+        private static readonly UnhandledExceptionHandler ErrorHandler = new UnhandledExceptionHandler();
         private readonly PropertyFileSnapshot _Properties = new PropertyFileSnapshot();
 
         public ScheinEntryTests(HostFixture host)
@@ -119,7 +120,12 @@ namespace Dorrezo.Evlerio.Tests.Modules
                 {
                     Control edit = (Control) Activator.CreateInstance(type, true);
                     form.Controls.Add(edit);
+                    // The main window shows, as the program's start shows it.
+                    AppRuntime.MainWindow.Show();
                     form.Show();
+                    // The card data's error (it shows without a card) went to the client's error dialog, as
+                    // in the program: Mono's default ended the application, closing every other window.
+                    Assert.False(AppRuntime.MainWindow.IsDisposed);
                     Ueberweisung schein = new Ueberweisung { FK4101 = ServiceManager.GetService<IScheinManagementService>().GetFK4101Value(DateTime.Today) };
                     type.GetProperty("Schein").SetValue(edit, schein);
                     string[] boxes = { "textBoxOrder", "textBoxDiagnosis", "textBoxEvidence", "textBoxInstruction" };
@@ -182,6 +188,11 @@ namespace Dorrezo.Evlerio.Tests.Modules
                 }
             };
             closer.Start();
+            // An error no window catches shows the client's error dialog, as AppRuntime.Initialize
+            // registers it (without it Mono's default ends the application while holding its
+            // forms' lock, and its exit waits on a finalizer that needs that lock: the run hung).
+            Application.ThreadException -= ErrorHandler.OnThreadException;
+            Application.ThreadException += ErrorHandler.OnThreadException;
             using (LoginDialog login = new LoginDialog(null))
                 Assert.True(login.TryLogin(SecurityServiceTests.Login, "geheim"));
             AppClientType clientType = (AppClientType) typeof(AppRuntime).GetMethod("GetClientType", Static)
