@@ -992,7 +992,8 @@ namespace Dorrezo.Evlerio.Tests.Client
         /// Issue 111: an Arztbrief made for the open patient from a catalogue text (100's
         /// "Arztbrief erstellen": the editor in Create) shows the patient's field filled, is stored
         /// as a writing with its Karteikarte entry, and a double click on that entry (049's
-        /// EditEntry) reopens it with its text.
+        /// EditEntry) reopens it with its text. Issue 120: the patient has no address and no phone;
+        /// the editor reckons every field on opening, the address too, and those fields stay empty.
         /// </summary>
         [Fact]
         public void AWritingMadeFromATextIsStoredAndReopenedFromItsEntry()
@@ -1010,14 +1011,13 @@ namespace Dorrezo.Evlerio.Tests.Client
                     return true;
                 });
                 patient = NewPatient("Brief");
-                RoundRobinServiceTests.Run("UPDATE Patient SET Street = 'Holstenstr. 1', ZipCode = '23552', City = 'Luebeck' WHERE PatientID = " + patient);
                 PatientDocument document = PatientDocument.ShowPatient(patient);
                 Application.DoEvents();
                 var editor = new Dorrezo.Evlerio.Module.HausarztPlus.Text.TextEditorController();
                 Assert.True(editor.OpenTextEditorView(new TextData { CostCenterId = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID,
-                    Data = "Liebe {PatientenVorname}, gute Besserung.", Description = "Brief", TextCategory = new TextCategory(),
+                    Data = "Liebe {PatientenVorname}, gute Besserung.[{PatientenAdresse}][{PatientenTelefonnummer}]", Description = "Brief", TextCategory = new TextCategory(),
                     TextType = TextType.LetterDoctor }, TextMode.Create, new List<PatientRecordEntry>(), new SortedList<long, List<string>>()));
-                Assert.Contains("Liebe Wilma", editor.TextEditor.TextPlain);
+                Assert.Contains("Liebe Wilma, gute Besserung.[][]", editor.TextEditor.TextPlain);
                 editor.Changed = true;
                 editor.SaveData("Brief", TextRegion.General);
                 Assert.True(errors.Count == 0, string.Join("\n", errors));

@@ -289,10 +289,10 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual SmokerStatus SmokerStatus { get; set; }
         public virtual Dorrezo.Evlerio.Beo.PatientManagement.SmokingAnamnesis SmokingAnamnesis { get; set; }
         public virtual bool SMSConfirmation { get; set; }
-        /// <summary>The street with its house number (as a card gives it): the stored street and house number where a street is held (103 loads those alone), else the one set.</summary>
+        /// <summary>The street with its house number (as a card gives it): the stored street and house number where a street is held (103 loads those alone), else the one set, else empty.</summary>
         public virtual string Street
         {
-            get { return string.IsNullOrEmpty(StreetOhneHN) ? street : (StreetOhneHN + " " + HausNummer).Trim(); }
+            get { return string.IsNullOrEmpty(StreetOhneHN) ? street ?? string.Empty : (StreetOhneHN + " " + HausNummer).Trim(); }
             set { street = value; }
         }
         private string street;
@@ -413,7 +413,9 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         public virtual int WaistMeasurement { get; set; }
         public virtual int Weight { get; set; }
         public virtual string XRayNumber { get; set; }
-        public virtual string ZipCode { get; set; }
+        /// <summary>Empty where none is set.</summary>
+        public virtual string ZipCode { get { return zipCode ?? string.Empty; } set { zipCode = value; } }
+        private string zipCode;
         public virtual string ZipCodeCity { get; set; }
     }
 }

@@ -97,10 +97,12 @@ namespace Dorrezo.Evlerio.Beo.Text
 		Fuss,
 		HomecareTreatment,
 		HomecareVisitation,
+		[DisplayText("Stationär")]
 		InPatient,
 		Kopf,
 		Letter,
 		LetterDoctor = Arztbrief,
+		[DisplayText("Bescheinigung")]
 		LetterKV = Bescheinigung,
 		MedicationPlanTag = 32,
 		PhysicianLetterTag,
