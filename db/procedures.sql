@@ -9969,7 +9969,8 @@ DELIMITER //
 -- Patient search with paging's parameters (DataAccessPatient.FindPatientPaging, DataAccessPatient.cs:1047,
 -- 049's search through 105's FindPatientPaging): an organisation's patients, in a cost center (or the
 -- cost centers' list <ArrayOfLong><long>..</long>) where given, by name and first name (beginning,
--- or exact with ExactSearch), birth day/month/year, patient number, a card's membership or
+-- or exact with ExactSearch), birth day/month/year, patient number, PedV number (an external
+-- patient key, the number AdditionalPatientDataView gives as "Patientennummer (PEDV)"), a card's membership or
 -- historical number, a waiting room's entries (WaitingRoomID -1: those of any room, 049's list of all
 -- waiting rooms; its waiting patients, the inactive ones too, as the list shows them in italics) and
 -- otherwise the inactive ones only with Inactive; with the
@@ -10017,6 +10018,8 @@ BEGIN
           AND (`Month` IS NULL OR MONTH(IF(p.BirthDate LIKE '__.__.____', STR_TO_DATE(p.BirthDate, '%d.%m.%Y'), STR_TO_DATE(p.BirthDate, '%d%m%Y'))) = `Month`)
           AND (`Day` IS NULL OR DAYOFMONTH(IF(p.BirthDate LIKE '__.__.____', STR_TO_DATE(p.BirthDate, '%d.%m.%Y'), STR_TO_DATE(p.BirthDate, '%d%m%Y'))) = `Day`)
           AND (PatientNumber IS NULL OR p.PatientNumber = PatientNumber)
+          AND (PedvNumber IS NULL OR PedvNumber = '' OR EXISTS (SELECT 1 FROM ExternalPatientKey k WHERE k.PatientID = p.PatientID
+              AND k.ExternalPatientKey = PedvNumber))
           AND (EgkNumber IS NULL OR EgkNumber = '' OR EXISTS (SELECT 1 FROM KVK k WHERE k.PatientID = p.PatientID AND k.MembershipID = EgkNumber))
           AND (KVKNumber IS NULL OR KVKNumber = '' OR EXISTS (SELECT 1 FROM KVK k WHERE k.PatientID = p.PatientID
               AND (k.MembershipID = KVKNumber OR k.HistoricalKVKNumber = KVKNumber)))

@@ -33,6 +33,8 @@ namespace Dorrezo.Evlerio.Module.Patient
                 Controls.Add(_Doctors);
                 return;
             }
+            // The list's rows a page: the last "Zeilen pro Seite" chosen, which the list's own search was given.
+            search.PageSize = _Results.Search.PageSize;
             _Results.Search = search;
             _Results.Dock = DockStyle.Fill;
             _Details.Dock = DockStyle.Bottom;
@@ -42,6 +44,9 @@ namespace Dorrezo.Evlerio.Module.Patient
             _Results.PatientDoubleClick += (s, e) => OpenSelectedPatient();
             // A removal, a move or a change of a waiting patient is shown by searching again (opening no patient).
             _Results.PatientsHasChanged += (s, e) => { _Refreshing = true; OnActivateView(EventArgs.Empty); };
+            // The pager's page buttons and "Zeilen pro Seite" show another page of the host's answer (opening no patient).
+            _Results.PageNumberChanged += (s, e) => { _Refreshing = true; ShowPage(); };
+            _Results.PageSizeChanged += (s, e) => { _Refreshing = true; ShowPage(); };
             // Both lists read the waiting rooms of the user's organisation and selected cost center.
             Dorrezo.Evlerio.Beo.PatientManagement.WaitingRoom[] rooms = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IWaitingRoomService>().GetWaitingRooms(
                 Dorrezo.Evlerio.Security.World.Instance.CurrentUser.Organisation.ID, Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Client.Services.IUserManagementService>().GetSelectedCostCenter());
@@ -118,14 +123,36 @@ namespace Dorrezo.Evlerio.Module.Patient
             ((SearchDocument)Document).SearchChanged();
         }
 
-        /// <summary>The host's result: the found patients as one page in the list, the window's title told.</summary>
+        private System.Data.DataSet _Found;
+
+        /// <summary>The host's result: all the found patients, of which the list shows the pager's page.</summary>
         private void OnSearched(object sender, FindPatientPagingCompletedEventArgs e)
         {
             if (IsDisposed)
                 return;
-            Search.ResultList = e.Result;
-            Search.PageStartNumber = 1;
-            Search.PageEndNumber = Search.PageMaxNumber = e.Result.Tables[0].Rows.Count;
+            _Found = e.Result;
+            ShowPage();
+        }
+
+        /// <summary>
+        /// The page the pager names (PageNumber; -1, its End button: the last) of the found patients,
+        /// PageSize rows a page, in the list, the window's title told.
+        /// </summary>
+        private void ShowPage()
+        {
+            if (_Found == null || IsDisposed)
+                return;
+            System.Data.DataTable found = _Found.Tables[0];
+            long size = Search.PageSize > 0 ? Search.PageSize : Math.Max(found.Rows.Count, 1);
+            long pages = Math.Max((found.Rows.Count + size - 1) / size, 1);
+            Search.PageNumber = Search.PageNumber < 0 || Search.PageNumber > pages ? pages : Math.Max(Search.PageNumber, 1);
+            System.Data.DataSet page = _Found.Clone();
+            Search.PageStartNumber = (Search.PageNumber - 1) * size + 1;
+            Search.PageEndNumber = Math.Min(Search.PageNumber * size, found.Rows.Count);
+            Search.PageMaxNumber = found.Rows.Count;
+            for (long i = Search.PageStartNumber - 1; i < Search.PageEndNumber; i++)
+                page.Tables[0].ImportRow(found.Rows[(int)i]);
+            Search.ResultList = page;
             _Results.FillControl();
             _Refreshing = false;
             ((SearchDocument)Document).SearchChanged();

@@ -907,6 +907,97 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 124: a date typed without "geb:" is searched as a PedV number (049 Tools), which finds the patients
+        /// carrying it as an external key, not every patient (PM_FindPatient filtered nothing by it).
+        /// </summary>
+        [Fact]
+        public void APedvNumberSearchFindsOnlyThePatientCarryingIt()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            string name = "Pedv" + string.Concat(Guid.NewGuid().ToString("N").Substring(0, 8).Select(c => (char) ('a' + c % 26)));
+            try
+            {
+                List<string> errors = StartClient(closer, null);
+                long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
+                long carrier;
+                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                {
+                    patients.CreateNewPatient(new Patient { Name = name, FirstName = "Ruth", BirthDate = "03.04.1971", Gender = GenderDef.Female, CostCenterId = costCenter });
+                    carrier = patients.CreateNewPatient(new Patient { Name = name, FirstName = "Paul", BirthDate = "03.04.1971", Gender = GenderDef.Male, CostCenterId = costCenter }).PatientID;
+                    patients.CreateExternalPatientKey(carrier, new ExternalPatientKey { ExternalPatientKeyValue = "4711_" + carrier }, costCenter);
+                }
+                Func<string, long[]> find = input =>
+                {
+                    Dorrezo.Common.Services.ServiceManager.GetService<IUIService>().GetTextBox("patient.search.textbox", "ribbon.defaultgroup").Text = input;
+                    ((Dorrezo.Evlerio.Client.Layouts.TabbedMainForm) AppRuntime.MainWindow).ToolbarManager.Tools["search_in_patient_lists"].PerformClick();
+                    Dorrezo.Evlerio.Module.Patient.PatientManagement.Library.PatientSearch search = null;
+                    for (int i = 0; i < 300 && search?.ResultList == null; i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(100);
+                        search = (AppRuntime.LayoutManager.FindDocument("#SEARCHVIEW#") as SearchDocument)?.PatientSearchList[0];
+                    }
+                    long[] found = search.ResultList.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => (long) r["PatientID"]).ToArray();
+                    search.ResultList = null;
+                    return found;
+                };
+
+                Assert.Empty(find("03.04.1971"));
+                Assert.Equal(new[] { carrier }, find("4711_" + carrier));
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM ExternalPatientKey WHERE PatientID IN (SELECT PatientID FROM Patient WHERE Name = '" + name + "'); DELETE FROM Patient WHERE Name = '" + name + "'");
+            }
+        }
+
+        /// <summary>
+        /// Issue 124: a search with 15 hits shows 10 rows on page "1/2" and the other 5 on "2/2" (049 CommonSearchView
+        /// showed all 15 as one page while the pager counted two).
+        /// </summary>
+        [Fact]
+        public void ASearchWithFifteenHitsShowsTenRowsAPage()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            string name = "Seite" + string.Concat(Guid.NewGuid().ToString("N").Substring(0, 8).Select(c => (char) ('a' + c % 26)));
+            try
+            {
+                List<string> errors = StartClient(closer, null);
+                long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
+                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
+                    for (int i = 0; i < 15; i++)
+                        patients.CreateNewPatient(new Patient { Name = name, FirstName = "Vorname" + (char) ('a' + i), BirthDate = "01.02.1950", Gender = GenderDef.Female, CostCenterId = costCenter });
+                Dorrezo.Common.Services.ServiceManager.GetService<IUIService>().GetTextBox("patient.search.textbox", "ribbon.defaultgroup").Text = name;
+                ((Dorrezo.Evlerio.Client.Layouts.TabbedMainForm) AppRuntime.MainWindow).ToolbarManager.Tools["search_in_patient_lists"].PerformClick();
+                Dorrezo.Evlerio.Module.Patient.PatientManagement.Library.PatientSearch search = null;
+                for (int i = 0; i < 300 && search?.ResultList == null; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                    search = (AppRuntime.LayoutManager.FindDocument("#SEARCHVIEW#") as SearchDocument)?.PatientSearchList[0];
+                }
+                ComboBox pager = (ComboBox) ((Control) AppRuntime.LayoutManager.FindDocument("#SEARCHVIEW#").ChildWindow).Controls.Find("_cbGoToPage", true).Single();
+                Func<string[]> shown = () => search.ResultList.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => (string) r["FirstName"]).ToArray();
+                string[] first = shown();
+                Assert.Equal(new[] { 10, 2, 0 }, new[] { first.Length, pager.Items.Count, pager.SelectedIndex });
+
+                pager.SelectedIndex = 1;
+                Application.DoEvents();
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Equal(Enumerable.Range(0, 15).Select(i => "Vorname" + (char) ('a' + i)), first.Concat(shown()));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM Patient WHERE Name = '" + name + "'");
+            }
+        }
+
+        /// <summary>
         /// Issue 94: the search menu's "Ärzteliste" shows the external doctors in 049's doctors' list
         /// (DoctorListSearchControl; the search tab showed the patients for every kind).
         /// </summary>
