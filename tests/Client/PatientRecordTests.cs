@@ -1128,7 +1128,8 @@ namespace Dorrezo.Evlerio.Tests.Client
         /// with 041's RecipePluginSet) open the prescription forms by names of their own; db/ had no
         /// template of either, so the form factory refused them. Each opens in the patient's
         /// record, takes a drug, prints (the workstation's profile a Normaldrucker) and is saved
-        /// with it.
+        /// with it. "Sprechstundenbedarf" (OpenNewSSBPrescription) likewise: its key had no date,
+        /// which the form factory's key and the print profiles refuse.
         /// </summary>
         [Fact]
         public void AKassenrezeptAndAGreenPrescriptionPrintTheirDrug()
@@ -1153,7 +1154,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                 PatientDocument.ShowPatient(NewPatient("Rezept"));
                 var prescriptions = new Dorrezo.Evlerio.Module.Medication.Prescripting.PrescriptionFormularService();
                 var tracker = StructureMap.ObjectFactory.GetInstance<Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IInstanceTracker>();
-                foreach (Func<string> open in new Func<string>[] { prescriptions.OpenNewKvPrescription, prescriptions.OpenNewGreenPrescription })
+                foreach (Func<string> open in new Func<string>[] { prescriptions.OpenNewKvPrescription, prescriptions.OpenNewGreenPrescription, prescriptions.OpenNewSSBPrescription })
                 {
                     string id = open();
                     Application.DoEvents();
