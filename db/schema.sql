@@ -4886,8 +4886,8 @@ INSERT INTO DynFormDefinition (Name, ValidFrom, DisplayName, Description, FormDe
 <IPage><IPart><Name>Kuvert</Name><Size>831, 416</Size><Landscape>true</Landscape>
 <IMultiLineTextbox><Name>txtAdresse</Name><Size>360, 120</Size><Location>420, 200</Location><Border>false</Border><AutoComplete><IsAutoComplete>false</IsAutoComplete></AutoComplete></IMultiLineTextbox>
 </IPart></IPage></FormDocument>', FALSE),
-    ('DORREZO_DE_Patientenkopf20080701', '2008-07-01', 'Testseite', 'Testseite des Druckerprofils',
-     '<FormDocument><Name>DORREZO_DE_Patientenkopf20080701</Name><DisplayName>Testseite</DisplayName><Description>Testseite des Druckerprofils</Description><ValidFrom>2008-07-01</ValidFrom><ValidTo>2099-12-31</ValidTo>
+    ('DORREZO_DE_Patientenkopf', '2008-07-01', 'Testseite', 'Testseite des Druckerprofils',
+     '<FormDocument><Name>DORREZO_DE_Patientenkopf</Name><DisplayName>Testseite</DisplayName><Description>Testseite des Druckerprofils</Description><ValidFrom>2008-07-01</ValidFrom><ValidTo>2099-12-31</ValidTo>
 <IPage><IPart><Name>Testseite</Name><Size>794, 1123</Size>
 <ILabel><Name>lblTestseite</Name><Size>400, 20</Size><Location>40, 40</Location><Text>Testseite</Text></ILabel>
 </IPart></IPage></FormDocument>', TRUE),
