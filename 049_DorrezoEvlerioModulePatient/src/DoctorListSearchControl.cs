@@ -113,15 +113,16 @@ namespace Dorrezo.Evlerio.Module.Patient
                 // The list's print reads the selected cost center and the Schein service's ID.
                 _UmService = ServiceManager.GetService<IUserManagementService>();
                 _SmService = ServiceManager.GetService<IScheinManagementService>();
+                // The envelope (popup tool printCover, not licensed) opens its form through the form service.
+                _FormService = ServiceManager.GetService<IFormFactoryService>();
 
-                // The other services and the specialty lookup are obtained only when the KIM license
+                // The patient and HZV services and the specialty lookup are obtained only when the KIM license
                 // function is present. Otherwise these fields stay null and no specialty text is
                 // shown.
                 if (AppRuntime.FeatureProvider.hasFunction(Common.AppClientLicenseFunction.KimService))
                 {
                     _PmService = ServiceManager.GetService<IPatientManagementService>();
                     _HaService = ServiceManager.GetService<IHausarztPlusService>();
-                    _FormService = ServiceManager.GetService<IFormFactoryService>();
                     Dictionary<string, string> fachgruppen = ServiceManager.GetService<ILeistungsvergabeService>().GetFachgruppenInfo(FachgruppenOrderColumn.Code);
 
                     _FachgruppenDictionary = new Dictionary<string, string>();

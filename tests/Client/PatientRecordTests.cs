@@ -1024,6 +1024,25 @@ namespace Dorrezo.Evlerio.Tests.Client
 
                 Assert.True(errors.Count == 0, string.Join("\n", errors));
                 Assert.Contains(name + ", Ole, Kiel", listed());
+
+                // Issue 121: its row's popup tool printCover opens the envelope (db/'s template) with
+                // the doctor's address (049 fetched its form service only under KIM).
+                ListView rows = (ListView) ((Control) AppRuntime.LayoutManager.FindDocument("#DOCTORLISTVIEW#").ChildWindow).Controls.Find("_lvSearchResult", true).Single();
+                rows.Items.Cast<ListViewItem>().Single(i => i.SubItems[2].Text == name).Selected = true;
+                Control owner = rows;
+                while (!(owner is DoctorListSearchControl))
+                    owner = owner.Parent;
+                ((Infragistics.Win.UltraWinToolbars.UltraToolbarsManager) typeof(DoctorListSearchControl).GetField("ultraToolbarsManager1", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .GetValue(owner)).Tools["printCover"].PerformClick();
+                Application.DoEvents();
+                string address = null;
+                var envelope = StructureMap.ObjectFactory.GetInstance<Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IInstanceTracker>().FindByCriteria(f =>
+                {
+                    f.ForEachMatch(c => c.Id == "txtAdresse", c => address = ((Dorrezo.Fxr.Elements.TextBox) c).Text);
+                    return address != null;
+                });
+                Assert.NotNull(envelope);
+                Assert.Contains("Ole " + name, address);
             }
             finally
             {
