@@ -493,7 +493,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             using (Timer closer = new Timer { Interval = 200 })
             using (System.Threading.Timer watchdog = new System.Threading.Timer(_ => Environment.FailFast("A ribbon tool's click did not return."), null, 300000, System.Threading.Timeout.Infinite))
             {
-                closer.Tick += delegate
+                EventHandler closeOthers = delegate
                 {
                     foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != mainWindow && !f.IsMdiChild && f.Visible && !before.Contains(f)).ToList())
                     {
@@ -511,6 +511,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                         open.Close();
                     }
                 };
+                closer.Tick += closeOthers;
                 closer.Start();
                 try
                 {
@@ -520,6 +521,9 @@ namespace Dorrezo.Evlerio.Tests.Client
                     // The window maximized, as the program shows it (Xvfb has no window manager to do it).
                     mainWindow.Bounds = Screen.PrimaryScreen.WorkingArea;
                     Application.DoEvents();
+                    // The start's windows (the chat where it starts by itself) close before the first click,
+                    // and each click's windows are told under its own key, not the timer's next tick's.
+                    closeOthers(null, EventArgs.Empty);
                     errors.Clear();
                     details.Clear();
                     foreach (ToolBase tool in RibbonTools(((TabbedMainForm) mainWindow).ToolbarManager))
@@ -529,6 +533,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                         List<Form> children = mainWindow.MdiChildren.ToList();
                         tool.PerformClick();
                         Application.DoEvents();
+                        closeOthers(null, EventArgs.Empty);
                         foreach (Form child in mainWindow.MdiChildren.Except(children).ToList())
                         {
                             Opened(opened, clicking, child);
