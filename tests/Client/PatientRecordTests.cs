@@ -1195,8 +1195,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                     yes.PerformClick();
                     return true;
                 });
-                using (var patients = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService>())
-                    patient = patients.CreateNewPatient(new Patient { Name = "Dauer" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Hedda", BirthDate = "12.03.1970", Gender = GenderDef.Female }).PatientID;
+                patient = NewPatient("Dauer");
                 // As the Medikamentensuche's "Zur Dauermedikation des Patienten" adds it.
                 IMedicationService medications = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IMedicationService>();
                 medications.CreateContinuousMedicationForPatient(new Dorrezo.Evlerio.Beo.Medication.PharmaceuticalOccurence { PharmaceuticalCentralNumber = "06677883", ShortName = "Kombihand Ta", LongName = "Kombihand Tabletten" }, patient);
