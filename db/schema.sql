@@ -4869,8 +4869,8 @@ INSERT INTO DynFormDefinition (Name, ValidFrom, DisplayName, Description, FormDe
 <IMedicationSelector><Name>medSel7</Name><Size>357, 30</Size><Location>20, 260</Location><Border>true</Border></IMedicationSelector>
 <IMedicationSelector><Name>medSel8</Name><Size>357, 30</Size><Location>20, 300</Location><Border>true</Border></IMedicationSelector>
 </IPart></IPage></FormDocument>', TRUE),
-    ('Rezept_SSB_Rev1', '2020-10-01', 'Sprechstundenbedarf', 'Verordnung von Sprechstundenbedarf',
-     '<FormDocument><Name>Rezept_SSB_Rev1</Name><DisplayName>Sprechstundenbedarf</DisplayName><Description>Verordnung von Sprechstundenbedarf</Description><ValidFrom>2020-10-01</ValidFrom><ValidTo>2099-12-31</ValidTo>
+    ('CO_DE_RP_SSB_BY', '2020-10-01', 'Sprechstundenbedarf', 'Verordnung von Sprechstundenbedarf',
+     '<FormDocument><Name>CO_DE_RP_SSB_BY</Name><DisplayName>Sprechstundenbedarf</DisplayName><Description>Verordnung von Sprechstundenbedarf</Description><ValidFrom>2020-10-01</ValidFrom><ValidTo>2099-12-31</ValidTo>
 <IPage><IPart><Name>Rezept</Name><Size>397, 559</Size>
 <IMedicationSelector><Name>medSel1</Name><Size>357, 30</Size><Location>20, 20</Location><Border>true</Border></IMedicationSelector>
 <IMedicationSelector><Name>medSel2</Name><Size>357, 30</Size><Location>20, 60</Location><Border>true</Border></IMedicationSelector>

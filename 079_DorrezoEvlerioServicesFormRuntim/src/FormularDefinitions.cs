@@ -1995,7 +1995,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Contract
 
         #region Rezept_SSB
         public static FormResolutionKey Rezept_SSB = new FormResolutionKey("Rezept_SSB");
-        public static FormResolutionKey Rezept_SSB_Rev1 = new FormResolutionKey("Rezept_SSB_Rev1", new System.DateTime(2020, 10, 1));
+        public static FormResolutionKey Rezept_SSB_Rev1 = new FormResolutionKey("CO_DE_RP_SSB_BY", new System.DateTime(2020, 10, 1));
         #endregion
 
         #region Validate all resolution keys for FormFields and templatefield :rev351732

@@ -1343,6 +1343,60 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 129: "Sprechstundenbedarf" opens by 079's key Rezept_SSB_Rev1, whose form 039's
+        /// TryResolvePrescriptionFormularTypeFromMetaData (the open prescription a found drug goes
+        /// onto) and 041's PrescriptionFormularsPluginSet (the stored prescription's type) know by
+        /// another name; it was stored as an unknown prescription. Opened, it is known as the SSB;
+        /// printed with a drug, it is stored as a Sprechstundenbedarf with the drug's package.
+        /// </summary>
+        [Fact]
+        public void ASprechstundenbedarfIsStoredAsSuchWithItsDrug()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            try
+            {
+                List<string> errors = StartClient(closer, open =>
+                {
+                    if (!open.Controls.Cast<Control>().Any(c => c.Text == "Der Filter ist leer."))
+                        return false;
+                    open.Close();
+                    return true;
+                });
+                var profiles = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrinterProfileDataService>();
+                long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
+                var printers = profiles.GetClientProfileData(costCenter).PrinterProfiles;
+                printers[0].PrinterType = Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.PrinterType.NormalPrinter;
+                profiles.SavePrinterProfile(costCenter, printers);
+                PatientDocument.ShowPatient(NewPatient("Bedarf"));
+                var prescriptions = new Dorrezo.Evlerio.Module.Medication.Prescripting.PrescriptionFormularService();
+                string id = prescriptions.OpenNewSSBPrescription();
+                Application.DoEvents();
+                var form = StructureMap.ObjectFactory.GetInstance<Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IInstanceTracker>().FindByCriteria(f => f.InstanceId == id);
+                Assert.True(prescriptions.TryResolvePrescriptionFormularTypeFromMetaData(form.UniqueName, out var type));
+                Assert.Equal(Dorrezo.Evlerio.Client.Services.Medication.PrescriptionFormularType.SSB, type);
+                string drug = "Verbandmull " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                form.ForEachMatch(c => c.Id == "medSel1", c => ((Dorrezo.Fxr.Elements.MedicationSelector) c).Medication =
+                    new Dorrezo.Fxr.Elements.Medication { DisplayText = drug, Type = Dorrezo.Fxr.Elements.MedicationType.Medicament });
+                Assert.True(form.TryPrint());
+                Application.DoEvents();
+                // Each prescription holding the drug: its type and its number of packages.
+                using (var context = new Dorrezo.Common.Data.DbContext())
+                using (var cmd = context.GetSqlStringCommandWrapper("SELECT GROUP_CONCAT(DISTINCT CONCAT(m.FormularType, ':', (SELECT COUNT(*) FROM MedicamentPrescriptionPackage p WHERE p.MedicamentPrescriptionGUID = m.MedicamentPrescriptionGUID))) FROM MedicamentPrescription m JOIN MedicamentPrescriptionPackage k ON k.MedicamentPrescriptionGUID = m.MedicamentPrescriptionGUID WHERE k.PackageName = @p0"))
+                {
+                    cmd.AddInParameter("@p0", System.Data.DbType.String, drug);
+                    Assert.Equal((int) Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionFormularType.SSB + ":1", Convert.ToString(context.ExecuteScalar(cmd)));
+                }
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("UPDATE PrtPrinterProfile SET PrinterType = 0 WHERE PrinterType = 4");
+            }
+        }
+
+        /// <summary>
         /// Logs in and starts the client's modules with its main window. A modal dialog the record
         /// shows is taken down from the closer's ticks, its message or error added to the list
         /// returned, unless answer takes it (returns true).
