@@ -64,8 +64,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
         private static PharmindexProServiceClient _NewService;
 
         /// <summary>
-        /// Created on first access and again after Dispose has reset the field. All instances and
-        /// calls share this one client.
+        /// Created on first access. All instances and calls share this one client.
         /// </summary>
         public static PharmindexProServiceClient NewService {
             get {
@@ -2376,25 +2375,13 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
 
 
         /// <summary>
-        /// Closes and drops the shared client, so the next NewService access creates a new one.
-        /// Clears the package and ATC caches for all instances, but keeps Catalogs, the catalog
-        /// caches and the light ATC cache. The finalizer calls this too, so collecting any
-        /// undisposed instance has the same effects.
+        /// Leaves the shared client open to the calls of the other instances. Clears the package
+        /// and ATC caches for all instances, but keeps Catalogs, the catalog caches and the light
+        /// ATC cache. The finalizer calls this too, so collecting any undisposed instance has the
+        /// same effects.
         /// </summary>
         public void Dispose() {
             if(!this._IsDisposed) {
-                if((_NewService != null)) {
-                    try {
-                        // Only an opened or opening client is closed; a faulted or closed one is
-                        // just dropped. The finally block clears the field even when Close throws.
-                        if(((_NewService.State == CommunicationState.Opened) ||
-                            (_NewService.State == CommunicationState.Opening))) {
-                            _NewService.Close();
-                        }
-                    } finally {
-                        _NewService = null;
-                    }
-                }
                 GALRAVIOService.GALRAVIOPackageCache.Clear();
                 GALRAVIOService.ATCCodeCache.Clear();
                 GC.SuppressFinalize(this);

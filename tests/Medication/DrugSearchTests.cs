@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Module.Medication.Search;
@@ -69,6 +70,23 @@ namespace Dorrezo.Evlerio.Tests.Medication
                 selected.Pcns = new System.Collections.Generic.List<string> { "01234567" };
                 Assert.Equal(new[] { "01234567" }, proxy.GetPackageDataFromRequest(selected).Data.Select(p => p.PCN));
             }
+        }
+
+        [Fact]
+        public void ClientsAskingAtOnceEachGetTheirPackage()
+        {
+            // As 039's MedicationService.FindPharmaceuticalOccurenceByPcn asks for a prescription's
+            // drug while several clients print at once, after a first client's call: each call's
+            // service instance ends while the others run.
+            PackageDataRequest byPzn = new PackageDataRequest { RequestType = PackagaDataRequestType.PCN, Pcn = "07654321" };
+            Func<PackageDataResult> ask = () =>
+            {
+                using (CatalogsServiceProxy proxy = _Host.Address(new CatalogsServiceProxy(), "Catalogs"))
+                    return proxy.GetPackageDataFromRequest(byPzn);
+            };
+            ask();
+            Task<PackageDataResult>[] calls = Enumerable.Range(0, 16).Select(i => Task.Factory.StartNew(ask, TaskCreationOptions.LongRunning)).ToArray();
+            Assert.All(calls, c => Assert.True(!c.Result.Error && c.Result.Data.Single().PCN == "07654321", c.Result.Exception));
         }
 
         [Fact]
