@@ -1343,6 +1343,47 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 129: a Kassenrezept with no drug prints and is stored. Its values are none, sent as
+        /// an empty element, which 045 KeyedDataContainerSerializer.ReadData read past into the
+        /// next one: the host answered with a fault.
+        /// </summary>
+        [Fact]
+        public void AnEmptyKassenrezeptPrintsWithoutAServerError()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            try
+            {
+                List<string> errors = StartClient(closer, open =>
+                {
+                    if (!open.Controls.Cast<Control>().Any(c => c.Text == "Der Filter ist leer."))
+                        return false;
+                    open.Close();
+                    return true;
+                });
+                var profiles = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrinterProfileDataService>();
+                long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
+                var printers = profiles.GetClientProfileData(costCenter).PrinterProfiles;
+                printers[0].PrinterType = Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.PrinterType.NormalPrinter;
+                profiles.SavePrinterProfile(costCenter, printers);
+                long patient = NewPatient("Rezept");
+                PatientDocument.ShowPatient(patient);
+                string id = new Dorrezo.Evlerio.Module.Medication.Prescripting.PrescriptionFormularService().OpenNewKvPrescription();
+                Application.DoEvents();
+                var form = StructureMap.ObjectFactory.GetInstance<Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IInstanceTracker>().FindByCriteria(f => f.InstanceId == id);
+                Assert.True(form.TryPrint());
+                Application.DoEvents();
+                Assert.NotEqual(0L, Convert.ToInt64(FormEntityServiceTests.Scalar("SELECT COUNT(*) FROM MedicamentPrescription WHERE PatientID = " + patient)));
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("UPDATE PrtPrinterProfile SET PrinterType = 0 WHERE PrinterType = 4");
+            }
+        }
+
+        /// <summary>
         /// Logs in and starts the client's modules with its main window. A modal dialog the record
         /// shows is taken down from the closer's ticks, its message or error added to the list
         /// returned, unless answer takes it (returns true).

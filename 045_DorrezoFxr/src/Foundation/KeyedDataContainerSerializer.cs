@@ -64,7 +64,13 @@ namespace Dorrezo.Fxr.Foundation
             reader.MoveToContent();
             // The reader starts on a wrapper element, and this steps inside it. The ReadEndElement
             // after the loop consumes its end tag. WriteData writes only the Item elements, so the
-            // wrapper is left to the caller.
+            // wrapper is left to the caller; an empty container is an empty wrapper (<Data />), with
+            // nothing inside and no end tag.
+            if (reader.IsEmptyElement)
+            {
+                reader.Read();
+                return;
+            }
             reader.Read();
             reader.MoveToContent();
             
