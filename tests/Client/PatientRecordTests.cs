@@ -1300,20 +1300,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             Timer closer = new Timer { Interval = 200 };
             try
             {
-                // The medication search that opens beside a prescription selects its patient
-                // history node and reports its empty filter (039, not this job's): taken down here.
-                List<string> errors = StartClient(closer, open =>
-                {
-                    if (!open.Controls.Cast<Control>().Any(c => c.Text == "Der Filter ist leer."))
-                        return false;
-                    open.Close();
-                    return true;
-                });
-                var profiles = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrinterProfileDataService>();
-                long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
-                var printers = profiles.GetClientProfileData(costCenter).PrinterProfiles;
-                printers[0].PrinterType = Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.PrinterType.NormalPrinter;
-                profiles.SavePrinterProfile(costCenter, printers);
+                List<string> errors = StartClientToPrintPrescriptions(closer);
                 PatientDocument.ShowPatient(NewPatient("Rezept"));
                 var prescriptions = new Dorrezo.Evlerio.Module.Medication.Prescripting.PrescriptionFormularService();
                 var tracker = StructureMap.ObjectFactory.GetInstance<Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IInstanceTracker>();
@@ -1355,18 +1342,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             Timer closer = new Timer { Interval = 200 };
             try
             {
-                List<string> errors = StartClient(closer, open =>
-                {
-                    if (!open.Controls.Cast<Control>().Any(c => c.Text == "Der Filter ist leer."))
-                        return false;
-                    open.Close();
-                    return true;
-                });
-                var profiles = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrinterProfileDataService>();
-                long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
-                var printers = profiles.GetClientProfileData(costCenter).PrinterProfiles;
-                printers[0].PrinterType = Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.PrinterType.NormalPrinter;
-                profiles.SavePrinterProfile(costCenter, printers);
+                List<string> errors = StartClientToPrintPrescriptions(closer);
                 PatientDocument.ShowPatient(NewPatient("Bedarf"));
                 var prescriptions = new Dorrezo.Evlerio.Module.Medication.Prescripting.PrescriptionFormularService();
                 string id = prescriptions.OpenNewSSBPrescription();
@@ -1407,18 +1383,7 @@ namespace Dorrezo.Evlerio.Tests.Client
             Timer closer = new Timer { Interval = 200 };
             try
             {
-                List<string> errors = StartClient(closer, open =>
-                {
-                    if (!open.Controls.Cast<Control>().Any(c => c.Text == "Der Filter ist leer."))
-                        return false;
-                    open.Close();
-                    return true;
-                });
-                var profiles = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrinterProfileDataService>();
-                long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
-                var printers = profiles.GetClientProfileData(costCenter).PrinterProfiles;
-                printers[0].PrinterType = Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.PrinterType.NormalPrinter;
-                profiles.SavePrinterProfile(costCenter, printers);
+                List<string> errors = StartClientToPrintPrescriptions(closer);
                 long patient = NewPatient("Rezept");
                 PatientDocument.ShowPatient(patient);
                 string id = new Dorrezo.Evlerio.Module.Medication.Prescripting.PrescriptionFormularService().OpenNewKvPrescription();
@@ -1435,6 +1400,29 @@ namespace Dorrezo.Evlerio.Tests.Client
                 closer.Dispose();
                 RoundRobinServiceTests.Run("UPDATE PrtPrinterProfile SET PrinterType = 0 WHERE PrinterType = 4");
             }
+        }
+
+        /// <summary>
+        /// Starts the client as StartClient does and gives the workstation's printer profile the type
+        /// Normaldrucker, which printing needs (the tests' finally blocks set it back). The
+        /// medication search that opens beside a prescription selects its patient history node and
+        /// reports its empty filter (039, not these jobs'): taken down by the closer.
+        /// </summary>
+        private static List<string> StartClientToPrintPrescriptions(Timer closer)
+        {
+            List<string> errors = StartClient(closer, open =>
+            {
+                if (!open.Controls.Cast<Control>().Any(c => c.Text == "Der Filter ist leer."))
+                    return false;
+                open.Close();
+                return true;
+            });
+            var profiles = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrinterProfileDataService>();
+            long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
+            var printers = profiles.GetClientProfileData(costCenter).PrinterProfiles;
+            printers[0].PrinterType = Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.PrinterType.NormalPrinter;
+            profiles.SavePrinterProfile(costCenter, printers);
+            return errors;
         }
 
         /// <summary>
