@@ -129,6 +129,29 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        /// <summary>A form saved with every field empty loads back as that form, empty.</summary>
+        [Fact]
+        public void AFormSavedWithoutValuesLoadsBackEmpty()
+        {
+            AddTemplate();
+            try
+            {
+                using (FormEntityServiceProxy proxy = _Host.Address(new FormEntityServiceProxy(), "FormEntityService"))
+                {
+                    PersistRecordResponse saved = proxy.PersistRecord(new PersistRecordRequest { Data = Data("Befund", ""), Parameters = Parameters("DefaultReferenceRecord", "Attest") });
+                    Assert.True(saved.Succesful, saved.ErrorMessage);
+                    LoadRecordByIdentityResponse loaded = proxy.LoadRecordByIdentity(new LoadRecordByIdentityRequest { Identity = saved.Record });
+                    Assert.True(loaded.Succesful, loaded.ErrorMessage);
+                    Assert.StartsWith("<Document><ITextbox><Name>Befund</Name>", loaded.Template);
+                    Assert.Null(loaded.Data.GetData("Befund"));
+                }
+            }
+            finally
+            {
+                RemoveRows();
+            }
+        }
+
         /// <summary>
         /// A form of the patient record registry is an entry of the practice's form entry type with the
         /// saved text; it loads back through the entry, and deleting it removes the entry.

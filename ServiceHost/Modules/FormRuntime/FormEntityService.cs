@@ -77,6 +77,13 @@ namespace Dorrezo.Evlerio.ServerModule.FormRuntime
 
                 DynFormsDataAccess forms = new DynFormsDataAccess(db);
                 long row = forms.StoreFormData(formId, rowId, table);
+                // The row takes its form from each stored value only; a form without values names it here.
+                using (DBCommandWrapper command = db.GetSqlStringCommandWrapper("UPDATE DynFormRow SET FormId = @FormId WHERE RowID = @RowID"))
+                {
+                    command.AddInParameter("@FormId", System.Data.DbType.Int32, formId);
+                    command.AddInParameter("@RowID", System.Data.DbType.Int64, row);
+                    db.ExecuteNonQuery(command);
+                }
                 FormSet.FormDefinitionRow template = forms.GetFormDefinition(formId)[0];
                 AutoCompleteEntriesService.SaveEntries(db, template.Name, template.ValidFrom, template.FormDef, RequestForPersist.Data);
                 record.Detail = new DynFormsRecordEntryDetail { IdDetail = row, FormId = formId, DisplayText = record.Text };
