@@ -160,6 +160,7 @@ namespace Dorrezo.Evlerio.Module.Forms
 			// The private menu is emptied before its items are added.
 			FormularePrivat.ClearList();
 			ApplicationCommand CmdPrivat = _UIService["Patient.Private"];
+			CmdPrivat.CommandHandler = OnPrescription;
 
 			
 			button = FormularePrivat.AddItem("Entry.PrivatePrescription", SR.Forms_PrivatePrescription_Caption, CmdPrivat);
@@ -196,6 +197,7 @@ namespace Dorrezo.Evlerio.Module.Forms
 				case ApplicationTypeOfPrescription.Ubrigen: service.OpenNewGreenPrescription(); break;
 				case ApplicationTypeOfPrescription.SSB: service.OpenNewSSBPrescription(); break;
 				case ApplicationTypeOfPrescription.KVClassic: service.OpenNewKvClassicPrescription(null); break;
+				case ApplicationTypeOfPrescription.Private: service.OpenNewPrivatePrescription(); break;
 			}
 		}
 

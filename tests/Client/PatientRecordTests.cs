@@ -1330,6 +1330,42 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 132: the ribbon's "Privat" split button (067's menu ribbon.patient.privatrezepte on
+        /// the command Patient.Private) had no handler and opened nothing. Clicked, it opens a
+        /// Privatrezept, which prints with a drug and is stored as a Privatrezept with its package.
+        /// </summary>
+        [Fact]
+        public void TheRibbonsPrivatOpensAPrivatrezeptStoredWithItsDrug()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            try
+            {
+                List<string> errors = StartClientToPrintPrescriptions(closer);
+                PatientDocument.ShowPatient(NewPatient("Privat"));
+                ((Dorrezo.Evlerio.Client.Layouts.TabbedMainForm) AppRuntime.MainWindow).ToolbarManager.Tools["ribbon.patient.privatrezepte"].PerformClick();
+                Application.DoEvents();
+                var prescriptions = new Dorrezo.Evlerio.Module.Medication.Prescripting.PrescriptionFormularService();
+                var form = StructureMap.ObjectFactory.GetInstance<Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IInstanceTracker>().FindByCriteria(f =>
+                    prescriptions.TryResolvePrescriptionFormularTypeFromMetaData(f.UniqueName, out var type) && type == Dorrezo.Evlerio.Client.Services.Medication.PrescriptionFormularType.PrivateFormular);
+                Assert.NotNull(form);
+                string drug = "Privathand " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                form.ForEachMatch(c => c.Id == "medSel1", c => ((Dorrezo.Fxr.Elements.MedicationSelector) c).Medication =
+                    new Dorrezo.Fxr.Elements.Medication { DisplayText = drug, Type = Dorrezo.Fxr.Elements.MedicationType.Medicament });
+                Assert.True(form.TryPrint());
+                Application.DoEvents();
+                Assert.Equal((long) Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionFormularType.Private, Convert.ToInt64(FormEntityServiceTests.Scalar(
+                    "SELECT m.FormularType FROM MedicamentPrescription m JOIN MedicamentPrescriptionPackage k ON k.MedicamentPrescriptionGUID = m.MedicamentPrescriptionGUID WHERE k.PackageName = '" + drug + "'")));
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("UPDATE PrtPrinterProfile SET PrinterType = 0 WHERE PrinterType = 4");
+            }
+        }
+
+        /// <summary>
         /// Issue 129: "Sprechstundenbedarf" opens by 079's key Rezept_SSB_Rev1, whose form 039's
         /// TryResolvePrescriptionFormularTypeFromMetaData (the open prescription a found drug goes
         /// onto) and 041's PrescriptionFormularsPluginSet (the stored prescription's type) know by
