@@ -175,7 +175,12 @@ namespace Infragistics.Win.UltraWinTabControl
                     View.BeginInvoke((MethodInvoker) (() => { if (!IsDisposed) SelectionMoved(); }));
             }
             else if (tab.Visible && tab.page.Parent != View)
+            {
                 View.TabPages.Insert(Tabs.All.TakeWhile(t => t != tab).Count(t => t.Visible), tab.page);
+                // The plain tab control selects its first page without an event while it has no handle: that tab
+                // is the selected one, which the next change reports as left.
+                if (selected == null) selected = View.SelectedTab?.Tag as UltraTab;
+            }
             PlacePages();
         }
 

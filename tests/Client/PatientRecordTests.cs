@@ -1403,16 +1403,45 @@ namespace Dorrezo.Evlerio.Tests.Client
         }
 
         /// <summary>
+        /// Issue 132: the Medikamentensuche opens beside a new prescription when its tab is selected
+        /// (041 RecipePluginSet through 098 TabbedChildForm's SelectedTabChanged, which skips a change
+        /// with no previous tab). The tab-control stand-in reported no previous tab when leaving the
+        /// record's first tab, Stammdaten: the first prescription opened from there had no search.
+        /// </summary>
+        [Fact]
+        public void ASprechstundenbedarfOpenedFromTheStammdatenHasItsMedicationSearch()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            try
+            {
+                List<string> errors = StartClientToPrintPrescriptions(closer);
+                PatientDocument.ShowPatient(NewPatient("Suche"));
+                new Dorrezo.Evlerio.Module.Medication.Prescripting.PrescriptionFormularService().OpenNewSSBPrescription();
+                Application.DoEvents();
+                var view = AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView;
+                Assert.NotNull(Dorrezo.Evlerio.Win.SearchWindow.GetSearchWindowByKey(view.Key, view));
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("UPDATE PrtPrinterProfile SET PrinterType = 0 WHERE PrinterType = 4");
+            }
+        }
+
+        /// <summary>
         /// Starts the client as StartClient does and gives the workstation's printer profile the type
         /// Normaldrucker, which printing needs (the tests' finally blocks set it back). The
         /// medication search that opens beside a prescription selects its patient history node and
-        /// reports its empty filter (039, not these jobs'): taken down by the closer.
+        /// reports its empty filter, or beside a Sprechstundenbedarf the practice's lists and finds
+        /// none (039, not these jobs'): taken down by the closer.
         /// </summary>
         private static List<string> StartClientToPrintPrescriptions(Timer closer)
         {
             List<string> errors = StartClient(closer, open =>
             {
-                if (!open.Controls.Cast<Control>().Any(c => c.Text == "Der Filter ist leer."))
+                if (!open.Controls.Cast<Control>().Any(c => c.Text == "Der Filter ist leer." || c.Text == "Keine Treffer"))
                     return false;
                 open.Close();
                 return true;
