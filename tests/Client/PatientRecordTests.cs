@@ -1297,10 +1297,8 @@ namespace Dorrezo.Evlerio.Tests.Client
         [Fact]
         public void AKassenrezeptAndAGreenPrescriptionPrintTheirDrug()
         {
-            Timer closer = new Timer { Interval = 200 };
-            try
+            PrintPrescriptionsInTheClient(() =>
             {
-                List<string> errors = StartClientToPrintPrescriptions(closer);
                 PatientDocument.ShowPatient(NewPatient("Rezept"));
                 var prescriptions = new Dorrezo.Evlerio.Module.Medication.Prescripting.PrescriptionFormularService();
                 var tracker = StructureMap.ObjectFactory.GetInstance<Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.IInstanceTracker>();
@@ -1319,14 +1317,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                     // Saved after printing (each earlier client start of this test run adds its saved handler again).
                     Assert.NotEqual(0L, Convert.ToInt64(FormEntityServiceTests.Scalar("SELECT COUNT(*) FROM MedicamentPrescriptionPackage WHERE PackageName = '" + drug + "'")));
                 }
-                Assert.True(errors.Count == 0, string.Join("\n", errors));
-            }
-            finally
-            {
-                AppRuntime.Shutdown();
-                closer.Dispose();
-                RoundRobinServiceTests.Run("UPDATE PrtPrinterProfile SET PrinterType = 0 WHERE PrinterType = 4");
-            }
+            });
         }
 
         /// <summary>
@@ -1337,10 +1328,8 @@ namespace Dorrezo.Evlerio.Tests.Client
         [Fact]
         public void TheRibbonsPrivatOpensAPrivatrezeptStoredWithItsDrug()
         {
-            Timer closer = new Timer { Interval = 200 };
-            try
+            PrintPrescriptionsInTheClient(() =>
             {
-                List<string> errors = StartClientToPrintPrescriptions(closer);
                 PatientDocument.ShowPatient(NewPatient("Privat"));
                 ((Dorrezo.Evlerio.Client.Layouts.TabbedMainForm) AppRuntime.MainWindow).ToolbarManager.Tools["ribbon.patient.privatrezepte"].PerformClick();
                 Application.DoEvents();
@@ -1355,14 +1344,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                 Application.DoEvents();
                 Assert.Equal((long) Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionFormularType.Private, Convert.ToInt64(FormEntityServiceTests.Scalar(
                     "SELECT m.FormularType FROM MedicamentPrescription m JOIN MedicamentPrescriptionPackage k ON k.MedicamentPrescriptionGUID = m.MedicamentPrescriptionGUID WHERE k.PackageName = '" + drug + "'")));
-                Assert.True(errors.Count == 0, string.Join("\n", errors));
-            }
-            finally
-            {
-                AppRuntime.Shutdown();
-                closer.Dispose();
-                RoundRobinServiceTests.Run("UPDATE PrtPrinterProfile SET PrinterType = 0 WHERE PrinterType = 4");
-            }
+            });
         }
 
         /// <summary>
@@ -1375,10 +1357,8 @@ namespace Dorrezo.Evlerio.Tests.Client
         [Fact]
         public void ASprechstundenbedarfIsStoredAsSuchWithItsDrug()
         {
-            Timer closer = new Timer { Interval = 200 };
-            try
+            PrintPrescriptionsInTheClient(() =>
             {
-                List<string> errors = StartClientToPrintPrescriptions(closer);
                 PatientDocument.ShowPatient(NewPatient("Bedarf"));
                 var prescriptions = new Dorrezo.Evlerio.Module.Medication.Prescripting.PrescriptionFormularService();
                 string id = prescriptions.OpenNewSSBPrescription();
@@ -1398,14 +1378,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                     cmd.AddInParameter("@p0", System.Data.DbType.String, drug);
                     Assert.Equal((int) Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionFormularType.SSB + ":1", Convert.ToString(context.ExecuteScalar(cmd)));
                 }
-                Assert.True(errors.Count == 0, string.Join("\n", errors));
-            }
-            finally
-            {
-                AppRuntime.Shutdown();
-                closer.Dispose();
-                RoundRobinServiceTests.Run("UPDATE PrtPrinterProfile SET PrinterType = 0 WHERE PrinterType = 4");
-            }
+            });
         }
 
         /// <summary>
@@ -1416,10 +1389,8 @@ namespace Dorrezo.Evlerio.Tests.Client
         [Fact]
         public void AnEmptyKassenrezeptPrintsWithoutAServerError()
         {
-            Timer closer = new Timer { Interval = 200 };
-            try
+            PrintPrescriptionsInTheClient(() =>
             {
-                List<string> errors = StartClientToPrintPrescriptions(closer);
                 long patient = NewPatient("Rezept");
                 PatientDocument.ShowPatient(patient);
                 string id = new Dorrezo.Evlerio.Module.Medication.Prescripting.PrescriptionFormularService().OpenNewKvPrescription();
@@ -1428,14 +1399,7 @@ namespace Dorrezo.Evlerio.Tests.Client
                 Assert.True(form.TryPrint());
                 Application.DoEvents();
                 Assert.NotEqual(0L, Convert.ToInt64(FormEntityServiceTests.Scalar("SELECT COUNT(*) FROM MedicamentPrescription WHERE PatientID = " + patient)));
-                Assert.True(errors.Count == 0, string.Join("\n", errors));
-            }
-            finally
-            {
-                AppRuntime.Shutdown();
-                closer.Dispose();
-                RoundRobinServiceTests.Run("UPDATE PrtPrinterProfile SET PrinterType = 0 WHERE PrinterType = 4");
-            }
+            });
         }
 
         /// <summary>
@@ -1447,15 +1411,42 @@ namespace Dorrezo.Evlerio.Tests.Client
         [Fact]
         public void ASprechstundenbedarfOpenedFromTheStammdatenHasItsMedicationSearch()
         {
-            Timer closer = new Timer { Interval = 200 };
-            try
+            PrintPrescriptionsInTheClient(() =>
             {
-                List<string> errors = StartClientToPrintPrescriptions(closer);
                 PatientDocument.ShowPatient(NewPatient("Suche"));
                 new Dorrezo.Evlerio.Module.Medication.Prescripting.PrescriptionFormularService().OpenNewSSBPrescription();
                 Application.DoEvents();
                 var view = AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView;
                 Assert.NotNull(Dorrezo.Evlerio.Win.SearchWindow.GetSearchWindowByKey(view.Key, view));
+            });
+        }
+
+        /// <summary>
+        /// Runs job in the client started as StartClient does, the workstation's printer profile
+        /// given the type Normaldrucker, which printing needs (set back at the end), and asserts that
+        /// no error was shown; the client is shut down in any case. The
+        /// medication search that opens beside a prescription selects its patient history node and
+        /// reports its empty filter, or beside a Sprechstundenbedarf the practice's lists and finds
+        /// none (039, not these jobs'): taken down by the closer.
+        /// </summary>
+        private static void PrintPrescriptionsInTheClient(Action job)
+        {
+            Timer closer = new Timer { Interval = 200 };
+            try
+            {
+                List<string> errors = StartClient(closer, open =>
+                {
+                    if (!open.Controls.Cast<Control>().Any(c => c.Text == "Der Filter ist leer." || c.Text == "Keine Treffer"))
+                        return false;
+                    open.Close();
+                    return true;
+                });
+                var profiles = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrinterProfileDataService>();
+                long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
+                var printers = profiles.GetClientProfileData(costCenter).PrinterProfiles;
+                printers[0].PrinterType = Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.PrinterType.NormalPrinter;
+                profiles.SavePrinterProfile(costCenter, printers);
+                job();
                 Assert.True(errors.Count == 0, string.Join("\n", errors));
             }
             finally
@@ -1464,30 +1455,6 @@ namespace Dorrezo.Evlerio.Tests.Client
                 closer.Dispose();
                 RoundRobinServiceTests.Run("UPDATE PrtPrinterProfile SET PrinterType = 0 WHERE PrinterType = 4");
             }
-        }
-
-        /// <summary>
-        /// Starts the client as StartClient does and gives the workstation's printer profile the type
-        /// Normaldrucker, which printing needs (the tests' finally blocks set it back). The
-        /// medication search that opens beside a prescription selects its patient history node and
-        /// reports its empty filter, or beside a Sprechstundenbedarf the practice's lists and finds
-        /// none (039, not these jobs'): taken down by the closer.
-        /// </summary>
-        private static List<string> StartClientToPrintPrescriptions(Timer closer)
-        {
-            List<string> errors = StartClient(closer, open =>
-            {
-                if (!open.Controls.Cast<Control>().Any(c => c.Text == "Der Filter ist leer." || c.Text == "Keine Treffer"))
-                    return false;
-                open.Close();
-                return true;
-            });
-            var profiles = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Printing.UI.Contract.IPrinterProfileDataService>();
-            long costCenter = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter().ID;
-            var printers = profiles.GetClientProfileData(costCenter).PrinterProfiles;
-            printers[0].PrinterType = Dorrezo.Evlerio.Services.Printing.Common.PrintingSettings.PrinterType.NormalPrinter;
-            profiles.SavePrinterProfile(costCenter, printers);
-            return errors;
         }
 
         /// <summary>
