@@ -255,7 +255,8 @@ namespace Dorrezo.Evlerio.Module.Patient
             // A patient not yet saved has no record, contracts or additional data to show.
             if (IsSaved)
             {
-                childWindow.AddSubView(KeyPhr, CreateSubView(KeyPhr), TitleOf(KeyPhr));
+                // the record's view is made when its tab is first shown (049's UcFilterGrid binds its grid only then)
+                childWindow.AddSubView(KeyPhr, TitleOf(KeyPhr));
                 childWindow.AddSubView(KeyContracts, CreateSubView(KeyContracts), TitleOf(KeyContracts));
                 childWindow.AddSubView(KeyAdditionalData, CreateSubView(KeyAdditionalData), TitleOf(KeyAdditionalData));
             }
@@ -425,7 +426,9 @@ namespace Dorrezo.Evlerio.Module.Patient
                 // from now on the stored patient's view, no longer the admission's (card or manual)
                 _ViewMode = PatientViewMode.View;
                 foreach (string key in new[] { KeyPhr, KeyContracts, KeyAdditionalData })
-                    if (!SubViewExists(key, ChildWindow))
+                    if (!SubViewExists(key, ChildWindow) && key == KeyPhr)
+                        ChildWindow.AddSubView(key, TitleOf(key));
+                    else if (!SubViewExists(key, ChildWindow))
                         ChildWindow.AddSubView(key, CreateSubView(key), TitleOf(key));
                 // the task pane was made for the unsaved patient, without its selections
                 PatientTaskPaneView pane = TaskPane;

@@ -1225,6 +1225,38 @@ namespace Dorrezo.Evlerio.Tests.Client
             }
         }
 
+        /// <summary>
+        /// Issue 135: "Zur Dauermedikation des Patienten" in a patient window still on its Stammdaten
+        /// showed a NullReferenceException box: the record's grid (049 UcFilterGrid), made with the
+        /// window but bound only when first shown, took the added drug.
+        /// </summary>
+        [Fact]
+        public void AContinuousMedicationAddedBeforeTheKarteikarteIsShownIsListedWithoutAnError()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            long patient = 0;
+            try
+            {
+                List<string> errors = StartClient(closer, null);
+                patient = NewPatient("Dauer");
+                PatientDocument document = PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IMedicationService>().CreateContinuousMedicationForPatient(
+                    new Dorrezo.Evlerio.Beo.Medication.PharmaceuticalOccurence { PharmaceuticalCentralNumber = "06677883", ShortName = "Kombihand Ta", LongName = "Kombihand Tabletten" }, patient);
+                Application.DoEvents();
+
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
+                Assert.Single(AppRuntime.MainWindow.Controls.Find("ContMedicationView", true).OfType<ListView>(), v => v.Items.Count == 1 && v.Items[0].SubItems[1].Text == "06677883");
+                Assert.Contains(RecordGrid(document).Rows.GetFilteredInNonGroupByRows(), r => Convert.ToString(r.Cells["DetailTextLong"].Value).Contains("Kombihand"));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM ContinuousMedication WHERE PatientID = " + patient + "; DELETE FROM PatientRecordEntry WHERE PatientID = " + patient);
+            }
+        }
+
         private static bool AnswerYes(Form open)
         {
             Button yes = open.Controls.OfType<Button>().SingleOrDefault(b => b.DialogResult == DialogResult.Yes);
