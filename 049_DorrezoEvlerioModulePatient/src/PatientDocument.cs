@@ -426,10 +426,15 @@ namespace Dorrezo.Evlerio.Module.Patient
                 // from now on the stored patient's view, no longer the admission's (card or manual)
                 _ViewMode = PatientViewMode.View;
                 foreach (string key in new[] { KeyPhr, KeyContracts, KeyAdditionalData })
-                    if (!SubViewExists(key, ChildWindow) && key == KeyPhr)
+                {
+                    if (SubViewExists(key, ChildWindow))
+                        continue;
+                    // as in InitSubViews, the record's view is made when its tab is first shown
+                    if (key == KeyPhr)
                         ChildWindow.AddSubView(key, TitleOf(key));
-                    else if (!SubViewExists(key, ChildWindow))
+                    else
                         ChildWindow.AddSubView(key, CreateSubView(key), TitleOf(key));
+                }
                 // the task pane was made for the unsaved patient, without its selections
                 PatientTaskPaneView pane = TaskPane;
                 if (pane != null)
