@@ -237,7 +237,24 @@ namespace Infragistics.Win.UltraWinGrid
             DataGridView view = band.Layout != null && band.Index == 0 ? band.Layout.Grid.View : null;
             if (Count == 0 || view == null || this[0].GridColumn.DataGridView != view || view.Rows.Count == 0) return;
             if (view.DataSource != null && !(view.DataSource is System.ComponentModel.IBindingList) && !(view.DataSource is System.ComponentModel.IListSource)) return;
+            // The view ends a cell's edit to sort; the real grid keeps it: the cell is edited again in its row's new place, its text's selection kept.
+            DataGridViewCell edited = view.IsCurrentCellInEditMode ? view.CurrentCell : null;
+            object item = edited != null ? edited.OwningRow.DataBoundItem : null;
+            if (item is System.Data.DataRowView) item = ((System.Data.DataRowView)item).Row;
+            TextBox box = view.EditingControl as TextBox;
+            int start = box != null ? box.SelectionStart : 0, length = box != null ? box.SelectionLength : 0;
             view.Sort(this[0].GridColumn, this[0].SortIndicator == SortIndicator.Descending ? ListSortDirection.Descending : ListSortDirection.Ascending);
+            if (edited == null || view.IsCurrentCellInEditMode) return;
+            foreach (DataGridViewRow row in view.Rows)
+            {
+                object bound = row.DataBoundItem is System.Data.DataRowView ? ((System.Data.DataRowView)row.DataBoundItem).Row : row.DataBoundItem;
+                if (item != null ? bound != item : row != edited.OwningRow) continue;
+                view.CurrentCell = row.Cells[edited.ColumnIndex];
+                view.BeginEdit(false);
+                box = view.EditingControl as TextBox;
+                if (box != null) box.Select(start, length);
+                return;
+            }
         }
     }
 

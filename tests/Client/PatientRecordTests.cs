@@ -431,24 +431,76 @@ namespace Dorrezo.Evlerio.Tests.Client
                 Func<bool, TabPage> page = patientTab => tabs.TabPages.Cast<TabPage>().Single(p => (((Infragistics.Win.UltraWinTabbedMdi.MdiTab) p.Tag).Form == document.ChildWindow) == patientTab);
                 tabs.SelectedTab = page(true);
                 Application.DoEvents();
-                // The text typed into the entry line and Return, as the window system hands the key on.
-                Action<string> enter = text =>
-                {
-                    document.ChildWindow.ActivateSubView("KeyPhr");
-                    Control entryLine = ((Control) document.ChildWindow.ActiveSubView).Controls.Find("tbEntryText", true).Single();
-                    entryLine.Text = shortcut + " " + text;
-                    Message down = Message.Create(entryLine.Handle, 0x100, (IntPtr) Keys.Return, IntPtr.Zero);
-                    if (entryLine.PreProcessControlMessage(ref down) != PreProcessControlState.MessageProcessed)
-                        typeof(Control).GetMethod("ProcessKeyEventArgs", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(entryLine, new object[] { down });
-                    Application.DoEvents();
-                };
-                enter("offen");
+                Enter(document, shortcut + " offen");
                 ((Infragistics.Win.UltraWinTabbedMdi.MdiTab) page(false).Tag).Close();
                 Application.DoEvents();
-                enter("geschlossen");
+                Enter(document, shortcut + " geschlossen");
 
                 Assert.True(errors.Count == 0, string.Join("\n", errors));
                 Assert.Equal(new[] { "geschlossen", "offen" }, RecordGrid(document).Rows.GetFilteredInNonGroupByRows().Select(r => Convert.ToString(r.Cells["DetailTextLong"].Value)).OrderBy(t => t));
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                closer.Dispose();
+                RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntry WHERE PatientID = " + patient + "; DELETE FROM EntryType WHERE IdEntryType = " + type[1]);
+            }
+        }
+
+        /// <summary>The text typed into the Karteikarte's entry line and Return, as the window system hands the key on.</summary>
+        private static void Enter(PatientDocument document, string text)
+        {
+            document.ChildWindow.ActivateSubView("KeyPhr");
+            Control entryLine = ((Control) document.ChildWindow.ActiveSubView).Controls.Find("tbEntryText", true).Single();
+            entryLine.Text = text;
+            Message down = Message.Create(entryLine.Handle, 0x100, (IntPtr) Keys.Return, IntPtr.Zero);
+            if (entryLine.PreProcessControlMessage(ref down) != PreProcessControlState.MessageProcessed)
+                typeof(Control).GetMethod("ProcessKeyEventArgs", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(entryLine, new object[] { down });
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Issue 138: a hit of the Karteikartensuche, accepted by a double click, selects its entry in
+        /// the Karteikarte with the searched word marked (049 UcFilterGrid.SelectEntryText); a hit of
+        /// another entry selects that one.
+        /// </summary>
+        [Fact]
+        public void AKarteikartensucheHitAcceptedByADoubleClickSelectsItsEntry()
+        {
+            Timer closer = new Timer { Interval = 200 };
+            long patient = 0;
+            long[] type = DiagnosesServiceTests.PracticeEntryTypes(SystemEntryType.Other);
+            try
+            {
+                List<string> errors = StartClient(closer, null);
+                patient = NewPatient("Suche");
+                string shortcut;
+                using (var phr = Dorrezo.Common.Services.ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.Phr.IPhrService>())
+                    shortcut = phr.GetEntryTypeById(type[0]).TypeShort;
+                PatientDocument document = PatientDocument.ShowPatient(patient);
+                Application.DoEvents();
+                Enter(document, shortcut + " Qeins Befund");
+                Enter(document, shortcut + " Qzwei Kontrolle");
+                UltraGrid grid = (UltraGrid) ((Control) document.ChildWindow.ActiveSubView).Controls.Find("ultraGridPatientRecord", true).Single();
+                Assert.Equal(ExecutedState.Success, Dorrezo.Common.Services.ServiceManager.GetService<IUIService>()["Patient.Phr.Search"].Execute(null));
+                Application.DoEvents();
+                Dorrezo.Evlerio.Win.SearchWindow search = Dorrezo.Evlerio.Win.SearchWindow.GetSearchWindowByKey("PhrSearchWindow", document.ChildWindow.ActiveSubView);
+                // The term searched, its only hit chosen and double-clicked: the selected entry's text and the marked part.
+                Func<string, string> accept = term =>
+                {
+                    search.ProcessSearch("simpleSearch", "simpleSearch", term);
+                    Application.DoEvents();
+                    Infragistics.Win.UltraWinTree.UltraTree hits = (Infragistics.Win.UltraWinTree.UltraTree) search.Controls.Find("ultraTreeResults", true).Single();
+                    hits.Nodes.Cast<Infragistics.Win.UltraWinTree.UltraTreeNode>().Single().Selected = true;
+                    typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(hits, new object[] { EventArgs.Empty });
+                    Application.DoEvents();
+                    UltraGridCell text = grid.Selected.Rows.Single().Cells["DetailTextLong"];
+                    return text.Text + "|" + text.Text.Substring(text.EditorResolved.SelectionStart, text.EditorResolved.SelectionLength);
+                };
+
+                Assert.Equal("Qeins Befund|Befund", accept("Befund"));
+                Assert.Equal("Qzwei Kontrolle|Qzwei", accept("Qzwei"));
+                Assert.True(errors.Count == 0, string.Join("\n", errors));
             }
             finally
             {

@@ -10,11 +10,17 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Search
 {
     /// <summary>
     /// The hits of the record search: each entry of the record whose text holds every word of the
-    /// search term (ignoring case), with its date and short text; the node's Tag is the hit.
+    /// search term (ignoring case), with its date and short text; the node's Tag is the hit,
+    /// which a double click accepts.
     /// </summary>
     [ToolboxItem(false)]
     public class PhrSearchResultsControl : SearchResultsControl
     {
+        public PhrSearchResultsControl()
+        {
+            ultraTreeResults.DoubleClick += UltraTreeResults_DoubleClick;
+        }
+
         protected internal override void OnSearchTermChanged(object sender, SearchTermChangedEventArgs e)
         {
             base.OnSearchTermChanged(sender, e);
