@@ -239,16 +239,14 @@ namespace Infragistics.Win.UltraWinGrid
             if (view.DataSource != null && !(view.DataSource is System.ComponentModel.IBindingList) && !(view.DataSource is System.ComponentModel.IListSource)) return;
             // The view ends a cell's edit to sort; the real grid keeps it: the cell is edited again in its row's new place, its text's selection kept.
             DataGridViewCell edited = view.IsCurrentCellInEditMode ? view.CurrentCell : null;
-            object item = edited != null ? edited.OwningRow.DataBoundItem : null;
-            if (item is System.Data.DataRowView) item = ((System.Data.DataRowView)item).Row;
+            object item = edited != null ? UltraGridBase.ItemOf(edited.OwningRow) : null;
             TextBox box = view.EditingControl as TextBox;
             int start = box != null ? box.SelectionStart : 0, length = box != null ? box.SelectionLength : 0;
             view.Sort(this[0].GridColumn, this[0].SortIndicator == SortIndicator.Descending ? ListSortDirection.Descending : ListSortDirection.Ascending);
             if (edited == null || view.IsCurrentCellInEditMode) return;
             foreach (DataGridViewRow row in view.Rows)
             {
-                object bound = row.DataBoundItem is System.Data.DataRowView ? ((System.Data.DataRowView)row.DataBoundItem).Row : row.DataBoundItem;
-                if (item != null ? bound != item : row != edited.OwningRow) continue;
+                if (item != null ? UltraGridBase.ItemOf(row) != item : row != edited.OwningRow) continue;
                 view.CurrentCell = row.Cells[edited.ColumnIndex];
                 view.BeginEdit(false);
                 box = view.EditingControl as TextBox;
@@ -658,7 +656,7 @@ namespace Infragistics.Win.UltraWinGrid
         protected virtual void OnInitializeLayout(InitializeLayoutEventArgs e) { InitializeLayout?.Invoke(this, e); }
         protected virtual void OnInitializeRow(InitializeRowEventArgs e) { InitializeRow?.Invoke(this, e); }
 
-        private static object ItemOf(DataGridViewRow row)
+        internal static object ItemOf(DataGridViewRow row)
         {
             System.Data.DataRowView view = row.DataBoundItem as System.Data.DataRowView;
             return view != null ? view.Row : row.DataBoundItem;
