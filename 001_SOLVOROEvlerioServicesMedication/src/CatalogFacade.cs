@@ -317,8 +317,8 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
                         pd.BenefitAssessments = benefiteAssessments;
                     }
 
-                    // Each enum field is checked with Enum.IsDefined on the number's text, which
-                    // matches a defined member's numeric value. Values with no matching member
+                    // Each enum field is checked with Enum.IsDefined before the cast, so only a
+                    // defined member is stored. Values with no matching member
                     // fall back to that enum's None-like default instead of being cast blindly. A
                     // field whose Specified flag is false stays at the default of
                     // PackageDataAdditionalInformation.
@@ -328,7 +328,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 
                         if (value.PACKAGE_EXTENDED.A02ATMPSpecified)
                         {
-                            if (Enum.IsDefined(typeof(ATMPKennzeichen), value.PACKAGE_EXTENDED.A02ATMP.ToString()))
+                            if (Enum.IsDefined(typeof(ATMPKennzeichen), (ATMPKennzeichen)value.PACKAGE_EXTENDED.A02ATMP))
                             {
                                 info.ATMPMarker = (ATMPKennzeichen)value.PACKAGE_EXTENDED.A02ATMP;
                             }
@@ -345,7 +345,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 
                         if (value.PACKAGE_EXTENDED.A02BIOTECHSpecified)
                         {
-                            if (Enum.IsDefined(typeof(BiotechAM), value.PACKAGE_EXTENDED.A02BIOTECH.ToString()))
+                            if (Enum.IsDefined(typeof(BiotechAM), (BiotechAM)value.PACKAGE_EXTENDED.A02BIOTECH))
                             {
                                 info.BiotechnologischesArzneimittel = (BiotechAM)value.PACKAGE_EXTENDED.A02BIOTECH;
                             }
@@ -364,7 +364,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 
                         if (value.PACKAGE_EXTENDED.A02EUNOVELSpecified)
                         {
-                            if (Enum.IsDefined(typeof(EUNovelFoodVO), value.PACKAGE_EXTENDED.A02EUNOVEL.ToString()))
+                            if (Enum.IsDefined(typeof(EUNovelFoodVO), (EUNovelFoodVO)value.PACKAGE_EXTENDED.A02EUNOVEL))
                             {
                                 info.EU_NovelFoodVerordnung = (EUNovelFoodVO)value.PACKAGE_EXTENDED.A02EUNOVEL;
                             }
@@ -381,7 +381,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 
                         if (value.PACKAGE_EXTENDED.A02AUSIMPFSpecified)
                         {
-                            if (Enum.IsDefined(typeof(Impfstoffabschlag), value.PACKAGE_EXTENDED.A02AUSIMPF.ToString()))
+                            if (Enum.IsDefined(typeof(Impfstoffabschlag), (Impfstoffabschlag)value.PACKAGE_EXTENDED.A02AUSIMPF))
                             {
                                 info.ImpfstoffabschlagAusnahme = (Impfstoffabschlag)value.PACKAGE_EXTENDED.A02AUSIMPF;
                             }
@@ -393,7 +393,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 
                         if (value.PACKAGE_EXTENDED.A02INVITROSpecified)
                         {
-                            if (Enum.IsDefined(typeof(InVitroDiagnostikaKlasse), value.PACKAGE_EXTENDED.A02INVITRO.ToString()))
+                            if (Enum.IsDefined(typeof(InVitroDiagnostikaKlasse), (InVitroDiagnostikaKlasse)value.PACKAGE_EXTENDED.A02INVITRO))
                             {
                                 info.InVitroDiagKlasse = (InVitroDiagnostikaKlasse)value.PACKAGE_EXTENDED.A02INVITRO;
                             }
@@ -407,7 +407,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 
                         if (value.PACKAGE_EXTENDED.A02LEBENSMSpecified)
                         {
-                            if (Enum.IsDefined(typeof(LebensmittelNEM), value.PACKAGE_EXTENDED.A02LEBENSM.ToString()))
+                            if (Enum.IsDefined(typeof(LebensmittelNEM), (LebensmittelNEM)value.PACKAGE_EXTENDED.A02LEBENSM))
                             {
                                 info.IsNEMOderDiaetetikum = (LebensmittelNEM)value.PACKAGE_EXTENDED.A02LEBENSM;
                             }
@@ -434,7 +434,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 
                         if (value.PACKAGE_EXTENDED.A05LICHTSpecified)
                         {
-                            if (Enum.IsDefined(typeof(Lichtempfindlichkeit), value.PACKAGE_EXTENDED.A05LICHT.ToString()))
+                            if (Enum.IsDefined(typeof(Lichtempfindlichkeit), (Lichtempfindlichkeit)value.PACKAGE_EXTENDED.A05LICHT))
                             {
                                 info.LagerungLichtschutz = (Lichtempfindlichkeit)value.PACKAGE_EXTENDED.A05LICHT;
                             }
@@ -446,7 +446,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 
                         if (value.PACKAGE_EXTENDED.A02MPKLASSSpecified)
                         {
-                            if (Enum.IsDefined(typeof(MedizinprodukteKlasse), value.PACKAGE_EXTENDED.A02MPKLASS.ToString()))
+                            if (Enum.IsDefined(typeof(MedizinprodukteKlasse), (MedizinprodukteKlasse)value.PACKAGE_EXTENDED.A02MPKLASS))
                             {
                                 info.MedicalProductClass = (MedizinprodukteKlasse)value.PACKAGE_EXTENDED.A02MPKLASS;
                             }
