@@ -23,7 +23,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
         {
             using (DBCommandWrapper cmd = this._DbContext.GetStoredProcCommandWrapper("med_GetAllVOS_Onlineupdates"))
             {
-                // Null here means either no rows or a read error, so both end in a null return
+                // Null here means no rows, so it ends in a null return
                 // rather than an empty array.
                 List<VOSOnlineUpdate> update = this.ReceiveAndParseDataFromDB(cmd);
                 if (update != null && update.Any())
@@ -36,8 +36,8 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
         }
 
         /// <summary>
-        /// Any exception while reading is logged and swallowed; the caller gets the rows read so
-        /// far, or null, and cannot tell a failure from an empty table.
+        /// Any exception while reading is logged and rethrown to the caller; an empty table
+        /// yields null.
         /// </summary>
         private List<VOSOnlineUpdate> ReceiveAndParseDataFromDB(DBCommandWrapper cmd)
         {
@@ -63,6 +63,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
             {
                 Log.Error("Fehler beim Abrufen der VOSUpdates.", ex);
                 System.Diagnostics.Trace.TraceError("Fehler beim Abrufen der VOSUpdates: {0}", ex.Message);
+                throw;
             }
             return result;
         }
