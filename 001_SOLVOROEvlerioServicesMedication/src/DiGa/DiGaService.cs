@@ -205,9 +205,11 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
             try
             {
                 // Read with BOM-less UTF-8, matching how SaveDigaInfoObjectToArchive writes.
-                TextReader txtReader = new StreamReader(destinationPath, new UTF8Encoding(false));
-                var retValue = txtReader.ReadToEnd();
-                return retValue;
+                using (TextReader txtReader = new StreamReader(destinationPath, new UTF8Encoding(false)))
+                {
+                    var retValue = txtReader.ReadToEnd();
+                    return retValue;
+                }
             }
             catch (Exception e)
             {
@@ -616,12 +618,12 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
                                                         // are compared with the code, FreeICD10 items with
                                                         // the display text. A non-match from Find shows up
                                                         // as an empty Value.
-                                                        if (!searchFilterICDandAmbulant.Find(df => df.Type == SearchFilterItemType.ICD10 && (df.Value.ToLower().Contains(icdCode.ToLower()) || icdCode.ToLower().Contains(df.Value.ToLower()))).Value.IsNullOrEmpty())
+                                                        if (!searchFilterICDandAmbulant.Find(df => df.Type == SearchFilterItemType.ICD10 && icdCode != null && (df.Value.ToLower().Contains(icdCode.ToLower()) || icdCode.ToLower().Contains(df.Value.ToLower()))).Value.IsNullOrEmpty())
                                                         {
                                                             criteriaMetOnOneOfTerms = true;
                                                             innerCriteriaMet = true;
                                                         }
-                                                        if (!searchFilterICDandAmbulant.Find(df => df.Type == SearchFilterItemType.FreeICD10 && (df.Value.ToLower().Contains(diagFreitext.ToLower()) || diagFreitext.ToLower().Contains(df.Value.ToLower()))).Value.IsNullOrEmpty())
+                                                        if (!searchFilterICDandAmbulant.Find(df => df.Type == SearchFilterItemType.FreeICD10 && diagFreitext != null && (df.Value.ToLower().Contains(diagFreitext.ToLower()) || diagFreitext.ToLower().Contains(df.Value.ToLower()))).Value.IsNullOrEmpty())
                                                         {
                                                             criteriaMetOnOneOfTerms = true;
                                                             innerCriteriaMet = true;
@@ -639,7 +641,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
                                 }
                             }
                             //zum AgeGroup der usageContext (valueCodableConcept nicht eindeutig!!), bzw extension
-                            var searchFilterAgeGroup = searchFilter.Filter.Items.GetItemsByTypes(SearchFilterItemType.AgeGroup);
+                            var searchFilterAgeGroup = searchFilter.Filter?.Items.GetItemsByTypes(SearchFilterItemType.AgeGroup);
                             if (!searchFilterAgeGroup.IsNullOrEmpty())
                             {
                                 bool innerCriteriaMet = false;
@@ -663,7 +665,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
                                 if (!searchFilter.UseORInsteadOfAND && !innerCriteriaMet) { allApplicableCriteriaMet = false; }
                             }
                             //2.kriterium ist das DiGAStatus: in der Suchmaske wird das angegeben....
-                            var searchFilterDiGAStatus = searchFilter.Filter.Items.GetItemsByTypes(SearchFilterItemType.DiGaStatusNeu);
+                            var searchFilterDiGAStatus = searchFilter.Filter?.Items.GetItemsByTypes(SearchFilterItemType.DiGaStatusNeu);
                             if (!searchFilterDiGAStatus.IsNullOrEmpty())
                             {
                                 var currentStatus = GetDiGAStatus(modulesDiGa, additionalDiGaData, healthAppCatalogEntries);
@@ -694,7 +696,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
                             // Price bounds are compared against the cent amounts returned by
                             // GetPriceComponentFromVE, so the default max of 1000000 covers prices
                             // up to 10000.00. Unparsable bounds fall back to 0 and 1000000.
-                            var searchFilterPreisgrenzen = searchFilter.Filter.Items.GetItemsByTypes(SearchFilterItemType.WertGrenzeMin, SearchFilterItemType.WertGrenzeMax);
+                            var searchFilterPreisgrenzen = searchFilter.Filter?.Items.GetItemsByTypes(SearchFilterItemType.WertGrenzeMin, SearchFilterItemType.WertGrenzeMax);
                             if (!searchFilterPreisgrenzen.IsNullOrEmpty())
                             {
                                 bool innerCriteriaMet = false;
@@ -718,7 +720,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
                                     // 30000 and 25000 give 25000; maximum-amount 0 and
                                     // publisher-price 15000 give 15000.
                                     var realPriceOfPackage = highestPossiblePrice > factualPriceOfPackage ? factualPriceOfPackage : highestPossiblePrice > 0 ? highestPossiblePrice : factualPriceOfPackage;
-                                    var healthAppCatalogEntry = healthAppCatalogEntries.Find(ce => "DeviceDefinition/" + modulesDiGa.id.value == ((FHIRReference)ce.referencedItem.extension[0].value[0]).reference.value);
+                                    var healthAppCatalogEntry = modulesDiGa != null ? healthAppCatalogEntries.Find(ce => "DeviceDefinition/" + modulesDiGa.id.value == ((FHIRReference)ce.referencedItem.extension[0].value[0]).reference.value) : null;
                                     if (minGrenze <= realPriceOfPackage && maxGrenze >= realPriceOfPackage)
                                     {
                                         criteriaMetOnOneOfTerms = true;
@@ -772,8 +774,8 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
         {
             if (referencedQuestionnaireResponses == null || referencedQuestionnaire == null) { return null; }
             var stringToReturn = new StringBuilder();
-            var answerForLink24List = referencedQuestionnaireResponses.item.First(it => it.linkId.value == "24");
-            var questionForLink24List = referencedQuestionnaire.item.First(it => it.linkId.value == "24");
+            var answerForLink24List = referencedQuestionnaireResponses.item.FirstOrDefault(it => it.linkId.value == "24");
+            var questionForLink24List = referencedQuestionnaire.item.FirstOrDefault(it => it.linkId.value == "24");
             if (answerForLink24List != null && questionForLink24List != null)
             {
                 //find right branches of lists
@@ -932,8 +934,8 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
         {
             if (referencedQuestionnaireResponses == null || referencedQuestionnaire == null) { return null; }
             var stringToReturn = new StringBuilder();
-            var answerForLink19List = referencedQuestionnaireResponses.item.First(it => it.linkId.value == "19");
-            var questionForLink19List = referencedQuestionnaire.item.First(it => it.linkId.value == "19");
+            var answerForLink19List = referencedQuestionnaireResponses.item.FirstOrDefault(it => it.linkId.value == "19");
+            var questionForLink19List = referencedQuestionnaire.item.FirstOrDefault(it => it.linkId.value == "19");
             if (answerForLink19List != null && questionForLink19List != null)
             {
                 //find right branches of lists
@@ -1057,9 +1059,9 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
         }
 
         /// <summary>
-        /// Maps the linked FHIR resources onto a PackageData. The prescription unit, module, app
-        /// and catalog entry are read without null checks; the manufacturer block is skipped when
-        /// none was linked.
+        /// Maps the linked FHIR resources onto a PackageData. The prescription unit is read without
+        /// null checks; a missing catalog entry gives the unknown sale status, a missing module or
+        /// app adds no values, and the manufacturer block is skipped when none was linked.
         /// </summary>
         private PackageData ExtractAllNecessaryValuesToPackage(PackageDataDiGaData additionalDiGaData)
         {
@@ -1144,7 +1146,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
 
             // The status is lower-cased first. "draft" and "active" both map to sale status code
             // "N"; only "retired" yields "Z", and anything else yields "u".
-            switch (additionalDiGaData.HealthAppCatalogEntry.status.value.ToLower())
+            switch (additionalDiGaData.HealthAppCatalogEntry?.status?.value?.ToLower())
             {
                 case "draft":
                     newVE.SaleStatus = "vorläufig aufgenommen";
@@ -1229,7 +1231,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
                 // One of the two prefixes is always written first. As a result, the explanation is
                 // always parenthesised, and VAELEISTUNGEN is always added once any part is
                 // present.
-                if (string.Compare(vertragsaerztlicheLeistungenOptionsOnly, "true", true) == 0)
+                if (string.Compare(vertragsaerztlicheLeistungenOptionsOnly.Trim(), "true", true) == 0)
                 { vertragsaerztlicheLeistungenValue.Append("erforderlich: "); }
                 else { vertragsaerztlicheLeistungenValue.Append("nicht erforderlich: "); }
                 var addSpace = false;
@@ -1269,10 +1271,10 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
                 }
 
             }
-            string includedOptional = getValuesFromStackedExtension(additionalDiGaData.HealthAppModule.extension, "HealthAppModuleHardware", "included");
-            string optionalOptional = getValuesFromStackedExtension(additionalDiGaData.HealthAppModule.extension, "HealthAppModuleHardware", "optional");
-            string requiredOptional = getValuesFromStackedExtension(additionalDiGaData.HealthAppModule.extension, "HealthAppModuleHardware", "required");
-            string hardwareDescriptionOnly = getValuesFromStackedExtension(additionalDiGaData.HealthAppModule.extension, "HealthAppModuleHardware", "description");
+            string includedOptional = getValuesFromStackedExtension(additionalDiGaData.HealthAppModule?.extension ?? new FHIRExtension[0], "HealthAppModuleHardware", "included");
+            string optionalOptional = getValuesFromStackedExtension(additionalDiGaData.HealthAppModule?.extension ?? new FHIRExtension[0], "HealthAppModuleHardware", "optional");
+            string requiredOptional = getValuesFromStackedExtension(additionalDiGaData.HealthAppModule?.extension ?? new FHIRExtension[0], "HealthAppModuleHardware", "required");
+            string hardwareDescriptionOnly = getValuesFromStackedExtension(additionalDiGaData.HealthAppModule?.extension ?? new FHIRExtension[0], "HealthAppModuleHardware", "description");
             if (!string.IsNullOrEmpty(includedOptional) || !string.IsNullOrEmpty(optionalOptional) || !string.IsNullOrEmpty(requiredOptional))
             {
                 var equipedWithText = new StringBuilder();
@@ -1365,7 +1367,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
             }
             // The summary text from the app's HealthAppSummaries "steckbrief" nested extension
             // goes into Warning.
-            string warningfreeText = getValuesFromStackedExtension(additionalDiGaData.HealthApp.extension, "HealthAppSummaries", "steckbrief");
+            string warningfreeText = getValuesFromStackedExtension(additionalDiGaData.HealthApp?.extension ?? new FHIRExtension[0], "HealthAppSummaries", "steckbrief");
             if (!string.IsNullOrEmpty(warningfreeText))
             {
                 newVE.Warning = warningfreeText;
@@ -1373,6 +1375,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
             // LANGVERSIONS is always added, as an empty string when the module lists no language
             // codes.
             var sprachVersions = new StringBuilder();
+            if (additionalDiGaData.HealthAppModule != null)
             foreach (var code in additionalDiGaData.HealthAppModule.languageCode)
             {
                 if (sprachVersions.Length > 0)
