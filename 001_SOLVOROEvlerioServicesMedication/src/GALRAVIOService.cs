@@ -89,6 +89,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
         /// </summary>
         private static Dictionary<GALRAVIOCatalogCacheKey, Dictionary<string, CatalogEntry>> _GALRAVIOCatalogCache;
         private static Dictionary<GALRAVIOCacheKey, Dictionary<string, PackageData>> _GALRAVIOPackageCache;
+        private static readonly object _CatalogCacheLock = new object();
 
         public static Dictionary<GALRAVIOCatalogCacheKey, Dictionary<string, CatalogEntry>> GALRAVIOCatalogCache {
             get {
@@ -170,10 +171,10 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
                 int maxP = -1;
                 List<IWWIndication> treeList = this.getAndConvertIWWIndicationsFromGALRAVIO(itr, useWCFService, out maxP);
 
-                // Only the first positive page count is kept, so later pages cannot change the
-                // loop's end. If no page reports a count, maxPage stays -1 and only page 1 is
-                // requested.
-                if(maxPage == -1 && maxP > 0) {
+                // The largest positive page count reported so far is kept, so a later page can
+                // extend the loop's end. If no page reports a count, maxPage stays -1 and only
+                // page 1 is requested.
+                if(maxP > 0 && maxP > maxPage) {
                     maxPage = maxP;
                 }
 
@@ -211,7 +212,9 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
 
             if(useWCFService) {
                 getARVIndicationTreesResponse itrr = GALRAVIOService.NewService.getARVIndicationTrees(itr);
-                iWWIndicationTree.AddRange(itrr.@return.INDICATIONTREE);
+                if(itrr != null && itrr.@return != null && itrr.@return.INDICATIONTREE != null) {
+                    iWWIndicationTree.AddRange(itrr.@return.INDICATIONTREE);
+                }
                 if(itr.pagesize > 0) {
                     if(itrr != null && itrr.@return != null && itrr.@return.COUNT > 0) {
                         // Page count is COUNT divided by the page size with integer division, plus
@@ -234,10 +237,9 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
                     if(itr.pagesize > 0) {
                         if(iWWIndicationTreeResponse.INDICATIONTREE.INDICATIONS != null) {
                             // In the REST branch the count comes from the indications on this
-                            // page, not from a server total. A full page of 400 gives 2 and
-                            // anything shorter gives 1. The caller keeps only the first page's
-                            // value, so REST paging ends after page 2 at most.
-                            maxPage = (iWWIndicationTreeResponse.INDICATIONTREE.INDICATIONS.Count / itr.pagesize) + 1;
+                            // page, not from a server total. A full page asks for the next page
+                            // and anything shorter ends paging at this page.
+                            maxPage = itr.page + (iWWIndicationTreeResponse.INDICATIONTREE.INDICATIONS.Count / itr.pagesize);
                         }
                     }
                 } else {
@@ -925,7 +927,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
             if(ATCCodeCacheLight.Count == 0) {
                 this.InitializeATCCodeCacheLight();
             }
-            return ATCCodeCache.Where((a) => { return a.Name == name; }).ToList();
+            return ATCCodeCacheLight.Where((a) => { return a.Name == name; }).ToList();
         }
 
         /// <summary>
@@ -1494,7 +1496,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
                 gar = new getARVResponse();
                 gar.@return = (arvResponse)this.GetRestData("getARV", ga, typeof(arvResponse));
             }
-            if(gar != null && gar.@return.ARV != null && gar.@return.ARV.Length > 0) {
+            if(gar != null && gar.@return != null && gar.@return.ARV != null && gar.@return.ARV.Length > 0) {
                 foreach(ARV arv in gar.@return.ARV) {
                     ARVEntry entry = new ARVEntry(ga.pzn);
                     if(arv.CREATE_DATESpecified) {
@@ -1512,7 +1514,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
                                 condition.Max = c.CONDITION_AGE_MAX;
                             }
                             if(c.CONDITION_AGE_MINSpecified) {
-                                condition.Max = c.CONDITION_AGE_MIN;
+                                condition.Min = c.CONDITION_AGE_MIN;
                             }
                             condition.Unit = c.CONDITION_AGE_UNIT;
                             condition.Sex = c.CONDITION_SEX;
@@ -1720,8 +1722,10 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
 
             long total_size = 0;
             // Get the stream associated with the response.
-            Stream receiveStream = myHttpWebResponse.GetResponseStream();
+            Stream receiveStream = null;
             MemoryStream pFile = new MemoryStream();
+            try {
+                receiveStream = myHttpWebResponse.GetResponseStream();
 
 
             // Reads in chunks of 1 MiB (1048576 = 1024 × 1024).
@@ -1740,8 +1744,12 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
 
             }
 
-            receiveStream.Close();
-            myHttpWebResponse.Close();
+            } finally {
+                if(receiveStream != null) {
+                    receiveStream.Close();
+                }
+                myHttpWebResponse.Close();
+            }
 
             byte[] barrImg = new byte[pFile.Length];
             pFile.Seek(0, System.IO.SeekOrigin.Begin);
@@ -2117,7 +2125,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
                                             resultEntry.Parent = test;
                                             resultEntry.Level = (test.Level + 1);
                                             test.AddChildren(resultEntry.ConvertTo());
-                                        } else {
+                                        } else if(catEntry.PARENT != null) {
                                             resultEntry.Parent = new CatalogEntry(catEntry.PARENT.CODE, catEntry.PARENT.NAME, catEntry.PARENT.UPPERCODE);
                                         }
                                     }
@@ -2355,10 +2363,12 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core {
         public Dictionary<string, CatalogEntry> GetGALRAVIOCachedCatalogData(string catalog) {
             Dictionary<string, CatalogEntry> catEntryList = null;
             GALRAVIOCatalogCacheKey key = new GALRAVIOCatalogCacheKey(catalog);
-            if(!GALRAVIOService.GALRAVIOCatalogCache.ContainsKey(key)) {
-                GALRAVIOService.GALRAVIOCatalogCache.Add(key, new Dictionary<string, CatalogEntry>());
+            lock(_CatalogCacheLock) {
+                if(!GALRAVIOService.GALRAVIOCatalogCache.ContainsKey(key)) {
+                    GALRAVIOService.GALRAVIOCatalogCache.Add(key, new Dictionary<string, CatalogEntry>());
+                }
+                catEntryList = GALRAVIOService.GALRAVIOCatalogCache[key];
             }
-            catEntryList = GALRAVIOService.GALRAVIOCatalogCache[key];
             return catEntryList;
         }
 
