@@ -81,6 +81,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
                 writerSettings.CloseOutput = false;
                 writerSettings.Indent = true;
                 writerSettings.OmitXmlDeclaration = true;
+                writerSettings.Encoding = new UTF8Encoding(false);
 
                 XmlWriter writer = XmlWriter.Create(memoryStream, writerSettings);
 
@@ -203,7 +204,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
                 var encoding = new UTF8Encoding(false);
                 // GetBuffer returns the whole internal array, which can be longer than the written
                 // data, so only the first Length bytes are decoded. UTF8Encoding(false) matches
-                // the writer's default encoding and adds no byte order mark to the string.
+                // the writer's encoding and adds no byte order mark to the string.
                 var resultString = encoding.GetString(memoryStream.GetBuffer(), 0, (int)memoryStream.Length);
                 
                 memoryStream.Close();
