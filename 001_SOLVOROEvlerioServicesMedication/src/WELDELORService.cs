@@ -29,14 +29,15 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 		{
 			get
 			{
-				// Each read of this property builds a new client through the factory, so the three
-				// reads of the endpoint address below use three separate instances.
+				// Each read of this property builds a new client through the factory, so callers
+				// dispose each instance they read.
 				return HPMServiceClientFactory.CreateHPMServiceInstance(HPMConfigurationName.ServiceBinding);
 			}
 		}
 
 		#region METHODS
         private static Dictionary<WeldelorCacheKey, Dictionary<string, Packung>> _WeldelorPackageCache = null;
+        private static readonly object _WeldelorCacheLock = new object();
         public static Dictionary<WeldelorCacheKey, Dictionary<string, Packung>> WeldelorPackageCache
         {
             get {
@@ -117,7 +118,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
                         // the lookup.
                         if ((dicCachedPackageData != null) && (!String.IsNullOrEmpty(pcnItem.PCN)))
                         {
-                            dicCachedPackageData.TryGetValue(pcnItem.PCN, out package);
+                            lock (_WeldelorCacheLock) dicCachedPackageData.TryGetValue(pcnItem.PCN, out package);
                         }
 
 						if (package != null)
@@ -143,9 +144,12 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 								request.CostCenterId = costCenterId;
 								request.Contract = identifyingName;
 								request.Date = date;
-								request.Scheme = HPMService.Endpoint.Address.Uri.Scheme;
-								request.Host = HPMService.Endpoint.Address.Uri.Host;
-								request.Port = HPMService.Endpoint.Address.Uri.Port;
+								using (var hpm = HPMService)
+								{
+									request.Scheme = hpm.Endpoint.Address.Uri.Scheme;
+									request.Host = hpm.Endpoint.Address.Uri.Host;
+									request.Port = hpm.Endpoint.Address.Uri.Port;
+								}
 
 								if (!String.IsNullOrEmpty( ik ))
 									request.Ik = ik;
@@ -169,11 +173,9 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
                                     {
                                         foreach (Packung item in callResult.packungen)
                                         {								    
-									        // Find returns the first record with this PZN, so only
-									        // that record is filled from the response.
-									        PackageData pcnItem = pcns.Find( p => !String.IsNullOrEmpty( p.PCN ) && p.PCN.Equals(item.pzn) );
-
-									        if (pcnItem != null)
+									        // FindAll returns every record with this PZN, so all of
+									        // them are filled from the response.
+									        foreach (PackageData pcnItem in pcns.FindAll( p => !String.IsNullOrEmpty( p.PCN ) && p.PCN.Equals(item.pzn) ))
 									        {
 										        pcnItem.IdentifyingName = identifyingName;
 										        CatalogFacade.SetData( pcnItem, item );
@@ -183,7 +185,7 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
                                             {
                                                 // Add throws on a duplicate key, so a PZN returned
                                                 // twice, or already cached, is stored only once.
-                                                if (!dicCachedPackageData.ContainsKey(item.pzn)) dicCachedPackageData.Add(item.pzn, item);
+                                                lock (_WeldelorCacheLock) if (!dicCachedPackageData.ContainsKey(item.pzn)) dicCachedPackageData.Add(item.pzn, item);
                                             }								       
                                         }
 
@@ -272,7 +274,9 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 					container.ReferenzDatum = date;
 					container.VertragsIdentifikator = identifyingName;
 
-					LiefereArzneimittelListeResultat callResult = HPMService.LiefereArzneimittelListe( container );
+					LiefereArzneimittelListeResultat callResult;
+					using (var hpm = HPMService)
+						callResult = hpm.LiefereArzneimittelListe( container );
 
 					if (callResult != null && callResult.Status == ResultatStatus.OK)
 					{
@@ -331,9 +335,12 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 						request.CostCenterId = r.CostCenterId;
 						request.Contract = r.IdentifyingName;
 						request.Date = r.Date;
-						request.Scheme = HPMService.Endpoint.Address.Uri.Scheme;
-						request.Host = HPMService.Endpoint.Address.Uri.Host;
-						request.Port = HPMService.Endpoint.Address.Uri.Port;
+						using (var hpm = HPMService)
+						{
+							request.Scheme = hpm.Endpoint.Address.Uri.Scheme;
+							request.Host = hpm.Endpoint.Address.Uri.Host;
+							request.Port = hpm.Endpoint.Address.Uri.Port;
+						}
 
 						if (!String.IsNullOrEmpty( r.IK ))
 							request.Ik = r.IK;
@@ -537,7 +544,9 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 					container.ArztInformationsSystem = GetSoftwareInformation();
 					container.ReferenzDatum = r.Date;
 
-					SubstitutionResultat callResult = HPMService.LiefereSubstitutionen( container );
+					SubstitutionResultat callResult;
+					using (var hpm = HPMService)
+						callResult = hpm.LiefereSubstitutionen( container );
 
 					if (callResult != null && callResult.Status == ResultatStatus.OK)
 					{
@@ -802,12 +811,15 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core
 
             // An empty dictionary is created on first use of a key, so the caller always gets a
             // dictionary to read from and add to.
-            if (!WeldelorPackageCache.ContainsKey(weldelorCacheKey))
+            lock (_WeldelorCacheLock)
             {
-                WeldelorPackageCache.Add(weldelorCacheKey, new Dictionary<string, Packung>());
-            }
+                if (!WeldelorPackageCache.ContainsKey(weldelorCacheKey))
+                {
+                    WeldelorPackageCache.Add(weldelorCacheKey, new Dictionary<string, Packung>());
+                }
 
-            dicPacks = WeldelorPackageCache[weldelorCacheKey];
+                dicPacks = WeldelorPackageCache[weldelorCacheKey];
+            }
 
             return dicPacks;
         }
