@@ -146,6 +146,8 @@ namespace SOLVORO.DBAdmin
 
                             AddLogError(LogText, "");
                             AddLog(LogText);
+                            RepeatCon--;
+                            if (RepeatCon > 0) Thread.Sleep(4000);
 
 
                         }
@@ -293,6 +295,8 @@ namespace SOLVORO.DBAdmin
                                         string LogText = "  Löschen Katalog (Build Connection) " + (string)row["Schritt"] + " Tabelle " + SingleTask.row["Tabelle"] + " Open SQLException : " + ex.Message;
                                         AddLogError(LogText, (string)SingleTask.row["DelQuery"]);
                                         AddLog(LogText);
+                                        RepeatCon--;
+                                        if (RepeatCon > 0) Thread.Sleep(4000);
 
 
                                     }
@@ -489,13 +493,13 @@ namespace SOLVORO.DBAdmin
                                     {
                                         File.Move(latestFile, Path.Combine(outBackup, PathUtil.GetBackupFilenameOnly()));
                                     }
-                                    catch (Exception)
+                                    catch (Exception ex)
                                     {
                                         doBackup = true;
                                         outBackup = Path.Combine(PathUtil.GetDatabaseDir().FullName, "backup1");
-                                        // A second failed move is rethrown and leaves Run, so
-                                        // later sub-tasks and the zip close are not reached.
-                                        throw;
+                                        // A second failed move is logged as an error and the
+                                        // remaining sub-tasks continue.
+                                        AddLogError("Datensicherung verschieben " + (string)row["Schritt"] + " Exception: " + ex.Message, latestFile);
                                     }
                                 }
                                 _bgWorker.ReportProgress(GetProgressValue(row, SingleTask.row, 90));
@@ -594,7 +598,7 @@ namespace SOLVORO.DBAdmin
 
                                     // Removes a trailing GO that the split leaves on the last
                                     // batch.
-                                    string cmdtext = singleCommand.Replace("\r\nGO", "");
+                                    string cmdtext = Regex.Replace(singleCommand, @"\r\nGO(?=[ \t]*(\r?\n|$))", "");
                                     // Batches that mention mygetdate are left alone, so the
                                     // function body itself is not rewritten to call itself. Every
                                     // other getdate() call, with or without a space before the
@@ -868,6 +872,8 @@ namespace SOLVORO.DBAdmin
                                             string LogText = "          Import Katalog (Build Connection) " + (string)row["Schritt"] + " Tabelle " + SingleTask.row["Tabelle"] + " Open SQLException : " + ex.Message;
                                             AddLogError(LogText, "");
                                             AddLog(LogText);
+                                            RepeatCon--;
+                                            if (RepeatCon > 0) Thread.Sleep(4000);
 
                                         }
                                         catch (Exception ex)
