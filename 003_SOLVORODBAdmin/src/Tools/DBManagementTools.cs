@@ -735,10 +735,21 @@ namespace SOLVORO.DBAdmin.Tools
 
             try
             {
+                String backupError = null;
                 if (InfoMessage != null)
                 {
                     connection.FireInfoMessageEventOnUserErrors = true;
                     connection.InfoMessage += InfoMessage;
+                    connection.InfoMessage += (sender, e) =>
+                    {
+                        foreach (SqlError err in e.Errors)
+                        {
+                            if (err.Class > 10)
+                            {
+                                backupError = err.Message;
+                            }
+                        }
+                    };
                 }
                 else
                 {
@@ -759,6 +770,10 @@ namespace SOLVORO.DBAdmin.Tools
                 {
                     command.CommandTimeout = 0;
                     command.ExecuteNonQuery();
+                    if (backupError != null)
+                    {
+                        throw new Exception(backupError);
+                    }
                 }
                 connection.Close();
 
