@@ -90,20 +90,21 @@ namespace SOLVORO.DBAdmin.Tools
                     if (split.Length > 0)
                     {
                         instanceName = split[split.Length - 1];
+                        string serverPart = conStringBuilder.DataSource.Substring(0, conStringBuilder.DataSource.Length - instanceName.Length);
 
                         // check P4M (common instance name)
-                        conStringBuilder.DataSource = conStringBuilder.DataSource.Replace(instanceName, "P4M");
+                        conStringBuilder.DataSource = serverPart + "P4M";
                         connected = TestConnection(conStringBuilder);
 
                         if (!connected)
                         {
                             // check SQLEXPRESS (express edition)
-                            conStringBuilder.DataSource = conStringBuilder.DataSource.Replace("P4M", "SQLEXPRESS");
+                            conStringBuilder.DataSource = serverPart + "SQLEXPRESS";
                             connected = TestConnection(conStringBuilder);
                             if (!connected)
                             {
                                 // restore original
-                                conStringBuilder.DataSource = conStringBuilder.DataSource.Replace("SQLEXPRESS", instanceName);
+                                conStringBuilder.DataSource = serverPart + instanceName;
                             }
                         }
                     }
