@@ -31,7 +31,7 @@ namespace SOLVORO.DBAdmin.Tools
                 try
                 {
                     // A service that is already stopped or stopping is left alone and reported as
-                    // started.
+                    // stopped.
                     if (evlerioService.Status != ServiceControllerStatus.Stopped && evlerioService.Status != ServiceControllerStatus.StopPending)
                     {
                         evlerioService.Stop();
@@ -39,7 +39,7 @@ namespace SOLVORO.DBAdmin.Tools
                         // reported instead of failing.
                         evlerioService.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 3, 0));
                     }
-                    return EvlerioStatus.EvlerioIsStarted;
+                    return EvlerioStatus.EvlerioIsStopped;
                 }
                 catch (System.ServiceProcess.TimeoutException tex)
                 {
