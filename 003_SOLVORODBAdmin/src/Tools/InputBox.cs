@@ -57,6 +57,7 @@ namespace SOLVORO.DBAdmin.Tools
 
             DialogResult dialogResult = form.ShowDialog();
             value = textBox.Text;
+            form.Dispose();
             return dialogResult;
         }
     }
