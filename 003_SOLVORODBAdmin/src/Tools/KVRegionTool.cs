@@ -21,6 +21,7 @@ namespace SOLVORO.DBAdmin.Tools
                     Boolean tmp = Int32.TryParse(item, out result);
                     if (tmp)
                     {
+                        String code = item.Trim().TrimStart('+');
                         //Anlegen der KV-Regionen
                         System.Text.StringBuilder sBuilder = new System.Text.StringBuilder("use evlerio\r\n");
 
@@ -29,13 +30,13 @@ namespace SOLVORO.DBAdmin.Tools
                         // makes repeated runs insert no duplicates.
                         sBuilder.Append("IF (");    // beim ersten Anlegen alle Regionen anlegen, ansonsten nur die, die in der DB noch nicht da sind
                         sBuilder.Append("NOT EXISTS(SELECT NULL FROM [C_UKV2OKV]) OR");
-                        sBuilder.Append(String.Format(" EXISTS(SELECT NULL FROM [C_UKV2OKV] WHERE OKV={0}))", item));
+                        sBuilder.Append(String.Format(" EXISTS(SELECT NULL FROM [C_UKV2OKV] WHERE OKV={0}))", code));
 
-                        sBuilder.Append(String.Format(" AND NOT EXISTS(SELECT NULL FROM [C_EBM_STAMMDATEI] WHERE [GeltungsbereichCode]='{0}')", item));
+                        sBuilder.Append(String.Format(" AND NOT EXISTS(SELECT NULL FROM [C_EBM_STAMMDATEI] WHERE [GeltungsbereichCode]='{0}')", code));
                         sBuilder.AppendLine();
                         sBuilder.AppendLine("BEGIN");
                         sBuilder.Append("INSERT INTO C_EBM_STAMMDATEI([DokumentID],[Versionsnummer],[GueltigkeitszeitraumAnfang],[GueltigkeitszeitraumEnde],[Erstellungsdatum],[GeltungsbereichCode]) ");
-                        sBuilder.Append(String.Format("VALUES('Dummy - bitte entfernen nach erfolgreichem Update',1,'1990-01-01 00:00:00','1990-01-02 00:00:00','1990-01-02 00:00:00','{0}')", item));
+                        sBuilder.Append(String.Format("VALUES('Dummy - bitte entfernen nach erfolgreichem Update',1,'1990-01-01 00:00:00','1990-01-02 00:00:00','1990-01-02 00:00:00','{0}')", code));
                         sBuilder.AppendLine();
                         sBuilder.Append("END");
                         
