@@ -31,9 +31,10 @@ namespace SOLVORO.DBAdmin.Tools
         public bool UnzipFile(string PathToFile, string OutputPath)
         {
             ZipFile zipFile = null;
+            FileStream stream = null;
             try
             {
-                FileStream stream = File.OpenRead(PathToFile);
+                stream = File.OpenRead(PathToFile);
 
                 zipFile = new ZipFile(stream);
                 // Closing the ZipFile in finally also closes the FileStream opened above.
@@ -62,8 +63,8 @@ namespace SOLVORO.DBAdmin.Tools
                         byte[] buffer = new byte[4096];
                         Stream s = zipFile.GetInputStream(entry);
 
-                        // Only file entries are written, so the target subfolders must already
-                        // exist, otherwise File.Create throws and the method returns false.
+                        // Only file entries are written, so the target subfolders are created here.
+                        Directory.CreateDirectory(Path.GetDirectoryName(targetPath));
                         using (FileStream outStream = File.Create(targetPath))
                         {
                             StreamUtils.Copy(s, outStream, buffer);
@@ -80,6 +81,10 @@ namespace SOLVORO.DBAdmin.Tools
                 if (zipFile != null)
                 {
                     zipFile.Close();
+                }
+                else if (stream != null)
+                {
+                    stream.Close();
                 }
             }
 
