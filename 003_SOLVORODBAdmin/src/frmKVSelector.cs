@@ -66,6 +66,8 @@ namespace SOLVORO.DBAdmin
             cmd.CommandText = sqlstring;
 
             System.Data.SqlClient.SqlDataReader dr = cmd.ExecuteReader();
+            try
+            {
             if (dr.HasRows)
             {
                 while (dr.Read())
@@ -94,12 +96,16 @@ namespace SOLVORO.DBAdmin
                 }
             }
 
+            }
+            finally
+            {
             dr.Close();
             dr.Dispose();
             dr = null;
 
             cmd.Dispose();
             cmd = null;
+            }
         }
     }
 }
