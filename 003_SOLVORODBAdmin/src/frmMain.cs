@@ -612,7 +612,7 @@ namespace SOLVORO.DBAdmin
                             using (SqlConnection conn = DBU.GetConnection())
                             {
                                 // Opens the connection only when it is closed. A failed open is
-                                // swallowed and the region selector is simply not shown. A
+                                // reported to the user and the region selector is not shown. A
                                 // SqlException from anywhere else in this block ends the
                                 // application.
                                 if (conn.State == System.Data.ConnectionState.Closed)
@@ -623,6 +623,7 @@ namespace SOLVORO.DBAdmin
                                     }
                                     catch (Exception)
                                     {
+                                        System.Windows.Forms.MessageBox.Show("Verbindung zur Datenbank kann nicht hergestellt werden!");
                                         connectionOk = false;
                                     }
                                 }
