@@ -36,7 +36,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CareP
 
             // The number is written for statutory patients, and for private patients only under a
             // BG Schein.
-            if (!_Patient.IsPrivatePatient || isBGSchein)
+            if ((_Patient != null && !_Patient.IsPrivatePatient) || isBGSchein)
             {
                 instance.Apply<string>(GetBindingResult(_UserMgntService, _CareProvider));
             }
