@@ -44,11 +44,10 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
     {
       var service = context.Get<IHausarztPlusService>();
       var patient = context.Get<Beo.PatientManagement.Patient>();
-      // The cost center is not checked for null here, but GetBindingResult uses cc.ID as soon as
-      // the patient has a KVK.
+      // The cost center is required to read the active participations.
       CostCenterBase cc = context.Get<CostCenterBase>();
 
-      if (service.IsNotNull() && patient.IsNotNull())
+      if (service.IsNotNull() && patient.IsNotNull() && cc.IsNotNull())
       {
         instance.Apply(GetBindingResult(service, patient, cc));
       }
