@@ -107,10 +107,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 			{
 				text = costCenter.BSNR;
 			}
-			string[] value = userMgntService.SelectedCareProviderNumber.Value;
-			if (value.Length > 1 && formUniqueName != "DORREZO_DE_AU" && formUniqueName != "CO_DE_Wiedereingliederungsplan")
+			if (userMgntService != null)
 			{
-				text = value[1];
+				string[] value = userMgntService.SelectedCareProviderNumber.Value;
+				if (value.Length > 1 && formUniqueName != "DORREZO_DE_AU" && formUniqueName != "CO_DE_Wiedereingliederungsplan")
+				{
+					text = value[1];
+				}
 			}
 			return text;
 		}
