@@ -28,7 +28,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 		/// </summary>
 		private static string GetBindingResult(CostCenterBase costCenter)
 		{
-			string fax = costCenter.Fax;
+			string fax = costCenter.Fax ?? string.Empty;
 			string text = string.Empty;
 			Regex regex = new Regex("[0-9][\\s:/\\-]{1}[0-9]", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 			if (regex.Match(fax).Success)
