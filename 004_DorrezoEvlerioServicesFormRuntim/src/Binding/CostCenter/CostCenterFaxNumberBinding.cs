@@ -34,7 +34,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 			string text = string.Empty;
 			string fax = costCenter.Fax;
 			Regex regex = new Regex("[0-9][\\s:/\\-]{1}[0-9]", RegexOptions.IgnoreCase | RegexOptions.Compiled);
-			if (regex.Match(fax).Success)
+			if (fax != null && regex.Match(fax).Success)
 			{
 				int num = fax.LastIndexOfAny(new char[5] { ' ', ':', '/', '\\', '-' });
 				text = fax.Substring(num).Trim();
