@@ -55,7 +55,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 		{
 			_CostCenter = context.Get<CostCenterBase>();
 			_UserMgntService = context.Get<IUserManagementService>();
-			_CareProvider = context.Get<CareProvider>() ?? _UserMgntService.SelectedCareProvider;
+			_CareProvider = context.Get<CareProvider>() ?? (_UserMgntService != null ? _UserMgntService.SelectedCareProvider : null);
 			_PrintinSettingsService = context.Get<IPrintingSettingsService>();
 			_Context = context;
 			return _CostCenter != null && _UserMgntService != null && _PrintinSettingsService != null;
@@ -249,7 +249,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 		}
 
 		/// <summary>
-		/// Clears and drops the list, so no later selection change can reach released fields.
+		/// Clears the list, so no later selection change can reach released fields.
 		/// </summary>
 		protected override void OnRelease(IBindable bindable)
 		{
@@ -261,7 +261,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 			if (_Bindables.IsNotNull())
 			{
 				_Bindables.Clear();
-				_Bindables = null;
+				_Bindables = new List<IBindable>();
 			}
 		}
 

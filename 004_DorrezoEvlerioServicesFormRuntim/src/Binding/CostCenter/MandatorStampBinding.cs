@@ -137,7 +137,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 		protected override void OnRelease(IBindable bindable)
 		{
 			this._Bindables.Clear();
-			this._Bindables = null;
+			this._Bindables = new List<IBindable>();
 		}
 
 		/// <summary>
