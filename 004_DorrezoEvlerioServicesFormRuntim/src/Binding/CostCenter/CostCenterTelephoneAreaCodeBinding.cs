@@ -32,7 +32,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 			string text = string.Empty;
 			string phone = costCenter.Phone;
 			Regex regex = new Regex("[0-9][\\s:/\\-]{1}[0-9]", RegexOptions.IgnoreCase | RegexOptions.Compiled);
-			if (regex.Match(phone).Success)
+			if (phone != null && regex.Match(phone).Success)
 			{
 				int num = phone.LastIndexOfAny(new char[5] { ' ', ':', '/', '\\', '-' });
 				text = phone.Substring(0, num).Trim();
