@@ -26,8 +26,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 		}
 
 		/// <summary>
-		/// Returns the part from the last separator on, trimmed. Example: "030 12345" gives
-		/// "12345", and "030/12345" gives "/12345" because Trim keeps the slash.
+		/// Returns the part after the last separator, trimmed. Example: "030 12345" and
+		/// "030/12345" both give "12345".
 		/// </summary>
 		private static string GetBindingResult(CostCenterBase costCenter)
 		{
@@ -37,7 +37,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 			if (fax != null && regex.Match(fax).Success)
 			{
 				int num = fax.LastIndexOfAny(new char[5] { ' ', ':', '/', '\\', '-' });
-				text = fax.Substring(num).Trim();
+				text = fax.Substring(num + 1).Trim();
 			}
 			return text;
 		}

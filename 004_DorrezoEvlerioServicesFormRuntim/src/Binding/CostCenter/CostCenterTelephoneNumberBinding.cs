@@ -40,12 +40,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 
             // The pattern only checks that some digit is followed by one separator and another
             // digit, e.g. "0221 12345"; the extraction below does not use the match position.
-            if (regexToMatchNextPhoneNumber.Match(phone).Success)
+            if (phone != null && regexToMatchNextPhoneNumber.Match(phone).Success)
             {
                 // The number is taken from the last separator onward, so "0221 / 12345" yields
                 // "12345" after trimming.
                 var startIndex = phone.LastIndexOfAny(new[] { ' ', ':', '/', '\\', '-' });
-                result = phone.Substring(startIndex).Trim();
+                result = phone.Substring(startIndex + 1).Trim();
             }
 
             return result;
