@@ -12,7 +12,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
     {
         public const string BindingKey = "/Mandator/HA/IsNotParticipating";
         private const string _Group = "HAEVParticipation";
-        private const string _Value = "IsParticipating";
+        private const string _Value = "IsNotParticipating";
 
         /// <summary>
         /// Initializes a new instance of the HAEVParticipationBinding class.
@@ -33,9 +33,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
         protected override void OnBind(IBindable instance, BindingContext context)
         {
             var _CareProvider = context.Get<CareProvider>();
-            // Applies only when membership is true, with the same group and value as the
+            // Applies only when membership is false, in the same group as the
             // participation binding.
-            if (_CareProvider != null && _CareProvider.HAEV_IstMitglied)
+            if (_CareProvider != null && !_CareProvider.HAEV_IstMitglied)
             {
                 instance.Apply(GetBindingResult(_CareProvider));
             }
@@ -43,7 +43,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 
         private static RadioButtonBindingInfo GetBindingResult(CareProvider careProvider)
         {
-            return new RadioButtonBindingInfo(careProvider.HAEV_IstMitglied, _Group, _Value);
+            return new RadioButtonBindingInfo(!careProvider.HAEV_IstMitglied, _Group, _Value);
         }
     }
 }
