@@ -35,12 +35,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 		}
 
 		/// <summary>
-		/// Only the first active participation for this cost center is used; without a card,
-		/// contract, main insurer or contact data the result is empty.
+		/// Only the first active participation for this cost center is used; without a cost center,
+		/// card, contract, main insurer or contact data the result is empty.
 		/// </summary>
 		private static string GetBindingResult(IHausarztPlusService service, Patient patient, CostCenterBase cc)
 		{
-			if (patient.KVK.IsNotNull() && patient.GetActiveParticipations(cc.ID) is {
+			if (patient.KVK.IsNotNull() && cc.IsNotNull() && patient.GetActiveParticipations(cc.ID) is {
 				Count: > 0
 			} patientParticipations)
 			{
