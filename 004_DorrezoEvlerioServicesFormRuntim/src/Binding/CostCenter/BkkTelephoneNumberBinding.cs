@@ -40,7 +40,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 		/// </summary>
 		private static string GetBindingResult(IHausarztPlusService service, Patient patient, CostCenterBase cc)
 		{
-			if (patient.KVK.IsNotNull() && patient.GetActiveParticipations(cc.ID) is {
+			if (patient.KVK.IsNotNull() && cc.IsNotNull() && patient.GetActiveParticipations(cc.ID) is {
 				Count: > 0
 			} patientParticipations)
 			{

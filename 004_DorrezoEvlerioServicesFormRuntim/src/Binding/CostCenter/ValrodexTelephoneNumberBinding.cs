@@ -42,7 +42,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
     {
       var service = context.Get<IHausarztPlusService>();
       var patient = context.Get<Beo.PatientManagement.Patient>();
-        // The cost center is not checked for null before cc.ID is dereferenced.
+        // The cost center may be missing from the context.
         CostCenterBase cc = context.Get<CostCenterBase>();
 
       if (service.IsNotNull() && patient.IsNotNull())
@@ -62,7 +62,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
     /// <returns>Gebundenes Ergebnis.</returns>
     private static string GetBindingResult(IHausarztPlusService service, Beo.PatientManagement.Patient patient, CostCenterBase cc)
     {
-        if (patient.KVK.IsNotNull())
+        if (patient.KVK.IsNotNull() && cc.IsNotNull())
         {
            List<Beo.ContractManagement.PatientParticipation> participations = patient.GetActiveParticipations(cc.ID);
           if (participations != null && participations.Count > 0)
