@@ -28,6 +28,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Diagn
         private IDiagnosisService _DiagService;
         private LayoutManagerBase _LayoutManager;
         private ReadOnlyCollection<Diagnosis> _DiagnosesCache;
+        private bool _CacheIncludesNonAccountable;
         private readonly IList<DiagnosesSelector> _InternalList = new List<DiagnosesSelector>();
         private string _FormInstanceId;
 
@@ -61,8 +62,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Diagn
         {
             if (this.Initialize(context))
             {
-                // The cache is filled only on the first bind, so whether non-accountable diagnoses
-                // are included is decided by whichever selector binds first.
+                // The cache is filled again whenever the selector needs a different choice of
+                // non-accountable diagnoses than the cache holds.
                 this.CacheDiagnoses(IsAuSelectorType(instance), context.DateCreated);
                 // Register before adding to the internal list: the service handlers are registered
                 // only while the list is still empty, so swapping these steps would skip
@@ -138,8 +139,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Diagn
 
         private void CacheDiagnoses(bool includeNonAccountable, DateTime date)
         {
-            if (this._DiagnosesCache == null)
+            if (this._DiagnosesCache == null || this._CacheIncludesNonAccountable != includeNonAccountable)
             {
+                this._CacheIncludesNonAccountable = includeNonAccountable;
                 // The date passed in is the form's creation date, so the list reflects the
                 // diagnoses valid for that form.
                 var beoDiagnoses = this._DiagService.GetFormDiagnosis(this._Patient.PatientID, this._CostCenter.ID, true, includeNonAccountable, date,  this._DiagService.CurrentWindow);
