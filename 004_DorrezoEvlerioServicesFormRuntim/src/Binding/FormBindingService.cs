@@ -285,6 +285,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding
 			_BindingService.Add(_MandatorNoHAEVParticipationBinding);
 			_BindingService.Add(_CostCenterEmailAddressBinding);
 			_BindingService.Add(_CostCenterBankCodeBinding);
+			_BindingService.Add(_CostCenterBankIBANBinding);
+			_BindingService.Add(_CostCenterBankBICBinding);
 			_BindingService.Add(_CostCenterBsnrBinding);
       // The practice name binding is registered among the bank and contact bindings of the cost
       // center. It uses the same shared static instance pattern as its neighbours.
