@@ -145,9 +145,11 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Medic
                                     rex = new Regex(IngredientenMengePattern);
                                     rex.Matches(newRecipeText);
 
-                                    while (rex.IsMatch(newRecipeText))
+                                    int searchStart = 0;
+                                    while (rex.IsMatch(newRecipeText, searchStart))
                                     {
-                                        var datasMatch = rex.Matches(newRecipeText)[0];
+                                        var datasMatch = rex.Match(newRecipeText, searchStart);
+                                        searchStart = datasMatch.Index + datasMatch.Length;
                                         if (datasMatch != null)
                                         {
                                             // Matches at index 2 or lower are skipped, and so is a
@@ -291,7 +293,10 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Medic
                 if (result == DialogResult.No)
                 {
                     var radioButton = FindRadioButton(_AuxiliaryRadioButtonIdentifier);
-                    radioButton.Checked = !radioButton.Checked;
+                    if (radioButton != null)
+                    {
+                        radioButton.Checked = !radioButton.Checked;
+                    }
                 }
             }
 
@@ -312,7 +317,10 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Medic
                 if (result == DialogResult.No)
                 {
                     var radioButton = FindRadioButton(_AuxiliaryRadioButtonIdentifier);
-                    radioButton.Checked = !radioButton.Checked;
+                    if (radioButton != null)
+                    {
+                        radioButton.Checked = !radioButton.Checked;
+                    }
                 }
             }
 
