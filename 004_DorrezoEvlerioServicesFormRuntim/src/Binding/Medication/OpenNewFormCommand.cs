@@ -48,9 +48,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Medic
             // With no matching selectors the check passes, and no new form is opened.
             if (!CanApplyPackageToOneOfTheSelectors(_Lookup.GetAndCast<MedicationSelector>(package.RequestedFormularInstanceID), package))
             {
-                ShowInformationDialogWhileOpenNewRecipe();
+                var key = CreateFormResolutionKey(package);
+                if (key != null)
+                {
+                    ShowInformationDialogWhileOpenNewRecipe();
 
-                package.RequestedFormularInstanceID = OpenNewForm(CreateFormResolutionKey(package));
+                    package.RequestedFormularInstanceID = OpenNewForm(key);
+                }
             }
         }
 
