@@ -168,8 +168,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Medic
 
             // Removing the handler from services where it was never added has no effect, so this
             // is done for every released bindable.
-            _MedicationService.PackagePrescriptionRequested -= _MedicationService_PackagePrescriptionRequested;
-            _AidService.AidPrescriptionRequested -= _AidService_AidPrescriptionRequested;
+            if (_MedicationService != null)
+            {
+                _MedicationService.PackagePrescriptionRequested -= _MedicationService_PackagePrescriptionRequested;
+            }
+            if (_AidService != null)
+            {
+                _AidService.AidPrescriptionRequested -= _AidService_AidPrescriptionRequested;
+            }
         }
     }
 }
