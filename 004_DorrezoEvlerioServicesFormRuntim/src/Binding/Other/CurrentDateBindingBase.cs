@@ -45,9 +45,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Other
     /// <param name="context">Der BindingContext.</param>
     protected override void OnBind(IBindable instance, BindingContext context)
     {
-      // Because the invariant culture is used, "MMMM" gives English month names, for example "05
-      // March 2021".
-      instance.Apply(DateTime.Now.ToString(this._Format, CultureInfo.InvariantCulture));
+      // Because the German culture is used, "MMMM" gives German month names, for example "05
+      // März 2021".
+      instance.Apply(DateTime.Now.ToString(this._Format, CultureInfo.GetCultureInfo("de-DE")));
     }
 
     #endregion
