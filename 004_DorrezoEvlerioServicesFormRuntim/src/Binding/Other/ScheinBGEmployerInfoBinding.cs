@@ -110,7 +110,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Other
                 // left out when it is empty, for example "Muster GmbH, Hauptstr. 1, 12345 Berlin".
                 result = (contacts[0].Name + " " + contacts[0].FirstName).Trim() + (string.IsNullOrEmpty(contacts[0].Street) ?
                     string.Empty : ", " + contacts[0].Street) + (string.IsNullOrEmpty((contacts[0].ZipCode + " " + contacts[0].City).Trim()) ?
-                        string.Empty : ", " + (contacts[0].ZipCode + " ").Trim() + contacts[0].City);
+                        string.Empty : ", " + (contacts[0].ZipCode + " " + contacts[0].City).Trim());
             }
         }
 
