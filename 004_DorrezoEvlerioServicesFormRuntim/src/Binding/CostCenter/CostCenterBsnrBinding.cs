@@ -24,6 +24,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 
 		private Schein _Schein;
 
+		private bool _withholdBsnr;
+
 		public CostCenterBsnrBinding()
 			: base("/Mandator/CommercialUnitNumber")
 		{
@@ -49,8 +51,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 			// BG scheins get the number even for private patients.
 			bool flag = _Schein is BGSchein;
 			_formUniqueName = context.Key.UniqueName;
+			_withholdBsnr = patient != null && patient.IsPrivatePatient && !flag;
 			// The handler is registered even when nothing is applied now, so a later cost center
-			// change still fills the field.
+			// change still fills the field; for a private patient without a BG schein it does not.
 			RegisterEventHandler();
 			if (patient != null && (!patient.IsPrivatePatient || flag) && costCenterBase != null)
 			{
@@ -73,7 +76,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.CostC
 
 		private void OnCostCenterSelectionChanged(object sender, EventArgs e)
 		{
-			if (_UserMgntService != null)
+			if (_UserMgntService != null && !_withholdBsnr)
 			{
 				try
 				{

@@ -28,6 +28,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patie
         private IBindable _instance;
         private Dorrezo.Evlerio.Security.CareProvider _careProvider;
         private string _formUniqueName;
+        private bool _withholdHeader;
 
         protected override void OnBind(IBindable instance, BindingContext context)
         {
@@ -49,6 +50,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patie
             bool isCaseletsBgSchein = schein is BGSchein;
 
             _formUniqueName = context.Key.UniqueName;
+            _withholdHeader = patient != null && patient.IsPrivatePatient && !isCaseletsBgSchein;
 
             if (_UserMgntService != null)
             {
@@ -80,7 +82,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patie
         /// </summary>
         private void OnCostCenterSelectionChanged(object sender, EventArgs e)
         {
-            if (_UserMgntService != null)
+            if (_UserMgntService != null && !_withholdHeader)
             { 
                 try
                 {
