@@ -66,14 +66,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patie
     {
       bool result = false;
 
-      // An exemption that expires on today's date counts as expired, because the comparison is
-      // strictly greater than today.
+      // An exemption that expires on today's date is still valid, because the comparison
+      // includes today.
       DateTime? validUntil = patient.GetExemptionForCostCenter(costCenter.ID).FreeOfChargeUntil;
       if (validUntil.HasValue)
       {
         // DateTime.Now.Date drops the time of day, so only the calendar day of the expiry date
         // matters.
-        if (validUntil.Value > DateTime.Now.Date)
+        if (validUntil.Value >= DateTime.Now.Date)
         {
           result = true;
         }

@@ -38,9 +38,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patie
 			DateTime? freeOfChargeUntil = patient.GetExemptionForCostCenter(costCenter.ID).FreeOfChargeUntil;
 			if (freeOfChargeUntil.HasValue)
 			{
-				// Strict comparison: an exemption ending today counts as expired and the button is
-				// checked.
-				if (freeOfChargeUntil.Value > DateTime.Now.Date)
+				// The comparison includes today: an exemption ending today is still valid and the
+				// button is not checked.
+				if (freeOfChargeUntil.Value >= DateTime.Now.Date)
 				{
 					result = false;
 				}
