@@ -58,12 +58,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patie
         /// </returns>
         private static string GetBindingResult(Patient patient)
         {
-            // Fields are joined with ", " and nothing is cut to a length; patient.KVK is
-            // dereferenced without a check.
+            // Fields are joined with ", " and nothing is cut to a length; a missing
+            // patient.KVK leaves the membership id empty.
             var result = new StringBuilder();            
             result.Append(patient.Name).Append(", ");
             result.Append(patient.FirstName).Append(", ");
-            result.Append(patient.KVK.MembershipID).Append(", ");
+            result.Append(patient.KVK?.MembershipID).Append(", ");
             result.Append(patient.ZipCode).Append(", ");
             result.Append(patient.City);
 
