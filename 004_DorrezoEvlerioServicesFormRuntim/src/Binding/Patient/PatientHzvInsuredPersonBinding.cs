@@ -65,7 +65,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patie
             result.Append(patient.FirstName).Append(", ");
             result.Append(GetPatientBirthdate(patient)).Append(", ");
             result.Append(patient.ZipCode).Append(", ");
-            result.Append(patient.KVK.MembershipID);
+            result.Append(patient.KVK?.MembershipID);
 
             // Above 65 characters, the excess is cut from the end of the first name. Example: 70
             // characters with a 10-letter first name keeps 5 letters. If the excess is at least as
@@ -81,7 +81,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patie
                 // the date format may differ from the first attempt.
                 result.Append(patient.FormattedBirthDateYY).Append(", ");
                 result.Append(patient.ZipCode).Append(", ");
-                result.Append(patient.KVK.MembershipID);
+                result.Append(patient.KVK?.MembershipID);
             }
 
             return result.ToString();
