@@ -55,7 +55,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patie
             // Foreign cards, and private or IGeL scheine, produce an empty status.
             if (kvk is not null && kvk.InsuranceType != InsuranceTypes.Auslänndische)
             {
-                Schein schein = _ScheinMgntService.GetValidScheinForCurrentQuarter();
+                Schein schein = _ScheinMgntService?.GetValidScheinForCurrentQuarter();
                 if (schein is PrivatSchein || schein is IGELSchein)
                     return bindingValue;
 
