@@ -41,7 +41,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patie
         private static RadioButtonBindingInfo GetBindingResult(Patient patient)
         {
             // Diverse selects both the female and the male buttons.
-            RadioButtonBindingInfo info = new(patient.Gender == GenderDef.FemaleCorrespondingToBirthCertificate || patient.Gender == GenderDef.Diverse, _Group, _Value);
+            RadioButtonBindingInfo info = new(patient.Gender == GenderDef.Female || patient.Gender == GenderDef.FemaleCorrespondingToBirthCertificate || patient.Gender == GenderDef.Diverse, _Group, _Value);
             return info;
         }
     }
