@@ -134,9 +134,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patie
 		{
 			string result = string.Empty;
 			var patient = context.Get<Beo.PatientManagement.Patient>();
-			// Patient is not null-checked here; this relies on OnBind only reaching this path with
-			// a patient in the context.
-			if (patient.KVK != null)
+			// Without a patient in the context the IK part stays empty and is padded.
+			if (patient != null && patient.KVK != null)
 			{
 				result = !string.IsNullOrEmpty(patient.KVK.IK) ? patient.KVK.IK : string.Empty;
 			}
@@ -153,7 +152,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Binding.Patie
 			var patient = context.Get<Beo.PatientManagement.Patient>();
 			var scheinService = context.Get<IScheinManagementService>();
 
-			var kvk = patient.GetKvk();
+			var kvk = patient != null ? patient.GetKvk() : null;
 			string sktZusatzangaben = scheinService.GetCurrentSktZusatzangaben();
 			if (!string.IsNullOrEmpty(sktZusatzangaben))
 			{
