@@ -342,11 +342,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
             var diagnoses = new StringBuilder();
             var listOfDiagnoses = GetDiagnoses(form);
             int localCount = 0;
+            var addedDiagnoses = new HashSet<string>();
             foreach (Diagnosis diagnos in listOfDiagnoses)
             {
                 //sometimes the dorrezo control gives back the same icd and diagnoses text twice - we do not want this
                 //e.g. 'P612: FrühgeborenesP612: Frühgeboren' instead of 'P612: Frühgeboren'
-                if (!diagnoses.ToString().Contains(diagnos.ToString()))
+                if (addedDiagnoses.Add(diagnos.ToString()))
                 {
                     // The separator goes only between entries, so no trailing "; " needs removing.
                     if (localCount > 0)
