@@ -234,8 +234,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
                 tbHeilmittel = FindComponent<TextBox>("Heilmittel2", form);
                 tbProWoche = FindComponent<TextBox>("AnzahlProWoche2", form);
                 // Second slot, read from its own amount, remedy and per-week fields.
-                if ((tbHeilmittel != null && !string.IsNullOrEmpty(tbHeilmittel.ToString()))
-                    || (gridComboBox != null && gridComboBox.SelectedItem != null))
+                if (tbHeilmittel != null && !string.IsNullOrEmpty(tbHeilmittel.Text))
                 {
 
                     if (tbHeilmittelMenge != null)
