@@ -313,6 +313,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
                 if (!string.IsNullOrEmpty(diaSelTextBox.Text))
                 {
                     auxiliaryText.Append(diaSelTextBox.Text);
+                    auxiliaryText.Append(", ");
                 }
             }
 
