@@ -185,15 +185,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Integration.Core.Record
             var diagnosesSelectors = FindComponents<DiagnosesSelector>(form);
             var freeTextDiagnosesTextBoxes = GetDiagnosisFreeText(form);
 
-            // The selected-diagnosis branch reads the free-text list at the same index without
-            // checking its length, unlike the else branch.
+            // Both branches read the free-text list at the same index only within its length.
             for (int diagnosesIndex = 0; diagnosesIndex < diagnosesSelectors.Count; diagnosesIndex++)
             {
                 if (diagnosesSelectors[diagnosesIndex].HasSelectedDiagnosis)
                 {
                     bldr.Append(PhrRecordInfoTextHelper.CreateInfoText(
                         diagnosesSelectors[diagnosesIndex].SelectedDiagnosis.ToString(),
-                        freeTextDiagnosesTextBoxes[diagnosesIndex],
+                        diagnosesIndex < freeTextDiagnosesTextBoxes.Count ? freeTextDiagnosesTextBoxes[diagnosesIndex] : string.Empty,
                         _TeilnahmeTextIdentifier));
                 }
                 else if (diagnosesIndex < freeTextDiagnosesTextBoxes.Count)
