@@ -287,9 +287,8 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
         catch (Exception e)
         {
           // Rethrows with the patient and Schein text appended so the failing case can be
-          // identified; only the inner exception of the original is kept as the new inner
-          // exception.
-          throw new Exception(e.Message + Environment.NewLine + htmlMessage, e.InnerException);
+          // identified; the original exception is kept as the new inner exception.
+          throw new Exception(e.Message + Environment.NewLine + htmlMessage, e);
         }
       }
 
@@ -664,6 +663,9 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
         throw new ArgumentNullException("leistung");
 
       var iv = GetIvScheinByID(leistung.ScheinId);
+      if (iv == null)
+        return null;
+
       return iv.PatientParticipation;
     }
 
@@ -915,7 +917,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
 
       if (icContract != null)
       {
-        if (icContract.hasSoftwareFunction(costCenter, "VSST650", patient.KVK.IK) || icContract.hasSoftwareFunction(costCenter, "VSST1548", patient.KVK.IK))
+        if (patient.KVK != null && (icContract.hasSoftwareFunction(costCenter, "VSST650", patient.KVK.IK) || icContract.hasSoftwareFunction(costCenter, "VSST1548", patient.KVK.IK)))
         {
           if (icContract.hasMetaInformation(costCenter, MetaInformationType.UebermittlungVerordnungsdaten, startDate, true))
             result = DataProviderTools.CreateCoreVerordnungen(costCenter.ID, lanr, patient.PatientID, startDate, endDate);
@@ -969,6 +971,9 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
       foreach (var leistung in leistungen)
       {
         var iv = GetIvScheinByID(leistung.ScheinId);
+        if (iv == null)
+          continue;
+
         if (leistungenByIvSchein.ContainsKey(iv) == false)
           leistungenByIvSchein.Add(iv, new List<Leistung>(1));
 
