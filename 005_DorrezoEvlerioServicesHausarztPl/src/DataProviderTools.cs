@@ -780,7 +780,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                 List<ErrorMessage> rulesErrorMsgs = scheinDiagnosis.CheckDiagnosisRules(
                     scheinDiagnosis.FK6003,
                     patient,
-                    scheinDiagnosis.Date.Value,
+                    scheinDiagnosis.Date.HasValue ? scheinDiagnosis.Date.Value : DateTime.Today,
                     costCenterId,
                     identifyingName,
                     false);

@@ -245,7 +245,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
 
                     // The deputy is attached before the filter runs, but the filter looks only at
                     // the code and the sureness.
-                    if (DiagnosisShouldBeTransmitted(diagnose, costCenterId, identifyingContractName, scheinDiagnosis.Date.Value))
+                    if (DiagnosisShouldBeTransmitted(diagnose, costCenterId, identifyingContractName, scheinDiagnosis.Date.HasValue ? scheinDiagnosis.Date.Value : DateTime.Today))
                         result.Add(diagnose);
                 }
             }
@@ -866,7 +866,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Accounting
                 diagnoseausnahmetatbestand = scheinDiagnosis.FK6008 != null && scheinDiagnosis.FK6008.Count > 0 ? scheinDiagnosis.FK6008[0] : string.Empty,
                 diagnoseerlaeuterung = erlaeuterung,
                 diagnoseId = scheinDiagnosis.ScheinDiagnosisId.ToString(),
-                dokumentationsDatum = scheinDiagnosis.Date.Value,
+                dokumentationsDatum = scheinDiagnosis.Date.HasValue ? scheinDiagnosis.Date.Value : DateTime.Today,
                 istDauerDiagnose = false,
                 seitenlokalisation = seitenlokalisation,
                 sicherheit = sicherheit,
