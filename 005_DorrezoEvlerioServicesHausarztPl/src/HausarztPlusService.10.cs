@@ -45,7 +45,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				CareProvider careProvider = CareProvider.FindByID(pp.CareProviderId);
 
 				string careproviderLanr = string.Empty;
-				if (careProvider.CareProviderNumbers != null && careProvider.CareProviderNumbers.Items != null && careProvider.CareProviderNumbers.Items[0].Length > 0)
+				if (careProvider.CareProviderNumbers != null && careProvider.CareProviderNumbers.Items != null && careProvider.CareProviderNumbers.Items.Count > 0 && careProvider.CareProviderNumbers.Items[0].Length > 0)
 				{
 					careproviderLanr = careProvider.CareProviderNumbers.Items[0];
 				}
@@ -140,6 +140,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 									catch(Exception ex)
 									{
 										string msg = ex.Message;
+										pp.ErrorMessage = "Beim Speichern des Akteneintrags ist ein Fehler aufgetreten: " + msg;
 									}
 								}
 							}
@@ -472,7 +473,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 										SendDate = DateTime.Now,
 										SendState = PatientParticipationSendState.SuccessfulSent,
 										TEID = rrTID.TEID,
-										Lanr = careProvider.CareProviderNumbers.Items[0]
+										Lanr = (careProvider.CareProviderNumbers != null && careProvider.CareProviderNumbers.Items != null && careProvider.CareProviderNumbers.Items.Count > 0) ? careProvider.CareProviderNumbers.Items[0] : string.Empty
 									};
 
 									infos.Add(ppsi);
