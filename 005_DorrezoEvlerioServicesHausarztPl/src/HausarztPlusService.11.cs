@@ -40,7 +40,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core {
                 string lanr = string.Empty;
                 // The LANR is the first care provider number when it is non-empty. Otherwise an
                 // empty string is sent.
-                if (cp.CareProviderNumbers != null && cp.CareProviderNumbers.Items != null && cp.CareProviderNumbers.Items[0].Length > 0) {
+                if (cp.CareProviderNumbers != null && cp.CareProviderNumbers.Items != null && cp.CareProviderNumbers.Items.Count > 0 && cp.CareProviderNumbers.Items[0].Length > 0) {
                     lanr = cp.CareProviderNumbers.Items[0];
                 }
                 string vpid = cp.GetVPIDorOtherOneInCC(cc.ID, pp.IdentifyingContractName);
@@ -58,7 +58,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core {
                 List<Archivpdf> l_archivPdfs = new List<Archivpdf>();
                 // Only documents that have a response PDF and are flagged as archive-relevant are
                 // passed on. An empty list still yields an empty array, not null.
-                foreach (Dorrezo.Evlerio.Beo.ContractManagement.DETEDocument doc in pp.HPMDocuments) {
+                foreach (Dorrezo.Evlerio.Beo.ContractManagement.DETEDocument doc in pp.HPMDocuments ?? Enumerable.Empty<Dorrezo.Evlerio.Beo.ContractManagement.DETEDocument>()) {
                     // Archivrelevante Dokumente sind in File1 und istArchivPdfPflichtig = true
                     if (!string.IsNullOrEmpty(doc.inhaltPdfResponse) && doc.archivPdfPflichtig) {
                         Archivpdf ap = new Archivpdf();
@@ -103,7 +103,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core {
                 CostCenter cc = CostCenter.FindByID(pp.CostCenterId);
                 CareProvider cp = CareProvider.FindByID(pp.CareProviderId);
                 string lanr = string.Empty;
-                if (cp.CareProviderNumbers != null && cp.CareProviderNumbers.Items != null && cp.CareProviderNumbers.Items[0].Length > 0) {
+                if (cp.CareProviderNumbers != null && cp.CareProviderNumbers.Items != null && cp.CareProviderNumbers.Items.Count > 0 && cp.CareProviderNumbers.Items[0].Length > 0) {
                     lanr = cp.CareProviderNumbers.Items[0];
                 }
                 string vpid = cp.GetVPIDorOtherOneInCC(cc.ID, pp.IdentifyingContractName);
@@ -263,7 +263,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core {
                 // Only the first primary document is sent. If there is none, TEDocs stays null
                 // rather than becoming an empty array. The document type is upper-cased and the
                 // signature date is formatted as yyyy-MM-dd.
-                foreach (DETEDocument dtDocument in pp.HPMDocuments) {
+                foreach (DETEDocument dtDocument in pp.HPMDocuments ?? Enumerable.Empty<DETEDocument>()) {
                     if (dtDocument.istPrimaerdokument) {
                         doku = new TeilnahmeerklaerungDokument() {
                             DokumentenTyp = dtDocument.dokumententyp.ToUpper(),
