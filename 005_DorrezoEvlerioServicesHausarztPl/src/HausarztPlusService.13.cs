@@ -209,7 +209,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             sbBuilder.Append(endPointAddress.Host);
             sbBuilder.Append(":");
             sbBuilder.Append(endPointAddress.Port);
-            sbBuilder.Append("/api/latest/api/latest/eav/eav/arztbriefe/abruf/verfuegbarkeit");
+            sbBuilder.Append("/api/latest/api/latest/eav/arztbriefe/abruf/verfuegbarkeit");
             Dictionary<string, string> dctAddHeaders = getAdditionalHeadersForAuth();
             dctAddHeaders.Add("X-Vertragspartneridentifikator", vpID);
             var request = new RESTRequest { ParameterRequest = hpmReq, JsonURLEncode = false, FullRequest = sbBuilder.ToString(), ReturnTypeToUse = typeof(ArztbriefVerfuegbarkeitResult), AdditionalHeaders = dctAddHeaders, DateFormat = JsonConvertDateFormat.ISO_8601, Method = "POST" };
