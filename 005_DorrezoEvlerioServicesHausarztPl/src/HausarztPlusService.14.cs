@@ -409,7 +409,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                 // check below covers all of them.
                 retParmetricIds.Add(p.PatientParticipationId);
                 //notwendiger Vertrags-Stammdatensatz für die vorhandene teilnahme erklärung in der Variablen $contracts suchen
-                foreach (Dorrezo.Evlerio.Security.Wrapper.IntegratedCareContract contract in contracts)
+                foreach (Dorrezo.Evlerio.Security.Wrapper.IntegratedCareContract contract in contracts ?? Enumerable.Empty<Dorrezo.Evlerio.Security.Wrapper.IntegratedCareContract>())
                 {
                     // The first master record with a matching name wins. Later duplicates are
                     // skipped by the ContainsKey test.
@@ -418,7 +418,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                         patientParticipations.Add(p.IdentifyingContractName, new GeneralContractInformation(contract));
                     }
                 }
-                foreach (S3CDataContainer contract in s3cContracts)
+                foreach (S3CDataContainer contract in s3cContracts ?? Enumerable.Empty<S3CDataContainer>())
                 {
                     if (p.IdentifyingContractName == contract.ContractNumber && p.CareProviderId == careProviderId && !patientParticipations.Keys.Contains(p.IdentifyingContractName))
                     {
@@ -464,8 +464,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             Dorrezo.Evlerio.Security.Wrapper.IntegratedCareContractHasTeilnahme icusWithTeilnahme = null;
             foreach (string key in patientParticipations.Keys)
             {
-                // For a null contract value, the entry built for the previous key is added again.
-                // If the first key is null, a null entry is added.
+                // Keys with a null contract value are skipped.
                 if (patientParticipations[key] != null)
                 {
                     icusWithTeilnahme = new Dorrezo.Evlerio.Security.Wrapper.IntegratedCareContractHasTeilnahme
@@ -475,8 +474,8 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                         HasTeilnahmeerklaerung = teilnahmeErklaerungen[key],
                         TypeOfParticipation = patientParticipations[key].TypeOfParticipation
                     };
+                    returnValue.Add(icusWithTeilnahme);
                 }
-                returnValue.Add(icusWithTeilnahme);
             }
             return returnValue;
         }
