@@ -694,7 +694,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             {
                 { "X-Rand", randString },
                 { "X-Datetime", ticksString },
-                { "X-Systemoid", partnerid}
+                { "X-Systemoid", systemoid}
 
             };
             var username = "";
