@@ -667,6 +667,10 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                 return ProcessAccount(costCenterID, careProviderID, new List<Leistung>(leistungen.Values).ToArray(), accountName, dispatchType,
 					accountingType, abrechnungsDateiText);
 			}
+			catch (SoapException)
+			{
+				throw;
+			}
 			catch (Exception ex)
 			{
 				throw new SoapException(ex.Message, new XmlQualifiedName(ex.GetType().Name));
@@ -692,6 +696,10 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 			{
 				// A single id is wrapped in an array, so it follows the same path as a batch.
 				return this.ProcessAccount(costCenterID, careProviderID, new long[] { leistungID }, accountName, dispatchType, accountingType, abrechnungsDateiText);
+			}
+			catch (SoapException)
+			{
+				throw;
 			}
 			catch (Exception ex)
 			{
