@@ -96,12 +96,12 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                             if (metaInformations != null && 
                                 metaInformations.Exists(p => p.ReferenceValidFrom <= prescription.CreatedDate.Date && (p.ReferenceValidUntil.Equals(DateTime.MinValue) || p.ReferenceValidUntil >= prescription.CreatedDate.Date)))
                             {
-                                // The key concatenates contract name, care provider and quarter
-                                // with no separator, so each group holds prescriptions of one
+                                // The key joins contract name, care provider and quarter
+                                // with a separator, so each group holds prescriptions of one
                                 // contract, one doctor and one quarter, which is what
                                 // CreateVerordnungsContainer relies on when it reads only the
                                 // first entry.
-                                string key = string.Format("{0}{1}{2}", prescription.Packages[0].IdentifyingContractName, prescription.CareProviderId, new Quarter(prescription.CreatedDate));
+                                string key = string.Format("{0}|{1}|{2}", prescription.Packages[0].IdentifyingContractName, prescription.CareProviderId, new Quarter(prescription.CreatedDate));
 
                                 if (!prescriptionnsGroups.ContainsKey(key))
                                     prescriptionnsGroups.Add(key, new List<GetFormularPrescriptionResponse>());
