@@ -42,7 +42,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 								string referenzTyp = current.referenzTyp;
 								if ((referenzTyp == "Patient"))
 								{
-									if (long.TryParse(meldung.referenzen[0].id, out long num))
+									if (long.TryParse(current.id, out long num))
 									{
 										nullable = new long?(num);
 									}
@@ -299,14 +299,16 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 					try
 					{
 						directoryInfo.Create();
+						directoryInfo.Refresh();
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
 						text3 = "c:\\";
+						Log.Warn("Der Bericht konnte nicht erstellt werden:\r\n" + ex.Message + "\r\n" + stringBuilder.ToString());
 					}
 				}
 				// Checks the object made for the DORREZO subfolder. If its creation failed, Exists
-				// stays false and no report is written, and nothing is logged either.
+				// stays false and no report is written; the report text is logged in the catch above.
 				if (directoryInfo.Exists)
 				{
 					try
@@ -327,7 +329,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 									DateTime.Now.ToString("yyyyMMddHHmmss"),
 									"_",
 									i.ToString().PadLeft(4, '0'),
-									" .log"
+									".log"
 								}));
 								if (!File.Exists(text4))
 								{
