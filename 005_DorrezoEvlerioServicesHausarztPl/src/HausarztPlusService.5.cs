@@ -222,7 +222,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                     {
                         if (item.uebermittlungsStatus != "OK" && !meldungen.ToString().Contains(item.nachricht))
                         {
-                            if (item.code != "300" || onlyNotRegister && item.code.Equals(300))
+                            if (item.code != "300" || onlyNotRegister && item.code == "300")
                             {
                                 meldungen.AppendLine(item.nachricht);
                             }
@@ -241,7 +241,8 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
             {
                 // A refused connection becomes a generic connection message. Every other failure
                 // carries its own message and type name.
-                if (ex is System.Net.WebException && ((System.Net.WebException)ex).Status == System.Net.WebExceptionStatus.ConnectFailure)
+                System.Net.WebException webEx = (ex as System.Net.WebException) ?? (ex.InnerException as System.Net.WebException);
+                if (webEx != null && webEx.Status == System.Net.WebExceptionStatus.ConnectFailure)
                 {
                     throw new SoapException(SR.Error_CoreConnection, new XmlQualifiedName(ex.GetType().Name));
                 }
@@ -514,7 +515,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                                 // already holds its latest membership ID. This keeps
                                                 // a patient who was matched under another ID from
                                                 // being listed twice.
-                                                if (!result.Patients.PatientList.Exists(p => p.MemberShipId.Equals(patient.KVK.MembershipID)))
+                                                if (patient.KVK == null || !result.Patients.PatientList.Exists(p => p.MemberShipId.Equals(patient.KVK.MembershipID)))
                                                 {
                                                     Dorrezo.Evlerio.Beo.HausarztPlus.Classes.PatientParticipant pat = new Dorrezo.Evlerio.Beo.HausarztPlus.Classes.PatientParticipant
                                                     {
@@ -558,7 +559,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                                         participation = pat.Participations.Find(p => p.IdentifyingContractName.Equals(result.Contract) && p.ParticipationRequested != null && p.ParticipationFrom == null);
                                                         if (participation != null)
                                                         {
-                                                            pat.ParticipationRequested = participation.PrivacyPolicyAcknowledged;
+                                                            pat.ParticipationRequested = (DateTime)participation.ParticipationRequested;
                                                             pat.State = ParticipationState.Requested;
                                                         }
                                                         else
