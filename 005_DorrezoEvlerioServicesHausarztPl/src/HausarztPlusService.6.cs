@@ -637,6 +637,11 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                     }
                     writer.Flush();
                     document.Close();
+                    if (templatePDFReader2 != templatePDFReader1)
+                    {
+                        templatePDFReader2.Close();
+                    }
+                    templatePDFReader2 = null;
                     templatePDFReader1.Close();
                     templatePDFReader1 = null;
                     inputPDFReader.Close();
@@ -648,6 +653,31 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                     // Any exception is swallowed here and only reported as false. The caller then
                     // falls back to the unmerged input.
                     successful = false;
+                }
+                finally
+                {
+                    if (document != null && document.IsOpen())
+                    {
+                        try
+                        {
+                            document.Close();
+                        }
+                        catch
+                        {
+                        }
+                    }
+                    if (templatePDFReader2 != null && templatePDFReader2 != templatePDFReader1)
+                    {
+                        templatePDFReader2.Close();
+                    }
+                    if (templatePDFReader1 != null)
+                    {
+                        templatePDFReader1.Close();
+                    }
+                    if (inputPDFReader != null)
+                    {
+                        inputPDFReader.Close();
+                    }
                 }
             }
 
@@ -750,7 +780,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                             {
                                 // The text is parsed as a double and rounded to an int before any
                                 // conversion, so "10.6" becomes 11.
-                                int val = Convert.ToInt32(double.Parse(xmlCE.Value));
+                                int val = Convert.ToInt32(double.Parse(xmlCE.Value, System.Globalization.CultureInfo.InvariantCulture));
                                 if (asPoint)
                                 {
                                     // With asPoint the value is taken as millimetres and turned
