@@ -403,6 +403,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                         // else branch, together with any messages from the response.
                         if (rm != null && rm.OK)
                         {
+                            int groupStart = retSrcDocumentsForUpdate.Count;
                             foreach (Empfangsstatusdokumente ed in rm.empfangsstatusDokumente)
                             {
                                 OBVINORDocumentWELDELORState hsstate = OBVINORDocumentWELDELORState.Undefined;
@@ -417,7 +418,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                                     case "Zugestellt":
                                         hsstate = OBVINORDocumentWELDELORState.Delivered;
                                         break;
-                                    case "NichtZugestellt ":
+                                    case "NichtZugestellt":
                                         hsstate = OBVINORDocumentWELDELORState.NotDelivered;
                                         break;
                                 }
@@ -448,10 +449,11 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 
                             #region OBVINOR-Dokumente-Datenbank aktualisieren
                             // This list is shared by all key groups, so it also holds documents
-                            // and error entries from groups handled earlier in the loop.
-                            if (retSrcDocumentsForUpdate.Count > 0)
+                            // and error entries from groups handled earlier in the loop. Only the
+                            // entries added for this group are saved here.
+                            if (retSrcDocumentsForUpdate.Count > groupStart)
                             {
-                                foreach (OBVINORDocument doc in retSrcDocumentsForUpdate)
+                                foreach (OBVINORDocument doc in retSrcDocumentsForUpdate.GetRange(groupStart, retSrcDocumentsForUpdate.Count - groupStart))
                                 {
                                     OBVINORDocument itveresult = DocumentToDB(doc);
 
