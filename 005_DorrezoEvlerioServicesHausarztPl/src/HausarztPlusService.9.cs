@@ -72,6 +72,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                 }
                 foreach (var cpH in listCareProviders)
                 {
+                    listImportedDocs.Clear();
                     ArztbriefAbrufRequest abrufRequest = new ArztbriefAbrufRequest();
                     abrufRequest.arztInformationsSystem = HausarztPlusConstants.SoftwareInformationAisRest;
                     abrufRequest.absenderBsnr = cc.BSNR;
@@ -93,7 +94,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 
                     Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest.ArztbriefAbrufResult abrufResult = null;
 
-                    abrufResult = LiefereArztbriefeRest(GetHPMHttpAddress(HPMConfigurationName.HPMHAEVG3HttpAddress), cp.VPID, abrufRequest);
+                    abrufResult = LiefereArztbriefeRest(GetHPMHttpAddress(HPMConfigurationName.HPMHAEVG3HttpAddress), cpH.VPID, abrufRequest);
 
                     if (abrufResult != null && abrufResult.OK)
                     {
@@ -153,9 +154,12 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                         newDoc.AddMsg("Beim Abrufen evtl. vorhandener Briefe ist ein Fehler aufgetreten", OBVINORError.MsgType.Error);
                         // Each message from the network is appended with its code in brackets
                         // after the general error line.
-                        foreach (Meldung error in abrufResult.meldungen)
+                        if (abrufResult != null)
                         {
-                            newDoc.AddMsg(error.nachricht + " (" + error.code + ")", OBVINORError.MsgType.Error);
+                            foreach (Meldung error in abrufResult.meldungen)
+                            {
+                                newDoc.AddMsg(error.nachricht + " (" + error.code + ")", OBVINORError.MsgType.Error);
+                            }
                         }
                         listAssignedDocs.Add(newDoc);
                     }
@@ -214,7 +218,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                     {
                         // Only letters saved without errors are confirmed. The message-only
                         // entries added above are never passed to DocumentToDB.
-                        if (doc.HasErrors == false && doc.ID > 0)
+                        if (doc.HasErrors == false && doc.ID > 0 && doc.CareProviderId == cpH.ID)
                         {
                             // The access token stored with the letter during assignment is needed
                             // to confirm that letter.
@@ -243,7 +247,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 
                         AbrufBestaetigungResult erg = null;
 
-                        erg = this.SendeAbrufBestaetigungRest(GetHPMHttpAddress(HPMConfigurationName.HPMHAEVG3HttpAddress), cp.VPID, bestReq);
+                        erg = this.SendeAbrufBestaetigungRest(GetHPMHttpAddress(HPMConfigurationName.HPMHAEVG3HttpAddress), cpH.VPID, bestReq);
 
                         if (erg != null && erg.OK == true)
                         {
@@ -466,7 +470,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
                         sigInfo.SignaturDate = erg.signaturInfo.signaturZeitpunkt;
                         sigInfo.Signator = erg.signaturInfo.unterzeichner;
                     }
-                    else if (erg.meldungen != null)
+                    else if (erg != null && erg.meldungen != null)
                     {
                         foreach (Meldung m in erg.meldungen)
                         {
