@@ -217,14 +217,13 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 
                                 // The signature date must match the header date. If the document's
                                 // own date parses but falls on another day, the header date is
-                                // used instead. If it does not parse, TryParse leaves
-                                // DateTime.MinValue, so the output is "0001-01-01" rather than the
-                                // header date.
+                                // used instead. If it does not parse, the header date is kept.
                                 DateTime dtSigDate = tPat.KopfDatum;
-                                if (DateTime.TryParse(doc.Signaturdatum, out dtSigDate))
+                                DateTime dtParsedSigDate;
+                                if (DateTime.TryParse(doc.Signaturdatum, out dtParsedSigDate))
                                 {
-                                    if (tPat.KopfDatum.Date != dtSigDate.Date)
-                                        dtSigDate = tPat.KopfDatum;
+                                    if (tPat.KopfDatum.Date == dtParsedSigDate.Date)
+                                        dtSigDate = dtParsedSigDate;
                                 }
                                 newDoc.signaturdatum = dtSigDate.ToString("yyyy-MM-dd");
                                 docList.Add(newDoc);
