@@ -127,14 +127,20 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				PatientWriting vDb = dao.PatientWritingToDB(v);
 
 				PatientRecordEntry ehrEntry = null;
+				// An existing writing without a record entry gets a new one.
+				if (!createPhrEntry)
+				{
+					ehrEntry = daPh.GetPatientRecordEntryByIdEntryDetail(v.PatientWritingId, v.SystemEntryType);
+					createPhrEntry = ehrEntry == null;
+				}
 				//Wenn neu, schreibe einen Eintrag in die EHR-Akten
 				if (createPhrEntry)
 				{
 					// den entsprechenden Eintrag bestimmen über den sy
 					try
 					{
-						// A failure here is swallowed, leaving ehrEntry null; the SaveEntry call
-						// and PDF attachment further down then receive no entry.
+						// A failure here is passed on to the caller, so no null entry reaches the
+						// SaveEntry call and PDF attachment further down.
 						Dorrezo.Evlerio.Beo.Phr.EntryType et = new Dorrezo.Evlerio.Dal.Phr.EntryTypeDataAccess(dbc).GetEntryTypeBySystemEntryType(vDb.SystemEntryType);
 
 						ehrEntry = new Dorrezo.Evlerio.Beo.Phr.PatientRecordEntry(
@@ -160,14 +166,14 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 					catch (Exception ex)
 					{
 						string msg = ex.Message;
-
+						throw;
 					}
 
 				}
 				else
 				{
 					// For an existing writing the entry is looked up by writing id and entry type
-					// and is expected to exist; a null result throws here.
+					// and was already found above, so it exists here.
 					ehrEntry = daPh.GetPatientRecordEntryByIdEntryDetail(v.PatientWritingId, v.SystemEntryType);
 					ehrEntry.EntryFiles = daPh.GetEntryFilesByEntry(ehrEntry.IdEntry);
 					ehrEntry.DetailText = v.ToPatientRecordString();
@@ -308,7 +314,17 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 					foreach (System.IO.FileInfo currentFile in di.GetFiles(fileBegin + "*.pdf"))
 					{
 						//namen holen
-						string name = currentFile.Name.Replace(currentFile.Extension, string.Empty).TrimStart('-').TrimEnd('-');
+						string name = currentFile.Name.Replace(currentFile.Extension, string.Empty);
+						if (name.StartsWith(fileBegin, StringComparison.OrdinalIgnoreCase))
+						{
+							name = name.Substring(fileBegin.Length);
+						}
+						// A cost center number followed by further digits belongs to another cost center.
+						if (costCenterId > 0 && name.Length > 0 && name[0] != '-')
+						{
+							continue;
+						}
+						name = name.TrimStart('-').TrimEnd('-');
 
 						ret.Add(new TemplateFile()
 						{
@@ -582,7 +598,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				try
 				{
 					// A transport failure is recorded as a message, and the result remains null so
-					// the generic error path below replaces cert.
+					// the generic error path below adds its message to cert.
 					arztZertifikatResult = ErzeugeZertifikatArztRest(GetHPMHttpAddress(HPMConfigurationName.ClientCertificateRestUri), cp.VPID, arztZertifikatRequest);
 				}
 				catch (Exception exc)
@@ -629,7 +645,6 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				}
 				else
 				{
-					cert = new OBVINORCertificate();
 					cert.AddMsg("Beim Erzeugen des Zertifikats ist ein Fehler aufgetreten");
 				}
 			}
@@ -713,7 +728,6 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core
 				}
 				else
 				{
-					cert = new OBVINORCertificate();
 					cert.AddMsg("Beim Erzeugen des Zertifikats ist ein Fehler aufgetreten");
 				}
 			}
