@@ -169,7 +169,7 @@
   
               // Quarter must be 1 to 4, year four digits, and the date on or after 1 Jan 1900; an
               // unparsed date keeps DateTime.MinValue and fails here.
-              if (String.IsNullOrEmpty(this.UeberweisungAn) || this.AuftragsArt == "KeineAngabe" || this.Quartal <= 0 || this.Quartal > 4 || this.Jahr < 1000 || this.Jahr > 9999 || this.Datum < new DateTime(1900, 1, 1))
+              if (String.IsNullOrEmpty(this.UeberweisungAn) || String.IsNullOrEmpty(this.AuftragsArt) || this.AuftragsArt == "KeineAngabe" || this.Quartal <= 0 || this.Quartal > 4 || this.Jahr < 1000 || this.Jahr > 9999 || this.Datum < new DateTime(1900, 1, 1))
               {
                   return null;
               }
@@ -250,6 +250,21 @@
           }
   
           /// <summary>
+          /// Returns whether the element is a checked checkbox or radio button.
+          /// </summary>
+          private static bool IsChecked(FormElement formElement)
+          {
+              var radioButton = formElement as Dorrezo.Fxr.Elements.RadioButton;
+              if (radioButton != null)
+              {
+                  return radioButton.Checked;
+              }
+
+              var checkbox = formElement as Dorrezo.Fxr.Elements.CheckBox;
+              return checkbox != null && checkbox.Checked;
+          }
+
+          /// <summary>
           /// Parses coreFields from the content of the form.
           /// </summary>
           private void ParseFromForm()
@@ -268,15 +283,24 @@
                           break;
   
                       case "kurativ":
-                          Ueberweisungsart = "Kurativ";
+                          if (IsChecked(formElement))
+                          {
+                              Ueberweisungsart = "Kurativ";
+                          }
                           break;
   
                       case "praeventiv":
-                          Ueberweisungsart = "Praeventiv";
+                          if (IsChecked(formElement))
+                          {
+                              Ueberweisungsart = "Praeventiv";
+                          }
                           break;
   
                       case "BeiBelegaerztlBehandlung":
-                          Ueberweisungsart = "Belegaerztlich";
+                          if (IsChecked(formElement))
+                          {
+                              Ueberweisungsart = "Belegaerztlich";
+                          }
                           break;
   
                       case "Quartal":
@@ -303,23 +327,32 @@
   
                       case "DatumLangFreitext":
                       case "DatumKompaktFreitext":
-                          // Both date fields map to Datum; only the first one seen is used.
-                          if (Datum == DateTime.MinValue)
+                          // Both date fields map to Datum; only the first filled one is used.
+                          if (Datum == DateTime.MinValue && !String.IsNullOrEmpty(formElement.Text))
                           {
                               Datum = DateTime.Parse(formElement.Text);
                           }
                           break;
   
                       case "ausfuehrungVonAuftragsleistungen":
-                          AuftragsArt = "Auftragsleistung";
+                          if (IsChecked(formElement))
+                          {
+                              AuftragsArt = "Auftragsleistung";
+                          }
                           break;
   
                       case "konsiliaruntersuchung":
-                          AuftragsArt = "Konsiliaruntersuchung";
+                          if (IsChecked(formElement))
+                          {
+                              AuftragsArt = "Konsiliaruntersuchung";
+                          }
                           break;
   
                       case "mitWeiterbehandlung":
-                          AuftragsArt = "MitWeiterbehandlung";
+                          if (IsChecked(formElement))
+                          {
+                              AuftragsArt = "MitWeiterbehandlung";
+                          }
                           break;
   
                       default:
@@ -327,7 +360,10 @@
                           // as an order or diagnosis even if it also matches those tests.
                           if (fieldName.ToLower().Contains("datum"))
                           {
-                              this.DatumOp = DateTime.Parse(formElement.Text);
+                              if (!String.IsNullOrEmpty(formElement.Text))
+                              {
+                                  this.DatumOp = DateTime.Parse(formElement.Text);
+                              }
                           }
                           else
                               if (fieldName.ToLower().Contains("von: "))
@@ -345,7 +381,10 @@
                                   else
                                       if (fieldName.ToLower().Contains("aufreitext"))
                                       {
-                                          this.AuBis = DateTime.Parse(formElement.Text);
+                                          if (!String.IsNullOrEmpty(formElement.Text))
+                                          {
+                                              this.AuBis = DateTime.Parse(formElement.Text);
+                                          }
                                       }
                                       else
                                           if (fieldName.ToLower().Contains("auftragsziel"))
