@@ -32,7 +32,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation
             // The range is widened to whole quarters. For a date in Q2 with before=1 and after=0,
             // it runs from the start of Q1 to the end of Q2.
             var lower = (new WeldelorQuarter(actualDate).GetStartDate()).AddMonths(-before * 3);
-            var upper = (new WeldelorQuarter(actualDate).GetEndDate()).AddMonths(after * 3);
+            var upper = new WeldelorQuarter((new WeldelorQuarter(actualDate).GetStartDate()).AddMonths(after * 3)).GetEndDate();
 
             return DateIsInInterval(lower, upper, historicDate);
         }
@@ -44,7 +44,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation
 
         public bool DatesAreInSameMonth(DateTime actualDate, DateTime historicDate)
         {
-            return actualDate.Month.Equals(historicDate.Month);
+            return actualDate.Month.Equals(historicDate.Month) && actualDate.Year.Equals(historicDate.Year);
         }
 
         public int GetParticipationQuarter(DateTime dateOfFirstParticipation, DateTime actualReferenceDate)
@@ -102,7 +102,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation
             DateTime endOfFirstHalfYear = new DateTime(actualDate.Year, 6, 30);
             // The halves are January to June and July to December of the actual date's year. A
             // historic date from another year never matches.
-            return (actualDate >= beginYear && actualDate <= endOfFirstHalfYear)
+            return (actualDate.Date >= beginYear && actualDate.Date <= endOfFirstHalfYear)
                 ? DateIsInInterval(beginYear, endOfFirstHalfYear, historicDate.Date)
                 : DateIsInInterval(endOfFirstHalfYear.AddDays(1), new DateTime(actualDate.Year, 12, 31), historicDate.Date);
         }
