@@ -12,9 +12,9 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation
             // each excluded service is listed once. Beschreibung must not be null.
             return errorString +
                    (!errorString.Contains(foundLeistung.Leistungsziffer + " ")
-                       ? NewLine + "Ausschlußleistung: " + foundLeistung.Leistungsziffer
+                       ? NewLine + "Ausschlußleistung: " + foundLeistung.Leistungsziffer + " "
                           + (foundLeistung.Beschreibung.Length > 0
-                                ? " - " + foundLeistung.Beschreibung
+                                ? "- " + foundLeistung.Beschreibung
                                 : string.Empty)
                        : string.Empty);
         }
