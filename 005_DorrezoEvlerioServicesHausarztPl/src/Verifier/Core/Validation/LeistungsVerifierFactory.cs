@@ -93,7 +93,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation
             // validity dates end up in the same verifier.
             Verifier<VerifierLeistung> matchedVerifier = this._PreloadedVerifiers.Find(
                                                                                    p => p.Identity.ContractIdentifier.Equals(identityOfFirstValidator.ContractIdentifier) &&
-                                                                                        p.Identity.FeeAnnexIdentifier.Equals(identityOfFirstValidator.FeeAnnexIdentifier) &&
+                                                                                        object.Equals(p.Identity.FeeAnnexIdentifier, identityOfFirstValidator.FeeAnnexIdentifier) &&
                                                                                         p.Identity.LeistungsZiffer.Equals(identityOfFirstValidator.LeistungsZiffer) &&
                                                                                         p.Identity.ParticipationContext.Equals(identityOfFirstValidator.ParticipationContext) &&
                                                                                         p.Identity.ValidationCategory.Equals(identityOfFirstValidator.ValidationCategory)
