@@ -51,7 +51,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
                 {
                     if (DoCheck(leistung, context))
                     {
-                        var patient = context.Get<VerifierPatient>();
+                        var patient = TryGetPatientFromContext(context);
 
                         // DiagnosesToCheck and DiagnosisConfirmations are parallel semicolon
                         // lists: entry i of the one belongs to entry i of the other, e.g. "A;B"
