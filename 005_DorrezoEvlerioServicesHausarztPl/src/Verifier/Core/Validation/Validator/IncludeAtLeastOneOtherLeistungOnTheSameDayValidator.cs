@@ -53,9 +53,9 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
 
             foreach (var zifferToInclude in includedLeistungen)
             {
-                // Date equality compares the full DateTime value, time of day included. The first
+                // Date equality compares the calendar day only, time of day ignored. The first
                 // match ends the search.
-                if (historicData.Leistungen.Find(x => x.Leistungsziffer == zifferToInclude && x.Date == leistung.Date) != null)
+                if (historicData.Leistungen.Find(x => x.Leistungsziffer == zifferToInclude && x.Date.Date == leistung.Date.Date) != null)
                 {
                     return true;
                 }
