@@ -55,7 +55,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
                         if (!OtherLeistungsZifferWasPrescribedWithInxYears(leistung, verifierHistoricData))
                         {
                             CheckLeistungBeschreibung(leistung, verifierHistoricData);
-                            _NotificationCollection.AddError(_NotificationBuilder.CreateNotification(leistung, _FoundIncludedLeistung, ErrorProperties));
+                            _NotificationCollection.AddError(_NotificationBuilder.CreateNotification(leistung, new VerifierLeistung { Leistungsziffer = GetAttributeValue(_LeistungsZifferToInclude) }, ErrorProperties));
                         }
                     }
                 }
