@@ -61,21 +61,26 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
                         Guard.ArgumentNotNull(validUntils, "validUntils");
 
                         var regionList = new List<long>();
-                        // Unparsable and repeated regions are dropped, and the date lists are
-                        // indexed by position in this shortened list, so such entries shift the
-                        // pairing: "17;17;38" yields [17, 38], and 38 takes the second date
-                        // entries.
-                        foreach (string regionString in kvRegions.Split(';'))
+                        // Unparsable regions are dropped together with their date entries, so the
+                        // date lists stay paired by position; a repeated region keeps its own
+                        // entries as an alternative window.
+                        var validFromEntries = validFroms.Split(';');
+                        var validUntilEntries = validUntils.Split(';');
+                        var validFromList = new List<string>();
+                        var validUntilList = new List<string>();
+                        var regionStrings = kvRegions.Split(';');
+                        for (int i = 0; i < regionStrings.Length; i++)
                         {
                             long region = 0;
-                            if (long.TryParse(regionString, out region) && !regionList.Contains(region))
+                            if (long.TryParse(regionStrings[i], out region))
                             {
                                 regionList.Add(region);
+                                if (i < validFromEntries.Length)
+                                    validFromList.Add(validFromEntries[i]);
+                                if (i < validUntilEntries.Length)
+                                    validUntilList.Add(validUntilEntries[i]);
                             }
                         }
-
-                        var validFromList = new List<string>(validFroms.Split(';'));
-                        var validUntilList = new List<string>(validUntils.Split(';'));
 
                         var costCenter = context.Get<VerifierCostCenter>();
                         // Skipped when no cost center is present or its KVRegion is 0 or less, so
