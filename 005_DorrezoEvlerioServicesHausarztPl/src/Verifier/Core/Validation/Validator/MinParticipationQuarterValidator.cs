@@ -52,7 +52,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
                         // the first match is used.
                         VerifierPatientParticipation participation = patient.PatientParticipations.Find(x => x.ContractIdentifier == contract.IdentifyingName);
 
-                        if (!IsValidParticipationQuarterForLeistung(leistung, participation.ParticipationFrom))
+                        if (!IsValidParticipationQuarterForLeistung(leistung, participation == null ? (DateTime?)null : participation.ParticipationFrom))
                         {
                             CheckLeistungBeschreibung(leistung, context.Get<VerifierHistoricData>());
                             ValidatorErrorMessageProvider.BuildErrorMessage(_NotificationCollection, leistung, ErrorProperties);
