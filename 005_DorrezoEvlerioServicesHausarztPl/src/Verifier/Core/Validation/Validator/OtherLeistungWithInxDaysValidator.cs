@@ -126,6 +126,12 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
 
             string[] ziffern = GetAttributeValue(_LeistungsZiffer).Split(';');
             VerifierLeistung foundLeistung = null;
+            bool onlyWeekendDay = false;
+            // "true"/"false" and the "1"/"0" from the attribute note switch the filter.
+            if (!bool.TryParse(GetAttributeValue(_Weekday), out onlyWeekendDay))
+            {
+                onlyWeekendDay = GetAttributeValue(_Weekday) == "1";
+            }
             foreach (string cypherToCheck in ziffern)
             {
                 // The search compares only the date part. Example: DaysBefore 3 and DaysAfter 0 on
@@ -136,10 +142,12 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
                     return x.Leistungsziffer == cypherToCheck
                            && x.Date.Date >= leistung.Date.Date.AddDays(-daysBefore)
                            && x.Date.Date <= leistung.Date.Date.AddDays(daysAfter)
-                           && x.P4mLeistungID != leistung.P4mLeistungID;
+                           && x.P4mLeistungID != leistung.P4mLeistungID
+                           && (!onlyWeekendDay || (x.Date.DayOfWeek != DayOfWeek.Sunday
+                                                   && x.Date.DayOfWeek != DayOfWeek.Saturday));
                 });
-                // The first number in list order that has any match wins, and later numbers are
-                // not searched.
+                // The first number in list order that has any qualifying match wins, and later
+                // numbers are not searched.
                 if (foundLeistung != null)
                 {
                     break;
@@ -149,11 +157,6 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
             //Leistung wenn gefunden auf Wochentags-Buchung prüfen
             if (foundLeistung != null)
             {
-                bool onlyWeekendDay = false;
-                // This is parsed as a bool, so only "true"/"false" switch the filter. The "1" from
-                // the attribute note fails to parse and leaves the filter off.
-                bool.TryParse(GetAttributeValue(_Weekday), out onlyWeekendDay);
-
                 // With the filter on, a match that falls on Saturday or Sunday counts as not
                 // found.
                 if (!onlyWeekendDay
