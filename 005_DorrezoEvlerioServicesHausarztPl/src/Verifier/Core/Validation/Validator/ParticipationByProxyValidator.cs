@@ -31,9 +31,9 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
               ValidatorExceptionProvider.ThrowExceptionOnMissingContextData(this.GetType().ToString(), typeof(VerifierPatient).ToString());
             }
 
-            // Here the error case is direct participation, so the service requires a proxy; the
-            // participation for the contract is expected to exist.
-            if (!patient.PatientParticipations.Find(x => x.ContractIdentifier == contract.IdentifyingName).IsProxyParticipation)
+            // Here the error case is direct participation, so the service requires a proxy; a
+            // missing participation for the contract is reported as well.
+            if (patient.PatientParticipations.Find(x => x.ContractIdentifier == contract.IdentifyingName)?.IsProxyParticipation != true)
             {
                 this.CheckLeistungBeschreibung(leistung, context.Get<VerifierHistoricData>());
               ValidatorErrorMessageProvider.BuildErrorMessage(this._NotificationCollection, leistung, this.ErrorProperties);
