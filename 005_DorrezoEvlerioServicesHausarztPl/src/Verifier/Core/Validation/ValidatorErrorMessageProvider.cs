@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Contract;
 using Dorrezo.Common;
@@ -66,16 +67,16 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation
                 DateTime validUntil = DateTime.MaxValue;
                 if (!string.IsNullOrEmpty(validFroms[i]))
                 {
-                    // Expects yyyyMMdd and rebuilds it as dd.MM.yyyy for a culture-dependent
+                    // Expects yyyyMMdd and rebuilds it as dd.MM.yyyy for an exact invariant-culture
                     // parse; for example "20240131" becomes "31.01.2024". If the parse fails, out
                     // sets the value to MinValue, so a bad date counts as an open start.
-                    DateTime.TryParse(validFroms[i].Substring(6, 2) + "." + validFroms[i].Substring(4, 2) + "." + validFroms[i].Substring(0, 4), out validFrom);
+                    DateTime.TryParseExact(validFroms[i].Substring(6, 2) + "." + validFroms[i].Substring(4, 2) + "." + validFroms[i].Substring(0, 4), "dd.MM.yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out validFrom);
                 }
                 if (!string.IsNullOrEmpty(validUntils[i]))
                 {
                     // If this parse fails, validUntil becomes MinValue rather than MaxValue, so
                     // the bracket is shown with 01.01.0001 as the end date.
-                    DateTime.TryParse(validUntils[i].Substring(6, 2) + "." + validUntils[i].Substring(4, 2) + "." + validUntils[i].Substring(0, 4), out validUntil);
+                    DateTime.TryParseExact(validUntils[i].Substring(6, 2) + "." + validUntils[i].Substring(4, 2) + "." + validUntils[i].Substring(0, 4), "dd.MM.yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out validUntil);
                 }
                 
                 kvRegionsList += kvRegions[i];
