@@ -52,8 +52,9 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation
         /// <returns>A <see cref="List{ValidatorSetupDataList}"/>.</returns>
         public IList<IList<ValidatorSetupData>> Map()
         {
-            // The dictionary is not cleared here. A second Map on the same instance restarts ids
-            // at 1 and merges into the entries left by the first run.
+            // The dictionary is cleared here, so a second Map on the same instance starts from
+            // empty entries when ids restart at 1.
+            _SetupDataDictionary.Clear();
             BuildValidatorSetupDataListsFromContracts();
             return ConvertDictionaryValuesIntoNewListOfSetupDataLists();
         }
@@ -273,7 +274,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation
                                     }
                                     catch(Exception ex)
                                     {
-                                        throw new Exception(ex.Message);
+                                        throw new Exception(ex.Message, ex);
                                     }
                                 }
                             }
