@@ -135,7 +135,7 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core
                 if (schein.PatientParticipation != null)
                 {
                     CareProvider contractCP = CareProvider.FindByID(schein.PatientParticipation.CareProviderId);
-                    if (contractCP != null)
+                    if (contractCP != null && schein.PatientParticipation.ParticipationFrom.HasValue)
                     {
                         DateTime? whatever = null;
                         CareProviderParticipation tp = null;
@@ -143,8 +143,8 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core
                         // null.
                         if (schein.PatientParticipation.IdentifyingContractName.Equals(teilnahme.vertragsIdentifikator))
                         {
-                            // ParticipationFrom.Value throws when the participation has no start
-                            // date, even though later code checks HasValue.
+                            // ParticipationFrom has a value here; without a start date no lookup
+                            // is made and the fee-annex name stays empty.
                             tp = contractCP.getCareProviderParticipation(schein.PatientParticipation.IdentifyingContractName, schein.SurgeryId, schein.PatientParticipation.ParticipationFrom.Value, whatever);
                             if (tp != null)
                             {
