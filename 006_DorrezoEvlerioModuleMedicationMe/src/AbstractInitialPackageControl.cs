@@ -24,6 +24,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
         public AbstractInitialPackageControl()
         {
             InitializeComponent();
+            InitContent();
         }
 
         /// <summary>
