@@ -211,6 +211,7 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
             if (_SubstitutionControl == null)
             {
                 return;
