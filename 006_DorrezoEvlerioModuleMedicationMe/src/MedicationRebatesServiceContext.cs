@@ -264,9 +264,9 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
                     _CurrentPatient = _PatientRecordTask.CurrentPatient;
                 }
 
-                // -1 marks a failed resolution; since _PatientID is then non-null, later accesses
-                // retry the lookup by that ID before falling back to the record.
-                _PatientID = _CurrentPatient == null ? -1 : _CurrentPatient.PatientID;
+                // A failed resolution keeps the requested ID, so later accesses retry the lookup
+                // by that ID before falling back to the record.
+                _PatientID = _CurrentPatient == null ? _PatientID : _CurrentPatient.PatientID;
 
                 return _CurrentPatient;
             }
@@ -315,8 +315,13 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
                 {
                     List<string> copaList = new List<string>(1);
                     PatientParticipation cPat;
-                    // Throws when the participations are still null because patient or cost center
-                    // is missing.
+                    // While patient or cost center is missing, no names are available yet and
+                    // nothing is cached.
+                    if (CurrentPatientParticipations == null)
+                    {
+                        return new string[0];
+                    }
+
                     for (int I = 0; I < CurrentPatientParticipations.Count; I++)
                     {
                         // Null entries are skipped, so the array can be shorter than the
