@@ -61,7 +61,13 @@ namespace Dorrezo.Evlerio.Module.Medication.MedicationRebates
                 // driven over another proxy...
                 _Thread.Join(250);
 
-                // If the form has not been created within the wait, nothing is closed.
+                // Wait while the thread runs until the form and its window exist, so the close reaches it.
+                while (_Thread.IsAlive && (_RebatesInProgressDialog == null || !_RebatesInProgressDialog.IsHandleCreated))
+                {
+                    _Thread.Join(10);
+                }
+
+                // If the form was never created, nothing is closed.
                 if (_RebatesInProgressDialog == null)
                 {
                     return;
