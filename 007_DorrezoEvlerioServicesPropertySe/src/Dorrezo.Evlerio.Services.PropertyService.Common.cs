@@ -297,12 +297,15 @@ namespace Dorrezo.Evlerio.Services.PropertyService.Common
             // their calls into BuildDbsWorkstationUncPath do not start the copy again.
             _FisSavingToDb = true;
 
+            try
+            {
             // check if new properties have to be saved
             IPropertyContainer container = PropertyServiceProvider.PropertyService.GetPropertyContainer(0, UncPathHelper.BuildDbsUncPath("/System/ComputerName/" + GetWorkStationName), false);
             // The flag lives on this computer's own System container and defaults to true, so the
             // copy runs until the flag has been saved once as false.
             bool saveAppProperties = container.GetBoolean("SaveAppProperties", true);
             if (saveAppProperties) {
+                bool allSaved = true;
                 string appPropFilePath = PropertyServiceProvider.GetAppPropertyFullPath(); ;
 
                 if (File.Exists(appPropFilePath)) {
@@ -335,10 +338,13 @@ namespace Dorrezo.Evlerio.Services.PropertyService.Common
                             {
                                 if (partyNode.HasChildNodes) 
                                 {
-                                    // The foreach casts every child to XmlElement. A comment or
-                                    // text node among the children makes it throw.
-                                    foreach (System.Xml.XmlElement child in partyElement.ChildNodes) 
+                                    // Children that are not elements, such as comments or text
+                                    // nodes, are skipped.
+                                    foreach (System.Xml.XmlNode childNode in partyElement.ChildNodes) 
                                     {
+                                        System.Xml.XmlElement child = childNode as System.Xml.XmlElement;
+                                        if (child == null)
+                                            continue;
                                         string Key = string.Empty;
                                         string Path = string.Empty;
                                         string Value = string.Empty;
@@ -360,7 +366,7 @@ namespace Dorrezo.Evlerio.Services.PropertyService.Common
                                             {
                                                 SavePropertyToDb(PartyId, Path, Key, Value);
                                             }
-                                            catch { }
+                                            catch { allSaved = false; }
                                         }
                                     }
                                 }
@@ -370,12 +376,16 @@ namespace Dorrezo.Evlerio.Services.PropertyService.Common
                 }
 
                 // This is reached whether or not the file exists, so a missing file also marks the
-                // copy as done for this computer.
-                container.SetBoolean("SaveAppProperties", false);  
-                PropertyServiceProvider.PropertyService.SaveProperties(container);
-
-                // This is reset only on this branch. When the flag was already false, or an
-                // exception escapes, _FisSavingToDb stays true.
+                // copy as done for this computer, unless a property failed to save.
+                if (allSaved)
+                {
+                    container.SetBoolean("SaveAppProperties", false);  
+                    PropertyServiceProvider.PropertyService.SaveProperties(container);
+                }
+            }
+            }
+            finally
+            {
                 _FisSavingToDb = false;
             }
 
