@@ -133,7 +133,7 @@ namespace Dorrezo.Evlerio.Services.PropertyService.Common
                 return defaultValue;
 
             float result;
-            if( float.TryParse( value , NumberStyles.Number , CultureInfo.InvariantCulture , out result ) )
+            if( float.TryParse( value , NumberStyles.Number | NumberStyles.AllowExponent , CultureInfo.InvariantCulture , out result ) )
                 return result;
 
             return defaultValue;
@@ -146,7 +146,7 @@ namespace Dorrezo.Evlerio.Services.PropertyService.Common
                 return defaultValue;
 
             double result;
-            if( double.TryParse( value , NumberStyles.Number , CultureInfo.InvariantCulture , out result ) )
+            if( double.TryParse( value , NumberStyles.Number | NumberStyles.AllowExponent , CultureInfo.InvariantCulture , out result ) )
                 return result;
 
             return defaultValue;
