@@ -35,21 +35,13 @@ namespace Dorrezo.Evlerio.Services.PropertyService.Common
             Property[] properties = null;
             if( loadSubTree )
             {
-                // Database errors are swallowed, so a failed load returns an empty container
-                // instead of throwing.
-                try
-                {
-                    properties = _DbService.GetPropertyTree( partyId , container.RelativePath );
-                }
-                catch { }
+                // Database errors are passed on to the caller, so a failed load is not taken
+                // for an empty container.
+                properties = _DbService.GetPropertyTree( partyId , container.RelativePath );
             }
             else
             {
-                try
-                {
-                    properties = _DbService.GetPropertiesWithPath( partyId , container.RelativePath );
-                }
-                catch { }
+                properties = _DbService.GetPropertiesWithPath( partyId , container.RelativePath );
             }
 
             if( properties != null )
