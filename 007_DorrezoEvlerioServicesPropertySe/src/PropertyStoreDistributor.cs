@@ -72,9 +72,8 @@ namespace Dorrezo.Evlerio.Services.PropertyService.Common
             IPropertyStore store = null;
             lock( _StoreLock )
             {
-                // The root from the path is used as given here, while registered identifiers are
-                // lowered.
-                _Stores.TryGetValue( storeId , out store );
+                // The root from the path is lowered to match the registered identifiers.
+                _Stores.TryGetValue( storeId.ToLower( System.Globalization.CultureInfo.InvariantCulture ) , out store );
             }
 
             if( store != null )
@@ -92,7 +91,7 @@ namespace Dorrezo.Evlerio.Services.PropertyService.Common
             IPropertyStore store = null;
             lock( _StoreLock )
             {
-                _Stores.TryGetValue( storeId , out store );
+                _Stores.TryGetValue( storeId.ToLower( System.Globalization.CultureInfo.InvariantCulture ) , out store );
             }
 
             if( store != null )
