@@ -122,8 +122,8 @@ namespace Dorrezo.Evlerio.Services.PropertyService.Common
         protected override void DoSaveProperties( IPropertyContainer propertyContainer )
         {
             CheckUncPath( propertyContainer.UncPath );
-            // An empty container saves nothing, so its pending deletes are not applied either.
-            if( !( propertyContainer.Count > 0 ) )
+            // An empty container with no pending deletes saves nothing.
+            if( !( propertyContainer.Count > 0 ) && propertyContainer.DeletedKeys.Count == 0 )
                 return;
 
             lock( _StoreLock )
@@ -137,9 +137,16 @@ namespace Dorrezo.Evlerio.Services.PropertyService.Common
 
                 foreach( string deletedKey in propertyContainer.DeletedKeys )
                 {
-                    // Deleted names are matched with the container path only; path-style names do
-                    // not remove a property held under a deeper path.
-                    pil.DeleteProperty( deletedKey , propertyContainer.RelativePath );
+                    // Path-style names are split so the property under the deeper path is removed.
+                    string realDeletedKey = deletedKey;
+                    string deletedPath = propertyContainer.RelativePath;
+                    if( UncPathHelper.IsPath( deletedKey ) )
+                    {
+                        KeyValuePair<string , string> dkvp = ExtractPathAndKey( deletedKey );
+                        realDeletedKey = dkvp.Key;
+                        deletedPath = propertyContainer.RelativePath + dkvp.Value.Substring( 1 );
+                    }
+                    pil.DeleteProperty( realDeletedKey , deletedPath );
                 }
 
                 foreach( string key in propertyContainer.Keys )
