@@ -505,9 +505,11 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                     // the configuration, so later database lookups can match the connector
                     // session.
                     ctx.UserId = Guid.NewGuid().ToString();
-                    // This DbContext is not disposed here. The configuration is only stored after
+                    // This DbContext is disposed when the activation ends. The configuration is only stored after
                     // a successful activation.
-                    TI_DataAccess dataAccess = new TI_DataAccess(new DbContext());
+                    using (DbContext dbContext = new DbContext())
+                    {
+                    TI_DataAccess dataAccess = new TI_DataAccess(dbContext);
                     ComfortSignatureConfiguration cs = new ComfortSignatureConfiguration();
                     cs.HBAICCSN = CardInfo.Iccsn;
                     cs.SessionCardHandle = CardInfo.CardHandle;
@@ -555,6 +557,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                     }
 
                     return activateKSRes.SignatureMode == SignatureModeEnum.CHARGEABLE_CONTEXT;
+                    }
                 }
                 else //deactivate
                 {
@@ -565,7 +568,9 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                         // database failure after a successful deactivation is therefore reported
                         // as a deactivation error, code 7112.
                         deactKSRes = newSignatureSvcClient.DeactivateComfortSignature(new[] { CardInfo.CardHandle });
-                        TI_DataAccess dataAccess = new TI_DataAccess(new DbContext());
+                        using (DbContext dbContext = new DbContext())
+                        {
+                        TI_DataAccess dataAccess = new TI_DataAccess(dbContext);
                         // Every stored configuration that matches the card's ICCSN and handle is
                         // deleted, not just the most recent one.
                         List<ComfortSignatureConfiguration> configs = dataAccess.GetComfortSignatureConfigurationForHBA(CardInfo.Iccsn, CardInfo.CardHandle);
@@ -576,6 +581,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                             {
                                 dataAccess.DeleteComfortSignatureConfiguration(con.ComfortSignatureConfigurationId);
                             }
+                        }
                         }
                     }
                     catch (Exception exp)
