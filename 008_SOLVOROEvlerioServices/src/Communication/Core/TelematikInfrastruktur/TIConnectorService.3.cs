@@ -54,7 +54,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 	        var traceCounter = 1;
 
 	        var tracesCount = traces.IsNullOrEmpty() ? 0 : traces.Length;
-	        foreach (var trace in traces)
+	        foreach (var trace in traces ?? Enumerable.Empty<SOLVORO.Evlerio.Services.Communication.Contract.CertificateService.ErrorTrace>())
 	        {
                 if (tracesCount > 1)
 	            {
@@ -196,6 +196,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 					pdfDocument.Value = item.DocumentContent;
 					document.Item = pdfDocument;
 
+					srParam.OptionalInputs = new SignRequestOptionalInputs();
 					srParam.OptionalInputs.SignatureType = "urn:ietf:rfc:5652";
 					srParam.OptionalInputs.IncludeEContent = true;
 					srParam.OptionalInputs.IncludeEContentSpecified = true;
@@ -464,8 +465,10 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 
                 // first index is http header, second is body
                 string body = null;
+                string headerOfBody = null;
                 if (responseDecryptedBody.Length == 2)
                 {
+                    headerOfBody = responseDecryptedBody[0];
                     body = responseDecryptedBody[1];
                 }
 			
@@ -476,6 +479,14 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 
 				var nsmanager = new XmlNamespaceManager(xmlDoc.NameTable);
 				nsmanager.AddNamespace("hl7", "http://hl7.org/fhir");
+
+				HttpStatusCode innerHeaderStatusCode = parseInnerHeaders(headerOfBody);
+				// $create answers 201 Created; any status outside 2xx is an error.
+				if ((int)innerHeaderStatusCode < 200 || (int)innerHeaderStatusCode > 299)
+				{
+					Trace.TraceError("  Create_eRezeptTask: {0}", this.ParseOperationOutComeForErrorMsg(xmlDoc, nsmanager));
+					return null;
+				}
 
 				var taskIdNode = xmlDoc.SelectSingleNode("//hl7:Task/hl7:id", nsmanager);
 
@@ -658,11 +669,20 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                     headerOfBody = responseDecryptedBody[0];
                     body = responseDecryptedBody[1];
                 }
+                else if (responseDecryptedBody.Length == 1)
+                {
+                    headerOfBody = responseDecryptedBody[0];
+                }
 
 				//Status-Code des inneren Headers auslesen.  
 				HttpStatusCode innerdHeaderStatusCode = parseInnerHeaders(headerOfBody);
 
 				//Korrupt, wenn der Status des inneren HTTP-Headers nicht 200
+				if (body == null && innerdHeaderStatusCode != HttpStatusCode.OK)
+				{
+					Trace.TraceError("  Create_eRezeptTask: Innerer Statuscode: {0}", innerdHeaderStatusCode.ToString());
+					throw GetSHEForErrorCode("9003", string.Format("Create_eRezeptTask: Innerer Statuscode: {0} ({1})", ((int)innerdHeaderStatusCode).ToString(), innerdHeaderStatusCode.ToString()));
+				}
 				var xmlDoc = new XmlDocument();
 				xmlDoc.LoadXml(body);
 				var nsmanager = new XmlNamespaceManager(xmlDoc.NameTable);
