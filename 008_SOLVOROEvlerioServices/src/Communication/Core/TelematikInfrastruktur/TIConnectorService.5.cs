@@ -397,11 +397,18 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 			}
 			// Any status other than OK, or no response at all, leaves catalog null. The method
 			// then returns null without touching the configuration.
-			if (response != null && response.StatusCode == System.Net.HttpStatusCode.OK)
+			try
 			{
-				XmlReader reader = XmlReader.Create(response.GetResponseStream());
-				catalog = ParseConnectorServiceCatalogue(reader);
-				response.Close();
+				if (response != null && response.StatusCode == System.Net.HttpStatusCode.OK)
+				{
+					XmlReader reader = XmlReader.Create(response.GetResponseStream());
+					catalog = ParseConnectorServiceCatalogue(reader);
+				}
+			}
+			finally
+			{
+				if (response != null)
+					response.Close();
 				// The request is aborted after the response is closed, which releases the
 				// connection.
 				request.Abort();
@@ -709,12 +716,11 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
 			// making sure that the delegate is hooked up only once...
 			if (ServicePointManager.ServerCertificateValidationCallback != null)
 			{
-				ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Remove(ServicePointManager.ServerCertificateValidationCallback,
-					new RemoteCertificateValidationCallback(ValidateRemoteCertificate));
-				// Set to null after removing our delegate, so any other callbacks registered by
-				// others are cleared as well. Afterwards the global callback holds only
-				// ValidateRemoteCertificate.
-				ServicePointManager.ServerCertificateValidationCallback = null;
+				// Only the delegates of this service, also those of earlier instances, are removed.
+				// Callbacks registered by others are kept.
+				foreach (Delegate hooked in ServicePointManager.ServerCertificateValidationCallback.GetInvocationList())
+					if (hooked.Target is TIConnectorService)
+						ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Remove(ServicePointManager.ServerCertificateValidationCallback, hooked);
 			}
 			ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Combine(ServicePointManager.ServerCertificateValidationCallback,
 				new RemoteCertificateValidationCallback(ValidateRemoteCertificate));
