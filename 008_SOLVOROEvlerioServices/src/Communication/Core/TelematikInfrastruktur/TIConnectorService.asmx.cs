@@ -29,7 +29,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
             int Count = traces.IsNullOrEmpty() == true ? 0 : traces.Length;
 
             // trace contains more than one Element -> include number in Output
-            foreach (ErrorTrace element in traces)
+            foreach (ErrorTrace element in traces ?? new ErrorTrace[0])
             {
                 if (Count > 1)
                 {
@@ -660,7 +660,8 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                                 // precedence over a detached SignatureObject. A Base64Data item
                                 // counts only if its Value is non-null, and a raw byte[] item only
                                 // if it is non-empty.
-                                if (signResponse.OptionalOutputs != null && signResponse.OptionalOutputs.DocumentWithSignature.Item != null
+                                if (signResponse.OptionalOutputs != null && signResponse.OptionalOutputs.DocumentWithSignature != null
+                                    && signResponse.OptionalOutputs.DocumentWithSignature.Item != null
                                     && ((signResponse.OptionalOutputs.DocumentWithSignature.Item is Base64Data
                                         && (signResponse.OptionalOutputs.DocumentWithSignature.Item as Base64Data).Value != null)
                                             || ((signResponse.OptionalOutputs.DocumentWithSignature.Item is byte[])
@@ -729,6 +730,10 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.TelematikInfrastruktur
                 Trace.TraceError(she.Message);
                 Trace.TraceError(ex.GetStackedExceptionMessage());
                 throw she;
+            }
+            catch (SoapHeaderException)
+            {
+                throw;
             }
             catch (Exception ex)
             {
