@@ -172,7 +172,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
                         FileContent = Encoding.UTF8.GetBytes(Result),
                         FileExtension = "html",
                         FileName = "medication.html",
-                        Size = Result.Length
+                        Size = Encoding.UTF8.GetByteCount(Result)
                     };
 
                 }
@@ -236,13 +236,16 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
                 //Die Clientkennzeichnung ist das dazugehörige Aktensystem desselben Versicherten
                 if (GetClientForKnownPatient(req.MemberShipId) == null)
                 {
-                    EnsureePASession(cont, _ticSvc).Wait();
+                    Task.Run(() => EnsureePASession(cont, _ticSvc)).Wait();
 
 
                     //bessere Anzeige im Backend, welches Aktensystem gerade verwendet werden kann, schreibe es in den Cache
-                    EPALocationAndConsentFlags flags = _ticSvc.Locate_ePA(cont.MemberShipId, AktenSystem.RISE);
-                    cont.AktenSystem = flags.AktenSystemFlag;
-                    SaveCacheKey("ePA_Aktensystem", cont.AktenSystem.ToString(), req.MemberShipId, null);
+                    if (cont.VAUisOpen && string.IsNullOrEmpty(cont.ErrorMessage))
+                    {
+                        EPALocationAndConsentFlags flags = _ticSvc.Locate_ePA(cont.MemberShipId, AktenSystem.RISE);
+                        cont.AktenSystem = flags.AktenSystemFlag;
+                        SaveCacheKey("ePA_Aktensystem", cont.AktenSystem.ToString(), req.MemberShipId, null);
+                    }
                     AdvancedVAUClient currentClient = GetClientForKnownPatient(req.MemberShipId);
 
                 }
@@ -390,6 +393,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
                 if (flags.HasError)
                 {
                     Console.WriteLine("Fehler beim Abfragen der Aktensysteme: {0}", flags.ErrorMessage);
+                    cont.ErrorMessage = "Fehler beim Abfragen der Aktensysteme: " + flags.ErrorMessage;
                     return;
                 }
                 cont.AktenSystem = flags.AktenSystemFlag; //Flag setzen, um den geeigneten VAU-Client zu verwenden
@@ -430,6 +434,8 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
                     if (GetIdPToken.Code != System.Net.HttpStatusCode.OK)
                     {
                         Console.WriteLine("IdP-Token abholen: {0}", GetIdPToken.ToString());
+                        cont.VAUisOpen = false;
+                        cont.ErrorMessage = "Fehler beim Abholen des IdP-Tokens: " + GetIdPToken.ToString();
                         return;
                     }
  
