@@ -322,7 +322,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
 
 
                         ePATransMissionProtocolRequest tmpReq = new ePATransMissionProtocolRequest();
-                        req.MemberShipId = req.MemberShipId;
+                        tmpReq.MemberShipId = req.MemberShipId;
                         ePATransMissionProtocolContainer tmpCont = TransMissionProtocol_Get(tmpReq);
                         SortedList<string, ePATransMissionProtocolEntry> transMissionMap = new SortedList<string, ePATransMissionProtocolEntry>();
                         foreach (var e in tmpCont.Data)
@@ -620,6 +620,8 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
                 if (cont.Data == null || cont.Data.Count == 0 || cont.Data[0].Container == null)
                 {
                     Trace.TraceError("Keine Datei im ePA-Container enthalten!");
+                    if (cont.Data == null || cont.Data.Count == 0)
+                        return cont;
                 }
                 EnsurePatientUUID(cont);
                 if (cont != null && !String.IsNullOrEmpty(cont.PatientUUID))
@@ -629,6 +631,11 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
                         if (String.IsNullOrEmpty(e.PatientUUID))
                         {
                             e.PatientUUID = cont.PatientUUID;
+                        }
+                        if (e.Container == null)
+                        {
+                            e.ErrorMessage = "Keine Datei im ePA-Eintrag enthalten!";
+                            continue;
                         }
                         easyTIdocumentMetadataSet_data metadata = epaContainerToMetadataSet(cont, e);
                         easyTIdocumentSubmissionSet_data submissionSet = epaContainerToSubmissionSet(cont, e);
@@ -691,10 +698,14 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
                                 var resultTask = CallRestApiAsync(cont.PartyId, String.Format(urlDeleteDocument, e.PatientUUID, e.EntryUUID), HttpMethod.Delete);
                                 resultTask.Wait();
                                 easyTIStateResult deleteResult = fromJSONstring<easyTIStateResult>(resultTask.Result);
-                                if (deleteResult == null)
+                                if (deleteResult == null && String.IsNullOrEmpty(resultTask.Result))
                                 {
                                     e.AccessType = ePAAccessType.Deleted;
                                     AddTransMissionProtocollEntryToDb(cont, e);
+                                }
+                                else if (deleteResult == null)
+                                {
+                                    e.ErrorMessage = resultTask.Result;
                                 }
                                 else if (deleteResult.Data == null && !String.IsNullOrEmpty(deleteResult.ErrorMessage))
                                 {
@@ -920,7 +931,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
             {
                 var request = new HttpRequestMessage(method, easyTIbaseURL(partyId) + url);
                 string accessToken = string.Empty;
-                if (partyId > 0)
+                if (partyId > 0 && url != urlLogin)
                 {
                     accessToken = GetAccessToken(partyId);
                 }
@@ -1184,7 +1195,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
                             system = AuthorRole.Behandler.Oid}},
                     authorInstitution = new easyTIinstitution[]{
                         new easyTIinstitution(){
-                            institutionName = cc.Name, 
+                            institutionName = cc != null ? cc.Name : string.Empty, 
                             telematicId = _ActualSMCB != null ? _ActualSMCB.TelematikId : string.Empty}},
                             authorSpecialty = new easyTIsystemCode[]{
                         new easyTIsystemCode()
@@ -1221,7 +1232,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
                             code = AuthorRole.Behandler.Id,
                             system = AuthorRole.Behandler.Oid}},
                     authorInstitution = new easyTIinstitution(){
-                        institutionName = cc.Name,
+                        institutionName = cc != null ? cc.Name : string.Empty,
                         telematicId = _ActualSMCB != null ? _ActualSMCB.TelematikId : string.Empty}, 
                     authorSpecialty = new easyTIsystemCode[]{
                         new easyTIsystemCode()
@@ -1361,7 +1372,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Core.ePA
                 if (!AccessTokens.ContainsKey(partyId))
                 {
                     easyTIlogin login = new easyTIlogin(easyTIusername(partyId), easyTIpassword(partyId));
-                    var asyncResult = CallRestApiAsync(0, urlLogin, HttpMethod.Post, toJSONstring(login));
+                    var asyncResult = CallRestApiAsync(partyId, urlLogin, HttpMethod.Post, toJSONstring(login));
                     asyncResult.Wait();
                     easyTIloginResult loginResult = fromJSONstring<easyTIloginResult>(asyncResult.Result);
 
