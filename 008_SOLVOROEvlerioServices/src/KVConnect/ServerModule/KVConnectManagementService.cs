@@ -1134,6 +1134,8 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 }
                 if (response == null || (response != null && response.StatusCode == HttpStatusCode.NotFound))
                 {
+                    if (response != null)
+                        response.Close();
                     return null;
                 }
             }
@@ -1276,7 +1278,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             {
                 if (response.StatusCode == HttpStatusCode.NoContent)
                 {
-
+                    response.Close();
                     request.Abort();
                     // wenn das Zertifikat im Server gelöscht wurde, löschen wir den Container auch
                     KVConnectCertificateContainer[] containers = GetAllKeyContainersForCareProvider(CareProviderID);
