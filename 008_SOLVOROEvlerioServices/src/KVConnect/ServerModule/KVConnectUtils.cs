@@ -49,9 +49,6 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             HTTPMethod methode,
             string plainTextBody = null)
         {
-            // Assigning the callback replaces the validator for every HttpWebRequest in the
-            // process, not just this one; each call sets it again, so the last assignment wins.
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(ValidateServerCertificate);
             HttpWebRequest httpWebRequest;
             try
             {
@@ -74,6 +71,8 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
             if (httpWebRequest != null)
             {
                 httpWebRequest.ProtocolVersion = HttpVersion.Version11;
+                // The validator is set on this request only, so other requests in the process keep theirs.
+                httpWebRequest.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(ValidateServerCertificate);
                 // No keep-alive and no automatic redirects, so every request opens its own
                 // connection and a redirect comes back to the caller as a status code.
                 httpWebRequest.KeepAlive = false;
@@ -118,9 +117,9 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 httpWebRequest.Credentials = credentialCache;
 
                 // The Basic header is also sent up front without waiting for a challenge. For
-                // example, "user" with "pw" becomes "Basic dXNlcjpwdw==". ASCII encoding turns
-                // non-ASCII characters into '?'.
-                var encodedvalue = Convert.ToBase64String(Encoding.ASCII.GetBytes(credentials.UserName + ":" + pass));
+                // example, "user" with "pw" becomes "Basic dXNlcjpwdw==". The value is encoded as
+                // UTF-8, so non-ASCII characters are kept.
+                var encodedvalue = Convert.ToBase64String(Encoding.UTF8.GetBytes(credentials.UserName + ":" + pass));
 
                 if (!string.IsNullOrEmpty(httpWebRequest.Headers.Get("Authorization")))
                 {
@@ -139,13 +138,16 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     {
                         byte[] bytes = Encoding.UTF8.GetBytes(plainTextBody);
                         httpWebRequest.ContentLength = bytes.Length;
-                        Stream requestStream = httpWebRequest.GetRequestStream();
-                        requestStream.Write(bytes, 0, bytes.Length);
-                        requestStream.Close();
+                        using (Stream requestStream = httpWebRequest.GetRequestStream())
+                        {
+                            requestStream.Write(bytes, 0, bytes.Length);
+                            requestStream.Close();
+                        }
                     }
                     catch (Exception ex)
                     {
                         Trace.WriteLine($"{ DateTime.Now.ToString()}: Error while attaching requestbody to HTTPSRequest: { ex.Message}");
+                        throw;
                     }
                 }
             }
@@ -153,12 +155,16 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         }
 
         /// <summary>
-        /// The SslPolicyErrors reported by the framework are ignored. The decision rests only on
-        /// the chain check in Signing.
+        /// A host name mismatch reported by the framework rejects the certificate. Otherwise the
+        /// decision rests only on the chain check in Signing.
         /// </summary>
         private bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain,
             SslPolicyErrors sslPolicyErrors)
         {
+            if ((sslPolicyErrors & SslPolicyErrors.RemoteCertificateNameMismatch) != 0)
+            {
+                return false;
+            }
             using (var signing = new Crypto.Signing())
             {
                 return signing.VerifyCertificateChain(chain, true);
