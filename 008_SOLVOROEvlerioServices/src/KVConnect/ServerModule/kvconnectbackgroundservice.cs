@@ -41,8 +41,15 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         public KVConnectBackgroundService()
         {
             //Leases setzen
-            System.Runtime.Remoting.Lifetime.LifetimeServices.LeaseTime = TimeSpan.FromHours(12);
-            System.Runtime.Remoting.Lifetime.LifetimeServices.LeaseManagerPollTime = TimeSpan.FromMinutes(15);
+            try
+            {
+                System.Runtime.Remoting.Lifetime.LifetimeServices.LeaseTime = TimeSpan.FromHours(12);
+                System.Runtime.Remoting.Lifetime.LifetimeServices.LeaseManagerPollTime = TimeSpan.FromMinutes(15);
+            }
+            catch (System.Runtime.Remoting.RemotingException)
+            {
+                // bereits in diesem Prozess gesetzt
+            }
 
 
             // Default Wert als WebMethode geht nicht. Da "Settings" scheinbar nicht geht
@@ -346,7 +353,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
         public bool NeedsPin(long CareproviderId)
         {
             // Unknown providers, a missing PIN or a missing store time all count as needing a PIN.
-            int index = credentialsCache.FindIndex(cred => cred.CareProviderId == CareproviderId);
+            int index = credentialsCache == null ? -1 : credentialsCache.FindIndex(cred => cred.CareProviderId == CareproviderId);
             if (index >= 0)
             {
                 KVCBackgroundServiceCredentialsCache cred = credentialsCache[index];
