@@ -367,6 +367,11 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 }
             }
 
+            if (sender == null)
+            {
+                throw new SoapHeaderException("Die Absenderadresse des Behandlers konnte nicht ermittelt werden.", new XmlQualifiedName("KvcPrepTSSAINoSuchSender"));
+            }
+
             string messageType = "ZALVINIA-Abrechnungsinformation-Anforderung";
             string serviceIdentifier = "eTS;" + messageType + ";V2.0";
             mail.Subject = serviceIdentifier;
@@ -727,7 +732,11 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 throw new SoapHeaderException("Das Zertifikat des Absenders ist abgelaufen", new XmlQualifiedName("KvcSendersCertificateExpired"));
             }
 
-            MailAddressCollection receivers = MailContent.To;
+            MailAddressCollection receivers = new MailAddressCollection();
+            foreach (MailAddress toAddress in MailContent.To)
+            {
+                receivers.Add(toAddress);
+            }
             MedicalMessageTransferOperationStatus status = new MedicalMessageTransferOperationStatus();
             if (MailContent.CC != null && MailContent.CC.Count > 0)
             {
@@ -899,13 +908,14 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     {
                         status.UnknownReceivers = new List<string>();
                     }
+                    string contentType = response.ContentType;
                     StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
                     string responseText = reader.ReadToEnd();
                     response.Close();
                     reader.Close();
                     reader.Dispose();
                     request.Abort();
-                    if (response.ContentType == "text/plain")
+                    if (contentType == "text/plain")
                     {
                         responseText = responseText.Replace("[", "");
                         responseText = responseText.Replace("]", "");
@@ -920,7 +930,7 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                             }
                         }
                     }
-                    else if (response.ContentType == "application/xml")
+                    else if (contentType == "application/xml")
                     {
                         XmlNodeList unknownReceiverNodes = new XmlDocument { InnerXml = responseText }.DocumentElement.SelectNodes("unknown_receiver");
                         if (unknownReceiverNodes != null && unknownReceiverNodes.Count > 0)
@@ -941,6 +951,11 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                     request.Abort();
                     status.MailCount = 0;
                     status.MailStatus = MailSentStatus.BadRequest;
+                }
+                else
+                {
+                    response.Close();
+                    request.Abort();
                 }
             }
             return status;
@@ -1251,8 +1266,12 @@ namespace SOLVORO.Evlerio.Services.KVConnect.ServerModule
                 else
                 {
                     request.Abort();
-                    Status.GetStatus = MailGetStatus.NoAccount;
+                    Status.GetStatus = MailGetStatus.Error;
                 }
+            }
+            else
+            {
+                Status.GetStatus = MailGetStatus.NoAccount;
             }
             return headers;
         }
