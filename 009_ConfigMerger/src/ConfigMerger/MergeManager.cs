@@ -150,7 +150,7 @@ namespace ConfigMerger
                             // For "a/b/@c", LastIndexOf('@') is 4, and Substring(0, 3) gives
                             // "a/b", the owning element; the minus one drops the slash before '@'.
                             var attributedNode = _Output.SelectSingleNode(newXpath);
-                            if(attributedNode.Attributes != null) attributedNode.Attributes.Append((XmlAttribute)Out);
+                            if(attributedNode.Attributes != null) attributedNode.Attributes.Append((XmlAttribute)_Output.ImportNode(dorrezo, true));
                         }
                     }
                 }
@@ -176,7 +176,7 @@ namespace ConfigMerger
                     string newXpath = rule.XPath;
                     newXpath = newXpath.Substring(0, newXpath.LastIndexOf('@') - 1);
                     var attributedNode = _Output.SelectSingleNode(newXpath);
-                    if (attributedNode.Attributes != null) attributedNode.Attributes.Append((XmlAttribute)Out);
+                    if (attributedNode.Attributes != null) attributedNode.Attributes.Append((XmlAttribute)_Output.ImportNode(Mgee, true));
                 }
             }
         }
@@ -226,7 +226,7 @@ namespace ConfigMerger
                             string s = xpathTrail[j];
                             // For a step "add[@key='x']" the bracket text is "@key='x'"; ptr is 4,
                             // rhs becomes "x" by dropping the quotes and lhs becomes "key" by
-                            // dropping '@'. Without '=', the whole bracket text is used as the
+                            // dropping '@'. Without '=', the bracket text without '@' is used as the
                             // attribute name with an empty value.
                             string lhs = s.Substring(s.IndexOf('[') + 1, s.IndexOf(']') - s.IndexOf('[') - 1);
                             string rhs = "";
@@ -236,6 +236,7 @@ namespace ConfigMerger
                                 rhs = lhs.Substring(ptr + 2, lhs.Length - ptr - 3);
                                 lhs = lhs.Substring(1, ptr - 1);
                             }
+                            else lhs = lhs.TrimStart('@');
 
                             string node_name = s.Substring(0, s.IndexOf('['));
 
