@@ -41,7 +41,8 @@ namespace ConfigMerger
             // if the file doesn't exist, throw an exception
             if (!System.IO.File.Exists(source)) throw new ApplicationException("No Rules found");
             // create the reader object
-            XmlReader reader = XmlReader.Create(source);
+            using (XmlReader reader = XmlReader.Create(source))
+            {
 
             // move the reader to the content
             reader.MoveToContent();
@@ -84,6 +85,7 @@ namespace ConfigMerger
                         break;
 
                 }
+            }
             }
             return repo;
         }
