@@ -477,18 +477,20 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
 
     public class InvalidPinException : Exception
     {
+        private const string DefaultPinMessage = "Ungültige PIN beim Öffnen des Keycontainers";
+
         public InvalidPinException()
-            : base()
+            : base(DefaultPinMessage)
         {
         }
 
         public InvalidPinException(string message)
-            : base(message)
+            : base(string.IsNullOrEmpty(message) ? DefaultPinMessage : message)
         {
         }
 
         public InvalidPinException(string message, Exception innerException)
-            : base(message, innerException)
+            : base(string.IsNullOrEmpty(message) ? DefaultPinMessage : message, innerException)
         {
         }
 
@@ -502,7 +504,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
             { 
                 // Falls back to a fixed German text when no message or an empty one was given.
                 if (string.IsNullOrEmpty(base.Message))
-                    return "Ungültige PIN beim Öffnen des Keycontainers";
+                    return DefaultPinMessage;
                 else
                     return base.Message;
             }
