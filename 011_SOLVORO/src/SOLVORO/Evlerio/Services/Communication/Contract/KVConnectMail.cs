@@ -890,13 +890,13 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract {
                             }
                             break;
                         case "to":
-                            try { this.To.Add(new System.Net.Mail.MailAddress(val)); } catch {
+                            try { this.To.Add(val); } catch {
                                 this.Headers.Add(key, val);
                                 Trace.WriteLine(string.Format("    {0}: invalid to-header: key: {1}, val: {2}", DateTime.Now.ToString(), key, val));
                             }
                             break;
                         case "cc":
-                            try { this.CC.Add(new System.Net.Mail.MailAddress(val)); } catch {
+                            try { this.CC.Add(val); } catch {
                                 this.Headers.Add(key, val);
                                 Trace.WriteLine(string.Format("    {0}: invalid CC-header: key: {1}, val: {2}", DateTime.Now.ToString(), key, val));
                             }
@@ -1027,6 +1027,10 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract {
                                 }
                             }
                         }
+                    } else if (!mp.IsSignature && mp.MessageContentType != null && !String.IsNullOrWhiteSpace(mp.MessageContent)) {
+                        kv.MailContentType = new KVConnectContentType(mp.MessageContentType.ToString());
+                        kv.MailTransferEncoding = mp.MessageTransferEncoding;
+                        kv.Body = mp.MessageContent;
                     }
                     // The signature part is kept for later verification and for storage in the XML
                     // form.
@@ -1168,10 +1172,9 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract {
                     sb.Append("\r\n");
                     sb.Append("Content-Type: " + att.ContentType.ToString());
                     sb.Append("\r\n");
-                    // The enum name in lower case gives values such as "base64" or "sevenbit"; for
-                    // Base64 it matches the base64 content written below, whatever the
+                    // Always base64, matching the base64 content written below, whatever the
                     // attachment's transfer encoding says.
-                    sb.Append("Content-Transfer-Encoding: " + att.TransferEncoding.ToString().ToLower());
+                    sb.Append("Content-Transfer-Encoding: base64");
                     sb.Append("\r\n");
                     sb.Append("Content-Disposition: " + att.ContentDisposition.ToString());
                     if ((att is KVConnectAttachment) && !string.IsNullOrEmpty(((KVConnectAttachment)att).ContentDescription)) {
@@ -1273,9 +1276,9 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract {
                         if (impart.StartsWith("\r\n")) {
                             simpart = impart.Substring(2);
                         }
-                        // Only one of the two trailing CRLFs is removed: the last CRLF before the
-                        // next boundary belongs to the delimiter, not to the signed content.
-                        if (simpart.EndsWith("\r\n\r\n")) {
+                        // The last CRLF before the next boundary belongs to the delimiter, not to
+                        // the signed content, so it is removed.
+                        if (simpart.EndsWith("\r\n")) {
                             simpart = simpart.Substring(0, simpart.Length - 2);
                         }
                         // If several non-signature parts exist, only the last one is kept.
@@ -1537,10 +1540,14 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract {
             sb.Append(Subject.ToString());
             sb.Append("\r\n");
 
-            // All stored headers follow, including any Date, From or To entries kept there, which
-            // may then appear twice.
+            // All stored headers follow except Date and MIME-Version, which are written
+            // separately; any From or To entries kept there may then appear twice.
             if (this.Headers.Count > 0) {
                 for (int i = 0; i < Headers.Count; i++) {
+                    if (string.Equals(Headers.Keys[i], "Date", StringComparison.OrdinalIgnoreCase)
+                        || string.Equals(Headers.Keys[i], "MIME-Version", StringComparison.OrdinalIgnoreCase)) {
+                        continue;
+                    }
                     sb.Append(Headers.Keys[i]);
                     sb.Append(": ");
                     sb.Append(Headers[i]);
@@ -1707,7 +1714,9 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract {
                 mail.CC.Add(ma);
             }
             foreach (MailAddress ma in originalMail.Bcc) {
-                mail.CC.Add(ma);
+                if (!mail.CC.Contains(ma)) {
+                    mail.CC.Add(ma);
+                }
             }
             mail.From = originalMail.From;
             if (!onylCloneNecessaryHeaders) {
@@ -1725,7 +1734,9 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract {
             mail.Priority = originalMail.Priority;
             // MessageId also sets the header, replacing the one already copied above, so only one
             // remains.
-            mail.MessageId = originalMail.MessageId;
+            if (!string.IsNullOrEmpty(originalMail.MessageId)) {
+                mail.MessageId = originalMail.MessageId;
+            }
             mail.MailIsRead = originalMail.MailIsRead;
             mail.Direction = originalMail.Direction;
             mail.DetachedSignaturePart = originalMail.DetachedSignaturePart;
