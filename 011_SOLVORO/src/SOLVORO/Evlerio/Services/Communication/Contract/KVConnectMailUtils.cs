@@ -63,11 +63,14 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
             List<byte> bl = new List<byte>();
             while (i < input.Length)
             {
-                // A soft line break "=\r\n" is dropped without output; an "=" within the last two
-                // characters reads past the end and throws.
-                if (input[i] == '=' && input[i + 1] == '\r' && input[i + 2] == '\n')
+                // A soft line break "=\r\n", "=\n" or a trailing "=" is dropped without output.
+                if (input[i] == '=' && (i + 1 == input.Length || (input[i + 1] == '\r' && (i + 2 == input.Length || input[i + 2] == '\n'))))
                 {
                     i += 3;
+                }
+                else if (input[i] == '=' && input[i + 1] == '\n')
+                {
+                    i += 2;
                 }
                 else if (input[i] == '=')
                 {
