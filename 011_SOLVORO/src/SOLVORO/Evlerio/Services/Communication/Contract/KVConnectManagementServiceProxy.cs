@@ -293,10 +293,15 @@ public class KVConnectManagementServiceProxy : Dorrezo.Evlerio.Client.WebService
     /// <remarks />
     [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorrezo.de/p4m/GetCertificateStatus", RequestNamespace="http://dorrezo.de/p4m", ResponseNamespace="http://dorrezo.de/p4m", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
     public CertificateValidityStatus GetCertificateStatus(long CareProviderId, string Pin) {
+        try {
         object[] results = this.Invoke("GetCertificateStatus", new object[] {
                     CareProviderId,
                     Pin});
         return ((CertificateValidityStatus)(results[0]));
+        }
+        catch (System.Web.Services.Protocols.SoapHeaderException ex) {
+            throw new KVConnectException(ex.Code, ex.Message, ex);
+        }
     }
 
     /// <remarks />
