@@ -99,6 +99,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract {
 
             //remove the new lines and tabs cause they are getting parsed wrongly
             partHeaderString = partHeaderString.Replace("\r\n\t", "");
+            partHeaderString = partHeaderString.Replace("\r\n ", " ");
             // Unfolding must come before the split on CR/LF, or continuation lines would become
             // separate, unparsable fields.
             partHeaderString = partHeaderString.Replace("\r\t", "");
