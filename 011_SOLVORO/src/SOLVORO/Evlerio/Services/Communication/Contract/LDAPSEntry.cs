@@ -241,8 +241,8 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
 
             if (KVConnectOrKIM)
             {
-                // Uid is passed as root and the fixed OID string as extension.
-                recipient.IDs.Add(new Dorrezo.Common.Cda.InstanceIdentifier(root: Uid, extension: "1.2.276.0.76.3.1.64"));
+                // The fixed OID string is passed as root and Uid as extension.
+                recipient.IDs.Add(new Dorrezo.Common.Cda.InstanceIdentifier(root: "1.2.276.0.76.3.1.64", extension: Uid));
             }
 
             recipient.Name = Nachname;
