@@ -1,5 +1,6 @@
 using Dorrezo.Evlerio.Beo.Common;
 using System;
+using System.Globalization;
 using System.Xml;
 
 namespace SOLVORO.Evlerio.Services.Communication.Contract
@@ -62,15 +63,15 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
             XmlDeclaration xmldecl = xmlDoc.CreateXmlDeclaration("1.0", "UTF-8", "yes");
             xmlDoc.AppendChild(xmldecl);
 
-            XmlNode root = xmlDoc.CreateNode(XmlNodeType.Element, "einlieferung", "");
+            XmlNode root = xmlDoc.CreateNode(XmlNodeType.Element, "einlieferung", xmlns);
 
             XmlAttribute xmlnsAttrib = xmlDoc.CreateAttribute("xmlns");
             xmlnsAttrib.Value = xmlns;
             root.Attributes.Append(xmlnsAttrib);
 
             // The third argument of CreateAttribute is the namespace URI, and here it receives the
-            // schema location string instead of the XMLSchema-instance namespace.
-            XmlAttribute xsiSchemaLocationAttrib = xmlDoc.CreateAttribute("xsi", "schemaLocation", xsiSchemaLocation);
+            // XMLSchema-instance namespace.
+            XmlAttribute xsiSchemaLocationAttrib = xmlDoc.CreateAttribute("xsi", "schemaLocation", "http://www.w3.org/2001/XMLSchema-instance");
             xsiSchemaLocationAttrib.Value = xsiSchemaLocation;
             root.Attributes.Append(xsiSchemaLocationAttrib);
 
@@ -80,7 +81,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
 
             // subelement <version V="..."/>
 
-            XmlNode verNode = xmlDoc.CreateNode(XmlNodeType.Element, "version", "");
+            XmlNode verNode = xmlDoc.CreateNode(XmlNodeType.Element, "version", xmlns);
             XmlAttribute verAttr = xmlDoc.CreateAttribute("V");
             verAttr.Value = Version.ToString();
             verNode.Attributes.Append(verAttr);
@@ -88,7 +89,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
 
             // subelement <guid V="..."/>
 
-            XmlNode guidNode = xmlDoc.CreateNode(XmlNodeType.Element, "guid", "");
+            XmlNode guidNode = xmlDoc.CreateNode(XmlNodeType.Element, "guid", xmlns);
             XmlAttribute guidAttr = xmlDoc.CreateAttribute("V");
             guidAttr.Value = Guid;
             guidNode.Attributes.Append(guidAttr);
@@ -96,7 +97,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
 
             // subelement <bsnr V="..."/>
 
-            XmlNode bsnrNode = xmlDoc.CreateNode(XmlNodeType.Element, "bsnr", "");
+            XmlNode bsnrNode = xmlDoc.CreateNode(XmlNodeType.Element, "bsnr", xmlns);
             XmlAttribute bsnrAttr = xmlDoc.CreateAttribute("V");
             bsnrAttr.Value = BSNR;
             bsnrNode.Attributes.Append(bsnrAttr);
@@ -104,7 +105,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
 
             // subelement <testdaten V="..."/>
 
-            XmlNode testdatenNode = xmlDoc.CreateNode(XmlNodeType.Element, "testdaten", "");
+            XmlNode testdatenNode = xmlDoc.CreateNode(XmlNodeType.Element, "testdaten", xmlns);
             XmlAttribute testdatenAttr = xmlDoc.CreateAttribute("V");
             testdatenAttr.Value = this._isTestabrechnung ? "true" : "false";
             testdatenNode.Attributes.Append(testdatenAttr);
@@ -112,7 +113,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
 
             // subelement <lieferungs-zeitpunkt V="..."/>
 
-            XmlNode zeitpunktNode = xmlDoc.CreateNode(XmlNodeType.Element, "lieferungs_zeitpunkt", "");
+            XmlNode zeitpunktNode = xmlDoc.CreateNode(XmlNodeType.Element, "lieferungs_zeitpunkt", xmlns);
             XmlAttribute zeitpunktAttr = xmlDoc.CreateAttribute("V");
             // Formatted with a literal "Z", so the value must already be in UTC or the written
             // time is off by the local offset. Example: 2024-01-05 08:30:00 becomes
@@ -123,7 +124,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
 
             // subelement <dokumenten-typ V="..."/>
 
-            XmlNode dokumentenTypNode = xmlDoc.CreateNode(XmlNodeType.Element, "dokumenten_typ", "");
+            XmlNode dokumentenTypNode = xmlDoc.CreateNode(XmlNodeType.Element, "dokumenten_typ", xmlns);
             XmlAttribute dokumentenTypAttr = xmlDoc.CreateAttribute("V");
             dokumentenTypAttr.Value = this.Dokumententyp;
             dokumentenTypNode.Attributes.Append(dokumentenTypAttr);
@@ -131,7 +132,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
 
             // subelement <quartal V="..."/>
 
-            XmlNode quartalNode = xmlDoc.CreateNode(XmlNodeType.Element, "quartal", "");
+            XmlNode quartalNode = xmlDoc.CreateNode(XmlNodeType.Element, "quartal", xmlns);
             XmlAttribute quartalAttr = xmlDoc.CreateAttribute("V");
             // Example: year 2024, quarter index 3 gives "2024-3", the six-character form that
             // FromXml expects.
@@ -141,7 +142,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
 
             // subelement <vollstaendig V="..."/>
 
-            XmlNode vollstaendigNode = xmlDoc.CreateNode(XmlNodeType.Element, "vollstaendig", "");
+            XmlNode vollstaendigNode = xmlDoc.CreateNode(XmlNodeType.Element, "vollstaendig", xmlns);
             XmlAttribute vollstaendigAttr = xmlDoc.CreateAttribute("V");
             vollstaendigAttr.Value = this._isVollstaendig ? "true" : "false";
             vollstaendigNode.Attributes.Append(vollstaendigAttr);
@@ -149,7 +150,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
 
             // subelement <anhang V="..."/>
 
-            XmlNode anhangNode = xmlDoc.CreateNode(XmlNodeType.Element, "anhang", "");
+            XmlNode anhangNode = xmlDoc.CreateNode(XmlNodeType.Element, "anhang", xmlns);
             XmlAttribute anhangAttr = xmlDoc.CreateAttribute("V");
             anhangAttr.Value = this.XKMFilename;
             anhangNode.Attributes.Append(anhangAttr);
@@ -192,9 +193,9 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
                 XmlNode verNode = verList[0];
                 // try int parse of version
                 int version = 0;
-                // A version element without a V attribute throws here, because Attributes["V"]
+                // A version element without a V attribute is skipped here, because Attributes["V"]
                 // returns null.
-                if (Int32.TryParse(verNode.Attributes["V"].Value, out version))
+                if (verNode.Attributes["V"] != null && Int32.TryParse(verNode.Attributes["V"].Value, out version))
                 {
                     this.Version = version;
                 }
@@ -248,9 +249,8 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract
                 string zeitpunkt = zeitpunktNode.Attributes["V"] != null ? zeitpunktNode.Attributes["V"].Value : null;
                 
                 DateTime lieferungsZeitpunkt;
-                // Parsed with the current culture, and the trailing Z may turn the value into
-                // local time.
-                if (!string.IsNullOrEmpty(zeitpunkt) && DateTime.TryParse(zeitpunkt, out lieferungsZeitpunkt))
+                // Parsed with the current culture, and the trailing Z keeps the value in UTC.
+                if (!string.IsNullOrEmpty(zeitpunkt) && DateTime.TryParse(zeitpunkt, CultureInfo.CurrentCulture, DateTimeStyles.AdjustToUniversal, out lieferungsZeitpunkt))
                 {
                     this.Lieferungszeitpunkt = lieferungsZeitpunkt;
                 }
