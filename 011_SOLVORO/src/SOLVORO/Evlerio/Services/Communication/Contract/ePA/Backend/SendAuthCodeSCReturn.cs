@@ -25,6 +25,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA.Backend
         /// A hyphenated field name, so the property uses an underscore instead.
         /// </summary>
         [DataMember(Name="vau-np")]
+        [JsonProperty("vau-np")]
         
         public string Vau_np { get; set; }
         
