@@ -22,7 +22,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA.MetaData
             if (entryRes.category != null &&
                 entryRes.category.coding != null &&
                 entryRes.category.coding.Length != 0 &&
-                entryRes.category.coding[0].code.value != null)
+                entryRes.category.coding[0]?.code?.value != null)
             {
                 string value = entryRes.category.coding[0].code.value;
                 return ToSystemEntryType(value);
