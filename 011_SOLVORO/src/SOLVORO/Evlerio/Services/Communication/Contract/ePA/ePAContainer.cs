@@ -98,7 +98,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA
                             ContentType = "application/pdf",
                             FileContent = _currentFile.File,
                             FileName = _currentFile.FileName,
-                            Hash = _currentFile.GetHashCode().ToString(),
+                            Hash = ComputeContentHash(_currentFile.File),
                             Language = "de-DE",
                             Size = _currentFile.File.Length,
                             Title = pre.DetailTextShort
@@ -107,6 +107,14 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA
                 }
             }
             return ret;
+        }
+
+        private static string ComputeContentHash(byte[] content)
+        {
+            using (SHA1 sha1 = SHA1.Create())
+            {
+                return Convert.ToBase64String(sha1.ComputeHash(content));
+            }
         }
 
 
@@ -126,7 +134,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA
                 documents.Add(new ProvideAndRegisterDocumentSetRequestDocument()
                 {
                     id = Guid.NewGuid().ToString(),
-                    Value = Encoding.UTF8.GetString(dataItem.Container.FileContent),
+                    Value = Convert.ToBase64String(dataItem.Container.FileContent),
                 });
             }
 
@@ -258,7 +266,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA
                             new RegistryObjectListExtrinsicObjectSlot
                             {
                                 name = "creationTime",
-                                ValueList = new string[]{ DateTime.Now.ToString("yyyyMMddHHmmss") }
+                                ValueList = new string[]{ DateTime.UtcNow.ToString("yyyyMMddHHmmss") }
                             },
                             new RegistryObjectListExtrinsicObjectSlot
                             {
@@ -303,13 +311,14 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA
                             new RegistryObjectListExtrinsicObjectSlot
                             {
                                 name = "submissionTime",
-                                ValueList = new string[]{ DateTime.Now.ToString("yyyyMMddHHmmss") }
+                                ValueList = new string[]{ DateTime.UtcNow.ToString("yyyyMMddHHmmss") }
                             },
                              new RegistryObjectListExtrinsicObjectSlot
                             {
                                 name = "title",
                                 ValueList = new string[]
                                 {
+                                    this.Data[0].Container.Title
                                 }
                             },
                             new RegistryObjectListExtrinsicObjectSlot
@@ -333,7 +342,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA
                                 name = "URI",
                                 ValueList = new string[]
                                 {
-                                        this.Data[0].Text + ".pdf"
+                                        this.Data[0].Container.FileName
                                 }
                             },
                         };
@@ -365,7 +374,7 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA
                 new RegistryObjectListRegistryPackageSlot
                 {
                     name = "submissionTime",
-                    ValueList = new string[]{ DateTime.Now.ToString("yyyyMMddHHmmss") }
+                    ValueList = new string[]{ DateTime.UtcNow.ToString("yyyyMMddHHmmss") }
                 },
                 new RegistryObjectListRegistryPackageSlot
                 {
