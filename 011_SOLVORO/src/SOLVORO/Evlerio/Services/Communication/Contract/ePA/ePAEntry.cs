@@ -182,9 +182,11 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA
             {
                 // cast to PatientenkurzaktenDokument
                 EPAMHDDocumentReference doc = entry.resource.ResourceContent as EPAMHDDocumentReference;
+                if (doc == null)
+                    return null;
 
-                // doc is the result of an as-cast and is dereferenced without a check, so a
-                // resource of another type fails here.
+                // doc is the result of an as-cast; a resource of another type returned null
+                // above.
                 ePAEntry pat = new ePAEntry
                 {
                     ShortText = GetValue(doc.description),
@@ -281,9 +283,8 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA
             if (attachment == null)
                 return string.Empty;
 
-            // Unlike GetValue, title and size are dereferenced directly, so a null title or size
-            // throws here.
-            return string.Format("{0} (Größe: {1})", attachment.title.GetValue(), attachment.size.GetValue());
+            // A missing title or size is shown as an empty string via GetValue.
+            return string.Format("{0} (Größe: {1})", GetValue(attachment.title), GetValue(attachment.size));
         }
 
         /// <summary>
