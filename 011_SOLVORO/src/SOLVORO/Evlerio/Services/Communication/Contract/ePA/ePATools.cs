@@ -63,9 +63,9 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA
                     try
                     {
                         XmlSerializer ser = new XmlSerializer(typeof(ePAContainer));
-                        // FileMode.Open only; the file was checked just before, but a read error
+                        // FileMode.Open with read access; the file was checked just before, but a read error
                         // is still caught and gives null.
-                        using (var fs = new FileStream(filename, FileMode.Open))
+                        using (var fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
                         {
                             ret = (ePAContainer)ser.Deserialize(fs);
                         }
@@ -110,11 +110,13 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA
                 {
                     //pseudo Header für den Container
                     XmlSerializer ser = new XmlSerializer(typeof(ePAContainer));
-                    var fs = new FileStream(filename + ".xml", FileMode.Create);
-                    TextWriter writer = new StreamWriter(fs, new UTF8Encoding());
-                    ser.Serialize(writer, cont);
-                    writer.Close();
-                    fs.Close();
+                    using (var fs = new FileStream(filename + ".xml", FileMode.Create))
+                    using (TextWriter writer = new StreamWriter(fs, new UTF8Encoding()))
+                    {
+                        ser.Serialize(writer, cont);
+                        writer.Close();
+                        fs.Close();
+                    }
 
                     //in den Einträgen liegt der Contentpart (Attachment)
                     if (cont.Data != null && cont.Data.Any())
