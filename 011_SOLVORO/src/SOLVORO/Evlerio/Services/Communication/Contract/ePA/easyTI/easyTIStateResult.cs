@@ -62,9 +62,8 @@ namespace SOLVORO.Evlerio.Services.Communication.Contract.ePA.easyTI
             {                
                 foreach (var entry in Data)
                 {
-                    // insurantId.Equals throws when insurantId is null and a membership id is
-                    // given.
-                    if( (string.IsNullOrEmpty(memberShipId) || entry.insurantId.Equals(memberShipId)) && entry.epaEntitlementList != null )
+                    // An entry without an insurant id does not match a given membership id.
+                    if( (string.IsNullOrEmpty(memberShipId) || memberShipId.Equals(entry.insurantId)) && entry.epaEntitlementList != null )
                     {
                         foreach (var etl in entry.epaEntitlementList)
                         {
