@@ -26,6 +26,8 @@ namespace Dorrezo.Evlerio.Module.Import.BDTImportLog
     public partial class BDTImportLogView : SubView
     {
         IBDTImportLogClientService importLogService;
+        private Font disabledFont;
+        private Font hotTrackFont;
 
         #region Constructor
         public BDTImportLogView()
@@ -238,24 +240,32 @@ namespace Dorrezo.Evlerio.Module.Import.BDTImportLog
         }
 
         /// <summary>
-        /// A new style and font are created on every call, deriving size and family from the grid's
-        /// default font.
+        /// A new style is created on every call; the font is created once, deriving size and family
+        /// from the grid's default font.
         /// </summary>
         private DataGridViewCellStyle GetDisabledCellStyle()
         {
+            if (disabledFont == null)
+            {
+                disabledFont = new Font(dgvImportLog.DefaultCellStyle.Font.FontFamily, dgvImportLog.DefaultCellStyle.Font.Size, FontStyle.Strikeout);
+            }
             return new DataGridViewCellStyle(dgvImportLog.DefaultCellStyle)
             {
                 ForeColor = Color.Gray,                
-                Font = new Font(dgvImportLog.DefaultCellStyle.Font.FontFamily, dgvImportLog.DefaultCellStyle.Font.Size, FontStyle.Strikeout)
+                Font = disabledFont
             };
         }
 
         private DataGridViewCellStyle GetHotTrackCellStyle()
         {
+            if (hotTrackFont == null)
+            {
+                hotTrackFont = new Font(dgvImportLog.DefaultCellStyle.Font.FontFamily, dgvImportLog.DefaultCellStyle.Font.Size, FontStyle.Underline);
+            }
             return new DataGridViewCellStyle(dgvImportLog.DefaultCellStyle)
             {
                 ForeColor = SystemColors.HotTrack,
-                Font = new Font(dgvImportLog.DefaultCellStyle.Font.FontFamily, dgvImportLog.DefaultCellStyle.Font.Size, FontStyle.Underline)
+                Font = hotTrackFont
             };
         }
 
