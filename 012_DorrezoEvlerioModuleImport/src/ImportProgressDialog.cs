@@ -103,6 +103,18 @@ namespace Dorrezo.Evlerio.Module.Import {
             this.labelText.Text = displayText;
         }
         
+        private ImportResponse ImportPacket(ImportRequest request) {
+            try {
+                return this._ImportService.ImportPatientData(request);
+            }
+            catch (Exception ex) {
+                ImportResponse failed = new ImportResponse();
+                failed.Errors = new List<ImportError>();
+                failed.Errors.Add(new ImportError(ex.Message, 1));
+                return failed;
+            }
+        }
+        
         /// <summary>
         /// The import starts here rather than in the constructor so the window handle already
         /// exists. The worker's Invoke calls need that handle.
@@ -122,9 +134,9 @@ namespace Dorrezo.Evlerio.Module.Import {
                                 this._Response.Errors = new List<ImportError>();
                                 List<Patient> patients;
                                 bool multipleImport = true;
-                                // The extension check is case-sensitive, so a file ending in
-                                // ".CSV" takes the structured-file branch.
-                                if ((System.IO.Path.GetExtension(this._FileName) == ".csv")) {
+                                // The extension check ignores case, so a file ending in
+                                // ".CSV" also takes the CSV branch.
+                                if (string.Equals(System.IO.Path.GetExtension(this._FileName), ".csv", StringComparison.OrdinalIgnoreCase)) {
                                     this.DisplayText = SR.Import_CheckStructure;
                                     multipleImport = false;
                                     bool beginImport = false;
@@ -134,6 +146,7 @@ namespace Dorrezo.Evlerio.Module.Import {
                                     // later line is treated as a patient. Data rows are read up to
                                     // field index 16, so each needs at least 17
                                     // semicolon-separated fields.
+                                    try {
                                     foreach (string csv in System.IO.File.ReadAllLines(this._FileName)) {
                                         string[] line = csv.Split(new char[] {
                                                     ';'});
@@ -252,6 +265,13 @@ namespace Dorrezo.Evlerio.Module.Import {
                                             }
                                         }
                                     }
+                                    }
+                                    catch (Exception) {
+                                        this._Response.Errors.Add(new ImportError(SR.Import_StructureFailure, 1));
+                                        this._ThreadIsRunning = false;
+                                        this.Invoke(new CloseDelegate(this.Close));
+                                        return ;
+                                    }
                                 }
                                 else {
                                     // Structured-file branch. If no encoding can be determined, a
@@ -261,6 +281,7 @@ namespace Dorrezo.Evlerio.Module.Import {
                                     // file could not be read, no encoding could be found
                                     if ((encoding == null)) {
                                         this._Response.Errors.Add(new ImportError(SR.Import_StructureFailure, 1));
+                                        this._ThreadIsRunning = false;
                                         this.Invoke(new CloseDelegate(this.Close));
                                         return ;
                                     }
@@ -273,6 +294,7 @@ namespace Dorrezo.Evlerio.Module.Import {
                                     // Validation errors stop the import before any patients are
                                     // extracted.
                                     if ((this._Response.Errors.Count > 0)) {
+                                        this._ThreadIsRunning = false;
                                         this.Invoke(new CloseDelegate(this.Close));
                                         return ;
                                     }
@@ -284,6 +306,7 @@ namespace Dorrezo.Evlerio.Module.Import {
                                 }
                                 // write errors to response to show them later
                                 if ((this._Response.Errors.Count > 0)) {
+                                    this._ThreadIsRunning = false;
                                     this.Invoke(new CloseDelegate(this.Close));
                                     return ;
                                 }
@@ -297,6 +320,7 @@ namespace Dorrezo.Evlerio.Module.Import {
                                     importList = patients;
                                 }
                                 if ((this._Response.Errors.Count > 0)) {
+                                    this._ThreadIsRunning = false;
                                     this.Invoke(new CloseDelegate(this.Close));
                                     return ;
                                 }
@@ -337,12 +361,12 @@ namespace Dorrezo.Evlerio.Module.Import {
                                         request.Patients = packet;
                                         request.CostCenterId = this._CostCenterId;
                                         request.FilterOptions = this._Option;
-                                        this._Response.Errors.AddRange(this._ImportService.ImportPatientData(request).Errors);
+                                        this._Response.Errors.AddRange(this.ImportPacket(request).Errors);
                                         if ((this._Response.Errors.Count == 0)) {
                                             hasNoErrors = true;
                                         }
                                     }
-                                    if (hasNoErrors) {
+                                    if (hasNoErrors && (this._Response.Errors.Count == 0)) {
                                         this._Response.Errors.Clear();
                                     }
                                 }
@@ -353,8 +377,9 @@ namespace Dorrezo.Evlerio.Module.Import {
                                     request.Patients = importList;
                                     request.CostCenterId = this._CostCenterId;
                                     request.FilterOptions = this._Option;
-                                    this._Response = this._ImportService.ImportPatientData(request);
+                                    this._Response = this.ImportPacket(request);
                                 }
+                                this._ThreadIsRunning = false;
                                 this.Invoke(new CloseDelegate(this.Close));
                             });
                 this._Thread.IsBackground = true;
