@@ -179,9 +179,9 @@ namespace Dorrezo.Evlerio.Module.Import
             }
 
             // This is an absolute index limit, not a count per page. For example, a 900 unit high
-            // area with a 16 unit underline font gives 56.25. With 56 lines already printed, the
-            // next page stops before index 112.25.
-            linesPerPage = ev.MarginBounds.Height / this.GetFont(1).GetHeight(ev.Graphics) + _PrintCount;
+            // area with a 16 unit underline font gives 56.25, rounded down to 56. With 56 lines
+            // already printed, the next page stops before index 112.
+            linesPerPage = (float)Math.Floor(ev.MarginBounds.Height / this.GetFont(1).GetHeight(ev.Graphics)) + _PrintCount;
 
             // Print each line of the file.
             int count = 0;
@@ -190,8 +190,11 @@ namespace Dorrezo.Evlerio.Module.Import
                 // Line spacing always uses the bold font's height, whatever font the line is drawn
                 // in.
                 yPos = topMargin + (count * this.GetFont(0).GetHeight(ev.Graphics));
-                ev.Graphics.DrawString(_PrintResults[_PrintCount].Value,
-                    this.GetFont(_PrintResults[_PrintCount].Key), Brushes.Black, leftMargin, yPos, new StringFormat());
+                using (StringFormat format = new StringFormat())
+                {
+                    ev.Graphics.DrawString(_PrintResults[_PrintCount].Value,
+                        this.GetFont(_PrintResults[_PrintCount].Key), Brushes.Black, leftMargin, yPos, format);
+                }
                 _PrintCount++;
                 count++;
             }
@@ -290,6 +293,9 @@ namespace Dorrezo.Evlerio.Module.Import
                 {
                     this.components.Dispose();
                 }
+                _BoldFont.Dispose();
+                _UnderlineFont.Dispose();
+                _NormalFont.Dispose();
             }
             base.Dispose( disposing );
         }
