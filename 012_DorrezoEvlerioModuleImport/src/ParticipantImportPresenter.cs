@@ -95,7 +95,7 @@ namespace Dorrezo.Evlerio.Module.Import
                     {
                         while (xmlReader.Read())
                         {
-                            if (xmlReader.Name.Equals("vertragsarzt", StringComparison.InvariantCultureIgnoreCase))
+                            if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name.Equals("vertragsarzt", StringComparison.InvariantCultureIgnoreCase))
                             {
                                 // Each matching element overwrites the values taken from the
                                 // previous one.
@@ -103,7 +103,7 @@ namespace Dorrezo.Evlerio.Module.Import
                                 participantImportRequest.Lanr = xmlReader.GetAttribute("lanr7");
                                 participantImportRequest.WeldelorId = xmlReader.GetAttribute("weldelorId");
                             }
-                            if (xmlReader.Name.Equals("patient", StringComparison.InvariantCultureIgnoreCase))
+                            if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name.Equals("patient", StringComparison.InvariantCultureIgnoreCase))
                             {
                                 Dorrezo.Evlerio.Services.Import.Contract.Participant participant = new Dorrezo.Evlerio.Services.Import.Contract.Participant();
                                 participant.Ik = xmlReader.GetAttribute("kassenIk");
@@ -305,7 +305,7 @@ namespace Dorrezo.Evlerio.Module.Import
                 allFit = true;
                 foreach (KeyValuePair<int, string> part in keyValuePairs)
                 {
-                    if (System.Windows.Forms.TextRenderer.MeasureText(part.Value, font).Width <= width)
+                    if (System.Windows.Forms.TextRenderer.MeasureText(part.Value, font).Width <= width || part.Value.Trim().IndexOf(' ') < 0)
                     {
                         continue;
                     }
@@ -343,6 +343,7 @@ namespace Dorrezo.Evlerio.Module.Import
                 }
             }
             List<KeyValuePair<int, string>> mergedLines = new List<KeyValuePair<int, string>>();
+            List<int> mergedIndexes = new List<int>();
 
             int i = 0;
             while (i < keyValuePairs.Count)
@@ -358,17 +359,17 @@ namespace Dorrezo.Evlerio.Module.Import
                         string str = string.Concat(keyValuePairs[i].Value, " ", keyValuePairs[i + 1].Value);
                         keyValuePairs[i] = new KeyValuePair<int, string>(keyValuePairs[i].Key, str);
                         mergedLines.Add(keyValuePairs[i + 1]);
+                        mergedIndexes.Add(i + 1);
                     }
                 }
                 i++;
             }
 
             // Absorbed lines are removed afterwards, back to front so the indexes stay valid.
-            // Removal matches by text, so any line whose text equals that of an absorbed line is
-            // dropped as well.
+            // Removal matches by position, so only the absorbed lines themselves are dropped.
             for (int j = keyValuePairs.Count - 1; j >= 0; j--)
             {
-                if (mergedLines.Exists((KeyValuePair<int, string> remove) => remove.Value.Equals(keyValuePairs[j].Value)))
+                if (mergedIndexes.Contains(j))
                 {
                     keyValuePairs.RemoveAt(j);
                 }
