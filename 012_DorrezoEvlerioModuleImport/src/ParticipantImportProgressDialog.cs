@@ -89,6 +89,7 @@ namespace Dorrezo.Evlerio.Module.Import
                 this._Thread = new System.Threading.Thread(() =>
                 {
                     this._Results = this._Presenter.Import(this._FileName, out this._Bsnr, out this._Lanr, out this._WeldelorId);
+                    this._ThreadIsRunning = false;
                     // Close has to run on the UI thread, so the worker goes through Invoke instead
                     // of calling it directly.
                     base.Invoke(new ParticipantImportProgressDialog.CloseDelegate(this.Close));
