@@ -111,14 +111,15 @@ namespace Dorrezo.Evlerio.Module.Import {
         }
 
         private void ButtonFileDialog_Click(object sender, EventArgs e) {
-            OpenFileDialog openFileDialog = new OpenFileDialog();
-            openFileDialog.Title = SR.Import_Open;
-            openFileDialog.Multiselect = false;
-            openFileDialog.Filter = SR.Import_FileDialogFilter;
-            if (openFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
-                this.textBoxFile.Text = openFileDialog.FileName;
-                this.buttonImport.Select();
-                return;
+            using (OpenFileDialog openFileDialog = new OpenFileDialog()) {
+                openFileDialog.Title = SR.Import_Open;
+                openFileDialog.Multiselect = false;
+                openFileDialog.Filter = SR.Import_FileDialogFilter;
+                if (openFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
+                    this.textBoxFile.Text = openFileDialog.FileName;
+                    this.buttonImport.Select();
+                    return;
+                }
             }
             // Cancelling clears the path, and TextChanged then disables the import button.
             this.textBoxFile.Text = string.Empty;
