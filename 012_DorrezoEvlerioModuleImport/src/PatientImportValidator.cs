@@ -154,9 +154,8 @@ namespace Dorrezo.Evlerio.Module.Import
                 return false;
             }
 
-            // The commas inside the class are literal characters, so "," also matches as a
-            // single-character supplement.
-            string statusErgaenzung = "^[1,4,6,7,8,9,M,X,A,C,K,L,E,N,D,F,S,P]{1}$";
+            // The supplement must be exactly one of the characters listed in the class.
+            string statusErgaenzung = "^[146789MXACKLENDFSP]{1}$";
             Regex re = new Regex(statusErgaenzung);
             if (!string.IsNullOrEmpty(patient.KVK.Statusergaenzung) && !re.Match(patient.KVK.Statusergaenzung).Value.Equals(patient.KVK.Statusergaenzung))
             {
