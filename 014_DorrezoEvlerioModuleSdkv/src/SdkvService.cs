@@ -176,28 +176,28 @@ namespace Dorrezo.Evlerio.Module.Sdkv
         }
 
         /// <summary>
-        /// Unlike every other member, this one turns any backend exception into an empty array, so
-        /// callers cannot tell a failure from a KV with no valid cost-unit tables.
+        /// Like every other member, this one lets backend exceptions reach the caller, so a failure
+        /// is not mistaken for a KV with no valid cost-unit tables.
         /// </summary>
         public Ktab[] GetValidKtabs(string kv, IWin32Window winContext)
         {
             using (LegacySdkvService service = CommonServiceManager.GetService<LegacySdkvService>())
             {
                 // The try sits inside the using block, so the proxy is still disposed after an
-                // exception has been swallowed.
+                // exception has been rethrown.
                 try
                 {
                     return service.GetValidKtabs(kv);
                 }
                 catch (Exception)
                 {
-                    return new Ktab[0];
+                    throw;
                 }
             }
         }
 
         /// <summary>
-        /// This quarter-based variant has no such guard and lets backend exceptions reach the
+        /// This quarter-based variant also lets backend exceptions reach the
         /// caller.
         /// </summary>
         public Ktab[] GetValidKtabsForQuartal(string kv, DateTime dateInQuartal, IWin32Window winContext)
