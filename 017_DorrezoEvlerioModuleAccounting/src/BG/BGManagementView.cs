@@ -516,12 +516,13 @@ namespace Dorrezo.Evlerio.Module.Accounting.BG
                 {
                     bytes = print.Print();
                     // A null PDF is never queued. Errors from the PDF build or the queue call are
-                    // only written to the debug output, and the user sees no message.
+                    // written to the debug output and shown to the user.
                     if (bytes != null) printingService.Put2CentralPrintWithContent(PrintDoc, bytes);
                 }
                 catch (Exception ex)
                 {
                     System.Diagnostics.Debug.WriteLine(ex.Message);
+                    MessageDialog.ShowError(SR.PrintError);
                 }
             }
 
