@@ -123,7 +123,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.CodingRules
         {
             // A cost-centre change can fire before InitSubViews has created the subview; results
             // from the previous cost centre are discarded.
-            _SubView.ClearResults();
+            if (_SubView != null)
+                _SubView.ClearResults();
         }
 
         /// <summary>
