@@ -475,7 +475,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.CodingRules
             this.ultraGridCodingRules.DisplayLayout.GroupByBox.Hidden = true;
             this.ultraGridCodingRules.DisplayLayout.MaxColScrollRegions = 1;
             this.ultraGridCodingRules.DisplayLayout.MaxRowScrollRegions = 1;
-            this.ultraGridCodingRules.DisplayLayout.Override.AllowAddNew = Infragistics.Win.UltraWinGrid.AllowAddNew.Yes;
+            this.ultraGridCodingRules.DisplayLayout.Override.AllowAddNew = Infragistics.Win.UltraWinGrid.AllowAddNew.No;
             this.ultraGridCodingRules.DisplayLayout.Override.AllowColMoving = Infragistics.Win.UltraWinGrid.AllowColMoving.NotAllowed;
             this.ultraGridCodingRules.DisplayLayout.Override.AllowColSizing = Infragistics.Win.UltraWinGrid.AllowColSizing.None;
             this.ultraGridCodingRules.DisplayLayout.Override.AllowDelete = Infragistics.Win.DefaultableBoolean.False;
@@ -485,7 +485,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.CodingRules
             this.ultraGridCodingRules.DisplayLayout.Override.RowAppearance = appearance1;
             this.ultraGridCodingRules.DisplayLayout.Override.RowSizing = Infragistics.Win.UltraWinGrid.RowSizing.AutoFree;
             this.ultraGridCodingRules.DisplayLayout.RowConnectorStyle = Infragistics.Win.UltraWinGrid.RowConnectorStyle.None;
-            this.ultraGridCodingRules.DisplayLayout.Scrollbars = Infragistics.Win.UltraWinGrid.Scrollbars.Horizontal;
+            this.ultraGridCodingRules.DisplayLayout.Scrollbars = Infragistics.Win.UltraWinGrid.Scrollbars.Automatic;
             this.ultraGridCodingRules.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
             this.ultraGridCodingRules.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
             this.ultraGridCodingRules.DisplayLayout.TabNavigation = Infragistics.Win.UltraWinGrid.TabNavigation.NextControl;
