@@ -124,6 +124,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.Common
             }
         }
 
+        // The button's own visibility as set in the designer or by ShowCancelButton; button1.Visible
+        // reads false until the dialog itself is shown.
+        private bool _cancelButtonVisible = true;
+
         /// <summary>
         /// Gets or sets whether to display the "Cancel" button to the user or not
         /// </summary>
@@ -137,7 +141,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.Common
             {
                 // Resizing only when the visibility actually changes keeps repeated assignments of
                 // the same value from growing or shrinking the dialog more than once.
-                if (button1.Visible != value)
+                if (_cancelButtonVisible != value)
                 {
                     // The dialog height grows or shrinks by the button's height plus its top and
                     // bottom margins, so the other controls keep their positions; for example, a
@@ -151,6 +155,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.Common
 
                     // Visibility is switched after resizing, so the getter reports the old state
                     // until the height has been adjusted.
+                    _cancelButtonVisible = value;
                     button1.Visible = value;
                 }
             }
