@@ -180,7 +180,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
 
                 // The total adds the formatted fee, so each fee is rounded to two places before
                 // summing. For example, 1.005 and 2.004 add up as 1.01 + 2.00 = 3.01.
-                _PrintData.CareProviderAccountingTotal += decimal.Parse(item.Fee);
+                decimal.TryParse(item.Fee, out fee);
+                _PrintData.CareProviderAccountingTotal += fee;
                 _PrintData.Add(item);
             }
         }
@@ -298,11 +299,14 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                 // The status mark is drawn on a white bitmap as wide as the Status column and 10
                 // taller than the image, centred both ways.
                 Bitmap bmp = new Bitmap(_ColumnStyles["Status"].AbsWidth, scheinStateImg.Height + 10);
-                Graphics gfx = Graphics.FromImage(bmp);
-                gfx.FillRegion(Brushes.White, new Region(new Rectangle(0, 0, bmp.Width, bmp.Height)));
-                gfx.DrawImageUnscaled(scheinStateImg,
-                    (bmp.Width - scheinStateImg.Width) / 2,
-                    (bmp.Height - scheinStateImg.Height) / 2);
+                using (Graphics gfx = Graphics.FromImage(bmp))
+                using (Region region = new Region(new Rectangle(0, 0, bmp.Width, bmp.Height)))
+                {
+                    gfx.FillRegion(Brushes.White, region);
+                    gfx.DrawImageUnscaled(scheinStateImg,
+                        (bmp.Width - scheinStateImg.Width) / 2,
+                        (bmp.Height - scheinStateImg.Height) / 2);
+                }
                 PrintElement statusElement = new PrintElement(bmp, true, _ColumnStyles["Status"].AbsWidth, StringAlignment.Near);
                 statusElement.StringFormat.LineAlignment = StringAlignment.Center;
                 elements.Add(statusElement);
@@ -457,18 +461,18 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
             // label and total sit left of the right margin, with a gap of summeOffset between
             // them.
             leftLabel.TextBounds = new Rectangle((e.MarginBounds.Width - (int)leftSize.Width - (int)footerLabelSize.Width) - summeOffset,
-                e.MarginBounds.Height - (int)leftSize.Height - (int)rightSize.Height - padBottom,
+                e.MarginBounds.Bottom - (int)leftSize.Height - (int)rightSize.Height - padBottom,
                 e.MarginBounds.Width - (int)footerLabelSize.Width, e.MarginBounds.Bottom);
-            rightLabel.TextBounds = new Rectangle(leftLabel.TextBounds.X, e.MarginBounds.Height - (int)leftSize.Height - padBottom,
+            rightLabel.TextBounds = new Rectangle(leftLabel.TextBounds.X, e.MarginBounds.Bottom - (int)leftSize.Height - padBottom,
                 e.MarginBounds.Width - (int)footerLabelSize.Width, e.MarginBounds.Bottom);
             footerLabel.TextBounds = new Rectangle(leftLabel.TextBounds.X + (int)leftSize.Width, leftLabel.TextBounds.Y,
                 e.MarginBounds.Width - (int)footerLabelSize.Width, e.MarginBounds.Bottom);
             // The title and page number share the bottom line of the margin area on every page.
-            topLabel.TextBounds = new Rectangle(e.MarginBounds.X, e.MarginBounds.Height - (int)pageNumberSize.Height,
+            topLabel.TextBounds = new Rectangle(e.MarginBounds.X, e.MarginBounds.Bottom - (int)pageNumberSize.Height,
                 e.MarginBounds.Width, e.MarginBounds.Bottom);
             pageNumberLabel.TextBounds = new Rectangle(
                 e.MarginBounds.Width - (int)pageNumberSize.Width + e.MarginBounds.X,
-                e.MarginBounds.Height - (int)pageNumberSize.Height,
+                e.MarginBounds.Bottom - (int)pageNumberSize.Height,
                 e.MarginBounds.Width,
                 e.MarginBounds.Bottom);
 
