@@ -27,11 +27,13 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
         /// </summary>
         internal static void PreviewPrintDocument(BenefitListDocument doc)
         {
-            BenefitListPrintPreviewDialog preview = new BenefitListPrintPreviewDialog();
-            preview.Size = AppRuntime.MainWindow.Size;
-            preview.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            preview.Document = doc;
-            ((System.Windows.Forms.Form)preview).ShowDialog();
+            using (BenefitListPrintPreviewDialog preview = new BenefitListPrintPreviewDialog())
+            {
+                preview.Size = AppRuntime.MainWindow.Size;
+                preview.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+                preview.Document = doc;
+                ((System.Windows.Forms.Form)preview).ShowDialog();
+            }
         }
 
         #endregion
