@@ -73,6 +73,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                     // such as "dd.MM.yyyy".
                     this.l_KvkLastRead.Text = SR.KvkLastRead + result.KvkOfSchein.LastRead.Value.ToString(System.Globalization.CultureInfo.CurrentCulture).Substring(0, 10);
                 }
+                else
+                {
+                    this.l_KvkLastRead.Text = String.Empty;
+                }
 
                 // Entries are sorted into diagnoses and billing codes; entries of other types, or
                 // whose runtime type does not match their entry type, are ignored.
