@@ -53,9 +53,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
         private string _PagingKey = "PagingRowCount";
 
         /// <summary>
-        /// Kept in step with the list view only through the StatisticResults setter;
-        /// ScheinService_ScheinDeleted assigns the field directly, so the list view and the count
-        /// are not updated there.
+        /// Kept in step with the list view only through the StatisticResults setter, which
+        /// ScheinService_ScheinDeleted also uses.
         /// </summary>
         private DailyStatisticResult[] _StatisticResults;
 
@@ -252,7 +251,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                     }
                 }
 
-                _StatisticResults = statResults.ToArray();
+                StatisticResults = statResults.ToArray();
             }
         }
 
