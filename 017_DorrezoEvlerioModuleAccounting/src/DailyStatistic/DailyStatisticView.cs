@@ -469,6 +469,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
       DailyStatisticDocument doc = this.Document as DailyStatisticDocument;
       if (doc != null)
       {
+        this._StatisticResults = doc.StatisticResults;
         this.StatisticResultListView.StatisticResults = doc.StatisticResults;
 
         if (doc.StatisticResults != null)
