@@ -565,7 +565,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
 
                     AppRuntime.LayoutManager.ActiveChildWindow.ActivateSubView(service.ScheinManagementSubViewDefaultKey);
                     // This is modal, so the click handler blocks until the edit dialog is closed.
-                    service.GetEditScheinForm(e.DailyStatisticResult.Schein).ShowDialog();
+                    using (Form scheinForm = service.GetEditScheinForm(e.DailyStatisticResult.Schein)) scheinForm.ShowDialog();
                 }
             }
         }
@@ -611,7 +611,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                     }
 
                     AppRuntime.LayoutManager.ActiveChildWindow.ActivateSubView(service.ScheinManagementSubViewDefaultKey);
-                    service.GetEditScheinForm(e.DailyStatisticResult.Schein).ShowDialog();
+                    using (Form scheinForm = service.GetEditScheinForm(e.DailyStatisticResult.Schein)) scheinForm.ShowDialog();
                 }
             }
         }
@@ -639,7 +639,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                         }
 
                         AppRuntime.LayoutManager.ActiveChildWindow.ActivateSubView(service.ScheinManagementSubViewDefaultKey);
-                        service.GetEditScheinForm(e.DailyStatisticResult.Schein).ShowDialog();
+                        using (Form scheinForm = service.GetEditScheinForm(e.DailyStatisticResult.Schein)) scheinForm.ShowDialog();
                     }
                 }
             }
@@ -677,7 +677,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                     }
 
                     AppRuntime.LayoutManager.ActiveChildWindow.ActivateSubView(service.ScheinManagementSubViewDefaultKey);
-                    service.GetEditScheinForm(e.DailyStatisticResult.Schein).ShowDialog();
+                    using (Form scheinForm = service.GetEditScheinForm(e.DailyStatisticResult.Schein)) scheinForm.ShowDialog();
                 }
             }
         }

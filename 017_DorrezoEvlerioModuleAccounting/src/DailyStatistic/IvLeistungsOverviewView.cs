@@ -377,8 +377,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                         LayoutManager.ActiveChildWindow.AddSubView(smService.ScheinManagementSubViewDefaultKey, scheinManagementView, SR.ScheinManagementCaption);
                     }
                     LayoutManager.ActiveChildWindow.ActivateSubView(smService.ScheinManagementSubViewDefaultKey);
-                    Form scheinForm = smService.GetEditScheinForm(e.DailyStatisticResult.Schein);
-                    scheinForm.ShowDialog();
+                    using (Form scheinForm = smService.GetEditScheinForm(e.DailyStatisticResult.Schein))
+                    {
+                        scheinForm.ShowDialog();
+                    }
                 }
             }
         }
