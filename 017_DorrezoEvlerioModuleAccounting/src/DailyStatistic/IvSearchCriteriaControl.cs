@@ -299,11 +299,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                     if (contract == null)
                     {
                         contract = World.Instance.IntegratedCareContracts.getIntegratedCareContract(item.IdentifyingContractName);
-                        if (contract != null)
-                        {
-                            comboBoxItems.Add(new ComboBoxItem(contract.Name, contract));
-                            identifyingNames.Add(item.IdentifyingContractName);
-                        }
+                    }
+                    if (contract != null)
+                    {
+                        comboBoxItems.Add(new ComboBoxItem(contract.Name, contract));
+                        identifyingNames.Add(item.IdentifyingContractName);
                     }
                 }
             }
@@ -493,7 +493,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
             date = DateTime.Today;
             int year = date.Year;
             date = DateTime.Today;
-            date = new DateTime(year, ((date.Month - 1) % 3) * 3 + 4, 1);
+            date = new DateTime(year, ((date.Month - 1) / 3) * 3 + 1, 1).AddMonths(3);
             return date.Subtract(new TimeSpan(0, 0, 0, 1));
         }
 
@@ -510,7 +510,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                 DateTime date = this._dateTimePickerPeriodStart.Value.Date;
                 return date;
             }
-            return new DateTime(DateTime.Today.Year, ((DateTime.Today.Month - 1) % 3) * 3 + 1, 1);
+            return new DateTime(DateTime.Today.Year, ((DateTime.Today.Month - 1) / 3) * 3 + 1, 1);
         }
 
         private bool GetSortOrder()
