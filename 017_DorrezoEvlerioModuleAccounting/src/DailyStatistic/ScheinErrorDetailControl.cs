@@ -32,7 +32,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                 _lbKvkValid.Text = result.Patient.KVK == null || !result.Patient.KVK.ValidUntil.HasValue
                                         ? string.Empty
                                         : result.Patient.KVK.ValidUntil.Value.ToString("d", CultureInfo.CurrentUICulture);
-                // Insurant types without a case here leave the status label unchanged, so it keeps
+                // Insurant types without a case here clear the status label, so it never keeps
                 // whatever text it had before this call.
                 switch (result.Patient.GetInsurantType())
                 {
@@ -47,6 +47,9 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                         break;
                     case Beo.PatientManagement.InsurantTypes.Retiree:
                         _lbStatus.Text = SR.InsurantTypeRetiree;
+                        break;
+                    default:
+                        _lbStatus.Text = string.Empty;
                         break;
                 }                
             }
