@@ -759,9 +759,9 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                         return new DateTime(DateTime.Today.Year, ((DateTime.Today.Month - 1) / 3) * 3 + 1, 1);
                 }
 
-                // The time span start is taken as it stands in the editor, while the end is pushed
+                // The time span start is midnight of the editor's date, while the end is pushed
                 // to 23:59:59.
-                return _dtpStartDate.DateTime;
+                return _dtpStartDate.DateTime.Date;
             }
 
             /// <summary>
