@@ -272,7 +272,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                             var schein = _StatisticResult.Schein as IvSchein;
                             var additionals = string.Empty;
 
-                            if (schein != null)
+                            if (schein != null && schein.PatientParticipation != null)
                             {
                                 // The contract is looked up for the selected cost center, the
                                 // participation's contract name and the case creation date.
@@ -317,7 +317,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                 this.lv_Errors.Items.Clear();
 
                 // Everything below runs only when KvkOfSchein is set. Otherwise the three lists
-                // stay cleared, but the date and fee labels keep the text of the previous result.
+                // stay cleared, and the date and fee labels are emptied and the fee row hidden.
                 if (this._StatisticResult.KvkOfSchein != null)
                 {
                     List<string> messages = new List<string>();
@@ -391,6 +391,14 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                     }
 
                     this.l_ScheinCreationDateValue.Text = this._StatisticResult.Schein.CreationDate.ToShortDateString();
+                }
+                else
+                {
+                    this.l_PracticeFeeValue.Text = string.Empty;
+                    this.l_ApprovalDateValue.Text = string.Empty;
+                    this.l_ScheinCreationDateValue.Text = string.Empty;
+                    this.l_PracticeFee.Visible = false;
+                    this.l_PracticeFeeValue.Visible = false;
                 }
             }
         }
