@@ -67,6 +67,23 @@ namespace Dorrezo.Evlerio.Tests.Medication
         }
 
         [Fact]
+        public void ExtendedDataCodesBecomeTheirMembers()
+        {
+            PACKAGE package = JsonConvert.DeserializeObject<PACKAGE>(@"{ ""PZN"": ""01234567"",
+                ""PACKAGE_EXTENDED"": { ""A02ATMP"": 2, ""A02BIOTECH"": 2, ""A02AUSIMPF"": 1, ""A02INVITRO"": 3, ""A02EUNOVEL"": 3 } }");
+            PackageData pd = new PackageData();
+
+            CatalogFacade.SetData(pd, package, null, null, null, null);
+
+            // The catalogue sends the codes as numbers; each one maps to the member of that value.
+            Assert.Equal(ATMPKennzeichen.ja_Gentherapeutikum, pd.AdditionalRawData.ATMPMarker);
+            Assert.Equal(BiotechAM.JaBiosimilar, pd.AdditionalRawData.BiotechnologischesArzneimittel);
+            Assert.Equal(Impfstoffabschlag.Impfstoff_abschlagspflichtig, pd.AdditionalRawData.ImpfstoffabschlagAusnahme);
+            Assert.Equal(InVitroDiagnostikaKlasse.Klasse_C, pd.AdditionalRawData.InVitroDiagKlasse);
+            Assert.Equal(EUNovelFoodVO.ja, pd.AdditionalRawData.EU_NovelFoodVerordnung);
+        }
+
+        [Fact]
         public void MappingTwiceAddsNoDuplicateAtcOrComposition()
         {
             PACKAGE package = JsonConvert.DeserializeObject<packageResponse>(PackageJson).PPACKAGE[0];
