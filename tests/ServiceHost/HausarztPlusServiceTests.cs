@@ -424,6 +424,35 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
         }
 
         /// <summary>
+        /// A patient writing whose record entry is gone is saved again as a change and gets a new
+        /// record entry instead of failing.
+        /// </summary>
+        [Fact]
+        public void AWritingWithoutItsRecordEntryIsSavedAgainWithANewOne()
+        {
+            long patient = 700000000 + new Random().Next(1, 99999999);
+            RoundRobinServiceTests.Run("INSERT INTO EntryType (TypeShort, TypeLong, SystemType) SELECT 'AB', 'Arztbrief " + patient + "', 647 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM EntryType WHERE SystemType = 647)");
+            try
+            {
+                using (HausarztPlusServiceProxy proxy = _Host.Address(new HausarztPlusServiceProxy(), "HausarztPlusService"))
+                using (PhrServiceProxy phr = _Host.Address(new PhrServiceProxy(), "Phr"))
+                {
+                    PatientWriting letter = proxy.PatientWritingToDB(new PatientWriting { PatientId = patient, CostCenterId = 1, CareProviderId = 1, TextType = TextType.Arztbrief, Description = "Brief an Dr. Berg", Data = "Sehr geehrter Herr Kollege" });
+                    RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntry WHERE PatientID = " + patient);
+
+                    letter.Data = "Sehr geehrte Frau Kollegin";
+                    PatientWriting saved = proxy.PatientWritingToDB(letter);
+                    Assert.Equal(letter.PatientWritingId, saved.PatientWritingId);
+                    Assert.Equal(patient, phr.GetPatientRecordEntryByIdEntryDetail(letter.PatientWritingId, SystemEntryType.PhysicianLetter).PatientId);
+                }
+            }
+            finally
+            {
+                RoundRobinServiceTests.Run("DELETE FROM PatientRecordEntry WHERE PatientID = " + patient + "; DELETE FROM PatientWriting WHERE PatientId = " + patient + "; DELETE FROM EntryType WHERE TypeLong = 'Arztbrief " + patient + "'");
+            }
+        }
+
+        /// <summary>
         /// The HZV accounting's accounts: two saved with their entries (one with its CDA), listed
         /// by cost center, read back with the entries, offered by the shipping control's filter,
         /// their services' accounting state read, and one deleted; a missing account or filter is
