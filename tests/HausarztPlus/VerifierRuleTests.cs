@@ -20,16 +20,21 @@ namespace Dorrezo.Evlerio.Tests.HausarztPlus
         /// <summary>The one setup group the factory is given.</summary>
         private sealed class SetupData : IValidatorSetupDataProvider
         {
-            private readonly ValidatorSetupData _Data;
+            private readonly ValidatorSetupData[] _Data;
 
-            public SetupData(ValidatorSetupData data)
+            public SetupData(params ValidatorSetupData[] data)
             {
                 _Data = data;
             }
 
             public IList<IList<ValidatorSetupData>> GetSetupDataForAllValidators()
             {
-                return new List<IList<ValidatorSetupData>> { new List<ValidatorSetupData> { _Data } };
+                List<IList<ValidatorSetupData>> groups = new List<IList<ValidatorSetupData>>();
+                foreach (ValidatorSetupData data in _Data)
+                {
+                    groups.Add(new List<ValidatorSetupData> { data });
+                }
+                return groups;
             }
         }
 
@@ -117,6 +122,66 @@ namespace Dorrezo.Evlerio.Tests.HausarztPlus
             Assert.Contains("Ausschlußleistung: 03230 - Gespraech", excluded.Errors[0].Message);
 
             Assert.Equal(0, Validate(Rule("ExcludeOtherLeistungOnTheSameDayValidator", "LeistungsZifferToExclude", "03230", "Weekday", "true"), leistung, history).CountErrors);
+        }
+        [Fact]
+        public void MonthlyOccurrenceCountsOnlyBillingsOfTheSameMonthInTheSameYear()
+        {
+            IValidator<VerifierLeistung> rule = Rule("MonthlyOccurrenceValidator", "MaxMonthlyOccurrences", "1");
+            VerifierLeistung leistung = new VerifierLeistung(Ziffer, new DateTime(2020, 5, 11), "10", "Vorsorge", 1);
+
+            // A billing in May of the year before does not use up this May's one billing.
+            Assert.Equal(0, Validate(rule, leistung, History(new VerifierLeistung(Ziffer, new DateTime(2019, 5, 11), "7", "Vorsorge", 1))).CountErrors);
+            rule = Rule("MonthlyOccurrenceValidator", "MaxMonthlyOccurrences", "1");
+            Assert.Equal(1, Validate(rule, leistung, History(new VerifierLeistung(Ziffer, new DateTime(2020, 5, 2), "7", "Vorsorge", 1))).CountErrors);
+        }
+
+        [Fact]
+        public void DaysWindowWithWeekdayOneSkipsWeekendMatchesAndKeepsSearchingForAWeekdayOne()
+        {
+            // 11 May 2020 is a Monday, 9 May a Saturday, 8 May a Friday.
+            VerifierLeistung leistung = new VerifierLeistung(Ziffer, new DateTime(2020, 5, 11), "10", "Vorsorge", 1);
+            VerifierLeistung saturday = new VerifierLeistung("03230", new DateTime(2020, 5, 9), "7", "Gespraech", 1);
+            VerifierLeistung friday = new VerifierLeistung("03230", new DateTime(2020, 5, 8), "8", "Gespraech", 1);
+
+            // Weekday "1" as the attribute note prescribes: the Saturday billing alone does not count.
+            Assert.Equal(1, Validate(Rule("OtherLeistungWithInxDaysValidator", "LeistungsZiffer", "03230", "Include", "1", "DaysBefore", "3", "Weekday", "1"), leistung, History(saturday)).CountErrors);
+
+            // A Friday billing after the Saturday one in the history still counts.
+            Assert.Equal(0, Validate(Rule("OtherLeistungWithInxDaysValidator", "LeistungsZiffer", "03230", "Include", "1", "DaysBefore", "3", "Weekday", "true"), leistung, History(saturday, friday)).CountErrors);
+        }
+
+        [Fact]
+        public void KVRegionKeepsEachRegionsOwnValidityWindowWhenARegionIsListedTwice()
+        {
+            // Region 17 has an expired window and an open one; region 38 ended in 2019.
+            VerifierLeistung leistung = new VerifierLeistung(Ziffer, new DateTime(2020, 5, 11), "10", "Vorsorge", 1);
+            string[] attributes = { "KVRegions", "17;17;38", "ValidFroms", ";;", "ValidUntils", "2019-12-31;;2019-12-31" };
+
+            Assert.Equal(0, Validate(Rule("KVRegionValidator", attributes), leistung, new VerifierCostCenter { KVRegion = 17 }).CountErrors);
+            Assert.Equal(1, Validate(Rule("KVRegionValidator", attributes), leistung, new VerifierCostCenter { KVRegion = 38 }).CountErrors);
+        }
+
+        [Fact]
+        public void VerifierFactoryMergesRulesOfOneCodeWithoutFeeAnnexAndFindsTheLaterPeriodsRule()
+        {
+            // Two rule groups of one code, no fee annex, the first valid in 2019 only, the second
+            // from 2020 on.
+            ValidatorSetupData[] groups = new ValidatorSetupData[2];
+            for (int i = 0; i < groups.Length; i++)
+            {
+                groups[i] = new ValidatorSetupData
+                {
+                    Name = "MonthlyOccurrenceValidator",
+                    ValidatorIdentity = new ValidatorIdentity { ContractIdentifier = "HZV", LeistungsZiffer = Ziffer, ValidationCategory = ValidationCategory.HACore, ValidFrom = new DateTime(2019 + i, 1, 1), ValidUntil = i == 0 ? new DateTime(2019, 12, 31) : DateTime.MinValue },
+                    ErrorProperties = new VerifierErrorProperties("R" + i, "Regel verletzt.", VerifierErrorType.Fatal, VerifierErrorIdentity.Leistung, false)
+                };
+                groups[i].Attributes.Add(new ValidatorSetupAttribute { Name = "MaxMonthlyOccurrences", Value = "1" });
+            }
+
+            LeistungsVerifierFactory factory = new LeistungsVerifierFactory(new LeistungsValidatorFactory(new SetupData(groups)));
+            VerifierLeistung leistung = new VerifierLeistung(Ziffer, new DateTime(2020, 5, 11), "10", "Vorsorge", 1);
+
+            Assert.Single(factory.GetVerifierFor("HZV", null, false, new[] { leistung }, ValidationCategory.HACore));
         }
     }
 }
