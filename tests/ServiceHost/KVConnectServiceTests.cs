@@ -75,6 +75,45 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        [Fact]
+        public void CarbonCopyRecipientsStayInCopy()
+        {
+            try
+            {
+                using (KVConnectManagementServiceProxy management = _Host.Address(new KVConnectManagementServiceProxy(), "KVConnectManagementService"))
+                using (KVConnectServiceProxy service = _Host.Address(new KVConnectServiceProxy(), "KVConnectService"))
+                {
+                    foreach (KeyValuePair<long, string> account in new Dictionary<long, string> { { 990431, "dr.kvc.c" }, { 990432, "dr.kvc.d" }, { 990433, "dr.kvc.e" } })
+                    {
+                        Assert.True(management.SaveCredentialsForCareProvider(account.Key, Credentials(account.Value, "geheim-" + account.Key)));
+                        management.SendCSR(account.Key, Pin, false);
+                        Assert.True(management.DownloadAndSaveCertificate(management.GetAllKeyContainersForCareProvider(account.Key).Single().CertificateId.Value, Pin, false));
+                    }
+
+                    KVConnectMail mail = new KVConnectMail("dr.kvc.c@kv-safenet.de", "dr.kvc.d@kv-safenet.de", "Befund", "Zur Kenntnis");
+                    mail.CC.Add("dr.kvc.e@kv-safenet.de");
+                    Assert.Equal(MailSentStatus.MailSent, service.SendMail(mail.ToPseudoMimeXml(), 990431, Pin, false).MailStatus);
+
+                    // The copy reaches its recipient as a copy; the sent and the received mail keep one To recipient.
+                    MedicalMessageTransferOperationStatus status;
+                    foreach (KVConnectMail kept in new[] { new KVConnectMail(service.GetAllMailsFromKVConnectServer(990433, Pin, false, false, out status).Single()), new KVConnectMail(service.GetMailsForCareProvider(990431, MailDirection.OutBound).Single()) })
+                    {
+                        Assert.Equal(new[] { "dr.kvc.d@kv-safenet.de" }, kept.To.Select(a => a.Address));
+                        Assert.Equal(new[] { "dr.kvc.e@kv-safenet.de" }, kept.CC.Select(a => a.Address));
+                    }
+                }
+            }
+            finally
+            {
+                using (DbContext db = new DbContext())
+                {
+                    foreach (string table in new[] { "KVConnectAccount", "KVConnectCertificate", "KVConnectMail" })
+                        using (DBCommandWrapper cmd = db.GetSqlStringCommandWrapper("DELETE FROM " + table + " WHERE CareProviderID IN (990431, 990432, 990433)"))
+                            db.ExecuteNonQuery(cmd);
+                }
+            }
+        }
+
         private static KVConnectCredentials Credentials(string user, string password)
         {
             SecureString secure = new SecureString();
