@@ -114,6 +114,33 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        [Fact]
+        public void ASignedPlainTextMailGivesItsSignedBytesAndUnwrapsToItsText()
+        {
+            // As the server signs a mail without attachments: the signed part ends without a line
+            // break, the delimiter's CRLF follows.
+            KVConnectMail mail = new KVConnectMail("dr.kvc.a@kv-safenet.de", "dr.kvc.b@kv-safenet.de", "Befund", "");
+            mail.MailContentType = new KVConnectContentType("multipart/signed; protocol=\"application/pkcs7-signature\"; micalg=sha256; boundary=\"b1\"");
+            string signedPart = "Content-Type: text/plain; charset=utf-8\r\n\r\nGuten Tag";
+            mail.Body = "--b1\r\n" + signedPart + "\r\n--b1\r\nContent-Type: application/pkcs7-signature; name=\"smime.p7s\"\r\n"
+                + "Content-Transfer-Encoding: base64\r\n\r\nAAEC\r\n--b1--\r\n";
+
+            byte[] signature;
+            Assert.Equal(signedPart, System.Text.Encoding.UTF8.GetString(mail.SplitMailContentAndSignatureFromPkcsSignedMultipart(out signature)));
+            KVConnectMail inner = mail.UnwrapSignedMessage();
+            Assert.Equal("text/plain", inner.MailContentType.MediaType);
+            Assert.Contains("Guten Tag", inner.Body);
+        }
+
+        [Fact]
+        public void AllRecipientsOfARawToOrCcLineAreRead()
+        {
+            KVConnectMail mail = new KVConnectMail();
+            mail.ParseRawHeaderString("From: dr.kvc.a@kv-safenet.de\r\nTo: dr.kvc.b@kv-safenet.de, dr.kvc.c@kv-safenet.de\r\nCC: dr.kvc.d@kv-safenet.de, dr.kvc.e@kv-safenet.de\r\n");
+            Assert.Equal(new[] { "dr.kvc.b@kv-safenet.de", "dr.kvc.c@kv-safenet.de", "dr.kvc.d@kv-safenet.de", "dr.kvc.e@kv-safenet.de" },
+                mail.To.Concat(mail.CC).Select(a => a.Address));
+        }
+
         private static KVConnectCredentials Credentials(string user, string password)
         {
             SecureString secure = new SecureString();
