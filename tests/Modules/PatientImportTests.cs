@@ -79,5 +79,41 @@ namespace Dorrezo.Evlerio.Tests.Modules
             Assert.False(PatientImportValidator.ValidatePatient(member, response, false));
             Assert.Single(response.Errors);
         }
+
+        [Fact]
+        public void StatusSupplementMustBeOneOfTheListedCharacters()
+        {
+            ImportResponse response = new ImportResponse { Errors = new List<ImportError>() };
+            Patient patient = ImportedPatient("01011980");
+            patient.KVK.Statusergaenzung = "M";
+            Assert.True(PatientImportValidator.ValidatePatient(patient, response, false));
+            Assert.Empty(response.Errors);
+
+            patient.KVK.Statusergaenzung = ",";
+            Assert.False(PatientImportValidator.ValidatePatient(patient, response, false));
+            Assert.Single(response.Errors);
+        }
+
+        [Fact]
+        public void ParticipantReportLinesAreWrappedWithoutLosingWords()
+        {
+            ParticipantImportPresenter presenter = new ParticipantImportPresenter(null);
+            using (System.Drawing.Font font = new System.Drawing.Font("Arial", 10))
+            {
+                float width = System.Windows.Forms.TextRenderer.MeasureText("Muster Muster", font).Width + 5;
+                KeyValuePair<int, string> line = new KeyValuePair<int, string>(2, "Muster Muster Muster Muster Muster Muster Erika");
+                List<KeyValuePair<int, string>> pieces = null;
+                System.Threading.Tasks.Task wrap = System.Threading.Tasks.Task.Run(() => pieces = presenter.SplitPrintText(line, width, font));
+                Assert.True(wrap.Wait(10000));
+                Assert.Equal(line.Value.Split(' '), string.Join(" ", pieces.ConvertAll(p => p.Value.Trim())).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+                Assert.All(pieces, p => Assert.Equal(2, p.Key));
+
+                // A single word wider than the page stays one piece instead of being split forever.
+                KeyValuePair<int, string> word = new KeyValuePair<int, string>(2, "Versichertenstammdatenabgleich");
+                wrap = System.Threading.Tasks.Task.Run(() => pieces = presenter.SplitPrintText(word, width, font));
+                Assert.True(wrap.Wait(10000));
+                Assert.Contains(pieces, p => p.Value == word.Value);
+            }
+        }
     }
 }
