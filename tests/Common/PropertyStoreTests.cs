@@ -60,5 +60,32 @@ namespace Dorrezo.Evlerio.Tests.Common
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void FileStoreRemovesTheLastAndTheDeeperPropertiesOfAContainer()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "AppProperties-" + Guid.NewGuid() + ".xml");
+            try
+            {
+                string path = UncPathHelper.BuildFisUncPath("System/Server/");
+                IPropertyContainer container = OpenFileStore(file).GetPropertyContainer(7, path, true);
+                container.SetProperty("/Proxy/Scheme", "http");
+                container.SetDouble("Timeout", 1E-05);
+                OpenFileStore(file).SaveProperties(container);
+
+                IPropertyStore reopened = OpenFileStore(file);
+                IPropertyContainer loaded = reopened.GetPropertyContainer(7, path, true);
+                Assert.Equal(1E-05, loaded.GetDouble("Timeout", 0));
+                loaded.DeleteProperty("/Proxy/Scheme");
+                loaded.DeleteProperty("Timeout");
+                reopened.SaveProperties(loaded);
+
+                Assert.Equal(0, OpenFileStore(file).GetPropertyContainer(7, path, true).Count);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }

@@ -1,7 +1,10 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
 using SOLVORO.DBAdmin;
+using SOLVORO.DBAdmin.Tools;
 using Xunit;
 
 namespace Dorrezo.Evlerio.Tests.Tools
@@ -30,6 +33,27 @@ namespace Dorrezo.Evlerio.Tests.Tools
                 Assert.DoesNotContain("status", buttons);
                 Assert.DoesNotContain("GALRAVIO Datenbank", buttons);
                 Assert.DoesNotContain("galravio", buttons);
+            }
+        }
+
+        [Fact]
+        public void UnzipFileCreatesTheFoldersOfItsEntries()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            try
+            {
+                Directory.CreateDirectory(Path.Combine(dir, "in", "Online"));
+                Directory.CreateDirectory(Path.Combine(dir, "out"));
+                File.WriteAllText(Path.Combine(dir, "in", "Online", "Schritt1.xml"), "<a/>");
+                string zip = Path.Combine(dir, "xmldata.zip");
+                new FastZip().CreateZip(zip, Path.Combine(dir, "in"), true, null);
+
+                Assert.True(new ZipTools().UnzipFile(zip, Path.Combine(dir, "out")));
+                Assert.Equal("<a/>", File.ReadAllText(Path.Combine(dir, "out", "Online", "Schritt1.xml")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
             }
         }
     }
