@@ -1271,10 +1271,12 @@ namespace SOLVORO.Evlerio.Services.Medication.Catalogs.Core.DiGa
                 }
 
             }
-            string includedOptional = getValuesFromStackedExtension(additionalDiGaData.HealthAppModule?.extension ?? new FHIRExtension[0], "HealthAppModuleHardware", "included");
-            string optionalOptional = getValuesFromStackedExtension(additionalDiGaData.HealthAppModule?.extension ?? new FHIRExtension[0], "HealthAppModuleHardware", "optional");
-            string requiredOptional = getValuesFromStackedExtension(additionalDiGaData.HealthAppModule?.extension ?? new FHIRExtension[0], "HealthAppModuleHardware", "required");
-            string hardwareDescriptionOnly = getValuesFromStackedExtension(additionalDiGaData.HealthAppModule?.extension ?? new FHIRExtension[0], "HealthAppModuleHardware", "description");
+            // A missing module adds no hardware values.
+            FHIRExtension[] moduleExtensions = additionalDiGaData.HealthAppModule?.extension ?? new FHIRExtension[0];
+            string includedOptional = getValuesFromStackedExtension(moduleExtensions, "HealthAppModuleHardware", "included");
+            string optionalOptional = getValuesFromStackedExtension(moduleExtensions, "HealthAppModuleHardware", "optional");
+            string requiredOptional = getValuesFromStackedExtension(moduleExtensions, "HealthAppModuleHardware", "required");
+            string hardwareDescriptionOnly = getValuesFromStackedExtension(moduleExtensions, "HealthAppModuleHardware", "description");
             if (!string.IsNullOrEmpty(includedOptional) || !string.IsNullOrEmpty(optionalOptional) || !string.IsNullOrEmpty(requiredOptional))
             {
                 var equipedWithText = new StringBuilder();

@@ -169,11 +169,9 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core
 
             // The flag starts true for each verifier only if a whitelist exists, and the checks
             // inside the loop can only clear it for that verifier.
-            bool hasZiffernWhiteList = specificWhiteList.Count > 0 || allZiffernWhiteList.Count > 0;
-
                 foreach (Verifier<VerifierLeistung> verifier in _Verifiers)
             {
-                hasZiffernWhiteList = specificWhiteList.Count > 0 || allZiffernWhiteList.Count > 0;
+                bool hasZiffernWhiteList = specificWhiteList.Count > 0 || allZiffernWhiteList.Count > 0;
                 // When several services share the code, only the first one in _Leistungen is
                 // matched to this verifier.
                 VerifierLeistung verifierLeistung = _Leistungen.Find(x => x.Leistungsziffer == verifier.Identity.LeistungsZiffer);

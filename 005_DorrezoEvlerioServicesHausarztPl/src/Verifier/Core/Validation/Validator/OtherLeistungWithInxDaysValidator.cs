@@ -154,18 +154,11 @@ namespace Dorrezo.Evlerio.Services.HausarztPlus.Core.Verifier.Core.Validation.Va
                 }
             }
 
-            //Leistung wenn gefunden auf Wochentags-Buchung prüfen
+            // The search above already skips Saturday and Sunday matches when the filter is on.
             if (foundLeistung != null)
             {
-                // With the filter on, a match that falls on Saturday or Sunday counts as not
-                // found.
-                if (!onlyWeekendDay
-                    || (onlyWeekendDay && (foundLeistung.Date.DayOfWeek != DayOfWeek.Sunday
-                                           && foundLeistung.Date.DayOfWeek != DayOfWeek.Saturday)))
-                {
-                    hasCypher = true;
-                    _FoundLeistung = foundLeistung;
-                }
+                hasCypher = true;
+                _FoundLeistung = foundLeistung;
             }
 
             return hasCypher;
