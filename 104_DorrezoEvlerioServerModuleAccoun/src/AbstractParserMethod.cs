@@ -237,13 +237,13 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				{
 					foreach (Leistung lei in container.Leistung[visitForLeistungen])
 					{
-						// The BSNR is taken from NBSNR first, then from AdditionalInfos. Unlike
-						// GetBSNRForLeistung, an empty AdditionalInfos.Bsnr is not replaced by the
+						// The BSNR is taken from NBSNR first, then from AdditionalInfos. As in
+						// GetBSNRForLeistung, an empty AdditionalInfos.Bsnr is replaced by the
 						// cost center's BSNR here.
 						string bsnr;
 						if (!string.IsNullOrEmpty(lei.NBSNR))
 							bsnr = lei.NBSNR;
-						else if (lei.AdditionalInfos != null)
+						else if (lei.AdditionalInfos != null && !string.IsNullOrEmpty(lei.AdditionalInfos.Bsnr))
 							bsnr = lei.AdditionalInfos.Bsnr;
 						else
 							bsnr = (CurrentCostCenter as CostCenterBase).BSNR;
@@ -1491,8 +1491,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             StringBuilder CodeWithHyphens = new StringBuilder();
             // The code is grouped 4-4-rest. Example: "ABCD1234XY" gives "ABCD-1234-XY", and
             // "ABCD123" gives "ABCD-123". Codes of four characters or fewer give an empty string.
-            // A code of exactly 8 characters gives "ABCD-" followed by nothing, because the
-            // remainder is appended only from 9 characters on.
+            // A code of exactly 8 characters gives "ABCD-1234".
             if (VCode.Length > 4)
             {
                 CodeWithHyphens.Append(VCode.Substring(0, 4));
@@ -1507,6 +1506,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 if (VCode.Length >= 9)
                 {
                     CodeWithHyphens.Append(VCode.Substring(8));
+                }
+                else
+                {
+                    CodeWithHyphens.Append(VCode.Substring(4));
                 }
             }
 
