@@ -437,6 +437,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
             }
 
+            if (schein == null)
+            {
+                return scheinData;
+            }
+
             // Empty entries are skipped; each non-empty one becomes its own 4266 field.
             foreach (var fk4209 in schein.FK4209)
             {
@@ -993,9 +998,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
 
                     // The accident entry is nested under the time-measurement entry, not under the
-                    // service. It expects a time-measurement addition on the same service whenever
-                    // an accident addition is present.
-                    if (subPackage1 != null)
+                    // service. Without a time-measurement addition on the same service the
+                    // accident entry is not written.
+                    if (subPackage1 != null && subPackage2 != null)
                     {
                         subPackage2.SubPackages.AddLast(subPackage1);
                     }
