@@ -94,10 +94,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         {
                             // BSNR aus Leistungs-Objekt holen, wenn vorhanden. Sonst die BSNR der Kostenstelle verwenden
                             string bsnr;
-                            // A service with AdditionalInfos always uses its own BSNR, even an
-                            // empty one; only a missing AdditionalInfos falls back to the cost
-                            // center.
-                            if (verbleib.AdditionalInfos != null)
+                            // A service with AdditionalInfos and a non-empty BSNR uses its own
+                            // BSNR; otherwise the cost center's BSNR is used.
+                            if (verbleib.AdditionalInfos != null && !string.IsNullOrEmpty(verbleib.AdditionalInfos.Bsnr))
                             {
                                 bsnr = verbleib.AdditionalInfos.Bsnr;
                             }
