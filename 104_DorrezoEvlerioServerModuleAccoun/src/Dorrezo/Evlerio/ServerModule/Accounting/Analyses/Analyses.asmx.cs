@@ -270,7 +270,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.Analyses
                                         if (cc.Result)
                                             foreach (PatientCombinedSearchEntry p1 in
                                                 p.Entries.FindAll(delegate(PatientCombinedSearchEntry p2)
-                                                { return p2.EntryType.IdEntryType > 0; }))
+                                                { return p2.RowNumber.Equals(cc.Criteria) && (p2.EntryType.IdEntryType > 0); }))
                                             {
                                                 switch (p1.Operator)
                                                 {
@@ -430,8 +430,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.Analyses
                             // options. Valid options replace all regional filtering below.
                             if ((rgvOptions == null) || !rgvOptions.IsValid)
                             {
-                                quartalMit = analyses.GetRGV(0, DateTime.Today, cc.KVBereich);
-                                quartalAb = analyses.GetRGV(1, DateTime.Today, cc.KVBereich);
+                                quartalMit = analyses.GetRGV(0, dt, cc.KVBereich);
+                                quartalAb = analyses.GetRGV(1, dt, cc.KVBereich);
                             }
 
                             // If there are neither regional data nor valid options, the else
@@ -681,8 +681,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.Analyses
                                                     // had Free set to "1" and its row prices add up to
                                                     // less than 5, every row of it is dropped. Example:
                                                     // prices 1.20 and 2.50 sum to 3.70, so both rows go.
-                                                    // The last block of the list is never checked here,
-                                                    // because the check only runs when a following block
+                                                    // The last block of the list is checked after the loop,
+                                                    // because the check here only runs when a following block
                                                     // begins.
                                                     if ((oldMedPrescriptionId > 0)
                                                         && (free.Equals("1")))
@@ -711,7 +711,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.Analyses
                                                     // numeric. This can happen on the very first row,
                                                     // where the zero test alone let it in. The exception
                                                     // is caught below, the transaction is rolled back
-                                                    // and this patient's remaining drug filtering stops.
+                                                    // and the exception is passed on.
                                                     lastMedPrescriptionReferenceId = long.Parse(psr.ReferenceKey);
                                                     oldMedPrescriptionId = psr.PrescriptionId;
                                                     fs = DynFormsDataAccess.GetForm(lastMedPrescriptionReferenceId);
@@ -777,8 +777,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.Analyses
                                                 }
 
                                                 // psr.ATC must not be null for package type 1.
-                                                // Otherwise StartsWith throws and ends this
-                                                // patient's filtering through the catch below.
+                                                // Otherwise StartsWith throws and the catch below
+                                                // passes the exception on.
                                                 if ( (psr.PackageType == 1)
                                                     && psr.ATC.StartsWith("V04"))
                                                 {
@@ -823,16 +823,30 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.Analyses
                                                     patient.Drugs.RemoveAt(j);
                                             }
 
+                                            if ((oldMedPrescriptionId > 0)
+                                                && (free.Equals("1")))
+                                            {
+                                                decimal sum = 0;
+                                                foreach (PrescriptionStatisticRow psr1 in patient.Drugs.FindAll(delegate(PrescriptionStatisticRow p)
+                                                            { return p.PrescriptionId.Equals(oldMedPrescriptionId); }))
+                                                {
+                                                    sum += (decimal)(psr1.Price);
+                                                }
+                                                if (sum < (decimal)5)
+                                                    patient.Drugs.RemoveAll(delegate(PrescriptionStatisticRow p)
+                                                        { return p.PrescriptionId.Equals(oldMedPrescriptionId); });
+                                            }
+
                                             // The transaction only brackets the form reads.
                                             // Nothing in this block writes, so Commit and Rollback
-                                            // do not change the drug list. A failure leaves
-                                            // patient.Drugs partly filtered, with the rows above j
-                                            // untouched.
+                                            // do not change the drug list. A failure is passed on
+                                            // to the caller.
                                             dbContext.Commit();
                                         }
                                         catch (Exception ex)
                                         {
                                             dbContext.Rollback();
+                                            throw;
                                         }
                                     }
 
@@ -1172,10 +1186,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.Analyses
                             }
 
                             Dorrezo.Evlerio.Beo.Analyses.SmartObjects.Schein schein = dlpc.getScheinByScheinId(d.ScheinId);
-                            // icc and cpps are declared outside the loops and are not reset, so a
-                            // Schein without an IdentifyingName reuses the contract and
-                            // participation left by an earlier diagnosis, even from another
-                            // patient.
+                            // icc and cpps are declared outside the loops and are reset for each
+                            // diagnosis, so a Schein without an IdentifyingName has no contract
+                            // and no participation.
+                            icc = null;
+                            cpps = null;
                             if (!string.IsNullOrEmpty(schein.IdentifyingName))
                                 icc = World.Instance.IntegratedCareContracts.getIntegratedCareContract(schein.IdentifyingName);
 
