@@ -56,7 +56,6 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             // here through the _CostCenter field.
             InitCostCenter(config.SurgeryId);
 
-            using (DbContext context = new DbContext())
             {
                 lock (_AccountingProcesses)
                 {
@@ -72,8 +71,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
                         ThreadStart ts = new ThreadStart(delegate
                         {
+                            DbContext context = null;
                             try
                             {
+                                context = new DbContext();
                                 wrapper.AccountingStatus = AccountingStatus.Processing;
 
                                 List<KVKScheinContainer> scheine = KVDTTools.GetPatientScheinMap(config, _CostCenter, context);
@@ -202,6 +203,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                 // Runs on success, on an early return and on an exception, so a
                                 // poller always eventually sees Finished.
                                 wrapper.AccountingStatus = AccountingStatus.Finished;
+                                if (context != null)
+                                    context.Dispose();
                             }
                         });
 
@@ -300,11 +303,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     {
                         Log.Error("KVDTService: SetScheinAccounted.", ex);
                         context.Rollback();
+                        throw;
                     }
                 }
-                // This runs whether accounted is true or false. When the id is no longer
-                // registered, the Scheine listed in the backup are reset to not accounted.
-                if (!CancelOrUndoAccounting(processId, context))
+                // When accounted is false and the id is no longer registered, the Scheine listed
+                // in the backup are reset to not accounted. When accounted is true the entry is
+                // only removed.
+                if (accounted)
+                    lock (_AccountingProcesses)
+                        _AccountingProcesses.Remove(processId);
+                else if (!CancelOrUndoAccounting(processId, context))
                 {
                     try
                     {
@@ -331,7 +339,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
         {
             // Returns false both for a run still in progress and for an id that is unknown or
             // already removed.
-            return _AccountingProcesses.ContainsKey(processId) && _AccountingProcesses[processId].IsFinished;
+            lock (_AccountingProcesses)
+                return _AccountingProcesses.ContainsKey(processId) && _AccountingProcesses[processId].IsFinished;
         }
 
         /// <summary>
@@ -342,7 +351,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
         public AccountingStatus GetAccountingStatus(string processId)
         {
             // Returns Undefined for an id that was never registered or has already been removed.
-            return _AccountingProcesses.ContainsKey(processId) ? _AccountingProcesses[processId].AccountingStatus : AccountingStatus.Undefined;
+            lock (_AccountingProcesses)
+                return _AccountingProcesses.ContainsKey(processId) ? _AccountingProcesses[processId].AccountingStatus : AccountingStatus.Undefined;
         }
 
         /// <summary>
@@ -355,6 +365,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             // The outcome is handed out only once: the entry is removed here, so a second call
             // with the same id returns null. Null is also returned while the run is still in
             // progress.
+            lock (_AccountingProcesses)
             if (AccountingFinished(processid))
             {
                 AccountingProcessWrapper wrapper = _AccountingProcesses[processid];
@@ -384,8 +395,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     // Cancel also resets the Scheine that a finished run had marked. The status
                     // write afterwards only takes effect if the entry is still present.
                     CancelOrUndoAccounting(processId, context);
-                    if (_AccountingProcesses.ContainsKey(processId))
-                        _AccountingProcesses[processId].AccountingStatus = AccountingStatus.Finished;
+                    lock (_AccountingProcesses)
+                        if (_AccountingProcesses.ContainsKey(processId))
+                            _AccountingProcesses[processId].AccountingStatus = AccountingStatus.Finished;
                 }
                 catch (Exception ex)
                 {
@@ -403,6 +415,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             // Scheine reset. An unfinished run has its child processes killed and its thread
             // aborted. Errors while stopping are logged, not rethrown, and the entry is removed in
             // both cases, which frees the quarter and cost center for a new run.
+            lock (_AccountingProcesses)
             if (_AccountingProcesses.ContainsKey(processId))
             {
                 AccountingProcessWrapper wrapper = _AccountingProcesses[processId];
