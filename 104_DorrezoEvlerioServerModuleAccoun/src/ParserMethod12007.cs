@@ -242,6 +242,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 			{
 				NewPackage(scheinData, FieldKey.FK4288_BASchwangerschaft, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
 			}
+			if (null == ub)
+			{
+				return scheinData;
+			}
 			foreach (String result in ub.FK4209)
 			{
 				if (!String.IsNullOrEmpty(result))
@@ -533,7 +537,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 					// last child added before the postcode packages.
 					if (null != leistungstextPkg)
 						subSubpackage.SubPackages.AddLast(leistungstextPkg);
-					if (null != behandlungsgrundGeradeGrundpauschaleSubPkg)
+					if (null != behandlungsgrundGeradeGrundpauschaleSubPkg && null != leistungstextPkg)
 						leistungstextPkg.SubPackages.AddLast(behandlungsgrundGeradeGrundpauschaleSubPkg);
 
 					// Each postcode entry is paired with the first extended entry that has the
