@@ -631,7 +631,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         gnrElem.SubPackages.AddLast(implantateElem);
                     }
 
-                    if (ersatzElem != null)
+                    if (ersatzElem != null && implantateElem != null)
                     {
                         implantateElem.SubPackages.AddLast(ersatzElem);
                     }
@@ -642,7 +642,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
 
 
-                    if (transplantElem != null)
+                    if (transplantElem != null && aufloesendeElem != null)
                     {
                         aufloesendeElem.SubPackages.AddLast(transplantElem);
                     }
@@ -734,7 +734,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             // The schein's own id is used as the value of Fk3003.
             string sbsnr = container.Schein.ScheinId.ToString(CultureInfo.InvariantCulture);
-            const string membershipForamt = @"\d{6,12} || ([A-Za-z]{1}\d{9})";
+            const string membershipForamt = @"^(\d{6,12}|([A-Za-z]{1}\d{9}))$";
 
             NewPackage(scheinData, FieldKey.Fk3000, container.Patient.PatientNumber.ToString(CultureInfo.InvariantCulture));
             NewPackage(scheinData, FieldKey.Fk3003, sbsnr);
