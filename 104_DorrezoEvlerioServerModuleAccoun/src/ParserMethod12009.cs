@@ -779,7 +779,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         leistungData.SubPackages.AddLast(fk5020);
                     }
 
-                    if (fk5021 != null)
+                    if (fk5021 != null && fk5020 != null)
                     {
                         // FK5021 is nested under FK5020 rather than under the service, and FK5043
                         // likewise under FK5042.
@@ -791,7 +791,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         leistungData.SubPackages.AddLast(fk5042);
                     }
 
-                    if (fk5043 != null)
+                    if (fk5043 != null && fk5042 != null)
                     {
                         fk5042.SubPackages.AddLast(fk5043);
                     }
@@ -912,7 +912,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             var kvk = container.KVK;
             string scheinNumber = container.Schein.ScheinId.ToString(CultureInfo.InvariantCulture);
 
-            string membershipPattern = @"\d{6,12} || ([A-Za-z]{1}\d{9})";
+            string membershipPattern = @"^(\d{6,12}|[A-Za-z]{1}\d{9})$";
 
             NewPackage(scheinData, FieldKey.FK3000, container.Patient.PatientNumber.ToString(CultureInfo.InvariantCulture));
             NewPackage(scheinData, FieldKey.FK3003, scheinNumber);
