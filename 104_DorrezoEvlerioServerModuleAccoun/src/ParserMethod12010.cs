@@ -886,8 +886,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
 
                     // The year of the last cancer screening is nested beneath the
-                    // Wiederholungsuntersuchung field, not beneath the service itself.
-                    if (letzteKrebsfrueherkennung != null)
+                    // Wiederholungsuntersuchung field, not beneath the service itself, and is left
+                    // out when that field is absent.
+                    if (letzteKrebsfrueherkennung != null && wiederholungsuntersuchung != null)
                     {
                         wiederholungsuntersuchung.SubPackages.AddLast(letzteKrebsfrueherkennung);
                     }
@@ -897,8 +898,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         gnr.SubPackages.AddLast(mengenangabe);
                     }
 
-                    // The unit of measure is nested beneath the Mengenangabe field it qualifies.
-                    if (masseinheit != null)
+                    // The unit of measure is nested beneath the Mengenangabe field it qualifies,
+                    // and is left out when that field is absent.
+                    if (masseinheit != null && mengenangabe != null)
                     {
                         mengenangabe.SubPackages.AddLast(masseinheit);
                     }
@@ -1005,7 +1007,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             KVK currentKvk = container.KVK;
 
             String scheinId = container.Schein.ScheinId.ToString(CultureInfo.InvariantCulture);
-            const String _KvNrFormatRegEx = @"\d{6,12} || ([A-Za-z]{1}\d{9})";
+            const String _KvNrFormatRegEx = @"^(\d{6,12}|[A-Za-z]{1}\d{9})$";
 
             // The patient number and the schein ID are the internal patient and case numbers, both
             // formatted with the invariant culture.
