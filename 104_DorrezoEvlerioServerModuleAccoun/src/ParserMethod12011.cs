@@ -725,7 +725,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
                     // The year of the last screening is nested beneath the repeat-examination
                     // package, not directly beneath the service.
-                    if (packageLetzteFrueherkennung != null)
+                    if (packageLetzteFrueherkennung != null && packageWiederholung != null)
                     {
                         packageWiederholung.SubPackages.AddLast(packageLetzteFrueherkennung);
                     }
@@ -856,7 +856,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
         {
             KVK kvk = container.KVK;
             string formattedNumber = container.Schein.ScheinId.ToString(CultureInfo.InvariantCulture);
-            string membershipIdPattern = @"\d{6,12} || ([A-Za-z]{1}\d{9})";
+            string membershipIdPattern = @"^(\d{6,12}|[A-Za-z]{1}\d{9})$";
 
             NewOptionalPackage(scheinData, FieldKey.PatNrMitFuehrendenNullen, container.Patient.PatientNumber.ToString(CultureInfo.InvariantCulture));
             NewOptionalPackage(scheinData, FieldKey.ScheinNrMitFuehrendenNullen, formattedNumber);
