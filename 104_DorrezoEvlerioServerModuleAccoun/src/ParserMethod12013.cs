@@ -222,7 +222,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                                 // the unit-use field. MaterialID counts from 1, so
                                                 // MaterialID 3 reads the third entry of
                                                 // RV_Materials.
-                                                if (ccCertificates[i].Typ == 2 && rvMaterialienList[ccCertificates[i].MaterialID - 1] == "1")
+                                                if (ccCertificates[i].Typ == 2 && ccCertificates[i].MaterialID <= rvMaterialienList.Length && rvMaterialienList[ccCertificates[i].MaterialID - 1] == "1")
                                                 {
                                                     NewPackage(NewPackage(rvBetiebsrat, FieldKey.RvMpgVerfahren, ccCertificates[i].Unittyp), FieldKey.RvMpgHerstellerName, ccCertificates[i].Manufacturer);
                                                 }
@@ -238,7 +238,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         for (int i = 0; i < ccCertificates.Count; i++)
                                         {
                                             long materialFiled = 0;
-                                            if (rvMaterialienList[ccCertificates[i].MaterialID - 1] == "1")
+                                            if (ccCertificates[i].MaterialID <= rvMaterialienList.Length && rvMaterialienList[ccCertificates[i].MaterialID - 1] == "1")
                                             {
                                                 if (rvRat == 0 && ccCertificates[i].Typ == 2)
                                                 {
@@ -734,11 +734,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                     if (emfpehlung != null)
                         gnrData.SubPackages.AddLast(emfpehlung);
-                    if (massnPausZusatz != null)
+                    if (massnPausZusatz != null && emfpehlung != null)
                         emfpehlung.SubPackages.AddLast(massnPausZusatz);
                     if (NotwendigGruppe != null)
                         gnrData.SubPackages.AddLast(NotwendigGruppe);
-                    if (masseinheit != null)
+                    if (masseinheit != null && NotwendigGruppe != null)
                         NotwendigGruppe.SubPackages.AddLast(masseinheit);
 
                     // Each Literaturangaben entry opens its own group and takes the first
