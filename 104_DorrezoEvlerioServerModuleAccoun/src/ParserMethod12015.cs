@@ -243,7 +243,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
 											for (int i = 0; i < list2.Count; i++)
 											{
-												if (list2[i].Typ == 2 && materials[list2[i].MaterialID] == "1")
+												if (list2[i].Typ == 2 && materials[(list2[i].MaterialID - 1)] == "1")
 												{
 													//Herkunft und Hersteller angeben
 													SubPackageData dataRVGeraetezulassungsart = NewPackage(dataRVGeraeteArt, FieldKey.RVGeraetezulassungsart, list2[i].Unittyp);
