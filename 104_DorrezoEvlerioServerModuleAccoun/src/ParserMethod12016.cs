@@ -215,7 +215,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                                 // Manufacturer lines are written only for product
                                                 // certificates whose material is flagged "1". They
                                                 // hang under the 8219 line.
-                                                if (roundRobins[x].Typ == (long)RVCertificateTypes.RVProdukt && materials[roundRobins[x].MaterialID - 1] == "1")
+                                                if (roundRobins[x].Typ == (long)RVCertificateTypes.RVProdukt
+                                                    && roundRobins[x].MaterialID > 0 && roundRobins[x].MaterialID <= materials.Length
+                                                    && materials[roundRobins[x].MaterialID - 1] == "1")
                                                 {
                                                     NewPackage(
                                                         NewPackage(hersteller, FieldKey.RVMaterialHerstellerVerbrauch8220, roundRobins[x].Unittyp),
@@ -232,7 +234,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         for (int x = 0; x < (int)roundRobins.Count; x++)
                                         {
                                             long analyt = 0;
-                                            if (materials[roundRobins[x].MaterialID - 1] == "1")
+                                            if (roundRobins[x].MaterialID > 0 && roundRobins[x].MaterialID <= materials.Length
+                                                && materials[roundRobins[x].MaterialID - 1] == "1")
                                             {
                                                 if (unitUse == 0 && roundRobins[x].Typ == (long)RVCertificateTypes.RVProdukt)
                                                 {
