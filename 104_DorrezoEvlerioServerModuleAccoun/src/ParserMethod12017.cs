@@ -263,7 +263,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             {
                                                 if (costCenterRVCertificates[i].Typ == 2)
                                                 {
-                                                    if (RvMaterials[costCenterRVCertificates[i].MaterialID] == "1")
+                                                    if (RvMaterials[costCenterRVCertificates[i].MaterialID-1] == "1")
                                                     {
                                                         NewPackage(
                                                             NewPackage(
