@@ -244,7 +244,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                     {
                                         // Only Typ 2 certificates whose material is flagged "1"
                                         // are listed as units, each with its manufacturer.
-                                        if (rvCertificates1[index].Typ == 2L && strArray[rvCertificates1[index].MaterialID - 1L] == "1")
+                                        if (rvCertificates1[index].Typ == 2L && rvCertificates1[index].MaterialID <= strArray.Length && strArray[rvCertificates1[index].MaterialID - 1L] == "1")
                                         {
                                             SubPackageData newPackage1 = NewPackage(subPackageData2, FieldKey.RV5301044, rvCertificates1[index].Unittyp);
                                             NewPackage(newPackage1, FieldKey.RV5401045, rvCertificates1[index].Manufacturer);
@@ -258,7 +258,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                     // otherwise it is 0. A Typ 2 certificate also reports 0 when
                                     // the unit use is 0, in step with the empty unit list above.
                                     long Value = 0;
-                                    if (strArray[rvCertificates1[index].MaterialID - 1L] == "1")
+                                    if (rvCertificates1[index].MaterialID <= strArray.Length && strArray[rvCertificates1[index].MaterialID - 1L] == "1")
                                     {
                                         if (int64 == 0L && rvCertificates1[index].Typ == 2L)
                                             Value = 0L;
