@@ -307,7 +307,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         SubPackageData UnitPackage = NewPackage(GroupPackage, FieldKey.RVUnit, inUnitRV.ToString());
                                         for (int ints = 0; ints < LzRV.Count; ints++)
                                         {
-                                            if (LzRV[ints].Typ == 2 && materialsRV[LzRV[ints].MaterialID] == "1")
+                                            if (LzRV[ints].Typ == 2 && LzRV[ints].MaterialID <= materialsRV.Length && materialsRV[LzRV[ints].MaterialID - 1] == "1")
                                             {
                                                 NewPackage(NewPackage(UnitPackage, FieldKey.MaterialTypeRow, LzRV[ints].Unittyp), FieldKey.MaterialManufacturer, LzRV[ints].Manufacturer);
                                             }
@@ -321,7 +321,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                     for (int ints = 0; ints < LzRV.Count; ints++)
                                     {
                                         long lType = 0;
-                                        if (materialsRV[LzRV[ints].MaterialID - 1] == "1")
+                                        if (LzRV[ints].MaterialID <= materialsRV.Length && materialsRV[LzRV[ints].MaterialID - 1] == "1")
                                         {
                                             if (inUnitRV == 0 && LzRV[ints].Typ == 2)
                                             {
@@ -387,10 +387,13 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.P0104_F4126, scheinTyped.FK4126);
+            if (scheinTyped != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.P0104_F4126, scheinTyped.FK4126);
 
-            // 4243 TI-Anwendungen DDMMYYYY
-            NewPackage(scheinData, FieldKey.P0104_F4243, scheinTyped.FK4243);
+                // 4243 TI-Anwendungen DDMMYYYY
+                NewPackage(scheinData, FieldKey.P0104_F4243, scheinTyped.FK4243);
+            }
             return scheinData;
         }
 
@@ -685,7 +688,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             }
 
-            NewOptionalPackage(scheinData, FieldKey.P0101_F4126, scheinTyped.FK4126);
+            if (scheinTyped != null)
+                NewOptionalPackage(scheinData, FieldKey.P0101_F4126, scheinTyped.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
