@@ -281,7 +281,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 										for (int i = 0; i < ccRVCertificates.Count; i++)
 										{
 											//material
-											if (ccRVCertificates[i].Typ == 2 && materials[ccRVCertificates[i].MaterialID] == "1")
+											if (ccRVCertificates[i].Typ == 2 && materials.Length - 1 >= ccRVCertificates[i].MaterialID - 1 && materials[ccRVCertificates[i].MaterialID - 1] == "1")
 											{
 												NewPackage(NewPackage(egs, FieldKey.RvEinheit9205, ccRVCertificates[i].Unittyp), FieldKey.RvLot9206, ccRVCertificates[i].Manufacturer);
 											}
@@ -352,9 +352,12 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				}
 			}
 
-			NewOptionalPackage(scheinData, FieldKey.Fk4126, notfall.FK4126);
+			if (notfall != null)
+			{
+				NewOptionalPackage(scheinData, FieldKey.Fk4126, notfall.FK4126);
 
-			NewPackage(scheinData, FieldKey.Fk4243, notfall.FK4243);
+				NewPackage(scheinData, FieldKey.Fk4243, notfall.FK4243);
+			}
 			return scheinData;
 		}
 
@@ -626,7 +629,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				}
 			}
 
-			NewOptionalPackage(scheinData, FieldKey.Fk4126, schein.FK4126);
+			if (schein != null)
+				NewOptionalPackage(scheinData, FieldKey.Fk4126, schein.FK4126);
 
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
