@@ -284,7 +284,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 									SubPackageData einrichtungsMaterialiencertPackage = NewPackage(certPackage, FieldKey.Wert_Einrichtungsnutzung_Round_Robin, rvUnitUse.ToString());
 									for(int i = 0; i < dbrvCertificates.Count; i++)
 									{
-										if(dbrvCertificates[i].Typ == 2 && rvMaterials[dbrvCertificates[i].MaterialID] == "1")
+										if(dbrvCertificates[i].Typ == 2 && (rvMaterials.Length - 1) >= dbrvCertificates[i].MaterialID - 1 && rvMaterials[dbrvCertificates[i].MaterialID - 1] == "1")
 										{
 											SubPackageData zusatzeinrichtMaterial = NewPackage(einrichtungsMaterialiencertPackage, FieldKey.Single_Round_Robin_Zusatzeinrichtungsart, dbrvCertificates[i].Unittyp);
 											NewPackage(zusatzeinrichtMaterial, FieldKey.Single_Round_Robin_Zusatzeinrichtungshersteller, dbrvCertificates[i].Manufacturer);
@@ -361,11 +361,14 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				}
 			}
 
-			// Vertragsart
-			NewOptionalPackage(scheinData, FieldKey.Vertragsart, notfallSchein.FK4126);
+			if(notfallSchein != null)
+			{
+				// Vertragsart
+				NewOptionalPackage(scheinData, FieldKey.Vertragsart, notfallSchein.FK4126);
 
-			// Durchgangsarzt
-			NewPackage(scheinData, FieldKey.Durchgangsarzt, notfallSchein.FK4243);
+				// Durchgangsarzt
+				NewPackage(scheinData, FieldKey.Durchgangsarzt, notfallSchein.FK4243);
+			}
 
 			// Rückgabe
 			return scheinData;
@@ -649,7 +652,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 			}
 
 			// Vertragsart
-			NewOptionalPackage(scheinData, FieldKey.Vertragsart, ambulanteBehandlung.FK4126);
+			if(ambulanteBehandlung != null)
+				NewOptionalPackage(scheinData, FieldKey.Vertragsart, ambulanteBehandlung.FK4126);
 
 			// Entbindungstag der Mutter
 			if(container.Patient.DayOfDelivery != null)
