@@ -577,7 +577,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             packageData5001.SubPackages.AddLast(packageData5020);
           }
 
-          if (packageData5021 != null)
+          if (packageData5021 != null && packageData5020 != null)
           {
             packageData5020.SubPackages.AddLast(packageData5021);
           }
@@ -587,7 +587,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             packageData5001.SubPackages.AddLast(packageData5042);
           }
 
-          if (packageData5043 != null)
+          if (packageData5043 != null && packageData5042 != null)
           {
             packageData5042.SubPackages.AddLast(packageData5043);
           }
