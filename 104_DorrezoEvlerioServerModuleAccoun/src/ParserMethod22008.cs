@@ -751,7 +751,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         leistungsBlock.SubPackages.AddLast(terminBlock);
                     }
 
-                    if (keh != null)
+                    if (keh != null && terminBlock != null)
                     {
                         terminBlock.SubPackages.AddLast(keh);
                     }
@@ -761,7 +761,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         leistungsBlock.SubPackages.AddLast(pkhBlock);
                     }
 
-                    if (pkhsBlock != null)
+                    if (pkhsBlock != null && pkhBlock != null)
                     {
                         pkhBlock.SubPackages.AddLast(pkhsBlock);
                     }
@@ -867,7 +867,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             // Eindeutiger Scheinidentifier in Integer umwandeln
             string containerScheinId = container.Schein.ScheinId.ToString(CultureInfo.InvariantCulture);
             // RegEx zur prüfung der Kostenträgernummer gemäss Eckpunktepapier
-            string membershipIdMatch = @"\d{6,12} || ([A-Za-z]{1}\d{9})";
+            string membershipIdMatch = @"^(\d{6,12}|[A-Za-z]{1}\d{9})$";
 
             // Patientenstammdatensatz
             NewPackage(scheinData, FieldKey.Patientennummer, container.Patient.PatientNumber.ToString(CultureInfo.InvariantCulture));
