@@ -838,8 +838,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     // The complications package is attached under the main-diagnosis cause-type
                     // package, not under the service. This relies on a
                     // S4500_ART_DER_URSACHEN_DER_DIAGNOSE addition being present for the same
-                    // service.
-                    if (subPackageKomplikationenKomorbiditaeten != null)
+                    // service, and is left out when that addition is missing.
+                    if (subPackageKomplikationenKomorbiditaeten != null && subPackageKomplikationenKomorbiditaetenHauptdiagnose != null)
                     {
                         subPackageKomplikationenKomorbiditaetenHauptdiagnose.
                             SubPackages.
@@ -852,9 +852,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                             subPackageKomplikationenKomorbiditaetenUrsachenHauptdiagnose);
                     }
                     // The complications-cause package is nested under the main-diagnosis cause
-                    // package. This relies on a S4500_URSACHEN_DER_DIAGNOSE_UB1 addition being
-                    // present for the same service.
-                    if (subPackageKomplikationenKomorbiditaetenUrsachen != null)
+                    // package. It is attached only when a S4500_URSACHEN_DER_DIAGNOSE_UB1 addition
+                    // is present for the same service.
+                    if (subPackageKomplikationenKomorbiditaetenUrsachen != null && subPackageKomplikationenKomorbiditaetenUrsachenHauptdiagnose != null)
                     {
                         subPackageKomplikationenKomorbiditaetenUrsachenHauptdiagnose.
                             SubPackages.
@@ -974,7 +974,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
         {
             // The FK3000 insurance number is taken from the schein's ID, not from the card.
             string insuranceNumber = container.Schein.ScheinId.ToString(CultureInfo.InvariantCulture);
-            const string kvkMembershipFormat = @"\d{6,12} || ([A-Za-z]{1}\d{9})";
+            const string kvkMembershipFormat = @"^(\d{6,12}|[A-Za-z]{1}\d{9})$";
 
             KVK kvk = container.KVK;
             NewPackage(scheinData, FieldKey.PaymentIdentificationNumberPatient,
