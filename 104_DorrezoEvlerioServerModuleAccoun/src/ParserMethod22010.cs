@@ -186,7 +186,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewPackage(scheinData, FieldKey.Ueberweisung, schein.FK4243);
+            if (schein != null)
+                NewPackage(scheinData, FieldKey.Ueberweisung, schein.FK4243);
             return scheinData;
         }
         #endregion
@@ -728,7 +729,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         xdtLeistung.SubPackages.AddLast(xdtExtention);
                     }
 
-                    if (xdtRequestingPhysician != null)
+                    if (xdtRequestingPhysician != null && xdtExtention != null)
                     {
                         xdtExtention.SubPackages.AddLast(xdtRequestingPhysician);
                     }
@@ -738,7 +739,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         xdtLeistung.SubPackages.AddLast(xdtGraphSubGroup);
                     }
 
-                    if (xdtGraphSubTyp != null)
+                    if (xdtGraphSubTyp != null && xdtGraphSubGroup != null)
                     {
                         xdtGraphSubGroup.SubPackages.AddLast(xdtGraphSubTyp);
                     }
@@ -835,7 +836,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             KVK kvk = container.KVK;
             string scheinId = container.Schein.ScheinId.ToString(CultureInfo.InvariantCulture);
 
-            const string kvkNumberReg = @"\d{6,12} || ([A-Za-z]{1}\d{9})";
+            const string kvkNumberReg = @"^(\d{6,12}|[A-Za-z]{1}\d{9})$";
 
             NewPackage(scheinData, FieldKey.Patienten_Nr, container.Patient.PatientNumber.ToString(CultureInfo.InvariantCulture));
             NewPackage(scheinData, FieldKey.Schein_ID, scheinId);
