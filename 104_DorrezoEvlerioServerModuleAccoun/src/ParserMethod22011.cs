@@ -257,6 +257,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                                 // material is flagged "1" get an Fk9961 unit type
                                                 // with the Fk6405 manufacturer nested beneath it.
                                                 if ((rvCertificates[i].Typ == 2) &&
+                                                   rvCertificates[i].MaterialID > 0 && rvCertificates[i].MaterialID <= rvMaterials.Length &&
                                                    (rvMaterials[rvCertificates[i].MaterialID - 1] == "1"))
                                                 {
                                                     SubPackageData rvDakAssemblyKitMatPackageData =
@@ -276,7 +277,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         for (int i = 0; i < rvCertificates.Count; ++i)
                                         {
                                             long fkA4 = 0;
-                                            if (rvMaterials[rvCertificates[i].MaterialID - 1] == "1")
+                                            if (rvCertificates[i].MaterialID > 0 && rvCertificates[i].MaterialID <= rvMaterials.Length &&
+                                                rvMaterials[rvCertificates[i].MaterialID - 1] == "1")
                                             {
                                                 if ((rvKit == 0) && (rvCertificates[i].Typ == 2))
                                                 {
@@ -345,8 +347,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(scheinData, FieldKey.Fk4125, schein.FK4125Von.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture) +
                                                         schein.FK4125Bis.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
             }
-            NewOptionalPackage(scheinData, FieldKey.Fk4126, schein.FK4126);
-            NewPackage(scheinData, FieldKey.Fk4243, schein.FK4243);
+            if (schein != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.Fk4126, schein.FK4126);
+                NewPackage(scheinData, FieldKey.Fk4243, schein.FK4243);
+            }
 
             return scheinData;
         }
@@ -528,7 +533,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(scheinData, FieldKey.Fk4125, ambulante.FK4125Von.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture) +
                                                         ambulante.FK4125Bis.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
             }
-            NewOptionalPackage(scheinData, FieldKey.Fk4126, ambulante.FK4126);
+            if (ambulante != null)
+                NewOptionalPackage(scheinData, FieldKey.Fk4126, ambulante.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
@@ -778,7 +784,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
                     // The material cost description is split into chunks with a 60-character
                     // limit. Each chunk is nested under the Fk5012 record, not under the service.
-                    if (sachkostenBezeichnungData != null)
+                    if (sachkostenBezeichnungData != null && sachkostenData != null)
                     {
                         foreach (SubPackageData spd in SplitSubPackageDataInChunks(sachkostenBezeichnungData, 60))
                         {
@@ -792,7 +798,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
 
                     // Fk5021 is nested under the Fk5020 record, not directly under the service.
-                    if (jahrDerLetztenUntersuchungData != null)
+                    if (jahrDerLetztenUntersuchungData != null && wiederholungsuntersuchungData != null)
                     {
                         wiederholungsuntersuchungData.SubPackages.AddLast(jahrDerLetztenUntersuchungData);
                     }
@@ -803,7 +809,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
 
                     // Fk5043 is nested under the Fk5042 record, not directly under the service.
-                    if (masseinheitData != null)
+                    if (masseinheitData != null && mengenangabeData != null)
                     {
                         mengenangabeData.SubPackages.AddLast(masseinheitData);
                     }
@@ -893,7 +899,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             String fk3002 = container.Schein.ScheinId.ToString(CultureInfo.InvariantCulture);
 
             // egk - handling
-            string regexMembershipId = "\\d{6,12} || ([A-Za-z]{1}\\d{9})";
+            string regexMembershipId = "^(\\d{6,12}|[A-Za-z]{1}\\d{9})$";
 
             NewOptionalPackage(scheinData, FieldKey.Fk3000, container.Patient.PatientNumber.ToString(CultureInfo.InvariantCulture));
             NewOptionalPackage(scheinData, FieldKey.Fk3003, fk3002);
