@@ -234,7 +234,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             SubPackageData SubSub = NewPackage(sub, FieldKey.RVVersandart, requestedUnitUse.ToString());
                                             for (int i = 0; i < rvCertificates.Count; i++)
                                             {
-                                                if (rvCertificates[i].Typ == 2 && numbers[rvCertificates[i].MaterialID - 1] == "1")
+                                                if (rvCertificates[i].Typ == 2 && rvCertificates[i].MaterialID <= numbers.Length && numbers[rvCertificates[i].MaterialID - 1] == "1")
                                                     NewPackage(NewPackage(SubSub, FieldKey.RVVordruckmuster, rvCertificates[i].Unittyp), FieldKey.RVHerstellerkennung, rvCertificates[i].Manufacturer);
                                             }
                                         }
@@ -247,7 +247,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             // A selected type-2 certificate still reports 0 when
                                             // the requested unit use is 0; any other selected
                                             // certificate reports its Typ.
-                                            if (numbers[(rvCertificates[i].MaterialID)-1] == "1")
+                                            if (rvCertificates[i].MaterialID <= numbers.Length && numbers[(rvCertificates[i].MaterialID)-1] == "1")
                                             {
                                                 if (requestedUnitUse == 0 && rvCertificates[i].Typ == 2)
                                                     kennzeichen = 0;
@@ -294,8 +294,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				} 
 			}
 		
-			NewOptionalPackage(scheinData, FieldKey.Behandlungsschluessel, notfallHospitalSchein.FK4126); 
-			NewPackage(scheinData, FieldKey.WeiterbehandelnderArzt, notfallHospitalSchein.FK4243);
+			if (notfallHospitalSchein != null)
+			{
+				NewOptionalPackage(scheinData, FieldKey.Behandlungsschluessel, notfallHospitalSchein.FK4126); 
+				NewPackage(scheinData, FieldKey.WeiterbehandelnderArzt, notfallHospitalSchein.FK4243);
+			}
 
 			return scheinData;
 		}
@@ -548,7 +551,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				}
 			}
 
-			NewOptionalPackage(package, FieldKey.Behandlungsschluessel, schein.FK4126);
+			if (schein != null)
+				NewOptionalPackage(package, FieldKey.Behandlungsschluessel, schein.FK4126);
 
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
@@ -839,7 +843,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 						spdLeistung.SubPackages.AddLast(spdBezeichnung5011);
 					}
 
-					if (spdMaterialNum != null)
+					if (spdMaterialNum != null && spdBezeichnung5011 != null)
 					{
 						// Material-number chunks are attached under the 5011 designation record,
 						// not directly under the service; SplitSubPackageDataInChunks cuts the
@@ -857,7 +861,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
 					// Manual time is nested under the 5021 facility-type record, not under the
 					// service.
-					if (spdManuelleZeit != null)
+					if (spdManuelleZeit != null && spdZeit5021 != null)
 					{
 						spdZeit5021.SubPackages.AddLast(spdManuelleZeit);
 					}
@@ -868,7 +872,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 					}
 
 					// The ZR1 justification is nested under the case-context record.
-					if (spdZeit5043 != null)
+					if (spdZeit5043 != null && spdZeitraum != null)
 					{
 						spdZeitraum.SubPackages.AddLast(spdZeit5043);
 					}
@@ -1008,10 +1012,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				AbstractParserMethod.NewOptionalPackage(scheinData, FieldKey.VersichertenPatienten_SatzIDTermin, scheinId);
 				
 				// The eGK flag written is CardType minus one, so CardType 2 writes "1" and
-				// CardType 1 writes "0".
+				// CardType 1 writes "0"; CardType 0 with WOP "00" writes the eGK flag value.
 				int kvkCardType = (int)kvk.CardType;
 				kvkCardType--;
-				AbstractParserMethod.NewPackage(scheinData, FieldKey.EgkFlag, kvkCardType.ToString());
+				AbstractParserMethod.NewPackage(scheinData, FieldKey.EgkFlag, kvkCardType < 0 ? _EgkFlag : kvkCardType.ToString());
 			}
 			else
 			{
