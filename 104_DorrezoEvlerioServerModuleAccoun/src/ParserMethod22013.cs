@@ -256,7 +256,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
                                             for (int cert = 0; cert < certParticipation.Count; cert++)
                                             {
-                                                if (certParticipation[cert].Typ == (int)RRType.Material2 && materials[certParticipation[cert].MaterialID] == "1")
+                                                if (certParticipation[cert].Typ == (int)RRType.Material2 && certParticipation[cert].MaterialID <= materials.Length && materials[certParticipation[cert].MaterialID - 1] == "1")
                                                 {
                                                     NewPackage(
                                                     NewPackage(einheitenParent, FieldKey.UnitType,
@@ -275,7 +275,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         {
                                             Int64 typ = unknown;
 
-                                            if (materials[certParticipation[cert].MaterialID - 1] == "1")
+                                            if (certParticipation[cert].MaterialID <= materials.Length && materials[certParticipation[cert].MaterialID - 1] == "1")
                                             {
                                                 if (unitUse == 0 && certParticipation[cert].Typ == (int)RRType.Material2)
                                                     typ = unknown;
@@ -341,8 +341,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                      "ddMMyyyy", CultureInfo.InvariantCulture));
             }
 
-            NewOptionalPackage(result, FieldKey.VorrangigerKostentraeger, notfallSchein.FK4126);
-            NewPackage(result, FieldKey.RechnungsEmpfaenger, notfallSchein.FK4243);
+            if (notfallSchein != null)
+            {
+                NewOptionalPackage(result, FieldKey.VorrangigerKostentraeger, notfallSchein.FK4126);
+                NewPackage(result, FieldKey.RechnungsEmpfaenger, notfallSchein.FK4243);
+            }
             return result;
         }
 
@@ -587,7 +590,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                + schein.FK4125Bis.Value.ToString(
                                          "ddMMyyyy", CultureInfo.InvariantCulture));
             }
-            NewOptionalPackage(result, FieldKey.VorrangigerKostentraeger, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(result, FieldKey.VorrangigerKostentraeger, schein.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
                 NewPackage(result, FieldKey.DayOfDelivery,
@@ -888,7 +892,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                     // The year of the last cancer screening is nested under the repeat
                     // examination, not under the service.
-                    if (jahrLetzteUntersuchung != null)
+                    if (jahrLetzteUntersuchung != null && wiederholungsuntersuchung != null)
                     {
                         wiederholungsuntersuchung.SubPackages.AddLast(jahrLetzteUntersuchung);
                     }
@@ -897,7 +901,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         leistungsZiffer.SubPackages.AddLast(mengenangabe);
                     }
                     // The unit is nested under the quantity, not under the service.
-                    if (masseinheit != null)
+                    if (masseinheit != null && mengenangabe != null)
                     {
                         mengenangabe.SubPackages.AddLast(masseinheit);
                     }
