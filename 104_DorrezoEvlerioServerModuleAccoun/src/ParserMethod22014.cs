@@ -258,7 +258,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                                     // entry MaterialID-1 is read. For example, with
                                                     // "0|1|1" and MaterialID 2 the entry is "1", which
                                                     // counts as a material donation.
-                                                    if (materialDonation[costCenterCertificates[i].MaterialID - 1] == "1" /* Material Donation ? 1 : 0*/)
+                                                    if (costCenterCertificates[i].MaterialID > 0 && costCenterCertificates[i].MaterialID <= materialDonation.Length && materialDonation[costCenterCertificates[i].MaterialID - 1] == "1" /* Material Donation ? 1 : 0*/)
                                                     {
                                                         NewPackage(NewPackage(transporterPkg, FieldKey.RVA_Infustionslaufart, costCenterCertificates[i].Unittyp), FieldKey.RVA_Zupnummer, costCenterCertificates[i].Manufacturer);
                                                     }
@@ -274,7 +274,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             // units are set; every other donated certificate
                                             // reports its own Typ.
                                             long RVA_Knz = 0;
-                                            if (materialDonation[costCenterCertificates[i].MaterialID-1] == "1")
+                                            if (costCenterCertificates[i].MaterialID > 0 && costCenterCertificates[i].MaterialID <= materialDonation.Length && materialDonation[costCenterCertificates[i].MaterialID-1] == "1")
                                             {
                                                 if (treatmentOption == 0 && costCenterCertificates[i].Typ == 2 /* Material ID*/)
                                                 {
@@ -332,8 +332,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.BehandlungsartSchluessel, schein.FK4126);
-            NewPackage(scheinData, FieldKey.BehandlungsartTextdatei, schein.FK4243);
+            if (schein != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.BehandlungsartSchluessel, schein.FK4126);
+                NewPackage(scheinData, FieldKey.BehandlungsartTextdatei, schein.FK4243);
+            }
             
             return scheinData;
         }
@@ -538,7 +541,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     NewPackage(scheinData, FieldKey.DurationOfTreatment, schein.FK4125Von.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture) + schein.FK4125Bis.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
                 }
             }
-            NewOptionalPackage(scheinData,FieldKey.BehandlungsartSchluessel, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(scheinData,FieldKey.BehandlungsartSchluessel, schein.FK4126);
 
             //additional 101 specific mandatory parameter
             if (container.Patient.DayOfDelivery.HasValue)
