@@ -256,7 +256,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 // materials.
                 bool rvPa = myPC.GetBoolean("RV_Participation", false);
                 long rvUU = myPC.GetInt64("RV_UnitUse", 0);
-                // Pipe-separated flags, indexed by material ID; "1" marks a material as selected.
+                // Pipe-separated flags, indexed by material ID minus one; "1" marks a material as selected.
                 String[] rvMaterials = myPC.GetString("RV_Materials", string.Empty).Split('|');
 
                 //Die Abteilung hat die Vorraussetzung zur Teilnahme an "RV"
@@ -282,7 +282,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                       for (int pAnalyt = 0; pAnalyt < RVCerti.Count; pAnalyt++)
                       {
                         // ist die Materialie ausgewählt, dann die Daten verwenden
-                        if (RVCerti[pAnalyt].Typ == 2 && rvMaterials[RVCerti[pAnalyt].MaterialID] == "1")
+                        if (RVCerti[pAnalyt].Typ == 2 && RVCerti[pAnalyt].MaterialID <= rvMaterials.Length && rvMaterials[RVCerti[pAnalyt].MaterialID - 1] == "1")
                         {
                           NewPackage(
                             NewPackage(UnitSubPackage, FieldKey.UnittypFuerRV,
@@ -297,7 +297,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     for (int pAnalyt = 0; pAnalyt < RVCerti.Count; pAnalyt++)
                     {
                       long UnitTyp = 0;
-                      if (rvMaterials[RVCerti[pAnalyt].MaterialID - 1] == "1")
+                      if (RVCerti[pAnalyt].MaterialID <= rvMaterials.Length && rvMaterials[RVCerti[pAnalyt].MaterialID - 1] == "1")
                       {
                         // Kit-Verfahren, die UnitTypen auf 0 setzen
                         if (rvUU == 0 && RVCerti[pAnalyt].Typ == 2)
@@ -358,8 +358,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
       }
 
       // Kuerzungs-Freigabe eines Vorerkrankungsfalls
-      NewOptionalPackage(scheinData, FieldKey.KuerzungsFreigabe, notfall.FK4126);
-      NewPackage(scheinData, FieldKey.Seitenlokalisation_4250, notfall.FK4243);
+      if (notfall != null)
+      {
+        NewOptionalPackage(scheinData, FieldKey.KuerzungsFreigabe, notfall.FK4126);
+        NewPackage(scheinData, FieldKey.Seitenlokalisation_4250, notfall.FK4243);
+      }
       
       return scheinData;
     }
@@ -590,7 +593,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
       }
 
       //kuerzungFreigabe
-      NewOptionalPackage(scheinData, FieldKey.KuerzungsFreigabe, schein.FK4126);
+      if (schein != null)
+        NewOptionalPackage(scheinData, FieldKey.KuerzungsFreigabe, schein.FK4126);
 
       if (container.Patient.DayOfDelivery.HasValue)
         NewPackage(scheinData, FieldKey.EntbindungsDatum, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
