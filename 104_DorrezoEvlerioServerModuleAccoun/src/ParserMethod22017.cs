@@ -230,9 +230,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                 bool roundRobinActive = propertyContainer.GetBoolean("RV_Participation", false);
                                 long eigenerogBedarf = propertyContainer.GetInt64("RV_UnitUse", 0);
                                 // Entries are read by MaterialID - 1, so MaterialID 1 reads the
-                                // first entry. The property must therefore hold at least as many
-                                // '|'-separated entries as the highest MaterialID among the site's
-                                // certificates. "1" marks a material as selected. For example,
+                                // first entry. A MaterialID with no matching '|'-separated entry
+                                // counts as not selected. "1" marks a material as selected. For example,
                                 // "1|0|1" selects materials 1 and 3. An unset property splits into
                                 // a single empty entry.
                                 string[] materialien = propertyContainer.GetString("RV_Materials", string.Empty).Split('|');
@@ -264,7 +263,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                                 // only for Typ 2 certificates whose material is
                                                 // selected. Each match adds a 7212 entry with a 7213
                                                 // entry beneath it.
-                                                if (lastRvCertificates[index].Typ == 2 && materialien[lastRvCertificates[index].MaterialID - 1] == "1")
+                                                if (lastRvCertificates[index].Typ == 2 && IsMaterialSelected(materialien, lastRvCertificates[index].MaterialID))
                                                 {
                                                     NewPackage(NewPackage(eigenbedarfPackage, FieldKey._7212_EIGENEROG_BEDARF_UNIT_TYP, lastRvCertificates[index].Unittyp), FieldKey._7213_EIGENEROG_BEDARF_UNIT_MANUFACTURER, lastRvCertificates[index].Manufacturer);
                                                 }
@@ -281,7 +280,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         for (int index = 0; index < lastRvCertificates.Count; index++)
                                         {
                                             long checkedValue = 0;
-                                            if (materialien[lastRvCertificates[index].MaterialID - 1] == "1")
+                                            if (IsMaterialSelected(materialien, lastRvCertificates[index].MaterialID))
                                             {
                                                 if (eigenerogBedarf == 0 && lastRvCertificates[index].Typ == 2)
                                                 {
@@ -315,6 +314,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             }
 
             return rvsaData;
+        }
+
+        private static bool IsMaterialSelected(string[] materialien, long materialId)
+        {
+            return materialId >= 1 && materialId <= materialien.Length && materialien[materialId - 1] == "1";
         }
 
         /// <summary>
