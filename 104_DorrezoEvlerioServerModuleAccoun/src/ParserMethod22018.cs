@@ -247,7 +247,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         // manufacturer.
                                         for (int i = 0; i < ccCertList.Count; i++)
                                         {
-                                            if (ccCertList[i].Typ == 2 && materials[(int)ccCertList[i].MaterialID] == "1") //erhebliche Materialverwendung
+                                            if (ccCertList[i].Typ == 2 && IsMaterialFlagSet(materials, (int)ccCertList[i].MaterialID - 1)) //erhebliche Materialverwendung
                                             {
                                                 SubPackageData z4110 = NewPackage(z3812, FieldKey.Unittyp, ccCertList[i].Unittyp);
                                                 NewPackage(z4110, FieldKey.Hersteller, ccCertList[i].Manufacturer);
@@ -261,7 +261,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                     for (int i = 0; i < ccCertList.Count; i++)
                                     {
                                         long materialVerbindung = 0;
-                                        if (materials[(int)ccCertList[i].MaterialID - 1] == "1")
+                                        if (IsMaterialFlagSet(materials, (int)ccCertList[i].MaterialID - 1))
                                         {
                                             if (rvCenter == 0 && ccCertList[i].Typ == 2)
                                             {
@@ -290,6 +290,14 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
             return rvsa;
+        }
+
+        /// <summary>
+        /// A material flag outside the stored list reads as not set.
+        /// </summary>
+        private static bool IsMaterialFlagSet(string[] materials, int index)
+        {
+            return index >= 0 && index < materials.Length && materials[index] == "1";
         }
         #endregion
 
