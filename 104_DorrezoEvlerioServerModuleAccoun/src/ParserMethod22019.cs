@@ -221,7 +221,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
                                         for (int i = 0; i < bsnrCertificates.Count; i++)
                                         {
-                                            if (bsnrCertificates[i].Typ == 2 && materialUse[bsnrCertificates[i].MaterialID] == "1")
+                                            if (bsnrCertificates[i].Typ == 2 && materialUse[bsnrCertificates[i].MaterialID - 1] == "1")
                                             {
                                                 NewPackage(NewPackage(rvUnitUsePackage, FieldKey.UnittypenAngeboteneRehaLeistung10130_10134, bsnrCertificates[i].Unittyp), FieldKey.HersteallerAngeboteneRehaLeistungInKrankenHaus10130_10135, bsnrCertificates[i].Manufacturer);
                                             }
