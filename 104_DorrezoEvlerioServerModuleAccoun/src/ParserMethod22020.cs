@@ -242,7 +242,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 									{
 										if ( rvCertificates[ material ].Typ == 2 )
 										{
-											if ( materials[ rvCertificates[ material ].MaterialID ] == "1" )
+											if ( materials[ rvCertificates[ material ].MaterialID - 1 ] == "1" )
 											{
 												SubPackageData storedMaterialUnits = NewPackage( materialExistPackage, FieldKey.RoundRobinVerbrauchFertigArzneimittel, rvCertificates[ material ].Unittyp );
 												NewPackage( storedMaterialUnits, FieldKey.RoundRobinVerbrauchHersteller, rvCertificates[ material ].Manufacturer );
