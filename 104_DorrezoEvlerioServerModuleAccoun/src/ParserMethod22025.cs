@@ -283,7 +283,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
                                         for (int i = 0; i < roundRobinList.Count; i++)
                                         {
-                                            if ((roundRobinList[i].Typ == 2) && (materialUse[roundRobinList[i].MaterialID] == _EgkFlag))
+                                            if ((roundRobinList[i].Typ == 2) && (materialUse.Length >= roundRobinList[i].MaterialID) && (materialUse[roundRobinList[i].MaterialID - 1] == _EgkFlag))
                                             {
                                                 SubPackageData unittypPackage = NewPackage(behandlungsstelle, FieldKey.Unittyp, roundRobinList[i].Unittyp);
                                                 NewPackage(unittypPackage, FieldKey.Herstellerkennung, roundRobinList[i].Manufacturer);
