@@ -669,7 +669,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         leistungData.SubPackages.AddLast(gebueroPackage);
                     }
 
-                    if (gebueroLabortyp != null)
+                    if (gebueroLabortyp != null && gebueroPackage != null)
                     {
                         gebueroPackage.SubPackages.AddLast(gebueroLabortyp);
                     }
@@ -679,7 +679,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         leistungData.SubPackages.AddLast(gebueroLangtextPackage);
                     }
 
-                    if (langtextPackage != null)
+                    if (langtextPackage != null && gebueroLangtextPackage != null)
                     {
                         gebueroLangtextPackage.SubPackages.AddLast(langtextPackage);
                     }
@@ -793,7 +793,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             // FieldValue for Versichertennummer must be alphanumeric
             // it is either a 6 to 12 digit long value or a letter followed by 9 numbers
-            string regexExpression = @"\d{6,12} || ([A-Za-z]{1}\d{9})";
+            string regexExpression = @"^(\d{6,12}|[A-Za-z]{1}\d{9})$";
 
             NewPackage(scheinData, FieldKey.Patientennummer, container.Patient.PatientNumber.ToString(CultureInfo.InvariantCulture));
             NewPackage(scheinData, FieldKey.Scheinnummer, scheinId);
@@ -828,7 +828,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
                 else
                 {
-                    throw new Exception(String.Format(CultureInfo.CurrentUICulture, SR.InvalidKvkMembershipFormat));
+                    throw new Exception(String.Format(CultureInfo.CurrentUICulture, SR.InvalidKvkMembershipFormat, FieldKey.Versichertennummer));
                 }
             }
 
