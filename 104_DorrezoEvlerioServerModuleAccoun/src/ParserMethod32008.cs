@@ -610,7 +610,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     {
                         leistungSubData.SubPackages.AddLast(unterAssistent);
                     }
-                    if (zusatzangabe5021 != null)
+                    if (zusatzangabe5021 != null && unterAssistent != null)
                     {
                         unterAssistent.SubPackages.AddLast(zusatzangabe5021);
                     }
@@ -621,7 +621,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         // follow that group.
                         leistungSubData.SubPackages.AddLast(zusatzangabe5042);
                     }
-                    if (specialResult != null)
+                    if (specialResult != null && zusatzangabe5042 != null)
                     {
                         zusatzangabe5042.SubPackages.AddLast(specialResult);
                     }
@@ -702,7 +702,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             // The form id doubles as the external form number (0420), so it must be unique across
             // the export.
             string scheinId = container.Schein.ScheinId.ToString(CultureInfo.InvariantCulture);
-            const string pattern = "\\d{6,12} || ([A-Za-z]{1}\\d{9})";
+            const string pattern = "^(\\d{6,12}|[A-Za-z]{1}\\d{9})$";
 
             NewPackage(scheinData, FieldKey.KarteiNRMitPflegeDerVomArztGewuenschtenNRIn3010ToDemografie, patient.PatientNumber.ToString(CultureInfo.InvariantCulture));
             NewPackage(scheinData, FieldKey.Fremdscheinnummer_0420, scheinId);
