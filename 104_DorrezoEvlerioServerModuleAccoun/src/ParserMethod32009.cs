@@ -719,7 +719,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     {
                         leistungSubPackage.SubPackages.AddLast(leistungsZusatzFK5010);
                     }
-                    if (leistungsZusatzFK5012 != null)
+                    if (leistungsZusatzFK5012 != null && leistungsZusatzFK5010 != null)
                     {
                         leistungsZusatzFK5010.SubPackages.AddLast(leistungsZusatzFK5012);
                     }
@@ -727,7 +727,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     {
                         leistungSubPackage.SubPackages.AddLast(leistungsZusatzFK5042);
                     }
-                    if (leistungsZusatzFK5048 != null)
+                    if (leistungsZusatzFK5048 != null && leistungsZusatzFK5042 != null)
                     {
                         leistungsZusatzFK5042.SubPackages.AddLast(leistungsZusatzFK5048);
                     }
@@ -815,7 +815,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
         {
             KVK kvk = container.KVK;
             string scheinId = container.Schein.ScheinId.ToString(CultureInfo.InvariantCulture);
-            const string membershipFormat = @"\d{6,12} || ([A-Za-z]{1}\d{9})";
+            const string membershipFormat = @"^(\d{6,12}|[A-Za-z]{1}\d{9})$";
 
             NewPackage(scheinData, FieldKey.Adt_3_FK3000, container.Patient.PatientNumber.ToString(CultureInfo.InvariantCulture));
             NewPackage(scheinData, FieldKey.Adt_3_FK3623, scheinId);
