@@ -705,11 +705,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     // under the service.
                     if (lastDiagnosisGroup != null)
                         state0201.SubPackages.AddLast(lastDiagnosisGroup);
-                    if(lastDoseGroup != null)
+                    if(lastDoseGroup != null && lastDiagnosisGroup != null)
                         lastDiagnosisGroup.SubPackages.AddLast(lastDoseGroup);
                     if (lastFreeGroup != null)
                         state0201.SubPackages.AddLast(lastFreeGroup);
-                    if(lastFreeGroup2 != null)
+                    if(lastFreeGroup2 != null && lastFreeGroup != null)
                         lastFreeGroup.SubPackages.AddLast(lastFreeGroup2);
                     // Each A35 reference relation is paired with the first A41 member that has the
                     // same GroupPosition. That member is then removed, so it is used at most once.
@@ -796,7 +796,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             // The patient number and Schein id use invariant culture so they are plain digits.
             string scheinId = container.Schein.ScheinId.ToString(CultureInfo.InvariantCulture);
 
-            string membershipIdRegex = @"\d{6,12} || ([A-Za-z]{1}\d{9})";
+            string membershipIdRegex = @"^(\d{6,12}|[A-Za-z]{1}\d{9})$";
 
             NewPackage(schein, FieldKey.ScheinKeyPatient,
                        container.Patient.PatientNumber.ToString(CultureInfo.InvariantCulture));
