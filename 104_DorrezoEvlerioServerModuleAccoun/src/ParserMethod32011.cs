@@ -260,7 +260,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         
                                             for (int x = 0; x < rvc.Count; x++)
                                             {
-                                                if (rvc[x].Typ == 2 && materials[rvc[x].MaterialID - 1] == "1")
+                                                if (rvc[x].Typ == 2 && rvc[x].MaterialID - 1 < materials.Length && materials[rvc[x].MaterialID - 1] == "1")
                                                 {
                                                     SubPackageData unitType = NewPackage(rvsaHeader, FieldKey.Unittyp, rvc[x].Unittyp);
                                                     NewPackage(unitType, FieldKey.HerstellerRV, rvc[x].Manufacturer);
@@ -277,7 +277,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         for (int x = 0; x < rvc.Count; x++)
                                         {
                                             long mtyp = 0;                                            
-                                            if (materials[rvc[x].MaterialID - 1] == "1")
+                                            if (rvc[x].MaterialID - 1 < materials.Length && materials[rvc[x].MaterialID - 1] == "1")
                                             {
                                                 if (unitUse == 0 && rvc[x].Typ == 2)
                                                 {
