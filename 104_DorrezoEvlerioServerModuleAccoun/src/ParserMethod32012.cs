@@ -244,7 +244,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             SubPackageData analyt = NewPackage(teilnahme, FieldKey.RundeTeilnahmeSATyp, rVUnitUse.ToString());
                                             for (int i = 0; i < rvLabel.Count; i++)
                                             {
-                                                if ((rvLabel[i].Typ == 2) && (available[rvLabel[i].MaterialID] == "1"))
+                                                if ((rvLabel[i].Typ == 2) && (available[rvLabel[i].MaterialID - 1] == "1"))
                                                 {
                                                     NewPackage(NewPackage(analyt, FieldKey.RundeAnalytikTypTeilnahmeUnit, rvLabel[i].Unittyp), FieldKey.RundeAnalytikTypTeilnahmeUnitHersteller, rvLabel[i].Manufacturer);
                                                 }
