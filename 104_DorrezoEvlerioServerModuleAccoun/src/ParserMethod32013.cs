@@ -227,7 +227,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 												// Only type 2 certificates of selected materials add
 												// a device type with its manufacturer under the
 												// unit-use entry.
-												if (costCenterCertificates[i].Typ == 2L && materials[costCenterCertificates[i].MaterialID - 1L] == "1")
+												if (costCenterCertificates[i].Typ == 2L && IsMaterialSelected(materials, costCenterCertificates[i].MaterialID))
 												{
 													NewPackage(NewPackage(unitUsePackage, FieldKey.RingversuchGeraeteTyp, costCenterCertificates[i].Unittyp), FieldKey.RingversuchHersteller, costCenterCertificates[i].Manufacturer);
 												}
@@ -242,7 +242,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 										for (int i = 0; i < costCenterCertificates.Count; i++)
 										{
 											long certificateType = 0L;
-											if (materials[costCenterCertificates[i].MaterialID - 1L] == "1")
+											if (IsMaterialSelected(materials, costCenterCertificates[i].MaterialID))
 											{
 												if (unitUse == 0L && costCenterCertificates[i].Typ == 2L)
 												{
@@ -519,6 +519,12 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
 		#region Hilfsmethoden
 
+		private static bool IsMaterialSelected(string[] materials, long materialId)
+		{
+			long index = materialId - 1L;
+			return index >= 0L && index < materials.Length && materials[index] == "1";
+		}
+
 		/// <summary>
 		/// The psychotherapy flag is written even for an empty list. Each approval date adds its
 		/// optional approval date and its approved services as children.
@@ -768,7 +774,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 						parent.SubPackages.AddLast(subPackageData3);
 					}
 					// The time extent is nested under the case data line, not under the service.
-					if (subPackageData5 != null)
+					if (subPackageData5 != null && subPackageData3 != null)
 					{
 						subPackageData3.SubPackages.AddLast(subPackageData5);
 					}
@@ -777,7 +783,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 						parent.SubPackages.AddLast(subPackageData6);
 					}
 					// The billing application is nested under the risk index entry.
-					if (subPackageData7 != null)
+					if (subPackageData7 != null && subPackageData6 != null)
 					{
 						subPackageData6.SubPackages.AddLast(subPackageData7);
 					}
