@@ -256,7 +256,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                                 // 3 reads materials[2]. Only materials flagged "1"
                                                 // there produce a carrier-type entry, and only
                                                 // certificates of Typ 2 do.
-                                                if (rvsaCostCenterList[i].Typ == 2 && materials[rvsaCostCenterList[i].MaterialID - 1] == "1")
+                                                if (rvsaCostCenterList[i].Typ == 2 && rvsaCostCenterList[i].MaterialID <= materials.Length && materials[rvsaCostCenterList[i].MaterialID - 1] == "1")
                                                 {
                                                     var sub5 = NewPackage(sub4, FieldKey.ECCarrierType, rvsaCostCenterList[i].Unittyp);
                                                     NewPackage(sub5, FieldKey.ECManufacturer, rvsaCostCenterList[i].Manufacturer);
@@ -272,7 +272,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         for (int i = 0; i < rvsaCostCenterList.Count; i++)
                                         {
                                             long typ = 0;
-                                            if (materials[rvsaCostCenterList[i].MaterialID - 1] == "1")
+                                            if (rvsaCostCenterList[i].MaterialID <= materials.Length && materials[rvsaCostCenterList[i].MaterialID - 1] == "1")
                                             {
                                                 if (einheitenzahl == 0 && rvsaCostCenterList[i].Typ == 2)
                                                 {
