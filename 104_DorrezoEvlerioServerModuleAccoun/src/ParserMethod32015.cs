@@ -225,7 +225,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             // get a FK6210/FK6221 block under the unit purchase.
                                             for (int i = 0; i < rvCerts.Count; i++)
                                             {
-                                                if (rvCerts[i].Typ == 2 && materials[(int)rvCerts[i].MaterialID] == "1")
+                                                if (rvCerts[i].Typ == 2 && materials[(int)(rvCerts[i].MaterialID - 1)] == "1")
                                                 {
                                                     SubPackageData rrTyp = NewPackage(unitPurchase, FieldKey.FK6210_RRTyp, rvCerts[i].Unittyp);
                                                     NewPackage(rrTyp, FieldKey.FK6221_SMEHersteller, rvCerts[i].Manufacturer);
