@@ -213,7 +213,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             SubPackageData ueUsage = NewPackage(bsnrRvsa, FieldKey.NutzungUe, unitUsage.ToString());
                                             for (int i = 0; i < rvCertList.Count; i++)
                                             {
-                                                if (rvCertList[i].Typ == (long)MedicalProductType.Hilfsmittel && allowedMaterialsAsString[rvCertList[i].MaterialID]== "1")
+                                                if (rvCertList[i].Typ == (long)MedicalProductType.Hilfsmittel && IsMaterialAllowed(allowedMaterialsAsString, rvCertList[i].MaterialID - 1))
                                                 {
                                                     NewPackage(NewPackage(ueUsage, FieldKey.LieferDatum, rvCertList[i].Unittyp), FieldKey.HerstellerUe, rvCertList[i].Manufacturer);
                                                 }
@@ -228,7 +228,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         for (int i = 0; i < rvCertList.Count; i++)
                                             {
                                                 long useProductType = 0;
-                                                if (allowedMaterialsAsString[(rvCertList[i].MaterialID-1)] == "1")
+                                                if (IsMaterialAllowed(allowedMaterialsAsString, rvCertList[i].MaterialID - 1))
                                                 {
                                                     if(unitUsage == 0 && rvCertList[i].Typ==(long)MedicalProductType.Hilfsmittel)
                                                     {
@@ -262,6 +262,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
             return rvsa;
+        }
+
+        private static bool IsMaterialAllowed(string[] allowedMaterials, long materialIndex)
+        {
+            return materialIndex >= 0 && materialIndex < allowedMaterials.Length && allowedMaterials[materialIndex] == "1";
         }
 
         internal override PackageData Parse0104(KVKScheinContainer container)
