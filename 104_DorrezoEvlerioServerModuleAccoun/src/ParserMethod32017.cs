@@ -240,7 +240,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             SubPackageData rvsb01 = NewPackage(rvsb, FieldKey.F0301, unitUse.ToString());
                                             for (int i = 0; i < rvCerts2.Count; ++i)
                                             {
-                                                if (rvCerts2[i].Typ == 2 && rvMaterials[rvCerts2[i].MaterialID] == "1")
+                                                if (rvCerts2[i].Typ == 2 && rvCerts2[i].MaterialID <= rvMaterials.Length && rvMaterials[rvCerts2[i].MaterialID - 1] == "1")
                                                 {
                                                     SubPackageData rvsb01_1 = NewPackage(rvsb01, FieldKey.F0302, rvCerts2[i].Unittyp);
                                                     NewPackage(rvsb01_1, FieldKey.F0303, rvCerts2[i].Manufacturer);
@@ -255,7 +255,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         for (int i = 0; i < rvCerts2.Count; ++i)
                                         {
                                             long materialUse = 0;
-                                            if (rvMaterials[rvCerts2[i].MaterialID - 1] == "1")
+                                            if (rvCerts2[i].MaterialID <= rvMaterials.Length && rvMaterials[rvCerts2[i].MaterialID - 1] == "1")
                                             {
                                                 if (unitUse == 0 && rvCerts2[i].Typ == 2)
                                                 {
