@@ -242,7 +242,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         SubPackageData unitHeader = NewPackage(rrHeader, FieldKey.VdARRBlockBildenVerwendungRauchmelderAnzahl, (unitUse).ToString());
                                         for (int i = 0; i < unitCertificates.Count; i++)
                                         {
-                                            if ((unitCertificates[i].Typ == 2) && (materials[unitCertificates[i].MaterialID] == "1"))
+                                            if ((unitCertificates[i].Typ == 2) && (unitCertificates[i].MaterialID <= materials.Length && materials[unitCertificates[i].MaterialID - 1] == "1"))
                                             {
                                                 NewPackage(
                                                     NewPackage(unitHeader, FieldKey.VdARRBlockBildenVerwendungRauchmelderATypBezeichnung, unitCertificates[i].Unittyp),
@@ -258,7 +258,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         // Devices whose material flag is not "1" are still listed,
                                         // with type 0.
                                         long deviceType = 0;
-                                        if (materials[unitCertificates[i].MaterialID - 1] == "1")
+                                        if (unitCertificates[i].MaterialID <= materials.Length && materials[unitCertificates[i].MaterialID - 1] == "1")
                                         {
                                             if (unitUse == 0 && unitCertificates[i].Typ == 2)
                                             {
