@@ -254,7 +254,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             // entries whose material flag is "1". Each pair is
                                             // nested under the RVAusstattung field, so it only
                                             // appears when unit use is non-zero.
-                                            if (refDataForBSNR[materialIndex].Typ == 2 && RV_Materials[refDataForBSNR[materialIndex].MaterialID] == "1")
+                                            if (refDataForBSNR[materialIndex].Typ == 2 && refDataForBSNR[materialIndex].MaterialID <= RV_Materials.Length && RV_Materials[refDataForBSNR[materialIndex].MaterialID - 1] == "1")
                                             {
                                                 NewPackage(NewPackage(RVAusstattung, FieldKey.RVBeutelTyp, refDataForBSNR[materialIndex].Unittyp), FieldKey.RVBeutelHrst, refDataForBSNR[materialIndex].Manufacturer);
                                             }
@@ -265,10 +265,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         long aktiv = 0;
                                         // A GOP entry is active only when its material flag in
                                         // RV_Materials is "1". RV_Materials is the '|'-separated
-                                        // setting, so it needs an entry at every position a
-                                        // MaterialID reaches; otherwise the array lookup throws.
-                                        // An empty setting splits into a single empty entry.
-                                        if (RV_Materials[refDataForBSNR[gopIndex].MaterialID - 1] == "1")
+                                        // setting; a MaterialID past its last entry counts as not
+                                        // selected. An empty setting splits into a single empty entry.
+                                        if (refDataForBSNR[gopIndex].MaterialID <= RV_Materials.Length && RV_Materials[refDataForBSNR[gopIndex].MaterialID - 1] == "1")
                                         {
                                             if (RV_UnitUse == 0 && refDataForBSNR[gopIndex].Typ == 2)
                                             {
