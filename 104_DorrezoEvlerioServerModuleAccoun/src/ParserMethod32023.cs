@@ -289,7 +289,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         {
                                             if (certificates[i].Typ == 2)
                                             {
-                                                if (materials[certificates[i].MaterialID] == "1")
+                                                if (materials.Length - 1 >= certificates[i].MaterialID - 1
+                                                    && materials[certificates[i].MaterialID - 1] == "1")
                                                 {
                                                     // Für die RV-Einheiten in Satzart 8313 wird das Datenelement 8315 
                                                     // zweimal ausgefüllt, 
