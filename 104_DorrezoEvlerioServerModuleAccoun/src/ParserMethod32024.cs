@@ -261,7 +261,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         // doctor has selected via checkboxes and prints them to the xdt with matching unit
                                         for (int j = 0; j < certificates.Count; j++)
                                         {
-                                            if (certificates[j].Typ == 2 && materialList[certificates[j].MaterialID] == "1")
+                                            if (certificates[j].Typ == 2 && (materialList.Length - 1 >= certificates[j].MaterialID - 1) && (materialList[certificates[j].MaterialID - 1] == "1"))
                                             {
                                                 //one line for each unit created.
                                                 SubPackageData unitBlock = NewPackage(mengenAngenabenLinkPackage,
