@@ -602,7 +602,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     {
                         leistungsKvWerte.SubPackages.AddLast(kapitelzwei);
                     }
-                    if (kapitelvier != null)
+                    if (kapitelvier != null && kapitelzwei != null)
                     {
                         kapitelzwei.SubPackages.AddLast(kapitelvier);
                     }
@@ -610,7 +610,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     {
                         leistungsKvWerte.SubPackages.AddLast(kaptielviernorm);
                     }
-                    if (kapitelsechsnorm != null)
+                    if (kapitelsechsnorm != null && kaptielviernorm != null)
                     {
                         kaptielviernorm.SubPackages.AddLast(kapitelsechsnorm);
                     }
@@ -718,7 +718,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             String scheinIdStr = container.Schein.ScheinId.ToString(CultureInfo.InvariantCulture);
 
-            String memberNumberPattern = @"\d{6,12} || ([A-Za-z]{1}\d{9})";
+            String memberNumberPattern = @"^(\d{6,12}|[A-Za-z]{1}\d{9})$";
 
             NewPackage(scheinData, FieldKey.PatientNummer, container.Patient.PatientNumber.ToString(CultureInfo.InvariantCulture));
             NewPackage(scheinData, FieldKey.SchienenId, scheinIdStr);
@@ -753,7 +753,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
                 else
                 {
-                    throw new Exception(String.Format(CultureInfo.CurrentUICulture, SR.InvalidKvkMembershipFormat)); 
+                    throw new Exception(String.Format(CultureInfo.CurrentUICulture, SR.InvalidKvkMembershipFormat, FieldKey.MitgliedsNrVersicherter)); 
                 }
             }
 
