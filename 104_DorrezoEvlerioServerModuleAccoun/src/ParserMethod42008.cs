@@ -890,7 +890,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             }
             if (!string.IsNullOrEmpty(kvk.MembershipID))
             {
-                string pattern = @"\d{6,12} || ([A-Za-z]{1}\d{9})"; //LEERZEICHEN vor dem || sind frewünscht !!
+                string pattern = @"^(?:\d{6,12}|[A-Za-z]{1}\d{9})$"; //Muster ohne LEERZEICHEN, mit Ankern !!
                 if (Regex.IsMatch(kvk.MembershipID, pattern))
                 {
                     NewPackage(scheinData, FieldKey.Mitgliedskennzeichen, kvk.MembershipID);
