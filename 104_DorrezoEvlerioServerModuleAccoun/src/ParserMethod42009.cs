@@ -808,7 +808,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         // codes, wherever it stood in the list.
                         subServicePack.SubPackages.AddLast(subLayingOpenKBVText);
                     }
-                    if (subServiceEstimateNumber != null)
+                    if (subServiceEstimateNumber != null && subLayingOpenKBVText != null)
                     {
                         // 5021 nests under 5020, not directly under the service.
                         subLayingOpenKBVText.SubPackages.AddLast(subServiceEstimateNumber);
@@ -818,7 +818,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         // 5042 is attached after the 5020 block, in this fixed order.
                         subServicePack.SubPackages.AddLast(subSpecialExceptionAttributes);
                     }
-                    if (subSpecialQualification != null)
+                    if (subSpecialQualification != null && subSpecialExceptionAttributes != null)
                     {
                         // 5043 nests under 5042, the same way 5021 nests under 5020.
                         subSpecialExceptionAttributes.SubPackages.AddLast(subSpecialQualification);
@@ -929,7 +929,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             //KT 001 issue and provide  regular expression
             KVK kvk = container.KVK;
             string ktScheinId = container.Schein.ScheinId.ToString(System.Globalization.CultureInfo.InvariantCulture);
-            const string InsuranceRegEx = @"\d{6,12} || ([A-Za-z]{1}\d{9})";
+            const string InsuranceRegEx = @"^(?:\d{6,12}|[A-Za-z]{1}\d{9})$";
             NewPackage(scheinData, FieldKey.PatientId, container.Patient.PatientNumber.ToString(System.Globalization.CultureInfo.InvariantCulture));
             NewPackage(scheinData, FieldKey.ScheinId, ktScheinId);
             // VorsatzEGK
