@@ -640,11 +640,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         leistungPackage.SubPackages.AddLast(respManagementPackage);
                     }
 
-                    if (operationPackage != null)
+                    if (operationPackage != null && respManagementPackage != null)
                     {
                         // The Bezeichnungsnummer is split into 60-character pieces and nested
-                        // under the Hilfsmittelpositionsnummer record, not the service. This
-                        // expects a 5012 add-on on the same service.
+                        // under the Hilfsmittelpositionsnummer record, not the service. Without a
+                        // 5012 add-on on the same service it is left out.
                         foreach (var n in SplitSubPackageDataInChunks(operationPackage, 60))
                         {
                             respManagementPackage.SubPackages.AddLast(n);
@@ -656,9 +656,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         leistungPackage.SubPackages.AddLast(laengePackage);
                     }
 
-                    // The commissioning-date record nests under the length record, so it expects a
-                    // length add-on on the same service.
-                    if (inbetriebnahmePackage != null)
+                    // The commissioning-date record nests under the length record, so it is left
+                    // out without a length add-on on the same service.
+                    if (inbetriebnahmePackage != null && laengePackage != null)
                     {
                         laengePackage.SubPackages.AddLast(inbetriebnahmePackage);
                     }
@@ -668,9 +668,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         leistungPackage.SubPackages.AddLast(hoehePackage);
                     }
 
-                    // The key-number record nests under the height record, so it expects a height
-                    // add-on on the same service.
-                    if (anaesthesiePackage != null)
+                    // The key-number record nests under the height record, so it is left out
+                    // without a height add-on on the same service.
+                    if (anaesthesiePackage != null && hoehePackage != null)
                     {
                         hoehePackage.SubPackages.AddLast(anaesthesiePackage);
                     }
@@ -748,7 +748,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
         {
             KVK kvk = container.KVK;
             string scheinId = container.Schein.ScheinId.ToString(CultureInfo.InvariantCulture);
-            var kvkNumberRegex = @"\d{6,12} || ([A-Za-z]{1}\d{9})";
+            var kvkNumberRegex = @"^(\d{6,12}|[A-Za-z]{1}\d{9})$";
             NewPackage(scheinData, FieldKey.Patientennummer, container.Patient.PatientNumber.ToString(CultureInfo.InvariantCulture));
             NewPackage(scheinData, FieldKey.Kartennummer, scheinId);
             if (kvk.CardType != KVKCardType.Nospecific || (kvk.WOP != null && kvk.WOP.Equals(_EgkKV)))
