@@ -220,7 +220,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             for (int pos = 0; pos < costCenterCertificates.Count; pos++)
                                             {
                                                 // Только ручные PHSM и материалы, которые используются
-                                                if (costCenterCertificates[pos].Typ == 2 && materialsUsed[costCenterCertificates[pos].MaterialID] == "1")
+                                                if (costCenterCertificates[pos].Typ == 2 && costCenterCertificates[pos].MaterialID <= materialsUsed.Length && materialsUsed[costCenterCertificates[pos].MaterialID - 1] == "1")
                                                 {
                                                     var unitTyp = NewPackage(parentId, FieldKey.Unittyp, costCenterCertificates[pos].Unittyp);
 
@@ -239,7 +239,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         {
                                             long mTypeLocal = 0;
 
-                                            if (materialsUsed[costCenterCertificates[pos].MaterialID - 1] == "1")
+                                            if (costCenterCertificates[pos].MaterialID <= materialsUsed.Length && materialsUsed[costCenterCertificates[pos].MaterialID - 1] == "1")
                                             {
                                                 if (unitUse == 0 && costCenterCertificates[pos].Typ == 2)
                                                 {
@@ -740,7 +740,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     {
                         type5009.SubPackages.AddLast(type5012);
                     }
-                    if (type5011 != null)
+                    if (type5011 != null && type5012 != null)
                     {
                         // The 5011 value is nested under the 5012 laboratory number, not under the
                         // service.
@@ -751,7 +751,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     {
                         type5009.SubPackages.AddLast(type5020);
                     }
-                    if (type5021 != null)
+                    if (type5021 != null && type5020 != null)
                     {
                         type5020.SubPackages.AddLast(type5021);
                     }
@@ -760,7 +760,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         type5009.SubPackages.AddLast(type5042);
                     }
 
-                    if (type5043 != null)
+                    if (type5043 != null && type5042 != null)
                     {
                         type5042.SubPackages.AddLast(type5043);
                     }
