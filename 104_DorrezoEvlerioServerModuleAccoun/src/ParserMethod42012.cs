@@ -225,7 +225,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             SubPackageData geraeteeinsatzSpz = NewPackage(fky, FieldKey.Geraeteinsatz, unitUse.ToString());
                                             for (int i = 0; i < rvCertificatesTN.Count; i++)
                                             {
-                                                if ((rvCertificatesTN[i].Typ == (long)GnrAnalytTyp.Geraet) && availableMaterials[rvCertificatesTN[i].MaterialID - 1] == "1")
+                                                if ((rvCertificatesTN[i].Typ == (long)GnrAnalytTyp.Geraet) && rvCertificatesTN[i].MaterialID - 1 < availableMaterials.Length && availableMaterials[rvCertificatesTN[i].MaterialID - 1] == "1")
                                                 {
                                                     NewPackage(
                                                     NewPackage(geraeteeinsatzSpz, FieldKey.RVGeraeteart, rvCertificatesTN[i].Unittyp),
@@ -243,7 +243,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         for (int i = 0; i < rvCertificatesTN.Count; i++)
                                         {
                                             long xAnalytTyp = 0;
-                                            if (availableMaterials[rvCertificatesTN[i].MaterialID - 1] == "1")
+                                            if (rvCertificatesTN[i].MaterialID - 1 < availableMaterials.Length && availableMaterials[rvCertificatesTN[i].MaterialID - 1] == "1")
                                             {
                                                 if (unitUse == 0 && rvCertificatesTN[i].Typ == (long)GnrAnalytTyp.Geraet)
                                                 {
@@ -770,7 +770,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     {
                         subPC1.SubPackages.AddLast(subOpt);
                     }
-                    if (subWFO != null)
+                    if (subWFO != null && subOpt != null)
                     {
                         subOpt.SubPackages.AddLast(subWFO);
                     }
@@ -778,7 +778,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     {
                         subPC1.SubPackages.AddLast(subLTA);
                     }
-                    if (subBasiswert != null)
+                    if (subBasiswert != null && subLTA != null)
                     {
                         subLTA.SubPackages.AddLast(subBasiswert);
                     }
