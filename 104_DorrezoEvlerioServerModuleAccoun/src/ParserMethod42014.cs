@@ -358,7 +358,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                             var materialsString = pc.GetString(
                                 "RV_Materials", string.Empty);
 
-                            // The material flags are '|'-separated and indexed by MaterialID. An
+                            // The material flags are '|'-separated and indexed by MaterialID - 1. An
                             // empty setting gives a single empty entry, which never equals "1".
                             var materials = materialsString.Split('|');
 
@@ -400,7 +400,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
                                         for (var p = 0; p < rvMaterial.Count; p++)
                                         {
-                                            if (rvMaterial[p].Typ == 2 && materials[rvMaterial[p].MaterialID] == "1")
+                                            if (rvMaterial[p].Typ == 2 && rvMaterial[p].MaterialID <= materials.Length && materials[rvMaterial[p].MaterialID - 1] == "1")
                                             {
                                                 NewPackage(
                                                     NewPackage(materialBlock,
@@ -424,7 +424,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                     {
                                         var rvTyp = 0L;
                                             //Typ == 1: Materialkosten, andernfalls Leistung via GOP
-                                        if (materials[rvMaterial[j].MaterialID - 1] == "1")
+                                        if (rvMaterial[j].MaterialID <= materials.Length && materials[rvMaterial[j].MaterialID - 1] == "1")
                                         {
                                             if (rvUnitUse == 0 &&
                                                 rvMaterial[j].Typ == 2)
