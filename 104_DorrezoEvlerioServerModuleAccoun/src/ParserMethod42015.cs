@@ -202,7 +202,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         var unit = NewPackage(cert, FieldKey.RVSUnit, unitUse.ToString());
                                         for (int i = 0; i < certificates2.Count; i++)
                                         {
-                                            if (certificates2[i].Typ == 2 && materialUse[certificates2[i].MaterialID - 1] == "1")
+                                            if (certificates2[i].Typ == 2 && IsMaterialUsed(materialUse, certificates2[i].MaterialID))
                                             {
                                                 var unitTyp = NewPackage(unit, FieldKey.RVSUnitTyp, certificates2[i].Unittyp);
                                                 NewPackage(unitTyp, FieldKey.Hersteller, certificates2[i].Manufacturer);
@@ -217,7 +217,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                     for (int i = 0; i < certificates2.Count; i++)
                                     {
                                         long unit = 0;
-                                        if (materialUse[certificates2[i].MaterialID - 1] == "1")
+                                        if (IsMaterialUsed(materialUse, certificates2[i].MaterialID))
                                         {
                                             if (unitUse == 0 && certificates2[i].Typ == 2)
                                                 unit = 0;
@@ -240,6 +240,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				}
 			}
 			return rvsa;
+		}
+
+		private static bool IsMaterialUsed(string[] materialUse, long materialId)
+		{
+			return materialId >= 1 && materialId <= materialUse.Length && materialUse[materialId - 1] == "1";
 		}
 
 		#region 0104
