@@ -225,8 +225,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 								long rvUnitUse = prop.GetInt64("RV_UnitUse", 0);
 								// Pipe-separated flags, indexed by MaterialID minus one.
 								// MaterialID 3 reads the third entry, and "1" marks the material
-								// as selected. MaterialID must lie between 1 and the number of
-								// entries.
+								// as selected. MaterialID must be at least 1. IDs beyond the
+								// number of entries count as unselected.
 								string[] rvMaterials = prop.GetString("RV_Materials", string.Empty).Split('|');
 								if (rvParticipation)
 								{
@@ -248,6 +248,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 											for (int i = 0; i < materialRVCertList.Count; i++)
 											{
 												if (materialRVCertList[i].Typ == 2 && 
+													materialRVCertList[i].MaterialID <= rvMaterials.Length &&
 													rvMaterials[materialRVCertList[i].MaterialID - 1] == "1")
 												{
 													NewPackage(
@@ -262,7 +263,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 										for (int i = 0; i < materialRVCertList.Count; i++)
 										{
 											long materialused = 0;
-											if (rvMaterials[materialRVCertList[i].MaterialID - 1] == "1")
+											if (materialRVCertList[i].MaterialID <= rvMaterials.Length &&
+												rvMaterials[materialRVCertList[i].MaterialID - 1] == "1")
 											{
 												if (rvUnitUse == 0 && materialRVCertList[i].Typ == 2)
 												{
