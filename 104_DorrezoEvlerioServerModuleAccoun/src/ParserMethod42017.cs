@@ -310,12 +310,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             {
                                                 // RV_Materials holds one flag per material,
                                                 // separated by '|', at position MaterialID - 1; a
-                                                // "1" marks the material as selected. MaterialID
-                                                // must lie between 1 and the number of entries, or
-                                                // the index throws and the whole RVSA build fails.
-                                                // An empty setting splits into a single empty entry,
-                                                // so no material counts as selected.
-                                                if ((certificates[i].Typ == 2) && (unitIDs[certificates[i].MaterialID - 1] == "1"))
+                                                // "1" marks the material as selected. A MaterialID
+                                                // outside 1 to the number of entries counts as not
+                                                // selected. An empty setting splits into a single
+                                                // empty entry, so no material counts as selected.
+                                                if ((certificates[i].Typ == 2) && certificates[i].MaterialID > 0 && certificates[i].MaterialID <= unitIDs.Length && (unitIDs[certificates[i].MaterialID - 1] == "1"))
                                                 {
                                                     SubPackageData ee = NewPackage (einrichtungseinheiten, FieldKey.FK9512, certificates[i].Unittyp); 
                                                     NewPackage(ee, FieldKey.FK9513, certificates[i].Manufacturer);
@@ -332,7 +331,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         for (int j = 0; j < certificates.Count; j++)
                                         {
                                             long feldinhalt = 0;
-                                            if (unitIDs[certificates[j].MaterialID - 1] == "1")
+                                            if (certificates[j].MaterialID > 0 && certificates[j].MaterialID <= unitIDs.Length && unitIDs[certificates[j].MaterialID - 1] == "1")
                                             {
                                                 if ((unitUse == 0) && (certificates[j].Typ == 2))
                                                 {
