@@ -271,7 +271,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             // MaterialID counts from 1, while the materials list
                                             // is indexed from 0. With "1|0|1", materials 1 and 3
                                             // are enabled.
-                                            if (currentCertificates[i].Typ == 2 && materials[currentCertificates[i].MaterialID - 1] == "1")
+                                            if (currentCertificates[i].Typ == 2 && currentCertificates[i].MaterialID <= materials.Length && materials[currentCertificates[i].MaterialID - 1] == "1")
                                             {
                                                 SubPackageData additionalData = NewPackage(usageData, FieldKey.UseTypeOfUnit, currentCertificates[i].Unittyp);
                                                 NewPackage(additionalData, FieldKey.ManufacturerOfUnit, currentCertificates[i].Manufacturer);
@@ -286,7 +286,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         // is type 2. Otherwise it is the certificate's own type.
                                         // Every certificate gets an Analysis entry either way.
                                         long certificateType = 0;
-                                        if (materials[currentCertificates[i].MaterialID - 1] == "1")
+                                        if (currentCertificates[i].MaterialID <= materials.Length && materials[currentCertificates[i].MaterialID - 1] == "1")
                                         {
                                             if (unitUse == 0 && currentCertificates[i].Typ == 2)
                                             {
@@ -946,7 +946,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                 sachkosten = NewPackage(null, FieldKey.Sachkosten, zusatz.Zusatztext);
                                 break;
                             case GnrZusatzangabe.AusfuehrenderDNormagLanrNum:
-                                NewPackage(lastLeistung, FieldKey.AusfDNormagLanr, ReverseDate(zusatz.Zusatztext));
+                                NewPackage(lastLeistung, FieldKey.AusfDNormagLanr, zusatz.Zusatztext);
                                 break;
                             case GnrZusatzangabe.DatumZuordnung:
                                 datumZuordnung.Add(zusatz);
