@@ -278,7 +278,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 										//find and output ARZ and ARZGeraet Analyts from cert subTable
 										for (int i = 0; i < localcerts.Count; i++)
 										{
-											if (localcerts[i].Typ == 2 && materialCentral[localcerts[i].MaterialID] == "1")
+											if (localcerts[i].Typ == 2 && localcerts[i].MaterialID <= materialCentral.Length && materialCentral[localcerts[i].MaterialID - 1] == "1")
 											{
 												NewPackage(NewPackage(unitUsePackage, Enums.FieldKey.Geraet,
 															localcerts[i].Unittyp),
@@ -296,7 +296,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 										// unitUse 0 stays 0.
 										long materialused = 0;
 
-										if (materialCentral[localcerts[i].MaterialID - 1] == "1")
+										if (localcerts[i].MaterialID <= materialCentral.Length && materialCentral[localcerts[i].MaterialID - 1] == "1")
 										{
 											if (unitUse == 0 && localcerts[i].Typ == 2)
 											{
