@@ -273,7 +273,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         // certificate still gets an analyte entry.
                                         long materialTuebergabe = 0;
                                         var ixMaterial = rvCertificates[i].MaterialID - 1;
-                                        if ((materials.Length - 1) >= ixMaterial && materials[ixMaterial] == "1")
+                                        if (ixMaterial >= 0 && (materials.Length - 1) >= ixMaterial && materials[ixMaterial] == "1")
                                         {
                                             if (unitUse == 0 && rvCertificates[i].Typ == 2)
                                             {
