@@ -277,7 +277,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                     {
                                         long val = 0;
                                         long matIdPos = rvCertCost[ii].MaterialID - 1;
-                                        if (rvKap.Length - 1 >= matIdPos && rvKap[matIdPos] == "1")
+                                        if (matIdPos >= 0 && rvKap.Length - 1 >= matIdPos && rvKap[matIdPos] == "1")
                                         {
                                             if (rvEinheitgebrauch == 0 && rvCertCost[ii].Typ == 2)
                                             {
@@ -1244,7 +1244,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             //FK3010Vorsatzwort (20=>23)
             if (!string.IsNullOrEmpty(kvkdata.Vorsatzwort) && kvkdata.Vorsatzwort.Trim().Length > 0)
             {
-                if (kvkdata.Vorsatzwort.Length > 20)
+                if (kvkdata.Vorsatzwort.Length > 23)
                 {
                     NewPackage(scheinData, FieldKey.PatientUmlaut, kvkdata.Vorsatzwort.Substring(0, 23));
                 }
