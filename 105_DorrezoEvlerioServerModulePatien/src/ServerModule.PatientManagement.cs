@@ -1190,7 +1190,7 @@ namespace Dorrezo.Evlerio.ServerModule.PatientManagement
             {
               recordEntry = recordEntryDA.GetPatientRecordEntryByIdEntryDetail(result.Id, patientEasyForm.SystemEntryType);
               // Datum aktualisieren, falls es geändert wurde                                
-              if (result.Date > DateTime.MinValue)
+              if (recordEntry != null && result.Date > DateTime.MinValue)
               {
                 if (recordEntry.TimeInserted.Date != result.Date)
                 {
@@ -1460,7 +1460,7 @@ namespace Dorrezo.Evlerio.ServerModule.PatientManagement
               {
                 recordEntry = recordEntryDA.GetPatientRecordEntryByIdEntryDetail(result.Id, v.SystemEntryType);
                 // Datum aktualisieren, falls es geändert wurde                                
-                if (result.Date > DateTime.MinValue)
+                if (recordEntry != null && result.Date > DateTime.MinValue)
                 {
                   if (recordEntry.TimeInserted.Date != result.Date)
                   {
@@ -1603,7 +1603,7 @@ namespace Dorrezo.Evlerio.ServerModule.PatientManagement
               {
                 recordEntry = recordEntryDA.GetPatientRecordEntryByIdEntryDetail(result.Id, v.SystemEntryType);
                 // Datum aktualisieren, falls es geändert wurde                                
-                if (result.ValidFrom > DateTime.MinValue)
+                if (recordEntry != null && result.ValidFrom > DateTime.MinValue)
                 {
                   if (recordEntry.TimeInserted.Date != result.ValidFrom)
                   {
