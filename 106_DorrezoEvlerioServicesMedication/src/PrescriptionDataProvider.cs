@@ -152,7 +152,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 
             for (int i = 0; i < keyCount; i++)
             {
-                referenceKeys.Append("<key>" + keys[i] + "</key>");
+                referenceKeys.Append("<key>" + this.EncodeXml(keys[i]) + "</key>");
             }
             referenceKeys.Append("</keys>");
 
@@ -160,7 +160,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 
             using (var wrapper = this._DbContext.GetStoredProcCommandWrapper("MP_CheckReferenceKeysContainPrescriptionData"))
             {
-                // The keys are placed as element text as given.
+                // The keys are placed as XML-encoded element text.
                 wrapper.AddInParameter("@referenceKeys", DbType.Xml, referenceKeys.ToString());
                 wrapper.AddInParameter("@type", DbType.Int32, type);
 
@@ -1625,7 +1625,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 attribute = xmlDocument.CreateAttribute(PrescriptionDbConstants.DateOfPrescription);
                 // This fixed pattern is used by both XML builders. The stored procedures must
                 // accept this exact layout.
-                attribute.Value = dateOfPrescription.ToString("yyyyMMdd HH:mm:ss");
+                attribute.Value = dateOfPrescription.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture);
                 prescriptionNode.Attributes.Append(attribute);
 
                 attribute = xmlDocument.CreateAttribute(PrescriptionDbConstants.ATC);
