@@ -178,14 +178,20 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                 // Pattern used throughout: use the caller's context, otherwise create one. Only a
                 // context created here is disposed afterwards.
                 DbContext context = _DBContext ?? new DbContext();
-                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                try
                 {
-                    resp.ContainsData = provider.CheckReferenceKeysContainsPrescriptionData(request.ReferenceKeys, request.Type);
+                    using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                    {
+                        resp.ContainsData = provider.CheckReferenceKeysContainsPrescriptionData(request.ReferenceKeys, request.Type);
+                    }
                 }
-                // This is outside a finally block, so a self-created context is not disposed when
-                // the provider throws.
-                if (_DBContext == null)
-                    context.Dispose();
+                finally
+                {
+                    // This runs in a finally block, so a self-created context is also disposed
+                    // when the provider throws.
+                    if (_DBContext == null)
+                        context.Dispose();
+                }
                 resp.State = ResultCode.Succeeded;
             }
             catch (ArgumentException exc)
@@ -217,13 +223,18 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 
                 Prescription[] prescriptions = null;
 
-                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                try
                 {
-                    prescriptions = provider.GetPrescriptions(request.Filter);
+                    using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                    {
+                        prescriptions = provider.GetPrescriptions(request.Filter);
+                    }
                 }
-
-                if (_DBContext == null)
-                    context.Dispose();
+                finally
+                {
+                    if (_DBContext == null)
+                        context.Dispose();
+                }
 
                 // A null result from the provider is treated as an empty list. The response then
                 // holds an empty array, not null.
@@ -281,13 +292,18 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 
                 DbContext context = _DBContext ?? new DbContext();
 
-                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                try
                 {
-                    prescriptions = provider.GetNotAccountedPrescriptions(costCenterId, careProvider, patientId, contracts, startDate, endDate);
+                    using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                    {
+                        prescriptions = provider.GetNotAccountedPrescriptions(costCenterId, careProvider, patientId, contracts, startDate, endDate);
+                    }
                 }
-
-                if (_DBContext == null)
-                    context.Dispose();
+                finally
+                {
+                    if (_DBContext == null)
+                        context.Dispose();
+                }
 
                 int prescriptionCount = prescriptions == null ? 0 : prescriptions.Length;
                 List<GetFormularPrescriptionResponse> formPrescriptions = new List<GetFormularPrescriptionResponse>(prescriptionCount);
@@ -334,6 +350,8 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 
                 DbContext context = _DBContext ?? new DbContext();
 
+                try
+                {
                 using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
                 {
                     // Only these four fields are set on the filter. Every other Filter criterion
@@ -346,9 +364,12 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 
                     resp.PatientHasPrescriptions = provider.CheckPrescriptionsExist(filter);
                 }
-
-                if (_DBContext == null)
-                    context.Dispose();
+                }
+                finally
+                {
+                    if (_DBContext == null)
+                        context.Dispose();
+                }
                 resp.State = ResultCode.Succeeded;
             }
             catch (ArgumentException exc)
@@ -375,7 +396,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 
             // The context and provider are created before the try block, so an error while
             // creating them reaches the SOAP caller as an exception instead of a response State.
-            // This provider is never disposed here; only a self-created context is.
+            // The provider and a self-created context are disposed in the finally block.
             DbContext context = _DBContext ?? new DbContext();
 
             PrescriptionDataProvider provider = new PrescriptionDataProvider(context);
@@ -394,6 +415,7 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
             }
             finally
             {
+                provider.Dispose();
                 if (_DBContext == null)
                     context.Dispose();
             }
@@ -681,6 +703,8 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 
             PrescriptionContextType? prescriptionContext = null;
 
+            try
+            {
             //Standardpatient alter holen
             DataAccessPatient dataAccessPatient = new DataAccessPatient(context);
 
@@ -803,6 +827,12 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
                         prescriptionContext = ParseMetaDataPrescriptionContext(patientParticipation.IdentifyingContractName);
                     }
                 }
+            }
+            }
+            finally
+            {
+                if (_DBContext == null)
+                    context.Dispose();
             }
 
             // commonPatientAge is never assigned before this point, so it is always the patient's
@@ -1597,15 +1627,20 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
             List<String> medicationsToHide = new List<String>();
             DbContext context = this._DBContext ?? new DbContext();
 
-            using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+            try
             {
-                // Returns the PCNs that are currently hidden for this patient.
-                // CreateFormularPrescriptionInternal compares these against newly prescribed PCNs.
-                medicationsToHide = provider.GetMedicationsToHide(patientId);
+                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                {
+                    // Returns the PCNs that are currently hidden for this patient.
+                    // CreateFormularPrescriptionInternal compares these against newly prescribed PCNs.
+                    medicationsToHide = provider.GetMedicationsToHide(patientId);
+                }
             }
-
-            if (this._DBContext == null)
-                context.Dispose();
+            finally
+            {
+                if (this._DBContext == null)
+                    context.Dispose();
+            }
 
             return medicationsToHide.ToArray();
 
@@ -1615,26 +1650,36 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
         {
             DbContext context = this._DBContext ?? new DbContext();
 
-            using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+            try
             {
-                provider.HidePrescriptionData(req);
+                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                {
+                    provider.HidePrescriptionData(req);
+                }
             }
-
-            if (this._DBContext == null)
-                context.Dispose();
+            finally
+            {
+                if (this._DBContext == null)
+                    context.Dispose();
+            }
         }
 
         public void RemoveMedicationToHide(Int64 patientId, String pcn)
         {
             DbContext context = this._DBContext ?? new DbContext();
 
-            using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+            try
             {
-                provider.RemoveMedicationToHide(patientId, pcn);
+                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                {
+                    provider.RemoveMedicationToHide(patientId, pcn);
+                }
             }
-
-            if (this._DBContext == null)
-                context.Dispose();
+            finally
+            {
+                if (this._DBContext == null)
+                    context.Dispose();
+            }
         }
 
         public String[] GetPackagePZNByPatient(long costCenterId, long patientId, int recipeType)
@@ -1647,13 +1692,18 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 
             List<String> packagePZN = new List<String>();
             DbContext context = this._DBContext ?? new DbContext();
-            using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+            try
             {
-                packagePZN = provider.GetPackagePZNByPatient(costCenterId, patientId, recipeType);
+                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                {
+                    packagePZN = provider.GetPackagePZNByPatient(costCenterId, patientId, recipeType);
+                }
             }
-
-            if (this._DBContext == null)
-                context.Dispose();
+            finally
+            {
+                if (this._DBContext == null)
+                    context.Dispose();
+            }
 
             return packagePZN.ToArray();
         }
@@ -1666,13 +1716,18 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 
             List<Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.Prescription> prescriptions = new List<Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.Prescription>();
             DbContext context = this._DBContext ?? new DbContext();
-            using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+            try
             {
-                prescriptions = provider.GetPresciptionInfoByPatient(costCenterId, patientId, recipeType);
+                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                {
+                    prescriptions = provider.GetPresciptionInfoByPatient(costCenterId, patientId, recipeType);
+                }
             }
-
-            if (this._DBContext == null)
-                context.Dispose();
+            finally
+            {
+                if (this._DBContext == null)
+                    context.Dispose();
+            }
 
             return prescriptions.ToArray();
         }
@@ -1688,13 +1743,18 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 
             Int64 ret = 0;
 
-            using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+            try
             {
-                ret = provider.GetMostRecentMEPByPrescriptions(PatientID);
+                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                {
+                    ret = provider.GetMostRecentMEPByPrescriptions(PatientID);
+                }
             }
-
-            if (this._DBContext == null)
-                context.Dispose();
+            finally
+            {
+                if (this._DBContext == null)
+                    context.Dispose();
+            }
 
             return ret;
         }
@@ -1925,11 +1985,11 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
         public long GetMostRecentBMPIdByPatient(long PatientID)
         {
             long result = 0;
-            // Unlike the methods above, this using block also disposes an injected _DBContext, so
-            // the caller's context cannot be used after any of these BMP calls.
-            using (DbContext context = this._DBContext ?? new DbContext())
+            // The using block disposes only a context created here; an injected _DBContext stays
+            // with the caller in all of these BMP calls.
+            using (DbContext ownedContext = this._DBContext == null ? new DbContext() : null)
             {
-                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(ownedContext ?? this._DBContext))
                 {
                     result = provider.GetMostRecentBMPIdByPatient(PatientID);
                 }
@@ -1940,9 +2000,9 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
         public string GetBMPCarrierById(long BMPID)
         {
             string result = null;
-            using (DbContext context = this._DBContext ?? new DbContext())
+            using (DbContext ownedContext = this._DBContext == null ? new DbContext() : null)
             {
-                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(ownedContext ?? this._DBContext))
                 {
                     result = provider.GetBMPCarrierById(BMPID);
                 }
@@ -1953,9 +2013,9 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
         public BMPlan GetFullBMPByID(long BMPId)
         {
             BMPlan result = null;
-            using (DbContext context = this._DBContext ?? new DbContext())
+            using (DbContext ownedContext = this._DBContext == null ? new DbContext() : null)
             {
-                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(ownedContext ?? this._DBContext))
                 {
                     result = provider.GetFullBMPByID(BMPId);
                 }
@@ -1966,9 +2026,9 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
         public long SaveBMP(long BMPID, long PatientID, DateTime LastTimeStamp, string BmpFullCarrierXml, bool deleted, DateTime? wasPrinted)
         {
             long result = 0;
-            using (DbContext context = this._DBContext ?? new DbContext())
+            using (DbContext ownedContext = this._DBContext == null ? new DbContext() : null)
             {
-                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(ownedContext ?? this._DBContext))
                 {
                     // Passes the save straight through; the returned id comes from the provider as
                     // it is.
@@ -1980,9 +2040,9 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
 
         public void DeleteBMP(long BMPID, bool logicallyOnly)
         {
-            using (DbContext context = this._DBContext ?? new DbContext())
+            using (DbContext ownedContext = this._DBContext == null ? new DbContext() : null)
             {
-                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(context))
+                using (PrescriptionDataProvider provider = new PrescriptionDataProvider(ownedContext ?? this._DBContext))
                 {
                     // logicallyOnly is passed straight to the provider, which decides between a
                     // logical and a physical delete.
