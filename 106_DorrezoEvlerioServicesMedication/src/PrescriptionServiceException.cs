@@ -22,8 +22,8 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
             internal set { this._Operation = value; }
         }
         /// <summary>
-        /// No constructor assigns this field, so until the internal setter runs, Operation holds
-        /// the default value of PrescriptionServiceOperation.
+        /// Only the serialization constructor assigns this field, so until the internal setter runs,
+        /// Operation holds the default value of PrescriptionServiceOperation.
         /// </summary>
         private PrescriptionServiceOperation _Operation;
 
@@ -63,6 +63,18 @@ namespace Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Core
         protected PrescriptionServiceException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
             : base(info, context)
         { // Serialization Constructor
+            this._Operation = (PrescriptionServiceOperation)info.GetValue("Operation", typeof(PrescriptionServiceOperation));
+        }
+
+        /// <summary>
+        /// Sets the SerializationInfo with information about the exception, including Operation
+        /// </summary>
+        /// <param name="info">serializationInfo</param>
+        /// <param name="context">streamContext</param>
+        public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("Operation", this._Operation, typeof(PrescriptionServiceOperation));
         }
     }
 }
