@@ -201,6 +201,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 					}
 				}
 			}
+			if (scheinSpezific == null)
+			{
+				return scheinData;
+			}
 			foreach (string fk4209 in scheinSpezific.FK4209)
 			{
 				if (!string.IsNullOrEmpty(fk4209))
