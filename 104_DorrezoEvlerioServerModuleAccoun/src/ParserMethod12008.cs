@@ -226,6 +226,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             {
                 NewPackage(p, FieldKey.Fk4206, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
             }
+            if (schein == null)
+            {
+                return p;
+            }
 
 
             // Empty entries are skipped, and each non-empty one becomes its own Fk4209.
