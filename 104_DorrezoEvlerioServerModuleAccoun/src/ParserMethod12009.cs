@@ -340,6 +340,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             {
                 NewPackage(scheinData, FieldKey.FK4206, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
             }
+            if (schein == null)
+            {
+                return scheinData;
+            }
 
             foreach (var s in schein.FK4209)
             {
