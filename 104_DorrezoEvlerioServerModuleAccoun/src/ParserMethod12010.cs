@@ -388,6 +388,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             {
                 NewPackage(scheinData, FieldKey.Entbindungstag, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
             }
+            if (schein == null)
+            {
+                return scheinData;
+            }
 
             foreach (String s in schein.FK4209)
             {
