@@ -261,10 +261,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     + schein.FK4125Bis.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.UnfallEntschaedigungsregelung, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(scheinData, FieldKey.UnfallEntschaedigungsregelung, schein.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.Entbindungstag, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+            if (schein == null)
+            {
+                return scheinData;
             }
             foreach (string fk4209 in schein.FK4209)
             {
@@ -710,7 +715,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     // The cost description is split into pieces of at most 60 characters, nested
                     // beneath the cost amount package. For example, a 75-character description
                     // becomes pieces of 60 and 15.
-                    if (packageSachkostenBezeichnung != null)
+                    if (packageSachkostenBezeichnung != null && packageSachkosten != null)
                     {
                         foreach (SubPackageData subPackageData in SplitSubPackageDataInChunks(packageSachkostenBezeichnung, 60))
                         {
@@ -737,7 +742,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
                     // The unit of measure is nested beneath the quantity package, not directly
                     // beneath the service.
-                    if (packageMasseinheit != null)
+                    if (packageMasseinheit != null && packageMenge != null)
                     {
                         packageMenge.SubPackages.AddLast(packageMasseinheit);
                     }
