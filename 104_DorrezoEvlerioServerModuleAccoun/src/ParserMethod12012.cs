@@ -417,10 +417,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.FK4326, ueberweisung.FK4126);
+            if (ueberweisung != null)
+                NewOptionalPackage(scheinData, FieldKey.FK4326, ueberweisung.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.FK0320, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+            if (ueberweisung == null)
+            {
+                return scheinData;
             }
             if (ueberweisung.FK4239 == ScheinUntergruppe.PsychischeAuffaelligkeit)
             {
@@ -816,7 +821,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     {
                         packLeistung.SubPackages.AddLast(packZusatzangabenB);
                     }
-                    if (packDiagKontext != null)
+                    if (packDiagKontext != null && packZusatzangabenB != null)
                     {
                         // Each chunk returned for the Formular.SubFeldLength60 limit becomes its
                         // own package under FK5012.
@@ -829,7 +834,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     {
                         packLeistung.SubPackages.AddLast(packDiagInfo);
                     }
-                    if (packZusatzangabenA != null)
+                    if (packZusatzangabenA != null && packDiagInfo != null)
                     {
                         packDiagInfo.SubPackages.AddLast(packZusatzangabenA);
                     }
@@ -837,7 +842,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     {
                         packLeistung.SubPackages.AddLast(packRecipe);
                     }
-                    if (packZusatzRecipe != null)
+                    if (packZusatzRecipe != null && packRecipe != null)
                     {
                         packRecipe.SubPackages.AddLast(packZusatzRecipe);
                     }
