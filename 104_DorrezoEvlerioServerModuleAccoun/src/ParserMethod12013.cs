@@ -352,10 +352,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
 
-            NewOptionalPackage(scheinData, FieldKey.FK4126, u.FK4126);
+            if (u != null)
+                NewOptionalPackage(scheinData, FieldKey.FK4126, u.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
                 NewPackage(scheinData, FieldKey.FK4206, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            if (u == null)
+            {
+                return scheinData;
+            }
 
             // For each referral subgroup, vouchers from its threshold quarter on, as ordered by
             // QuarterComparer, carry FK4205, FK4207 and FK4208. Earlier vouchers carry FK4209
