@@ -408,11 +408,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
 
 
-			NewOptionalPackage(scheinData, FieldKey.S4126, scheinSpec.FK4126);
+			if (scheinSpec != null)
+				NewOptionalPackage(scheinData, FieldKey.S4126, scheinSpec.FK4126);
 
 			if (container.Patient.DayOfDelivery != null)
 			{
 				NewPackage(scheinData, FieldKey.S4227ggfTagderEntbindung, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+			}
+			if (scheinSpec == null)
+			{
+				return scheinData;
 			}
 
 			// For the return-referral subgroups, the diagnosis group is always written and the
