@@ -402,10 +402,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				}
 			}
 
-			NewOptionalPackage(package, FieldKey.KostentraegerKennzeichen, scheinData.FK4126);
+			if (scheinData != null)
+				NewOptionalPackage(package, FieldKey.KostentraegerKennzeichen, scheinData.FK4126);
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(package, FieldKey.BaudepartmentTag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			}
+			if (scheinData == null)
+			{
+				return package;
 			}
 
 			//Wenn Schein.UG = REZEPT
