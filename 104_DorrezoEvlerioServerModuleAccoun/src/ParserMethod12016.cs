@@ -378,12 +378,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(itemdataPackage, FieldKey.BegruendeterAbrechnungsfall4242, ueberweisung.FK4126);
+            if (ueberweisung != null)
+                NewOptionalPackage(itemdataPackage, FieldKey.BegruendeterAbrechnungsfall4242, ueberweisung.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(itemdataPackage, FieldKey.EntbindungsDatum4215,
                     container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (ueberweisung == null)
+            {
+                return itemdataPackage;
             }
 
             // Indikationsdiagnosen
