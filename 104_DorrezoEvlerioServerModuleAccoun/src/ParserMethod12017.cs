@@ -421,11 +421,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(package, FieldKey.VermerkZurBesondererVersorgungWeitereVereinbarung, ueberweisung.FK4126);
+            if (ueberweisung != null)
+                NewOptionalPackage(package, FieldKey.VermerkZurBesondererVersorgungWeitereVereinbarung, ueberweisung.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(package, FieldKey.Entbindungsdatum, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (ueberweisung == null)
+            {
+                return package;
             }
 
             if (ueberweisung.FK4239 == ScheinUntergruppe.FreierArztbedarf)
