@@ -500,11 +500,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(parsedPackage, FieldKey.FK4126, ueberw.FK4126);
+            if (ueberw != null)
+                NewOptionalPackage(parsedPackage, FieldKey.FK4126, ueberw.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(parsedPackage, FieldKey.FK4206, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (ueberw == null)
+            {
+                return parsedPackage;
             }
 
             // In these two subgroups FK4205 is always passed on, and FK4207 and FK4208 only when
