@@ -370,9 +370,14 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         schein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.FK4126178, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(scheinData, FieldKey.FK4126178, schein.FK4126);
             if (container.Patient.DayOfDelivery != null)
                 NewPackage(scheinData, FieldKey.FK4213188, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            if (schein == null)
+            {
+                return scheinData;
+            }
 
             // For both kinds of referral 4205 is always written; other subgroups write it only
             // when it is not null.
