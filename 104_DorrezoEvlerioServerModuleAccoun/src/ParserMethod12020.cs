@@ -221,7 +221,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             // Only certificates of type 2 whose material entry is
                                             // "1" produce a unit-type package, each with its
                                             // manufacturer nested inside.
-                                            if (laNummernAbStand[i].Typ == 2 && (knMat[(int)laNummernAbStand[i].MaterialID] == "1"))
+                                            if (laNummernAbStand[i].Typ == 2 && (knMat[(int)(laNummernAbStand[i].MaterialID - 1)] == "1"))
                                             {
                                                 NewPackage(NewPackage(knPackage, FieldKey.GOP0201KNTyp, laNummernAbStand[i].Unittyp), FieldKey.GOP0201KNHersteller, laNummernAbStand[i].Manufacturer);
                                             }//if
@@ -335,10 +335,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 if (ueberweisung.FK4125Von != null && ueberweisung.FK4125Bis != null)
                     NewPackage(result, FieldKey.Zeitraum4125, ueberweisung.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + ueberweisung.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
-            NewOptionalPackage(result, FieldKey.Arbeitsunfall, ueberweisung.FK4126);
+            if (ueberweisung != null)
+                NewOptionalPackage(result, FieldKey.Arbeitsunfall, ueberweisung.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(result, FieldKey.Entbindungstag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (ueberweisung == null)
+            {
+                return result;
             }
             // Both Vertraege90 and Belegbehandlung90 always pass 4205 to AddTo. 4207 and 4208 are
             // added only when not null. Every other subgroup checks all three.
