@@ -384,10 +384,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				if (schein.FK4125Von.HasValue && schein.FK4125Bis.HasValue)
 					AbstractParserMethod.NewPackage(scheinData, FieldKey.P4125, schein.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + schein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 			}
-			AbstractParserMethod.NewOptionalPackage(scheinData, FieldKey.P4126, schein.FK4126);
+			if (schein != null)
+				AbstractParserMethod.NewOptionalPackage(scheinData, FieldKey.P4126, schein.FK4126);
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				AbstractParserMethod.NewPackage(scheinData, FieldKey.P4190, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			}
+			if (schein == null)
+			{
+				return scheinData;
 			}
 			if (schein.FK4239 == ScheinUntergruppe.F2)
 			{
