@@ -408,11 +408,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(data, FieldKey.BehandlungsDatum3103, ueberScheinFirst.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + ueberScheinFirst.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
 
-            NewOptionalPackage(data, FieldKey.FolgeBehandlung3104, (ueberScheinFirst).FK4126);
+            if (ueberScheinFirst != null)
+                NewOptionalPackage(data, FieldKey.FolgeBehandlung3104, (ueberScheinFirst).FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(data, FieldKey.WochenbettDatum3116, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (ueberScheinFirst == null)
+            {
+                return data;
             }
 
             // For the lab main referral and the ambulatory OP referral, 3206 is added even when
