@@ -483,11 +483,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(package, FieldKey._0178, ubs.FK4126);
+            if (ubs != null)
+                NewOptionalPackage(package, FieldKey._0178, ubs.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(package, FieldKey._0188, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (ubs == null)
+            {
+                return package;
             }
 
             // In the two data-check subgroups FK4205 is passed even when null, while FK4207 and
