@@ -240,7 +240,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 										SubPackageData unitUsePackage = NewPackage(certPackage, FieldKey.F0048UnitUseRV, unitUse.ToString());
 										for (int index = 0; index < lstCertificates2.Count; ++index)
 										{
-											if (lstCertificates2[index].Typ == 2 && materials[lstCertificates2[index].MaterialID] == "1")
+											if (lstCertificates2[index].Typ == 2 && lstCertificates2[index].MaterialID <= materials.Length && materials[lstCertificates2[index].MaterialID - 1] == "1")
 											{
 												SubPackageData unitTypePackage = NewPackage(unitUsePackage, FieldKey.F0049UnitType, lstCertificates2[index].Unittyp);
 												NewPackage(unitTypePackage, FieldKey.F0050DeviceProducer, lstCertificates2[index].Manufacturer);
@@ -255,7 +255,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 									for (int count = 0; count < lstCertificates2.Count; ++count)
 									{
 										long value = 0;
-										if (materials[(int)lstCertificates2[count].MaterialID - 1] == "1")
+										if (lstCertificates2[count].MaterialID <= materials.Length && materials[(int)lstCertificates2[count].MaterialID - 1] == "1")
 										{
 											if (unitUse == 0 && lstCertificates2[count].Typ == 2)
 											{
