@@ -251,7 +251,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         SubPackageData kennzeichenVerwendungEinheitenRvData = NewPackage(oneBSNR, FieldKey.KdtKennzeichenVerwendungEinheitenRv, RV_UnitUse.ToString());
                                         for (int i = 0; i < certs2.Count; i++)
                                         {
-                                            if (certs2[i].Typ == 2 && materials[certs2[i].MaterialID] == "1")
+                                            if (certs2[i].Typ == 2 && certs2[i].MaterialID <= materials.Length && materials[certs2[i].MaterialID - 1L] == "1")
                                             {
                                                 NewPackage(NewPackage(kennzeichenVerwendungEinheitenRvData, FieldKey.KdtZusatzTraegerkodierungATNr, certs2[i].Unittyp), FieldKey.KdtKodiererung, certs2[i].Manufacturer);
                                             }
@@ -263,7 +263,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         // An analyte whose material is not enabled is reported
                                         // with usage value 0.
                                         long typ = 0;
-                                        if (materials[certs2[i].MaterialID - 1L] == "1")
+                                        if (certs2[i].MaterialID <= materials.Length && materials[certs2[i].MaterialID - 1L] == "1")
                                         {
                                             // Without unit use, a type-2 certificate is sent as 0
                                             // instead of 2, which matches the existing note.
