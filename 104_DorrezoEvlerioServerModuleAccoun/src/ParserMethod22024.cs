@@ -274,7 +274,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                     {
                                         long coverageStatus = 0;
                                         var id = rvCer[i].MaterialID - 1;
-                                        if ((materials.Length - 1 >= id) && materials[id] == "1")
+                                        if (id >= 0 && (materials.Length - 1 >= id) && materials[id] == "1")
                                         {
                                             // Coverage is 0 unless the material is selected. A
                                             // selected Typ 2 certificate still reports 0 when no
