@@ -307,8 +307,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 						+ notfall.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 				}
 			}
-			NewOptionalPackage(scheinData, FieldKey.F4126SpecialCaseIndications, notfall.FK4126);
-			NewPackage(scheinData, FieldKey.F4243PatientRequestDate, notfall.FK4243);
+			if (notfall != null)
+			{
+				NewOptionalPackage(scheinData, FieldKey.F4126SpecialCaseIndications, notfall.FK4126);
+				NewPackage(scheinData, FieldKey.F4243PatientRequestDate, notfall.FK4243);
+			}
 
 			return scheinData;
 		}
@@ -576,7 +579,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 						+ ambBehandlung.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 				}
 			}
-			NewOptionalPackage(scheinData, FieldKey.F4126SpecialCaseIndications, ambBehandlung.FK4126);
+			if (ambBehandlung != null)
+				NewOptionalPackage(scheinData, FieldKey.F4126SpecialCaseIndications, ambBehandlung.FK4126);
 
 			if (container.Patient.DayOfDelivery != null)
 			{
