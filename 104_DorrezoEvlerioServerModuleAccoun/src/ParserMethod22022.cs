@@ -321,9 +321,12 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.KtabUnfallZeitpunkt, notfallschein.FK4126);
+            if (notfallschein != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.KtabUnfallZeitpunkt, notfallschein.FK4126);
 
-            NewPackage(scheinData, FieldKey.KtabNotfallpauschale, notfallschein.FK4243);
+                NewPackage(scheinData, FieldKey.KtabNotfallpauschale, notfallschein.FK4243);
+            }
             return scheinData;
         }
 
@@ -585,7 +588,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             }
 
             // FK 4127
-            NewOptionalPackage(scheinData, FieldKey.KtabUnfallZeitpunkt, ab.FK4126);
+            if (ab != null)
+                NewOptionalPackage(scheinData, FieldKey.KtabUnfallZeitpunkt, ab.FK4126);
 
             // FK 4128
             if (container.Patient.DayOfDelivery.HasValue)
