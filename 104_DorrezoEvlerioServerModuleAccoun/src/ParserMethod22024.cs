@@ -338,8 +338,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.FK4126, specificSchein.FK4126);
-            NewPackage(scheinData, FieldKey.FK4243, specificSchein.FK4243);
+            if (specificSchein != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.FK4126, specificSchein.FK4126);
+                NewPackage(scheinData, FieldKey.FK4243, specificSchein.FK4243);
+            }
 
             return scheinData;
         }
@@ -603,7 +606,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.FK4126, specificSchein.FK4126);
+            if (specificSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.FK4126, specificSchein.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.FK4206,
