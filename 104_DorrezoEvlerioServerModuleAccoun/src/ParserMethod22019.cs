@@ -186,7 +186,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                             // material as used. An empty setting splits to one empty entry, so no
                             // material counts as used. For a setting of "1|0|1", MaterialID 3
                             // reads index 2 here and counts as used. A MaterialID past the end of
-                            // the list throws IndexOutOfRangeException.
+                            // the list counts as not used.
                             string[] materialUse = rvProperties.GetString("RV_Materials", String.Empty).Split('|');
 
                             if (rvParticipation && containsRVNumbers)
@@ -221,7 +221,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
                                         for (int i = 0; i < bsnrCertificates.Count; i++)
                                         {
-                                            if (bsnrCertificates[i].Typ == 2 && materialUse[bsnrCertificates[i].MaterialID - 1] == "1")
+                                            if (bsnrCertificates[i].Typ == 2 && bsnrCertificates[i].MaterialID <= materialUse.Length && materialUse[bsnrCertificates[i].MaterialID - 1] == "1")
                                             {
                                                 NewPackage(NewPackage(rvUnitUsePackage, FieldKey.UnittypenAngeboteneRehaLeistung10130_10134, bsnrCertificates[i].Unittyp), FieldKey.HersteallerAngeboteneRehaLeistungInKrankenHaus10130_10135, bsnrCertificates[i].Manufacturer);
                                             }
@@ -241,7 +241,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         // is 0, which also gives 0. For example, Typ 1 with its
                                         // material flagged gives "1", and Typ 2 with unit use 0
                                         // gives "0".
-                                        if (materialUse[bsnrCertificates[i].MaterialID - 1] == "1")
+                                        if (bsnrCertificates[i].MaterialID <= materialUse.Length && materialUse[bsnrCertificates[i].MaterialID - 1] == "1")
                                         {
                                             //If Room Unit is not used but Equipment Unit is used, overwrite with Unittype 0 to prevent too many entries.
                                             if (unitUse == 0 && bsnrCertificates[i].Typ == 2)
