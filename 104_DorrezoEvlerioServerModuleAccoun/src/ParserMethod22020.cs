@@ -242,7 +242,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 									{
 										if ( rvCertificates[ material ].Typ == 2 )
 										{
-											if ( materials[ rvCertificates[ material ].MaterialID - 1 ] == "1" )
+											if ( rvCertificates[ material ].MaterialID <= materials.Length && materials[ rvCertificates[ material ].MaterialID - 1 ] == "1" )
 											{
 												SubPackageData storedMaterialUnits = NewPackage( materialExistPackage, FieldKey.RoundRobinVerbrauchFertigArzneimittel, rvCertificates[ material ].Unittyp );
 												NewPackage( storedMaterialUnits, FieldKey.RoundRobinVerbrauchHersteller, rvCertificates[ material ].Manufacturer );
@@ -257,7 +257,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 									// when usage is 0 for a Typ 2 certificate. Otherwise it is the
 									// certificate's Typ.
 									long artzneimittel = 0;
-									if ( materials[ rvCertificates[ certificate ].MaterialID - 1 ] == "1")
+									if ( rvCertificates[ certificate ].MaterialID <= materials.Length && materials[ rvCertificates[ certificate ].MaterialID - 1 ] == "1")
 									{
 										if ( rvUsage == 0 && rvCertificates[ certificate ].Typ == 2 )
 										{
