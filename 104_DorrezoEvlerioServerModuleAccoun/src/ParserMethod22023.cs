@@ -253,7 +253,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         SubPackageData unitLA = NewPackage(teilnVereinData, FieldKey.VereinbarungUnitLaVersand, unitUse.ToString());
                                         for (int i = 0; i < roundrobinNummern.Count; i++)
                                         {
-                                            if (roundrobinNummern[i].Typ == 2 && materialIDs[roundrobinNummern[i].MaterialID - 1] == "1")
+                                            if (roundrobinNummern[i].Typ == 2 && roundrobinNummern[i].MaterialID <= materialIDs.Length && materialIDs[roundrobinNummern[i].MaterialID - 1] == "1")
                                             {
                                                 NewPackage(NewPackage(unitLA, FieldKey.VereinbarungUnitTyp, roundrobinNummern[i].Unittyp),
                                                     FieldKey.VereinbarungUnitVersender, roundrobinNummern[i].Manufacturer);
