@@ -244,7 +244,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             SubPackageData analyt = NewPackage(teilnahme, FieldKey.RundeTeilnahmeSATyp, rVUnitUse.ToString());
                                             for (int i = 0; i < rvLabel.Count; i++)
                                             {
-                                                if ((rvLabel[i].Typ == 2) && (available[rvLabel[i].MaterialID - 1] == "1"))
+                                                if ((rvLabel[i].Typ == 2) && (rvLabel[i].MaterialID <= available.Length) && (available[rvLabel[i].MaterialID - 1] == "1"))
                                                 {
                                                     NewPackage(NewPackage(analyt, FieldKey.RundeAnalytikTypTeilnahmeUnit, rvLabel[i].Unittyp), FieldKey.RundeAnalytikTypTeilnahmeUnitHersteller, rvLabel[i].Manufacturer);
                                                 }
@@ -260,7 +260,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         {
                                             long typ = 0;
 
-                                            if (available[rvLabel[i].MaterialID - 1] == "1")
+                                            if ((rvLabel[i].MaterialID <= available.Length) && (available[rvLabel[i].MaterialID - 1] == "1"))
                                             {
                                                 if ((rVUnitUse == 0) && (rvLabel[i].Typ == 2))
                                                 {
