@@ -225,7 +225,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             // get a FK6210/FK6221 block under the unit purchase.
                                             for (int i = 0; i < rvCerts.Count; i++)
                                             {
-                                                if (rvCerts[i].Typ == 2 && materials[(int)(rvCerts[i].MaterialID - 1)] == "1")
+                                                if (rvCerts[i].Typ == 2 && rvCerts[i].MaterialID <= materials.Length && materials[(int)(rvCerts[i].MaterialID - 1)] == "1")
                                                 {
                                                     SubPackageData rrTyp = NewPackage(unitPurchase, FieldKey.FK6210_RRTyp, rvCerts[i].Unittyp);
                                                     NewPackage(rrTyp, FieldKey.FK6221_SMEHersteller, rvCerts[i].Manufacturer);
@@ -239,7 +239,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         for (int i = 0; i < rvCerts.Count; i++)
                                         {
                                             long usePossible = 0;
-                                            if (materials[(int)(rvCerts[i].MaterialID - 1)] == "1")
+                                            if (rvCerts[i].MaterialID <= materials.Length && materials[(int)(rvCerts[i].MaterialID - 1)] == "1")
                                             {
                                                 if (unitUse == 0 && rvCerts[i].Typ == 2)
                                                     usePossible = 0;
