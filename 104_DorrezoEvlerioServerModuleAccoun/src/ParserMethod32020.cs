@@ -269,11 +269,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 										{
 											// Each material flag sits at position MaterialID - 1
 											// of the pipe-separated RV_Materials setting, so
-											// MaterialID 3 reads the third entry. RV_Materials
-											// must have at least MaterialID entries, or the index
-											// throws. An empty setting splits into a single empty
-											// entry, and that entry never equals "1".
-											if ((rvCertificates[i].Typ == 2) && rrMaterials[(rvCertificates[i].MaterialID - 1)] == "1")
+											// MaterialID 3 reads the third entry. A MaterialID
+											// past the end of RV_Materials counts as not set. An
+											// empty setting splits into a single empty entry, and
+											// that entry never equals "1".
+											if ((rvCertificates[i].Typ == 2) && rvCertificates[i].MaterialID <= rrMaterials.Length && rrMaterials[(rvCertificates[i].MaterialID - 1)] == "1")
 											{
 												NewPackage(NewPackage(rrMatSubPackage, FieldKey.PrintMaterial, rvCertificates[i].Unittyp), FieldKey.UnitDescription, rvCertificates[i].Manufacturer);
 											}
@@ -285,7 +285,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 									for (int i = 0; i < rvCertificates.Count; i++)
 									{
 										long rvUsed = 0;
-										if (rrMaterials[(rvCertificates[i].MaterialID - 1)] == "1")
+										if (rvCertificates[i].MaterialID <= rrMaterials.Length && rrMaterials[(rvCertificates[i].MaterialID - 1)] == "1")
 										{
 											// A type-2 certificate counts as unused while unit use
 											// is 0. Otherwise the used value is the certificate
