@@ -235,7 +235,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                               for (int i = 0; i < rvBSNRCertificates.Count; i++)
                               {
                                  //nur das zertifizierte Material anhängen
-                                 if (rvBSNRCertificates[i].Typ == 2 && materials[rvBSNRCertificates[i].MaterialID - 1] == "1")
+                                 if (rvBSNRCertificates[i].Typ == 2 && rvBSNRCertificates[i].MaterialID <= materials.Length && materials[rvBSNRCertificates[i].MaterialID - 1] == "1")
                                  {
                                     NewPackage(NewPackage(consumablePackage, FieldKey.V0261EinheitTyp, rvBSNRCertificates[i].Unittyp), FieldKey.V0261Hersteller, rvBSNRCertificates[i].Manufacturer);   //37347 + 37348
                                  }
@@ -247,7 +247,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                            {
                               //Analyte in Schein nur dann melden, wenn das Material gewählt ist
                               long typ = 0;
-                              if (materials[rvBSNRCertificates[i].MaterialID - 1] == "1")
+                              if (rvBSNRCertificates[i].MaterialID <= materials.Length && materials[rvBSNRCertificates[i].MaterialID - 1] == "1")
                               {
                                  // Every certificate yields a 37349 analyte, whether or not its
                                  // material is selected. The 37350 type is 0 when the material is
