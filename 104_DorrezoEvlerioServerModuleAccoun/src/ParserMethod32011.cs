@@ -810,7 +810,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         leistung.SubPackages.AddLast(lanrHeaderK36);
                     }
 
-                    if (bsnrHeaderK36 != null)
+                    if (bsnrHeaderK36 != null && lanrHeaderK36 != null)
                     {
                         foreach (SubPackageData unit in SplitSubPackageDataInChunks(bsnrHeaderK36, 60))
                         {
@@ -823,7 +823,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         leistung.SubPackages.AddLast(lanrHeader);
                     }
 
-                    if (bsnrHeader != null)
+                    if (bsnrHeader != null && lanrHeader != null)
                     {
                         lanrHeader.SubPackages.AddLast(bsnrHeader);
                     }
@@ -833,7 +833,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         leistung.SubPackages.AddLast(kartenLesung);
                     }
 
-                    if (kartenLesungZusatz != null)
+                    if (kartenLesungZusatz != null && kartenLesung != null)
                     {
                         kartenLesung.SubPackages.AddLast(kartenLesungZusatz);
                     }
