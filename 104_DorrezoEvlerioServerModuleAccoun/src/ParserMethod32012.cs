@@ -753,7 +753,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     {
                         block.SubPackages.AddLast(notfallIndikation);
                     }
-                    if (psyc1 != null)
+                    if (psyc1 != null && notfallIndikation != null)
                     {
                         List<SubPackageData> psychotherapieSubsList = this.SplitSubPackageDataInChunks(psyc1, 60);
                         foreach (SubPackageData psyc in psychotherapieSubsList)
@@ -767,7 +767,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     {
                         block.SubPackages.AddLast(vorhandeneGeraetschaften);
                     }
-                    if (recall != null)
+                    if (recall != null && vorhandeneGeraetschaften != null)
                     {
                         vorhandeneGeraetschaften.SubPackages.AddLast(recall);
                     }
@@ -777,7 +777,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     {
                         block.SubPackages.AddLast(artDerIntervention);
                     }
-                    if (mesenchymaleStammzelle != null)
+                    if (mesenchymaleStammzelle != null && artDerIntervention != null)
                     {
                         artDerIntervention.SubPackages.AddLast(mesenchymaleStammzelle);
                     }
