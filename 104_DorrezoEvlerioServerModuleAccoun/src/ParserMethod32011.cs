@@ -964,8 +964,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             KVK kvk = container.KVK;
 
             string scheinId = container.Schein.ScheinId.ToString(CultureInfo.InvariantCulture);
-            string kvkExp = @"\d{6,12}";
-            string eKVKExp = @"([A-Za-z]{1}\d{9})";
+            string kvkExp = @"^\d{6,12}$";
+            string eKVKExp = @"^([A-Za-z]{1}\d{9})$";
 
             NewOptionalPackage(scheinData, FieldKey.PatientId,
                        container.Patient.PatientNumber.ToString(CultureInfo.InvariantCulture));
