@@ -775,14 +775,13 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     // The Gkv5021 and Gkv5043 entries belong below the Gkv5020 and Gkv5042
                     // entries. They are built detached inside the loop and attached here, after
                     // all additions are read, so the nesting does not depend on the order of the
-                    // additions. A Gkv5021 addition therefore needs a Gkv5020 addition on the same
-                    // service, and a Gkv5043 needs a Gkv5042, because the parent is dereferenced
-                    // here without a check.
-                    if (subPackage_FK5021 != null)
+                    // additions. A Gkv5021 addition without a Gkv5020 addition on the same
+                    // service is left out, and so is a Gkv5043 without a Gkv5042.
+                    if (subPackage_FK5021 != null && subPackage_FK5020 != null)
                         subPackage_FK5020.SubPackages.AddLast(subPackage_FK5021);
                     if (subPackage_FK5042 != null)
                         leistungsPackage.SubPackages.AddLast(subPackage_FK5042);
-                    if (subPackage_FK5043 != null)
+                    if (subPackage_FK5043 != null && subPackage_FK5042 != null)
                         subPackage_FK5042.SubPackages.AddLast(subPackage_FK5043);
 
 
