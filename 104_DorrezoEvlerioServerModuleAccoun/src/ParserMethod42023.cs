@@ -201,7 +201,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         {
                                             if (rvCertificats[i].Typ == 2) // Hilfsmitteldaten finden und hinterlegen
                                             {
-                                                if (activeMaterials[rvCertificats[i].MaterialID] == @"1")
+                                                if (activeMaterials.Length - 1 >= rvCertificats[i].MaterialID - 1
+                                                    && activeMaterials[rvCertificats[i].MaterialID - 1] == @"1")
                                                 {
                                                     NewPackage(NewPackage(useData, FieldKey.RECHNUNGSEMPFAENGER_RV_USE_HILFSMITTEL_ART, rvCertificats[i].Unittyp), FieldKey.RECHNUNGSEMPFAENGER_RV_USE_HILFSMITTEL_LIEFERANT, rvCertificats[i].Manufacturer);
                                                 }
