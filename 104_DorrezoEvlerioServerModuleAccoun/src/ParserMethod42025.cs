@@ -249,7 +249,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                     {
                                         var art = 0L;
                                         var index = certs[i].MaterialID - 1;
-                                        if ((selectionMaterials.Length - 1 >= index) && (selectionMaterials[index] == "1"))
+                                        if ((index >= 0) && (selectionMaterials.Length - 1 >= index) && (selectionMaterials[index] == "1"))
                                         {
                                             // Einheit = 0 -> Feldtyp muss immer auf 0 gesetzt werden
                                             if ((unitInUse == 0) && (certs[i].Typ == 2))
