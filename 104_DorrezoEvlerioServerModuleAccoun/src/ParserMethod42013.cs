@@ -212,11 +212,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                 long rvunitused = pc.GetInt64("RV_UnitUse", 0);
                                 // RV_Materials holds one "|"-separated flag per material and is
                                 // indexed by MaterialID - 1. With "1|0|1", materials 1 and 3 are
-                                // selected. A certificate's MaterialID must lie between 1 and the
-                                // number of entries, otherwise the lookup throws
-                                // IndexOutOfRangeException. An empty property splits into a single
-                                // empty entry, so only MaterialID 1 is in range and it never
-                                // counts as selected.
+                                // selected. A MaterialID past the last entry counts as not
+                                // selected. An empty property splits into a single empty entry,
+                                // so no material counts as selected.
                                 string[] rvmaterials = pc.GetString("RV_Materials", string.Empty).Split(new char[] { '|' });
                                 if (rvparticipation)
                                 {
@@ -242,7 +240,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             SubPackageData rvUsedUnits = this.NewPackage(rvParticipationData, FieldKey.Rv_KVK_LeerfaelleFlag, rvunitused.ToString());
                                             for (int i = 0; i < bsnrCerts.Count; i++)
                                             {
-                                                if (bsnrCerts[i].Typ == 2 && rvmaterials[bsnrCerts[i].MaterialID - 1] == "1")
+                                                if (bsnrCerts[i].Typ == 2 && bsnrCerts[i].MaterialID <= rvmaterials.Length && rvmaterials[bsnrCerts[i].MaterialID - 1] == "1")
                                                 {
                                                     //only send 092 stuff if it is RV-certificate is used
                                                     this.NewPackage(this.NewPackage(rvUsedUnits, FieldKey.Rv_KVK_Hilfsmittelnummer, bsnrCerts[i].Unittyp), FieldKey.Rv_KVK_Hilfsmittelhersteller, bsnrCerts[i].Manufacturer);
@@ -260,7 +258,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         {
                                             //RV-Certificate-ProductType if material selected in bsnr properties
                                             long producttype = 0;
-                                            if (rvmaterials[bsnrCerts[i].MaterialID - 1] == "1")
+                                            if (bsnrCerts[i].MaterialID <= rvmaterials.Length && rvmaterials[bsnrCerts[i].MaterialID - 1] == "1")
                                             {
                                                 if (rvunitused == 0 && bsnrCerts[i].Typ == 2)
                                                 {
