@@ -275,7 +275,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         SubPackageData unitpackage = NewPackage(certificates, FieldKey.Unitnutzung, unitUse.ToString());
                                         for (int c = 0; c < costCenterCerts.Count; c++)
                                         {
-                                            if (costCenterCerts[c].Typ == 2 && materials[costCenterCerts[c].MaterialID - 1] == "1")
+                                            if (costCenterCerts[c].Typ == 2 && costCenterCerts[c].MaterialID <= materials.Length && materials[costCenterCerts[c].MaterialID - 1] == "1")
                                             {
                                                 NewPackage(NewPackage(unitpackage, FieldKey.MaterialUnitEintraege, costCenterCerts[c].Unittyp), FieldKey.MaterialUnitVersionsnummer, costCenterCerts[c].Manufacturer);
                                             }
@@ -292,7 +292,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                     {
                                         long type = 0;
 
-                                        if (materials[costCenterCerts[c].MaterialID - 1] == "1")
+                                        if (costCenterCerts[c].MaterialID <= materials.Length && materials[costCenterCerts[c].MaterialID - 1] == "1")
                                         {
                                             if (unitUse == 0 && costCenterCerts[c].Typ == 2)
                                             {
