@@ -226,8 +226,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                             bool rvAktive = propertiesContainer.GetBoolean("RV_Participation", false);
                             long unitUse = propertiesContainer.GetInt64("RV_UnitUse", 0);
                             // Material flags are '|'-separated and indexed by MaterialID - 1. With
-                            // "1|0|1", MaterialID 3 reads "1" and MaterialID 2 reads "0". Every
-                            // MaterialID must lie between 1 and the number of flags.
+                            // "1|0|1", MaterialID 3 reads "1" and MaterialID 2 reads "0". A
+                            // MaterialID past the last flag counts as not selected.
                             string[] materials = propertiesContainer.GetString("RV_Materials", string.Empty).Split('|');
 
                             // The set is marked "1" only when the site takes part and a matching
@@ -252,7 +252,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         SubPackageData subPackageI = NewPackage(packageRVSP, FieldKey.Einheitennutzung, unitUse.ToString());
                                         for (int j = 0; j < ccRvCertList.Count; j++)
                                         {
-                                            if (ccRvCertList[j].Typ == 2 && materials[ccRvCertList[j].MaterialID - 1] == "1")
+                                            if (ccRvCertList[j].Typ == 2 && ccRvCertList[j].MaterialID <= materials.Length && materials[ccRvCertList[j].MaterialID - 1] == "1")
                                             {
                                                 NewPackage(NewPackage(subPackageI, FieldKey.Einheitart, ccRvCertList[j].Unittyp),
                                                 FieldKey.Hersteller, ccRvCertList[j].Manufacturer);
@@ -266,7 +266,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                     for (int i = 0; i < ccRvCertList.Count; i++)
                                     {
                                         long materialTyp = 0;
-                                        if (materials[ccRvCertList[i].MaterialID - 1] == "1")
+                                        if (ccRvCertList[i].MaterialID <= materials.Length && materials[ccRvCertList[i].MaterialID - 1] == "1")
                                         {
                                             if (unitUse == 0 && ccRvCertList[i].Typ == 2)
                                             {
