@@ -925,6 +925,20 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        [Fact]
+        public void TheCombinedSearchKeepsAPatientWhoFitsOneOfTwoCriteriaCombinedByOr()
+        {
+            using (var data = new AnalysesPatient(_Host, _CostCenterId))
+            using (var proxy = _Host.Address(new AnalysesServiceProxy(), "AnalysesService"))
+            {
+                // A: a findings entry with "Röntgen"; B: at least two of them. The patient has one: A fits, B does not, and "A or B" keeps him.
+                var r = new PatientCombinedSearchStatisticRequest { CostCenterId = _CostCenterId, CriteriaOrder = "(A&B)" };
+                r.Criterias.Add(new PatientCombinedCriteria { RowNumber = "A", EntryType = new EntryType { IdEntryType = data.EntryType, TypeShort = "BEF" }, CriteriaContent = "Röntgen", Operator = Operator.keiner, Count = 0 });
+                r.Criterias.Add(new PatientCombinedCriteria { RowNumber = "B", EntryType = new EntryType { IdEntryType = data.EntryType, TypeShort = "BEF" }, CriteriaContent = "Röntgen", Operator = Operator.MinimumEqual, Count = 2 });
+                Assert.Equal(new[] { data.PatientId }, proxy.GetPatientCombinedSearchStatistic(r).Patients.Select(p => p.Patient.PatientId));
+            }
+        }
+
         private static object Sql(string sql, params object[] values)
         {
             using (var context = new DbContext())
