@@ -1664,14 +1664,14 @@ namespace Dorrezo.Evlerio.Dal.Forms
                     instances[i].FormularTemplateID.ToString(),
                     instances[i].OriginalFormularInstanceID == null ? null : ((long)instances[i].OriginalFormularInstanceID).ToString(),
 
-                    instances[i].CreationDate.ToString("yyyyMMdd HH:mm:ss"),
-                    instances[i].ModificationDate == null ? null : ((DateTime)instances[i].ModificationDate).ToString("yyyyMMdd HH:mm:ss"),
+                    instances[i].CreationDate.ToString("yyyyMMdd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture),
+                    instances[i].ModificationDate == null ? null : ((DateTime)instances[i].ModificationDate).ToString("yyyyMMdd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture),
 
                     instances[i].FormularInstanceDescription,
                     instances[i].PatientID.ToString(),
 
-                    instances[i].EgkExportDate == null ? null : ((DateTime)instances[i].EgkExportDate).ToString("yyyyMMdd HH:mm:ss"),
-                    instances[i].PrintDate == null ? null : ((DateTime)instances[i].PrintDate).ToString("yyyyMMdd HH:mm:ss"),
+                    instances[i].EgkExportDate == null ? null : ((DateTime)instances[i].EgkExportDate).ToString("yyyyMMdd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture),
+                    instances[i].PrintDate == null ? null : ((DateTime)instances[i].PrintDate).ToString("yyyyMMdd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture),
 
                     instances[i].FulfilsVaendg ? "1" : "0"
                 };
