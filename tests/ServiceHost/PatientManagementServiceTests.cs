@@ -172,6 +172,38 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        /// <summary>Issue 143: a Heilmittelverordnung whose Karteikarte entry was deleted is saved again with a new date, without an error.</summary>
+        [Fact]
+        public void APrescriptionWhoseRecordEntryWasDeletedIsSavedAgain()
+        {
+            long patientId = 0;
+            try
+            {
+                using (PatientManagementServiceProxy proxy = _Host.Address(new PatientManagementServiceProxy(), "PatientManagementService"))
+                using (Dorrezo.Evlerio.Services.Legacy.Contract.Phr.PhrServiceProxy phr = _Host.Address(new Dorrezo.Evlerio.Services.Legacy.Contract.Phr.PhrServiceProxy(), "Phr"))
+                {
+                    patientId = proxy.CreateNewPatient(new Patient { Name = "Verordnung" + Guid.NewGuid().ToString("N").Substring(0, 8), FirstName = "Greta", BirthDate = "12.03.1961", Gender = GenderDef.Female }).PatientID;
+                    BVBLHMPrescription saved = proxy.BVBLHMPrescriptionToDB(new BVBLHMPrescription { PatientId = patientId, DiagnosisGroup = "WS", CostCenterId = 1,
+                        Remedies = new System.Collections.Generic.List<string> { "Massage" }, ValidFrom = DateTime.Today, ValidUntil = DateTime.Today.AddDays(28) });
+                    phr.DeleteEntry(phr.GetPatientRecordEntryByIdEntryDetail(saved.Id, Dorrezo.Evlerio.Beo.Phr.SystemEntryType.BVBLHMPrescription).IdEntry);
+
+                    saved.ValidFrom = DateTime.Today.AddDays(1);
+                    saved.Comment = "Achtmal";
+                    proxy.BVBLHMPrescriptionToDB(saved);
+                    Assert.Equal("Achtmal", proxy.BVBLHMPrescriptionFromDB(saved.Id).Comment);
+                }
+            }
+            finally
+            {
+                using (var db = new Dorrezo.Common.Data.DbContext())
+                using (var cmd = db.GetSqlStringCommandWrapper("DELETE FROM PatientRecordEntry WHERE PatientID = @p; DELETE FROM BVBLHMPrescription WHERE PatientId = @p; DELETE FROM Patient WHERE PatientID = @p"))
+                {
+                    cmd.AddInParameter("@p", System.Data.DbType.Int64, patientId);
+                    db.ExecuteNonQuery(cmd);
+                }
+            }
+        }
+
     }
 
     /// <summary>
