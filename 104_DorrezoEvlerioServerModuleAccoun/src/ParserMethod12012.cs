@@ -256,7 +256,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                                 // Only Typ 2 certificates whose material flag is "1"
                                                 // add an FK8442 unit type, with the manufacturer
                                                 // nested as FK8443.
-                                                if (rvLAs2[j].Typ == 2 && materials[(int) rvLAs2[j].MaterialID - 1] == "1")
+                                                if (rvLAs2[j].Typ == 2 && rvLAs2[j].MaterialID <= materials.Length && materials[(int) rvLAs2[j].MaterialID - 1] == "1")
                                                 {
                                                     NewPackage(NewPackage(devicePacket, FieldKey.FK8442, rvLAs2[j].Unittyp), FieldKey.FK8443, rvLAs2[j].Manufacturer);
                                                 }
@@ -273,7 +273,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             // Typ 2 certificate meets unitUse 0. For example, Typ
                                             // 2 with unitUse 3 and flag "1" writes "2", while the
                                             // same certificate with unitUse 0 writes "0".
-                                            if (materials[rvLAs2[j].MaterialID-1] == "1")
+                                            if (rvLAs2[j].MaterialID <= materials.Length && materials[rvLAs2[j].MaterialID-1] == "1")
                                             {
                                                 if (unitUse == 0 && rvLAs2[j].Typ == 2)
                                                 {

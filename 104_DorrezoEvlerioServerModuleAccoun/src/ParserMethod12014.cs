@@ -196,10 +196,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 								long rvNutzungsart = container.GetInt64("RV_UnitUse", 0);
 								// Position i of the pipe-separated list holds the flag for
 								// material ID i+1, and only "1" marks a material as active. For
-								// "1|0|1", IDs 1 and 3 are active. Every certificate's MaterialID
-								// must lie between 1 and the number of entries, or the lookups
-								// below throw IndexOutOfRangeException. With the empty default the
-								// list has one empty entry, so ID 1 counts as inactive.
+								// "1|0|1", IDs 1 and 3 are active. A MaterialID past the last entry
+								// counts as inactive. With the empty default the list has one
+								// empty entry, so ID 1 counts as inactive.
 								string[] materials = container.GetString("RV_Materials", string.Empty).Split(new char[] { '|' });
 
 								if (rvTilnahme)
@@ -227,7 +226,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 											for (int index = 0; index < bsnrRVIDs.Count; index++)
 											{
                                                 // finde Manufacturer-Werte
-												if (bsnrRVIDs[index].Typ == 2 && materials[bsnrRVIDs[index].MaterialID - 1] == "1")
+												if (bsnrRVIDs[index].Typ == 2 && bsnrRVIDs[index].MaterialID <= materials.Length && materials[bsnrRVIDs[index].MaterialID - 1] == "1")
 												{ // 2-> Gerät, nimm nur Manufacturen mit "aktiv"
 													NewPackage(NewPackage(gerateArtAndArt, FieldKey.RVGeraetassistenteinsatz, bsnrRVIDs[index].Unittyp), FieldKey.RVHersteller, bsnrRVIDs[index].Manufacturer);
 												}
@@ -242,7 +241,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 										for (int index = 0; index < bsnrRVIDs.Count; index++)
 										{
 											long abrRV = 0;
-											if (materials[bsnrRVIDs[index].MaterialID - 1] == "1")	// nimm nur aktive MaterielIDs (index -1, da Material-IDStart1, Array aber bei 0 anfängt)
+											if (bsnrRVIDs[index].MaterialID <= materials.Length && materials[bsnrRVIDs[index].MaterialID - 1] == "1")	// nimm nur aktive MaterielIDs (index -1, da Material-IDStart1, Array aber bei 0 anfängt)
 											{
 												if (rvNutzungsart == 0 && bsnrRVIDs[index].Typ == 2)
 												{

@@ -243,7 +243,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
 											for (int i = 0; i < list2.Count; i++)
 											{
-												if (list2[i].Typ == 2 && materials[(list2[i].MaterialID - 1)] == "1")
+												if (list2[i].Typ == 2 && list2[i].MaterialID <= materials.Length && materials[(list2[i].MaterialID - 1)] == "1")
 												{
 													//Herkunft und Hersteller angeben
 													SubPackageData dataRVGeraetezulassungsart = NewPackage(dataRVGeraeteArt, FieldKey.RVGeraetezulassungsart, list2[i].Unittyp);
@@ -259,7 +259,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 											// is also forced to 0.
 											Int64 roundrobinTyp = 0;
 
-											if (materials[(list2[i].MaterialID - 1)] == "1")
+											if (list2[i].MaterialID <= materials.Length && materials[(list2[i].MaterialID - 1)] == "1")
 											{
 												if (unitUse == 0 && list2[i].Typ == 2)
 												{

@@ -263,7 +263,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             {
                                                 if (costCenterRVCertificates[i].Typ == 2)
                                                 {
-                                                    if (RvMaterials[costCenterRVCertificates[i].MaterialID-1] == "1")
+                                                    if (costCenterRVCertificates[i].MaterialID <= RvMaterials.Length && RvMaterials[costCenterRVCertificates[i].MaterialID-1] == "1")
                                                     {
                                                         NewPackage(
                                                             NewPackage(
@@ -279,7 +279,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         for (int i = 0; i < costCenterRVCertificates.Count; i++)
                                         {
                                             long materialComp = 0;
-                                            if (RvMaterials[costCenterRVCertificates[i].MaterialID-1] == "1")
+                                            if (costCenterRVCertificates[i].MaterialID <= RvMaterials.Length && RvMaterials[costCenterRVCertificates[i].MaterialID-1] == "1")
                                             {
                                                 if (rrUnitUse == 0 && 
                                                     costCenterRVCertificates[i].Typ == 2)

@@ -315,7 +315,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
                                                 for (int i = 0; i < certList2.Count; i++)
                                                 {
-                                                    if (certList2[i].Typ == 2 && materialChoice[certList2[i].MaterialID - 1] == "1")
+                                                    if (certList2[i].Typ == 2 && certList2[i].MaterialID <= materialChoice.Length && materialChoice[certList2[i].MaterialID - 1] == "1")
                                                     {
                                                         NewPackage(
                                                             NewPackage(unitue, FieldKey.FK9234,
@@ -335,7 +335,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             {
                                                 long matValue = 0;
 
-                                                if (materialChoice[certList2[i].MaterialID - 1] == "1")
+                                                if (certList2[i].MaterialID <= materialChoice.Length && materialChoice[certList2[i].MaterialID - 1] == "1")
                                                 {
                                                     if (unitueChoice == 0 && certList2[i].Typ == 2)
                                                     {

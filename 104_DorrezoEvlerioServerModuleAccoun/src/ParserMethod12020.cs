@@ -194,9 +194,9 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
                             bool rvEnabled = prop.GetBoolean("RV_Participation", false);
                             long rvMat = prop.GetInt64("RV_UnitUse", 0);
-                            // The material list is pipe-separated and indexed by material ID. The
-                            // entries are compared against "1" below. It must have an entry for
-                            // every material ID used below, or the indexing throws.
+                            // The material list is pipe-separated and indexed by material ID minus
+                            // one. The entries are compared against "1" below; an ID past its end
+                            // counts as not selected.
                             var knMat = prop.GetString("RV_Materials", string.Empty).Split(Separators.Pipe);
 
                             // Both operands are plain bools, so the non-short-circuit & gives the
@@ -221,7 +221,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                             // Only certificates of type 2 whose material entry is
                                             // "1" produce a unit-type package, each with its
                                             // manufacturer nested inside.
-                                            if (laNummernAbStand[i].Typ == 2 && (knMat[(int)(laNummernAbStand[i].MaterialID - 1)] == "1"))
+                                            if (laNummernAbStand[i].Typ == 2 && laNummernAbStand[i].MaterialID <= knMat.Length && (knMat[(int)(laNummernAbStand[i].MaterialID - 1)] == "1"))
                                             {
                                                 NewPackage(NewPackage(knPackage, FieldKey.GOP0201KNTyp, laNummernAbStand[i].Unittyp), FieldKey.GOP0201KNHersteller, laNummernAbStand[i].Manufacturer);
                                             }//if
@@ -237,7 +237,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                         // certificate still gets an LA entry, so the number of LA
                                         // entries always equals the certificate count.
                                         long laTyp = 0;
-                                        if (knMat[(int)(laNummernAbStand[i].MaterialID - 1)] == "1")
+                                        if (laNummernAbStand[i].MaterialID <= knMat.Length && knMat[(int)(laNummernAbStand[i].MaterialID - 1)] == "1")
                                         {
                                             if (rvMat == 0 && laNummernAbStand[i].Typ == 2)
                                                 laTyp = 0;

@@ -262,7 +262,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 										// MaterialID is a 1-based position in the '|'-separated
 										// RV_Materials list. With "1|0|1", materials 1 and 3 count
 										// as enabled and material 2 does not.
-										if (cccertificates[i].Typ == 2 && materialien[cccertificates[i].MaterialID - 1] == "1")
+										if (cccertificates[i].Typ == 2 && cccertificates[i].MaterialID <= materialien.Length && materialien[cccertificates[i].MaterialID - 1] == "1")
 										{
 											AbstractParserMethod.NewPackage(AbstractParserMethod.NewPackage(verzertie, FieldKey.Unittype, cccertificates[i].Unittyp), FieldKey.Manufacturer, cccertificates[i].Manufacturer);
 										}
@@ -274,7 +274,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 								for (int i = 0; i < cccertificates.Count; i++)
 								{
 									long typ = 0;
-									if (materialien[cccertificates[i].MaterialID - 1] == "1")
+									if (cccertificates[i].MaterialID <= materialien.Length && materialien[cccertificates[i].MaterialID - 1] == "1")
 									{
 										if (unitUsages == 0 && cccertificates[i].Typ == 2)
 										{
