@@ -238,6 +238,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
           container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", System.Globalization.CultureInfo.InvariantCulture));
       }
 
+      if (schein == null)
+      {
+        return result;
+      }
+
       foreach (var item in schein.FK4209)
       {
         if (!string.IsNullOrEmpty(item))
