@@ -285,6 +285,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(scheinData, FieldKey.Entbindungsdatum, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
             }
 
+            if (ueberweisungSchein == null)
+            {
+                return scheinData;
+            }
+
             // Each non-empty entry becomes its own field. Empty entries are skipped.
             foreach (string zeitArt in ueberweisungSchein.FK4209)
             {
