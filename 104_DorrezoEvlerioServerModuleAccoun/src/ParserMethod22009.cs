@@ -323,6 +323,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(scheinData, FieldKey.DayOfDelivery, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
             }
 
+            if (ueberweisungsSchein == null)
+            {
+                return scheinData;
+            }
+
             // The treatment reasons are read from the cast result, so this path expects an
             // Ueberweisung schein.
             foreach (string treatmentReason in ueberweisungsSchein.FK4209)
