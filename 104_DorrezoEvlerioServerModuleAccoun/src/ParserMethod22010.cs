@@ -276,6 +276,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(scheinData, FieldKey.EntbindungsDatum, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
             }
 
+            if (schein == null)
+            {
+                return scheinData;
+            }
+
             foreach (string indikationssch in schein.FK4209)
             {
                 if (!string.IsNullOrEmpty(indikationssch))
