@@ -368,11 +368,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             var belegaerztlicheSchein = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(scheinData, FieldKey.Fk4102, container.Schein.CreationDate.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
 
-            NewOptionalPackage(scheinData, FieldKey.Fk4126, belegaerztlicheSchein.FK4126);
+            if (belegaerztlicheSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.Fk4126, belegaerztlicheSchein.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.Fk4206, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+
+            if (belegaerztlicheSchein == null)
+            {
+                return scheinData;
             }
 
 
@@ -426,10 +432,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(scheinData, FieldKey.Fk4125, ueberweisung.FK4125Von.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture) +
                                                         ueberweisung.FK4125Bis.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
             }
-            NewOptionalPackage(scheinData, FieldKey.Fk4126, ueberweisung.FK4126);
+            if (ueberweisung != null)
+                NewOptionalPackage(scheinData, FieldKey.Fk4126, ueberweisung.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
                 NewPackage(scheinData, FieldKey.Fk4206, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+
+            if (ueberweisung == null)
+            {
+                return scheinData;
+            }
 
             // Subgroup fields: a referral slip gets Fk4205, Fk4207 and Fk4208; an order slip gets
             // only Fk4209. Each is passed with a 60-character limit.
