@@ -316,11 +316,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 			// The treatment start date is the schein's creation date.
 			NewPackage(scheinData, FieldKey.BehandlungsbeginnDatum, container.Schein.CreationDate.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
 		
-			NewOptionalPackage(scheinData, FieldKey.Behandlungsschluessel, scheinHospitalCareDoctor.FK4126); 
+			if (scheinHospitalCareDoctor != null)
+				NewOptionalPackage(scheinData, FieldKey.Behandlungsschluessel, scheinHospitalCareDoctor.FK4126); 
 			 
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(scheinData, FieldKey.Geburtsdatum, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+			}
+
+			if (scheinHospitalCareDoctor == null)
+			{
+				return scheinData;
 			}
 
 			// Subgroup 31 always writes the BG client ID with its secret code, even when the ID is
@@ -388,11 +394,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 					}
 				}
 			}
-			NewOptionalPackage(package, FieldKey.Behandlungsschluessel, schein.FK4126); /* Behandlungsschlüssel - Der Behandlungsschlüssel wird für die Ermittlung der RGG-Hauptleistung und zugehörigen Nebenleistung benötigt. */
+			if (schein != null)
+				NewOptionalPackage(package, FieldKey.Behandlungsschluessel, schein.FK4126); /* Behandlungsschlüssel - Der Behandlungsschlüssel wird für die Ermittlung der RGG-Hauptleistung und zugehörigen Nebenleistung benötigt. */
 			
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(package, FieldKey.Geburtsdatum, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+			}
+
+			if (schein == null)
+			{
+				return package;
 			}
 
 			if (schein.FK4239 == ScheinUntergruppe.KrankenhausUeberweisung) /* 21 */
