@@ -369,11 +369,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             BelegaerztlicheBehandlung schein = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(result, FieldKey.VisitDate,
                        container.Schein.CreationDate.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
-            NewOptionalPackage(result, FieldKey.VorrangigerKostentraeger, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(result, FieldKey.VorrangigerKostentraeger, schein.FK4126);
             // The delivery day is written only when the patient has one.
             if (container.Patient.DayOfDelivery.HasValue)
                 NewPackage(result, FieldKey.DayOfDelivery,
                            container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+
+            if (schein == null)
+            {
+                return result;
+            }
 
             // Felder nur einmal pro Fachgruppe senden
             if (schein.FK4239 == ScheinUntergruppe.BelegaerztlicheMitbehandlung)
@@ -437,10 +443,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                + schein.FK4125Bis.Value.ToString(
                                          "ddMMyyyy", CultureInfo.InvariantCulture));
             }
-            NewOptionalPackage(result, FieldKey.VorrangigerKostentraeger, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(result, FieldKey.VorrangigerKostentraeger, schein.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
                 NewPackage(result, FieldKey.DayOfDelivery,
                            container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+
+            if (schein == null)
+            {
+                return result;
+            }
 
             // Felder nur einmal pro Fachgruppe senden
             if (schein.FK4239 == ScheinUntergruppe.Auftragsleistung)
