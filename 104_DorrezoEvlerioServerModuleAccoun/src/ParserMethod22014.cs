@@ -349,12 +349,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             var schein = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(scheinData, FieldKey.DateOfBelegarztlicheBehandlung, container.Schein.CreationDate.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
-            NewOptionalPackage(scheinData, FieldKey.BehandlungsartSchluessel, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(scheinData, FieldKey.BehandlungsartSchluessel, schein.FK4126);
  
             //additional 103 specific mandatory parameter
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.FK4338, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+
+            if (schein == null)
+            {
+                return scheinData;
             }
 
             //HBA and DMP specific mandatory parameter
@@ -408,12 +414,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     NewPackage(scheinData, FieldKey.DurationOfTreatment, schein.FK4125Von.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture) + schein.FK4125Bis.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.BehandlungsartSchluessel, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(scheinData, FieldKey.BehandlungsartSchluessel, schein.FK4126);
 
             //additional 102 specific mandatory parameter
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.FK4338, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+
+            if (schein == null)
+            {
+                return scheinData;
             }
 
             //HBA and DMP specific mandatory parameter
