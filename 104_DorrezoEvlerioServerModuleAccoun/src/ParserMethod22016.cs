@@ -384,10 +384,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
       NewPackage(scheinData, FieldKey.Ausstellungsdatum_4209, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 
       // Kuerzungs-Freigabe eines Vorerkrankungsfalls
-      NewOptionalPackage(scheinData, FieldKey.KuerzungsFreigabe, schein.FK4126);
+      if (schein != null)
+        NewOptionalPackage(scheinData, FieldKey.KuerzungsFreigabe, schein.FK4126);
 
       if (container.Patient.DayOfDelivery.HasValue)
         NewPackage(scheinData, FieldKey.EntbindungsDatum, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+
+      if (schein == null)
+      {
+        return scheinData;
+      }
 
 
       // For this subgroup the exception field pair is always written, even when FK4218 is empty.
@@ -454,10 +460,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
         }
       }
       //kuerzungFreigabe
-      NewOptionalPackage(scheinData, FieldKey.KuerzungsFreigabe, schein.FK4126);
+      if (schein != null)
+        NewOptionalPackage(scheinData, FieldKey.KuerzungsFreigabe, schein.FK4126);
 
       if (container.Patient.DayOfDelivery.HasValue)
         NewPackage(scheinData, FieldKey.EntbindungsDatum, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+
+      if (schein == null)
+      {
+        return scheinData;
+      }
 
       if (schein.FK4239 == ScheinUntergruppe.UeberweisungOhneZuzahlung2110)
       {
