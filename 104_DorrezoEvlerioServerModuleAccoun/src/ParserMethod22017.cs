@@ -348,8 +348,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey._4126_ORIGINALSCHEINNUMMER, notfallSchein.FK4126);
-            NewPackage(scheinData, FieldKey._4243_STANDORTNUMMER, notfallSchein.FK4243);
+            if (notfallSchein != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey._4126_ORIGINALSCHEINNUMMER, notfallSchein.FK4126);
+                NewPackage(scheinData, FieldKey._4243_STANDORTNUMMER, notfallSchein.FK4243);
+            }
             return scheinData;
         }
 
@@ -363,11 +366,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             BelegaerztlicheBehandlung beleg = container.Schein as BelegaerztlicheBehandlung;
 
             NewPackage(scheinData, FieldKey._4159_BELEGDATUM, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(scheinData, FieldKey._4126_ORIGINALSCHEINNUMMER, beleg.FK4126);
+            if (beleg != null)
+                NewOptionalPackage(scheinData, FieldKey._4126_ORIGINALSCHEINNUMMER, beleg.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey._4188_ENTBINDUNGSTAG, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (beleg == null)
+            {
+                return scheinData;
             }
 
             // Übergabeschein
@@ -423,11 +432,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey._4126_ORIGINALSCHEINNUMMER, ueberweisung.FK4126);
+            if (ueberweisung != null)
+                NewOptionalPackage(scheinData, FieldKey._4126_ORIGINALSCHEINNUMMER, ueberweisung.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey._4188_ENTBINDUNGSTAG, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (ueberweisung == null)
+            {
+                return scheinData;
             }
 
             //Übergabeschein bei Überweisung (10202)
@@ -613,7 +628,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey._4126_ORIGINALSCHEINNUMMER, ambulanteBehandlung.FK4126);
+            if (ambulanteBehandlung != null)
+                NewOptionalPackage(scheinData, FieldKey._4126_ORIGINALSCHEINNUMMER, ambulanteBehandlung.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
