@@ -322,8 +322,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.UeberweisungsArt, notfallSchein.FK4126);
-            NewPackage(scheinData, FieldKey.NotfallArt, notfallSchein.FK4243);
+            if (notfallSchein != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.UeberweisungsArt, notfallSchein.FK4126);
+                NewPackage(scheinData, FieldKey.NotfallArt, notfallSchein.FK4243);
+            }
             return scheinData;
         }
 
@@ -336,10 +339,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             BelegaerztlicheBehandlung belSchein = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(scheinData, FieldKey.Scheindatum01034112, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(scheinData, FieldKey.UeberweisungsArt, belSchein.FK4126);
+            if (belSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.UeberweisungsArt, belSchein.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.Geburtstag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (belSchein == null)
+            {
+                return scheinData;
             }
 
             // D4117 always writes the wrong-referral pair, even with an empty FK4218. Other
@@ -393,10 +402,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.UeberweisungsArt, ueberSchein.FK4126);
+            if (ueberSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.UeberweisungsArt, ueberSchein.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.Geburtstag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (ueberSchein == null)
+            {
+                return scheinData;
             }
             // For D2116 and D2216, FK4205 is passed on even when null. The other subgroups skip it
             // when null.
@@ -562,7 +576,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.UeberweisungsArt, ambulantSchein.FK4126);
+            if (ambulantSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.UeberweisungsArt, ambulantSchein.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.Geburtstag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
