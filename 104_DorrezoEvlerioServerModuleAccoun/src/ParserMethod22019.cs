@@ -296,8 +296,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     NewPackage(retVal, FieldKey.BehandlungsfallVom4125Bis4125, notfallSchein.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) +
                                                                                notfallSchein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
-            NewOptionalPackage(retVal, FieldKey.Art4126, notfallSchein.FK4126);
-            NewPackage(retVal, FieldKey.Notfallbehandlung4243, notfallSchein.FK4243);
+            if (notfallSchein != null)
+            {
+                NewOptionalPackage(retVal, FieldKey.Art4126, notfallSchein.FK4126);
+                NewPackage(retVal, FieldKey.Notfallbehandlung4243, notfallSchein.FK4243);
+            }
             return retVal;
         }
 
@@ -309,11 +312,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             BelegaerztlicheBehandlung belegaerztlicheBehandlung = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(retVal, FieldKey.BehandlungsfallUeberweisungAm4129, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(retVal, FieldKey.Art4126, belegaerztlicheBehandlung.FK4126);
+            if (belegaerztlicheBehandlung != null)
+                NewOptionalPackage(retVal, FieldKey.Art4126, belegaerztlicheBehandlung.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(retVal, FieldKey.EntbindungstagEntlassungMutterKindAm4134, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (belegaerztlicheBehandlung == null)
+            {
+                return retVal;
             }
 
             // Satz65a always writes referrer, doctor and BSNR. Other subgroups write only the
@@ -371,12 +380,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     NewPackage(retVal, FieldKey.BehandlungsfallVom4125Bis4125, ueberweisung.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) +
                                                                                ueberweisung.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
-            NewOptionalPackage(retVal, FieldKey.Art4126, ueberweisung.FK4126);
+            if (ueberweisung != null)
+                NewOptionalPackage(retVal, FieldKey.Art4126, ueberweisung.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(retVal, FieldKey.EntbindungstagEntlassungMutterKindAm4134, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
             
+            if (ueberweisung == null)
+            {
+                return retVal;
+            }
+
             // Satz27 and Satz21 always write the first referrer. Every other subgroup writes it
             // only when it is not null.
             if (ueberweisung.FK4239 == ScheinUntergruppe.Satz27)
@@ -529,7 +544,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     NewPackage(retVal, FieldKey.BehandlungsfallVom4125Bis4125, ambulanteBehandlung.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) +
                                                                                ambulanteBehandlung.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
-            NewOptionalPackage(retVal, FieldKey.Art4126, ambulanteBehandlung.FK4126);
+            if (ambulanteBehandlung != null)
+                NewOptionalPackage(retVal, FieldKey.Art4126, ambulanteBehandlung.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(retVal, FieldKey.EntbindungstagEntlassungMutterKindAm4134, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
