@@ -314,8 +314,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 						NewPackage( packageO104, FieldKey.Behandlungszeitraum, nSchein.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + nSchein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 				}
 			}
-			NewOptionalPackage( packageO104, FieldKey.UeberweisungAmKiefer, nSchein.FK4126 );
-			NewPackage( packageO104, FieldKey.DRastrierbarkeit, nSchein.FK4243 );
+			if ( nSchein != null )
+			{
+				NewOptionalPackage( packageO104, FieldKey.UeberweisungAmKiefer, nSchein.FK4126 );
+				NewPackage( packageO104, FieldKey.DRastrierbarkeit, nSchein.FK4243 );
+			}
 
 			return packageO104;
 		}
@@ -329,12 +332,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 			BelegaerztlicheBehandlung bSchein = container.Schein as BelegaerztlicheBehandlung;
 
 			NewPackage( packageO103, FieldKey.AusstellungsdatumDesBuchenden, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-			NewOptionalPackage( packageO103, FieldKey.UeberweisungAmKiefer, bSchein.FK4126 );
+			if ( bSchein != null )
+				NewOptionalPackage( packageO103, FieldKey.UeberweisungAmKiefer, bSchein.FK4126 );
 
 			// The newborn's birth date is written only when a delivery day is set.
 			if ( container.Patient.DayOfDelivery.HasValue )
 			{
 				NewPackage( packageO103, FieldKey.GeburtsdatumDesNeugeborenen, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			}
+			if ( bSchein == null )
+			{
+				return packageO103;
 			}
 			// For belegärztliche Mitbehandlung the three referrer numbers and the midwife
 			// begin/end pair are always added. Other subgroups add the pair only when a begin date
@@ -380,10 +388,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 						NewPackage( packageO102, FieldKey.Behandlungszeitraum, ueSchein.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + ueSchein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 				}
 			}
-			NewOptionalPackage( packageO102, FieldKey.UeberweisungAmKiefer, ueSchein.FK4126 );
+			if ( ueSchein != null )
+				NewOptionalPackage( packageO102, FieldKey.UeberweisungAmKiefer, ueSchein.FK4126 );
 			if ( container.Patient.DayOfDelivery.HasValue )
 			{
 				NewPackage( packageO102, FieldKey.GeburtsdatumDesNeugeborenen, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			}
+			if ( ueSchein == null )
+			{
+				return packageO102;
 			}
 			// Auftragsleistungen and Empfaengnisregelung always add the initiator number. Other
 			// subgroups add it only when it is set.
@@ -541,7 +554,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 						NewPackage( packageO101, FieldKey.Behandlungszeitraum, aSchein.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + aSchein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 				}
 			}
-			NewOptionalPackage( packageO101, FieldKey.UeberweisungAmKiefer, aSchein.FK4126 );
+			if ( aSchein != null )
+				NewOptionalPackage( packageO101, FieldKey.UeberweisungAmKiefer, aSchein.FK4126 );
 
 			if ( container.Patient.DayOfDelivery.HasValue )
 			{
