@@ -327,11 +327,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 			// Belegärztliche Behandlung: Behandlung am/von/bis mit 5379
 			NewPackage(scheinData, FieldKey.F4211TreatmentDate, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 
-			NewOptionalPackage(scheinData, FieldKey.F4126SpecialCaseIndications, beleg.FK4126);
+			if (beleg != null)
+				NewOptionalPackage(scheinData, FieldKey.F4126SpecialCaseIndications, beleg.FK4126);
 
 			if (container.Patient.DayOfDelivery != null)
 			{
 				NewPackage(scheinData, FieldKey.F4236DeliveryDate, ((DateTime)container.Patient.DayOfDelivery).ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			}
+
+			if (beleg == null)
+			{
+				return scheinData;
 			}
 
 			// Stationary cases always write 4205/4207/4208 and the 4218 group with 4242. Other
@@ -391,11 +397,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 						+ ueberweisung.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 				}
 			}
-			NewOptionalPackage(scheinData, FieldKey.F4126SpecialCaseIndications, ueberweisung.FK4126);
+			if (ueberweisung != null)
+				NewOptionalPackage(scheinData, FieldKey.F4126SpecialCaseIndications, ueberweisung.FK4126);
 
 			if (container.Patient.DayOfDelivery != null)
 			{
 				NewPackage(scheinData, FieldKey.F4236DeliveryDate, ((DateTime)container.Patient.DayOfDelivery).ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			}
+
+			if (ueberweisung == null)
+			{
+				return scheinData;
 			}
 
 			#region Empfaenger
