@@ -344,12 +344,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             // The creation date of the case is used as this value, in yyyyMMdd format.
             NewPackage(scheinData, FieldKey.KtabNichtVeranlassteUntersuchung, container.Schein.CreationDate.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture));
-            NewOptionalPackage(scheinData, FieldKey.KtabUnfallZeitpunkt, beleg.FK4126);
+            if (beleg != null)
+                NewOptionalPackage(scheinData, FieldKey.KtabUnfallZeitpunkt, beleg.FK4126);
 
             // FK 4128
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.KtabEntbindungsTag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture));
+            }
+
+            if (beleg == null)
+            {
+                return scheinData;
             }
 
             // For the Belegarzt subgroup, the doctor's surname and first name are always written.
@@ -405,12 +411,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.KtabUnfallZeitpunkt, ueberweisung.FK4126);
+            if (ueberweisung != null)
+                NewOptionalPackage(scheinData, FieldKey.KtabUnfallZeitpunkt, ueberweisung.FK4126);
 
             // FK 4128
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.KtabEntbindungsTag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture));
+            }
+
+            if (ueberweisung == null)
+            {
+                return scheinData;
             }
 
 
