@@ -330,8 +330,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.Falldatum, schein.FK4126);
-            NewPackage(scheinData, FieldKey.Empfehlung, schein.FK4243);
+            if (schein != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.Falldatum, schein.FK4126);
+                NewPackage(scheinData, FieldKey.Empfehlung, schein.FK4243);
+            }
 
             return scheinData;
         }
@@ -352,12 +355,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             BelegaerztlicheBehandlung schein = container.Schein as BelegaerztlicheBehandlung;
 
             NewPackage(scheinData, FieldKey.Rechnungsdatum, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(scheinData, FieldKey.Falldatum, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(scheinData, FieldKey.Falldatum, schein.FK4126);
 
             // The delivery day comes from the patient, not from the Schein.
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.TagDerEgfahrt, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (schein == null)
+            {
+                return scheinData;
             }
 
             // For day alcoholic therapy, all three diagnosis texts and the accident block are
@@ -430,11 +439,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.Falldatum, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(scheinData, FieldKey.Falldatum, schein.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.TagDerEgfahrt, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (schein == null)
+            {
+                return scheinData;
             }
 
             // In the two special subgroups FK4205 is passed on even when null. In all other
@@ -625,7 +640,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         schein.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + schein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.Falldatum, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(scheinData, FieldKey.Falldatum, schein.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.TagDerEgfahrt, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
