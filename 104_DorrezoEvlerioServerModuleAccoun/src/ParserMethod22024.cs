@@ -359,12 +359,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 container.Schein.CreationDate.ToString("yyyyMMdd",
                     System.Globalization.CultureInfo.InvariantCulture));
 
-            NewOptionalPackage(scheinData, FieldKey.FK4126, specificSchein.FK4126);
+            if (specificSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.FK4126, specificSchein.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.FK4206,
                     container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd",
                         System.Globalization.CultureInfo.InvariantCulture));
+            }
+
+            if (specificSchein == null)
+            {
+                return scheinData;
             }
 
             // For Schein31, FK4218 with FK4242 is always written. For other subgroups it is
@@ -431,13 +437,19 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.FK4126, specificSchein.FK4126);
+            if (specificSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.FK4126, specificSchein.FK4126);
             
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.FK4206,
                     container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd",
                         System.Globalization.CultureInfo.InvariantCulture));
+            }
+
+            if (specificSchein == null)
+            {
+                return scheinData;
             }
 
             // For Schein21 and Schein27, FK4205 is added without a null check. For other subgroups
