@@ -357,8 +357,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     notfall.FK4125Bis.Value.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture));
             }
 
-            NewOptionalPackage(data, FieldKey.UnberechtigteInanspruchname, notfall.FK4126);
-            NewPackage(data, FieldKey.PraxisBesonderheitSchein, notfall.FK4243);
+            if (notfall != null)
+            {
+                NewOptionalPackage(data, FieldKey.UnberechtigteInanspruchname, notfall.FK4126);
+                NewPackage(data, FieldKey.PraxisBesonderheitSchein, notfall.FK4243);
+            }
 
             return data;
         }
@@ -377,11 +380,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             BelegaerztlicheBehandlung belegarzt = container.Schein as BelegaerztlicheBehandlung;
 
             NewPackage(data, FieldKey.BehandlungsdatumUeberweisung, container.Schein.CreationDate.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture));
-            NewOptionalPackage(data, FieldKey.UnberechtigteInanspruchname, belegarzt.FK4126);
+            if (belegarzt != null)
+                NewOptionalPackage(data, FieldKey.UnberechtigteInanspruchname, belegarzt.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(data, FieldKey.EntbindungsTag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture));
+            }
+
+            if (belegarzt == null)
+            {
+                return data;
             }
 
             // For the hospital sub-group, the three text fields and the hospital are always
@@ -437,11 +446,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(data, FieldKey.UnberechtigteInanspruchname, ueberweisung.FK4126);
+            if (ueberweisung != null)
+                NewOptionalPackage(data, FieldKey.UnberechtigteInanspruchname, ueberweisung.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(data, FieldKey.EntbindungsTag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture));
+            }
+
+            if (ueberweisung == null)
+            {
+                return data;
             }
 
             // For the radiology/mammography and physiotherapy sub-groups, expected data (4205) is
@@ -623,7 +638,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(data, FieldKey.UnberechtigteInanspruchname, ambulanteBehandlung.FK4126);
+            if (ambulanteBehandlung != null)
+                NewOptionalPackage(data, FieldKey.UnberechtigteInanspruchname, ambulanteBehandlung.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
