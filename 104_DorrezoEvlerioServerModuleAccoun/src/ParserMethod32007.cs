@@ -306,6 +306,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(scheinData, FieldKey.Entbindungsdatum, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
             }
 
+            if (schein0102 == null)
+            {
+                return scheinData;
+            }
+
             // Each non-empty entry becomes its own repeated Fachgruppennummer field.
             foreach (string fieldValue in schein0102.FK4209)
             {
