@@ -239,6 +239,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(result, FieldKey.ErsteBehandlungMit_6007, container.Patient.DayOfDelivery.Value.ToString(Format.DDMMYYYY, CultureInfo.InvariantCulture));
             }
 
+            if (schein == null)
+            {
+                return result;
+            }
+
             foreach (string s in schein.FK4209)
             {
                 if (!String.IsNullOrEmpty(s))
