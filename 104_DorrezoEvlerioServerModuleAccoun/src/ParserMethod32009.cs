@@ -279,6 +279,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(scheinData, FieldKey.DayOfDelivery,
                            container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
             }
+            if (ueberweisung == null)
+            {
+                return scheinData;
+            }
             foreach (string lanr in ueberweisung.FK4209)
             {
                 if (!string.IsNullOrEmpty(lanr))
