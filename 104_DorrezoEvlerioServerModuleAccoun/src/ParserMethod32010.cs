@@ -182,7 +182,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                                                                                          CultureInfo.InvariantCulture)
                                        ));
 
-            NewPackage(currentSchein, FieldKey.SuppDocumentation, notfallSchein.FK4243);
+            if (notfallSchein != null)
+                NewPackage(currentSchein, FieldKey.SuppDocumentation, notfallSchein.FK4243);
 
             return currentSchein;
         }
@@ -259,6 +260,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             if (container.Patient.DayOfDelivery.HasValue)
                 NewPackage(currentSchein, FieldKey.DayOfDelivery, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            if (schein == null)
+                return currentSchein;
             foreach (string icd in schein.FK4209)
             {
                 if (!string.IsNullOrEmpty(icd))
