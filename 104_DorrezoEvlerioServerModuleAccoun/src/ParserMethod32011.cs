@@ -354,8 +354,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.DurationOfRehabilitation, notfallsch.FK4126);
-            NewPackage(scheinData, FieldKey.ContainsCoupon, notfallsch.FK4243);
+            if (notfallsch != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.DurationOfRehabilitation, notfallsch.FK4126);
+                NewPackage(scheinData, FieldKey.ContainsCoupon, notfallsch.FK4243);
+            }
 
             return scheinData;
         }
@@ -372,12 +375,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             NewPackage(scheinData, FieldKey.CreationDate,
                 container.Schein.CreationDate.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
-            NewOptionalPackage(scheinData, FieldKey.DurationOfRehabilitation, belegaerztscheinData.FK4126);
+            if (belegaerztscheinData != null)
+                NewOptionalPackage(scheinData, FieldKey.DurationOfRehabilitation, belegaerztscheinData.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.DayOfDelivery,
                     container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+
+            if (belegaerztscheinData == null)
+            {
+                return scheinData;
             }
 
             // Subgroup m31 always writes the three description texts and the previous schein id;
@@ -444,12 +453,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.DurationOfRehabilitation, ueberweisungsschein.FK4126);
+            if (ueberweisungsschein != null)
+                NewOptionalPackage(scheinData, FieldKey.DurationOfRehabilitation, ueberweisungsschein.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.DayOfDelivery,
                     container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+
+            if (ueberweisungsschein == null)
+            {
+                return scheinData;
             }
 
             // Subgroup m21 carries the three description texts, and m27 carries only the referral
@@ -551,7 +566,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.DurationOfRehabilitation, ambuBehandlungsschein.FK4126);
+            if (ambuBehandlungsschein != null)
+                NewOptionalPackage(scheinData, FieldKey.DurationOfRehabilitation, ambuBehandlungsschein.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
