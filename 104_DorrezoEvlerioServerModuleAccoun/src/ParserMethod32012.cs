@@ -310,8 +310,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.Dringend, thisSchein.FK4126);
-            NewPackage(scheinData, FieldKey.NotfallpauschaleAngefordert, thisSchein.FK4243);
+            if (thisSchein != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.Dringend, thisSchein.FK4126);
+                NewPackage(scheinData, FieldKey.NotfallpauschaleAngefordert, thisSchein.FK4243);
+            }
             return scheinData;
         }
 
@@ -322,12 +325,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             scheinData.Type = PackageDataType.BelegaerztlicheBehandlungRechnung;
             BelegaerztlicheBehandlung thisSchein = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(scheinData, FieldKey.DatumRechnungsdatum, container.Schein.CreationDate.ToString("ddMMyyyy",CultureInfo.InvariantCulture));
-            NewOptionalPackage(scheinData, FieldKey.Dringend, thisSchein.FK4126);
+            if (thisSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.Dringend, thisSchein.FK4126);
 
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.GeburtsEntbindungstag, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+            if (thisSchein == null)
+            {
+                return scheinData;
             }
             // For the Steri subgroup, 4218 and its lifetime child are written even when 4218 is
             // empty. Other subgroups write them only when 4218 has a value.
@@ -374,10 +382,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.Dringend, thisSchein.FK4126);
+            if (thisSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.Dringend, thisSchein.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.GeburtsEntbindungstag, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+            if (thisSchein == null)
+            {
+                return scheinData;
             }
             if (thisSchein.FK4239 == ScheinUntergruppe.Akupunktur)
             {
@@ -512,7 +525,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.Dringend, thisSchein.FK4126);
+            if (thisSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.Dringend, thisSchein.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.GeburtsEntbindungstag, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
