@@ -293,8 +293,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 					NewPackage(packageData, FieldKey.Behandlungsterilum, string.Concat(notfallSchein.FK4125Von.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture), notfallSchein.FK4125Bis.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture)));
 				}
 			}
-			NewOptionalPackage(packageData, FieldKey.Unfalltag, notfallSchein.FK4126);
-			NewPackage(packageData, FieldKey.UnfallNotfall, notfallSchein.FK4243);
+			if (notfallSchein != null)
+			{
+				NewOptionalPackage(packageData, FieldKey.Unfalltag, notfallSchein.FK4126);
+				NewPackage(packageData, FieldKey.UnfallNotfall, notfallSchein.FK4243);
+			}
 			return packageData;
 		}
 
@@ -309,10 +312,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 			result.Type = PackageDataType.Belegarzt;
 			BelegaerztlicheBehandlung belegaerztlicheBehandlung = (container.Schein as BelegaerztlicheBehandlung);
 			NewPackage(result, FieldKey.ErstellungsdatumSchein, container.Schein.CreationDate.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
-			NewOptionalPackage(result, FieldKey.Unfalltag, belegaerztlicheBehandlung.FK4126);
+			if (belegaerztlicheBehandlung != null)
+				NewOptionalPackage(result, FieldKey.Unfalltag, belegaerztlicheBehandlung.FK4126);
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(result, FieldKey.Entbindungstag, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+			}
+			if (belegaerztlicheBehandlung == null)
+			{
+				return result;
 			}
 			// In the hospital care subgroup, age class and billing sum are written even when the
 			// age class is empty. Elsewhere they are written only when it is set.
@@ -359,10 +367,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 					NewPackage(result, FieldKey.Behandlungsterilum, string.Concat(ueberweisung.FK4125Von.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture), ueberweisung.FK4125Bis.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture)));
 				}
 			}
-			NewOptionalPackage(result, FieldKey.Unfalltag, ueberweisung.FK4126);
+			if (ueberweisung != null)
+				NewOptionalPackage(result, FieldKey.Unfalltag, ueberweisung.FK4126);
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(result, FieldKey.Entbindungstag, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+			}
+			if (ueberweisung == null)
+			{
+				return result;
 			}
 			// In the two hospital subgroups the first date field is always passed on, while the
 			// other two are only passed when set. In all other subgroups each of the three is only
@@ -493,7 +506,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 					NewPackage(result, FieldKey.Behandlungsterilum, string.Concat(ambulanteBehandlung.FK4125Von.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture), ambulanteBehandlung.FK4125Bis.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture)));
 				}
 			}
-			NewOptionalPackage(result, FieldKey.Unfalltag, ambulanteBehandlung.FK4126);
+			if (ambulanteBehandlung != null)
+				NewOptionalPackage(result, FieldKey.Unfalltag, ambulanteBehandlung.FK4126);
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(result, FieldKey.Entbindungstag, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
