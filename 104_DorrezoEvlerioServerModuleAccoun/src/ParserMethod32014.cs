@@ -326,8 +326,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.AbweichenderAbrechnender4126, notfallSchein.FK4126);
-            NewPackage(scheinData, FieldKey.AufnahmeAnlasses, notfallSchein.FK4243);
+            if (notfallSchein != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.AbweichenderAbrechnender4126, notfallSchein.FK4126);
+                NewPackage(scheinData, FieldKey.AufnahmeAnlasses, notfallSchein.FK4243);
+            }
 
             return scheinData;
         }
@@ -342,11 +345,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             NewPackage(scheinData, FieldKey.AusstellungsDatum4103, container.Schein.CreationDate.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
 
-            NewOptionalPackage(scheinData, FieldKey.AbweichenderAbrechnender4126, belegschaerztlsch.FK4126);
+            if (belegschaerztlsch != null)
+                NewOptionalPackage(scheinData, FieldKey.AbweichenderAbrechnender4126, belegschaerztlsch.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.EntbindungsDatumGY, ((DateTime)container.Patient.DayOfDelivery).ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+
+            if (belegschaerztlsch == null)
+            {
+                return scheinData;
             }
 
             #region BtK, Hausarzt, Hausarzt - Facharzt
@@ -402,11 +411,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.AbweichenderAbrechnender4126, ueberweisung.FK4126);
+            if (ueberweisung != null)
+                NewOptionalPackage(scheinData, FieldKey.AbweichenderAbrechnender4126, ueberweisung.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.EntbindungsDatumGY, ((DateTime)container.Patient.DayOfDelivery).ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+
+            if (ueberweisung == null)
+            {
+                return scheinData;
             }
 
             #region Ermächtigung, BtK, Hausarzt, Hausarzt - Facharzt, Überweisung
@@ -518,7 +533,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.AbweichenderAbrechnender4126, ambulanteBehandlung.FK4126);
+            if (ambulanteBehandlung != null)
+                NewOptionalPackage(scheinData, FieldKey.AbweichenderAbrechnender4126, ambulanteBehandlung.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
