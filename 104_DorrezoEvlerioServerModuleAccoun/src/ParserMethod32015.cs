@@ -290,8 +290,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             }
 
-            NewOptionalPackage(data, FieldKey.FK4118_Wiederherstellungsdatum, notfall.FK4126);
-            NewPackage(data, FieldKey.FK4243_MehrleistungDurchArztIkBehandlungKollektivbehandlung, notfall.FK4243);
+            if (notfall != null)
+            {
+                NewOptionalPackage(data, FieldKey.FK4118_Wiederherstellungsdatum, notfall.FK4126);
+                NewPackage(data, FieldKey.FK4243_MehrleistungDurchArztIkBehandlungKollektivbehandlung, notfall.FK4243);
+            }
             return data;
         }
 
@@ -303,10 +306,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             data.Type = PackageDataType.F0103;
             BelegaerztlicheBehandlung scheinBA = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(data, FieldKey.FK4111_ErstellungsdatumAbrechnungsschein, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(data, FieldKey.FK4118_Wiederherstellungsdatum, scheinBA.FK4126);
+            if (scheinBA != null)
+                NewOptionalPackage(data, FieldKey.FK4118_Wiederherstellungsdatum, scheinBA.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(data, FieldKey.FK4133_TagDerEntbindung, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (scheinBA == null)
+            {
+                return data;
             }
             // The colonoscopy subgroup always writes the three text fields and TNM. Other
             // subgroups write TNM only when FK4218 is set.
@@ -354,10 +362,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             }
 
-            NewOptionalPackage(data, FieldKey.FK4118_Wiederherstellungsdatum, scheinUW.FK4126);
+            if (scheinUW != null)
+                NewOptionalPackage(data, FieldKey.FK4118_Wiederherstellungsdatum, scheinUW.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(data, FieldKey.FK4133_TagDerEntbindung, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (scheinUW == null)
+            {
+                return data;
             }
 
             // Both colonoscopy subgroups always write FK4131, while the two result texts are
@@ -479,7 +493,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             }
 
-            NewOptionalPackage(data, FieldKey.FK4118_Wiederherstellungsdatum, scheinAB.FK4126);
+            if (scheinAB != null)
+                NewOptionalPackage(data, FieldKey.FK4118_Wiederherstellungsdatum, scheinAB.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(data, FieldKey.FK4133_TagDerEntbindung, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
