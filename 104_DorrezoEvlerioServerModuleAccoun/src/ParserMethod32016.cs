@@ -287,8 +287,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.Krankenhausaufenthalt, notfallSchein.FK4126);
-            NewPackage(scheinData, FieldKey.IstErsatzverfahrenScheinKz, notfallSchein.FK4243);
+            if (notfallSchein != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.Krankenhausaufenthalt, notfallSchein.FK4126);
+                NewPackage(scheinData, FieldKey.IstErsatzverfahrenScheinKz, notfallSchein.FK4243);
+            }
             return scheinData;
         }
 
@@ -303,10 +306,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             // The doctor assignment date is the case's creation date, not a visit date.
             NewPackage(scheinData, FieldKey.ArztzuordnungsDatum, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(scheinData, FieldKey.Krankenhausaufenthalt, sc.FK4126);
+            if (sc != null)
+                NewOptionalPackage(scheinData, FieldKey.Krankenhausaufenthalt, sc.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.DatumEntbindung, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (sc == null)
+            {
+                return scheinData;
             }
             // On form 0106, the Durchgangsarzt entry with its provider number is always written,
             // even when empty. On other subgroups it is written only when FK4218 is set.
@@ -355,10 +363,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.Krankenhausaufenthalt, u1.FK4126);
+            if (u1 != null)
+                NewOptionalPackage(scheinData, FieldKey.Krankenhausaufenthalt, u1.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.DatumEntbindung, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (u1 == null)
+            {
+                return scheinData;
             }
             // On forms 0104I and 0104, the billing-type field is written even when FK4205 is null.
             // On every other subgroup, each of the three fields is written only when present.
@@ -465,7 +478,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.Krankenhausaufenthalt, ab.FK4126);
+            if (ab != null)
+                NewOptionalPackage(scheinData, FieldKey.Krankenhausaufenthalt, ab.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.DatumEntbindung, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
