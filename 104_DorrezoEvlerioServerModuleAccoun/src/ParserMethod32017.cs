@@ -318,8 +318,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.F4126, notfallSchein.FK4126);
-            NewPackage(scheinData, FieldKey.F4243, notfallSchein.FK4243);
+            if (notfallSchein != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.F4126, notfallSchein.FK4126);
+                NewPackage(scheinData, FieldKey.F4243, notfallSchein.FK4243);
+            }
 
             return scheinData;
         }
@@ -335,12 +338,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             var ba = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(scheinData, FieldKey.F4102, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(scheinData, FieldKey.F4126, ba.FK4126);
+            if (ba != null)
+                NewOptionalPackage(scheinData, FieldKey.F4126, ba.FK4126);
 
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.F4206, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (ba == null)
+            {
+                return scheinData;
             }
 
             // Basiskontakt always writes 4218 with 4242 nested under it, even when 4218 is empty.
@@ -395,11 +404,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         }
                     }
                 }
-            NewOptionalPackage(scheinData, FieldKey.F4126, usch.FK4126);
+            if (usch != null)
+                NewOptionalPackage(scheinData, FieldKey.F4126, usch.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.F4206, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (usch == null)
+            {
+                return scheinData;
             }
 
             // Diagnostik and Konsiliaranforderungschein always pass 4205 to AddTo, even when it is
@@ -570,7 +585,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.F4126, privUSchein.FK4126);
+            if (privUSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.F4126, privUSchein.FK4126);
 
 
             if (container.Patient.DayOfDelivery != null)
