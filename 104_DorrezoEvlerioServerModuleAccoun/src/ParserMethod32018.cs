@@ -313,6 +313,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
+            if (null == notfallSchein)
+            {
+                return scheinData;
+            }
+
             NewOptionalPackage(scheinData, FieldKey.BehandlungAmbulanterTab183ejahr, notfallSchein.FK4126);
 
             // FK4243 is written whether or not it has a value.
@@ -334,13 +339,19 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             // The certificate's creation date is used as the treatment-case date.
             NewPackage(scheinData, FieldKey.BehandlungAmbulanterTab168DatumdesBehandlungsfallsauf2Stellen, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 
-            NewOptionalPackage(scheinData, FieldKey.BehandlungAmbulanterTab183ejahr, belegArztSchein.FK4126);
+            if (null != belegArztSchein)
+                NewOptionalPackage(scheinData, FieldKey.BehandlungAmbulanterTab183ejahr, belegArztSchein.FK4126);
 
             // Written only when a delivery date is recorded for the patient.
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.BehandlungAmbulanterTab198DatumErsterSchwangerschaft,
                 container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (null == belegArztSchein)
+            {
+                return scheinData;
             }
 
             // For subgroup 31 the findings block is always written, even with empty findings.
@@ -400,12 +411,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.BehandlungAmbulanterTab183ejahr, ueberweisungSchein.FK4126);
+            if (null != ueberweisungSchein)
+                NewOptionalPackage(scheinData, FieldKey.BehandlungAmbulanterTab183ejahr, ueberweisungSchein.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.BehandlungAmbulanterTab198DatumErsterSchwangerschaft,
                 container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (null == ueberweisungSchein)
+            {
+                return scheinData;
             }
 
             // For subgroups 21 and 27 the FK4205 list is always added; the other two lists only
@@ -578,7 +595,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.BehandlungAmbulanterTab183ejahr, ambBehandlungsschein.FK4126);
+            if (null != ambBehandlungsschein)
+                NewOptionalPackage(scheinData, FieldKey.BehandlungAmbulanterTab183ejahr, ambBehandlungsschein.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
