@@ -350,6 +350,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				}
 			}
 
+			if (notfallSchein == null)
+			{
+				return scheinData;
+			}
+
 			// t 1 0 1 0 4, Feld 4126 Ort der Leistung
 			NewOptionalPackage(scheinData, FieldKey.OrtDerleistung, notfallSchein.FK4126);
 
@@ -379,11 +384,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 			NewPackage(scheinData, FieldKey.PersonenKreis, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 
 			// t 1 0 1 3 2, Feld 4126 Ort der Leistung, TDNF
-			NewOptionalPackage(scheinData, FieldKey.OrtDerleistung, belegaerztlicheBehandlung.FK4126);
+			if (belegaerztlicheBehandlung != null)
+				NewOptionalPackage(scheinData, FieldKey.OrtDerleistung, belegaerztlicheBehandlung.FK4126);
 
 			// Feld 4216 Entbindungsdatum
 			if (container.Patient.DayOfDelivery != null)
 				NewPackage(scheinData, FieldKey.DayOfDelivery, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+
+			if (belegaerztlicheBehandlung == null)
+			{
+				return scheinData;
+			}
 
 			#region BelegaerztlicheMitbehandlung
 			// For joint treatment, 4205, 4207 and 4208 and the cytostatic pair are always written.
@@ -459,11 +470,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 			}
 
 			// t 1 0 1 0 2, Feld 4126 Ort der Leistung
-			NewOptionalPackage(scheinData, FieldKey.OrtDerleistung, ueberweisung.FK4126);
+			if (ueberweisung != null)
+				NewOptionalPackage(scheinData, FieldKey.OrtDerleistung, ueberweisung.FK4126);
 
 			// Feld 4216 Entbindungsdatum
 			if (container.Patient.DayOfDelivery != null)
 				NewPackage(scheinData, FieldKey.DayOfDelivery, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+
+			if (ueberweisung == null)
+			{
+				return scheinData;
+			}
 
 			#region AmbulanteOperationen
 			// For OP and SSW, 4205 is written even when it is null. In the default branch, 4205 is
@@ -663,7 +680,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 			}
 
 			// t 1 0 1 0 1, Feld 4126 Ort der Leistung
-			NewOptionalPackage(scheinData, FieldKey.OrtDerleistung, ambuschein.FK4126);
+			if (ambuschein != null)
+				NewOptionalPackage(scheinData, FieldKey.OrtDerleistung, ambuschein.FK4126);
 
 			// Feld 4216 Entbindungsdatum
 			if (container.Patient.DayOfDelivery != null)
