@@ -301,6 +301,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             }
          }
 
+         if (formModelNotfall == null)
+         {
+            return scheinData;
+         }
+
          NewOptionalPackage(scheinData, FieldKey.V0102Unfallkennzeichen, formModelNotfall.FK4126);                                                //4126
 
          NewPackage(scheinData, FieldKey.V0104ScheinUntergruppe, formModelNotfall.FK4243);                                                    //4243
@@ -314,11 +319,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
          scheinData.Type = PackageDataType.AHFOrderToLab;
          BelegaerztlicheBehandlung belegBehandlung = container.Schein as BelegaerztlicheBehandlung;
          NewPackage(scheinData, FieldKey.V0102V_DatumErsteL, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));             //4115
-         NewOptionalPackage(scheinData, FieldKey.V0102Unfallkennzeichen, belegBehandlung.FK4126);                                                //4126
+         if (belegBehandlung != null)
+            NewOptionalPackage(scheinData, FieldKey.V0102Unfallkennzeichen, belegBehandlung.FK4126);                                                //4126
 
          if (container.Patient.DayOfDelivery != null)
          {
             NewPackage(scheinData, FieldKey.V0102_IKENTBD, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));       //4115
+         }
+
+         if (belegBehandlung == null)
+         {
+            return scheinData;
          }
 
          // For co-treatment by attending physicians, the ICD package is written even without an
@@ -374,11 +385,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             }
          }
 
-         NewOptionalPackage(scheinData, FieldKey.V0102Unfallkennzeichen, ueberweisung.FK4126);                                                //4126
+         if (ueberweisung != null)
+            NewOptionalPackage(scheinData, FieldKey.V0102Unfallkennzeichen, ueberweisung.FK4126);                                                //4126
 
          if (container.Patient.DayOfDelivery != null)
          {
             NewPackage(scheinData, FieldKey.V0102_IKENTBD, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));    //4115
+         }
+
+         if (ueberweisung == null)
+         {
+            return scheinData;
          }
 
          if (ueberweisung.FK4239 == ScheinUntergruppe.Auftragsleistungen)
@@ -544,7 +561,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             }
          }
 
-         NewOptionalPackage(scheinData, FieldKey.V0102Unfallkennzeichen, ambulanteBehandlung.FK4126);                                       //4126
+         if (ambulanteBehandlung != null)
+            NewOptionalPackage(scheinData, FieldKey.V0102Unfallkennzeichen, ambulanteBehandlung.FK4126);                                       //4126
          if (container.Patient.DayOfDelivery != null)
          {
             NewPackage(scheinData, FieldKey.V0102_IKENTBD, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));  //4115
