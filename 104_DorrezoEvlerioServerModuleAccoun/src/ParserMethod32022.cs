@@ -326,10 +326,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            // The fields from here on read castedSchein without a null check, so this method
-            // expects a NotfallSchein.
-            NewOptionalPackage(scheinData, FieldKey.Record1VertragsArztCode, castedSchein.FK4126);
-            NewPackage(scheinData, FieldKey.LawsuitNr, castedSchein.FK4243);
+            if (castedSchein != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.Record1VertragsArztCode, castedSchein.FK4126);
+                NewPackage(scheinData, FieldKey.LawsuitNr, castedSchein.FK4243);
+            }
 
             return scheinData;
         }
@@ -343,12 +344,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             BelegaerztlicheBehandlung castedSchein = container.Schein as BelegaerztlicheBehandlung;
 
             NewPackage(scheinData, FieldKey.Record3DatumWpzweig, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            // This method reads castedSchein without a null check at several points, so it expects
-            // a BelegaerztlicheBehandlung.
-            NewOptionalPackage(scheinData, FieldKey.Record1VertragsArztCode, castedSchein.FK4126);
+            if (castedSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.Record1VertragsArztCode, castedSchein.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.Record7EntbindDatum, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (castedSchein == null)
+            {
+                return scheinData;
             }
 
             // For the Multiple subgroup the patient texts and the 4218 block are always written.
@@ -402,11 +406,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            // This method reads castedSchein without a null check, so it expects an Ueberweisung.
-            NewOptionalPackage(scheinData, FieldKey.Record1VertragsArztCode, castedSchein.FK4126);
+            if (castedSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.Record1VertragsArztCode, castedSchein.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.Record7EntbindDatum, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (castedSchein == null)
+            {
+                return scheinData;
             }
 
             // For Auftragsleistungen and SubsequentTransfer1 the first patient text is always
@@ -580,9 +588,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            // This method reads castedSchein without a null check here, so it expects an
-            // AmbulanteBehandlung.
-            NewOptionalPackage(scheinData, FieldKey.Record1VertragsArztCode, castedSchein.FK4126);
+            if (castedSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.Record1VertragsArztCode, castedSchein.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.Record7EntbindDatum, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
