@@ -378,8 +378,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             }
 
             // FK4126 is written only when present. FK4243 is always written.
-            NewOptionalPackage(ceiData, FieldKey.AbrechnungskennungSV4126, ceiSchein.FK4126);
-            NewPackage(ceiData, FieldKey.KZKollisionCeiBrpKH4243, ceiSchein.FK4243);
+            if (ceiSchein != null)
+            {
+                NewOptionalPackage(ceiData, FieldKey.AbrechnungskennungSV4126, ceiSchein.FK4126);
+                NewPackage(ceiData, FieldKey.KZKollisionCeiBrpKH4243, ceiSchein.FK4243);
+            }
 
             return ceiData;
         }
@@ -398,9 +401,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             BelegaerztlicheBehandlung brcSchein = container.Schein as BelegaerztlicheBehandlung;
 
             NewPackage(brcData, FieldKey.AusstellungsdatumBRC4204, container.Schein.CreationDate.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture));
-            NewOptionalPackage(brcData, FieldKey.AbrechnungskennungSV4126, brcSchein.FK4126);
+            if (brcSchein != null)
+                NewOptionalPackage(brcData, FieldKey.AbrechnungskennungSV4126, brcSchein.FK4126);
 
             NewOptionalPackage(brcData, FieldKey.GEBDatum4210, container.Patient.DayOfDelivery.HasValue ? container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) : null);
+
+            if (brcSchein == null)
+            {
+                return brcData;
+            }
 
             if (brcSchein.FK4239 == ScheinUntergruppe.Belegaerztliche_Psychotherapie)
             {
@@ -459,8 +468,14 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(urcData, FieldKey.AbrechnungskennungSV4126, urcSchein.FK4126);
+            if (urcSchein != null)
+                NewOptionalPackage(urcData, FieldKey.AbrechnungskennungSV4126, urcSchein.FK4126);
             NewOptionalPackage(urcData, FieldKey.GEBDatum4210, container.Patient.DayOfDelivery.HasValue ? container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) : null);
+
+            if (urcSchein == null)
+            {
+                return urcData;
+            }
 
             // For both psychotherapy subgroups 4205 is added even when null. Other subgroups add
             // it only when set.
@@ -621,7 +636,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(aubData, FieldKey.AbrechnungskennungSV4126, aubSchein.FK4126);
+            if (aubSchein != null)
+                NewOptionalPackage(aubData, FieldKey.AbrechnungskennungSV4126, aubSchein.FK4126);
             NewOptionalPackage(aubData, FieldKey.GEBDatum4210, container.Patient.DayOfDelivery.HasValue ? container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) : null);
 
             if (aubSchein != null && aubSchein.FK4234)
