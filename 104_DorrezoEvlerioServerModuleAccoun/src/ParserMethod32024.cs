@@ -342,8 +342,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(data, FieldKey.FK4125, notfall.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + notfall.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
 
-            NewOptionalPackage(data, FieldKey.FK4126, notfall.FK4126);
-            NewPackage(data, FieldKey.FK4243, notfall.FK4243);
+            if (notfall != null)
+            {
+                NewOptionalPackage(data, FieldKey.FK4126, notfall.FK4126);
+                NewPackage(data, FieldKey.FK4243, notfall.FK4243);
+            }
 
             return data;
         }
@@ -362,11 +365,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             var bbh = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(data, FieldKey.FK4205, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(data, FieldKey.FK4126, bbh.FK4126);
+            if (bbh != null)
+                NewOptionalPackage(data, FieldKey.FK4126, bbh.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(data, FieldKey.FK4212, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (bbh == null)
+            {
+                return data;
             }
 
             // For a Behandlungsauftrag, FK4222 with FK4241 is always written, even when FK4218 is
@@ -416,11 +425,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             if (krankenhaus != null && krankenhaus.FK4125Von.HasValue && krankenhaus.FK4125Bis.HasValue)
                 NewPackage(data, FieldKey.FK4125, krankenhaus.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + krankenhaus.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(data, FieldKey.FK4126, krankenhaus.FK4126);
+            if (krankenhaus != null)
+                NewOptionalPackage(data, FieldKey.FK4126, krankenhaus.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(data, FieldKey.FK4212, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (krankenhaus == null)
+            {
+                return data;
             }
 
             // Überweisung;
@@ -570,7 +585,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             var banner = container.Schein as AmbulanteBehandlung;
             if (banner != null && banner.FK4125Bis.HasValue && banner.FK4125Von.HasValue)
                 NewPackage(data, FieldKey.FK4125, banner.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + banner.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(data, FieldKey.FK4126, banner.FK4126);
+            if (banner != null)
+                NewOptionalPackage(data, FieldKey.FK4126, banner.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
