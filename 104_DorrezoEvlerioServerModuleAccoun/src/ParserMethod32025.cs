@@ -307,8 +307,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(package, FieldKey.Behandlungsfall, schein.FK4126);
-            NewPackage(package, FieldKey.Akut_Art, schein.FK4243);
+            if (schein is not null)
+            {
+                NewOptionalPackage(package, FieldKey.Behandlungsfall, schein.FK4126);
+                NewPackage(package, FieldKey.Akut_Art, schein.FK4243);
+            }
             return package;
         }
 
@@ -320,10 +323,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             //hier wird aus den einzelnen Daten wieder String
             BelegaerztlicheBehandlung schein = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(package, FieldKey.NStaDatum, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(package, FieldKey.Behandlungsfall, schein.FK4126);
+            if (schein is not null)
+                NewOptionalPackage(package, FieldKey.Behandlungsfall, schein.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(package, FieldKey.EntbindungDatum, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (schein is null)
+            {
+                return package;
             }
 
             // For the Band71 psychotherapy subgroup, the physician numbers and the psychotherapy
@@ -375,10 +384,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(package, FieldKey.Behandlungsfall, schein.FK4126);
+            if (schein is not null)
+                NewOptionalPackage(package, FieldKey.Behandlungsfall, schein.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(package, FieldKey.EntbindungDatum, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (schein is null)
+            {
+                return package;
             }
 
             // For Band72 and Band73, the paying physician number is always written. In all other
@@ -548,7 +563,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(package, FieldKey.Behandlungsfall, schein.FK4126);
+            if (schein is not null)
+                NewOptionalPackage(package, FieldKey.Behandlungsfall, schein.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(package, FieldKey.EntbindungDatum, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
