@@ -245,6 +245,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             {
                 NewPackage(scheinData, FieldKey.Entbindungstag, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
             }
+            if (ueber == null)
+            {
+                return scheinData;
+            }
             foreach (String diag in ueber.FK4209)
             {
                 if (!String.IsNullOrEmpty(diag))
