@@ -329,8 +329,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
             }
 
-            // From here on the referral is dereferenced without the null check used above, so the
-            // container must hold an Ueberweisung.
+            // A Schein that is not an Ueberweisung gets no further referral fields.
+            if (ueberweisung == null)
+            {
+                return rootPackage;
+            }
             foreach (string diagnose in ueberweisung.FK4209)
             {
                 if (!string.IsNullOrEmpty(diagnose))
