@@ -327,6 +327,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             {
                 NewPackage(scheinData, FieldKey.Entbindungsdatum, ((DateTime)container.Patient.DayOfDelivery).ToString("ddMMyyyy", System.Globalization.CultureInfo.InvariantCulture));
             }
+            if (scheinSpec == null)
+            {
+                return scheinData;
+            }
             foreach (string zuweisung in scheinSpec.FK4209)
             {//0191
                 if (!string.IsNullOrEmpty(zuweisung))
