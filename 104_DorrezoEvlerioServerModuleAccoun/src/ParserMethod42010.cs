@@ -165,7 +165,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 if (notfallSchein.FK4125Von != null && notfallSchein.FK4125Bis != null)
                     NewPackage(package, FieldKey.ZeitraumBehandlungsScheinart04, notfallSchein.FK4125Von.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture) + notfallSchein.FK4125Bis.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
             }
-            NewPackage(package, FieldKey.UnfallUrsacheUnbekannterUnfall, notfallSchein.FK4243);
+            if (notfallSchein != null)
+                NewPackage(package, FieldKey.UnfallUrsacheUnbekannterUnfall, notfallSchein.FK4243);
             return package;
         }
 
@@ -235,6 +236,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             if (!(container.Patient.DayOfDelivery == null))
                 NewPackage(package, FieldKey.Entbindungstag, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
 
+            if (ueberweisung == null)
+            {
+                return package;
+            }
             foreach (string überweisung in ueberweisung.FK4209)
             {
                 if (!string.IsNullOrEmpty(überweisung))
