@@ -313,8 +313,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
             
-            NewOptionalPackage(package, FieldKey.Berechtigungzuausschliesslichnichtoeffentlichpraeventiven, note.FK4126);
-            NewPackage(package, FieldKey.MindestpauschaleJakVersicherung, note.FK4243);
+            if (note != null)
+            {
+                NewOptionalPackage(package, FieldKey.Berechtigungzuausschliesslichnichtoeffentlichpraeventiven, note.FK4126);
+                NewPackage(package, FieldKey.MindestpauschaleJakVersicherung, note.FK4243);
+            }
 
             return package;
         }
@@ -387,11 +390,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(package, FieldKey.Berechtigungzuausschliesslichnichtoeffentlichpraeventiven, ueber.FK4126);
+            if (ueber != null)
+                NewOptionalPackage(package, FieldKey.Berechtigungzuausschliesslichnichtoeffentlichpraeventiven, ueber.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(package, FieldKey.Entbindungstag, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+
+            if (ueber == null)
+            {
+                return package;
             }
 
             if (ueber.FK4239 == ScheinUntergruppe.Auftragsleistungen)
@@ -477,7 +486,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     NewPackage(package, FieldKey.Behandlungszeitraum, amb.FK4125Von.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture) + amb.FK4125Bis.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
                 }
             }
-            NewOptionalPackage(package, FieldKey.Berechtigungzuausschliesslichnichtoeffentlichpraeventiven, amb.FK4126);
+            if (amb != null)
+                NewOptionalPackage(package, FieldKey.Berechtigungzuausschliesslichnichtoeffentlichpraeventiven, amb.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
