@@ -299,8 +299,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(result, FieldKey.KostentraegergruppierungSchein, tmp.FK4126);
-            NewPackage(result, FieldKey.NotfallFK4243, tmp.FK4243);
+            if (tmp != null)
+            {
+                NewOptionalPackage(result, FieldKey.KostentraegergruppierungSchein, tmp.FK4126);
+                NewPackage(result, FieldKey.NotfallFK4243, tmp.FK4243);
+            }
             return result;
         }
 
@@ -362,10 +365,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(result, FieldKey.KostentraegergruppierungSchein, ueber.FK4126);
+            if (ueber != null)
+                NewOptionalPackage(result, FieldKey.KostentraegergruppierungSchein, ueber.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(result, FieldKey.EntbindungsDatum, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+            if (ueber == null)
+            {
+                return result;
             }
 
             if (ueber.FK4239 == ScheinUntergruppe.VorAB)
@@ -498,7 +506,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(result, FieldKey.KostentraegergruppierungSchein, abs.FK4126);
+            if (abs != null)
+                NewOptionalPackage(result, FieldKey.KostentraegergruppierungSchein, abs.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(result, FieldKey.EntbindungsDatum, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
