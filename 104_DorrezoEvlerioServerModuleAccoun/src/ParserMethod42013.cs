@@ -321,8 +321,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.Fk4126_verl_Krankengeld, ns.FK4126);
-            NewPackage(scheinData, FieldKey.Fk4243_Krankenhauszuweisung, ns.FK4243);
+            if (ns != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.Fk4126_verl_Krankengeld, ns.FK4126);
+                NewPackage(scheinData, FieldKey.Fk4243_Krankenhauszuweisung, ns.FK4243);
+            }
 
             return scheinData;
         }
@@ -415,10 +418,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.Fk4126_verl_Krankengeld, ueberweisung.FK4126);
+            if (ueberweisung != null)
+                NewOptionalPackage(scheinData, FieldKey.Fk4126_verl_Krankengeld, ueberweisung.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.Fk4222_DayOfDepartureDelivery, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+            if (ueberweisung == null)
+            {
+                return scheinData;
             }
 
             // Subgroups 26 and 30 always pass FK4205. Every other subgroup passes each of 4205,
@@ -565,7 +573,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.Fk4126_verl_Krankengeld, ab.FK4126);
+            if (ab != null)
+                NewOptionalPackage(scheinData, FieldKey.Fk4126_verl_Krankengeld, ab.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.Fk4222_DayOfDepartureDelivery, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
