@@ -492,6 +492,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
+            if (notfallSchein == null)
+            {
+                return data104;
+            }
+
             NewOptionalPackage(
                 data104, FieldKey.
                          KennzeichenUeberweisungUnfall,
@@ -648,10 +653,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(
-                data103, FieldKey.
-                         KennzeichenUeberweisungUnfall,
-                uSchein.FK4126);
+            if (uSchein != null)
+                NewOptionalPackage(
+                    data103, FieldKey.
+                             KennzeichenUeberweisungUnfall,
+                    uSchein.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
@@ -659,6 +665,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     data103, FieldKey.EntbindungsDatum,
                     container.Patient.DayOfDelivery.Value.ToString(
                         "yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (uSchein == null)
+            {
+                return data103;
             }
 
             // For the H-Versorgung and BG 6 subgroups FK4205 is written even when null. The other
@@ -873,10 +884,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(
-                data103, FieldKey.
-                         KennzeichenUeberweisungUnfall,
-                abSchein.FK4126);
+            if (abSchein != null)
+                NewOptionalPackage(
+                    data103, FieldKey.
+                             KennzeichenUeberweisungUnfall,
+                    abSchein.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
