@@ -271,6 +271,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 					}
 				}
 			}
+			if (notfallSchein == null)
+			{
+				return scheinData;
+			}
 			NewOptionalPackage(scheinData, FieldKey.GebuehrenordnungDerVertretung, notfallSchein.FK4126);
 
 			// The reason for emergency treatment is always written, even when empty.
@@ -347,10 +351,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 					}
 				}
 			}
-			NewOptionalPackage(scheinData, FieldKey.GebuehrenordnungDerVertretung, ueSchein.FK4126);
+			if (ueSchein != null)
+				NewOptionalPackage(scheinData, FieldKey.GebuehrenordnungDerVertretung, ueSchein.FK4126);
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(scheinData, FieldKey.EntbindungsDatum, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			}
+			if (ueSchein == null)
+			{
+				return scheinData;
 			}
 			// für Ueberweisungsempfaenger_Zeilen26_27 steht nur eine KVDT-Zeile zur Verfügung, also max. 60 Zeichen erlaubt. 
 			if (ueSchein.FK4239 == ScheinUntergruppe.Heilmittel)
@@ -460,7 +469,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 					}
 				}
 			}
-			NewOptionalPackage(scheinData, FieldKey.GebuehrenordnungDerVertretung, ambSchein.FK4126);
+			if (ambSchein != null)
+				NewOptionalPackage(scheinData, FieldKey.GebuehrenordnungDerVertretung, ambSchein.FK4126);
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(scheinData, FieldKey.EntbindungsDatum, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
