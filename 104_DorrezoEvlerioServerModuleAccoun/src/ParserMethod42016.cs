@@ -327,8 +327,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 			}
 			// The netto Schein number is always sent. The 4125 period is sent only when both ends
 			// exist.
-			NewOptionalPackage(record, FieldKey.uur_Allgemein, notfallSchein.FK4126);
-			NewPackage(record, FieldKey.Netto_Schein_Nr, notfallSchein.FK4243);
+			if (notfallSchein != null)
+			{
+				NewOptionalPackage(record, FieldKey.uur_Allgemein, notfallSchein.FK4126);
+				NewPackage(record, FieldKey.Netto_Schein_Nr, notfallSchein.FK4243);
+			}
 			return record;
 		}
 		#endregion KVDT 4.21 0104
@@ -406,10 +409,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 					}
 				}
 			}
-			NewOptionalPackage(record, FieldKey.uur_Allgemein, ueberweisung.FK4126);
+			if (ueberweisung != null)
+				NewOptionalPackage(record, FieldKey.uur_Allgemein, ueberweisung.FK4126);
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(record, FieldKey.Entbindung_Tag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			}
+			if (ueberweisung == null)
+			{
+				return record;
 			}
 			// For Direktabrechnung and Budgetschein, the reason is added even when null. Other
 			// subgroups add each text only when it is non-null.
@@ -545,7 +553,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 					}
 				}
 			}
-			NewOptionalPackage(record, FieldKey.uur_Allgemein, amb.FK4126);
+			if (amb != null)
+				NewOptionalPackage(record, FieldKey.uur_Allgemein, amb.FK4126);
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(record, FieldKey.Entbindung_Tag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
