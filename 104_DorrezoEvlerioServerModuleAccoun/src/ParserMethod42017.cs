@@ -385,8 +385,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             {
                 NewPackage(data, FieldKey.FK4125, schein.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + schein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
-            NewOptionalPackage (data, FieldKey.FK4126, schein.FK4126);
-            NewPackage(data, FieldKey.FK4243, schein.FK4243);
+            if (schein != null)
+            {
+                NewOptionalPackage (data, FieldKey.FK4126, schein.FK4126);
+                NewPackage(data, FieldKey.FK4243, schein.FK4243);
+            }
             return data;
         }
 
@@ -455,11 +458,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(data, FieldKey.FK4125, schein.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + schein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
             
-            NewOptionalPackage(data, FieldKey.FK4126, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(data, FieldKey.FK4126, schein.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
                  NewPackage(data, FieldKey.FK4206, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (schein == null)
+            {
+                return data;
             }
 
             // Dentist and consult subgroups add FK4205 without a null check. Every other list is
@@ -630,7 +639,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                      NewPackage(data, FieldKey.FK4125, schein.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + schein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
                 }
             }
-            NewOptionalPackage(data, FieldKey.FK4126, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(data, FieldKey.FK4126, schein.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(data, FieldKey.FK4206, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
