@@ -346,6 +346,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
+            if (notfall == null)
+            {
+                return scheinData;
+            }
+
             NewOptionalPackage(scheinData, FieldKey.PreviousVisit, notfall.FK4126); // 3 Werktage / 10 Tage
 
             NewPackage(scheinData, FieldKey.PatientOnWay, notfall.FK4243);
@@ -446,12 +451,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.PreviousVisit, ueberwseisungsSchein.FK4126); // 3 Werktage / 10 Tage
+            if (ueberwseisungsSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.PreviousVisit, ueberwseisungsSchein.FK4126); // 3 Werktage / 10 Tage
 
             // FIELD 188 BEG
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.DateOfDischarge, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (ueberwseisungsSchein == null)
+            {
+                return scheinData;
             }
 
             if (ueberwseisungsSchein.FK4239 == ScheinUntergruppe.ImmunisationsImpfung)
@@ -648,7 +659,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.PreviousVisit, beh.FK4126); // 3 Werktage / 10 Tage
+            if (beh != null)
+                NewOptionalPackage(scheinData, FieldKey.PreviousVisit, beh.FK4126); // 3 Werktage / 10 Tage
 
             // FIELD 188 BEG
             if (container.Patient.DayOfDelivery.HasValue)
