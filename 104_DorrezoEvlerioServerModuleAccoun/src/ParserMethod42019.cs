@@ -354,8 +354,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				}
 			}
 		
-			NewOptionalPackage(newPackage, Enums.FieldKey.ArztNummer, emergencyService.FK4126);
-			NewPackage(newPackage, Enums.FieldKey.ArztnummerarztIDatum, emergencyService.FK4243);
+			if (emergencyService != null)
+			{
+				NewOptionalPackage(newPackage, Enums.FieldKey.ArztNummer, emergencyService.FK4126);
+				NewPackage(newPackage, Enums.FieldKey.ArztnummerarztIDatum, emergencyService.FK4243);
+			}
 
 			return newPackage;
 		}
@@ -453,10 +456,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				}
 			}
 
-			NewOptionalPackage(newPackage, Enums.FieldKey.ArztNummer, ueberweisung.FK4126);
+			if (ueberweisung != null)
+				NewOptionalPackage(newPackage, Enums.FieldKey.ArztNummer, ueberweisung.FK4126);
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(newPackage, Enums.FieldKey.DatumEntbindung, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			}
+			if (ueberweisung == null)
+			{
+				return newPackage;
 			}
 
 			if (ueberweisung.FK4239 == ScheinUntergruppe.G)
@@ -644,7 +652,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				}
 			}
 
-			NewOptionalPackage(newPackage, Enums.FieldKey.ArztNummer, ambulanteBehandlung.FK4126);
+			if (ambulanteBehandlung != null)
+				NewOptionalPackage(newPackage, Enums.FieldKey.ArztNummer, ambulanteBehandlung.FK4126);
 			
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
