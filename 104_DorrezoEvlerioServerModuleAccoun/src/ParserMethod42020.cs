@@ -350,6 +350,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
+            if (schein == null)
+            {
+                return scheinData;
+            }
+
             NewOptionalPackage(scheinData, FieldKey.Kollegialbehandlung, schein.FK4126);
             // The GOP (4243) is always written, even when the other emergency fields are left out.
             NewPackage(scheinData, FieldKey.GebuehrenordnungsPosition, schein.FK4243);
@@ -437,11 +442,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             }
 
             // Feld 3802 ist weg #Feld3802Beeinflusst (Direkt nach der 4126)
-            NewOptionalPackage(scheinData, FieldKey.Kollegialbehandlung, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(scheinData, FieldKey.Kollegialbehandlung, schein.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.GeburtstagKind, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (schein == null)
+            {
+                return scheinData;
             }
 
             // In the two pre-operative subgroups the referral date is always added and the doctors
@@ -617,7 +628,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             }
 
             // Feld 3802 ist weg #Feld3802Beeinflusst
-            NewOptionalPackage(scheinData, FieldKey.Kollegialbehandlung, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(scheinData, FieldKey.Kollegialbehandlung, schein.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
