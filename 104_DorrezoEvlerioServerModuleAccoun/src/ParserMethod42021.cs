@@ -323,8 +323,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
                 }
             }
-            NewOptionalPackage(package, FieldKey.AbrechnungsausnahmekennzeichenNotfallpauschaleNacht, notfallSchein.FK4126);
-            NewPackage(package, FieldKey.EingriffeProzeduren, notfallSchein.FK4243);
+            if (notfallSchein != null)
+            {
+                NewOptionalPackage(package, FieldKey.AbrechnungsausnahmekennzeichenNotfallpauschaleNacht, notfallSchein.FK4126);
+                NewPackage(package, FieldKey.EingriffeProzeduren, notfallSchein.FK4243);
+            }
 
             return package;
         }
@@ -400,11 +403,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(package, FieldKey.AbrechnungsausnahmekennzeichenNotfallpauschaleNacht, überweisung.FK4126);
+            if (überweisung != null)
+                NewOptionalPackage(package, FieldKey.AbrechnungsausnahmekennzeichenNotfallpauschaleNacht, überweisung.FK4126);
             
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(package, FieldKey.Tagderwegebereitschaft, ((DateTime)container.Patient.DayOfDelivery).ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (überweisung == null)
+            {
+                return package;
             }
            
             // The normal and organ donor subgroups always write the discharge type. Other
@@ -574,7 +583,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         ab.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
                 }
             }
-            NewOptionalPackage(package, FieldKey.AbrechnungsausnahmekennzeichenNotfallpauschaleNacht, ab.FK4126);
+            if (ab != null)
+                NewOptionalPackage(package, FieldKey.AbrechnungsausnahmekennzeichenNotfallpauschaleNacht, ab.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(package, FieldKey.Tagderwegebereitschaft, ((DateTime)container.Patient.DayOfDelivery).ToString("yyyyMMdd", CultureInfo.InvariantCulture));
