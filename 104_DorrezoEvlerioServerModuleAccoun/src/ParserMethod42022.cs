@@ -331,8 +331,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(result, FieldKey.Behandlungszeitraum4125, schein.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + schein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
 
-            NewOptionalPackage(result, FieldKey.Datenuebertragung4126, schein.FK4126);
-            NewPackage(result, FieldKey.ZahnaerztlicheUeberweisung4243, schein.FK4243);
+            if (schein != null)
+            {
+                NewOptionalPackage(result, FieldKey.Datenuebertragung4126, schein.FK4126);
+                NewPackage(result, FieldKey.ZahnaerztlicheUeberweisung4243, schein.FK4243);
+            }
 
             return result;
         }
@@ -407,11 +410,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(result, FieldKey.Behandlungszeitraum4125, schein.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + schein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
 
-            NewOptionalPackage(result, FieldKey.Datenuebertragung4126, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(result, FieldKey.Datenuebertragung4126, schein.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(result, FieldKey.Geburtstag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (schein == null)
+            {
+                return result;
             }
 
             // In the first two subgroups, 4205 is always passed to AddTo even when null. In every
@@ -570,7 +579,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(result, FieldKey.Behandlungszeitraum4125, schein.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + schein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
 
-            NewOptionalPackage(result, FieldKey.Datenuebertragung4126, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(result, FieldKey.Datenuebertragung4126, schein.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
