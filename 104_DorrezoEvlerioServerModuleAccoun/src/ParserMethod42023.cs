@@ -274,8 +274,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.GROUPTMARKER, notfall.FK4126);
-            NewPackage(scheinData, FieldKey.SPECIAL_AREAS_RELEVANT_INFORMATIONS_NOTFALL, notfall.FK4243);
+            if (notfall != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.GROUPTMARKER, notfall.FK4126);
+                NewPackage(scheinData, FieldKey.SPECIAL_AREAS_RELEVANT_INFORMATIONS_NOTFALL, notfall.FK4243);
+            }
             return scheinData;
         }
 
@@ -338,10 +341,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.GROUPTMARKER, ueberwesisung.FK4126);
+            if (ueberwesisung != null)
+                NewOptionalPackage(scheinData, FieldKey.GROUPTMARKER, ueberwesisung.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.ENTBINDUNGSTAG, ((DateTime)container.Patient.DayOfDelivery).ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (ueberwesisung == null)
+            {
+                return scheinData;
             }
             // For the laboratory and further-measure sub-groups the order number is always passed.
             // Other sub-groups pass it only when it is not null.
@@ -508,7 +516,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.GROUPTMARKER, ambulanteBehandlung.FK4126);
+            if (ambulanteBehandlung != null)
+                NewOptionalPackage(scheinData, FieldKey.GROUPTMARKER, ambulanteBehandlung.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.ENTBINDUNGSTAG, ((DateTime)container.Patient.DayOfDelivery).ToString("yyyyMMdd", CultureInfo.InvariantCulture));
