@@ -336,6 +336,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     NewPackage(scheinData, FieldKey.BehandlungszeitraumTag, notfallContainer.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + notfallContainer.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
 
+            if (notfallContainer == null)
+            {
+                return scheinData;
+            }
+
             NewOptionalPackage(scheinData, FieldKey.BehandlungszeitraumQuartal, notfallContainer.FK4126);
 
             NewPackage(scheinData, FieldKey.BillingRelevance, notfallContainer.FK4243);
@@ -415,10 +420,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.BehandlungszeitraumQuartal, ueberweisContainer.FK4126);
+            if (ueberweisContainer != null)
+                NewOptionalPackage(scheinData, FieldKey.BehandlungszeitraumQuartal, ueberweisContainer.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.DayOfDelivery, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (ueberweisContainer == null)
+            {
+                return scheinData;
             }
 
             // Parsen der Überweisungsgründe, in Abhängigkeit von der Untergruppe: Überweisungsarten
@@ -599,7 +609,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.BehandlungszeitraumQuartal, behContainer.FK4126);
+            if (behContainer != null)
+                NewOptionalPackage(scheinData, FieldKey.BehandlungszeitraumQuartal, behContainer.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.DayOfDelivery, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
