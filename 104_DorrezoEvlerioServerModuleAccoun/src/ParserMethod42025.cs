@@ -297,8 +297,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 // "20251231" gives "2025100120251231". Nothing is sent unless both dates are set.
                 NewPackage(schein, FieldKey._4125Behandlungstage, notfall.FK4125Von.Value.ToString(DateFormat, CultureInfo.InvariantCulture) + notfall.FK4125Bis.Value.ToString(DateFormat, CultureInfo.InvariantCulture));
             }
-            NewOptionalPackage(schein, FieldKey._4126FallDerNotaufnahme, notfall.FK4126);
-            NewPackage(schein, FieldKey._4243EinsatzDesMobilenEkgs, notfall.FK4243);
+            if (notfall != null)
+            {
+                NewOptionalPackage(schein, FieldKey._4126FallDerNotaufnahme, notfall.FK4126);
+                NewPackage(schein, FieldKey._4243EinsatzDesMobilenEkgs, notfall.FK4243);
+            }
 
             return schein;
         }
@@ -357,10 +360,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     NewPackage(schein, FieldKey._4125Behandlungstage, ueber.FK4125Von.Value.ToString(DateFormat, CultureInfo.InvariantCulture) + ueber.FK4125Bis.Value.ToString(DateFormat, CultureInfo.InvariantCulture));
                 }
             }
-            NewOptionalPackage(schein, FieldKey._4126FallDerNotaufnahme, ueber.FK4126);
+            if (ueber != null)
+                NewOptionalPackage(schein, FieldKey._4126FallDerNotaufnahme, ueber.FK4126);
             // 4200 is only sent when the patient has a delivery date.
             if (container.Patient.DayOfDelivery.HasValue)
                 NewPackage(schein, FieldKey._4200Tag, container.Patient.DayOfDelivery.Value.ToString(DateFormat, CultureInfo.InvariantCulture));
+            if (ueber == null)
+            {
+                return schein;
+            }
 
             if (ueber.FK4239 == ScheinUntergruppe.ErstinanspruchnahmeFacharzt)
             {
@@ -478,7 +486,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             {
                 NewPackage(schein, FieldKey._4125Behandlungstage, ambulant.FK4125Von.Value.ToString(DateFormat, CultureInfo.InvariantCulture) + ambulant.FK4125Bis.Value.ToString(DateFormat, CultureInfo.InvariantCulture));
             }
-            NewOptionalPackage(schein, FieldKey._4126FallDerNotaufnahme, ambulant.FK4126);
+            if (ambulant != null)
+                NewOptionalPackage(schein, FieldKey._4126FallDerNotaufnahme, ambulant.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
                 NewPackage(schein, FieldKey._4200Tag, container.Patient.DayOfDelivery.Value.ToString(DateFormat, CultureInfo.InvariantCulture));
             if (ambulant != null && ambulant.FK4234)
