@@ -337,11 +337,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             var agb = container.Schein as BelegaerztlicheBehandlung;
 
             NewPackage(package, FieldKey.Ausstellungsdatum, container.Schein.CreationDate.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
-            NewOptionalPackage(package, FieldKey.Berechtigungzuausschliesslichnichtoeffentlichpraeventiven, agb.FK4126);
+            if (agb != null)
+                NewOptionalPackage(package, FieldKey.Berechtigungzuausschliesslichnichtoeffentlichpraeventiven, agb.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(package, FieldKey.Entbindungstag, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+
+            if (agb == null)
+            {
+                return package;
             }
 
             if (agb.FK4239 == ScheinUntergruppe.BelegaerztlicheMitbehandlung)
