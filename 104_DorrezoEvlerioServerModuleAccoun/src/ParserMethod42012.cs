@@ -315,10 +315,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             BelegaerztlicheBehandlung tmp = container.Schein as BelegaerztlicheBehandlung;
 
             NewPackage(result, FieldKey.BelegarztnummerdesBearbeitendenArztes, container.Schein.CreationDate.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
-            NewOptionalPackage(result, FieldKey.KostentraegergruppierungSchein, tmp.FK4126);
+            if (tmp != null)
+                NewOptionalPackage(result, FieldKey.KostentraegergruppierungSchein, tmp.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(result, FieldKey.EntbindungsDatum, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+            if (tmp == null)
+            {
+                return result;
             }
             // For the data-exchange subgroup, the three lab texts and the BSNR with its reference
             // are always written, even with an empty FK4218. Other subgroups write the BSNR only
