@@ -338,11 +338,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             BelegaerztlicheBehandlung ba = container.Schein as BelegaerztlicheBehandlung;
 
             NewPackage(scheinData, FieldKey.Fk4216_Ausstellungsdatum_Schein, container.Schein.CreationDate.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
-            NewOptionalPackage(scheinData, FieldKey.Fk4126_verl_Krankengeld, ba.FK4126);
+            if (ba != null)
+                NewOptionalPackage(scheinData, FieldKey.Fk4126_verl_Krankengeld, ba.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.Fk4222_DayOfDepartureDelivery, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+
+            if (ba == null)
+            {
+                return scheinData;
             }
 
             // For this subgroup the 4205/4207/4208 lists and the 4218/4242 pair are always
