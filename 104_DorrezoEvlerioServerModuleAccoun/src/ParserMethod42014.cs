@@ -535,10 +535,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 container.Schein.CreationDate.ToString(
                     "yyyyMMdd", CultureInfo.InvariantCulture));
 
-            NewOptionalPackage(
-                data103, FieldKey.
-                         KennzeichenUeberweisungUnfall,
-                bBehandlung.FK4126);
+            if (bBehandlung != null)
+                NewOptionalPackage(
+                    data103, FieldKey.
+                             KennzeichenUeberweisungUnfall,
+                    bBehandlung.FK4126);
 
             // The delivery date is written only when the patient has one, for every voucher type.
             if (container.Patient.DayOfDelivery.HasValue)
@@ -550,6 +551,10 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
 
+            if (bBehandlung == null)
+            {
+                return data103;
+            }
 
 
             // For this subgroup the provider fields and the 4218/4242 pair are always written.
