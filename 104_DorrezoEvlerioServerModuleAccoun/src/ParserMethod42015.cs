@@ -296,10 +296,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 			BelegaerztlicheBehandlung bbSchein = container.Schein as BelegaerztlicheBehandlung;
 
 			NewPackage(scheinData, FieldKey.BehandlungsTag, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-			NewOptionalPackage(scheinData, FieldKey.GebuehrenordnungDerVertretung, bbSchein.FK4126);
+			if (bbSchein != null)
+				NewOptionalPackage(scheinData, FieldKey.GebuehrenordnungDerVertretung, bbSchein.FK4126);
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(scheinData, FieldKey.EntbindungsDatum, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			}
+			if (bbSchein == null)
+			{
+				return scheinData;
 			}
 			// For Mischschein_Überweisung the referral recipient fields and ZusätzlicheAngaben
 			// with its Begruendung are always written. For other subgroups, ZusätzlicheAngaben is
