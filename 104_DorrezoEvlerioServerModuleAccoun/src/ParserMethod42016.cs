@@ -348,10 +348,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 			record.Type = Dorrezo.Evlerio.DataExchange.Xdt.Enums.PackageDataType.Schein_BelegaerztlicheBehandlung;
 			BelegaerztlicheBehandlung belegSchein = container.Schein as BelegaerztlicheBehandlung;
 			NewPackage(record, FieldKey.Letzte_Konsultation_Tag, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-			NewOptionalPackage(record, FieldKey.uur_Allgemein, belegSchein.FK4126);
+			if (belegSchein != null)
+				NewOptionalPackage(record, FieldKey.uur_Allgemein, belegSchein.FK4126);
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(record, FieldKey.Entbindung_Tag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			}
+			if (belegSchein == null)
+			{
+				return record;
 			}
 			// For Belegueberweisung, the reason and diagnoses are added before the order.
 			// Otherwise the order is sent only when it is non-empty.
