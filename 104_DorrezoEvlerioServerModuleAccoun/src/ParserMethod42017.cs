@@ -407,10 +407,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             data.Type = PackageDataType.Satz0103;
             var schein = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(data, FieldKey.FK4102, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(data, FieldKey.FK4126, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(data, FieldKey.FK4126, schein.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                  NewPackage(data, FieldKey.FK4206, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (schein == null)
+            {
+                return data;
             }
             // The midwife subgroup always gets FK4205, FK4207, FK4208 and FK4218 with its FK4242
             // child. Other subgroups get FK4218 only when it is non-empty.
