@@ -374,12 +374,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             // FIELD 159
             NewPackage(scheinData, FieldKey.BelegId, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 
-            NewOptionalPackage(scheinData, FieldKey.PreviousVisit, beh.FK4126); // 3 Werktage / 10 Tage
+            if (beh != null)
+                NewOptionalPackage(scheinData, FieldKey.PreviousVisit, beh.FK4126); // 3 Werktage / 10 Tage
 
             // FIELD 188 BEG
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.DateOfDischarge, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (beh == null)
+            {
+                return scheinData;
             }
 
             // For this subgroup the third-party vaccine element is written even when FK4218 is
