@@ -383,11 +383,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 			BelegaerztlicheBehandlung gp = container.Schein as BelegaerztlicheBehandlung;
 			NewPackage(newPackage, Enums.FieldKey.arztIDatum, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 
-			NewOptionalPackage(newPackage, Enums.FieldKey.ArztNummer, gp.FK4126);
+			if (gp != null)
+				NewOptionalPackage(newPackage, Enums.FieldKey.ArztNummer, gp.FK4126);
 
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(newPackage, Enums.FieldKey.DatumEntbindung, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			}
+
+			if (gp == null)
+			{
+				return newPackage;
 			}
 
 			// For Belegärztliche Mitbehandlung the consultation-interval pair is always written.
