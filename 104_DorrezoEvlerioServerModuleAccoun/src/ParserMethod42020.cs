@@ -377,11 +377,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             // The nomenclature version is the case's creation date in yyyyMMdd.
             NewPackage(scheinData, FieldKey.NomenklaturVersion, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 
-            NewOptionalPackage(scheinData, FieldKey.Kollegialbehandlung, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(scheinData, FieldKey.Kollegialbehandlung, schein.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.GeburtstagKind, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (schein == null)
+            {
+                return scheinData;
             }
 
             // For the pre-operative Belegarzt subgroup, the referral date, both doctors and the OP
