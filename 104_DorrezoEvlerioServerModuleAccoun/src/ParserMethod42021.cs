@@ -342,13 +342,19 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             // The case number field is filled with the form's creation date as yyyyMMdd. The same
             // applies to forms 0102 and 0101.
             NewPackage(package, FieldKey.ArztfallnummerimQuartal, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(package, FieldKey.AbrechnungsausnahmekennzeichenNotfallpauschaleNacht, belegaerztlicheBehandlung.FK4126);
+            if (belegaerztlicheBehandlung != null)
+                NewOptionalPackage(package, FieldKey.AbrechnungsausnahmekennzeichenNotfallpauschaleNacht, belegaerztlicheBehandlung.FK4126);
                       
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(package, FieldKey.Tagderwegebereitschaft, ((DateTime)container.Patient.DayOfDelivery).ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
         
+            if (belegaerztlicheBehandlung == null)
+            {
+                return package;
+            }
+
             // For the general subgroup, the discharge fields and hospital site are written
             // unconditionally; for other subgroups, the hospital site only when FK4218 is set.
             if ((ScheinUntergruppe)belegaerztlicheBehandlung.FK4239 == ScheinUntergruppe.Allgemein)
