@@ -351,11 +351,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             // The treatment date is the case creation date, not a visit date.
             NewPackage(result, FieldKey.Behandlungsdatum4103, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 
-            NewOptionalPackage(result, FieldKey.Datenuebertragung4126, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(result, FieldKey.Datenuebertragung4126, schein.FK4126);
             
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(result, FieldKey.Geburtstag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (schein == null)
+            {
+                return result;
             }
 
             // For this subgroup, the referral texts and the 4218/4242 pair are always written.
