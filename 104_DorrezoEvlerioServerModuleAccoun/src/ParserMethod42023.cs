@@ -289,10 +289,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             scheinData.Type = PackageDataType.CASE_0103;
             var behandlung = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(scheinData, FieldKey.BEHANDLUNGSTAG, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(scheinData, FieldKey.GROUPTMARKER, behandlung.FK4126);
+            if (behandlung != null)
+                NewOptionalPackage(scheinData, FieldKey.GROUPTMARKER, behandlung.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.ENTBINDUNGSTAG, ((DateTime)container.Patient.DayOfDelivery).ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (behandlung == null)
+            {
+                return scheinData;
             }
             // For patient transport billing, the diagnosis/strategy pair is written even when
             // empty. Otherwise it is written only when FK4218 has text.
