@@ -361,10 +361,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             NewPackage(scheinData, FieldKey.Ausstellungsdatum, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 
-            NewOptionalPackage(scheinData, FieldKey.BehandlungszeitraumQuartal, beaContainer.FK4126);
+            if (beaContainer != null)
+                NewOptionalPackage(scheinData, FieldKey.BehandlungszeitraumQuartal, beaContainer.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.DayOfDelivery, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (beaContainer == null)
+            {
+                return scheinData;
             }
 
             // For Notfall116 scheine, reason, doctor, substitution and referral are always
