@@ -316,9 +316,14 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             // The Schein date is the creation date of the Schein.
             NewPackage(schein, FieldKey._4110Scheindatum, container.Schein.CreationDate.ToString(DateFormat, CultureInfo.InvariantCulture));
 
-            NewOptionalPackage(schein, FieldKey._4126FallDerNotaufnahme, aussc.FK4126);
+            if (aussc != null)
+                NewOptionalPackage(schein, FieldKey._4126FallDerNotaufnahme, aussc.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
                 NewPackage(schein, FieldKey._4200Tag, container.Patient.DayOfDelivery.Value.ToString(DateFormat, CultureInfo.InvariantCulture));
+            if (aussc == null)
+            {
+                return schein;
+            }
             // For Notarztbehandlung the diagnoses and 4218 with 4242 are always written. Other
             // subgroups write 4218 only when it is set.
             if (aussc.FK4239 == ScheinUntergruppe.Notarztbehandlung)
