@@ -178,8 +178,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     + schein.FK4125Bis.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.UnfallEntschaedigungsregelung, schein.FK4126);
-            NewPackage(scheinData, FieldKey.Ueberweisungsscheinkennung, schein.FK4243);
+            if (schein != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.UnfallEntschaedigungsregelung, schein.FK4126);
+                NewPackage(scheinData, FieldKey.Ueberweisungsscheinkennung, schein.FK4243);
+            }
 
             return scheinData;
         }
@@ -351,7 +354,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.UnfallEntschaedigungsregelung, schein.FK4126);
+            if (schein != null)
+                NewOptionalPackage(scheinData, FieldKey.UnfallEntschaedigungsregelung, schein.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.Entbindungstag, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
