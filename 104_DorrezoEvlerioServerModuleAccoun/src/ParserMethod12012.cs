@@ -335,9 +335,12 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.FK4326, notfallSchein.FK4126);
-            // FK4634 is written without an emptiness check, unlike FK4326 above.
-            NewPackage(scheinData, FieldKey.FK4634, notfallSchein.FK4243);
+            if (notfallSchein != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.FK4326, notfallSchein.FK4126);
+                // FK4634 is written without an emptiness check, unlike FK4326 above.
+                NewPackage(scheinData, FieldKey.FK4634, notfallSchein.FK4243);
+            }
             return scheinData;
         }
 
@@ -546,7 +549,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.FK4326, ambulanteBehandlung.FK4126);
+            if (ambulanteBehandlung != null)
+                NewOptionalPackage(scheinData, FieldKey.FK4326, ambulanteBehandlung.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.FK0320, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
