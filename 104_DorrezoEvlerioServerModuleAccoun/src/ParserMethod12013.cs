@@ -291,9 +291,12 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
 
-            NewOptionalPackage(scheinData, FieldKey.FK4126, notfall.FK4126);
+            if (notfall != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.FK4126, notfall.FK4126);
 
-            NewPackage(scheinData, FieldKey.FK4243, notfall.FK4243);
+                NewPackage(scheinData, FieldKey.FK4243, notfall.FK4243);
+            }
 
             return scheinData;
         }
@@ -479,7 +482,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
 
-            NewOptionalPackage(scheinData, FieldKey.FK4126, ab.FK4126);
+            if (ab != null)
+                NewOptionalPackage(scheinData, FieldKey.FK4126, ab.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
                 NewPackage(scheinData, FieldKey.FK4206, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
