@@ -307,9 +307,12 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
 			}
 
-			NewOptionalPackage(notfallSchein, FieldKey.S4126, nfS.FK4126);
+			if (nfS != null)
+			{
+				NewOptionalPackage(notfallSchein, FieldKey.S4126, nfS.FK4126);
 
-			NewPackage(notfallSchein, FieldKey.S4243, nfS.FK4243);
+				NewPackage(notfallSchein, FieldKey.S4243, nfS.FK4243);
+			}
 			return notfallSchein;
 		}
 
@@ -561,7 +564,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				}
 			}
 
-			NewOptionalPackage(scheinData, FieldKey.S4126, scheinSpec.FK4126);
+			if (scheinSpec != null)
+				NewOptionalPackage(scheinData, FieldKey.S4126, scheinSpec.FK4126);
 
 			if (container.Patient.DayOfDelivery != null)
 			{
