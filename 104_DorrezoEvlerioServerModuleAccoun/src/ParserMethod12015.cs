@@ -322,8 +322,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				}
 			}
 
-			NewOptionalPackage(package, FieldKey.KostentraegerKennzeichen, notfallschein.FK4126);
-			NewPackage(package, FieldKey.WeiterbehandelnderArzt, notfallschein.FK4243);
+			if (notfallschein != null)
+			{
+				NewOptionalPackage(package, FieldKey.KostentraegerKennzeichen, notfallschein.FK4126);
+				NewPackage(package, FieldKey.WeiterbehandelnderArzt, notfallschein.FK4243);
+			}
 
 			return package;
 		}
@@ -561,7 +564,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				}
 			}
 
-			NewOptionalPackage(package, FieldKey.KostentraegerKennzeichen, scheinData.FK4126);
+			if (scheinData != null)
+				NewOptionalPackage(package, FieldKey.KostentraegerKennzeichen, scheinData.FK4126);
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(package, FieldKey.BaudepartmentTag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
