@@ -297,8 +297,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(itemdataPackage, FieldKey.BegruendeterAbrechnungsfall4242, notfallSchein.FK4126);
-            NewPackage(itemdataPackage, FieldKey.EGKVersichertenart4251, notfallSchein.FK4243);
+            if (notfallSchein != null)
+            {
+                NewOptionalPackage(itemdataPackage, FieldKey.BegruendeterAbrechnungsfall4242, notfallSchein.FK4126);
+                NewPackage(itemdataPackage, FieldKey.EGKVersichertenart4251, notfallSchein.FK4243);
+            }
 
             return itemdataPackage;
         }
@@ -545,7 +548,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(itemdataPackage, FieldKey.BegruendeterAbrechnungsfall4242, ambulante.FK4126);
+            if (ambulante != null)
+                NewOptionalPackage(itemdataPackage, FieldKey.BegruendeterAbrechnungsfall4242, ambulante.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(itemdataPackage, FieldKey.EntbindungsDatum4215,
