@@ -346,8 +346,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             }
 
          
-            NewOptionalPackage(package, FieldKey.VermerkZurBesondererVersorgungWeitereVereinbarung, ns.FK4126);
-            NewPackage(package, FieldKey.AnspruchOalegeninstitutionAlegebegleitperson, ns.FK4243);
+            if (ns != null)
+            {
+                NewOptionalPackage(package, FieldKey.VermerkZurBesondererVersorgungWeitereVereinbarung, ns.FK4126);
+                NewPackage(package, FieldKey.AnspruchOalegeninstitutionAlegebegleitperson, ns.FK4243);
+            }
             
             return package;
         }
@@ -593,7 +596,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(package, FieldKey.VermerkZurBesondererVersorgungWeitereVereinbarung, ab.FK4126);
+            if (null != ab)
+                NewOptionalPackage(package, FieldKey.VermerkZurBesondererVersorgungWeitereVereinbarung, ab.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
