@@ -400,9 +400,12 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(parsedPackage, FieldKey.FK4126, ns.FK4126);
+            if (ns != null)
+            {
+                NewOptionalPackage(parsedPackage, FieldKey.FK4126, ns.FK4126);
 
-            NewPackage(parsedPackage, FieldKey.FK4243, ns.FK4243);
+                NewPackage(parsedPackage, FieldKey.FK4243, ns.FK4243);
+            }
             
             return parsedPackage;
         }
@@ -694,7 +697,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(parsedPackage, FieldKey.FK4126, ab.FK4126);
+            if (ab != null)
+                NewOptionalPackage(parsedPackage, FieldKey.FK4126, ab.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
