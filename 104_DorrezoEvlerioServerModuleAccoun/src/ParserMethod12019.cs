@@ -296,9 +296,12 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     schein.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) +
                     schein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
-            NewOptionalPackage(scheinData, FieldKey.FK4126178, schein.FK4126);
-            // 4243 is written unconditionally.
-            NewPackage(scheinData, FieldKey.FK4243218, schein.FK4243);
+            if (schein != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey.FK4126178, schein.FK4126);
+                // 4243 is written even when empty.
+                NewPackage(scheinData, FieldKey.FK4243218, schein.FK4243);
+            }
 
             return scheinData;
         }
@@ -501,7 +504,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                         patientenSchein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey.FK4126178, patientenSchein.FK4126);
+            if (patientenSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.FK4126178, patientenSchein.FK4126);
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(scheinData, FieldKey.FK4213188, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
