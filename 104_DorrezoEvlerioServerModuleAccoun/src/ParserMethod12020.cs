@@ -274,8 +274,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 if (notfallschein.FK4125Von != null && notfallschein.FK4125Bis != null)
                     NewPackage(result, FieldKey.Zeitraum4125, notfallschein.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + notfallschein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
-            NewOptionalPackage(result, FieldKey.Arbeitsunfall, notfallschein.FK4126);
-            NewPackage(result, FieldKey._4243, notfallschein.FK4243);
+            if (notfallschein != null)
+            {
+                NewOptionalPackage(result, FieldKey.Arbeitsunfall, notfallschein.FK4126);
+                NewPackage(result, FieldKey._4243, notfallschein.FK4243);
+            }
             return result;
         }
 
@@ -498,7 +501,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 if (ambulanteBehandlung.FK4125Bis != null && ambulanteBehandlung.FK4125Von != null)
                     NewPackage(result, FieldKey.Zeitraum4125, ambulanteBehandlung.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + ambulanteBehandlung.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
-            NewOptionalPackage(result, FieldKey.Arbeitsunfall, ambulanteBehandlung.FK4126);
+            if (ambulanteBehandlung != null)
+                NewOptionalPackage(result, FieldKey.Arbeitsunfall, ambulanteBehandlung.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(result, FieldKey.Entbindungstag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
