@@ -317,8 +317,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 					AbstractParserMethod.NewPackage(scheinData, FieldKey.P4125, schein.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + schein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 			}
 
-			AbstractParserMethod.NewOptionalPackage(scheinData, FieldKey.P4126, schein.FK4126);
-			AbstractParserMethod.NewPackage(scheinData, FieldKey.P4243, schein.FK4243);
+			if (schein != null)
+			{
+				AbstractParserMethod.NewOptionalPackage(scheinData, FieldKey.P4126, schein.FK4126);
+				AbstractParserMethod.NewPackage(scheinData, FieldKey.P4243, schein.FK4243);
+			}
 			return scheinData;
 		}
 		#endregion
@@ -549,7 +552,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 					AbstractParserMethod.NewPackage(scheinData, FieldKey.P4125, schein.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + schein.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 			}
 
-			AbstractParserMethod.NewOptionalPackage(scheinData, FieldKey.P4126, schein.FK4126);
+			if (schein != null)
+				AbstractParserMethod.NewOptionalPackage(scheinData, FieldKey.P4126, schein.FK4126);
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				AbstractParserMethod.NewPackage(scheinData, FieldKey.P4190, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
