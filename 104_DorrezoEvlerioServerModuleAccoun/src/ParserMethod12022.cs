@@ -494,12 +494,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(scheinData, FieldKey.P0102_F4126, scheinTyped.FK4126);
+            if (scheinTyped != null)
+                NewOptionalPackage(scheinData, FieldKey.P0102_F4126, scheinTyped.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 // Tag der Entbindung
                 NewPackage(scheinData, FieldKey.P0102_F4156, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (scheinTyped == null)
+            {
+                return scheinData;
             }
 
             // For these two subgroups the name is always written. First name and street are
