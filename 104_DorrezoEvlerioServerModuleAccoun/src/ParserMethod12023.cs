@@ -334,9 +334,12 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 NewPackage(data, FieldKey.BehandlungsDatum3103, notScheinFirst.FK4125Von.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + notScheinFirst.FK4125Bis.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             }
 
-            NewOptionalPackage(data, FieldKey.FolgeBehandlung3104, (notScheinFirst).FK4126);
-            // The specialty code is always written, whether or not it is set.
-            NewPackage(data, FieldKey.Fachkennzeichen3201, (notScheinFirst).FK4243);
+            if (notScheinFirst != null)
+            {
+                NewOptionalPackage(data, FieldKey.FolgeBehandlung3104, (notScheinFirst).FK4126);
+                // The specialty code is written whether or not it is set.
+                NewPackage(data, FieldKey.Fachkennzeichen3201, (notScheinFirst).FK4243);
+            }
 
             return data;
         }
@@ -594,7 +597,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                 }
             }
 
-            NewOptionalPackage(data, FieldKey.FolgeBehandlung3104, (ambBehandlungFirstSchein).FK4126);
+            if (ambBehandlungFirstSchein != null)
+                NewOptionalPackage(data, FieldKey.FolgeBehandlung3104, (ambBehandlungFirstSchein).FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
