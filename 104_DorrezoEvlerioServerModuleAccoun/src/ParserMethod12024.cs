@@ -440,11 +440,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 				}
 			}
 
-			NewOptionalPackage(scheinData, FieldKey.Fk4126, uSchein.FK4126);
+			if (uSchein != null)
+				NewOptionalPackage(scheinData, FieldKey.Fk4126, uSchein.FK4126);
 
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(scheinData, FieldKey.DateOfBirth4244, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			}
+			if (uSchein == null)
+			{
+				return scheinData;
 			}
 
 			// Under subgroups 21 and 27 the fax number is added even when null; phone numbers
