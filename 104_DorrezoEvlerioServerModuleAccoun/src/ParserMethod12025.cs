@@ -398,8 +398,11 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(scheinData, FieldKey._0178, nfst.FK4126);
-            NewPackage(scheinData, FieldKey._0218, nfst.FK4243);
+            if (nfst != null)
+            {
+                NewOptionalPackage(scheinData, FieldKey._0178, nfst.FK4126);
+                NewPackage(scheinData, FieldKey._0218, nfst.FK4243);
+            }
 
             return scheinData;
         }
@@ -666,7 +669,8 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
                     }
                 }
             }
-            NewOptionalPackage(package, FieldKey._0178, amb.FK4126);
+            if (amb != null)
+                NewOptionalPackage(package, FieldKey._0178, amb.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
