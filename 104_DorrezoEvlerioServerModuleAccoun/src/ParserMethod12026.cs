@@ -466,12 +466,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
 
 			// Vertragsart
-			NewOptionalPackage(scheinData, FieldKey.Vertragsart, ueberweisung.FK4126);
+			if(ueberweisung != null)
+				NewOptionalPackage(scheinData, FieldKey.Vertragsart, ueberweisung.FK4126);
 
 			// Entbindungstag der Mutter
 			if(container.Patient.DayOfDelivery != null)
 			{
 				NewPackage(scheinData, FieldKey.EntbindungstagDerMutter, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture));
+			}
+			if(ueberweisung == null)
+			{
+				return scheinData;
 			}
 
 
