@@ -358,10 +358,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             BelegaerztlicheBehandlung baBehandlung = container.Schein as BelegaerztlicheBehandlung;
             // The schein's creation date, as eight ddMMyyyy digits.
             NewPackage(scheinData, FieldKey.FK4539, container.Schein.CreationDate.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
-            NewOptionalPackage(scheinData, FieldKey.FK4326, baBehandlung.FK4126);
+            if (baBehandlung != null)
+                NewOptionalPackage(scheinData, FieldKey.FK4326, baBehandlung.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(scheinData, FieldKey.FK0320, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+            }
+            if (baBehandlung == null)
+            {
+                return scheinData;
             }
             // For DMP cases FK4359 with its nested FK4378 is always written. For other subgroups
             // it is written only when FK4218 is non-empty.
