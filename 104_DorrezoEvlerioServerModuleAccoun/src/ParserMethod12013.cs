@@ -310,10 +310,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             BelegaerztlicheBehandlung bb = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(scheinData, FieldKey.FK4227, container.Schein.CreationDate.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
 
-            NewOptionalPackage(scheinData, FieldKey.FK4126, bb.FK4126);
+            if (bb != null)
+                NewOptionalPackage(scheinData, FieldKey.FK4126, bb.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
                 NewPackage(scheinData, FieldKey.FK4206, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+
+            if (bb == null)
+            {
+                return scheinData;
+            }
 
             // For station orders, FK4218 with FK4242 is always written. In other subgroups it is
             // written only when FK4218 has a value.
