@@ -335,11 +335,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
 			// The quarter treatment day is the sheet's creation date.
 			NewPackage(scheinData, FieldKey.S4201Quartalsbehandlungstag, container.Schein.CreationDate.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
-			NewOptionalPackage(scheinData, FieldKey.S4126, scheinSpec.FK4126);
+			if (scheinSpec != null)
+				NewOptionalPackage(scheinData, FieldKey.S4126, scheinSpec.FK4126);
 
 			if (container.Patient.DayOfDelivery != null)
 			{
 				NewPackage(scheinData, FieldKey.S4227ggfTagderEntbindung, container.Patient.DayOfDelivery.Value.ToString("ddMMyyyy", CultureInfo.InvariantCulture));
+			}
+
+			if (scheinSpec == null)
+			{
+				return scheinData;
 			}
 
 			// For therapeutic services, the diagnosis group, return-referral and fee texts, and
