@@ -343,11 +343,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
 			NewPackage(package, FieldKey.Behandlungstag, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 
-			NewOptionalPackage(package, FieldKey.KostentraegerKennzeichen, scheinData.FK4126);
+			if (scheinData != null)
+				NewOptionalPackage(package, FieldKey.KostentraegerKennzeichen, scheinData.FK4126);
 
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(package, FieldKey.BaudepartmentTag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			}
+
+			if (scheinData == null)
+			{
+				return package;
 			}
 
 			//Wenn UG = Geburt
