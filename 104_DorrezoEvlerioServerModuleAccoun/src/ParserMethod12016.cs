@@ -315,11 +315,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             BelegaerztlicheBehandlung belegaerztlicheBehandlung = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(itemdataPackage, FieldKey.ScheinAusstellungsdatum4102,
                 container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(itemdataPackage, FieldKey.BegruendeterAbrechnungsfall4242, belegaerztlicheBehandlung.FK4126);
+            if (belegaerztlicheBehandlung != null)
+                NewOptionalPackage(itemdataPackage, FieldKey.BegruendeterAbrechnungsfall4242, belegaerztlicheBehandlung.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(itemdataPackage, FieldKey.EntbindungsDatum4215,
                     container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (belegaerztlicheBehandlung == null)
+            {
+                return itemdataPackage;
             }
 
             // Indikationsdiagnosen
