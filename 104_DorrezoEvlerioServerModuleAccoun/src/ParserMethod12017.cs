@@ -367,11 +367,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             BelegaerztlicheBehandlung bb = container.Schein as BelegaerztlicheBehandlung;
 
            NewPackage(package, FieldKey.BehandlungsbegindantenGeburtstag, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(package, FieldKey.VermerkZurBesondererVersorgungWeitereVereinbarung, bb.FK4126);
+            if (bb != null)
+                NewOptionalPackage(package, FieldKey.VermerkZurBesondererVersorgungWeitereVereinbarung, bb.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(package, FieldKey.Entbindungsdatum, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (bb == null)
+            {
+                return package;
             }
 
             if (bb.FK4239 == ScheinUntergruppe.MutterMitKind)
