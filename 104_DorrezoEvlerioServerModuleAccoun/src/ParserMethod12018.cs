@@ -429,12 +429,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             // FK4102 is the schein's creation date in yyyyMMdd form.
             NewPackage(parsedPackage, FieldKey.FK4102, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
             
-            NewOptionalPackage(parsedPackage, FieldKey.FK4126, baerzt.FK4126);
+            if (baerzt != null)
+                NewOptionalPackage(parsedPackage, FieldKey.FK4126, baerzt.FK4126);
             
             // The day of delivery is written only when the patient has one.
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(parsedPackage, FieldKey.FK4206, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (baerzt == null)
+            {
+                return parsedPackage;
             }
 
             // For the BG subgroup, FK4218 with nested FK4242 is always written. For other
