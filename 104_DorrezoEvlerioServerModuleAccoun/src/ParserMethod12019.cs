@@ -318,10 +318,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             scheinData.Type = PackageDataType.S103;
             BelegaerztlicheBehandlung patientenSchein = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(scheinData, FieldKey.FK4159159, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(scheinData, FieldKey.FK4126178, patientenSchein.FK4126);
+            if (patientenSchein != null)
+                NewOptionalPackage(scheinData, FieldKey.FK4126178, patientenSchein.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
                 NewPackage(scheinData, FieldKey.FK4213188, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+
+            if (patientenSchein == null)
+            {
+                return scheinData;
+            }
 
             // For Auftragsbehandlung 4205, 4207, 4208 and the 4218/4242 pair are always written.
             // For every other subgroup only 4218/4242, and only when 4218 is not empty.
