@@ -290,10 +290,16 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
             result.Type = PackageDataType.Schein0103;
             var belegarztschein = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(result, FieldKey._4159, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(result, FieldKey.Arbeitsunfall, belegarztschein.FK4126);
+            if (belegarztschein != null)
+                NewOptionalPackage(result, FieldKey.Arbeitsunfall, belegarztschein.FK4126);
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(result, FieldKey.Entbindungstag, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (belegarztschein == null)
+            {
+                return result;
             }
 
             // For this subgroup, 4205 to 4208 go through AddTo without checks, and 4218 is written
