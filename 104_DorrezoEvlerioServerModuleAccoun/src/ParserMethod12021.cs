@@ -335,10 +335,15 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
 			Beo.ScheinManagement.BelegaerztlicheBehandlung schein = container.Schein as Beo.ScheinManagement.BelegaerztlicheBehandlung;
 			AbstractParserMethod.NewPackage(scheinData, FieldKey.CreationDateOfPrescription, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-			AbstractParserMethod.NewOptionalPackage(scheinData, FieldKey.P4126, schein.FK4126);
+			if (schein != null)
+				AbstractParserMethod.NewOptionalPackage(scheinData, FieldKey.P4126, schein.FK4126);
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				AbstractParserMethod.NewPackage(scheinData, FieldKey.P4190, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			}
+			if (schein == null)
+			{
+				return scheinData;
 			}
 			// For Belegärztliche Mitbehandlung, P4180/P4217 is always written. Otherwise it is
 			// written only when FK4218 is set.
