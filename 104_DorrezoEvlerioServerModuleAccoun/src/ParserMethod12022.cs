@@ -416,12 +416,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             BelegaerztlicheBehandlung scheinTyped = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(scheinData, FieldKey.P0103_F4480, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(scheinData, FieldKey.P0103_F4126, scheinTyped.FK4126);
+            if (scheinTyped != null)
+                NewOptionalPackage(scheinData, FieldKey.P0103_F4126, scheinTyped.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 // Tag der Entbindung, 4156
                 NewPackage(scheinData, FieldKey.P0103_F4156, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+            if (scheinTyped == null)
+            {
+                return scheinData;
             }
             // For co-treatment by the attending hospital doctor, the name fields and 4218/4242 are
             // always written. Otherwise 4218/4242 are written only when 4218 is non-empty.
