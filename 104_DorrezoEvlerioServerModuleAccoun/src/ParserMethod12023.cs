@@ -355,11 +355,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             // The approval date is the creation date of the Schein.
             NewPackage(data, FieldKey.Genehmigung3103, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(data, FieldKey.FolgeBehandlung3104, bBehandlung.FK4126);
+            if (bBehandlung != null)
+                NewOptionalPackage(data, FieldKey.FolgeBehandlung3104, bBehandlung.FK4126);
 
             if (container.Patient.DayOfDelivery != null)
             {
                 NewPackage(data, FieldKey.WochenbettDatum3116, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (bBehandlung == null)
+            {
+                return data;
             }
 
             // For a station-equivalent referral, the admission date and exam date are written even
