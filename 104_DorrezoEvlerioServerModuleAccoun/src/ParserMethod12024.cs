@@ -375,11 +375,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
 			BelegaerztlicheBehandlung schein = container.Schein as BelegaerztlicheBehandlung;
 			NewPackage(scheinData, FieldKey.OrdinationDate4219, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-			NewOptionalPackage(scheinData, FieldKey.Fk4126, schein.FK4126);
+			if (schein != null)
+				NewOptionalPackage(scheinData, FieldKey.Fk4126, schein.FK4126);
 
 			if (container.Patient.DayOfDelivery.HasValue)
 			{
 				NewPackage(scheinData, FieldKey.DateOfBirth4244, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+			}
+
+			if (schein == null)
+			{
+				return scheinData;
 			}
 
 			// Subgroup 31 always writes fax, phones and the 4218/4243 pair. Other subgroups write
