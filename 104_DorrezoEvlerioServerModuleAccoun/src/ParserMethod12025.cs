@@ -421,11 +421,17 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 
             var beb = container.Schein as BelegaerztlicheBehandlung;
             NewPackage(package, FieldKey._0159, container.Schein.CreationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            NewOptionalPackage(package, FieldKey._0178, beb.FK4126);
+            if (beb != null)
+                NewOptionalPackage(package, FieldKey._0178, beb.FK4126);
 
             if (container.Patient.DayOfDelivery.HasValue)
             {
                 NewPackage(package, FieldKey._0188, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            }
+
+            if (beb == null)
+            {
+                return package;
             }
 
             // For this subgroup, 0198 with 0217 is written even when FK4218 is empty. In every
