@@ -389,12 +389,18 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.KVDT
 			NewPackage(scheinData, FieldKey.Quartal, container.Schein.CreationDate.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture));
 
 			// Vertragsart
-			NewOptionalPackage(scheinData, FieldKey.Vertragsart, belegaerztlicheBehandlung.FK4126);
+			if(belegaerztlicheBehandlung != null)
+				NewOptionalPackage(scheinData, FieldKey.Vertragsart, belegaerztlicheBehandlung.FK4126);
 
 			// Entbindungstag der Mutter
 			if(container.Patient.DayOfDelivery != null)
 			{
 				NewPackage(scheinData, FieldKey.EntbindungstagDerMutter, container.Patient.DayOfDelivery.Value.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture));
+			}
+
+			if(belegaerztlicheBehandlung == null)
+			{
+				return scheinData;
 			}
 
 			// Heilmittelerbringung auf Verordnung Scheinuntergruppe == "ergänzende Heilmittel"
