@@ -677,36 +677,12 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.Analyses
                                                     || (!string.IsNullOrEmpty(psr.ReferenceKey) && !lastMedPrescriptionReferenceId.Equals(long.Parse(psr.ReferenceKey))))
                                                 {
                                                     // This runs when a new block starts, and it looks at
-                                                    // the previous block. If that prescription's form
-                                                    // had Free set to "1" and its row prices add up to
-                                                    // less than 5, every row of it is dropped. Example:
-                                                    // prices 1.20 and 2.50 sum to 3.70, so both rows go.
-                                                    // The last block of the list is checked after the loop,
-                                                    // because the check here only runs when a following block
-                                                    // begins.
-                                                    if ((oldMedPrescriptionId > 0)
-                                                        && (free.Equals("1")))
-                                                    {
-                                                        decimal sum = 0;
-                                                        foreach (PrescriptionStatisticRow psr1 in patient.Drugs.FindAll(delegate(PrescriptionStatisticRow p)
-                                                                    { return p.PrescriptionId.Equals(oldMedPrescriptionId); }))
-                                                        {
-                                                            sum += (decimal)(psr1.Price);
-                                                        }
-                                                        if (sum < (decimal)5)
-                                                        {
-                                                            // This removes rows by index while the outer loop
-                                                            // over j is still running. The rows removed all
-                                                            // belong to the previous block, which sits at higher
-                                                            // indexes, so the rows at j and below keep their
-                                                            // positions.
-                                                            for (int k = patient.Drugs.Count - 1; k >= 0; k--)
-                                                            {
-                                                                if (patient.Drugs[k].PrescriptionId.Equals(oldMedPrescriptionId))
-                                                                    patient.Drugs.RemoveAt(k);
-                                                            }
-                                                        }
-                                                    }
+                                                    // the previous block; the last block of the list is
+                                                    // checked after the loop. The rows removed while the
+                                                    // loop over j runs all belong to the previous block,
+                                                    // at higher indexes, so the rows at j and below keep
+                                                    // their positions.
+                                                    RemoveFreePrescriptionBelowFive(patient.Drugs, oldMedPrescriptionId, free);
                                                     // long.Parse throws if ReferenceKey is empty or not
                                                     // numeric. This can happen on the very first row,
                                                     // where the zero test alone let it in. The exception
@@ -823,19 +799,7 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.Analyses
                                                     patient.Drugs.RemoveAt(j);
                                             }
 
-                                            if ((oldMedPrescriptionId > 0)
-                                                && (free.Equals("1")))
-                                            {
-                                                decimal sum = 0;
-                                                foreach (PrescriptionStatisticRow psr1 in patient.Drugs.FindAll(delegate(PrescriptionStatisticRow p)
-                                                            { return p.PrescriptionId.Equals(oldMedPrescriptionId); }))
-                                                {
-                                                    sum += (decimal)(psr1.Price);
-                                                }
-                                                if (sum < (decimal)5)
-                                                    patient.Drugs.RemoveAll(delegate(PrescriptionStatisticRow p)
-                                                        { return p.PrescriptionId.Equals(oldMedPrescriptionId); });
-                                            }
+                                            RemoveFreePrescriptionBelowFive(patient.Drugs, oldMedPrescriptionId, free);
 
                                             // The transaction only brackets the form reads.
                                             // Nothing in this block writes, so Commit and Rollback
@@ -1091,6 +1055,27 @@ namespace Dorrezo.Evlerio.ServerModule.Accounting.Analyses
             }
             return value;
          }
+
+        /// <summary>
+        /// Drops every row of the prescription when its form had Free set to "1" and its row
+        /// prices add up to less than 5. Example: prices 1.20 and 2.50 sum to 3.70, so both rows go.
+        /// </summary>
+        private static void RemoveFreePrescriptionBelowFive(List<PrescriptionStatisticRow> drugs, long prescriptionId, string free)
+        {
+            if ((prescriptionId > 0)
+                && (free.Equals("1")))
+            {
+                decimal sum = 0;
+                foreach (PrescriptionStatisticRow psr1 in drugs.FindAll(delegate(PrescriptionStatisticRow p)
+                            { return p.PrescriptionId.Equals(prescriptionId); }))
+                {
+                    sum += (decimal)(psr1.Price);
+                }
+                if (sum < (decimal)5)
+                    drugs.RemoveAll(delegate(PrescriptionStatisticRow p)
+                        { return p.PrescriptionId.Equals(prescriptionId); });
+            }
+        }
 
         /// <summary>
         /// This tells whether a field named key exists, whatever its value. It is used where
