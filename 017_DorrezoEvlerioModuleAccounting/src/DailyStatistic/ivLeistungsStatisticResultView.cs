@@ -756,9 +756,9 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                         iRow["LeistungsDate"] = leistungRecordEntryDetail.AssignedLeistung.Date.Date;
                         iRow["LeistungsText"] = leistungRecordEntryDetail.AssignedLeistung.Leistungstext;
                         // Writes "F2" text into a decimal column, so the DataTable parses it back
-                        // using the current culture. A null Bewertung throws here, while
-                        // CalculalteHonorarSum skips that case.
-                        iRow["Honorar"] = Convert.ToDecimal(leistungRecordEntryDetail.AssignedLeistung.Bewertung.Value).ToString("F2");
+                        // using the current culture. A null Bewertung is written as 0, in line
+                        // with CalculalteHonorarSum, which skips that case.
+                        iRow["Honorar"] = Convert.ToDecimal(leistungRecordEntryDetail.AssignedLeistung.Bewertung.GetValueOrDefault()).ToString("F2");
                         // The checkbox shows the Leistung's IsTagtrennungsLeistung flag, and
                         // Check_AfterCheckStateChanged writes changes straight back to that
                         // object.
