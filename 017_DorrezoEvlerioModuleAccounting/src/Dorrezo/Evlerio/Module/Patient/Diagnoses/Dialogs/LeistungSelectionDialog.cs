@@ -165,12 +165,12 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
 
         protected override void OnOkButtonClick(CancelEventArgs e)
         {
-            if (HasSelectedLeistungen())
+            if (this.ugData.Rows.Count > 0)
             {
                 List<UltraGridRow> selectedRows = GetSelectedRows();
                 if (selectedRows != null && selectedRows.Count == 0)
                 {
-                    MessageDialog.ShowError(AppRuntime.MainWindow, "Bitte wählen Sie eine oder mehrere Dauerdiagnosen für die Übernahme aus.");
+                    MessageDialog.ShowError(AppRuntime.MainWindow, "Bitte wählen Sie eine oder mehrere Leistungen für die Übernahme aus.");
                     e.Cancel = true;
                 }
             }
