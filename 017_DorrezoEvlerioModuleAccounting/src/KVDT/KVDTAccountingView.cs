@@ -991,7 +991,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
             {
                 try
                 {
-                    info.CreateSubdirectory(dir);
+                    info.Create();
+                    info.Refresh();
                 }
                 catch
                 {
@@ -1345,7 +1346,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
 
                                     accountingResult.Config.HardDiscDestination = frm.HardDiscDestination;
 
-                                    WriteCocToHardDisc(accountingResult);
+                                    if (!WriteCocToHardDisc(accountingResult))
+                                    {
+                                        MessageDialog.ShowError(this, SR.COCDestination);
+                                        return;
+                                    }
                                     MessageDialog.Show(this, SR.DuplicateSuccessfulSaved);
 
                                     _cbRedoAccounting.Checked = false;
@@ -1417,6 +1422,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
 
             // Both validation messages are collected and shown together, one per line.
             if (!_cbPrintBraces.Checked &&
+                !_cbPrintErrors.Checked &&
                 !_cbPrintDocs.Checked &&
                 !_cbPrintFall.Checked &&
                 !_cbPrintGnr.Checked &&
