@@ -71,6 +71,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
             /// </summary>
             private int _MessageIdx;
 
+            /// <summary>
+            /// Bold font shared by the patient and message cells of all rows.
+            /// </summary>
+            private static readonly Font _BoldFont = new Font(Control.DefaultFont, FontStyle.Bold);
+
             #endregion
 
             #region Constructor
@@ -189,7 +194,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                 cell.Value = patientString.ToString();
                 cell.ValueType = typeof(string);
                 cell.Style.WrapMode = DataGridViewTriState.True;
-                cell.Style.Font = new Font(System.Windows.Forms.Control.DefaultFont, System.Drawing.FontStyle.Bold);
+                cell.Style.Font = _BoldFont;
                 oRow.Cells.Add(cell);
 
                 DataGridViewTextBoxCell oCellStatus = new DataGridViewTextBoxCell();
@@ -391,7 +396,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                 oCellErrors.Value = errorMsg.Append(warningMsg).Append(hints).ToString();
                 oCellErrors.ValueType = typeof(string);
                 oCellErrors.Style.WrapMode = DataGridViewTriState.True;
-                oCellErrors.Style.Font = new Font(Control.DefaultFont, FontStyle.Bold);
+                oCellErrors.Style.Font = _BoldFont;
                 oRow.Cells.Add(oCellErrors);
                 
                 // Rows without a link cell leave the fourth column empty. The click handler then
@@ -918,8 +923,28 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                 {
                     throw new System.Exception("print service not found.");
                 }
-                // Sends the PDF content straight to central printing. This uses _Data from the
-                // last Print call rather than the current grid.
+                // Sends the PDF content straight to central printing. _Data is first rebuilt from
+                // the current grid.
+                _Data = null;
+                DataTable dataTable = new DataTable();
+                dataTable.Columns.Add("patient", typeof(string));
+                dataTable.Columns.Add("errorstatus", typeof(string));
+                dataTable.Columns.Add("errortext", typeof(string));
+                foreach (DataGridViewRow oneRow in _dgvResults.Rows)
+                {
+                    DataRow row = dataTable.NewRow();
+                    row[0] = oneRow.Cells[0].Value;
+                    row[1] = oneRow.Cells[1].Value;
+                    row[2] = oneRow.Cells[2].Value;
+                    dataTable.Rows.Add(row);
+                }
+                if (dataTable.Rows.Count > 0)
+                    _Data = dataTable;
+                if (_Data == null)
+                {
+                    MessageDialog.ShowError("Keine Daten");
+                    return;
+                }
                 printservice.Put2CentralPrintWithContent(descriptor, GetPrintingData());
             }
 
@@ -1213,7 +1238,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                 j++;
             }
             toolTip1.SetToolTip(_lblLANRs, tooltipLanrs);
-            if (!lanrs.Equals(tooltipLanrs))
+            if (tooltipLanrs != null && !lanrs.Equals(tooltipLanrs))
             {
                 lanrs = lanrs + "...";
             }
