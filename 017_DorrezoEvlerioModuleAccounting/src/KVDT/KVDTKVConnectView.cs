@@ -956,6 +956,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                         acceptedPin = pinContainer[selectedCareProviderId];
                         System.IntPtr unmanagedString = Marshal.SecureStringToBSTR(acceptedPin);
                         string pin = Marshal.PtrToStringBSTR(unmanagedString);
+                        Marshal.ZeroFreeBSTR(unmanagedString);
 
                         IPropertyContainer propCon = AppRuntime.PropertyService.GetPropertyContainer
                             (selectedCareProviderId
@@ -1065,14 +1066,13 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                                 hasOriginalAccounting = true;
                                 initialGuid = bd.Guid;
                                 // versionNo climbs past the highest version seen so far. Example:
-                                // earlier mails with versions 1, 2 and 3 give versionNo 2 after
-                                // the mail with version 2, then 3, then 4 after the mail with
+                                // earlier mails with versions 1, 2 and 3 give versionNo 3 after
+                                // the mail with version 2, then 4 after the mail with
                                 // version 3, so the next correction is version 4. The result does
                                 // not depend on the order of the child nodes.
                                 if (bd.Version > 1)
                                 {
                                     numberOfCorrectionAccountings++;
-                                    versionNo++;
                                     if (bd.Version >= versionNo)
                                     {
                                         versionNo = bd.Version + 1;
@@ -1355,6 +1355,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                         // calls take a string.
                         System.IntPtr unmanagedString = Marshal.SecureStringToBSTR(acceptedPin);
                         string pin = Marshal.PtrToStringBSTR(unmanagedString);
+                        Marshal.ZeroFreeBSTR(unmanagedString);
 
                         this.Cursor = Cursors.WaitCursor;
 
@@ -1372,6 +1373,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                                 MessageBox.Show(msg, abort ? "Abbruch" : "Hinweis", MessageBoxButtons.OK, abort ? MessageBoxIcon.Stop : MessageBoxIcon.Information);
                                 if (abort == true)
                                 {
+                                    this.Cursor = Cursors.Default;
                                     return;
                                 }
                             }
@@ -1382,6 +1384,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                             // prompts again instead of reusing it.
                             acceptedPin = null;
                             pinContainer[selectedCareProviderId] = null;
+                            this.Cursor = Cursors.Default;
                             MessageBox.Show("Ungültige PIN: " + Environment.NewLine + knex.Message, "Abbruch", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                             return;
                         }
