@@ -29,11 +29,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
 
                 if ((cellState & DataGridViewElementStates.Selected) > 0)
                 {
-                    brush = new SolidBrush(Color.White);
+                    brush = Brushes.White;
                 }
                 else
                 {
-                    brush = new SolidBrush(Color.Black);
+                    brush = Brushes.Black;
                 }
 
                 Font parentFont = new Font(this.DataGridView.Font, FontStyle.Bold);
@@ -49,6 +49,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                 graphics.DrawString(parts[1], this.DataGridView.Font, brush,
                                                 new RectangleF(cellBounds.Left + cellStyle.Padding.Left,
                                                 cellBounds.Top + (cellBounds.Height - layout.Height), cellBounds.Width, cellBounds.Height));
+                parentFont.Dispose();
 
             }
         }
