@@ -106,6 +106,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
 				headerTable.AddCell(new Phrase(_CostCenter, newDefaultFont));
 			}
 			headerTable.AddCell(new Phrase(String.Format("{0}: ", SR.KVDTErrorView_Caption_Quarter), newDefaultFont));
+			headerTable.AddCell(new Phrase(_Quarter, newDefaultFont));
+			headerTable.AddCell(new Phrase("BSNR/LANR: ", newDefaultFont));
 			// An empty BSNR prints the "all" text instead of "BSNR/LANR".
 			if (!string.IsNullOrEmpty(_BSNR))
 				headerTable.AddCell(new Phrase(_BSNR + "/" + _LANR, newDefaultFont));
