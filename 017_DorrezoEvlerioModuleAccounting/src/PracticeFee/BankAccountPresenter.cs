@@ -280,7 +280,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
             {
                 // The form is created once per presenter and reused on later prints, with the
                 // labels overwritten each time.
-                _BankVerbindungsForm = factory.CreateForm(From.TemplateIdentifiedBy("DORREZO_DE_Einzugsermaechtigung", DateTime.Parse("01.07.2008")).WhenSavedCreatesPhrEntry());
+                _BankVerbindungsForm = factory.CreateForm(From.TemplateIdentifiedBy("DORREZO_DE_Einzugsermaechtigung", new DateTime(2008, 7, 1)).WhenSavedCreatesPhrEntry());
             }
             _BankVerbindungsForm.FindByIdAndCast<Label>
                 ("BankName").Text = bankName;
