@@ -450,8 +450,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
         [Browsable(false)]
         public DateTime? DateTimePickerBarDate
         {
-            get { return this._UltraDateTimePickerBar.DateTime; }
-            // Assigning null clears the editor; the getter reads DateTime.
+            get { return this._UltraDateTimePickerBar.Value as DateTime?; }
+            // Assigning null clears the editor; the getter reads Value, so a cleared editor yields null.
             set { this._UltraDateTimePickerBar.Value = value; }
         }
 
