@@ -996,11 +996,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                         return;
                     }
 
-                    // Besides the fee code, 80046 counts when it is both the EBM and the Hzv
+                    // Besides the fee code, 80046 counts when it is the EBM or the Hzv
                     // postage code; in either case the service must be linked to a fee.
                     if ((l.FK5001 == _PracticeFee.Pseudoziffer
-                        || (_Gebuehrennummer80046 != null && _Gebuehrennummer80046.Gebuehrenziffer == l.FK5001 && _PraxisgebuehrZiffer80046 != null
-                            && _PraxisgebuehrZiffer80046.Ziffer == l.FK5001))
+                        || (_Gebuehrennummer80046 != null && _Gebuehrennummer80046.Gebuehrenziffer == l.FK5001)
+                        || (_PraxisgebuehrZiffer80046 != null && _PraxisgebuehrZiffer80046.Ziffer == l.FK5001))
                         && _ServiceFacade.PracticeFeeHasLeistung(l.LeistungId))
                     {
                         // Non-Hzv services are deleted only after the user agrees; Hzv services
