@@ -39,6 +39,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
         private Dictionary<string, Leistungsziffer> _HzvPseudoZiffern;
         private IPdfHandlingService _PdfService = ServiceManager.GetService<IPdfHandlingService>();
         private String _HzvAbrechnungsart = String.Empty;
+        private String _HzvPseudoZiffernContract;
         
         #endregion
 
@@ -100,16 +101,23 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                     // The file is written even for preview, where only the byte array is used.
                     string tempFileName = Path.GetTempFileName();
 
-                    File.WriteAllBytes(tempFileName, bytesPdf);
+                    try
+                    {
+                        File.WriteAllBytes(tempFileName, bytesPdf);
 
-                    if (preview)
-                    {
-                        _PdfService.ShowPDFInAnyViewer(bytesPdf, documentName, false);
+                        if (preview)
+                        {
+                            _PdfService.ShowPDFInAnyViewer(bytesPdf, documentName, false);
+                        }
+                        else
+                        {
+                            _PdfService.Print(tempFileName, printSettings.PrintingSettings.ProfilePrinterSettings,
+                               printSettings.PrintingSettings.ProfilePageSettings);
+                        }
                     }
-                    else
+                    finally
                     {
-                        _PdfService.Print(tempFileName, printSettings.PrintingSettings.ProfilePrinterSettings,
-                           printSettings.PrintingSettings.ProfilePageSettings);
+                        File.Delete(tempFileName);
                     }
                 }
             }
@@ -327,9 +335,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                         {
                             if (scheinust.ScheinType == ScheinType.IvSchein)
                             {
-                                // The HZV catalogue is loaded once from the first IV schein met
-                                // and reused for all later ones, whatever their contract.
-                                if (_HzvPseudoZiffern == null)
+                                // The HZV catalogue is loaded from the first IV schein met and
+                                // reloaded whenever a later one belongs to another contract.
+                                if (_HzvPseudoZiffern == null
+                                    || _HzvPseudoZiffernContract != ((IvSchein)currentSchein).PatientParticipation.IdentifyingContractName)
                                 {
                                     this.LoadHzvPseudoZiffern(scheinust.ScheinId);
                                 }
@@ -393,6 +402,9 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 
                 scheinenList.Clear();
             }
+
+            _View.AddDataTable(_PracticeFeeTable);
+            _View.RefreshRows();
 
             // Only select when rows exist, since SelectFirstRow indexes row zero.
             if (_View.GetRowsCount() > 0)
@@ -589,6 +601,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
             var tmpSchein = _ServiceFacade.GetScheinById(scheinId);
             // The cast throws if the schein is not an IvSchein; only IV scheine reach this call.
             var schein = (IvSchein) tmpSchein;
+            this._HzvPseudoZiffernContract = schein.PatientParticipation.IdentifyingContractName;
             var tmpService = ServiceManager.GetService<IHausarztPlusService>();
             var request = new CypherRequest
                    {
