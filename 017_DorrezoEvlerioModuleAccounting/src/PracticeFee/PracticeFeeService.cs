@@ -59,7 +59,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 
             var practiceFee = CreateNewPracticeFee(patient, schein, owner);
 
-            GetUpdatePracticeFeeDialog(practiceFee, isNewSchein);
+            if (practiceFee != null)
+                GetUpdatePracticeFeeDialog(practiceFee, isNewSchein);
         }
 
         /// <summary>
@@ -127,7 +128,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                                       leistung.FK5001));
 
                     if (answer == DialogResult.Yes)
+                    {
+                        DeletePracticeFeeLeistungByLeistungId(leistung.LeistungId);
                         leistungService.DeleteLeistungAndPhrEntry(leistung.LeistungId, schein, hwnd);
+                    }
                 }
                 else
                     if (leistung.FK5001 == SR.PseudoZiffer80032 &&
@@ -348,6 +352,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                 var scheinMgmt = ServiceManager.GetService<IScheinManagementService>();
                 foreach (var p in practiceFee)
                  {
+                     if (!p.ScheinId.HasValue)
+                         continue;
                      var s = scheinMgmt.GetScheinByID(p.ScheinId.Value);
                      // The fee must belong to the same schein and the same cost center.
                      if (s.SurgeryId == schein.SurgeryId && s.ScheinId == schein.ScheinId)
@@ -360,6 +366,12 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
         private static string IntToString(int i)
         {
             return i.ToString();
+        }
+
+        private static bool HasExemptionForCostCenter(Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService patientService, Patient patient, DateTime referenceDate, long costCenterId)
+        {
+            var exemption = new List<Exemption>(patientService.GetPatientExemptions(patient.PatientID, referenceDate)).Find(delegate(Exemption e) { return e.CostCenterID == costCenterId; });
+            return exemption != null && (exemption.FreeOfChargeUntil != null || exemption.FeeExemptionUntil != null);
         }
 
         #endregion Private methods
@@ -1223,7 +1235,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                     enablePracticeFee = false;
                 }
                 //inkl. futureSc heinAge (damit Farbe nach Geburtstag vor dem nächsten Quartal auch sofort angezeigt wird)
-                else if(referenceDate.Date != DateTime.Now.Date)
+                else if(referenceDate.Date != DateTime.Now.Date && HasExemptionForCostCenter(patientService, patient, referenceDate, costCenterId))
                 {
                     //Exemption könnte aus zukünftigem Schein stammen
                     Exemption tempExemption = null;
