@@ -57,12 +57,12 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFeeStatus
       }
 
       /// <summary>
-      /// Hash comes from object identity, so equal items can hash differently; hashed collections
-      /// and lookups will not match them by key.
+      /// Hash comes from AccountingType only, matching Equals, so equal items hash alike in
+      /// hashed collections and lookups.
       /// </summary>
       public override int GetHashCode()
       {
-         return base.GetHashCode();
+         return _AccountingType.GetHashCode();
       }
  
    }
