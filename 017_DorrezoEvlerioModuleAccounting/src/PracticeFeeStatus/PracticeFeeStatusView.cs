@@ -120,6 +120,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFeeStatus
             uiService["CPV.Settings"].Visible = false;
             uiService["ribbon.print.centralprint"].Enabled = false;
             uiService["ribbon.cpv.refresh"].Enabled = false;
+            uiService["CPV.Refresh.Refresh"].Enabled = false;
         }
 
         /// <summary>
@@ -218,8 +219,15 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFeeStatus
                     // For a real print the PDF is written to a new temp file and handed to the PDF
                     // service by path, while the preview passes the bytes directly.
                     string path = Path.GetTempFileName();
-                    File.WriteAllBytes(path, data);
-                    _PdfService.Print(path, result.PrintingSettings.ProfilePrinterSettings, result.PrintingSettings.ProfilePageSettings);
+                    try
+                    {
+                        File.WriteAllBytes(path, data);
+                        _PdfService.Print(path, result.PrintingSettings.ProfilePrinterSettings, result.PrintingSettings.ProfilePageSettings);
+                    }
+                    finally
+                    {
+                        File.Delete(path);
+                    }
                 }
             }
 
