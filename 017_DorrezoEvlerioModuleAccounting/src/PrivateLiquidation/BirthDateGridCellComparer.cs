@@ -73,6 +73,13 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
         return false;
       }
 
+      // A full date must also exist in its month, for example 31.02 does not.
+      DateTime parsed;
+      if ((!dateX.StartsWith("00") && !DateTime.TryParse(dateX, out parsed)) || (!dateY.StartsWith("00") && !DateTime.TryParse(dateY, out parsed)))
+      {
+        return false;
+      }
+
       return true;
     }
 
