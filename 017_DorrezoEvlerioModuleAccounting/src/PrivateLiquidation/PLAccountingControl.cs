@@ -106,7 +106,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
             // CheckMissingSelections only proves the care provider value is a long.
             AccountingDataCacheRequest accountingDataCacheRequest = new AccountingDataCacheRequest() {
                 CareProviderId = (long)comboBoxCareProviders.SelectedValue,
-                From = _dtpStartDate.DateTime, Until = _dtpMaxDate.DateTime.AddHours(23).AddMinutes(59).AddSeconds(59),
+                From = GetStartDate(), Until = GetEndDate(),
                 InvoiceAccountingType = (InvoiceAccountingType)_cbInvoiceAccountingType.SelectedValue,
                 VertragsArt = (VertragsartPrivat)_cbVertragsArt.SelectedValue, PatientName = _tbPatient.Text,
                 PatientNumber = _tbPatientNumber.Text,
