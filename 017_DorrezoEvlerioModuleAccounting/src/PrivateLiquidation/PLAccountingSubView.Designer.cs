@@ -178,7 +178,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
             string title = ((PrivateLiquidationDocument)Document).GetCaptionBasedOnAccountingInfo();
 
             CostCenterBase selectedCc = UmService.GetSelectedCostCenter();
-            List<AbrechnungsInfo> abrInfos = new List<AbrechnungsInfo>((selectedCc.AbrechnungsInfos ));
+            List<AbrechnungsInfo> abrInfos = ((selectedCc != null) && (selectedCc.AbrechnungsInfos != null)) ? new List<AbrechnungsInfo>((selectedCc.AbrechnungsInfos )) : null;
             bool bgKvOderPrivatBG = ((abrInfos != null) && (abrInfos.Exists(p => p.AbrechnungsArt == AccountingMode.Privat || p.AbrechnungsArt == AccountingMode.PrivatBG)) && (abrInfos.Exists(p => p.AbrechnungsArt == AccountingMode.BG)));
 
             if (bgKvOderPrivatBG == true)
