@@ -402,11 +402,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 			if (String.IsNullOrEmpty(value))
 				return false;
 
-			var normalRegex = new System.Text.RegularExpressions.Regex(@"\d+");
-			var localizedNumberRegex = new System.Text.RegularExpressions.Regex(@"\d+(" + NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + @")?(\d+)*");
+			var normalRegex = new System.Text.RegularExpressions.Regex(@"^\d+$");
+			var localizedNumberRegex = new System.Text.RegularExpressions.Regex(@"^\d+(" + System.Text.RegularExpressions.Regex.Escape(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator) + @")?\d*$");
 
 			string localizedValue = value.Replace(".", NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
-			localizedValue = value.Replace(@",", NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+			localizedValue = localizedValue.Replace(@",", NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
 
 			return normalRegex.IsMatch(value) || localizedNumberRegex.IsMatch(localizedValue);
 		}
@@ -443,7 +443,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 					if (!_dunningStates.Contains(idl.State)) {
 						if (idl.NextDunningState.State != 99999) {
 							Invoice d = PlService.CreateDunningAutomaticState(idl, _printToManager);
-							if (!_printToManager) {
+							if (!_printToManager && d != null) {
 								Services.Printing.Common.CentralPrint.CentralPrintItem cpi = new Services.Printing.Common.CentralPrint.CentralPrintItem();
 								cpi.UserID = Security.World.Instance.CurrentUser.ID;
 								cpi.ServiceGUID = SmService.ServiceID.ToString();
@@ -627,12 +627,12 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 			bool okay = true;
 			DunningRequest dr = new DunningRequest(UmService.GetSelectedCostCenter().ID);
 			long testid = 0;
-			if ((long)comboBoxCareProviders.SelectedValue != -1) // wenn nicht "alle" selektiert ist, die selektierte care provider übergeben, ansonsten keinen
+			if (comboBoxCareProviders.SelectedValue != null && (long)comboBoxCareProviders.SelectedValue != -1) // wenn nicht "alle" selektiert ist, die selektierte care provider übergeben, ansonsten keinen
 				testid = (long)comboBoxCareProviders.SelectedValue;
 			dr.CareProviderId = (testid != 0 ? testid : -1);
 			dr.Date = System.DateTime.MinValue;
 			if (tbBetrag.Text.Length > 0 && IsNumeric(tbBetrag.Text))
-				dr.MinAmount = Convert.ToDouble(tbBetrag.Text);
+				dr.MinAmount = Convert.ToDouble(tbBetrag.Text.Replace(".", NumberFormatInfo.CurrentInfo.NumberDecimalSeparator).Replace(",", NumberFormatInfo.CurrentInfo.NumberDecimalSeparator));
 			if (cmbDunningStates.SelectedIndex != -1)
 				dr.DunningStateId = (long)cmbDunningStates.SelectedValue;
 			else {
