@@ -945,7 +945,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
         /// <summary>
         /// Returns the first detail for the invoice, deleted or not. Callers that care must check
-        /// Deleted themselves, as showInvoicesInListView and btnChangeRelation do.
+        /// Deleted themselves, as showInvoicesInListView does.
         /// </summary>
         private Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.PaymentDetail findDetailToInvoice(long invoiceID)
         {
@@ -1034,8 +1034,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
         /// <summary>
         /// Caps what one invoice may take from this payment. The base is the invoice total, minus
-        /// Payed only when this payment has no detail for the invoice yet; an existing detail is
-        /// assumed to be part of Payed already. From the payment amount it subtracts every
+        /// Payed unless this payment has a saved detail for the invoice; a saved detail is assumed
+        /// to be part of Payed already. From the payment amount it subtracts every
         /// non-deleted detail of other invoices. Example: total 100, paid 30, no detail, payment 80
         /// with 20 on another invoice gives min(70, 60) = 60. A null invoice yields 0.
         /// </summary>
@@ -1046,7 +1046,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
             {
                 amount = tmpInvoice.Amount;
                 Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.PaymentDetail invDetail = findDetailToInvoice(tmpInvoice.InvoiceID);
-                if (invDetail == null)
+                if (invDetail == null || invDetail.PaymentDetailID == 0)
                 {
                     amount -= tmpInvoice.Payed;
                 }
@@ -1145,6 +1145,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
                 MessageBox.Show("Bitte korrigieren Sie den Betrag", "Ungültiges Format", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 txtAmountInv.Focus();
             }
+            else if (!validateDouble(txtAmount.Text))
+            {
+                MessageBox.Show("Bitte korrigieren Sie den Zahlungsbetrag", "Ungültiges Format", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                txtAmount.Focus();
+            }
             else
             {
                 Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.Invoice invoice = getSelectedInvoice();
@@ -1161,12 +1166,12 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
                     }
                     Dorrezo.Evlerio.Beo.Accounting.PrivateLiquidation.PaymentDetail invDetail = findDetailToInvoice(invoice.InvoiceID);
 
-                    // A deleted detail is not revived. A new detail is added next to it, so
-                    // _invoiceRelations can hold two entries for one invoice, and
-                    // findDetailToInvoice returns the first of them, the deleted one.
-                    if (invDetail != null && invDetail.Deleted==false)
+                    // A deleted detail is revived with the new amount, so _invoiceRelations
+                    // keeps one entry per invoice.
+                    if (invDetail != null)
                     {
                         invDetail.Amount = tmpAmount;
+                        invDetail.Deleted = false;
                     }
                     else
                     {
@@ -1272,6 +1277,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
         private void btnresetPatient_Click(object sender, EventArgs e)
         {
+            _invoiceRelations.Clear();
+            lvInvoices.Items.Clear();
             lstPatients.DataSource = null;
             txtPatient.Tag = null;
             txtPatient.Text = string.Empty;
@@ -1311,12 +1318,14 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
             if (validateDouble(txtAmountInv.Text, out amt))
             {
                 if (txtAmountInv.Text.EndsWith(",") || txtAmountInv.Text.EndsWith(".")) return;//wenn es einen Endkomma gibt... weiter eingeben
-                amt = Math.Round(amt, 2);
-                // Unlike txtAmount, the text is always rewritten here. This normalizes the input,
-                // for example removing trailing zeros after the separator, and moves the caret to
-                // the end.
-                txtAmountInv.Text = amt.ToString();
-                txtAmountInv.SelectionStart = txtAmountInv.TextLength;
+                double amt1 = Math.Round(amt, 2);
+                // As with txtAmount, the text is only rewritten when rounding changes the value,
+                // so zeros typed after the separator are kept.
+                if (amt1 != amt)
+                {
+                    txtAmountInv.Text = amt1.ToString();
+                    txtAmountInv.SelectionStart = txtAmountInv.TextLength;
+                }
             }
         }
 
