@@ -80,12 +80,12 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
                             {
                                 // The separator goes in before the name only when text already
                                 // exists, so the list never starts with a comma.
-                                if (!string.IsNullOrEmpty(zErrorsfuer))
-                                    zErrorsfuer += ", ";
-
                                 CareProvider zCP = CareProvider.FindByID(zCareProviderId);
                                 if (zCP != null)
                                 {
+                                    if (!string.IsNullOrEmpty(zErrorsfuer))
+                                        zErrorsfuer += ", ";
+
                                     lCareProviderStrings.Add(zCareProviderId, zCP.ToString());
                                     lCareProviderTokens.Add(zCareProviderId, zCP.Token);
                                     zErrorsfuer += zCP.ToString();
@@ -165,7 +165,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
                             zZiffer = string.Format("{0} - ", zLeistungWithError.leistung.FK5001);
                         zNewRow["leistung"] = zZiffer + zLeistungWithError.leistung.Leistungstext;
 
-                        zNewRow["careprovider"] = lCareProviderStrings[zLeistungWithError.leistung.CareProviderId];
+                        string zCareProviderString;
+                        zNewRow["careprovider"] = lCareProviderStrings.TryGetValue(zLeistungWithError.leistung.CareProviderId, out zCareProviderString) ? zCareProviderString : string.Empty;
 
                         // Fehlertext umformulieren, da die Nachfrage in diesem Fall entfernt werden soll
                         string zErrorMessage = zLeistungWithError.error.Message;
