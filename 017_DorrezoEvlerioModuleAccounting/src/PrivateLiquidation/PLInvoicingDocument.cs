@@ -245,8 +245,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
                     _PLDunningsView.ClearCostCenterChangedÊvent();
                     _PLPaymentsView.ClearCostCenterChangedÊvent();
                     
-                    // Closes the active child window, which is assumed to be this document.
-                    OnCommandClose(null, null);
+                    // Closes the child window hosting this document.
+                    ChildWindow.Close();
                 }
             }
         }
