@@ -267,6 +267,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
         {
             // Clearing these fields makes the next property access look each service up again
             // through ServiceManager, so a reopened view never keeps a stale reference.
+            _PhrService = null;
+            _PdfService = null;
             _PlService = null;
             _PmService = null;
             _PrintService = null;
