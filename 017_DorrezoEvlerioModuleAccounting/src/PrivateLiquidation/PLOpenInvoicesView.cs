@@ -573,8 +573,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 			if (String.IsNullOrEmpty(value))
 				return false;
 
-			const string patern1 = @"\d+";
-			string patern2 = @"\d+(" + NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + @")?(\d+)*";
+			const string patern1 = @"^\d+$";
+			string patern2 = @"^\d+(" + Regex.Escape(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator) + @")?(\d+)?$";
 
 			Regex rx1 = new Regex(patern1);
 			Regex rx2 = new Regex(patern2);
@@ -1062,7 +1062,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
 				e.Layout.Bands[0].SortedColumns.Clear();
 				// Sort by patient, then invoice number, then invoice date. This overrides the
-				// order of _Invoices, which changes when invoices are replaced.
+				// order of _Invoices.
 				e.Layout.Bands[0].SortedColumns.Add("patient", false);
 				e.Layout.Bands[0].SortedColumns.Add("invoicenr", false);
 				e.Layout.Bands[0].SortedColumns.Add("invoicedate", false);
@@ -1245,6 +1245,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 		protected override void OnHideUI(EventArgs e)
 		{
 			this.UiService["General.Accounting.Refresh"].Enabled = false;
+			this.UiService["General.Accounting.Refresh"].CommandHandler -= new CommandEventHandler(OnRefresh);
 			this.UiService["General.Accounting.PLNewPaymentFI"].Enabled = false;
 			this.UiService["General.Accounting.PLDeleteInvoice"].Enabled = false;
 
@@ -1424,8 +1425,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 			else
 			{
 				Invoices = new List<Invoice>();
-				// A single invoice may be null here when the active row is a position row.
-				Invoices.Add(this.getSelectedInvoice());
+				// Nothing is added when the active row is a position row.
+				Invoice selected = this.getSelectedInvoice();
+				if (selected != null)
+					Invoices.Add(selected);
 			}
 
 			if (Invoices != null && Invoices.Count > 0)
@@ -1506,8 +1509,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 				// BugID:44819
 				if (dun != null)
 				{
-					this._Invoices.Remove(inv);
-					this._Invoices.Add(dun);
+					this._Invoices[this._Invoices.IndexOf(inv)] = dun;
 
 					this.RefreshGrid();
 
@@ -1534,8 +1536,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 				// BugID:44819
 				if (dun != null)
 				{
-					this._Invoices.Remove(inv);
-					this._Invoices.Add(dun);
+					this._Invoices[this._Invoices.IndexOf(inv)] = dun;
 
 					this.RefreshGrid();
 				}
@@ -1562,8 +1563,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 						// paid amount and state are current.
 						Invoice newInv = PlService.InvoiceFromDB(inv.InvoiceID, InvoiceDataTo.PayExtractData);
 
-						this._Invoices.Remove(inv);
-						this._Invoices.Add(newInv);
+						this._Invoices[this._Invoices.IndexOf(inv)] = newInv;
 
 						RefreshGrid();
 					}
