@@ -120,7 +120,14 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
                 #endregion
                 _isInitializing = false;
             }
-            catch { }
+            catch (Exception exc)
+            {
+                System.Diagnostics.Trace.WriteLine(string.Format("Init (PLPaymentsView): {0}", exc.Message));
+            }
+            finally
+            {
+                _isInitializing = false;
+            }
         }
 
         //Behandler laden
@@ -820,7 +827,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
             if (_currentFilters.datumBis != null)
             {
                 //filtern nach bis datum
-                if (_currentFilters.datumAb != null && _currentFilters.datumBis.Value > _currentFilters.datumAb.Value)
+                if (_currentFilters.datumAb == null || _currentFilters.datumBis.Value >= _currentFilters.datumAb.Value)
                 {
                     resultNew = result.FindAll(items => items.PaymentDate != null ? items.PaymentDate.Value <= _currentFilters.datumBis.Value : true);
                 }
