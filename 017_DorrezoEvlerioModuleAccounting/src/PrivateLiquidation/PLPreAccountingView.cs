@@ -475,6 +475,12 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
         // Command von Ribbon: CentralPrint
         internal void Print2CentralPrint(object sender, CommandEventArgs e)
         {
+            if (this._Data == null)
+            {
+                MessageDialog.ShowError(SR.Print_NoData);
+                return;
+            }
+
             IPrintDocumentDescriptor pDesc = this.CreateCentralPrintdocument();
 
             if ((pDesc == null) && (this.ugData.Rows != null) && (this.ugData.Rows.Count > 0))
@@ -487,8 +493,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
                     throw new Exception("print service not found.");
                 }
 
-                // This puts the current printing data into the central print queue with no check
-                // that _Data is filled, unlike Print.
+                // This puts the current printing data into the central print queue; _Data was
+                // checked above, as in Print.
                 ps.Put2CentralPrintWithContent(pDesc, this.GetPrintingData());
             }
         }
