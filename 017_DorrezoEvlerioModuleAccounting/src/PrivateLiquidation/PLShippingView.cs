@@ -470,7 +470,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
                                         invoiceRequest.BankAccountId = _CostCenter.GetBankAccount(AccountingMode.IGEL).BankAccountID;                                    
                                     }
                                     //Privat
-                                    else if (schein.Schein is Beo.ScheinManagement.PrivatSchein || invoiceRequest.BankAccountId ==0 )
+                                    else if ((schein.Schein is Beo.ScheinManagement.PrivatSchein || invoiceRequest.BankAccountId ==0 ) && _CostCenter.GetBankAccount(AccountingMode.Privat) != null)
                                     {
                                         invoiceRequest.BankAccountId = _CostCenter.GetBankAccount(AccountingMode.Privat).BankAccountID;
                                     }
