@@ -92,8 +92,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
       tb_pageCount.Text = _RowCountPerPage.ToString();
       _TotalRowCount = totalRowCount;
 
-      // if row count is 0 dont calculate pages
-      if (_RowCountPerPage == 0 || _TotalRowCount == 0)
+      // if row count per page is 0 dont calculate pages
+      if (_RowCountPerPage == 0)
       {
         return;
       }
@@ -210,10 +210,9 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
       _RowCountPerPage = rowCountPerPage;
       if (_RowCountPerPage == 0)
       {
-        // Only the text is reset. The page size stays 0 and pages are not recalculated until a
-        // valid size is entered.
+        // The page size and its text are reset to 1, and pages are recalculated with that size.
+        _RowCountPerPage = 1;
         tb_pageCount.Text = "1";
-        return;
       }
 
       CalculatePages();
