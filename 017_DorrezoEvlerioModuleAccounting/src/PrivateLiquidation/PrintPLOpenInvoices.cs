@@ -124,10 +124,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
         protected override void PrintFooter(iTextSharp.text.Document document, PdfWriter pdfWriter)
         {
-            // The footer reads _CostCenter.Name without a null check, unlike the preliminary
-            // content, so a cost center is required here.
+            // The footer leaves the cost center name empty when none is set, like the preliminary
+            // content, which skips that line.
             document.Footer = CreateFooter(String.Format("{0}: {1}", SR.PLOpenInvoices,
-                _CostCenter.Name + (_CareProvider != null ? "; " + _CareProvider.ToString() : string.Empty)), SR.PrintPage, true);
+                (_CostCenter != null ? _CostCenter.Name : string.Empty) + (_CareProvider != null ? "; " + _CareProvider.ToString() : string.Empty)), SR.PrintPage, true);
         }
 
         protected override void PrintHeader(iTextSharp.text.Document document, PdfWriter pdfWriter)
