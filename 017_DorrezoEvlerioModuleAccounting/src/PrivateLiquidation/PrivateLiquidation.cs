@@ -66,6 +66,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 				if (cw.Document is PLInvoicingDocument)
 				{
 					PLInvoicingDocument plDoc = cw.Document as PLInvoicingDocument;
+
+					// Its views follow the selected cost center, so an open invoicing window is
+					// reused for any cost center.
+					doc = plDoc;
+					break;
 				}
 			}
 			if (doc != null)
