@@ -417,9 +417,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             }
             catch (Exception ex)
             {
-                // Print failures are shown to the user and not rethrown, so callers cannot tell
+                // Print failures are shown to the user and then rethrown, so callers can tell
                 // them apart from success.
                 MessageDialog.ShowError(string.Format(SR.PrPrint_Failed, ex.Message));
+                throw;
             }
         }
         private void PutPatientReceipt2CentralPrint(PatientReceipt patientReceipt)
@@ -449,6 +450,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             catch (Exception ex)
             {
                 MessageDialog.ShowError(string.Format(SR.PrPrint_Failed, ex.Message));
+                throw;
             }
         }
         private void SavePrintedPatientRecordEntry(PatientReceipt patientReceipt, PatientReceiptPrintDocument prd, bool isMasterPrint)
@@ -576,13 +578,17 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
 
             foreach (PatientReceipt pr in patientReceipts)
             {
-                PutPatientReceiptModal2CentralPrint(pr, (patientReceipts.Count > 1), ref printAllDuplicate, ref cancel);
+                bool queued = PutPatientReceiptModal2CentralPrint(pr, (patientReceipts.Count > 1), ref printAllDuplicate, ref cancel);
                 if (cancel)
                 {
                     break;
                 }
-                // The date is added only when the batch was not cancelled. Cancelling breaks out
-                // of the loop before this line.
+                if (!queued)
+                {
+                    continue;
+                }
+                // The date is added only when the receipt was queued and the batch was not
+                // cancelled. Cancelling breaks out of the loop before this line.
                 pr.PrintDates.Add(DateTime.Now, false);
                 UpdatePatientReceipt(pr);
             }
@@ -659,7 +665,14 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             if (results.Count < 1 && !patientReceipt.WasAlreadyPrinted)
             {
                 //no need to print duplicate, if printing patient receipt is virgin
-                PrintPatientReceipt(patientReceipt, printDocumentDescriptor, showSettings, showPreview);
+                try
+                {
+                    PrintPatientReceipt(patientReceipt, printDocumentDescriptor, showSettings, showPreview);
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
                 return true;
             }
             else
@@ -675,11 +688,21 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
                     return false;
                 }
 
-                PrintPatientReceipt(patientReceipt, printDocumentDescriptor, showSettings, showPreview);
+                try
+                {
+                    PrintPatientReceipt(patientReceipt, printDocumentDescriptor, showSettings, showPreview);
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
                 // This runs only after printing or queueing. It deletes the saved snapshot and
                 // every further match, then stores the merged receipt. If the duplicate question
                 // is declined, nothing is deleted.
-                RemovePrintedReceipt(patientReceipt, results, obsoletePatientReceipt);
+                if (!showPreview)
+                {
+                    RemovePrintedReceipt(patientReceipt, results, obsoletePatientReceipt);
+                }
                 return true;
             }
         }
@@ -694,7 +717,14 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             if (results.Count < 1 && !patientReceipt.WasAlreadyPrinted)
             {
                 //no need to print duplicate, if printing patient receipt is virgin
-                PutPatientReceipt2CentralPrint(patientReceipt);
+                try
+                {
+                    PutPatientReceipt2CentralPrint(patientReceipt);
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
                 return true;
             }
             else
@@ -706,7 +736,14 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
                     return false;
                 }
 
-                PutPatientReceipt2CentralPrint(patientReceipt);
+                try
+                {
+                    PutPatientReceipt2CentralPrint(patientReceipt);
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
                 RemovePrintedReceipt(patientReceipt, results, obsoletePatientReceipt);
                 return true;
             }
@@ -1044,15 +1081,17 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
                 return;
             }
 
-            MessageBoxChargesAdvice msgBox = new MessageBoxChargesAdvice();
-            msgBox.ShowDialog(owner);
-
-            // Suppressing the advice is saved at once, so it stays off for that cost center in
-            // later sessions.
-            if (msgBox.SuspendThisMessageNextTime)
+            using (MessageBoxChargesAdvice msgBox = new MessageBoxChargesAdvice())
             {
-                prOpts.ShowChargesAdvice = false;
-                SavePatientReceiptOptions(prOpts);
+                msgBox.ShowDialog(owner);
+
+                // Suppressing the advice is saved at once, so it stays off for that cost center in
+                // later sessions.
+                if (msgBox.SuspendThisMessageNextTime)
+                {
+                    prOpts.ShowChargesAdvice = false;
+                    SavePatientReceiptOptions(prOpts);
+                }
             }
         }
 
@@ -1113,9 +1152,9 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
                     bool cancel = false;
                     bool ret = true;
                     PatientReceipt pr = GetPatientReceiptByID(printDocument.DocumentID);
-                    // Settings and preview are off and the call is not part of a batch, so each
-                    // queued document is asked about on its own.
-                    ret &= PrintPatientReceiptModal(pr, printDocument, false, false, false, ref printAllDuplicate, ref cancel);
+                    // Settings are off, preview follows the flag and the call is not part of a
+                    // batch, so each queued document is asked about on its own.
+                    ret &= PrintPatientReceiptModal(pr, printDocument, false, showPreview, false, ref printAllDuplicate, ref cancel);
                     if (cancel)
                     {
                         // A cancelled duplicate question marks the document as not printed for the
