@@ -505,13 +505,16 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
                 }
                 // To deal with old scheine KVK <--
 
-                leistungen =
-                    new List<Leistung>(
-                        this.LvService.GetLeistungByScheinId(
-                            this.PatientReceipt.ScheinID,
-                            AppRuntime.MainWindow ?? new Form()
-                        )
-                    );
+                using (Form tempOwner = AppRuntime.MainWindow == null ? new Form() : null)
+                {
+                    leistungen =
+                        new List<Leistung>(
+                            this.LvService.GetLeistungByScheinId(
+                                this.PatientReceipt.ScheinID,
+                                AppRuntime.MainWindow ?? tempOwner
+                            )
+                        );
+                }
 
                 int quarter = -1;
                 if (this.PatientReceipt.Date != null)
@@ -555,11 +558,13 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
                     if (leistungen != null && leistungen.Count > 0
                         && this.PatientReceipt.PatientAge < 15)
                     {
-                        LeistungSelectionDialog dia =
-                            new LeistungSelectionDialog(leistungen);
-                        if (dia.ShowDialog() == DialogResult.OK)
+                        using (LeistungSelectionDialog dia =
+                            new LeistungSelectionDialog(leistungen))
                         {
-                            leistungen = dia.Result;
+                            if (dia.ShowDialog() == DialogResult.OK)
+                            {
+                                leistungen = dia.Result;
+                            }
                         }
                     }
                 }
