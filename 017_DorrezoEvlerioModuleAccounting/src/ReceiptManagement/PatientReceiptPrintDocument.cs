@@ -366,7 +366,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
         // The page number sits 10 units below the margin area, outside the space checked for
         // overflow.
         pageNumberElement.TextBounds = new Rectangle(e.MarginBounds.X, e.MarginBounds.Y + e.MarginBounds.Height + 10, e.MarginBounds.Width, 25);
-        PdfContentByte pdfContentPageNumber = new PdfContentByte(_PdfWriter);
+        PdfContentByte pdfContentPageNumber = _PdfWriter.DirectContent;
         ColumnText pdfColumnTextPageNumber = new ColumnText(pdfContentPageNumber);
         PrintPatientReceiptPrintElement(pageNumberElement, pdfContentPageNumber, pdfColumnTextPageNumber, e);
 
@@ -474,6 +474,13 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
       // writes the end of the PDF file.
       base.OnEndPrint(e);
 
+      if (_PrintFontDefault != null)
+        _PrintFontDefault.Dispose();
+      if (_PrintFontBold != null)
+        _PrintFontBold.Dispose();
+      if (_PrintFontSmall != null)
+        _PrintFontSmall.Dispose();
+
       // Errors here are only traced, so a failed PDF does not stop the print job; _Pdf then keeps
       // whatever value it had before.
       try
@@ -491,7 +498,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
         if (_PdfMemStream != null)
         {
           _PdfMemStream.Flush();
-          _Pdf = _PdfMemStream.GetBuffer();
+          _Pdf = _PdfMemStream.ToArray();
         }
       }
       catch (Exception ex)
@@ -602,7 +609,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
 
         PatientReceiptInfo prInfo = _PatientReceiptInfoDict[leistung.FK5001];
 
-        leistungenSum += Math.Round((decimal)prInfo.Bewertung * (decimal)_PointValue, 2);
+        leistungenSum += Math.Round(prInfo.Bewertungseinheit == Beo.Leistungsvergabe.Keytabs.Bewertungseinheit.Euro ? (decimal)prInfo.Bewertung : (decimal)prInfo.Bewertung * (decimal)_PointValue, 2);
       }
       endSumPrintElements.Add(new PatientReceiptPrintElement(
         String.Format("{0:F2}", leistungenSum), _PrintFontDefault, _LeistungWidthDuty, StringAlignment.Far));
@@ -749,6 +756,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
       // totals.
       _LeistungWidthWholeTable = _LeistungWidthDay + _LeistungWidthDescription + _LeistungWidthDuty + _LeistungWidthGnr + _LeistungWidthPoints;
 
+      _ElementsListToPrint = null;
       if (!String.IsNullOrEmpty(this.PatientReceiptManager.PatientReceipt.PrintContent))
       {
         try
@@ -759,6 +767,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
         {
           Trace.WriteLine(ex.Message);
         }
+      }
+      if (_ElementsListToPrint != null)
+      {
+        return;
       }
       _ElementsListToPrint = new List<List<PatientReceiptPrintElement>>();
 
