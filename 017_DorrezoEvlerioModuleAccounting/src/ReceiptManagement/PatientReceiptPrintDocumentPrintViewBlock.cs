@@ -129,7 +129,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
 
             FontStyle fontStyle = default(FontStyle);
             int intFontStyle = default(int);
-            if (!int.TryParse(value[2], out intFontStyle) || !Enum.IsDefined(typeof(FontStyle), intFontStyle))
+            if (!int.TryParse(value[2], out intFontStyle) ||
+              (intFontStyle & ~(int)(FontStyle.Bold | FontStyle.Italic | FontStyle.Underline | FontStyle.Strikeout)) != 0)
             {
               return;
             }
@@ -223,7 +224,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             using (MemoryStream memoryStream = new MemoryStream())
             {
               _Image.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
-              return memoryStream.GetBuffer();
+              return memoryStream.ToArray();
             }
           }
         }
@@ -235,7 +236,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
           }
           else
           {
-            using (MemoryStream memoryStream = new MemoryStream())
+            // The stream must stay open for the lifetime of the image.
+            MemoryStream memoryStream = new MemoryStream();
             {
               memoryStream.Write(value, 0, value.Length);
               memoryStream.Flush();
