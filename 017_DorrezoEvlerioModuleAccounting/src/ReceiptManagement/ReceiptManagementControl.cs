@@ -374,7 +374,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
                     ? lastPrintDate.Date.ToShortDateString()
                     : $"{lastPrintDate.Date.ToShortDateString()} {SR.Centralprint_Short}"
                 : string.Empty;
-            item.SubItems.Add(lastPrintDateStr);
+            item.SubItems.Add(lastPrintDateStr).Name = ColumnHeaderKeys.PrintDate;
 
             // The day column is filled only for Day receipts that have a date. Quarter receipts
             // leave it empty.
@@ -406,7 +406,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
         private void DateTimePickerDayValueChanged(object sender, EventArgs e)
         {
             // Today and earlier dates are accepted. A future date is reported and reset to today.
-            if (this.dateTimePickerDay.Value <= DateTime.Now.Date)
+            if (this.dateTimePickerDay.Value.Date <= DateTime.Now.Date)
             {
                 return;
             }
@@ -512,7 +512,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             }
 
             item.SubItems["printDate"].Text = e.PatientReceipt.PrintDates.Count > 0
-                ? e.PatientReceipt.PrintDates[0].ToShortDateString()
+                ? e.PatientReceipt.PrintDates[e.PatientReceipt.PrintDates.Count - 1].ToShortDateString()
                 : string.Empty;
         }
 
