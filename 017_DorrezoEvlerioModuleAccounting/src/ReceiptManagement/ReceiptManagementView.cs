@@ -155,12 +155,17 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             }
 
             // Receipt events are suspended while receipts are queued, then resumed, and the list
-            // is refreshed once afterwards. If the call throws, handling stays suspended and no
-            // refresh happens.
+            // is refreshed once afterwards, even if the call throws.
             this.receiptManagementControl.SuspendReceiptEventHandling = true;
-            prmSrv.PutPatientReceiptsModal2CentralPrint(selectedReceipts);
-            this.receiptManagementControl.SuspendReceiptEventHandling = false;
-            this.receiptManagementControl.RefreshSearchResults();
+            try
+            {
+                prmSrv.PutPatientReceiptsModal2CentralPrint(selectedReceipts);
+            }
+            finally
+            {
+                this.receiptManagementControl.SuspendReceiptEventHandling = false;
+                this.receiptManagementControl.RefreshSearchResults();
+            }
         }
 
         /// <summary>
@@ -218,9 +223,15 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             // The same suspend, call, resume and single-refresh pattern applies to printing.
             // Without the suspension, each receipt printed would start its own search.
             this.receiptManagementControl.SuspendReceiptEventHandling = true;
-            prmSrv.PrintPatientReceiptsModal(selectedReceipts, showSettings, showPreview);
-            this.receiptManagementControl.SuspendReceiptEventHandling = false;
-            this.receiptManagementControl.RefreshSearchResults();
+            try
+            {
+                prmSrv.PrintPatientReceiptsModal(selectedReceipts, showSettings, showPreview);
+            }
+            finally
+            {
+                this.receiptManagementControl.SuspendReceiptEventHandling = false;
+                this.receiptManagementControl.RefreshSearchResults();
+            }
         }
 
         /// <summary>
