@@ -230,7 +230,7 @@ namespace Dorrezo.Evlerio.Chat.ChatControl{
 				return ChatOptions._FlashWindow;
             }
             set{
-                if (ChatOptions._FlashWindow != value)
+                if (ChatOptions.FlashWindow != value)
 				{
 					ChatOptions._FlashWindow = value;
 					IPropertyContainer container = GetSystemPropertyContainer();
@@ -267,7 +267,7 @@ namespace Dorrezo.Evlerio.Chat.ChatControl{
 				return ChatOptions._ShowIcon;
             }
             set{
-                if (ChatOptions._ShowIcon != value)
+                if (ChatOptions.NotifyIcon != value)
 				{
 					ChatOptions._ShowIcon = value;
 					IPropertyContainer container = GetSystemPropertyContainer();
