@@ -410,7 +410,7 @@ namespace Dorrezo.Evlerio.Chat.ChatControl
             {
                 if (!this._ClientsView.Items.ContainsKey(name))
                 {
-                    ListViewItem item = this._ClientsView.Items.Add(name, Resources.OnlineKey);
+                    ListViewItem item = this._ClientsView.Items.Add(name, name, Resources.OnlineKey);
                     item.Tag = ip + ":" + port;
                     this._ClientsView.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
                 }
@@ -743,7 +743,7 @@ namespace Dorrezo.Evlerio.Chat.ChatControl
         {
             get
             {
-                return this._Client == null ? false : this._Client.Connected;
+                return this._OnlyMembers;
             }
         }
 
@@ -755,6 +755,7 @@ namespace Dorrezo.Evlerio.Chat.ChatControl
                 {
                     return;
                 }
+                ChatOptions.ChatOptionsChanged -= this.ChatOptions_ChatOptionsChanged;
             }
 
             if (disposing && (this.components != null))
