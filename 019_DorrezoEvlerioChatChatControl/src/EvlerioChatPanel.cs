@@ -212,6 +212,10 @@ namespace Dorrezo.Evlerio.Chat.ChatControl
             {
                 components.Dispose();
             }
+            if (disposing && (_HeaderFont != null))
+            {
+                _HeaderFont.Dispose();
+            }
             base.Dispose(disposing);
         }
 
