@@ -127,9 +127,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
                         {
                             ++id;
                         }
-                        // Throws if the same LeistungId occurs twice on one day, because
-                        // Dictionary.Add rejects duplicate keys.
-                        leistungIdToTrennId.Add(leistungForDate.LeistungId, id);
+                        // If the same LeistungId occurs twice on one day, the
+                        // later occurrence's id is kept.
+                        leistungIdToTrennId[leistungForDate.LeistungId] = id;
                         patientVisitStatus =leistungForDate.PatientVisitId;
                     }
                 }
