@@ -138,6 +138,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
             List<AbrechnungsInfo> result = new List<AbrechnungsInfo>();
 			            
             CostCenterBase costCenter = ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter();
+            if (costCenter == null)
+            {
+                return result;
+            }
             GebuehrenOrdnung goSchein = schein.FK4121;
             foreach (AbrechnungsInfo abrechnungsInfo in costCenter.AbrechnungsInfos)
             {
@@ -371,8 +375,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
 		}
 
         /// <summary>
-        /// Cached after the first non-empty lookup and never reset, so switching the selected cost
-        /// center later still returns the first BSNR found.
+        /// Holds the BSNR of the latest lookup; it is looked up again on every call, so switching
+        /// the selected cost center is picked up.
         /// </summary>
         private static string _currentMainBSNR;
         /// <summary>
@@ -381,8 +385,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Controller
         /// <returns>The BSNR if the selected cost center is a cost center, otherwise <c>null</c>.</returns>
         public static string GetCurrentMainCostCenterBSNR()
         {
-            // Retried on every call while null or empty, e.g. when no cost center is selected or
-            // it is not found by ID.
+            // Looked up on every call; stays null when no cost center is selected or it is not
+            // found by ID.
+            _currentMainBSNR = null;
             if (String.IsNullOrEmpty(_currentMainBSNR))
             {
                 CostCenterBase costCenter = ServiceManager.GetService<IUserManagementService>().GetSelectedCostCenter();
