@@ -38,7 +38,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model.Comparer
             if (datax != null && dataY != null)
             {
                 // The null checks come after the comparison because lifted comparisons with null
-                // are false. When both values are null, this line returns 1 rather than 0.
+                // are false. When both values are null, the pair compares as equal.
+                if (datax.Pruefzeitangabe == null && dataY.Pruefzeitangabe == null)
+                    return 0;
                 if (datax.Pruefzeitangabe > dataY.Pruefzeitangabe || dataY.Pruefzeitangabe == null)
                     return 1;
                 if (datax.Pruefzeitangabe < dataY.Pruefzeitangabe || datax.Pruefzeitangabe == null)
