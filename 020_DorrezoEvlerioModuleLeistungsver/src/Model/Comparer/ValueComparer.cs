@@ -62,11 +62,11 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model.Comparer
                 Gebuehrennummer gX = (Gebuehrennummer)dataX;
                 Gebuehrennummer gY = (Gebuehrennummer)dataY;
 
-                // A null value on the other side makes this side larger. Two null values return 1,
-                // because that test comes first.
-                if (gX.Bewertung > gY.Bewertung || gY.Bewertung == null)
+                // A null value on the other side makes this side larger. Two null values compare
+                // as equal.
+                if (gX.Bewertung > gY.Bewertung || (gY.Bewertung == null && gX.Bewertung != null))
                     return 1;
-                if (gX.Bewertung < gY.Bewertung || gX.Bewertung == null)
+                if (gX.Bewertung < gY.Bewertung || (gX.Bewertung == null && gY.Bewertung != null))
                     return -1;
             }
             return 0;
