@@ -373,7 +373,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                 }
                 // Returns false whenever any input is missing, while validZiffern still holds the
                 // ones that were found.
-                return false;
+                return invalidZiffern.Count == 0;
             }
             return true;
         }
