@@ -7,22 +7,24 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
     internal static class LeistungHelper
     {
         /// <summary>
-        /// Never returns 0, so equal ids are treated as greater. Sort does not promise that equal
-        /// items keep their order, and the comparer is not symmetric for equal ids.
+        /// Returns 0 for equal ids. Sort does not promise that equal
+        /// items keep their order.
         /// </summary>
         internal static int CompareLeistungByID(Leistung x, Leistung y)
         {
             if (x.LeistungId < y.LeistungId) return -1;
-            return 1;
+            if (x.LeistungId > y.LeistungId) return 1;
+            return 0;
         }
 
         /// <summary>
-        /// Same as CompareLeistungByID: equal visit ids never compare as equal.
+        /// Same as CompareLeistungByID: equal visit ids compare as equal.
         /// </summary>
         internal static int CompareLeistungByPatientVisitId(Leistung x, Leistung y)
         {
             if (x.PatientVisitId < y.PatientVisitId) return -1;
-            return 1;
+            if (x.PatientVisitId > y.PatientVisitId) return 1;
+            return 0;
         }
 
         /// <summary>
