@@ -192,7 +192,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                     {
                         aGnr = gnrSplit[0];
                         if (gnrSplit.Length > 1)
-                            pg.Begruendung = gnrSplit[1];
+                            pg.Begruendung = gnrSplit[1].Replace("++++++++++", "+")
+                                                        .Replace("@@@@@@@@@@", _QuantitySeparator.ToString())
+                                                        .Replace("##########", "#")
+                                                        .Replace("$$$$$$$$$$", "-")
+                                                        .Replace("§§§§§§§§§§", ",")
+                                                        .Replace("&&&&&&&&&&", " ");
                     }
                 }
 
@@ -215,9 +220,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
 
                 if (aGnr.Contains("##########"))
                 {
-                    // Unlike the other markers, this replaces every single '#' with ',', so a
-                    // bracketed '#' ends up as ten commas in the extra text.
-                    aGnr = aGnr.Replace("#", ",");
+                    // Like the other markers, this restores a bracketed '#' in the extra text.
+                    aGnr = aGnr.Replace("##########", "#");
                 }
 
                 if (aGnr.Contains("@@@@@@@@@@"))
@@ -299,6 +303,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                                         {
                                             this.SetErrorForUser(0, "Bitte korrigieren Sie den Wert für den Steigerungsfaktor", dDirekt.ToString());
                                             okFlag = false;
+                                            break;
                                         }
                                     }
                                 }
@@ -327,9 +332,6 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                         }
                         else
                         {
-                            // Menge ohne den '*' setzen
-                            pg.Quantity = 1;
-
                             if (!aSingleZusatz.Contains(_ZusatzTextSeparator.ToString()))
                             {
                                 this.SetErrorForUser(0, SR.GnrParsingZusatzKeyEx, aSingleZusatz);
