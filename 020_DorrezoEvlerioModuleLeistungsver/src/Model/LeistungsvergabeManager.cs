@@ -1061,7 +1061,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                         // The key is the upper-cased, trimmed short text, the same form
                         // ExtractNotLocatedGnrs and the loop below use for dummy numbers; any
                         // other form would make the lookup miss.
-                        gnrInfo.Add(gc.ShortText.ToUpper().Trim(), info);
+                        if (!gnrInfo.ContainsKey(gc.ShortText.ToUpper().Trim()))
+                            gnrInfo.Add(gc.ShortText.ToUpper().Trim(), info);
                     }
                 }
             }
@@ -1640,12 +1641,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                             switch (schein.VermittlungsArt4103)
                             {
                                 case Scheinvermittlungsart.Akutfall:
-                                    // Day differences count the time of day: booked at noon the
-                                    // day after a midnight contact gives 1.5 days, which is past
+                                    // Day differences count calendar days only, ignoring the time
+                                    // of day, so any time on the day after the contact is within
                                     // the acute limit.
-                                    if ((leistung.Date - schein.DatumKontaktAufnahmeZALVINIA4115.Value).TotalDays <= 1)
+                                    if ((leistung.Date.Date - schein.DatumKontaktAufnahmeZALVINIA4115.Value.Date).TotalDays <= 1)
                                         preFixLeistung = "A";
-                                    else if ((leistung.Date - schein.DatumKontaktAufnahmeZALVINIA4115.Value).TotalDays > 1)
+                                    else if ((leistung.Date.Date - schein.DatumKontaktAufnahmeZALVINIA4115.Value.Date).TotalDays > 1)
                                         messageForUser = "Der Patient wurde nicht am aktuellen Tag oder Folgetag behandelt und ist folglich nicht als ZALVINIA-Akutfall kennzeichenbar.";
                                     break;
                                 case Scheinvermittlungsart.AktuelleUeberweisungZurArztsuche:
