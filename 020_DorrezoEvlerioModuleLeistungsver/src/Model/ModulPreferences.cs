@@ -60,8 +60,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         internal void Initialize()
         {
             IUserManagementService userManagementService = ServiceManager.GetService<IUserManagementService>();
-            // With no service or no selected cost centre, the container stays null and every
-            // Get/SetBoolProperty then throws NullReferenceException.
+            // With no service or no selected cost centre, the container stays null; GetBoolProperty
+            // then returns the default value and SetBoolProperty stores nothing.
             long costCenterID = -1;
             CostCenterBase actCostCenter = null;
             if (userManagementService != null)
@@ -88,6 +88,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         /// <returns>the boolean property</returns>
         public virtual bool GetBoolProperty(string propertyName, bool defaultValue)
         {
+            if (_UserPropertyContainer == null)
+                return defaultValue;
             return _UserPropertyContainer.GetBoolean(propertyName, defaultValue);
         }
 
@@ -98,6 +100,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         /// <param name="value">Wert der Property</param>
         public virtual void SetBoolProperty(string propertyName, bool value)
         {
+            if (_UserPropertyContainer == null)
+                return;
             _UserPropertyContainer.SetBoolean(propertyName, value);
             // Every single set writes the whole container back at once, so changing several flags
             // causes several saves.
