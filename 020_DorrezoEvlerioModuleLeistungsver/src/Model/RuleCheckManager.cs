@@ -293,10 +293,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                     if (RuleCheckErrorHelper.GetRuleCheckCategory(msg).Equals(RuleChecks.Anzahl))
                     {
                         string fk = RuleCheckErrorHelper.GetFk5001(msg);
-                        // ContainsKey uses the code as given but the indexer uses its upper-case
-                        // form, so a key stored in lower case would throw here.
+                        // ContainsKey and the indexer both use the code as given.
                         if (gnrInfos.ContainsKey(fk) &&
-                            gnrInfos[fk.ToUpper()].ExistsBegruendungZusatzangabe == false)
+                            gnrInfos[fk].ExistsBegruendungZusatzangabe == false)
                         {
                             msg.Serverity = ErrorSeverity.Error;
                         }
