@@ -54,9 +54,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
 
         private Boolean CheckCypherFormat(String cypher)
         {
-            // Both conditions must hold, so only an empty string is rejected; non-numeric text
-            // passes. A null argument throws NullReferenceException.
-            if (cypher.Length == 0 && !IsNumeric(cypher))
+            // Either condition rejects the code, so an empty string or non-numeric text fails.
+            // A null argument throws NullReferenceException.
+            if (cypher.Length == 0 || !IsNumeric(cypher))
             {
                 return false;
             }
