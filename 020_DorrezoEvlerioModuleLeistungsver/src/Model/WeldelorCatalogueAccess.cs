@@ -247,8 +247,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                 r.FeeAnnexIdentifyingName = feeAnnexIdentifyingName;
                 // Searches always run against today's date, not the date of placing.
                 r.Date = DateTime.Today;
-                // The fuzzy flag is passed straight into ExactSearch.
-                r.ExactSearch = fuzzy;
+                // A fuzzy search turns exact matching off.
+                r.ExactSearch = !fuzzy;
                 result = FilteredCypherList(HaService.GetCyphers(r), r, false);
             }
             catch (LeistungsvergabeException lex)
@@ -285,9 +285,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
         }
 
         /// <summary>
-        /// Compares counts only: if every requested code is found, or duplicates in the input make
-        /// up the count, this returns true without checking each code. Matching is an exact,
-        /// case-sensitive Equals.
+        /// Checks each requested code against the returned list and returns false if any is
+        /// missing. Matching is an exact, case-sensitive Equals.
         /// </summary>
         public bool CheckCypherExistInCurrentCatalogue(
             IWin32Window callingWnd,
@@ -299,16 +298,15 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             // Validates against today's date, not the date of a bill.
             List<WeldelorCypher> List = GetCyphersByNumber(new LeistungContext(callingWnd, DateTime.Today, identifyingName, feeAnnexIdentifyingName), cyphers);
             invalidCyphers = new List<string>();
-            if (List.Count < cyphers.Count)
+            foreach (string ziffer in cyphers)
             {
-                foreach (string ziffer in cyphers)
+                if (!List.Exists(delegate(WeldelorCypher p) { return p.Cypher.Equals(ziffer); }))
                 {
-                    if (!List.Exists(delegate(WeldelorCypher p) { return p.Cypher.Equals(ziffer); }))
-                    {
-                        invalidCyphers.Add(ziffer);
-                    }
+                    invalidCyphers.Add(ziffer);
                 }
-
+            }
+            if (invalidCyphers.Count > 0)
+            {
                 return false;
             }
 

@@ -147,7 +147,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                             if (leistungContext.GetCurrentSelectedSchein() != null)
                             {
                                 simpleZifferList = WeldelorCatalogueAccess.ConvertTo(
-                                    weldelorAccess.SearchCyphers(leistungContext, searchTerm, false));
+                                    weldelorAccess.SearchCyphers(leistungContext, searchTerm, true));
                             }
                             else
                             {
@@ -157,7 +157,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                                         leistungContext.GetIdentifyingName(),
                                         leistungContext.GetFeeAnnexIdentifyingName(),
                                         searchTerm,
-                                        false));
+                                        true));
                             }
 
                             break;
