@@ -344,8 +344,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                     leistung.IsWeldelor = true;
                     var patientVisits = PhrService.GetPatientVisitByDate(schein.ScheinId, leistung.Date, AppRuntime.MainWindow);
                     // The Leistung is attached to the last patient visit returned for that Schein
-                    // and date.
-                    leistung.PatientVisitId = patientVisits[patientVisits.Count - 1].IdPatientVisit;
+                    // and date, when there is one.
+                    if (patientVisits != null && patientVisits.Count > 0)
+                        leistung.PatientVisitId = patientVisits[patientVisits.Count - 1].IdPatientVisit;
                     CreatePhrLeistungForHaev(leistung, schein);
                 }
             }
@@ -479,8 +480,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
         }
 
         public List<PatientReceiptInfo> GetPatientReceiptInfo(IWin32Window callingWnd, DateTime date, GebuehrenOrdnung gebuehrenOrdnung, string[] gnrList, string kv) {
-            long id = GetStammdateiID(DateTime.Now, kv);
-            // If no EBM catalogue exists for now and the given KV, the result is null rather than
+            long id = GetStammdateiID(date, kv);
+            // If no EBM catalogue exists for the given date and KV, the result is null rather than
             // an empty list.
             if (id == -1) {
                 return null;
@@ -512,7 +513,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
         }
 
         public Dictionary<string, string> GetFachgruppenSelected(IWin32Window callingWindow, long stammdateiID, string[] fachgruppenCode) {
-            long id = GetStammdateiID(DateTime.Now, null);
+            long id = stammdateiID;
             if (id == -1) {
                 return new Dictionary<string, string>();
             }
@@ -574,7 +575,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
             leistung.ScheinId = schein.ScheinId;
             leistung.IsWeldelor = true;
             var patientVisits = PhrService.GetPatientVisitByDate(schein.ScheinId, leistung.Date, null);
-            leistung.PatientVisitId = patientVisits[patientVisits.Count - 1].IdPatientVisit;
+            if (patientVisits != null && patientVisits.Count > 0)
+                leistung.PatientVisitId = patientVisits[patientVisits.Count - 1].IdPatientVisit;
             return CreatePhrLeistungForHaev(leistung, schein);
         }
 
@@ -699,7 +701,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
             if (filteredResults.Count > 0) {
                 // For each alternative-cypher failure that names a substitute, FK5001 is replaced
                 // by that substitute. The amount and text come from the first catalogue match for
-                // the current FK5001, or from the code already in hand when there is no match.
+                // the substitute code, or from the code already in hand when there is no match.
                 if (filteredResults.Exists(p => p.ErrorType == AuditErrorType.CypherSubstituted)) {
                     foreach (AuditResult auditResult in filteredResults.FindAll(p => p.ErrorType == AuditErrorType.CypherSubstituted)) {
                         if (!string.IsNullOrEmpty(auditResult.SubstituteByCypher)) {
@@ -711,7 +713,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                                 cypherRequest.ExactSearch = true;
                                 cypherRequest.FeeAnnexIdentifyingName = string.Empty;
                                 cypherRequest.IdentifyingName = schein.PatientParticipation.IdentifyingContractName;
-                                cypherRequest.SearchFor = lei.FK5001;
+                                cypherRequest.SearchFor = auditResult.SubstituteByCypher;
                                 cypherRequest.WithModulContracts = true;
                                 var cyphers = HaService.GetCyphers(cypherRequest);
                                 if (cyphers != null && cyphers.Count > 0) {
@@ -1097,7 +1099,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
         public string SelectLeistungenFromTextChain(IWin32Window callingWindow, string chainShort, DateTime date) {
             string txt = string.Empty;
             try {
-                Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus.IHausarztPlusService service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus.IHausarztPlusService>();
+                using (Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus.IHausarztPlusService service = ServiceManager.GetService<Dorrezo.Evlerio.Services.Legacy.Contract.HausarztPlus.IHausarztPlusService>()) {
                 TextChain chain = null;
                 TextChainRequest request =
                     new TextChainRequest
@@ -1316,6 +1318,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
                         }
                     }
                 }
+            }
             } catch (Exception ex) {
                 throw ex;
             }
