@@ -276,7 +276,13 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
       {
         cb.CheckedChanged -= new EventHandler( FachgruppenComboBoxCheckedChanged );
       }
+      Control[] oldControls = new Control[_FachgruppenPanel.Controls.Count];
+      _FachgruppenPanel.Controls.CopyTo( oldControls, 0 );
       _FachgruppenPanel.Controls.Clear();
+      foreach( Control oldControl in oldControls )
+      {
+        oldControl.Dispose();
+      }
     }
 
     private void GenerateFachgruppenCbs()
@@ -437,6 +443,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
       if( results.Count > 0 )
       {
         FillTable( results );
+        if( _ResultListView.Items.Count == 0 )
+        {
+          MessageDialog.Show( this, SR.SearchNoMatchFound );
+        }
       }
       else
       {
@@ -464,7 +474,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
 
       SetCommandEnableStates();
 
-      this.SetResultsLabel( results.Count );
+      this.SetResultsLabel( _ResultListView.Items.Count );
     }
 
     #endregion
