@@ -365,8 +365,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
                     entry.Description, // catalogue chain (chain description)
                     ebm,
                     goae,
-                    weldelor,
-                    bg
+                    bg,
+                    weldelor
                     });
 
                 // The row keeps the chain object itself, so edit and remove act on exactly what
@@ -435,6 +435,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
                     {
                         // If no entry is in the list, clear it
                         _ResultListView.Items.Clear();
+                        SetCommandEnableStates();
+                        SetResultsLabel(0);
                     }
 
                     Cursor = Cursors.Default;
@@ -544,7 +546,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
         {
             _CostCenter = _UMService.GetSelectedCostCenter();
 
-            EnableRibbonControls(true, false);
+            if (_NewEntryCommand != null)
+            {
+                EnableRibbonControls(true, false);
+            }
 
             ClearResults();
         }
