@@ -412,7 +412,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
       this.Cursor = Cursors.WaitCursor;
 
       // The search button is disabled during the synchronous service call and enabled again
-      // afterwards. The cursor is reset without try/finally, so an exception leaves both the
+      // afterwards. The cursor is reset in a finally block, so an exception does not leave the
       // button and the cursor in their busy state.
       if (sender is Button)
       {
@@ -426,6 +426,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
       this._CurrentSearch = e;
 
       List<Blankoziffer> cypherList = new List<Blankoziffer>();
+      try
+      {
       if (this._HAService != null)
       {
         BlankoZifferRequest request = new BlankoZifferRequest(this._CostCenter.ID);
@@ -448,7 +450,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
           MessageDialog.Show(this, SR.SearchNoMatchFound);
         }
       }
-
+      }
+      finally
+      {
       if (sender is Button)
       {
         Button bt = sender as Button;
@@ -458,11 +462,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
         }
       }
       this.Cursor = Cursors.Default;
+      }
 
       SetCommandEnableStates();
       // When the service is missing, the count is 0, the list is left unchanged and no message is
       // shown.
-      SetResultsLabel(cypherList.Count);
+      SetResultsLabel(cypherList.Count > 0 ? _ResultListView.Items.Count : 0);
     }
 
     protected override void OnShowUI(System.EventArgs e)
