@@ -69,9 +69,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 						CareProviderInfo info = GetCPInfoFromCPCell(i);
 						
 						// One row with no physician aborts the whole save with Cancel. Rows
-						// processed before it have already been changed in leistungList.
+						// processed before it are put back to their values from the snapshot.
 						if( info == null )
 						{
+							RestoreLeistungen(leistungList, currentLeistungen);
 							MessageBox.Show("Änderung abgebrochen, da kein Behandler gewählt wurde", "Abbruch", MessageBoxButtons.OK, MessageBoxIcon.Information);
 							result = DialogResult.Cancel;
 							return result ;
@@ -136,9 +137,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 									catch (Exception exc)
 									{
 										LeistungsvergabeManager.ShowLeistungsexception(this, exc);
-										// A failed Schein lookup ends the dialog with OK before
+										// A failed Schein lookup ends the dialog with Cancel before
 										// UpdateLeistungen runs, so no changes are saved.
-										result = DialogResult.OK;
+										RestoreLeistungen(leistungList, currentLeistungen);
+										result = DialogResult.Cancel;
 										return result;
 									}
 									if (schreibeNeueBsnrInfo)
@@ -170,10 +172,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 					catch (Exception exc)
 					{
 						// On an exception succeed is set to true, so the finally block still runs
-						// the restore; the dialog then returns OK after the error is shown.
+						// the restore; the dialog then returns Cancel after the error is shown.
 						succeed = true;
 						LeistungsvergabeManager.ShowLeistungsexception(this, exc);
-						result = DialogResult.OK;
+						result = DialogResult.Cancel;
 					}
 					finally
 					{
@@ -205,6 +207,18 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			}
 
 			return result;
+		}
+
+		private static void RestoreLeistungen(List<Leistung> leistungList, List<Leistung> snapshot)
+		{
+			for (int i = 0; i < leistungList.Count; ++i)
+			{
+				leistungList[i].CareProviderId = snapshot[i].CareProviderId;
+				leistungList[i].Lanr = snapshot[i].Lanr;
+				leistungList[i].ASVNr = snapshot[i].ASVNr;
+				leistungList[i].NBSNR = snapshot[i].NBSNR;
+				leistungList[i].AdditionalInfos = snapshot[i].AdditionalInfos;
+			}
 		}
 
 		/// <summary>
