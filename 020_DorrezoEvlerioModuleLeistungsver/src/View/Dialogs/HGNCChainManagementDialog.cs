@@ -246,6 +246,18 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
         }
 
         /// <summary>
+        /// Show the details of the selected HGNC-Gensymbol-Chain.
+        /// </summary>
+        private void lbHGNCChains_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            HGNCChain chain = lbHGNCChains.SelectedItem as HGNCChain;
+            if (chain != null)
+            {
+                FillDetails(chain);
+            }
+        }
+
+        /// <summary>
         /// Clean Objects.
         /// </summary>
         /// <param name="disposing"></param>
@@ -322,6 +334,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             this.lbHGNCChains.Name = "lbHGNCChains";
             this.lbHGNCChains.Size = new System.Drawing.Size(358, 108);
             this.lbHGNCChains.TabIndex = 19;
+            this.lbHGNCChains.SelectedIndexChanged += new System.EventHandler(this.lbHGNCChains_SelectedIndexChanged);
             // 
             // gbDetails
             // 
