@@ -251,12 +251,11 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
             if (_GenSymbolNecessary)
             {
-                // A missing gene name is marked even when the symbol is set, because the check
-                // only tests GenName. If the symbol is a substitute value, the more specific
-                // result replaces the first one.
+                // A missing gene name is marked only when the symbol is missing as well. If the
+                // symbol is a substitute value, the more specific result replaces the first one.
                 if (string.IsNullOrEmpty(hgnc.GenName))
                 {
-                    if (string.IsNullOrEmpty(hgnc.GenName))
+                    if (string.IsNullOrEmpty(hgnc.GenSymbol))
                     {
                         valResult = GenSymbolValidationResult.NoGenSymbolNorGenName;
                     }
@@ -533,8 +532,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
         private void lblManageHGNCChains_Click(object sender, EventArgs e)
         {
-            OmimChainManagementDialog dialog = new OmimChainManagementDialog();            
-            dialog.ShowDialog();
+            using (OmimChainManagementDialog dialog = new OmimChainManagementDialog())
+            {
+                dialog.ShowDialog();
+            }
             // The chain list is reloaded after the management dialog closes, so that changes made
             // there show up. The chain button is enabled again only if chains exist.
             InitChainList();
