@@ -245,6 +245,18 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
         }
 
         /// <summary>
+        /// Show the details of the selected OMIMChain.
+        /// </summary>
+        private void lbOMIMChains_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            OMIMChain chain = lbOMIMChains.SelectedItem as OMIMChain;
+            if (chain != null)
+            {
+                FillDetails(chain);
+            }
+        }
+
+        /// <summary>
         /// Clean Objects.
         /// </summary>
         /// <param name="disposing"></param>
@@ -322,6 +334,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             this.lbOMIMChains.Name = "lbOMIMChains";
             this.lbOMIMChains.Size = new System.Drawing.Size(358, 108);
             this.lbOMIMChains.TabIndex = 19;
+            this.lbOMIMChains.SelectedIndexChanged += new System.EventHandler(this.lbOMIMChains_SelectedIndexChanged);
             // 
             // gbDetails
             // 
