@@ -464,6 +464,12 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                if (_CancelBrush != null) _CancelBrush.Dispose();
+                if (_IgnoreBrush != null) _IgnoreBrush.Dispose();
+                if (_ReasonBrush != null) _ReasonBrush.Dispose();
+            }
             base.Dispose(disposing);
         }
 
