@@ -99,7 +99,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
       #endregion
 
       #region length validations
-      double result = Double.MinValue;
+      decimal result = Decimal.MinusOne;
       // Checked only for non-empty text so an empty field gets the mandatory message alone; "ABCD"
       // (4 chars) fails, "ABCDE" passes.
       if (!string.IsNullOrEmpty(tbText.Text) && tbText.Text.Length < 5)
@@ -109,8 +109,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
       #endregion
 
       #region format validations
-      // An empty amount is allowed here; only text that does not parse as a double is reported.
-      if (!string.IsNullOrEmpty(tbAmount.Text) && !Double.TryParse(tbAmount.Text, out result))
+      // An empty amount is allowed here; only text that does not parse as a decimal is reported.
+      if (!string.IsNullOrEmpty(tbAmount.Text) && !Decimal.TryParse(tbAmount.Text, out result))
       {
         errors.AppendFormat(SR.CustomizedZifferDialogErrFormat, GetLabelTextWithoutColon(lbAmount.Text));
       }
