@@ -233,6 +233,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
             if (reqFlags == HGNCRequirements.NoHGNC)
             {
+                this._RequiredZusaetze.Remove(GnrZusatzangabe.HGNCGensymbol);
+                this._RequiredZusaetze.Remove(GnrZusatzangabe.ArtDerErkrankung);
                 return;
             }
 
@@ -412,7 +414,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 // Multiplikator / Mengenangaben für Nephrologie (+ für Online IR-Daten)
                 if (!CheckMengenangabe())
                 {
-                    failLeistungKey = obj;
+                    failLeistungKey = this.cb5001.SelectedItem;
                     // CheckMengenangabe sets _ErrorControl to lv5050 when the Melde-ID count does
                     // not match the quantity, which selects the message variant here.
                     if (((Control)_ErrorControl).Name == "lv5050")
@@ -423,11 +425,13 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                     {
                         validationVariant = 3;
                     }
+                    break;
                 }
                 else if (!CheckUmU())
                 {
-                    failLeistungKey = obj;
+                    failLeistungKey = this.cb5001.SelectedItem;
                     validationVariant = 4;
+                    break;
                 }
             }
 
@@ -671,7 +675,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             if (this.dgv5035.SelectedCells.Count > 0)
             {
                 this.dgv5035.Rows.RemoveAt(this.dgv5035.SelectedCells[0].RowIndex);
-                ZusatzangabenDialogValidating(sender, new CancelEventArgs());
+                ZusatzangabenDialogValidating(this.dgv5035, new CancelEventArgs());
             }
         }
 
@@ -1645,10 +1649,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             
             if (this._ZusatzManager.ManagedLeistung.Quantity > 1)
             {
-                // With a quantity above 1, a 5042/5043 pair is rejected, and the number of
-                // Melde-ID rows must equal the quantity. For example, a quantity of 3 with 2 rows
-                // fails.
-                if (!String.IsNullOrEmpty(this.tb5042.Text) && this.cb5043.SelectedIndex != 0 || (lv5050.Items != null && lv5050.Items.Count != this._ZusatzManager.ManagedLeistung.Quantity))
+                // With a quantity above 1, a 5042/5043 pair is rejected, and when Melde-ID rows
+                // are given, their number must equal the quantity. For example, a quantity of 3
+                // with 2 rows fails.
+                if (!String.IsNullOrEmpty(this.tb5042.Text) && this.cb5043.SelectedIndex != 0 || (lv5050.Items != null && lv5050.Items.Count > 0 && lv5050.Items.Count != this._ZusatzManager.ManagedLeistung.Quantity))
                 {
                     // lv5050 == Melde-ID
                     if (!String.IsNullOrEmpty(this.tb5042.Text) && this.cb5043.SelectedIndex != 0)
@@ -1818,9 +1822,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             // the last control marked, which FocusOnError uses.
             Control ctrl = this._ZusatzLabels[gnrZusatzangabe];
 
-            // Work around for errors in Multi OMIM Group Box which is InVisible.
+            // Work around for errors whose labels sit in the single OMIM Group Box which is InVisible.
             // --> Lightning red on the group and mark the DatagridView as error control.
-            if (ctrl.Parent != null && ctrl.Parent.Name == "groupBoxOmimMulti" && !ctrl.Parent.Visible)
+            if (ctrl.Parent != null && ctrl.Parent.Name == "groupBoxOmim" && !ctrl.Parent.Visible)
             {
                 this.groupBoxOmimMulti.ForeColor = this._ErrorColor;
                 if (toolTipText != null)
@@ -1832,7 +1836,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
             }
 
             // Same for HGNC
-            if (ctrl.Parent != null && ctrl.Parent.Name == "groupBoxHGNCMulti" && !ctrl.Parent.Visible)
+            if (ctrl.Parent != null && ctrl.Parent.Name == "groupBoxHGNC" && HGNCHelper.GetHGNCFlags(this._ZusatzManager.ManagedLeistung).HasFlag(HGNCRequirements.MultiHGNC))
             {
                 this.groupBoxHGNCMulti.ForeColor = this._ErrorColor;
                 if (toolTipText != null)
@@ -1855,9 +1859,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
         {
             Control ctrl = this._ZusatzLabels[gnrZusatzangabe];
 
-            // Work around for errors in Multi OMIM Group Box which is InVisible.
+            // Work around for errors whose labels sit in the single OMIM Group Box which is InVisible.
             // --> Lightning black on the group and unmark the DatagridView as error control.
-            if (ctrl.Parent != null && ctrl.Parent.Name == "groupBoxOmimMulti" && !ctrl.Parent.Visible)
+            if (ctrl.Parent != null && ctrl.Parent.Name == "groupBoxOmim" && !ctrl.Parent.Visible)
             {
                 this.groupBoxOmimMulti.ForeColor = this.ForeColor;
                 this._ToolTips.SetToolTip(this.groupBoxOmimMulti, String.Empty);
@@ -1870,7 +1874,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 }
             }
             // Same for HGNC
-            else if (ctrl.Parent != null && ctrl.Parent.Name == "groupBoxHGNCMulti" && !ctrl.Parent.Visible)
+            else if (ctrl.Parent != null && ctrl.Parent.Name == "groupBoxHGNC" && HGNCHelper.GetHGNCFlags(this._ZusatzManager.ManagedLeistung).HasFlag(HGNCRequirements.MultiHGNC))
             {
                 this.groupBoxHGNCMulti.ForeColor = this.ForeColor;
                 this._ToolTips.SetToolTip(this.groupBoxHGNCMulti, String.Empty);
