@@ -132,13 +132,14 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 }
 
                 // CheckMengenangabe and CheckUmU read the selected combobox item and the controls,
-                // not the service in the loop, so they give the same result on every pass.
-                if (!CheckMengenangabe())
+                // not the service in the loop, so they give the same result on every pass and are
+                // only recorded for the service on screen.
+                if (item == cb5001.SelectedItem && !CheckMengenangabe())
                 {
                     itemToSelect = item;
                     errCounter = 3;
                 }
-                else if (!CheckUmU())
+                else if (item == cb5001.SelectedItem && !CheckUmU())
                 {
                     itemToSelect = item;
                     errCounter = 4;
@@ -216,8 +217,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
             _TTLeistungen = tagtrennungsLeistungen;
             // Required codes come from every service that has ReasonIsDuty and are checked for
-            // whichever service is shown. Repeated calls keep adding to the same list, so one code
-            // can appear more than once.
+            // whichever service is shown. Repeated calls keep adding to the same list; a code that
+            // is already present is not added again.
             RegisterRequiredZusaetze();
 
             InitDialog(zusatzInfo);
@@ -240,6 +241,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 lv5011.Items.Add(item);
                 ZusatzangabenDialogGOAEValidating(lv5011, new System.ComponentModel.CancelEventArgs());
             }
+            sachKostenDialog.Dispose();
         }
 
         private void RemoveButtonClick(object sender, EventArgs e)
@@ -273,6 +275,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                     selItem.SubItems[1].Text = sachKostenDialog.Kosten;
                     ZusatzangabenDialogGOAEValidating(sender, new System.ComponentModel.CancelEventArgs());
                 }
+                sachKostenDialog.Dispose();
             }
         }
 
@@ -404,7 +407,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
                     foreach (PflichtZusatzangabe reason in reasons)
                     {
-                        _RequiredZusaetze.Add(reason.Code);
+                        if (!_RequiredZusaetze.Contains(reason.Code))
+                        {
+                            _RequiredZusaetze.Add(reason.Code);
+                        }
                     }
                 }
             }
@@ -698,6 +704,11 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                     if (ctrl is MaskedTextBox)
                     {
                         (ctrl as MaskedTextBox).Clear();
+
+                        if (ctrl == mtb5006)
+                        {
+                            _PriorUmuValue = null;
+                        }
 
                         if (zusaetze.Count > 0)
                         {
