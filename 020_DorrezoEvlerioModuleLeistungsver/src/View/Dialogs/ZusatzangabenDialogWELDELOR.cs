@@ -185,18 +185,21 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 				}
 				if (!CheckMengenangabe())
 				{
-					failedItem = item;
+					failedItem = cb5001.SelectedItem;
 					failure = 3;
+					break;
 				}
 				else if (!CheckUmU())
 				{
-					failedItem = item;
+					failedItem = cb5001.SelectedItem;
 					failure = 4;
+					break;
 				}
 				else if (!CheckAllowedOPS())
 				{
-					failedItem = item;
+					failedItem = cb5001.SelectedItem;
 					failure = 5;
+					break;
 				}
 			}
 
@@ -321,6 +324,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 				lv5011.Items.Add(item);
 				ZusatzangabenDialogWELDELORValidating(lv5011, new CancelEventArgs());
 			}
+			((Form)dialog).Dispose();
 		}
 
 		private void RemoveButtonClick(object sender, EventArgs e)
@@ -356,6 +360,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 				item.SubItems[1].Text = dialog.Kosten;
 				ZusatzangabenDialogWELDELORValidating(sender, new CancelEventArgs());
 			}
+			((Form)dialog).Dispose();
 		}
 
 		private void ZusatzangabenDialogWELDELORLoad(object sender, EventArgs e)
@@ -436,7 +441,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 			if (dgv5035.SelectedCells.Count > 0)
 			{
 				dgv5035.Rows.RemoveAt(dgv5035.SelectedCells[0].RowIndex);
-				ZusatzangabenDialogWELDELORValidating(sender, new CancelEventArgs());
+				ZusatzangabenDialogWELDELORValidating(dgv5035, new CancelEventArgs());
 			}
 		}
 
@@ -578,8 +583,8 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
 		/// <summary>
 		/// Collects justification codes from every service whose reason is mandatory into one
-		/// dialog-wide list, which is then required for all services. Duplicates are possible and
-		/// only make the same check run twice.
+		/// dialog-wide list, which is then required for all services. Each code is added only
+		/// once.
 		/// </summary>
 		private void RegisterRequiredZusaetze()
 		{
@@ -596,7 +601,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 				CatalogGnrInfo gnrInfo = _ZusatzInfo.GetGnrInfo(leistung.FK5001) as CatalogGnrInfo;
 				foreach (PflichtZusatzangabe pflichtZusatz in gnrInfo.GetBegruendungZusatzangaben())
 				{
-					_RequiredZusaetze.Add(pflichtZusatz.Code);
+					if (!_RequiredZusaetze.Contains(pflichtZusatz.Code))
+					{
+						_RequiredZusaetze.Add(pflichtZusatz.Code);
+					}
 				}
 			}
 		}
@@ -858,6 +866,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 				if (maskedTextBox != null)
 				{
 					maskedTextBox.Clear();
+					if (ctrl == mtb5006)
+					{
+						_PriorUmuValue = null;
+					}
 					if (items.Count > 0)
 					{
 						maskedTextBox.Text = items[0].Zusatztext;
