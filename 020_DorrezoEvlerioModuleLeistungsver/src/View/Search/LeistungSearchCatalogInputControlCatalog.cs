@@ -127,8 +127,11 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                     }
                 case GebuehrenOrdnung.WELDELOR:
                     {
-                        var schein = (IvSchein)sChein;
-                        _TreeBuilder = new WELDELORTreeBuilder(schein.PatientParticipation.IdentifyingContractName);
+                        if (sChein != null)
+                        {
+                            var schein = (IvSchein)sChein;
+                            _TreeBuilder = new WELDELORTreeBuilder(schein.PatientParticipation.IdentifyingContractName);
+                        }
                         break;
                     }
                 default:
