@@ -109,7 +109,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                 request.SearchFor = searchTerm;
                 request.WithEntries = true;
                 // The service result is copied into a new List. If the call throws, the exception
-                // passes up to OnSearchTermChanged, which swallows it.
+                // passes up to OnSearchTermChanged, which shows its message.
                 _List = new List<TextChain>(_HaService.GetTextChainList(request));
             }
 
@@ -304,15 +304,15 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             try
             {
                 // The base handler runs first, then the list is fetched anew. Any exception is
-                // swallowed and InProgress is always reset in finally, including after
+                // reported in a message and InProgress is always reset in finally, including after
                 // FillResultsTree has already set and cleared it itself.
                 base.OnSearchTermChanged(sender, e);
 
                 FillResultsTree(e.SearchTerm, false);
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageDialog.ShowStop(this, SR.SearchError + "\n" + ex.Message);
             }
             finally
             {
