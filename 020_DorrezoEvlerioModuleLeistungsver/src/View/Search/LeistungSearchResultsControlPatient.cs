@@ -506,7 +506,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                 selectedLeistungen[0].FK4121.Equals(GebuehrenOrdnung.GoaeDkgnt)))
             {
 
-                ZusatzangabenDialogGOAE zusatzangabenLannetor = new ZusatzangabenDialogGOAE();
+                using (ZusatzangabenDialogGOAE zusatzangabenLannetor = new ZusatzangabenDialogGOAE())
                 using (new PinFlyoutWindow())
                 {
                     dialogResult = zusatzangabenLannetor.ShowDialog(this, zusatzInfo, this._Context, ttLeistungen);
@@ -518,7 +518,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                 //Which dialog, WeldelorD
             else if (selectedLeistungen.Count > 0 && selectedLeistungen[0].FK4121.Equals(GebuehrenOrdnung.WELDELOR))
             {
-                ZusatzangabenDialogWELDELOR zusatzangabenLannetor = new ZusatzangabenDialogWELDELOR();
+                using (ZusatzangabenDialogWELDELOR zusatzangabenLannetor = new ZusatzangabenDialogWELDELOR())
                 using (new PinFlyoutWindow())
                 {
                     dialogResult = zusatzangabenLannetor.ShowDialog(this, zusatzInfo, this._Context, ttLeistungen);
@@ -530,7 +530,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                 //Which dialog, EbmD
             else
             {
-                ZusatzangabenDialog zusatzangabenLannetor = new ZusatzangabenDialog();
+                using (ZusatzangabenDialog zusatzangabenLannetor = new ZusatzangabenDialog())
                 using (new PinFlyoutWindow())
                 {
                     dialogResult = zusatzangabenLannetor.ShowDialog(this, zusatzInfo, this._Context, ttLeistungen);
@@ -685,7 +685,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 
             using (new PinFlyoutWindow())
             {
-                TagtrennungDialog ttDialog = new TagtrennungDialog();
+                using (TagtrennungDialog ttDialog = new TagtrennungDialog())
                 if (ttDialog.ShowDialog(this, sortedTTLeistungen, ttLeistungen) == DialogResult.OK)
                 {
 
@@ -912,6 +912,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
         {
             LeistungSearchWindow LSW =
                 LeistungsvergabeHelper.GetLeistungSearchWindow(this);
+            if (LSW == null)
+            {
+                return;
+            }
             // A context is taken only when the window has one. A null context keeps the previous
             // one.
             if (LSW.Context != null)
