@@ -64,7 +64,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
         private void LeistungSearchResultsControlSurgery_VisibleChanged(object sender, System.EventArgs e)
         {
             var searchWindow = LeistungsvergabeHelper.GetLeistungSearchWindow(this);
-            if (searchWindow.Context != null)
+            if (searchWindow != null && searchWindow.Context != null)
             {
                 _Context = searchWindow.Context;
             }
