@@ -78,7 +78,13 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
         {
             // Clearing first matters because this runs again on flyout after a care provider
             // change. Otherwise old checkboxes would stack under the new ones.
+            Control[] oldControls = new Control[this.pnFachgruppen.Controls.Count];
+            this.pnFachgruppen.Controls.CopyTo(oldControls, 0);
             this.pnFachgruppen.Controls.Clear();
+            foreach (Control oldControl in oldControls)
+            {
+                oldControl.Dispose();
+            }
 
             // This is the context's own list, not a copy, so FachgruppenComboBoxCheckedChanged
             // rewrites it in place.
@@ -104,6 +110,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
                 // All groups start checked, so the initial list still equals the full context
                 // list.
                 checkBox.Checked = true;
+                checkBox.Enabled = this.rbAssignedFachgebiete.Checked;
 
                 // The handler is attached only after Checked is set, so building the boxes does
                 // not trigger a rebuild of the list.
@@ -282,6 +289,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             {
                 _ParentSearchWindow.Context = new LeistungContext(this, dtpAssignmentDate.Value, _Schein);
                 GenerateFachgruppenCbs();
+                if (_SearchInfo.FachgruppenListe != null)
+                {
+                    _SearchInfo.FachgruppenListe = _FachgruppenListe;
+                }
 
                 _AbrechnungsInfoChanged = false;
             }
