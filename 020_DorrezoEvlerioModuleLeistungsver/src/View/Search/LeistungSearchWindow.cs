@@ -136,7 +136,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
 
             IScheinManagementService schMan = ServiceManager.GetService<IScheinManagementService>();
             // These subscriptions are removed in OnChildWindowClosing when the captured window
-            // closes.
+            // closes, or when this window is disposed.
             schMan.CurrentScheinChanged += new EventHandler<CurrentScheinChangedEventArgs>(SmServiceCurrentScheinChanged);
             schMan.ScheinUpdated += new EventHandler<ScheinUpdatedEventArgs>(SmServiceScheinUpdated);
             AppRuntime.LayoutManager.ChildWindowClosing += new Dorrezo.Evlerio.Client.Layouts.ChildWindowClosingEventHandler(OnChildWindowClosing);
@@ -225,6 +225,13 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                IScheinManagementService schMan = ServiceManager.GetService<IScheinManagementService>();
+                schMan.CurrentScheinChanged -= new EventHandler<CurrentScheinChangedEventArgs>(SmServiceCurrentScheinChanged);
+                schMan.ScheinUpdated -= new EventHandler<ScheinUpdatedEventArgs>(SmServiceScheinUpdated);
+                AppRuntime.LayoutManager.ChildWindowClosing -= new Dorrezo.Evlerio.Client.Layouts.ChildWindowClosingEventHandler(OnChildWindowClosing);
             }
             base.Dispose(disposing);
         }
