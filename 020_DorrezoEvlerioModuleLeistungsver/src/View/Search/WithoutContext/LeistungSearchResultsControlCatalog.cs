@@ -201,7 +201,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
             }
             else
             {
-                FillResultsTree(((List<GoaeCypher>)_SelectedCatalogNode.Tag).Count);
+                FillResultsTree(((System.Collections.ICollection)_SelectedCatalogNode.Tag).Count);
             }
         }
 
