@@ -127,7 +127,9 @@ namespace Dorrezo.Evlerio.Module.Lab
                 // stays. Iterating backwards keeps indices valid while removing.
                 if (_pnCooperation.Controls[i] is CooperationElementUC)
                 {
+                    Control removedElement = _pnCooperation.Controls[i];
                     _pnCooperation.Controls.RemoveAt(i);
+                    removedElement.Dispose();
                 }
             }
 
