@@ -213,7 +213,9 @@ namespace Dorrezo.Evlerio.Module.Lab
         /// <returns>Returns true if file is a correct LDT file.</returns>
         private bool CheckFile(string fileName)
         {
-            FileStream fstream = new FileStream(fileName, FileMode.Open);
+            FileStream fstream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+            try
+            {
 
             // Extract drive mapping
             string fileMapping = fileName.Substring(fileName.LastIndexOf(Path.DirectorySeparatorChar) + 1, 1);
@@ -280,7 +282,7 @@ namespace Dorrezo.Evlerio.Module.Lab
                 fstream.Close();
                 // The stream was consumed by the scan, so the file is reopened to read the first
                 // line from the start.
-                fstream = new FileStream(fileName, FileMode.Open);
+                fstream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
             }
 
             // Without a known character set the file is rejected instead of guessed.
@@ -300,6 +302,11 @@ namespace Dorrezo.Evlerio.Module.Lab
             // The first line must equal one of the two header records exactly, with no trailing
             // spaces.
             return (DATENTRAEGER_HEADER.Equals(firstRow) || L_DATENPAKET_HEADER.Equals(firstRow));
+            }
+            finally
+            {
+                fstream.Close();
+            }
         }
 
         /// <summary>
@@ -313,8 +320,10 @@ namespace Dorrezo.Evlerio.Module.Lab
         {
             bool match = false;
 
-            FileStream fstream = new FileStream(fileName, FileMode.Open);
+            FileStream fstream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
             StreamReader sr = new StreamReader(fstream);
+            try
+            {
 
             string line = string.Empty;
             string customerNo = string.Empty;
@@ -345,8 +354,12 @@ namespace Dorrezo.Evlerio.Module.Lab
                 }
             }
 
-            sr.Close();
-            fstream.Close();
+            }
+            finally
+            {
+                sr.Close();
+                fstream.Close();
+            }
 
             return match;
         }
