@@ -154,6 +154,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             string statusMessage;
 
             _DataPackageHeader = null;
+            _HasUnsavedImportData = false;
             _StatusMessage = null;
 
             var ldtImporter = new ImportHelper();
