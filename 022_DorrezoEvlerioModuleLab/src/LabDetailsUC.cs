@@ -160,13 +160,15 @@ namespace Dorrezo.Evlerio.Module.Lab
     /// </summary>
     private void _btnSearchDirectory_Click(object sender, EventArgs e)
     {
-      // The dialog is never disposed here.
-      FolderBrowserDialog chooseFolderDialog = new FolderBrowserDialog();
+      // The dialog is disposed when the using block ends.
+      using (FolderBrowserDialog chooseFolderDialog = new FolderBrowserDialog())
+      {
       chooseFolderDialog.SelectedPath = _tbLabLdtDirectory.Text;
       chooseFolderDialog.ShowDialog();
       // If the dialog is cancelled, SelectedPath still holds the preset path, so the field keeps
       // its old value.
       _tbLabLdtDirectory.Text = chooseFolderDialog.SelectedPath;
+      }
       // Set on the object explicitly so the path is stored even when the text binding has not
       // pushed the value yet.
       _Laboratory.LdtDirectory = _tbLabLdtDirectory.Text;
