@@ -366,14 +366,7 @@ namespace Dorrezo.Evlerio.Module.Lab
 
         internal List<Schein> GetScheineForPatient(long pPatientID, IWin32Window pOwner)
         {
-            try
-            {
-                return _ScheinMngmtService.GetNonAccountedScheineByPatientID(pPatientID, pOwner);
-            }
-            catch
-            {
-                return new List<Schein>();
-            }
+            return _ScheinMngmtService.GetNonAccountedScheineByPatientID(pPatientID, pOwner);
         }
 
         internal bool CheckQuarterContainsDate(int pQuarter, DateTime pDate)
