@@ -274,7 +274,7 @@ namespace Dorrezo.Evlerio.Module.Lab
                         if (pair.Value is LabOrderView)
                         {
                             //Make sure to validate pending changes
-                            av.Validate();
+                            pair.Value.Validate();
 
                             LabOrderView view = pair.Value as LabOrderView;
 
@@ -282,6 +282,13 @@ namespace Dorrezo.Evlerio.Module.Lab
                             {
                                 // pShowOverview is false, so several tabs can be saved in a row
                                 // without switching views while the window closes.
+                                string integrityMessage;
+                                if (!_LabService.ValidateOrderBeforeSave(view.Order, out integrityMessage))
+                                {
+                                    MessageDialog.ShowError(AppRuntime.LayoutManager.MainWindow, integrityMessage);
+                                    e.Cancel = true;
+                                    return;
+                                }
                                 SaveOrder(view.Order, false);
                             }
                         }
@@ -521,9 +528,9 @@ namespace Dorrezo.Evlerio.Module.Lab
 
         internal void LoadOrder(long pOrderId)
         {
-            if (_Order.OrderID.HasValue)
+            _Order = _LabService.LoadOrder(pOrderId);
+            if (_Order != null)
             {
-                _LabService.LoadOrder(_Order.OrderID.Value);
                 _Order.ResetHasChanges();
             }
         }
