@@ -199,7 +199,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             if (!this._ChangedByPrg)
             {
                 this._Changed = true;
-                this._SaveCommand.Enabled = true;
+                this.EnableDisableCommands();
             }
         }
 
@@ -208,7 +208,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             if (!this._ChangedByPrg)
             {
                 this._Changed = true;
-                this._SaveCommand.Enabled = true;
+                this.EnableDisableCommands();
             }
         }
 
@@ -217,7 +217,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             if (!this._ChangedByPrg)
             {
                 this._Changed = true;
-                this._SaveCommand.Enabled = true;
+                this.EnableDisableCommands();
             }
         }
 
@@ -226,7 +226,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             if (!this._ChangedByPrg)
             {
                 this._Changed = true;
-                this._SaveCommand.Enabled = true;
+                this.EnableDisableCommands();
             }
         }
 
