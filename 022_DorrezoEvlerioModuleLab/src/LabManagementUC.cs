@@ -375,7 +375,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             // instead of sharing the space by percent.
             this.tlpTestIdents.RowCount++;
             this.tlpTestIdents.RowStyles.Add(new RowStyle(SizeType.Absolute, tiuc.Height + 2));
-            this.tlpTestIdents.Controls.Add(tiuc, this.tlpTestIdents.RowCount - 1, 0);
+            this.tlpTestIdents.Controls.Add(tiuc, 0, this.tlpTestIdents.RowCount - 1);
             //set AutoScrollPosition
             tlpTestIdents.AutoScrollPosition = new Point(0, tlpTestIdents.VerticalScroll.Maximum);
 
@@ -397,7 +397,7 @@ namespace Dorrezo.Evlerio.Module.Lab
                 {
                     if (TestIdentControl is TestIdentUC)
                     {
-                        tiuc.HideShowAdd(tlpTestIdents.RowCount > _TestIdentRowCount);
+                        ((TestIdentUC)TestIdentControl).HideShowAdd(tlpTestIdents.RowCount > _TestIdentRowCount);
                     }
                 }
             }
@@ -414,6 +414,7 @@ namespace Dorrezo.Evlerio.Module.Lab
                     TestIdentUC uc = tlpTestIdents.Controls[i] as TestIdentUC;
 
                     tlpTestIdents.Controls.Remove(uc);
+                    uc.Dispose();
                 }
             }
             // RowCount and the row styles are reset together, so that AddTestIdentRow starts again
@@ -512,9 +513,11 @@ namespace Dorrezo.Evlerio.Module.Lab
             // Layout is suspended while the cooperation rows, the binding and the test identifier
             // rows are rebuilt for the new lab, so the panel is not laid out once per step.
             SuspendLayout();
+            _SetByPrg = true;
             CreateCooperations();
             SetBindingSource();
             Refresh();
+            _SetByPrg = false;
             ResumeLayout();
         }
 
