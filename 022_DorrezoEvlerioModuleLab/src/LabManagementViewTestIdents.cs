@@ -87,6 +87,8 @@ namespace Dorrezo.Evlerio.Module.Lab
     private void FillGrid()
     {
       SetWaitCursor(true);
+      try
+      {
 
       #region Daten holen und anzeigen
 
@@ -249,8 +251,11 @@ namespace Dorrezo.Evlerio.Module.Lab
       _Changed = false;
 
       #endregion
-
-      SetWaitCursor(false);
+      }
+      finally
+      {
+        SetWaitCursor(false);
+      }
     }
 
     /// <summary>
@@ -329,6 +334,8 @@ namespace Dorrezo.Evlerio.Module.Lab
     public void InitializeControls()
     {
       SuspendLayout();
+      try
+      {
       AutoScroll = true; // this is essential for viewing large contents
       ugData.DataSource = null;
 
@@ -339,8 +346,11 @@ namespace Dorrezo.Evlerio.Module.Lab
          _Data = service.LoadAllTestIdents(_UmService.GetSelectedCostCenter().ID);
       }
       FillGrid();
-
-      ResumeLayout();
+      }
+      finally
+      {
+        ResumeLayout();
+      }
     }
 
     /// <summary>
@@ -496,7 +506,7 @@ namespace Dorrezo.Evlerio.Module.Lab
       {
         _Changed = true;
 
-        _SaveCommand.Enabled = true;
+        EnableDisableCommands();
 
         CheckEditor ceCell = sender as CheckEditor;
 
@@ -689,7 +699,7 @@ namespace Dorrezo.Evlerio.Module.Lab
           else
           {
             _Changed = true;
-            _SaveCommand.Enabled = true;
+            EnableDisableCommands();
           }
         }
       }
