@@ -1311,8 +1311,7 @@ namespace Dorrezo.Evlerio.Module.Lab
 
             // Orders without a referral (Ueberweisung) must be unique per AnforderungsIdent, lab
             // and order day. A new order (null OrderID) conflicts with any match. A saved order
-            // conflicts only when the first match is a different order, so later matches are not
-            // examined.
+            // conflicts when any match is a different order.
             if (!pOrder.HasUeberweisung)
             {
                 // This calls the backend directly, so errors propagate to the caller instead of
@@ -1332,7 +1331,7 @@ namespace Dorrezo.Evlerio.Module.Lab
                     {
                         if (pOrder.OrderID != null)
                         {
-                            if (orders[0].OrderID != pOrder.OrderID)
+                            if (orders.Exists(o => o.OrderID != pOrder.OrderID))
                             {
                                 pMsg = SR.ValidateOrderSaveNotUnique;
                                 return false;
