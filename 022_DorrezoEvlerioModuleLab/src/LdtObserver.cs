@@ -425,6 +425,8 @@ namespace Dorrezo.Evlerio.Module.Lab
         /// </summary>
         private void BuildDataPackageHeader(StructuredDataCollection data)
         {
+            int errorCount = _ErrorList.Count;
+
             Verify(data);
 
             // The header and footer honour the tolerance flag; findings and results below reject
@@ -433,6 +435,11 @@ namespace Dorrezo.Evlerio.Module.Lab
             {
                 CorrectFileState = false;
                 return;
+            }
+
+            if (_tolerateLDTErrors)
+            {
+                _ErrorList.RemoveRange(errorCount, _ErrorList.Count - errorCount);
             }
 
             if (_DataPackageHeader == null)
