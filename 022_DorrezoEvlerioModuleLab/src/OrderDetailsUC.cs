@@ -76,11 +76,11 @@ namespace Dorrezo.Evlerio.Module.Lab
                     this._osOrderOptions.Enabled = (this._Document.Order.Patient != null);
                 }
             }
-            // Unlike the checks above, this line and the next read Order without a null test, so
-            // an order must be present by the time they run.
-            this._tbAnforderungsIdent.Enabled = !this._Document.Order.HasUeberweisung && (this._Document.Order.Patient != null);
+            // Like the checks above, this line and the next test Order for null first, so without
+            // an order both controls stay disabled.
+            this._tbAnforderungsIdent.Enabled = (this._Document.Order != null) && !this._Document.Order.HasUeberweisung && (this._Document.Order.Patient != null);
 
-            this._btLabReferral.Enabled = this._Document.Order.HasUeberweisung;
+            this._btLabReferral.Enabled = (this._Document.Order != null) && this._Document.Order.HasUeberweisung;
 
             // Runs after the Enabled flags are set, because a disabled identifier box is never
             // flagged red.
