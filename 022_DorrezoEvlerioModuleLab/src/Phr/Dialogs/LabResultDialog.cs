@@ -119,6 +119,7 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr.Dialogs
 					ti.TestIdentChanged -= TestIdentControl_TestIdentChanged;
 
 					tlpTestIdents.Controls.Remove(ti);
+					ti.Dispose();
 				}
 			}
 
@@ -138,7 +139,7 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr.Dialogs
 					tlpTestIdents.RowCount += 1;
 
 					tlpTestIdents.RowStyles.Add(new RowStyle(SizeType.Absolute, ucTestIdent.Height + 2));
-					tlpTestIdents.Controls.Add(ucTestIdent, tlpTestIdents.RowCount - 1, 0);
+					tlpTestIdents.Controls.Add(ucTestIdent, 0, tlpTestIdents.RowCount - 1);
 
 					tlpTestIdents.AutoScrollPosition = new Point(0, tlpTestIdents.VerticalScroll.Maximum);
 
@@ -154,7 +155,6 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr.Dialogs
 					}
 
 					ucTestIdent.TestIdent = ti;
-					tlpTestIdents.Controls.Add(ucTestIdent);
 				}
 			}
 		}
@@ -175,7 +175,10 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr.Dialogs
 				}
 			}
             
-			this.Text = String.Format(SR.LabResultDialog_Title, _Order.Patient.NamePatientNumber(hideName));
+			if (_Order != null)
+			{
+				this.Text = String.Format(SR.LabResultDialog_Title, _Order.Patient.NamePatientNumber(hideName));
+			}
 
 			cmbLaboratory.Items.Clear();
 			cmbLaboratory.DataSource = null;
