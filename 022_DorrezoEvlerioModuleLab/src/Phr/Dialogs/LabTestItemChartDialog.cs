@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using Dorrezo.Evlerio.Beo.Lab;
 using Dorrezo.Evlerio.Client.Dialogs;
@@ -73,11 +74,11 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr.Dialogs
                 foreach (var result in results)
                 {
                     float resultValue = 0;
-                    // The value is parsed with the current culture after turning every "." into
-                    // ",", so it only reads correctly where "," is the decimal separator. An empty
+                    // The value is parsed with the invariant culture after turning every "," into
+                    // ".", so both separators read as a decimal point in any culture. An empty
                     // or unparsable value stays 0 and is drawn as a zero bar.
                     if (!string.IsNullOrEmpty(result.Value.ResultValue))
-                        float.TryParse(result.Value.ResultValue.Replace(".", ","), out resultValue);
+                        float.TryParse(result.Value.ResultValue.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out resultValue);
                     DataRow row = table.NewRow();
                     row["value"] = resultValue;
                     table.Rows.Add(row);
