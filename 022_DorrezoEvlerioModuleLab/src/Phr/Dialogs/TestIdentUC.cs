@@ -86,7 +86,10 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr.Dialogs
         {
             // The stored value is trimmed, while the box keeps what was typed. For example, " 4.2
             // " is stored as "4.2".
-            _TestIdent.ResultValue = this.tbResult.Text.Trim();
+            if (_TestIdent != null)
+            {
+                _TestIdent.ResultValue = this.tbResult.Text.Trim();
+            }
             Changed = true;
             // This is raised for every keystroke, and also once when a test is assigned.
             OnTestIdentChanged(e);
@@ -96,6 +99,10 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr.Dialogs
         {
             // The tooltip is rebuilt on each hover, so it shows the test's current bounds and
             // unit.
+            if (_TestIdent == null)
+            {
+                return;
+            }
             toolTip1.SetToolTip(this.tbResult, "Grenzwerte: " + _TestIdent.ReferenceRangeLowerBound + " - " +
                 _TestIdent.ReferenceRangeUpperBound + " " + _TestIdent.UnitOfMeasure);
         }
