@@ -149,6 +149,10 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
 
             // Request Data
             _Data = _LabService.LoadLabSlip(labSlipRq);
+            if (_Data == null)
+            {
+                return;
+            }
 
             List<TestIdent> testIdents = new List<TestIdent>();
             Dorrezo.Evlerio.Services.PropertyService.Common.IPropertyContainer pc = AppRuntime.PropertyService.GetPropertyContainer(0, Dorrezo.Evlerio.Services.PropertyService.Common.UncPathHelper.BuildDbsUncPath(Dorrezo.Evlerio.Services.PropertyService.Common.UncPathHelper.ExtractPath("System/LabManagement/")), false) as Dorrezo.Evlerio.Services.PropertyService.Common.IPropertyContainer;
@@ -232,9 +236,9 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
                             }
                             else
                             {
-                                // On a date collision, the finding held at index 0 of this test's
-                                // list decides whether the new result replaces the stored one.
-                                KeyValuePair<Finding, Result> oldFindingWithResult = sortedByFindingData.Values[0];
+                                // On a date collision, the finding already stored under that date
+                                // decides whether the new result replaces the stored one.
+                                KeyValuePair<Finding, Result> oldFindingWithResult = sortedByFindingData[findingDateTime];
                                 // An emergency finding replaces a non-emergency one, but only when
                                 // it carries a result value. An existing emergency finding is
                                 // never replaced by another emergency finding.
@@ -427,7 +431,11 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
 
         internal void SetFocusToGrid()
         {
-            this._PhrLabSlipView.SetFocusToGrid();
+            // No view exists when LoadLabSlipData returned no data.
+            if (this._PhrLabSlipView != null)
+            {
+                this._PhrLabSlipView.SetFocusToGrid();
+            }
         }
 
         /// <summary>
