@@ -82,13 +82,13 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
                     var result = _SortedList[findingname][containedDateTime];
                     // Unit and reference range come only from the latest dated result, so a
                     // changed range or unit over time shows its newest value. The values are
-                    // rebuilt from scratch only when the lower bound is set; otherwise the upper
-                    // bound is appended to the earlier text.
+                    // rebuilt from scratch whenever either bound is set; otherwise the earlier
+                    // text is kept.
                     if (containedDateTime > latestDateTime)
                     {
                         latestDateTime = containedDateTime;
                         if (!string.IsNullOrEmpty(result.Value.UnitOfMeasure)) unitOfMeasure = result.Value.UnitOfMeasure;
-                        if (!string.IsNullOrEmpty(result.Value.ReferenceRangeLowerBound)) referenceValues = result.Value.ReferenceRangeLowerBound;
+                        if (!string.IsNullOrEmpty(result.Value.ReferenceRangeLowerBound) || !string.IsNullOrEmpty(result.Value.ReferenceRangeUpperBound)) referenceValues = result.Value.ReferenceRangeLowerBound ?? string.Empty;
                         if (!string.IsNullOrEmpty(result.Value.ReferenceRangeUpperBound)) referenceValues += " - " + result.Value.ReferenceRangeUpperBound;
                         // The description text is used only when neither bound gave a range.
                         if (string.IsNullOrEmpty(referenceValues) && result.Value.HasReferenceValueDescription())
