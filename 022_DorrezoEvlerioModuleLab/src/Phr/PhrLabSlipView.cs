@@ -187,6 +187,7 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
                             // Only a newer finding may overwrite unit and reference range, so the
                             // newest finding's values win whatever order the keys come in.
                             dtmCurrentFinding = lngActFindingRow;
+                            strReferenceValueConcatenated = string.Empty;
 
                             if (!string.IsNullOrEmpty(kvp.Value.UnitOfMeasure))
                             {
@@ -583,8 +584,10 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
                     {
                         // The chart gets all findings of the test across the loaded range, not
                         // just the visible cell.
-                        LabTestItemChartDialog lannetorChartView = new LabTestItemChartDialog(new List<KeyValuePair<Finding, Result>>(this._Controller.SortedFindingdataListByDate[hashKey].Values));
-                        lannetorChartView.ShowDialog(this);
+                        using (LabTestItemChartDialog lannetorChartView = new LabTestItemChartDialog(new List<KeyValuePair<Finding, Result>>(this._Controller.SortedFindingdataListByDate[hashKey].Values)))
+                        {
+                            lannetorChartView.ShowDialog(this);
+                        }
                     }
                 }
             }
