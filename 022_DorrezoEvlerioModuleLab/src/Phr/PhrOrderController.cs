@@ -57,7 +57,7 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
                     {
                         // An already open view for the same order id is reused and activated
                         // instead of opening a second one.
-                        if (item.Value.Key == this._LabHelper.GetUniqueViewKey(LabHelper.ViewKind.PhrOrderView, order.OrderID.Value))
+                        if (order != null && item.Value.Key == this._LabHelper.GetUniqueViewKey(LabHelper.ViewKind.PhrOrderView, order.OrderID.Value))
                         {
                             this._PhrOrderView = item.Value as PhrOrderView;
                             AppRuntime.LayoutManager.ActiveChildWindow.ActivateSubView(item.Value.Key);
