@@ -298,8 +298,8 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr
             Font f2 = new Font(Font.HELVETICA, 10 + _FontAdder);
 
             Phrase phrase1Row1 = new Phrase(String.Format("{0}: {1}", SR.PhrPrintAnforderungsIdent, this._AnforderungsIdent), f2);
-            // Always shows the first finding's type, even in the header of other findings.
-            Phrase phrase2Row1 = new Phrase(String.Format("{0}: {1}", SR.PhrPrintFindingType, _FindingList[0].FindingType), f2);
+            // Shows the type of the finding this header belongs to.
+            Phrase phrase2Row1 = new Phrase(String.Format("{0}: {1}", SR.PhrPrintFindingType, finding.FindingType), f2);
             PdfPRow row1 = new PdfPRow(new PdfPCell[] { new PdfPCell(phrase1Row1), new PdfPCell(phrase2Row1) });
             table.Rows.Add(row1);
 
