@@ -140,6 +140,8 @@ namespace Dorrezo.Evlerio.Module.Lab
                 dialog = new ExistingPatientChoiceDialog(new System.Collections.Generic.List<Patient>(matchingPatientList as Patient[]), patient);
 			}
 
+			try
+			{
 			dialog.HideShowButton = true;
 
 		    Int64 newId;
@@ -166,6 +168,11 @@ namespace Dorrezo.Evlerio.Module.Lab
             }
 
 		    return newId;
+			}
+			finally
+			{
+				dialog.Dispose();
+			}
 		}
 
 		private object GetMatchingPatientList(Patient patient)
