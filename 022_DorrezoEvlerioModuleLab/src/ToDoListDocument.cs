@@ -230,9 +230,11 @@ namespace Dorrezo.Evlerio.Module.Lab{
         private void TriggerRefreshToDoList(bool pReloadData){
             SubView subView = AppRuntime.LayoutManager.ActiveChildWindow.ActiveSubView;
             if (subView != null && subView is ToDoListView){
-                // The list is reloaded only while the to-do view is active; otherwise it keeps its
-                // old content.
-                GetFindings4ToDo();
+                // The list is reloaded only on request while the to-do view is active; otherwise it
+                // keeps its old content.
+                if (pReloadData){
+                    GetFindings4ToDo();
+                }
                 (subView as ToDoListView).Refresh(pReloadData);
             }
     }
