@@ -398,15 +398,15 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
       UIElement uiElement = this._grdFindings.DisplayLayout.UIElement.ElementFromPoint(new Point(e.X, e.Y));
       if (uiElement == null || uiElement is ExpansionIndicatorUIElement)
         return;
+      // Both items start disabled. Every early return and every mapping state not listed below
+      // therefore leaves the menu unusable.
+      this._discardMapItem.Enabled = false;
+      this._manualMapItem.Enabled = false;
       UltraGridRow context = uiElement.GetContext(typeof (UltraGridRow)) as UltraGridRow;
       if (context == null)
         return;
       context.Activate();
       DOFinding doFindingFromRow = GridHelper.GetDOFindingFromRow(context, this._grdFindings.DataSource as List<DOFinding>);
-      // Both items start disabled. Every early return and every mapping state not listed below
-      // therefore leaves the menu unusable.
-      this._discardMapItem.Enabled = false;
-      this._manualMapItem.Enabled = false;
       // No mapping action is offered while accounting edits are pending. It is also withheld when
       // an unaccountable order still has fee numbers waiting to be imported.
       if (doFindingFromRow.Finding.Order != null && !this._LabHelper.IsAccountable(doFindingFromRow.Finding.Order, (IWin32Window) this) && !doFindingFromRow.Finding.AccountingHasChanges && doFindingFromRow.CountGNRToImport() > 0 || doFindingFromRow.Finding.AccountingHasChanges)
@@ -599,7 +599,7 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
           // All rows of a header click are treated as one finding, the one of the first row. The
           // whole import column is switched before matching is recomputed once.
           DOFinding doFindingFromRow = GridHelper.GetDOFindingFromRow(e.Rows[0], this._grdFindings.DataSource as List<DOFinding>);
-          UltraGridRow findingRow = GridHelper.GetFindingRow(this._grdFindings.ActiveRow);
+          UltraGridRow findingRow = GridHelper.GetFindingRow(e.Rows[0]);
           if (doFindingFromRow == null || doFindingFromRow.Finding.Order == null)
             break;
           foreach (UltraGridRow row in e.Rows)
