@@ -68,6 +68,10 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport.GridDisplayObjects
       {
         this._InfoText = SR.LdtImportMappingNoSchein;
       }
+      else
+      {
+        this._InfoText = null;
+      }
     }
 
     internal void Update(DOFinding pDOFinding, IWin32Window pOwner)
