@@ -447,16 +447,16 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
 					tmpCell = pRow.Cells[GridHelper.COL_CARE_PROVIDER_SELECTION];
 					break;
 				case BAND_DISPLAY_FINDING:
-					// This checks the accounting band but indexes the care provider band. An empty
-					// care provider band makes Rows[0] throw.
-					if (pRow.ChildBands[BAND_CAPTION_GNR].Rows.Count > 0 && pRow.ChildBands[BAND_CAPTION_GNR].Rows[0].ChildBands[BAND_ACCOUNTING_INFO].Rows.Count > 0)
+					// This checks the care provider band before indexing it. An empty care
+					// provider band leaves the cell null.
+					if (pRow.ChildBands[BAND_CAPTION_GNR].Rows.Count > 0 && pRow.ChildBands[BAND_CAPTION_GNR].Rows[0].ChildBands[BAND_CARE_PROVIDER].Rows.Count > 0)
 					{
 						tmpCell = pRow.ChildBands[BAND_CAPTION_GNR].Rows[0].ChildBands[BAND_CARE_PROVIDER].Rows[0].Cells[GridHelper.COL_CARE_PROVIDER_SELECTION];
 					}
                     break;
 				case BAND_STATUS_INFO:
 					// The status-info row's parent is taken to be the finding row.
-					if (pRow.ParentRow.ChildBands[BAND_CAPTION_GNR].Rows.Count > 0 && pRow.ParentRow.ChildBands[BAND_CAPTION_GNR].Rows[0].ChildBands[BAND_ACCOUNTING_INFO].Rows.Count > 0)
+					if (pRow.ParentRow.ChildBands[BAND_CAPTION_GNR].Rows.Count > 0 && pRow.ParentRow.ChildBands[BAND_CAPTION_GNR].Rows[0].ChildBands[BAND_CARE_PROVIDER].Rows.Count > 0)
 					{
 						tmpCell = pRow.ParentRow.ChildBands[BAND_CAPTION_GNR].Rows[0].ChildBands[BAND_CARE_PROVIDER].Rows[0].Cells[GridHelper.COL_CARE_PROVIDER_SELECTION];
 					}
