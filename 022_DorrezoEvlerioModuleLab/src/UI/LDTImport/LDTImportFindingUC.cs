@@ -144,6 +144,11 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
             _pnlGridContainer.SuspendLayout();
 
             _pnlGridContainer.Controls.Remove(_GridUC);
+            if (_GridUC != null)
+            {
+                _GridUC.GridExpansionStateChanged -= OnGridExpansionStateChanged;
+                _GridUC.Dispose();
+            }
             // Clearing the field makes OnPagingChanged skip the grid until OnLdtImportCompleted
             // builds a new one.
             _GridUC = null;
