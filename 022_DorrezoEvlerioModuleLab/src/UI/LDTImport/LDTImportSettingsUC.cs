@@ -182,13 +182,15 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
 
 		private void _btnSearchDirectory_Click(object sender, EventArgs e)
 		{
-			OpenFileDialog ofd = new OpenFileDialog();
-			ofd.InitialDirectory = _tbLabLdtDirectory.Text;
-			ofd.ShowDialog();
-			// FileName stays empty when the dialog is cancelled, so the previous path is kept.
-			if (ofd.FileName != string.Empty)
+			using (OpenFileDialog ofd = new OpenFileDialog())
 			{
-				_tbLabLdtDirectory.Text = ofd.FileName;
+				ofd.InitialDirectory = _tbLabLdtDirectory.Text;
+				ofd.ShowDialog();
+				// FileName stays empty when the dialog is cancelled, so the previous path is kept.
+				if (ofd.FileName != string.Empty)
+				{
+					_tbLabLdtDirectory.Text = ofd.FileName;
+				}
 			}
 		    EnableDisableControls();
 		}
