@@ -109,6 +109,7 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
 
             // A new selector is built on every call, using the form's current PatientId and
             // selected cost center. Call this method again after either of them changes.
+            CareProviderSelection lPreviousSelection = _cbCareProviderSelection;
             _cbCareProviderSelection =
                 new CareProviderSelection(
                     (lParent as FrmManualAssignment).PatientId,
@@ -122,6 +123,10 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
             // Clear the panel before adding, so it holds only the newest selector.
             // SelectedCareProvider always reads that newest one.
             _pnlCareProviderSelection.Controls.Clear();
+            if (lPreviousSelection != null)
+            {
+                lPreviousSelection.Dispose();
+            }
             _pnlCareProviderSelection.Controls.Add(_cbCareProviderSelection);
         }
 
