@@ -430,14 +430,15 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
 		private void onOrderSearchCompleted(Object sender, EventArgs pArgs)
 		{
             List<Order> orders = _Mediator.OrderSearchResult;
-            // A null result means the search failed; an empty list leaves the previous list view
-            // contents in place.
+            // A null result means the search failed; an empty list clears the previous list view
+            // contents and the selected order.
             if (orders == null)
             {
                 throw new ApplicationException(SR.ErrorOccuredInSearch);
             }
-            else if (orders.Count > 0)
+            else
             {
+                _Order = null;
                 this.SuspendLayout();
                 FillListView();
                 this.ResumeLayout();
