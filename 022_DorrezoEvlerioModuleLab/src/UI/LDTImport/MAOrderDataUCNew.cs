@@ -395,6 +395,11 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
                 
                 ResumeLayout();
             }
+            else
+            {
+                _lvSearchResults.Items.Clear();
+                _Order = null;
+            }
 
             FrmManualAssignment frmManualAssignment2;
             Control aParent2 = this.Parent;
