@@ -102,8 +102,8 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
 			_Document=this.Document as ToDoListDocument;
 			// The first press of the expand button expands all rows.
 			_Expand = true;
-			// The grid is only created when there are findings at load time, so every later use of
-			// _GridUC must allow for null.
+			// The grid is only created once there are findings, at load time or on a later reload,
+			// so every use of _GridUC must allow for null.
 			if (_Document.ToDoFindingList != null &&
 				_Document.ToDoFindingList.Count > 0)
 			{
@@ -181,6 +181,17 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
 
 				_GridUC.Refresh();
 			}
+			else if (_Document.ToDoFindingList != null &&
+				_Document.ToDoFindingList.Count > 0)
+			{
+				this._GridUC = new FindingGridUC();
+				_GridUC.BaseInit4UC(this, this._Document);
+				_GridUC.MoreInitialization();
+				_pnlGridContainer.Controls.Add(_GridUC);
+				_GridUC.Dock = DockStyle.Fill;
+
+				_GridUC.GridExpansionStateChanged += new EventHandler<GridExpansionStateChangedEventArgs>(OnGridExpansionStateChanged);
+			}
 
 			// Paging is rebuilt after the reload so the total row count matches the new list.
 			InitPaging();
@@ -256,9 +267,12 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
 
 		private void _btExpandAll_Click(object sender, EventArgs e)
 		{
-			// The button is only enabled when findings exist, which is also the only case where
-			// _GridUC was created.
-			_GridUC.ExpandOrCollapseAll(_Expand);
+			// The button is only enabled when findings exist; the grid may still be missing if
+			// none have been loaded into it yet.
+			if (_GridUC != null)
+			{
+				_GridUC.ExpandOrCollapseAll(_Expand);
+			}
 		}
 
 		/// <summary>
