@@ -367,6 +367,11 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
             return _SelectorMode != SelectorMode.Standard;
         }
 
+        private bool ShouldSerializeSelectorType()
+        {
+            return ShouldSerializeSelectorMode();
+        }
+
         /// <summary>
         /// Defers to the shared comparison with the static default font.
         /// </summary>
