@@ -104,11 +104,11 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
             //Rearrange all the other combos for values
             for (int i = 0; i < family.Count; i++)
             {
-                // Compaction: each blank slot takes the value of the last filled slot after it.
-                // E.g. [A, -, B, -, C] becomes [A, C, B, -, -].
+                // Compaction: each blank slot takes the value of the next filled slot after it.
+                // E.g. [A, -, B, -, C] becomes [A, B, C, -, -].
                 if (family[i].SelectedDiagnosis != null) continue; //not blank, don't worry
                 //Find a guy who has a value and move it up then move on.
-                for (int j = family.Count - 1; j > i; j-- )
+                for (int j = i + 1; j < family.Count; j++ )
                 {
                     if (family[j].SelectedDiagnosis == null) continue; //is blank, don't worry
                     //Found someone who needs to move to see her, so move the datasource
