@@ -155,13 +155,14 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
         {
             if (!DesignMode)
             {
-                // Return with text that differs from the selected diagnosis text counts as a
+                // Return with text that differs from the selected diagnosis code counts as a
                 // manual entry and is handed to the manager. Every other key on this branch
-                // returns early, so the base key handling is skipped for it outside design mode.
+                // goes straight to the base key handling.
                 if (e.KeyCode != Keys.Return || string.IsNullOrEmpty(Text) ||
-                    (SelectedDiagnosis != null && String.Compare(Text, SelectedDiagnosis.DiagnosisText,
+                    (SelectedDiagnosis != null && String.Compare(Text, SelectedDiagnosis.IcdCode,
                     false, CultureInfo.InvariantCulture) == 0))
                 {
+                    base.OnKeyDown(e);
                     return;
                 }
 
@@ -476,7 +477,7 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
                     // The variable column shrinks by the overflow but never below 30 pixels. For
                     // example, a width of 100 with remaining space of -90 gives 30, while
                     // remaining space of -50 gives 50.
-                    if (variableCol.Width - remainingSpace < 30)
+                    if (variableCol.Width + remainingSpace < 30)
                         variableCol.Width = 30;
                     else
                         variableCol.Width += remainingSpace;
@@ -729,13 +730,11 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
                         }
                     }
 
-                    // formDiag is the last row object the loop looked at, not necessarily value.
-                    // It is null when value is null or no rows exist, and when no row matched it
-                    // is the last row scanned. Listeners must therefore not assume the event
-                    // argument equals the diagnosis that was passed in.
+                    // The event argument is the diagnosis that was passed in, or null when
+                    // the selection was cleared.
                     OnSelectedDiagnosisChanged(
                         new SelectedDiagnosisChangedEventArgs(
-                            formDiag));
+                            value));
                 }
                 catch (Exception ex)
                 {
@@ -1214,6 +1213,11 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
         {
             // Standard mode is the default and is not written out.
             return _SelectorMode != SelectorMode.Standard;
+        }
+
+        bool ShouldSerializeSelectorType()
+        {
+            return ShouldSerializeSelectorMode();
         }
 
         bool ShouldSerializeFont()
