@@ -132,9 +132,9 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
 
     public override bool Equals(object obj)
     {
-      // A null argument throws rather than returning false, so callers must pass a non-null value.
+      // A null argument is never equal to a diagnosis.
       if (obj == null)
-      { throw new ArgumentNullException("obj"); }
+      { return false; }
 
       FormDiagnosis atd = obj as FormDiagnosis;
 
@@ -146,9 +146,10 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
 
     public override int GetHashCode()
     {
-      // The hash comes from object identity, so equal diagnoses can have different hashes;
-      // hash-based sets and dictionaries will not treat them as equal.
-      return base.GetHashCode();
+      // The hash uses only the id and the date part, which every pair of equal diagnoses shares
+      // (empty diagnoses have id 0 and no date).
+      int dateHash = this.Date.HasValue ? this.Date.Value.Date.Ticks.GetHashCode() : 0;
+      return this.ScheinDiagnosisId.GetHashCode() ^ dateHash;
     }
 
     private static bool IsEmptyDiagnosis(FormDiagnosis diag)
