@@ -279,14 +279,14 @@ namespace Dorrezo.FormDesigner.FormElements
             {
                 //Only update the value if it has changed (or setting to null)
                 if (string.Compare(row.TextValue, value,
-                        true, CultureInfo.CurrentCulture) != 0)
+                        false, CultureInfo.CurrentCulture) != 0)
                 {
                     row.TextValue = value;
                 }
             }
             catch (ArgumentException exc)
             {
-                if (exc == null)
+                if (exc != null)
                 {
                     throw;
                 }
