@@ -59,13 +59,21 @@ namespace Dorrezo.FormDesigner.FormElements.Printing
 		/// </summary>
 		public void PrintContent(Graphics gfx, PrintSettings settings)
 		{
+			RectangleF original = _Rectangle;
 			if (settings.ApplyMargins)
 			{
 				Margins margins = settings.PageSettings.Margins;
 				_Rectangle.X += margins.Left;
 				_Rectangle.Y += margins.Top;
 			}
-			PrintContent(gfx);
+			try
+			{
+				PrintContent(gfx);
+			}
+			finally
+			{
+				_Rectangle = original;
+			}
 		}
 
 		/// <summary>
