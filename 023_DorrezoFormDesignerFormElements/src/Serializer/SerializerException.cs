@@ -69,7 +69,21 @@ namespace Dorrezo.FormDesigner.FormElements.Serializer
 
         protected SerializerException(SerializationInfo info, StreamingContext context)
             : base(info, context)
-        { }
+        {
+            _Code                = (SerializerErrorCode)info.GetValue("Code", typeof(SerializerErrorCode));
+            _IsFatal             = info.GetBoolean("IsFatal");
+            _FormElementTypeName = info.GetString("FormElementTypeName");
+            _PropertyName        = info.GetString("PropertyName");
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("Code",                _Code, typeof(SerializerErrorCode));
+            info.AddValue("IsFatal",             _IsFatal);
+            info.AddValue("FormElementTypeName", _FormElementTypeName);
+            info.AddValue("PropertyName",        _PropertyName);
+        }
 
         public SerializerErrorCode Code
         {
