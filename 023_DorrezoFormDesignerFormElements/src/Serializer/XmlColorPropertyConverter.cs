@@ -50,9 +50,9 @@ namespace Dorrezo.FormDesigner.FormElements.Serializer
       XmlAttributeCollection attributes = propertyNode.Attributes;
       if (ContainsRGBAttributes(attributes))
       {
-        // Alpha is optional on read: a node with only R, G and B gives A = 0. A missing or
+        // Alpha is optional on read: a node with only R, G and B gives A = 255. Any other missing or
         // unparsable part is read as 0, and Color.FromArgb throws for any part outside 0–255.
-        int a = ParseValue("A", attributes);
+        int a = attributes["A"] != null ? ParseValue("A", attributes) : 255;
         int r = ParseValue("R", attributes);
         int g = ParseValue("G", attributes);
         int b = ParseValue("B", attributes);
