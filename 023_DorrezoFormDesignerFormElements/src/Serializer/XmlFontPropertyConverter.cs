@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 
 using Dorrezo.FormDesigner.Common;
 using System.Xml.XPath;
@@ -26,7 +27,7 @@ namespace Dorrezo.FormDesigner.FormElements.Serializer
 				XmlAttribute name = targetDocument.CreateAttribute("Name");
 				XmlAttribute size = targetDocument.CreateAttribute("Size");
 				name.Value = f.Name;
-				size.Value = f.SizeInPoints.ToString() + "pt";
+				size.Value = f.SizeInPoints.ToString(CultureInfo.InvariantCulture) + "pt";
 				member.Attributes.Append(name);
 				member.Attributes.Append(size);
 				if (f.Style != FontStyle.Regular)
@@ -51,7 +52,8 @@ namespace Dorrezo.FormDesigner.FormElements.Serializer
 				string style = null;
 				string sizeToParse = size.Trim(new char[] { 'p', 't' });
 				float fontSize;
-				if (!float.TryParse(sizeToParse, out fontSize))
+				if (!float.TryParse(sizeToParse, NumberStyles.Float, CultureInfo.InvariantCulture, out fontSize) &&
+					!float.TryParse(sizeToParse, out fontSize))
 					return null;
 				XmlAttribute styleAttribute = attributeCollection["Style"];
 				if (styleAttribute != null)
