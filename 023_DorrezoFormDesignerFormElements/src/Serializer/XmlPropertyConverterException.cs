@@ -50,7 +50,18 @@ namespace Dorrezo.FormDesigner.FormElements.Serializer
         protected XmlPropertyConverterException(
         System.Runtime.Serialization.SerializationInfo info, 
         System.Runtime.Serialization.StreamingContext context) 
-        : base(info, context) { }
+        : base(info, context) {
+            _PropertyName = info.GetString("PropertyName");
+        }
+
+        //==================================================
+        public override void GetObjectData(
+        System.Runtime.Serialization.SerializationInfo info,
+        System.Runtime.Serialization.StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("PropertyName", _PropertyName);
+        }
 
         //==================================================
         public string PropertyName {
