@@ -482,7 +482,7 @@ namespace Dorrezo.FormDesigner.FormElements.Serializer {
                 typeof(ICollection).IsAssignableFrom(descriptorType)
                ) {
                 nodeName = SerializerResources.CollectionItemName;
-                converter = TypeDescriptor.GetConverter(value);
+                converter = value != null ? TypeDescriptor.GetConverter(value) : null;
            } else {
                 if (value != null) {
                     Type currType = value.GetType();
