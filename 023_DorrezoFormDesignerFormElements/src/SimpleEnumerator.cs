@@ -104,9 +104,9 @@ namespace Dorrezo.FormDesigner.FormElements
 		/// </summary>
 		~SimpleEnumerator()
 		{
-			// Runs even when Dispose was never called, clearing a managed list from the finalizer
-			// thread.
-			this.Dispose(true);
+			// Runs even when Dispose was never called; managed state is left untouched on the
+			// finalizer thread.
+			this.Dispose(false);
 		}
 
 		#endregion
