@@ -297,9 +297,9 @@ namespace Dorrezo.FormDesigner.FormElements
 				// screen.
 				if(!System.String.IsNullOrEmpty(_CheckChar))
 				{
-					// The character is passed regardless of Checked, so this branch always prints
-					// the character.
-					return new TextPrintElement(_CheckChar, this.Font, System.Drawing.Color.Black, displayBounds);
+					// The character is passed only when Checked, so an unchecked box prints no
+					// character.
+					return new TextPrintElement(Checked ? _CheckChar : String.Empty, this.Font, System.Drawing.Color.Black, displayBounds);
 				}
 				else
 					return new CheckedPrintElement(displayBounds, Checked, _CheckedLineWidth);
@@ -478,10 +478,12 @@ namespace Dorrezo.FormDesigner.FormElements
 				{
 					// Centering on both axes places a single character in the middle of the box
 					// whatever the font size.
-					StringFormat sf = new StringFormat();
-					sf.Alignment = StringAlignment.Center;
-					sf.LineAlignment = StringAlignment.Center;
-					g.DrawString(_CheckChar, Font, Brushes.Black, new RectangleF((float)r.X, (float)r.Y, (float)r.Width, (float)r.Height), sf);
+					using(StringFormat sf = new StringFormat())
+					{
+						sf.Alignment = StringAlignment.Center;
+						sf.LineAlignment = StringAlignment.Center;
+						g.DrawString(_CheckChar, Font, Brushes.Black, new RectangleF((float)r.X, (float)r.Y, (float)r.Width, (float)r.Height), sf);
+					}
 				}
 			}
 			g.Flush();
