@@ -63,9 +63,22 @@ namespace Dorrezo.FormDesigner.FormElements
 		public DateTime? SelectedDate
 		{
 			get { return _SelectedDate; }
-			// Kept apart from the picker's Value; setting this does not change what the control
-			// displays.
-			set { _SelectedDate = value; }
+			// Kept in step with the picker's Value; a null date leaves the displayed value as it is.
+			set
+			{
+				if (value.HasValue)
+					base.Value = value.Value;
+				_SelectedDate = value;
+			}
+		}
+
+		/// <summary>
+		/// Keeps SelectedDate in step with the date picked in the control.
+		/// </summary>
+		protected override void OnValueChanged(EventArgs eventargs)
+		{
+			_SelectedDate = base.Value;
+			base.OnValueChanged(eventargs);
 		}
 		/// <summary>
 		/// Gets/Sets the bool indicating if this is nullable or not.
@@ -366,10 +379,9 @@ namespace Dorrezo.FormDesigner.FormElements
 		[Browsable(false)]
 		public bool ReadOnly
 		{
-			// Maps straight to Enabled with no inversion, so setting ReadOnly to true enables the
-			// control.
-			get { return this.Enabled; }
-			set { this.Enabled = value; }
+			// Maps to the inverse of Enabled, so setting ReadOnly to true disables the control.
+			get { return !this.Enabled; }
+			set { this.Enabled = !value; }
 		}  
 
 		/// <summary>
