@@ -53,7 +53,7 @@ namespace Dorrezo.FormDesigner.FormElements
 
             // Only the date part of the current time is kept, so ValidFrom starts at midnight
             // today.
-            _ValidFrom = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
+            _ValidFrom = DateTime.Now.Date;
 
             this.BackgroundImageLayout = ImageLayout.None;
             this.DoubleBuffered = true;
