@@ -95,7 +95,11 @@ namespace Dorrezo.FormDesigner.FormElements
                 return;
             }
             // to avoid flickering we switch off visibilty
-            this.Visible = false;
+            bool wasVisible = this.Visible;
+            if (wasVisible)
+            {
+                this.Visible = false;
+            }
             // resize all child controls            
             foreach (Control control in this.Controls)
             {
@@ -103,9 +107,11 @@ namespace Dorrezo.FormDesigner.FormElements
                 //activated. At this time, the current scaling is the old value.
                 ScaleMe(control, e.NextFactor);                
             }
-            // Visibility is switched back on unconditionally, so a control hidden before scaling
-            // becomes visible afterwards.
-            this.Visible = true;
+            // Visibility is switched back on only if it was on before scaling.
+            if (wasVisible)
+            {
+                this.Visible = true;
+            }
         }
 
         #endregion 
@@ -310,6 +316,10 @@ namespace Dorrezo.FormDesigner.FormElements
             {
                 return;
             }            
+            if (_CurrentScaling == 1)
+            {
+                RecordOwnSize();
+            }
             _CurrentScaling *= (decimal) factor;
             decimal scale = Math.Round(_CurrentScaling, 2);
             // see if we got back to where we started from
@@ -326,12 +336,25 @@ namespace Dorrezo.FormDesigner.FormElements
         /// </summary>        
         private void ResetControlSize()
         {
+            if (_CurrentScaling == 1)
+            {
+                RecordOwnSize();
+            }
             ControlState originControl = GetOriginalControlState(this);
             // The container's own size is restored from its record; children are reset through the
             // ScalingChanged handler.
             Size = originControl.Size;           
             _CurrentScaling = 1;
             OnScalingChanged(new SizeF((float) _CurrentScaling, (float) _CurrentScaling));
+        }
+
+        /// <summary>
+        /// Records the container's current size and location as its unscaled state.
+        /// </summary>
+        private void RecordOwnSize()
+        {
+            ControlState old = GetOriginalControlState(this);
+            _OriginalControlStates[this.GetHashCode()] = new ControlState(Size, Location, old.Font, old.Image, old.Handle);
         }
 
         /// <summary>
@@ -395,7 +418,7 @@ namespace Dorrezo.FormDesigner.FormElements
         {
             // The factor compares parent height with client height only, so width may still
             // overflow; a null Parent throws here.
-            double factor = (double)this.Parent.Height / this.ClientRectangle.Height;
+            double factor = (double)this.Parent.Height / this.ClientRectangle.Height / (double)_CurrentScaling;
             ChangeControlSizeRelative(factor);
         }
 
