@@ -664,6 +664,7 @@ namespace Dorrezo.Evlerio.Module.KT
             // attached, each dialog would leak, and later results would reach a closed form.
             lSearchWindow.SearchResultAccepted -= KTSearchWindow_SearchResultAccepted;
             this.SearchFlyWindowResultValidated -= lKTEventHandler;
+            lOpenSearchDialog.Dispose();
 
             return lKTValidationResult;
         }
@@ -924,11 +925,12 @@ namespace Dorrezo.Evlerio.Module.KT
                     // PinFlyoutWindow is disposed after the temporary dialog closes.
                     using (PinFlyoutWindow pfw = new PinFlyoutWindow())
                     {
-                        TemporaryKTDialog temporaryDialog = new TemporaryKTDialog(ktValidationResult);
-
-                        if (temporaryDialog.ShowDialog() == DialogResult.OK)
+                        using (TemporaryKTDialog temporaryDialog = new TemporaryKTDialog(ktValidationResult))
                         {
-                            return true;
+                            if (temporaryDialog.ShowDialog() == DialogResult.OK)
+                            {
+                                return true;
+                            }
                         }
                     }
                 }
