@@ -424,7 +424,7 @@ namespace Dorrezo.Evlerio.Module.KT.Search
                 base.OnSearchTermChanged(sender, e);
 
                 //Leere Eingabe unterbinden
-                if (searchTerm == null || (searchTerm != string.Empty && searchTerm.Trim() == string.Empty))
+                if (searchTerm == null || (e.SearchTerm != string.Empty && searchTerm == string.Empty))
                 {
                     if (base.SearchChildWindow.SearchWindow.SearchFilter.SearchType == SearchWindowFilter.KTSearchType.Insurance)
                     {
