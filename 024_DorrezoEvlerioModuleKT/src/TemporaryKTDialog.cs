@@ -489,7 +489,8 @@ namespace Dorrezo.Evlerio.Module.KT
             // typed is saved first and put back afterwards.
             string strikNr = _tbIk.Text;
             GetTempKTStamsatzByID(StammsatzId);
-            _tbIk.Text = strikNr;
+            if (!string.IsNullOrEmpty(strikNr))
+                _tbIk.Text = strikNr;
         }
 
 
