@@ -63,7 +63,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 				// The error state depends on the required value, so it is checked again here.
 				SetErrorIfNecessary();
                 // The description only follows the new label once an extender has been registered.
-                if (_MandatoryFieldExtender != null) this._MandatoryFieldExtender.SetDescription(textBoxInput, labelInputDescription.Text);
+                if (_MandatoryFieldExtender != null) this._MandatoryFieldExtender.SetDescription(textBoxInput, labelInputDescription.Text.TrimEnd(new[] { ':' }));
             }
 		}
 
@@ -111,7 +111,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
 			// For LIF_LNR, hyphens are stripped while typing. If one was removed, the assignment
 			// raises TextChanged again, and that pass finds none left.
-			if (textBoxInput.Text.Length > 0 && _Required4124Value == AdditionalData4124Spec.LIF_LNR)
+			if (textBoxInput.Text.Length > 0 && _Required4124Value == AdditionalData4124Spec.LIF_LNR && textBoxInput.Text.Contains("-"))
 			{
 				textBoxInput.Text = textBoxInput.Text.Replace("-", "");
 				// Replacing Text moves the caret to the start, so it is put back at the end.
