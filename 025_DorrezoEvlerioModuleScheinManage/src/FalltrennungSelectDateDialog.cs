@@ -27,9 +27,10 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         {
             this.InitializeComponent();
 
-            // The earliest date is the day after GetStartDate for today's quarter, and MaxDate
-            // excludes future dates. This replaces the MinDate set by the designer.
-            this.dtpSelectedDate.MinDate = new Quarter(DateTime.Today).GetStartDate().AddDays(1);
+            // The earliest date is the day after GetStartDate for today's quarter, but never later
+            // than today, and MaxDate excludes future dates. This replaces the MinDate set by the designer.
+            DateTime earliestDate = new Quarter(DateTime.Today).GetStartDate().AddDays(1);
+            this.dtpSelectedDate.MinDate = earliestDate > DateTime.Today ? DateTime.Today : earliestDate;
             this.dtpSelectedDate.MaxDate = DateTime.Today;
         }
         #endregion
