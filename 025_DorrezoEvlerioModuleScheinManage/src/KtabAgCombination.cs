@@ -65,13 +65,13 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             }
             else
             {
-                if(_internalKtab!=other.KtabPart&&_internalKtab!=other.KtabPart)
+                if(_internalKtab!=other.KtabPart)
                 {
-                    return -1;
+                    return ((int)_internalKtab).CompareTo((int)other.KtabPart);
                 }
   
             }
-            return 1;
+            return ((int)_internalAg).CompareTo((int)other.AbrechnungsGebietPart);
             
         }
         #endregion
