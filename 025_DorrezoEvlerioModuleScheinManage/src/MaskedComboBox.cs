@@ -138,9 +138,11 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 }
                 else
                 {
-                    // The text is non-empty here, so Length - 1 is valid. The last character is
-                    // removed, and the shortened text passes through this method again.
-                    this.Text = this.Text.Remove(this.Text.Length - 1); // letzte Eingabe entfernen
+                    // The text is non-empty here, so Length - 1 is valid. The character at the
+                    // failing position (or else the last one) is removed, and the shortened text
+                    // passes through this method again.
+                    int removeAt = (indextest >= 0 && indextest < this.Text.Length) ? indextest : this.Text.Length - 1;
+                    this.Text = this.Text.Remove(removeAt, 1); // ungültige Eingabe entfernen
                 }
             }
         }
