@@ -355,7 +355,9 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             {
                 Leistungen4253 = Read4253(out invalidGOPs);
             }
-            if (Leistungen4256 == null && Leistungen4253 == null)
+            if ((Leistungen4256 == null || Leistungen4256.Count == 0) &&
+                (Leistungen4253 == null || Leistungen4253.Count == 0) &&
+                string.IsNullOrEmpty(invalidGOPs))
             {
                 sb.Append("Es wurde keine Ziffer angegeben.");
             }
