@@ -216,7 +216,11 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             checkBoxPsychoCausesChecked.Checked = false;
 
             // A new dialog discards the psychotherapy entries of the form that was split off.
+            _Fk4235Control.Dispose();
             _Fk4235Control = new PsychotherapyDialog();
+            _Fk4235Control.Quarter = Schein.FK4101;
+            ((AmbulanteBehandlung)Schein).FK4235.Clear();
+            _Fk4235Control.DataBindings.Add("Fk4235ValueList", Schein, "FK4235", true, DataSourceUpdateMode.OnPropertyChanged).ReadValue();
 
             this.KvkDataControl.ScheinCreationDate = Schein.CreationDate;
             // End no init.
