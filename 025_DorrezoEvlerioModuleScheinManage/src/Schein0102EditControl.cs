@@ -482,9 +482,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 {
                     MessageDialog.ShowWarning(SR.WarningLANRSUG28);
                 }
-                // This warning depends only on whether the patient's care-provider list holds the
-                // no-number value, not on what was typed.
-                if (LANRList.Contains(CareProviderNumberData.PhysicianNeedsNoNumber))
+                // This warning depends on whether the typed LANR is the no-number value.
+                if (textBoxLanrReferer.Text.Equals(CareProviderNumberData.PhysicianNeedsNoNumber))
                 {
                     MessageDialog.ShowWarning(SR.ErrorLANR888888800NotAllowed);
                 }
@@ -553,20 +552,21 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
             if (diagnosen != null && diagnosen.Count > 0)
             {
-                Schein0102AddDiagnosesDialog dialog = new Schein0102AddDiagnosesDialog(diagnosen, Schein.ScheinId);
-
-                if (dialog.ShowDialog() == DialogResult.OK)
+                using (Schein0102AddDiagnosesDialog dialog = new Schein0102AddDiagnosesDialog(diagnosen, Schein.ScheinId))
                 {
-                    NeueCDiagListe = dialog.NeueDiagnosen;
-                    NeueDDiagListe = dialog.NeueDauerdiagnosen;
-                    // A schein that already has an id gets the chosen diagnoses stored at once and
-                    // the lists emptied. Otherwise they wait until SaveSchein saves the schein and
-                    // calls SaveNewDiagnoses.
-                    if (Schein.ScheinId > 0)
+                    if (dialog.ShowDialog() == DialogResult.OK)
                     {
-                        SaveNewDiagnoses();
-                        NeueCDiagListe.Clear();
-                        NeueDDiagListe.Clear();
+                        NeueCDiagListe = dialog.NeueDiagnosen;
+                        NeueDDiagListe = dialog.NeueDauerdiagnosen;
+                        // A schein that already has an id gets the chosen diagnoses stored at once and
+                        // the lists emptied. Otherwise they wait until SaveSchein saves the schein and
+                        // calls SaveNewDiagnoses.
+                        if (Schein.ScheinId > 0)
+                        {
+                            SaveNewDiagnoses();
+                            NeueCDiagListe.Clear();
+                            NeueDDiagListe.Clear();
+                        }
                     }
                 }
             }
@@ -705,6 +705,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             // A fresh dialog replaces the old one. Unticking runs with _IsInit set, so no dialog
             // or question appears.
             _IsInit = true;
+            _Fk4235Control?.Dispose();
             _Fk4235Control = new PsychotherapyDialog();
             checkBoxAcceptedPsychotherapy.Checked = false;
             KvkDataControl.ScheinCreationDate = Schein.CreationDate;
@@ -1006,6 +1007,10 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _Fk4235Control?.Dispose();
             }
             base.Dispose(disposing);
         }
