@@ -612,8 +612,15 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
                 // Only hours and minutes matter; the date part is always 2000-01-01. Input is the
                 // mask's digits without literals, e.g. "1430" gives 14:30 and "143" is padded
-                // right to "1430". Empty text gives null, which clears the stored time.
-                return new DateTime(2000, 1, 1, Convert.ToInt32(time.Substring(0, 2)), Convert.ToInt32(time.Substring(2, 2)), 0);
+                // right to "1430". Empty text or a time outside 00:00-23:59 gives null, which
+                // clears the stored time.
+                Int32 hour = Convert.ToInt32(time.Substring(0, 2));
+                Int32 minute = Convert.ToInt32(time.Substring(2, 2));
+
+                if (hour > 23 || minute > 59)
+                    return null;
+
+                return new DateTime(2000, 1, 1, hour, minute, 0);
             }
             else
                 return null;
