@@ -356,15 +356,16 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             if (someScheinAllowFalltrennung == true && needsFalltrennung.Count > 0)
             {
                 date = DateTime.Today;
-                FalltrennungSelectDateDialog dialog = new FalltrennungSelectDateDialog();
-
-                if (dialog.ShowDialog(AppRuntime.MainWindow) == DialogResult.OK)
+                using (FalltrennungSelectDateDialog dialog = new FalltrennungSelectDateDialog())
                 {
-                    date = dialog.Date;
-                }
-                else
-                {
-                    needsFalltrennung.Clear();
+                    if (dialog.ShowDialog(AppRuntime.MainWindow) == DialogResult.OK)
+                    {
+                        date = dialog.Date;
+                    }
+                    else
+                    {
+                        needsFalltrennung.Clear();
+                    }
                 }
             }
 
