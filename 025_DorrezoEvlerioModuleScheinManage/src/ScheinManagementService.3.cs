@@ -359,6 +359,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 			}
 
 			// With no type left, no dialog is shown and null is returned.
+			using (selectionform)
 			if (availableTypes.Count > 0)
 			{
 				selectionform.AllowedScheinTypes = availableTypes;
