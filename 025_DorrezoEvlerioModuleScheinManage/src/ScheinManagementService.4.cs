@@ -229,9 +229,11 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         }
                     }
 
-                    ScheinAccountedAutomaticallyInformationDialog informationDialog = new ScheinAccountedAutomaticallyInformationDialog(contractNames);
-                    informationDialog.ShowDialog(owner as Control);
-                    SetScheinAutoClosingVisibilityForUser(World.Instance.CurrentUser, informationDialog.ShowInformationDialog);
+                    using (ScheinAccountedAutomaticallyInformationDialog informationDialog = new ScheinAccountedAutomaticallyInformationDialog(contractNames))
+                    {
+                        informationDialog.ShowDialog(owner as Control);
+                        SetScheinAutoClosingVisibilityForUser(World.Instance.CurrentUser, informationDialog.ShowInformationDialog);
+                    }
                 }
             }
             else
