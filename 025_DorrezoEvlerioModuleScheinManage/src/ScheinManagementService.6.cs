@@ -71,6 +71,10 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         {
                             // The list is cleared before the service call. If the call throws, the
                             // patient's cached list stays empty.
+                            if (_ScheinList[patientId] == null)
+                            {
+                                _ScheinList[patientId] = new Dictionary<long, Schein>();
+                            }
                             _ScheinList[patientId].Clear();
                             List<Schein> scheine = new List<Schein>(smService.GetNonAccountedScheineByPatient(patientId));
                             foreach (Schein schein in scheine)
