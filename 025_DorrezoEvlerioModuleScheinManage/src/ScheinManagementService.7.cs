@@ -78,8 +78,12 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                     {
                         // The main window is the owner if there is one, otherwise a new Form is
                         // passed.
-                        tempListScheine = _ScheinService
-                                              .GetNonAccountedScheineByPatientID(_PatientId, AppRuntime.MainWindow ?? new Form());
+                        var owner = AppRuntime.MainWindow;
+                        using (var tempOwner = owner == null ? new Form() : null)
+                        {
+                            tempListScheine = _ScheinService
+                                                  .GetNonAccountedScheineByPatientID(_PatientId, owner ?? tempOwner);
+                        }
                         if (tempListScheine == null)
                         {
                             // A null result counts as no scheine. The empty dictionary is still
@@ -204,12 +208,12 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                     //select a schein from the current quarter
                     var currentQuarterScheine = new List<Schein>();
 
-                    // The cache holds the scheine before filtering. The chosen id may therefore be
-                    // missing from Items; the search then finds no match and the fallback below
-                    // applies.
+                    // The cache holds the scheine before filtering, so only those shown in Items
+                    // are considered.
                     foreach (Schein schein in _ScheinSources[_PatientId].Values)
                     {
-                        if (schein.FK4101 == _ScheinService.GetCurrentQuarter())
+                        if (schein.FK4101 == _ScheinService.GetCurrentQuarter()
+                            && IsScheinDisplayed(schein.ScheinId))
                         {
                             currentQuarterScheine.Add(schein);
                         }
@@ -243,6 +247,19 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 {
                     SelectedIndex = 0;
                 }
+            }
+
+            private bool IsScheinDisplayed(long scheinID)
+            {
+                foreach (object item in Items)
+                {
+                    if (item is ComboBoxItem
+                        && (long)((ComboBoxItem)item).Tag == scheinID)
+                    {
+                        return true;
+                    }
+                }
+                return false;
             }
 
             #endregion
