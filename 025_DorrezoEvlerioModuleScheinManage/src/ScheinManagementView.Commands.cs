@@ -118,8 +118,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 }
 
                 //we do not want to save here, if only stuff is opened within the scheinmanagement...
-                ApplicationCommand saveCommand = UiService.GetButton("ribbon.save")
-                    .LinkedCommand;
+                UIButton saveButton = UiService.GetButton("ribbon.save");
+                ApplicationCommand saveCommand = saveButton != null ? saveButton.LinkedCommand : null;
                 if (saveCommand != null)
                 {
                     saveCommand.Enabled = false;
