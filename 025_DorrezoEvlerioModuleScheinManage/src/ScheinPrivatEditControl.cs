@@ -450,9 +450,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 }
                 catch (Exception ex)
                 {
-                    // On failure the remaining combo setup below is skipped.
+                    // On failure the care provider combo stays empty; the remaining combo setup below still runs.
                     Trace.TraceError(ex.Message);
-                    return;
                 }
             }
 
@@ -738,8 +737,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 {
                     // The number is the first five characters of the mask "00.00 %" and is parsed
                     // with the current culture; for example "05.50 %" gives 5.5. Its Tag is a
-                    // double, whereas the predefined tags are floats.
-                    ComboBoxItem item = new ComboBoxItem(cbMwstSatz.Text, Convert.ToDouble(cbMwstSatz.Text.Substring(0, 5).Replace('_', ' ')));
+                    // float, like the predefined tags.
+                    ComboBoxItem item = new ComboBoxItem(cbMwstSatz.Text, (float)Convert.ToDouble(cbMwstSatz.Text.Substring(0, 5).Replace('_', ' ')));
 
                     BindingList<ComboBoxItem> newBindingList = cbMwstSatz.DataSource as BindingList<ComboBoxItem>;
                     bool foundItem = false;
@@ -748,6 +747,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         if (((ComboBoxItem)cbItem).Tag.Equals(item.Tag))
                         {
                             foundItem = true;
+                            // The listed item is selected instead of adding the rate again.
+                            item = cbItem;
                             break;
                         }
                     }
@@ -763,8 +764,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                         }
                         newBindingList.Add(item);
                         cbMwstSatz.DataSource = newBindingList;
-                        cbMwstSatz.SelectedItem = cbMwstSatz.Items[cbMwstSatz.Items.IndexOf(item)];
                     }
+                    cbMwstSatz.SelectedItem = cbMwstSatz.Items[cbMwstSatz.Items.IndexOf(item)];
                 }
                 else
                 {
@@ -794,7 +795,8 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             while (!updated)
             {
                 BeoEditControl<VariantInvoiceRecipient> ec = SmService.CreateVariantInvoiceRecipientEditControl(VariantInvoiceRecipient);
-                DialogBase lannetor = new DialogBase();
+                using (DialogBase lannetor = new DialogBase())
+                {
 
                 Control[] ctrls = lannetor.Controls.Find("ContentPanel", true);
                 if (ctrls == null || ctrls.Length < 1)
@@ -821,6 +823,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
                 else
                 {
                     MessageDialog.ShowError(SR.VariantInvoiceReceiptControl_MandantoryFields);
+                }
                 }
             }
             // Assigning to itself reruns the setter to refresh the text and the checkbox.
