@@ -33,7 +33,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         private IScheinManagementService _SmService;
         private IUserManagementService _UmService;
         private IHausarztPlusService _HaService;
-        private List<PatientParticipation> _PatientParticipations;
+        private List<PatientParticipation> _PatientParticipations = new List<PatientParticipation>();
         private AccountingMode _Mode;
 
         private IContainer components;
@@ -568,7 +568,7 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 
                             // Patiententeilnahme nicht gefunden
                             // es wurde keine Vertragsteilnahme gefunden 
-                            if (!(patientParticipationQuery.ContractsParticipating.Count > 0 && patientParticipationQuery.ContractsParticipating.Exists(p => p.IdentifyingName.Equals(pps[0].IdentifyingContractName) || p.IdentifyingName.Equals(contract.ParticipationPrerequisites))))
+                            if (patientParticipationQuery.ContractsParticipating.Count > 0 && !patientParticipationQuery.ContractsParticipating.Exists(p => p.IdentifyingName.Equals(pps[0].IdentifyingContractName) || p.IdentifyingName.Equals(contract.ParticipationPrerequisites)))
                             {
                                 // Bei ausgeschalteter Fehlervorgabe, nur XML-Erkennungabeitet ansonsten fehlschlag
                                 if (!GKVonlineModusOff)
