@@ -150,8 +150,13 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 			// anyway, even if closing is cancelled.
 			base.OnOkButtonClick(e);
 
-			// This cast throws when SelectedValue is null, for example when the list is empty.
-			_SelectedScheinType = (ScheinType)comboBoxScheinType.SelectedValue;
+			// Without a SelectedValue the raw item at the selected index is used. Without any ScheinType,
+			// for example when the list is empty, the previous selection is kept.
+			object selectedValue = comboBoxScheinType.SelectedValue ?? (comboBoxScheinType.SelectedIndex >= 0 ? comboBoxScheinType.Items[comboBoxScheinType.SelectedIndex] : null);
+			if (selectedValue is ScheinType)
+			{
+				_SelectedScheinType = (ScheinType)selectedValue;
+			}
 		}
 
 		#endregion
