@@ -148,6 +148,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
       this.OnBeforeTreeNodeSelected(EventArgs.Empty);
       // Read after the handlers ran, so their decision applies to this change.
       e.Cancel = !this._SelectionAllowed;
+      this._SelectionAllowed = true;
     }
 
     /// <summary>
