@@ -45,9 +45,9 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
                 InitCurrentSchedule();
                 InitializeComponent();
                 InitControls();
-            }
 
-            appNavigationControl1.SelectedNode = StaticStrings.ConfigNavigationControl_NodeKey_PracticeOHours;
+                appNavigationControl1.SelectedNode = StaticStrings.ConfigNavigationControl_NodeKey_PracticeOHours;
+            }
         }
 
         public Schedule CurrentSchedule
@@ -81,34 +81,35 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
             }
             
             //Save active control
+            bool saved = true;
             if(calenderConfigControl1.IsEdited)
             {
-                calenderConfigControl1.OnSave_Click();
+                saved &= calenderConfigControl1.OnSave_Click();
             }
 
             if(appTypesControl.IsEdited)
             {
-                appTypesControl.OnSave_Click();
+                saved &= appTypesControl.OnSave_Click();
             }
 
             if(practiceOpeningHoursControl1.IsEdited)
             {
-                practiceOpeningHoursControl1.OnSave_Click();
+                saved &= practiceOpeningHoursControl1.OnSave_Click();
             }
 
             if (specialAppsControl.IsEdited)
             {
-                specialAppsControl.OnSave_Click();
+                saved &= specialAppsControl.OnSave_Click();
             }
 
             if (appPrintListControl.IsEdited)
             {
-                appPrintListControl.OnSave_Click();
+                saved &= appPrintListControl.OnSave_Click();
             }
 
             // Save is turned off again only after every edited section has been saved.
             // ControlHasChanged turns it back on at the next edit.
-            _UIService["Appointment.Management.Save"].Enabled = false;
+            _UIService["Appointment.Management.Save"].Enabled = !saved;
         }
 
         internal void OnCancelClick(object sender, CommandEventArgs e)
@@ -584,10 +585,16 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 
                 if (result == DialogResult.Yes)
                 {//save and close
-                    // Yes saves all edited sections and then lets the close go ahead. No closes
-                    // without saving. The null arguments are fine because OnSaveClick does not
-                    // read them.
+                    // Yes saves all edited sections and lets the close go ahead only if every save
+                    // succeeded. No closes without saving. The null arguments are fine because
+                    // OnSaveClick does not read them.
                     OnSaveClick(null, null);
+                    // Save stays enabled when a section did not save, so the view stays open.
+                    if (_UIService["Appointment.Management.Save"].Enabled)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
                 }
                 else if (result == DialogResult.Cancel)
                 {//dont close
