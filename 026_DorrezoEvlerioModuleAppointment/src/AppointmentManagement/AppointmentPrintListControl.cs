@@ -91,9 +91,9 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 
                     // Texts are trimmed before comparing, so added leading or trailing spaces
                     // alone do not count as an edit, yet OnSave_Click stores the untrimmed text.
-                    if (this.tbHeader.Text.Trim() != iPC.GetString("Header", String.Empty) ||
-                        this.tbPrelude.Text.Trim() != iPC.GetString("Prelude", String.Empty) ||
-                        this.tbFooter.Text.Trim() != iPC.GetString("Footer", String.Empty) ||
+                    if (this.tbHeader.Text.Trim() != iPC.GetString("Header", String.Empty).Trim() ||
+                        this.tbPrelude.Text.Trim() != iPC.GetString("Prelude", String.Empty).Trim() ||
+                        this.tbFooter.Text.Trim() != iPC.GetString("Footer", String.Empty).Trim() ||
                         this.rbDateLong.Checked != iPC.GetBoolean("DateLong", false) ||
                         this.cbAppointmentType.Checked != iPC.GetBoolean("AppType", false) ||
                         this.cbOnlyStartTime.Checked != iPC.GetBoolean("OnlyStartTime", false) ||
@@ -169,6 +169,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
             this.tbPrelude.Text = iPC.GetString("Prelude", String.Empty);
             this.tbFooter.Text = iPC.GetString("Footer", String.Empty);
             this.rbDateLong.Checked = iPC.GetBoolean("DateLong", false);
+            this.rbDateShort.Checked = !this.rbDateLong.Checked;
             this.cbCalName.Checked = iPC.GetBoolean("CalName", false);
             this.cbAppointmentType.Checked = iPC.GetBoolean("AppType", false);
             this.cbOnlyStartTime.Checked = iPC.GetBoolean("OnlyStartTime", false);
