@@ -671,9 +671,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.DailyStatistic
                         row["LeistungsText"] = leistungDetail.AssignedLeistung.Leistungstext;
                         row["Selected"] = leistungDetail.AssignedLeistung.IsTagtrennungsLeistung ? "X" : "-";
                         // The fee is quantity times valuation with two decimals; for example, 2 ×
-                        // 12.5 prints as "25.00". Reading Value throws if the product has no
-                        // value.
-                        row["Honorar"] = (leistungDetail.AssignedLeistung.Quantity * leistungDetail.AssignedLeistung.Bewertung).Value.ToString("0.00");
+                        // 12.5 prints as "25.00". A missing valuation prints as "0.00".
+                        row["Honorar"] = (leistungDetail.AssignedLeistung.Quantity * leistungDetail.AssignedLeistung.Bewertung).GetValueOrDefault().ToString("0.00");
                         datatable.Rows.Add(row);
                     }
                 }
