@@ -404,6 +404,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
                     // string.
                     var secureStringPtr = Marshal.SecureStringToBSTR(Pin);
                     string pin = Marshal.PtrToStringBSTR(secureStringPtr);
+                    Marshal.ZeroFreeBSTR(secureStringPtr);
 
                     pickupresults = kvConnectService.GetAllMailsFromKVConnectServer(careProviderId, pin, useTestSystem, sendMDN, out status);
                 }
