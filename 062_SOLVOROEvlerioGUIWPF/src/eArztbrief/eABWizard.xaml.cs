@@ -293,7 +293,9 @@ namespace SOLVORO.Evlerio.GUI.WPF.eArztbrief
                 // prompts again.
                 if ((Pin == null && AskPinFromUser(ownMailaddress)) || Pin != null)
                 {
-                    String unsecureString = System.Runtime.InteropServices.Marshal.PtrToStringBSTR(System.Runtime.InteropServices.Marshal.SecureStringToBSTR(Pin));
+                    IntPtr pinBstr = System.Runtime.InteropServices.Marshal.SecureStringToBSTR(Pin);
+                    String unsecureString = System.Runtime.InteropServices.Marshal.PtrToStringBSTR(pinBstr);
+                    System.Runtime.InteropServices.Marshal.ZeroFreeBSTR(pinBstr);
                     Mouse.OverrideCursor = Cursors.Wait;
                     MedicalMessageTransferOperationStatus status = null;
                     try
