@@ -152,6 +152,7 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 							// password box.
 							IntPtr pString = Marshal.SecureStringToBSTR(this.kvcCreds.Password);
 							this.txtPW.Text = Marshal.PtrToStringBSTR(pString);
+							Marshal.ZeroFreeBSTR(pString);
 						}
 						else
 						{
@@ -290,7 +291,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 								{
 									if (pin == null)
 										pin = pinContainer[_CareProvider.ID];
-									string pinString = Marshal.PtrToStringBSTR(Marshal.SecureStringToBSTR(pin));
+									IntPtr pinBstr = Marshal.SecureStringToBSTR(pin);
+									string pinString = Marshal.PtrToStringBSTR(pinBstr);
+									Marshal.ZeroFreeBSTR(pinBstr);
 									try
 									{
 										if (_kvConnectMgntService.DownloadAndSaveCertificate(certificateId, pinString, useTestSystem))
@@ -695,7 +698,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 						// rejects the change or throws.
 						var origCreds = this.kvcCreds; //in case of fail: to undo changes to the display/current state
 						this.kvcCreds = changePassDialog.NewCredentials;
-						string newPassStr = Marshal.PtrToStringBSTR(Marshal.SecureStringToBSTR(this.kvcCreds.Password));
+						IntPtr passBstr = Marshal.SecureStringToBSTR(this.kvcCreds.Password);
+						string newPassStr = Marshal.PtrToStringBSTR(passBstr);
+						Marshal.ZeroFreeBSTR(passBstr);
 						try
 						{
 							if (!(_kvConnectMgntService.ChangeCredentialsPasswort(_CareProvider.ID, newPassStr, useTestSystem)))
@@ -775,7 +780,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 					var pin = pinContainer.ContainsKey(_CareProvider.ID) ? pinContainer[_CareProvider.ID] : null;
 					if (pin != null)
 					{
-						string pinString = Marshal.PtrToStringBSTR(Marshal.SecureStringToBSTR(pin));
+						IntPtr pinBstr = Marshal.SecureStringToBSTR(pin);
+						string pinString = Marshal.PtrToStringBSTR(pinBstr);
+						Marshal.ZeroFreeBSTR(pinBstr);
 						try
 						{
 							// The tree is refreshed after sending, so the new container shows up
@@ -829,7 +836,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 					{
 						pin = null;
 					}
-					string pinString = Marshal.PtrToStringBSTR(Marshal.SecureStringToBSTR(pin));
+					IntPtr pinBstr = Marshal.SecureStringToBSTR(pin);
+					string pinString = Marshal.PtrToStringBSTR(pinBstr);
+					Marshal.ZeroFreeBSTR(pinBstr);
 					Dorrezo.Evlerio.Module.UserManagement.Dialogs.ImportKVCCertificateDialog importLannetor = new Dorrezo.Evlerio.Module.UserManagement.Dialogs.ImportKVCCertificateDialog();
 					if (importLannetor.ShowDialog(this) == DialogResult.OK)
 					{
@@ -931,7 +940,9 @@ namespace Dorrezo.Evlerio.Module.UserManagement.View.Pages
 				}
 				if (pin == null)
 					return cert;
-				string pinString = Marshal.PtrToStringBSTR(Marshal.SecureStringToBSTR(pin));
+				IntPtr pinBstr = Marshal.SecureStringToBSTR(pin);
+				string pinString = Marshal.PtrToStringBSTR(pinBstr);
+				Marshal.ZeroFreeBSTR(pinBstr);
 				if (certContainer != null)
 				{
 					if (certContainer.CertificatePKCS12 != null)
