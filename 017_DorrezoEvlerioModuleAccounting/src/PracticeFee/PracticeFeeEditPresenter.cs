@@ -740,7 +740,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
 
             IFormFactoryService formFactory = ServiceManager.GetService<IFormFactoryService>();
             IClientForm form = formFactory.CreateForm(
-                From.TemplateIdentifiedBy("DORREZO_DE_Zahlungsaufforderung", DateTime.Parse("13.06.2007"))
+                From.TemplateIdentifiedBy("DORREZO_DE_Zahlungsaufforderung", new DateTime(2007, 6, 13))
                     .DisplayedAsDialog().WhenSavedCreatesPhrEntry());
 
             form.FindByIdAndCast<Dorrezo.Fxr.Elements.Label>(SR.PracticeFeeEditControl_ZahlungsaufforderungDictionaryQuartal1).Text = quarter;
