@@ -254,8 +254,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
                 if (_Patient == null)
                 {
                     // Without a main window a new Form is passed as owner, so the look-up always
-                    // gets a non-null window.
-                    _Patient = PmService.GetPatientByID(Schein.PatientId, AppRuntime.MainWindow ?? new Form());
+                    // gets a non-null window; that Form is disposed after the look-up.
+                    using (Form tempOwner = AppRuntime.MainWindow == null ? new Form() : null)
+                    {
+                        _Patient = PmService.GetPatientByID(Schein.PatientId, AppRuntime.MainWindow ?? tempOwner);
+                    }
                     if (_Patient == null) throw new ArgumentOutOfRangeException("patient ID");
                 }
                 return _Patient;
