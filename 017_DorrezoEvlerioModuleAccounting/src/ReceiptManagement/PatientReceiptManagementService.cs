@@ -462,13 +462,16 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             {
                 // A receipt that has no patient record entry yet gets a new one here. It is saved
                 // before a PDF can be attached, because the file needs the entry's ID.
-                phrEntry = EntryDetailFactory.CreateEmptyEntry(prm.Patient.PatientID, DateTime.Now, prm.PhrService.GetEntryTypeBySystemEntryType(Beo.Phr.SystemEntryType.PatientReceipt, AppRuntime.MainWindow ?? new System.Windows.Forms.Form()));
-                phrEntry.DetailText = patientReceipt.ToPatientRecordString();
-                phrEntry.DetailTextShort = patientReceipt.ToPatientRecordStringShort();
-                phrEntry.EntryDetail = patientReceipt;
-                phrEntry.UserId = prm.CurrentUser.ID;
-                phrEntry.CostCenterId = prm.CostCenter.ID;
-                prm.PhrService.SaveEntry(phrEntry, AppRuntime.MainWindow ?? new Form());
+                using (Form tempOwner = AppRuntime.MainWindow == null ? new Form() : null)
+                {
+                    phrEntry = EntryDetailFactory.CreateEmptyEntry(prm.Patient.PatientID, DateTime.Now, prm.PhrService.GetEntryTypeBySystemEntryType(Beo.Phr.SystemEntryType.PatientReceipt, AppRuntime.MainWindow ?? tempOwner));
+                    phrEntry.DetailText = patientReceipt.ToPatientRecordString();
+                    phrEntry.DetailTextShort = patientReceipt.ToPatientRecordStringShort();
+                    phrEntry.EntryDetail = patientReceipt;
+                    phrEntry.UserId = prm.CurrentUser.ID;
+                    phrEntry.CostCenterId = prm.CostCenter.ID;
+                    prm.PhrService.SaveEntry(phrEntry, AppRuntime.MainWindow ?? tempOwner);
+                }
             }
 
             string fileName = string.Format("{0}.pdf", SR.PR_PatientReceipt);
@@ -481,7 +484,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             }
             else
             {
-                DictionaryWrapper<long, EntryFile> dict = prm.PhrService.GetEntryFilesByEntry(phrEntry.IdEntry, AppRuntime.MainWindow ?? new Form());
+                DictionaryWrapper<long, EntryFile> dict;
+                using (Form tempOwner = AppRuntime.MainWindow == null ? new Form() : null)
+                {
+                    dict = prm.PhrService.GetEntryFilesByEntry(phrEntry.IdEntry, AppRuntime.MainWindow ?? tempOwner);
+                }
                 if (dict != null && dict.Dictionary != null)
                 {
                     bool isBrandNew = false;
@@ -542,7 +549,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             var prm = new PatientReceiptManager(patientReceipts[0]);
             // The charge advice is shown once per batch, based on the first receipt's Schein.
             // SurgeryId is passed where the method expects a cost center ID.
-            ShowMessageBoxChargeAdviceModal(prm.Schein.SurgeryId, AppRuntime.MainWindow ?? new Form());
+            using (Form tempOwner = AppRuntime.MainWindow == null ? new Form() : null)
+            {
+                ShowMessageBoxChargeAdviceModal(prm.Schein.SurgeryId, AppRuntime.MainWindow ?? tempOwner);
+            }
 
             bool printAllDuplicate = false;
             bool cancel = false;
@@ -571,7 +581,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             if (!CheckPatientReceipts(patientReceipts)) return;
 
             var prm = new PatientReceiptManager(patientReceipts[0]);
-            ShowMessageBoxChargeAdviceModal(prm.Schein.SurgeryId, AppRuntime.MainWindow ?? new Form());
+            using (Form tempOwner = AppRuntime.MainWindow == null ? new Form() : null)
+            {
+                ShowMessageBoxChargeAdviceModal(prm.Schein.SurgeryId, AppRuntime.MainWindow ?? tempOwner);
+            }
 
             bool printAllDuplicate = false;
             bool cancel = false;
