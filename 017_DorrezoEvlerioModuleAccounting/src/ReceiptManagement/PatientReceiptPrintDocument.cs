@@ -177,13 +177,17 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
       {
         gebuehrenziffern.Add(leistung.FK5001);
       }
-      List<PatientReceiptInfo> qittungsInfos =
-        this.PatientReceiptManager.LvService.GetPatientReceiptInfo(
-        AppRuntime.MainWindow ?? new Form(),
-        this.PatientReceiptManager.Schein.CreationDate,
-        this.PatientReceiptManager.Schein.FK4121,
-        gebuehrenziffern.ToArray(),
-        (this.PatientReceiptManager.CostCenter.KVBereich));
+      List<PatientReceiptInfo> qittungsInfos;
+      using (Form tempOwner = AppRuntime.MainWindow == null ? new Form() : null)
+      {
+        qittungsInfos =
+          this.PatientReceiptManager.LvService.GetPatientReceiptInfo(
+          AppRuntime.MainWindow ?? tempOwner,
+          this.PatientReceiptManager.Schein.CreationDate,
+          this.PatientReceiptManager.Schein.FK4121,
+          gebuehrenziffern.ToArray(),
+          (this.PatientReceiptManager.CostCenter.KVBereich));
+      }
 
       // Without catalogue data no text, points or amounts can be printed, so printing stops before
       // the first page.
