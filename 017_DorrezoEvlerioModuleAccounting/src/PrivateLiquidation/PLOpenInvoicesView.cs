@@ -756,7 +756,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 		{
 			long doctorId = 0;
 			// The -1 "all" entry maps to 0, which means no care provider goes into the printout.
-			if (((long)this.comboBoxCareProviders.SelectedValue) != -1) doctorId = (long)this.comboBoxCareProviders.SelectedValue;
+			if (this.comboBoxCareProviders.SelectedValue != null && ((long)this.comboBoxCareProviders.SelectedValue) != -1) doctorId = (long)this.comboBoxCareProviders.SelectedValue;
 
 			DateTime startDate = this._dtpStartDate.DateTime;
 			DateTime endDate = this._dtpMaxDate.DateTime;
@@ -1159,7 +1159,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 			OpenInvoiceRequest oir = new OpenInvoiceRequest(this.UmService.GetSelectedCostCenter().ID);
 
 			long careProviderId = 0;
-			if (((long)this.comboBoxCareProviders.SelectedValue) != -1) careProviderId = (long)this.comboBoxCareProviders.SelectedValue;
+			if (this.comboBoxCareProviders.SelectedValue != null && ((long)this.comboBoxCareProviders.SelectedValue) != -1) careProviderId = (long)this.comboBoxCareProviders.SelectedValue;
 
 			// A provider id of 0 or the "all" entry is sent as -1.
 			oir.CareProviderId = careProviderId != 0 ? careProviderId : -1;
