@@ -400,9 +400,9 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
             long selectCP = 0;
 
             // "Alle" carries -1 and becomes 0 here. Only a positive ID is looked up below, so an
-            // "all" selection prints without a care provider. SelectedValue is unboxed as long, so
-            // a care provider must be selected.
-            if ((long)comboBoxCareProviders.SelectedValue != -1)
+            // "all" selection, or none when the cost center has no care provider, prints without
+            // a care provider.
+            if (comboBoxCareProviders.SelectedValue != null && (long)comboBoxCareProviders.SelectedValue != -1)
                 selectCP = (long)comboBoxCareProviders.SelectedValue;
 
 
