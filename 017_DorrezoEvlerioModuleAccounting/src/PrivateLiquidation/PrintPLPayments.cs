@@ -129,8 +129,9 @@ namespace Dorrezo.Evlerio.Module.Accounting.PrivateLiquidation
 
 		protected override void PrintFooter(Document document, PdfWriter pdfWriter)
 		{
-			// Assumes _CostCenter is set. The care provider is appended only when one was chosen.
-			document.Footer = this.CreateFooter(string.Format("{0}: {1}", SR.PLPayments, _CostCenter.Name + (_CareProvider != null ? "; " + _CareProvider.ToString() : String.Empty)), SR.PrintPage, true);
+			// The cost center name is left empty when none is set. The care provider is appended
+			// only when one was chosen.
+			document.Footer = this.CreateFooter(string.Format("{0}: {1}", SR.PLPayments, (_CostCenter != null ? _CostCenter.Name : String.Empty) + (_CareProvider != null ? "; " + _CareProvider.ToString() : String.Empty)), SR.PrintPage, true);
 		}
 
 		protected override void PrintHeader(Document document, PdfWriter pdfWriter)
