@@ -163,7 +163,7 @@ namespace Dorrezo.Evlerio.Module.Patient.AdditionalPatientInformations.Search
         {
             document.Footer = CreateFooter(
                 string.Format("{0}: {1}", SR.RecallListView,
-                    _CostCenter.Name + (_CareProvider != null ? "; " + _CareProvider : string.Empty)),
+                    (_CostCenter != null ? _CostCenter.Name : string.Empty) + (_CareProvider != null ? "; " + _CareProvider : string.Empty)),
                 SR.PrintPage, true);
         }
 
