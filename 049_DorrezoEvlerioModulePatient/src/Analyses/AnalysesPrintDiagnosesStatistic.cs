@@ -131,7 +131,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
         protected override void PrintFooter(Document document, PdfWriter pdfWriter)
         {
-            document.Footer = CreateFooter((string.Format("{0}: {1}", SR.DiagnosesStatisticView, _CostCenter.Name +
+            document.Footer = CreateFooter((string.Format("{0}: {1}", SR.DiagnosesStatisticView, (_CostCenter != null ? _CostCenter.Name : string.Empty) +
                 (this._CareProvider != null ? "; " + _CareProvider.ToString() : string.Empty))), SR.PrintPage, true);
 
         }
