@@ -167,7 +167,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         {
             // Appends the care provider after a semicolon only when one is set, for example
             // "Chroniker: Main; Dr X".
-            document.Footer = CreateFooter(string.Format("{0}: {1}", ContainerTools.GetDisplayText(_StatisticType, null), _CostCenter.Name + (_CareProvider != null ? "; " + _CareProvider.ToString() : string.Empty)), SR.PrintPage, true);
+            document.Footer = CreateFooter(string.Format("{0}: {1}", ContainerTools.GetDisplayText(_StatisticType, null), (_CostCenter != null ? _CostCenter.Name : string.Empty) + (_CareProvider != null ? "; " + _CareProvider.ToString() : string.Empty)), SR.PrintPage, true);
         }
 
         protected override void PrintHeader(iTextSharp.text.Document document, iTextSharp.text.pdf.PdfWriter pdfWriter)
