@@ -238,8 +238,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         protected override void PrintFooter(Document document, PdfWriter pdfWriter)
         {
             // The title comes from the search type's display text, which the header also uses;
-            // _CostCenter must not be null here.
-            document.Footer = CreateFooter(string.Format("{0}: {1}", _StatisticType.GetDisplayText(), _CostCenter.Name + (_CareProvider != null ? "; " + _CareProvider.ToString() : string.Empty)), SR.PrintPage, true);
+            // the cost center name is left empty when none is set.
+            document.Footer = CreateFooter(string.Format("{0}: {1}", _StatisticType.GetDisplayText(), (_CostCenter != null ? _CostCenter.Name : string.Empty) + (_CareProvider != null ? "; " + _CareProvider.ToString() : string.Empty)), SR.PrintPage, true);
         }
 
         protected override void PrintHeader(Document document, PdfWriter pdfWriter)
