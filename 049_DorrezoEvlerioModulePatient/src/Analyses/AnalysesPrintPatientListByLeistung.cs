@@ -134,7 +134,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         {
             // The footer repeats the cost centre name, with the care provider appended after "; "
             // only when one is selected.
-            document.Footer = this.CreateFooter(string.Format("{0}: {1}", SR.PatientListByLeistungView, this._CostCenter.Name + (this._CareProvider != null ? "; " + this._CareProvider : string.Empty)), SR.PrintPage, true);
+            document.Footer = this.CreateFooter(string.Format("{0}: {1}", SR.PatientListByLeistungView, (this._CostCenter != null ? this._CostCenter.Name : string.Empty) + (this._CareProvider != null ? "; " + this._CareProvider : string.Empty)), SR.PrintPage, true);
         }
 
         protected override void PrintHeader(Document document, PdfWriter pdfWriter)
