@@ -125,9 +125,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
         protected override void PrintFooter(Document document, PdfWriter pdfWriter)
         {
-            // The footer title is built from the literal "RGV" and the cost centre's name, so a
-            // cost centre is needed here.
-            document.Footer = CreateFooter(string.Format("RGV: {0}", _CostCenter.Name +
+            // The footer title is built from the literal "RGV" and the cost centre's name, which
+            // is left empty when no cost centre is set.
+            document.Footer = CreateFooter(string.Format("RGV: {0}", (_CostCenter != null ? _CostCenter.Name : string.Empty) +
                 (this._CareProvider != null ? "; " + _CareProvider.ToString() : string.Empty)), SR.PrintPage, true);
         }
         protected override void PrintHeader(Document document, PdfWriter pdfWriter)
