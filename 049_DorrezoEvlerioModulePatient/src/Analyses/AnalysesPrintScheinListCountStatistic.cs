@@ -114,7 +114,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         {
             // The footer shows the cost centre name, with "; " and the care provider added when
             // one is selected.
-            document.Footer = this.CreateFooter(string.Format("{0}: {1}", SR.ScheinListCountView, this._CostCenter.Name + (this._CareProvider != null ? "; " + this._CareProvider : string.Empty)), SR.PrintPage, true);
+            document.Footer = this.CreateFooter(string.Format("{0}: {1}", SR.ScheinListCountView, (this._CostCenter != null ? this._CostCenter.Name : string.Empty) + (this._CareProvider != null ? "; " + this._CareProvider : string.Empty)), SR.PrintPage, true);
         }
 
         protected override void PrintHeader(Document document, PdfWriter pdfWriter)
