@@ -105,9 +105,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
         protected override void PrintFooter(Document document, PdfWriter pdfWriter)
         {
-            // _CostCenter.Name is read without a null check here, unlike the header, so a null
-            // cost center fails when the footer prints.
-            document.Footer = CreateFooter(string.Format("{0}: {1}", SR.ScheinSearchStatisticView, _CostCenter.Name + (_CareProvider != null ? "; " + _CareProvider.ToString() : string.Empty)), SR.PrintPage, true);
+            // Like the header, the footer skips a null cost center; its name is left empty.
+            document.Footer = CreateFooter(string.Format("{0}: {1}", SR.ScheinSearchStatisticView, (_CostCenter != null ? _CostCenter.Name : string.Empty) + (_CareProvider != null ? "; " + _CareProvider.ToString() : string.Empty)), SR.PrintPage, true);
         }
 
         protected override void PrintHeader(Document document, PdfWriter pdfWriter)
