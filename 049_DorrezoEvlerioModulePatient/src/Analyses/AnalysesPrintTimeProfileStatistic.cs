@@ -97,9 +97,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
         protected override void PrintFooter(Document document, PdfWriter pdfWriter)
         {
-            // _CostCenter.Name is read without a null check, so a null cost center fails here even
-            // though the header skips it.
-            document.Footer = CreateFooter(string.Format("{0}: {1}", SR.TimeProfileStatisticView, _CostCenter.Name + (_CareProvider != null ? "; " + _CareProvider.ToString() : string.Empty)), SR.PrintPage, true);
+            // Like the header, the footer skips a null cost center; its name is left empty.
+            document.Footer = CreateFooter(string.Format("{0}: {1}", SR.TimeProfileStatisticView, (_CostCenter != null ? _CostCenter.Name : string.Empty) + (_CareProvider != null ? "; " + _CareProvider.ToString() : string.Empty)), SR.PrintPage, true);
         }
 
         protected override void PrintHeader(Document document, PdfWriter pdfWriter)
