@@ -134,9 +134,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
         protected override void PrintFooter(iTextSharp.text.Document document, iTextSharp.text.pdf.PdfWriter pdfWriter)
         {
-            // Reads _CostCenter.Name without a null check, unlike the header block, which
-            // tolerates a null cost centre.
-            document.Footer = CreateFooter(string.Format("{0}: {1}", SR.XRayBookView, _CostCenter.Name), SR.PrintPage, true);
+            // Like the header block, the footer tolerates a null cost centre; its name is left
+            // empty.
+            document.Footer = CreateFooter(string.Format("{0}: {1}", SR.XRayBookView, _CostCenter != null ? _CostCenter.Name : string.Empty), SR.PrintPage, true);
         }
 
         protected override void PrintHeader(iTextSharp.text.Document document, iTextSharp.text.pdf.PdfWriter pdfWriter)
