@@ -200,12 +200,13 @@ namespace Dorrezo.Evlerio.Module.Patient.Controls
 
 			int rowCount;
 			// The mask allows at most three digits, so the value is at most 999. Zero or
-			// unparsable input only resets the text to 1, and the pages are not recalculated.
+			// unparsable input resets the page size and its text to 1, and the pages are
+			// recalculated with that size.
 			_RowCountPerPage = int.TryParse(tb_pageCount.Text.Trim(), out rowCount) ? rowCount : 0;
 			if (_RowCountPerPage == 0)
 			{
+				_RowCountPerPage = 1;
 				tb_pageCount.Text = "1";
-				return;
 			}
 
 			CalculatePages();
