@@ -192,7 +192,7 @@ namespace Dorrezo.Evlerio.Chat.ChatControl{
 				return ChatOptions._AutoStart;
             }
             set{
-                if (ChatOptions._AutoStart != value)
+                if (ChatOptions.AutoStart != value)
 				{
 					ChatOptions._AutoStart = value;
 					IPropertyContainer container = GetSystemPropertyContainer();
@@ -210,7 +210,7 @@ namespace Dorrezo.Evlerio.Chat.ChatControl{
 				return ChatOptions._Maximized;
             }
             set{
-                if (ChatOptions._Maximized != value)
+                if (ChatOptions.Maximized != value)
 				{
 					ChatOptions._Maximized = value;
 					IPropertyContainer container = GetSystemPropertyContainer();
@@ -248,7 +248,7 @@ namespace Dorrezo.Evlerio.Chat.ChatControl{
 				return ChatOptions._ShowDialog;
             }
             set{
-                if (ChatOptions._ShowDialog != value)
+                if (ChatOptions.ShowDialog != value)
 				{
 					ChatOptions._ShowDialog = value;
 					IPropertyContainer container = GetSystemPropertyContainer();
