@@ -1655,13 +1655,13 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
                                     // Limits run from the contact date: up to 4 days gives B, up
                                     // to 14 C, up to 35 D. Example: 10 days gives C, 36 days gives
                                     // the message and no surcharge.
-                                    if ((leistung.Date - schein.DatumKontaktAufnahmeZALVINIA4115.Value).TotalDays <= 4)
+                                    if ((leistung.Date.Date - schein.DatumKontaktAufnahmeZALVINIA4115.Value.Date).TotalDays <= 4)
                                         preFixLeistung = "B";
-                                    else if ((leistung.Date - schein.DatumKontaktAufnahmeZALVINIA4115.Value).TotalDays <= 14)
+                                    else if ((leistung.Date.Date - schein.DatumKontaktAufnahmeZALVINIA4115.Value.Date).TotalDays <= 14)
                                         preFixLeistung = "C";
-                                    else if ((leistung.Date - schein.DatumKontaktAufnahmeZALVINIA4115.Value).TotalDays <= 35)
+                                    else if ((leistung.Date.Date - schein.DatumKontaktAufnahmeZALVINIA4115.Value.Date).TotalDays <= 35)
                                         preFixLeistung = "D";
-                                    else if ((leistung.Date - schein.DatumKontaktAufnahmeZALVINIA4115.Value).TotalDays > 35)
+                                    else if ((leistung.Date.Date - schein.DatumKontaktAufnahmeZALVINIA4115.Value.Date).TotalDays > 35)
                                         messageForUser = "Es ist kein zeitgestaffelter Zuschlag mehr abrechenbar, da die 35-Kalendertage-Frist verstrichen ist.";
                                     break;
                             }
