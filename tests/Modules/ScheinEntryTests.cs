@@ -203,6 +203,21 @@ namespace Dorrezo.Evlerio.Tests.Modules
             return closer;
         }
 
+        /// <summary>
+        /// 020's parser of a typed service line: a quantity before an additional text stays, a '#' in
+        /// the brackets stays in that text, and a GOÄ justification keeps its '+'.
+        /// </summary>
+        [Fact]
+        public void AServiceLineKeepsItsQuantityItsBracketedTextAndItsJustification()
+        {
+            Dorrezo.Evlerio.Module.Leistungsvergabe.Model.LeistungParser parser = new Dorrezo.Evlerio.Module.Leistungsvergabe.Model.LeistungParser();
+            Assert.True(parser.ParseText("01234 *2 SaBe:[Verband #2]", GebuehrenOrdnung.EBM));
+            ParsedGnr ebm = parser.GetLastParsedItems().Single();
+            Assert.Equal(new object[] { "01234", 2, "Verband #2" }, new object[] { ebm.Gnr, ebm.Quantity, ebm.ZusatzItems.Single().Zusatztext });
+            Assert.True(parser.ParseText("1 #Zeit + Aufwand", GebuehrenOrdnung.GOAE));
+            Assert.Equal("Zeit + Aufwand", parser.GetLastParsedItems().Single().Begruendung);
+        }
+
         private static PatientRecordEntry Entry(long patientId, long typeId, SystemEntryType type, AbstractPatientRecordEntryDetail detail)
         {
             return new PatientRecordEntry { IdEntry = -1, PatientId = patientId, EntryType = new EntryType { IdEntryType = typeId, SystemEntryType = type },
