@@ -348,20 +348,9 @@ namespace Dorrezo.Evlerio.Module.Lab
             return cnt;
         }
 
-        /// <summary>
-        /// Service failures are swallowed and reported as an empty list, so callers cannot tell no
-        /// slips from an error.
-        /// </summary>
         internal List<Schein> GetScheineForPatient(long pPatientID, DateTime pOrderDate, IWin32Window pOwner)
         {
-            try
-            {
-                return _ScheinMngmtService.GetNonAccountedScheineForQuarter(pPatientID, pOrderDate, pOwner);
-            }
-            catch
-            {
-                return new List<Schein>();
-            }
+            return _ScheinMngmtService.GetNonAccountedScheineForQuarter(pPatientID, pOrderDate, pOwner);
         }
 
         internal List<Schein> GetScheineForPatient(long pPatientID, IWin32Window pOwner)
