@@ -191,7 +191,7 @@ namespace Dorrezo.Evlerio.Module.Lab
             // first delete all controls that are already in it
             foreach (Control item in _pnCooperation.Controls.Cast<Control>().ToList())
             {
-                if (item is CooperationElementUC) { _pnCooperation.Controls.Remove(item); }
+                if (item is CooperationElementUC) { _pnCooperation.Controls.Remove(item); item.Dispose(); }
             }
 
             //Initial position for the first cooperationelement in the box
