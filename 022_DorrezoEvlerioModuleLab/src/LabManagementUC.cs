@@ -477,13 +477,15 @@ namespace Dorrezo.Evlerio.Module.Lab
         private void _btnSearchDirectory_Click(object sender, EventArgs e)
         {
             //path for FolderBrowserDialog
-            FolderBrowserDialog fldDia = new FolderBrowserDialog();
+            using (FolderBrowserDialog fldDia = new FolderBrowserDialog())
+            {
             // Opens at the current path, and whatever path the dialog holds afterwards is written
             // back.
             fldDia.SelectedPath = _tbLabLdtDirectory.Text;
             fldDia.ShowDialog();
 
             _tbLabLdtDirectory.Text = fldDia.SelectedPath;
+            }
             // The path is also assigned to the lab directly, so the model does not depend on the
             // text binding pushing the value.
             _Document.Laboratory.LdtDirectory = _tbLabLdtDirectory.Text;
