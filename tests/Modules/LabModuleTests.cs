@@ -58,6 +58,41 @@ namespace Dorrezo.Evlerio.Tests.Modules
             }
         }
 
+        [Fact]
+        public void AnOrderIsNotUniqueWhenAnotherOrderOfItsIdentLabAndDayIsListedAfterIt()
+        {
+            System.Collections.Generic.List<string> errors = new System.Collections.Generic.List<string>();
+            System.Windows.Forms.Timer closer = ScheinEntryTests.Start(errors);
+            Dorrezo.Evlerio.Tests.ServiceHost.RoundRobinServiceTests.Run("INSERT INTO Patient (PatientNumber, PatientGuid, OrganisationID, CostCenterId, Name, FirstName, BirthDate, Gender) "
+                + "SELECT 4711003, UUID(), o.PartyID, 0, 'Labdoppel', 'Hans', '03041955', 1 FROM SecOrganisation o WHERE o.Token = 'TESTORG'");
+            LabService service = new LabService();
+            Laboratory lab = new Laboratory { Name = "Labor West", ShortKey = "LW", City = "Köln", OrganisationID = 1 };
+            long labId = service.SaveLab(lab).Value;
+            Order[] orders = new Order[2];
+            try
+            {
+                // Two orders of one request ident, lab and day; the journal lists the later one first.
+                for (int i = 0; i < orders.Length; i++)
+                {
+                    orders[i] = new Order { Lab = lab, CostCenterID = 987654323, CareProviderID = 1, AnforderungsIdent = "A-3", OrderDate = System.DateTime.Today,
+                        LANR = "123456789", AbrechnungsTyp = "K", Patient = new Dorrezo.Evlerio.Beo.PatientManagement.Patient { PatientID = LabServiceTests.PatientId("Labdoppel") } };
+                    service.SaveOrder(orders[i]);
+                }
+                string message;
+                Assert.False(service.ValidateOrderBeforeSave(orders[1], out message));
+                Assert.Equal(Dorrezo.Evlerio.Module.Lab.SR.ValidateOrderSaveNotUnique, message);
+            }
+            finally
+            {
+                foreach (Order order in orders.Where(o => o != null && o.OrderID.HasValue))
+                    Dorrezo.Evlerio.Tests.ServiceHost.RoundRobinServiceTests.Run("CALL Lab_DeleteOrder(" + order.OrderID + ")");
+                service.DeleteLab(labId);
+                Dorrezo.Evlerio.Tests.ServiceHost.RoundRobinServiceTests.Run("DELETE FROM Patient WHERE Name = 'Labdoppel'");
+                AppRuntime.Shutdown();
+                closer.Dispose();
+            }
+        }
+
         public void Dispose()
         {
             _Properties.Dispose();

@@ -177,7 +177,7 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             return finding;
         }
 
-        private static long PatientId(string name = "Labimport")
+        internal static long PatientId(string name = "Labimport")
         {
             using (Dorrezo.Common.Data.DbContext context = new Dorrezo.Common.Data.DbContext())
             using (Dorrezo.Common.Data.DBCommandWrapper select = context.GetSqlStringCommandWrapper("SELECT PatientID FROM Patient WHERE Name = '" + name + "'"))
