@@ -386,7 +386,7 @@ namespace Dorrezo.Evlerio.Module.Lab.Phr.Dialogs
 				}
 			}
 
-			if (addOrder && !e.Cancel)
+			if (addOrder && !e.Cancel && _Order != null)
 			{
 				// The date is taken from the picker again here, because changing the picker does
 				// not update the order while the dialog is open.
