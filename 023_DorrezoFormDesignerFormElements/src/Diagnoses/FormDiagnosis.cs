@@ -101,8 +101,8 @@ namespace Dorrezo.FormDesigner.FormElements.Diagnoses
     /// </summary>
     public bool Equals(FormDiagnosis other)
     {
-      // A null argument throws instead of returning false, unlike most Equals implementations.
-      if (other == null) throw new ArgumentNullException("other");
+      // A null argument is never equal to a diagnosis.
+      if (other == null) return false;
 
       if (object.ReferenceEquals(this, other)) return true;
       // Text fields are compared ordinally after culture rules and case-sensitively; two nulls are
