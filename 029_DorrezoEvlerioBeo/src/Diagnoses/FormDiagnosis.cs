@@ -202,9 +202,9 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
         /// <returns>True if the objects are equal, false otherwise</returns>
         public bool Equals(FormDiagnosis other)
         {
-            // Passing null throws from the guard instead of returning false, so callers must not
-            // compare against null.
-            Guard.ArgumentNotNull(other, "other");
+            // A null argument is never equal to a diagnosis.
+            if (other == null)
+                return false;
 
             // Same reference short-circuits before the field-by-field comparison.
             if(ReferenceEquals(this, other))
@@ -251,7 +251,6 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
         /// <returns>True if the objects are equal, false otherwise</returns>
         public override bool Equals(object obj)
         {
-            Guard.ArgumentNotNull(obj, "obj");
             var ad = obj as FormDiagnosis;
 
             if (ad == null)
@@ -266,9 +265,10 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
         /// <returns>Hash</returns>
         public override int GetHashCode()
         {
-            // The hash is per instance, so two value-equal records usually hash differently;
-            // hashed collections will not find them as equal.
-            return base.GetHashCode();
+            // The hash uses only the ID and the date part, which every pair of equal diagnoses
+            // shares (empty diagnoses have ID 0 and no date).
+            int dateHash = Date.HasValue ? Date.Value.Date.Ticks.GetHashCode() : 0;
+            return DiagnosisId.GetHashCode() ^ dateHash;
         }
 
         /// <summary>
