@@ -76,14 +76,14 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
         item.Enabled = null != item.SelectedDiagnosis;
       }
 
-      // Compacts the selections toward the front: an empty slot takes the last filled slot after
+      // Compacts the selections toward the front: an empty slot takes the next filled slot after
       // it. i = 0 restarts the scan, then the loop increment moves it to 1, so slot 0 is not
       // checked again after a move.
       for (int i = 0; i < _DiagnosisSelectionList.Count; i++)
       {
         if (null == _DiagnosisSelectionList.Values[i].SelectedDiagnosis)
         {
-          for (int j = _DiagnosisSelectionList.Count - 1; j > i; j--)
+          for (int j = i + 1; j < _DiagnosisSelectionList.Count; j++)
           {
             if (null != _DiagnosisSelectionList.Values[j].SelectedDiagnosis)
             {
