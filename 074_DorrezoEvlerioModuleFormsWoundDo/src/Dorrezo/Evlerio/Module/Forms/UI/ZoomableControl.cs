@@ -218,14 +218,23 @@ namespace Dorrezo.Evlerio.Module.Forms.UI
                 return;
             }
 
-            // Hidden during the pass so the children are not repainted one by one at mixed sizes.
-            this.Visible = false;
+            // Hidden during the pass so the children are not repainted one by one at mixed sizes;
+            // a control that was hidden before stays hidden.
+            bool wasVisible = this.Visible;
+            if (wasVisible)
+            {
+                this.Visible = false;
+            }
+
             foreach (Control control in this.Controls)
             {
                 this.ScaleMe(control, e.NextFactor);
             }
 
-            this.Visible = true;
+            if (wasVisible)
+            {
+                this.Visible = true;
+            }
         }
 
         /// <summary>
