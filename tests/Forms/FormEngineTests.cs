@@ -73,6 +73,28 @@ namespace Dorrezo.Evlerio.Tests.Forms
         }
 
         [Fact]
+        public void AFontSizeWithADecimalPointReadsTheSameUnderAGermanCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                using (var form = new Form<DocumentModelBuilder>())
+                {
+                    // The form designer writes the size in the invariant culture.
+                    form.LoadModelByString(Template.Replace("<Text>Bitte ankreuzen</Text>",
+                        "<Text>Bitte ankreuzen</Text><Font Name=\"Arial\" Size=\"8.25pt\" />"));
+
+                    Assert.Equal(8.25f, form.FindByIdAndCast<Label>("Note").Font.SizeInPoints);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void StateChangeRuleFiresWhenTheValueChanges()
         {
             using (var form = new Form<DocumentModelBuilder>())

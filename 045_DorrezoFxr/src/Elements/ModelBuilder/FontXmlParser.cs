@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Xml.XPath;
 using Dorrezo.Fxr.Foundation.ModelBuilder;
 
@@ -110,9 +111,11 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
                 var trimmedNumberStr = sizeStr.Trim(FontPoints.ToCharArray());
                 float size;
 
-                // float.TryParse uses the current culture, so "8.25" may fail or read differently
-                // where a comma is the decimal separator.
-                if(!float.TryParse(trimmedNumberStr, out size)) {
+                // The size is read in the invariant culture, as the form designer writes it; a size
+                // written in the current culture ("8,25" where a comma is the decimal separator) is
+                // still read.
+                if(!float.TryParse(trimmedNumberStr, NumberStyles.Float, CultureInfo.InvariantCulture, out size) &&
+                    !float.TryParse(trimmedNumberStr, out size)) {
                     result = ParserResult<float>.Fail(SR.InvalidValueForFontSize);
                 } else {
                     result = new ParserResult<float>(size);
