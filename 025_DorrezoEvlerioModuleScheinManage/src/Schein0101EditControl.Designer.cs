@@ -17,6 +17,10 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                _Fk4235Control?.Dispose();
+            }
 
             base.Dispose(disposing);
         }
