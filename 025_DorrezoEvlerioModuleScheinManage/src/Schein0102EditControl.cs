@@ -702,11 +702,14 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         protected override void ResetBasicControlsAfterFalltrennung()
         {
             base.ResetBasicControlsAfterFalltrennung();
-            // A fresh dialog replaces the old one. Unticking runs with _IsInit set, so no dialog
-            // or question appears.
+            // A fresh dialog, bound to the schein with its entries cleared, replaces the old one.
+            // Unticking runs with _IsInit set, so no dialog or question appears.
             _IsInit = true;
             _Fk4235Control?.Dispose();
             _Fk4235Control = new PsychotherapyDialog();
+            _Fk4235Control.Quarter = Schein.FK4101;
+            ((Ueberweisung)Schein).FK4235.Clear();
+            _Fk4235Control.DataBindings.Add("Fk4235ValueList", Schein, "FK4235", true, DataSourceUpdateMode.OnPropertyChanged).ReadValue();
             checkBoxAcceptedPsychotherapy.Checked = false;
             KvkDataControl.ScheinCreationDate = Schein.CreationDate;
             _IsInit = false;
