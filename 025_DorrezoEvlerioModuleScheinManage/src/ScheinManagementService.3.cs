@@ -260,9 +260,12 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
 			if (showErrorsModal && errorMessages.Count > 0 )
 			{
 				// Without a main window a new, never-shown Form serves as owner of the error
-				// dialog.
-				var owner = (AppRuntime.MainWindow ?? new Form());
-				MessageDialog.ShowError(owner, errorMessages[0].Message);
+				// dialog and is disposed afterwards.
+				var owner = AppRuntime.MainWindow;
+				using (var tempOwner = owner == null ? new Form() : null)
+				{
+					MessageDialog.ShowError(owner ?? tempOwner, errorMessages[0].Message);
+				}
 			}
 			
 			return errorMessages;
