@@ -576,7 +576,9 @@ namespace Dorrezo.Evlerio.Module.KT.Search
                         {
                             Form lannetor = new TemporaryKTDialog(teptyValidationResult);
                             lannetor.StartPosition = FormStartPosition.CenterParent;
-                            if (lannetor.ShowDialog() == DialogResult.OK)
+                            DialogResult lDialogResult = lannetor.ShowDialog();
+                            lannetor.Dispose();
+                            if (lDialogResult == DialogResult.OK)
                             {
                                 // The search is re-run recursively so the new temporary carrier
                                 // shows up in the list before it is accepted.
@@ -705,6 +707,7 @@ namespace Dorrezo.Evlerio.Module.KT.Search
                     Form lannetor = new TemporaryKTDialog(valRes);
                     lannetor.StartPosition = FormStartPosition.CenterParent;
                     lannetor.ShowDialog();
+                    lannetor.Dispose();
                 }
             }
             else if (base.SearchChildWindow.SearchWindow.SearchFilter.SearchType == SearchWindowFilter.KTSearchType.KTPrivat)
