@@ -116,7 +116,13 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
         {
             // Cancel discards edits only in the section currently shown. If that section has no
             // edits, the checks fall through and the view closes, so a second Cancel closes the
-            // window.
+            // window. Without a schedule at construction no section exists, and the view closes.
+            if (appNavigationControl1 == null)
+            {
+                CloseThis();
+                return;
+            }
+
             if (appNavigationControl1.SelectedNode == StaticStrings.ConfigNavigationControl_NodeKey_AppointmentTypes)
             {
                 if (appTypesControl.IsEdited)
@@ -576,10 +582,11 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
         protected override void OnClosing(FormClosingEventArgs e)
         {
             // Every section is checked, not only the visible one, because edits in hidden sections
-            // would otherwise be lost without a prompt.
-            if (appTypesControl.IsEdited || calenderConfigControl1.IsEdited ||
+            // would otherwise be lost without a prompt. Without a schedule at construction no
+            // section exists, so there is nothing to check.
+            if (appTypesControl != null && (appTypesControl.IsEdited || calenderConfigControl1.IsEdited ||
                 practiceOpeningHoursControl1.IsEdited || specialAppsControl.IsEdited || 
-                appPrintListControl.IsEdited)
+                appPrintListControl.IsEdited))
             {
                 DialogResult result = MessageDialog.YesNoCancel(AppRuntime.MainWindow, SR.AppointmentView_BeforeClosingQuestion);
 
