@@ -654,7 +654,9 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             }
 
             // Scheingruppen auf den vorhandenen Variablen im Schein filtern.
-            var validUntergruppen = new List<ScheinUntergruppe>(sdkvService.GetValidScheinUnterGruppeForQuartal(kvBereich, dateInQuarter, AppRuntime.MainWindow ?? new Form()).Keys);
+            List<ScheinUntergruppe> validUntergruppen;
+            using (Form tempOwner = AppRuntime.MainWindow == null ? new Form() : null)
+                validUntergruppen = new List<ScheinUntergruppe>(sdkvService.GetValidScheinUnterGruppeForQuartal(kvBereich, dateInQuarter, AppRuntime.MainWindow ?? tempOwner).Keys);
             // Iterating over the enum values keeps the results in enum order, whatever order the
             // service returns them in.
             for (int i = 0; i < scheinUntergruppen.Count; i++)
@@ -690,7 +692,9 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             }
 
             // Scheingruppen auf den vorhandenen Variablen im Schein filtern.
-            var validUntergruppen = sdkvService.GetValidScheinUnterGruppeForQuartal(kvBereich, dateInQuarter, AppRuntime.MainWindow ?? new Form());
+            Dictionary<ScheinUntergruppe, List<AbrechnungsGebiet>> validUntergruppen;
+            using (Form tempOwner = AppRuntime.MainWindow == null ? new Form() : null)
+                validUntergruppen = sdkvService.GetValidScheinUnterGruppeForQuartal(kvBereich, dateInQuarter, AppRuntime.MainWindow ?? tempOwner);
 
             // A subgroup that is not valid for this KV region and quarter is rejected with an
             // exception rather than an empty list.
