@@ -447,7 +447,9 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
         {
             // A temporary Form serves as owner when there is no main window. The kvkID argument is
             // not used: the card comes from the patient's GetKvk.
-            Patient p = this.PmService.GetPatientByID(patientID, AppRuntime.MainWindow ?? new Form());
+            Patient p;
+            using (Form tempOwner = AppRuntime.MainWindow == null ? new Form() : null)
+                p = this.PmService.GetPatientByID(patientID, AppRuntime.MainWindow ?? tempOwner);
             if (p == null) throw new ArgumentOutOfRangeException("patientID");
             KVK kvk = p.GetKvk();
             return this.GetCreateNewScheinForm(scheinType, kvk, p);
@@ -487,7 +489,9 @@ namespace Dorrezo.Evlerio.Module.ScheinManagement
             KVK ret = this.PmService.GetKvkByKvkID(schein.KvkId);
             // Card and patient are both loaded from the ids stored on the voucher before the edit
             // form is built.
-            Patient patient = this.PmService.GetPatientByID(schein.PatientId, AppRuntime.MainWindow ?? new Form());
+            Patient patient;
+            using (Form tempOwner = AppRuntime.MainWindow == null ? new Form() : null)
+                patient = this.PmService.GetPatientByID(schein.PatientId, AppRuntime.MainWindow ?? tempOwner);
             return this.GetEditScheinForm(schein, ret, patient);
         }
 
