@@ -30,7 +30,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 		{
 			// Falls back to a new parent form when no main window exists, so the dialog can still
 			// be shown. The default button is "No", so pressing Enter declines.
-			return MessageDialog.YesNo(AppRuntime.MainWindow ?? new Form(),
+			using (Form tempOwner = AppRuntime.MainWindow == null ? new Form() : null)
+				return MessageDialog.YesNo(AppRuntime.MainWindow ?? tempOwner,
 			                           String.Format(SR.MedicationSearch_PrescribeASizePackageQuestion,
 			                                         this._LastName, this._FirstName),
 			                           MessageBoxDefaultButton.Button2) == DialogResult.Yes;
