@@ -771,7 +771,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
             {
                 // Runs the rule check for the whole Schein of the diagnosis visit. When there is
                 // no main window, a new Form serves as the dialog owner.
-                convErrors = new List<ErrorMessage>(diagnosesService.CheckDiagnosisRulesOfSchein(scheinManagementService.GetScheinByIdPatientVisit(scheinDiagnosis.PatientVisitId, LayoutManager.MainWindow ?? new Form()).ScheinId));
+                using (Form tempOwner = LayoutManager.MainWindow == null ? new Form() : null)
+                    convErrors = new List<ErrorMessage>(diagnosesService.CheckDiagnosisRulesOfSchein(scheinManagementService.GetScheinByIdPatientVisit(scheinDiagnosis.PatientVisitId, LayoutManager.MainWindow ?? tempOwner).ScheinId));
             }
 
             // The replacement code is never accountable, whatever the rules report.
