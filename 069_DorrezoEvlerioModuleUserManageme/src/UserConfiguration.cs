@@ -155,7 +155,8 @@ namespace Dorrezo.Evlerio.Module.UserManagement
                     Dorrezo.Evlerio.Client.Configuration.RibbonConditions.AdministratorMode();
                     // The owner argument is not used by ShowUserConfigurationDialog. A new Form is
                     // only built here when no main window exists.
-                    this.ShowUserConfigurationDialog(AppRuntime.MainWindow ?? new Form());
+                    using (Form tempOwner = AppRuntime.MainWindow == null ? new Form() : null)
+                        this.ShowUserConfigurationDialog(AppRuntime.MainWindow ?? tempOwner);
                     string lastUserName = World.Instance.CurrentUser.Organisation.Token + "\\" + World.Instance.CurrentUser.Name;
                     IPropertyContainer pc = AppRuntime.PropertyService.GetPropertyContainer(0, UncPathHelper.BuildDbsWorkstationUncPath(UncPathHelper.ExtractPath("LastLoggedInUserName")), false);
                     pc.SetProperty(UncPathHelper.ExtractKey("LastLoggedInUserName"), lastUserName);
