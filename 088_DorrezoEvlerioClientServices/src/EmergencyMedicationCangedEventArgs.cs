@@ -30,7 +30,8 @@ namespace Dorrezo.Evlerio.Client.Services
                         return null;
                     // The service needs an owner window; a fresh Form is made when no main window
                     // exists.
-                    _Medication = ems.GetEmergencyMedicationByID(_MedicationID, AppRuntime.MainWindow ?? new Form());
+                    using (Form tempOwner = AppRuntime.MainWindow == null ? new Form() : null)
+                        _Medication = ems.GetEmergencyMedicationByID(_MedicationID, AppRuntime.MainWindow ?? tempOwner);
                 }
                 return _Medication;
             }
