@@ -38,7 +38,8 @@ namespace Dorrezo.Evlerio.Client.Services
 					if (patientManagementSvc != null)
 					{
 						// Falls back to a fresh Form as owner when no main window exists.
-						_Patient = patientManagementSvc.GetPatientByID(_PatientID, AppRuntime.MainWindow ?? new Form());
+						using (Form tempOwner = AppRuntime.MainWindow == null ? new Form() : null)
+							_Patient = patientManagementSvc.GetPatientByID(_PatientID, AppRuntime.MainWindow ?? tempOwner);
 					}
 				}
 				return _Patient;
