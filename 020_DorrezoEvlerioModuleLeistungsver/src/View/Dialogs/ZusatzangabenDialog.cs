@@ -544,6 +544,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                 // follow the list.
                 ZusatzangabenDialogValidating(lv5011, new CancelEventArgs());
             }
+            lannetor.Dispose();
         }
 
         private void RemoveButtonClick(object sender, EventArgs e)
@@ -591,6 +592,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                     item.SubItems[3].Text = artikelnummer;
                     ZusatzangabenDialogValidating(sender, new CancelEventArgs());
                 }
+                sachkostenDialog.Dispose();
             }
         }
 
