@@ -1286,6 +1286,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
                     if (ctrl is MaskedTextBox)
                     {
                         ((MaskedTextBox)ctrl).Clear();
+                        if (ctrl == this.mtb5006)
+                        {
+                            this._PriorUmuValue = null;
+                        }
                         if (zusatzList.Count > 0)
                         {
                             ((MaskedTextBox)ctrl).Text = zusatzList[0].Zusatztext;
