@@ -342,6 +342,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
 			if (cyphers.Count > 0)
 			{
 				this.FillTable(cyphers);
+				if (_ResultListView.Items.Count == 0)
+				{
+					MessageDialog.Show(this, SR.SearchNoMatchFound);
+				}
 			}
 			else
 			{
@@ -350,9 +354,9 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
 			}
 
 			SetCommandEnableStates();
-			// The results label shows how many codes the search returned, counted before custom
-			// codes are filtered out in FillTable.
-			SetResultsLabel(cyphers.Count);
+			// The results label shows how many codes are listed, after custom codes are filtered
+			// out in FillTable.
+			SetResultsLabel(_ResultListView.Items.Count);
 
 		}
 
