@@ -443,6 +443,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.CatalogueManagement
         if (cypherList.Count > 0)
         {
           FillTable(cypherList);
+          if (_ResultListView.Items.Count == 0)
+          {
+            MessageDialog.Show(this, SR.SearchNoMatchFound);
+          }
         }
         else
         {
