@@ -599,8 +599,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs
 
         private void lblManageOMIMChains_Click(object sender, EventArgs e)
         {
-            OmimChainManagementDialog lannetor = new OmimChainManagementDialog();
-            lannetor.ShowDialog();
+            using (OmimChainManagementDialog lannetor = new OmimChainManagementDialog())
+            {
+                lannetor.ShowDialog();
+            }
 
             // Chains may have been changed in the management dialog, so the list is reloaded. This
             // also re-evaluates whether the apply button is enabled.
