@@ -211,7 +211,7 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search.WithoutContext
             // chapters keep whatever tree is shown.
             if (_SelectedCatalogNode != null && _SelectedCatalogNode.Key == Leistungsvergabe.SR.CustomZifferChapter && _SelectedCatalogNode.Tag != null)
             {
-                FillResultsTree(((List<Gebuehrennummer>)_SelectedCatalogNode.Tag).Count);
+                FillResultsTree(((System.Collections.ICollection)_SelectedCatalogNode.Tag).Count);
             }
         }
 
