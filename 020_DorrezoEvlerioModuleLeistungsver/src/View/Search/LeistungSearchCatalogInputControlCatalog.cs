@@ -177,6 +177,10 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.View.Search
         /// </summary>
         private void LeistungSearchCatalogInputControlCatalog_VisibleChanged(object sender, EventArgs e)
         {
+            if (LeistungsvergabeHelper.GetLeistungSearchWindow(this) == null)
+            {
+                return;
+            }
             if (this.ultraTreeCatalog.Nodes.Count != 0 && this.ultraTreeCatalog.SelectedNodes.Count > 0)
             {
                 if (ultraTreeCatalog.SelectedNodes[0]!=null && ultraTreeCatalog.SelectedNodes[0].Key == Leistungsvergabe.SR.CustomZifferChapter)
