@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
+using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
 using Dorrezo.Evlerio.Module.Leistungsvergabe.Model;
 using Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs;
 using Xunit;
@@ -55,6 +56,59 @@ namespace Dorrezo.Evlerio.Tests.Client
             Assert.Equal("Nicht erfassen", shown);
             Assert.True(editing);
             Assert.True(results.RuleCheckResults[0].SaveAnyway);
+        }
+
+        /// <summary>
+        /// The Zusatzangaben dialog the rule check leads to saves a service given twice without
+        /// implant register Melde-IDs (their count is checked against the quantity only when some are given).
+        /// </summary>
+        [Fact]
+        public void TheZusatzangabenOfAServiceGivenTwiceWithoutMeldeIdsAreSaved()
+        {
+            LeistungContext context = new LeistungContext(null, DateTime.Today, GebuehrenOrdnung.EBM);
+            Leistung service = new Leistung { FK5001 = "03230", FK4121 = GebuehrenOrdnung.EBM, Date = DateTime.Today, Quantity = 2 };
+            Dictionary<string, ICatalogGnrInfo> infos = new Dictionary<string, ICatalogGnrInfo>
+            {
+                { "03230", new CatalogGnrInfo(context, new Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm.Gebuehrennummer { Gebuehrenziffer = "03230" }) }
+            };
+            List<string> messages = new List<string>();
+            DialogResult result;
+            using (ZusatzangabenDialog dialog = new ZusatzangabenDialog())
+            using (Timer saver = new Timer { Interval = 200 })
+            using (Timer closer = new Timer { Interval = 500 })
+            {
+                // Save is clicked; a message it raises is noted and closed, then the dialog if it stays open.
+                saver.Tick += delegate
+                {
+                    saver.Stop();
+                    ((Button)dialog.AcceptButton).PerformClick();
+                };
+                closer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open != dialog && open.Modal)
+                        {
+                            messages.Add(open.Text);
+                            open.Close();
+                            return;
+                        }
+                    }
+                    if (dialog.DialogResult == DialogResult.None)
+                    {
+                        dialog.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                dialog.Shown += delegate
+                {
+                    saver.Start();
+                    closer.Start();
+                };
+                result = dialog.ShowDialog(null, new ZusatzInfo(new List<Leistung> { service }, infos), context, new List<Leistung>());
+            }
+
+            Assert.Empty(messages);
+            Assert.Equal(DialogResult.OK, result);
         }
     }
 }
