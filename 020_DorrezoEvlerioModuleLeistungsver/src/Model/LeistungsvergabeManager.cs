@@ -229,23 +229,29 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Model
             if (leistungenWithZusatzRequired.Count > 0 && (leistungenWithZusatzRequired[0].FK4121.Equals(GebuehrenOrdnung.GOAE) || leistungenWithZusatzRequired[0].FK4121.Equals(GebuehrenOrdnung.GoaeDkgnt) ||
                 leistungenWithZusatzRequired[0].FK4121.Equals(GebuehrenOrdnung.UvGoae)))
             {
-                ZusatzangabenDialogGOAE lannetor = new ZusatzangabenDialogGOAE();
-                result = lannetor.ShowDialog(_Context.CallingWindow, new ZusatzInfo(leistungenWithZusatzRequired, gnrInfo), _Context, new List<Leistung>());
-                savedLeistungen = lannetor.SavedLeistungen;
+                using (ZusatzangabenDialogGOAE lannetor = new ZusatzangabenDialogGOAE())
+                {
+                    result = lannetor.ShowDialog(_Context.CallingWindow, new ZusatzInfo(leistungenWithZusatzRequired, gnrInfo), _Context, new List<Leistung>());
+                    savedLeistungen = lannetor.SavedLeistungen;
+                }
             }
             else
             {
                 if (leistungenWithZusatzRequired.Count > 0 && leistungenWithZusatzRequired[0].FK4121.Equals(GebuehrenOrdnung.WELDELOR))
                 {
-                    ZusatzangabenDialogWELDELOR lannetor = new ZusatzangabenDialogWELDELOR();
-                    result = lannetor.ShowDialog(_Context.CallingWindow, new ZusatzInfo(leistungenWithZusatzRequired, gnrInfo), _Context, new List<Leistung>());
-                    savedLeistungen = lannetor.SavedLeistungen;
+                    using (ZusatzangabenDialogWELDELOR lannetor = new ZusatzangabenDialogWELDELOR())
+                    {
+                        result = lannetor.ShowDialog(_Context.CallingWindow, new ZusatzInfo(leistungenWithZusatzRequired, gnrInfo), _Context, new List<Leistung>());
+                        savedLeistungen = lannetor.SavedLeistungen;
+                    }
                 }
                 else
                 {
-                    ZusatzangabenDialog lannetor = new ZusatzangabenDialog();
-                    result = lannetor.ShowDialog(_Context.CallingWindow, new ZusatzInfo(leistungenWithZusatzRequired, gnrInfo), _Context, new List<Leistung>());
-                    savedLeistungen = lannetor.SavedLeistungen;
+                    using (ZusatzangabenDialog lannetor = new ZusatzangabenDialog())
+                    {
+                        result = lannetor.ShowDialog(_Context.CallingWindow, new ZusatzInfo(leistungenWithZusatzRequired, gnrInfo), _Context, new List<Leistung>());
+                        savedLeistungen = lannetor.SavedLeistungen;
+                    }
                 }
             }
             // OK adds every completed item to the booking list once, skipping items already in it.
