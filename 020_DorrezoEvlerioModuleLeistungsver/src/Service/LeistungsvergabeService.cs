@@ -1064,22 +1064,25 @@ namespace Dorrezo.Evlerio.Module.Leistungsvergabe.Service {
             if (schein.FK4121.Equals(GebuehrenOrdnung.GOAE)
                 || schein.FK4121.Equals(GebuehrenOrdnung.GoaeDkgnt)
                 || schein.FK4121.Equals(GebuehrenOrdnung.UvGoae)) {
-                ZusatzangabenDialogGOAE zusa =
-                    new ZusatzangabenDialogGOAE();
-                dres = zusa.ShowDialog(callingWindow, info, con, new List<Leistung>());
-                saved = zusa.SavedLeistungen;
+                using (ZusatzangabenDialogGOAE zusa =
+                    new ZusatzangabenDialogGOAE()) {
+                    dres = zusa.ShowDialog(callingWindow, info, con, new List<Leistung>());
+                    saved = zusa.SavedLeistungen;
+                }
 
             } else if (schein.FK4121.Equals(GebuehrenOrdnung.WELDELOR)) {
-                ZusatzangabenDialogWELDELOR zusa =
-                   new ZusatzangabenDialogWELDELOR();
-                dres = zusa.ShowDialog(callingWindow, info, con, new List<Leistung>());
-                saved = zusa.SavedLeistungen;
+                using (ZusatzangabenDialogWELDELOR zusa =
+                   new ZusatzangabenDialogWELDELOR()) {
+                    dres = zusa.ShowDialog(callingWindow, info, con, new List<Leistung>());
+                    saved = zusa.SavedLeistungen;
+                }
 
             } else {
-                ZusatzangabenDialog zusa =
-                    new ZusatzangabenDialog();
-                dres = zusa.ShowDialog(callingWindow, info, con, new List<Leistung>());
-                saved = zusa.SavedLeistungen;
+                using (ZusatzangabenDialog zusa =
+                    new ZusatzangabenDialog()) {
+                    dres = zusa.ShowDialog(callingWindow, info, con, new List<Leistung>());
+                    saved = zusa.SavedLeistungen;
+                }
             }
 
             if (dres == DialogResult.OK) {
