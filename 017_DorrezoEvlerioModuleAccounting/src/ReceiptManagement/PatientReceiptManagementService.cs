@@ -388,11 +388,11 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             }
             return new PatientReceiptOptions(costCenterID);
         }
-        private void PrintPatientReceipt(PatientReceipt patientReceipt, IPrintDocumentDescriptor printDocumentDescriptor, bool showSettings, bool showPreview)
+        private bool PrintPatientReceipt(PatientReceipt patientReceipt, IPrintDocumentDescriptor printDocumentDescriptor, bool showSettings, bool showPreview)
         {
-            PrintPatientReceipt(patientReceipt, printDocumentDescriptor, showSettings, showPreview, false);
+            return PrintPatientReceipt(patientReceipt, printDocumentDescriptor, showSettings, showPreview, false);
         }
-        private void PrintPatientReceipt(PatientReceipt patientReceipt, IPrintDocumentDescriptor printDocumentDescriptor, bool showSettings, bool showPreview, bool forceNewPrint)
+        private bool PrintPatientReceipt(PatientReceipt patientReceipt, IPrintDocumentDescriptor printDocumentDescriptor, bool showSettings, bool showPreview, bool forceNewPrint)
         {
             if (patientReceipt == null)
             {
@@ -414,20 +414,21 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
                 {
                     SavePrintedPatientRecordEntry(patientReceipt, prd, isFirstPrinting);
                 }
+                return true;
             }
             catch (Exception ex)
             {
-                // Print failures are shown to the user and then rethrown, so callers can tell
-                // them apart from success.
+                // Print failures are shown to the user and reported by the result, so callers can
+                // tell them apart from success.
                 MessageDialog.ShowError(string.Format(SR.PrPrint_Failed, ex.Message));
-                throw;
+                return false;
             }
         }
-        private void PutPatientReceipt2CentralPrint(PatientReceipt patientReceipt)
+        private bool PutPatientReceipt2CentralPrint(PatientReceipt patientReceipt)
         {
-            PutPatientReceipt2CentralPrint(patientReceipt, false);
+            return PutPatientReceipt2CentralPrint(patientReceipt, false);
         }
-        private void PutPatientReceipt2CentralPrint(PatientReceipt patientReceipt, bool forceNewPrint)
+        private bool PutPatientReceipt2CentralPrint(PatientReceipt patientReceipt, bool forceNewPrint)
         {
             if (patientReceipt == null)
             {
@@ -446,11 +447,12 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
                 IPrintService prnSrv = ServiceManager.GetService<IPrintService>();
                 var printDocumentDescriptor = CreatePrintDocumentDescriptor(patientReceipt);
                 prnSrv.Put2CentralPrint(printDocumentDescriptor);
+                return true;
             }
             catch (Exception ex)
             {
                 MessageDialog.ShowError(string.Format(SR.PrPrint_Failed, ex.Message));
-                throw;
+                return false;
             }
         }
         private void SavePrintedPatientRecordEntry(PatientReceipt patientReceipt, PatientReceiptPrintDocument prd, bool isMasterPrint)
@@ -678,11 +680,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             if (results.Count < 1 && !patientReceipt.WasAlreadyPrinted)
             {
                 //no need to print duplicate, if printing patient receipt is virgin
-                try
-                {
-                    PrintPatientReceipt(patientReceipt, printDocumentDescriptor, showSettings, showPreview);
-                }
-                catch (Exception)
+                if (!PrintPatientReceipt(patientReceipt, printDocumentDescriptor, showSettings, showPreview))
                 {
                     return false;
                 }
@@ -701,11 +699,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
                     return false;
                 }
 
-                try
-                {
-                    PrintPatientReceipt(patientReceipt, printDocumentDescriptor, showSettings, showPreview);
-                }
-                catch (Exception)
+                if (!PrintPatientReceipt(patientReceipt, printDocumentDescriptor, showSettings, showPreview))
                 {
                     return false;
                 }
@@ -730,11 +724,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             if (results.Count < 1 && !patientReceipt.WasAlreadyPrinted)
             {
                 //no need to print duplicate, if printing patient receipt is virgin
-                try
-                {
-                    PutPatientReceipt2CentralPrint(patientReceipt);
-                }
-                catch (Exception)
+                if (!PutPatientReceipt2CentralPrint(patientReceipt))
                 {
                     return false;
                 }
@@ -749,11 +739,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
                     return false;
                 }
 
-                try
-                {
-                    PutPatientReceipt2CentralPrint(patientReceipt);
-                }
-                catch (Exception)
+                if (!PutPatientReceipt2CentralPrint(patientReceipt))
                 {
                     return false;
                 }
