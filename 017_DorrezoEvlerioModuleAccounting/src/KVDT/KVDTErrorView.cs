@@ -800,12 +800,10 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
         }
 
         /// <summary>
-        /// Shared by print, preview and settings. Copies the first three cells of every grid row
-        /// into a table, renders a PDF into a fixed temporary file name, then previews it or prints
-        /// it. Returns null when the grid is empty. Print failures are caught, shown to the user
-        /// and reported through SuccessfulPrinted.
+        /// Copies the first three cells of every grid row into _Data, which print and central
+        /// print render. An empty grid leaves _Data null, is reported to the user and returns false.
         /// </summary>
-        internal Dorrezo.Evlerio.Services.Printing.Common.CentralPrint.IPrintDocumentDescriptor Print(Dorrezo.Evlerio.Services.Printing.Common.CentralPrint.IPrintDocumentDescriptor descriptor, bool showPreview, bool showSettings)
+        private bool FillDataFromGrid()
         {
             _Data = null;
             DataTable dataTable = new DataTable();
@@ -828,6 +826,21 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
             if (_Data == null)
             {
                 MessageDialog.ShowError("Keine Daten");
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Shared by print, preview and settings. Copies the first three cells of every grid row
+        /// into a table, renders a PDF into a fixed temporary file name, then previews it or prints
+        /// it. Returns null when the grid is empty. Print failures are caught, shown to the user
+        /// and reported through SuccessfulPrinted.
+        /// </summary>
+        internal Dorrezo.Evlerio.Services.Printing.Common.CentralPrint.IPrintDocumentDescriptor Print(Dorrezo.Evlerio.Services.Printing.Common.CentralPrint.IPrintDocumentDescriptor descriptor, bool showPreview, bool showSettings)
+        {
+            if (!FillDataFromGrid())
+            {
                 return null;
             }
 
@@ -925,24 +938,8 @@ namespace Dorrezo.Evlerio.Module.Accounting.KVDT
                 }
                 // Sends the PDF content straight to central printing. _Data is first rebuilt from
                 // the current grid.
-                _Data = null;
-                DataTable dataTable = new DataTable();
-                dataTable.Columns.Add("patient", typeof(string));
-                dataTable.Columns.Add("errorstatus", typeof(string));
-                dataTable.Columns.Add("errortext", typeof(string));
-                foreach (DataGridViewRow oneRow in _dgvResults.Rows)
+                if (!FillDataFromGrid())
                 {
-                    DataRow row = dataTable.NewRow();
-                    row[0] = oneRow.Cells[0].Value;
-                    row[1] = oneRow.Cells[1].Value;
-                    row[2] = oneRow.Cells[2].Value;
-                    dataTable.Rows.Add(row);
-                }
-                if (dataTable.Rows.Count > 0)
-                    _Data = dataTable;
-                if (_Data == null)
-                {
-                    MessageDialog.ShowError("Keine Daten");
                     return;
                 }
                 printservice.Put2CentralPrintWithContent(descriptor, GetPrintingData());
