@@ -102,19 +102,7 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
 			_Document=this.Document as ToDoListDocument;
 			// The first press of the expand button expands all rows.
 			_Expand = true;
-			// The grid is only created once there are findings, at load time or on a later reload,
-			// so every use of _GridUC must allow for null.
-			if (_Document.ToDoFindingList != null &&
-				_Document.ToDoFindingList.Count > 0)
-			{
-				this._GridUC = new FindingGridUC();
-                _GridUC.BaseInit4UC(this, this._Document);
-				_GridUC.MoreInitialization();
-				_pnlGridContainer.Controls.Add(_GridUC);
-				_GridUC.Dock = DockStyle.Fill;
-
-				_GridUC.GridExpansionStateChanged += new EventHandler<GridExpansionStateChangedEventArgs>(OnGridExpansionStateChanged);
-			}
+			CreateGridIfFindings();
 
 			this._PagingUC = new Dorrezo.Evlerio.Win.PagingControl();
 			_pnlPaging.Controls.Add(this._PagingUC);
@@ -181,16 +169,9 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
 
 				_GridUC.Refresh();
 			}
-			else if (_Document.ToDoFindingList != null &&
-				_Document.ToDoFindingList.Count > 0)
+			else
 			{
-				this._GridUC = new FindingGridUC();
-				_GridUC.BaseInit4UC(this, this._Document);
-				_GridUC.MoreInitialization();
-				_pnlGridContainer.Controls.Add(_GridUC);
-				_GridUC.Dock = DockStyle.Fill;
-
-				_GridUC.GridExpansionStateChanged += new EventHandler<GridExpansionStateChangedEventArgs>(OnGridExpansionStateChanged);
+				CreateGridIfFindings();
 			}
 
 			// Paging is rebuilt after the reload so the total row count matches the new list.
@@ -262,6 +243,25 @@ namespace Dorrezo.Evlerio.Module.Lab.UI.LDTImport
 			using (new Dorrezo.Evlerio.Client.Tools.CursorControl())
 			{
 				_Document.ApplyChangesFromToDo();
+			}
+		}
+
+		/// <summary>
+		/// The grid is only created once there are findings, at load time or on a later reload,
+		/// so every use of _GridUC must allow for null.
+		/// </summary>
+		private void CreateGridIfFindings()
+		{
+			if (_Document.ToDoFindingList != null &&
+				_Document.ToDoFindingList.Count > 0)
+			{
+				this._GridUC = new FindingGridUC();
+                _GridUC.BaseInit4UC(this, this._Document);
+				_GridUC.MoreInitialization();
+				_pnlGridContainer.Controls.Add(_GridUC);
+				_GridUC.Dock = DockStyle.Fill;
+
+				_GridUC.GridExpansionStateChanged += new EventHandler<GridExpansionStateChangedEventArgs>(OnGridExpansionStateChanged);
 			}
 		}
 
