@@ -368,10 +368,14 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
             return i.ToString();
         }
 
-        private static bool HasExemptionForCostCenter(Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService patientService, Patient patient, DateTime referenceDate, long costCenterId)
+        /// <summary>
+        /// The patient's exemption of the cost center at the date when it frees the patient from
+        /// the fee, else null.
+        /// </summary>
+        private static Exemption FindExemptionForCostCenter(Dorrezo.Evlerio.Services.Legacy.Contract.Patients.IPatientManagementService patientService, Patient patient, DateTime referenceDate, long costCenterId)
         {
             var exemption = new List<Exemption>(patientService.GetPatientExemptions(patient.PatientID, referenceDate)).Find(delegate(Exemption e) { return e.CostCenterID == costCenterId; });
-            return exemption != null && (exemption.FreeOfChargeUntil != null || exemption.FeeExemptionUntil != null);
+            return exemption != null && (exemption.FreeOfChargeUntil != null || exemption.FeeExemptionUntil != null) ? exemption : null;
         }
 
         #endregion Private methods
@@ -1226,6 +1230,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
             {
                 //Quartalsablauf wird beachtet
                 var referenceDate = new QuarterComparer().Compare(scheinService.GetCurrentQuarter(), scheinService.GetQuarter(schein.CreationDate)) > 0 ? schein.CreationDate : DateTime.Now;
+                Exemption tempExemption = null;
            
                 if (!CheckFullOfAge(patient, referenceDate))
                 {
@@ -1235,31 +1240,20 @@ namespace Dorrezo.Evlerio.Module.Accounting.PracticeFee
                     enablePracticeFee = false;
                 }
                 //inkl. futureSc heinAge (damit Farbe nach Geburtstag vor dem nächsten Quartal auch sofort angezeigt wird)
-                else if(referenceDate.Date != DateTime.Now.Date && HasExemptionForCostCenter(patientService, patient, referenceDate, costCenterId))
+                else if(referenceDate.Date != DateTime.Now.Date && (tempExemption = FindExemptionForCostCenter(patientService, patient, referenceDate, costCenterId)) != null)
                 {
                     //Exemption könnte aus zukünftigem Schein stammen
-                    Exemption tempExemption = null;
-                    var tempExemptionList = new List<Exemption>(patientService.GetPatientExemptions(patient.PatientID, referenceDate));
-
-                    if (tempExemptionList != null && tempExemptionList.Count > 0)
+                    color = System.Drawing.Color.FromArgb(0, 128, 0);
+                    state = SR.PracticeFeeState_NotNeeded;
+                    enablePracticeFee = false;
+                    if (tempExemption.FreeOfChargeUntil != null)
                     {
-                        tempExemption = tempExemptionList.Find(delegate(Exemption e) { return e.CostCenterID == costCenterId; });
+                        toolTip = SR.PracticeFeeTooltip_FreeOfCharge;
                     }
-
-                    if (tempExemption != null && (tempExemption.FreeOfChargeUntil != null || tempExemption.FeeExemptionUntil != null))
+                    else
                     {
-                        color = System.Drawing.Color.FromArgb(0, 128, 0);
-                        state = SR.PracticeFeeState_NotNeeded;
-                        enablePracticeFee = false;
-                        if (tempExemption.FreeOfChargeUntil != null)
-                        {
-                            toolTip = SR.PracticeFeeTooltip_FreeOfCharge;
-                        }
-                        else
-                        {
-                            toolTip = SR.PracticeFeeTooltip_FeeExemption;
-                        }
-                    }                
+                        toolTip = SR.PracticeFeeTooltip_FeeExemption;
+                    }
                 }
                 else if (CheckSonstigeKostentraeger(kvk))
                 {
