@@ -4,8 +4,11 @@ using System.Windows.Forms;
 using Dorrezo.Common.DataContainer;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe;
 using Dorrezo.Evlerio.Beo.Leistungsvergabe.Keytabs;
+using Dorrezo.Evlerio.Client;
 using Dorrezo.Evlerio.Module.Leistungsvergabe.Model;
 using Dorrezo.Evlerio.Module.Leistungsvergabe.View.Dialogs;
+using Dorrezo.Evlerio.Tests.Modules;
+using Dorrezo.Evlerio.Tests.ServiceHost;
 using Xunit;
 
 namespace Dorrezo.Evlerio.Tests.Client
@@ -14,8 +17,15 @@ namespace Dorrezo.Evlerio.Tests.Client
     /// 020's rule-check dialog: a finding of an unsaved service gets a choice whether it is saved anyway
     /// (RuleCheckManager saves the service only then, and then asks for its Zusatzangaben).
     /// </summary>
-    public class RuleCheckErrorDialogTests
+    public class RuleCheckErrorDialogTests : IClassFixture<HostFixture>, IDisposable
     {
+        private readonly PropertyFileSnapshot _Properties = new PropertyFileSnapshot();
+
+        public RuleCheckErrorDialogTests(HostFixture host)
+        {
+            LoginTests.ConnectClientToHost(host);
+        }
+
         private class Finding : IRuleCheckErrorMessage
         {
             public RuleChecks ViolatedRule { get { return default(RuleChecks); } }
@@ -65,50 +75,67 @@ namespace Dorrezo.Evlerio.Tests.Client
         [Fact]
         public void TheZusatzangabenOfAServiceGivenTwiceWithoutMeldeIdsAreSaved()
         {
-            LeistungContext context = new LeistungContext(null, DateTime.Today, GebuehrenOrdnung.EBM);
-            Leistung service = new Leistung { FK5001 = "03230", FK4121 = GebuehrenOrdnung.EBM, Date = DateTime.Today, Quantity = 2 };
-            Dictionary<string, ICatalogGnrInfo> infos = new Dictionary<string, ICatalogGnrInfo>
-            {
-                { "03230", new CatalogGnrInfo(context, new Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm.Gebuehrennummer { Gebuehrenziffer = "03230" }) }
-            };
+            // The dialog runs in the started client, as in the program (no patient open yet); the
+            // start's own closer would close it too, so this test's closer takes over.
+            Timer started = ScheinEntryTests.Start(new List<string>());
+            started.Stop();
             List<string> messages = new List<string>();
             DialogResult result;
-            using (ZusatzangabenDialog dialog = new ZusatzangabenDialog())
-            using (Timer saver = new Timer { Interval = 200 })
-            using (Timer closer = new Timer { Interval = 500 })
+            try
             {
-                // Save is clicked; a message it raises is noted and closed, then the dialog if it stays open.
-                saver.Tick += delegate
+                LeistungContext context = new LeistungContext(null, DateTime.Today, GebuehrenOrdnung.EBM);
+                Leistung service = new Leistung { FK5001 = "03230", FK4121 = GebuehrenOrdnung.EBM, Date = DateTime.Today, Quantity = 2 };
+                Dictionary<string, ICatalogGnrInfo> infos = new Dictionary<string, ICatalogGnrInfo>
                 {
-                    saver.Stop();
-                    ((Button)dialog.AcceptButton).PerformClick();
+                    { "03230", new CatalogGnrInfo(context, new Dorrezo.Evlerio.Beo.Leistungsvergabe.Ebm.Gebuehrennummer { Gebuehrenziffer = "03230" }) }
                 };
-                closer.Tick += delegate
+                using (ZusatzangabenDialog dialog = new ZusatzangabenDialog())
+                using (Timer saver = new Timer { Interval = 200 })
+                using (Timer closer = new Timer { Interval = 500 })
                 {
-                    foreach (Form open in Application.OpenForms)
+                    // Save is clicked; a message it raises is noted and closed, then the dialog if it stays open.
+                    saver.Tick += delegate
                     {
-                        if (open != dialog && open.Modal)
+                        saver.Stop();
+                        ((Button)dialog.AcceptButton).PerformClick();
+                    };
+                    closer.Tick += delegate
+                    {
+                        foreach (Form open in Application.OpenForms)
                         {
-                            messages.Add(open.Text);
-                            open.Close();
-                            return;
+                            if (open != dialog && open.Modal)
+                            {
+                                messages.Add(open.Text);
+                                open.Close();
+                                return;
+                            }
                         }
-                    }
-                    if (dialog.DialogResult == DialogResult.None)
+                        if (dialog.DialogResult == DialogResult.None)
+                        {
+                            dialog.DialogResult = DialogResult.Cancel;
+                        }
+                    };
+                    dialog.Shown += delegate
                     {
-                        dialog.DialogResult = DialogResult.Cancel;
-                    }
-                };
-                dialog.Shown += delegate
-                {
-                    saver.Start();
-                    closer.Start();
-                };
-                result = dialog.ShowDialog(null, new ZusatzInfo(new List<Leistung> { service }, infos), context, new List<Leistung>());
+                        saver.Start();
+                        closer.Start();
+                    };
+                    result = dialog.ShowDialog(null, new ZusatzInfo(new List<Leistung> { service }, infos), context, new List<Leistung>());
+                }
+            }
+            finally
+            {
+                AppRuntime.Shutdown();
+                started.Dispose();
             }
 
             Assert.Empty(messages);
             Assert.Equal(DialogResult.OK, result);
+        }
+
+        public void Dispose()
+        {
+            _Properties.Dispose();
         }
     }
 }
