@@ -680,11 +680,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             if (results.Count < 1 && !patientReceipt.WasAlreadyPrinted)
             {
                 //no need to print duplicate, if printing patient receipt is virgin
-                if (!PrintPatientReceipt(patientReceipt, printDocumentDescriptor, showSettings, showPreview))
-                {
-                    return false;
-                }
-                return true;
+                return PrintPatientReceipt(patientReceipt, printDocumentDescriptor, showSettings, showPreview);
             }
             else
             {
@@ -724,11 +720,7 @@ namespace Dorrezo.Evlerio.Module.Accounting.ReceiptManagement
             if (results.Count < 1 && !patientReceipt.WasAlreadyPrinted)
             {
                 //no need to print duplicate, if printing patient receipt is virgin
-                if (!PutPatientReceipt2CentralPrint(patientReceipt))
-                {
-                    return false;
-                }
-                return true;
+                return PutPatientReceipt2CentralPrint(patientReceipt);
             }
             else
             {
