@@ -86,7 +86,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
                 // them trimmed; comparing raw text would report trailing spaces as edits.
                 if (_tbName.Text.Trim() != _CurrentAppType.Name
                     || _tbShortName.Text.Trim() != _CurrentAppType.ShortName
-                    || _tbDescription.Text.Trim() != _CurrentAppType.Description
+                    || _tbDescription.Text != _CurrentAppType.Description
                     || _tbDuration.Text.Trim() != _CurrentAppType.Duration.ToString()
                     || _ultraColorPicker1.Color.ToArgb() != _CurrentAppType.TypeColor.ToArgb())
                     return true;
@@ -429,7 +429,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
                 return false;
             if (_tbName.Text.Trim() != _PrevAppType.Name
                 || _tbShortName.Text.Trim() != _PrevAppType.ShortName
-                || _tbDescription.Text.Trim() != _PrevAppType.Description
+                || _tbDescription.Text != _PrevAppType.Description
                 || _tbDuration.Text.Trim() != _PrevAppType.Duration.ToString()
                 || _ultraColorPicker1.Color.ToArgb() != _PrevAppType.TypeColor.ToArgb())
             {
@@ -444,11 +444,11 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
         private bool ValidateAppointmentType()
         {
             // Nome e Nome breve obbligatori
-            if (_tbName.Text.Equals(string.Empty) ||
-                _tbShortName.Text.Equals(string.Empty))
+            if (_tbName.Text.Trim().Equals(string.Empty) ||
+                _tbShortName.Text.Trim().Equals(string.Empty))
             {
                 MessageDialog.ShowError(AppRuntime.MainWindow, SR.AppointmentType_MandatoryFieldError);
-                if (_tbName.Text.Equals(string.Empty))
+                if (_tbName.Text.Trim().Equals(string.Empty))
                     this._tbName.Focus();
                 else
                     this._tbShortName.Focus();
@@ -482,14 +482,14 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
             }
 
             //Nome e Nome breve non deve essere "Nulla"
-            if (this._tbName.Text.ToLower() == SR.String_Nothing.ToLower())
+            if (this._tbName.Text.Trim().ToLower() == SR.String_Nothing.ToLower())
             {
                 MessageDialog.ShowError(AppRuntime.MainWindow, SR.AppointmentType_NameReservedWordError);
                 this._tbName.Focus();
                 return false;
             }
 
-            if (this._tbShortName.Text.ToLower() == SR.String_Nothing.ToLower())
+            if (this._tbShortName.Text.Trim().ToLower() == SR.String_Nothing.ToLower())
             {
                 MessageDialog.ShowError(AppRuntime.MainWindow, SR.AppointmentType_ShortNameReservedWordError);
                 this._tbShortName.Focus();
