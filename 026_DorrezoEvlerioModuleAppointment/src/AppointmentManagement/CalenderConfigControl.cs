@@ -241,6 +241,7 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 			LoadSchedule();
 			_WaitingRooms = _AppService.GetWaitingRooms();
 			PopulateWaitingRoomListBox();
+			_IsEdited = false;
 		}
 
 		/// <summary>
@@ -272,11 +273,12 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 					SR.ConvertStringToDateTime_Error);
 				return false;
 			}
+			System.DateTime startsAt;
 			try
 			{
 				// Only the time of day is kept, anchored to today's date, so the start and end can
 				// be compared directly below.
-				CurrentSchedule.DayStartsAt = System.DateTime.Today.Add((Convert.ToDateTime(_ucStartsAt.Value)).TimeOfDay);
+				startsAt = System.DateTime.Today.Add((Convert.ToDateTime(_ucStartsAt.Value)).TimeOfDay);
 			}
 			catch (FormatException)
 			{
@@ -286,9 +288,10 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 					SR.ConvertStringToDateTime_Error);
 				return false;
 			}
+			System.DateTime endsAt;
 			try
 			{
-				CurrentSchedule.DayEndsAt = System.DateTime.Today.Add((Convert.ToDateTime(_ucEndsAt.Value)).TimeOfDay);
+				endsAt = System.DateTime.Today.Add((Convert.ToDateTime(_ucEndsAt.Value)).TimeOfDay);
 			}
 			catch (FormatException)
 			{
@@ -300,13 +303,15 @@ namespace Dorrezo.Evlerio.Module.Appointment.AppointmentManagement
 			}
 			// A start equal to or later than the end is rejected. Example: 17:00 to 08:00 fails,
 			// and so does 08:00 to 08:00.
-			if (CurrentSchedule.DayStartsAt >= CurrentSchedule.DayEndsAt)
+			if (startsAt >= endsAt)
 			{
 				MessageDialog.ShowError(
 					AppRuntime.MainWindow,
 					SR.ConvertStringToDateTime_Error);
 				return false;
 			}
+			CurrentSchedule.DayStartsAt = startsAt;
+			CurrentSchedule.DayEndsAt = endsAt;
 
 			CurrentSchedule.HolidayIsVisible = _rbYes.Checked;
 			CurrentSchedule.ColumnsPerDay = (int) _ucColumnsPerDay.Value;
