@@ -111,6 +111,10 @@ namespace Dorrezo.Evlerio.Module.Appointment
         {
             if (disposing)
             {
+                if (ultraMonthViewMulti1 != null && ultraMonthViewMulti1.CalendarInfo != null)
+                {
+                    ultraMonthViewMulti1.CalendarInfo.CalendarInfoChanged -= new Infragistics.Win.UltraWinSchedule.CalendarInfoChangedEventHandler(OnCalendarInfoChanged);
+                }
                 if (components != null)
                 {
                     components.Dispose();
