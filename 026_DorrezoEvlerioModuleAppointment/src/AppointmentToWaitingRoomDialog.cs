@@ -180,10 +180,11 @@ namespace Dorrezo.Evlerio.Module.Appointment
                     e.Cancel = true;
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                // Errors land here without setting e.Cancel.
-                MessageDialog.ShowError(AppRuntime.MainWindow, "");
+                // Errors land here and cancel the OK so the dialog stays open.
+                MessageDialog.ShowError(AppRuntime.MainWindow, ex.Message);
+                e.Cancel = true;
             }
         }
     }
