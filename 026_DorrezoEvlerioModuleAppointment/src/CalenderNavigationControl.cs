@@ -298,14 +298,17 @@ namespace Dorrezo.Evlerio.Module.Appointment
                     maxDays = 42;
                 }
 
-                // Caps the range at maxDays past fromDate: a drag from the 1st to the 20th (19
-                // days) becomes the 1st to the 15th. Truncation toward zero means a span must
-                // exceed the cap by a whole day to be clipped.
-                if ((int)ts.TotalDays > maxDays)
+                // Caps the range at maxDays days counted from fromDate: a drag from the 1st to the
+                // 20th (20 days) becomes the 1st to the 14th. Truncation toward zero means a span
+                // must reach the cap by a whole day to be clipped.
+                if ((int)ts.TotalDays >= maxDays)
                 {
-                    // Only toDate moves, so when dragging backwards (toDate before fromDate) the
-                    // span is negative and never clipped.
-                    toDate = fromDate.AddDays(maxDays);
+                    // Only toDate moves; a backward drag (toDate before fromDate) is clipped below.
+                    toDate = fromDate.AddDays(maxDays - 1);
+                }
+                else if ((int)ts.TotalDays <= -maxDays)
+                {
+                    toDate = fromDate.AddDays(-(maxDays - 1));
                 }
 
                 SelectedDateRanges.Add(fromDate, toDate);
@@ -348,14 +351,14 @@ namespace Dorrezo.Evlerio.Module.Appointment
                     // Assumes the pivot matches the item kind; a mismatched pivot makes this cast
                     // null.
                     Day pivotDay = this.pivotItem as Day;
-                    SelectedDateRanges.Add(pivotDay.Date, day.Date);
+                    SelectedDateRanges.Remove(pivotDay.Date, day.Date);
                 }
                 else if (week != null)
                 {
                     Week pivotWeek = this.pivotItem as Week;
                     // The range runs from the pivot week's start to this week's end, with no
                     // reordering, so a backward drag gives a reversed pair.
-                    SelectedDateRanges.Add(pivotWeek.FirstDate, week.LastDate);
+                    SelectedDateRanges.Remove(pivotWeek.FirstDate, week.LastDate);
                 }
 
                 if (week != null || isInTranslationMode)
