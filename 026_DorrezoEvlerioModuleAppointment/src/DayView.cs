@@ -245,6 +245,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 		/// <param name="day"></param>
 		private void SelectDayRange(DateTime day)
 		{
+			this.ultraCalendarInfo1.ActiveDay = this.ultraCalendarInfo1.GetDay(day, true);
 			// Außerdem die Auswahl selber
 			this.ultraCalendarInfo1.SelectedDateRanges.Clear();
 			this.ultraCalendarInfo1.AlternateSelectedDateRanges.Clear();
@@ -1308,9 +1309,8 @@ namespace Dorrezo.Evlerio.Module.Appointment
 				return;
 			// Terminobjekt holen
 			Beo.Appointments.Appointment ap = (Beo.Appointments.Appointment)e.Appointment.Tag;
-			// Resize is refused for cancelled appointments and those without a Tag. Unlike moving,
-			// blocking times are not refused here.
-			if (ap == null || ap.State == AppointmentStateEnum.Cancelled)
+			// Resize is refused for cancelled appointments, blocking times and those without a Tag.
+			if (ap == null || ap.State == AppointmentStateEnum.Cancelled || ap.IsSpecial)
 			{
 				e.Cancel = true;
 			}
@@ -1646,6 +1646,13 @@ namespace Dorrezo.Evlerio.Module.Appointment
                     // The time column shows the range, for example "09:00-09:45".
                     workRow["Time"] = ap.StartDateTime.ToString("HH:mm") + "-" + ap.EndDateTime.ToString("HH:mm");
                     Beo.Appointments.Appointment appoint = (Beo.Appointments.Appointment)ap.Tag;
+                    if (appoint == null)
+                    {
+                        workRow["Patient"] = ap.Subject;
+                        workRow["Remark"] = ap.Description;
+                        table.Rows.Add(workRow);
+                        continue;
+                    }
                     StringBuilder phoneBuilder = new StringBuilder();
                     // Phones are listed as private, mobile, then work, separated by ", ". Example:
                     // "(priv.) 123, (mob.) 456".
