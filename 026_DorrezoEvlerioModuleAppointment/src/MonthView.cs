@@ -949,6 +949,10 @@ namespace Dorrezo.Evlerio.Module.Appointment
                     
                 // A new balloon tooltip is created on each entry; AutoPopDelay 0 keeps it shown
                 // until it is hidden on leave.
+                if (toolTip1 != null)
+                {
+                    toolTip1.Dispose();
+                }
                 toolTip1 = new Infragistics.Win.ToolTip(ultraMonthViewSingle1);
                 toolTip1.DisplayStyle = ToolTipDisplayStyle.BalloonTip;
                 toolTip1.AutoPopDelay = 0;
@@ -1125,6 +1129,19 @@ namespace Dorrezo.Evlerio.Module.Appointment
         /// <param name="disposing">True, wenn verwaltete Ressourcen gelöscht werden sollen.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                var um = ServiceManager.GetService<IUserManagementService>();
+                if (um != null)
+                {
+                    um.CostCenterSelectionChanged -= UMServiceCostCenterSelectionChanged;
+                }
+                if (toolTip1 != null)
+                {
+                    toolTip1.Dispose();
+                    toolTip1 = null;
+                }
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -7,7 +7,7 @@ namespace Infragistics.Win
     public enum ToolTipDisplayStyle { Default, Standard, BalloonTip, Office2007, Office }
 
     /// <summary>A tool tip shown on demand under its control.</summary>
-    public class ToolTip
+    public class ToolTip : System.IDisposable
     {
         private readonly Control _Control;
         private readonly System.Windows.Forms.ToolTip _Tip = new System.Windows.Forms.ToolTip();
@@ -34,6 +34,12 @@ namespace Infragistics.Win
             if (_Control == null || string.IsNullOrEmpty(ToolTipText))
                 return;
             if (AutoPopDelay > 0) _Tip.Show(ToolTipText, _Control, 0, _Control.Height, AutoPopDelay); else _Tip.Show(ToolTipText, _Control, 0, _Control.Height);
+        }
+
+        /// <summary>Releases the Windows Forms tool tip it shows with.</summary>
+        public void Dispose()
+        {
+            _Tip.Dispose();
         }
     }
 }
