@@ -39,10 +39,11 @@ namespace Dorrezo.Evlerio.Module.Appointment
                 {
                     // Draws only the day number; returning true replaces the default foreground of
                     // the day element.
-                    Font font = new Font("Arial", 8.5f);
-
-                    // draw the day number at the top left corner of the day element
-                    drawParams.Graphics.DrawString(dayElement.Date.Day.ToString(), font, brush, dayElement.Rect.X, dayElement.Rect.Y);
+                    using (Font font = new Font("Arial", 8.5f))
+                    {
+                        // draw the day number at the top left corner of the day element
+                        drawParams.Graphics.DrawString(dayElement.Date.Day.ToString(), font, brush, dayElement.Rect.X, dayElement.Rect.Y);
+                    }
                 }
 
                 return true;
@@ -52,8 +53,12 @@ namespace Dorrezo.Evlerio.Module.Appointment
 
         private bool CheckIsHoliday(DayOfWeek dayToCheck)
         {
-            // Needs a working days list; the parameterless constructor leaves it null, so this
-            // would throw.
+            // Needs a working days list; the parameterless constructor leaves it null, in which
+            // case no day is treated as a holiday.
+            if (_WorkingDays == null)
+            {
+                return false;
+            }
             foreach (DayOfWeek wd in _WorkingDays)
             {
                 if (dayToCheck == wd)
