@@ -391,10 +391,10 @@ namespace Dorrezo.Evlerio.Module.Appointment
 				foreach ( Dorrezo.Evlerio.Beo.Appointments.Appointment appApp in aphs )
 				{
 					// A clash is either an all-day appointment on the same start and end dates, or
-					// any time overlap with the same one-second end trim as the room check. The
-					// all-day clause for the new appointment does not exclude its own ID.
+					// any time overlap with the same one-second end trim as the room check. Both
+					// all-day clauses exclude the appointment's own ID.
 					if (
-						( ( app.StartDate.TimeOfDay == new TimeSpan( 0, 0, 0 ) ) && ( app.EndDate.TimeOfDay == new TimeSpan( 0, 0, 0 ) ) && ( app.StartDate.Date == appApp.StartDate.Date ) && ( app.EndDate.Date == appApp.EndDate.Date ) )
+						( ( app.StartDate.TimeOfDay == new TimeSpan( 0, 0, 0 ) ) && ( app.EndDate.TimeOfDay == new TimeSpan( 0, 0, 0 ) ) && ( app.StartDate.Date == appApp.StartDate.Date ) && ( app.EndDate.Date == appApp.EndDate.Date ) && app.AppointmentID != appApp.AppointmentID )
 						|| ( appApp.StartDate >= app.StartDate && appApp.StartDate <= app.EndDate.AddSeconds( -1 ) && app.AppointmentID != appApp.AppointmentID )
 						|| ( app.StartDate >= appApp.StartDate && app.StartDate <= appApp.EndDate.AddSeconds( -1 ) && app.AppointmentID != appApp.AppointmentID )
 						|| ( appApp.StartDate >= app.StartDate && appApp.StartDate <= app.EndDate.AddSeconds( -1 ) && app.AppointmentID != appApp.AppointmentID )
@@ -559,12 +559,18 @@ namespace Dorrezo.Evlerio.Module.Appointment
 					_cbWaitingRooms.Items.Add( item );
 
 					// Assumes the appointment already has at least one resource. If no room
-					// matches, the index stays -1 and nothing is selected.
+					// matches, the index stays -1 and nothing is selected unless only one room
+					// exists.
 					if ( wr.WaitingRoomID == ( (Dorrezo.Evlerio.Beo.Appointments.Appointment)this.initialAppointment.Tag ).Resources[0].RessourceID )
 					{
 						indexToSelect = _cbWaitingRooms.Items.IndexOf( item );
 					}
 				}
+			}
+
+			if ( indexToSelect < 0 && _cbWaitingRooms.Items.Count == 1 )
+			{
+				indexToSelect = 0;
 			}
 
 			_cbWaitingRooms.SelectedIndex = indexToSelect;
@@ -939,6 +945,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 				_tbPatientFirstName.Text = _lvSearchResult.SelectedItems[0].SubItems[2].Text;
 				_tbPatientBirthday.Text = _lvSearchResult.SelectedItems[0].SubItems[3].Text;
 				_tbFilterTitel.Text = _tbPatient.Text + ", " + _tbPatientFirstName.Text + ", " + _tbPatientBirthday.Text;
+				_tbPatientID.Text = _lvSearchResult.SelectedItems[0].Tag.ToString();
 				_tbFilterTitel.Enabled = false;
 			}
 		}
@@ -951,7 +958,10 @@ namespace Dorrezo.Evlerio.Module.Appointment
 			_tbPatientFirstName.Text = string.Empty;
 			_tbPatientBirthday.Text = string.Empty;
 			_tbPatientID.Text = string.Empty;
-			cbOpenPatients.SelectedIndex = 0;
+			if ( cbOpenPatients.Items.Count > 0 )
+			{
+				cbOpenPatients.SelectedIndex = 0;
+			}
 		}
 
 		private void _tbFilterTitel_TextChanged( object sender, EventArgs e )
