@@ -415,6 +415,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
         /// </summary>
         private void LoadTimeGrid()
         {
+            if (CurrentSchedule == null) return;
             //iterate on grid...
             foreach (UltraGridRow gridRow in _CalenderUltraGrid.Rows)
             {
@@ -460,6 +461,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
         /// <param name="e"></param>
         private void ultraGrid1_AfterCellActivate(object sender, EventArgs e)
         {
+            if (_CalenderUltraGrid.ActiveCell.Column.Key == "Days") return;
             if (_rbOpen.Checked)
             {
                 if (_CalenderUltraGrid.ActiveCell.Appearance.BackColor.IsEmpty)
