@@ -76,6 +76,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
             // The new Schedule is replaced at once by the loaded schedule properties of the
             // selected cost center.
             _CurrentSchedule = _AppService.GetScheduleProperties(_UMService.GetSelectedCostCenterPartyId());
+            _WorkingDays = _AppService.GetWorkingDays(_CurrentSchedule);
 
 
             _WaitingRooms = new List<Dorrezo.Evlerio.Beo.PatientManagement.WaitingRoom>(_AppService.GetWaitingRooms());
@@ -246,7 +247,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                         dr["user"] = cp.ToString();
                         // The holiday total in "usum" is filled only when the result carries sums
                         // and one exists for this party; otherwise the cell stays DBNull.
-                        if (appoinments.HasSums)
+                        if (appoinments != null && appoinments.HasSums)
                         {
                             AppointmentUserSum sum = appoinments.GetSum
                                 (cp.ID,
@@ -295,6 +296,10 @@ namespace Dorrezo.Evlerio.Module.Appointment
                     // Staff rows are sorted by user name, while care provider rows keep the order
                     // of cc.CareProviders. Care providers are always added first, so the two
                     // groups never mix.
+                    if (u1.RelatedUser == null || u2.RelatedUser == null)
+                    {
+                        return (u1.RelatedUser == null ? 0 : 1) - (u2.RelatedUser == null ? 0 : 1);
+                    }
                     return u1.RelatedUser.Name.CompareTo(u2.RelatedUser.Name);
                 });
 
@@ -305,7 +310,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 
                         DataRow dr = dtMonth.NewRow();
                         dr["user"] = ccu.RelatedUser.ToString();
-                        if (appoinments.HasSums)
+                        if (appoinments != null && appoinments.HasSums)
                         {
                             AppointmentUserSum sum = appoinments.GetSum
                                 (ccu.RelatedUser.ID,
@@ -484,9 +489,13 @@ namespace Dorrezo.Evlerio.Module.Appointment
                         }
                     }
                 }
-                // The lookup list is built from appoinments.Appointments without checking
-                // appoinments for null, unlike the loop above it.
-                List<Dorrezo.Evlerio.Beo.Appointments.Appointment> colAppoinments = new List<Dorrezo.Evlerio.Beo.Appointments.Appointment>(appoinments.Appointments);
+                // The lookup list is built from appoinments.Appointments and stays empty when
+                // no result is returned.
+                List<Dorrezo.Evlerio.Beo.Appointments.Appointment> colAppoinments = new List<Dorrezo.Evlerio.Beo.Appointments.Appointment>();
+                if (appoinments != null)
+                {
+                    colAppoinments.AddRange(appoinments.Appointments);
+                }
 
                 bool save = false;
 
@@ -512,12 +521,14 @@ namespace Dorrezo.Evlerio.Module.Appointment
                             int day = Int32.Parse(cell.Column.Key);
                             DateTime colDate = new DateTime(date.Year, date.Month, day);
 
-                            // Finds an existing appointment for this person on this day regardless
-                            // of its type, so a non-absence appointment on the same day can be
-                            // picked up here too. Only the first match is used when several exist.
+                            // Finds an existing absence appointment for this person on this day, so
+                            // a non-absence appointment on the same day is never picked up here.
+                            // Only the first match is used when several exist.
                             Dorrezo.Evlerio.Beo.Appointments.Appointment dayApp =
                                 colAppoinments.Find(
                                     p =>
+                                    p.AppointmentsType != null &&
+                                    _AppointmentTypes.Exists(t => t.AppointmentsTypeID.Equals(p.AppointmentsType.AppointmentsTypeID)) &&
                                     p.Resources != null &&
                                     p.Resources.Exists(
                                         p1 =>
@@ -772,9 +783,12 @@ namespace Dorrezo.Evlerio.Module.Appointment
             _CurrentSchedule = _AppService.GetScheduleProperties(_UMService.GetSelectedCostCenterPartyId());
             _WorkingDays = _AppService.GetWorkingDays(_CurrentSchedule);
             _WaitingRooms = new List<Dorrezo.Evlerio.Beo.PatientManagement.WaitingRoom>(_AppService.GetWaitingRooms());
-            // Reloads all appointment types without the absence filter the constructors apply, so
-            // after a cost center change the context menu lists every type.
+            // Reloads the appointment types with the same absence filter the constructors apply.
             _AppointmentTypes = new List<AppointmentsType>(_AppService.GetAppointmentTypes());
+            _AppointmentTypes.RemoveAll
+                (p => p.ShortName != SR.UserView_Holiday &&
+                      p.ShortName != SR.UserView_Illness &&
+                      p.ShortName != SR.UserView_AdvancedEducation);
 
             FillData();
         }
@@ -793,9 +807,8 @@ namespace Dorrezo.Evlerio.Module.Appointment
                 date = this.ultraCalendarInfo1.SelectedDateRanges[0].StartDate;
             }
             SetDay(date.AddDays(-1D));
-            // The month view's first month is set from the date before stepping, so the newly
-            // selected day can fall in a month outside the visible range.
-            ultraMonthViewMulti1.FirstMonth = ultraCalendarInfo1.GetMonth(date);
+            // The month view's first month is set from the newly selected day.
+            ultraMonthViewMulti1.FirstMonth = ultraCalendarInfo1.GetMonth(date.AddDays(-1D));
         }
 
         private void btWeekMinus_Click(object sender, EventArgs e)
@@ -806,7 +819,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                 date = this.ultraCalendarInfo1.SelectedDateRanges[0].StartDate;
             }
             SetDay(date.AddDays(-7D));
-            ultraMonthViewMulti1.FirstMonth = ultraCalendarInfo1.GetMonth(date);
+            ultraMonthViewMulti1.FirstMonth = ultraCalendarInfo1.GetMonth(date.AddDays(-7D));
         }
 
         private void btDayAdd_Click(object sender, EventArgs e)
@@ -817,7 +830,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                 date = this.ultraCalendarInfo1.SelectedDateRanges[0].StartDate;
             }
             SetDay(date.AddDays(1D));
-            ultraMonthViewMulti1.FirstMonth = ultraCalendarInfo1.GetMonth(date);
+            ultraMonthViewMulti1.FirstMonth = ultraCalendarInfo1.GetMonth(date.AddDays(1D));
         }
 
         private void btWeekAdd_Click(object sender, EventArgs e)
@@ -828,7 +841,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                 date = this.ultraCalendarInfo1.SelectedDateRanges[0].StartDate;
             }
             SetDay(date.AddDays(7D));
-            ultraMonthViewMulti1.FirstMonth = ultraCalendarInfo1.GetMonth(date);
+            ultraMonthViewMulti1.FirstMonth = ultraCalendarInfo1.GetMonth(date.AddDays(7D));
         }
 
         private void cmsHolidays_Opening(object sender, System.ComponentModel.CancelEventArgs e)
@@ -902,7 +915,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                         this.ugData.ActiveCell.Value = String.Empty;
                         this.Changed();
                     }
-                    else if (ugData.ActiveCell.Value.ToString().Equals(String.Empty))
+                    else if (ugData.ActiveCell.Column.Key != "usum" && ugData.ActiveCell.Value.ToString().Equals(String.Empty))
                     {
                         this.ugData.ActiveCell.Value = SR.UserView_Holiday;
                         this.Changed();
