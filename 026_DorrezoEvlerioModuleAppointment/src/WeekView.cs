@@ -414,8 +414,9 @@ namespace Dorrezo.Evlerio.Module.Appointment
                 {
                     if ((tempApp.EndDate.Date > tempApp.StartDate.Date))
                     {
-                        e.Appointment.StartDateTime = this.ultraCalendarInfo1.SelectedDateRanges[0].StartDate.Date.AddHours(tempApp.StartDate.Hour).AddMinutes(tempApp.StartDate.Minute);
-                        e.Appointment.EndDateTime = this.ultraCalendarInfo1.SelectedDateRanges[0].StartDate.Date.AddHours(tempApp.EndDate.Hour).AddMinutes(tempApp.EndDate.Minute);
+                        DateTime shownDate = tempApp.StartDate.Date < this.ultraCalendarInfo1.SelectedDateRanges[0].StartDate.Date ? this.ultraCalendarInfo1.SelectedDateRanges[0].StartDate.Date : tempApp.StartDate.Date;
+                        e.Appointment.StartDateTime = shownDate.AddHours(tempApp.StartDate.Hour).AddMinutes(tempApp.StartDate.Minute);
+                        e.Appointment.EndDateTime = shownDate.AddHours(tempApp.EndDate.Hour).AddMinutes(tempApp.EndDate.Minute);
                     }
                 }
             }
@@ -476,7 +477,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                     // The end passed is the day after the last selected day, so appointments on
                     // that last day are included. For example, a range ending on a Sunday is
                     // fetched up to the following Monday at 00:00.
-                    _CurrentAppointments = _AppService.GetAppointmentsByScheduleInTimeFrame(_UMService.GetSelectedCostCenter().ID, _CurrentSchedule, ultraCalendarInfo1.SelectedDateRanges[0].StartDate, ultraCalendarInfo1.SelectedDateRanges[0].EndDate.AddDays(1));
+                    _CurrentAppointments = _AppService.GetAppointmentsByScheduleInTimeFrame(_UMService.GetSelectedCostCenter().ID, _CurrentSchedule, ultraCalendarInfo1.SelectedDateRanges[0].StartDate, ultraCalendarInfo1.SelectedDateRanges[ultraCalendarInfo1.SelectedDateRanges.Count - 1].EndDate.AddDays(1));
 
                     // Entries are cleared only after the fetch, so a fetch returning null still
                     // leaves an empty calendar rather than the previous week's appointments.
@@ -620,7 +621,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
                 }
 
                 // holt sich Termine für das Spezial-Feature "all foreign users"
-                List<Infragistics.Win.UltraWinSchedule.Appointment> userHIs = Library.Tools.GetUserHI(_AppService, new List<Dorrezo.Evlerio.Beo.Appointments.AppointmentsType>(_AppointmentTypes), userID, ultraCalendarInfo1.SelectedDateRanges[0].StartDate, ultraCalendarInfo1.SelectedDateRanges[0].EndDate.AddHours(23).AddMinutes(59).AddSeconds(59));
+                List<Infragistics.Win.UltraWinSchedule.Appointment> userHIs = Library.Tools.GetUserHI(_AppService, new List<Dorrezo.Evlerio.Beo.Appointments.AppointmentsType>(_AppointmentTypes), userID, ultraCalendarInfo1.SelectedDateRanges[0].StartDate, ultraCalendarInfo1.SelectedDateRanges[ultraCalendarInfo1.SelectedDateRanges.Count - 1].EndDate.AddHours(23).AddMinutes(59).AddSeconds(59));
                 // These entries are added on top of the schedule's own appointments and are not
                 // tied to _CurrentAppointments.
                 if (userHIs != null && userHIs.Count > 0)
@@ -1270,6 +1271,10 @@ namespace Dorrezo.Evlerio.Module.Appointment
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && _UMService != null)
+            {
+                _UMService.CostCenterSelectionChanged -= new EventHandler(UMServiceCostCenterSelectionChanged);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
