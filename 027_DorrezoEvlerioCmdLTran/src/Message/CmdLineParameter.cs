@@ -222,7 +222,7 @@ namespace Dorrezo.Evlerio.CmdLTran.Message
                         // Switch names are compared lower-cased, so /START and /start are treated
                         // the same. If a switch appears more than once, the later occurrence
                         // overwrites the earlier one.
-                        switch(matches[0].Groups[1].ToString().ToLower(CultureInfo.CurrentCulture))
+                        switch(matches[0].Groups[1].ToString().ToLower(CultureInfo.InvariantCulture))
                         {
                             case "start":
                                 parameter.Start = matches[0].Groups[3].ToString();
