@@ -43,11 +43,17 @@ namespace Dorrezo.Evlerio.CmdLTran.Message
 			if (System.IO.File.Exists(configFileFullName) == true)
 			{
 				XmlTextReader xmlReader = new XmlTextReader(configFileFullName);
-				// A null resolver keeps the reader from fetching external entities or DTDs named
-				// in the file.
-				xmlReader.XmlResolver = null;
-				this.ExtractConfigContent(xmlReader);
-				xmlReader.Close();
+				try
+				{
+					// A null resolver keeps the reader from fetching external entities or DTDs named
+					// in the file.
+					xmlReader.XmlResolver = null;
+					this.ExtractConfigContent(xmlReader);
+				}
+				finally
+				{
+					xmlReader.Close();
+				}
 			}
 		}
 
