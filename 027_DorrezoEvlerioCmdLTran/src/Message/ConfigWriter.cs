@@ -100,8 +100,8 @@ namespace Dorrezo.Evlerio.CmdLTran.Message
 		/// <param name="xmlDoc"></param>
 		private void UpdateConfigDocument(XmlDocument xmlDoc)
 		{
-			// Action is not written back here, so an existing file keeps its old Action even after
-			// SetCmdLineParameter.
+			// Every value, Action included, is written back into the existing elements.
+			xmlDoc.GetElementsByTagName("Action")[0].InnerText                 = this._CmdLineParameter.Action;
 			xmlDoc.GetElementsByTagName("InputFile")[0].InnerText              = this._CmdLineParameter.InputFile;
 			xmlDoc.GetElementsByTagName("OutputFile")[0].InnerText             = this._CmdLineParameter.OutputFile;
 			xmlDoc.GetElementsByTagName("Start")[0].InnerText                  = this._CmdLineParameter.Start;
