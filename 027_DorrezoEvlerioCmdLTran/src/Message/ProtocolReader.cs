@@ -70,10 +70,16 @@ namespace Dorrezo.Evlerio.CmdLTran.Message
 			XmlTextReader xmlReader = new XmlTextReader(filePath);
 			// Prevents resolving external entities while reading the log.
 			xmlReader.XmlResolver = null;
-			List<Protocol> result = this.ReadXmlFile(xmlReader);
-			// The reader is not closed if parsing throws, leaving the file open until
-			// finalization.
-			xmlReader.Close();
+			List<Protocol> result;
+			try
+			{
+				result = this.ReadXmlFile(xmlReader);
+			}
+			finally
+			{
+				// The reader is closed even if parsing throws.
+				xmlReader.Close();
+			}
 			
 			if (result == null)
 			{
