@@ -121,7 +121,7 @@ namespace Dorrezo.Evlerio.CmdLTran.Message
 				// Die Prot.-eintraege lassen sich nach Definition immer nur Oben "pushen",
 				// Die Eintraege unten sind somit die aeltesten.
 				// Hier muss wegen der xml (en)indexierung von hinten gelöscht werden
-				for (int i = actCount - 1; i > (maxStackSize - 2); i--)
+				for (int i = actCount - 1; i >= 0 && i > (maxStackSize - 2); i--)
 				{
 					parent.RemoveChild(xmlDoc.GetElementsByTagName("Entry")[i]);
 				}
