@@ -65,8 +65,8 @@ namespace Dorrezo.Evlerio.CmdLTran.Message
 					writer.SaveToProtocolFile(this._CurrentCmdLineParameter);
 				}
 
-				// Blocks until the target confirms through the named event; a window that is never
-				// found returns without waiting.
+				// Blocks until the target confirms through the named event, at most 15 minutes (then it
+				// throws); a window that is never found returns without waiting.
 				notifier.NotifyTargetApp(this._ExternalAppPath);
 
 				if (!this._CurrentCmdLineParameter.PdfTransfer)

@@ -47,17 +47,19 @@ namespace Dorrezo.Evlerio.CmdLTran.Message
 			Byte[] bytes                = encoding.GetBytes(this._CmdLineParameter.CmdLine);
 			// The event is created before sending so a confirmation signalled right after the
 			// message cannot be missed.
-			EventWaitHandle waitHandle  = CreateWaitableEvent();
-
-
-			IntPtr targetWnd = FindReceiverWindow(appPath);
-			// If no window appears after all retries, the method returns without sending or
-			// waiting.
-			if (targetWnd != IntPtr.Zero)
+			using (EventWaitHandle waitHandle  = CreateWaitableEvent())
 			{
-				NativeMethods.COPYDATASTRUCT windowTag = CreateMessageStruct(bytes);
-				SendWndMessage(targetWnd, windowTag, bytes);
-				WaitForReturnEvent(waitHandle);
+
+
+				IntPtr targetWnd = FindReceiverWindow(appPath);
+				// If no window appears after all retries, the method returns without sending or
+				// waiting.
+				if (targetWnd != IntPtr.Zero)
+				{
+					NativeMethods.COPYDATASTRUCT windowTag = CreateMessageStruct(bytes);
+					SendWndMessage(targetWnd, windowTag, bytes);
+					WaitForReturnEvent(waitHandle);
+				}
 			}
 		}
 		#endregion
@@ -133,7 +135,10 @@ namespace Dorrezo.Evlerio.CmdLTran.Message
 		{
 			// wertet das Eventhandling aus
 			// solange Event nicht ausgelöst ist kommt die CPU nicht zum Zug!
-			waitHandle.WaitOne();
+			if (!waitHandle.WaitOne(_MutexTimeout))
+			{
+				throw new ApplicationException(Resources.MessageProcessingStopped);
+			}
 		}
 
 
