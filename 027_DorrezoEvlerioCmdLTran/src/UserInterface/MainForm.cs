@@ -23,7 +23,7 @@ namespace Dorrezo.Evlerio.CmdLTran.UserInterface
         {
             // If the configuration folder cannot be found, the tray menu is disabled and the
             // dialog closes after the error message. In that case _Reader and _Writer stay null,
-            // so every later load or save call would fail.
+            // and Initialize and Save then return without doing anything.
             try
             {
                 _View = view;
@@ -43,6 +43,10 @@ namespace Dorrezo.Evlerio.CmdLTran.UserInterface
         /// </summary>
         public void Initialize()
         {
+            if (_Reader == null)
+            {
+                return;
+            }
             _View.SetCmdLineParameter(LoadCmdLineParamter());
             _View.SetAppOptions(LoadAppCofigOptions());
             _View.SetProtocolEntries(LoadProtocolEntries());
@@ -126,6 +130,10 @@ namespace Dorrezo.Evlerio.CmdLTran.UserInterface
             if (parameter == null)
             {
                 throw new ArgumentException();
+            }
+            if (_Writer == null)
+            {
+                return;
             }
             _Writer.SetCmdLineParameter(parameter.Action, parameter.InputFile, parameter.OutputFile, parameter.Start);
             _Writer.SetApplicationOptions(protocolStackSize, findWndRetryCount, findWndRetryWaitTime);
