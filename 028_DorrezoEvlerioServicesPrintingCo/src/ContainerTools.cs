@@ -29,7 +29,7 @@ namespace Dorrezo.Evlerio.Services.Printing.Common
             using (var actMemStream = new MemoryStream())
             {
                 actBF.Serialize(actMemStream, objectToSerialize);
-                return actMemStream.GetBuffer();
+                return actMemStream.ToArray();
             }
         }
 
@@ -40,7 +40,8 @@ namespace Dorrezo.Evlerio.Services.Printing.Common
         /// <returns></returns>
         public static string SerializeObjectToString(object objectToSerialize)
         {
-            return Encoding.ASCII.GetString(SerializeObjectToBytes(objectToSerialize));
+            var bytes = SerializeObjectToBytes(objectToSerialize);
+            return bytes == null ? null : Encoding.GetEncoding("iso-8859-1").GetString(bytes);
         }
 
         /// <summary>
@@ -148,6 +149,8 @@ namespace Dorrezo.Evlerio.Services.Printing.Common
 
                 var digitChars = (endPos > startPos ? xmlString.Substring(startPos + 3, endPos - startPos - 3) : string.Empty).ToCharArray();
 
+                var isNegative = new string(digitChars).Trim().StartsWith("-", StringComparison.Ordinal);
+
                 var digitCount = digitChars.Length;
 
                 for (var digitIdx = 0; digitIdx < digitChars.Length; digitIdx++)
@@ -182,7 +185,7 @@ namespace Dorrezo.Evlerio.Services.Printing.Common
                     suppValue += (int)Math.Pow(10, digitIdx) * (digit - '0');
                 }
 
-                result[idx] = suppValue;
+                result[idx] = isNegative ? -suppValue : suppValue;
             }
 
             return new Point(result[0], result[1]);
