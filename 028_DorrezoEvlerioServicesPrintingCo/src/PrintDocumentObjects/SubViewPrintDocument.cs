@@ -38,7 +38,11 @@ namespace Dorrezo.Evlerio.Services.Printing.Common.PrintDocumentObjects
             using (MemoryStream bmpMemStream = new MemoryStream(image, 0, image.Length))
             {
                 bmpMemStream.Write(image, 0, image.Length);
-                _ControlImage = (Bitmap)Image.FromStream(bmpMemStream, true);
+                bmpMemStream.Position = 0;
+                using (Image loadedImage = Image.FromStream(bmpMemStream, true))
+                {
+                    _ControlImage = new Bitmap(loadedImage);
+                }
             }
         }
 
@@ -161,6 +165,7 @@ namespace Dorrezo.Evlerio.Services.Printing.Common.PrintDocumentObjects
 
             //Graphics ensprechend der RasterEinstellungen im Printer-Dialog drucken, PrintController-Prinzip wird jedoch nicht verwendet
             e.Graphics.DrawImage(cloneBitmap, new Rectangle(e.MarginBounds.Left, e.MarginBounds.Top, imageWidth, imageHeight));
+            cloneBitmap.Dispose();
 
             if (e.HasMorePages)
             {
