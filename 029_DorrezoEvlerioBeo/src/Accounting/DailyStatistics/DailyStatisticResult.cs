@@ -720,7 +720,7 @@ namespace Dorrezo.Evlerio.Beo.Accounting.DailyStatistics
                 {
                     if ( e is Dorrezo.Evlerio.Beo.Diagnoses.PermanentScheinDiagnosis
                         && ( (Dorrezo.Evlerio.Beo.Diagnoses.PermanentScheinDiagnosis) e ).Date.Date >= this._StartDate.Date
-                        && ((Dorrezo.Evlerio.Beo.Diagnoses.PermanentScheinDiagnosis)e).Date <= this._EndDate.Date )
+                        && ((Dorrezo.Evlerio.Beo.Diagnoses.PermanentScheinDiagnosis)e).Date.Date <= this._EndDate.Date )
                     {
                         status.Append( SR.Tab).Append( e.ToPatientRecordString() ).Append( Environment.NewLine );
                     }
@@ -916,7 +916,7 @@ namespace Dorrezo.Evlerio.Beo.Accounting.DailyStatistics
                     {
                         if ( e is Dorrezo.Evlerio.Beo.Diagnoses.PermanentScheinDiagnosis
                             && ( (Dorrezo.Evlerio.Beo.Diagnoses.PermanentScheinDiagnosis) e ).Date.Date >= this._StartDate.Date
-                            && ((Dorrezo.Evlerio.Beo.Diagnoses.PermanentScheinDiagnosis)e).Date <= this._EndDate.Date )
+                            && ((Dorrezo.Evlerio.Beo.Diagnoses.PermanentScheinDiagnosis)e).Date.Date <= this._EndDate.Date )
                         {
                             count++;
                         }
