@@ -109,7 +109,7 @@ namespace Dorrezo.Evlerio.Beo.Accounting.ReceiptManagement
             {
                 PointValue pv = this._PointValues.Find(delegate(PointValue p)
                 {
-                    return p.ValidFrom <= date && date <= p.ValidUntil;
+                    return p.ValidFrom <= date.Date && date.Date <= p.ValidUntil;
                 });
 
                 if (pv == null)
