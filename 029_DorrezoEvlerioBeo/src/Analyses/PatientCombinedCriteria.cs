@@ -63,8 +63,8 @@ namespace Dorrezo.Evlerio.Beo.Analyses
         /// <returns>Xml elem</returns>
         public string getXML()
         {
-            // Builds the XML text by string concatenation, so the output carries no XML escaping;
-            // only list items have markup characters stripped.
+            // Builds the XML text by string concatenation; single content is XML escaped, while
+            // list items have markup characters stripped.
             string ret = string.Empty;
             string content = string.Empty;
             string name = string.Empty;
@@ -121,7 +121,7 @@ namespace Dorrezo.Evlerio.Beo.Analyses
                 }
             }
             else if (!string.IsNullOrEmpty(content))
-                ret += "<Item>" + content + "</Item>" + Environment.NewLine;
+                ret += "<Item>" + System.Security.SecurityElement.Escape(content) + "</Item>" + Environment.NewLine;
 
             // Operator and Count are written only as a pair, and only when an operator is set; on
             // load a missing Count keeps its default of 0.
