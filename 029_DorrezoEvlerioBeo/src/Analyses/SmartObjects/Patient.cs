@@ -302,7 +302,7 @@ namespace Dorrezo.Evlerio.Beo.Analyses.SmartObjects {
                 // append title
                 if (!string.IsNullOrEmpty(titleString)) {
                     patientName.Append(titleString);
-                    patientName.Append(" ");
+                    if (!string.IsNullOrEmpty(firstNameString)) patientName.Append(" ");
                 }
                 // append first name
                 patientName.Append(firstNameString);
@@ -339,7 +339,7 @@ namespace Dorrezo.Evlerio.Beo.Analyses.SmartObjects {
             // In the other orders the first name was already placed before the family name above.
             if (stringOrder == CustomStringOrder.FirstNameAndNameReversed) {
                 // append first name 
-                if (patientName.Length > 0) patientName.Append(", ");
+                if (patientName.Length > 0 && !string.IsNullOrEmpty(firstNameString)) patientName.Append(", ");
                 patientName.Append(firstNameString);
             }
 
