@@ -197,6 +197,7 @@ namespace Dorrezo.Evlerio.Beo.Analyses.SmartObjects
 			{
 				foreach (Schein schein in Scheine)
 				{
+					if (!schein.CareProviderId.Equals(cpId)) continue;
 					if (
 						_CareProviderRGVDrugValue.Exists(
 							delegate(RGVStatisticCareProviderRGV p) { return p.CareProviderId.Equals(cpId) && p.InsurantType.Equals(schein.KVK.InsurantType); }))
@@ -228,6 +229,7 @@ namespace Dorrezo.Evlerio.Beo.Analyses.SmartObjects
 			{
 				foreach (Schein schein in Scheine)
 				{
+					if (!schein.CareProviderId.Equals(cpId)) continue;
 					if (
 						_CareProviderRGVRemedyValue.Exists(
 							delegate(RGVStatisticCareProviderRGV p) { return p.CareProviderId.Equals(cpId) && p.InsurantType.Equals(schein.KVK.InsurantType); }))
