@@ -62,9 +62,9 @@ namespace Dorrezo.Evlerio.Beo.Common
         /// </returns>
         public static string SerializeObjectToString(object objectToSerialize)
         {
-            // Each byte is decoded as ASCII, so byte values above 127 do not map one-to-one to
-            // characters. A null object makes GetString receive null.
-            return Encoding.ASCII.GetString(SerializeObjectToBytes(objectToSerialize));
+            // Each byte is decoded as Latin-1, so every byte value maps one-to-one to a
+            // character. A null object makes GetString receive null.
+            return Encoding.GetEncoding(28591).GetString(SerializeObjectToBytes(objectToSerialize));
         }
 
         /// <summary>
