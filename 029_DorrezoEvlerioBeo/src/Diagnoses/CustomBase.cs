@@ -762,7 +762,7 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
                 {
                     // Under one year, the age is the day count from the birthday to the quarter
                     // start, as "t" plus three digits. The fixed 365 ignores leap years. A zero
-                    // difference becomes 365, and a birthday later in the same year becomes 0.
+                    // difference becomes 365 in a later year, and a birthday later in the same year becomes 0.
                     int iDiff = quarter[0].DayOfYear - birth.DayOfYear;
 
                     if (iDiff < 0)
@@ -776,7 +776,7 @@ namespace Dorrezo.Evlerio.Beo.Diagnoses
                             iDiff = 0;
                         }
                     }
-                    else if (iDiff == 0)
+                    else if (iDiff == 0 && date.Year > birth.Year)
                         iDiff = 365;
 
                     if (iDiff < 10) ages[0] = "t00" + iDiff.ToString(CultureInfo.CurrentCulture);
