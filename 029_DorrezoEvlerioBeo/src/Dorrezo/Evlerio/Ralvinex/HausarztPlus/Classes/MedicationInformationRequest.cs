@@ -58,9 +58,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes
 			// Creates the list again if a caller has assigned null, so adding never throws.
 			if (PCNs == null) PCNs = new List<string>();
 			// Ordinal, case-sensitive check, so each exact PCN is stored once and in insertion
-			// order. A null pcn is added the first time. After that, Exists calls Equals on the
-			// stored null and throws NullReferenceException.
-			if (!PCNs.Exists(p => p.Equals(pcn))) PCNs.Add(pcn);
+			// order. A null pcn is stored once, like any other value.
+			if (!PCNs.Exists(p => string.Equals(p, pcn))) PCNs.Add(pcn);
 		}
 		#endregion public-Methoden
 	}
