@@ -595,7 +595,7 @@ namespace Dorrezo.Evlerio.Beo.WoundDocumentation
     [System.Serializable()]
     public class BasicInjury
     {
-        private bool _Diabetis = true;
+        private bool _Diabetis;
         private bool _AtherioSclerose;
         private bool _VenousInsuffency;
         private bool _Misc;
@@ -1297,7 +1297,8 @@ namespace Dorrezo.Evlerio.Beo.WoundDocumentation
 
                         System.TimeSpan oDiff = DateTime.Now - dBirthDate;
 
-                        int iAgeInYears = oDiff.Days / 365;
+                        int iAgeInYears = DateTime.Now.Year - dBirthDate.Year;
+                        if ( DateTime.Now.Date < dBirthDate.AddYears( iAgeInYears ) ) iAgeInYears--;
 
                         _PatientAge = Convert.ToString( iAgeInYears, CultureInfo.InvariantCulture );
 
@@ -1305,6 +1306,10 @@ namespace Dorrezo.Evlerio.Beo.WoundDocumentation
 
                     }
                     catch ( ArgumentException )
+                    {
+                        return string.Empty;
+                    }
+                    catch ( FormatException )
                     {
                         return string.Empty;
                     }
