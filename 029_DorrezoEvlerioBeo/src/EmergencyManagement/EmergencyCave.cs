@@ -6,6 +6,7 @@ namespace Dorrezo.Evlerio.Beo.EmergencyManagement
 	[Serializable]
 	public class EmergencyCave
 	{
+		[Serializable]
 		public class EmergencyCaveEntry
 		{
 			private int _Sort;
