@@ -766,6 +766,9 @@ namespace Dorrezo.Evlerio.Beo.EmergencyManagement
             //
             IList<Dorrezo.Evlerio.Beo.EmergencyManagement.EmergencyDiagnosisOps> localDiagnosisOps = this.GetRawContent<Dorrezo.Evlerio.Beo.EmergencyManagement.EmergencyDiagnosisOps>(EmergencyRecordEntryType.Diagnosis);
             IList<Dorrezo.Evlerio.Beo.EmergencyManagement.EmergencyDiagnosisOps> remoteDiagnosisOps = other.GetRawContent<Dorrezo.Evlerio.Beo.EmergencyManagement.EmergencyDiagnosisOps>(EmergencyRecordEntryType.Diagnosis);
+            if (localDiagnosisOps != null && remoteDiagnosisOps != null &&
+                localDiagnosisOps.Count < 1 && remoteDiagnosisOps.Count < 1)
+                return false;
             if (localDiagnosisOps == null || remoteDiagnosisOps == null ||
                 localDiagnosisOps.Count < 1 || remoteDiagnosisOps.Count < 1)
                 return true;
@@ -814,6 +817,9 @@ namespace Dorrezo.Evlerio.Beo.EmergencyManagement
             //
             IList<Dorrezo.Evlerio.Beo.EmergencyManagement.EmergencyMedication> localMedications = this.GetRawContent<Dorrezo.Evlerio.Beo.EmergencyManagement.EmergencyMedication>(EmergencyRecordEntryType.Medication);
             IList<Dorrezo.Evlerio.Beo.EmergencyManagement.EmergencyMedication> remoteMedications = other.GetRawContent<Dorrezo.Evlerio.Beo.EmergencyManagement.EmergencyMedication>(EmergencyRecordEntryType.Medication);
+            if (localMedications != null && remoteMedications != null &&
+                localMedications.Count < 1 && remoteMedications.Count < 1)
+                return false;
             if (localMedications == null || remoteMedications == null ||
                 localMedications.Count < 1 || remoteMedications.Count < 1)
                 return true;
@@ -841,6 +847,7 @@ namespace Dorrezo.Evlerio.Beo.EmergencyManagement
             {
                 if (local[index].Group != other[index].Group) isEqual = false;
                 if (String.Compare(local[index].Date, other[index].Date, StringComparison.Ordinal) != 0) isEqual = false;
+                if (String.Compare(local[index].PharmaceuticalOccurence == null ? null : local[index].PharmaceuticalOccurence.ShortName, other[index].PharmaceuticalOccurence == null ? null : other[index].PharmaceuticalOccurence.ShortName, StringComparison.Ordinal) != 0) isEqual = false;
             }
 
             return isEqual;
@@ -860,6 +867,9 @@ namespace Dorrezo.Evlerio.Beo.EmergencyManagement
             //
             IList<Incompatibility> localInkompat = this.GetRawContent<Incompatibility>(EmergencyRecordEntryType.Incompatibility);
             IList<Incompatibility> remoteInkompat = other.GetRawContent<Incompatibility>(EmergencyRecordEntryType.Incompatibility);
+            if (localInkompat != null && remoteInkompat != null &&
+                localInkompat.Count < 1 && remoteInkompat.Count < 1)
+                return false;
             if (localInkompat == null || remoteInkompat == null ||
                 localInkompat.Count < 1 || remoteInkompat.Count < 1)
                 return true;
@@ -888,6 +898,7 @@ namespace Dorrezo.Evlerio.Beo.EmergencyManagement
 
                 if (String.Compare(local[index].IncompatibilityName, other[index].IncompatibilityName, StringComparison.Ordinal) != 0) isEqual = false;
                 if (String.Compare(local[index].MedicationPZN, other[index].MedicationPZN, StringComparison.Ordinal) != 0) isEqual = false;
+                if (String.Compare(local[index].MedicationName, other[index].MedicationName, StringComparison.Ordinal) != 0) isEqual = false;
                 if (String.Compare(local[index].Reaction, other[index].Reaction, StringComparison.Ordinal) != 0) isEqual = false;
                 if (local[index].ExternalFinding != other[index].ExternalFinding) isEqual = false;
             }
@@ -1006,6 +1017,9 @@ namespace Dorrezo.Evlerio.Beo.EmergencyManagement
             //
             IList<EmergencyCave> localCaves = this.GetRawContent<EmergencyCave>(EmergencyRecordEntryType.Cave);
             IList<EmergencyCave> remoteCaves = other.GetRawContent<EmergencyCave>(EmergencyRecordEntryType.Cave);
+            if (localCaves != null && remoteCaves != null &&
+                localCaves.Count < 1 && remoteCaves.Count < 1)
+                return false;
             if (localCaves == null || remoteCaves == null ||
                 localCaves.Count < 1 || remoteCaves.Count < 1)
                 return true;
@@ -1026,6 +1040,8 @@ namespace Dorrezo.Evlerio.Beo.EmergencyManagement
             Trace.WriteLine(this.GetType().FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
 #endif
             if (local == null || other == null) return false;
+
+            if (local.Entries.Count != other.Entries.Count) return false;
 
             bool entriesEqual = true;
 
