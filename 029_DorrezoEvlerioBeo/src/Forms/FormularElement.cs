@@ -362,6 +362,11 @@ namespace Dorrezo.Evlerio.Beo.Forms
 
             for (int i = 0; i < formularElement.ChildElements.Count; i++)
             {
+                if (formularElement.ChildElements[i] == null)
+                {
+                    continue;
+                }
+
                 // Recursive call to self to get all of child's children
                 FormularElement[] childsChildren = GetAllChildElements(formularElement.ChildElements[i]);
 
@@ -378,8 +383,12 @@ namespace Dorrezo.Evlerio.Beo.Forms
                     childElements[count] = childsChildren[j];
                 }
 
-                count--;
-                childElements[count] = formularElement.ChildElements[i];
+                // A child with a null list already returned itself in childsChildren.
+                if (formularElement.ChildElements[i].ChildElements != null)
+                {
+                    count--;
+                    childElements[count] = formularElement.ChildElements[i];
+                }
             }
 
             return childElements;
