@@ -87,12 +87,17 @@ namespace Dorrezo.Evlerio.Beo.Forms
             }
             set
             {
-                // Values that are not the name of a single FontStyle member are ignored and the
-                // current style is kept; combined names such as "Bold, Italic" also fail this
-                // check.
-                if (!Enum.IsDefined(typeof(FontStyle), value)) return; // -> probably to old data
-
-                var fontstyle = (FontStyle) Enum.Parse(typeof (FontStyle), value);
+                // Values that cannot be read as FontStyle names are ignored and the current style
+                // is kept; combined names such as "Bold, Italic" are accepted.
+                System.Drawing.FontStyle fontstyle;
+                try
+                {
+                    fontstyle = (FontStyle) Enum.Parse(typeof (FontStyle), value);
+                }
+                catch (ArgumentException)
+                {
+                    return; // -> probably to old data
+                }
                 _Font = new Font(_Font, fontstyle);
             }
         }
