@@ -47,6 +47,7 @@ namespace Dorrezo.Evlerio.Beo.Forms
             _Name = name;
             _FormularSize = formularSize;
             _FormularType = formularType;
+            FormularType = formularType;
             _FormularSheetDefinitions = new List<FormularTemplateSheetDefinition>();
         }
 
