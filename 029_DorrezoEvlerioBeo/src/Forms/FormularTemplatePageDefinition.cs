@@ -94,6 +94,10 @@ namespace Dorrezo.Evlerio.Beo.Forms
 
                     _Elements = elements;
                 }
+
+                IDisposable disposablePage = pageObject as IDisposable;
+                if (disposablePage != null)
+                    disposablePage.Dispose();
             }
         }
     }
