@@ -353,7 +353,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes
         this.PTVState = PTVState.Special; //special case
       }
       //special case
-      else
+      else if (this.PTVState != PTVState.Special)
       {
         // This is reached when participations exist for the provider and contract but none from
         // another provider applies.
