@@ -2070,10 +2070,10 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus.Classes.Rest
                 {
                     // The key joins contract id, fee-plan id, start date and "|" plus end date.
                     // For example, "V1", "H2", 2021-01-01 and 2021-12-31 give
-                    // "V1H220210101|20211231". Null ids join as empty text. SortedList.Add throws
-                    // ArgumentException if two entries produce the same key.
+                    // "V1H220210101|20211231". Null ids join as empty text. An entry whose key
+                    // already exists replaces the earlier one, so duplicates are kept only once.
                     foreach (ContractParticipation vt in vertragsteilnahmen)
-                        obj.Add(vt.vertragsidentifikator + vt.honoraranlageidentifikator + vt.gueltigVon.ToString("yyyyMMdd") + "|" + vt.gueltigBis.ToString("yyyyMMdd"), vt);
+                        obj[vt.vertragsidentifikator + vt.honoraranlageidentifikator + vt.gueltigVon.ToString("yyyyMMdd") + "|" + vt.gueltigBis.ToString("yyyyMMdd")] = vt;
                 }
 
                 return obj;
