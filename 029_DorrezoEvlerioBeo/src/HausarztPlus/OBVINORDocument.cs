@@ -221,8 +221,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
         /// <summary>
         /// Builds the human-readable section text for a CDA body. Diagnoses, medication and lab
         /// values become an HTML-style table, remedies become plain lines, and any other type gives
-        /// an empty string. Only items with a RecordEntry are tabulated; the table ignores the
-        /// Deleted flag, while callers filter on it.
+        /// an empty string. Only items with a RecordEntry are tabulated, and deleted items are left
+        /// out.
         /// </summary>
         public string GetReadableTableText(ITVEeDataTypes dt)
         {
@@ -236,7 +236,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                    {
 
                        SortedList<string, OBVINORDocumentData> Table = new SortedList<string, OBVINORDocumentData>();
-                       foreach (var itemx in Data.FindAll(p => p.DataType.Equals(dt) && p.RecordEntry != null))
+                       foreach (var itemx in Data.FindAll(p => p.DataType.Equals(dt) && p.RecordEntry != null && !p.Deleted))
                        {
                            // The key is the date as yyyyMMdd plus at most the first 20 characters
                            // of the text. Items on the same day whose texts share those 20
@@ -364,9 +364,9 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                                                                              txt.AppendLine("<tr>");
                                                                              txt.AppendLine("<td>" + GetTextEncoded(r.Testdescription) + "</td>");
                                                                              
-                                                                             // Unlike the neighbouring cells, the result value is
-                                                                             // appended without HTML encoding.
-                                                                             txt.AppendLine("<td>" + r.ResultValue + "</td>");
+                                                                             // Like the neighbouring cells, the result value is
+                                                                             // appended with HTML encoding.
+                                                                             txt.AppendLine("<td>" + GetTextEncoded(r.ResultValue) + "</td>");
                                                                              txt.AppendLine("<td>" + GetTextEncoded(r.UnitOfMeasure) + "</td>");
                                                                              txt.AppendLine("<td>" + o.OrderDate.ToString("dd.MM.yyyy") + "</td>");
                                                                              string bewertung = String.Empty;
@@ -425,7 +425,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                     {
                         
                         SortedList<string, OBVINORDocumentData> Table = new SortedList<string, OBVINORDocumentData>();
-                        foreach (var itemx in Data.FindAll(p => p.DataType.Equals(dt) && p.RecordEntry != null))
+                        foreach (var itemx in Data.FindAll(p => p.DataType.Equals(dt) && p.RecordEntry != null && !p.Deleted))
                         {
                             // The same date plus 20-character key as in the table branch, so
                             // duplicate remedy entries on one day collapse into one line.
@@ -560,8 +560,8 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
             // non-empty XML and a WELDELOR state of Received or ReceivedConfirmed.
             if (CDAXMLData != null && CDAXMLData.Length > 0  && Data.Count == 0 && (WELDELORState == OBVINORDocumentWELDELORState.Received || WELDELORState == OBVINORDocumentWELDELORState.ReceivedConfirmed))
             {
-                // The bytes are decoded with the machine's default ANSI code page, not with the
-                // encoding declared in the XML prolog.
+                // The document itself is loaded from the raw bytes below, so the encoding given by
+                // the byte order mark or the XML prolog is honoured.
                 string s = System.Text.Encoding.Default.GetString(CDAXMLData);
 
                 // Beginn OBVINOR XML Dokument
@@ -570,7 +570,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                 // are not fetched.
                 xDoc.XmlResolver = null;
 
-                xDoc.LoadXml(s);
+                xDoc.Load(new MemoryStream(CDAXMLData));
 
                 if (xDoc.DocumentElement != null && xDoc.DocumentElement.Name.Equals("ClinicalDocument"))
                 {
@@ -581,7 +581,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                     // the first element of that name from the document root rather than using
                     // iNode, so repeated elements such as several "component" nodes all process
                     // the first one.
-                    foreach (XmlElement iNode in xDoc.DocumentElement.ChildNodes)
+                    foreach (XmlNode iNode in xDoc.DocumentElement.ChildNodes)
                     {
                         try
                         {
@@ -641,6 +641,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                                                 e = GetXmlElementByTemplateId(oPart, "1.2.276.0.76.10.3001", "section");
                                                 if (e != null)
                                                 {
+                                                    data = new OBVINORDocumentData();
                                                     data.DataType = ITVEeDataTypes.Anrede;
                                                     data.Text = XmlUtil.GetInnerTextOf(e, "text");
                                                     this.Data.Add(data);
@@ -648,6 +649,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                                                 e = GetXmlElementByTemplateId(oPart, "1.2.276.0.76.10.3002", "section");
                                                 if (e != null)
                                                 {
+                                                    data = new OBVINORDocumentData();
                                                     data.DataType = ITVEeDataTypes.GrundUeberweisung;
                                                     data.Text = XmlUtil.GetInnerTextOf(e, "text");
                                                     this.Data.Add(data);
@@ -655,6 +657,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                                                 e = GetXmlElementByTemplateId(oPart, "1.2.276.0.76.10.3012", "section");
                                                 if (e != null)
                                                 {
+                                                    data = new OBVINORDocumentData();
                                                     data.DataType = ITVEeDataTypes.Impfungen;
                                                     data.Text = XmlUtil.GetInnerTextOf(e, "text");
                                                     this.Data.Add(data);
@@ -662,6 +665,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                                                 e = GetXmlElementByTemplateId(oPart, "1.2.276.0.76.10.3021", "section");
                                                 if (e != null)
                                                 {
+                                                    data = new OBVINORDocumentData();
                                                     data.DataType = ITVEeDataTypes.Epikrise;
                                                     data.Text = XmlUtil.GetInnerTextOf(e, "text");
                                                     this.Data.Add(data);
@@ -669,6 +673,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                                                 e = GetXmlElementByTemplateId(oPart, "1.2.276.0.76.10.3022", "section");
                                                 if (e != null)
                                                 {
+                                                    data = new OBVINORDocumentData();
                                                     data.DataType = ITVEeDataTypes.Anamnese;
                                                     data.Text = XmlUtil.GetInnerTextOf(e, "text");
                                                     this.Data.Add(data);
@@ -676,6 +681,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                                                 e = GetXmlElementByTemplateId(oPart, "1.2.276.0.76.10.3023", "section");
                                                 if (e != null)
                                                 {
+                                                    data = new OBVINORDocumentData();
                                                     data.DataType = ITVEeDataTypes.Erkrankungen;
                                                     data.Text = XmlUtil.GetInnerTextOf(e, "text");
                                                     this.Data.Add(data);
@@ -683,6 +689,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                                                 e = GetXmlElementByTemplateId(oPart, "1.2.276.0.76.10.3024", "section");
                                                 if (e != null)
                                                 {
+                                                    data = new OBVINORDocumentData();
                                                     data.DataType = ITVEeDataTypes.Familienanamnese;
                                                     data.Text = XmlUtil.GetInnerTextOf(e, "text");
                                                     this.Data.Add(data);
@@ -690,6 +697,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                                                 e = GetXmlElementByTemplateId(oPart, "1.2.276.0.76.10.3025", "section");
                                                 if (e != null)
                                                 {
+                                                    data = new OBVINORDocumentData();
                                                     data.DataType = ITVEeDataTypes.Befunde;
                                                     data.Text = XmlUtil.GetInnerTextOf(e, "text");
                                                     this.Data.Add(data);
@@ -728,6 +736,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                                                 e = GetXmlElementByTemplateId(oPart, "1.2.276.0.76.10.3028", "section");
                                                 if (e != null)
                                                 {
+                                                    data = new OBVINORDocumentData();
                                                     data.DataType = ITVEeDataTypes.Allergien;
                                                     data.Text = XmlUtil.GetInnerTextOf(e, "text");
                                                     this.Data.Add(data);
@@ -763,6 +772,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                                                 e = GetXmlElementByTemplateId(oPart, "1.2.276.0.76.10.3032", "section");
                                                 if (e != null)
                                                 {
+                                                    data = new OBVINORDocumentData();
                                                     data.DataType = ITVEeDataTypes.Therapie;
                                                     data.Text = XmlUtil.GetInnerTextOf(e, "text");
                                                     this.Data.Add(data);
@@ -770,6 +780,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                                                 e = GetXmlElementByTemplateId(oPart, "1.2.276.0.76.10.3033", "section");
                                                 if (e != null)
                                                 {
+                                                    data = new OBVINORDocumentData();
                                                     data.DataType = ITVEeDataTypes.Maßnahmen;
                                                     data.Text = XmlUtil.GetInnerTextOf(e, "text");
                                                     this.Data.Add(data);
@@ -778,6 +789,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                                                 e = GetXmlElementByTemplateId(oPart, "1.2.276.0.76.10.3034", "section");
                                                 if (e != null)
                                                 {
+                                                    data = new OBVINORDocumentData();
                                                     data.DataType = ITVEeDataTypes.Bemerkungen;
                                                     data.Text = XmlUtil.GetInnerTextOf(e, "text");
                                                     this.Data.Add(data);
@@ -786,6 +798,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                                                 e = GetXmlElementByTemplateId(oPart, "1.2.276.0.76.10.3064", "section");
                                                 if (e != null)
                                                 {
+                                                    data = new OBVINORDocumentData();
                                                     data.DataType = ITVEeDataTypes.HeilHilfsmittel;
                                                     data.Text = XmlUtil.GetInnerTextOf(e, "text");
                                                     this.Data.Add(data);
@@ -793,6 +806,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                                                 e = GetXmlElementByTemplateId(oPart, "1.2.276.0.76.10.3079", "section");
                                                 if (e != null)
                                                 {
+                                                    data = new OBVINORDocumentData();
                                                     data.DataType = ITVEeDataTypes.Gesundheitsprobleme;
                                                     data.Text = XmlUtil.GetInnerTextOf(e, "text");
                                                     this.Data.Add(data);
@@ -800,6 +814,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                                                 e = GetXmlElementByTemplateId(oPart, "1.2.276.0.76.10.3100", "section");
                                                 if (e != null)
                                                 {
+                                                    data = new OBVINORDocumentData();
                                                     data.DataType = ITVEeDataTypes.Laborwerte;
                                                     data.Text = XmlUtil.GetInnerTextOf(e, "text");
                                                     this.Data.Add(data);
@@ -1063,7 +1078,7 @@ namespace Dorrezo.Evlerio.Beo.HausarztPlus
                     ScheinDiagnosis diag = item.RecordEntry.EntryDetail as ScheinDiagnosis;
                     if (diag != null)
                     {
-                      effectiveDate = diag.Date.Value;
+                      effectiveDate = diag.Date.GetValueOrDefault();
                       ICD = diag.CustomDiagnosis.Diagnosis;
                       fk6004 = diag.FK6004;
                       fk6003 = diag.FK6003;
