@@ -408,10 +408,8 @@ namespace Dorrezo.Evlerio.Beo.HypertoniaDocumentation
 			    this.Anamnesis.Misc,
 			    this.Anamnesis.DiagnoseKnownSince);
 		    retVal.IsFollowUpDocumentation = true;
-		    // This single assignment sets the text of both the new follow-up and this source
-		    // entry, so after cloning the source's list text also reads as a follow-up created
-		    // today.
-		    retVal.Text = this._Text = string.Format("{0} {1}", DateTime.Now.ToShortDateString(), SR.FollowUpDocumentationCreated);
+		    // The follow-up's list text reads as a follow-up created today.
+		    retVal.Text = string.Format("{0} {1}", DateTime.Now.ToShortDateString(), SR.FollowUpDocumentationCreated);
 
             return retVal;
 	    }
