@@ -134,13 +134,12 @@ namespace Dorrezo.Evlerio.Beo.HypertoniaDocumentation
 
             try
             {
-                // These assignments run in order inside one try block. An ArgumentException from
-                // one of them skips all later ones, so for example a rejected age leaves diabetes
-                // and blood pressure unset.
-                _ProcamScore.Gender = _Patient.Gender;
-                _ProcamScore.Age = CalulateAge();
-                _ProcamScore.SmokerStatus = _Patient.SmokingAnamnesis;
-                _ProcamScore.HasDiabetes = DetermineDiabetes();
+                // Each of these assignments has its own try block. An ArgumentException from one
+                // of them, for example a rejected age, does not skip the later ones.
+                try { _ProcamScore.Gender = _Patient.Gender; } catch (ArgumentException) { }
+                try { _ProcamScore.Age = CalulateAge(); } catch (ArgumentException) { }
+                try { _ProcamScore.SmokerStatus = _Patient.SmokingAnamnesis; } catch (ArgumentException) { }
+                try { _ProcamScore.HasDiabetes = DetermineDiabetes(); } catch (ArgumentException) { }
 
 				// Zero or negative readings are treated as "not measured", and the previous value
 				// is kept.
