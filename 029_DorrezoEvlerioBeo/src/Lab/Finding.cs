@@ -868,7 +868,7 @@ namespace Dorrezo.Evlerio.Beo.Lab
 
         public int Compare(Finding x, Finding y)
         {
-            return x.FindingDate.CompareTo(y.FindingDate);
+            return x.FindingDateAsDate.CompareTo(y.FindingDateAsDate);
         }
         #endregion
         #endregion
