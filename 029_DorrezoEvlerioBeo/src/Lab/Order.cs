@@ -278,6 +278,10 @@ namespace Dorrezo.Evlerio.Beo.Lab
             {
                 if (x.Order.OrderID.Equals(y.Order.OrderID))
                 {
+                    if (x.FindingType.Equals(y.FindingType))
+                    {
+                        return EQUAL;
+                    }
                     switch (x.FindingType)
                     {
                         case FindingType.Archivbefund:
@@ -288,6 +292,8 @@ namespace Dorrezo.Evlerio.Beo.Lab
                             return y.FindingType.Equals(FindingType.Archivbefund) || y.FindingType.Equals(FindingType.Endbefund) ? SMALLER : GREATER;
                         case FindingType.VorlaeufigerBefund:
                         case FindingType.Teilbefund:
+                            if (y.FindingType.Equals(FindingType.VorlaeufigerBefund) || y.FindingType.Equals(FindingType.Teilbefund))
+                                return EQUAL;
                             return y.FindingType.Equals(FindingType.Archivbefund) || y.FindingType.Equals(FindingType.Endbefund) || y.FindingType.Equals(FindingType.Nachforderung) ? SMALLER : GREATER;
                         default:
                             // Finding types not listed above compare equal to any other finding.
