@@ -292,7 +292,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
 
                 ResetPessarText();
 
-                NotifyChanged("SozialanamneseIntrauterinPessarIud");
+                NotifyChanged("SozialanamneseIntrauterinPessar");
                 NotifyChanged("SozialanamneseIntrauterinPessarBis");
 
                 CheckAnamneseSozialForDefaults();
