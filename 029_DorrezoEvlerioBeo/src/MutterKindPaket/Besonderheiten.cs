@@ -94,8 +94,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
     #endregion
 
     /// <summary>
-    /// Sorts by date. If either date is missing, this always returns -1, so two undated entries
-    /// each sort before the other, and the order among them is not stable.
+    /// Sorts by date. Entries without a date sort before dated ones, and two undated entries
+    /// compare as equal, so the order among them is not stable.
     /// </summary>
     public int CompareTo(Besonderheiten that)
     {
@@ -107,7 +107,11 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
       else
       {
         // wenn kein Datum, nach oben stellen
-        return -1;
+        if (Date.HasValue == that.Date.HasValue)
+        {
+          return 0;
+        }
+        return Date.HasValue ? 1 : -1;
       }
     }
 
