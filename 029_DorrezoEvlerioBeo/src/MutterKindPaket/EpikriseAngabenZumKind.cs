@@ -73,10 +73,9 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         }
         else
         {
-          // The normal pattern is exactly what SetAngabenZumKindBODefaults writes, apart from
-          // Vernix: defaults set it to true, but this check expects false, so a fully defaulted
-          // record reports true here. A mix of null and normal values also yields true, because
-          // null never equals false or true.
+          // The normal pattern is exactly what SetAngabenZumKindBODefaults writes, so a fully
+          // defaulted record reports false here. A mix of null and normal values yields true,
+          // because null never equals false or true.
           if (AngabenZumKindVorstellungKinderarzt == false && AngabenZumKindVerlegungInNeonatologie == false
           && AngabenZumKindKleinForDate == false && AngabenZumKindUebertragen == false
           && AngabenZumKindUebertragen == false && AngabenZumKindFingernaegelUeberragen == false
@@ -84,7 +83,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
           && AngabenZumKindGeburtsgeschwulst == false && AngabenZumKindNabelschnurumringung == false
           && AngabenZumKindGeburtsverletzung == false && AngabenZumKindAngeboreneAnomalie == false
           && AngabenZumKindReif == true && AngabenZumKindAugentropfen == true
-          && AngabenZumKindVitaminKProphylaxe == true && AngabenZumKindVernix == false)
+          && AngabenZumKindVitaminKProphylaxe == true && AngabenZumKindVernix == true)
           {
             return false;
           }
@@ -180,14 +179,13 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
     }
     public Boolean? AngabenZumKindLanugobehaarung
     {
-      // The field name and the change notification use the spelling "Langobehaarung", while the
-      // property is spelled "Lanugobehaarung"; a listener bound to the property name gets no
-      // notification from this setter.
+      // The field name uses the spelling "Langobehaarung", while the property is spelled
+      // "Lanugobehaarung".
       get { return _AngabenZumKindLangobehaarung; }
       set
       {
         _AngabenZumKindLangobehaarung = value;
-        NotifyChanged("AngabenZumKindLangobehaarung");
+        NotifyChanged("AngabenZumKindLanugobehaarung");
         NotifyChanged("AngabenZumKindSonstigeAuffaelligkeiten");
       }
     }
