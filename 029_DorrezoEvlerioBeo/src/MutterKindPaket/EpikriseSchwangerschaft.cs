@@ -166,6 +166,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
             { 
                 this._SchwangerschaftErstuntersuchungInWoche = value;
                 this.NotifyChanged("SchwangerschaftErstuntersuchungInWoche");
+                this.CheckSchwangerschaftForDefaults();
             }
         }
 
