@@ -340,7 +340,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
             set
             {
                 _ProviderID_Ext = value;
-                NotifyChanged("Provider_Ext");
+                NotifyChanged("ProviderID_Ext");
             }
         }
 
