@@ -151,9 +151,10 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
 			{
 				base.Date = value;
 				NotifyChanged("Date");
-				// TripleDiagnostikAgeRisc depends on the exam date, so bound views must re-read it
-				// whenever Date changes.
-				NotifyChanged("TripleDiagnostikAgeRisc");
+				// ErsttrimesterSSW and ErsttrimesterRisiko depend on the exam date, so bound views must
+				// re-read them whenever Date changes.
+				NotifyChanged("ErsttrimesterSSW");
+				NotifyChanged("ErsttrimesterRisiko");
 				// The parent summary of the first-trimester screening shows this date, so it is
 				// refreshed here when a parent is attached.
 				if (_MutterpassBOInstanz != null)
@@ -169,9 +170,9 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
 			{
 				_ErsttrimesterNackentransparenzDate = value;
 				NotifyChanged("ErsttrimesterNackentransparenzDate");
-				// The nuchal translucency date also feeds TripleDiagnostikAgeRisc, so that name is
-				// raised here as well.
-				NotifyChanged("TripleDiagnostikAgeRisc");
+				// The nuchal translucency date also feeds ErsttrimesterNackentransparenzSSW, so that
+				// name is raised here as well.
+				NotifyChanged("ErsttrimesterNackentransparenzSSW");
 			}
 		}
 
@@ -310,7 +311,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
 			{
 				// The risk uses the mother's age from the parent record and the gestational days
 				// of Date. An unknown age gives an empty string rather than a risk.
-				if (GetBackReference().EpikriseSchwangerschaftInstance.SchwangerschaftAlterDerMutter != null)
+				if (GetBackReference() != null && GetBackReference().EpikriseSchwangerschaftInstance.SchwangerschaftAlterDerMutter != null)
 					return AgeRiscUtil.GetAgeRisc(GetBackReference().EpikriseSchwangerschaftInstance.SchwangerschaftAlterDerMutter.Value, GetSsw(Date));
 				else
 					return string.Empty;
