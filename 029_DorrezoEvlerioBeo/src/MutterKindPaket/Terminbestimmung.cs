@@ -327,8 +327,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         {
             if (TerminZyklusDauer != null && TerminZyklusBlutung != null && _TerminLetztePeriode != null)
             {
-                if (TerminZyklusDauer > CYCLE_LENGTH_MIN && TerminZyklusDauer < CYCLE_LENGTH_MAX
-                    && TerminZyklusBlutung > CYCLE_INTERPHASE_MIN && TerminZyklusBlutung < CYCLE_INTERPHASE_MAX)
+                if (TerminZyklusDauer >= CYCLE_LENGTH_MIN && TerminZyklusDauer <= CYCLE_LENGTH_MAX
+                    && TerminZyklusBlutung >= CYCLE_INTERPHASE_MIN && TerminZyklusBlutung <= CYCLE_INTERPHASE_MAX)
                 {
                     var abweichungVomZyklus = _TerminZyklusDauer.Value - 28;
                     TerminBerechneterEntbindungstermin = TerminUtil.CalculateEntbindungstermin(_TerminLetztePeriode.Value, abweichungVomZyklus);
@@ -346,7 +346,7 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
                         TerminZyklusDauer = null;
                     }
 
-                    if (TerminZyklusBlutung <= CYCLE_INTERPHASE_MIN || TerminZyklusBlutung >= CYCLE_INTERPHASE_MAX)
+                    if (TerminZyklusBlutung < CYCLE_INTERPHASE_MIN || TerminZyklusBlutung > CYCLE_INTERPHASE_MAX)
                     {
                         TerminZyklusBlutung = null;
                     }
@@ -371,10 +371,10 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
             var checks = base.CreateRules();
 
             // Checks, whether the duration of the menstrual cycle is within the specified boundaries (19 to 46 days).
-            checks.Add(new SimpleRule(nameof(TerminZyklusDauer), SR.RangeCheck_ZyklusDauer, () => TerminZyklusDauer > CYCLE_LENGTH_MIN && TerminZyklusDauer < CYCLE_LENGTH_MAX));
+            checks.Add(new SimpleRule(nameof(TerminZyklusDauer), SR.RangeCheck_ZyklusDauer, () => TerminZyklusDauer != null ? TerminZyklusDauer >= CYCLE_LENGTH_MIN && TerminZyklusDauer <= CYCLE_LENGTH_MAX : true));
 
             // Checks, whether the inter-bleeding cycle duration is within the specified boundaries (1 to 11 days).
-            checks.Add(new SimpleRule(nameof(TerminZyklusBlutung), SR.RangeCheck_ZyklusBlutung, () => TerminZyklusBlutung > CYCLE_INTERPHASE_MIN && TerminZyklusBlutung < CYCLE_INTERPHASE_MAX));
+            checks.Add(new SimpleRule(nameof(TerminZyklusBlutung), SR.RangeCheck_ZyklusBlutung, () => TerminZyklusBlutung != null ? TerminZyklusBlutung >= CYCLE_INTERPHASE_MIN && TerminZyklusBlutung <= CYCLE_INTERPHASE_MAX : true));
 
             // Checks, whether the value entered in the comment-field doesn't exceed the specified maximum length (100 characters).
             checks.Add(new SimpleRule(nameof(TerminKommentar), SR.Comment_To_Long, () => TerminKommentar != null ? TerminKommentar.Length <= 100 : true));
