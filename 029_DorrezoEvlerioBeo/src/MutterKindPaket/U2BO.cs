@@ -1850,8 +1850,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
         }
 
         /// <summary>
-        /// The getter can only switch the stored side to true, when the code is R or B. For any
-        /// other code it returns the last stored value.
+        /// The getter sets the stored side to true when the code is R or B, and to false for any
+        /// other code.
         /// </summary>
         public bool U2BodyHernieRechts
         {
@@ -1860,6 +1860,10 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
                 if (RIGHT == U2BodyHernieRechtsLinks || BOTH == U2BodyHernieRechtsLinks)
                 {
                     _U2BodyHernieRechts = true;
+                }
+                else
+                {
+                    _U2BodyHernieRechts = false;
                 }
 
                 return _U2BodyHernieRechts;
