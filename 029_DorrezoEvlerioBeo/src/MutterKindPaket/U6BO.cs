@@ -1186,6 +1186,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket {
             get {
                 if (RIGHT.Equals(U6BodyHernieRechtsLinks) || BOTH.Equals(U6BodyHernieRechtsLinks)) {
                     _U6BodyHernieRechts = true;
+                } else {
+                    _U6BodyHernieRechts = false;
                 }
                 return _U6BodyHernieRechts;
             }
@@ -1215,6 +1217,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket {
             get {
                 if (LEFT.Equals(U6BodyHernieRechtsLinks) || BOTH.Equals(U6BodyHernieRechtsLinks)) {
                     _U6BodyHernieLinks = true;
+                } else {
+                    _U6BodyHernieLinks = false;
                 }
                 return _U6BodyHernieLinks;
             }
@@ -1238,6 +1242,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket {
             get {
                 if (RIGHT.Equals(U6BodyHodenhochstandRechtsLinks) || BOTH.Equals(U6BodyHodenhochstandRechtsLinks)) {
                     _U6BodyHodenhochstandRechts = true;
+                } else {
+                    _U6BodyHodenhochstandRechts = false;
                 }
                 return _U6BodyHodenhochstandRechts;
             }
@@ -1261,6 +1267,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket {
             get {
                 if (LEFT.Equals(U6BodyHodenhochstandRechtsLinks) || BOTH.Equals(U6BodyHodenhochstandRechtsLinks)) {
                     _U6BodyHodenhochstandLinks = true;
+                } else {
+                    _U6BodyHodenhochstandLinks = false;
                 }
                 return _U6BodyHodenhochstandLinks;
             }
@@ -1284,6 +1292,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket {
             get {
                 if (RIGHT.Equals(U6BodyDysplasieOderLuxationszeichenRechtsLinks) || BOTH.Equals(U6BodyDysplasieOderLuxationszeichenRechtsLinks)) {
                     _U6BodyDysplasieOderLuxationszeichenRechts = true;
+                } else {
+                    _U6BodyDysplasieOderLuxationszeichenRechts = false;
                 }
                 return _U6BodyDysplasieOderLuxationszeichenRechts;
             }
@@ -1307,6 +1317,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket {
             get {
                 if (LEFT.Equals(U6BodyDysplasieOderLuxationszeichenRechtsLinks) || BOTH.Equals(U6BodyDysplasieOderLuxationszeichenRechtsLinks)) {
                     _U6BodyDysplasieOderLuxationszeichenLinks = true;
+                } else {
+                    _U6BodyDysplasieOderLuxationszeichenLinks = false;
                 }
                 return _U6BodyDysplasieOderLuxationszeichenLinks;
             }
@@ -1330,6 +1342,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket {
             get {
                 if (RIGHT.Equals(U6BodySchielenRechtsLinks) || BOTH.Equals(U6BodySchielenRechtsLinks)) {
                     _U6BodySchielenRechts = true;
+                } else {
+                    _U6BodySchielenRechts = false;
                 }
                 return _U6BodySchielenRechts;
             }
@@ -1353,6 +1367,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket {
             get {
                 if (LEFT.Equals(U6BodySchielenRechtsLinks) || BOTH.Equals(U6BodySchielenRechtsLinks)) {
                     _U6BodySchielenLinks = true;
+                } else {
+                    _U6BodySchielenLinks = false;
                 }
                 return _U6BodySchielenLinks;
             }
@@ -1376,6 +1392,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket {
             get {
                 if (RIGHT.Equals(U6BodyHoerreaktionFehltRechtsLinks) || BOTH.Equals(U6BodyHoerreaktionFehltRechtsLinks)) {
                     _U6BodyHoerreaktionFehltRechts = true;
+                } else {
+                    _U6BodyHoerreaktionFehltRechts = false;
                 }
                 return _U6BodyHoerreaktionFehltRechts;
             }
@@ -1399,6 +1417,8 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket {
             get {
                 if (LEFT.Equals(U6BodyHoerreaktionFehltRechtsLinks) || BOTH.Equals(U6BodyHoerreaktionFehltRechtsLinks)) {
                     _U6BodyHoerreaktionFehltLinks = true;
+                } else {
+                    _U6BodyHoerreaktionFehltLinks = false;
                 }
                 return _U6BodyHoerreaktionFehltLinks;
             }
