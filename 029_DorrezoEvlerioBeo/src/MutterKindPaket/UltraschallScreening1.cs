@@ -201,11 +201,20 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
             set
             {
                 // Changing the unit does not touch the stored millimetre values; it only changes
-                // how getters and setters scale them. Listeners of Screening1InMm are not notified
-                // from here, nor the measurement properties whose displayed value has just
-                // changed.
+                // how getters and setters scale them. Listeners of Screening1InMm and of the
+                // measurement properties whose displayed value has just changed are notified too.
                 _Screening1InCm = value;
                 NotifyChanged("Screening1InCm");
+                NotifyChanged("Screening1InMm");
+                NotifyChanged("Screening1Fs1");
+                NotifyChanged("Screening1Ssl1");
+                NotifyChanged("Screening1Bpd1");
+                NotifyChanged("Screening1Fs2");
+                NotifyChanged("Screening1Ssl2");
+                NotifyChanged("Screening1Bpd2");
+                NotifyChanged("Screening1Fs3");
+                NotifyChanged("Screening1Ssl3");
+                NotifyChanged("Screening1Bpd3");
             }
         }
 
