@@ -348,14 +348,14 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
             set
             {
                 _Screening3InCm = value;
-                NotifyChanged("Screening3InCm");
+                NotifyUnitChanged();
             }
         }
 
         /// <summary>
         /// Inverse view of Screening3InCm, backed by the same field, so the two can never both be
-        /// true. Only the name of the property actually set is announced, so bindings on the other
-        /// one receive no notice from this setter.
+        /// true. Both unit names and every measurement are announced, so bindings on either one
+        /// and on the measurements are refreshed.
         /// </summary>
         public bool Screening3InMm
         {
@@ -366,7 +366,20 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
             set
             {
                 _Screening3InCm = !value;
-                NotifyChanged("Screening3InMm");
+                NotifyUnitChanged();
+            }
+        }
+
+        private void NotifyUnitChanged()
+        {
+            NotifyChanged("Screening3InCm");
+            NotifyChanged("Screening3InMm");
+            foreach (string fetus in new string[] { "1", "2", "3" })
+            {
+                foreach (string measure in new string[] { "Bpd", "Fod", "Ku", "Atd", "Apd", "Au", "Fl", "Hl" })
+                {
+                    NotifyChanged("Screening3" + measure + fetus);
+                }
             }
         }
 
