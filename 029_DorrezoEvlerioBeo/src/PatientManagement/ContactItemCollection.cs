@@ -247,9 +247,9 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
             foreach (ContactItem item in this)
             {
                 string key = CreateKeyFromContactItem(item);
-                // An item without a key also passes this check and is returned here as well as by
-                // GetNewItems.
-                if (!string.IsNullOrEmpty(key) && !_PersistedItemsKeys.Contains(key))
+                // An item without a key, or whose key was never marked as persisted, is new and is
+                // returned by GetNewItems only.
+                if (string.IsNullOrEmpty(key) || !_PersistedItemsKeys.Contains(key))
                     continue;
 
                 result.Add(item);
