@@ -41,8 +41,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
 
         private ExternalPatientKey GetKeyObjectFromKeyString(string patientKeyString)
         {
-            // Matching is case-insensitive. Throws if the list is null, which ContainsKey guards
-            // against but IsKeyMarkedAsDefault does not.
+            // Matching is case-insensitive. Throws if the list is null, which ContainsKey and
+            // IsKeyMarkedAsDefault guard against.
             return _externalPatientKeys.Find(epk => string.Compare(epk.ExternalPatientKeyValue, patientKeyString, true) == 0);
         }
 
@@ -68,6 +68,8 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
         /// <returns></returns>
         public bool IsKeyMarkedAsDefault(string patientKeyString)
         {
+            if (_externalPatientKeys == null)
+                return false;
             ExternalPatientKey epk = this.GetKeyObjectFromKeyString(patientKeyString);
             return epk == null ? false : epk.IsDefaultForXDTConnection;
         }
