@@ -116,6 +116,11 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
 
 				foreach (KVK cKvk in listKvk)
 				{
+					if (!cKvk.Visible)
+					{
+						continue;
+					}
+
 					Quarter kvkquarter = new Quarter(cKvk.Quarter);
 					QuarterKVK vkvk = null;
 
@@ -155,7 +160,7 @@ namespace Dorrezo.Evlerio.Beo.PatientManagement
 
 					for (int j = qk.LastRead.Count - 1; j >= 0; j--)
 					{
-						// Invisible cards are grouped but never returned, so they never affect
+						// Invisible cards are skipped before grouping, so they never affect
 						// deduplication order.
 						if (qk.LastRead.Values[j].Visible)
 						{
