@@ -331,7 +331,7 @@ namespace Dorrezo.Evlerio.Beo.Phr
         {
             // Shows only the bracketed URL when the description equals it, e.g. "[a.pdf]".
             // Otherwise the description comes first, e.g. "Scan [a.pdf]".
-            if (_FileUrl.Equals(_FileDescription))
+            if (string.Equals(_FileUrl, _FileDescription))
                 return "[" + _FileUrl + "]";
             else
                 return _FileDescription + " [" + _FileUrl + "]";
