@@ -95,10 +95,9 @@ namespace Dorrezo.Evlerio.Beo.Phr
         {
             get
             {
-                // Takes the first 10 characters of the culture-formatted date; with a format like
-                // "dd.MM.yyyy HH:mm:ss" that is "dd.MM.yyyy". A culture whose date part has a
-                // different length gives a cut-off or padded result.
-                return _VisitStarts.ToString().Substring(0, 10);
+                // Returns the culture-formatted short date; with a format like
+                // "dd.MM.yyyy HH:mm:ss" that is "dd.MM.yyyy".
+                return _VisitStarts.ToShortDateString();
             }
         }
 
