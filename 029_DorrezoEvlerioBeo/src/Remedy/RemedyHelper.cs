@@ -40,8 +40,8 @@ namespace Dorrezo.Evlerio.Beo.Remedy
         Match m = SHMKRegex.Match(oneString.ToString());
         if (m.Groups[2].Success)
         {
-          // Group 2 still includes the brackets, so the first and last values keep "(" and ")".
-          var k = m.Groups[2].Value;
+          // Group 3 is the text inside the brackets, without "(" and ")".
+          var k = m.Groups[3].Value;
           var kValues = k.Split(';');
           foreach (var oneValue in kValues)
             if (!string.IsNullOrWhiteSpace(oneValue))
