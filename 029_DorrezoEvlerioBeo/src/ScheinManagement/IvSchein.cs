@@ -54,12 +54,12 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
 		#endregion
 
 		/// <summary>
-		/// Compares against a fixed contract name, ignoring case, and reads the participation
-		/// without a null check.
+		/// Compares against a fixed contract name, ignoring case. A missing participation or
+		/// contract name gives false.
 		/// </summary>
 		public bool HasCALLEZOContext
 		{
-			get { return _PatientParticipation.IdentifyingContractName.Equals("AWH_01", StringComparison.InvariantCultureIgnoreCase); }
+			get { return _PatientParticipation != null && string.Equals(_PatientParticipation.IdentifyingContractName, "AWH_01", StringComparison.InvariantCultureIgnoreCase); }
 		}
 
 		public bool HasBKKIxdalinBWContext
