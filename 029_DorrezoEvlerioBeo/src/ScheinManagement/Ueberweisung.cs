@@ -410,7 +410,7 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
                 // quarter of 2011, for example from the first quarter of 2012.
                 if (quarter.CompareTo(quarterFourth2011) > 0 && FK4239 == ScheinUntergruppe.UeberweisungsAbrechnungsScheinLabor)
                 {
-                    if (FK4205.Length == 0)
+                    if (FK4205 == null || FK4205.Length == 0)
                         errors.Add(new ErrorMessage(Constant.ErrorMessageTypes.ScheinRuleCheckMessage, ErrorSeverity.Error, 4205, SR.Ueberweisung_RuleErrorFK4205_744));
                 }
                 //F7750: FK4205: In dieser Ziffer müssen Zusatzinformationen + Zusatzzeichen bzw. Regelblut-KZ enthalten sein 
@@ -418,7 +418,7 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
                 {
                     // For Auftragsleistungen, FK4205 is required from the second quarter of 2011
                     // onwards, with no upper bound.
-                    if (FK4205.Length == 0)
+                    if (FK4205 == null || FK4205.Length == 0)
                         errors.Add(new ErrorMessage(Constant.ErrorMessageTypes.ScheinRuleCheckMessage, ErrorSeverity.Error, 4205, SR.Ueberweisung_RuleErrorFK4205_744));
                 }
             }           
@@ -466,7 +466,7 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
                {
                     // From Q1/2012, FK4209 and FK4205 must not both be filled in on a laboratory
                     // billing slip.
-                    if ((FK4209.Length != 0) && FK4205.Length != 0)
+                    if ((FK4209.Length != 0) && FK4205 != null && FK4205.Length != 0)
                         errors.Add(new ErrorMessage(Constant.ErrorMessageTypes.ScheinRuleCheckMessage, ErrorSeverity.Error, 4209, SR.Ueberweisung_RuleErrorFK4209_758));
                }
             }
