@@ -578,6 +578,8 @@ namespace Dorrezo.Evlerio.Beo.TelematikInfrastruktur
                     store.Close();
                     return certificateCol[0];
                 }
+
+                store.Close();
             }
             else
             {
