@@ -354,10 +354,11 @@ namespace Dorrezo.Evlerio.Beo.Text
                             // one finding are separated by one break.
                             case FieldData.PatientRecordLaboratory:
                                 Order order = pre.EntryDetail as Order;
+                                if (order != null)
                                 foreach (Finding finding in order.FindingList)
                                 {
                                     if (entry.Length > 0)
-                                        entry += br + br;
+                                        entry += br;
                                     foreach (Result result2 in finding.Results)
                                     {
                                         string resultString = result2.ResultValue;
@@ -396,7 +397,8 @@ namespace Dorrezo.Evlerio.Beo.Text
                                 break;
                             case FieldData.PatientRecordMEP:
                                 Dorrezo.Evlerio.Beo.TakingPlan.SimpleTakingPlanTextEntryDetail stted = pre.EntryDetail as Dorrezo.Evlerio.Beo.TakingPlan.SimpleTakingPlanTextEntryDetail;
-                                entry = stted.Text;
+                                if (stted != null)
+                                    entry = stted.Text;
                                 break;
                             case FieldData.PatientRecordPermanentDiagnosis:
                                 PermanentScheinDiagnosis psd = pre.EntryDetail as PermanentScheinDiagnosis;
@@ -485,7 +487,7 @@ namespace Dorrezo.Evlerio.Beo.Text
         /// <returns>The content of the field.</returns>
         public override string getStaticFieldData(Field f, bool htmlCoding)
         {
-            if (f.Area == FieldArea.Undefined || f.Area == FieldArea.PhysicianLetter)
+            if (f.Area == FieldArea.Undefined || f.Area == FieldArea.PhysicianLetter || f.Area == FieldArea.General)
                 return base.getStaticFieldData(f, htmlCoding);
             else
                 return String.Empty;
@@ -517,6 +519,7 @@ namespace Dorrezo.Evlerio.Beo.Text
 
                     // Only types that have a field in Fields and at least one matching entry
                     // produce a block. Types are matched here by IdEntryType.
+                    if (_EntryTypeOrder != null)
                     foreach (EntryType et in _EntryTypeOrder)
                     {
                         Field field = Fields.Find(delegate(Field p)
