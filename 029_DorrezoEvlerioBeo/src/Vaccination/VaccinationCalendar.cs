@@ -40,7 +40,7 @@ namespace Dorrezo.Evlerio.Beo.Vaccination
                     // does GetPlan switch to weeks. A week-6 entry matches at 6 or 7 weeks, for
                     // example, and is dropped once the age is counted in months.
                     AgeFrom = 6,
-                    AgeUntil = 6,
+                    AgeUntil = 7,
                     AgeType = VaccinationAgeType.Week,
                     LegendType = LegendType.B,
                     Type = VaccinationType.BaseVaccination,
