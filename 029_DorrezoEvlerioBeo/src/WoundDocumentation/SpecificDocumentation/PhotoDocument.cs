@@ -54,7 +54,12 @@ namespace Dorrezo.Evlerio.Beo.WoundDocumentation.SpecificDocumentation
 		public Image Image
 		{
 			get { return _Image; }
-			set { _Image = value; }
+			set
+			{
+				if (_Image != null && !ReferenceEquals(_Image, value))
+					_Image.Dispose();
+				_Image = value;
+			}
 		}
 
 		public byte[] ImageAsBytes
@@ -84,7 +89,7 @@ namespace Dorrezo.Evlerio.Beo.WoundDocumentation.SpecificDocumentation
 					Image image = new Bitmap(loaded);
 
 					if (image != null)
-						_Image = image;
+						Image = image;
 				}
 			}
 		}
