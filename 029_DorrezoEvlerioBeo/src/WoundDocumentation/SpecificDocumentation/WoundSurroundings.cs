@@ -4,6 +4,7 @@ namespace Dorrezo.Evlerio.Beo.WoundDocumentation.SpecificDocumentation
 	/// Independent yes/no findings for the tissue around the wound. A new instance has every flag
 	/// false.
 	/// </summary>
+	[System.Serializable]
 	public class WoundSurroundings
 	{
 		#region Members
