@@ -100,7 +100,11 @@ namespace Dorrezo.Evlerio.Win
 
             try
             {
-                if (autoCompletionSource == null) autoCompletionSource = new List<string>();
+                if (autoCompletionSource == null)
+                {
+                    IPropertyContainer stored = AppRuntime.PropertyService.GetPropertyContainer(World.Instance.CurrentUser.ID, AutoCompleteBox.autoCompletionSourcePath, false);
+                    autoCompletionSource = ContainerTools.DeserializeObjectFromXml<List<string>>(stored != null ? stored.GetString(AutoCompletionSourceKey, String.Empty) : String.Empty) ?? new List<string>();
+                }
 
                 if (autoCompletionSource.Contains(ultraComboEditor.Text)) return;
 
@@ -141,9 +145,9 @@ namespace Dorrezo.Evlerio.Win
 
         private void ultraComboEditor_TextChanged(object sender, EventArgs e)
         {
-            // Compares against the parent's text, not this control's, before copying the editor
+            // Compares against this control's text before copying the editor
             // text up.
-            if (this.Parent == null || String.Compare(this.Parent.Text, ultraComboEditor.Text) == 0) return;
+            if (this.Parent == null || String.Compare(this.Text, ultraComboEditor.Text) == 0) return;
 
             this.Text = ultraComboEditor.Text;
         }
