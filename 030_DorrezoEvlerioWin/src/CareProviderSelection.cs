@@ -64,6 +64,9 @@ namespace Dorrezo.Evlerio.Win
 
         public void RefreshCareProviderSelection(CostCenterBase cc)
         {
+            string previousNumber = _SelectedCareProviderNumber;
+            string previousASVNumber = _SelectedCareProviderASVNumber;
+
             SetDataSource(cc);
 
             // Reselects the previous number and ASV number after a reload; provider ID is not
@@ -72,8 +75,8 @@ namespace Dorrezo.Evlerio.Win
             {
                 KeyValuePair<long, string[]> kvitem = (KeyValuePair<long, string[]>)item.Tag;
 
-                if (kvitem.Value[0].Equals(_SelectedCareProviderNumber) &&
-                    (kvitem.Value.Length > 1 ? kvitem.Value[1].Equals(_SelectedCareProviderASVNumber) : true))
+                if (kvitem.Value[0].Equals(previousNumber) &&
+                    (kvitem.Value.Length > 1 ? kvitem.Value[1].Equals(previousASVNumber) : true))
                 {
                     this.SelectedItem = item;
                 }
