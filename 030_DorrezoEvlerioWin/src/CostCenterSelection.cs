@@ -77,6 +77,7 @@ namespace Dorrezo.Evlerio.Win
             set
             {
                 _AccountingType = value;
+                _EmptyItem = null;
                 // The data source is cleared first so the combo drops its old binding before the
                 // new list is assigned.
                 this.DataSource = null;
