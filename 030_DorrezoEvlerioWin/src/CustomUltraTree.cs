@@ -64,7 +64,7 @@ namespace Dorrezo.Evlerio.Win
                     this.SelectedNodes.Clear();
 
                 // The node may have been removed from the tree during the wait.
-                if (this.Nodes != null && this.Nodes.Count > 0 && this.Nodes.Exists(node.Key))
+                if (this.Nodes != null && this.Nodes.Count > 0 && this.GetNodeByKey(node.Key) != null)
                 {
                     node.Selected = true;
                     this.ActiveNode = node;
