@@ -114,9 +114,10 @@ namespace Dorrezo.Evlerio.Win
             protected override void OnTextChanged(EventArgs e)
             {
                 base.OnTextChanged(e);
-                // Visibility is recalculated after a text change. The true passed in is ignored
-                // while the text decides visibility.
-                this.SetVisibleCore(true);
+                // Visibility is recalculated after a text change while the text decides it. The true
+                // passed in is ignored while the text decides visibility.
+                if (this.ControlVisibliltyByText)
+                    this.SetVisibleCore(true);
             }
 
             protected override void SetVisibleCore(bool value)
