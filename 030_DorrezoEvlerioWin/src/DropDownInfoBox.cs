@@ -119,8 +119,11 @@ namespace Dorrezo.Evlerio.Win
             _Categories[key].Text = text;
             // Row heights and trimming both depend on the text, so the rows and the expand button
             // are recomputed after every text change.
-            DisplayCategories();
-            SetButtonState();
+            if (_Loaded)
+            {
+                DisplayCategories();
+                SetButtonState();
+            }
         }
         #endregion
 
@@ -495,6 +498,7 @@ namespace Dorrezo.Evlerio.Win
             {
                 heights.Add(d.Height);
                 d.ResumeLayout();
+                d.Dispose();
             }
             return heights;
         }
@@ -575,8 +579,16 @@ namespace Dorrezo.Evlerio.Win
         private void AddHeaderCaptions()
         {
             // One caption more than there are categories is created, so there is always room for
-            // the fallback header text when no category has a value. Each call adds new labels on
-            // top of those that already exist.
+            // the fallback header text when no category has a value. Each call replaces the labels
+            // of the previous call.
+            foreach (Label old in _HeaderLabel)
+            {
+                _HeaderPanel.Controls.Remove(old);
+                Font oldFont = old.Font;
+                old.Dispose();
+                oldFont.Dispose();
+            }
+            _HeaderLabel.Clear();
             for (int i = 0; i <= _Categories.Count; i++)
             {
                 Label header = new Label();
@@ -760,7 +772,14 @@ namespace Dorrezo.Evlerio.Win
         {
             // Clear pre-existing row styles and content
             _TablePanel.RowStyles.Clear();
+            List<Control> oldControls = new List<Control>();
+            foreach (Control ctrl in _TablePanel.Controls) oldControls.Add(ctrl);
             _TablePanel.Controls.Clear();
+            foreach (Control ctrl in oldControls)
+            {
+                toolTipDescription.SetToolTip(ctrl, null);
+                ctrl.Dispose();
+            }
             // Calculate max width for existing category keys.
             _MaxKeyWordLength = CalcMaxKeywordLength();
             LayoutColumns();
@@ -768,9 +787,11 @@ namespace Dorrezo.Evlerio.Win
             {
                 AddRow(category.Value);
             }
-            _CtrlState = DropDownState.Normal;
             AddHeaderCaptions();
+            SwitchState(DropDownState.Normal);
+            _bState.ImageIndex = 0;
             DisplayHeader();
+            DisplayCategories();
             SetFloatingForm();
             SetButtonState();
         }
