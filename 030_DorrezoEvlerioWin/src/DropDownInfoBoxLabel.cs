@@ -79,8 +79,10 @@ namespace Dorrezo.Evlerio.Win
                 clientBounds.Width -= Padding.Horizontal;
                 clientBounds.Height -= Padding.Vertical;
 
-                StringFormat stringFormat = CreateStringFormat(TextAlign, AutoEllipsis, UseMnemonic);
-                g.MeasureString(Text, Font, clientBounds.Size, stringFormat, out charsFitted, out linesFilled);
+                using (StringFormat stringFormat = CreateStringFormat(TextAlign, AutoEllipsis, UseMnemonic))
+                {
+                    g.MeasureString(Text, Font, clientBounds.Size, stringFormat, out charsFitted, out linesFilled);
+                }
             }
         }        
         #endregion
