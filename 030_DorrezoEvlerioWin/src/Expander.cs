@@ -85,8 +85,8 @@ namespace Dorrezo.Evlerio.Win
             if (flowLayoutPanel.Controls.Count == 0 && flowLayoutPanel.Controls.Count == 0)
             {
                 // Dictionary values are not a guaranteed order, and children are already in the
-                // lookup. AddContainers also walks Children recursively, so nested containers can
-                // be added more than once.
+                // lookup. AddContainers also walks Children recursively and skips containers that
+                // are already added.
                 AddContainers(_ControlExpanderRelation.Values);
             }
         }
@@ -107,6 +107,10 @@ namespace Dorrezo.Evlerio.Win
             // first we add the containers to each other, on in a tree hierarchy
             foreach (ExpanderContainer ec in containers)
             {
+                if (flowLayoutPanel.Controls.Contains(ec))
+                {
+                    continue;
+                }
                 ec.SuspendLayout();
                 ec.Control.SuspendLayout();
                 ec.StateChanged += new EventHandler<StateChangedEventArgs>(OnContainerStateChanged);
@@ -173,6 +177,10 @@ namespace Dorrezo.Evlerio.Win
                 throw new ArgumentNullException("cnt.Control");
             }
 
+            foreach (ExpanderContainer child in new List<ExpanderContainer>(cnt.Children))
+            {
+                Remove(child);
+            }
             flowLayoutPanel.Controls.Remove(cnt);
             flowLayoutPanel.Controls.Remove(cnt.Control);
             // remove container from containers children if it is a child
@@ -246,9 +254,9 @@ namespace Dorrezo.Evlerio.Win
 
                 if (_ControlExpanderRelation != null)
                 {
-                    // ContainsValue checks the container, but Add is keyed by its control. A
-                    // second container for the same control therefore throws there.
-                    if (!_ControlExpanderRelation.ContainsValue(exp))
+                    // The lookup is keyed by the control. A control that is already present keeps
+                    // its first container.
+                    if (!_ControlExpanderRelation.ContainsKey(exp.Control))
                     {
                         _ControlExpanderRelation.Add(exp.Control, exp);
                     }
@@ -304,7 +312,7 @@ namespace Dorrezo.Evlerio.Win
                 {
                     components.Dispose();
                 }
-                if (_ControlExpanderRelation != null)
+                if (disposing && _ControlExpanderRelation != null)
                 {
                     // All registered containers are disposed together with this control, including
                     // those that were removed from the flow panel but are still in the lookup.
@@ -324,8 +332,8 @@ namespace Dorrezo.Evlerio.Win
 
         ~Expander()
         {
-            // The finalizer calls the public Dispose, not Dispose(false).
-            base.Dispose();
+            // The finalizer calls Dispose(false).
+            Dispose(false);
         }
         #endregion
 
