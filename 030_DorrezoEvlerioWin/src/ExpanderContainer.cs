@@ -172,7 +172,10 @@ namespace Dorrezo.Evlerio.Win
 			base.OnGotFocus(e);
 
 			//draw default focus rectangle behind container
-			ControlPaint.DrawFocusRectangle(Graphics.FromHwnd(Handle), ClientRectangle);
+			using (Graphics g = Graphics.FromHwnd(Handle))
+			{
+				ControlPaint.DrawFocusRectangle(g, ClientRectangle);
+			}
 		}
 
 		/// <summary>
