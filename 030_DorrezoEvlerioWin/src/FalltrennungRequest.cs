@@ -6,7 +6,7 @@ namespace Dorrezo.Evlerio.Win
 {
     public class FalltrennungRequest : System.Windows.Forms.Form
     {
-        private FalltrennungResponse _ClickResult;
+        private FalltrennungResponse _ClickResult = FalltrennungResponse.Correction;
 
         private FalltrennungRequest()
         {
@@ -19,13 +19,15 @@ namespace Dorrezo.Evlerio.Win
         /// </summary>
         public static FalltrennungResponse Show(IWin32Window owner)
         {
-            FalltrennungRequest request = new FalltrennungRequest();
-            // The handlers are wired here, not in InitializeComponent, so the buttons only react
-            // when the form is opened through Show.
-            request.btn_Change.Click += new EventHandler(request.Btn_Change_Click);
-            request.btn_Correction.Click += new EventHandler(request.Btn_Correction_Click);
-            request.ShowDialog(owner);
-            return request._ClickResult == FalltrennungResponse.Changes ? FalltrennungResponse.Changes : FalltrennungResponse.Correction;
+            using (FalltrennungRequest request = new FalltrennungRequest())
+            {
+                // The handlers are wired here, not in InitializeComponent, so the buttons only react
+                // when the form is opened through Show.
+                request.btn_Change.Click += new EventHandler(request.Btn_Change_Click);
+                request.btn_Correction.Click += new EventHandler(request.Btn_Correction_Click);
+                request.ShowDialog(owner);
+                return request._ClickResult == FalltrennungResponse.Changes ? FalltrennungResponse.Changes : FalltrennungResponse.Correction;
+            }
 
         }
 
