@@ -34,8 +34,8 @@ namespace Dorrezo.Evlerio.Win
             if (!String.IsNullOrEmpty(this.GroupName) &&
                 this.Checked)
             {
-                // Only siblings under the same Parent are searched, so Parent must be set, and
-                // every GroupableRadioButton there needs a non-null GroupName. The comparison is
+                // Only siblings under the same Parent are searched, so Parent must be set.
+                // Siblings without a GroupName never match. The comparison is
                 // culture- and case-sensitive. Unchecking a sibling does not cascade, since this
                 // only acts when Checked is true.
                 foreach (System.Windows.Forms.Control ctr in Parent.Controls)
@@ -43,13 +43,14 @@ namespace Dorrezo.Evlerio.Win
                     if (ctr is GroupableRadioButton && ctr != this)
                     {
                         GroupableRadioButton rb = (ctr as GroupableRadioButton);
-                        if (rb.GroupName.CompareTo(this.GroupName) == 0)
+                        if (this.GroupName.CompareTo(rb.GroupName) == 0)
                         {
                             rb.Checked = false;
                         }
                     }
                 }
             }
+            base.OnCheckedChanged(e);
         }
 
         /// <summary>
