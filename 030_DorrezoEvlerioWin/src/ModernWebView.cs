@@ -36,10 +36,34 @@ namespace Dorrezo.Evlerio.Win
         /// </summary>
         private int retryCounter;
 
+        /// <summary>
+        /// Path of the last temp file written for a large PDF; deleted on the next one or on dispose.
+        /// </summary>
+        private string lastTempPdfPath;
+
+        private void DeleteLastTempPdf()
+        {
+            if (lastTempPdfPath != null)
+            {
+                try { File.Delete(lastTempPdfPath); }
+                catch (IOException) { }
+                catch (UnauthorizedAccessException) { }
+                lastTempPdfPath = null;
+            }
+        }
+
         public async void InitializeAsync()
         {
+            webView2Control.CoreWebView2InitializationCompleted -= WebView2Control_CoreWebView2InitializationCompleted;
             webView2Control.CoreWebView2InitializationCompleted += WebView2Control_CoreWebView2InitializationCompleted;
-            await webView2Control.EnsureCoreWebView2Async(null);
+            try
+            {
+                await webView2Control.EnsureCoreWebView2Async(null);
+            }
+            catch (Exception ex)
+            {
+                Trace.WriteLine("Error initializing WebView2 Core: " + ex.Message);
+            }
         }
 
         /// <summary>
@@ -50,11 +74,17 @@ namespace Dorrezo.Evlerio.Win
         {
             //detach
             control.NavigationCompleted -= WebView2Control_NavigationCompleted;
-            control.CoreWebView2.ProcessFailed -= CoreWebView2_ProcessFailed;
+            if (control.CoreWebView2 != null)
+            {
+                control.CoreWebView2.ProcessFailed -= CoreWebView2_ProcessFailed;
+            }
 
             //attach
             control.NavigationCompleted += WebView2Control_NavigationCompleted;
-            control.CoreWebView2.ProcessFailed += CoreWebView2_ProcessFailed;
+            if (control.CoreWebView2 != null)
+            {
+                control.CoreWebView2.ProcessFailed += CoreWebView2_ProcessFailed;
+            }
         }
 
         private void ModernWebView_Load(object sender, EventArgs e)
@@ -182,6 +212,7 @@ namespace Dorrezo.Evlerio.Win
                 //with new environment:
                 webView2Control = this.GetReplacementControl(false);
                 webView2Control.DefaultBackgroundColor = Color.Transparent;
+                webView2Control.Dock = DockStyle.Fill;
                 Controls.Add(webView2Control);
 
             }));
@@ -209,6 +240,7 @@ namespace Dorrezo.Evlerio.Win
             {
                 newControl.CreationProperties = old.CreationProperties;
             }
+            newControl.CoreWebView2InitializationCompleted += WebView2Control_CoreWebView2InitializationCompleted;
             AttachControlEventHandlers(newControl);
 
             // A non-null Source lets the NavigateTo methods navigate directly, since they only
@@ -319,11 +351,14 @@ namespace Dorrezo.Evlerio.Win
                     if (pdfFile.Length > 2 * 1024 * 1024) //2 MB
                     {
                         //use 'offline' approach to present pdf file:
-                        string temp = Path.Combine(Path.GetTempPath(), Path.GetTempFileName());
-                        FileStream tempstream = new FileStream(temp, FileMode.Create);
-                        tempstream.Write(pdfFile, 0, pdfFile.Length);
-                        tempstream.Flush();
-                        tempstream.Close();
+                        DeleteLastTempPdf();
+                        string temp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
+                        lastTempPdfPath = temp;
+                        using (FileStream tempstream = new FileStream(temp, FileMode.Create))
+                        {
+                            tempstream.Write(pdfFile, 0, pdfFile.Length);
+                            tempstream.Flush();
+                        }
                         NavigateToLocalFile(temp);
                     }
                     else
@@ -381,6 +416,10 @@ namespace Dorrezo.Evlerio.Win
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                DeleteLastTempPdf();
             }
             base.Dispose(disposing);
         }
