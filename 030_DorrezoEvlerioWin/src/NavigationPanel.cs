@@ -222,10 +222,10 @@ namespace Dorrezo.Evlerio.Win
 
         private void PictureBoxStart_Click(object sender, EventArgs e)
         {
-            // The arguments are captured before the index changes, so handlers receive the values
-            // from before the move. Read CurrentPageStartIndex on the control for the new page.
-            NavigationPanelEventArgs args = CreateEventArgs();
+            // The arguments are captured after the index changes, so handlers receive the values
+            // for the new page.
             CurrentPageStartIndex = 0;
+            NavigationPanelEventArgs args = CreateEventArgs();
             if (StartButtonClicked != null)
             {
                 StartButtonClicked(this, args);
@@ -241,13 +241,13 @@ namespace Dorrezo.Evlerio.Win
 
         private void PictureBoxPrevious_Click(object sender, EventArgs e)
         {
-            NavigationPanelEventArgs args = CreateEventArgs();
             // Subtracting can go below zero; the setter clamps that to the first page.
             if (RowsPerPage != null)
                 CurrentPageStartIndex -= RowsPerPage.Value;
             else
                 CurrentPageStartIndex = 0;
 
+            NavigationPanelEventArgs args = CreateEventArgs();
             if (PreviousPageButtonClicked != null)
             {
                 PreviousPageButtonClicked(this, args);
@@ -263,13 +263,13 @@ namespace Dorrezo.Evlerio.Win
 
         private void PictureBoxNext_Click(object sender, EventArgs e)
         {
-            NavigationPanelEventArgs args = CreateEventArgs();
             // Adding can go past the last record; the setter then keeps the current start index.
             if (RowsPerPage != null)
                 CurrentPageStartIndex += RowsPerPage.Value;
             else
                 CurrentPageStartIndex = 0;
 
+            NavigationPanelEventArgs args = CreateEventArgs();
             if (NextPageButtonClicked != null)
             {
                 NextPageButtonClicked(this, args);
@@ -285,7 +285,6 @@ namespace Dorrezo.Evlerio.Win
 
         private void PictureBoxEnd_Click(object sender, EventArgs e)
         {
-            NavigationPanelEventArgs args = CreateEventArgs();
             if (RowsPerPage != null)
             {
                 // When the count divides evenly, the quotient would point one page past the end,
@@ -299,6 +298,7 @@ namespace Dorrezo.Evlerio.Win
             else
                 CurrentPageStartIndex = 0;
 
+            NavigationPanelEventArgs args = CreateEventArgs();
             if (EndButtonClicked != null)
             {
                 EndButtonClicked(this, args);
@@ -375,7 +375,11 @@ namespace Dorrezo.Evlerio.Win
             // An empty or invalid page size is handled like a click on the start button, which
             // raises StartButtonClicked as well.
             if (RowsPerPage != null)
+            {
+                CurrentPageStartIndex = 0;
                 NavigationValuesChanged(this, CreateEventArgs());
+                RefreshLabelResultsCurrentlyShown();
+            }
             else
                 PictureBoxStart_Click(sender, EventArgs.Empty);
         }
