@@ -188,9 +188,13 @@ namespace Dorrezo.Evlerio.Win
             {
                 get
                 {
-                    var result = parentPatientHeader.CreateGraphics().MeasureString(
-                        string.Empty.PadRight(MaxLength + 1, '0'),
-                        parentPatientHeader.Font).Width;
+                    float result;
+                    using (var graphics = parentPatientHeader.CreateGraphics())
+                    {
+                        result = graphics.MeasureString(
+                            string.Empty.PadRight(MaxLength + 1, '0'),
+                            parentPatientHeader.Font).Width;
+                    }
                     // The day date is shown in the date editor, so its width also includes a
                     // scroll bar width.
                     if (this.PatientHeaderContent == PatientHeaderContent.DayDate)
@@ -208,8 +212,11 @@ namespace Dorrezo.Evlerio.Win
             {
                 get
                 {
-                    return (int)parentPatientHeader.CreateGraphics().MeasureString("G",
-                        parentPatientHeader.Font).Height;
+                    using (var graphics = parentPatientHeader.CreateGraphics())
+                    {
+                        return (int)graphics.MeasureString("G",
+                            parentPatientHeader.Font).Height;
+                    }
                 }
             }
 
@@ -424,7 +431,7 @@ namespace Dorrezo.Evlerio.Win
                         return displayText.Substring(0, maxLength);
                     }
 
-                    return this.ContentText;
+                    return displayText;
                 }
             }
 
@@ -822,11 +829,13 @@ namespace Dorrezo.Evlerio.Win
                         (int)displayInfo.Point.Y,
                         displayInfo.MaxWidth,
                         displayInfo.MaxHeight);
-                    var brush = new System.Drawing.Drawing2D.LinearGradientBrush(rect,
+                    using (var brush = new System.Drawing.Drawing2D.LinearGradientBrush(rect,
                         Color.Transparent,
                         Color.Wheat,
-                        System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
-                    e.Graphics.FillRectangle(brush, rect);
+                        System.Drawing.Drawing2D.LinearGradientMode.Horizontal))
+                    {
+                        e.Graphics.FillRectangle(brush, rect);
+                    }
                     e.Graphics.DrawRectangle(Pens.DeepSkyBlue, rect);
                 }
 
@@ -840,19 +849,20 @@ namespace Dorrezo.Evlerio.Win
                 }
                 else
                 {
-                    var brush = new System.Drawing.SolidBrush(this.ForeColor);
-
-                    e.Graphics.DrawString(
-                        displayInfo.DisplayText,
-                        this.Font,
-                        brush,
-                        point);
+                    using (var brush = new System.Drawing.SolidBrush(this.ForeColor))
+                    {
+                        e.Graphics.DrawString(
+                            displayInfo.DisplayText,
+                            this.Font,
+                            brush,
+                            point);
+                    }
                 }
             }
         }
 
         /// <summary>
-        /// Assigns fixed sample data on load. This replaces any patient, insurance or date set
+        /// Assigns fixed sample data on load, only to a patient, insurance or date not set
         /// before the control was loaded.
         /// </summary>
         protected override void OnLoad(EventArgs e)
@@ -861,6 +871,8 @@ namespace Dorrezo.Evlerio.Win
 
             #region Patient sample data
 
+            if (this.Patient == null)
+            {
             this.Patient = new Dorrezo.Evlerio.Beo.PatientManagement.Patient();
             this.Patient.Name = "Mustermann-Müller";
             this.Patient.FirstName = "Michael-Martin";
@@ -870,7 +882,10 @@ namespace Dorrezo.Evlerio.Win
             this.Patient.City = "Musterörtchen";
             this.Patient.ZipCode = "99999";
             this.Patient.BirthDate = new DateTime(1925, 10, 20).ToShortDateString();
+            }
 
+            if (this.Kvk == null)
+            {
             this.Kvk = new Dorrezo.Evlerio.Beo.PatientManagement.KVK();
             this.Kvk.Name = "Testort-Musterkrankenkasse";
             this.Kvk.MembershipID = "123456789012";
@@ -880,8 +895,12 @@ namespace Dorrezo.Evlerio.Win
             this.Kvk.ZipCode = "99999";
             this.Kvk.City = "Musterörtchen";
             this.Kvk.ValidUntil = new DateTime(1999, 12, 01);
+            }
 
-            this.Date = new DateTime(1997, 01, 01);
+            if (!this.Date.HasValue)
+            {
+                this.Date = new DateTime(1997, 01, 01);
+            }
 
             #endregion
         }
@@ -912,7 +931,10 @@ namespace Dorrezo.Evlerio.Win
             this.scaleIndexPerPxX = 30 / (decimal)(this.Width - this.ContentMargin.Left - this.ContentMargin.Right);
 
             // Row pitch is the measured height of one line in the current font.
-            this.defaultLineHeight = this.CreateGraphics().MeasureString("g", this.Font).Height;
+            using (var graphics = this.CreateGraphics())
+            {
+                this.defaultLineHeight = graphics.MeasureString("g", this.Font).Height;
+            }
 
             foreach (var displayInfo in this.contentItems.Values)
             {
