@@ -142,7 +142,7 @@ namespace Dorrezo.Evlerio.Win.Print
 		/// </param>
 		protected override void OnPrintPage(PrintPageEventArgs e)
 		{
-			using (Graphics gfx = e.Graphics)
+			Graphics gfx = e.Graphics;
 			{
 				// die druckfähigen Items sammeln
 				gfx.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
