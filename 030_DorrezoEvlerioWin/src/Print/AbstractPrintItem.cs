@@ -77,8 +77,8 @@ namespace Dorrezo.Evlerio.Win.Print
 		}
 
 		/// <summary>
-		/// Runs only once. It disposes the Graphics held at that moment, on both the Dispose and
-		/// the finalizer path.
+		/// Runs only once. It drops the reference to the Graphics held at that moment without disposing it,
+		/// because the caller or print framework owns it.
 		/// </summary>
 		protected virtual void Dispose(bool disposing)
 		{
@@ -86,7 +86,7 @@ namespace Dorrezo.Evlerio.Win.Print
 			{
 				if (_Gfx != null)
 				{
-					_Gfx.Dispose();
+					_Gfx = null;
 				}
 
 				_Disposed = true;
