@@ -123,14 +123,16 @@ namespace Dorrezo.Evlerio.Win.Print
                 _Font.Dispose();
                 _CaptionFont.Dispose();
 
-                // If GetPrintItems was never called, _PrintItems is null. This line and the Clear
-                // in the finally block then throw.
-                _PrintItems.ForEach(elem =>
-                                    elem.Dispose());
+                // If GetPrintItems was never called, _PrintItems is null, so it is checked here
+                // and in the finally block.
+                if (_PrintItems != null)
+                    _PrintItems.ForEach(elem =>
+                                        elem.Dispose());
             }
             finally
             {
-                _PrintItems.Clear();
+                if (_PrintItems != null)
+                    _PrintItems.Clear();
             }
         }
         #endregion
