@@ -168,6 +168,7 @@ namespace Dorrezo.Evlerio.Win.Print
             // All fonts and counters are created anew for each print job, so one document instance
             // can be printed or previewed more than once.
             base.OnBeginPrint(e);
+            DisposeFonts();
             //fonts initialization
             printFontCn10 = new System.Drawing.Font("Courier New", (float)10, FontStyle.Regular);
             printFontCn10Bold = new System.Drawing.Font(printFontCn10, FontStyle.Bold);
@@ -277,7 +278,8 @@ namespace Dorrezo.Evlerio.Win.Print
             // The background is filled before the text is drawn so it does not cover the text.
             if (elementToPrint.BackColor.HasValue)
             {
-                e.Graphics.FillRectangle(new System.Drawing.SolidBrush(elementToPrint.BackColor.Value), elementToPrint.TextBounds);
+                using (System.Drawing.SolidBrush backBrush = new System.Drawing.SolidBrush(elementToPrint.BackColor.Value))
+                    e.Graphics.FillRectangle(backBrush, elementToPrint.TextBounds);
             }
             //GDI+
             e.Graphics.DrawString(elementToPrint.Text, elementToPrint.Font, brush, elementToPrint.TextBounds, elementToPrint.StringFormat);
@@ -567,10 +569,10 @@ namespace Dorrezo.Evlerio.Win.Print
                             switch (printElement.Allignment)
                             {
                                 case StringAlignment.Center:
-                                    // The center position is computed from the free width and the
-                                    // left margin together, halved. For example, MaxWidth 500,
-                                    // image 100 and margin 100 give x 250.
-                                    printElement.TextBounds = new Rectangle(((printElement.MaxWidth - printElement.Image.Width) + e.MarginBounds.X) / 2, printElement.TextBounds.Y, printElement.Image.Width, maxHeight);
+                                    // The center position is half the free width past the left
+                                    // margin. For example, MaxWidth 500, image 100 and margin 100
+                                    // give x 300.
+                                    printElement.TextBounds = new Rectangle((printElement.MaxWidth - printElement.Image.Width) / 2 + e.MarginBounds.X, printElement.TextBounds.Y, printElement.Image.Width, maxHeight);
                                     break;
 
                                 case StringAlignment.Far:
@@ -694,9 +696,9 @@ namespace Dorrezo.Evlerio.Win.Print
         {
             string correctedName = fileName;
 
-            // After the invalid path characters, dots and forward slashes are also replaced. For
+            // After the invalid file name characters, dots and forward slashes are also replaced. For
             // example, "a.b/c" becomes "a_b_c".
-            foreach (char c in Path.GetInvalidPathChars())
+            foreach (char c in Path.GetInvalidFileNameChars())
             {
                 correctedName = correctedName.Replace(c, '_');
             }
@@ -705,6 +707,21 @@ namespace Dorrezo.Evlerio.Win.Print
             correctedName = correctedName.Replace('/', '_');
 
             return correctedName;
+        }
+
+        /// <summary>
+        /// releases the fonts of the previous print job
+        /// </summary>
+        private void DisposeFonts()
+        {
+            foreach (Font font in new Font[] { printFontCn10, printFontCn10Bold, printFontCn8,
+                printFontTnr12, printFontTnr12Bold, printFontTnr14, printFontTnr14Bold, printFontTnr18, printFontTnr18Bold,
+                printFontArial8, printFontArial10, printFontArial10Bold, printFontArial11, printFontArial11Bold,
+                printFontArial12, printFontArial12Bold, printFontArial16, printFontArial16Bold })
+            {
+                if (font != null)
+                    font.Dispose();
+            }
         }
 
         #endregion
