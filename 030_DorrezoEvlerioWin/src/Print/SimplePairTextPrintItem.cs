@@ -107,7 +107,7 @@ namespace Dorrezo.Evlerio.Win.Print
 			if (!string.IsNullOrEmpty(_AdditionalString))
 			{
 				// hier muss pos nicht verschoben werden, da dies bereit von der Def. durchgeführt wird.
-				Graphics.DrawString(_AdditionalString, Font, System.Drawing.Brushes.Black, new PointF(2 * printRectangle.Width / 3, printRectangle.Y), Format);
+				Graphics.DrawString(_AdditionalString, Font, System.Drawing.Brushes.Black, new PointF(printRectangle.X + 2 * printRectangle.Width / 3, printRectangle.Y), _FormatSecondString ?? Format);
 			}
 			// The returned position comes from the left text alone.
 			return false;
