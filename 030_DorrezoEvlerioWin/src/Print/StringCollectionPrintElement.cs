@@ -102,6 +102,7 @@ namespace Dorrezo.Evlerio.Win.Print
             // The font passed to the constructor is disposed with this element, so callers must
             // not use it afterwards.
             _Font.Dispose();
+            _CellFormat.Dispose();
         }
     }
 }
