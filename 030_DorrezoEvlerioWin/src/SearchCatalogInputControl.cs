@@ -236,9 +236,15 @@ namespace Dorrezo.Evlerio.Win
             // The context menu key is read before the old tree is removed, because it is bound to
             // that tree instance.
             var menuKey = ultraToolbarsManager.GetContextMenuUltra(ultraTreeCatalog);
-            // The old tree is only removed from Controls, not disposed, and its handlers stay
-            // attached to it.
-            Controls.Remove(ultraTreeCatalog);
+            // The old tree is removed from Controls, its handlers are detached and it is disposed.
+            var oldTree = ultraTreeCatalog;
+            Controls.Remove(oldTree);
+            oldTree.AfterSelect -= UltraTreeCatalog_AfterSelect;
+            oldTree.BeforeExpand -= UltraTreeCatalog_BeforeExpand;
+            oldTree.DoubleClick -= UltraTreeCatalog_DoubleClick;
+            oldTree.MouseDown -= UltraTreeCatalog_MouseDown;
+            oldTree.KeyDown -= UltraTreeCatalog_KeyDown;
+            oldTree.Dispose();
             // The new tree gets none of the designer settings, such as single selection,
             // HideSelection or resources; only the settings below are applied.
             ultraTreeCatalog = new UltraTree();
