@@ -241,9 +241,15 @@ namespace Dorrezo.Evlerio.Win
             // The context menu key must be read before the old tree is removed, because the new
             // tree has no assignment to copy from.
             string toolbarKey = this.ultraToolbarsManager.GetContextMenuUltra(this.ultraTreeCatalog);
-            // The tree is removed from this control's own collection, while the designer places it
-            // inside splitContainer1.Panel1.
-            this.Controls.Remove(ultraTreeCatalog);
+            // The tree is removed from splitContainer1.Panel1, where the designer places it, its
+            // handlers are detached and it is disposed.
+            this.splitContainer1.Panel1.Controls.Remove(ultraTreeCatalog);
+            this.ultraTreeCatalog.AfterSelect -= UltraTreeCatalog_AfterSelect;
+            this.ultraTreeCatalog.BeforeExpand -= UltraTreeCatalog_BeforeExpand;
+            this.ultraTreeCatalog.DoubleClick -= UltraTreeCatalog_DoubleClick;
+            this.ultraTreeCatalog.MouseDown -= UltraTreeCatalog_MouseDown;
+            this.ultraTreeCatalog.KeyDown -= UltraTreeCatalog_KeyDown;
+            this.ultraTreeCatalog.Dispose();
             ultraTreeCatalog = new UltraTree();
 
             if (string.IsNullOrEmpty(toolbarKey) == false)
@@ -252,7 +258,7 @@ namespace Dorrezo.Evlerio.Win
             }
 
             this.ultraTreeCatalog.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.Controls.Add(ultraTreeCatalog);
+            this.splitContainer1.Panel1.Controls.Add(ultraTreeCatalog);
 
 
             // The new tree must be wired to the same handlers as in the designer, or selection,
