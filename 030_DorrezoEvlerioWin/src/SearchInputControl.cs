@@ -217,9 +217,10 @@ namespace Dorrezo.Evlerio.Win
             control.VisibleChanged += new EventHandler(ControlInstance_VisibleChanged);
             control.HandleCreated += new EventHandler(ControlInstance_HandleCreated);
 
-            // These tab-control handlers are attached again on every call, so with n inputs each
-            // tab change runs the handlers n times. Repeated runs of ActiveTabChanged stop at the
-            // _LastRefreshedCatalogInput check.
+            // These tab-control handlers are detached before being attached, so each tab change
+            // runs them once however many inputs are added.
+            this.ultraTabControlSearchInput.ActiveTabChanged -= new ActiveTabChangedEventHandler(UltraTabControlSearchInput_ActiveTabChanged);
+            this.ultraTabControlSearchInput.SelectedTabChanged -= new SelectedTabChangedEventHandler(UltraTabControlSearchInput_SelectedTabChanged);
             this.ultraTabControlSearchInput.ActiveTabChanged += new ActiveTabChangedEventHandler(UltraTabControlSearchInput_ActiveTabChanged);
             this.ultraTabControlSearchInput.SelectedTabChanged += new SelectedTabChangedEventHandler(UltraTabControlSearchInput_SelectedTabChanged);
         }
