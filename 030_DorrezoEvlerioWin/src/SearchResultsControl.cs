@@ -327,7 +327,7 @@ namespace Dorrezo.Evlerio.Win
                         {
                             // We want to restyle the top level nodes only, not the children as they don't actually moving during the sort
                             if (nodes.Count > 0)
-                                StyleUltraTreeNodes(nodes[0]);
+                                StyleUltraTreeNodes(null);
                             break;
                         }
                     case SearchUltraTreeStyle.Table:
@@ -443,8 +443,8 @@ namespace Dorrezo.Evlerio.Win
             this.ultraTreeResults.AfterExpand -= new AfterNodeChangedEventHandler(this.UltraTreeResults_AfterExpand);
             this.ultraTreeResults.Dispose();
 
-            // The new tree gets only the settings set below. Styles from StyleUltraTreeResults and
-            // the constructor's selection and double-click settings are not copied over.
+            // The new tree gets the settings set below, including the recorded style from
+            // StyleUltraTreeResults and the constructor's selection and double-click settings.
             this.ultraTreeResults = new UltraTree();
 
             // keep the same context menu
@@ -467,6 +467,9 @@ namespace Dorrezo.Evlerio.Win
             this.ultraTreeResults.KeyDown += new KeyEventHandler(this.UltraTreeResults_KeyDown);
             this.ultraTreeResults.ScrollBounds = ScrollBounds.ScrollToFill;
             this.ultraTreeResults.ColumnSettings.AllowColMoving = GridBagLayoutAllowMoving.None;
+            this.ultraTreeResults.Override.NodeDoubleClickAction = Infragistics.Win.UltraWinTree.NodeDoubleClickAction.ToggleExpansionWhenExpansionIndicatorVisible;
+            this.ultraTreeResults.Override.SelectionType = SelectType.Single;
+            StyleUltraTreeResults(_UltraTreeStyle);
         }
 
         protected virtual void UltraTreeResults_KeyDown(object sender, KeyEventArgs e)
