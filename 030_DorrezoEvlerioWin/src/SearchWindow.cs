@@ -26,6 +26,7 @@ namespace Dorrezo.Evlerio.Win
     /// control key. Lookups by key scan the values, so several windows may share a key.
     /// </summary>
     private static Dictionary<SearchWindow, string> _AvailableSearchWindows;
+    private static long _LastWindowKeyTicks;
     private string _DefaultChildWindow;
     private DockableWindow _FlyoutParent;
     private SubView _ParentSubView;
@@ -138,10 +139,10 @@ namespace Dorrezo.Evlerio.Win
         throw new ArgumentNullException(nameof (searchWindowType));
       if (subView == null)
         throw new ArgumentNullException(nameof (subView));
-      // An empty key becomes the current tick count, a string of digits, so each added window
-      // still gets a distinct flyout key.
+      // An empty key becomes the current tick count, raised past the last key handed out, a string
+      // of digits, so each added window still gets a distinct flyout key.
       if (string.IsNullOrEmpty(windowKey))
-        windowKey = DateTime.Now.Ticks.ToString();
+        windowKey = SearchWindow.NewWindowKey();
       try
       {
         // Only types with a public parameterless constructor that produce a SearchWindow are
@@ -305,8 +306,9 @@ namespace Dorrezo.Evlerio.Win
       if (this.ultraTabControlMain == null || this.ultraTabControlMain.SelectedTab == null || (this.ultraTabControlMain.SelectedTab.TabPage == null || this.ultraTabControlMain.SelectedTab.TabPage.Controls == null) || this.ultraTabControlMain.SelectedTab.TabPage.Controls.Count < 1)
         return (object) null;
       // The first control on the selected page is expected to be a SearchChildWindow. A tab built
-      // from another control type fails this cast.
-      return ((SearchChildWindow) this.ultraTabControlMain.SelectedTab.TabPage.Controls[0]).GetCurrentSearchInput();
+      // from another control type yields null.
+      SearchChildWindow searchChildWindow = this.ultraTabControlMain.SelectedTab.TabPage.Controls[0] as SearchChildWindow;
+      return searchChildWindow?.GetCurrentSearchInput();
     }
 
     /// <summary>
@@ -521,11 +523,11 @@ namespace Dorrezo.Evlerio.Win
       {
         this.OnParentChanged(EventArgs.Empty);
       }
-      this.ChildWindows.Clear();
       foreach (SearchChildWindow searchChildWindow in this.ChildWindows.Values)
       {
         searchChildWindow.Dispose();
       }
+      this.ChildWindows.Clear();
       this._PendingSimpleSearchObject = (object) null;
       this._PendingSimpleSearchChildWindowKey = (string) null;
       this._PendingSimpleSearchControlKey = (string) null;
@@ -697,6 +699,19 @@ namespace Dorrezo.Evlerio.Win
       }
     }
 
+    private static string NewWindowKey()
+    {
+      long last;
+      long next;
+      do
+      {
+        last = Interlocked.Read(ref SearchWindow._LastWindowKeyTicks);
+        next = Math.Max(DateTime.Now.Ticks, last + 1L);
+      }
+      while (Interlocked.CompareExchange(ref SearchWindow._LastWindowKeyTicks, next, last) != last);
+      return next.ToString();
+    }
+
     private void DockWindow_SizeChanged(object sender, EventArgs e)
     {
       Control control;
@@ -795,9 +810,9 @@ namespace Dorrezo.Evlerio.Win
 
     private void OnTabAdded(UltraTab tab)
     {
-      // When the tab is not the target of a parked search, an empty page is watched for its first
-      // control so a parked search can still reach it.
-      if (tab == null || string.IsNullOrEmpty(this._PendingSimpleSearchChildWindowKey) || !tab.Key.Equals(this._PendingSimpleSearchChildWindowKey))
+      // When the tab is not the target of a parked search, or its page is still empty, an empty
+      // page is watched for its first control so a parked search can still reach it.
+      if (tab == null || string.IsNullOrEmpty(this._PendingSimpleSearchChildWindowKey) || !tab.Key.Equals(this._PendingSimpleSearchChildWindowKey) || tab.TabPage == null || tab.TabPage.Controls == null || tab.TabPage.Controls.Count < 1)
       {
         if (tab != null && tab.TabPage != null && tab.TabPage.Controls != null)
         {
@@ -834,9 +849,10 @@ namespace Dorrezo.Evlerio.Win
     private void TabPage_ControlAdded(object sender, ControlEventArgs e)
     {
       SearchChildWindow searchChildWindow;
-      // The first SearchChildWindow added to any watched page receives the parked search, whatever
-      // its tab key.
-      if (string.IsNullOrEmpty(this._PendingSimpleSearchChildWindowKey) || (searchChildWindow = e.Control as SearchChildWindow) == null)
+      UltraTabPageControl tabPage;
+      // The first SearchChildWindow added to a watched page of the parked search's tab receives
+      // the parked search.
+      if (string.IsNullOrEmpty(this._PendingSimpleSearchChildWindowKey) || (tabPage = sender as UltraTabPageControl) == null || tabPage.Tab == null || !this._PendingSimpleSearchChildWindowKey.Equals(tabPage.Tab.Key) || (searchChildWindow = e.Control as SearchChildWindow) == null)
         return;
       searchChildWindow.ProcessSearch(this._PendingSimpleSearchControlKey, this._PendingSimpleSearchObject);
       this._PendingSimpleSearchChildWindowKey = (string) null;
