@@ -419,7 +419,7 @@ namespace Dorrezo.Evlerio.Win.Tools.MandatoryFieldExtender
             if (!String.IsNullOrEmpty(_ExtendedControls[inputControl].Description))
                 return _ExtendedControls[inputControl].Description;
             else if (_ExtendedControls[inputControl].DescriptionControl != null)
-                return Regex.Replace(_ExtendedControls[inputControl].DescriptionControl.Text, @"[^\w -()]|[_]|[&]", string.Empty);
+                return Regex.Replace(_ExtendedControls[inputControl].DescriptionControl.Text, @"[^\w ()-]|[_]|[&]", string.Empty);
             else
                 return string.Empty;
         }
@@ -539,11 +539,10 @@ namespace Dorrezo.Evlerio.Win.Tools.MandatoryFieldExtender
         [ExtenderProvidedProperty(), DefaultValue(true)]
         public void SetAutoCheck(Control inputControl, bool autoCheck)
         {
-            // Unlike the other setters, this stores settings without wiring any event handlers or
-            // rechecking. A control first seen here is treated as mandatory by
-            // GetIsMandatoryField, but its changes are not watched.
-            if (!_ExtendedControls.ContainsKey(inputControl))
-                _ExtendedControls[inputControl] = new MandatoryFieldData(inputControl);
+            // Like the other setters, a control first seen here is registered as mandatory, so
+            // its changes are watched.
+            if (!GetIsMandatoryField(inputControl))
+                SetIsMandatoryField(inputControl, true);
             _ExtendedControls[inputControl].AutoCheck = autoCheck;
         }
 
@@ -616,9 +615,8 @@ namespace Dorrezo.Evlerio.Win.Tools.MandatoryFieldExtender
             #endregion
             #region CheckedListBox
 
-            // This check overrides the ListBox check below only because the ListBox branch is
-            // tested afterwards. A CheckedListBox also matches that branch, and there it is judged
-            // by item count rather than by checked items.
+            // A CheckedListBox is also a ListBox, so the ListBox branch below skips it and it is
+            // judged here by checked items rather than by item count.
             if (inputControl is CheckedListBox)
             {
                 CheckedListBox box = inputControl as CheckedListBox;
@@ -630,7 +628,7 @@ namespace Dorrezo.Evlerio.Win.Tools.MandatoryFieldExtender
             #endregion
             #region ListBox
 
-            if (inputControl is ListBox)
+            if (inputControl is ListBox && !(inputControl is CheckedListBox))
             {
                 ListBox box = inputControl as ListBox;
                 fulfilled = false;
@@ -806,6 +804,10 @@ namespace Dorrezo.Evlerio.Win.Tools.MandatoryFieldExtender
                 {
                     ((ComboBox)control).SelectedIndexChanged -= new System.EventHandler(this.ComboBox_SelectedIndexChanged);
                 }
+                if (control is UltraDateTimeEditor)
+                {
+                    ((UltraDateTimeEditor)(control)).ValueChanged -= new EventHandler(UltraDateTimeEditor_ValueChanged);
+                }
                 if (control is UltraMaskedEdit)
                 {
                     ((UltraMaskedEdit)control).TextChanged -= new EventHandler(UltraMaskedEdit_TextChanged);
@@ -815,6 +817,11 @@ namespace Dorrezo.Evlerio.Win.Tools.MandatoryFieldExtender
                     ((CheckedListBox)control).SelectedIndexChanged -= new System.EventHandler(this.CheckedListBox_SelectedIndexChanged);
                     ((CheckedListBox)control).SelectedIndexChanged -= new System.EventHandler(this.CheckedListBox_SelectedIndexChanged);
                     ((CheckedListBox)control).KeyUp -= new KeyEventHandler(CheckedListBox_KeyUp);
+                }
+                if (control is ListBox)
+                {
+                    ((ListBox)control).SelectedIndexChanged -= new System.EventHandler(this.ListBox_SelectedIndexChanged);
+                    ((ListBox)control).SelectedIndexChanged -= new System.EventHandler(this.ListBox_SelectedIndexChanged);
                 }
                 if (control is UltraOptionSet)
                 {
@@ -838,6 +845,9 @@ namespace Dorrezo.Evlerio.Win.Tools.MandatoryFieldExtender
         /// </summary>
         public void CopyControlIfExists(Control extendedControl, MandatoryFieldExtender fromExtender, int sortIndexOffset)
         {
+            if (!fromExtender.GetIsMandatoryField(extendedControl))
+                return;
+
             // The control is registered first so that the setters below have an entry to write to.
             // The source's null description or label is skipped by those setters, and the sort
             // offset shifts the copied index. For example, 3 with an offset of 10 gives 13.
