@@ -311,7 +311,7 @@ namespace Dorrezo.Evlerio.Win
             // here as a position in the top-level list.
             if (activeNode.Index > 0)
             {
-                for (int i = 0; i < activeNode.Index; i++)
+                for (int i = 0; i < activeNode.Index && i < count; i++)
                 {
                     if ((foundNode = tree.Nodes[i]) != null && DoesNodeMeetSearchCriteria(foundNode, column, searchString))
                         return foundNode;
@@ -379,6 +379,7 @@ namespace Dorrezo.Evlerio.Win
                 return;
 
             // start ticking
+            StopTimer();
             StartTimer();
 
             // update the buffer
