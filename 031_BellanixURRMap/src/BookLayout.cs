@@ -57,7 +57,10 @@ namespace Bellanix.URRMap
                 case PhysicalPageSize.A5:
                     pSize = iTextSharp.text.PageSize.A5;
                     break;
-                // A6 has no case of its own and falls back to A4.
+                case PhysicalPageSize.A6:
+                    pSize = iTextSharp.text.PageSize.A6;
+                    break;
+                // Any other size falls back to A4.
                 default:
                     pSize = iTextSharp.text.PageSize.A4;
                     break;
