@@ -165,8 +165,8 @@ namespace Bellanix.URRMap {
         }
 
         /// <summary>
-        /// Only the first entry is used for the age. The second one is passed on, but the age is
-        /// still measured against the current time.
+        /// The first entry is the birth date, and the age is measured against the second entry as
+        /// the reference date.
         /// </summary>
         public static string AgeDecoder(string[] dates){
             if(dates.Length>=2)
@@ -194,13 +194,12 @@ namespace Bellanix.URRMap {
             if(fromDateStr.Equals(String.Empty) || ToDateStr.Equals(String.Empty))
                 return String.Empty;
             //Ueberpruefe den inhalt auf Nummern
-            if(IsAnsiMilDtString(fromDateStr) && IsAnsiMilDtString(fromDateStr)){
+            if(IsAnsiMilDtString(fromDateStr) && IsAnsiMilDtString(ToDateStr)){
                 try{
                     //formatiere von String in DateTime
                     DateTime fromDate = DecoderTools.ToDateTime(fromDateStr);
-                    // The age is always measured to the current moment. ToDateStr is only checked
-                    // for being empty.
-                    DateTime toDate = DateTime.Now;
+                    // The age is measured to the reference date given in ToDateStr.
+                    DateTime toDate = DecoderTools.ToDateTime(ToDateStr);
                     //Berechne den Zeitspan zwischen beiden Daten
                     TimeSpan dtDif = toDate.Subtract(fromDate);
                     //Uebergebe das gerundete ergebnis
