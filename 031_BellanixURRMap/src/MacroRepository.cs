@@ -77,6 +77,32 @@ namespace Bellanix.URRMap
 			macros.Clear();
 		}
 
+		private static string[] SplitTopLevel(string text, char separator)
+		{
+			List<string> parts = new List<string>();
+			int depth = 0;
+			int start = 0;
+			for (int i = 0; i < text.Length; i++)
+			{
+				char ch = text[i];
+				if (ch == '(' || ch == '{')
+				{
+					depth++;
+				}
+				else if ((ch == ')' || ch == '}') && depth > 0)
+				{
+					depth--;
+				}
+				else if (ch == separator && depth == 0)
+				{
+					parts.Add(text.Substring(start, i - start));
+					start = i + 1;
+				}
+			}
+			parts.Add(text.Substring(start));
+			return parts.ToArray();
+		}
+
 		/**
 		 * Parse a (possibly complex) string that might contain macros 
 		 * and fully resolve it.
@@ -88,7 +114,7 @@ namespace Bellanix.URRMap
                 return upath;
             }
             StringBuilder  builder = new StringBuilder();
-            String[] subXpaths = upath.Split(new char[] {'/'});
+            String[] subXpaths = SplitTopLevel(upath, '/');
             int index = 0;
 
             foreach (string subXpath in subXpaths)
@@ -106,9 +132,9 @@ namespace Bellanix.URRMap
                         int bracketZeroPos = xpath.IndexOf(MACRO_ARGLIST_LEADIN);
                         String theMacro = xpath.Substring(0, bracketZeroPos);
                         // Takes the text between the first "(" and the last character, assuming
-                        // the token ends with ")". Arguments split on every comma, so a nested
-                        // macro with several arguments is cut apart.
-                        String[] args   = xpath.Substring(bracketZeroPos + 1, xpath.Length - bracketZeroPos - 2).Split(MACRO_TOKEN_SEPARATOR);
+                        // the token ends with ")". Arguments split on commas outside brackets, so a
+                        // nested macro with several arguments stays whole.
+                        String[] args   = SplitTopLevel(xpath.Substring(bracketZeroPos + 1, xpath.Length - bracketZeroPos - 2), MACRO_TOKEN_SEPARATOR[0]);
                         List<string> arg2List = new List<string>();
                         foreach (string current in args)
                         {
