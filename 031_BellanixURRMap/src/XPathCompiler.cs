@@ -13,11 +13,13 @@ namespace Bellanix.URRMap
         /// E.g this path:
         /// /cda:ClinicalDocument/cda:component/cda:structuredBody
         /// into:
-        /// /*[name()="ClinicalDocument"]/*[name()="component"]/*[name()="structuredBody"]
+        /// /*[local-name()="ClinicalDocument"]/*[local-name()="component"]/*[local-name()="structuredBody"]
         /// </summary>
         public static string Compile(string xpath)
         {
-            string compilation = "/";
+            // A rooted path gets its leading "/" from its first, empty step below; any other path is
+            // looked for anywhere in the document ("//").
+            string compilation = xpath.TrimStart('(').StartsWith("/") ? "" : "/";
             //Guard against expression such as ((/root/child)/foo[3])/bar/@foo.
             if (xpath.StartsWith("(("))
             {
@@ -51,9 +53,10 @@ namespace Bellanix.URRMap
                     {
                         //Pick Xpath expression out of the node path string
                         int foo = s.IndexOf('[');
-                        // Any namespace prefix is kept in the name, so "cda:component" matches
-                        // only nodes whose qualified name is exactly that.
+                        // Any namespace prefix is dropped and the local name is tested, so
+                        // "cda:component" matches a component node in any namespace.
                         string name = (foo >= 0) ? s.Substring(0, foo) : s;
+                        name = name.Substring(name.IndexOf(':') + 1);
                         string posFilter = (foo >= 0) ? s.Substring(foo) : "";
                         if (name == "..")
                         {
@@ -72,7 +75,7 @@ namespace Bellanix.URRMap
                         }
                         else
                         {
-                            compilation += "*[name()='" + name + "']" + posFilter;
+                            compilation += "*[local-name()='" + name + "']" + posFilter;
                         }
                     }
                 }
