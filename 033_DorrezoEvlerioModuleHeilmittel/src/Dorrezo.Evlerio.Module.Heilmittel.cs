@@ -539,12 +539,11 @@ namespace Dorrezo.Evlerio.Module.Heilmittel
         {
             get
             {
-                // Lazily created with cost center 0, which leaves the container unset, so property
-                // access fails until InitPreferences is called with a positive ID.
+                // Lazily created for the selected cost center; without a selection the container
+                // stays unset and property access fails until InitPreferences gets a positive ID.
                 if (_Preferences == null)
                 {
                     _Preferences = new Model.ModulPreferences();
-                    _Preferences.Initialize(0);
                 }
                 return _Preferences;
             }

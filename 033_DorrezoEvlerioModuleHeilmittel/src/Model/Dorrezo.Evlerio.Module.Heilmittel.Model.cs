@@ -16,7 +16,7 @@ namespace Dorrezo.Evlerio.Module.Heilmittel.Model
 
         public ModulPreferences()
         {
-            Initialize(0);
+            Initialize(-1);
         }
 
         public ModulPreferences(Int64 CostCenterID)
