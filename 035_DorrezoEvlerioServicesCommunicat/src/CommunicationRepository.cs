@@ -174,7 +174,7 @@ namespace Dorrezo.Evlerio.Services.Communications
                             using (IDataReader reader = dbContext.ExecuteReader(cmd))
                             {
                                 DataReaderHelper helper = new DataReaderHelper(reader);
-                                if (reader.Read())
+                                while (reader.Read())
                                 {
                                     communications.Add(ReadCommunication(helper));
                                 }
