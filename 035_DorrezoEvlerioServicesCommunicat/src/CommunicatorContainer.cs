@@ -118,7 +118,7 @@ namespace Dorrezo.Evlerio.Services.Communications
                 // Nothing to do so skip further processing.
                 return;
             }
-            RunCore(communications);
+            RunCore(comms);
         }
 
         /// <summary>
