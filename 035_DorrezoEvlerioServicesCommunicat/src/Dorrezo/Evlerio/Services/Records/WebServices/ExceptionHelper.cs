@@ -47,8 +47,16 @@ namespace Dorrezo.Evlerio.Services.Records.WebServices
 					using ( MemoryStream inStream = new MemoryStream(Convert.FromBase64String(cdataElement.Data)) )
 					{
 						BinaryFormatter formatter = new BinaryFormatter(null, new StreamingContext(StreamingContextStates.CrossMachine));
+						formatter.Binder = new ExceptionBinder();
 
-						Exception recEx = formatter.Deserialize(inStream) as Exception;
+						Exception recEx = null;
+						try
+						{
+							recEx = formatter.Deserialize(inStream) as Exception;
+						}
+						catch ( SerializationException )
+						{
+						}
 
 						if ( recEx != null )
 						{
@@ -62,5 +70,31 @@ namespace Dorrezo.Evlerio.Services.Records.WebServices
 		}
 
 		#endregion
+
+		private sealed class ExceptionBinder : SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type type = Type.GetType(typeName + ", " + assemblyName, false);
+				if ( type != null && IsAllowed(type) )
+				{
+					return type;
+				}
+				throw new SerializationException("Type not permitted: " + typeName);
+			}
+
+			private static bool IsAllowed(Type type)
+			{
+				while ( type.IsArray )
+				{
+					type = type.GetElementType();
+				}
+				return type.IsPrimitive
+					|| type == typeof(string)
+					|| typeof(Exception).IsAssignableFrom(type)
+					|| type.FullName == "System.Collections.ListDictionaryInternal"
+					|| type.FullName == "System.Collections.ListDictionaryInternal+DictionaryNode";
+			}
+		}
 	}
 }
