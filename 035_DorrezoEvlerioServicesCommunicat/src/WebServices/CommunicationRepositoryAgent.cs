@@ -88,6 +88,7 @@ namespace Dorrezo.Evlerio.Services.Communications.WebServices
             using (MemoryStream stream = new MemoryStream(communications))
             {
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new CommunicationsBinder();
                 return (Communication[])formatter.Deserialize(stream);
             }
         }
