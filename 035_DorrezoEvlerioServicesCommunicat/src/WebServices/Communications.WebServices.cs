@@ -74,7 +74,14 @@ namespace Dorrezo.Evlerio.Services.Communications.WebServices
 		[WebMethod]
 		public void DeleteCommunications( CommunicationFindFilter filter )
 		{
-			_InnerRepository.DeleteCommunications(filter);
+			try
+			{
+				_InnerRepository.DeleteCommunications(filter);
+			}
+			catch ( Exception e )
+			{
+				throw ExceptionHelper.ToSoapException(e);
+			}
 		}
 
 		[WebMethod]
