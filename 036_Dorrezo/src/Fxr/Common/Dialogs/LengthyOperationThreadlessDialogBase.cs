@@ -74,9 +74,11 @@ namespace Dorrezo.Fxr.Common.Dialogs {
         private void LengthyOperationThreadlessDialogBaseShown(object sender, EventArgs e) {
             if(DesignMode)
                 return;
-            // With no Start delegate the dialog is asked to close, yet the thread below is still
-            // created and run.
-            if(Start == null) CloseDialog();
+            // With no Start delegate the dialog is asked to close and no thread is created.
+            if(Start == null) {
+                CloseDialog();
+                return;
+            }
             // Repaints before the background thread begins, so the label and wait cursor show at
             // once.
             Refresh();
@@ -124,9 +126,13 @@ namespace Dorrezo.Fxr.Common.Dialogs {
             }
             finally {
                 // Invoke needs a live window handle; the close is marshalled to the UI thread only
-                // while the form still looks shown.
-                if(IsAccessible || Visible) {
-                    Invoke(new ThreadStart(CloseDialog));
+                // while the handle exists, and a handle destroyed meanwhile is ignored.
+                if(IsHandleCreated) {
+                    try {
+                        Invoke(new ThreadStart(CloseDialog));
+                    }
+                    catch(ObjectDisposedException) { }
+                    catch(InvalidOperationException) { }
                 }
             }
         }
