@@ -289,19 +289,19 @@ namespace Dorrezo.Fxr.Common.Extensions
                 T leftItem = leftEnumerator.Current;
                 T rightItem = rightEnumerator.Current;
 
-                // Comparison ends with true at the first pair where both are null, without
-                // checking the rest.
+                // A pair where both are null counts as equal, and the rest is still checked.
                 if (leftItem.IsNull() && rightItem.IsNull())
                 {
-                    return true;
+                    continue;
                 }
                 else if (leftItem is Array && rightItem is Array)
                 {
-                    // Nested arrays are compared item by item, and that result ends the whole
+                    // Nested arrays are compared item by item, and a mismatch ends the whole
                     // comparison.
                     Array leftChild = leftItem as Array;
                     Array rightChild = rightItem as Array;
-                    return leftChild.ItemsEquals(rightChild);
+                    if (!leftChild.ItemsEquals(rightChild))
+                        return false;
                 }
                 else if (leftItem == null || rightItem == null)
                 {
@@ -335,18 +335,19 @@ namespace Dorrezo.Fxr.Common.Extensions
                 object leftItem = leftEnumerator.Current;
                 object rightItem = rightEnumerator.Current;
 
-                // The same early return on a pair of nulls applies here.
+                // The same handling of a pair of nulls applies here.
                 if (leftItem.IsNull() && rightItem.IsNull())
                 {
-                    return true;
+                    continue;
                 }
                 else if (leftItem is Array && rightItem is Array)
                 {
                     Array leftChild = leftItem as Array;
                     Array rightChild = rightItem as Array;
-                    return leftChild.ItemsEquals(rightChild);
+                    if (!leftChild.ItemsEquals(rightChild))
+                        return false;
                 }
-                else if (!string.Equals(leftItem.ToString(), rightItem.ToString()))
+                else if (leftItem == null || rightItem == null || !string.Equals(leftItem.ToString(), rightItem.ToString()))
                 {
                     return false;
                 }
