@@ -35,10 +35,10 @@ namespace Dorrezo.Fxr.Common.Extensions
 
                 return messageBuilder.ToString();
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 // Any failure while formatting falls back to the top-level message.
-                return e.Message;
+                return theException.Message;
             }
         }
     }
