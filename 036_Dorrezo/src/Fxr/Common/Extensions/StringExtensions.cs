@@ -98,7 +98,7 @@ namespace Dorrezo.Fxr.Common.Extensions
         // separators. Example: "ab\r\ncd" at position 3 gives "ab\r\nc" (i reaches 4 on line two,
         // which keeps 2 - (4 - 3) = 1 character).
         i += lines[j].Length;
-        lines[j] = i > position ? lines[j].Substring(0, lines[j].Length <= 0 ? 0 : lines[j].Length - (i - position)) : lines[j];
+        lines[j] = i > position ? lines[j].Substring(0, Math.Max(0, lines[j].Length - (i - position))) : lines[j];
 
         retval += lines[j];                
         if (j+1 < lines.Length) 
