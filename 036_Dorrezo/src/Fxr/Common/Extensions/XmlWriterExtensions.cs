@@ -18,9 +18,8 @@ namespace Dorrezo.Fxr.Common.Extensions
       {
           foreach (XmlAttribute attribute in attributeCollection)
           {
-              // Attributes are copied by qualified name and value only. Their namespace URI is not
-              // passed to the writer.
-              writer.WriteAttributeString(attribute.Name, attribute.Value);
+              // Attributes are copied by prefix, local name, namespace URI and value.
+              writer.WriteAttributeString(attribute.Prefix, attribute.LocalName, attribute.NamespaceURI, attribute.Value);
           }
           return writer;
       }
