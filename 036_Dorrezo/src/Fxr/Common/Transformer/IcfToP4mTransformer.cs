@@ -128,6 +128,7 @@ namespace Dorrezo.Fxr.Common.Transformer
             // Reset so a failed run after a successful one cannot report success or allow
             // MoveFilesToOutputPath to copy.
             _success = false;
+            _Resultfiles.Clear();
             try
             {
                 EnsurePrerequisitesFulfilled();
