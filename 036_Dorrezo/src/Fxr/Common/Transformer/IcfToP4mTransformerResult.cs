@@ -33,13 +33,16 @@ namespace Dorrezo.Fxr.Common.Transformer
 
             // The whole file is buffered in memory, and the file handle is closed before
             // returning, so the caller owns only the MemoryStream.
-            FileStream filestream = new FileStream(resultfileinfo.FullName, FileMode.Open, FileAccess.Read);
-            // The capacity is clamped to int.MaxValue because MemoryStream takes an int; files
-            // larger than that cannot be buffered.
-            int length = filestream.Length > int.MaxValue ? int.MaxValue : (int)filestream.Length;
-            MemoryStream memorystream = new MemoryStream(length);
-            filestream.CopyTo(memorystream);
-            filestream.Close();
+            MemoryStream memorystream;
+            using (FileStream filestream = new FileStream(resultfileinfo.FullName, FileMode.Open, FileAccess.Read))
+            {
+                // The capacity is clamped to int.MaxValue because MemoryStream takes an int; files
+                // larger than that cannot be buffered.
+                int length = filestream.Length > int.MaxValue ? int.MaxValue : (int)filestream.Length;
+                memorystream = new MemoryStream(length);
+                filestream.CopyTo(memorystream);
+                filestream.Close();
+            }
             // Rewound so the caller reads from the start.
             memorystream.Position = 0;
             return memorystream;
