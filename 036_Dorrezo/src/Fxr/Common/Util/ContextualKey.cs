@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Dorrezo.Fxr.Common.Util
 {
@@ -30,8 +31,8 @@ namespace Dorrezo.Fxr.Common.Util
             var key = obj as ContextualKey<T>;
             if (key != null)
             {
-                // A null Key on the argument throws here.
-                return key.Key.Equals(Key) && key.Context == Context;
+                // A null Key on either side compares without throwing.
+                return EqualityComparer<T>.Default.Equals(key.Key, Key) && key.Context == Context;
             }
             return false;
         }
