@@ -3,7 +3,7 @@ using System;
 namespace Dorrezo.Fxr.Common.Util
 {
     /// <summary>
-    /// Inverts the wrapped specification; equality rests only on hash codes.
+    /// Inverts the wrapped specification; equality rests on the wrapped specifications being equal.
     /// </summary>
     public class NotSpecification<T> : ISpecification<T>, IEquatable<ISpecification<T>>
     {
@@ -35,9 +35,9 @@ namespace Dorrezo.Fxr.Common.Util
 
         public bool Equals(ISpecification<T> other)
         {
-            // Compares this wrapped specification's hash with the other object's hash, so equal
-            // hashes count as equal.
-            return other != null && _Specification.GetHashCode() == other.GetHashCode();
+            // Equal only to another NotSpecification whose wrapped specification equals this one's.
+            var otherNot = other as NotSpecification<T>;
+            return otherNot != null && object.Equals(_Specification, otherNot._Specification);
         }
     }
 }
