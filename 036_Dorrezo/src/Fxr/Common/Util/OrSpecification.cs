@@ -36,9 +36,12 @@ namespace Dorrezo.Fxr.Common.Util
 
         public bool Equals(ISpecification<T> other)
         {
-            // Equality is judged by the sum of the operand hashes compared with the other object's
-            // hash.
-            return other != null && _LeftHand.GetHashCode() + _RightHand.GetHashCode() == other.GetHashCode();
+            // Equality is judged by comparing the operands, in either order, with those of the other
+            // OR specification.
+            var otherOr = other as OrSpecification<T>;
+            return otherOr != null
+                && ((object.Equals(_LeftHand, otherOr._LeftHand) && object.Equals(_RightHand, otherOr._RightHand))
+                    || (object.Equals(_LeftHand, otherOr._RightHand) && object.Equals(_RightHand, otherOr._LeftHand)));
         }
 
 
