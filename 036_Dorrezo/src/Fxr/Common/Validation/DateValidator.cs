@@ -211,8 +211,8 @@ namespace Dorrezo.Fxr.Common.Validation
         /// </exception>
         private static DateTime GetGivenDate(IFDValidatorTarget target)
         {
-            // The initial value is only a placeholder; if parsing fails,
-            // ThrowExceptionOnUnparseableGivenDate either throws or the placeholder is returned.
+            // The initial value is only a placeholder; if current-culture parsing fails,
+            // ThrowExceptionOnUnparseableGivenDate either throws or the value is parsed as invariant.
             var dt = DateTime.Now;
 
             try
@@ -224,8 +224,9 @@ namespace Dorrezo.Fxr.Common.Validation
             catch (Exception)
             {
                 // Throws only when the value also fails invariant parsing; an ISO-8601 value that
-                // the current culture rejects falls through and the placeholder date is returned.
+                // the current culture rejects is read with invariant formatting instead.
                 ThrowExceptionOnUnparseableGivenDate(target.Value);
+                dt = DateTime.Parse(target.Value, DateTimeFormatInfo.InvariantInfo, DateTimeStyles.None);
             }
 
             return dt.Date;
@@ -413,9 +414,8 @@ namespace Dorrezo.Fxr.Common.Validation
         {
             var message = Message;
             var fmt = "dd/MM/yyyy";
-            // Parsed without a culture argument, i.e. with the current culture, matching how the
-            // given date was read in GetGivenDate.
-            DateTime givenDate = DateTime.Parse(target.Value);
+            // Read through GetGivenDate, matching how the given date was read during validation.
+            DateTime givenDate = GetGivenDate(target);
             // Callers must pass the minimum and maximum dates, in that order, as the first two
             // message values.
             DateTime minDate = (DateTime)messageValues[0];
