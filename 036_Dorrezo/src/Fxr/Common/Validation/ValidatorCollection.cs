@@ -113,7 +113,7 @@ namespace Dorrezo.Fxr.Common.Validation
             {
                 // An instance already present is removed first, so it is never held twice.
                 _Instances.Remove(instance);
-                _Instances.Insert(index, instance);
+                _Instances.Insert(Math.Min(index, _Instances.Count), instance);
             }
         }
 
