@@ -52,7 +52,7 @@ namespace Dorrezo.Fxr.Common.Validation
 		{
 			return float.TryParse(value, NumberStyles.Any,
 				CultureInfo.InvariantCulture.NumberFormat, out _) ||
-                MatchPattern(value, @"^\$?[+-]?[\d,]*(\.\d*)?$");
+                MatchPattern(value, @"^(?=.*\d)\$?[+-]?[\d,]*(\.\d*)?$");
 		}
 
 		/// <summary>
