@@ -80,6 +80,7 @@ namespace Dorrezo.Fxr.Common.Ui
 
             g.SmoothingMode = SmoothingMode.AntiAlias;
             g.FillRectangle(lgBrush, rectangle);
+            lgBrush.Dispose();
             #endregion
             PaintBottomGradient(g);
         }
@@ -168,8 +169,11 @@ namespace Dorrezo.Fxr.Common.Ui
             g.FillRectangle(brushB, gradB);
             // One extra pixel so the strip reaches gradA.
             gradD.Width += 1;
-            g.FillRectangle(new SolidBrush(_GradientBandStartColor), gradD);
-            g.FillRectangle(new SolidBrush(_GradientBandStartColor), gradC);
+            using (Brush stripBrush = new SolidBrush(_GradientBandStartColor))
+            {
+                g.FillRectangle(stripBrush, gradD);
+                g.FillRectangle(stripBrush, gradC);
+            }
 
             if (wrappedLeft)
             {
