@@ -37,6 +37,7 @@ namespace Dorrezo.Fxr.Common.Ui
             images.Images.Add(AppResources.image);
             images.Images.Add(AppResources.otherfiles);
             _TreeView.ImageList = images;
+            Disposed += delegate { images.Dispose(); };
         }
 
         private void InitializeEventHandlers()
@@ -44,6 +45,7 @@ namespace Dorrezo.Fxr.Common.Ui
             _TreeView.BeforeExpand += OnBeforeNodeExpand;
             _TreeView.AfterCollapse += OnAfterNodeCollapse;
             _TreeView.NodeMouseClick += OnNodeSelected;
+            Disposed += delegate { NoImageFont.Dispose(); };
         }
 
         #region IEditorView Members
@@ -91,8 +93,9 @@ namespace Dorrezo.Fxr.Common.Ui
                 else
                 {
                     // Null moves the selection up to the parent, or to the first root when nothing
-                    // is selected. In that case the tree needs at least one root.
-                    _TreeView.SelectedNode = _TreeView.SelectedNode != null ? _TreeView.SelectedNode.Parent : _TreeView.Nodes[0];
+                    // is selected. A selected root stays selected. When nothing is selected the tree
+                    // needs at least one root.
+                    _TreeView.SelectedNode = _TreeView.SelectedNode != null ? (_TreeView.SelectedNode.Parent ?? _TreeView.SelectedNode) : _TreeView.Nodes[0];
                     _TreeView.SelectedNode.Checked = true;
                     _TreeView.SelectedNode.ExpandAll();
                     _TreeView.Select();
