@@ -298,7 +298,7 @@ namespace Dorrezo.Fxr.Common.Ui
 
         /// <summary>
         /// Images that fit are returned as the same instance; larger ones are copied into a new
-        /// Bitmap. A tall preview scales by width, otherwise by height: 800x600 into 200x150 gives
+        /// Bitmap. The scale is the smaller of the width and height ratios: 800x600 into 200x150 gives
         /// 0.25, so 200x150; 600x800 gives 150/800, so 112x150.
         /// </summary>
         private static Image ScaleImage(Image image, Size previewSize)
@@ -314,20 +314,16 @@ namespace Dorrezo.Fxr.Common.Ui
             switch (s.ToLower())
             {
                 case PortraitIdentifier:
-                    if (previewSize.Height > previewSize.Width)
-                        scale = (double)previewSize.Width / size.Width;
-                    else
-                        scale = (double)previewSize.Height / size.Height;
+                    scale = Math.Min((double)previewSize.Width / size.Width,
+                                     (double)previewSize.Height / size.Height);
                     break;
                 case LandscapeIdentifier:
-                    if (previewSize.Height > previewSize.Width)
-                        scale = (double)previewSize.Width / size.Width;
-                    else
-                        scale = (double)previewSize.Height / size.Height;
+                    scale = Math.Min((double)previewSize.Width / size.Width,
+                                     (double)previewSize.Height / size.Height);
                     break;
             }
             // The int cast truncates, e.g. 112.5 becomes 112.
-            var newSize = new Size((int)(size.Width * scale), (int)(size.Height * scale));
+            var newSize = new Size(Math.Max(1, (int)(size.Width * scale)), Math.Max(1, (int)(size.Height * scale)));
             return new Bitmap(image, newSize.Width, newSize.Height);
         }
 
@@ -473,10 +469,10 @@ namespace Dorrezo.Fxr.Common.Ui
             private bool IsImageFile(string file)
             {
                 FileAttributes attribs = File.GetAttributes(file);
-                if ((attribs & FileAttributes.Normal) != 0) return false;
+                if ((attribs & FileAttributes.Directory) != 0) return false;
                 foreach (string supportedType in SupportedFileTypes)
                 {
-                    if (file.EndsWith(supportedType)) return true;
+                    if (file.EndsWith(supportedType, StringComparison.OrdinalIgnoreCase)) return true;
                 }
                 return false;
             }
