@@ -33,7 +33,10 @@ namespace Dorrezo.Fxr.Common.Util
 
         public bool Equals(ISpecification<T> other)
         {
-            return other != null && (_LeftHand.GetHashCode() + _RightHand.GetHashCode()) == other.GetHashCode();
+            AndSpecification<T> instance = other as AndSpecification<T>;
+            return instance != null
+                && ((_LeftHand.Equals(instance._LeftHand) && _RightHand.Equals(instance._RightHand))
+                    || (_LeftHand.Equals(instance._RightHand) && _RightHand.Equals(instance._LeftHand)));
         }
 
         #endregion
