@@ -88,7 +88,8 @@ namespace Dorrezo.Fxr.Common.Util
 		/// </returns>
 		public bool Equals(IComponentFilter other)
 		{
-			return other != null && other.GetHashCode() == GetHashCode();
+			ComponentFilter<ComponentType> filter = other as ComponentFilter<ComponentType>;
+			return filter != null && filter.GetHashCode() == GetHashCode() && _Specification.Equals(filter._Specification);
 		}
 
 		#endregion
