@@ -154,7 +154,15 @@ namespace Dorrezo.Fxr.Common.Util
 		/// </returns>
 		public bool Equals(IComponentFilter other)
 		{
-			return other != null && other.GetHashCode() == GetHashCode();
+			ComponentFilterCollection collection = other as ComponentFilterCollection;
+			if (collection == null || collection.Count != Count)
+				return false;
+
+			foreach (IComponentFilter item in _Filter)
+				if (!collection.Contains(item))
+					return false;
+
+			return true;
 		}
 
 		#endregion
