@@ -66,7 +66,8 @@ namespace Dorrezo.Fxr.Common.Util
 		/// </returns>
 		public bool Equals(ISpecification<IComponent> other)
 		{
-			return other != null && GetHashCode() == other.GetHashCode();
+			ComponentInstanceSpecification specification = other as ComponentInstanceSpecification;
+			return specification != null && _Instance.Equals(specification._Instance);
 		}
 
 		#endregion
