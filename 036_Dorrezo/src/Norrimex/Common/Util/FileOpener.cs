@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using Dorrezo.Fxr.Common.Resources;
 
 namespace Dorrezo.Fxr.Common.Util
@@ -55,12 +56,33 @@ namespace Dorrezo.Fxr.Common.Util
                     stream.Flush();
                 }
             }
-            catch (IOException) { /* do not handle exception */ }
+            catch (IOException ex)
+            {
+                // A viewer still holding the file from an earlier opening shows the same document.
+                if (!FileHoldsDocument()) _KnownFailureReason = ex.Message;
+            }
+        }
+
+        private bool FileHoldsDocument()
+        {
+            try
+            {
+                using (FileStream stream = new FileStream(_Path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+                using (MemoryStream content = new MemoryStream())
+                {
+                    stream.CopyTo(content);
+                    return content.ToArray().SequenceEqual(_Document);
+                }
+            }
+            catch (IOException)
+            {
+                return false;
+            }
         }
 
         private void ShowFile()
         {
-            ShowInAssociatedExternalProgram();
+            if (_KnownFailureReason.Length == 0) ShowInAssociatedExternalProgram();
         }
 
         private void ShowInAssociatedExternalProgram()
@@ -68,6 +90,7 @@ namespace Dorrezo.Fxr.Common.Util
             try
             {
                 _Process = Process.Start(_Path);
+                DisposeProcess();
             }
             catch (System.ComponentModel.Win32Exception)
             {
