@@ -28,7 +28,14 @@ namespace Dorrezo.Fxr.Common.Util
 	{
 		public static Font Convert(this System.Drawing.FontConverter converter, string value)
 		{
-			return Convert(converter, value, new Font("Courier New", 12, FontStyle.Regular));
+			try
+			{
+				return converter.ConvertFromInvariantString(value) as Font;
+			}
+			catch (System.Exception)
+			{
+				return new Font("Courier New", 12, FontStyle.Regular);
+			}
 		}
 
 		public static Font Convert(this System.Drawing.FontConverter converter, string value, Font defaultFont)
