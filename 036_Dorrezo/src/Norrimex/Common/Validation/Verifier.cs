@@ -99,12 +99,7 @@ namespace Dorrezo.Fxr.Common.Validation
         /// </returns>
         public override int GetHashCode()
         {
-            int hashCode = Id.GetHashCode() + (Alias != null ? Alias.GetHashCode() : 0);
-            IEnumerator<IFDValidator<IFDValidatorTarget>> iterator = this.GetEnumerator();
-            while (iterator.MoveNext())
-            {
-                hashCode += iterator.Current.GetHashCode();
-            }
+            int hashCode = Id != null ? StringComparer.InvariantCulture.GetHashCode(Id) : 0;
 
             return hashCode;
         }
