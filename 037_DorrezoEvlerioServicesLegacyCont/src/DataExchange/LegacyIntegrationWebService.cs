@@ -514,7 +514,6 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Accounting
                 this.GetIvDailyStatisticOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetIvDailyStatisticOperationCompleted);
             }
             this.InvokeAsync("GetIvDailyStatistic", new object[] {
-                        dispatchType,
                         costCenterId,
                         careProviders,
                         type,
