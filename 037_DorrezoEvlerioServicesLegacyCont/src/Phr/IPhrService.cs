@@ -156,7 +156,7 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Phr
 
         void SetEntryFileReadAsync(long entryFileId, bool isRead);
 
-        void SetEntryFileReadAsync(long entryFileId, object userState);
+        void SetEntryFileReadAsync(long entryFileId, bool isRead, object userState);
 
         EntryFile GetEntryFileById(long entryFileId);
 

@@ -358,7 +358,7 @@ namespace Dorrezo.Evlerio.ServerModule.Phr
         void IPhrService.GetAllFiltersByPatientAsync(long patientId) { GetAllFiltersByPatient(patientId); }
         void IPhrService.GetAllFiltersByPatientAsync(long patientId, object userState) { GetAllFiltersByPatient(patientId); }
         void IPhrService.SetEntryFileReadAsync(long entryFileId, bool isRead) { SetEntryFileRead(entryFileId, isRead); }
-        void IPhrService.SetEntryFileReadAsync(long entryFileId, object userState) { SetEntryFileRead(entryFileId, false); }
+        void IPhrService.SetEntryFileReadAsync(long entryFileId, bool isRead, object userState) { SetEntryFileRead(entryFileId, isRead); }
         void IPhrService.GetEntryFileByIdAsync(long entryFileId) { GetEntryFileById(entryFileId); }
         void IPhrService.GetEntryFileByIdAsync(long entryFileId, object userState) { GetEntryFileById(entryFileId); }
         void IPhrService.GetThumbnailforEntryFileAsync(long entryFileId) { GetThumbnailforEntryFile(entryFileId); }
