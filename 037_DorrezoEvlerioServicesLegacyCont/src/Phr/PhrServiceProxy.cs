@@ -822,12 +822,13 @@ namespace Dorrezo.Evlerio.Services.Legacy.Contract.Phr {
                         isRead}, this.SetEntryFileReadOperationCompleted, null);
         }
         
-        public void SetEntryFileReadAsync(long entryFileId, object userState) {
+        public void SetEntryFileReadAsync(long entryFileId, bool isRead, object userState) {
             if ((this.SetEntryFileReadOperationCompleted == null)) {
                 this.SetEntryFileReadOperationCompleted = new System.Threading.SendOrPostCallback(this.OnSetEntryFileReadOperationCompleted);
             }
             this.InvokeAsync("SetEntryFileRead", new object[] {
-                        entryFileId}, this.SetEntryFileReadOperationCompleted, userState);
+                        entryFileId,
+                        isRead}, this.SetEntryFileReadOperationCompleted, userState);
         }
         
         private void OnSetEntryFileReadOperationCompleted(object arg) {
