@@ -63,12 +63,12 @@ namespace Dorrezo.Evlerio.Security
     }
 
     /// <summary>
-    /// An empty Description is not null and is returned as is; rows loaded from the database
-    /// default Description to an empty string, so BankName is used only when Description is null.
+    /// Rows loaded from the database default Description to an empty string, so BankName is used
+    /// whenever Description is null or empty.
     /// </summary>
     public override string ToString()
     {
-      return (this.Description != null) ? this.Description : this.BankName;
+      return !string.IsNullOrEmpty(this.Description) ? this.Description : this.BankName;
     }
 
     /// <summary>
