@@ -28,9 +28,9 @@ namespace Dorrezo.Evlerio.Security
       }
       set
       {
-        // Replacing the list does not reset _AccountingAccess, so a previously built access object
-        // can remain stale until Add or Delete is called.
+        // Replacing the list resets _AccountingAccess so the getter rebuilds it from the new list.
         _AbrechnungsInfos = value;
+        _AccountingAccess = null;
       }
     }
 
