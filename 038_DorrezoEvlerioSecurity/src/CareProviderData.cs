@@ -264,9 +264,8 @@ namespace Dorrezo.Evlerio.Security
       foreach (User user in World.Instance._AllUser.Values)
       {
         // User tokens conflict only when the parent has at least one user and the user belongs to
-        // this parent or to no organisation; the comparison is against parent.ID, not the user's
-        // id, so a provider whose ID equals the parent's id skips the check entirely.
-        if (parent.Users.Length > 0 && this.ID != parent.ID && user.Token.ToUpper() == this.Token.ToUpper()
+        // this parent or to no organisation.
+        if (parent.Users.Length > 0 && user.Token.ToUpper() == this.Token.ToUpper()
           && (user.Organisation == null || parent == user.Organisation))
         {
           // token exists already
