@@ -345,9 +345,11 @@ namespace Dorrezo.Evlerio.Security
         #region List of ASV Teams numbers
         public List<CareProviderASVNumberData> ASVNumbersForLANR(string lanr)
         {
-            // With no matching LANR, Find returns a default struct with id 0, so ASV rows with
-            // CareProviderNumberID 0 would match.
-            CareProviderNumberData cpnData = _Data.Find(cpn => cpn.LANR == lanr);
+            // With no matching LANR an empty list is returned; a default struct's id 0 would
+            // otherwise match ASV rows with CareProviderNumberID 0.
+            int index = _Data.FindIndex(cpn => cpn.LANR == lanr);
+            if (index < 0) return new List<CareProviderASVNumberData>();
+            CareProviderNumberData cpnData = _Data[index];
             List<CareProviderASVNumberData> asvData = _ASVData.FindAll(asv => asv.CareProviderNumberID == cpnData.CareProviderNumberID && !asv.Deleted);
             return asvData;
         }
