@@ -95,9 +95,8 @@ namespace Dorrezo.Evlerio.Security
             FromDataSetHelper helper = new FromDataSetHelper(row);
             
             _CareProviderNumberID = helper.ToInt64("CareProviderNumberID", 0);
-            // The fallback PartyId is cast to int, so a party id beyond the Int32 range would be
-            // truncated before being used as the default.
-            _CareProviderID = helper.ToInt64("CareProviderID", (int)PartyId);
+            // The fallback PartyId is passed as a full 64-bit value when the row has no CareProviderID.
+            _CareProviderID = helper.ToInt64("CareProviderID", PartyId);
             _LANR = helper.ToString("LANR", string.Empty);
 
             // A loaded "needs no number" sentinel is treated as deleted, so Contains ignores it.
