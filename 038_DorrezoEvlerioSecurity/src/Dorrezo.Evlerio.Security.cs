@@ -387,7 +387,7 @@ namespace Dorrezo.Evlerio.Security {
             if ((this.GetAllS3CContractsZipOperationCompleted == null)) {
                 this.GetAllS3CContractsZipOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetAllS3CContractsZipOperationCompleted);
             }
-            this.InvokeAsync("GetAllS3CContractsZip", null, this.GetAllS3CContractsZipOperationCompleted, userState);
+            this.InvokeAsync("GetAllS3CContractsZip", new object[0], this.GetAllS3CContractsZipOperationCompleted, userState);
         }
         
         private void OnGetAllS3CContractsZipOperationCompleted(object arg) {
@@ -411,7 +411,7 @@ namespace Dorrezo.Evlerio.Security {
             if ((this.GetAllS3CContractsOperationCompleted == null)) {
                 this.GetAllS3CContractsOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetAllS3CContractsOperationCompleted);
             }
-            this.InvokeAsync("GetAllS3CContracts", null, this.GetAllS3CContractsOperationCompleted, userState);
+            this.InvokeAsync("GetAllS3CContracts", new object[0], this.GetAllS3CContractsOperationCompleted, userState);
         }
         
         private void OnGetAllS3CContractsOperationCompleted(object arg) {
