@@ -101,11 +101,11 @@ namespace Dorrezo.Evlerio.Security
         }
 
         /// <summary>
-        /// The base party id is taken from the CostCenterID column; a missing PeriodDays loads as
+        /// The base party id is taken from the DunningStateID column; a missing PeriodDays loads as
         /// 0, which Validate would reject.
         /// </summary>
         internal DunningState(DataRow row, Party partyObject)
-            : base(Convert.ToInt64(row["CostCenterID"]))
+            : base(Convert.ToInt64(row["DunningStateID"]))
         {
             FromDataSetHelper helper = new FromDataSetHelper(row);
 
