@@ -105,10 +105,11 @@ namespace Dorrezo.Evlerio.Security
                     i++;
                 }
                 World.Dal.SetGroupRight(ID, r);
+                Dictionary<String, RightType> copy = new Dictionary<String, RightType>(value);
                 _Right.Clear();
                 // The getter hands out the live dictionary, so a copy of the value is kept here;
                 // later changes to the caller's dictionary do not reach this group.
-                _Right = new Dictionary<String, RightType>(value);
+                _Right = copy;
             }
         }
         /// <summary>
