@@ -610,10 +610,9 @@ namespace Dorrezo.Evlerio.Security
         /// <returns></returns>
         public static Organisation FindByID(long id)
         {
-            // The indexer throws KeyNotFoundException for an unknown id; the null check covers
-            // only an entry stored as null.
-            Organisation o = World.Instance._AllOrganisation[id];
-            if (o == null) throw new ArgumentException("organisationID is invalid");
+            // An unknown id and an entry stored as null both raise the argument error.
+            Organisation o;
+            if (!World.Instance._AllOrganisation.TryGetValue(id, out o) || o == null) throw new ArgumentException("organisationID is invalid");
             return o;
         }
 
@@ -687,8 +686,8 @@ namespace Dorrezo.Evlerio.Security
             Dictionary<Group, DataRow> groupRows = sh.AddAll(ref _Group, "OrganisationGroup", delegate(DataRow r) { return new Group(r, this); });
             sh.AddAll(ref _CostCenter, "OrganisationCostCenter", delegate (DataRow r) { return new CostCenter(r, this); });
             sh.AddAll(ref _CostCenterAnnexes, "OrganisationCostCenterAnnex", delegate (DataRow r) { return new CostCenterAnnex(r, this); });
-            // Group.SetReferences is not called here, so the group-to-group, group-to-user and
-            // group-right links stay empty on this load path.
+            // Group.SetReferences fills the group-to-group, group-to-user and group-right links.
+            foreach (Group g in _Group) g.SetReferences(groupRows[g]);
             foreach (User u in _User) u.SetReferences(userRows[u]);
 
             sh.AddAll(ref _InsuranceContract, "OrganisationInsuranceContract", delegate (DataRow r) { return new InsuranceContract(r, this); });
