@@ -97,7 +97,7 @@ namespace Dorrezo.Evlerio.Security
                 {
                     // The deactivation note is added only for a name clash, not for a token clash.
                     if (o.IsDeactivated) ErrorMessage = "\n" + string.Format(SR.Message_UserIsDeactive, Name);
-                    throw new ValidationException(String.Format(SR.Message_AlreadyExists, SR.MessagePart_Organisation) + ErrorMessage, this.GetType().GetField("Organisation"));
+                    throw new ValidationException(String.Format(SR.Message_AlreadyExists, SR.MessagePart_Organisation) + ErrorMessage, this.GetType().GetField("Name"));
                 }
                 // A null Name or Token on either side throws NullReferenceException here, not
                 // ValidationException.
