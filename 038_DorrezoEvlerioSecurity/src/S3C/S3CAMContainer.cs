@@ -946,9 +946,8 @@ namespace Dorrezo.Evlerio.Security.S3C
 
 
         /// <summary>
-        /// Returns null when rule is null. The priority defaults to 999999 only if the field is
-        /// absent; a prioritaet string that fails to parse sets it to 0, because TryParse
-        /// overwrites the default.
+        /// Returns null when rule is null. The priority defaults to 999999 when the field is
+        /// absent or its prioritaet string fails to parse.
         /// </summary>
         public S3CResult GetResult(geltungsbereich_kvArzneimittelvereinbarungenInfomassnahmen_liste rule, verweis_dokument_typ val)
         {
@@ -958,7 +957,8 @@ namespace Dorrezo.Evlerio.Security.S3C
             {
                 ret = new S3CResult();
                 int priority = 999999;
-                int.TryParse(rule.prioritaet, out priority);
+                if (!int.TryParse(rule.prioritaet, out priority))
+                    priority = 999999;
                 ret.Priority = priority;
                 if (val != null)
                 {
