@@ -271,13 +271,12 @@ namespace Dorrezo.Evlerio.Security.S3C
 
                     if (ctype.Items[i] is vp_icd_typ)
                     {
-                        // Every child is checked with the operator of the first element, not its
-                        // own.
-                        subResult = CheckDiagnosis((vp_icd_typ)ctype.Items[i], ctype.ItemsElementName[0]);
+                        // Every child is checked with its own operator.
+                        subResult = CheckDiagnosis((vp_icd_typ)ctype.Items[i], ctype.ItemsElementName[i]);
                     }
                     else if (ctype.Items[i] is vp_ebm_typ)
                     {
-                        subResult = CheckCypher((vp_ebm_typ)ctype.Items[i], ctype.ItemsElementName[0]);
+                        subResult = CheckCypher((vp_ebm_typ)ctype.Items[i], ctype.ItemsElementName[i]);
                     }
                     else if (ctype.Items[i] is le_fachgruppen_typ)
                     {
