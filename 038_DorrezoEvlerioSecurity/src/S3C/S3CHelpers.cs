@@ -54,7 +54,9 @@ namespace Dorrezo.Evlerio.Security.S3C
         public static Boolean DateInRange(String tmr, DateTime date) {
             // Both bounds are inclusive. Example: "2010-01-01.." holds for every date from 1 Jan
             // 2010 on, and an empty string holds for every date.
-            return (GetMinDateFrom(tmr) <= date && GetMaxDateFrom(tmr) >= date);
+            // A date-only upper bound covers its whole last day.
+            DateTime max = GetMaxDateFrom(tmr);
+            return (GetMinDateFrom(tmr) <= date && (max.TimeOfDay == TimeSpan.Zero ? max >= date.Date : max >= date));
         }   // DateInRange()
 
         /// <summary>
@@ -379,7 +381,7 @@ namespace Dorrezo.Evlerio.Security.S3C
             return true;
         }
         public override Int32 GetHashCode() {
-            return base.GetHashCode();
+            return (ColorCheck ? 1 : 0) | (AutIdem ? 2 : 0);
         }
     }   // class S3COptions
 
