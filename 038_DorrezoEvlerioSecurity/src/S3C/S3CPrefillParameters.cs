@@ -4,7 +4,7 @@ using System.Diagnostics;
 
 namespace Dorrezo.Evlerio.Security.S3C {
 
-    [DebuggerDisplay(@"S3CPrefillParameters -> TimeUnit: {TimeUnit}, Count: {Count}")]
+    [DebuggerDisplay(@"S3CPrefillParameters -> Function: {Function}, Date: {Date}")]
     [Serializable()]
     public class S3CPrefillParameters {
 
