@@ -78,7 +78,7 @@ namespace Dorrezo.Evlerio.Security
                 if (parent.Users.Length != 0 && u.Name.ToUpper() == Name.ToUpper() && (u.Organisation == null || parent == u.Organisation) && (data == null || u.ID != data.ID))
                 {
                     if (u.IsDeactivated) ErrorMessage = "\n" + string.Format(SR.Message_UserIsDeactive, Name);
-                    throw new ValidationException(String.Format(SR.Message_AlreadyExists, SR.MessagePart_Loginname) + ErrorMessage, this.GetType().GetField("Loginname"));
+                    throw new ValidationException(String.Format(SR.Message_AlreadyExists, SR.MessagePart_Loginname) + ErrorMessage, this.GetType().GetField("Name"));
                 } else if (u != data && parent.Users.Length != 0 && u.Token.ToUpper() == Token.ToUpper() && (u.Organisation == null || parent == u.Organisation) && (data == null || u.ID != data.ID))
                 {
                     throw new ValidationException(String.Format(SR.Message_AlreadyExists, SR.MessagePart_Token),
