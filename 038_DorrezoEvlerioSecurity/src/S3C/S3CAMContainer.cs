@@ -1014,7 +1014,8 @@ namespace Dorrezo.Evlerio.Security.S3C
             {
                 ret = new S3CResult();
                 int priority = 999999;
-                int.TryParse(rule.prioritaet, out priority);
+                if (!int.TryParse(rule.prioritaet, out priority))
+                    priority = 999999;
                 ret.Priority = priority;
                 if (val != null)
                 {
@@ -1091,7 +1092,8 @@ namespace Dorrezo.Evlerio.Security.S3C
             {
                 ret = new S3CResult();
                 int priority = 999999;
-                int.TryParse(rule.prioritaet, out priority);
+                if (!int.TryParse(rule.prioritaet, out priority))
+                    priority = 999999;
                 ret.Priority = priority;
                 if (val != null)
                 {
@@ -1157,7 +1159,8 @@ namespace Dorrezo.Evlerio.Security.S3C
             {
                 ret = new S3CResult();
                 int priority = 999999;
-                int.TryParse(rule.prioritaet, out priority);
+                if (!int.TryParse(rule.prioritaet, out priority))
+                    priority = 999999;
                 ret.Priority = priority;
                 if (val != null)
                 {

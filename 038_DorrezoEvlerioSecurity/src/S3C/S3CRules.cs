@@ -53,7 +53,8 @@ namespace Dorrezo.Evlerio.Security.S3C
                     foreach (geltungsbereich_kvArzneimittelvereinbarungenMe_too_liste mtl in this.MTL)
                     {
                         int prio = 999999;
-                        Int32.TryParse(mtl.prioritaet, out prio);
+                        if (!Int32.TryParse(mtl.prioritaet, out prio))
+                            prio = 999999;
                         KeyValuePair<int, List<geltungsbereich_kvArzneimittelvereinbarungenMe_too_liste>> kvp;
                         // KeyValuePair is a struct, so kvp is a copy. Adding to kvp.Value still
                         // reaches the stored bucket, because the List inside it is a shared
@@ -102,7 +103,8 @@ namespace Dorrezo.Evlerio.Security.S3C
                     foreach (geltungsbereich_kvArzneimittelvereinbarungenInfomassnahmen_liste mtl in this.IML)
                     {
                         int prio = 999999;
-                        Int32.TryParse(mtl.prioritaet, out prio);
+                        if (!Int32.TryParse(mtl.prioritaet, out prio))
+                            prio = 999999;
                         KeyValuePair<int, List<geltungsbereich_kvArzneimittelvereinbarungenInfomassnahmen_liste>> kvp;
                         if (sortedIMLList.Exists(p => p.Key.Equals(prio)))
                             kvp = sortedIMLList.Find(p => p.Key.Equals(prio));
@@ -146,7 +148,8 @@ namespace Dorrezo.Evlerio.Security.S3C
                     foreach (geltungsbereich_kvArzneimittelvereinbarungenRabatt_liste rl in this.RL)
                     {
                         int prio = 999999;
-                        Int32.TryParse(rl.prioritaet, out prio);
+                        if (!Int32.TryParse(rl.prioritaet, out prio))
+                            prio = 999999;
                         KeyValuePair<int, List<geltungsbereich_kvArzneimittelvereinbarungenRabatt_liste>> kvp;
                         if (sortedRLList.Exists(p => p.Key.Equals(prio)))
                             kvp = sortedRLList.Find(p => p.Key.Equals(prio));
@@ -188,7 +191,8 @@ namespace Dorrezo.Evlerio.Security.S3C
                     foreach (geltungsbereich_kvArzneimittelvereinbarungenImm_liste imm in this.IMM)
                     {
                         int prio = 999999;
-                        Int32.TryParse(imm.prioritaet, out prio);
+                        if (!Int32.TryParse(imm.prioritaet, out prio))
+                            prio = 999999;
                         KeyValuePair<int, List<geltungsbereich_kvArzneimittelvereinbarungenImm_liste>> kvp;
                         if (sortedIMMList.Exists(p => p.Key.Equals(prio)))
                             kvp = sortedIMMList.Find(p => p.Key.Equals(prio));
