@@ -308,6 +308,7 @@ namespace Dorrezo.Common.Validation
             catch (Exception)
             {
                 ThrowExceptionOnUnparseableGivenDate(target.Value);
+                date = DateTime.Parse(target.Value, DateTimeFormatInfo.InvariantInfo, DateTimeStyles.None);
             }
             return date.Date;
         }
@@ -453,7 +454,7 @@ namespace Dorrezo.Common.Validation
             // messageValues must hold minDate then maxDate as DateTime, as ValidateInternal passes
             // them. With no provider given, "/" in the format becomes the current culture's date
             // separator.
-            DateTime targetDate = DateTime.Parse(target.Value);
+            DateTime targetDate = GetGivenDate(target);
             DateTime min        = (DateTime)messageValues[0];
             DateTime max        = (DateTime)messageValues[1]; 
 
