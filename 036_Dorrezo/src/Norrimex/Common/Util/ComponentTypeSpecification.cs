@@ -53,7 +53,7 @@ namespace Dorrezo.Fxr.Common.Util
 		/// </returns>
 		public bool Equals(ISpecification<System.ComponentModel.IComponent> other)
 		{
-			return other != null && GetHashCode() == other.GetHashCode();
+			return other is ComponentTypeSpecification<ComponentType>;
 		}
 
 		#endregion
