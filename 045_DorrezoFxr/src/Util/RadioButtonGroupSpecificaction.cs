@@ -74,14 +74,17 @@ namespace Dorrezo.Fxr.Util
         #region Implementation of IEquatable<ISpecification<RadioButton>>
 
         /// <summary>
-        /// Equality is decided by hash codes alone, so any specification whose hash code matches
-        /// the name's hash counts as equal.
+        /// Equal only to another RadioButtonGroupSpecificaction whose name matches exactly, using
+        /// an ordinal, case-sensitive comparison.
         /// </summary>
         public bool Equals(ISpecification<RadioButton>
                            other)
         {
-            return ((other != null) &&
-                    (other.GetHashCode().Equals(GetHashCode())));
+            RadioButtonGroupSpecificaction specification = (other as
+                                                  RadioButtonGroupSpecificaction);
+            return ((specification != null) &&
+                    (string.Compare(_Name, specification._Name,
+                                    StringComparison.Ordinal) == 0));
         }
 
         #endregion
