@@ -89,6 +89,7 @@ namespace Dorrezo.Evlerio.Client.UI
 
             g.SmoothingMode = SmoothingMode.AntiAlias;
             g.FillRectangle(GradBrush, rect);
+            GradBrush.Dispose();
 
             this.PaintBottomGradient(g);
         }
@@ -181,8 +182,11 @@ namespace Dorrezo.Evlerio.Client.UI
 
             topSpaceBounds.Width += 1; // Just to smooth off the edge
             // Everything outside the bands is filled with the band start colour.
-            g.FillRectangle(new SolidBrush(_GradientBandStartColor), topSpaceBounds);
-            g.FillRectangle(new SolidBrush(_GradientBandStartColor), band3Bounds);
+            using (Brush spaceBrush = new SolidBrush(_GradientBandStartColor))
+            {
+                g.FillRectangle(spaceBrush, topSpaceBounds);
+                g.FillRectangle(spaceBrush, band3Bounds);
+            }
 
             // Fill if there a and end section with no band on the left and middle
             if (band3Needed)
