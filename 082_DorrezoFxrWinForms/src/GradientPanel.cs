@@ -73,6 +73,7 @@ namespace Dorrezo.Fxr.WinForms
 			backgroundBrush.GammaCorrection = true;
 			graphics.SmoothingMode = SmoothingMode.AntiAlias;
 			graphics.FillRectangle(backgroundBrush, upperRectangle);
+			backgroundBrush.Dispose();
 
 			this.PaintBottomGradient(graphics);
 		}
@@ -144,8 +145,11 @@ namespace Dorrezo.Fxr.WinForms
 			g.FillRectangle(firstBrush, firstRect);
 			g.FillRectangle(secondBrush, secondRect);
 			blankFirstRect.Width += 1;
-			g.FillRectangle(new SolidBrush(_GradientBandStartColor), blankFirstRect);
-			g.FillRectangle(new SolidBrush(_GradientBandStartColor), rect3);
+			using (Brush blankBrush = new SolidBrush(_GradientBandStartColor))
+			{
+				g.FillRectangle(blankBrush, blankFirstRect);
+				g.FillRectangle(blankBrush, rect3);
+			}
 
 			if (startOverLap)
 			{
