@@ -223,10 +223,9 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
             get { return !_Screening1InCm; }
             set
             {
-                // Screening1InMm is the inverse view of the same flag, so setting it also flips
-                // Screening1InCm. Only Screening1InMm is notified here.
-                _Screening1InCm = !value;
-                NotifyChanged("Screening1InMm");
+                // Screening1InMm is the inverse view of the same flag, so it is set through
+                // Screening1InCm, which notifies both flags and the measurements.
+                Screening1InCm = !value;
             }
         }
 
