@@ -317,15 +317,28 @@ namespace Dorrezo.Evlerio.Beo.MutterKindPaket
             get { return _Screening2InCm; }
             // Only the cm flag is stored. Screening2InMm is its negation, so flipping either one
             // rescales every measurement property read afterwards.
-            set { _Screening2InCm = value; NotifyChanged("Screening2InCm"); }
+            set { _Screening2InCm = value; NotifyUnitChanged(); }
         }
 
         public bool Screening2InMm
         {
             get { return !_Screening2InCm; }
-            // This raises only "Screening2InMm" although Screening2InCm also changes. Bindings to
-            // the other property are not told.
-            set { _Screening2InCm = !value; NotifyChanged("Screening2InMm"); }
+            // Both unit names and every measurement are announced, so bindings on either one and
+            // on the measurements are refreshed.
+            set { _Screening2InCm = !value; NotifyUnitChanged(); }
+        }
+
+        private void NotifyUnitChanged()
+        {
+            NotifyChanged("Screening2InCm");
+            NotifyChanged("Screening2InMm");
+            foreach (string fetus in new string[] { "1", "2", "3" })
+            {
+                foreach (string measure in new string[] { "Bpd", "Fod", "Ku", "Atd", "Apd", "Au", "Fl", "Hl" })
+                {
+                    NotifyChanged("Screening2" + measure + fetus);
+                }
+            }
         }
 
         #region USS1
