@@ -64,12 +64,12 @@ namespace Dorrezo.Evlerio.Beo.ScheinManagement
 
 		public bool HasBKKIxdalinBWContext
 		{
-			get { return _PatientParticipation.IdentifyingContractName.Equals("BKK_IXDALIN_BW", StringComparison.InvariantCultureIgnoreCase); }
+			get { return _PatientParticipation != null && string.Equals(_PatientParticipation.IdentifyingContractName, "BKK_IXDALIN_BW", StringComparison.InvariantCultureIgnoreCase); }
 		}
 
 		public bool HasNPPPBWContext
 		{
-			get { return _PatientParticipation.IdentifyingContractName.Equals("VALRODEX_FA_NPPP_BW", StringComparison.InvariantCultureIgnoreCase); }
+			get { return _PatientParticipation != null && string.Equals(_PatientParticipation.IdentifyingContractName, "VALRODEX_FA_NPPP_BW", StringComparison.InvariantCultureIgnoreCase); }
 		}
 
 		/// <summary>
