@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace Dorrezo.Evlerio.Beo.Text
 {
     /// <summary>
-    /// Exposes only Attestation and General fields. Static content is produced only for Attestation
-    /// and Undefined fields.
+    /// Exposes only Attestation and General fields. Static content is produced only for Attestation,
+    /// General and Undefined fields.
     /// </summary>
     [System.Diagnostics.DebuggerDisplay("FieldCollectionAttestation -> ")]
     public class FieldCollectionAttestation : Text.FieldCollection
@@ -63,9 +63,8 @@ namespace Dorrezo.Evlerio.Beo.Text
         /// <returns>The content of the field.</returns>
         public override string getStaticFieldData(Field f, bool htmlCoding)
         {
-            // Fields of any other area, including General, yield an empty string here even though
-            // Fields lists them.
-            if (f.Area == FieldArea.Undefined || f.Area == FieldArea.Attestation)
+            // Fields of any other area yield an empty string here.
+            if (f.Area == FieldArea.Undefined || f.Area == FieldArea.Attestation || f.Area == FieldArea.General)
                 return base.getStaticFieldData(f, htmlCoding);
             else
                 return String.Empty;
