@@ -223,7 +223,7 @@ namespace Dorrezo.Evlerio.Win
       }
       if (string.IsNullOrEmpty(windowKey))
       {
-        windowKey = DateTime.Now.Ticks.ToString();
+        windowKey = SearchWindow.NewWindowKey();
       }
       try
       {
@@ -667,7 +667,7 @@ namespace Dorrezo.Evlerio.Win
         Guard.ArgumentNotNull<Type>(type, "searchWindowType");
         Guard.ArgumentNotNull<SubView>(view, "subView");
         if (string.IsNullOrEmpty(key1))
-          key1 = DateTime.Now.Ticks.ToString();
+          key1 = SearchWindow.NewWindowKey();
         // Unlike the public Type overload, this cast throws for a type that is not a SearchWindow.
         // The error is logged, not returned.
         SearchWindow searchWindow = (SearchWindow) Activator.CreateInstance(type);
