@@ -75,6 +75,7 @@ namespace Dorrezo.Evlerio.Dal.Forms
 
                 formulatTemplate.FormularTemplateName = formularTemplateDef.Name;
                 formulatTemplate.FormularSize = formularTemplateDef.FormularSize;
+                formulatTemplate.FormularType = formularTemplateDef.FormularType;
                 // A new template always gets empty print settings, so a print settings row is
                 // inserted with it.
                 formulatTemplate.PrintSettings = new FormularPrintSettings();
