@@ -924,7 +924,7 @@ namespace Dorrezo.Evlerio.Beo.EmergencyManagement
             {
                 if (!this.AttendingPhysican.Name.Equals(other.AttendingPhysican.Name, StringComparison.Ordinal)) notEqual = true;
             }
-            else
+            else if (this.AttendingPhysican.Name != other.AttendingPhysican.Name)
             {
                 notEqual = true;
             }
@@ -936,7 +936,7 @@ namespace Dorrezo.Evlerio.Beo.EmergencyManagement
             {
                 if (!this.AttendingPhysican.Telephone.Equals(other.AttendingPhysican.Telephone, StringComparison.Ordinal)) notEqual = true;
             }
-            else
+            else if (this.AttendingPhysican.Telephone != other.AttendingPhysican.Telephone)
             {
                 notEqual = true;
             }
@@ -948,7 +948,7 @@ namespace Dorrezo.Evlerio.Beo.EmergencyManagement
             {
                 if (!this.AttendingPhysican.Telephone2.Equals(other.AttendingPhysican.Telephone2, StringComparison.Ordinal)) notEqual = true;
             }
-            else
+            else if (this.AttendingPhysican.Telephone2 != other.AttendingPhysican.Telephone2)
             {
                 notEqual = true;
             }
@@ -973,7 +973,7 @@ namespace Dorrezo.Evlerio.Beo.EmergencyManagement
             {
                 if (!this.ContactToNotify.Name.Equals(other.ContactToNotify.Name, StringComparison.Ordinal)) notEqual = true;
             }
-            else
+            else if (this.ContactToNotify.Name != other.ContactToNotify.Name)
             {
                 notEqual = true;
             }
@@ -984,7 +984,7 @@ namespace Dorrezo.Evlerio.Beo.EmergencyManagement
             {
                 if (!this.ContactToNotify.Telephone.Equals(other.ContactToNotify.Telephone, StringComparison.Ordinal)) notEqual = true;
             }
-            else
+            else if (this.ContactToNotify.Telephone != other.ContactToNotify.Telephone)
             {
                 notEqual = true;
             }
@@ -995,7 +995,7 @@ namespace Dorrezo.Evlerio.Beo.EmergencyManagement
             {
                 if (!this.ContactToNotify.Telephone2.Equals(other.ContactToNotify.Telephone2, StringComparison.Ordinal)) notEqual = true;
             }
-            else
+            else if (this.ContactToNotify.Telephone2 != other.ContactToNotify.Telephone2)
             {
                 notEqual = true;
             }
