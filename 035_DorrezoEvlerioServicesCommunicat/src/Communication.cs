@@ -180,6 +180,7 @@ namespace Dorrezo.Evlerio.Services.Communications
                     using (MemoryStream pstate = new MemoryStream(value))
                     {
                         BinaryFormatter format = new BinaryFormatter();
+                        format.Binder = new CommunicationsBinder();
                         _Log = (List<string>)format.Deserialize(pstate);
                         _Values = (PropertyDictionary)format.Deserialize(pstate);
                     }
