@@ -21,13 +21,11 @@ namespace Dorrezo.Evlerio.Module.RoundRobin
         {
             get
             {
-                // Created lazily for cost center 0; Initialize only opens a container for IDs
-                // above 0, so this instance has no container until InitPreferences is called with
-                // a real ID.
+                // Created lazily for the selected cost center; without a selection this instance
+                // has no container until InitPreferences is called with a real ID.
                 if (_Preferences == null)
                 {
                     _Preferences = new ModulPreferences();
-                    _Preferences.Initialize(0);
                 }
                 return _Preferences;
             }

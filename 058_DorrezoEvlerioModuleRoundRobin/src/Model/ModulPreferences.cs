@@ -19,7 +19,7 @@ namespace Dorrezo.Evlerio.Module.RoundRobin.Model
 
 
         private IPropertyContainer _UserPropertyContainer;
-        public ModulPreferences() { Initialize(0); }
+        public ModulPreferences() { Initialize(-1); }
         public ModulPreferences(long CostCenterID ) { Initialize(CostCenterID); }
 
         protected ModulPreferences(bool initialize, int CostCenterID)
