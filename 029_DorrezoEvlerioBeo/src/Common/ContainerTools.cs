@@ -188,6 +188,8 @@ namespace Dorrezo.Evlerio.Beo.Common
 
                 var chars = valueToConvert.ToCharArray();
 
+                var isNegative = valueToConvert.Trim().StartsWith("-", StringComparison.Ordinal);
+
                 var length = chars.Length;
 
                 // Every character that is not a decimal digit is blanked out and left out of the
@@ -225,7 +227,7 @@ namespace Dorrezo.Evlerio.Beo.Common
                     result += (int)Math.Pow(10, j) * (resultChars[j] - 0x30);
                 }
 
-                resultValues[i] = result;
+                resultValues[i] = isNegative ? -result : result;
             }
 
             return new Point(resultValues[0], resultValues[1]);
