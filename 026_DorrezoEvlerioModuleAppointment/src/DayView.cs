@@ -500,8 +500,8 @@ namespace Dorrezo.Evlerio.Module.Appointment
 				dt = this.ultraCalendarInfo1.SelectedDateRanges[0].StartDate;
 			}
 			this.SetDay(dt.AddDays(-1));
-			// The month strip is set from the day before the step, not the new day.
-			this.ultraMonthViewMulti1.FirstMonth = this.ultraCalendarInfo1.GetMonth(dt);
+			// The month strip is set from the new day.
+			this.ultraMonthViewMulti1.FirstMonth = this.ultraCalendarInfo1.GetMonth(dt.AddDays(-1));
 		}
 
 		/// <summary>
@@ -515,7 +515,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 				dt = this.ultraCalendarInfo1.SelectedDateRanges[0].StartDate;
 			}
 			this.SetDay(dt.AddDays(-7));
-			this.ultraMonthViewMulti1.FirstMonth = this.ultraCalendarInfo1.GetMonth(dt);
+			this.ultraMonthViewMulti1.FirstMonth = this.ultraCalendarInfo1.GetMonth(dt.AddDays(-7));
 		}
 
 		/// <summary>
@@ -529,7 +529,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 				dt = this.ultraCalendarInfo1.SelectedDateRanges[0].StartDate;
 			}
 			this.SetDay(dt.AddDays(1));
-			this.ultraMonthViewMulti1.FirstMonth = this.ultraCalendarInfo1.GetMonth(dt);
+			this.ultraMonthViewMulti1.FirstMonth = this.ultraCalendarInfo1.GetMonth(dt.AddDays(1));
 		}
 
 		/// <summary>
@@ -543,7 +543,7 @@ namespace Dorrezo.Evlerio.Module.Appointment
 				dt = this.ultraCalendarInfo1.SelectedDateRanges[0].StartDate;
 			}
 			this.SetDay(dt.AddDays(7));
-			this.ultraMonthViewMulti1.FirstMonth = this.ultraCalendarInfo1.GetMonth(dt);
+			this.ultraMonthViewMulti1.FirstMonth = this.ultraCalendarInfo1.GetMonth(dt.AddDays(7));
 		}
 
 		#endregion
