@@ -13,6 +13,10 @@ namespace Dorrezo.Evlerio.Module.Appointment
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && _UMService != null)
+            {
+                _UMService.CostCenterSelectionChanged -= new System.EventHandler(UMServiceCostCenterSelectionChanged);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
