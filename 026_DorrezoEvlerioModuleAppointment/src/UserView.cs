@@ -875,12 +875,12 @@ namespace Dorrezo.Evlerio.Module.Appointment
                 ToolStripMenuItem tsmi = sender as ToolStripMenuItem;
                 if (tsmi != null)
                 {
-                    if (tsmi.Tag != null)
+                    if (tsmi.Tag != null && this.ugData.ActiveCell.Column.Key != "usum")
                     {
-                        // Writes into whatever cell is active. The context menu relies on the
-                        // right-click handler having set ActiveCell first; the "no entry" item
-                        // writes its own short tag rather than an empty string, so the save loop
-                        // looks that tag up among the appointment types.
+                        // Writes into the active cell unless it is the sum cell. The context menu
+                        // relies on the right-click handler having set ActiveCell first; the "no
+                        // entry" item writes its own short tag rather than an empty string, so the
+                        // save loop looks that tag up among the appointment types.
                         this.ugData.ActiveCell.Value = tsmi.Tag.ToString();
                         this.Changed();
                     }
