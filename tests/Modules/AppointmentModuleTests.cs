@@ -144,6 +144,24 @@ namespace Dorrezo.Evlerio.Tests.Modules
             Assert.Contains("(Lindqvist, Ola)", page);
         }
 
+        /// <summary>
+        /// A day drag in the side calendar (026 CalenderNavigationControl, the selection manager
+        /// its month view calls) from the 1st to the 20th selects the 1st to the 14th.
+        /// </summary>
+        [Fact]
+        public void ADayDragInTheSideCalendarSelectsAtMostFourteenDays()
+        {
+            using (AppointmentNavigationControl panel = new AppointmentNavigationControl())
+            {
+                CalenderNavigationControl calendar = (CalenderNavigationControl)panel.Controls[0].Controls[0];
+                Infragistics.Win.ISelectionManager selection = calendar;
+                selection.SetPivotItem(calendar.CalendarInfo.GetDay(new DateTime(2026, 3, 1), true), false);
+                selection.SelectRange(calendar.CalendarInfo.GetDay(new DateTime(2026, 3, 20), true), true);
+                Assert.Equal(new DateTime(2026, 3, 14), panel.CalendarInfo.AlternateSelectedDateRanges.Days.Last());
+                Assert.Equal(14, panel.CalendarInfo.AlternateSelectedDateRanges.SelectedDaysCount);
+            }
+        }
+
         public void Dispose()
         {
             _Properties.Dispose();
