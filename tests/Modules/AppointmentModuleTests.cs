@@ -162,6 +162,24 @@ namespace Dorrezo.Evlerio.Tests.Modules
             }
         }
 
+        /// <summary>
+        /// Unselecting a range in the side calendar (a control-drag over selected days) takes the
+        /// days from the pivot day to the day reached out of the selection.
+        /// </summary>
+        [Fact]
+        public void UnselectingARangeInTheSideCalendarTakesItsDaysOut()
+        {
+            using (AppointmentNavigationControl panel = new AppointmentNavigationControl())
+            {
+                CalenderNavigationControl calendar = (CalenderNavigationControl)panel.Controls[0].Controls[0];
+                Infragistics.Win.ISelectionManager selection = calendar;
+                panel.CalendarInfo.AlternateSelectedDateRanges.Add(new DateTime(2026, 3, 2), new DateTime(2026, 3, 6));
+                selection.SetPivotItem(calendar.CalendarInfo.GetDay(new DateTime(2026, 3, 4), true), false);
+                selection.UnselectRange(calendar.CalendarInfo.GetDay(new DateTime(2026, 3, 6), true), false);
+                Assert.Equal(new[] { new DateTime(2026, 3, 2), new DateTime(2026, 3, 3) }, panel.CalendarInfo.AlternateSelectedDateRanges.Days);
+            }
+        }
+
         public void Dispose()
         {
             _Properties.Dispose();
