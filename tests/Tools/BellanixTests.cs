@@ -111,6 +111,18 @@ namespace Dorrezo.Evlerio.Tests.Tools
         }
 
         [Fact]
+        public void CompiledPathsFindNodesFromRootedRelativeAndPrefixedPaths()
+        {
+            var cda = new System.Xml.XmlDocument();
+            cda.LoadXml(Cda);
+
+            Assert.Equal("patientRole", cda.SelectSingleNode(Bellanix.URRMap.XPathCompiler.Compile("/ClinicalDocument/recordTarget/patientRole")).LocalName);
+            Assert.Equal("Mustermann", cda.SelectSingleNode(Bellanix.URRMap.XPathCompiler.Compile("name/family")).InnerText);
+            // The prefix names the CDA namespace, which the document declares as its default.
+            Assert.Equal("Erika", cda.SelectSingleNode(Bellanix.URRMap.XPathCompiler.Compile("cda:name/cda:given")).InnerText);
+        }
+
+        [Fact]
         public void BadCommandLineGivesCode1()
         {
             Assert.Equal(1, ProgramRunner.Run(Program));
