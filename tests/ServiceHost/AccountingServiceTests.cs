@@ -359,6 +359,17 @@ namespace Dorrezo.Evlerio.Tests.ServiceHost
             }
         }
 
+        /// <summary>
+        /// The point value a receipt prints with is that of the period holding the receipt's day
+        /// (the cost center's receipt options, as 017's receipt service gives them where none are
+        /// stored): on a period's last day also in the afternoon, not the value of the last period.
+        /// </summary>
+        [Fact]
+        public void ThePointValueOfAPeriodHoldsOnItsLastDayAtAnyTime()
+        {
+            Assert.Equal(0.119339, new PatientReceiptOptions(_CostCenterId).GetValidPointValue(new DateTime(2024, 12, 31, 15, 30, 0)));
+        }
+
         [Fact]
         public void OpenInvoicesAreListedForTheOpenItemsAndTheDunningsAndTheirStatesChange()
         {
