@@ -62,6 +62,20 @@ namespace Dorrezo.Evlerio.Tests.Common
         }
 
         [Fact]
+        public void AnteriorAndPosteriorOcciputPositionsAreExportedWithTheirOwnCodes()
+        {
+            var mp = new MutterpassDocument { CDAVersion = "v-1", DocumentationDate = new DateTime(2024, 3, 5, 10, 0, 0) };
+            mp.GravidogrammList.Add(new Gravidogramm { Date = new DateTime(2024, 3, 5), GravidogrammKindslage = "vordere Hinterhauptslage" });
+            mp.GravidogrammList.Add(new Gravidogramm { Date = new DateTime(2024, 4, 2), GravidogrammKindslage = "hintere Hinterhauptslage" });
+
+            XmlDocument cda = new MutterpassWriter().CreateCDA(mp);
+
+            // The Kindslage observations of the two visits, in their order.
+            XmlNodeList lies = cda.SelectNodes("//*[local-name()='observation'][*[local-name()='code']/@code='CHDLIE']/*[local-name()='value']/@code");
+            Assert.Equal(new[] { "ANTOC", "PSTOC" }, new[] { lies[0].Value, lies[1].Value });
+        }
+
+        [Fact]
         public void RecencyCheckReadsTheSavedDocumentationDateAndRefusesLocalXmlWithoutOne()
         {
             // MutterpassExists measures a record's age from the date the local XML was saved with.
