@@ -159,6 +159,19 @@ namespace Dorrezo.Evlerio.Tests.Forms
         }
 
         [Fact]
+        public void AStoredMultiLineTextLongerThanMaxCharsIsCutWhenTheFormLoads()
+        {
+            using (var form = new Form<DocumentModelBuilder>())
+            {
+                // Three stored lines ("&#xA" each line break), the box holding 10 characters.
+                form.LoadModelByString(Template.Replace("</IPart>", "<IMultiLineTextbox><Name>Remark</Name><Size>200, 60</Size><Location>10, 70</Location><Border>true</Border>"
+                    + "<AutoComplete><IsAutoComplete>false</IsAutoComplete></AutoComplete><MaxChars>10</MaxChars><Text>Zeile 1&amp;#xAZeile 2&amp;#xAZeile 3</Text></IMultiLineTextbox></IPart>"));
+
+                Assert.Equal("Zeile 1\r\nZei\r\n", form.FindByIdAndCast<Dorrezo.Fxr.Elements.TextBox>("Remark").Text);
+            }
+        }
+
+        [Fact]
         public void APrescriptionWithOneOfItsThreeDrugsPrints()
         {
             using (var form = new Form<DocumentModelBuilder>())
