@@ -63,6 +63,19 @@ namespace Dorrezo.Evlerio.Tests.Security
         }
 
         [Fact]
+        public void NestedConditionChecksEachChildWithItsOwnOperator()
+        {
+            // and( or( ne J45, eq I10 ) ): the patient has I10, so the DMP rule holds
+            S3CRequest request = Request(new DateTime(1950, 1, 1), "I10");
+            request.IndicatorDiagnosis = new S3CDiagnosis("2", Today, "E11.9", "G", string.Empty, false);
+            ((S3CBQContainer)request.Contract.BQ[0]).BQ.body.bq_regelungen.bq_regelung[1].regelung[0].bedingung = new bedingung_typ { ItemElementName = ItemChoiceType.and,
+                Item = new logik_typ { ItemsElementName = new[] { ItemsChoiceType2.or }, Items = new object[] { new logik_typ {
+                    ItemsElementName = new[] { ItemsChoiceType2.ne, ItemsChoiceType2.eq },
+                    Items = new object[] { new vp_icd_typ { icd = new diagnose_typ { V = "J45" } }, new vp_icd_typ { icd = new diagnose_typ { V = "I10" } } } } } } };
+            Assert.Equal("DMP", request.Contract.CheckRuleForDiagnosis(request).GetAllMessages.Trim());
+        }
+
+        [Fact]
         public void FormularRuleMatchesItsForm()
         {
             S3CRequest request = Request(new DateTime(1950, 1, 1));
