@@ -956,10 +956,7 @@ namespace Dorrezo.Evlerio.Security.S3C
             if (rule != null)
             {
                 ret = new S3CResult();
-                int priority = 999999;
-                if (!int.TryParse(rule.prioritaet, out priority))
-                    priority = 999999;
-                ret.Priority = priority;
+                ret.Priority = S3CTools.ParsePriority(rule.prioritaet);
                 if (val != null)
                 {
                     if (val.warnhinweis_pvs != null)
@@ -1013,10 +1010,7 @@ namespace Dorrezo.Evlerio.Security.S3C
             if (rule != null)
             {
                 ret = new S3CResult();
-                int priority = 999999;
-                if (!int.TryParse(rule.prioritaet, out priority))
-                    priority = 999999;
-                ret.Priority = priority;
+                ret.Priority = S3CTools.ParsePriority(rule.prioritaet);
                 if (val != null)
                 {
                     if (val.text != null)
@@ -1091,10 +1085,7 @@ namespace Dorrezo.Evlerio.Security.S3C
             if (rule != null)
             {
                 ret = new S3CResult();
-                int priority = 999999;
-                if (!int.TryParse(rule.prioritaet, out priority))
-                    priority = 999999;
-                ret.Priority = priority;
+                ret.Priority = S3CTools.ParsePriority(rule.prioritaet);
                 if (val != null)
                 {
                     if (val.text != null)
@@ -1158,10 +1149,7 @@ namespace Dorrezo.Evlerio.Security.S3C
             if (rule != null)
             {
                 ret = new S3CResult();
-                int priority = 999999;
-                if (!int.TryParse(rule.prioritaet, out priority))
-                    priority = 999999;
-                ret.Priority = priority;
+                ret.Priority = S3CTools.ParsePriority(rule.prioritaet);
                 if (val != null)
                 {
                     if (val.text != null)

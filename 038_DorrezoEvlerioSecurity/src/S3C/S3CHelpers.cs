@@ -59,6 +59,12 @@ namespace Dorrezo.Evlerio.Security.S3C
             return (GetMinDateFrom(tmr) <= date && (max.TimeOfDay == TimeSpan.Zero ? max >= date.Date : max >= date));
         }   // DateInRange()
 
+        public static Int32 ParsePriority(String prioritaet) {
+            // A rule's priority; one that is missing or does not parse ranks last.
+            Int32 prio;
+            return Int32.TryParse(prioritaet, out prio) ? prio : 999999;
+        }   // ParsePriority()
+
         /// <summary>
         /// Prüfung auf gelten des Dokumentenverweises unter Berücksichtigung des TMR, Context sowie Gruppen
         /// </summary>

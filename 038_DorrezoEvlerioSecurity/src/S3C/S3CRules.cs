@@ -52,9 +52,7 @@ namespace Dorrezo.Evlerio.Security.S3C
 
                     foreach (geltungsbereich_kvArzneimittelvereinbarungenMe_too_liste mtl in this.MTL)
                     {
-                        int prio = 999999;
-                        if (!Int32.TryParse(mtl.prioritaet, out prio))
-                            prio = 999999;
+                        int prio = S3CTools.ParsePriority(mtl.prioritaet);
                         KeyValuePair<int, List<geltungsbereich_kvArzneimittelvereinbarungenMe_too_liste>> kvp;
                         // KeyValuePair is a struct, so kvp is a copy. Adding to kvp.Value still
                         // reaches the stored bucket, because the List inside it is a shared
@@ -102,9 +100,7 @@ namespace Dorrezo.Evlerio.Security.S3C
 
                     foreach (geltungsbereich_kvArzneimittelvereinbarungenInfomassnahmen_liste mtl in this.IML)
                     {
-                        int prio = 999999;
-                        if (!Int32.TryParse(mtl.prioritaet, out prio))
-                            prio = 999999;
+                        int prio = S3CTools.ParsePriority(mtl.prioritaet);
                         KeyValuePair<int, List<geltungsbereich_kvArzneimittelvereinbarungenInfomassnahmen_liste>> kvp;
                         if (sortedIMLList.Exists(p => p.Key.Equals(prio)))
                             kvp = sortedIMLList.Find(p => p.Key.Equals(prio));
@@ -147,9 +143,7 @@ namespace Dorrezo.Evlerio.Security.S3C
 
                     foreach (geltungsbereich_kvArzneimittelvereinbarungenRabatt_liste rl in this.RL)
                     {
-                        int prio = 999999;
-                        if (!Int32.TryParse(rl.prioritaet, out prio))
-                            prio = 999999;
+                        int prio = S3CTools.ParsePriority(rl.prioritaet);
                         KeyValuePair<int, List<geltungsbereich_kvArzneimittelvereinbarungenRabatt_liste>> kvp;
                         if (sortedRLList.Exists(p => p.Key.Equals(prio)))
                             kvp = sortedRLList.Find(p => p.Key.Equals(prio));
@@ -190,9 +184,7 @@ namespace Dorrezo.Evlerio.Security.S3C
 
                     foreach (geltungsbereich_kvArzneimittelvereinbarungenImm_liste imm in this.IMM)
                     {
-                        int prio = 999999;
-                        if (!Int32.TryParse(imm.prioritaet, out prio))
-                            prio = 999999;
+                        int prio = S3CTools.ParsePriority(imm.prioritaet);
                         KeyValuePair<int, List<geltungsbereich_kvArzneimittelvereinbarungenImm_liste>> kvp;
                         if (sortedIMMList.Exists(p => p.Key.Equals(prio)))
                             kvp = sortedIMMList.Find(p => p.Key.Equals(prio));
