@@ -41,7 +41,6 @@ namespace Dorrezo.Fxr.Common.Transformer
                 int length = filestream.Length > int.MaxValue ? int.MaxValue : (int)filestream.Length;
                 memorystream = new MemoryStream(length);
                 filestream.CopyTo(memorystream);
-                filestream.Close();
             }
             // Rewound so the caller reads from the start.
             memorystream.Position = 0;

@@ -314,9 +314,6 @@ namespace Dorrezo.Fxr.Common.Ui
             switch (s.ToLower())
             {
                 case PortraitIdentifier:
-                    scale = Math.Min((double)previewSize.Width / size.Width,
-                                     (double)previewSize.Height / size.Height);
-                    break;
                 case LandscapeIdentifier:
                     scale = Math.Min((double)previewSize.Width / size.Width,
                                      (double)previewSize.Height / size.Height);
