@@ -281,6 +281,12 @@ namespace Dorrezo.Evlerio.Security.S3C
                 }
             }
 
+            if (HasPCNAlternatives)
+                result.PCNAlternatives.AddRange(this.PCNAlternatives);
+
+            if (HasATCAlternatives)
+                result.ATCAlternatives.AddRange(this.ATCAlternatives);
+
             if (HasTimeRange)
                 result.TimeRange = TimeRange.Clone();
 
