@@ -59,10 +59,11 @@ namespace Dorrezo.Evlerio.Security.S3C
                                 {
                                     // Inserts a blank line between messages once anything has been
                                     // written.
-                                    if (!string.IsNullOrEmpty(sb.ToString())) sb.AppendLine();
-
                                     if (!sb.ToString().Contains(srt.Text))
+                                    {
+                                        if (!string.IsNullOrEmpty(sb.ToString())) sb.AppendLine();
                                         sb.AppendLine(srt.Text);
+                                    }
                                 }
                             }
                         }
