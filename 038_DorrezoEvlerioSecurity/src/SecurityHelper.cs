@@ -73,6 +73,7 @@ namespace Dorrezo.Evlerio.Security
         {
             //initialize
             _UMConflictsText.Clear();
+            _HasUserManagementConflicts = false;
             // Snapshot of the current user's type, used to decide whether to append the
             // call-administrator hint.
             _CurrentUserType = World.Instance.CurrentUser.Type;
