@@ -335,8 +335,8 @@ namespace Dorrezo.Evlerio.Security
             _Organisation = organisation;
             _Data = data;
             World.Instance._AllUser[ID] = this;
-            // Builds the rights from their own bitmap and binds them to the newly assigned id.
-            Data.Rights.SetUserRights(Data.Rights.RightsBitMap, ID);
+            // Builds the rights from the stored bitmap and binds them to the newly assigned id.
+            Data.Rights.SetUserRights(Data.RightsBitMap, ID);
         }
         /// <summary>
         /// Contructor from dataset
