@@ -66,6 +66,7 @@ namespace Dorrezo.Evlerio.Security
         /// Value: lexikalische sortierter Array der Right.Name Strings
         /// </summary>
         private string[] _EffectiveRightCacheGlobal = null;
+        private User _EffectiveRightCacheUser = null;
 
         public long ID
         {
@@ -157,6 +158,7 @@ namespace Dorrezo.Evlerio.Security
         public void DeleteOrganisation(Organisation org)
         {
             _AllOrganisation.Remove(org.ID);
+            _Organisation.Remove(org);
             Dal.DeleteOrganisation(org.ID);
         }
 
@@ -179,8 +181,8 @@ namespace Dorrezo.Evlerio.Security
             if (user == null)
                 return true;
 
-            // optimization: only use the cache if user context is the current user context.
-            if ((_EffectiveRightCache != null || _EffectiveRightCacheGlobal != null) && (object)user == (object)CurrentUser)
+            // optimization: only use the cache if user is the user the cache was built for.
+            if ((_EffectiveRightCache != null || _EffectiveRightCacheGlobal != null) && (object)user == (object)_EffectiveRightCacheUser)
             {
                 if (careProvider != null && _EffectiveRightCache != null && _EffectiveRightCache.ContainsKey(careProvider))
                     return Array.BinarySearch(_EffectiveRightCache[careProvider], right) >= 0;
@@ -228,6 +230,7 @@ namespace Dorrezo.Evlerio.Security
         {
             if (CurrentUser == null)
                 throw new ArgumentException("Cannot build up cache without a current user");
+            _EffectiveRightCacheUser = null;
             _EffectiveRightCache = null;
             _EffectiveRightCacheGlobal = null;
             Dictionary<CareProvider, string[]> rightCache = new Dictionary<CareProvider, string[]>();
@@ -249,6 +252,7 @@ namespace Dorrezo.Evlerio.Security
             // If we are here (no exception), swap out caches
             _EffectiveRightCache = rightCache;
             _EffectiveRightCacheGlobal = globalRights.ToArray();
+            _EffectiveRightCacheUser = CurrentUser;
         }
 
         public User CurrentUser
