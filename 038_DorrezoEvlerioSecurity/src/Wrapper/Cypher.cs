@@ -177,10 +177,13 @@ namespace Dorrezo.Evlerio.Security.Wrapper
             ((Cypher)cv).IsPraxisFee = IsPraxisFee;
             ((Cypher)cv).Short = Short;
             ((Cypher)cv).Type = Type;
+            ((Cypher)cv).ValidFrom = ValidFrom;
+            ((Cypher)cv).ValidUntil = ValidUntil;
+            ((Cypher)cv).Conditions = Conditions;
 
             // Rules are cloned and appended to the target's existing list, so copying into a
-            // cypher that already holds rules keeps those rules. ValidFrom, ValidUntil and
-            // Conditions are not copied here unless the base copy handles them.
+            // cypher that already holds rules keeps those rules. ValidFrom and ValidUntil are
+            // copied above, and the Conditions container is shared with the target.
             foreach (BaseRule r in RuleList.Rules)
                 ((Cypher)cv).RuleList.AddRule(r.Clone());
 
