@@ -45,7 +45,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         }
         public void Add(Diagnosis v)
         {
-            if (!Exists(v.Code))
+            if (!Exists(v.Code) && !Diagnoses.Exists(delegate(Diagnosis p) { return p.Code.Equals(v.Code); }))
                 Diagnoses.Add(v);
         }
     }
