@@ -74,7 +74,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         /// </summary>
         public HIBDiagnosisCode Clone()
         {
-            // MaxAge is not copied, so clones always have MaxAge 0.
+            // MaxAge is copied along with the other fields.
             HIBDiagnosisCode c = new HIBDiagnosisCode();
             c.Description = this.Description;
             c.Short = this.Short;
@@ -84,6 +84,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
             c.FamilyDoctorDiagnosisCatalog = this.FamilyDoctorDiagnosisCatalog;
             c.LevelId = this.LevelId;
             c.Valuation = this.Valuation;
+            c.MaxAge = this.MaxAge;
 
             return c;
         }
