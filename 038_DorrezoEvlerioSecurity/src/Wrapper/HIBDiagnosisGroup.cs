@@ -68,9 +68,10 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         /// <param name="OnlyFamilyDoctorDiagnosis">Only FamilyDoctor-Diagnosis (HIB_DIAGNOSE_KAT.HAV_DIAG_KAT_YN)</param>
         public HIBDiagnosisGroup Clone(bool OnlyFamilyDoctorDiagnosis)
         {
-            // IdentifyingName is not copied, so clones lose it.
+            // IdentifyingName is copied along with the other properties.
             HIBDiagnosisGroup c = new HIBDiagnosisGroup();
             c.GroupId = this.GroupId;
+            c.IdentifyingName = this.IdentifyingName;
             c.Description = this.Description;
             c.Short = this.Short;
             c.ValidFrom = this.ValidFrom;
