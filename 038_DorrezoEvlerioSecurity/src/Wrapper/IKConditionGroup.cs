@@ -50,11 +50,10 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         /// </summary>
         public override ConditionBase Clone()
         {
-            // Setting IKGroup again round-trips through Short; the base already copied it, and the
-            // getter throws if it is not numeric.
+            // Short is copied as is, so the IKGroup getter, which throws if it is not numeric, is not used.
             IKConditionGroup c = (IKConditionGroup)base.Clone();
 
-            c.IKGroup = this.IKGroup;
+            c.Short = this.Short;
 
             return c;
         }
