@@ -553,7 +553,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 						// nach einem Schlüsselstring suchen bzw. für eine 5-stellige Ziffer nach einer 4-stelligen Ziffer suchen.
 						string searchFor = cypher;
 						if (searchFor.EndsWith("*"))
-							searchFor = searchFor.Substring(1, searchFor.Length - 1);
+							searchFor = searchFor.Substring(0, searchFor.Length - 1);
 
 						List<Cypher> lstCy = fa.KbVCypherWreath.Cyphers.FindAll(p => p.Short.Contains(searchFor));
 						foreach (Cypher c in lstCy)
@@ -680,10 +680,10 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 			// The cost center's KV region and main insurance restrict which attachment versions
 			// are visible.
 			CostCenter cc = CostCenter.FindByID(costCenterId);
-			MainHealthInsurance mhi = this.GetMainHealthIkWithGroup(cc, ik, date);
-			long kvRegion = this.GetKVRegion(cc);
 			if (cc != null)
 			{
+				MainHealthInsurance mhi = this.GetMainHealthIkWithGroup(cc, ik, date);
+				long kvRegion = this.GetKVRegion(cc);
 				at = this.Attachments.FindBy(id, date, kvRegion, mhi, ik);
 			}
 			return at;
@@ -2732,10 +2732,10 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 																			RuleAge ltRuleAge = new RuleAge();
 
 																			if (eleKBVValidRules.HasAttribute(SR.Attribute_Min))
-																				ltRuleAge.Min = double.Parse(XMLHelper.GetAttribute(eleKBVValidRules, SR.Attribute_Min).Replace(".", ","));
+																				ltRuleAge.Min = double.Parse(XMLHelper.GetAttribute(eleKBVValidRules, SR.Attribute_Min).Replace(".", ","), System.Globalization.CultureInfo.GetCultureInfo("de-DE"));
 
 																			if (eleKBVValidRules.HasAttribute(SR.Attribute_Max))
-																				ltRuleAge.Max = double.Parse(XMLHelper.GetAttribute(eleKBVValidRules, SR.Attribute_Max).Replace(".", ","));
+																				ltRuleAge.Max = double.Parse(XMLHelper.GetAttribute(eleKBVValidRules, SR.Attribute_Max).Replace(".", ","), System.Globalization.CultureInfo.GetCultureInfo("de-DE"));
 
 																			if (eleKBVValidRules.HasAttribute(SR.Attribute_Include))
 																				ltRuleAge.Include = bool.Parse(XMLHelper.GetAttribute(eleKBVValidRules, SR.Attribute_Include));
