@@ -145,7 +145,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
                 // When onlyWithCareProviderParticipation is false, participation is not queried at
                 // all.
                 if (!onlyWithCareProviderParticipation || (onlyWithCareProviderParticipation && CareProvider.ExistsCareProviderParticipation(icc.IdentifyingName, cc.ID, date)))
-                    if (icc.hasSoftwareFunctionGenerally(cc, functionNumber))
+                    if (icc.hasSoftwareFunctionGenerally(cc, functionNumber, date))
                         contracts.Add(icc);
             }
             return contracts;
@@ -199,9 +199,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         /// <returns>A <see cref="IntegratedCareContract"/> (null if not found)</returns>
         public IntegratedCareContract getIntegratedCareContract(string identifyingName)
         {
-            // The contract's own name is compared case-sensitively here, while the modul contract
-            // name is compared ignoring case.
-            IntegratedCareContract icc = this._IntegratedCareContracts.Find(p => (p.IdentifyingName.Equals(identifyingName) || (p.HasModulContracts && p.GetModulContract().IdentifyingName.Equals(identifyingName, StringComparison.InvariantCultureIgnoreCase))));
+            // The contract's own name and the modul contract name are both compared ignoring case.
+            IntegratedCareContract icc = this._IntegratedCareContracts.Find(p => (p.IdentifyingName.Equals(identifyingName, StringComparison.InvariantCultureIgnoreCase) || (p.HasModulContracts && p.GetModulContract().IdentifyingName.Equals(identifyingName, StringComparison.InvariantCultureIgnoreCase))));
             return icc;
         }
 
