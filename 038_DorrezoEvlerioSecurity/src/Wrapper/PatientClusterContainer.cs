@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Xml;
 using System.Xml.Serialization;
 
@@ -340,12 +341,12 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 					// becomes August.
 					DateTime dt = this.TargetValues.CycleCheck <= 1 ? this.Date : this.Date.AddMonths(Convert.ToInt32(this.TargetValues.CycleCheck * 3));
 
-					// Month to quarter: months 1-3 give 1, and month 8 gives (7 / 3) + 1 = 3. Only
-					// quarter numbers are compared; the year is not.
+					// Month to quarter: months 1-3 give 1, and month 8 gives (7 / 3) + 1 = 3. Both
+					// the year and the quarter number are compared.
 					int dtQuarter = ((dt.Month - 1) / 3) + 1;
 					int dateQuarter = ((date.Month - 1) / 3) + 1;
 
-					ok = dateQuarter != dtQuarter;
+					ok = date.Year != dt.Year || dateQuarter != dtQuarter;
 					break;
 
 				case "jahr":
@@ -400,9 +401,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 				doc.LoadXml(xml);
 
 				// Only direct children of the root are read, by element name, and unknown names
-				// are skipped. The foreach casts each child to XmlElement, so a text or comment
-				// child throws.
-				foreach (XmlElement ele in doc.DocumentElement)
+				// are skipped. Only element children are selected, so text and comment children
+				// are skipped as well.
+				foreach (XmlElement ele in doc.DocumentElement.SelectNodes("*"))
 				{
 					switch (ele.Name)
 					{
@@ -503,6 +504,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 							break;
 					}
 				}
+
+				ok = true;
 			}
 
 			return ok;
@@ -555,9 +558,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         {
             double ret = 0;
 
-            // Dots become commas before parsing with the current culture, so "3.5" is read as
-            // "3,5". That gives 3.5 only where the comma is the decimal separator.
-            double.TryParse(ele.GetAttribute(attr).Replace(".", ","), out ret);
+            // Commas become dots before parsing with the invariant culture, so "3,5" and "3.5"
+            // are both read as 3.5 in every culture.
+            double.TryParse(ele.GetAttribute(attr).Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out ret);
 
             return ret;
         }
@@ -572,7 +575,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         {
             long ret = 0;
 
-            // After the same dot-to-comma swap, any value with a fractional part fails to parse
+            // After a dot-to-comma swap, any value with a fractional part fails to parse
             // and gives 0.
             long.TryParse(ele.GetAttribute(attr).Replace(".", ","), out ret);
 
