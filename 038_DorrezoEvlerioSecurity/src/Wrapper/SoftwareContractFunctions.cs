@@ -50,10 +50,10 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 			// trace are lost.
 			try
 			{
-				// The function's own validity dates are checked only inside each condition branch.
-				// With no IK group, main IK or region conditions, or a null insurer and no region
-				// conditions, the entry matches on any date.
+				// The function's own validity dates are checked for every entry, with or without
+				// IK group, main IK or region conditions.
 				return  (this.Id.Equals(functionNumber) &&
+						(ValidFrom <= date && (ValidUntil.Equals(DateTime.MinValue) || ValidUntil >= date)) &&
 						(!Conditions.HasIKGroups(date) || mhi == null || (ValidFrom <= date && (ValidUntil.Equals(DateTime.MinValue) || ValidUntil >= date) && Conditions.IKGroupConditions.Exists(p => mhi.MatchesIkGroup(kvRegion, p.IKGroup, date)))) &&
 						(!Conditions.HasMainIks || mhi == null || (ValidFrom <= date && (ValidUntil.Equals(DateTime.MinValue) || ValidUntil >= date) && Conditions.ExistsMainIK(mhi.MainInsurance.Ik, date))) &&
 						(!Conditions.HasKVRegions || (ValidFrom <= date && (ValidUntil.Equals(DateTime.MinValue) || ValidUntil >= date) && Conditions.ExistsKVRegion(kvRegion, date))));
@@ -73,9 +73,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 		/// <returns></returns>
 		public bool Exists(string functionNumber, long kvRegion, DateTime date)
 		{
-			// Without region conditions the entry matches on any date, because the validity dates
-			// are only checked together with the region.
-			return this.Id.Equals(functionNumber) && (!Conditions.HasKVRegions || (ValidFrom <= date && (ValidUntil.Equals(DateTime.MinValue) || ValidUntil >= date) && Conditions.ExistsKVRegion(kvRegion, date)));
+			// The validity dates are checked for every entry, with or without region conditions.
+			return this.Id.Equals(functionNumber) && (ValidFrom <= date && (ValidUntil.Equals(DateTime.MinValue) || ValidUntil >= date)) && (!Conditions.HasKVRegions || (ValidFrom <= date && (ValidUntil.Equals(DateTime.MinValue) || ValidUntil >= date) && Conditions.ExistsKVRegion(kvRegion, date)));
 		}
 
 	}
