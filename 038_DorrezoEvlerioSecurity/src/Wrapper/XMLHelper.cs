@@ -50,14 +50,14 @@ namespace Dorrezo.Evlerio.Security.Wrapper
             if (Element != null)
                 if (Element.HasChildNodes)
                 {
-                    // The foreach casts every child to XmlElement, so a text or comment child node
-                    // would throw InvalidCastException; the same holds for the other child loops
-                    // here.
-                    foreach (XmlElement node in Element.ChildNodes)
+                    // Non-element children are skipped here; the other child loops cast every child
+                    // to XmlElement, so a text or comment child node would throw
+                    // InvalidCastException there.
+                    foreach (XmlNode node in Element.ChildNodes)
                     {
-                        if (node.Name == ElementName)
+                        if (node is XmlElement && node.Name == ElementName)
                         {
-                            result = node;
+                            result = (XmlElement)node;
                             break;
                         }
                     }
@@ -250,10 +250,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         {
             double result = 0;
 
-            // Dots are turned into commas before parsing with the current culture, so "1.5" parses
-            // as 1.5 only under a culture using "," as decimal separator; under an invariant
-            // culture the result is wrong or zero.
-            double.TryParse(GetAttribute(Element, AttributeName).Replace(".", ","), out result);
+            // Commas are turned into dots before parsing with the invariant culture, so "1.5" and
+            // "1,5" both parse as 1.5 under any culture.
+            double.TryParse(GetAttribute(Element, AttributeName).Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out result);
 
             return result;
         }
