@@ -99,7 +99,7 @@ namespace Dorrezo.Evlerio.Module.Medication
                     // With no entries there is no content to size to, so the header text sets the
                     // width. Sizing failures are only traced and do not stop the remaining
                     // columns.
-                    ch.AutoResize(contMeds.Count < 1 ? ColumnHeaderAutoResizeStyle.HeaderSize : ColumnHeaderAutoResizeStyle.ColumnContent);
+                    ch.AutoResize(sortedListViewContMeds.Items.Count < 1 ? ColumnHeaderAutoResizeStyle.HeaderSize : ColumnHeaderAutoResizeStyle.ColumnContent);
                 }
                 catch (Exception e)
                 {
