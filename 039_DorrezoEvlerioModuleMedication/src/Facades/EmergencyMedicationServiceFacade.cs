@@ -269,8 +269,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                 package =>
                     {
                         // Only these three types are kept as emergency medication.
-                        // AuxiliaryParagraph36Point5 is not listed, so it falls into the default
-                        // branch and throws.
+                        // Types not listed below fall into the default branch and throw.
                         switch (package.Type)
                         {
                             case PrescriptionPackageType.MedicamentPackage:
@@ -281,6 +280,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                             case PrescriptionPackageType.MedicamentPartialPackage:
                             case PrescriptionPackageType.FreeText:
                             case PrescriptionPackageType.AuxiliaryParagraph33Point0:
+                            case PrescriptionPackageType.AuxiliaryParagraph36Point5:
                             case PrescriptionPackageType.Recipe:
                                 return null;
 
