@@ -40,8 +40,18 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
                 }
             }
 
-            // The service is disposed only on the success path below.
-            var result = tmpService.GetPackageDataFromRequest(pdRequest);
+            // The service is disposed once the request has completed, whatever its outcome.
+            SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.PackageDataResult result;
+            try
+            {
+                result = tmpService.GetPackageDataFromRequest(pdRequest);
+            }
+            finally
+            {
+                tmpService.Dispose();
+                tmpService = null;
+            }
+
             if (result == null || !result.Successful)
             {
                 // On failure this returns an all-null array of the requested length, so callers
