@@ -53,13 +53,13 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
 			SearchOptions result = null;
 			try
 			{
-				// A null answer is replaced by defaults, but an exception is swallowed and null is
-				// returned. The Get/Save callers below read the result straight away and would
-				// then throw NullReferenceException.
+				// A null answer is replaced by defaults, and an exception is passed on to the caller.
+				// The Get/Save callers below read the result straight away.
 				result = GetTask<ICatalogsService>().GetOptions(_UserID) ?? SearchOptions.CreateDefault();
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 			return result;
 		}
@@ -122,6 +122,10 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
 			// the background save has finished.
 			lock (this._Lock)
 			{
+				if (this._SaveSearchOptionsInProgress == null)
+				{
+					return true;
+				}
 				lock (this._SaveSearchOptionsInProgress)
 				{
 					this._SaveSearchOptionsInProgress.EndInvoke();
@@ -145,6 +149,10 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
 			// the background save has finished.
 			lock (this._Lock)
 			{
+				if (this._SavePrescriptionOptionsInProgress == null)
+				{
+					return true;
+				}
 				lock (this._SavePrescriptionOptionsInProgress)
 				{
 					this._SavePrescriptionOptionsInProgress.EndInvoke();
