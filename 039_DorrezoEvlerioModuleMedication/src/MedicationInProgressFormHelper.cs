@@ -16,6 +16,7 @@ namespace Dorrezo.Evlerio.Module.Medication
 
         private Thread _Thread;
         private MedicationInProgressForm _InProgressDialog;
+        private volatile bool _CloseRequested;
 
         #endregion private members
 
@@ -50,10 +51,11 @@ namespace Dorrezo.Evlerio.Module.Medication
         {
             IWin32Window owner;
             if (state != null && state is object[] && ((object[])state).Length > 0)
-                owner = null;
+                owner = ((object[])state)[0] as IWin32Window;
             else
                 owner = null;
             this._InProgressDialog = new MedicationInProgressForm();
+            this._InProgressDialog.Load += this.InProgressDialog_Load;
             if (owner == null)
             {
                 // ShowDialog runs a message loop on this thread until the dialog closes.
@@ -70,16 +72,24 @@ namespace Dorrezo.Evlerio.Module.Medication
             this._InProgressDialog.ShowDialog(owner);
         }
 
+        private void InProgressDialog_Load(object sender, EventArgs e)
+        {
+            // A close requested before the handle existed is carried out here, on the dialog's thread.
+            if (this._CloseRequested)
+                ((Form)sender).Close();
+        }
+
         internal void CloseDialog()
         {
             try
             {
                 if (_Thread == null)
                     return;
+                _CloseRequested = true;
 
                 // Waits at most 250 ms for the thread before closing the dialog.
                 _Thread.Join(250);
-                if (_InProgressDialog == null)
+                if (_InProgressDialog == null || !_InProgressDialog.IsHandleCreated)
                     return;
 
                 try
