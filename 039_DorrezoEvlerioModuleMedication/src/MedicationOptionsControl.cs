@@ -379,6 +379,7 @@ namespace Dorrezo.Evlerio.Module.Medication
                     this.lblARVDBDate.ForeColor = Color.Blue;
                     this.lblARVDBDate.Font = new Font(this.lblARVDBDate.Font, FontStyle.Underline);
                     this.lblARVDBDate.Cursor = Cursors.Hand;
+                    this.lblARVDBDate.Click -= new EventHandler(this.ShowMetaDataResponse);
                     this.lblARVDBDate.Click += new EventHandler(this.ShowMetaDataResponse);
                 }
             }
