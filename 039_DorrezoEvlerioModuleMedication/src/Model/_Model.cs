@@ -43,8 +43,11 @@ namespace Dorrezo.Evlerio.Module.Medication.Model
             if (p == null)
                 return;
 
-            var data = GetExtensionData(p);
-            data.PackageType = type;
+            lock (p)
+            {
+                var data = GetExtensionData(p);
+                data.PackageType = type;
+            }
         }
 
         /// <summary>
@@ -56,7 +59,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Model
             if (p == null)
                 return Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionPackageType.CombinationPackage;
             
-            // Only reads lock the package; SetPrescriptionPackageType does not, so a set can run
+            // Reads and SetPrescriptionPackageType both lock the package, so a set cannot run
             // beside a get.
             lock (p)
             {
@@ -270,8 +273,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Model
                 DisplayText = p.Description,
                 Pcn = p.Pcn,
                 TakingPlan = p.TakingPlan,
-                Type = p.Type == Client.Services.Medication.PrescriptionPackageType.BtmPackage ? Fxr.Elements.MedicationType.BtmCompliant :
-                       p.Type == Client.Services.Medication.PrescriptionPackageType.TRecipe ? Fxr.Elements.MedicationType.TRecipe : Fxr.Elements.MedicationType.Common,
+                Type = p.Type.ToMedicationType(),
                 IsBTM = p.IsBTM
             };
         }
