@@ -366,9 +366,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 			{
 				string p_IK = null;
 
-				// Throws if no patient is selected, because CurrentPatient is dereferenced without
-				// a null check. An empty IK is returned as null.
-				if (this.CurrentPatient.KVK != null && !string.IsNullOrEmpty(this.CurrentPatient.KVK.IK))
+				// Returns null if no patient is selected. An empty IK is returned as null.
+				if (this.CurrentPatient != null && this.CurrentPatient.KVK != null && !string.IsNullOrEmpty(this.CurrentPatient.KVK.IK))
 				{
 					p_IK = this.CurrentPatient.KVK.IK;
 				}
@@ -438,12 +437,12 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 							// A participation without a start date leaves age 0 at its index.
 							if (pp.ParticipationFrom != null)
 							{
-								DateTime pStart = new Quarter(pp.ParticipationFrom.Value).GetStartDate();
+								DateTime pStart = new Quarter(this._ReferenceDate).GetStartDate();
 								// Stichtag: StartDatum des aufgerufenen Quartals
 								int a;
 								// The age is taken at the later of the participation start and the
-								// start of its quarter. Example: a start on 15 Feb uses 15 Feb,
-								// while a start exactly on 1 Jan uses the quarter start itself.
+								// start of the reference date's quarter. Example: for a reference date
+								// in Q2, a start on 15 Feb uses 1 Apr, while a start on 15 May uses 15 May.
 								if (pp.ParticipationFrom.Value > pStart)
 								{
 									a = p.GetAgeAtSpecificDate(pp.ParticipationFrom.Value);
