@@ -258,13 +258,14 @@ namespace Dorrezo.Evlerio.Module.Medication.Presenter
 			bool isHkp = serviceContext.Patient.hasHzvContext;
 			bool hasRecipeFreeRelationshipForPatients = isHkp && this.HaService.CheckPatientContractSoftwareFunction(serviceContext.Patient, serviceContext.Patient.CostCenterId, DateTime.Now, "VSST977");
 
-			// The age limit is 12 without an HZV context, and 18 with one only when the VSST977
-			// contract function is missing. Example: a 15-year-old in HZV without VSST977 falls
+			// The age limit is 12 without an HZV context, and 18 with one when the VSST977
+			// contract function is present; without it no age limit applies. Example: a 15-year-old in HZV without VSST977 falls
 			// under the exception list.
 			bool onlyPossibleViaExceptionList = isOtcBasedProduct
 												&& !catalogPackage.IsOnExceptionList
 												&& ((age >= 12 && !isHkp)
-													|| (age >= 18 && isHkp && !hasRecipeFreeRelationshipForPatients));
+													|| (age >= 18 && isHkp)
+													|| (isHkp && !hasRecipeFreeRelationshipForPatients));
 
 			// OTC products are prescribed on the GKV formular for children
 			if (isOtcBasedProduct
