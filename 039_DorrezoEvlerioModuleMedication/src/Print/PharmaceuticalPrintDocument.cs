@@ -292,8 +292,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Print
                 table.AddCell(cell3value);
 
                 // The group label is added before it is known whether level 4 exists; when
-                // GetByLevel returns null, only one cell is written and the cells after it shift
-                // position in the grid.
+                // GetByLevel returns null, an empty value cell keeps the row complete.
                 PdfPCell cell2a = CreateCell(SR.Details_AtcGroup, _DefaultBoldFont);
                 table.AddCell(cell2a);
                 if (_Package.HasATCs)
@@ -304,6 +303,12 @@ namespace Dorrezo.Evlerio.Module.Medication.Print
                     {
                         string messages = string.Format("{0} ({1})", group.Name, group.Code);
                         PdfPCell cell3valuea = CreateCell(messages, this.DefaultFont);
+                        cell3valuea.Colspan = 3;
+                        table.AddCell(cell3valuea);
+                    }
+                    else
+                    {
+                        PdfPCell cell3valuea = CreateCell(string.Empty, this.DefaultFont);
                         cell3valuea.Colspan = 3;
                         table.AddCell(cell3valuea);
                     }
