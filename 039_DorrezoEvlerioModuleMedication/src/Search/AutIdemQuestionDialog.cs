@@ -40,7 +40,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
         protected override void Dispose(bool disposing)
         {
             // The controller is nulled after disposal so a second Dispose call skips it.
-            if (controller != null)
+            if (disposing && controller != null)
             {
                 controller.Dispose();
                 controller = null;
