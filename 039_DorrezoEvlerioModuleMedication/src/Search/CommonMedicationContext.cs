@@ -114,6 +114,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 
 		private static List<ATCCode> _allAtcs;
 
+		private static readonly object _AllAtcsLock = new object();
+
 		private SearchOptions _SearchOptions;
 
 		private StatisticsOptions _StatisticsOptions;
@@ -430,9 +432,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 		}
 		protected void StartGetAllAtcs()
 		{
-			// A fresh object is locked on each call, so concurrent callers are not serialized and
-			// each may fetch while the shared field is still null.
-			lock (new object())
+			// A shared static object is locked, so concurrent callers are serialized and only one
+			// fetches while the shared field is still null.
+			lock (CommonMedicationContext._AllAtcsLock)
 			{
 				// _allAtcs is static and shared by all contexts. Once it is set it is never
 				// fetched again, and a failed or empty result leaves it null, so the next call
