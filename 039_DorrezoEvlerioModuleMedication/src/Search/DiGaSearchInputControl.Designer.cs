@@ -200,7 +200,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
             // 
             resources.ApplyResources(this.nudPriceFrom, "nudPriceFrom");
             this.nudPriceFrom.Maximum = new decimal(new int[] {
-            1000,
+            10000,
             0,
             0,
             0});
