@@ -449,7 +449,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
                     rbToSelect = this.rbFilter;
                     chkBoxesToSelect.Add(this.cbHersteller);
                     chkBoxesToSelect.Add(this.cbICD);
-                    return;
+                    break;
             }
 
             if (rbToSelect == null && chkBoxesToSelect.IsNullOrEmpty())
