@@ -275,6 +275,10 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 				}
 				return result;
 			}
+			set
+			{
+				this._SearchOptions = value;
+			}
 		}
 		internal StatisticsOptions StatisticsOptions
 		{

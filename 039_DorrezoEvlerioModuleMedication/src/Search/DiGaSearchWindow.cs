@@ -159,7 +159,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
                 AddSearchChildWindow("patientBasedSearch", SR.SearchChild_PatientBased, new DiGASearchChildWindowPatient());
             
             // set up dafault search options
-            if (Context.SearchOptions == null ) SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.SearchOptions.CreateDefault();
+            if (Context.SearchOptions == null ) Context.SearchOptions = SOLVORO.Evlerio.Services.Medication.Catalogs.Contract.SearchOptions.CreateDefault();
 
             Context.TypeOfPresciption = TypeOfPrescription.ATC;
             Boolean doesPatientHaveDrug = Context.CheckPatientHasPrescriptions;
