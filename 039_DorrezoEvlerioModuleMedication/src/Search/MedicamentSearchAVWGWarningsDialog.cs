@@ -235,6 +235,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
                                     arvEx.ARVType.Name,
                                     arvEx.ARVHint.Text,
                                     docButtonCell);
+                                row.Cells[2].Style = docButtonCell.Style;
 
                                 dgvWarnings.Rows.Add(row);
                             }
