@@ -222,9 +222,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
             dtPatientengruppen.Columns.Add("AWGIdent", typeof(String));
             dtPatientengruppen.Columns.Add("Patientengruppe", typeof(String));
 
-            // Two groups with the same ID under one title row break this key, and Rows.Add throws
-            // a ConstraintException.
-            dtPatientengruppen.PrimaryKey = new DataColumn[] { awgIndexColumn, pGIndexColumn };
+            // Two groups with the same ID from the same assessment under one title row break this
+            // key, and Rows.Add throws a ConstraintException.
+            dtPatientengruppen.PrimaryKey = new DataColumn[] { awgIndexColumn, pGIndexColumn, dtPatientengruppen.Columns["AWGIdent"] };
 
             // Without a package or assessments, both tables stay empty but keep their columns, so
             // the column lookups in InitOverviewGrid still find them.
