@@ -112,12 +112,14 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
     /// See flag in <see cref="System.IDisposable"/> for more details.</param>
     protected override void Dispose(bool disposing)
     {
-      // Unsubscribing goes through MedService, which resolves the service when the field is null
-      // and throws if it cannot be found. This runs before the disposing check, so it also runs on
-      // the finalizer path.
-      MedService.MedicationCategoryAdded -= MedService_MedicationCategoryAdded;
-      MedService.MedicationCategoryUpdated -= MedService_MedicationCategoryUpdated;
-      MedService.MedicationCategoryDeleted -= MedService_MedicationCategoryDeleted;
+      // Unsubscribing uses only the cached service field, so no service is resolved here. This
+      // runs before the disposing check, so it also runs on the finalizer path.
+      if (_MedService != null)
+      {
+        _MedService.MedicationCategoryAdded -= MedService_MedicationCategoryAdded;
+        _MedService.MedicationCategoryUpdated -= MedService_MedicationCategoryUpdated;
+        _MedService.MedicationCategoryDeleted -= MedService_MedicationCategoryDeleted;
+      }
       _MedService = null;
 
       // Only the designer container is released here. The service reference was already dropped
@@ -224,7 +226,18 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
       // the call.
       try
       {
-        new InitCustomContentDelegate(InitCustomContentInternal).BeginInvoke(null, null);
+        InitCustomContentDelegate initDelegate = new InitCustomContentDelegate(InitCustomContentInternal);
+        initDelegate.BeginInvoke(asyncResult =>
+        {
+          try
+          {
+            initDelegate.EndInvoke(asyncResult);
+          }
+          catch (Exception ex)
+          {
+            Trace.WriteLine(ex.Message);
+          }
+        }, null);
       }
       catch (Exception e)
       {
@@ -262,6 +275,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
     {
       base.UltraToolbarsManager_ToolClick(sender, e);
 
+      MedicationCategoryEditForm editMedicationCategoryForm = null;
       try
       {
         // Setting InProgress switches the wait cursor through OnInProgressChanged. The finally
@@ -280,7 +294,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
         // Create a form that is useable for both creation/editing. It will internally
         // handle which mode it is in depending on whether a existsing medication
         // category were supplied or not.
-        MedicationCategoryEditForm editMedicationCategoryForm = new MedicationCategoryEditForm();
+        editMedicationCategoryForm = new MedicationCategoryEditForm();
         editMedicationCategoryForm.Mode = MedicationCategoryEditForm.CategoryUsageMode.NewOrUpdate;
 
         switch (e.Tool.Key)
@@ -350,6 +364,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
       }
       finally
       {
+        if (editMedicationCategoryForm != null)
+          editMedicationCategoryForm.Dispose();
         InProgress = false;
       }
     }
@@ -575,9 +591,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
         // Recursion: this medication category might have child medication categories.
         AddMedicationCategoriesToTree(categoryNode, medicationCategory.ChildMedicationCategories);
 
-        // Make sure the node does not exist in the dictionary before just adding it.
-        if (!_MedCategoryNodeDictionary.ContainsKey(medicationCategory.MedicationCategoryID.Value))
-          _MedCategoryNodeDictionary.Add(medicationCategory.MedicationCategoryID.Value, categoryNode);
+        // Map the ID to the node just created, replacing any entry for an earlier node.
+        _MedCategoryNodeDictionary[medicationCategory.MedicationCategoryID.Value] = categoryNode;
         _NodeMedCategoryDictionary[categoryNode] = medicationCategory;
       }
     }
@@ -627,13 +642,15 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
       if (_NodeMedCategoryDictionary.ContainsKey(parentNode))
       {
         // Root nodes are not in the reverse map, so only nested categories are appended to their
-        // parent's child list. On an update this can leave the stale child instance in that list
-        // next to the new one.
+        // parent's child list. Any entry with the same ID is removed first, so an update does not
+        // leave the stale child instance next to the new one.
         MedicationCategory parentCategory = _NodeMedCategoryDictionary[parentNode];
         if (parentCategory != null)
         {
           if (parentCategory.ChildMedicationCategories == null)
             parentCategory.ChildMedicationCategories = new List<MedicationCategory>(1);
+          parentCategory.ChildMedicationCategories.RemoveAll(child => child != null
+            && child.MedicationCategoryID == medicationCategory.MedicationCategoryID);
           parentCategory.ChildMedicationCategories.Add(medicationCategory);
         }
       }
@@ -760,8 +777,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
         node.Parent.Nodes.Remove(node);
       }
 
-      // Without removing the ID first, AddMedicationCategoriesToTree would keep the old, detached
-      // node in the ID map.
+      // Removing the ID first keeps the ID map from pointing at the old, detached node when no new
+      // node is added.
       _MedCategoryNodeDictionary.Remove(e.MedicationCategory.MedicationCategoryID.Value);
       AddMedicationCategoryToTree(e.MedicationCategory);
 
