@@ -46,6 +46,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search {
         private PrescriptionFormularServiceFacade _PrescriptionFormularService = null;
         private IMedicamentPrescriptionService _MpService;
         private CommonMedicationContext _Context;
+        private readonly object _InitCustomContentLock = new object();
         /// <summary>
         /// Enum member names double as DataTable names and as tree band names, so renaming a member
         /// breaks the Enum.Parse calls that map a node back to its source. Value 2 is not defined.
@@ -573,7 +574,18 @@ namespace Dorrezo.Evlerio.Module.Medication.Search {
             // loading ends, and errors inside the background delegate are not caught by this try
             // block.
             try {
-                new InitCustomContentDelegate(InitCustomContentInternal).BeginInvoke(null, null);
+                var load = new InitCustomContentDelegate(() => {
+                    lock (_InitCustomContentLock) {
+                        InitCustomContentInternal();
+                    }
+                });
+                load.BeginInvoke(ar => {
+                    try {
+                        load.EndInvoke(ar);
+                    } catch (Exception ex) {
+                        Trace.WriteLine(ex.Message);
+                    }
+                }, null);
             } catch (Exception e) {
                 Trace.WriteLine(e.Message);
             } finally {
