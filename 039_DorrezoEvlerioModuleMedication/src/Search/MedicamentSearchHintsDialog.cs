@@ -462,7 +462,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
                 FileStream fs = null;
                 try
                 {
-                    fs = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Write);
+                    fs = new FileStream(filename, FileMode.Create, FileAccess.Write);
                     for (Int64 i = 0; i < buffer.Length; i++)
                     {
                         fs.WriteByte(buffer[i]);
@@ -511,7 +511,10 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
                 // The timer is stopped before ShowMessage so that the first row is loaded only
                 // once.
                 this.timer1.Enabled = false;
-                ShowMessage(0);
+                if (this._ViewType.Equals(HintsDialog.AMRMessages))
+                {
+                    ShowMessage(0);
+                }
             }
         }
 
