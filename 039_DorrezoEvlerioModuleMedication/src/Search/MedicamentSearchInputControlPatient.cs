@@ -108,7 +108,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 						{
 							request.Filter = new SearchFilter()
 							{
-								Items = new SearchFilterItemCollection()
+								Items = new SearchFilterItemCollection(),
+								SearchType = searchInputControl.LastSelectedSearchType
 							};
 						}
 
