@@ -106,7 +106,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 					Dorrezo.Common.Diagnostics.Log.Warn("no default search area?");
 					// Breaks only when a debugger is attached; the radio buttons are then left as
 					// the designer set them, with the product name domain checked.
-					System.Diagnostics.Debugger.Break();
+					if (System.Diagnostics.Debugger.IsAttached)
+						System.Diagnostics.Debugger.Break();
 					return;
 			}
 			if (rbToSelect == null)
@@ -335,7 +336,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
             }
             else
             {
-                this.SearchTag = (MedicamentSearchDomain)this.SearchTag ^ MedicamentSearchDomain.ShowRebatesInformation;
+                this.SearchTag = (MedicamentSearchDomain)this.SearchTag & ~MedicamentSearchDomain.ShowRebatesInformation;
             }
         }
         private void DropDownButtonSearch_Click(object sender, EventArgs e)
@@ -520,10 +521,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
             }
 
             int searchInt;
-            // The search is refused only when the text is not 8 characters long and also does not
-            // parse as an int. An 8-character non-numeric string passes, and so does a short
-            // number such as "123".
-            if (meds.HasFlag(MedicamentSearchDomain.PCN) && searchString.Trim().Length != 8 && !int.TryParse(searchString.Trim(), out searchInt))
+            // The search is refused when the text is not 8 characters long or does not parse as
+            // an int.
+            if (meds.HasFlag(MedicamentSearchDomain.PCN) && (searchString.Trim().Length != 8 || !int.TryParse(searchString.Trim(), out searchInt)))
             {
                 MessageDialog.Show(this, SR.MedicationSearch_InvalidPCN);
                 return;
@@ -576,14 +576,18 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 
             //Zuerst alle Flags löschen und dann erst wieder setzen, auch wenn die flags jetzt nochmal extra behandelt werden.
             meds |= MedicamentSearchDomain.AgentNameMonosuche;
-            // Same OR-then-XOR pattern: the monosearch flag is always cleared first and then set
-            // again only when the agent domain and the checkbox are both active.
+            meds |= MedicamentSearchDomain.AgentName;
+            // Same OR-then-XOR pattern: both agent flags are always cleared first and then the
+            // matching one is set again only when the agent domain is active.
             meds ^= MedicamentSearchDomain.AgentNameMonosuche;
+            meds ^= MedicamentSearchDomain.AgentName;
 
             if (this.radioButtonAgent.Checked)
             {
                 if (cbWirkstoffMonosuche.Checked)
                     meds |= MedicamentSearchDomain.AgentNameMonosuche;
+                else
+                    meds |= MedicamentSearchDomain.AgentName;
             }
             
             this.SearchTag = meds;
