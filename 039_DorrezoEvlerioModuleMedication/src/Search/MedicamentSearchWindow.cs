@@ -171,9 +171,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
       var defaultSearchOptions = this.Context.SearchOptions ?? SearchOptions.CreateDefault();
 
       this.Context.TypeOfPresciption = TypeOfPrescription.Drug;
-      // Picks the known-patient default view when this flag is set; the view key is looked up by
-      // the base class, so a key for a tab that was not added may be requested.
-      bool useAliasSearchFromOtherDoctors = this.Context.CheckPatientHasPrescriptions;
+      // Picks the known-patient default view only when the patient has prescriptions and the
+      // patient tabs were added above, so the requested key always belongs to an existing tab.
+      bool useAliasSearchFromOtherDoctors = patientHasPrescriptions && this.Context.CheckPatientHasPrescriptions;
       this.DefaultChildWindow = GetSearchChildWindowKeyFromViewType(
         useAliasSearchFromOtherDoctors
           ? defaultSearchOptions.KnownPatientDefaultView
@@ -286,6 +286,10 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
       catch (Exception ex)
       {
         Trace.WriteLine(ex.Message);
+      }
+      finally
+      {
+        resizing = false;
       }
     }
 
