@@ -155,6 +155,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
                 tab.Visible = false;
                 return;
             }
+            tab.Visible = true;
             tab.Appearance.BackColor = Color.White;
             tab.Appearance.ForeColor = Color.DarkBlue;
             // The thread culture is saved before the TextControl is constructed and restored right
@@ -177,6 +178,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
             txCtrl.ViewMode = TXTextControl.ViewMode.DraftOriginal;
             // Clearing first makes a repeated call for the same tab replace its content instead of
             // stacking more controls.
+            for (int i = tab.TabPage.Controls.Count - 1; i >= 0; i--)
+                tab.TabPage.Controls[i].Dispose();
             tab.TabPage.Controls.Clear();
             tab.TabPage.Controls.Add(txCtrl);
 
@@ -366,6 +369,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 
             #endregion Therapyhints
 
+            kvPanelAtcLevel7Name.Value = string.Empty;
             if (package.HasATCs)
             {
                 // The first ATC entry replaces the AllATCCodesAndNames value set above; a null
@@ -462,6 +466,11 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
             }
             if (package.Producer != null)
                 this.Load(package.Producer);
+            else
+            {
+                kvPanelProducerName.Value = string.Empty;
+                VisualizeTabText("producer", string.Empty);
+            }
             // ExceptionsHints must not be null, since Add throws ArgumentNullException for null.
             // An empty list hides the tab.
             Add(package.ExceptionsHints);
@@ -605,8 +614,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
             // Relies on VisualizeTabText adding the TextControl first and the WebBrowser second.
             // The text is loaded on the first selection only, while the control is still empty,
             // from the raw string kept in Tag.
-            TXTextControl.TextControl tx = e.Tab.TabPage.Controls[0] as TXTextControl.TextControl;
-            var browser = e.Tab.TabPage.Controls[1] as WebBrowser;
+            TXTextControl.TextControl tx = e.Tab.TabPage.Controls.Count > 0 ? e.Tab.TabPage.Controls[0] as TXTextControl.TextControl : null;
+            var browser = e.Tab.TabPage.Controls.Count > 1 ? e.Tab.TabPage.Controls[1] as WebBrowser : null;
             
             if(browser!=null)
                 browser.Visible = false;
@@ -665,8 +674,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
             }
             if (package != null)
             {
-                MedicamentSearchAVWGWarningsDialog lannetor = new MedicamentSearchAVWGWarningsDialog(package, producer);
-                lannetor.ShowDialog();
+                using (MedicamentSearchAVWGWarningsDialog lannetor = new MedicamentSearchAVWGWarningsDialog(package, producer))
+                    lannetor.ShowDialog();
             }
         }
 
@@ -680,8 +689,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
                     PackageData package = lblTherapyHints.Tag as PackageData;
                     if (package != null)
                     {
-                        MedicamentSearchHintsDialog lannetor = new MedicamentSearchHintsDialog(package, HintsDialog.TherapyHints);
-                        lannetor.ShowDialog(this);
+                        using (MedicamentSearchHintsDialog lannetor = new MedicamentSearchHintsDialog(package, HintsDialog.TherapyHints))
+                            lannetor.ShowDialog(this);
                     }
                 }
             }
@@ -706,7 +715,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
                         else
                             mainChargeLannetor = new MedicamentSearchHintsDialog(package, HintsDialog.AMRMessages);
 
-                        mainChargeLannetor.ShowDialog(this);
+                        using (mainChargeLannetor)
+                            mainChargeLannetor.ShowDialog(this);
                     }
 
                 }
