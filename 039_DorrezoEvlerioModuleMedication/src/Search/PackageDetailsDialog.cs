@@ -85,7 +85,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
 
                 // Crea la ruta temporal para abrir el archivo PDF
                 string tempFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "PharmaceuticalDetails.pdf");
-                // A print failure is only logged, and the user gets no message.
+                // A print failure is logged and the user is told that the document was not printed.
                 try
                 {
                     // Manda a imprimir el archivo PDF
@@ -94,6 +94,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
                 catch(Exception ex)
                 {
                     Dorrezo.Common.Diagnostics.Log.Error(string.Format("Unable to print pharmaceutical details document: '{0}'.", tempFilePath), ex);
+                    MessageBox.Show(this, "The document could not be printed.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
