@@ -29,6 +29,7 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
                     #region Initialize Index list
                     _IndexList = new SortedList<string, int>();
                     _IndexList.Add(SR.CatalogNode_PrevMedications, 0);
+                    _IndexList.Add(SR.CatalogNode_PreviousDiGA, 0);
                     _IndexList.Add(SR.CatalogNode_PrevNonMedications, 1);
                     _IndexList.Add(SR.CatalogNode_PrevPrescriptions, 2);
                     _IndexList.Add(SR.CatalogNode_ContMedication, 3);
@@ -57,8 +58,8 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
                 Infragistics.Win.UltraWinTree.UltraTreeNode node1 = (Infragistics.Win.UltraWinTree.UltraTreeNode)x;
                 Infragistics.Win.UltraWinTree.UltraTreeNode node2 = (Infragistics.Win.UltraWinTree.UltraTreeNode)y;
 
-                // The fixed rank applies only when both nodes are listed. If just one is, both
-                // fall back to plain text order. Equal ranks give -1, never 0. For example,
+                // The fixed rank applies only when both nodes are listed. If just one is, the
+                // listed node sorts first. Equal ranks give 0. For example,
                 // previous medications (0) sort before emergency medications (4).
                 if((!string.IsNullOrEmpty(node1.Text) && (this.IndexList.ContainsKey(node1.Text))) &&
                     ((!string.IsNullOrEmpty(node2.Text) && (this.IndexList.ContainsKey(node2.Text)))))
@@ -67,10 +68,19 @@ namespace Dorrezo.Evlerio.Module.Medication.Search
                     {
                         return 1;
                     }
-                    else
+                    else if(this.IndexList[node1.Text] < this.IndexList[node2.Text])
                     {
                         return -1;
                     }
+                    return 0;
+                }
+                else if(!string.IsNullOrEmpty(node1.Text) && this.IndexList.ContainsKey(node1.Text))
+                {
+                    return -1;
+                }
+                else if(!string.IsNullOrEmpty(node2.Text) && this.IndexList.ContainsKey(node2.Text))
+                {
+                    return 1;
                 }
                 else
                 {
