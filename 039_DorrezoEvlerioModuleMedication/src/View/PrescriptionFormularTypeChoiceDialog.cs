@@ -67,7 +67,7 @@ namespace Dorrezo.Evlerio.Module.Medication.View
         {
             base.OnPaint(e);
 
-            using (Graphics graphics = e.Graphics)
+            Graphics graphics = e.Graphics;
             {
                 // Draws the question icon at a fixed offset in the top-left of the client area.
                 graphics.DrawIcon(SystemIcons.Question, 0x0c, 0x0c);
@@ -216,6 +216,7 @@ namespace Dorrezo.Evlerio.Module.Medication.View
                 labelQuestion.Text = String.Format("Das " + prodType + " {0} hat keine therapiegerechte Packungsgröße und darf nicht zu Lasten der gesetzlichen Krankenversicherung abgegeben werden." + Environment.NewLine + "Auf welches Rezept möchten Sie es verordnen ?", PackageName);
             }
             else labelQuestion.Text = String.Format("Sie möchten das " + requierment + prodType + " {0} verordnen." + Environment.NewLine + "Auf welches Rezept möchten Sie es verordnen ?", PackageName);
+            labelQuestion.Text = labelQuestion.Text.Replace("{", "{{").Replace("}", "}}");
         }
 
         private void GenerateAmrMessages(PackageData package)
@@ -316,6 +317,7 @@ namespace Dorrezo.Evlerio.Module.Medication.View
 
         void IDisposable.Dispose()
         {
+            this.Dispose();
         }
 
         bool IPrescriptionFormularTypeChoiceView.Show()
