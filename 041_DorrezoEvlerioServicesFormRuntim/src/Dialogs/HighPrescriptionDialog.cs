@@ -118,7 +118,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs
         }
 
         /// <summary>
-        /// Checks run in this order: mandatory fields, numeric, non-zero, interval. The first
+        /// Checks run in this order: mandatory fields, numeric, above zero, interval. The first
         /// failure cancels and focuses its control. Index 0 counts as no interval.
         /// </summary>
         protected override void OnOkButtonClick(CancelEventArgs e)
@@ -140,7 +140,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs
                     e.Cancel = true;
                     this.tbDosage.Select();
                 }
-                else if (decWert == 0)
+                else if (decWert <= 0)
                 {
                     Dorrezo.Evlerio.Client.UI.MessageDialog.ShowError(this, "Bitte geben Sie einen numerischen Wert größer 0 ein!");
                     e.Cancel = true;
@@ -177,7 +177,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs
                     this.tbDosage.Select();
                     e.Cancel = true;
                 }
-                else if ((decWert * 4) != (int)(decWert * 4))
+                else if ((decWert * 4) != decimal.Truncate(decWert * 4))
                 {
                     Dorrezo.Evlerio.Client.UI.MessageDialog.ShowError(this, "Bitte geben Sie einen numerischen Wert in 0.25 Schritten ein!");
                     this.tbDosage.Select();
