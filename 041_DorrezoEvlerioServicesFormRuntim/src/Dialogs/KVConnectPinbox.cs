@@ -8,7 +8,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs
     public partial class KVConnectPinbox : Form
     {
         private bool _showHinweis = true;
-        private string _accountMsg = "Test";
+        private string _accountMsg = null;
 
         public KVConnectPinbox()
         {
