@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using Dorrezo.Fxr.Common.Extensions;
 
@@ -162,7 +163,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs
                         var index = dates[0].Substring(0, 1);
                         DateTimePicker dtp = GetControlByIndex(index, true);
                         DateTime d;
-                        if ((dtp!=null) && DateTime.TryParse(start,
+                        if ((dtp!=null) && DateTime.TryParseExact(start, "dd.MM.yyyy",
+                                                 CultureInfo.InvariantCulture, DateTimeStyles.None,
                                                  out d))
                         {
                             dtp.Value = d;
@@ -170,7 +172,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs
                         if (!string.IsNullOrEmpty(end))
                         {
                             dtp = GetControlByIndex(index, false);
-                            if ((dtp!=null) && DateTime.TryParse(end,
+                            if ((dtp!=null) && DateTime.TryParseExact(end, "dd.MM.yyyy",
+                                                                 CultureInfo.InvariantCulture, DateTimeStyles.None,
                                                                  out d))
                             {
                                 dtp.Value = d;
@@ -231,6 +234,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs
         private void checkBox_CheckedChanged(object sender, EventArgs e)
         {
             if (initialising) return;
+            if (!checkBox3.Checked) checkBox4.Checked = false;
             int actions = 0;
             foreach (Control ctl in gbFristen.Controls)
             {
