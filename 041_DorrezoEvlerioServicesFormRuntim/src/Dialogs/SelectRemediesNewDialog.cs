@@ -437,8 +437,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs
 
             // Restores saved form data. Primary entries fill the first, second and third slots in
             // order, and any further entries are dropped. Each supplementary entry overwrites the
-            // previous one, so the last one wins. Quantities of 0 or less are shown as blank. Only
-            // text is set here; the Tags stay null.
+            // previous one, so the last one wins. Quantities of 0 or less are shown as blank. Text
+            // and Tags are set here.
             if (fillDialog)
             {
                 if (_HeilmittelFormData != null)
@@ -460,6 +460,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs
                                 }
 
                                 tbHME.Text = hmbItem.Remedy;
+                                tbHME.Tag = hmbItem;
                                 tbHMEQuantity.Text = (hmbItem.Quantity <= 0 ? string.Empty : hmbItem.Quantity.ToString());
                             }
                         }
@@ -475,16 +476,19 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs
                             if (string.IsNullOrEmpty(tbHM1.Text))
                             {
                                 tbHM1.Text = hmbItem.Remedy;
+                                tbHM1.Tag = hmbItem;
                                 tbHM1Quantity.Text = (hmbItem.Quantity <= 0 ? string.Empty : hmbItem.Quantity.ToString());
                             }
                             else if (string.IsNullOrEmpty(tbHM2.Text))
                             {
                                 tbHM2.Text = hmbItem.Remedy;
+                                tbHM2.Tag = hmbItem;
                                 tbHM2Quantity.Text = (hmbItem.Quantity <= 0 ? string.Empty : hmbItem.Quantity.ToString());
                             }
                             else if (string.IsNullOrEmpty(tbHM3.Text))
                             {
                                 tbHM3.Text = hmbItem.Remedy;
+                                tbHM3.Tag = hmbItem;
                                 tbHM3Quantity.Text = (hmbItem.Quantity <= 0 ? string.Empty : hmbItem.Quantity.ToString());
                             }
                         }
@@ -931,6 +935,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs
                 foreach (UltraListViewItem item in this.lvVorrangig.CheckedItems)
                 {
                     heilmittelverordnungVorrangiges_heilmittel hmItem = item.Tag as heilmittelverordnungVorrangiges_heilmittel;
+                    if (hmItem == null)
+                        continue;
                     if (combinedTextHeilmittelName.Length > 0)
                     {
                         combinedTextHeilmittelName.Append(";");
@@ -1091,7 +1097,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs
             if (!e.Cancel)
             {
                 // Result is rebuilt from the Tags of the text boxes before validation. Any
-                // quantities adjusted below are written only to the text boxes.
+                // quantities adjusted below are written to the text boxes and read into Result again.
                 GetRemedyBaseInfosIntoResult();
                 bool deleteAllRemedies;
                 int valFormQs = 0;
@@ -1134,6 +1140,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs
                         }
                         tmpSb.Append(" wurden automatisch auf den höchstmöglichen Wert geändert.");
                         dtChangedText = tmpSb.ToString();
+                        GetRemedyBaseInfosIntoResult();
                         if (showQuantityChangeWindow)
                             sb = new StringBuilder("Bitte beachten Sie folgende Fehler:");
                         else
