@@ -409,7 +409,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
                     var standardisiert = 0;
 
                     //Maximaler Wert bei Orientierender Behandlungsmenge wird aus der Diagnosegruppe als maximaler Wert ermittelt.
-                    if (DG.heilmittelverordnung.verordnungsmenge.orientierende_behandlungsmenge != null)
+                    if (DG.heilmittelverordnung.verordnungsmenge != null && DG.heilmittelverordnung.verordnungsmenge.orientierende_behandlungsmenge != null)
                     {
                         tiersByMaxAge = DG.heilmittelverordnung.verordnungsmenge.orientierende_behandlungsmenge.V;
 
@@ -481,12 +481,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
                     }
 
 
-                    if (DG.heilmittelverordnung.verordnungsmenge.orientierende_behandlungsmenge_massage != null)
+                    if (DG.heilmittelverordnung.verordnungsmenge != null && DG.heilmittelverordnung.verordnungsmenge.orientierende_behandlungsmenge_massage != null)
                     {
                         massageVO = DG.heilmittelverordnung.verordnungsmenge.orientierende_behandlungsmenge_massage.V;
                     }
 
-                    if (DG.heilmittelverordnung.verordnungsmenge.orientierende_behandlungsmenge_standardisiert != null)
+                    if (DG.heilmittelverordnung.verordnungsmenge != null && DG.heilmittelverordnung.verordnungsmenge.orientierende_behandlungsmenge_standardisiert != null)
                     {
                         standardisiert = DG.heilmittelverordnung.verordnungsmenge.orientierende_behandlungsmenge_standardisiert.V;
                     }
@@ -499,7 +499,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
                     var hmFromSameVOs = GetHMCountFromSameVerordnungsfall(_Patient, DG, selectedICDCodes, cc.ID, CareProviderId, FormID, isBlanko, out massageVOCount, out seqHMCount);
 
                     //Prüfen, ob die Orientierende Behandlungsmenge für den VF überschritten wird.
-                    if (!hasLHMBVB && therapieFreqQuantity + hmFromSameVOs > tiersByMaxAge)
+                    if (!hasLHMBVB && tiersByMaxAge > 0 && therapieFreqQuantity + hmFromSameVOs > tiersByMaxAge)
                     {
                         ShowOBMWarning = true;
                     }
@@ -894,9 +894,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
                     var valInfo = new BVBLHMInfo();
                     valInfo.BVBLHM = BVBLHMFlags.PatientSpecificGForLHM;
                     valInfo.InfoStringForPSGFLHM = string.Format("patientenspezifische Genehmigung gültig bis: {0}; Anmerkungen: {1}", pr.ValidUntil.ToString("dd.MM.yyyy"), pr.Comment);
-                    // Unlike the Exists check above, this lookup is case-sensitive and may leave
-                    // DiagnoseGruppe null.
-                    var DiagnoseGruppe = DGs.Find(dgr => dgr.V.Equals(pr.DiagnosisGroup));
+                    // Like the Exists check above, this lookup ignores case.
+                    var DiagnoseGruppe = DGs.Find(dgr => dgr.V.Equals(pr.DiagnosisGroup, StringComparison.CurrentCultureIgnoreCase));
                     valInfo.DiagnoseGruppe = DiagnoseGruppe;
                     //nicht aus SDHMA-Stammdatei sondern manuell gepflegt?
                     valInfo.MaxTimeFrameAkutEvent = null;
@@ -1171,7 +1170,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
         }
 
         /// <summary>
-        /// Gets the sum of all quantities from the current Verordnung and the number of remedies having a quantity.
+        /// Gets the sum of all combination quantities from the current Verordnung and the number of combination remedies having a quantity.
         /// </summary>
         private static int GetHeilmittelVOCountFromSHMK(List<Dorrezo.Evlerio.Beo.Remedy.RemedyBaseInfo> heilmittelListe, out int slotCount)
         {
@@ -1181,9 +1180,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
             {
                 foreach (var remedyListItem in heilmittelListe)
                 {
-                    // Counts every remedy with a positive quantity, not only combination members.
+                    // Counts only combination members with a positive quantity.
                     // slotCount is calculated but not used by the caller in this file.
-                    if (remedyListItem.Quantity > 0)
+                    if (remedyListItem.IsPartOfStandardizedRemedyCombination && remedyListItem.Quantity > 0)
                     {
                         shkCount += remedyListItem.Quantity;
                         slotCount = slotCount + 1;
