@@ -77,7 +77,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
             {
                 _connectorSvcInstance = Dorrezo.Common.Services.ServiceManager.GetService<SOLVORO.Evlerio.Services.Communication.Contract.Telematik.ITIConnectorService>();
 
-                if (initConfigAndContext && _connectionConfig != null)
+                if (_connectorSvcInstance != null && initConfigAndContext && _connectionConfig != null)
                 {
                     _connectorSvcInstance.SetConnectorConfiguration(_connectionConfig.ConnectorConfig);
                     _connectorSvcInstance.SetConnectorContext(_connectionConfig.Context);
