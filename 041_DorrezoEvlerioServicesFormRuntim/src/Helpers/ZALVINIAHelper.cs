@@ -85,7 +85,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
         internal ZALVINIAResponse SendNewTSSVCoderequestAndGetCode(MedicalMessageServiceType serviceType, CareProvider careProvider, CostCenterBase costCenter, bool verbalConsent, Patient patient, Muster6AdditionalProperties propertiesForMuster6, PTV11AdditionalProperties propertiesForPTV11, bool _useTestSystem)
         {
             // The business site number is empty when there is no cost center. The connector init
-            // below still reads costCenter.ID.
+            // below refuses a missing cost center or care provider.
             var bsnr = costCenter != null ? costCenter.BSNR : string.Empty;
 
             if (careProvider != null)
@@ -104,7 +104,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
 
             // The connector needs a mapping for this cost center and care provider. Without one
             // the user is told and the method returns null, so callers must handle null.
-            if (!connSrvce.TryToInitializeConfigAndContext(costCenter.ID, careProvider.ID))
+            if (costCenter == null || careProvider == null || !connSrvce.TryToInitializeConfigAndContext(costCenter.ID, careProvider.ID))
             {
                 MessageBox.Show("Der Konnektordienst konnte nicht initialisiert werden. Bitte legen Sie zuerst eine oder mehrere Zuordnungen an.", "Abbruch", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
@@ -189,10 +189,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers
                 lannetor.ShowDialog(AppRuntime.MainWindow);
             }
 
-            // Only a response flagged HasError is rejected here. If resp became null, null is
-            // returned without a message; an exception message is shown only together with an
-            // error response.
-            if (resp != null && resp.HasError)
+            // A caught exception or a response flagged HasError is rejected here. If resp became
+            // null, null is returned without a message.
+            if (!string.IsNullOrEmpty(asyncErrorMesg) || (resp != null && resp.HasError))
             {
                 if (!string.IsNullOrEmpty(asyncErrorMesg))
                 {
