@@ -58,6 +58,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 		protected override void OnInitialize( IFormFactoryService formService )
 		{
 			RegisterLoadPlugin(formService);
+			RegisterClosePlugin(formService);
 			RegisterMedicationSelectorStateChangePlugin(formService);
             RegisterOnSavedPlugin(formService);
 			RegisterOnRadioButtonStateChangePlugin(formService);
@@ -329,11 +330,15 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
                     if (unitPropertyContainer != null)
                     {
-						// Writes the value held in _LfdNr. That field is only assigned while
-						// loading a new form, so the stored counter advances only through the
-						// number computed at that load.
-						unitPropertyContainer.SetInt32(UncPathHelper.ExtractKey("LfdNr"), _LfdNr);
-						AppRuntime.PropertyService.SaveProperties(unitPropertyContainer);
+						// Writes the value held in _LfdNr only when it is above the stored counter.
+						// That field is only assigned while loading a new form, so the stored
+						// counter advances only through the number computed at that load.
+						var storedLfdNr = unitPropertyContainer.GetInt32(UncPathHelper.ExtractKey("LfdNr"), 0);
+						if (_LfdNr > storedLfdNr)
+						{
+							unitPropertyContainer.SetInt32(UncPathHelper.ExtractKey("LfdNr"), _LfdNr);
+							AppRuntime.PropertyService.SaveProperties(unitPropertyContainer);
+						}
                     }
                 }
             }
