@@ -149,9 +149,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
           bool actualFuerAerztlicheZwecke = rbJa.Checked || rbNein.Checked;
           if (!actualFuerAerztlicheZwecke)
           {
-            // This error carries the rule tag "2.2", the same tag as the check on
+            // This error carries the rule tag "2.3", distinct from the check on
             // txtArbeitslosStd.
-            AddError(args, @"rbJa", SR.AUFBPluginSet_ff000017, @"2.2");
+            AddError(args, @"rbJa", SR.AUFBPluginSet_ff000017, @"2.3");
           }
         }
       }
