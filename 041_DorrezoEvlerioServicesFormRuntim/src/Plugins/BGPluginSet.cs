@@ -250,7 +250,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         /// <param name="args">Arbeitsunfall-Radio-Button.</param>
         private void ChangeFreeOfChargeRadioButtonValue(ValueUpdateArgs<bool> args)
         {
-            // Unlike SaveNotFreeOfChargeState, this tries both ID variants for each button.
+            // Like SaveNotFreeOfChargeState, this tries both ID variants for each button.
             RadioButton freeOfChargeRadioButton = FindByIdAndCast<RadioButton>(args, _FreeOfChargeRadioButtonIdentifier);
             if (freeOfChargeRadioButton == null)
                 freeOfChargeRadioButton = FindByIdAndCast<RadioButton>(args, _FreeOfChargeRadioButtonIdentifier2);
@@ -328,9 +328,11 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         /// <param name="args">FormEventArgs.</param>
         private void SaveNotFreeOfChargeState(FormEventArgs args)
         {
-            // Only the BG-Schein ID "frei" is checked, so on forms that use "Gebuehrenfrei" the
-            // backup keeps its last value, which starts as false.
+            // Both fee-exempt IDs are tried; if neither is found the backup keeps its last value,
+            // which starts as false.
             var freeOfChargeRadioButton = FindByIdAndCast<RadioButton>(args, _FreeOfChargeRadioButtonIdentifier);
+            if (freeOfChargeRadioButton == null)
+                freeOfChargeRadioButton = FindByIdAndCast<RadioButton>(args, _FreeOfChargeRadioButtonIdentifier2);
 
             if (freeOfChargeRadioButton != null)
                 this._FreeOfChargeBackup = freeOfChargeRadioButton.Checked;
