@@ -348,10 +348,10 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 foreach (BarcodeField ti in bfs.Fields)
                 {
                     // Ausfüllen eines Mehrfachmarkerfelds
-                    if (tmSFlg && tmSText.Length > 0 && ti.ElementType != FormElements.DiagnosesSelector)
+                    if (tmSFlg && ti.ElementType != FormElements.DiagnosesSelector)
                     {
-                        // The combined field is written only if it has text. An empty run is
-                        // dropped without even a tab, which moves the later fields.
+                        // The combined field is written when the run ends, even without text, so
+                        // the later fields keep their place.
                         barcodeValues += ConvertField(tmSText, tmSLength, WithTab);
                         tmSFlg = false;
                         tmSText = string.Empty;
@@ -376,7 +376,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                 if (string.IsNullOrEmpty(ti.DateOutputFormat))
                                     barcodeValues += ConvertFieldDatetimePicker(args, ti.Name, ti.DateFormatHint.Length, WithTab, ti.DateFormatHint, "yyyyMMdd");
                                 else
-                                    barcodeValues += ConvertFieldDatetimePicker(args, ti.Name, ti.DateFormatHint.Length, WithTab, ti.DateFormatHint, ti.DateOutputFormat);
+                                    barcodeValues += ConvertFieldDatetimePicker(args, ti.Name, string.IsNullOrEmpty(ti.DateFormatHint) ? ti.DateOutputFormat.Length : ti.DateFormatHint.Length, WithTab, ti.DateFormatHint, ti.DateOutputFormat);
                             else
                                 barcodeValues += ConvertFieldDatetimePicker(args, ti.Name, 8, WithTab, null, "yyyyMMdd");
                             break;
