@@ -268,8 +268,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 var dateInput = FormPluginSet.GetValueOfLabel(args, fieldName);
                 DateTime tryGetDate = DateTime.MinValue;
 
-                // With a format hint, unparsable text becomes DateTime.MinValue, which is then
-                // written as a date and not left empty.
+                // With a format hint, unparsable text leaves the date null and the field empty.
                 if (!string.IsNullOrEmpty(dateTimeFormatHint))
                 {
                     try
@@ -278,7 +277,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                     }
                     catch
                     {
-                        date = tryGetDate;
+                        date = null;
                     }
                 }
                 else
