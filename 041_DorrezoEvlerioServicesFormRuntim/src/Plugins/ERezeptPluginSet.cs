@@ -162,8 +162,10 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         /// </summary>
         protected override void OnInitialize(IFormFactoryService formService)
         {
+            RegisterOnKbvFormLoadedPlugin(formService);
             RegisterLoadPlugin(formService);
             RegisterClosePlugin(formService);
+            RegisterMehrfachVOCheckboxStateChangePlugin(formService);
             RegisterPrintingPlugin(formService);
             RegisterMedicationSelectorStateChangePlugin(formService);
             RegisterAccidentAtWorkRadioButtonStateChangePlugin(formService);
@@ -536,6 +538,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
                 var signedDocumentContainer = GetSignedDocumentContainerForFormInstance(FormInstanceId);
 
+                signed_eRPs?.Clear();
                 if (signedDocumentContainer != null && !EnumerableExtensions.IsNullOrEmpty(signedDocumentContainer.SignedDocuments))
                 {
                     if (signed_eRPs == null)
@@ -924,7 +927,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             if (Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.FormPluginSet.GetValueOfCheckBox(args, "cbPrintPatientCopy"))
             {
                 //drucken
-                opManager.PrintDiMus(eRps);
+                operationStatus = opManager.PrintDiMus(eRps);
                 if (operationStatus.OutCome != DiMusOperationOutcome.OK)
                 {
                     // offer printing of Muster 16
@@ -1137,7 +1140,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                             // type.
                             var pharmstring = new StringBuilder();
 
-                            var package = packages.Find(det => string.Compare(det.PCN, currentMedication.Medication.Pcn, true) == 0);
+                            var package = packages?.Find(det => string.Compare(det.PCN, currentMedication.Medication.Pcn, true) == 0);
 
 
                             string arzneimittelName = currentMedication.Medication.DisplayText;
@@ -1494,7 +1497,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             // Each signed prescription gets its own small code "lblSmallbarcodeContent<n>". The
             // large code holds all of them, e.g.
             // {"urls":["Task/A/$accept?ac=X","Task/B/$accept?ac=Y"]}.
-            if (signed_eRPs.Count > 0)
+            if (signed_eRPs != null && signed_eRPs.Count > 0)
             {
                 var startCaption = "{\"urls\":[\"";
                 var endCaption = "\"]}";
@@ -1699,7 +1702,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             eRPMedicationRequest result = new eRPMedicationRequest(Ausstellungsdatum);
 
 
-            var Noctu = args.FindByIdAndCast<CheckBox>(_BvgRadioButtonIdentifier);
+            var Noctu = args.FindByIdAndCast<RadioButton>(_BvgRadioButtonIdentifier);
             if (Noctu != null)
                 result.BVG = Noctu.Checked;
 
@@ -2562,9 +2565,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
         void changeVisibilityOfMehrfachVOControls(IComponentQueryable args, bool setVisible)
         {
-            ChangeEnabledStateOfAllControlsInCollection<TextBox>(args, _MehrfachVOIdentifier, setVisible);
-            ChangeEnabledStateOfAllControlsInCollection<TextBox>(args, _MehrfachVOButtonsIdentifier, setVisible);
-            ChangeEnabledStateOfAllControlsInCollection<TextBox>(args, _MehrfachVODetailsIdentifier, setVisible);
+            ChangeEnabledStateOfAllControlsInCollection<CheckBox>(args, _MehrfachVOIdentifier, setVisible);
+            ChangeEnabledStateOfAllControlsInCollection<Button>(args, _MehrfachVOButtonsIdentifier, setVisible);
+            ChangeEnabledStateOfAllControlsInCollection<Label>(args, _MehrfachVODetailsIdentifier, setVisible);
         }
 
         /// <summary>
