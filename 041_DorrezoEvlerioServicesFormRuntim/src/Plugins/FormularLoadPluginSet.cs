@@ -196,6 +196,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                         // the selected cost center today. Null services or patient skip the check
                         // before any member access.
                         if (hausarztService != null && userManagementService != null && pat != null &&
+                            userManagementService.GetSelectedCostCenter() != null &&
                             hausarztService.CheckPatientContractSoftwareFunction(pat, userManagementService.GetSelectedCostCenter().ID, DateTime.Today, "FORM938"))
                         {
                             Client.UI.MessageDialog.ShowInformation(SR.FormularLoadPluginSet_Form938_Message);
