@@ -459,9 +459,10 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 CostCenterBase costCenter = formargs.BindingContext.Get<CostCenterBase>();
 
                 IvSchein schein = formargs.BindingContext.Get<Schein>() as IvSchein;
-                // This reads schein.PatientParticipation without a null check. The caller passes
-                // no Schein, so it depends on the current Schein being an IvSchein that has a
-                // participation.
+                if (schein == null || schein.PatientParticipation == null)
+                    return;
+                // The caller passes no Schein; without a current IvSchein that has a
+                // participation nothing is booked.
                 CareProviderParticipation cP = CareProvider.getCareProviderParticipation(schein.PatientParticipation.CareProviderParticipationID);
 
                 // Der Leistungserbringer hat das Formular gewählt, die Ziffer dazu wird von der IV-Vertrag gesucht
