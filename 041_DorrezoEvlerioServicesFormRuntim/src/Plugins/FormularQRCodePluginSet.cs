@@ -132,9 +132,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 			else if ( args.Form.UniqueName.Equals( FormularDefinitions.Muster10cRev1.UniqueName ) ||
 				args.Form.UniqueName.Equals( FormularDefinitions.MusterOEGDRev1.UniqueName ) )
 			{
-				// A new GUID is made on every call, so printing and saving each produce a
-				// different code for the same form.
-				inputText = Guid.NewGuid().ToString();
+				// The GUID already written to the form is reused, so printing and saving produce
+				// the same code; a new one is made only when none is present yet.
+				TextBox storedId = args.FindByIdAndCast<TextBox>( "tbQR" );
+				string existingId = storedId != null ? storedId.Text : FormPluginSet.GetValueOfLabel( args, "lblQR" );
+				Guid existingGuid;
+				inputText = Guid.TryParse( existingId, out existingGuid ) ? existingGuid.ToString() : Guid.NewGuid().ToString();
 				header = "https://localhost/?";
 			}
 			else if ( args.Form.UniqueName.Equals( FormularDefinitions.DETE_QR_CODE.UniqueName ) )
