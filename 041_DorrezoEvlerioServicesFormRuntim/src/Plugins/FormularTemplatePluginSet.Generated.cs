@@ -389,10 +389,10 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                     if (!string.IsNullOrEmpty(value))
                                     {
                                         // Empty values are not stored, so a template records only
-                                        // fields that are filled in. Add throws on a duplicate
-                                        // key. That can happen when two radio buttons of one group
-                                        // both map to the same group key, for example.
-                                        formFieldValues.Add(id, value);
+                                        // fields that are filled in. A repeated key, as when two
+                                        // radio buttons of one group both map to the same group
+                                        // key, keeps a single entry with the last value.
+                                        formFieldValues[id] = value;
                                     }
                                 }
                             }
@@ -485,6 +485,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                             }, false, string.Empty);
                         }
                     }
+
+                    template.Dispose();
                 }
             }
         }
