@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Contract;
 using Dorrezo.Fxr;
 using Dorrezo.Fxr.Elements;
@@ -143,17 +144,27 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         {
             var label = args.FindByIdAndCast<Label>(KassennummerLabelIdentifier);
 
-            // The first non-empty label text is kept as backup, so clearing on a work accident can
-            // later restore it. Because the backup is never reset, it is reused for every form
-            // this instance handles.
-            if (string.IsNullOrEmpty(_HealthInsuranceNumberLabelBackup)) _HealthInsuranceNumberLabelBackup = label.Text;
-
+            // The non-empty label text is kept per form when a work accident clears it, so it is
+            // only restored on the form it came from.
             // True clears the insurer number for a work accident; false writes back the saved
             // text.
-            label.Text = args.NewValue ? string.Empty : _HealthInsuranceNumberLabelBackup;
+            string backup;
+            if (args.NewValue)
+            {
+                if (!string.IsNullOrEmpty(label.Text))
+                {
+                    _HealthInsuranceNumberLabelBackups.Remove(label);
+                    _HealthInsuranceNumberLabelBackups.Add(label, label.Text);
+                }
+                label.Text = string.Empty;
+            }
+            else if (_HealthInsuranceNumberLabelBackups.TryGetValue(label, out backup))
+            {
+                label.Text = backup;
+            }
         }
 
-        private string _HealthInsuranceNumberLabelBackup;
+        private readonly ConditionalWeakTable<Label, string> _HealthInsuranceNumberLabelBackups = new ConditionalWeakTable<Label, string>();
 
 		/// <summary>
 		/// Only the patient transport prescription forms get these plugins.
