@@ -241,7 +241,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 // ValidUntil is nullable. A lifted comparison with null is false, so a card
                 // without an end date never leads to the prompt. That also keeps the .Value read
                 // in AskUserOpenForm from failing.
-                if (kvk.ValidUntil < actDate && kvk.ValidUntil <= endOfFirstTwoMonth)
+                if (kvk.ValidUntil >= actDate && kvk.ValidUntil <= endOfFirstTwoMonth)
                     isKvkInvalidForActualQuarter = true;
             }
 
