@@ -374,7 +374,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
           dataContext.SetData("txtkarteikarte", additionalData);
 
           // Fill Date if available
-          if (args.Form.UniqueName.Equals(Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.FormularDefinitions.BG_F1050_A13Rev2) || args.Form.UniqueName.Equals(Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.FormularDefinitions.BG_F1050_A13_Voll_Rev2))
+          if (args.Form.UniqueName.Equals(Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.FormularDefinitions.BG_F1050_A13Rev2.UniqueName) || args.Form.UniqueName.Equals(Dorrezo.Evlerio.Services.FormRuntime.UI.Contract.FormularDefinitions.BG_F1050_A13_Voll_Rev2.UniqueName))
           {
             // For a Schein that is not a BGSchein, the date labels are left unset, while the
             // running numbers are still set to "1".
@@ -586,10 +586,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                       // overflow page.
                       if (button.Fields.Count == 1 && i == 0 && textBox != null && textBox.IsMultiline)
                       {
-                        // Multiline textbox should not have any additional separator event
-                        multiLineChar = true;
-
-                        if (button.AddData == false)
+                        if (button.AddData == false && multiLineChar == false)
                         {
                           textBox.Text = str;
                         }
@@ -597,6 +594,9 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                         {
                           textBox.Text += ((!string.IsNullOrEmpty(textBox.Text)) ? ", " : string.Empty) + str;
                         }
+
+                        // Multiline textbox should not have any additional separator event
+                        multiLineChar = true;
                       }
                       else
                       {
