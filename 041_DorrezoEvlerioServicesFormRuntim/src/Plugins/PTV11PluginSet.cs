@@ -304,6 +304,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                     l.Text = VermittlungscodeUtil.GetVCodeUrlString(zalviniaResp.Url);
                 else
                     l.Text = VermittlungscodeUtil.GetVCodeUrlString(string.Empty);
+                if (!zalviniaResp.HasCode && !string.IsNullOrEmpty(zalviniaResp.ErrorMsg))
+                    l.Text = zalviniaResp.ErrorMsg + Environment.NewLine + l.Text;
             }
 
 
@@ -337,8 +339,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             bool systemischeT = IsCheckBoxSelected(obj, "cdSystemischeTherapie");
             if(analytischePT || tiefenpsy || verhaltenstherapie || systemischeT)
             {
-                if(analytischePT) pS.Verfahren |= PTV11EmpfohleneVerfahren.TiefenpsychologischFundiertePsychotherapie;
-                if(tiefenpsy) pS.Verfahren |= PTV11EmpfohleneVerfahren.AnalytischePsychotherapie;
+                if(analytischePT) pS.Verfahren |= PTV11EmpfohleneVerfahren.AnalytischePsychotherapie;
+                if(tiefenpsy) pS.Verfahren |= PTV11EmpfohleneVerfahren.TiefenpsychologischFundiertePsychotherapie;
                 if(verhaltenstherapie) pS.Verfahren |= PTV11EmpfohleneVerfahren.Verhaltenstherapie;
                 if(systemischeT) pS.Verfahren |= PTV11EmpfohleneVerfahren.SystemischeTherapie;
             }
