@@ -861,7 +861,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             }
             else
             {
-                string message = string.Empty;
+                string message = VerifyDosageInstruction(args);
                 if (!string.IsNullOrEmpty(message))
                 {
                     CancelPrintOfActualForm(args);
@@ -980,7 +980,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                             if (World.Instance.IntegratedCareContracts.hasContractSoftwareFunction(currentCostCenter.ID, ivSchein.PatientParticipation.IdentifyingContractName, freezeDate, "FORM907") == true)
                                             {
                                                 // Lege den Betrachtungszeitraum fest
-                                                if (freezeDate > ivSchein.PatientParticipation.ParticipationFrom.Value)
+                                                if (freezeDate >= ivSchein.PatientParticipation.ParticipationFrom.Value)
                                                 {
                                                     DateTime? participationEnd = ivSchein.PatientParticipation.ParticipationUntil.HasValue && ivSchein.PatientParticipation.ParticipationUntil.Value != DateTime.MinValue
                                                         ? ivSchein.PatientParticipation.ParticipationUntil
