@@ -421,6 +421,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                             x.Recalc(creationDate);
                             svc.InsertPatientPcnAtcForHighPrescription(x);
                         }
+                        _VSST923Medicaments.Clear();
                     }
                 }
 
@@ -820,7 +821,11 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             }
             else
             {
-                MessageDialog.Show(null, "Abfrage erweitern um Args-Type");
+                var form = args as IForm;
+                if (form != null && form.BindingContext != null)
+                {
+                    schein = form.BindingContext.Get<Schein>();
+                }
             }
 
             // Private and self-payer scheine pre-select the BVG radio button.
@@ -1505,7 +1510,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
                 if (currentAmountTextBox != null && currentMedSelector != null)
                 {
-                    if (currentMedSelector.Medication != null)
+                    if (currentMedSelector.HasMedication)
                     {
                         var packageDataRequest = new PackageDataRequest { Pcn = currentMedSelector.Medication.Pcn };
                         var packageDataResult = MedService.GetPackageDataFromRequest(packageDataRequest);
@@ -1823,12 +1828,14 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                     patientdata.PatientId = patient.PatientID;
                                     patientdata.PCN = newMedication.Pcn;
 
-                                    var form = new HighPrescriptionDialog(patientdata);
-                                    // The entry is only recorded when the dialog is not cancelled.
-                                    // The entries are written to the service later, in OnSaved.
-                                    if (form.ShowDialog(AppRuntime.MainWindow) != DialogResult.Cancel)
+                                    using (var form = new HighPrescriptionDialog(patientdata))
                                     {
-                                        _VSST923Medicaments.Add(newMedication.ATC, patientdata);
+                                        // The entry is only recorded when the dialog is not cancelled.
+                                        // The entries are written to the service later, in OnSaved.
+                                        if (form.ShowDialog(AppRuntime.MainWindow) != DialogResult.Cancel)
+                                        {
+                                            _VSST923Medicaments.Add(newMedication.ATC, patientdata);
+                                        }
                                     }
                                 }
                                 else if (!isOk)
@@ -3177,12 +3184,12 @@ private void TriggerErsatzverordnungMain(bool initializeErsatzVO, IComponentQuer
     if (initializeErsatzVO)
     {
         var statusLabel = args.FindByIdAndCast<Label>("Status");
-        // The "1" is written into index 5 for both the replacement prescription and §27a, because
-        // the enum value is not consulted here. Status texts that are not seven characters long
+        // The marker is written into index 5: "1" for the replacement prescription and "2" for
+        // §27a. Status texts that are not seven characters long
         // are left as they are.
         if (statusLabel != null && statusLabel.Text.Length == 7)
         {
-            statusLabel.Text = statusLabel.Text.Substring(0, 5) + "1" + statusLabel.Text.Substring(6);
+            statusLabel.Text = statusLabel.Text.Substring(0, 5) + (ersatzerordnungType == ErsatzerordnungType.SGBV27a ? "2" : "1") + statusLabel.Text.Substring(6);
         }
     }
     // button deaktivieren
