@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Security;
 using SOLVORO.Evlerio.Services.Communication.Contract;
 using Dorrezo.Evlerio.Beo.PatientManagement;
@@ -75,6 +76,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         /// </summary>
         private SecureString Pin;
         private BindingContext cachedBindingCtx;
+        private readonly ConditionalWeakTable<TextBox, BindingContext> bindingCtxByForm = new ConditionalWeakTable<TextBox, BindingContext>();
         private IComponentQueryable cachedQueryable;
         private Muster6AdditionalProperties propertiesForMuster6;
         /// <summary>
@@ -191,6 +193,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             // These cached values are later read by the hash and by PrintZALVINIAVermittlungscode. Both
             // assume this handler has run for the current form.
             this.cachedBindingCtx = obj.BindingContext;
+            var loadedUeberweisungAn = obj.FindByIdAndCast<TextBox>(_UeberweisungAn);
+            if (loadedUeberweisungAn != null)
+            {
+                this.bindingCtxByForm.Remove(loadedUeberweisungAn);
+                this.bindingCtxByForm.Add(loadedUeberweisungAn, obj.BindingContext);
+            }
+
             this.cachedQueryable = obj;
             // Baseline taken before any dialog has run, so the four specialty lists still come
             // from any earlier run or are absent.
@@ -377,10 +386,22 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
                 var isTestSystem = zalviniaDialog.UseTestSystem;
 
-                // Relies on cachedBindingCtx from OnFormLoaded. It is not refreshed from obj here.
-                var arzt = this.cachedBindingCtx.Get<CareProvider>();
-                var kostentraeger = this.cachedBindingCtx.Get<CostCenterBase>();
-                var patient = this.cachedBindingCtx.Get<Patient>();
+                // Uses the binding context of the form that raised the event; falls back to the last loaded one.
+                var bindingCtx = this.cachedBindingCtx;
+                var formArgs = obj as FormEventArgs;
+                BindingContext loadedCtx;
+                if (formArgs != null)
+                {
+                    bindingCtx = formArgs.BindingContext;
+                }
+                else if (ueberweisungAn != null && this.bindingCtxByForm.TryGetValue(ueberweisungAn, out loadedCtx))
+                {
+                    bindingCtx = loadedCtx;
+                }
+
+                var arzt = bindingCtx.Get<CareProvider>();
+                var kostentraeger = bindingCtx.Get<CostCenterBase>();
+                var patient = bindingCtx.Get<Patient>();
 
                 var verbalConsent = false;
                 dringend = obj.FindByIdAndCast<CheckBox>("cbVerbalConsent");
