@@ -834,11 +834,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                     string hintAkutEreignis = bvblhmInfoDG.AkutEreignisHinweistext;
 
                     int monateZeitraum = 0;
-                    if (int.TryParse(bvblhmInfoDG.MaxTimeFrameAkutEvent.V, out monateZeitraum) &&
-                        (bvblhmInfoDG.MaxTimeFrameAkutEvent.U == RemedyData.heilmittelZeitraum_akutereignisU.Wochen))
-                    {
-                        monateZeitraum = monateZeitraum * 12;
-                    }
+                    HMVHelper.NeedsAkutEreignis(bvblhmInfoDG, out monateZeitraum);
                     
                     if (!string.IsNullOrEmpty(hintAkutEreignis))
                     {
@@ -1117,8 +1113,8 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 return;
             }
 
-            // args.Value is used here, while the other handlers use NewValue.
-            ToggleAllBlankoRelevantFields(args, args.Value);
+            // NewValue is used here, as in the other handlers.
+            ToggleAllBlankoRelevantFields(args, args.NewValue);
         }
 
         private void OnTherapieZielComboBoxChange(ValueUpdateArgs<string> args)
