@@ -1098,6 +1098,12 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
 
             DateTime? fromSelectedDate = fromDateTimePicker.SelectedDate;
 
+            if (!fromSelectedDate.HasValue || !untilDateTimePicker.SelectedDate.HasValue)
+            {
+                AddError(args, fromSelectedDate.HasValue ? untilDateTimePicker : fromDateTimePicker, SR.VhkValrodexPluginSet_Error_TimePeriodEmpty, SR.VhkValrodexPluginSet_Date_Alias);
+                return;
+            }
+
             if (fromDateTimePicker.SelectedDate > untilDateTimePicker.SelectedDate)
             {
                 AddError(args, fromDateTimePicker, SR.VhkValrodexPluginSet_Error_FromDateGreaterThanUntil, SR.VhkValrodexPluginSet_Date_Alias);
