@@ -100,9 +100,13 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Policies
                         ikOfCurrentpatient = patient.KVK.IK;
                     }
 
+                    // Without a current patient no variant can be chosen and the key is kept.
+                    if (patient == null)
+                    {
+                        return;
+                    }
+
 	                IUserManagementService investigator = ServiceManager.GetService<IUserManagementService>();
-	                // The loop reads from the patient without a null check, so this step needs a
-	                // current patient to be present.
 	                foreach (PatientParticipation patientparticipation in patient.GetActiveParticipations(investigator.GetSelectedCostCenter().ID))
 	                {
 		                IntegratedCareContract integratedCareContract = World.Instance.IntegratedCareContracts.getIntegratedCareContract(patientparticipation.IdentifyingContractName);
