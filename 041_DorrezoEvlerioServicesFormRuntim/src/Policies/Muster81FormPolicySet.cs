@@ -65,7 +65,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Policies
             /// <param name="expression">FormCreationExpression</param>
             protected override void OnIntervene(IFormCreationExpression expression)
             {
-                Muster81LanguageSelection frmMuster81 = new Muster81LanguageSelection();
+                using (Muster81LanguageSelection frmMuster81 = new Muster81LanguageSelection())
                 if (frmMuster81.ShowDialog() == DialogResult.OK)
                 {
                     // The last two characters of the unique name are replaced by the chosen
