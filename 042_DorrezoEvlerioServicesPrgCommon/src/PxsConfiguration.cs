@@ -109,16 +109,21 @@ namespace Dorrezo.Evlerio.Services.Prg.Common
 		/// <returns></returns>
 		public static PxsServerInfo GetPxsServerInfo(long costCenterId, long careCareproviderId)
 		{
-			// Any failure, such as an unparsable Guid or a missing cost center or care provider,
-			// yields null just as no match does, so callers cannot tell the two apart.
+			// A deleted cost center or care provider yields null just as no match does; other
+			// failures, such as an unparsable Guid, are passed on to the caller.
 			try
 			{
 				PxsServerInfo[] servers = GetAllServers();
 
-				// GetCostCenterInfo returns null for a deleted entry, so this dereference throws
-				// and the method falls through to null.
-				List<Guid> costcenterGuids = GetCostCenterInfo(costCenterId).AvailableServers;
-				List<Guid> careProviderGuids = GetCareProviderInfo(careCareproviderId).AvailableServers;
+				// GetCostCenterInfo returns null for a deleted entry, which means no match.
+				PxsCostCenterInfo costCenter = GetCostCenterInfo(costCenterId);
+				PxsCareProviderInfo careProvider = GetCareProviderInfo(careCareproviderId);
+				if (costCenter == null || careProvider == null)
+				{
+					return null;
+				}
+				List<Guid> costcenterGuids = costCenter.AvailableServers;
+				List<Guid> careProviderGuids = careProvider.AvailableServers;
 
 				// Care provider order decides the result: the first server in that list which the
 				// cost center also allows and which is enabled wins.
@@ -143,6 +148,7 @@ namespace Dorrezo.Evlerio.Services.Prg.Common
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 			return null;
 		}
