@@ -36,16 +36,23 @@ namespace Dorrezo.Evlerio.Services.Prg.Common
 			// user's store is not found.
 			X509Store store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
 			store.Open(OpenFlags.OpenExistingOnly);
+			try
+			{
 			// The final true means only certificates that pass chain validation are returned, so
 			// an expired or untrusted match gives null.
 			X509Certificate2Collection col = store.Certificates.Find(X509FindType.FindByThumbprint, thumbprint, true);
 			X509Certificate2Enumerator enumerator = col.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
-				// Returns the first match; the store is not closed afterwards.
+				// Returns the first match; the store is closed afterwards.
 				return enumerator.Current;
 			}
 			return null;
+			}
+			finally
+			{
+				store.Close();
+			}
 		}
 
 		/// <summary>
