@@ -18,10 +18,10 @@ namespace Dorrezo.Evlerio.Services.Medication.Common
             int itemsCount = items == null ? 0 : items.Length;
             for (int itemIndex = 0; itemIndex < itemsCount; itemIndex++)
             {
-                // Equality uses Comparer<T>.Default, so T must implement IComparable or
-                // IComparable<T>; otherwise Compare throws ArgumentException for two non-null
-                // items. Reference equality and Equals overrides are not consulted.
-                if (Comparer <T>.Default.Compare(items[itemIndex], item) == 0)
+                // Equality uses EqualityComparer<T>.Default, so IEquatable<T> and Equals
+                // overrides are consulted; types without them fall back to reference
+                // equality.
+                if (EqualityComparer <T>.Default.Equals(items[itemIndex], item))
                 {
                     return true;
                 }
@@ -43,9 +43,9 @@ namespace Dorrezo.Evlerio.Services.Medication.Common
             // A null array yields an empty array.
             items.DoForEachNotNull(delegate(int index, T item)
                                    {
-                                       // List<T>.Contains uses EqualityComparer<T>.Default, not
-                                       // the Comparer used by Contains above. The two can disagree
-                                       // for types whose Equals and CompareTo differ.
+                                       // List<T>.Contains uses EqualityComparer<T>.Default, the
+                                       // same comparer used by Contains above, so the two agree
+                                       // even for types whose Equals and CompareTo differ.
                                        if (distinctItemsBuffer.Contains(item))
                                        {
                                            return;
