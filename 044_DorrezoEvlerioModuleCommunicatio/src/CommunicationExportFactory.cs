@@ -56,6 +56,7 @@ namespace Dorrezo.Evlerio.Module.Communication {
 
 				return new ReadOnlyCollection<ICommunication>(aComms);
 			} catch (Exception ex) {
+				Dorrezo.Common.Diagnostics.Log.Error("CreateCommunications failed", ex);
 				return new ReadOnlyCollection<ICommunication>(new List<ICommunication>());
 			}
 		}
