@@ -71,10 +71,10 @@ namespace Dorrezo.Evlerio.Module.Communication
 
 		public bool IsSetTelematicsFlag(TelematicsFlags flag)
 		{
-			GetTelematicsStatus();
+			long status = GetTelematicsStatus();
 			// All bits of the flag must be set; a combined flag value counts only if every one of
 			// its bits is present.
-			return (_TelematicsStatus & (long)flag) == (long)flag;
+			return (status & (long)flag) == (long)flag;
 		}
 
 		public long GetTelematicsStatus()
@@ -437,9 +437,9 @@ namespace Dorrezo.Evlerio.Module.Communication
 				return oc;
 			}
 
-			// Success is only logged when the container carries an error object together with a
-			// transaction ID; the returned container is the same in every branch.
-			if (oc.ErrorContainer != null && result != null && !String.IsNullOrEmpty(result.TransactionId))
+			// Success is only logged when the container carries no error object and a
+			// transaction ID is present; the returned container is the same in every branch.
+			if (oc.ErrorContainer == null && result != null && !String.IsNullOrEmpty(result.TransactionId))
 			{
 				_Log.Warn("RegNonProf succeded with TransactionId: " + result.TransactionId);
 			}
