@@ -205,7 +205,7 @@ namespace Dorrezo.Evlerio.Module.Communication.General.Dialogs
 		private void ButtonShowPDFClick(object sender, EventArgs e)
 		{
 			// The random temp name gets a ".pdf" ending so a viewer picks it up by extension.
-			string tempFileName = Path.GetTempPath() + Path.GetFileNameWithoutExtension(Path.GetTempFileName()) + _DocumentExtensionPDF;
+			string tempFileName = Path.GetTempPath() + Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + _DocumentExtensionPDF;
 
 			try
 			{
@@ -222,7 +222,12 @@ namespace Dorrezo.Evlerio.Module.Communication.General.Dialogs
 				string message = SR.DocumentExportDialog_Error_SaveDocument_Message + Environment.NewLine + string.Format(SR.Communication_Generic_LifeSensorError_Message, exc.Message);
 				MessageDialog.ShowError(this, message);
 				this.DialogResult = DialogResult.Cancel;
-				this.Dispose();
+				this.Close();
+			}
+			finally
+			{
+				// The handling service reads the file and shows its own copy, so this one can go.
+				try { File.Delete(tempFileName); } catch (IOException) { } catch (UnauthorizedAccessException) { }
 			}
 		}
 	}
