@@ -45,6 +45,7 @@ namespace Dorrezo.Evlerio.Module.Communication.General.Dialogs
 
         private void _btSignXml_Click(object sender, EventArgs e)
         {
+            if (_Patient == null) { MessageDialog.Show(this, "Fehlgeschlagen"); return; }
             EmergencyDataSet eds = new EmergencyDataSet(_tbXml.Text);
             EmergencyDataSet signed_eds = null;
             bool success = false;
@@ -79,6 +80,7 @@ namespace Dorrezo.Evlerio.Module.Communication.General.Dialogs
 
         private void _btReadCard_Click(object sender, EventArgs e)
         {
+            if (_Patient == null) { MessageDialog.Show(this, "Fehlgeschlagen"); return; }
             EmergencyDataSet eds = null;
             bool success = false;
 
@@ -109,6 +111,7 @@ namespace Dorrezo.Evlerio.Module.Communication.General.Dialogs
 
         private void _btWriteCard_Click(object sender, EventArgs e)
         {
+            if (_Patient == null) { MessageDialog.Show(this, "Fehlgeschlagen"); return; }
             EmergencyDataSet eds = new EmergencyDataSet(_tbXml.Text);
             bool success = false;
 
@@ -137,6 +140,7 @@ namespace Dorrezo.Evlerio.Module.Communication.General.Dialogs
 
         private void _btReadPhr_Click(object sender, EventArgs e)
         {
+            if (_Patient == null) { MessageDialog.Show(this, "Fehlgeschlagen"); return; }
             // A fresh container is the result if the lengthy operation never assigns one.
             OperationContainer oc = new OperationContainer();
             EmergencyDataSet eds = null;
@@ -173,6 +177,7 @@ namespace Dorrezo.Evlerio.Module.Communication.General.Dialogs
 
         private void _btWritePhr_Click(object sender, EventArgs e)
         {
+            if (_Patient == null) { MessageDialog.Show(this, "Fehlgeschlagen"); return; }
             OperationContainer oc = new OperationContainer();
             // The data set is built from the text box as typed, before the lengthy operation
             // starts.
