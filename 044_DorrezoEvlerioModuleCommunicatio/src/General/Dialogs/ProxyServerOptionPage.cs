@@ -29,14 +29,20 @@ namespace Dorrezo.Evlerio.Module.Communication.General.Dialogs
         public ProxyServerOptionPage()
         {
             this.InitializeComponent();
-            // Setting Checked and Text here fires the handlers wired in InitializeComponent, which
-            // copies the active values into Temporary as well.
+            // Setting Checked and Text here fires the handlers wired in InitializeComponent only when
+            // a value changes, so the shown values are copied into Temporary below as well.
             this._cbProxyServerUse.Checked = NetworkOptions.CurrentActive.ProxyUse;
             this._cbProxyAuthentification.Checked = NetworkOptions.CurrentActive.ProxyAuthRequired;
             this._tbProxyAddress.Text = NetworkOptions.CurrentActive.ProxyHost;
             this._tbProxyPort.Text = NetworkOptions.CurrentActive.ProxyPort.ToString();
             this._tbProxyUsername.Text = NetworkOptions.CurrentActive.ProxyAuthUser;
             this._tbProxyPassword.Text = NetworkOptions.CurrentActive.ProxyAuthPassword;
+            NetworkOptions.Temporary.ProxyUse = this._cbProxyServerUse.Checked;
+            NetworkOptions.Temporary.ProxyAuthRequired = this._cbProxyAuthentification.Checked;
+            NetworkOptions.Temporary.ProxyHost = this._tbProxyAddress.Text;
+            NetworkOptions.Temporary.ProxyPort = NetworkOptions.CurrentActive.ProxyPort;
+            NetworkOptions.Temporary.ProxyAuthUser = this._tbProxyUsername.Text;
+            NetworkOptions.Temporary.ProxyAuthPassword = this._tbProxyPassword.Text;
             this.UpdateState();
         }
 
