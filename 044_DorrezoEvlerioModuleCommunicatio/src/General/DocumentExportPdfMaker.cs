@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Text;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
@@ -64,6 +65,7 @@ namespace Dorrezo.Evlerio.Module.Communication.General
         private bool _IncludeDescriptions = true;
         private bool _IncludeFormulars = true;
         private bool _IncludeAttachments = true;
+        private List<string> _TempFiles = new List<string> ();
 
         // true: include description for every PatientRecordEntry above the attachment. false: No extra text description.
 
@@ -313,6 +315,7 @@ namespace Dorrezo.Evlerio.Module.Communication.General
                         MyEntry = ServiceManager.GetService<IPatientRecordService>().GetEntryFileById(efile.IdEntryFile);
                     }
                 }
+                _TempFiles.Add (DestFile);
                 try
                 {
                     using (FileStream destStrm = File.Create(DestFile))
@@ -366,7 +369,7 @@ namespace Dorrezo.Evlerio.Module.Communication.General
                     // GetVerticalPosition(false) is the y position of the next line, measured up
                     // from the page bottom. If the scaled image is taller than the space left, a
                     // new page starts so iTextSharp does not push the image further down.
-                    if (writer.GetVerticalPosition (false) < imgLogo.Height)
+                    if (writer.GetVerticalPosition (false) < imgLogo.ScaledHeight)
                     {
                         doc.NewPage ();
                     }
@@ -726,6 +729,18 @@ namespace Dorrezo.Evlerio.Module.Communication.General
             // writes the PDF trailer.
             writer.Flush ();
             _Doc.Close ();
+            foreach (string tempFile in _TempFiles)
+            {
+                try
+                {
+                    File.Delete (tempFile);
+                }
+                catch (Exception ex)
+                {
+                    log.Warn (ex.Message);
+                }
+            }
+            _TempFiles.Clear ();
             _MemoryStream.Flush ();
 
             if (AppRuntime.FeatureProvider.hasFunction (Dorrezo.Common.AppClientLicenseFunction.Coordinate))
@@ -857,13 +872,12 @@ namespace Dorrezo.Evlerio.Module.Communication.General
                         }
                     }
                     // When descriptions are off, pdt_PatientRecordEntry is never created, so
-                    // AddCell below throws for any entry that has an entry type. This path needs
-                    // _IncludeDescriptions to be true.
+                    // the rows below are only written when _IncludeDescriptions is true.
                     _SelectedPatientRecordEntries++;
 
                     //--- Type 
 
-                    if (recordEntry.EntryType != null)
+                    if (_IncludeDescriptions && recordEntry.EntryType != null)
                     {
                         //-- Type Col
                         parType_Text = new Phrase ( recordEntry.EntryType.TypeShort, fn_Date);
@@ -895,13 +909,15 @@ namespace Dorrezo.Evlerio.Module.Communication.General
                             strText = recordEntry.DetailText;
                         }
 
-                        // An empty text adds no cell, so the row has only the type cell. The table
-                        // then moves the next cell into the text column, which can shift the rows
-                        // out of step.
+                        // An empty text adds an empty cell, so the row keeps both columns.
                         if (!String.IsNullOrEmpty (strText))
                         {
                             parType_Text = new Phrase ( strText, fn_Date);
                             pdt_PatientRecordEntry.AddCell (parType_Text);
+                        }
+                        else
+                        {
+                            pdt_PatientRecordEntry.AddCell (new Phrase (String.Empty, fn_Date));
                         }
 
                         // Laborauswertung---
@@ -952,17 +968,16 @@ namespace Dorrezo.Evlerio.Module.Communication.General
 
                                             //--- Sortierung nach TID
 
-                                            SortedList<string, Result>Results = new SortedList<string,Result>();
+                                            List<Result> Results = new List<Result>();
                                             foreach (Result res in oLabFinding.Results)
                                             {
-                                                // SortedList sorts the results by TestIdent in
-                                                // ordinal order. A repeated TestIdent throws
-                                                // ArgumentException, which stops the whole export.
-                                                Results.Add ( res.TestIdent, res );
+                                                // The results are sorted by TestIdent below;
+                                                // repeated or missing TestIdents keep their order.
+                                                Results.Add ( res );
                                             }
 
 
-                                            foreach ( Result res in Results.Values )
+                                            foreach ( Result res in Results.OrderBy (r => r.TestIdent ?? string.Empty) )
                                             {
                                                 //--- Zeile 1
                                         
