@@ -64,8 +64,9 @@ namespace Dorrezo.Evlerio.Module.Communication
 							// Clone reads through the persistent getters, so the copy holds the
 							// values stored at this moment. Clearing _IsPersistent afterwards
 							// means later changes to the copy stay in memory and are never saved.
-							_Temporary = (NetworkOptions)CurrentActive.Clone();
-							_Temporary._IsPersistent = false;
+							NetworkOptions temporary = (NetworkOptions)CurrentActive.Clone();
+							temporary._IsPersistent = false;
+							_Temporary = temporary;
 						}
 					}
 				}
