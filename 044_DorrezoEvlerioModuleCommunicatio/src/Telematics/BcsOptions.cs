@@ -46,9 +46,8 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
             }
             set
             {
-                // The comparison is against the cached field, not the store. A stale cache can
-                // skip a save or repeat one.
-                if (_BcsUse != value)
+                // The comparison is against the value currently in the store, read through the getter.
+                if (this.BcsUse != value)
                 {
                     _BcsUse = value;
                     IPropertyContainer psc = this.GetSystemPropertyContainer();
