@@ -37,10 +37,11 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics {
                         if (_Temporary == null) {
                             // Clone reads through the persistent getters, so the copy starts from
                             // the stored values.
-                            _Temporary = (ConnectorOptions)CurrentActive.Clone();
+                            ConnectorOptions temporary = (ConnectorOptions)CurrentActive.Clone();
                             // Cleared after cloning so edits to the copy never reach the property
                             // store.
-                            _Temporary._IsPersistent = false;
+                            temporary._IsPersistent = false;
+                            _Temporary = temporary;
                         }
                     }
                 }
@@ -84,7 +85,7 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics {
             }
             set {
                 // Only an actual change is saved and raises ConnectorOptionsChanged.
-                if (value != _ConnectorUse) {
+                if (value != ConnectorUse) {
                     _ConnectorUse = value;
                     if (IsPersistent) {
                         IPropertyContainer container = GetSystemPropertyContainer();
