@@ -282,7 +282,7 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
                 string hn = cd.Patient.Address.HouseNumber.Trim();
                 kvk.Hausnummer = hn;
                 if (kvk.StreetOhneHN.EndsWith(hn))
-                    kvk.StreetOhneHN = kvk.StreetOhneHN.Replace(hn, "").Trim();
+                    kvk.StreetOhneHN = kvk.StreetOhneHN.Substring(0, kvk.StreetOhneHN.Length - hn.Length).Trim();
             }
             else
             {
@@ -471,8 +471,8 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
                 }
                 else
                 {
-                    if (cd.Patient.Address.Street.Length > 28) kvk.StreetOhneHN = cd.Patient.Address.Street.Substring(0, 28).Trim();
-                    else kvk.StreetOhneHN = cd.Patient.Address.Street.Trim();
+                    if (!string.IsNullOrEmpty(kvk.StreetOhneHN) && kvk.StreetOhneHN.Length > 28) kvk.StreetOhneHN = kvk.StreetOhneHN.Substring(0, 28).Trim();
+                    else if (kvk.StreetOhneHN != null) kvk.StreetOhneHN = kvk.StreetOhneHN.Trim();
                 }
             }
             // WLC takes the address country only when it is non-empty and differs from
