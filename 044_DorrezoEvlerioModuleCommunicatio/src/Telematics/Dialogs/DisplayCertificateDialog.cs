@@ -113,12 +113,14 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
           File.WriteAllBytes( filename, cert.Export( X509ContentType.Cert ) );
           ProcessStartInfo startInfo = new ProcessStartInfo();
           startInfo.FileName = filename;
-          Process process = new Process();
-          process.StartInfo = startInfo;
-          process.Start();
-          // Waiting keeps the file in place until the started process exits. The delete below runs
-          // after that.
-          process.WaitForExit();
+          using( Process process = new Process() )
+          {
+            process.StartInfo = startInfo;
+            process.Start();
+            // Waiting keeps the file in place until the started process exits. The delete below runs
+            // after that.
+            process.WaitForExit();
+          }
         }
         catch
         {
