@@ -28,7 +28,10 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
             _cbEPShow.Checked = (functions & EPrescriptionAction.Show) == EPrescriptionAction.Show;
 
             _cbAttachSignedXML.Checked = EPrescriptionOptions.AttachXmlEntryFile;
+            // Loading the stored value is no user change, so it brings no version check.
+            _cbSignPrescription.CheckedChanged -= _cbSignPrescription_CheckedChanged;
             _cbSignPrescription.Checked = EPrescriptionOptions.SignPrescription;
+            _cbSignPrescription.CheckedChanged += _cbSignPrescription_CheckedChanged;
         }
         #endregion
 
@@ -64,13 +67,16 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
 
         private void _cbSignPrescription_CheckedChanged(object sender, EventArgs e)
         {
-            // The SDK version hint appears only when signing is switched off, and the box stays
-            // unchecked whatever the version is.
-            if (!_cbSignPrescription.Checked)
+            // The SDK version hint appears only when signing is switched on, and the box is
+            // unchecked again when the version is too old.
+            if (_cbSignPrescription.Checked)
             {
                 var currentVersion = CommunicationUtil.CurrentActive.CurrentVersion;
-                if (currentVersion.Major <= 1 && currentVersion.Minor <= 9) // 1.10 ist gefordert
+                if (currentVersion.Major < 1 || (currentVersion.Major == 1 && currentVersion.Minor <= 9)) // 1.10 ist gefordert
+                {
                     MessageDialog.Show(this, string.Format(SR.Communication_Generic_RequireSDKVersion, "1.10"));
+                    _cbSignPrescription.Checked = false;
+                }
             }
         }
     }
