@@ -25,7 +25,9 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
       // returns. Callers then hold a disposed instance.
       if (!_View.ReadContractData())
       {
+        _View.Dispose();
         this.Dispose();
+        return;
       }
 
       _View.Dock = DockStyle.Fill;
