@@ -224,8 +224,8 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
         }
 
         /// <summary>
-        /// Runs one card operation for all selected prescriptions. The result stays null unless
-        /// something in the shown code sets it, and callers show no message for null.
+        /// Runs one card operation for all selected prescriptions. The result stays null when the
+        /// card operation does not run the callback, and callers show no message for null.
         /// </summary>
         private Boolean? DeletePrescription(Boolean dispense)
         {
@@ -245,10 +245,12 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
                     retVal = cs.DeletePrescription(ch, pi, dispense);
                     if (retVal != null && retVal.ErrorContainer != null)
                     {
+                        success = false;
                         return retVal;
                     }
                 }
 
+                success = true;
                 return retVal;
             }, CommunicationUtil.CurrentActive.GetWorkplaceSettings());
 
