@@ -61,7 +61,7 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
             }
             set
             {
-                if (_SignPrescription != value)
+                if (SignPrescription != value)
                 {
                     _SignPrescription = value;
                     IPropertyContainer container = GetUserPropertyContainer();
