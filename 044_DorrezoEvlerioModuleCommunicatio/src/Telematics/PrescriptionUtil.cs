@@ -132,11 +132,11 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
             }
             else
             {
-                // The stop dialog does not end the write. The prescription still goes out with an
-                // empty provider and organisation.
+                // The stop dialog ends the write before any card access happens.
                 MessageDialog.ShowStop(AppRuntime.MainWindow, "WARNING: System supplied no CareProvider or CostCenter!");
+                return null;
             }
-            // The organisation name is taken from the person's full name whether or not the fill
+            // The organisation name is taken from the person's full name after the fill
             // above ran. This assumes Provider creates its Person.
             commPrescription.Organisation.Name = (commPrescription.Provider.Person.Fullname);
 
