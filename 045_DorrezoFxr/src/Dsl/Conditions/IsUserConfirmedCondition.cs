@@ -31,7 +31,7 @@ namespace Dorrezo.Fxr.Dsl.Conditions {
         }
 
         protected override bool OnComplies(Component candidate) {
-            IWin32Window activeApplicationForm = FindActiveApplicationForm();
+            IWin32Window activeApplicationForm = IsApplicationFormActive() ? FindActiveApplicationForm() : null;
             // Only Yes counts as confirmation. No, or closing the dialog, gives false.
             return MessageBox.Show(activeApplicationForm, _Message, _Caption, MessageBoxButtons.YesNo, _Icon)== DialogResult.Yes;
         }
