@@ -65,13 +65,19 @@ namespace Dorrezo.Fxr.Dsl
 		/// </summary>
 		public void Execute(Elements.IForm form)
 		{
-			foreach (IFormTask task in _Queue)
+			try
 			{
-				task.Execute(form);
+				foreach (IFormTask task in _Queue)
+				{
+					task.Execute(form);
+				}
 			}
-			// When a task throws, the clear is skipped and the queue keeps all its tasks,
-			// including those that already ran.
-			_Queue.Clear();
+			finally
+			{
+				// When a task throws, the queue is still cleared,
+				// including the tasks that had not yet run.
+				_Queue.Clear();
+			}
 		}
 
 		internal int Count
