@@ -439,6 +439,7 @@ namespace Dorrezo.Fxr.Dsl
 			// End folds trailing conditional tasks into the else branch of the one before them,
 			// which closes the if/else chain.
 			_Configuration.End();
+			_ActionsDelegate = _Configuration.Add;
 			return _FormExpression;
 		}
 
@@ -558,7 +559,7 @@ namespace Dorrezo.Fxr.Dsl
 		IElseActionExpression IElseExpression.Else()
 		{
 			// From here on actions go to the false branch of the last conditional task; the
-			// delegate keeps pointing there until When() or Then() changes it.
+			// delegate keeps pointing there until Then() or End() changes it.
 			_ActionsDelegate = _Configuration.Else;
 			return _ElseActionExpression;
 		}
