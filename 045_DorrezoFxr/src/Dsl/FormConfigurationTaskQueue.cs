@@ -60,12 +60,12 @@ namespace Dorrezo.Fxr.Dsl
 
         public void End()
         {
-            // Repeats while the task before the last one is a conditional task; each pass pops the
-            // last task into that task's else branch, so a chain A, B, C becomes A with else B,
-            // and B with else C.
-            while (HasNextToLast<IConditioFormTask>())
+            // Repeats while the last task and the one before it are conditional tasks; each pass
+            // pops the last task into that task's else branch, so a chain A, B, C becomes A with
+            // else B, and B with else C. A plain task ends the chain and stays unconditional.
+            while (HasNextToLast<IConditioFormTask>() && HasLast<IConditioFormTask>())
             {
-                NextToLast<IConditioFormTask>().False(PopLast<IConditioFormTask>());
+                NextToLast<IConditioFormTask>().False(PopLast());
             }
         }
 
