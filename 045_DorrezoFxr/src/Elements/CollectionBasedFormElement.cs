@@ -208,7 +208,7 @@ namespace Dorrezo.Fxr.Elements
 
 		protected virtual void OnItemAdded(T item)
 		{
-			if (IsInitializing || IsSuspended)
+			if (!(IsInitializing || IsSuspended))
 			{
 				if (ItemAdded != null)
 					ItemAdded(this, new ValueArgs<T>(this, item));
