@@ -122,6 +122,7 @@ namespace Dorrezo.Fxr.Elements
             var managerCopy = CreateCopyOfManagerCollection();
             foreach (PartDiagnosesSelectorManager manager in managerCopy)
             {
+                alreadySelectedDiagnosImCurrentPart = false;
                 foreach (var ds in manager)
                 {
                     var icd10 = dataCtx.GetData(ds.Id);
