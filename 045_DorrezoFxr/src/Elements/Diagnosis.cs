@@ -231,7 +231,8 @@ namespace Dorrezo.Fxr.Elements
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			int dateHash = Date.HasValue ? Date.Value.Date.GetHashCode() : 0;
+			return ScheinDiagnosisId.GetHashCode() ^ dateHash;
 		}
 
 		/// <summary>
