@@ -41,7 +41,7 @@ namespace Dorrezo.Fxr.Elements
                 return 1;
 			
             if (diagnosisA.Date == null)
-				return -1;
+				return diagnosisB.Date == null ? 0 : -1;
 			
             if (diagnosisB.Date == null)
 				return 1;
