@@ -194,7 +194,10 @@ namespace Dorrezo.Fxr.Elements
         {
             base.OnWriteState(ctx);
             
-            ctx.SetData(Id, HasImage ? ConvertTo64String(Image) : string.Empty);
+            // A failed conversion gives null; the stored value is then kept, so the image is not lost.
+            string data = HasImage ? ConvertTo64String(Image) : string.Empty;
+            if (data != null)
+                ctx.SetData(Id, data);
         }
 
         /// <summary>
@@ -228,7 +231,7 @@ namespace Dorrezo.Fxr.Elements
         /// Converts <paramref name="image"/> to a valid string value.
         /// </summary>
         /// <param name="image">image to be converted.</param>
-        /// <returns>valid string.</returns>
+        /// <returns>valid string, or null when the conversion fails.</returns>
         private string ConvertTo64String(Image image)
         {
             try
@@ -239,7 +242,7 @@ namespace Dorrezo.Fxr.Elements
             }
             catch
             {
-                return string.Empty;
+                return null;
             }
         }
 }
