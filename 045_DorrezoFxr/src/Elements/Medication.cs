@@ -544,7 +544,7 @@ namespace Dorrezo.Fxr.Elements
             // and a 20-character marker block cut the body to 60 - 23 = 37 characters.
             if (shortenDisplayTextToFitMaxCharsPerLine && (medText.Length + (importText.Length + 3) > maxCharsPerLine))
             {
-                strDisplayText.Append(medText.Substring(0, maxCharsPerLine - (importText.Length + 3)));
+                strDisplayText.Append(medText.Substring(0, Math.Max(0, maxCharsPerLine - (importText.Length + 3))));
             }
             else
             {
@@ -769,6 +769,9 @@ namespace Dorrezo.Fxr.Elements
             medication.Category = Category;
             medication.IsBTM = IsBTM;
             medication.DiGACacheTimeStamp = DiGACacheTimeStamp;
+            medication.PackageName = PackageName;
+            medication.PackageAmount = PackageAmount;
+            medication.AgentName = AgentName;
 
             return medication;
         }
