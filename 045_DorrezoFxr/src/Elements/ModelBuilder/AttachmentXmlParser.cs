@@ -13,9 +13,8 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder {
             // Get inner text of the element
             attachment.Content = Convert.FromBase64String(navigator.Value);
                                 
-            // move to FileName attribute
-            navigator.MoveToAttribute("FileName", navigator.NamespaceURI);
-            attachment.FileName = navigator.Value;
+            // read FileName attribute
+            attachment.FileName = navigator.GetAttribute("FileName", string.Empty);
 
             ParserResult<Attachment> parserResult = new ParserResult<Attachment>(attachment);
             return parserResult;
