@@ -40,8 +40,11 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
             while (iterator.MoveNext())
             {
                 // Reassigning the parameter leaves the caller's navigator variable untouched.
-                navigator = iterator.Current;
-                navigator.MoveToFirstChild();
+                navigator = iterator.Current.Clone();
+                if (!navigator.MoveToChild(XPathNodeType.Element))
+                {
+                    continue;
+                }
                 do
                 {
                     // Each element child becomes one item, with a single space passed as the
