@@ -48,14 +48,17 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
 
 		/// <summary>
 		/// Reads every element child of the columns node as one column, in document order. The
-		/// do-while adds a column before testing for a sibling, so a first child is assumed to
-		/// exist.
+		/// do-while adds a column before testing for a sibling, so it is entered only when a first
+		/// child element exists.
 		/// </summary>
 		private static void ReadItemElements(XPathNavigator navigator, List<IDataGridColumn> resultList)
 		{
 			// The iterator is never read; only the navigator moves below.
 			var iterator = navigator.SelectDescendants(navigator.Name, navigator.NamespaceURI, false);
-			navigator.MoveToFirstChild();
+			if (!navigator.MoveToChild(XPathNodeType.Element))
+			{
+				return;
+			}
 
 			do
 			{
