@@ -52,8 +52,9 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
 		{
 			// Each child of an Item is one cell value, kept in document order so that it matches
 			// the column order.
-			navigator.MoveToFirstChild();
 			var result = new DataGridItem();
+			if (!navigator.MoveToChild(XPathNodeType.Element))
+				return new ParserResult<IDataGridItem>(result);
 
 			do
 			{
