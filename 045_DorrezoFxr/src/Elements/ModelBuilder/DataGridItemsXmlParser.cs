@@ -55,10 +55,9 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
 			// "Item".
 			List<IDataGridItem> itemsList = new List<IDataGridItem>();
 
-			navigator.MoveToFirstChild();
-
-			// The do-while parses the first child before any check, so an Items node with no
-			// element children is not guarded against here.
+			// The do-while parses the first child before any check, so it runs only when the
+			// Items node has an element child to move to.
+			if (navigator.MoveToChild(XPathNodeType.Element))
 			do
 			{
 				// A fresh DataGridItem is the fallback when an Item cannot be read, so the list
