@@ -42,6 +42,14 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
                 DirectionKind.Down,
                 Filters.FormElement,
                 ReleaseDataShareContex);
+            foreach (IComponentManager manager in existing.Managers)
+            {
+                if (manager.DataShareContext.IsNotNull())
+                {
+                    manager.DataShareContext.Clear();
+                }
+                manager.DataShareContext = null;
+            }
 
             return existing;
         }
