@@ -43,13 +43,16 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
 
 		/// <summary>
 		/// Same walk as the data grid columns: each element child is one column, and a first child
-		/// is assumed.
+		/// is not assumed.
 		/// </summary>
 		private static void ReadItemElements(XPathNavigator navigator, List<IGridComboBoxColumn> resultList)
 		{
 			// The iterator is never read.
 			var iterator = navigator.SelectDescendants(navigator.Name, navigator.NamespaceURI, false);
-			navigator.MoveToFirstChild();
+			if (!navigator.MoveToChild(XPathNodeType.Element))
+			{
+				return;
+			}
 
 			do
 			{
