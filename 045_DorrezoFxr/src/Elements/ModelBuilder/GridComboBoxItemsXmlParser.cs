@@ -33,9 +33,10 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
 			// row that cannot be read.
 			List<IGridComboBoxItem> itemsList = new List<IGridComboBoxItem>();
 
-			// As in the data grid, a first child element is assumed before the loop tests for
-			// siblings.
-			navigator.MoveToFirstChild();
+			// As in the data grid, the loop starts at the first child element and then tests for
+			// siblings; with no child element the list stays empty.
+			if (!navigator.MoveToChild(XPathNodeType.Element))
+				return new ParserResult<List<IGridComboBoxItem>>(itemsList);
 
 			do
 			{
