@@ -65,6 +65,12 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
                 {
                     foreach (IInterceptorContextInstaller installer in interceptors)
                     {
+                        // Null entries in the cached list are skipped.
+                        if (installer == null)
+                        {
+                            continue;
+                        }
+
                         var interaction = new Interaction<Component>(component);
                         interaction.ForEach(
                             DirectionKind.Down,
