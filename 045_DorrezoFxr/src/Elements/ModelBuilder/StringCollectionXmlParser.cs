@@ -39,9 +39,11 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
 		{
 			// The iterator is never read.
 			var iterator = navigator.SelectDescendants(navigator.Name, navigator.NamespaceURI, false);
-			// The do-while reads the first child before any check, so at least one child element
-			// is expected.
-			navigator.MoveToFirstChild();
+			// The do-while runs only once the navigator is on the first child element.
+			if (!navigator.MoveToChild(XPathNodeType.Element))
+			{
+				return;
+			}
 
 			do
 			{
