@@ -306,7 +306,11 @@ namespace Dorrezo.Fxr.Elements {
                             // the dimensions.
                             gfx.DrawImage(image, imgrect, 0, 0, imgrect.Width, imgrect.Height, GraphicsUnit.Pixel, attr);
 
-                            // The intermediate image is replaced and is not disposed here.
+                            attr.Dispose();
+                            gfx.Dispose();
+
+                            // The intermediate image is replaced and disposed here.
+                            image.Dispose();
                             image = newimage;
                             break;
                         default:
@@ -344,9 +348,9 @@ namespace Dorrezo.Fxr.Elements {
 
         protected override void Dispose(bool disposing) {
             try {
-                // Only the screen background image is disposed; BackgroundImagePrint is not
-                // released here.
+                // Both the screen background image and BackgroundImagePrint are disposed here.
                 if (disposing && this.BackgroundImage != null) this.BackgroundImage.Dispose();
+                if (disposing && this.BackgroundImagePrint != null) this.BackgroundImagePrint.Dispose();
             }
             finally {
                 // The base dispose runs even if disposing the image throws.
