@@ -88,7 +88,7 @@ namespace Dorrezo.Fxr.Elements
                     //no delimiter in SCEIN
                     if (! sceinDiagnosisWithoutDelimiter)
                     {
-                        // A comma follows a diagnosis only if some later selector has a selection,
+                        // A comma follows a diagnosis only if some later selector prints a diagnosis,
                         // so the last printed entry has none. For example, with selections at 0
                         // and 2 and none at 1, entry 0 gets a comma and entry 2 does not.
                         if (handler + 1 < cnt)
@@ -97,10 +97,10 @@ namespace Dorrezo.Fxr.Elements
                             {
                                 if (inner < Components.Count)
                                 {
-                                    // The delimiter check looks only for a selection, not for
-                                    // PrintIt or visibility, so a comma can precede an entry that
-                                    // is never printed.
-                                    delimiter = Components[inner].SelectedDiagnosis != null;
+                                    // The delimiter check uses the same selection, PrintIt and
+                                    // visibility rules as printing, so a comma only precedes an
+                                    // entry that is printed.
+                                    delimiter = ShouldPrintDiagnosis(Components[inner]);
                                     if (delimiter)
                                     {
                                         break;
