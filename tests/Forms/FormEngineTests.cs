@@ -183,7 +183,7 @@ namespace Dorrezo.Evlerio.Tests.Forms
                 first.Medication = new Dorrezo.Fxr.Elements.Medication { DisplayText = "Ibutest 400 mg", Type = MedicationType.Medicament };
 
                 // The part's medication selectors' manager gives the one drug the span of all three
-                // slots when printing (045 PartMedicationSelectorManager).
+                // slots while printing and its own size back afterwards (045 PartMedicationSelectorManager).
                 using (var page = new System.Drawing.Bitmap(800, 600))
                 using (var gfx = System.Drawing.Graphics.FromImage(page))
                 {
@@ -193,7 +193,7 @@ namespace Dorrezo.Evlerio.Tests.Forms
                         printable.Print(gfx, settings);
                     }
                 }
-                Assert.Equal(new System.Drawing.Size(300, 100), first.Size);
+                Assert.Equal(new System.Drawing.Size(300, 20), first.Size);
             }
         }
 

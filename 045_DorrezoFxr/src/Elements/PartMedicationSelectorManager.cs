@@ -59,6 +59,9 @@ namespace Dorrezo.Fxr.Elements
         protected override void OnPrinting(Graphics gfx, PrintSettings settings)
         {
             int count = Components.Count;
+            MedicationSelector stretchedSelector = null;
+            Point stretchedLocation = Point.Empty;
+            Size stretchedSize = Size.Empty;
             if (!OneSelectorHasValidMedication())
             {
                 return;
@@ -128,12 +131,19 @@ namespace Dorrezo.Fxr.Elements
                         // One printable selector is stretched to cover the whole span of the three
                         // slots.
                         case 1:
+                            stretchedSelector = selectors[0];
                             if (selectors[0].CustomizedPrinting)
                             {
+                                stretchedLocation = selectors[0].PrintLocation;
+                                stretchedSize = selectors[0].PrintSize;
+                                selectors[0].PrintLocation = new Point(selectors[0].PrintLocation.X, minimum);
                                 selectors[0].PrintSize = new Size(selectors[0].PrintSize.Width, resultingHeight);
                             }
                             else
                             {
+                                stretchedLocation = selectors[0].Location;
+                                stretchedSize = selectors[0].Size;
+                                selectors[0].Location = new Point(selectors[0].Location.X, minimum);
                                 selectors[0].Size = new Size(selectors[0].Size.Width, resultingHeight);
                             }
                             break;
@@ -175,24 +185,40 @@ namespace Dorrezo.Fxr.Elements
             {
                 if (Components[i].Visible)
                 {
-                    if (ShouldPrintElement(Components[i]))
+                    using (Font regularFont = new Font(Components[i].Font, FontStyle.Regular))
                     {
-                        medicationDescriptions = PrintingHelper.PrintMedication(Components[i].Medication, Components[i].DisplayType, gfx, new Font(Components[i].Font, FontStyle.Regular), PrintingHelper.DetermineTargetRectangle(Components[i], settings));
-                    }
-                    else
-                    {
-                        // Stays null until a printable selector has run, so slots before the first
-                        // one print the dash line.
-                        if (!medicationDescriptions.IsNullOrEmpty())
+                        if (ShouldPrintElement(Components[i]))
                         {
-                            PrintingHelper.PrintText(medicationDescriptions[0], gfx, new Font(Components[i].Font, FontStyle.Regular), PrintingHelper.DetermineTargetRectangle(Components[i], settings));
-                            medicationDescriptions.RemoveAt(0);
+                            medicationDescriptions = PrintingHelper.PrintMedication(Components[i].Medication, Components[i].DisplayType, gfx, regularFont, PrintingHelper.DetermineTargetRectangle(Components[i], settings));
                         }
                         else
                         {
-                            PrintingHelper.PrintText(_NoMedicationPrintString, gfx, new Font(Components[i].Font, FontStyle.Regular), PrintingHelper.DetermineTargetRectangle(Components[i], settings));
+                            // Stays null until a printable selector has run, so slots before the first
+                            // one print the dash line.
+                            if (!medicationDescriptions.IsNullOrEmpty())
+                            {
+                                PrintingHelper.PrintText(medicationDescriptions[0], gfx, regularFont, PrintingHelper.DetermineTargetRectangle(Components[i], settings));
+                                medicationDescriptions.RemoveAt(0);
+                            }
+                            else
+                            {
+                                PrintingHelper.PrintText(_NoMedicationPrintString, gfx, regularFont, PrintingHelper.DetermineTargetRectangle(Components[i], settings));
+                            }
                         }
                     }
+                }
+            }
+            if (null != stretchedSelector)
+            {
+                if (stretchedSelector.CustomizedPrinting)
+                {
+                    stretchedSelector.PrintLocation = stretchedLocation;
+                    stretchedSelector.PrintSize = stretchedSize;
+                }
+                else
+                {
+                    stretchedSelector.Location = stretchedLocation;
+                    stretchedSelector.Size = stretchedSize;
                 }
             }
         }
@@ -560,8 +586,8 @@ namespace Dorrezo.Fxr.Elements
             const char _c = '|';
             if (medication != null)
             {
-                // Display text and other fields are not escaped, so a '|' inside them changes the
-                // field count on reading.
+                // Fields are not escaped; reading joins any fields beyond eight back into the
+                // display text, so only a '|' in the display text reads back unchanged.
                 sb.Append(medication.DisplayText);
                 sb.Append(_c);
                 sb.Append(medication.IsAuxilliary ? medication.Id : medication.Pcn);
@@ -610,6 +636,10 @@ namespace Dorrezo.Fxr.Elements
                 if (value.Contains("|"))
                 {
                     values = value.Split('|');
+                    if (values.Length > 8)
+                    {
+                        values = Enumerable.ToArray(new[] { string.Join("|", values, 0, values.Length - 7) }.Concat(values.Skip(values.Length - 7)));
+                    }
                 }
                 else
                 {
