@@ -78,15 +78,22 @@ namespace Dorrezo.Fxr.Elements
         /// <param name="info">Serialization info.</param>
         /// <param name="context">Streaming context.</param>
         protected PluginNotFoundException(SerializationInfo info, StreamingContext context)
-            : base(info, context) { }
+            : base(info, context)
+        {
+            foreach (SerializationEntry entry in info)
+            {
+                if (entry.Name == "EventId") { _EventId = entry.Value; break; }
+            }
+        }
 
         /// <INHERITDOC/>
         [SecurityPermission(SecurityAction.Demand,SerializationFormatter=true)]
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            // _EventId is not added to the serialization info, so it is null after
+            // _EventId is added to the serialization info so it survives
             // deserialization.
             base.GetObjectData(info, context);
+            info.AddValue("EventId", _EventId);
         }
         #endregion
     }
