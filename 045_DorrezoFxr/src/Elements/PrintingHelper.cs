@@ -85,6 +85,7 @@ namespace Dorrezo.Fxr.Elements
                 if (medication.IsNotNull())
                 {
                     bool DoNotInsertLinefeed = true;
+                    Font callerFont = font;
 
                     try
                     {
@@ -193,6 +194,13 @@ namespace Dorrezo.Fxr.Elements
                     {
                         throw ex;
                     }
+                    finally
+                    {
+                        if (font != callerFont)
+                        {
+                            font.Dispose();
+                        }
+                    }
                 }
             }
             // Reached only when medication is null, and that case is already rejected by the
@@ -272,8 +280,10 @@ namespace Dorrezo.Fxr.Elements
                 }
                 else
                 {
-                    // Each step allocates a new Font, and none of them is disposed here.
-                    fontMax = new Font(fontMax.FontFamily, fontMax.Size - 0.25f, fontMax.Style);
+                    // Each step allocates a new Font and disposes the previous one.
+                    Font smallerFont = new Font(fontMax.FontFamily, fontMax.Size - 0.25f, fontMax.Style);
+                    fontMax.Dispose();
+                    fontMax = smallerFont;
                     txtSize = gfx.MeasureString(textToPrint, fontMax);
                 }
             }
