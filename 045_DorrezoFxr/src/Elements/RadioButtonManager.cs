@@ -245,7 +245,7 @@ namespace Dorrezo.Fxr.Elements
                 {
                     // This returns null when the group is unknown.
                     RadioGroup group = GetGroup(radioButton);
-                    SynchronizeGroup(group, radioButton, FormInterceptorPoints.FormLoaded);
+                    if (group != null) SynchronizeGroup(group, radioButton, FormInterceptorPoints.FormLoaded);
                 }
             }
         }
