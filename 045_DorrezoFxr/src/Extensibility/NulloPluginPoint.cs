@@ -14,8 +14,8 @@ namespace Dorrezo.Fxr.Extensibility
 
 		public IEnumerator<IPlugin> GetEnumerator()
 		{
-			// This returns null rather than an empty enumerator.
-			return null;
+			// This returns an empty enumerator.
+			return new List<IPlugin>().GetEnumerator();
 		}
 
 		#endregion
