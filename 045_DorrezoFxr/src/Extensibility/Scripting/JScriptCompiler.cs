@@ -25,9 +25,9 @@ namespace Dorrezo.Fxr.Extensibility.Scripting
             };
             CompilerResults results = _Compiler.CompileAssemblyFromSource(compilerParameters,
                                                                           code);
-            // Errors also holds warnings, so any warning aborts compilation as well. The whole
+            // Errors also holds warnings, but only actual errors abort compilation. The whole
             // collection is attached to Data under CompilationErrors.
-            if(results.Errors.Count > 0)
+            if(results.Errors.HasErrors)
             {
                 var exceptionToThrow = new InvalidOperationException("Unable to compile source");
                 exceptionToThrow.Data.Add("CompilationErrors", results.Errors);
