@@ -85,6 +85,7 @@ namespace Dorrezo.Fxr.Extensibility.Scripting {
             IForm form = _QueryFacade as IForm;
             FormConfiguration current = _Configuration;
             _Configuration = new FormConfiguration();
+            _ActionsDelegate = _Configuration.Add;
             if (form.IsNotNull()) current.Execute(form);
             }
         #endregion
