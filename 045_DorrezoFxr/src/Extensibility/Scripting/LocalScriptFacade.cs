@@ -429,7 +429,7 @@ namespace Dorrezo.Fxr.Extensibility.Scripting
 
         public void SetErrorMessage( string id, string message )
         {
-            SetErrorMessage( id, id, message );
+            SetErrorMessage( id, message, id );
         }
 
         public void SetErrorMessage( string id, string message, string alias )
