@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Runtime.Remoting;
 using System.Runtime.Remoting.Lifetime;
 using System.Security.Permissions;
 using Dorrezo.Fxr.Common;
@@ -27,6 +28,10 @@ namespace Dorrezo.Fxr.Extensibility.Scripting
 			{
 				// First attempt passes the full argument array to the script method.
 				_Instance.GetMethod(callContext.ScriptName).Invoke(_Instance, callContext.Arguments);
+			}
+			catch (System.Reflection.TargetInvocationException ex)
+			{
+				throw new ScriptInvocationException(string.Format(CultureInfo.InvariantCulture, SR.IvalidScriptMethodError, callContext.ScriptName), ex.InnerException);
 			}
 			catch (Exception)
 			{
@@ -65,14 +70,18 @@ namespace Dorrezo.Fxr.Extensibility.Scripting
 
 		public void Dispose()
 		{
-			// Dropping the lease times to zero lets remoting release the proxy at its next lease
-			// check.
+			// Dropping the lease times to zero, or disconnecting an active lease, lets remoting
+			// release the proxy.
 			var lease = (ILease)base.InitializeLifetimeService();
-			if (lease.CurrentState == LeaseState.Active)
+			if (lease.CurrentState == LeaseState.Initial)
 			{
 				lease.InitialLeaseTime = TimeSpan.FromSeconds(0d); 
 				lease.RenewOnCallTime = TimeSpan.FromSeconds(0d); 
 				lease.SponsorshipTimeout = TimeSpan.FromMinutes(0d);	
+			}
+			else if (lease.CurrentState == LeaseState.Active)
+			{
+				RemotingServices.Disconnect(this);
 			}
 
 			// Clearing the instance makes any later Execute fail with a NullReferenceException
