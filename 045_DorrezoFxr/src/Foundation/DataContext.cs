@@ -20,7 +20,7 @@ namespace Dorrezo.Fxr.Foundation
         /// </summary>
         private readonly IDictionary<string, FormElementInfo> _ElementInfos = new Dictionary<string, FormElementInfo>();
         /// <summary>
-        /// Only SetInfo takes this lock; GetInfo, InfoCollection and the keyed data methods read
+        /// SetInfo, GetInfo and InfoCollection take this lock; the keyed data methods read
         /// and write without it.
         /// </summary>
         private readonly object _Lock = new object();
@@ -75,14 +75,26 @@ namespace Dorrezo.Fxr.Foundation
             // An empty or null id throws instead of returning null.
             Guard.ArgumentNotNullOrEmptyString(id, nameof(id));
 
-            _ElementInfos.TryGetValue(id, out var result);
-            return result;
+            lock (_Lock)
+            {
+                _ElementInfos.TryGetValue(id, out var result);
+                return result;
+            }
         }
 
         /// <summary>
         /// Gets the collection of element infos in the data context.
         /// </summary>
-        public ICollection<FormElementInfo> InfoCollection => _ElementInfos.Values;
+        public ICollection<FormElementInfo> InfoCollection
+        {
+            get
+            {
+                lock (_Lock)
+                {
+                    return new List<FormElementInfo>(_ElementInfos.Values);
+                }
+            }
+        }
 
         /// <summary>
         /// Indicates whether the data context has unpersisted changes to it.
