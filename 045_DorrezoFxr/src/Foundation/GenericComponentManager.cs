@@ -261,7 +261,7 @@ namespace Dorrezo.Fxr.Foundation
         /// <summary>
         /// Gets a value derived from the binding key that was previously applied.
         /// </summary>
-        public bool HasBinding => string.IsNullOrEmpty(_BindingKey);
+        public bool HasBinding => !string.IsNullOrEmpty(_BindingKey);
 
         /// <summary>
         /// Applies a value to the manager.
