@@ -73,7 +73,9 @@ namespace Dorrezo.Fxr.Foundation.ModelBuilder
 			Guard.ArgumentNotNull(info, "info");
 
 			// This reads the key that GetObjectData writes only when a message was set.
-			_OptMessage = info.GetString(_OptMessageIdentifier);
+			foreach(SerializationEntry entry in info)
+				if(entry.Name == _OptMessageIdentifier)
+					_OptMessage = (string)entry.Value;
 		}
 
 		/// <summary>
