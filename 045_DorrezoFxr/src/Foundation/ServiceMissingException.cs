@@ -55,7 +55,9 @@ namespace Dorrezo.Fxr.Foundation
 
 			// The name is read back under the same key that GetObjectData writes, so both must
 			// change together.
-			_ServiceName = info.GetString(_ServiceNameIdentifier);
+			foreach(SerializationEntry entry in info)
+				if(entry.Name == _ServiceNameIdentifier)
+					_ServiceName = info.GetString(_ServiceNameIdentifier);
 		}
 
         /// <summary>
