@@ -148,7 +148,8 @@ namespace Dorrezo.Fxr.Foundation
 		public void RemoveAt(int index)
 		{
 			ThrowOnDisposed();
-			// The removed child's Parent is not reset here, unlike Remove(T).
+			// The removed child's Parent is reset here, as in Remove(T).
+			_Components[index].Parent = null;
 			_Components.RemoveAt(index);
 		}
 
