@@ -53,7 +53,11 @@ namespace Dorrezo.Fxr.Interaction
         {
             Guard.ArgumentNotNull(info, "info");
 
-            _RequestId = info.GetString(_RequestIdIdentifier);
+            foreach (System.Runtime.Serialization.SerializationEntry entry in info)
+            {
+                if (entry.Name == _RequestIdIdentifier)
+                    _RequestId = (string)entry.Value;
+            }
         }
 
         [System.Security.Permissions.SecurityPermission(System.Security.Permissions.SecurityAction.Demand, Flags = System.Security.Permissions.SecurityPermissionFlag.SerializationFormatter)]
