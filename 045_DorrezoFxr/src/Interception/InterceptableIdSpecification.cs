@@ -36,7 +36,7 @@ namespace Dorrezo.Fxr.Interception
 
 		public bool Equals(InterceptableIdSpecification other)
 		{
-			return other.IsNotNull() && _Id.Equals(other.Id);
+			return other.IsNotNull() && string.Equals(_Id, other.Id);
 		}
 
 		#endregion
@@ -64,7 +64,7 @@ namespace Dorrezo.Fxr.Interception
 		public override int GetHashCode()
 		{
 			// Hashes the id, in line with Equals comparing ids.
-			return _Id.GetHashCode();
+			return _Id == null ? 0 : _Id.GetHashCode();
 		}
 
 		#endregion
