@@ -40,7 +40,7 @@ namespace Dorrezo.Fxr.Interception
 		/// </summary>
 		public Type Type
 		{
-			get { return typeof(InterceptableType).GetType(); }
+			get { return typeof(InterceptableType); }
 		}
 
 		#region Implementation of IEquatable<InterceptableTypeSpecification>
@@ -52,7 +52,7 @@ namespace Dorrezo.Fxr.Interception
 		/// <param name="other"><see cref="InterceptableTypeSpecification{InterceptableType}"/> object to compare with this object.</param>
 		public bool Equals(InterceptableTypeSpecification<InterceptableType> other)
 		{
-			return other.IsNotNull() && typeof(InterceptableType).GetType().Equals(other.Type);
+			return other.IsNotNull() && typeof(InterceptableType).Equals(other.Type);
 		}
 		#endregion
 
