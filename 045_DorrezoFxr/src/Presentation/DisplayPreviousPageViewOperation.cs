@@ -17,7 +17,7 @@ namespace Dorrezo.Fxr.Presentation
 			if (page == null)
 				return;
 
-			Page previousPage = document.GetPreviousPage(page);
+			Page previousPage = GetPreviousPage(document, page);
 			if (previousPage == null)
 				return;
 
