@@ -229,8 +229,7 @@ namespace Dorrezo.Fxr.Presentation
 			// Example: a form with 5 visible pages starts on page 1 of 5.
 			_DisplaySettings = new ViewSettings(form.VisiblePagesTotal == 0 ? 0 : 1, form.VisiblePagesTotal);
 
-			// The manager is registered under the form's InternalGuid. Dispose removes that entry
-			// in its branch for an active view.
+			// The manager is registered under the form's InternalGuid. Dispose removes that entry.
 			PresentationManagerStack.Add(_Form.InternalGuid, this);
 		}
 
@@ -403,6 +402,11 @@ namespace Dorrezo.Fxr.Presentation
 						// Clear preceding manager
 						PresentationManagerStack.Remove(_Form.InternalGuid);
 					}
+				}
+				else if (_Form != null)
+				{
+					// Clear preceding manager
+					PresentationManagerStack.Remove(_Form.InternalGuid);
 				}
 			}
 		}
