@@ -247,7 +247,7 @@ namespace Dorrezo.Fxr.Presentation
 		}
 
 		/// <summary>
-		/// Always raises all six names in this order, whatever actually changed. PreviousPage and
+		/// Always raises all these names in this order, whatever actually changed. PreviousPage and
 		/// PageSize are not among them.
 		/// </summary>
 		private void FireChanged()
@@ -259,6 +259,8 @@ namespace Dorrezo.Fxr.Presentation
 			OnPropertyChanged(PreviousPageExistsPropertyName);
 			OnPropertyChanged(IsFirstPagePropertyName);
 			OnPropertyChanged(IsLastPagePropertyName);
+			OnPropertyChanged("CurrentPageIsNotFirstPage");
+			OnPropertyChanged("CurrentPageIsNotLastPage");
 		}
 		#endregion
 
