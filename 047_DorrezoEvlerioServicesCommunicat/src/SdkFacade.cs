@@ -47,11 +47,8 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk
 
 		public SdkFacade(int Environment) {
 			_Environment = Environment;
-			// Only simulation mode gets a wrapper here; any other value leaves _SdkWrapper null,
-			// so every call fails until a wrapper is supplied.
-			if(_Environment == 1) {
-				_SdkWrapper = SdkWrapperFactory.GetWrapper(Environment);
-			}
+			// The factory picks the wrapper that matches the given environment.
+			_SdkWrapper = SdkWrapperFactory.GetWrapper(Environment);
 		}
 
 		public void SetConfig(Dorrezo.Communication.IConfiguration Sdkconfig) {
@@ -96,8 +93,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk
 				// Deletes only when the entry exists and was changed by this account's EHR id; in
 				// simulation this is always false.
 				if(_SdkWrapper.Platform.HealthRecordManager.TestIfEntryExistsAndIsChangedByOwnerId(entryType, entryId, TeleCont.Account.EhrAccountId)) {
-					_SdkWrapper.Platform.HealthRecordManager.DeleteEntry(entryType, entryId);
-					ret = true;
+					ret = _SdkWrapper.Platform.HealthRecordManager.DeleteEntry(entryType, entryId);
 				}
 			}
 			catch {
