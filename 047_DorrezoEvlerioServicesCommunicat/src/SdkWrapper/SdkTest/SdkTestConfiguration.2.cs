@@ -659,12 +659,14 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.SdkTes
 
 
         /// <summary>
-        /// Returns this instance; no copy is made.
+        /// Returns a new instance holding its own copy of the configuration values.
         /// </summary>
-        /// <returns>This object.</returns>
+        /// <returns>The copied object.</returns>
         public object Clone()
         {
-            return this;
+            SdkTestConfiguration copy = new SdkTestConfiguration();
+            copy.config = new Dictionary<string, string>(config);
+            return copy;
         }
 
         #endregion
