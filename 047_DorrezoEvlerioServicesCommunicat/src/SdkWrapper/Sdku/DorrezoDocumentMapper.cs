@@ -39,7 +39,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
 
         /// <summary>
         /// Maps a document and its document children to SDK documents.
-        /// Errors are swallowed; an empty or partial result is returned in that case.
+        /// Errors are propagated to the caller.
         /// </summary>
         /// <param name="TeleCont"></param>
         /// <param name="doc"></param>
@@ -50,8 +50,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             try
             {
                 // The limit is 32 * 1024 * 1024 = 33,554,432 bytes, and the long cast keeps the
-                // product 64-bit. A larger document throws into the catch below, so the result is
-                // an empty array.
+                // product 64-bit. A larger document throws to the caller.
                 if (doc.Size > ((long)Sdku.CommunicationConstants._Phr7MaximumDocumentSizeMB * 1024 * 1024))
                 {
                     throw new Exception("Document size too large");
@@ -110,6 +109,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             }
             catch (Exception)
             {
+                throw;
             }
             return sdkDocs.ToArray();
         }
