@@ -20,6 +20,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         protected LifeSensorException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
+            sdk_error_detail = (SdkuErrorDetail)info.GetValue("sdk_error_detail", typeof(SdkuErrorDetail));
         }
 
         public SdkuErrorDetail ErrorDetail
