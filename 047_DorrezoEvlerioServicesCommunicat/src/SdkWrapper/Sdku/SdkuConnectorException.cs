@@ -60,7 +60,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         protected SdkuConnectorException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-
+            sdk_error_detail = (SdkuErrorDetail)info.GetValue("sdk_error_detail", typeof(SdkuErrorDetail));
         }
         public SdkuErrorDetail ErrorDetail
         {
@@ -70,7 +70,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
 
         /// <summary>
         /// The error detail is serialized under the name "sdk_error_detail"; the streaming
-        /// constructor does not restore it.
+        /// constructor restores it.
         /// </summary>
         [System.Security.Permissions.SecurityPermissionAttribute(System.Security.Permissions.SecurityAction.Demand, SerializationFormatter = true)]
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
