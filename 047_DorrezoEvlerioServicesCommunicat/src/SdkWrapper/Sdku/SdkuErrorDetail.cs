@@ -1,6 +1,7 @@
 #region Imports
 using System;
 using System.Text;
+using System.Security;
 using CyriVik;
 
 #endregion
@@ -58,22 +59,21 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         /// </returns>
         public string ToXml()
         {
-            // Values are appended without XML escaping, so text containing '<' or '&' yields
-            // malformed XML.
+            // String values are XML-escaped before being appended.
             StringBuilder strData = new StringBuilder();
 
             strData.Append("<SDKError>");
-            strData.Append("<Component>" + this.Component + "</Component>");
-            strData.Append("<ComponentVersion>" + this.ComponentVersion + "</ComponentVersion>");
-            strData.Append("<CustomErrorString>" + this.CustomErrorString + "</CustomErrorString>");
-            strData.Append("<Details>" + this.Details + "</Details>");
+            strData.Append("<Component>" + SecurityElement.Escape(this.Component) + "</Component>");
+            strData.Append("<ComponentVersion>" + SecurityElement.Escape(this.ComponentVersion) + "</ComponentVersion>");
+            strData.Append("<CustomErrorString>" + SecurityElement.Escape(this.CustomErrorString) + "</CustomErrorString>");
+            strData.Append("<Details>" + SecurityElement.Escape(this.Details) + "</Details>");
             strData.Append("<Error>" + this.Error.ToString() + "</Error>");
             strData.Append("<ErrorCode>" + this.ErrorCode + "</ErrorCode>");
-            strData.Append("<ErrorCodeDescription>" + this.ErrorCodeDescription + "</ErrorCodeDescription>");
-            strData.Append("<ErrorString>" + this.ErrorString + "</ErrorString>");
-            strData.Append("<Originator>" + this.Originator + "</Originator>");
+            strData.Append("<ErrorCodeDescription>" + SecurityElement.Escape(this.ErrorCodeDescription) + "</ErrorCodeDescription>");
+            strData.Append("<ErrorString>" + SecurityElement.Escape(this.ErrorString) + "</ErrorString>");
+            strData.Append("<Originator>" + SecurityElement.Escape(this.Originator) + "</Originator>");
             strData.Append("<Severity>" + this.Severity + "</Severity>");
-            strData.Append("<System>" + this.System + "</System>");
+            strData.Append("<System>" + SecurityElement.Escape(this.System) + "</System>");
             strData.Append("</SDKError>");
             return strData.ToString();
         }
