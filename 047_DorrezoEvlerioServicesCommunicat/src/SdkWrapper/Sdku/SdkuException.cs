@@ -55,6 +55,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         protected SdkuException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
+            sdk_error_detail = (SdkuErrorDetail)info.GetValue("sdk_error_detail", typeof(SdkuErrorDetail));
         }
         public SdkuErrorDetail ErrorDetail
         {
@@ -64,8 +65,8 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
 
 
         /// <summary>
-        /// The error detail is added after the base data; the streaming constructor does not read
-        /// it back, so ErrorDetail is null after deserialization.
+        /// The error detail is added after the base data; the streaming constructor reads
+        /// it back, so ErrorDetail is restored after deserialization.
         /// </summary>
         [System.Security.Permissions.SecurityPermissionAttribute(System.Security.Permissions.SecurityAction.Demand, SerializationFormatter = true)]
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
