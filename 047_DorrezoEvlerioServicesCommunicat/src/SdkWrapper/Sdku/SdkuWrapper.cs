@@ -40,7 +40,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
         public void SetConfigurationOptions(TelematicsContainer TeleCont)
         {
             // If Configuration is not an SdkuConfiguration, this is null and the first assignment
-            // throws, which the empty catch swallows.
+            // throws, and the exception is passed on to the caller.
             SdkuConfiguration sdkuConfiguration = this.Platform.Configuration as SdkuConfiguration;
 
             try
@@ -61,7 +61,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
                     if (!String.IsNullOrEmpty(TeleCont.Workplace.TrustedViewerUrl))
                     {
                         // A malformed URL throws a UriFormatException, which stops the remaining
-                        // settings and is swallowed, so the configuration is left partly applied.
+                        // settings and is passed on to the caller.
                         sdkuConfiguration.TrustedViewerUrl = new Uri(TeleCont.Workplace.TrustedViewerUrl);
                     }
                 }
@@ -106,6 +106,7 @@ namespace Dorrezo.Evlerio.Services.Communication.TelematicsSdk.SdkWrapper.Sdku
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }
