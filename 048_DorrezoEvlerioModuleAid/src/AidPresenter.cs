@@ -248,7 +248,7 @@ namespace Dorrezo.Evlerio.Module.Aid
 
             CreatePrescriptionRequest request = CreateMedicamentPrescriptionRequest();
 
-            if (!String.IsNullOrEmpty(request.Packages[0].RebatesCategory) && request.Packages[0].RebatesCategory.Replace(".", "").Replace(" ", "").Length == 10)
+            if (request.Packages.Length > 0 && !String.IsNullOrEmpty(request.Packages[0].RebatesCategory) && request.Packages[0].RebatesCategory.Replace(".", "").Replace(" ", "").Length == 10)
             {
                 // Only a valid rebates category can be 10 characters long. Check if that special category is used and if so, display
                 // a message, if this is VSST625.
