@@ -43,7 +43,7 @@ namespace Dorrezo.Evlerio.Module.Aid
         {
             if (ultraTreeCatalog.SelectedNodes.Count > 0)
             {
-                if (SelectedGroup != null)
+                if (SelectedGroup != null && searchResults.AidGroups != null && searchResults.AidGroups.Length > 0 && searchResults.AidGroups[0].SubGroups != null)
                 {
                     foreach (AidSubGroup subGroup in searchResults.AidGroups[0].SubGroups)
                     {
