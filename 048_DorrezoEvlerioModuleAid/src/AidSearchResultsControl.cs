@@ -408,7 +408,7 @@ namespace Dorrezo.Evlerio.Module.Aid
 
         bool IAidResultsView.SortedByAmount
         {
-            set { ultraTreeResults.SortByAmount(); }
+            set { if (value) ultraTreeResults.SortByAmount(); }
         }
 
         void IAidResultsView.RemoveSortings()
@@ -430,6 +430,7 @@ namespace Dorrezo.Evlerio.Module.Aid
 
         private void InitializeComponent()
         {
+            components = new Container();
             UltraToolbar ultraToolbar1 = new UltraToolbar("ultraToolbar");
             PopupMenuTool popupMenuTool1 = new PopupMenuTool("popupMenuResults");
             ButtonTool buttonTool1 = new ButtonTool("buttonAddToKvPrescription");
