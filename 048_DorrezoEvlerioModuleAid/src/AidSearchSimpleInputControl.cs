@@ -413,6 +413,7 @@ namespace Dorrezo.Evlerio.Module.Aid
       this.locationRadioButton.TabIndex = 3;
       this.locationRadioButton.Text = "Anwendungsort";
       this.locationRadioButton.UseVisualStyleBackColor = true;
+      this.locationRadioButton.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnSearchTypeRadioButtonKeyDown);
       // 
       // groupRadioButton
       // 
@@ -423,6 +424,7 @@ namespace Dorrezo.Evlerio.Module.Aid
       this.groupRadioButton.TabIndex = 2;
       this.groupRadioButton.Text = "Produktgruppe";
       this.groupRadioButton.UseVisualStyleBackColor = true;
+      this.groupRadioButton.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnSearchTypeRadioButtonKeyDown);
       // 
       // thesaurusCheckBox
       // 
