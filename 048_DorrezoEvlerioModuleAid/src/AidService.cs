@@ -41,8 +41,8 @@ namespace Dorrezo.Evlerio.Module.Aid
         public AidService()
         {
             // This reads MedService, which resolves the service from ServiceManager. With the
-            // parameterised constructor the handler is attached to that resolved instance before
-            // _MedService is overwritten, so Shutdown may unsubscribe from a different instance.
+            // parameterised constructor the handler is moved to the given instance after
+            // _MedService is overwritten, so Shutdown unsubscribes from the same instance.
             MedService.PrescriptionSaved += OnPrescriptionSaved;
             AppRuntime.BeforeShowMainform += OnBeforeShowMainform;
         }
@@ -82,7 +82,9 @@ namespace Dorrezo.Evlerio.Module.Aid
         public AidService(IMedicationService medService)
             : this()
         {
+            MedService.PrescriptionSaved -= OnPrescriptionSaved;
             _MedService = medService;
+            MedService.PrescriptionSaved += OnPrescriptionSaved;
         }
 
         #endregion
@@ -162,7 +164,7 @@ namespace Dorrezo.Evlerio.Module.Aid
 
             // The search window is added and then looked up at once; the cast below throws if no
             // window is registered under the key.
-            SearchWindow.AddNewSearchWindowToSubViewAsync(typeof(AidSearchWindow), subView, windowKey, windowCaption, windowCaptionToolTip, windowTab, windowCaptionToolTip, flySearchWindowOut);
+            SearchWindow.AddNewSearchWindowToSubViewAsync(typeof(AidSearchWindow), subView, windowKey, windowCaption, windowCaptionToolTip, windowTab, windowTabToolTip, flySearchWindowOut);
 
             //Set active search window
             var aidSearchWindow = (AidSearchWindow)SearchWindow.GetSearchWindowByKey(windowKey, subView);
