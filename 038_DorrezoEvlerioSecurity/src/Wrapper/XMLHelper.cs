@@ -50,9 +50,8 @@ namespace Dorrezo.Evlerio.Security.Wrapper
             if (Element != null)
                 if (Element.HasChildNodes)
                 {
-                    // Non-element children are skipped here; the other child loops cast every child
-                    // to XmlElement, so a text or comment child node would throw
-                    // InvalidCastException there.
+                    // Non-element children are skipped, here and in the other child loops, so a
+                    // text or comment child node does not throw InvalidCastException.
                     foreach (XmlNode node in Element.ChildNodes)
                     {
                         if (node is XmlElement && node.Name == ElementName)
@@ -166,7 +165,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
             {
                 if (Element.HasChildNodes)
                 {
-                    foreach (XmlElement node in Element.ChildNodes)
+                    foreach (XmlElement node in Element.SelectNodes("*"))
                     {
                         if (node.Name == ElementName)
                         {
@@ -302,7 +301,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
             if (Element != null)
                 if (Element.HasChildNodes)
                 {
-                    foreach (XmlElement node in Element.ChildNodes)
+                    foreach (XmlElement node in Element.SelectNodes("*"))
                     {
                         if (node.Name == ElementName)
                         {
@@ -324,7 +323,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
             if (Element != null)
                 if (Element.HasChildNodes)
                 {
-                    foreach (XmlElement node in Element.ChildNodes)
+                    foreach (XmlElement node in Element.SelectNodes("*"))
                     {
                         if (node.Name == ElementName)
                         {
@@ -345,7 +344,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         {
             List<string> result = new List<string>();
 
-            foreach (XmlElement node in Element.ChildNodes)
+            foreach (XmlElement node in Element.SelectNodes("*"))
             {
                 if (node.Name == ElementName)
                 {
@@ -365,7 +364,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         {
             List<string> result = new List<string>();
 
-            foreach (XmlElement node in Element.ChildNodes)
+            foreach (XmlElement node in Element.SelectNodes("*"))
             {
                 if (node.Name == ElementName)
                 {
@@ -389,7 +388,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         {
             XmlElement result = null;
 
-            foreach (XmlElement node in Element.ChildNodes)
+            foreach (XmlElement node in Element.SelectNodes("*"))
             {
                 if (node.Name.Equals(ElementName))
                 {

@@ -79,8 +79,8 @@ namespace Dorrezo.Common.Cda
         }
 
         /// <summary>
-        /// Returns the first direct child whose qualified name matches, or null. The foreach casts
-        /// each child to XmlElement, so a text or comment child throws InvalidCastException.
+        /// Returns the first direct child whose qualified name matches, or null. Only element
+        /// children are read, so text and comment children are skipped.
         /// </summary>
         public static XmlElement GetElement(XmlElement Element, string ElementName)
         {
@@ -89,7 +89,7 @@ namespace Dorrezo.Common.Cda
             if (Element != null)
                 if (Element.HasChildNodes)
                 {
-                    foreach (XmlElement cnElement in Element.ChildNodes)
+                    foreach (XmlElement cnElement in Element.SelectNodes("*"))
                     {
                         if (cnElement.Name == ElementName)
                         {
@@ -203,7 +203,7 @@ namespace Dorrezo.Common.Cda
             {
                 if (Element.HasChildNodes)
                 {
-                    foreach (XmlElement cnElement in Element.ChildNodes)
+                    foreach (XmlElement cnElement in Element.SelectNodes("*"))
                     {
                         if (cnElement.Name == ElementName)
                         {
@@ -284,9 +284,9 @@ namespace Dorrezo.Common.Cda
         public static double GetAttributeDouble(XmlElement Element, string AttributeName)
         {
             double ret = 0;
-            // Dots become commas before parsing with the current culture, so "1.5" reads as 1.5
-            // under a comma-decimal culture such as German. Unparsable input gives 0.
-            double.TryParse(XmlUtil.GetAttribute(Element, AttributeName).Replace(".", ","), out ret);
+            // Commas become dots before parsing with the invariant culture, so "1.5" and "1,5"
+            // both read as 1.5 under any culture. Unparsable input gives 0.
+            double.TryParse(XmlUtil.GetAttribute(Element, AttributeName).Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out ret);
             return ret;
         }
 
@@ -334,7 +334,7 @@ namespace Dorrezo.Common.Cda
             if (Element != null)
                 if (Element.HasChildNodes)
                 {
-                    foreach (XmlElement cnElement in Element.ChildNodes)
+                    foreach (XmlElement cnElement in Element.SelectNodes("*"))
                     {
                         if (cnElement.Name == ElementName)
                         {
@@ -358,7 +358,7 @@ namespace Dorrezo.Common.Cda
             if (Element != null)
                 if (Element.HasChildNodes)
                 {
-                    foreach (XmlElement cnElement in Element.ChildNodes)
+                    foreach (XmlElement cnElement in Element.SelectNodes("*"))
                     {
                         if (cnElement.Name == ElementName)
                         {
@@ -378,7 +378,7 @@ namespace Dorrezo.Common.Cda
         {
             List<string> ret = new List<string>();
 
-            foreach (XmlElement ce in Element.ChildNodes)
+            foreach (XmlElement ce in Element.SelectNodes("*"))
             {
                 if (ce.Name == ElementName)
                 {
@@ -397,7 +397,7 @@ namespace Dorrezo.Common.Cda
         {
             List<string> ret = new List<string>();
 
-            foreach (XmlElement ce in Element.ChildNodes)
+            foreach (XmlElement ce in Element.SelectNodes("*"))
             {
                 if (ce.Name == ElementName)
                 {
@@ -421,7 +421,7 @@ namespace Dorrezo.Common.Cda
         {
             XmlElement ret = null;
 
-            foreach (XmlElement ce in Element.ChildNodes)
+            foreach (XmlElement ce in Element.SelectNodes("*"))
             {
                 if (ce.Name.Equals(ElementName))
                 {
@@ -439,7 +439,7 @@ namespace Dorrezo.Common.Cda
         {
             string ret = string.Empty;
 
-            foreach (XmlElement ce in Element.ChildNodes)
+            foreach (XmlElement ce in Element.SelectNodes("*"))
             {
                 if (ce.Name.Equals(ElementName))
                 {
