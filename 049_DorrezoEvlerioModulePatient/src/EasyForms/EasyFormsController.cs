@@ -920,10 +920,9 @@ namespace Dorrezo.Evlerio.Module.Patient.EasyForms
         private double GetDoubleFromElement(XmlElement ele, string attr)
         {
             double d = 0;
-            // Dots become commas before parsing with the current culture. This suits a
-            // comma-decimal culture: "7.5" becomes "7,5" and reads as 7.5. On failure the result
-            // is 0, not null.
-            double.TryParse(ele.GetAttribute(attr).Replace(".", ","), out d);
+            // Commas become dots before parsing with the invariant culture, so "7.5" and "7,5"
+            // both read as 7.5 under any culture. On failure the result is 0, not null.
+            double.TryParse(ele.GetAttribute(attr).Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d);
             return d;
         }
 
