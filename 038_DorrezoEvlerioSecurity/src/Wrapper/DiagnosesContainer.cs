@@ -191,7 +191,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
         }
         public void Add(MorbiRSADiagnosis v)
         {
-            if (!Exists(v.Code, v.DXG, v.Hierarchy, v.HMG, v.KRH))
+            if (!Exists(v.Code, v.DXG, v.Hierarchy, v.HMG, v.KRH) && !MorbiRSADiagnoses.Exists(delegate(MorbiRSADiagnosis p) { return p.Exist(v.Code, v.DXG, v.Hierarchy, v.HMG, v.KRH); }))
                 MorbiRSADiagnoses.Add(v);
         }
     }
