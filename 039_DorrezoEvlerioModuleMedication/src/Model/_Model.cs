@@ -34,8 +34,11 @@ namespace Dorrezo.Evlerio.Module.Medication.Model
             if (p == null)
                 return null;
             
-            var data = GetExtensionData(p);
-            return data.Identifier;
+            lock (p)
+            {
+                var data = GetExtensionData(p);
+                return data.Identifier;
+            }
         }
 
         public static void SetPrescriptionPackageType(this PackageData p, Dorrezo.Evlerio.Services.Medication.MedicamentPrescription.Contract.PrescriptionPackageType type)
