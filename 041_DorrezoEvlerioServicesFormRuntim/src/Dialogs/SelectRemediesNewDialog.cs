@@ -746,15 +746,15 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs
             int res = 0;
             if (hm != null)
             {
-                if (hm.verordnungsmenge.hoechstmenge_verordnung != null)
+                if (hm.verordnungsmenge != null && hm.verordnungsmenge.hoechstmenge_verordnung != null)
                 {
                     res = hm.verordnungsmenge.hoechstmenge_verordnung.V;
                 }
-                else if (hm.verordnungsmenge.orientierende_behandlungsmenge_massage != null)
+                else if (hm.verordnungsmenge != null && hm.verordnungsmenge.orientierende_behandlungsmenge_massage != null)
                 {
                     res = hm.verordnungsmenge.orientierende_behandlungsmenge_massage.V;
                 }
-                else if (hm.verordnungsmenge.orientierende_behandlungsmenge_standardisiert != null)
+                else if (hm.verordnungsmenge != null && hm.verordnungsmenge.orientierende_behandlungsmenge_standardisiert != null)
                 {
                     res = hm.verordnungsmenge.orientierende_behandlungsmenge_standardisiert.V;
                 }

@@ -207,6 +207,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                     case "CO_DE_VALRODEX_RV_KBS_NO_WL_HZV_Überleitungsbogen":
                     case "CO_DE_RV_KBS_SN_HZV_Überleitungsbogen":
                         if (hausarztService != null && userManagementService != null && pat != null &&
+                            userManagementService.GetSelectedCostCenter() != null &&
                             hausarztService.CheckPatientContractSoftwareFunction(pat, userManagementService.GetSelectedCostCenter().ID, DateTime.Today, "FORM1479"))
                         {
                             Client.UI.MessageDialog.ShowInformation(SR.FormularLoadPluginSet_Form1479_Message);

@@ -65,7 +65,7 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Policies
 
 					// only the correct target forms are offered and an IC contract must have the 
 					var targetForm = settingsService.GetFormIdentityByUniqueName(targetKey.UniqueName, targetKey.ValidFrom, true);
-					if (targetForm != null)
+					if (targetForm != null && currentPatient != null)
 					{
 						foreach (Dorrezo.Evlerio.Beo.ContractManagement.PatientParticipation p in currentPatient.GetActiveParticipations(userManagement.GetSelectedCostCenter().ID))
 						{
