@@ -249,11 +249,19 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             PTV11AdditionalProperties pTV11AdditionalProperties = getAdditionalPTV11Props(obj);
             bool isTest = false;
 
-            // This depends on OnFormLoaded having run first, because cachedBindingCtx is null
-            // until then.
-            CareProvider careProvider = (CareProvider) cachedBindingCtx.Get<CareProvider>();
-            CostCenterBase costCenter = cachedBindingCtx.Get<CostCenterBase>();
-            Patient patient = (Patient) cachedBindingCtx.Get<Patient>();
+            // Uses the binding context of the form that raised the event; falls back to the last
+            // loaded one.
+            BindingContext bindingCtx = cachedBindingCtx;
+            MouseArgs mouseArgs = obj as MouseArgs;
+            IForm form = mouseArgs != null && mouseArgs.Source.Document != null ? mouseArgs.Source.Document.Parent as IForm : null;
+            if (form != null && form.BindingContext != null)
+            {
+                bindingCtx = form.BindingContext;
+            }
+
+            CareProvider careProvider = (CareProvider) bindingCtx.Get<CareProvider>();
+            CostCenterBase costCenter = bindingCtx.Get<CostCenterBase>();
+            Patient patient = (Patient) bindingCtx.Get<Patient>();
             bool verbalConsent = false;
 
             CheckBox bVerbalConsent = obj.FindByIdAndCast<CheckBox>("cbVerbalConsent");
