@@ -2260,18 +2260,18 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 }
             }
 
-            // Status "XXXXX1X" da ein Ersatzmittel an der 6. Stelle
+            // Status "XXXXX1X" (Ersatzverordnung) bzw. "XXXXX2X" (§27a) an der 6. Stelle
             if (initializeErsatzVO)
             {
                 Label lblStatus = args.FindByIdAndCast<Label>("Status");
                 if (lblStatus != null)
                 {
                     // The status code is only rewritten when it has exactly seven characters. The
-                    // sixth character (index 5) becomes "1"; all others are kept. For example,
-                    // "0000000" becomes "0000010". Other lengths are left untouched.
+                    // sixth character (index 5) becomes "1", or "2" for §27a; all others are kept.
+                    // For example, "0000000" becomes "0000010". Other lengths are left untouched.
                     if (lblStatus.Text.Length == 7)
                     {
-                        lblStatus.Text = lblStatus.Text.Substring(0, 5) + "1" + lblStatus.Text.Substring(6);
+                        lblStatus.Text = lblStatus.Text.Substring(0, 5) + (ersatzerordnungType == ErsatzerordnungType.SGBV27a ? "2" : "1") + lblStatus.Text.Substring(6);
                     }
                 }
 
