@@ -1223,10 +1223,10 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                                                         // three months minus one day after it began. For
                                                         // example a start on the 15th of a month ends on the
                                                         // 14th three months later. When the recipe date lies
-                                                        // after the start, up to that end, and direct
+                                                        // on or after the start, up to that end, and direct
                                                         // activation is set, the replacement is cancelled
                                                         // and the loop over scheine stops.
-                                                        if ((recipeDate > ivSchein.PatientParticipation.ParticipationFrom.Value) &&
+                                                        if ((recipeDate >= ivSchein.PatientParticipation.ParticipationFrom.Value) &&
                                                                 (recipeDate <= ((ivSchein.PatientParticipation.ParticipationUntil == null || ivSchein.PatientParticipation.ParticipationUntil.Value == DateTime.MinValue) ? ivSchein.PatientParticipation.ParticipationFrom.Value.AddMonths(3).AddDays(-1) : ivSchein.PatientParticipation.ParticipationUntil)) &&
                                                                 (ivSchein.PatientParticipation.DirectActivation != null))
                                                         {

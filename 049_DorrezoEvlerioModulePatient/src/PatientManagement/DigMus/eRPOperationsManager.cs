@@ -898,14 +898,14 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                                                     // the assignment of MehrfachVOEinloesbarAb further
                                                     // down falls back on.
                                                     string sVonDatum = tempString[0].Substring(2);
-                                                    DateTime.TryParse(sVonDatum, out DateTime TVonDatum);
+                                                    DateTime.TryParseExact(sVonDatum, "dd.MM.yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime TVonDatum);
 
                                                     string sBisDatum = tempString[1];
 
                                                     DateTime? TBisDatum = null;
                                                     if (!string.IsNullOrEmpty(sBisDatum))
                                                     {
-                                                        if (DateTime.TryParse(sBisDatum, out DateTime TBisDatumNotNullable))
+                                                        if (DateTime.TryParseExact(sBisDatum, "dd.MM.yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime TBisDatumNotNullable))
                                                             TBisDatum = TBisDatumNotNullable;
                                                     }
 
@@ -1708,11 +1708,11 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.DigMus
                                     if (World.Instance.IntegratedCareContracts.hasContractSoftwareFunction(_currentCostCenter.ID, ivSchein.PatientParticipation.IdentifyingContractName, dateToCheck, "FORM907"))
                                     {
                                         // The patient counts as participating when the date lies
-                                        // after ParticipationFrom and on or before the end of
+                                        // on or after ParticipationFrom and on or before the end of
                                         // participation. A missing or MinValue end is replaced by
                                         // the start plus three months minus one day, e.g. a start
                                         // on 15 January gives an end on 14 April.
-                                        if ((dateToCheck > ivSchein.PatientParticipation.ParticipationFrom) &&
+                                        if ((dateToCheck >= ivSchein.PatientParticipation.ParticipationFrom) &&
                                             (dateToCheck <= (ivSchein.PatientParticipation.ParticipationUntil == null || ivSchein.PatientParticipation.ParticipationUntil.Value == DateTime.MinValue
                                                             ? ivSchein.PatientParticipation.ParticipationFrom.Value.AddMonths(3).AddDays(-1)
                                                             : ivSchein.PatientParticipation.ParticipationUntil)))
