@@ -155,7 +155,7 @@ namespace Dorrezo.Evlerio.Services.Medication.Common
                                        // The negative check keeps the first match. Later equal
                                        // items are still compared but do not overwrite it.
                                        if (foundItemIndex < 0
-                                           && ((item == null && itemToFind == null) || Comparer <T>.Default.Compare(item, itemToFind) == 0)
+                                           && ((item == null && itemToFind == null) || EqualityComparer <T>.Default.Equals(item, itemToFind))
                                            )
                                        {
                                            foundItemIndex = itemIndex;
