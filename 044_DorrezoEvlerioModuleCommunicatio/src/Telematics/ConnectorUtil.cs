@@ -465,9 +465,9 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
                     kvk.Hausnummer = (cd.Patient.Address.HouseNumber.Trim().Length > 9)
                         ? cd.Patient.Address.HouseNumber.Substring(0, 9).Trim()
                         : cd.Patient.Address.HouseNumber;
-                    kvk.StreetOhneHN = (cd.Patient.Address.Street.Length > 18)
-                        ? cd.Patient.Address.Street.Substring(0, 18).Trim()
-                        : cd.Patient.Address.Street.Trim();
+                    kvk.StreetOhneHN = (kvk.StreetOhneHN.Length > 18)
+                        ? kvk.StreetOhneHN.Substring(0, 18).Trim()
+                        : kvk.StreetOhneHN.Trim();
                 }
                 else
                 {

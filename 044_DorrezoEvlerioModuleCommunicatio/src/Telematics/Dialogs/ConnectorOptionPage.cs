@@ -37,8 +37,13 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics.Dialogs
       _tbTrustedViewerURL.Text = ConnectorOptions.CurrentActive.TrustedViewerUrl;
       _tbWorkplaceID.Text = ConnectorOptions.CurrentActive.WorkplaceID;
       _cbConnectorUse.Checked = ConnectorOptions.CurrentActive.ConnectorUse;
-      // Setting the texts above already raises the TextChanged handlers. This last call also
-      // brings the checkbox-dependent enable states in line with the loaded values.
+      // The handlers run only for a value that changes, so the shown values are copied into
+      // Temporary here as well. This last call also brings the checkbox-dependent enable states
+      // in line with the loaded values.
+      ConnectorOptions.Temporary.ConnectorHostname = _tbConnectorIP.Text;
+      ConnectorOptions.Temporary.TrustedViewerUrl = _tbTrustedViewerURL.Text;
+      ConnectorOptions.Temporary.WorkplaceID = _tbWorkplaceID.Text;
+      ConnectorOptions.Temporary.ConnectorUse = _cbConnectorUse.Checked;
       RefreshState();
     }
 
