@@ -59,6 +59,10 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics
         /// always written.
         /// </summary>
         private bool _IncludeDescriptions = true;
+        /// <summary>
+        /// Temporary copies of attachments, deleted once the document is closed.
+        /// </summary>
+        private System.Collections.Generic.List<string> _TempFiles = new System.Collections.Generic.List<string>();
         #endregion
 
 
@@ -280,6 +284,18 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics
             // Close must come before ToArray, otherwise the PDF is missing its cross-reference
             // table and trailer.
             _Doc.Close();
+            foreach (string tempFile in _TempFiles)
+            {
+                try
+                {
+                    File.Delete(tempFile);
+                }
+                catch (Exception ex)
+                {
+                    log.Warn(ex.Message);
+                }
+            }
+            _TempFiles.Clear();
 
             // serialise created file
             _MemoryStream.Flush();
@@ -408,6 +424,7 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics
                     }
                 }
 
+                _TempFiles.Add(tempFile);
                 try
                 {
                     // Any write failure, including null content, counts the file as not included.
@@ -456,7 +473,7 @@ namespace Dorrezo.Evlerio.Services.Communication.Telematics
 
                     // Starts a new page when the scaled image is taller than the space left above
                     // the bottom margin.
-                    if (writer.GetVerticalPosition(false) < picture.Height)
+                    if (writer.GetVerticalPosition(false) < picture.ScaledHeight)
                     {
                         doc.NewPage();
                     }
