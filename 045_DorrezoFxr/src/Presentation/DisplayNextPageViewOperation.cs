@@ -17,13 +17,15 @@ namespace Dorrezo.Fxr.Presentation
 			if (page == null)
                 return;
 
+			// Invisible pages are stepped over, as on the way back.
 			Page nextPage = document.GetFollowingPage(page);
-			// Stepping past the last page does nothing.
+			while (nextPage != null && !nextPage.Visible)
+				nextPage = document.GetFollowingPage(nextPage);
+			// Stepping past the last visible page does nothing.
 			if (nextPage == null)
 				return;
 
-			// The number is bumped by one, so it only stays correct if GetFollowingPage returns
-			// the next counted page.
+			// The number counts visible pages, so it is bumped by one.
 			presentationManager.PageNumber += 1;
 			presentationManager.RenderView(nextPage);
 		}

@@ -28,8 +28,9 @@ namespace Dorrezo.Fxr.Elements.ModelBuilder
 		{
 			// The child elements of a row become its values in document order, one for each
 			// column.
-			navigator.MoveToFirstChild();
 			var result = new GridComboBoxItem();
+			if (!navigator.MoveToChild(XPathNodeType.Element))
+				return new ParserResult<IGridComboBoxItem>(result);
 
 			do
 			{

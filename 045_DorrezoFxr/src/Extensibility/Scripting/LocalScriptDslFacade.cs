@@ -73,6 +73,7 @@ namespace Dorrezo.Fxr.Extensibility.Scripting {
 
         public ILocalScriptDslFacade End() {
             _Configuration.End();
+            _ActionsDelegate = _Configuration.Add;
             return this;
             }
 
