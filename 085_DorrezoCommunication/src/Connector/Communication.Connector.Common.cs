@@ -54,11 +54,11 @@ namespace Dorrezo.Communication.Connector
     }
 
     /// <summary>
-    /// The deserializing constructor does not read "sdk_error_detail" back, so ErrorDetail is null
-    /// after a round trip even though GetObjectData wrote it.
+    /// The deserializing constructor reads "sdk_error_detail" back, as GetObjectData wrote it.
     /// </summary>
     protected ConnectorException(SerializationInfo info, StreamingContext context) : base(info, context)
     {
+      this.sdk_error_detail = (SdkErrorDetail) info.GetValue("sdk_error_detail", typeof (SdkErrorDetail));
     }
   }
 }

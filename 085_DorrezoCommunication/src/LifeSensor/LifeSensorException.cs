@@ -25,7 +25,10 @@ namespace Dorrezo.Communication.LifeSensor
             sdk_error_detail = err_detail; 
         }
 
-        protected LifeSensorException(SerializationInfo info, StreamingContext context) : base(info, context) { }
+        protected LifeSensorException(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+            sdk_error_detail = (SdkErrorDetail)info.GetValue("sdk_error_detail", typeof(SdkErrorDetail));
+        }
 
         public SdkErrorDetail ErrorDetail
         {

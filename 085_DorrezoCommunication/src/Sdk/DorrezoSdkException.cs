@@ -29,7 +29,9 @@ namespace Dorrezo.Communication.Sdk
 		}
 		protected DorrezoSdkException(SerializationInfo info, StreamingContext context)
 			: base(info, context)
-		{ }
+		{
+			sdk_error_detail = (SdkErrorDetail)info.GetValue("sdk_error_detail", typeof(SdkErrorDetail));
+		}
 
 		public SdkErrorDetail ErrorDetail
 		{

@@ -634,7 +634,10 @@ namespace Dorrezo.Communication.Sdk
         /// <returns></returns>
         public object Clone()
         {
-            return this;
+            SdkConfiguration copy = new SdkConfiguration();
+            copy.config = new Dictionary<string, string>(config);
+            copy._LifeSensorVersion = _LifeSensorVersion;
+            return copy;
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Security;
 
 namespace Dorrezo.Communication.Sdk
 {
@@ -155,18 +156,18 @@ namespace Dorrezo.Communication.Sdk
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<SDKError>");
-            sb.Append("<Component>"+this.Component+"</Component>");
-            sb.Append("<ComponentVersion>" + this.ComponentVersion + "</ComponentVersion>");
-            sb.Append("<CustomErrorString>" + this.CustomErrorString + "</CustomErrorString>");
-            sb.Append("<Details>" + this.Details + "</Details>");
+            sb.Append("<Component>"+SecurityElement.Escape(this.Component)+"</Component>");
+            sb.Append("<ComponentVersion>" + SecurityElement.Escape(this.ComponentVersion) + "</ComponentVersion>");
+            sb.Append("<CustomErrorString>" + SecurityElement.Escape(this.CustomErrorString) + "</CustomErrorString>");
+            sb.Append("<Details>" + SecurityElement.Escape(this.Details) + "</Details>");
             // bool.ToString yields "True" or "False".
             sb.Append("<Error>" + this.Error.ToString() + "</Error>");
             sb.Append("<ErrorCode>" + this.ErrorCode + "</ErrorCode>");
-            sb.Append("<ErrorCodeDescription>" + this.ErrorCodeDescription + "</ErrorCodeDescription>");
-            sb.Append("<ErrorString>" + this.ErrorString + "</ErrorString>");
-            sb.Append("<Originator>" + this.Originator + "</Originator>");
+            sb.Append("<ErrorCodeDescription>" + SecurityElement.Escape(this.ErrorCodeDescription) + "</ErrorCodeDescription>");
+            sb.Append("<ErrorString>" + SecurityElement.Escape(this.ErrorString) + "</ErrorString>");
+            sb.Append("<Originator>" + SecurityElement.Escape(this.Originator) + "</Originator>");
             sb.Append("<Severity>" + this.Severity + "</Severity>");
-            sb.Append("<System>" + this.System + "</System>");
+            sb.Append("<System>" + SecurityElement.Escape(this.System) + "</System>");
             sb.Append("</SDKError>");
             return sb.ToString();
         }
