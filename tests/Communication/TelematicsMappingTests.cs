@@ -48,5 +48,12 @@ namespace Dorrezo.Evlerio.Tests.Communication
             Assert.Equal(new DateTime(2027, 3, 31), next.GetEndDate().Date);
             Assert.Equal(new DateTime(2026, 3, 31), KVK.EndOfQuarter(new DateTime(2026, 2, 10)).Date);
         }
+
+        [Fact]
+        public void ADocumentOverTheSizeLimitIsRefusedNotSentAsNothing()
+        {
+            var doc = new Dorrezo.Communication.Data.Document { BinaryData = new byte[32 * 1024 * 1024 + 1] };
+            Assert.Throws<Exception>(() => new DorrezoDocumentMapper(null, null).FillDocument(null, doc));
+        }
     }
 }
