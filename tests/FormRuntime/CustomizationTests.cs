@@ -1,8 +1,15 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Threading;
 using Dorrezo.Evlerio.Beo.PatientManagement;
+using Dorrezo.Evlerio.Beo.Remedy;
 using Dorrezo.Evlerio.Beo.ScheinManagement;
 using Dorrezo.Evlerio.Beo.TelematikInfrastruktur;
 using Dorrezo.Evlerio.Client.Services.Medication;
+using Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Dialogs;
+using Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Helpers;
 using Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins;
 using Xunit;
 
@@ -57,6 +64,89 @@ namespace Dorrezo.Evlerio.Tests.FormRuntime
             Assert.Null(TIAssignmentUtil.GetBestSuitedAssignment("PC1", 5, -1, 8, assignments));
         }
 
+        private const string Ptv11Template = @"<FormDocument>
+  <Name>PTV11</Name>
+  <DisplayName>Psychotherapie</DisplayName>
+  <Description>Test form</Description>
+  <ValidFrom>2020-01-01</ValidFrom>
+  <ValidTo>2099-12-31</ValidTo>
+  <IPage>
+    <IPart>
+      <Name>Part1</Name>
+      <Size>400, 200</Size>
+      <ICheckbox>
+        <Name>cdAnalytischePT</Name>
+        <Size>150, 20</Size>
+        <Location>10, 10</Location>
+      </ICheckbox>
+      <ICheckbox>
+        <Name>cbTiefenpsychologisch</Name>
+        <Size>150, 20</Size>
+        <Location>10, 40</Location>
+      </ICheckbox>
+    </IPart>
+  </IPage>
+</FormDocument>";
+
+        [Fact]
+        public void Ptv11RequestCarriesTheTickedProcedure()
+        {
+            using (var form = new Dorrezo.Fxr.Elements.Form<Dorrezo.Fxr.Elements.ModelBuilder.DocumentModelBuilder>())
+            {
+                form.LoadModelByString(Ptv11Template);
+                form.FindByIdAndCast<Dorrezo.Fxr.Elements.CheckBox>("cdAnalytischePT").Checked = true;
+                var getProps = typeof(PTV11PluginSet).GetMethod("getAdditionalPTV11Props", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
+                var props = (SOLVORO.Evlerio.Services.Communication.Contract.PTV11AdditionalProperties)getProps.Invoke(new PTV11PluginSet(), new object[] { form });
+
+                Assert.Equal(PTV11EmpfohleneVerfahren.AnalytischePsychotherapie, props.Verfahren);
+            }
+        }
+
+        private const string TransportTemplate = @"<FormDocument>
+  <Name>Muster04</Name>
+  <DisplayName>Krankenbeförderung</DisplayName>
+  <Description>Test form</Description>
+  <ValidFrom>2020-01-01</ValidFrom>
+  <ValidTo>2099-12-31</ValidTo>
+  <IPage>
+    <IPart>
+      <Name>Part1</Name>
+      <Size>400, 200</Size>
+      <ILabel>
+        <Name>Kassennummer</Name>
+        <Size>150, 20</Size>
+        <Location>10, 10</Location>
+      </ILabel>
+    </IPart>
+  </IPage>
+</FormDocument>";
+
+        [Fact]
+        public void WorkAccidentUntickedRestoresNoOtherPatientsInsurerNumber()
+        {
+            using (var first = new Dorrezo.Fxr.Elements.Form<Dorrezo.Fxr.Elements.ModelBuilder.DocumentModelBuilder>())
+            using (var second = new Dorrezo.Fxr.Elements.Form<Dorrezo.Fxr.Elements.ModelBuilder.DocumentModelBuilder>())
+            {
+                first.LoadModelByString(TransportTemplate);
+                second.LoadModelByString(TransportTemplate);
+                var firstLabel = first.FindByIdAndCast<Dorrezo.Fxr.Elements.Label>("Kassennummer");
+                var secondLabel = second.FindByIdAndCast<Dorrezo.Fxr.Elements.Label>("Kassennummer");
+                firstLabel.Text = "108018007";
+                secondLabel.Text = string.Empty;
+                var pluginSet = new KrankenbefoerderungPluginSet();
+                var toggle = typeof(KrankenbefoerderungPluginSet).GetMethod("ClearOrRestoreHealthInsuranceNumberTextboxValue", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
+                toggle.Invoke(pluginSet, new object[] { new Dorrezo.Fxr.Elements.ValueUpdateArgs<bool>(firstLabel, false, true) });
+                toggle.Invoke(pluginSet, new object[] { new Dorrezo.Fxr.Elements.ValueUpdateArgs<bool>(secondLabel, false, true) });
+                toggle.Invoke(pluginSet, new object[] { new Dorrezo.Fxr.Elements.ValueUpdateArgs<bool>(secondLabel, true, false) });
+                toggle.Invoke(pluginSet, new object[] { new Dorrezo.Fxr.Elements.ValueUpdateArgs<bool>(firstLabel, true, false) });
+
+                Assert.True(string.IsNullOrEmpty(secondLabel.Text));
+                Assert.Equal("108018007", firstLabel.Text);
+            }
+        }
+
         [Fact]
         public void AnAssignmentNeedsOnlyWhatItsSubjectNames()
         {
@@ -66,6 +156,43 @@ namespace Dorrezo.Evlerio.Tests.FormRuntime
             var error = Assert.Throws<System.InvalidOperationException>(
                 () => new TIAssignment { Subject = TIAssignmentSubject.Workstation, Context = context }.AssertMinimumInitialisation(true));
             Assert.Equal("Arbeitsplatz", error.Message);
+        }
+
+        [Fact]
+        public void RepeatPrescriptionDialogReadsBackThePeriodsItWrote()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                using (var dialog = new MehrfachVODialog(new DateTime(2025, 3, 5), "1:05.03.2025-04.06.2025\r\n2:05.06.2025-04.09.2025\r\n"))
+                {
+                    typeof(MehrfachVODialog).GetMethod("MehrfachVODialog_Load", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+
+                    Assert.Equal(new[] { "1:05.03.2025-04.06.2025", "2:05.06.2025-04.09.2025" },
+                        dialog.GetMehrfachVOData().Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void OnlyCombinationRemediesCountTowardsTheCombinationQuantity()
+        {
+            var remedies = new List<RemedyBaseInfo>
+            {
+                new RemedyBaseInfo { Priority = true, IsPartOfStandardizedRemedyCombination = true, Quantity = 6 },
+                new RemedyBaseInfo { Additional = true, Quantity = 6 }
+            };
+
+            var count = typeof(HMVHelper).GetMethod("GetHeilmittelVOCountFromSHMK", BindingFlags.Static | BindingFlags.NonPublic)
+                .Invoke(null, new object[] { remedies, 0 });
+
+            Assert.Equal(6, count);
         }
     }
 }
