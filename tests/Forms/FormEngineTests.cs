@@ -197,6 +197,81 @@ namespace Dorrezo.Evlerio.Tests.Forms
             }
         }
 
+        [Fact]
+        public void AnActionAfterEndRunsWhateverTheCondition()
+        {
+            using (var form = new Form<DocumentModelBuilder>())
+            {
+                form.LoadModelByString(Template);
+
+                // "Agree" is enabled, so the Then branch runs and the Else branch does not; the
+                // action after End belongs to neither branch.
+                Dorrezo.Fxr.Dsl.IFormConfigurationBuilder builder = new Dorrezo.Fxr.Dsl.FormConfigurationBuilder();
+                builder.When().ElementIsEnabled("Agree").Then().EnableElement("Note")
+                    .Else().DisableElement("Note").End().DisableElement("Agree").Execute(form);
+
+                Assert.True(form.FindByIdAndCast<Label>("Note").Enabled);
+                Assert.False(form.FindByIdAndCast<CheckBox>("Agree").Enabled);
+            }
+        }
+
+        [Fact]
+        public void AComboBoxWithAnEmptyItemListHasNoItems()
+        {
+            using (var form = new Form<DocumentModelBuilder>())
+            {
+                form.LoadModelByString(Template.Replace("</IPart>",
+                    "<ICombobox><Name>Choice</Name><Size>150, 20</Size><Location>10, 70</Location><Items /></ICombobox></IPart>"));
+
+                Assert.Equal(0, form.FindByIdAndCast<Dorrezo.Fxr.Elements.ComboBox>("Choice").Count);
+            }
+        }
+
+        /// <summary>The template with a second page, hidden, and a third one.</summary>
+        private static readonly string ThreePages = Template.Replace("</IPage>", "</IPage>"
+            + "<IPage><IPart><Name>Part2</Name><Size>400, 200</Size><Visible>false</Visible><ICheckbox><Name>Hidden</Name>"
+            + "<Size>150, 20</Size><Location>10, 10</Location><Text>Verborgen</Text></ICheckbox></IPart></IPage>"
+            + "<IPage><IPart><Name>Part3</Name><Size>400, 200</Size><ICheckbox><Name>Third</Name>"
+            + "<Size>150, 20</Size><Location>10, 10</Location><Text>Dritte Seite</Text></ICheckbox></IPart></IPage>");
+
+        [Fact]
+        public void PreviousPageStepsOverAHiddenPage()
+        {
+            using (var clientForm = WinFormsRuntime.CreateForm(new NoStore(), new ServiceContainer(), new object()))
+            {
+                clientForm.LoadModelByString(ThreePages);
+                clientForm.PerformViewOperation(ViewOperation.DisplayPageByHumanNumber(2));
+                clientForm.PerformViewOperation(ViewOperation.DisplayPreviousPage);
+
+                Assert.NotEmpty(clientForm.ActiveView.Controls.Find("Agree", true));
+            }
+        }
+
+        [Fact]
+        public void NextPageStepsOverAHiddenPage()
+        {
+            using (var clientForm = WinFormsRuntime.CreateForm(new NoStore(), new ServiceContainer(), new object()))
+            {
+                clientForm.LoadModelByString(ThreePages);
+                clientForm.PerformViewOperation(ViewOperation.DisplayFirstPage);
+                clientForm.PerformViewOperation(ViewOperation.DisplayNextPage);
+
+                Assert.NotEmpty(clientForm.ActiveView.Controls.Find("Third", true));
+            }
+        }
+
+        [Fact]
+        public void AnErrorMessageSetByAScriptIsShownAsItsMessage()
+        {
+            using (var form = new Form<DocumentModelBuilder>())
+            {
+                form.LoadModelByString(Template);
+                new Dorrezo.Fxr.Extensibility.Scripting.LocalScriptFacade(form).SetErrorMessage("Agree", "Bitte zustimmen");
+
+                Assert.Equal("Bitte zustimmen", form.FindByIdAndCast<CheckBox>("Agree").Errors.Single().Message);
+            }
+        }
+
         /// <summary>Entity service of a form that keeps the data of its last save.</summary>
         private sealed class CapturingStore : IFormEntityService<long>
         {
