@@ -72,5 +72,23 @@ namespace Dorrezo.Evlerio.Tests.Medication
                 Assert.True(PrescriptionPackageType.CommonPackage.IsCombinable(packageType));
             }
         }
+
+        /// <summary>
+        /// Saving emergency medication drops the package kinds it does not keep, one by one: an aid
+        /// by paragraph 36.5 is left out and the drug beside it is kept, rather than failing them all.
+        /// </summary>
+        [Fact]
+        public void AnAidByParagraph36Point5IsLeftOutOfTheEmergencyMedicationAndTheDrugBesideItKept()
+        {
+            Package aid = new Package { Type = PrescriptionPackageType.AuxiliaryParagraph36Point5, Pcn = "01234567" };
+            Package drug = new Package { Type = PrescriptionPackageType.MedicamentPackage, Pcn = "07654321" };
+
+            var kept = (Package[])typeof(EmergencyMedicationServiceFacade).GetMethod("RemovePackagesWithInvalidType",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(new EmergencyMedicationServiceFacade(), new object[] { new[] { aid, drug } });
+
+            Assert.Null(kept[0]);
+            Assert.Same(drug, kept[1]);
+        }
     }
 }
