@@ -60,6 +60,27 @@ namespace Dorrezo.Evlerio.Tests.PatientManagement
         }
 
         [Fact]
+        public void ACardStreetWithTheHouseNumberInItIsSplitIntoStreetAndNumber()
+        {
+            Comm.ContractData data = CardData(Comm.InsuranceType.GKV);
+            data.Patient.Address = new Comm.Address { Street = "Hauptstr. 12", HouseNumber = "", City = "Berlin", PostalCode = "10115", Country = "D" };
+            KVK card = new KVK();
+            ConnectorUtil.CreateKvkFromContractData(data, card);
+            Assert.Equal("Hauptstr.", card.StreetOhneHN);
+            Assert.Equal("12", card.Hausnummer);
+        }
+
+        [Fact]
+        public void ACardStreetKeepsNoCopyOfItsSeparateHouseNumber()
+        {
+            Comm.ContractData data = CardData(Comm.InsuranceType.GKV);
+            data.Patient.Address = new Comm.Address { Street = "Hauptstr. 12", HouseNumber = "12", City = "Berlin", PostalCode = "10115", Country = "D" };
+            KVK card = new KVK();
+            ConnectorUtil.CreateKvkFromContractData(data, card);
+            Assert.Equal("Hauptstr.", card.StreetOhneHN);
+        }
+
+        [Fact]
         public void ACardSavedStatutoryWithoutCostCarrierIsAGkvCard()
         {
             // The patient view saves it as G; the Schein dialog looks the quarter's GKV card up.
