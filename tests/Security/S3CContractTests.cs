@@ -83,5 +83,14 @@ namespace Dorrezo.Evlerio.Tests.Security
             Assert.False(contracts.HasFunction(practice, "4711", Today, "F-BQ-13"));
             Assert.False(contracts.HasFunction(practice, "4711", Today, "F-AM-49"));
         }
+
+        [Fact]
+        public void AFunctionWithoutConditionsHoldsOnlyWhileItIsValid()
+        {
+            SoftwareContractFunction function = new SoftwareContractFunction { Id = "F-BQ-13", ValidFrom = new DateTime(2025, 1, 1), ValidUntil = new DateTime(2025, 12, 31) };
+            Assert.True(function.Exists("F-BQ-13", 20, new DateTime(2025, 6, 30)));
+            Assert.False(function.Exists("F-BQ-13", 20, Today));
+            Assert.False(function.Exists("F-BQ-13", null, 20, Today));
+        }
     }
 }
