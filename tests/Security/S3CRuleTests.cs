@@ -134,5 +134,16 @@ namespace Dorrezo.Evlerio.Tests.Security
             request.Date = new DateTime(2027, 1, 1);
             Assert.Empty(request.Contract.CheckRuleForATC(request).Results);
         }
+
+        [Fact]
+        public void AClonedResultKeepsItsDrugSuggestions()
+        {
+            S3CResult result = new S3CResult();
+            result.PCNAlternatives.Add(new S3CPCN("-1", Today, "07654321"));
+            result.ATCAlternatives.Add(new S3CATC("-1", Today, "C10AA05"));
+            S3CResult clone = result.Clone();
+            Assert.Equal("07654321", Assert.Single(clone.PCNAlternatives).PCN);
+            Assert.Equal("C10AA05", Assert.Single(clone.ATCAlternatives).ATC);
+        }
     }
 }
