@@ -54,9 +54,9 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 				// IK group, main IK or region conditions.
 				return  (this.Id.Equals(functionNumber) &&
 						(ValidFrom <= date && (ValidUntil.Equals(DateTime.MinValue) || ValidUntil >= date)) &&
-						(!Conditions.HasIKGroups(date) || mhi == null || (ValidFrom <= date && (ValidUntil.Equals(DateTime.MinValue) || ValidUntil >= date) && Conditions.IKGroupConditions.Exists(p => mhi.MatchesIkGroup(kvRegion, p.IKGroup, date)))) &&
-						(!Conditions.HasMainIks || mhi == null || (ValidFrom <= date && (ValidUntil.Equals(DateTime.MinValue) || ValidUntil >= date) && Conditions.ExistsMainIK(mhi.MainInsurance.Ik, date))) &&
-						(!Conditions.HasKVRegions || (ValidFrom <= date && (ValidUntil.Equals(DateTime.MinValue) || ValidUntil >= date) && Conditions.ExistsKVRegion(kvRegion, date))));
+						(!Conditions.HasIKGroups(date) || mhi == null || Conditions.IKGroupConditions.Exists(p => mhi.MatchesIkGroup(kvRegion, p.IKGroup, date))) &&
+						(!Conditions.HasMainIks || mhi == null || Conditions.ExistsMainIK(mhi.MainInsurance.Ik, date)) &&
+						(!Conditions.HasKVRegions || Conditions.ExistsKVRegion(kvRegion, date)));
 			}
 			catch(Exception e)
 			{
@@ -74,7 +74,7 @@ namespace Dorrezo.Evlerio.Security.Wrapper
 		public bool Exists(string functionNumber, long kvRegion, DateTime date)
 		{
 			// The validity dates are checked for every entry, with or without region conditions.
-			return this.Id.Equals(functionNumber) && (ValidFrom <= date && (ValidUntil.Equals(DateTime.MinValue) || ValidUntil >= date)) && (!Conditions.HasKVRegions || (ValidFrom <= date && (ValidUntil.Equals(DateTime.MinValue) || ValidUntil >= date) && Conditions.ExistsKVRegion(kvRegion, date)));
+			return this.Id.Equals(functionNumber) && (ValidFrom <= date && (ValidUntil.Equals(DateTime.MinValue) || ValidUntil >= date)) && (!Conditions.HasKVRegions || Conditions.ExistsKVRegion(kvRegion, date));
 		}
 
 	}
