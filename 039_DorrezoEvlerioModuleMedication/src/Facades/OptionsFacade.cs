@@ -50,18 +50,9 @@ namespace Dorrezo.Evlerio.Module.Medication.Facades
 			// A save still running is waited for first, so the read cannot return options older
 			// than the last save.
 			WaitUntilSearchOptionsSaved();
-			SearchOptions result = null;
-			try
-			{
-				// A null answer is replaced by defaults, and an exception is passed on to the caller.
-				// The Get/Save callers below read the result straight away.
-				result = GetTask<ICatalogsService>().GetOptions(_UserID) ?? SearchOptions.CreateDefault();
-			}
-			catch (Exception)
-			{
-				throw;
-			}
-			return result;
+			// A null answer is replaced by defaults, and an exception is passed on to the caller.
+			// The Get/Save callers below read the result straight away.
+			return GetTask<ICatalogsService>().GetOptions(_UserID) ?? SearchOptions.CreateDefault();
 		}
 
 		#endregion Internal methods
