@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Security;
 using SOLVORO.Evlerio.Services.Communication.Contract;
 using Dorrezo.Evlerio.Beo.PatientManagement;
@@ -76,7 +75,6 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
         /// </summary>
         private SecureString Pin;
         private BindingContext cachedBindingCtx;
-        private readonly ConditionalWeakTable<TextBox, BindingContext> bindingCtxByForm = new ConditionalWeakTable<TextBox, BindingContext>();
         private IComponentQueryable cachedQueryable;
         private Muster6AdditionalProperties propertiesForMuster6;
         /// <summary>
@@ -193,13 +191,6 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
             // These cached values are later read by the hash and by PrintZALVINIAVermittlungscode. Both
             // assume this handler has run for the current form.
             this.cachedBindingCtx = obj.BindingContext;
-            var loadedUeberweisungAn = obj.FindByIdAndCast<TextBox>(_UeberweisungAn);
-            if (loadedUeberweisungAn != null)
-            {
-                this.bindingCtxByForm.Remove(loadedUeberweisungAn);
-                this.bindingCtxByForm.Add(loadedUeberweisungAn, obj.BindingContext);
-            }
-
             this.cachedQueryable = obj;
             // Baseline taken before any dialog has run, so the four specialty lists still come
             // from any earlier run or are absent.
@@ -389,14 +380,15 @@ namespace Dorrezo.Evlerio.Services.FormRuntime.UI.Customization.Plugins
                 // Uses the binding context of the form that raised the event; falls back to the last loaded one.
                 var bindingCtx = this.cachedBindingCtx;
                 var formArgs = obj as FormEventArgs;
-                BindingContext loadedCtx;
+                var mouseArgs = obj as MouseArgs;
+                IForm clickedForm = mouseArgs != null && mouseArgs.Source.Document != null ? mouseArgs.Source.Document.Parent as IForm : null;
                 if (formArgs != null)
                 {
                     bindingCtx = formArgs.BindingContext;
                 }
-                else if (ueberweisungAn != null && this.bindingCtxByForm.TryGetValue(ueberweisungAn, out loadedCtx))
+                else if (clickedForm != null && clickedForm.BindingContext != null)
                 {
-                    bindingCtx = loadedCtx;
+                    bindingCtx = clickedForm.BindingContext;
                 }
 
                 var arzt = bindingCtx.Get<CareProvider>();
