@@ -471,8 +471,8 @@ namespace Dorrezo.Evlerio.Module.Communication.Telematics
                 }
                 else
                 {
-                    if (!string.IsNullOrEmpty(kvk.StreetOhneHN) && kvk.StreetOhneHN.Length > 28) kvk.StreetOhneHN = kvk.StreetOhneHN.Substring(0, 28).Trim();
-                    else if (kvk.StreetOhneHN != null) kvk.StreetOhneHN = kvk.StreetOhneHN.Trim();
+                    if (kvk.StreetOhneHN.Length > 28) kvk.StreetOhneHN = kvk.StreetOhneHN.Substring(0, 28).Trim();
+                    else kvk.StreetOhneHN = kvk.StreetOhneHN.Trim();
                 }
             }
             // WLC takes the address country only when it is non-empty and differs from
