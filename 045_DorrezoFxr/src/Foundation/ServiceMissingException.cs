@@ -57,7 +57,7 @@ namespace Dorrezo.Fxr.Foundation
 			// change together.
 			foreach(SerializationEntry entry in info)
 				if(entry.Name == _ServiceNameIdentifier)
-					_ServiceName = info.GetString(_ServiceNameIdentifier);
+					_ServiceName = (string)entry.Value;
 		}
 
         /// <summary>
