@@ -52,11 +52,11 @@ namespace Dorrezo.Evlerio.Security.Wrapper
                 {
                     // Non-element children are skipped, here and in the other child loops, so a
                     // text or comment child node does not throw InvalidCastException.
-                    foreach (XmlNode node in Element.ChildNodes)
+                    foreach (XmlElement node in Element.SelectNodes("*"))
                     {
-                        if (node is XmlElement && node.Name == ElementName)
+                        if (node.Name == ElementName)
                         {
-                            result = (XmlElement)node;
+                            result = node;
                             break;
                         }
                     }
