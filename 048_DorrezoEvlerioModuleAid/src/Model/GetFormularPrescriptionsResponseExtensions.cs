@@ -100,9 +100,15 @@ namespace Dorrezo.Evlerio.Module.Aid.Model
 					continue;
 				}
 
-				// SortedList.Add throws on a duplicate key, so two list packages with the same ID
-				// in one prescription make the conversion fail.
-				result.Add( package.ID, package.Amount );
+				// Two list packages with the same ID in one prescription have their amounts totalled.
+				if ( !result.ContainsKey( package.ID ) )
+				{
+					result.Add( package.ID, package.Amount );
+				}
+				else
+				{
+					result[ package.ID ] += package.Amount;
+				}
 			}
 
 			return result;
