@@ -241,6 +241,7 @@ namespace Dorrezo.Evlerio.Module.Aid.Presenter.Patient
                             this.ProcessResponseActions(createPrescriptionResponse.Actions);
                             return false;
                         }
+                        retVal = true;
                     }
                 }
             }
