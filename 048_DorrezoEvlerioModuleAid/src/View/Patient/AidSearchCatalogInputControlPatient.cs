@@ -245,6 +245,7 @@ namespace Dorrezo.Evlerio.Module.Aid.View.Patient
 
             if (node != null)
             {
+                ultraTreeCatalog.ActiveNode = node;
                 node.Selected = true;
             }
             // The repeat tool is enabled only on nodes that have a parent. A click on empty space
