@@ -560,8 +560,9 @@ namespace Dorrezo.Evlerio.Module.Patient.AdditionalPatientInformations.Search
 
             //Set up radiobutton options: Default is quarter
             _rbQuarter.Checked = true;
-            // The quarter list is built with AddRange and never cleared first. Init runs again
-            // every time the cost center changes, so each change adds the same entries once more.
+            // The quarter list is cleared and then built with AddRange. Init runs again every time
+            // the cost center changes, so the list is rebuilt on each change.
+            _cbQuartal.Items.Clear();
             _cbQuartal.Items.AddRange(StatisticHelper.GetQuarterItems(20, 2));
             // Index 2 is the default quarter shown in the list. Changing the arguments of
             // GetQuarterItems also moves which quarter this index points to.
