@@ -369,6 +369,9 @@ namespace Dorrezo.Evlerio.Module.Patient
 
                     patient = this.parseScannedInBMP(fullPlanWithoutPages, out foundPatients);
 
+                    if (patient == null)
+                        return;
+
                     /// Find patients
                     if (foundPatients != null)
                     {
@@ -383,8 +386,8 @@ namespace Dorrezo.Evlerio.Module.Patient
                             /// Dialog open
                             FindPatientForBMPDialog dialog = new FindPatientForBMPDialog(patient, foundPatients);
                             
-                            // The selected ID is taken only when the dialog result is not OK.
-                            if (dialog.ShowDialog(AppRuntime.MainWindow) != DialogResult.OK)
+                            // The selected ID is taken only when the dialog result is OK.
+                            if (dialog.ShowDialog(AppRuntime.MainWindow) == DialogResult.OK)
                             {
                                 patientID = dialog.SelectedPatientID;
                             }
@@ -486,8 +489,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             foundPatients = null;
 
             // Returns null with foundPatients null when the merged plan has no patient header.
-            // DoAdmission then treats this as "not found", and building its message from a null
-            // patient throws.
+            // DoAdmission then stops without opening or merging a plan.
             if (fullPlanWithoutPages != null && fullPlanWithoutPages.BmpPatient != null)
             {
                 string firstName = fullPlanWithoutPages.BmpPatient.FirstName;
