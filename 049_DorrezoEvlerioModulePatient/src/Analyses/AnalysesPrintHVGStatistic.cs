@@ -285,14 +285,17 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
             document.Add(innerTable);
 
-            // This note about VERAH eligibility is printed for every search type, not only VERAH.
+            // This note about VERAH eligibility is printed only for the VERAH search type.
             PdfPTable infoTable = new PdfPTable(new float[] { 100 });
             infoTable.HorizontalAlignment = Element.ALIGN_LEFT;
             infoTable.SpacingAfter = 15;
             infoTable.WidthPercentage = 100;
-            infoTable.AddCell(new Phrase("Folgende Versicherte können im Rahmen von VERAH ® TopVersorgt behandelt werden:", boldFont));
+            if (_StatisticType == HVGStatistic_SearchType.VERAH)
+            {
+                infoTable.AddCell(new Phrase("Folgende Versicherte können im Rahmen von VERAH ® TopVersorgt behandelt werden:", boldFont));
 
-            document.Add(infoTable);
+                document.Add(infoTable);
+            }
         }
     }
 }
