@@ -100,8 +100,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 }
                 if (_Pcssr != null && _Pcssr.ShowDetails)
                 {
-                    // All entries write to the same two cells of this one row, so only the last
-                    // entry that is not skipped stays visible.
+                    // Each entry that is not skipped gets its own row; the patient cells are only
+                    // filled on the first of them.
+                    bool written = false;
                     foreach (PatientCombinedSearchEntry entry in row.Entries)
                     {
                         // Skips entries whose count merely confirms the criterion's default
@@ -127,6 +128,13 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                                 if (!string.IsNullOrEmpty(entry.EntryType.TypeShort)) t = entry.EntryType.TypeShort;
                             }
                         }
+                        if (written)
+                        {
+                            Table.Rows.Add(dr);
+                            dr = Table.NewRow();
+                            dr["patient"] = "";
+                        }
+                        written = true;
                         dr["entry"] = (!string.IsNullOrEmpty(t) ? t + ": " : string.Empty) + entry.DetailTextLong;
                         if (entry.Inserted > DateTime.MinValue) dr["date"] = entry.Inserted;
                     }
@@ -138,9 +146,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
         protected override void PrintFooter(iTextSharp.text.Document document, iTextSharp.text.pdf.PdfWriter pdfWriter)
         {
-            // Both the cost centre and the care provider must be set, otherwise no footer is
-            // printed.
-            if (_CostCenter != null && _CareProvider != null) document.Footer = CreateFooter(string.Format("{0}: {1}", SR.PatientCombinedSearchStatisticView, _CostCenter.Name + (_CareProvider != null ? "; " + _CareProvider.ToString() : string.Empty)), SR.PrintPage, true);
+            // The cost centre must be set, otherwise no footer is printed.
+            if (_CostCenter != null) document.Footer = CreateFooter(string.Format("{0}: {1}", SR.PatientCombinedSearchStatisticView, _CostCenter.Name + (_CareProvider != null ? "; " + _CareProvider.ToString() : string.Empty)), SR.PrintPage, true);
         }
 
         protected override void PrintHeader(iTextSharp.text.Document document, iTextSharp.text.pdf.PdfWriter pdfWriter)
