@@ -216,7 +216,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
               dr["qSKT"] = psl.SKTCount;
               dr["qEBM"] = psl.EBMCount;
               dr["pointvaluation"] = psl.PointValue;
-              value += psl.PointValue * _PatientReceiptOptions.GetValidPointValue(DateTime.Now);
+              if (_PatientReceiptOptions != null)
+                value += psl.PointValue * _PatientReceiptOptions.GetValidPointValue(DateTime.Now);
               }
 
             if (liModes.Contains( AccountingMode.IV ))
@@ -287,6 +288,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
       // Quarter mode is the default, so the date pickers start disabled.
       _rbQuarter.Checked = true;
+			this._cbQuartal.Items.Clear();
 			this._cbQuartal.Items.AddRange( StatisticHelper.GetQuarterItems( 8, 0 ) );
       _cbQuartal.SelectedIndex = 0;
 
@@ -476,7 +478,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                                    dtUntil,
                                    _Data, 
                                   (AccountingMode)cbAccountingMode.SelectedValue, 
-                                  _PatientReceiptOptions.GetValidPointValue(dtUntil) );
+                                  _PatientReceiptOptions != null ? _PatientReceiptOptions.GetValidPointValue(dtUntil) : 0 );
 
          return print.Print();
         }
@@ -588,6 +590,12 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
     internal void PrintCypherStatistic2CentralPrint( object sender, CommandEventArgs e )
       {
       IPrintDocumentDescriptor descriptor = StatisticHelper.CreateCentralPrintdocument( this.PdfService, this.UmService, DefaultSubViewKey, SR.CypherStatisticView );
+
+      if (_Data == null)
+        {
+        MessageDialog.ShowError(SR.Print_NoData);
+        return;
+        }
 
       // A missing descriptor only raises an exception when there is data to print.
       if (descriptor == null && _Data != null)
@@ -1395,7 +1403,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
               double tmp = (double)csr.EuroValue;
               // Points are priced at today's point value, the same rule FillGrid applies to each
               // row.
-              tmp += csr.PointValue * (double)_PatientReceiptOptions.GetValidPointValue( DateTime.Now );
+              if (_PatientReceiptOptions != null)
+                tmp += csr.PointValue * (double)_PatientReceiptOptions.GetValidPointValue( DateTime.Now );
               _totals += tmp;
               break;
             }
