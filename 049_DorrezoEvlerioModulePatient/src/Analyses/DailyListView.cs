@@ -285,8 +285,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             _rbTimeSpan.Checked = true;
             _rbQuarter_CheckedChanged(null, null);
             _rbTimeSpan_CheckedChanged(null, null);
-            // The items are appended without clearing first. Each call to Init, including every
-            // cost center change, therefore adds another set of quarter entries.
+            // The items are cleared before refilling, so each call to Init, including every
+            // cost center change, leaves exactly one set of quarter entries.
+            _cbQuartal.Items.Clear();
             _cbQuartal.Items.AddRange(StatisticHelper.GetQuarterItems(8, 0));
             _cbQuartal.SelectedIndex = 0;
             _dtpStartDate.Value = DateTime.Today;
@@ -1046,7 +1047,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                     {
                         // release managed resources here..
                         if (this.UmService != null) { this.UmService.CostCenterSelectionChanged -= this.userService_CostCenterSelectionChanged; }
-                        this.SetAccountingStartButtonAsAcceptButton(false);
+                        if (AppRuntime.MainWindow.AcceptButton == btStart) { this.SetAccountingStartButtonAsAcceptButton(false); }
 
                         if (components != null)
                         {
