@@ -283,9 +283,11 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             _dtpMaxDate.Value = DateTime.Today;
             _dtpMaxDate.Enabled = false;
             
-            // Clearing the data source drops the old results from view, but _Data is kept. Print
-            // and printing data therefore still refer to the last loaded result.
+            // Clearing the data source and _Data drops the old results, so paging and printing
+            // no longer refer to the result of the previous cost center.
             ugData.DataSource = null;
+            _Data = null;
+            SetPagingTotalRowCount(0);
         }
 
         /// <summary>
@@ -606,8 +608,13 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         {
             IPrintDocumentDescriptor descriptor = StatisticHelper.CreateCentralPrintdocument(PdfService, UmService, DefaultSubViewKey, SR.DiagnosesStatisticView);
 
-            // A null descriptor only throws when data is loaded. With no data and no descriptor,
-            // execution continues into the print service call.
+            // Printing is refused when nothing has been loaded yet, as in Print.
+            if (_Data == null)
+            {
+                MessageDialog.ShowError(SR.Print_NoData);
+                return;
+            }
+
             if (descriptor == null && _Data != null)
                 throw new System.ArgumentNullException("NULL");
 
