@@ -844,8 +844,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             cmbContracts.Enabled = false;
 
             _rbQuarter.Checked = true;
-            // Quarter items are added without clearing first, so each call to Init appends another
-            // set to the list.
+            // Quarter items are cleared before they are added, so each call to Init shows a single
+            // set in the list.
+            _cbQuartal.Items.Clear();
             _cbQuartal.Items.AddRange(StatisticHelper.GetQuarterItems(8, 0));
             _cbQuartal.SelectedIndex = 0;
 
@@ -2011,7 +2012,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 // name cell instead.
                 if (row != null && (row.Band.Index == 1 || ((st == HVGStatistic_SearchType.eLetters) && row.Band.Index == 0)))
                 {
-                    if (row.Cells["patientid"].Value != null)
+                    if (row.Cells["patientid"].Value is long)
                     {
                         long patId = (long)row.Cells["patientid"].Value;
                         switch (st)
