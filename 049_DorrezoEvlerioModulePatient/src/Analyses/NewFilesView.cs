@@ -347,8 +347,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
         /// <summary>
         /// Makes Enter in the main window start the query while this view is shown, and restores
-        /// the previous accept button afterwards. Calling it with false without an earlier true
-        /// sets the accept button to null.
+        /// the previous accept button afterwards. Calling it with false only restores when this
+        /// view's start button is the accept button.
         /// </summary>
         public void SetAccountingStartButtonAsAcceptButton(bool enable)
         {
@@ -361,7 +361,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             }
             else
             {
-                AppRuntime.MainWindow.AcceptButton = _FormerAcceptButton;
+                if (AppRuntime.MainWindow.AcceptButton == this.btStart)
+                    AppRuntime.MainWindow.AcceptButton = _FormerAcceptButton;
             }
         }
 
@@ -482,8 +483,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
                 e.Layout.Bands[0].Columns["isselected"].SortIndicator = SortIndicator.Descending;
                 // Only the isselected column is meant to be editable. The loop below disables
-                // every band-0 column, however, so ugData_ClickCell toggles the value in code
-                // instead of relying on the grid editor.
+                // the other band-0 columns except patient, and as updates are off, ugData_ClickCell
+                // toggles the value in code instead of relying on the grid editor.
                 e.Layout.Bands[0].Columns["isselected"].CellActivation = Activation.AllowEdit;
                 e.Layout.Bands[0].Columns["isselected"].CellClickAction = CellClickAction.Edit;
                 e.Layout.Bands[0].Columns["patient"].Style = ColumnStyle.CheckBoxWithText;
@@ -525,7 +526,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 foreach (Infragistics.Win.UltraWinGrid.UltraGridColumn c in e.Layout.Bands[0].Columns)
                 {
                     c.PerformAutoResize(Infragistics.Win.UltraWinGrid.PerformAutoSizeType.VisibleRows);
-                    c.CellActivation = Activation.Disabled;
+                    if (c.Key != "isselected" && c.Key != "patient")
+                        c.CellActivation = Activation.Disabled;
                 }
 
                 e.Layout.AutoFitStyle = AutoFitStyle.None;
@@ -681,7 +683,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         void ugData_ClickCell(object sender, ClickCellEventArgs e)
         {
             // Only clicks on the read checkbox of a patient row count. The value is flipped in
-            // code because band-0 cells are disabled in the layout.
+            // code because the layout does not allow updates.
             if (e.Cell.Band == ugData.DisplayLayout.Bands[0] && e.Cell.Column == ugData.DisplayLayout.Bands[0].Columns["isselected"])
             {
                 if (Convert.ToBoolean(e.Cell.Value))
@@ -1225,16 +1227,18 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
             try
             {
-                // A failed write is only traced, and opening still goes ahead with whatever file
-                // is at that path.
-                FileStream fs = File.Create(fileName);
-                fs.Write(entryFile.File, 0, entryFile.File.Length);
-                fs.Flush();
-                fs.Close();
+                // A failed write is only traced, and the file is not opened then.
+                using (FileStream fs = File.Create(fileName))
+                {
+                    fs.Write(entryFile.File, 0, entryFile.File.Length);
+                    fs.Flush();
+                    fs.Close();
+                }
             }
             catch (Exception ex)
             {
                 Trace.WriteLine(ex.Message);
+                return;
             }
 
             Thread t = new Thread(new ThreadStart(() =>
@@ -1248,14 +1252,17 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                         case ".BDT":
                         case ".CON":
                         case ".GDT":
-                            using (XdtViewer xdtViewer = new XdtViewer())
+                            this.Invoke(new MethodInvoker(() =>
                             {
-                                xdtViewer.XdtFilePath = fileName;
-                                xdtViewer.ShowDialog(this);
-                                // A file is marked as read only after it was shown, so a failed
-                                // open leaves it unread.
-                                SetDocAsRead(entryFile.IdEntryFile);
-                            }
+                                using (XdtViewer xdtViewer = new XdtViewer())
+                                {
+                                    xdtViewer.XdtFilePath = fileName;
+                                    xdtViewer.ShowDialog(this);
+                                }
+                            }));
+                            // A file is marked as read only after it was shown, so a failed
+                            // open leaves it unread.
+                            SetDocAsRead(entryFile.IdEntryFile);
                             break;
                         default:
                             System.Diagnostics.Process p = new System.Diagnostics.Process();
