@@ -176,7 +176,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             tlpCriterias.RowCount += 1;
             // Fixed height of the control plus 2 px spacing.
             tlpCriterias.RowStyles.Add(new RowStyle(SizeType.Absolute, cc.Height + 2));
-            tlpCriterias.Controls.Add(cc, tlpCriterias.RowCount - 1, 0);
+            tlpCriterias.Controls.Add(cc, 0, tlpCriterias.RowCount - 1);
             // Scroll to the bottom so the new row is visible.
             tlpCriterias.AutoScrollPosition = new Point(0, tlpCriterias.VerticalScroll.Maximum);
             cc.Criteria = pcc;
@@ -263,6 +263,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 {
                     CriteriaControl c = tlpCriterias.Controls[i] as CriteriaControl;
                     tlpCriterias.Controls.Remove(c);
+                    c.Dispose();
                 }
             }
             // Resets the row bookkeeping. Callers add a fresh empty row afterwards.
@@ -553,7 +554,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
             StatisticHelper.FillCareProviders(CostCenter, cmbCareProviders, true, null);
             StatisticHelper.FillCriteriaType(cmbEntryType, false);
-            // The table is reset without removing existing CriteriaControls.
+            // The table is reset and existing CriteriaControls are removed.
+            ClearAllCriteriaRows();
             tlpCriterias.RowCount = 0;
             tlpCriterias.RowStyles.Clear();
             AddCriteriaRow(null);
@@ -686,7 +688,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
 
         /// <summary>
         /// Takes the marked patients, or the active patient if none is marked. Duplicate patient
-        /// ids are removed before the letter dialog opens. The result replaces _Criteria.
+        /// ids are removed before the letter dialog opens. The result does not touch _Criteria.
         /// </summary>
         internal void StartBulkLetter()
         {
@@ -704,7 +706,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 foreach (PatientCombinedSearchContainer p in pcsc)
                     if (!patIDs.Contains(p.Patient.PatientId))
                         patIDs.Add(p.Patient.PatientId);
-                _Criteria = ihp.TextDataFromDB(0, true, "Serienbrief laden", CostCenter.ID, CareProviderId, TextRegion.PatientCombinedSearch,TextType.File,patIDs);
+                ihp.TextDataFromDB(0, true, "Serienbrief laden", CostCenter.ID, CareProviderId, TextRegion.PatientCombinedSearch,TextType.File,patIDs);
             }
         }
 
@@ -935,7 +937,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 e.Layout.Bands[1].Columns["timeinserted"].Format = "dd.MM.yyyy";
 
                 e.Layout.Bands[1].SortedColumns.Clear();
-                e.Layout.Bands[1].SortedColumns.Add("patient", true);
+                e.Layout.Bands[1].SortedColumns.Add("timeinserted", true);
                 #endregion
                 CheckEditor ce;
                 using (var enumer = e.Layout.Bands[0].Columns.GetEnumerator())
