@@ -518,7 +518,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             // row, gives null, which cmsContext_Opening uses to stop the menu from opening.
             if (activeRow != null && activeRow.Band.Index == 0)
             {
-                retValue = (PrescriptionStatisticPatient)activeRow.Cells["container"].Value;
+                retValue = activeRow.Cells["container"].Value as PrescriptionStatisticPatient;
             }
 
             return retValue;
@@ -603,10 +603,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 // to 40, then the birth date, so SortedList orders patients by surname, then first
                 // name, then birth date. Example: "Muster" becomes "Muster" plus 34 spaces.
                 // Padding never truncates, so a name longer than 40 characters pushes the
-                // following parts out of alignment. Two patients with the same surname, first name
-                // and birth date produce the same key, and SortedList.Add throws ArgumentException
-                // on a duplicate key.
-                _PatientView.Add(_p.Name.PadRight(40, ' ') + _p.FirstName.PadRight(40, ' ') + _p.BirthDate, _p);
+                // following parts out of alignment. A running number is appended, so patients with
+                // the same surname, first name and birth date still get distinct keys.
+                _PatientView.Add(_p.Name.PadRight(40, ' ') + _p.FirstName.PadRight(40, ' ') + _p.BirthDate + _PatientView.Count.ToString("D10"), _p);
             }
             #endregion
 
