@@ -166,8 +166,14 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             ds.Tables.Add(dtDummy);
             #endregion
 
+            List<long> careProviders = new List<long>();
+            for (int i = index.Key - 1; i < index.Value && i < this._Data.CareProviderCount; i++)
+            {
+                careProviders.Add((long)this._Data.CareProviders[i]);
+            }
+
             #region Zweite Tabelle der DataSet
-            foreach (long cpID in this._Data.CareProviders)
+            foreach (long cpID in careProviders)
             {
                 RGVStatisticOptions option = this._Data.GetCareProviderOption(cpID);
                 CareProvider careprovider = CareProvider.FindByID(cpID);
@@ -353,10 +359,14 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             #endregion
 
             #region Dritte Tabelle der DataSet
-            foreach (long cpID in this._Data.CareProviders)
+            foreach (long cpID in careProviders)
             {
                 RGVStatisticOptions option = this._Data.GetCareProviderOption(cpID);
                 CareProvider careprovider = CareProvider.FindByID(cpID);
+                if (option == null)
+                {
+                    continue;
+                }
 
                 dr = dtSummary.NewRow();
                 dr["parent"] = 0;
@@ -399,10 +409,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             #endregion
 
             #region Vierte Tabelle der DataSet
-            foreach (long cpID in this._Data.CareProviders)
+            foreach (long cpID in careProviders)
             {
                 string hint = string.Empty;
-                percentage = this.BudgetAboveCriticalPercentage();
+                percentage = this._Data.SumRGV(cpID) > 0 ? Math.Round(((this._Data.SumDrugPrize(cpID) + this._Data.SumRemedyPrize(cpID)) / this._Data.SumRGV(cpID)) * 100, 2, MidpointRounding.AwayFromZero) : 0;
                 #region Hinweis
                 if (percentage >= 125)
                 {
@@ -469,6 +479,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
             StatisticHelper.FillCareProviders(CostCenter, comboBoxCareProviders, false, null);
 
             _rbQuarter.Checked = true;
+            _cbQuartal.Items.Clear();
             _cbQuartal.Items.AddRange(StatisticHelper.GetQuarterItems(8, 0));
             _cbQuartal.SelectedIndex = 0;
             this.ugData.DataSource = null;
@@ -782,6 +793,11 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         internal void PrintRGVStatistic2CentralPrint(object sender, CommandEventArgs e)
         {
             IPrintDocumentDescriptor descriptor = StatisticHelper.CreateCentralPrintdocument(PdfService, UmService, DefaultSubViewKey, SR.RGVStatisticView);
+            if (this._Data == null)
+            {
+                MessageDialog.ShowError(SR.Print_NoData);
+                return;
+            }
             if (descriptor == null && this._Data != null)
             {
                 throw new ArgumentNullException("NULL");
@@ -922,8 +938,11 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                     // Add Percentage
                     e.Layout.Bands[1].Summaries.Add(
                         "totalPercentage",
-                        SummaryType.Sum,
-                        e.Layout.Bands[1].Columns["percentage"]);
+                        SummaryType.Custom,
+                        new RGVStatisticAverage(SumColumn.TotalPercentage, this._Data),
+                        e.Layout.Bands[1].Columns["percentage"],
+                        SummaryPosition.UseSummaryPositionColumn,
+                        null);
                     e.Layout.Bands[1].Summaries["totalPercentage"].DisplayFormat = "{0:##0.00}";
                     e.Layout.Bands[1].Summaries["totalPercentage"].Appearance.TextHAlign = HAlign.Right;
                     e.Layout.Bands[1].Summaries["totalPercentage"].Appearance.ForeColor = Color.Blue;
@@ -984,7 +1003,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                     }
                 }
 
-                RGVStatisticOptions option = this._Data.GetCareProviderOption(careproviderID);
+                RGVStatisticOptions option = this._Data.GetCareProviderOption(careproviderID) ?? new RGVStatisticOptions();
 
                 // Hide band selectors
                 e.Layout.Bands[2].Override.RowSelectors = DefaultableBoolean.False;
@@ -1048,7 +1067,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 #endregion
 
                 #region Vierte patient table if exits
-                if (e.Layout.Bands.Count > 2)
+                if (e.Layout.Bands.Count > 3)
                 {
                     // Hide band selectors
                     e.Layout.Bands[3].Override.RowSelectors = DefaultableBoolean.False;
@@ -1670,12 +1689,20 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                     #endregion
                     #region SumColumn.TotalPercentage
                     case SumColumn.TotalPercentage:
-                        this._totals = this._cs.SumRGV(option.CareProviderId) > 0 ? Math.Round(((this._cs.SumDrugPrize(option.CareProviderId) + this._cs.SumRemedyPrize(option.CareProviderId)) / this._cs.SumRGV(option.CareProviderId)) * 100, 2, MidpointRounding.AwayFromZero) : 0;
+                        foreach (long cpID in this._cs.CareProviders)
+                        {
+                            sum += this._cs.SumDrugPrize(cpID) + this._cs.SumRemedyPrize(cpID);
+                            this._totals += this._cs.SumRGV(cpID);
+                        }
+                        this._totals = this._totals > 0 ? Math.Round((sum / this._totals) * 100, 2, MidpointRounding.AwayFromZero) : 0;
                         break;
                     #endregion
                     #region SumColumn.RestBudget
                     case SumColumn.RestBudget:
-                        this._totals = this._cs.SumRGV(option.CareProviderId) - (this._cs.SumDrugPrize(option.CareProviderId) + this._cs.SumRemedyPrize(option.CareProviderId));
+                        foreach (long cpID in this._cs.CareProviders)
+                        {
+                            this._totals += this._cs.SumRGV(cpID) - (this._cs.SumDrugPrize(cpID) + this._cs.SumRemedyPrize(cpID));
+                        }
                         break;
                     #endregion
                 }
