@@ -457,8 +457,14 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         {
             var descriptor = StatisticHelper.CreateCentralPrintdocument(PdfService, UmService, DefaultSubViewKey, SR.ScheinListCountView);
 
-            // Only a null descriptor while data exists throws; without data a null descriptor goes
-            // on to the print service.
+            // Printing needs data loaded by a previous start, otherwise only an error message is
+            // shown.
+            if (_Data == null)
+            {
+                MessageDialog.ShowError(SR.Print_NoData);
+                return;
+            }
+
             if (descriptor == null && _Data != null)
                 throw new ArgumentNullException("NULL");
 
@@ -544,33 +550,33 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
                 e.Layout.Bands[0].SummaryFooterCaption = string.Empty;
                 e.Layout.Bands[0].Summaries.Clear();
 
-                // Footer summaries are added only when at least one voucher exists; they average
-                // each column per voucher type rather than sum it.
+                // Footer summaries are added only when at least one voucher exists; they show
+                // the totals of each column.
                 if (_Data.ScheinCount != 0)
                 {
-                    // The count columns are typed as string, yet the summary is computed over
-                    // their values; "{0:##0}" displays the result without decimals.
-                    e.Layout.Bands[0].Summaries.Add("sumM", SummaryType.Average, e.Layout.Bands[0].Columns["itM"]);
+                    // The count columns are typed as string, so the totals come from the
+                    // totals calculator; "{0:##0}" displays the result without decimals.
+                    e.Layout.Bands[0].Summaries.Add("sumM", SummaryType.Custom, new ScheinListCountTotals(SumColumn.M, _Data), e.Layout.Bands[0].Columns["itM"], SummaryPosition.UseSummaryPositionColumn, e.Layout.Bands[0].Columns["itM"]);
                     e.Layout.Bands[0].Summaries["sumM"].DisplayFormat = "{0:##0}";
                     e.Layout.Bands[0].Summaries["sumM"].Appearance.TextHAlign = Infragistics.Win.HAlign.Right;
                     e.Layout.Bands[0].Summaries["sumM"].Appearance.ForeColor = Color.Blue;
 
-                    e.Layout.Bands[0].Summaries.Add("sumF", SummaryType.Average, e.Layout.Bands[0].Columns["itF"]);
+                    e.Layout.Bands[0].Summaries.Add("sumF", SummaryType.Custom, new ScheinListCountTotals(SumColumn.F, _Data), e.Layout.Bands[0].Columns["itF"], SummaryPosition.UseSummaryPositionColumn, e.Layout.Bands[0].Columns["itF"]);
                     e.Layout.Bands[0].Summaries["sumF"].DisplayFormat = "{0:##0}";
                     e.Layout.Bands[0].Summaries["sumF"].Appearance.TextHAlign = Infragistics.Win.HAlign.Right;
                     e.Layout.Bands[0].Summaries["sumF"].Appearance.ForeColor = Color.Blue;
 
-                    e.Layout.Bands[0].Summaries.Add("sumR", SummaryType.Average, e.Layout.Bands[0].Columns["itR"]);
+                    e.Layout.Bands[0].Summaries.Add("sumR", SummaryType.Custom, new ScheinListCountTotals(SumColumn.R, _Data), e.Layout.Bands[0].Columns["itR"], SummaryPosition.UseSummaryPositionColumn, e.Layout.Bands[0].Columns["itR"]);
                     e.Layout.Bands[0].Summaries["sumR"].DisplayFormat = "{0:##0}";
                     e.Layout.Bands[0].Summaries["sumR"].Appearance.TextHAlign = Infragistics.Win.HAlign.Right;
                     e.Layout.Bands[0].Summaries["sumR"].Appearance.ForeColor = Color.Blue;
 
-                    e.Layout.Bands[0].Summaries.Add("sumSO", SummaryType.Average, e.Layout.Bands[0].Columns["itSO"]);
+                    e.Layout.Bands[0].Summaries.Add("sumSO", SummaryType.Custom, new ScheinListCountTotals(SumColumn.SO, _Data), e.Layout.Bands[0].Columns["itSO"], SummaryPosition.UseSummaryPositionColumn, e.Layout.Bands[0].Columns["itSO"]);
                     e.Layout.Bands[0].Summaries["sumSO"].DisplayFormat = "{0:##0}";
                     e.Layout.Bands[0].Summaries["sumSO"].Appearance.TextHAlign = Infragistics.Win.HAlign.Right;
                     e.Layout.Bands[0].Summaries["sumSO"].Appearance.ForeColor = Color.Blue;
 
-                    e.Layout.Bands[0].Summaries.Add("sumTotal", SummaryType.Average, e.Layout.Bands[0].Columns["total"]);
+                    e.Layout.Bands[0].Summaries.Add("sumTotal", SummaryType.Custom, new ScheinListCountTotals(SumColumn.Total, _Data), e.Layout.Bands[0].Columns["total"], SummaryPosition.UseSummaryPositionColumn, e.Layout.Bands[0].Columns["total"]);
                     e.Layout.Bands[0].Summaries["sumTotal"].DisplayFormat = "{0:##0}";
                     e.Layout.Bands[0].Summaries["sumTotal"].Appearance.TextHAlign = Infragistics.Win.HAlign.Right;
                     e.Layout.Bands[0].Summaries["sumTotal"].Appearance.ForeColor = Color.Blue;
@@ -727,7 +733,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Analyses
         {
             // Hiding disables every command bound in OnShowUI so another view cannot trigger this
             // view's print or refresh handlers.
-            UiService["General.Analyses.Refresh"].Enabled = false;
+            ApplicationCommand refreshCmd = UiService["General.Analyses.Refresh"];
+            if (refreshCmd != null)
+                refreshCmd.Enabled = false;
 
             UiService["CPV.Print"].Enabled = false;
             UiService["CPV.Preview"].Enabled = false;
