@@ -441,15 +441,18 @@ namespace Dorrezo.Evlerio.Module.Patient
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            // The schedule components are disposed on every call, whatever the value of disposing.
-            _UltraDayView.Dispose();
-            _UltraDayView = null;
+            // The schedule components are disposed once, and only when disposing is true.
+            if (disposing && _UltraDayView != null)
+            {
+                _UltraDayView.Dispose();
+                _UltraDayView = null;
 
-            _UltraCalendarInfo.Dispose();
-            _UltraCalendarInfo = null;
+                _UltraCalendarInfo.Dispose();
+                _UltraCalendarInfo = null;
 
-            _UltraCalendarLook.Dispose();
-            _UltraCalendarInfo = null;
+                _UltraCalendarLook.Dispose();
+                _UltraCalendarLook = null;
+            }
 
 
             if (disposing)
