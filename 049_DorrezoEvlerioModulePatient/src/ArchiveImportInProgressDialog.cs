@@ -79,13 +79,19 @@ namespace Dorrezo.Evlerio.Module.Patient
       Trace.TraceWarning(e.Exception.Message);
       Trace.WriteLine(e.Exception.StackTrace);
 
-      // A thread abort is logged but swallowed. Every other exception is rethrown.
+      // A thread abort is logged but swallowed. Every other exception is shown in the standard exception dialog.
       if (e.Exception is System.Threading.ThreadAbortException)
       {
         return;
       } // end if
 
-      throw e.Exception;
+      using (ThreadExceptionDialog exceptionDialog = new ThreadExceptionDialog(e.Exception))
+      {
+        if (exceptionDialog.ShowDialog() == DialogResult.Abort)
+        {
+          Application.Exit();
+        }
+      }
     }
 
 
