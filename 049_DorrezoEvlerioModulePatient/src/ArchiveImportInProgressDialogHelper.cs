@@ -58,7 +58,15 @@ namespace Dorrezo.Evlerio.Module.Patient
         };
         // This blocks until the worker thread closes the dialog. Any worker exception is then
         // rethrown on the caller's thread.
-        _InProgressDialog.ShowDialog();
+        try
+        {
+          _InProgressDialog.ShowDialog();
+        }
+        finally
+        {
+          _InProgressDialog.Dispose();
+          _InProgressDialog = null;
+        }
         if (_Exception != null) throw _Exception;
       }
     }
