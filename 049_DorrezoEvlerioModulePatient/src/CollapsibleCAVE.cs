@@ -325,6 +325,11 @@ namespace Dorrezo.Evlerio.Module.Patient
                     int otherHeight = (int)(differenceHeight * 0.3);
                     MedikationBox.Height = otherHeight;
                     DiagnosenBox.Height = otherHeight;
+
+                    if (clicked.Name == "DiagnosenBox" && DauerdiagnosenView.CheckBoxes)
+                    {
+                        DauerdiagnosenView.ItemChecked += DauerdiagnosenView_ItemChecked;
+                    }
                 }
                 else
                 {
@@ -547,12 +552,12 @@ namespace Dorrezo.Evlerio.Module.Patient
 
         private void CAVEBlockTextChanged(object sender, EventArgs e)
         {
-            IsDirty = !_IsInit && CaveText != _FormerCaveContent;
+            IsDirty = !_IsInit && (CaveText != _FormerCaveContent || CaveTextSensitive != _FormerSensitiveContent);
         }
 
         private void SensitiveBlockTextChanged(object sender, EventArgs e)
         {
-            IsDirty = !_IsInit && CaveTextSensitive != _FormerSensitiveContent;
+            IsDirty = !_IsInit && (CaveText != _FormerCaveContent || CaveTextSensitive != _FormerSensitiveContent);
             // The lock follows every keystroke, so its colour changes as soon as the block becomes
             // empty or non-empty.
             UpdateLock();
