@@ -124,7 +124,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                         tvwCommonTree.Nodes.Find(SR.CommonSearch_PatientSearch, false)[0];
                     break;
                 case PatientSearchMode.WaitingRoom:
-                    if (tvwCommonTree.Nodes.ContainsKey(_Search.FilterGroupID.ToString()))
+                    if (tvwCommonTree.Nodes.Find(_Search.FilterGroupID.ToString(), true).Length > 0)
                         tvwCommonTree.SelectedNode =
                            tvwCommonTree.Nodes.Find(_Search.FilterGroupID.ToString(), true)[0];
                     break;
