@@ -57,7 +57,8 @@ namespace Dorrezo.Evlerio.Module.Patient
             if (base.AllowParticipationBySQL)
             {
                 ParticipationManagerStorageSql getBySQL = new ParticipationManagerStorageSql(base.Document);
-                ((ParticipationManagerStorage)getBySQL).PatientFhirId = patient.FhirID;
+                if (patient != null)
+                    ((ParticipationManagerStorage)getBySQL).PatientFhirId = patient.FhirID;
 
                 // The SQL storage also needs the current folder; the by-contract-name storage does
                 // not set one.
@@ -68,7 +69,8 @@ namespace Dorrezo.Evlerio.Module.Patient
             if (flag)
             {
                 ParticipationManagerStorage getByContractName = new ParticipationManagerStorageByContractName(base.Document);
-                ((ParticipationManagerStorage)getByContractName).PatientFhirId = patient.FhirID;
+                if (patient != null)
+                    ((ParticipationManagerStorage)getByContractName).PatientFhirId = patient.FhirID;
                 participationManagero = ((ParticipationManagerStorage)getByContractName);
             }
 
