@@ -187,6 +187,7 @@ namespace Dorrezo.Evlerio.Module.Patient.DataExchange
                     }
                 }
 
+                _ChooseLannetor.Dispose();
                 _ChooseLannetor = null;
             }
 
@@ -256,6 +257,10 @@ namespace Dorrezo.Evlerio.Module.Patient.DataExchange
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && _ChooseLannetor != null)
+            {
+                _ChooseLannetor.Dispose();
             }
             base.Dispose(disposing);
         }
