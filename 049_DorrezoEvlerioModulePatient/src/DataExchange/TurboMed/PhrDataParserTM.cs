@@ -224,10 +224,12 @@ namespace Dorrezo.Evlerio.Module.Patient.DataExchange.TurboMed
         {
             using (MemoryStream ms = new MemoryStream(patient.Photo))
             {
-                System.Drawing.Image image = System.Drawing.Image.FromStream(ms);
-                string photoFile = _TmImportDir + Guid.NewGuid() + ".jpg";
-                image.Save(photoFile, System.Drawing.Imaging.ImageFormat.Jpeg);
-                return photoFile;
+                using (System.Drawing.Image image = System.Drawing.Image.FromStream(ms))
+                {
+                    string photoFile = _TmImportDir + Guid.NewGuid() + ".jpg";
+                    image.Save(photoFile, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    return photoFile;
+                }
             }
         }
 
