@@ -239,7 +239,8 @@ namespace Dorrezo.Evlerio.Module.Patient.DataExchange.TurboMed
 							file.File = System.IO.File.ReadAllBytes( filePath );
 						}
 						
-						service.SaveEntryFile( file );
+						if( file != null )
+							service.SaveEntryFile( file );
 					}
 					catch( Exception )
 					{
