@@ -160,9 +160,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 			}
 			set
 			{
-				// The comparison is against the last value read or written in this process, not
-				// the stored one. An equal value writes nothing and raises no event.
-				if(_AmbulatoryTreatment != value)
+				// The comparison reads the stored value through the getter. An equal value writes
+				// nothing and raises no event.
+				if(AmbulatoryTreatment != value)
 				{
 					_AmbulatoryTreatment = value;
 					
@@ -196,7 +196,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 			}
 			set
 			{
-				if(_Tranfer != value)
+				if(Tranfer != value)
 				{
 					_Tranfer = value;
 
@@ -226,7 +226,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 			}
 			set
 			{
-				if(_VoucherMedicalTreatment != value)
+				if(VoucherMedicalTreatment != value)
 				{
 					_VoucherMedicalTreatment = value;
 
@@ -256,7 +256,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 			}
 			set
 			{
-				if(_Emergency != value)
+				if(Emergency != value)
 				{
 					_Emergency = value;
 
@@ -286,7 +286,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 			}
 			set
 			{
-				if(_Private != value)
+				if(Private != value)
 				{
 					_Private = value;
 
@@ -315,7 +315,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 			}
 			set
 			{
-				if(_BG != value)
+				if(BG != value)
 				{
 					_BG = value;
 
@@ -347,7 +347,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 			}
 			set
 			{
-				if(_UseThesaurus != value)
+				if(UseThesaurus != value)
 				{
 					_UseThesaurus = value;
 
@@ -378,7 +378,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 			}
 			set
 			{
-				if(_UseOrdered != value)
+				if(UseOrdered != value)
 				{
 					_UseOrdered = value;
 
@@ -407,7 +407,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 			}
 			set
 			{
-				if(_UseThesaurusAll != value)
+				if(UseThesaurusAll != value)
 				{
 					_UseThesaurusAll = value;
 
@@ -436,7 +436,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 			}
 			set
 			{
-				if(_UseDoctorGroup != value)
+				if(UseDoctorGroup != value)
 				{
 					_UseDoctorGroup = value;
 
@@ -464,7 +464,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 			}
 			set
 			{
-				if(_Morbi != value)
+				if(Morbi != value)
 				{
 					_Morbi = value;
 
@@ -497,7 +497,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
             }
             set
             {
-                if (_ShowCodingRules != value)
+                if (ShowCodingRules != value)
                 {
                     _ShowCodingRules = value;
 
@@ -529,7 +529,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
             }
             set
             {
-                if (_ShowDiagnosisTextsOnForms != value)
+                if (ShowDiagnosisTextsOnForms != value)
                 {
                     _ShowDiagnosisTextsOnForms = value;
 
@@ -560,7 +560,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
             }
             set
             {
-                if (_preferOwnDiagnosisTextsOnForms != value)
+                if (PreferOwnDiagnosisTextsOnForms != value)
                 {
                     _preferOwnDiagnosisTextsOnForms = value;
 
