@@ -99,8 +99,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                     ScheinDiagnosis[] data = null;
                     diaService.ScheinDiagnosisAlreadyExist(schein.ScheinId, scheinDiaOps.CustomDiagnosis.Diagnosis.FK6001, out data);
                     List<ScheinDiagnosis> listdata = new List<ScheinDiagnosis>();
-                    // If no match is reported, data can stay null and this loop throws inside the
-                    // catch block.
+                    // If no match is reported, data can stay null and the loop is skipped.
+                    if (data != null)
                     foreach (ScheinDiagnosis scheinDia in data)
                     {
                         if (scheinDia.Date.Value.Date.Equals(scheinDiaOps.Date.Value.Date))
@@ -111,9 +111,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                     {
                         ScheinDiagnosis dia = listdata[0];
 
-                        // Equals is called on the stored text, so a null stored text with a
-                        // non-empty new text throws here.
-                        if (dia.CustomDiagnosis.CustomText.Equals(scheinDiaOps.CustomDiagnosis.CustomText) ||
+                        // The texts are compared with the static Equals, so a null stored text is
+                        // handled.
+                        if (string.Equals(dia.CustomDiagnosis.CustomText, scheinDiaOps.CustomDiagnosis.CustomText) ||
                             (string.IsNullOrEmpty(dia.CustomDiagnosis.CustomText) && string.IsNullOrEmpty(scheinDiaOps.CustomDiagnosis.CustomText)))
                         {
                             MessageDialog.Show(owner, ex.Message);
@@ -342,17 +342,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                 scheinDia.PatientVisitId = visits[visits.Count - 1].IdPatientVisit; //neuste PatientenVisit-Entität
             }
 
-            // The sureness change is recorded before the fields are overwritten. This overload
-            // changes the object before the duplicate check, so a rejected edit still leaves the
-            // in-memory diagnosis changed.
+            // The sureness change is recorded before the fields are overwritten. The fields are
+            // only changed after the duplicate check, so a rejected edit leaves them as they were.
             bool Infomation = scheinDia.FK6003 != fk6003;
-
-            scheinDia.FK6003 = fk6003;
-            scheinDia.FK6004 = fk6004;
-            scheinDia.FK6006 = fk6006;
-            scheinDia.FK6008 = fk6008;
-            scheinDia.Date = date;
-            scheinDia.CustomDiagnosis.CustomText = customText;
 
             using (IDiagnosesService diaService = Dorrezo.Common.Services.ServiceManager.GetService<IDiagnosesService>())
             {
@@ -370,7 +362,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                         {
                             foreach (ScheinDiagnosis s in sDia)
                             {
-                                if (s.Date.Value.Date.Equals(scheinDia.Date.Value.Date))
+                                if (s.Date.Value.Date.Equals(date.Date))
                                 {
                                     MessageDialog.Show(owner, SR.DiagnosesView_DuplicateScheinDiagnosis);
                                     return preEntry;
@@ -379,6 +371,13 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                         }
                     }
                 }
+                scheinDia.FK6003 = fk6003;
+                scheinDia.FK6004 = fk6004;
+                scheinDia.FK6006 = fk6006;
+                scheinDia.FK6008 = fk6008;
+                scheinDia.Date = date;
+                scheinDia.CustomDiagnosis.CustomText = customText;
+
                 preEntry.EntryDetail = scheinDia;
                 preEntry.DetailText = scheinDia.ToPatientRecordString();
                 preEntry.TimeInserted = scheinDia.Date.Value;
@@ -617,7 +616,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
 
             List<ErrorMessage> listResult = new List<ErrorMessage>();
 
-            listResult = custom.CheckDiagnosisRules(ds, patient, date, costCenterId, identifyingName, cb.AKR_Aktiv, existingDiagnoses, asPermanentDiagnosis);
+            listResult = custom.CheckDiagnosisRules(ds, patient, date, costCenterId, identifyingName, cb != null && cb.AKR_Aktiv, existingDiagnoses, asPermanentDiagnosis);
             foreach (ErrorMessage em in listResult)
             {
                 // With onlyErrors set, each error asks whether to continue, with No as the
@@ -994,10 +993,13 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
             // obtained here.
             if (!string.IsNullOrEmpty(fk6001))
             {
+                IDiagnosesService ownService = null;
                 if (DiaService == null)
-                    DiaService = Dorrezo.Common.Services.ServiceManager.GetService<IDiagnosesService>();
+                    DiaService = ownService = Dorrezo.Common.Services.ServiceManager.GetService<IDiagnosesService>();
 
-                Diagnosis dia = DiaService.GetDiagnosisByFK6001AndDate(fk6001, date);
+                Diagnosis dia;
+                using (ownService)
+                    dia = DiaService.GetDiagnosisByFK6001AndDate(fk6001, date);
                 if (dia == null)
                 {
                     MessageDialog.ShowError(AppRuntime.MainWindow, string.Format(SR.DiagnosisNotExistsInCatalog, fk6001));
@@ -1521,14 +1523,16 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
             // Akomodativ, wird im AKG-Control überprüft...
             if (cb.AKR_Aktiv)
             {
-                IDiagnosesService diaService = Dorrezo.Common.Services.ServiceManager.GetService<IDiagnosesService>();
-                // Normale Regeln prüfen
-                ErrorMessage[] em = diaService.CheckCodingRulesOfDiagnosis(scheinId, date, icdCode, ds, sl);
-
-                if (em.Length > 0)
+                using (IDiagnosesService diaService = Dorrezo.Common.Services.ServiceManager.GetService<IDiagnosesService>())
                 {
-                    // The user's answer to the rule messages decides the result.
-                    return Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IDiagnosisService>().ShowCodingRuleMessage(new List<ErrorMessage>(em), icdCode, SR.RuleCheck_ContinueQuestion);
+                    // Normale Regeln prüfen
+                    ErrorMessage[] em = diaService.CheckCodingRulesOfDiagnosis(scheinId, date, icdCode, ds, sl);
+
+                    if (em.Length > 0)
+                    {
+                        // The user's answer to the rule messages decides the result.
+                        return Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IDiagnosisService>().ShowCodingRuleMessage(new List<ErrorMessage>(em), icdCode, SR.RuleCheck_ContinueQuestion);
+                    }
                 }
             }
             return true;
