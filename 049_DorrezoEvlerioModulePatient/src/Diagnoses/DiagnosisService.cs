@@ -283,17 +283,19 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                 }
             }
 
-            OpsSearchDialog otd = new OpsSearchDialog();
-            if (otd.ShowDialog(owner, listPreselection, pflichtOpsList, isOtherZusatzFulfilled, allowedOPS) == DialogResult.OK)
+            using (OpsSearchDialog otd = new OpsSearchDialog())
             {
-                // The ref parameter is replaced with the dialog's list, which also holds the
-                // already assigned ops, as noted in the summary.
-                existingOpsList = otd.OpsKeys;
-                return true;
-            }
-            else
-            {
-                return false;
+                if (otd.ShowDialog(owner, listPreselection, pflichtOpsList, isOtherZusatzFulfilled, allowedOPS) == DialogResult.OK)
+                {
+                    // The ref parameter is replaced with the dialog's list, which also holds the
+                    // already assigned ops, as noted in the summary.
+                    existingOpsList = otd.OpsKeys;
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
             }
         }
 
@@ -358,13 +360,15 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses
                         bool checkBW = schein is PrivatSchein || schein is IGELSchein;
 
                         List<PermanentDiagnosis> permanentDiagnosesToAssign = new List<PermanentDiagnosis>();
-                        PermanentDiagnosesSelectionDialog pDiaDialog =
-                            new PermanentDiagnosesSelectionDialog(permanentDiagnoses);
-                        // If the dialog is cancelled, the list stays empty. The loop then does
-                        // nothing, but the health record is still reloaded.
-                        if (pDiaDialog.ShowDialog(AppRuntime.MainWindow) == DialogResult.OK)
+                        using (PermanentDiagnosesSelectionDialog pDiaDialog =
+                            new PermanentDiagnosesSelectionDialog(permanentDiagnoses))
                         {
-                            permanentDiagnosesToAssign = pDiaDialog.Result;
+                            // If the dialog is cancelled, the list stays empty. The loop then does
+                            // nothing, but the health record is still reloaded.
+                            if (pDiaDialog.ShowDialog(AppRuntime.MainWindow) == DialogResult.OK)
+                            {
+                                permanentDiagnosesToAssign = pDiaDialog.Result;
+                            }
                         }
 
                         IPatientManagementService patientService =
