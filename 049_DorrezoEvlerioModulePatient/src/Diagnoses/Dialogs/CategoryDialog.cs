@@ -334,7 +334,14 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             {
                 // Tag is set in AfterSelect in Assign mode whenever a non-root node gives
                 // tb_category its text.
-                Category category = (Category)tb_category.Tag;
+                Category category = tb_category.Tag as Category;
+                if (category == null || !tb_category.Text.Equals(category.CategoryName))
+                {
+                    MessageDialog.Show(this, SR.DIagnosesView_NoCategorySelected);
+                    tb_category.Select();
+                    e.Cancel = true;
+                    return;
+                }
                 _Category = category;
             }
         }
