@@ -329,7 +329,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
                 e.Cancel = true;
             }
 
-            _Cancelled = false;
+            if (!e.Cancel)
+                _Cancelled = false;
             base.OnOkButtonClick(e);
         }
 
@@ -429,7 +430,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
 
             foreach (ListViewItem i in listViewMainDiagnosis.Items)
             {
-                if (i.Text == _BaseDiagnosis.FK6001.Substring(0, _BaseDiagnosis.FK6001.Length >= 5 ? 5 : _BaseDiagnosis.FK6001.Length))
+                if (i.Text == _BaseDiagnosis.FK6001)
                 {
                     i.Selected = true;
                     break;
@@ -536,7 +537,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             {
                 if (listViewChildDiagnosis.SelectedItems.Count > 0)
                 {
-                    switch (GetSelectedDiagnosticAssureness(listViewChildDiagnosis.SelectedItems[0].SubItems[0].Text))
+                    switch (GetSelectedDiagnosticAssureness(listViewChildDiagnosis.SelectedItems[0].SubItems[1].Text))
                     {
                         case DiagnosticSureness.Assured:
                             uos_DiagnosticSureness.CheckedIndex = 0;
