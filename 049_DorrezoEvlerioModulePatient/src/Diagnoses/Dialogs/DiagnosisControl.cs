@@ -620,6 +620,32 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
 		}
 		
 		/// <summary>
+		/// Reads sureness and side localization from the option sets into _Ds and _SL,
+		/// using the same index order as CheckUserInput.
+		/// </summary>
+		private void ReadSurenessAndSideLocalization()
+		{
+			DiagnosticSureness[] surenesses = { DiagnosticSureness.Secure, DiagnosticSureness.Excluded,
+				DiagnosticSureness.NotExcluded, DiagnosticSureness.TransInventione };
+			SideLocalization[] sides = { SideLocalization.None, SideLocalization.BothSides,
+				SideLocalization.Left, SideLocalization.Right };
+			this._Ds = 0;
+			this._SL = 0;
+			if (this.uos_DiagnosticSureness.CheckedItem != null)
+			{
+				int i = this.uos_DiagnosticSureness.CheckedItem.ValueList.SelectedIndex;
+				if (i >= 0 && i < surenesses.Length)
+					this._Ds = surenesses[i];
+			}
+			if (this.uos_SideLocalization.CheckedItem != null)
+			{
+				int i = this.uos_SideLocalization.CheckedItem.ValueList.SelectedIndex;
+				if (i >= 0 && i < sides.Length)
+					this._SL = sides[i];
+			}
+		}
+
+		/// <summary>
 		/// Checks the user input.
 		/// </summary>
 		internal bool CheckUserInput()
@@ -1145,11 +1171,12 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
 							this._ScheinDiagnosis.IsAbrechnungsrelevant = this.chkIsRelevant.Checked;
 							if (this._Tb_fk6008 != null && !string.IsNullOrEmpty(this._Tb_fk6008.Text))
 							{
-								string[] fk6008String = this._Tb_fk6008.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+								this._ScheinDiagnosis.FK6008.Clear();
+								string[] fk6008String = this._Tb_fk6008.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 								foreach (string s in fk6008String)
 								{
-									// New lines are appended to the existing FK6008 entries, which
-									// are kept rather than replaced.
+									// The lines from the text box replace the existing FK6008
+									// entries, which were preloaded into it.
 									this._ScheinDiagnosis.FK6008.Add(s);
 
 								}
@@ -1573,10 +1600,13 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
 					return false;
 				}
 			}
+			else
+			{
+				this.ReadSurenessAndSideLocalization();
+			}
 
-			// _Ds and _SL are only refreshed by CheckUserInput. ToPatientRecordEntry mode skips
-			// that call, so this mode passes on whatever a previous CheckUserInput stored, or the
-			// field defaults.
+			// _Ds and _SL are refreshed by CheckUserInput. ToPatientRecordEntry mode skips
+			// that call and reads them directly from the controls instead.
 			DiagnosticSureness ds = this._Ds;
 			SideLocalization sl = this._SL;
 
