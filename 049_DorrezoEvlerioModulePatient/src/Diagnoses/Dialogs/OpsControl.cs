@@ -403,7 +403,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             if (rb_none.Checked) sl = SideLocalization.None;
         }
         /// <summary>
-        /// Reads _CustomText and _Sl as CheckUserInput filled them. Exactly one of _CustomOps,
+        /// Reads _CustomText and _Sl as CheckUserInput filled them, except the record entry branch,
+        /// which reads them from the controls itself. Exactly one of _CustomOps,
         /// _PatientOps and _PatientRecordEntry is set, depending on the constructor used.
         /// </summary>
         private bool EditOps(CancelEventArgs e)
@@ -449,6 +450,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             }
             else if (_PatientRecordEntry != null)
             {
+                DateTime opsDate;
+                GetCustomProperties(out _CustomText, out opsDate, out _Sl);
                 PatientOps patOps = _PatientRecordEntry.EntryDetail as PatientOps;
                 if (!_CustomText.Equals(patOps.CustomOps.CustomText))
                 {
