@@ -85,6 +85,11 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
     public DialogResult ShowDialog(IWin32Window owner, IList<BegruendungOps> existingOpsList, IList<BegruendungOps> pflichtOpsList, bool isOtherZusatzFulfilled, List<OPSAssignment> allowedOPS)
     {
       _AllowedOPS = allowedOPS;
+      foreach (Control ctrl in gbSearch.Controls)
+      {
+        if (ctrl is OpsSearchChildWindowCatalog)
+          ((OpsSearchChildWindowCatalog)ctrl).AllowedOPS = _AllowedOPS;
+      }
       _IsOtherZusatzFulfilled = isOtherZusatzFulfilled;
       _PflichtOpsList = (List<BegruendungOps>)pflichtOpsList;
       DialogResult result;
