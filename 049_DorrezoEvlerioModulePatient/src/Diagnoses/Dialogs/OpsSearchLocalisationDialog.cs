@@ -49,7 +49,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
     {
       DialogResult result = DialogResult.None;
 
-      if (expectedSidesList != null)
+      if (expectedSidesList != null && expectedSidesList.Count > 0)
       {
         // Only the first entry decides whether a side is required.
         if (expectedSidesList[0] != SideLocalization.None)
