@@ -29,6 +29,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
 
         long _userID;
         IWin32Window _ownerWindow;
+        long _saveScheinId = -1;
+        bool _reloadPending;
 
 
         /// <summary>
@@ -76,8 +78,18 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
         /// </summary>
         private void _dauerDiagnosenFetcher_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // On error or cancel the grid stays unbound and no change event is raised.
-            if (e.Error != null || e.Cancelled) return;
+            bool reloadPending = _reloadPending;
+            _reloadPending = false;
+            if (reloadPending) _dauerDiagnosenFetcher.RunWorkerAsync(0);
+
+            // On error or cancel the grid stays unbound and no change event is raised; the
+            // button is enabled again so a failed save can be retried.
+            if (e.Error != null || e.Cancelled)
+            {
+                this.progressB.Visible = false;
+                btnAcceptDiagnoses.Enabled = true;
+                return;
+            }
 
             int? result = e.Result as int?;
 
@@ -87,7 +99,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             {
                 // The table is filled on the worker thread and bound here, on the UI thread, only
                 // once filling is done.
-                gridDiagnosen.DataSource = _gridDTDD;
+                if (!reloadPending) gridDiagnosen.DataSource = _gridDTDD;
                 return;
             }
             
@@ -119,14 +131,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             {
                 int progress = 0;
                 int counter = 0;
+                bool saveFailed = false;
                 // Stays -1 when no Schein is selected.
-                long scheinId = -1;
-
-                ComboBoxItem selectedItem = cboScheine.SelectedItem as ComboBoxItem;
-                if (selectedItem != null)
-                {
-                    scheinId = (long)selectedItem.Tag;
-                }
+                long scheinId = _saveScheinId;
 
                 foreach (PermanentDiagnosis pd in _dauerDiagnosen)
                 {
@@ -138,7 +145,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
                         // other Scheine are left as they are.
                         if (scheinDiagnosis.ScheinId == scheinId)
                         {
-                            saveDiagnosis(scheinDiagnosis);
+                            if (!saveDiagnosis(scheinDiagnosis)) saveFailed = true;
                         }
                     }
 
@@ -152,6 +159,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
                         _dauerDiagnosenFetcher.ReportProgress(progress);
                     }
                 }
+
+                if (saveFailed) throw new Exception("Not all diagnoses could be saved.");
             }
 
             e.Result = 1;
@@ -324,7 +333,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             
             if (_dauerDiagnosenFetcher.IsBusy)
             {
-                _dauerDiagnosenFetcher.CancelAsync();
+                _reloadPending = true;
+                return;
             }
                         
             _dauerDiagnosenFetcher.RunWorkerAsync(0);
@@ -333,8 +343,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
 
         private void btnAcceptDiagnoses_Click(object sender, EventArgs e)
         {
-            // Re-enabled only after a save that completes without error, so no second save can
-            // start meanwhile.
+            // Re-enabled when the save job completes, so no second save can start meanwhile.
+            if (_dauerDiagnosenFetcher.IsBusy) return;
+            ComboBoxItem selectedItem = cboScheine.SelectedItem as ComboBoxItem;
+            _saveScheinId = selectedItem != null ? (long)selectedItem.Tag : -1;
             btnAcceptDiagnoses.Enabled = false;
             _dauerDiagnosenFetcher.RunWorkerAsync(1);
         }
