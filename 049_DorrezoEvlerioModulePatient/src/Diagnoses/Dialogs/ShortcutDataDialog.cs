@@ -207,9 +207,11 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             Ops newOps = null;
             if (_IsDiagnosis)
             {
-                // A code picked from the tree is used as is. Typed text is looked up only when no
-                // Tag is set.
+                // A code picked from the tree is used as is. Typed text is looked up when no
+                // Tag is set or the Tag no longer matches the text.
                 newDiagnosis = (Diagnosis)tb_diagnosis.Tag;
+                if (newDiagnosis != null && newDiagnosis.FK6001 != tb_diagnosis.Text)
+                    newDiagnosis = null;
                 if (newDiagnosis == null)
                 {
                     string diagnose = tb_diagnosis.Text;
@@ -237,6 +239,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Dialogs
             else
             {
                 newOps = (Ops)tb_diagnosis.Tag;
+                if (newOps != null && newOps.Key != tb_diagnosis.Text)
+                    newOps = null;
                 if (newOps == null)
                 {
                     string ops = tb_diagnosis.Text;
