@@ -355,7 +355,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
 											{
 												validScheinDiagnosis = diagnosesService.ValidateScheinDiagnosisString(validDiag.Key,
 													_Patient, schein == null ? 0 : schein.ScheinId, _UserId, date);
-												if (DiagnosesTools.CheckExistingOfDiagnosis(scheinDiagnosis.CustomDiagnosis.Diagnosis.FK6001, date, null))
+												if (DiagnosesTools.CheckExistingOfDiagnosis(validDiag.Key, date, null))
 												{
 													validScheinDiagnosis.FK6003 = validDiag.Value;
 													validScheinDiagnosis.CustomDiagnosis.FK6003 = validDiag.Value;
