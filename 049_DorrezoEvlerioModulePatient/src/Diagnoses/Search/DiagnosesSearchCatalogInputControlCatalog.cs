@@ -198,7 +198,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
             {
                 return;
             }
-            else if (searchString.Equals("5"))
+            else if (searchString.Equals("5") && this.ultraTreeCatalog.Nodes.Count > 2)
             {
                 this.ultraTreeCatalog.CollapseAll();
                 this.ultraTreeCatalog.Nodes[2].Selected = true;
@@ -321,9 +321,11 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
 
         private void SearchWindowContextRefreshed(object sender, EventArgs e)
         {
-            // Clearing the tree and setting _IsInit makes InitCustomContent rebuild from scratch.
+            // In diagnosis mode, clearing the tree and setting _IsInit makes InitCustomContent
+            // rebuild from scratch; the OPS catalogue is kept as loaded in OnLoad.
             this._IsInit = true;
-            this.ultraTreeCatalog.Nodes.Clear();
+            if (this._IsDiagnosis)
+                this.ultraTreeCatalog.Nodes.Clear();
 
             // Runs before the rebuild, which reads the checkbox state. Because _IsInit is true,
             // unchecking the box here does not re-enter this method through
