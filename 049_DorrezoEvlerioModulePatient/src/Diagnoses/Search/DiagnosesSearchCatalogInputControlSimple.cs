@@ -156,6 +156,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
             cbSearchInHIB.Visible = isHIBSearchmode;
 
             isInitializing = false; //Initialisierung beendet
+            if (_IsDiagnosis == true)
+                EvaluateArztgruppenKey(false);
         }
 
         /// <summary>
@@ -177,6 +179,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
             // SearchTag passes the index choice on to the search.
             SearchTag = cb_Thesaurus.Checked;
             DiagnosesOptions.UseThesaurus = cb_Thesaurus.Checked;
+            cbThesaurusAll.Enabled = cb_Thesaurus.Checked;
             cb_Arztgruppe.Enabled = cb_Thesaurus.Checked;
             cbo_Arztgruppe.Enabled = cb_Thesaurus.Checked && cb_Arztgruppe.Checked;
 
