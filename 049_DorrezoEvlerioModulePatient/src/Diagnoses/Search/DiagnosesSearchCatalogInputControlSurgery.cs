@@ -245,8 +245,8 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
                     parentUltraNode.Tag = category;
                     foreach (Category childCategory in category.ChildCategories)
                     {
-                        node = parentUltraNode.Nodes.Add(childCategory.CategoryId + childCategory.CategoryName, childCategory.CategoryName);
-                        node.Tag = childCategory;
+                        UltraTreeNode childNode = parentUltraNode.Nodes.Add(childCategory.CategoryId + childCategory.CategoryName, childCategory.CategoryName);
+                        childNode.Tag = childCategory;
                     }
                 }
             }
