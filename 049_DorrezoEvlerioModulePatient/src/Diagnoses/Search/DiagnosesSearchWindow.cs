@@ -222,7 +222,10 @@ namespace Dorrezo.Evlerio.Module.Patient.Diagnoses.Search
                 }
             }
             else
+            {
                 _ShowMorbi = false;
+                _ShowMorbiAlreadyChecked = 0L;
+            }
 
             return _ShowMorbi;
         }
