@@ -707,6 +707,12 @@ namespace Dorrezo.Evlerio.Module.Patient
                     _tbRowsPerPage.Text = _Search.PageSize.ToString();
                     return;
                 }
+                catch (OverflowException)
+                {
+                    // Input too large for an int restores the previous page size in the text box.
+                    _tbRowsPerPage.Text = _Search.PageSize.ToString();
+                    return;
+                }
             }
         }
         #endregion paging
