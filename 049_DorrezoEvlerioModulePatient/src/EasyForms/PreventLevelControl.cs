@@ -134,7 +134,7 @@ namespace Dorrezo.Evlerio.Module.Patient.EasyForms
         private void lblName_MouseHover(object sender, EventArgs e)
         {
             toolTip1.ToolTipTitle = lblName.Text;
-            toolTip1.SetToolTip(lblName, this.Value.Description);             
+            toolTip1.SetToolTip(lblName, _Value != null ? this.Value.Description : string.Empty);             
         }
         #endregion
         #region Windows Form Designer generated code
