@@ -94,6 +94,8 @@ namespace Dorrezo.Evlerio.Module.Patient
 
         #region Properties
 
+        private bool _RootIsFallback;
+
         /// <summary>
         /// The user's Documents folder, used while no root is set.
         /// </summary>
@@ -132,7 +134,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         /// <summary>
         /// Must be set before the dialog loads, because listing, watching and deleting read the
         /// field, not this getter. An empty or missing path shows a warning and falls back to the
-        /// process's current directory without changing the title.
+        /// user's Documents folder without changing the title; that folder is never emptied.
         /// </summary>
         public string RootDirectory
         {
@@ -142,12 +144,14 @@ namespace Dorrezo.Evlerio.Module.Patient
                 if (!string.IsNullOrEmpty(value) && Directory.Exists(value))
                 {
                     _RootDirectory = string.IsNullOrEmpty(value) ? _DefaultDirectory : value;
+                    _RootIsFallback = false;
                     this.Text = _RootDirectory;
                 }
                 else
                 {
                     MessageDialog.ShowWarning(StringResources.SR.FileArchiveSelectionDialog_DirectoryInvalid);
-                    _RootDirectory = Directory.GetCurrentDirectory();
+                    _RootDirectory = _DefaultDirectory;
+                    _RootIsFallback = true;
                 }
             }
         }
@@ -1059,6 +1063,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             //first clear them
             gvFileList.ClearSelection();
+            DisposeThumbnails();
             gvFileList.Rows.Clear();
             // Detached so that adding rows does not preview each one; it is re-attached and
             // invoked once for the first row below.
@@ -1097,6 +1102,16 @@ namespace Dorrezo.Evlerio.Module.Patient
                 this.gvFileList_SelectionChanged(gvFileList, new EventArgs());
             }
             this.show_chkBox();
+        }
+
+        private void DisposeThumbnails()
+        {
+            foreach (DataGridViewRow row in gvFileList.Rows)
+            {
+                Image img = row.Cells[ColumnName.Thumbnail].Value as Image;
+                row.Cells[ColumnName.Thumbnail].Value = null;
+                if (img != null) img.Dispose();
+            }
         }
 
         private void PostImportOperations()
@@ -1153,13 +1168,25 @@ namespace Dorrezo.Evlerio.Module.Patient
                             break;
 
                         // This empties the whole root: all subfolders recursively, then the
-                        // top-level files, whether or not they were listed or ticked.
+                        // top-level files, whether or not they were listed or ticked. The
+                        // Documents folder taken in place of an invalid root is left alone.
                         case DeleteAfterImportOption.All:
-                            if (!isFirstAccess)
+                            if (!isFirstAccess && !_RootIsFallback)
                             {
                                 foreach (string subDir in Directory.GetDirectories(_RootDirectory))
                                 {
-                                    Directory.Delete(subDir, true);
+                                    try
+                                    {
+                                        Directory.Delete(subDir, true);
+                                    }
+                                    catch (IOException ex)
+                                    {
+                                        Trace.TraceError("IOException while trying to delete directory {0}: {1}", subDir, ex.Message);
+                                    }
+                                    catch (UnauthorizedAccessException ex)
+                                    {
+                                        Trace.TraceError("UnauthorizedAccessException while trying to delete directory {0}: {1}", subDir, ex.Message);
+                                    }
                                 }
 
                                 foreach (string file in Directory.GetFiles(_RootDirectory))
@@ -1248,7 +1275,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 folderBrowserDialog.SelectedPath = _RootDirectory;
                 if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    // An invalid choice falls back to the current directory, which is then listed
+                    // An invalid choice falls back to the Documents folder, which is then listed
                     // and watched.
                     RootDirectory = folderBrowserDialog.SelectedPath;
                     LoadFileList();
@@ -1284,6 +1311,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             // The watcher stops before the rows are cleared so late events do not touch the grid.
             this.UnloadFileWatcher();
             imageViewer.Images.ClearAndDisposeItems();  //especially for memory handling
+            DisposeThumbnails();
             this.gvFileList.Rows.Clear();               //especially for memory handling
             pagesViewer.Clear();                        //especially for Documents Viewer
         }
@@ -1335,6 +1363,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             Thread.Sleep(100);
             System.Drawing.Graphics graphic = pagesViewer.CreateGraphics();
             int dpi = (int)((float)1440 / (float)graphic.DpiX);
+            graphic.Dispose();
             double PreferedPageSizeInPercent = 100;
             TXTextControl.SectionFormat section = null;
             if (pagesViewer.Sections.GetItem() != null)
@@ -1550,7 +1579,8 @@ namespace Dorrezo.Evlerio.Module.Patient
                 {
                     try
                     {
-                        ((Image)selectedRow.Cells[1].Value).Dispose();
+                        Image oldImg = selectedRow.Cells[1].Value as Image;
+                        if (oldImg != null) oldImg.Dispose();
                         selectedRow.Cells[1].Value = null;
                         Image img = GetImageFromFile(file);
                         if (img != null)
