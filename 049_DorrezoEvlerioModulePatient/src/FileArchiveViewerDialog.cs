@@ -122,8 +122,10 @@ namespace Dorrezo.Evlerio.Module.Patient
 
         private void btnFit_Click(object sender, EventArgs e)
         {
+            _zoomInit = true;
             this.imageViewer.SizeMode = Vintasoft.Imaging.UI.ImageSizeMode.FitIfBigger;
             this.tbzoom.Value = this.imageViewer.Zoom;
+            _zoomInit = false;
         }
 
         /// <summary>
@@ -318,7 +320,8 @@ namespace Dorrezo.Evlerio.Module.Patient
         private void tsmiCopyToClipboard_Click(object sender, EventArgs e)
         {
             // Copies the displayed image, including brightness changes that are never saved.
-            System.Windows.Forms.Clipboard.SetImage(imageViewer.Image.GetAsBitmap());
+            using (var clipboardBitmap = imageViewer.Image.GetAsBitmap())
+                System.Windows.Forms.Clipboard.SetImage(clipboardBitmap);
             MessageBox.Show(this, "Bild wurde in die Zwischenablage kopiert.", "Kopieren erfolgreich", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
