@@ -362,9 +362,9 @@ namespace Dorrezo.Evlerio.Module.Patient.Formulars.Search
                     cmsFormular.Enabled = true;
 
                     //Wenn es ein Formular ist, dann muss geprüft werden ob dieses auch aufrufbar ist
-                    tsmiFormularCopy.Enabled = !(GetSelectedSystemType() != SystemEntryType.PatientEasyFormEHC
-                                              && GetSelectedSystemType() != SystemEntryType.PatientEasyFormEHP)
-                                              || _FormFields.ContainsKey(new Dorrezo.Fxr.FormResolutionKey(GetSelectedFormName(), GetSelectedFormValidFrom()));
+                    tsmiFormularCopy.Enabled = GetSelectedSystemType() == SystemEntryType.PatientEasyFormEHC
+                                              || (GetSelectedSystemType() != SystemEntryType.PatientEasyFormEHP
+                                              && _FormFields.ContainsKey(new Dorrezo.Fxr.FormResolutionKey(GetSelectedFormName(), GetSelectedFormValidFrom())));
                 }
             }
         }
