@@ -492,6 +492,8 @@ namespace Dorrezo.Evlerio.Module.Patient.HausarztPlus
             _Tooltips.Add(SR.Forms_FORM1733, SR.Forms_FORM1733_Tooltip);
             _Tooltips.Add(SR.Forms_FORM1836, SR.Forms_FORM1836_Tooltip);
             _Tooltips.Add(SR.Forms_BerichtHausarztPsychiater, SR.Forms_BerichtHausarztPsychiater_Tooltip);
+            _Tooltips.Add(SR.Forms_BerichtHP, SR.Forms_BerichtHausarztPsychiater_Tooltip);
+            _Tooltips.Add(SR.Ribbon_BegleitschreibenFaV, SR.Tooltip_FaV);
         }
 
         /// <param name="contract"></param>
