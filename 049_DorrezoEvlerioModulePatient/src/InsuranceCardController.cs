@@ -138,17 +138,17 @@ namespace Dorrezo.Evlerio.Module.Patient
                     }
                 }
 
-                // Reached only when no view for this patient is open in the active window. If
-                // _InsuranceCardView still holds an earlier view, CreateSubViewInstance returns it
-                // without loading data again.
+                // Reached only when no view for this patient is open in the active window. Any
+                // earlier view is dropped so CreateSubViewInstance builds one for this patient.
+                if (_Patient == null) return;
+                _InsuranceCardView = null;
                 _InsuranceCardView = CreateSubViewInstance();
                 if (_InsuranceCardView == null) return;
 
                 // Layout is suspended while the view is added and titled, so it is laid out once
                 // on ResumeLayout.
                 _InsuranceCardView.SuspendLayout();
-                // _Patient is dereferenced here without a null check, unlike the search loop
-                // above, so a null current patient throws at this point.
+                // _Patient was checked for null above.
                 activeWindow.AddSubView(string.Format("{0}{1}", typeof(InsuranceCardView).FullName, _Patient.PatientID), _InsuranceCardView, SR.InsuranceCardView_Title);
                 _InsuranceCardView.ResumeLayout();
 
