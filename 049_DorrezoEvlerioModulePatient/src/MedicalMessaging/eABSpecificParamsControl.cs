@@ -59,7 +59,7 @@ namespace Dorrezo.Evlerio.Module.Patient.MedicalMessaging
             get { return this._pre; }
             // Setting this updates the labels right away. The constructor assigns the fields
             // directly and relies on Load to refresh.
-            set { this._pre = value; this.RefreshDependentControls(); }
+            set { this._pre = value; this.signedPdfAttachments.Clear(); this.RefreshDependentControls(); }
         }
         public Dorrezo.Evlerio.Beo.PatientManagement.Patient SelectedPatient
         {
@@ -209,7 +209,7 @@ namespace Dorrezo.Evlerio.Module.Patient.MedicalMessaging
                         // The base name is "eAB" plus a timestamp down to ten-thousandths of a
                         // second. It is shared with the continuation, which looks for the same
                         // name plus "-signed.pdf".
-                        filePathWithoutExtension = Path.Combine(sigAppConfig.ExchangePath.FullName, DateTime.Now.ToString("eAByyyyMMddHHmmssffff"));
+                        filePathWithoutExtension = Path.Combine(sigAppConfig.ExchangePath.FullName, DateTime.Now.ToString("eAByyyyMMddHHmmssffff") + "_" + Guid.NewGuid().ToString("N"));
 
                         string newFilePath = filePathWithoutExtension + ".pdf";
 
@@ -232,13 +232,15 @@ namespace Dorrezo.Evlerio.Module.Patient.MedicalMessaging
                         ProcessStartInfo procStartInfo =
                             new ProcessStartInfo(sigAppConfig.StartupPath.FullName, startupParmsToUse);
 
-                        Process proc = new Process();
-                        proc.StartInfo = procStartInfo;
+                        using (Process proc = new Process())
+                        {
+                            proc.StartInfo = procStartInfo;
 
-                        bool returnValue = proc.Start();
-                        proc.WaitForExit();
+                            bool returnValue = proc.Start();
+                            proc.WaitForExit();
 
-                        return returnValue;
+                            return returnValue;
+                        }
                     }
                     else
                     {
@@ -252,6 +254,8 @@ namespace Dorrezo.Evlerio.Module.Patient.MedicalMessaging
                 MessageBox.Show("Fehler beim Signieren der Arztbriefdatei:\n" + ex.Message + "\nBitte passen Sie ggf. die Einstellungen an!",
                     "Fehler beim Signieren", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
+                btnCallSigningApp.Enabled = true;
+
                 return new byte[0];
             }
 
@@ -260,6 +264,16 @@ namespace Dorrezo.Evlerio.Module.Patient.MedicalMessaging
             // through signedPdfAttachments.
             SigApp_Task.ContinueWith(antecedent =>
             {
+                btnCallSigningApp.Enabled = true;
+
+                if (antecedent.IsFaulted)
+                {
+                    MessageBox.Show("Fehler beim Signieren der Arztbriefdatei:\n" + antecedent.Exception.GetBaseException().Message + "\nBitte passen Sie ggf. die Einstellungen an!",
+                        "Fehler beim Signieren", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+
+                    return new byte[0];
+                }
+
                 bool noErrorsExpected = antecedent.Result;
 
                 if (!noErrorsExpected)
@@ -300,6 +314,11 @@ namespace Dorrezo.Evlerio.Module.Patient.MedicalMessaging
                 }
                 else
                 {
+                    if (File.Exists(filePathWithoutExtension + ".pdf"))
+                    {
+                        File.Delete(filePathWithoutExtension + ".pdf");
+                    }
+
                     return new byte[0];
                 }
             },
