@@ -334,6 +334,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 visible = costCenter.AKR_Aktiv;
             }
 
+            userService.CostCenterSelectionChanged -= userService_CostCenterSelectionChanged;
             userService.CostCenterSelectionChanged += userService_CostCenterSelectionChanged;
 
             _UIService.GetGroup("ribbon.group.akr", "ribbon.website").Visible = visible;
@@ -1698,7 +1699,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     searchExpressionType = Tools.GetSearchExpressionType(SearchExpression);
                     break;
                 case PatientSearchMode.DoctorList:
-                    searchExpressionType = PatientSearchExpressionType.Name;
+                    searchExpressionType = Tools.GetSearchExpressionType(SearchExpression);
                     switch (searchExpressionType)
                     {
                         case PatientSearchExpressionType.PatientID:
