@@ -163,6 +163,10 @@ namespace Dorrezo.Evlerio.Module.Patient
                 {
                     this._TextBoxWeight.Text = string.Empty;
                 }
+                catch (OverflowException)
+                {
+                    this._TextBoxWeight.Text = string.Empty;
+                }
             }
             else
             {
@@ -197,6 +201,10 @@ namespace Dorrezo.Evlerio.Module.Patient
                 decimal weightValue = Convert.ToDecimal(this._Document.SelectedPatient.Weight, numberFormatInfo);
                 weightValue = weightValue / 1000;
                 this._TextBoxWeight.Text = weightValue.ToString(System.Globalization.CultureInfo.CurrentUICulture);
+            }
+            else
+            {
+                this._TextBoxWeight.Text = string.Empty;
             }
 
             this.SetDataChanged(false);
@@ -281,9 +289,10 @@ namespace Dorrezo.Evlerio.Module.Patient
         /// </summary>
         private void UpdatePatient()
         {
-            if (this._TextBoxWeight.Text != string.Empty)
+            decimal weight;
+            if (this._TextBoxWeight.Text != string.Empty && decimal.TryParse(this._TextBoxWeight.Text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentUICulture, out weight))
             {
-                this._Document.SelectedPatient.Weight = Convert.ToInt32(Convert.ToDecimal(this._TextBoxWeight.Text, System.Globalization.CultureInfo.CurrentUICulture) * 1000);
+                this._Document.SelectedPatient.Weight = Convert.ToInt32(weight * 1000);
             }
 
             IPatientManagementService service = Dorrezo.Evlerio.Client.Services.ServiceManager.GetService<IPatientManagementService>();
@@ -443,6 +452,11 @@ namespace Dorrezo.Evlerio.Module.Patient
                         {
                             this._Components.Dispose();
                         }
+
+                        if (this.components != null)
+                        {
+                            this.components.Dispose();
+                        }
                     }
                 }
                 finally
@@ -582,6 +596,10 @@ namespace Dorrezo.Evlerio.Module.Patient
                 if (Dorrezo.Evlerio.Client.UI.MessageDialog.YesNo(this, StringResources.SR.NFDMDPEView_SaveChangedData) == DialogResult.Yes)
                 {
                     this.SaveFullContent();
+                }
+                else
+                {
+                    this.InitializeControls();
                 }
             }
             e.Handled = true;
