@@ -102,7 +102,9 @@ namespace Dorrezo.Evlerio.Module.Patient.PD.Controls
       }
       set
       {
+        _Initializing = true;
         txText.Load(value, (TXTextControl.StringStreamType)16);
+        _Initializing = false;
       }
     }
 
@@ -363,7 +365,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PD.Controls
                 textDataRequest.WithData = true;
 
                 List<TextData> valuesTextDataList = hausarztPlusService.GetTextDataList(textDataRequest);
-                if (valuesTextDataList.Count > 0)
+                if (valuesTextDataList != null && valuesTextDataList.Count > 0)
                 {
                   td = valuesTextDataList[0];
                 }
