@@ -87,7 +87,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PD
 			// until it is closed.
 			UmService.CostCenterSelectionChanged += UmService_CostCenterSelectionChanged;
 			AppRuntime.LayoutManager.ChildWindowActivated += OnChildWindowActivated;
-			AppRuntime.LayoutManager.ChildWindowDeactivated -= OnChildWindowDeactivated;
+			AppRuntime.LayoutManager.ChildWindowDeactivated += OnChildWindowDeactivated;
 		}
 
 		#region Document members
