@@ -310,6 +310,8 @@ namespace Dorrezo.Evlerio.Module.Patient.PD.Search
         {
             // set cursor to "in progress"
             this.Cursor = Cursors.WaitCursor;
+            try
+            {
 
             // get PD requested by form
             if (td != null)
@@ -339,8 +341,12 @@ namespace Dorrezo.Evlerio.Module.Patient.PD.Search
                     if (pssWindow != null) PhrService.InsertPD(tdPD.Data, pssWindow.Date);
                 }
             }
-            // set back to normal
-            this.Cursor = Cursors.Default;
+            }
+            finally
+            {
+                // set back to normal
+                this.Cursor = Cursors.Default;
+            }
         }
 
         #endregion
