@@ -213,8 +213,10 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
         /// <param name="ylabel">The ylabel.</param>
         public ChartControl(float minVal, float maxVal, List<MarkerLine> markerList, string title, SortedDictionary<DateTime, float> valueList, string xlabel, string ylabel)
         {
-            // The valueList, xlabel and ylabel arguments are not stored; ValueList must be set
+            // The valueList argument is not stored; ValueList must be set
             // separately before curves are drawn.
+            _XLabel = xlabel;
+            _YLabel = ylabel;
             _MaxVal = maxVal;
             _MinVal = minVal;
             _MarkerList = markerList;
@@ -395,7 +397,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
             {
                 pointList.Clear();
                 // Dates missing the key are skipped, so each curve only joins the points it has.
-                foreach (KeyValuePair<DateTime, GraphItem> kv in _ValueList)
+                foreach (KeyValuePair<DateTime, GraphItem> kv in _ValueList ?? new SortedDictionary<DateTime, GraphItem>())
                 {
                     if (kv.Value.GraphValues.ContainsKey(key))
                     {
@@ -417,9 +419,9 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
                 if (_CurveColors.ContainsKey(key))
                     color = _CurveColors[key];
 
-                // DrawCurve throws for an empty array, so every key in _CurveKeys needs a value in
-                // at least one date.
-                e.Graphics.DrawCurve(new Pen(new SolidBrush(color)), pList[key]);
+                // DrawCurve needs at least two points, so curves with fewer are skipped.
+                if (pList[key].Length > 1)
+                    e.Graphics.DrawCurve(new Pen(new SolidBrush(color)), pList[key]);
             }
 
             base.OnPaint(e);
@@ -548,8 +550,8 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
         {
             if (_UseCustomValueList && _CustomValues != null && _CustomValues.Count > 1)
             {
-                // Starts from 0, so a list of only negative values reports 0 as maximum.
-                float returnValue = 0;
+                // Starts from the lowest float, so any value in the list can become the maximum.
+                float returnValue = Single.MinValue;
 
                 foreach (float f in _CustomValues)
                     if (f > returnValue)
@@ -650,9 +652,9 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
                     int sign = Math.Sign(modDays);
 
                     if (sign == -1) modDays = 12 + modDays;
-                    // Same calendar month but more than 28 days apart means nearly a full year,
-                    // shown as 11 months.
-                    if (sign == 0 && days > 28) modDays = 11;
+                    // Same calendar month but more than 28 days apart is one month within the same
+                    // year, otherwise nearly a full year, shown as 11 months.
+                    if (sign == 0 && days > 28) modDays = (pointOfTime.Year == birthDate.Year) ? 1 : 11;
 
                     // Up to 28 days the age is shown in weeks and days instead of months.
                     if (days > 28)
