@@ -163,6 +163,10 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 		private void RefreshView()
 		{
 			// Every row is rebuilt from scratch on each refresh.
+			for (int i = _buttonFP.Controls.Count - 1; i >= 0; i--)
+			{
+				DisposeRow(_buttonFP.Controls[i]);
+			}
 			_buttonFP.Controls.Clear();
 
 			// Wider columns are used above 96 DPI, so text is not cut off when the fonts are
@@ -191,6 +195,17 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 				if( item.IsDefault ) continue;
 				RefreshView(item);
 			}
+		}
+
+		private static void DisposeRow(Control row)
+		{
+			List<Font> fonts = new List<Font>();
+			foreach (Control child in row.Controls)
+			{
+				if (child is Label && !(child is LinkLabel)) fonts.Add(child.Font);
+			}
+			row.Dispose();
+			foreach (Font f in fonts) f.Dispose();
 		}
 
 		private void RefreshView(ContactDataItem c)
@@ -360,7 +375,10 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 
 			if( hasChanges )
 			{
+				ContactEntry editedEntry = data as ContactEntry;
+				bool isEmergency = editedEntry != null && editedEntry.EntryContact != null && editedEntry.EntryContact.IsEmergencyContact;
 				UniquePatientsEmergencyContact(data);
+				if( isEmergency ) editedEntry.EntryContact.IsEmergencyContact = true;
 				RefreshView();
 			}
 		}
@@ -419,7 +437,14 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 
 					if (!string.IsNullOrEmpty(scheme))
 					{
-						System.Diagnostics.Process.Start(scheme + entry.Caption);
+						try
+						{
+							System.Diagnostics.Process.Start(scheme + entry.Caption);
+						}
+						catch(System.Exception ex)
+						{
+							MessageDialog.ShowError(AppRuntime.MainWindow, ex.Message);
+						}
 					}
 				}
 			}
