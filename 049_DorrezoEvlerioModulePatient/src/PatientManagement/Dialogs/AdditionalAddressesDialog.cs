@@ -399,7 +399,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 
                         // Employer is 80 pixels taller (446 against 366) to make room for the
                         // contact person, department and insurer fields.
-                        Size = new Size(398, 446);
+                        Size = new Size(Width, 446);
                         break;
 
                     case ContactTypes.Other:
@@ -414,7 +414,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
                         mandatoryFieldExtender.SetIsMandatoryField(_tbName, true);
                         mandatoryFieldExtender.SetIsMandatoryField(_tbName1, false);
 
-                        Size = new Size(398, 366);
+                        Size = new Size(Width, 366);
                         break;
 
                     case ContactTypes.Secondary_Residence:
@@ -429,7 +429,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
                         mandatoryFieldExtender.SetIsMandatoryField(_tbName, false);
                         mandatoryFieldExtender.SetIsMandatoryField(_tbName1, false);
 
-                        Size = new Size(398, 366);
+                        Size = new Size(Width, 366);
                         break;
                 }
             }
