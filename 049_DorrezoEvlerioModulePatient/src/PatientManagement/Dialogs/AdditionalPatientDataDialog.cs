@@ -115,13 +115,20 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
         /// <param name="patient">The patient</param>
         /// <param name="typeList">Selectable entry types</param>
         public AdditionalPatientDataDialog(PatientDataEntry item, Dorrezo.Evlerio.Beo.PatientManagement.Patient patient, List<ContactDataEntryType> typeList)
-            : this(item, patient == null ? -1 : patient.PatientID, typeList)
         {
             if (patient == null)
             {
                 throw new ArgumentNullException("patient");
             }
+            // These fields must be set before InitControls, which reads them.
+            _PatientID = patient.PatientID;
+            _TypeList = typeList;
+            _Item = item;
             _Patient = patient;
+
+            // Required designer code
+            InitializeComponent();
+            InitControls();
         }
 
         #endregion
@@ -362,7 +369,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
                 curContactDataEntryType == ContactDataEntryType.PhoneMobile ||
                 curContactDataEntryType == ContactDataEntryType.PhoneWork;
 
-            _MandatoryFieldExtender.SetIsMandatoryField(_TbPatientDetailValue, false);
+            _MandatoryFieldExtender.SetIsMandatoryField(_TbPatientDetailValue, true);
             _MandatoryFieldExtender.SetDescriptionControl(_TbPatientDetailValue, _LbDetailValue);
             _MandatoryFieldExtender.SetAutoCheck(_TbPatientDetailValue, false);
 
