@@ -545,6 +545,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 			this.mandatoryFieldExtender.SetIsMandatoryField(this._tbTelephone, false);
 			resources.ApplyResources(this._tbTelephone, "_tbTelephone");
 			this._tbTelephone.Name = "_tbTelephone";
+			this._tbTelephone.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this._tbTelephone_KeyPress);
 			this.regexExtender.SetRegex(this._tbTelephone, resources.GetString("_tbTelephone.Regex"));
 			this.mandatoryFieldExtender.SetSortIndex(this._tbTelephone, -1);
 			//
