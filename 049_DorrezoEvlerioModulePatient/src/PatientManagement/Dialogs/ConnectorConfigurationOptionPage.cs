@@ -302,9 +302,9 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
                         this.lblShowInvalidServerCertificate.Enabled = true;
 
                         this.lblApplyThumbprint.Enabled = true;
-
-                        ShowConnectionTestResult(false, null, securCon, ex2.Message);
                     }
+
+                    ShowConnectionTestResult(false, null, securCon, ex2.Message);
                 }
                 else if (ex.InnerException != null && ex.InnerException is AuthenticationException)
                 {
@@ -744,6 +744,12 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
                         this.lblConnectionStatus.ForeColor = Color.Red;
                         string addMsg = (string.IsNullOrWhiteSpace(statusMsg) ? string.Empty : " Fehler: " + statusMsg);
                         this.lblConnectionStatus.Text = "Es ist nicht für alle Endpoints eine unterstützte Version vorhanden." + addMsg;
+                    }
+                    else
+                    {
+                        this.lblConnectionStatus.ForeColor = Color.Red;
+                        string addMsg = (string.IsNullOrWhiteSpace(statusMsg) ? string.Empty : " Fehler: " + statusMsg);
+                        this.lblConnectionStatus.Text = "Verbindung nicht erfolgreich." + addMsg;
                     }
                 }
                 else
