@@ -173,6 +173,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
                 catch (Exception ex)
                 {
                     System.Windows.Forms.MessageBox.Show("Speichern fehlgeschlagen. Fehler: " + ex.Message, "Fehler", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    return;
                 }
                 // Cleared before the reload for the same reason as after deleting: otherwise the
                 // selection handler would ask again to save the same context.
