@@ -306,10 +306,11 @@ public class ConnectorLECardManagementPage : OptionPage
         if ((this.lvKIMAccounts.Items == null) || (this.lvKIMAccounts.SelectedItems.Count == 0))
             return;
 
-        for (int i = 0; i < this.lvKIMAccounts.SelectedItems.Count; i++)
+        for (int i = this.lvKIMAccounts.SelectedItems.Count - 1; i >= 0; i--)
         {
-            this.lvKIMAccounts.Items[i].Checked = false;
-            this.lvKIMAccounts.Items[i].Selected = false;
+            ListViewItem lvi = this.lvKIMAccounts.SelectedItems[i];
+            lvi.Selected = false;
+            lvi.Checked = false;
         }
     }
 
@@ -392,6 +393,7 @@ public class ConnectorLECardManagementPage : OptionPage
             lvi.Selected = false;
         }
 
+        this.gbKIMAccountRelation.Text = "Zuordnung zu einem KIM-Konto";
         using (var pms = ServiceManager.GetService<IPatientManagementService>())
         {
             var relations = pms.Get_AllCardRelations_ForCard(cardinfo.Iccsn);
@@ -596,6 +598,7 @@ public class ConnectorLECardManagementPage : OptionPage
     private void btnDeleteRelation_Click(object sender, EventArgs e)
     {
         var relationsToDelete = this.GetRelationsFromInput();
+        relationsToDelete.RemoveAll(relation => !this.IsStoredRelation(relation));
         if (!relationsToDelete.IsNullOrEmpty())
         {
             string msgIntro = relationsToDelete.Count > 1 ? "Zuordnungen" : "Zuordnung";
@@ -623,6 +626,16 @@ public class ConnectorLECardManagementPage : OptionPage
                 }
             }
         }
+    }
+
+    private bool IsStoredRelation(KIMAccountCardRelation relation)
+    {
+        foreach (ListViewItem lvi in this.lvKIMAccounts.Items)
+        {
+            if (ReferenceEquals(lvi.Tag, relation)) return true;
+        }
+
+        return false;
     }
 
     private List<KIMAccountCardRelation> GetRelationsFromInput()
@@ -674,6 +687,11 @@ public class ConnectorLECardManagementPage : OptionPage
                     // same object.
                     relation.RelationId = pms.SaveKIMAccountCardRelation(relation);
                 }
+            }
+
+            for (int i = 0; i < relationsToSave.Count; i++)
+            {
+                this.lvKIMAccounts.Items[this.lvKIMAccounts.SelectedIndices[i]].Tag = relationsToSave[i];
             }
         }
     }
@@ -734,7 +752,7 @@ public class ConnectorLECardManagementPage : OptionPage
 
     private void btnOpenComfortSignatureDialog_Click(object sender, EventArgs e)
     {
-        ComfortSignatureDialog csd = new ComfortSignatureDialog();
+        using ComfortSignatureDialog csd = new ComfortSignatureDialog();
         // Refreshes only on OK, because the comfort-signature status may have changed.
         if (csd.ShowDialog(AppRuntime.MainWindow) == DialogResult.OK)
         {
