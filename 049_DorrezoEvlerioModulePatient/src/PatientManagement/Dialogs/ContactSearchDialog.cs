@@ -220,8 +220,8 @@ public class ContactSearchDialog : DialogBase
 			btChangeContact.Enabled = (ugData.ActiveRow != null);
 
 		}
-		// Attached again on every search, including after ShowContextMenu has removed it.
-		ugData.ContextMenuStrip = cmsContext;
+		// Set again on every search according to the allowed types.
+		ShowContextMenu();
 		ugData.Focus();
 
 		Application.UseWaitCursor = false;
@@ -325,9 +325,8 @@ public class ContactSearchDialog : DialogBase
 
 	private void ShowContextMenu()
 	{
-		// The context menu is removed only when BG is not among the allowed types.
-		if (_ContactTypes != null && !_ContactTypes.Contains(ContactTypes.BG))
-			ugData.ContextMenuStrip = null;
+		// The context menu is removed whenever BG is among the allowed types.
+		ugData.ContextMenuStrip = (_ContactTypes != null && _ContactTypes.Contains(ContactTypes.BG)) ? null : cmsContext;
 	}
 
 	/// <summary>
@@ -338,8 +337,8 @@ public class ContactSearchDialog : DialogBase
 		EditContact = false;
 		NewContact = false;
 		SelectedContact = null;
-		// Types are appended to the ones added by earlier calls on this instance, because the list
-		// is not cleared here.
+		// Types from earlier calls on this instance are discarded before the new type is added.
+		_ContactTypes.Clear();
 		_ContactTypes.Add(ct);
 
 		tbName.Focus();
@@ -360,6 +359,7 @@ public class ContactSearchDialog : DialogBase
 		EditContact = false;
 		NewContact = false;
 		SelectedContact = null;
+		_ContactTypes.Clear();
 		_ContactTypes.AddRange(cts.ToArray());
 
 		tbName.Focus();
