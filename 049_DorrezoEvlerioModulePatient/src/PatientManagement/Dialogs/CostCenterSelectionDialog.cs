@@ -115,6 +115,9 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 		/// </summary>
 		private void dgvCostCenters_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
+            if (e.RowIndex < 0 || dgvCostCenters.SelectedRows.Count == 0)
+                return;
+
             SetSelectedCostCenter();
             
             this.DialogResult = DialogResult.OK;
