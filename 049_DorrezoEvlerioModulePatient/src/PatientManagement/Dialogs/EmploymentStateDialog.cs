@@ -48,7 +48,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
             get
             {
                 _EmploymentState.Employed = (rbEmployed.CheckedItem != null) ? ((rbEmployed.CheckedItem.ValueList.SelectedIndex == 0) ? true : false) : (bool?)null;
-                _EmploymentState.WeeklyWorkingHours = string.IsNullOrEmpty(this.tbWeeklyWorkingHours.Text) ? 0 :Convert.ToDouble(this.tbWeeklyWorkingHours.Text.Replace(".", ","));
+                _EmploymentState.WeeklyWorkingHours = string.IsNullOrEmpty(this.tbWeeklyWorkingHours.Text) ? 0 :Convert.ToDouble(this.tbWeeklyWorkingHours.Text.Replace(",", "."), CultureInfo.InvariantCulture);
                 _EmploymentState.EmployedAs = this.tbEmployedAs.Text;
                 _EmploymentState.EmploymentType = (this.rbEmploymentType.CheckedItem == null) ? EmploymentType.NONE : (this.rbEmploymentType.CheckedItem.ValueList.SelectedIndex == 0) ? EmploymentType.PHYSICAL : EmploymentType.MENTAL;
                 _EmploymentState.EmploymentCondition = (this.rbEmploymentCondition.CheckedItem == null) ? EmploymentType.NONE : (this.rbEmploymentCondition.CheckedItem.ValueList.SelectedIndex == 0) ? EmploymentType.WORKING : EmploymentType.SITTING;
@@ -155,7 +155,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
                 else
                 {
                     double test = 0;
-                    if (!double.TryParse(tbWeeklyWorkingHours.Text.Replace(".", ","), out test))
+                    if (!double.TryParse(tbWeeklyWorkingHours.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out test))
                     {
                         sb.AppendLine(SR.EmploymentStateDialog_WeeklyWorkingHoursNumberError);
                         nextControl = this.tbWeeklyWorkingHours.Name;
