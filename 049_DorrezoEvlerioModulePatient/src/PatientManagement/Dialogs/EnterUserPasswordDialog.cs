@@ -166,6 +166,8 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
                 MessageDialog.ShowError("Bitte geben Sie das Passwort ein!");
                 this.tbPassWord.Focus();
                 e.Cancel = true;
+                base.OnOkButtonClick(e);
+                return;
             }
 
             // Password in Hashwert umsetzen
