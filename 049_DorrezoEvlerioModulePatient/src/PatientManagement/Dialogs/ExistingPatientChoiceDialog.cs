@@ -1134,6 +1134,10 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
             {
                 Trace.WriteLine(ex.Message);
             }
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
             base.Dispose(disposing);
         }
 
