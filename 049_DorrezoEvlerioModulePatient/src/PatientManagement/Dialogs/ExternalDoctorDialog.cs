@@ -275,8 +275,8 @@ public class ExternalDoctorDialog : DialogBase
         : this()
     {
         InitControls();
-        // Every constructor leaves both radio buttons enabled.
-        DisableSelector(disable: false);
+        // The radio buttons stay enabled only when enableSelector is true.
+        DisableSelector(!enableSelector);
     }
 
     public ExternalDoctorDialog(ContactTypes contactType)
@@ -960,14 +960,16 @@ public class ExternalDoctorDialog : DialogBase
         {
             // The caption is surname, a space and first name, for example "Meier Anna".
             ContactEntry item = new ContactEntry(externalDoctor.Name + " " + externalDoctor.FirstName, "Bearbeiten", ContactDataEntryType.Doctor, externalDoctor);
-            ExternalDoctorDialog externalDoctorDialog = new ExternalDoctorDialog(item, ContactTypes.ExternalDoctor);
-            if (externalDoctorDialog.ShowDialog(this) == DialogResult.OK)
+            using (ExternalDoctorDialog externalDoctorDialog = new ExternalDoctorDialog(item, ContactTypes.ExternalDoctor))
             {
-                using (IContactService contactService2 = Dorrezo.Common.Services.ServiceManager.GetService<IContactService>())
+                if (externalDoctorDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    contactService2.UpdateContact(externalDoctorDialog.Item.EntryContact, 0L);
+                    using (IContactService contactService2 = Dorrezo.Common.Services.ServiceManager.GetService<IContactService>())
+                    {
+                        contactService2.UpdateContact(externalDoctorDialog.Item.EntryContact, 0L);
+                    }
+                    FillGrid();
                 }
-                FillGrid();
             }
         }
     }
