@@ -327,12 +327,14 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
         DataSet patients = null;
         // Any system other than the one under the empty key that returns null aborts the whole
         // search with that system's name as the error text. After the loop, `patients` holds the
-        // DataSet of the last system enumerated, and only that one is listed.
+        // DataSet of the own system under the empty key, and only that one is listed.
         foreach(String system in searchResults.Keys)
         {
-          patients = searchResults[system];
+          DataSet systemResult = searchResults[system];
+          if( system == String.Empty )
+            patients = systemResult;
 
-          if( system != String.Empty && patients == null)
+          if( system != String.Empty && systemResult == null)
           {
             Cursor = Cursors.Default;
             MessageDialog.ShowError( AppRuntime.LayoutManager.MainWindow, system );
@@ -340,8 +342,8 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
           }										
         }
 
-        // This is reached when the service returns no systems at all, or when the last system
-        // returned null under the empty key. The cursor is reset first because the exception skips
+        // This is reached when the service returns no result under the empty key, or when that
+        // result is null. The cursor is reset first because the exception skips
         // the reset at the end.
         if( patients == null || patients.Tables[0] == null )
         {
@@ -785,6 +787,10 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
       catch( Exception ex )
       {
         System.Diagnostics.Trace.WriteLine(ex.Message);
+      }
+      if( disposing && components != null )
+      {
+        components.Dispose();
       }
       base.Dispose( disposing );
     }
