@@ -454,8 +454,13 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
                     }
 
                     // A missing DataSet without an error message is treated as a failed search and
-                    // thrown to the caller.
-                    if (res == null || res.Tables[0] == null) { throw new ApplicationException(SR.FindPatientForKVKDialog_ErrorInSearch); }
+                    // reported to the user.
+                    if (res == null || res.Tables[0] == null)
+                    {
+                        this.Cursor = Cursors.Default;
+                        MessageDialog.ShowError(AppRuntime.LayoutManager.MainWindow, SR.FindPatientForKVKDialog_ErrorInSearch);
+                        return;
+                    }
 
                     DataTable dt = res.Tables[0];
 
@@ -864,8 +869,8 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 
         protected override void Dispose(bool disposing)
         {
-            // Any exception from disposing the comparison data is only traced, so base.Dispose
-            // always runs and releases the designer components.
+            // Any exception from disposing the comparison data is only traced, so the designer
+            // components and base.Dispose are always released.
             try
             {
                 _ConflictVisualizationData.Dispose();
@@ -873,6 +878,10 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex.Message);
+            }
+            if (disposing && components != null)
+            {
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -898,17 +907,19 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
             // leaving DialogResult at its default, so callers see no OK.
             if (this._PatientFromOtherCostCenter)
             {
-                EnterUserPasswordDialog pwdDialog = new EnterUserPasswordDialog();
-                if (pwdDialog.ShowDialog() == DialogResult.OK)
+                using (EnterUserPasswordDialog pwdDialog = new EnterUserPasswordDialog())
                 {
-                    if (!pwdDialog.PwdChecked)
+                    if (pwdDialog.ShowDialog() == DialogResult.OK)
+                    {
+                        if (!pwdDialog.PwdChecked)
+                        {
+                            this.Close();
+                        }
+                    }
+                    else
                     {
                         this.Close();
                     }
-                }
-                else
-                {
-                    this.Close();
                 }
             }
         }
