@@ -352,6 +352,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
                     if (exceptionString != String.Empty && searchResultSet == null)
                     {
                         MessageDialog.ShowError(AppRuntime.LayoutManager.MainWindow, exceptionString);
+                        Cursor = Cursors.Default;
                         return;
                     }
                 }
@@ -360,6 +361,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
                 // than as "nothing found".
                 if (searchResultSet == null || searchResultSet.Tables[0] == null)
                 {
+                    Cursor = Cursors.Default;
                     throw new ApplicationException(SR.FindPatientForKVKDialog_ErrorInSearch);
                 }
 
@@ -811,6 +813,10 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
             catch(Exception ee)
             {
                 Trace.WriteLine(ee.Message);
+            }
+            if (disposing && components != null)
+            {
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
