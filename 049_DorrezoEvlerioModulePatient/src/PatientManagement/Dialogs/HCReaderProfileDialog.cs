@@ -90,6 +90,10 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 		/// Guards the cascading SelectedIndexChanged handlers while code changes combos itself.
 		/// </summary>
 		private bool initialising = false;
+		/// <summary>
+		/// Cancels the pending terminal query when a newer one starts.
+		/// </summary>
+		private CancellationTokenSource _terminalQueryCancellation = null;
 
 
 		/// <summary>
@@ -369,6 +373,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 
 			catch (Exception ex)
 			{
+				DialogResult = DialogResult.None;
 				MessageBox.Show (string.Format ("Fehler beim Testen des Kartenlesers:\r {0}", ex.Message), "Fehler", MessageBoxButtons.OK,
 					MessageBoxIcon.Error);
 			}
@@ -670,7 +675,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 					ctApiPfad = Path.Combine(tmpApplicationDir, tmpAppdir);
 				}
 			}
-			else if (ctApiPfad.ToLower(CultureInfo.InvariantCulture).StartsWith(tmpApplicationDir))
+			else if (ctApiPfad.ToLower(CultureInfo.InvariantCulture).StartsWith(tmpApplicationDir.TrimEnd('\\') + @"\"))
 			{
 				//das Applicationdir aus dem property CTAPI rausschneiden und dafür den Kürzel |APPDIRECTORY| vorne anfügen
 				int rootLength = tmpApplicationDir.Length;
@@ -1357,6 +1362,8 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 			ConnectorConfigProfile tmpProfile = buildConnectorConfigProfileFromInputs();
 			CancellationTokenSource cancelGettingCardTerminalsTask = new CancellationTokenSource();
 			CancellationToken ct = cancelGettingCardTerminalsTask.Token;
+			if (_terminalQueryCancellation != null) _terminalQueryCancellation.Cancel();
+			_terminalQueryCancellation = cancelGettingCardTerminalsTask;
 
 			// LongRunning gives the query its own thread, so the UI thread is not blocked for the
 			// seconds it takes.
@@ -1377,7 +1384,18 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 			// here, never in the background task.
 			task.ContinueWith(antecedent =>
 			{
-				List<CardTerminalInfoType> tmpTerminalList = antecedent.Result;
+				if (ct.IsCancellationRequested) return;
+
+				List<CardTerminalInfoType> tmpTerminalList = null;
+				if (antecedent.IsFaulted)
+				{
+					MessageBox.Show(string.Format("Fehler beim Abrufen der Kartenterminals:\r {0}", antecedent.Exception.GetBaseException().Message),
+						"Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
+				else
+				{
+					tmpTerminalList = antecedent.Result;
+				}
 
 				cboPrimaryTerminal.Items.Clear();
 				cboPrimaryTerminal.Tag = null;
@@ -1435,6 +1453,13 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 					SetTerminals();
 				}
 
+				if (_currentConnectorProfile == null)
+				{
+					AutoSelectPrimaryAndSecondaryTerminals();
+					SetupPrimarySlotsCombo();
+					SetupSecondarySlotsCombo();
+				}
+
 				initialising = false;
 				VerifyConnectorreaderInputs();
 
@@ -1476,6 +1501,10 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 				{
 					cboPrimarySlot.Enabled = false;
 				}
+				else
+				{
+					cboPrimarySlot.Enabled = true;
+				}
 
 				initialising = false;
 			}
@@ -1513,6 +1542,10 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 				if (cboSecondarySlot.Items.Count <= 1)
 				{
 					cboSecondarySlot.Enabled = false;
+				}
+				else
+				{
+					cboSecondarySlot.Enabled = true;
 				}
 
 				initialising = false;
