@@ -287,6 +287,8 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 		private void btnNewProfile_Click(object sender, EventArgs e)
 		{
 			HCReaderProfileDialog frm = new HCReaderProfileDialog(_Profile);
+			try
+			{
 			if (frm.ShowDialog() == DialogResult.OK)
 			{
 				if (frm.Profil != null)
@@ -316,7 +318,11 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 
 				InitializeProfilesGrid();
 			}
-			frm.Dispose();
+			}
+			finally
+			{
+				frm.Dispose();
+			}
 		}
 
 		/// <summary>
@@ -373,7 +379,8 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
 						}
 					}
 
-					lannetor.Dispose();
+					if (lannetor != null)
+						lannetor.Dispose();
 					InitializeProfilesGrid();
 				}
 			}
