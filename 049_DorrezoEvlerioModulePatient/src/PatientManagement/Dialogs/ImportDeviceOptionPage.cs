@@ -295,10 +295,10 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
             {
                 foreach (UltraGridRow r in ugData.Rows)
                 {
-                    // Compares the grid name (DeviceName) with the combo key (DeviceShort). A row
+                    // Compares the row device's DeviceShort with the combo key (DeviceShort). A row
                     // is ticked only where these strings are equal, and rows are never unticked
                     // here.
-                    if (r.Cells["name"].Text.Equals((string)comboBoxImportDevice.SelectedValue))
+                    if (((ImportDevice)r.Cells["container"].Value).DeviceShort.Equals((string)comboBoxImportDevice.SelectedValue))
                         if (!(bool)r.Cells["selected"].Value)
                             r.Cells["selected"].Value = true;
                     }
