@@ -140,7 +140,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
                 // coordinate. With a header top of 20, the first row lands at y = 45 and the
                 // second at y = 75.
                 int _LocationX = _lMultiWRName.Location.Y - 5;
-                foreach (Dorrezo.Evlerio.Beo.PatientManagement.WaitingRoom _item in _wr)
+                foreach (Dorrezo.Evlerio.Beo.PatientManagement.WaitingRoom _item in _wr ?? new Dorrezo.Evlerio.Beo.PatientManagement.WaitingRoom[0])
                 {
                     // Inactive rooms and category nodes get no row.
                     if (_item.IsActive && !_item.IsCategory)
@@ -266,6 +266,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
             catch
             {
                 MessageDialog.ShowError(Client.AppRuntime.MainWindow, SR.PatientToWaitingRoomDialog_ErrMsgRefreshWR);
+                e.Cancel = true;
             }
         }
 
@@ -323,6 +324,7 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement.Dialogs
             catch
             {
                 MessageDialog.ShowError(Client.AppRuntime.MainWindow, SR.PatientToWaitingRoomDialog_ErrMsgRefreshWR);
+                e.Cancel = true;
             }
         }
 
