@@ -76,10 +76,22 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 		public void Clear()
 		{
 			_Links.Clear();
+			RefreshView();
 		}
 
 		private void RefreshView()
 		{
+			for (int i = _buttonFP.Controls.Count - 1; i >= 0; i--)
+			{
+				Control old = _buttonFP.Controls[i];
+				List<Font> oldFonts = new List<Font>();
+				foreach (Control child in old.Controls)
+				{
+					if (child is Label && !(child is LinkLabel)) oldFonts.Add(child.Font);
+				}
+				old.Dispose();
+				foreach (Font f in oldFonts) f.Dispose();
+			}
 			_buttonFP.Controls.Clear();
 
 			foreach (PatientLink link in _Links)
@@ -146,10 +158,12 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 				List<LinkTypes> limitedTypeList = new List<LinkTypes>();
 				limitedTypeList.Add(link.LinkType);
 
-				LinkDialog ld = new LinkDialog(link, link.PatientID, limitedTypeList);
-				if (ld.ShowDialog(AppRuntime.MainWindow).Equals(DialogResult.OK))
+				using (LinkDialog ld = new LinkDialog(link, link.PatientID, limitedTypeList))
 				{
-					if (LinkModified != null) LinkModified(new LinkModEventArgs(LinkModTypes.LinkChanged, link));
+					if (ld.ShowDialog(AppRuntime.MainWindow).Equals(DialogResult.OK))
+					{
+						if (LinkModified != null) LinkModified(new LinkModEventArgs(LinkModTypes.LinkChanged, link));
+					}
 				}
 				RefreshView();
 			}
