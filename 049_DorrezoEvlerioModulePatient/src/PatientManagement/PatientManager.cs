@@ -641,9 +641,12 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 						// Kündigung am letzten Tag des vorigen Quartals erfolgen.
 						if (parQuarter.CompareTo(quarter) < 0)
 						{
-							// The date is assigned to the shared variable, so it also applies to
-							// every later enrolment in the loop.
+							// The date is moved for this enrolment only.
 							cancellationDate = quarter.GetStartDate().AddDays(-1);
+						}
+						else
+						{
+							cancellationDate = DateTime.Now.AddDays(-1).Date;
 						}
 
 						// The cancellation date is always recorded, even where the end date stays
@@ -877,8 +880,8 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 			{
 				List<EvaluatedKVKSearchResult> foundPatients = service.MatchPatientsWithKVK(kvk);
 
-				// foundPatients.Count is read before the null check, so a null result throws here.
-				WriteToTrace(string.Format("_matchingPatients.Count: {0}", foundPatients.Count.ToString()));
+				// A null result is traced as "null".
+				WriteToTrace(string.Format("_matchingPatients.Count: {0}", foundPatients == null ? "null" : foundPatients.Count.ToString()));
 
 				if (foundPatients != null && foundPatients.Count > 0)
 				{
@@ -935,9 +938,9 @@ namespace Dorrezo.Evlerio.Module.Patient.PatientManagement
 		/// <returns></returns>
 		public static bool IsNameAndBirthIdentical(Dorrezo.Evlerio.Beo.PatientManagement.Patient orgPatient, Dorrezo.Evlerio.Beo.PatientManagement.Patient cpyPatient)
 		{
-			if (orgPatient == null && cpyPatient == null)
+			if (orgPatient == null || cpyPatient == null)
 			{
-				WriteToTrace("  **IsNaBI: Beide Patienten == null ==> return false");
+				WriteToTrace("  **IsNaBI: Patient == null ==> return false");
 				return false;
 			}
 			// Geburstag verglichen
