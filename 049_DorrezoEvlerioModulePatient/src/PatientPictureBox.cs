@@ -22,6 +22,10 @@ namespace Dorrezo.Evlerio.Module.Patient
         private float _ZoomFactor;
         private bool _IsZoomed;
         /// <summary>
+        /// Photo decoded for the current patient; placeholders are shared and never stored here.
+        /// </summary>
+        private Image _PhotoImage;
+        /// <summary>
         /// Size before enlarging; MouseLeave restores it.
         /// </summary>
         private Size _OriginalSize;
@@ -57,6 +61,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     {
                         this.InitialImage = AppRuntime.ContentManager.ImageUnknown;
                         this.Image = this.InitialImage;
+                        ReleasePhoto();
                     }
                     _SelectedPatient = value;
                     if (_SelectedPatient == null)
@@ -66,9 +71,18 @@ namespace Dorrezo.Evlerio.Module.Patient
                     //Foto
                     if (_SelectedPatient.Photo != null)
                     {
+                        Image previous = _PhotoImage;
                         using (MemoryStream ms = new MemoryStream(_SelectedPatient.Photo, false))
                         {
-                            this.Image = Image.FromStream(ms);
+                            using (Image decoded = Image.FromStream(ms))
+                            {
+                                _PhotoImage = new Bitmap(decoded);
+                            }
+                        }
+                        this.Image = _PhotoImage;
+                        if (previous != null)
+                        {
+                            previous.Dispose();
                         }
                     }
                     else
@@ -93,6 +107,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                         // Placeholders go into both InitialImage and Image. The hover handler
                         // compares the two to tell a placeholder from a photo.
                         this.Image = this.InitialImage;
+                        ReleasePhoto();
                     }
                 }
             }
@@ -111,6 +126,15 @@ namespace Dorrezo.Evlerio.Module.Patient
         }
         #endregion
         #region Event Handling
+
+        private void ReleasePhoto()
+        {
+            if (_PhotoImage != null)
+            {
+                _PhotoImage.Dispose();
+                _PhotoImage = null;
+            }
+        }
 
         void PatientPictureBox_MouseHover(object sender, System.EventArgs e)
         {
@@ -156,6 +180,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 {
                     components.Dispose();
                 }
+                ReleasePhoto();
             }
             base.Dispose(disposing);
         }
