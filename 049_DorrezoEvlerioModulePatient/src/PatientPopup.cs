@@ -26,6 +26,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 		/// Static: one filter shared by all popups, created by the first instance.
 		/// </summary>
 		private static ClickMessageFilter _MFilter;
+		private Image _Photo;
 		#endregion
 		#region Controls
 		private Infragistics.Win.Misc.UltraGroupBox patientDataView;
@@ -80,7 +81,14 @@ namespace Dorrezo.Evlerio.Module.Patient
 				{
 					using (MemoryStream ms = new MemoryStream(_PatientDocument.SelectedPatient.Photo, false))
 					{
-						imgPatient.Image = Image.FromStream(ms);
+						using (Image img = Image.FromStream(ms))
+						{
+							Image previous = _Photo;
+							_Photo = new Bitmap(img);
+							imgPatient.Image = _Photo;
+							if (previous != null)
+								previous.Dispose();
+						}
 					}
 				}
 				else
@@ -123,6 +131,15 @@ namespace Dorrezo.Evlerio.Module.Patient
 		{
 			if( disposing )
 			{
+				AppRuntime.MainFormPopupControl.Opening -= 
+					new CancelEventHandler(PopupContainer_Opening);
+				AppRuntime.MainFormPopupControl.Closed -= 
+					new System.EventHandler(PopupContainer_Closed);
+				if (_Photo != null)
+				{
+					_Photo.Dispose();
+					_Photo = null;
+				}
 				if(components != null)
 				{
 					components.Dispose();
