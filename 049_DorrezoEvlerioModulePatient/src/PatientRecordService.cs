@@ -117,6 +117,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         private Dictionary<SystemEntryType, EntryType> _EntryTypes;
         private Dictionary<long, EntryType> _EntryTypeIdsToEntryTypes;
         private Dorrezo.Evlerio.Beo.PatientManagement.Patient _CurrentPatient;
+        private PatientDocument _PrescriptionCallbackDocument;
 
         /// <summary>
         /// Runs once: the handler unsubscribes itself before creating the formular facades that
@@ -147,7 +148,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             CareProvider cp, string careProviderNumber, IUserManagementService ums)
         {
             PatientDocument pd = OpenPatientDocumentForGivenPatient(recordSerciveCall.ThePatient.PatientID);
-            if (null == pd.ChildWindow)
+            if (null == pd || null == pd.ChildWindow)
             {
                 recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryFailed,
                     recordSerciveCall.ServiceCallId, recordSerciveCall.ThePatient, null));
@@ -185,8 +186,14 @@ namespace Dorrezo.Evlerio.Module.Patient
                 pd.ChildWindow.ActivateSubView(createdSubview);
             }
 
-            // The document's handlers are added on each call and are never removed here. Repeated
-            // requests for the same document add further subscriptions.
+            // Only the document of the latest request stays subscribed, so each save or cancel is
+            // reported once.
+            if (_PrescriptionCallbackDocument != null)
+            {
+                _PrescriptionFormularService.FormularSaved -= _PrescriptionCallbackDocument.OnSaved;
+                _PrescriptionFormularService.FormularEditCanceled -= _PrescriptionCallbackDocument.OnCancelled;
+            }
+            _PrescriptionCallbackDocument = pd;
             _PrescriptionFormularService.FormularSaved += pd.OnSaved;
             _PrescriptionFormularService.FormularEditCanceled += pd.OnCancelled;
         }
@@ -266,6 +273,9 @@ namespace Dorrezo.Evlerio.Module.Patient
                     // stored on the patient object.
                     _CurrentPatient.Participations = hausarztPlusService.GetAllPatientParticipations(_CurrentPatient.PatientID,
                         userManagementService.GetSelectedCostCenter().ID, AppRuntime.MainWindow);
+
+                    _CurrentPatient.hasHzvContext = false;
+                    _CurrentPatient.hasS3CContext = false;
 
                     // HzV and the combined S3C/HzV participation both count as HzV. S3C is checked
                     // only when no HzV participation exists.
@@ -536,7 +546,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         public bool OpenPhrShowScheinError(long patientId, string error)
         {
             PatientDocument pd = OpenPatientDocumentForGivenPatient(patientId);
-            if (null != pd.ChildWindow)
+            if (null != pd && null != pd.ChildWindow)
             {
                 // The error text is passed as hint text to the PHR reload before the PHR view is
                 // activated.
@@ -725,7 +735,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     PatientDocument diagnosesSearchPatientDocument = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
                     // A missing child window is reported with ShowRecordEntrySucceeded and no
                     // entry, and the method returns false.
-                    if (null == diagnosesSearchPatientDocument.ChildWindow)
+                    if (null == diagnosesSearchPatientDocument || null == diagnosesSearchPatientDocument.ChildWindow)
                     {
                         recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.Succeded,
                             recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
@@ -806,7 +816,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 case HaScheinState.IsOpen:
                     subView = scheinManagementService.GetScheinManagementSubView(serviceCall.ThePatient);
                     pd = OpenPatientDocumentForGivenPatient(serviceCall.ThePatient.PatientID);
-                    if (null == pd.ChildWindow)
+                    if (null == pd || null == pd.ChildWindow)
                     {
                         recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryShowInContextFailed,
                             serviceCall.ServiceCallId, serviceCall.ThePatient, null));
@@ -829,7 +839,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 case HaScheinState.NotOnline:
                     MessageDialog.Show(AppRuntime.MainWindow, StringResources.SR.InsertNewEntry_NoHaPatient);
                     pd = OpenPatientDocumentForGivenPatient(serviceCall.ThePatient.PatientID);
-                    if (null == pd.ChildWindow)
+                    if (null == pd || null == pd.ChildWindow)
                     {
                         recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryShowInContextFailed,
                             serviceCall.ServiceCallId, serviceCall.ThePatient, null));
@@ -843,7 +853,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 case HaScheinState.CanOpen:
                     subView = scheinManagementService.GetScheinManagementSubView(serviceCall.ThePatient);
                     pd = OpenPatientDocumentForGivenPatient(serviceCall.ThePatient.PatientID);
-                    if (null == pd.ChildWindow)
+                    if (null == pd || null == pd.ChildWindow)
                     {
                         recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryShowInContextFailed,
                             serviceCall.ServiceCallId, serviceCall.ThePatient, null));
@@ -864,7 +874,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 case HaScheinState.CanOpenClosed:
                     subView = scheinManagementService.GetScheinManagementSubView(serviceCall.ThePatient);
                     pd = OpenPatientDocumentForGivenPatient(serviceCall.ThePatient.PatientID);
-                    if (null == pd.ChildWindow)
+                    if (null == pd || null == pd.ChildWindow)
                     {
                         recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryShowInContextFailed,
                             serviceCall.ServiceCallId, serviceCall.ThePatient, null));
@@ -916,7 +926,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             SubView subView = null;
             PatientRecordEntry recordEntries = new PatientRecordEntry();
             PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
-            if (null == pd.ChildWindow)
+            if (null == pd || null == pd.ChildWindow)
             {
                 recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.Succeded,
                     recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
@@ -953,7 +963,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             PatientRecordEntry recordEntries = new PatientRecordEntry();
             string detailText = string.Empty;
             PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
-            if (null == pd.ChildWindow)
+            if (null == pd || null == pd.ChildWindow)
             {
                 recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.Succeded,
                     recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
@@ -1019,7 +1029,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             PatientRecordEntry recordEntries = new PatientRecordEntry();
             string detailText = string.Empty;
             PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
-            if (null == pd.ChildWindow)
+            if (null == pd || null == pd.ChildWindow)
             {
                 recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryShowInContextFailed,
                     recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
@@ -1056,7 +1066,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             PatientRecordEntry recordEntries = new PatientRecordEntry();
             string detailText = string.Empty;
             PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
-            if (null == pd.ChildWindow)
+            if (null == pd || null == pd.ChildWindow)
             {
                 recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryShowInContextFailed,
                     recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
@@ -1092,7 +1102,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             synchronisationEntry.PatientId = recordServiceCall.ThePatient.PatientID;
 
             PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
-            if (null == pd.ChildWindow)
+            if (null == pd || null == pd.ChildWindow)
             {
                 recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryFailed,
                     recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
@@ -1153,7 +1163,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 
             PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
 
-            if (null == pd.ChildWindow)
+            if (null == pd || null == pd.ChildWindow)
             {
                 recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryFailed,
                     recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
@@ -1178,7 +1188,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 
             PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
 
-            if (null == pd.ChildWindow)
+            if (null == pd || null == pd.ChildWindow)
             {
                 recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryFailed,
                     recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
@@ -1206,7 +1216,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 
             PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
 
-            if (null == pd.ChildWindow)
+            if (null == pd || null == pd.ChildWindow)
             {
                 recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryFailed,
                     recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
@@ -1237,7 +1247,7 @@ namespace Dorrezo.Evlerio.Module.Patient
         {
             PatientDocument pd = OpenPatientDocumentForGivenPatient(patientRecordCall.ThePatient.PatientID);
 
-            if (null == pd.ChildWindow)
+            if (null == pd || null == pd.ChildWindow)
             {
                 recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryFailed,
                     patientRecordCall.ServiceCallId, patientRecordCall.ThePatient, null));
@@ -1257,7 +1267,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             PatientRecordEntry recordEntries = new PatientRecordEntry();
             string detailText = string.Empty;
             PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
-            if (null == pd.ChildWindow)
+            if (null == pd || null == pd.ChildWindow)
             {
                 recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryShowInContextFailed,
                     recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
@@ -1517,7 +1527,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             if (recordServiceCall.EntryType.IdentName == ProcedureType.ShowNewPatient.ToString() || recordServiceCall.EntryType.IdentName == ProcedureType.ShowFullNewPatient.ToString())
             {
                 PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
-                if (null == pd.ChildWindow)
+                if (null == pd || null == pd.ChildWindow)
                 {
                     recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryFailed,
                         recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
@@ -1532,7 +1542,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             else if (recordServiceCall.EntryType.IdentName == ProcedureType.ShowPatientMainData.ToString() || recordServiceCall.EntryType.IdentName == ProcedureType.ShowFullPatientMainData.ToString() || recordServiceCall.EntryType.IdentName == ProcedureType.ShowPatient.ToString())
             {
                 PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
-                if (null == pd.ChildWindow)
+                if (null == pd || null == pd.ChildWindow)
                 {
                     recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryFailed,
                         recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
@@ -1547,7 +1557,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             else if (recordServiceCall.EntryType.IdentName == ProcedureType.Vertragsteinahme.ToString())
             {
                 PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
-                if (null == pd.ChildWindow)
+                if (null == pd || null == pd.ChildWindow)
                 {
                     recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryFailed,
                         recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
@@ -1565,7 +1575,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 SubView subView = scheinManagementService.GetScheinManagementSubView(recordServiceCall.ThePatient);
 
                 PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
-                if (null == pd.ChildWindow)
+                if (null == pd || null == pd.ChildWindow)
                 {
                     recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryFailed,
                         recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
@@ -1596,7 +1606,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             try
             {
                 PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServiceCall.ThePatient.PatientID);
-                if (null == pd.ChildWindow)
+                if (null == pd || null == pd.ChildWindow)
                 {
                     recordEntryCallback(new RecordEntryCallbackArgs(ServiceCallResult.ShowRecordEntryFailed,
                         recordServiceCall.ServiceCallId, recordServiceCall.ThePatient, null));
@@ -1635,7 +1645,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     try
                     {
                         PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServieCall.ThePatient.PatientID);
-                        if (null == pd.ChildWindow)
+                        if (null == pd || null == pd.ChildWindow)
                         {
                             DoCancelCallback(recordServieCall, recordEntryCallback);
                             break;
@@ -1665,7 +1675,7 @@ namespace Dorrezo.Evlerio.Module.Patient
 
                             AppRuntime.LayoutManager.BringMainWindowToFront();
                             PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServieCall.ThePatient.PatientID);
-                            if (null == pd.ChildWindow)
+                            if (null == pd || null == pd.ChildWindow)
                             {
                                 DoCancelCallback(recordServieCall, recordEntryCallback);
                                 break;
@@ -1693,7 +1703,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                             IMutterpassService msMs = ServiceManager.GetService<IMutterpassService>();
                             AppRuntime.LayoutManager.BringMainWindowToFront();
                             PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServieCall.ThePatient.PatientID);
-                            if (null == pd.ChildWindow)
+                            if (null == pd || null == pd.ChildWindow)
                             {
                                 DoCancelCallback(recordServieCall, recordEntryCallback);
                                 break;
@@ -1720,9 +1730,9 @@ namespace Dorrezo.Evlerio.Module.Patient
                         AppRuntime.LayoutManager.BringMainWindowToFront();
 
                         PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServieCall.ThePatient.PatientID);
-                        if (null == pd.ChildWindow)
+                        if (null == pd || null == pd.ChildWindow)
                         {
-                            DoSuccessCallback(recordServieCall, recordEntryCallback);
+                            DoCancelCallback(recordServieCall, recordEntryCallback);
                             break;
                         }
 
@@ -1742,7 +1752,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                         AppRuntime.LayoutManager.BringMainWindowToFront();
 
                         PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServieCall.ThePatient.PatientID);
-                        if (null == pd.ChildWindow)
+                        if (null == pd || null == pd.ChildWindow)
                         {
                             DoCancelCallback(recordServieCall, recordEntryCallback);
                             break;
@@ -1827,7 +1837,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     try
                     {
                         PatientDocument pd = OpenPatientDocumentForGivenPatient(recordServieCall.ThePatient.PatientID);
-                        if (null == pd.ChildWindow)
+                        if (null == pd || null == pd.ChildWindow)
                         {
                             DoCancelCallback(recordServieCall, recordEntryCallback);
                             break;
@@ -1872,7 +1882,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             {
                 PatientDocument pd = OpenPatientDocumentForGivenPatient(serviceCall.ThePatient.PatientID);
 
-                if (null == pd.ChildWindow)
+                if (null == pd || null == pd.ChildWindow)
                 {
                     DoCancelCallback(serviceCall, recordEntryCallback);
                     return;
@@ -2163,7 +2173,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             string subViewKey)
         {
             PatientDocument pd = OpenPatientDocumentForGivenPatient(currentResult.Patient.PatientID);
-            if (null == pd.ChildWindow)
+            if (null == pd || null == pd.ChildWindow)
             {
                 return false;
             }
@@ -2539,6 +2549,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             }
             // A cancelled dialog returns an empty list.
             sele.Close();
+            sele.Dispose();
 
             return returValue;
         }
@@ -2574,6 +2585,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 returValue = sele.SelectedEntries;
             }
             sele.Close();
+            sele.Dispose();
 
             return returValue;
         }
