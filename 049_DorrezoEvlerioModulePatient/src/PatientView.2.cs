@@ -386,7 +386,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 dateTimePicker.MinDate = DateTime.Now.Date;
 
                 if (newFreeOfCharge == null)
-                    newFreeOfCharge = new DateTime(DateTime.Now.Year, 12, 31, 23, 59, 59);
+                    dateTimePicker.MaxDate = new DateTime(DateTime.Now.Year, 12, 31, 23, 59, 59);
                 else if (newFreeOfCharge.Value == DateTime.Now.Date)
                     dateTimePicker.MaxDate = DateTime.Now.Date.AddHours(23).AddMinutes(59).AddSeconds(59);
                 else
@@ -413,7 +413,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                 // write.
                 SetExemptionDateTimePickerConstraintCheck(dateTimePicker, true, false);
                 dateTimePicker.Value = date;
-                SetExemptionDateTimePickerConstraintCheck(dateTimePicker, true, true);
+                SetExemptionDateTimePickerConstraintCheck(dateTimePicker, dateTimePicker != _dtpFreeOfCharge, true);
             }
             else
             {
@@ -585,7 +585,10 @@ namespace Dorrezo.Evlerio.Module.Patient
 
                 Form scheinForm = SmService.CreateNewScheinForm(_Manager.CurrentPatient, StringResources.SR.PatientView_Admission_New_Schein, null, null, DateTime.MinValue, this, false);
                 if (scheinForm != null)
+                {
                     scheinForm.ShowDialog(this);
+                    scheinForm.Dispose();
+                }
             }
 
             // The global current patient is set only after a successful save.
@@ -727,7 +730,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     int besPersonengruppe = (int)_Document.SelectedPatient.KVK.BesPersonengruppe;
                     _tbBPG.Text = besPersonengruppe.ToString("00");
 
-                    SetStatus(string.Empty);
+                    SetStatus(_Document.SelectedPatient.KVK.Versichertenstatus);
                                         
                     _dtpValidUntil.Value = _Document.SelectedPatient.KVK.ValidUntil;
                     _dtpValidFrom.Value = _Document.SelectedPatient.KVK.ValidFrom;
