@@ -437,7 +437,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             if (patient.KVK.IsOffical || hasIvSchein) return;
 
             string falltrennung = StringResources.SR.PatientView_Falltrennung;
-            e.Cancel = MessageDialog.YesNo(this, string.Format(falltrennung, scheine.Count)) == DialogResult.Yes;            
+            e.Cancel = MessageDialog.YesNo(this, string.Format(falltrennung, scheine.Count)) == DialogResult.No;            
         }
 
         private void OnFalltrennungCompleted(Dorrezo.Evlerio.Beo.PatientManagement.Patient patient, ICollection<Schein> scheine)
@@ -747,8 +747,8 @@ namespace Dorrezo.Evlerio.Module.Patient
                     break;
                 case "_dtpBirthDate":
                     newBirthday = _dtpBirthDate.SelectedDate;
-                    bool isDateChanged = newBirthday != null && _dtpBirthDate.SelectedDate != null
-                      && ((DateTime)_dtpBirthDate.SelectedDate == (DateTime)newBirthday);
+                    bool isDateChanged = newBirthday != null && _dtpBirthDate.Tag is DateTime
+                      && ((DateTime)_dtpBirthDate.Tag == (DateTime)newBirthday);
                     e.Cancel = !isDateChanged 
                                && AppRuntime.FeatureProvider.hasFunction(AppClientLicenseFunction.HI_PATIENTV3)
                                && DialogResult.No == MessageDialog.YesNo(this, SR.PatientView_WarnOnChangesBirthdate);
