@@ -474,6 +474,7 @@ namespace Dorrezo.Evlerio.Module.Patient
                     }
 
                     epwDialog.Close();
+                    epwDialog.Dispose();
                     epwDialog = null;
 
                     // The record is marked as changed whether or not the tick was kept.
