@@ -101,9 +101,8 @@ namespace Dorrezo.Evlerio.Module.Patient
                     StringBuilder invalidEntries = new StringBuilder(SR.PatientView_InvalidDataMsgHeader);
                     foreach (PatientViewErrorProviderData invalidControl in invalidControls)
                     {
-                        // The description goes in as the format string, so a '{' or '}' in it
-                        // makes AppendFormat throw FormatException.
-                        invalidEntries.AppendFormat(string.Format("{0}- {1}", Environment.NewLine, invalidControl._ControlDescription));
+                        // The description goes in as an argument, so braces in it are kept as text.
+                        invalidEntries.AppendFormat("{0}- {1}", Environment.NewLine, invalidControl._ControlDescription);
                         // Entries without error text show only their description.
                         if (string.IsNullOrEmpty(invalidControl._ErrorDescription))
                         {
@@ -124,6 +123,7 @@ namespace Dorrezo.Evlerio.Module.Patient
             internal bool RunValidation(Control control, bool modal)
             {
                 string errorDescription = null;
+                bool controlIsValid = true;
                 foreach (PatientViewErrorProviderData errorProviderData in _ControlsToValidate.Values)
                 {
                     if (errorProviderData._Control != control)
@@ -133,19 +133,19 @@ namespace Dorrezo.Evlerio.Module.Patient
                     bool isValid = errorProviderData._ValidationMethod();
                     // If the same control were stored under several entries, only the last one's
                     // result counts; in practice the dictionary key keeps it to one entry.
-                    errorDescription = isValid ? string.Empty : errorProviderData._ErrorDescription;
+                    controlIsValid = isValid;
+                    errorDescription = isValid ? string.Empty : (string.IsNullOrEmpty(errorProviderData._ErrorDescription) ? errorProviderData._ControlDescription : errorProviderData._ErrorDescription);
                 }
 
-                // Null means the control was never registered, so it counts as valid and no dialog
-                // is shown.
-                if (modal && !string.IsNullOrEmpty(errorDescription))
+                // A control that was never registered counts as valid and no dialog is shown.
+                if (modal && !controlIsValid)
                 {
                     MessageDialog.ShowError(string.Format("{0}{1}-{2}", SR.PatientView_InvalidDataMsgHeader, Environment.NewLine, errorDescription));
                 }
 
                 // An unregistered control, or one whose check passed, returns true; only a failing
-                // check with a non-empty error text returns false.
-                return string.IsNullOrEmpty(errorDescription);
+                // check returns false.
+                return controlIsValid;
             }
 
             /// <summary>
