@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
@@ -73,13 +74,14 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
             }
             set
             {
-                // Assigning the same instance again or null changes nothing. base.Items is not
-                // cleared, so a second collection's names are appended after the first's.
+                // Assigning the same instance again or null changes nothing. base.Items is
+                // cleared first, so only the new collection's names are listed.
                 if (_ColorCollection != value)
                 {
                     if (value != null)
                     {
                         _ColorCollection = value;
+                        base.Items.Clear();
                         // Known colors give names such as "White". Other colors give their hex
                         // ARGB text as the name.
                         foreach (Color color in value)
@@ -130,30 +132,40 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
             Color color = Color.FromArgb(255, 245, 251, 254);
             int left = _RECTCOLOR_LEFT;
 
-            // State is compared for equality, so combined flags such as Selected | Focus skip the
-            // background.
-            if (e.State == DrawItemState.Selected || e.State == DrawItemState.None)
+            // The Selected flag is tested on its own, so combined flags such as Selected | Focus
+            // also draw the background.
+            if ((e.State & DrawItemState.Selected) == DrawItemState.Selected || e.State == DrawItemState.None)
                 e.DrawBackground();
 
             // Index -1 means there is no item to draw. The swatch then shows the selected color,
             // or BackColor when nothing is selected.
             if (e.Index == -1)
                 color = SelectedIndex < 0 ? 
-                        BackColor : Color.FromName(SelectedText );
+                        BackColor : ColorFromItemName(SelectedText );
             else 
             { 
-                if (!Color.FromName ((string)base.Items[e.Index]).Name.Equals (color.Name)) 
-                    color = Color.FromName ((string)base.Items[e.Index]);
+                if (!ColorFromItemName ((string)base.Items[e.Index]).Name.Equals (color.Name)) 
+                    color = ColorFromItemName ((string)base.Items[e.Index]);
             }
 
             // farbiges Zeichenrechteck
-            g.FillRectangle (new SolidBrush (color), left, e.Bounds.Top + _RECTCOLOR_TOP, _RECTCOLOR_WIDTH, ItemHeight - 4);
+            using (SolidBrush brush = new SolidBrush (color))
+                g.FillRectangle (brush, left, e.Bounds.Top + _RECTCOLOR_TOP, _RECTCOLOR_WIDTH, ItemHeight - 4);
             // Top offset 2 and height ItemHeight - 4 leave 2 pixels above and below. For example,
             // ItemHeight 13 gives a 9-pixel swatch.
             g.DrawRectangle (Pens.Black, left, e.Bounds.Top + _RECTCOLOR_TOP, _RECTCOLOR_WIDTH, ItemHeight - 4);
 
             // Raises DrawItem after the swatch is painted, so handlers draw on top of it.
             base.OnDrawItem(e);
+        }
+
+        private static Color ColorFromItemName(string name)
+        {
+            Color named = Color.FromName(name);
+            int argb;
+            if (!named.IsKnownColor && int.TryParse(name, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
+                return Color.FromArgb(argb);
+            return named;
         }
 
         private void InitializeComponent()
@@ -299,7 +311,12 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
         //---------------------------------------------------------------------
         public int IndexOf (string ColorName)
         {
-            return _Array.IndexOf (ColorName);
+            for (int i = 0; i < _Array.Count; i++)
+            {
+                if (((Color)_Array[i]).Name == ColorName)
+                    return i;
+            }
+            return -1;
         }
     }
 }
