@@ -194,7 +194,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
 				}
 
 				_Item.ValidFrom = dtpValidFrom.Value;
-				_Item.ValidUntil = dtpValidUntil.Value;
+				_Item.ValidUntil = cbValidUntilEternity.Checked ? new DateTime(9999, 12, 31) : dtpValidUntil.Value;
 				_Item.Comment = tbComment.Text;
 				_Item.DiagnosisGroup = tbDG.Text;
 				_Item.ICDCode = tbICDCode.Text;
@@ -221,7 +221,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
 
 		private void btnSelectDGAndHM_Click(object sender, EventArgs e)
 		{
-			LannetorAddDGAndHM AddDGAndHM = new LannetorAddDGAndHM();
+			using (LannetorAddDGAndHM AddDGAndHM = new LannetorAddDGAndHM())
 			if (AddDGAndHM.ShowDialog(AppRuntime.MainWindow) == DialogResult.OK)
 			{
 				_Item.DiagnosisGroup = AddDGAndHM.DG;
