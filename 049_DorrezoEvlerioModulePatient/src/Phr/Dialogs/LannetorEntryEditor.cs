@@ -345,7 +345,7 @@ namespace Dorrezo.Evlerio.Module.Patient.Phr.Dialogs
             }
             finally
             {
-                if ( _DetailEditor is PhrDetailEditorSimpleText )
+                if ( !e.Cancel && _DetailEditor is PhrDetailEditorSimpleText )
                 {
                     PhrDetailEditorSimpleText currEditor = _DetailEditor as PhrDetailEditorSimpleText;
                     currEditor.Dispose();
